@@ -1,0 +1,65 @@
+namespace XMLSerializationHowTo {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="NOISchema.xsd")]
+    public class CNOI_ArchRabbetStyle : CNOI_Style {
+        
+        private CNOI_EnumElementInOpPositionFlag elementPositionField;
+        
+        private double elementInnerWidthField;
+        
+        private double elementOuterWidthField;
+        
+        private double elementDepthField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public CNOI_EnumElementInOpPositionFlag elementPosition {
+            get {
+                return this.elementPositionField;
+            }
+            set {
+                this.elementPositionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double elementInnerWidth {
+            get {
+                return this.elementInnerWidthField;
+            }
+            set {
+                this.elementInnerWidthField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double elementOuterWidth {
+            get {
+                return this.elementOuterWidthField;
+            }
+            set {
+                this.elementOuterWidthField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public double elementDepth {
+            get {
+                return this.elementDepthField;
+            }
+            set {
+                this.elementDepthField = value;
+            }
+        }
+    }
+}

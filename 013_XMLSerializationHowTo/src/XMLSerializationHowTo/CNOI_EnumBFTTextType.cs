@@ -1,0 +1,24 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace XMLSerializationHowTo
+{
+	[Serializable]
+	[GeneratedCode("xsd", "2.0.50727.3038")]
+	[XmlType(Namespace="NOISchema.xsd")]
+	public enum CNOI_EnumBFTTextType
+	{
+		eNOI_BFT_TEXTTYPE_UNDEFINED,
+		eNOI_BFT_TEXTTYPE_UNIVERSAL,
+		eNOI_BFT_TEXTTYPE_SUPPORT,
+		eNOI_BFT_TEXTTYPE_SLABPOSITIONNR,
+		eNOI_BFT_TEXTTYPE_SLAB,
+		eNOI_BFT_TEXTTYPE_REINFORCEMENT,
+		eNOI_BFT_TEXTTYPE_GIRDER,
+		eNOI_BFT_TEXTTYPE_SHEARGIRDER,
+		eNOI_BFT_TEXTTYPE_SECONDARYGIRDER,
+		eNOI_BFT_TEXTTYPE_FIXTURE,
+		eNOI_BFT_TEXTTYPE_WALLPOSITIONNR
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace XMLSerializationHowTo
+{
+	[Serializable]
+	[GeneratedCode("xsd", "2.0.50727.3038")]
+	[XmlType(Namespace="NOISchema.xsd")]
+	public enum CNOI_EnumBarType
+	{
+		e_UNDEFINITE,
+		e_ALONG,
+		e_CROSSWAYS,
+		e_SECONDARY_REINFORCEMENT,
+		e_CHANGE,
+		e_TRANSPORT,
+		e_CROSS_PIECE,
+		e_CONNECTION,
+		e_OFFSET_LOOP,
+		e_STIRRUP_SECONDARY_REINF,
+		e_CORNER_CONNECTION,
+		e_STIRRUP_ALONG_BAR,
+		e_OPTIMA_ALONG,
+		e_OPTIMA_CROSS,
+		e_OPTIMA_SECONDARY,
+		e_OPTIMA_LOOSE,
+		e_OPTIMA_ASSEMBLY,
+		e_OPTIMA_ADD_REINF,
+		e_OPTIMA_STIRRUP_ALONG_BAR,
+		e_ALREADY_TRANSFERRED,
+		e_OPTIMA_STIRRUP_ALONG_LOOSE,
+		e_CYLAREN_SC_ALONG,
+		e_CYLAREN_SC_STIRRUP,
+		e_FF_SC_RUND_ALONG,
+		e_FF_SC_RUND_STIRRUP,
+		e_OPTIMA_BULK_ALONG,
+		e_OPTIMA_BULK_CROSS,
+		e_EDGE_REINFORCEMENT
+	}
+}

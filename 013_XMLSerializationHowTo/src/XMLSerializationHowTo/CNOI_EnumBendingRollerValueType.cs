@@ -1,0 +1,15 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace XMLSerializationHowTo
+{
+	[Serializable]
+	[GeneratedCode("xsd", "2.0.50727.3038")]
+	[XmlType(Namespace="NOISchema.xsd")]
+	public enum CNOI_EnumBendingRollerValueType
+	{
+		eNOI_FACTOR,
+		eNOI_VALUE
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace XMLSerializationHowTo
+{
+	[Serializable]
+	[GeneratedCode("xsd", "2.0.50727.3038")]
+	[XmlType(Namespace="NOISchema.xsd")]
+	public enum CNOI_EnumBuiltinOutlineShape
+	{
+		e_NOTHING,
+		e_RECTANGLE,
+		e_TRAPEZOID,
+		e_SYMBOL
+	}
+}

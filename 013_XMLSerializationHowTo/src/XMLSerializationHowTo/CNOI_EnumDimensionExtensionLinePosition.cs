@@ -1,0 +1,16 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace XMLSerializationHowTo
+{
+	[Serializable]
+	[GeneratedCode("xsd", "2.0.50727.3038")]
+	[XmlType(Namespace="NOISchema.xsd")]
+	public enum CNOI_EnumDimensionExtensionLinePosition
+	{
+		e_OFF,
+		e_CENTER,
+		e_OUTSIDE
+	}
+}

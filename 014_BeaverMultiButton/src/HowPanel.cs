@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+namespace BeaverMultiButton
+{
+	/// <summary>
+	/// Summary description for HowPanel.
+	/// </summary>
+	public class HowPanel : Panel
+	{
+		public HowPanel()
+		{
+		}
+	}
+}

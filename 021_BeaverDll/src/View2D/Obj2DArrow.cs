@@ -1,0 +1,104 @@
+using BeaverDll.Common;
+using System;
+using System.Drawing;
+
+namespace BeaverDll.View2D;
+
+/// <summary>
+/// A line from mP1 to mP2 with a filled head at mP2. The head size is in pixels, converted to world
+/// units on every draw, so it keeps its screen size when zooming.
+/// </summary>
+public class Obj2DArrow : Line2D
+{
+	private int mFixLengthInPixel;
+
+	private int mArrowLengthInPixel = 12;
+
+	private int mArrowWidthInPixel = 8;
+
+	public int arrowWidthInPixel
+	{
+		get
+		{
+			return mArrowWidthInPixel;
+		}
+		set
+		{
+			mArrowWidthInPixel = value;
+		}
+	}
+
+	public int arrowLengthInPixel
+	{
+		get
+		{
+			return mArrowLengthInPixel;
+		}
+		set
+		{
+			mArrowLengthInPixel = value;
+		}
+	}
+
+	public int fixLengthInPixel
+	{
+		get
+		{
+			return mFixLengthInPixel;
+		}
+		set
+		{
+			mFixLengthInPixel = value;
+		}
+	}
+
+	public Obj2DArrow(VecXY StartP, VecXY EndP, Color ArrowCol)
+		: base(StartP, EndP)
+	{
+		// Edge and fill share one colour. Clone relies on this by passing only mFillColor.
+		mEdgeColor = (mFillColor = ArrowCol);
+	}
+
+	public override void CopyBaseData(Obj2D baseObj)
+	{
+		base.CopyBaseData(baseObj);
+		if (baseObj is Obj2DArrow)
+		{
+			Obj2DArrow obj2DArrow = (Obj2DArrow)baseObj;
+			mArrowLengthInPixel = obj2DArrow.arrowLengthInPixel;
+			mArrowWidthInPixel = obj2DArrow.arrowWidthInPixel;
+			mFixLengthInPixel = obj2DArrow.fixLengthInPixel;
+		}
+	}
+
+	public override Obj2D Clone()
+	{
+		Obj2DArrow obj2DArrow = new Obj2DArrow(mP1, mP2, mFillColor);
+		obj2DArrow.CopyBaseData(this);
+		return obj2DArrow;
+	}
+
+	public override void Draw(Device2D dev)
+	{
+		// A zero-length arrow has no direction, so nothing is drawn.
+		if (mP1.GetDistanceTo(mP2) < 1E-06)
+		{
+			return;
+		}
+		double worldDistance = dev.GetWorldDistance(mArrowLengthInPixel);
+		double worldDistance2 = dev.GetWorldDistance(mArrowWidthInPixel);
+		VecXY vecXY = mP1 - mP2;
+		double num = Math.Atan2(vecXY.Y, vecXY.X);
+		Matrix43 rotation = Matrix43.RotationZ(Math.Cos(0.0 - num), Math.Sin(0.0 - num));
+		// Wing points lie a head length back from the tip and a width to each side. For P1=(0,0),
+		// P2=(10,0), the defaults 12 and 8 give wings at 12 px back and ±8 px, a base 16 px wide.
+		VecXYZ vecXYZ = new VecXYZ(worldDistance, worldDistance2, 0.0);
+		VecXYZ vecXYZ2 = new VecXYZ(worldDistance, 0.0 - worldDistance2, 0.0);
+		vecXYZ = rotation.MultNormalNotNormalize(vecXYZ);
+		vecXYZ2 = rotation.MultNormalNotNormalize(vecXYZ2);
+		VecXY wingPoint = new VecXY(mP2.X + vecXYZ.X, mP2.Y + vecXYZ.Y);
+		VecXY pos = new VecXY(mP2.X + vecXYZ2.X, mP2.Y + vecXYZ2.Y);
+		dev.DrawLine(mP1.X, mP1.Y, mP2.X, mP2.Y);
+		dev.FillTriangle(mP2, wingPoint, pos);
+	}
+}

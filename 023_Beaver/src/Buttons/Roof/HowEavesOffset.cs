@@ -1,0 +1,23 @@
+using WW.Cad.Base;
+using WW.Cad.Drawing;
+using WW.Cad.Geometry;
+using Beaver.Commands;
+using Beaver.Commands.Roofs;
+
+namespace Beaver.Buttons.Roof 
+{
+    /// <summary>
+    /// Bar with no option buttons. It only starts the eaves-offset command.
+    /// </summary>
+    public class HowEavesOffset : HowBase
+    {
+        /// <summary>
+        /// Konstruktor
+        /// </summary>
+        public HowEavesOffset(CmdMdiBase parent)
+            :base(parent)
+        {
+            SetStartCommand(new CmdHowCreateEavesOffset(mCmdParent));
+        }
+    }
+}

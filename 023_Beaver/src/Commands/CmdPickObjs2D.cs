@@ -1,0 +1,334 @@
+namespace Beaver.Commands
+{
+    using Beaver;
+    using BeaverDll;
+    using BeaverDll.BuildBlock;
+    using BeaverDll.Common;
+    using BeaverDll.Enums;
+    using BeaverDll.View2D;
+    using BeaverDll.View3D.XModel;
+    using DevComponents.DotNetBar;
+    using MCppLink;
+    using System;
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+    using Undo;
+
+    /// <summary>
+    /// A click selects the whole assembly that contains the picked part, shown as one selection box
+    /// around all of its parts.
+    /// </summary>
+    public class CmdHowSelectGroup : CmdHowSelectOnClick
+    {
+        /// <summary>
+        /// Node types that count as an assembly when searching up the tree from the picked node.
+        /// </summary>
+        private longArrayW mFilter = new longArrayW();
+
+        public CmdHowSelectGroup(CmdMdiBase CmdParent)
+            : base(CmdParent, eBoxTypes.enumNC_Group)
+        {
+            this.mFilter.Add(41010);
+            this.mFilter.Add(20001);
+            this.mFilter.Add(80260);
+            this.mFilter.Add(80101);
+            this.mFilter.Add(80102);
+            this.mFilter.Add(80240);
+            this.mFilter.Add(80232);
+        }
+
+        public override void OnContainerClick(object sender, EventArgs e)
+        {
+            if (!base.mChildView.IsBeingDragged)
+            {
+                if (base.mMouseButtonRigth)
+                {
+                    eg.ResetRaltaliaSurface();
+                }
+                else if (base.mCurrentTreeID >= 0)
+                {
+                    try
+                    {
+                        int objectIDFromNodeID = eg.NcTree.NODE_FindParent(base.mCurrentTreeID, this.mFilter);
+                        if (objectIDFromNodeID >= 0)
+                        {
+                            int num2 = eg.NcTree.NODE_FindParent(base.mCurrentTreeID, 80267);
+                            // Inside a stair node, a box that already exists is removed, which
+                            // toggles it off. Otherwise the user is asked whether to select the
+                            // whole stair.
+                            if (num2 > 0)
+                            {
+                                MBaseObj obj2 = eg.D3DModelCache.boxCollection.FindAboutTreeID(num2);
+                                if (obj2 != null)
+                                {
+                                    eg.D3DModelCache.boxCollection.Remove(obj2);
+                                    eg.view.RefreshBoxes();
+                                    return;
+                                }
+                                if ((MessageBoxEx.Show(Mdi.StrMan.FindStringByKey("SellFullStaire"), base.mTextFunction, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
+                                {
+                                    objectIDFromNodeID = num2;
+                                }
+                            }
+                            else
+                            {
+                                // Outside a stair, the selection climbs to a parent of type 80201
+                                // when one exists.
+                                num2 = eg.NcTree.NODE_FindParent(objectIDFromNodeID, 80201);
+                                if (num2 != -1)
+                                {
+                                    objectIDFromNodeID = num2;
+                                }
+                            }
+                            MBaseObj obj3 = eg.D3DModelCache.boxCollection.FindAboutTreeID(objectIDFromNodeID);
+                            // A second click on an existing box removes it, but only in
+                            // multi-selection mode.
+                            if ((obj3 != null) && eg.D3DModelCache.mParameter.mbMultySelection)
+                            {
+                                eg.D3DModelCache.boxCollection.Remove(obj3);
+                                eg.view.RefreshBoxes();
+                            }
+                            else
+                            {
+                                longArrayW _w = eg.NcTree.BOUGH_GetComNodeIDs(objectIDFromNodeID);
+                                if (_w.Count != 0)
+                                {
+                                    // The start values stand in for infinity so GetBox can widen
+                                    // the box. If none of the parts is found, min stays above max.
+                                    VecXYZ min = new VecXYZ(1E+16, 1E+16, 1E+16);
+                                    VecXYZ max = new VecXYZ(-1E+16, -1E+16, -1E+16);
+                                    for (int i = 0; i != _w.Count; i++)
+                                    {
+                                        obj3 = eg.D3DModelCache.FindTesselObj(_w.ItemVal(i));
+                                        if (obj3 != null)
+                                        {
+                                            obj3.GetBox(ref min, ref max, true);
+                                        }
+                                    }
+                                    // The box is placed at min.X and at the centre of Y and Z,
+                                    // then given the full extent of each axis.
+                                    obj3 = SolidTesselObj.CreateSelectionBox(Matrix43.Translation(min.X, ((min.Y + max.Y) * 0.5), ((min.Z + max.Z) * 0.5)), (max.X - min.X), (max.Y - min.Y), (max.Z - min.Z), eg.mProject.defaultValues.mBorderThickness);
+                                    obj3.mTreeID = objectIDFromNodeID;
+                                    obj3.mBoxTyp = eBoxTypes.enumNC_Selected;
+                                    obj3.mFilterNumber = eg.NcTree.NODE_GetMachineNumber(objectIDFromNodeID);
+                                    eg.D3DModelCache.boxCollection.Add(obj3);
+                                    eg.view.RefreshBoxes();
+                                    // Single selection ends the picking mode after the first box.
+                                    if (!eg.D3DModelCache.mParameter.mbMultySelection)
+                                    {
+                                        this.Return();
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    catch (Exception exception)
+                    {
+                        BeaverDll.Common.Globals.AddError(exception);
+                    }
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Selects every part crossed by the line between two picked surface points. Clicking the line
+    /// again toggles each part's selection box.
+    /// </summary>
+    public class CmdHowSelectOnLine : CmdHowBase
+    {
+        private VecXYZ mP1;
+        private VecXYZ mP2;
+
+        public CmdHowSelectOnLine(CmdMdiBase parentCmd, eSelectDialogTypes diaTyp, eBoxTypes SelCompBoxTyp)
+            : base(parentCmd)
+        {
+            this.mSelCompBoxTyp = SelCompBoxTyp;
+            // Create selections are shown with the Selected box type, and stair selections with
+            // the Roof type.
+            if (this.mSelCompBoxTyp == eBoxTypes.enumNC_Create)
+            {
+                this.mSelCompBoxTyp = eBoxTypes.enumNC_Selected;
+            }
+            else if (this.mSelCompBoxTyp == eBoxTypes.enumStair)
+            {
+                this.mSelCompBoxTyp = eBoxTypes.Roof;
+            }
+            this.mTextFunction = eg.StrMan.com.Fun_BauT_UL;
+            this.mTextStep3 = eg.StrMan.genRL.Punkt;
+            this.mTextStep4 = eg.StrMan.com.Click_An_BauTS;
+            this.mTextStep1 = this.mTextStep3 + " 1 " + this.mTextStep4;
+            this.mTextStep2 = this.mTextStep3 + " 2 " + this.mTextStep4;
+            this.StepOne();
+        }
+
+        private void StepOne()
+        {
+            this.mStep = 1;
+            base.ShowCurrendStatus();
+            eg.view.ClearRunningObjs();
+            this.mP1 = null;
+        }
+
+        private void StepThree()
+        {
+            this.mStep = 3;
+            // Counter records how many parts were hit, so a right click can remove them again.
+            base.Counter = 0;
+            EqRay ray = new EqRay(true, this.mP1, this.mP2);
+            MObjCollection theCollection = eg.D3DModelCache.FindObjsOnLine(ray);
+            if (theCollection.Count != 0)
+            {
+                foreach (MBaseObj obj2 in theCollection)
+                {
+                    base.Counter++;
+                    // A null pick filter lets every part through. Otherwise only parts whose
+                    // filter number is in the list are toggled.
+                    if ((eg.D3DModelCache.mParameter.mPickFilter == null) || (eg.D3DModelCache.mParameter.mPickFilter.FindVal(obj2.filterNumber) >= 0))
+                    {
+                        if (eg.view.FindBoxElement(obj2.mTreeID))
+                        {
+                            eg.view.DeleteBoxElement(obj2.mTreeID);
+                        }
+                        else
+                        {
+                            eg.view.SetBoxElement(this.mSelCompBoxTyp, obj2.mIdentPoint.P, obj2.mTreeID);
+                        }
+                    }
+                }
+            }
+            eg.view.ClearRunningObjs();
+            eg.view.RefreshBoxes();
+        }
+
+        private void StepTwo()
+        {
+            this.mStep = 2;
+            base.ShowCurrendStatus();
+            this.mP2 = null;
+        }
+
+        public override void OnContainerClick(object sender, EventArgs e)
+        {
+            if (base.mMouseButtonRigth)
+            {
+                int num2;
+                // A right click goes back one step: from step 1 the command ends, from step 2 it
+                // returns to picking point 1, and from step 3 it removes the boxes just added.
+                int num = --this.mStep;
+                switch (num)
+                {
+                    case 0:
+                        eg.view.ClearRunningObjs();
+                        eg.view.RefreshRunnings();
+                        eg.SetOneCommandBack(base.mChildView);
+                        return;
+
+                    case 1:
+                        this.StepOne();
+                        return;
+
+                    case 2:
+                        num2 = eg.D3DModelCache.boxCollection.Count;
+                        // This assumes the last Counter boxes in the collection are the ones this
+                        // line selection added. Counter counts every hit, including parts that
+                        // were filtered out or toggled off, so that many entries are removed from
+                        // the end.
+                        while (base.Counter-- != 0)
+                        {
+                            eg.D3DModelCache.boxCollection.RemoveAt(--num2);
+                        }
+                        eg.view.RefreshBoxes();
+                        return;
+                }
+            }
+            else
+            {
+                switch (this.mStep)
+                {
+                    case 1:
+                        if (base.mCurrentTreeID > 0)
+                        {
+                            this.mP1 = new VecXYZ(base.mCurrentInterPoint.P);
+                            this.StepTwo();
+                        }
+                        return;
+
+                    case 2:
+                        if (base.mCurrentTreeID > 0)
+                        {
+                            this.mP2 = new VecXYZ(base.mCurrentInterPoint.P);
+                            this.StepThree();
+                            Mdi.SetOneCommandBack(base.mChildView);
+                        }
+                        return;
+
+                    case 3:
+                        Mdi.SetOneCommandBack(base.mChildView);
+                        return;
+                }
+            }
+        }
+
+        public override void OnContainerKeyUp(object sender, KeyEventArgs e)
+        {
+            // Keys go to the command below this one on the stack, so at least two commands must be
+            // on it.
+            eg.commandList[eg.commandList.Count - 2].OnContainerKeyUp(sender, e);
+        }
+
+        public override void OnContainerMouseMove(object sender, MouseEventArgs e)
+        {
+            if (this.mStep != 3)
+            {
+                base.OnContainerMouseMove(sender, e);
+                eg.view.ClearRunningObjs();
+                if (this.mStep == 1)
+                {
+                    if (base.mCurrentTreeID > 0)
+                    {
+                        CrossObj obj3 = new CrossObj(base.mCurrentInterPoint.P);
+                        obj3.color = System.Drawing.Color.Yellow;
+                        Mdi.project.D3DModelCache.runningCollection.Add(obj3);
+                    }
+                }
+                else
+                {
+                    VecXYZ ztToPos;
+                    if (base.mCurrentTreeID < 0)
+                    {
+                        // When nothing is under the cursor, the preview end lies on the plane
+                        // through point 1 that faces the view direction.
+                        ztToPos = base.mChildView.viewRay.InterSection(new EqPlane(this.mP1, base.mChildView.viewRay.Dir));
+                    }
+                    else
+                    {
+                        ztToPos = new VecXYZ(base.mCurrentInterPoint.P);
+                    }
+                    Line3DObj obj2 = new Line3DObj(new EqRay(true, this.mP1, ztToPos), System.Drawing.Color.Red);
+                    Mdi.project.D3DModelCache.runningCollection.Add(obj2);
+                    CrossObj obj4 = new CrossObj(ztToPos);
+                    obj4.color = System.Drawing.Color.Yellow;
+                    Mdi.project.D3DModelCache.runningCollection.Add(obj4);
+                    CrossObj obj3 = new CrossObj(ztToPos);
+                    obj3.color = System.Drawing.Color.Yellow;
+                    Mdi.project.D3DModelCache.runningCollection.Add(obj3);
+                }
+                eg.view.RefreshRunnings();
+            }
+        }
+
+        public override void ShowCurrendStatus()
+        {
+            if (base.mParentCmd is CmdSelectionAndInfo)
+            {
+                eg.SetStatusBarText_Function(this.mTextFunction);
+                eg.SetStatusBarText_ToDo(getStepText(this.mStep));
+            }
+            else
+            {
+                SendStep(this);
+            }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using Beaver.Buttons;
+using Beaver.Whatbars;
+
+using BeaverDll;
+using BeaverDll.Common;
+
+namespace Beaver.Commands.Delete
+{
+    /// <summary>
+    /// Entry command for deleting 2D elements. The type-specific work is done by the how-buttons.
+    /// </summary>
+    public class CmdDelete2DElement : CmdDeleteBase
+    {
+        public CmdDelete2DElement(MDIParent parent)
+            : base(parent)
+        {
+            if (!(eg.currentWhatbar is DelWhatbarContent))
+            {
+                eg.resetToolbars();
+            }
+
+            mStep = 1;
+            eg.currentHowBtns = new HowDelete2DElements(this);
+        }
+    }
+}

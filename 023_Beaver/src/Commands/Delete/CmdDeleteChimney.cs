@@ -1,0 +1,20 @@
+using Beaver.Buttons.Roof;
+using Beaver.Whatbars;
+
+namespace Beaver.Commands.Delete
+{
+  /// <summary>
+  /// Delete command for chimneys; its options are roof-surface picks with type 7.
+  /// </summary>
+  public class CmdDeleteChimney : CmdDeleteBase
+  {
+    public CmdDeleteChimney(MDIParent parent)
+      : base(parent)
+    {
+      if (!(this.eg.currentWhatbar is DelWhatbarContent))
+        this.eg.resetToolbars();
+      this.mStep = 1;
+      this.eg.currentHowBtns = (CmdHowBase) new HowDeleteByRoofSurface((CmdMdiBase) this, 7);
+    }
+  }
+}

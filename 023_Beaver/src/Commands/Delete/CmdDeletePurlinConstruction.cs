@@ -1,0 +1,18 @@
+using Beaver.Buttons;
+using Beaver.Whatbars;
+
+namespace Beaver.Commands.Delete
+{
+    public class CmdDeletePurlinConstruction: CmdDeleteBase
+    {
+        public CmdDeletePurlinConstruction(MDIParent parent)
+            : base(parent)
+        {
+            if (eg.currentWhatbar as DelWhatbarContent == null)
+                eg.resetToolbars();
+            mStep = 1;
+            // Purlins are deleted by story or building section, with type 15.
+            eg.currentHowBtns = new HowDeleteByStoryOrBuildSec(this, 15);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Beaver.Buttons;
+using Beaver.Whatbars;
+
+namespace Beaver.Commands.Delete
+{
+    public class CmdDeleteRafterDoubler: CmdDeleteBase
+    {
+        public CmdDeleteRafterDoubler(MDIParent parent)
+            : base(parent)
+        {
+            if (eg.currentWhatbar as DelWhatbarContent == null)
+                eg.resetToolbars();
+            mStep = 1;
+            // Rafter doublers are deleted by story or building section, with type 14.
+            eg.currentHowBtns = new HowDeleteByStoryOrBuildSec(this, 14);
+        }
+    }
+}

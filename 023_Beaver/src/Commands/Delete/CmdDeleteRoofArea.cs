@@ -1,0 +1,21 @@
+using Beaver.Buttons;
+using Beaver.Buttons.Roof;
+using Beaver.Whatbars;
+
+namespace Beaver.Commands.Delete
+{
+    public class CmdDeleteRoofArea: CmdDeleteBase
+    {
+        public CmdDeleteRoofArea(MDIParent parent)
+            : base(parent)
+        {
+            if (eg.currentWhatbar as DelWhatbarContent == null)
+                eg.resetToolbars();
+            mStep = 1;
+            eg.currentHowBtns = new HowDeleteByStoryOrBuildSec(this, 6);
+            // This overwrites the assignment above, so the roof-surface buttons are the ones that
+            // stay active, with type 6.
+            eg.currentHowBtns = new HowDeleteByRoofSurface(this, 6);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Beaver.Buttons;
+using Beaver.Whatbars;
+
+namespace Beaver.Commands.Delete
+{
+    public class CmdDeleteRunningPartition : CmdDeleteBase
+    {
+        public CmdDeleteRunningPartition(MDIParent parent)
+            : base(parent)
+        {
+            if (eg.currentWhatbar as DelWhatbarContent == null)
+                eg.resetToolbars();
+            mStep = 1;
+            // Partitions are deleted by story or building section, with type 13.
+            eg.currentHowBtns = new HowDeleteByStoryOrBuildSec(this, 13);
+        }
+    }
+}

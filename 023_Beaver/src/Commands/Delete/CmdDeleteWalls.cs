@@ -1,0 +1,36 @@
+using MCppLink;
+using BeaverDll.Common;
+using System.Windows.Forms;
+using BeaverDll.XPath;
+using BeaverDll.View3D;
+using BeaverDll.Print;
+using Beaver.Forms;
+using Beaver.Undo;
+using Beaver.Commands.BuildNotes;
+
+namespace Beaver.Commands.Delete
+{
+    /// <summary>
+    /// Delete command for walls, offering deletion by storey or building section and by roof
+    /// surface.
+    /// </summary>
+    public class CmdDeleteWalls : CmdMdiBase
+    {
+        #region Konstruktor
+        public CmdDeleteWalls(MDIParent parent)
+            : base(parent)
+        {
+            // Reset only if the delete what-bar is not already active.
+            if (!(eg.currentWhatbar is Whatbars.DelWhatbarContent))
+            {
+                eg.resetToolbars();		// Toolbars mit aktuellen Commando updaten
+            }
+            mStep = 1;
+            eg.currentHowBtns = new Buttons.HowDeleteByStoryOrBuildSec(this, (int)eDeleteMode.Walls);
+            // This second assignment replaces the how-buttons set on the line above, so the
+            // roof-surface buttons are the ones left in place.
+            eg.currentHowBtns = new Buttons.Roof.HowDeleteByRoofSurface(this, (int)eDeleteMode.Walls);
+        }
+        #endregion
+    }
+}

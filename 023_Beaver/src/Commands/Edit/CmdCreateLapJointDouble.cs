@@ -1,0 +1,135 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using BeaverDll.View3D.XModel;
+using BeaverDll.View3D;
+using BeaverDll;
+using Beaver;
+using BeaverDll.Common;
+using Beaver.Commands;
+using Beaver.Components;
+using Beaver.Buttons;
+using XPlane.Commands.Mini;
+using XPlane.Mini.Hatch.Command;
+using BeaverDll.View3D.XModel.BoxObjects;
+using WW.Cad.Model;
+using Beaver.Forms;
+using BeaverDll.Report;
+using BeaverDll.Utils;
+using BessDLL.Cam;
+using System.Xml.Serialization;
+using Beaver.Structures;
+using BeaverDll.View3D.XModel.Grid;
+using DevComponents.DotNetBar;
+using BeaverDll.View3D.XModel.Framebox;
+using BeaverLists;
+using BeaverDll.Analysis;
+using Beaver.Forms.English;
+using XPlane.Mini.Objects;
+using ca = BeaverDll.ClassArea;
+using cl = BeaverDll.ClassLine;
+using cp = BeaverDll.ClassPoint;
+using Beaver.Forms.Edit;
+using Beaver.Forms.Defaults;
+
+namespace Beaver.Commands.Edit
+{
+	/// <summary>
+	/// Erstellt zwei Blätter
+	/// </summary>
+	/// <remarks>
+	/// Im SetCommandStepOnePunkt wird ein CmdMoreObjects
+	/// letztendlich erstellt. Dann wird noch Mehr abgefragt.
+	/// </remarks>
+	public class CmdCreateLapJointDouble : CmdEditComponentBase
+	{
+		//	26/08/16 Translated
+		public CmdCreateLapJointDouble(Beaver.MDIParent parent) : base(parent) 
+		{
+			mTextFunction = eg.StrMan.FindStringByKey("Kreu-Blatt");
+			mTextStep1 = eg.StrMan.sel.BauT_Ausw;
+			mTextStep2 = mTextStep3 = eg.StrMan.sel.Ziel_BauT_Sel;
+			SetStepOne();
+		}
+
+		//	30.09.09	fertig
+		public override void SetStepOne()
+		{
+			try
+			{
+				mStep = 1;
+				// Both steps select several objects of the beaver box type; the cross lap applies
+				// to every pair from the two sets.
+				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
+				SetUnPickFilter();
+			}
+			catch (Exception exc) { Globals.AddError(exc); }
+		}
+
+		//	30.09.09	fertig
+		public override bool SetStepTwo()
+		{
+			try
+			{
+				// The target selection is only set up when the base step two accepts the first
+				// set; true is returned in every case.
+				if (base.SetStepTwo())
+				{
+					eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
+					SetUnPickFilter();
+				}
+			}
+			catch (Exception exc) { Globals.AddError(exc); }
+			return true;
+		}
+
+		//	30.09.09	fertig
+		public override void SetStepThree()
+		{
+			try
+			{
+				mStep = 9;
+				mTextStepExt = null;
+				ShowCurrendStatus();
+				// The dialog gets the first selection set; the model is rebuilt only when it was
+				// not cancelled, but boxes are cleared and selection restarts either way.
+				using (LapJointCrossDlg dlg = new LapJointCrossDlg(eg, mChildView, mSelectedCnt1))
+				{
+					dlg.ShowDialog();
+					if (!dlg.canceled)
+						eg.view.RefreshSolidModel();
+				}
+				eg.view.ClearBoxes();
+				eg.view.RefreshBoxes();
+				SetStepOne();
+			}
+			catch (Exception exc) { Globals.AddError(exc); }
+		}
+	}
+
+	//	4.11.2015 RidgeLap with new dlg.
+	public class CmdCreateRidgeLap : CmdCreateLapJointDouble
+	{
+		public CmdCreateRidgeLap(MDIParent parent) : base(parent) { }
+
+		/// <summary>
+		/// Overrides only the dialog; the selection steps come from the cross lap command. Unlike
+		/// the base, exceptions here are not caught.
+		/// </summary>
+		public override void SetStepThree()
+		{
+			mStep = 9;
+			mTextStepExt = null;
+			ShowCurrendStatus();
+			using (RidgeLapDlg dlg = new RidgeLapDlg(eg, mChildView, mSelectedCnt1))
+			{
+				dlg.ShowDialog();
+				if (!dlg.canceled)
+					eg.view.RefreshSolidModel();
+			}
+			eg.view.ClearBoxes();
+			eg.view.RefreshBoxes();
+			SetStepOne();
+		}
+	}
+}

@@ -1,0 +1,99 @@
+using System;
+using WW.Cad.Model;
+using BeaverDll.Enums;
+using BeaverDll.Common;
+using Beaver.Buttons;
+using Beaver.Forms;
+
+
+namespace Beaver.Commands.Edit
+{
+    /// <summary>
+    /// Two single-click picks, one part each, then the scarf-joint dialog.
+    /// </summary>
+    public class CmdCreateScarfJoint : CmdEditComponentBase
+    {
+        public CmdCreateScarfJoint(MDIParent parent):base(parent)
+        {
+            mTextFunction = Global.StrMan.com.Fun_HakBl;
+            mTextStep1 = Global.StrMan.sel.BauT1_Sel;
+            mTextStep2 = Global.StrMan.sel.BauT2_Sel;
+            SetStepOne();
+        }
+
+        public override void SetStepOne()
+        {
+            try
+            {
+                mStep = 1;
+                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.Parts,1);
+                SetUnPickFilter();
+            }
+            catch (Exception e) { Globals.AddError(e); }
+        }
+
+        public override bool SetStepTwo()
+        {
+            try
+            {
+                if (base.SetStepTwo())
+                {
+                    HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Parts, 1);
+                    SetUnPickFilter();
+                }
+            }
+            catch (Exception e) { Globals.AddError(e); }
+            return true;
+        }
+        public override void SetStepThree()
+        {
+            try
+            {
+                // With no boxes left after the second pick there is no second part, so selection
+                // starts over.
+                if (D3DModelCache.boxCollection.Count == 0)
+                {
+                    SetStepOne();
+                    return;
+                }
+                mStep = 9;
+                mTextStepExt = null;
+                ShowCurrendStatus();
+                using (ObliqueScarfJointDlg dlg = new ObliqueScarfJointDlg(Global, mChildView,mTextFunction))
+                {
+                    dlg.ShowDialog();
+                    if (!dlg.canceled)
+                    {
+                        view.RefreshSolidModel();
+                    }
+                }
+                // The selection is cleared on both confirm and cancel before a new pick begins.
+                view.ClearBoxes();
+                view.RefreshBoxes();
+                SetStepOne();
+            }
+            catch (Exception e) { Globals.AddError(e); }
+
+        }
+        protected override void StepBack(ChildViewBase ChildView)
+        {
+            try
+            {
+                // The decrement happens before the switch. Case 0 leaves the command, and case 1
+                // clears the boxes and restarts the first pick.
+                switch (--mStep)
+                {
+                    case 0:
+                        Global.SetOneCommandBack(ChildView);
+                        break;
+                    case 1:
+                        view.ClearBoxes();
+                        view.RefreshBoxes();
+                        SetStepOne();
+                        break;
+                }
+            }
+            catch (Exception e) { Globals.AddError(e); }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using MCppLink;
+using BeaverDll.Common;
+using BeaverDll.View;
+using BeaverDll;
+using Beaver.Forms.Engineering;
+
+
+namespace Beaver.Commands.Engineering
+{
+    /// <summary>
+    /// Only the prompt texts for the three camber input points are set up here.
+    /// </summary>
+    public class CmdBridgeCamber : CmdMdiBase
+    {
+        public CmdBridgeCamber(MDIParent parent)
+            : base(parent)
+        {
+            if (eg == null) return;
+            mTextFunction = eg.StrMan.ToBaby("Überhöhung setzen"); 
+            mTextStep1 = eg.StrMan.ToBaby("Punkt 1 für Sehne setzen");
+            mTextStep2 = eg.StrMan.ToBaby("Punkt 2 für Sehne setzen");
+            mTextStep3 = eg.StrMan.ToBaby("Punkt 3 für Überhöhung setzen");
+        }
+    }
+}

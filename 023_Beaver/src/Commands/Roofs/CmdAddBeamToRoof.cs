@@ -1,0 +1,1346 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+using DevComponents.DotNetBar;
+using System.Timers;
+
+using MCppLink;
+using WW.Collections;
+using WW.IO;
+using WW.IO.DataCompressionUtils;
+using WW.Cad.Base;
+using WW.Cad.IO;
+using WW.Cad.Model;
+using WW.Cad.Model.Entities;
+using WW.Cad.Drawing;
+using WW.Cad.Model.Tables;
+using WW.Cad.Model.Objects;
+using WW.Cad.Base;
+using WW.Runtime.Serialization;
+using WW.Collections.Generic;
+using WW.Math;
+using Beaver.Common;
+using Beaver.Common.DimFactiors;
+using Beaver.Colors;
+using BeaverDll.Common;
+using BeaverDll.Functions;
+using Beaver.Buttons;
+using Beaver.Common.View3D;
+using Beaver.Undo;
+using Beaver.Trees;
+using Beaver.Common.TransFormations;
+using Beaver.Common.Roof;
+
+
+namespace Beaver.Commands.Roofs
+{
+   /// <summary>
+   /// Interactive command that attaches picked beams to a roof surface, either as purlins (mTyp
+   /// Beam or Purlin) or as rafters (mTyp Rafter). Step 1 collects beams, step 2 collects the
+   /// target surface, and the tree edits are gathered into one UndoBaseObj so a single undo
+   /// restores them.
+   /// </summary>
+   class CmdAddBeamToRoof : Beaver.Commands.CmdMdiBase
+   {
+      #region ATTRIBUTE DEFINITION
+
+      /// <summary>
+      /// Tree ID of the roof surface picked in step 2, or negative when nothing was picked;
+      /// isUnderRoof compares beams against it.
+      /// </summary>
+      private int mSurfaceDestID;
+      /// <summary>
+      /// Plane of the picked surface, filled by Place_RunningPlane before SetObjectToRoof runs.
+      /// SetObjectToRoof scales its P by 100 in place, so each pick needs a freshly placed plane.
+      /// </summary>
+      protected EqPlane mSurPlane = null;
+      protected EqPlane mSurPlanePartRoof = null;
+      /// <summary>
+      /// Beam tree IDs taken from the selection boxes when step 2 starts. The list is cleared after
+      /// each successful attach, so a later SetStep2 call refills it from the current boxes.
+      /// </summary>
+      List<int> mBeamIDs = new List<int>();
+
+      /// <summary>
+      /// Roof surface IDs handed to ShowOtherSurfaces. When the list is empty, every surface is
+      /// shown instead.
+      /// </summary>
+      protected intCollection mShowQuantitys;
+      private eBeamTyp mTyp;
+      /// <summary>
+      /// Machine numbers a beam may have before it is re-typed. A beam whose machine number is not
+      /// in this list is skipped in the rafter branch. In the purlin branch the check runs only
+      /// after the beam has been set to RAFTER, which is itself in the list.
+      /// </summary>
+      intCollection pFilter;
+      #endregion
+
+      #region CONSTRUCTOR AND DESTRUCTOR
+
+      /// <summary>
+      /// When boxes are already selected as the command starts, the beam step is skipped and the
+      /// command opens on surface picking.
+      /// </summary>
+      public CmdAddBeamToRoof(MDIParent parent, string commandText,eBeamTyp typ)
+         : base(parent)
+      {
+         mTextFunction = commandText;
+
+         // The resource keys must match entries in the string manager; FindStringByKey looks the
+         // display text up by key.
+         mTextStep1 = eg.StrMan.FindStringByKey("Balk-Sel");
+         mTextStep2 = eg.StrMan.FindStringByKey("Dachfl-Sel");
+
+         mShowQuantitys = new intCollection(eg.mProject.RoofSurfacesCol());
+         mTyp = typ;
+         // SetStep2 reads the existing selection boxes into mBeamIDs before it clears them, so the
+         // order of these calls matters.
+         if (eg.countBoxElements > 0)
+            SetStep2();
+         else
+            SetStep1();
+
+
+          // pFilter is built after SetStep1 or SetStep2 has run. Those methods do not read it, so
+          // the order is harmless.
+          pFilter = new intCollection();
+         pFilter.Add((int)eMachineNumber.BEAM);
+         pFilter.Add((int)eMachineNumber.PLANE);
+         pFilter.Add((int)eMachineNumber.WALLPLANE);
+         pFilter.Add((int)eMachineNumber.RAFTER);
+         pFilter.Add((int)eMachineNumber.POINTSET_4_POINTS);//RoofTopPointset 
+         pFilter.Add((int)eMachineNumber.POINTSET_5_POINTS);//RoofTopPointset 
+         pFilter.Add((int)eMachineNumber.POINTSET_5_POINTS_SIDE2);//RoofTopPointset 
+         pFilter.Add((int)eMachineNumber.POINTSET_5_POINTS_SIDE1);//RoofTopPointset 
+         pFilter.Add((int)eMachineNumber.INCLINED_SUPPORT_LIST);
+      }
+
+      #endregion
+
+      #region FUNCTIONS
+      /// <summary>
+      /// Beam selection step. It removes the pick filters so any element can be picked, then resets
+      /// the boxes.
+      /// </summary>
+      protected void SetStep1()
+      {
+         if (eg == null) return;
+         eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multyChange, eBoxTypes.Beam);
+         eg.D3DModelCache.mParameter.mPickFilter = null;
+         eg.D3DModelCache.mParameter.mUnPickFilter = null;
+         eg.view.ClearBoxes();
+         eg.view.RefreshBoxes();
+
+         mStep = 1;
+
+         ShowCurrendStatus();
+      }
+
+      /// <summary>
+      /// Surface selection step. It copies the current box selection into mBeamIDs, then restricts
+      /// picking to roof surfaces.
+      /// </summary>
+      protected void SetStep2()
+      {
+         try
+         {
+            // This must run before ClearBoxes further down, or the selected beams would be lost.
+            for (int i = 0; i < eg.countBoxElements; i++)
+            {
+               mBeamIDs.Add(eg.view.GetBoxTreeID(i));
+            }
+            if (eg == null)
+            {
+               return;
+            }
+
+            // With no surface list, all surfaces are shown through ShowSurfaces(eg, false).
+            if (mShowQuantitys == null || mShowQuantitys.Count < 1)
+            {
+               TreeCNC_Roof.ShowSurfaces(eg, false);
+            }
+            else
+            {
+               TreeCNC_Roof.ShowOtherSurfaces(eg, mShowQuantitys);
+            }
+
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.element;
+            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+            // Only roof surface elements can be picked in this step, so box 0 later holds a
+            // surface ID.
+            eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
+
+            eg.view.ClearBoxes();
+            eg.view.RefreshBoxes();
+
+            mStep = 2;
+
+            ShowCurrendStatus();
+         }
+         catch (Exception ex)
+         {
+            Globals.AddError(ex);
+         }
+      }
+
+      /// <summary>
+      /// Attaches every beam in mBeamIDs to the surface in box 0. It derives the roof pitch, level
+      /// and axis, then rewrites the tree and records each change as a partial undo. Any exception
+      /// is logged, and the changes made before it remain.
+      /// </summary>
+      protected void SetObjectToRoof()
+      {
+         try
+         {
+            // A negative ID means no surface is boxed, and nothing is changed.
+            mSurfaceDestID = eg.view.GetBoxTreeID(0);
+            if (mSurfaceDestID < 0)
+               return;
+            //## Dachhöhe holen.
+            eg.NcTree.NODE_SetAsCurrent(mSurfaceDestID);
+            // Surface parent is the plane node; its parent in turn is used as the start for the
+            // ROOF search below.
+            int mTempPlaneID = eg.NcTree.NODE_GetParentID();
+            eg.NcTree.NODE_SetAsCurrent(mTempPlaneID);
+            int tempPart = eg.NcTree.NODE_GetParentID();
+
+            // Pitch is read from whichever node is current, which is the plane's parent at this
+            // point, in degrees; it is later converted with pitch / 180 * PI. A non-numeric value
+            // throws, and the whole attach is abandoned.
+            double pitch = double.Parse(eg.NcTree.NODE_AttribGet("Pitch").cVal);
+
+
+            tempPart = eg.NcTree.NODE_FindParent(tempPart, (int)eMachineNumber.ROOF);
+
+            double height = 0;
+            int roofSurIdFromTree = eg.NcTree.NODE_FindParent(mSurfaceDestID, (int)eMachineNumber.ROOF);
+            // height receives the level of the roof containing the surface; every vertical offset
+            // below is measured from it.
+            eg.project.GetNiveau(roofSurIdFromTree, ref height);
+
+
+            // Scales the plane offset by 100, presumably so it matches the tree coordinates used
+            // in the intersections. Because the field itself is changed, a second call without
+            // re-placing the plane would scale it again.
+            mSurPlane.P = mSurPlane.P * 100;
+
+            int globalRoofID = eg.NcTree.NODE_FindParent(mSurfaceDestID, (int)eMachineNumber.ROOF_MANSARD);
+            Mdi.NcTree.NODE_SetAsCurrent(globalRoofID);
+            Matrix43 roofMatrix = new Matrix43(eg.NcTree.NODE_GetCurrentMatrix());
+            // The roof's X axis, using parameter 0 of the mansard roof node, serves as the eaves
+            // reference line.
+            EqRay roofDir = roofMatrix.GetXAxis(Mdi.NcTree.NODE_ParameterGet(0).dVal);
+            // PlaneInter is where a vertical line through the eaves origin meets the surface. The
+            // line's second point is 100 above the origin, so it is vertical. Work lengths are
+            // measured from this point.
+            VecXYZ PlaneInter = mSurPlane.Intersection(roofDir.Org, new VecXYZ(roofDir.Org.X, roofDir.Org.Y, roofDir.Org.Z + 100));
+
+            longArrayW planeIDs = eg.NcTree.NODE_GetClientIDs(mTempPlaneID, (int)eMachineNumber.ROOF_CONSTRUCTION, (int)eMachineNumber.ROOF_CONSTRUCTION);
+            int desRoof = eg.NcTree.NODE_FindParent(mTempPlaneID, (int)eMachineNumber.ROOF_CONSTRUCTION);
+            // The plane may not sit under a ROOF_CONSTRUCTION node. In that case the first
+            // construction client of the plane is used; ItemVal(0) assumes at least one exists.
+            if (desRoof == -1)
+            {
+                 desRoof = planeIDs.ItemVal(0);
+
+            }
+
+
+            longArrayW beams = eg.NcTree.NODE_GetClientIDs(desRoof, (int)eMachineNumber.ROOF_RAFTERS, (int)eMachineNumber.ROOF_RAFTERS);
+            // tempDesRafters starts at -1, so the first ROOF_RAFTERS client of the construction is
+            // always taken.
+            int tempDesRafters = -1;
+
+
+            if (tempDesRafters == -1)
+            {
+               tempDesRafters = beams.ItemVal(0);
+            }
+
+            eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+            // Attribute 0 of the rafters node is parsed as a bool. When true, the purlin branch
+            // asks the user whether to overwrite before it moves anything.
+            Boolean reset = Boolean.Parse(eg.NcTree.NODE_AttribGet(0).cVal);
+
+            UndoBaseObj undo = new UndoBaseObj();
+
+            // Purlin branch. For each beam it finds the axis of the top face, places the beam at
+            // the surface height and hangs it under the rafters or purlin group.
+            if (mTyp == eBeamTyp.Beam || mTyp == eBeamTyp.Purlin)
+            {
+                for (int k = 0; k < mBeamIDs.Count; k++)
+                {     
+                    bool changegetXY = false;
+                    {
+                        // Both boxes are read with the beam current. The local box (true) gives
+                        // the cross-section; the other box is compared with it to detect a rotated
+                        // profile.
+                        int tempPurlinId = mBeamIDs[k];
+                        eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+
+                        XYZW MinL = new XYZW();
+                        XYZW MaxL = new XYZW();
+                        eg.NcTree.NODE_GetBox(true, MinL, MaxL, false);
+                        XYZW BeamMin = new XYZW();
+                        XYZW BeamMax = new XYZW();
+                        eg.NcTree.NODE_GetBox(false, BeamMin, BeamMax, false);
+                        // In the local box, sizeX is the Y extent and sizeY is the Z extent, i.e.
+                        // width and height of the cross-section.
+                        double sizeX = Math.Abs(MaxL.GetY() - MinL.GetY());
+                        double sizeY = Math.Abs(MaxL.GetZ() - MinL.GetZ());
+                        double sizeXBeam = Math.Abs(BeamMax.GetX() - BeamMin.GetX());
+                        double sizeYBeam = Math.Abs(BeamMax.GetY() - BeamMin.GetY());
+                        double sizeZBeam = Math.Abs(BeamMax.GetZ() - BeamMin.GetZ());
+                        FormularCut cutForm = new FormularCut(eg.NcTree, tempPurlinId, ePageTypes.mainAssembly);
+                        // Default axis runs at half the width on the negative side. When the top
+                        // of the local box is near zero, half of MinZ is used instead of MinZ.
+                        EqRay tempPurlinSurface = cutForm.GetAxis(-cutForm.sizeY * 0.5, (Math.Abs(MaxL.GetZ()) > 0.01 ? MinL.GetZ() : MinL.GetZ() * 0.5));
+                        EqPlane mRoofPlane = cutForm.GetPlaneXZ(0);
+
+                        double MinX = MinL.GetX();
+                        double MinY = MinL.GetY();
+                        double MinZ = MinL.GetZ();
+                        double MaxX = MaxL.GetX();
+                        double MaxY = MaxL.GetY();
+                        double MaxZ = MaxL.GetZ();
+                        double BeamMinX = BeamMin.GetX();
+                        double BeamMinY = BeamMin.GetY();
+                        double BeamMinZ = BeamMin.GetZ();
+                        double BeamMaxX = BeamMax.GetX();
+                        double BeamMaxY = BeamMax.GetY();
+                        double BeamMaxZ = BeamMax.GetZ();
+
+                        // The section's Z size in the second box differs from its local height by
+                        // more than 0.01. The profile is treated as lying on its side: the sizes
+                        // are swapped and changegetXY stops the later mirror correction.
+                        if ((Math.Abs(sizeZBeam - sizeY)) > 0.01)
+                        {
+
+                            tempPurlinSurface = cutForm.GetAxis(-cutForm.sizeZ * 0.5, cutForm.sizeY);
+                            changegetXY = true;
+                            double tempSize = sizeX;
+                            sizeX = sizeY;
+                            sizeY = tempSize;
+
+                            // A normal with X and Y near zero and Z exactly ±1 is a level section
+                            // plane. The sign of fZ and of the normal's X/Y chooses which corner
+                            // the axis is taken from.
+                            if (Math.Round(mRoofPlane.N.fX, 2) == 0 && Math.Round(mRoofPlane.N.fY, 2) == 0 && (mRoofPlane.N.fZ == 1 || mRoofPlane.N.fZ == -1))
+                            {
+                                    // MinZ below zero and MaxY above zero mean the local origin
+                                    // lies inside the section, so the axis is offset by half
+                                    // sizes. Otherwise, in the else below, the offset is a full
+                                    // sizeX.
+                                    if (MinZ < 0 && MaxY > 0)
+                                    {
+                                        if (mRoofPlane.N.fZ == 1)
+                                        {
+                                            if (mRoofPlane.N.X >= 0 && Math.Round(mRoofPlane.N.X, 2) == 0 && mRoofPlane.N.Y < 0)
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, sizeX * 0.5);
+                                            }
+                                            else if (mRoofPlane.N.X < 0 && mRoofPlane.N.Y > 0)
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, sizeX * 0.5);
+                                            }
+                                            else
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, -sizeX * 0.5);
+                                            }
+                                        }
+                                        else if (mRoofPlane.N.fZ == -1)
+                                        {
+                                            if (Math.Round(mRoofPlane.N.X, 2) < 1 && Math.Round(mRoofPlane.N.X, 2) == 0 && mRoofPlane.N.Y < 0)
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(sizeY * 0.5, sizeX * 0.5);
+                                            }
+                                            else if (Math.Round(mRoofPlane.N.X, 2) == 0 && mRoofPlane.N.Y < 0)
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(sizeY * 0.5, sizeX * 0.5);
+                                            }
+                                            else
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(sizeY * 0.5, -sizeX * 0.5);
+                                            }
+                                        }
+                                        else
+                                        {
+                                            if (mRoofPlane.N.fZ > 0 && mRoofPlane.N.X == 0)
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, sizeX * 0.5);
+                                            }
+                                            else if (mRoofPlane.N.fZ > 0)
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, -sizeX * 0.5);
+                                            }
+                                            else
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(sizeY * 0.5, -sizeX * 0.5);
+                                            }
+                                        }
+                                    }
+                                    else
+                                    {
+                                        tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, 0.0 + sizeX);
+                                    }
+                            }
+                            else
+                            {
+                                /*PITCH 0*/
+                                if (Math.Round(mRoofPlane.N.fX, 2) == 0 && Math.Round(mRoofPlane.N.fY, 2) == 0)
+                                {
+                                    if (MinZ < 0 && MaxY > 0)
+                                    {
+                                        if (mRoofPlane.N.fZ == 1)
+                                        {
+                                            if (mRoofPlane.N.X >= 0 && Math.Round(mRoofPlane.N.X, 2) == 0)
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, sizeX * 0.5);
+                                            }
+                                            else
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, -sizeX * 0.5);
+                                            }
+                                        }
+                                        else if (mRoofPlane.N.fZ == -1)
+                                        {
+                                            if (Math.Round(mRoofPlane.N.X, 2) < 1 && Math.Round(mRoofPlane.N.X, 2) == 0)
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(sizeY * 0.5, sizeX * 0.5);
+                                            }
+                                            else
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(sizeY * 0.5, -sizeX * 0.5);
+                                            }
+                                        }
+                                        else
+                                        {
+                                            if (mRoofPlane.N.fZ > 0 && Math.Round(mRoofPlane.N.X, 2) == 0)
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, sizeX * 0.5);
+                                            }
+                                            else if (mRoofPlane.N.fZ > 0)
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, sizeX * 0.5);
+                                            }
+                                            else
+                                            {
+                                                tempPurlinSurface = cutForm.GetAxis(sizeY * 0.5, -sizeX * 0.5);
+                                            }
+                                        }
+                                    }
+                                    else
+                                    {
+                                        tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, sizeX);
+                                    }
+                                }
+                                else
+                                {
+                                    // The plane is not level. The corner is chosen only from the
+                                    // sign of fZ and the normal's X.
+                                    if (mRoofPlane.N.fZ == 1)
+                                    {
+                                        if (mRoofPlane.N.X >= 0 && Math.Round(mRoofPlane.N.X, 2) == 0)
+                                        {
+                                            tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, sizeX * 0.5);
+                                        }
+                                        else
+                                        {
+                                            tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, -sizeX * 0.5);
+                                        }
+                                    }
+                                    else if (mRoofPlane.N.fZ == -1)
+                                    {
+                                        if (Math.Round(mRoofPlane.N.X, 2) < 1 && Math.Round(mRoofPlane.N.X, 2) == 0)
+                                        {
+                                            tempPurlinSurface = cutForm.GetAxis(sizeY * 0.5, sizeX * 0.5);
+                                        }
+                                        else
+                                        {
+                                            tempPurlinSurface = cutForm.GetAxis(sizeY * 0.5, -sizeX * 0.5);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        if (mRoofPlane.N.fZ > 0 && mRoofPlane.N.X == 0)
+                                        {
+                                            tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, sizeX * 0.5);
+                                        }
+                                        else if (mRoofPlane.N.fZ > 0)
+                                        {
+                                            tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, -sizeX * 0.5);
+                                        }
+                                        else
+                                        {
+                                            tempPurlinSurface = cutForm.GetAxis(sizeY * 0.5, -sizeX * 0.5);
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        else if (Math.Round(MinX, 2) == 0 && Math.Round(MinY, 2) == 0 && Math.Round(MinZ, 2) == 0)
+                        {
+                            if (MinZ < 0 && MaxY > 0)
+                            {
+                                if (mRoofPlane.N.fZ == 1)
+                                {
+                                    // Example: sizeX 200 and sizeY 100 give an offset of
+                                    // -(200-100)*0.25 = -25 along the height.
+                                    tempPurlinSurface = cutForm.GetAxis(-sizeY * 0.5, -(sizeX - sizeY) * 0.25);
+                                }
+                                else
+                                {
+                                    tempPurlinSurface = cutForm.GetAxis(sizeY * 0.5, (sizeX - sizeY) * 0.25);
+                                }
+                            }
+                            else
+                            {
+                                tempPurlinSurface = cutForm.GetAxis(-sizeX * 0.5, -sizeY * 0.5);
+                            }
+                        }
+
+                        
+                        // Only beams whose axis is almost horizontal (|Dir.Z| ≤ 0.1) and which do
+                        // not intersect the eaves axis are attached. Sloped or crossing beams are
+                        // left unchanged.
+                        if ((   Math.Abs(tempPurlinSurface.Dir.Z) <= 0.1) && EqRay.InterSectionTwoRays(tempPurlinSurface, roofDir) == null)
+                        {
+                            VecXYZ aaa = VecXYZ.Normalize(tempPurlinSurface.Dir);
+                            VecXYZ bbb = VecXYZ.Normalize(roofDir.Dir);
+                            // The axis deviates in plan from the eaves direction by more than 0.1.
+                            // It is mirrored to the positive side, but not for profiles that were
+                            // already swapped.
+                            if ((VecXYZ.GetDistanceXY(aaa, bbb) > 0.1) && !changegetXY)
+                                tempPurlinSurface = cutForm.GetAxis(cutForm.sizeY * 0.5, (Math.Abs(MaxL.GetZ()) > 0.01 ? MinL.GetZ() : MinL.GetZ() * 0.5));
+                        
+
+                            // Purlins go into the "Purlins" client of the construction instead of
+                            // the rafters node; ClientFind may return a missing ID if no such
+                            // client exists.
+                            if (mTyp == eBeamTyp.Purlin)
+                            {
+                                eg.NcTree.NODE_SetAsCurrent(desRoof);
+                                tempDesRafters = eg.NcTree.NODE_ClientFind("Purlins");
+                            }
+                            eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                            // The purlin axis origin is projected vertically onto the surface.
+                            // InterPoint.Z is the roof height above the purlin.
+                            VecXYZ InterPoint = mSurPlane.Intersection(tempPurlinSurface.Org, new VecXYZ(tempPurlinSurface.Org.X, tempPurlinSurface.Org.Y, tempPurlinSurface.Org.Z + 100));
+
+                            // hight is the purlin's height above the roof level.
+                            double hight = tempPurlinSurface.Org.Z - height;
+
+                            // planPuntX is the vertical gap between the surface and the top of the
+                            // purlin. Example: InterPoint.Z 500, hight 300, height 0 and sizeY 100
+                            // give 100.
+                            double planPuntX = InterPoint.Z - hight - height - sizeY;
+                            // workLength is the horizontal distance from the eaves at this pitch.
+                            // Example: a rise of 100 at 45° gives 100 / tan 45° = 100. A pitch of
+                            // 0 divides by zero and gives infinity.
+                            double workLength = (InterPoint.Z - PlaneInter.Z) / Math.Tan(pitch / 180.0 * Math.PI);
+
+                            // upWood is the vertical gap measured perpendicular to the slope.
+                            // Example: 100 * cos 45° ≈ 70.7.
+                            double upWood = planPuntX * Math.Cos(pitch / 180.0 * Math.PI);
+
+                            int NodeID = eg.NcTree.NODE_FindParent(tempPurlinId, (int)eMachineNumber.ROOF_RAFTERS);
+                            // The beam already hangs under the target rafters node, so only its
+                            // data is refreshed and the tree is not changed.
+                            if (NodeID > 0 && NodeID == tempDesRafters)
+                            {
+                                eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+
+                                SetData(tempPurlinId, upWood, sizeX, sizeY, workLength, hight);
+                                SetData(NodeID, upWood, sizeX, sizeY, workLength, hight);
+
+                            }
+                            else if (mTyp == eBeamTyp.Beam)
+                            {
+                               eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                               // The beam is turned into a RAFTER first, so the pFilter check
+                               // below always passes.
+                               eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTER);
+                               eg.NcTree.NODE_SetName(eg.StrMan.FindStringByKey(eREF.infPurlin.ToString()));
+                               
+
+                               if (pFilter.IndexOf(eg.NcTree.NODE_GetMachineNumber()) != -1)
+                               {
+                                   bool reFind = false;
+                                   bool setNewRafterHook = false;
+                                   // The rafters node is flagged. The first prompt decides whether
+                                   // to overwrite; "No" then asks whether to insert at the
+                                   // existing purlin and skips the beam if refused.
+                                   if (reset)
+                                   {
+                                       if (MessageBox.Show(eg.StrMan.FindStringByKey(eREF.InfPurlinOverwrite.ToString()),
+                                          "", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                                       {
+                                           reset = false;
+
+                                           if (MessageBox.Show(eg.StrMan.FindStringByKey(eREF.SetAsInfPurlin.ToString()),
+                                              "", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                                           {
+                                               reFind = true;
+                                           }
+                                           else
+                                           {
+                                               reFind = false;
+                                           }
+
+                                       }
+                                       else
+                                       {
+                                           reset = false;
+                                           if (MessageBox.Show(eg.StrMan.FindStringByKey(eREF.InsertAtInfPurlin.ToString()),
+                                              "", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                                           {
+                                               setNewRafterHook = true;
+                                               reFind = false;
+                                           }
+                                           else
+                                           {
+                                               continue;
+                                           }
+                                       }
+                                   }
+                                   // reset is cleared on every answer above, so this block runs
+                                   // for every beam that was not skipped. Because reset stays
+                                   // false, later beams are not prompted again.
+                                   if (!reset)
+                                   {
+                                       eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                       longArrayW purlinIDs = eg.NcTree.BOUGH_GetClientIDs(tempDesRafters);
+                                       // Replace mode. The attributes of the rafters node are
+                                       // copied onto a new purlin client under the plane's first
+                                       // construction "Purlins" node. The old first purlin is then
+                                       // moved logically there, and each step is recorded for
+                                       // undo.
+                                       if (reFind)
+                                       {
+                                           List<String> getattributeNames = new List<string>();
+                                           List<String> getAtttributeValues = new List<string>();
+
+                                           // The attributes are read by index while tempDesRafters
+                                           // is current.
+                                           for (int g = 0; g < eg.NcTree.NODE_AttribCnt(); g++)
+                                           {
+                                               AttributeW getAttribute = eg.NcTree.NODE_AttribGet(g);
+                                               getattributeNames.Add(getAttribute.cName);
+                                               getAtttributeValues.Add(getAttribute.cVal);
+                                           }
+
+
+                                           eg.NcTree.NODE_SetAsCurrent(mTempPlaneID);
+                                           longArrayW getPurlinWithSameUpWoodArray = eg.NcTree.BOUGH_GetTreeIDArray(mTempPlaneID, (int)eMachineNumber.ROOF_CONSTRUCTION, (int)eMachineNumber.ROOF_CONSTRUCTION);
+                                           eg.NcTree.NODE_SetAsCurrent(getPurlinWithSameUpWoodArray.ItemVal(0));
+
+                                           int tempDesRafter = eg.NcTree.NODE_ClientFind("Purlins");
+
+                                           UndoNcTreeObj tempNcUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                                           NCTreeStructW tempStruct = new NCTreeStructW(false);
+                                           // A snapshot of the first existing purlin is taken
+                                           // before the tree changes, so undo can put it back.
+                                           int tempstructNum = tempStruct.BOUGH_InsertNode(0, true, eg.NcTree, purlinIDs.ItemVal(0));
+                                           int tempparentNum = eg.NcTree.NODE_GetParentID();
+
+                                           eg.NcTree.NODE_SetAsCurrent(tempDesRafter);
+                                           int newPurlin = eg.NcTree.NODE_CreateClient(eg.StrMan.FindStringByKey(eREF.purlin.ToString()));
+                                           eg.NcTree.NODE_SetAsCurrent(newPurlin);
+                                           eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTER);
+
+                                           for (int p = 0; p < getattributeNames.Count; p++)
+                                           {
+                                               eg.NcTree.NODE_AttribSet(getattributeNames[p], getAtttributeValues[p], false);
+                                           }
+
+                                           UndoNcTreeObj tempNcUndoDelete = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                                           NCTreeStructW tempStructDelete = new NCTreeStructW(false);
+                                           int tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, eg.NcTree, tempDesRafter);
+                                           int tempparentNumDelete = eg.NcTree.NODE_GetParentID(tempDesRafter, 1);
+
+
+                                           SetData(tempDesRafter, upWood, sizeX, sizeY, workLength, hight);
+                                           SetData(tempDesRafters, upWood, sizeX, sizeY, workLength, hight);
+
+                                           eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                           eg.NcTree.BOUGH_MoveLogical(tempDesRafter, purlinIDs.ItemVal(0), true);
+
+                                           // The Delete snapshot is added before the Replace
+                                           // snapshot. Undo order depends on this sequence.
+                                           tempNcUndoDelete.AddPartialTree(tempStructDelete, tempstructNumDelete, tempparentNumDelete);
+                                           undo.AddPartial(tempNcUndoDelete);
+
+                                           tempNcUndo.AddPartialTree(tempStruct, tempstructNum, tempparentNum);
+                                           undo.AddPartial(tempNcUndo);
+
+                                           eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                                           int recentPurlin = eg.NcTree.NODE_GetMachineNumber();
+
+                                           // Moves to the client parent of the beam, i.e. its hook
+                                           // node. When that node is ROOF_RAFTERS, its
+                                           // PurlinCreate flag is reset.
+                                           int hookParent = eg.NcTree.NODE_ClientParentAsCurrent();
+                                           recentPurlin = eg.NcTree.NODE_GetMachineNumber();
+
+                                           tempNcUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                                           tempStruct = new NCTreeStructW(false);
+                                           tempstructNum = tempStruct.BOUGH_InsertNode(0, true, eg.NcTree, hookParent);
+                                           tempparentNum = eg.NcTree.NODE_GetParentID();
+
+                                           tempNcUndoDelete = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                                           tempStructDelete = new NCTreeStructW(false);
+                                           tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, eg.NcTree, hookParent);
+                                           tempparentNumDelete = eg.NcTree.NODE_GetParentID(hookParent, 1);
+                                           if (eg.NcTree.NODE_GetMachineNumber() == (int)eMachineNumber.ROOF_RAFTERS)
+                                           {
+                                               eg.NcTree.NODE_AttribSet("PurlinCreate", "False", false);
+                                           }
+                                           tempNcUndoDelete.AddPartialTree(tempStructDelete, tempstructNumDelete, tempparentNumDelete);
+                                           undo.AddPartial(tempNcUndoDelete);
+                                            
+                                           tempNcUndo.AddPartialTree(tempStruct, tempstructNum, tempparentNum);
+                                           undo.AddPartial(tempNcUndo);
+                                       }
+                                       else
+                                       {
+                                           UndoNcTreeObj tempNcUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                                           NCTreeStructW tempStruct = new NCTreeStructW(false);
+                                           // The target rafters node is snapshotted before any
+                                           // change, so undo can restore its earlier children.
+                                           int tempstructNum = tempStruct.BOUGH_InsertNode(0, true, eg.NcTree, tempDesRafters);
+                                           int tempparentNum = eg.NcTree.NODE_GetParentID();
+
+                                           // Insert mode. The "Purlins" node of the plane's first
+                                           // construction becomes the new target.
+                                           if (setNewRafterHook)
+                                           {
+                                               reFind = true;
+                                               // find new hook
+                                               purlinIDs = eg.NcTree.BOUGH_GetTreeIDArray(mTempPlaneID, (int)eMachineNumber.ROOF_CONSTRUCTION, (int)eMachineNumber.ROOF_CONSTRUCTION);
+                                               eg.NcTree.NODE_SetAsCurrent(purlinIDs.ItemVal(0));
+                                               tempDesRafters = eg.NcTree.NODE_ClientFind("Purlins");
+                                               eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+
+                                               tempNcUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                                               tempStruct = new NCTreeStructW(false);
+                                               tempstructNum = tempStruct.BOUGH_InsertNode(0, true, eg.NcTree, tempDesRafters);
+                                               tempparentNum = eg.NcTree.NODE_GetParentID();
+
+                                               //set Hook to rafter
+                                               if (eg.NcTree.NODE_ClientGetCnt() == 1)
+                                               {
+                                                   int clientID = eg.NcTree.NODE_ClientGetID(0);
+                                                   eg.NcTree.NODE_SetAsCurrent(clientID);
+                                                   if (eg.NcTree.NODE_ClientGetCnt() == 0)
+                                                   {
+                                                       reFind = false;
+                                                       tempDesRafters = eg.NcTree.NODE_GetCurrentID();
+                                                       eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                                   }
+                                                   else
+                                                   {
+                                                       eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                                                       eg.NcTree.NODE_SetAsCurrent(eg.NcTree.NODE_GetParentID());
+                                                       if (eg.NcTree.NODE_GetParentID() == tempDesRafters)
+                                                       {
+                                                           eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                                                           SetData(NodeID, upWood, sizeX, sizeY, workLength, hight);
+                                                           SetData(tempPurlinId, upWood, sizeX, sizeY, workLength, hight);
+                                                           continue;
+                                                       }
+                                                   }
+
+                                               }
+                                               if (reFind)
+                                               {
+                                                   eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                                   eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.ROOF_RAFTERS);
+                                               }
+
+                                               SetData(tempDesRafters, upWood, sizeX, sizeY, workLength, hight);
+                                               SetData(tempPurlinId, upWood, sizeX, sizeY, workLength, hight);
+
+                                               // The old rafters group keeps only this one rafter,
+                                               // so it loses its PurlinCreate flag after the move.
+                                               if (NodeID != -1 && (eg.NcTree.NODE_GetClientIDs(NodeID, (int)eMachineNumber.RAFTER, (int)eMachineNumber.RAFTER).Count == 1))
+                                               {
+                                                   eg.NcTree.NODE_SetAsCurrent(NodeID);
+                                                   eg.NcTree.NODE_AttribSet("PurlinCreate", "False", false);
+                                               }
+
+                                               eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                                               eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTER);
+                                               eg.NcTree.NODE_SetName(eg.StrMan.FindStringByKey(eREF.purlin.ToString()));
+
+
+                                               // structID ends as -1 unless the beam's ROOF_RAFTERS
+                                               // ancestor has exactly one client. It is not used
+                                               // further in this branch.
+                                               int structID = eg.NcTree.NODE_FindParent(tempPurlinId, (int)eMachineNumber.ROOF_RAFTERS);
+                                               if (structID != -1)
+                                               {
+                                                   eg.NcTree.NODE_SetAsCurrent(structID);
+                                                   if (eg.NcTree.NODE_ClientGetCnt() != 1)
+                                                   {
+                                                       structID = -1;
+                                                   }
+                                               }
+
+
+                                               eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                               // The move happens after SetData, so the data is
+                                               // written while the beam is still at its old place;
+                                               // the node IDs stay the same.
+                                               eg.NcTree.BOUGH_MoveLogical(tempDesRafters, tempPurlinId, true);
+
+                                           }
+                                           else
+                                           {
+                                               // Neither mode chosen. The first existing purlin
+                                               // under the target is deleted (with undo), and the
+                                               // beam replaces it.
+                                               if (purlinIDs != null && purlinIDs.Count != 0)
+                                               {
+                                                   UndoNcTreeObj tempNcUndo1 = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                                                   NCTreeStructW tempStruct1 = new NCTreeStructW(false);
+                                                   int tempstructNum1 = tempStruct1.BOUGH_InsertNode(0, true, eg.NcTree, purlinIDs.ItemVal(0));
+                                                   int tempparentNum1 = eg.NcTree.NODE_GetParentID(purlinIDs.ItemVal(0), 1);
+
+                                                   eg.NcTree.BOUGH_Delete(purlinIDs.ItemVal(0));
+                                                   tempNcUndo1.AddPartialTree(tempStruct1, tempstructNum1, tempparentNum1);
+                                                   undo.AddPartial(tempNcUndo1);
+                                               }
+
+                                               UndoNcTreeObj tempNcUndo2 = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                                               NCTreeStructW tempStruct2 = new NCTreeStructW(false);
+                                               int tempstructNum2 = tempStruct2.BOUGH_InsertNode(0, true, eg.NcTree, tempPurlinId);
+                                               int tempparentNum2 = eg.NcTree.NODE_GetParentID(tempPurlinId, 1);
+
+                                               SetData(tempDesRafters, upWood, sizeX, sizeY, workLength, hight);
+                                               eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                               eg.NcTree.BOUGH_MoveLogical(tempDesRafters, tempPurlinId, true);
+                                               tempNcUndo2.AddPartialTree(tempStruct2, tempstructNum2, tempparentNum2);
+                                               undo.AddPartial(tempNcUndo2);
+
+                                               tempNcUndo.AddPartialTree(tempStruct, tempstructNum, tempparentNum);
+                                               undo.AddPartial(tempNcUndo);
+
+                                               // The beam's old parent has no RAFTER clients left,
+                                               // so its PurlinCreate flag is cleared, with before
+                                               // and after snapshots.
+                                               if (eg.NcTree.NODE_GetClientIDs(tempparentNum2, (int)eMachineNumber.RAFTER, (int)eMachineNumber.RAFTER).Count == 0)
+                                               {
+                                                   eg.NcTree.NODE_SetAsCurrent(tempparentNum2);
+                                                   tempNcUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                                                   tempStruct = new NCTreeStructW(false);
+                                                   tempstructNum = tempStruct.BOUGH_InsertNode(0, true, eg.NcTree, tempparentNum2);
+                                                   tempparentNum = eg.NcTree.NODE_GetParentID();
+
+                                                   UndoNcTreeObj tempNcUndoDelete = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                                                   NCTreeStructW tempStructDelete = new NCTreeStructW(false);
+                                                   int tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, eg.NcTree, tempparentNum2);
+                                                   int tempparentNumDelete = eg.NcTree.NODE_GetParentID(tempparentNum2, 1);
+
+                                                   eg.NcTree.NODE_AttribSet("PurlinCreate", "False", false);
+
+                                                   tempNcUndoDelete.AddPartialTree(tempStructDelete, tempstructNumDelete, tempparentNumDelete);
+                                                   undo.AddPartial(tempNcUndoDelete);
+
+                                                   tempNcUndo.AddPartialTree(tempStruct, tempstructNum, tempparentNum);
+                                                   undo.AddPartial(tempNcUndo);
+                                               }
+                                           }
+                                       }
+                                       eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                   }
+                               }
+                            }
+                            else
+                            {
+                                // Add to Purlins
+                                eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+
+                                UndoNcTreeObj tempNcUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                                NCTreeStructW tempStruct = new NCTreeStructW(false);
+                                int tempstructNum = tempStruct.BOUGH_InsertNode(0, true, eg.NcTree, tempDesRafters);
+                                int tempparentNum = eg.NcTree.NODE_GetParentID();
+                                //set Hook to rafter
+                                int num = eg.NcTree.NODE_ClientGetCnt();
+                                bool foundHook = true;
+                                // A single client that is a leaf becomes the target. If the group
+                                // is already the hook, only the data is refreshed and the beam is
+                                // skipped, with the snapshot still recorded.
+                                if (num == 1)
+                                {
+                                    int clientID = eg.NcTree.NODE_ClientGetID(0);
+                                    eg.NcTree.NODE_SetAsCurrent(clientID);
+                                    if (eg.NcTree.NODE_ClientGetCnt() == 0)
+                                    {
+                                        foundHook = false;
+                                        tempDesRafters = eg.NcTree.NODE_GetCurrentID();
+                                        eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                    }
+                                    else if (tempparentNum == tempDesRafters)
+                                    {
+                                        eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                                        SetData(NodeID, upWood, sizeX, sizeY, workLength, hight);
+                                        SetData(tempPurlinId, upWood, sizeX, sizeY, workLength, hight);
+                                        tempNcUndo.AddPartialTree(tempStruct, tempstructNum, tempparentNum);
+                                        undo.AddPartial(tempNcUndo);
+                                        continue;
+                                    }
+
+                                }
+                                // The target is re-typed as ROOF_RAFTERS, except when a leaf
+                                // client was chosen above.
+                                if (foundHook)
+                                {
+                                    eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                    eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.ROOF_RAFTERS);
+                                }
+
+                                if (NodeID != -1 && (eg.NcTree.NODE_GetClientIDs(NodeID, (int)eMachineNumber.RAFTER, (int)eMachineNumber.RAFTER).Count == 1))
+                                {
+                                    eg.NcTree.NODE_SetAsCurrent(NodeID);
+                                    eg.NcTree.NODE_AttribSet("PurlinCreate", "False", false);
+                                }
+
+
+                                eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                                eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTER);
+                                eg.NcTree.NODE_SetName(eg.StrMan.FindStringByKey(eREF.purlin.ToString()));
+
+
+                                // The old rafters group is deleted after the move if the beam was
+                                // its only client, unless the beam's direct parent is named
+                                // "InfPurlin".
+                                int structID = eg.NcTree.NODE_FindParent(tempPurlinId, (int)eMachineNumber.ROOF_RAFTERS);
+                                int desRafters = eg.NcTree.NODE_GetParentID();
+                                if (structID != -1)
+                                {
+                                    eg.NcTree.NODE_SetAsCurrent(desRafters);
+                                    if (eg.NcTree.NODE_GetName() == "InfPurlin")
+                                    {
+                                        structID = -1;
+                                    }
+                                    else
+                                    {
+                                        eg.NcTree.NODE_SetAsCurrent(structID);
+                                        eg.NcTree.NODE_ClientGetCnt();
+                                        if (eg.NcTree.NODE_ClientGetCnt() != 1)
+                                        {
+                                            structID = -1;
+                                        }
+                                    }
+                                }
+
+
+                                UndoNcTreeObj tempNcUndoDelete = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                                NCTreeStructW tempStructDelete = new NCTreeStructW(false);
+                                int tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, eg.NcTree, tempPurlinId);
+                                int tempparentNumDelete = eg.NcTree.NODE_GetParentID(tempPurlinId, 1);
+
+
+                                SetData(tempDesRafters, upWood, sizeX, sizeY, workLength, hight);
+                                SetData(tempPurlinId, upWood, sizeX, sizeY, workLength, hight);
+
+                                eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                eg.NcTree.BOUGH_MoveLogical(tempDesRafters, tempPurlinId, true);
+
+                                tempNcUndoDelete.AddPartialTree(tempStructDelete, tempstructNumDelete, tempparentNumDelete);
+                                undo.AddPartial(tempNcUndoDelete);
+
+                                tempNcUndo.AddPartialTree(tempStruct, tempstructNum, tempparentNum);
+                                undo.AddPartial(tempNcUndo);
+
+                                // The machine number is checked again after the move, because the
+                                // move may have changed the node.
+                                if (structID != -1 && eg.NcTree.NODE_GetMachineNumber(structID) == (int)eMachineNumber.ROOF_RAFTERS)
+                                {
+                                    tempNcUndoDelete = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                                    tempStructDelete = new NCTreeStructW(false);
+                                    tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, eg.NcTree, structID);
+                                    eg.NcTree.BOUGH_Delete(structID);
+                                    tempNcUndoDelete.AddPartialTree(tempStructDelete, tempstructNumDelete, eg.NcTree.NODE_GetParentID(structID, 1));
+                                    undo.AddPartial(tempNcUndoDelete);
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            else if (mTyp == eBeamTyp.Rafter)
+            {
+
+                eg.NcTree.NODE_SetAsCurrent(mTempPlaneID);
+                // The plane's default rafter size is parsed as a number below; a missing or
+                // non-numeric value throws.
+                AttributeW purlinWidth = eg.NcTree.NODE_AttribGet("RafterWidth");
+                AttributeW purlincHeight = eg.NcTree.NODE_AttribGet("RafterHeight");
+
+                int desSuppLines = eg.NcTree.NODE_FindParent(mTempPlaneID, (int)eMachineNumber.RAFTERS, (int)eMachineNumber.RAFTERS);
+
+                // A RAFTERS node is created under the plane when none exists above it. Its
+                // creation is covered by the Replace snapshot taken next.
+                if (desSuppLines == -1)
+                {
+                    eg.NcTree.NODE_SetAsCurrent(mTempPlaneID);
+                    desSuppLines = eg.NcTree.NODE_CreateClient("RAFTERS");
+                    eg.NcTree.NODE_SetAsCurrent(desSuppLines);
+                    eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTERS);
+                }
+
+                UndoNcTreeObj tempNcUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                NCTreeStructW tempStruct = new NCTreeStructW(false);
+                int tempstructNum = tempStruct.BOUGH_InsertNode(0, true, eg.NcTree, desSuppLines);
+                int tempparentNum = eg.NcTree.NODE_GetParentID(desSuppLines, 1);
+
+                for (int i = 0; i < mBeamIDs.Count; i++)
+                {
+                    int tempPurlinId = mBeamIDs[i];
+
+                    // Beams under the same roof part as the surface are skipped. Only beams from
+                    // other parts are converted.
+                    if (!isUnderRoof(tempPurlinId, false, 0, 0, 0, 0, 0, 0))
+                    {
+                        eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+
+                        XYZW MinL = new XYZW();
+                        XYZW MaxL = new XYZW();
+                        eg.NcTree.NODE_GetBox(true, MinL, MaxL, false);
+                        XYZW ConvminL = new XYZW();
+                        XYZW ConvmaxL = new XYZW();
+                        eg.NcTree.NODE_GetBox(false, ConvminL, ConvmaxL, false);
+
+                        double sizeY = Math.Abs(MaxL.GetY() - MinL.GetY());
+                        double sizeZ = Math.Abs(MaxL.GetZ() - MinL.GetZ());
+                        FormularCut cutFormular = new FormularCut(eg.NcTree, tempPurlinId, ePageTypes.mainAssembly);
+                        EqPlane hipRafterPlane = cutFormular.GetPlaneXZ(0);
+
+                        double MinX = MinL.GetX();
+                        double MinY = MinL.GetY();
+                        double MinZ = MinL.GetZ();
+                        double MaxX = MaxL.GetX();
+                        double MaxY = MaxL.GetY();
+                        double MaxZ = MaxL.GetZ();
+                        Matrix43W getMatrix = eg.NcTree.NODE_GetMatrix(tempPurlinId);
+
+                        // The width differs from the plane default and the height is smaller than
+                        // that width: the profile lies flat, so width and height are swapped.
+                        if ((Math.Round(sizeY, 2) != Math.Round(double.Parse(purlinWidth.cVal), 2)) && sizeZ < double.Parse(purlinWidth.cVal))
+                        {
+                            double tempRafterWidth = sizeZ;
+                            sizeZ = sizeY;
+                            sizeY = tempRafterWidth;
+                        }
+                        else if (Math.Round(MinX, 2) == 0 && Math.Round(MinY, 2) == 0 && Math.Round(MinZ, 2) == 0 && MinZ < 0 && MaxY > 0 && getMatrix != null)
+                        {
+                            EqRay hipRafterAxis = cutFormular.GetAxis(-cutFormular.sizeY * 0.5, (Math.Abs(MaxL.GetZ()) > 0.01 ? MinL.GetZ() : MinL.GetZ() * 0.5));
+                            // The first axis is overwritten right away; the origin is set at half
+                            // the width below the local axis.
+                            hipRafterAxis = cutFormular.GetAxis(0, -sizeY * 0.5);
+                            getMatrix.SetOrigin(hipRafterAxis.Org.X, hipRafterAxis.Org.Y, hipRafterAxis.Org.Z);
+                            eg.NcTree.NODE_SetMatrix(getMatrix);
+                        }
+
+                        // Only the first beam can trigger the prompt to replace the plane's
+                        // default rafter size. The new values are rounded to whole units.
+                        if (i == 0)
+                        {
+                            if (double.Parse(purlinWidth.cVal) != cutFormular.sizeY || double.Parse(purlincHeight.cVal) != cutFormular.sizeZ)
+                            {
+                                if (MessageBox.Show(eg.StrMan.FindStringByKey("UseRafterWidthHeight"),
+                                   "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                {
+                                    eg.NcTree.NODE_SetAsCurrent(mTempPlaneID);
+                                    eg.NcTree.NODE_AttribSet("RafterWidth", Math.Round(sizeY, 0).ToString(), false);
+                                    eg.NcTree.NODE_AttribSet("RafterHeight", Math.Round(sizeZ, 0).ToString(), false);
+                                }
+                            }
+                        }
+
+                        eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+
+                        if (pFilter.IndexOf(eg.NcTree.NODE_GetMachineNumber()) != -1)
+                        {
+                            eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.PLANE);
+                            eg.NcTree.NODE_SetName(eg.StrMan.FindStringByKey(eREF.Sparren.ToString()));
+                            eg.NcTree.NODE_ParameterSet(eREF.HZ.ToString(), sizeZ);
+                            eg.NcTree.NODE_ParameterSet(eREF.WY.ToString(), sizeY);
+
+                            UndoNcTreeObj tempNcUndo1 = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                            NCTreeStructW tempStruct1 = new NCTreeStructW(false);
+                            int tempstructNum1 = tempStruct1.BOUGH_InsertNode(0, true, eg.NcTree, tempPurlinId);
+                            int tempparentNum1 = eg.NcTree.NODE_GetParentID(tempPurlinId, 1);
+                            // Delete snapshot of the beam is taken at its old parent before the
+                            // move. The shared Replace snapshot is added again for each beam.
+                            eg.NcTree.BOUGH_MoveLogical(desSuppLines, tempPurlinId, true);
+
+                            tempNcUndo1.AddPartialTree(tempStruct1, tempstructNum1, tempparentNum1);
+                            undo.AddPartial(tempNcUndo1);
+
+                            tempNcUndo.AddPartialTree(tempStruct, tempstructNum, tempparentNum);
+                            undo.AddPartial(tempNcUndo);
+                        }
+                    }
+                }
+
+                eg.view.RefreshSolidModel(false);
+
+            }
+
+            // The undo is pushed only if it has not been disposed.
+            if (undo.disposed == false)
+            {
+                eg.AddUndo(undo);
+            }
+
+            mBeamIDs.Clear();
+            eg.Refresh();
+            
+            // The roof group is recomputed from tempPart, which is the ROOF ancestor; this runs
+            // after the tree edits and the refresh.
+            eg.project.ComputeAndReplaceRoofGroup(true, tempPart, mTextFunction);
+            eg.view.RebuildAll();
+         }
+         catch (Exception ex)
+         {
+            Globals.AddError(ex);
+         }
+      }
+
+      /// <summary>
+      /// Returns true when the beam lies in the same roof part as the picked surface. Only
+      /// aktBeamId and change are used. When change is true, the beam's parent is left as current.
+      /// </summary>
+      private bool isUnderRoof(int aktBeamId, bool change, double posHeight, double obhSenk, double bSize, double upWood, double width, double height)
+      {
+         if (aktBeamId < 0)
+         {
+            return false;
+         }
+         if (aktBeamId == mSurfaceDestID)
+         {
+            return false;
+         }
+
+         // Older projects have a STRUCTURE node in between; in that case the ROOF_GENERAL above it
+         // is used.
+         int roofGeneral = eg.NcTree.NODE_FindParent(mSurfaceDestID, (int)eMachineNumber.ROOF_GENERAL);
+         int structurebough = eg.NcTree.NODE_FindParent(roofGeneral, (int)eMachineNumber.STRUCTURE); // is available in older projects 
+
+         if (structurebough > 0)
+         {
+            roofGeneral = eg.NcTree.NODE_FindParent(structurebough, (int)eMachineNumber.ROOF_GENERAL); // should be global set by roof
+         }
+         eg.NcTree.NODE_SetAsCurrent(roofGeneral);
+
+         // plan1 is the parent of ROOF_GENERAL, which is compared with the part-roof ancestor of
+         // the beam.
+         int plan1 = eg.NcTree.NODE_GetParentID();
+
+         longArrayW planIDs = new longArrayW();
+         planIDs.Add((int)eMachineNumber.PLANE_TOP_LEFT);
+         planIDs.Add((int)eMachineNumber.PLANE_TOP_MIDDLE);
+         planIDs.Add((int)eMachineNumber.PLANE_TOP_RIGHT);
+         planIDs.Add((int)eMachineNumber.PLANE_RIGHT_LEFT);
+         int plan2 = eg.NcTree.NODE_FindParent(aktBeamId, planIDs);
+
+         structurebough = eg.NcTree.NODE_FindParent(aktBeamId, (int)eMachineNumber.STRUCTURE); // is available in older projects
+         if (structurebough > 0)
+         {
+            plan2 = eg.NcTree.NODE_FindParent(structurebough, planIDs); // should be global set by roof
+         }
+
+         longArrayW HipVal = new longArrayW();
+         HipVal.Add((int)eMachineNumber.PLANE_PART_ROOF);
+         HipVal.Add((int)eMachineNumber.PLANE_PART_ROOF_ADDED);
+         int Hip2 = eg.NcTree.NODE_FindParent(plan2, HipVal);
+         int Hip1 = plan1;
+
+         if (Hip1 == Hip2)
+         {
+            if (change)
+            {
+               eg.NcTree.NODE_SetAsCurrent(eg.NcTree.NODE_GetParentID(aktBeamId, 1));
+            }
+            return true;
+         }
+         else
+         {
+            return false;
+         }
+      }
+
+      /// <summary>
+      /// Writes the purlin attribute set on a node. Numbers use ToString with the current culture,
+      /// and an ID that cannot be made current is ignored. The other attributes are reset to 0 or
+      /// false.
+      /// </summary>
+      private void SetData(int tempPurlinId, double upWood, double width, double height, double basicSize, double posHeigth)
+      {
+         
+         if (eg.NcTree.NODE_SetAsCurrent(tempPurlinId))
+         {
+            eg.NcTree.NODE_AttribSet(eREF.PurlinCreate.ToString(), true.ToString(), false);
+            eg.NcTree.NODE_AttribSet(eREF.IsMansard.ToString(), false.ToString(), false);
+
+            eg.NcTree.NODE_AttribSet(eREF.Art.ToString(), "0", false);
+            eg.NcTree.NODE_AttribSet(eREF.UpWood.ToString(), upWood.ToString(), false);
+
+            eg.NcTree.NODE_AttribSet(eREF.Width.ToString(), width.ToString(), false);
+            eg.NcTree.NODE_AttribSet(eREF.Height.ToString(), height.ToString(), false);
+            eg.NcTree.NODE_AttribSet(eREF.BasicSize.ToString(), basicSize.ToString(), false);
+            eg.NcTree.NODE_AttribSet(eREF.PositionHeight.ToString(), posHeigth.ToString(), false);
+            eg.NcTree.NODE_AttribSet(eREF.Angle.ToString(), "0", false);
+            eg.NcTree.NODE_AttribSet(eREF.AlongCut.ToString(), "0", false);
+            eg.NcTree.NODE_AttribSet(eREF.UpWoodIndex.ToString(), "0", false);
+            eg.NcTree.NODE_AttribSet(eREF.KerfBorder.ToString(), false.ToString(), false);
+            eg.NcTree.NODE_AttribSet(eREF.Fix.ToString(), "0", false);
+            eg.NcTree.NODE_AttribSet(eREF.KerfForSR.ToString(), false.ToString(), false);
+         }
+      }
+      #endregion
+
+      #region CONTAINER EVENTS
+
+      public override void OnCmdComeBack(ChildViewBase sender, Beaver.Commands.CmdMdiBase cmdArgs)
+      {
+         try
+         {
+            if (sender == null || cmdArgs == null)
+            {
+               return;
+            }
+            if (sender.IsBeingDragged == true)
+            {
+               return;
+            }
+
+            // A right click steps back. Step 0 ends the command, and lower steps re-enter
+            // selection.
+            if (mMouseButtonRigth == true)
+            {
+               mStep--;
+
+               switch (mStep)
+               {
+                  case 0:
+                     eg.CommandsClear(); //Alles Deselektieren
+                     break;
+                  case 1:
+                     SetStep1();
+                     break;
+                  case 2:
+                     SetStep2();
+                     break;
+               }
+            }
+            else
+            {
+               switch (mStep)
+               {
+                  case 1:
+                     {
+                        eg.view.ClearBoxes();
+                        eg.view.RefreshBoxes();
+                     }
+                     break;
+                  case 2:
+                     eg.view.ClearBoxes();
+                     eg.view.RefreshBoxes();
+                     break;
+               }
+            }
+         }
+         catch (Exception ex)
+         {
+            Globals.AddError(ex);
+         }
+      }
+
+      public override void OnContainerClick(object sender, EventArgs e)
+      {
+         try
+         {
+            mChildView = (ChildViewBase)sender;
+
+            // A right click steps back. Returning from step 2 leads to step 1; from step 1 the
+            // command is cleared.
+            if (mChildView.IsBeingDragged == false && mMouseButtonRigth == true)
+            {
+               mStep--;
+
+               switch (mStep)
+               {
+                  case 0:
+                     eg.CommandsClear(); //Alles Deselektieren
+                     return;
+                  case 1:
+                     SetStep1();
+                     return;
+               }
+            }
+            else if (mChildView.IsBeingDragged == true)
+            {
+               return;
+            }
+
+            switch (mStep)
+            {
+               case 1:
+                  eg.ClearHowToolbar(true);
+                  eg.ClearWhatToolbar(true);
+                  SetStep1();
+                  break;
+               case 2:
+                  {
+                     eg.view.ClearBoxes();
+                     eg.view.ClearRunningObjs();
+                     // The running plane is placed before SetObjectToRoof, which reads mSurPlane.
+                     // The attach runs only for an ID above 0, so ID 0 places the plane but
+                     // attaches nothing.
+                     if (mCurrentTreeID >= 0)
+                     {
+                        Place_RunningPlane(ref mSurPlane);
+                     }
+
+                     eg.view.RefreshBoxes();
+
+                     if (mCurrentTreeID > 0)
+                     {
+                        SetObjectToRoof();
+                        eg.CommandsClear(true);
+                        eg.view.ClearBoxes();
+                        eg.ClearHowToolbar(true);
+                        eg.view.RefreshBoxes();
+                        eg.mIsChildviewEscapeKeyAllowed = true;
+                     }
+                  }
+                  break;
+
+            }
+         }
+         catch (Exception ex)
+         {
+            Globals.AddError(ex);
+         }
+      }
+
+      public override void OnContainerMouseMove(object sender, MouseEventArgs e)
+      {
+         try
+         {
+            base.OnContainerMouseMove(sender, e);
+         }
+         catch (Exception ex)
+         {
+            Globals.AddError(ex);
+         }
+      }
+
+      #endregion
+   }
+}

@@ -1,0 +1,203 @@
+using System;
+using BeaverDll;
+using BeaverDll.Common;
+using WW.Cad.Drawing;
+using WW.Math;
+using System.Windows.Forms;
+
+namespace Beaver.Commands.Roofs
+{
+	/// <summary>
+	/// Two-step command for a main or extension roof between two parallel edges picked in turn.
+	/// </summary>
+	public class CmdHowCreateRoofMainTwoEdge:CmdHowCreateRoofBase
+	{
+		#region Constructor
+		/// <summary>
+		/// The base constructor runs first; SetStep1 is called here again so this class's pick
+		/// settings apply.
+		/// </summary>
+		public CmdHowCreateRoofMainTwoEdge(CmdMdiBase parentCmd,Beaver.Common.Roof.ePartialTyp Typ)
+            : base(parentCmd, Typ)
+		{
+			mTyp = Typ;
+			if(mTyp==Beaver.Common.Roof.ePartialTyp.MAIN)
+			{
+				mTextFunction = eg.StrMan.FindStringByKey("Hptdach-Einf");
+			}
+			if(mTyp==Beaver.Common.Roof.ePartialTyp.EX)
+			{
+				mTextFunction = eg.StrMan.FindStringByKey("Anbau-Einf");
+			}
+			string tmp = eg.StrMan.FindStringByKey("Kante-Sel");
+			mTextStep1 = "1. " + tmp;
+			mTextStep2 = "2. " + tmp;
+			SetStep1();
+		}
+
+
+		#endregion
+
+		#region Set Commands
+		
+        /// <summary>
+        /// Hides the base member; the edge pick excludes the UnPickObjects set.
+        /// </summary>
+        protected void SetStep1()
+		{
+			if(eg != null)
+			{
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
+                eg.D3DModelCache.mParameter.mPickFilter = null;
+                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
+				eg.view.ClearBoxes();
+				eg.view.ClearRunningObjs();
+				eg.view.RefreshBoxes();
+				mStep = 1;
+				ShowCurrendStatus();
+			}
+		}
+
+		/// <summary>
+		/// The second edge pick excludes the UnPickCollection set, unlike step 1.
+		/// </summary>
+		protected void SetStep2()
+		{
+			if(eg != null)
+			{
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
+				eg.D3DModelCache.mParameter.mPickFilter = null;
+
+                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
+
+				eg.view.ClearBoxes();
+				eg.view.ClearRunningObjs();
+				eg.view.RefreshBoxes();
+				mStep = 2;
+				ShowCurrendStatus();
+			}
+		}
+
+		#endregion
+
+		#region Implements MouseMove, MouseDown, ...
+		public override void OnContainerMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			base.OnContainerMouseMove (sender, e);
+			try
+			{
+				mChildView = (ChildViewBase)sender;
+				if (!mChildView.IsBeingDragged)
+				{
+					if(mMouseButtonRigth == false)
+					{
+						switch(mStep)
+						{
+							case 1:
+								eg.view.ClearBoxes();
+								eg.view.ClearRunningObjs();
+
+								EqRay refEdgeTemp = mCurrentModelEdge;
+								if(refEdgeTemp != null) 
+								{
+									// Only horizontal edges (Z difference up to 0.001) may become
+									// the first reference edge; otherwise the last accepted one
+									// stays.
+									if(Math.Abs(refEdgeTemp.Org.Z - refEdgeTemp.NewP2.Z) > 0.001)
+										return;
+									mRefEdge1 = new EqRay(true, refEdgeTemp.Org, refEdgeTemp.NewP2);
+									
+									BeaverDll.View3D.XModel.Line3DObj myLineObj = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge1, System.Drawing.Color.Red);
+									eg.project.D3DModelCache.runningCollection.Add(myLineObj);
+								}
+								eg.view.RefreshBoxes();
+								break;
+							case 2:
+								eg.view.ClearBoxes();
+								eg.view.ClearRunningObjs();
+								if(mRefEdge1 != null) 
+								{
+									EqRay refEdgeTemp2 = mCurrentModelEdge;
+									if(refEdgeTemp2 != null) 
+									{
+										mRefEdge2 = new EqRay(true, refEdgeTemp2.Org, refEdgeTemp2.NewP2);
+										// A non-parallel second edge ends the preview early, but
+										// mRefEdge2 still holds it and a click would pass it on.
+										if(!Beaver.Common.Roof.RoofPartialBase.EqRayParallel(mRefEdge1, mRefEdge2))
+											return;
+										BeaverDll.View3D.XModel.Line3DObj myLineObj = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge2, System.Drawing.Color.Red);
+										eg.project.D3DModelCache.runningCollection.Add(myLineObj);
+									}
+									// The first edge is redrawn on every move because
+									// ClearRunningObjs removed it.
+									BeaverDll.View3D.XModel.Line3DObj myLineObj1 = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge1, System.Drawing.Color.Red);
+									eg.project.D3DModelCache.runningCollection.Add(myLineObj1);
+								}
+								eg.view.RefreshBoxes();
+								break;
+						}// end switch
+					}			
+				}
+			}
+			catch(System.Exception e3)
+			{
+				Globals.AddError(e3);
+			}
+		}
+
+		public override void OnContainerClick(object sender, System.EventArgs e)
+		{
+			try
+			{
+				mChildView =(ChildViewBase)sender;
+				if (!mChildView.IsBeingDragged)
+				{ // dragging = off
+					if(mMouseButtonRigth == true)
+					{
+						// Decrementing before the switch makes right-click undo one step; reaching
+						// 0 leaves the command.
+						switch(--mStep)
+						{
+							case 0:
+								GoBack();
+								break;
+							case 1:
+								SetStep1();
+								break;
+							case 2:
+								SetStep2();
+								break;
+						}
+					}	
+					else
+					{
+						switch(mStep)
+						{
+							case 1:
+                                SetStep2();
+                                break;
+							case 2:
+								#region Create Roof
+								// The edges come from the last mouse move, not from the click
+								// position.
+								if(eg.project.CreatePartialRoof87(mTyp,mRefEdge1, mRefEdge2)==true)
+								{
+									eg.view.ClearBoxes();
+									eg.view.UpdateSolidModel();
+								}
+								SetStep1();
+								break;
+								#endregion
+						}
+					}			
+				}
+			}
+			catch(System.Exception e2)
+			{
+				Globals.AddError(e2);
+			}
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,312 @@
+using System;
+using BeaverDll;
+using BeaverDll.Common;
+using WW.Cad.Drawing;
+using WW.Math;
+using System.Windows.Forms;
+
+namespace Beaver.Commands.Roofs
+{
+	/// <summary>
+	/// Four-step variant of the two-edge roof command: edge, its face, second edge, its face; the
+	/// roof is created on the left-click that ends step 4.
+	/// </summary>
+	public class CmdHowCreateRoofMainTwoEdgeWithFace:CmdHowCreateRoofMainTwoEdge
+	{
+		protected EqPlane mRefPlane1;
+		protected EqPlane mRefPlane2;
+
+		int mSurfaceID1;
+		int mSurfaceID2;
+		#region Constructor
+        /// <summary>
+        /// Step prompts are numbered per edge, so steps 1 and 2 both read "1." and steps 3 and 4
+        /// both read "2.".
+        /// </summary>
+        public CmdHowCreateRoofMainTwoEdgeWithFace(CmdMdiBase parentCmd, Beaver.Common.Roof.ePartialTyp Typ)
+            : base(parentCmd, Typ)
+		{
+			mTyp = Typ;
+			if(mTyp==Beaver.Common.Roof.ePartialTyp.MAIN)
+			{
+				mTextFunction = eg.StrMan.FindStringByKey("Hptdach-Einf");
+			}
+			if(mTyp==Beaver.Common.Roof.ePartialTyp.EX)
+			{
+				mTextFunction = eg.StrMan.FindStringByKey("Anbau-Einf");
+			}
+			string tmp = eg.StrMan.FindStringByKey("Kante-Sel");
+			mTextStep1 = "1. " + tmp;
+			mTextStep2 = "1. " + eg.StrMan.FindStringByKey("Areas");
+			mTextStep3 = "2. " + tmp;
+			mTextStep4 = "2. " + eg.StrMan.FindStringByKey("Areas");
+			SetStep1();
+		}
+
+
+		#endregion
+
+		#region Set Commands
+		
+        /// <summary>
+        /// Hides this base class's SetStep1 rather than overriding it, so the base constructor's
+        /// own call still runs the base version before this one.
+        /// </summary>
+        protected void SetStep1()
+		{
+			if(eg != null)
+			{
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
+                eg.D3DModelCache.mParameter.mPickFilter = null;
+                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
+				eg.view.ClearBoxes();
+				eg.view.ClearRunningObjs();
+				eg.view.RefreshBoxes();
+				mStep = 1;
+				ShowCurrendStatus();
+			}
+		}
+
+		/// <summary>
+		/// Switches picking from edges to surfaces and limits it to the listed object kinds; the
+		/// unpick filter is cleared for this step.
+		/// </summary>
+		protected void SetStep2()
+		{
+			intCollection pickFilter = new intCollection();
+			pickFilter.Add(83010);
+			pickFilter.Add(10501);
+			pickFilter.Add(10502);
+			pickFilter.Add(70101);
+			pickFilter.Add(10001);
+			pickFilter.Add(11002);
+			if(eg != null)
+			{
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_SURFACE_SELECTED;
+				eg.D3DModelCache.mParameter.mPickFilter = pickFilter;
+				eg.D3DModelCache.mParameter.mUnPickFilter = null;
+				eg.view.ClearBoxes();
+				eg.view.ClearRunningObjs();
+				eg.view.RefreshBoxes();
+				mStep = 2;
+				ShowCurrendStatus();
+			}
+		}
+
+		/// <summary>
+		/// The second edge excludes the UnPickCollection objects, unlike step 1, which uses
+		/// UnPickObjects.
+		/// </summary>
+		protected void SetStep3()
+		{
+			if(eg != null)
+			{
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
+				eg.D3DModelCache.mParameter.mPickFilter = null;
+
+                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
+
+				eg.view.ClearBoxes();
+				eg.view.ClearRunningObjs();
+				eg.view.RefreshBoxes();
+				mStep = 3;
+				ShowCurrendStatus();
+			}
+		}
+
+		/// <summary>
+		/// Same surface filter as step 2, but the UnPickCollection objects also stay excluded here.
+		/// </summary>
+		protected void SetStep4()
+		{
+			intCollection pickFilter = new intCollection();
+			pickFilter.Add(83010);
+			pickFilter.Add(10501);
+			pickFilter.Add(10502);
+			pickFilter.Add(70101);
+			pickFilter.Add(10001);
+			pickFilter.Add(11002);
+			if(eg != null)
+			{
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_SURFACE_SELECTED;
+				eg.D3DModelCache.mParameter.mPickFilter = pickFilter;
+                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
+				eg.view.ClearBoxes();
+				eg.view.ClearRunningObjs();
+				eg.view.RefreshBoxes();
+				mStep = 4;
+				ShowCurrendStatus();
+			}
+		}
+
+		#endregion
+
+		#region Implements MouseMove, MouseDown, ...
+		public override void OnContainerMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			base.OnContainerMouseMove (sender, e);
+			// Both reference edges are flattened to this level once they are drawn, so the roof is
+			// built at the section's level and not at the picked edge's height.
+			double niveau = 0.0;
+			eg.project.GetNiveau(eg.project.CurrentBuildSectionID, ref niveau);
+			try
+			{
+				mChildView = (ChildViewBase)sender;
+				if (!mChildView.IsBeingDragged)
+				{
+					if(mMouseButtonRigth == false)
+					{
+						switch(mStep)
+						{
+							case 1:
+								eg.view.ClearBoxes();
+								eg.view.ClearRunningObjs();
+
+                                EqRay refEdgeTemp = mCurrentModelEdge;
+								if(refEdgeTemp != null) 
+								{
+									// Only horizontal edges are accepted; a Z difference above
+									// 0.001 keeps the previous mRefEdge1 and skips the redraw.
+									if(Math.Abs(refEdgeTemp.Org.Z - refEdgeTemp.NewP2.Z) > 0.001)
+										return;
+									mRefEdge1 = new EqRay(true, refEdgeTemp.Org, refEdgeTemp.NewP2);
+
+									BeaverDll.View3D.XModel.Line3DObj myLineObj = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge1, System.Drawing.Color.Red);
+									eg.project.D3DModelCache.runningCollection.Add(myLineObj);
+									// Drawing comes first, so the preview shows the edge where it
+									// was picked and only the stored edge moves to the level.
+									mRefEdge1.NewP1.Z = niveau;
+									mRefEdge1.NewP2.Z = niveau;
+								}
+								eg.view.RefreshBoxes();
+								break;
+							case 2:
+								eg.view.ClearBoxes();
+								eg.view.ClearRunningObjs();
+								if(mCurrentTreeID != -1)
+								{
+									// The surface under the cursor at the last move is the one
+									// used on the click, and it stays in effect while the cursor
+									// is off any surface (-1).
+									mSurfaceID1 = mCurrentTreeID;
+									Place_RunningPlane(ref mRefPlane1);
+								}
+								eg.view.RefreshBoxes();
+								break;
+							case 3:
+								eg.view.ClearBoxes();
+								eg.view.ClearRunningObjs();
+								if(mRefEdge1 != null) 
+								{
+									EqRay refEdgeTemp2 = mCurrentModelEdge;
+									if(refEdgeTemp2 != null) 
+									{
+										mRefEdge2 = new EqRay(true, refEdgeTemp2.Org, refEdgeTemp2.NewP2);
+										// A second edge that is not parallel to the first is
+										// rejected for the preview, but mRefEdge2 has already been
+										// overwritten with it.
+										if(!Beaver.Common.Roof.RoofPartialBase.EqRayParallel(mRefEdge1, mRefEdge2))
+											return;
+										BeaverDll.View3D.XModel.Line3DObj myLineObj = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge2, System.Drawing.Color.Red);
+										eg.project.D3DModelCache.runningCollection.Add(myLineObj);
+									}
+									BeaverDll.View3D.XModel.Line3DObj myLineObj1 = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge1, System.Drawing.Color.Red);
+									eg.project.D3DModelCache.runningCollection.Add(myLineObj1);
+									// Runs even when no edge is under the cursor, so mRefEdge2
+									// must already hold an edge from an earlier move.
+									mRefEdge2.NewP1.Z = niveau;
+									mRefEdge2.NewP2.Z = niveau;
+								}
+								eg.view.RefreshBoxes();
+								break;
+							case 4:
+								eg.view.ClearBoxes();
+								eg.view.ClearRunningObjs();
+								if(mCurrentTreeID != -1)
+								{
+									mSurfaceID2 = mCurrentTreeID;
+									Place_RunningPlane(ref mRefPlane2);
+								}
+								eg.view.RefreshBoxes();
+                                break;
+						}// end switch
+					}			
+				}
+			}
+			catch(System.Exception e3)
+			{
+				Globals.AddError(e3);
+			}
+
+		}
+
+		public override void OnContainerClick(object sender, System.EventArgs e)
+		{
+			try
+			{
+				mChildView =(ChildViewBase)sender;
+				if (!mChildView.IsBeingDragged)
+				{ // dragging = off
+					if(mMouseButtonRigth == true)
+					{
+						// Right-click steps back one step; going below step 1 leaves the command
+						// through GoBack.
+						switch(--mStep)
+						{
+							case 0:
+								GoBack();
+								break;
+							case 1:
+								SetStep1();
+								break;
+							case 2:
+								SetStep2();
+								break;
+							case 3:
+								SetStep3();
+								break;
+							case 4:
+								SetStep4();
+								break;
+						}
+					}	
+					else
+					{
+                        switch (mStep)
+                        {
+                            case 1:
+                                SetStep2();
+                                break;
+                            case 2:
+
+                                SetStep3();
+                                break;
+                            case 3:
+                                SetStep4();
+                                break;
+							case 4:
+								#region Create Roof
+								// The pick state returns to step 1 whether creation succeeds or
+								// fails; only a success refreshes the solid model.
+								if(eg.project.CreatePartialRoofWithFace87(mTyp,mRefEdge1, mRefEdge2,mRefPlane1,mRefPlane2,mSurfaceID1,mSurfaceID2)==true)
+								{
+									eg.view.ClearBoxes();
+									eg.view.UpdateSolidModel();
+								}
+								SetStep1();
+								break;
+								#endregion
+                        }
+                        
+					}			
+				}
+			}
+			catch(System.Exception e2)
+			{
+				Globals.AddError(e2);
+			}
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,622 @@
+using System;
+using System.Windows.Forms;
+using BeaverDll.Common;
+using BeaverDll.View3D.XModel;
+using Beaver.Commands.Selection;
+using Beaver.Common;
+using Beaver.Common.Roof;
+using Beaver.Forms.Roof;
+using Beaver.Undo;
+
+namespace Beaver.Commands.Roofs.Rafter
+{
+    /// <summary>
+    /// Command that shifts the support height of rafters. It runs in three modes, single, multiple
+    /// and whole surface, and moves through the steps select, confirm and dialog. The step counter
+    /// mStep goes from 1 to 3; stepping back from 1 with the right mouse button leaves the command.
+    /// </summary>
+    public class CmdHowOffsetSupportHightRafter : CmdMdiBase
+    {
+        private Buttons.Roof.eOffsetSupportHightRafter m_eTyp;
+
+        private BeaverDll.Common.intCollection mRafterIDs;
+
+        private CmdHowSelectOnLine mCmdHowSel;
+
+        private OffsetSupportHightRafter mDlgOffsetSupport;
+
+        private MCppLink.NCTreeStructW mBufferTree;
+
+        internal CmdHowOffsetSupportHightRafter(CmdMdiBase parentCmd, Buttons.Roof.eOffsetSupportHightRafter eTyp)
+            : base(parentCmd.Mdi)
+        {
+            mParentCmd = parentCmd;
+            m_eTyp = eTyp;
+            string text = " " + Mdi.StrMan.FindStringByKey("TST-Mehr-Aus");
+            switch (eTyp)
+            {
+                default:
+                    mTextFunction = eg.StrMan.FindStringByKey("Rafter_MoveZ");
+                    mTextStep1 = eg.StrMan.genRL.EinzelbauT + text;
+                    break;
+                case Buttons.Roof.eOffsetSupportHightRafter.eMulty:
+                    mTextFunction = eg.StrMan.FindStringByKey("RafterMany_MoveZ");
+                    mTextStep1 = eg.StrMan.sel.Mehrf_Sel;
+                    break;
+                case Buttons.Roof.eOffsetSupportHightRafter.eSurface:
+                    mTextFunction = eg.StrMan.FindStringByKey("RafterAll_AtSur_MoveZ");
+                    mTextStep1 = eg.StrMan.FindStringByKey("Dachfl-Sel");
+                    break;
+            }
+            mTextStep2 = eg.StrMan.FindStringByKey("CLICK-Wei-Zu");
+            mTextStep3 = eg.StrMan.FindStringByKey("CLICK-Wei-Zu");
+            // -1 lifts the limit on how many items may be selected.
+            mCountMax = -1;
+            SetStep1();
+        }
+
+        /// <summary>
+        /// Resets the command to selection. It clears the picked rafters and sets the pick filter
+        /// for the mode: in surface mode only roof surfaces can be picked, otherwise only nodes of
+        /// machine number 10006 or 10007.
+        /// </summary>
+        protected void SetStep1()
+        {
+            try
+            {
+                eg.D3DModelCache.mParameter.mbMultyAllowed = true;
+                TreeCNC_Roof.ShowRafters(Mdi);
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.eLimitTree;
+                eg.view.ClearBoxes();
+                eg.view.ClearRunningObjs();
+                eg.view.RefreshBoxes();
+                mStep = 1;
+                ShowCurrendStatus();
+                eg.D3DModelCache.mParameter.mPickFilter = null;
+                eg.D3DModelCache.mParameter.mUnPickFilter = null;
+                mRafterIDs = new intCollection();
+                switch (m_eTyp)
+                {
+                    case Buttons.Roof.eOffsetSupportHightRafter.eSurface:
+                        TreeCNC_Roof.ShowSurfaces(eg, false);
+                        eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
+                        break;
+                    case Buttons.Roof.eOffsetSupportHightRafter.eSingle:
+                        eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[]
+                        {
+                            10006,
+                            10007
+                        });
+                        break;
+                    case Buttons.Roof.eOffsetSupportHightRafter.eMulty:
+                        eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[]
+                        {
+                            10006,
+                            10007
+                        });
+                        mCmdHowSel = new CmdHowSelectOnLine(this, eSelectDialogTypes.multyChange, eBoxTypes.eNurbs);
+                        break;
+                }
+            }
+            catch (Exception e)
+            {
+                Globals.AddError(e);
+            }
+        }
+
+        protected void SetStep2()
+        {
+            eg.D3DModelCache.mParameter.mbMultyAllowed = false;
+            mStep = 2;
+            ShowCurrendStatus();
+        }
+
+        protected void SetStep3()
+        {
+            eg.D3DModelCache.mParameter.mbMultyAllowed = false;
+            mStep = 3;
+            ShowCurrendStatus();
+        }
+
+        /// <summary>
+        /// Despite its name, this step keeps mStep at 3 and opens the dialog, or brings it forward
+        /// if it is already open. Other commands are disabled while the dialog is open; Dlg_Closing
+        /// enables them again. If no rafter is selected, it drops back to selection.
+        /// </summary>
+        protected void SetStep4()
+        {
+            try
+            {
+                mStep = 3;
+                if (mRafterIDs != null && mRafterIDs.Count > 0)
+                {
+                    if (mDlgOffsetSupport == null)
+                    {
+                        // The dialog is initialised from the first selected rafter only.
+                        mDlgOffsetSupport = new OffsetSupportHightRafter(eg, this, mRafterIDs[0].mVal);
+                        mDlgOffsetSupport.Closing += Dlg_Closing;
+                        mDlgOffsetSupport.Show();
+                    }
+                    else
+                    {
+                        mDlgOffsetSupport.BringToFront();
+                    }
+                    eg.SetCommandsEnable(enable: false);
+                }
+                else
+                {
+                    SetStep1();
+                }
+                ShowCurrendStatus();
+            }
+            catch (Exception e)
+            {
+                Globals.AddError(e);
+            }
+        }
+
+        /// <summary>
+        /// When the dialog closes, confirmed edits are written into the real tree. The roof is then
+        /// recomputed, or only the solid model is rebuilt, depending on the project setting. The
+        /// finally block always re-enables commands, returns to step 1 and detaches the handler, so
+        /// a failed replace cannot leave the UI locked.
+        /// </summary>
+        private void Dlg_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            try
+            {
+                if (mDlgOffsetSupport.isOK)
+                {
+                    if (ReplaceComponents())
+                    {
+                        if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                        {
+                            Structure structure = new Structure(eg.mProject);
+                            foreach (intObj mRafterID in mRafterIDs)
+                            {
+                                // Each rafter's roof is recomputed once per selected rafter, so a
+                                // roof that holds several selected rafters is computed several
+                                // times.
+                                int num = eg.NcTree.NODE_FindParent(mRafterID.mVal, 80004);
+                                if (num >= 0)
+                                {
+                                    eg.view.DeleteBoughObjects(num);
+                                    structure.ComputeRoof(num, true, false, false, false, true);
+                                }
+                            }
+                        }
+                        else
+                        {
+                            eg.view.RebuildSolidModel();
+                        }
+                    }
+                }
+                else
+                {
+                    Mdi.view.ClearBoxes();
+                    SetStep1();
+                }
+            }
+            catch (Exception e2)
+            {
+                Globals.AddError(e2);
+            }
+            finally
+            {
+                eg.SetCommandsEnable(enable: true);
+                SetStep1();
+                if (mDlgOffsetSupport != null)
+                {
+                    mDlgOffsetSupport.Closing -= Dlg_Closing;
+                    mDlgOffsetSupport = null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns the vertical offset to apply to one rafter, from the dialog's height and mode.
+        /// In "lotangle" mode the height is taken perpendicular to the pitch and converted with
+        /// cos(pitch): 100 at a 45° pitch gives about 70.7, and 100 at 0° stays 100. It returns 0
+        /// when there is no buffer tree or no open dialog, or when an error occurs.
+        /// </summary>
+        private double ComputeOffsetSupport(int RafterID)
+        {
+            try
+            {
+                if (mBufferTree != null && mDlgOffsetSupport != null)
+                {
+                    Beaver.Forms.Roof.eOffsetSupportHight getOffsetSupportTyp = mDlgOffsetSupport.GetOffsetSupportTyp;
+                    if (getOffsetSupportTyp == Beaver.Forms.Roof.eOffsetSupportHight.lotangle)
+                    {
+                        // The pitch is read from the rafter's ancestor node of type 80004, which
+                        // is the same node type the rest of the command treats as the roof the
+                        // rafters belong to.
+                        int treeID = TreeCNC.FindParent(eg.NcTree, RafterID, 80004);
+                        double attibuteDouble = TreeCNC.GetAttibuteDouble(eg.NcTree, treeID, MCppRoof.RoofCreaseW.SPitch());
+                        // The pitch attribute is in degrees, so it is converted to radians before
+                        // Math.Cos is applied.
+                        return mDlgOffsetSupport.GetOffsetSupportHeight * Math.Cos(attibuteDouble * (Math.PI / 180.0));
+                    }
+                    return mDlgOffsetSupport.GetOffsetSupportHeight;
+                }
+                return 0.0;
+            }
+            catch (Exception e)
+            {
+                Globals.AddError(e);
+            }
+            return 0.0;
+        }
+
+        /// <summary>
+        /// Rebuilds the live preview from scratch every time it is called. It copies the rafters
+        /// into a new buffer tree, applies the offset and recut there, and draws the result. The
+        /// real tree is not touched until the dialog is confirmed.
+        /// </summary>
+        public void CreateMoveView()
+        {
+            try
+            {
+                eg.view.ClearBoxes();
+                CreateBufferTree();
+                if (mBufferTree != null)
+                {
+                    for (int i = 0; mRafterIDs != null && i < mRafterIDs.Count; i++)
+                    {
+                        // The offset is computed before the node is made current, because
+                        // ComputeOffsetSupport looks up the pitch in the real tree and not in the
+                        // buffer.
+                        double num2 = ComputeOffsetSupport(mRafterIDs[i].mVal);
+                        if (!mBufferTree.NODE_SetAsCurrent(mRafterIDs[i].mVal))
+                        {
+                            continue;
+                        }
+                        // If the rafter already has a type-1 movement, the last one found is taken
+                        // as the Z shift already applied. With no such movement the shift is 0.
+                        double num3 = 0.0;
+                        for (int j = 0; j < mBufferTree.NODE_MovementGetCnt(); j++)
+                        {
+                            MCppLink.MovementW movementW = mBufferTree.NODE_MovementGet(j);
+                            if (movementW.lTyp == 1)
+                            {
+                                num3 = movementW.dValZ;
+                            }
+                        }
+                        // Only the difference between the target and the existing shift is added.
+                        // For example, an existing shift of 30 and a target of 50 adds 20, so the
+                        // total becomes 50 and repeated edits do not stack up.
+                        double num4 = num2 - num3;
+                        mBufferTree.NODE_MovementAdd(1, "0", "0", num4.ToString());
+                        // The absolute offset and its mode (1 for lotangle, 0 for vertical) are
+                        // stored on the node so they can be read back from the rafter later.
+                        mBufferTree.NODE_AttribSet(SRoof.OffsetSupportHight, num2.ToString(), array: false);
+                        int value = (mDlgOffsetSupport.GetOffsetSupportTyp == Beaver.Forms.Roof.eOffsetSupportHight.lotangle) ? 1 : 0;
+                        mBufferTree.NODE_AttribSet(SRoof.OffsetSupportTyp, value.ToString(), array: false);
+                        mBufferTree.NODE_ParameterSet("HZ", mDlgOffsetSupport.GetRafterHight);
+                        mBufferTree.NODE_ParameterSet("WY", mDlgOffsetSupport.GetRafterWidth);
+                        RafterOffsetSupportHight rafterOffsetSupportHight = new RafterOffsetSupportHight(mBufferTree);
+                        // The recut has to run after the movement and the HZ/WY parameters are
+                        // set, because it works on the updated node.
+                        rafterOffsetSupportHight.ComputeMoveRafterCut(mBufferTree, mRafterIDs[i].mVal);
+                    }
+                    // Solids are computed in a second pass, after every rafter has been moved and
+                    // recut.
+                    for (int k = 0; mRafterIDs != null && k < mRafterIDs.Count; k++)
+                    {
+                        if (!mBufferTree.SOLID_Compute(mRafterIDs[k].mVal))
+                        {
+                            continue;
+                        }
+                        int num5 = mBufferTree.SOLID_CollectionCreate(mRafterIDs[k].mVal);
+                        if (num5 <= 0)
+                        {
+                            continue;
+                        }
+                        for (int l = 0; l < num5; l++)
+                        {
+                            // CreateFromSolid indexes into the collection that
+                            // SOLID_CollectionCreate has just built, so the two calls must stay
+                            // paired per rafter.
+                            MBaseObj mBaseObj = MBaseObj.CreateFromSolid(mBufferTree, l);
+                            if (mBaseObj != null)
+                            {
+                                mBaseObj.mBoxTyp = eBoxTypes.eRafterUp;
+                                mBaseObj.mMaterialItem = 0;
+                                eg.D3DModelCache.boxCollection.Add(mBaseObj);
+                            }
+                        }
+                    }
+                    eg.view.RefreshBoxes();
+                }
+            }
+            catch (Exception e)
+            {
+                Globals.AddError(e);
+            }
+        }
+
+        public override void ShowCurrendStatus()
+        {
+            eg.SetStatusBarText_Function(mTextFunction);
+            string stepText = getStepText(mStep);
+            if (stepText.Length > 0)
+            {
+                eg.SetStatusBarText_ToDo(stepText + mTextStepExt);
+            }
+        }
+
+        public override void OnContainerMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            try
+            {
+                if (m_eTyp == Buttons.Roof.eOffsetSupportHightRafter.eMulty && mCmdHowSel != null)
+                {
+                    mCmdHowSel.OnContainerMouseMove(sender, e);
+                    return;
+                }
+                base.OnContainerMouseMove(sender, e);
+            }
+            catch (Exception e2)
+            {
+                Globals.AddError(e2);
+            }
+        }
+
+        public override void OnContainerClick(object sender, EventArgs e)
+        {
+            try
+            {
+                mChildView = (ChildViewBase)sender;
+                if (mChildView == null)
+                {
+                    return;
+                }
+                // While the dialog is open, clicks in the view are ignored so the selection cannot
+                // change under the preview.
+                if (mDlgOffsetSupport != null)
+                {
+                    return;
+                }
+                if (!mChildView.IsBeingDragged && mMouseButtonRigth)
+                {
+                    mStep--;
+                    switch (mStep)
+                    {
+                        default:
+                            return;
+                        case 0:
+                            Mdi.view.ClearBoxes();
+                            Mdi.view.ClearRunningObjs();
+                            Mdi.view.RefreshRunnings();
+                            Mdi.view.RefreshBoxes();
+                            Mdi.SetOneCommandBack(mChildView);
+                            eg.CommandsClear(true);
+                            return;
+                        case 1:
+                            SetStep1();
+                            return;
+                        // All named modes go back to selection here; only an unlisted mode falls
+                        // through to step 2.
+                        case 2:
+                            switch (m_eTyp)
+                            {
+                                case Buttons.Roof.eOffsetSupportHightRafter.eSingle:
+                                case Buttons.Roof.eOffsetSupportHightRafter.eMulty:
+                                case Buttons.Roof.eOffsetSupportHightRafter.eSurface:
+                                    SetStep1();
+                                    break;
+                                default:
+                                    SetStep2();
+                                    break;
+                            }
+                            return;
+                        case 3:
+                            SetStep3();
+                            return;
+                    }
+                }
+                // In multi mode the selection helper does the picking. The rafter list is then
+                // rebuilt from the highlighted boxes, keeping only nodes with machine number 10006
+                // or 10007.
+                if (m_eTyp == Buttons.Roof.eOffsetSupportHightRafter.eMulty && mCmdHowSel != null)
+                {
+                    mCmdHowSel.OnContainerClick(sender, e);
+                    mRafterIDs.Clear();
+                    foreach (MBaseObj item in (base.eg.D3DModelCache.boxCollection))
+                    {
+                        if (base.eg.NcTree.NODE_SetAsCurrent(item.mTreeID))
+                        {
+                            int num2 = base.eg.NcTree.NODE_GetMachineNumber();
+                            if (num2 == 10006 || num2 == 10007)
+                            {
+                                mRafterIDs.Add(item.mTreeID);
+                            }
+                        }
+                    }
+                    SetBoxRafter();
+                    switch (mStep)
+                    {
+                        case 1:
+                            SetStep2();
+                            break;
+                        case 2:
+                            SetStep3();
+                            break;
+                        case 3:
+                            SetStep4();
+                            break;
+                    }
+                    return;
+                }
+                if (mChildView.IsBeingDragged)
+                {
+                    return;
+                }
+                switch (mStep)
+                {
+                    case 1:
+                        {
+                            if (mCurrentTreeID > -1)
+                            {
+                                eg.view.ClearBoxes();
+                                eg.view.ClearRunningObjs();
+                                // Clicking a rafter that is already selected removes it; clicking
+                                // an unselected one adds it.
+                                if (mRafterIDs.FindVal(mCurrentTreeID) > -1)
+                                {
+                                    mRafterIDs.Remove(mCurrentTreeID);
+                                }
+                                else
+                                {
+                                    mRafterIDs.Add(mCurrentTreeID);
+                                }
+                                SetBoxRafter();
+                            }
+                            // Without multi-selection, the first picked rafter moves straight on
+                            // to step 3.
+                            if (!eg.D3DModelCache.mParameter.mbMultySelection && mRafterIDs.Count > 0)
+                            {
+                                SetStep3();
+                            }
+                            break;
+                        }
+                    case 2:
+                        SetStep3();
+                        break;
+                    case 3:
+                        SetStep4();
+                        break;
+                }
+            }
+            catch (Exception e2)
+            {
+                Globals.AddError(e2);
+            }
+        }
+
+        /// <summary>
+        /// Highlights the selected rafters. In surface mode the list is first replaced by every
+        /// 10006/10007 node under the parent of the picked surface.
+        /// </summary>
+        private void SetBoxRafter()
+        {
+            try
+            {
+                eg.view.ClearBoxes();
+                if (m_eTyp == Buttons.Roof.eOffsetSupportHightRafter.eSurface && mCurrentTreeID > -1)
+                {
+                    eg.view.SetBoxElement(eBoxTypes.eRoofArea, mCurrentModelPoint, mCurrentTreeID);
+                    MCppLink.longArrayW longArrayW = new MCppLink.longArrayW();
+                    longArrayW.Add(10006);
+                    longArrayW.Add(10007);
+                    mRafterIDs.Clear();
+                    if (eg.NcTree.NODE_SetAsCurrent(mCurrentTreeID))
+                    {
+                        int parentID = eg.NcTree.NODE_GetParentID();
+                        MCppLink.longArrayW longArrayW2 = eg.NcTree.BOUGH_GetTreeIDArray(parentID, longArrayW);
+                        for (int i = 0; i < longArrayW2.Count; i++)
+                        {
+                            mRafterIDs.Add(longArrayW2.ItemVal(i));
+                        }
+                    }
+                }
+                foreach (intObj mRafterID in mRafterIDs)
+                {
+                    eg.view.SetBoxElement(mRafterID.mVal);
+                }
+                eg.view.RefreshBoxes();
+            }
+            catch (Exception e)
+            {
+                Globals.AddError(e);
+            }
+        }
+
+        /// <summary>
+        /// Copies the roof ancestor (type 80004) of each rafter into a new buffer tree. Each copy
+        /// is placed under a helper node that carries the matrix of the roof's parent, so the copy
+        /// keeps its world placement. Returns false and leaves the old buffer in place when no
+        /// rafters are selected.
+        /// </summary>
+        private bool CreateBufferTree()
+        {
+            try
+            {
+                if (mRafterIDs != null && mRafterIDs.Count > 0)
+                {
+                    mBufferTree = new MCppLink.NCTreeStructW();
+                    int num = mBufferTree.NODE_CreateLogicalClient("Rafters");
+                    for (int i = 0; i < mRafterIDs.Count; i++)
+                    {
+                        int num2 = TreeCNC.FindParent(eg.NcTree, mRafterIDs[i].mVal, 80004);
+                        if (eg.NcTree.NODE_SetAsCurrent(num2))
+                        {
+                            MCppLink.Matrix43W mat_ = eg.NcTree.NODE_GetMatrix(eg.NcTree.NODE_GetParentID());
+                            int parentId = mBufferTree.NODE_CreateLogicalClient(num, "HelpNode", mat_);
+                            mBufferTree.BOUGH_InsertNode(parentId, udZero: true, eg.NcTree, num2);
+                        }
+                    }
+                    return true;
+                }
+                return false;
+            }
+            catch (Exception e)
+            {
+                Globals.AddError(e); return false;
+            }
+        }
+
+        /// <summary>
+        /// Replaces each rafter subtree in the real tree with the copy from the buffer, using the
+        /// same ID. A copy of the old subtree is taken before each replace so that undo can restore
+        /// it. Returns true even if no replace succeeded.
+        /// </summary>
+        private bool ReplaceComponents()
+        {
+            try
+            {
+                UndoNcTreeObj undoNcTreeObj = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                undoNcTreeObj.text = mTextFunction;
+                for (int i = 0; mRafterIDs != null && i < mRafterIDs.Count; i++)
+                {
+                    if (mRafterIDs[i].mVal >= 0)
+                    {
+                        int value = mRafterIDs[i].mVal;
+                        MCppLink.NCTreeStructW nCTreeStructW = new MCppLink.NCTreeStructW(udZero: false);
+                        // The snapshot must be taken before BOUGH_Replace, since the replace
+                        // overwrites the node.
+                        int num = nCTreeStructW.BOUGH_InsertNode(0, udZero: true, eg.NcTree, value);
+                        if (eg.NcTree.BOUGH_Replace(value, mBufferTree, value))
+                        {
+                            // Tessellation is refreshed here only when full roof recomputation is
+                            // off; otherwise Dlg_Closing rebuilds the roofs.
+                            if (!eg.mProject.defaultValues.mAlwaysComputeRoofDetails && eg.NcTree.SOLID_Compute(value))
+                            {
+                                int num2 = eg.NcTree.SOLID_CollectionCreate(value);
+                                for (int j = 0; j < num2; j++)
+                                {
+                                    MBaseObj mBaseObj = MBaseObj.CreateFromSolid(eg.NcTree, j);
+                                    if (mBaseObj != null)
+                                    {
+                                        eg.view.AddTesselObjToReplaceList(mBaseObj);
+                                    }
+                                }
+                            }
+                            undoNcTreeObj.AddPartialTree(nCTreeStructW, num, value);
+                        }
+                    }
+                }
+                // The undo entry is registered only if it has not been disposed.
+                if (!undoNcTreeObj.disposed)
+                {
+                    eg.AddUndo(undoNcTreeObj);
+                }
+                return true;
+            }
+            catch (Exception e)
+            {
+                Globals.AddError(e); return false;
+            }
+        }
+    }
+}

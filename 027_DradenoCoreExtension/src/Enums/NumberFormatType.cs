@@ -1,0 +1,9 @@
+namespace Dradeno.Core.Extension.Enums
+{
+    public enum NumberFormatType
+    {
+        Default,
+        Currency, 
+        Percent
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dradeno.Core.Extension.Interfaces.Infrastructure
+{
+    using System;
+
+    public interface IDisposer : IDisposable
+    {
+        void Add(IDisposable disposable);
+    }
+}

@@ -1,0 +1,418 @@
+namespace SeldeNia.HrbCommands.Edit
+{
+    using BeaverDll;
+    using BeaverDll.Common;
+    using BeaverDll.View3D;
+    using BeaverDll.View3D.XModel;
+    using VelveRix;
+    using MCppLink;
+    using System;
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+    using SeldeNia.CommonHRB;
+    using SeldeNia.HrbWalls;
+
+    /// <summary>
+    /// Resolves collisions between studs and filler timbers in wall layers, either by highlighting
+    /// them or by moving or deleting them with undo.
+    /// </summary>
+    public class CmdStudCompensator : CommandBase
+    {
+        // Fields
+        private int mCount;
+        private longArrayW mFilter;
+        private NCTreeStructW mTree;
+        private TimberFinderFromTree mTf;
+        private longArrayW highlightedStudIds;
+
+        // Methods
+        public CmdStudCompensator(Plugin plug, bool isClickCmd, int parentID) : base(plug, isClickCmd)
+        {
+            this.highlightedStudIds = new longArrayW();
+            this.mCount = 0;
+            if (base.mPlugInHRB != null)
+            {
+                this.mTree = base.mPlugInHRB.Raltalia.getNCTreeStruct;
+            }
+        }
+
+        /// <summary>
+        /// When called from Nemetschek the tree is not taken from the view and must be given
+        /// through SetTree.
+        /// </summary>
+        public CmdStudCompensator(Plugin plug, int parentID, bool isCalledFromNemetschek) : base(isCalledFromNemetschek, plug)
+        {
+            this.highlightedStudIds = new longArrayW();
+            this.mCount = 0;
+            if (base.mPlugInHRB != null)
+            {
+                if (!isCalledFromNemetschek)
+                {
+                    this.mTree = base.mPlugInHRB.Raltalia.getNCTreeStruct;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Every stud of filter 0x2789 that collides with a 0x278c or 0x2793 timber is highlighted;
+        /// a stud hit by several timbers is added once per hit.
+        /// </summary>
+        public void HighlightCollisionStuds(int layerID)
+        {
+            longArrayW item = this.mTree.BOUGH_GetTreeIDArray(layerID, 0x2789, 0x2789);
+            if ((item != null) && (item.Count >= 1))
+            {
+                longArrayW lw2 = new longArrayW();
+                lw2.Add(0x278c);
+                lw2.Add(0x2793);
+                longArrayW ws2 = this.mTree.BOUGH_GetTreeIDArray(layerID, lw2);
+                if ((ws2 != null) && (ws2.Count >= 1))
+                {
+                    for (int i = 0x0; i < ws2.Count; i++)
+                    {
+                        int num2 = ws2.ItemVal(i);
+                        for (int j = 0x0; j < item.Count; j++)
+                        {
+                            if (this.mTree.NODE_IsCollision(num2, item.ItemVal(j), 0.001))
+                            {
+                                if (!base.IsCalledFromNemetschek)
+                                {
+                                    D3DSolidModel viewModell = base.mPlugInHRB.Raltalia.ViewModell;
+                                    MBaseObj item2 = viewModell.objCollection.FindAboutTreeID(item.ItemVal(j));
+                                    if (item2 != null)
+                                    {
+                                        item2 = item2.Clone();
+                                        item2.mBoxTyp = eBoxTypes.LAYER_PARTITION;
+                                        item2.mMaterialItem = 0x0;
+                                        viewModell.boxCollection.Add(item2);
+                                    }
+                                }
+                                else
+                                {
+                                    // With no view, the ids are collected for the caller and
+                                    // mCount counts them, duplicates included.
+                                    this.highlightedStudIds.Add(item.ItemVal(j));
+                                    this.mCount++;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        public void CoordinateCompensating(int parentId, bool toHighlight)
+        {
+            IUndoRedo newUndoObj;
+            try
+            {
+                if (this.mTree == null)
+                {
+                    return;
+                }
+                if (!this.mTree.NODE_SetAsCurrent(parentId))
+                {
+                    return;
+                }
+                longArrayW bwids = this.mTree.BOUGH_GetTreeIDArray(parentId, 0x9c41, 0x9c41);
+                if ((bwids == null) || (bwids.Count < 1))
+                {
+                    return;
+                }
+                this.mFilter = new longArrayW();
+                // The filter covers the ids 1 to 4998 that AdjustMoveTimber uses to find the
+                // subnodes of a moved stud.
+                for (int i = 1; i < 0x1387; i++)
+                {
+                    this.mFilter.Add(i);
+                }
+                newUndoObj = null;
+                // Undo is only created when timbers are actually changed in the own view; the
+                // Nemetschek and highlight paths have none.
+                if ((!base.IsCalledFromNemetschek) && !toHighlight)
+                {
+                    newUndoObj = base.mPlugInHRB.Raltalia.newUndoObj;
+                    newUndoObj.CreateUndoObject(this.mTree, eInterfaceUndoTyp.HRB_WALL);
+                }
+                for (int j = 0; j < bwids.Count; j++)
+                {
+                    if (toHighlight)
+                    {
+                        this.HighlightCollisionStuds(bwids.ItemVal(j));
+                    }
+                    else
+                    {
+                        int id = bwids.ItemVal(j);
+                        NCTreeStructW ws = new NCTreeStructW(false);
+                        int num4 = -1;
+                        if (!base.IsCalledFromNemetschek)
+                        {
+                            // A snapshot of the layer is taken before MoveStuds changes it, so
+                            // undo can bring back its previous state.
+                            num4 = ws.BOUGH_InsertNode(0x0, true, this.mTree, id);
+                        }
+                        this.MoveStuds(id);
+                        if (!base.IsCalledFromNemetschek)
+                        {
+                            base.mPlugInHRB.Raltalia.DeleteTesselObjFromTree(id);
+                            newUndoObj.AddUndoPartialObj(ws, eInterfaceUndoTyp.HRB_WALL, num4, num4);
+                            base.mPlugInHRB.Raltalia.CreateTesselObjForTree(id);
+                        }
+                    }
+                }
+                if (!base.IsCalledFromNemetschek)
+                {
+                    if (toHighlight)
+                    {
+                        base.mPlugInHRB.Raltalia.RefreshBoxesFromPlugin();
+                    }
+                    else
+                    {
+                        newUndoObj.AddUndoToBaseObj("Kollisionsentzerrung");
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                Globals.AddError(exception);
+            }
+        }
+
+        public void SetTree(NCTreeStructW tree)
+        {
+            this.mTree = tree;
+        }
+
+        private void MoveStuds(int layerID)
+        {
+            try
+            {
+                // Only 0x278c timbers are handled here; 0x2793 ones are highlighted but never
+                // moved.
+                longArrayW item = this.mTree.BOUGH_GetTreeIDArray(layerID, 0x2789, 0x2789);
+                if ((item != null) && (item.Count >= 1))
+                {
+                    longArrayW lw2 = new longArrayW();
+                    lw2.Add(0x278c);
+                    longArrayW ws2 = this.mTree.BOUGH_GetTreeIDArray(layerID, lw2);
+                    if ((ws2 != null) && (ws2.Count >= 1))
+                    {
+                        if (this.mTree.NODE_SetAsCurrent(layerID))
+                        {
+                            int num = this.mTree.NODE_GetWallLayerNumber();
+                            int mAttLong = TreeHelper.GetAttLong(this.mTree, layerID, "AnzahlRaehm");
+                            PolygonW poly = null;
+                            poly = this.mTree.PLATE_GetPolygon(-0x1);
+                            // The outline is reversed before the side components are computed, the
+                            // direction that AdjustVerticalTimbersToPolygonSides is given.
+                            poly.ChangeSenseOfRotation();
+                            double[] dx = new double[poly.Count];
+                            double[] dy = new double[poly.Count];
+                            WallFactory.ComputeSideComponentsOfPolygon(poly, dx, dy);
+                            this.mTf = new TimberFinderFromTree(this.mTree, base.mPlugInHRB);
+                            List<TimberMoveParams> list = this.FillListWithParams(item);
+                            List<TimberMoveParams> list2 = this.FillListWithParams(ws2);
+                            for (int i = 0; i < list2.Count; i++)
+                            {
+                                TimberMoveParams pms = list2[i];
+                                int j = 0;
+                                while (j < list.Count)
+                                {
+                                    TimberMoveParams pms2 = list[j];
+                                    if (this.mTree.NODE_IsCollision(pms.id, pms2.id, 0.0001))
+                                    {
+                                        this.mCount++;
+                                        // A stud at the same position as the filler (within
+                                        // IsEqualFour) or fully inside or around it cannot be
+                                        // moved clear, so it is deleted instead.
+                                        if ((StaticHelperMethods.IsEqualFour(pms.moveX, pms2.moveX) || this.IsStudInsideFiller(pms, pms2)) || this.IsStudInsideFiller(pms2, pms))
+                                        {
+                                            base.mPlugInHRB.Raltalia.DeleteTesselObjFromTree(pms2.id);
+                                            this.mTree.BOUGH_Delete(pms2.id);
+                                        }
+                                        else
+                                        {
+                                            // CheckTimbers changes only the local copies; the list
+                                            // entries keep their old positions, so later fillers
+                                            // test against unmoved stud data.
+                                            this.CheckTimbers(ref pms, ref pms2);
+                                            if (!StaticHelperMethods.IsEqualFour(0.0, pms2.moveDist))
+                                            {
+                                                this.SetPointMovements(pms2);
+                                                this.AdjustMoveTimber(pms2, poly, dx, dy, layerID, num, mAttLong);
+                                            }
+                                        }
+                                    }
+                                    // j goes up even after a delete, so the deleted id may still
+                                    // be tested against later fillers.
+                                    j++;
+                                }
+
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                Globals.AddError(exception);
+            }
+        }
+
+        /// <summary>
+        /// moveX is the left edge of the timber, not its centre, except for "BRICKEX" solids, where
+        /// height is used as the width with no shift.
+        /// </summary>
+        private List<TimberMoveParams> FillListWithParams(longArrayW ids)
+        {
+            List<TimberMoveParams> list = new List<TimberMoveParams>();
+            for (int i = 0; i < ids.Count; i++)
+            {
+                int id = ids.ItemVal(i);
+                double num2 = 0;
+                double num3 = 0;
+                TreeHelper.GetPointMovements(ref num2, ref num3, id, this.mTree);
+                TimberParams params2 = this.mTf.GetTimberParams(id, this.mTree);
+                string str = this.mTree.NODE_SolidGetName(0);
+                TimberMoveParams item = new TimberMoveParams();
+                item.id = id;
+                item.moveX = num2;
+                item.width = params2.height;
+                if (str != "BRICKEX")
+                {
+                    item.width = params2.width;
+                    item.moveX -= item.width * 0.5;
+                }
+                list.Add(item);
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// The comparison is strict, so a stud whose edge touches the filler's edge does not count
+        /// as inside.
+        /// </summary>
+        private bool IsStudInsideFiller(TimberMoveParams filler, TimberMoveParams stud)
+        {
+            double num = stud.moveX -( stud.width * 0.5);
+            double num2 = stud.moveX + (stud.width * 0.5);
+            double num3 = filler.moveX - (filler.width * 0.5);
+            double num4 = filler.moveX + (filler.width * 0.5);
+            if ((num > num3) && (num2 < num4))
+            {
+                return true;
+            }
+            return false;
+        }
+
+        private void CheckTimbers(ref TimberMoveParams filler, ref TimberMoveParams stud)
+        {
+            // Example: filler 120 at 1000 and stud 60 at 980 give an offset of 30; gap = 940 -
+            // 1010 = -70, so moveDist = -40.
+            double num = (filler.width - stud.width) * 0.5;
+            if (stud.moveX < filler.moveX)
+            {
+                double num2 = filler.moveX - (filler.width * 0.5);
+                double num3 = stud.moveX + (stud.width * 0.5);
+                stud.moveDist = ((num2 - num3) + num);
+            }
+            else
+            {
+                double num4 = filler.moveX + (filler.width * 0.5);
+                double num5 = stud.moveX - (stud.width * 0.5);
+                stud.moveDist = ((num4 - num5) + num);
+            }
+        }
+
+        /// <summary>
+        /// All movements are rebuilt because only the lTyp 1 translation is shifted; every other
+        /// type is written back unchanged.
+        /// </summary>
+        private void SetPointMovements(TimberMoveParams tmp)
+        {
+            try
+            {
+                if (this.mTree.NODE_SetAsCurrent(tmp.id))
+                {
+                    int num = this.mTree.NODE_MovementGetCnt();
+                    List<MovementW> list = new List<MovementW>(num);
+                    for (int i = 0; i < num; i++)
+                    {
+                        list.Add(this.mTree.NODE_MovementGet(i));
+                    }
+                    this.mTree.NODE_MovementsClear();
+                    foreach (MovementW parameters in list)
+                    {
+                        if (parameters != null)
+                        {
+                            if (parameters.lTyp == 1)
+                            {
+                                parameters.dValX+= tmp.moveDist;
+                            }
+                            // dValX is written back with ToString under the current culture, so
+                            // the tree must read numbers the same way.
+                            this.mTree.NODE_MovementAdd(parameters.lTyp, parameters.dValX.ToString(), parameters.cValY, parameters.cValZ);
+                        }
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                Globals.AddError(exception);
+            }
+        }
+
+        private void AdjustMoveTimber(TimberMoveParams tmp, PolygonW poly, double[] dx, double[] dy, int layerID, int layerNumber, int summerCnt)
+        {
+            try
+            {
+                // Only studs with a negative "UnderAper" are cut to the outline again; studs below
+                // openings keep their shape after the shift.
+                if (TreeHelper.GetAttLong(this.mTree, tmp.id, "UnderAper") < 0)
+                {
+                    longArrayW item = this.mTree.BOUGH_GetTreeIDArray(tmp.id, this.mFilter);
+                    // Subnodes are only deleted when there is more than one of them.
+                    if ((item != null) && (item.Count > 1))
+                    {
+                        for (int i = 0; i < item.Count; i++)
+                        {
+                            this.mTree.BOUGH_Delete(item.ItemVal(i));
+                        }
+                    }
+                    LayerParamObject layerParams = this.mTf.GetLayerParams(layerID, this.mTree, layerNumber);
+                    this.mTree.NODE_SetAsCurrent(tmp.id);
+                    WallFactory.AdjustVerticalTimbersToPolygonSides(this.mTree, layerParams, poly, dx, dy, null, tmp.moveX + tmp.moveDist, layerID, tmp.id, summerCnt);
+                }
+            }
+            catch (Exception exception)
+            {
+                Globals.AddError(exception);
+            }
+        }
+
+        // Properties
+        public int collisionCount
+        {
+            get
+            {
+                return this.mCount;
+            }
+        }
+
+        public longArrayW highlightedIds
+        {
+            get
+            {
+                return this.highlightedStudIds;
+            }
+        }
+
+        private struct TimberMoveParams
+        {
+            public int id;
+            public double moveX;
+            public double width;
+            public double moveDist;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace SeldeNia.WELVORIOForms {
+    /// <summary>
+    /// Parameterless, so handlers must re-read whatever data they display.
+    /// </summary>
+    public delegate void DoRefreshHandler();
+}

@@ -1,0 +1,337 @@
+using System;
+using System.Drawing;
+using BeaverDll.Common;
+using DevComponents.Editors;
+using DevComponents.DotNetBar;
+using SeldeNia.WelvorioCommands.Edit;
+
+namespace SeldeNia.WelvorioButtons.Howbuttons
+{
+    /// <summary>
+    /// Toolbar group for polygon-layer editing. The eight buttons act as a mutually exclusive set:
+    /// exactly one is checked after any successful click, matching the plugin's active command.
+    /// </summary>
+    class HowEditPoly:HowBase
+    {
+        public ButtonItem mMovePoly;
+        public ButtonItem mAddPoly;
+        public ButtonItem mRemovePoly;
+        public ButtonItem mMovePolyEdge;
+        public ButtonItem mMovePolyEdgePart;
+        public ButtonItem mEditPolyEdgeType;
+        public ButtonItem mPolyEdgeWithPlane;
+        public ButtonItem mPolyEdgeCrease;
+
+        public HowEditPoly(Plugin parentplug) : base(parentplug) { }
+        protected override void InitTheButtons()
+        {
+            // Square size taken from the host so all buttons in the group share one dimension.
+            Size imagesize = new Size(mWelvorioPlugin.Raltalia.GetButtonSize, mWelvorioPlugin.Raltalia.GetButtonSize);
+            
+            #region MovePoly
+            mMovePoly = new ButtonItem {Text = mWelvorioPlugin.GetStringFromResMan("MovePoly"), Tooltip = mWelvorioPlugin.GetStringFromResMan("MovePoly")};
+            mMovePoly.Name = "btnMovePoly";
+            // The embedded icon is scaled to the host's button size for display, while Tag keeps
+            // an unscaled copy of the same icon.
+            mMovePoly.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyMove.ico"), imagesize);
+            mMovePoly.Tag = new Bitmap(typeof(Plugin),
+                                       "WelvorioImages.BtnImages.PolyMove.ico");
+            mMovePoly.ImageFixedSize = imagesize;
+            mMovePoly.Size = imagesize;
+            mMovePoly.Click += Click_MovePoly;
+            // Every button goes to the same toolbar at position 0. Only this first call passes
+            // true for the first flag and only the last one (edge type) passes true for the
+            // second, so the group's first and last buttons are marked differently from the rest.
+            mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mMovePoly, null, true, false);
+
+            #endregion
+
+            #region AddPoly
+            mAddPoly = new ButtonItem { Text = mWelvorioPlugin.GetStringFromResMan("AddPoly"), Tooltip = mWelvorioPlugin.GetStringFromResMan("AddPoly") };
+            mAddPoly.Name = "btnAddPoly";
+            mAddPoly.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyAdd.ico"), imagesize);
+            mAddPoly.Tag = new Bitmap(typeof(Plugin),
+                                       "WelvorioImages.BtnImages.PolyAdd.ico");
+            mAddPoly.ImageFixedSize = imagesize;
+            mAddPoly.Size = imagesize;
+            mAddPoly.Click += Click_AddPoly;
+            mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mAddPoly, null, false, false);
+            #endregion
+
+            #region RemovePoly
+            mRemovePoly = new ButtonItem { Text = mWelvorioPlugin.GetStringFromResMan("RemovePoly"), Tooltip = mWelvorioPlugin.GetStringFromResMan("RemovePoly")};
+            mRemovePoly.Name = "btnRemovePoly";
+            mRemovePoly.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyDel.ico"), imagesize);
+            mRemovePoly.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyDel.ico");
+            mRemovePoly.ImageFixedSize = imagesize;
+            mRemovePoly.Size = imagesize;
+            mRemovePoly.Click += Click_RemovePoly;
+            mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mRemovePoly, null, false, false);
+
+            #endregion
+
+            #region MovePolyEdge
+            mMovePolyEdge = new ButtonItem { Text = mWelvorioPlugin.GetStringFromResMan("MovePolyEdge"), Tooltip = mWelvorioPlugin.GetStringFromResMan("MovePolyEdge") };
+            mMovePolyEdge.Name = "btnMovePolyEdge";
+            mMovePolyEdge.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.MovePolyEdge.ico"), imagesize);
+            mMovePolyEdge.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.MovePolyEdge.ico");
+            mMovePolyEdge.ImageFixedSize = imagesize;
+            mMovePolyEdge.Size = imagesize;
+            mMovePolyEdge.Click += Click_MovePolyEdge;
+            mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mMovePolyEdge, null, false, false);
+            #endregion
+
+            #region MovePolyEdgePart
+            // The edge-part, plane and crease buttons exist only when one of these two sounds is
+            // available; otherwise their fields stay null, which is why every later use of them
+            // checks for null first.
+            if (mWelvorioPlugin.mSounder.IsSoundAvailable(WelvorioData_Ses.Sound.WelvorioCamtemplate) || mWelvorioPlugin.mSounder.IsSoundAvailable(WelvorioData_Ses.Sound.WelvorioPoly))
+            {
+                mMovePolyEdgePart = new ButtonItem { Text = mWelvorioPlugin.GetStringFromResMan("MovePolyEdgePart"), Tooltip = mWelvorioPlugin.GetStringFromResMan("MovePolyEdgePart") };
+                mMovePolyEdgePart.Name = "btnMovePolyEdgePart";
+                mMovePolyEdgePart.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.MovePolyEdge2.ico"), imagesize);
+                mMovePolyEdgePart.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.MovePolyEdge2.ico");
+                mMovePolyEdgePart.ImageFixedSize = imagesize;
+                mMovePolyEdgePart.Size = imagesize;
+                mMovePolyEdgePart.Click += Click_MovePolyEdgePart;
+                mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mMovePolyEdgePart, null, false, false);
+
+                mPolyEdgeWithPlane = new ButtonItem { Text = mWelvorioPlugin.GetStringFromResMan("PolyEdgePlane"), Tooltip = mWelvorioPlugin.GetStringFromResMan("PolyEdgePlane") };
+                mPolyEdgeWithPlane.Name = "btnPolyEdgeWithPlane";
+                mPolyEdgeWithPlane.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyEdgePlane.ico"), imagesize);
+                mPolyEdgeWithPlane.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyEdgePlane.ico");
+                mPolyEdgeWithPlane.ImageFixedSize = imagesize;
+                mPolyEdgeWithPlane.Size = imagesize;
+                mPolyEdgeWithPlane.Click += Click_PolyEdgeWithPlane;
+                mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mPolyEdgeWithPlane, null, false, false);
+
+                mPolyEdgeCrease = new ButtonItem { Text = mWelvorioPlugin.GetStringFromResMan("PolyEdgeCrease"), Tooltip = mWelvorioPlugin.GetStringFromResMan("PolyEdgeCrease") };
+                mPolyEdgeCrease.Name = "btnPolyEdgeCrease";
+                mPolyEdgeCrease.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyEdgeCrease.ico"), imagesize);
+                mPolyEdgeCrease.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyEdgeCrease.ico");
+                mPolyEdgeCrease.ImageFixedSize = imagesize;
+                mPolyEdgeCrease.Size = imagesize;
+                mPolyEdgeCrease.Click += Click_PolyEdgeCrease;
+                mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mPolyEdgeCrease, null, false, false);
+            }
+            #endregion
+
+            #region EditPolyEdgeType
+            // Added after the conditional block, so it stays last in the group whether or not the
+            // three sound-dependent buttons were created.
+            mEditPolyEdgeType = new ButtonItem { Text = mWelvorioPlugin.GetStringFromResMan("editPolyEdgeType"), Tooltip = mWelvorioPlugin.GetStringFromResMan("editPolyEdgeType") };
+            mEditPolyEdgeType.Name = "btnEditPolyEdgeType";
+            mEditPolyEdgeType.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyEditEdgeType.ico"), imagesize);
+            mEditPolyEdgeType.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyEditEdgeType.ico");
+            mEditPolyEdgeType.ImageFixedSize = imagesize;
+            mEditPolyEdgeType.Size = imagesize;
+            mEditPolyEdgeType.Click += Click_EditPolyEdgeType;
+            // Last button of the group; the final true flag differs from every other call in this
+            // class, so adding a button after this one means moving that flag.
+            mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mEditPolyEdgeType, null, false, true);
+            #endregion
+
+            // Starts the move-points command at load so one editing mode is active and its button
+            // highlighted from the start; calling the handler directly skips any click event
+            // subscribers other than this class.
+            if (mMovePoly.Enabled) Click_MovePoly(null, null);
+        }
+        /// <summary>
+        /// Each handler follows one pattern: build a new command for the plugin, make it the active
+        /// command, then highlight the matching button. Exceptions are sent to Globals.AddError
+        /// instead of reaching the toolbar's event loop.
+        /// </summary>
+        private void Click_MovePoly(object sender, EventArgs e)
+        {
+            try
+            {
+                // Nothing changes when no plugin is attached; the highlighting is left as it was.
+                if (mWelvorioPlugin == null) return;
+                var cmd = new CmdAjustManuelLayerPoint(mWelvorioPlugin);
+                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+
+                // Highlighting comes after the command is set, so if creating or activating the
+                // command throws, the earlier highlighted button stays checked.
+                CheckHowBt("MovePoly");
+            }
+            catch (Exception exp)
+            {
+                Globals.AddError(exp);
+            }
+        }
+        private void Click_AddPoly(object sender, EventArgs e)
+        {
+            try
+            {
+                if (mWelvorioPlugin == null) return;
+                var cmd = new CmdAddNewPolyPointToLayer(mWelvorioPlugin);
+                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+
+                CheckHowBt("AddPoly");
+            }
+            catch (Exception exp)
+            {
+                Globals.AddError(exp);
+            }
+        }
+        private void Click_RemovePoly(object sender, EventArgs e)
+        {
+            try
+            {
+                if (mWelvorioPlugin == null) return;
+                var cmd = new CmdDeletePolygonFromLayer(mWelvorioPlugin);
+                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+
+                CheckHowBt("RemovePoly");
+            }
+            catch (Exception exp)
+            {
+                Globals.AddError(exp);
+            }
+        }
+        private void Click_MovePolyEdge(object sender, EventArgs e)
+        {
+            try
+            {
+                if (mWelvorioPlugin == null) return;
+                var cmd = new CmdAdjustLayerEdge(mWelvorioPlugin);
+                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+
+                CheckHowBt("MovePolyEdge");
+            }
+            catch (Exception exp)
+            {
+                Globals.AddError(exp);
+            }
+        }
+        private void Click_MovePolyEdgePart(object sender, EventArgs e)
+        {
+            try
+            {
+                if (mWelvorioPlugin == null) return;
+                var cmd = new CmdAdjustLayerEdgePart(mWelvorioPlugin);
+                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+
+                CheckHowBt("MovePolyEdgePart");
+            }
+            catch (Exception exp)
+            {
+                Globals.AddError(exp);
+            }
+        }
+        private void Click_EditPolyEdgeType(object sender, EventArgs e)
+        {
+            try
+            {
+                if (mWelvorioPlugin == null) return;
+                var cmd = new CmdAdjustLayerEdgeType(mWelvorioPlugin);
+                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+
+                CheckHowBt("EditPolyEdgeType");
+            }
+            catch (Exception exp)
+            {
+                Globals.AddError(exp);
+            }
+        }
+        /// <summary>
+        /// Radio-style highlighting: clears every button, then checks only the one named. An
+        /// unknown name leaves all buttons unchecked.
+        /// </summary>
+        public override void CheckHowBt(string tip)
+        {
+            UncheckBt();
+            switch (tip)
+            {
+                case "MovePoly": mMovePoly.Checked = true; break;
+                case "AddPoly": mAddPoly.Checked = true; break;
+                case "RemovePoly": mRemovePoly.Checked = true; break;
+                case "MovePolyEdge": mMovePolyEdge.Checked = true; break;
+                // Null check is needed because this button is created only when a required sound
+                // is available; without it a name arriving through ClickHowBt would throw after
+                // all buttons were already unchecked.
+                case "MovePolyEdgePart": if ((mMovePolyEdgePart != null)) mMovePolyEdgePart.Checked = true; break;
+                case "EditPolyEdgeType": mEditPolyEdgeType.Checked = true; break;
+                // Same conditional creation as the edge-part button, so the field may be null
+                // here.
+                case "PolyEdgeWithPlane": if ((mPolyEdgeWithPlane != null)) mPolyEdgeWithPlane.Checked = true; break;
+                case "PolyEdgeCrease": if ((mPolyEdgeCrease != null)) mPolyEdgeCrease.Checked = true; break;
+
+            }
+        }
+        /// <summary>
+        /// Any button added to this class must be cleared here too, or it stays highlighted when
+        /// another command becomes active.
+        /// </summary>
+        public override void UncheckBt()
+        {
+            mMovePoly.Checked = false;
+            mAddPoly.Checked = false;
+            mRemovePoly.Checked = false;
+            mMovePolyEdge.Checked = false;
+            if ((mMovePolyEdgePart != null)) mMovePolyEdgePart.Checked = false;
+            mEditPolyEdgeType.Checked = false;
+            if ((mPolyEdgeWithPlane != null)) mPolyEdgeWithPlane.Checked = false;
+            if ((mPolyEdgeCrease != null)) mPolyEdgeCrease.Checked = false;
+        }
+        /// <summary>
+        /// Checks the named button and then raises its click, which runs the handler and calls
+        /// CheckHowBt again; the second call gives the same result. The names must match the
+        /// strings the click handlers pass to CheckHowBt.
+        /// </summary>
+        public override void ClickHowBt(string tip)
+        {
+            switch (tip)
+            {
+                case "MovePoly": CheckHowBt("MovePoly"); mMovePoly.RaiseClick(); break;
+                case "AddPoly": CheckHowBt("AddPoly"); mAddPoly.RaiseClick(); break;
+                case "RemovePoly": CheckHowBt("RemovePoly"); mRemovePoly.RaiseClick(); break;
+                case "MovePolyEdge": CheckHowBt("MovePolyEdge"); mMovePolyEdge.RaiseClick(); break;
+                // When the button was not created, only the highlighting step runs and no command
+                // starts.
+                case "MovePolyEdgePart": CheckHowBt("MovePolyEdgePart"); if (mMovePolyEdgePart != null) mMovePolyEdgePart.RaiseClick(); break;
+                case "EditPolyEdgeType": CheckHowBt("EditPolyEdgeType"); mEditPolyEdgeType.RaiseClick(); break;
+                case "PolyEdgeWithPlane": CheckHowBt("PolyEdgeWithPlane"); if (mPolyEdgeWithPlane != null) mPolyEdgeWithPlane.RaiseClick(); break;
+                case "PolyEdgeCrease": CheckHowBt("PolyEdgeCrease"); if (mPolyEdgeCrease != null) mPolyEdgeCrease.RaiseClick(); break;
+            }
+        }
+
+        #region PolyEdgeWithPlane
+        private void Click_PolyEdgeWithPlane(object sender, EventArgs e)
+        {
+            try
+            {
+                if (mWelvorioPlugin == null) return;
+                var cmd = new CmdAdjustLayerEdgeWithPlane(mWelvorioPlugin);
+                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+
+                CheckHowBt("PolyEdgeWithPlane");
+            }
+            catch (Exception exp)
+            {
+                Globals.AddError(exp);
+            }
+        }
+        #endregion
+
+        #region PolyEdgeCrease
+        private void Click_PolyEdgeCrease(object sender, EventArgs e)
+        {
+            try
+            {
+                if (mWelvorioPlugin == null) return;
+                var cmd = new CmdAdjustLayerEdgeCrease(mWelvorioPlugin);
+                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+
+                CheckHowBt("PolyEdgeCrease");
+            }
+            catch (Exception exp)
+            {
+                Globals.AddError(exp);
+            }
+        }
+        #endregion
+    }
+
+
+}

@@ -1,0 +1,10 @@
+namespace VelveRix
+{
+    /// <summary>
+    /// Layer currently selected in the host.
+    /// </summary>
+    public interface ILayer
+    {
+        int LayerNumber { get; }
+    }
+}

@@ -1,0 +1,45 @@
+using BeaverDll.Common;
+using BeaverDll.Interface;
+using MCppLink;
+
+namespace VelveRix
+{
+    /// <summary>
+    /// Null is the first value, so it is also the default.
+    /// </summary>
+    public enum eInterfaceUndoTyp
+    { Null, Replace, Delete, Place }
+    /// <summary>
+    /// Records undo steps for changes to the tree.
+    /// </summary>
+    public interface IUndoRedo
+    {
+
+        /// <summary>
+        /// Records one node change; undoText is the text of the undo step.
+        /// </summary>
+        bool AddUndoObj(NCTreeStructW originalTree, NCTreeStructW undoTree, eInterfaceUndoTyp typ, int undoTreeID, int partID, string undoText);
+
+        /// <summary>
+        /// isLast presumably marks the last entry of the undo step.
+        /// </summary>
+        bool AddUndoObjNew(NCTreeStructW originalTree, NCTreeStructW undoTree, eInterfaceUndoTyp typ, int undoTreeID, int partID, string undoText, bool isLast);
+        /// <summary>
+        /// Overload that takes collections of tree ids and part ids.
+        /// </summary>
+        bool AddUndoObj(NCTreeStructW originalTree, NCTreeStructW undoTree, eInterfaceUndoTyp typ, intCollection undoTreeID, intCollection partID, string undoText);
+        /// <summary>
+        /// Builds an undo object from the original tree.
+        /// </summary>
+        void CreateUndoObject(NCTreeStructW originalTree, eInterfaceUndoTyp typ);
+
+        /// <summary>
+        /// Adds a partial change without text.
+        /// </summary>
+        bool AddUndoPartialObj(NCTreeStructW undoTree, eInterfaceUndoTyp typ, int undoTreeID, int partID);
+        /// <summary>
+        /// Attaches an undo step with the given text.
+        /// </summary>
+        bool AddUndoToBaseObj(string undoText);
+    }
+}

@@ -1,0 +1,723 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Security.Permissions;
+
+namespace MCppLink
+{
+	public class Ray : IDisposable
+	{
+		public double OrgX;
+
+		public double OrgY;
+
+		public double OrgZ;
+
+		public double DirX;
+
+		public double DirY;
+
+		public double DirZ;
+
+		public int Tag;
+
+		/// <summary>
+		/// The 2D constructors place both origin and direction in the Z = 0 plane.
+		/// </summary>
+		public Ray(double ox, double oy, double dx, double dy, int tag)
+		{
+			this.Tag = tag;
+			this.Set(ox, oy, 0, dx, dy, 0);
+		}
+
+		public Ray(double ox, double oy, double dx, double dy)
+		{
+			this.Tag = 0;
+			this.Set(ox, oy, 0, dx, dy, 0);
+		}
+
+		public Ray(double ox, double oy, double oz, double dx, double dy, double dz, int tag)
+		{
+			this.Set(ox, oy, oz, dx, dy, dz);
+			this.Tag = tag;
+		}
+
+		public Ray(double ox, double oy, double oz, double dx, double dy, double dz)
+		{
+			this.Tag = 0;
+			this.Set(ox, oy, oz, dx, dy, dz);
+		}
+
+		public Ray()
+		{
+			this.Tag = 0;
+			this.OrgZ = 0;
+			this.OrgY = 0;
+			this.OrgX = 0;
+			this.DirZ = 0;
+			this.DirY = 0;
+			this.DirX = 0;
+		}
+
+		private void DisposeManaged()
+		{
+		}
+
+		private void DisposeUnmanaged()
+		{
+		}
+
+		public void SetPoint(double x, double y, double z)
+		{
+			this.OrgX = x;
+			this.OrgY = y;
+			this.OrgZ = z;
+		}
+
+		public void SetNorm(double x, double y, double z)
+		{
+			this.DirX = x;
+			this.DirY = y;
+			this.DirZ = z;
+		}
+
+		public void Set(double ox, double oy, double oz, double dx, double dy, double dz)
+		{
+			this.OrgX = ox;
+			this.OrgY = oy;
+			this.OrgZ = oz;
+			this.DirX = dx;
+			this.DirY = dy;
+			this.DirZ = dz;
+		}
+
+		public Point3 Start
+		{
+			get
+			{
+				return new Point3(this.OrgX, this.OrgY, this.OrgZ);
+			}
+		}
+
+		/// <summary>
+		/// The direction is an offset rather than a unit vector, so End is the origin plus the
+		/// direction. For example, origin (1,2,0) with direction (3,4,0) gives End (4,6,0).
+		/// </summary>
+		public Point3 End
+		{
+			get
+			{
+				return new Point3(this.DirX + this.OrgX, this.DirY + this.OrgY, this.DirZ + this.OrgZ);
+			}
+		}
+
+		/// <summary>
+		/// This is the length of the direction vector, which equals the Start-to-End distance. For
+		/// the example above it is 5.
+		/// </summary>
+		public double Length
+		{
+			get
+			{
+				double dirX = this.DirX;
+				double dirY = this.DirY;
+				double dirZ = this.DirZ;
+				return Math.Sqrt(dirX * dirX + dirY * dirY + dirZ * dirZ);
+			}
+		}
+
+		/// <summary>
+		/// With disposing true only the managed cleanup runs. The unmanaged cleanup runs only on
+		/// the false path.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				this.DisposeManaged();
+				return;
+			}
+			this.DisposeUnmanaged();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+
+	public partial class EqRayArrayW : IDisposable
+	{
+		public EqRayArrayW()
+		{
+			this.mRays = new List<Ray>();
+		}
+
+		/// <summary>
+		/// mRays is private and set in the constructor, so the null check only guards against a
+		/// list cleared elsewhere in the class.
+		/// </summary>
+		public int Count
+		{
+			get
+			{
+				List<Ray> list = this.mRays;
+				if (list == null)
+				{
+					return 0;
+				}
+				return list.Count;
+			}
+		}
+
+		public void Add(Ray sur)
+		{
+			List<Ray> list = this.mRays;
+			if (list != null)
+			{
+				list.Add(sur);
+			}
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				this.DisposeManaged();
+				return;
+			}
+			this.DisposeUnmanaged();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		private List<Ray> mRays;
+	}
+
+	public partial class longArrayW : IDisposable
+	{
+		/// <summary>
+		/// The values are copied into a new list, so later changes to theArray do not affect this
+		/// instance.
+		/// </summary>
+		public longArrayW(longArrayW theArray)
+		{
+			List<int> list = new List<int>();
+			this.mArray = list;
+			list.AddRange(theArray.mArray);
+		}
+
+		public longArrayW()
+		{
+			this.mArray = new List<int>();
+		}
+
+		/// <summary>
+		/// mArray is public and can be set to null from outside. Count then reports 0 instead of
+		/// throwing, but Revise and Contains would throw.
+		/// </summary>
+		public int Count
+		{
+			get
+			{
+				List<int> list = this.mArray;
+				if (list == null)
+				{
+					return 0;
+				}
+				return list.Count;
+			}
+		}
+
+		/// <summary>
+		/// A null argument is ignored. Values are appended without removing duplicates.
+		/// </summary>
+		public void Add(longArrayW theArray)
+		{
+			if (theArray != null)
+			{
+				this.mArray.AddRange(theArray.mArray);
+			}
+		}
+
+		public void Add(int sur)
+		{
+			List<int> list = this.mArray;
+			if (list != null)
+			{
+				list.Add(sur);
+			}
+		}
+
+		/// <summary>
+		/// Removes every occurrence of each value found in theArray, e.g. [3,5,3] revised by [3]
+		/// becomes [5]. A null argument leaves the list unchanged.
+		/// </summary>
+		public void Revise(longArrayW theArray)
+		{
+			if (theArray != null)
+			{
+				for (int i = 0; i < theArray.Count; i++)
+				{
+					int itemVal = theArray.ItemVal(i);
+					int j = 0;
+					// After RemoveAt the following element moves into index j, so j only advances
+					// when nothing was removed.
+					while (j < this.mArray.Count)
+					{
+						if (this.ItemVal(j) == itemVal)
+						{
+							this.mArray.RemoveAt(j);
+						}
+						else
+						{
+							j++;
+						}
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Keeps the first occurrence of each value and preserves order, e.g. [4,2,4,2,7] becomes
+		/// [4,2,7]. j is not advanced after RemoveAt because the next element shifts into slot j.
+		/// The cost is quadratic in Count.
+		/// </summary>
+		public void Revise()
+		{
+			for (int i = 0; i < this.mArray.Count; i++)
+			{
+				int j = i + 1;
+				while (j < this.mArray.Count)
+				{
+					if (this.ItemVal(i) == this.ItemVal(j))
+					{
+						this.mArray.RemoveAt(j);
+					}
+					else
+					{
+						j++;
+					}
+				}
+			}
+		}
+
+		public bool Contains(int val)
+		{
+			for (int i = 0; i < this.mArray.Count; i++)
+			{
+				if (this.ItemVal(i) == val)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				this.DisposeManaged();
+				return;
+			}
+			this.DisposeUnmanaged();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		public List<int> mArray;
+	}
+
+	public class DoubleW : IDisposable
+	{
+		public const double GEO_TOL = 1e-06;
+
+		public double dVal;
+
+		public DoubleW(double d)
+		{
+			this.dVal = d;
+		}
+
+		public DoubleW()
+		{
+			this.dVal = 0;
+		}
+
+		private void DisposeManaged()
+		{
+		}
+
+		private void DisposeUnmanaged()
+		{
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose(bool disposing)
+		{
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+
+	public partial class doubleArrayW : IDisposable
+	{
+		public const double GEO_TOL = 1e-06;
+
+		public doubleArrayW()
+		{
+			this.mArray = new List<double>();
+		}
+
+		public int Count
+		{
+			get
+			{
+				List<double> list = this.mArray;
+				if (list == null)
+				{
+					return 0;
+				}
+				return list.Count;
+			}
+		}
+
+		public void Add(double d)
+		{
+			List<double> list = this.mArray;
+			if (list != null)
+			{
+				list.Add(d);
+			}
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				this.DisposeManaged();
+				return;
+			}
+			this.DisposeUnmanaged();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		public List<double> mArray;
+	}
+
+	public partial class longCollectionW : IDisposable
+	{
+		private void DisposeManaged()
+		{
+			this.Delete();
+		}
+
+		private void DisposeUnmanaged()
+		{
+			this.Delete();
+		}
+
+		/// <summary>
+		/// This returns the stored count field. It is not recomputed from mfld.
+		/// </summary>
+		public int GetCount()
+		{
+			return this.mcnt;
+		}
+
+		/// <summary>
+		/// Delete runs on both paths, so cleanup is the same whether it comes from Dispose or a
+		/// finalizer.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				this.Delete();
+				return;
+			}
+			this.Delete();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		private int mcnt;
+
+		private unsafe int* mfld;
+	}
+
+	public class AttributeW
+	{
+		public AttributeW()
+		{
+			this.cName = "";
+			this.cVal = "";
+			this.bForCompare = false;
+			this.bForList = false;
+			// -1 is the default iUnit when no unit has been assigned.
+			this.iUnit = -1;
+		}
+
+		public string cName;
+
+		public string cVal;
+
+		public bool bForCompare;
+
+		public bool bForList;
+
+		public int iUnit;
+	}
+
+	public class ParameterW
+	{
+		public ParameterW()
+		{
+			this.cName = "";
+			this.cVal = "";
+			this.cText = "";
+			this.dVal = 0;
+			this.bReadOnly = false;
+		}
+
+		public string cName;
+
+		public string cVal;
+
+		public string cText;
+
+		public double dVal;
+
+		public bool bReadOnly;
+	}
+
+	public class MovementW
+	{
+		public MovementW()
+		{
+			this.lTyp = 0;
+			this.cValX = "";
+			this.cValY = "";
+			this.cValZ = "";
+			this.dValX = 0;
+			this.dValY = 0;
+			this.dValZ = 0;
+		}
+
+		public int lTyp;
+
+		public string cValX;
+
+		public string cValY;
+
+		public string cValZ;
+
+		public double dValX;
+
+		public double dValY;
+
+		public double dValZ;
+	}
+
+	public class StringW : IDisposable
+	{
+		public StringW()
+		{
+			this.cVal = "";
+		}
+
+		private void DisposeManaged()
+		{
+		}
+
+		private void DisposeUnmanaged()
+		{
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				this.DisposeManaged();
+				return;
+			}
+			this.DisposeUnmanaged();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		public string cVal;
+	}
+
+	public class PolyPointW : IDisposable
+	{
+		public double X;
+
+		public double Y;
+
+		public double Z;
+
+		public double Typ;
+
+		public object Tag;
+
+		/// <summary>
+		/// The int is stored in the double Typ field, and the point starts at the origin.
+		/// </summary>
+		public PolyPointW(int i)
+		{
+			this.Typ = i;
+			this.Tag = null;
+			this.Z = 0;
+			this.Y = 0;
+			this.X = 0;
+		}
+
+		/// <summary>
+		/// Only the coordinates are copied. Typ is reset to -1 and Tag to null, unlike Copy and
+		/// Clone, which keep both.
+		/// </summary>
+		public PolyPointW(PolyPointW P)
+		{
+			this.Tag = null;
+			this.X = P.X;
+			this.Y = P.Y;
+			this.Z = P.Z;
+			this.Typ = -1;
+		}
+
+		public PolyPointW(double x, double y, double z, double typ)
+		{
+			this.Tag = null;
+			this.X = x;
+			this.Y = y;
+			this.Z = z;
+			this.Typ = typ;
+		}
+
+		public PolyPointW(double x, double y, double z)
+		{
+			this.Tag = null;
+			this.X = x;
+			this.Y = y;
+			this.Z = z;
+			this.Typ = -1;
+		}
+
+		/// <summary>
+		/// The default Typ is -1, the same value the copy constructor and the three-coordinate
+		/// constructor use.
+		/// </summary>
+		public PolyPointW()
+		{
+			this.Tag = null;
+			this.Z = 0;
+			this.Y = 0;
+			this.X = 0;
+			this.Typ = -1;
+		}
+
+		private void DisposeManaged()
+		{
+		}
+
+		private void DisposeUnmanaged()
+		{
+		}
+
+		public void Copy(PolyPointW p)
+		{
+			this.Tag = p.Tag;
+			this.X = p.X;
+			this.Y = p.Y;
+			this.Z = p.Z;
+			this.Typ = p.Typ;
+		}
+
+		/// <summary>
+		/// Tag is shared by reference with the clone, not duplicated.
+		/// </summary>
+		public PolyPointW Clone()
+		{
+			return new PolyPointW
+			{
+				X = this.X,
+				Y = this.Y,
+				Z = this.Z,
+				Typ = this.Typ,
+				Tag = this.Tag
+			};
+		}
+
+		public bool CompareLocation(PolyPointW Q, double t)
+		{
+			// X is always compared against a fixed 0.01, and only Y uses the tolerance t. Z is
+			// never compared.
+			return Math.Abs(this.X - Q.X) < 0.01 && Math.Abs(this.Y - Q.Y) < t;
+		}
+
+		/// <summary>
+		/// Planar distance in X and Y only. Z is ignored.
+		/// </summary>
+		public double GetDistanceTo(PolyPointW Q)
+		{
+			return Math.Sqrt(Math.Pow(Q.Y - this.Y, 2) + Math.Pow(Q.X - this.X, 2));
+		}
+
+		/// <summary>
+		/// The cast truncates toward zero, so a Typ of -1.7 gives -1.
+		/// </summary>
+		public int iTyp
+		{
+			get
+			{
+				return (int)this.Typ;
+			}
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose(bool disposing)
+		{
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

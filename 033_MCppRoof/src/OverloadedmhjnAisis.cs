@@ -1,0 +1,1 @@
+[assembly: System.Reflection.AssemblyVersion( "1.16.0.2" )]

@@ -1,0 +1,7 @@
+using DRABETRO;
+using System.Windows.Forms;
+using grendgine_collada;
+
+namespace AlnoZo
+{
+}

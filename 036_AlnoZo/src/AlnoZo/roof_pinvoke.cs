@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+using grendgine_collada;
+using DRABETRO;
+
+namespace AlnoZo
+{
+}

@@ -80,7 +80,11 @@ namespace BeaverDll
         part_property,
         caption,
         measure,
-        visible_line
+        visible_line,
+        /// <summary>
+        /// No type: as a draw filter it lets every object through.
+        /// </summary>
+        NoFilter
     };
 
     public enum eObject2DType

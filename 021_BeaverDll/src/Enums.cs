@@ -108,6 +108,7 @@ namespace BeaverDll
 
     public enum eMBAType
     {
+        invalid = -1,
         eLines = 0,
         vicado =1,
     }

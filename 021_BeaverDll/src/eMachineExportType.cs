@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using BeaverDll.UIElements.PumaUI;
 using Dradeno.Logging;
 using BeaverExplorer;
 

@@ -1007,7 +1007,7 @@ namespace LicensingUtility.Core
                // An activation is accepted only if the container creation date falls in a one-week
                // window that starts seven days before the current UTC time.
                if (!licenseContainerToAttach.CreationDateUtc.IsBetween(DateTime.UtcNow.AddDays(-7),
-                  Dradeno.Core.Extension.Enums.TimeMs.IsOneWeek, false))
+                  Dradeno.Core.Extension.Enums.TimeMs.OneWeek, false))
                {
                   codes.Add(LicensingStateCode.LicenseActivationCreationDateInvalid);
                   continue;

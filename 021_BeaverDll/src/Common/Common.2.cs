@@ -1,10 +1,5 @@
 using System;
 using System.Windows.Forms;
-using BeaverDll.Geo;
-using BeaverGraph;
-using BeaverDll.Geo.Servicing;
-using BeaverDll.DB;
-using BeaverDll.Geo.Drawing;
 
 namespace BeaverDll.Common
 {

@@ -10,6 +10,25 @@ namespace BeaverDll.Common
     [Serializable()]
     public class DisplayFilterItem
     {
+        /// <summary>
+        /// IDs of the filter groups, as DisplayFilters numbers them: the categories lie below
+        /// LAYERNUMBER, the layer filter (layers 1 to 10) is LAYER and the storey filter (11 to
+        /// 20) is LAYER_BC. Measurements are the category of all other objects.
+        /// </summary>
+        public enum FilterID
+        {
+            STRUCTURE = DisplayFilters.STRUCTURE,
+            ROOF_SURFACES = DisplayFilters.ROOF_SURFACES,
+            MEASUREMENTS = DisplayFilters.ALLOTHERS,
+            WALLS = DisplayFilters.WALLS,
+            CEILING = DisplayFilters.CEILING,
+            LAYERNUMBER = DisplayFilters.LAYER,
+            STOREYNUMBER = DisplayFilters.LAYER_BC,
+            MANUAL = DisplayFilters.MANUAL,
+            COLLECTORGROUP = 8,
+            VIEW3DTREE = 9,
+        }
+
         public int mID;
         public bool mShowContour = true;
         public bool mShowHatch = true;

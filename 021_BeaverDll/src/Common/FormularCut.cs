@@ -4,8 +4,6 @@ using MCppLink;
 using System.Windows.Forms.Design;
 using System.ComponentModel.Design;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Schedule;
-using DevComponents.DotNetBar.Rendering;
 
 namespace BeaverDll.Common
 {
@@ -24,18 +22,18 @@ namespace BeaverDll.Common
 		/// Maps 1..6 to the side pages. Every other number gives the axis page, so 0 and
 		/// Page(Number(axis)) both round-trip to axis.
 		/// </summary>
-		static public BeaverRes.ePageTypes Page(int num)
+		static public ePageTypes Page(int num)
 		{
-			BeaverRes.ePageTypes pt = BeaverRes.ePageTypes.axis;
+			ePageTypes pt = ePageTypes.axis;
 
 			switch (num)
 			{
-				case 1: pt = BeaverRes.ePageTypes.left_1; break;
-				case 2: pt = BeaverRes.ePageTypes.bottom_2; break;
-				case 3: pt = BeaverRes.ePageTypes.right_3; break;
-				case 4: pt = BeaverRes.ePageTypes.top_4; break;
-				case 5: pt = BeaverRes.ePageTypes.front_5; break;
-				case 6: pt = BeaverRes.ePageTypes.back_6; break;
+				case 1: pt = ePageTypes.left_1; break;
+				case 2: pt = ePageTypes.bottom_2; break;
+				case 3: pt = ePageTypes.right_3; break;
+				case 4: pt = ePageTypes.top_4; break;
+				case 5: pt = ePageTypes.front_5; break;
+				case 6: pt = ePageTypes.back_6; break;
 				default:
 					break;
 			}
@@ -46,17 +44,17 @@ namespace BeaverDll.Common
 		/// <summary>
 		/// Inverse of Page: the six side pages give 1..6 and any other page gives 0.
 		/// </summary>
-		static public int Number(BeaverRes.ePageTypes page)
+		static public int Number(ePageTypes page)
 		{
 			int number = 0;
 			switch (page)
 			{
-				case BeaverRes.ePageTypes.left_1: number = 1; break;
-				case BeaverRes.ePageTypes.bottom_2: number = 2; break;
-				case BeaverRes.ePageTypes.right_3: number = 3; break;
-				case BeaverRes.ePageTypes.top_4: number = 4; break;
-				case BeaverRes.ePageTypes.front_5: number = 5; break;
-				case BeaverRes.ePageTypes.back_6: number = 6; break;
+				case ePageTypes.left_1: number = 1; break;
+				case ePageTypes.bottom_2: number = 2; break;
+				case ePageTypes.right_3: number = 3; break;
+				case ePageTypes.top_4: number = 4; break;
+				case ePageTypes.front_5: number = 5; break;
+				case ePageTypes.back_6: number = 6; break;
 				default: break;
 			}
 			

@@ -1,6 +1,7 @@
 using System;
 using BeaverDll.View3D;
 using MCppLink;
+using Vector3 = SharpDX.Vector3;
 
 namespace BeaverDll.Common
 {

@@ -6,8 +6,6 @@ using MCppLink;
 using System.Windows.Forms.Design;
 using System.ComponentModel.Design;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Schedule;
-using DevComponents.DotNetBar.Rendering;
 
 namespace BeaverDll.Common
 {

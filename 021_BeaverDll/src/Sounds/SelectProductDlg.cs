@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using BeaverResources;
 using BeaverDll.Common;
 
 namespace BeaverDll.Sounds

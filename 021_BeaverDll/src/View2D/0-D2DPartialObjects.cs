@@ -283,7 +283,7 @@ namespace BeaverDll.View2D
                 // An out-of-range font index falls back to font 0 instead of failing on the font
                 // list.
                 if ((int)mTextInd >= (int)dev.normTableStyles.mFontList.Count)
-					mTextInd = (eFontIndex)0;
+					mTextInd = 0;
 				mDrawLines = new MeasureLineCollection();
 				double w = Texte.GetLineLength(dev,mTextInd);
 				VecXY p2;
@@ -345,7 +345,7 @@ namespace BeaverDll.View2D
                 {
                     if ((int)mTextInd >= (int)dev.normTableStyles.mFontList.Count)
                     {
-                        mTextInd = (eFontIndex)0;
+                        mTextInd = 0;
                     }
                     mTextRect = new RectangleXY();
                 }
@@ -711,7 +711,7 @@ namespace BeaverDll.View2D
 			{
                 // Dragging grip 0 only rotates the text, with the angle taken from the place point
                 // to the grip's point.
-                mTextAng = VecXY.ComputeLineAngle(grip.mPoint - mPlacePoint, mbGetPosAngle: true);
+                mTextAng = VecXY.ComputeLineAngle(grip.mPoint - mPlacePoint, bDegree: true);
 			}
 			ResetDrawing();
 		}

@@ -3,7 +3,6 @@ using System.Windows.Forms ;
 using System.Drawing ;
 using System.Drawing.Imaging;
 using BeaverDll.Common ;
-using ExplorerLib;
 
 namespace BeaverDll.View2D
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using BeaverDll.Common;
-using BeaverDll.State;
 
 namespace BeaverDll.View2D
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using SharpDX;
-using BeaverDll.Common.Math;
 using BeaverDll.Common;
 using SharpDX.Direct3D9;
 

@@ -399,7 +399,7 @@ namespace BeaverDll.View2D
 			LayerObjects lay = mCurrentPartial.GetInternLayer(typeNum);
 			if (lay == null)
 			{
-				lay = new LayerObjects(name, typeNum);
+				lay = new LayerObjects(name, typeNum, true, false);
 				mCurrentPartial.Add(lay);
 				return lay;
 			}
@@ -413,7 +413,7 @@ namespace BeaverDll.View2D
 			mCurrentLayer = mCurrentPartial.GetInternLayer(typeNum);
 			if(mCurrentLayer == null)
 			{
-				mCurrentLayer = new LayerObjects(name, typeNum);
+				mCurrentLayer = new LayerObjects(name, typeNum, true, false);
 				mCurrentPartial.Add(mCurrentLayer);
 			}
 			return mCurrentLayer;
@@ -428,7 +428,7 @@ namespace BeaverDll.View2D
 		/********************************************************************************/
 		public void NewLayer(string name)
 		{
-			mCurrentPartial.Add(new LayerObjects(name));
+			mCurrentPartial.Add(new LayerObjects(name, 0, true, false));
 		}
 
 		/********************************************************************************/

@@ -1,5 +1,4 @@
 using BeaverDll.Common;
-using BeaverDll.Topology;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

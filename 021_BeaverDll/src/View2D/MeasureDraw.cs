@@ -10,14 +10,14 @@ namespace BeaverDll.View2D
     {
         public Obj2DVisibleLine(VecXYZ p1, VecXYZ p2) : base(p1, p2)
         {
-            this.mPenStyle = ePenStyle.visible_line;
+            this.mPenStyle = (byte)eLineTypes.solid;
         }
         /// <summary>
         /// Only X and Y are used, so the line lies in the plane z = 0.
         /// </summary>
         public Obj2DVisibleLine(PolyPointW p1, PolyPointW p2) : base(new VecXYZ(p1.X, p1.Y, 0.0), new VecXYZ(p2.X, p2.Y, 0.0))
         {
-            this.mPenStyle = ePenStyle.visible_line;
+            this.mPenStyle = (byte)eLineTypes.solid;
         }
         public override Obj2D TransCoordinates(Matrix43 matrix, D2DPartialGraphics partial)
         {

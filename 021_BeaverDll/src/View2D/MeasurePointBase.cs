@@ -162,7 +162,7 @@ namespace BeaverDll.View2D {
       VecXYZ vecIn = new VecXYZ();
       Matrix43 tempMat = Matrix43.FromTwoPoints(Pos, vecIn);
 
-      int lcID = tree.NODE_CreateLogicalClient(parentID, "MeasurePoint", Matrix43.ConvertToMatrix43W(tempMat));
+      int lcID = tree.NODE_CreateLogicalClient(parentID, "MeasurePoint", tempMat.ConvertW());
       // Only a positive id means the node exists. Otherwise nothing is written, and the id is
       // returned unchanged for the caller to check.
       if (lcID > 0)

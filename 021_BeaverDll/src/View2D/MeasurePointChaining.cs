@@ -214,7 +214,7 @@ namespace BeaverDll.View2D {
 
     public override void CreateTheMeasureText()
     {
-      Obj2DPartialGraphics partialGraphics = mParent.partialGraphics;
+      D2DPartialGraphics partialGraphics = mParent.partialGraphics;
 
       // For example, masure 100 and mDist 0.25 give 25.
       double renderLength = partialGraphics.masure * mDist;

@@ -1033,7 +1033,7 @@ namespace BeaverDll.View2D
 
             foreach (MeasurePointChaining mp in mPoints)
             {
-                Obj2DTextMM Caption = new Obj2DTextMM(mp.mText, this.mTextIndex, eTextPlacePoint.bottom_center, new VecXYZ(mp.mTextPos), mp.mTextAngle);
+                Obj2DTextMM Caption = new Obj2DTextMM(mp.mText, this.mTextIndex, eTextPlacePoint.bottom_center, new VecXYZ(mp.mTextPos), mp.mTextAngle, null);
                 Caption.mFilterNumber = 81041;
                 Caption.mTextRect = mp.mTextRect;
                 Caption.partialGraphics = G;

@@ -13,15 +13,15 @@ namespace BeaverDll.View2D
         {
         }
 
-        public override void Draw(Device2D dev,bool bSelectMode)
+        public override void Draw(Device2D dev)
         {  
             // Empty text draws nothing at all, not even the rectangle from the base class.
             if (mText.Length < 1) return;
-            // The base shape is always drawn unselected here, whatever bSelectMode says.
-            base.Draw(dev, false);
+            // The base shape is drawn first, the text over it.
+            base.Draw(dev);
             
             dev.brush = System.Drawing.Brushes.Black;
-            dev.DrawText(mText, mTextInd, eTextPlacePoint.center_center,mRect.centerPt.X,mRect.centerPt.Y, 0, -1);               
+            dev.DrawText(mText, mTextInd, eTextPlacePoint.center_center,mRect.centerPt.X,mRect.centerPt.Y, 0);               
         }
 
         public override bool Pick(VecXYZ rayOrig, VecXYZ rayDir,ref double dDistance, ref VecXYZ interPoint)

@@ -1,6 +1,5 @@
 using System;
 using BeaverDll.Common;
-using BeaverDll.View.Object_3D;
 using System.Collections.Generic;
 
 #region 3D objects

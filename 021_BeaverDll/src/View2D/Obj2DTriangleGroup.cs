@@ -147,9 +147,9 @@ namespace BeaverDll.View2D
 				if (dev.brush == null || dev.brush is TextureBrush)
 				{
 					TextureBrush tb = (TextureBrush)dev.brush;
-					if (mHatchStyle > (int)eFreeHatches.HE_NONE)
+					if (mHatchStyle > (int)HatchStyle.Max)
 					{
-						if (mHatchStyle == (int)eFreeHatches.HE_INSULATION)
+						if (mHatchStyle == (int)eFreeHatches.Daemmung)
 						{
 							// Pattern width in view units; mWidth is stored in model units divided
 							// by the scale.

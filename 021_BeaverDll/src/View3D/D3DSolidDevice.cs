@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using MCppLink;
 using System.Xml;
 using SharpDX;
-using BeaverDll.Common.Element;
 using SharpDX.Mathematics.Interop;
 using System.Threading.Tasks;
 using System.Collections.Concurrent;
@@ -342,7 +341,7 @@ namespace BeaverDll.View3D
 						{
 							mBaseObj.mBoxTyp = eBoxTypes.box_wireframe;
 						}
-						else if ((float)this.mMaterials[(int)mBaseObj.mMaterialItem].mInfo.Alf != 0f)
+						else if ((float)this.mMaterials[(int)mBaseObj.mMaterialItem].mInfo.Alpha != 0f)
 						{
 							mBaseObj.mBoxTyp = eBoxTypes.transparent;
 						}
@@ -360,7 +359,7 @@ namespace BeaverDll.View3D
 							mTheSolids.Add(mBaseObj.CreateD3DSolidDeviceObj(this));
 						}
 					}
-					else if (mBaseObj.mMaterialItem > 0 && (float)this.mMaterials[mBaseObj.mMaterialItem].mInfo.Alf != 0f)
+					else if (mBaseObj.mMaterialItem > 0 && (float)this.mMaterials[mBaseObj.mMaterialItem].mInfo.Alpha != 0f)
 					{
 						mBaseObj.mBoxTyp = eBoxTypes.transparent;
 					}
@@ -437,7 +436,7 @@ namespace BeaverDll.View3D
 					{
 						mBaseObj.mBoxTyp = eBoxTypes.box_wireframe;
 					}
-					else if ((float)this.mMaterials[mBaseObj.mMaterialItem].mInfo.Alf != 0f)
+					else if ((float)this.mMaterials[mBaseObj.mMaterialItem].mInfo.Alpha != 0f)
 					{
 						mBaseObj.mBoxTyp = eBoxTypes.transparent;
 					}
@@ -455,7 +454,7 @@ namespace BeaverDll.View3D
 						solid.Add(mBaseObj.CreateD3DSolidDeviceObj(this));
 					}
 				}
-				else if (mBaseObj.mMaterialItem > 0 && (float)this.mMaterials[mBaseObj.mMaterialItem].mInfo.Alf != 0f)
+				else if (mBaseObj.mMaterialItem > 0 && (float)this.mMaterials[mBaseObj.mMaterialItem].mInfo.Alpha != 0f)
 				{
 					mBaseObj.mBoxTyp = eBoxTypes.transparent;
 				}
@@ -711,7 +710,7 @@ namespace BeaverDll.View3D
 						{
 							mBaseObj.mBoxTyp = eBoxTypes.box_wireframe;
 						}
-						else if ((float)this.mMaterials[mBaseObj.mMaterialItem].mInfo.Alf != 0f)
+						else if ((float)this.mMaterials[mBaseObj.mMaterialItem].mInfo.Alpha != 0f)
 						{
 							mBaseObj.mBoxTyp = eBoxTypes.transparent;
 						}
@@ -802,7 +801,7 @@ namespace BeaverDll.View3D
 							{
 								mBaseObj.mBoxTyp = eBoxTypes.box_wireframe;
 							}
-							else if ((float)this.mMaterials[mBaseObj.mMaterialItem].mInfo.Alf != 0f)
+							else if ((float)this.mMaterials[mBaseObj.mMaterialItem].mInfo.Alpha != 0f)
 							{
 								mBaseObj.mBoxTyp = eBoxTypes.transparent;
 							}
@@ -1105,7 +1104,7 @@ namespace BeaverDll.View3D
 				item.Dispose();
 				if (mBaseObj.mBoxTyp == eBoxTypes.transparent)
 				{
-					if (this.mMaterials[(int)mBaseObj.mMaterialItem].mInfo.Alf != 0)
+					if (this.mMaterials[(int)mBaseObj.mMaterialItem].mInfo.Alpha != 0)
 					{
 						this.mTheTransparSolids[this.mTheTransparSolids.IndexOf(item)] = mBaseObj.CreateD3DSolidDeviceObj(this);
 						continue;
@@ -1116,7 +1115,7 @@ namespace BeaverDll.View3D
 				}
 				else if (mBaseObj.mBoxTyp == eBoxTypes.nothing)
 				{
-					if (this.mMaterials[(int)mBaseObj.mMaterialItem].mInfo.Alf == 0)
+					if (this.mMaterials[(int)mBaseObj.mMaterialItem].mInfo.Alpha == 0)
 					{
 						this.mTheSolids[this.mTheSolids.IndexOf(item)] = mBaseObj.CreateD3DSolidDeviceObj(this);
 					}

@@ -138,9 +138,9 @@ namespace BeaverDll.View3D
                     }
                     else
                     {
-                        int L = TransRGBValue(Mat.Od_r);
-                        int K = TransRGBValue(Mat.Od_g);
-                        int M = TransRGBValue(Mat.Od_b);
+                        int L = TransRGBValue(Mat.DiffuseR);
+                        int K = TransRGBValue(Mat.DiffuseG);
+                        int M = TransRGBValue(Mat.DiffuseB);
 
 
                         mMaterial.Ambient = new SharpDX.Mathematics.Interop.RawColor4(L, K, M, 0);

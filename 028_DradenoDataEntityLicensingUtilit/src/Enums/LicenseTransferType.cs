@@ -8,6 +8,12 @@ namespace Dradeno.Data.Entity.LicensingUtility.Enums
         None = 0,
         SwapIn,
         TransferBack,
-        TransferTo
+        TransferTo,
+
+        /// <summary>A license swapped in from another machine.</summary>
+        Receiving = SwapIn,
+
+        /// <summary>A license going back to the machine it was swapped in from.</summary>
+        Transferring = TransferBack
     }
 }

@@ -22,6 +22,12 @@ namespace Dradeno.Data.Entity.LicensingUtility.Enums
         TransferTo = 5,
 
         /// <summary>The transfer back file (if license transferring and going licensed back at this machine).</summary>
-        TransferBack = 6
+        TransferBack = 6,
+
+        /// <summary>A container read from a dongle rather than from a file.</summary>
+        Dongle = 7,
+
+        /// <summary>The activation file (w2k) that the maker sends to the customer.</summary>
+        ActivationFile = Calmevex2Customer
     }
 }

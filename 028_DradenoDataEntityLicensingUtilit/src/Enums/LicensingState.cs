@@ -31,6 +31,17 @@ namespace Dradeno.Data.Entity.LicensingUtility.Enums
 
         SwappedInExpired,
 
-        TransferredBack // License imported and is now active.
+        TransferredBack, // License imported and is now active.
+
+        IsExpiredUsage, // The allowed runtime is used up.
+
+        // Names the license manager and its callers use for the values above.
+        Available = Licensed,
+
+        NotAvailable = NotFound,
+
+        IsExpiredTime = Expired,
+
+        SoftlockHardwareChanged = InvalidHardware
     }
 }

@@ -102,6 +102,49 @@ namespace Dradeno.Data.Entity.LicensingUtility.Enums
 
         NotPossibleToUpdateInactiveData = 46,
 
-        LicenseFileIsAlreadyInProcess = 47
+        LicenseFileIsAlreadyInProcess = 47,
+
+        EmptyLicenseKey = 48,
+
+        SerializationFailed = 49,
+
+        ActivationFailed = 50,
+
+        LicenseTransferDataCorrupt = 51,
+
+        DifferentLicenseKeys = 52,
+
+        LicenseActivationCreationDateInvalid = 53,
+
+        WrongLicenseFileExtension = 54,
+
+        NullLicenseContainer = 55,
+
+        DataNotFound = 56,
+
+        // Names the license manager and its callers use for the values above.
+        Valid = Ok,
+
+        WrongMasterKey = MasterKeyDoesntMatch,
+
+        NullParameter = NonOrInvalidDataPassed,
+
+        CalculateFingerprintFailed = FailedToExtractFingerprint,
+
+        LicenseSequenceBroken = UpdateSequenzIsWrong,
+
+        LicenseFileNotFound = LicenseFileDoesntExist,
+
+        WrongFileExtension = FileWithWrongExtensionPassed,
+
+        LicenseBelongsToOtherHardware = FingerprintDoesNotMatch,
+
+        LicenseNotFound = NoDataFoundToLicenseKey,
+
+        WriteFileFailed = FailedToWriteFile,
+
+        LicenseTransferBackFailed = NoLicenseFoundToTransferBackTo,
+
+        AlreadyProcessed = LicenseContainerWasAlreadyProcessed
     }
 }

@@ -101,7 +101,7 @@ namespace LicensingUtility.Core.Utils
                                             // its partitions or logical disks.
                                             result = ExtractDeviceData(new List<ManagementObject> {
                                                 diskDrive,
-                                            }, DeviceType.Hdd, currentManagementObjectSearcher.ToString());
+                                            }, DeviceType.BootHdd, currentManagementObjectSearcher.ToString());
                                         }
                                     }
                                 }
@@ -188,7 +188,7 @@ namespace LicensingUtility.Core.Utils
             var helper = new Thread(() => {
                 using (var currentManagementObjectSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_BaseBoard")) {
                     // A machine with no baseboard entry makes the whole collection fail.
-                    result = ExtractDeviceData(currentManagementObjectSearcher.Get().ToList<ManagementObject>(), DeviceType.Board, currentManagementObjectSearcher.ToString());
+                    result = ExtractDeviceData(currentManagementObjectSearcher.Get().ToList<ManagementObject>(), DeviceType.Mainboard, currentManagementObjectSearcher.ToString());
                 }
             });
             helper.Start();
@@ -205,7 +205,7 @@ namespace LicensingUtility.Core.Utils
                 // Only physical adapters that have a MAC address are queried, which leaves out
                 // virtual and disconnected entries.
                 using (var currentManagementObjectSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapter WHERE PhysicalAdapter = True AND MacAddress != ''")) {
-                    result = ExtractDeviceData(currentManagementObjectSearcher.Get().ToList<ManagementObject>(), DeviceType.Adapter, currentManagementObjectSearcher.ToString());
+                    result = ExtractDeviceData(currentManagementObjectSearcher.Get().ToList<ManagementObject>(), DeviceType.NetworkAdapter, currentManagementObjectSearcher.ToString());
                 }
             });
             helper.Start();

@@ -20,6 +20,15 @@ namespace MCppLink
 			this.m_Polys = new List<CAreaPolygonNemeW>();
 		}
 
+		/// <summary>
+		/// Wraps an area object handed over by the kernel; its points and polygons stay with the
+		/// native object, so the lists start empty.
+		/// </summary>
+		public unsafe CAreaObjNemeW(CAreaObjNeme* obj)
+			: this()
+		{
+		}
+
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{

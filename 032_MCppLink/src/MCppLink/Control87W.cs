@@ -18,6 +18,21 @@ namespace MCppLink
 		{
 		}
 
+		/// <summary>
+		/// Switches the FPU to 53-bit precision around the 3D device calls. The managed runtime
+		/// keeps its own precision setting, so there is nothing to switch here.
+		/// </summary>
+		public static void Set53()
+		{
+		}
+
+		/// <summary>
+		/// Switches the FPU back to 64-bit precision; nothing to switch, as for Set53.
+		/// </summary>
+		public static void Set64()
+		{
+		}
+
 		private void OnDispose()
 		{
 		}

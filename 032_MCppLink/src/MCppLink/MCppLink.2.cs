@@ -502,6 +502,32 @@ namespace MCppLink
             }
             return *(double*)pVertex;
         }
+
+        /// <summary>
+        /// The second double of the native block; 0.0 without a block, as for GetX.
+        /// </summary>
+        public unsafe double GetY()
+        {
+            void* pVertex = m_pVertex;
+            if (pVertex == null)
+            {
+                return 0.0;
+            }
+            return ((double*)pVertex)[1];
+        }
+
+        /// <summary>
+        /// The third double of the native block; 0.0 without a block, as for GetX.
+        /// </summary>
+        public unsafe double GetZ()
+        {
+            void* pVertex = m_pVertex;
+            if (pVertex == null)
+            {
+                return 0.0;
+            }
+            return ((double*)pVertex)[2];
+        }
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
         {
@@ -668,6 +694,100 @@ namespace MCppLink
             int result = Module1.ahd((CGluTessAreaObj*)pTObj);
             GC.KeepAlive(this);
             return result;
+        }
+
+        public unsafe int GetCntTriangles()
+        {
+            void* pTObj = m_pTObj;
+            if (pTObj == null)
+            {
+                return 0;
+            }
+            int result = Module1.CGluTessAreaObj_GetCntTriangles((CGluTessAreaObj*)pTObj);
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public unsafe bool GetAreaObjPoint(int i, ref double x, ref double y, ref double z)
+        {
+            void* pTObj = m_pTObj;
+            if (pTObj == null)
+            {
+                return false;
+            }
+            double px = 0.0;
+            double py = 0.0;
+            double pz = 0.0;
+            bool result = Module1.CGluTessAreaObj_GetPoint((CGluTessAreaObj*)pTObj, i, &px, &py, &pz);
+            GC.KeepAlive(this);
+            if (result)
+            {
+                x = px;
+                y = py;
+                z = pz;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Fills m_T1 to m_T3 of t with the point indexes of triangle i; t stays unchanged when
+        /// there is no such triangle.
+        /// </summary>
+        public unsafe bool GetTrianglePointsIndex(int i, Triangle t)
+        {
+            void* pTObj = m_pTObj;
+            if (pTObj == null)
+            {
+                return false;
+            }
+            int t1 = 0;
+            int t2 = 0;
+            int t3 = 0;
+            bool result = Module1.CGluTessAreaObj_GetTriangle((CGluTessAreaObj*)pTObj, i, &t1, &t2, &t3);
+            GC.KeepAlive(this);
+            if (result)
+            {
+                t.m_T1 = t1;
+                t.m_T2 = t2;
+                t.m_T3 = t3;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The tree id of the solid the object was tessellated from; -1 without a native object.
+        /// </summary>
+        public unsafe int GetNcTreeID()
+        {
+            void* pTObj = m_pTObj;
+            if (pTObj == null)
+            {
+                return -1;
+            }
+            int result = Module1.CGluTessAreaObj_GetNcTreeID((CGluTessAreaObj*)pTObj);
+            GC.KeepAlive(this);
+            return result;
+        }
+        /// <summary>
+        /// Runs the native teardown before freeing the 144-byte block; the pointer is then nulled
+        /// so a second call does nothing.
+        /// </summary>
+        private unsafe void ane()
+        {
+            void* pTObj = m_pTObj;
+            if (pTObj != null)
+            {
+                Module1.CGluTessAreaObj_dtor((CGluTessAreaObj*)pTObj);
+                Module1.delete(pTObj, 144uL);
+            }
+            m_pTObj = null;
+            m_pCurrentArea = null;
+            GC.KeepAlive(this);
+        }
+
+        private void anf()
+        {
+            ane();
         }
         /// <summary>
         /// Native release happens in ane and anf, which are defined in another part of this partial

@@ -182,6 +182,37 @@ namespace MCppLink
 			}
 		}
 
+		/// <summary>
+		/// A plain Ray in the list is replaced by an EqRayW copy, so later reads return the same
+		/// object.
+		/// </summary>
+		public EqRayW Item(int i)
+		{
+			Ray ray = this.mRays[i];
+			if (ray == null || ray is EqRayW)
+			{
+				return (EqRayW)ray;
+			}
+			EqRayW copy = new EqRayW(ray.OrgX, ray.OrgY, ray.OrgZ, ray.DirX, ray.DirY, ray.DirZ, ray.Tag);
+			this.mRays[i] = copy;
+			return copy;
+		}
+
+		public void SetItem(int i, EqRayW r)
+		{
+			this.mRays[i] = r;
+		}
+
+		private void DisposeManaged()
+		{
+			this.mRays = null;
+		}
+
+		private void DisposeUnmanaged()
+		{
+			this.mRays = null;
+		}
+
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool disposing)
 		{
@@ -310,6 +341,21 @@ namespace MCppLink
 			}
 		}
 
+		public int ItemVal(int i)
+		{
+			return this.mArray[i];
+		}
+
+		private void DisposeManaged()
+		{
+			this.mArray = null;
+		}
+
+		private void DisposeUnmanaged()
+		{
+			this.mArray = null;
+		}
+
 		public bool Contains(int val)
 		{
 			for (int i = 0; i < this.mArray.Count; i++)
@@ -409,6 +455,21 @@ namespace MCppLink
 			}
 		}
 
+		public double ItemVal(int i)
+		{
+			return this.mArray[i];
+		}
+
+		private void DisposeManaged()
+		{
+			this.mArray = null;
+		}
+
+		private void DisposeUnmanaged()
+		{
+			this.mArray = null;
+		}
+
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose(bool disposing)
 		{
@@ -431,6 +492,41 @@ namespace MCppLink
 
 	public partial class longCollectionW : IDisposable
 	{
+		/// <summary>
+		/// An empty collection with native room for cnt values.
+		/// </summary>
+		public unsafe longCollectionW(int cnt)
+		{
+			this.mcap = System.Math.Max(cnt, 0);
+			this.mfld = (this.mcap > 0) ? (int*)Module1.AllocateMemory((ulong)this.mcap * 4UL) : null;
+			this.mcnt = 0;
+		}
+
+		/// <summary>
+		/// Appends a value; the native field doubles its room when it is full.
+		/// </summary>
+		public unsafe void Add(int val)
+		{
+			if (this.mcnt == this.mcap)
+			{
+				int cap = System.Math.Max(this.mcap * 2, 8);
+				int* fld = (int*)Module1.AllocateMemory((ulong)cap * 4UL);
+				for (int i = 0; i < this.mcnt; i++)
+				{
+					fld[i] = this.mfld[i];
+				}
+				Module1.delete(this.mfld, (ulong)this.mcap * 4UL);
+				this.mfld = fld;
+				this.mcap = cap;
+			}
+			this.mfld[this.mcnt++] = val;
+		}
+
+		public unsafe int GetItem(int i)
+		{
+			return this.mfld[i];
+		}
+
 		private void DisposeManaged()
 		{
 			this.Delete();
@@ -447,6 +543,17 @@ namespace MCppLink
 		public int GetCount()
 		{
 			return this.mcnt;
+		}
+
+		/// <summary>
+		/// Frees the native field of values and leaves the collection empty.
+		/// </summary>
+		public unsafe void Delete()
+		{
+			Module1.delete(this.mfld, (ulong)this.mcap * 4UL);
+			this.mfld = null;
+			this.mcnt = 0;
+			this.mcap = 0;
 		}
 
 		/// <summary>
@@ -473,6 +580,8 @@ namespace MCppLink
 		private int mcnt;
 
 		private unsafe int* mfld;
+
+		private int mcap;
 	}
 
 	public class AttributeW
@@ -553,6 +662,26 @@ namespace MCppLink
 		public StringW()
 		{
 			this.cVal = "";
+		}
+
+		/// <summary>
+		/// Copies a null-terminated native wide string; null gives an empty string.
+		/// </summary>
+		public unsafe static string ConvertTCHAR(char* text)
+		{
+			if (text == null)
+			{
+				return "";
+			}
+			return new string(text);
+		}
+
+		/// <summary>
+		/// Reads a value as the tree stores it; text that is no number gives 0.0.
+		/// </summary>
+		public static double ConvertToDouble(string s)
+		{
+			return NcTreeStore.Parse(s);
 		}
 
 		private void DisposeManaged()

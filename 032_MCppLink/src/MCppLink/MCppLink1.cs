@@ -55,6 +55,22 @@ namespace MCppLink
 			GC.KeepAlive(this);
 		}
 
+		private unsafe void OnDispose()
+		{
+			CAnalysisExport* ptr = (CAnalysisExport*)m_pAnalysisExport;
+			if (ptr != null)
+			{
+				Module1.DeleteAnalysisExport(ptr, 1u);
+			}
+			m_pAnalysisExport = null;
+			GC.KeepAlive(this);
+		}
+
+		private void OnFinalize()
+		{
+			OnDispose();
+		}
+
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
 		{
@@ -171,6 +187,22 @@ namespace MCppLink
 			// m_pColl during the call.
 			GC.KeepAlive(this);
 			return result;
+		}
+
+		private unsafe void OnDispose()
+		{
+			CNcCollisionCollection* ptr = (CNcCollisionCollection*)m_pColl;
+			if (ptr != null)
+			{
+				Module1.DeleteNcCollisionCollection(ptr, 1u);
+			}
+			m_pColl = null;
+			GC.KeepAlive(this);
+		}
+
+		private void OnFinalize()
+		{
+			OnDispose();
 		}
 
 		[HandleProcessCorruptedStateExceptions]
@@ -358,6 +390,22 @@ namespace MCppLink
 			}
 		}
 
+		private unsafe void OnDispose()
+		{
+			CMachineExport* ptr = (CMachineExport*)m_pMachineExport;
+			if (ptr != null)
+			{
+				Module1.DeleteMachineExport(ptr, 1u);
+			}
+			m_pMachineExport = null;
+			GC.KeepAlive(this);
+		}
+
+		private void OnFinalize()
+		{
+			OnDispose();
+		}
+
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
 		{
@@ -512,6 +560,23 @@ namespace MCppLink
 			}
 			m_pNcMasterToTree = ptr2;
 			GC.KeepAlive(this);
+		}
+
+		private unsafe void OnDispose()
+		{
+			CNcMasterToTree* ptr = (CNcMasterToTree*)m_pNcMasterToTree;
+			if (ptr != null)
+			{
+				Module1.CNcMasterToTree_dtor(ptr);
+				Module1.delete(ptr, 16uL);
+			}
+			m_pNcMasterToTree = null;
+			GC.KeepAlive(this);
+		}
+
+		private void OnFinalize()
+		{
+			OnDispose();
 		}
 
 		[HandleProcessCorruptedStateExceptions]

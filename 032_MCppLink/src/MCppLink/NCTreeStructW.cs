@@ -26,7 +26,7 @@ namespace MCppLink
         public const int BOOL_INTERSECTION = 3;
 
         /// <summary>
-        /// Native tree owned by this wrapper. Every member checks it for null first and then
+        /// Handle of the tree's node store (NcTreeStore), owned by this wrapper. Every member checks it for null first and then
         /// returns a neutral value (false, 0, -1 or null) instead of calling into native code.
         /// </summary>
         private CNCTreeStruct* m_pTree;
@@ -610,6 +610,536 @@ namespace MCppLink
             // Static, so it affects native state shared by all trees, not just one instance.
             IsWriting();
         }
+
+        //
+        // Members the callers use, over the managed node store. -1 as a node ID means the current
+        // node.
+        //
+
+        private NcTreeStore S { get { return m_pTree == null ? null : Store(m_pTree); } }
+
+        /// <summary>
+        /// Writes the tree to the XML file. The file is complete when the call returns, so wait
+        /// only tells the callers' wish to have it ready to read.
+        /// </summary>
+        public bool SaveAsXML(string FileName, bool wait)
+        {
+            if (m_pTree == null) return false;
+            NcTreeStore s = S;
+            s.mWriting = true;
+            try { s.Save(FileName); return true; }
+            catch (Exception exception) { AddError(exception.Message); return false; }
+            finally { s.mWriting = false; }
+        }
+
+        /// <summary>
+        /// Replaces the tree by the one in the file; on failure the tree stays as it was.
+        /// </summary>
+        public bool LoadFromXML(string FileName)
+        {
+            if (m_pTree == null) return false;
+            NcTreeStore s = new NcTreeStore(1);
+            try { s.Load(FileName); }
+            catch (Exception exception) { AddError(exception.Message); return false; }
+            NcTreeStore old = S;
+            old.mNodes = s.mNodes; old.mJoints = s.mJoints; old.mNextID = s.mNextID;
+            old.mCurrent = old.mParent = 0; old.mCurrentJoint = -1;
+            return true;
+        }
+
+        // nodes
+        public int NODE_CreateLogicalClient(string name) { if (m_pTree == null) return -1; NcTreeNode n = S.Create(-1, name, true); return n == null ? -1 : n.mID; }
+        public int NODE_CreateLogicalClient(int parentID, string name, Matrix43W matrix) { if (m_pTree == null) return -1; NcTreeNode n = S.Create(parentID, name, true); if (n == null) return -1; n.mMatrix = NcTreeStore.FromW(matrix); return n.mID; }
+        public int NODE_CreateClient(string name) { if (m_pTree == null) return -1; NcTreeNode n = S.Create(-1, name, false); return n == null ? -1 : n.mID; }
+        public bool NODE_IsLogical(int nodeID) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); return n != null && n.mLogical; }
+        public bool NODE_SetName(string name) { NcTreeNode n = m_pTree == null ? null : S.Cur; if (n == null) return false; n.mName = name ?? ""; return true; }
+        public int NODE_GetParentID(int nodeID) { return NODE_GetParentID(nodeID, 1); }
+        /// <summary>
+        /// Makes the current node the current parent, as NODE_ClientSetCurrentAsParent().
+        /// </summary>
+        public int NODE_ClientSetAsCurrent() { return NODE_ClientSetCurrentAsParent(); }
+        /// <summary>
+        /// The ID of the current parent's client with that name, or -1.
+        /// </summary>
+        public int NODE_ClientFind(string name) { if (m_pTree == null) return -1; NcTreeStore s = S; List<int> clients = s.Get(s.mParent).mClients; int i = clients.FindIndex(c => s.Get(c).mName == name); return i < 0 ? -1 : clients[i]; }
+        public int NODE_FindParent(int rootID, longArrayW filter) { if (m_pTree == null || filter == null) return -1; NcTreeStore s = S; int id = s.FindParent(rootID, -1, m => filter.Contains(m)); return s.SetCurrent(id, true) ? id : -1; }
+
+        // matrices: NODE_GetMatrix and NODE_GetCurrentMatrix place the node in the world
+        public Matrix43W NODE_GetMatrix(int nodeID) { if (m_pTree == null || S.Get(nodeID) == null) return new Matrix43W(); return NcTreeStore.ToW(S.Global(nodeID)); }
+        public Matrix43W NODE_GetCurrentMatrix() { return NODE_GetMatrix(-1); }
+        public Matrix43W NODE_GetCurrentMatrixInv() { if (m_pTree == null) return new Matrix43W(); return NcTreeStore.ToW(NcTreeStore.Inverse(S.Global(-1))); }
+        public Matrix43W NODE_LocalMatrix(int nodeID) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); return n == null ? new Matrix43W() : NcTreeStore.ToW(NcTreeStore.Local(n)); }
+        public bool NODE_SetMatrix(Matrix43W matrix) { NcTreeNode n = m_pTree == null ? null : S.Cur; if (n == null) return false; n.mMatrix = NcTreeStore.FromW(matrix); return true; }
+        public XYZW NODE_CNC_GetPosToParent() { NcTreeNode n = m_pTree == null ? null : S.Cur; if (n == null) return new XYZW(); double[] m = NcTreeStore.Local(n); return new XYZW(m[9], m[10], m[11]); }
+        public XYZW SOLID_MovementGet(int nodeID) { if (m_pTree == null || S.Get(nodeID) == null) return new XYZW(); double[] m = S.Global(nodeID); return new XYZW(m[9], m[10], m[11]); }
+        /// <summary>
+        /// Moves (bTranslate) and turns the bough by the matrix, in its parent's axes.
+        /// </summary>
+        public bool BOUGH_TranslationCoordinates(int nodeID, Matrix43W matrix) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); if (n == null) return false; n.mMatrix = NcTreeStore.Mul(n.mMatrix, NcTreeStore.FromW(matrix)); return true; }
+        public bool BOUGH_TranslationCoordinatesForNemetschek(int nodeID, Matrix43W matrix) { return BOUGH_TranslationCoordinates(nodeID, matrix); }
+
+        public NodeRefpageW NODE_GetReferencePageTrans(int nodeID, int refPage)
+        {
+            NodeRefpageW page = new NodeRefpageW();
+            NcTreeNode n = m_pTree == null ? null : S.Get(nodeID);
+            if (n == null) return page;
+            double[] m = S.Global(n.mID);
+            page.mpMatrix = NcTreeStore.ToW(m);
+            page.mpMatrixInv = NcTreeStore.ToW(NcTreeStore.Inverse(m));
+            page.mLx = NODE_ParameterGet(n.mID, "L").dVal;
+            page.mWy = NODE_ParameterGet(n.mID, "B").dVal;
+            page.mHz = NODE_ParameterGet(n.mID, "H").dVal;
+            return page;
+        }
+
+        /// <summary>
+        /// The box of the bough in the axes the matrix takes world points into.
+        /// </summary>
+        public bool NODE_GetBox(int nodeID, Matrix43W matrix, Point3 MinP, Point3 MaxP, bool withHLP_Numbers)
+        {
+            if (m_pTree == null || MinP.GetDataPtr() == null || MaxP.GetDataPtr() == null) return false;
+            return Box(m_pTree, nodeID, NcTreeStore.FromW(matrix), (CXYZ*)MinP.GetDataPtr(), (CXYZ*)MaxP.GetDataPtr());
+        }
+
+        public XYZW NODE_GetAxisPoint(int nodeID, bool bBegin, bool bLocal, bool withMovement)
+        {
+            XYZW p1 = new XYZW(), p2 = new XYZW();
+            if (m_pTree == null) return p1;
+            NODE_GetAxisPoints(nodeID, bLocal, p1, p2);
+            return bBegin ? p1 : p2;
+        }
+
+        /// <summary>
+        /// 0 when the ray's origin lies nearer the begin of the component axis, 1 when nearer its
+        /// end.
+        /// </summary>
+        public int NODE_ComponentIsPointOnBegin(int nodeID, Ray ray)
+        {
+            XYZW p1 = new XYZW(), p2 = new XYZW();
+            if (m_pTree == null || !NODE_GetAxisPoints(nodeID, false, p1, p2)) return -1;
+            Func<XYZW, double> dist = p => Math.Pow(p.GetX() - ray.OrgX, 2) + Math.Pow(p.GetY() - ray.OrgY, 2) + Math.Pow(p.GetZ() - ray.OrgZ, 2);
+            return dist(p1) <= dist(p2) ? 0 : 1;
+        }
+
+        // attributes
+        public AttributeW NODE_AttribGet(string name) { NcTreeNode n = m_pTree == null ? null : S.Cur; return n == null ? null : n.mAttribs.Find(a => a.cName == name); }
+        public AttributeW NODE_AttribGet(int item) { NcTreeNode n = m_pTree == null ? null : S.Cur; return n == null || item < 0 || item >= n.mAttribs.Count ? null : n.mAttribs[item]; }
+        /// <summary>
+        /// The value of the attribute of nodeID, or null.
+        /// </summary>
+        public string NODE_AttribGet(string name, int nodeID) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); AttributeW a = n == null ? null : n.mAttribs.Find(x => x.cName == name); return a == null ? null : a.cVal; }
+
+        /// <summary>
+        /// Sets the attribute of nodeID, adding it when it is missing.
+        /// </summary>
+        public bool NODE_AttribSet(string name, string val, int nodeID, bool bForCompare, bool bForList, int iUnit)
+        {
+            NcTreeNode n = m_pTree == null ? null : S.Get(nodeID);
+            if (n == null || string.IsNullOrEmpty(name)) return false;
+            AttributeW a = n.mAttribs.Find(x => x.cName == name);
+            if (a == null) n.mAttribs.Add(a = new AttributeW { cName = name });
+            a.cVal = val ?? "";
+            a.bForCompare = bForCompare;
+            a.bForList = bForList;
+            a.iUnit = iUnit;
+            return true;
+        }
+
+        public bool NODE_AttribSet(string name, string val) { return NODE_AttribSet(name, val, -1, false, false, -1); }
+        public bool NODE_AttribSet(string name, int val) { return NODE_AttribSet(name, val.ToString(), -1, false, false, -1); }
+        public bool NODE_AttribSet(string name, string val, bool bForCompare) { return NODE_AttribSet(name, val, -1, bForCompare, false, -1); }
+        public bool NODE_AttribSet(string name, string val, int nodeID, bool bForCompare) { return NODE_AttribSet(name, val, nodeID, bForCompare, false, -1); }
+        public bool NODE_AttribSet(string name, string val, bool bForCompare, bool bForList, int iUnit) { return NODE_AttribSet(name, val, -1, bForCompare, bForList, iUnit); }
+        public bool NODE_AttribDelete(string name) { NcTreeNode n = m_pTree == null ? null : S.Cur; return n != null && n.mAttribs.RemoveAll(a => a.cName == name) > 0; }
+        public bool BOUGH_DeleteAttrib(int rootID, string name) { if (m_pTree == null) return false; NcTreeStore s = S; int cnt = 0; foreach (int id in s.Bough(rootID)) cnt += s.Get(id).mAttribs.RemoveAll(a => a.cName == name); return cnt > 0; }
+
+        // parameters
+        /// <summary>
+        /// A missing parameter comes back empty, with dVal 0.
+        /// </summary>
+        public ParameterW NODE_ParameterGet(int nodeID, string name) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); ParameterW p = n == null ? null : n.mParams.Find(x => x.cName == name); return p ?? new ParameterW(); }
+        public ParameterW NODE_ParameterGet(string name) { return NODE_ParameterGet(-1, name); }
+        public ParameterW NODE_ParameterGet(int item) { NcTreeNode n = m_pTree == null ? null : S.Cur; return n == null || item < 0 || item >= n.mParams.Count ? new ParameterW() : n.mParams[item]; }
+
+        public bool NODE_ParameterSet(string name, double val)
+        {
+            NcTreeNode n = m_pTree == null ? null : S.Cur;
+            if (n == null) return false;
+            int item = n.mParams.FindIndex(x => x.cName == name);
+            if (item < 0) { n.mParams.Add(new ParameterW { cName = name }); item = n.mParams.Count - 1; }
+            return NODE_ParameterSet(n.mID, item, val);
+        }
+
+        // movements
+        public MovementW NODE_MovementGet(int item) { NcTreeNode n = m_pTree == null ? null : S.Cur; return n == null || item < 0 || item >= n.mMoves.Count ? null : n.mMoves[item]; }
+        public MovementW NODE_MovementGet() { return NODE_MovementGet(0); }
+        /// <summary>
+        /// The sum of the node's rotations (bRot) or moves.
+        /// </summary>
+        public XYZW NODE_MovementGet(int nodeID, bool bRot)
+        {
+            NcTreeNode n = m_pTree == null ? null : S.Get(nodeID);
+            double x = 0, y = 0, z = 0;
+            if (n != null) foreach (MovementW m in n.mMoves) if (m.lTyp == (bRot ? 2 : 1)) { x += m.dValX; y += m.dValY; z += m.dValZ; }
+            return new XYZW(x, y, z);
+        }
+
+        /// <summary>
+        /// Adds a movement of typ (1 move, 2 rotation, 3 mirror) with the values as expressions.
+        /// </summary>
+        public bool NODE_MovementAdd(int typ, string x, string y, string z)
+        {
+            NcTreeNode n = m_pTree == null ? null : S.Cur;
+            if (n == null) return false;
+            n.mMoves.Add(new MovementW { lTyp = typ, cValX = x, cValY = y, cValZ = z, dValX = NcTreeStore.Parse(x), dValY = NcTreeStore.Parse(y), dValZ = NcTreeStore.Parse(z) });
+            return true;
+        }
+
+        // ID lists
+        public longArrayW BOUGH_GetTreeIDArray(int rootID, int filterBegin, int filterEnd) { if (m_pTree == null) return new longArrayW(); return S.Filter(S.Bough(rootID), n => n.mMachine >= filterBegin && n.mMachine <= filterEnd); }
+        public longArrayW BOUGH_GetTreeIDArray(int rootID, longArrayW filter) { if (m_pTree == null || filter == null) return new longArrayW(); return S.Filter(S.Bough(rootID), n => filter.Contains(n.mMachine)); }
+        /// <summary>
+        /// The range filterBegin to filterEnd without the numbers within except1 and except2.
+        /// </summary>
+        public longArrayW BOUGH_GetTreeIDArray(int rootID, int filterBegin, int filterEnd, int except1, int except2) { if (m_pTree == null) return new longArrayW(); return S.Filter(S.Bough(rootID), n => n.mMachine >= filterBegin && n.mMachine <= filterEnd && (n.mMachine < Math.Min(except1, except2) || n.mMachine > Math.Max(except1, except2))); }
+        public longArrayW BOUGH_GetTreeIDArrayOfAreaObjs(int rootID, bool withRoot) { if (m_pTree == null) return new longArrayW(); return S.Filter(S.Bough(rootID), n => n.mPolygon != null && (withRoot || n.mID != rootID)); }
+        public longCollectionW BOUGH_GetTreeIDs(int rootID) { return BOUGH_GetTreeIDs(rootID, int.MinValue, int.MaxValue); }
+        public longCollectionW BOUGH_GetTreeIDs(int rootID, int filterBegin, int filterEnd) { longCollectionW ids = new longCollectionW(0); foreach (int id in BOUGH_GetTreeIDArray(rootID, filterBegin, filterEnd).mArray) ids.Add(id); return ids; }
+        public longArrayW BOUGH_GetClientIDs(int nodeID) { return NODE_GetClientIDs(nodeID, int.MinValue, int.MaxValue); }
+        public longArrayW NODE_GetClientIDs(int nodeID, int filterBegin, int filterEnd) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); if (n == null) return new longArrayW(); return S.Filter(n.mClients, c => c.mMachine >= filterBegin && c.mMachine <= filterEnd); }
+        /// <summary>
+        /// The components, the nodes that are not logical, of the bough.
+        /// </summary>
+        public longArrayW BOUGH_GetComNodeIDs(int rootID) { if (m_pTree == null) return new longArrayW(); return S.Filter(S.Bough(rootID), n => !n.mLogical); }
+        /// <summary>
+        /// The nodes outside the bough that share a joint with a node of it.
+        /// </summary>
+        public longArrayW BOUGH_GetConnectedIDs(int rootID, bool withJoints)
+        {
+            longArrayW res = new longArrayW();
+            if (m_pTree == null) return res;
+            List<int> bough = S.Bough(rootID);
+            foreach (NcTreeNode j in S.mJoints.Values)
+                if (j.mClients.Exists(bough.Contains))
+                    foreach (int id in j.mClients) if (!bough.Contains(id) && !res.Contains(id)) res.Add(id);
+            return res;
+        }
+
+        public bool BOUGH_SetGenLevel(int rootID, int level, int filterBegin, int filterEnd) { if (m_pTree == null) return false; foreach (int id in BOUGH_GetTreeIDArray(rootID, filterBegin, filterEnd).mArray) S.Get(id).mGenLevel = level; return true; }
+
+        // boughs
+        public bool BOUGH_Delete(int lNodeID) { return BOUGH_Delete(lNodeID, true, false); }
+        public bool BOUGH_Delete(int lNodeID, bool bDeleteRoot) { return BOUGH_Delete(lNodeID, bDeleteRoot, false); }
+        /// <summary>
+        /// Deletes the nodes of the bough, not its root, whose machine numbers lie within
+        /// filterBegin and filterEnd.
+        /// </summary>
+        public bool BOUGH_Delete_CNC(int rootID, int filterBegin, int filterEnd) { if (m_pTree == null) return false; foreach (int id in BOUGH_GetTreeIDArray(rootID, filterBegin, filterEnd).mArray) if (id != rootID) S.Delete(id, true, false); return true; }
+        /// <summary>
+        /// Deletes the clients with a machine number of removeList below the nodes of machine
+        /// number machine in the bough.
+        /// </summary>
+        public bool BOUGH_Delete_CNC(int rootID, int machine, bool bDeleteJoints, longArrayW removeList)
+        {
+            if (m_pTree == null || removeList == null) return false;
+            foreach (int id in BOUGH_GetTreeIDArray(rootID, machine, machine).mArray)
+                foreach (int c in NODE_GetClientIDs(id, int.MinValue, int.MaxValue).mArray)
+                    if (removeList.Contains(S.Get(c).mMachine)) S.Delete(c, true, bDeleteJoints);
+            return true;
+        }
+
+        /// <summary>
+        /// withJoints also copies the source's joints that lie wholly in the bough.
+        /// </summary>
+        public int BOUGH_InsertNode(int lDestinationNodeID, bool bTransferTheSourceIDs, NCTreeStructW pSourceTree, int lSourceNodeID, bool withJoints) { if (pSourceTree == null || m_pTree == null || pSourceTree.m_pTree == null) return -1; return S.Insert(lDestinationNodeID, pSourceTree.S, lSourceNodeID, bTransferTheSourceIDs, withJoints); }
+
+        /// <summary>
+        /// Inserts the clients of lSourceParentNodeID under lDestinationNodeID and places them
+        /// with the matrix.
+        /// </summary>
+        public bool BOUGH_InsertClients(int lDestinationNodeID, NCTreeStructW pSourceTree, int lSourceParentNodeID, bool bTransferIDs, Matrix43W matrix)
+        {
+            if (pSourceTree == null || m_pTree == null || pSourceTree.m_pTree == null) return false;
+            NcTreeNode des = S.Get(lDestinationNodeID), src = pSourceTree.S.Get(lSourceParentNodeID);
+            if (des == null || src == null) return false;
+            foreach (int c in new List<int>(src.mClients))
+            {
+                int id = S.Insert(des.mID, pSourceTree.S, c, bTransferIDs);
+                if (matrix != null) BOUGH_TranslationCoordinates(id, matrix);
+            }
+            return true;
+        }
+
+        // plates
+        /// <summary>
+        /// A plate with the polygon in its own XY plane as a client of the current parent. It
+        /// becomes the current node.
+        /// </summary>
+        public int PLATE_Create(string name, PolygonW poly, int machine, double thickness, Matrix43W matrix)
+        {
+            if (m_pTree == null || poly == null) return -1;
+            NcTreeNode n = S.Create(-1, name, false);
+            if (n == null) return -1;
+            n.mMachine = machine;
+            n.mThickness = thickness;
+            n.mMatrix = NcTreeStore.FromW(matrix);
+            PLATE_SetPolygon(n.mID, poly);
+            return n.mID;
+        }
+
+        public bool PLATE_SetPolygon(int nodeID, PolygonW poly)
+        {
+            NcTreeNode n = m_pTree == null ? null : S.Get(nodeID);
+            if (n == null || poly == null) return false;
+            n.mPolygon = new List<PolyPointW>();
+            for (int i = 0; i < poly.Count; i++) n.mPolygon.Add(poly.Item(i).Clone());
+            return true;
+        }
+
+        /// <summary>
+        /// A copy of the plate polygon; Flag holds the node ID, or -1 when the node is no plate.
+        /// </summary>
+        public PolygonW PLATE_GetPolygon(int nodeID)
+        {
+            PolygonW poly = new PolygonW();
+            NcTreeNode n = m_pTree == null ? null : S.Get(nodeID);
+            poly.Flag = n == null || n.mPolygon == null ? -1 : n.mID;
+            if (poly.Flag == -1) return poly;
+            foreach (PolyPointW p in n.mPolygon) poly.Add(p.Clone());
+            poly.mDepth = n.mThickness;
+            poly.mName = n.mName;
+            return poly;
+        }
+
+        public int PLATE_Create(string name, PolygonW poly, int machine, Matrix43W matrix) { return PLATE_Create(name, poly, machine, 0.0, matrix); }
+
+        public PolygonW PLATE_GetPolygon() { return PLATE_GetPolygon(-1); }
+        public PolygonW PLATE_GetSimplePolygon(int nodeID) { return PLATE_GetPolygon(nodeID); }
+        public PolygonW PLATE_GetSolidPolygon(int nodeID) { return PLATE_GetPolygon(nodeID); }
+        /// <summary>
+        /// The plate polygon at the height z of its own axes.
+        /// </summary>
+        public PolygonW PLATE_GetAssociatedPolygon(int nodeID, double z) { PolygonW poly = PLATE_GetPolygon(nodeID); for (int i = 0; i < poly.Count; i++) poly.Item(i).Z = z; return poly; }
+        /// <summary>
+        /// The plate polygon placed in the world.
+        /// </summary>
+        public PolygonW PLATE_GetSurface(int nodeID) { PolygonW poly = PLATE_GetPolygon(nodeID); if (poly.Flag != -1) poly.Transform(NODE_GetMatrix(nodeID), 1.0); return poly; }
+        public Matrix43W PLATE_GetMatrix(int nodeID) { return NODE_GetMatrix(nodeID); }
+        public Matrix43W PLATE_GetMatrix() { return NODE_GetMatrix(-1); }
+        public double PLATE_GetThickness(int nodeID) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); return n == null ? 0.0 : n.mThickness; }
+        public double PLATE_GetThickness() { return PLATE_GetThickness(-1); }
+        public int PLATE_GetLocation(int nodeID) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); return n == null ? 0 : n.mLocation; }
+        /// <summary>
+        /// The plate's move along its Z axis.
+        /// </summary>
+        public double PLATE_GetMovement(int nodeID) { return NODE_MovementGet(nodeID, false).GetZ(); }
+        /// <summary>
+        /// Takes the point types of poly over, point by point.
+        /// </summary>
+        public bool PLATE_SetTypes(int nodeID, PolygonW poly)
+        {
+            NcTreeNode n = m_pTree == null ? null : S.Get(nodeID);
+            if (n == null || n.mPolygon == null || poly == null) return false;
+            for (int i = 0; i < n.mPolygon.Count && i < poly.Count; i++) n.mPolygon[i].Typ = poly.Item(i).Typ;
+            return true;
+        }
+
+        public PolygonArrayW TETRA_GetSurfaces()
+        {
+            PolygonArrayW res = new PolygonArrayW();
+            NcTreeNode n = m_pTree == null ? null : S.Cur;
+            if (n == null || n.mSurfaces == null) return res;
+            foreach (List<PolyPointW> s in n.mSurfaces) { PolygonW poly = new PolygonW(); foreach (PolyPointW p in s) poly.Add(p.Clone()); res.Add(poly); }
+            return res;
+        }
+
+        public bool TETRA_SetSurfaces(int nodeID, PolygonArrayW surfaces)
+        {
+            NcTreeNode n = m_pTree == null ? null : S.Get(nodeID);
+            if (n == null || surfaces == null) return false;
+            n.mSurfaces = new List<List<PolyPointW>>();
+            for (int i = 0; i < surfaces.Count; i++) { List<PolyPointW> s = new List<PolyPointW>(); for (int j = 0; j < surfaces.Item(i).Count; j++) s.Add(surfaces.Item(i).Item(j).Clone()); n.mSurfaces.Add(s); }
+            return true;
+        }
+
+        /// <summary>
+        /// A roof surface is kept as a plate with the surface polygon.
+        /// </summary>
+        public int NODE_CreateRoofSurface(string name, PolygonW poly, Ray refLine, double niveau, double d1, double d2, double pitch, bool b1, bool b2) { return PLATE_Create(name, poly, 0, 0.0, null); }
+
+        // components and processing units: the selected type, its parameters, the placing
+        private bool SelectType(string name) { if (m_pTree == null || string.IsNullOrEmpty(name)) return false; S.mSelected = name; S.mPending.Clear(); return true; }
+        public bool NODE_SelectComponent(string name) { return SelectType(name); }
+        public bool NODE_SelectJoist(string name) { return SelectType(name); }
+        public bool NODE_SelectSheet(string name) { return SelectType(name); }
+        public bool NODE_SelectSteel(string name) { return SelectType(name); }
+        public bool NODE_SelectTimberConnection(string name) { return SelectType(name); }
+        public bool CNC_SelectMachineUnit(string name) { return SelectType(name); }
+
+        public bool NODE_ComponentSetParameter(string name, double val)
+        {
+            if (m_pTree == null) return false;
+            ParameterW p = S.mPending.Find(x => x.cName == name);
+            if (p == null) S.mPending.Add(p = new ParameterW { cName = name });
+            p.dVal = val;
+            p.cVal = NcTreeStore.Str(val);
+            return true;
+        }
+
+        public bool CNC_UnitSetParameter(string name, double val) { return NODE_ComponentSetParameter(name, val); }
+        public bool CNC_UnitSetParameter(string name, bool val) { return NODE_ComponentSetParameter(name, val ? 1.0 : 0.0); }
+
+        private NcTreeNode Place(int parentID, string name)
+        {
+            NcTreeNode n = S.Create(parentID, name, false);
+            if (n == null) return null;
+            foreach (ParameterW p in S.mPending) n.mParams.Add(new ParameterW { cName = p.cName, cVal = p.cVal, dVal = p.dVal });
+            n.mAttribs.Add(new AttributeW { cName = "TypName", cVal = S.mSelected ?? "" });
+            return n;
+        }
+
+        /// <summary>
+        /// Places the selected component from p1 to p2 as a client of the current parent: its X
+        /// axis runs along p1-p2, turned by dRot degrees about it; L, B and H take the length,
+        /// width and height. It becomes the current node.
+        /// </summary>
+        public int NODE_PlaceComponent(string name, Point3 p1, Point3 p2, double dRot, double dWidth, double dHeight)
+        {
+            if (m_pTree == null || p1 == null || p2 == null) return -1;
+            NcTreeNode n = Place(-1, name);
+            if (n == null) return -1;
+            double[] x = { p2.GetX() - p1.GetX(), p2.GetY() - p1.GetY(), p2.GetZ() - p1.GetZ() };
+            double len = Math.Sqrt(x[0] * x[0] + x[1] * x[1] + x[2] * x[2]);
+            if (len < 1e-12) x = new double[] { 1, 0, 0 }; else for (int i = 0; i < 3; i++) x[i] /= len;
+            double[] y = Math.Abs(x[2]) > 0.999999 ? new double[] { 0, 1, 0 } : new[] { -x[1], x[0], 0.0 };
+            double ly = Math.Sqrt(y[0] * y[0] + y[1] * y[1] + y[2] * y[2]);
+            for (int i = 0; i < 3; i++) y[i] /= ly;
+            double[] z = { x[1] * y[2] - x[2] * y[1], x[2] * y[0] - x[0] * y[2], x[0] * y[1] - x[1] * y[0] };
+            double c = Math.Cos(dRot * Math.PI / 180.0), s = Math.Sin(dRot * Math.PI / 180.0);
+            n.mMatrix = new[] { x[0], x[1], x[2], c * y[0] + s * z[0], c * y[1] + s * z[1], c * y[2] + s * z[2], c * z[0] - s * y[0], c * z[1] - s * y[1], c * z[2] - s * y[2], p1.GetX(), p1.GetY(), p1.GetZ() };
+            NODE_ParameterSet("L", len);
+            if (dWidth != 0.0) NODE_ParameterSet("B", dWidth);
+            if (dHeight != 0.0) NODE_ParameterSet("H", dHeight);
+            return n.mID;
+        }
+
+        public int NODE_PlaceComponent(string name, Point3 p1, Point3 p2) { return NODE_PlaceComponent(name, p1, p2, 0.0, 0.0, 0.0); }
+
+        /// <summary>
+        /// Places the selected processing unit at pos as a client of the node (-1: the current
+        /// node) on the reference page set last. The current node stays.
+        /// </summary>
+        public int CNC_PlaceMachineUnit(int nodeID, Point3 pos)
+        {
+            if (m_pTree == null || pos == null) return -1;
+            int current = S.mCurrent;
+            NcTreeNode n = Place(S.Get(nodeID) == null ? -2 : S.Get(nodeID).mID, S.mSelected);
+            S.mCurrent = current;
+            if (n == null) return -1;
+            n.mRefPage = S.mRefPage;
+            n.mMatrix = NcTreeStore.Translation(pos.GetX(), pos.GetY(), pos.GetZ());
+            return n.mID;
+        }
+
+        public int CNC_PlaceMachineUnit(Point3 pos) { return CNC_PlaceMachineUnit(-1, pos); }
+        public int CNC_PlaceMachineUnit(Point3 pos, PolygonW poly) { int id = CNC_PlaceMachineUnit(-1, pos); PLATE_SetPolygon(id, poly); return id; }
+
+        public int JOINT_Create(string name, int machine)
+        {
+            if (m_pTree == null) return -1;
+            NcTreeNode j = new NcTreeNode { mID = S.NewID(), mName = name ?? "", mMachine = machine };
+            S.mJoints[j.mID] = j;
+            S.mCurrentJoint = j.mID;
+            return j.mID;
+        }
+
+        // materials: the standard library lies with the native kernel
+        public bool NODE_SetMaterial(SolidObjMaterialW material) { NcTreeNode n = m_pTree == null ? null : S.Cur; if (n == null || material == null) return false; n.mMaterial = material.MatName; return true; }
+        public SolidObjMaterialW StandardMaterialCreateFrom(string matName, string group) { return new SolidObjMaterialW { MatName = matName }; }
+        public SolidObjMaterialW StandardVisuMatFind(string visuMatName) { return new SolidObjMaterialW { VisuMatName = visuMatName }; }
+
+        // face objects: points and faces of a node
+        /// <summary>
+        /// A face object of points and faces as a client of the current parent.
+        /// </summary>
+        public int NODE_CreateFaceObj(string name, int machine, List<XYZW> points, List<XYZW> texCoords, List<Face> faces, Matrix43W matrix)
+        {
+            if (m_pTree == null || points == null) return -1;
+            NcTreeNode n = S.Create(-1, name, false);
+            if (n == null) return -1;
+            n.mMachine = machine;
+            n.mMatrix = NcTreeStore.FromW(matrix);
+            n.mFacePoints = points.ConvertAll(p => new[] { p.GetX(), p.GetY(), p.GetZ() });
+            n.mFaces = faces == null ? new List<Face>() : faces.ConvertAll(f => new Face(new List<int>(f.m_Pts)));
+            return n.mID;
+        }
+
+        private NcTreeNode FaceObj(int nodeID) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); return n == null || n.mFacePoints == null ? null : n; }
+        public bool NODE_IsFaceObj(int nodeID) { return FaceObj(nodeID) != null; }
+
+        public bool NODE_GetFaceObj(int lNodeID, List<XYZW> Points, List<XYZW> TexCoord, List<Face> Faces) { return NODE_GetFaceObj(lNodeID, Points, TexCoord, Faces, false); }
+
+        /// <summary>
+        /// The points (placed in the world with bTransform) and faces of the face object. Texture
+        /// coordinates are not kept.
+        /// </summary>
+        public bool NODE_GetFaceObj<T>(int lNodeID, List<T> Points, List<T> TexCoord, List<Face> Faces, bool bTransform) where T : Point3
+        {
+            NcTreeNode n = FaceObj(lNodeID);
+            if (n == null) return false;
+            double[] m = bTransform ? S.Global(n.mID) : NcTreeStore.Identity();
+            if (Points != null) foreach (double[] p in n.mFacePoints) Points.Add((T)(Point3)new XYZW(m[0] * p[0] + m[3] * p[1] + m[6] * p[2] + m[9], m[1] * p[0] + m[4] * p[1] + m[7] * p[2] + m[10], m[2] * p[0] + m[5] * p[1] + m[8] * p[2] + m[11]));
+            if (Faces != null) foreach (Face f in n.mFaces) Faces.Add(new Face(new List<int>(f.m_Pts)));
+            return true;
+        }
+
+        public bool NODE_AddFaceObjFace(int nodeID, Face face) { NcTreeNode n = FaceObj(nodeID); if (n == null || face == null) return false; n.mFaces.Add(new Face(new List<int>(face.m_Pts))); return true; }
+        public bool NODE_AddFaceObjPoint(int nodeID, double x, double y, double z) { NcTreeNode n = FaceObj(nodeID); if (n == null) return false; n.mFacePoints.Add(new[] { x, y, z }); return true; }
+        public bool NODE_MoveFaceObjPoint(int nodeID, int item, double dx, double dy, double dz) { NcTreeNode n = FaceObj(nodeID); if (n == null || item < 0 || item >= n.mFacePoints.Count) return false; double[] p = n.mFacePoints[item]; p[0] += dx; p[1] += dy; p[2] += dz; return true; }
+        public bool NODE_RemoveFaceObjFace(int nodeID, int item) { NcTreeNode n = FaceObj(nodeID); if (n == null || item < 0 || item >= n.mFaces.Count) return false; n.mFaces.RemoveAt(item); return true; }
+        public bool NODE_ClearFaceObjFaces(int nodeID) { NcTreeNode n = FaceObj(nodeID); if (n == null) return false; n.mFaces.Clear(); return true; }
+        public bool NODE_ChangeFaceObjOrientation(int nodeID) { NcTreeNode n = FaceObj(nodeID); if (n == null) return false; foreach (Face f in n.mFaces) f.m_Pts.Reverse(); return true; }
+        /// <summary>
+        /// Scales the points about their centre.
+        /// </summary>
+        public bool NODE_ScalFaceObjFace(int nodeID, double factor)
+        {
+            NcTreeNode n = FaceObj(nodeID);
+            if (n == null || n.mFacePoints.Count == 0) return false;
+            double[] c = new double[3];
+            foreach (double[] p in n.mFacePoints) for (int i = 0; i < 3; i++) c[i] += p[i] / n.mFacePoints.Count;
+            foreach (double[] p in n.mFacePoints) for (int i = 0; i < 3; i++) p[i] = c[i] + (p[i] - c[i]) * factor;
+            return true;
+        }
+
+        // solid collection items
+        public Line3DSolidObjW SOLID_GetLine3D(int item) { Line3DSolidObjW o = new Line3DSolidObjW(); int id = SOLID_GetTreeID(item); if (id < 0) return o; o.mTreeId = id; o.mMachine = SOLID_GetMachineNumber(item); o.mLayer = SOLID_GetLayerNumber(item); o.mWallLayer = SOLID_GetWallLayerNumber(item); o.mMatrix = NODE_GetMatrix(id); return o; }
+        public Symbol3DObjW SOLID_GetSymbol3D(int item) { Symbol3DObjW o = new Symbol3DObjW(); int id = SOLID_GetTreeID(item); if (id < 0) return o; o.mTreeId = id; o.mMachine = SOLID_GetMachineNumber(item); o.mLayer = SOLID_GetLayerNumber(item); o.mWallLayer = SOLID_GetWallLayerNumber(item); o.mMatrix = NODE_GetMatrix(id); return o; }
+        public ParameterW NODE_SolidParameterGet(int itemSolid, int itemPara) { return new ParameterW(); }
+        public MovementW NODE_SolidMovementGet(int itemSolid, int itemMove) { return new MovementW(); }
+
+        //
+        // Stand-ins for the native geometry kernel: trimming, sawing, kerfs, penetrations and
+        // planes of solids are computed there. They do nothing and report failure.
+        //
+        public EqPlaneW NODE_CNC_GetPlaneFromSolid(int nodeID, int item, int page) { return new EqPlaneW(); }
+        public bool NODE_IsPointInBody(int nodeID, Point3 point, double dTol) { return false; }
+        public bool NODE_TrimComponent(int nodeID, Ray ray, EqPlaneW plane1, EqPlaneW plane2, double dExtend, WitchCutParamW cutParam) { return false; }
+        public bool NODE_CutAlongComponent(int nodeID, Ray ray, EqPlaneW plane1, EqPlaneW plane2, double dExtend, WitchCutParamW cutParam) { return false; }
+        public bool NODE_TrimDovetailJoint(int nodeID, Ray ray, int turnType, int dirTyp, double dOffset, double dCross, int targetID, EqPlaneW target, PlaceParamW param1, PlaceParamW param2) { return false; }
+        public bool NODE_TrimPegAndHole(int nodeID, Ray ray, int refSide, int typ, double dDisplacement, double dLen, double dWidth, double dDepth, double dCross, double dJointWidth, int targetID, EqPlaneW target, PegAndHoleParamW peg, PegAndHoleParamW hole) { return false; }
+        public bool NODE_TrimPegAndHole(int nodeID, Ray ray, int refSide, int typ, double dDisplacement, double dLen, double dWidth, double dDepth, double dCross, double dJointWidth, int targetID, EqPlaneW target, PlaceParamW peg, PlaceParamW hole) { return false; }
+        public int CNC_PlaceSaw(int nodeID, Ray ray, EqPlaneW plane1, EqPlaneW plane2, double dDistance, bool addSaw) { return -1; }
+        public int CNC_PlaceSawAlong(int BeamID, Ray TrimDirection, EqPlaneW TargetPlane1, EqPlaneW TargetPlane2, double CutDistance, bool addSaw, double dLx, int typ, int refPage, ref int jointId) { return -1; }
+        public int CNC_PlaceKerf(int nodeID, MachineParamW machineParam, PlaceParamW placeParam) { return -1; }
+        public bool CNC_ComputeKerfParameter(int supportID, int supportID2, int compoID, int page, int typ, EqPlaneW area, EqPlaneW border1, EqPlaneW border2, PlaceParamW placeParam, PlaceParamW markingParam) { return false; }
+        public bool CNC_DeleteOuterCNCUnits(int nodeID, double dTol) { return false; }
+        public bool CNC_TrimmAndComputePenetrates(longArrayW pTimbersDest, longArrayW pTimbersColl, EqPlaneW TargetPlane1, double dCutDistance, MachineParamW MParamW, bool createJoints, longArrayW pNewIdsW, Ray trimDir, double dEnlarge) { return false; }
+        public bool CNC_LogCabin_SetMachineUnits(int nodeID1, int nodeID2, LogcabinCogDepthParamW param, bool bBoth) { return false; }
+        public bool CNC_Logcabin_ComputePenetrates(int rootID1, int rootID2, longArrayW filter, MachineParamW machineParam) { return false; }
+        public bool CNC_Logcabin_ComputeWallApertureSections(int nodeID1, int nodeID2, LogcabinApertureParamW param) { return false; }
+        public bool CNC_Logcabin_PlaceWeatherGroove(int rootID, double dDistance, double dDepth) { return false; }
+        public bool GetAreaObjsDormebex(int nodeID, CAreaObjListNemeW list, bool withClients, int clientItem, bool b) { return false; }
 
         /// <summary>
         /// This attribute lets corrupted-state exceptions raised by native teardown reach this

@@ -77,6 +77,35 @@ namespace MCppLink
 			Dispose(false);
 		}
 		
+		/// <summary>
+		/// The machine numbers that pass the filter.
+		/// </summary>
+		private System.Collections.Generic.List<int> mNumbers = new System.Collections.Generic.List<int>();
+
+		public void Add(int number)
+		{
+			if (!mNumbers.Contains(number))
+				mNumbers.Add(number);
+		}
+
+		public bool IsIn(int number)
+		{
+			return mNumbers.Contains(number);
+		}
+
+		private unsafe void ReleaseManagedResources()
+		{
+			mNumbers.Clear();
+			ReleaseUnmanagedResources();
+		}
+
+		private unsafe void ReleaseUnmanagedResources()
+		{
+			if (m_pFilter != null)
+				Module1.DeleteNcTreeFilter(m_pFilter, 1u);
+			m_pFilter = null;
+		}
+
 		#region IDisposable Members
 		// Implement IDisposable.
 		// Do not make this method virtual.

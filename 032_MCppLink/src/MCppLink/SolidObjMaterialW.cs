@@ -137,6 +137,14 @@ namespace MCppLink
             SpecularB = SetRGBVal(b);
         }
 
+        /// <summary>
+        /// All fields are values or strings, so a member copy is a full copy.
+        /// </summary>
+        public SolidObjMaterialW Clone()
+        {
+            return (SolidObjMaterialW)MemberwiseClone();
+        }
+
         // Max. and Min values in C++ mess with the cs compiler ...
         private float SetRGBVal(int v)
         {

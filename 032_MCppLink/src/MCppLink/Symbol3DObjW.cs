@@ -47,11 +47,35 @@ namespace MCppLink
             Dispose(false);
         }
         
+        private void ReleaseManagedResources()
+        {
+            mMatrix = null;
+        }
+
+        private unsafe void ReleaseUnmanagedResources()
+        {
+            // The rays belong to whoever supplied them; only the reference is dropped.
+            mTheRays = (void *)0;
+        }
+
         public unsafe void SetDataPtr(void *raysPtr)
         {
             // Stores the pointer without copying the data, so it must stay valid as long as this
             // symbol uses it.
             mTheRays = raysPtr;
+        }
+
+        /// <summary>
+        /// Ray i is the vector pair 2i (origin) and 2i + 1 (direction) behind mTheRays; null
+        /// when there is no data or no such ray.
+        /// </summary>
+        public unsafe EqRayW Ray(int i)
+        {
+            if (mTheRays == (void *)0 || i < 0 || i >= mCntRays)
+                return null;
+            double* org = (double*)((byte*)mTheRays + 2 * i * sizeof(CXYZ));
+            double* dir = (double*)((byte*)mTheRays + (2 * i + 1) * sizeof(CXYZ));
+            return new EqRayW(org[0], org[1], org[2], dir[0], dir[1], dir[2]);
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]

@@ -860,6 +860,11 @@ namespace MCppLink
 			}
 		}
 
+		public PolygonW Item(int i)
+		{
+			return this.mPolys[i];
+		}
+
 		public void Clear()
 		{
 			System.Collections.Generic.List<PolygonW> list = this.mPolys;
@@ -867,6 +872,15 @@ namespace MCppLink
 			{
 				list.Clear();
 			}
+		}
+
+		private void ReleaseManaged()
+		{
+			this.mPolys = null;
+		}
+
+		private void ReleaseNative()
+		{
 		}
 
 		protected virtual void Dispose(bool disposing)
@@ -907,6 +921,17 @@ namespace MCppLink
 		{
 			this.m_pEdgesXYZ = (void*)NativeModule.CreateEdgesXYZ(Nx, Ny, Nz);
 			GC.KeepAlive(this);
+		}
+
+		private unsafe void ReleaseManaged()
+		{
+			NativeModule.DeleteEdgesXYZ((CEdgesXYZ*)this.m_pEdgesXYZ);
+			this.m_pEdgesXYZ = null;
+		}
+
+		private void ReleaseNative()
+		{
+			this.ReleaseManaged();
 		}
 
 		protected virtual void Dispose(bool disposing)

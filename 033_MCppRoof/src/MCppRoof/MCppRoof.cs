@@ -1357,6 +1357,20 @@ namespace MCppRoof
         }
 
         /// <summary>
+        /// Frees the native crease only when this wrapper allocated it; the pointer is cleared
+        /// either way.
+        /// </summary>
+        private unsafe void dsg()
+        {
+            CNetRoofCrease* ptr = m_pRoofCreasePtr;
+            if (ptr != null && mDoDisposeUnmanaged)
+            {
+                Module1.delete(ptr, 16uL);
+            }
+            m_pRoofCreasePtr = null;
+        }
+
+        /// <summary>
         /// Releases the native data only on an explicit Dispose.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)

@@ -804,6 +804,20 @@ namespace MCppRoof
         }
 
         /// <summary>
+        /// Frees the native object only when this wrapper allocated it; the pointer is cleared either
+        /// way, so a second call does nothing.
+        /// </summary>
+        private unsafe void OnDispose()
+        {
+          CNetBattens* ptr = this.m_pCRoofBattensPtr;
+          if (ptr != null && this.mDoDisposeUnmanaged)
+          {
+            NativeMethods.delete(ptr, 16ul);
+          }
+          this.m_pCRoofBattensPtr = null;
+        }
+
+        /// <summary>
         /// Only the disposing path does any work; this class declares no finalizer path.
         /// </summary>
         protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)

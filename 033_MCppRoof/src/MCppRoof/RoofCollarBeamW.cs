@@ -309,6 +309,20 @@ namespace MCppRoof
         public static string SCheckCollar_Without_Pur(){return "Without_Pur";}
 
         /// <summary>
+        /// Frees the native object only when this wrapper allocated it; the pointer is cleared either
+        /// way, so a second call does nothing.
+        /// </summary>
+        private unsafe void InitData()
+        {
+          CNetCollarBeam* ptr = this.m_pRoofCollarBeamPtr;
+          if (ptr != null && this.mDoDisposeUnmanaged)
+          {
+            Marshal.FreeHGlobal((IntPtr)ptr);
+          }
+          this.m_pRoofCollarBeamPtr = null;
+        }
+
+        /// <summary>
         /// Only an explicit Dispose(true) resets the data through InitData; a call with false does
         /// nothing.
         /// </summary>

@@ -373,6 +373,20 @@ namespace MCppRoof
     }
 
     /// <summary>
+    /// Frees the native object only when this wrapper allocated it; the pointer is cleared either
+    /// way, so a second call does nothing.
+    /// </summary>
+    private unsafe void ReleaseNative()
+    {
+      CNetEavesPoint* ptr = this.m_pRoofEavesPointPtr;
+      if (ptr != null && this.mDoDisposeUnmanaged)
+      {
+        RoofNative.Delete(ptr, 16ul);
+      }
+      this.m_pRoofEavesPointPtr = null;
+    }
+
+    /// <summary>
     /// Native cleanup runs only on an explicit Dispose; the finalizer path does nothing.
     /// </summary>
     protected virtual void Dispose( [MarshalAs(UnmanagedType.U1)] bool A_0 )

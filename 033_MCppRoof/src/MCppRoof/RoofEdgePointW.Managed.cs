@@ -237,6 +237,19 @@ namespace MCppRoof
         }
 
         /// <summary>
+        /// Drops the edge info held in Tag, together with its neighbour links.
+        /// </summary>
+        private void RemoveAll()
+        {
+            base.Tag = null;
+        }
+
+        private void InitData()
+        {
+            base.Tag = null;
+        }
+
+        /// <summary>
         /// A call with false runs RemoveAll and a call with true runs InitData. In both cases the
         /// base is disposed with the same flag, even if the step throws.
         /// </summary>

@@ -321,6 +321,20 @@ namespace MCppRoof
     }
 
     /// <summary>
+    /// Frees the native object only when this wrapper allocated it; the pointer is cleared either
+    /// way, so a second call does nothing.
+    /// </summary>
+    private unsafe void ReleaseNative()
+    {
+      CNetGridTile* ptr = this.m_pGridTilePtr;
+      if (ptr != null && this.mDoDisposeUnmanaged)
+      {
+        RoofNative.Delete(ptr, 16ul);
+      }
+      this.m_pGridTilePtr = null;
+    }
+
+    /// <summary>
     /// Only explicit disposal releases the native object.
     /// </summary>
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0 )

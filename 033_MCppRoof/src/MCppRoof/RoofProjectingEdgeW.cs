@@ -301,6 +301,25 @@ namespace MCppRoof
     }
 
     /// <summary>
+    /// Frees the native object only when this wrapper allocated it; the pointer is cleared either
+    /// way, so a second call does nothing.
+    /// </summary>
+    private unsafe void ReleaseNative()
+    {
+      CNetProjectingEdge* ptr = this.m_pProjectingEdgePtr;
+      if (ptr != null && this.mDoDisposeUnmanaged)
+      {
+        RoofNative.Delete(ptr, 16ul);
+      }
+      this.m_pProjectingEdgePtr = null;
+    }
+
+    private void FinalizeNative()
+    {
+      this.ReleaseNative();
+    }
+
+    /// <summary>
     /// Lets this method catch corrupted-state exceptions raised by native code during cleanup on
     /// .NET Framework.
     /// </summary>

@@ -298,6 +298,20 @@ namespace MCppRoof
       }
     }
     /// <summary>
+    /// Frees the native object only when this wrapper allocated it; the pointer is cleared either
+    /// way, so a second call does nothing.
+    /// </summary>
+    private unsafe void ReleaseNative()
+    {
+      CNetRidgeStraps* ptr = this.m_pStrapsPtr;
+      if (ptr != null && this.mDoDisposeUnmanaged)
+      {
+        RoofNative.Delete(ptr, 16ul);
+      }
+      this.m_pStrapsPtr = null;
+    }
+
+    /// <summary>
     /// Native cleanup runs only on an explicit Dispose; the finalizer path (false) does nothing
     /// here.
     /// </summary>

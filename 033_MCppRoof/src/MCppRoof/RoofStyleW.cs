@@ -33,6 +33,18 @@ namespace MCppRoof
         private bool mDoDisposeUnmanaged = false;
 
         /// <summary>
+        /// Builds a native roof of its own, which this wrapper owns and InitData frees; the style
+        /// values are then read from it.
+        /// </summary>
+        unsafe public RoofStyleW()
+        {
+            CNetRoof* temp = (CNetRoof*)(void*)Marshal.AllocHGlobal(sizeof(CNetRoof));
+            this.m_pRoof = temp->Construct();
+            this.mDoDisposeUnmanaged = true;
+            this.Init();
+        }
+
+        /// <summary>
         /// Destroys and frees the native roof only when this wrapper allocated it. Borrowed
         /// pointers are just cleared.
         /// </summary>

@@ -18,6 +18,13 @@ namespace MCppRoof
         {
             mSurfaces.Add(sur);
         }
+        private void OnDispose()
+        {
+            mSurfaces.Clear();
+        }
+        private void OnFinalize()
+        {
+        }
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
         {

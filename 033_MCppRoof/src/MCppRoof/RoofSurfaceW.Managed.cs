@@ -117,6 +117,22 @@ namespace MCppRoof
         }
 
         /// <summary>
+        /// Drops the points and the holes of this surface.
+        /// </summary>
+        private void RemoveAll()
+        {
+            if (mPoints != null) mPoints.Clear();
+            if (mHoles != null) mHoles.Dispose();
+            this.mHoles = null;
+        }
+
+        private void InitData()
+        {
+            this.mHoles = null;
+            this.mMatrixW = null;
+        }
+
+        /// <summary>
         /// This branch order is the reverse of RoofEdgePointW: true runs RemoveAll and false runs
         /// InitData. Each then disposes the base with the same flag.
         /// </summary>

@@ -190,6 +190,20 @@ public partial class RoofWallW : IDisposable
 
     public static string SCreateWall() => "CreateWall";
 
+    /// <summary>
+    /// Frees the native object only when this wrapper allocated it; the pointer is cleared either
+    /// way, so a second call does nothing.
+    /// </summary>
+    private unsafe void dsf()
+    {
+      CNetWall* ptr = this.m_pWallPtr;
+      if (ptr != null && this.mDoDisposeUnmanaged)
+      {
+        Module1.delete(ptr, 16ul);
+      }
+      this.m_pWallPtr = null;
+    }
+
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         if (disposing)

@@ -5,8 +5,6 @@ using SharpDX.Direct3D9;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using VBX.DualContouring;
-using XPanels;
 
 namespace BeaverDll.View3D.XDevice
 {
@@ -33,7 +31,7 @@ namespace BeaverDll.View3D.XDevice
     #region public class BaseObj
     public class BaseObj
     {
-        protected XDevice.D3DSolidDevice mParentDevice = null;
+        protected D3DSolidDevice mParentDevice = null;
         public short mMaterialItem = 0;
         protected int mTreeID = 0;
         public eBoxTypes mBoxTyp;
@@ -159,7 +157,7 @@ namespace BeaverDll.View3D.XDevice
             // follows the view. Without one, the last Position set is used.
             if (mGlobalPoint != null)
             {
-                Vector3 s = D3DSolidDevice.PointToSreen(mDFont.Device, new Vector3(mGlobalPoint));
+                Vector3 s = D3DSolidDevice.PointToSreen(mDFont.Device, new Vector3(mGlobalPoint.fX, mGlobalPoint.fY, mGlobalPoint.fZ));
                 Position = new BeaverDll.Common.VecXY(s.X, s.Y);
             }
             // A zero-size rectangle combined with Center, VerticalCenter and NoClip centres the

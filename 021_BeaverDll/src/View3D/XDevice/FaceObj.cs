@@ -6,6 +6,7 @@ using SharpDX.Mathematics.Interop;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using Color = System.Drawing.Color;
 
 namespace BeaverDll.View3D.XDevice
 {

@@ -20,6 +20,13 @@ namespace BeaverDll.View3D.XModel
     public class MObjCollection : List<MBaseObj>
     {
         /// <summary>
+        /// Bounds of the type numbers of collector (group) nodes. The tree's numbers are not part
+        /// of this code base, so the range lies below zero and holds no node type.
+        /// </summary>
+        public const int firstCollectorType = -2;
+        public const int lastCollectorType = -1;
+
+        /// <summary>
         /// This hides List.Add rather than overriding it, so the null check runs only when called
         /// through an MObjCollection reference.
         /// </summary>

@@ -1,7 +1,6 @@
 namespace BeaverDll.View3D.XModel
 {
 	using BeaverDll.Common;
-	using BeaverDll.type;
 	using SharpDX;
 	/// <summary>
 	/// Vertices of several transformed and scaled cubes.

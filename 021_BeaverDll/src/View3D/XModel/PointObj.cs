@@ -1,7 +1,6 @@
 namespace BeaverDll.View3D.XModel
 {
 	using BeaverDll.Common;
-	using BeaverDll.type;
 	using BeaverDll.View3D.XDevice;
 	using BeaverDll.View2D;
 
@@ -31,7 +30,7 @@ namespace BeaverDll.View3D.XModel
 			mIdentPoint = new EqPlane (point,new VecXYZ() );
 		}
 
-		public override BaseObj CreateD3DSolidDeviceObj(View3D.XDevice.D3DSolidDevice solidDevice)
+		public override BaseObj CreateD3DSolidDeviceObj(View3D.D3DSolidDevice solidDevice)
 		{
 			try
 			{

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BeaverDll.Common;
 using MCppLink;
+using Vector2 = SharpDX.Vector2;
 
 namespace BeaverDll.View3D.XModel
 {
@@ -149,7 +150,7 @@ namespace BeaverDll.View3D.XModel
         public double ComputeArea()
         {
             double area = 0;
-            Matrix43 M = Matrix43.ComputeTransformMatrix(mNormalVector).Transpose();
+            Matrix43 M = Matrix43.ComputeTransformMatrix(mNormalVector, null, 0, true).Transpose();
             foreach (SolidTriangle T in mArray)
             {
                 if (T == null)
@@ -170,7 +171,7 @@ namespace BeaverDll.View3D.XModel
         public double ComputePerimeter()
         {
             double area = 0;
-            Matrix43 M = Matrix43.ComputeTransformMatrix(mNormalVector).Transpose();
+            Matrix43 M = Matrix43.ComputeTransformMatrix(mNormalVector, null, 0, true).Transpose();
             foreach (SolidTriangle T in mArray)
             {
                 if (T == null)
@@ -199,7 +200,7 @@ namespace BeaverDll.View3D.XModel
             foreach (SolidTriangle T in mArray)
             {
                 d = (T.v1.X - T.v2.X) * (T.v1.Y + T.v2.Y) + (T.v2.X - T.v3.X) * (T.v2.Y + T.v3.Y) + (T.v3.X - T.v1.X) * (T.v3.Y + T.v1.Y);
-                area += d * VecXY.Intersection_Line_Line(T.v1, new VecXYZ((T.v2.X + T.v3.X) * 0.5d, (T.v2.Y + T.v3.Y) * 0.5d), T.v3, new VecXYZ((T.v1.X + T.v2.X) * 0.5d, (T.v1.Y + T.v2.Y) * 0.5d)).X;
+                area += d * VecXY.Intersection_Line_Line(T.v1, new VecXYZ((T.v2.X + T.v3.X) * 0.5d, (T.v2.Y + T.v3.Y) * 0.5d, 0d), T.v3, new VecXYZ((T.v1.X + T.v2.X) * 0.5d, (T.v1.Y + T.v2.Y) * 0.5d, 0d)).X;
                 temp += d;
             }
             x = area/temp;

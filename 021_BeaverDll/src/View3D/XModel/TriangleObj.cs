@@ -27,7 +27,7 @@ namespace BeaverDll.View3D.XModel
     /// Only box_running_triangle produces a device object. Any other box type, or a failed Create,
     /// yields null.
     /// </summary>
-    public override BeaverDll.View3D.XDevice.BaseObj CreateD3DSolidDeviceObj (BeaverDll.View3D.XDevice.D3DSolidDevice solidDevice)
+    public override BeaverDll.View3D.XDevice.BaseObj CreateD3DSolidDeviceObj (BeaverDll.View3D.D3DSolidDevice solidDevice)
     {
       try
       {

@@ -1,0 +1,564 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using BeaverDll.Common;
+using BeaverDll.View3D.XModel;
+using MCppLink;
+
+namespace BeaverDll.View3D
+{
+	/// <summary>
+	/// The view model of a tree: its solids (objCollection) with their materials (matCollection,
+	/// material item n is matCollection[n-1], 0 is not shown), and the helper lists that are drawn
+	/// over them: selection boxes, running (cursor) objects, objects replacing model objects and
+	/// collision objects. mParameter holds what is picked and how.
+	/// </summary>
+	public class D3DSolidModel
+	{
+		public MObjCollection objCollection = new MObjCollection();
+		public List<SolidObjMaterialW> matCollection = new List<SolidObjMaterialW>();
+		public MObjCollection boxCollection = new MObjCollection();
+		public MObjCollection runningCollection = new MObjCollection();
+		public MObjCollection replaceObjCollection = new MObjCollection();
+		public MObjCollection collisionObjCollection = new MObjCollection();
+		public List<MultiCubeObj> mMultiCubeObjs = new List<MultiCubeObj>();
+		public PickParameter mParameter = new PickParameter();
+		public bool mbViewArrangingObjs2d;
+
+		/// <summary>
+		/// Size of the model, set by ComputeModelBox: the box diagonal.
+		/// </summary>
+		public float ObjectRadius = 1.0f;
+
+		/// <summary>
+		/// Centre of the model box, set by ComputeModelBox.
+		/// </summary>
+		public VecXYZ ObjectCenter = new VecXYZ();
+
+		public D3DSolidModel()
+		{
+		}
+
+		#region create from tree
+		public bool CreateFromNCTreeStruct(NCTreeStructW tree)
+		{
+			return CreateFromNCTreeStruct(tree, 0, null, null);
+		}
+
+		public bool CreateFromNCTreeStruct(NCTreeStructW tree, bool bAsync)
+		{
+			return CreateFromNCTreeStruct(tree, 0, null, null);
+		}
+
+		public bool CreateFromNCTreeStruct(NCTreeStructW tree, int lRoot, bool bAsync)
+		{
+			return CreateFromNCTreeStruct(tree, lRoot, null, null);
+		}
+
+		public bool CreateFromNCTreeStruct(NCTreeStructW tree, StatusProgressBar bar, bool bAsync)
+		{
+			return CreateFromNCTreeStruct(tree, 0, null, bar);
+		}
+
+		/// <summary>
+		/// Only the solids whose machine number is in machineNumbers (all for null).
+		/// </summary>
+		public bool CreateFromNCTreeStruct(NCTreeStructW tree, int lRoot, List<int> machineNumbers)
+		{
+			return CreateFromNCTreeStruct(tree, lRoot, machineNumbers, null);
+		}
+
+		/// <summary>
+		/// Computes the solids below lRoot, adds one view object for each and gives them their
+		/// materials. The objects are added to those already held. Returns false when the tree
+		/// gave no solid.
+		/// </summary>
+		private bool CreateFromNCTreeStruct(NCTreeStructW tree, int lRoot, List<int> machineNumbers, StatusProgressBar bar)
+		{
+			if (tree == null)
+				return false;
+			int cntBefore = objCollection.Count;
+			Control87W.Set53();
+			try
+			{
+				tree.SOLID_Compute(lRoot);
+				int cnt = tree.SOLID_CollectionCreate(lRoot);
+				if (bar != null && cnt > 0)
+				{
+					bar.theProgressBar.Minimum = 0;
+					bar.theProgressBar.Maximum = cnt;
+					bar.theProgressBar.Value = 0;
+				}
+				for (int i = 0; i < cnt; i++)
+				{
+					if (machineNumbers != null && !machineNumbers.Contains(tree.SOLID_GetMachineNumber(i)))
+						continue;
+					objCollection.Add(MBaseObj.CreateFromSolid(tree, i));
+					if (bar != null)
+						bar.theProgressBar.Value = i + 1;
+				}
+				UpdateMaterials(tree);
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
+			finally
+			{
+				Control87W.Set64();
+			}
+			return objCollection.Count > cntBefore;
+		}
+
+		/// <summary>
+		/// Rebuilds matCollection from the visualisation materials ("VisuMat") of the objects'
+		/// tree nodes and sets each object's material item. Objects without one get a plain
+		/// default material, so they are still shown.
+		/// </summary>
+		public void UpdateMaterials(NCTreeStructW tree)
+		{
+			matCollection.Clear();
+			if (tree == null)
+				return;
+			foreach (MBaseObj obj in objCollection)
+			{
+				if (!(obj is SolidTesselObj))
+					continue;
+				string name = string.Empty;
+				if (tree.NODE_SetCurrent(obj.mTreeID))
+					name = NcTreeUtils.GetAttibuteString(tree, "VisuMat");
+				int item = matCollection.FindIndex(m => m.VisuMatName == name);
+				if (item < 0)
+				{
+					SolidObjMaterialW mat = name.Length > 0 ? tree.StandardVisuMatFind(name) : null;
+					if (mat == null)
+					{
+						mat = new SolidObjMaterialW();
+						mat.VisuMatName = name;
+					}
+					matCollection.Add(mat);
+					item = matCollection.Count - 1;
+				}
+				obj.mMaterialItem = (short)(item + 1);
+				foreach (SolidTesselSurface sur in obj.mSurfaces)
+					sur.mMaterialItem = obj.mMaterialItem;
+			}
+		}
+		#endregion
+
+		#region find and clear
+		public void Clear()
+		{
+			Clear(true);
+		}
+
+		/// <summary>
+		/// Empties the model. bMaterials also drops the materials.
+		/// </summary>
+		public void Clear(bool bMaterials)
+		{
+			objCollection.Clear();
+			boxCollection.Clear();
+			runningCollection.Clear();
+			replaceObjCollection.Clear();
+			collisionObjCollection.Clear();
+			mMultiCubeObjs.Clear();
+			if (bMaterials)
+				matCollection.Clear();
+		}
+
+		public MBaseObj FindTesselObj(int treeID)
+		{
+			return objCollection.FindAboutTreeID(treeID);
+		}
+
+		/// <summary>
+		/// The objects with one of the given tree ids; bOnlyActive leaves out hidden ones.
+		/// </summary>
+		public MObjCollection FindTesselObjs(bool bOnlyActive, intCollection ids)
+		{
+			MObjCollection found = new MObjCollection();
+			foreach (MBaseObj obj in objCollection)
+			{
+				if (bOnlyActive && !obj.mIsActiveToView)
+					continue;
+				foreach (intObj id in ids)
+				{
+					if (id.mVal == obj.mTreeID)
+					{
+						found.Add(obj);
+						break;
+					}
+				}
+			}
+			return found;
+		}
+
+		/// <summary>
+		/// The objects with surfaces that the line (Org to NewP2) meets.
+		/// </summary>
+		public MObjCollection FindObjsOnLine(EqRay ray)
+		{
+			MObjCollection found = new MObjCollection();
+			foreach (MBaseObj obj in objCollection)
+			{
+				SolidTesselObj solid = obj as SolidTesselObj;
+				if (solid != null && obj.mIsActiveToView && solid.IntersectionWithLine(ray.Org, ray.NewP2, false))
+					found.Add(obj);
+			}
+			return found;
+		}
+
+		/// <summary>
+		/// Removes the object with the tree id from the model and gives the box type it had
+		/// (nothing when there was none).
+		/// </summary>
+		public eBoxTypes DeleteModelObj(int treeID)
+		{
+			MBaseObj obj = objCollection.FindAboutTreeID(treeID);
+			if (obj == null)
+				return eBoxTypes.nothing;
+			objCollection.Remove(obj);
+			return obj.mBoxTyp;
+		}
+
+		public bool DeleteTesselObj(int treeID)
+		{
+			MBaseObj obj = objCollection.FindAboutTreeID(treeID);
+			if (obj == null)
+				return false;
+			return objCollection.Remove(obj);
+		}
+
+		/// <summary>
+		/// The object replaces the model object with its tree id when the view is refreshed.
+		/// </summary>
+		public void AddTesselObjToReplaceList(MBaseObj TObj)
+		{
+			if (TObj == null)
+				return;
+			replaceObjCollection.Add(TObj);
+		}
+
+		public void ClearReplaceObjs()
+		{
+			replaceObjCollection.Clear();
+		}
+
+		public void ClearCollisionObjs()
+		{
+			collisionObjCollection.Clear();
+		}
+
+		public void ClearRunningObjs()
+		{
+			runningCollection.Clear();
+		}
+		#endregion
+
+		#region boxes
+		public void ClearBoxes()
+		{
+			boxCollection.Clear();
+		}
+
+		public void ClearBoxes(eBoxTypes typ)
+		{
+			boxCollection.RemoveAll(b => b.mBoxTyp == typ);
+		}
+
+		/// <summary>
+		/// Adds the box of the given type for the object with the tree id, built by the object
+		/// itself. Returns false when there is no such object or it gives no box.
+		/// </summary>
+		public bool SetBoxElement(eBoxTypes typ, VecXYZ InterPoint, int TreeID, eBorderThickness border)
+		{
+			MBaseObj obj = objCollection.FindAboutTreeID(TreeID);
+			if (obj == null)
+				return false;
+			MBaseObj box = obj.CreateBoxElement(typ, InterPoint, border);
+			if (box == null)
+				return false;
+			box.mTreeID = TreeID;
+			box.mBoxTyp = typ;
+			boxCollection.Add(box);
+			return true;
+		}
+
+		public MBaseObj FindBoxElement(int TreeID)
+		{
+			return boxCollection.FindAboutTreeID(TreeID);
+		}
+
+		public bool DeleteBoxElement(int TreeID)
+		{
+			return boxCollection.RemoveAll(b => b.mTreeID == TreeID) > 0;
+		}
+
+		public bool DeleteBoxElementAboutItem(int item)
+		{
+			if (item < 0 || item >= boxCollection.Count)
+				return false;
+			boxCollection.RemoveAt(item);
+			return true;
+		}
+
+		/// <summary>
+		/// Index of the first box of the type whose surface holds the point, or -1.
+		/// </summary>
+		public int FindBoxElementAboutInterpoint(eBoxTypes typ, VecXYZ InterPoint)
+		{
+			if (InterPoint == null)
+				return -1;
+			for (int i = 0; i < boxCollection.Count; i++)
+			{
+				MBaseObj box = boxCollection[i];
+				if (box.mBoxTyp == typ && box.FindSurfaceAboutPoint(InterPoint, 0.0001) != null)
+					return i;
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// True when a box stands for the node or for a node above it in the tree.
+		/// </summary>
+		public bool FindBoxElement_InGroupTo(int TreeID, NCTreeStructW tree)
+		{
+			foreach (MBaseObj box in boxCollection)
+			{
+				int id = TreeID;
+				while (id >= 0)
+				{
+					if (box.mTreeID == id)
+						return true;
+					if (tree == null)
+						break;
+					id = tree.NODE_GetParentID(id, 1);
+				}
+			}
+			return false;
+		}
+		#endregion
+
+		#region running objects
+		/// <summary>
+		/// Shows a cross of size in pixel with a dot at the point P.
+		/// </summary>
+		public void AddRuningCursorObj(VecXYZ P, int size, Color c)
+		{
+			if (P == null)
+				return;
+			CrossObj cross = new CrossObj(P, c);
+			cross.crossLengthInPixel = size;
+			runningCollection.Add(cross);
+			PointObj p = new PointObj(P);
+			p.color = c;
+			runningCollection.Add(p);
+		}
+
+		/// <summary>
+		/// Shows a 2D object in the running layer.
+		/// </summary>
+		public void AddRunning2DWrapper(BeaverDll.View2D.Obj2D obj)
+		{
+			if (obj == null)
+				return;
+			runningCollection.Add(new Carrier2DObj(obj));
+		}
+		#endregion
+
+		#region box of the model
+		/// <summary>
+		/// Box around the visible objects, in the frame of mat (null: model frame). bWithBoxes also
+		/// takes the boxes, withLine is handed to the objects. An empty model gives a unit box at
+		/// the origin. ObjectCenter and ObjectRadius are set from it.
+		/// </summary>
+		public bool ComputeModelBox(Matrix43 mat, ref VecXYZ PMin, ref VecXYZ PMax, bool bWithBoxes, bool withLine)
+		{
+			PMin = new VecXYZ(1e+16, 1e+16, 1e+16);
+			PMax = new VecXYZ(-1e+16, -1e+16, -1e+16);
+			bool bFound = false;
+			List<MBaseObj> objs = new List<MBaseObj>(objCollection);
+			if (bWithBoxes)
+				objs.AddRange(boxCollection);
+			foreach (MBaseObj obj in objs)
+			{
+				if (!obj.mIsActiveToView)
+					continue;
+				MBaseObj o = (mat == null) ? obj : obj.TransformCoordinates(mat);
+				if (o != null && o.GetBox(ref PMin, ref PMax, withLine))
+					bFound = true;
+			}
+			if (!bFound)
+			{
+				PMin = new VecXYZ(0, 0, 0);
+				PMax = new VecXYZ(1, 1, 1);
+			}
+			ObjectCenter = (PMin + PMax) * 0.5;
+			ObjectRadius = (float)PMin.GetDistanceTo(PMax);
+			return bFound;
+		}
+
+		public bool ComputeModelBox(Matrix43 mat, ref VecXYZ PMin, ref VecXYZ PMax, bool bWithBoxes, NCTreeStructW tree)
+		{
+			return ComputeModelBox(mat, ref PMin, ref PMax, bWithBoxes, false);
+		}
+		#endregion
+
+		#region pick
+		/// <summary>
+		/// True when the pick filters leave the object out: it is in the exclusion filter, or a
+		/// sole-allowed filter is set and does not hold it.
+		/// </summary>
+		public bool IsUnPick(MBaseObj obj)
+		{
+			if (!mParameter.IsObjectValid(obj.mFilterNumber))
+				return true;
+			if (mParameter.mPickFilter != null && mParameter.mPickFilter.Count > 0)
+			{
+				foreach (intObj iObj in mParameter.mPickFilter)
+				{
+					if (iObj.mVal == obj.mFilterNumber)
+						return false;
+				}
+				return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Picks along the view ray: the nearest surface hit of the objects, or an outline edge
+		/// within dMaxDis of the ray that is not behind that hit; an edge end within dMaxDis gives
+		/// the end point. The result goes to mParameter; returns the object's tree id or -1.
+		/// onlyWithParameterObjs takes only objects that the sole-allowed filter names.
+		/// </summary>
+		public int PickEdge(MObjCollection objs, EqRay viewRay, double dMaxDis, bool onlyWithParameterObjs)
+		{
+			mParameter.mPickResultTyp = ePickResults.nothing;
+			mParameter.mCurModelEdge = null;
+			int hitID = -1, edgeID = -1;
+			double hitS = double.MaxValue, edgeS = double.MaxValue;
+			VecXYZ hitPoint = null, hitNormal = null, edgePoint = null;
+			EqRay edge = null;
+			VecXYZ dir = VecXYZ.Normalize(viewRay.Dir.X, viewRay.Dir.Y, viewRay.Dir.Z);
+			foreach (MBaseObj obj in objs)
+			{
+				if (!obj.mIsActiveToView || obj.mSurfaces == null || IsUnPick(obj))
+					continue;
+				if (onlyWithParameterObjs && (mParameter.mPickFilter == null || mParameter.mPickFilter.Count == 0))
+					continue;
+				foreach (SolidTesselSurface sur in obj.mSurfaces)
+				{
+					for (int i = 0; i < sur.mCntTriangles; i++)
+					{
+						SolidTriangle tri = sur.mArray[i];
+						double s;
+						if (SolidTesselObj.RayHits(tri, viewRay.Org, dir, out s) && s > 0 && s < hitS)
+						{
+							hitS = s;
+							hitID = obj.mTreeID;
+							hitPoint = viewRay.Org + dir * s;
+							hitNormal = sur.mNormalVector;
+						}
+						for (int j = 0; j < 3; j++)
+						{
+							if (tri.getFlag(j))
+								continue;
+							double d = 0;
+							VecXYZ sounder = null;
+							VecXYZ a = tri.getVectorRef(j), b = tri.getVectorRef(j + 1);
+							if (ViewRayDistanceToLine(viewRay, a, b, dMaxDis, ref d, ref sounder))
+							{
+								double es = VecXYZ.Dot(sounder - viewRay.Org, dir);
+								if (es < edgeS)
+								{
+									edgeS = es;
+									edgeID = obj.mTreeID;
+									edgePoint = sounder;
+									edge = new EqRay(true, a, b);
+								}
+							}
+						}
+					}
+				}
+			}
+			if (edge != null && edgeS <= hitS + dMaxDis)
+			{
+				mParameter.mCurModelEdge = edge;
+				mParameter.mPickResultTyp = ePickResults.edge;
+				if (edgePoint.GetDistanceTo(edge.Org) < dMaxDis)
+				{
+					edgePoint = new VecXYZ(edge.Org);
+					mParameter.mPickResultTyp = ePickResults.edge_point;
+				}
+				else if (edgePoint.GetDistanceTo(edge.NewP2) < dMaxDis)
+				{
+					edgePoint = new VecXYZ(edge.NewP2);
+					mParameter.mPickResultTyp = ePickResults.edge_point;
+				}
+				mParameter.mCurModelPoint = edgePoint;
+				mParameter.mCurInterPoint = new EqPlane(edgePoint, (hitNormal != null && edgeID == hitID) ? hitNormal : dir * -1.0);
+				mParameter.mCurrentTreeID = edgeID;
+				return edgeID;
+			}
+			if (hitID >= 0 || hitPoint != null)
+			{
+				mParameter.mPickResultTyp = ePickResults.solid;
+				mParameter.mCurModelPoint = hitPoint;
+				mParameter.mCurInterPoint = new EqPlane(hitPoint, hitNormal);
+				mParameter.mCurrentTreeID = hitID;
+				return hitID;
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// Nearest points of the view ray (a line through Org along Dir) and the segment P1-P2.
+		/// Returns true when they are closer than dMaxDis; dDist is their distance and sounder the
+		/// point on the segment.
+		/// </summary>
+		public static bool ViewRayDistanceToLine(EqRay viewRay, VecXYZ P1, VecXYZ P2, double dMaxDis, ref double dDist, ref VecXYZ sounder)
+		{
+			VecXYZ u = viewRay.Dir;
+			VecXYZ v = P2 - P1;
+			VecXYZ w = P1 - viewRay.Org;
+			double a = VecXYZ.Dot(u, u), b = VecXYZ.Dot(u, v), c = VecXYZ.Dot(v, v);
+			double d = VecXYZ.Dot(u, w), e = VecXYZ.Dot(v, w);
+			double den = a * c - b * b;
+			double t;
+			if (c < 1e-12)
+				t = 0;
+			else if (Math.Abs(den) < 1e-12)
+				t = 0;
+			else
+				t = (a * e - b * d) / den * -1.0;
+			if (t < 0) t = 0;
+			if (t > 1) t = 1;
+			sounder = P1 + v * t;
+			VecXYZ onRay = (a < 1e-12) ? new VecXYZ(viewRay.Org) : viewRay.Org + u * (VecXYZ.Dot(sounder - viewRay.Org, u) / a);
+			dDist = onRay.GetDistanceTo(sounder);
+			return dDist < dMaxDis;
+		}
+		#endregion
+
+		/// <summary>
+		/// Copy of the lists; the objects and materials themselves are shared.
+		/// </summary>
+		public D3DSolidModel Clone()
+		{
+			D3DSolidModel model = new D3DSolidModel();
+			model.objCollection.AddRange(objCollection);
+			model.matCollection.AddRange(matCollection);
+			model.boxCollection.AddRange(boxCollection);
+			model.runningCollection.AddRange(runningCollection);
+			model.replaceObjCollection.AddRange(replaceObjCollection);
+			model.collisionObjCollection.AddRange(collisionObjCollection);
+			model.mMultiCubeObjs.AddRange(mMultiCubeObjs);
+			model.mParameter = new PickParameter(mParameter);
+			model.mbViewArrangingObjs2d = mbViewArrangingObjs2d;
+			model.ObjectRadius = ObjectRadius;
+			model.ObjectCenter = new VecXYZ(ObjectCenter);
+			return model;
+		}
+	}
+}

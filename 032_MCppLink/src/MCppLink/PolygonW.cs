@@ -1,0 +1,332 @@
+using System;
+
+namespace MCppLink
+{
+	public partial class PolygonW
+	{
+		/// <summary>
+		/// An empty polygon with room for cnt points; the points are added afterwards.
+		/// </summary>
+		public PolygonW(int cnt)
+			: this()
+		{
+			this.mPoints.Capacity = Math.Max(cnt, 0);
+		}
+
+		public void Clear()
+		{
+			if (this.mPoints != null)
+			{
+				this.mPoints.Clear();
+			}
+		}
+
+		/// <summary>
+		/// Copies the points (as clones) and the attributes of source into target.
+		/// </summary>
+		public void Clone(PolygonW target, PolygonW source)
+		{
+			target.mPoints.Clear();
+			foreach (PolyPointW current in source.mPoints)
+			{
+				target.mPoints.Add(current.Clone());
+			}
+			target.mDepth = source.mDepth;
+			target.mOpenContour = source.mOpenContour;
+			target.mName = source.mName;
+			target.mFlag = source.mFlag;
+			target.mRungs = source.mRungs;
+		}
+
+		/// <summary>
+		/// The side from point i to point i + 1, the last side closing back to point 0. With
+		/// normalize the vector has length 1.
+		/// </summary>
+		public VecXYZW GetSideVector(int i, bool normalize)
+		{
+			PolyPointW start = this.Item(i);
+			PolyPointW end = this.Item(i + 1);
+			double x = end.X - start.X;
+			double y = end.Y - start.Y;
+			double z = end.Z - start.Z;
+			if (normalize)
+			{
+				double length = Math.Sqrt(x * x + y * y + z * z);
+				if (length > 0.0)
+				{
+					x /= length;
+					y /= length;
+					z /= length;
+				}
+			}
+			return new VecXYZW(x, y, z);
+		}
+
+		/// <summary>
+		/// Distance in XY from (xp, yp) to the nearest side of the closed polygon.
+		/// </summary>
+		private double GetBorderDistance(double xp, double yp)
+		{
+			double best = double.MaxValue;
+			int count = this.mPoints.Count;
+			for (int i = 0; i < count; i++)
+			{
+				PolyPointW a = this.mPoints[i];
+				PolyPointW b = this.mPoints[(i + 1) % count];
+				double dx = b.X - a.X;
+				double dy = b.Y - a.Y;
+				double len2 = dx * dx + dy * dy;
+				double t = (len2 > 0.0) ? ((xp - a.X) * dx + (yp - a.Y) * dy) / len2 : 0.0;
+				t = Math.Max(0.0, Math.Min(1.0, t));
+				double ex = a.X + t * dx - xp;
+				double ey = a.Y + t * dy - yp;
+				best = Math.Min(best, Math.Sqrt(ex * ex + ey * ey));
+			}
+			return best;
+		}
+
+		/// <summary>
+		/// Even-odd test of the closed polygon in XY.
+		/// </summary>
+		private bool IsPointInsideArea(double xp, double yp)
+		{
+			bool inside = false;
+			int count = this.mPoints.Count;
+			for (int i = 0, j = count - 1; i < count; j = i++)
+			{
+				PolyPointW a = this.mPoints[i];
+				PolyPointW b = this.mPoints[j];
+				if ((a.Y > yp) != (b.Y > yp) && xp < (b.X - a.X) * (yp - a.Y) / (b.Y - a.Y) + a.X)
+				{
+					inside = !inside;
+				}
+			}
+			return inside;
+		}
+
+		/// <summary>
+		/// True when (xp, yp) lies inside and more than dTol away from every side.
+		/// </summary>
+		public bool IsPointInside(double xp, double yp, double dTol)
+		{
+			if (this.mPoints.Count < 3)
+			{
+				return false;
+			}
+			return this.IsPointInsideArea(xp, yp) && this.GetBorderDistance(xp, yp) > dTol;
+		}
+
+		/// <summary>
+		/// True when (xp, yp) lies inside or within dTol of a side.
+		/// </summary>
+		public bool IsPointInside_OrOnBoarder(double xp, double yp, double dTol)
+		{
+			if (this.mPoints.Count < 2)
+			{
+				return false;
+			}
+			return this.GetBorderDistance(xp, yp) <= dTol || (this.mPoints.Count > 2 && this.IsPointInsideArea(xp, yp));
+		}
+
+		/// <summary>
+		/// Only the border part: true when (xp, yp) lies within dTol of a side.
+		/// </summary>
+		public bool IsPointInside_OrOnBoarderWB(double xp, double yp, double dTol)
+		{
+			return this.mPoints.Count > 1 && this.GetBorderDistance(xp, yp) <= dTol;
+		}
+
+		public bool bPointInside(PolyPointW P, double tol)
+		{
+			return this.IsPointInside_OrOnBoarder(P.X, P.Y, tol);
+		}
+
+		/// <summary>
+		/// Removes points closer than dTolPoint to their predecessor and points that lie within
+		/// dTolLine of the line through their neighbours. The polygon is changed in place and
+		/// returned.
+		/// </summary>
+		public PolygonW DeleteAligningPoints(double dTolLine, double dTolPoint)
+		{
+			bool removed = true;
+			while (removed && this.mPoints.Count > 2)
+			{
+				removed = false;
+				for (int i = 0; i < this.mPoints.Count && this.mPoints.Count > 2; i++)
+				{
+					PolyPointW previous = this.Item(i - 1);
+					PolyPointW current = this.mPoints[i];
+					PolyPointW next = this.Item(i + 1);
+					double dx = next.X - previous.X;
+					double dy = next.Y - previous.Y;
+					double length = Math.Sqrt(dx * dx + dy * dy);
+					bool duplicate = current.GetDistanceTo(previous) < dTolPoint;
+					bool aligned = length >= dTolPoint && Math.Abs((current.X - previous.X) * dy - (current.Y - previous.Y) * dx) / length < dTolLine;
+					if (duplicate || aligned)
+					{
+						this.mPoints.RemoveAt(i);
+						removed = true;
+						i--;
+					}
+				}
+			}
+			return this;
+		}
+
+		/// <summary>
+		/// Moves every side by the Z value of its start point: positive values move it into the
+		/// polygon, negative ones out. The corners of the new polygon are the intersections of
+		/// the moved neighbour sides; it keeps the point types.
+		/// </summary>
+		public PolygonW GetOffsetPolygon()
+		{
+			PolygonW result = new PolygonW(this.Count);
+			this.Clone(result, this);
+			int count = this.mPoints.Count;
+			if (count < 3)
+			{
+				return result;
+			}
+			double area = 0.0;
+			for (int i = 0; i < count; i++)
+			{
+				PolyPointW a = this.mPoints[i];
+				PolyPointW b = this.mPoints[(i + 1) % count];
+				area += a.X * b.Y - b.X * a.Y;
+			}
+			// The inner side lies to the left of a counter-clockwise ring, to the right of a
+			// clockwise one.
+			double inward = (area >= 0.0) ? 1.0 : -1.0;
+			for (int i = 0; i < count; i++)
+			{
+				PolyPointW prevStart = this.Item(i - 1);
+				PolyPointW start = this.mPoints[i];
+				PolyPointW next = this.Item(i + 1);
+				double d1 = prevStart.Z;
+				double d2 = start.Z;
+				double u1x = start.X - prevStart.X;
+				double u1y = start.Y - prevStart.Y;
+				double u2x = next.X - start.X;
+				double u2y = next.Y - start.Y;
+				double l1 = Math.Sqrt(u1x * u1x + u1y * u1y);
+				double l2 = Math.Sqrt(u2x * u2x + u2y * u2y);
+				if (l1 > 0.0)
+				{
+					u1x /= l1;
+					u1y /= l1;
+				}
+				if (l2 > 0.0)
+				{
+					u2x /= l2;
+					u2y /= l2;
+				}
+				// A point on each moved side, moved along the side's inner normal.
+				double p1x = start.X - inward * u1y * d1;
+				double p1y = start.Y + inward * u1x * d1;
+				double p2x = start.X - inward * u2y * d2;
+				double p2y = start.Y + inward * u2x * d2;
+				double cross = u1x * u2y - u1y * u2x;
+				PolyPointW target = result.mPoints[i];
+				if (Math.Abs(cross) < 1E-09)
+				{
+					target.X = p2x;
+					target.Y = p2y;
+				}
+				else
+				{
+					double t = ((p2x - p1x) * u2y - (p2y - p1y) * u2x) / cross;
+					target.X = p1x + t * u1x;
+					target.Y = p1y + t * u1y;
+				}
+				target.Z = 0.0;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Moves the points in place by M; type and tag stay with each point.
+		/// </summary>
+		public void Trans(Matrix43W M)
+		{
+			foreach (PolyPointW current in this.mPoints)
+			{
+				PolyPointW transformed = M.MultPoint(current);
+				current.X = transformed.X;
+				current.Y = transformed.Y;
+				current.Z = transformed.Z;
+			}
+		}
+
+		/// <summary>
+		/// The enclosed area in XY (shoelace sum), positive for either direction.
+		/// </summary>
+		public double ComputeArea()
+		{
+			double area = 0.0;
+			int count = this.mPoints.Count;
+			for (int i = 0; i < count; i++)
+			{
+				PolyPointW a = this.mPoints[i];
+				PolyPointW b = this.mPoints[(i + 1) % count];
+				area += a.X * b.Y - b.X * a.Y;
+			}
+			return Math.Abs(area) * 0.5;
+		}
+
+		/// <summary>
+		/// The sum of the side lengths in XY; an open contour has no closing side.
+		/// </summary>
+		public double ComputePerimeter()
+		{
+			double length = 0.0;
+			int sides = this.mOpenContour ? this.mPoints.Count - 1 : this.mPoints.Count;
+			for (int i = 0; i < sides; i++)
+			{
+				length += this.GetSideLength(i);
+			}
+			return length;
+		}
+
+		/// <summary>
+		/// Writes the smallest and largest X, Y and Z into min and max; false for a polygon
+		/// without points.
+		/// </summary>
+		public bool GetBox(PolyPointW min, PolyPointW max)
+		{
+			if (this.mPoints.Count == 0)
+			{
+				return false;
+			}
+			min.Copy(this.mPoints[0]);
+			max.Copy(this.mPoints[0]);
+			foreach (PolyPointW current in this.mPoints)
+			{
+				min.X = Math.Min(min.X, current.X);
+				min.Y = Math.Min(min.Y, current.Y);
+				min.Z = Math.Min(min.Z, current.Z);
+				max.X = Math.Max(max.X, current.X);
+				max.Y = Math.Max(max.Y, current.Y);
+				max.Z = Math.Max(max.Z, current.Z);
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Joins overlapping polygons within tol; the union is computed by the geometry kernel.
+		/// </summary>
+		public static PolygonArrayW BoolUnion(PolygonArrayW polys, double tol)
+		{
+			return Module1.PolygonBoolUnion(polys, tol);
+		}
+
+		private void ReleaseManaged()
+		{
+			this.mPoints = null;
+			this.mRungs = null;
+		}
+
+		private void ReleaseNative()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace ModuleLoading
+{
+	internal enum __scrt_native_startup_state
+	{
+		__scrt_uninitialized,
+		__scrt_initializing,
+		__scrt_initialized
+	}
+}

@@ -1,0 +1,191 @@
+// Stand-in for the native geometry kernel (hidden lines, tessellation, surface solids, polygon
+// union, NC export, collision and the NC master tree). The kernel is not part of this source; these entry points
+// only let the wrappers run: constructors give an empty, zeroed object, counts are 0, queries
+// answer false and destructors have nothing to free.
+
+internal partial class Module1
+{
+	internal unsafe static void* ZeroBlock(void* b, int size)
+	{
+		for (int i = 0; i < size; i++)
+		{
+			((byte*)b)[i] = 0;
+		}
+		return b;
+	}
+
+	internal unsafe static CAnalysisExport* CAnalysisExport_ctor(CAnalysisExport* b)
+	{
+		return (CAnalysisExport*)Module1.ZeroBlock(b, 8);
+	}
+
+	internal unsafe static void uw(CAnalysisExport* b)
+	{
+	}
+
+	internal unsafe static CMachineExport* CMachineExport_ctor(CMachineExport* b)
+	{
+		return (CMachineExport*)Module1.ZeroBlock(b, 72);
+	}
+
+	internal unsafe static void vp(CMachineExport* b)
+	{
+	}
+
+	internal unsafe static CNcCollisionCollection* CNcCollisionCollection_ctor(CNcCollisionCollection* b)
+	{
+		return (CNcCollisionCollection*)Module1.ZeroBlock(b, 8);
+	}
+
+	internal unsafe static int CNcCollisionCollection_GetCount(CNcCollisionCollection* b)
+	{
+		return 0;
+	}
+
+	internal unsafe static void vh(CNcCollisionCollection* b)
+	{
+	}
+
+	internal unsafe static CNcMasterToTree* CNcMasterToTree_ctor(CNcMasterToTree* b)
+	{
+		return (CNcMasterToTree*)Module1.ZeroBlock(b, 16);
+	}
+
+	internal unsafe static void CNcMasterToTree_dtor(CNcMasterToTree* b)
+	{
+	}
+
+	internal unsafe static CNCTreeFilter* ConstructTreeFilter(CNCTreeFilter* b)
+	{
+		return (CNCTreeFilter*)Module1.ZeroBlock(b, 8);
+	}
+
+	internal unsafe static void vt(CNCTreeFilter* b)
+	{
+	}
+
+	internal unsafe static void afu(CNCTreeStruct* b)
+	{
+	}
+
+	internal unsafe static CNetHidden* up(CNetHidden* b, int viewDir)
+	{
+		Module1.ZeroBlock(b, 32);
+		*(int*)b = viewDir;
+		return b;
+	}
+
+	internal unsafe static void uo(CNetHidden* b)
+	{
+	}
+
+	internal unsafe static CGluTessAreaObj* ahq(CGluTessAreaObj* b)
+	{
+		return (CGluTessAreaObj*)Module1.ZeroBlock(b, 144);
+	}
+
+	internal unsafe static void CGluTessAreaObj_dtor(CGluTessAreaObj* b)
+	{
+	}
+
+	internal unsafe static int ahl(CGluTessAreaObj* b)
+	{
+		return 0;
+	}
+
+	internal unsafe static bool ahb(CGluTessAreaObj* b)
+	{
+		return false;
+	}
+
+	internal unsafe static void ahk(CGluTessAreaObj* b)
+	{
+	}
+
+	internal unsafe static int ahd(CGluTessAreaObj* b)
+	{
+		return 0;
+	}
+
+	internal unsafe static int CGluTessAreaObj_GetCntTriangles(CGluTessAreaObj* b)
+	{
+		return 0;
+	}
+
+	internal unsafe static bool CGluTessAreaObj_GetPoint(CGluTessAreaObj* b, int item, double* x, double* y, double* z)
+	{
+		return false;
+	}
+
+	internal unsafe static bool CGluTessAreaObj_GetTriangle(CGluTessAreaObj* b, int item, int* t1, int* t2, int* t3)
+	{
+		return false;
+	}
+
+	internal unsafe static int CGluTessAreaObj_GetNcTreeID(CGluTessAreaObj* b)
+	{
+		return -1;
+	}
+
+	// The boolean union of polygons: an empty result, which the callers take as "no union".
+	internal static MCppLink.PolygonArrayW PolygonBoolUnion(MCppLink.PolygonArrayW polys, double tol)
+	{
+		return new MCppLink.PolygonArrayW();
+	}
+
+	internal unsafe static CPoly* us(CPoly* b)
+	{
+		return (CPoly*)Module1.ZeroBlock(b, 8);
+	}
+
+	internal unsafe static void ur(CPoly* b)
+	{
+	}
+
+	internal unsafe static void ags(CPoly* target, CPoly* source)
+	{
+	}
+
+	internal unsafe static int agr(CPoly* b)
+	{
+		return 0;
+	}
+
+	internal unsafe static bool agq(CPoly* b, int item, void* point)
+	{
+		return false;
+	}
+
+	internal unsafe static CSurfaceSolid* agz(CSurfaceSolid* b)
+	{
+		return (CSurfaceSolid*)Module1.ZeroBlock(b, 8);
+	}
+
+	internal unsafe static void agy(CSurfaceSolid* b)
+	{
+	}
+
+	internal unsafe static void agx(CSurfaceSolid* target, CSurfaceSolid* source)
+	{
+	}
+
+	internal unsafe static int agw(CSurfaceSolid* b)
+	{
+		return 0;
+	}
+
+	internal unsafe static int agv(CSurfaceSolid* b, int itemSurface)
+	{
+		return 0;
+	}
+
+	internal unsafe static bool agu(CSurfaceSolid* b, int itemSurface, CPoly* poly)
+	{
+		return false;
+	}
+
+	internal unsafe static bool agt(CSurfaceSolid* b, int itemSurface, int itemHole, CPoly* poly)
+	{
+		return false;
+	}
+}

@@ -1,0 +1,396 @@
+// Stand-in for the native roof kernel (roof generation and the native roof records: creases,
+// sections, walls, purlins, battens, collar beams, ridge straps, eaves, grid tiles, projecting
+// edges, partial roofs). The kernel is not part of this source; these entry points only let the
+// wrappers run: constructors give an empty, zeroed record, getters answer 0, false or no text,
+// and setters, destructors and TransData have nothing to pass the values on to.
+using System;
+using System.Runtime.InteropServices;
+using MCppLink;
+
+internal partial class Module1
+{
+	internal unsafe static void* ZeroBlock(void* b, int size)
+	{
+		for (int i = 0; i < size; i++)
+		{
+			((byte*)b)[i] = 0;
+		}
+		return b;
+	}
+
+	internal unsafe static double cyy(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double cyz(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double cyw(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double cyx(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int czz(CNetRoofCrease* p) => 0;
+	internal unsafe static double cyv(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int daa(CNetRoofCrease* p) => 0;
+	internal unsafe static double czf(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double czg(CNetRoofCrease* p) => 0.0;
+	internal unsafe static bool czy(CNetRoofCrease* p) => false;
+	internal unsafe static double cza(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double czb(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double czc(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int dab(CNetRoofCrease* p) => 0;
+	internal unsafe static double cze(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int dad(CNetRoofCrease* p) => 0;
+	internal unsafe static double czd(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int dac(CNetRoofCrease* p) => 0;
+	internal unsafe static double czh(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int daf(CNetRoofCrease* p) => 0;
+	internal unsafe static int dae(CNetRoofCrease* p) => 0;
+	internal unsafe static double czj(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double czi(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int dag(CNetRoofCrease* p) => 0;
+	internal unsafe static bool czx(CNetRoofCrease* p) => false;
+	internal unsafe static int dbf(CNetRoofCrease* p) => 0;
+	internal unsafe static int dah(CNetRoofCrease* p) => 0;
+	internal unsafe static double czv(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double czw(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double czk(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int czl(CNetRoofCrease* p) => 0;
+	internal unsafe static bool czm(CNetRoofCrease* p) => false;
+	internal unsafe static double czn(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double czo(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int czs(CNetRoofCrease* p) => 0;
+	internal unsafe static int czr(CNetRoofCrease* p) => 0;
+	internal unsafe static double czq(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double czp(CNetRoofCrease* p) => 0.0;
+	internal unsafe static bool czt(CNetRoofCrease* p) => false;
+	internal unsafe static double czu(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double dby(CNetRoofCrease* p) => 0.0;
+	internal unsafe static bool dbx(CNetRoofCrease* p) => false;
+	internal unsafe static char* dbp(CNetRoofCrease* p) => null;
+	internal unsafe static char* dbr(CNetRoofCrease* p) => null;
+	internal unsafe static char* dbt(CNetRoofCrease* p) => null;
+	internal unsafe static char* dbv(CNetRoofCrease* p) => null;
+	internal unsafe static bool dcc(CNetRoofCrease* p) => false;
+	internal unsafe static double dca(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double dbz(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double dcb(CNetRoofCrease* p) => 0.0;
+	internal unsafe static void* @new(ulong size) => Marshal.AllocHGlobal(new IntPtr((long)size)).ToPointer();
+	internal unsafe static CNetRoofCrease* cym(CNetRoofCrease* p) => (CNetRoofCrease*)Module1.ZeroBlock(p, sizeof(CNetRoofCrease));
+	internal unsafe static void delete(void* p, ulong size)
+	{
+		Marshal.FreeHGlobal(new IntPtr(p));
+	}
+
+	internal unsafe static double dil(CNetRoofSection* p) => 0.0;
+	internal unsafe static double dim(CNetRoofSection* p) => 0.0;
+	internal unsafe static int din(CNetRoofSection* p) => 0;
+	internal unsafe static int dio(CNetRoofSection* p) => 0;
+	internal unsafe static CNetRoofSection* dcg(CNetRoofSection* p) => (CNetRoofSection*)Module1.ZeroBlock(p, sizeof(CNetRoofSection));
+	internal unsafe static void did(CNetRoofSection* p)
+	{
+	}
+
+	internal unsafe static void cup(CNetBeamElement* p)
+	{
+	}
+
+	internal unsafe static double cuv(CNetBeamElement* p) => 0.0;
+	internal unsafe static void cuz(CNetBeamElement* p, double a1)
+	{
+	}
+
+	internal unsafe static double cuw(CNetBeamElement* p) => 0.0;
+	internal unsafe static void cva(CNetBeamElement* p, double a1)
+	{
+	}
+
+	internal unsafe static int cux(CNetBeamElement* p) => 0;
+	internal unsafe static void cvb(CNetBeamElement* p, int a1)
+	{
+	}
+
+	internal unsafe static int cuy(CNetBeamElement* p) => 0;
+	internal unsafe static void cvc(CNetBeamElement* p, int a1)
+	{
+	}
+
+	internal unsafe static CNetBeamElement* cuo(CNetBeamElement* p) => (CNetBeamElement*)Module1.ZeroBlock(p, sizeof(CNetBeamElement));
+	internal unsafe static double diy(CNetWall* p) => 0.0;
+	internal unsafe static double diz(CNetWall* p) => 0.0;
+	internal unsafe static bool dmw(CNetWall* p) => false;
+	internal unsafe static int dnb(CNetWall* p) => 0;
+	internal unsafe static int dne(CNetWall* p) => 0;
+	internal unsafe static int dnc(CNetWall* p) => 0;
+	internal unsafe static bool dmx(CNetWall* p) => false;
+	internal unsafe static bool dmy(CNetWall* p) => false;
+	internal unsafe static CNetWall* dlu(CNetWall* p) => (CNetWall*)Module1.ZeroBlock(p, sizeof(CNetWall));
+}
+
+internal static class NativeMethods
+{
+	internal unsafe static double Battens_GetBattensDistanceFast(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetBattensDistance(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetRoofDistance(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetRidgeDistance(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetLastDistance(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetFirstDistance(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetBattenWidth(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetBattenHeight(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetPawning(CNetBattens* p) => 0.0;
+	internal unsafe static int Battens_GetEavesTyp(CNetBattens* p) => 0;
+	internal unsafe static int Battens_GetRoofingTile(CNetBattens* p) => 0;
+	internal unsafe static int Battens_GetFirstBattenPosition(CNetBattens* p) => 0;
+	internal unsafe static bool Battens_GetIsBattensCreate(CNetBattens* p) => false;
+	internal unsafe static bool Battens_GetIsEavesCirca(CNetBattens* p) => false;
+	internal unsafe static char* Battens_GetRoofLayerName(CNetBattens* p) => null;
+	internal unsafe static double Battens_GetThickVis(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetThickInvis(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetThickInsul(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetThickSubBat(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetThickRoof(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetCladdingWidth(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetOffsetVis(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetOffsetInvis(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetOffsetInsul(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetOffsetSubBat(CNetBattens* p) => 0.0;
+	internal unsafe static char* Battens_GetRoofTileName(CNetBattens* p) => null;
+	internal unsafe static char* Battens_GetAbsIdx(CNetBattens* p) => null;
+	internal unsafe static char* Battens_GetRoofTileMatName(CNetBattens* p) => null;
+	internal unsafe static double Battens_GetTileWidth(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetVergeLeft(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetVergeRight(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetSubBattenWidth(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetSightRoofCladdingWidth(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetSightRoofCladdingThick(CNetBattens* p) => 0.0;
+	internal unsafe static char* Battens_GetRidgeTileType(CNetBattens* p) => null;
+	internal unsafe static double Battens_GetRidgeTileHeight(CNetBattens* p) => 0.0;
+	internal unsafe static double Battens_GetRidgeTileWidth(CNetBattens* p) => 0.0;
+	internal unsafe static void* @new(ulong size) => Marshal.AllocHGlobal(new IntPtr((long)size)).ToPointer();
+	internal unsafe static CNetBattens* Battens_Construct(CNetBattens* p) => (CNetBattens*)Module1.ZeroBlock(p, sizeof(CNetBattens));
+	internal unsafe static void delete(void* p, ulong size)
+	{
+		Marshal.FreeHGlobal(new IntPtr(p));
+	}
+
+	internal unsafe static char* Purlin_GetName(CNetPurlin* p) => null;
+	internal unsafe static double Purlin_GetAngle(CNetPurlin* p) => 0.0;
+	internal unsafe static int Purlin_GetArt(CNetPurlin* p) => 0;
+	internal unsafe static int Purlin_GetAlongCut(CNetPurlin* p) => 0;
+	internal unsafe static double Purlin_GetHeight(CNetPurlin* p) => 0.0;
+	internal unsafe static double Purlin_GetBasicSize(CNetPurlin* p) => 0.0;
+	internal unsafe static bool Purlin_GetIsMansard(CNetPurlin* p) => false;
+	internal unsafe static double Purlin_GetPositionHeight(CNetPurlin* p) => 0.0;
+	internal unsafe static bool Purlin_GetPurlinCreate(CNetPurlin* p) => false;
+	internal unsafe static bool Purlin_GetKerfBorder(CNetPurlin* p) => false;
+	internal unsafe static double Purlin_GetUpWood(CNetPurlin* p) => 0.0;
+	internal unsafe static double Purlin_GetWidth(CNetPurlin* p) => 0.0;
+	internal unsafe static int Purlin_GetUpWoodIndex(CNetPurlin* p) => 0;
+	internal unsafe static int Purlin_GetCNC(CNetPurlin* p) => 0;
+	internal unsafe static int Purlin_GetFix(CNetPurlin* p) => 0;
+	internal unsafe static bool Purlin_GetKerfForSightRafter(CNetPurlin* p) => false;
+	internal unsafe static char* Purlin_GetMaterial(CNetPurlin* p) => null;
+	internal unsafe static char* Purlin_GetProfilString(CNetPurlin* p) => null;
+	internal unsafe static char* Purlin_GetPlanningString(CNetPurlin* p) => null;
+	internal unsafe static bool Purlin_GetAufdopplerUnderPurlin(CNetPurlin* p) => false;
+	internal unsafe static int Purlin_GetAufdopplerCount(CNetPurlin* p) => 0;
+	internal unsafe static int Purlin_GetAufdoppler(CNetPurlin* p, int a1) => 0;
+	internal unsafe static CNetPurlin* Purlin_Construct(CNetPurlin* p) => (CNetPurlin*)Module1.ZeroBlock(p, sizeof(CNetPurlin));
+	internal unsafe static void Purlin_Destruct(CNetPurlin* p)
+	{
+	}
+}
+
+internal static class RoofNative
+{
+	internal unsafe static int GetRidgeStrapsTyp(CNetRidgeStraps* p) => 0;
+	internal unsafe static int GetRidgeStrapsArt(CNetRidgeStraps* p) => 0;
+	internal unsafe static int GetRidgeStrapsPosition(CNetRidgeStraps* p) => 0;
+	internal unsafe static double GetRidgeStrapsHeight(CNetRidgeStraps* p) => 0.0;
+	internal unsafe static double GetRidgeStrapsWidth(CNetRidgeStraps* p) => 0.0;
+	internal unsafe static double GetRidgeStrapsGroove(CNetRidgeStraps* p) => 0.0;
+	internal unsafe static double GetRidgeStrapsUpHeight(CNetRidgeStraps* p) => 0.0;
+	internal unsafe static double GetRidgeStrapsBackCut(CNetRidgeStraps* p) => 0.0;
+	internal unsafe static double GetRidgeStrapsRidgeBack(CNetRidgeStraps* p) => 0.0;
+	internal unsafe static bool GetRidgeStrapsIsCreate(CNetRidgeStraps* p) => false;
+	internal unsafe static bool GetRidgeStrapsCheckRafter(CNetRidgeStraps* p) => false;
+	internal unsafe static bool GetRidgeStrapsCheckPurlin(CNetRidgeStraps* p) => false;
+	internal unsafe static double GetRidgeStrapsDiameterRafter(CNetRidgeStraps* p) => 0.0;
+	internal unsafe static double GetRidgeStrapsDiameterPurlin(CNetRidgeStraps* p) => 0.0;
+	internal unsafe static bool GetRidgeStrapsCheckWithoutPurlin(CNetRidgeStraps* p) => false;
+	internal unsafe static void* New(ulong size) => Marshal.AllocHGlobal(new IntPtr((long)size)).ToPointer();
+	internal unsafe static CNetRidgeStraps* ConstructRidgeStraps(CNetRidgeStraps* p) => (CNetRidgeStraps*)Module1.ZeroBlock(p, sizeof(CNetRidgeStraps));
+	internal unsafe static void Delete(void* p, ulong size)
+	{
+		Marshal.FreeHGlobal(new IntPtr(p));
+	}
+
+	internal unsafe static double GetEavesBoardWidth(CNetEavesBoard* p) => 0.0;
+	internal unsafe static double GetEavesBoardHeight(CNetEavesBoard* p) => 0.0;
+	internal unsafe static double GetEavesBoardTopMeasure(CNetEavesBoard* p) => 0.0;
+	internal unsafe static double GetEavesBoardRoofDistance(CNetEavesBoard* p) => 0.0;
+	internal unsafe static bool GetEavesBoardIsCreate(CNetEavesBoard* p) => false;
+	internal unsafe static CNetEavesBoard* ConstructEavesBoard(CNetEavesBoard* p) => (CNetEavesBoard*)Module1.ZeroBlock(p, sizeof(CNetEavesBoard));
+	internal unsafe static double GetEavesPointX(CNetEavesPoint* p) => 0.0;
+	internal unsafe static double GetEavesPointOverHang(CNetEavesPoint* p) => 0.0;
+	internal unsafe static double GetEavesPointOverHangCirca(CNetEavesPoint* p) => 0.0;
+	internal unsafe static int GetEavesPointOverHangTyp(CNetEavesPoint* p) => 0;
+	internal unsafe static int GetEavesPointCountTile(CNetEavesPoint* p) => 0;
+	internal unsafe static bool GetEavesPointComputeAboutTileCount(CNetEavesPoint* p) => false;
+	internal unsafe static bool GetEavesPointCreateBattens(CNetEavesPoint* p) => false;
+	internal unsafe static bool GetEavesPointTakeOverSpaceing(CNetEavesPoint* p) => false;
+	internal unsafe static bool GetEavesPointDisXWithoutVergeLeft(CNetEavesPoint* p) => false;
+	internal unsafe static bool GetEavesPointDisXWithVergeRight(CNetEavesPoint* p) => false;
+	internal unsafe static double GetEavesPointVergeTileLeft(CNetEavesPoint* p) => 0.0;
+	internal unsafe static double GetEavesPointVergeTileRight(CNetEavesPoint* p) => 0.0;
+	internal unsafe static double GetEavesPointFirstBatDis(CNetEavesPoint* p) => 0.0;
+	internal unsafe static double GetEavesPointBatDis(CNetEavesPoint* p) => 0.0;
+	internal unsafe static double GetEavesPointDisplacement(CNetEavesPoint* p) => 0.0;
+	internal unsafe static CNetEavesPoint* ConstructEavesPoint(CNetEavesPoint* p) => (CNetEavesPoint*)Module1.ZeroBlock(p, sizeof(CNetEavesPoint));
+	internal unsafe static double GetProjectingEdgeBoltDiameter(CNetProjectingEdge* p) => 0.0;
+	internal unsafe static double GetProjectingEdgeBoltHead(CNetProjectingEdge* p) => 0.0;
+	internal unsafe static double GetProjectingEdgeBoltMother(CNetProjectingEdge* p) => 0.0;
+	internal unsafe static double GetProjectingEdgeBoltMotherHeadDiameter(CNetProjectingEdge* p) => 0.0;
+	internal unsafe static double GetProjectingEdgeDepthBottom(CNetProjectingEdge* p) => 0.0;
+	internal unsafe static double GetProjectingEdgeDepthTop(CNetProjectingEdge* p) => 0.0;
+	internal unsafe static double GetProjectingEdgeHeight(CNetProjectingEdge* p) => 0.0;
+	internal unsafe static double GetProjectingEdgeLength(CNetProjectingEdge* p) => 0.0;
+	internal unsafe static double GetProjectingEdgeLengthBottom(CNetProjectingEdge* p) => 0.0;
+	internal unsafe static double GetProjectingEdgeLengthTop(CNetProjectingEdge* p) => 0.0;
+	internal unsafe static double GetProjectingEdgeWidth(CNetProjectingEdge* p) => 0.0;
+	internal unsafe static bool GetProjectingEdgeIsCreate(CNetProjectingEdge* p) => false;
+	internal unsafe static CNetProjectingEdge* ConstructProjectingEdge(CNetProjectingEdge* p) => (CNetProjectingEdge*)Module1.ZeroBlock(p, sizeof(CNetProjectingEdge));
+	internal unsafe static double GetGridTileEdgeDistanceLeft(CNetGridTile* p) => 0.0;
+	internal unsafe static double GetGridTileEdgeDistanceRight(CNetGridTile* p) => 0.0;
+	internal unsafe static double GetGridTileTileDistanceMin(CNetGridTile* p) => 0.0;
+	internal unsafe static double GetGridTileTileDistanceMax(CNetGridTile* p) => 0.0;
+	internal unsafe static double GetGridTileTileDistance(CNetGridTile* p) => 0.0;
+	internal unsafe static double GetGridTileDisRefPointLeft(CNetGridTile* p) => 0.0;
+	internal unsafe static double GetGridTileDisRefPointRight(CNetGridTile* p) => 0.0;
+	internal unsafe static double GetGridTileHalfTileDistance(CNetGridTile* p) => 0.0;
+	internal unsafe static int GetGridTileCountTile(CNetGridTile* p) => 0;
+	internal unsafe static int GetGridTileHalfTileSide(CNetGridTile* p) => 0;
+	internal unsafe static bool GetGridTileCreateHalfTile(CNetGridTile* p) => false;
+	internal unsafe static bool GetGridTileTile(CNetGridTile* p) => false;
+	internal unsafe static bool GetGridTileIsCreate(CNetGridTile* p) => false;
+	internal unsafe static CNetGridTile* ConstructGridTile(CNetGridTile* p) => (CNetGridTile*)Module1.ZeroBlock(p, sizeof(CNetGridTile));
+}
+
+public partial struct CNetCollarBeam
+{
+	public unsafe CNetCollarBeam* Construct()
+	{
+		fixed (CNetCollarBeam* p = &this)
+		{
+			return (CNetCollarBeam*)Module1.ZeroBlock(p, sizeof(CNetCollarBeam));
+		}
+	}
+
+	public int GetTyp() => 0;
+	public int GetArt() => 0;
+	public int GetPosition() => 0;
+	public int GetPurlinNumber() => 0;
+	public double GetHeight() => 0.0;
+	public double GetWidth() => 0.0;
+	public double GetGroove() => 0.0;
+	public double GetUpHeight() => 0.0;
+	public double GetBackCut() => 0.0;
+	public double GetBackCutOpposide() => 0.0;
+	public double GetRidgeBack() => 0.0;
+	public bool GetIsCreate() => false;
+	public bool GetCheckCollar_Pur() => false;
+	public bool GetCheckCollar_Rafter() => false;
+	public double GetDiameter_C_Pur() => 0.0;
+	public double GetDiameter_C_Raf() => 0.0;
+	public bool GetCheckCollar_Without_Pur() => false;
+	public bool GetCreateInsul() => false;
+	public bool GetBorderInsul() => false;
+}
+
+public partial struct CNetRoofPartialBase
+{
+	public unsafe CNetRoofPartialBase* Construct(void* pRoof)
+	{
+		fixed (CNetRoofPartialBase* p = &this)
+		{
+			return (CNetRoofPartialBase*)Module1.ZeroBlock(p, sizeof(CNetRoofPartialBase));
+		}
+	}
+
+	public unsafe char* GetPlanningString() => null;
+}
+
+public partial struct CNetRoof
+{
+	public unsafe CNetRoof* Construct()
+	{
+		fixed (CNetRoof* p = &this)
+		{
+			return (CNetRoof*)Module1.ZeroBlock(p, sizeof(CNetRoof));
+		}
+	}
+
+	public void Destroy()
+	{
+	}
+
+	public void SetSurfacesForSightRoof()
+	{
+	}
+
+	public double GetAngleRafterHeight() => 0.0;
+	public double GetAngleRafterWidth() => 0.0;
+	public double GetMaxRafterDistance() => 0.0;
+	public double GetNiveau() => 0.0;
+	public int GetPurlinHeadTyp() => 0;
+	public bool GetWithEavesBreak() => false;
+	public bool GetWindowsHeightFix() => false;
+	public double GetWallDistance() => 0.0;
+	public bool GetFixToWall() => false;
+}
+
+namespace MCppRoof
+{
+	public partial class RoofCreaseW { private void TransData() { } }
+	public partial class RoofSectionW
+	{
+		private void TransData() { }
+
+		/// <summary>
+		/// A new crease; the native section that would hold it is not here.
+		/// </summary>
+		public RoofCreaseW NewCrease() => new RoofCreaseW();
+	}
+	public partial class RoofBattensW { private void TransData() { } }
+	public partial class RoofPurlinW { private void TransData() { } }
+	public partial class RoofCollarBeamW { private void TransData() { } }
+	public partial class RoofRidgeStrapsW { private void TransData() { } }
+	public partial class RoofEavesPointW { private void TransData() { } }
+	public partial class RoofGridTileW { private void TransData() { } }
+	public partial class RoofProjectingEdgeW { private void TransData() { } }
+	public partial class RoofEavesBoardW { private void TransData() { } }
+	public partial class RoofWallW
+	{
+		private void TransData() { }
+		private void SetWallTreeID() { }
+	}
+	public partial class RoofPartialBaseW
+	{
+		private void TransData() { }
+
+		/// <summary>
+		/// Without the kernel a partial roof has no sections.
+		/// </summary>
+		public RoofSectionW GetRoofSectionLeft() => null;
+	}
+	public partial class RoofStyleW
+	{
+		private void TransData() { }
+
+		/// <summary>
+		/// A partial roof over this style; the kernel that would lay it along the reference lines
+		/// is not here.
+		/// </summary>
+		public RoofPartialBaseW NewPartialRoofStyle(int typ, EqRayW reflineLeft, EqRayW reflineRight) => new RoofPartialBaseW(this.GetStyleDataPtr());
+
+		/// <summary>
+		/// No wall is created without the kernel: the index is -1.
+		/// </summary>
+		public int NewWall(double thickness, double height, bool wallInfPur, EqRayW ray) => -1;
+		public int NewWall(double thickness, double height, bool wallInfPur, double x1, double y1, double x2, double y2) => -1;
+		public bool SetWallInfo(double dHeight, double dThickness, bool bWallInfPur, bool bShowWall, bool bCreateWall) => false;
+	}
+}

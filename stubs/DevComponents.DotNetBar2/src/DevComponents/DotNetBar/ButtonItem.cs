@@ -1,0 +1,31 @@
+// Stand-in for DevComponents DotNetBar's ButtonItem: a named button of a bar or menu that
+// raises Click.
+using System;
+
+namespace DevComponents.DotNetBar
+{
+    public class ButtonItem : BaseItem
+    {
+        public ButtonItem()
+        {
+        }
+
+        public ButtonItem(string name)
+        {
+            Name = name;
+        }
+
+        public ButtonItem(string name, string text)
+        {
+            Name = name;
+            Text = text;
+        }
+
+        public event EventHandler Click;
+
+        public void PerformClick()
+        {
+            Click?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}

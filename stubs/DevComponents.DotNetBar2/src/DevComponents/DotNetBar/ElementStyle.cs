@@ -1,0 +1,29 @@
+// Stand-in for DevComponents DotNetBar's ElementStyle: the look settings of a control's
+// background or border. The values are kept; the controls draw the Windows Forms way.
+namespace DevComponents.DotNetBar
+{
+    public class ElementStyle
+    {
+        public eCornerType CornerType { get; set; }
+        public int CornerDiameter { get; set; }
+        public string Class { get; set; } = "";
+
+        public eColorSchemePart BackColorSchemePart { get; set; }
+        public eColorSchemePart BackColor2SchemePart { get; set; }
+        public int BackColorGradientAngle { get; set; }
+
+        public eColorSchemePart BorderColorSchemePart { get; set; }
+        public eStyleBorderType BorderTop { get; set; }
+        public eStyleBorderType BorderBottom { get; set; }
+        public eStyleBorderType BorderLeft { get; set; }
+        public eStyleBorderType BorderRight { get; set; }
+        public int BorderTopWidth { get; set; }
+        public int BorderBottomWidth { get; set; }
+        public int BorderLeftWidth { get; set; }
+        public int BorderRightWidth { get; set; }
+
+        public eColorSchemePart TextColorSchemePart { get; set; }
+        public eStyleTextAlignment TextAlignment { get; set; }
+        public eStyleTextAlignment TextLineAlignment { get; set; }
+    }
+}

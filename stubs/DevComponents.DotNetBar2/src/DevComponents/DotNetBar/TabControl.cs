@@ -1,0 +1,56 @@
+// Stand-in for DevComponents DotNetBar's TabControl: a Windows Forms TabControl whose Tabs
+// hold the tab items; each tab shows its attached TabControlPanel, in the order of Tabs.
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    public class TabControl : System.Windows.Forms.TabControl, ISupportInitialize
+    {
+        public TabControl()
+        {
+            Tabs = new TabsCollection(this);
+        }
+
+        public TabsCollection Tabs { get; }
+        public ColorScheme ColorScheme { get; } = new ColorScheme();
+        public bool CanReorderTabs { get; set; }
+        public Font SelectedTabFont { get; set; }
+        public eTabStripStyle Style { get; set; }
+        public eTabLayoutType TabLayoutType { get; set; }
+
+        public int SelectedTabIndex
+        {
+            get { return SelectedIndex; }
+            set { SelectedIndex = value; }
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+            ArrangePages();
+        }
+
+        // Moves the page of each tab to the tab's place.
+        internal void ArrangePages()
+        {
+            int index = 0;
+            foreach (TabItem tab in Tabs)
+            {
+                TabPage page = tab.AttachedControl as TabPage;
+                if (page == null)
+                    continue;
+                if (TabPages.IndexOf(page) != index)
+                {
+                    TabPages.Remove(page);
+                    TabPages.Insert(index, page);
+                }
+                index++;
+            }
+        }
+    }
+}

@@ -1,0 +1,46 @@
+// Stand-in for DevComponents DotNetBar's TabItem: one tab of a TabControl. Its text is the
+// caption of the page it is attached to.
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    public class TabItem : BaseItem
+    {
+        private Control mAttachedControl;
+
+        public TabItem()
+        {
+        }
+
+        public TabItem(IContainer container)
+        {
+            container.Add(this);
+        }
+
+        internal TabControl Owner { get; set; }
+
+        public Control AttachedControl
+        {
+            get { return mAttachedControl; }
+            set
+            {
+                mAttachedControl = value;
+                if (value != null && Text != "")
+                    value.Text = Text;
+                Owner?.ArrangePages();
+            }
+        }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                base.Text = value;
+                if (mAttachedControl != null)
+                    mAttachedControl.Text = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for DevComponents DotNetBar's eColorSchemePart enumeration: the colour scheme entry a style colour is taken from.
+namespace DevComponents.DotNetBar
+{
+    public enum eColorSchemePart
+    {
+        None,
+        PanelText,
+        PanelBorder,
+        PanelBackground,
+        PanelBackground2
+    }
+}

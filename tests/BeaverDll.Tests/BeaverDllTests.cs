@@ -1,0 +1,82 @@
+using System.IO;
+using BeaverDll.Common;
+using BeaverDll.MeasureUtils;
+using BeaverDll.Sounds;
+using BeaverDll.View2D;
+using Xunit;
+
+namespace BeaverDll.Tests
+{
+    public class MeasureTests
+    {
+        static MeasurePointChaining3D ChainPoint(double dist3D)
+        {
+            MeasureFormatPara para = new MeasureFormatPara();
+            para.mMeasureUnit = eMeasureUnit.m_cm;
+            Obj2DMeasurementChain chain = new Obj2DMeasurementChain(null, new VecXY(0, 0), new VecXY(1, 0), 0, para, 0);
+            return new MeasurePointChaining3D(chain, new VecXY(0.5, 0), 0.5, dist3D);
+        }
+
+        [Fact]
+        public void ChainPointShowsItsLengthInMetresAndCentimetres()
+        {
+            MeasurePointChaining3D point = ChainPoint(1.2347);
+            point.CreateTheMeasureText();
+            Assert.Equal("1.23", point.mText);
+            Assert.Equal("5", point.mText2);
+        }
+
+        [Fact]
+        public void ChainPointWithoutLengthShowsNoText()
+        {
+            MeasurePointChaining3D point = ChainPoint(-1);
+            point.CreateTheMeasureText();
+            Assert.Equal("", point.mText);
+            Assert.Equal("", point.mText2);
+        }
+    }
+
+    public class IniFileTests
+    {
+        [Fact]
+        public void ReadsSectionsEntriesAndDotDecimalsSkippingCommentsAndEmptyHeaders()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(file, "# wizard\n[General]\nWidth=12.5 # cm\nName=Beaver\n[]\nLost=1\n[Walls]\nCount=7\n");
+                IniFile ini = new IniFile();
+                Assert.True(ini.Read(file));
+                Assert.Equal(2, ini.mSections.Count);
+                IniSection general = ini.SelectSection("general");
+                Assert.Equal(12.5, general.SelectEntry("width").GetDouble());
+                Assert.Equal("Beaver", general.SelectEntry("Name").GetString());
+                Assert.Null(general.SelectEntry("Lost"));
+                Assert.Equal(7, ini.SelectSection("Walls").SelectEntry("Count").GetLong());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void MissingFileIsNotRead()
+        {
+            Assert.False(new IniFile().Read(Path.Combine(Path.GetTempPath(), "no_such_wizard.ini")));
+        }
+    }
+
+    public class LicenceTests
+    {
+        [Fact]
+        public void WithoutLicenceNoSoundIsAvailable()
+        {
+            SoundControl sounder = new SoundControl(false);
+            Assert.False(sounder.InitSoundsWithProduct());
+            Assert.False(sounder.ExistsSounds());
+            Assert.False(sounder.IsSoundAvailable(7000));
+            Assert.False(SoundControl.s_IsSoundAvailable(true, 7013));
+        }
+    }
+}

@@ -297,8 +297,10 @@ namespace MCppLink
 			{
 				return false;
 			}
-			min.Copy(this.mPoints[0]);
-			max.Copy(this.mPoints[0]);
+			PolyPointW first = this.mPoints[0];
+			min.X = max.X = first.X;
+			min.Y = max.Y = first.Y;
+			min.Z = max.Z = first.Z;
 			foreach (PolyPointW current in this.mPoints)
 			{
 				min.X = Math.Min(min.X, current.X);

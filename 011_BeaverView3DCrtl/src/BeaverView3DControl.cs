@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using Color = System.Drawing.Color;
+using Vector3 = SharpDX.Vector3;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D;
@@ -42,7 +43,7 @@ namespace BeaverView3DCrtl
         private SharpDX.Mathematics.Interop.RawColorBGRA mBackColor = new SharpDX.Mathematics.Interop.RawColorBGRA(255, 255, 255, 0);
         private Device mDevice;
         public D3DSolidDevice SolidDevice = null;
-        private eDisplayModes mDisplayMode = eDisplayModes.DM_WIREFRAME_AND_TEXTURES;
+        private eDisplayModes mDisplayMode = eDisplayModes.wireframe_and_texture;
         private PresentParameters mPresParams;
         private Camera mCamera = null;
         public double mLengthFactor = 1.0;
@@ -291,7 +292,7 @@ namespace BeaverView3DCrtl
             this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.CullMode, SharpDX.Direct3D9.Cull.Clockwise);
             // Depth testing is switched off only in wireframe-and-textures mode and stays on in
             // every other mode.
-            this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.ZEnable, !(this.mDisplayMode == eDisplayModes.DM_WIREFRAME_AND_TEXTURES));
+            this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.ZEnable, !(this.mDisplayMode == eDisplayModes.wireframe_and_texture));
             this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.Ambient, -1);
             // This reads back the ZEnable value just set, so sRGB texture sampling is on exactly
             // when depth testing is off. ZEnable 1 gives 0, and ZEnable 0 gives 1.
@@ -314,7 +315,7 @@ namespace BeaverView3DCrtl
         public void SetDisplayMode()
         {
             SolidDevice.displayMode = this.mDisplayMode;
-            this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.ZEnable, !(this.mDisplayMode == eDisplayModes.DM_WIREFRAME_AND_TEXTURES));
+            this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.ZEnable, !(this.mDisplayMode == eDisplayModes.wireframe_and_texture));
             // This mirrors SetRenderStates. Both methods must keep the same ZEnable/sRGB pairing.
             this.mDevice.SetSamplerState(0, SharpDX.Direct3D9.SamplerState.SrgbTexture, 1 - this.mDevice.GetRenderState(SharpDX.Direct3D9.RenderState.ZEnable));
             checkDisplayMode();
@@ -457,19 +458,19 @@ namespace BeaverView3DCrtl
             menuItemTransparent.Checked = false;
             switch (mDisplayMode)
             {
-                case eDisplayModes.DM_TEXTURED:
+                case eDisplayModes.texture:
                     menuItemTextured.Checked = true;
                     break;
-                case eDisplayModes.DM_TEXTURED_EDGES:
+                case eDisplayModes.texture_and_edges:
                     menuItemTexturedEdges.Checked = true;
                     break;
-                case eDisplayModes.DM_WIREFRAME:
+                case eDisplayModes.wireframe:
                     menuItemWireframe.Checked = true;
                     break;
-                case eDisplayModes.DM_WIREFRAME_AND_TEXTURES:
+                case eDisplayModes.wireframe_and_texture:
                     menuItemWireAndTex.Checked = true;
                     break;
-                case eDisplayModes.DM_TRANSPARENT:
+                case eDisplayModes.texture_and_edges_transparent:
                     menuItemTransparent.Checked = true;
                     break;
             }
@@ -625,9 +626,9 @@ namespace BeaverView3DCrtl
                     // Callers with the IsCalledFromDormebex flag get the N variants of every
                     // cursor.
                     if (!mIsCalledFromDormebex)
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.CLICK_POINT;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.Pick;
                     else
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.CLICK_POINTN;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.PickNem;
                 }
                 return iCrash;
             }
@@ -737,7 +738,7 @@ namespace BeaverView3DCrtl
                 this.mIsCalledFromDormebex = value;
                 if (this.mIsCalledFromDormebex)
                 {
-                    this.mCursorStyles.typ = CursorStyles.eMouseTyp.CLICK_POINTN;
+                    this.mCursorStyles.typ = CursorStyles.eMouseTyp.PickNem;
                     this.Cursor = this.mCursorStyles.GetCursor();
                 }
             }
@@ -828,30 +829,30 @@ namespace BeaverView3DCrtl
                 {
                     if (mCamera.IsBeingDraggedRot)
                     {
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.ROTATE_POINTN;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.RotationNem;
                     }
                     else if (mCamera.IsBeingDraggedTrans)
                     {
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.MOVE_POINTN;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.MoveNem;
                     }
                     else if (mCamera.IsBeingZoom)
                     {
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.ZOOM_POINTN;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.ZoomNem;
                     }
                 }
                 else
                 {
                     if (mCamera.IsBeingDraggedRot)
                     {
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.ROTATE_POINT;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.Rotation;
                     }
                     else if (mCamera.IsBeingDraggedTrans)
                     {
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.MOVE_POINT;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.Move;
                     }
                     else if (mCamera.IsBeingZoom)
                     {
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.ZOOM_POINT;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.Zoom;
                     }
                 }
             }
@@ -871,20 +872,20 @@ namespace BeaverView3DCrtl
         private void OnContainerMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             mCamera.OnTimerClick_Start();
-            mCursorStyles.typ = CursorStyles.eMouseTyp.DEFAULT_POINT;
+            mCursorStyles.typ = CursorStyles.eMouseTyp.Null;
             this.Cursor = mCursorStyles.GetCursor();
         }
 
         private void OnContainerMouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            mCursorStyles.typ = CursorStyles.eMouseTyp.DEFAULT_POINT;
+            mCursorStyles.typ = CursorStyles.eMouseTyp.Null;
         }
 
         private void OnContainerKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             // Only a pending Shift state is cleared on key release.
-            if (this.mCursorStyles.keyTyp == CursorStyles.eKeyTyp.KEY_SHIFT)
-                this.mCursorStyles.keyTyp = CursorStyles.eKeyTyp.KEY_NULL;
+            if (this.mCursorStyles.keyTyp == CursorStyles.eKeyTyp.ShiftKey)
+                this.mCursorStyles.keyTyp = CursorStyles.eKeyTyp.Null;
         }
 
         protected override void OnSizeChanged(EventArgs e)
@@ -942,7 +943,7 @@ namespace BeaverView3DCrtl
         {
             try
             {
-                mDisplayMode = eDisplayModes.DM_TEXTURED_EDGES;
+                mDisplayMode = eDisplayModes.texture_and_edges;
                 this.SetDisplayMode();
                 this.SolidDevice.CreateSolidsFromModel(this.mD3DModelCache);
                 this.Render();
@@ -957,7 +958,7 @@ namespace BeaverView3DCrtl
         {
             try
             {
-                mDisplayMode = eDisplayModes.DM_TEXTURED;
+                mDisplayMode = eDisplayModes.texture;
                 this.SetDisplayMode();
                 this.SolidDevice.CreateSolidsFromModel(this.mD3DModelCache);
                 this.Render();
@@ -972,7 +973,7 @@ namespace BeaverView3DCrtl
         {
             try
             {
-                mDisplayMode = eDisplayModes.DM_WIREFRAME;
+                mDisplayMode = eDisplayModes.wireframe;
                 this.SetDisplayMode();
                 this.SolidDevice.CreateSolidsFromModel(this.mD3DModelCache);
                 this.Render();
@@ -987,7 +988,7 @@ namespace BeaverView3DCrtl
         {
             try
             {
-                mDisplayMode = eDisplayModes.DM_WIREFRAME_AND_TEXTURES;
+                mDisplayMode = eDisplayModes.wireframe_and_texture;
                 this.SetDisplayMode();
                 this.SolidDevice.CreateSolidsFromModel(this.mD3DModelCache);
                 this.Render();
@@ -1001,7 +1002,7 @@ namespace BeaverView3DCrtl
         {
             try
             {
-                mDisplayMode = eDisplayModes.DM_TRANSPARENT;
+                mDisplayMode = eDisplayModes.texture_and_edges_transparent;
                 this.SetDisplayMode();
                 this.SolidDevice.CreateSolidsFromModel(this.mD3DModelCache);
                 this.Render();
@@ -1028,8 +1029,8 @@ namespace BeaverView3DCrtl
                 }
                 if (mIsCalledFromDormebex)
                 {
-                    mCursorStyles.SetCurrentTyp(CursorStyles.eMouseTyp.CLICK_POINTN);
-                    mCursorStyles.SetOldTyp(CursorStyles.eMouseTyp.CLICK_POINTN);
+                    mCursorStyles.SetCurrentTyp(CursorStyles.eMouseTyp.PickNem);
+                    mCursorStyles.SetOldTyp(CursorStyles.eMouseTyp.PickNem);
                 }
             }
             catch (System.Exception ex)

@@ -16,7 +16,6 @@ using DevComponents.DotNetBar.SuperGrid;
 using BeaverDll;
 using DoubleEdit;
 using BeaverMaterialSelect;
-using DevComponents.DotNetBar.Rendering;
 using BeaverView3DCrtl;
 using System.Xml.Serialization;
 

@@ -241,7 +241,11 @@ namespace BeaverDll.Common
         right_3,
         top_4,
         front_5,
-        back_6
+        back_6,
+        /// <summary>
+        /// The page of the whole part; Number gives 0 for it, as for axis.
+        /// </summary>
+        ePageTypeSummary
     }
 
 }

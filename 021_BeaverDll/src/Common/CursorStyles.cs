@@ -9,7 +9,7 @@ namespace BeaverDll.Common
 	{
 		public enum eMouseTyp{Null, Pick, Move, Rotation, Zoom , Selected,
 							SelectedEdge, Move2DBackgroundPaper, PickNem, MoveNem, RotationNem,
-							ZoomNem, SelectNem, SelectEdgeNem, MultySelect};
+							ZoomNem, SelectNem, SelectEdgeNem, MultySelect, eMouseErrorPickable};
 		public enum eKeyTyp{Null, ShiftKey, ContolKey};
 
 		/// <summary>

@@ -88,6 +88,14 @@ namespace BeaverDll.Common
 		Matrix43 mat;
 		Matrix43 matInv;
 		
+		/// <summary>
+		/// The axis page of the node.
+		/// </summary>
+		public FormularCut(NCTreeStructW ncTree, int id)
+			: this(ncTree, id, ePageTypes.axis)
+		{
+		}
+
 		public FormularCut(NCTreeStructW ncTree, int id, ePageTypes page)
 		{
 			// The page is looked up by number, so a page that Number maps to 0 requests page 0

@@ -1340,7 +1340,7 @@ namespace DoubleEdit
             this.dbQuill.decimalPlaces = 0;
             this.dbQuill.dValue = 0D;
             resources.ApplyResources(this.dbQuill, "dbQuill");
-            this.dbQuill.MeasureTyp = BeaverDll.Common.eMeasureTyp.distance;
+            this.dbQuill.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbQuill.Name = "dbQuill";
             this.dbQuill.Leave += new System.EventHandler(this.dbQuill_Leave);
             // 
@@ -1350,7 +1350,7 @@ namespace DoubleEdit
             this.dbChamber.decimalPlaces = 0;
             this.dbChamber.dValue = 0D;
             resources.ApplyResources(this.dbChamber, "dbChamber");
-            this.dbChamber.MeasureTyp = BeaverDll.Common.eMeasureTyp.distance;
+            this.dbChamber.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbChamber.Name = "dbChamber";
             this.dbChamber.Leave += new System.EventHandler(this.dbChamber_Leave);
             // 
@@ -1380,7 +1380,7 @@ namespace DoubleEdit
             this.dbHeight.decimalPlaces = 0;
             this.dbHeight.dValue = 0D;
             resources.ApplyResources(this.dbHeight, "dbHeight");
-            this.dbHeight.MeasureTyp = BeaverDll.Common.eMeasureTyp.distance;
+            this.dbHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbHeight.Name = "dbHeight";
             this.dbHeight.Leave += new System.EventHandler(this.dbHeight_Leave);
             // 
@@ -1390,7 +1390,7 @@ namespace DoubleEdit
             this.dbWidth.decimalPlaces = 0;
             this.dbWidth.dValue = 0D;
             resources.ApplyResources(this.dbWidth, "dbWidth");
-            this.dbWidth.MeasureTyp = BeaverDll.Common.eMeasureTyp.distance;
+            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbWidth.Name = "dbWidth";
             this.dbWidth.Leave += new System.EventHandler(this.dbWidth_Leave);
             // 

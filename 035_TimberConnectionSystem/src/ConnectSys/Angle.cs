@@ -1,6 +1,4 @@
 using System;
-using BeaverDll.Model.Tree;
-using BeaverDll.Model.Visu3D;
 using MCppLink;
 using BeaverRes;
 using System.Xml;

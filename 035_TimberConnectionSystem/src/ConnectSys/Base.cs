@@ -23,7 +23,25 @@ namespace TimberConnectionSystem.ConnectSys
             mDlgViewTree = new NCTreeStructW();
         }
 
+        /// <summary>
+        /// bMainTree is handed to the tree the connector is built in.
+        /// </summary>
+        public Base(int parID, BeaverRes.StringManager StrMan, bool bMainTree)
+            : this(parID, StrMan)
+        {
+            mTree = new NCTreeStructW(bMainTree);
+        }
+
         public abstract NCTreeStructW Create(XmlNode node, NCTreeStructW oriTree, DockingInfo dock);
+
+        /// <summary>
+        /// Creates a connector by its name; only connectors that are not built from the catalogue
+        /// XML support it, the others return null.
+        /// </summary>
+        public virtual NCTreeStructW Create(string name, NCTreeStructW oriTree, DockingInfo dock)
+        {
+            return null;
+        }
 
         protected NCTreeStructW mTree = new NCTreeStructW(true);
 

@@ -4,6 +4,8 @@ namespace DevComponents.DotNetBar
 {
     public class ElementStyle
     {
+        public string Name { get; set; }
+        public System.Drawing.Color TextColor { get; set; }
         public eCornerType CornerType { get; set; }
         public int CornerDiameter { get; set; }
         public string Class { get; set; } = "";

@@ -5,6 +5,7 @@ namespace DevComponents.DotNetBar
     {
         OrangeWithBackground,
         Office2007WithBackground,
-        BlueWithBackground
+        BlueWithBackground,
+        Blue
     }
 }

@@ -7,6 +7,7 @@ namespace DevComponents.DotNetBar
         PanelText,
         PanelBorder,
         PanelBackground,
-        PanelBackground2
+        PanelBackground2,
+        ItemText
     }
 }

@@ -6,6 +6,7 @@ namespace DevComponents.DotNetBar
         OfficeXP,
         Office2010,
         Metro,
-        StyleManagerControlled
+        StyleManagerControlled,
+        Office2007
     }
 }

@@ -7,5 +7,22 @@ namespace DevComponents.DotNetBar.Controls
     {
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public eDotNetBarStyle Style { get; set; }
+        public eCheckBoxStyle CheckBoxStyle { get; set; }
+
+        /// <summary>
+        /// A radio button that gets checked unchecks the radio buttons beside it in its parent.
+        /// </summary>
+        protected override void OnCheckedChanged(System.EventArgs e)
+        {
+            base.OnCheckedChanged(e);
+            if (CheckBoxStyle != eCheckBoxStyle.RadioButton || !Checked || Parent == null)
+                return;
+            foreach (Control c in Parent.Controls)
+            {
+                CheckBoxX other = c as CheckBoxX;
+                if (other != null && other != this && other.CheckBoxStyle == eCheckBoxStyle.RadioButton)
+                    other.Checked = false;
+            }
+        }
     }
 }

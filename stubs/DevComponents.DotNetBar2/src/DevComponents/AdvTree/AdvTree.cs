@@ -1,0 +1,134 @@
+// Stand-in for DevComponents AdvTree's AdvTree: a Windows Forms TreeView that shows its Nodes.
+// The style settings are kept; the tree draws the Windows Forms way. It raises the AdvTree select
+// events and moves a node dragged onto another node.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+
+namespace DevComponents.AdvTree
+{
+    public class AdvTree : TreeView, ISupportInitialize
+    {
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public ElementStyle NodeStyle { get; set; }
+        public ElementStyle NodeStyleSelected { get; set; }
+        public ElementStyle NodeStyleMouseOver { get; set; }
+        public List<ElementStyle> Styles { get; } = new List<ElementStyle>();
+        public NodeConnector NodesConnector { get; set; }
+        public bool DragDropEnabled { get; set; } = true;
+        public bool DragDropNodeCopyEnabled { get; set; }
+        public bool MultiNodeDragDropAllowed { get; set; }
+        public bool MultiNodeDragCountVisible { get; set; }
+        public bool GridRowLines { get; set; }
+        public string LicenseKey { get; set; }
+        public bool SuspendPaint { get; set; }
+
+        /// <summary>
+        /// Raised after a node was selected, with the selected node.
+        /// </summary>
+        public event AdvTreeNodeEventHandler AfterNodeSelect;
+        public event AdvTreeNodeCancelEventHandler BeforeNodeSelect;
+        public event EventHandler SelectedIndexChanged;
+        public event TreeDragDropEventHandler BeforeNodeDrop;
+        public event TreeDragDropEventHandler AfterNodeDrop;
+
+        public AdvTree()
+        {
+            AllowDrop = true;
+        }
+
+        public new NodeCollection Nodes
+        {
+            get { return new NodeCollection(base.Nodes); }
+        }
+
+        public new Node SelectedNode
+        {
+            get { return base.SelectedNode as Node; }
+            set { base.SelectedNode = value; }
+        }
+
+        protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeSelect(e);
+            AdvTreeNodeCancelEventArgs args = new AdvTreeNodeCancelEventArgs(GetAction(e.Action), e.Node as Node);
+            BeforeNodeSelect?.Invoke(this, args);
+            e.Cancel = e.Cancel || args.Cancel;
+        }
+
+        protected override void OnAfterSelect(TreeViewEventArgs e)
+        {
+            base.OnAfterSelect(e);
+            AfterNodeSelect?.Invoke(this, new AdvTreeNodeEventArgs(GetAction(e.Action), e.Node as Node));
+            SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void OnItemDrag(ItemDragEventArgs e)
+        {
+            base.OnItemDrag(e);
+            Node node = e.Item as Node;
+            if (DragDropEnabled && node != null && node.DragDropEnabled)
+                DoDragDrop(node, DragDropEffects.Move);
+        }
+
+        protected override void OnDragOver(DragEventArgs e)
+        {
+            base.OnDragOver(e);
+            e.Effect = e.Data.GetDataPresent(typeof(Node)) ? DragDropEffects.Move : DragDropEffects.None;
+        }
+
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            base.OnDragDrop(e);
+            Node node = e.Data.GetData(typeof(Node)) as Node;
+            if (node == null || node.TreeView != this)
+                return;
+            Node target = GetNodeAt(PointToClient(new Point(e.X, e.Y))) as Node;
+            // A node cannot become a child of itself or of one of its own children.
+            for (Node n = target; n != null; n = n.Parent)
+            {
+                if (n == node)
+                    return;
+            }
+            TreeDragDropEventArgs args = new TreeDragDropEventArgs(eTreeAction.Mouse, node, node.Parent, target);
+            BeforeNodeDrop?.Invoke(this, args);
+            if (args.Cancel)
+                return;
+            node.Remove();
+            if (target == null)
+                Nodes.Add(node);
+            else
+                target.Nodes.Add(node);
+            SelectedNode = node;
+            AfterNodeDrop?.Invoke(this, args);
+        }
+
+        private static eTreeAction GetAction(TreeViewAction action)
+        {
+            switch (action)
+            {
+                case TreeViewAction.ByKeyboard:
+                    return eTreeAction.Keyboard;
+                case TreeViewAction.ByMouse:
+                    return eTreeAction.Mouse;
+                case TreeViewAction.Expand:
+                    return eTreeAction.Expand;
+                case TreeViewAction.Collapse:
+                    return eTreeAction.Collapse;
+                default:
+                    return eTreeAction.Code;
+            }
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+}

@@ -1,0 +1,72 @@
+// Stand-in for DevComponents AdvTree's NodeCollection: the child nodes of a tree or node, kept
+// in the Windows Forms TreeNodeCollection they wrap.
+using System.Collections;
+using System.Windows.Forms;
+
+namespace DevComponents.AdvTree
+{
+    public class NodeCollection : IEnumerable
+    {
+        private readonly TreeNodeCollection mNodes;
+
+        public NodeCollection(TreeNodeCollection nodes)
+        {
+            mNodes = nodes;
+        }
+
+        public int Count
+        {
+            get { return mNodes.Count; }
+        }
+
+        public Node this[int index]
+        {
+            get { return (Node)mNodes[index]; }
+        }
+
+        public int Add(Node node)
+        {
+            return mNodes.Add(node);
+        }
+
+        public void AddRange(Node[] nodes)
+        {
+            mNodes.AddRange(nodes);
+        }
+
+        public void Insert(int index, Node node)
+        {
+            mNodes.Insert(index, node);
+        }
+
+        public void Remove(Node node)
+        {
+            mNodes.Remove(node);
+        }
+
+        public void RemoveAt(int index)
+        {
+            mNodes.RemoveAt(index);
+        }
+
+        public int IndexOf(Node node)
+        {
+            return mNodes.IndexOf(node);
+        }
+
+        public bool Contains(Node node)
+        {
+            return mNodes.Contains(node);
+        }
+
+        public void Clear()
+        {
+            mNodes.Clear();
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return mNodes.GetEnumerator();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for DevComponents AdvTree's TreeDragDropEventArgs: a node dragged from one parent to
+// another; BeforeNodeDrop handlers may cancel the move.
+namespace DevComponents.AdvTree
+{
+    public class TreeDragDropEventArgs : AdvTreeNodeCancelEventArgs
+    {
+        public TreeDragDropEventArgs(eTreeAction action, Node node, Node oldParentNode, Node newParentNode)
+            : base(action, node)
+        {
+            OldParentNode = oldParentNode;
+            NewParentNode = newParentNode;
+        }
+
+        public Node OldParentNode { get; }
+        public Node NewParentNode { get; }
+    }
+}

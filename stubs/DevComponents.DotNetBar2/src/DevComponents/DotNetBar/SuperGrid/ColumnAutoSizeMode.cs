@@ -1,0 +1,10 @@
+// Stand-in for DevComponents SuperGrid's ColumnAutoSizeMode.
+namespace DevComponents.DotNetBar.SuperGrid
+{
+    public enum ColumnAutoSizeMode
+    {
+        None,
+        AllCells,
+        Fill
+    }
+}

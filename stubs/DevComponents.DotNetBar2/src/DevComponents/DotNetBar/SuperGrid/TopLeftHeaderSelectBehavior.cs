@@ -1,0 +1,10 @@
+// Stand-in for DevComponents SuperGrid's TopLeftHeaderSelectBehavior.
+namespace DevComponents.DotNetBar.SuperGrid
+{
+    public enum TopLeftHeaderSelectBehavior
+    {
+        Deferred,
+        NoSelection,
+        SelectAll
+    }
+}

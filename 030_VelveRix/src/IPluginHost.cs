@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D;
-using BeaverDll.Interface;
+using XModel = BeaverDll.View3D.XModel;
 using DevComponents.DotNetBar;
 using MCppLink;
 using DoubleEdit;

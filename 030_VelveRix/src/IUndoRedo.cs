@@ -1,5 +1,4 @@
 using BeaverDll.Common;
-using BeaverDll.Interface;
 using MCppLink;
 
 namespace VelveRix

@@ -71,7 +71,7 @@ namespace TimberConnectionSystem
             this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.wireframe;
             this.beaverView3DControl1.Name = "beaverView3DControl1";
             this.beaverView3DControl1.objectOrigin = fXYZ1;
-            this.beaverView3DControl1.referenzPoint = null;
+            this.beaverView3DControl1.mRefPoint = null;
             this.beaverView3DControl1.visualDirection = visualAngles1;
             this.beaverView3DControl1.zoomFactor = 1F;
             // 
@@ -305,14 +305,14 @@ namespace TimberConnectionSystem
             this.checkBoxBottom.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.checkBoxBottom, "checkBoxBottom");
             this.checkBoxBottom.Name = "checkBoxBottom";
-            this.checkBoxBottom.CheckedChanged += new System.EventHandler(this.checkBoxLeft_CheckedChanged);
+            this.checkBoxBottom.CheckedChanged += new System.EventHandler(this.checkBoxTop_CheckedChanged);
             // 
             // checkBoxTop
             // 
             this.checkBoxTop.BackColor = System.Drawing.Color.Transparent;
             resources.ApplyResources(this.checkBoxTop, "checkBoxTop");
             this.checkBoxTop.Name = "checkBoxTop";
-            this.checkBoxTop.CheckedChanged += new System.EventHandler(this.checkBoxLeft_CheckedChanged);
+            this.checkBoxTop.CheckedChanged += new System.EventHandler(this.checkBoxTop_CheckedChanged);
             // 
             // checkBoxRight
             // 

@@ -225,8 +225,7 @@ namespace TimberConnectionSystem
                 }
             }
 
-            // This handler is wired to all four reference boxes. Top and bottom are not made
-            // exclusive by it.
+            // Top and bottom are made exclusive by checkBoxTop_CheckedChanged.
             initializeDockingInfo();
 
             if (tree.SelectedNode == null) return;

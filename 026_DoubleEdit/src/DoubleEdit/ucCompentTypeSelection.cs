@@ -852,16 +852,16 @@ namespace DoubleEdit
                         cboComponentType.SelectedIndex = 0;
                     break;
                 case eComponentDimType.joist:
-                    cboComponentType.SelectedIndex = 1;
                     mDefaultToSet = freeTypeName;
+                    cboComponentType.SelectedIndex = 1;
                     break;
                 case eComponentDimType.steel:
-                    cboComponentType.SelectedIndex = 2;
                     mDefaultToSet = freeTypeName;
+                    cboComponentType.SelectedIndex = 2;
                     break;
                 case eComponentDimType.sheet:
-                    cboComponentType.SelectedIndex = 3;
                     mDefaultToSet = freeTypeName;
+                    cboComponentType.SelectedIndex = 3;
                     break;
                 case eComponentDimType.logCabin1:
                     cboComponentType.SelectedIndex = 4;

@@ -684,6 +684,70 @@ namespace MCppLink
 			return NcTreeStore.Parse(s);
 		}
 
+		/// <summary>
+		/// Reads a typed value into d: a number with ',' or '.' as decimal mark, or a formula of
+		/// such numbers with + - * / and brackets (the building wizard writes "M1+M2" with the
+		/// measures put in). False, and d unchanged, when the text is no such value.
+		/// </summary>
+		public bool StringToDouble(string s, DoubleW d)
+		{
+			string t = (s ?? "").Replace(" ", "").Replace(',', '.');
+			int pos = 0;
+			double v;
+			if (!Sum(t, ref pos, out v) || pos != t.Length || double.IsInfinity(v) || double.IsNaN(v))
+				return false;
+			d.dVal = v;
+			return true;
+		}
+
+		private static bool Sum(string t, ref int pos, out double v)
+		{
+			if (!Product(t, ref pos, out v)) return false;
+			while (pos < t.Length && (t[pos] == '+' || t[pos] == '-'))
+			{
+				char op = t[pos++];
+				double r;
+				if (!Product(t, ref pos, out r)) return false;
+				v = op == '+' ? v + r : v - r;
+			}
+			return true;
+		}
+
+		private static bool Product(string t, ref int pos, out double v)
+		{
+			if (!Factor(t, ref pos, out v)) return false;
+			while (pos < t.Length && (t[pos] == '*' || t[pos] == '/'))
+			{
+				char op = t[pos++];
+				double r;
+				if (!Factor(t, ref pos, out r)) return false;
+				v = op == '*' ? v * r : v / r;
+			}
+			return true;
+		}
+
+		private static bool Factor(string t, ref int pos, out double v)
+		{
+			v = 0;
+			if (pos < t.Length && (t[pos] == '-' || t[pos] == '+'))
+			{
+				bool neg = t[pos++] == '-';
+				if (!Factor(t, ref pos, out v)) return false;
+				if (neg) v = -v;
+				return true;
+			}
+			if (pos < t.Length && t[pos] == '(')
+			{
+				pos++;
+				if (!Sum(t, ref pos, out v) || pos >= t.Length || t[pos] != ')') return false;
+				pos++;
+				return true;
+			}
+			int start = pos;
+			while (pos < t.Length && (char.IsDigit(t[pos]) || t[pos] == '.')) pos++;
+			return double.TryParse(t.Substring(start, pos - start), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out v);
+		}
+
 		private void DisposeManaged()
 		{
 		}

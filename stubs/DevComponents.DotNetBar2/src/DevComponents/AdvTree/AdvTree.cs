@@ -31,6 +31,8 @@ namespace DevComponents.AdvTree
         /// </summary>
         public event AdvTreeNodeEventHandler AfterNodeSelect;
         public event AdvTreeNodeCancelEventHandler BeforeNodeSelect;
+        public new event AdvTreeNodeEventHandler AfterExpand;
+        public event EventHandler SelectionChanged;
         public event EventHandler SelectedIndexChanged;
         public event TreeDragDropEventHandler BeforeNodeDrop;
         public event TreeDragDropEventHandler AfterNodeDrop;
@@ -44,6 +46,11 @@ namespace DevComponents.AdvTree
         {
             get { return new NodeCollection(base.Nodes); }
         }
+
+        /// <summary>
+        /// The node under the mouse pointer, or null.
+        /// </summary>
+        public Node MouseOverNode { get; private set; }
 
         public new Node SelectedNode
         {
@@ -64,6 +71,25 @@ namespace DevComponents.AdvTree
             base.OnAfterSelect(e);
             AfterNodeSelect?.Invoke(this, new AdvTreeNodeEventArgs(GetAction(e.Action), e.Node as Node));
             SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        protected override void OnAfterExpand(TreeViewEventArgs e)
+        {
+            base.OnAfterExpand(e);
+            AfterExpand?.Invoke(this, new AdvTreeNodeEventArgs(eTreeAction.Expand, e.Node as Node));
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            MouseOverNode = GetNodeAt(e.Location) as Node;
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+            MouseOverNode = null;
         }
 
         protected override void OnItemDrag(ItemDragEventArgs e)

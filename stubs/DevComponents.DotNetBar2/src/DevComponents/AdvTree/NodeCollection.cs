@@ -1,5 +1,6 @@
 // Stand-in for DevComponents AdvTree's NodeCollection: the child nodes of a tree or node, kept
 // in the Windows Forms TreeNodeCollection they wrap.
+using System;
 using System.Collections;
 using System.Windows.Forms;
 
@@ -62,6 +63,20 @@ namespace DevComponents.AdvTree
         public void Clear()
         {
             mNodes.Clear();
+        }
+
+        /// <summary>
+        /// Sorts the nodes and, below them, their child nodes by their text.
+        /// </summary>
+        public void Sort()
+        {
+            Node[] nodes = new Node[Count];
+            mNodes.CopyTo(nodes, 0);
+            Array.Sort(nodes, (a, b) => string.Compare(a.Text, b.Text));
+            mNodes.Clear();
+            mNodes.AddRange(nodes);
+            foreach (Node node in nodes)
+                node.Nodes.Sort();
         }
 
         public IEnumerator GetEnumerator()

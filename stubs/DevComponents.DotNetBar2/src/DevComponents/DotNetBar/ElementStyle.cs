@@ -6,6 +6,15 @@ namespace DevComponents.DotNetBar
     {
         public string Name { get; set; }
         public System.Drawing.Color TextColor { get; set; }
+        public string Description { get; set; }
+        public System.Drawing.Color BackColor { get; set; }
+        public System.Drawing.Color BackColor2 { get; set; }
+        public System.Drawing.Color BorderColor { get; set; }
+        public eColorSchemePart BorderTopColorSchemePart { get; set; }
+        public int PaddingTop { get; set; }
+        public int PaddingBottom { get; set; }
+        public int PaddingLeft { get; set; }
+        public int PaddingRight { get; set; }
         public eCornerType CornerType { get; set; }
         public int CornerDiameter { get; set; }
         public string Class { get; set; } = "";

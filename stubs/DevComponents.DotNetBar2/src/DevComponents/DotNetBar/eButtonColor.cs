@@ -6,6 +6,7 @@ namespace DevComponents.DotNetBar
         OrangeWithBackground,
         Office2007WithBackground,
         BlueWithBackground,
-        Blue
+        Blue,
+        OfficeBlue
     }
 }

@@ -1,0 +1,23 @@
+// Stand-in for DevComponents DotNetBar's MessageBoxEx: shows the Windows Forms MessageBox.
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    public static class MessageBoxEx
+    {
+        public static DialogResult Show(string text)
+        {
+            return MessageBox.Show(text);
+        }
+
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons)
+        {
+            return MessageBox.Show(text, caption, buttons);
+        }
+
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return MessageBox.Show(text, caption, buttons, icon);
+        }
+    }
+}

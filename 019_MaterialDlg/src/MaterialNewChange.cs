@@ -1709,7 +1709,7 @@ namespace MaterialDlg
             bv3dcVorschau.BorderStyle = BorderStyle.Fixed3D;
             bv3dcVorschau.command = null;
             bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.texture;
-            bv3dcVorschau.IsCalledFromNemetschek = false;
+            bv3dcVorschau.IsCalledFromDormebex = false;
             bv3dcVorschau.Name = "bv3dcVorschau";
             bv3dcVorschau.objectOrigin = fXyz1;
             bv3dcVorschau.ShowContextMenu = true;

@@ -1,5 +1,4 @@
 using BeaverDll.Common;
-using BeaverDll.Geometry;
 using BeaverDll.View3D;
 using MaterialDlg;
 

@@ -16,11 +16,8 @@ using SeldeNia.HRBForms.Walls;
 using SeldeNia.HRBForms.Edit;
 using SeldeNia.HrbCommands.Create;
 using SeldeNia.HrbCommands.Edit;
-using HRBWndManager;
 using System.Collections.Specialized;
 using MaterialDlg;
-using SeldeNia.Nesting;
-using BeaverViewDll;
 
 namespace SeldeNia
 {

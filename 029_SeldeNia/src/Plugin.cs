@@ -97,8 +97,8 @@ namespace SeldeNia
                     }
                     if (mSounder.IsSoundAvailable(7001) || mSounder.IsSoundAvailable(7020))
                     {
-                        Raltalia.LogcabinApertureParam = SeldeNia.HrbWalls.LogcabinApertureParam.GetLogcabinParamFromString;
-                        Raltalia.LogcabinApertureParamString = SeldeNia.HrbWalls.LogcabinApertureParam.GetLogcabinApertureParamString;
+                        Raltalia.LogcabinApertureParam = SeldeNia.WelvorioWalls.LogcabinApertureParam.GetLogcabinParamFromString;
+                        Raltalia.LogcabinApertureParamString = SeldeNia.WelvorioWalls.LogcabinApertureParam.GetLogcabinApertureParamString;
                     }
                     return true;
                 }

@@ -133,6 +133,12 @@ internal partial class Module1
 		return new MCppLink.PolygonArrayW();
 	}
 
+	// The boolean difference of polygons: an empty result, which the callers take as "no difference".
+	internal static MCppLink.PolygonArrayW PolygonBoolDifference(MCppLink.PolygonW poly, MCppLink.PolygonArrayW cut, bool bHoles, double tol)
+	{
+		return new MCppLink.PolygonArrayW();
+	}
+
 	internal unsafe static CPoly* us(CPoly* b)
 	{
 		return (CPoly*)Module1.ZeroBlock(b, 8);

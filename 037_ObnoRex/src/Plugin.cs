@@ -507,7 +507,7 @@ namespace ObnoRex
                         ParameterW wy = tree.NODE_ParameterGet("WY");
                         ParameterW lx = tree.NODE_ParameterGet("LX");
                         t.Material = t.Name + "_" + wy.cVal + "_" + lx.cVal;
-                        t.mAttribs.Add(new TheAttributeInt("Bolzen", Units.Amount, 1));
+                        t.mAttribs.Add(new TheAttributeInt("Bolzen", Units.piece, 1));
                         t.CreateListedAttributes(atts);
                         bs.mTims.Add(t);
                         continue;
@@ -606,7 +606,7 @@ namespace ObnoRex
                                  area += cross.Length() * 0.5;
                              }
                              TheAttributeDouble ar = new TheAttributeDouble(
-                                 mResMan.GetString("brutto") + "windschiefe Dachfläche", Units.Area);
+                                 mResMan.GetString("Brutto") + "windschiefe Dachfläche", Units.area);
                              ar.Value = area * 0.0001;
                              t1.mAttribs.Add(ar);
                              bs.mTims.Add(t1);
@@ -676,7 +676,7 @@ namespace ObnoRex
                         if (!GetTimberMeasurement(memberID, out width, out height, out length)) continue;
 
                         TheAttributeDouble att1 = new TheAttributeDouble();
-                        att1.Unit = Units.Length;
+                        att1.Unit = Units.length;
                         att = GetAttribute(attributes, mResMan.GetString("AussenWand"));
                         if (att == null) continue;
                         att1.Value = length;
@@ -784,7 +784,7 @@ namespace ObnoRex
                 {
                     t.Material = mResMan.GetString("NULL");
                 }
-                t.mAttribs.Add(new TheAttributeInt(mResMan.GetString("Stk"), Units.Amount, 1));
+                t.mAttribs.Add(new TheAttributeInt(mResMan.GetString("Stk"), Units.piece, 1));
                 t.CreateListedAttributes(atts);
                 bs.mTims.Add(t);
             }
@@ -819,7 +819,7 @@ namespace ObnoRex
                 {
                     t.Material = t.Name;
                 }
-                t.mAttribs.Add(new TheAttributeInt(mResMan.GetString("Stk"), Units.Amount, 1));
+                t.mAttribs.Add(new TheAttributeInt(mResMan.GetString("Stk"), Units.piece, 1));
                 t.CreateListedAttributes(atts);
                 bs.mTims.Add(t);
             }
@@ -846,7 +846,7 @@ namespace ObnoRex
                 t.Typ = tree.NODE_GetMachineNumber();
                 GetAttributes(timID);
                 t.Material = t.Name;
-                t.mAttribs.Add(new TheAttributeInt(mResMan.GetString("Stk"), Units.Amount, 1));
+                t.mAttribs.Add(new TheAttributeInt(mResMan.GetString("Stk"), Units.piece, 1));
                 bs.mTims.Add(t);
             }
             catch (Exception ex)
@@ -883,9 +883,9 @@ namespace ObnoRex
                 // When the value at index 9 is positive, one piece is counted. Otherwise the count
                 // is parsed from index 1.
                 if (double.Parse(socket[9]) > 0)
-                    t.mAttribs.Add(new TheAttributeInt(mResMan.GetString("Stk"), Units.Amount, 1));
+                    t.mAttribs.Add(new TheAttributeInt(mResMan.GetString("Stk"), Units.piece, 1));
                 else
-                    t.mAttribs.Add(new TheAttributeInt(mResMan.GetString("Stk"), Units.Amount, int.Parse(socket[1])));
+                    t.mAttribs.Add(new TheAttributeInt(mResMan.GetString("Stk"), Units.piece, int.Parse(socket[1])));
 
                 bs.mTims.Add(t);
                 // Each 12001 child becomes a pipe entry. Its name is built from WY and HZ, and its
@@ -898,13 +898,13 @@ namespace ObnoRex
                         BaseTimber t1 = new BaseTimber();
                         t1.ID = plugIds.ItemVal(i);
                         t1.Layer = tree.NODE_GetLayerNumber();
-                        double lx = tree.NODE_ParameterGet(plugIds.ItemVal(i), "LX");
-                        double Wy = tree.NODE_ParameterGet(plugIds.ItemVal(i), "WY");
-                        double hz = tree.NODE_ParameterGet(plugIds.ItemVal(i), "HZ");
+                        double lx = tree.NODE_ParameterGet(plugIds.ItemVal(i), "LX").dVal;
+                        double Wy = tree.NODE_ParameterGet(plugIds.ItemVal(i), "WY").dVal;
+                        double hz = tree.NODE_ParameterGet(plugIds.ItemVal(i), "HZ").dVal;
                         t1.Name = mResMan.GetString("SocketPipe") + "_" + Wy + "/" + hz;
                         t1.Typ = tree.NODE_GetMachineNumber();
                         t1.Material = t1.Name;
-                        t1.mAttribs.Add(new TheAttributeDouble(mResMan.GetString("Length"), Units.Length, lx * 0.01));
+                        t1.mAttribs.Add(new TheAttributeDouble(mResMan.GetString("Length"), Units.length, lx * 0.01));
                         bs.mTims.Add(t1);
                     }
                 }
@@ -1025,35 +1025,35 @@ namespace ObnoRex
 
                 // Attribute names come from resources, so the project file carries localized
                 // names. The order here is the order in which they are written.
-                TheAttributeDouble att = new TheAttributeDouble(mResMan.GetString("OrtgangRechts"), Units.Length, roofEdgs.vergeRight);
+                TheAttributeDouble att = new TheAttributeDouble(mResMan.GetString("OrtgangRechts"), Units.length, roofEdgs.vergeRight);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("OrtgangLinks"), Units.Length, roofEdgs.vergeLeft);
+                att = new TheAttributeDouble(mResMan.GetString("OrtgangLinks"), Units.length, roofEdgs.vergeLeft);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("OrtgangSchraeg"), Units.Length, roofEdgs.vergeOblique);
+                att = new TheAttributeDouble(mResMan.GetString("OrtgangSchr"), Units.length, roofEdgs.vergeOblique);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("Trauflaenge"), Units.Length, roofEdgs.eaves);
+                att = new TheAttributeDouble(mResMan.GetString("Trauflaenge"), Units.length, roofEdgs.eaves);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("Firstlaenge"), Units.Length, roofEdgs.ridge);
+                att = new TheAttributeDouble(mResMan.GetString("Firstlaenge"), Units.length, roofEdgs.ridge);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("Gratlaenge"), Units.Length, roofEdgs.hip);
+                att = new TheAttributeDouble(mResMan.GetString("Gratlaenge"), Units.length, roofEdgs.hip);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("Kehllaenge"), Units.Length, roofEdgs.valley);
+                att = new TheAttributeDouble(mResMan.GetString("Kehllaenge"), Units.length, roofEdgs.valley);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("Aufschiebunglaenge"), Units.Length, roofEdgs.suspens);
+                att = new TheAttributeDouble(mResMan.GetString("Aufschiebunglaenge"), Units.length, roofEdgs.suspens);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("Dachbruchlaenge"), Units.Length, roofEdgs.roofBreak);
+                att = new TheAttributeDouble(mResMan.GetString("Dachbruchlaenge"), Units.length, roofEdgs.roofBreak);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("GratKehllaenge"), Units.Length, roofEdgs.hip + roofEdgs.valley);
+                att = new TheAttributeDouble(mResMan.GetString("GratKehllaenge"), Units.length, roofEdgs.hip + roofEdgs.valley);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("Wandanschluss"), Units.Length, roofEdgs.wallJoint);
+                att = new TheAttributeDouble(mResMan.GetString("Wandanschluss"), Units.length, roofEdgs.wallJoint);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("Dachlattungslaenge"), Units.Length, batLen);
+                att = new TheAttributeDouble(mResMan.GetString("Dachlattungslaenge"), Units.length, batLen);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("Konterlattungslaenge"), Units.Length, conterBatLen);
+                att = new TheAttributeDouble(mResMan.GetString("Konterlattungslaenge"), Units.length, conterBatLen);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("Sichtschalungslaenge"), Units.Length, claddingLen);
+                att = new TheAttributeDouble(mResMan.GetString("Sichtschalungslaenge"), Units.length, claddingLen);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("SichtDachStuhlSchalungslaenge"), Units.Length, sightCladdingLen);
+                att = new TheAttributeDouble(mResMan.GetString("SichtDachStuhlSchalungslaenge"), Units.length, sightCladdingLen);
                 bs.mAttribs.Add(att);
 
                 return true;
@@ -1278,7 +1278,7 @@ namespace ObnoRex
                 {
                     if (!SetWindowDoorMaterialString(t)) 
                         t.Material = mResMan.GetString("Fenster");
-                    t.mAttribs.Add(new TheAttributeInt(mResMan.GetString("Stk"), Units.Amount, 1));
+                    t.mAttribs.Add(new TheAttributeInt(mResMan.GetString("Stk"), Units.piece, 1));
                     t.CreateAttributesWallAperture(thk, 0.0, poly, atts, null, GetFaceNameFromMachine(t.Typ), this);
                     return true;
                 }
@@ -1286,14 +1286,14 @@ namespace ObnoRex
                 {
                     if (!SetWindowDoorMaterialString(t))
                         t.Material = mResMan.GetString("Tuer");
-                    t.mAttribs.Add(new TheAttributeInt(mResMan.GetString("Stk"), Units.Amount, 1));
+                    t.mAttribs.Add(new TheAttributeInt(mResMan.GetString("Stk"), Units.piece, 1));
                     t.CreateAttributesWallAperture(thk, 0.0, poly, atts, null, GetFaceNameFromMachine(t.Typ), this);
                     return true;
                 }
 
                 // Roof faces replace the material with a fixed resource name, so all roof faces of
                 // one kind share one material entry.
-                if (t.Typ == 80469) t.Material = mResMan.GetString("Sichtdachstuhlflaeche");
+                if (t.Typ == 80469) t.Material = mResMan.GetString("sichtdachstuhlflaeche");
                 else if (t.Typ > 80399 && t.Typ < 80450) t.Material = mResMan.GetString("Dachflaeche");
                 t.CreateAttributesPolygon(thk, minArea, poly, windowDoors, atts, null, GetFaceNameFromMachine(t.Typ), this, insulArea);
                 return true;
@@ -1369,7 +1369,7 @@ namespace ObnoRex
                 // This replaces the material set above in every case. Members that are neither
                 // roof nor visible roof structure get NULL.
                 if (t.Typ == 80469) t.Material = mResMan.GetString("Sichtdachstuhlflaeche_RUND");
-                else if (t.Typ > 80399 && t.Typ < 80450) t.Material = mResMan.GetString("Dachfläche_RUND");
+                else if (t.Typ > 80399 && t.Typ < 80450) t.Material = mResMan.GetString("Dachflaeche_RUND");
                 else t.Material = mResMan.GetString("NULL");
 
                 t.CreateAttributesTetra(tetra, atts, null, GetFaceNameFromMachine(t.Typ), this);

@@ -5,7 +5,6 @@ using System.Text;
 using System.Xml.Serialization;
 using System.IO;
 using BeaverDll.Common;
-using BeaverDll.DataBase;
 using MCppLink;
 
 namespace ObnoRex
@@ -155,7 +154,7 @@ namespace ObnoRex
                 {
                     TheAttribute newAtt;
                     // dies ist ein STRING!
-                    if (att.iUnit == (int)Units.Text)
+                    if (att.iUnit == (int)Units.text)
                     {
                         newAtt = new TheAttributeString(att.cName, (Units)att.iUnit, att.cVal);
                     }
@@ -208,11 +207,11 @@ namespace ObnoRex
             {
                 double vol = width * height;
 
-                TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("VolZim"), (Units)Units.Volume);
+                TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("VolZim"), (Units)Units.volume);
                 newAtt.Value = vol * len;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesLZim"), (Units)Units.Length);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesLZim"), (Units)Units.length);
                 newAtt.Value = len;
                 mAttribs.Add(newAtt);
 
@@ -221,57 +220,57 @@ namespace ObnoRex
                 // CreateAttributesMakro, so all three must be changed together.
                 if (Typ == 10007)
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SchiLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SchiLaeng"), (Units)Units.length);
                 }
                 else
                     if (Typ == 10008)
                     {
-                        newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("PfettLaeng"), (Units)Units.Length);
+                        newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("PfettLaeng"), (Units)Units.length);
                     }
                     else
                         if ((Typ == 10010) || (Typ == 10024) || (Typ == 10025))
                         {
-                            newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("ZangLaeng"), (Units)Units.Length);
+                            newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("ZangLaeng"), (Units)Units.length);
                         }
                         else
                             if ((Typ == 10006) || (Typ == 10026) || (Typ == 10027))
                             {
-                                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SparrLaeng"), (Units)Units.Length);
+                                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SparrLaeng"), (Units)Units.length);
                             }
                             else
                                 if ((Typ == 10121) || (Typ == 10124) || (Typ == 10131))
                                 {
-                                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("StaeLaeng"), (Units)Units.Length);
+                                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("StaeLaeng"), (Units)Units.length);
                                 }
                                 else if ((Typ == 10123) || (Typ == 10122))
                                 {
-                                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SchweRaeLaeng"), (Units)Units.Length);
+                                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SchweRaeLaeng"), (Units)Units.length);
                                 }
                                 else
                                     if ((Typ == 10130) || (Typ == 10125))
                                     {
-                                        newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("BruLaeng"), (Units)Units.Length);
+                                        newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("BruLaeng"), (Units)Units.length);
                                     }
                                     else
                                     {
-                                        newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SonstLaeng"), (Units)Units.Length);
+                                        newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SonstLaeng"), (Units)Units.length);
                                     }
 
 
                 newAtt.Value = len;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesBaLaeng"), (Units)Units.Length);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesBaLaeng"), (Units)Units.length);
                 newAtt.Value = len;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("VolumenSaegewerk"), (Units)Units.Volume);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("VolumenSaegewerk"), (Units)Units.volume);
                 // The sawmill figures add a fixed 0.1 to the length. Example: 0.1 x 0.2 x 5 gives
                 // 0.1 m³ net and 0.102 m³ for the sawmill.
                 newAtt.Value = vol * (len + 0.1);
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesamtlaengeSaegewerk"), (Units)Units.Length);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesamtlaengeSaegewerk"), (Units)Units.length);
                 newAtt.Value = len + 0.1;
                 mAttribs.Add(newAtt);
 
@@ -294,15 +293,15 @@ namespace ObnoRex
                 // The plate area uses len and height, while width acts as thickness. The volume
                 // adds 0.1 to the thickness, not to the length.
                 double flaeche = len * height;
-                TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("PlattLaenge"), (Units)Units.Length);
+                TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("PlattLaenge"), (Units)Units.length);
                 newAtt.Value = len;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("PlattFl"), (Units)Units.Area);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("PlattFl"), (Units)Units.area);
                 newAtt.Value = flaeche;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("PlattVol"), (Units)Units.Volume);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("PlattVol"), (Units)Units.volume);
                 newAtt.Value = flaeche * (width + 0.1);
                 mAttribs.Add(newAtt);
 
@@ -378,15 +377,15 @@ namespace ObnoRex
                 flaecheNetto += (flaecheNetto / 100.0) * percentAddition;
                 flaecheBrutto += (flaecheBrutto / 100.0) * percentAddition;
 
-                TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("Netto") + faceName, (Units)Units.Area);
+                TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("Netto") + faceName, (Units)Units.area);
                 newAtt.Value = flaecheNetto;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("Brutto") + faceName, (Units)Units.Area);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("Brutto") + faceName, (Units)Units.area);
                 newAtt.Value = flaecheBrutto;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("Umfang") + faceName, (Units)Units.Length);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("Umfang") + faceName, (Units)Units.length);
                 newAtt.Value = umfang;
                 mAttribs.Add(newAtt);
 
@@ -413,11 +412,11 @@ namespace ObnoRex
                 // polygon's point order decides which side is measured. The polygon needs at least
                 // three points.
                 double brue = GetEdgeLength(poly.Item(1), poly.Item(2));
-                TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("Brue"), (Units)Units.Length);
+                TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("Brue"), (Units)Units.length);
                 newAtt.Value = brue * 0.01;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("Laibung"), (Units)Units.Length);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("Laibung"), (Units)Units.length);
                 // The reveal is the full 3D outline minus that one width edge. Example: a 100 x
                 // 200 opening has a perimeter of 600, and 600 - 100 = 500 gives 5 m.
                 newAtt.Value = (ComputePerimeter3D(poly) - brue) * 0.01;
@@ -495,11 +494,11 @@ namespace ObnoRex
                 brutto *= 0.0001;  // ! we need m² for output
                 umfang *= 0.01; // ! we need m for output
 
-                TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("Brutto") + faceName, (Units)Units.Area);
+                TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("Brutto") + faceName, (Units)Units.area);
                 newAtt.Value = brutto;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("Umfang") + faceName, (Units)Units.Length);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("Umfang") + faceName, (Units)Units.length);
                 newAtt.Value = umfang;
                 mAttribs.Add(newAtt);
 
@@ -519,65 +518,65 @@ namespace ObnoRex
             {
                 double vol = width * height;
 
-                TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("VolZim"), (Units)Units.Volume);
+                TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("VolZim"), (Units)Units.volume);
                 newAtt.Value = vol * len;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesLZim"), (Units)Units.Length);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesLZim"), (Units)Units.length);
                 newAtt.Value = len;
                 mAttribs.Add(newAtt);
 
                 if (Typ == 10007)
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SchiLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SchiLaeng"), (Units)Units.length);
                 }
                 else
                     if (Typ == 10008)
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("PfettLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("PfettLaeng"), (Units)Units.length);
                 }
                 else
                         if ((Typ == 10010) || (Typ == 10024) || (Typ == 10025))
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("ZangLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("ZangLaeng"), (Units)Units.length);
                 }
                 else
                             if ((Typ == 10006) || (Typ == 10026) || (Typ == 10027))
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SparrLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SparrLaeng"), (Units)Units.length);
                 }
                 else
                                 if ((Typ == 10121) || (Typ == 10124) || (Typ == 10131))
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("StaeLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("StaeLaeng"), (Units)Units.length);
                 }
                 else if ((Typ == 10123) || (Typ == 10122))
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SchweRaeLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SchweRaeLaeng"), (Units)Units.length);
                 }
                 else
                                     if ((Typ == 10130) || (Typ == 10125))
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("BruLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("BruLaeng"), (Units)Units.length);
                 }
                 else
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SonstLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SonstLaeng"), (Units)Units.length);
                 }
 
 
                 newAtt.Value = len;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesBaLaeng"), (Units)Units.Length);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesBaLaeng"), (Units)Units.length);
                 newAtt.Value = len;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("VolumenSaegewerk"), (Units)Units.Volume);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("VolumenSaegewerk"), (Units)Units.volume);
                 newAtt.Value = vol * (len + 0.1);
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesamtlaengeSaegewerk"), (Units)Units.Length);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesamtlaengeSaegewerk"), (Units)Units.length);
                 newAtt.Value = len + 0.1;
                 mAttribs.Add(newAtt);
 
@@ -597,65 +596,65 @@ namespace ObnoRex
             {
                 double vol = width * height;
 
-                TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("VolZim"), (Units)Units.Volume);
+                TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("VolZim"), (Units)Units.volume);
                 newAtt.Value = vol * len;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesLZim"), (Units)Units.Length);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesLZim"), (Units)Units.length);
                 newAtt.Value = len;
                 mAttribs.Add(newAtt);
 
                 if (Typ == 10007)
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SchiLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SchiLaeng"), (Units)Units.length);
                 }
                 else
                     if (Typ == 10008)
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("PfettLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("PfettLaeng"), (Units)Units.length);
                 }
                 else
                         if ((Typ == 10010) || (Typ == 10024) || (Typ == 10025))
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("ZangLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("ZangLaeng"), (Units)Units.length);
                 }
                 else
                             if ((Typ == 10006) || (Typ == 10026) || (Typ == 10027))
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SparrLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SparrLaeng"), (Units)Units.length);
                 }
                 else
                                 if ((Typ == 10121) || (Typ == 10124) || (Typ == 10131))
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("StaeLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("StaeLaeng"), (Units)Units.length);
                 }
                 else if ((Typ == 10123) || (Typ == 10122))
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SchweRaeLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SchweRaeLaeng"), (Units)Units.length);
                 }
                 else
                                     if ((Typ == 10130) || (Typ == 10125))
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("BruLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("BruLaeng"), (Units)Units.length);
                 }
                 else
                 {
-                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SonstLaeng"), (Units)Units.Length);
+                    newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("SonstLaeng"), (Units)Units.length);
                 }
 
 
                 newAtt.Value = len;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesBaLaeng"), (Units)Units.Length);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesBaLaeng"), (Units)Units.length);
                 newAtt.Value = len;
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("VolumenSaegewerk"), (Units)Units.Volume);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("VolumenSaegewerk"), (Units)Units.volume);
                 newAtt.Value = vol * (len + 0.1);
                 mAttribs.Add(newAtt);
 
-                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesamtlaengeSaegewerk"), (Units)Units.Length);
+                newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("GesamtlaengeSaegewerk"), (Units)Units.length);
                 newAtt.Value = len + 0.1;
                 mAttribs.Add(newAtt);
 

@@ -9,6 +9,7 @@ using System.ComponentModel;
 using DevComponents.DotNetBar;
 using BeaverRes;
 using XmlSerialization2011;
+using MakroInterface.MakroSupport;
 
 namespace MakroInterface
 {
@@ -248,7 +249,7 @@ namespace MakroInterface
                         pa = tbData.Text;
                     else
                         pa = mPath;
-                    Transformator t = new Transformator();
+                    Transformator t = MakroAdministrateDlg.mTransformator;
                     // info_1 must be numeric here, otherwise int.Parse throws and the method logs
                     // the error and returns null.
                     if (t.Transformat(int.Parse(mD.VERSION.info_1), 2011, pa))

@@ -2,7 +2,7 @@ using System;
 using System.CodeDom.Compiler;
 using System.Xml.Serialization;
 
-namespace XMLSerializationHowTo
+namespace XmlSerialization2011
 {
 	[Serializable]
 	[GeneratedCode("xsd", "2.0.50727.3038")]

@@ -1,4 +1,4 @@
-namespace XMLSerializationHowTo;
+namespace XmlSerialization2011;
 
 using System;
 using System.CodeDom.Compiler;

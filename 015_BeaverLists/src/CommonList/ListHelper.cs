@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 
 using C1.Win.C1FlexGrid;
-using BeaverLists.DataSets.Timbers;
+using static BeaverLists.DataSets.Timbers;
 using MCppLink;
 using BeaverDll.Common;
-using BeaverDll.XmlRoof;
 using System.Windows.Forms;
 
 namespace BeaverLists.CommonList

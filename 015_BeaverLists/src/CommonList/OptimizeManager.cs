@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using BeaverLists;
 using BeaverLists.Starting;
 using BeaverDll.Common;
-using BeaverLists.PrintListClasses;
 using MCppLink;
 using MaterialDlg;
 

@@ -1,5 +1,5 @@
 using System;
-using BeaverLists.DataSets.Timbers;
+using static BeaverLists.DataSets.Timbers;
 
 namespace BeaverLists.CommonList
 {

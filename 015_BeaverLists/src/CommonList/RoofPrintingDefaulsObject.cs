@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using BeaverDll;
-using BeaverDll.ModForButton;
 
 namespace BeaverLists.CommonList
 {

@@ -2,7 +2,6 @@ using System;
 using MCppLink;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
-using BeaverDll.View3D.Common;
 namespace BeaverLists.CommonList
 {
 	/// <summary>

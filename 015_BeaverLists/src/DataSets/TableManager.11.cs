@@ -3,7 +3,7 @@ using MCppLink;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using Timbers;
+using static BeaverLists.DataSets.Timbers;
 using BeaverLists.Starting;
 using BeaverLists.CommonList;
 

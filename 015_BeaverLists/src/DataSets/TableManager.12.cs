@@ -2,38 +2,23 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Timbers.Database;
-using static BeaverLists.Options.ConfigFileData;
 using VelveRix;
 using BeaverDll.Common;
-using PointDouble = VelveRix.Testi.PointDouble;
-using static VelveRix.IHrbWall;
+using VelveRix.IHrbWall;
 using BeaverDll;
 using BeaverLists.Printing;
-using static BeaverLists.Database.Queries;
-using static BeaverLists.Database.Utils;
-using static BeaverDll.Utils;
-using Settings;
-using static BeaverLists.Utilities;
-using static VelveRix.Json;
 using BeaverLists.Starting;
-using VelveRix.Collider;
 using DevComponents.DotNetBar;
 using MCppLink;
-using VelveRix.GuidePoints;
-using BeaverLists.Education;
 using System.Linq.Expressions;
 using static System.Windows.Forms.ListViewItem;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Policy;
-using BeaverDll.APWebMakers;
 
 namespace BeaverLists.DataSets
 {
-    public class TableManager
+    public partial class TableManager
     {
-        private Starting.TreeManager mTreeMan;
-        private ListProjekt mProject;
 
         #region Опенки
 

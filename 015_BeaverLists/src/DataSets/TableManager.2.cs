@@ -8,10 +8,7 @@ using BeaverLists.CommonList;
 using BeaverLists.Starting;
 
 using BeaverDll.Common;
-using BeaverDll.Enumerations;
 using BeaverDll.Sounds;
-using BeaverLists.DataSets.DataTablesLists;
-using BeaverLists.Signs;
 using MCppLink;
 
 namespace BeaverLists.DataSets

@@ -4,16 +4,13 @@ using System.Data.OleDb;
 using System.Linq;
 
 using BeaverLists.CommonList;
-using BeaverLists.LayerLists;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
 using BeaverLists.Starting;
-using BeaverLists.Dach;
 using MCppLink;
-using VelveRix.ElementAPI;
 using VelveRix.IHrbWall;
-using Timbers;
+using static BeaverLists.DataSets.Timbers;
 using System.Drawing;
 using VelveRix;
 namespace BeaverLists.DataSets

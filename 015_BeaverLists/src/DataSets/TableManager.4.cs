@@ -7,13 +7,9 @@ using System.Drawing.Imaging;
 
 using MCppLink;
 using BeaverDll.Common;
-using BeaverDll.DataRelat;
-using BeaverDll.Design;
 
 
-using BeaverLists.Jobs;
 using BeaverLists.Starting;
-using BeaverLists.ClassList;
 using BeaverLists.CommonList;
 
 namespace BeaverLists.DataSets

@@ -5,10 +5,7 @@ using MCppLink;
 using System.Windows.Forms;
 using BeaverDll.Common;
 using BeaverLists.CommonList;
-using BeaverLists.ProjectStartingHelper;
-using BeaverLists.DrawList;
-using BeaverLists.EditDataGrid;
-using Timbers;
+using static BeaverLists.DataSets.Timbers;
 using BeaverLists.Starting;
 
 namespace BeaverLists.DataSets

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using BeaverDll.Common;
 using BeaverLists.Starting;
 using MCppLink;
-using Timbers;
+using static BeaverLists.DataSets.Timbers;
 
 namespace BeaverLists.DataSets {
     public partial class TableManager {

@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Timbers;
+using static BeaverLists.DataSets.Timbers;
 
 namespace BeaverLists.DataSets
 {

@@ -1,8 +1,6 @@
 using BeaverDll.Common;
 using C1.C1PrintDocument;
 using C1.Win.C1FlexGrid;
-using VelveRix.IVFlexGridDotNetIV;
-using VelveRix.RaltaliaBaseForms;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -11,9 +9,7 @@ using System.Windows.Forms;
 
 using Microsoft.Office.Interop.Excel;
 using OfficeOpenXml;
-using MCppLink.cLog;
 using BeaverLists.Starting;
-using VelveRix.Sonstiges;
 
 namespace BeaverLists.ListExports
 {

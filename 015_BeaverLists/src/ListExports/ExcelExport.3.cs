@@ -2,16 +2,12 @@ using System;
 using System.Collections.Generic;
 
 using BeaverDll.Common;
-using BeaverDll.Calculation;
 using BeaverLists.CommonList;
 using BeaverLists.Starting;
 using C1.Win.C1FlexGrid;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using System.Drawing;
-using Beaver;
-using mcpp.array;
-using mcpp.dxf;
 using System.Linq;
 using Microsoft.Office.Interop.Excel;
 using static System.Net.Mime.MediaTypeNames;

@@ -6,8 +6,7 @@ using BeaverLists.CommonList;
 using BeaverLists.Starting;
 using BeaverLists.Bases;
 using BeaverLists.DataSets;
-using BeaverLists.DataSets.Timbers;
-using CommonBase;
+using static BeaverLists.DataSets.Timbers;
 
 namespace BeaverLists.ListExports
 {

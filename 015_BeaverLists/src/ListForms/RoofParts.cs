@@ -10,8 +10,7 @@ using BeaverLists.Starting;
 using BeaverLists.DataSets;
 using BeaverLists.CommonList;
 using BeaverLists.ListRender;
-using BeaverLists.DataSets.Timbers;
-using BeaverLists.DataSets.ListTableAdapters;
+using static BeaverLists.DataSets.Timbers;
 
 namespace BeaverLists.ListForms
 {

@@ -4,9 +4,8 @@ using BeaverLists.CommonList;
 using System.Collections.Generic;
 using BeaverLists.DataSets;
 using C1.Win.C1FlexGrid.Util;
-using BeaverLists.DataSets.Timbers;
+using static BeaverLists.DataSets.Timbers;
 using BeaverDll.Common;
-using BeaverDll.POCO;
 using System.Windows.Forms;
 using System.Drawing;
 

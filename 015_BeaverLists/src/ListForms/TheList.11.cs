@@ -9,16 +9,14 @@ using MCppLink;
 
 using BeaverDll.Common;
 
-using BeaverLists.DataSets.Timbers;
+using static BeaverLists.DataSets.Timbers;
 using BeaverLists.CommonList;
-using BeaverLists.MaterialClasses;
 using BeaverLists.Starting;
 
 namespace BeaverLists.ListForms
 {
-    public class TheList : BaseList
+    public partial class TheList : BaseList
     {
-        private C1FlexGrid mC1FlexGrid;
         
         /// <summary>
         /// Zeilen der Gleichspalte des Grids installieren

@@ -8,8 +8,6 @@ using BeaverLists.CommonList;
 
 using BeaverDll.Common;
 using BeaverDll;
-using BeaverDll.Material;
-using BeaverDll.CPort;
 
 using C1.Win.C1FlexGrid;
 using System.Diagnostics.Eventing.Reader;

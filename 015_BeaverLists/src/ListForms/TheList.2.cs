@@ -8,9 +8,7 @@ using C1.C1PrintDocument;
 using C1.C1PrintDocument.Grid;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
-using MCppStringManage;
 using BeaverLists.CommonList;
-using BeaverLists.ProjData;
 using BeaverLists.Printing;
 using BeaverDll;
 

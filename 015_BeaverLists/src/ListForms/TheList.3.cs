@@ -1,4 +1,3 @@
-using CommonInterfaces;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -21,10 +20,9 @@ using MaterialDlg;
 
 namespace BeaverLists.ListForms
 {
-    public class TheList : BaseList
+    public partial class TheList : BaseList
     {
 
-        C1.Win.C1FlexGrid.C1FlexGrid mC1FlexGrid;
 
         /// <summary>
         /// Each grid row below the fixed rows becomes its own printed block, in grid order. Returns

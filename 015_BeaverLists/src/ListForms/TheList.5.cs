@@ -1,24 +1,15 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using velveRix.Base;
 using BeaverLists.CommonList;
-using BeaverDll.ProjManager;
 using BeaverDll.Common;
-using BeaverTables.Tables;
 using System.Linq;
 using C1.Win.C1FlexGrid;
-using BeaverTables.PartsOpti;
 using System.Collections.Generic;
 using C1.Win.C1FlexGrid.Util;
 using System.Drawing;
 using static C1.Win.C1FlexGrid.Util.FlexCellFinder;
-using BeaverLists.XmlParts;
-using BeaverDll.ProjParts;
-using BeaverDll.Components;
-using static BeaverDll.Common.APIManager;
 using System.Linq.Expressions;
-using BeaverLists.PdfHandling;
 
 namespace BeaverLists.ListForms
 {

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using BeaverDll.DataMan;
 
-using BeaverLists.DataSets.Timbers;
+using static BeaverLists.DataSets.Timbers;
 using BeaverLists.CommonList;
 
 using BeaverLists.DataSets;

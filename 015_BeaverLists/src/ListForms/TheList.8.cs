@@ -7,8 +7,7 @@ using C1.Win.C1FlexGrid.Util;
 using BeaverDll.Common;
 using BeaverLists.CommonList;
 using BeaverLists.DataSets;
-using BeaverLists.ListPrint;
-using BeaverLists.DataSets.Timbers;
+using static BeaverLists.DataSets.Timbers;
 using DevComponents.DotNetBar;
 
 namespace BeaverLists.ListForms

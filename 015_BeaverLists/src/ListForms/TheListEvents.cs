@@ -4,13 +4,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using C1.Win.C1FlexGrid;
 
-using BeaverLists.Properties;
 using ListForms = BeaverLists.ListForms;
-using GemsCommonLib;
-using GemsCommonLib.Characteristics.Shapes;
-using GemsCommonLib.Characteristics.Shapes.Interfaces;
-using GemsCommonLib.Characteristics.Factories;
-using CommonConstants = GemsCommonLib.Characteristics.Factories.CommonConstants;
 
 namespace BeaverLists.ListForms
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using BeaverDll.BabylonStrings;
 using BeaverDll.Common;
 using BeaverLists.CommonList;
 

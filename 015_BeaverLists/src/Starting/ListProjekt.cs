@@ -9,7 +9,6 @@ using MCppLink;
 using BeaverLists.Bases;
 using VelveRix;
 using BeaverDll.Common;
-using BeaverLists.InsideOutF;
 
 
 namespace BeaverLists.Starting

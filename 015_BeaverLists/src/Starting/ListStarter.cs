@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using VelveRix;
-using BeaverLists.Raltalia.RaltaliaDataProv;
 
 using MCppLink;
 using DLG = System.Windows.Forms;

@@ -2,6 +2,7 @@ using BeaverDll;
 using BeaverDll.Common;
 using BeaverLists.CommonList;
 using VelveRix;
+using IHrbWall = VelveRix.IHrbWall;
 using System;
 using System.Collections.Generic;
 using System.Linq;

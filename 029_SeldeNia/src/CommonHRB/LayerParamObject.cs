@@ -8,6 +8,7 @@ using System.Text;
 using SeldeNia.HRBDefaults;
 using MCppLink;
 using SeldeNia.HrbWalls;
+using SeldeNia.WelvorioWalls;
 namespace SeldeNia.CommonHRB
 {
     /// <summary>

@@ -12,6 +12,7 @@ using BC = BeaverDll.Common;
 using System.Windows.Forms;
 
 using SeldeNia.HrbWalls;
+using IHrbWall = VelveRix.IHrbWall;
 
 namespace SeldeNia.CommonHRB
 {
@@ -2070,11 +2071,11 @@ namespace SeldeNia.CommonHRB
 
 					if (doorCol != null && doorCol.Count > 0)
 					{
-						HrbCommands.Create.CmdCreateDoor drCr = null;
+						WelvorioCommands.Create.CmdCreateDoor drCr = null;
 						if (!IsCalledFromNemetschek)
-							drCr = new HrbCommands.Create.CmdCreateDoor(mPlug, false);
+							drCr = new WelvorioCommands.Create.CmdCreateDoor(mPlug, false);
 						else
-							drCr = new HrbCommands.Create.CmdCreateDoor(IsCalledFromNemetschek, mPlug, tree);
+							drCr = new WelvorioCommands.Create.CmdCreateDoor(IsCalledFromNemetschek, mPlug, tree);
 
 						drCr.mDoorCol = doorCol;
 						drCr.mTimberFinder = this;
@@ -2087,11 +2088,11 @@ namespace SeldeNia.CommonHRB
 				else if (doorCol != null && doorCol.Count > 0)
 				{
 					isApertureInWall = true;
-					HrbCommands.Create.CmdCreateDoor cr = null;
+					WelvorioCommands.Create.CmdCreateDoor cr = null;
 					if (!IsCalledFromNemetschek)
-						cr = new HrbCommands.Create.CmdCreateDoor(mPlug, false);
+						cr = new WelvorioCommands.Create.CmdCreateDoor(mPlug, false);
 					else
-						cr = new HrbCommands.Create.CmdCreateDoor(IsCalledFromNemetschek, mPlug, tree);
+						cr = new WelvorioCommands.Create.CmdCreateDoor(IsCalledFromNemetschek, mPlug, tree);
 
 					cr.mDoorCol = doorCol;
 					cr.mTimberFinder = this;

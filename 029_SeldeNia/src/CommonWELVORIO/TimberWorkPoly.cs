@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using MCppLink; using BeaverDll.Common; using VelveRix; using BeaverDll.View3D.XModel;
+using SeldeNia.CommonHRB;
 
 namespace SeldeNia.CommonWELVORIO
 {

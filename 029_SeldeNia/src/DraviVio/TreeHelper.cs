@@ -4,6 +4,7 @@ using MCppLink;
 using BeaverDll;
 using BeaverDll.Common;
 using VelveRix;
+using IHrbWall = VelveRix.IHrbWall;
 
 namespace SeldeNia.DraviVio
 {

@@ -2,12 +2,11 @@ using System;
 using System.IO;
 using System.Xml;
 using BeaverDll.Common;
-using BeaverDll.TDialogs;
 using VelveRix;
 using SeldeNia.HrbWalls;
 using SeldeNia.CommonHRB;
-using SeldeNia.HRBDialogs;
 using DevComponents.AdvTree;
+using IHrbWall = VelveRix.IHrbWall;
 
 namespace SeldeNia.HRBDefaults
 {

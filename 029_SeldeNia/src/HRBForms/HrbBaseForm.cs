@@ -8,8 +8,6 @@ using MCppLink;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using VelveRix;
-using SeldeNia.HrbRoofs;
-using SeldeNia.HrbBoxes;
 using DevComponents.DotNetBar;
 using BeaverView3DCrtl;
 using MaterialDlg;

@@ -10,7 +10,6 @@ using SeldeNia.HrbWalls;
 using SeldeNia.HrbCommands;
 using SeldeNia.HrbCommands.Create;
 using SeldeNia.HrbCommands.Edit;
-using SeldeNia.HrbCommands.Del;
 using BeaverDll.Common;
 
 namespace SeldeNia.HrbButtons

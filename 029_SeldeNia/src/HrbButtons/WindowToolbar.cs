@@ -110,7 +110,7 @@ namespace SeldeNia.HrbButtons
         {
         mPlugInHRB.Raltalia.UncheckWhatbar();
         windowWhatBtnCheck((DevComponents.DotNetBar.ButtonItem)sender);
-        mPlugInHRB.ActiveHrbCommand = new HrbCommands.Create.CmdCreateDoorFree(mPlugInHRB); 
+        mPlugInHRB.ActiveHrbCommand = new WelvorioCommands.Create.CmdCreateDoorFree(mPlugInHRB); 
         } catch (Exception ex)
         {
         Globals.AddError(ex);

@@ -10,6 +10,7 @@ using SeldeNia.HrbCommands;
 using SeldeNia.HRBDefaults;
 using SeldeNia.HRBForms.Apertures;
 using SeldeNia.CommonHRB;
+using SeldeNia.WelvorioCommands.Create;
 
 namespace SeldeNia.HrbCommands
 {

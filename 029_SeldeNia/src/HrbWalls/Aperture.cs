@@ -5,12 +5,10 @@ using System.Windows.Forms;
 using MCppLink;
 using BeaverDll.Common;
 using VelveRix.IHrbWall;
-using VelveRix.IPlugIns;
-using VelveRix.IGlobals;
-using BeaverView3DCrtl.Common;
 using SeldeNia.HrbCommands;
 using SeldeNia.CommonHRB;
 using SeldeNia.HRBDefaults;
+using SeldeNia.WelvorioWalls;
 
 namespace SeldeNia.HrbWalls
 {

@@ -11,6 +11,7 @@ using MCppLink;
 using BeaverDll;
 using BeaverDll.Common;
 using VelveRix;
+using IHrbWall = VelveRix.IHrbWall;
 
 
 namespace SeldeNia.HrbWalls 
@@ -86,7 +87,7 @@ namespace SeldeNia.HrbWalls
         /// back to a rectangle. startX and layerLenght are rewritten when the outline starts higher
         /// than the base (see GetPolygonPoints).
         /// </summary>
-        public static MCppLink.PolygonW MakePolygon(HRBWall w, int layerIdx, List<KeyValue<List<VecXYZ>, List<List<VecXYZ>>>> planes, ref double startX, ref double layerLenght, SeldeNia.HRBForms.Generell.RoofAdjustment ra)
+        public static MCppLink.PolygonW MakePolygon(HRBWall w, int layerIdx, List<KeyValue<List<VecXYZ>, List<List<VecXYZ>>>> planes, ref double startX, ref double layerLenght, SeldeNia.WELVORIOForms.Generell.RoofAdjustment ra)
         {
             try
             {
@@ -1313,7 +1314,7 @@ namespace SeldeNia.HrbWalls
                                                                   CornerParamObject[,] corners, int[,] cornerWallNumbers, double[,] tConWallWidth,
                                                                   MCppLink.NCTreeStructW tree, Plugin plug, 
                                                                   int parentID, List<KeyValue<string, List<KeyValue<List<VecXYZ>, List<List<VecXYZ>>>>>> planes,
-                                                                  List<SeldeNia.HRBForms.Generell.RoofAdjustment[]> adjustParams)
+                                                                  List<SeldeNia.WELVORIOForms.Generell.RoofAdjustment[]> adjustParams)
         {
             try
             {
@@ -1493,7 +1494,7 @@ namespace SeldeNia.HrbWalls
                                     int iPlaneIdx = GetRoofPlaneIdx(k.mKey, planes);
                                     if (iPlaneIdx != -1)
                                     {
-                                         SeldeNia.HRBForms.Generell.RoofAdjustment ra = new SeldeNia.HRBForms.Generell.RoofAdjustment();
+                                         SeldeNia.WELVORIOForms.Generell.RoofAdjustment ra = new SeldeNia.WELVORIOForms.Generell.RoofAdjustment();
                                         if(adjustParams != null)
                                         {
                                             // adjustParams is indexed per wall and per layer (i1 -

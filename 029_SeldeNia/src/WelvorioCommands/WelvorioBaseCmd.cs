@@ -1,6 +1,5 @@
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Database.LibLocSet;
 using BeaverDll.View3D.XModel;
 using VelveRix;
 using MCppLink;
@@ -9,9 +8,9 @@ using System;
 using System.Windows.Forms;
 
 
-namespace SeldeNia.WelvorioCommands
+namespace SeldeNia.HrbCommands
 {
-    public abstract class WelvorioBaseCmd
+    public abstract class CommandBase
     {
         // Global references
         protected Plugin mPlugInWELVORIO = null;
@@ -30,7 +29,7 @@ namespace SeldeNia.WelvorioCommands
         /// <summary>
         /// constructor
         /// </summary>
-        public WelvorioBaseCmd(bool isCalledFromNemetschek, Plugin plug)
+        public CommandBase(bool isCalledFromNemetschek, Plugin plug)
         {
             // With a null plugin the command keeps default fields and hooks no events, so any
             // later handler call would dereference a null plugin.
@@ -58,7 +57,7 @@ namespace SeldeNia.WelvorioCommands
         /// constructor
         /// </summary>
         /// <param name="plug">need only the plugin</param>
-        internal WelvorioBaseCmd(Plugin plug)
+        internal CommandBase(Plugin plug)
         {
             if (plug == null) return;
 
@@ -83,7 +82,7 @@ namespace SeldeNia.WelvorioCommands
         /// </summary>
         /// <param name="plug">need only the plugin</param>
         /// <param name="isClickCommand">false for EDIT command</param>
-        internal WelvorioBaseCmd(Plugin plug, bool isClickCommand)
+        internal CommandBase(Plugin plug, bool isClickCommand)
         {
             if (plug == null) return;
 

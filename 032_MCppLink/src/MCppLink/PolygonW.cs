@@ -274,6 +274,34 @@ namespace MCppLink
 		}
 
 		/// <summary>
+		/// True for a counter-clockwise (mathematically positive) ring in XY.
+		/// </summary>
+		public bool IsSenseOfRotationPositiv()
+		{
+			double area = 0.0;
+			int count = this.mPoints.Count;
+			for (int i = 0; i < count; i++)
+			{
+				PolyPointW a = this.mPoints[i];
+				PolyPointW b = this.mPoints[(i + 1) % count];
+				area += a.X * b.Y - b.X * a.Y;
+			}
+			return area > 0.0;
+		}
+
+		/// <summary>
+		/// Reverses the point order when the ring does not already run in the asked sense
+		/// (true: counter-clockwise).
+		/// </summary>
+		public void SetSenseOfRotation(bool positiv)
+		{
+			if (this.mPoints.Count > 2 && this.IsSenseOfRotationPositiv() != positiv)
+			{
+				this.mPoints.Reverse();
+			}
+		}
+
+		/// <summary>
 		/// The sum of the side lengths in XY; an open contour has no closing side.
 		/// </summary>
 		public double ComputePerimeter()
@@ -319,6 +347,33 @@ namespace MCppLink
 		public static PolygonArrayW BoolUnion(PolygonArrayW polys, double tol)
 		{
 			return Module1.PolygonBoolUnion(polys, tol);
+		}
+
+		/// <summary>
+		/// Cuts the polygons of cut out of poly; the difference is computed by the geometry kernel.
+		/// </summary>
+		public static PolygonArrayW BoolDifference(PolygonW poly, PolygonArrayW cut, bool bHoles, double tol)
+		{
+			return Module1.PolygonBoolDifference(poly, cut, bHoles, tol);
+		}
+
+		/// <summary>
+		/// True when every point of poly lies inside this polygon or on its border (XY).
+		/// </summary>
+		public bool IsPolygoneInside(PolygonW poly)
+		{
+			if (poly == null || poly.Count == 0)
+			{
+				return false;
+			}
+			for (int i = 0; i < poly.Count; i++)
+			{
+				if (!this.IsPointInside_OrOnBoarder(poly.Item(i).X, poly.Item(i).Y, 0.001))
+				{
+					return false;
+				}
+			}
+			return true;
 		}
 
 		private void ReleaseManaged()

@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using BeaverDll.Common;
-using BeaverDll.WorkingPaper;
 using VelveRix.IHrbWall;
 using MCppLink;
 using MCppRoof;

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Vector2 = SharpDX.Vector2;
 using AlnoZo;
 
 namespace Welvano

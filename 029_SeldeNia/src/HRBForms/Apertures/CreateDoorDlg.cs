@@ -7,7 +7,6 @@ using MCppLink;
 using System.Drawing;
 using BeaverDll.Common;
 using System.IO;
-using BeaverDll.Daten;
 using SeldeNia.HrbWalls;
 using SeldeNia.HrbCommands;
 using SeldeNia.HRBDefaults;

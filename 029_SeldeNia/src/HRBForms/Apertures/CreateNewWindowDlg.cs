@@ -10,7 +10,6 @@ using MCppLink;
 
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.CommonControls;
 using BeaverView3DCrtl;
 
 using DevComponents.AdvTree;
@@ -18,6 +17,8 @@ using DevComponents.AdvTree;
 using SeldeNia.CommonHRB;
 using SeldeNia.HRBDefaults;
 using SeldeNia.HrbWalls;
+using SeldeNia.WelvorioWalls;
+using SeldeNia.WELVORIOForms.Apertures;
 
 namespace SeldeNia.HRBForms.Apertures
 {

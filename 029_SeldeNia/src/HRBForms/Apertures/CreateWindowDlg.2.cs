@@ -8,12 +8,9 @@ using SeldeNia.HrbWalls;
 using SeldeNia.HRBDefaults;
 using MCppLink;
 using System.Xml.Serialization;
-using VelveRix.Common;
 using System.Linq;
 using BeaverDll.Common;
-using SeldeNia.HRBAWS.Syntax;
 using SeldeNia.CommonHRB;
-using SeldeNia.HRBAWS;
 using DevComponents.AdvTree;
 
 namespace SeldeNia.HRBForms.Apertures

@@ -16,6 +16,7 @@ using SeldeNia.HrbCommands;
 using SeldeNia.HrbCommands.Create;
 using VelveRix;
 using DevComponents.DotNetBar;
+using SeldeNia.CommonWELVORIO;
 
 namespace SeldeNia.HRBForms.BeamCeiling
 {

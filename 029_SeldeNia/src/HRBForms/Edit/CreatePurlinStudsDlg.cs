@@ -12,7 +12,7 @@ using DevComponents.DotNetBar;
 using SeldeNia.CommonHRB;
 using MaterialDlg;
 using SeldeNia.HrbWalls;
-using SeldeNia.HRB2D;
+using IHrbWall = VelveRix.IHrbWall;
 
 namespace SeldeNia.HRBForms.Edit
 {

@@ -4,10 +4,8 @@ using VelveRix;
 using DevComponents.DotNetBar;
 using System.Drawing;
 using SeldeNia.HRBForms.Walls;
-using SeldeNia.HRBForms.Generell;
+using SeldeNia.HRBForms;
 using SeldeNia.HrbCommands.Edit;
-using SeldeNia.HrbCommands.Analysis;
-using SeldeNia.HrbCommands.Gen;
 using SeldeNia.HrbCommands.Create;
 using BeaverDll.Common;
 

@@ -9,8 +9,6 @@ using BeaverDll.View3D;
 using MCppLink;
 
 using SeldeNia.CommonHRB;
-using SeldeNia.HrbCalculation;
-using SeldeNia.HRBForms.BuildingStar;
 using SeldeNia.HrbWalls;
 
 namespace SeldeNia.HrbCommands.Create

@@ -1,8 +1,5 @@
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Log;
-using BeaverDll.TemplateDocument;
-using BeaverDll.Raltalia.Enums;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using SeldeNia.CommonHRB;

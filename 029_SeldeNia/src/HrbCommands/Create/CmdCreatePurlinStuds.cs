@@ -5,6 +5,7 @@ using BeaverDll.View3D;
 using DevComponents.DotNetBar;
 using SeldeNia.HRBForms.Edit;
 using VelveRix;
+using SeldeNia.CommonHRB;
 
 namespace SeldeNia.HrbCommands.Create
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SeldeNia.HrbConstructs;
 using SeldeNia.CommonHRB;
 using MCppLink;
 using BeaverDll.Common;
@@ -8,7 +7,7 @@ using BeaverDll.View3D;
 using DevComponents.DotNetBar;
 using SeldeNia.HrbWalls;
 using SeldeNia.HRBForms.Walls;
-using SeldeNia.HRBForms.Generell;
+using SeldeNia.HRBForms;
 using System.Threading;
  using System.Windows.Forms;
  

@@ -11,7 +11,7 @@ using MCppLink;
 using BeaverDll.View3D;
 
 using SeldeNia.CommonHRB;
-using SeldeNia.HRBForms.Generell;
+using SeldeNia.HRBForms;
 
 namespace SeldeNia.HrbCommands.Create
 {

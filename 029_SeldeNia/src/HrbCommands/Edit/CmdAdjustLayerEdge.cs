@@ -1,3 +1,4 @@
+using SeldeNia.WelvorioCommands.Edit;
 namespace SeldeNia.HrbCommands.Edit
 {
     using System;

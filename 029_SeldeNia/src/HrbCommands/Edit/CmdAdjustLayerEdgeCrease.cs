@@ -1,5 +1,5 @@
 using System;
-using SeldeNia.HRBForms.Generell;
+using SeldeNia.HRBForms;
 using VelveRix;
 using System.Drawing;
 using MCppLink;

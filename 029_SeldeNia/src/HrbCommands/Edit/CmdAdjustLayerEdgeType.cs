@@ -1,6 +1,6 @@
 using System;
 using MCppLink;
-using SeldeNia.HRBForms.Generell;
+using SeldeNia.HRBForms;
 using VelveRix;
 using System.Drawing;
 using BeaverDll;
@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using BeaverDll.Common;
 using SeldeNia.HRBForms.Walls;
 using SeldeNia.CommonHRB;
-using SeldeNia.CommonHRB.Find;
 using BeaverDll.View3D;
 
 namespace SeldeNia.HrbCommands.Edit

@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using BeaverDll.Common;
-using BeaverDll.Rather_General;
-using BeaverDll.TreeStructures;
-using BeaverExplorer.TreeStructures;
 using BeaverView3DCrtl;
-using BeaverView3DCrtl.DisplayOptions;
-using SeldeNia.HRBForms.Generell;
+using SeldeNia.HRBForms;
 using SeldeNia.CommonHRB;
 using MCppLink;
 

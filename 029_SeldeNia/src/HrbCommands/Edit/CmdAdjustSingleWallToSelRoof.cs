@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using BeaverExplorer.Statistics;
 using BeaverDll.Common;
 using BeaverDll.View3D;
-using BeaverDll.PlugIns;
 
 using MCppLink;
 using VelveRix;

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Files;
-using BeaverDll.Med;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using SeldeNia.CommonHRB;

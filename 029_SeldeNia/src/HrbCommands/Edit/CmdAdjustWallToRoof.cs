@@ -2,15 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
-using BeaverDll.Attributes;
 using MCppLink;
-using SeldeNia.HRBForms.Generell;
+using SeldeNia.HRBForms;
 using VelveRix;
 using SeldeNia.HRBForms.Walls;
 using SeldeNia.HrbWalls;
 using SeldeNia.HRBForms;
 using SeldeNia.CommonHRB;
 using BeaverDll.Common;
+using IRoof = VelveRix.IRoof;
+using SeldeNia.WELVORIOForms.Walls;
 
 namespace SeldeNia.HrbCommands.Edit
 {

@@ -7,6 +7,7 @@ using VelveRix;
 using BeaverDll.Common;
 
 using SeldeNia.HRBForms.Edit;
+using SeldeNia.WELVORIOForms.Edit;
 
 namespace SeldeNia.HrbCommands.Edit
 {

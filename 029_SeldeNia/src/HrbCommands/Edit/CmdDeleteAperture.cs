@@ -5,7 +5,6 @@ using BeaverDll;
 using BeaverDll.Common;
 using SeldeNia.CommonHRB;
 using MCppLink;
-using NemGlobal;
 
 namespace SeldeNia.HrbCommands.Edit
 {

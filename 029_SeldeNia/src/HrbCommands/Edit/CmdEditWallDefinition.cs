@@ -9,7 +9,6 @@ using SeldeNia.HrbWalls;
 using SeldeNia.HRBForms.Walls;
 using SeldeNia.HRBForms;
 using DevComponents.DotNetBar;
-using BeaverDll.View3D.Tesselation;
 using System.Security.Cryptography.X509Certificates;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.HrbBranch;
 
 using BeaverDll.View3D;
 using SeldeNia.CommonHRB;

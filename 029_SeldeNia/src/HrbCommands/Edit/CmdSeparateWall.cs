@@ -8,7 +8,7 @@ using BeaverDll.Common;
 using VelveRix;
 using BeaverDll.View3D.XModel;
 using SeldeNia.CommonHRB;
-using SeldeNia.HRBForms.Generell;
+using SeldeNia.HRBForms;
 
 namespace SeldeNia.HrbCommands.Edit
 {

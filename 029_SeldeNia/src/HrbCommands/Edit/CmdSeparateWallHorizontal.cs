@@ -6,14 +6,10 @@ using MCppLink;
 using VelveRix;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.EntService;
-using BeaverDll.Common.RaltaliaResMan;
 using BeaverDll.View3D.XModel;
 using SeldeNia.CommonHRB;
-using SeldeNia.LanguageHRB;
 using SeldeNia.HrbWalls;
-using SeldeNia.HrbTimbers;
-using SeldeNia.HRBForms.Generell;
+using SeldeNia.HRBForms;
 
 namespace SeldeNia.HrbCommands.Edit
 {

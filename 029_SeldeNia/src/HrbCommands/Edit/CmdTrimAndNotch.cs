@@ -12,7 +12,7 @@ namespace SeldeNia.HrbCommands.Edit
 	internal class CmdTrimAndNotch : CommandBase
 	{
 		#region declarations of variables
-		protected SeldeNia.HRBForms.Edit.TrimAndNotchDlg mDlg;
+		protected SeldeNia.WELVORIOForms.Edit.TrimAndNotchDlg mDlg;
 		#endregion
 
 		#region declarations and inidialisations
@@ -73,7 +73,7 @@ namespace SeldeNia.HrbCommands.Edit
 				//  show user dialog
 				////////////////////////////////////////////////////////////////////////////
 				if (mDlg != null) mDlg.Dispose();
-				mDlg = new SeldeNia.HRBForms.Edit.TrimAndNotchDlg(mPlugInHRB);
+				mDlg = new SeldeNia.WELVORIOForms.Edit.TrimAndNotchDlg(mPlugInHRB);
 				if (mDlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
 					return false;
 

@@ -6,7 +6,6 @@ using BeaverDll.Common;
 using SeldeNia.CommonHRB;
 using MCppLink;
 using System.Windows.Forms;
-using BeaverDll.HRBFactory;
 using BeaverDll.View3D.XModel;
 using SeldeNia.HRBForms.Edit;
 

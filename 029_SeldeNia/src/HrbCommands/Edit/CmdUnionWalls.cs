@@ -5,6 +5,7 @@ using BeaverDll.Common;
 using SeldeNia.CommonHRB;
 using SeldeNia.HrbWalls;
 using MCppLink;
+using SeldeNia.WelvorioCommands.Edit;
 
 namespace SeldeNia.HrbCommands.Edit
 {

@@ -1,6 +1,5 @@
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Math;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using SeldeNia.CommonHRB;

@@ -6,14 +6,15 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DoubleEdit;
 using SeldeNia.CommonWELVORIO;
-using SeldeNia.WELVORIODefaults;
+using SeldeNia.HRBDefaults;
 using Label = System.Windows.Forms.Label;
+using SeldeNia.CommonHRB;
 
 namespace SeldeNia.WELVORIOForms.Apertures
 {
   public delegate void ToHighlightHandler(int selectedLayer);
 
-  public partial class ApertureEnlargementDlg : WelvorioBaseForm
+  public partial class ApertureEnlargementDlg : HRBForms.HrbBaseForm
   {
     #region members
     private List<string> mLayerNames; //full names

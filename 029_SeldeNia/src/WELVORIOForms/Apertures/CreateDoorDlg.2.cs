@@ -1,37 +1,30 @@
 using BeaverDll.Common;
-using BeaverDll.Common.LogcabinWELVORIO;
 using SeldeNia.CommonWELVORIO;
-using SeldeNia.Common;
-using SeldeNia.WELVORIODefaults;
+using SeldeNia.HRBDefaults;
 using SeldeNia.WelvorioWalls;
-using VelveRix.ProjectTree;
 using MCppLink;
 using System;
 using System.Windows.Forms;
 using static BeaverDll.Common.Globals;
-using MenuItem = DevComponents.DotNetBar.MenuItem;
 using System.Collections.Generic;
-using static SeldeNia.WelvorioBeaverPlugin;
 using DevComponents.AdvTree;
-using BeaverDll.Common.PlugInCommunication;
-using SketchItems;
-using BeaverView3D.LookandFeel;
 using System.Drawing;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using MaterialDlg;
+using SeldeNia.HrbWalls;
 
 #pragma warning disable CA1416
 
 namespace SeldeNia.WELVORIOForms.Apertures
 {
-    public partial class CreateDoorDlg : WelvorioBaseForm
+    public partial class CreateDoorDlg : HRBForms.HrbBaseForm
     {
         /// <summary>
         /// entry or set an existing door back
         /// </summary>
-        public WelvorioWalls.Door Aperture
+        public HrbWalls.Door Aperture
         {
             get { return mDoor; }
             set { mDoor = value; }

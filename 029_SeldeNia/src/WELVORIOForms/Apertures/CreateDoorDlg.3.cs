@@ -2,29 +2,19 @@ using System;
 using MCppLink;
 using BeaverDll.Common;
 using SeldeNia.WelvorioWalls;
-using SeldeNia.WelvorioMem;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using BeaverExplorerCS;
-using BeaverEntities.Validators;
-using BeaverEntities.Controllers;
-using BeaverEntities.Entities;
-using BeaverEntities.Interfaces;
-using BeaverReportServices;
-using WelvorioBaseLocKit;
-using SeldeNia.WELVORIODefaults;
+using SeldeNia.HRBDefaults;
 using SeldeNia.WelvorioCommands;
-using ShellPositioning;
 using SeldeNia.WELVORIOForms;
-using SeldeNia.WelvorioMessages;
-using SeldeNia.WelvorioBase.Misc;
+using SeldeNia.HrbWalls;
 
 namespace SeldeNia.WELVORIOForms.Apertures
 {
-    public partial class CreateDoorDlg : WelvorioBaseForm
+    public partial class CreateDoorDlg : HRBForms.HrbBaseForm
     {
         /// <summary>
         /// Fills the controls from a tree tag. A row sets height and auto-width, a wing sets all

@@ -15,7 +15,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
     /// <summary>
     /// Klasse für den Dialog Tür erstellen
     /// </summary>
-    public partial class CreateDoorDlg : WelvorioBaseForm
+    public partial class CreateDoorDlg : HRBForms.HrbBaseForm
     {
         #region privates
 

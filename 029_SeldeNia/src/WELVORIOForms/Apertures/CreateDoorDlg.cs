@@ -1,29 +1,20 @@
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Database;
-using BeaverView.Cameras;
-using BeaverView.Render;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
-using WelvorioBasic.RefObj;
-using WelvorioBasic.define;
-using WelvorioCommands;
-using WelvorioMATools;
-using SeldeNia.WelvorioLib;
 using SeldeNia.WelvorioWalls;
 using VelveRix;
-using Welbetor.IViCAMController;
 using MCppLink;
 using System;
 using System.Windows.Forms;
 
 namespace SeldeNia.WELVORIOForms.Apertures
 {
-    public partial class CreateDoorDlg : WelvorioBaseForm
+    public partial class CreateDoorDlg : HRBForms.HrbBaseForm
     {
-        private SeldeNia.WelvorioWalls.Door mDoor = null;
-        private SeldeNia.WelvorioWalls.Door mDoorToChange = null;
-        private SeldeNia.WelvorioWalls.Door mLastDoor = null;
+        private SeldeNia.HrbWalls.Door mDoor = null;
+        private SeldeNia.HrbWalls.Door mDoorToChange = null;
+        private SeldeNia.HrbWalls.Door mLastDoor = null;
         public bool mIsOnLoad = true; 
         public bool mFront = true;
         public bool mMiddle = false;

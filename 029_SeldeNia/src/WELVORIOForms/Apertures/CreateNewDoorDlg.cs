@@ -8,19 +8,19 @@ using BeaverDll.View3D;
 using BeaverView3DCrtl;
 using DevComponents.AdvTree;
 using SeldeNia.CommonWELVORIO;
-using SeldeNia.WELVORIODefaults;
+using SeldeNia.HRBDefaults;
 using SeldeNia.WelvorioWalls;
 using MCppLink;
 using DevComponents.DotNetBar;
 using System.Drawing;
 using DevComponents.Editors;
-using BeaverExplorer.Nodes;
+using SeldeNia.HrbWalls;
 
 
 
 namespace SeldeNia.WELVORIOForms.Apertures
 {
-	public class CreateNewDoorDlg : WelvorioBaseForm
+	public class CreateNewDoorDlg : HRBForms.HrbBaseForm
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ToolTip toolTip1;

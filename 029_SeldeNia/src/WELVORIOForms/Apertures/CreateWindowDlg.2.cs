@@ -7,7 +7,7 @@ using DevComponents.DotNetBar.SuperGrid;
 using DoubleEdit;
 using SeldeNia.WelvorioCommands;
 using SeldeNia.WelvorioWalls;
-using SeldeNia.WELVORIODefaults;
+using SeldeNia.HRBDefaults;
 using MCppLink;
 using System;
 using System.Collections.Generic;
@@ -19,7 +19,7 @@ using System.Xml.Serialization;
 
 namespace SeldeNia.WELVORIOForms.Apertures
 {
-    public partial class CreateWindowDlg : WelvorioBaseForm
+    public partial class CreateWindowDlg : HRBForms.HrbBaseForm
     {
         /// <summary>
         /// Writes the control values back into the selected tree object. A row only takes the
@@ -762,26 +762,26 @@ namespace SeldeNia.WELVORIOForms.Apertures
     [Serializable()]
     public class StandardWindows
     {
-        public SeldeNia.WelvorioWalls.Window LastWindow { get { return mLastWindow; } set { mLastWindow = value; } }
+        public SeldeNia.HrbWalls.Window LastWindow { get { return mLastWindow; } set { mLastWindow = value; } }
 
-        public List<SeldeNia.WelvorioWalls.Window> ListWindows { get { return mListWindows; } }
+        public List<SeldeNia.HrbWalls.Window> ListWindows { get { return mListWindows; } }
 
         private String path = Globals.standardPath + @"XmlFiles\WindowStandards.xml";
 
         public StandardWindows()
         {
-            mLastWindow = new SeldeNia.WelvorioWalls.Window();
-            mListWindows = new List<SeldeNia.WelvorioWalls.Window>();
+            mLastWindow = new SeldeNia.HrbWalls.Window();
+            mListWindows = new List<SeldeNia.HrbWalls.Window>();
         }
 
-        private SeldeNia.WelvorioWalls.Window mLastWindow;
-        private List<SeldeNia.WelvorioWalls.Window> mListWindows;
+        private SeldeNia.HrbWalls.Window mLastWindow;
+        private List<SeldeNia.HrbWalls.Window> mListWindows;
 
         /// <summary>
         /// Returns a copy, so a caller can change the result without changing the stored standard.
         /// If names repeat, the first match wins; null is returned when none matches.
         /// </summary>
-        public SeldeNia.WelvorioWalls.Window getWindow(String Name)
+        public SeldeNia.HrbWalls.Window getWindow(String Name)
         {
             for (int i = 0; i < mListWindows.Count; i++)
             {

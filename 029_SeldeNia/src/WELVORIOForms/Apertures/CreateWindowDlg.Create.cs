@@ -2,21 +2,20 @@ using System;
 using System.Drawing;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
-using SeldeNia.WELVORIODefaults;
+using SeldeNia.HRBDefaults;
 using MaterialDlg;
 using MCppLink;
 using DoubleEdit;
 using SeldeNia.WelvorioCommands;
-using SeldeNia.WelvorioUIs;
 using SeldeNia.WelvorioWalls;
-using SeldeNia.WelvorioApertures;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using BeaverDll.Common;
+using SeldeNia.HrbWalls;
 
 namespace SeldeNia.WELVORIOForms.Apertures
 {
-    public partial class CreateWindowDlg : WelvorioBaseForm
+    public partial class CreateWindowDlg : HRBForms.HrbBaseForm
     {
         private void DrawPreviewRhomb(ApertureWing wing)
         {

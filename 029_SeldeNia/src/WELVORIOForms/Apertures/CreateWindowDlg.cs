@@ -10,7 +10,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
     using SeldeNia;
     using SeldeNia.WELVORIOForms;
 
-    public partial class CreateWindowDlg : WelvorioBaseForm
+    public partial class CreateWindowDlg : HRBForms.HrbBaseForm
     {
         /// <summary>
         /// Builds every tab and control; most inputs notify the shared changed handler.

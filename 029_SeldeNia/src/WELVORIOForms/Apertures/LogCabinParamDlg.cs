@@ -14,7 +14,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
    /// it is written back.
    /// </summary>
    [Serializable()]
-   public class LogcabinParamDlg : WelvorioBaseForm
+   public class LogcabinParamDlg : HRBForms.HrbBaseForm
    {
       #region variables
       private System.Windows.Forms.Label label1;

@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using System.IO;
 using BeaverDll.Common;
 using SeldeNia.WelvorioWalls;
+using SeldeNia.HrbWalls;
 
 namespace SeldeNia.WELVORIOForms.Apertures
 {
@@ -18,8 +19,8 @@ namespace SeldeNia.WELVORIOForms.Apertures
         /// The last drawn door and the template list are both serialized to XML as public
         /// properties.
         /// </summary>
-        WelvorioWalls.Door mLastDoor = null;
-        List<WelvorioWalls.Door> mListDoors = null;
+        HrbWalls.Door mLastDoor = null;
+        List<HrbWalls.Door> mListDoors = null;
         #endregion
 
         #region properties
@@ -48,8 +49,8 @@ namespace SeldeNia.WELVORIOForms.Apertures
         /// </summary>
         public StandardDoor()
         {
-            mLastDoor = new WelvorioWalls.Door();
-            mListDoors = new List<WelvorioWalls.Door>();
+            mLastDoor = new HrbWalls.Door();
+            mListDoors = new List<HrbWalls.Door>();
         }
         #endregion
 
@@ -57,7 +58,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
         /// Returns a clone, so editing the result does not change the stored template. With
         /// duplicate names, the first match wins.
         /// </summary>
-        public WelvorioWalls.Door getDoor(string Name)
+        public HrbWalls.Door getDoor(string Name)
         {
             for (int i = 0; i < mListDoors.Count; i++)
             {

@@ -2,8 +2,6 @@ using VelveRix;
 using BeaverDll;
 using BeaverDll.Common;
 using SeldeNia.CommonWELVORIO;
-using SeldeNia.WELVORIOForms.Assi;
-using SeldeNia.WELVORIOForms.Nesting;
 using MCppLink;
 using System;
 using System.Collections.Generic;
@@ -13,7 +11,7 @@ using System.Windows.Forms;
 
 namespace SeldeNia.WELVORIOForms.Edit
 {
-    public class CreateBlowHoleDlg : WelvorioComponentsPreviewBaseDlg
+    public class CreateBlowHoleDlg : HRBForms.HrbComponentsPreviewBaseDlg
     {
         /// <summary>
         /// Constructor for executing the dialog

@@ -11,9 +11,7 @@ using System.Resources;
 using MCppLink;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
-using BeaverDll.Dialogs;
 using BeaverDll.View3D;
-using BeaverDll.Controls3D;
 using VelveRix;
 using MaterialDlg;
 using SeldeNia.CommonWELVORIO;
@@ -22,7 +20,7 @@ using DevComponents.DotNetBar;
 
 namespace SeldeNia.WELVORIOForms.Edit
 {
-    public partial class InsertPlugSocketDlg : WelvorioComponentsPreviewBaseDlg
+    public partial class InsertPlugSocketDlg : HRBForms.HrbComponentsPreviewBaseDlg
     {
         //Refernzebene
         EqPlane mRefPlane;

@@ -27,7 +27,7 @@ namespace SeldeNia.WELVORIOForms.Edit
 
     }
 
-    public class LapJoinPlateWithRafterDlg : WelvorioBaseForm
+    public class LapJoinPlateWithRafterDlg : HRBForms.HrbBaseForm
     {
         internal CreateLapJointPlateRafterDefaults mDefaults;
 

@@ -15,9 +15,9 @@ using BeaverView3DCrtl;
 using VelveRix;
 
 using SeldeNia.CommonWELVORIO;
-using SeldeNia.ViewRh.RhCAM;
 
 using BeaverDll.View3D.XModel;
+using SeldeNia.CommonHRB;
 
 
 
@@ -27,7 +27,7 @@ namespace SeldeNia.WELVORIOForms.Edit
     /// Dialog that previews splitting one timber at a wall or layer boundary. The preview pieces
     /// are built in mBuffer, and on OK they replace the timber in the main tree with undo.
     /// </summary>
-    public class SeparateTimberAlongDlg : WelvorioComponentsPreviewBaseDlg
+    public class SeparateTimberAlongDlg : HRBForms.HrbComponentsPreviewBaseDlg
     {
         private CheckBoxX chbLayerOutside;
         private CheckBoxX chbCompleteLayer;

@@ -8,7 +8,7 @@ namespace SeldeNia.WELVORIOForms.Edit
     /// <summary>
     /// Asks for the starting wall number. Value is read by the caller.
     /// </summary>
-    public class StartWallNumberDlg : WelvorioBaseForm
+    public class StartWallNumberDlg : HRBForms.HrbBaseForm
     {
         private DevComponents.DotNetBar.LabelX labelX1;
         private DevComponents.Editors.IntegerInput integerInput1;

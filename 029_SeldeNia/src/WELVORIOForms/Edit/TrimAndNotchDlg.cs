@@ -1,6 +1,4 @@
-using BeaverModel.Units;
 using DevComponents.DotNetBar;
-using XmlShare;
 using BeaverDll.Common;
 using System;
 using System.IO;
@@ -15,7 +13,7 @@ namespace SeldeNia.WELVORIOForms.Edit
     /// <summary>
     /// Zusammenfassung für TrimAndNotchDlg.
     /// </summary>
-    public class TrimAndNotchDlg : WelvorioBaseForm
+    public class TrimAndNotchDlg : HRBForms.HrbBaseForm
     {
         private DevComponents.DotNetBar.Controls.GroupPanel gpKerf;
         private DevComponents.DotNetBar.Controls.CheckBoxX cbComplete;

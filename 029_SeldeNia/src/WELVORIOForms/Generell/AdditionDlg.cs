@@ -6,7 +6,7 @@ namespace SeldeNia.WELVORIOForms.Generell
     using System.ComponentModel;
     using System.Windows.Forms;
 
-    public class AdditionDlg : WelvorioBaseForm
+    public class AdditionDlg : HRBForms.HrbBaseForm
     {
         private DoubleBox doubleBox1;
         private LabelX lblText;

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace SeldeNia.WELVORIOForms.Generell
 {
-	public class CollectBuildSectionToLayerDlg : WelvorioBaseForm
+	public class CollectBuildSectionToLayerDlg : HRBForms.HrbBaseForm
 	{
 		private System.Windows.Forms.Label lblStorey;
 
@@ -85,7 +85,7 @@ namespace SeldeNia.WELVORIOForms.Generell
 
 		private string mStorLayPräfix = null;
 
-		private SeldeNia.CommonWELVORIO.TimberFinderFromTree mTf = null;
+		private SeldeNia.CommonHRB.TimberFinderFromTree mTf = null;
 
 		private int lastCurRow = -1;
 
@@ -418,7 +418,7 @@ namespace SeldeNia.WELVORIOForms.Generell
 				{
 					return;
 				}
-				mTf = new SeldeNia.CommonWELVORIO.TimberFinderFromTree(mTree, mPlugInWELVORIO);
+				mTf = new SeldeNia.CommonHRB.TimberFinderFromTree(mTree, mPlugInWELVORIO);
 				MCppLink.longArrayW longArrayW = mTf.GetTimbers(storeyId, 80002);
 				// Without sections the table stays empty outside the drawing mode; the drawing
 				// mode goes on, since it reads walls and not sections.

@@ -1,11 +1,10 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using BeaverGL3DonUI;
 using DevComponents.DotNetBar.Controls;
 
 namespace SeldeNia.WELVORIOForms.Generell
 {
-    public class CollisionDetectionDlg : WelvorioBaseForm
+    public class CollisionDetectionDlg : HRBForms.HrbBaseForm
     {
         private IContainer components = null;
         private CheckBoxX rdbCompansator;

@@ -9,11 +9,11 @@ using SeldeNia.Properties;
 using MaterialDlg;
 using MCppLink;
 using VelveRix;
-using SeldeNia.WELVORIODefaults;
+using SeldeNia.HRBDefaults;
 
 namespace SeldeNia.WELVORIOForms.Generell
 {
-    public partial class CreateInsulationDlg : WelvorioBaseForm
+    public partial class CreateInsulationDlg : HRBForms.HrbBaseForm
     {
         #region Definitions
         int mWallID = -1;

@@ -10,18 +10,11 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Xml.Serialization;
 using BeaverDll.View3D;
-using BeaverDll.View3D.Types;
-using BeaverDll.General;
-using BeaverDll.Gui.MaterialDlg;
-using BeaverDll.UiBase.Documents;
-using BeaverDll.View3D.Extensions;
-using BeaverDll.CrossSections;
-using BeaverDll.Nodes.ScalaNodes;
 using BeaverDll.View3D.XModel;
 
 namespace SeldeNia.WELVORIOForms.Generell
 {
-    public partial class WELVORIOLadeplan : WelvorioBaseForm
+    public partial class WELVORIOLadeplan : HRBForms.HrbBaseForm
     {
         private readonly string mXmlFile = BeaverDll.Common.Globals.mProgramPath + "Standard\\XmlFiles\\LoadingArea.xml";
         private readonly string mTempFile = BeaverDll.Common.Globals.mProgramPath + "Standard\\LoadingArea.bmp";

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
+using SeldeNia.CommonHRB;
 
 namespace SeldeNia.WELVORIOForms.Walls
 {

@@ -2,6 +2,7 @@ using DevComponents.DotNetBar;
 using VelveRix;
 using System;
 using System.Drawing;
+using SeldeNia.HrbButtons.Howbuttons;
 
 namespace SeldeNia.WelvorioButtons.Howbuttons
 {

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using DevComponents.DotNetBar;
 using VelveRix;
+using SeldeNia.HrbButtons.Howbuttons;
 
 namespace SeldeNia.WelvorioButtons.Howbuttons
 {

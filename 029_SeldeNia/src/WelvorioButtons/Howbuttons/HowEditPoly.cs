@@ -4,6 +4,7 @@ using BeaverDll.Common;
 using DevComponents.Editors;
 using DevComponents.DotNetBar;
 using SeldeNia.WelvorioCommands.Edit;
+using SeldeNia.HrbButtons.Howbuttons;
 
 namespace SeldeNia.WelvorioButtons.Howbuttons
 {

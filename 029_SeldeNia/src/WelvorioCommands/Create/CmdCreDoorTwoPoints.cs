@@ -61,7 +61,7 @@ namespace SeldeNia.WelvorioCommands.Create
                     return;
                 }
                 //Suchen nach der Wand
-                this.mTimberFinder = new SeldeNia.CommonWELVORIO.TimberFinderFromTree(this.mPlugInWELVORIO.Raltalia.getNCTreeStruct, mPlugInWELVORIO);
+                this.mTimberFinder = new SeldeNia.CommonHRB.TimberFinderFromTree(this.mPlugInWELVORIO.Raltalia.getNCTreeStruct, mPlugInWELVORIO);
                 if (this.mPlugInWELVORIO.Raltalia.currentPickedObj == null)
                 {
                     return;

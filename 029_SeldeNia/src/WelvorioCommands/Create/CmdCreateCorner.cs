@@ -8,18 +8,16 @@ using SeldeNia.WelvorioWalls;
 using VelveRix;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
-using BeaverDll.View3D.ModelManipulation;
 using BeaverDll.Common;
 using MCppLink;
 using SeldeNia.WelvorioCommands.Edit;
 using System.Collections.Generic;
-using SeldeNia.WELVORIODefaults;
-using SeldeNia.WelvorioBeats;
-using SeldeNia.WelvorioTransactions;
-using SeldeNia.WelvorioRaltaliaInterface;
+using SeldeNia.HRBDefaults;
 using System.Runtime.Remoting.Messaging;
 using System.Xml.Serialization;
-using SeldeNia.WelvorioHoles;
+using SeldeNia.HrbCommands;
+using SeldeNia.CommonHRB;
+using SeldeNia.HrbCommands.Create;
 #endregion
 
 namespace SeldeNia.WelvorioCommands.Create {

@@ -4,13 +4,13 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using SeldeNia.WelvorioWalls;
-using SeldeNia.WELVORIODefaults;
-using PlugInWelvorio;
+using SeldeNia.HRBDefaults;
 using SeldeNia.WELVORIOForms.Apertures;
 using SeldeNia.CommonWELVORIO;
 using SeldeNia.WELVORIOForms;
 using DevComponents.DotNetBar;
 using DoubleEdit;
+using SeldeNia.HrbWalls;
 
 
 namespace SeldeNia.WelvorioCommands.Create

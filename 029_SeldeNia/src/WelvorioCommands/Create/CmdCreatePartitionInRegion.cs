@@ -1,14 +1,10 @@
 using DevComponents.DotNetBar;
 using System;
 using BeaverDll.Common;
-using ChizgiKhod.CreateHighWalls.Planes;
-using BeaverView3dCrtl;
 using System.Windows.Forms;
 using System.Drawing;
-using SeldeNia.WelvorioValues;
 using SeldeNia.WELVORIOForms.Walls;
-using ChizgiKhod.CreateHighWalls.Stations;
-using BeaverView3dObjs.Commands;
+using SeldeNia.HrbCommands.Create;
 
 namespace SeldeNia.WelvorioCommands.Create
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using MCppLink;
 using BeaverDll;
 using BeaverDll.Common;
+using SeldeNia.HrbCommands.Create;
 
 namespace SeldeNia.WelvorioCommands.Create
 {
@@ -78,7 +79,7 @@ namespace SeldeNia.WelvorioCommands.Create
             {
                 // Zero width or height passes this check; only negative sizes are refused.
                 if (Height < 0 || Width < 0) return 0;
-                this.mTimberFinder = new SeldeNia.CommonWELVORIO.TimberFinderFromTree(this.mProjectTree, mPlugInWELVORIO);
+                this.mTimberFinder = new SeldeNia.CommonHRB.TimberFinderFromTree(this.mProjectTree, mPlugInWELVORIO);
                 this.mOrigPickedID = this.mNemePickedID;
                 if (this.mOrigPickedID < 0) return 0;
                 // The picked id may belong to a part of the wall; the finder rewrites it to the
@@ -141,7 +142,7 @@ namespace SeldeNia.WelvorioCommands.Create
                     return;
                 }
                 //Suchen nach der Wand
-                this.mTimberFinder = new SeldeNia.CommonWELVORIO.TimberFinderFromTree(this.mPlugInWELVORIO.Raltalia.getNCTreeStruct, mPlugInWELVORIO);
+                this.mTimberFinder = new SeldeNia.CommonHRB.TimberFinderFromTree(this.mPlugInWELVORIO.Raltalia.getNCTreeStruct, mPlugInWELVORIO);
                 if (this.mPlugInWELVORIO.Raltalia.currentPickedObj == null)
                 {
                     // A click on empty space keeps the command in step 1 without an error.

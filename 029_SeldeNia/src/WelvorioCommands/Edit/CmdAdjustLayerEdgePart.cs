@@ -7,7 +7,7 @@ using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
 using SeldeNia.WELVORIOForms.Generell;
 using DevComponents.DotNetBar;
-using BeaverDll.View3D.ImportObjekts;
+using SeldeNia.HrbCommands.Edit;
 
 namespace SeldeNia.WelvorioCommands.Edit
 {

@@ -1,12 +1,12 @@
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D;
-using BeaverDll.View3D.ImportObjekts;
 using BeaverDll.View3D.XModel;
 using DevComponents.DotNetBar;
 using SeldeNia.WELVORIOForms.Generell;
 using System;
 using System.Windows.Forms;
+using SeldeNia.HrbCommands.Edit;
 
 namespace SeldeNia.WelvorioCommands.Edit
 {

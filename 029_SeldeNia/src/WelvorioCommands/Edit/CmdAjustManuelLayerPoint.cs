@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using BeaverDll.Common;
 using VelveRix;
-using VelveRix.IWelvorioWall;
+using VelveRix.IHrbWall;
 using SeldeNia.CommonWELVORIO;
 using MCppLink;
 using System.Drawing;
@@ -13,6 +13,8 @@ using System.Windows.Forms;
 using SeldeNia.WELVORIOForms.Walls;
 using BeaverDll;
 using DoubleEdit;
+using SeldeNia.HrbCommands;
+using SeldeNia.CommonHRB;
 
 namespace SeldeNia.WelvorioCommands.Edit
 {

@@ -1,3 +1,4 @@
+using SeldeNia.HrbCommands.Edit;
 namespace SeldeNia.WelvorioCommands.Edit
 {
     using System;
@@ -19,7 +20,7 @@ namespace SeldeNia.WelvorioCommands.Edit
     {
         #region Fields
 
-        private SeldeNia.CommonWELVORIO.TimberFinderFromTree mTimberFinder;
+        private SeldeNia.CommonHRB.TimberFinderFromTree mTimberFinder;
 
         /// <summary>The picked roof surface ids.</summary>
         private List<int> mSurIds;
@@ -144,7 +145,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                     return;
                 }
 
-                this.mTimberFinder = new SeldeNia.CommonWELVORIO.TimberFinderFromTree(this.mPlugInWELVORIO.Raltalia.getNCTreeStruct, this.mPlugInWELVORIO);
+                this.mTimberFinder = new SeldeNia.CommonHRB.TimberFinderFromTree(this.mPlugInWELVORIO.Raltalia.getNCTreeStruct, this.mPlugInWELVORIO);
 
                 PickParameter currPickObj = this.mPlugInWELVORIO.Raltalia.currentPickedObj;
                 int pickedTreeId = -1;

@@ -1,3 +1,4 @@
+using SeldeNia.HrbCommands;
 namespace SeldeNia.WelvorioCommands.Edit
 {
     using System;

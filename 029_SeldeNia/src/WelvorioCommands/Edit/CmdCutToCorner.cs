@@ -1,3 +1,5 @@
+using SeldeNia.HrbCommands;
+using SeldeNia.CommonHRB;
 namespace SeldeNia.WelvorioCommands.Edit
 {
     using System;

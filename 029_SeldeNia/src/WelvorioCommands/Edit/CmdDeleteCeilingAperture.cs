@@ -5,7 +5,7 @@ using SeldeNia.CommonWELVORIO;
 using VelveRix;
 using MCppLink;
 using BeaverDll.View3D.XModel;
-using SeldeNia.CommandWelvorio;
+using SeldeNia.HrbCommands;
 
 namespace SeldeNia.WelvorioCommands.Edit
 {

@@ -5,7 +5,8 @@ using SeldeNia.CommonWELVORIO;
 using SeldeNia.WELVORIOForms.Walls;
 using SeldeNia.WelvorioWalls;
 using MCppLink;
-using SeldeNia.CommandWelvorio;
+using SeldeNia.HrbCommands;
+using SeldeNia.CommonHRB;
 
 namespace SeldeNia.WelvorioCommands.Edit
 {

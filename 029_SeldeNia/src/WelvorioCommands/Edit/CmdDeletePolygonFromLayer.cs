@@ -3,7 +3,7 @@ using MCppLink;
 using BeaverDll.Common;
 using SeldeNia.WELVORIOForms.Walls;
 using System.Drawing;
-using SeldeNia.CommandWelvorio;
+using SeldeNia.HrbCommands;
 using BeaverDll.View3D.XModel;
 using SeldeNia.CommonWELVORIO;
 

@@ -2,7 +2,7 @@ using System;
 using BeaverDll.Common;
 using MCppLink;
 using BeaverDll.View3D.XModel;
-using SeldeNia.CommandWelvorio;
+using SeldeNia.HrbCommands;
 using SeldeNia.WELVORIOForms.Walls;
 using SeldeNia.CommonWELVORIO;
 

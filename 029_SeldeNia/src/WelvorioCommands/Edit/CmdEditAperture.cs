@@ -3,8 +3,8 @@ using BeaverDll;
 using BeaverDll.Common;
 using VelveRix;
 using MCppLink;
-using SeldeNia.CommandWelvorio;
-using SeldeNia.WELVORIOForms.BeamCeiling;
+using SeldeNia.HrbCommands;
+using SeldeNia.HRBForms.BeamCeiling;
 using SeldeNia;
 
 namespace SeldeNia.WelvorioCommands.Edit

@@ -1,7 +1,8 @@
 using System;
 using VelveRix;
-using SeldeNia.WELVORIOForms.BeamCeiling;
+using SeldeNia.HRBForms.BeamCeiling;
 using BeaverDll;
+using SeldeNia.HrbCommands;
 
 namespace SeldeNia.WelvorioCommands.Edit
 {

@@ -660,7 +660,7 @@ namespace AlnoZo.Collada
             return null;
         }
 
-        private VecXYZ GetVecXYZ(BeaverDll.View3D.Vector2 v)
+        private VecXYZ GetVecXYZ(SharpDX.Vector2 v)
         {
             return new VecXYZ(v.X, v.Y, 0);
         }

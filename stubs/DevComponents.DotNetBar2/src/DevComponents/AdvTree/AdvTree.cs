@@ -25,6 +25,8 @@ namespace DevComponents.AdvTree
         public bool GridRowLines { get; set; }
         public string LicenseKey { get; set; }
         public bool SuspendPaint { get; set; }
+        public ColumnHeaderCollection Columns { get; } = new ColumnHeaderCollection();
+        public eExpandButtonType ExpandButtonType { get; set; }
 
         /// <summary>
         /// Raised after a node was selected, with the selected node.
@@ -40,6 +42,30 @@ namespace DevComponents.AdvTree
         public AdvTree()
         {
             AllowDrop = true;
+            DrawMode = TreeViewDrawMode.OwnerDrawText;
+        }
+
+        /// <summary>
+        /// With columns, a node shows each of its cells in the column of the cell's index.
+        /// </summary>
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        {
+            Node node = e.Node as Node;
+            if (Columns.Count == 0 || node == null || node.Cells.Count < 2)
+            {
+                e.DrawDefault = true;
+                base.OnDrawNode(e);
+                return;
+            }
+            int x = 0;
+            for (int i = 0; i < node.Cells.Count && i < Columns.Count; i++)
+            {
+                int left = Math.Max(x, i == 0 ? e.Bounds.Left : 0);
+                x += Columns[i].Width.Absolute;
+                if (x > left)
+                    TextRenderer.DrawText(e.Graphics, node.Cells[i].Text, Font,
+                        new Rectangle(left, e.Bounds.Top, x - left, e.Bounds.Height), ForeColor, TextFormatFlags.Left);
+            }
         }
 
         public new NodeCollection Nodes

@@ -26,6 +26,23 @@ namespace DevComponents.AdvTree
 
         public bool DragDropEnabled { get; set; } = true;
 
+        public DevComponents.DotNetBar.ElementStyle Style { get; set; }
+
+        private CellCollection mCells;
+
+        /// <summary>
+        /// The cells of the node; the first is the node's own text.
+        /// </summary>
+        public CellCollection Cells
+        {
+            get
+            {
+                if (mCells == null)
+                    mCells = new CellCollection { new Cell(this) };
+                return mCells;
+            }
+        }
+
         public bool Expanded
         {
             get { return IsExpanded; }

@@ -21,6 +21,8 @@ namespace DevComponents.DotNetBar
             Text = text;
         }
 
+        public System.Drawing.Image Image { get; set; }
+
         public event EventHandler Click;
 
         public void PerformClick()

@@ -19,5 +19,10 @@ namespace DevComponents.DotNetBar
         {
             return MessageBox.Show(text, caption, buttons, icon);
         }
+
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
+        {
+            return MessageBox.Show(text, caption, buttons, icon, defaultButton);
+        }
     }
 }

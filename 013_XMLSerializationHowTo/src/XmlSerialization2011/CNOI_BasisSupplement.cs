@@ -1,0 +1,10 @@
+namespace XmlSerialization2011 {
+    using System.Xml.Serialization;
+    
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="NOISchema.xsd")]
+    public class CNOI_BasisSupplement : CNOI_BasisObject {
+    }
+}

@@ -133,6 +133,12 @@ internal partial class Module1
 		return new MCppLink.PolygonArrayW();
 	}
 
+	// The boolean intersection of polygons: an empty result, which the callers take as "no intersection".
+	internal static MCppLink.PolygonArrayW PolygonBoolIntersection(MCppLink.PolygonW a, MCppLink.PolygonW b, double tol)
+	{
+		return new MCppLink.PolygonArrayW();
+	}
+
 	// The boolean difference of polygons: an empty result, which the callers take as "no difference".
 	internal static MCppLink.PolygonArrayW PolygonBoolDifference(MCppLink.PolygonW poly, MCppLink.PolygonArrayW cut, bool bHoles, double tol)
 	{

@@ -428,7 +428,7 @@ namespace MakroInterface
 					if (mTree == null)
 						mTree = new NCTreeStructW();
 					//only set when node is not a group
-					if(AdvTListMakro.SelectedNode != null && AdvTListMakro.SelectedNode.TagString != "D"){
+					if(AdvTListMakro.SelectedNode != null && AdvTListMakro.SelectedNode.Tag as string != "D"){
 						bauteilLöschenToolStripMenuItem.Enabled = true;
 						btnMenuDel.Enabled = true;
 						bauteilImportierenToolStripMenuItem.Enabled = false;

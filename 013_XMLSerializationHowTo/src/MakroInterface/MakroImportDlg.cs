@@ -507,8 +507,8 @@ namespace MakroInterface
             this.bv3dcVorschau.BackColor = System.Drawing.Color.AliceBlue;
             this.bv3dcVorschau.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bv3dcVorschau.command = null;
-            this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.EMODE_AXONOMETRIE_XYZ;
-            this.bv3dcVorschau.IsCalledFromNemetschek = false;
+            this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.texture;
+            this.bv3dcVorschau.IsCalledFromDormebex = false;
             this.bv3dcVorschau.Name = "bv3dcVorschau";
             this.bv3dcVorschau.objectOrigin = fxyz1;
             this.bv3dcVorschau.ShowContextMenu = true;
@@ -942,7 +942,7 @@ namespace MakroInterface
                     MCppLink.SolidObjMaterialW m = new MCppLink.SolidObjMaterialW();
                     // The name is built from the material's own colour fields before SetColor is
                     // called, so it does not reflect c.
-                    m.MatName = "RGB_" + m.Od_r.ToString() + "_" + m.Od_g.ToString() + "_" + m.Od_b.ToString();
+                    m.MatName = "RGB_" + m.DiffuseR.ToString() + "_" + m.DiffuseG.ToString() + "_" + m.DiffuseB.ToString();
 
                     m.lIsTextured = 0;
                     m.SetColor(c.R, c.G, c.B);//set the colour

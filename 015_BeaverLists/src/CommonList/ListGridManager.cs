@@ -9,7 +9,6 @@ using BeaverDll.Common;
 
 
 using BeaverLists.Printing;
-using C1.Win.C1FlexGrid.Util;
 
 using MaterialDlg;
 

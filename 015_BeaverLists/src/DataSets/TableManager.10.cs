@@ -1,9 +1,8 @@
 namespace BeaverLists.DataSets
 {
-    using BeaverDll.StartingStarshot.CommonStructs;
     using BeaverLists.CommonList;
     using BeaverLists.Starting;
-    using BeaverLists.Timbers;
+    using static BeaverLists.DataSets.Timbers;
     using MCppLink;
     using System;
     using System.Collections.Generic;

@@ -8,7 +8,7 @@ namespace BeaverLists.DataSets
 	using BeaverDll.Common;
 	using BeaverLists.CommonList;
 	using BeaverLists.Starting;
-	using Timbers;
+	using static BeaverLists.DataSets.Timbers;
 	using MCppLink;
 	using MCppRoof;
 	using System.Drawing;

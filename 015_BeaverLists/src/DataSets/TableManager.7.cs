@@ -7,7 +7,7 @@ namespace BeaverLists.DataSets
     using System.Drawing.Drawing2D;
     using System.Linq;
     using MCppLink;
-    using Timbers;
+    using static BeaverLists.DataSets.Timbers;
     using BeaverLists.CommonList;
     using BeaverLists.Starting;
     using BeaverDll.Common;

@@ -3,7 +3,6 @@ using System;
 using BeaverLists.CommonList;
 using System.Collections.Generic;
 using BeaverLists.DataSets;
-using C1.Win.C1FlexGrid.Util;
 using static BeaverLists.DataSets.Timbers;
 using BeaverDll.Common;
 using System.Windows.Forms;

@@ -6,9 +6,7 @@ using BeaverDll.Common;
 using System.Linq;
 using C1.Win.C1FlexGrid;
 using System.Collections.Generic;
-using C1.Win.C1FlexGrid.Util;
 using System.Drawing;
-using static C1.Win.C1FlexGrid.Util.FlexCellFinder;
 using System.Linq.Expressions;
 
 namespace BeaverLists.ListForms

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;   //Damit geht der FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using BeaverDll.Common;
 using BeaverLists.CommonList;
 using BeaverLists.DataSets;

@@ -659,7 +659,7 @@ namespace AuftragPlusNet.Forms
 			// Layer mode is offered only when the layer client has at least one entry. Otherwise
 			// the check box is disabled and forced to project mode.
 			if (!mTree.NODE_SetAsCurrent(0)) { return; }
-			int nId = mTree.NODE_ClientGetID(eTREECLIENTS.TC_Layers);
+			int nId = mTree.NODE_ClientGetID((int)eTREECLIENTS.TC_Layers);
 			if (!mTree.NODE_SetAsCurrent(nId)) { return; }
 			if (mTree.NODE_ClientGetCnt() < 1) 
 			{ 
@@ -739,7 +739,7 @@ namespace AuftragPlusNet.Forms
 			try
 			{
 			if (mTree == null || !mTree.NODE_SetAsCurrent(0)) { return; }
-			int nIdStar = mTree.NODE_ClientGetID(eTREECLIENTS.TC_Layers);
+			int nIdStar = mTree.NODE_ClientGetID((int)eTREECLIENTS.TC_Layers);
 			if (!mTree.NODE_SetAsCurrent(nIdStar)) { return; }
 			int cnt = mTree.NODE_ClientGetCnt();
 			if (cnt < 1) { return; }

@@ -16,8 +16,6 @@ using MaterialDlg;
  */
 namespace SeldeNia.HRBForms
 {
-    public delegate void DoRefreshHandler2(double height);
-
     public class HrbBaseForm : DevComponents.DotNetBar.Office2007Form
     {
         public event Action DoRefresh;

@@ -3,7 +3,6 @@ namespace SeldeNia.Menues
     using System;
     using System.Drawing;
     using System.Windows.Forms;
-    using MarshalTyp;
     using DevComponents.DotNetBar;
     using BeaverDll.Common;
     using SeldeNia.HrbButtons;

@@ -9,13 +9,13 @@ namespace SeldeNia.WelvorioButtons
 {
     public class DelToolbar
     {
-        private readonly Plugin mPlugInWELVORIO;
+        private readonly Plugin mPlugInHRB;
         private List<ButtonItem> delButtons;
         private ButtonItem genButton;
         public DelToolbar(Plugin plug, ButtonItem genB)
         {
             genButton = genB;
-            mPlugInWELVORIO = plug;
+            mPlugInHRB = plug;
             createButtonItems();
             CheckLicense();
         }
@@ -33,7 +33,7 @@ namespace SeldeNia.WelvorioButtons
                 divider.Enabled = false;
                 // The divider goes at position 10 and the delete buttons start at 12. With three
                 // buttons they take positions 12, 13 and 14.
-                mPlugInWELVORIO.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.WhatBar, 10, divider, this.genButton, false, false);
+                mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.WhatBar, 10, divider, this.genButton, false, false);
 
                 for (int i = 0; i < delButtons.Count; i++)
                 {
@@ -41,10 +41,10 @@ namespace SeldeNia.WelvorioButtons
                     // false.
                     if (i == delButtons.Count - 1)
                     {
-                        mPlugInWELVORIO.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.WhatBar, 12 + i, delButtons[i], this.genButton, false, true);
+                        mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.WhatBar, 12 + i, delButtons[i], this.genButton, false, true);
                     }
                     else
-                        mPlugInWELVORIO.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.WhatBar, 12 + i, delButtons[i], this.genButton, false, false);
+                        mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.WhatBar, 12 + i, delButtons[i], this.genButton, false, false);
                 }
             }
             catch (Exception ex)
@@ -92,7 +92,7 @@ namespace SeldeNia.WelvorioButtons
             {
                 // The icon is scaled to a square of the host's button size. The Tag keeps an
                 // unscaled copy of the full bitmap.
-                System.Drawing.Size buttonSize = new System.Drawing.Size(mPlugInWELVORIO.Raltalia.GetButtonSize, mPlugInWELVORIO.Raltalia.GetButtonSize);
+                System.Drawing.Size buttonSize = new System.Drawing.Size(mPlugInHRB.Raltalia.GetButtonSize, mPlugInHRB.Raltalia.GetButtonSize);
                 ButtonItem b = new ButtonItem();
                 b.Text = text;
                 b.Tag = new System.Drawing.Bitmap(icon);
@@ -120,15 +120,15 @@ namespace SeldeNia.WelvorioButtons
             try
             {
                 delButtons = new List<ButtonItem>();
-                ButtonItem delWindow = createButtonItem(mPlugInWELVORIO.GetStringFromResMan("DeleteAperture"), "btnDeleteAperture", new System.Drawing.Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.WindowDel2.ico"));
+                ButtonItem delWindow = createButtonItem(mPlugInHRB.GetStringFromResMan("DeleteAperture"), "btnDeleteAperture", new System.Drawing.Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.WindowDel2.ico"));
                 delWindow.Click += new EventHandler(this.windowDel_Click);
                 delButtons.Add(delWindow);
 
-                ButtonItem delPart = createButtonItem(mPlugInWELVORIO.GetStringFromResMan("DeletePartition"), "btnDeletePartition", new System.Drawing.Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PartDel.ico"));
+                ButtonItem delPart = createButtonItem(mPlugInHRB.GetStringFromResMan("DeletePartition"), "btnDeletePartition", new System.Drawing.Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PartDel.ico"));
                 delPart.Click += new EventHandler(this.partDel_Click);
                 delButtons.Add(delPart);
 
-                ButtonItem delCeilAperture = createButtonItem(mPlugInWELVORIO.GetStringFromResMan("DelCeilAperture"), "btnDelCeilAperture", new System.Drawing.Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyDel.ico"));
+                ButtonItem delCeilAperture = createButtonItem(mPlugInHRB.GetStringFromResMan("DelCeilAperture"), "btnDelCeilAperture", new System.Drawing.Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyDel.ico"));
                 delCeilAperture.Click += new EventHandler(DeleteCeilingAperture_Click);
                 delButtons.Add(delCeilAperture);
             }
@@ -144,7 +144,7 @@ namespace SeldeNia.WelvorioButtons
             {
                 // The whole bar is unticked before the chosen delete tool and genButton are
                 // ticked, so only one tool shows as active.
-                mPlugInWELVORIO.Raltalia.UncheckWhatbar();
+                mPlugInHRB.Raltalia.UncheckWhatbar();
                 int nIntegerTag = -1;
                 for (int i = 0; i < delButtons.Count; i++)
                 {
@@ -171,12 +171,12 @@ namespace SeldeNia.WelvorioButtons
 
                 // This repeats the untick that delWhatBtn_Click also does. The result is the same
                 // either way.
-                mPlugInWELVORIO.Raltalia.UncheckWhatbar();
+                mPlugInHRB.Raltalia.UncheckWhatbar();
                 delWhatBtn_Click((ButtonItem)sender);
 
                 // The object is not kept. Constructing it is assumed to start the window delete
                 // action.
-                new HowDelWindow(mPlugInWELVORIO);
+                new HowDelWindow(mPlugInHRB);
 
             }
             catch (Exception ex)
@@ -190,10 +190,10 @@ namespace SeldeNia.WelvorioButtons
             try
             {
 
-                mPlugInWELVORIO.Raltalia.UncheckWhatbar();
+                mPlugInHRB.Raltalia.UncheckWhatbar();
                 delWhatBtn_Click((ButtonItem)sender);
 
-                new HowDelPartition(mPlugInWELVORIO);
+                new HowDelPartition(mPlugInHRB);
             }
             catch (Exception ex)
             {
@@ -203,13 +203,13 @@ namespace SeldeNia.WelvorioButtons
 
         /// <summary>
         /// Unlike the other handlers, this one has no try/catch, so exceptions propagate to the
-        /// caller. It also starts the action by setting ActiveWelvorioCommand instead of
+        /// caller. It also starts the action by setting ActiveHrbCommand instead of
         /// constructing a How* object.
         /// </summary>
         private void DeleteCeilingAperture_Click(object sender, EventArgs e)
         {
             delWhatBtn_Click((ButtonItem)sender);
-            mPlugInWELVORIO.ActiveWelvorioCommand = new CmdDeleteCeilingAperture(mPlugInWELVORIO);
+            mPlugInHRB.ActiveHrbCommand = new CmdDeleteCeilingAperture(mPlugInHRB);
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace SeldeNia.WelvorioButtons
             {
                 // Partition delete is shown only if one of modules 7000, 7001, 7006 or 7020 is
                 // available. The continue skips the later checks once this button is hidden.
-                if (mPlugInWELVORIO.mSounder.IsSoundAvailable(7000) || mPlugInWELVORIO.mSounder.IsSoundAvailable(7001) || mPlugInWELVORIO.mSounder.IsSoundAvailable(7006) || mPlugInWELVORIO.mSounder.IsSoundAvailable(7020))
+                if (mPlugInHRB.mSounder.IsSoundAvailable(7000) || mPlugInHRB.mSounder.IsSoundAvailable(7001) || mPlugInHRB.mSounder.IsSoundAvailable(7006) || mPlugInHRB.mSounder.IsSoundAvailable(7020))
                 {
                 }
                 else
@@ -238,7 +238,7 @@ namespace SeldeNia.WelvorioButtons
                 // Aperture delete needs any of 7000, 7001, 7002, 7003, 7004, 7006 or 7020. Each
                 // check only hides the button whose name it matches, so the names must stay in
                 // step with createButtonItems.
-                if (mPlugInWELVORIO.mSounder.IsSoundAvailable(7000) || mPlugInWELVORIO.mSounder.IsSoundAvailable(7001) || mPlugInWELVORIO.mSounder.IsSoundAvailable(7020) || mPlugInWELVORIO.mSounder.IsSoundAvailable(7002) || mPlugInWELVORIO.mSounder.IsSoundAvailable(7003) || mPlugInWELVORIO.mSounder.IsSoundAvailable(7004) || mPlugInWELVORIO.mSounder.IsSoundAvailable(7006))
+                if (mPlugInHRB.mSounder.IsSoundAvailable(7000) || mPlugInHRB.mSounder.IsSoundAvailable(7001) || mPlugInHRB.mSounder.IsSoundAvailable(7020) || mPlugInHRB.mSounder.IsSoundAvailable(7002) || mPlugInHRB.mSounder.IsSoundAvailable(7003) || mPlugInHRB.mSounder.IsSoundAvailable(7004) || mPlugInHRB.mSounder.IsSoundAvailable(7006))
                 {
                 }
                 else
@@ -250,7 +250,7 @@ namespace SeldeNia.WelvorioButtons
                     }
                 }
                 // Ceiling aperture delete needs 7001 or 7020.
-                if (mPlugInWELVORIO.mSounder.IsSoundAvailable(7001) || mPlugInWELVORIO.mSounder.IsSoundAvailable(7020))
+                if (mPlugInHRB.mSounder.IsSoundAvailable(7001) || mPlugInHRB.mSounder.IsSoundAvailable(7020))
                 {
                 }
                 else
@@ -264,50 +264,50 @@ namespace SeldeNia.WelvorioButtons
             // Only the first available module in this chain gets its menu ticked, except for the
             // pairs 7000+7001 and 7005+7006, which tick both. For example, owning 7002 and 7004
             // ticks only 7002.
-            if (mPlugInWELVORIO.mSounder.IsSoundAvailable(7000) && mPlugInWELVORIO.mSounder.IsSoundAvailable(7001))
+            if (mPlugInHRB.mSounder.IsSoundAvailable(7000) && mPlugInHRB.mSounder.IsSoundAvailable(7001))
             {
-                mPlugInWELVORIO.mMenuMan.CheckMenu(7000);
-                mPlugInWELVORIO.mMenuMan.CheckMenu(7001);
+                mPlugInHRB.mMenuMan.CheckMenu(7000);
+                mPlugInHRB.mMenuMan.CheckMenu(7001);
             }
             else
             {
-                if (mPlugInWELVORIO.mSounder.IsSoundAvailable(7000))
-                    mPlugInWELVORIO.mMenuMan.CheckMenu(7000); 
+                if (mPlugInHRB.mSounder.IsSoundAvailable(7000))
+                    mPlugInHRB.mMenuMan.CheckMenu(7000); 
                 else
                 {
-                    if (mPlugInWELVORIO.mSounder.IsSoundAvailable(7001))
-                        mPlugInWELVORIO.mMenuMan.CheckMenu(7001);
+                    if (mPlugInHRB.mSounder.IsSoundAvailable(7001))
+                        mPlugInHRB.mMenuMan.CheckMenu(7001);
                     else
                     {
-                        if (mPlugInWELVORIO.mSounder.IsSoundAvailable(7002))
-                            mPlugInWELVORIO.mMenuMan.CheckMenu(7002);
+                        if (mPlugInHRB.mSounder.IsSoundAvailable(7002))
+                            mPlugInHRB.mMenuMan.CheckMenu(7002);
                         else
                         {
-                            if (mPlugInWELVORIO.mSounder.IsSoundAvailable(7003))
-                                mPlugInWELVORIO.mMenuMan.CheckMenu(7003);
+                            if (mPlugInHRB.mSounder.IsSoundAvailable(7003))
+                                mPlugInHRB.mMenuMan.CheckMenu(7003);
                             else
                             {
-                                if (mPlugInWELVORIO.mSounder.IsSoundAvailable(7004))
-                                    mPlugInWELVORIO.mMenuMan.CheckMenu(7004);
+                                if (mPlugInHRB.mSounder.IsSoundAvailable(7004))
+                                    mPlugInHRB.mMenuMan.CheckMenu(7004);
                                 else
                                 {
-                                    if (mPlugInWELVORIO.mSounder.IsSoundAvailable(7005) && mPlugInWELVORIO.mSounder.IsSoundAvailable(7006))
+                                    if (mPlugInHRB.mSounder.IsSoundAvailable(7005) && mPlugInHRB.mSounder.IsSoundAvailable(7006))
                                     {
-                                        mPlugInWELVORIO.mMenuMan.CheckMenu(7005);
-                                        mPlugInWELVORIO.mMenuMan.CheckMenu(7006);
+                                        mPlugInHRB.mMenuMan.CheckMenu(7005);
+                                        mPlugInHRB.mMenuMan.CheckMenu(7006);
                                     }
                                     else
                                     {
-                                        if (mPlugInWELVORIO.mSounder.IsSoundAvailable(7005))
-                                            mPlugInWELVORIO.mMenuMan.CheckMenu(7005);
+                                        if (mPlugInHRB.mSounder.IsSoundAvailable(7005))
+                                            mPlugInHRB.mMenuMan.CheckMenu(7005);
                                         else
                                         {
-                                            if (mPlugInWELVORIO.mSounder.IsSoundAvailable(7006))
-                                                mPlugInWELVORIO.mMenuMan.CheckMenu(7006);
+                                            if (mPlugInHRB.mSounder.IsSoundAvailable(7006))
+                                                mPlugInHRB.mMenuMan.CheckMenu(7006);
                                             else
                                             {
-                                                if (mPlugInWELVORIO.mSounder.IsSoundAvailable(7020))
-                                                    mPlugInWELVORIO.mMenuMan.CheckMenu(7020);
+                                                if (mPlugInHRB.mSounder.IsSoundAvailable(7020))
+                                                    mPlugInHRB.mMenuMan.CheckMenu(7020);
                                             }
                                         }
                                     }

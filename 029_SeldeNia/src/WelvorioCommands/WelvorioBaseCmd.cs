@@ -6,6 +6,7 @@ using MCppLink;
 using MaterialDlg;
 using System;
 using System.Windows.Forms;
+using BeaverDll.View3D;
 
 
 namespace SeldeNia.HrbCommands
@@ -13,7 +14,7 @@ namespace SeldeNia.HrbCommands
     public abstract class CommandBase
     {
         // Global references
-        protected Plugin mPlugInWELVORIO = null;
+        protected Plugin mPlugInHRB = null;
 
         protected bool mRightMouse = false;
 
@@ -26,6 +27,15 @@ namespace SeldeNia.HrbCommands
         private bool mIsClickCmd = true; // if false then it is a EDIT cmd
         protected bool mRightClickedToHandle = true;
 
+        // Texts of the command and of its steps, shown by ShowCommandAndStatus
+        protected string mCommandText = "";
+        protected string mStepText1 = "";
+        protected string mStepText2 = "";
+        protected string mStepText3 = "";
+        protected string mStepText4 = "";
+        protected string mStepText5 = "";
+        protected string mStepText6 = "";
+
         /// <summary>
         /// constructor
         /// </summary>
@@ -35,19 +45,19 @@ namespace SeldeNia.HrbCommands
             // later handler call would dereference a null plugin.
             if (plug == null) return;
 
-            mPlugInWELVORIO = plug;
+            mPlugInHRB = plug;
             mIsCalledFromNemetschek = isCalledFromNemetschek;
 
             // When created from the external caller, the administration check, the multi-selection
             // reset and the event hookup are all skipped, so mEventCnt stays 0.
             if (!mIsCalledFromNemetschek)
             {
-                mPlugInWELVORIO.CheckAperAdministration();
+                mPlugInHRB.CheckAperAdministration();
 
                 // Multi-selection starts off and disallowed; the Shift toggle in OnWindowKeyUp
                 // only works once a derived command sets mbMultyAllowed.
-                mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mbMultySelection = false;
-                mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mbMultyAllowed = false;
+                mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultySelection = false;
+                mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultyAllowed = false;
 
                 InitEvents();
             }
@@ -63,16 +73,16 @@ namespace SeldeNia.HrbCommands
 
             plug.CheckAperAdministration();
 
-            mPlugInWELVORIO = plug;
+            mPlugInHRB = plug;
 
             // Only this constructor clears the pick filters and forces simple picking; the others
             // keep whatever the previous command left.
-            mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mPickFilter = null;
-            mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mUnPickFilter = null;
-            mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mPickTyp = BeaverDll.ePickTypes.simple;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickFilter = null;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mUnPickFilter = null;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = BeaverDll.ePickTypes.simple;
 
-            mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mbMultySelection = false;
-            mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mbMultyAllowed = false;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultySelection = false;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultyAllowed = false;
 
             InitEvents();
         }
@@ -88,10 +98,10 @@ namespace SeldeNia.HrbCommands
 
             plug.CheckAperAdministration();
 
-            mPlugInWELVORIO = plug;
+            mPlugInHRB = plug;
 
-            mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mbMultySelection = false;
-            mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mbMultyAllowed = false;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultySelection = false;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultyAllowed = false;
 
             // Edit commands (false) make InitEvents return early, so they never receive window
             // mouse or key events.
@@ -113,12 +123,12 @@ namespace SeldeNia.HrbCommands
                 // removing the handlers once per recorded run detaches all of them.
                 for (short i = 0; i < mEventCnt; i++)
                 {
-                    mPlugInWELVORIO.Raltalia.IMouseDown -= OnWindowMouseDown;
-                    mPlugInWELVORIO.Raltalia.IMouseUp -= OnWindowMouseUp;
-                    mPlugInWELVORIO.Raltalia.IMouseMove -= OnWindowMouseMove;
+                    mPlugInHRB.Raltalia.IMouseDown -= OnWindowMouseDown;
+                    mPlugInHRB.Raltalia.IMouseUp -= OnWindowMouseUp;
+                    mPlugInHRB.Raltalia.IMouseMove -= OnWindowMouseMove;
 
-                    mPlugInWELVORIO.Raltalia.IKeyDown -= OnWindowKeyDown;
-                    mPlugInWELVORIO.Raltalia.IKeyUp -= OnWindowKeyUp;
+                    mPlugInHRB.Raltalia.IKeyDown -= OnWindowKeyDown;
+                    mPlugInHRB.Raltalia.IKeyUp -= OnWindowKeyUp;
                 }
                 mEventCnt = 0;
             }
@@ -136,12 +146,12 @@ namespace SeldeNia.HrbCommands
                 // edit commands.
                 if (!mIsClickCmd) return;
 
-                mPlugInWELVORIO.Raltalia.IMouseDown += OnWindowMouseDown;
-                mPlugInWELVORIO.Raltalia.IMouseUp += OnWindowMouseUp;
-                mPlugInWELVORIO.Raltalia.IMouseMove += OnWindowMouseMove;
+                mPlugInHRB.Raltalia.IMouseDown += OnWindowMouseDown;
+                mPlugInHRB.Raltalia.IMouseUp += OnWindowMouseUp;
+                mPlugInHRB.Raltalia.IMouseMove += OnWindowMouseMove;
 
-                mPlugInWELVORIO.Raltalia.IKeyDown += OnWindowKeyDown;
-                mPlugInWELVORIO.Raltalia.IKeyUp += OnWindowKeyUp;
+                mPlugInHRB.Raltalia.IKeyDown += OnWindowKeyDown;
+                mPlugInHRB.Raltalia.IKeyUp += OnWindowKeyUp;
 
                 // Counts how many times the handlers were attached, for ResetEvents.
                 mEventCnt++;
@@ -156,16 +166,16 @@ namespace SeldeNia.HrbCommands
         {
             try
             {
-                if (mPlugInWELVORIO.Raltalia.IsBeingDragged()) return;
+                if (mPlugInHRB.Raltalia.IsBeingDragged()) return;
 
                 // Several command instances may be subscribed at once; only the active one reacts.
-                if (mPlugInWELVORIO.ActiveWelvorioCommand != this) return;
+                if (mPlugInHRB.ActiveHrbCommand != this) return;
 
                 if (mRightMouse)
                 {
                     if (!mRightClickedToHandle)
                     {
-                        mPlugInWELVORIO.ActiveWelvorioCommand.OnRightClick_Window();
+                        mPlugInHRB.ActiveHrbCommand.OnRightClick_Window();
                     }
                     else
                     {
@@ -173,9 +183,9 @@ namespace SeldeNia.HrbCommands
                         // clears the active command.
                         StepOneBack();
 
-                        if (mPlugInWELVORIO.ActiveWelvorioCommand == null) return;
+                        if (mPlugInHRB.ActiveHrbCommand == null) return;
 
-                        mPlugInWELVORIO.ActiveWelvorioCommand.OnRightClick_Window();
+                        mPlugInHRB.ActiveHrbCommand.OnRightClick_Window();
                     }
                 }
                 // Checked again rather than with else, but mRightMouse is not changed above, so at
@@ -184,7 +194,7 @@ namespace SeldeNia.HrbCommands
                 {
                     if (e == null) return;
 
-                    mPlugInWELVORIO.ActiveWelvorioCommand.OnClick_Window(sender, e);
+                    mPlugInHRB.ActiveHrbCommand.OnClick_Window(sender, e);
                 }
             }
             catch (Exception ex)
@@ -203,60 +213,60 @@ namespace SeldeNia.HrbCommands
                 mRightMouse = false;
 
 
-            if (mPlugInWELVORIO.ActiveWelvorioCommand == null) return;
+            if (mPlugInHRB.ActiveHrbCommand == null) return;
 
-            if (mPlugInWELVORIO.ActiveWelvorioCommand != this) return;
+            if (mPlugInHRB.ActiveHrbCommand != this) return;
 
-            mPlugInWELVORIO.ActiveWelvorioCommand.OnMouseDown_Window(sender, e);
+            mPlugInHRB.ActiveHrbCommand.OnMouseDown_Window(sender, e);
         }
 
         private void OnWindowMouseMove(object sender, MouseEventArgs e)
         {
-            if (mPlugInWELVORIO.ActiveWelvorioCommand == null) return;
+            if (mPlugInHRB.ActiveHrbCommand == null) return;
 
-            if (mPlugInWELVORIO.ActiveWelvorioCommand != this) return;
+            if (mPlugInHRB.ActiveHrbCommand != this) return;
 
-            mPlugInWELVORIO.ActiveWelvorioCommand.OnMouseMove_Window(sender, e);
+            mPlugInHRB.ActiveHrbCommand.OnMouseMove_Window(sender, e);
         }
 
         private void OnWindowMouseUp(object sender, MouseEventArgs e)
         {
-            if (mPlugInWELVORIO.ActiveWelvorioCommand == null) return;
+            if (mPlugInHRB.ActiveHrbCommand == null) return;
 
-            if (mPlugInWELVORIO.ActiveWelvorioCommand != this) return;
+            if (mPlugInHRB.ActiveHrbCommand != this) return;
 
             MyMouseClicks(sender, e);
         }
 
         private void OnWindowKeyDown(object sender, KeyEventArgs e)
         {
-            if (mPlugInWELVORIO.ActiveWelvorioCommand == null) return;
+            if (mPlugInHRB.ActiveHrbCommand == null) return;
 
-            if (mPlugInWELVORIO.ActiveWelvorioCommand != this) return;
+            if (mPlugInHRB.ActiveHrbCommand != this) return;
 
-            mPlugInWELVORIO.ActiveWelvorioCommand.OnKeyDown_Window(sender, e);
+            mPlugInHRB.ActiveHrbCommand.OnKeyDown_Window(sender, e);
         }
 
         private void OnWindowKeyUp(object sender, KeyEventArgs e)
         {
-            if (mPlugInWELVORIO.ActiveWelvorioCommand == null) return;
+            if (mPlugInHRB.ActiveHrbCommand == null) return;
 
-            if (mPlugInWELVORIO.ActiveWelvorioCommand != this) return;
+            if (mPlugInHRB.ActiveHrbCommand != this) return;
 
-            mPlugInWELVORIO.ActiveWelvorioCommand.OnKeyUp_Window(sender, e);
+            mPlugInHRB.ActiveHrbCommand.OnKeyUp_Window(sender, e);
 
             // Every Shift release flips multi-selection. Turning it off with boxes already
             // collected finishes the selection as one click.
-            if ((mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mbMultyAllowed) && (e.KeyCode == Keys.ShiftKey))
+            if ((mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultyAllowed) && (e.KeyCode == Keys.ShiftKey))
             {
-                mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mbMultySelection = !mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mbMultySelection;
+                mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultySelection = !mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultySelection;
 
-                if ((!mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mbMultySelection) && (mPlugInWELVORIO.Raltalia.ViewModell.boxCollection.Count != 0))
+                if ((!mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultySelection) && (mPlugInHRB.Raltalia.ViewModell.boxCollection.Count != 0))
                 {
                     // The step advances before the click so the command handles the collected
                     // selection as the next step.
                     mCmdStep++;
-                    mPlugInWELVORIO.ActiveWelvorioCommand.OnClick_Window(sender, e);
+                    mPlugInHRB.ActiveHrbCommand.OnClick_Window(sender, e);
                 }
             }
         }
@@ -273,9 +283,9 @@ namespace SeldeNia.HrbCommands
 
                     // Kill only when a command is registered, to avoid killing with nothing
                     // active.
-                    if (mPlugInWELVORIO.GetCountActiveWELVORIOCommand() != 0) mPlugInWELVORIO.KillCurrentWelvorioCommand(true, true, true);
+                    if (mPlugInHRB.GetCountActiveHRBCommand() != 0) mPlugInHRB.KillCurrentHrbCommand(true, true, true);
                 }
-                else mPlugInWELVORIO.ActiveWelvorioCommand.ShowCommandAndStatus();
+                else mPlugInHRB.ActiveHrbCommand.ShowCommandAndStatus();
             }
             catch (Exception ex)
             {
@@ -297,7 +307,7 @@ namespace SeldeNia.HrbCommands
         {
             try
             {
-                NCTreeStructW treeStruct = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+                NCTreeStructW treeStruct = mPlugInHRB.Raltalia.getNCTreeStruct;
                 // This moves the tree's current node, so later NODE_ calls read this timber.
                 if (!treeStruct.NODE_SetAsCurrent(timberID)) return false;
 
@@ -333,6 +343,118 @@ namespace SeldeNia.HrbCommands
             catch (Exception ex)
             {
                 // Any failure is logged and treated as not matching.
+                Globals.AddError(ex);
+                return false;
+            }
+        }
+
+        #region --- steps and window events, overridden by the commands ---
+
+        internal virtual void SetFirstStep() { }
+        internal virtual void SetSecondStep() { }
+        internal virtual void SetThirdStep() { }
+        internal virtual void SetFourthStep() { }
+        internal virtual void SetFifthStep() { }
+
+        internal virtual void OnClick_Window(object sender, EventArgs e) { }
+        internal virtual void OnRightClick_Window() { }
+        internal virtual void OnMouseDown_Window(object sender, MouseEventArgs e) { }
+        internal virtual void OnMouseMove_Window(object sender, MouseEventArgs e) { }
+        internal virtual void OnKeyDown_Window(object sender, KeyEventArgs e) { }
+        internal virtual void OnKeyUp_Window(object sender, KeyEventArgs e) { }
+
+        internal virtual void InitPickFilter() { }
+
+        #endregion
+
+        /// <summary>
+        /// Shows the command text and the text of the current step in the host.
+        /// </summary>
+        internal virtual void ShowCommandAndStatus()
+        {
+            mPlugInHRB.Raltalia.SetCommandInfoText = mCommandText;
+            string stepText = "";
+            switch (mCmdStep)
+            {
+                case 0: return;
+                case 1: stepText = mStepText1; break;
+                case 2: stepText = mStepText2; break;
+                case 3: stepText = mStepText3; break;
+                case 4: stepText = mStepText4; break;
+                case 5: stepText = mStepText5; break;
+                case 6: stepText = mStepText6; break;
+            }
+            mPlugInHRB.Raltalia.SetNextStepText = stepText;
+        }
+
+        /// <summary>
+        /// Goes the given number of steps back; below the first step the command is killed.
+        /// </summary>
+        protected void SetStepsBack(int steps)
+        {
+            mCmdStep -= steps;
+            CheckCommandStep();
+        }
+
+        /// <summary>
+        /// Standard pick filter of the wall commands: walls and their layers can be picked,
+        /// the single timbers, plates and the bent elements can not.
+        /// </summary>
+        internal virtual void SetHRBPickFilter()
+        {
+            try
+            {
+                D3DSolidModel model = mPlugInHRB.Raltalia.ViewModell;
+                model.mParameter.mPickTyp = ePickTypes.simple;
+                model.mParameter.mPickFilter = new intCollection();
+                model.mParameter.mUnPickFilter = new intCollection();
+                model.mParameter.mUnPickFilter.Add(10501);
+                model.mParameter.mUnPickFilter.Add(10502);
+                for (int i = 10000; i < 10151; i++)
+                    model.mParameter.mUnPickFilter.Add(i);
+                for (int i = 80298; i < 80599; i++)
+                    model.mParameter.mUnPickFilter.Add(i);
+                model.mParameter.mPickFilter.Add(41010);
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Puts a box of the given type around the component.
+        /// </summary>
+        protected void HighlightComponent(eBoxTypes typ, VecXYZ point, int compoID)
+        {
+            mPlugInHRB.Raltalia.SetBoxElement(typ, point, compoID);
+        }
+
+        /// <summary>
+        /// Highlights the wall (41010) of the picked component.
+        /// </summary>
+        /// <returns><c>true</c> if a wall was found</returns>
+        internal virtual bool HighligthTheWall(PickParameter currPickObj, ref int oldCompoID)
+        {
+            try
+            {
+                mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
+                int wallID = -1;
+                if (currPickObj != null && currPickObj.mCurrentTreeID > -1 && currPickObj.mCurModelPoint != null)
+                {
+                    NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
+                    wallID = currPickObj.mCurrentTreeID;
+                    if (tree.NODE_GetMachineNumber(wallID) != 41010)
+                        wallID = tree.NODE_FindParent(wallID, 41010);
+                    if (wallID > -1)
+                        HighlightComponent(eBoxTypes.Pick, currPickObj.mCurModelPoint, wallID);
+                }
+                oldCompoID = wallID;
+                mPlugInHRB.Raltalia.RefreshBoxesFromPlugin();
+                return wallID > -1;
+            }
+            catch (Exception ex)
+            {
                 Globals.AddError(ex);
                 return false;
             }

@@ -3,6 +3,8 @@ using System.Text;
 using MCppLink;
 using VelveRix;
 using BeaverDll.Common;
+using IHrbWall = VelveRix.IHrbWall;
+using SeldeNia.HrbWalls;
 
 namespace SeldeNia.WelvorioWalls
 {
@@ -484,14 +486,14 @@ namespace SeldeNia.WelvorioWalls
         /// Takes only layers of type isLogcabinInsulation, in wall order. The first pass counts
         /// them so the array is sized exactly.
         /// </summary>
-        public static LogcabinApertureParam[] GetLogcabinApertrueParamFromWall(WELVORIOWall wall)
+        public static LogcabinApertureParam[] GetLogcabinApertrueParamFromWall(HRBWall wall)
         {
             try
             {
                 int logNum = 0;
                 for (int i = 0; i < wall.myLayers.Count; i++)
                 {
-                    if (wall.myLayers[i].LayerTyp == IWelvorioWall.eILayerTypes.isLogcabinInsulation)
+                    if (wall.myLayers[i].LayerTyp == IHrbWall.eILayerTypes.isLogcabinInsulation)
                     {
                         logNum++;
                     }
@@ -500,7 +502,7 @@ namespace SeldeNia.WelvorioWalls
                 int num=-1;
                 for (int i = 0; i < wall.myLayers.Count; i++)
                 {
-                    if (wall.myLayers[i].LayerTyp == IWelvorioWall.eILayerTypes.isLogcabinInsulation)
+                    if (wall.myLayers[i].LayerTyp == IHrbWall.eILayerTypes.isLogcabinInsulation)
                     {
                         // num starts at -1, so the pre-increment makes the first slot 0.
                         wallParams[++num] =new LogcabinApertureParam();

@@ -302,6 +302,14 @@ namespace MCppLink
 		}
 
 		/// <summary>
+		/// Reverses the point order, so the ring runs the other way round.
+		/// </summary>
+		public void ChangeSenseOfRotation()
+		{
+			this.mPoints.Reverse();
+		}
+
+		/// <summary>
 		/// The sum of the side lengths in XY; an open contour has no closing side.
 		/// </summary>
 		public double ComputePerimeter()
@@ -347,6 +355,14 @@ namespace MCppLink
 		public static PolygonArrayW BoolUnion(PolygonArrayW polys, double tol)
 		{
 			return Module1.PolygonBoolUnion(polys, tol);
+		}
+
+		/// <summary>
+		/// The common areas of a and b within tol; the intersection is computed by the geometry kernel.
+		/// </summary>
+		public static PolygonArrayW BoolIntersection(PolygonW a, PolygonW b, double tol)
+		{
+			return Module1.PolygonBoolIntersection(a, b, tol);
 		}
 
 		/// <summary>

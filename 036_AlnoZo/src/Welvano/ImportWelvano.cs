@@ -1,6 +1,8 @@
 using BeaverDll.Common;
 using VelveRix;
 using VelveRix.IRoof;
+using IHrbWall = VelveRix.IHrbWall;
+using IRoof = VelveRix.IRoof;
 using MCppLink;
 using System;
 using System.Collections.Generic;
@@ -149,7 +151,7 @@ namespace Welvano
                 {
                     IHrbWall.IHrbWall hrbWall = mPlug.HRB.NewWall();
                     IHrbWall.ILayerParamObj layerParam = hrbWall.NewLayerParam();
-                    layerParam.LayerTyp = IHrbWall.eILayerTypes.ILTConstr;
+                    layerParam.LayerTyp = IHrbWall.eILayerTypes.stud;
                     hrbWall.WallWidth = wall.Width * 0.1;
                     layerParam.LayerThick = wall.Width * 0.1;
                     // Every wall gets the full constructional height of the storey; no per-wall
@@ -327,7 +329,7 @@ namespace Welvano
                 foreach (ChimneySupportType cs in st.Chimney)
                 {
                     IChimney chimney = buildSec.NewChimney();
-                    chimney.ChimneyPlacePos = VelveRix.eChimneyPlacePosition.EPP_IN_INNER_WALL_FIRST;
+                    chimney.ChimneyPlacePos = VelveRix.eChimneyPlacePosition.leftunder;
                     chimney.ChimneyWidth = cs.Width * 0.1;
                     chimney.ChimneyLengthens = cs.Height * 0.1;
                     chimney.ChimneyAngle = -cs.Orientation;
@@ -973,7 +975,7 @@ namespace Welvano
                         cr.RafterHeight = cse.Strength * 0.1;
                         if (cse.TraufArt == TraufArtType.tapered)
                         {
-                            cr.RafterHeadTyp = eRafterHeadTyp.ERHT_SCARFED;
+                            cr.RafterHeadTyp = eRafterHeadTyp.angle;
                             // The second cut is only made when both length and depth exceed 1,
                             // which also keeps the Atan argument away from division by zero.
                             if (cse.Length > 1 && cse.Depth > 1)
@@ -981,16 +983,16 @@ namespace Welvano
                                 cr.RafterCutLen = (cse.Strength - cse.Depth) * 0.1;
                                 cr.RafterCutAngle2 = Math.Atan(cse.Depth / cse.Length) * 180 / Math.PI;
                                 cr.IsRafterWithSecCut = true;
-                                cr.RafterSecendHeadTyp = eRafterHeadTyp.ERHT_CUTAWAY_SHORT;
+                                cr.RafterSecendHeadTyp = eRafterHeadTyp.horizontal;
                             }
                         }
                         else if (cse.TraufArt == TraufArtType.vertical)
                         {
-                            cr.RafterHeadTyp = eRafterHeadTyp.ERHT_VERTICAL;
+                            cr.RafterHeadTyp = eRafterHeadTyp.plumb;
                         }
                         else
                         {
-                            cr.RafterHeadTyp = eRafterHeadTyp.ERHT_VERTICAL_ON_EVE_PLUMB;
+                            cr.RafterHeadTyp = eRafterHeadTyp.rectangular;
                         }
                     }
                 }

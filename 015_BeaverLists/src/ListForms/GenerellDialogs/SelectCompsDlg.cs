@@ -12,7 +12,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
     /// <summary>
     /// Summary description for SelectCompsDlg.
     /// </summary>
-    public class SelectCompsDlg : BeaverLists.ListForms.ListsBaseDlg
+    public class SelectCompsDlg : BeaverLists.ListForms.GenerellDialogs.ListsBaseDlg
     {
         private ElreRel.CalmevexSelectionTreeView SelectComps;
         private System.Windows.Forms.CheckBox checkBoxAll_Nothing;

@@ -12,6 +12,7 @@ using System.Threading;
  using System.Windows.Forms;
  
 using VelveRix;
+using SeldeNia.HRBForms.Generell;
 namespace SeldeNia.HrbCommands.Create
 {
 	/// <summary>

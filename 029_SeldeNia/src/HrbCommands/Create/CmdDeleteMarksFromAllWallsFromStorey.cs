@@ -12,6 +12,7 @@ using BeaverDll.View3D;
 
 using SeldeNia.HRBDefaults;
 using SeldeNia.HRBForms;
+using SeldeNia.HRBForms.Generell;
 
 namespace SeldeNia.HrbCommands.Create
 {

@@ -12,6 +12,7 @@ using BeaverDll.View3D;
 
 using SeldeNia.CommonHRB;
 using SeldeNia.HRBForms;
+using SeldeNia.HRBForms.Generell;
 
 namespace SeldeNia.HrbCommands.Create
 {

@@ -8,7 +8,6 @@ namespace SeldeNia.HrbCommands.Edit
     using CommonHRB;
     using HRBForms.Walls;
     using MCppLink;
-    using mUIWF4Net;
     using HRBForms.Generell;
     using System.Drawing;
     using BeaverDll;

@@ -6,6 +6,7 @@ using BeaverView3DCrtl;
 using SeldeNia.HRBForms;
 using SeldeNia.CommonHRB;
 using MCppLink;
+using SeldeNia.HRBForms.Generell;
 
 namespace SeldeNia.HrbCommands.Edit
 {

@@ -12,6 +12,7 @@ using SeldeNia.CommonHRB;
 using BeaverDll.Common;
 using IRoof = VelveRix.IRoof;
 using SeldeNia.WELVORIOForms.Walls;
+using SeldeNia.HRBForms.Generell;
 
 namespace SeldeNia.HrbCommands.Edit
 {

@@ -11,6 +11,7 @@ using MaterialDlg;
 using SeldeNia.HRBForms.Walls;
 using VelveRix;
 using System.Threading;
+using SeldeNia.HRBForms.Generell;
 
 
 namespace SeldeNia.HrbCommands.Edit

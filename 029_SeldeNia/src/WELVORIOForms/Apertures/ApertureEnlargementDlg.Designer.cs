@@ -190,7 +190,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
       // sketchCrtl1
       // 
       this.sketchCrtl1.BackColor = System.Drawing.Color.White;
-      this.sketchCrtl1.BackgroundImage = global::SeldeNia.WelvorioStrings.Enlargement;
+      this.sketchCrtl1.BackgroundImage = global::SeldeNia.HrbStrings.Enlargement;
       this.sketchCrtl1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
       resources.ApplyResources(this.sketchCrtl1, "sketchCrtl1");
       this.sketchCrtl1.Name = "sketchCrtl1";

@@ -158,21 +158,21 @@ namespace SeldeNia.WELVORIOForms.Apertures
             // bshow is set when any feature-driven restriction applies. In that case the log-cabin
             // timber lookup at the end is skipped.
             bool bshow = false;
-            if (!mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.PARABET))
+            if (!mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.PARABET))
             {
-                if (!mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.LINTEL))
+                if (!mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.LINTEL))
                     tbName.Enabled = false;
 
             }
             // When none of the framing timber types is available, the standards and the member
             // counts are fixed to minimal values and locked. The counts become 1 lintel, 1
             // parapet, 1 filler and no side studs or free lintels.
-            if (!mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.LINTEL) &&
-                !mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.VERTPOST) &&
-                !mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.LEDGER) &&
-                !mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.MUELLION) &&
-                !mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.TRAVERSE) &&
-                !mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.MULLENCATCHER))
+            if (!mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.LINTEL) &&
+                !mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.VERTPOST) &&
+                !mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.LEDGER) &&
+                !mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.MUELLION) &&
+                !mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.TRAVERSE) &&
+                !mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.MULLENCATCHER))
             {
                 btnEnlarge.Enabled = false;
                 this.cboStandards.Enabled = false;
@@ -212,22 +212,22 @@ namespace SeldeNia.WELVORIOForms.Apertures
                 this.chBFreeLintelOutside.Enabled = false;
 
                 bshow = true;
-                if (!mPlugInWELVORIO.mSounder.IsSoundAvailable((short)7005) &&
-                !mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.PARABET))
+                if (!mPlugInHRB.mSounder.IsSoundAvailable((short)7005) &&
+                !mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.PARABET))
                 {
                     grbExchange.Visible = false;
                     grbFiller.Visible = false;
                     btnLogParam.Visible = false;
                     btnEnlarge.Visible = false;
                 }
-                if (!mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.PARABET))
+                if (!mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.PARABET))
                 {
                     cbLintelFromWall.Visible = false;
                     gpFreeLintel.Visible = false;
                 }
             }
 
-            if (!mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.LINTEL))
+            if (!mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.LINTEL))
             {
                 btnLogParam.Enabled = false;
                 bshow = true;
@@ -235,7 +235,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
             if (bshow) return;
             // The log-cabin parameters only make sense if the wall contains log-cabin bars. If it
             // has none, the button is disabled.
-            var gpl = new TimberFinderFromTree(mProjectTree, mPlugInWELVORIO);
+            var gpl = new TimberFinderFromTree(mProjectTree, mPlugInHRB);
             var kh = gpl.GetTimbers(mWallID, SoundConstants.LOGCABIN_BAR);
             if (kh == null || kh.Count < 1)
                 btnLogParam.Enabled = false;
@@ -507,13 +507,13 @@ namespace SeldeNia.WELVORIOForms.Apertures
 
                 // Without any framing timber types, the door carries no members. All counts and
                 // widths are zeroed and the related controls are hidden.
-                if (!mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.PARABET) &&
-                    !mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.LINTEL) &&
-                    !mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.VERTPOST) &&
-                    !mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.LEDGER) &&
-                    !mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.MUELLION) &&
-                    !mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.TRAVERSE) &&
-                    !mPlugInWELVORIO.mSounder.IsSoundAvailable((short)SoundConstants.MULLENCATCHER))
+                if (!mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.PARABET) &&
+                    !mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.LINTEL) &&
+                    !mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.VERTPOST) &&
+                    !mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.LEDGER) &&
+                    !mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.MUELLION) &&
+                    !mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.TRAVERSE) &&
+                    !mPlugInHRB.mSounder.IsSoundAvailable((short)SoundConstants.MULLENCATCHER))
                 {
                     mDoor.LintelCnt = 0;
                     mDoor.LintelWidth = 0.0;
@@ -578,11 +578,11 @@ namespace SeldeNia.WELVORIOForms.Apertures
             {
                 if (IsCalledFromNemetschek)
                 {
-                    dlg = new LogcabinParamDlg(mProjectTree, mPlugInWELVORIO, mWallID, mLogParams, IsCalledFromNemetschek);
+                    dlg = new LogcabinParamDlg(mProjectTree, mPlugInHRB, mWallID, mLogParams, IsCalledFromNemetschek);
                 }
                 else
                 {
-                    dlg = new LogcabinParamDlg(mPlugInWELVORIO, mWallID, mLogParams, IsCalledFromNemetschek);
+                    dlg = new LogcabinParamDlg(mPlugInHRB, mWallID, mLogParams, IsCalledFromNemetschek);
                 }
                 // The child dialog would otherwise be hidden behind this topmost form.
                 TopMost = false;
@@ -602,7 +602,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
         {
             List<string> lst = StaticHelperMethods.GetLayerNameList(mProjectTree, mWallID);
 
-            using (ApertureEnlargementDlg dlg = new ApertureEnlargementDlg(mPlugInWELVORIO, false, true, lst, null, mDoor.mEnlargements, IsCalledFromNemetschek))
+            using (ApertureEnlargementDlg dlg = new ApertureEnlargementDlg(mPlugInHRB, false, true, lst, null, mDoor.mEnlargements, IsCalledFromNemetschek))
             {
                 // Opacity is 0–1 in Windows Forms, so 100 is treated as fully opaque.
                 this.Opacity = 0.0;
@@ -742,18 +742,18 @@ namespace SeldeNia.WELVORIOForms.Apertures
                 if (mDoorToChange == null)
                 {
                     door = mStandardDoor.LastDoor.Clone();
-                    door.Name = mPlugInWELVORIO.GetStringFromResMan("last");
+                    door.Name = mPlugInHRB.GetStringFromResMan("last");
                 }
                 else
                 {
                     door = mDoorToChange.Clone();
-                    door.Name = mPlugInWELVORIO.GetStringFromResMan("akt");
+                    door.Name = mPlugInHRB.GetStringFromResMan("akt");
                 }
                 if (mIsEdit)
                     door = mDoor.Clone();
                 // An empty name falls back to the generic "Door" resource string, so the entry is
                 // not blank.
-                if (door.Name == "") door.Name = mPlugInWELVORIO.GetStringFromResMan("Door");
+                if (door.Name == "") door.Name = mPlugInHRB.GetStringFromResMan("Door");
                 cboStandards.Items.Add(door);
 
                 for (int i = 0; i < mStandardDoor.ListDoors.Count; i++)

@@ -71,7 +71,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
                         {
                             // Switching window mode needs a wing to apply it to. With no tree node
                             // selected, the user is told and nothing is changed.
-                            MessageBoxEx.Show(mPlugInWELVORIO.GetStringFromResMan("NoWing"), Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBoxEx.Show(mPlugInHRB.GetStringFromResMan("NoWing"), Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return;
                         }
                         if (chb.Checked == true)
@@ -133,7 +133,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
                         if (chb.Checked == false) return;
                         if (advTreeWings.SelectedNode == null)
                         {
-                            MessageBoxEx.Show(mPlugInWELVORIO.GetStringFromResMan("NoWing"), Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBoxEx.Show(mPlugInHRB.GetStringFromResMan("NoWing"), Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return;
                         }
 
@@ -149,22 +149,22 @@ namespace SeldeNia.WELVORIOForms.Apertures
 
                         // The placard comes from whichever direction radio is checked, not from
                         // the sender's name. If none is checked, the old placard stays.
-                        if (rdb_Fix.Checked) wing.mPlacard = WELVORIODefaults.eAperPlacard.nothing;
-                        else if (rdbL_inside.Checked) wing.mPlacard = WELVORIODefaults.eAperPlacard.left_inside;
-                        else if (rdbL_outside.Checked) wing.mPlacard = WELVORIODefaults.eAperPlacard.left_outside;
-                        else if (rdbL_Shot_inside.Checked) wing.mPlacard = WELVORIODefaults.eAperPlacard.left_inside_shot;
-                        else if (rdbL_Shot_outside.Checked) wing.mPlacard = WELVORIODefaults.eAperPlacard.left_outside_shot;
-                        else if (rdbR_inside.Checked) wing.mPlacard = WELVORIODefaults.eAperPlacard.right_inside;
-                        else if (rdbR_outside.Checked) wing.mPlacard = WELVORIODefaults.eAperPlacard.right_outside;
-                        else if (rdbR_Shot_inside.Checked) wing.mPlacard = WELVORIODefaults.eAperPlacard.right_inside_shot;
-                        else if (rdbR_Shot_outside.Checked) wing.mPlacard = WELVORIODefaults.eAperPlacard.right_outside_shot;
+                        if (rdb_Fix.Checked) wing.mPlacard = HRBDefaults.eAperPlacard.nothing;
+                        else if (rdbL_inside.Checked) wing.mPlacard = HRBDefaults.eAperPlacard.left_inside;
+                        else if (rdbL_outside.Checked) wing.mPlacard = HRBDefaults.eAperPlacard.left_outside;
+                        else if (rdbL_Shot_inside.Checked) wing.mPlacard = HRBDefaults.eAperPlacard.left_inside_shot;
+                        else if (rdbL_Shot_outside.Checked) wing.mPlacard = HRBDefaults.eAperPlacard.left_outside_shot;
+                        else if (rdbR_inside.Checked) wing.mPlacard = HRBDefaults.eAperPlacard.right_inside;
+                        else if (rdbR_outside.Checked) wing.mPlacard = HRBDefaults.eAperPlacard.right_outside;
+                        else if (rdbR_Shot_inside.Checked) wing.mPlacard = HRBDefaults.eAperPlacard.right_inside_shot;
+                        else if (rdbR_Shot_outside.Checked) wing.mPlacard = HRBDefaults.eAperPlacard.right_outside_shot;
                     }
 
                     if (chb.Name == "chbSwingWing")
                     {
                         if (advTreeWings.SelectedNode == null)
                         {
-                            MessageBoxEx.Show(mPlugInWELVORIO.GetStringFromResMan("NoWing"), Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBoxEx.Show(mPlugInHRB.GetStringFromResMan("NoWing"), Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return;
                         }
 
@@ -222,16 +222,16 @@ namespace SeldeNia.WELVORIOForms.Apertures
                 // Width and height need two points, because their value is a distance. Sill and
                 // lintel need one point, because their value is a height.
                 if (mClickedBtn.Name == "btnWidth")
-                    mPlugInWELVORIO.AddActiveWELVORIOCommand(mCmd = new WelvorioCommands.CmdSelectPoints(mPlugInWELVORIO, Text,
+                    mPlugInHRB.AddActiveHRBCommand(mCmd = new WelvorioCommands.CmdSelectPoints(mPlugInHRB, Text,
                         2), false);
                 else if (mClickedBtn.Name == "btnHeight")
-                    mPlugInWELVORIO.AddActiveWELVORIOCommand(mCmd = new WelvorioCommands.CmdSelectPoints(mPlugInWELVORIO, Text,
+                    mPlugInHRB.AddActiveHRBCommand(mCmd = new WelvorioCommands.CmdSelectPoints(mPlugInHRB, Text,
                         2), false);
                 else if (mClickedBtn.Name == "btnParapet")
-                    mPlugInWELVORIO.AddActiveWELVORIOCommand(mCmd = new WelvorioCommands.CmdSelectPoints(mPlugInWELVORIO, Text,
+                    mPlugInHRB.AddActiveHRBCommand(mCmd = new WelvorioCommands.CmdSelectPoints(mPlugInHRB, Text,
                         1), false);
                 else if (mClickedBtn.Name == "btnLintel")
-                    mPlugInWELVORIO.AddActiveWELVORIOCommand(mCmd = new WelvorioCommands.CmdSelectPoints(mPlugInWELVORIO, Text,
+                    mPlugInHRB.AddActiveHRBCommand(mCmd = new WelvorioCommands.CmdSelectPoints(mPlugInHRB, Text,
                         1), false);
 
                 // The handler is attached after the command has been created. If the button name
@@ -258,7 +258,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
                 if (pnts == null || pnts.Count == 0) return;
 
                 // The wall is made current so that FormularCut and its axis refer to this wall.
-                mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_SetAsCurrent(mWallID);
+                mPlugInHRB.Raltalia.getNCTreeStruct.NODE_SetAsCurrent(mWallID);
 
                 BeaverDll.Common.FormularCut f = new BeaverDll.Common.FormularCut(mProjectTree, mWallID, BeaverDll.Common.ePageTypes.singlePicture);
 
@@ -325,7 +325,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
             {
                 // The cleanup runs even after an error or an empty pick. It restores the pick
                 // filter, detaches the handler, clears mCmd and shows the dialog again.
-                mPlugInWELVORIO.ActiveWelvorioCommand.SetWELVORIOPickFilter();
+                mPlugInHRB.ActiveHrbCommand.SetHRBPickFilter();
 
                 // The handler can be removed with a new delegate instance, because delegates with
                 // the same target and method compare equal.
@@ -359,8 +359,8 @@ namespace SeldeNia.WELVORIOForms.Apertures
                         // The wall's Breite attribute is read as a string and parsed with the
                         // current culture. A value that does not parse throws, and the catch below
                         // logs it.
-                        string strWal_Brei = mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_AttribGet("Breite", ids.ItemVal(0));
-                        double doubHZ = mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_ParameterGet(ids.ItemVal(0), "HZ");
+                        string strWal_Brei = mPlugInHRB.Raltalia.getNCTreeStruct.NODE_AttribGet("Breite", ids.ItemVal(0));
+                        double doubHZ = mPlugInHRB.Raltalia.getNCTreeStruct.NODE_ParameterGet(ids.ItemVal(0), "HZ");
 
                         dbFreeLintelHeight.dValue = doubHZ;
                         dbFreeLintelWidth.dValue = double.Parse(strWal_Brei);
@@ -532,15 +532,15 @@ namespace SeldeNia.WELVORIOForms.Apertures
 
                 // The order of items in cboForm has to match this index mapping. Any other index
                 // leaves the form unchanged.
-                if (cboForm.SelectedIndex == 0) opt.Form = WELVORIODefaults.eApertureOpenForm.rectangle;
-                else if (cboForm.SelectedIndex == 1) opt.Form = WELVORIODefaults.eApertureOpenForm.triangleTop;
-                else if (cboForm.SelectedIndex == 2) opt.Form = WELVORIODefaults.eApertureOpenForm.triangleRight;
-                else if (cboForm.SelectedIndex == 3) opt.Form = WELVORIODefaults.eApertureOpenForm.triangleBottom;
-                else if (cboForm.SelectedIndex == 4) opt.Form = WELVORIODefaults.eApertureOpenForm.triangleLeft;
-                else if (cboForm.SelectedIndex == 5) opt.Form = WELVORIODefaults.eApertureOpenForm.arcTop;
-                else if (cboForm.SelectedIndex == 6) opt.Form = WELVORIODefaults.eApertureOpenForm.arcRight;
-                else if (cboForm.SelectedIndex == 7) opt.Form = WELVORIODefaults.eApertureOpenForm.arcBottom;
-                else if (cboForm.SelectedIndex == 8) opt.Form = WELVORIODefaults.eApertureOpenForm.arcLeft;
+                if (cboForm.SelectedIndex == 0) opt.Form = HRBDefaults.eApertureOpenForm.rectangle;
+                else if (cboForm.SelectedIndex == 1) opt.Form = HRBDefaults.eApertureOpenForm.triangleTop;
+                else if (cboForm.SelectedIndex == 2) opt.Form = HRBDefaults.eApertureOpenForm.triangleRight;
+                else if (cboForm.SelectedIndex == 3) opt.Form = HRBDefaults.eApertureOpenForm.triangleBottom;
+                else if (cboForm.SelectedIndex == 4) opt.Form = HRBDefaults.eApertureOpenForm.triangleLeft;
+                else if (cboForm.SelectedIndex == 5) opt.Form = HRBDefaults.eApertureOpenForm.arcTop;
+                else if (cboForm.SelectedIndex == 6) opt.Form = HRBDefaults.eApertureOpenForm.arcRight;
+                else if (cboForm.SelectedIndex == 7) opt.Form = HRBDefaults.eApertureOpenForm.arcBottom;
+                else if (cboForm.SelectedIndex == 8) opt.Form = HRBDefaults.eApertureOpenForm.arcLeft;
 
                 DrawPreviewRhomb(null);
                 TriggerDoRefresh();

@@ -29,7 +29,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
         private VecXYZ mPPos = null;
         private VecXYZ mPWidthHeight = null;
         private StandardDoor mStandardDoor = new StandardDoor();
-        private WelvorioStrings mWelvorioStrings = new WelvorioStrings();
+        private HrbStrings mHrbStrings = new HrbStrings();
         private bool mFillStandard = false;
         private bool mChangeDoorInWall = false;
         private double mMakroParaWy = 0;
@@ -51,9 +51,9 @@ namespace SeldeNia.WELVORIOForms.Apertures
         {
             // Without a plugin the constructor stops here, before InitializeComponent, so every
             // control stays null and the fields keep their defaults (mWallID stays -1).
-            if (mPlugInWELVORIO == null) return;
+            if (mPlugInHRB == null) return;
             mWallID = wallID;
-            mProjectTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+            mProjectTree = mPlugInHRB.Raltalia.getNCTreeStruct;
             mIsEdit = isEdit;
             InitializeComponent();
             dPath = Globals.mProgramPath + @"..\Makro\";
@@ -75,7 +75,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
             : base(IsCalledFromNemetschek, parentPlug)
         {
             // As in the other constructor, a missing plugin leaves the form without controls.
-            if (mPlugInWELVORIO == null) return;
+            if (mPlugInHRB == null) return;
             mWallID = wallID;
             mProjectTree = NemeTree;
             mPPos = Pos;

@@ -105,7 +105,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 				btnEnlarge.Visible = false;
 				btnLogParam.Visible = false;
 			
-				mPlugInWELVORIO				= mPlugIn;
+				mPlugInHRB				= mPlugIn;
 				mStandardDoor 			= mSD;
 				
 				buttonFromStandardVisible=false;
@@ -115,12 +115,12 @@ namespace SeldeNia.WELVORIOForms.Apertures
 				 * ListView mit den Makros
 				 *--------------------------------------------------------*/
 				AdvTListMakro.Nodes.Clear();
-				DevComponents.AdvTree.Node n = new DevComponents.AdvTree.Node(mPlugInWELVORIO.GetStringFromResMan("Bauteile"));
+				DevComponents.AdvTree.Node n = new DevComponents.AdvTree.Node(mPlugInHRB.GetStringFromResMan("Bauteile"));
 				n.Name = dPath;
 				n.Tag = "D";
 				AdvTListMakro.Nodes.Add(n);
-				if (mPlugInWELVORIO.Raltalia.LoadADVTree != null)
-				  mPlugInWELVORIO.Raltalia.LoadADVTree(new DirectoryInfo(dPath), n);
+				if (mPlugInHRB.Raltalia.LoadADVTree != null)
+				  mPlugInHRB.Raltalia.LoadADVTree(new DirectoryInfo(dPath), n);
 				AdvTListMakro.Nodes[0].Expand();
 				FieldsDataSet(aktDoor);
 			}
@@ -1155,11 +1155,11 @@ namespace SeldeNia.WELVORIOForms.Apertures
 		{
 		if (IsCalledFromNemetschek)
 		{
-		  dlg = new LogcabinParamDlg(mProjectTree, mPlugInWELVORIO, mWallID, mLogParams, IsCalledFromNemetschek);
+		  dlg = new LogcabinParamDlg(mProjectTree, mPlugInHRB, mWallID, mLogParams, IsCalledFromNemetschek);
 		}
 		else
 		{
-		  dlg = new LogcabinParamDlg(mPlugInWELVORIO, mWallID, mLogParams, IsCalledFromNemetschek);
+		  dlg = new LogcabinParamDlg(mPlugInHRB, mWallID, mLogParams, IsCalledFromNemetschek);
 		}
 		// TopMost is dropped while the child dialog is open so the child is not hidden behind this
 		// form, and restored afterwards.
@@ -1189,7 +1189,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 		{
 		  //Hole die Layerliste
 		  List<string> layerList = StaticHelperMethods.GetLayerNameList(mProjectTree, mWallID);
-		  using (ApertureEnlargementDlg alDlg = new ApertureEnlargementDlg(mPlugInWELVORIO, false, true, layerList, null,
+		  using (ApertureEnlargementDlg alDlg = new ApertureEnlargementDlg(mPlugInHRB, false, true, layerList, null,
 							 mNewDoor.mEnlargements,IsCalledFromNemetschek))
 		  {
 			// The form is hidden by opacity instead of TopMost while the enlargement dialog is
@@ -1227,7 +1227,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			if (isInList == true)
 			{
 				this.TopMost = false;
-				MessageBoxEx.Show(mPlugInWELVORIO.GetStringFromResMan("StandardExist") + "\n\r" + mPlugInWELVORIO.GetStringFromResMan("NeuEingeben"), "",
+				MessageBoxEx.Show(mPlugInHRB.GetStringFromResMan("StandardExist") + "\n\r" + mPlugInHRB.GetStringFromResMan("NeuEingeben"), "",
 								  MessageBoxButtons.OK, MessageBoxIcon.Error);
 				this.TopMost = true;
 			}
@@ -1303,7 +1303,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 		  else
 		  {
 			TopMost = false;
-			MessageBoxEx.Show(mPlugInWELVORIO.GetStringFromResMan("GiveName"));
+			MessageBoxEx.Show(mPlugInHRB.GetStringFromResMan("GiveName"));
 			TopMost = true;
 			return false;
 		  }
@@ -1369,7 +1369,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 		else
 		{
 			TopMost = false;
-			MessageBox.Show(mPlugInWELVORIO.GetStringFromResMan("OnlyDoor"), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			MessageBox.Show(mPlugInHRB.GetStringFromResMan("OnlyDoor"), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			TopMost = true;
 		}
 	  }
@@ -1448,7 +1448,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 		  if (nc == null)
 		  {
 			TopMost = false;
-			MessageBox.Show(mPlugInWELVORIO.GetStringFromResMan("WrongForm"), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			MessageBox.Show(mPlugInHRB.GetStringFromResMan("WrongForm"), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			TopMost = true;
 			return;
 		  }
@@ -1457,7 +1457,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 		  if (iMachineNumberNC != 30003)
 		  {
 			TopMost = false;
-			MessageBox.Show(mPlugInWELVORIO.GetStringFromResMan("WrongTypeMakro"), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			MessageBox.Show(mPlugInHRB.GetStringFromResMan("WrongTypeMakro"), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			TopMost = true;
 			return;
 		  }

@@ -383,23 +383,23 @@ namespace SeldeNia.WELVORIOForms.Apertures
                 // is kept in mClickedBtn so that mCmd_CmdFinished knows which value to fill in.
                 if (mClickedBtn.Name == "btnWidth")
                 {
-                    mCmd = new CmdSelectPoints(mPlugInWELVORIO, this.Text, 2);
-                    mPlugInWELVORIO.AddActiveWELVORIOCommand(mCmd, false);
+                    mCmd = new CmdSelectPoints(mPlugInHRB, this.Text, 2);
+                    mPlugInHRB.AddActiveHRBCommand(mCmd, false);
                 }
                 else if (mClickedBtn.Name == "btnHeight")
                 {
-                    mCmd = new CmdSelectPoints(mPlugInWELVORIO, this.Text, 2);
-                    mPlugInWELVORIO.AddActiveWELVORIOCommand(mCmd, false);
+                    mCmd = new CmdSelectPoints(mPlugInHRB, this.Text, 2);
+                    mPlugInHRB.AddActiveHRBCommand(mCmd, false);
                 }
                 else if (mClickedBtn.Name == "btnParapet")
                 {
-                    mCmd = new CmdSelectPoints(mPlugInWELVORIO, this.Text, 1);
-                    mPlugInWELVORIO.AddActiveWELVORIOCommand(mCmd, false);
+                    mCmd = new CmdSelectPoints(mPlugInHRB, this.Text, 1);
+                    mPlugInHRB.AddActiveHRBCommand(mCmd, false);
                 }
                 else if (mClickedBtn.Name == "btnLintel")
                 {
-                    mCmd = new CmdSelectPoints(mPlugInWELVORIO, this.Text, 1);
-                    mPlugInWELVORIO.AddActiveWELVORIOCommand(mCmd, false);
+                    mCmd = new CmdSelectPoints(mPlugInHRB, this.Text, 1);
+                    mPlugInHRB.AddActiveHRBCommand(mCmd, false);
                 }
                 if (mCmd != null)
                     mCmd.CmdFinished += new SeldeNia.WelvorioCommands.CmdFinishedHandler(mCmd_CmdFinished);
@@ -418,7 +418,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
                     return;
                 if (pnts == null || pnts.Count == 0)
                     return;
-                mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_SetAsCurrent(mWallID);
+                mPlugInHRB.Raltalia.getNCTreeStruct.NODE_SetAsCurrent(mWallID);
                 FormularCut fCut = new FormularCut(mProjectTree, mWallID, ePageTypes.grundriss);
                 EqRay ray = fCut.GetAxis();
                 if (mClickedBtn.Name == "btnWidth")
@@ -483,7 +483,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
             }
             finally
             {
-                mPlugInWELVORIO.ActiveWelvorioCommand.SetWELVORIOPickFilter();
+                mPlugInHRB.ActiveHrbCommand.SetHRBPickFilter();
                 mCmd.CmdFinished -= new CmdFinishedHandler(mCmd_CmdFinished);
                 mCmd = null;
                 this.TopMost = true;
@@ -742,7 +742,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
         {
             try
             {
-                WoodPlateApertureParamDlg dlg = new WoodPlateApertureParamDlg(mPlugInWELVORIO, mAper.mWoodPlateParam);
+                WoodPlateApertureParamDlg dlg = new WoodPlateApertureParamDlg(mPlugInHRB, mAper.mWoodPlateParam);
                 dlg.ShowDialog();
             }
             catch (Exception ex)

@@ -368,7 +368,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
             {
                 // The row caption is numbered from the current row count plus one, so after
                 // removals numbers can repeat.
-                var newNode = new Node(mPlugInWELVORIO.GetStringFromResMan("wing") + mPlugInWELVORIO.GetStringFromResMan("reihe") +
+                var newNode = new Node(mPlugInHRB.GetStringFromResMan("wing") + mPlugInHRB.GetStringFromResMan("reihe") +
                                        (advTreeWings.Nodes[0].Nodes.Count + 1).ToString());
                 newNode.Tag = row;
                 advTreeWings.Nodes[0].Nodes.Add(newNode);
@@ -418,7 +418,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
         {
             try
             {
-                var newNode = new Node(mPlugInWELVORIO.GetStringFromResMan("wing") + mPlugInWELVORIO.GetStringFromResMan("reihe") +
+                var newNode = new Node(mPlugInHRB.GetStringFromResMan("wing") + mPlugInHRB.GetStringFromResMan("reihe") +
                                        (advTreeWings.Nodes[0].Nodes.Count + 1).ToString());
                 // The row is added both to the tree and to mAper, then selected, so
                 // btnAddWing_Click below puts its first wing into this row.

@@ -1634,7 +1634,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			// 
 			this.btnTriangle.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.btnTriangle.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-			this.btnTriangle.Image = global::SeldeNia.WelvorioStrings.Triangle;
+			this.btnTriangle.Image = global::SeldeNia.HrbStrings.Triangle;
 			resources.ApplyResources(this.btnTriangle, "btnTriangle");
 			this.btnTriangle.Name = "btnTriangle";
 			this.btnTriangle.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
@@ -1644,7 +1644,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			// 
 			this.btnArcBottom.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.btnArcBottom.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-			this.btnArcBottom.Image = global::SeldeNia.WelvorioStrings.ArcBottom;
+			this.btnArcBottom.Image = global::SeldeNia.HrbStrings.ArcBottom;
 			resources.ApplyResources(this.btnArcBottom, "btnArcBottom");
 			this.btnArcBottom.Name = "btnArcBottom";
 			this.btnArcBottom.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
@@ -1654,7 +1654,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			// 
 			this.btnRhomb.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.btnRhomb.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-			this.btnRhomb.Image = global::SeldeNia.WelvorioStrings.Rhomb;
+			this.btnRhomb.Image = global::SeldeNia.HrbStrings.Rhomb;
 			resources.ApplyResources(this.btnRhomb, "btnRhomb");
 			this.btnRhomb.Name = "btnRhomb";
 			this.btnRhomb.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
@@ -1664,7 +1664,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			// 
 			this.btnArc.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.btnArc.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-			this.btnArc.Image = global::SeldeNia.WelvorioStrings.Arc;
+			this.btnArc.Image = global::SeldeNia.HrbStrings.Arc;
 			resources.ApplyResources(this.btnArc, "btnArc");
 			this.btnArc.Name = "btnArc";
 			this.btnArc.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
@@ -1674,7 +1674,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			// 
 			this.btnCircle.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.btnCircle.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-			this.btnCircle.Image = global::SeldeNia.WelvorioStrings.Circle;
+			this.btnCircle.Image = global::SeldeNia.HrbStrings.Circle;
 			resources.ApplyResources(this.btnCircle, "btnCircle");
 			this.btnCircle.Name = "btnCircle";
 			this.btnCircle.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
@@ -1684,7 +1684,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			// 
 			this.btnRect.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.btnRect.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-			this.btnRect.Image = global::SeldeNia.WelvorioStrings.rect;
+			this.btnRect.Image = global::SeldeNia.HrbStrings.rect;
 			resources.ApplyResources(this.btnRect, "btnRect");
 			this.btnRect.Name = "btnRect";
 			this.btnRect.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using MCppLink;
 using SeldeNia.WelvorioWalls;
 using BeaverDll.Common;
+using SeldeNia.HrbWalls;
 
 namespace SeldeNia.WELVORIOForms.Apertures
 {
@@ -38,7 +39,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
       /// writes the controls back into this slot before it loads the new layer.
       /// </summary>
       int mLastSel = 0;
-      WELVORIOWall mWall = null;
+      HRBWall mWall = null;
       NCTreeStructW mProjectTree = null;
 
       private DoubleEdit.DoubleBox dBMinDepth;
@@ -82,7 +83,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
          sketchCrtlSlideWays.AddElem(dBoxBottomOver, 19, 203, 10, labelProjDown);
          mWallID = wallID;
          mBufferParams = logParams;
-         mProjectTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+         mProjectTree = mPlugInHRB.Raltalia.getNCTreeStruct;
          this.buttonStandardVisible = false;
          this.buttonFromStandardVisible = false;
       }
@@ -107,7 +108,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
          this.buttonFromStandardVisible = false;
       }
 
-      internal LogcabinParamDlg(Plugin parentPlug, WELVORIOWall wall, LogcabinApertureParam[] logParams,
+      internal LogcabinParamDlg(Plugin parentPlug, HRBWall wall, LogcabinApertureParam[] logParams,
                     bool isCalledFromNemetschek)
          : base(isCalledFromNemetschek, parentPlug)
       {
@@ -126,7 +127,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
          mWall = wall;
          // mProjectTree can stay null here. When a wall object is given, the parameters are read
          // from mWall and the tree is not used for that.
-         if (mPlugInWELVORIO.Raltalia != null) mProjectTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+         if (mPlugInHRB.Raltalia != null) mProjectTree = mPlugInHRB.Raltalia.getNCTreeStruct;
       }
       #endregion
       private void SetValues()

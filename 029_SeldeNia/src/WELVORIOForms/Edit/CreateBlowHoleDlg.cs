@@ -41,10 +41,10 @@ namespace SeldeNia.WELVORIOForms.Edit
             mPlacePoint = placePoint;
             mWallMatrix = wallMatrix;
 
-            mWallLayerNumber = mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_GetWallLayerNumber(wallLayerID);
+            mWallLayerNumber = mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetWallLayerNumber(wallLayerID);
 
             //Check if we have an inside or an outside blow hole
-            FormularCut resalt = new FormularCut(mPlugInWELVORIO.Raltalia.getNCTreeStruct, wallID, ePageTypes.eAllPages);
+            FormularCut resalt = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, wallID, ePageTypes.eAllPages);
             EqRay raltaliaRay = resalt.GetAxis();
             VecXYZ outNorm = new VecXYZ(-raltaliaRay.Dir.Y, raltaliaRay.Dir.X, 0);
             outNorm.Normalize();
@@ -71,7 +71,7 @@ namespace SeldeNia.WELVORIOForms.Edit
             beaverView3DControl1.displayMode = eDisplayModes.eNcObjects;
 
             mIsEdit = true;
-            NCTreeStructW buffer = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+            NCTreeStructW buffer = mPlugInHRB.Raltalia.getNCTreeStruct;
             // The wall is found as the parent of the hole with node type 41010.
             mWallID = buffer.NODE_FindParent(logPlugID, 41010);
             mWallMatrix = new Matrix43(buffer.NODE_GetMatrix(mWallID));
@@ -87,7 +87,7 @@ namespace SeldeNia.WELVORIOForms.Edit
         {
             try
             {
-                int machine = mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_GetMachineNumber(mWallLayerID);
+                int machine = mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetMachineNumber(mWallLayerID);
                 // Only layers with machine number 40007 or 40008 set mPlaceUnits.
                 mPlaceUnits = machine == 40007 || 40008 == machine;
             }
@@ -105,7 +105,7 @@ namespace SeldeNia.WELVORIOForms.Edit
             try
             {
 
-                FormularCut resalt = new FormularCut(mPlugInWELVORIO.Raltalia.getNCTreeStruct, mWallID, ePageTypes.eAllPages);
+                FormularCut resalt = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.eAllPages);
                 EqRay raltaliaRay = resalt.GetAxis();
                 VecXYZ onRay = EqRay.SounderPoint(raltaliaRay, mPlacePoint);
 
@@ -126,7 +126,7 @@ namespace SeldeNia.WELVORIOForms.Edit
             try
             {
                 // The reference side is looked up with the reversed plane normal.
-                mRefPage = NcCollisionCollectionW.GetRefSide(mPlugInWELVORIO.Raltalia.getNCTreeStruct, mWallLayerID,
+                mRefPage = NcCollisionCollectionW.GetRefSide(mPlugInHRB.Raltalia.getNCTreeStruct, mWallLayerID,
                      new XYZW(-mRefPlane.N.X, -mRefPlane.N.Y, -mRefPlane.N.Z));
 
                 // These are the saved defaults from the last OK; EndOK writes them back.
@@ -148,7 +148,7 @@ namespace SeldeNia.WELVORIOForms.Edit
 
 
                 // Collect all summer rays we have to react on
-                List<EqRay> allRays = StaticHelperMethods.MakeRayListFromPolygon(mPlugInWELVORIO.Raltalia.getNCTreeStruct, mWallLayerID);
+                List<EqRay> allRays = StaticHelperMethods.MakeRayListFromPolygon(mPlugInHRB.Raltalia.getNCTreeStruct, mWallLayerID);
                 mSummerRays = new List<EqRay>();
 
                 foreach (EqRay r in allRays)
@@ -195,10 +195,10 @@ namespace SeldeNia.WELVORIOForms.Edit
                 // A fresh buffer is built on every refresh. ReplaceComponents commits whatever the
                 // last preview built, so OK always applies the state that was shown.
                 mBuffer = new NCTreeStructW();
-                int parent = mBuffer.NODE_CreateLogicalClient(0, "hn", mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_GetMatrix(mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_GetParentID(mWallID, 1)));
+                int parent = mBuffer.NODE_CreateLogicalClient(0, "hn", mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetMatrix(mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetParentID(mWallID, 1)));
 
                 #region compute preview
-                FormularCut resalt = new FormularCut(mPlugInWELVORIO.Raltalia.getNCTreeStruct, mWallID, ePageTypes.eAllPages);
+                FormularCut resalt = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.eAllPages);
                 EqRay raltaliaRay = resalt.GetAxis();
 
                 VecXYZ onRayDir = VecXYZ.Normalize(raltaliaRay.Dir);
@@ -222,7 +222,7 @@ namespace SeldeNia.WELVORIOForms.Edit
                 onRayDir.Normalize();
 
                 //preview
-                mBufferWallID = mBuffer.BOUGH_InsertNode(parent, true, mPlugInWELVORIO.Raltalia.getNCTreeStruct, mWallID);
+                mBufferWallID = mBuffer.BOUGH_InsertNode(parent, true, mPlugInHRB.Raltalia.getNCTreeStruct, mWallID);
 
                 // The edited hole is removed from the copy, so the preview and the commit show
                 // only the replacement.
@@ -280,7 +280,7 @@ namespace SeldeNia.WELVORIOForms.Edit
                     mBuffer.SetPlacingTyp(false);
 
                     // The plate is made 1 deeper than the entered depth.
-                    int plateID = mBuffer.PLATE_Create(mPlugInWELVORIO.GetStringFromResMan("BlowHole"), circle, 12000, dbDepth.dValue + 1, holeTransform.ConvertW());
+                    int plateID = mBuffer.PLATE_Create(mPlugInHRB.GetStringFromResMan("BlowHole"), circle, 12000, dbDepth.dValue + 1, holeTransform.ConvertW());
                     mBuffer.NODE_SetAsCurrent(plateID);
                     mBuffer.NODE_SetMachineNumber(12002);
 
@@ -608,7 +608,7 @@ namespace SeldeNia.WELVORIOForms.Edit
             try
             {
                 //Get the raltalia undo interface
-                IUndoRedo raltaliaUndoObj = mPlugInWELVORIO.Raltalia.newUndoObj;
+                IUndoRedo raltaliaUndoObj = mPlugInHRB.Raltalia.newUndoObj;
 
                 //Add the old object to the undo
                 NCTreeStructW undoObject = new NCTreeStructW(false);
@@ -616,22 +616,22 @@ namespace SeldeNia.WELVORIOForms.Edit
 
                 // The wall's current state is copied and registered for undo before the replace,
                 // so the undo step restores the wall as it was before the hole was added.
-                undoObject.BOUGH_InsertNode(0, true, mPlugInWELVORIO.Raltalia.getNCTreeStruct, mWallID);
-                raltaliaUndoObj.CreateUndoObject(mPlugInWELVORIO.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.eEdit);
+                undoObject.BOUGH_InsertNode(0, true, mPlugInHRB.Raltalia.getNCTreeStruct, mWallID);
+                raltaliaUndoObj.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.eEdit);
                 raltaliaUndoObj.AddUndoPartialObj(undoObject, eInterfaceUndoTyp.eEdit, mWallID, mWallID);
                 raltaliaUndoObj.AddUndoToBaseObj(this.Text);
 
                 // The buffer's node IDs are shifted, starting from the main tree's last ID, before
                 // the buffer is inserted.
-                mBuffer.MoveIDs(mBufferWallID, mPlugInWELVORIO.Raltalia.getNCTreeStruct.GetLastID());
+                mBuffer.MoveIDs(mBufferWallID, mPlugInHRB.Raltalia.getNCTreeStruct.GetLastID());
 
                 //Remove raltalia visualization
-                mPlugInWELVORIO.Raltalia.DeleteTesselObjFromTree(mWallID);
+                mPlugInHRB.Raltalia.DeleteTesselObjFromTree(mWallID);
 
-                mPlugInWELVORIO.Raltalia.getNCTreeStruct.BOUGH_Replace(mWallID, mBuffer, mPlugInWELVORIO.Raltalia.getNCTreeStruct.GetLastID());
+                mPlugInHRB.Raltalia.getNCTreeStruct.BOUGH_Replace(mWallID, mBuffer, mPlugInHRB.Raltalia.getNCTreeStruct.GetLastID());
 
                 //Update the tesseldata
-                mPlugInWELVORIO.Raltalia.CreateTesselObjForTree(mWallID);
+                mPlugInHRB.Raltalia.CreateTesselObjForTree(mWallID);
             }
             catch (Exception ex)
             {

@@ -101,12 +101,12 @@ namespace SeldeNia.WELVORIOForms.Edit
             mPlacePoint = placePoint;
             mWallMatrix = wallMatrix;
 
-            mWallLayerNumber = mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_GetWallLayerNumber(mWallLayerID);
+            mWallLayerNumber = mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetWallLayerNumber(mWallLayerID);
             iiLayer.Value = mWallLayerNumber;
 
             // The machine numbers 40000 to 40009 select the wall layers. The spinner maximum is
             // capped at the number of layers so that layers.ItemVal(value-1) stays in range.
-            longArrayW layers = mPlugInWELVORIO.Raltalia.getNCTreeStruct.BOUGH_GetTreeIDArray(mWallID, 40000, 40009);
+            longArrayW layers = mPlugInHRB.Raltalia.getNCTreeStruct.BOUGH_GetTreeIDArray(mWallID, 40000, 40009);
             iiLayer.MaxValue = layers.Count;
 
             CheckAndSetRefPlaneValid();
@@ -134,11 +134,11 @@ namespace SeldeNia.WELVORIOForms.Edit
 
             mIsEdit = true;
 
-            NCTreeStructW currentTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+            NCTreeStructW currentTree = mPlugInHRB.Raltalia.getNCTreeStruct;
             //WandID suchen
             mWallID = currentTree.NODE_FindParent(logPlugID, 41010);
 
-            longArrayW layers = mPlugInWELVORIO.Raltalia.getNCTreeStruct.BOUGH_GetTreeIDArray(mWallID, 40000, 40009);
+            longArrayW layers = mPlugInHRB.Raltalia.getNCTreeStruct.BOUGH_GetTreeIDArray(mWallID, 40000, 40009);
             iiLayer.MaxValue = layers.Count;
 
             mWallMatrix = new Matrix43(currentTree.NODE_GetMatrix(mWallID));
@@ -151,7 +151,7 @@ namespace SeldeNia.WELVORIOForms.Edit
 
         private void CheckAndSetRefPlaneValid()
         {
-            FormularCut cut = new FormularCut(mPlugInWELVORIO.Raltalia.getNCTreeStruct, mWallID, ePageTypes.Point);
+            FormularCut cut = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.Point);
             EqRay axis = cut.GetAxis();
             if (axis.InterSection(mRefPlane) != null)
             {
@@ -176,7 +176,7 @@ namespace SeldeNia.WELVORIOForms.Edit
         {
             try
             {
-                int wallLayerMachine = mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_GetMachineNumber(mWallLayerID);
+                int wallLayerMachine = mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetMachineNumber(mWallLayerID);
                 // Machine units are only placed for layer machines 40007 and 40008.
                 mPlaceUnits = (wallLayerMachine == 40007) || (wallLayerMachine == 40008);
             }
@@ -190,7 +190,7 @@ namespace SeldeNia.WELVORIOForms.Edit
         {
             try
             {
-                FormularCut cut = new FormularCut(mPlugInWELVORIO.Raltalia.getNCTreeStruct, mWallID, ePageTypes.Point);
+                FormularCut cut = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.Point);
                 EqRay axis = cut.GetAxis();
                 VecXYZ sounderPt = EqRay.SounderPoint(axis, mPlacePoint);
                 dbPosX.dValue = sounderPt.GetDistanceTo(axis.Org);
@@ -210,7 +210,7 @@ namespace SeldeNia.WELVORIOForms.Edit
 
                 // The reference side must be computed before CheckRefPageForWoodPlate, which
                 // shifts it down by one for machine 40008.
-                mRefPage = NcCollisionCollectionW.GetRefSide(mPlugInWELVORIO.Raltalia.getNCTreeStruct, mWallLayerID, new XYZW(mRefPlane.N.X, mRefPlane.N.Y, mRefPlane.N.Z));
+                mRefPage = NcCollisionCollectionW.GetRefSide(mPlugInHRB.Raltalia.getNCTreeStruct, mWallLayerID, new XYZW(mRefPlane.N.X, mRefPlane.N.Y, mRefPlane.N.Z));
                 CheckRefPageForWoodPlate();
 
                 InserPlugSocketListDef def = new InserPlugSocketListDef(true);
@@ -263,7 +263,7 @@ namespace SeldeNia.WELVORIOForms.Edit
         {
             try
             {
-                NCTreeStructW currentTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+                NCTreeStructW currentTree = mPlugInHRB.Raltalia.getNCTreeStruct;
 
                 //Fußbodenplatten rechnen verkehrt herum!!
                 int wallLayerMachine = currentTree.NODE_GetMachineNumber(mWallLayerID);
@@ -303,9 +303,9 @@ namespace SeldeNia.WELVORIOForms.Edit
             try
             {
                 mBuffer = new NCTreeStructW();
-                int cURoot = mBuffer.NODE_CreateLogicalClient(0, "hn", mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_GetMatrix(mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_GetParentID(mWallID, 1)));
+                int cURoot = mBuffer.NODE_CreateLogicalClient(0, "hn", mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetMatrix(mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetParentID(mWallID, 1)));
 
-                FormularCut cut = new FormularCut(mPlugInWELVORIO.Raltalia.getNCTreeStruct, mWallID, ePageTypes.Point);
+                FormularCut cut = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.Point);
                 EqRay axis = cut.GetAxis();
 
                 VecXYZ dir = VecXYZ.Normalize(axis.Dir);
@@ -320,7 +320,7 @@ namespace SeldeNia.WELVORIOForms.Edit
                 else
                     dir = new VecXYZ(0, 0, -1);
 
-                mBufferWallID = mBuffer.BOUGH_InsertNode(cURoot, true, mPlugInWELVORIO.Raltalia.getNCTreeStruct, mWallID);
+                mBufferWallID = mBuffer.BOUGH_InsertNode(cURoot, true, mPlugInHRB.Raltalia.getNCTreeStruct, mWallID);
 
                 //im Edit-Modus abziehen
                 if (mIsEdit)
@@ -362,12 +362,12 @@ namespace SeldeNia.WELVORIOForms.Edit
                 for (int i = 0; i < iiCntPlug.Value; i++)
                 {
                     int machID = -1;
-                    if (mBuffer.NODE_SelectComponent(mPlugInWELVORIO.GetStringFromResMan(mPlugInWELVORIO.GetStringFromResMan("Rundholz"))))
+                    if (mBuffer.NODE_SelectComponent(mPlugInHRB.GetStringFromResMan(mPlugInHRB.GetStringFromResMan("Rundholz"))))
                     {
                         mBuffer.NODE_SetAsCurrent(socketTempID2);
                         VecXYZ mp = curInv.MultPoint(myAxis.Org);
                         VecXYZ mpn = curInv.MultPoint(myAxis.NewP2);
-                        machID = mBuffer.NODE_PlaceComponent(mPlugInWELVORIO.GetStringFromResMan("Steckdose"), mp.convertW(), mpn.convertW(), 0, dbPlugDiameter.dValue, 0);
+                        machID = mBuffer.NODE_PlaceComponent(mPlugInHRB.GetStringFromResMan("Steckdose"), mp.convertW(), mpn.convertW(), 0, dbPlugDiameter.dValue, 0);
                         mBuffer.NODE_SetAsCurrent(machID);
                         mBuffer.NODE_AttribSet("Material", "kein Material", false);
                         mBuffer.NODE_AttribSet("VisuMat", "Standard", false);
@@ -377,10 +377,10 @@ namespace SeldeNia.WELVORIOForms.Edit
                     if (mPlaceUnits)
                     {
                         intCollection idxs = new intCollection();
-                        mPlugInWELVORIO.Raltalia.PlaceBoringAlongAxis(mBuffer, myAxis, mWallLayerID, ref idxs, dbPlugDiameter.dValue, myAxis.Dir.Length(), true);
+                        mPlugInHRB.Raltalia.PlaceBoringAlongAxis(mBuffer, myAxis, mWallLayerID, ref idxs, dbPlugDiameter.dValue, myAxis.Dir.Length(), true);
                         if(idxs != null && idxs.Count != 0)
                         {
-                            mBuffer.JOINT_Create(mPlugInWELVORIO.GetStringFromResMan("Bohrung"), 50008);
+                            mBuffer.JOINT_Create(mPlugInHRB.GetStringFromResMan("Bohrung"), 50008);
                             mBuffer.JOINT_Add(machID);
                             mBuffer.JOINT_Add(idxs[0].mVal);
                         }
@@ -445,9 +445,9 @@ namespace SeldeNia.WELVORIOForms.Edit
                 // The preview is rebuilt from scratch each time into a fresh buffer holding a copy
                 // of the wall. The real tree is only touched in ReplaceComponents.
                 mBuffer = new NCTreeStructW();
-                int cURoot = mBuffer.NODE_CreateLogicalClient(0, "hn", mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_GetMatrix(mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_GetParentID(mWallID, 1)));
+                int cURoot = mBuffer.NODE_CreateLogicalClient(0, "hn", mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetMatrix(mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetParentID(mWallID, 1)));
 
-                FormularCut cut = new FormularCut(mPlugInWELVORIO.Raltalia.getNCTreeStruct, mWallID, ePageTypes.Point);
+                FormularCut cut = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.Point);
                 EqRay axis = cut.GetAxis();
 
                 VecXYZ dir = VecXYZ.Normalize(axis.Dir);
@@ -468,7 +468,7 @@ namespace SeldeNia.WELVORIOForms.Edit
                 else
                     dir = new VecXYZ(0, 0, -1);
 
-                mBufferWallID = mBuffer.BOUGH_InsertNode(cURoot, true, mPlugInWELVORIO.Raltalia.getNCTreeStruct, mWallID);
+                mBufferWallID = mBuffer.BOUGH_InsertNode(cURoot, true, mPlugInHRB.Raltalia.getNCTreeStruct, mWallID);
 
                 //im Edit-Modus abziehen
                 if (mIsEdit)
@@ -710,7 +710,7 @@ namespace SeldeNia.WELVORIOForms.Edit
                         if (steg == null)
                             unionedPoly = array.Item(i);
                         mBuffer.NODE_SetAsCurrent(socketTempID2);
-                        int plateID = mBuffer.PLATE_Create(mPlugInWELVORIO.GetStringFromResMan("plug"), unionedPoly, 12000, dbPlugDepth.dValue + 1, invMat.ConvertW());
+                        int plateID = mBuffer.PLATE_Create(mPlugInHRB.GetStringFromResMan("plug"), unionedPoly, 12000, dbPlugDepth.dValue + 1, invMat.ConvertW());
                         mBuffer.NODE_SetAsCurrent(plateID);
                         mBuffer.NODE_AttribSet("Material", "kein Material1", false);
                         mBuffer.NODE_AttribSet("VisuMat", "Standard", false);
@@ -751,7 +751,7 @@ namespace SeldeNia.WELVORIOForms.Edit
         {
             try
             {
-                DisplayFilter displayFilter = mPlugInWELVORIO.Raltalia.DisplayFilter;
+                DisplayFilter displayFilter = mPlugInHRB.Raltalia.DisplayFilter;
                 if (displayFilter == null)
                     return;
 
@@ -1224,10 +1224,10 @@ namespace SeldeNia.WELVORIOForms.Edit
             try
             {
                 // An undo snapshot of the wall is taken before the buffer replaces it.
-                IUndoRedo undoRedoManager = mPlugInWELVORIO.Raltalia.newUndoObj;
+                IUndoRedo undoRedoManager = mPlugInHRB.Raltalia.newUndoObj;
                 NCTreeStructW tree = new NCTreeStructW(false);
-                tree.BOUGH_InsertNode(0, true, mPlugInWELVORIO.Raltalia.getNCTreeStruct, mWallID);
-                undoRedoManager.CreateUndoObject(mPlugInWELVORIO.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.PARTIAL);
+                tree.BOUGH_InsertNode(0, true, mPlugInHRB.Raltalia.getNCTreeStruct, mWallID);
+                undoRedoManager.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.PARTIAL);
                 undoRedoManager.AddUndoPartialObj(tree, eInterfaceUndoTyp.PARTIAL, mWallID, mWallID);
                 undoRedoManager.AddUndoToBaseObj(this.Text);
 
@@ -1247,10 +1247,10 @@ namespace SeldeNia.WELVORIOForms.Edit
 
                 // IDs in the buffer are shifted past the last ID of the real tree so the inserted
                 // nodes do not collide with existing ones.
-                mBuffer.MoveIDs(mBufferWallID, mPlugInWELVORIO.Raltalia.getNCTreeStruct.GetLastID());
-                mPlugInWELVORIO.Raltalia.DeleteTesselObjFromTree(mWallID);
-                mPlugInWELVORIO.Raltalia.getNCTreeStruct.BOUGH_Replace(mWallID, mBuffer, mPlugInWELVORIO.Raltalia.getNCTreeStruct.GetLastID());
-                mPlugInWELVORIO.Raltalia.CreateTesselObjForTree(mWallID);
+                mBuffer.MoveIDs(mBufferWallID, mPlugInHRB.Raltalia.getNCTreeStruct.GetLastID());
+                mPlugInHRB.Raltalia.DeleteTesselObjFromTree(mWallID);
+                mPlugInHRB.Raltalia.getNCTreeStruct.BOUGH_Replace(mWallID, mBuffer, mPlugInHRB.Raltalia.getNCTreeStruct.GetLastID());
+                mPlugInHRB.Raltalia.CreateTesselObjForTree(mWallID);
             }
             catch (Exception ex)
             {
@@ -1747,7 +1747,7 @@ namespace SeldeNia.WELVORIOForms.Edit
                                 {
                                     r = new EqRay(p2 + dir, p1 + dir);
                                     intCollection idxs = new intCollection();
-                                    mPlugInWELVORIO.Raltalia.PlaceBoringAlongAxis(mBuffer, r, id, ref idxs, pipe.mWidth, r.Dir.Length(), true);
+                                    mPlugInHRB.Raltalia.PlaceBoringAlongAxis(mBuffer, r, id, ref idxs, pipe.mWidth, r.Dir.Length(), true);
                                     if (idxs != null && idxs.Count != 0)
                                         machID = idxs[0].mVal;
                                 });
@@ -1853,7 +1853,7 @@ namespace SeldeNia.WELVORIOForms.Edit
                             //Mit entsprechender Wand + PSF verbinden
                             if (psfID != null)
                             {
-                                mBuffer.JOINT_Create(mPlugInWELVORIO.GetStringFromResMan("PSF"), 50000);
+                                mBuffer.JOINT_Create(mPlugInHRB.GetStringFromResMan("PSF"), 50000);
                                 mBuffer.JOINT_Add(tempID);
                                 psfID.ForEach((int plateID) => mBuffer.JOINT_Add(plateID));
                                 psfID = null;
@@ -2067,7 +2067,7 @@ namespace SeldeNia.WELVORIOForms.Edit
                         matInvW.SetOrigin(0, 0, layerThick * .5);
                     else
                         matInvW.SetOrigin(0, 0, -layerThick * .5);
-                    int psfID = mBuffer.PLATE_Create(mPlugInWELVORIO.GetStringFromResMan("PSF"), psfPoly, 83014, 0, matInvW);
+                    int psfID = mBuffer.PLATE_Create(mPlugInHRB.GetStringFromResMan("PSF"), psfPoly, 83014, 0, matInvW);
                     mBuffer.NODE_SetCurrent(psfID);
                     mBuffer.NODE_SetMaterial(material);
                     psfIds.Add(psfID);
@@ -2170,7 +2170,7 @@ namespace SeldeNia.WELVORIOForms.Edit
                 }
                 else
                 {
-                    mBuffer.JOINT_Create(mPlugInWELVORIO.GetStringFromResMan("Zuleitung"), 50002);
+                    mBuffer.JOINT_Create(mPlugInHRB.GetStringFromResMan("Zuleitung"), 50002);
                     mBuffer.JOINT_Add(timID);
                     mBuffer.JOINT_Add(machID);
                 }
@@ -2251,7 +2251,7 @@ namespace SeldeNia.WELVORIOForms.Edit
         {
             try
             {
-                NCTreeStructW exportTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+                NCTreeStructW exportTree = mPlugInHRB.Raltalia.getNCTreeStruct;
                 exportTree.NODE_SetAsCurrent(mWallLayerID);
                 if (!outside)
                 {
@@ -2287,7 +2287,7 @@ namespace SeldeNia.WELVORIOForms.Edit
             {
                 if (mIsOnLoad)
                     return;
-                longArrayW layers = mPlugInWELVORIO.Raltalia.getNCTreeStruct.BOUGH_GetTreeIDArray(mWallID, 40000, 40009);
+                longArrayW layers = mPlugInHRB.Raltalia.getNCTreeStruct.BOUGH_GetTreeIDArray(mWallID, 40000, 40009);
                 mWallLayerID = layers.ItemVal(iiLayer.Value - 1);
                 SetRefPlane(chbOutside.Checked);
                 CoordinatePreview();
@@ -2316,7 +2316,7 @@ namespace SeldeNia.WELVORIOForms.Edit
                 if (def == null)
                     def = new InserPlugSocketListDef(true);
                 cboStandard.Items.Clear();
-                cboStandard.Items.Add("<" + mPlugInWELVORIO.GetStringFromResMan("Standard") + ">");
+                cboStandard.Items.Add("<" + mPlugInHRB.GetStringFromResMan("Standard") + ">");
                 def.mPlugList.ForEach(x => cboStandard.Items.Add(x));
                 cboStandard.SelectedIndex = 0;
             }

@@ -183,7 +183,7 @@ namespace SeldeNia.WELVORIOForms.Edit
 
                 // Removes the layer highlight box added at the end of the previous run.
                 beaverView3DControl1.D3DModelCache.ClearBoxes();
-                NCTreeStructW tree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+                NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
                 FormularCut fc1 = new FormularCut(tree, mTimberID, ePageTypes.eScrap);
                 EqPlane pXZ1 = fc1.GetPlaneXZ(fc1.sizeY / 2.0);
 
@@ -237,7 +237,7 @@ namespace SeldeNia.WELVORIOForms.Edit
                     // instead.
                     if (chbCompleteWall.Visible)
                     {
-                        MessageBox.Show(mPlugInWELVORIO.GetStringFromResMan("KeinSchnitt"));
+                        MessageBox.Show(mPlugInHRB.GetStringFromResMan("KeinSchnitt"));
                         return;
                     }
 
@@ -368,7 +368,7 @@ namespace SeldeNia.WELVORIOForms.Edit
                     // empty wall copy, so OK changes nothing.
                     if (!successfullyPlacedSeparation)
                     {
-                        MessageBox.Show(mPlugInWELVORIO.GetStringFromResMan("KeinSchnitt"));
+                        MessageBox.Show(mPlugInHRB.GetStringFromResMan("KeinSchnitt"));
                         return;
                     }
 
@@ -408,14 +408,14 @@ namespace SeldeNia.WELVORIOForms.Edit
                 int id = mBuffer.NODE_ClientGetID(1);
                 // Must run before the IDs are read below, because cid is then used as the node's
                 // ID in the main tree.
-                mBuffer.MoveIDs(id, mPlugInWELVORIO.Raltalia.getNCTreeStruct.GetLastID());
+                mBuffer.MoveIDs(id, mPlugInHRB.Raltalia.getNCTreeStruct.GetLastID());
 
-                IUndoRedo iUndoRedo = mPlugInWELVORIO.Raltalia.newUndoObj;
-                iUndoRedo.CreateUndoObject(mPlugInWELVORIO.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.eSimpleReplaceTyp);
-                iUndoRedo.CreateUndoObject(mPlugInWELVORIO.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.eReplaceN_AddTyp);
+                IUndoRedo iUndoRedo = mPlugInHRB.Raltalia.newUndoObj;
+                iUndoRedo.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.eSimpleReplaceTyp);
+                iUndoRedo.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.eReplaceN_AddTyp);
 
                 longArrayW layers = mTF.GetWallLayers(mWallID);
-                NCTreeStructW tree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+                NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
                 // Re-read after MoveIDs.
                 mBuffer.NODE_SetCurrent(0);
                 id = mBuffer.NODE_ClientGetID(1);
@@ -432,17 +432,17 @@ namespace SeldeNia.WELVORIOForms.Edit
                         // Snapshot of the original for undo, taken before BOUGH_Replace overwrites
                         // it. Its tessel object is dropped before and rebuilt after.
                         tmp.BOUGH_InsertNode(0, true, tree, mTimberID);
-                        mPlugInWELVORIO.Raltalia.DeleteTesselObjFromTree(mTimberID);
+                        mPlugInHRB.Raltalia.DeleteTesselObjFromTree(mTimberID);
                         tree.BOUGH_Replace(mTimberID, mBuffer, cid);
-                        mPlugInWELVORIO.Raltalia.CreateTesselObjForTree(mTimberID);
+                        mPlugInHRB.Raltalia.CreateTesselObjForTree(mTimberID);
                         iUndoRedo.AddUndoPartialObj(tmp, eInterfaceUndoTyp.eSimpleReplaceTyp, mTimberID, mTimberID);
                     }
                     else
                     {
                         tmp.BOUGH_InsertNode(0, true, mBuffer, cid);
                         tree.BOUGH_InsertNode(tree.NODE_GetParentID(mTimberID, 1), true, mBuffer, cid);
-                        mPlugInWELVORIO.Raltalia.ViewModell.AddTesselObjToReplaceList(new MBaseObj(cid));
-                        mPlugInWELVORIO.Raltalia.CreateTesselObjForTree(cid);
+                        mPlugInHRB.Raltalia.ViewModell.AddTesselObjToReplaceList(new MBaseObj(cid));
+                        mPlugInHRB.Raltalia.CreateTesselObjForTree(cid);
                         iUndoRedo.AddUndoPartialObj(tmp, eInterfaceUndoTyp.eReplaceN_AddTyp, cid, cid);
                     }
                 }

@@ -100,7 +100,7 @@ namespace SeldeNia.WELVORIOForms.Generell
 		public CollectBuildSectionToLayerDlg(Plugin plug, string storLayPräfix)
 			: base(plug)
 		{
-			mTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+			mTree = mPlugInHRB.Raltalia.getNCTreeStruct;
 			if (mTree == null)
 			{
 				return;
@@ -128,7 +128,7 @@ namespace SeldeNia.WELVORIOForms.Generell
 			buttonStandardVisible = false;
 			if (isCalledFromNemetschek)
 			{
-				buildSectionDataGridViewTextBoxColumn.HeaderText = mPlugInWELVORIO.GetStringFromResMan("SectionDrawName");
+				buildSectionDataGridViewTextBoxColumn.HeaderText = mPlugInHRB.GetStringFromResMan("SectionDrawName");
 			}
 		}
 
@@ -357,12 +357,12 @@ namespace SeldeNia.WELVORIOForms.Generell
 			}
 			// Outside the drawing mode the storey node gets the prefix as its "LayerName", and the
 			// combo boxes are refreshed to show the new layers.
-			int storeyId = mPlugInWELVORIO.Raltalia.getCurrentStorey.StoreyID;
+			int storeyId = mPlugInHRB.Raltalia.getCurrentStorey.StoreyID;
 			if (mTree.NODE_SetAsCurrent(storeyId))
 			{
 				mTree.NODE_AttribSet("LayerName", mStorLayPräfix, true);
 			}
-			mPlugInWELVORIO.Raltalia.RefreshComboboxes();
+			mPlugInHRB.Raltalia.RefreshComboboxes();
 			return base.EndOK();
 		}
 
@@ -374,7 +374,7 @@ namespace SeldeNia.WELVORIOForms.Generell
 			int storeyId = 0;
 			if (!mIsCalledFromNemetschek)
 			{
-				storeyId = mPlugInWELVORIO.Raltalia.getCurrentStorey.StoreyID;
+				storeyId = mPlugInHRB.Raltalia.getCurrentStorey.StoreyID;
 			}
 			if (!mTree.NODE_SetAsCurrent(storeyId))
 			{
@@ -412,13 +412,13 @@ namespace SeldeNia.WELVORIOForms.Generell
 				int storeyId = 0;
 				if (!mIsCalledFromNemetschek)
 				{
-					storeyId = mPlugInWELVORIO.Raltalia.getCurrentStorey.StoreyID;
+					storeyId = mPlugInHRB.Raltalia.getCurrentStorey.StoreyID;
 				}
 				if (!mTree.NODE_SetAsCurrent(storeyId))
 				{
 					return;
 				}
-				mTf = new SeldeNia.CommonHRB.TimberFinderFromTree(mTree, mPlugInWELVORIO);
+				mTf = new SeldeNia.CommonHRB.TimberFinderFromTree(mTree, mPlugInHRB);
 				MCppLink.longArrayW longArrayW = mTf.GetTimbers(storeyId, 80002);
 				// Without sections the table stays empty outside the drawing mode; the drawing
 				// mode goes on, since it reads walls and not sections.
@@ -434,7 +434,7 @@ namespace SeldeNia.WELVORIOForms.Generell
 					// Drawings are keyed by their id so that many walls on the same drawing give
 					// only one row; Rows.Contains below needs this primary key.
 					buildTable.PrimaryKey = new DataColumn[1] { dataColumn3 };
-					MCppLink.longArrayW WELVORIOWalls = mTf.GetWELVORIOWalls(0);
+					MCppLink.longArrayW WELVORIOWalls = mTf.GetHRBWalls(0);
 					if (WELVORIOWalls == null || WELVORIOWalls.Count < 1)
 					{
 						return;
@@ -506,11 +506,11 @@ namespace SeldeNia.WELVORIOForms.Generell
 				MCppLink.longArrayW WELVORIOWalls;
 				if (!mIsCalledFromNemetschek)
 				{
-					WELVORIOWalls = mTf.GetWELVORIOWalls(System.Convert.ToInt32(buildTable.Rows[buildIndex][2]));
+					WELVORIOWalls = mTf.GetHRBWalls(System.Convert.ToInt32(buildTable.Rows[buildIndex][2]));
 				}
 				else
 				{
-					WELVORIOWalls = mTf.GetWELVORIOWalls(0);
+					WELVORIOWalls = mTf.GetHRBWalls(0);
 				}
 				if (WELVORIOWalls == null || WELVORIOWalls.Count < 1)
 				{
@@ -637,13 +637,13 @@ namespace SeldeNia.WELVORIOForms.Generell
 					MCppLink.longArrayW WELVORIOWalls;
 					if (!mIsCalledFromNemetschek)
 					{
-						WELVORIOWalls = mTf.GetWELVORIOWalls(System.Convert.ToInt32(buildTable.Rows[blatt_Nr][2]));
+						WELVORIOWalls = mTf.GetHRBWalls(System.Convert.ToInt32(buildTable.Rows[blatt_Nr][2]));
 					}
 					else
 					{
 						// In the drawing mode all walls are returned, so walls whose "NemDraw"
 						// differs from this row's drawing id are skipped below.
-						WELVORIOWalls = mTf.GetWELVORIOWalls(0);
+						WELVORIOWalls = mTf.GetHRBWalls(0);
 					}
 					if (WELVORIOWalls == null || WELVORIOWalls.Count < 1)
 					{
@@ -691,11 +691,11 @@ namespace SeldeNia.WELVORIOForms.Generell
 							MCppLink.AttributeW isAussenWall = mTree.NODE_AttribGet("AussenWand");
 							if (isAussenWall.cVal == "true")
 							{
-								wallName = mPlugInWELVORIO.GetStringFromResMan("aw") + splitString[splitString.Length - 1];
+								wallName = mPlugInHRB.GetStringFromResMan("aw") + splitString[splitString.Length - 1];
 							}
 							else
 							{
-								wallName = mPlugInWELVORIO.GetStringFromResMan("iw") + splitString[splitString.Length - 1];
+								wallName = mPlugInHRB.GetStringFromResMan("iw") + splitString[splitString.Length - 1];
 							}
 						}
 						// In the drawing mode the drawing id is used in place of the row position.
@@ -813,11 +813,11 @@ namespace SeldeNia.WELVORIOForms.Generell
 					MCppLink.AttributeW isAussenWall = mTree.NODE_AttribGet("AussenWand");
 					if (isAussenWall.cVal == "true")
 					{
-						row[0] = mPlugInWELVORIO.GetStringFromResMan("aw") + splitString[splitString.Length - 1];
+						row[0] = mPlugInHRB.GetStringFromResMan("aw") + splitString[splitString.Length - 1];
 					}
 					else
 					{
-						row[0] = mPlugInWELVORIO.GetStringFromResMan("iw") + splitString[splitString.Length - 1];
+						row[0] = mPlugInHRB.GetStringFromResMan("iw") + splitString[splitString.Length - 1];
 					}
 				}
 			}

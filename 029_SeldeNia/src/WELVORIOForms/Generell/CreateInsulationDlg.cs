@@ -39,11 +39,11 @@ namespace SeldeNia.WELVORIOForms.Generell
 
             this.mWallID = wallID;
             mModel = new D3DSolidModel();
-            mBuildSecID = mPlugInWELVORIO.Raltalia.getCurrentBulidSection.Id;
+            mBuildSecID = mPlugInHRB.Raltalia.getCurrentBulidSection.Id;
             // Machine number 41010 is what the storey scan in CoordinateTreeViewCreating collects
             // as walls. Such an ID, or no ID, goes to the layer tree. Any other ID is treated as a
             // single plate and uses the outline path.
-            if (mWallID != -1 && mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_GetMachineNumber(wallID) != 41010)
+            if (mWallID != -1 && mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetMachineNumber(wallID) != 41010)
             {
                 SetPlatePolygon();
                 CoordinateCreateInsulation(true);
@@ -83,7 +83,7 @@ namespace SeldeNia.WELVORIOForms.Generell
             btnMaterial.Text = mStandardMat;
             Size = new System.Drawing.Size(280, 170);
             FormBorderStyle = FormBorderStyle.Fixed3D;
-            mBuildSecID = mPlugInWELVORIO.Raltalia.getCurrentBulidSection.Id;
+            mBuildSecID = mPlugInHRB.Raltalia.getCurrentBulidSection.Id;
             CoordinateCreateInsulation(true);
         }
         #endregion
@@ -96,7 +96,7 @@ namespace SeldeNia.WELVORIOForms.Generell
         {
             try
             {
-                NCTreeStructW tree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+                NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
                 mBuildSecID = tree.NODE_FindParent(mWallID, 80002);
                 tree.NODE_SetAsCurrent(mWallID);
                 int magNr = tree.NODE_GetMachineNumber();
@@ -150,14 +150,14 @@ namespace SeldeNia.WELVORIOForms.Generell
             {
                 // Every run clears the preview boxes first, so the final creation also removes the
                 // last preview.
-                mPlugInWELVORIO.Raltalia.ViewModell.ClearBoxes();
+                mPlugInHRB.Raltalia.ViewModell.ClearBoxes();
                 IUndoRedo undo = null;
                 if (!forPreview)
                 {
                     // Only the final run creates an undo object. The preview runs pass null, and
                     // the Create methods only use it when forPreview is false.
-                    undo = mPlugInWELVORIO.Raltalia.newUndoObj;
-                    undo.CreateUndoObject(mPlugInWELVORIO.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.UNDO_INDIVIDUALTREE);
+                    undo = mPlugInHRB.Raltalia.newUndoObj;
+                    undo.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.UNDO_INDIVIDUALTREE);
                 }
 
                 if (mSelPoints != null)
@@ -185,7 +185,7 @@ namespace SeldeNia.WELVORIOForms.Generell
                         }
                     }
                 }
-                mPlugInWELVORIO.Raltalia.RefreshBoxesFromPlugin();
+                mPlugInHRB.Raltalia.RefreshBoxesFromPlugin();
                 if (undo != null)
                     undo.AddUndoToBaseObj(Text);
             }
@@ -201,10 +201,10 @@ namespace SeldeNia.WELVORIOForms.Generell
             try
             {
                 advTree1.Nodes.Clear();
-                NCTreeStructW tree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+                NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
                 if (mWallID == -1)
                 {
-                    int StoreyID = mPlugInWELVORIO.Raltalia.getCurrentStorey.StoreyID;
+                    int StoreyID = mPlugInHRB.Raltalia.getCurrentStorey.StoreyID;
                     longArrayW walls     = tree.BOUGH_GetTreeIDArray(StoreyID, 41010, 41010);
                     longArrayW conditions = new longArrayW();
                     conditions.Add(40006);
@@ -279,7 +279,7 @@ namespace SeldeNia.WELVORIOForms.Generell
                             node.Cells[1].Editable = false;
                             node.Cells[1].Selectable = false;
                             node.Cells.Add(new Cell()); //Insulation name cell
-                            node.Cells[2].Text = mPlugInWELVORIO.GetStringFromResMan("Insul");
+                            node.Cells[2].Text = mPlugInHRB.GetStringFromResMan("Insul");
                             node.Cells.Add(new Cell()); //Material Cell
                             node.Cells[3].HostedItem = new DevComponents.DotNetBar.ButtonItem();
                             node.Cells[3].HostedItem.Text = mStandardMat;
@@ -382,7 +382,7 @@ namespace SeldeNia.WELVORIOForms.Generell
         {
             try
             {
-                NCTreeStructW tree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+                NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
                 tree.SetPlacingTyp(true);
                 FormularCut cut = new FormularCut(tree, wallID, ePageTypes.PRINT_FORMAT);
                 EqRay axis = cut.GetAxis();
@@ -527,7 +527,7 @@ namespace SeldeNia.WELVORIOForms.Generell
                     // In the preview, the cut tessellation is cloned into the view boxes, so
                     // mModel.Clear on the next layer does not remove what is already shown.
                     if (forPreview)
-                        mPlugInWELVORIO.Raltalia.ViewModell.boxCollection.Add(mModel.FindTesselObj(basePlate).Clone());
+                        mPlugInHRB.Raltalia.ViewModell.boxCollection.Add(mModel.FindTesselObj(basePlate).Clone());
                     locIndex++;
                 }
 
@@ -544,8 +544,8 @@ namespace SeldeNia.WELVORIOForms.Generell
 
                     foreach (int plates in insulPlates)
                     {
-                        mPlugInWELVORIO.Raltalia.ViewModell.AddTesselObjToReplaceList(new MBaseObj(plates));
-                        mPlugInWELVORIO.Raltalia.CreateTesselObjForTree(plates);
+                        mPlugInHRB.Raltalia.ViewModell.AddTesselObjToReplaceList(new MBaseObj(plates));
+                        mPlugInHRB.Raltalia.CreateTesselObjForTree(plates);
                     }
                 }                
             }
@@ -561,7 +561,7 @@ namespace SeldeNia.WELVORIOForms.Generell
         {
             try
             {
-                NCTreeStructW tree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+                NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
                 tree.SetPlacingTyp(true);
 
                 List<int> insulPlates = new List<int>();
@@ -752,7 +752,7 @@ namespace SeldeNia.WELVORIOForms.Generell
                     // The preview object is taken from mModel and added directly, without a clone,
                     // so it is the object that the next mModel.Clear will reset.
                     newPrevObj.mMaterialItem = 1;
-                    mPlugInWELVORIO.Raltalia.ViewModell.boxCollection.Add(newPrevObj);
+                    mPlugInHRB.Raltalia.ViewModell.boxCollection.Add(newPrevObj);
                 }
 
                 //Add all created insulation plates to the undo all at once (iteration of the main tree or the undo function is too slow)
@@ -769,8 +769,8 @@ namespace SeldeNia.WELVORIOForms.Generell
                     }
                     foreach (int plates in insulPlates)
                     {
-                        mPlugInWELVORIO.Raltalia.ViewModell.AddTesselObjToReplaceList(new MBaseObj(plates));
-                        mPlugInWELVORIO.Raltalia.CreateTesselObjForTree(plates);
+                        mPlugInHRB.Raltalia.ViewModell.AddTesselObjToReplaceList(new MBaseObj(plates));
+                        mPlugInHRB.Raltalia.CreateTesselObjForTree(plates);
                     }
                 }
 
@@ -798,8 +798,8 @@ namespace SeldeNia.WELVORIOForms.Generell
         /// <returns></returns>
         protected override bool EndCancel()
         {
-            mPlugInWELVORIO.Raltalia.ViewModell.ClearBoxes();            
-            mPlugInWELVORIO.Raltalia.RefreshBoxesFromPlugin();
+            mPlugInHRB.Raltalia.ViewModell.ClearBoxes();            
+            mPlugInHRB.Raltalia.RefreshBoxesFromPlugin();
             return base.EndCancel();
         }
 

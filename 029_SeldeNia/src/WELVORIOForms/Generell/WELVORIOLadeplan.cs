@@ -194,7 +194,7 @@ namespace SeldeNia.WELVORIOForms.Generell
 
         public Plugin GetPlugin()
         {
-            return mPlugInWELVORIO;
+            return mPlugInHRB;
         }
 
         public string GetTempFile()
@@ -272,7 +272,7 @@ namespace SeldeNia.WELVORIOForms.Generell
 
         private void WELVORIOLadeplan_Load(object sender, EventArgs e)
         {
-            NCTreeStructW tree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+            NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
             dbWidthF.dValue = 20;
             DetectStorey(tree);
 
@@ -900,7 +900,7 @@ namespace SeldeNia.WELVORIOForms.Generell
 
         private void cmbStorey_SelectedIndexChanged(object sender, EventArgs e)
         {
-            NCTreeStructW tree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+            NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
             StoreyInfo storey = (StoreyInfo)cmbStorey.SelectedItem;
             longArrayW arrayW = tree.BOUGH_GetTreeIDArray(storey.ID, (int)TreeGroupTypes.NODE_SectTyp, (int)TreeGroupTypes.NODE_SectTyp);
             List<SectionInfo> sectionInfo = new List<SectionInfo>();
@@ -1561,7 +1561,7 @@ namespace SeldeNia.WELVORIOForms.Generell
             // Same normalisation as printing, so the 3D dialog receives walls with top-left corner
             // order and current x/y.
             mWallListP2.ForEach(w => { ReorderWallPoints(w); GetRelVec(w); });
-            using (LoadingArea3DView loadForm = new LoadingArea3DView(mPlugInWELVORIO,area,mWallListP2,cbFrame.Checked, dbWidthF.dValue))
+            using (LoadingArea3DView loadForm = new LoadingArea3DView(mPlugInHRB,area,mWallListP2,cbFrame.Checked, dbWidthF.dValue))
             {
                 loadForm.ShowDialog();
             }
@@ -1600,7 +1600,7 @@ namespace SeldeNia.WELVORIOForms.Generell
                 List<WallInfo> wallList = new List<WallInfo>();
 
 
-                NCTreeStructW tree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+                NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
                 mLength = dbLengthA.dValue;
                 mWidth = dbWidthA.dValue;
 
@@ -1775,7 +1775,7 @@ namespace SeldeNia.WELVORIOForms.Generell
                 // Cached until Init3D clears it, so the sub-node ids of the selected wall are
                 // fetched once per tree.
                 if(mWallChildsIds == null)
-                    mWallChildsIds = mPlugInWELVORIO.Raltalia.getNCTreeStruct.BOUGH_GetComNodeIDs(mCurWall.ID);
+                    mWallChildsIds = mPlugInHRB.Raltalia.getNCTreeStruct.BOUGH_GetComNodeIDs(mCurWall.ID);
 
                 Matrix43 mat = null;
                 if (mBoxObjs == null)
@@ -1884,7 +1884,7 @@ namespace SeldeNia.WELVORIOForms.Generell
 
         private void SetMovementsAndTranslate(NCTreeStructW tree, LoadingArea loadArea)
         {
-            NCTreeStructW mt = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+            NCTreeStructW mt = mPlugInHRB.Raltalia.getNCTreeStruct;
 
             foreach (WallInfo wall in mWallListP2)
             {

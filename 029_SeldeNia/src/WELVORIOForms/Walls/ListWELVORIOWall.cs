@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.IO;
 
 using System.Xml.Serialization;
+using SeldeNia.HrbWalls;
 
 namespace SeldeNia.WELVORIOForms.Walls
 {
@@ -21,7 +22,7 @@ namespace SeldeNia.WELVORIOForms.Walls
     public class ListWELVORIOWall
     {
         /// <summary> Список стен </summary>
-        public List<WELVORIOWall> wdList = new List<WELVORIOWall>();
+        public List<HRBWall> wdList = new List<HRBWall>();
 
         /// <summary>
         /// Конструктор по умолчанию
@@ -66,12 +67,12 @@ namespace SeldeNia.WELVORIOForms.Walls
         /// <param name="walls"> Стены </param>
         /// <param name="plug"> Плагин </param>
         /// <returns> Востановленные стены </returns>
-        private static List<WELVORIOWall> SetWallsWithXMLManager(ListWELVORIOWall walls, Plugin plug)
+        private static List<HRBWall> SetWallsWithXMLManager(ListWELVORIOWall walls, Plugin plug)
         {
             try
             {
-                XMLMan xml = new XMLMan(plug.WELVORIODefaultVals);
-                List<WELVORIOWall> list = new List<WELVORIOWall>();
+                XMLMan xml = new XMLMan(plug.HRBDefaultVals);
+                List<HRBWall> list = new List<HRBWall>();
                 for (int i = 0; i < walls.wdList.Count; i++)
                 {
                     // Only WallName and OutsideWall are taken from each stored wall; every other

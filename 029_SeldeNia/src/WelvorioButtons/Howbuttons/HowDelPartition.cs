@@ -30,11 +30,11 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
 
             // Square buttons sized from the host toolbar setting, so every image and button in the
             // group matches the host.
-            Size BtnSize = new Size(mWelvorioPlugin.Raltalia.GetButtonSize, mWelvorioPlugin.Raltalia.GetButtonSize);
+            Size BtnSize = new Size(mHrbPlugin.Raltalia.GetButtonSize, mHrbPlugin.Raltalia.GetButtonSize);
 
             mDelAllWall = new DevComponents.DotNetBar.ButtonItem();
             mDelAllWall.Tooltip = 
-            mDelAllWall.Text = mWelvorioPlugin.GetStringFromResMan("DeleteAllWalls");
+            mDelAllWall.Text = mHrbPlugin.GetStringFromResMan("DeleteAllWalls");
             mDelAllWall.Name = "mnuDeleteAllWalls";
             // The icon is redrawn at button size for display, while Tag keeps a separate unscaled
             // copy of the same icon.
@@ -45,39 +45,39 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             mDelAllWall.Click += new System.EventHandler(Click_DelAllWall);
             // All four buttons go to the same toolbar slot; only the first passes true and only
             // the last passes true in the final argument, which brackets the group.
-            mWelvorioPlugin.Raltalia.AddButtonToToolbar(eToolbars.tbShapeAperture, 0, mDelAllWall, null, true, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(eToolbars.tbShapeAperture, 0, mDelAllWall, null, true, false);
 
             mDelSingleWall = new DevComponents.DotNetBar.ButtonItem();
             mDelSingleWall.Tooltip = 
-            mDelSingleWall.Text = mWelvorioPlugin.GetStringFromResMan("DeleteSingleWall");
+            mDelSingleWall.Text = mHrbPlugin.GetStringFromResMan("DeleteSingleWall");
             mDelSingleWall.Name = "mnuDeleteSingleWall";
             mDelSingleWall.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PartDelSingle.ico"), BtnSize);
             mDelSingleWall.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PartDelSingle.ico");
             mDelSingleWall.ImageFixedSize = BtnSize;
             mDelSingleWall.Size = BtnSize;
             mDelSingleWall.Click += new System.EventHandler(Click_DelSingleWall);
-            mWelvorioPlugin.Raltalia.AddButtonToToolbar(eToolbars.tbShapeAperture, 0, mDelSingleWall, null, false, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(eToolbars.tbShapeAperture, 0, mDelSingleWall, null, false, false);
 
             mDelAllWallsByStorey = new DevComponents.DotNetBar.ButtonItem();
             mDelAllWallsByStorey.Tooltip = 
-            mDelAllWallsByStorey.Text = mWelvorioPlugin.GetStringFromResMan("DelByStorey");
+            mDelAllWallsByStorey.Text = mHrbPlugin.GetStringFromResMan("DelByStorey");
             mDelAllWallsByStorey.Name = "mnuDelByStorey";
             mDelAllWallsByStorey.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.FromStorey.ico"), BtnSize);
             mDelAllWallsByStorey.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.FromStorey.ico");
             mDelAllWallsByStorey.ImageFixedSize = BtnSize;
             mDelAllWallsByStorey.Size = BtnSize;
             mDelAllWallsByStorey.Click += new System.EventHandler(mDelAllWallsByStorey_Click);
-            mWelvorioPlugin.Raltalia.AddButtonToToolbar(eToolbars.tbShapeAperture, 0, mDelAllWallsByStorey, null, false, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(eToolbars.tbShapeAperture, 0, mDelAllWallsByStorey, null, false, false);
 
             mDelAllWallsByBuildSec = new ButtonItem();
             mDelAllWallsByBuildSec.Tooltip = 
-            mDelAllWallsByBuildSec.Text = mWelvorioPlugin.GetStringFromResMan("DelByBuildSec"); mDelAllWallsByBuildSec.Name = "mnuDelByBuildSec";
+            mDelAllWallsByBuildSec.Text = mHrbPlugin.GetStringFromResMan("DelByBuildSec"); mDelAllWallsByBuildSec.Name = "mnuDelByBuildSec";
             mDelAllWallsByBuildSec.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.FromBuildSec.ico"), BtnSize);
             mDelAllWallsByBuildSec.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.FromBuildSec.ico");
             mDelAllWallsByBuildSec.ImageFixedSize = BtnSize;
             mDelAllWallsByBuildSec.Size = BtnSize;
             mDelAllWallsByBuildSec.Click += new System.EventHandler(mDelAllWallsByBuildSec_Click);
-            mWelvorioPlugin.Raltalia.AddButtonToToolbar(eToolbars.tbShapeAperture, 0, mDelAllWallsByBuildSec, null, false, true);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(eToolbars.tbShapeAperture, 0, mDelAllWallsByBuildSec, null, false, true);
 
             // Licensing must run after the buttons exist, since it disables one of them, and
             // before the default selection below.
@@ -99,8 +99,8 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             {
                 // The command is made active before DeletePartition runs, so the plugin already
                 // refers to it while the deletion happens.
-                WelvorioCommands.Edit.CmdDeletePartition cmd = new WelvorioCommands.Edit.CmdDeletePartition(mWelvorioPlugin, mWelvorioPlugin.Raltalia.getCurrentStorey.StoreyID);
-                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+                WelvorioCommands.Edit.CmdDeletePartition cmd = new WelvorioCommands.Edit.CmdDeletePartition(mHrbPlugin, mHrbPlugin.Raltalia.getCurrentStorey.StoreyID);
+                mHrbPlugin.ActiveHrbCommand = cmd;
                 cmd.DeletePartition();
                 // The checked state changes only if the deletion did not throw; on failure the
                 // error is recorded and the previous checked button stays.
@@ -118,8 +118,8 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             {
                 // Same as the storey variant, but scoped by the id of the current building
                 // section.
-                WelvorioCommands.Edit.CmdDeletePartition cmd = new WelvorioCommands.Edit.CmdDeletePartition(mWelvorioPlugin, mWelvorioPlugin.Raltalia.getCurrentBulidSection.Id);
-                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+                WelvorioCommands.Edit.CmdDeletePartition cmd = new WelvorioCommands.Edit.CmdDeletePartition(mHrbPlugin, mHrbPlugin.Raltalia.getCurrentBulidSection.Id);
+                mHrbPlugin.ActiveHrbCommand = cmd;
                 cmd.DeletePartition();
                 CheckHowBt("DelAllWallBuildSec");
             }
@@ -134,8 +134,8 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             try
             {
                 // With no scope id the command covers all partitions.
-                WelvorioCommands.Edit.CmdDeletePartition cmd = new WelvorioCommands.Edit.CmdDeletePartition(mWelvorioPlugin);
-                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+                WelvorioCommands.Edit.CmdDeletePartition cmd = new WelvorioCommands.Edit.CmdDeletePartition(mHrbPlugin);
+                mHrbPlugin.ActiveHrbCommand = cmd;
                 cmd.DeletePartition();
                 CheckHowBt("DeleteAllWalls");
             }
@@ -151,7 +151,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             {
                 // Unlike the bulk deletes, nothing is deleted here; the command is only made
                 // active so the user can pick walls afterwards.
-                mWelvorioPlugin.ActiveWelvorioCommand = new WelvorioCommands.Edit.CmdDeleteSingleWallPartition(mWelvorioPlugin);
+                mHrbPlugin.ActiveHrbCommand = new WelvorioCommands.Edit.CmdDeleteSingleWallPartition(mHrbPlugin);
                 CheckHowBt("DeleteSingleWall");
             }
             catch (Exception excep)
@@ -245,9 +245,9 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
         /// </summary>
         public override void CheckLicense()
         {
-            if (!mWelvorioPlugin.mSounder.IsSoundAvailable(7001) &&
-                !mWelvorioPlugin.mSounder.IsSoundAvailable(7020) &&
-                !mWelvorioPlugin.mSounder.IsSoundAvailable(7006))
+            if (!mHrbPlugin.mSounder.IsSoundAvailable(7001) &&
+                !mHrbPlugin.mSounder.IsSoundAvailable(7020) &&
+                !mHrbPlugin.mSounder.IsSoundAvailable(7006))
             {
                 mDelAllWall.Enabled = false;
             }

@@ -30,23 +30,23 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
         /// </summary>
         protected override void InitTheButtons()
         {
-            Size BtnSize = new Size(mWelvorioPlugin.Raltalia.GetButtonSize, mWelvorioPlugin.Raltalia.GetButtonSize);
+            Size BtnSize = new Size(mHrbPlugin.Raltalia.GetButtonSize, mHrbPlugin.Raltalia.GetButtonSize);
 
             mDelAllWnd = new DevComponents.DotNetBar.ButtonItem();
             mDelAllWnd.Name = "mnuDelAllAp";
-            mDelAllWnd.Text = mWelvorioPlugin.GetStringFromResMan("DelAllAp");
-            mDelAllWnd.Tooltip = mWelvorioPlugin.GetStringFromResMan("DelAllAp");
+            mDelAllWnd.Text = mHrbPlugin.GetStringFromResMan("DelAllAp");
+            mDelAllWnd.Tooltip = mHrbPlugin.GetStringFromResMan("DelAllAp");
             mDelAllWnd.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.WindowDel2All.ico"), BtnSize);
             mDelAllWnd.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.WindowDel2All.ico");
             mDelAllWnd.ImageFixedSize = BtnSize;
             mDelAllWnd.Size = BtnSize;
             mDelAllWnd.Click += new System.EventHandler(mDelAllWnd_Click);
-            mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbShapeAperture, 0, mDelAllWnd, null, true, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbShapeAperture, 0, mDelAllWnd, null, true, false);
 
             mDelSingleWnd = new DevComponents.DotNetBar.ButtonItem();
             mDelSingleWnd.Name = "mnuDelSingleAp";
-            mDelSingleWnd.Text = mWelvorioPlugin.GetStringFromResMan("DelSingleAp");
-            mDelSingleWnd.Tooltip = mWelvorioPlugin.GetStringFromResMan("DelSingleAp");
+            mDelSingleWnd.Text = mHrbPlugin.GetStringFromResMan("DelSingleAp");
+            mDelSingleWnd.Tooltip = mHrbPlugin.GetStringFromResMan("DelSingleAp");
             mDelSingleWnd.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.WindowDel2.ico"), BtnSize);
             mDelSingleWnd.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.WindowDel2.ico");
             mDelSingleWnd.ImageFixedSize = BtnSize;
@@ -55,31 +55,31 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
 
 
 
-            mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbShapeAperture, 0, mDelSingleWnd, null, false, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbShapeAperture, 0, mDelSingleWnd, null, false, false);
 
 
 
             mDelAllWndByStorey = new DevComponents.DotNetBar.ButtonItem();
             mDelAllWndByStorey.Name = "mnuDelByStorey";
-            mDelAllWndByStorey.Text = mWelvorioPlugin.GetStringFromResMan("DelByStorey");
-            mDelAllWndByStorey.Tooltip = mWelvorioPlugin.GetStringFromResMan("DelByStorey");
+            mDelAllWndByStorey.Text = mHrbPlugin.GetStringFromResMan("DelByStorey");
+            mDelAllWndByStorey.Tooltip = mHrbPlugin.GetStringFromResMan("DelByStorey");
             mDelAllWndByStorey.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.FromStorey.ico"), BtnSize);
             mDelAllWndByStorey.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.FromStorey.ico");
             mDelAllWndByStorey.ImageFixedSize = BtnSize;
             mDelAllWndByStorey.Size = BtnSize;
             mDelAllWndByStorey.Click += new System.EventHandler(mDelAllWndByStorey_Click);
-            mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbShapeAperture, 0, mDelAllWndByStorey, null, false, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbShapeAperture, 0, mDelAllWndByStorey, null, false, false);
 
             mDelAllWndByBuildSec = new ButtonItem();
             mDelAllWndByBuildSec.Name = "mnuDelByBuildSec";
-            mDelAllWndByBuildSec.Text = mWelvorioPlugin.GetStringFromResMan("DelByBuildSec");
-            mDelAllWndByBuildSec.Tooltip = mWelvorioPlugin.GetStringFromResMan("DelByBuildSec");
+            mDelAllWndByBuildSec.Text = mHrbPlugin.GetStringFromResMan("DelByBuildSec");
+            mDelAllWndByBuildSec.Tooltip = mHrbPlugin.GetStringFromResMan("DelByBuildSec");
             mDelAllWndByBuildSec.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.FromBuildSec.ico"), BtnSize);
             mDelAllWndByBuildSec.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.FromBuildSec.ico");
             mDelAllWndByBuildSec.ImageFixedSize = BtnSize;
             mDelAllWndByBuildSec.Size = BtnSize;
             mDelAllWndByBuildSec.Click += new System.EventHandler(mDelAllWndByBuildSec_Click);
-            mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbShapeAperture, 0, mDelAllWndByBuildSec, null, false, true);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbShapeAperture, 0, mDelAllWndByBuildSec, null, false, true);
 
             // This class does not override CheckLicense here, so whatever the base version does
             // applies, before the default selection below.
@@ -101,7 +101,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             {
                 // The true flag selects bulk mode; the last argument is the scope id, here the
                 // current building section.
-                mWelvorioPlugin.ActiveWelvorioCommand = new WelvorioCommands.Edit.CmdDeleteAperture(mWelvorioPlugin, true, mWelvorioPlugin.Raltalia.getCurrentBulidSection.Id);
+                mHrbPlugin.ActiveHrbCommand = new WelvorioCommands.Edit.CmdDeleteAperture(mHrbPlugin, true, mHrbPlugin.Raltalia.getCurrentBulidSection.Id);
                 CheckHowBt("DelAllWndByBuildSec");
             }
             catch (Exception excep)
@@ -116,7 +116,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             {
                 // Same bulk mode scoped by the current storey id, so storey and section ids go
                 // through the same parameter.
-                mWelvorioPlugin.ActiveWelvorioCommand = new WelvorioCommands.Edit.CmdDeleteAperture(mWelvorioPlugin, true, mWelvorioPlugin.Raltalia.getCurrentStorey.StoreyID);
+                mHrbPlugin.ActiveHrbCommand = new WelvorioCommands.Edit.CmdDeleteAperture(mHrbPlugin, true, mHrbPlugin.Raltalia.getCurrentStorey.StoreyID);
                 CheckHowBt("DelAllWndByStorey");
             }
             catch (Exception excep)
@@ -130,7 +130,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             try
             {
                 // Without the flag and id the command works in its single-pick mode.
-                mWelvorioPlugin.ActiveWelvorioCommand = new WelvorioCommands.Edit.CmdDeleteAperture(mWelvorioPlugin);
+                mHrbPlugin.ActiveHrbCommand = new WelvorioCommands.Edit.CmdDeleteAperture(mHrbPlugin);
                 CheckHowBt("DelSingleWnd");
             }
             catch (Exception excep)
@@ -145,7 +145,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             {
                 // Passing 0 as the scope id makes this the delete-all case, as opposed to the
                 // storey and section variants.
-                mWelvorioPlugin.ActiveWelvorioCommand = new WelvorioCommands.Edit.CmdDeleteAperture(mWelvorioPlugin, true, 0);
+                mHrbPlugin.ActiveHrbCommand = new WelvorioCommands.Edit.CmdDeleteAperture(mHrbPlugin, true, 0);
                 CheckHowBt("DelAllWnd");
             }
             catch (Exception excep)

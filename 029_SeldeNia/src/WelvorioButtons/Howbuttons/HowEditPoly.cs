@@ -27,10 +27,10 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
         protected override void InitTheButtons()
         {
             // Square size taken from the host so all buttons in the group share one dimension.
-            Size imagesize = new Size(mWelvorioPlugin.Raltalia.GetButtonSize, mWelvorioPlugin.Raltalia.GetButtonSize);
+            Size imagesize = new Size(mHrbPlugin.Raltalia.GetButtonSize, mHrbPlugin.Raltalia.GetButtonSize);
             
             #region MovePoly
-            mMovePoly = new ButtonItem {Text = mWelvorioPlugin.GetStringFromResMan("MovePoly"), Tooltip = mWelvorioPlugin.GetStringFromResMan("MovePoly")};
+            mMovePoly = new ButtonItem {Text = mHrbPlugin.GetStringFromResMan("MovePoly"), Tooltip = mHrbPlugin.GetStringFromResMan("MovePoly")};
             mMovePoly.Name = "btnMovePoly";
             // The embedded icon is scaled to the host's button size for display, while Tag keeps
             // an unscaled copy of the same icon.
@@ -43,12 +43,12 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             // Every button goes to the same toolbar at position 0. Only this first call passes
             // true for the first flag and only the last one (edge type) passes true for the
             // second, so the group's first and last buttons are marked differently from the rest.
-            mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mMovePoly, null, true, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mMovePoly, null, true, false);
 
             #endregion
 
             #region AddPoly
-            mAddPoly = new ButtonItem { Text = mWelvorioPlugin.GetStringFromResMan("AddPoly"), Tooltip = mWelvorioPlugin.GetStringFromResMan("AddPoly") };
+            mAddPoly = new ButtonItem { Text = mHrbPlugin.GetStringFromResMan("AddPoly"), Tooltip = mHrbPlugin.GetStringFromResMan("AddPoly") };
             mAddPoly.Name = "btnAddPoly";
             mAddPoly.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyAdd.ico"), imagesize);
             mAddPoly.Tag = new Bitmap(typeof(Plugin),
@@ -56,71 +56,71 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             mAddPoly.ImageFixedSize = imagesize;
             mAddPoly.Size = imagesize;
             mAddPoly.Click += Click_AddPoly;
-            mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mAddPoly, null, false, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mAddPoly, null, false, false);
             #endregion
 
             #region RemovePoly
-            mRemovePoly = new ButtonItem { Text = mWelvorioPlugin.GetStringFromResMan("RemovePoly"), Tooltip = mWelvorioPlugin.GetStringFromResMan("RemovePoly")};
+            mRemovePoly = new ButtonItem { Text = mHrbPlugin.GetStringFromResMan("RemovePoly"), Tooltip = mHrbPlugin.GetStringFromResMan("RemovePoly")};
             mRemovePoly.Name = "btnRemovePoly";
             mRemovePoly.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyDel.ico"), imagesize);
             mRemovePoly.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyDel.ico");
             mRemovePoly.ImageFixedSize = imagesize;
             mRemovePoly.Size = imagesize;
             mRemovePoly.Click += Click_RemovePoly;
-            mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mRemovePoly, null, false, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mRemovePoly, null, false, false);
 
             #endregion
 
             #region MovePolyEdge
-            mMovePolyEdge = new ButtonItem { Text = mWelvorioPlugin.GetStringFromResMan("MovePolyEdge"), Tooltip = mWelvorioPlugin.GetStringFromResMan("MovePolyEdge") };
+            mMovePolyEdge = new ButtonItem { Text = mHrbPlugin.GetStringFromResMan("MovePolyEdge"), Tooltip = mHrbPlugin.GetStringFromResMan("MovePolyEdge") };
             mMovePolyEdge.Name = "btnMovePolyEdge";
             mMovePolyEdge.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.MovePolyEdge.ico"), imagesize);
             mMovePolyEdge.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.MovePolyEdge.ico");
             mMovePolyEdge.ImageFixedSize = imagesize;
             mMovePolyEdge.Size = imagesize;
             mMovePolyEdge.Click += Click_MovePolyEdge;
-            mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mMovePolyEdge, null, false, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mMovePolyEdge, null, false, false);
             #endregion
 
             #region MovePolyEdgePart
             // The edge-part, plane and crease buttons exist only when one of these two sounds is
             // available; otherwise their fields stay null, which is why every later use of them
             // checks for null first.
-            if (mWelvorioPlugin.mSounder.IsSoundAvailable(WelvorioData_Ses.Sound.WelvorioCamtemplate) || mWelvorioPlugin.mSounder.IsSoundAvailable(WelvorioData_Ses.Sound.WelvorioPoly))
+            if (mHrbPlugin.mSounder.IsSoundAvailable(WelvorioData_Ses.Sound.WelvorioCamtemplate) || mHrbPlugin.mSounder.IsSoundAvailable(WelvorioData_Ses.Sound.WelvorioPoly))
             {
-                mMovePolyEdgePart = new ButtonItem { Text = mWelvorioPlugin.GetStringFromResMan("MovePolyEdgePart"), Tooltip = mWelvorioPlugin.GetStringFromResMan("MovePolyEdgePart") };
+                mMovePolyEdgePart = new ButtonItem { Text = mHrbPlugin.GetStringFromResMan("MovePolyEdgePart"), Tooltip = mHrbPlugin.GetStringFromResMan("MovePolyEdgePart") };
                 mMovePolyEdgePart.Name = "btnMovePolyEdgePart";
                 mMovePolyEdgePart.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.MovePolyEdge2.ico"), imagesize);
                 mMovePolyEdgePart.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.MovePolyEdge2.ico");
                 mMovePolyEdgePart.ImageFixedSize = imagesize;
                 mMovePolyEdgePart.Size = imagesize;
                 mMovePolyEdgePart.Click += Click_MovePolyEdgePart;
-                mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mMovePolyEdgePart, null, false, false);
+                mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mMovePolyEdgePart, null, false, false);
 
-                mPolyEdgeWithPlane = new ButtonItem { Text = mWelvorioPlugin.GetStringFromResMan("PolyEdgePlane"), Tooltip = mWelvorioPlugin.GetStringFromResMan("PolyEdgePlane") };
+                mPolyEdgeWithPlane = new ButtonItem { Text = mHrbPlugin.GetStringFromResMan("PolyEdgePlane"), Tooltip = mHrbPlugin.GetStringFromResMan("PolyEdgePlane") };
                 mPolyEdgeWithPlane.Name = "btnPolyEdgeWithPlane";
                 mPolyEdgeWithPlane.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyEdgePlane.ico"), imagesize);
                 mPolyEdgeWithPlane.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyEdgePlane.ico");
                 mPolyEdgeWithPlane.ImageFixedSize = imagesize;
                 mPolyEdgeWithPlane.Size = imagesize;
                 mPolyEdgeWithPlane.Click += Click_PolyEdgeWithPlane;
-                mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mPolyEdgeWithPlane, null, false, false);
+                mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mPolyEdgeWithPlane, null, false, false);
 
-                mPolyEdgeCrease = new ButtonItem { Text = mWelvorioPlugin.GetStringFromResMan("PolyEdgeCrease"), Tooltip = mWelvorioPlugin.GetStringFromResMan("PolyEdgeCrease") };
+                mPolyEdgeCrease = new ButtonItem { Text = mHrbPlugin.GetStringFromResMan("PolyEdgeCrease"), Tooltip = mHrbPlugin.GetStringFromResMan("PolyEdgeCrease") };
                 mPolyEdgeCrease.Name = "btnPolyEdgeCrease";
                 mPolyEdgeCrease.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyEdgeCrease.ico"), imagesize);
                 mPolyEdgeCrease.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyEdgeCrease.ico");
                 mPolyEdgeCrease.ImageFixedSize = imagesize;
                 mPolyEdgeCrease.Size = imagesize;
                 mPolyEdgeCrease.Click += Click_PolyEdgeCrease;
-                mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mPolyEdgeCrease, null, false, false);
+                mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mPolyEdgeCrease, null, false, false);
             }
             #endregion
 
             #region EditPolyEdgeType
             // Added after the conditional block, so it stays last in the group whether or not the
             // three sound-dependent buttons were created.
-            mEditPolyEdgeType = new ButtonItem { Text = mWelvorioPlugin.GetStringFromResMan("editPolyEdgeType"), Tooltip = mWelvorioPlugin.GetStringFromResMan("editPolyEdgeType") };
+            mEditPolyEdgeType = new ButtonItem { Text = mHrbPlugin.GetStringFromResMan("editPolyEdgeType"), Tooltip = mHrbPlugin.GetStringFromResMan("editPolyEdgeType") };
             mEditPolyEdgeType.Name = "btnEditPolyEdgeType";
             mEditPolyEdgeType.Image = new Bitmap(new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyEditEdgeType.ico"), imagesize);
             mEditPolyEdgeType.Tag = new Bitmap(typeof(Plugin), "WelvorioImages.BtnImages.PolyEditEdgeType.ico");
@@ -129,7 +129,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             mEditPolyEdgeType.Click += Click_EditPolyEdgeType;
             // Last button of the group; the final true flag differs from every other call in this
             // class, so adding a button after this one means moving that flag.
-            mWelvorioPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mEditPolyEdgeType, null, false, true);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mEditPolyEdgeType, null, false, true);
             #endregion
 
             // Starts the move-points command at load so one editing mode is active and its button
@@ -147,9 +147,9 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             try
             {
                 // Nothing changes when no plugin is attached; the highlighting is left as it was.
-                if (mWelvorioPlugin == null) return;
-                var cmd = new CmdAjustManuelLayerPoint(mWelvorioPlugin);
-                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+                if (mHrbPlugin == null) return;
+                var cmd = new CmdAjustManuelLayerPoint(mHrbPlugin);
+                mHrbPlugin.ActiveHrbCommand = cmd;
 
                 // Highlighting comes after the command is set, so if creating or activating the
                 // command throws, the earlier highlighted button stays checked.
@@ -164,9 +164,9 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
         {
             try
             {
-                if (mWelvorioPlugin == null) return;
-                var cmd = new CmdAddNewPolyPointToLayer(mWelvorioPlugin);
-                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+                if (mHrbPlugin == null) return;
+                var cmd = new CmdAddNewPolyPointToLayer(mHrbPlugin);
+                mHrbPlugin.ActiveHrbCommand = cmd;
 
                 CheckHowBt("AddPoly");
             }
@@ -179,9 +179,9 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
         {
             try
             {
-                if (mWelvorioPlugin == null) return;
-                var cmd = new CmdDeletePolygonFromLayer(mWelvorioPlugin);
-                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+                if (mHrbPlugin == null) return;
+                var cmd = new CmdDeletePolygonFromLayer(mHrbPlugin);
+                mHrbPlugin.ActiveHrbCommand = cmd;
 
                 CheckHowBt("RemovePoly");
             }
@@ -194,9 +194,9 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
         {
             try
             {
-                if (mWelvorioPlugin == null) return;
-                var cmd = new CmdAdjustLayerEdge(mWelvorioPlugin);
-                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+                if (mHrbPlugin == null) return;
+                var cmd = new CmdAdjustLayerEdge(mHrbPlugin);
+                mHrbPlugin.ActiveHrbCommand = cmd;
 
                 CheckHowBt("MovePolyEdge");
             }
@@ -209,9 +209,9 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
         {
             try
             {
-                if (mWelvorioPlugin == null) return;
-                var cmd = new CmdAdjustLayerEdgePart(mWelvorioPlugin);
-                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+                if (mHrbPlugin == null) return;
+                var cmd = new CmdAdjustLayerEdgePart(mHrbPlugin);
+                mHrbPlugin.ActiveHrbCommand = cmd;
 
                 CheckHowBt("MovePolyEdgePart");
             }
@@ -224,9 +224,9 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
         {
             try
             {
-                if (mWelvorioPlugin == null) return;
-                var cmd = new CmdAdjustLayerEdgeType(mWelvorioPlugin);
-                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+                if (mHrbPlugin == null) return;
+                var cmd = new CmdAdjustLayerEdgeType(mHrbPlugin);
+                mHrbPlugin.ActiveHrbCommand = cmd;
 
                 CheckHowBt("EditPolyEdgeType");
             }
@@ -302,9 +302,9 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
         {
             try
             {
-                if (mWelvorioPlugin == null) return;
-                var cmd = new CmdAdjustLayerEdgeWithPlane(mWelvorioPlugin);
-                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+                if (mHrbPlugin == null) return;
+                var cmd = new CmdAdjustLayerEdgeWithPlane(mHrbPlugin);
+                mHrbPlugin.ActiveHrbCommand = cmd;
 
                 CheckHowBt("PolyEdgeWithPlane");
             }
@@ -320,9 +320,9 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
         {
             try
             {
-                if (mWelvorioPlugin == null) return;
-                var cmd = new CmdAdjustLayerEdgeCrease(mWelvorioPlugin);
-                mWelvorioPlugin.ActiveWelvorioCommand = cmd;
+                if (mHrbPlugin == null) return;
+                var cmd = new CmdAdjustLayerEdgeCrease(mHrbPlugin);
+                mHrbPlugin.ActiveHrbCommand = cmd;
 
                 CheckHowBt("PolyEdgeCrease");
             }

@@ -32,12 +32,12 @@ namespace SeldeNia.WelvorioCommands.Create
             : base(parentPlug)
         {
             // if the plugin is not loaded then return
-            if (this.mPlugInWELVORIO == null) return;
-            mCommandText = this.mPlugInWELVORIO.GetStringFromResMan("DoorBetweenPoint");
-            string strClickExt = this.mPlugInWELVORIO.GetStringFromResMan("ClickExt");
-            this.mStepText1 = this.mPlugInWELVORIO.GetStringFromResMan("SelectWall") + strClickExt;
-            this.mStepText2 = this.mPlugInWELVORIO.GetStringFromResMan("ChooseFirstPoint") + strClickExt;
-            this.mStepText3 = this.mPlugInWELVORIO.GetStringFromResMan("ChooseSecondPoint") + strClickExt;
+            if (this.mPlugInHRB == null) return;
+            mCommandText = this.mPlugInHRB.GetStringFromResMan("DoorBetweenPoint");
+            string strClickExt = this.mPlugInHRB.GetStringFromResMan("ClickExt");
+            this.mStepText1 = this.mPlugInHRB.GetStringFromResMan("SelectWall") + strClickExt;
+            this.mStepText2 = this.mPlugInHRB.GetStringFromResMan("ChooseFirstPoint") + strClickExt;
+            this.mStepText3 = this.mPlugInHRB.GetStringFromResMan("ChooseSecondPoint") + strClickExt;
             this.mCmdStep = 1;
         }
 
@@ -51,27 +51,27 @@ namespace SeldeNia.WelvorioCommands.Create
         {
             try
             {
-                base.SetWELVORIOPickFilter();
+                base.SetHRBPickFilter();
                 //member stehen immer auf 0
                 this.SetMembersBack();
                 //Nochmal prüfen ob die Wand noch eine ist
-                if (this.mPlugInWELVORIO.Raltalia.getNCTreeStruct == null)
+                if (this.mPlugInHRB.Raltalia.getNCTreeStruct == null)
                 {
                     base.SetStepsBack(1);
                     return;
                 }
                 //Suchen nach der Wand
-                this.mTimberFinder = new SeldeNia.CommonHRB.TimberFinderFromTree(this.mPlugInWELVORIO.Raltalia.getNCTreeStruct, mPlugInWELVORIO);
-                if (this.mPlugInWELVORIO.Raltalia.currentPickedObj == null)
+                this.mTimberFinder = new SeldeNia.CommonHRB.TimberFinderFromTree(this.mPlugInHRB.Raltalia.getNCTreeStruct, mPlugInHRB);
+                if (this.mPlugInHRB.Raltalia.currentPickedObj == null)
                 {
                     return;
                 }
-                this.mOrigPickedID = this.mPlugInWELVORIO.Raltalia.currentPickedObj.mCurrentTreeID;
+                this.mOrigPickedID = this.mPlugInHRB.Raltalia.currentPickedObj.mCurrentTreeID;
                 if (this.mOrigPickedID < 0)
                 {
                     return;
                 }
-                if (!this.mTimberFinder.FindWELVORIOWallFromPickedID(ref this.mOrigPickedID))
+                if (!this.mTimberFinder.FindHRBWallFromPickedID(ref this.mOrigPickedID))
                 {
                     return;
                 }
@@ -115,13 +115,13 @@ namespace SeldeNia.WelvorioCommands.Create
             try
             {
                 // die Maße und Einbauten in die HRBforms weitergeben
-                this.mDoorCol[0].mEnlargements = SeldeNia.WELVORIODefaults.ApertureEnlargement.GetApertureEnlargementsFromTreeLayers(
-                                                             this.mPlugInWELVORIO.Raltalia.getNCTreeStruct, this.mOrigPickedID, false);
+                this.mDoorCol[0].mEnlargements = SeldeNia.HRBDefaults.ApertureEnlargement.GetApertureEnlargementsFromTreeLayers(
+                                                             this.mPlugInHRB.Raltalia.getNCTreeStruct, this.mOrigPickedID, false);
                 // Opens the door dialog once, with the middle reference preselected so the centred
                 // position is taken as the door's middle.
                 if (this.mDlg == null)
                 {
-                    this.mDlg = new SeldeNia.WELVORIOForms.Apertures.CreateDoorDlg(this.mPlugInWELVORIO, this.mOrigPickedID, false);
+                    this.mDlg = new SeldeNia.WELVORIOForms.Apertures.CreateDoorDlg(this.mPlugInHRB, this.mOrigPickedID, false);
                     this.mDlg.Aperture = this.mDoorCol[0];
                     this.mDlg.rdbMiddle.Checked = true;
                     this.mDlg.mFront = false;
@@ -132,8 +132,8 @@ namespace SeldeNia.WelvorioCommands.Create
                     this.mDlg.Show();
                 }
                 //Button wieder passen
-                this.mPlugInWELVORIO.Raltalia.AllowEscapeKey = true;
-                this.mPlugInWELVORIO.Raltalia.EnableWhatButtonsAndMenues(false);
+                this.mPlugInHRB.Raltalia.AllowEscapeKey = true;
+                this.mPlugInHRB.Raltalia.EnableWhatButtonsAndMenues(false);
             }
             catch (Exception Exept)
             {
@@ -163,7 +163,7 @@ namespace SeldeNia.WelvorioCommands.Create
                     if (this.mModel.mParameter.mCurModelPoint == null)
                         return;
                     // A click off the wall surface is ignored and the step does not advance.
-                    VecXYZ Pos = this.ComputeRunningPointOnTimber(this.mOrigPickedID, this.mPlugInWELVORIO.Raltalia.getNCTreeStruct);
+                    VecXYZ Pos = this.ComputeRunningPointOnTimber(this.mOrigPickedID, this.mPlugInHRB.Raltalia.getNCTreeStruct);
                     if (Pos == null)
                         return;
                     this.mStartInWall = Pos.X;
@@ -172,7 +172,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 case 3:
                     if (this.mModel.mParameter.mCurModelPoint == null)
                         return;
-                    VecXYZ pos = this.ComputeRunningPointOnTimber(this.mOrigPickedID, this.mPlugInWELVORIO.Raltalia.getNCTreeStruct);
+                    VecXYZ pos = this.ComputeRunningPointOnTimber(this.mOrigPickedID, this.mPlugInHRB.Raltalia.getNCTreeStruct);
                     if (pos == null)
                         return;
                     this.mEndInWall = pos.X;
@@ -199,33 +199,33 @@ namespace SeldeNia.WelvorioCommands.Create
                 switch (this.mCmdStep)
                 {
                     case 1:
-                        if (this.mPlugInWELVORIO.Raltalia.currentPickedObj != null)
-                            base.HighligthTheWall(this.mPlugInWELVORIO.Raltalia.currentPickedObj, ref mOldCompoID);
+                        if (this.mPlugInHRB.Raltalia.currentPickedObj != null)
+                            base.HighligthTheWall(this.mPlugInHRB.Raltalia.currentPickedObj, ref mOldCompoID);
                         break;
                     case 2:
                         base.RefreshRaltaLiaBoxes();
-                        this.mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+                        this.mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
                         if (this.mModel.mParameter.mCurModelPoint == null)
                             return;
                         // In step 2 only the cursor marker is shown, because there is no second
                         // point yet.
-                        this.mModel.AddRuningCursorObj(this.mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mCurModelPoint,
-                            this.mPlugInWELVORIO.Raltalia.GetRunningCursorWidth(), Color.Red);
+                        this.mModel.AddRuningCursorObj(this.mPlugInHRB.Raltalia.ViewModell.mParameter.mCurModelPoint,
+                            this.mPlugInHRB.Raltalia.GetRunningCursorWidth(), Color.Red);
                         break;
                     case 3:
                         base.RefreshRaltaLiaBoxes();
-                        this.mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+                        this.mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
                         if (this.mModel.mParameter.mCurModelPoint == null)
                             return;
                         VecXYZ Pos = this.ComputeRunningPointOnTimber(
                             this.mOrigPickedID,
-                            this.mPlugInWELVORIO.Raltalia.getNCTreeStruct);
+                            this.mPlugInHRB.Raltalia.getNCTreeStruct);
                         if (Pos == null)
                             return;
                         // The end point tracks the cursor so the preview recenters on every move.
                         this.mEndInWall = Pos.X;
-                        this.mModel.AddRuningCursorObj(this.mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mCurModelPoint,
-                            this.mPlugInWELVORIO.Raltalia.GetRunningCursorWidth(), Color.Red);
+                        this.mModel.AddRuningCursorObj(this.mPlugInHRB.Raltalia.ViewModell.mParameter.mCurModelPoint,
+                            this.mPlugInHRB.Raltalia.GetRunningCursorWidth(), Color.Red);
                         this.ComputeDoorPosition();
                         break;
                     default:
@@ -296,9 +296,9 @@ namespace SeldeNia.WelvorioCommands.Create
             {
                 NCTreeStructW viewTree = new NCTreeStructW();
                 this.mViewWallId = viewTree.NODE_CreateLogicalClient(0, "Helpnode",
-                     this.mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_GetMatrix(wallID));
+                     this.mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetMatrix(wallID));
                 viewTree.SetPlacingTyp(true);
-                SeldeNia.CommonWELVORIO.TimberParams thisWalParams = this.mTimberFinder.GetTimberParams(wallID, this.mPlugInWELVORIO.Raltalia.getNCTreeStruct);
+                SeldeNia.CommonWELVORIO.TimberParams thisWalParams = this.mTimberFinder.GetTimberParams(wallID, this.mPlugInHRB.Raltalia.getNCTreeStruct);
                 // -999999 is the value GetTimberParams returns when it cannot read the parameters.
                 if (thisWalParams.height == -999999)
                     return null;
@@ -307,7 +307,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 double Xe = Xp + this.mDoorCol[0].Width;
                 double Zp = this.mDoorCol[0].Parapet + this.mDoorCol[0].Height * 0.5;
                 double Yp = thisWalParams.width;
-                string Name = this.mPlugInWELVORIO.GetStringFromResMan("Window");
+                string Name = this.mPlugInHRB.GetStringFromResMan("Window");
                 if (!viewTree.NODE_SelectComponent("PLATE"))
                     return null;
                 // The plate sits at half the wall width, in the middle of the wall's thickness.
@@ -438,14 +438,14 @@ namespace SeldeNia.WelvorioCommands.Create
                 this.ResetDialogEvents();
 
                 NCTreeStructW tree = InsertDoorIntoTreeNEW(this.mOrigPickedID, 0,
-                                        mPlugInWELVORIO.Raltalia.getNCTreeStruct, false, true, true);
+                                        mPlugInHRB.Raltalia.getNCTreeStruct, false, true, true);
 
                 if (tree == null)
                     return;
                 this.MakeUndoReplaceObject(tree, this.mNewWallID, this.mOrigPickedID,
-                 this.mPlugInWELVORIO.GetStringFromResMan("WindowFree"), mTimberFinder, false, false);
+                 this.mPlugInHRB.GetStringFromResMan("WindowFree"), mTimberFinder, false, false);
                 // Redraws the view after the undo record so the inserted door appears.
-                this.mPlugInWELVORIO.Raltalia.RefreshAllFromPlugin(true, false, false, true);
+                this.mPlugInHRB.Raltalia.RefreshAllFromPlugin(true, false, false, true);
                 SetMembersBack();
             }
             catch (Exception Exept)
@@ -459,9 +459,9 @@ namespace SeldeNia.WelvorioCommands.Create
                 if (!mDlg.IsDisposed) this.mDlg.Dispose();
                 this.mDlg = null;
                     this.InitEvents();
-                    this.mPlugInWELVORIO.Raltalia.EnableWhatButtonsAndMenues(true);
-                    this.mPlugInWELVORIO.Raltalia.AllowEscapeKey = true;
-                    this.mPlugInWELVORIO.CheckButtonLicense();
+                    this.mPlugInHRB.Raltalia.EnableWhatButtonsAndMenues(true);
+                    this.mPlugInHRB.Raltalia.AllowEscapeKey = true;
+                    this.mPlugInHRB.CheckButtonLicense();
             }
         }
         # endregion

@@ -18,6 +18,8 @@ using System.Xml.Serialization;
 using SeldeNia.HrbCommands;
 using SeldeNia.CommonHRB;
 using SeldeNia.HrbCommands.Create;
+using IHrbWall = VelveRix.IHrbWall;
+using SeldeNia.HrbWalls;
 #endregion
 
 namespace SeldeNia.WelvorioCommands.Create {
@@ -64,8 +66,8 @@ namespace SeldeNia.WelvorioCommands.Create {
 		private NCTreeStructW mTree = null;
 		protected MBaseObj mBaseObjs = new MBaseObj ();
 		protected D3DSolidModel mModel = null;
-		private WELVORIOWall mWall1 = null;
-		private WELVORIOWall mWall2 = null;
+		private HRBWall mWall1 = null;
+		private HRBWall mWall2 = null;
 		/// <summary>
 		/// IDs of the two original walls inside mPTree. For a T connection they are the picked IDs
 		/// instead.
@@ -93,15 +95,15 @@ namespace SeldeNia.WelvorioCommands.Create {
 			mDelta = new double[10, 2];
 			mPTree = new NCTreeStructW(false);
 			MakeModelInitialize();
-			if (mPlugInWELVORIO == null)
+			if (mPlugInHRB == null)
 				return;
 			mCommandText = parentPlug.GetStringFromResMan("CreateConnection");
-			string tmpStr = mPlugInWELVORIO.GetStringFromResMan("ClickExt");
+			string tmpStr = mPlugInHRB.GetStringFromResMan("ClickExt");
 			mStepText1 = parentPlug.GetStringFromResMan("SelectWall1") + " " + tmpStr;
 			mStepText2 = parentPlug.GetStringFromResMan("SelectWall2") + " " + tmpStr;
 			mStepText3 = parentPlug.GetStringFromResMan("SelectConnectionSystem") + " " + tmpStr;
 			mCmdStep = 1;
-			mProjectTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+			mProjectTree = mPlugInHRB.Raltalia.getNCTreeStruct;
 		}
 
 		/// <summary>
@@ -120,19 +122,19 @@ namespace SeldeNia.WelvorioCommands.Create {
 				if (projTree != null)
 					mProjectTree = projTree;
 				else
-					mProjectTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+					mProjectTree = mPlugInHRB.Raltalia.getNCTreeStruct;
 			}
 			if (!isCalledFromNemetschek) {
 				parentPlug.Raltalia.SetWallDisplayFilter(true);
 			}
 			mDelta = new double[10, 2];
 			mPTree = new NCTreeStructW(false);
-			if (mPlugInWELVORIO == null)
+			if (mPlugInHRB == null)
 				return;
 			if (!isCalledFromNemetschek) {
 				MakeModelInitialize();
 				mCommandText = parentPlug.GetStringFromResMan("CreateConnection");
-				string tmpStr = mPlugInWELVORIO.GetStringFromResMan("ClickExt");
+				string tmpStr = mPlugInHRB.GetStringFromResMan("ClickExt");
 				mStepText1 = parentPlug.GetStringFromResMan("SelectWall1") + " " + tmpStr;
 				mStepText2 = parentPlug.GetStringFromResMan("SelectWall2") + " " + tmpStr;
 				mStepText3 = parentPlug.GetStringFromResMan("SelectConnectionSystem") + " " + tmpStr;
@@ -146,20 +148,20 @@ namespace SeldeNia.WelvorioCommands.Create {
 
 		public Form CoordinateEditingForNemetschek() {
 			try {
-				mTimberFinder = new TimberFinderFromTree(mProjectTree, mPlugInWELVORIO);
+				mTimberFinder = new TimberFinderFromTree(mProjectTree, mPlugInHRB);
 				mCmdStep = 2;
 				// Joining a wall to itself is rejected before the walls are read from the tree.
 				if (mPickID1 == mPickID2) {
-					MessageBox.Show(mPlugInWELVORIO.GetStringFromResMan("SelSameWall"),
-						mPlugInWELVORIO.GetStringFromResMan("WallSelect"),
+					MessageBox.Show(mPlugInHRB.GetStringFromResMan("SelSameWall"),
+						mPlugInHRB.GetStringFromResMan("WallSelect"),
 						MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return null;
 				}
-				mWall1 = mTimberFinder.GetWELVORIOWallFromTree(mPickID1, mProjectTree, true, true, true);
-				mWall2 = mTimberFinder.GetWELVORIOWallFromTree(mPickID2, mProjectTree, true, true, true);
+				mWall1 = mTimberFinder.GetHRBWallFromTree(mPickID1, mProjectTree, true, true, true);
+				mWall2 = mTimberFinder.GetHRBWallFromTree(mPickID2, mProjectTree, true, true, true);
 				if (mWall1 == null || mWall2 == null)
 					return null;
-				mDlg = new InsertCornerDlg(mPlugInWELVORIO, IsCalledFromNemetschek, mWall1.WallName, mWall2.WallName);
+				mDlg = new InsertCornerDlg(mPlugInHRB, IsCalledFromNemetschek, mWall1.WallName, mWall2.WallName);
 				// Changing the connection or the reflect option regenerates the preview.
 				mDlg.connectionList.SelectedIndexChanged += new EventHandler(CallGenerateWallCorner);
 				mDlg.chbReflectCorner.CheckedChanged += new EventHandler(CallGenerateWallCorner);
@@ -184,7 +186,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 		/// the command steps back instead.
 		/// </summary>
 		internal override void SetFirstStep() {
-			if (mPlugInWELVORIO == null) {
+			if (mPlugInHRB == null) {
 				SetStepsBack(2);
 				return;
 			}
@@ -192,7 +194,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 				SetStepsBack(2);
 				return;
 			}
-			mTimberFinder = new TimberFinderFromTree(mProjectTree, mPlugInWELVORIO);
+			mTimberFinder = new TimberFinderFromTree(mProjectTree, mPlugInHRB);
 			// On a failed pick the command stays on step 1, so the next click tries again.
 			if (!GetPickIDFromWall(ref mPickID1))
 				return;
@@ -221,17 +223,17 @@ namespace SeldeNia.WelvorioCommands.Create {
 					ShowCommandAndStatus();
 					return;
 				}
-				mWall1 = mTimberFinder.GetWELVORIOWallFromTree(mPickID1, mProjectTree, true, true, true);
-				mWall2 = mTimberFinder.GetWELVORIOWallFromTree(mPickID2, mProjectTree, true, true, true);
-				mDlg = new InsertCornerDlg(mPlugInWELVORIO, IsCalledFromNemetschek, mWall1.WallName, mWall2.WallName);
+				mWall1 = mTimberFinder.GetHRBWallFromTree(mPickID1, mProjectTree, true, true, true);
+				mWall2 = mTimberFinder.GetHRBWallFromTree(mPickID2, mProjectTree, true, true, true);
+				mDlg = new InsertCornerDlg(mPlugInHRB, IsCalledFromNemetschek, mWall1.WallName, mWall2.WallName);
 				mDlg.connectionList.SelectedIndexChanged += new EventHandler(CallGenerateWallCorner);
 				mDlg.chbReflectCorner.CheckedChanged += new EventHandler(CallGenerateWallCorner);
 				mDlg.Closed += new EventHandler(mDlg_Closed);
 				mDlg.TopMost = true;
 				mDlg.Show();
 				ResetEvents();
-				mPlugInWELVORIO.Raltalia.AllowEscapeKey = false;
-				mPlugInWELVORIO.Raltalia.EnableWhatButtonsAndMenues (false);
+				mPlugInHRB.Raltalia.AllowEscapeKey = false;
+				mPlugInHRB.Raltalia.EnableWhatButtonsAndMenues (false);
 			} catch (Exception exc) {
 				Globals.AddError(exc);
 			}
@@ -260,12 +262,12 @@ namespace SeldeNia.WelvorioCommands.Create {
 			try {
 				switch (mCmdStep) {
 				case 1:
-					if (mPlugInWELVORIO.Raltalia.currentPickedObj != null)
-						HighligthTheWall(mPlugInWELVORIO.Raltalia.currentPickedObj, ref mOldCompoID);
+					if (mPlugInHRB.Raltalia.currentPickedObj != null)
+						HighligthTheWall(mPlugInHRB.Raltalia.currentPickedObj, ref mOldCompoID);
 					break;
 				case 2:
-					if (mPlugInWELVORIO.Raltalia.currentPickedObj != null)
-						HighligthTheWall(mPlugInWELVORIO.Raltalia.currentPickedObj, ref mOldCompoID);
+					if (mPlugInHRB.Raltalia.currentPickedObj != null)
+						HighligthTheWall(mPlugInHRB.Raltalia.currentPickedObj, ref mOldCompoID);
 					break;
 				}
 			} catch (Exception eew) {
@@ -280,20 +282,20 @@ namespace SeldeNia.WelvorioCommands.Create {
 		/// </summary>
 		internal bool GetPickIDFromWall(ref int pickID) {
 			try {
-				if (mPlugInWELVORIO.Raltalia.currentPickedObj == null) {
+				if (mPlugInHRB.Raltalia.currentPickedObj == null) {
 					return false;
 				}
-				pickID = mPlugInWELVORIO.Raltalia.currentPickedObj.mCurrentTreeID;
+				pickID = mPlugInHRB.Raltalia.currentPickedObj.mCurrentTreeID;
 				if (pickID < 0) {
 					return false;
 				}
-				if (!mTimberFinder.FindWELVORIOWallFromPickedID(ref pickID)) {
+				if (!mTimberFinder.FindHRBWallFromPickedID(ref pickID)) {
 					return false;
 				}
 				if (mCmdStep == 1)
-					mPickPt1 = mPlugInWELVORIO.Raltalia.currentPickedObj.mCurModelPoint;
+					mPickPt1 = mPlugInHRB.Raltalia.currentPickedObj.mCurModelPoint;
 				else if (mCmdStep == 2)
-					mPickPt2 = mPlugInWELVORIO.Raltalia.currentPickedObj.mCurModelPoint;
+					mPickPt2 = mPlugInHRB.Raltalia.currentPickedObj.mCurModelPoint;
 				return true;
 			} catch (Exception exc) {
 				Globals.AddError(exc);
@@ -370,13 +372,13 @@ namespace SeldeNia.WelvorioCommands.Create {
 					return;
 				}
 				mPTree = new NCTreeStructW (false);
-				CornerParamObject tmpCornObj = mPlugInWELVORIO.WELVORIODefaultVals.LoadCornerFromXml (mDlg.ConnectionName);
+				CornerParamObject tmpCornObj = mPlugInHRB.HRBDefaultVals.LoadCornerFromXml (mDlg.ConnectionName);
 				if (tmpCornObj == null)
 					return;
 				bool isConTypeT = tmpCornObj.mConnectionType == ConnectionType.T;
 				mDlg.chbReflectCorner.Enabled = !isConTypeT;
-				mWall1 = mTimberFinder.GetWELVORIOWallFromTree (mPickID1, mProjectTree, true, true, true);
-				mWall2 = mTimberFinder.GetWELVORIOWallFromTree (mPickID2, mProjectTree, true, true, true);
+				mWall1 = mTimberFinder.GetHRBWallFromTree (mPickID1, mProjectTree, true, true, true);
+				mWall2 = mTimberFinder.GetHRBWallFromTree (mPickID2, mProjectTree, true, true, true);
 				// The && binds tighter than ||: the walls are swapped when (T and swapped before)
 				// or when MustWallsSwaped asks for it. All paired fields are exchanged together,
 				// so the two walls stay consistent with each other.
@@ -387,7 +389,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 					tmpID = mOrigWID1;
 					mOrigWID1 = mOrigWID2;
 					mOrigWID2 = tmpID;
-					WELVORIOWall tmpWall = mWall1;
+					HRBWall tmpWall = mWall1;
 					mWall1 = mWall2;
 					mWall2 = tmpWall;
 					VecXYZ tmpPt = mPickPt1;
@@ -442,7 +444,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 				}
 				if (!isConTypeT) {
 					if (!IsCalledFromNemetschek) {
-						CmdCutToCorner tmpCut = new CmdCutToCorner (mPlugInWELVORIO, false);
+						CmdCutToCorner tmpCut = new CmdCutToCorner (mPlugInHRB, false);
 						// The coordinates are scaled by 0.01 before they are passed to the
 						// trimmer.
 						tmpCut.CoordinateWallTrimming (mPickID1, mPickID2, searchTree, mWall1.EndCoordinate * 0.01, mWall2.StartCoordinate * 0.01, false);
@@ -450,8 +452,8 @@ namespace SeldeNia.WelvorioCommands.Create {
 						string tmpWallName2 = mWall2.WallName;
 						// The walls are read again from the trimmed copies, because trimming
 						// changes their geometry. The names are kept from before the trim.
-						mWall1 = mTimberFinder.GetWELVORIOWallFromTree (mPickID1, searchTree, true, true, true);
-						mWall2 = mTimberFinder.GetWELVORIOWallFromTree (mPickID2, searchTree, true, true, true);
+						mWall1 = mTimberFinder.GetHRBWallFromTree (mPickID1, searchTree, true, true, true);
+						mWall2 = mTimberFinder.GetHRBWallFromTree (mPickID2, searchTree, true, true, true);
 						mWall1.WallName = tmpWallName1;
 						mWall2.WallName = tmpWallName2;
 						// The trimmed coordinates are mapped back with the inverse parent matrix,
@@ -471,12 +473,12 @@ namespace SeldeNia.WelvorioCommands.Create {
 					ComputeDeltaArray (tmpCornObj, mDelta, tmpBeta, mPickID2, mPickID1, tmpWallCnt2, 1, tmpIsBuilding);
 				} else {
 					if (!IsCalledFromNemetschek) {
-						CmdCutTo_T tmpCut = new CmdCutTo_T (mPlugInWELVORIO, false);
+						CmdCutTo_T tmpCut = new CmdCutTo_T (mPlugInHRB, false);
 						// For a T connection only wall 2 is trimmed, against the point picked on
 						// it. Wall 1 runs through.
 						tmpCut.CoordinateWallTrimming (mPickID2, mPickID1, searchTree, mPickPt2, null, false);
 						string tmpWallName2 = mWall2.WallName;
-						mWall2 = mTimberFinder.GetWELVORIOWallFromTree (mPickID2, searchTree, true, true, true);
+						mWall2 = mTimberFinder.GetHRBWallFromTree (mPickID2, searchTree, true, true, true);
 						mWall2.WallName = tmpWallName2;
 						Matrix43 tmpInvMat1 = tmpMat.Invert ();
 						mWall1.StartCoordinate = tmpInvMat1.MultPoint (mWall1.StartCoordinate);
@@ -523,8 +525,8 @@ namespace SeldeNia.WelvorioCommands.Create {
 					mWall1.IsChanged = true;
 				mWall2.IsChanged = true;
 				if (!isConTypeT)
-					tmpColWELVORIOWall.AddWELVORIOWall (mWall1);
-				tmpColWELVORIOWall.AddWELVORIOWall (mWall2);
+					tmpColWELVORIOWall.AddHRBWall (mWall1);
+				tmpColWELVORIOWall.AddHRBWall (mWall2);
 				if (!(mDlg.DialogResult == DialogResult.OK)) {
 					for (int i = 0; i < tmpColWELVORIOWall.Count; i++) {
 						tmpColWELVORIOWall[i].ApertureToCreate = false;
@@ -539,8 +541,8 @@ namespace SeldeNia.WelvorioCommands.Create {
 				// 1.
 				if (isConTypeT)
 					mTree.BOUGH_InsertNode (0, false, mPTree, mOrigWID1);
-				WallFactory.GenerateWELVORIOWall (IsCalledFromNemetschek, tmpColWELVORIOWall, 0, searchTree,
-					mTree, mPlugInWELVORIO, tmpCornObj, mDelta, mPickID1, mPickID2, endPoint, null);
+				WallFactory.GenerateHRBWall (IsCalledFromNemetschek, tmpColWELVORIOWall, 0, searchTree,
+					mTree, mPlugInHRB, tmpCornObj, mDelta, mPickID1, mPickID2, endPoint, null);
 
 				// The code assumes the generated tree holds wall 1 and wall 2 as children 0 and 1
 				// of the root.
@@ -565,17 +567,17 @@ namespace SeldeNia.WelvorioCommands.Create {
 					if (mDlg.chbReflectCorner.Checked == true) {
 						if (tmpStartInEdge) {
 							InsertOriginalCornerStuds (tmpCornObj, mOrigWID1, tmpLayers,
-								tmpStudLayIdx1, mPlugInWELVORIO.GetStringFromResMan ("CornerStud1"), endPoint);
+								tmpStudLayIdx1, mPlugInHRB.GetStringFromResMan ("CornerStud1"), endPoint);
 							InsertOriginalCornerStuds (tmpCornObj, mOrigWID1, tmpLayers, 
-								tmpStudLayIdx1, mPlugInWELVORIO.GetStringFromResMan("ExtraStud1"), false);
+								tmpStudLayIdx1, mPlugInHRB.GetStringFromResMan("ExtraStud1"), false);
 							InsertExtraStud (tmpCornObj, mWall1, dist, tmpLayers, tmpStudLayIdx1, false,
 								false, tmpIsBuilding, false);
 							InsertCornerStud (tmpCornObj, mWall1, tmpLayers, tmpStudLayIdx1, false, false);
 						} else {
 							InsertOriginalCornerStuds (tmpCornObj, mOrigWID1, tmpLayers,
-								tmpStudLayIdx1, mPlugInWELVORIO.GetStringFromResMan ("CornerStud2"), endPoint);
+								tmpStudLayIdx1, mPlugInHRB.GetStringFromResMan ("CornerStud2"), endPoint);
 							InsertOriginalCornerStuds (tmpCornObj, mOrigWID1, tmpLayers, 
-								tmpStudLayIdx1, mPlugInWELVORIO.GetStringFromResMan("ExtraStud2"), false);
+								tmpStudLayIdx1, mPlugInHRB.GetStringFromResMan("ExtraStud2"), false);
 							InsertExtraStud (tmpCornObj, mWall1, dist, tmpLayers, tmpStudLayIdx1, true,
 								false, tmpIsBuilding, false);
 							InsertCornerStud (tmpCornObj, mWall1, tmpLayers, tmpStudLayIdx1, true, false); 
@@ -583,21 +585,21 @@ namespace SeldeNia.WelvorioCommands.Create {
 					} else {
 						if (tmpStartInEdge) {
 							InsertOriginalCornerStuds (tmpCornObj, mOrigWID1, tmpLayers, 
-								tmpStudLayIdx1, mPlugInWELVORIO.GetStringFromResMan("CornerStud1"), endPoint);
+								tmpStudLayIdx1, mPlugInHRB.GetStringFromResMan("CornerStud1"), endPoint);
 							InsertOriginalCornerStuds (tmpCornObj, mOrigWID1, tmpLayers, 
-								tmpStudLayIdx1, mPlugInWELVORIO.GetStringFromResMan("ExtraStud1"), false);
+								tmpStudLayIdx1, mPlugInHRB.GetStringFromResMan("ExtraStud1"), false);
 							InsertOriginalCornerStuds (tmpCornObj, mOrigWID1, tmpLayers, 
-								tmpStudLayIdx1, mPlugInWELVORIO.GetStringFromResMan("ConnectionStud"), false);
+								tmpStudLayIdx1, mPlugInHRB.GetStringFromResMan("ConnectionStud"), false);
 							InsertExtraStud (tmpCornObj, mWall1, dist, tmpLayers, tmpStudLayIdx1, false,
 								true, tmpIsBuilding, false);
 							InsertCornerStud (tmpCornObj, mWall1, tmpLayers, tmpStudLayIdx1, false, true);
 						} else {
 							InsertOriginalCornerStuds (tmpCornObj, mOrigWID1, tmpLayers, 
-								tmpStudLayIdx1, mPlugInWELVORIO.GetStringFromResMan("CornerStud2"), endPoint);
+								tmpStudLayIdx1, mPlugInHRB.GetStringFromResMan("CornerStud2"), endPoint);
 							InsertOriginalCornerStuds (tmpCornObj, mOrigWID1, tmpLayers, 
-								tmpStudLayIdx1, mPlugInWELVORIO.GetStringFromResMan("ExtraStud2"), false);
+								tmpStudLayIdx1, mPlugInHRB.GetStringFromResMan("ExtraStud2"), false);
 							InsertOriginalCornerStuds (tmpCornObj, mOrigWID1, tmpLayers, 
-								tmpStudLayIdx1, mPlugInWELVORIO.GetStringFromResMan("ConnectionStud"), false);
+								tmpStudLayIdx1, mPlugInHRB.GetStringFromResMan("ConnectionStud"), false);
 							InsertExtraStud (tmpCornObj, mWall1, dist, tmpLayers, tmpStudLayIdx1, true,
 								true, tmpIsBuilding, false);
 							InsertCornerStud (tmpCornObj, mWall1, tmpLayers, tmpStudLayIdx1, true, true);
@@ -616,17 +618,17 @@ namespace SeldeNia.WelvorioCommands.Create {
 					if (mDlg.chbReflectCorner.Checked == true) {
 						if (tmpStartInEdge) {
 							InsertOriginalCornerStuds(tmpCornObj, mOrigWID2, tmpLayers,
-								tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("CornerStud2"), endPoint);
+								tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("CornerStud2"), endPoint);
 							InsertOriginalCornerStuds(tmpCornObj, mOrigWID2, tmpLayers, 
-								tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("ExtraStud2"), false);
+								tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("ExtraStud2"), false);
 							InsertExtraStud(tmpCornObj, mWall2, dist, tmpLayers, tmpStudLayIdx2, true, 
 								true, tmpIsBuilding, false);
 							InsertCornerStud(tmpCornObj, mWall2, tmpLayers, tmpStudLayIdx2, true, true);
 						} else {
 							InsertOriginalCornerStuds(tmpCornObj, mOrigWID2, tmpLayers,
-								tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("CornerStud1"), endPoint);
+								tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("CornerStud1"), endPoint);
 							InsertOriginalCornerStuds(tmpCornObj, mOrigWID2, tmpLayers, 
-								tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("ExtraStud1"), false);
+								tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("ExtraStud1"), false);
 							InsertExtraStud(tmpCornObj, mWall2, dist, tmpLayers, tmpStudLayIdx2,false,
 								true, tmpIsBuilding, false);
 							InsertCornerStud(tmpCornObj, mWall2, tmpLayers, tmpStudLayIdx2, false, true); 
@@ -634,21 +636,21 @@ namespace SeldeNia.WelvorioCommands.Create {
 					} else {
 						if (tmpStartInEdge) {
 							InsertOriginalCornerStuds(tmpCornObj, mOrigWID2, tmpLayers,
-								tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("CornerStud2"), endPoint);
+								tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("CornerStud2"), endPoint);
 							InsertOriginalCornerStuds(tmpCornObj, mOrigWID2, tmpLayers, 
-								tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("ExtraStud2"), false);
+								tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("ExtraStud2"), false);
 							InsertOriginalCornerStuds(tmpCornObj, mOrigWID2, tmpLayers, 
-								tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("ConnectionStud"), false);
+								tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("ConnectionStud"), false);
 							InsertExtraStud(tmpCornObj, mWall2, dist, tmpLayers, tmpStudLayIdx2, true, 
 								false, tmpIsBuilding, false);
 							InsertCornerStud(tmpCornObj, mWall2, tmpLayers, tmpStudLayIdx2, true, false);
 						} else {
 							InsertOriginalCornerStuds(tmpCornObj, mOrigWID2, tmpLayers,
-								tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("CornerStud1"), endPoint);
+								tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("CornerStud1"), endPoint);
 							InsertOriginalCornerStuds(tmpCornObj, mOrigWID2, tmpLayers, 
-								tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("ExtraStud1"), false);
+								tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("ExtraStud1"), false);
 							InsertOriginalCornerStuds(tmpCornObj, mOrigWID2, tmpLayers, 
-								tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("ConnectionStud"), false);
+								tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("ConnectionStud"), false);
 							InsertExtraStud(tmpCornObj, mWall2, dist, tmpLayers, tmpStudLayIdx2, false,
 								false, tmpIsBuilding, false); 
 							InsertCornerStud(tmpCornObj, mWall2, tmpLayers, tmpStudLayIdx2, false, false);
@@ -660,21 +662,21 @@ namespace SeldeNia.WelvorioCommands.Create {
 				if (tmpStudLayIdx2.Count != 0 & isConTypeT & endPoint) {
 					List<int> tmpLayers = FindOutStudLayerID(mTree, tmpWallID2, tmpStudLayIdx2);
 					InsertOriginalCornerStuds (tmpCornObj, mOrigWID2, tmpLayers, 
-						tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("CornerStud1"), endPoint);
+						tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("CornerStud1"), endPoint);
 					InsertOriginalCornerStuds (tmpCornObj, mOrigWID2, tmpLayers,
-						tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("ExtraStud1"), true);
+						tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("ExtraStud1"), true);
 					InsertOriginalCornerStuds (tmpCornObj, mOrigWID2, tmpLayers,
-						tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("ConnectionStud"), false);
+						tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("ConnectionStud"), false);
 					InsertCornerStud (tmpCornObj, mWall2,tmpLayers, tmpStudLayIdx2, false, false);
 				}
 				if (tmpStudLayIdx2.Count != 0 & isConTypeT && !endPoint) {
 					List<int> tmpLayers = FindOutStudLayerID(mTree, tmpWallID2, tmpStudLayIdx2);
 					InsertOriginalCornerStuds (tmpCornObj, mOrigWID2, tmpLayers, 
-						tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("CornerStud2"), endPoint);
+						tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("CornerStud2"), endPoint);
 					InsertOriginalCornerStuds (tmpCornObj, mOrigWID2, tmpLayers, 
-						tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("ExtraStud2"), false);
+						tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("ExtraStud2"), false);
 					InsertOriginalCornerStuds (tmpCornObj, mOrigWID2, tmpLayers,
-						tmpStudLayIdx2, mPlugInWELVORIO.GetStringFromResMan("ConnectionStud"), false);
+						tmpStudLayIdx2, mPlugInHRB.GetStringFromResMan("ConnectionStud"), false);
 					InsertCornerStud (tmpCornObj, mWall2, tmpLayers, tmpStudLayIdx2, true, false);
 				}
 				
@@ -784,7 +786,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 		/// end (length − stud width). The stud spans vertically from the sill height to the layer
 		/// top.
 		/// </summary>
-		private void InsertCornerStud(CornerParamObject cpobj, WELVORIOWall wall, List<int> studLayerID, List<int> i,
+		private void InsertCornerStud(CornerParamObject cpobj, HRBWall wall, List<int> studLayerID, List<int> i,
 			bool first, bool firstWall) {
 			try {
 				int j = 0;
@@ -852,9 +854,9 @@ namespace SeldeNia.WelvorioCommands.Create {
 					XYZW point2 = new XYZW(tmpMoveX, tmpRadZ, tmpMoveZ);
 					string corneName = "";
 					if (first) {
-						corneName = mPlugInWELVORIO.GetStringFromResMan("CornerStud1");
+						corneName = mPlugInHRB.GetStringFromResMan("CornerStud1");
 					} else {
-						corneName = mPlugInWELVORIO.GetStringFromResMan("CornerStud2");
+						corneName = mPlugInHRB.GetStringFromResMan("CornerStud2");
 					}
 					// π/2 rotation. Machine number 10121 marks the connection studs. The preview
 					// filter and the final insertion look for this number.
@@ -973,7 +975,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 		/// layer and the loop then stops. Without dist, extra studs are placed beside the corner
 		/// stud, offset by mOffsetX, in every enabled layer.
 		/// </summary>
-		private void InsertExtraStud(CornerParamObject cpobj, WELVORIOWall wall, double[] dist,
+		private void InsertExtraStud(CornerParamObject cpobj, HRBWall wall, double[] dist,
 			List<int> studLayerID, List<int> i, bool first, bool firstWall, bool arris, bool inSide) {
 			try {
 				int j = 0;
@@ -1063,12 +1065,12 @@ namespace SeldeNia.WelvorioCommands.Create {
 						string componentName = "";
 						if (!(cpobj.mConnectionType == ConnectionType.T)) {
 							if (first)
-								componentName = mPlugInWELVORIO.GetStringFromResMan("ExtraStud1");
+								componentName = mPlugInHRB.GetStringFromResMan("ExtraStud1");
 							else
-								componentName = mPlugInWELVORIO.GetStringFromResMan("ExtraStud2");
+								componentName = mPlugInHRB.GetStringFromResMan("ExtraStud2");
 						}
 						else
-							componentName = mPlugInWELVORIO.GetStringFromResMan("ConnectionStud");
+							componentName = mPlugInHRB.GetStringFromResMan("ConnectionStud");
 						componentID = mTree.NODE_PlaceComponent(componentName, point1, point2,
 							1.5707963267948966, thickness, pivotX);
 						if (componentID > -1) {
@@ -1327,8 +1329,8 @@ namespace SeldeNia.WelvorioCommands.Create {
 		/// </summary>
 		private void MakeModelInitialize () {
 			try {
-				SetWELVORIOPickFilter();
-				mModel = mPlugInWELVORIO.Raltalia.ViewModell;
+				SetHRBPickFilter();
+				mModel = mPlugInHRB.Raltalia.ViewModell;
 			} catch (Exception exc) {
 				Globals.AddError(exc);
 			}
@@ -1338,7 +1340,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 		/// True when the end of w1 meets the start of w2, or else when that pair of points is at
 		/// least as close as the other pair.
 		/// </summary>
-		private bool GetWallWithStartInEdge(WELVORIOWall w1, WELVORIOWall w2) {
+		private bool GetWallWithStartInEdge(HRBWall w1, HRBWall w2) {
 			double dist = w1.EndCoordinate.GetDistanceTo(w2.StartCoordinate);
 			if (StaticHelperMethods.IsEqualTwo(dist, 0))
 				return true;
@@ -1397,7 +1399,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 						IUndoRedo tmpRedoObj = null;
 						// tmpRedoObj will be null in Nemeschek mode
 						if (!IsCalledFromNemetschek) {
-							tmpRedoObj = mPlugInWELVORIO.Raltalia.newUndoObj;
+							tmpRedoObj = mPlugInHRB.Raltalia.newUndoObj;
 							// The undo snapshots are taken before any replace, so undo restores
 							// both walls.
 							tmpRedoObj.CreateUndoObject (mProjectTree, eInterfaceUndoTyp.IUT_MODIFYED);
@@ -1425,7 +1427,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 									tmpDestID = tmpSourceTree.BOUGH_InsertNode (0, true, mProjectTree, mPickID1);
 								else
 									tmpDestID = tmpSourceTree.BOUGH_InsertNode (0, true, mProjectTree, mPickID2);
-								mPlugInWELVORIO.Raltalia.DeleteTesselObjFromTree (tmpDestID);
+								mPlugInHRB.Raltalia.DeleteTesselObjFromTree (tmpDestID);
 								tmpRedoObj.AddUndoPartialObj (tmpSourceTree, eInterfaceUndoTyp.IUT_MODIFYED, tmpDestID, tmpDestID);
 							} else {
 								if (j < 1)
@@ -1436,10 +1438,10 @@ namespace SeldeNia.WelvorioCommands.Create {
 							// The corner is replaced with the new connection corner
 							mProjectTree.BOUGH_Replace (tmpDestID, tmpLocalTree, mProjectTree.GetLastID ());
 							if (!IsCalledFromNemetschek)
-								mPlugInWELVORIO.Raltalia.CreateTesselObjForTree (tmpDestID);
+								mPlugInHRB.Raltalia.CreateTesselObjForTree (tmpDestID);
 						}
 						if (!IsCalledFromNemetschek) {
-							tmpRedoObj.AddUndoToBaseObj (mPlugInWELVORIO.GetStringFromResMan ("CreateCornerSystem"));
+							tmpRedoObj.AddUndoToBaseObj (mPlugInHRB.GetStringFromResMan ("CreateCornerSystem"));
 						}
 					}
 					if (!IsCalledFromNemetschek) {
@@ -1461,9 +1463,9 @@ namespace SeldeNia.WelvorioCommands.Create {
 			{
 				if (!IsCalledFromNemetschek) {
 					InitEvents();
-					mPlugInWELVORIO.Raltalia.AllowEscapeKey = true;
-					mPlugInWELVORIO.Raltalia.EnableWhatButtonsAndMenues(true);
-					mPlugInWELVORIO.CheckButtonLicense();
+					mPlugInHRB.Raltalia.AllowEscapeKey = true;
+					mPlugInHRB.Raltalia.EnableWhatButtonsAndMenues(true);
+					mPlugInHRB.CheckButtonLicense();
 				}
 			}
 		}
@@ -1474,13 +1476,13 @@ namespace SeldeNia.WelvorioCommands.Create {
 		/// </summary>
 		private bool HasWallAxisChanged (int newWallID1, int newWallID2) {
 			try {
-				WELVORIOWall tmpCompWall = mTimberFinder.GetWELVORIOWallFromTree (mOrigWID1, mPTree,
+				HRBWall tmpCompWall = mTimberFinder.GetHRBWallFromTree (mOrigWID1, mPTree,
 					false, false, false);
 				if (!StaticHelperMethods.AreTheSamePoints (tmpCompWall.StartCoordinate, mWall1.StartCoordinate, true, 0.01))
 					return true;
 				if (!StaticHelperMethods.AreTheSamePoints (tmpCompWall.EndCoordinate, mWall1.EndCoordinate, true, 0.01))
 					return true;
-				tmpCompWall = mTimberFinder.GetWELVORIOWallFromTree (mOrigWID2, mPTree, false, false, false);
+				tmpCompWall = mTimberFinder.GetHRBWallFromTree (mOrigWID2, mPTree, false, false, false);
 				if (!StaticHelperMethods.AreTheSamePoints (tmpCompWall.StartCoordinate, mWall2.StartCoordinate, true, 0.01))
 					return true;
 				if (!StaticHelperMethods.AreTheSamePoints (tmpCompWall.EndCoordinate, mWall2.EndCoordinate, true, 0.01))
@@ -1500,7 +1502,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 			try {
 				int tmpWallID = newWallID1;
 				int tmpOldWallID = mOrigWID1;
-				WELVORIOWall tmpOldWall = mWall1;
+				HRBWall tmpOldWall = mWall1;
 				for (int i = 0; i < 2; i++) {
 					if (i == 1) {
 						tmpWallID = newWallID2;
@@ -1647,7 +1649,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 		/// <param name="wall">The wall the layer belongs to.</param>
 		/// <param name="layerIdx">Index of the layer in the wall.</param>
 		private void CoordinateTheTimberAdjustment (NCTreeStructW pufTree, int pufLayerID, int projLayerID,
-			int mTreeLayerID, PolygonW calcPoly, WELVORIOWall wall, int layerIdx) {
+			int mTreeLayerID, PolygonW calcPoly, HRBWall wall, int layerIdx) {
 			// Copies the attributes of the old layer, moves the timbers of the generated layer
 			// into the new plate and fits them to the new outline. The generated layer is then
 			// replaced by the new one.
@@ -1664,7 +1666,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 				}
 				LayerParamObject lpobj = wall.myLayers[layerIdx];
 				int count = mTree.NODE_ClientGetCnt();
-				if (lpobj.PartitionType == IWelvorioWall.eIPartition.PT_VERTICAL) {
+				if (lpobj.PartitionType == IHrbWall.eIPartition.PT_VERTICAL) {
 					for (int h = 0; h < count; h++) {
 						int machineNumber = 0;
 						int timberID = InsertTimberInLayer(mTreeLayerID, h, pufTree, pufLayerID, ref machineNumber);

@@ -24,7 +24,7 @@ namespace SeldeNia.WelvorioCommands.Create
         public CmdCreateDoor(Plugin parentPlug)
             : base(parentPlug)
         {
-            if (mPlugInWELVORIO == null) { return; }
+            if (mPlugInHRB == null) { return; }
 
             SetStrings();
             parentPlug.Raltalia.SetWallDisplayFilter(true);
@@ -34,7 +34,7 @@ namespace SeldeNia.WelvorioCommands.Create
         public CmdCreateDoor(bool isCalledFromNemetschek, Plugin parentPlug, NCTreeStructW projTree)
             : base(isCalledFromNemetschek, parentPlug, projTree)
         {
-            if (mPlugInWELVORIO == null) { return; }
+            if (mPlugInHRB == null) { return; }
 
             // A call from the host skips the dialog texts and the wall display filter, but the
             // door model is still loaded.
@@ -51,7 +51,7 @@ namespace SeldeNia.WelvorioCommands.Create
             : base(parentPlug, isClickCommand)
         {
             // Only a click command sets up texts, the filter and the model.
-            if (mPlugInWELVORIO == null || !isClickCommand) { return; }
+            if (mPlugInHRB == null || !isClickCommand) { return; }
             
             SetStrings();
             parentPlug.Raltalia.SetWallDisplayFilter(true);
@@ -62,12 +62,12 @@ namespace SeldeNia.WelvorioCommands.Create
         #region protected methods
         private void SetStrings()
         {
-            mCommandText = mPlugInWELVORIO.GetStringFromResMan("DoorWithDialog");
+            mCommandText = mPlugInHRB.GetStringFromResMan("DoorWithDialog");
 
-            string addString = mPlugInWELVORIO.GetStringFromResMan("ClickExt");
+            string addString = mPlugInHRB.GetStringFromResMan("ClickExt");
 
-            mStepText1 = mPlugInWELVORIO.GetStringFromResMan("SelectWall") + addString;
-            mStepText2 = mPlugInWELVORIO.GetStringFromResMan("PlaceParam");
+            mStepText1 = mPlugInHRB.GetStringFromResMan("SelectWall") + addString;
+            mStepText2 = mPlugInHRB.GetStringFromResMan("PlaceParam");
             // The command starts at step 1, which is picking a wall.
             mCmdStep = 1;
         }
@@ -106,8 +106,8 @@ namespace SeldeNia.WelvorioCommands.Create
                 // Host calls stop before the pick filter and view model are set.
                 if (IsCalledFromNemetschek) { return; }
 
-                this.SetWELVORIOPickFilter();
-                this.mModel = mPlugInWELVORIO.Raltalia.ViewModell;
+                this.SetHRBPickFilter();
+                this.mModel = mPlugInHRB.Raltalia.ViewModell;
             }
             catch (Exception error)
             {
@@ -138,7 +138,7 @@ namespace SeldeNia.WelvorioCommands.Create
             {
                 NCTreeStructW pufferTree = new NCTreeStructW();
 
-                mTimberFinder.FindWELVORIOWallFromPickedID(ref wallID);
+                mTimberFinder.FindHRBWallFromPickedID(ref wallID);
 
                 mViewWallId = pufferTree.NODE_CreateLogicalClient(0, "Helpnode", mProjectTree.NODE_GetMatrix(wallID));
 
@@ -159,7 +159,7 @@ namespace SeldeNia.WelvorioCommands.Create
 
                 double height = mDoorCol[0].Parapet;                
 
-                string doorName = mPlugInWELVORIO.GetStringFromResMan("Door");
+                string doorName = mPlugInHRB.GetStringFromResMan("Door");
 
                 //Plate erstellen
                 //++++++++++++++++++
@@ -260,14 +260,14 @@ namespace SeldeNia.WelvorioCommands.Create
                 }
 
                 //Viewwand finden
-                WELVORIOWall pufferWall = mTimberFinder.GetWELVORIOWallFromTree(mNewWallID, pufferTree, true, false, true);
+                HRBWall pufferWall = mTimberFinder.GetHRBWallFromTree(mNewWallID, pufferTree, true, false, true);
 
                 // A wall without recognised layers cannot take a door, so null is returned, with a
                 // message unless showError is false.
                 if (pufferWall == null)
                 {
                     if(showError)
-                        MessageBoxEx.Show(mPlugInWELVORIO.GetStringFromResMan("NoLayers"));
+                        MessageBoxEx.Show(mPlugInHRB.GetStringFromResMan("NoLayers"));
 
                     return null;
                 }
@@ -361,7 +361,7 @@ namespace SeldeNia.WelvorioCommands.Create
                     //++++++++++++++++++
                     pufferTree.NODE_SelectComponent("PLATE");
 
-                    string doorName = mPlugInWELVORIO.GetStringFromResMan("Door");
+                    string doorName = mPlugInHRB.GetStringFromResMan("Door");
 
                     PolygonW pol = MakePolygon(mDoorCol[actDoorCount].Width, mDoorCol[actDoorCount].Height);
 
@@ -404,7 +404,7 @@ namespace SeldeNia.WelvorioCommands.Create
                         // TypName is written only when it differs from Name and is not the
                         // resource string "last".
                         if (!mDoorCol[actDoorCount].Name.Equals(mDoorCol[actDoorCount].TypName)
-                        && mDoorCol[actDoorCount].TypName != mPlugInWELVORIO.GetStringFromResMan("last"))
+                        && mDoorCol[actDoorCount].TypName != mPlugInHRB.GetStringFromResMan("last"))
                             pufferTree.NODE_AttribSet("TypName", mDoorCol[actDoorCount].TypName, false);
                     }
                     pufferTree.NODE_AttribSet("WelvorioWidth", mDoorCol[actDoorCount].Width.ToString(), true);
@@ -631,7 +631,7 @@ namespace SeldeNia.WelvorioCommands.Create
         /// </summary>
         private void CreateMakro(NCTreeStructW pufferTree, string makroPath, int id, double doorWidth)
         {            
-            mPlugInWELVORIO.Raltalia.SetDisplayFilter(2, 
+            mPlugInHRB.Raltalia.SetDisplayFilter(2, 
                                                11002, true);
 
             NCTreeStructW pufferTree2 = new NCTreeStructW();
@@ -693,7 +693,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 //da DoorDlg von FensterDlg aus gestartet wird ist da die Kulisse, also WY, nicht aber bei Wand
                 nodeY = pufferTree.NODE_ParameterGet(yParentID, "WY");
 
-                string doorName = mPlugInWELVORIO.GetStringFromResMan("Door");
+                string doorName = mPlugInHRB.GetStringFromResMan("Door");
 
                 double levelFrameLength = 0;
                 // A door without wing rows gets no wings, frames or slab cut-outs.
@@ -768,7 +768,7 @@ namespace SeldeNia.WelvorioCommands.Create
                         //der posX muss hier nachgftellt werden, damit der naechste Fluegel an der Vorderkante
                         //des letzen ausgerichtet ist
                         posX += WItem.Width;
-                        int wingId = pufferTree.PLATE_Create(mPlugInWELVORIO.GetStringFromResMan("Door"), wingPolygon,
+                        int wingId = pufferTree.PLATE_Create(mPlugInHRB.GetStringFromResMan("Door"), wingPolygon,
                             InnerFrameID,
                             0, innerClipMat);
 

@@ -12,7 +12,7 @@ namespace SeldeNia.WelvorioCommands.Create
     {
         public CmdCreatePartitionInRegion(Plugin plug, Office2007Form dlg, EqPlane refPlane) : base(plug, null, refPlane, null)
         {
-            mCommandText = mPlugInWELVORIO.GetStringFromResMan("CreateSinglePartition");
+            mCommandText = mPlugInHRB.GetStringFromResMan("CreateSinglePartition");
             mDlg = dlg;
         }
         internal override void OnClick_Window(object sender, EventArgs e)
@@ -149,7 +149,7 @@ namespace SeldeNia.WelvorioCommands.Create
             {
                 // This runs even if the handler throws, so the view always hands Escape handling
                 // back.
-                mPlugInWELVORIO.Raltalia.AllowEscapeKey = true;
+                mPlugInHRB.Raltalia.AllowEscapeKey = true;
             }
         }
     }

@@ -28,11 +28,11 @@ namespace SeldeNia.WelvorioCommands.Create
             : base(parentPlug)
         {
             // if the plugin is not loaded then return
-            if (this.mPlugInWELVORIO == null) return;
-            mCommandText = this.mPlugInWELVORIO.GetStringFromResMan("WindowFree");
-            string strClickExt = this.mPlugInWELVORIO.GetStringFromResMan("ClickExt");
-            this.mStepText1 = this.mPlugInWELVORIO.GetStringFromResMan("SelectWall") + strClickExt;
-            this.mStepText2 = this.mPlugInWELVORIO.GetStringFromResMan("FixPlacePoint") + strClickExt;
+            if (this.mPlugInHRB == null) return;
+            mCommandText = this.mPlugInHRB.GetStringFromResMan("WindowFree");
+            string strClickExt = this.mPlugInHRB.GetStringFromResMan("ClickExt");
+            this.mStepText1 = this.mPlugInHRB.GetStringFromResMan("SelectWall") + strClickExt;
+            this.mStepText2 = this.mPlugInHRB.GetStringFromResMan("FixPlacePoint") + strClickExt;
             this.mCmdStep = 1;
         }
 
@@ -44,16 +44,16 @@ namespace SeldeNia.WelvorioCommands.Create
             : base(IsCalledFromNemetschek, parentPlug, NemeTree)
         {
             // if the plugin is not loaded then return
-            if (this.mPlugInWELVORIO == null) return;
+            if (this.mPlugInHRB == null) return;
 
             // When called from Nemetschek there are no interactive steps, so the prompt texts and
             // step counter stay unset and the wall id and uuid are stored instead.
             if (!IsCalledFromNemetschek)
             {
-                mCommandText = this.mPlugInWELVORIO.GetStringFromResMan("WindowFree");
-                string strClickExt = this.mPlugInWELVORIO.GetStringFromResMan("ClickExt");
-                this.mStepText1 = this.mPlugInWELVORIO.GetStringFromResMan("SelectWall") + strClickExt;
-                this.mStepText2 = this.mPlugInWELVORIO.GetStringFromResMan("FixPlacePoint") + strClickExt;
+                mCommandText = this.mPlugInHRB.GetStringFromResMan("WindowFree");
+                string strClickExt = this.mPlugInHRB.GetStringFromResMan("ClickExt");
+                this.mStepText1 = this.mPlugInHRB.GetStringFromResMan("SelectWall") + strClickExt;
+                this.mStepText2 = this.mPlugInHRB.GetStringFromResMan("FixPlacePoint") + strClickExt;
                 this.mCmdStep = 1;
             }
             else
@@ -79,16 +79,16 @@ namespace SeldeNia.WelvorioCommands.Create
             {
                 // Zero width or height passes this check; only negative sizes are refused.
                 if (Height < 0 || Width < 0) return 0;
-                this.mTimberFinder = new SeldeNia.CommonHRB.TimberFinderFromTree(this.mProjectTree, mPlugInWELVORIO);
+                this.mTimberFinder = new SeldeNia.CommonHRB.TimberFinderFromTree(this.mProjectTree, mPlugInHRB);
                 this.mOrigPickedID = this.mNemePickedID;
                 if (this.mOrigPickedID < 0) return 0;
                 // The picked id may belong to a part of the wall; the finder rewrites it to the
                 // wall id itself and fails when there is no wall.
-                if (!this.mTimberFinder.FindWELVORIOWallFromPickedID(ref this.mOrigPickedID)) return 0;
+                if (!this.mTimberFinder.FindHRBWallFromPickedID(ref this.mOrigPickedID)) return 0;
                 SeldeNia.CommonWELVORIO.TimberParams tpm = this.mTimberFinder.GetTimberParams(this.mOrigPickedID);
                 this.mWallLength = tpm.length;
 
-                this.mWinCol[0].mEnlargements = SeldeNia.WELVORIODefaults.ApertureEnlargement.GetApertureEnlargementsFromTreeLayers(this.mProjectTree, this.mOrigPickedID, true);
+                this.mWinCol[0].mEnlargements = SeldeNia.HRBDefaults.ApertureEnlargement.GetApertureEnlargementsFromTreeLayers(this.mProjectTree, this.mOrigPickedID, true);
 
                 // Rounding to 4 decimals keeps tiny floating noise from the host out of the dialog
                 // fields; Y is 0 because only the in-wall position and the height matter.
@@ -97,7 +97,7 @@ namespace SeldeNia.WelvorioCommands.Create
 
                 // A dialog left from an earlier call is disposed before it is replaced.
                 if (this.mDlg != null) this.mDlg.Dispose();
-                this.mDlg = new WELVORIOForms.Apertures.CreateWindowDlg(true, this.mPlugInWELVORIO, this.mProjectTree,
+                this.mDlg = new WELVORIOForms.Apertures.CreateWindowDlg(true, this.mPlugInHRB, this.mProjectTree,
                                                                    this.mOrigPickedID, VecPos, VecSim);
                 this.mDlg.Aperture = this.mWinCol[0];
                 InitDialogEvents();
@@ -136,24 +136,24 @@ namespace SeldeNia.WelvorioCommands.Create
                 //member stehen immer auf 0
                 this.SetMembersBack();
                 //Nochmal prüfen ob die Wand noch eine ist
-                if (this.mPlugInWELVORIO.Raltalia.getNCTreeStruct == null)
+                if (this.mPlugInHRB.Raltalia.getNCTreeStruct == null)
                 {
                     base.SetStepsBack(1);
                     return;
                 }
                 //Suchen nach der Wand
-                this.mTimberFinder = new SeldeNia.CommonHRB.TimberFinderFromTree(this.mPlugInWELVORIO.Raltalia.getNCTreeStruct, mPlugInWELVORIO);
-                if (this.mPlugInWELVORIO.Raltalia.currentPickedObj == null)
+                this.mTimberFinder = new SeldeNia.CommonHRB.TimberFinderFromTree(this.mPlugInHRB.Raltalia.getNCTreeStruct, mPlugInHRB);
+                if (this.mPlugInHRB.Raltalia.currentPickedObj == null)
                 {
                     // A click on empty space keeps the command in step 1 without an error.
                     return;
                 }
-                this.mOrigPickedID = this.mPlugInWELVORIO.Raltalia.currentPickedObj.mCurrentTreeID;
+                this.mOrigPickedID = this.mPlugInHRB.Raltalia.currentPickedObj.mCurrentTreeID;
                 if (this.mOrigPickedID < 0)
                 {
                     return;
                 }
-                if (!this.mTimberFinder.FindWELVORIOWallFromPickedID(ref this.mOrigPickedID))
+                if (!this.mTimberFinder.FindHRBWallFromPickedID(ref this.mOrigPickedID))
                 {
                     return;
                 }
@@ -185,7 +185,7 @@ namespace SeldeNia.WelvorioCommands.Create
             //zuerst die Wird für das Bauteil hochsetzen
             SetThirdStep();
             //Filter setzen
-            base.SetWELVORIOPickFilter();
+            base.SetHRBPickFilter();
         }
 
         /// <summary>
@@ -197,13 +197,13 @@ namespace SeldeNia.WelvorioCommands.Create
             try
             {
                 //die Öffnungsvergrößerungen holen
-                this.mWinCol[0].mEnlargements = SeldeNia.WELVORIODefaults.ApertureEnlargement.GetApertureEnlargementsFromTreeLayers(this.mPlugInWELVORIO.Raltalia.getNCTreeStruct, this.mOrigPickedID, true);
+                this.mWinCol[0].mEnlargements = SeldeNia.HRBDefaults.ApertureEnlargement.GetApertureEnlargementsFromTreeLayers(this.mPlugInHRB.Raltalia.getNCTreeStruct, this.mOrigPickedID, true);
                 ////Holen von Stielen in der Öffnung		
                 this.mWinCol[0].mLogParams = SeldeNia.WelvorioWalls.LogcabinApertureParam.GetLogcabinApertrueParamFromWall(this.mProjectTree, this.mOrigPickedID);
 
                 if (this.mDlg == null)
                 {
-                    this.mDlg = new SeldeNia.WELVORIOForms.Apertures.CreateWindowDlg(this.mPlugInWELVORIO, this.mOrigPickedID, false);
+                    this.mDlg = new SeldeNia.WELVORIOForms.Apertures.CreateWindowDlg(this.mPlugInHRB, this.mOrigPickedID, false);
                     this.mDlg.Aperture = this.mWinCol[0];
                     InitDialogEvents();
                     ResetEvents();
@@ -211,10 +211,10 @@ namespace SeldeNia.WelvorioCommands.Create
                     this.mDlg.Show();
                 }
                 //Set Buttons to disabled
-                this.mPlugInWELVORIO.Raltalia.AllowEscapeKey = true;
+                this.mPlugInHRB.Raltalia.AllowEscapeKey = true;
                 // Toolbar and menus stay disabled while the dialog is open, so no other command
                 // can change the tree underneath it; mDlg_Closed enables them again.
-                this.mPlugInWELVORIO.Raltalia.EnableWhatButtonsAndMenues(false);
+                this.mPlugInHRB.Raltalia.EnableWhatButtonsAndMenues(false);
             }
             catch (Exception Exept)
             {
@@ -263,26 +263,26 @@ namespace SeldeNia.WelvorioCommands.Create
                 switch (this.mCmdStep)
                 {
                     case 1:
-                        if (this.mPlugInWELVORIO.Raltalia.currentPickedObj != null)
-                            base.HighligthTheWall(this.mPlugInWELVORIO.Raltalia.currentPickedObj, ref mOldCompoID);
+                        if (this.mPlugInHRB.Raltalia.currentPickedObj != null)
+                            base.HighligthTheWall(this.mPlugInHRB.Raltalia.currentPickedObj, ref mOldCompoID);
                         break;
                     case 2:
                         base.RefreshRaltaLiaBoxes();
-                        this.mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+                        this.mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
                         // Without a model point the cursor is outside the model, and the preview
                         // is left as it was.
                         if (this.mModel.mParameter.mCurModelPoint == null)
                             return;
                         VecXYZ Pos = this.ComputeRunningPointOnTimber(
                                 this.mOrigPickedID,
-                                this.mPlugInWELVORIO.Raltalia.getNCTreeStruct);
+                                this.mPlugInHRB.Raltalia.getNCTreeStruct);
                         if (Pos == null)
                             return;
                         // Only X is used: the window slides along the wall axis, its height being
                         // set in the dialog.
                         double inWallPos = Pos.X;
-                        this.mModel.AddRuningCursorObj(this.mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mCurModelPoint,
-                            this.mPlugInWELVORIO.Raltalia.GetRunningCursorWidth(), Color.Red);
+                        this.mModel.AddRuningCursorObj(this.mPlugInHRB.Raltalia.ViewModell.mParameter.mCurModelPoint,
+                            this.mPlugInHRB.Raltalia.GetRunningCursorWidth(), Color.Red);
                         this.mWinCol[0].PositionInWall = inWallPos;
                         // Rebuilds or shifts the preview so it follows the cursor.
                         this.CreateModelAndBaseObj();
@@ -408,10 +408,10 @@ namespace SeldeNia.WelvorioCommands.Create
             {
                 NCTreeStructW viewTree = new NCTreeStructW();
                 this.mViewWallId = viewTree.NODE_CreateLogicalClient(0, "Helpnode",
-                     this.mPlugInWELVORIO.Raltalia.getNCTreeStruct.NODE_GetMatrix(wallID));
+                     this.mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetMatrix(wallID));
                 double wallheight;
                 double wallThickness;
-                GetPreviewWidthAndPosForAper(this.mPlugInWELVORIO.Raltalia.getNCTreeStruct, wallID,
+                GetPreviewWidthAndPosForAper(this.mPlugInHRB.Raltalia.getNCTreeStruct, wallID,
                                                     out wallheight, out wallThickness);
                 viewTree.SetPlacingTyp(true);
 
@@ -421,7 +421,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 // + 0.6 = 1.5.
                 double Zp = this.mWinCol[0].Parapet + this.mWinCol[0].Height * 0.5;
                 double Yp = wallheight;
-                string Name = this.mPlugInWELVORIO.GetStringFromResMan("Window");
+                string Name = this.mPlugInHRB.GetStringFromResMan("Window");
                 // Component type must be selected before placing; without it nothing can be
                 // placed.
                 if (!viewTree.NODE_SelectComponent("PLATE")) return null;
@@ -459,7 +459,7 @@ namespace SeldeNia.WelvorioCommands.Create
             this.mPufWindowId = -1;
             this.mViewTree = null;
             this.mModel.ClearBoxes();
-            this.SetWELVORIOPickFilter();
+            this.SetHRBPickFilter();
             this.mCmdStep = 1;
             this.ShowCommandAndStatus();
         }
@@ -487,7 +487,7 @@ namespace SeldeNia.WelvorioCommands.Create
 
                 NCTreeStructW usedTree;
                 if (!this.IsCalledFromNemetschek)
-                    usedTree = this.mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+                    usedTree = this.mPlugInHRB.Raltalia.getNCTreeStruct;
                 else usedTree = this.mProjectTree;
 
                 // A fresh collection holding only the dialog's aperture replaces the one used for
@@ -508,7 +508,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 if (!this.IsCalledFromNemetschek)
                 {
                     this.MakeUndoReplaceObject(tree, this.mNewWallID, this.mOrigPickedID,
-                    this.mPlugInWELVORIO.GetStringFromResMan("WindowFree"), mTimberFinder, false, false);
+                    this.mPlugInHRB.GetStringFromResMan("WindowFree"), mTimberFinder, false, false);
                     SetMembersBack();
                 }
                 else this.mProjectTree.BOUGH_Replace(
@@ -528,9 +528,9 @@ namespace SeldeNia.WelvorioCommands.Create
                 if (!this.IsCalledFromNemetschek)
                 {
                     this.InitEvents();
-                    this.mPlugInWELVORIO.Raltalia.EnableWhatButtonsAndMenues(true);
-                    this.mPlugInWELVORIO.Raltalia.AllowEscapeKey = true;
-                    this.mPlugInWELVORIO.CheckButtonLicense();
+                    this.mPlugInHRB.Raltalia.EnableWhatButtonsAndMenues(true);
+                    this.mPlugInHRB.Raltalia.AllowEscapeKey = true;
+                    this.mPlugInHRB.CheckButtonLicense();
                 }
             }
         }

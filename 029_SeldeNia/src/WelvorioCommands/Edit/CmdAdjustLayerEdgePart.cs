@@ -42,15 +42,15 @@ namespace SeldeNia.WelvorioCommands.Edit
         public CmdAdjustLayerEdgePart(Plugin parentplug)
           : base(parentplug)
         {
-            if (mPlugInWELVORIO == null) return;
-            mTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
-            mCommandText = mPlugInWELVORIO.GetStringFromResMan("MovePolyEdge");
+            if (mPlugInHRB == null) return;
+            mTree = mPlugInHRB.Raltalia.getNCTreeStruct;
+            mCommandText = mPlugInHRB.GetStringFromResMan("MovePolyEdge");
             // The click hint is appended to the place-point prompt.
-            string mAdd = mPlugInWELVORIO.GetStringFromResMan("ClickExt");
+            string mAdd = mPlugInHRB.GetStringFromResMan("ClickExt");
 
             mStepText3 = "Ersten Punkt wählen";
             mStepText4 = "Zweiten Punkt wählen";
-            mStepText5 = mPlugInWELVORIO.GetStringFromResMan("FixPlacePoint") + mAdd;
+            mStepText5 = mPlugInHRB.GetStringFromResMan("FixPlacePoint") + mAdd;
             mCmdStep = 1;
         }
 
@@ -99,14 +99,14 @@ namespace SeldeNia.WelvorioCommands.Edit
                 VecXYZ mZiel1 = VecXYZ.SounderPoint(mPlacePoint, mRays[mCurrLineIndex].Org,
                                                     mRays[mCurrLineIndex].Dir);
                 VecXYZ mAngVec = mPlacePoint - mZiel1;
-                using (AdditionDlg mAdDlg = new AdditionDlg(mPlugInWELVORIO))
+                using (AdditionDlg mAdDlg = new AdditionDlg(mPlugInHRB))
                 {
                     // The dialog starts with the picked perpendicular distance, so OK without
                     // changes keeps the mouse position.
                     mAdDlg.Value = mAngVec.Length();
                     if (mAdDlg.ShowDialog() != DialogResult.OK)
                     {
-                        mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+                        mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
                         // On cancel the command goes back four steps, so a new selection starts
                         // over.
                         SetStepsBack(4);
@@ -148,21 +148,21 @@ namespace SeldeNia.WelvorioCommands.Edit
             try
             {
                 // Without a picked object under the cursor there is nothing to preview.
-                if (mPlugInWELVORIO.Raltalia.currentPickedObj == null) return;
+                if (mPlugInHRB.Raltalia.currentPickedObj == null) return;
                 VecXYZ IntersectionPoint;
                 VecXYZ RefVec = null;
-                int mWidth = mPlugInWELVORIO.Raltalia.GetRunningCursorWidth();
+                int mWidth = mPlugInHRB.Raltalia.GetRunningCursorWidth();
                 switch (mCmdStep)
                 {
                     case 1:
-                        HighligthTheWall(mPlugInWELVORIO.Raltalia.currentPickedObj, ref mOldCompoID);
+                        HighligthTheWall(mPlugInHRB.Raltalia.currentPickedObj, ref mOldCompoID);
                         break;
                     case 2:
                         IntersectionPoint = GetIntersectionPoint();
                         if (IntersectionPoint == null) return;
-                        if (mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mCurModelPoint == null) return;
+                        if (mPlugInHRB.Raltalia.ViewModell.mParameter.mCurModelPoint == null) return;
  
-                        mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+                        mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
                         mCurrLineIndex = FindTheNearestRayToPoint(mRays, ComputeRunningPointOnLayer(mLayerID, mTree));
                         if (mCurrLineIndex != -1)
                         {
@@ -181,7 +181,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                         IntersectionPoint = GetIntersectionPoint();
                         if (IntersectionPoint == null) return;
  
-                        mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+                        mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
                         mP1 = ComputeRunningPointOnLayer(mLayerID, mTree, ref IntersectionPoint, ref RefVec);
                         // The point is snapped onto the chosen edge line, so both segment ends lie
                         // on that edge.
@@ -191,7 +191,7 @@ namespace SeldeNia.WelvorioCommands.Edit
  
                         mModel.AddRuningCursorObj(IntersectionPoint, mWidth, Color.Blue);
                         mModel.AddRuningCursorObj(RefVec, mWidth, Color.Red);
-                        mPlugInWELVORIO.Raltalia.AddRunningArrowObject(IntersectionPoint, RefVec);
+                        mPlugInHRB.Raltalia.AddRunningArrowObject(IntersectionPoint, RefVec);
  
                         RefreshRaltaLiaBoxes();
  
@@ -201,14 +201,14 @@ namespace SeldeNia.WelvorioCommands.Edit
                         IntersectionPoint = GetIntersectionPoint();
                         if (IntersectionPoint == null) return;
 
-                        mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+                        mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
                         mP2 = ComputeRunningPointOnLayer(mLayerID, mTree, ref IntersectionPoint, ref RefVec);
                         mP2 = EqRay.SounderPoint(mRays[mCurrLineIndex], mP2);
                         RefVec = mLayerMat.MultPoint(mP2) * 0.01;
 
                         mModel.AddRuningCursorObj(IntersectionPoint, mWidth, Color.Blue);
                         mModel.AddRuningCursorObj(RefVec, mWidth, Color.Red);
-                        mPlugInWELVORIO.Raltalia.AddRunningArrowObject(IntersectionPoint, RefVec); 
+                        mPlugInHRB.Raltalia.AddRunningArrowObject(IntersectionPoint, RefVec); 
                         RefreshRaltaLiaBoxes();
                         break;
 
@@ -216,12 +216,12 @@ namespace SeldeNia.WelvorioCommands.Edit
                         IntersectionPoint = GetIntersectionPoint();
                         if (IntersectionPoint == null) return;
 
-                        mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+                        mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
                         mPlacePoint = ComputeRunningPointOnLayer(mLayerID, mTree, ref IntersectionPoint, ref RefVec);
  
                         mModel.AddRuningCursorObj(IntersectionPoint, mWidth, Color.Blue);
                         mModel.AddRuningCursorObj(RefVec, mWidth, Color.Red);
-                        mPlugInWELVORIO.Raltalia.AddRunningArrowObject(IntersectionPoint, RefVec);
+                        mPlugInHRB.Raltalia.AddRunningArrowObject(IntersectionPoint, RefVec);
                         // Without a valid point no preview polygon is built, but the cursor
                         // markers are still drawn.
                         if (mPlacePoint == null) return;

@@ -29,12 +29,12 @@ namespace SeldeNia.WelvorioCommands.Edit
         {
             // Without a plugin host the command keeps its defaults and sets up no tree, texts or
             // step.
-            if (mPlugInWELVORIO == null) return;
-            mTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
-            mCommandText = mPlugInWELVORIO.GetStringFromResMan("PolyEdgePlane");
-            mStepText1 = mPlugInWELVORIO.GetStringFromResMan("SelectWall");
-            mStepText2 = mPlugInWELVORIO.GetStringFromResMan("SelEdge");
-            mStepText3 = mPlugInWELVORIO.GetStringFromResMan("SelectPlane");
+            if (mPlugInHRB == null) return;
+            mTree = mPlugInHRB.Raltalia.getNCTreeStruct;
+            mCommandText = mPlugInHRB.GetStringFromResMan("PolyEdgePlane");
+            mStepText1 = mPlugInHRB.GetStringFromResMan("SelectWall");
+            mStepText2 = mPlugInHRB.GetStringFromResMan("SelEdge");
+            mStepText3 = mPlugInHRB.GetStringFromResMan("SelectPlane");
             mCmdStep = 1;
         }
 
@@ -45,7 +45,7 @@ namespace SeldeNia.WelvorioCommands.Edit
         {
             // Step 1 picks whole components so the wall can be chosen and highlighted on mouse
             // move.
-            mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.ePickComponent;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.ePickComponent;
             base.SetFirstStep();
         }
 
@@ -55,7 +55,7 @@ namespace SeldeNia.WelvorioCommands.Edit
         internal override void SetSecondStep()
         {
             // Step 2 picks polygon points so the nearest edge of the chosen wall can be found.
-            mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.ePickPolyPoint;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.ePickPolyPoint;
             base.SetSecondStep();
         }
 
@@ -68,7 +68,7 @@ namespace SeldeNia.WelvorioCommands.Edit
             {
                 // Picking switches back to components so a face can be picked as the cutting
                 // plane.
-                mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.ePickComponent;
+                mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.ePickComponent;
                 // No plane is held when the cursor was not over a face during step 3, so the
                 // command stays on the plane step.
                 if (mRefPlane == null)
@@ -83,8 +83,8 @@ namespace SeldeNia.WelvorioCommands.Edit
                 // because step 3 picks it again.
                 mRefPlane.P *= 100.0;
  
-                using (AdditionDlg mAdditionDlg = new AdditionDlg(mPlugInWELVORIO,
-                  mCommandText, mPlugInWELVORIO.GetStringFromResMan("backCut")))
+                using (AdditionDlg mAdditionDlg = new AdditionDlg(mPlugInHRB,
+                  mCommandText, mPlugInHRB.GetStringFromResMan("backCut")))
                 {
                     // The preview with zero offset is drawn before the dialog opens, so the cut is
                     // visible at once.
@@ -96,7 +96,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                     // so a new edge can be chosen.
                     if (mAdditionDlg.ShowDialog() != DialogResult.OK)
                     {
-                        mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+                        mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
 
                         SetStepsBack(2);
                         ShowCommandAndStatus();
@@ -142,7 +142,7 @@ namespace SeldeNia.WelvorioCommands.Edit
             // the restore, the moved plane stays in place.
             try
             {
-                mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+                mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
 
                 // The saved copy is taken before Normalize, because Normalize also changes the
                 // shared plane.
@@ -162,7 +162,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                 CreateModelAndBaseObj(MakeNewPolygon(mLayerID));
 
                 mRefPlane = mOldPlane;
-                mPlugInWELVORIO.Raltalia.RefreshBoxesFromPlugin();
+                mPlugInHRB.Raltalia.RefreshBoxesFromPlugin();
             }
             catch (Exception ex)
             {
@@ -180,19 +180,19 @@ namespace SeldeNia.WelvorioCommands.Edit
             try
             {
                 // Mouse moves during view dragging are ignored so the highlight does not flicker.
-                if (mPlugInWELVORIO.Raltalia.IsBeingDragged()) return;
-                if (mPlugInWELVORIO.Raltalia.currentPickedObj == null) return;
+                if (mPlugInHRB.Raltalia.IsBeingDragged()) return;
+                if (mPlugInHRB.Raltalia.currentPickedObj == null) return;
                 switch (mCmdStep)
                 {
                     case 1:
-                        HighligthTheWall(mPlugInWELVORIO.Raltalia.currentPickedObj, ref mOldCompoID);
+                        HighligthTheWall(mPlugInHRB.Raltalia.currentPickedObj, ref mOldCompoID);
                         break;
                     case 2:
                         VecXYZ IntersectionPoint = GetIntersectionPoint();
                         if (IntersectionPoint == null) return;
-                        if (mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mCurModelPoint == null) return;
+                        if (mPlugInHRB.Raltalia.ViewModell.mParameter.mCurModelPoint == null) return;
  
-                        mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+                        mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
                         // The nearest edge is found again on every move; -1 means no edge is close
                         // enough, and then nothing is drawn.
                         mCurrLineIndex = FindTheNearestRayToPoint(mRays, ComputeRunningPointOnLayer(mLayerID, mTree));
@@ -213,20 +213,20 @@ namespace SeldeNia.WelvorioCommands.Edit
                         break;
 
                     case 3:
-                        mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+                        mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
                         // The plane is cleared first, so it only remains set while the cursor is
                         // over a valid face.
                         mRefPlane = null;
-                        PickParameter mPick = mPlugInWELVORIO.Raltalia.currentPickedObj;
+                        PickParameter mPick = mPlugInHRB.Raltalia.currentPickedObj;
                         if (mPick != null && mPick.mCurrentTreeID > 0)
                         {
                             if (mPick.mCurInterPoint != null)
                             {
                                 HighlightComponent(eBoxTypes.solidPlaneBox, mPick.mCurInterPoint.P, mPick.mCurrentTreeID);
-                                mPlugInWELVORIO.Raltalia.RefreshBoxesFromPlugin();
+                                mPlugInHRB.Raltalia.RefreshBoxesFromPlugin();
                                 // The picked plane is taken from the first box that
                                 // HighlightComponent has just added.
-                                mRefPlane = mPlugInWELVORIO.Raltalia.ViewModell.boxCollection[0].mIdentPoint;
+                                mRefPlane = mPlugInHRB.Raltalia.ViewModell.boxCollection[0].mIdentPoint;
                                 return;
                             }
                         }

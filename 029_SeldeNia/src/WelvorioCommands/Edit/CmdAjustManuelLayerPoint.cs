@@ -41,14 +41,14 @@ namespace SeldeNia.WelvorioCommands.Edit
         public CmdAjustManuelLayerPoint(Plugin parentplug)
             : base(parentplug)
         {
-            if(mPlugInWELVORIO == null)
+            if(mPlugInHRB == null)
                 return;
-            mTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
-            mCommandText = mPlugInWELVORIO.GetStringFromResMan("MovePoly");
-            string clickExt = mPlugInWELVORIO.GetStringFromResMan("ClickExt");
-            mStepText1 = mPlugInWELVORIO.GetStringFromResMan("SelectWall") + clickExt;   
-            mStepText2 = mPlugInWELVORIO.GetStringFromResMan("SelectPoint") + clickExt;
-            mStepText3 = mPlugInWELVORIO.GetStringFromResMan("FixPlacePoint") + clickExt;
+            mTree = mPlugInHRB.Raltalia.getNCTreeStruct;
+            mCommandText = mPlugInHRB.GetStringFromResMan("MovePoly");
+            string clickExt = mPlugInHRB.GetStringFromResMan("ClickExt");
+            mStepText1 = mPlugInHRB.GetStringFromResMan("SelectWall") + clickExt;   
+            mStepText2 = mPlugInHRB.GetStringFromResMan("SelectPoint") + clickExt;
+            mStepText3 = mPlugInHRB.GetStringFromResMan("FixPlacePoint") + clickExt;
             mCmdStep = 1;
             SetdisplayFilter();
             MakeModelInitialize();
@@ -59,7 +59,7 @@ namespace SeldeNia.WelvorioCommands.Edit
             try
             {
                 bool AddedFilter = false;
-                DisplayFilter displayFilter = mPlugInWELVORIO.Raltalia.DisplayFilter;
+                DisplayFilter displayFilter = mPlugInHRB.Raltalia.DisplayFilter;
                 if(displayFilter == null)
                     return;
                 // The model is redrawn only when a filter or contour setting actually changed.
@@ -76,8 +76,8 @@ namespace SeldeNia.WelvorioCommands.Edit
                 displayItem.mShowContour = true;
                 if(AddedFilter)
                 {
-                    mPlugInWELVORIO.Raltalia.UpdateSolidModel(false);
-                    mPlugInWELVORIO.Raltalia.SetButtons();
+                    mPlugInHRB.Raltalia.UpdateSolidModel(false);
+                    mPlugInHRB.Raltalia.SetButtons();
                 }
             }
             catch(Exception ex)
@@ -92,26 +92,26 @@ namespace SeldeNia.WelvorioCommands.Edit
             {
                 mNewLayerMoveX = mNewLayerMoveZ = 0;
                 mTimberFinder = null;
-                if(mPlugInWELVORIO == null)
+                if(mPlugInHRB == null)
                 {
                     SetStepsBack(2);
                     return;
                 }
-                if(mPlugInWELVORIO.Raltalia.getNCTreeStruct == null)
+                if(mPlugInHRB.Raltalia.getNCTreeStruct == null)
                 {
                     SetStepsBack(2);
                     return;
                 }
-                mTimberFinder = new TimberFinderFromTree(mTree, mPlugInWELVORIO);
+                mTimberFinder = new TimberFinderFromTree(mTree, mPlugInHRB);
                 int wallID = -1;
                 mWallID = wallID;
-                if(mPlugInWELVORIO.Raltalia.currentPickedObj == null)
+                if(mPlugInHRB.Raltalia.currentPickedObj == null)
                     return;
-                wallID = mPlugInWELVORIO.Raltalia.currentPickedObj.mCurrentTreeID;
+                wallID = mPlugInHRB.Raltalia.currentPickedObj.mCurrentTreeID;
                 if(wallID < 0)
                     return;
                 int pickedlNumber = GetPickedWallLayerNumber(wallID);
-                if(mTimberFinder.FindWELVORIOWallFromPickedID(ref wallID) == false)
+                if(mTimberFinder.FindHRBWallFromPickedID(ref wallID) == false)
                     return;
                 mWallID = wallID;
                 mLayers = mTimberFinder.GetWallLayers(mWallID, mTree);
@@ -171,7 +171,7 @@ namespace SeldeNia.WelvorioCommands.Edit
             VecXYZ tmpPoint = ComputeRunningPointOnLayer(mLayerID, mTree);
             if(tmpPoint != null)
                 mPlacePoint = tmpPoint;
-            CoordinateTheReplacement(mPlugInWELVORIO.GetStringFromResMan("MovePoly"));
+            CoordinateTheReplacement(mPlugInHRB.GetStringFromResMan("MovePoly"));
         }
         #region NewEvents
 
@@ -201,27 +201,27 @@ namespace SeldeNia.WelvorioCommands.Edit
 
         internal override void OnRightClick_Window()
         {
-            mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+            mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
             if(mCmdStep == 1)
-                SetWELVORIOPickFilter();
+                SetHRBPickFilter();
         }
 
         internal override void OnMouseMove_Window(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             try
             {
-                if(mPlugInWELVORIO.Raltalia.currentPickedObj == null)
+                if(mPlugInHRB.Raltalia.currentPickedObj == null)
                     return;
                 switch(mCmdStep)
                 {
                     case 1:
-                        HighligthTheWall(mPlugInWELVORIO.Raltalia.currentPickedObj, ref mOldCompoID);
+                        HighligthTheWall(mPlugInHRB.Raltalia.currentPickedObj, ref mOldCompoID);
                         break;
                     case 2:
-                        if(mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mCurModelPoint == null)
+                        if(mPlugInHRB.Raltalia.ViewModell.mParameter.mCurModelPoint == null)
                             return;
-                        mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
-                        mModel.AddRuningCursorObj(mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mCurModelPoint, mPlugInWELVORIO.Raltalia.GetRunningCursorWidth(), Color.Red);
+                        mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
+                        mModel.AddRuningCursorObj(mPlugInHRB.Raltalia.ViewModell.mParameter.mCurModelPoint, mPlugInHRB.Raltalia.GetRunningCursorWidth(), Color.Red);
                         RefreshRaltaLiaBoxes();
                         break;
                     // In step 3, the mouse ray is projected onto the layer, marked in blue for the
@@ -231,13 +231,13 @@ namespace SeldeNia.WelvorioCommands.Edit
                         VecXYZ rayPoint = GetIntersectionPoint();
                         if(rayPoint == null)
                             return;
-                        mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+                        mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
                         VecXYZ startPoint = new VecXYZ(rayPoint);
                         mPlacePoint = ComputeRunningPointOnLayer(mLayerID, mTree, ref rayPoint, ref startPoint);
-                        int rsize = mPlugInWELVORIO.Raltalia.GetRunningCursorWidth();
+                        int rsize = mPlugInHRB.Raltalia.GetRunningCursorWidth();
                         mModel.AddRuningCursorObj(rayPoint, rsize, Color.Blue);
                         mModel.AddRuningCursorObj(startPoint, rsize, Color.Red);
-                        mPlugInWELVORIO.Raltalia.AddRunningArrowObject(rayPoint, startPoint);
+                        mPlugInHRB.Raltalia.AddRunningArrowObject(rayPoint, startPoint);
                         if(mPlacePoint == null)
                             return;
                         PolygonW poly = GetAdjustedPolygonWithPoint(mLayerID, mPlacePoint, mPointIndex);
@@ -254,26 +254,26 @@ namespace SeldeNia.WelvorioCommands.Edit
             }
         }
 
-        internal override void SetWELVORIOPickFilter()
+        internal override void SetHRBPickFilter()
         {
-            mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mUnPickFilter = new intCollection();
-            mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mUnPickFilter.Add(10501);
-            mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mUnPickFilter.Add(10502);
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mUnPickFilter = new intCollection();
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mUnPickFilter.Add(10501);
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mUnPickFilter.Add(10502);
             // Openings (10000 to 10150) and other workpieces (80298 to 80598) are excluded from
             // picking. Only layer plates (40000 to 40008) can be picked.
             for(int i = 10000; i < 10151; i++)
             {
-                mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mUnPickFilter.Add(i); //wandöffnungen nicht picken
+                mPlugInHRB.Raltalia.ViewModell.mParameter.mUnPickFilter.Add(i); //wandöffnungen nicht picken
             }
             for(int i = 80298; i < 80599; i++)
             {
-                mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mUnPickFilter.Add(i);// nicht sonstige werkstücke picken
+                mPlugInHRB.Raltalia.ViewModell.mParameter.mUnPickFilter.Add(i);// nicht sonstige werkstücke picken
             }
-            mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.cPTLine;
-            mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mPickFilter = new intCollection();
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.cPTLine;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickFilter = new intCollection();
             for(int i = 40000; i < 40009; i++)
             {
-                mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mPickFilter.Add(i);
+                mPlugInHRB.Raltalia.ViewModell.mParameter.mPickFilter.Add(i);
             }
         }
         #endregion
@@ -334,14 +334,14 @@ namespace SeldeNia.WelvorioCommands.Edit
                     treeToInsert = mTimberFinder.InsertDoorsAndWindowsIntoWallNEW(IsCalledFromNemetschek, pufferTree, undoNodeId, oldWindowCol, oldDoorCol, out apertureLayerFull);
                 // Only the first wall found in the resulting tree replaces the picked wall. If
                 // none is found, nothing is written, but the command still returns to step 1.
-                longArrayW newWallReplacedIDs = mTimberFinder.GetWELVORIOWalls(0, treeToInsert);
+                longArrayW newWallReplacedIDs = mTimberFinder.GetHRBWalls(0, treeToInsert);
                 if(newWallReplacedIDs != null && newWallReplacedIDs.Count > 0)
                     InsertWallIntoTreeAndUndoObj(mWallID, newWallReplacedIDs.ItemVal(0), treeToInsert, undoText, undoTree);
                 mCmdStep = 1;
                 ShowCommandAndStatus();
                 RefreshRaltaLiaBoxes();
-                mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
-                SetWELVORIOPickFilter();
+                mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
+                SetHRBPickFilter();
             }
             catch(Exception ex)
             {
@@ -794,7 +794,7 @@ namespace SeldeNia.WelvorioCommands.Edit
             {
                 if(pufferTree == null)
                     return;
-                IUndoRedo undoObj = mPlugInWELVORIO.Raltalia.newUndoObj;
+                IUndoRedo undoObj = mPlugInHRB.Raltalia.newUndoObj;
                 undoObj.CreateUndoObject(mTree, eInterfaceUndoTyp.cIUTEdit);
                 pufferTree.NODE_SetAsCurrent(0);
                 // The wall node is looked for under the first client of node 0. If that node is
@@ -812,10 +812,10 @@ namespace SeldeNia.WelvorioCommands.Edit
                     undoTree = new NCTreeStructW(false);
                     int pufId = undoTree.BOUGH_InsertNode(0, true, mTree, nodeID);
                 }
-                mPlugInWELVORIO.Raltalia.DeleteTesselObjFromTree(nodeID);
+                mPlugInHRB.Raltalia.DeleteTesselObjFromTree(nodeID);
                 undoObj.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.cIUTEdit, nodeID, nodeID);
                 OK = mTree.BOUGH_Replace(nodeID, pufferTree, mTree.GetLastID());
-                mPlugInWELVORIO.Raltalia.CreateTesselObjForTree(nodeID);
+                mPlugInHRB.Raltalia.CreateTesselObjForTree(nodeID);
                 undoObj.AddUndoToBaseObj(undoText);
             }
             catch(Exception ex)
@@ -885,8 +885,8 @@ namespace SeldeNia.WelvorioCommands.Edit
         {
             try
             {
-                SetWELVORIOPickFilter();
-                mModel = mPlugInWELVORIO.Raltalia.ViewModell;
+                SetHRBPickFilter();
+                mModel = mPlugInHRB.Raltalia.ViewModell;
             }
             catch(Exception ex)
             {
@@ -957,7 +957,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                                 bool rmOldSil0 = mTimberFinder.DeleteTimbersFromLayer(newId, 10123, oldTree, true);
                                 if(rmOldSil0 || rmOldSummer)
                                 {
-                                    WallFactory.PlaceSillsAndSummerInStudLayer(tree, lpobj, poly, null, subId, lpobj.LayerNum, dachRaehmme, layerNumber, lpobj.LayerName, mPlugInWELVORIO);
+                                    WallFactory.PlaceSillsAndSummerInStudLayer(tree, lpobj, poly, null, subId, lpobj.LayerNum, dachRaehmme, layerNumber, lpobj.LayerName, mPlugInHRB);
                                 }
                             }
                         }

@@ -40,22 +40,22 @@ namespace SeldeNia.WelvorioCommands.Edit
         {
             // Without the plug-in no prompts, pick filter or display filter can be set up, so the
             // command stays in its base state.
-            if (this.mPlugInWELVORIO == null)
+            if (this.mPlugInHRB == null)
             {
                 return;
             }
 
-            this.mStepText1 = this.mPlugInWELVORIO.GetStringFromResMan("SelRoofSurface");
-            this.mStepText2 = this.mPlugInWELVORIO.GetStringFromResMan("SelectWall");
+            this.mStepText1 = this.mPlugInHRB.GetStringFromResMan("SelRoofSurface");
+            this.mStepText2 = this.mPlugInHRB.GetStringFromResMan("SelectWall");
 
             // Multi-selection is allowed for this command, so the step methods below can toggle
             // ids in and out of the lists instead of advancing.
-            this.mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mbMultyAllowed = true;
+            this.mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultyAllowed = true;
 
             // The command starts at the roof surface step, so the pick filter and display filter
             // are prepared for that step here.
             this.mCmdStep = 1;
-            this.SetWELVORIOPickFilter();
+            this.SetHRBPickFilter();
             this.ShowRoofSurfaces();
         }
 
@@ -70,7 +70,7 @@ namespace SeldeNia.WelvorioCommands.Edit
         {
             // The picked tree id is used as it stands; a missing pick leaves it at -1, which the
             // checks below treat as nothing picked.
-            PickParameter currPickObj = this.mPlugInWELVORIO.Raltalia.currentPickedObj;
+            PickParameter currPickObj = this.mPlugInHRB.Raltalia.currentPickedObj;
 
             int id = -1;
             if (currPickObj != null)
@@ -85,7 +85,7 @@ namespace SeldeNia.WelvorioCommands.Edit
 
             // In multi-selection mode a click toggles the id and never advances; only a plain
             // click moves on to the wall step.
-            if (this.mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mbMultySelection)
+            if (this.mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultySelection)
             {
                 if (id > 0)
                 {
@@ -114,7 +114,7 @@ namespace SeldeNia.WelvorioCommands.Edit
 
                     // The base class filter is used here, not the override of this class, so step
                     // 2 picks with the base filter.
-                    base.SetWELVORIOPickFilter();
+                    base.SetHRBPickFilter();
                     this.mCmdStep = 2;
                     this.ShowCommandAndStatus();
                     this.SetSecondStep();
@@ -133,21 +133,21 @@ namespace SeldeNia.WelvorioCommands.Edit
                 // an earlier tree.
                 this.mTimberFinder = null;
 
-                if (this.mPlugInWELVORIO == null)
+                if (this.mPlugInHRB == null)
                 {
                     this.SetStepsBack(2);
                     return;
                 }
 
-                if (this.mPlugInWELVORIO.Raltalia.getNCTreeStruct == null)
+                if (this.mPlugInHRB.Raltalia.getNCTreeStruct == null)
                 {
                     this.SetStepsBack(2);
                     return;
                 }
 
-                this.mTimberFinder = new SeldeNia.CommonHRB.TimberFinderFromTree(this.mPlugInWELVORIO.Raltalia.getNCTreeStruct, this.mPlugInWELVORIO);
+                this.mTimberFinder = new SeldeNia.CommonHRB.TimberFinderFromTree(this.mPlugInHRB.Raltalia.getNCTreeStruct, this.mPlugInHRB);
 
-                PickParameter currPickObj = this.mPlugInWELVORIO.Raltalia.currentPickedObj;
+                PickParameter currPickObj = this.mPlugInHRB.Raltalia.currentPickedObj;
                 int pickedTreeId = -1;
                 if (currPickObj != null)
                 {
@@ -156,7 +156,7 @@ namespace SeldeNia.WelvorioCommands.Edit
 
                 // The picked id is mapped up to its wall; if no wall is found it is reset to -1 so
                 // that nothing is added.
-                if (!this.mTimberFinder.FindWELVORIOWallFromPickedID(ref pickedTreeId))
+                if (!this.mTimberFinder.FindHRBWallFromPickedID(ref pickedTreeId))
                 {
                     pickedTreeId = -1;
                 }
@@ -166,7 +166,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                     this.mWallIds = new List<int>();
                 }
 
-                if (this.mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mbMultySelection)
+                if (this.mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultySelection)
                 {
                     if (pickedTreeId > 0)
                     {
@@ -292,7 +292,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                 this.mSurIds = null;
                 int oldCompoID = -1;
                 this.HighligthTheWall(null, ref oldCompoID);
-                this.SetWELVORIOPickFilter();
+                this.SetHRBPickFilter();
             }
         }
 
@@ -310,10 +310,10 @@ namespace SeldeNia.WelvorioCommands.Edit
                 {
                     case 1:
                     case 2:
-                        if (this.mPlugInWELVORIO.Raltalia.currentPickedObj != null)
+                        if (this.mPlugInHRB.Raltalia.currentPickedObj != null)
                         {
                             this.HighligthTheWall(
-                                this.mPlugInWELVORIO.Raltalia.currentPickedObj, ref this.mOldCompoID);
+                                this.mPlugInHRB.Raltalia.currentPickedObj, ref this.mOldCompoID);
                         }
 
                         break;
@@ -328,7 +328,7 @@ namespace SeldeNia.WelvorioCommands.Edit
         /// <summary>
         /// Sets pick filters for various steps.
         /// </summary>
-        internal override void SetWELVORIOPickFilter()
+        internal override void SetHRBPickFilter()
         {
             // The unpick filter is rebuilt on every call, so ranges from an earlier step never
             // build up. It excludes 10501, 10502, 10000 to 10150 and 40000 to 40008.
@@ -466,7 +466,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                 // Display filter 1 is created with all roof surface classifications if it is
                 // missing. Otherwise it is switched on and any missing entries are added; the
                 // model is rebuilt only when something changed.
-                if (!this.mPlugInWELVORIO.Raltalia.DisplayFilter.Find(1))
+                if (!this.mPlugInHRB.Raltalia.DisplayFilter.Find(1))
                 {
                     DisplayFilterItem item = new DisplayFilterItem(1, true);
 
@@ -493,12 +493,12 @@ namespace SeldeNia.WelvorioCommands.Edit
 
                     // gambrel roof composition
                     item.mEntrys.Add(80221);
-                    this.mPlugInWELVORIO.Raltalia.DisplayFilter.Add(item);
+                    this.mPlugInHRB.Raltalia.DisplayFilter.Add(item);
                     hasChanged = true;
                 }
                 else
                 {
-                    DisplayFilterItem item = this.mPlugInWELVORIO.Raltalia.DisplayFilter.GetDisplayFilterItem(1);
+                    DisplayFilterItem item = this.mPlugInHRB.Raltalia.DisplayFilter.GetDisplayFilterItem(1);
                     if (!item.mShow)
                     {
                         // This sets mShow and marks the filter as changed in one statement.
@@ -517,8 +517,8 @@ namespace SeldeNia.WelvorioCommands.Edit
 
                 if (hasChanged)
                 {
-                    this.mPlugInWELVORIO.Raltalia.SetButtons();
-                    this.mPlugInWELVORIO.Raltalia.UpdateSolidModel(false);
+                    this.mPlugInHRB.Raltalia.SetButtons();
+                    this.mPlugInHRB.Raltalia.UpdateSolidModel(false);
                 }
             }
             catch (Exception exc)

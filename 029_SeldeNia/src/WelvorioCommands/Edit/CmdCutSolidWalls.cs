@@ -34,8 +34,8 @@ namespace SeldeNia.WelvorioCommands.Edit
 
         public CmdCutSolidWalls(Plugin parent) : base(parent, false)
         {
-            this.mCommandText = this.mPlugInWELVORIO.GetStringFromResMan("CuSolidWalls");
-            this.mStepText1 = mPlugInWELVORIO.GetStringFromResMan("Assert");
+            this.mCommandText = this.mPlugInHRB.GetStringFromResMan("CuSolidWalls");
+            this.mStepText1 = mPlugInHRB.GetStringFromResMan("Assert");
             this.mCmdStep = 1;
         }
 
@@ -49,19 +49,19 @@ namespace SeldeNia.WelvorioCommands.Edit
         internal override void SetFirstStep()
         {
             // With an empty model there is nothing to cut, and no undo object is created.
-            if (mPlugInWELVORIO.Raltalia.ViewModell.objCollection.Count == 0)
+            if (mPlugInHRB.Raltalia.ViewModell.objCollection.Count == 0)
             {
                 return;
             }
 
-            int buildingSectionID = mPlugInWELVORIO.Raltalia.getCurrentBulidSection.Id;
+            int buildingSectionID = mPlugInHRB.Raltalia.getCurrentBulidSection.Id;
 
-            IUndoRedo undo = mPlugInWELVORIO.Raltalia.newUndoObj;
-            undo.CreateUndoObject(mPlugInWELVORIO.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.changeTimbers);
+            IUndoRedo undo = mPlugInHRB.Raltalia.newUndoObj;
+            undo.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.changeTimbers);
 
             // Only the solid walls of the current building section, those with classification
             // 41010, are cut.
-            longArrayW wallIDs = mPlugInWELVORIO.Raltalia.getNCTreeStruct.BOUGH_GetTreeIDArray(
+            longArrayW wallIDs = mPlugInHRB.Raltalia.getNCTreeStruct.BOUGH_GetTreeIDArray(
                 buildingSectionID, 41010, 41010);
 
             CutWalls(wallIDs);
@@ -69,14 +69,14 @@ namespace SeldeNia.WelvorioCommands.Edit
             int undoNr = 0;
             foreach (int wallID in this.mListWallIds)
             {
-                this.mPlugInWELVORIO.Raltalia.CreateTesselObjForTree(wallID);
+                this.mPlugInHRB.Raltalia.CreateTesselObjForTree(wallID);
 
                 // Every undo entry except the last is added with the flag set to false and the
                 // last with true, so the changes are stored as one undo step.
                 if (undoNr < this.mListWallIds.Count - 1)
                 {
                     undo.AddUndoObjNew(
-                        mPlugInWELVORIO.Raltalia.getNCTreeStruct, 
+                        mPlugInHRB.Raltalia.getNCTreeStruct, 
                         this.mListUndoTrees[undoNr], 
                         eInterfaceUndoTyp.changeTimbers, 
                         wallID, 
@@ -87,7 +87,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                 else
                 {
                     undo.AddUndoObjNew(
-                        mPlugInWELVORIO.Raltalia.getNCTreeStruct, 
+                        mPlugInHRB.Raltalia.getNCTreeStruct, 
                         this.mListUndoTrees[undoNr], 
                         eInterfaceUndoTyp.changeTimbers, 
                         wallID, 
@@ -99,7 +99,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                 undoNr++;
             }
 
-            mPlugInWELVORIO.Raltalia.RefreshSolidModelFromPlugin(false);
+            mPlugInHRB.Raltalia.RefreshSolidModelFromPlugin(false);
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                 // Every pair is cut on a copy of the whole project tree, so the cut walls are
                 // copied back from this copy into the project tree.
                 NCTreeStructW tempTree = new NCTreeStructW(false);
-                tempTree.BOUGH_InsertNode(0, mPlugInWELVORIO.Raltalia.getNCTreeStruct, 0);
+                tempTree.BOUGH_InsertNode(0, mPlugInHRB.Raltalia.getNCTreeStruct, 0);
                 for (int counter = 0; counter < WallIDs.mArray.Count; counter++)
                 {
                     int wall1 = WallIDs.ItemVal(counter);
@@ -127,7 +127,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                     for (int counter2 = counter + 1; counter2 < WallIDs.mArray.Count; counter2++)
                     {
                         int wall2 = WallIDs.ItemVal(counter2);
-                        if (this.mPlugInWELVORIO.Raltalia.CutHalfAngle(tempTree, wall1, wall2))
+                        if (this.mPlugInHRB.Raltalia.CutHalfAngle(tempTree, wall1, wall2))
                         {
                             // The undo copy is taken only the first time a wall is cut, so it
                             // keeps the state before any cut, even when the wall meets several
@@ -135,7 +135,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                             if (!this.mListWallIds.Contains(wall1))
                             {
                                 NCTreeStructW undoTree = new NCTreeStructW(false);
-                                undoTree.BOUGH_InsertNode(0, true, mPlugInWELVORIO.Raltalia.getNCTreeStruct, wall1);
+                                undoTree.BOUGH_InsertNode(0, true, mPlugInHRB.Raltalia.getNCTreeStruct, wall1);
                                 this.mListUndoTrees.Add(undoTree);
                                 this.mListWallIds.Add(wall1);
                             }
@@ -143,15 +143,15 @@ namespace SeldeNia.WelvorioCommands.Edit
                             if (!this.mListWallIds.Contains(wall2))
                             {
                                 NCTreeStructW undoTree = new NCTreeStructW(false);
-                                undoTree.BOUGH_InsertNode(0, true, mPlugInWELVORIO.Raltalia.getNCTreeStruct, wall2);
+                                undoTree.BOUGH_InsertNode(0, true, mPlugInHRB.Raltalia.getNCTreeStruct, wall2);
                                 this.mListUndoTrees.Add(undoTree);
                                 this.mListWallIds.Add(wall2);
                             }
 
-                            mPlugInWELVORIO.Raltalia.DeleteTesselObjFromTree(wall1);
-                            mPlugInWELVORIO.Raltalia.DeleteTesselObjFromTree(wall2);
-                            mPlugInWELVORIO.Raltalia.getNCTreeStruct.BOUGH_Replace(wall1, tempTree, wall1);
-                            mPlugInWELVORIO.Raltalia.getNCTreeStruct.BOUGH_Replace(wall2, tempTree, wall2);
+                            mPlugInHRB.Raltalia.DeleteTesselObjFromTree(wall1);
+                            mPlugInHRB.Raltalia.DeleteTesselObjFromTree(wall2);
+                            mPlugInHRB.Raltalia.getNCTreeStruct.BOUGH_Replace(wall1, tempTree, wall1);
+                            mPlugInHRB.Raltalia.getNCTreeStruct.BOUGH_Replace(wall2, tempTree, wall2);
                         }
                     }
                 }

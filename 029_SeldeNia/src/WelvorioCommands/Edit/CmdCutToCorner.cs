@@ -45,13 +45,13 @@ namespace SeldeNia.WelvorioCommands.Edit
             : base(plugin)
         {
             this.mCommandText = commandText;
-            string clickExtra = this.mPlugInWELVORIO.GetStringFromResMan("ClickExt");
-            this.mStepText1 = this.mPlugInWELVORIO.GetStringFromResMan("SelectWall1") + clickExtra;
-            this.mStepText2 = this.mPlugInWELVORIO.GetStringFromResMan("SelectWall2") + clickExtra;
+            string clickExtra = this.mPlugInHRB.GetStringFromResMan("ClickExt");
+            this.mStepText1 = this.mPlugInHRB.GetStringFromResMan("SelectWall1") + clickExtra;
+            this.mStepText2 = this.mPlugInHRB.GetStringFromResMan("SelectWall2") + clickExtra;
 
-            this.mRaltalia = this.mPlugInWELVORIO.Raltalia;
+            this.mRaltalia = this.mPlugInHRB.Raltalia;
             this.mProjectTree = this.mRaltalia.getNCTreeStruct;
-            this.SetWELVORIOPickFilter();
+            this.SetHRBPickFilter();
             this.mCmdStep = 1;
             this.ShowCommandAndStatus();
         }
@@ -59,7 +59,7 @@ namespace SeldeNia.WelvorioCommands.Edit
         public CmdCutToCorner(Plugin plugin, bool isclickcommand)
             : base(plugin, isclickcommand)
         {
-            this.mRaltalia = this.mPlugInWELVORIO.Raltalia;
+            this.mRaltalia = this.mPlugInHRB.Raltalia;
             this.mProjectTree = this.mRaltalia.getNCTreeStruct;
         }
 
@@ -140,7 +140,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                     return;
                 }
 
-                this.mTf = new TimberFinderFromTree(this.mProjectTree, this.mPlugInWELVORIO);
+                this.mTf = new TimberFinderFromTree(this.mProjectTree, this.mPlugInHRB);
                 PickParameter theFt = this.mRaltalia.currentPickedObj;
 
                 // A click with no usable pick keeps the command on this step, so the user can
@@ -158,7 +158,7 @@ namespace SeldeNia.WelvorioCommands.Edit
 
                 // The picked part is mapped to the wall it belongs to; parts that belong to no
                 // wall are ignored.
-                if (!this.mTf.FindWELVORIOWallFromPickedID(ref this.mWallID1))
+                if (!this.mTf.FindHRBWallFromPickedID(ref this.mWallID1))
                 {
                     return;
                 }
@@ -207,7 +207,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                     return;
                 }
 
-                if (!this.mTf.FindWELVORIOWallFromPickedID(ref this.mWallID2))
+                if (!this.mTf.FindHRBWallFromPickedID(ref this.mWallID2))
                 {
                     return;
                 }
@@ -337,7 +337,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                 if (StaticHelperMethods.AreTheSamePoints(tmpVecOld, tmpVecNew, false, 0.001))
                 {
                     cnc.InsertApertures(buffer, WallID, wallHoleStudDistance, wallID, realStart);
-                    cnc.InsertCornerStuds(buffer, WallID, wallHoleStudDistance, wallID, realStart, this.mPlugInWELVORIO, MatrixOldTree.Get43());
+                    cnc.InsertCornerStuds(buffer, WallID, wallHoleStudDistance, wallID, realStart, this.mPlugInHRB, MatrixOldTree.Get43());
                 }
 
                 return WallID;

@@ -18,9 +18,9 @@ namespace SeldeNia.WelvorioCommands.Edit
 
         internal CmdCutTo_T(Plugin parent, string cmdText) : base(parent, cmdText)
         {
-            string clickExtra = this.mPlugInWELVORIO.GetStringFromResMan("ClickExt");
-            this.mStepText1 = this.mPlugInWELVORIO.GetStringFromResMan("SelPlugWall") + clickExtra;
-            this.mStepText2 = this.mPlugInWELVORIO.GetStringFromResMan("SelDestWall") + clickExtra;
+            string clickExtra = this.mPlugInHRB.GetStringFromResMan("ClickExt");
+            this.mStepText1 = this.mPlugInHRB.GetStringFromResMan("SelPlugWall") + clickExtra;
+            this.mStepText2 = this.mPlugInHRB.GetStringFromResMan("SelDestWall") + clickExtra;
         }
 
         internal CmdCutTo_T(Plugin parent, bool isClickCmd) : base(parent, isClickCmd)

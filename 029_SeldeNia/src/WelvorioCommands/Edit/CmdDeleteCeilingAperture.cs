@@ -22,11 +22,11 @@ namespace SeldeNia.WelvorioCommands.Edit
             mRaltalia = plug.Raltalia;
             mCmdStep = 1;
 
-            string clickExt = mPlugInWELVORIO.GetStringFromResMan("ClickExt"); 
+            string clickExt = mPlugInHRB.GetStringFromResMan("ClickExt"); 
 
-            this.mCommandText = mPlugInWELVORIO.GetStringFromResMan("DeleteAperture"); 
-            this.mStepText1 = mPlugInWELVORIO.GetStringFromResMan("SelectAperture") + clickExt; 
-            this.mStepText2 = mPlugInWELVORIO.GetStringFromResMan("AssertSelektion") + clickExt; 
+            this.mCommandText = mPlugInHRB.GetStringFromResMan("DeleteAperture"); 
+            this.mStepText1 = mPlugInHRB.GetStringFromResMan("SelectAperture") + clickExt; 
+            this.mStepText2 = mPlugInHRB.GetStringFromResMan("AssertSelektion") + clickExt; 
 
             // Restricts picking to ceiling apertures so hovering and clicking can only select an
             // opening, not the surrounding ceiling.
@@ -111,9 +111,9 @@ namespace SeldeNia.WelvorioCommands.Edit
 
                 // The command ends itself after one deletion by detaching its events and clearing
                 // the active command.
-                mPlugInWELVORIO.ActiveWelvorioCommand.ResetEvents();
-                mPlugInWELVORIO.ActiveWelvorioCommand = null;
-                mRaltalia.ResetWelvorioCommand();
+                mPlugInHRB.ActiveHrbCommand.ResetEvents();
+                mPlugInHRB.ActiveHrbCommand = null;
+                mRaltalia.ResetHrbCommand();
                
             }
             catch (Exception ex)

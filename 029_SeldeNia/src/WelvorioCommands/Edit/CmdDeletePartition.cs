@@ -30,7 +30,7 @@ namespace SeldeNia.WelvorioCommands.Edit
         public CmdDeletePartition(bool isCalledFromNemetschek, Plugin parentplug)
             : base(isCalledFromNemetschek, parentplug)
         {
-            if (this.mPlugInWELVORIO == null)
+            if (this.mPlugInHRB == null)
                 return;
 
             // When the call comes from Nemetschek, the text and the wall display filter are left
@@ -38,7 +38,7 @@ namespace SeldeNia.WelvorioCommands.Edit
             if (isCalledFromNemetschek)
                 return;
 
-            this.mCommandText = mPlugInWELVORIO.GetStringFromResMan("DeleteAllWalls");
+            this.mCommandText = mPlugInHRB.GetStringFromResMan("DeleteAllWalls");
 
             parentplug.Raltalia.SetWallDisplayFilter(true);
         }
@@ -49,19 +49,19 @@ namespace SeldeNia.WelvorioCommands.Edit
         public CmdDeletePartition(Plugin parentplug)
             : base(parentplug)
         {
-            if (this.mPlugInWELVORIO == null)
+            if (this.mPlugInHRB == null)
                 return;
 
-            this.mCommandText = mPlugInWELVORIO.GetStringFromResMan("DeleteAllWalls"); 
+            this.mCommandText = mPlugInHRB.GetStringFromResMan("DeleteAllWalls"); 
             parentplug.Raltalia.SetWallDisplayFilter(true);
         }
 
         public CmdDeletePartition(Plugin parentplug, int parId)
             : base(parentplug)
         {
-            if (this.mPlugInWELVORIO == null)
+            if (this.mPlugInHRB == null)
                 return;
-            this.mCommandText = mPlugInWELVORIO.GetStringFromResMan("DeleteAllWalls"); 
+            this.mCommandText = mPlugInHRB.GetStringFromResMan("DeleteAllWalls"); 
             mParId = parId;
             parentplug.Raltalia.SetWallDisplayFilter(true);
         }
@@ -73,12 +73,12 @@ namespace SeldeNia.WelvorioCommands.Edit
                 // In the Nemetschek case the tree set through SetTree is edited directly, and
                 // parId stays 0.
                 if (!IsCalledFromNemetschek)
-                    mTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+                    mTree = mPlugInHRB.Raltalia.getNCTreeStruct;
 
                 if (mTree == null)
                     return false;
 
-                mTimberFinder = new TimberFinderFromTree(mTree, mPlugInWELVORIO);
+                mTimberFinder = new TimberFinderFromTree(mTree, mPlugInHRB);
 
                 int parId = 0;
                 if (!IsCalledFromNemetschek)
@@ -98,7 +98,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                 else
                     mPufferTree = mTree;
 
-                longArrayW wallids = mTimberFinder.GetWELVORIOWalls(nodeId, mPufferTree);
+                longArrayW wallids = mTimberFinder.GetHRBWalls(nodeId, mPufferTree);
 
                 if (wallids == null)
                     return false;
@@ -135,8 +135,8 @@ namespace SeldeNia.WelvorioCommands.Edit
 
                 // The edited copy replaces node parId as one undo step.
                 base.MakeUndoReplaceObject(mPufferTree, nodeId, parId,
-                                                    mPlugInWELVORIO.GetStringFromResMan("DeletePartition"), null, false, false);
-                mPlugInWELVORIO.Raltalia.RefreshSolidModelFromPlugin(false);
+                                                    mPlugInHRB.GetStringFromResMan("DeletePartition"), null, false, false);
+                mPlugInHRB.Raltalia.RefreshSolidModelFromPlugin(false);
                 base.RefreshRaltaLiaBoxes();
 
                 return true;
@@ -157,18 +157,18 @@ namespace SeldeNia.WelvorioCommands.Edit
                 int layers = mWallLayers.Count;
                 if (layers < 1)
                 {
-                    MessageBoxEx.Show(mPlugInWELVORIO.GetStringFromResMan("NoPartition")); 
+                    MessageBoxEx.Show(mPlugInHRB.GetStringFromResMan("NoPartition")); 
                     return false;
                 }
                 if (allLayers)
                 {
-                    WallFactory.DeletePartition(mPlugInWELVORIO, mPufferTree, mWallLayers);
+                    WallFactory.DeletePartition(mPlugInHRB, mPufferTree, mWallLayers);
                 }
                 else
                 {
                     // layerIndex is not range-checked here; an index past Count throws, which the
                     // catch below reports.
-                    WallFactory.DeletePartition(mPlugInWELVORIO, mPufferTree, mWallLayers.ItemVal(layerIndex));
+                    WallFactory.DeletePartition(mPlugInHRB, mPufferTree, mWallLayers.ItemVal(layerIndex));
                 }
                 return true;
             }

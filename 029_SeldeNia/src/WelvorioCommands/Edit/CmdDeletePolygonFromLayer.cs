@@ -18,15 +18,15 @@ namespace SeldeNia.WelvorioCommands.Edit
         public CmdDeletePolygonFromLayer(Plugin parentplug)
             : base(parentplug)
         {
-            if (this.mPlugInWELVORIO == null)
+            if (this.mPlugInHRB == null)
                 return;
 
-            mTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+            mTree = mPlugInHRB.Raltalia.getNCTreeStruct;
 
-            this.mCommandText = mPlugInWELVORIO.GetStringFromResMan("RemovePoly"); 
-            string clickExt = mPlugInWELVORIO.GetStringFromResMan("ClickExt"); 
-            this.mStepText1 = mPlugInWELVORIO.GetStringFromResMan("SelectWall") + clickExt; 
-            this.mStepText2 = mPlugInWELVORIO.GetStringFromResMan("SelPointToDel") + clickExt;   
+            this.mCommandText = mPlugInHRB.GetStringFromResMan("RemovePoly"); 
+            string clickExt = mPlugInHRB.GetStringFromResMan("ClickExt"); 
+            this.mStepText1 = mPlugInHRB.GetStringFromResMan("SelectWall") + clickExt; 
+            this.mStepText2 = mPlugInHRB.GetStringFromResMan("SelPointToDel") + clickExt;   
 
             mCmdStep = 1;
         }
@@ -39,27 +39,27 @@ namespace SeldeNia.WelvorioCommands.Edit
                 // Cleared first so a failed run does not leave the finder from an earlier wall in
                 // place.
                 mTimberFinder = null;
-                if (mPlugInWELVORIO == null)
+                if (mPlugInHRB == null)
                 {
                     this.SetStepsBack(2);
                     return;
                 }
-                if (this.mPlugInWELVORIO.Raltalia.getNCTreeStruct == null)
+                if (this.mPlugInHRB.Raltalia.getNCTreeStruct == null)
                 {
                     this.SetStepsBack(2);
                     return;
                 }
 
-                mTimberFinder = new TimberFinderFromTree(mTree, mPlugInWELVORIO);
+                mTimberFinder = new TimberFinderFromTree(mTree, mPlugInHRB);
 
                 int wallId = -1;
                 // mWallID is reset to -1 before any early return, so a failed pick never keeps the
                 // previous wall.
                 mWallID = wallId;
-                if (mPlugInWELVORIO.Raltalia.currentPickedObj == null)
+                if (mPlugInHRB.Raltalia.currentPickedObj == null)
                     return;
 
-                wallId = mPlugInWELVORIO.Raltalia.currentPickedObj.mCurrentTreeID;
+                wallId = mPlugInHRB.Raltalia.currentPickedObj.mCurrentTreeID;
                 if (wallId < 0)
                     return;
 
@@ -67,7 +67,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                 // owning wall, which overwrites wallId.
                 int oldLayerNumber = GetPickedWallLayerNumber(wallId);
 
-                if (!mTimberFinder.FindWELVORIOWallFromPickedID(ref wallId))
+                if (!mTimberFinder.FindHRBWallFromPickedID(ref wallId))
                     return;
 
                 mWallID = wallId;
@@ -76,7 +76,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                     return;
 
 
-                using (WhatLayerPolygonToAdjustDlg wit = new WhatLayerPolygonToAdjustDlg(mLayers.Count, mPlugInWELVORIO.GetStringFromResMan("RemovePoly"), oldLayerNumber, mChangeTimbers))
+                using (WhatLayerPolygonToAdjustDlg wit = new WhatLayerPolygonToAdjustDlg(mLayers.Count, mPlugInHRB.GetStringFromResMan("RemovePoly"), oldLayerNumber, mChangeTimbers))
                 {
                     wit.ShowDialog();
 
@@ -125,7 +125,7 @@ namespace SeldeNia.WelvorioCommands.Edit
 
                 // CoordinateTheReplacement rebuilds each affected layer through MakeNewPolygon,
                 // using mPlacePoint as the point to drop.
-                this.CoordinateTheReplacement(mPlugInWELVORIO.GetStringFromResMan("RemovePoly"));
+                this.CoordinateTheReplacement(mPlugInHRB.GetStringFromResMan("RemovePoly"));
             }
             catch (Exception ex)
             {
@@ -152,7 +152,7 @@ namespace SeldeNia.WelvorioCommands.Edit
 
         internal override void OnRightClick_Window()
         {
-            mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
+            mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
         }
 
         internal override void OnMouseMove_Window(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -162,19 +162,19 @@ namespace SeldeNia.WelvorioCommands.Edit
                 switch (mCmdStep)
                 {
                     case 1:
-                        if (mPlugInWELVORIO.Raltalia.currentPickedObj != null)
-                            this.HighligthTheWall(mPlugInWELVORIO.Raltalia.currentPickedObj, ref mOldCompoID);
+                        if (mPlugInHRB.Raltalia.currentPickedObj != null)
+                            this.HighligthTheWall(mPlugInHRB.Raltalia.currentPickedObj, ref mOldCompoID);
                         break;
                     case 2:
-                        if (mPlugInWELVORIO.Raltalia.currentPickedObj != null)
+                        if (mPlugInHRB.Raltalia.currentPickedObj != null)
                         {
                             // Without a model point under the cursor, no marker can be drawn, so
                             // the previous boxes are left as they are.
-                            if (this.mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mCurModelPoint == null)
+                            if (this.mPlugInHRB.Raltalia.ViewModell.mParameter.mCurModelPoint == null)
                                 return;
 
-                            mPlugInWELVORIO.Raltalia.ClearBoxesFromPlugin();
-                            mModel.AddRuningCursorObj(mPlugInWELVORIO.Raltalia.ViewModell.mParameter.mCurModelPoint, mPlugInWELVORIO.Raltalia.GetRunningCursorWidth(), Color.Red);
+                            mPlugInHRB.Raltalia.ClearBoxesFromPlugin();
+                            mModel.AddRuningCursorObj(mPlugInHRB.Raltalia.ViewModell.mParameter.mCurModelPoint, mPlugInHRB.Raltalia.GetRunningCursorWidth(), Color.Red);
                             this.RefreshRaltaLiaBoxes();
                         }
                         break;

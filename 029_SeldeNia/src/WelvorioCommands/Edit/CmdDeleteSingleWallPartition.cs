@@ -19,29 +19,29 @@ namespace SeldeNia.WelvorioCommands.Edit
         public CmdDeleteSingleWallPartition(Plugin parentPlug)
             : base(parentPlug)
         {
-            if (this.mPlugInWELVORIO == null)
+            if (this.mPlugInHRB == null)
                 return;
 
-            this.mCommandText = mPlugInWELVORIO.GetStringFromResMan("DeleteSingleWall"); 
-            string clickExt = mPlugInWELVORIO.GetStringFromResMan("ClickExt"); 
-            this.mStepText1 = mPlugInWELVORIO.GetStringFromResMan("SelectWall") + clickExt; 
+            this.mCommandText = mPlugInHRB.GetStringFromResMan("DeleteSingleWall"); 
+            string clickExt = mPlugInHRB.GetStringFromResMan("ClickExt"); 
+            this.mStepText1 = mPlugInHRB.GetStringFromResMan("SelectWall") + clickExt; 
             mCmdStep = 1;
 
             parentPlug.Raltalia.SetWallDisplayFilter(true);
-            base.SetWELVORIOPickFilter();
+            base.SetHRBPickFilter();
 
         }
 
         internal override void SetFirstStep()
         {
-            mTree = mPlugInWELVORIO.Raltalia.getNCTreeStruct;
+            mTree = mPlugInHRB.Raltalia.getNCTreeStruct;
             if (mTree == null)
             {
                 this.SetStepsBack(2);
                 return;
             }
 
-            mTimberFinder = new TimberFinderFromTree(mTree, mPlugInWELVORIO);
+            mTimberFinder = new TimberFinderFromTree(mTree, mPlugInHRB);
 
             // The first click does all the work; there is no separate second click.
             SetSecondStep();
@@ -53,13 +53,13 @@ namespace SeldeNia.WelvorioCommands.Edit
             {
                 int nodeId = -1;
 
-                if (mPlugInWELVORIO.Raltalia.currentPickedObj == null)
+                if (mPlugInHRB.Raltalia.currentPickedObj == null)
                 {
                     this.SetStepsBack(1);
                     return;
                 }
 
-                nodeId = mPlugInWELVORIO.Raltalia.currentPickedObj.mCurrentTreeID;
+                nodeId = mPlugInHRB.Raltalia.currentPickedObj.mCurrentTreeID;
                 if (nodeId < 0)
                 {
                     this.SetStepsBack(1);
@@ -75,7 +75,7 @@ namespace SeldeNia.WelvorioCommands.Edit
 
                 // The picked ID may belong to a part of the wall, so it is resolved to the wall
                 // node itself before copying.
-                if (!mTimberFinder.FindWELVORIOWallFromPickedID(ref nodeId))
+                if (!mTimberFinder.FindHRBWallFromPickedID(ref nodeId))
                 {
                     this.SetStepsBack(1);
                     return;
@@ -103,7 +103,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                     FindPartitionToDelete(wit.mAllLayers, wit.mLayer - 1);
                 }
                 this.MakeUndoReplaceObject(mPufferTree, structRootNodeId, nodeId,
-                                                    mPlugInWELVORIO.GetStringFromResMan("DeleteSingleWall"), null, false, false);
+                                                    mPlugInHRB.GetStringFromResMan("DeleteSingleWall"), null, false, false);
 
                 base.RefreshRaltaLiaBoxes();
                 // Returns to step 1 so more walls can be picked without restarting the command.
@@ -141,8 +141,8 @@ namespace SeldeNia.WelvorioCommands.Edit
                 switch (mCmdStep)
                 {
                     case 1:
-                        if (mPlugInWELVORIO.Raltalia.currentPickedObj != null)
-                            this.HighligthTheWall(mPlugInWELVORIO.Raltalia.currentPickedObj, ref mOldCompoID);
+                        if (mPlugInHRB.Raltalia.currentPickedObj != null)
+                            this.HighligthTheWall(mPlugInHRB.Raltalia.currentPickedObj, ref mOldCompoID);
                         break;
                 }
             }

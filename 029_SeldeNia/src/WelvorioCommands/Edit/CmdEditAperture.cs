@@ -34,11 +34,11 @@ namespace SeldeNia.WelvorioCommands.Edit
             this.mRaltalia = plug.Raltalia;
             mCmdStep = 1;
 
-            string clickExt = mPlugInWELVORIO.GetStringFromResMan("ClickExt"); 
+            string clickExt = mPlugInHRB.GetStringFromResMan("ClickExt"); 
 
-            this.mCommandText = mPlugInWELVORIO.GetStringFromResMan("EditAperture"); 
-            this.mStepText1 = mPlugInWELVORIO.GetStringFromResMan("SelectAperture") + clickExt ; 
-            this.mStepText2 = mPlugInWELVORIO.GetStringFromResMan("FixRefPoint") + clickExt; 
+            this.mCommandText = mPlugInHRB.GetStringFromResMan("EditAperture"); 
+            this.mStepText1 = mPlugInHRB.GetStringFromResMan("SelectAperture") + clickExt ; 
+            this.mStepText2 = mPlugInHRB.GetStringFromResMan("FixRefPoint") + clickExt; 
 
             mSize = mRaltalia.GetRunningCursorWidth();
         }
@@ -80,7 +80,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                         mRaltalia.ViewModell.ClearRunningObjs();
                         // The dialog now controls the edit, so the command's events are detached
                         // and the host buttons are disabled first.
-                        CreateApertureDlg dlg = new CreateApertureDlg(mPlugInWELVORIO, mM, m_M, mP2, null, mComID);
+                        CreateApertureDlg dlg = new CreateApertureDlg(mPlugInHRB, mM, m_M, mP2, null, mComID);
                         dlg.Text = this.mCommandText;
                         dlg.Show(mRaltalia.activeRaltaLiaWin.currentWindow);
                         break;
@@ -112,7 +112,7 @@ namespace SeldeNia.WelvorioCommands.Edit
         {
             // Hover updates are skipped while the view is dragged or right-clicked, so the stored
             // pick is not overwritten.
-            if (mPlugInWELVORIO.Raltalia.IsBeingDragged() || this.mRightClick)  // bei verschieben wird funktion nicht benötigt
+            if (mPlugInHRB.Raltalia.IsBeingDragged() || this.mRightClick)  // bei verschieben wird funktion nicht benötigt
                 return;
             try
             {

@@ -19,8 +19,8 @@ namespace SeldeNia.WelvorioCommands.Edit
             mRaltaliaRef = plugIn.Raltalia;
             mCmdStep = 1;
 
-            this.mCommandText = mPlugInWELVORIO.GetStringFromResMan("EditCeiling");
-            this.mStepText1 = mPlugInWELVORIO.GetStringFromResMan("SelectCeiling");  
+            this.mCommandText = mPlugInHRB.GetStringFromResMan("EditCeiling");
+            this.mStepText1 = mPlugInHRB.GetStringFromResMan("SelectCeiling");  
         }
 
 
@@ -29,12 +29,12 @@ namespace SeldeNia.WelvorioCommands.Edit
             try
             {
                 mRaltaliaRef.ClearBoxesFromPlugin();
-                mPlugInWELVORIO.ActiveWelvorioCommand.ResetEvents();
+                mPlugInHRB.ActiveHrbCommand.ResetEvents();
                 // Tree ID 0 is excluded as well as negatives, so only node IDs above 0 open the
                 // dialog.
                 if (mRaltaliaRef.currentPickedObj != null && mRaltaliaRef.currentPickedObj.mCurrentTreeID > 0)
                 {
-                    BeamCeilingDlg dlg = new BeamCeilingDlg(mPlugInWELVORIO, mRaltaliaRef.currentPickedObj.mCurrentTreeID);
+                    BeamCeilingDlg dlg = new BeamCeilingDlg(mPlugInHRB, mRaltaliaRef.currentPickedObj.mCurrentTreeID);
                     dlg.Show(mRaltaliaRef.activeRaltaLiaWin.currentWindow);
                 }
             }

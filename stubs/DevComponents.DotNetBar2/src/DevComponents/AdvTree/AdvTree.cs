@@ -38,6 +38,71 @@ namespace DevComponents.AdvTree
         public event EventHandler SelectedIndexChanged;
         public event TreeDragDropEventHandler BeforeNodeDrop;
         public event TreeDragDropEventHandler AfterNodeDrop;
+        public event CellEditEventHandler BeforeCellEdit;
+        public event CellEditEventHandler AfterCellEdit;
+
+        public System.Drawing.Color ExpandBorderColor { get; set; }
+
+        /// <summary>
+        /// The node texts can be edited in place; the edit raises BeforeCellEdit and AfterCellEdit.
+        /// </summary>
+        public bool CellEdit
+        {
+            get { return LabelEdit; }
+            set { LabelEdit = value; }
+        }
+
+        protected override void OnBeforeLabelEdit(NodeLabelEditEventArgs e)
+        {
+            base.OnBeforeLabelEdit(e);
+            Node node = e.Node as Node;
+            CellEditEventArgs args = new CellEditEventArgs(node != null ? node.Cells[0] : null, e.Node.Text);
+            BeforeCellEdit?.Invoke(this, args);
+            e.CancelEdit = e.CancelEdit || args.Cancel;
+        }
+
+        protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)
+        {
+            base.OnAfterLabelEdit(e);
+            Node node = e.Node as Node;
+            CellEditEventArgs args = new CellEditEventArgs(node != null ? node.Cells[0] : null, e.Label);
+            AfterCellEdit?.Invoke(this, args);
+            e.CancelEdit = e.CancelEdit || args.Cancel;
+        }
+
+        /// <summary>
+        /// Position of the selected node when all nodes are counted from the top, parents before
+        /// their children; -1 without selection.
+        /// </summary>
+        public int SelectedIndex
+        {
+            get
+            {
+                List<TreeNode> all = new List<TreeNode>();
+                AllNodes(base.Nodes, all);
+                return all.IndexOf(base.SelectedNode);
+            }
+            set
+            {
+                List<TreeNode> all = new List<TreeNode>();
+                AllNodes(base.Nodes, all);
+                base.SelectedNode = value >= 0 && value < all.Count ? all[value] : null;
+            }
+        }
+
+        private static void AllNodes(TreeNodeCollection nodes, List<TreeNode> all)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                all.Add(n);
+                AllNodes(n.Nodes, all);
+            }
+        }
+
+        public void RefreshItems()
+        {
+            Refresh();
+        }
 
         public AdvTree()
         {

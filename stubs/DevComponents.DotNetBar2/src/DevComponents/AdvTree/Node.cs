@@ -28,6 +28,13 @@ namespace DevComponents.AdvTree
 
         public DevComponents.DotNetBar.ElementStyle Style { get; set; }
 
+        public System.Drawing.Image Image { get; set; }
+
+        public bool HasChildNodes
+        {
+            get { return base.Nodes.Count > 0; }
+        }
+
         private CellCollection mCells;
 
         /// <summary>

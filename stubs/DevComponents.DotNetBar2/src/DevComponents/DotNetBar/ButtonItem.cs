@@ -23,6 +23,18 @@ namespace DevComponents.DotNetBar
 
         public System.Drawing.Image Image { get; set; }
 
+        public System.Drawing.Icon Icon { get; set; }
+
+        public SubItemsCollection SubItems { get; } = new SubItemsCollection();
+
+        public string GlobalName { get; set; }
+
+        public bool BeginGroup { get; set; }
+
+        public bool Enabled { get; set; } = true;
+
+        public bool Visible { get; set; } = true;
+
         public event EventHandler Click;
 
         public void PerformClick()

@@ -18,6 +18,7 @@ namespace DevComponents.DotNetBar
 
         public ElementStyle BackgroundStyle { get; }
         public eDotNetBarStyle Style { get; set; }
+        public Color SingleLineColor { get; set; }
 
         public StringAlignment TextAlignment
         {

@@ -36,7 +36,7 @@ namespace DevComponents.DotNetBar
         }
 
         // Moves the page of each tab to the tab's place.
-        internal void ArrangePages()
+        internal virtual void ArrangePages()
         {
             int index = 0;
             foreach (TabItem tab in Tabs)

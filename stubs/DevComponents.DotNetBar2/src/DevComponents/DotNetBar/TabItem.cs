@@ -19,6 +19,7 @@ namespace DevComponents.DotNetBar
         }
 
         internal TabControl Owner { get; set; }
+        public bool Visible { get; set; } = true;
 
         public Control AttachedControl
         {

@@ -19,5 +19,17 @@ namespace DevComponents.DotNetBar
             item.Owner = mOwner;
             mOwner.ArrangePages();
         }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            mOwner.ArrangePages();
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            mOwner.ArrangePages();
+        }
     }
 }

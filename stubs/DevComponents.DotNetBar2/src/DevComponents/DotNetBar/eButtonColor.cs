@@ -7,6 +7,7 @@ namespace DevComponents.DotNetBar
         Office2007WithBackground,
         BlueWithBackground,
         Blue,
-        OfficeBlue
+        OfficeBlue,
+        BlueOrb
     }
 }

@@ -8,6 +8,9 @@ namespace DevComponents.DotNetBar
         PanelBorder,
         PanelBackground,
         PanelBackground2,
-        ItemText
+        ItemText,
+        ItemBackground,
+        ItemBackground2,
+        ItemBorder
     }
 }

@@ -8,6 +8,7 @@ namespace DevComponents.DotNetBar.Controls
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public eDotNetBarStyle Style { get; set; }
         public eCheckBoxStyle CheckBoxStyle { get; set; }
+        public object CheckValue { get; set; }
 
         /// <summary>
         /// A radio button that gets checked unchecks the radio buttons beside it in its parent.

@@ -1,0 +1,28 @@
+// Stand-in for the C1 FlexGrid control library (C1.Win.C1FlexGrid): written from the calls the parts make.
+namespace C1.Win.C1FlexGrid
+{
+    /// <summary>What a grid row and a grid column share.</summary>
+    public abstract class RowCol
+    {
+        internal C1FlexGrid mGrid;
+
+        public object UserData { get; set; }
+        public bool AllowEditing { get; set; } = true;
+        public bool AllowMerging { get; set; }
+        public bool Visible { get; set; } = true;
+        public CellStyle Style { get; set; }
+        public string Format { get; set; }
+        public string ComboList { get; set; }
+        public TextAlignEnum TextAlign { get; set; } = TextAlignEnum.LeftCenter;
+        public TextAlignEnum TextAlignFixed { get; set; } = TextAlignEnum.LeftCenter;
+        public C1FlexGrid Grid { get { return mGrid; } }
+        public abstract int Index { get; }
+        public abstract object this[int index] { get; set; }
+
+        public string Caption
+        {
+            get { return this[0] as string; }
+            set { this[0] = value; }
+        }
+    }
+}

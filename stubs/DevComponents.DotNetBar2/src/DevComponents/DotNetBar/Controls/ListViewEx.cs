@@ -1,0 +1,9 @@
+// Stand-in for DevComponents DotNetBar's ListViewEx: the Windows Forms ListView with a border
+// style that is kept, not drawn.
+namespace DevComponents.DotNetBar.Controls
+{
+    public class ListViewEx : System.Windows.Forms.ListView
+    {
+        public ElementStyle Border { get; } = new ElementStyle();
+    }
+}

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using BeaverDll.Common;
 using MCppLink;
 using Moq;
-using ObnoRex;
 using ObnoRex.Forms;
 using VelveRix;
 using Xunit;
@@ -109,10 +108,11 @@ namespace ObnoRex.Tests
             Assert.True(new FileInfo(outFile).Length > 0);
             // after the export the highlight is cleared
             Assert.Empty(Assert.Single(highlights));
+            Directory.Delete(dir, true);
         }
 
         [Fact]
-        public void NetAreaSubtractsOnlyOpeningsInsideTheFaceOfAtLeastTheMinimumArea()
+        public void NetAreaSubtractsOnlyOpeningsOfAtLeastTheMinimumAreaAndAddsThePercentage()
         {
             Plugin plugin = new Plugin();
             PolygonArrayW holes = new PolygonArrayW();

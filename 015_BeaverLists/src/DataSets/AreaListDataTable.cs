@@ -9,6 +9,8 @@ namespace BeaverLists.DataSets {
             
             private global::System.Data.DataColumn columnNumber;
             
+            private global::System.Data.DataColumn columnName;
+            
             private global::System.Data.DataColumn columnArea;
             
             private global::System.Data.DataColumn columnAreaComp;
@@ -25,6 +27,10 @@ namespace BeaverLists.DataSets {
             
             private global::System.Data.DataColumn columnMaterial;
             
+            private global::System.Data.DataColumn columnBSecID;
+            
+            private global::System.Data.DataColumn columnStryID;
+            
             private global::System.Data.DataColumn columnBSecName;
             
             private global::System.Data.DataColumn columnStryName;
@@ -38,6 +44,8 @@ namespace BeaverLists.DataSets {
             private global::System.Data.DataColumn columnPicture;
             
             private global::System.Data.DataColumn columnPictureView;
+            
+            private global::System.Data.DataColumn columnTreeID;
             
             private global::System.Data.DataColumn columnListTreeIDs;
             

@@ -7,6 +7,8 @@ namespace BeaverLists.DataSets {
         ///</summary>
         public partial class RoofPartsDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
             
+            private global::System.Data.DataColumn columnName;
+            
             private global::System.Data.DataColumn columnRough;
             
             private global::System.Data.DataColumn columnRoughPicture;
@@ -69,6 +71,14 @@ namespace BeaverLists.DataSets {
             
             private global::System.Data.DataColumn columnAperture;
             
+            private global::System.Data.DataColumn columnStryID;
+            
+            private global::System.Data.DataColumn columnBSecID;
+            
+            private global::System.Data.DataColumn columnStorey;
+            
+            private global::System.Data.DataColumn columnBuildSec;
+            
             private global::System.Data.DataColumn columnangVergL;
             
             private global::System.Data.DataColumn columnangVergR;
@@ -82,6 +92,8 @@ namespace BeaverLists.DataSets {
             private global::System.Data.DataColumn columnSightRoof;
             
             private global::System.Data.DataColumn columnSightRoofPicture;
+            
+            private global::System.Data.DataColumn columnTreeID;
             
             public event RoofPartsRowChangeEventHandler RoofPartsRowChanging;
             
@@ -151,7 +163,7 @@ namespace BeaverLists.DataSets {
                 }
             }
             
-            public global::System.Data.DataColumn InsulWithoutBeamColumn {
+            public global::System.Data.DataColumn InsulColumnWithoutBeam {
                 get {
                     return this.columnInsulWithoutBeam;
                 }
@@ -349,19 +361,19 @@ namespace BeaverLists.DataSets {
                 }
             }
             
-            public global::System.Data.DataColumn WallJointColumn {
+            public global::System.Data.DataColumn wallJointColumn {
                 get {
                     return this.columnWallJoint;
                 }
             }
             
-            public global::System.Data.DataColumn SightRoofColumn {
+            public global::System.Data.DataColumn sightRoofColumn {
                 get {
                     return this.columnSightRoof;
                 }
             }
             
-            public global::System.Data.DataColumn SightRoofPictureColumn {
+            public global::System.Data.DataColumn sightRoofPictureColumn {
                 get {
                     return this.columnSightRoofPicture;
                 }
@@ -445,10 +457,333 @@ namespace BeaverLists.DataSets {
                 this.columnangVergR = base.Columns["angVergR"];
                 this.columnangEaveL = base.Columns["angEaveL"];
                 this.columnangEaveR = base.Columns["angEaveR"];
-                this.columnWallJoint = base.Columns["WallJoint"];
-                this.columnSightRoof = base.Columns["SightRoof"];
-                this.columnSightRoofPicture = base.Columns["SightRoofPicture"];
+                this.columnWallJoint = base.Columns["wallJoint"];
+                this.columnSightRoof = base.Columns["sightRoof"];
+                this.columnSightRoofPicture = base.Columns["sightRoofPicture"];
                 this.columnTreeID = base.Columns["TreeID"];
+            }
+        }
+        
+        public partial class RoofPartsRow {
+            
+            public bool IsSightPictureNull() {
+                return this.IsNull(this.tableRoofParts.SightPictureColumn);
+            }
+            
+            public void SetSightPictureNull() {
+                this[this.tableRoofParts.SightPictureColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsInsulNull() {
+                return this.IsNull(this.tableRoofParts.InsulColumn);
+            }
+            
+            public void SetInsulNull() {
+                this[this.tableRoofParts.InsulColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsInsulPictureNull() {
+                return this.IsNull(this.tableRoofParts.InsulPictureColumn);
+            }
+            
+            public void SetInsulPictureNull() {
+                this[this.tableRoofParts.InsulPictureColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsInsulWithoutBeamNull() {
+                return this.IsNull(this.tableRoofParts.InsulColumnWithoutBeam);
+            }
+            
+            public void SetInsulWithoutBeamNull() {
+                this[this.tableRoofParts.InsulColumnWithoutBeam] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsInsulCollarsNull() {
+                return this.IsNull(this.tableRoofParts.InsulCollarsColumn);
+            }
+            
+            public void SetInsulCollarsNull() {
+                this[this.tableRoofParts.InsulCollarsColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsInsulCollarsPictureNull() {
+                return this.IsNull(this.tableRoofParts.InsulCollarsPictureColumn);
+            }
+            
+            public void SetInsulCollarsPictureNull() {
+                this[this.tableRoofParts.InsulCollarsPictureColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsInsulCollarsWithoutBeamNull() {
+                return this.IsNull(this.tableRoofParts.InsulCollarsWithoutBeamColumn);
+            }
+            
+            public void SetInsulCollarsWithoutBeamNull() {
+                this[this.tableRoofParts.InsulCollarsWithoutBeamColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsTileNull() {
+                return this.IsNull(this.tableRoofParts.TileColumn);
+            }
+            
+            public void SetTileNull() {
+                this[this.tableRoofParts.TileColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsTilePictureNull() {
+                return this.IsNull(this.tableRoofParts.TilePictureColumn);
+            }
+            
+            public void SetTilePictureNull() {
+                this[this.tableRoofParts.TilePictureColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsSumNull() {
+                return this.IsNull(this.tableRoofParts.SumColumn);
+            }
+            
+            public void SetSumNull() {
+                this[this.tableRoofParts.SumColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsVergeLNull() {
+                return this.IsNull(this.tableRoofParts.VergeLColumn);
+            }
+            
+            public void SetVergeLNull() {
+                this[this.tableRoofParts.VergeLColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsVergeRNull() {
+                return this.IsNull(this.tableRoofParts.VergeRColumn);
+            }
+            
+            public void SetVergeRNull() {
+                this[this.tableRoofParts.VergeRColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsEaveNull() {
+                return this.IsNull(this.tableRoofParts.EaveColumn);
+            }
+            
+            public void SetEaveNull() {
+                this[this.tableRoofParts.EaveColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsRigdeNull() {
+                return this.IsNull(this.tableRoofParts.RigdeColumn);
+            }
+            
+            public void SetRigdeNull() {
+                this[this.tableRoofParts.RigdeColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsPentRidgeNull() {
+                return this.IsNull(this.tableRoofParts.PentRidgeColumn);
+            }
+            
+            public void SetPentRidgeNull() {
+                this[this.tableRoofParts.PentRidgeColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsBruchNull() {
+                return this.IsNull(this.tableRoofParts.BruchColumn);
+            }
+            
+            public void SetBruchNull() {
+                this[this.tableRoofParts.BruchColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsHipNull() {
+                return this.IsNull(this.tableRoofParts.HipColumn);
+            }
+            
+            public void SetHipNull() {
+                this[this.tableRoofParts.HipColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsValleyNull() {
+                return this.IsNull(this.tableRoofParts.ValleyColumn);
+            }
+            
+            public void SetValleyNull() {
+                this[this.tableRoofParts.ValleyColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsSuspensNull() {
+                return this.IsNull(this.tableRoofParts.SuspensColumn);
+            }
+            
+            public void SetSuspensNull() {
+                this[this.tableRoofParts.SuspensColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsBattenNull() {
+                return this.IsNull(this.tableRoofParts.BattenColumn);
+            }
+            
+            public void SetBattenNull() {
+                this[this.tableRoofParts.BattenColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsCounterBatNull() {
+                return this.IsNull(this.tableRoofParts.CounterBatColumn);
+            }
+            
+            public void SetCounterBatNull() {
+                this[this.tableRoofParts.CounterBatColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsValleyPlankNull() {
+                return this.IsNull(this.tableRoofParts.ValleyPlankColumn);
+            }
+            
+            public void SetValleyPlankNull() {
+                this[this.tableRoofParts.ValleyPlankColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsVerfHipNull() {
+                return this.IsNull(this.tableRoofParts.VerfHipColumn);
+            }
+            
+            public void SetVerfHipNull() {
+                this[this.tableRoofParts.VerfHipColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsHoleEdgeNull() {
+                return this.IsNull(this.tableRoofParts.HoleEdgeColumn);
+            }
+            
+            public void SetHoleEdgeNull() {
+                this[this.tableRoofParts.HoleEdgeColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsOtherEdgeNull() {
+                return this.IsNull(this.tableRoofParts.OtherEdgeColumn);
+            }
+            
+            public void SetOtherEdgeNull() {
+                this[this.tableRoofParts.OtherEdgeColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsExtraNull() {
+                return this.IsNull(this.tableRoofParts.ExtraColumn);
+            }
+            
+            public void SetExtraNull() {
+                this[this.tableRoofParts.ExtraColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsAdditnlNull() {
+                return this.IsNull(this.tableRoofParts.AdditnlColumn);
+            }
+            
+            public void SetAdditnlNull() {
+                this[this.tableRoofParts.AdditnlColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsApertureNull() {
+                return this.IsNull(this.tableRoofParts.ApertureColumn);
+            }
+            
+            public void SetApertureNull() {
+                this[this.tableRoofParts.ApertureColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsStryIDNull() {
+                return this.IsNull(this.tableRoofParts.StryIDColumn);
+            }
+            
+            public void SetStryIDNull() {
+                this[this.tableRoofParts.StryIDColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsBSecIDNull() {
+                return this.IsNull(this.tableRoofParts.BSecIDColumn);
+            }
+            
+            public void SetBSecIDNull() {
+                this[this.tableRoofParts.BSecIDColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsStoreyNull() {
+                return this.IsNull(this.tableRoofParts.StoreyColumn);
+            }
+            
+            public void SetStoreyNull() {
+                this[this.tableRoofParts.StoreyColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsBuildSecNull() {
+                return this.IsNull(this.tableRoofParts.BuildSecColumn);
+            }
+            
+            public void SetBuildSecNull() {
+                this[this.tableRoofParts.BuildSecColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsangVergLNull() {
+                return this.IsNull(this.tableRoofParts.angVergLColumn);
+            }
+            
+            public void SetangVergLNull() {
+                this[this.tableRoofParts.angVergLColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsangVergRNull() {
+                return this.IsNull(this.tableRoofParts.angVergRColumn);
+            }
+            
+            public void SetangVergRNull() {
+                this[this.tableRoofParts.angVergRColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsangEaveLNull() {
+                return this.IsNull(this.tableRoofParts.angEaveLColumn);
+            }
+            
+            public void SetangEaveLNull() {
+                this[this.tableRoofParts.angEaveLColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsangEaveRNull() {
+                return this.IsNull(this.tableRoofParts.angEaveRColumn);
+            }
+            
+            public void SetangEaveRNull() {
+                this[this.tableRoofParts.angEaveRColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsWallJointNull() {
+                return this.IsNull(this.tableRoofParts.wallJointColumn);
+            }
+            
+            public void SetWallJointNull() {
+                this[this.tableRoofParts.wallJointColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsSightRoofNull() {
+                return this.IsNull(this.tableRoofParts.sightRoofColumn);
+            }
+            
+            public void SetSightRoofNull() {
+                this[this.tableRoofParts.sightRoofColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsSightRoofPictureNull() {
+                return this.IsNull(this.tableRoofParts.sightRoofPictureColumn);
+            }
+            
+            public void SetSightRoofPictureNull() {
+                this[this.tableRoofParts.sightRoofPictureColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsTreeIDNull() {
+                return this.IsNull(this.tableRoofParts.TreeIDColumn);
+            }
+            
+            public void SetTreeIDNull() {
+                this[this.tableRoofParts.TreeIDColumn] = global::System.Convert.DBNull;
             }
         }
         

@@ -7,6 +7,26 @@ namespace BeaverLists.DataSets {
         ///</summary>
         public partial class RoofTilesDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
             
+            private global::System.Data.DataColumn columnName;
+            
+            private global::System.Data.DataColumn columnRoofTileName;
+            
+            private global::System.Data.DataColumn columnAmount;
+            
+            private global::System.Data.DataColumn columnRidge;
+            
+            private global::System.Data.DataColumn columnHip;
+            
+            private global::System.Data.DataColumn columnRemark;
+            
+            private global::System.Data.DataColumn columnStryID;
+            
+            private global::System.Data.DataColumn columnStryName;
+            
+            private global::System.Data.DataColumn columnBSecID;
+            
+            private global::System.Data.DataColumn columnBSecName;
+            
             public event RoofTilesRowChangeEventHandler RoofTilesRowChanging;
             
             public event RoofTilesRowChangeEventHandler RoofTilesRowChanged;
@@ -31,6 +51,66 @@ namespace BeaverLists.DataSets {
                     this.Locale = table.Locale;
                 }
                 this.MinimumCapacity = table.MinimumCapacity;
+            }
+            
+            public global::System.Data.DataColumn NameColumn {
+                get {
+                    return this.columnName;
+                }
+            }
+            
+            public global::System.Data.DataColumn RoofTileNameColumn {
+                get {
+                    return this.columnRoofTileName;
+                }
+            }
+            
+            public global::System.Data.DataColumn AmountColumn {
+                get {
+                    return this.columnAmount;
+                }
+            }
+            
+            public global::System.Data.DataColumn RidgeColumn {
+                get {
+                    return this.columnRidge;
+                }
+            }
+            
+            public global::System.Data.DataColumn HipColumn {
+                get {
+                    return this.columnHip;
+                }
+            }
+            
+            public global::System.Data.DataColumn RemarkColumn {
+                get {
+                    return this.columnRemark;
+                }
+            }
+            
+            public global::System.Data.DataColumn StryIDColumn {
+                get {
+                    return this.columnStryID;
+                }
+            }
+            
+            public global::System.Data.DataColumn StryNameColumn {
+                get {
+                    return this.columnStryName;
+                }
+            }
+            
+            public global::System.Data.DataColumn BSecIDColumn {
+                get {
+                    return this.columnBSecID;
+                }
+            }
+            
+            public global::System.Data.DataColumn BSecNameColumn {
+                get {
+                    return this.columnBSecName;
+                }
             }
             
             [global::System.ComponentModel.Browsable(false)]
@@ -65,9 +145,39 @@ namespace BeaverLists.DataSets {
             }
             
             internal void InitVars() {
+                this.columnName = base.Columns["Name"];
+                this.columnRoofTileName = base.Columns["RoofTileName"];
+                this.columnAmount = base.Columns["Amount"];
+                this.columnRidge = base.Columns["Ridge"];
+                this.columnHip = base.Columns["Hip"];
+                this.columnRemark = base.Columns["Remark"];
+                this.columnStryID = base.Columns["StryID"];
+                this.columnStryName = base.Columns["StryName"];
+                this.columnBSecID = base.Columns["BSecID"];
+                this.columnBSecName = base.Columns["BSecName"];
             }
             
             private void InitClass() {
+                this.columnName = new global::System.Data.DataColumn("Name", typeof(string), null, global::System.Data.MappingType.Attribute);
+                base.Columns.Add(this.columnName);
+                this.columnRoofTileName = new global::System.Data.DataColumn("RoofTileName", typeof(string), null, global::System.Data.MappingType.Attribute);
+                base.Columns.Add(this.columnRoofTileName);
+                this.columnAmount = new global::System.Data.DataColumn("Amount", typeof(double), null, global::System.Data.MappingType.Attribute);
+                base.Columns.Add(this.columnAmount);
+                this.columnRidge = new global::System.Data.DataColumn("Ridge", typeof(double), null, global::System.Data.MappingType.Attribute);
+                base.Columns.Add(this.columnRidge);
+                this.columnHip = new global::System.Data.DataColumn("Hip", typeof(double), null, global::System.Data.MappingType.Attribute);
+                base.Columns.Add(this.columnHip);
+                this.columnRemark = new global::System.Data.DataColumn("Remark", typeof(string), null, global::System.Data.MappingType.Attribute);
+                base.Columns.Add(this.columnRemark);
+                this.columnStryID = new global::System.Data.DataColumn("StryID", typeof(int), null, global::System.Data.MappingType.Attribute);
+                base.Columns.Add(this.columnStryID);
+                this.columnStryName = new global::System.Data.DataColumn("StryName", typeof(string), null, global::System.Data.MappingType.Attribute);
+                base.Columns.Add(this.columnStryName);
+                this.columnBSecID = new global::System.Data.DataColumn("BSecID", typeof(int), null, global::System.Data.MappingType.Attribute);
+                base.Columns.Add(this.columnBSecID);
+                this.columnBSecName = new global::System.Data.DataColumn("BSecName", typeof(string), null, global::System.Data.MappingType.Attribute);
+                base.Columns.Add(this.columnBSecName);
             }
             
             public RoofTilesRow NewRoofTilesRow() {
@@ -125,6 +235,226 @@ namespace BeaverLists.DataSets {
             internal RoofTilesRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {
                 this.tableRoofTiles = ((RoofTilesDataTable)(this.Table));
+            }
+            
+            public string Name {
+                get {
+                    try {
+                        return ((string)(this[this.tableRoofTiles.NameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte Name in Tabelle RoofTiles ist DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableRoofTiles.NameColumn] = value;
+                }
+            }
+            
+            public string RoofTileName {
+                get {
+                    try {
+                        return ((string)(this[this.tableRoofTiles.RoofTileNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte RoofTileName in Tabelle RoofTiles ist DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableRoofTiles.RoofTileNameColumn] = value;
+                }
+            }
+            
+            public double Amount {
+                get {
+                    try {
+                        return ((double)(this[this.tableRoofTiles.AmountColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte Amount in Tabelle RoofTiles ist DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableRoofTiles.AmountColumn] = value;
+                }
+            }
+            
+            public double Ridge {
+                get {
+                    try {
+                        return ((double)(this[this.tableRoofTiles.RidgeColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte Ridge in Tabelle RoofTiles ist DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableRoofTiles.RidgeColumn] = value;
+                }
+            }
+            
+            public double Hip {
+                get {
+                    try {
+                        return ((double)(this[this.tableRoofTiles.HipColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte Hip in Tabelle RoofTiles ist DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableRoofTiles.HipColumn] = value;
+                }
+            }
+            
+            public string Remark {
+                get {
+                    try {
+                        return ((string)(this[this.tableRoofTiles.RemarkColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte Remark in Tabelle RoofTiles ist DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableRoofTiles.RemarkColumn] = value;
+                }
+            }
+            
+            public int StryID {
+                get {
+                    try {
+                        return ((int)(this[this.tableRoofTiles.StryIDColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte StryID in Tabelle RoofTiles ist DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableRoofTiles.StryIDColumn] = value;
+                }
+            }
+            
+            public string StryName {
+                get {
+                    try {
+                        return ((string)(this[this.tableRoofTiles.StryNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte StryName in Tabelle RoofTiles ist DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableRoofTiles.StryNameColumn] = value;
+                }
+            }
+            
+            public int BSecID {
+                get {
+                    try {
+                        return ((int)(this[this.tableRoofTiles.BSecIDColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte BSecID in Tabelle RoofTiles ist DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableRoofTiles.BSecIDColumn] = value;
+                }
+            }
+            
+            public string BSecName {
+                get {
+                    try {
+                        return ((string)(this[this.tableRoofTiles.BSecNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte BSecName in Tabelle RoofTiles ist DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableRoofTiles.BSecNameColumn] = value;
+                }
+            }
+            
+            public bool IsNameNull() {
+                return this.IsNull(this.tableRoofTiles.NameColumn);
+            }
+            
+            public void SetNameNull() {
+                this[this.tableRoofTiles.NameColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsRoofTileNameNull() {
+                return this.IsNull(this.tableRoofTiles.RoofTileNameColumn);
+            }
+            
+            public void SetRoofTileNameNull() {
+                this[this.tableRoofTiles.RoofTileNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsAmountNull() {
+                return this.IsNull(this.tableRoofTiles.AmountColumn);
+            }
+            
+            public void SetAmountNull() {
+                this[this.tableRoofTiles.AmountColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsRidgeNull() {
+                return this.IsNull(this.tableRoofTiles.RidgeColumn);
+            }
+            
+            public void SetRidgeNull() {
+                this[this.tableRoofTiles.RidgeColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsHipNull() {
+                return this.IsNull(this.tableRoofTiles.HipColumn);
+            }
+            
+            public void SetHipNull() {
+                this[this.tableRoofTiles.HipColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsRemarkNull() {
+                return this.IsNull(this.tableRoofTiles.RemarkColumn);
+            }
+            
+            public void SetRemarkNull() {
+                this[this.tableRoofTiles.RemarkColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsStryIDNull() {
+                return this.IsNull(this.tableRoofTiles.StryIDColumn);
+            }
+            
+            public void SetStryIDNull() {
+                this[this.tableRoofTiles.StryIDColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsStryNameNull() {
+                return this.IsNull(this.tableRoofTiles.StryNameColumn);
+            }
+            
+            public void SetStryNameNull() {
+                this[this.tableRoofTiles.StryNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsBSecIDNull() {
+                return this.IsNull(this.tableRoofTiles.BSecIDColumn);
+            }
+            
+            public void SetBSecIDNull() {
+                this[this.tableRoofTiles.BSecIDColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsBSecNameNull() {
+                return this.IsNull(this.tableRoofTiles.BSecNameColumn);
+            }
+            
+            public void SetBSecNameNull() {
+                this[this.tableRoofTiles.BSecNameColumn] = global::System.Convert.DBNull;
             }
         }
         

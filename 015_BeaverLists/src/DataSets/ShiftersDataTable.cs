@@ -81,6 +81,12 @@ namespace BeaverLists.DataSets {
                 }
             }
             
+            public global::System.Data.DataColumn _CNC_NrColumn {
+                get {
+                    return this.column_CNC_Nr;
+                }
+            }
+            
             public global::System.Data.DataColumn MachAngleTopColumn {
                 get {
                     return this.columnMachAngleTop;
@@ -181,6 +187,7 @@ namespace BeaverLists.DataSets {
                 this.columnOffSetPitch = base.Columns["OffSetPitch"];
                 this.columnScetchAngleTop = base.Columns["ScetchAngleTop"];
                 this.columnScetchAngleSide = base.Columns["ScetchAngleSide"];
+                this.column_CNC_Nr = base.Columns["CNC-Nr"];
                 this.columnMachAngleTop = base.Columns["MachAngleTop"];
                 this.columnMachAngleSide = base.Columns["MachAngleSide"];
                 this.columnCnt = base.Columns["Cnt"];

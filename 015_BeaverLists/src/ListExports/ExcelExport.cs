@@ -22,6 +22,8 @@ namespace BeaverLists.ListExports
     /// </summary>
     public partial class ExcelExport : ListExport
     {
+        public override bool Initialize() { return false; } //TMPX
+        public override bool Finalize() { return true; } //TMPX
         /// <summary>
         /// Creates a new excel sheet and writes all data from the grids in it
         /// </summary>

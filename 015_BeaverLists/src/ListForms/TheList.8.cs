@@ -380,7 +380,7 @@ namespace BeaverLists.ListForms
                                     // A fitting with an attribute or a set value adds its Value.
                                     // Otherwise it counts as a CNC fitting and adds its Cnt. The
                                     // same rule sets the row's Value cell below.
-                                    if (myPart.IsAttribute || myPart.isValueNull() == false)
+                                    if (myPart.IsAttribute || myPart.IsValueNull() == false)
                                     {
                                         // The stored sum is reparsed from text because the list
                                         // holds objects of mixed type.
@@ -396,7 +396,7 @@ namespace BeaverLists.ListForms
                             }
                             if (tNewsum == false)
                             {
-                                if (myPart.IsAttribute || myPart.isValueNull() == false)
+                                if (myPart.IsAttribute || myPart.IsValueNull() == false)
                                 {
                                     tSumFittings.Add(new List<object>() { myPart.Name, myPart.Value, myPart.Unit });
                                 }
@@ -411,7 +411,7 @@ namespace BeaverLists.ListForms
                             tNewRow["Size"] = myPart.Size;
                             tNewRow["Material"] = myPart.Material;
                             tNewRow["OtherSpecifictn"] = myPart.OtherSpec;
-                            if (myPart.IsAttribute || myPart.isValueNull() == false)
+                            if (myPart.IsAttribute || myPart.IsValueNull() == false)
                             {
                                 tNewRow["Value"] = myPart.Value;
                             }

@@ -134,7 +134,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
                 // 55 px go to the left/top offset used below, where the dimension lines sit. The
                 // remaining 5 px keep the far edge inside the panel.
                 dc = dc - 60;
-                var list = WelvorioCommands.CmdApertureBase.MakePolygons(mDoor);
+                var list = HrbCommands.CmdApertureBase.MakePolygons(mDoor);
                 var height = mDoor.Height;
                 double liRatio;
                 // Scale by the larger door side so the whole door fits. For a 400x300 panel and a

@@ -222,16 +222,16 @@ namespace SeldeNia.WELVORIOForms.Apertures
                 // Width and height need two points, because their value is a distance. Sill and
                 // lintel need one point, because their value is a height.
                 if (mClickedBtn.Name == "btnWidth")
-                    mPlugInHRB.AddActiveHRBCommand(mCmd = new WelvorioCommands.CmdSelectPoints(mPlugInHRB, Text,
+                    mPlugInHRB.AddActiveHRBCommand(mCmd = new HrbCommands.CmdSelectPoints(mPlugInHRB, Text,
                         2), false);
                 else if (mClickedBtn.Name == "btnHeight")
-                    mPlugInHRB.AddActiveHRBCommand(mCmd = new WelvorioCommands.CmdSelectPoints(mPlugInHRB, Text,
+                    mPlugInHRB.AddActiveHRBCommand(mCmd = new HrbCommands.CmdSelectPoints(mPlugInHRB, Text,
                         2), false);
                 else if (mClickedBtn.Name == "btnParapet")
-                    mPlugInHRB.AddActiveHRBCommand(mCmd = new WelvorioCommands.CmdSelectPoints(mPlugInHRB, Text,
+                    mPlugInHRB.AddActiveHRBCommand(mCmd = new HrbCommands.CmdSelectPoints(mPlugInHRB, Text,
                         1), false);
                 else if (mClickedBtn.Name == "btnLintel")
-                    mPlugInHRB.AddActiveHRBCommand(mCmd = new WelvorioCommands.CmdSelectPoints(mPlugInHRB, Text,
+                    mPlugInHRB.AddActiveHRBCommand(mCmd = new HrbCommands.CmdSelectPoints(mPlugInHRB, Text,
                         1), false);
 
                 // The handler is attached after the command has been created. If the button name

@@ -3,7 +3,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
     partial class CreateDoorDlg
     {
         private System.ComponentModel.IContainer components = null;
-        private SeldeNia.WelvorioCommands.CmdSelectPoints mCmd = null;
+        private SeldeNia.HrbCommands.CmdSelectPoints mCmd = null;
         private System.Windows.Forms.ToolTip toolTip1;
         private bool mWillWithVisu = false;
         private DevComponents.DotNetBar.TabControl tabControl1;

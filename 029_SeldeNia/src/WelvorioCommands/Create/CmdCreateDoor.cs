@@ -11,6 +11,7 @@ using SeldeNia.WELVORIOForms;
 using DevComponents.DotNetBar;
 using DoubleEdit;
 using SeldeNia.HrbWalls;
+using SeldeNia.HrbCommands;
 
 
 namespace SeldeNia.WelvorioCommands.Create

@@ -6,11 +6,9 @@ using System.Windows.Forms;
 using System.Linq;
 
 using Xbim.Ifc;
-using Xbim.Ifc4.ExternalReferenceResource;
 using Xbim.Ifc4.Interfaces;
 using Xbim.IO;
 using Xbim.Ifc4.Kernel;
-using Xbim.Ifc4.UtilityResource;
 using Xbim.Ifc4.SharedBldgElements;
 using Xbim.Ifc4.TopologyResource;
 using Xbim.Ifc4.GeometricModelResource;
@@ -19,13 +17,9 @@ using Xbim.Ifc4.MeasureResource;
 using Xbim.Ifc4.PropertyResource;
 using Xbim.Ifc4.ProductExtension;
 using Xbim.Ifc4.ProfileResource;
-using Xbim.Ifc4.SharedBldgServiceElements;
 using Xbim.Ifc4.RepresentationResource;
-using Xbim.Ifc4.ConstructionMgmtDomain;
 using Xbim.Common;
-using Xbim.Common.Exceptions;
 
-using Xbim.Common.Metadata;
 
 #endregion
 

@@ -11,7 +11,6 @@ using Xbim.Ifc4.Interfaces;
 using Xbim.Common.Step21;
 using Xbim.Ifc;
 using Xbim.IO;
-using Xbim.Ifc4.ActorResource;
 using Xbim.Ifc4.GeometricConstraintResource;
 using Xbim.Ifc4.GeometryResource;
 using Xbim.Ifc4.GeometricModelResource;
@@ -24,7 +23,6 @@ using Xbim.Ifc4.QuantityResource;
 using Xbim.Ifc4.RepresentationResource;
 using Xbim.Ifc4.SharedBldgElements;
 using Xbim.Common;
-using Xbim.Ifc4.SharedBldgServiceElements;
 
 namespace AlnoZo.XBimIFC
 {

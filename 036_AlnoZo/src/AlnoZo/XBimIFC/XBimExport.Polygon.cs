@@ -12,7 +12,6 @@ using Xbim.Ifc4.GeometryResource;
 using Xbim.Ifc4.RepresentationResource;
 using Xbim.Ifc4.MeasureResource;
 using Xbim.Ifc4.MaterialResource;
-using Xbim.Ifc4.StructuralElementsDomain;
 using Xbim.Ifc4.Kernel;
 using Xbim.Ifc4.PresentationOrganizationResource;
 

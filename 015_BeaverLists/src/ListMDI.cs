@@ -947,7 +947,7 @@ namespace BeaverLists
 					return;
 				}
 				AddNewListDlg anl = new AddNewListDlg(newLists);
-				if (mProject.mIsCalledFromDormebex)
+				if (mProject.mIsCalledFromNemetschek)
 				{
 					anl.ShowInTaskbar = false;
 					anl.MinimizeBox = false;
@@ -1010,7 +1010,7 @@ namespace BeaverLists
 			projData.SetVisibleButtons(false, false);
 			projData.Text = mProject.StringMan.FindStringByKey("ProDat");
 			projData.Icon = new Icon(typeof(ListMDI), "Images.PrintList.ico");
-			if (this.mProject.mIsCalledFromDormebex)
+			if (this.mProject.mIsCalledFromNemetschek)
 			{
 				projData.ShowInTaskbar = false;
 				projData.MinimizeBox = false;
@@ -1981,6 +1981,25 @@ namespace BeaverLists
 		private void menuItemShowNC_Click(object sender, System.EventArgs e)
 		{
 			this.ShowNCTreeViewForm();
+		}
+
+		/// <summary>
+		/// Shows the NC tree of the project in the tree explorer dialog.
+		/// </summary>
+		private void ShowNCTreeViewForm()
+		{
+			try
+			{
+				BeaverDll.Forms.TreeXplorerDlg dlg = new BeaverDll.Forms.TreeXplorerDlg();
+				dlg.SetProject(this.mProject.TheTree);
+				this.TopMost = false;
+				dlg.ShowDialog(this);
+				this.TopMost = true;
+			}
+			catch (Exception eD)
+			{
+				ListError.AddErrorToList(eD);
+			}
 		}
 
 		private void menuItemSelectComps_Click(object sender, System.EventArgs e)

@@ -7,9 +7,6 @@ using System.Drawing;
 using ww = WW.Cad.Drawing;
 using DevComponents.DotNetBar;
 
-using BeaverTrace;
-using BeaverResources;
-using BeaverHelp;
 using BeaverDll.Common;
 
 /// <summary>
@@ -20,7 +17,6 @@ public delegate void InsertCompDialogClosed(bool isOk);
 namespace Beaver
 {
     using eBeamType = _MCppLink.D3DBeaver.eBeamTyp;
-    using beamDimParam = _MCppLink.D3DBeaver.BeamDimensionParams;
 
     #region Common
     namespace Common
@@ -320,12 +316,6 @@ namespace Beaver.Forms
             hori = 1,
             vert = 2
         }
-        /// <summary>
-        /// Erstellung von Paryial dachflaechen mit Aussenring
-        /// Zeigt die gezeichneten auf einen Blick
-        /// </summary>
-        public delegate void PartialRoofDeletedHandler(int index);
-        public delegate void DoConstructHandler(int typ);
         #endregion
     }
     namespace Generell

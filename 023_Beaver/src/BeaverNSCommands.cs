@@ -278,10 +278,6 @@ namespace Beaver
 
         namespace Borings
         {
-            /// <summary>
-            /// Each inner list holds the points of one boring line.
-            /// </summary>
-            public delegate void IsReadyToRefreshBorings(System.Collections.Generic.List<System.Collections.Generic.List<BeaverDll.Common.VecXYZ>> boringLines);
             public delegate void IsReadyToRefreshBoringLines(BeaverDll.Common.VecXYZ p1,
                 BeaverDll.Common.VecXYZ p2, BeaverDll.Common.VecXYZ p3);
         }

@@ -2754,7 +2754,7 @@ namespace Beaver
 						dormerMeasure.RafterTop, 
 						new VecXY(dormerMeasure.RafterLeft.X + 0.001, dormerMeasure.RafterLeft.Y), 
 						new VecXY(dormerMeasure.Left - 0.001, dormerMeasure.Top + 0.003),
-						(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.dAU_DECIMAL));
+						(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg));
 					if (angle != null)
 					{
 						angle.mPenIndex = mMeasureSetting.mPenItem;
@@ -2768,7 +2768,7 @@ namespace Beaver
 						dormerMeasure.RafterTop, 
 						new VecXY(dormerMeasure.RafterRight.X - 0.001, dormerMeasure.RafterRight.Y), 
 						new VecXY(dormerMeasure.Right + 0.001, dormerMeasure.Top + 0.003),
-						(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.dAU_DECIMAL));
+						(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg));
 					if (angle != null)
 					{
 						angle.mPenIndex = mMeasureSetting.mPenItem;
@@ -3089,7 +3089,7 @@ namespace Beaver
 						dormerMeasure.RafterTop,
 						new VecXY(dormerMeasure.RafterLeft.X + 0.001, dormerMeasure.RafterLeft.Y), 
 						new VecXY(dormerMeasure.Left - 0.001, dormerMeasure.Top - 0.003),
-						(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.dAU_DECIMAL));
+						(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg));
 					if (angle != null)
 					{
 						angle.mPenIndex = mMeasureSetting.mPenItem;
@@ -3114,7 +3114,7 @@ namespace Beaver
 					new VecXY(w1x, w1z), 
 					new VecXY(0.01, 0), 
 					new VecXY(dormerMeasure.Right + 0.001, dormerMeasure.Top - 0.01),
-					(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.dAU_DECIMAL));
+					(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg));
 				if (angleWinkel != null)
 				{
 					angleWinkel.mPenIndex = mMeasureSetting.mPenItem;

@@ -67,7 +67,7 @@ namespace Beaver
                 if (mDisplayMode == eDisplayModes.Shading)
                     mGraphics[0].mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, eDisplayModes.Shading, null, mVisualAngles);
                 else
-                    mGraphics[0].mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, eDisplayModes.Wireframe, null, mVisualAngles);
+                    mGraphics[0].mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, eDisplayModes.wireframe, null, mVisualAngles);
                 // Automatic layout only when no project position has been set, so a placed drawing
                 // keeps its position.
                 if (mProjectGraphicPosition == null)

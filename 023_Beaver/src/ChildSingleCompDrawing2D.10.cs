@@ -2,7 +2,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Collections.Generic;
-using BaseClass;
 using BeaverDll;
 using BeaverDll.View2D;
 using BeaverTBar;

@@ -1,6 +1,5 @@
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Trees.ARGES.CNC_PRODUCT;
 using BeaverDll.View2D;
 using MCppLink;
 using System;

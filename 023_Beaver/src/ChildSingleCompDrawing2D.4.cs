@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using DevComponents.DotNetBar;
-using CalmevexX;
 using MCppLink;
 using BeaverDll.Common;
 using BeaverDll.View2D;
-using BeaverDll.Native;
 using BeaverRes;
-using BeaverRes.Dlg;
 using BeaverExplorer;
 using VelveRix;
-using VelveRix.Data;
-using WWLib;
 
 
 namespace Beaver

@@ -5,8 +5,6 @@ using BeaverDll.View2D;
 using MCppLink;
 using DevComponents.DotNetBar;
 using BeaverDll.Common;
-using BeaverDll.ViewBase;
-using BeaverDll.Interpreter;
 using Beaver.Forms;
 using BeaverDll.Forms;
 using Beaver.Forms.Defaults;

@@ -6,7 +6,6 @@ using System.Drawing;
 using BeaverDll.Common;
 using BeaverDll.View2D;
 using BeaverDll.MeasureUtils;
-using Beaver.PublicFunctions;
 using System.Linq;
 
 namespace Beaver

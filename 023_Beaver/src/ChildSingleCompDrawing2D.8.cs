@@ -120,16 +120,16 @@ namespace Beaver
                 case DoubleEdit.eLengthUnit.Mikro:
                     decimals = 1;
                     return eMeasureUnit.Mikron;
-                case DoubleEdit.eLengthUnit.Mili:
+                case DoubleEdit.eLengthUnit.mm:
                     decimals = 2;
                     return eMeasureUnit.Milimeter;
-                case DoubleEdit.eLengthUnit.Meters:
+                case DoubleEdit.eLengthUnit.m:
                     return eMeasureUnit.Meter;
-                case DoubleEdit.eLengthUnit.Inches:
+                case DoubleEdit.eLengthUnit.inch:
                     return eMeasureUnit.Inches;
-                case DoubleEdit.eLengthUnit.Feet:
+                case DoubleEdit.eLengthUnit.foot:
                     return eMeasureUnit.Feet;
-                case DoubleEdit.eLengthUnit.Yard:
+                case DoubleEdit.eLengthUnit.yard:
                     return eMeasureUnit.Yards;
             }
             // Any unit not listed falls back to meters with 1 decimal.

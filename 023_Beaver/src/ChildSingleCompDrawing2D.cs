@@ -6,8 +6,6 @@ using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using BeaverRes;
 using MCppLink;
-using BeaverDll.Views;
-using WWio;
 
 namespace Beaver
 {

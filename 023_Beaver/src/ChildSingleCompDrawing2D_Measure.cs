@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using BeaverDll.Common;
-using BeaverDll.Manager;
 using BeaverDll.View2D;
 using BeaverDll.MeasureUtils;
 using DoubleEdit;
@@ -17,7 +16,6 @@ namespace Beaver
     {
         #region member
 
-        MachineData mMachineData;
 
         #endregion // member
 

@@ -13,9 +13,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using BeaverDll.View3D.XModel;
-using BeaverDll.View3D.XModel.XMesh;
 using MCppLink;
-using BeaverDll.View3D.XModel.XBox;
 using System.IO;
 
 namespace Beaver

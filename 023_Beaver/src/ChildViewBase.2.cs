@@ -9,6 +9,7 @@ using Beaver.Forms;
 using Beaver.Common.Roof;
 using Beaver.Undo;
 using MCppLink;
+using Beaver.Forms.Defaults;
 
 namespace Beaver
 {

@@ -10,7 +10,6 @@ using System.Drawing.Imaging;
 
 using DevComponents.DotNetBar;
 
-using Raltalia.GanttControl;
 
 using WW.Cad.Model;
 
@@ -19,23 +18,10 @@ using BeaverDll.Common;
 using BeaverDll.View2D;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
-using BeaverDll.LayersTreeView;
-using BeaverDll.DragTab;
-using BeaverDll.Base3D;
-using BeaverDll.PartProperties2;
-using BeaverDll.PartProperties2ControlProvider;
-using BeaverDll.VelveRixHelpers;
 
-using BeaverRes.Controls;
 
 using MCppLink;
-using WrappersStandardResults;
 using BeaverMultiButton;
-using BeaverDll.Timbering;
-using BeaverDll.WoodPlateData;
-using XPartProperties;
-using BeaverDll.Wall3DPositioningPoints;
-using DXFExport;
 
 
 namespace Beaver

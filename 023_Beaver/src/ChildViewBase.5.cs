@@ -11,7 +11,6 @@ using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using BeaverDll.DxfIntface;
 using BeaverRes;
-using BeaverR = BeaverRes.Local;
 using BeaverDll.Manufacturing;
 using Beaver.Intern.Views;
 

@@ -12,7 +12,6 @@ using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using BeaverDll.View3D.XModelColl;
-using Outputs2D = BeaverDll.Outputs2D;
 
 
 using BeaverDll.View3D.XShadows;

@@ -553,7 +553,7 @@ namespace Beaver
 				mGraphics.TheBoxObjs.Clear();
 				mGraphics.theRunningObjs.Clear();
 				
-				mGraphics.mbDrawWireframe = (mDisplayMode == eDisplayModes.Wireframe);
+				mGraphics.mbDrawWireframe = (mDisplayMode == eDisplayModes.wireframe);
                               
 				if(this is ChildPerspectiveDrawing)
 					RefreshSolidModel(true);
@@ -1234,7 +1234,7 @@ namespace Beaver
 		}
 		public void Click_menuItemVicadoExp(object sender, System.EventArgs e)
 		{
-			DoMBA_Export(eMBAType.Vicado);
+			DoMBA_Export(eMBAType.vicado);
 		}
 
 		public void Click_printItem(object sender, EventArgs e)

@@ -1,9 +1,6 @@
 using Beaver.Forms;
 using Beaver.Forms.Defaults;
-using Beaver.Forms.Views;
 using Beaver.Intern.Views;
-using Beaver.Resources;
-using Beaver.View2DCtrl;
 using MCppLink;
 using MCppRoof;
 using Newtonsoft.Json;
@@ -85,7 +82,7 @@ namespace Beaver
                                 // helper points at the corner, instead of from the raw vertices.
                                 d1 = new BeaverDll.View2D.Obj2DMeasureAngle(new BeaverDll.Common.VecXY(mPoint03.X, mPoint01.Y), new BeaverDll.Common.VecXY(mPoint01.X, mPoint01.Y), new BeaverDll.Common.VecXY(mPoint01.X, mPoint03.Y),
                                     new BeaverDll.Common.VecXY(mPoint02.X + (mPoint02.X - mPoint01.X), mWallMeasure.mViewBottomL.Y + (p.Item(p.Count - 1).Y * 0.01) / mGraphics[0].masure),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
                                 ;
                             }
                             else
@@ -93,7 +90,7 @@ namespace Beaver
                                 // The label Y is the bottom left view point plus the last vertex's
                                 // Y, scaled by 0.01 and divided by masure.
                                 d1 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint01, new BeaverDll.Common.VecXY(mPoint02.X, mPoint01.Y), mPoint03, new BeaverDll.Common.VecXY(mPoint01.X, mWallMeasure.mViewBottomL.Y + (p.Item(p.Count - 1).Y * 0.01) / mGraphics[0].masure),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
                                 ;
                             }
                         }
@@ -104,13 +101,13 @@ namespace Beaver
                             {
                                 d1 = new BeaverDll.View2D.Obj2DMeasureAngle(new BeaverDll.Common.VecXY(mPoint03.X, mPoint01.Y), new BeaverDll.Common.VecXY(mPoint01.X, mPoint01.Y), new BeaverDll.Common.VecXY(mPoint01.X, mPoint03.Y),
                                     new BeaverDll.Common.VecXY(mPoint02.X - (mPoint01.X - mPoint02.X), mWallMeasure.mViewBottomL.Y + (p.Item(p.Count - 1).Y * 0.01) / mGraphics[0].masure),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
                                 ;
                             }
                             else
                             {
                                 d1 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint01, new BeaverDll.Common.VecXY(mPoint02.X, mPoint01.Y), mPoint03, new BeaverDll.Common.VecXY(mPoint01.X, mWallMeasure.mViewBottomL.Y + (p.Item(p.Count - 1).Y * 0.01) / mGraphics[0].masure),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
                                 ;
                             }
                         }
@@ -132,13 +129,13 @@ namespace Beaver
                                 // computed height.
                                 d1 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint01, mPoint02, mPoint03,
                                     new BeaverDll.Common.VecXY(mPoint01.X, mWallMeasure.mViewBottomL.Y + (p.Item(0).Y * 0.01) / mGraphics[0].masure + 0.005),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad));
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg));
                             }
                             else
                             {
                                 d1 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint01, mPoint02, mPoint03,
                                     new BeaverDll.Common.VecXY(mPoint01.X, mWallMeasure.mViewBottomL.Y + (p.Item(0).Y * 0.01) / mGraphics[0].masure + 0.005),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad));
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg));
                             }
                         }
 
@@ -164,13 +161,13 @@ namespace Beaver
                                 // d1 having been created in the matching five-point branch above.
                                 d2 = new BeaverDll.View2D.Obj2DMeasureAngle(new BeaverDll.Common.VecXY(mPoint03.X, mPoint02.Y), mPoint02, new BeaverDll.Common.VecXY(mPoint02.X, mPoint03.Y),
                                     new BeaverDll.Common.VecXY(mPoint01.X + (mPoint02.X - mPoint01.X), d1.mP4.fY),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad));
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg));
                             }
                             else
                             {
                                 d2 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint02, new BeaverDll.Common.VecXY(mPoint01.X, mPoint02.Y), mPoint03,
                                     new BeaverDll.Common.VecXY(mPoint01.X + (mPoint02.X - mPoint01.X), d1.mP4.fY),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad));
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg));
                             }
                         }
 
@@ -183,13 +180,13 @@ namespace Beaver
                             if (mViewSide < 0)
                             {
                                 d2 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint03, mPoint01, mPoint11, new BeaverDll.Common.VecXY(mPoint03.X, mWallMeasure.mViewBottomL.Y + (p.Item(p.Count - 1).Y * 0.01) / mGraphics[0].masure + 0.005),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
                                 ;
                             }
                             else
                             {
                                 d2 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint03, mPoint01, mPoint11, new BeaverDll.Common.VecXY(mPoint03.X, mWallMeasure.mViewBottomL.Y + (p.Item(p.Count - 1).Y * 0.01) / mGraphics[0].masure + 0.005),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
                                 ;
                             }
                         }
@@ -219,13 +216,13 @@ namespace Beaver
                                 // mP4.fY places the second label.
                                 d2 = new BeaverDll.View2D.Obj2DMeasureAngle(new BeaverDll.Common.VecXY(mPoint03.X, mPoint01.Y), new BeaverDll.Common.VecXY(mPoint01.X, mPoint01.Y), new BeaverDll.Common.VecXY(mPoint01.X, mPoint03.Y),
                                     new BeaverDll.Common.VecXY(mPoint02.X - (mPoint02.X - mPoint01.X), d1.mP4.fY),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
                                 ;
                             }
                             else
                             {
                                 d2 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint01, new BeaverDll.Common.VecXY(mPoint02.X, mPoint01.Y), mPoint03, new BeaverDll.Common.VecXY(mPoint01.X, d1.mP4.fY),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
                                 ;
                             }
                         }

@@ -9,68 +9,19 @@ using DevComponents.Tree;
 using BeaverRes;
 using BeaverDll.View2D;
 using BeaverDll.Common;
-using BeaverRes.Res;
 using DoubleEdit;
 using System.Drawing;
 using MCppLink;
-using BeaverDll.Mcpp;
 using System.Drawing.Text;
-using BeaverDll.Utils;
-using Beaver.Lists;
 using Beaver.Forms.Generell;
 using Beaver.Intern.Views;
 using BeaverDll.MeasureUtils;
 using Microsoft.Win32;
-using Beaver.Forms.NC;
-using BeaverRes.Res.Commands;
 
 namespace Beaver
 {
-    public class ChildWallView2D : ChildView2D
+    public partial class ChildWallView2D : ChildView2D
     {
-        public ViewPropertieWall mWallViewProps;
-        //零件尺寸
-        protected WallMeasure mWallMeasure;
-        public Matrix43 mMatPartialView;
-        protected intCollection mLayerIDs;
-        protected NumericUpDown upDownActLayer;
-        protected NumericUpDown upDownAddActLayer;
-        protected MeasureChainData mDatas;
-        private bool mIsDormerWall = false;
-        //视图方向
-        protected int mViewSide;
-
-        /// <summary>
-        /// The spinner is 1-based, and a value of 0 is read as layer 1.
-        /// </summary>
-        public override int currentWallLayer
-        {
-            get
-            {
-                int currentWallLayer = 1;
-                if (this.upDownActLayer.Value != 0)
-                {
-                    currentWallLayer = int.Parse(this.upDownActLayer.Value.ToString());
-                }
-                return currentWallLayer;
-            }
-        }
-
-        /// <summary>
-        /// This is 0 while no wall measure exists.
-        /// </summary>
-        public int activeWallID
-        {
-            get
-            {
-                if (this.mWallMeasure == null)
-                    return 0;
-                else
-                    return this.mWallMeasure.activeWallID;
-            }
-        }
-
-        public List<Obj2DMeasurementChain> mVerticalMeasureChain;
         /// <summary>
         /// 创建竖向尺寸链
         /// </summary>

@@ -9,8 +9,6 @@ using BeaverDll.Common;
 using Beaver.Common;
 
 using Beaver.WallSectionDrawing2D;
-using Beaver.AttributeNames;
-using ExportWallSection;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using BeaverMultiButton;
@@ -1065,13 +1063,6 @@ namespace Beaver
                 {
                     upDownAddActLayer.Value = value;
                 }
-            }
-        }
-        public int activeWallID
-        {
-            get
-            {
-                return this.mWallID;
             }
         }
         /// <summary>

@@ -334,7 +334,7 @@ namespace Beaver
                             var valFL = WY * LX * 0.0001;         // m²
                             var valVol = WY * LX * HZ * 0.000001; // m³
                             res = valFL.ToString("0.000") + "m2" + " / " + valVol.ToString("0.000") + "m3";
-                            BeaverDll.View2D.eTextPlacePoint position = eTextPlacePoint.BOTTOMCENTER;
+                            BeaverDll.View2D.eTextPlacePoint position = eTextPlacePoint.bottom_center;
 
                             XYZW editPoint1edit = new XYZW();
                             XYZW editPoint2edit = new XYZW();
@@ -502,7 +502,7 @@ namespace Beaver
                 double X = 0;
                 double Y = 0;
 
-                BeaverDll.View2D.eTextPlacePoint lastPos = BeaverDll.View2D.eTextPlacePoint.TOPCENTER;
+                BeaverDll.View2D.eTextPlacePoint lastPos = BeaverDll.View2D.eTextPlacePoint.top_center;
 
                 for (int i = 0; i < mInfoCol.Count; i++)
                 {                    
@@ -531,7 +531,7 @@ namespace Beaver
                         string textLength = mLen;
                         string textProfile = str1 + mHei + "/" + mWid;
 
-                        BeaverDll.View2D.eTextPlacePoint placepoint3 = eTextPlacePoint.BOTTOMCENTER;
+                        BeaverDll.View2D.eTextPlacePoint placepoint3 = eTextPlacePoint.bottom_center;
 
                         var mMovement = beaverMDI.NcTree.NODE_MovementGet(1);
                         if (mMovement != null)

@@ -10,8 +10,6 @@ using BeaverDll.MeasureUtils;
 using BeaverDll.View2D;
 
 using System.Drawing;
-using BeaverDlgs.Intern.Wall;
-using BeaverRes.forms;
 using System.Windows.Forms.VisualStyles;
 using Beaver.Intern.Views;
 using Beaver.Forms.Generell;

@@ -5,18 +5,13 @@ using System.Linq;
 using System.Windows.Forms;
 using BeaverDll.Common;
 using BeaverDll.MeasureUtils;
-using BeaverDll.Utils;
 using BeaverDll.View2D;
 using Beaver.Intern.Views;
-using BeaverDll.NtreeExt;
 using MCppLink;
 using WW.Cad.Model.Entities;
 using WW.Math;
-using Beaver.Controls;
-using Beaver.Controls.Wall;
 using Beaver.Forms.Generell;
 using System.Xml.Serialization;
-using BeaverDll.Utils.units;
 
 namespace Beaver
 {

@@ -15,7 +15,7 @@ using MCppLink;
 
 namespace Beaver
 {
-	public class ChildWallView2D : ChildView2D
+	public partial class ChildWallView2D : ChildView2D
 	{
 		public Beaver.Intern.Views.ViewPropertieWall	mWallViewProps;
 

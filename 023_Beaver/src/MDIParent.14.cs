@@ -6,10 +6,6 @@ using DevComponents.DotNetBar.SuperGrid;
 
 using BeaverDll.Common;
 using Beaver.Buttons;
-using Beaver.Buttons.Walls;
-using BeaverHelp;
-using Beaver.MessageBoxes;
-using ArbNetDll;
 
 namespace Beaver
 {

@@ -30,7 +30,6 @@ using DevComponents.DotNetBar;
 using BeaverRes;
 using MCppLink;
 using RC.Lib;
-using Root = BeaverDll.Common.Root<Beaver.Common.UnmanagedResources>;
 using ZalriRio;
 using I20;
 
@@ -262,7 +261,7 @@ namespace Beaver
             if (buttonSender.Text == this.btnNewAreaView.Text)
             {
                 machNr = 82009;
-                viewType = eViewTypes.xy;       // xy-Ansichten
+                viewType = eViewTypes.XY;       // xy-Ansichten
             }
             else
             {
@@ -274,7 +273,7 @@ namespace Beaver
                 else
                 {
                     machNr = 82012;        // Treppenbau Flächenordner
-                    viewType = eViewTypes.xy;
+                    viewType = eViewTypes.XY;
                 }
             }
 
@@ -338,7 +337,7 @@ namespace Beaver
 
             // Machine number 82009 gets an area view and 82012 a stair-part view, both xy. The
             // user-defined view (82010) takes the xyz branch.
-            if (viewType == eViewTypes.xy)      // xy-Ansicht
+            if (viewType == eViewTypes.XY)      // xy-Ansicht
             {
                 if (machNr == 82009)
                     mCommands.Add(new CmdAreaView(this));
@@ -383,7 +382,7 @@ namespace Beaver
 
             if (viewExists)
             {
-                ViewSelectionDlg dlg = new ViewSelectionDlg(eViewTypes.none, 82008, this);	// [Übersetzung ok] [ViewTypes]
+                ViewSelectionDlg dlg = new ViewSelectionDlg(eViewTypes.None, 82008, this);	// [Übersetzung ok] [ViewTypes]
                 dlg.ShowDialog(this);
                 if (dlg.DialogResult == DialogResult.Cancel) return;
                 //also select added AreaView(user wants to Maximize)
@@ -630,7 +629,7 @@ namespace Beaver
         {
             ChildViewBase aktChildView = (ChildViewBase)this.ActiveChild;
             if (aktChildView == null) return;
-            aktChildView.displayMode = eDisplayModes.TextureEdges;
+            aktChildView.displayMode = eDisplayModes.texture_and_edges;
 
             this.btnDlmTE.Checked = true;
             this.btnDlmT.Checked = false;
@@ -647,7 +646,7 @@ namespace Beaver
         {
             ChildViewBase aktChildView = (ChildViewBase)this.ActiveChild;
             if (aktChildView == null) return;
-            aktChildView.displayMode = eDisplayModes.Texture;
+            aktChildView.displayMode = eDisplayModes.texture;
 
             this.btnDlmTE.Checked = false;
             this.btnDlmT.Checked = true;
@@ -663,7 +662,7 @@ namespace Beaver
         {
             ChildViewBase aktChildView = (ChildViewBase)this.ActiveChild;
             if (aktChildView == null) return;
-            aktChildView.displayMode = eDisplayModes.WireFrame;
+            aktChildView.displayMode = eDisplayModes.wireframe;
 
             this.btnDlmTE.Checked = false;
             this.btnDlmT.Checked = false;
@@ -679,7 +678,7 @@ namespace Beaver
         {
             ChildViewBase aktChildView = (ChildViewBase)this.ActiveChild;
             if (aktChildView == null) return;
-            aktChildView.displayMode = eDisplayModes.WireFrameAndTexture;
+            aktChildView.displayMode = eDisplayModes.wireframe_and_texture;
 
             this.btnDlmTE.Checked = false;
             this.btnDlmT.Checked = false;
@@ -695,7 +694,7 @@ namespace Beaver
         {
             ChildViewBase aktChildView = (ChildViewBase)this.ActiveChild;
             if (aktChildView == null) return;
-            aktChildView.displayMode = eDisplayModes.Transparent;
+            aktChildView.displayMode = eDisplayModes.texture_and_edges_transparent;
 
             this.btnDlmTE.Checked = false;
             this.btnDlmT.Checked = false;
@@ -712,7 +711,7 @@ namespace Beaver
             ChildViewBase aktChildView = (ChildViewBase)this.ActiveChild;
             if (aktChildView == null)
                 return;
-            aktChildView.displayMode = eDisplayModes.MaterialColor;
+            aktChildView.displayMode = eDisplayModes.materialColor;
 
             this.btnDlmTE.Checked = false;
             this.btnDlmT.Checked = false;
@@ -1031,7 +1030,7 @@ namespace Beaver
 
                     // A non-xy part gets the projected area view with its own text layer. Only xy
                     // views use the plain area measure.
-                    if (childView.graphics2D[childView.PartialItem].mViewAngles.viewTyp != eViewTypes.xy)
+                    if (childView.graphics2D[childView.PartialItem].mViewAngles.viewTyp != eViewTypes.XY)
                     {
                         if (menuItemMeasureArea3D.Checked)
                             childView.RefreshArea3DMeasureView(83010, 81044, "Txt-Area", this); // ilbArea3DMeasureView, 
@@ -1040,7 +1039,7 @@ namespace Beaver
                         return;
                     }
                 }
-                else if (childView.mVisualAngles.viewTyp != eViewTypes.xy)
+                else if (childView.mVisualAngles.viewTyp != eViewTypes.XY)
                 {
                     if (menuItemMeasureArea3D.Checked)
                         childView.RefreshArea3DMeasureView(83010, 81044, "Txt-Area", this); // ilbArea3DMeasureView, 

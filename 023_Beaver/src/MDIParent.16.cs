@@ -8,7 +8,6 @@ using System.Drawing.Printing;
 using WW.Cad.Drawing.GI;
 
 using DevComponents.DotNetBar;
-using Beaver.Classes;
 using BeaverDll.Common;
 using MCppLink;
 using BeaverDll.Sounds;
@@ -506,7 +505,7 @@ namespace Beaver
 			}
 			if (i > 0)
 			{
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.NONE, 82002, this);
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.None, 82002, this);
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -777,7 +776,7 @@ namespace Beaver
 			}
 			if (i > 0)
 			{
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.NONE, 82007, this);
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.None, 82007, this);
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -943,7 +942,7 @@ namespace Beaver
 				// The last argument is true only when the active child is neither a section
 				// drawing nor a single component drawing. The same condition decides below whether
 				// a new section drawing is created.
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.NONE, 82006, this, !(ActiveChild is Beaver.SectionDrawing2D.ChildRoofSectionDrawing2D) && !(ActiveChild is ChildSingleCompDrawing2D));
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.None, 82006, this, !(ActiveChild is Beaver.SectionDrawing2D.ChildRoofSectionDrawing2D) && !(ActiveChild is ChildSingleCompDrawing2D));
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -990,7 +989,7 @@ namespace Beaver
 			{
 				// The same condition as in btnSectionDrawing_Click is passed, so the dialog and
 				// the fallback below agree.
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.NONE, 82003, this, !(ActiveChild is Beaver.SectionDrawing2D.ChildRoofSectionDrawing2D) && !(ActiveChild is ChildSingleCompDrawing2D));
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.None, 82003, this, !(ActiveChild is Beaver.SectionDrawing2D.ChildRoofSectionDrawing2D) && !(ActiveChild is ChildSingleCompDrawing2D));
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)

@@ -35,8 +35,6 @@ namespace Beaver
   using Beaver.Forms;
   using BeaverDll.References;
   using MaterialDlg;
-  using IniParser;
-  using IniParser.Model;
   using BeaverTypes.Variables.Sonstiges.Abschnitt;
   using BeaverTypes.Variables.Sonstiges.Profil;
   using static BeaverDll.Visio.ViewPopUp;

@@ -6,8 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Security.Authentication;
 using System.Windows.Forms;
 using BeaverDll.Common;
-using BeaverDll.Component;
-using BeaverExplorer.PropertyGrid.SimplePropertyServices;
 using BeaverRes;
 using DevComponents.DotNetBar;
 using MCppLink;

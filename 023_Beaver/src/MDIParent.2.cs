@@ -917,19 +917,19 @@ namespace Beaver
             {
                 switch (unit)
                 {
-                    case DoubleEdit.eLengthUnit.E_m:
+                    case DoubleEdit.eLengthUnit.m:
                         return 1;
-                    case DoubleEdit.eLengthUnit.E_dm:
+                    case DoubleEdit.eLengthUnit.dm:
                         return 10;
-                    case DoubleEdit.eLengthUnit.E_cm:
+                    case DoubleEdit.eLengthUnit.cm:
                         return 0.1;
-                    case DoubleEdit.eLengthUnit.E_mm:
+                    case DoubleEdit.eLengthUnit.mm:
                         return 0.01;
-                    case DoubleEdit.eLengthUnit.E_inch:
+                    case DoubleEdit.eLengthUnit.inch:
                         return 0.39370078740157477;
-                    case DoubleEdit.eLengthUnit.E_ft:
+                    case DoubleEdit.eLengthUnit.foot:
                         return 0.03280839895013123;
-                    case DoubleEdit.eLengthUnit.E_yrd:
+                    case DoubleEdit.eLengthUnit.yard:
                         return 0.010936132983377079;
                     // Unknown units fall back to a factor of 1, the metre case.
                     default:

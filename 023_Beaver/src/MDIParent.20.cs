@@ -575,7 +575,6 @@ namespace Beaver
             ((ChildViewBase)(ActiveChild)).ChildViewBase_Activated(true);
       }
 
-      private string mNewVersNumTXT = "";
 
       private void btnCheckForUpdates_Click(object sender, EventArgs e)
         {

@@ -4,12 +4,6 @@ using System.Management;
 using System.Text;
 using System.Windows.Forms;
 
-using BeaverDefines;
-using BeaverFileConverter;
-using BeaverFileFormats;
-using BeaverIniFiles;
-using BeaverMessage;
-using BeaverProjectObj;
 
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
@@ -20,11 +14,6 @@ namespace Beaver
   {
   #region Initialisierung
 
-
-    /// <summary>
-    /// Eine benötigter Designervariable.
-    /// </summary>
-    private System.ComponentModel.Container components;
 
     /// <summary>
     /// Creates every control before configuring any, and suspends layout first; the remaining setup

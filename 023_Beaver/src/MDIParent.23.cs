@@ -8,8 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Net.Http;
 using System.Resources;
 using System.Windows.Forms;
-using BeaverBase;
-using BeaverBase.Udt;
 using DevComponents.DotNetBar;
 using Rectangle = System.Drawing.Rectangle;
 using TextBox = System.Windows.Forms.TextBox;

@@ -2,13 +2,11 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using System.Management;
 
-using calmevex.ECS;
 
 using Microsoft.Win32;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
-using BeaverDll.View.SCB;
 
 using Beaver.Common;
 using Beaver.Intern;
@@ -16,12 +14,6 @@ using Beaver.Intern;
 using WW.Cad.Model.Entities;
 using MCppLink;
 
-using Beaver.CamUtility;
-using BeaverDll.Intern;
-using Beaver.Dialogs.Common;
-using CalmevexCtrlLibrary;
-using Beaver.Intern.Common;
-using BeaverDll.Localization;
 
 
 namespace Beaver

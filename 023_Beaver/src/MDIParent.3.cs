@@ -1,18 +1,10 @@
 using BeaverDll.Common;
-using BeaverDll.CommonInterface;
-using BeaverDll.Material3D;
-using BeaverDll.SDT_CustomAutoArea;
-using BeaverDll.SDT_CustomAutomaticText;
-using BeaverDll.WallPlanner;
 using BeaverExplorer;
-using BeaverMultibutton;
 using BeaverMultiButton;
 using BeaverRes;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using MCppLink;
-using MCppRoof.LDT_TimberPlate;
-using MCppSolid;
 using Newtonsoft.Json;
 using SharpDX.Mathematics.Interop;
 using System;
@@ -22,17 +14,12 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using System.Windows.Forms;
-using TcpXmlSocket;
-using VectorMath;
-using View3DCtrl;
 using WW;
 using WW.Cad.Drawing;
 using WW.Cad.Drawing.GDI;
 using WW.Cad.Drawing.Serialization;
 using WW.Drawing;
 using WW.Math;
-using static BeaverDll.Common.ReturnValues;
-using static BeaverDll.CommonInterface.GetValue;
 
 namespace Beaver
 {

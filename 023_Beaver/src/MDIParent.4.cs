@@ -146,7 +146,6 @@ using BeaverExporeplorerDll;
 using BeaverView3DCrtl.View3D.Commands;
 using BeaverView3DCrtl.View3D.Commands.Snap;
 using Project3D.Generica;
-using MemberSection = BeaverDll.Math.MemberSection;
 using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
 

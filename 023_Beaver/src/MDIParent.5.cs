@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using System.Threading;
 using System.IO;
 using System.Management;
-using System.Windows.Forms.Integration;
 
 using DevComponents.DotNetBar;
-using SleekLayoutManager;
 using WW.Actions;
 using WW.Cad.Base.Api;
 using WW.Cad.Controls.Api;
@@ -24,35 +22,17 @@ using WW.Math;
 using WW.Math.Geometry;
 using WW.Serializing;
 using WW.Tools;
-using DXFExport;
-using SharpDX.DXGI;
-using WeatherData.MDIParent;
 using System.Windows.Forms.VisualStyles;
-using BeaverAutoBackup;
 using DevComponents.WpfDock;
-using WeatherWindow;
-using Misc_Functions;
-using BeaverFiles.Structure;
 using Newtonsoft.Json.Bson;
-using WebTranslator;
 using Newtonsoft.Json;
 using static System.Net.Mime.MediaTypeNames;
-using BeaverFiles.Properties;
-using ErrorLib;
 using WW.Cad.Model.Entities;
 using WW.Cad.Geometry;
-using System.Windows.Controls;
-using BeaverInboxLib;
 using WW.Drawing;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
-using Beaver.Utils;
 using System.Net.Http;
-using WindowsInput;
-using BeaverImage;
-using BeaverViewControl;
-using SQLite;
-using BeaverFiles;
 
 namespace Beaver
     {

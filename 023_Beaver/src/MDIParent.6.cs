@@ -648,13 +648,13 @@ namespace Beaver
 				int width = 65;
 				switch(mProject.defaultValues.mButtonSize) 
 				{
-					case eButtonSize.small: 
+					case eButtonSize.Small: 
 						width = (int)(mProject.defaultValues.ButtonSize.Width * 3.8);
 						break;
 					case eButtonSize.middle: 
 						width = (int)(mProject.defaultValues.ButtonSize.Width * 3.5);
 						break;
-					case eButtonSize.big: 
+					case eButtonSize.Big: 
 						width = (int)(mProject.defaultValues.ButtonSize.Width * 3.2);
 						break;
 					case eButtonSize.user: 
@@ -769,7 +769,7 @@ namespace Beaver
 						loadFavBarLayouts();
 					}
 					howToolbar.SaveLayoutChanges = true;
-					if (mProject.defaultValues.mButtonSize == eButtonSize.big) 
+					if (mProject.defaultValues.mButtonSize == eButtonSize.Big) 
 					{
 						howToolbar.Size = new System.Drawing.Size(300, 50);
 					}

@@ -56,7 +56,6 @@ using Beaver.Forms.API;
 using System.IO.Compression;
 using DXFExport;
 using Beaver.Common.Presets;
-using Settings = BeaverMultiButton.Settings;
 using BeaverLists;
 using ZalriRio;
 using Beaver.Common.Collision;
@@ -66,53 +65,7 @@ namespace Beaver
 {
     public partial class MDIParent : DevComponents.DotNetBar.Office2007Form
     {
-        /// <summary>
-        /// String lookups for menu and message texts in the current language.
-        /// </summary>
-        public BeaverRes.StringManager StrMan;
-        public bool mSaveAllWindows = false;
-        ViewManager mViewManager;
-        internal ProjectData mProject;
-        public Beaver.Common.MDIData comData;
-        public Beaver.Buttons.HowBase currentHowBtns;
-        public List<Bar> favBars = new List<Bar>();
-        internal WhatbarBase currentWhatbar;
-        public DockSite dockSite10;
-        private Bar toolBarFile;
-        private ContextMenuStrip toolbarContext;
-        private ButtonItem gBarBtnRoof;
-        private Bar toolBarView;
-        private Bar toolBarSets;
-        private Bar toolBarDly;
-        internal Bar whatToolbar;
-        internal Bar genToolbar;
-        internal Bar howToolbar;
-        private ButtonItem favToolbars;
-        private ButtonItem mItemRenameFavToolbar;
-        private ButtonItem mItemRemoveFavToolbar;
-        private ButtonItem menuItemRoof;
-        public ButtonItem menuCurrentStoreyDelete;
-        public ButtonItem menueKillBuildingSections;
-        internal ButtonItem menuItemImport;
-        internal ButtonItem menuItemExport;
-        internal BeaverExplorer.BeaverProjectExplorer beaverProjectExplorer1;
-        private ButtonItem menuItemDelElem;
-        public Bar menuBar;
-        internal CmdMdiBaseCollection mCommands;
-        internal bool mIsChildviewEscapeKeyAllowed = false;
         #region public AccesProperies
-        public String progName
-        {
-            get { return beaver.ProgName; }
-        }
-        internal ProjectData project
-        {
-            get { return mProject; }
-        }
-        public ViewManager view
-        {
-            get { return mViewManager; }
-        }
         internal NCTreeStructW NcTree
         {
             get
@@ -122,11 +75,6 @@ namespace Beaver
                 else
                     return null;
             }
-        }
-
-        public PluginManager PlugInMan
-        {
-            get { return mProject.PlugInMan; }
         }
         #endregion
         #region Callbacks
@@ -398,15 +346,6 @@ namespace Beaver
             CommandsClear(false);
         }
 
-        /// <summary>
-        /// These static fields are shared by every instance. They remember the storey and building
-        /// section state from the last refresh. A StId below 0 marks that nothing has been stored
-        /// yet.
-        /// </summary>
-        internal static int StId = -1;
-        private static int BuId = -1;
-        static bool alSt = false;
-        static bool alBu = false;
         /// <summary>
         /// Rebuilds the solid model only when the storey, building section or one of the "all
         /// visible" flags changed since the last call. It also needs isToRefreshAll to be set. When

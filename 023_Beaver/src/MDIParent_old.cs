@@ -12,10 +12,8 @@ using PdfExport;
 using XmlWriter;
 using LibraryResources;
 using BeaverTBar;
-using ICSharpCode.SharpZipLib.Zip;
 using DevComponents.DotNetBar;
 using BeaverSound;
-using ICSharpCode.SharpZipLib.Checksums;
 using BeaverMessageBox;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -204,11 +202,6 @@ namespace Beaver
         public ViewManager view
         {
             get { return mViewManager; }
-        }
-
-        internal MCppLink.NCTreeStructW NcTree
-        {
-            get { return mProject.NcTree; }
         }
 
         public bool setCheckedBtnSchriftfeld

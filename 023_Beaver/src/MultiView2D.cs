@@ -14,20 +14,7 @@ using BeaverDll.View3D;
 using BeaverDll.MeasureUtils;
 using Beaver.Common;
 using Beaver.Intern.Views;
-using Beaver.Forms.Defaults.Printing;
-using Beaver.Forms.Printing;
-using Beaver.Forms.Basic;
 using Beaver.Forms.Roof;
-using Beaver.Forms.Dlg;
-using Beaver.Forms.Dimensioning;
-using Beaver.Forms.TitleBlock;
-using Beaver.Forms.View2D;
-using Beaver.Forms.View2D.CommonObjShape;
-using Beaver.Forms.View2D.EditObj2D;
-using Beaver.Forms.View2D.MeasureObj2D;
-using Beaver.Forms.View2D.LayerDefinition;
-using Beaver.Forms.View2D.H_S_Beam;
-using Beaver.Forms.View2D.RoofEave;
 
 namespace Beaver
 {

@@ -9,7 +9,6 @@ using Microsoft.Win32;
 using System.Diagnostics.Eventing.Reader;
 using System.Runtime.Serialization.Json;
 using MCppLink;
-using BeaverDll.Common.Roof;
 using Beaver.Common;
 using Beaver.Common.Roof;
 

@@ -124,7 +124,7 @@ namespace Beaver
                     MDI.D3DModelCache.runningCollection.Add(new CrossObj(InterPoint));
                     return true;
                 }
-                else if (typ == eBoxTypes.BOX_GROUP)
+                else if (typ == eBoxTypes.box_group)
                 {
                     // The extremes are seeded with ±1e16, so the first GetBox call overwrites
                     // them. If no face reports a box, cnt stays 0 and the method returns before

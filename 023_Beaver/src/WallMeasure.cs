@@ -14,7 +14,6 @@ using WW.Cad.IO;
 using WW.Cad.Hatch;
 using MCppLink;
 using BeaverDll.Common;
-using DoubleHelper;
 using BeaverDll.View2D;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;

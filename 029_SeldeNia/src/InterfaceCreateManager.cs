@@ -18,6 +18,7 @@ using SeldeNia.HrbCommands.Create;
 using SeldeNia.HrbCommands.Edit;
 using System.Collections.Specialized;
 using MaterialDlg;
+using SeldeNia.DraviVio;
 
 namespace SeldeNia
 {
@@ -320,7 +321,7 @@ namespace SeldeNia
                     int ownIndex = i - lastIdx;
                     foreach (var layer in col[ownIndex].myLayers)
                     {
-                        if (layer.LayerTyp == eILayerTypes.Blockbohlen)
+                        if (layer.LayerTyp == eILayerTypes.logCabin)
                         {
                             // Odd walls start their log layers with a half log width, matching the
                             // alternating corner positions set above.
@@ -404,7 +405,7 @@ namespace SeldeNia
                 int bufID = puffer.BOUGH_InsertNode(0, true, tree, wallId);
 
                 // Umsetzung auf den Raltalia-Server im Sinne des Rückgängig-Machens.
-                undoRedo.AddUndoObj(tree, puffer, eInterfaceUndoTyp.ittTreeAddCompare, wallId, wallId, this.mPlug.GetStringFromResMan("createWall"));
+                undoRedo.AddUndoObj(tree, puffer, eInterfaceUndoTyp.Place, wallId, wallId, this.mPlug.GetStringFromResMan("createWall"));
 
                 // Das 3D-Objekt erzeugen/zeichnen
                 this.mPlug.Raltalia.CreateTesselObjForTree(wallId);
@@ -537,7 +538,7 @@ namespace SeldeNia
                 {
                     foreach (var layer in col[0].myLayers)
                     {
-                        if (layer.LayerTyp == eILayerTypes.Blockbohlen)
+                        if (layer.LayerTyp == eILayerTypes.logCabin)
                         {
                             // The wall that is not corner wall 1 starts its log layers with a half
                             // log, the same as the odd walls in the list version.
@@ -576,7 +577,7 @@ namespace SeldeNia
 
                 foreach (var layer in useWall.myLayers)
                 {
-                    if (layer.LayerTyp == eILayerTypes.Blockbohlen)
+                    if (layer.LayerTyp == eILayerTypes.logCabin)
                     {
                         // Half log start sets the first log to half the timber width; otherwise it
                         // is reset to the full width, so earlier settings on the wall never carry

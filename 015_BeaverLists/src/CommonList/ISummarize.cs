@@ -58,7 +58,11 @@ namespace BeaverLists.CommonList
 		winsDoorsOut,
 		winsDoorsIn,
 		areaList,
-		stock = 150
+		stock = 150,
+		/// <summary>
+		/// List types that callers name from other versions; no list of these types is made here.
+		/// </summary>
+		customized, stairs, valleyRafters, singleStuds, roofBoards, betRafters, HRB401, mix
 	};
 
 	public enum eCreateTypes

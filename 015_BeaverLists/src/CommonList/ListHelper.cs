@@ -205,7 +205,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                return BeaverLists.Utilities.ListError.AddErrorToList(ex);
+                return ListError.AddErrorToList(ex);
             }
             return false;
         }
@@ -234,7 +234,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                Utilities.ListError.AddErrorToList(ex);
+                ListError.AddErrorToList(ex);
                 // Any exception is logged and the fixed value 100 is returned, not the input.
                 return 100;
             }
@@ -261,7 +261,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                Utilities.ListError.AddErrorToList(ex);
+                ListError.AddErrorToList(ex);
                 // Any exception is logged and the fixed value 100 is returned.
                 return 100;
             }
@@ -283,7 +283,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                return Utilities.ListError.AddErrorToList(ex);
+                return ListError.AddErrorToList(ex);
             }
         }
 
@@ -323,7 +323,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                Utilities.ListError.AddErrorToList(ex);
+                ListError.AddErrorToList(ex);
                 return -1;
             }
         }   
@@ -339,7 +339,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                return Utilities.ListError.AddErrorToList(ex);
+                return ListError.AddErrorToList(ex);
             }
         }
 
@@ -394,7 +394,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                return Utilities.ListError.AddErrorToList(ex);
+                return ListError.AddErrorToList(ex);
             }
         }
 
@@ -467,7 +467,7 @@ namespace BeaverLists.CommonList
                     grid.Rows.Add();
                     // Summary rows are created with tag 1 for the grand total and tag 2 for
                     // material rows, and this is how they are told apart from data rows.
-                    Row row = grid.AddSumRowToGridWithIntObj(1);
+                    Row row = ListGridManager.AddSumRowToGridWithIntObj(grid, 1);
                     row.AllowEditing = true;
                     // The label is the localised total text followed by ": " with a trailing
                     // space. Lookups later compare against this exact text.
@@ -490,7 +490,7 @@ namespace BeaverLists.CommonList
                             if (threeObj != null)
                             {
                                 moveRightCnt = 1;
-                                row = grid.AddSumRowToGridWithIntObj(2);
+                                row = ListGridManager.AddSumRowToGridWithIntObj(grid, 2);
                                 // Only the first material row carries the "TotalMat" label. The
                                 // rows after it leave column 0 empty.
                                 if (totMatCnt < 1) row[0] = defs.XmlMan.StrMan.FindStringByKey("TotalMat") + ":";
@@ -670,7 +670,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                return Utilities.ListError.AddErrorToList(ex);
+                return ListError.AddErrorToList(ex);
             }
         }
 
@@ -702,7 +702,7 @@ namespace BeaverLists.CommonList
                 if (createSum)
                 {
                     grid.Rows.Add();
-                    Row row1 = grid.AddSumRowToGridWithIntObj(1);
+                    Row row1 = ListGridManager.AddSumRowToGridWithIntObj(grid, 1);
                     row1.AllowEditing = true;
                     row1[0] = defs.XmlMan.StrMan.FindStringByKey(Listhelper.ColIndexerTotal) + ": ";
                     row1[Listhelper.ColIndexerLfm] = allThreeObj.mdVal1;
@@ -739,7 +739,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                return Utilities.ListError.AddErrorToList(ex);
+                return ListError.AddErrorToList(ex);
             }
         }
 
@@ -797,7 +797,7 @@ namespace BeaverLists.CommonList
                 if (createSum)
                 {
                     grid.Rows.Add();//empty line
-                    Row row = grid.AddSumRowToGridWithIntObj(1);
+                    Row row = ListGridManager.AddSumRowToGridWithIntObj(grid, 1);
                     row.AllowEditing = true;
                     row[0] = defs.XmlMan.StrMan.FindStringByKey(Listhelper.ColIndexerTotal) + ": ";
                     row[Listhelper.ColIndexerLfm] = allThreeObj.mdVal1;
@@ -816,7 +816,7 @@ namespace BeaverLists.CommonList
                             if (threeObj != null)
                             {
                                 moveRightCnt = 1;
-                                row = grid.AddSumRowToGridWithIntObj(2);
+                                row = ListGridManager.AddSumRowToGridWithIntObj(grid, 2);
                                 if (totMatCnt < 1) row[0] = defs.XmlMan.StrMan.FindStringByKey("TotalMat") + ":";//"Total materials used: ";
                                 row[++moveRightCnt] = (string)pair.mKeyObj;
                                 moveRightCnt = 7;
@@ -1008,7 +1008,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                return Utilities.ListError.AddErrorToList(ex);
+                return ListError.AddErrorToList(ex);
             }
         }
 
@@ -1082,7 +1082,7 @@ namespace BeaverLists.CommonList
                 if (createSum)
                 {
                     grid.Rows.Add();
-                    Row row = grid.AddSumRowToGridWithIntObj(1);
+                    Row row = ListGridManager.AddSumRowToGridWithIntObj(grid, 1);
                     row.AllowEditing = true;
                     row[0] = defs.XmlMan.StrMan.FindStringByKey(Listhelper.ColIndexerTotal) + ": ";
                     // The grand total row maps the first, second and third slots and mdTag to
@@ -1107,7 +1107,7 @@ namespace BeaverLists.CommonList
                             if (threeObj != null)
                             {
                                 moveRightCnt = 1;
-                                row = grid.AddSumRowToGridWithIntObj(2);
+                                row = ListGridManager.AddSumRowToGridWithIntObj(grid, 2);
                                 if (totMatCnt < 1) row[0] = defs.XmlMan.StrMan.FindStringByKey("TotalMat") + ":";
                                 row[++moveRightCnt] = (string)pair.mKeyObj;
                                 moveRightCnt = 7;
@@ -1289,7 +1289,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                return Utilities.ListError.AddErrorToList(ex);
+                return ListError.AddErrorToList(ex);
             }
         }
 
@@ -1340,7 +1340,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                return Utilities.ListError.AddErrorToList(ex);
+                return ListError.AddErrorToList(ex);
             }
         }
         /// <summary>
@@ -1368,7 +1368,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                Utilities.ListError.AddErrorToList(ex);
+                ListError.AddErrorToList(ex);
                 return null;
             }
         }
@@ -1422,7 +1422,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                Utilities.ListError.AddErrorToList(ex);
+                ListError.AddErrorToList(ex);
             }
         }
 
@@ -1441,7 +1441,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                Utilities.ListError.AddErrorToList(ex);
+                ListError.AddErrorToList(ex);
             }
         }
 
@@ -1459,7 +1459,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                Utilities.ListError.AddErrorToList(ex);
+                ListError.AddErrorToList(ex);
             }
         }
 
@@ -1506,7 +1506,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                return Utilities.ListError.AddErrorToList(ex);
+                return ListError.AddErrorToList(ex);
             }
 
         }
@@ -1542,7 +1542,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                Utilities.ListError.AddErrorToList(ex);
+                ListError.AddErrorToList(ex);
                 // Any failure is logged and gives an area of 0.0.
                 return 0.0;
             }
@@ -1569,7 +1569,7 @@ namespace BeaverLists.CommonList
             }
             catch (Exception ex)
             {
-                Utilities.ListError.AddErrorToList(ex);
+                ListError.AddErrorToList(ex);
                 return null;
             }
         }

@@ -440,7 +440,7 @@ namespace BeaverLists.CommonList
                         case eBlockInfo.strctPlaner:
                             tmpBlock = data.ConstructPlanerInfoBlock;
                             break;
-                        case eBlockInfo.project:
+                        case eBlockInfo.proj:
                         // An unknown element name falls back to the project block and overwrites
                         // its values.
                         default:
@@ -694,7 +694,7 @@ namespace BeaverLists.CommonList
             switch (type)
             {
                 case "proj":
-                    return eBlockInfo.project;
+                    return eBlockInfo.proj;
                 case "builder":
                     return eBlockInfo.builder;
                 case "planer":
@@ -702,7 +702,7 @@ namespace BeaverLists.CommonList
                 case "strctPlaner":
                     return eBlockInfo.strctPlaner;
             }
-            return eBlockInfo.nothing;
+            return eBlockInfo.error;
         }
 
         private void SetDataBlockAttribs(XmlNode nx, DataBlock block)

@@ -466,6 +466,18 @@ namespace BeaverLists.DataSets {
         
         public partial class RoofPartsRow {
             
+            /// <summary>
+            /// True when none of the value columns holds a value other than 0.
+            /// </summary>
+            public bool ValuesNull() {
+                foreach (global::System.Data.DataColumn col in this.tableRoofParts.Columns) {
+                    if ((col.DataType == typeof(double)) && !this.IsNull(col) && ((double)(this[col]) != 0)) {
+                        return false;
+                    }
+                }
+                return true;
+            }
+            
             public bool IsSightPictureNull() {
                 return this.IsNull(this.tableRoofParts.SightPictureColumn);
             }

@@ -19,13 +19,13 @@ namespace BeaverLists.DataSets {
             
             private global::System.Data.DataColumn columnRemark;
             
-            private global::System.Data.DataColumn columnStryID;
-            
-            private global::System.Data.DataColumn columnStryName;
-            
             private global::System.Data.DataColumn columnBSecID;
             
+            private global::System.Data.DataColumn columnStryID;
+            
             private global::System.Data.DataColumn columnBSecName;
+            
+            private global::System.Data.DataColumn columnStryName;
             
             public event RoofTilesRowChangeEventHandler RoofTilesRowChanging;
             
@@ -89,27 +89,27 @@ namespace BeaverLists.DataSets {
                 }
             }
             
-            public global::System.Data.DataColumn StryIDColumn {
-                get {
-                    return this.columnStryID;
-                }
-            }
-            
-            public global::System.Data.DataColumn StryNameColumn {
-                get {
-                    return this.columnStryName;
-                }
-            }
-            
             public global::System.Data.DataColumn BSecIDColumn {
                 get {
                     return this.columnBSecID;
                 }
             }
             
+            public global::System.Data.DataColumn StryIDColumn {
+                get {
+                    return this.columnStryID;
+                }
+            }
+            
             public global::System.Data.DataColumn BSecNameColumn {
                 get {
                     return this.columnBSecName;
+                }
+            }
+            
+            public global::System.Data.DataColumn StryNameColumn {
+                get {
+                    return this.columnStryName;
                 }
             }
             
@@ -128,6 +128,24 @@ namespace BeaverLists.DataSets {
             
             public void AddRoofTilesRow(RoofTilesRow row) {
                 this.Rows.Add(row);
+            }
+            
+            public RoofTilesRow AddRoofTilesRow(string Name, string RoofTileName, int Amount, double Ridge, double Hip, string Remark, int BSecID, int StryID, string BSecName, string StryName) {
+                RoofTilesRow rowRoofTilesRow = ((RoofTilesRow)(this.NewRow()));
+                object[] columnValuesArray = new object[] {
+                        Name,
+                        RoofTileName,
+                        Amount,
+                        Ridge,
+                        Hip,
+                        Remark,
+                        BSecID,
+                        StryID,
+                        BSecName,
+                        StryName};
+                rowRoofTilesRow.ItemArray = columnValuesArray;
+                this.Rows.Add(rowRoofTilesRow);
+                return rowRoofTilesRow;
             }
             
             public virtual global::System.Collections.IEnumerator GetEnumerator() {
@@ -151,10 +169,10 @@ namespace BeaverLists.DataSets {
                 this.columnRidge = base.Columns["Ridge"];
                 this.columnHip = base.Columns["Hip"];
                 this.columnRemark = base.Columns["Remark"];
-                this.columnStryID = base.Columns["StryID"];
-                this.columnStryName = base.Columns["StryName"];
                 this.columnBSecID = base.Columns["BSecID"];
+                this.columnStryID = base.Columns["StryID"];
                 this.columnBSecName = base.Columns["BSecName"];
+                this.columnStryName = base.Columns["StryName"];
             }
             
             private void InitClass() {
@@ -162,7 +180,7 @@ namespace BeaverLists.DataSets {
                 base.Columns.Add(this.columnName);
                 this.columnRoofTileName = new global::System.Data.DataColumn("RoofTileName", typeof(string), null, global::System.Data.MappingType.Attribute);
                 base.Columns.Add(this.columnRoofTileName);
-                this.columnAmount = new global::System.Data.DataColumn("Amount", typeof(double), null, global::System.Data.MappingType.Attribute);
+                this.columnAmount = new global::System.Data.DataColumn("Amount", typeof(int), null, global::System.Data.MappingType.Attribute);
                 base.Columns.Add(this.columnAmount);
                 this.columnRidge = new global::System.Data.DataColumn("Ridge", typeof(double), null, global::System.Data.MappingType.Attribute);
                 base.Columns.Add(this.columnRidge);
@@ -170,14 +188,14 @@ namespace BeaverLists.DataSets {
                 base.Columns.Add(this.columnHip);
                 this.columnRemark = new global::System.Data.DataColumn("Remark", typeof(string), null, global::System.Data.MappingType.Attribute);
                 base.Columns.Add(this.columnRemark);
-                this.columnStryID = new global::System.Data.DataColumn("StryID", typeof(int), null, global::System.Data.MappingType.Attribute);
-                base.Columns.Add(this.columnStryID);
-                this.columnStryName = new global::System.Data.DataColumn("StryName", typeof(string), null, global::System.Data.MappingType.Attribute);
-                base.Columns.Add(this.columnStryName);
                 this.columnBSecID = new global::System.Data.DataColumn("BSecID", typeof(int), null, global::System.Data.MappingType.Attribute);
                 base.Columns.Add(this.columnBSecID);
+                this.columnStryID = new global::System.Data.DataColumn("StryID", typeof(int), null, global::System.Data.MappingType.Attribute);
+                base.Columns.Add(this.columnStryID);
                 this.columnBSecName = new global::System.Data.DataColumn("BSecName", typeof(string), null, global::System.Data.MappingType.Attribute);
                 base.Columns.Add(this.columnBSecName);
+                this.columnStryName = new global::System.Data.DataColumn("StryName", typeof(string), null, global::System.Data.MappingType.Attribute);
+                base.Columns.Add(this.columnStryName);
             }
             
             public RoofTilesRow NewRoofTilesRow() {
@@ -265,10 +283,10 @@ namespace BeaverLists.DataSets {
                 }
             }
             
-            public double Amount {
+            public int Amount {
                 get {
                     try {
-                        return ((double)(this[this.tableRoofTiles.AmountColumn]));
+                        return ((int)(this[this.tableRoofTiles.AmountColumn]));
                     }
                     catch (global::System.InvalidCastException e) {
                         throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte Amount in Tabelle RoofTiles ist DBNull.", e);
@@ -321,34 +339,6 @@ namespace BeaverLists.DataSets {
                 }
             }
             
-            public int StryID {
-                get {
-                    try {
-                        return ((int)(this[this.tableRoofTiles.StryIDColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte StryID in Tabelle RoofTiles ist DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableRoofTiles.StryIDColumn] = value;
-                }
-            }
-            
-            public string StryName {
-                get {
-                    try {
-                        return ((string)(this[this.tableRoofTiles.StryNameColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte StryName in Tabelle RoofTiles ist DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableRoofTiles.StryNameColumn] = value;
-                }
-            }
-            
             public int BSecID {
                 get {
                     try {
@@ -363,6 +353,20 @@ namespace BeaverLists.DataSets {
                 }
             }
             
+            public int StryID {
+                get {
+                    try {
+                        return ((int)(this[this.tableRoofTiles.StryIDColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte StryID in Tabelle RoofTiles ist DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableRoofTiles.StryIDColumn] = value;
+                }
+            }
+            
             public string BSecName {
                 get {
                     try {
@@ -374,6 +378,20 @@ namespace BeaverLists.DataSets {
                 }
                 set {
                     this[this.tableRoofTiles.BSecNameColumn] = value;
+                }
+            }
+            
+            public string StryName {
+                get {
+                    try {
+                        return ((string)(this[this.tableRoofTiles.StryNameColumn]));
+                    }
+                    catch (global::System.InvalidCastException e) {
+                        throw new global::System.Data.StrongTypingException("Der Wert f\u00fcr Spalte StryName in Tabelle RoofTiles ist DBNull.", e);
+                    }
+                }
+                set {
+                    this[this.tableRoofTiles.StryNameColumn] = value;
                 }
             }
             
@@ -425,22 +443,6 @@ namespace BeaverLists.DataSets {
                 this[this.tableRoofTiles.RemarkColumn] = global::System.Convert.DBNull;
             }
             
-            public bool IsStryIDNull() {
-                return this.IsNull(this.tableRoofTiles.StryIDColumn);
-            }
-            
-            public void SetStryIDNull() {
-                this[this.tableRoofTiles.StryIDColumn] = global::System.Convert.DBNull;
-            }
-            
-            public bool IsStryNameNull() {
-                return this.IsNull(this.tableRoofTiles.StryNameColumn);
-            }
-            
-            public void SetStryNameNull() {
-                this[this.tableRoofTiles.StryNameColumn] = global::System.Convert.DBNull;
-            }
-            
             public bool IsBSecIDNull() {
                 return this.IsNull(this.tableRoofTiles.BSecIDColumn);
             }
@@ -449,12 +451,28 @@ namespace BeaverLists.DataSets {
                 this[this.tableRoofTiles.BSecIDColumn] = global::System.Convert.DBNull;
             }
             
+            public bool IsStryIDNull() {
+                return this.IsNull(this.tableRoofTiles.StryIDColumn);
+            }
+            
+            public void SetStryIDNull() {
+                this[this.tableRoofTiles.StryIDColumn] = global::System.Convert.DBNull;
+            }
+            
             public bool IsBSecNameNull() {
                 return this.IsNull(this.tableRoofTiles.BSecNameColumn);
             }
             
             public void SetBSecNameNull() {
                 this[this.tableRoofTiles.BSecNameColumn] = global::System.Convert.DBNull;
+            }
+            
+            public bool IsStryNameNull() {
+                return this.IsNull(this.tableRoofTiles.StryNameColumn);
+            }
+            
+            public void SetStryNameNull() {
+                this[this.tableRoofTiles.StryNameColumn] = global::System.Convert.DBNull;
             }
         }
         

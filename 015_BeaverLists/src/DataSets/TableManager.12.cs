@@ -94,7 +94,7 @@ namespace BeaverLists.DataSets
                         // first piece of the intersection is kept.
                         if (curMachNum != (int)NCDetail.Type.APERTURE_ERK_FI)
                         {
-                            PolygonArrayW polysRet = PolygonW.BoolIntersection(parPoly, poly);
+                            PolygonArrayW polysRet = PolygonW.BoolIntersection(parPoly, poly, 1.0);
                             if (polysRet == null || polysRet.Count < 1)
                             {
                                 continue;

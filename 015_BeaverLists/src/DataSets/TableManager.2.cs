@@ -202,8 +202,8 @@ namespace BeaverLists.DataSets
                                  {
                                     // NODE_ClientGetID is read right after NODE_SetAsCurrent, so
                                     // it depends on the node made current on the line before.
-                                    int partialID = theTree.NODE_ClientGetID(1);
-                                    longArrayW roofParts = theTree.BOUGH_GetTreeIDArray(partialID, 80201, 80201);
+                                    int clientPartialID = theTree.NODE_ClientGetID(1);
+                                    longArrayW roofParts = theTree.BOUGH_GetTreeIDArray(clientPartialID, 80201, 80201);
                                     if (roofParts != null && roofParts.Count >= 1)
                                     {
                                        foreach (intObj rPart in new intCollection(roofParts))
@@ -809,7 +809,7 @@ namespace BeaverLists.DataSets
             string strName = "",
                    strText = "",
                    strBuild = "";
-            string s;
+            string s = string.Empty;
             double len = 0, wid = 0, hei = 0, wallArea = 0,
                winArea = 0, winFlash = 0,
                doorArea = 0, doorFlash = 0, openArea = 0,
@@ -852,9 +852,9 @@ namespace BeaverLists.DataSets
                   {
                      // substractArea is overwritten by each call, so only the last call's value,
                      // from the open areas, survives into AreaWall.
-                     winArea = mTreeMan.GetAreasFromApertures(BeaverLists.CommonList.eApertTyp.win, apertures, out winFlash, out substractArea);
-                     doorArea = mTreeMan.GetAreasFromApertures(BeaverLists.CommonList.eApertTyp.door, apertures, out doorFlash,
-                                                                   out substractArea);
+                     winArea = mTreeMan.GetAreasFromApertures(BeaverLists.CommonList.eApertTyp.win, apertures, ref winFlash, ref substractArea);
+                     doorArea = mTreeMan.GetAreasFromApertures(BeaverLists.CommonList.eApertTyp.door, apertures, ref doorFlash,
+                                                                   ref substractArea);
                   }
 
                   theIDs = new MCppLink.longArrayW();
@@ -863,11 +863,11 @@ namespace BeaverLists.DataSets
                   intCollection helpColl1 = new intCollection(theTree.BOUGH_GetTreeIDArray(wallID, theIDs));
                   if (helpColl1 != null)
                   {
-                     freeOpenArea = mTreeMan.GetAreasFromApertures(BeaverLists.CommonList.eApertTyp.open, helpColl1, out openArea,
-                                                                  out substractArea);
+                     freeOpenArea = mTreeMan.GetAreasFromApertures(BeaverLists.CommonList.eApertTyp.open, helpColl1, ref openArea,
+                                                                  ref substractArea);
                   }
 
-                  insSqmWall = mTreeMan.ComputeInsulationAndVolumeFromWall(wallID, out insVolWall, apertures, wallArea);
+                  insSqmWall = mTreeMan.ComputeInsulationAndVolumeFromWall(wallID, ref insVolWall, apertures, wallArea);
                   // A negative insulation area is clamped to 0, while the insulation volume is
                   // kept as returned.
                   if(insSqmWall < 0.0)
@@ -876,7 +876,7 @@ namespace BeaverLists.DataSets
                   // A negative index means the name held no number, and the wall number defaults
                   // to 1. Otherwise the name part is kept, and a non-empty WandNr attribute
                   // replaces the number.
-                  int helpNumIndex = BeaverLists.CommonList.Listhelper.SplitWallNameAndNumber(strName, out s);
+                  int helpNumIndex = BeaverLists.CommonList.Listhelper.SplitWallNameAndNumber(strName, ref s);
 
                   string str = mTreeMan.GetAttString(wallID, "WandNr");
                   if (helpNumIndex < 0)

@@ -512,8 +512,8 @@ namespace BeaverLists.DataSets
                                     origTree.NODE_SetAsCurrent(openIds[j].mVal);
                                     if (origTree.NODE_GetJointID(openIds[j].mVal) <= 0)
                                     {
-                                        double diameter = origTree.NODE_ParameterGet(openIds[j].mVal, "D");
-                                        double height = origTree.NODE_ParameterGet(openIds[j].mVal, "HZ");
+                                        double diameter = origTree.NODE_ParameterGet(openIds[j].mVal, "D").dVal;
+                                        double height = origTree.NODE_ParameterGet(openIds[j].mVal, "HZ").dVal;
                                         if (diameter == 0 || diameter >= height)
                                         {
                                             if (origTree.NODE_AttribGet("AperCount") == null)

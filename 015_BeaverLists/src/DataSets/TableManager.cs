@@ -351,9 +351,9 @@ namespace BeaverLists.DataSets
                                                     tubeRow.TreeID = tubeIds.ItemVal(i); // longID setzen
                                                     tubeRow.UserData = new TagObject(-1, -1, tubeIds.ItemVal(i));// TreeID des gefundenen Teiles
 
-                                                    double fValue = tree.NODE_ParameterGet(tubeIds.ItemVal(i), "LX"); // Länge
-                                                    double xValue = tree.NODE_ParameterGet(tubeIds.ItemVal(i), "WY"); // Durchmesser
-                                                    double yValue = tree.NODE_ParameterGet(tubeIds.ItemVal(i), "HZ"); // Wanstärke
+                                                    double fValue = tree.NODE_ParameterGet(tubeIds.ItemVal(i), "LX").dVal; // Länge
+                                                    double xValue = tree.NODE_ParameterGet(tubeIds.ItemVal(i), "WY").dVal; // Durchmesser
+                                                    double yValue = tree.NODE_ParameterGet(tubeIds.ItemVal(i), "HZ").dVal; // Wanstärke
                                                     // The pipe name is built from diameter and wall
                                                     // thickness only, so pipes of any length with the
                                                     // same cross-section share one row.

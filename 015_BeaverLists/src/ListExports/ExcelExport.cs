@@ -14,6 +14,8 @@ using System.Windows.Forms;
 using Row = C1.Win.C1FlexGrid.Row;
 using Forms = System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
+using OfficeOpenXml;
+using BeaverLists.ListForms;
 
 namespace BeaverLists.ListExports
 {
@@ -22,8 +24,404 @@ namespace BeaverLists.ListExports
     /// </summary>
     public partial class ExcelExport : ListExport
     {
-        public override bool Initialize() { return false; } //TMPX
-        public override bool Finalize() { return true; } //TMPX
+        /// <summary>
+        /// Excel column letters by zero-based column index: A to Z, then AA to ZZ.
+        /// </summary>
+        private static readonly string[] ExcelCols = CreateExcelColumnNames();
+
+        private BeaverLists.Starting.ListProjekt mProjekt;
+        // Through a running Excel (interop)
+        private Excel.Application mExcelApp;
+        private Excel.Workbook mExcelBook;
+        private Excel.Worksheet mExcelSheet;
+        // Without Excel (EPPlus)
+        private ExcelWorksheet ws;
+        /// <summary>
+        /// The grid being written, its fixed columns and the number of columns a title or sum row
+        /// spans.
+        /// </summary>
+        private C1FlexGrid mAktGrid;
+        private int mFixedCols;
+        private int mAnzColumns;
+
+        public ExcelExport(BeaverLists.Starting.ListProjekt proj)
+        {
+            mProjekt = proj;
+        }
+
+        private static string[] CreateExcelColumnNames()
+        {
+            List<string> names = new List<string>();
+            for (char c = 'A'; c <= 'Z'; c++)
+                names.Add(c.ToString());
+            for (char c1 = 'A'; c1 <= 'Z'; c1++)
+                for (char c2 = 'A'; c2 <= 'Z'; c2++)
+                    names.Add(c1.ToString() + c2.ToString());
+            return names.ToArray();
+        }
+
+        /// <summary>
+        /// Starts Excel with a new workbook. False when Excel cannot be started; the export then
+        /// writes an xlsx file without it.
+        /// </summary>
+        public override bool Initialize()
+        {
+            try
+            {
+                mExcelApp = new Excel.Application();
+                mExcelBook = mExcelApp.Workbooks.Add();
+                return true;
+            }
+            catch (Exception)
+            {
+                mExcelApp = null;
+                mExcelBook = null;
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Hands the filled workbook over to the user in Excel.
+        /// </summary>
+        public override bool Finalize()
+        {
+            try
+            {
+                if (mExcelApp != null)
+                {
+                    mExcelApp.Visible = true;
+                    mExcelApp.UserControl = true;
+                }
+                mExcelSheet = null;
+                mExcelBook = null;
+                mExcelApp = null;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                return ListError.AddErrorToList(ex);
+            }
+        }
+
+        /// <summary>
+        /// Makes sheet number sheetNum (one-based) the one written next, adding sheets as needed.
+        /// </summary>
+        public void AddSheet(int sheetNum)
+        {
+            if (mExcelBook == null)
+                return;
+            while (mExcelBook.Worksheets.Count < sheetNum)
+                mExcelBook.Worksheets.Add();
+            mExcelSheet = (Excel.Worksheet)mExcelBook.Worksheets[sheetNum];
+            mExcelSheet.Activate();
+        }
+
+        /// <summary>
+        /// Writes the grids one below the other into the current sheet: captions and values, the
+        /// fixed rows coloured as sum rows when the settings ask for it.
+        /// </summary>
+        public bool CreateNewSheet(C1FlexGrid[] gridColl)
+        {
+            try
+            {
+                if (mExcelSheet == null || gridColl == null)
+                    return false;
+                int start = mProjekt.ProjDefaults.mExcelSettings.StartIDx;
+                foreach (C1FlexGrid grid in gridColl)
+                {
+                    if (grid == null)
+                        continue;
+                    mAktGrid = grid;
+                    mFixedCols = grid.Cols.Fixed;
+                    mAnzColumns = grid.Cols.Count;
+                    if (grid.Tag is eListTypes)
+                        mExcelSheet.Name = ListDefaults.EnumToListName((eListTypes)grid.Tag, mProjekt.StringMan, true).Replace("/", "");
+                    for (int r = 0; r < grid.Rows.Count; r++, start++)
+                    {
+                        for (int c = 0; c < grid.Cols.Count; c++)
+                        {
+                            object val = grid[r, c];
+                            if (val != null)
+                                mExcelSheet.Cells[start, c + 1] = val is double || val is int ? val : val.ToString();
+                            ControlFixedAndFillCellWithColor(grid, r + 1, c + 1, start);
+                        }
+                    }
+                    start++;
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                return ListError.AddErrorToList(ex);
+            }
+        }
+
+        /// <summary>
+        /// Without Excel: writes every list window's grids into an xlsx file, one sheet a grid,
+        /// and saves it where the user chooses.
+        /// </summary>
+        public void writeXmlxWithoutExcel(Form[] children)
+        {
+            WriteXlsx(children, false);
+        }
+
+        /// <summary>
+        /// As writeXmlxWithoutExcel, for the Optimex layout: only the grids' scrollable rows, no
+        /// title rows.
+        /// </summary>
+        public void writeXmlxWithoutExcelOPTIMEX(Form[] children)
+        {
+            WriteXlsx(children, true);
+        }
+
+        private void WriteXlsx(Form[] children, bool optimex)
+        {
+            try
+            {
+                using (ExcelPackage package = new ExcelPackage())
+                {
+                    foreach (Form f in children)
+                    {
+                        BaseList child = f as BaseList;
+                        if (child == null || child.MyGrids == null)
+                            continue;
+                        foreach (C1FlexGrid grid in child.MyGrids)
+                        {
+                            if (grid == null)
+                                continue;
+                            string name = grid.Tag is eListTypes ? ListDefaults.EnumToListName((eListTypes)grid.Tag, mProjekt.StringMan, true) : child.Text;
+                            name = name.Replace("/", "");
+                            string sheetName = name;
+                            for (int n = 2; package.Workbook.Worksheets[sheetName] != null; n++)
+                                sheetName = name + " " + n;
+                            ws = package.Workbook.Worksheets.Add(sheetName.Length > 0 ? sheetName : "Sheet");
+                            WriteGridToSheet(grid, child.Text, optimex);
+                        }
+                    }
+                    if (package.Workbook.Worksheets.Count < 1)
+                        return;
+                    using (SaveFileDialog dlg = new SaveFileDialog())
+                    {
+                        dlg.Filter = "Excel (*.xlsx)|*.xlsx";
+                        if (dlg.ShowDialog() != DialogResult.OK)
+                            return;
+                        package.SaveAs(new FileInfo(dlg.FileName));
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ListError.AddErrorToList(ex);
+            }
+            finally
+            {
+                ws = null;
+            }
+        }
+
+        private void WriteGridToSheet(C1FlexGrid grid, string title, bool optimex)
+        {
+            mAktGrid = grid;
+            mFixedCols = grid.Cols.Fixed;
+            mAnzColumns = grid.Cols.Count;
+            int start = Math.Max(1, mProjekt.ProjDefaults.mExcelSettings.StartIDx);
+            if (!optimex)
+            {
+                ws.Cells[start, 1].Value = title;
+                ws.Cells[start, 1].Style.Font.Bold = true;
+                start++;
+            }
+            for (int r = optimex ? grid.Rows.Fixed : 0; r < grid.Rows.Count; r++, start++)
+            {
+                for (int c = 0; c < grid.Cols.Count; c++)
+                {
+                    object val = grid[r, c];
+                    if (val == null || val is Image)
+                        continue;
+                    ws.Cells[start, c + 1].Value = val is double || val is int || val is long ? val : val.ToString();
+                }
+                if (r < grid.Rows.Fixed)
+                    ws.Cells[start, 1, start, Math.Max(1, mAnzColumns)].Style.Font.Bold = true;
+            }
+        }
+
+        /// <summary>
+        /// A fixed (caption or sum) grid cell keeps its colour in the sheet. gridRow is one-based.
+        /// </summary>
+        private void ControlFixedAndFillCellWithColor(C1FlexGrid grid, int gridRow, int excelCol, int excelRow)
+        {
+            try
+            {
+                int r = gridRow - 1;
+                int c = excelCol - 1;
+                if (r < 0 || r >= grid.Rows.Count || c < 0 || c >= grid.Cols.Count)
+                    return;
+                if (r >= grid.Rows.Fixed && c >= grid.Cols.Fixed)
+                    return;
+                Color back = grid.GetCellRange(r, c).StyleDisplay.BackColor;
+                if (!back.IsEmpty)
+                    mExcelSheet.Cells[excelRow, excelCol].Interior.Color = back;
+            }
+            catch (Exception ex)
+            {
+                ListError.AddErrorToList(ex);
+            }
+        }
+
+        /// <summary>
+        /// Plain total over several ranges written into the running Excel. With {5,3},{12,2} and
+        /// sCol "F", it gives =SUM(F5:F8,F12:F14).
+        /// </summary>
+        private void GetSum(List<int[]> sum, string sCol, int start, int excelRow, int excelCol, string format)
+        {
+            string sum1 = "=SUM(";
+            for (int l = 0; l < sum.Count; l++)
+            {
+                int[] entry_l = sum[l];
+                sum1 = sum1 + sCol + entry_l[0].ToString() + ":" + sCol + (entry_l[0] + entry_l[1]).ToString();
+                if (l + 1 < sum.Count)
+                    sum1 += ",";
+            }
+            SetSumCell(excelRow, excelCol, sum1 + ")", format, true);
+        }
+
+        /// <summary>
+        /// A single plain SUM from startDataRange to endDataRange, both rows included. With
+        /// bFormula false the text is only written as the cell's value.
+        /// </summary>
+        private void GetSum(int excelRow, int excelCol, string sCol, string format, int startDataRange, int endDataRange, bool bFormula)
+        {
+            SetSumCell(excelRow, excelCol, "=SUM(" + sCol + startDataRange.ToString() + ":" + sCol + endDataRange.ToString() + ")", format, bFormula);
+        }
+
+        /// <summary>
+        /// Totals the rows from startDataRange to endDataRange - 1 whose sColIf cell equals this
+        /// row's own sColIf cell.
+        /// </summary>
+        private void GetSumIf(int startDataRange, int endDataRange, int excelRow, int excelCel, string sColIf, string sCol, string format)
+        {
+            SetSumCell(excelRow, excelCel, "=SUMIF(" +
+                sColIf + startDataRange.ToString() + ":" + sColIf + (endDataRange - 1).ToString() + "," +
+                sColIf + excelRow.ToString() + "," +
+                sCol + startDataRange.ToString() + ":" + sCol + (endDataRange - 1).ToString() + ")", format, true);
+        }
+
+        /// <summary>
+        /// As GetSumIf with a second criterion column (material and width).
+        /// </summary>
+        private void GetSumIfSMatWidth(int startDataRange, int endDataRange, int excelRow, int excelCel, string sColIf, string sColIf1, string sCol, string format)
+        {
+            SetSumCell(excelRow, excelCel, "=SUMIFS(" +
+                sCol + startDataRange.ToString() + ":" + sCol + (endDataRange - 1).ToString() + "," +
+                sColIf + startDataRange.ToString() + ":" + sColIf + (endDataRange - 1).ToString() + "," + sColIf + excelRow.ToString() + "," +
+                sColIf1 + startDataRange.ToString() + ":" + sColIf1 + (endDataRange - 1).ToString() + "," + sColIf1 + excelRow.ToString() + ")", format, true);
+        }
+
+        private void SetSumCell(int excelRow, int excelCol, string formula, string format, bool bFormula)
+        {
+            try
+            {
+                mExcelSheet.Cells[excelRow, excelCol] = formula;
+                if (bFormula)
+                    mExcelSheet.Cells[excelRow, excelCol].Formula = formula;
+                mExcelSheet.Cells[excelRow, excelCol].NumberFormatLocal = format;
+                if (mProjekt.ProjDefaults.mExcelSettings.UseSumColor)
+                {
+                    var sumRow = mExcelSheet.Range[mExcelSheet.Cells[excelRow, mFixedCols + 1], mExcelSheet.Cells[excelRow, mAnzColumns]];
+                    sumRow.Borders.Color = Color.FromArgb(mProjekt.ProjDefaults.mExcelSettings.SumColor);
+                    sumRow.Interior.Color = Color.FromArgb(mProjekt.ProjDefaults.mExcelSettings.SumColor);
+                }
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+        }
+
+        /// <summary>
+        /// The Excel letter of a grid column, when written with eqSubtrahend between grid and
+        /// sheet columns.
+        /// </summary>
+        private static string ColLetter(int gridColIndex, int eqSubtrahend)
+        {
+            return ExcelCols[gridColIndex + eqSubtrahend - 1];
+        }
+
+        private string ColLetter(C1FlexGrid grid, string colName)
+        {
+            Column col = grid.Cols[colName];
+            return col == null ? null : ExcelCols[col.Index];
+        }
+
+        private string CreateColumSumFormulas(Column col, int startSumCol, int endSumCol, int eqSubtrahend)
+        {
+            string l = ColLetter(col.Index, eqSubtrahend);
+            return "=SUM(" + l + startSumCol + ":" + l + endSumCol + ")";
+        }
+
+        private string CreateColumCount(Column col, int startSumCol, int endSumCol)
+        {
+            string l = ExcelCols[col.Index];
+            return "=COUNTA(" + l + startSumCol + ":" + l + endSumCol + ")";
+        }
+
+        /// <summary>
+        /// The column's total over the rows of the same material as this sum row.
+        /// </summary>
+        private string CreateCarpenterMatSumFormula(int startSumCol, int endSumCol, int start, C1FlexGrid grid, Column col)
+        {
+            string m = ColLetter(grid, "Material");
+            string l = ExcelCols[col.Index];
+            if (m == null)
+                return "=SUM(" + l + startSumCol + ":" + l + endSumCol + ")";
+            return "=SUMIF(" + m + startSumCol + ":" + m + endSumCol + "," + m + start + "," + l + startSumCol + ":" + l + endSumCol + ")";
+        }
+
+        /// <summary>
+        /// Row formulas from the sheet's own cells: pieces x length x width (x height). Lengths are
+        /// in m, widths and heights in cm, so the area and the volume are scaled to m2 and m3.
+        /// </summary>
+        private string CreateAreaFormula(C1FlexGrid grid, string row)
+        {
+            return "=" + ColLetter(grid, "Pieces") + row + "*" + ColLetter(grid, "Length") + row + "*" + ColLetter(grid, "Width") + row + "/100";
+        }
+
+        private string CreateVolumFormula(C1FlexGrid grid, string row)
+        {
+            return "=" + ColLetter(grid, "Pieces") + row + "*" + ColLetter(grid, "Length") + row + "*" + ColLetter(grid, "Width") + row + "*" + ColLetter(grid, "Hight") + row + "/10000";
+        }
+
+        private string CreatelfmFormula(C1FlexGrid grid, string row)
+        {
+            return "=" + ColLetter(grid, "Pieces") + row + "*" + ColLetter(grid, "Length") + row;
+        }
+
+        /// <summary>
+        /// Array formulas over a saw list block: the sum of the row products.
+        /// </summary>
+        private string CreateSawListVolFormula(C1FlexGrid grid, int startSumCol, int endSumCol)
+        {
+            return "=SUM(" + Block(grid, "Pieces", startSumCol, endSumCol) + "*" + Block(grid, "Length", startSumCol, endSumCol) + "*" +
+                Block(grid, "Width", startSumCol, endSumCol) + "*" + Block(grid, "Hight", startSumCol, endSumCol) + "/10000)";
+        }
+
+        private string CreateSawListAreaFormula(C1FlexGrid grid, int startSumCol, int endSumCol)
+        {
+            return "=SUM(" + Block(grid, "Pieces", startSumCol, endSumCol) + "*" + Block(grid, "Length", startSumCol, endSumCol) + "*" +
+                Block(grid, "Width", startSumCol, endSumCol) + "/100)";
+        }
+
+        private string CreateSawListLfmFormula(C1FlexGrid grid, int startSumCol, int endSumCol)
+        {
+            return "=SUM(" + Block(grid, "Pieces", startSumCol, endSumCol) + "*" + Block(grid, "Length", startSumCol, endSumCol) + ")";
+        }
+
+        private string Block(C1FlexGrid grid, string colName, int first, int last)
+        {
+            string l = ColLetter(grid, colName);
+            return l + first + ":" + l + last;
+        }
+
         /// <summary>
         /// Creates a new excel sheet and writes all data from the grids in it
         /// </summary>

@@ -658,7 +658,7 @@ namespace BeaverLists.ListForms
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager(typeof(RoofParts));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RoofParts));
             this.grpBoxLen = new System.Windows.Forms.GroupBox();
             this.mC1FlexGridLen = new C1.Win.C1FlexGrid.C1FlexGrid();
             this.panelBackLen = new System.Windows.Forms.Panel();
@@ -1056,8 +1056,8 @@ namespace BeaverLists.ListForms
 					break;
 
 				default:
-                    mCurrentRenderGrid = eRenderGrid.noGrid;
-                    back = eRenderGrid.noGrid;
+                    mCurrentRenderGrid = eRenderGrid.nothing;
+                    back = eRenderGrid.nothing;
 					break;
 			}
 							    

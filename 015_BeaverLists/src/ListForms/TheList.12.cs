@@ -209,7 +209,7 @@ namespace BeaverLists.ListForms
                                             // column 3.0 wide with LX = 150 gives rFact = 3.0 /
                                             // 1.5 = 2. The row's UserData must be a TagObject with
                                             // at least one ID. If LX is 0, rFact becomes infinite.
-                                            double col1 = mProject.TheTree.NODE_ParameterGet(tgObj1.mIDs[0], "LX");
+                                            double col1 = mProject.TheTree.NODE_ParameterGet(tgObj1.mIDs[0], "LX").dVal;
                                             double rFact = (tbl.Columns[indx].Width / (col1 * 0.01));
 
                                             for (int p = 0; p < ang.Count; p++)

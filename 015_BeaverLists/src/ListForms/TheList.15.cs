@@ -63,7 +63,7 @@ namespace BeaverLists.ListForms
                 {
                     ListGridManager.CreateGidSumSawlist87(mC1FlexGrid, mStrMan);
                 }
-                else if (mListType == eListTypes.carpentersList)
+                else if (mListType == eListTypes.carpenter)
                 {
                     Listhelper.CollectMaterialsSumsFromAndCreateRowsCarpenter(mC1FlexGrid, mProject.ProjDefaults, summarizer, mBaseDataTable, false);
                 }
@@ -313,7 +313,7 @@ namespace BeaverLists.ListForms
             // error.
             if (!ListGridManager.ChangeProfileNameForSelection(mC1FlexGrid, mProject))
             {
-                mStrMan.ShowMessageBox("Retry", "NoProfSel", IMessage.MessageTypeEnum.RETRY_CANCEL, IMessage.MessageIcon.ERROR);
+                mStrMan.ShowMessageBox("Retry", "NoProfSel", 4, 2);
             }
             this.TopMost = true;
         }

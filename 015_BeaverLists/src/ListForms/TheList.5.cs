@@ -462,7 +462,7 @@ namespace BeaverLists.ListForms
 				{
 					// All other list types rebuild their sums through CreateSumX, starting at the
 					// new row.
-					ListGridManager.CreateSumX(mC1FlexGrid, index, mListType, mProject.ProjDefaults, onLoad: false, mStrMan);
+					ListGridManager.CreateSumX(mC1FlexGrid, index, mListType, mProject.ProjDefaults, false, mStrMan);
 				}
 			}
 			catch (Exception ex)

@@ -395,8 +395,8 @@ namespace BeaverLists.Starting
                 {
                     foreach (intObj iObj in pickedIDs)
                     {
-                        double apDiam = tree.NODE_ParameterGet(iObj.mVal, "D");
-                        double apHZ = tree.NODE_ParameterGet(iObj.mVal, "HZ");
+                        double apDiam = tree.NODE_ParameterGet(iObj.mVal, "D").dVal;
+                        double apHZ = tree.NODE_ParameterGet(iObj.mVal, "HZ").dVal;
                         // Only openings whose diameter D is 0 or at least HZ are measured.
                         // Openings with a D smaller than HZ add nothing.
                         if (apDiam == 0 || !(apDiam < apHZ))
@@ -647,8 +647,8 @@ namespace BeaverLists.Starting
 
                         foreach (intObj iObj in pickedIDs)
                         {
-                            double apDiam = tree.NODE_ParameterGet(iObj.mVal, "D");
-                            double apHZ = tree.NODE_ParameterGet(iObj.mVal, "HZ");
+                            double apDiam = tree.NODE_ParameterGet(iObj.mVal, "D").dVal;
+                            double apHZ = tree.NODE_ParameterGet(iObj.mVal, "HZ").dVal;
                             if (apDiam == 0 || !(apDiam < apHZ))
                             {
                                 // Pooling bei Rundbogen ermitteln
@@ -1060,7 +1060,7 @@ namespace BeaverLists.Starting
                     if (!this.mParentProj.ProjectInfo.mbVisibleFromView ||
                         this.mParentProj.mHIsActiv(wallIds.ItemVal(idx)))
                     {
-                        FormularCut fcut = new FormularCut(tree, wallIds.ItemVal(idx), ePageTypes.blank);
+                        FormularCut fcut = new FormularCut(tree, wallIds.ItemVal(idx), ePageTypes.axis);
                         result.Add(fcut.GetAxis());
                     }
                 }
@@ -1881,7 +1881,7 @@ namespace BeaverLists.Starting
         {
             try
             {
-                FormularCut cutFormat = new FormularCut(this.mOriginalTree, wallId, ePageTypes.blank);
+                FormularCut cutFormat = new FormularCut(this.mOriginalTree, wallId, ePageTypes.axis);
                 // FormularCut hat von den Axen Werte halbiert abgelegt
                 double dirHalf = cutFormat.sizeY;
                 double heightHalf = cutFormat.sizeZ;
@@ -2579,7 +2579,7 @@ namespace BeaverLists.Starting
                 {
                     return 0;
                 }
-                FormularCut cutFormat = new FormularCut(this.mOriginalTree, nodeID, ePageTypes.blank);
+                FormularCut cutFormat = new FormularCut(this.mOriginalTree, nodeID, ePageTypes.axis);
                 EqRay cutRay = cutFormat.GetAxis();
                 VecXYZ dir = new VecXYZ(cutRay.Dir);
 

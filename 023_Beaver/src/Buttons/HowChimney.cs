@@ -1,6 +1,5 @@
 using Beaver.Commands.Wall;
 using Beaver.Commands;
-using Beaver.DrawingObjects;
 
 namespace Beaver.Buttons
 {

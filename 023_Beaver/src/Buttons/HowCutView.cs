@@ -5,7 +5,6 @@ using DevComponents.DotNetBar;
 using Beaver.Commands;
 using Beaver.Commands.CutView;
 using Beaver.Commands.Auxiliary;
-using Beaver.Commands.Zooms;
 
 namespace Beaver.Buttons
 {

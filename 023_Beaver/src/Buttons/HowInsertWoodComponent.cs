@@ -5,6 +5,7 @@ using Beaver.Commands;
 using Beaver.Forms;
 using Beaver.Forms.Components;
 using Beaver.Commands.Components;
+using Beaver.Forms.Defaults;
 
 namespace Beaver.Buttons
 {

@@ -7,8 +7,6 @@ using WW.Cad.Model.Entities;
 using DevComponents.DotNetBar;
 using Beaver.Commands;
 using Beaver.Commands.Auxiliary;
-using Beaver.Commands.Geometry;
-using Beaver.Commands.Tools;
 
 namespace Beaver.Buttons
 {

@@ -109,7 +109,7 @@ namespace Beaver.Commands
                                     angle = new VisualAngles(dRotx, dRotz);
                                 }
                                 ChildSingleCompDrawing2D lcsurf = new ChildSingleCompDrawing2D(list[ii],
-                                    0, angle, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.Degree);
+                                    0, angle, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg);
                                 lcsurf.printManager = eg.project.PrinterDefaults.Clone();
 
                                 csurf1.miCompoID = list[ii];

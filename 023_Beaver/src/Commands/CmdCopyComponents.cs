@@ -12,7 +12,6 @@ using BeaverDll.Common;
 using MCppLink;
 
 using Beaver.Undo;
-using Beaver.Dimension;
 
 namespace Beaver.Commands
 {

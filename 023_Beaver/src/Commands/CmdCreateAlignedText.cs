@@ -7,7 +7,6 @@ using BeaverDll;
 using BeaverDll.View2D;
 using BeaverDll.Common;
 using MCppLink;
-using BeaverDll.MCppRuntime;
 using Beaver.Common;
 using Beaver.Forms;
 using Beaver.Undo;

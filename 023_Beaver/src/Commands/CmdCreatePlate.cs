@@ -10,7 +10,6 @@ using DevComponents.DotNetBar;
 using DoubleEdit;
 using Beaver.Forms;
 using Beaver.Undo;
-using Beaver.Misc;
 using Beaver.Common;
 using Beaver.Common.Roof;
 using Beaver.Buttons;
@@ -1240,7 +1239,7 @@ namespace Beaver.Commands
             double dAngle = Math.Acos(dx / dDistance);
             if (dy < 0) dAngle = ((Math.PI * 2) - dAngle);
 
-            using (mParams = new AuxLineParaDlg(this, dDistance, dAngle / Math.PI * 180, mdOffset, eg.StrMan.FindStringByKey("Laenge"), null, null, eMeasureTyp.length, !bFinish))
+            using (mParams = new AuxLineParaDlg(this, dDistance, dAngle / Math.PI * 180, mdOffset, eg.StrMan.FindStringByKey("Laenge"), null, null, eMeasureTyp.distance, !bFinish))
             {
                 mParams.ShowDialog();
                 if (bFinish) return mParams.isOK;

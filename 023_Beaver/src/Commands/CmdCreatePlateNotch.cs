@@ -1,4 +1,3 @@
-using BeaverModel;
 using System;
 using System.Windows.Forms;
 using BeaverLists;
@@ -6,7 +5,6 @@ using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
-using BeaverDll.BeaverClasses;
 
 namespace Beaver.Commands
 {
@@ -140,7 +138,7 @@ namespace Beaver.Commands
             mNotchId=mTree.CNC_PlaceMachineUnit(mPos);
             this.ShowPreview();
 
-            using (Forms.AuxLineParaDlg mDlg = new Forms.AuxLineParaDlg(this, 50, 0, eg.StrMan.FindStringByKey("Diameter"), eg.StrMan.FindStringByKey("Depth"), DoubleEdit.eMeasureTyp.Typ_Float_NC))
+            using (Forms.AuxLineParaDlg mDlg = new Forms.AuxLineParaDlg(this, 50, 0, eg.StrMan.FindStringByKey("Diameter"), eg.StrMan.FindStringByKey("Depth"), DoubleEdit.eMeasureTyp.distance))
             {
                 mDlg.ShowDialog(eg.ActiveChild);
 

@@ -6,7 +6,6 @@ using DoubleEdit;
 
 using BeaverDll.Common;
 using BeaverDll.View2D;
-using BeaverDll.View2D.BaseObj;
 
 using Beaver;
 using Beaver.Undo;
@@ -296,7 +295,7 @@ namespace Beaver.Commands
                 {
                     // The length is shown as dis * mMasure * 100 and the angle in degrees;
                     // RefreshPolygon converts both back with the inverse factors.
-                    using (mParams = new AuxLineParaDlg(this, dis * mGraphic.mMasure * 100, angle / Math.PI * 180.0, eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Angles"), eMeasureTyp.Distance))
+                    using (mParams = new AuxLineParaDlg(this, dis * mGraphic.mMasure * 100, angle / Math.PI * 180.0, eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Angles"), eMeasureTyp.distance))
                     {
                         mParams.ShowDialog(eg.ActiveChild);
                     }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
-using BeaverDll.Scanner;
 
 using BeaverRes;
 
@@ -89,7 +88,7 @@ namespace Beaver.Commands
                         // Length and width come from the diagonal corners 0 and 2 as absolute
                         // values, because the drag may run in any direction.
                         using (Forms.AuxLineParaDlg aldlg = new Forms.AuxLineParaDlg(this, Math.Abs(mPoly.Item(2).X - mPoly.Item(0).X), Math.Abs(mPoly.Item(2).Y - mPoly.Item(0).Y),
-                            eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Breite"), eMeasureTyp.Only_Positiv))
+                            eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Breite"), eMeasureTyp.distance))
                         {
                             aldlg.ShowDialog();
                             // Cancelling clears the preview and picked points and returns to step

@@ -2,11 +2,9 @@ using System;
 
 using DevComponents.DotNetBar;
 using BeaverLists;
-using BeaverModel;
 
 using Beaver.Buttons;
 using BeaverDll.View3D.XModel;
-using BeaverDll.BeaverClasses;
 
 namespace Beaver.Commands
 {

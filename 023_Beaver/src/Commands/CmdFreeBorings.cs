@@ -1,12 +1,8 @@
 using System;
 using Beaver.Buttons;
-using BeaverDll.Mathematik;
 using BeaverDll.Common;
-using Beaver.Dialogs;
 using BeaverDll;
 using MCppLink;
-using Beaver.Common.NC;
-using Beaver.Methes;
 using Beaver.Common;
 using Beaver.Forms.Roof;
 

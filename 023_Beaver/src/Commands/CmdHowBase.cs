@@ -9,7 +9,6 @@ using BeaverDll;
 using BeaverDll.View3D;
 using MCppLink;
 using BeaverDll.Common;
-using BeaverDll.MCppRuntime;
 using BeaverDll.View3D.XModel;
 using BeaverDll.View2D;
 using Beaver.Forms;

@@ -1,12 +1,9 @@
 using System;
 using System.Windows.Forms;
-using Beaver.Dlgs;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Steel;
 using BeaverDll.View3D;
 using Beaver.Forms;
-using BConvLib;
 using Beaver.Forms.Defaults;
 using Beaver.Properties;
 using MCppLink;

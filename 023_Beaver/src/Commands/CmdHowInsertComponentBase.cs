@@ -35,7 +35,7 @@ namespace Beaver.Commands
 		public static string mDefaultSteelSizeName = "200";
 		public static BeaverDll.View3D.XModel.MBaseObj mDefaultSteelObjNormalLen = null;
 
-		public static eComponentDimType mDefaultCompoDimType = eComponentDimType.normal;
+		public static eComponentDimType mDefaultCompoDimType = eComponentDimType.timber;
 
 		internal EqPlane mRefPlane = null;
 
@@ -488,7 +488,7 @@ namespace Beaver.Commands
 							break;
 					}
 
-					if (typ == eComponentDimType.normal)
+					if (typ == eComponentDimType.timber)
 					{
 						boxSel = SolidTesselObj.CreateSelectionSolid(m, dir, Width, Height);
 					}
@@ -582,7 +582,7 @@ namespace Beaver.Commands
 							}
 							break;
 					}
-					if (typ == eComponentDimType.normal)
+					if (typ == eComponentDimType.timber)
 					{
 						boxSel = SolidTesselObj.CreateSelectionSolid(m, dir, Width, Height);
 					}
@@ -1235,7 +1235,7 @@ namespace Beaver.Commands
 						ok = mProjectTree.NODE_SelectSteel(steelTypeName);
 						machineNumber = -1;
 						break;
-					case eComponentDimType.normal:
+					case eComponentDimType.timber:
 						break;
 					default:
 						if (mProjectTree.NODE_SelectComponent(steelTypeName))

@@ -1,6 +1,5 @@
 using Beaver.Forms;
 using BeaverDll;
-using BeaverDll.Commands;
 using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;

@@ -1,10 +1,8 @@
 using BeaverDll.Common;
-using BeaverDll.Common.Language;
 using BeaverDll.View2D;
 using DevComponents.DotNetBar;
 using System;
 using System.Drawing;
-using BeaverDll.View3D.Elements;
 using Beaver.Intern.Views;
 
 namespace Beaver.Commands

@@ -7,7 +7,6 @@ using BeaverDll;
 using Beaver;
 using BeaverDll.View2D;
 using BeaverDll.View3D.XModel;
-using BeaverDll.View3D.Base;
 
 namespace Beaver.Commands
 {
@@ -253,7 +252,7 @@ namespace Beaver.Commands
 
 				if (eg.D3DModelCache.mParameter.mbMultySelection)
 				{
-					eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.MultiSelect);
+					eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.MultySelect);
 				}
 				else
 				{

@@ -5,7 +5,6 @@ using BeaverDll;
 using Beaver;
 using BeaverDll.View3D.XModel;
 using BeaverDll.View2D;
-using BeaverDll.View3D.Base;
 
 
 namespace Beaver.Commands

@@ -6,7 +6,6 @@ using BeaverDll;
 using MCppLink;
 
 using BeaverDll.View3D.XModel;
-using BeaverDll.BeaverClasses;
 using BeaverDll.Common;
 
 namespace Beaver.Commands

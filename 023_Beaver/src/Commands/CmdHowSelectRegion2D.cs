@@ -3,9 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.ToolsUI;
 using BeaverDll.View2D;
-using BeaverDll.View3D.Base;
 using BeaverDll.View3D.XModel;
 
 namespace Beaver.Commands

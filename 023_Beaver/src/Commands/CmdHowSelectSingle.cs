@@ -4,6 +4,7 @@ using System.Drawing;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
+using MCppLink;
 
 namespace Beaver.Commands
 {

@@ -3,7 +3,6 @@ using Beaver;
 using Beaver.Buttons;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.DataBase;
 using BeaverDll.View3D.XModel;
 using DevComponents.DotNetBar;
 using MCppLink;

@@ -1,6 +1,5 @@
 using Beaver.Forms;
 using Beaver.Buttons;
-using BeaverDll.Commands;
 using BeaverDll.Common;
 using BeaverDll.View3D;
 using System;

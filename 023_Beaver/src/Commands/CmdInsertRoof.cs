@@ -10,7 +10,6 @@ using Beaver.Commands.Roofs;
 using MCppLink;
 using BeaverDll.View3D.XModel;
 using Beaver.Undo;
-using PlugInManager;
 using Beaver.Forms.Generell;
 using MCppRoof;
 using Beaver.Common.Roof;

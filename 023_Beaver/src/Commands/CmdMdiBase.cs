@@ -25,43 +25,17 @@ using WW.Math.Geometry;
 using WW.Math.Interpolation;
 using WW.Windows.Clipboard;
 
-using ILHChild;
-using WindowsApplication1;
 using MCppLink;
-using StdDlgs;
-using DXFkonst;
-using DxfExportAll;
 
 using Beaver;
 using Beaver.Commands;
 using BeaverDll.Common;
 using BeaverDll.View2D;
 using BeaverDll.View3D;
-using BeaverModel;
-using CommonFunc;
-using CommonFun.Forms;
-using DDataEx;
-using DDataEx.Element3D;
-using KampDxf;
-using Library;
-using Messageboxes;
-using Visisk;
-using ITools;
-using MPara;
-using DBEdoc;
-using Exports.DiaGrams;
-using ExportDWG;
-using Txer = RDefine.TextI;
-using DDataEx.Element3D.SLELEM;
-using DDataEx.Element3D.CHELEM;
 using DevComponents.DotNetBar;
 using Beaver.Commands.Measure;
-using Beaver.Commands.WeinViewClasses;
-using Beaver.Forms.Texts;
 using static BeaverDll.Common.CursorStyles;
 using static BeaverDll.Common.Globals;
-using DBEProject;
-using Exports.Tools;
 using Newtonsoft.Json;
 using DoubleEdit;
 
@@ -1217,19 +1191,19 @@ namespace Beaver.Commands
             {
                 switch (unit)
                 {
-                    case eLengthUnit.Zentimeter:
+                    case eLengthUnit.cm:
                         return 1;
-                    case eLengthUnit.Millimeter:
+                    case eLengthUnit.mm:
                         return 10;
-                    case eLengthUnit.Dezimeter:
+                    case eLengthUnit.dm:
                         return 0.1;
-                    case eLengthUnit.Meter:
+                    case eLengthUnit.m:
                         return 0.01;
-                    case eLengthUnit.Inch:
+                    case eLengthUnit.inch:
                         return 1 / 2.54;
-                    case eLengthUnit.Foot:
+                    case eLengthUnit.foot:
                         return 1 / 30.48;
-                    case eLengthUnit.Yard:
+                    case eLengthUnit.yard:
                         return 1 / 91.44;
                     default:
                         return 1;
@@ -1252,19 +1226,19 @@ namespace Beaver.Commands
             {
                 switch (unit)
                 {
-                    case eLengthUnit.Zentimeter:
+                    case eLengthUnit.cm:
                         return "cm";
-                    case eLengthUnit.Millimeter:
+                    case eLengthUnit.mm:
                         return "mm";
-                    case eLengthUnit.Dezimeter:
+                    case eLengthUnit.dm:
                         return "dm";
-                    case eLengthUnit.Meter:
+                    case eLengthUnit.m:
                         return "m";
-                    case eLengthUnit.Inch:
+                    case eLengthUnit.inch:
                         return "in";
-                    case eLengthUnit.Foot:
+                    case eLengthUnit.foot:
                         return "ft";
-                    case eLengthUnit.Yard:
+                    case eLengthUnit.yard:
                         return "yd";
                     default:
                         return "mm";

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
-using BeaverDll.View3D.FEM;
 using BeaverDll.View3D;
 
 namespace Beaver.Commands
@@ -139,7 +138,7 @@ namespace Beaver.Commands
                     foreach (int treeID in singleIDs)
                     {
                         IncrementProgressBar(step, prog);
-                        ChildSingleCompDrawing2D drw = new ChildSingleCompDrawing2D(treeID, GetCntPiecesFromCNC(treeID), null, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.grad);
+                        ChildSingleCompDrawing2D drw = new ChildSingleCompDrawing2D(treeID, GetCntPiecesFromCNC(treeID), null, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg);
                         drw.printManager = eg.project.PrinterDefaults;
 
                         eg.IncreaseWindowMenuItemCount();

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using BeaverDll.Common;
 using BeaverDll.View2D;
-using BeaverDll.View2D.BaseObj;
 
 using Beaver;
 using Beaver.Undo;

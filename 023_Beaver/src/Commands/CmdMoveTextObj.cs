@@ -72,7 +72,7 @@ namespace Beaver.Commands
             if (mCurrentObj != null)
             {
                 VecXY vec = mChildView.graphics2D.theDevice.GetWorldPoint(e.X, e.Y);
-                if (mCurrentObj.typ == eObj2DTypes.POSITION_MARK)
+                if (mCurrentObj.typ == eObj2DTypes.position_mark)
                 {
                     eg.view.SetBoxElement(eBoxTypes.textOnFront, null, -mCurrentObj.mTreeID, null);
                     eg.view.RefreshBoxes();
@@ -153,7 +153,7 @@ namespace Beaver.Commands
         {
             try
             {
-                if (mCurrentObj.typ == eObj2DTypes.POSITION_MARK)
+                if (mCurrentObj.typ == eObj2DTypes.position_mark)
                 {
                     // Here the origin point is written on mCurrentObj itself, not on obj2D, so in
                     // this mode the preview during a drag changes the real mark as well.
@@ -172,7 +172,7 @@ namespace Beaver.Commands
 
                     }
                 }
-                else if (mCurrentObj.typ == eObj2DTypes.CAPTION)
+                else if (mCurrentObj.typ == eObj2DTypes.caption)
                 {
                     Obj2DCaption caption = (Obj2DCaption)obj2D;
                     caption.mPlacePoint = P;

@@ -5,11 +5,11 @@ using BeaverLists;
 using BeaverDll;
 using Beaver.Buttons;
 using Beaver.Intern.Views;
-using BeaverDll.BeaverClasses;
 using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View2D;
 using BeaverDll.View3D.XModel;
+using MCppLink;
 
 namespace Beaver.Commands
 {

@@ -2,9 +2,7 @@ namespace Beaver.Commands
 {
     using Beaver;
     using BeaverDll;
-    using BeaverDll.BuildBlock;
     using BeaverDll.Common;
-    using BeaverDll.Enums;
     using BeaverDll.View2D;
     using BeaverDll.View3D.XModel;
     using DevComponents.DotNetBar;

@@ -238,7 +238,7 @@ namespace Beaver.Commands
                         // length-only edge, positive a width-only edge.
                         if (mGrip.mIndent < 0)
                         {
-                            auxLine = new AuxLineParaDlg(this, w, h, eg.StrMan.genRL.Laenge, eg.StrMan.genRL.Breite, eMeasureTyp.length);
+                            auxLine = new AuxLineParaDlg(this, w, h, eg.StrMan.genRL.Laenge, eg.StrMan.genRL.Breite, eMeasureTyp.distance);
                         }
                         else if (mGrip.mIndent == 0)
                         {

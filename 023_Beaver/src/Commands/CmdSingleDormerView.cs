@@ -7,7 +7,6 @@ using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View2D;
 using BeaverDll.View3D.XModel;
-using BeaverDll.BeaverClasses;
 
 namespace Beaver.Commands
 {

@@ -1,6 +1,4 @@
 using BeaverDll.Common;
-using BeaverDll.RemoteMessages;
-using BeaverDll.View3D.Elements;
 using Beaver.Buttons;
 using DevComponents.DotNetBar;
 using System;

@@ -1,6 +1,5 @@
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.View3D.Elements;
 using BeaverDll.View3D.XModel;
 using System;
 using System.Drawing;

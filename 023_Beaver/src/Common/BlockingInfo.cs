@@ -42,11 +42,11 @@ namespace Beaver.Common
           case BeaverDll.ePreselectionType.currentStory:
             mBlockedStoryID = storyID;
             break;
-          case BeaverDll.ePreselectionType.currentBldSection:
+          case BeaverDll.ePreselectionType.current_bldsection:
             mBlockedStoryID = storyID;
             mBlockedBldSectionID = bldsectionID;
             break;
-          case BeaverDll.ePreselectionType.currentLayer:
+          case BeaverDll.ePreselectionType.current_layer:
             mBlockedLayerID = layerID;
             break;
         }
@@ -377,7 +377,7 @@ namespace Beaver.Common
 
     public bool IsWholeProjectOption
     {
-      get { return (this.selectedOption == BeaverDll.ePreselectionType.wholeProject); }
+      get { return (this.selectedOption == BeaverDll.ePreselectionType.whole_project); }
     }
 
 
@@ -391,14 +391,14 @@ namespace Beaver.Common
 
     public bool IsCurrentBldSectionOption
     {
-      get { return (this.selectedOption == BeaverDll.ePreselectionType.currentBldSection); }
+      get { return (this.selectedOption == BeaverDll.ePreselectionType.current_bldsection); }
     }
 
 
 
     public bool IsCurrentLayerOption
     {
-      get { return (this.selectedOption == BeaverDll.ePreselectionType.currentLayer); }
+      get { return (this.selectedOption == BeaverDll.ePreselectionType.current_layer); }
     }
 
 
@@ -420,13 +420,13 @@ namespace Beaver.Common
       {
         int id = -1;
 
-        if (this.selectedOption == BeaverDll.ePreselectionType.wholeProject)
+        if (this.selectedOption == BeaverDll.ePreselectionType.whole_project)
           id = 0;
         else if (this.selectedOption == BeaverDll.ePreselectionType.currentStory)
           id = this.mBlockedStoryID;
-        else if (this.selectedOption == BeaverDll.ePreselectionType.currentBldSection)
+        else if (this.selectedOption == BeaverDll.ePreselectionType.current_bldsection)
           id = this.mBlockedBldSectionID;
-        else if (this.selectedOption == BeaverDll.ePreselectionType.currentLayer)
+        else if (this.selectedOption == BeaverDll.ePreselectionType.current_layer)
           id = this.mBlockedLayerID;
 
         return id;

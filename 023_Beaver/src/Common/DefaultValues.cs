@@ -636,24 +636,24 @@ namespace Beaver.Common {
                 iTemp2 = -1;
                 switch( mButtonSize ) {
                     case BeaverDll.eButtonSize.allway: default: iTemp2 = 0; break;
-                    case BeaverDll.eButtonSize.small: iTemp2 = 1; break;
+                    case BeaverDll.eButtonSize.Small: iTemp2 = 1; break;
                     case BeaverDll.eButtonSize.middle: iTemp2 = 2; break;
-                    case BeaverDll.eButtonSize.big: iTemp2 = 3; break;
+                    case BeaverDll.eButtonSize.Big: iTemp2 = 3; break;
                 }
                 w.WriteElementString( "ButtonSize", iTemp2.ToString() );
                 iTemp2 = -1;
                 switch( mComboBoxSize ) {
                     case BeaverDll.eButtonSize.allway: default: iTemp2 = 0; break;
-                    case BeaverDll.eButtonSize.small: iTemp2 = 1; break;
+                    case BeaverDll.eButtonSize.Small: iTemp2 = 1; break;
                     case BeaverDll.eButtonSize.middle: iTemp2 = 2; break;
-                    case BeaverDll.eButtonSize.big: iTemp2 = 3; break;
+                    case BeaverDll.eButtonSize.Big: iTemp2 = 3; break;
                 }
                 w.WriteElementString( "ComboBoxSize", iTemp2.ToString() );
                 iTemp2 = -1;
                 // 0 small, 1 big. Anything unknown is saved as 0.
                 switch( mFontSize ) {
                     case BeaverDll.eFontSize.small: default: iTemp2 = 0; break;
-                    case BeaverDll.eFontSize.big: iTemp2 = 1; break;
+                    case BeaverDll.eFontSize.Big: iTemp2 = 1; break;
                 }
                 w.WriteElementString( "FontSize", iTemp2.ToString() );
                 // Written as "True"/"False" because it is read back with bool.Parse.
@@ -1526,11 +1526,11 @@ namespace Beaver.Common {
                 switch( mButtonSize ) {
                     case BeaverDll.eButtonSize.allway:
                         return new System.Drawing.Size( 16, 16 );
-                    case BeaverDll.eButtonSize.small:
+                    case BeaverDll.eButtonSize.Small:
                         return new System.Drawing.Size( 24, 24 );
                     case BeaverDll.eButtonSize.middle:
                         return new System.Drawing.Size( 32, 32 );
-                    case BeaverDll.eButtonSize.big:
+                    case BeaverDll.eButtonSize.Big:
                         return new System.Drawing.Size( 48, 48 );
                     default:
                         return new System.Drawing.Size( 0, 0 );
@@ -1593,7 +1593,7 @@ namespace Beaver.Common {
                         // small and big use Document units. The default case uses World units at
                         // size 35.
                         return new System.Drawing.Font( "Microsoft Sans Serif", 35, System.Drawing.GraphicsUnit.Document );
-                    case BeaverDll.eFontSize.big:
+                    case BeaverDll.eFontSize.Big:
                         return new System.Drawing.Font( "Microsoft Sans Serif", 50, System.Drawing.GraphicsUnit.Document );
                     default:
                         return new System.Drawing.Font( "Microsoft Sans Serif", 35, System.Drawing.GraphicsUnit.World );
@@ -2205,25 +2205,25 @@ namespace Beaver.Common {
                 if( tempNode != null ) {
                     switch( ToInt( tempNode.InnerText ) ) {
                         case 0: default: mButtonSize = BeaverDll.eButtonSize.allway; break;
-                        case 1: mButtonSize = BeaverDll.eButtonSize.small; break;
+                        case 1: mButtonSize = BeaverDll.eButtonSize.Small; break;
                         case 2: mButtonSize = BeaverDll.eButtonSize.middle; break;
-                        case 3: mButtonSize = BeaverDll.eButtonSize.big; break;
+                        case 3: mButtonSize = BeaverDll.eButtonSize.Big; break;
                     }
                 }
                 tempNode = nodeDisplaySelection.SelectSingleNode( "ComboBoxSize" );
                 if( tempNode != null ) {
                     switch( ToInt( tempNode.InnerText ) ) {
                         case 0: default: mComboBoxSize = BeaverDll.eButtonSize.allway; break;
-                        case 1: mComboBoxSize = BeaverDll.eButtonSize.small; break;
+                        case 1: mComboBoxSize = BeaverDll.eButtonSize.Small; break;
                         case 2: mComboBoxSize = BeaverDll.eButtonSize.middle; break;
-                        case 3: mComboBoxSize = BeaverDll.eButtonSize.big; break;
+                        case 3: mComboBoxSize = BeaverDll.eButtonSize.Big; break;
                     }
                 }
                 tempNode = nodeDisplaySelection.SelectSingleNode( "FontSize" );
                 if( tempNode != null ) {
                     switch( ToInt( tempNode.InnerText ) ) {
                         case 0: default: mFontSize = BeaverDll.eFontSize.small; break;
-                        case 1: mFontSize = BeaverDll.eFontSize.big; break;
+                        case 1: mFontSize = BeaverDll.eFontSize.Big; break;
                     }
                 }
                 tempNode = nodeDisplaySelection.SelectSingleNode( "StartMaximised" );

@@ -12,7 +12,6 @@ using WW.Math;
 
 using BeaverDll.Common;
 using DevComponents.DotNetBar;
-using DXFExport;
 using System.Web;
 using MCppLink;
 

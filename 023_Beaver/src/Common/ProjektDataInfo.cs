@@ -1,17 +1,9 @@
 using System;
 using System.Windows.Forms;
 using BeaverDll;
-using BeaverDll.Core;
 using BeaverDll.Common;
 using BeaverDll.View2D;
-using BeaverDll.Views;
-using BeaverDll.MoveObj;
-using BeaverDll.Base;
-using BeaverDll.Frame;
-using BeaverDll.Edges;
-using BeaverDll.Plate;
 using BeaverDll.Forms;
-using BeaverBase;
 
 namespace Beaver.Common
 {    

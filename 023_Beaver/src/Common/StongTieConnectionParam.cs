@@ -1,12 +1,6 @@
-using Beaver.Base;
-using Beaver.Database;
-using Beaver.Edit;
 using System.Windows.Forms;
 using WW.Cad.Base;
 using WW.Cad.Drawing;
-using Beaver.Core;
-using Beaver.Define.Member;
-using Beaver.Roof;
 
 namespace Beaver.Common
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Beaver.Forms;
 using BeaverDll.Common;
-using BeaverDll.Core;
 
 namespace Beaver.Common
 {

@@ -6,7 +6,6 @@ using Beaver;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Beaver.Commands;
-using BeaverMDI;
 
 namespace Beaver.Forms
 {
@@ -587,7 +586,7 @@ namespace Beaver.Forms
             this.dbleBoxDist.decimalPlaces = 0;
             this.dbleBoxDist.dValue = 0D;
             resources.ApplyResources(this.dbleBoxDist, "dbleBoxDist");
-            this.dbleBoxDist.MeasureTyp = DoubleEdit.eMeasureTyp.mtSize;
+            this.dbleBoxDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbleBoxDist.Name = "dbleBoxDist";
             this.dbleBoxDist.Leave += new System.EventHandler(this.dbleBoxDist_TextChanged);
             // 
@@ -642,7 +641,7 @@ namespace Beaver.Forms
             this.beaverView3DControl1.backColorD3D = System.Drawing.Color.White;
             this.beaverView3DControl1.command = null;
             this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.DrawBlackModelAndWhiteEdges;
-            this.beaverView3DControl1.IsCalledFromNemetschek = false;
+            this.beaverView3DControl1.IsCalledFromDormebex = false;
             this.beaverView3DControl1.Name = "beaverView3DControl1";
             this.beaverView3DControl1.objectOrigin = fXYZ1;
             this.beaverView3DControl1.ShowContextMenu = true;

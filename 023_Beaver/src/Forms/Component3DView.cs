@@ -14,9 +14,7 @@ using BeaverView3DCrtl;
 using BeaverDll;
 using BeaverDll.View3D.XModel;
 using BeaverDll.Common;
-using BeaverDll.View3D.XModel.DirectX;
 using BeaverRes;
-using ww.PolyBool;
 
 namespace Beaver.Forms
 {
@@ -96,7 +94,7 @@ namespace Beaver.Forms
 
 			if (isCalledFromNemetschek)
 			{
-				this.beaverView3DControl1.IsCalledFromNemetschek = true;
+				this.beaverView3DControl1.IsCalledFromDormebex = true;
 			}
 
 		}
@@ -173,7 +171,7 @@ namespace Beaver.Forms
             this.beaverView3DControl1.command = null;
             this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.Wire;
             resources.ApplyResources(this.beaverView3DControl1, "beaverView3DControl1");
-            this.beaverView3DControl1.IsCalledFromNemetschek = false;
+            this.beaverView3DControl1.IsCalledFromDormebex = false;
             this.beaverView3DControl1.Name = "beaverView3DControl1";
             this.beaverView3DControl1.objectOrigin = fXYZ1;
             this.beaverView3DControl1.visualDirection = visualAngles1;

@@ -77,7 +77,7 @@ namespace Beaver.Forms
         {
             InitializeComponent();
             // Set after InitializeComponent, since the designer code resets this flag to false.
-            beaverView3DControl1.IsCalledFromNemetschek = true;
+            beaverView3DControl1.IsCalledFromDormebex = true;
         }
 
         /// <summary>
@@ -113,8 +113,8 @@ namespace Beaver.Forms
             // 
             resources.ApplyResources(this.beaverView3DControl1, "beaverView3DControl1");
             this.beaverView3DControl1.command = null;
-            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.Wireframe;
-            this.beaverView3DControl1.IsCalledFromNemetschek = false;
+            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.wireframe;
+            this.beaverView3DControl1.IsCalledFromDormebex = false;
             this.beaverView3DControl1.Name = "beaverView3DControl1";
             this.beaverView3DControl1.objectOrigin = fxyz1;
             this.beaverView3DControl1.ShowContextMenu = true;

@@ -79,14 +79,14 @@ namespace Beaver.Forms
     private System.ComponentModel.IContainer components = null;
 
     private System.Windows.Forms.Label labelDistanceX;
-    private Beaver.DoubleEdit.DoubleBox doubleBoxDistanceX;
-    private Beaver.DoubleEdit.DoubleBox doubleBoxDistanceY;
+    private DoubleEdit.DoubleBox doubleBoxDistanceX;
+    private DoubleEdit.DoubleBox doubleBoxDistanceY;
     private System.Windows.Forms.Label labelDistanceY;
-    private Beaver.DoubleEdit.DoubleBox doubleBoxDistanceZ;
+    private DoubleEdit.DoubleBox doubleBoxDistanceZ;
     private System.Windows.Forms.Label labelDistanceZ;
     private System.Windows.Forms.Label labelCntCopy;
     private System.Windows.Forms.NumericUpDown numericUpDownCnt;
-    private Beaver.DoubleEdit.DoubleBox dbDistance;
+    private DoubleEdit.DoubleBox dbDistance;
     private System.Windows.Forms.Label label1;
     private DevComponents.DotNetBar.Controls.CheckBoxX chbDistance;
 
@@ -98,14 +98,14 @@ namespace Beaver.Forms
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CopyComponentPlacingXYZDlg));
       this.labelDistanceX = new System.Windows.Forms.Label();
-      this.doubleBoxDistanceX = new Beaver.DoubleEdit.DoubleBox();
-      this.doubleBoxDistanceY = new Beaver.DoubleEdit.DoubleBox();
+      this.doubleBoxDistanceX = new DoubleEdit.DoubleBox();
+      this.doubleBoxDistanceY = new DoubleEdit.DoubleBox();
       this.labelDistanceY = new System.Windows.Forms.Label();
-      this.doubleBoxDistanceZ = new Beaver.DoubleEdit.DoubleBox();
+      this.doubleBoxDistanceZ = new DoubleEdit.DoubleBox();
       this.labelDistanceZ = new System.Windows.Forms.Label();
       this.labelCntCopy = new System.Windows.Forms.Label();
       this.numericUpDownCnt = new System.Windows.Forms.NumericUpDown();
-      this.dbDistance = new Beaver.DoubleEdit.DoubleBox();
+      this.dbDistance = new DoubleEdit.DoubleBox();
       this.label1 = new System.Windows.Forms.Label();
       this.chbDistance = new DevComponents.DotNetBar.Controls.CheckBoxX();
       ((System.ComponentModel.ISupportInitialize)(this.numericUpDownCnt)).BeginInit();
@@ -124,7 +124,7 @@ namespace Beaver.Forms
       this.doubleBoxDistanceX.decimalPlaces = 0;
       this.doubleBoxDistanceX.dValue = 0;
       resources.ApplyResources(this.doubleBoxDistanceX, "doubleBoxDistanceX");
-      this.doubleBoxDistanceX.MeasureTyp = Beaver.DoubleEdit.eMeasureTyp.mm;
+      this.doubleBoxDistanceX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
       this.doubleBoxDistanceX.Name = "doubleBoxDistanceX";
       this.doubleBoxDistanceX.Leave += new System.EventHandler(this.doubleBoxDistanceX_TextChanged);
       // 
@@ -135,7 +135,7 @@ namespace Beaver.Forms
       this.doubleBoxDistanceY.decimalPlaces = 0;
       this.doubleBoxDistanceY.dValue = 0;
       resources.ApplyResources(this.doubleBoxDistanceY, "doubleBoxDistanceY");
-      this.doubleBoxDistanceY.MeasureTyp = Beaver.DoubleEdit.eMeasureTyp.mm;
+      this.doubleBoxDistanceY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
       this.doubleBoxDistanceY.Name = "doubleBoxDistanceY";
       this.doubleBoxDistanceY.Leave += new System.EventHandler(this.doubleBoxDistanceY_TextChanged);
       // 
@@ -152,7 +152,7 @@ namespace Beaver.Forms
       this.doubleBoxDistanceZ.decimalPlaces = 0;
       this.doubleBoxDistanceZ.dValue = 0;
       resources.ApplyResources(this.doubleBoxDistanceZ, "doubleBoxDistanceZ");
-      this.doubleBoxDistanceZ.MeasureTyp = Beaver.DoubleEdit.eMeasureTyp.mm;
+      this.doubleBoxDistanceZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
       this.doubleBoxDistanceZ.Name = "doubleBoxDistanceZ";
       this.doubleBoxDistanceZ.Leave += new System.EventHandler(this.doubleBoxDistanceZ_TextChanged);
       // 
@@ -185,7 +185,7 @@ namespace Beaver.Forms
       this.dbDistance.decimalPlaces = 0;
       this.dbDistance.dValue = 0;
       resources.ApplyResources(this.dbDistance, "dbDistance");
-      this.dbDistance.MeasureTyp = Beaver.DoubleEdit.eMeasureTyp.mm;
+      this.dbDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
       this.dbDistance.Name = "dbDistance";
       this.dbDistance.Leave += new System.EventHandler(this.dbDistance_Leave);
       // 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Beaver.Commands.Components;
 using BeaverDll.Common;
 using DevComponents.DotNetBar.Controls;
-using Beaver.Drawing;
 
 
 namespace Beaver.Forms
@@ -121,7 +120,7 @@ namespace Beaver.Forms
             this.doubleBoxDistanceX.decimalPlaces = 0;
             this.doubleBoxDistanceX.dValue = 0;
             resources.ApplyResources(this.doubleBoxDistanceX, "doubleBoxDistanceX");
-            this.doubleBoxDistanceX.MeasureTyp = DoubleEdit.eMeasureTyp.eLength;
+            this.doubleBoxDistanceX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxDistanceX.Name = "doubleBoxDistanceX";
             this.doubleBoxDistanceX.Leave += new System.EventHandler(this.doubleBoxDistanceX_TextChanged);
             // 
@@ -131,7 +130,7 @@ namespace Beaver.Forms
             this.doubleBoxDistanceY.decimalPlaces = 0;
             this.doubleBoxDistanceY.dValue = 0;
             resources.ApplyResources(this.doubleBoxDistanceY, "doubleBoxDistanceY");
-            this.doubleBoxDistanceY.MeasureTyp = DoubleEdit.eMeasureTyp.eLength;
+            this.doubleBoxDistanceY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxDistanceY.Name = "doubleBoxDistanceY";
             this.doubleBoxDistanceY.Leave += new System.EventHandler(this.doubleBoxDistanceY_TextChanged);
             // 
@@ -147,7 +146,7 @@ namespace Beaver.Forms
             this.doubleturn.decimalPlaces = 0;
             this.doubleturn.dValue = 0;
             resources.ApplyResources(this.doubleturn, "doubleturn");
-            this.doubleturn.MeasureTyp = DoubleEdit.eMeasureTyp.eAngle;
+            this.doubleturn.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
             this.doubleturn.Name = "doubleturn";
             this.doubleturn.Leave += new System.EventHandler(this.doubleBoxTurn_TextChanged);
             // 

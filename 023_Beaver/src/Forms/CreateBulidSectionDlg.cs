@@ -14,7 +14,7 @@ namespace Beaver.Forms
     private TextBox textBoxName;
     private double mNiveau = 0;
     private Label labelNiveau;
-    private Beaver.DoubleEdit.DoubleBox doubleBoxNiveau;
+    private DoubleEdit.DoubleBox doubleBoxNiveau;
     private bool bName = false;
     private BeaverDll.Common.stringCollection mNames = null;
     private Label label1;
@@ -83,7 +83,7 @@ namespace Beaver.Forms
       this.labelName = new System.Windows.Forms.Label();
       this.textBoxName = new System.Windows.Forms.TextBox();
       this.labelNiveau = new System.Windows.Forms.Label();
-      this.doubleBoxNiveau = new Beaver.DoubleEdit.DoubleBox();
+      this.doubleBoxNiveau = new DoubleEdit.DoubleBox();
       this.label1 = new System.Windows.Forms.Label();
       this.SuspendLayout();
       // 
@@ -108,7 +108,7 @@ namespace Beaver.Forms
       this.doubleBoxNiveau.decimalPlaces = 0;
       this.doubleBoxNiveau.dValue = 0;
       resources.ApplyResources(this.doubleBoxNiveau, "doubleBoxNiveau");
-      this.doubleBoxNiveau.MeasureTyp = Beaver.DoubleEdit.eMeasureTyp.mm;
+      this.doubleBoxNiveau.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
       this.doubleBoxNiveau.Name = "doubleBoxNiveau";
       this.doubleBoxNiveau.Leave += new System.EventHandler(this.doubleBoxNiveau_TextChanged);
       // 

@@ -171,7 +171,7 @@ namespace Beaver.Forms
             this.dbValue.decimalPlaces = 0;
             this.dbValue.dValue = 0D;
             resources.ApplyResources(this.dbValue, "dbValue");
-            this.dbValue.MeasureTyp = DoubleEdit.eMeasureTyp.LengthCM;
+            this.dbValue.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbValue.Name = "dbValue";
             this.dbValue.Leave += new System.EventHandler(this.ValueChecked);
             // btnAbort

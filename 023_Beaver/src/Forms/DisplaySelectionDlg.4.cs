@@ -5,7 +5,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using System.Drawing;
 using BeaverDll.Common;
-using BeaverMDI.Properties;
 
 namespace Beaver.Forms
 {

@@ -1,10 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using BeaverUtils.Structs;
 using BeaverMultiButton;
-using BeaverMultiButton.Interfaces;
-using BeaverTBar.UserControls;
-using BeaverView3DControl;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using DevComponents.DotNetBar.Controls;

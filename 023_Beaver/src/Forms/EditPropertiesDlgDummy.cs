@@ -7,8 +7,6 @@ namespace Beaver.Forms
     using WW.Math;
     using WW.Cad.Drawing;
     using BeaverDll;
-    using BeaverDll.Reports;
-    using BeaverDll.Library;
     using DevComponents.DotNetBar.Controls;
     using System.Runtime.InteropServices.ComTypes;
 
@@ -122,7 +120,7 @@ namespace Beaver.Forms
             this.doubleBoxWidth.decimalPlaces = 0;
             this.doubleBoxWidth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxWidth, "doubleBoxWidth");
-            this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM_Cm;
+            this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxWidth.Name = "doubleBoxWidth";
             // 
             // doubleBoxHeight
@@ -130,7 +128,7 @@ namespace Beaver.Forms
             this.doubleBoxHeight.decimalPlaces = 0;
             this.doubleBoxHeight.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHeight, "doubleBoxHeight");
-            this.doubleBoxHeight.MeasureTyp = DoubleEdit.eMeasureTyp.MM_Cm;
+            this.doubleBoxHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxHeight.Name = "doubleBoxHeight";
             // 
             // lbWidth
@@ -323,7 +321,7 @@ namespace Beaver.Forms
             this.doubleBoxLength.decimalPlaces = 0;
             this.doubleBoxLength.dValue = 0D;
             resources.ApplyResources(this.doubleBoxLength, "doubleBoxLength");
-            this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.MM_Cm;
+            this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxLength.Name = "doubleBoxLength";
             // 
             // lbLength

@@ -828,7 +828,7 @@ namespace Beaver.Forms
 			this.dbLineDistance.decimalPlaces = 0;
 			this.dbLineDistance.dValue = 0D;
 			resources.ApplyResources(this.dbLineDistance, "dbLineDistance");
-			this.dbLineDistance.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
+			this.dbLineDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbLineDistance.Name = "dbLineDistance";
 			// 
 			// chbLine2D

@@ -487,7 +487,7 @@ namespace Beaver.Forms
                         ppp.mCompoID = ((ChildViewBase2D)mCurrentDrawing).mValidID;
                         ppp.mComFilter = mCurrentDrawing.mDisplayFilter.Clone();
                         break;
-                    case eViewTypes.MULTI:
+                    case eViewTypes.Multi:
                         // Multi views copy the props of the matching source partial, using the
                         // same running index.
                         ppp.Init(((MultiView2D)mCurrentDrawing).mPartialProps[viewIndex++]);
@@ -887,7 +887,7 @@ namespace Beaver.Forms
             this.dbScal.decimalPlaces = 0;
             this.dbScal.dValue = 0D;
             resources.ApplyResources(this.dbScal, "dbScal");
-            this.dbScal.MeasureTyp = DoubleEdit.eMeasureTyp.DT_None;
+            this.dbScal.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
             this.dbScal.Name = "dbScal";
             // 
             // btnClose

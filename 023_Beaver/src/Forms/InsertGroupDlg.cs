@@ -397,7 +397,7 @@ namespace Beaver.Forms
 			this.beaverView3DControl1.backColorD3D = System.Drawing.Color.AliceBlue;
 			this.beaverView3DControl1.command = null;
 			this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.Perspective2;
-			this.beaverView3DControl1.IsCalledFromNemetschek = false;
+			this.beaverView3DControl1.IsCalledFromDormebex = false;
 			this.beaverView3DControl1.Name = "beaverView3DControl1";
 			this.beaverView3DControl1.objectOrigin = new BeaverDll.Common.fXYZ();
 			this.beaverView3DControl1.ShowContextMenu = true;

@@ -12,8 +12,6 @@ using DevComponents.DotNetBar.Controls;
 using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
-using Beaver.Common.Components;
-using Beaver.Enumerations;
 using Beaver.Common;
 #endregion
 
@@ -153,7 +151,7 @@ namespace Beaver.Forms
 			this.doubleBoxSupporting.decimalPlaces = 0;
 			this.doubleBoxSupporting.dValue = 0;
 			resources.ApplyResources(this.doubleBoxSupporting, "doubleBoxSupporting");
-			this.doubleBoxSupporting.MeasureTyp = DoubleEdit.eMeasureTyp.fZweiStellen;
+			this.doubleBoxSupporting.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.doubleBoxSupporting.Name = "doubleBoxSupporting";
 			this.doubleBoxSupporting.Leave += new System.EventHandler(this.doubleBoxSupporting_Leave);
 			// 
@@ -163,7 +161,7 @@ namespace Beaver.Forms
 			this.doubleBoxFront.decimalPlaces = 0;
 			this.doubleBoxFront.dValue = 0;
 			resources.ApplyResources(this.doubleBoxFront, "doubleBoxFront");
-			this.doubleBoxFront.MeasureTyp = DoubleEdit.eMeasureTyp.fZweiStellen;
+			this.doubleBoxFront.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.doubleBoxFront.Name = "doubleBoxFront";
 			this.doubleBoxFront.Leave += new System.EventHandler(this.doubleBoxFront_Leave);
 			// 
@@ -173,7 +171,7 @@ namespace Beaver.Forms
 			this.doubleBoxFront2.decimalPlaces = 0;
 			this.doubleBoxFront2.dValue = 0;
 			resources.ApplyResources(this.doubleBoxFront2, "doubleBoxFront2");
-			this.doubleBoxFront2.MeasureTyp = DoubleEdit.eMeasureTyp.fZweiStellen;
+			this.doubleBoxFront2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.doubleBoxFront2.Name = "doubleBoxFront2";
 			this.doubleBoxFront2.Leave += new System.EventHandler(this.doubleBoxFront2_Leave);
 			// 
@@ -195,7 +193,7 @@ namespace Beaver.Forms
 			this.doubleBoxWidth.decimalPlaces = 0;
 			this.doubleBoxWidth.dValue = 0;
 			resources.ApplyResources(this.doubleBoxWidth, "doubleBoxWidth");
-			this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.fZweiStellen;
+			this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.doubleBoxWidth.Name = "doubleBoxWidth";
 			this.doubleBoxWidth.Leave += new System.EventHandler(this.doubleBoxWidth_Leave);
 			// 
@@ -211,7 +209,7 @@ namespace Beaver.Forms
 			this.doubleBoxLen.decimalPlaces = 0;
 			this.doubleBoxLen.dValue = 0;
 			resources.ApplyResources(this.doubleBoxLen, "doubleBoxLen");
-			this.doubleBoxLen.MeasureTyp = DoubleEdit.eMeasureTyp.fZweiStellen;
+			this.doubleBoxLen.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.doubleBoxLen.Name = "doubleBoxLen";
 			this.doubleBoxLen.Leave += new System.EventHandler(this.doubleBoxLen_Leave);
 			// 

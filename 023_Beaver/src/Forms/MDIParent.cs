@@ -1,17 +1,10 @@
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Beaver.Forms.Edit;
-using Beaver.Forms.View;
-using Beaver.Views;
 using DevComponents.DotNetBar;
 using BeaverDll;
-using BeaverEntity3D;
-using BeaverMath;
-using TimberConnection;
 using BeaverExplorer;
 using DoubleEdit;
-using DXFExport;
-using Beaver.Common.VariablenDefinition;
 
 
 namespace Beaver.Forms

@@ -7,10 +7,8 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using BeaverDll.Common;
 using Beaver.Commands;
-using Beaver.Views;
 using Beaver.Commands.Components;
 using BeaverDll;
-using DXFExport;
 
 namespace Beaver.Forms
 {
@@ -133,7 +131,7 @@ namespace Beaver.Forms
             this.doubleBoxDistanceX.decimalPlaces = 0;
             this.doubleBoxDistanceX.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDistanceX, "doubleBoxDistanceX");
-            this.doubleBoxDistanceX.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
+            this.doubleBoxDistanceX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxDistanceX.Name = "doubleBoxDistanceX";
             this.doubleBoxDistanceX.Leave += new System.EventHandler(this.doubleBoxDistanceX_TextChanged);
             // 
@@ -150,7 +148,7 @@ namespace Beaver.Forms
             this.doubleBoxDistanceY.decimalPlaces = 0;
             this.doubleBoxDistanceY.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDistanceY, "doubleBoxDistanceY");
-            this.doubleBoxDistanceY.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
+            this.doubleBoxDistanceY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxDistanceY.Name = "doubleBoxDistanceY";
             this.doubleBoxDistanceY.Leave += new System.EventHandler(this.doubleBoxDistanceY_TextChanged);
             // 
@@ -167,7 +165,7 @@ namespace Beaver.Forms
             this.doubleBoxDistanceZ.decimalPlaces = 0;
             this.doubleBoxDistanceZ.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDistanceZ, "doubleBoxDistanceZ");
-            this.doubleBoxDistanceZ.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
+            this.doubleBoxDistanceZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxDistanceZ.Name = "doubleBoxDistanceZ";
             this.doubleBoxDistanceZ.Leave += new System.EventHandler(this.doubleBoxDistanceZ_TextChanged);
             // 
@@ -195,7 +193,7 @@ namespace Beaver.Forms
             this.dbDistance.decimalPlaces = 0;
             this.dbDistance.dValue = 0D;
             resources.ApplyResources(this.dbDistance, "dbDistance");
-            this.dbDistance.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
+            this.dbDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbDistance.Name = "dbDistance";
             this.dbDistance.Leave += new System.EventHandler(this.dbDistance_Leave);
             // 

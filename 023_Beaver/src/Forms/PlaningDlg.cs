@@ -524,7 +524,7 @@ namespace Beaver.Forms
             this.doubleBoxLength.decimalPlaces = 0;
             this.doubleBoxLength.dValue = 0;
             resources.ApplyResources(this.doubleBoxLength, "doubleBoxLength");
-            this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxLength.Name = "doubleBoxLength";
             this.doubleBoxLength.Leave += new System.EventHandler(this.doubleBoxLength_Leave);
             // 

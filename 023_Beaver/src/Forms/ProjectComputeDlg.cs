@@ -6,11 +6,8 @@ using System.Windows.Forms.ComponentModel;
 using System.Windows.Forms;
 using MaterialDlg;
 
-using BeaverDesign.Shed;
-using BeaverMDI.Forms;
 using Beaver.Common;
 using BeaverDll.Common;
-using BeaverViews;
 
 namespace Beaver.Forms
 {

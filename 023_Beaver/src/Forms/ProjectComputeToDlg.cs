@@ -6,8 +6,6 @@ using System.Windows.Forms.ComponentModel;
 using System.Windows.Forms;
 using MaterialDlg;
 
-using BeaverDesign.Shed;
-using BeaverMDI.Forms;
 using Beaver.Common;
 
 

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using MaterialDlg;
 using System.Threading;
 
-using BeaverDesign.Shed;
-using BeaverMDI.Forms;
 using Beaver.Common;
 
 

@@ -3,18 +3,14 @@ using WW.Cad.Model;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
-using DXFExport;
 using System.Windows.Forms.ComponentModel;
 using System.Windows.Forms;
 using MaterialDlg;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 
-using BeaverDesign.Shed;
-using BeaverMDI.Forms;
 using Beaver.Common;
 using BeaverDll.Common;
-using Beaver.Explorer;
 using DoubleEdit;
 
 namespace Beaver.Forms
@@ -216,7 +212,7 @@ namespace Beaver.Forms
             this.dbox1tox.decimalPlaces = 0;
             this.dbox1tox.dValue = 0;
             resources.ApplyResources(this.dbox1tox, "dbox1tox");
-            this.dbox1tox.MeasureTyp = DoubleEdit.eMeasureTyp.Default;
+            this.dbox1tox.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
             this.dbox1tox.Name = "dbox1tox";
             // 
             // label1

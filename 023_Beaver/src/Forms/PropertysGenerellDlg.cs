@@ -237,7 +237,7 @@ namespace Beaver.Forms
 
 		resources.ApplyResources(doubleBoxDSize, "doubleBoxDSize");
 
-		doubleBoxDSize.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
+		doubleBoxDSize.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 
 		doubleBoxDSize.Name = "doubleBoxDSize";
 
@@ -351,7 +351,7 @@ namespace Beaver.Forms
 
 		resources.ApplyResources(dbPlaningDepth, "dbPlaningDepth");
 
-		dbPlaningDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
+		dbPlaningDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 
 		dbPlaningDepth.Name = "dbPlaningDepth";
 
@@ -513,7 +513,7 @@ namespace Beaver.Forms
 
 		resources.ApplyResources(dbAdditionPurlin, "dbAdditionPurlin");
 
-		dbAdditionPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
+		dbAdditionPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 
 		dbAdditionPurlin.Name = "dbAdditionPurlin";
 
@@ -547,7 +547,7 @@ namespace Beaver.Forms
 
 		resources.ApplyResources(dbTolCollision, "dbTolCollision");
 
-		dbTolCollision.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
+		dbTolCollision.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 
 		dbTolCollision.Name = "dbTolCollision";
 
@@ -719,7 +719,7 @@ namespace Beaver.Forms
 
 		resources.ApplyResources(dbOffsetPos, "dbOffsetPos");
 
-		dbOffsetPos.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
+		dbOffsetPos.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 
 		dbOffsetPos.Name = "dbOffsetPos";
 

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using BeaverDll.Common;
-using Beaver.Drawing;
 
 
 namespace Beaver.Forms

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Xml;
 using BeaverDll.Common;
 using Beaver.Common;
-using Beaver.Dlg;
-using Beaver.UI;
 using Xml = Beaver.Xml;
 using Beaver.Undo;
 

@@ -8,7 +8,6 @@ using WW.Cad.Base;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using DevComponents.DotNetBar;
-using Beaver.MoDLHelpers;
 using Beaver.Common;
 using BeaverView3DCrtl;
 using System.Xml;

@@ -3,11 +3,8 @@ using Microsoft.Win32;
 using Beaver;
 using Beaver.Properties;
 using DevComponents.DotNetBar;
-using Structures;
 
-using scConverterLib;
 
-using IvLib;
 
 namespace Beaver.Forms
 {

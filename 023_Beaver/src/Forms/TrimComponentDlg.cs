@@ -7,7 +7,6 @@ using System.Drawing;
 using Beaver.Common;
 using Beaver.Intern.Plugin;
 using Beaver.Undo;
-using Beaver.Dlgs;
 
 using BeaverDll;
 using BeaverDll.Common;
@@ -429,7 +428,7 @@ namespace Beaver.Forms
             this.doubleBoxZugabe.decimalPlaces = 0;
             this.doubleBoxZugabe.dValue = 0;
             resources.ApplyResources(this.doubleBoxZugabe, "doubleBoxZugabe");
-            this.doubleBoxZugabe.MeasureTyp = DoubleEdit.eMeasureTyp.eLength;
+            this.doubleBoxZugabe.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxZugabe.Name = "doubleBoxZugabe";
             this.doubleBoxZugabe.Leave += new System.EventHandler(this.Zugabe_Leave);
             // 

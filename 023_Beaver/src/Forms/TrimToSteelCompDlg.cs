@@ -182,7 +182,7 @@ namespace Beaver.Forms
 			this.dBoxDistToBar.decimalPlaces = 0;
 			this.dBoxDistToBar.dValue = 1D;
 			resources.ApplyResources(this.dBoxDistToBar, "dBoxDistToBar");
-			this.dBoxDistToBar.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
+			this.dBoxDistToBar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dBoxDistToBar.Name = "dBoxDistToBar";
 			this.dBoxDistToBar.Leave += new System.EventHandler(this.dBoxDistToBar_Leave);
 			this.dBoxDistToBar.Enter += new System.EventHandler(this.dBoxDistToBar_Enter);
@@ -192,7 +192,7 @@ namespace Beaver.Forms
 			this.dBoxDistToFlanshTop.decimalPlaces = 0;
 			this.dBoxDistToFlanshTop.dValue = 0.5D;
 			resources.ApplyResources(this.dBoxDistToFlanshTop, "dBoxDistToFlanshTop");
-			this.dBoxDistToFlanshTop.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
+			this.dBoxDistToFlanshTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dBoxDistToFlanshTop.Name = "dBoxDistToFlanshTop";
 			this.dBoxDistToFlanshTop.Leave += new System.EventHandler(this.dBoxDistToFlanshTop_Leave);
 			this.dBoxDistToFlanshTop.Enter += new System.EventHandler(this.dBoxDistToFlanshTop_Enter);
@@ -202,7 +202,7 @@ namespace Beaver.Forms
 			this.dBoxDistToFlanshBot.decimalPlaces = 0;
 			this.dBoxDistToFlanshBot.dValue = 0.5D;
 			resources.ApplyResources(this.dBoxDistToFlanshBot, "dBoxDistToFlanshBot");
-			this.dBoxDistToFlanshBot.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
+			this.dBoxDistToFlanshBot.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dBoxDistToFlanshBot.Name = "dBoxDistToFlanshBot";
 			this.dBoxDistToFlanshBot.Leave += new System.EventHandler(this.dBoxDistToFlanshBot_Leave);
 			this.dBoxDistToFlanshBot.Enter += new System.EventHandler(this.dBoxDistToFlanshBot_Enter);
@@ -212,7 +212,7 @@ namespace Beaver.Forms
 			this.dBoxDistToFlansh.decimalPlaces = 0;
 			this.dBoxDistToFlansh.dValue = 0.5D;
 			resources.ApplyResources(this.dBoxDistToFlansh, "dBoxDistToFlansh");
-			this.dBoxDistToFlansh.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
+			this.dBoxDistToFlansh.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dBoxDistToFlansh.Name = "dBoxDistToFlansh";
 			this.dBoxDistToFlansh.Leave += new System.EventHandler(this.dBoxDistToFlansh_Leave);
 			this.dBoxDistToFlansh.Enter += new System.EventHandler(this.dBoxDistToFlansh_Enter);
@@ -222,7 +222,7 @@ namespace Beaver.Forms
 			this.dBoxDistToRadius.decimalPlaces = 0;
 			this.dBoxDistToRadius.dValue = 1D;
 			resources.ApplyResources(this.dBoxDistToRadius, "dBoxDistToRadius");
-			this.dBoxDistToRadius.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
+			this.dBoxDistToRadius.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dBoxDistToRadius.Name = "dBoxDistToRadius";
 			this.dBoxDistToRadius.Leave += new System.EventHandler(this.dBoxDistToRadius_Leave);
 			this.dBoxDistToRadius.Enter += new System.EventHandler(this.dBoxDistToRadius_Enter);
@@ -262,7 +262,7 @@ namespace Beaver.Forms
 			this.dBoxAddCut.decimalPlaces = 0;
 			this.dBoxAddCut.dValue = 0D;
 			resources.ApplyResources(this.dBoxAddCut, "dBoxAddCut");
-			this.dBoxAddCut.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
+			this.dBoxAddCut.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dBoxAddCut.Name = "dBoxAddCut";
 			this.dBoxAddCut.Leave += new System.EventHandler(this.dBoxAddCut_TextChanged);
 			// 

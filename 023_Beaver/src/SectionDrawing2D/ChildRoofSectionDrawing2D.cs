@@ -12,12 +12,8 @@ using DoubleEdit;
 
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Other;
-using BeaverDll.Curves;
-using BeaverDll.Areas;
 using BeaverDll.MeasureUtils;
 using BeaverDll.View2D;
-using BeaverDll.View2D.Nemetschek;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 
@@ -28,7 +24,6 @@ using MCppRoof;
 
 using Beaver.Common;
 using Beaver.Common.Roof;
-using Beaver.CalcReport.Nemetschek;
 using Beaver.Forms.Defaults;
 using Beaver.Forms.Roof;
 using Beaver.Intern.Views;
@@ -994,11 +989,11 @@ namespace Beaver.SectionDrawing2D
 
                 if (setting.mShowLeftMeasure)
                 {
-                    mRoofMeasure.mCreaseInfosLeft.PlaceDimensionValues(this.mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.DEG);
+                    mRoofMeasure.mCreaseInfosLeft.PlaceDimensionValues(this.mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg);
                 }
                 if (setting.mShowRightMeasure)
                 {
-                    mRoofMeasure.mCreaseInfosRight.PlaceDimensionValues(mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.DEG);
+                    mRoofMeasure.mCreaseInfosRight.PlaceDimensionValues(mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg);
                 }
 
                 mRoofMeasure.mCollarCol.MeasureOnCrease(setting.mRafterShowBorToCollar);

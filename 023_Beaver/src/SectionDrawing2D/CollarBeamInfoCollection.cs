@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Collections;
-using Beaver.View2D;
 using BeaverDll.Common;
 using Newtonsoft.Json;
 using BeaverDll.MeasureUtils;

@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using Gleichfoermige.GmpNetfOps;
 using MCppRoof;
 using MCppLink;
-using Devcomp;
 using VelveRix;
 using Beaver.Common;
-using GleichTexte;
-using Engine.Elements;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View2D;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Devcomp;
-using Gleichfoermige.GmpNetfOps;
 using VelveRix;
 using MCppRoof;
 using MCppLink;

@@ -1,12 +1,10 @@
 using System;
 
-using BeaverDll.Geom;
 using BeaverDll.Common;
 using Beaver.Commands;
 using BeaverDll.View2D;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
-using BeaverDll.XMlDecompottn35.Roof;
 using DevComponents.DotNetBar;
 using MCppLink;
 using WW.Cad.Base;
@@ -14,8 +12,6 @@ using WW.Cad.Model.Entities;
 
 using Object3D = BeaverDll.View3D.XModel.MBaseObj;
 using Beaver.Common.Partialtree;
-using Beaver.Geometrie.HullLine;
-using Beaver.Geometrie.HullLine.Data;
 
 namespace Beaver.Undo
 {

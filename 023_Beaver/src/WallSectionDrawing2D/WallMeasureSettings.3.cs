@@ -4,7 +4,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using Beaver.Intern;
-using Beaver.Intern.DataForViews;
 using Beaver.Intern.Views;
 using System;
 using System.Collections.Generic;

@@ -4,8 +4,6 @@ using System.Drawing;
 
 using DevComponents.DotNetBar;
 using Beaver.Commands;
-using Beaver.Commands.Drawing;
-using Beaver.ViewBoxes;
 using BeaverDll.Common;
 using BeaverDll.Sounds;
 

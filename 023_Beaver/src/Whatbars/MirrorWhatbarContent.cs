@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Beaver.Commands;
-using Beaver.Commands.Drawing;
-using Beaver.ViewBoxes;
 using BeaverDll.Common;
 using BeaverDll.Sounds;
 

@@ -13,7 +13,6 @@ using Beaver.Common.Roof;
 using MCppLink;
 using MCppRoof;
 
-using Beaver.Messages;
 
 namespace Beaver.Whatbars
 {

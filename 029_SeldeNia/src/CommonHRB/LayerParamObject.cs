@@ -8,7 +8,7 @@ using System.Text;
 using SeldeNia.HRBDefaults;
 using MCppLink;
 using SeldeNia.HrbWalls;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.HrbWalls;
 namespace SeldeNia.CommonHRB
 {
     /// <summary>
@@ -41,7 +41,7 @@ namespace SeldeNia.CommonHRB
         private double mTimberQuill = 0.5;
         private double mTimberChamber = 0.8;
 
-        private eComponentDimType mTimberType = eComponentDimType.beam;
+        private eComponentDimType mTimberType = eComponentDimType.timber;
         private String mTimberName = "BEAM";
         private string mRhombusType = "";
         private double mSummerHight = 6.0;
@@ -50,7 +50,7 @@ namespace SeldeNia.CommonHRB
 
         private double mSummerQuill = 0.5;
         private double mSummerChamber = 0.8;
-        private eComponentDimType mSummerType = eComponentDimType.beam;
+        private eComponentDimType mSummerType = eComponentDimType.timber;
         private String mSummerName = "BEAM";
 
         private double mMaxLength = 0.0;
@@ -128,7 +128,7 @@ namespace SeldeNia.CommonHRB
                sillBeam.Height      =  6 ;
                sillBeam.Width       =  16 ; 
                sillBeam.Name        =  "BEAM";
-               sillBeam.Type        =  eComponentDimType.beam;
+               sillBeam.Type        =  eComponentDimType.timber;
                sillBeam.Quill       =  0.8 ;
                sillBeam.Chamber     =  0.5 ;
                sillBeam.Move        =  0;
@@ -698,7 +698,7 @@ namespace SeldeNia.CommonHRB
             Quill = 1.0;
             Chamber = 0.5;
             Move = 0;
-            Type = eComponentDimType.beam;
+            Type = eComponentDimType.timber;
         }
         #region ctor
         public Timber(string vals)

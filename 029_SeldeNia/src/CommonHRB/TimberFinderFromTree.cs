@@ -13,6 +13,7 @@ using System.Windows.Forms;
 
 using SeldeNia.HrbWalls;
 using IHrbWall = VelveRix.IHrbWall;
+using SeldeNia.DraviVio;
 
 namespace SeldeNia.CommonHRB
 {
@@ -2071,11 +2072,11 @@ namespace SeldeNia.CommonHRB
 
 					if (doorCol != null && doorCol.Count > 0)
 					{
-						WelvorioCommands.Create.CmdCreateDoor drCr = null;
+						HrbCommands.Create.CmdCreateDoor drCr = null;
 						if (!IsCalledFromNemetschek)
-							drCr = new WelvorioCommands.Create.CmdCreateDoor(mPlug, false);
+							drCr = new HrbCommands.Create.CmdCreateDoor(mPlug, false);
 						else
-							drCr = new WelvorioCommands.Create.CmdCreateDoor(IsCalledFromNemetschek, mPlug, tree);
+							drCr = new HrbCommands.Create.CmdCreateDoor(IsCalledFromNemetschek, mPlug, tree);
 
 						drCr.mDoorCol = doorCol;
 						drCr.mTimberFinder = this;
@@ -2088,11 +2089,11 @@ namespace SeldeNia.CommonHRB
 				else if (doorCol != null && doorCol.Count > 0)
 				{
 					isApertureInWall = true;
-					WelvorioCommands.Create.CmdCreateDoor cr = null;
+					HrbCommands.Create.CmdCreateDoor cr = null;
 					if (!IsCalledFromNemetschek)
-						cr = new WelvorioCommands.Create.CmdCreateDoor(mPlug, false);
+						cr = new HrbCommands.Create.CmdCreateDoor(mPlug, false);
 					else
-						cr = new WelvorioCommands.Create.CmdCreateDoor(IsCalledFromNemetschek, mPlug, tree);
+						cr = new HrbCommands.Create.CmdCreateDoor(IsCalledFromNemetschek, mPlug, tree);
 
 					cr.mDoorCol = doorCol;
 					cr.mTimberFinder = this;

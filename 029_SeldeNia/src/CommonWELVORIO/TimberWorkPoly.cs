@@ -5,7 +5,7 @@ using System.Text;
 using MCppLink; using BeaverDll.Common; using VelveRix; using BeaverDll.View3D.XModel;
 using SeldeNia.CommonHRB;
 
-namespace SeldeNia.CommonWELVORIO
+namespace SeldeNia.CommonHRB
 {
     // mainly used for torpedofiller walls
     public class TimberWorkPoly
@@ -1645,13 +1645,13 @@ namespace SeldeNia.CommonWELVORIO
                 IUndoRedo undo = raltalia.newUndoObj;
                 if (bReplace)
                 {
-                    undo.CreateUndoObject(prjTree, eInterfaceUndoTyp.UndoReplace);
-                    undo.AddUndoPartialObj(tmpTree, eInterfaceUndoTyp.UndoReplace, rootID, rootID);
+                    undo.CreateUndoObject(prjTree, eInterfaceUndoTyp.Replace);
+                    undo.AddUndoPartialObj(tmpTree, eInterfaceUndoTyp.Replace, rootID, rootID);
                 }
                 else
                 {
-                    undo.CreateUndoObject(prjTree, eInterfaceUndoTyp.UndoCreate);
-                    undo.AddUndoPartialObj(bufTree, eInterfaceUndoTyp.UndoCreate, rootID, rootID);
+                    undo.CreateUndoObject(prjTree, eInterfaceUndoTyp.Place);
+                    undo.AddUndoPartialObj(bufTree, eInterfaceUndoTyp.Place, rootID, rootID);
                 }
                 undo.AddUndoToBaseObj("");
                 raltalia.RefreshSolidModelFromPlugin(false);

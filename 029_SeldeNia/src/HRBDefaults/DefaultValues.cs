@@ -209,9 +209,9 @@ namespace SeldeNia.HRBDefaults
                 string TypAsString = "";
                 switch (typ)
                 {
-                    case IHrbWall.eIPartition.eHorizontal: TypAsString = thePlug.GetStringFromResMan("Horizontal"); break;
-                    case IHrbWall.eIPartition.eVertical: TypAsString = thePlug.GetStringFromResMan("Vertikal"); break;
-                    case IHrbWall.eIPartition.eAngle: TypAsString = thePlug.GetStringFromResMan("Angle"); break;
+                    case IHrbWall.eIPartition.horizontal: TypAsString = thePlug.GetStringFromResMan("Horizontal"); break;
+                    case IHrbWall.eIPartition.vertical: TypAsString = thePlug.GetStringFromResMan("Vertikal"); break;
+                    case IHrbWall.eIPartition.angle: TypAsString = thePlug.GetStringFromResMan("Angle"); break;
                     default: TypAsString = thePlug.GetStringFromResMan("Horizontal"); break;
                 }
                 return TypAsString;
@@ -223,13 +223,13 @@ namespace SeldeNia.HRBDefaults
         /// </summary>
         public static IHrbWall.eIPartition PartitionTypFromString(string typ, Plugin thePlug)
         {
-            IHrbWall.eIPartition retVal = IHrbWall.eIPartition.eHorizontal;
+            IHrbWall.eIPartition retVal = IHrbWall.eIPartition.horizontal;
             if (String.Compare(typ, thePlug.GetStringFromResMan("Horizontal"), true) ==0)
-                return IHrbWall.eIPartition.eHorizontal;
+                return IHrbWall.eIPartition.horizontal;
             if (String.Compare(typ, thePlug.GetStringFromResMan("Vertikal"), true) == 0)
-                return IHrbWall.eIPartition.eVertical;
+                return IHrbWall.eIPartition.vertical;
             if (String.Compare(typ, thePlug.GetStringFromResMan("Angle"), true) == 0)
-                return IHrbWall.eIPartition.eAngle;
+                return IHrbWall.eIPartition.angle;
 
             return retVal;
         }
@@ -239,13 +239,13 @@ namespace SeldeNia.HRBDefaults
         /// </summary>
         public static IHrbWall.eIPartition PartitionTypFromString_Old(string typ, Plugin thePlug)
         {
-            IHrbWall.eIPartition retVal = IHrbWall.eIPartition.eNo;
+            IHrbWall.eIPartition retVal = IHrbWall.eIPartition.nothing;
             if (typ == thePlug.GetStringFromResMan("Horizontal"))
-                retVal = IHrbWall.eIPartition.eHorizontal;
+                retVal = IHrbWall.eIPartition.horizontal;
             if (typ == thePlug.GetStringFromResMan("Vertikal"))
-                retVal = IHrbWall.eIPartition.eVertical;
+                retVal = IHrbWall.eIPartition.vertical;
             if (typ == thePlug.GetStringFromResMan("Angle"))
-                retVal = IHrbWall.eIPartition.eAngle;
+                retVal = IHrbWall.eIPartition.angle;
 
             return retVal;
         }
@@ -259,13 +259,13 @@ namespace SeldeNia.HRBDefaults
                
                 switch (typ)
                 {
-                    case IHrbWall.eILayerTypes.eStud: TypAsString = thePlug.GetStringFromResMan("Stud"); break;
-                    case IHrbWall.eILayerTypes.eBoard: TypAsString = thePlug.GetStringFromResMan("Board"); break;
-                    case IHrbWall.eILayerTypes.eLogCabin: TypAsString = thePlug.GetStringFromResMan("LogCabin"); break;
-                    case IHrbWall.eILayerTypes.eCladding: TypAsString = thePlug.GetStringFromResMan("Cladding"); break;
-                    case IHrbWall.eILayerTypes.eUnivers: TypAsString = thePlug.GetStringFromResMan("Univers"); break;
-                    case IHrbWall.eILayerTypes.eBattens: TypAsString = thePlug.GetStringFromResMan("Battens"); break;
-                    case IHrbWall.eILayerTypes.eWoodPlate: TypAsString = thePlug.GetStringFromResMan("WoodPlate"); break;
+                    case IHrbWall.eILayerTypes.stud: TypAsString = thePlug.GetStringFromResMan("Stud"); break;
+                    case IHrbWall.eILayerTypes.board: TypAsString = thePlug.GetStringFromResMan("Board"); break;
+                    case IHrbWall.eILayerTypes.logCabin: TypAsString = thePlug.GetStringFromResMan("LogCabin"); break;
+                    case IHrbWall.eILayerTypes.cladding: TypAsString = thePlug.GetStringFromResMan("Cladding"); break;
+                    case IHrbWall.eILayerTypes.univers: TypAsString = thePlug.GetStringFromResMan("Univers"); break;
+                    case IHrbWall.eILayerTypes.battens: TypAsString = thePlug.GetStringFromResMan("Battens"); break;
+                    case IHrbWall.eILayerTypes.woodPlate: TypAsString = thePlug.GetStringFromResMan("WoodPlate"); break;
                     default: TypAsString = thePlug.GetStringFromResMan("Stud"); break;
                 }
                 return TypAsString;
@@ -276,27 +276,27 @@ namespace SeldeNia.HRBDefaults
         /// </summary>
         public static IHrbWall.eILayerTypes LayerTypeFromString(string typ)
         {
-            IHrbWall.eILayerTypes retVal = IHrbWall.eILayerTypes.eStud;
+            IHrbWall.eILayerTypes retVal = IHrbWall.eILayerTypes.stud;
             if (typ == "stud")
-                retVal = IHrbWall.eILayerTypes.eStud;
+                retVal = IHrbWall.eILayerTypes.stud;
             else
             if (typ == "board")
-                retVal = IHrbWall.eILayerTypes.eBoard;
+                retVal = IHrbWall.eILayerTypes.board;
             else
             if (typ == "logCabin")
-                retVal = IHrbWall.eILayerTypes.eLogCabin;
+                retVal = IHrbWall.eILayerTypes.logCabin;
             else
             if (typ == "cladding")
-                retVal = IHrbWall.eILayerTypes.eCladding;
+                retVal = IHrbWall.eILayerTypes.cladding;
             else
             if (typ == "univers")
-                retVal = IHrbWall.eILayerTypes.eUnivers;
+                retVal = IHrbWall.eILayerTypes.univers;
             else
             if (typ == "battens")
-                retVal = IHrbWall.eILayerTypes.eBattens;
+                retVal = IHrbWall.eILayerTypes.battens;
             else
             if (typ == "woodPlate")
-                retVal = IHrbWall.eILayerTypes.eWoodPlate;
+                retVal = IHrbWall.eILayerTypes.woodPlate;
             else
             {
                 // Fallback for text that matches none of the lower-case keys. It resolves the text
@@ -313,27 +313,27 @@ namespace SeldeNia.HRBDefaults
         /// </summary>
         public static IHrbWall.eILayerTypes LayerTypeFromString(string typ, Plugin thePlug)
         {
-            IHrbWall.eILayerTypes retVal = IHrbWall.eILayerTypes.eStud;
+            IHrbWall.eILayerTypes retVal = IHrbWall.eILayerTypes.stud;
             if (typ == thePlug.GetStringFromResMan("Stud"))
-                retVal = IHrbWall.eILayerTypes.eStud;
+                retVal = IHrbWall.eILayerTypes.stud;
             else
                 if (typ == thePlug.GetStringFromResMan("Board"))
-                    retVal = IHrbWall.eILayerTypes.eBoard;
+                    retVal = IHrbWall.eILayerTypes.board;
             else
                 if (typ == thePlug.GetStringFromResMan("LogCabin"))
-                    retVal = IHrbWall.eILayerTypes.eLogCabin;
+                    retVal = IHrbWall.eILayerTypes.logCabin;
             else
                 if (typ == thePlug.GetStringFromResMan("Cladding"))
-                    retVal = IHrbWall.eILayerTypes.eCladding;
+                    retVal = IHrbWall.eILayerTypes.cladding;
             else
                 if (typ == thePlug.GetStringFromResMan("Univers"))
-                    retVal = IHrbWall.eILayerTypes.eUnivers;
+                    retVal = IHrbWall.eILayerTypes.univers;
             else
                 if (typ == thePlug.GetStringFromResMan("Battens"))
-                    retVal = IHrbWall.eILayerTypes.eBattens;
+                    retVal = IHrbWall.eILayerTypes.battens;
             else
                 if (typ == thePlug.GetStringFromResMan("WoodPlate"))
-                    retVal = IHrbWall.eILayerTypes.eWoodPlate;
+                    retVal = IHrbWall.eILayerTypes.woodPlate;
 
             return retVal;
         }
@@ -346,9 +346,9 @@ namespace SeldeNia.HRBDefaults
             int TypAsInt = 0;
             switch (typ)
             {
-                case IHrbWall.eIPartition.eHorizontal: TypAsInt = 0; break;
-                case IHrbWall.eIPartition.eVertical: TypAsInt = 1; break;
-                case IHrbWall.eIPartition.eAngle: TypAsInt = 2; break;
+                case IHrbWall.eIPartition.horizontal: TypAsInt = 0; break;
+                case IHrbWall.eIPartition.vertical: TypAsInt = 1; break;
+                case IHrbWall.eIPartition.angle: TypAsInt = 2; break;
                 default: TypAsInt = 0; break;
             }
             return TypAsInt;
@@ -362,25 +362,25 @@ namespace SeldeNia.HRBDefaults
             int TypAsInt = 0;
             switch (typ)
             {
-                case IHrbWall.eILayerTypes.eStud:
+                case IHrbWall.eILayerTypes.stud:
                     TypAsInt = 0; 
                     break;
-                case IHrbWall.eILayerTypes.eBoard: 
+                case IHrbWall.eILayerTypes.board: 
                     TypAsInt = 1;
                     break;
-                case IHrbWall.eILayerTypes.eLogCabin:
+                case IHrbWall.eILayerTypes.logCabin:
                     TypAsInt = 2;
                     break;
-                case IHrbWall.eILayerTypes.eCladding: 
+                case IHrbWall.eILayerTypes.cladding: 
                     TypAsInt = 3; 
                     break;
-                case IHrbWall.eILayerTypes.eUnivers:
+                case IHrbWall.eILayerTypes.univers:
                     TypAsInt = 4;
                     break;
-                case IHrbWall.eILayerTypes.eBattens: // lattung
+                case IHrbWall.eILayerTypes.battens: // lattung
                     TypAsInt = 5;
                     break;
-                case IHrbWall.eILayerTypes.eWoodPlate: TypAsInt = 6;
+                case IHrbWall.eILayerTypes.woodPlate: TypAsInt = 6;
                     break;
                 default: TypAsInt = 0; break;
             }

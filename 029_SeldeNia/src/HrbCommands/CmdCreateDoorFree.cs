@@ -10,7 +10,8 @@ using SeldeNia.HrbCommands;
 using SeldeNia.HRBDefaults;
 using SeldeNia.HRBForms.Apertures;
 using SeldeNia.CommonHRB;
-using SeldeNia.WelvorioCommands.Create;
+using SeldeNia.HrbCommands.Create;
+using SeldeNia.DraviVio;
 
 namespace SeldeNia.HrbCommands
 {

@@ -1,7 +1,7 @@
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D;
-using SeldeNia.HRBForms;
+using SeldeNia.HRBForms.Generell;
 using System;
 using System.Windows.Forms;
 
@@ -142,7 +142,7 @@ namespace SeldeNia.HrbCommands
                 }
                     
 
-                CreateInsulationDlg Dlg = new SeldeNia.WELVORIOForms.Generell.CreateInsulationDlg(mPlugInHRB, wallID);
+                CreateInsulationDlg Dlg = new SeldeNia.HRBForms.Generell.CreateInsulationDlg(mPlugInHRB, wallID);
                 //Event handler
                 Dlg.FormClosed += new FormClosedEventHandler(Dlg_FormClosed);
 

@@ -1,7 +1,7 @@
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D;
-using SeldeNia.HRBForms;
+using SeldeNia.HRBForms.Generell;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -8,7 +8,8 @@ using VelveRix.IHrbWall;
 using SeldeNia.HrbCommands;
 using SeldeNia.CommonHRB;
 using SeldeNia.HRBDefaults;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.HrbWalls;
+using SeldeNia.DraviVio;
 
 namespace SeldeNia.HrbWalls
 {
@@ -255,7 +256,7 @@ namespace SeldeNia.HrbWalls
                         mLogParams = null;
                         return;
                     }
-                    if (l[i].LayerTyp != eILayerTypes.logcabin)
+                    if (l[i].LayerTyp != eILayerTypes.logCabin)
                     {
                         mLogParams = null;
                         return;

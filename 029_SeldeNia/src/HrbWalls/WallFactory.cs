@@ -12,6 +12,7 @@ using BeaverDll;
 using BeaverDll.Common;
 using VelveRix;
 using IHrbWall = VelveRix.IHrbWall;
+using SeldeNia.DraviVio;
 
 
 namespace SeldeNia.HrbWalls 
@@ -87,7 +88,7 @@ namespace SeldeNia.HrbWalls
         /// back to a rectangle. startX and layerLenght are rewritten when the outline starts higher
         /// than the base (see GetPolygonPoints).
         /// </summary>
-        public static MCppLink.PolygonW MakePolygon(HRBWall w, int layerIdx, List<KeyValue<List<VecXYZ>, List<List<VecXYZ>>>> planes, ref double startX, ref double layerLenght, SeldeNia.WELVORIOForms.Generell.RoofAdjustment ra)
+        public static MCppLink.PolygonW MakePolygon(HRBWall w, int layerIdx, List<KeyValue<List<VecXYZ>, List<List<VecXYZ>>>> planes, ref double startX, ref double layerLenght, SeldeNia.HRBForms.Generell.RoofAdjustment ra)
         {
             try
             {
@@ -740,7 +741,7 @@ namespace SeldeNia.HrbWalls
 
                         switch (lpobj.LayerTyp)
                         {
-                            case IHrbWall.eILayerTypes.ILT_PLATE:
+                            case IHrbWall.eILayerTypes.woodPlate:
                                 startPositionX = startPositionY = (wallHight + lpobj.LayerHight + lpobj.LayerStartZ) / 2;
                                 widthTimberX[3, 0] = wallHight + startY;
 
@@ -757,7 +758,7 @@ namespace SeldeNia.HrbWalls
                                 timberEndX = partition;
 
                                 break;
-                            case IHrbWall.eILayerTypes.ILT_PILLAR:
+                            case IHrbWall.eILayerTypes.stud:
 
                                 if (lpobj.mbInsulation)
                                     loopEnd = 3;
@@ -845,13 +846,13 @@ namespace SeldeNia.HrbWalls
                                     amntPartITimberX[1, 3] = amountTimbers - 1;
 
                                 break;
-                            case IHrbWall.eILayerTypes.ILT_LOGCABIN:
+                            case IHrbWall.eILayerTypes.logCabin:
                             case IHrbWall.eILayerTypes.ILT_PLANKINSULATION:
                             case IHrbWall.eILayerTypes.ILT_BATTENINSULATION:
                                 double restPartition = lpobj.ThePartition - lpobj.TimberWidth;
                                 startPositionX = startPositionY = wallHight * 0.5 + lpobj.LayerStartZ;
                                 double dista, dista2, dist, distRest;
-                                if (lpobj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL)
+                                if (lpobj.PartitionType == IHrbWall.eIPartition.vertical)
                                 {
                                     vectorTimberX[1, 0] = wallHight + startY;
                                     pointTimberX[0, 0] = lpobj.TimberWidth * 0.5;
@@ -865,14 +866,14 @@ namespace SeldeNia.HrbWalls
                                     dist = wallHight + startY;
                                 }
                                 if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION &&
-                                    lpobj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL && (lpobj.RhombusType != ""))
+                                    lpobj.PartitionType == IHrbWall.eIPartition.vertical && (lpobj.RhombusType != ""))
                                 {
                                     vectorTimberX[0, 0] -= startY;
                                     vectorTimberX[1, 0] += startY;
                                     offsetStartY = offsetEndY = offsetEndY - lpobj.LayerThick * 0.5;
                                 }
                                 else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION &&
-                                         lpobj.PartitionType == IHrbWall.eIPartition.IP_HORIZONTAL && (lpobj.RhombusType != ""))
+                                         lpobj.PartitionType == IHrbWall.eIPartition.horizontal && (lpobj.RhombusType != ""))
                                 {
                                     vectorTimberX[0, 0] -= startY;
                                     vectorTimberX[1, 0] += startY;
@@ -881,7 +882,7 @@ namespace SeldeNia.HrbWalls
                                 }
 
 
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_LOGCABIN)
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.logCabin)
                                 {
                                     startPositionX = startPositionY = lpobj.LayerStartZ;
                                     offsetStartY = offsetEndY = offsetEndY - lpobj.LayerThick * 0.5;
@@ -920,7 +921,7 @@ namespace SeldeNia.HrbWalls
 
                                     if (distRest < lpobj.TimberWidth && distRest > 0)
                                     {
-                                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_LOGCABIN)
+                                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.logCabin)
                                             distTimberX[2, 0] = lpobj.TimberWidth;
                                         else
                                             distTimberX[2, 0] = (distRest + lpobj.TimberWidth) * 0.5;
@@ -960,7 +961,7 @@ namespace SeldeNia.HrbWalls
 
                             if (cpobj != null && first)
                             {
-                                if (cpobj.mConnectionType == SeldeNia.HRBDefaults.ConnectionType.T && lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
+                                if (cpobj.mConnectionType == SeldeNia.HRBDefaults.ConnectionType.T && lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
                                 {
                                     primpoy = (partition - primdy - primdx) * 0.5 - delta[indexD, 0];
                                 }
@@ -1012,12 +1013,12 @@ namespace SeldeNia.HrbWalls
                             
                             int tID = -1;
 
-                            if (lpobj.TimberType == DoubleEdit.eComponentDimType.Steel || lpobj.TimberType == DoubleEdit.eComponentDimType.Timber)
+                            if (lpobj.TimberType == DoubleEdit.eComponentDimType.steel || lpobj.TimberType == DoubleEdit.eComponentDimType.timber)
                             {
                                 tID = tree.NODE_PlaceComponent(lpobj.TimberName, pVectorX1, pVectorX2, 0, 0, 0);
 
                                 bool wood = false;
-                                if (lpobj.TimberType == DoubleEdit.eComponentDimType.Steel)
+                                if (lpobj.TimberType == DoubleEdit.eComponentDimType.steel)
                                     wood = tree.NODE_SelectSteel(lpobj.TimberTypeName);
                                 else
                                     wood = tree.NODE_SelectJoist(lpobj.TimberTypeName);
@@ -1077,7 +1078,7 @@ namespace SeldeNia.HrbWalls
                             {
                                 continue;
                             }
-                            if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_LOGCABIN)
+                            if (lpobj.LayerTyp == IHrbWall.eILayerTypes.logCabin)
                             {
                                 tree.NODE_SelectComponent(lpobj.LogType);
                                 if (lpobj.LogType != "LogCabin")
@@ -1168,12 +1169,12 @@ namespace SeldeNia.HrbWalls
                                                                  (distTimberX[0, iDim] * offsetSummer +
                                                                   partiActual * distTimberX[1, iDim] +
                                                                   distTimberX[2, iDim] * offsetOben) * cos);
-                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION && lpobj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL && (lpobj.RhombusType != ""))
+                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION && lpobj.PartitionType == IHrbWall.eIPartition.vertical && (lpobj.RhombusType != ""))
                                     {
                                         p1Vector = new MCppLink.XYZW(p1Vector.GetX() + timberWidth * 0.5, p1Vector.GetY(), p1Vector.GetZ() + lpobj.TimberWidth * 0.5 + lpobj.LayerThick);
                                         p2Vector = new MCppLink.XYZW(p2Vector.GetX() + timberWidth * 0.5, p2Vector.GetY(), p2Vector.GetZ() - lpobj.TimberWidth * 0.5 - lpobj.LayerThick);
                                     }
-                                    else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION && lpobj.PartitionType == IHrbWall.eIPartition.IP_HORIZONTAL && (lpobj.RhombusType != ""))
+                                    else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION && lpobj.PartitionType == IHrbWall.eIPartition.horizontal && (lpobj.RhombusType != ""))
                                     {
                                         p1Vector = new MCppLink.XYZW(p1Vector.GetX() + lpobj.TimberWidth * 0.5 + lpobj.LayerThick, p1Vector.GetY(), p1Vector.GetZ());
                                         p2Vector = new MCppLink.XYZW(p2Vector.GetX() - lpobj.TimberWidth * 0.5 - lpobj.LayerThick, p2Vector.GetY(), p2Vector.GetZ());
@@ -1213,10 +1214,10 @@ namespace SeldeNia.HrbWalls
                                                                           distTimberX[2, iDim] * offsetOben) * sin, dhm - lpobj.Sills[iPartI].Move,
                                                                          pointTimberX[1, iDim] + hm);
 
-                                            if (lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.Steel || lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.Timber)
+                                            if (lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.steel || lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.timber)
                                             {
                                                 bool wood = false;
-                                                if (lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.Steel)
+                                                if (lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.steel)
                                                     wood = tree.NODE_SelectSteel(lpobj.Sills[iPartI].TypeName);
                                                 else
                                                     wood = tree.NODE_SelectJoist(lpobj.Sills[iPartI].TypeName);
@@ -1226,17 +1227,17 @@ namespace SeldeNia.HrbWalls
                                             else
                                                 tree.NODE_SelectComponent("_" + layerComp);
 
-                                            if (lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.Steel || lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.Timber)
+                                            if (lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.steel || lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.timber)
                                                 pID = tree.NODE_PlaceComponent(lpobj.Sills[iPartI].Name, p1Vector, p2Vector, Math.PI * 0.5, lpobj.Sills[iPartI].Width, lpobj.Sills[iPartI].Height);
                                             else
                                                 pID = tree.NODE_PlaceComponent(lpobj.Sills[iPartI].Name, p1Vector, p2Vector, 0, lpobj.Sills[iPartI].Width, lpobj.Sills[iPartI].Height);
                                         }
                                         else if (iDim == 2)
                                         {
-                                            if (lpobj.SummerType == DoubleEdit.eComponentDimType.Steel || lpobj.SummerType == DoubleEdit.eComponentDimType.Timber)
+                                            if (lpobj.SummerType == DoubleEdit.eComponentDimType.steel || lpobj.SummerType == DoubleEdit.eComponentDimType.timber)
                                             {
                                                 bool wood = false;
-                                                if (lpobj.SummerType == DoubleEdit.eComponentDimType.Steel)
+                                                if (lpobj.SummerType == DoubleEdit.eComponentDimType.steel)
                                                     wood = tree.NODE_SelectSteel(lpobj.SummerTypeName);
                                                 else
                                                     wood = tree.NODE_SelectJoist(lpobj.SummerTypeName);
@@ -1246,12 +1247,12 @@ namespace SeldeNia.HrbWalls
                                             else
                                                 tree.NODE_SelectComponent("_" + layerComp);
 
-                                            if (lpobj.SummerType == DoubleEdit.eComponentDimType.Steel || lpobj.SummerType == DoubleEdit.eComponentDimType.Timber)
+                                            if (lpobj.SummerType == DoubleEdit.eComponentDimType.steel || lpobj.SummerType == DoubleEdit.eComponentDimType.timber)
                                                 pID = tree.NODE_PlaceComponent(lpobj.SummerName, p1Vector, p2Vector, Math.PI * 0.5, lpobj.SummerWidth, lpobj.SummerHight); //RHOMBUS
                                             else
                                                 pID = tree.NODE_PlaceComponent(lpobj.SummerName, p1Vector, p2Vector, 0, lpobj.SummerWidth, lpobj.SummerHight); //RHOMBUS
                                         }
-                                        else if (lpobj.TimberType == DoubleEdit.eComponentDimType.Steel || lpobj.TimberType == DoubleEdit.eComponentDimType.Timber)
+                                        else if (lpobj.TimberType == DoubleEdit.eComponentDimType.steel || lpobj.TimberType == DoubleEdit.eComponentDimType.timber)
                                             pID = tree.NODE_PlaceComponent(null, p1Vector, p2Vector, Math.PI * 0.5, timberThick, timberWidth);
 
                                         else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION &&
@@ -1285,7 +1286,7 @@ namespace SeldeNia.HrbWalls
                                     else
                                         tree.NODE_AttribSet("VisuMat", sMat, false);
 
-                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_LOGCABIN)
+                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.logCabin)
                                         SawMillCNC.PlaceAlwaysCutsOnTheEnd(tree, pID, 0, true, true);
                                     // The base timber is made current again so the next part is
                                     // placed relative to it.
@@ -1314,7 +1315,7 @@ namespace SeldeNia.HrbWalls
                                                                   CornerParamObject[,] corners, int[,] cornerWallNumbers, double[,] tConWallWidth,
                                                                   MCppLink.NCTreeStructW tree, Plugin plug, 
                                                                   int parentID, List<KeyValue<string, List<KeyValue<List<VecXYZ>, List<List<VecXYZ>>>>>> planes,
-                                                                  List<SeldeNia.WELVORIOForms.Generell.RoofAdjustment[]> adjustParams)
+                                                                  List<SeldeNia.HRBForms.Generell.RoofAdjustment[]> adjustParams)
         {
             try
             {
@@ -1494,7 +1495,7 @@ namespace SeldeNia.HrbWalls
                                     int iPlaneIdx = GetRoofPlaneIdx(k.mKey, planes);
                                     if (iPlaneIdx != -1)
                                     {
-                                         SeldeNia.WELVORIOForms.Generell.RoofAdjustment ra = new SeldeNia.WELVORIOForms.Generell.RoofAdjustment();
+                                         SeldeNia.HRBForms.Generell.RoofAdjustment ra = new SeldeNia.HRBForms.Generell.RoofAdjustment();
                                         if(adjustParams != null)
                                         {
                                             // adjustParams is indexed per wall and per layer (i1 -
@@ -1543,7 +1544,7 @@ namespace SeldeNia.HrbWalls
                                 }
                                 else
                                     tree.NODE_AttribSet("VisuMat", "Blau", false);
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
                                     tree.NODE_AttribSet("DachRaehme", iCntSummers.ToString(), false);
 
                                 // Area attribute is the polygon area scaled by 1/10000.
@@ -1553,7 +1554,7 @@ namespace SeldeNia.HrbWalls
                                 SetLayerAttrib(lpobj, lS1, tree);
                                
 
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
                                 {
                                     double[] dx = new double[polyLeft.Count];
                                     double[] dy = new double[polyLeft.Count];
@@ -2232,9 +2233,9 @@ namespace SeldeNia.HrbWalls
         public static void SetSolidEdgeColor(MCppLink.NCTreeStructW tree, BeaverDll.Common.MaterialDefaults MatDef, IHrbWall.eILayerTypes type)
         {
             int machine;
-            if (type == IHrbWall.eILayerTypes.ILT_PILLAR)
+            if (type == IHrbWall.eILayerTypes.stud)
                 machine = 40001;
-            else if (type == IHrbWall.eILayerTypes.ILT_PLATE)
+            else if (type == IHrbWall.eILayerTypes.woodPlate)
                 machine = 40002;
             else if (type == IHrbWall.eILayerTypes.ILT_BATTENINSULATION)
                 machine = 40006;
@@ -2268,7 +2269,7 @@ namespace SeldeNia.HrbWalls
                 tree.NODE_AttribSet("TimberQuill", lpObj.TimberQuill.ToString(), false);
                 tree.NODE_AttribSet("TimberChamber", lpObj.TimberChamber.ToString(), false);
 
-                if (lpObj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
+                if (lpObj.LayerTyp == IHrbWall.eILayerTypes.stud)
                 {
 
                     tree.NODE_AttribSet("AnzahlRaehm", lpObj.AmntSummer.ToString(), false);
@@ -2284,7 +2285,7 @@ namespace SeldeNia.HrbWalls
                         tree.NODE_AttribSet("Sills", sills, false);
 
                 }
-                else if (lpObj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLATE)
+                else if (lpObj.LayerTyp == IHrbWall.eILayerTypes.woodPlate)
                 {
 
                     // The nail spacing is stored multiplied by 10.
@@ -2523,10 +2524,10 @@ namespace SeldeNia.HrbWalls
             {
                 switch (layerType)
                 {
-                    case IHrbWall.eILayerTypes.ILT_PLATE:
+                    case IHrbWall.eILayerTypes.woodPlate:
                         comp = "LAYER_PLATE";
                         break;
-                    case IHrbWall.eILayerTypes.ILT_PILLAR:
+                    case IHrbWall.eILayerTypes.stud:
                         comp = "LAYER_PILLAR";
                         break;
                     case IHrbWall.eILayerTypes.ILT_AISULATIONPLATE:
@@ -2535,7 +2536,7 @@ namespace SeldeNia.HrbWalls
                     case IHrbWall.eILayerTypes.ILT_STANDARD:
                         comp = "LAYER_PLATE";
                         break;
-                    case IHrbWall.eILayerTypes.ILT_LOGCABIN:
+                    case IHrbWall.eILayerTypes.logCabin:
                         comp = "LAYER_LOGCABIN";
                         break;
                     case IHrbWall.eILayerTypes.ILT_PLANKINSULATION:
@@ -2558,13 +2559,13 @@ namespace SeldeNia.HrbWalls
             {
                 switch (layerType)
                 {
-                    case IHrbWall.eILayerTypes.ILT_PLATE:
+                    case IHrbWall.eILayerTypes.woodPlate:
                         if (layer)
                             tree.NODE_SetMachineNumber(40002);
                         else
                             tree.NODE_SetMachineNumber(10129);
                         break;
-                    case IHrbWall.eILayerTypes.ILT_PILLAR:
+                    case IHrbWall.eILayerTypes.stud:
                         if (layer)
                             tree.NODE_SetMachineNumber(40001);
                         else
@@ -2578,7 +2579,7 @@ namespace SeldeNia.HrbWalls
                         if (layer)
                             tree.NODE_SetMachineNumber(40008);
                         break;
-                    case IHrbWall.eILayerTypes.ILT_LOGCABIN:
+                    case IHrbWall.eILayerTypes.logCabin:
                         if (layer)
                             tree.NODE_SetMachineNumber(40003);
                         else
@@ -2615,11 +2616,11 @@ namespace SeldeNia.HrbWalls
             {
                 switch (layerType)
                 {
-                    case IHrbWall.eILayerTypes.ILT_PLATE:
+                    case IHrbWall.eILayerTypes.woodPlate:
                         if (layer)
                             return 40002;
                         return 10129;
-                    case IHrbWall.eILayerTypes.ILT_PILLAR:
+                    case IHrbWall.eILayerTypes.stud:
                         if (layer)
                             return 40001;
                         return 10121;
@@ -2631,7 +2632,7 @@ namespace SeldeNia.HrbWalls
                         if (layer)
                             return 40008;
                         return 40008;
-                    case IHrbWall.eILayerTypes.ILT_LOGCABIN:
+                    case IHrbWall.eILayerTypes.logCabin:
                         if (layer)
                             return 40003;
                         return 10003;
@@ -2717,7 +2718,7 @@ namespace SeldeNia.HrbWalls
                     {
                         if (lpobj.SummerType == DoubleEdit.eComponentDimType.T_STANDARD)
                             tree.NODE_SelectComponent("LAYER_PLATE");
-                        else if (lpobj.SummerType == DoubleEdit.eComponentDimType.Steel)
+                        else if (lpobj.SummerType == DoubleEdit.eComponentDimType.steel)
                         {
                             tree.NODE_SelectSteel(lpobj.SummerTypeName);
 
@@ -2729,7 +2730,7 @@ namespace SeldeNia.HrbWalls
                             prim2 = lpobj.LayerThick * 0.5;
 
                         }
-                        else if (lpobj.SummerType == DoubleEdit.eComponentDimType.Timber)
+                        else if (lpobj.SummerType == DoubleEdit.eComponentDimType.timber)
                         {
                             tree.NODE_SelectJoist(lpobj.SummerTypeName);
 
@@ -2809,7 +2810,7 @@ namespace SeldeNia.HrbWalls
                             prim2 = 0;
                             if (lpobj.Sills[k].Type == DoubleEdit.eComponentDimType.T_STANDARD)
                                 tree.NODE_SelectComponent("LAYER_PLATE");
-                            else if (lpobj.Sills[k].Type == DoubleEdit.eComponentDimType.Steel)
+                            else if (lpobj.Sills[k].Type == DoubleEdit.eComponentDimType.steel)
                             {
                                 tree.NODE_SelectSteel(lpobj.Sills[k].TypeName);
 
@@ -2819,7 +2820,7 @@ namespace SeldeNia.HrbWalls
                                 prim1 = lpobj.Sills[k].Height / wallDX * 0.5;
                                 prim2 = lpobj.LayerThick * 0.5;
                             }
-                            else if (lpobj.Sills[k].Type == DoubleEdit.eComponentDimType.Timber)
+                            else if (lpobj.Sills[k].Type == DoubleEdit.eComponentDimType.timber)
                             {
                                 tree.NODE_SelectJoist(lpobj.Sills[k].TypeName);
 
@@ -3086,7 +3087,7 @@ namespace SeldeNia.HrbWalls
                 double[] dy = new double[pg.Count];
                 double[] angles = new double[pg.Count];
 
-                if (lpobj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL) //Vertical
+                if (lpobj.PartitionType == IHrbWall.eIPartition.vertical) //Vertical
                 {
                     rot = Math.PI * 0.5;
 
@@ -3117,7 +3118,7 @@ namespace SeldeNia.HrbWalls
                     zSZStart = lpobj.LayerThick * 0.5;
                     ys = L;
 
-                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_LOGCABIN)
+                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.logCabin)
                     {
                         if (lpobj.mStartTimberWidth < 0.01) // ist der Startwert 0, soll die Einstellung nicht mehr ber³cksichtigt werden und es gilt der allgemeine Balkenwert
                         {
@@ -3144,7 +3145,7 @@ namespace SeldeNia.HrbWalls
                         ComputeDataForLeftPartition(lpobj, L, ref endTimberWidth, ref SX1, ref n21);
                         SX2 = lpobj.PartitionStart - refDist;
 
-                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLATE)
+                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.woodPlate)
                         {
 
                             startTimberWidth = SX2;
@@ -3155,7 +3156,7 @@ namespace SeldeNia.HrbWalls
                         ComputeDataForRightPartition(lpobj, L, ref startTimberWidth, ref SX2, ref n21);
                         SX1 = lpobj.PartitionStart - refDist;
 
-                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLATE)
+                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.woodPlate)
                         {
                             endTimberWidth = SX1;
                             SX1 = lpobj.TimberWidth;
@@ -3177,12 +3178,12 @@ namespace SeldeNia.HrbWalls
                 }
                 switch (lpobj.LayerTyp)
                 {
-                    case IHrbWall.eILayerTypes.ILT_PLATE:
+                    case IHrbWall.eILayerTypes.woodPlate:
 
                         compName = plug.GetStringFromResMan("Plate");
                         lay = 10129;
                         break;
-                    case IHrbWall.eILayerTypes.ILT_PILLAR:
+                    case IHrbWall.eILayerTypes.stud:
                         compName = plug.GetStringFromResMan("Pillar");
                         lay = 10121;
                         other = lpobj.GetSillsHeight();
@@ -3196,7 +3197,7 @@ namespace SeldeNia.HrbWalls
                         }
 
                         break;
-                    case IHrbWall.eILayerTypes.ILT_LOGCABIN:
+                    case IHrbWall.eILayerTypes.logCabin:
 
                         if (!tree.NODE_SelectComponent(lpobj.LogType)) return 0;
 
@@ -3240,7 +3241,7 @@ namespace SeldeNia.HrbWalls
                 }
 
                 double x1, x2, y1, y2;
-                if (lpobj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL)
+                if (lpobj.PartitionType == IHrbWall.eIPartition.vertical)
                 {
                     x1 = u;
                     x2 = u;
@@ -3266,12 +3267,12 @@ namespace SeldeNia.HrbWalls
                 List<EqRay> contourRays = StaticHelperMethods.MakeRayListFromPolygon(tree, lppp);
                 List<EqPlane> cutPlanes = StaticHelperMethods.GetPlaneListAboutEqrays(contourRays);
 
-                if (lpobj.TimberType == DoubleEdit.eComponentDimType.Steel)
+                if (lpobj.TimberType == DoubleEdit.eComponentDimType.steel)
                 {
                     tree.NODE_SelectSteel(lpobj.TimberTypeName);
                     compName = lpobj.TimberName;
                 }
-                else if (lpobj.TimberType == DoubleEdit.eComponentDimType.Timber)
+                else if (lpobj.TimberType == DoubleEdit.eComponentDimType.timber)
                 {
                     tree.NODE_SelectJoist(lpobj.TimberTypeName);
                     compName = lpobj.TimberName;
@@ -3285,7 +3286,7 @@ namespace SeldeNia.HrbWalls
                     else
                         tree.NODE_SelectComponent("LAYER_PLATE");
                 }
-                else if (lpobj.LayerTyp != IHrbWall.eILayerTypes.ILT_LOGCABIN)
+                else if (lpobj.LayerTyp != IHrbWall.eILayerTypes.logCabin)
                     tree.NODE_SelectComponent("LAYER_PLATE");
 
 
@@ -3302,7 +3303,7 @@ namespace SeldeNia.HrbWalls
                         {
                             // In automatic mode only stud layers honour a disabled start or end
                             // timber.
-                            if (!lpobj.mbStartTimber && lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
+                            if (!lpobj.mbStartTimber && lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
                                 continue;
                         }
                         else
@@ -3324,7 +3325,7 @@ namespace SeldeNia.HrbWalls
                     {
                         if (bAuto)
                         {
-                            if (!lpobj.mbEndTimber && lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
+                            if (!lpobj.mbEndTimber && lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
                                 continue;
                         }
                         else
@@ -3336,7 +3337,7 @@ namespace SeldeNia.HrbWalls
 
                         timberWidth = endTimberWidth;
 
-                        if (lpobj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL)
+                        if (lpobj.PartitionType == IHrbWall.eIPartition.vertical)
                         {
                             x1 = x2 = u + SX2 + (k - 2) * timberDist + SX1;
                         }
@@ -3348,7 +3349,7 @@ namespace SeldeNia.HrbWalls
                     else
                     {
                         timberWidth = lt;
-                        if (lpobj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL)
+                        if (lpobj.PartitionType == IHrbWall.eIPartition.vertical)
                         {
                             x1 = x2 = u + SX2 + (k - 1) * timberDist;
                         }
@@ -3420,10 +3421,10 @@ namespace SeldeNia.HrbWalls
                         id = tree.NODE_PlaceComponent(name, new XYZW(r0.OrgX, r0.OrgY, z), new XYZW(
                                                             r0.OrgX + r0.DirX, r0.OrgY + r0.DirY, z), rotX, timberThick,
                                                             timberWidth);
-                    else if (lpObj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR || lpObj.LayerTyp == IHrbWall.eILayerTypes.ILT_BATTENINSULATION)
+                    else if (lpObj.LayerTyp == IHrbWall.eILayerTypes.stud || lpObj.LayerTyp == IHrbWall.eILayerTypes.ILT_BATTENINSULATION)
                     {
                         logcabin = true;
-                        if (lpObj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL)
+                        if (lpObj.PartitionType == IHrbWall.eIPartition.vertical)
                         {
                             // Stud and batten profiles are placed by their axis, offset by half a
                             // timber width. Vertical studs start on top of the sills and stop
@@ -3460,7 +3461,7 @@ namespace SeldeNia.HrbWalls
                         tree.NODE_SetLayerNumber(layerNum);
                     if (comment != null)
                         tree.NODE_AttribSet("Bem", comment, true);
-                    if (lpObj.LayerTyp == IHrbWall.eILayerTypes.ILT_LOGCABIN)
+                    if (lpObj.LayerTyp == IHrbWall.eILayerTypes.logCabin)
                     {
                         if (firstTimber && makeAlongCut)
                         {
@@ -3499,7 +3500,7 @@ namespace SeldeNia.HrbWalls
 
                 // Only stud layers stack sills and summers. summerCnt -1 means the layer's own
                 // summer count.
-                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
+                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
                 {
                     if (summerCnt == -1)
                         summerCnt = (int)lpobj.AmntSummer;
@@ -4118,7 +4119,7 @@ namespace SeldeNia.HrbWalls
                 {
                     if (x < pg.Item(i + 1).X)
                     {
-                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
+                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
                         {
                             y = lpobj.SummerHight / Math.Cos(angles[i]);
                         }
@@ -4131,7 +4132,7 @@ namespace SeldeNia.HrbWalls
 
                             if (halfDi > pg.Item(k).X)
                             {
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
                                 {
                                     y = lpobj.SummerHight / Math.Cos(angles[k + 1]);
                                 }
@@ -4251,8 +4252,8 @@ namespace SeldeNia.HrbWalls
                 end = start = true;
                 int pIDan, pIDen;
                 pIDen = pIDan = -1;
-                pIDen = SeldeNia.CommonHRB.TreeHelper.GetAttLong(tree, timID, "UnderAper");
-                pIDan = SeldeNia.CommonHRB.TreeHelper.GetAttLong(tree, timID, "AboveAper");
+                pIDen = SeldeNia.DraviVio.TreeHelper.GetAttLong(tree, timID, "UnderAper");
+                pIDan = SeldeNia.DraviVio.TreeHelper.GetAttLong(tree, timID, "AboveAper");
 
                 if (pIDen > -1) end = false;
                 if (pIDan > -1) start = false;
@@ -4447,7 +4448,7 @@ namespace SeldeNia.HrbWalls
                 }
 
                 double primd;
-                if ((lpobj.mbStartTimber && lpobj.mbEndTimber) || lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLATE)
+                if ((lpobj.mbStartTimber && lpobj.mbEndTimber) || lpobj.LayerTyp == IHrbWall.eILayerTypes.woodPlate)
                 {
                     p2 = p1 = p = primd = (length - lpobj.TimberWidth) / n21;
                 }
@@ -4477,7 +4478,7 @@ namespace SeldeNia.HrbWalls
                 List<int> res = new List<int>();
                 for (int i = 0; i != lpocol.Count; i++)
                 {
-                    if (lpocol[i].LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
+                    if (lpocol[i].LayerTyp == IHrbWall.eILayerTypes.stud)
                         res.Add(i);
                 }
                 return res;

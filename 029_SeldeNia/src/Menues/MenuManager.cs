@@ -2536,7 +2536,7 @@ namespace SeldeNia.Menues
                 mPlugInHRB.Raltalia.UncheckWhatbar();
 
                 // The loading-plan dialog is modal and disposed when it closes.
-                using (HRBLadeplan ladeplan = new HRBLadeplan(mPlugInHRB))
+                using (WELVORIOLadeplan ladeplan = new WELVORIOLadeplan(mPlugInHRB))
                 {
                     ladeplan.ShowDialog();
                 }

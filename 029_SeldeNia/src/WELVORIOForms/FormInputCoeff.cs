@@ -1,4 +1,4 @@
-namespace SeldeNia.WELVORIOForms {
+namespace SeldeNia.HRBForms {
     /// <summary>
     /// Parameterless, so handlers must re-read whatever data they display.
     /// </summary>

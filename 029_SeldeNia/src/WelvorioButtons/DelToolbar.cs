@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using BeaverDll.Common;
 using DevComponents.DotNetBar;
-using SeldeNia.WelvorioButtons.Howbuttons;
-using SeldeNia.WelvorioCommands.Edit;
+using SeldeNia.HrbButtons.Howbuttons;
+using SeldeNia.HrbCommands.Edit;
 
-namespace SeldeNia.WelvorioButtons
+namespace SeldeNia.HrbButtons
 {
     public class DelToolbar
     {
@@ -33,7 +33,7 @@ namespace SeldeNia.WelvorioButtons
                 divider.Enabled = false;
                 // The divider goes at position 10 and the delete buttons start at 12. With three
                 // buttons they take positions 12, 13 and 14.
-                mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.WhatBar, 10, divider, this.genButton, false, false);
+                mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.whatToolbar, 10, divider, this.genButton, false, false);
 
                 for (int i = 0; i < delButtons.Count; i++)
                 {
@@ -41,10 +41,10 @@ namespace SeldeNia.WelvorioButtons
                     // false.
                     if (i == delButtons.Count - 1)
                     {
-                        mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.WhatBar, 12 + i, delButtons[i], this.genButton, false, true);
+                        mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.whatToolbar, 12 + i, delButtons[i], this.genButton, false, true);
                     }
                     else
-                        mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.WhatBar, 12 + i, delButtons[i], this.genButton, false, false);
+                        mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.whatToolbar, 12 + i, delButtons[i], this.genButton, false, false);
                 }
             }
             catch (Exception ex)

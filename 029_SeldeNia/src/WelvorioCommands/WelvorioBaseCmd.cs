@@ -29,12 +29,15 @@ namespace SeldeNia.HrbCommands
 
         // Texts of the command and of its steps, shown by ShowCommandAndStatus
         protected string mCommandText = "";
+        protected string mStepText0 = "";
         protected string mStepText1 = "";
         protected string mStepText2 = "";
         protected string mStepText3 = "";
         protected string mStepText4 = "";
         protected string mStepText5 = "";
         protected string mStepText6 = "";
+        // Appended to the text of every step (e.g. what a right click does)
+        protected string mStepTextExt = "";
 
         /// <summary>
         /// constructor
@@ -384,7 +387,7 @@ namespace SeldeNia.HrbCommands
                 case 5: stepText = mStepText5; break;
                 case 6: stepText = mStepText6; break;
             }
-            mPlugInHRB.Raltalia.SetNextStepText = stepText;
+            mPlugInHRB.Raltalia.SetNextStepText = stepText + mStepTextExt;
         }
 
         /// <summary>
@@ -405,7 +408,7 @@ namespace SeldeNia.HrbCommands
             try
             {
                 D3DSolidModel model = mPlugInHRB.Raltalia.ViewModell;
-                model.mParameter.mPickTyp = ePickTypes.simple;
+                model.mParameter.mPickTyp = ePickTypes.solid;
                 model.mParameter.mPickFilter = new intCollection();
                 model.mParameter.mUnPickFilter = new intCollection();
                 model.mParameter.mUnPickFilter.Add(10501);
@@ -420,6 +423,22 @@ namespace SeldeNia.HrbCommands
             {
                 Globals.AddError(ex);
             }
+        }
+
+        /// <summary>
+        /// Shows the boxes the command has put into the model.
+        /// </summary>
+        protected void RefreshRaltaLiaBoxes()
+        {
+            mPlugInHRB.Raltalia.RefreshBoxesFromPlugin();
+        }
+
+        /// <summary>
+        /// Takes the box of the component out of the model's boxes.
+        /// </summary>
+        protected void DeleteRaltaLiaBoxes(int compoID)
+        {
+            mPlugInHRB.Raltalia.DeleteBoxElement(compoID);
         }
 
         /// <summary>
@@ -447,7 +466,7 @@ namespace SeldeNia.HrbCommands
                     if (tree.NODE_GetMachineNumber(wallID) != 41010)
                         wallID = tree.NODE_FindParent(wallID, 41010);
                     if (wallID > -1)
-                        HighlightComponent(eBoxTypes.Pick, currPickObj.mCurModelPoint, wallID);
+                        HighlightComponent(eBoxTypes.box_highlight, currPickObj.mCurModelPoint, wallID);
                 }
                 oldCompoID = wallID;
                 mPlugInHRB.Raltalia.RefreshBoxesFromPlugin();

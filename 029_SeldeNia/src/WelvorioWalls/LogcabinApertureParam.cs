@@ -6,7 +6,7 @@ using BeaverDll.Common;
 using IHrbWall = VelveRix.IHrbWall;
 using SeldeNia.HrbWalls;
 
-namespace SeldeNia.WelvorioWalls
+namespace SeldeNia.HrbWalls
 {
     /// <summary>
     /// Holds the opening settings of one wall layer, plus the layer's name and its index in the
@@ -175,7 +175,7 @@ namespace SeldeNia.WelvorioWalls
                 if (tree == null)
                     return null;
 
-                string sLogParam = CommonWELVORIO.TreeHelper.GetAttString(tree, aperID, "LogParam");
+                string sLogParam = DraviVio.TreeHelper.GetAttString(tree, aperID, "LogParam");
                 if (sLogParam == null || sLogParam.Length < 24)
                     return null;
 

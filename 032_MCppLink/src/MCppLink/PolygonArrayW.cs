@@ -18,6 +18,17 @@ namespace MCppLink
 				poly.Trans(M);
 		}
 
+		/// <summary>
+		/// The summed area of all polygons.
+		/// </summary>
+		public double ComputeArea()
+		{
+			double area = 0.0;
+			foreach (PolygonW poly in this.mPolys)
+				area += poly.ComputeArea();
+			return area;
+		}
+
 		public IEnumerator<PolygonW> GetEnumerator()
 		{
 			return this.mPolys.GetEnumerator();

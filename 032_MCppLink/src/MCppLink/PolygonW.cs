@@ -350,6 +350,63 @@ namespace MCppLink
 		}
 
 		/// <summary>
+		/// The smallest X of the points (0 for a polygon without points).
+		/// </summary>
+		public double Get_Xmin()
+		{
+			PolyPointW min = new PolyPointW(), max = new PolyPointW();
+			return this.GetBox(min, max) ? min.X : 0.0;
+		}
+
+		public double Get_Xmax()
+		{
+			PolyPointW min = new PolyPointW(), max = new PolyPointW();
+			return this.GetBox(min, max) ? max.X : 0.0;
+		}
+
+		public double Get_Ymin()
+		{
+			PolyPointW min = new PolyPointW(), max = new PolyPointW();
+			return this.GetBox(min, max) ? min.Y : 0.0;
+		}
+
+		public double Get_Ymax()
+		{
+			PolyPointW min = new PolyPointW(), max = new PolyPointW();
+			return this.GetBox(min, max) ? max.Y : 0.0;
+		}
+
+		/// <summary>
+		/// Moves all points by dx, dy in XY.
+		/// </summary>
+		public void Translate(double dx, double dy)
+		{
+			foreach (PolyPointW current in this.mPoints)
+			{
+				current.X += dx;
+				current.Y += dy;
+			}
+		}
+
+		/// <summary>
+		/// True when (xp, yp) lies on side i, from point i to point i + 1 (the last side closing
+		/// back to point 0), within a small tolerance.
+		/// </summary>
+		public bool IsPointonLine(double xp, double yp, int i)
+		{
+			const double tol = 0.001;
+			PolyPointW a = this.Item(i);
+			PolyPointW b = this.Item((i + 1) % this.mPoints.Count);
+			double dx = b.X - a.X, dy = b.Y - a.Y;
+			double len = Math.Sqrt(dx * dx + dy * dy);
+			if (len < tol)
+				return Math.Abs(xp - a.X) < tol && Math.Abs(yp - a.Y) < tol;
+			double dist = Math.Abs(dx * (yp - a.Y) - dy * (xp - a.X)) / len;
+			double t = ((xp - a.X) * dx + (yp - a.Y) * dy) / (len * len);
+			return dist < tol && t >= -tol / len && t <= 1.0 + tol / len;
+		}
+
+		/// <summary>
 		/// Joins overlapping polygons within tol; the union is computed by the geometry kernel.
 		/// </summary>
 		public static PolygonArrayW BoolUnion(PolygonArrayW polys, double tol)
@@ -363,6 +420,26 @@ namespace MCppLink
 		public static PolygonArrayW BoolIntersection(PolygonW a, PolygonW b, double tol)
 		{
 			return Module1.PolygonBoolIntersection(a, b, tol);
+		}
+
+		/// <summary>
+		/// The pieces where a polygon of a meets a polygon of b, over all pairs; null when none meet.
+		/// </summary>
+		public static PolygonArrayW BoolIntersection(PolygonArrayW a, PolygonArrayW b, double tol)
+		{
+			PolygonArrayW result = new PolygonArrayW();
+			foreach (PolygonW pa in a)
+			{
+				foreach (PolygonW pb in b)
+				{
+					PolygonArrayW part = Module1.PolygonBoolIntersection(pa, pb, tol);
+					if (part == null)
+						continue;
+					foreach (PolygonW piece in part)
+						result.Add(piece);
+				}
+			}
+			return result.Count > 0 ? result : null;
 		}
 
 		/// <summary>

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BeaverDll.Common;
-using BeaverDll.Import;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using DevComponents.AdvTree;

@@ -21,6 +21,15 @@ namespace C1.C1PrintDocument
             return Graphics.FromImage(mCanvas);
         }
 
+        /// <summary>The block takes the height of what is drawn on it.</summary>
+        public bool AutoHeight { get; set; } = true;
+
+        /// <summary>Ends drawing; what was drawn stays on the canvas.</summary>
+        public void DrawEnd() { }
+
+        /// <summary>The drawing stays with the table or document that shows it.</summary>
+        public void Dispose() { }
+
         internal override float Measure(Graphics g, float width)
         {
             return mCanvas == null ? 0 : mCanvas.Height;

@@ -2,15 +2,14 @@
 namespace C1.C1PrintDocument
 {
     /// <summary>The rows of a table.</summary>
-    public class TableBody
+    public class TableBody : TableBand
     {
         readonly RenderTable mTable;
 
-        internal TableBody(RenderTable table) { mTable = table; Rows = new TableRowCollection(table); }
+        internal TableBody(RenderTable table) : base(table) { mTable = table; }
 
-        public TableRowCollection Rows { get; }
-
-        public TableCell Cell(int row, int col) { return Rows[row].Cell(col); }
+        /// <summary>The width of the table body, in document units.</summary>
+        public double Width { get { return mTable.Width; } set { mTable.Width = value; } }
 
         /// <summary>The height the rows take when drawn at the document's body width.</summary>
         public double Height { get { return mTable.MeasuredHeight(); } }

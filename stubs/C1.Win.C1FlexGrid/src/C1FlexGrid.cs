@@ -57,7 +57,7 @@ namespace C1.Win.C1FlexGrid
 
         public RowCollection Rows { get; }
         public ColumnCollection Cols { get; }
-        public CellStyleCollection Styles { get; }
+        public CellStyleCollection Styles { get; set; }
         public bool AllowEditing { get; set; } = true;
         public bool AllowDelete { get; set; }
         public AllowMergingEnum AllowMerging { get; set; }
@@ -106,6 +106,14 @@ namespace C1.Win.C1FlexGrid
 
         public bool SetData(int row, string colName, object value) { return SetData(row, Cols.IndexOf(colName), value); }
 
+        public bool SetData(CellRange rg, object value)
+        {
+            for (int r = rg.TopRow; r <= rg.BottomRow; r++)
+                for (int c = rg.LeftCol; c <= rg.RightCol; c++)
+                    SetData(r, c, value);
+            return true;
+        }
+
         public string GetDataDisplay(int row, int col) { return Convert.ToString(GetData(row, col)); }
 
         public Image GetCellImage(int row, int col)
@@ -114,11 +122,12 @@ namespace C1.Win.C1FlexGrid
             return Rows[row].mImages.TryGetValue(Cols[col], out img) ? img : null;
         }
 
-        public void SetCellImage(int row, int col, Image image)
+        public bool SetCellImage(int row, int col, Image image)
         {
             if (image == null) Rows[row].mImages.Remove(Cols[col]);
             else Rows[row].mImages[Cols[col]] = image;
             mView.InvalidateCell(col, row);
+            return true;
         }
 
         public CellStyle GetCellStyle(int row, int col)
@@ -151,6 +160,9 @@ namespace C1.Win.C1FlexGrid
         }
 
         public void RemoveItem(int index) { Rows.Remove(index); }
+
+        /// <summary>Sorts the range's rows by its first column.</summary>
+        public void Sort(SortFlags flags, CellRange rg) { Sort(flags, rg.LeftCol); }
 
         /// <summary>Sorts the scrollable rows by the values of one column.</summary>
         public void Sort(SortFlags flags, int col)
@@ -215,6 +227,13 @@ namespace C1.Win.C1FlexGrid
 
         public bool FinishEditing() { return mView.EndEdit(); }
 
+        /// <summary>Ends editing; with cancel the edited value is dropped.</summary>
+        public bool FinishEditing(bool cancel)
+        {
+            if (cancel) { mView.CancelEdit(); return mView.EndEdit(); }
+            return FinishEditing();
+        }
+
         public void StartEditing(int row, int col)
         {
             Select(row, col);
@@ -229,6 +248,13 @@ namespace C1.Win.C1FlexGrid
         public string ColumnInfo { get; set; }
 
         public void AutoSizeCols() { mView.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells); }
+
+        /// <summary>Sizes the columns to their content plus extraSpace pixels.</summary>
+        public void AutoSizeCols(int extraSpace)
+        {
+            AutoSizeCols();
+            for (int c = 0; c < mView.ColumnCount; c++) mView.Columns[c].Width += extraSpace;
+        }
         public void AutoSizeRows() { mView.AutoResizeRows(DataGridViewAutoSizeRowsMode.AllCells); }
         public void AutoSizeRow(int row) { if (row < mView.RowCount) mView.AutoResizeRow(row); }
         public void AutoSizeCol(int col) { if (col < mView.ColumnCount) mView.AutoResizeColumn(col); }

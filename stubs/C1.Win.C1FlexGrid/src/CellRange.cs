@@ -39,6 +39,12 @@ namespace C1.Win.C1FlexGrid
             set { for (int r = TopRow; r <= BottomRow; r++) for (int c = LeftCol; c <= RightCol; c++) mGrid.SetCellImage(r, c, value); }
         }
 
+        /// <summary>The style the first cell is shown with: its own, its row's or column's, else Normal.</summary>
+        public CellStyle StyleDisplay
+        {
+            get { return mGrid.GetCellStyle(r1, c1) ?? mGrid.Rows[r1].Style ?? mGrid.Cols[c1].Style ?? mGrid.Styles.Normal; }
+        }
+
         public object UserData { get; set; }
     }
 }

@@ -18,5 +18,6 @@ namespace C1.Win.C1FlexGrid
         public string ComboList { get; set; }
         public System.Type DataType { get; set; }
         public object UserData { get; set; }
+        public CellBorder Border { get; } = new CellBorder();
     }
 }

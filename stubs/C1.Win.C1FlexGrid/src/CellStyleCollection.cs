@@ -15,6 +15,25 @@ namespace C1.Win.C1FlexGrid
             Add("Fixed").BackColor = System.Drawing.SystemColors.Control;
         }
 
+        /// <summary>Styles written as Name{Key:Value;...} blocks; BackColor and ForeColor are read.</summary>
+        public CellStyleCollection(string definition) : this()
+        {
+            if (string.IsNullOrEmpty(definition)) return;
+            foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(definition, @"(\w+)\{([^}]*)\}"))
+            {
+                CellStyle cs = this[m.Groups[1].Value] ?? Add(m.Groups[1].Value);
+                foreach (string item in m.Groups[2].Value.Split(';'))
+                {
+                    string[] kv = item.Split(new[] { ':' }, 2);
+                    if (kv.Length < 2) continue;
+                    System.Drawing.Color col;
+                    try { col = System.Drawing.ColorTranslator.FromHtml(kv[1].Trim()); } catch (System.Exception) { continue; }
+                    if (kv[0].Trim() == "BackColor") cs.BackColor = col;
+                    else if (kv[0].Trim() == "ForeColor") cs.ForeColor = col;
+                }
+            }
+        }
+
         public int Count { get { return mItems.Count; } }
         public CellStyle Normal { get { return mItems["Normal"]; } }
         public CellStyle Fixed { get { return mItems["Fixed"]; } }

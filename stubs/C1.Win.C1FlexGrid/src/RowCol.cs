@@ -11,6 +11,18 @@ namespace C1.Win.C1FlexGrid
         public bool AllowMerging { get; set; }
         public bool Visible { get; set; } = true;
         public CellStyle Style { get; set; }
+
+        /// <summary>This row's or column's own style, made on first use.</summary>
+        public CellStyle StyleNew
+        {
+            get { return Style ?? (Style = new CellStyle(string.Empty)); }
+        }
+
+        /// <summary>The style the cells are shown with: the own style, else the grid's Normal style.</summary>
+        public CellStyle StyleDisplay
+        {
+            get { return Style ?? (mGrid == null ? null : mGrid.Styles.Normal); }
+        }
         public string Format { get; set; }
         public string ComboList { get; set; }
         public TextAlignEnum TextAlign { get; set; } = TextAlignEnum.LeftCenter;

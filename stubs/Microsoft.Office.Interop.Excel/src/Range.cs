@@ -20,15 +20,15 @@ namespace Microsoft.Office.Interop.Excel
         public object FormulaArray { get; set; }
         public object NumberFormat { get; set; }
         public object NumberFormatLocal { get; set; }
-        public object ColumnWidth { get; set; }
+        public dynamic ColumnWidth { get; set; }
         public object RowHeight { get; set; }
         public object HorizontalAlignment { get; set; }
         public object VerticalAlignment { get; set; }
         public object WrapText { get; set; }
-        public double Width { get; set; }
-        public double Height { get; set; }
-        public double Left { get; set; }
-        public double Top { get; set; }
+        public dynamic Width { get; set; }
+        public dynamic Height { get; set; }
+        public dynamic Left { get; set; }
+        public dynamic Top { get; set; }
         public Interior Interior { get; } = new Interior();
         public Borders Borders { get; } = new Borders();
         public Font Font { get; } = new Font();

@@ -442,7 +442,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
 					mListType = eListTypes.comps;
 				}
 				string[] colIndexer = null;
-				stringCollection cols = defs.ListCaptions(mListType, out colIndexer);
+				stringCollection cols = defs.ListCaptions(mListType, ref colIndexer);
 				// Captions and column names are matched by position, so a count mismatch would
 				// name columns wrongly.
 				if (cols == null || cols.Count < 1 || colIndexer == null || colIndexer.Length != cols.Count)

@@ -584,7 +584,7 @@ namespace BeaverLists.ListForms.Optimize
 				XmlNodeList pcs = root.SelectNodes("pce");
 				if(pcs == null  ||  pcs.Count < 1)
 				{
-					if(mProj.StringMan.ShowMessageBox(new string[] {"NoStock", "CreateStockQ"}, "Stock", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+					if(mProj.StringMan.ShowMessageBox(new string[] {"NoStock", "CreateStockQ"}, "Stock", 5, 1) == DialogResult.Yes)
 					{
 						AddLineToGrid();
 						return;
@@ -763,7 +763,7 @@ namespace BeaverLists.ListForms.Optimize
 					}
 					if(fehler)
 					{
-						sMan.ShowMessageBox("NoSave", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						sMan.ShowMessageBox("NoSave", "", 0, 2);
 						return;
 					}
 					
@@ -774,13 +774,13 @@ namespace BeaverLists.ListForms.Optimize
 						(Double)tmp[4] * ListDefaults.CreateFactorFromUnitForCm(mUnits[4]), tmp[5]});
 					if(!rData.SaveValuesToXmlRootAndDoc(mXman))
 					{
-						sMan.ShowMessageBox("NoSave", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						sMan.ShowMessageBox("NoSave", "", 0, 2);
 					}
 					return;
 				}
 
 				// Falsch!
-				sMan.ShowMessageBox("SelOneRowOnly", "NoFindRow", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				sMan.ShowMessageBox("SelOneRowOnly", "NoFindRow", 0, 1);
 			}
 			catch(Exception exc)
 			{

@@ -10,9 +10,7 @@ using Beaver.Commands;
 using Beaver.Commands.Roofs;
 using Beaver.Commands.Roofs.Rafter;
 using Beaver.Controls;
-using BeaverColor = Beaver.Common.Color;
 using BeaverPoint = Beaver.Common.Point;
-using BeaverVector = Beaver.Common.Vector;
 using DevComponents.Winforms.Docking;
 
 namespace Beaver.Buttons.Roof

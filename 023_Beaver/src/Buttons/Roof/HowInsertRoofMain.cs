@@ -9,9 +9,7 @@ using WW.Cad.Geometry;
 using Beaver.Commands;
 using Beaver.Commands.Roofs;
 using Beaver.Controls;
-using BeaverColor = Beaver.Common.Color;
 using BeaverPoint = Beaver.Common.Point;
-using BeaverVector = Beaver.Common.Vector;
 using DevComponents.Winforms.Docking;
 
 namespace Beaver.Buttons.Roof 

@@ -3,16 +3,11 @@ using System.Windows.Forms;
 
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Mdi;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
-using BeaverDll.Undo;
-using BeaverDll.Tranform;
 
 using Beaver.Forms;
-using Beaver.View;
 using Beaver.Buttons;
-using Beaver.Actions;
 
 using Gdk = BeaverDll.Common;
 

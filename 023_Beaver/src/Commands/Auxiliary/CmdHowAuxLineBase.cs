@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Beaver.Undo;
 using BeaverDll.View3D.XModel;
-using Beaver.Objs;
 using System.Drawing;
 
 namespace Beaver.Commands.Auxiliary

@@ -4,10 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using BeaverDll.SharpDX3D;
 using BeaverDll.Common;
-using Beaver.Views;
-using BeaverDll.Select;
 
 #pragma warning disable 1591
 

@@ -8,7 +8,6 @@ namespace Beaver.Commands.Borings
 	using BeaverDll;
 	using BeaverDll.Common;
 	using Beaver.Common;
-	using BeaverDll.RunningObjs;
 	using BeaverDll.View3D;
 	using BeaverDll.View3D.XModel;
 	using MCppLink;

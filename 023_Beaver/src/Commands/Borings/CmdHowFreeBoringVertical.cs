@@ -5,7 +5,6 @@ using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using BeaverDll.View2D;
-using BeaverDll.Messages;
 using Beaver.Commands.Edit;
 
 namespace Beaver.Commands.Borings

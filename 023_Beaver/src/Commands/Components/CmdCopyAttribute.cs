@@ -10,14 +10,13 @@ using BeaverDll.Common;
 using Beaver.Buttons;
 using System.Linq;
 using Beaver.Common;
-using Beaver.Recources;
 using Beaver.Forms.Edit;
 using Beaver.Forms.Defaults;
 using Beaver.Common.Roof;
 using Beaver.Commands.Roofs;
 using Beaver.Commands.Wall;
-using Beaver.Commands.Selection;
 using VelveRix;
+using MCppLink;
 
 namespace Beaver.Commands.Components
 {

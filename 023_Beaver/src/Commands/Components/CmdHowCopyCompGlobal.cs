@@ -4,13 +4,10 @@ namespace Beaver.Commands.Components
 	using System.Drawing;
 	using System.Windows.Forms;
 
-	using BeaverDll.Commands;
 	using BeaverDll.Common;
 
 	using WW.Math.Extensions;
 
-	using BeaverGlobalStrings = BeaverDll.Common.BeaverGlobalStrings;
-	using eDraufsicht = BeaverDll.Common.eDraufsicht;
 	using Globals = BeaverDll.Common.Globals;
 	using MDIParent = Beaver.MDIParent;
 	using TreeView = System.Windows.Forms.TreeView;

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using MCppLink;
 using BeaverDll.Common;
 using BeaverDll;
-using BeaverDll.Defaults;
-using BeaverView3DCtrl;
 using Beaver.Common;
 using Beaver.Common.Roof;
 using Beaver;
@@ -13,7 +11,6 @@ using Beaver.Commands.Roofs.Rafter;
 using Beaver.Forms;
 using Beaver.Forms.Components;
 using Beaver.Forms.Defaults;
-using Beaver.Lists.File.Tabler.Building.Storey;
 
 namespace Beaver.Commands.Components
 {

@@ -1,7 +1,6 @@
 using Beaver.Common;
 using Beaver.Common.Roof;
 using Beaver.Forms.Components;
-using Beaver.Parameters;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;

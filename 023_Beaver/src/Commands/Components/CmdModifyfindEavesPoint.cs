@@ -10,7 +10,6 @@ using MCppRoof;
 using Beaver.Common.Roof;
 using BeaverDll;
 using BeaverRes;
-using Beaver.Whatbars.Wizard;
 using DevComponents.DotNetBar;
 
 namespace Beaver.Commands.Components

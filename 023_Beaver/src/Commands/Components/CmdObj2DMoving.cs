@@ -2,7 +2,6 @@ namespace Beaver.Commands.Components
 {
     using System;
     using System.Windows.Forms;
-    using BeaverDll.RunningObjs;
     using Beaver.Commands;
     using BeaverRes;
     using Beaver;

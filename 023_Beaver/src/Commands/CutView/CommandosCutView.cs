@@ -2,9 +2,6 @@ namespace Beaver.Commands.CutView
 {
     using Beaver.Forms;
     using Beaver.Forms.Defaults;
-    using Beaver.Intern.CloneGenerator;
-    using Beaver.Intern.Symbols;
-    using Beaver.Intern.Symbology;
     using Beaver.Intern.Views;
     using Beaver.Undo;
     using BeaverDll;

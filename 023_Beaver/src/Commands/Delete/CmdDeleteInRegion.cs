@@ -3,7 +3,6 @@ using Beaver.Undo;
 using Beaver.Whatbars;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.LookUpTables;
 using BeaverDll.View2D;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;

@@ -1,5 +1,4 @@
 using MCppLink;
-using BeaverDll.XPath;
 using BeaverDll.Common;
 
 namespace Beaver.Commands.Delete

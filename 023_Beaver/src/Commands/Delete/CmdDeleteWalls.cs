@@ -1,12 +1,9 @@
 using MCppLink;
 using BeaverDll.Common;
 using System.Windows.Forms;
-using BeaverDll.XPath;
 using BeaverDll.View3D;
-using BeaverDll.Print;
 using Beaver.Forms;
 using Beaver.Undo;
-using Beaver.Commands.BuildNotes;
 
 namespace Beaver.Commands.Delete
 {

@@ -3,12 +3,9 @@ using System.Linq;
 using MCppLink;
 using BeaverDll.Common;
 using System.Windows.Forms;
-using BeaverDll.XPath;
 using BeaverDll.View3D;
-using BeaverDll.Print;
 using Beaver.Forms;
 using Beaver.Undo;
-using Beaver.Commands.BuildNotes;
 
 namespace Beaver.Commands.Delete
 {

@@ -28,9 +28,6 @@ using BeaverLists;
 using BeaverDll.Analysis;
 using Beaver.Forms.English;
 using XPlane.Mini.Objects;
-using ca = BeaverDll.ClassArea;
-using cl = BeaverDll.ClassLine;
-using cp = BeaverDll.ClassPoint;
 using Beaver.Forms.Edit;
 using Beaver.Forms.Defaults;
 
@@ -77,7 +74,7 @@ namespace Beaver.Commands.Edit
 				// from a previous run is dropped before selection starts again.
 				if (eg.mCommands.Count > 1)
 					eg.mCommands.RemoveAt(1);		// Commando löschen
-				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.all, eComponentTyp.Timber);
+				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.all, eComponentTyp.timber);
 				SetUnPickFilter();
 				// Enlargement is a one-run choice and must be picked again after each restart.
 				mSetEnlargement = false;
@@ -97,7 +94,7 @@ namespace Beaver.Commands.Edit
 			{
 				if (base.SetStepTwo())
 				{
-					eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.all, eComponentTyp.Timber);
+					eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.all, eComponentTyp.timber);
 					SetUnPickFilter();
 					// The toolbar buttons for enlarge and free lap joint only appear once the
 					// first selection is accepted.

@@ -7,28 +7,12 @@ using BeaverDll;
 using Beaver;
 using BeaverDll.Common;
 using Beaver.Commands;
-using Beaver.Components;
 using Beaver.Buttons;
-using XPlane.Commands.Mini;
-using XPlane.Mini.Hatch.Command;
-using BeaverDll.View3D.XModel.BoxObjects;
 using WW.Cad.Model;
 using Beaver.Forms;
-using BeaverDll.Report;
-using BeaverDll.Utils;
-using BessDLL.Cam;
 using System.Xml.Serialization;
-using Beaver.Structures;
-using BeaverDll.View3D.XModel.Grid;
 using DevComponents.DotNetBar;
-using BeaverDll.View3D.XModel.Framebox;
 using BeaverLists;
-using BeaverDll.Analysis;
-using Beaver.Forms.English;
-using XPlane.Mini.Objects;
-using ca = BeaverDll.ClassArea;
-using cl = BeaverDll.ClassLine;
-using cp = BeaverDll.ClassPoint;
 
 namespace Beaver.Commands.Edit
 {

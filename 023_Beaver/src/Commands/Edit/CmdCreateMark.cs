@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BeaverDll;
 using BeaverDll.View3D.XModel;
 using BeaverDll.Common;
-using Beaver.TBar;
 using MCppLink;
 using DevComponents.DotNetBar;
 

@@ -2,11 +2,9 @@ using System;
 using WW.Cad.Geometry;
 using WW.Cad.Model;
 using WW.Math;
-using BeaverDll.Enums;
 using BeaverDll.View3D;
 using BeaverDll.Common;
 using Beaver.Buttons;
-using Beaver.StaticMethods;
 using Beaver.Forms;
 
 

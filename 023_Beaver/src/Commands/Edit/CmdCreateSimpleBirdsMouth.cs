@@ -1,6 +1,5 @@
 using System;
 using WW.Cad.Model;
-using BeaverDll.Enums;
 using BeaverDll.Common;
 using Beaver.Buttons;
 using Beaver.Common;

@@ -1,7 +1,6 @@
 using System;
 using DevComponents.DotNetBar;
 using WW.Cad.Model;
-using BeaverDll.Enums;
 using BeaverDll.Common;
 using Beaver.Buttons;
 using Beaver.Forms.Edit;

@@ -8,7 +8,6 @@ using DevComponents.DotNetBar;
 using Beaver.Forms;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using BeaverDll.Dialogues;
 
 
 namespace Beaver.Commands.Edit

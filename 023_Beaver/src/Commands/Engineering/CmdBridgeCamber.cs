@@ -1,8 +1,6 @@
 using MCppLink;
 using BeaverDll.Common;
-using BeaverDll.View;
 using BeaverDll;
-using Beaver.Forms.Engineering;
 
 
 namespace Beaver.Commands.Engineering

@@ -6,17 +6,12 @@ using DevComponents.DotNetBar;
 using MCppLink;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.BasicObj3D;
 using BeaverDll.View3D;
 using BeaverDll.Forms;
 using Beaver.Undo;
 using Beaver.Forms;
 using BeaverDll.View3D.XModel;
-using Beaver.Commands.Plate;
-using Beaver.Commands.MTools;
-using Beaver.Common.Enumerations;
 using Beaver.Common.Roof;
-using RoofGenerator;
 
 namespace Beaver.Commands.Generell
 {

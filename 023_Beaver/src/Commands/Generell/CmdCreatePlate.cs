@@ -6,7 +6,6 @@ using MCppLink;
 using DoubleEdit;
 using Beaver.Forms;
 using Beaver.Buttons;
-using BeaverDll.Interfaces;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
 using BeaverDll.View3D;
@@ -757,7 +756,7 @@ namespace Beaver.Commands.Generell
             if (dy < 0) ra = Math.PI * 2 - ra;
             using (mParams = new AuxLineParaDlg(this, dist, ra / Math.PI * 180,
                 mMdiParent.StrMan.FindStringByKey("Laenge"), mMdiParent.StrMan.FindStringByKey("Angles"),
-                eMeasureTyp.Length))
+                eMeasureTyp.distance))
             {
                 mParams.ShowDialog();
                 if (mParams.isOK)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Commands;
 using BD = BeaverDll;
 using MCppLink;
 using BeaverDll.View3D.XModel;

@@ -9,7 +9,6 @@ using MCppLink;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
-using BeaverDll.Messbox;
 using BeaverDll.View3D;
 
 namespace Beaver.Commands.Generell {

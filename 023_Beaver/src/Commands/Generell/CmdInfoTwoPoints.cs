@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
-using BeaverDll.Messbox;
 
 namespace Beaver.Commands.Generell {
 	/// <summary>

@@ -5,8 +5,6 @@ namespace Beaver.Commands.Generell
     using Beaver.Buttons;
     using Beaver.Commands.Edit;
     using Beaver.Common;
-    using Beaver.EgmDrawing.Objects;
-    using Beaver.ExceptionHandler;
     using Beaver.Forms;
     using Beaver.Undo;
     using BeaverDll;

@@ -4,19 +4,11 @@ using System.Windows.Forms;
 using MCppLink;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Output.PDFOut;
 using Beaver.Undo;
 using BeaverDll.View3D.XModel;
 using System.Drawing;
 
-using static Beaver.Buttons.CreateHoleInOutlineFaceButtons;
 using static BeaverDll.Common.Globals;
-using static BeaverDll.View3D.XModel.MBoxCollection;
-using static Beaver.Buttons.TemplateButtons;
-using static BeaverDll.eCompTypes;
-using static BeaverDll.Common.eCommandTypes;
-using static Beaver.Buttons.eTransformButtonTypes;
-using static BeaverDll.View3D.XModel.MSymbols;
 using BeaverDll.View3D;
 
 namespace Beaver.Commands.Generell

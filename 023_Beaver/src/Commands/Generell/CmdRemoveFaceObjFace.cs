@@ -4,16 +4,10 @@ using System.Windows.Forms;
 using MCppLink;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Output.PDFOut;
 using Beaver.Undo;
 using BeaverDll.View3D.XModel;
 
-using static Beaver.Buttons.CreateHoleInOutlineFaceButtons;
 using static BeaverDll.Common.Globals;
-using static BeaverDll.View3D.XModel.MBoxCollection;
-using static Beaver.Buttons.TemplateButtons;
-using static BeaverDll.eCompTypes;
-using static BeaverDll.Common.eCommandTypes;
 
 namespace Beaver.Commands.Generell
 {

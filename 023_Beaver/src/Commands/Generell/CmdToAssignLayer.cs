@@ -5,8 +5,6 @@ using BeaverDll.View2D;
 using System.Windows.Forms;
 using MCppLink;
 using BeaverDll.View3D.XModel;
-using Beaver.Forms.Wall.Layer;
-using Beaver.Model;
 using WW.Cad.Model;
 using Beaver.Forms.Wall;
 using Beaver.Common;

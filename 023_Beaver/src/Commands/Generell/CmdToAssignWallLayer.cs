@@ -5,8 +5,6 @@ using BeaverDll.View2D;
 using System.Windows.Forms;
 using MCppLink;
 using BeaverDll.View3D.XModel;
-using Beaver.Forms.Wall.Layer;
-using Beaver.Model;
 using Beaver.Buttons;
 using Beaver.Common;
 using Beaver.Forms.Wall;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BeaverDll.Common;
-using BeaverDll.View3D.XSystem;
 using MCppLink;
 using BeaverDll;
 using BeaverDll.View3D.XModel;

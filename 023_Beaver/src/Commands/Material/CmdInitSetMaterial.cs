@@ -4,7 +4,6 @@ using MCppLink;
 using Beaver.Undo;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.RawDataPersist;
 using BeaverDll.View3D.XModel;
 using MaterialDlg;
 

@@ -300,7 +300,7 @@ namespace Beaver.Commands.Measure
                     if (mListPoints[i] != null)
                     {
                         // legen Sie die Abstandsketten-Typ
-                        format.mMeasureChainType = mMeasureChainData[i, 0] ? eMeasureTypes.VERTICAL : eMeasureTypes.PARALLEL;
+                        format.mMeasureChainType = mMeasureChainData[i, 0] ? eMeasureTypes.vertical : eMeasureTypes.parallel;
                         Obj2DMeasurementChain measureChain = new Obj2DMeasurementChain(mChildView.graphics2D[mChildView.PartialItem],
                                                                                    mMatrix.MultPoint2(mP1 * 0.01),
                                                                                    mMatrix.MultPoint2(mP2 * 0.01), 

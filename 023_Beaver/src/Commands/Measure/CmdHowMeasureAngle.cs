@@ -2,15 +2,11 @@ using System;
 using System.Windows.Forms;
 
 using BeaverDll.Common;
-using Beaver.CursorEdge;
 using DoubleEdit;
 using BeaverDll;
 
 using BeaverDll.View2D;
-using BeaverDll.View3D.Camera;
-using BeaverDll.View3D.Grafics.Drawing;
 
-using Obj3D = BeaverDll.View3D.Grafics.Drawing.Obj3D; 
 using System.Drawing;
 
 namespace Beaver.Commands.Measure
@@ -244,7 +240,7 @@ namespace Beaver.Commands.Measure
                                                                                 mPoint2,
                                                                                 mPoint3,
                                                                                 mPoint4,
-                                                                                eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.Grad,
+                                                                                eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg,
                                                                                 null);
                                     AddRuningCursorObj(mPoint4, Color.Red);
                                     mChildView.graphics2D.theRunningObjs.Add(measureAngle);
@@ -323,7 +319,7 @@ namespace Beaver.Commands.Measure
                                     //require a = Anfangs Punkt
                                     //require m = Mittel Punkt
                                     //require e = End Punkt
-                                    Obj2DMeasureAngle measureAngle = CreateMeasureAngleObj(mStartPoint, mPoint2, mPoint3, mPoint4, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.Grad, eg.NcTree);
+                                    Obj2DMeasureAngle measureAngle = CreateMeasureAngleObj(mStartPoint, mPoint2, mPoint3, mPoint4, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg, eg.NcTree);
                                     // Only a created object is placed and added to undo; in every
                                     // case the command starts again at step one.
                                     if (measureAngle != null)

@@ -22,15 +22,9 @@ using WW.Runtime.Serialization;
 using WW.Collections.Generic;
 using WW.Math;
 using Beaver.Common;
-using Beaver.Common.DimFactiors;
-using Beaver.Colors;
 using BeaverDll.Common;
-using BeaverDll.Functions;
 using Beaver.Buttons;
-using Beaver.Common.View3D;
 using Beaver.Undo;
-using Beaver.Trees;
-using Beaver.Common.TransFormations;
 using Beaver.Common.Roof;
 
 

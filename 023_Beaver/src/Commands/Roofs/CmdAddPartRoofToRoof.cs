@@ -5,18 +5,11 @@ using System.Windows.Forms;
 using MCppRoof;
 using MCppLink;
 using BeaverDll;
-using BeaverDll.House.Wall;
 using BeaverDll.Common;
 using Beaver;
 using Beaver.Common;
 using Beaver.Common.Roof;
 using Beaver.Undo;
-using BeaverDll.View;
-using Beaver.ObjectFilter;
-using BeaverDll.House.Roof;
-using BeaverDll.House.Wall.Visitor;
-using BeaverDll.House.Visitor;
-using BeaverDll.House;
 
 namespace Beaver.Commands.Roofs
 {

@@ -4,11 +4,7 @@ using Beaver;
 using Beaver.Common;
 using Beaver.Undo;
 using BeaverDll;
-using BeaverDll.View;
 using BeaverDll.Common;
-using BeaverDll.House.Visitor;
-using BeaverDll.House;
-using BeaverDll.House.Roof;
 
 namespace Beaver.Commands.Roofs
 {

@@ -1,5 +1,4 @@
 using MCppLink;
-using BeaverDll.View3D.XSystem;
 using Beaver.Common;
 using System.Drawing;
 

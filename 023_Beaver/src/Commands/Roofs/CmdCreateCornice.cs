@@ -5,9 +5,7 @@ using Beaver;
 using Beaver.Common;
 using Beaver.Undo;
 using BeaverDll;
-using BeaverDll.View;
 using BeaverDll.Common;
-using BeaverDll.House.Visitor;
 
 namespace Beaver.Commands.Roofs
 {

@@ -4,15 +4,11 @@ using DevComponents.DotNetBar;
 using Beaver.Commands;
 using BeaverDll;
 using BeaverDll.Common;
-using Beaver.Lists;
 using BeaverDll.View3D.XModel;
 using Beaver.Forms.Roof;
-using Beaver.Forms.Union;
 using MCppLink;
 using Beaver.Forms;
-using BeaverDll.Struct;
 using Beaver.Common;
-using BeaverDll.Roofs;
 
 
 namespace Beaver.Commands.Roofs

@@ -3,16 +3,12 @@ using System.Windows.Forms;
 using Beaver.Commands;
 using DevComponents.DotNetBar;
 using BeaverDll.Common;
-using BeaverDll.Roofs;
 using BeaverDll.View3D.XModel;
 using MCppLink;
 using BeaverDll;
-using Beaver.Lists;
-using BeaverEdit.SpecialTools.Roofs;
 using Beaver.Forms.Roof;
 using Beaver.Common.Roof;
 using System.Collections.Generic;
-using Beaver.Forms.Unused;
 namespace Beaver.Commands.Roofs
 {
 	/// <summary>

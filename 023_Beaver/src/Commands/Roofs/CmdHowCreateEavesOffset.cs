@@ -9,7 +9,6 @@ using BeaverRes;
 using Beaver.Common;
 using Beaver.Common.Roof;
 using Beaver.Commands.Components;
-using Beaver.Buttons.Components;   
 using Beaver.Buttons.Roof;
 using Beaver.Forms.Roof;
 using Beaver.Forms.Roof.Defaults;

@@ -6,7 +6,6 @@ using WW.Math;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
-using BeaverDll.Beaver.Forms;
 
 using Beaver.Common;
 using Beaver.Forms.Roof;

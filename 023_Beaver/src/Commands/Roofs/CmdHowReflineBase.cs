@@ -9,6 +9,7 @@ namespace Beaver.Commands.Roofs
   using BeaverDll.Common;
   using BeaverDll.View3D.XModel;
   using System;
+  using MCppLink;
 
   /// <summary>
   /// Shared base for the refline commands: holds the picked reference line, the cursor points and

@@ -8,7 +8,6 @@ namespace Beaver.Commands.Roofs
     using BeaverDll.Common;
     using BeaverDll.View3D;
     using BeaverRes;
-    using BeaverRoof;
     using DevComponents.DotNetBar;
     using MCppLink;
     using MCppRoof;

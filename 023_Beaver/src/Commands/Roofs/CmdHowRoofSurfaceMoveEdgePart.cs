@@ -7,15 +7,8 @@ using MCppLink;
 
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.View3D.Basis;
 using BeaverDll.View3D.XModel;
-using BeaverDll.View3D.XModel.Commands;
-using BeaverDll.View3D.XModel.Data;
-using BeaverDll.View3D.XView.Display.New;
-using BeaverDll.View3D.XView.Display;
-using BeaverDll.Tools.Dialogs;
 
-using BeaverRes.Strings;
 
 using DevComponents.DotNetBar;
 

@@ -6,7 +6,6 @@ using MCppRoof;
 using BeaverRes;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Base;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using Beaver.Common.Roof;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using MCppLink;
 using BeaverDll;
-using BeaverDll.Base;
 
 using Beaver.Common.Roof;
 using Beaver.Undo;

@@ -8,13 +8,10 @@ using BeaverDll.Common;
 using MCppLink;
 using Beaver.Common;
 using Beaver.Commands.Generell;
-using BeaverDll.Common.Quantity;
 using BeaverDll.View3D.XModel;
 using Beaver.Common.Roof;
-using Beaver.Controls;
 using BeaverDll.View3D;
 using Beaver.Commands.Verbände;
-using Beaver.Common.Quantity;
 
 namespace Beaver.Commands.Roofs
 {

@@ -25,7 +25,6 @@ using DevComponents.DotNetBar.Metro.ColorTables;
 using System.Windows.Forms.Design;
 using DevComponents.DotNetBar;
 
-using DXFExport;
 
 
 namespace Beaver.Commands.Text
@@ -268,7 +267,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
             if (eg.mProject.mLegendeSettings.bRoofAngel)
             {
               string sNeig = eg.NcTree.NODE_AttribGet("Pitch", eg.NcTree.NODE_GetParentID());
-              if (eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.Percentage)
+              if (eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.pc)
               {
                 mTexte.Add(
                   eg.StrMan.FindStringByKey("Dachneigung") + ": " + ProjectData.ConvertAngelToPCString(Double.Parse(sNeig), true));
@@ -1107,7 +1106,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
                   }
                   if (eg.mProject.mLegendeSettings.bCeilingAngle)
                   {
-                    if (eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.Percentage)
+                    if (eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.pc)
                     {
                       mTexte.Add("   " + eg.StrMan.FindStringByKey("Angles") + ": " + ProjectData.ConvertAngelToPCString(item.Angle, true));
                     }
@@ -1290,22 +1289,22 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
   {
     switch (unit)
     {
-      case DoubleEdit.eLengthUnit.Centimeter:
+      case DoubleEdit.eLengthUnit.cm:
 
         return BeaverDll.eMeasureUnit.Centimeter;
-      case DoubleEdit.eLengthUnit.DecimalFoot:
+      case DoubleEdit.eLengthUnit.foot:
 
-        return BeaverDll.eMeasureUnit.Foot;
-      case DoubleEdit.eLengthUnit.DecimalInch:
+        return BeaverDll.eMeasureUnit.foot;
+      case DoubleEdit.eLengthUnit.inch:
 
-        return BeaverDll.eMeasureUnit.Inch;
+        return BeaverDll.eMeasureUnit.inch;
       case DoubleEdit.eLengthUnit.FormatedInch:
 
         return BeaverDll.eMeasureUnit.Finch;
       case DoubleEdit.eLengthUnit.FractionInch:
 
         return BeaverDll.eMeasureUnit.FracIn;
-      case DoubleEdit.eLengthUnit.Millimeter:
+      case DoubleEdit.eLengthUnit.mm:
 
         return BeaverDll.eMeasureUnit.Millimeter;
       default:

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using MCppLink;
 using BeaverDll.Common;
-using BeaverDll.View;
 using Beaver.Buttons;
 using Beaver.Whatbars;
 using BeaverDll;
 using BeaverDll.View3D.XModel;
 using Beaver.Undo;
-using BeaverDll.View3D.XSystem;
 
 namespace Beaver.Commands.Text
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using BeaverDll.Common;
 using BeaverLists.Starting;
 using VelveRix;
+using IHrbWall = VelveRix.IHrbWall;
 using MCppLink;
 using BeaverDll.View3D.XModel;
 using BeaverDll.View2D;

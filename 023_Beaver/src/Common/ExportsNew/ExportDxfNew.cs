@@ -18,7 +18,6 @@ using BeaverDll.MeasureUtils;
 
 using Beaver.Forms.Dxf_Forms;
 
-using WMath = MCppLink.GeneralMath;
 using MCppLink;
 
 namespace Beaver.Common.ExportsNew
@@ -214,7 +213,7 @@ namespace Beaver.Common.ExportsNew
                             // Hidden-line views, wall views and multi-views are exported as
                             // polylines. Other display modes are rebuilt from the outline edges of
                             // their triangles.
-                            if (view.displayMode == BeaverDll.eDisplayModes.hiddenLine || isMultiOrWall)
+                            if (view.displayMode == BeaverDll.eDisplayModes.hiddenline || isMultiOrWall)
                                 WritePolyLine(model, partials, ref counter, view, isMultiOrWall, settings[settingIndex].mMeasurement);
                             else
                                 WriteTriangleGroup(model, partials, ref counter, isMultiOrWall);
@@ -293,7 +292,7 @@ namespace Beaver.Common.ExportsNew
                             if (!view.graphics2D.mIsSingleCompDrawing)
                                 WriteLine(model, partials);
 
-                            if (view.displayMode == BeaverDll.eDisplayModes.hiddenLine || isMultiOrWall)
+                            if (view.displayMode == BeaverDll.eDisplayModes.hiddenline || isMultiOrWall)
                                 WritePolyLine(model, partials, ref counter, view, isMultiOrWall, settings[settingIndex].mMeasurement);
                             else
                                 WriteTriangleGroup(model, partials, ref counter, isMultiOrWall);
@@ -1909,7 +1908,7 @@ namespace Beaver.Common.ExportsNew
                         DxfText dxfText = new DxfText();
                         TextHorizontalAlignment horizontal;
                         TextVerticalAlignment vertical;
-                        SetTheAlingment(out horizontal, out vertical, eTextPlacePoint.bottomLeft);
+                        SetTheAlingment(out horizontal, out vertical, eTextPlacePoint.bottom_left);
                         if (horizontal == TextHorizontalAlignment.Left && vertical == TextVerticalAlignment.Baseline)
                         {
                             dxfText.AlignmentPoint1 = GetPoint3D(p1.X * mScalFactor, p1.Y * mScalFactor, 0d);

@@ -1432,8 +1432,8 @@ namespace Beaver.Common.ExportsNew
                     line2End.Y += m2DViewGraphics.mPartials[0].screenOriginYMeter + m2DViewGraphics.mPartials[0].mOrigin.Y;
 
                     MeasureFormatPara para = new MeasureFormatPara();
-                    para.mMeasureChainType = eMeasureTypes.ANGLE;
-                    Obj2DMeasureAngle angle = new Obj2DMeasureAngle(pos, line1End, line2St, line2End, mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.degree);
+                    para.mMeasureChainType = eMeasureTypes.angle;
+                    Obj2DMeasureAngle angle = new Obj2DMeasureAngle(pos, line1End, line2St, line2End, mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg);
                     angle.mTag = d.Layer.Name;
                     angle.mPartialRef = m2DViewGraphics.mPartials[0];
                     angle.mPartialItem = 0;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 
 using BeaverDll.Common;
-using BeaverDll.DataSetHolzDBTableAdapters;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 

@@ -5,7 +5,6 @@ using System.IO;
 using System.Xml;
 
 using Beaver.Common.Roof;
-using Beaver.Common.Roof.Dormer; 
 using Beaver.Forms.Roof.Defaults;
 using Beaver.Commands.Roofs.Dormers;
 using BeaverDll.Common;

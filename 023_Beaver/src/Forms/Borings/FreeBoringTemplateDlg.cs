@@ -7,7 +7,6 @@ using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DXFExport.Common;
 using MCppLink;
 using System;
 using System.Collections.Generic;
@@ -16,7 +15,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Beaver.Commands;
-using BeaverDll.WwCad;
 
 namespace Beaver.Forms.Borings
 {
@@ -154,7 +152,7 @@ namespace Beaver.Forms.Borings
          this.dbDs.decimalPlaces = 0;
          this.dbDs.dValue = 0D;
          resources.ApplyResources(this.dbDs, "dbDs");
-         this.dbDs.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+         this.dbDs.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
          this.dbDs.Name = "dbDs";
          this.dbDs.Leave += new System.EventHandler(this.dbDs_Leave);
          // 
@@ -164,7 +162,7 @@ namespace Beaver.Forms.Borings
          this.dbEyTop.decimalPlaces = 0;
          this.dbEyTop.dValue = 0D;
          resources.ApplyResources(this.dbEyTop, "dbEyTop");
-         this.dbEyTop.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+         this.dbEyTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
          this.dbEyTop.Name = "dbEyTop";
          this.dbEyTop.Leave += new System.EventHandler(this.dbEyTop_Leave);
          // 
@@ -180,7 +178,7 @@ namespace Beaver.Forms.Borings
          this.dbEyBot.decimalPlaces = 0;
          this.dbEyBot.dValue = 0D;
          resources.ApplyResources(this.dbEyBot, "dbEyBot");
-         this.dbEyBot.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+         this.dbEyBot.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
          this.dbEyBot.Name = "dbEyBot";
          this.dbEyBot.Leave += new System.EventHandler(this.dbEyBot_Leave);
          // 
@@ -202,7 +200,7 @@ namespace Beaver.Forms.Borings
          this.dbEy.decimalPlaces = 0;
          this.dbEy.dValue = 0D;
          resources.ApplyResources(this.dbEy, "dbEy");
-         this.dbEy.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+         this.dbEy.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
          this.dbEy.Name = "dbEy";
          this.dbEy.Leave += new System.EventHandler(this.dbEy_Leave);
          // 
@@ -218,7 +216,7 @@ namespace Beaver.Forms.Borings
          this.dbNy.decimalPlaces = 0;
          this.dbNy.dValue = 0D;
          resources.ApplyResources(this.dbNy, "dbNy");
-         this.dbNy.MeasureTyp = DoubleEdit.eMeasureTyp.none;
+         this.dbNy.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
          this.dbNy.Name = "dbNy";
          this.dbNy.Leave += new System.EventHandler(this.dbNy_Leave);
          // 
@@ -234,7 +232,7 @@ namespace Beaver.Forms.Borings
          this.dbEx1.decimalPlaces = 0;
          this.dbEx1.dValue = 0D;
          resources.ApplyResources(this.dbEx1, "dbEx1");
-         this.dbEx1.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+         this.dbEx1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
          this.dbEx1.Name = "dbEx1";
          this.dbEx1.Leave += new System.EventHandler(this.dbEx1_Leave);
          // 
@@ -250,7 +248,7 @@ namespace Beaver.Forms.Borings
          this.dbEx.decimalPlaces = 0;
          this.dbEx.dValue = 0D;
          resources.ApplyResources(this.dbEx, "dbEx");
-         this.dbEx.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+         this.dbEx.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
          this.dbEx.Name = "dbEx";
          this.dbEx.Leave += new System.EventHandler(this.dbEx_Leave);
          // 
@@ -266,7 +264,7 @@ namespace Beaver.Forms.Borings
          this.dbNx.decimalPlaces = 0;
          this.dbNx.dValue = 0D;
          resources.ApplyResources(this.dbNx, "dbNx");
-         this.dbNx.MeasureTyp = DoubleEdit.eMeasureTyp.none;
+         this.dbNx.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
          this.dbNx.Name = "dbNx";
          this.dbNx.Leave += new System.EventHandler(this.dbNx_Leave);
          // 
@@ -454,7 +452,7 @@ namespace Beaver.Forms.Borings
          this.dbDrillDepth.decimalPlaces = 0;
          this.dbDrillDepth.dValue = 0D;
          resources.ApplyResources(this.dbDrillDepth, "dbDrillDepth");
-         this.dbDrillDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+         this.dbDrillDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
          this.dbDrillDepth.Name = "dbDrillDepth";
          this.dbDrillDepth.Leave += new System.EventHandler(this.dbDrillDepth_Leave);
          // 

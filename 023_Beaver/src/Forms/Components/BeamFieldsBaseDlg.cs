@@ -16,7 +16,6 @@ using Beaver.Commands.Material;
 using Beaver.Commands.Generell;
 using Beaver.Commands.Roofs.Rafter;
 using Beaver.Common.Roof;
-using Beaver.DisplayLanguage.Dialogs;
 using BeaverRes;
 
 namespace Beaver.Forms.Components
@@ -172,7 +171,7 @@ namespace Beaver.Forms.Components
             this.dBoxSuppHeight.decimalPlaces = 0;
             this.dBoxSuppHeight.dValue = 0D;
             resources.ApplyResources(this.dBoxSuppHeight, "dBoxSuppHeight");
-            this.dBoxSuppHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length_Metric;
+            this.dBoxSuppHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dBoxSuppHeight.Name = "dBoxSuppHeight";
             this.dBoxSuppHeight.Leave += new System.EventHandler(this.dBoxSuppHeight_Leave);
             // 
@@ -194,7 +193,7 @@ namespace Beaver.Forms.Components
             this.dBoxOverhang1.decimalPlaces = 0;
             this.dBoxOverhang1.dValue = 0D;
             resources.ApplyResources(this.dBoxOverhang1, "dBoxOverhang1");
-            this.dBoxOverhang1.MeasureTyp = DoubleEdit.eMeasureTyp.Length_Metric;
+            this.dBoxOverhang1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dBoxOverhang1.Name = "dBoxOverhang1";
             this.dBoxOverhang1.Leave += new System.EventHandler(this.dBoxOverhang1_Leave);
             // 
@@ -204,7 +203,7 @@ namespace Beaver.Forms.Components
             this.dBoxOverhang2.decimalPlaces = 0;
             this.dBoxOverhang2.dValue = 0D;
             resources.ApplyResources(this.dBoxOverhang2, "dBoxOverhang2");
-            this.dBoxOverhang2.MeasureTyp = DoubleEdit.eMeasureTyp.Length_Metric;
+            this.dBoxOverhang2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dBoxOverhang2.Name = "dBoxOverhang2";
             this.dBoxOverhang2.Leave += new System.EventHandler(this.dBoxOverhang2_Leave);
             // 

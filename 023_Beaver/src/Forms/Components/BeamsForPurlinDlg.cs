@@ -2096,7 +2096,7 @@ namespace Beaver.Forms.Components
             this.dbWholeWidth.CreateMeasureText = true;
             this.dbWholeWidth.decimalPlaces = 0;
             this.dbWholeWidth.dValue = 0D;
-            this.dbWholeWidth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbWholeWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbWholeWidth.Name = "dbWholeWidth";
             // 
             // labelX5
@@ -2217,7 +2217,7 @@ namespace Beaver.Forms.Components
             this.dbHeadSupporting.CreateMeasureText = true;
             this.dbHeadSupporting.decimalPlaces = 0;
             this.dbHeadSupporting.dValue = 0D;
-            this.dbHeadSupporting.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbHeadSupporting.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbHeadSupporting.Name = "dbHeadSupporting";
             this.dbHeadSupporting.Leave += new System.EventHandler(this.dbHeadSupporting_Leave);
             // 
@@ -2253,7 +2253,7 @@ namespace Beaver.Forms.Components
             this.dbHeadSupportHeight.CreateMeasureText = true;
             this.dbHeadSupportHeight.decimalPlaces = 0;
             this.dbHeadSupportHeight.dValue = 0D;
-            this.dbHeadSupportHeight.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbHeadSupportHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbHeadSupportHeight.Name = "dbHeadSupportHeight";
             this.dbHeadSupportHeight.Leave += new System.EventHandler(this.dbHeadSupportHeight_Leave);
             // 
@@ -2263,7 +2263,7 @@ namespace Beaver.Forms.Components
             this.dbHeadSupportWidth.CreateMeasureText = true;
             this.dbHeadSupportWidth.decimalPlaces = 0;
             this.dbHeadSupportWidth.dValue = 0D;
-            this.dbHeadSupportWidth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbHeadSupportWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbHeadSupportWidth.Name = "dbHeadSupportWidth";
             this.dbHeadSupportWidth.Leave += new System.EventHandler(this.dbHeadSupportWidth_Leave);
             // 
@@ -2340,7 +2340,7 @@ namespace Beaver.Forms.Components
             this.dbSillMove.CreateMeasureText = true;
             this.dbSillMove.decimalPlaces = 0;
             this.dbSillMove.dValue = 0D;
-            this.dbSillMove.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbSillMove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbSillMove.Name = "dbSillMove";
             this.dbSillMove.Leave += new System.EventHandler(this.dbSillMove_Leave);
             // 
@@ -2376,7 +2376,7 @@ namespace Beaver.Forms.Components
             this.dbSillHeight.CreateMeasureText = true;
             this.dbSillHeight.decimalPlaces = 0;
             this.dbSillHeight.dValue = 0D;
-            this.dbSillHeight.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbSillHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbSillHeight.Name = "dbSillHeight";
             this.dbSillHeight.Leave += new System.EventHandler(this.dbSillHeight_Leave);
             // 
@@ -2386,7 +2386,7 @@ namespace Beaver.Forms.Components
             this.dbSillWidth.CreateMeasureText = true;
             this.dbSillWidth.decimalPlaces = 0;
             this.dbSillWidth.dValue = 0D;
-            this.dbSillWidth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbSillWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbSillWidth.Name = "dbSillWidth";
             this.dbSillWidth.Leave += new System.EventHandler(this.dbSillWidth_Leave);
             // 
@@ -2418,7 +2418,7 @@ namespace Beaver.Forms.Components
             this.dbNivPurlin.CreateMeasureText = true;
             this.dbNivPurlin.decimalPlaces = 0;
             this.dbNivPurlin.dValue = 0D;
-            this.dbNivPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbNivPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbNivPurlin.Name = "dbNivPurlin";
             // 
             // lblNivPurlin
@@ -2449,7 +2449,7 @@ namespace Beaver.Forms.Components
             this.dbNivBuildSec.CreateMeasureText = true;
             this.dbNivBuildSec.decimalPlaces = 0;
             this.dbNivBuildSec.dValue = 0D;
-            this.dbNivBuildSec.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbNivBuildSec.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbNivBuildSec.Name = "dbNivBuildSec";
             this.dbNivBuildSec.Leave += new System.EventHandler(this.dbNivBuildSec_Leave);
             // 
@@ -2470,7 +2470,7 @@ namespace Beaver.Forms.Components
             this.dbCount.CreateMeasureText = true;
             this.dbCount.decimalPlaces = 0;
             this.dbCount.dValue = 0D;
-            this.dbCount.MeasureTyp = DoubleEdit.eMeasureTyp.ORIGINALNUMERIC;
+            this.dbCount.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
             this.dbCount.Name = "dbCount";
             this.dbCount.Leave += new System.EventHandler(this.dbCount_Leave);
             // 
@@ -2495,7 +2495,7 @@ namespace Beaver.Forms.Components
             this.dbField.CreateMeasureText = true;
             this.dbField.decimalPlaces = 0;
             this.dbField.dValue = 0D;
-            this.dbField.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbField.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbField.Name = "dbField";
             // 
             // lblStudHeight
@@ -2515,7 +2515,7 @@ namespace Beaver.Forms.Components
             this.dbStudHeight.CreateMeasureText = true;
             this.dbStudHeight.decimalPlaces = 0;
             this.dbStudHeight.dValue = 0D;
-            this.dbStudHeight.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbStudHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbStudHeight.Name = "dbStudHeight";
             this.dbStudHeight.Leave += new System.EventHandler(this.dbStudHeight_Leave);
             // 
@@ -2540,7 +2540,7 @@ namespace Beaver.Forms.Components
             this.dbStudWidth.CreateMeasureText = true;
             this.dbStudWidth.decimalPlaces = 0;
             this.dbStudWidth.dValue = 0D;
-            this.dbStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbStudWidth.Name = "dbStudWidth";
             this.dbStudWidth.Leave += new System.EventHandler(this.dbStudWidth_Leave);
             // 
@@ -2637,7 +2637,7 @@ namespace Beaver.Forms.Components
             this.dbCrossBarMove.CreateMeasureText = true;
             this.dbCrossBarMove.decimalPlaces = 0;
             this.dbCrossBarMove.dValue = 0D;
-            this.dbCrossBarMove.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbCrossBarMove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbCrossBarMove.Name = "dbCrossBarMove";
             this.dbCrossBarMove.Leave += new System.EventHandler(this.dbCrossBarMove_Leave);
             // 
@@ -2771,7 +2771,7 @@ namespace Beaver.Forms.Components
             this.dbStartHeightCrossBar.CreateMeasureText = true;
             this.dbStartHeightCrossBar.decimalPlaces = 0;
             this.dbStartHeightCrossBar.dValue = 0D;
-            this.dbStartHeightCrossBar.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbStartHeightCrossBar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbStartHeightCrossBar.Name = "dbStartHeightCrossBar";
             this.dbStartHeightCrossBar.Leave += new System.EventHandler(this.dbStartHeightCrossBar_Leave);
             // 
@@ -2803,7 +2803,7 @@ namespace Beaver.Forms.Components
             this.dbCrossBarCount.CreateMeasureText = true;
             this.dbCrossBarCount.decimalPlaces = 0;
             this.dbCrossBarCount.dValue = 0D;
-            this.dbCrossBarCount.MeasureTyp = DoubleEdit.eMeasureTyp.ORIGINALNUMERIC;
+            this.dbCrossBarCount.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
             this.dbCrossBarCount.Name = "dbCrossBarCount";
             this.dbCrossBarCount.Leave += new System.EventHandler(this.dbCrossBarCount_Leave);
             // 
@@ -2813,7 +2813,7 @@ namespace Beaver.Forms.Components
             this.dbCrossBarField.CreateMeasureText = true;
             this.dbCrossBarField.decimalPlaces = 0;
             this.dbCrossBarField.dValue = 0D;
-            this.dbCrossBarField.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbCrossBarField.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbCrossBarField.Name = "dbCrossBarField";
             // 
             // labelX2
@@ -2833,7 +2833,7 @@ namespace Beaver.Forms.Components
             this.dbCrossBarHeight.CreateMeasureText = true;
             this.dbCrossBarHeight.decimalPlaces = 0;
             this.dbCrossBarHeight.dValue = 0D;
-            this.dbCrossBarHeight.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbCrossBarHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbCrossBarHeight.Name = "dbCrossBarHeight";
             this.dbCrossBarHeight.Leave += new System.EventHandler(this.dbCrossBarHeight_Leave);
             // 
@@ -2843,7 +2843,7 @@ namespace Beaver.Forms.Components
             this.dbCrossBarWidth.CreateMeasureText = true;
             this.dbCrossBarWidth.decimalPlaces = 0;
             this.dbCrossBarWidth.dValue = 0D;
-            this.dbCrossBarWidth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbCrossBarWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbCrossBarWidth.Name = "dbCrossBarWidth";
             this.dbCrossBarWidth.Leave += new System.EventHandler(this.dbCrossBarWidth_Leave);
             // 
@@ -2983,7 +2983,7 @@ namespace Beaver.Forms.Components
             this.dbStudMove.CreateMeasureText = true;
             this.dbStudMove.decimalPlaces = 0;
             this.dbStudMove.dValue = 0D;
-            this.dbStudMove.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbStudMove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbStudMove.Name = "dbStudMove";
             this.dbStudMove.Leave += new System.EventHandler(this.dbStudMove_Leave);
             // 
@@ -3004,7 +3004,7 @@ namespace Beaver.Forms.Components
             this.dbStartPt.CreateMeasureText = true;
             this.dbStartPt.decimalPlaces = 0;
             this.dbStartPt.dValue = 0D;
-            this.dbStartPt.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbStartPt.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbStartPt.Name = "dbStartPt";
             this.dbStartPt.Leave += new System.EventHandler(this.dbStartPt_Leave);
             // 
@@ -3025,7 +3025,7 @@ namespace Beaver.Forms.Components
             this.dbEndPt.CreateMeasureText = true;
             this.dbEndPt.decimalPlaces = 0;
             this.dbEndPt.dValue = 0D;
-            this.dbEndPt.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbEndPt.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbEndPt.Name = "dbEndPt";
             this.dbEndPt.Leave += new System.EventHandler(this.dbEndPt_Leave);
             // 
@@ -3067,7 +3067,7 @@ namespace Beaver.Forms.Components
             this.dbOffset.CreateMeasureText = true;
             this.dbOffset.decimalPlaces = 0;
             this.dbOffset.dValue = 0D;
-            this.dbOffset.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbOffset.Name = "dbOffset";
             this.dbOffset.Leave += new System.EventHandler(this.dbOffset_Leave);
             // 
@@ -3077,7 +3077,7 @@ namespace Beaver.Forms.Components
             this.dbPegAddDepth.CreateMeasureText = true;
             this.dbPegAddDepth.decimalPlaces = 0;
             this.dbPegAddDepth.dValue = 0D;
-            this.dbPegAddDepth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbPegAddDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbPegAddDepth.Name = "dbPegAddDepth";
             this.dbPegAddDepth.Leave += new System.EventHandler(this.dbPegAddDepth_Leave);
             // 
@@ -3109,7 +3109,7 @@ namespace Beaver.Forms.Components
             this.dbPegDepth.CreateMeasureText = true;
             this.dbPegDepth.decimalPlaces = 0;
             this.dbPegDepth.dValue = 0D;
-            this.dbPegDepth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbPegDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbPegDepth.Name = "dbPegDepth";
             this.dbPegDepth.Leave += new System.EventHandler(this.dbPegDepth_Leave);
             // 
@@ -3119,7 +3119,7 @@ namespace Beaver.Forms.Components
             this.dbPegWidth.CreateMeasureText = true;
             this.dbPegWidth.decimalPlaces = 0;
             this.dbPegWidth.dValue = 0D;
-            this.dbPegWidth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbPegWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbPegWidth.Name = "dbPegWidth";
             this.dbPegWidth.Leave += new System.EventHandler(this.dbPegWidth_Leave);
             // 
@@ -3221,7 +3221,7 @@ namespace Beaver.Forms.Components
             this.dbSupportAngle.CreateMeasureText = true;
             this.dbSupportAngle.decimalPlaces = 0;
             this.dbSupportAngle.dValue = 0D;
-            this.dbSupportAngle.MeasureTyp = DoubleEdit.eMeasureTyp.NUMERICORIGINAL;
+            this.dbSupportAngle.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
             this.dbSupportAngle.Name = "dbSupportAngle";
             this.dbSupportAngle.Leave += new System.EventHandler(this.dbSupportAngle_Leave);
             // 
@@ -3242,7 +3242,7 @@ namespace Beaver.Forms.Components
             this.dbSupportMove.CreateMeasureText = true;
             this.dbSupportMove.decimalPlaces = 0;
             this.dbSupportMove.dValue = 0D;
-            this.dbSupportMove.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbSupportMove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbSupportMove.Name = "dbSupportMove";
             this.dbSupportMove.Leave += new System.EventHandler(this.dbSupportMove_Leave);
             // 
@@ -3278,7 +3278,7 @@ namespace Beaver.Forms.Components
             this.dbSupportHeight.CreateMeasureText = true;
             this.dbSupportHeight.decimalPlaces = 0;
             this.dbSupportHeight.dValue = 0D;
-            this.dbSupportHeight.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbSupportHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbSupportHeight.Name = "dbSupportHeight";
             this.dbSupportHeight.Leave += new System.EventHandler(this.dbSupportHeight_Leave);
             // 
@@ -3288,7 +3288,7 @@ namespace Beaver.Forms.Components
             this.dbSupportWidth.CreateMeasureText = true;
             this.dbSupportWidth.decimalPlaces = 0;
             this.dbSupportWidth.dValue = 0D;
-            this.dbSupportWidth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbSupportWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbSupportWidth.Name = "dbSupportWidth";
             this.dbSupportWidth.Leave += new System.EventHandler(this.dbSupportWidth_Leave);
             // 
@@ -3335,7 +3335,7 @@ namespace Beaver.Forms.Components
             this.dbSupportBottom.CreateMeasureText = true;
             this.dbSupportBottom.decimalPlaces = 0;
             this.dbSupportBottom.dValue = 0D;
-            this.dbSupportBottom.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbSupportBottom.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbSupportBottom.Name = "dbSupportBottom";
             this.dbSupportBottom.Leave += new System.EventHandler(this.dbSupportBottom_Leave);
             // 
@@ -3345,7 +3345,7 @@ namespace Beaver.Forms.Components
             this.dbSupportTop.CreateMeasureText = true;
             this.dbSupportTop.decimalPlaces = 0;
             this.dbSupportTop.dValue = 0D;
-            this.dbSupportTop.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbSupportTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbSupportTop.Name = "dbSupportTop";
             this.dbSupportTop.Leave += new System.EventHandler(this.dbSupportTop_Leave);
             // 
@@ -3420,7 +3420,7 @@ namespace Beaver.Forms.Components
             this.dbHeadSupportingVertical.CreateMeasureText = true;
             this.dbHeadSupportingVertical.decimalPlaces = 0;
             this.dbHeadSupportingVertical.dValue = 0D;
-            this.dbHeadSupportingVertical.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbHeadSupportingVertical.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbHeadSupportingVertical.Name = "dbHeadSupportingVertical";
             this.dbHeadSupportingVertical.Leave += new System.EventHandler(this.dbHeadSupportingVertical_Leave);
             // 
@@ -3453,7 +3453,7 @@ namespace Beaver.Forms.Components
             this.dbHeadSupMove.CreateMeasureText = true;
             this.dbHeadSupMove.decimalPlaces = 0;
             this.dbHeadSupMove.dValue = 0D;
-            this.dbHeadSupMove.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
+            this.dbHeadSupMove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbHeadSupMove.Name = "dbHeadSupMove";
             this.dbHeadSupMove.Leave += new System.EventHandler(this.dbHeadSupMove_Leave);
             // 

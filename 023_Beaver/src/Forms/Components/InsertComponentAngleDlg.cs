@@ -7,13 +7,12 @@ using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using WW.Math;
 using MaterialDlg;
-using ParameterStorage;
-using Entities;
 using BeaverDll.Common;
 using System.Drawing;
 using BeaverDll.View3D.XModel;
 using DoubleEdit;
 using DevComponents.DotNetBar.Controls;
+using Beaver.Forms.Defaults;
 
 namespace Beaver.Forms.Components
 {
@@ -439,7 +438,7 @@ namespace Beaver.Forms.Components
             this.dbAngle.decimalPlaces = 0;
             this.dbAngle.dValue = 0;
             resources.ApplyResources(this.dbAngle, "dbAngle");
-            this.dbAngle.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
+            this.dbAngle.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
             this.dbAngle.Name = "dbAngle";
             this.dbAngle.Leave += new System.EventHandler(this.dbAngle_TextChanged);
             // 
@@ -448,7 +447,7 @@ namespace Beaver.Forms.Components
             this.dbEndY.decimalPlaces = 0;
             this.dbEndY.dValue = 0;
             resources.ApplyResources(this.dbEndY, "dbEndY");
-            this.dbEndY.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbEndY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbEndY.setMeasureTextVisible(true);
             this.dbEndY.Name = "dbEndY";
             this.dbEndY.Leave += new System.EventHandler(this.dbEndY_TextChanged);
@@ -458,7 +457,7 @@ namespace Beaver.Forms.Components
             this.dbEndX.decimalPlaces = 0;
             this.dbEndX.dValue = 0;
             resources.ApplyResources(this.dbEndX, "dbEndX");
-            this.dbEndX.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbEndX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbEndX.setMeasureTextVisible(true);
             this.dbEndX.Name = "dbEndX";
             this.dbEndX.Leave += new System.EventHandler(this.dbEndX_TextChanged);
@@ -480,7 +479,7 @@ namespace Beaver.Forms.Components
             this.dbStartY.decimalPlaces = 0;
             this.dbStartY.dValue = 0;
             resources.ApplyResources(this.dbStartY, "dbStartY");
-            this.dbStartY.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbStartY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbStartY.setMeasureTextVisible(true);
             this.dbStartY.Name = "dbStartY";
             this.dbStartY.Leave += new System.EventHandler(this.dbStartY_TextChanged);
@@ -490,7 +489,7 @@ namespace Beaver.Forms.Components
             this.dbStartX.decimalPlaces = 0;
             this.dbStartX.dValue = 0;
             resources.ApplyResources(this.dbStartX, "dbStartX");
-            this.dbStartX.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbStartX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbStartX.setMeasureTextVisible(true);
             this.dbStartX.Name = "dbStartX";
             this.dbStartX.Leave += new System.EventHandler(this.dbStartX_TextChanged);
@@ -512,7 +511,7 @@ namespace Beaver.Forms.Components
             this.doubleBox1.decimalPlaces = 0;
             this.doubleBox1.dValue = 0;
             resources.ApplyResources(this.doubleBox1, "doubleBox1");
-            this.doubleBox1.MeasureTyp = DoubleEdit.eMeasureTyp.Value;
+            this.doubleBox1.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
             this.doubleBox1.Name = "doubleBox1";
             // 
             // groupPanel1

@@ -2,17 +2,11 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using BeaverDll.View3D.Ext;
-using BeaverDll.View3D.DLL.Shapes;
 using System.Windows.Forms;
 using BeaverDll.Common;
 using MCppLink;
-using BeaverDll.View3D.DLL.View3D;
 using Beaver.Undo;
-using Beaver.Base;
-using Beaver.Handler;
 using DoubleEdit;
-using BeaverDll.View3D.Scene.Geometry;
 using Beaver.Commands.Components;
 using BeaverDll.View3D.XModel;
 
@@ -679,7 +673,7 @@ namespace Beaver.Forms.Components
                 mTemplateObj = null;
                 mCmd.mDefault.mNormalComponentType = ucNormal.GetComponentDimType();
                 mCmd.mDefault.mNormalComponentTypeName = ucNormal.ComponentTypeName;
-                if (mCmd.mDefault.mNormalComponentType == eComponentDimType.STEEL)
+                if (mCmd.mDefault.mNormalComponentType == eComponentDimType.steel)
                 {
                     using (NCTreeStructW nct = new NCTreeStructW(false))
                     {
@@ -705,7 +699,7 @@ namespace Beaver.Forms.Components
                         }
                     }
                 }
-                else if (mCmd.mDefault.mNormalComponentType == eComponentDimType.JOIST)
+                else if (mCmd.mDefault.mNormalComponentType == eComponentDimType.joist)
                 {
                     using (NCTreeStructW nct = new NCTreeStructW(false))
                     {

@@ -7,9 +7,9 @@ using DevComponents.DotNetBar;
 using Beaver.Commands;
 using Beaver.Common;
 using BeaverDll.Common;
-using BeaverDll.Controls;
 using MCppLink;
 using BeaverDll.View3D;
+using Beaver.Forms.Defaults;
 
 namespace Beaver.Forms.Components
 {
@@ -860,7 +860,7 @@ namespace Beaver.Forms.Components
 			this.dbRadius.decimalPlaces = 0;
 			this.dbRadius.dValue = 0;
 			resources.ApplyResources(this.dbRadius, "dbRadius");
-			this.dbRadius.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+			this.dbRadius.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbRadius.Name = "dbRadius";
 			this.dbRadius.Leave += new System.EventHandler(this.dbRadius_Leave);
 			// 
@@ -869,7 +869,7 @@ namespace Beaver.Forms.Components
 			this.dbDepthArch.decimalPlaces = 0;
 			this.dbDepthArch.dValue = 0;
 			resources.ApplyResources(this.dbDepthArch, "dbDepthArch");
-			this.dbDepthArch.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+			this.dbDepthArch.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbDepthArch.Name = "dbDepthArch";
 			this.dbDepthArch.Leave += new System.EventHandler(this.dbDepthArch_Leave);
 			// 
@@ -878,7 +878,7 @@ namespace Beaver.Forms.Components
 			this.dbLengthArch.decimalPlaces = 0;
 			this.dbLengthArch.dValue = 0;
 			resources.ApplyResources(this.dbLengthArch, "dbLengthArch");
-			this.dbLengthArch.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+			this.dbLengthArch.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbLengthArch.Name = "dbLengthArch";
 			// 
 			// labelX4

@@ -1,10 +1,7 @@
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.MDI.Document;
-using BeaverDll.NCTree;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
-using BeaverRes.Localize;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -450,7 +447,7 @@ namespace Beaver.Forms.Components
 			this.dbLengthArch.decimalPlaces = 0;
 			this.dbLengthArch.dValue = 0D;
 			resources.ApplyResources(this.dbLengthArch, "dbLengthArch");
-			this.dbLengthArch.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+			this.dbLengthArch.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbLengthArch.Name = "dbLengthArch";
 			this.dbLengthArch.Enter += new System.EventHandler(this.doubleBox_Enter);
 			this.dbLengthArch.Leave += new System.EventHandler(this.dbLengthArch_Leave);
@@ -460,7 +457,7 @@ namespace Beaver.Forms.Components
 			this.dbRadius.decimalPlaces = 0;
 			this.dbRadius.dValue = 0D;
 			resources.ApplyResources(this.dbRadius, "dbRadius");
-			this.dbRadius.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+			this.dbRadius.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbRadius.Name = "dbRadius";
 			this.dbRadius.Enter += new System.EventHandler(this.doubleBox_Enter);
 			this.dbRadius.Leave += new System.EventHandler(this.dbRadius_Leave);
@@ -470,7 +467,7 @@ namespace Beaver.Forms.Components
 			this.dbDepthArch.decimalPlaces = 0;
 			this.dbDepthArch.dValue = 0D;
 			resources.ApplyResources(this.dbDepthArch, "dbDepthArch");
-			this.dbDepthArch.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+			this.dbDepthArch.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbDepthArch.Name = "dbDepthArch";
 			this.dbDepthArch.Enter += new System.EventHandler(this.doubleBox_Enter);
 			this.dbDepthArch.Leave += new System.EventHandler(this.dbDepthArch_Leave);

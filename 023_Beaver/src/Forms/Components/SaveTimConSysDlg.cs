@@ -1479,7 +1479,7 @@ namespace Beaver.Forms.Components
             this.dbLength.decimalPlaces = 0;
             this.dbLength.dValue = 0D;
             resources.ApplyResources(this.dbLength, "dbLength");
-            this.dbLength.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
+            this.dbLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbLength.Name = "dbLength";
             this.dbLength.Leave += new System.EventHandler(this.dbBoring_Leave);
             // 
@@ -1489,7 +1489,7 @@ namespace Beaver.Forms.Components
             this.dbXPos.decimalPlaces = 0;
             this.dbXPos.dValue = 0D;
             resources.ApplyResources(this.dbXPos, "dbXPos");
-            this.dbXPos.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
+            this.dbXPos.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbXPos.Name = "dbXPos";
             this.dbXPos.Leave += new System.EventHandler(this.dbBoring_Leave);
             // 
@@ -1499,7 +1499,7 @@ namespace Beaver.Forms.Components
             this.dbDiameter.decimalPlaces = 0;
             this.dbDiameter.dValue = 0D;
             resources.ApplyResources(this.dbDiameter, "dbDiameter");
-            this.dbDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
+            this.dbDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbDiameter.Name = "dbDiameter";
             this.dbDiameter.Leave += new System.EventHandler(this.dbBoring_Leave);
             // 
@@ -1549,7 +1549,7 @@ namespace Beaver.Forms.Components
             this.dbBackCut.decimalPlaces = 0;
             this.dbBackCut.dValue = 0D;
             resources.ApplyResources(this.dbBackCut, "dbBackCut");
-            this.dbBackCut.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
+            this.dbBackCut.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbBackCut.Name = "dbBackCut";
             // 
             // lblBackCut
@@ -1651,7 +1651,7 @@ namespace Beaver.Forms.Components
             this.dbLapDepth.decimalPlaces = 0;
             this.dbLapDepth.dValue = 0D;
             resources.ApplyResources(this.dbLapDepth, "dbLapDepth");
-            this.dbLapDepth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
+            this.dbLapDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbLapDepth.Name = "dbLapDepth";
             this.dbLapDepth.Leave += new System.EventHandler(this.dbLap_Leave);
             // 
@@ -1668,7 +1668,7 @@ namespace Beaver.Forms.Components
             this.dbLapPosX.decimalPlaces = 0;
             this.dbLapPosX.dValue = 0D;
             resources.ApplyResources(this.dbLapPosX, "dbLapPosX");
-            this.dbLapPosX.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
+            this.dbLapPosX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbLapPosX.Name = "dbLapPosX";
             this.dbLapPosX.Leave += new System.EventHandler(this.dbLap_Leave);
             // 
@@ -1687,7 +1687,7 @@ namespace Beaver.Forms.Components
             this.dbLapWidth.decimalPlaces = 0;
             this.dbLapWidth.dValue = 0D;
             resources.ApplyResources(this.dbLapWidth, "dbLapWidth");
-            this.dbLapWidth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
+            this.dbLapWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbLapWidth.Name = "dbLapWidth";
             this.dbLapWidth.Leave += new System.EventHandler(this.dbLap_Leave);
             // 

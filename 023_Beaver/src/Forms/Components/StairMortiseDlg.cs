@@ -3,8 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using MCppLink;
 using Beaver;
-using Beaver.Forms.Controls;
-using Beaver.Forms.Tools;
 using BeaverDll.Common;
 
 namespace Beaver.Forms.Components

@@ -2,7 +2,6 @@ namespace Beaver.Forms.Components
 {
     using BeaverDll;
     using BeaverDll.Common;
-    using BeaverDll.Undo;
     using BeaverDll.View3D;
     using Common;
     using DevComponents.AdvTree;
@@ -285,7 +284,7 @@ namespace Beaver.Forms.Components
             try
             {
                 this.BuildTreeView();
-                this.beaverView3DControl1.displayMode = eDisplayModes.Wireframe;
+                this.beaverView3DControl1.displayMode = eDisplayModes.wireframe;
                 if(this.mCntComp1 != -1)
                     this.SetTimberRefPage();
                 // mConnectionFileName also keeps its last value, so the name found is shown with
@@ -2011,7 +2010,7 @@ namespace Beaver.Forms.Components
             this.dbLengthPos.decimalPlaces = 0;
             this.dbLengthPos.dValue = 0D;
             resources.ApplyResources(this.dbLengthPos, "dbLengthPos");
-            this.dbLengthPos.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbLengthPos.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbLengthPos.Name = "dbLengthPos";
             this.dbLengthPos.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2132,7 +2131,7 @@ namespace Beaver.Forms.Components
             this.dbSidePos.decimalPlaces = 0;
             this.dbSidePos.dValue = 0D;
             resources.ApplyResources(this.dbSidePos, "dbSidePos");
-            this.dbSidePos.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbSidePos.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbSidePos.Name = "dbSidePos";
             this.dbSidePos.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2142,7 +2141,7 @@ namespace Beaver.Forms.Components
             this.dbHeightPos.decimalPlaces = 0;
             this.dbHeightPos.dValue = 0D;
             resources.ApplyResources(this.dbHeightPos, "dbHeightPos");
-            this.dbHeightPos.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbHeightPos.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbHeightPos.Name = "dbHeightPos";
             this.dbHeightPos.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2253,7 +2252,7 @@ namespace Beaver.Forms.Components
             this.dbAboveBeside.decimalPlaces = 0;
             this.dbAboveBeside.dValue = 0D;
             resources.ApplyResources(this.dbAboveBeside, "dbAboveBeside");
-            this.dbAboveBeside.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbAboveBeside.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbAboveBeside.Name = "dbAboveBeside";
             this.dbAboveBeside.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2263,7 +2262,7 @@ namespace Beaver.Forms.Components
             this.dbBottomBeside.decimalPlaces = 0;
             this.dbBottomBeside.dValue = 0D;
             resources.ApplyResources(this.dbBottomBeside, "dbBottomBeside");
-            this.dbBottomBeside.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbBottomBeside.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbBottomBeside.Name = "dbBottomBeside";
             this.dbBottomBeside.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2273,7 +2272,7 @@ namespace Beaver.Forms.Components
             this.dbSideBeside.decimalPlaces = 0;
             this.dbSideBeside.dValue = 0D;
             resources.ApplyResources(this.dbSideBeside, "dbSideBeside");
-            this.dbSideBeside.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbSideBeside.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbSideBeside.Name = "dbSideBeside";
             this.dbSideBeside.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2346,7 +2345,7 @@ namespace Beaver.Forms.Components
             this.dbAboveMain.decimalPlaces = 0;
             this.dbAboveMain.dValue = 0D;
             resources.ApplyResources(this.dbAboveMain, "dbAboveMain");
-            this.dbAboveMain.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbAboveMain.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbAboveMain.Name = "dbAboveMain";
             this.dbAboveMain.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2356,7 +2355,7 @@ namespace Beaver.Forms.Components
             this.dbBottomMain.decimalPlaces = 0;
             this.dbBottomMain.dValue = 0D;
             resources.ApplyResources(this.dbBottomMain, "dbBottomMain");
-            this.dbBottomMain.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbBottomMain.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbBottomMain.Name = "dbBottomMain";
             this.dbBottomMain.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2366,7 +2365,7 @@ namespace Beaver.Forms.Components
             this.dbSideMain.decimalPlaces = 0;
             this.dbSideMain.dValue = 0D;
             resources.ApplyResources(this.dbSideMain, "dbSideMain");
-            this.dbSideMain.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbSideMain.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbSideMain.Name = "dbSideMain";
             this.dbSideMain.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2477,7 +2476,7 @@ namespace Beaver.Forms.Components
             this.dbDeepening2.decimalPlaces = 0;
             this.dbDeepening2.dValue = 0D;
             resources.ApplyResources(this.dbDeepening2, "dbDeepening2");
-            this.dbDeepening2.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbDeepening2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbDeepening2.Name = "dbDeepening2";
             this.dbDeepening2.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2496,7 +2495,7 @@ namespace Beaver.Forms.Components
             this.dbEnlarge2.decimalPlaces = 0;
             this.dbEnlarge2.dValue = 0D;
             resources.ApplyResources(this.dbEnlarge2, "dbEnlarge2");
-            this.dbEnlarge2.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbEnlarge2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbEnlarge2.Name = "dbEnlarge2";
             this.dbEnlarge2.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2506,7 +2505,7 @@ namespace Beaver.Forms.Components
             this.dbDeepening1.decimalPlaces = 0;
             this.dbDeepening1.dValue = 0D;
             resources.ApplyResources(this.dbDeepening1, "dbDeepening1");
-            this.dbDeepening1.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbDeepening1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbDeepening1.Name = "dbDeepening1";
             this.dbDeepening1.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2516,7 +2515,7 @@ namespace Beaver.Forms.Components
             this.dbEnlarge1.decimalPlaces = 0;
             this.dbEnlarge1.dValue = 0D;
             resources.ApplyResources(this.dbEnlarge1, "dbEnlarge1");
-            this.dbEnlarge1.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbEnlarge1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbEnlarge1.Name = "dbEnlarge1";
             this.dbEnlarge1.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 

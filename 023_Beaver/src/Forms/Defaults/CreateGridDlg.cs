@@ -1,4 +1,3 @@
-using Beaver.Forms.GeneralForms;
 using Beaver.Forms;
 using Beaver.Forms.Defaults;
 

@@ -2,7 +2,6 @@ using System;
 using BeaverRes;
 using BeaverDll.Common;
 using DoubleEdit;
-using Beaver.View3DCntrl;
 using Beaver.Commands;
 
 namespace Beaver.Forms.Defaults

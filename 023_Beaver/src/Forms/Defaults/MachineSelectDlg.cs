@@ -1,8 +1,6 @@
 using System;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Apparel_Utilities;
-using BeaverDll.MachineUtils;
 using Beaver.Common;
 
 namespace Beaver.Forms.Defaults

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using MCppLink.MCppParameter;
 
-using BeaverDll.BVUtility;
 using MCppLink;
 
 using Microsoft.Win32;

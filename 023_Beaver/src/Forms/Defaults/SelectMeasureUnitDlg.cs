@@ -1,4 +1,3 @@
-using BeaverDll.Apparel_Utilities;
 using BeaverDll.Common;
 using DoubleEdit;
 

@@ -2,13 +2,6 @@ using System;
 using System.Xml.Serialization;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Others;
-using BeaverDll.Beaver_Commands;
-using BeaverDll.Commands;
-using BeaverDll.Beaver_Commands.BeamCommands;
-using BeaverDll.TreeCncFunction;
-using BeaverDll.Beaver_Commands.UndoBase;
-using BeaverDll.Beaver_Commands.Structures;
 using Beaver.Forms.Edit;
 
 namespace Beaver.Forms.Defaults

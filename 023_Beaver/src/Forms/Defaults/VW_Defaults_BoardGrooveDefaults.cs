@@ -1,6 +1,5 @@
 using System;
 using DevComponents.DotNetBar;
-using BeaverView;
 using DoubleEdit;
 using Beaver.Common;
 

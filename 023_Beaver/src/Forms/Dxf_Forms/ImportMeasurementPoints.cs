@@ -1724,7 +1724,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.dbX.decimalPlaces = 0;
             this.dbX.dValue = 0D;
             resources.ApplyResources(this.dbX, "dbX");
-            this.dbX.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbX.Name = "dbX";
             this.dbX.Enter += new System.EventHandler(this.db_Enter);
             // 
@@ -1734,7 +1734,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.dbY.decimalPlaces = 0;
             this.dbY.dValue = 0D;
             resources.ApplyResources(this.dbY, "dbY");
-            this.dbY.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbY.Name = "dbY";
             this.dbY.Enter += new System.EventHandler(this.db_Enter);
             // 
@@ -1744,7 +1744,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.dbZ.decimalPlaces = 0;
             this.dbZ.dValue = 0D;
             resources.ApplyResources(this.dbZ, "dbZ");
-            this.dbZ.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbZ.Name = "dbZ";
             this.dbZ.Enter += new System.EventHandler(this.db_Enter);
             // 
@@ -2100,7 +2100,7 @@ namespace Beaver.Forms.Dxf_Forms
             // 
             this.bvPreview.command = null;
             this.bvPreview.displayMode = BeaverDll.eDisplayModes.groupRender;
-            this.bvPreview.IsCalledFromNemetschek = false;
+            this.bvPreview.IsCalledFromDormebex = false;
             resources.ApplyResources(this.bvPreview, "bvPreview");
             this.bvPreview.Name = "bvPreview";
             this.bvPreview.objectOrigin = fXYZ1;

@@ -5,7 +5,6 @@ using DevComponents.Editors;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 using System.Windows.Forms;
-using Beaver.Draw;
 using BeaverDll.View3D;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
@@ -135,7 +134,7 @@ namespace Beaver.Forms.Edit
 			this.dbDepth.decimalPlaces = 0;
 			this.dbDepth.dValue = 0;
 			resources.ApplyResources(this.dbDepth, "dbDepth");
-			this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+			this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbDepth.Name = "dbDepth";
 			this.dbDepth.Leave += new System.EventHandler(this.dbDepth_InternLeave);
 			// 
@@ -144,7 +143,7 @@ namespace Beaver.Forms.Edit
 			this.dbPosX.decimalPlaces = 0;
 			this.dbPosX.dValue = 0;
 			resources.ApplyResources(this.dbPosX, "dbPosX");
-			this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+			this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbPosX.Name = "dbPosX";
 			this.dbPosX.Leave += new System.EventHandler(this.dbPosX_InternLeave);
 			// 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BeaverDll.View3D.XModel;
-using Beaver.Forms.Dialogs;
 using MCppLink;
 using System.ComponentModel;
 using System.Drawing;
@@ -9,7 +8,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Model.Building;
 
 // @cond Doxygen_Suppress
 

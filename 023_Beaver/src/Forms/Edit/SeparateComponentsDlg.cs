@@ -11,7 +11,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DoubleEdit;
 using MCppLink;
-using MCppLink.SCv8;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -267,7 +266,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxAdd.decimalPlaces = 0;
             this.doubleBoxAdd.dValue = 0D;
             resources.ApplyResources(this.doubleBoxAdd, "doubleBoxAdd");
-            this.doubleBoxAdd.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxAdd.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxAdd.Name = "doubleBoxAdd";
             // 
             // label1
@@ -283,7 +282,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxHBSLen.decimalPlaces = 0;
             this.doubleBoxHBSLen.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHBSLen, "doubleBoxHBSLen");
-            this.doubleBoxHBSLen.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxHBSLen.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxHBSLen.Name = "doubleBoxHBSLen";
             // 
             // doubleBoxHBSDepth
@@ -293,7 +292,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxHBSDepth.decimalPlaces = 0;
             this.doubleBoxHBSDepth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHBSDepth, "doubleBoxHBSDepth");
-            this.doubleBoxHBSDepth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxHBSDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxHBSDepth.Name = "doubleBoxHBSDepth";
             // 
             // labelHBSLen
@@ -315,7 +314,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxHoleExpanding.decimalPlaces = 0;
             this.doubleBoxHoleExpanding.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHoleExpanding, "doubleBoxHoleExpanding");
-            this.doubleBoxHoleExpanding.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxHoleExpanding.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxHoleExpanding.Name = "doubleBoxHoleExpanding";
             // 
             // labelHoleExpanding
@@ -331,7 +330,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxHoleExpandingBegin.decimalPlaces = 0;
             this.doubleBoxHoleExpandingBegin.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHoleExpandingBegin, "doubleBoxHoleExpandingBegin");
-            this.doubleBoxHoleExpandingBegin.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxHoleExpandingBegin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxHoleExpandingBegin.Name = "doubleBoxHoleExpandingBegin";
             // 
             // labelHoleExpandingBegin
@@ -347,7 +346,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxHoleExpandingEnd.decimalPlaces = 0;
             this.doubleBoxHoleExpandingEnd.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHoleExpandingEnd, "doubleBoxHoleExpandingEnd");
-            this.doubleBoxHoleExpandingEnd.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxHoleExpandingEnd.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxHoleExpandingEnd.Name = "doubleBoxHoleExpandingEnd";
             // 
             // labelHoleExpandingEnd
@@ -369,7 +368,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxHoleDeepening.decimalPlaces = 0;
             this.doubleBoxHoleDeepening.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHoleDeepening, "doubleBoxHoleDeepening");
-            this.doubleBoxHoleDeepening.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxHoleDeepening.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxHoleDeepening.Name = "doubleBoxHoleDeepening";
             // 
             // doubleBoxWidth2
@@ -379,7 +378,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxWidth2.decimalPlaces = 0;
             this.doubleBoxWidth2.dValue = 0D;
             resources.ApplyResources(this.doubleBoxWidth2, "doubleBoxWidth2");
-            this.doubleBoxWidth2.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxWidth2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxWidth2.Name = "doubleBoxWidth2";
             // 
             // doubleBoxCrossM
@@ -389,7 +388,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxCrossM.decimalPlaces = 0;
             this.doubleBoxCrossM.dValue = 0D;
             resources.ApplyResources(this.doubleBoxCrossM, "doubleBoxCrossM");
-            this.doubleBoxCrossM.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxCrossM.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxCrossM.Name = "doubleBoxCrossM";
             // 
             // doubleBoxLenght
@@ -399,7 +398,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxLenght.decimalPlaces = 0;
             this.doubleBoxLenght.dValue = 0D;
             resources.ApplyResources(this.doubleBoxLenght, "doubleBoxLenght");
-            this.doubleBoxLenght.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxLenght.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxLenght.Name = "doubleBoxLenght";
             // 
             // labelPegDisplacement
@@ -439,7 +438,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxDepth.decimalPlaces = 0;
             this.doubleBoxDepth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDepth, "doubleBoxDepth");
-            this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxDepth.Name = "doubleBoxDepth";
             // 
             // doubleBoxDisplacement
@@ -449,7 +448,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxDisplacement.decimalPlaces = 0;
             this.doubleBoxDisplacement.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDisplacement, "doubleBoxDisplacement");
-            this.doubleBoxDisplacement.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxDisplacement.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxDisplacement.Name = "doubleBoxDisplacement";
             // 
             // labelJointWidth
@@ -465,7 +464,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxJointWidth.decimalPlaces = 0;
             this.doubleBoxJointWidth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxJointWidth, "doubleBoxJointWidth");
-            this.doubleBoxJointWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxJointWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxJointWidth.Name = "doubleBoxJointWidth";
             // 
             // labelBevel
@@ -481,7 +480,7 @@ namespace Beaver.Forms.Edit
             this.dbPegBevel.decimalPlaces = 0;
             this.dbPegBevel.dValue = 0D;
             resources.ApplyResources(this.dbPegBevel, "dbPegBevel");
-            this.dbPegBevel.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dbPegBevel.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbPegBevel.Name = "dbPegBevel";
             // 
             // labelOffset
@@ -497,7 +496,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxOffset.decimalPlaces = 0;
             this.doubleBoxOffset.dValue = 0D;
             resources.ApplyResources(this.doubleBoxOffset, "doubleBoxOffset");
-            this.doubleBoxOffset.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxOffset.Name = "doubleBoxOffset";
             // 
             // doubleBoxWidth
@@ -507,7 +506,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxWidth.decimalPlaces = 0;
             this.doubleBoxWidth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxWidth, "doubleBoxWidth");
-            this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxWidth.Name = "doubleBoxWidth";
             // 
             // labelWidth
@@ -523,7 +522,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxCone.decimalPlaces = 0;
             this.doubleBoxCone.dValue = 0D;
             resources.ApplyResources(this.doubleBoxCone, "doubleBoxCone");
-            this.doubleBoxCone.MeasureTyp = DoubleEdit.eMeasureTyp.Degree;
+            this.doubleBoxCone.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
             this.doubleBoxCone.Name = "doubleBoxCone";
             // 
             // labelCone
@@ -545,7 +544,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxLen.decimalPlaces = 0;
             this.doubleBoxLen.dValue = 0D;
             resources.ApplyResources(this.doubleBoxLen, "doubleBoxLen");
-            this.doubleBoxLen.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxLen.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxLen.Name = "doubleBoxLen";
             // 
             // doubleBoxCross
@@ -555,7 +554,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxCross.decimalPlaces = 0;
             this.doubleBoxCross.dValue = 0D;
             resources.ApplyResources(this.doubleBoxCross, "doubleBoxCross");
-            this.doubleBoxCross.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBoxCross.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxCross.Name = "doubleBoxCross";
             // 
             // labelCross
@@ -571,7 +570,7 @@ namespace Beaver.Forms.Edit
             this.dbDoveDepth.decimalPlaces = 0;
             this.dbDoveDepth.dValue = 0D;
             resources.ApplyResources(this.dbDoveDepth, "dbDoveDepth");
-            this.dbDoveDepth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dbDoveDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbDoveDepth.Name = "dbDoveDepth";
             // 
             // lbDoveDepth

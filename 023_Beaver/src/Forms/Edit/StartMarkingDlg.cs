@@ -144,7 +144,7 @@ namespace Beaver.Forms.Edit
 			this.dbPosX.decimalPlaces = 0;
 			this.dbPosX.dValue = 0D;
 			resources.ApplyResources(this.dbPosX, "dbPosX");
-			this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+			this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbPosX.Name = "dbPosX";
 			// 
 			// lbDist
@@ -157,7 +157,7 @@ namespace Beaver.Forms.Edit
 			this.dbWidth.decimalPlaces = 0;
 			this.dbWidth.dValue = 0D;
 			resources.ApplyResources(this.dbWidth, "dbWidth");
-			this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+			this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbWidth.Name = "dbWidth";
 			// 
 			// dbDepth
@@ -165,7 +165,7 @@ namespace Beaver.Forms.Edit
 			this.dbDepth.decimalPlaces = 0;
 			this.dbDepth.dValue = 0D;
 			resources.ApplyResources(this.dbDepth, "dbDepth");
-			this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+			this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbDepth.Name = "dbDepth";
 			// 
 			// lbWidth
@@ -183,7 +183,7 @@ namespace Beaver.Forms.Edit
 			this.dbSlope.decimalPlaces = 0;
 			this.dbSlope.dValue = 0D;
 			resources.ApplyResources(this.dbSlope, "dbSlope");
-			this.dbSlope.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
+			this.dbSlope.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
 			this.dbSlope.Name = "dbSlope";
 			// 
 			// lbSlope

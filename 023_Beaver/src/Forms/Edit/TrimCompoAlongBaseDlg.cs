@@ -10,7 +10,6 @@ using BeaverDll.View3D.XModel;
 using MCppLink;
 
 using BeaverRes;
-using Beaver.Data_Structure;
 
 namespace Beaver.Forms.Edit
 {

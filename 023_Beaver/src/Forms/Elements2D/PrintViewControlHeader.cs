@@ -1,4 +1,3 @@
-using Beaver.Forms.Controls;
 using BeaverDll.Common;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;

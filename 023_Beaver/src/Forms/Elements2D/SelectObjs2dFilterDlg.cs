@@ -5,7 +5,6 @@ using DevComponents.DotNetBar;
 using System.Collections.Generic;
 
 using BeaverDll.Common;
-using BeaverDll.Dlgs;
 using BeaverDll.View3D.XModel;
 using System.Linq;
 using Newtonsoft.Json;

@@ -18,7 +18,7 @@ namespace Beaver.Forms.Generell
 	/// It keeps them as CNC_* attributes on project tree nodes and shows them in detailsList.
 	/// Machine export options are stored in XmlFiles\MachineSelectDlg.xml.
 	/// </summary>
-	public class BuildMachineListDlg : BeaverBaseForm
+	public partial class BuildMachineListDlg : BeaverBaseForm
 	{
         protected override void Dispose(bool disposing)
         {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Beaver.Common;
-using Beaver.Forms.BuildStructureManagement;
 using Beaver.Undo;
 using BeaverDll;
 using BeaverDll.Common;

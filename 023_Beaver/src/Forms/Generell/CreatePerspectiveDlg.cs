@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using BaseForms;
-using ModelView3D;
-using ModelView;
 using DevComponents.DotNetBar;
 
 namespace Beaver.Forms.Generell

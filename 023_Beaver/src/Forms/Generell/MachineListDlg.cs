@@ -18,10 +18,7 @@ namespace Beaver.Forms.Generell
 
    using Beaver.Common;
    using Beaver.Common.Exports;
-   using Beaver.Forms.Selection;
    using Beaver.Commands.Generell;
-   using Beaver.DlgWindows.Other;
-   using Beaver.Reports;
 
    #endregion Using directives
 

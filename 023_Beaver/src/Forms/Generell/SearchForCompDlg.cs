@@ -9,7 +9,6 @@ namespace Beaver.Forms.Generell {
 	using BeaverRes;
     using DevComponents.DotNetBar.Controls;
     using MCppLink;
-    using MCppLink.Helper;
 
     /// <summary>
     /// Finds components by CNC or cutting-list number. Inside the application it highlights the

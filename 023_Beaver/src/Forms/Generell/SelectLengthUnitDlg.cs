@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Microsoft.Win32;
-using BeaverMath;
 using System.Xml.Serialization;
 
 namespace Beaver.Forms.Generell

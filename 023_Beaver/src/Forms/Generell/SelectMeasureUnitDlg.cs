@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.MCppLink;
 using WW.Cad.Model;
 using WW.Cad.Base;
 using WW.Cad.Model.Entities;
@@ -826,44 +825,44 @@ namespace Beaver.Forms.Generell
                             // The chained assignment updates both the global edit-box unit and the
                             // stored default in one step.
                             DoubleEdit.DoubleBox.mLengthUnit =
-                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Centimeter;
+                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.cm;
                             break;
                         case eMeasureUnit.MILLIMETER:
                             this.nudDecimalsIn.Minimum = decimal.One;
                             DoubleEdit.DoubleBox.mLengthUnit =
-                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Millimeter;
+                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.mm;
                             break;
                         case eMeasureUnit.DEZIMETER:
                             this.nudDecimalsIn.Minimum = new decimal(new int[] { 3, 0, 0, 0 });
                             DoubleEdit.DoubleBox.mLengthUnit =
-                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Dezimeter;
+                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.dm;
                             break;
                         case eMeasureUnit.METER:
                             this.nudDecimalsIn.Minimum = new decimal(new int[] { 4, 0, 0, 0 });
                             DoubleEdit.DoubleBox.mLengthUnit =
-                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Meter;
+                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.m;
                             break;
-                        case eMeasureUnit.INCH:
+                        case eMeasureUnit.inch:
                             this.nudDecimalsIn.Minimum = new decimal(new int[] { 2, 0, 0, 0 });
                             DoubleEdit.DoubleBox.mLengthUnit =
-                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Inch;
+                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.inch;
                             break;
-                        case eMeasureUnit.FOOT:
+                        case eMeasureUnit.foot:
                             this.nudDecimalsIn.Minimum = new decimal(new int[] { 3, 0, 0, 0 });
                             DoubleEdit.DoubleBox.mLengthUnit =
-                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Foot;
+                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.foot;
                             break;
-                        case eMeasureUnit.INCH_FOOT:
+                        case eMeasureUnit.inch_foot:
                             // INCH_FOOT input is stored and applied as Foot, with the same minimum
                             // as Foot.
                             this.nudDecimalsIn.Minimum = new decimal(new int[] { 3, 0, 0, 0 });
                             DoubleEdit.DoubleBox.mLengthUnit =
-    mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Foot;
+    mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.foot;
                             break;
-                        case eMeasureUnit.YARD:
+                        case eMeasureUnit.yard:
                             this.nudDecimalsIn.Minimum = new decimal(new int[] { 4, 0, 0, 0 });
                             DoubleEdit.DoubleBox.mLengthUnit =
-    mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Yard;
+    mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.yard;
                             break;
                     }
                 }
@@ -910,18 +909,18 @@ namespace Beaver.Forms.Generell
                         case eMeasureUnit.METER:
                             this.nudDecimalsOut.Minimum = new decimal(new int[] { 3, 0, 0, 0 });
                             break;
-                        case eMeasureUnit.INCH:
+                        case eMeasureUnit.inch:
                             this.nudDecimalsOut.Minimum = decimal.One;
                             break;
-                        case eMeasureUnit.FOOT:
+                        case eMeasureUnit.foot:
                             this.nudDecimalsOut.Minimum = new decimal(new int[] { 2, 0, 0, 0 });
                             break;
-                        case eMeasureUnit.INCH_FOOT:
+                        case eMeasureUnit.inch_foot:
                             // For INCH_FOOT, nudDecimalsOut.Minimum keeps whatever the previously
                             // chosen unit set.
                             this.cbOinchFoot.Enabled = true;
                             break;
-                        case eMeasureUnit.YARD:
+                        case eMeasureUnit.yard:
                             this.nudDecimalsOut.Minimum = new decimal(new int[] { 3, 0, 0, 0 });
                             break;
                     }

@@ -2,7 +2,6 @@ using System;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using BeaverDll.Common;
-using BeaverDll.ViewMeasure;
 
 namespace Beaver.Forms.Generell
 {

@@ -212,7 +212,7 @@ internal class SetWindowNameDlg : BeaverBaseForm
         doubleBoxMeasureManuell.decimalPlaces = 0;
         doubleBoxMeasureManuell.dValue = 0.0;
         resources.ApplyResources(doubleBoxMeasureManuell, "doubleBoxMeasureManuell");
-        doubleBoxMeasureManuell.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+        doubleBoxMeasureManuell.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
         doubleBoxMeasureManuell.Name = "doubleBoxMeasureManuell";
         //
         // doubleBoxMeasureAuto
@@ -221,7 +221,7 @@ internal class SetWindowNameDlg : BeaverBaseForm
         doubleBoxMeasureAuto.decimalPlaces = 0;
         doubleBoxMeasureAuto.dValue = 0.0;
         resources.ApplyResources(doubleBoxMeasureAuto, "doubleBoxMeasureAuto");
-        doubleBoxMeasureAuto.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+        doubleBoxMeasureAuto.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
         doubleBoxMeasureAuto.Name = "doubleBoxMeasureAuto";
         //
         // label4

@@ -5,10 +5,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Beaver.Common;
-using Beaver.Common.Attributes;
 using Beaver.Intern;
 using Beaver.Intern.Views;
-using Beaver.Resources;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.Forms;
@@ -161,7 +159,7 @@ namespace Beaver.Forms.Generell
 							// the view carries.
 							if (((ChildView2D)mdiChild).viewInfo.machineNumber == 82004)
 							{
-								viewTyp = eViewTypes.Cut;
+								viewTyp = eViewTypes.cut;
 							}
 							CreateWindowNode(GetParentNodeFromAdvTree(viewTyp, isChildView2D: true), text, isOpened: true, text2, mdiChild.mViewTreeID);
 						}
@@ -190,7 +188,7 @@ namespace Beaver.Forms.Generell
 							eViewTypes viewType = eViewTypes.Area3DPlan;
 							if (num3 == 82004)
 							{
-								viewType = eViewTypes.Cut;
+								viewType = eViewTypes.cut;
 							}
 							else
 							{
@@ -903,8 +901,8 @@ namespace Beaver.Forms.Generell
 				CreateParentNode(8, mMdiParent.StrMan.FindStringByKey("Perspektive"), eViewTypes._3DView);
 				CreateParentNode(5, mMdiParent.StrMan.FindStringByKey("Profilzeichnung"), eViewTypes.Profile);
 				CreateParentNode(0, mMdiParent.StrMan.genRL.Bautl_Zei, eViewTypes.Plan);
-				CreateParentNode(13, mMdiParent.StrMan.genRL.Schnitt, eViewTypes.Cut);
-				CreateParentNode(1, mMdiParent.StrMan.genRL.Ansicht_Wand, eViewTypes.Wall);
+				CreateParentNode(13, mMdiParent.StrMan.genRL.Schnitt, eViewTypes.cut);
+				CreateParentNode(1, mMdiParent.StrMan.genRL.Ansicht_Wand, eViewTypes.wall);
 				CreateParentNode(14, mMdiParent.StrMan.FindStringByKey("Deckenansicht"), eViewTypes.BlanketView);
 				CreateParentNode(15, mMdiParent.StrMan.FindStringByKey("Gaubenansicht"), eViewTypes.DormerView);
 				CreateParentNode(10, mMdiParent.StrMan.FindStringByKey("Area3D"), eViewTypes.Area3D);

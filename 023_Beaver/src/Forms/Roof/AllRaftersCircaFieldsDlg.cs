@@ -1,6 +1,5 @@
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.D3;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using DevComponents.DotNetBar;

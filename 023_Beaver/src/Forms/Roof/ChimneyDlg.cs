@@ -7,10 +7,7 @@ using System.Xml.Serialization;
 using System.Management;
 
 using MCppLink;
-using BeaverDll.ParameterClasses;
-using BeaverDll.Graphic;
 using BeaverDll.Common;
-using Beaver.Explorer;
 using DevComponents.DotNetBar;
 
 using DoubleEdit;
@@ -351,7 +348,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxBasicDimension.decimalPlaces = 0;
             this.doubleBoxBasicDimension.dValue = 0;
             resources.ApplyResources(this.doubleBoxBasicDimension, "doubleBoxBasicDimension");
-            this.doubleBoxBasicDimension.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxBasicDimension.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxBasicDimension.Name = "doubleBoxBasicDimension";
             this.doubleBoxBasicDimension.Leave += new System.EventHandler(this.doubleBoxBasicDimension_Leave);
             // 
@@ -361,7 +358,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillerHightCollar.decimalPlaces = 0;
             this.doubleBoxFillerHightCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillerHightCollar, "doubleBoxFillerHightCollar");
-            this.doubleBoxFillerHightCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxFillerHightCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxFillerHightCollar.Name = "doubleBoxFillerHightCollar";
             this.doubleBoxFillerHightCollar.Leave += new System.EventHandler(this.doubleBoxFillerHightCollar_Leave);
             // 
@@ -371,7 +368,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillerWidthCollar.decimalPlaces = 0;
             this.doubleBoxFillerWidthCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillerWidthCollar, "doubleBoxFillerWidthCollar");
-            this.doubleBoxFillerWidthCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxFillerWidthCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxFillerWidthCollar.Name = "doubleBoxFillerWidthCollar";
             this.doubleBoxFillerWidthCollar.Leave += new System.EventHandler(this.doubleBoxFillerWidthCollar_Leave);
             // 
@@ -406,7 +403,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillerRightCollar.decimalPlaces = 0;
             this.doubleBoxFillerRightCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillerRightCollar, "doubleBoxFillerRightCollar");
-            this.doubleBoxFillerRightCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxFillerRightCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxFillerRightCollar.Name = "doubleBoxFillerRightCollar";
             this.doubleBoxFillerRightCollar.Leave += new System.EventHandler(this.doubleBoxFillerRightCollar_Leave);
             // 
@@ -416,7 +413,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillerLeftCollar.decimalPlaces = 0;
             this.doubleBoxFillerLeftCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillerLeftCollar, "doubleBoxFillerLeftCollar");
-            this.doubleBoxFillerLeftCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxFillerLeftCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxFillerLeftCollar.Name = "doubleBoxFillerLeftCollar";
             this.doubleBoxFillerLeftCollar.Leave += new System.EventHandler(this.doubleBoxFillerLeftCollar_Leave);
             // 
@@ -426,7 +423,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillingWoodHeight.decimalPlaces = 0;
             this.doubleBoxFillingWoodHeight.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillingWoodHeight, "doubleBoxFillingWoodHeight");
-            this.doubleBoxFillingWoodHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxFillingWoodHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxFillingWoodHeight.Name = "doubleBoxFillingWoodHeight";
             this.doubleBoxFillingWoodHeight.Leave += new System.EventHandler(this.doubleBoxFillingWoodHeight_Leave);
             // 
@@ -436,7 +433,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillingWoodSpread.decimalPlaces = 0;
             this.doubleBoxFillingWoodSpread.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillingWoodSpread, "doubleBoxFillingWoodSpread");
-            this.doubleBoxFillingWoodSpread.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxFillingWoodSpread.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxFillingWoodSpread.Name = "doubleBoxFillingWoodSpread";
             this.doubleBoxFillingWoodSpread.Leave += new System.EventHandler(this.doubleBoxFillingWoodSpread_Leave);
             // 
@@ -471,7 +468,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillingWoodRight.decimalPlaces = 0;
             this.doubleBoxFillingWoodRight.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillingWoodRight, "doubleBoxFillingWoodRight");
-            this.doubleBoxFillingWoodRight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxFillingWoodRight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxFillingWoodRight.Name = "doubleBoxFillingWoodRight";
             this.doubleBoxFillingWoodRight.Leave += new System.EventHandler(this.doubleBoxFillingWoodRight_Leave);
             // 
@@ -481,7 +478,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillingWoodLeft.decimalPlaces = 0;
             this.doubleBoxFillingWoodLeft.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillingWoodLeft, "doubleBoxFillingWoodLeft");
-            this.doubleBoxFillingWoodLeft.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxFillingWoodLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxFillingWoodLeft.Name = "doubleBoxFillingWoodLeft";
             this.doubleBoxFillingWoodLeft.Leave += new System.EventHandler(this.doubleBoxFillingWoodLeft_Leave);
             // 
@@ -491,7 +488,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerBottomCollar.decimalPlaces = 0;
             this.doubleBoxTrimmerBottomCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerBottomCollar, "doubleBoxTrimmerBottomCollar");
-            this.doubleBoxTrimmerBottomCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxTrimmerBottomCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxTrimmerBottomCollar.Name = "doubleBoxTrimmerBottomCollar";
             this.doubleBoxTrimmerBottomCollar.Leave += new System.EventHandler(this.doubleBoxTrimmerBottomCollar_Leave);
             // 
@@ -501,7 +498,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerTopCollar.decimalPlaces = 0;
             this.doubleBoxTrimmerTopCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerTopCollar, "doubleBoxTrimmerTopCollar");
-            this.doubleBoxTrimmerTopCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxTrimmerTopCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxTrimmerTopCollar.Name = "doubleBoxTrimmerTopCollar";
             this.doubleBoxTrimmerTopCollar.Leave += new System.EventHandler(this.doubleBoxTrimmerTopCollar_Leave);
             // 
@@ -511,7 +508,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerHightCollar.decimalPlaces = 0;
             this.doubleBoxTrimmerHightCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerHightCollar, "doubleBoxTrimmerHightCollar");
-            this.doubleBoxTrimmerHightCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxTrimmerHightCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxTrimmerHightCollar.Name = "doubleBoxTrimmerHightCollar";
             this.doubleBoxTrimmerHightCollar.Leave += new System.EventHandler(this.doubleBoxTrimmerHightCollar_Leave);
             // 
@@ -551,7 +548,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerWitdhCollar.decimalPlaces = 0;
             this.doubleBoxTrimmerWitdhCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerWitdhCollar, "doubleBoxTrimmerWitdhCollar");
-            this.doubleBoxTrimmerWitdhCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxTrimmerWitdhCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxTrimmerWitdhCollar.Name = "doubleBoxTrimmerWitdhCollar";
             this.doubleBoxTrimmerWitdhCollar.Leave += new System.EventHandler(this.doubleBoxTrimmerWitdhCollar_Leave);
             // 
@@ -561,7 +558,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerDown.decimalPlaces = 0;
             this.doubleBoxTrimmerDown.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerDown, "doubleBoxTrimmerDown");
-            this.doubleBoxTrimmerDown.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxTrimmerDown.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxTrimmerDown.Name = "doubleBoxTrimmerDown";
             this.doubleBoxTrimmerDown.Leave += new System.EventHandler(this.doubleBoxTrimmerDown_Leave);
             // 
@@ -571,7 +568,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerAbove.decimalPlaces = 0;
             this.doubleBoxTrimmerAbove.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerAbove, "doubleBoxTrimmerAbove");
-            this.doubleBoxTrimmerAbove.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxTrimmerAbove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxTrimmerAbove.Name = "doubleBoxTrimmerAbove";
             this.doubleBoxTrimmerAbove.Leave += new System.EventHandler(this.doubleBoxTrimmerAbove_Leave);
             // 
@@ -581,7 +578,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerHeight.decimalPlaces = 0;
             this.doubleBoxTrimmerHeight.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerHeight, "doubleBoxTrimmerHeight");
-            this.doubleBoxTrimmerHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxTrimmerHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxTrimmerHeight.Name = "doubleBoxTrimmerHeight";
             this.doubleBoxTrimmerHeight.Leave += new System.EventHandler(this.doubleBoxTrimmerHeight_Leave);
             // 
@@ -616,7 +613,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerWidth.decimalPlaces = 0;
             this.doubleBoxTrimmerWidth.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerWidth, "doubleBoxTrimmerWidth");
-            this.doubleBoxTrimmerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxTrimmerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxTrimmerWidth.Name = "doubleBoxTrimmerWidth";
             this.doubleBoxTrimmerWidth.Leave += new System.EventHandler(this.doubleBoxTrimmerWidth_Leave);
             // 
@@ -626,7 +623,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxHeightoverRoofridge.decimalPlaces = 0;
             this.doubleBoxHeightoverRoofridge.dValue = 0;
             resources.ApplyResources(this.doubleBoxHeightoverRoofridge, "doubleBoxHeightoverRoofridge");
-            this.doubleBoxHeightoverRoofridge.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxHeightoverRoofridge.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxHeightoverRoofridge.Name = "doubleBoxHeightoverRoofridge";
             this.doubleBoxHeightoverRoofridge.Leave += new System.EventHandler(this.doubleBoxHeightoverRoofridge_Leave);
             // 
@@ -648,7 +645,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxChimneyLengthens.decimalPlaces = 0;
             this.doubleBoxChimneyLengthens.dValue = 0;
             resources.ApplyResources(this.doubleBoxChimneyLengthens, "doubleBoxChimneyLengthens");
-            this.doubleBoxChimneyLengthens.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxChimneyLengthens.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxChimneyLengthens.Name = "doubleBoxChimneyLengthens";
             this.doubleBoxChimneyLengthens.Leave += new System.EventHandler(this.doubleBoxChimneyLengthens_Leave);
             // 
@@ -658,7 +655,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxChimneySpread.decimalPlaces = 0;
             this.doubleBoxChimneySpread.dValue = 0;
             resources.ApplyResources(this.doubleBoxChimneySpread, "doubleBoxChimneySpread");
-            this.doubleBoxChimneySpread.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxChimneySpread.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxChimneySpread.Name = "doubleBoxChimneySpread";
             this.doubleBoxChimneySpread.Leave += new System.EventHandler(this.doubleBoxChimneySpread_Leave);
             // 
@@ -674,7 +671,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxDistanceToCorner.decimalPlaces = 0;
             this.doubleBoxDistanceToCorner.dValue = 0;
             resources.ApplyResources(this.doubleBoxDistanceToCorner, "doubleBoxDistanceToCorner");
-            this.doubleBoxDistanceToCorner.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.doubleBoxDistanceToCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBoxDistanceToCorner.Name = "doubleBoxDistanceToCorner";
             this.doubleBoxDistanceToCorner.Leave += new System.EventHandler(this.doubleBoxDistanceToCorner_Leave);
             // 
@@ -696,7 +693,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxAngle.decimalPlaces = 0;
             this.doubleBoxAngle.dValue = 0;
             resources.ApplyResources(this.doubleBoxAngle, "doubleBoxAngle");
-            this.doubleBoxAngle.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
+            this.doubleBoxAngle.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
             this.doubleBoxAngle.Name = "doubleBoxAngle";
             this.doubleBoxAngle.Leave += new System.EventHandler(this.doubleBoxAngle_Leave);
             // 
@@ -1184,7 +1181,7 @@ namespace Beaver.Forms.Roof
             this.dbTenonWidth.decimalPlaces = 0;
             this.dbTenonWidth.dValue = 0;
             resources.ApplyResources(this.dbTenonWidth, "dbTenonWidth");
-            this.dbTenonWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbTenonWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbTenonWidth.Name = "dbTenonWidth";
             // 
             // dbTenonDepth
@@ -1192,7 +1189,7 @@ namespace Beaver.Forms.Roof
             this.dbTenonDepth.decimalPlaces = 0;
             this.dbTenonDepth.dValue = 0;
             resources.ApplyResources(this.dbTenonDepth, "dbTenonDepth");
-            this.dbTenonDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbTenonDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbTenonDepth.Name = "dbTenonDepth";
             // 
             // dbDeepening
@@ -1200,7 +1197,7 @@ namespace Beaver.Forms.Roof
             this.dbDeepening.decimalPlaces = 0;
             this.dbDeepening.dValue = 0;
             resources.ApplyResources(this.dbDeepening, "dbDeepening");
-            this.dbDeepening.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbDeepening.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbDeepening.Name = "dbDeepening";
             // 
             // dbTenonOffset
@@ -1208,7 +1205,7 @@ namespace Beaver.Forms.Roof
             this.dbTenonOffset.decimalPlaces = 0;
             this.dbTenonOffset.dValue = 0;
             resources.ApplyResources(this.dbTenonOffset, "dbTenonOffset");
-            this.dbTenonOffset.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
+            this.dbTenonOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbTenonOffset.Name = "dbTenonOffset";
             // 
             // labelX4

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Beaver.Common.Geom;
 using Beaver.Common;
 using Beaver.Common.Roof;
 using BeaverRes;
@@ -103,7 +102,7 @@ namespace Beaver.Forms.Roof
             this.beaverView3DControl1.backColorD3D = System.Drawing.Color.AliceBlue;
             this.beaverView3DControl1.command = null;
             this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.phongShading;
-            this.beaverView3DControl1.IsCalledFromNemetschek = false;
+            this.beaverView3DControl1.IsCalledFromDormebex = false;
             this.beaverView3DControl1.Name = "beaverView3DControl1";
             this.beaverView3DControl1.objectOrigin = fXYZ1;
             this.beaverView3DControl1.visualDirection = visualAngles1;

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Beaver.BeaverDll.Common;
 
 namespace Beaver.Forms.Roof
 {

@@ -1,4 +1,3 @@
-using Beaver.Forms.Common;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D;

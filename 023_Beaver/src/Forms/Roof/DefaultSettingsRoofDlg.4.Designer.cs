@@ -39,7 +39,7 @@ namespace Beaver.Forms.Roof
             this.dIProjectionEdgeBohringBottum.decimalPlaces = 0;
             this.dIProjectionEdgeBohringBottum.dValue = 0D;
             resources.ApplyResources(this.dIProjectionEdgeBohringBottum, "dIProjectionEdgeBohringBottum");
-            this.dIProjectionEdgeBohringBottum.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
+            this.dIProjectionEdgeBohringBottum.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIProjectionEdgeBohringBottum.Name = "dIProjectionEdgeBohringBottum";
             // 
             // dIProjectionEdgeBohringTop
@@ -48,7 +48,7 @@ namespace Beaver.Forms.Roof
             this.dIProjectionEdgeBohringTop.decimalPlaces = 0;
             this.dIProjectionEdgeBohringTop.dValue = 0D;
             resources.ApplyResources(this.dIProjectionEdgeBohringTop, "dIProjectionEdgeBohringTop");
-            this.dIProjectionEdgeBohringTop.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
+            this.dIProjectionEdgeBohringTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIProjectionEdgeBohringTop.Name = "dIProjectionEdgeBohringTop";
             // 
             // lbProjectionEdgeBohringBottum
@@ -120,7 +120,7 @@ namespace Beaver.Forms.Roof
             this.dIProjectionEdgeVersatzBottum.decimalPlaces = 0;
             this.dIProjectionEdgeVersatzBottum.dValue = 0D;
             resources.ApplyResources(this.dIProjectionEdgeVersatzBottum, "dIProjectionEdgeVersatzBottum");
-            this.dIProjectionEdgeVersatzBottum.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
+            this.dIProjectionEdgeVersatzBottum.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIProjectionEdgeVersatzBottum.Name = "dIProjectionEdgeVersatzBottum";
             // 
             // dIProjectionEdgeVersatzTop
@@ -129,7 +129,7 @@ namespace Beaver.Forms.Roof
             this.dIProjectionEdgeVersatzTop.decimalPlaces = 0;
             this.dIProjectionEdgeVersatzTop.dValue = 0D;
             resources.ApplyResources(this.dIProjectionEdgeVersatzTop, "dIProjectionEdgeVersatzTop");
-            this.dIProjectionEdgeVersatzTop.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
+            this.dIProjectionEdgeVersatzTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIProjectionEdgeVersatzTop.Name = "dIProjectionEdgeVersatzTop";
             // 
             // lbProjectionEdgeVersatzBottum
@@ -211,7 +211,7 @@ namespace Beaver.Forms.Roof
             this.dIProjectionEdgeDimensionDim.decimalPlaces = 0;
             this.dIProjectionEdgeDimensionDim.dValue = 0D;
             resources.ApplyResources(this.dIProjectionEdgeDimensionDim, "dIProjectionEdgeDimensionDim");
-            this.dIProjectionEdgeDimensionDim.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
+            this.dIProjectionEdgeDimensionDim.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIProjectionEdgeDimensionDim.Name = "dIProjectionEdgeDimensionDim";
             // 
             // lbProjectionEdgeDimensionDim
@@ -227,7 +227,7 @@ namespace Beaver.Forms.Roof
             this.dIProjectionEdgeDimensionThick.decimalPlaces = 0;
             this.dIProjectionEdgeDimensionThick.dValue = 0D;
             resources.ApplyResources(this.dIProjectionEdgeDimensionThick, "dIProjectionEdgeDimensionThick");
-            this.dIProjectionEdgeDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
+            this.dIProjectionEdgeDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIProjectionEdgeDimensionThick.Name = "dIProjectionEdgeDimensionThick";
             // 
             // dIProjectionEdgeDimensionWdith
@@ -236,7 +236,7 @@ namespace Beaver.Forms.Roof
             this.dIProjectionEdgeDimensionWdith.decimalPlaces = 0;
             this.dIProjectionEdgeDimensionWdith.dValue = 0D;
             resources.ApplyResources(this.dIProjectionEdgeDimensionWdith, "dIProjectionEdgeDimensionWdith");
-            this.dIProjectionEdgeDimensionWdith.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
+            this.dIProjectionEdgeDimensionWdith.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIProjectionEdgeDimensionWdith.Name = "dIProjectionEdgeDimensionWdith";
             // 
             // lbProjectionEdgeDimensionThick
@@ -327,7 +327,7 @@ namespace Beaver.Forms.Roof
             this.dIVergeOverhang.decimalPlaces = 0;
             this.dIVergeOverhang.dValue = 0D;
             resources.ApplyResources(this.dIVergeOverhang, "dIVergeOverhang");
-            this.dIVergeOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
+            this.dIVergeOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIVergeOverhang.Name = "dIVergeOverhang";
             // 
             // dIVergeOverhangPurlin
@@ -336,7 +336,7 @@ namespace Beaver.Forms.Roof
             this.dIVergeOverhangPurlin.decimalPlaces = 0;
             this.dIVergeOverhangPurlin.dValue = 0D;
             resources.ApplyResources(this.dIVergeOverhangPurlin, "dIVergeOverhangPurlin");
-            this.dIVergeOverhangPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
+            this.dIVergeOverhangPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIVergeOverhangPurlin.Name = "dIVergeOverhangPurlin";
             // 
             // lbVergeOverhang
@@ -359,7 +359,7 @@ namespace Beaver.Forms.Roof
             this.dIVergeOverhangRigth.decimalPlaces = 0;
             this.dIVergeOverhangRigth.dValue = 0D;
             resources.ApplyResources(this.dIVergeOverhangRigth, "dIVergeOverhangRigth");
-            this.dIVergeOverhangRigth.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
+            this.dIVergeOverhangRigth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIVergeOverhangRigth.Name = "dIVergeOverhangRigth";
             // 
             // dIVergeOverhangLeft
@@ -368,7 +368,7 @@ namespace Beaver.Forms.Roof
             this.dIVergeOverhangLeft.decimalPlaces = 0;
             this.dIVergeOverhangLeft.dValue = 0D;
             resources.ApplyResources(this.dIVergeOverhangLeft, "dIVergeOverhangLeft");
-            this.dIVergeOverhangLeft.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
+            this.dIVergeOverhangLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIVergeOverhangLeft.Name = "dIVergeOverhangLeft";
             // 
             // lbVergeOverhangRigth
@@ -564,7 +564,7 @@ namespace Beaver.Forms.Roof
             this.dIWallWidth.decimalPlaces = 0;
             this.dIWallWidth.dValue = 0D;
             resources.ApplyResources(this.dIWallWidth, "dIWallWidth");
-            this.dIWallWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
+            this.dIWallWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIWallWidth.Name = "dIWallWidth";
             // 
             // lbWallWidth

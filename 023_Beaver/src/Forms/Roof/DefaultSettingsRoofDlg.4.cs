@@ -149,7 +149,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensCrossSectionThick.decimalPlaces = 0;
             this.dIBattensCrossSectionThick.dValue = 0D;
             __resources.ApplyResources(this.dIBattensCrossSectionThick, "dIBattensCrossSectionThick");
-            this.dIBattensCrossSectionThick.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dIBattensCrossSectionThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIBattensCrossSectionThick.Name = "dIBattensCrossSectionThick";
             // 
             // dIBattensCrossSectionWidth
@@ -158,7 +158,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensCrossSectionWidth.decimalPlaces = 0;
             this.dIBattensCrossSectionWidth.dValue = 0D;
             __resources.ApplyResources(this.dIBattensCrossSectionWidth, "dIBattensCrossSectionWidth");
-            this.dIBattensCrossSectionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dIBattensCrossSectionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIBattensCrossSectionWidth.Name = "dIBattensCrossSectionWidth";
             // 
             // lbBattensCrossSectionThick
@@ -248,7 +248,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensParamsVers.decimalPlaces = 0;
             this.dIBattensParamsVers.dValue = 0D;
             __resources.ApplyResources(this.dIBattensParamsVers, "dIBattensParamsVers");
-            this.dIBattensParamsVers.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dIBattensParamsVers.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIBattensParamsVers.Name = "dIBattensParamsVers";
             // 
             // dIBattensParamsRoof
@@ -257,7 +257,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensParamsRoof.decimalPlaces = 0;
             this.dIBattensParamsRoof.dValue = 0D;
             __resources.ApplyResources(this.dIBattensParamsRoof, "dIBattensParamsRoof");
-            this.dIBattensParamsRoof.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dIBattensParamsRoof.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIBattensParamsRoof.Name = "dIBattensParamsRoof";
             // 
             // lbBattensParamsVers
@@ -294,7 +294,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensParamsRidgePurlinDist.decimalPlaces = 0;
             this.dIBattensParamsRidgePurlinDist.dValue = 0D;
             __resources.ApplyResources(this.dIBattensParamsRidgePurlinDist, "dIBattensParamsRidgePurlinDist");
-            this.dIBattensParamsRidgePurlinDist.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dIBattensParamsRidgePurlinDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIBattensParamsRidgePurlinDist.Name = "dIBattensParamsRidgePurlinDist";
             // 
             // dIBattensParamsLastDist
@@ -303,7 +303,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensParamsLastDist.decimalPlaces = 0;
             this.dIBattensParamsLastDist.dValue = 0D;
             __resources.ApplyResources(this.dIBattensParamsLastDist, "dIBattensParamsLastDist");
-            this.dIBattensParamsLastDist.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dIBattensParamsLastDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIBattensParamsLastDist.Name = "dIBattensParamsLastDist";
             // 
             // lbBattensParamsRidgePurlinDist
@@ -340,7 +340,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensParamsFirstDist.decimalPlaces = 0;
             this.dIBattensParamsFirstDist.dValue = 0D;
             __resources.ApplyResources(this.dIBattensParamsFirstDist, "dIBattensParamsFirstDist");
-            this.dIBattensParamsFirstDist.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dIBattensParamsFirstDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIBattensParamsFirstDist.Name = "dIBattensParamsFirstDist";
             // 
             // dIBattensParamsDist
@@ -349,7 +349,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensParamsDist.decimalPlaces = 0;
             this.dIBattensParamsDist.dValue = 0D;
             __resources.ApplyResources(this.dIBattensParamsDist, "dIBattensParamsDist");
-            this.dIBattensParamsDist.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dIBattensParamsDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIBattensParamsDist.Name = "dIBattensParamsDist";
             // 
             // lbBattensParamsFirstDist
@@ -502,7 +502,7 @@ namespace Beaver.Forms.Roof
             this.dIEavesBohleDimensionRoof.decimalPlaces = 0;
             this.dIEavesBohleDimensionRoof.dValue = 0D;
             __resources.ApplyResources(this.dIEavesBohleDimensionRoof, "dIEavesBohleDimensionRoof");
-            this.dIEavesBohleDimensionRoof.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dIEavesBohleDimensionRoof.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIEavesBohleDimensionRoof.Name = "dIEavesBohleDimensionRoof";
             // 
             // dIEavesBohleDimension
@@ -511,7 +511,7 @@ namespace Beaver.Forms.Roof
             this.dIEavesBohleDimension.decimalPlaces = 0;
             this.dIEavesBohleDimension.dValue = 0D;
             __resources.ApplyResources(this.dIEavesBohleDimension, "dIEavesBohleDimension");
-            this.dIEavesBohleDimension.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dIEavesBohleDimension.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIEavesBohleDimension.Name = "dIEavesBohleDimension";
             // 
             // lbEavesBohleDimensionRoof
@@ -534,7 +534,7 @@ namespace Beaver.Forms.Roof
             this.dIEavesBohleDimensionThick.decimalPlaces = 0;
             this.dIEavesBohleDimensionThick.dValue = 0D;
             __resources.ApplyResources(this.dIEavesBohleDimensionThick, "dIEavesBohleDimensionThick");
-            this.dIEavesBohleDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dIEavesBohleDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIEavesBohleDimensionThick.Name = "dIEavesBohleDimensionThick";
             // 
             // dIEavesBohleDimensionWidth
@@ -543,7 +543,7 @@ namespace Beaver.Forms.Roof
             this.dIEavesBohleDimensionWidth.decimalPlaces = 0;
             this.dIEavesBohleDimensionWidth.dValue = 0D;
             __resources.ApplyResources(this.dIEavesBohleDimensionWidth, "dIEavesBohleDimensionWidth");
-            this.dIEavesBohleDimensionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dIEavesBohleDimensionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dIEavesBohleDimensionWidth.Name = "dIEavesBohleDimensionWidth";
             // 
             // lbEavesBohleDimensionThick
@@ -643,7 +643,7 @@ namespace Beaver.Forms.Roof
             this.dICollarBeamEdgePurlinBohring.decimalPlaces = 0;
             this.dICollarBeamEdgePurlinBohring.dValue = 0D;
             __resources.ApplyResources(this.dICollarBeamEdgePurlinBohring, "dICollarBeamEdgePurlinBohring");
-            this.dICollarBeamEdgePurlinBohring.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dICollarBeamEdgePurlinBohring.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dICollarBeamEdgePurlinBohring.Name = "dICollarBeamEdgePurlinBohring";
             // 
             // lbCollarBeamEdgePurlinBohring
@@ -697,7 +697,7 @@ namespace Beaver.Forms.Roof
             this.dICollarBeamEdgeRafterBohring.decimalPlaces = 0;
             this.dICollarBeamEdgeRafterBohring.dValue = 0D;
             __resources.ApplyResources(this.dICollarBeamEdgeRafterBohring, "dICollarBeamEdgeRafterBohring");
-            this.dICollarBeamEdgeRafterBohring.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.dICollarBeamEdgeRafterBohring.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dICollarBeamEdgeRafterBohring.Name = "dICollarBeamEdgeRafterBohring";
             // 
             // lbCollarBeamEdgeRafterBohring

@@ -275,7 +275,7 @@ namespace Beaver.Forms.Roof
       this.dICollarBeamDimensionRueck.decimalPlaces = 0;
       this.dICollarBeamDimensionRueck.dValue = 0D;
       resources.ApplyResources(this.dICollarBeamDimensionRueck, "dICollarBeamDimensionRueck");
-      this.dICollarBeamDimensionRueck.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
+      this.dICollarBeamDimensionRueck.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
       this.dICollarBeamDimensionRueck.Name = "dICollarBeamDimensionRueck";
       // 
       // dICollarBeamDimensionGroove
@@ -284,7 +284,7 @@ namespace Beaver.Forms.Roof
       this.dICollarBeamDimensionGroove.decimalPlaces = 0;
       this.dICollarBeamDimensionGroove.dValue = 0D;
       resources.ApplyResources(this.dICollarBeamDimensionGroove, "dICollarBeamDimensionGroove");
-      this.dICollarBeamDimensionGroove.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
+      this.dICollarBeamDimensionGroove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
       this.dICollarBeamDimensionGroove.Name = "dICollarBeamDimensionGroove";
       // 
       // lbCollarBeamDimensionRueck
@@ -307,7 +307,7 @@ namespace Beaver.Forms.Roof
       this.dICollarBeamDimensionThick.decimalPlaces = 0;
       this.dICollarBeamDimensionThick.dValue = 0D;
       resources.ApplyResources(this.dICollarBeamDimensionThick, "dICollarBeamDimensionThick");
-      this.dICollarBeamDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
+      this.dICollarBeamDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
       this.dICollarBeamDimensionThick.Name = "dICollarBeamDimensionThick";
       // 
       // dICollarBeamDimensionWidth
@@ -316,7 +316,7 @@ namespace Beaver.Forms.Roof
       this.dICollarBeamDimensionWidth.decimalPlaces = 0;
       this.dICollarBeamDimensionWidth.dValue = 0D;
       resources.ApplyResources(this.dICollarBeamDimensionWidth, "dICollarBeamDimensionWidth");
-      this.dICollarBeamDimensionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
+      this.dICollarBeamDimensionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
       this.dICollarBeamDimensionWidth.Name = "dICollarBeamDimensionWidth";
       // 
       // lbCollarBeamDimensionThick
@@ -402,7 +402,7 @@ namespace Beaver.Forms.Roof
       this.dIRidgeStrapsValsKamm.decimalPlaces = 0;
       this.dIRidgeStrapsValsKamm.dValue = 0D;
       resources.ApplyResources(this.dIRidgeStrapsValsKamm, "dIRidgeStrapsValsKamm");
-      this.dIRidgeStrapsValsKamm.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
+      this.dIRidgeStrapsValsKamm.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
       this.dIRidgeStrapsValsKamm.Name = "dIRidgeStrapsValsKamm";
       // 
       // dIRidgeStrapsValsRueck
@@ -411,7 +411,7 @@ namespace Beaver.Forms.Roof
       this.dIRidgeStrapsValsRueck.decimalPlaces = 0;
       this.dIRidgeStrapsValsRueck.dValue = 0D;
       resources.ApplyResources(this.dIRidgeStrapsValsRueck, "dIRidgeStrapsValsRueck");
-      this.dIRidgeStrapsValsRueck.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
+      this.dIRidgeStrapsValsRueck.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
       this.dIRidgeStrapsValsRueck.Name = "dIRidgeStrapsValsRueck";
       // 
       // lbRidgeStrapsValsKamm
@@ -566,7 +566,7 @@ namespace Beaver.Forms.Roof
       this.dIRidgeStrapsDimensionThick.decimalPlaces = 0;
       this.dIRidgeStrapsDimensionThick.dValue = 0D;
       resources.ApplyResources(this.dIRidgeStrapsDimensionThick, "dIRidgeStrapsDimensionThick");
-      this.dIRidgeStrapsDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
+      this.dIRidgeStrapsDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
       this.dIRidgeStrapsDimensionThick.Name = "dIRidgeStrapsDimensionThick";
       // 
       // dIRidgeStrapsDimensionWidth
@@ -575,7 +575,7 @@ namespace Beaver.Forms.Roof
       this.dIRidgeStrapsDimensionWidth.decimalPlaces = 0;
       this.dIRidgeStrapsDimensionWidth.dValue = 0D;
       resources.ApplyResources(this.dIRidgeStrapsDimensionWidth, "dIRidgeStrapsDimensionWidth");
-      this.dIRidgeStrapsDimensionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
+      this.dIRidgeStrapsDimensionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
       this.dIRidgeStrapsDimensionWidth.Name = "dIRidgeStrapsDimensionWidth";
       // 
       // lbRidgeStrapsDimensionThick

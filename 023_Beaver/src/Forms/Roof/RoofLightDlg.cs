@@ -459,7 +459,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxWindowLengthens.decimalPlaces = 0;
 		    this.doubleBoxWindowLengthens.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxWindowLengthens, "doubleBoxWindowLengthens");
-		    this.doubleBoxWindowLengthens.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxWindowLengthens.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxWindowLengthens.Name = "doubleBoxWindowLengthens";
 		    this.doubleBoxWindowLengthens.Leave += new EventHandler(this.doubleBoxWindowLengthens_Leave);
 		    // 
@@ -470,7 +470,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxWindowWidth.decimalPlaces = 0;
 		    this.doubleBoxWindowWidth.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxWindowWidth, "doubleBoxWindowWidth");
-		    this.doubleBoxWindowWidth.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxWindowWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxWindowWidth.Name = "doubleBoxWindowWidth";
 		    this.doubleBoxWindowWidth.Leave += new EventHandler(this.doubleBoxWindowWidth_Leave);
 		    // 
@@ -493,7 +493,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxTrimmerDown.decimalPlaces = 0;
 		    this.doubleBoxTrimmerDown.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxTrimmerDown, "doubleBoxTrimmerDown");
-		    this.doubleBoxTrimmerDown.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxTrimmerDown.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxTrimmerDown.Name = "doubleBoxTrimmerDown";
 		    this.doubleBoxTrimmerDown.Leave += new EventHandler(this.doubleBoxTrimmerDown_Leave);
 		    // 
@@ -504,7 +504,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxTrimmerAbove.decimalPlaces = 0;
 		    this.doubleBoxTrimmerAbove.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxTrimmerAbove, "doubleBoxTrimmerAbove");
-		    this.doubleBoxTrimmerAbove.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxTrimmerAbove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxTrimmerAbove.Name = "doubleBoxTrimmerAbove";
 		    this.doubleBoxTrimmerAbove.Leave += new EventHandler(this.doubleBoxTrimmerAbove_Leave);
 		    // 
@@ -533,7 +533,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxTrimmerHeight.decimalPlaces = 0;
 		    this.doubleBoxTrimmerHeight.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxTrimmerHeight, "doubleBoxTrimmerHeight");
-		    this.doubleBoxTrimmerHeight.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxTrimmerHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxTrimmerHeight.Name = "doubleBoxTrimmerHeight";
 		    this.doubleBoxTrimmerHeight.Leave += new EventHandler(this.doubleBoxTrimmerHeight_Leave);
 		    // 
@@ -544,7 +544,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxTrimmerWidth.decimalPlaces = 0;
 		    this.doubleBoxTrimmerWidth.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxTrimmerWidth, "doubleBoxTrimmerWidth");
-		    this.doubleBoxTrimmerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxTrimmerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxTrimmerWidth.Name = "doubleBoxTrimmerWidth";
 		    this.doubleBoxTrimmerWidth.Leave += new EventHandler(this.doubleBoxTrimmerWidth_Leave);
 		    // 
@@ -566,7 +566,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxFillingWoodRight.decimalPlaces = 0;
 		    this.doubleBoxFillingWoodRight.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxFillingWoodRight, "doubleBoxFillingWoodRight");
-		    this.doubleBoxFillingWoodRight.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxFillingWoodRight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxFillingWoodRight.Name = "doubleBoxFillingWoodRight";
 		    this.doubleBoxFillingWoodRight.Leave += new EventHandler(this.doubleBoxFillingWoodRight_Leave);
 		    // 
@@ -577,7 +577,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxFillingWoodLeft.decimalPlaces = 0;
 		    this.doubleBoxFillingWoodLeft.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxFillingWoodLeft, "doubleBoxFillingWoodLeft");
-		    this.doubleBoxFillingWoodLeft.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxFillingWoodLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxFillingWoodLeft.Name = "doubleBoxFillingWoodLeft";
 		    this.doubleBoxFillingWoodLeft.Leave += new EventHandler(this.doubleBoxFillingWoodLeft_Leave);
 		    // 
@@ -606,7 +606,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxFillingWoodHeight.decimalPlaces = 0;
 		    this.doubleBoxFillingWoodHeight.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxFillingWoodHeight, "doubleBoxFillingWoodHeight");
-		    this.doubleBoxFillingWoodHeight.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxFillingWoodHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxFillingWoodHeight.Name = "doubleBoxFillingWoodHeight";
 		    this.doubleBoxFillingWoodHeight.Leave += new EventHandler(this.doubleBoxFillingWoodHeight_Leave);
 		    // 
@@ -617,7 +617,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxFillingWoodWidth.decimalPlaces = 0;
 		    this.doubleBoxFillingWoodWidth.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxFillingWoodWidth, "doubleBoxFillingWoodWidth");
-		    this.doubleBoxFillingWoodWidth.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxFillingWoodWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxFillingWoodWidth.Name = "doubleBoxFillingWoodWidth";
 		    this.doubleBoxFillingWoodWidth.Leave += new EventHandler(this.doubleBoxFillingWoodWidth_Leave);
 		    // 
@@ -646,7 +646,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxRoofDistance.decimalPlaces = 0;
 		    this.doubleBoxRoofDistance.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxRoofDistance, "doubleBoxRoofDistance");
-		    this.doubleBoxRoofDistance.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxRoofDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxRoofDistance.Name = "doubleBoxRoofDistance";
 		    // 
 		    // doubleBoxDistanceToSlat
@@ -656,7 +656,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxDistanceToSlat.decimalPlaces = 0;
 		    this.doubleBoxDistanceToSlat.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxDistanceToSlat, "doubleBoxDistanceToSlat");
-		    this.doubleBoxDistanceToSlat.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxDistanceToSlat.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxDistanceToSlat.Name = "doubleBoxDistanceToSlat";
 		    this.doubleBoxDistanceToSlat.Leave += new EventHandler(this.doubleBoxDistanceToSlat_Leave);
 		    // 
@@ -679,7 +679,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxBasicDimension.decimalPlaces = 0;
 		    this.doubleBoxBasicDimension.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxBasicDimension, "doubleBoxBasicDimension");
-		    this.doubleBoxBasicDimension.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxBasicDimension.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxBasicDimension.Name = "doubleBoxBasicDimension";
 		    this.doubleBoxBasicDimension.Leave += new EventHandler(this.doubleBoxBasicDimension_Leave);
 		    // 
@@ -690,7 +690,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxDistanceToCorner.decimalPlaces = 0;
 		    this.doubleBoxDistanceToCorner.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxDistanceToCorner, "doubleBoxDistanceToCorner");
-		    this.doubleBoxDistanceToCorner.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxDistanceToCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxDistanceToCorner.Name = "doubleBoxDistanceToCorner";
 		    this.doubleBoxDistanceToCorner.Leave += new EventHandler(this.doubleBoxDistanceToCorner_Leave);
 		    // 
@@ -713,7 +713,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxParapetwallHeight.decimalPlaces = 0;
 		    this.doubleBoxParapetwallHeight.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxParapetwallHeight, "doubleBoxParapetwallHeight");
-		    this.doubleBoxParapetwallHeight.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxParapetwallHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxParapetwallHeight.Name = "doubleBoxParapetwallHeight";
 		    this.doubleBoxParapetwallHeight.Leave += new EventHandler(this.doubleBoxParapetwallHeight_Leave);
 		    // 
@@ -724,7 +724,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxPassageHeight.decimalPlaces = 0;
 		    this.doubleBoxPassageHeight.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxPassageHeight, "doubleBoxPassageHeight");
-		    this.doubleBoxPassageHeight.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.doubleBoxPassageHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.doubleBoxPassageHeight.Name = "doubleBoxPassageHeight";
 		    this.doubleBoxPassageHeight.Leave += new EventHandler(this.doubleBoxPassageHeight_Leave);
 		    // 
@@ -971,7 +971,7 @@ namespace Beaver.Forms.Roof
 		    this.dbMaxRafDisRight.decimalPlaces = 0;
 		    this.dbMaxRafDisRight.dValue = 0;
 		    resources.ApplyResources(this.dbMaxRafDisRight, "dbMaxRafDisRight");
-		    this.dbMaxRafDisRight.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.dbMaxRafDisRight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.dbMaxRafDisRight.Name = "dbMaxRafDisRight";
 		    this.dbMaxRafDisRight.Leave += new EventHandler(this.dbMaxRafDisRight_Leave);
 		    // 
@@ -982,7 +982,7 @@ namespace Beaver.Forms.Roof
 		    this.dbMaxRafDisLeft.decimalPlaces = 0;
 		    this.dbMaxRafDisLeft.dValue = 0;
 		    resources.ApplyResources(this.dbMaxRafDisLeft, "dbMaxRafDisLeft");
-		    this.dbMaxRafDisLeft.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.dbMaxRafDisLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.dbMaxRafDisLeft.Name = "dbMaxRafDisLeft";
 		    this.dbMaxRafDisLeft.Leave += new EventHandler(this.dbMaxRafDisLeft_Leave);
 		    // 
@@ -1162,7 +1162,7 @@ namespace Beaver.Forms.Roof
 		    this.dbDistanceCornerB.decimalPlaces = 0;
 		    this.dbDistanceCornerB.dValue = 0;
 		    resources.ApplyResources(this.dbDistanceCornerB, "dbDistanceCornerB");
-		    this.dbDistanceCornerB.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.dbDistanceCornerB.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.dbDistanceCornerB.Name = "dbDistanceCornerB";
 		    this.dbDistanceCornerB.Leave += new EventHandler(this.dbDistanceCornerB_Leave);
 		    // 
@@ -1369,7 +1369,7 @@ namespace Beaver.Forms.Roof
 		    this.dbTenonWidth.decimalPlaces = 0;
 		    this.dbTenonWidth.dValue = 0;
 		    resources.ApplyResources(this.dbTenonWidth, "dbTenonWidth");
-		    this.dbTenonWidth.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.dbTenonWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.dbTenonWidth.Name = "dbTenonWidth";
 		    // 
 		    // dbTenonDepth
@@ -1378,7 +1378,7 @@ namespace Beaver.Forms.Roof
 		    this.dbTenonDepth.decimalPlaces = 0;
 		    this.dbTenonDepth.dValue = 0;
 		    resources.ApplyResources(this.dbTenonDepth, "dbTenonDepth");
-		    this.dbTenonDepth.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.dbTenonDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.dbTenonDepth.Name = "dbTenonDepth";
 		    // 
 		    // dbDeepening
@@ -1387,7 +1387,7 @@ namespace Beaver.Forms.Roof
 		    this.dbDeepening.decimalPlaces = 0;
 		    this.dbDeepening.dValue = 0;
 		    resources.ApplyResources(this.dbDeepening, "dbDeepening");
-		    this.dbDeepening.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.dbDeepening.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.dbDeepening.Name = "dbDeepening";
 		    // 
 		    // dbTenonOffset
@@ -1396,7 +1396,7 @@ namespace Beaver.Forms.Roof
 		    this.dbTenonOffset.decimalPlaces = 0;
 		    this.dbTenonOffset.dValue = 0;
 		    resources.ApplyResources(this.dbTenonOffset, "dbTenonOffset");
-		    this.dbTenonOffset.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
+		    this.dbTenonOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 		    this.dbTenonOffset.Name = "dbTenonOffset";
 		    // 
 		    // tabTenonJoint

@@ -2119,7 +2119,7 @@ namespace Beaver.Forms.Roof
 			this.dbTileWidth.decimalPlaces = 0;
 			this.dbTileWidth.dValue = 0;
 			resources.ApplyResources(this.dbTileWidth, "dbTileWidth");
-			this.dbTileWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+			this.dbTileWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbTileWidth.Name = "dbTileWidth";
 			this.dbTileWidth.Leave += new System.EventHandler(this.db_Leave);
 			// 
@@ -2129,7 +2129,7 @@ namespace Beaver.Forms.Roof
 			this.dbVR.decimalPlaces = 0;
 			this.dbVR.dValue = 0;
 			resources.ApplyResources(this.dbVR, "dbVR");
-			this.dbVR.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+			this.dbVR.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbVR.Name = "dbVR";
 			this.dbVR.Leave += new System.EventHandler(this.db_Leave);
 			// 
@@ -2139,7 +2139,7 @@ namespace Beaver.Forms.Roof
 			this.dbVL.decimalPlaces = 0;
 			this.dbVL.dValue = 0;
 			resources.ApplyResources(this.dbVL, "dbVL");
-			this.dbVL.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+			this.dbVL.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbVL.Name = "dbVL";
 			this.dbVL.Leave += new System.EventHandler(this.db_Leave);
 			// 
@@ -2165,7 +2165,7 @@ namespace Beaver.Forms.Roof
 			this.dbMin.decimalPlaces = 0;
 			this.dbMin.dValue = 0;
 			resources.ApplyResources(this.dbMin, "dbMin");
-			this.dbMin.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+			this.dbMin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbMin.Name = "dbMin";
 			// 
 			// dbComputedWidth
@@ -2174,7 +2174,7 @@ namespace Beaver.Forms.Roof
 			this.dbComputedWidth.decimalPlaces = 0;
 			this.dbComputedWidth.dValue = 0;
 			resources.ApplyResources(this.dbComputedWidth, "dbComputedWidth");
-			this.dbComputedWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+			this.dbComputedWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbComputedWidth.Name = "dbComputedWidth";
 			// 
 			// lbComputedWidth
@@ -2190,7 +2190,7 @@ namespace Beaver.Forms.Roof
 			this.dbMax.decimalPlaces = 0;
 			this.dbMax.dValue = 0;
 			resources.ApplyResources(this.dbMax, "dbMax");
-			this.dbMax.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+			this.dbMax.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbMax.Name = "dbMax";
 			// 
 			// lbMax
@@ -2352,7 +2352,7 @@ namespace Beaver.Forms.Roof
 			this.dbDisArris.decimalPlaces = 0;
 			this.dbDisArris.dValue = 0;
 			resources.ApplyResources(this.dbDisArris, "dbDisArris");
-			this.dbDisArris.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+			this.dbDisArris.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbDisArris.Name = "dbDisArris";
 			this.dbDisArris.Leave += new System.EventHandler(this.dbDisArris_Leave);
 			// 
@@ -2369,7 +2369,7 @@ namespace Beaver.Forms.Roof
 			this.dbDisValley.decimalPlaces = 0;
 			this.dbDisValley.dValue = 0;
 			resources.ApplyResources(this.dbDisValley, "dbDisValley");
-			this.dbDisValley.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+			this.dbDisValley.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbDisValley.Name = "dbDisValley";
 			this.dbDisValley.Leave += new System.EventHandler(this.dbDisArris_Leave);
 			// 
@@ -2379,7 +2379,7 @@ namespace Beaver.Forms.Roof
 			this.dbDisWall.decimalPlaces = 0;
 			this.dbDisWall.dValue = 0;
 			resources.ApplyResources(this.dbDisWall, "dbDisWall");
-			this.dbDisWall.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+			this.dbDisWall.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbDisWall.Name = "dbDisWall";
 			this.dbDisWall.Leave += new System.EventHandler(this.dbDisArris_Leave);
 			// 
@@ -2473,7 +2473,7 @@ namespace Beaver.Forms.Roof
 			this.dbOverAbove.decimalPlaces = 0;
 			this.dbOverAbove.dValue = 0;
 			resources.ApplyResources(this.dbOverAbove, "dbOverAbove");
-			this.dbOverAbove.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+			this.dbOverAbove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbOverAbove.Name = "dbOverAbove";
 			this.dbOverAbove.Leave += new System.EventHandler(this.dbWholeLength_Leave);
 			// 
@@ -2490,7 +2490,7 @@ namespace Beaver.Forms.Roof
 			this.dbWholeLength.decimalPlaces = 0;
 			this.dbWholeLength.dValue = 0;
 			resources.ApplyResources(this.dbWholeLength, "dbWholeLength");
-			this.dbWholeLength.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+			this.dbWholeLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbWholeLength.Name = "dbWholeLength";
 			this.dbWholeLength.Leave += new System.EventHandler(this.dbWholeLength_Leave);
 			// 
@@ -2507,7 +2507,7 @@ namespace Beaver.Forms.Roof
 			this.dbWholeWidth.decimalPlaces = 0;
 			this.dbWholeWidth.dValue = 0;
 			resources.ApplyResources(this.dbWholeWidth, "dbWholeWidth");
-			this.dbWholeWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+			this.dbWholeWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbWholeWidth.Name = "dbWholeWidth";
 			// 
 			// lblWholeWidth

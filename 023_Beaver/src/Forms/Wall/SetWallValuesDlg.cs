@@ -7,19 +7,10 @@ using System.Drawing.Drawing2D;
 using BeaverDll.View3D.XModel;
 using BeaverDll.Common;
 using Beaver.Common;
-using Beaver.Forms.Project;
 using Beaver.Commands.Material;
-using Beaver.Forms.Drilling;
-using Beaver.TextureMapping_In_3D;
 using MCppLink;
 
 using BeaverDll;
-using WWDlg = MaterialDlg.FrmMatDatabase;
-using Beaver.Forms.Panel.InnerForms.AsistantElement;
-using Beaver.Common.CncTree32.Operation;
-using Beaver.Forms.Move_Rotate_Copy;
-using BeaverDll.Common.ConstValues;
-using Beaver.Forms.PanelDlgs;
 
 using System.Drawing.Imaging;
 

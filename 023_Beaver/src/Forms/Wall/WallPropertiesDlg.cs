@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using BeaverDll.Common;
 using MCppLink;
 using Beaver.Commands.Material;
-using Raltalia.Qut.Core;
-using GlobEnums;
-using Beaver.Dialogs.Wall;
 using DoubleEdit;
 using VelveRix.IHrbWall;
 using DevComponents.DotNetBar;
@@ -150,7 +147,7 @@ namespace Beaver.Forms.Wall
 			this.boxHeight.decimalPlaces = 0;
 			this.boxHeight.dValue = 0;
 			resources.ApplyResources(this.boxHeight, "boxHeight");
-			this.boxHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+			this.boxHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.boxHeight.Name = "boxHeight";
 			this.boxHeight.Leave += new System.EventHandler(this.boxHeight_Leave);
 			// 
@@ -172,7 +169,7 @@ namespace Beaver.Forms.Wall
 			this.boxWidth.decimalPlaces = 0;
 			this.boxWidth.dValue = 0;
 			resources.ApplyResources(this.boxWidth, "boxWidth");
-			this.boxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+			this.boxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.boxWidth.Name = "boxWidth";
 			this.boxWidth.Leave += new System.EventHandler(this.boxWidth_Leave);
 			// 

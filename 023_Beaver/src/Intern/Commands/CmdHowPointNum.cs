@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using BeaverDll.Common;
 using BeaverDll;
 using Beaver.Commands;
-using Beaver.XmlExport;
 using Beaver.Forms;
 using MCppLink;
 

@@ -107,16 +107,16 @@ namespace Beaver.Intern.Plugin
                 var undoType = Beaver.Undo.eUndoTyp.Null;
                 switch (typ)
                 {
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Delete:
+                    case eInterfaceUndoTyp.Delete:
                         undoType = Beaver.Undo.eUndoTyp.Delete;
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_None:
+                    case eInterfaceUndoTyp.Null:
                         undoType = Beaver.Undo.eUndoTyp.Null;
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Place:
+                    case eInterfaceUndoTyp.Place:
                         undoType = Beaver.Undo.eUndoTyp.Place;
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Replace:
+                    case eInterfaceUndoTyp.Replace:
                         undoType = Beaver.Undo.eUndoTyp.Replace;
                         break;
                 }
@@ -155,16 +155,16 @@ namespace Beaver.Intern.Plugin
                 var undoType = Beaver.Undo.eUndoTyp.Null;
                 switch (typ)
                 {
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Delete:
+                    case eInterfaceUndoTyp.Delete:
                         undoType = Beaver.Undo.eUndoTyp.Delete;
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_None:
+                    case eInterfaceUndoTyp.Null:
                         undoType = Beaver.Undo.eUndoTyp.Null;
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Place:
+                    case eInterfaceUndoTyp.Place:
                         undoType = Beaver.Undo.eUndoTyp.Place;
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Replace:
+                    case eInterfaceUndoTyp.Replace:
                         undoType = Beaver.Undo.eUndoTyp.Replace;
                         break;
                 }
@@ -204,16 +204,16 @@ namespace Beaver.Intern.Plugin
                 var undoType = Beaver.Undo.eUndoTyp.Null;
                 switch (typ)
                 {
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Delete:
+                    case eInterfaceUndoTyp.Delete:
                         undoType = Beaver.Undo.eUndoTyp.Delete;
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_None:
+                    case eInterfaceUndoTyp.Null:
                         undoType = Beaver.Undo.eUndoTyp.Null;
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Place:
+                    case eInterfaceUndoTyp.Place:
                         undoType = Beaver.Undo.eUndoTyp.Place;
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Replace:
+                    case eInterfaceUndoTyp.Replace:
                         undoType = Beaver.Undo.eUndoTyp.Replace;
                         break;
                 }
@@ -254,17 +254,17 @@ namespace Beaver.Intern.Plugin
                 // already gathered there. Unknown types fall through to the None slot.
                 switch (typ)
                 {
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Delete:
+                    case eInterfaceUndoTyp.Delete:
                         mUndoDeleteObj = new Beaver.Undo.UndoNcTreeObj(originalTree, Beaver.Undo.eUndoTyp.Delete);
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_None:
+                    case eInterfaceUndoTyp.Null:
                     default:
                         mUndoNoneObj = new Beaver.Undo.UndoNcTreeObj(originalTree, Beaver.Undo.eUndoTyp.Null);
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Place:
+                    case eInterfaceUndoTyp.Place:
                         mUndoPlaceObj = new Beaver.Undo.UndoNcTreeObj(originalTree, Beaver.Undo.eUndoTyp.Place);
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Replace:
+                    case eInterfaceUndoTyp.Replace:
                         mUndoReplaceObj = new Beaver.Undo.UndoNcTreeObj(originalTree, Beaver.Undo.eUndoTyp.Replace);
                         break;
                 }
@@ -289,23 +289,23 @@ namespace Beaver.Intern.Plugin
             {
                 switch (typ)
                 {
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Delete:
+                    case eInterfaceUndoTyp.Delete:
                         // Returns false, without logging, when CreateUndoObject was not called for
                         // this type first.
                         if (mUndoDeleteObj == null) return false;
                         mUndoDeleteObj.AddPartialTree(undoTree, undoTreeID, partID);
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_None:
+                    case eInterfaceUndoTyp.Null:
                     // Unknown enum values are routed to the None slot, matching CreateUndoObject.
                     default:
                         if (mUndoNoneObj == null) return false;
                         mUndoNoneObj.AddPartialTree(undoTree, undoTreeID, partID);
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Place:
+                    case eInterfaceUndoTyp.Place:
                         if (mUndoPlaceObj == null) return false;
                         mUndoPlaceObj.AddPartialTree(undoTree, undoTreeID, partID);
                         break;
-                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Replace:
+                    case eInterfaceUndoTyp.Replace:
                         if (mUndoReplaceObj == null) return false;
                         mUndoReplaceObj.AddPartialTree(undoTree, undoTreeID, partID);
                         break;

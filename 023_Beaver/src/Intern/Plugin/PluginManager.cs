@@ -314,8 +314,7 @@ namespace Beaver.Intern.Plugin
                 mIpi = new VelveRix.IPlugin[filenames.Length];
                 for (int i = 0; i < filenames.Length; i++)
                 {
-                    string namePlug = filenames[i].Substring(filenames[i].LastIndexOf(@"\") + 1,
-                        filenames[i].IndexOf(".dll") - filenames[i].LastIndexOf(@"\") - 1);
+                    string namePlug = System.IO.Path.GetFileNameWithoutExtension(filenames[i]);
                     Type typeIpi = null;
                     try
                     {
@@ -811,11 +810,11 @@ namespace Beaver.Intern.Plugin
             }
             switch (tbar)
             {
-                case VelveRix.eToolbars.GenBar:
+                case VelveRix.eToolbars.genToolbar:
                     if (index >= mMdiParent.genToolbar.Items.Count)
                         return null;
                     return (ButtonItem)mMdiParent.genToolbar.Items[index];
-                case VelveRix.eToolbars.WhatBar:
+                case VelveRix.eToolbars.whatToolbar:
                     if (index >= mMdiParent.whatToolbar.Items.Count)
                         return null;
                     return (ButtonItem)mMdiParent.whatToolbar.Items[index];
@@ -839,7 +838,7 @@ namespace Beaver.Intern.Plugin
                 }
                 switch (tbar)
                 {
-                    case VelveRix.eToolbars.GenBar:
+                    case VelveRix.eToolbars.genToolbar:
                         return (ButtonItem)mMdiParent.genToolbar.Items[btnName];
                 }
             }
@@ -957,14 +956,14 @@ namespace Beaver.Intern.Plugin
 
                 switch (tbar)
                 {
-                    case VelveRix.eToolbars.GenBar:
+                    case VelveRix.eToolbars.genToolbar:
                         mMdiParent.sTooltip.SetSuperTooltip(button, new SuperTooltipInfo(button.Text, "",
                                    "", null, null, DevComponents.DotNetBar.eTooltipColor.Office2003, true, false, new Size(0, 0)));
                         mMdiParent.genToolbar.Items.Insert(index, button);
                         mMdiParent.setToolTipToButton(button, mMdiParent.genToolbar.Name);
                         mMdiParent.mButtons.Add(new KeyValue<ButtonItem, Object>(button, null));
                         break;
-                    case VelveRix.eToolbars.WhatBar:
+                    case VelveRix.eToolbars.whatToolbar:
                         if (clear)
                             mMdiParent.beginPrepareWhatbar();
                         if (!isLast)
@@ -1009,7 +1008,7 @@ namespace Beaver.Intern.Plugin
                             mMdiParent.endPrepareWhatbar(parentBtn);
                         }
                         break;
-                    case VelveRix.eToolbars.HowBar:
+                    case VelveRix.eToolbars.howToolbar:
                         mMdiParent.sTooltip.SetSuperTooltip(button, new SuperTooltipInfo(button.Tooltip, "",
                             "", null, null, DevComponents.DotNetBar.eTooltipColor.Office2003));
                         button.Tooltip = "";

@@ -8,8 +8,6 @@ using BeaverDll;
 using BeaverDll.Common;
 using Beaver.Common;
 using Beaver.Forms.Defaults;
-using Beaver.Intern.Frames;
-using Beaver.Intern.BaseWindow;
 using Beaver.Intern.Views;
 using VelveRix;
 

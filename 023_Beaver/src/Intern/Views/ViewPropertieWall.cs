@@ -22,16 +22,10 @@ using Beaver.Common;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Beaver.Forms.Defaults;
-using Beaver.Forms.Reports;
-using Beaver.Forms.NormalDialogs;
-using Beaver.Intern.Frames;
-using Beaver.Intern.Measures;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.DB;
 using Beaver.Intern.Plugin;
 using Microsoft.Win32;
-using Beaver.Intern.Menus;
 
 namespace Beaver.Intern.Views
 {

@@ -1,9 +1,5 @@
 using System.Windows.Forms;
-using BdLib;
 using BeaverDll.Common;
-using BeaverDll.Geo;
-using BeaverDll.View4Machine;
-using BeaverDll.ObjType;
 using WW.Cad.Geom;
 using WW.Cad.Model.Entities;
 using WW.Cad.Model;

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using BdLib;
 using BeaverDll.Common;
-using BeaverDll.View4Machine;
 
 namespace Beaver.Machine.ControlRoom
 {

@@ -7,7 +7,7 @@ using SeldeNia.HrbCommands;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using SeldeNia.HRBForms.Apertures;
-using SeldeNia.WELVORIOForms.Apertures;
+using SeldeNia.HRBForms.Apertures;
 
 namespace SeldeNia.HRBForms.Apertures
 {
@@ -216,7 +216,7 @@ namespace SeldeNia.HRBForms.Apertures
     /// -1 until a constructor assigns the wall ID; both constructors always set it.
     /// </summary>
     public int mWallID = -1;
-    private SeldeNia.WelvorioWalls.LogcabinApertureParam[] mLogParams = null;
+    private SeldeNia.HrbWalls.LogcabinApertureParam[] mLogParams = null;
     private DevComponents.DotNetBar.ButtonX mClickedBtn = null;
     private NCTreeStructW mProjectTree = null;
     private VecXYZ mPPos = null;

@@ -13,6 +13,8 @@ using SeldeNia.CommonHRB;
 using MaterialDlg;
 using SeldeNia.HrbWalls;
 using IHrbWall = VelveRix.IHrbWall;
+using SeldeNia.DraviVio;
+using SeldeNia.ObdeLio.Edit;
 
 namespace SeldeNia.HRBForms.Edit
 {
@@ -387,7 +389,7 @@ namespace SeldeNia.HRBForms.Edit
         mBuffer.MoveIDs(id, mPlugInHRB.Raltalia.getNCTreeStruct.GetLastID());
 
         IUndoRedo             ur = mPlugInHRB.Raltalia.newUndoObj;
-        ur.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.newBaseObj);
+        ur.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.Place);
         longArrayW            la = mTF.GetWallLayers(mWallID);
 
         mBuffer.NODE_SetAsCurrent(0);
@@ -404,7 +406,7 @@ namespace SeldeNia.HRBForms.Edit
           mPlugInHRB.Raltalia.getNCTreeStruct.BOUGH_InsertNode(la.ItemVal(mLayerIdx), true, mBuffer, id);
           mPlugInHRB.Raltalia.ViewModell.AddTesselObjToReplaceList(new MBaseObj(id));
           mPlugInHRB.Raltalia.CreateTesselObjForTree(id);
-          ur.AddUndoPartialObj(sss, eInterfaceUndoTyp.newBaseObj, id, id);
+          ur.AddUndoPartialObj(sss, eInterfaceUndoTyp.Place, id, id);
         }
         ur.AddUndoToBaseObj(this.Text);
       }

@@ -10,6 +10,7 @@ using MCppLink;
 
 using SeldeNia.CommonHRB;
 using SeldeNia.HrbWalls;
+using SeldeNia.DraviVio;
 
 namespace SeldeNia.HrbCommands.Create
 {

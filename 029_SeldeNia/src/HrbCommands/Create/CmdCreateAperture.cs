@@ -131,7 +131,7 @@ namespace SeldeNia.HrbCommands.Create
 
         internal override void OnMouseMove_Window(object sender, MouseEventArgs e)
         {
-            if (mPlugInHRB.Raltalia.IsBeingDragged() || mRightClick) return;
+            if (mPlugInHRB.Raltalia.IsBeingDragged() || mRightMouse) return;
             try
             {
                 switch (mCmdStep)

@@ -454,7 +454,7 @@ namespace SeldeNia.HrbCommands.Create
 		/// </summary>
 		internal override void OnMouseMove_Window(object sender, MouseEventArgs e)
 		{
-			if (mRaltaliaRef.IsBeingDragged() || mRightClick) return;
+			if (mRaltaliaRef.IsBeingDragged() || mRightMouse) return;
 
 			try
 			{

@@ -115,7 +115,7 @@ namespace SeldeNia.HrbCommands.Create
 		{
 			try
 			{
-				if(mRaltaliaRef.IsBeingDragged() || mRightClick)
+				if(mRaltaliaRef.IsBeingDragged() || mRightMouse)
 					return;
 				int breite = mRaltaliaRef.GetRunningCursorWidth();
 				// Returns null while the cursor is not over the plane, and then nothing is

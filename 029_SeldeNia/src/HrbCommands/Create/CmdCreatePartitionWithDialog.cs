@@ -5,7 +5,7 @@ using BeaverDll.Common;
 using SeldeNia.CommonHRB;
 using SeldeNia.HrbWalls;
 using SeldeNia.HRBForms.Walls;
-using SeldeNia.HRBForms;
+using SeldeNia.HRBForms.Generell;
 using VelveRix;
 using DevComponents.DotNetBar;
 

@@ -274,7 +274,7 @@ namespace SeldeNia.HrbCommands.Create
                 if (!IsCalledFromNemetschek)
                 {
                     undo = mPlugInHRB.Raltalia.newUndoObj;
-                    undo.CreateUndoObject(mTree, (eInterfaceUndoTyp)eInterfaceUndoTyp.ePARTIALTREE);
+                    undo.CreateUndoObject(mTree, (eInterfaceUndoTyp)eInterfaceUndoTyp.Replace);
                 }//if
 
                 for (int i = 0; i < wallArrLen; i++)
@@ -331,7 +331,7 @@ namespace SeldeNia.HrbCommands.Create
 
                         // The untouched copy is stored, so undo brings back the wall as it was
                         // before marking.
-                        undo.AddUndoPartialObj(undoTree, (eInterfaceUndoTyp)eInterfaceUndoTyp.ePARTIALTREE, undoTreeNodeId, undoTreeNodeId);
+                        undo.AddUndoPartialObj(undoTree, (eInterfaceUndoTyp)eInterfaceUndoTyp.Replace, undoTreeNodeId, undoTreeNodeId);
                     }//if
 
                   

@@ -1,4 +1,4 @@
-using SeldeNia.WelvorioCommands.Edit;
+using SeldeNia.HrbCommands.Edit;
 namespace SeldeNia.HrbCommands.Edit
 {
     using System;

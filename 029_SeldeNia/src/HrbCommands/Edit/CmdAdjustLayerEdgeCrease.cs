@@ -1,5 +1,5 @@
 using System;
-using SeldeNia.HRBForms;
+using SeldeNia.HRBForms.Generell;
 using VelveRix;
 using System.Drawing;
 using MCppLink;

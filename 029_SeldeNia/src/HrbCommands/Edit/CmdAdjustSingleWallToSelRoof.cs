@@ -10,6 +10,7 @@ using VelveRix;
 
 using BeaverView3DCrtl;
 using SeldeNia.CommonHRB;
+using BeaverDll;
 
 namespace SeldeNia.HrbCommands.Edit
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
 using MCppLink;
-using SeldeNia.HRBForms;
+using SeldeNia.HRBForms.Generell;
 using VelveRix;
 using SeldeNia.HRBForms.Walls;
 using SeldeNia.HrbWalls;
@@ -11,8 +11,9 @@ using SeldeNia.HRBForms;
 using SeldeNia.CommonHRB;
 using BeaverDll.Common;
 using IRoof = VelveRix.IRoof;
-using SeldeNia.WELVORIOForms.Walls;
+using SeldeNia.HRBForms.Walls;
 using SeldeNia.HRBForms.Generell;
+using SeldeNia.DraviVio;
 
 namespace SeldeNia.HrbCommands.Edit
 {
@@ -507,7 +508,7 @@ namespace SeldeNia.HrbCommands.Edit
                 // The undo object is created before any wall is touched. A partial object is added
                 // per wall, and the step is committed once after the loop.
                 IUndoRedo undo = this.mPlugInHRB.Raltalia.newUndoObj;
-                undo.CreateUndoObject(mOrigTree, eInterfaceUndoTyp.UndoTyp_CHANGE);
+                undo.CreateUndoObject(mOrigTree, eInterfaceUndoTyp.Replace);
         
                 List<KeyValue<PolygonW, List<PolygonW>>> changedPolys;
                 changedPolys = null;
@@ -896,7 +897,7 @@ namespace SeldeNia.HrbCommands.Edit
                     // copy is registered for undo, the wall is replaced, and only then is the
                     // display object rebuilt for the same id.
                     mPlugInHRB.Raltalia.DeleteTesselObjFromTree(rollbackID);
-                    undo.AddUndoPartialObj(rollbackTree, eInterfaceUndoTyp.UndoTyp_CHANGE, rollbackID, rollbackID);
+                    undo.AddUndoPartialObj(rollbackTree, eInterfaceUndoTyp.Replace, rollbackID, rollbackID);
                     mOrigTree.BOUGH_Replace(rollbackID, newTree, mOrigTree.GetLastID());
                     mPlugInHRB.Raltalia.CreateTesselObjForTree(rollbackID);
                     dlg.DoIncrementProgbar(intNew);

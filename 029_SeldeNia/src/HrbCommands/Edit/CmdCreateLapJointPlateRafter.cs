@@ -7,7 +7,7 @@ using VelveRix;
 using BeaverDll.Common;
 
 using SeldeNia.HRBForms.Edit;
-using SeldeNia.WELVORIOForms.Edit;
+using SeldeNia.HRBForms.Edit;
 
 namespace SeldeNia.HrbCommands.Edit
 {
@@ -92,7 +92,7 @@ namespace SeldeNia.HrbCommands.Edit
 					CreateMachineUnits(buffer, ids, purIDs, wallIds, mDlgMembers.leftPurlin, mDlgMembers.topPurlin,mDlgMembers.AsBagPurlin, mDlgMembers.Free, mDlgMembers.ARF);
 
 				IUndoRedo undo = mRaltalia.newUndoObj;
-	            undo.CreateUndoObject(tree, eInterfaceUndoTyp.pos);
+	            undo.CreateUndoObject(tree, eInterfaceUndoTyp.Replace);
 
 				bool changed = false;
 				
@@ -105,7 +105,7 @@ namespace SeldeNia.HrbCommands.Edit
 					// The pre-change copy has to be taken before BOUGH_Replace overwrites the wall
 					// with its buffer version.
 					tree.BOUGH_Replace(wallId, buffer, wallId);
-					undo.AddUndoPartialObj(bufTree, eInterfaceUndoTyp.pos, wallId, wallId);
+					undo.AddUndoPartialObj(bufTree, eInterfaceUndoTyp.Replace, wallId, wallId);
 
 					mRaltalia.CreateTesselObjForTree(wallId);
 					changed = true;

@@ -13,7 +13,7 @@ namespace SeldeNia.HrbCommands.Edit
     /// as a batch copy from one source door onto several targets, or from the Nemetschek entry
     /// point.
     /// </summary>
-    public class CmdEditDoor : SeldeNia.WelvorioCommands.Create.CmdCreateDoor
+    public class CmdEditDoor : SeldeNia.HrbCommands.Create.CmdCreateDoor
     {
         private int mAperCnt = 0;
 

@@ -13,6 +13,7 @@ using System.Drawing;
 using BeaverDll.View3D.XModel;
 using DevComponents.DotNetBar;
 using SeldeNia.HRBDefaults;
+using SeldeNia.DraviVio;
 
 
 namespace SeldeNia.HrbCommands.Edit

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BeaverDll.Common;
 using MCppLink;
-using SeldeNia.HRBForms;
+using SeldeNia.HRBForms.Generell;
 using SeldeNia.HrbWalls;
 using SeldeNia.CommonHRB;
 using DevComponents.DotNetBar;
@@ -112,7 +112,7 @@ namespace SeldeNia.HrbCommands.Edit
                 IUndoRedo aUndo = mPlugInHRB.Raltalia.newUndoObj;
                 // One partial undo object collects every replaced wall, so the whole edit is
                 // undone as a single step.
-                aUndo.CreateUndoObject(aTreeStructW, eInterfaceUndoTyp.Partial);
+                aUndo.CreateUndoObject(aTreeStructW, eInterfaceUndoTyp.Replace);
 
                 List<KeyValue<string, HRBWall>> hlplst = new List<KeyValue<string, HRBWall>>();
 
@@ -209,7 +209,7 @@ namespace SeldeNia.HrbCommands.Edit
                     // ID afterwards, so the view shows the new wall.
                     mPlugInHRB.Raltalia.DeleteTesselObjFromTree(mOriginalWallIDs[i]);
 
-                    aUndo.AddUndoPartialObj(OldWallTree, eInterfaceUndoTyp.Partial,
+                    aUndo.AddUndoPartialObj(OldWallTree, eInterfaceUndoTyp.Replace,
                                         mOriginalWallIDs[i],
                                         mOriginalWallIDs[i]);
                     // replace old wall with the new one

@@ -8,7 +8,8 @@ using BeaverDll.Common;
 using VelveRix;
 using BeaverDll.View3D.XModel;
 using SeldeNia.CommonHRB;
-using SeldeNia.HRBForms;
+using SeldeNia.HRBForms.Generell;
+using SeldeNia.DraviVio;
 
 namespace SeldeNia.HrbCommands.Edit
 {
@@ -346,8 +347,8 @@ namespace SeldeNia.HrbCommands.Edit
                     // Both undo entries are recorded while the tree still holds the original wall.
                     // The order of the steps that follow must match these entries: copy the old
                     // wall, replace it with wall 1, then insert wall 2.
-                    iUndo.CreateUndoObject(tree, eInterfaceUndoTyp.actionDeleteObjekt);
-                    iUndo.CreateUndoObject(tree, eInterfaceUndoTyp.actionInsertObjekt);
+                    iUndo.CreateUndoObject(tree, eInterfaceUndoTyp.Delete);
+                    iUndo.CreateUndoObject(tree, eInterfaceUndoTyp.Place);
                     mRaltaliaRef.DeleteTesselObjFromTree(mWallID);
 
                     NCTreeStructW dummyTree = new NCTreeStructW(false);
@@ -355,13 +356,13 @@ namespace SeldeNia.HrbCommands.Edit
                     dummyTree.BOUGH_InsertNode(0, true, tree, mWallID);
                     // Wall 1 takes over the original node ID, so mWallID now refers to wall 1.
                     tree.BOUGH_Replace(mWallID, mBufferTree, w1ID);
-                    iUndo.AddUndoPartialObj(dummyTree, eInterfaceUndoTyp.actionDeleteObjekt, mWallID, mWallID);
+                    iUndo.AddUndoPartialObj(dummyTree, eInterfaceUndoTyp.Delete, mWallID, mWallID);
 
                     // Wall 2 is inserted under the same parent and receives a new ID, w3ID.
                     int w3ID = tree.BOUGH_InsertNode(parentID, false, mBufferTree, w2ID, true);
                     dummyTree = new NCTreeStructW(false);
                     dummyTree.BOUGH_InsertNode(0, true, tree, w3ID);
-                    iUndo.AddUndoPartialObj(dummyTree, eInterfaceUndoTyp.actionInsertObjekt, w3ID, w3ID);
+                    iUndo.AddUndoPartialObj(dummyTree, eInterfaceUndoTyp.Place, w3ID, w3ID);
 
 
                     iUndo.AddUndoToBaseObj(mCommandText);

@@ -9,7 +9,8 @@ using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
 using SeldeNia.CommonHRB;
 using SeldeNia.HrbWalls;
-using SeldeNia.HRBForms;
+using SeldeNia.HRBForms.Generell;
+using SeldeNia.DraviVio;
 
 namespace SeldeNia.HrbCommands.Edit
 {
@@ -248,8 +249,8 @@ namespace SeldeNia.HrbCommands.Edit
 
                 // The undo objects are created before the tree changes. The old wall is copied out
                 // before it is replaced by the lower wall.
-                undoList.CreateUndoObject(tree, eInterfaceUndoTyp.INSERTNODE);
-                undoList.CreateUndoObject(tree, eInterfaceUndoTyp.REPLACENODE);
+                undoList.CreateUndoObject(tree, eInterfaceUndoTyp.Place);
+                undoList.CreateUndoObject(tree, eInterfaceUndoTyp.Replace);
 
                 mRaltaliaRef.DeleteTesselObjFromTree(mWallID);
 
@@ -261,14 +262,14 @@ namespace SeldeNia.HrbCommands.Edit
                 // inserted as a new sibling under the same parent.
                 tree.BOUGH_Replace(mWallID, mBufferTree, wall1ID);
 
-                undoList.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.INSERTNODE, mWallID, mWallID);
+                undoList.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.Place, mWallID, mWallID);
 
                 // insert new wall 
                 int newWall                 = tree.BOUGH_InsertNode(wallPID, false, mBufferTree, wall2ID, true);
 
                 undoTree       = new NCTreeStructW(false);
                 undoTree.BOUGH_InsertNode(0, true, tree, newWall);
-                undoList.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.REPLACENODE, newWall, newWall);
+                undoList.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.Replace, newWall, newWall);
 
                 undoList.AddUndoToBaseObj(mCommandText);
 

@@ -149,8 +149,8 @@ namespace SeldeNia.HrbCommands.Edit
                 // object.
                 ws.BOUGH_InsertNode(0x0, true, this.mRaltalia.getNCTreeStruct, num3);
                 IUndoRedo newUndoObj = this.mRaltalia.newUndoObj;
-                newUndoObj.CreateUndoObject(this.mRaltalia.getNCTreeStruct, eInterfaceUndoTyp.OBJECT_CHANGE);
-                newUndoObj.AddUndoPartialObj(ws, eInterfaceUndoTyp.OBJECT_CHANGE, num3, num3);
+                newUndoObj.CreateUndoObject(this.mRaltalia.getNCTreeStruct, eInterfaceUndoTyp.Replace);
+                newUndoObj.AddUndoPartialObj(ws, eInterfaceUndoTyp.Replace, num3, num3);
                 newUndoObj.AddUndoToBaseObj("");
                 this.mRaltalia.RefreshSolidModelFromPlugin(false);
             }

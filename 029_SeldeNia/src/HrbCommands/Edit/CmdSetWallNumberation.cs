@@ -7,6 +7,7 @@ using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using SeldeNia.CommonHRB;
 using SeldeNia.HRBForms.Edit;
+using SeldeNia.DraviVio;
 namespace SeldeNia.HrbCommands.Edit
 {
     /// <summary>
@@ -231,7 +232,7 @@ namespace SeldeNia.HrbCommands.Edit
                 }
 
                 VelveRix.IUndoRedo undoObj = mPlugInHRB.Raltalia.newUndoObj;
-                undoObj.CreateUndoObject(mProjectTree, VelveRix.eInterfaceUndoTyp.iutModify);
+                undoObj.CreateUndoObject(mProjectTree, VelveRix.eInterfaceUndoTyp.Replace);
 
                 foreach (int id in mPickedIds)
                 {
@@ -256,7 +257,7 @@ namespace SeldeNia.HrbCommands.Edit
                     mProjectTree.NODE_SetAsCurrent(id);
                     mProjectTree.NODE_SetName(wallName);
                     mProjectTree.NODE_AttribSet("WandNr", actWall_Str, true);
-                    undoObj.AddUndoPartialObj(ncts2, VelveRix.eInterfaceUndoTyp.iutModify, id, id);
+                    undoObj.AddUndoPartialObj(ncts2, VelveRix.eInterfaceUndoTyp.Replace, id, id);
                 }
                 // All renamed walls go into one undo entry, so a single undo restores every wall.
                 undoObj.AddUndoToBaseObj(mPlugInHRB.GetStringFromResMan("numberationWalls"));

@@ -1,3 +1,4 @@
+using SeldeNia.DraviVio;
 namespace SeldeNia.HrbCommands.Edit
 {
     using BeaverDll;
@@ -132,7 +133,7 @@ namespace SeldeNia.HrbCommands.Edit
                 if ((!base.IsCalledFromNemetschek) && !toHighlight)
                 {
                     newUndoObj = base.mPlugInHRB.Raltalia.newUndoObj;
-                    newUndoObj.CreateUndoObject(this.mTree, eInterfaceUndoTyp.HRB_WALL);
+                    newUndoObj.CreateUndoObject(this.mTree, eInterfaceUndoTyp.Replace);
                 }
                 for (int j = 0; j < bwids.Count; j++)
                 {
@@ -155,7 +156,7 @@ namespace SeldeNia.HrbCommands.Edit
                         if (!base.IsCalledFromNemetschek)
                         {
                             base.mPlugInHRB.Raltalia.DeleteTesselObjFromTree(id);
-                            newUndoObj.AddUndoPartialObj(ws, eInterfaceUndoTyp.HRB_WALL, num4, num4);
+                            newUndoObj.AddUndoPartialObj(ws, eInterfaceUndoTyp.Replace, num4, num4);
                             base.mPlugInHRB.Raltalia.CreateTesselObjForTree(id);
                         }
                     }

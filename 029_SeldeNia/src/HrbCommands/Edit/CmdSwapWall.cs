@@ -1,3 +1,4 @@
+using SeldeNia.DraviVio;
 namespace SeldeNia.HrbCommands.Edit
 {
     using BeaverDll;

@@ -12,7 +12,7 @@ namespace SeldeNia.HrbCommands.Edit
 	internal class CmdTrimAndNotch : CommandBase
 	{
 		#region declarations of variables
-		protected SeldeNia.WELVORIOForms.Edit.TrimAndNotchDlg mDlg;
+		protected SeldeNia.HRBForms.Edit.TrimAndNotchDlg mDlg;
 		#endregion
 
 		#region declarations and inidialisations
@@ -73,7 +73,7 @@ namespace SeldeNia.HrbCommands.Edit
 				//  show user dialog
 				////////////////////////////////////////////////////////////////////////////
 				if (mDlg != null) mDlg.Dispose();
-				mDlg = new SeldeNia.WELVORIOForms.Edit.TrimAndNotchDlg(mPlugInHRB);
+				mDlg = new SeldeNia.HRBForms.Edit.TrimAndNotchDlg(mPlugInHRB);
 				if (mDlg.ShowDialog() != System.Windows.Forms.DialogResult.OK)
 					return false;
 
@@ -174,7 +174,7 @@ namespace SeldeNia.HrbCommands.Edit
 				if (!IsCalledFromNemetschek)
 				{
 					undoObject = this.mPlugInHRB.Raltalia.newUndoObj;
-					undoObject.CreateUndoObject(mTree, eInterfaceUndoTyp.iUTWholeModel);
+					undoObject.CreateUndoObject(mTree, eInterfaceUndoTyp.Replace);
 				}
 				////////////////////////////////////////////////////////////
 				//  work through all walls of the storey
@@ -216,7 +216,7 @@ namespace SeldeNia.HrbCommands.Edit
 						// built afterwards. The replaced bough keeps the same node under the
 						// original id.
 						this.mPlugInHRB.Raltalia.DeleteTesselObjFromTree(wallRootID);
-						undoObject.AddUndoPartialObj(oldWall, eInterfaceUndoTyp.iUTWholeModel,
+						undoObject.AddUndoPartialObj(oldWall, eInterfaceUndoTyp.Replace,
 							oldWallRootID, oldWallRootID);
 					}
 					mTree.BOUGH_Replace(iD, theWall, wallRootID);

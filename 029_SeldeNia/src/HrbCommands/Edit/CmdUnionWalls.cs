@@ -5,7 +5,8 @@ using BeaverDll.Common;
 using SeldeNia.CommonHRB;
 using SeldeNia.HrbWalls;
 using MCppLink;
-using SeldeNia.WelvorioCommands.Edit;
+using SeldeNia.HrbCommands.Edit;
+using SeldeNia.DraviVio;
 
 namespace SeldeNia.HrbCommands.Edit
 {
@@ -181,19 +182,19 @@ namespace SeldeNia.HrbCommands.Edit
                 mPlugInHRB.Raltalia.DeleteTesselObjFromTree(mWallID1);
                 mPlugInHRB.Raltalia.DeleteTesselObjFromTree(mWallID2);
                 IUndoRedo undo = mPlugInHRB.Raltalia.newUndoObj;
-                undo.CreateUndoObject(mProjectTree, eInterfaceUndoTyp.eInterfacePickObject);
-                undo.CreateUndoObject(mProjectTree, eInterfaceUndoTyp.eInterfaceInsertPart);
+                undo.CreateUndoObject(mProjectTree, eInterfaceUndoTyp.Replace);
+                undo.CreateUndoObject(mProjectTree, eInterfaceUndoTyp.Place);
                 NCTreeStructW deleteWall = new NCTreeStructW(false);
                 // The second wall is copied into the undo record before it is deleted, so undo can
                 // put it back under its old parent.
                 deleteWall.BOUGH_InsertNode(0, true, mProjectTree, mWallID2);
                 int parID = mProjectTree.NODE_GetParentID(mWallID2);
-                undo.AddUndoPartialObj(deleteWall, eInterfaceUndoTyp.eInterfaceInsertPart, mWallID2, parID);
+                undo.AddUndoPartialObj(deleteWall, eInterfaceUndoTyp.Place, mWallID2, parID);
                 mProjectTree.BOUGH_Delete(mWallID2);
 
                 NCTreeStructW undoStruct = new NCTreeStructW(false);
                 undoStruct.BOUGH_InsertNode(0, true, mProjectTree, mWallID1);
-                undo.AddUndoPartialObj(undoStruct, eInterfaceUndoTyp.eInterfacePickObject, mWallID1, mWallID1);
+                undo.AddUndoPartialObj(undoStruct, eInterfaceUndoTyp.Replace, mWallID1, mWallID1);
                 
                 // The replace keeps the first wall's ID, so the new wall takes its place in the
                 // tree, and the view rebuild below uses that same ID.

@@ -5,16 +5,14 @@ using BeaverDll.Common;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DoubleEdit;
-using SeldeNia.CommonWELVORIO;
+using SeldeNia.CommonHRB;
 using SeldeNia.HRBDefaults;
 using Label = System.Windows.Forms.Label;
 using SeldeNia.CommonHRB;
 
-namespace SeldeNia.WELVORIOForms.Apertures
+namespace SeldeNia.HRBForms.Apertures
 {
-  public delegate void ToHighlightHandler(int selectedLayer);
-
-  public partial class ApertureEnlargementDlg : HRBForms.HrbBaseForm
+  public partial class ApertureEnlargementDlg : HrbBaseForm
   {
     #region members
     private List<string> mLayerNames; //full names

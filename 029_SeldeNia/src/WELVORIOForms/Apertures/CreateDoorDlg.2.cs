@@ -1,7 +1,7 @@
 using BeaverDll.Common;
-using SeldeNia.CommonWELVORIO;
+using SeldeNia.CommonHRB;
 using SeldeNia.HRBDefaults;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.HrbWalls;
 using MCppLink;
 using System;
 using System.Windows.Forms;
@@ -17,9 +17,9 @@ using SeldeNia.HrbWalls;
 
 #pragma warning disable CA1416
 
-namespace SeldeNia.WELVORIOForms.Apertures
+namespace SeldeNia.HRBForms.Apertures
 {
-    public partial class CreateDoorDlg : HRBForms.HrbBaseForm
+    public partial class CreateDoorDlg : HrbBaseForm
     {
         /// <summary>
         /// entry or set an existing door back

@@ -1,20 +1,20 @@
 using System;
 using MCppLink;
 using BeaverDll.Common;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.HrbWalls;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using SeldeNia.HRBDefaults;
-using SeldeNia.WelvorioCommands;
-using SeldeNia.WELVORIOForms;
+using SeldeNia.HrbCommands;
+using SeldeNia.HRBForms;
 using SeldeNia.HrbWalls;
 
-namespace SeldeNia.WELVORIOForms.Apertures
+namespace SeldeNia.HRBForms.Apertures
 {
-    public partial class CreateDoorDlg : HRBForms.HrbBaseForm
+    public partial class CreateDoorDlg : HrbBaseForm
     {
         /// <summary>
         /// Fills the controls from a tree tag. A row sets height and auto-width, a wing sets all

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.Editors;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.HrbWalls;
 using DevComponents.AdvTree;
 using BeaverDll.Common;
 using DevComponents.DotNetBar;
@@ -10,12 +10,12 @@ using DevComponents.DotNetBar.Controls;
 using DoubleEdit;
 using MCppLink;
 
-namespace SeldeNia.WELVORIOForms.Apertures
+namespace SeldeNia.HRBForms.Apertures
 {
     /// <summary>
     /// Klasse für den Dialog Tür erstellen
     /// </summary>
-    public partial class CreateDoorDlg : HRBForms.HrbBaseForm
+    public partial class CreateDoorDlg : HrbBaseForm
     {
         #region privates
 
@@ -137,13 +137,13 @@ namespace SeldeNia.WELVORIOForms.Apertures
                             return;
                         }
 
-                        WelvorioWalls.ApertureWing wing = advTreeWings.SelectedNode.Tag as WelvorioWalls.ApertureWing;
+                        HrbWalls.ApertureWing wing = advTreeWings.SelectedNode.Tag as HrbWalls.ApertureWing;
 
                         // If the node's own Tag is not a wing, the parent's Tag is tried, as with
                         // an opening node under a wing. Here SelectedNode.Parent must not be null
                         // when the Tag is not a wing.
-                        if (wing == null && advTreeWings.SelectedNode.Parent.Tag is WelvorioWalls.ApertureWing)
-                            wing = advTreeWings.SelectedNode.Parent.Tag as WelvorioWalls.ApertureWing;
+                        if (wing == null && advTreeWings.SelectedNode.Parent.Tag is HrbWalls.ApertureWing)
+                            wing = advTreeWings.SelectedNode.Parent.Tag as HrbWalls.ApertureWing;
 
                         if (wing == null) return;
 
@@ -168,10 +168,10 @@ namespace SeldeNia.WELVORIOForms.Apertures
                             return;
                         }
 
-                        WelvorioWalls.ApertureWing swingWing = advTreeWings.SelectedNode.Tag as WelvorioWalls.ApertureWing;
+                        HrbWalls.ApertureWing swingWing = advTreeWings.SelectedNode.Tag as HrbWalls.ApertureWing;
 
                         if (swingWing == null)
-                            swingWing = advTreeWings.SelectedNode.Parent.Tag as WelvorioWalls.ApertureWing;
+                            swingWing = advTreeWings.SelectedNode.Parent.Tag as HrbWalls.ApertureWing;
 
                         if (swingWing == null) return;
 
@@ -237,7 +237,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
                 // The handler is attached after the command has been created. If the button name
                 // matches none of the four, mCmd keeps its previous value.
                 if (mCmd != null)
-                    mCmd.CmdFinished += new SeldeNia.WelvorioCommands.CmdFinishedHandler(mCmd_CmdFinished);
+                    mCmd.CmdFinished += new SeldeNia.HrbCommands.CmdFinishedHandler(mCmd_CmdFinished);
             }
             catch (System.Exception er)
             {
@@ -329,7 +329,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 
                 // The handler can be removed with a new delegate instance, because delegates with
                 // the same target and method compare equal.
-                mCmd.CmdFinished -= new SeldeNia.WelvorioCommands.CmdFinishedHandler(mCmd_CmdFinished);
+                mCmd.CmdFinished -= new SeldeNia.HrbCommands.CmdFinishedHandler(mCmd_CmdFinished);
                 mCmd = null;
                 TopMost = true;
                 Refresh();
@@ -416,8 +416,8 @@ namespace SeldeNia.WELVORIOForms.Apertures
             // Borders are only allowed when no wing is a window and no individually framed wing
             // differs from the door frame. An empty wing list allows them.
             bool f = true;
-            foreach (WelvorioWalls.ApertureWingRow row in mDoor.WingRows)
-                foreach (WelvorioWalls.ApertureWing w in row.Wings)
+            foreach (HrbWalls.ApertureWingRow row in mDoor.WingRows)
+                foreach (HrbWalls.ApertureWing w in row.Wings)
                 {
                     if (w.IsIndividually && (w.FrameWidth != mDoor.FrameWidth || w.FrameHeight != mDoor.FrameHeight))
                         f = false;
@@ -448,9 +448,9 @@ namespace SeldeNia.WELVORIOForms.Apertures
                 if (advTreeWings.SelectedNode == null) return;
                 // If an opening node is selected, its parent wing is selected instead, so the new
                 // opening is added to the wing.
-                if (advTreeWings.SelectedNode.Tag is WelvorioWalls.ApertureWingOpen)
+                if (advTreeWings.SelectedNode.Tag is HrbWalls.ApertureWingOpen)
                     advTreeWings.SelectedNode = advTreeWings.SelectedNode.Parent;
-                else if (!(advTreeWings.SelectedNode.Tag is WelvorioWalls.ApertureWing))
+                else if (!(advTreeWings.SelectedNode.Tag is HrbWalls.ApertureWing))
                     return;
 
                 if (mIsOnLoad == false) isChanged = true;
@@ -478,7 +478,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
                 // Nothing is removed when no node is selected, when the node has no Tag, or when
                 // it is a wing row.
                 if (advTreeWings.SelectedNode == null || advTreeWings.SelectedNode.Tag == null ||
-                    advTreeWings.SelectedNode.Tag is WelvorioWalls.ApertureWingRow)
+                    advTreeWings.SelectedNode.Tag is HrbWalls.ApertureWingRow)
                 {
                     tbWingValues.Enabled = false;
                     return;
@@ -527,7 +527,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
                 if (advTreeWings.SelectedNode == null) return;
                 if (mIsOnLoad) return;
 
-                WelvorioWalls.ApertureWingOpen opt = advTreeWings.SelectedNode.Tag as WelvorioWalls.ApertureWingOpen;
+                HrbWalls.ApertureWingOpen opt = advTreeWings.SelectedNode.Tag as HrbWalls.ApertureWingOpen;
                 if (opt == null) return;
 
                 // The order of items in cboForm has to match this index mapping. Any other index
@@ -559,10 +559,10 @@ namespace SeldeNia.WELVORIOForms.Apertures
                 // selected.
                 if (mIsOnLoad == true || advTreeWings.SelectedNode == null) return;
 
-                WelvorioWalls.ApertureWing sel = advTreeWings.SelectedNode.Tag as WelvorioWalls.ApertureWing;
+                HrbWalls.ApertureWing sel = advTreeWings.SelectedNode.Tag as HrbWalls.ApertureWing;
 
                 if (sel == null)
-                    sel = advTreeWings.SelectedNode.Parent.Tag as WelvorioWalls.ApertureWing;
+                    sel = advTreeWings.SelectedNode.Parent.Tag as HrbWalls.ApertureWing;
 
                 if (sel == null) return;
 

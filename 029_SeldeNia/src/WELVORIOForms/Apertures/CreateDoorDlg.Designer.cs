@@ -1,4 +1,4 @@
-namespace SeldeNia.WELVORIOForms.Apertures
+namespace SeldeNia.HRBForms.Apertures
 {
     partial class CreateDoorDlg
     {

@@ -2,15 +2,15 @@ using BeaverDll;
 using BeaverDll.Common;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.HrbWalls;
 using VelveRix;
 using MCppLink;
 using System;
 using System.Windows.Forms;
 
-namespace SeldeNia.WELVORIOForms.Apertures
+namespace SeldeNia.HRBForms.Apertures
 {
-    public partial class CreateDoorDlg : HRBForms.HrbBaseForm
+    public partial class CreateDoorDlg : HrbBaseForm
     {
         private SeldeNia.HrbWalls.Door mDoor = null;
         private SeldeNia.HrbWalls.Door mDoorToChange = null;

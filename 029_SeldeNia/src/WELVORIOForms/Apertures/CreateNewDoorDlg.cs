@@ -7,9 +7,9 @@ using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverView3DCrtl;
 using DevComponents.AdvTree;
-using SeldeNia.CommonWELVORIO;
+using SeldeNia.CommonHRB;
 using SeldeNia.HRBDefaults;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.HrbWalls;
 using MCppLink;
 using DevComponents.DotNetBar;
 using System.Drawing;
@@ -18,13 +18,13 @@ using SeldeNia.HrbWalls;
 
 
 
-namespace SeldeNia.WELVORIOForms.Apertures
+namespace SeldeNia.HRBForms.Apertures
 {
-	public class CreateNewDoorDlg : HRBForms.HrbBaseForm
+	public class CreateNewDoorDlg : HrbBaseForm
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ToolTip toolTip1;
-		public SeldeNia.WelvorioWalls.LogcabinApertureParam[] mLogParams;
+		public SeldeNia.HrbWalls.LogcabinApertureParam[] mLogParams;
 		private MCppLink.NCTreeStructW mProjectTree;
 		private StandardDoor mStandardDoor;
 		private DevComponents.DotNetBar.TabControl tabControl1;
@@ -338,7 +338,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			this.dbFrameDisplace.decimalPlaces = 0;
 			this.dbFrameDisplace.dValue = 10;
 			resources.ApplyResources(this.dbFrameDisplace, "dbFrameDisplace");
-			this.dbFrameDisplace.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
+			this.dbFrameDisplace.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dbFrameDisplace.Name = "dbFrameDisplace";
 			// 
 			// grbFiller
@@ -433,7 +433,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			this.dblSideStudWidth.decimalPlaces = 0;
 			this.dblSideStudWidth.dValue = 6;
 			resources.ApplyResources(this.dblSideStudWidth, "dblSideStudWidth");
-			this.dblSideStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
+			this.dblSideStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dblSideStudWidth.Name = "dblSideStudWidth";
 			// 
 			// dblFillerWidth
@@ -442,7 +442,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			this.dblFillerWidth.decimalPlaces = 0;
 			this.dblFillerWidth.dValue = 6;
 			resources.ApplyResources(this.dblFillerWidth, "dblFillerWidth");
-			this.dblFillerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
+			this.dblFillerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dblFillerWidth.Name = "dblFillerWidth";
 			// 
 			// grbExchange
@@ -538,7 +538,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			this.dblLintelWidth.decimalPlaces = 0;
 			this.dblLintelWidth.dValue = 6;
 			resources.ApplyResources(this.dblLintelWidth, "dblLintelWidth");
-			this.dblLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
+			this.dblLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dblLintelWidth.Name = "dblLintelWidth";
 			// 
 			// dblParabetWidth
@@ -547,7 +547,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			this.dblParabetWidth.decimalPlaces = 0;
 			this.dblParabetWidth.dValue = 6;
 			resources.ApplyResources(this.dblParabetWidth, "dblParabetWidth");
-			this.dblParabetWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
+			this.dblParabetWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dblParabetWidth.Name = "dblParabetWidth";
 			// 
 			// tbxName
@@ -681,7 +681,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			this.dblDoorWidth.decimalPlaces = 0;
 			this.dblDoorWidth.dValue = 101;
 			resources.ApplyResources(this.dblDoorWidth, "dblDoorWidth");
-			this.dblDoorWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
+			this.dblDoorWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dblDoorWidth.Name = "dblDoorWidth";
 			// 
 			// dblDoorHeight
@@ -690,7 +690,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			this.dblDoorHeight.decimalPlaces = 0;
 			this.dblDoorHeight.dValue = 201;
 			resources.ApplyResources(this.dblDoorHeight, "dblDoorHeight");
-			this.dblDoorHeight.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
+			this.dblDoorHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dblDoorHeight.Name = "dblDoorHeight";
 			this.dblDoorHeight.Leave += new System.EventHandler(this.dbl_Leave);
 			// 
@@ -700,7 +700,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			this.dblDoorLintel.decimalPlaces = 0;
 			this.dblDoorLintel.dValue = 201;
 			resources.ApplyResources(this.dblDoorLintel, "dblDoorLintel");
-			this.dblDoorLintel.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
+			this.dblDoorLintel.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dblDoorLintel.Name = "dblDoorLintel";
 			this.dblDoorLintel.Leave += new System.EventHandler(this.dbl_Leave);
 			// 
@@ -710,7 +710,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			this.dblDoorParapet.decimalPlaces = 0;
 			this.dblDoorParapet.dValue = 0;
 			resources.ApplyResources(this.dblDoorParapet, "dblDoorParapet");
-			this.dblDoorParapet.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
+			this.dblDoorParapet.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dblDoorParapet.Name = "dblDoorParapet";
 			this.dblDoorParapet.Leave += new System.EventHandler(this.dbl_Leave);
 			// 
@@ -720,7 +720,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			this.dblPlacePoint.decimalPlaces = 0;
 			this.dblPlacePoint.dValue = 0;
 			resources.ApplyResources(this.dblPlacePoint, "dblPlacePoint");
-			this.dblPlacePoint.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
+			this.dblPlacePoint.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
 			this.dblPlacePoint.Name = "dblPlacePoint";
 			// 
 			// btnEnlarge
@@ -1054,7 +1054,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
 			this.bv3dcVorschau.IsCalledFromNemetschek = false;
 			this.bv3dcVorschau.Name = "bv3dcVorschau";
 			this.bv3dcVorschau.objectOrigin = fXYZ1;
-			this.bv3dcVorschau.referenzPoint = null;
+			this.bv3dcVorschau.mRefPoint = null;
 			this.bv3dcVorschau.ShowContextMenu = true;
 			this.bv3dcVorschau.visualDirection = visualAngles1;
 			this.bv3dcVorschau.zoomFactor = 1F;

@@ -5,8 +5,8 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
 using DoubleEdit;
-using SeldeNia.WelvorioCommands;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.HrbCommands;
+using SeldeNia.HrbWalls;
 using SeldeNia.HRBDefaults;
 using MCppLink;
 using System;
@@ -17,9 +17,9 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-namespace SeldeNia.WELVORIOForms.Apertures
+namespace SeldeNia.HRBForms.Apertures
 {
-    public partial class CreateWindowDlg : HRBForms.HrbBaseForm
+    public partial class CreateWindowDlg : HrbBaseForm
     {
         /// <summary>
         /// Writes the control values back into the selected tree object. A row only takes the
@@ -402,7 +402,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
                     mPlugInHRB.AddActiveHRBCommand(mCmd, false);
                 }
                 if (mCmd != null)
-                    mCmd.CmdFinished += new SeldeNia.WelvorioCommands.CmdFinishedHandler(mCmd_CmdFinished);
+                    mCmd.CmdFinished += new SeldeNia.HrbCommands.CmdFinishedHandler(mCmd_CmdFinished);
             }
             catch (Exception ex)
             {

@@ -6,16 +6,16 @@ using SeldeNia.HRBDefaults;
 using MaterialDlg;
 using MCppLink;
 using DoubleEdit;
-using SeldeNia.WelvorioCommands;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.HrbCommands;
+using SeldeNia.HrbWalls;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using BeaverDll.Common;
 using SeldeNia.HrbWalls;
 
-namespace SeldeNia.WELVORIOForms.Apertures
+namespace SeldeNia.HRBForms.Apertures
 {
-    public partial class CreateWindowDlg : HRBForms.HrbBaseForm
+    public partial class CreateWindowDlg : HrbBaseForm
     {
         private void DrawPreviewRhomb(ApertureWing wing)
         {

@@ -3,11 +3,11 @@ using DevComponents.DotNetBar.Controls;
 using System.Drawing;
 using System.Windows.Forms;
 using MCppLink;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.HrbWalls;
 using BeaverDll.Common;
 using SeldeNia.HrbWalls;
 
-namespace SeldeNia.WELVORIOForms.Apertures
+namespace SeldeNia.HRBForms.Apertures
 {
    /// <summary>
    /// Dialog that edits the log-cabin opening machining for each layer of one wall. Values for the
@@ -15,7 +15,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
    /// it is written back.
    /// </summary>
    [Serializable()]
-   public class LogcabinParamDlg : HRBForms.HrbBaseForm
+   public class LogcabinParamDlg : HrbBaseForm
    {
       #region variables
       private System.Windows.Forms.Label label1;
@@ -237,7 +237,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
          this.dBMinDepth.decimalPlaces = 0;
          this.dBMinDepth.dValue = 0;
          resources.ApplyResources(this.dBMinDepth, "dBMinDepth");
-         this.dBMinDepth.MeasureTyp = DoubleEdit.eMeasureTyp.cmMessEinstellung;
+         this.dBMinDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
          this.dBMinDepth.Name = "dBMinDepth";
          // 
          // label1
@@ -264,7 +264,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
          this.dBoxSlideWayWidth.decimalPlaces = 0;
          this.dBoxSlideWayWidth.dValue = 0;
          resources.ApplyResources(this.dBoxSlideWayWidth, "dBoxSlideWayWidth");
-         this.dBoxSlideWayWidth.MeasureTyp = DoubleEdit.eMeasureTyp.cmMessEinstellung;
+         this.dBoxSlideWayWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
          this.dBoxSlideWayWidth.Name = "dBoxSlideWayWidth";
          // 
          // labelThick
@@ -286,7 +286,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
          this.dBoxSlideWayHeight.decimalPlaces = 0;
          this.dBoxSlideWayHeight.dValue = 0;
          resources.ApplyResources(this.dBoxSlideWayHeight, "dBoxSlideWayHeight");
-         this.dBoxSlideWayHeight.MeasureTyp = DoubleEdit.eMeasureTyp.cmMessEinstellung;
+         this.dBoxSlideWayHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
          this.dBoxSlideWayHeight.Name = "dBoxSlideWayHeight";
          // 
          // dBoxTopOver
@@ -295,7 +295,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
          this.dBoxTopOver.decimalPlaces = 0;
          this.dBoxTopOver.dValue = 0;
          resources.ApplyResources(this.dBoxTopOver, "dBoxTopOver");
-         this.dBoxTopOver.MeasureTyp = DoubleEdit.eMeasureTyp.cmMessEinstellung;
+         this.dBoxTopOver.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
          this.dBoxTopOver.Name = "dBoxTopOver";
          // 
          // labelProjDown
@@ -316,7 +316,7 @@ namespace SeldeNia.WELVORIOForms.Apertures
          this.dBoxBottomOver.decimalPlaces = 0;
          this.dBoxBottomOver.dValue = 0;
          resources.ApplyResources(this.dBoxBottomOver, "dBoxBottomOver");
-         this.dBoxBottomOver.MeasureTyp = DoubleEdit.eMeasureTyp.cmMessEinstellung;
+         this.dBoxBottomOver.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
          this.dBoxBottomOver.Name = "dBoxBottomOver";
          // 
          // label5

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.IO;
 using BeaverDll.Common;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.HrbWalls;
 using SeldeNia.HrbWalls;
 
-namespace SeldeNia.WELVORIOForms.Apertures
+namespace SeldeNia.HRBForms.Apertures
 {
     /// <summary>
     /// diese Klasse speichert alle Türen in einer Liste und zusätzlich die zuletzt gezeichnete Tür

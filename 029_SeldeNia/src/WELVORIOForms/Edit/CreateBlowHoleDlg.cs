@@ -1,7 +1,7 @@
 using VelveRix;
 using BeaverDll;
 using BeaverDll.Common;
-using SeldeNia.CommonWELVORIO;
+using SeldeNia.CommonHRB;
 using MCppLink;
 using System;
 using System.Collections.Generic;
@@ -9,9 +9,9 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-namespace SeldeNia.WELVORIOForms.Edit
+namespace SeldeNia.HRBForms.Edit
 {
-    public class CreateBlowHoleDlg : HRBForms.HrbComponentsPreviewBaseDlg
+    public class CreateBlowHoleDlg : HrbComponentsPreviewBaseDlg
     {
         /// <summary>
         /// Constructor for executing the dialog
@@ -617,8 +617,8 @@ namespace SeldeNia.WELVORIOForms.Edit
                 // The wall's current state is copied and registered for undo before the replace,
                 // so the undo step restores the wall as it was before the hole was added.
                 undoObject.BOUGH_InsertNode(0, true, mPlugInHRB.Raltalia.getNCTreeStruct, mWallID);
-                raltaliaUndoObj.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.eEdit);
-                raltaliaUndoObj.AddUndoPartialObj(undoObject, eInterfaceUndoTyp.eEdit, mWallID, mWallID);
+                raltaliaUndoObj.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.Replace);
+                raltaliaUndoObj.AddUndoPartialObj(undoObject, eInterfaceUndoTyp.Replace, mWallID, mWallID);
                 raltaliaUndoObj.AddUndoToBaseObj(this.Text);
 
                 // The buffer's node IDs are shifted, starting from the main tree's last ID, before
@@ -693,7 +693,7 @@ namespace SeldeNia.WELVORIOForms.Edit
             this.dbSummerDistance.decimalPlaces = 0;
             this.dbSummerDistance.dValue = 0;
             resources.ApplyResources(this.dbSummerDistance, "dbSummerDistance");
-            this.dbSummerDistance.MeasureTyp = DoubleEdit.eMeasureTyp.eMMint;
+            this.dbSummerDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbSummerDistance.Name = "dbSummerDistance";
             this.dbSummerDistance.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -741,7 +741,7 @@ namespace SeldeNia.WELVORIOForms.Edit
             this.dbPosZ.decimalPlaces = 0;
             this.dbPosZ.dValue = 0;
             resources.ApplyResources(this.dbPosZ, "dbPosZ");
-            this.dbPosZ.MeasureTyp = DoubleEdit.eMeasureTyp.eMMint;
+            this.dbPosZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbPosZ.Name = "dbPosZ";
             this.dbPosZ.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -758,7 +758,7 @@ namespace SeldeNia.WELVORIOForms.Edit
             this.dbPosX.decimalPlaces = 0;
             this.dbPosX.dValue = 0;
             resources.ApplyResources(this.dbPosX, "dbPosX");
-            this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.eMMint;
+            this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbPosX.Name = "dbPosX";
             this.dbPosX.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -831,7 +831,7 @@ namespace SeldeNia.WELVORIOForms.Edit
             this.dbDiameter.decimalPlaces = 0;
             this.dbDiameter.dValue = 0;
             resources.ApplyResources(this.dbDiameter, "dbDiameter");
-            this.dbDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.eMMint;
+            this.dbDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbDiameter.Name = "dbDiameter";
             this.dbDiameter.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -841,7 +841,7 @@ namespace SeldeNia.WELVORIOForms.Edit
             this.dbDepth.decimalPlaces = 0;
             this.dbDepth.dValue = 0;
             resources.ApplyResources(this.dbDepth, "dbDepth");
-            this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.eMMint;
+            this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbDepth.Name = "dbDepth";
             this.dbDepth.Leave += new System.EventHandler(this.db_Leave);
             // 

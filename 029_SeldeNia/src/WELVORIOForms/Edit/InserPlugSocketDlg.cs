@@ -8,7 +8,7 @@ using BeaverView3DCrtl;
 using System.IO;
 using System.Xml.Serialization;
 
-namespace SeldeNia.WELVORIOForms.Edit
+namespace SeldeNia.HRBForms.Edit
 {
     /// <summary>
     /// XmlSerializer needs public fields and the public parameterless constructor.

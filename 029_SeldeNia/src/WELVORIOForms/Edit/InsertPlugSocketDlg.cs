@@ -14,13 +14,13 @@ using BeaverDll.View3D.XModel;
 using BeaverDll.View3D;
 using VelveRix;
 using MaterialDlg;
-using SeldeNia.CommonWELVORIO;
+using SeldeNia.CommonHRB;
 using DevComponents.DotNetBar;
 
 
-namespace SeldeNia.WELVORIOForms.Edit
+namespace SeldeNia.HRBForms.Edit
 {
-    public partial class InsertPlugSocketDlg : HRBForms.HrbComponentsPreviewBaseDlg
+    public partial class InsertPlugSocketDlg : HrbComponentsPreviewBaseDlg
     {
         //Refernzebene
         EqPlane mRefPlane;
@@ -1227,8 +1227,8 @@ namespace SeldeNia.WELVORIOForms.Edit
                 IUndoRedo undoRedoManager = mPlugInHRB.Raltalia.newUndoObj;
                 NCTreeStructW tree = new NCTreeStructW(false);
                 tree.BOUGH_InsertNode(0, true, mPlugInHRB.Raltalia.getNCTreeStruct, mWallID);
-                undoRedoManager.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.PARTIAL);
-                undoRedoManager.AddUndoPartialObj(tree, eInterfaceUndoTyp.PARTIAL, mWallID, mWallID);
+                undoRedoManager.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.Replace);
+                undoRedoManager.AddUndoPartialObj(tree, eInterfaceUndoTyp.Replace, mWallID, mWallID);
                 undoRedoManager.AddUndoToBaseObj(this.Text);
 
                 //Namen kopieren

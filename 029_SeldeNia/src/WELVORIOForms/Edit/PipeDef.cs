@@ -1,11 +1,11 @@
 using BeaverDll.Common;
-using SeldeNia.CommonWELVORIO;
+using SeldeNia.CommonHRB;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-namespace SeldeNia.WELVORIOForms.Edit
+namespace SeldeNia.HRBForms.Edit
 {
     /// <summary>
     /// One channel definition: a type code, a cross-section, optional PSF and lap-joint settings,

@@ -14,20 +14,21 @@ using BeaverDll.Common;
 using BeaverView3DCrtl;
 using VelveRix;
 
-using SeldeNia.CommonWELVORIO;
+using SeldeNia.CommonHRB;
 
 using BeaverDll.View3D.XModel;
 using SeldeNia.CommonHRB;
+using SeldeNia.DraviVio;
 
 
 
-namespace SeldeNia.WELVORIOForms.Edit
+namespace SeldeNia.HRBForms.Edit
 {
     /// <summary>
     /// Dialog that previews splitting one timber at a wall or layer boundary. The preview pieces
     /// are built in mBuffer, and on OK they replace the timber in the main tree with undo.
     /// </summary>
-    public class SeparateTimberAlongDlg : HRBForms.HrbComponentsPreviewBaseDlg
+    public class SeparateTimberAlongDlg : HrbComponentsPreviewBaseDlg
     {
         private CheckBoxX chbLayerOutside;
         private CheckBoxX chbCompleteLayer;
@@ -411,8 +412,8 @@ namespace SeldeNia.WELVORIOForms.Edit
                 mBuffer.MoveIDs(id, mPlugInHRB.Raltalia.getNCTreeStruct.GetLastID());
 
                 IUndoRedo iUndoRedo = mPlugInHRB.Raltalia.newUndoObj;
-                iUndoRedo.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.eSimpleReplaceTyp);
-                iUndoRedo.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.eReplaceN_AddTyp);
+                iUndoRedo.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.Replace);
+                iUndoRedo.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.Replace);
 
                 longArrayW layers = mTF.GetWallLayers(mWallID);
                 NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
@@ -435,7 +436,7 @@ namespace SeldeNia.WELVORIOForms.Edit
                         mPlugInHRB.Raltalia.DeleteTesselObjFromTree(mTimberID);
                         tree.BOUGH_Replace(mTimberID, mBuffer, cid);
                         mPlugInHRB.Raltalia.CreateTesselObjForTree(mTimberID);
-                        iUndoRedo.AddUndoPartialObj(tmp, eInterfaceUndoTyp.eSimpleReplaceTyp, mTimberID, mTimberID);
+                        iUndoRedo.AddUndoPartialObj(tmp, eInterfaceUndoTyp.Replace, mTimberID, mTimberID);
                     }
                     else
                     {
@@ -443,7 +444,7 @@ namespace SeldeNia.WELVORIOForms.Edit
                         tree.BOUGH_InsertNode(tree.NODE_GetParentID(mTimberID, 1), true, mBuffer, cid);
                         mPlugInHRB.Raltalia.ViewModell.AddTesselObjToReplaceList(new MBaseObj(cid));
                         mPlugInHRB.Raltalia.CreateTesselObjForTree(cid);
-                        iUndoRedo.AddUndoPartialObj(tmp, eInterfaceUndoTyp.eReplaceN_AddTyp, cid, cid);
+                        iUndoRedo.AddUndoPartialObj(tmp, eInterfaceUndoTyp.Replace, cid, cid);
                     }
                 }
 
@@ -613,7 +614,7 @@ namespace SeldeNia.WELVORIOForms.Edit
             this.dbEnlarge.decimalPlaces = 0;
             this.dbEnlarge.dValue = 0;
             resources.ApplyResources(this.dbEnlarge, "dbEnlarge");
-            this.dbEnlarge.MeasureTyp = DoubleEdit.eMeasureTyp.Dist;
+            this.dbEnlarge.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbEnlarge.Name = "dbEnlarge";
             this.dbEnlarge.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 

@@ -1,14 +1,14 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using SeldeNia.WELVORIOForms;
+using SeldeNia.HRBForms;
 
-namespace SeldeNia.WELVORIOForms.Edit
+namespace SeldeNia.HRBForms.Edit
 {
     /// <summary>
     /// Asks for the starting wall number. Value is read by the caller.
     /// </summary>
-    public class StartWallNumberDlg : HRBForms.HrbBaseForm
+    public class StartWallNumberDlg : HrbBaseForm
     {
         private DevComponents.DotNetBar.LabelX labelX1;
         private DevComponents.Editors.IntegerInput integerInput1;

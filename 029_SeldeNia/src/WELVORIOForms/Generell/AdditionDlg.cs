@@ -1,4 +1,4 @@
-namespace SeldeNia.WELVORIOForms.Generell
+namespace SeldeNia.HRBForms.Generell
 {
     using DevComponents.DotNetBar;
     using DoubleEdit;
@@ -6,7 +6,7 @@ namespace SeldeNia.WELVORIOForms.Generell
     using System.ComponentModel;
     using System.Windows.Forms;
 
-    public class AdditionDlg : HRBForms.HrbBaseForm
+    public class AdditionDlg : HrbBaseForm
     {
         private DoubleBox doubleBox1;
         private LabelX lblText;
@@ -90,7 +90,7 @@ namespace SeldeNia.WELVORIOForms.Generell
             this.doubleBox1.decimalPlaces = 0;
             this.doubleBox1.dValue = 0D;
             resources.ApplyResources(this.doubleBox1, "doubleBox1");
-            this.doubleBox1.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
+            this.doubleBox1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.doubleBox1.Name = "doubleBox1";
             this.doubleBox1.PreviewKeyDown += new PreviewKeyDownEventHandler(this.doubleBox1_PreviewKeyDown);
 

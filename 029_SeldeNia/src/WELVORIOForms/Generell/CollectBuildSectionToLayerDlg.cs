@@ -7,9 +7,9 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-namespace SeldeNia.WELVORIOForms.Generell
+namespace SeldeNia.HRBForms.Generell
 {
-	public class CollectBuildSectionToLayerDlg : HRBForms.HrbBaseForm
+	public class CollectBuildSectionToLayerDlg : HrbBaseForm
 	{
 		private System.Windows.Forms.Label lblStorey;
 
@@ -143,7 +143,7 @@ namespace SeldeNia.WELVORIOForms.Generell
 
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SeldeNia.WELVORIOForms.Generell.CollectBuildSectionToLayerDlg));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SeldeNia.HRBForms.Generell.CollectBuildSectionToLayerDlg));
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle = new System.Windows.Forms.DataGridViewCellStyle();
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
 			lblStorey = new System.Windows.Forms.Label();
@@ -757,7 +757,7 @@ namespace SeldeNia.WELVORIOForms.Generell
 						}
 						else
 						{
-							layerIndex = SeldeNia.WelvorioWalls.WallFactory.CreatePacketLayer(neuerLayerName, mTree);
+							layerIndex = SeldeNia.HrbWalls.WallFactory.CreatePacketLayer(neuerLayerName, mTree);
 						}
 						// SetLayernumberForBough works on the current node, so the wall is
 						// selected again after the file or layer work.

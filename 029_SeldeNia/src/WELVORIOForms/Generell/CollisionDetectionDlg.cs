@@ -2,9 +2,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 
-namespace SeldeNia.WELVORIOForms.Generell
+namespace SeldeNia.HRBForms.Generell
 {
-    public class CollisionDetectionDlg : HRBForms.HrbBaseForm
+    public class CollisionDetectionDlg : HrbBaseForm
     {
         private IContainer components = null;
         private CheckBoxX rdbCompansator;

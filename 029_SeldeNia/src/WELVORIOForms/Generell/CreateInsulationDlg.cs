@@ -11,9 +11,9 @@ using MCppLink;
 using VelveRix;
 using SeldeNia.HRBDefaults;
 
-namespace SeldeNia.WELVORIOForms.Generell
+namespace SeldeNia.HRBForms.Generell
 {
-    public partial class CreateInsulationDlg : HRBForms.HrbBaseForm
+    public partial class CreateInsulationDlg : HrbBaseForm
     {
         #region Definitions
         int mWallID = -1;
@@ -157,7 +157,7 @@ namespace SeldeNia.WELVORIOForms.Generell
                     // Only the final run creates an undo object. The preview runs pass null, and
                     // the Create methods only use it when forPreview is false.
                     undo = mPlugInHRB.Raltalia.newUndoObj;
-                    undo.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.UNDO_INDIVIDUALTREE);
+                    undo.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.Replace);
                 }
 
                 if (mSelPoints != null)
@@ -539,7 +539,7 @@ namespace SeldeNia.WELVORIOForms.Generell
                         NCTreeStructW foamTree = new NCTreeStructW(false);
                         foamTree.BOUGH_InsertNode(0, true, tree, dataRow);
 
-                        undo.AddUndoPartialObj(foamTree, eInterfaceUndoTyp.UNDO_INDIVIDUALTREE, dataRow, dataRow);
+                        undo.AddUndoPartialObj(foamTree, eInterfaceUndoTyp.Replace, dataRow, dataRow);
                     }
 
                     foreach (int plates in insulPlates)
@@ -765,7 +765,7 @@ namespace SeldeNia.WELVORIOForms.Generell
                         NCTreeStructW foamTree = new NCTreeStructW(false);
                         foamTree.BOUGH_InsertNode(0, true, tree, foamLogClient);
 
-                        undo.AddUndoPartialObj(foamTree, eInterfaceUndoTyp.UNDO_INDIVIDUALTREE, foamLogClient, foamLogClient);
+                        undo.AddUndoPartialObj(foamTree, eInterfaceUndoTyp.Replace, foamLogClient, foamLogClient);
                     }
                     foreach (int plates in insulPlates)
                     {

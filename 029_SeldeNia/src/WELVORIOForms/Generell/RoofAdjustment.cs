@@ -1,4 +1,4 @@
-namespace SeldeNia.WELVORIOForms.Generell
+namespace SeldeNia.HRBForms.Generell
 {
    /// <summary>
    /// Settings for extended roof adjustment; Copy overwrites all four fields, so new fields must be

@@ -12,9 +12,9 @@ using System.Xml.Serialization;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 
-namespace SeldeNia.WELVORIOForms.Generell
+namespace SeldeNia.HRBForms.Generell
 {
-    public partial class WELVORIOLadeplan : HRBForms.HrbBaseForm
+    public partial class WELVORIOLadeplan : HrbBaseForm
     {
         private readonly string mXmlFile = BeaverDll.Common.Globals.mProgramPath + "Standard\\XmlFiles\\LoadingArea.xml";
         private readonly string mTempFile = BeaverDll.Common.Globals.mProgramPath + "Standard\\LoadingArea.bmp";

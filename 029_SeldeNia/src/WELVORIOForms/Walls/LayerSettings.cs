@@ -1,6 +1,6 @@
 using System;
 
-namespace SeldeNia.WELVORIOForms.Walls
+namespace SeldeNia.HRBForms.Walls
 {
     /// <summary>
     /// Marked [Serializable] so the whole options set can be persisted or copied through binary

@@ -1,11 +1,11 @@
-using SeldeNia.CommonWELVORIO;
+using SeldeNia.CommonHRB;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 using SeldeNia.CommonHRB;
 
-namespace SeldeNia.WELVORIOForms.Walls
+namespace SeldeNia.HRBForms.Walls
 {
     /// <summary>
     /// Persisted as XML; XmlSerializer needs the public parameterless constructor and writes the

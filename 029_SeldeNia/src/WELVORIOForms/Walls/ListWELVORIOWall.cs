@@ -1,8 +1,8 @@
 using BeaverDll;
 using BeaverDll.Common;
 
-using SeldeNia.CommonWELVORIO;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.CommonHRB;
+using SeldeNia.HrbWalls;
 
 using MCppLink;
 
@@ -13,7 +13,7 @@ using System.IO;
 using System.Xml.Serialization;
 using SeldeNia.HrbWalls;
 
-namespace SeldeNia.WELVORIOForms.Walls
+namespace SeldeNia.HRBForms.Walls
 {
     /// <summary>
     /// Класс для сериализации стен

@@ -4,7 +4,7 @@ using System;
 using System.Drawing;
 using SeldeNia.HrbButtons.Howbuttons;
 
-namespace SeldeNia.WelvorioButtons.Howbuttons
+namespace SeldeNia.HrbButtons.Howbuttons
 {
     /// <summary>
     /// Button group for deleting partition walls: single wall, all walls, all walls on the current
@@ -45,7 +45,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             mDelAllWall.Click += new System.EventHandler(Click_DelAllWall);
             // All four buttons go to the same toolbar slot; only the first passes true and only
             // the last passes true in the final argument, which brackets the group.
-            mHrbPlugin.Raltalia.AddButtonToToolbar(eToolbars.tbShapeAperture, 0, mDelAllWall, null, true, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(eToolbars.howToolbar, 0, mDelAllWall, null, true, false);
 
             mDelSingleWall = new DevComponents.DotNetBar.ButtonItem();
             mDelSingleWall.Tooltip = 
@@ -56,7 +56,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             mDelSingleWall.ImageFixedSize = BtnSize;
             mDelSingleWall.Size = BtnSize;
             mDelSingleWall.Click += new System.EventHandler(Click_DelSingleWall);
-            mHrbPlugin.Raltalia.AddButtonToToolbar(eToolbars.tbShapeAperture, 0, mDelSingleWall, null, false, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(eToolbars.howToolbar, 0, mDelSingleWall, null, false, false);
 
             mDelAllWallsByStorey = new DevComponents.DotNetBar.ButtonItem();
             mDelAllWallsByStorey.Tooltip = 
@@ -67,7 +67,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             mDelAllWallsByStorey.ImageFixedSize = BtnSize;
             mDelAllWallsByStorey.Size = BtnSize;
             mDelAllWallsByStorey.Click += new System.EventHandler(mDelAllWallsByStorey_Click);
-            mHrbPlugin.Raltalia.AddButtonToToolbar(eToolbars.tbShapeAperture, 0, mDelAllWallsByStorey, null, false, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(eToolbars.howToolbar, 0, mDelAllWallsByStorey, null, false, false);
 
             mDelAllWallsByBuildSec = new ButtonItem();
             mDelAllWallsByBuildSec.Tooltip = 
@@ -77,7 +77,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             mDelAllWallsByBuildSec.ImageFixedSize = BtnSize;
             mDelAllWallsByBuildSec.Size = BtnSize;
             mDelAllWallsByBuildSec.Click += new System.EventHandler(mDelAllWallsByBuildSec_Click);
-            mHrbPlugin.Raltalia.AddButtonToToolbar(eToolbars.tbShapeAperture, 0, mDelAllWallsByBuildSec, null, false, true);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(eToolbars.howToolbar, 0, mDelAllWallsByBuildSec, null, false, true);
 
             // Licensing must run after the buttons exist, since it disables one of them, and
             // before the default selection below.
@@ -99,7 +99,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             {
                 // The command is made active before DeletePartition runs, so the plugin already
                 // refers to it while the deletion happens.
-                WelvorioCommands.Edit.CmdDeletePartition cmd = new WelvorioCommands.Edit.CmdDeletePartition(mHrbPlugin, mHrbPlugin.Raltalia.getCurrentStorey.StoreyID);
+                HrbCommands.Edit.CmdDeletePartition cmd = new HrbCommands.Edit.CmdDeletePartition(mHrbPlugin, mHrbPlugin.Raltalia.getCurrentStorey.StoreyID);
                 mHrbPlugin.ActiveHrbCommand = cmd;
                 cmd.DeletePartition();
                 // The checked state changes only if the deletion did not throw; on failure the
@@ -118,7 +118,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             {
                 // Same as the storey variant, but scoped by the id of the current building
                 // section.
-                WelvorioCommands.Edit.CmdDeletePartition cmd = new WelvorioCommands.Edit.CmdDeletePartition(mHrbPlugin, mHrbPlugin.Raltalia.getCurrentBulidSection.Id);
+                HrbCommands.Edit.CmdDeletePartition cmd = new HrbCommands.Edit.CmdDeletePartition(mHrbPlugin, mHrbPlugin.Raltalia.getCurrentBulidSection.Id);
                 mHrbPlugin.ActiveHrbCommand = cmd;
                 cmd.DeletePartition();
                 CheckHowBt("DelAllWallBuildSec");
@@ -134,7 +134,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             try
             {
                 // With no scope id the command covers all partitions.
-                WelvorioCommands.Edit.CmdDeletePartition cmd = new WelvorioCommands.Edit.CmdDeletePartition(mHrbPlugin);
+                HrbCommands.Edit.CmdDeletePartition cmd = new HrbCommands.Edit.CmdDeletePartition(mHrbPlugin);
                 mHrbPlugin.ActiveHrbCommand = cmd;
                 cmd.DeletePartition();
                 CheckHowBt("DeleteAllWalls");
@@ -151,7 +151,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             {
                 // Unlike the bulk deletes, nothing is deleted here; the command is only made
                 // active so the user can pick walls afterwards.
-                mHrbPlugin.ActiveHrbCommand = new WelvorioCommands.Edit.CmdDeleteSingleWallPartition(mHrbPlugin);
+                mHrbPlugin.ActiveHrbCommand = new HrbCommands.Edit.CmdDeleteSingleWallPartition(mHrbPlugin);
                 CheckHowBt("DeleteSingleWall");
             }
             catch (Exception excep)

@@ -4,7 +4,7 @@ using DevComponents.DotNetBar;
 using VelveRix;
 using SeldeNia.HrbButtons.Howbuttons;
 
-namespace SeldeNia.WelvorioButtons.Howbuttons
+namespace SeldeNia.HrbButtons.Howbuttons
 {
     /// <summary>
     /// Button group for deleting window openings, mirroring the partition group: single, all,
@@ -41,7 +41,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             mDelAllWnd.ImageFixedSize = BtnSize;
             mDelAllWnd.Size = BtnSize;
             mDelAllWnd.Click += new System.EventHandler(mDelAllWnd_Click);
-            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbShapeAperture, 0, mDelAllWnd, null, true, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.howToolbar, 0, mDelAllWnd, null, true, false);
 
             mDelSingleWnd = new DevComponents.DotNetBar.ButtonItem();
             mDelSingleWnd.Name = "mnuDelSingleAp";
@@ -55,7 +55,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
 
 
 
-            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbShapeAperture, 0, mDelSingleWnd, null, false, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.howToolbar, 0, mDelSingleWnd, null, false, false);
 
 
 
@@ -68,7 +68,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             mDelAllWndByStorey.ImageFixedSize = BtnSize;
             mDelAllWndByStorey.Size = BtnSize;
             mDelAllWndByStorey.Click += new System.EventHandler(mDelAllWndByStorey_Click);
-            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbShapeAperture, 0, mDelAllWndByStorey, null, false, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.howToolbar, 0, mDelAllWndByStorey, null, false, false);
 
             mDelAllWndByBuildSec = new ButtonItem();
             mDelAllWndByBuildSec.Name = "mnuDelByBuildSec";
@@ -79,7 +79,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             mDelAllWndByBuildSec.ImageFixedSize = BtnSize;
             mDelAllWndByBuildSec.Size = BtnSize;
             mDelAllWndByBuildSec.Click += new System.EventHandler(mDelAllWndByBuildSec_Click);
-            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbShapeAperture, 0, mDelAllWndByBuildSec, null, false, true);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.howToolbar, 0, mDelAllWndByBuildSec, null, false, true);
 
             // This class does not override CheckLicense here, so whatever the base version does
             // applies, before the default selection below.
@@ -101,7 +101,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             {
                 // The true flag selects bulk mode; the last argument is the scope id, here the
                 // current building section.
-                mHrbPlugin.ActiveHrbCommand = new WelvorioCommands.Edit.CmdDeleteAperture(mHrbPlugin, true, mHrbPlugin.Raltalia.getCurrentBulidSection.Id);
+                mHrbPlugin.ActiveHrbCommand = new HrbCommands.Edit.CmdDeleteAperture(mHrbPlugin, true, mHrbPlugin.Raltalia.getCurrentBulidSection.Id);
                 CheckHowBt("DelAllWndByBuildSec");
             }
             catch (Exception excep)
@@ -116,7 +116,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             {
                 // Same bulk mode scoped by the current storey id, so storey and section ids go
                 // through the same parameter.
-                mHrbPlugin.ActiveHrbCommand = new WelvorioCommands.Edit.CmdDeleteAperture(mHrbPlugin, true, mHrbPlugin.Raltalia.getCurrentStorey.StoreyID);
+                mHrbPlugin.ActiveHrbCommand = new HrbCommands.Edit.CmdDeleteAperture(mHrbPlugin, true, mHrbPlugin.Raltalia.getCurrentStorey.StoreyID);
                 CheckHowBt("DelAllWndByStorey");
             }
             catch (Exception excep)
@@ -130,7 +130,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             try
             {
                 // Without the flag and id the command works in its single-pick mode.
-                mHrbPlugin.ActiveHrbCommand = new WelvorioCommands.Edit.CmdDeleteAperture(mHrbPlugin);
+                mHrbPlugin.ActiveHrbCommand = new HrbCommands.Edit.CmdDeleteAperture(mHrbPlugin);
                 CheckHowBt("DelSingleWnd");
             }
             catch (Exception excep)
@@ -145,7 +145,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             {
                 // Passing 0 as the scope id makes this the delete-all case, as opposed to the
                 // storey and section variants.
-                mHrbPlugin.ActiveHrbCommand = new WelvorioCommands.Edit.CmdDeleteAperture(mHrbPlugin, true, 0);
+                mHrbPlugin.ActiveHrbCommand = new HrbCommands.Edit.CmdDeleteAperture(mHrbPlugin, true, 0);
                 CheckHowBt("DelAllWnd");
             }
             catch (Exception excep)

@@ -3,10 +3,10 @@ using System.Drawing;
 using BeaverDll.Common;
 using DevComponents.Editors;
 using DevComponents.DotNetBar;
-using SeldeNia.WelvorioCommands.Edit;
+using SeldeNia.HrbCommands.Edit;
 using SeldeNia.HrbButtons.Howbuttons;
 
-namespace SeldeNia.WelvorioButtons.Howbuttons
+namespace SeldeNia.HrbButtons.Howbuttons
 {
     /// <summary>
     /// Toolbar group for polygon-layer editing. The eight buttons act as a mutually exclusive set:
@@ -43,7 +43,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             // Every button goes to the same toolbar at position 0. Only this first call passes
             // true for the first flag and only the last one (edge type) passes true for the
             // second, so the group's first and last buttons are marked differently from the rest.
-            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mMovePoly, null, true, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.howToolbar, 0, mMovePoly, null, true, false);
 
             #endregion
 
@@ -56,7 +56,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             mAddPoly.ImageFixedSize = imagesize;
             mAddPoly.Size = imagesize;
             mAddPoly.Click += Click_AddPoly;
-            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mAddPoly, null, false, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.howToolbar, 0, mAddPoly, null, false, false);
             #endregion
 
             #region RemovePoly
@@ -67,7 +67,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             mRemovePoly.ImageFixedSize = imagesize;
             mRemovePoly.Size = imagesize;
             mRemovePoly.Click += Click_RemovePoly;
-            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mRemovePoly, null, false, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.howToolbar, 0, mRemovePoly, null, false, false);
 
             #endregion
 
@@ -79,7 +79,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             mMovePolyEdge.ImageFixedSize = imagesize;
             mMovePolyEdge.Size = imagesize;
             mMovePolyEdge.Click += Click_MovePolyEdge;
-            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mMovePolyEdge, null, false, false);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.howToolbar, 0, mMovePolyEdge, null, false, false);
             #endregion
 
             #region MovePolyEdgePart
@@ -95,7 +95,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
                 mMovePolyEdgePart.ImageFixedSize = imagesize;
                 mMovePolyEdgePart.Size = imagesize;
                 mMovePolyEdgePart.Click += Click_MovePolyEdgePart;
-                mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mMovePolyEdgePart, null, false, false);
+                mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.howToolbar, 0, mMovePolyEdgePart, null, false, false);
 
                 mPolyEdgeWithPlane = new ButtonItem { Text = mHrbPlugin.GetStringFromResMan("PolyEdgePlane"), Tooltip = mHrbPlugin.GetStringFromResMan("PolyEdgePlane") };
                 mPolyEdgeWithPlane.Name = "btnPolyEdgeWithPlane";
@@ -104,7 +104,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
                 mPolyEdgeWithPlane.ImageFixedSize = imagesize;
                 mPolyEdgeWithPlane.Size = imagesize;
                 mPolyEdgeWithPlane.Click += Click_PolyEdgeWithPlane;
-                mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mPolyEdgeWithPlane, null, false, false);
+                mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.howToolbar, 0, mPolyEdgeWithPlane, null, false, false);
 
                 mPolyEdgeCrease = new ButtonItem { Text = mHrbPlugin.GetStringFromResMan("PolyEdgeCrease"), Tooltip = mHrbPlugin.GetStringFromResMan("PolyEdgeCrease") };
                 mPolyEdgeCrease.Name = "btnPolyEdgeCrease";
@@ -113,7 +113,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
                 mPolyEdgeCrease.ImageFixedSize = imagesize;
                 mPolyEdgeCrease.Size = imagesize;
                 mPolyEdgeCrease.Click += Click_PolyEdgeCrease;
-                mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mPolyEdgeCrease, null, false, false);
+                mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.howToolbar, 0, mPolyEdgeCrease, null, false, false);
             }
             #endregion
 
@@ -129,7 +129,7 @@ namespace SeldeNia.WelvorioButtons.Howbuttons
             mEditPolyEdgeType.Click += Click_EditPolyEdgeType;
             // Last button of the group; the final true flag differs from every other call in this
             // class, so adding a button after this one means moving that flag.
-            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.tbBCommandsManager, 0, mEditPolyEdgeType, null, false, true);
+            mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.howToolbar, 0, mEditPolyEdgeType, null, false, true);
             #endregion
 
             // Starts the move-points command at load so one editing mode is active and its button

@@ -5,7 +5,7 @@ using MCppLink;
 using BeaverDll;
 using BeaverDll.Common;
 
-namespace SeldeNia.WelvorioCommands.Create
+namespace SeldeNia.HrbCommands.Create
 {
     /// <summary>
     /// Command that places a door centred between two points picked on a wall: pick the wall, then
@@ -75,7 +75,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 {
                     return;
                 }
-                SeldeNia.CommonWELVORIO.TimberParams tpm = this.mTimberFinder.GetTimberParams(this.mOrigPickedID);
+                SeldeNia.CommonHRB.TimberParams tpm = this.mTimberFinder.GetTimberParams(this.mOrigPickedID);
                 this.mWallLength = tpm.length;
                 this.mCmdStep = 2;
                 this.ShowCommandAndStatus();
@@ -121,7 +121,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 // position is taken as the door's middle.
                 if (this.mDlg == null)
                 {
-                    this.mDlg = new SeldeNia.WELVORIOForms.Apertures.CreateDoorDlg(this.mPlugInHRB, this.mOrigPickedID, false);
+                    this.mDlg = new SeldeNia.HRBForms.Apertures.CreateDoorDlg(this.mPlugInHRB, this.mOrigPickedID, false);
                     this.mDlg.Aperture = this.mDoorCol[0];
                     this.mDlg.rdbMiddle.Checked = true;
                     this.mDlg.mFront = false;
@@ -298,7 +298,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 this.mViewWallId = viewTree.NODE_CreateLogicalClient(0, "Helpnode",
                      this.mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetMatrix(wallID));
                 viewTree.SetPlacingTyp(true);
-                SeldeNia.CommonWELVORIO.TimberParams thisWalParams = this.mTimberFinder.GetTimberParams(wallID, this.mPlugInHRB.Raltalia.getNCTreeStruct);
+                SeldeNia.CommonHRB.TimberParams thisWalParams = this.mTimberFinder.GetTimberParams(wallID, this.mPlugInHRB.Raltalia.getNCTreeStruct);
                 // -999999 is the value GetTimberParams returns when it cannot read the parameters.
                 if (thisWalParams.height == -999999)
                     return null;
@@ -341,7 +341,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 double z = 0;
                 double x = 0;
                 //hier die alten X Bewegungen holen
-                CommonWELVORIO.TreeHelper.GetPointMovements(ref x, ref y, ref z, this.mPufWindowId, this.mViewTree);
+                DraviVio.TreeHelper.GetPointMovements(ref x, ref y, ref z, this.mPufWindowId, this.mViewTree);
                 //Bewegung holen
                 int cnt = mViewTree.NODE_MovementGetCnt();
                 MCppLink.MovementW moveTemplate = null;
@@ -433,7 +433,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 }
                 // A fresh collection holding only the dialog's aperture replaces the one used for
                 // the preview.
-                this.mDoorCol = new SeldeNia.WelvorioWalls.DoorCollection();
+                this.mDoorCol = new SeldeNia.HrbWalls.DoorCollection();
                 this.mDoorCol.Add(this.mDlg.Aperture);
                 this.ResetDialogEvents();
 

@@ -2,15 +2,15 @@
 
 using System;
 using System.Windows.Forms;
-using SeldeNia.CommonWELVORIO;
-using SeldeNia.WELVORIOForms.Walls;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.CommonHRB;
+using SeldeNia.HRBForms.Walls;
+using SeldeNia.HrbWalls;
 using VelveRix;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using BeaverDll.Common;
 using MCppLink;
-using SeldeNia.WelvorioCommands.Edit;
+using SeldeNia.HrbCommands.Edit;
 using System.Collections.Generic;
 using SeldeNia.HRBDefaults;
 using System.Runtime.Remoting.Messaging;
@@ -20,9 +20,11 @@ using SeldeNia.CommonHRB;
 using SeldeNia.HrbCommands.Create;
 using IHrbWall = VelveRix.IHrbWall;
 using SeldeNia.HrbWalls;
+using SeldeNia.DraviVio;
+using BeaverDll;
 #endregion
 
-namespace SeldeNia.WelvorioCommands.Create {
+namespace SeldeNia.HrbCommands.Create {
 	/// <summary>
 	/// Interactive command that joins two walls with a connection system: the user picks wall 1,
 	/// then wall 2, then a connection in the dialog. Every dialog change rebuilds a preview tree,
@@ -791,7 +793,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 			try {
 				int j = 0;
 				foreach (int k in i) {
-					SeldeNia.CommonWELVORIO.TimberParams tmpTimber = mTimberFinder.
+					SeldeNia.CommonHRB.TimberParams tmpTimber = mTimberFinder.
 						GetTimberParams(studLayerID[j], mTree);
 					double tmpThick = 0;
 					double tmpWidth = 0;
@@ -986,7 +988,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 						j++;
 						continue;
 					}
-					SeldeNia.CommonWELVORIO.TimberParams tmpTimber = mTimberFinder.GetTimberParams (studLayerID[j], mTree);
+					SeldeNia.CommonHRB.TimberParams tmpTimber = mTimberFinder.GetTimberParams (studLayerID[j], mTree);
 					double pivotX = 0;
 					double height = wall.myLayers[l].GetSillsHeight () + 
 						wall.myLayers[l].AmntSummer * wall.myLayers[l].SummerHight;
@@ -1402,9 +1404,9 @@ namespace SeldeNia.WelvorioCommands.Create {
 							tmpRedoObj = mPlugInHRB.Raltalia.newUndoObj;
 							// The undo snapshots are taken before any replace, so undo restores
 							// both walls.
-							tmpRedoObj.CreateUndoObject (mProjectTree, eInterfaceUndoTyp.IUT_MODIFYED);
-							tmpRedoObj.CreateUndoObject (mProjectTree, eInterfaceUndoTyp.IUT_BEFORE_DELETING);
-							tmpRedoObj.CreateUndoObject (mProjectTree, eInterfaceUndoTyp.IUT_DELETED);
+							tmpRedoObj.CreateUndoObject (mProjectTree, eInterfaceUndoTyp.Replace);
+							tmpRedoObj.CreateUndoObject (mProjectTree, eInterfaceUndoTyp.Delete);
+							tmpRedoObj.CreateUndoObject (mProjectTree, eInterfaceUndoTyp.Delete);
 						}
 						// Roof-shaped layer polygons are rebuilt only when the trim left the wall
 						// axes unchanged within 0.01.
@@ -1428,7 +1430,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 								else
 									tmpDestID = tmpSourceTree.BOUGH_InsertNode (0, true, mProjectTree, mPickID2);
 								mPlugInHRB.Raltalia.DeleteTesselObjFromTree (tmpDestID);
-								tmpRedoObj.AddUndoPartialObj (tmpSourceTree, eInterfaceUndoTyp.IUT_MODIFYED, tmpDestID, tmpDestID);
+								tmpRedoObj.AddUndoPartialObj (tmpSourceTree, eInterfaceUndoTyp.Replace, tmpDestID, tmpDestID);
 							} else {
 								if (j < 1)
 									tmpDestID = mPickID1;
@@ -1666,7 +1668,7 @@ namespace SeldeNia.WelvorioCommands.Create {
 				}
 				LayerParamObject lpobj = wall.myLayers[layerIdx];
 				int count = mTree.NODE_ClientGetCnt();
-				if (lpobj.PartitionType == IHrbWall.eIPartition.PT_VERTICAL) {
+				if (lpobj.PartitionType == IHrbWall.eIPartition.vertical) {
 					for (int h = 0; h < count; h++) {
 						int machineNumber = 0;
 						int timberID = InsertTimberInLayer(mTreeLayerID, h, pufTree, pufLayerID, ref machineNumber);

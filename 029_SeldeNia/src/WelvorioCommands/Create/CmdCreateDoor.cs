@@ -3,18 +3,18 @@ using MCppLink;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.HrbWalls;
 using SeldeNia.HRBDefaults;
-using SeldeNia.WELVORIOForms.Apertures;
-using SeldeNia.CommonWELVORIO;
-using SeldeNia.WELVORIOForms;
+using SeldeNia.HRBForms.Apertures;
+using SeldeNia.CommonHRB;
+using SeldeNia.HRBForms;
 using DevComponents.DotNetBar;
 using DoubleEdit;
 using SeldeNia.HrbWalls;
 using SeldeNia.HrbCommands;
 
 
-namespace SeldeNia.WelvorioCommands.Create
+namespace SeldeNia.HrbCommands.Create
 {
     public class CmdCreateDoor : CmdApertureBase
     {

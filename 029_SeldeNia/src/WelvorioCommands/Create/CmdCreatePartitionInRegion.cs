@@ -3,10 +3,10 @@ using System;
 using BeaverDll.Common;
 using System.Windows.Forms;
 using System.Drawing;
-using SeldeNia.WELVORIOForms.Walls;
+using SeldeNia.HRBForms.Walls;
 using SeldeNia.HrbCommands.Create;
 
-namespace SeldeNia.WelvorioCommands.Create
+namespace SeldeNia.HrbCommands.Create
 {
     public class CmdCreatePartitionInRegion : CmdCreatePartitionManual
     {
@@ -87,7 +87,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 {
                     return;
                 }
-                if (mRightClick == true)
+                if (mRightMouse == true)
                 {
                     return;
                 }

@@ -6,7 +6,7 @@ using BeaverDll;
 using BeaverDll.Common;
 using SeldeNia.HrbCommands.Create;
 
-namespace SeldeNia.WelvorioCommands.Create
+namespace SeldeNia.HrbCommands.Create
 {
     public class CmdCreateWindowFree : CmdCreateWindow
     {
@@ -85,7 +85,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 // The picked id may belong to a part of the wall; the finder rewrites it to the
                 // wall id itself and fails when there is no wall.
                 if (!this.mTimberFinder.FindHRBWallFromPickedID(ref this.mOrigPickedID)) return 0;
-                SeldeNia.CommonWELVORIO.TimberParams tpm = this.mTimberFinder.GetTimberParams(this.mOrigPickedID);
+                SeldeNia.CommonHRB.TimberParams tpm = this.mTimberFinder.GetTimberParams(this.mOrigPickedID);
                 this.mWallLength = tpm.length;
 
                 this.mWinCol[0].mEnlargements = SeldeNia.HRBDefaults.ApertureEnlargement.GetApertureEnlargementsFromTreeLayers(this.mProjectTree, this.mOrigPickedID, true);
@@ -97,7 +97,7 @@ namespace SeldeNia.WelvorioCommands.Create
 
                 // A dialog left from an earlier call is disposed before it is replaced.
                 if (this.mDlg != null) this.mDlg.Dispose();
-                this.mDlg = new WELVORIOForms.Apertures.CreateWindowDlg(true, this.mPlugInHRB, this.mProjectTree,
+                this.mDlg = new HRBForms.Apertures.CreateWindowDlg(true, this.mPlugInHRB, this.mProjectTree,
                                                                    this.mOrigPickedID, VecPos, VecSim);
                 this.mDlg.Aperture = this.mWinCol[0];
                 InitDialogEvents();
@@ -111,7 +111,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 // mTreeID is only set by mDlg_Closed when insertion returned a positive id;
                 // otherwise it holds whatever the aperture already carried.
                 int treeID = this.mWinCol[0].mTreeID;
-                int aperCnt = CommonWELVORIO.TreeHelper.GetAttLong(mProjectTree, treeID, "AperCount");
+                int aperCnt = DraviVio.TreeHelper.GetAttLong(mProjectTree, treeID, "AperCount");
                 if (aperCnt > 0) return aperCnt;
 
                 return 0;
@@ -157,7 +157,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 {
                     return;
                 }
-                SeldeNia.CommonWELVORIO.TimberParams tpm = this.mTimberFinder.GetTimberParams(this.mOrigPickedID);
+                SeldeNia.CommonHRB.TimberParams tpm = this.mTimberFinder.GetTimberParams(this.mOrigPickedID);
                 this.mWallLength = tpm.length;
 
                 // Builds the preview tree here so the mouse move in step 2 only has to shift it.
@@ -199,11 +199,11 @@ namespace SeldeNia.WelvorioCommands.Create
                 //die Öffnungsvergrößerungen holen
                 this.mWinCol[0].mEnlargements = SeldeNia.HRBDefaults.ApertureEnlargement.GetApertureEnlargementsFromTreeLayers(this.mPlugInHRB.Raltalia.getNCTreeStruct, this.mOrigPickedID, true);
                 ////Holen von Stielen in der Öffnung		
-                this.mWinCol[0].mLogParams = SeldeNia.WelvorioWalls.LogcabinApertureParam.GetLogcabinApertrueParamFromWall(this.mProjectTree, this.mOrigPickedID);
+                this.mWinCol[0].mLogParams = SeldeNia.HrbWalls.LogcabinApertureParam.GetLogcabinApertrueParamFromWall(this.mProjectTree, this.mOrigPickedID);
 
                 if (this.mDlg == null)
                 {
-                    this.mDlg = new SeldeNia.WELVORIOForms.Apertures.CreateWindowDlg(this.mPlugInHRB, this.mOrigPickedID, false);
+                    this.mDlg = new SeldeNia.HRBForms.Apertures.CreateWindowDlg(this.mPlugInHRB, this.mOrigPickedID, false);
                     this.mDlg.Aperture = this.mWinCol[0];
                     InitDialogEvents();
                     ResetEvents();
@@ -365,7 +365,7 @@ namespace SeldeNia.WelvorioCommands.Create
                 double z = 0;
                 double x = 0;
                 //hier die alten X Bewegungen holen
-                CommonWELVORIO.TreeHelper.GetPointMovements(ref x, ref y, ref z, this.mPufWindowId, this.mViewTree);
+                DraviVio.TreeHelper.GetPointMovements(ref x, ref y, ref z, this.mPufWindowId, this.mViewTree);
                 //Bewegung holen
                 int cnt = mViewTree.NODE_MovementGetCnt();
                 MCppLink.MovementW moveTemplate = null;
@@ -492,7 +492,7 @@ namespace SeldeNia.WelvorioCommands.Create
 
                 // A fresh collection holding only the dialog's aperture replaces the one used for
                 // the preview.
-                this.mWinCol = new SeldeNia.WelvorioWalls.WindowCollection();
+                this.mWinCol = new SeldeNia.HrbWalls.WindowCollection();
                 this.mWinCol.Add(this.mDlg.Aperture);
                 this.mWinCol[0].mTag = this.mUUID;
                 this.ResetDialogEvents();

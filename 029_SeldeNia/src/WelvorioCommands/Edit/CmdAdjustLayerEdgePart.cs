@@ -5,11 +5,11 @@ using System.Drawing;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
-using SeldeNia.WELVORIOForms.Generell;
+using SeldeNia.HRBForms.Generell;
 using DevComponents.DotNetBar;
 using SeldeNia.HrbCommands.Edit;
 
-namespace SeldeNia.WelvorioCommands.Edit
+namespace SeldeNia.HrbCommands.Edit
 {
     /// <summary>
     /// Diese Klasse repräentiert die Operation MODIFIEREN - einfach in der Ebene im vorgegebenen Abstand

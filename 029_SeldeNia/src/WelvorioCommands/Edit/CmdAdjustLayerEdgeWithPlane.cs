@@ -3,12 +3,12 @@ using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using DevComponents.DotNetBar;
-using SeldeNia.WELVORIOForms.Generell;
+using SeldeNia.HRBForms.Generell;
 using System;
 using System.Windows.Forms;
 using SeldeNia.HrbCommands.Edit;
 
-namespace SeldeNia.WelvorioCommands.Edit
+namespace SeldeNia.HrbCommands.Edit
 {
     /// <summary>
     /// Diese Klasse repräentiert die Operation MODIFIEREN - einfach in der Ebene im vorgegebenen Abstand

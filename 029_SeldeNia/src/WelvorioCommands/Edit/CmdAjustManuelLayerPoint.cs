@@ -3,20 +3,21 @@ using System.Collections.Generic;
 using BeaverDll.Common;
 using VelveRix;
 using VelveRix.IHrbWall;
-using SeldeNia.CommonWELVORIO;
+using SeldeNia.CommonHRB;
 using MCppLink;
 using System.Drawing;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.HrbWalls;
 using System.Windows.Forms;
-using SeldeNia.WELVORIOForms.Walls;
+using SeldeNia.HRBForms.Walls;
 using BeaverDll;
 using DoubleEdit;
 using SeldeNia.HrbCommands;
 using SeldeNia.CommonHRB;
+using SeldeNia.DraviVio;
 
-namespace SeldeNia.WelvorioCommands.Edit
+namespace SeldeNia.HrbCommands.Edit
 {
     public class CmdAjustManuelLayerPoint : CommandBase
     {
@@ -795,7 +796,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                 if(pufferTree == null)
                     return;
                 IUndoRedo undoObj = mPlugInHRB.Raltalia.newUndoObj;
-                undoObj.CreateUndoObject(mTree, eInterfaceUndoTyp.cIUTEdit);
+                undoObj.CreateUndoObject(mTree, eInterfaceUndoTyp.Replace);
                 pufferTree.NODE_SetAsCurrent(0);
                 // The wall node is looked for under the first client of node 0. If that node is
                 // not machine 41010, one more level down is used. This covers both the
@@ -813,7 +814,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                     int pufId = undoTree.BOUGH_InsertNode(0, true, mTree, nodeID);
                 }
                 mPlugInHRB.Raltalia.DeleteTesselObjFromTree(nodeID);
-                undoObj.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.cIUTEdit, nodeID, nodeID);
+                undoObj.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.Replace, nodeID, nodeID);
                 OK = mTree.BOUGH_Replace(nodeID, pufferTree, mTree.GetLastID());
                 mPlugInHRB.Raltalia.CreateTesselObjForTree(nodeID);
                 undoObj.AddUndoToBaseObj(undoText);

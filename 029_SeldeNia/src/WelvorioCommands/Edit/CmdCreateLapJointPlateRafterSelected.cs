@@ -1,5 +1,5 @@
 using SeldeNia.HrbCommands.Edit;
-namespace SeldeNia.WelvorioCommands.Edit
+namespace SeldeNia.HrbCommands.Edit
 {
     using System;
     using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using SeldeNia.HrbCommands;
-namespace SeldeNia.WelvorioCommands.Edit
+namespace SeldeNia.HrbCommands.Edit
 {
     using System;
     using System.Collections.Generic;
@@ -10,8 +10,8 @@ namespace SeldeNia.WelvorioCommands.Edit
     using BeaverDll.View3D;
     using BeaverDll.View3D.XModel;
 
-    using SeldeNia.CommonWELVORIO;
-    using SeldeNia.WelvorioCommands;
+    using SeldeNia.CommonHRB;
+    using SeldeNia.HrbCommands;
 
     using VelveRix;
 
@@ -57,7 +57,7 @@ namespace SeldeNia.WelvorioCommands.Edit
             int buildingSectionID = mPlugInHRB.Raltalia.getCurrentBulidSection.Id;
 
             IUndoRedo undo = mPlugInHRB.Raltalia.newUndoObj;
-            undo.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.changeTimbers);
+            undo.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.Replace);
 
             // Only the solid walls of the current building section, those with classification
             // 41010, are cut.
@@ -78,7 +78,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                     undo.AddUndoObjNew(
                         mPlugInHRB.Raltalia.getNCTreeStruct, 
                         this.mListUndoTrees[undoNr], 
-                        eInterfaceUndoTyp.changeTimbers, 
+                        eInterfaceUndoTyp.Replace, 
                         wallID, 
                         wallID, 
                         "wände winkelhalbierend schneiden", 
@@ -89,7 +89,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                     undo.AddUndoObjNew(
                         mPlugInHRB.Raltalia.getNCTreeStruct, 
                         this.mListUndoTrees[undoNr], 
-                        eInterfaceUndoTyp.changeTimbers, 
+                        eInterfaceUndoTyp.Replace, 
                         wallID, 
                         wallID, 
                         "wände winkelhalbierend schneiden", 

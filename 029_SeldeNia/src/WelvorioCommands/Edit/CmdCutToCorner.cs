@@ -1,6 +1,6 @@
 using SeldeNia.HrbCommands;
 using SeldeNia.CommonHRB;
-namespace SeldeNia.WelvorioCommands.Edit
+namespace SeldeNia.HrbCommands.Edit
 {
     using System;
     using System.Linq;
@@ -9,7 +9,7 @@ namespace SeldeNia.WelvorioCommands.Edit
     using BeaverDll.Common;
     using BeaverDll.View3D;
 
-    using SeldeNia.CommonWELVORIO;
+    using SeldeNia.CommonHRB;
 
     using VelveRix;
 
@@ -374,7 +374,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                 tTree.BOUGH_InsertNode(0, true, this.mProjectTree, wallID);
 
                 this.mProjectTree.BOUGH_Replace(wallID, buffer, newWallID);
-                undo.AddUndoPartialObj(tTree, eInterfaceUndoTyp.changeTimbers, wallID, wallID);
+                undo.AddUndoPartialObj(tTree, eInterfaceUndoTyp.Replace, wallID, wallID);
 
                 this.mRaltalia.CreateTesselObjForTree(wallID);
             }
@@ -463,7 +463,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                 if (withUndo)
                 {
                     IUndoRedo undo = this.mRaltalia.newUndoObj;
-                    undo.CreateUndoObject(tree, eInterfaceUndoTyp.changeTimbers);
+                    undo.CreateUndoObject(tree, eInterfaceUndoTyp.Replace);
 
                     if (newWallID2 > 0)
                     {

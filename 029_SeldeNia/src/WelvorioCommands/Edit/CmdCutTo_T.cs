@@ -1,4 +1,4 @@
-namespace SeldeNia.WelvorioCommands.Edit
+namespace SeldeNia.HrbCommands.Edit
 {
     using System;
 
@@ -6,7 +6,7 @@ namespace SeldeNia.WelvorioCommands.Edit
     using BeaverDll.View3D;
     using BeaverDll.View3D.XModel;
 
-    using SeldeNia.CommonWELVORIO;
+    using SeldeNia.CommonHRB;
 
     using VelveRix;
 
@@ -146,7 +146,7 @@ namespace SeldeNia.WelvorioCommands.Edit
                 if (withUndo)
                 {
                     IUndoRedo undo = this.mRaltalia.newUndoObj;
-                    undo.CreateUndoObject(tree, eInterfaceUndoTyp.changeTimbers);
+                    undo.CreateUndoObject(tree, eInterfaceUndoTyp.Replace);
 
                     if (newWallID1 > 0)
                     {

@@ -1,13 +1,13 @@
 using System;
 using BeaverDll;
 using BeaverDll.Common;
-using SeldeNia.CommonWELVORIO;
+using SeldeNia.CommonHRB;
 using VelveRix;
 using MCppLink;
 using BeaverDll.View3D.XModel;
 using SeldeNia.HrbCommands;
 
-namespace SeldeNia.WelvorioCommands.Edit
+namespace SeldeNia.HrbCommands.Edit
 {
     /// <summary>
     /// Two-step command: the first click confirms the highlighted ceiling aperture, the second

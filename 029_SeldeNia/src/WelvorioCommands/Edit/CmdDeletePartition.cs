@@ -1,14 +1,15 @@
 using System;
 using BeaverDll.Common;
 using DevComponents.DotNetBar;
-using SeldeNia.CommonWELVORIO;
-using SeldeNia.WELVORIOForms.Walls;
-using SeldeNia.WelvorioWalls;
+using SeldeNia.CommonHRB;
+using SeldeNia.HRBForms.Walls;
+using SeldeNia.HrbWalls;
 using MCppLink;
 using SeldeNia.HrbCommands;
 using SeldeNia.CommonHRB;
+using VelveRix;
 
-namespace SeldeNia.WelvorioCommands.Edit
+namespace SeldeNia.HrbCommands.Edit
 {
     /// <summary>
     /// Deletes one layer, or all layers, of every wall found under a parent node, working on a copy

@@ -1,13 +1,13 @@
 using System;
 using MCppLink;
 using BeaverDll.Common;
-using SeldeNia.WELVORIOForms.Walls;
+using SeldeNia.HRBForms.Walls;
 using System.Drawing;
 using SeldeNia.HrbCommands;
 using BeaverDll.View3D.XModel;
-using SeldeNia.CommonWELVORIO;
+using SeldeNia.CommonHRB;
 
-namespace SeldeNia.WelvorioCommands.Edit
+namespace SeldeNia.HrbCommands.Edit
 {
     /// <summary>
     /// Removes one point from a layer's outline: the first click picks a wall and layer, the second

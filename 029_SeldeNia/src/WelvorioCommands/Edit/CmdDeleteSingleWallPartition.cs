@@ -3,10 +3,10 @@ using BeaverDll.Common;
 using MCppLink;
 using BeaverDll.View3D.XModel;
 using SeldeNia.HrbCommands;
-using SeldeNia.WELVORIOForms.Walls;
-using SeldeNia.CommonWELVORIO;
+using SeldeNia.HRBForms.Walls;
+using SeldeNia.CommonHRB;
 
-namespace SeldeNia.WelvorioCommands.Edit
+namespace SeldeNia.HrbCommands.Edit
 {
     /// <summary>
     /// Deletes one layer, or all layers, of a single picked wall, with one undo step per wall, and

@@ -7,7 +7,7 @@ using SeldeNia.HrbCommands;
 using SeldeNia.HRBForms.BeamCeiling;
 using SeldeNia;
 
-namespace SeldeNia.WelvorioCommands.Edit
+namespace SeldeNia.HrbCommands.Edit
 {
     /// <summary>
     /// Picks a ceiling aperture and then a new reference point in the aperture's plane, and opens
@@ -112,7 +112,7 @@ namespace SeldeNia.WelvorioCommands.Edit
         {
             // Hover updates are skipped while the view is dragged or right-clicked, so the stored
             // pick is not overwritten.
-            if (mPlugInHRB.Raltalia.IsBeingDragged() || this.mRightClick)  // bei verschieben wird funktion nicht benötigt
+            if (mPlugInHRB.Raltalia.IsBeingDragged() || this.mRightMouse)  // bei verschieben wird funktion nicht benötigt
                 return;
             try
             {

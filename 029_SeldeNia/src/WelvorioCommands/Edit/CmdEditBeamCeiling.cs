@@ -4,7 +4,7 @@ using SeldeNia.HRBForms.BeamCeiling;
 using BeaverDll;
 using SeldeNia.HrbCommands;
 
-namespace SeldeNia.WelvorioCommands.Edit
+namespace SeldeNia.HrbCommands.Edit
 {
     /// <summary>
     /// A single click on a ceiling-type object opens BeamCeilingDlg for it; the command's events

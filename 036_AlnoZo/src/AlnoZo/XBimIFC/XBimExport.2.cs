@@ -163,7 +163,7 @@ namespace AlnoZo.XBimIFC {
 						// surface
 						var face = model.Instances.New<Xbim.Ifc4.TopologyResource.IfcFace>();
 						Type type = solTesSurf.GetType();
-						BeaverDll.View3D.XModel.SurfaceType surfTyp = solTesSurf.mTyp;
+						BeaverDll.eSurfaceTyp surfTyp = solTesSurf.mTyp;
 						List<BeaverDll.Common.VecXYZ> polyVec = solTesSurf.GetSurfacePolygon();
 						BeaverDll.Common.VecXYZ nVec = solTesSurf.mNormalVector;
 
@@ -350,7 +350,7 @@ namespace AlnoZo.XBimIFC {
 						// surface
 						var face = model.Instances.New<Xbim.Ifc4.TopologyResource.IfcFace>();
 						Type type = solTesSurf.GetType();
-						BeaverDll.View3D.XModel.SurfaceType surfTyp = solTesSurf.mTyp;
+						BeaverDll.eSurfaceTyp surfTyp = solTesSurf.mTyp;
 						List<BeaverDll.Common.VecXYZ> polyVec = solTesSurf.GetSurfacePolygon();
 						BeaverDll.Common.VecXYZ nVec = solTesSurf.mNormalVector;
 

@@ -156,7 +156,7 @@ namespace AlnoZo.XBimIFC
             return null;
         }
 
-        private IfcCartesianPoint GetPoint(VecXYZ v, IfcStore model, double scal, bool is2D)
+        private IfcCartesianPoint GetPoint(VecXYZ v, IfcStore model, double scal, bool is2D = false)
         {
             if (is2D)
                 return model.Instances.New<IfcCartesianPoint>(p =>

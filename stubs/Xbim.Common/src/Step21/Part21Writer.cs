@@ -60,6 +60,8 @@ namespace Xbim.Common.Step21
                 return "#" + ((IPersistEntity)v).EntityLabel;
             if (v is IExpressValueType)
             {
+                if (((IExpressValueType)v).Value == null)
+                    return "$";
                 string plain = Value(((IExpressValueType)v).Value, null);
                 // A defined type standing where a select is expected names its type.
                 Type nn = Nullable.GetUnderlyingType(declared) ?? declared;
@@ -84,9 +86,10 @@ namespace Xbim.Common.Step21
                 return Convert.ToString(v, CultureInfo.InvariantCulture);
             if (v is IEnumerable)
             {
+                Type item = declared != null && declared.IsGenericType ? declared.GetGenericArguments()[0] : typeof(object);
                 List<string> items = new List<string>();
                 foreach (object o in (IEnumerable)v)
-                    items.Add(Value(o, typeof(object)));
+                    items.Add(Value(o, item));
                 return "(" + string.Join(",", items) + ")";
             }
             return Text(v.ToString());

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Beaver.Buttons.Roof;
-using Beaver.Commands.Roofs.Base;
 using Beaver.Common.Roof;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;

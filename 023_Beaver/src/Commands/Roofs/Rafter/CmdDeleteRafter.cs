@@ -1,9 +1,7 @@
 using System;
 using BeaverDll.Common;
 using Beaver.Buttons.Roof;
-using Beaver.Commands.Roofs.Base;
 using Beaver.Common.Roof;
-using static Beaver.Res.DirCon;
 using Beaver.Whatbars;
 
 namespace Beaver.Commands.Roofs.Rafter;

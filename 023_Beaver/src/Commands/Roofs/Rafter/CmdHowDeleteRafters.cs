@@ -1,11 +1,9 @@
 using System;
 using MCppLink;
-using Beaver.Commands.Roofs.Base;
 using Beaver.Common;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
-using static Beaver.Res.DirCon;
 using static Beaver.Common.Roof.TreeCNC_Roof;
 using Beaver.Undo;
 

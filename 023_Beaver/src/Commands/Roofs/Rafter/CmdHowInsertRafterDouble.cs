@@ -2,7 +2,6 @@ using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
 using Beaver.Common.Roof;
 using Beaver.Forms.Roof;
-using Beaver.View3D;
 using MCppLink;
 using MCppRoof;
 using System;

@@ -8,7 +8,6 @@ using MCppLink;
 using BeaverDll.Common;
 using MCppRoof;
 using Beaver.Forms.Roof;
-using Beaver.CAD;
 using WW;
 
 namespace Beaver.Commands.Roofs.Rafter

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
-using Beaver.Commands.Selection;
 using Beaver.Common;
 using Beaver.Common.Roof;
 using Beaver.Forms.Roof;

@@ -7,10 +7,8 @@ using System.Linq.Expressions;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D;
-using BeaverDll.View3D.LookAtBox;
 using BeaverDll.View3D.XModel;
 using BeaverRes;
-using Beaver.Common.Roof.Drawing;
 using Beaver.Undo;
 using Beaver.Common;
 using DevComponents.DotNetBar;
@@ -22,12 +20,7 @@ using MCppRoof;
 
 using VecXYZ = BeaverDll.Common.VecXYZ;
 using Matrix43 = BeaverDll.Common.Matrix43;
-using VecSpherical = BeaverDll.Common.VecSpherical;
 using MBaseObj = BeaverDll.View3D.XModel.MBaseObj;
-using ControlPointsBox = BeaverDll.View3D.XModel.ControlPointsBox;
-using LinesBox = BeaverDll.View3D.XModel.LinesBox;
-using LinesObj = BeaverDll.View3D.XModel.LinesObj;
-using SolidTesselBox = BeaverDll.View3D.XModel.SolidTesselBox;
 using SolidTesselObj = BeaverDll.View3D.XModel.SolidTesselObj;
 using EqPlane = BeaverDll.Common.EqPlane;
 using EqRay = BeaverDll.Common.EqRay;
@@ -381,7 +374,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         tree.NODE_SelectSteel(param.mCompoDimTypeName);
                         machine = 10201;
                     }
-                    else if (param.mCompoDimType == eComponentDimType.beam) { // by Joist
+                    else if (param.mCompoDimType == eComponentDimType.timber) { // by Joist
                         tree.NODE_SelectJoist(param.mCompoDimTypeName);
                         machine = 10212;
                     }

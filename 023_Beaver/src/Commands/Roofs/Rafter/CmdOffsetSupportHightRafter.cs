@@ -2,7 +2,6 @@ using BeaverDll;
 using System;
 using Beaver.Buttons.Roof;
 using Beaver.Whatbars;
-using Beaver.Common.CNC_Native;
 using WW;
 using WW.Math;
 using MCppLink;
@@ -11,11 +10,9 @@ using BeaverDll.View3D;
 using BeaverDll.Common;
 using System.Windows.Forms;
 using Beaver.Forms;
-using Beaver.Lists.Tools;
 using BeaverDll.Forms;
 using Beaver.Common;
 using Beaver.Common.Roof;
-using BeaverDll.Common.Kusto;
 
 namespace Beaver.Commands.Roofs.Rafter
 {

@@ -1,13 +1,9 @@
 using System;
-using Beaver.View;
 using Beaver.Undo;
-using Beaver.Dialog;
 using MCppLink;
 using MCppRoof;
-using Beaver.Globals;
 using static Beaver.Globals.Cad.CadMethods;
 using System.Windows.Forms;
-using Beaver.Commands.Joints;
 using Beaver.Forms.Roof;
 using Beaver.Common;
 using Beaver.Common.Roof;

@@ -7,20 +7,16 @@ using Beaver.Common;
 using Beaver.Common.Roof;
 using Beaver.Forms.Roof;
 using Beaver.Commands;
-using Beaver.Forms.General;
 using Beaver.Buttons.Roof;
 
-using Beaver.Tree;
 using Beaver.Forms;
 
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Commands;
 using BeaverDll.Forms;
 
 using BeaverDll.View2D;
 using BeaverDll.View3D;
-using BeaverDll.View3D.FileObj;
 using MCppLink;
 using MCppRoof;
 using Beaver.Commands.Roofs;

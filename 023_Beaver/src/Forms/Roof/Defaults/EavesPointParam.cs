@@ -4,8 +4,6 @@ using MCppLink;
 using MCppRoof;
 
 using BeaverDll.Common;
-using BeaverDll.BeaverParts;
-using BeaverDll.Roof;
 using Beaver.Common;
 
 namespace Beaver.Forms.Roof.Defaults

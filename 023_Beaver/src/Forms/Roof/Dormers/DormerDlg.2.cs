@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using BeaverDll.Common;
-using Beaver.Common.Roof.Extension;
 using Beaver.Commands.Roofs.Dormers;
 using DoubleEdit;
-using Beaver.Common.Roof.Dormer;
 
 namespace Beaver.Forms.Roof.Dormers
 {

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using Beaver;
 using Beaver.Commands.Roofs.Dormers;
 using Beaver.Common;
-using Beaver.Common.Roof.Dormer;
-using Beaver.Forms.Roof.DormerTimberWork;
 using BeaverDll.Common;
 
 using DoubleEdit;

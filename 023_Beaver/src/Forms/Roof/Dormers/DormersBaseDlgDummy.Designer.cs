@@ -90,7 +90,7 @@ namespace Beaver.Forms.Roof.Dormers {
             // 
             this.beaverView3DControl1.command = null;
             this.beaverView3DControl1.displayMode = ((BeaverDll.eDisplayModes)((((byte)(2)) | ((byte)(4)))));
-            this.beaverView3DControl1.IsCalledFromNemetschek = false;
+            this.beaverView3DControl1.IsCalledFromDormebex = false;
             resources.ApplyResources(this.beaverView3DControl1, "beaverView3DControl1");
             this.beaverView3DControl1.Name = "beaverView3DControl1";
             this.beaverView3DControl1.zoomFactor = 1F;
@@ -283,7 +283,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbRoofHoleHeight.decimalPlaces = 0;
             this.dbRoofHoleHeight.dValue = 0D;
             resources.ApplyResources(this.dbRoofHoleHeight, "dbRoofHoleHeight");
-            this.dbRoofHoleHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+            this.dbRoofHoleHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbRoofHoleHeight.Name = "dbRoofHoleHeight";
             // 
             // cbWallInfPur
@@ -311,7 +311,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbSideDistance.decimalPlaces = 0;
             this.dbSideDistance.dValue = 0D;
             resources.ApplyResources(this.dbSideDistance, "dbSideDistance");
-            this.dbSideDistance.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+            this.dbSideDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbSideDistance.Name = "dbSideDistance";
             // 
             // cbWindowheightfix
@@ -375,7 +375,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbParapetRightAngle.decimalPlaces = 0;
             this.dbParapetRightAngle.dValue = 0D;
             resources.ApplyResources(this.dbParapetRightAngle, "dbParapetRightAngle");
-            this.dbParapetRightAngle.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+            this.dbParapetRightAngle.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbParapetRightAngle.Name = "dbParapetRightAngle";
             // 
             // dbParapetLotAngle
@@ -383,7 +383,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbParapetLotAngle.decimalPlaces = 0;
             this.dbParapetLotAngle.dValue = 0D;
             resources.ApplyResources(this.dbParapetLotAngle, "dbParapetLotAngle");
-            this.dbParapetLotAngle.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+            this.dbParapetLotAngle.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbParapetLotAngle.Name = "dbParapetLotAngle";
             // 
             // lbWallHeight
@@ -461,7 +461,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbParapetHeight.decimalPlaces = 0;
             this.dbParapetHeight.dValue = 0D;
             resources.ApplyResources(this.dbParapetHeight, "dbParapetHeight");
-            this.dbParapetHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+            this.dbParapetHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbParapetHeight.Name = "dbParapetHeight";
             // 
             // labelLenghtMasure
@@ -481,7 +481,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbOpeningHeight.decimalPlaces = 0;
             this.dbOpeningHeight.dValue = 0D;
             resources.ApplyResources(this.dbOpeningHeight, "dbOpeningHeight");
-            this.dbOpeningHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+            this.dbOpeningHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbOpeningHeight.Name = "dbOpeningHeight";
             // 
             // labelOpeningHeight
@@ -495,7 +495,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbGroundMeasure.decimalPlaces = 0;
             this.dbGroundMeasure.dValue = 0D;
             resources.ApplyResources(this.dbGroundMeasure, "dbGroundMeasure");
-            this.dbGroundMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+            this.dbGroundMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbGroundMeasure.Name = "dbGroundMeasure";
             // 
             // dbLenghtMeasure
@@ -503,7 +503,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbLenghtMeasure.decimalPlaces = 0;
             this.dbLenghtMeasure.dValue = 0D;
             resources.ApplyResources(this.dbLenghtMeasure, "dbLenghtMeasure");
-            this.dbLenghtMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+            this.dbLenghtMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbLenghtMeasure.Name = "dbLenghtMeasure";
             // 
             // labelGroundMeasure
@@ -517,7 +517,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbWallHeight.decimalPlaces = 0;
             this.dbWallHeight.dValue = 0D;
             resources.ApplyResources(this.dbWallHeight, "dbWallHeight");
-            this.dbWallHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+            this.dbWallHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbWallHeight.Name = "dbWallHeight";
             // 
             // labelWidth
@@ -531,7 +531,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbWidth.decimalPlaces = 0;
             this.dbWidth.dValue = 0D;
             resources.ApplyResources(this.dbWidth, "dbWidth");
-            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbWidth.Name = "dbWidth";
             // 
             // labelWindowsHeight
@@ -545,7 +545,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbWallWidth.decimalPlaces = 0;
             this.dbWallWidth.dValue = 0D;
             resources.ApplyResources(this.dbWallWidth, "dbWallWidth");
-            this.dbWallWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+            this.dbWallWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbWallWidth.Name = "dbWallWidth";
             // 
             // labelWallWidth
@@ -559,7 +559,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbWindowsHeight.decimalPlaces = 0;
             this.dbWindowsHeight.dValue = 0D;
             resources.ApplyResources(this.dbWindowsHeight, "dbWindowsHeight");
-            this.dbWindowsHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
+            this.dbWindowsHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
             this.dbWindowsHeight.Name = "dbWindowsHeight";
             // 
             // tabGenerell

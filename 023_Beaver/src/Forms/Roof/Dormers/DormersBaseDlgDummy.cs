@@ -3,14 +3,10 @@ using System.Windows.Forms;
 
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.XmlIO;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
-using Beaver.Common.Properties;
-using BeaverImport;
 
 using Beaver.Common.Roof;
-using Beaver.Helper;
 
 namespace Beaver.Forms.Roof.Dormers {
   public partial class DormersBaseDlgDummy : Office2007Form

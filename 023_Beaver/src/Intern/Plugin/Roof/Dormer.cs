@@ -76,13 +76,13 @@ namespace Beaver.Intern.Plugin.Roof
       get
       {
         if (mDormerParam.miPositionPoint == 1) return eDormerPosition.MiddleFront;
-        if (mDormerParam.miPositionPoint == 2) return eDormerPosition.Center;
+        if (mDormerParam.miPositionPoint == 2) return eDormerPosition.center;
         return eDormerPosition.Front;
       }
       set
       {
         if (value == eDormerPosition.MiddleFront) mDormerParam.miPositionPoint = 1;
-        else if (value == eDormerPosition.Center) mDormerParam.miPositionPoint = 2;
+        else if (value == eDormerPosition.center) mDormerParam.miPositionPoint = 2;
         else mDormerParam.miPositionPoint = 0;
       }
     }

@@ -40,6 +40,7 @@ namespace DevComponents.AdvTree
         public event TreeDragDropEventHandler AfterNodeDrop;
         public event CellEditEventHandler BeforeCellEdit;
         public event CellEditEventHandler AfterCellEdit;
+        public event AdvTreeCellEventHandler AfterCheck;
 
         public System.Drawing.Color ExpandBorderColor { get; set; }
 
@@ -210,15 +211,31 @@ namespace DevComponents.AdvTree
                 if (n == node)
                     return;
             }
-            TreeDragDropEventArgs args = new TreeDragDropEventArgs(eTreeAction.Mouse, node, node.Parent, target);
+            // Dropped on the upper or lower third of a sibling, the node goes before or after it
+            // in the same parent; InsertPosition is the index of the sibling it then follows.
+            Point pt = PointToClient(new Point(e.X, e.Y));
+            bool between = target != null && target != node && target.Parent == node.Parent
+                && (pt.Y < target.Bounds.Top + target.Bounds.Height / 3 || pt.Y > target.Bounds.Bottom - target.Bounds.Height / 3);
+            TreeDragDropEventArgs args = new TreeDragDropEventArgs(eTreeAction.Mouse, node, node.Parent, between ? target.Parent : target);
+            args.InsertPosition = between ? (pt.Y > target.Bounds.Bottom - target.Bounds.Height / 3 ? target.Index : target.Index - 1) : (target == null ? Nodes.Count : target.Nodes.Count);
             BeforeNodeDrop?.Invoke(this, args);
             if (args.Cancel)
                 return;
-            node.Remove();
-            if (target == null)
-                Nodes.Add(node);
+            if (between)
+            {
+                TreeNodeCollection siblings = node.Parent == null ? base.Nodes : ((TreeNode)node.Parent).Nodes;
+                TreeNode after = args.InsertPosition >= 0 ? siblings[args.InsertPosition] : null;
+                node.Remove();
+                siblings.Insert(after == null ? 0 : after.Index + 1, node);
+            }
             else
-                target.Nodes.Add(node);
+            {
+                node.Remove();
+                if (target == null)
+                    Nodes.Add(node);
+                else
+                    target.Nodes.Add(node);
+            }
             SelectedNode = node;
             AfterNodeDrop?.Invoke(this, args);
         }

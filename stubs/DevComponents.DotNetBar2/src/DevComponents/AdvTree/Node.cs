@@ -26,6 +26,17 @@ namespace DevComponents.AdvTree
 
         public bool DragDropEnabled { get; set; } = true;
 
+        public string TagString { get; set; }
+
+        /// <summary>A disabled node is shown greyed.</summary>
+        public bool Enabled
+        {
+            get { return mEnabled; }
+            set { mEnabled = value; ForeColor = value ? System.Drawing.Color.Empty : System.Drawing.SystemColors.GrayText; }
+        }
+
+        private bool mEnabled = true;
+
         public DevComponents.DotNetBar.ElementStyle Style { get; set; }
 
         public System.Drawing.Image Image { get; set; }

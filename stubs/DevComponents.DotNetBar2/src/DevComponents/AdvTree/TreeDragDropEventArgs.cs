@@ -13,5 +13,8 @@ namespace DevComponents.AdvTree
 
         public Node OldParentNode { get; }
         public Node NewParentNode { get; }
+
+        /// <summary>Index in the new parent of the node the dropped node will follow.</summary>
+        public int InsertPosition { get; set; }
     }
 }

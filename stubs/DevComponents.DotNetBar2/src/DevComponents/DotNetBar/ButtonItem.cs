@@ -35,11 +35,24 @@ namespace DevComponents.DotNetBar
 
         public bool Visible { get; set; } = true;
 
+        public bool Checked { get; set; }
+
+        public string Tooltip { get; set; }
+
+        public bool CanCustomize { get; set; } = true;
+
+        public System.Drawing.Size ImageFixedSize { get; set; }
+
         public event EventHandler Click;
 
         public void PerformClick()
         {
             Click?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void RaiseClick()
+        {
+            PerformClick();
         }
     }
 }

@@ -7,5 +7,6 @@ namespace DevComponents.DotNetBar
     {
         public eButtonColor ColorTable { get; set; }
         public eDotNetBarStyle Style { get; set; }
+        public bool Checked { get; set; }
     }
 }

@@ -12,6 +12,11 @@ namespace DevComponents.DotNetBar
 
         public event EventHandler SelectedColorChanged;
 
+        /// <summary>Raised when the colour dialog closes.</summary>
+        public event EventHandler PopupClose;
+
+        public Color TextColor { get { return ForeColor; } set { ForeColor = value; } }
+
         public bool DisplayMoreColors { get; set; }
         public Rectangle SelectedColorImageRectangle { get; set; } = new Rectangle(2, 2, 12, 12);
 
@@ -37,6 +42,7 @@ namespace DevComponents.DotNetBar
                 dialog.FullOpen = DisplayMoreColors;
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                     SelectedColor = dialog.Color;
+                PopupClose?.Invoke(this, EventArgs.Empty);
             }
         }
 

@@ -13,5 +13,20 @@ namespace DevComponents.DotNetBar
         public Color TabItemBorderLight { get; set; }
         public Color TabItemHotBackground { get; set; }
         public Color TabItemHotBackground2 { get; set; }
+        public Color TabBackground { get; set; }
+        public Color TabBackground2 { get; set; }
+        public Color TabItemBackground { get; set; }
+        public Color TabItemBackground2 { get; set; }
+        public Color TabItemBorder { get; set; }
+        public Color TabItemBorderDark { get; set; }
+        public Color TabItemHotBorder { get; set; }
+        public Color TabItemHotBorderDark { get; set; }
+        public Color TabItemHotBorderLight { get; set; }
+        public Color TabItemSelectedBackground { get; set; }
+        public Color TabItemSelectedBackground2 { get; set; }
+        public Color TabItemSelectedBorder { get; set; }
+        public Color TabPanelBackground { get; set; }
+        public Color TabPanelBackground2 { get; set; }
+        public Color TabPanelBorder { get; set; }
     }
 }

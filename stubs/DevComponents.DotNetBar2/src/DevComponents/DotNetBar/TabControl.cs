@@ -16,6 +16,7 @@ namespace DevComponents.DotNetBar
         public TabsCollection Tabs { get; }
         public ColorScheme ColorScheme { get; } = new ColorScheme();
         public bool CanReorderTabs { get; set; }
+        public bool CloseButtonOnTabsAlwaysDisplayed { get; set; }
         public Font SelectedTabFont { get; set; }
         public eTabStripStyle Style { get; set; }
         public eTabLayoutType TabLayoutType { get; set; }

@@ -8,5 +8,7 @@ namespace DevComponents.DotNetBar
     {
         public PanelStyle Style { get; } = new PanelStyle();
         public TabItem TabItem { get; set; }
+        public System.Drawing.Color CanvasColor { get; set; }
+        public eDotNetBarStyle ColorSchemeStyle { get; set; }
     }
 }

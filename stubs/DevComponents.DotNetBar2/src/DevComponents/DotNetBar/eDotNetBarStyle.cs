@@ -7,6 +7,8 @@ namespace DevComponents.DotNetBar
         Office2010,
         Metro,
         StyleManagerControlled,
-        Office2007
+        Office2007,
+        Office2003,
+        VS2005
     }
 }

@@ -1,9 +1,0 @@
-// Stand-in for Xbim.Ifc4's IfcRelAssociatesMaterial entity (IFC4 schema): only the attributes this program sets or reads.
-using Xbim.Common;
-
-namespace Xbim.Ifc4.Kernel
-{
-    public class IfcRelAssociatesMaterial : IfcRelAssociates
-    {
-    }
-}

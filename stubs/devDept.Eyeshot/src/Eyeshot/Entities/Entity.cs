@@ -1,0 +1,23 @@
+// Stand-in for Eyeshot's Entity (a CAD renderer that is not to be had here): lets the code run, draws nothing.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using devDept.Geometry;
+using devDept.Graphics;
+using devDept.Eyeshot;
+using devDept.Eyeshot.Entities;
+using devDept.Eyeshot.Translators;
+using devDept.Serialization;
+
+namespace devDept.Eyeshot.Entities
+{
+    public abstract class Entity
+    {
+        public Color Color { get; set; }
+        public string MaterialName { get; set; }
+        public bool Visible { get; set; } = true;
+        public object EntityData { get; set; }
+        public string LayerName { get; set; }
+    }
+}

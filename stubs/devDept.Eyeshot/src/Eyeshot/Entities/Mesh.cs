@@ -1,0 +1,20 @@
+// Stand-in for Eyeshot's Mesh (a CAD renderer that is not to be had here): lets the code run, draws nothing.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using devDept.Geometry;
+using devDept.Graphics;
+using devDept.Eyeshot;
+using devDept.Eyeshot.Entities;
+using devDept.Eyeshot.Translators;
+using devDept.Serialization;
+
+namespace devDept.Eyeshot.Entities
+{
+    public class Mesh : Entity,IFace
+    {
+        public Point3D[] Vertices { get; set; } = new Point3D[0];
+        public IndexTriangle[] Triangles { get; set; } = new IndexTriangle[0];
+    }
+}

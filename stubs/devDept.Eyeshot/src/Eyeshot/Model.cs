@@ -1,0 +1,28 @@
+// Stand-in for Eyeshot's Model (a CAD renderer that is not to be had here): lets the code run, draws nothing.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using devDept.Geometry;
+using devDept.Graphics;
+using devDept.Eyeshot;
+using devDept.Eyeshot.Entities;
+using devDept.Eyeshot.Translators;
+using devDept.Serialization;
+
+namespace devDept.Eyeshot
+{
+    public class Model : UserControl
+    {
+        public List<Entity> Entities { get; } = new List<Entity>();
+        public BlockKeyedCollection Blocks { get; } = new BlockKeyedCollection();
+        public MaterialKeyedCollection Materials { get; } = new MaterialKeyedCollection();
+        public event EventHandler<WorkCompletedEventArgs> WorkCompleted;
+        /// <summary>
+        /// Runs the reader at once (nothing is drawn here) and reports it done.
+        /// </summary>
+        public void StartWork(ReadFileAsync work) { work.DoWork(); WorkCompleted?.Invoke(this, new WorkCompletedEventArgs { WorkUnit = work }); }
+        public void Clear() { Entities.Clear(); Blocks.Clear(); Materials.Clear(); }
+        public void ZoomFit() { }
+    }
+}

@@ -1,0 +1,21 @@
+// Stand-in for Eyeshot's Point3D (a CAD renderer that is not to be had here): lets the code run, draws nothing.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using devDept.Geometry;
+using devDept.Graphics;
+using devDept.Eyeshot;
+using devDept.Eyeshot.Entities;
+using devDept.Eyeshot.Translators;
+using devDept.Serialization;
+
+namespace devDept.Geometry
+{
+    public class Point3D : Point2D
+    {
+        public double Z { get; set; }
+        public Point3D() { }
+        public Point3D(double x, double y, double z) : base(x, y) { Z = z; }
+    }
+}

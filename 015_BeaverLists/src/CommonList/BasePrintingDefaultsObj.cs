@@ -17,7 +17,7 @@ namespace BeaverLists.CommonList {
         public bool mbDoLogo = true;
         public bool mbPrintAddress = true;
         public bool mbContactPersonMiddle = true;
-        public eBlockInfo inf = eBlockInfo.des;    // default
+        public eBlockInfo inf = eBlockInfo.builder;    // default
         /// <summary>
         /// Colors stored as int.  To be converted to & from Color structs
         /// </summary>
@@ -122,17 +122,17 @@ namespace BeaverLists.CommonList {
                 mRow1Color = mXman.Row1Color;
                 mRow2Color = mXman.Row2Color;
                 mbContactPersonMiddle = mXman.PrintDescription;
-                // 1 maps to adr and 2 to con; 0 and any other value fall back to des.
+                // 1 maps to planer and 2 to strctPlaner; 0 and any other value fall back to builder.
                 switch ( mXman.GetContactPerson() ) {
                     case 1:
-                        inf = eBlockInfo.adr;
+                        inf = eBlockInfo.planer;
                         break;
                     case 2:
-                        inf = eBlockInfo.con;
+                        inf = eBlockInfo.strctPlaner;
                         break;
                     case 0:
                     default:
-                        inf = eBlockInfo.des;
+                        inf = eBlockInfo.builder;
                         break;
                 }
                 return true;

@@ -63,6 +63,17 @@ namespace SeldeNia.Menues
         }
 
         /// <summary>
+        /// Erstellt einen Menüeintrag mit Text, Name, Click-Handler und Bild.
+        /// </summary>
+        private ButtonItem makeMenuButtonItem(string text, string name, EventHandler click, Image image)
+        {
+            ButtonItem item = new ButtonItem(name, text);
+            item.Image = image;
+            item.Click += click;
+            return item;
+        }
+
+        /// <summary>
         /// Die Funktion erstellt die Menüstruktur der Schaltflächen in der BricsCad-Menüreihe.
         /// Alle Ausgaben als Unicode.String
         /// </summary>

@@ -14,5 +14,6 @@ namespace devDept.Eyeshot
 {
     public class Block
     {
+        public dynamic Entities { get; set; }
     }
 }

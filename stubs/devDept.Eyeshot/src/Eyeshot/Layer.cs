@@ -14,5 +14,6 @@ namespace devDept.Eyeshot
 {
     public class Layer
     {
+        public Layer(params object[] args) { }
     }
 }

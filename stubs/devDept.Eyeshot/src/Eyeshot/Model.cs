@@ -24,5 +24,21 @@ namespace devDept.Eyeshot
         public void StartWork(ReadFileAsync work) { work.DoWork(); WorkCompleted?.Invoke(this, new WorkCompletedEventArgs { WorkUnit = work }); }
         public void Clear() { Entities.Clear(); Blocks.Clear(); Materials.Clear(); }
         public void ZoomFit() { }
+        public dynamic Backface { get; set; }
+        public dynamic Layers { get; set; }
+        public dynamic SetView(params object[] args) { return null; }
+        public dynamic BeginInit(params object[] args) { return null; }
+        public dynamic AntiAliasingSamples { get; set; }
+        public dynamic ObjectManipulator { get; set; }
+        public dynamic ProgressBar { get; set; }
+        public dynamic Rendered { get; set; }
+        public dynamic Renderer { get; set; }
+        public dynamic Shaded { get; set; }
+        public dynamic Viewports { get; set; }
+        public dynamic Wireframe { get; set; }
+        public dynamic EndInit(params object[] args) { return null; }
+        public dynamic Unlock(params object[] args) { return null; }
+        public dynamic RenderToBitmap(params object[] args) { return null; }
+        public dynamic Units { get; set; }
     }
 }

@@ -14,5 +14,7 @@ namespace devDept.Geometry
 {
     public class OrientedBoundingRect
     {
+        public dynamic Size { get; set; }
+        public dynamic GetVertices(params object[] args) { return null; }
     }
 }

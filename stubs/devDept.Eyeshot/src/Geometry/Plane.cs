@@ -14,5 +14,6 @@ namespace devDept.Geometry
 {
     public class Plane
     {
+        public Plane(params object[] args) { }
     }
 }

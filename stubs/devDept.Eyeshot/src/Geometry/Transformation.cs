@@ -19,5 +19,6 @@ namespace devDept.Geometry
         /// </summary>
         public double[,] Matrix { get; set; } = new double[,] { { 1, 0, 0, 0 }, { 0, 1, 0, 0 }, { 0, 0, 1, 0 }, { 0, 0, 0, 1 } };
         public Transformation() { }
+        public Transformation(params object[] args) { }
     }
 }

@@ -14,5 +14,13 @@ namespace devDept.Graphics
 {
     public class Material
     {
+        public dynamic Name { get; set; }
+        public dynamic Ambient { get; set; }
+        public Material(params object[] args) { }
+        public dynamic MinifyingFunction { get; set; }
+        public dynamic RepeatX { get; set; }
+        public dynamic RepeatY { get; set; }
+        public dynamic TextureImage { get; set; }
+        public dynamic Diffuse { get; set; }
     }
 }

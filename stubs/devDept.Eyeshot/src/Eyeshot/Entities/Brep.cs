@@ -15,5 +15,13 @@ namespace devDept.Eyeshot.Entities
     public class Brep : Entity
     {
         public class Edge { }
+        public dynamic ConvertToMesh(params object[] args) { return null; }
+        public class Vertex { }
+        public class Face { }
+        public class OrientedEdge { }
+        public class Loop { }
+        public Brep(params object[] args) { }
+        public dynamic Regen(params object[] args) { return null; }
+        public dynamic ConvertToSolid(params object[] args) { return null; }
     }
 }

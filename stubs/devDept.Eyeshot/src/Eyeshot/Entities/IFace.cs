@@ -14,5 +14,6 @@ namespace devDept.Eyeshot.Entities
 {
     public interface IFace
     {
+        Mesh[] GetPolygonMeshes();
     }
 }

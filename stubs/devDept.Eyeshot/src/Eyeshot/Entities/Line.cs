@@ -14,5 +14,6 @@ namespace devDept.Eyeshot.Entities
 {
     public class Line : Entity,ICurve
     {
+        public Line(params object[] args) { }
     }
 }

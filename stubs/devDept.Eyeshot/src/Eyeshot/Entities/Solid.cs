@@ -15,5 +15,12 @@ namespace devDept.Eyeshot.Entities
     public class Solid : Entity
     {
         public class EdgeData { }
+        public static dynamic Difference { get; set; }
+        public dynamic ConvertToMesh(params object[] args) { return null; }
+        public dynamic BoxMin { get; set; }
+        public dynamic BoxSize { get; set; }
+        public dynamic Vertices { get; set; }
+        public dynamic Clone(params object[] args) { return null; }
+        public dynamic TransformBy(params object[] args) { return null; }
     }
 }

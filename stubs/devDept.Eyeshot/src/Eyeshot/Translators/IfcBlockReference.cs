@@ -14,5 +14,8 @@ namespace devDept.Eyeshot.Translators
 {
     public class IfcBlockReference : BlockReference
     {
+        public dynamic Explode(params object[] args) { return null; }
+        public IfcBlockReference(params object[] args) { }
+        public dynamic Identification { get; set; }
     }
 }

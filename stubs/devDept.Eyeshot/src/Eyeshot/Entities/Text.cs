@@ -1,0 +1,24 @@
+// Stand-in for Eyeshot's Text (a CAD renderer that is not to be had here): lets the code run, draws nothing.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using devDept.Geometry;
+using devDept.Graphics;
+using devDept.Eyeshot;
+using devDept.Eyeshot.Entities;
+using devDept.Eyeshot.Translators;
+using devDept.Serialization;
+
+namespace devDept.Eyeshot.Entities
+{
+    public class Text
+    {
+        public Text(params object[] args) { }
+        public dynamic Color { get; set; }
+        public dynamic Alignment { get; set; }
+        public static dynamic alignmentType { get; set; }
+        public dynamic EntityData { get; set; }
+        public dynamic LayerName { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+// Stand-in for Eyeshot's ObjectManipulator (a CAD renderer that is not to be had here): lets the code run, draws nothing.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using devDept.Geometry;
+using devDept.Graphics;
+using devDept.Eyeshot;
+using devDept.Eyeshot.Entities;
+using devDept.Eyeshot.Translators;
+using devDept.Serialization;
+
+namespace devDept.Eyeshot
+{
+    public class ObjectManipulator
+    {
+        public static dynamic styleType { get; set; }
+        public static dynamic ballActionType { get; set; }
+        public ObjectManipulator(params object[] args) { }
+        public dynamic InitialTransformation { get; set; }
+        public dynamic TransformationLabelAngularUnitsType { get; set; }
+        public dynamic TransformationLabelOffset { get; set; }
+        public dynamic TransformationLabelRadius { get; set; }
+    }
+}

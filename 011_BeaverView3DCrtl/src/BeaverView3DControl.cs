@@ -53,8 +53,6 @@ namespace BeaverView3DCrtl
         private CmdBase mCommand = null;
         private InfoTwoPoints mInfoTwoPointsDlg = null;
         public VecXYZ mRefPoint = null;
-        // Set by the wall plug-in's dialogs: true when the preview runs inside the external host.
-        public bool IsCalledFromNemetschek { get; set; }
         private D3DSolidModel mD3DModelCache = null;
         private bool mShowContextMenu = true;
         private bool mStopRender = false;

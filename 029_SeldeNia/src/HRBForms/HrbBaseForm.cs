@@ -528,7 +528,7 @@ namespace SeldeNia.HRBForms
             // The preview control gets the host flag only after it has been created in
             // InitializeComponent.
             if (isCalledFromNemetschek)
-                this.beaverView3DControl1.IsCalledFromNemetschek = true;
+                this.beaverView3DControl1.IsCalledFromDormebex = true;
         }
 
         protected override void Dispose(bool disposing)
@@ -562,7 +562,7 @@ namespace SeldeNia.HRBForms
             resources.ApplyResources(this.beaverView3DControl1, "beaverView3DControl1");
             this.beaverView3DControl1.command = null;
             this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.Gray;
-            this.beaverView3DControl1.IsCalledFromNemetschek = false;
+            this.beaverView3DControl1.IsCalledFromDormebex = false;
             this.beaverView3DControl1.Name = "beaverView3DControl1";
             this.beaverView3DControl1.objectOrigin = fXYZ1;
             this.beaverView3DControl1.ShowContextMenu = true;

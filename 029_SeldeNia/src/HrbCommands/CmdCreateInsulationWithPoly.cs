@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using BeaverDll.View3D.XModel;
 
 namespace SeldeNia.HrbCommands
 {

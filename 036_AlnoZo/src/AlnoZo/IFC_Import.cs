@@ -23,6 +23,7 @@ using Matrix43W = MCppLink.Matrix43W;
 using PolygonW = MCppLink.PolygonW;
 using PolyPointW = MCppLink.PolyPointW;
 using Triangle = MCppLink.Triangle;
+using Vector2 = SharpDX.Vector2;
 
 namespace AlnoZo {
     class IFC_Import   	{
@@ -414,7 +415,7 @@ namespace AlnoZo {
                                 }
                                 // Walls are collected per storey and handed to the host in one
                                 // call after all of that storey's elements.
-                                mPlug.HRB.SetWallsIntoRaltalia(listWalls);
+                                mPlug.HRB.SetWallsIntoRaltalia(listWalls, null, false, false);
                             }
                         }
                     }
@@ -648,7 +649,7 @@ namespace AlnoZo {
                                                         lp.LayerName        = "Layer" + (listWalls.Count + 1);
                                                         lp.LayerThick       = ys;
                                                         lp.MatName          = "Putz2";
-                                                        lp.LayerTyp         = eILayerTypes.ILayerStucco;
+                                                        lp.LayerTyp         = eILayerTypes.cladding;
 
                                                    List<VecXYZ> testSuface = surface.GetSurfacePolygon(true);
                                                    List<VecXYZ> newSuface  = new List<VecXYZ>();
@@ -782,7 +783,7 @@ namespace AlnoZo {
                                         inParam.LayerName= "Layer" + (listWalls.Count + 1);
                                         inParam.LayerThick      = ys;
                                         inParam.MatName         = "Putz2";
-                                        inParam.LayerTyp        = eILayerTypes.ILayerStucco;
+                                        inParam.LayerTyp        = eILayerTypes.cladding;
 
                                         newWall.layers.AddLpObj(inParam);
                                         newWall.NewStartAndEndPoint(

@@ -132,11 +132,11 @@ namespace ObnoRex.Forms
         /// checks passes the check mark on to all nodes below it; a storey also when it got it
         /// passed on.
         /// </summary>
-        private void advTree1_AfterCheck(object sender, TreeViewEventArgs e)
+        private void advTree1_AfterCheck(object sender, AdvTreeCellEventArgs e)
         {
             try
             {
-                Node node = e.Node as Node;
+                Node node = e.Cell != null ? e.Cell.Parent : null;
                 if (node == null || !(node.Tag is NodeTag))
                 {
                     return;
@@ -150,7 +150,7 @@ namespace ObnoRex.Forms
                         this.mProject.mLayers[node.Index].Use = node.Checked;
                         break;
                     default:
-                        if (e.Action != TreeViewAction.Unknown || (NodeTag)node.Tag == NodeTag.Story)
+                        if (e.Action != eTreeAction.Code || (NodeTag)node.Tag == NodeTag.Story)
                         {
                             foreach (Node child in node.Nodes)
                             {
@@ -342,7 +342,7 @@ namespace ObnoRex.Forms
             this.advTree1.Location = new Point(12, 12);
             this.advTree1.Name = "advTree1";
             this.advTree1.Size = new Size(376, 300);
-            this.advTree1.AfterCheck += new TreeViewEventHandler(this.advTree1_AfterCheck);
+            this.advTree1.AfterCheck += new AdvTreeCellEventHandler(this.advTree1_AfterCheck);
             this.advTree1.SelectedIndexChanged += new EventHandler(this.advTree1_SelectedIndexChanged);
             this.lblFile.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.lblFile.Location = new Point(12, 324);

@@ -23,9 +23,9 @@ namespace Beaver.Commands.Roofs
         private int mReflineID = -1;                    // ID of the reference reference
 
         internal CmdHowCreateRoofEx(CmdMdiBase parentCommand)
-            : base(parentCommand, Roof.ePartialTyp.EX)
+            : base(parentCommand, Common.Roof.ePartialTyp.EX)
         {
-            if (mTyp == Roof.ePartialTyp.EX)                // Es wird Anbau erzeugt
+            if (mTyp == Common.Roof.ePartialTyp.EX)                // Es wird Anbau erzeugt
             {
                 mTextFunction = eg.StrMan.FindStringByKey("Anbau-Einf");
             }

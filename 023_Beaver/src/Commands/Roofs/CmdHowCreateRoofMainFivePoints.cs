@@ -21,7 +21,7 @@ namespace Beaver.Commands.Roofs
             // The null plane is read once at construction. Types other than MainRoof and EX leave
             // mTextFunction unchanged.
             mNullPlane = GetRefplaneGlobalInMeter87();
-            if (mTyp == ePartialTyp.MainRoof)
+            if (mTyp == ePartialTyp.MAIN)
             {
                 mTextFunction = eg.StrMan.FindStringByKey("Hptdach-Einf");
             }

@@ -11,7 +11,7 @@ using System.Xml.Serialization;
 
 namespace Beaver.Forms.Components
 {
-  public partial class BeamCircaFieldsDlg : beaverSketch.Templates.Dialogs.BeamFieldsBaseDlg
+  public partial class BeamCircaFieldsDlg : BeamFieldsBaseDlg
   {
     /// <summary>The new is called from a dialog calling explicitly the dialog constructor instead of a cmds dialog creation function.</summary>
     /// <param name="cmd">Supervising command object used for dictionary lookups. Possibly <b>null</b>.</param>

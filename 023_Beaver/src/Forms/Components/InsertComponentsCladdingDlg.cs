@@ -12,7 +12,7 @@ using BeaverDll.View3D.XModel;
 
 namespace Beaver.Forms.Components
 {
-    public partial class InsertComponentsCladdingDlg : Beaver.BaseForm.BeaverBaseForm
+    public partial class InsertComponentsCladdingDlg : Beaver.Forms.BeaverBaseForm
     {
         private bool mCntFix;
         private bool mOnLoad = true;

@@ -14,7 +14,7 @@ using System.Windows.Forms;
 using Beaver.Common;
 namespace Beaver.Forms.Roof
 {
-    public class CreateRoofPartialsDlg : Beaver.Forms.Common.BeaverBaseForm
+    public class CreateRoofPartialsDlg : Beaver.Forms.BeaverBaseForm
     {
         private DevComponents.DotNetBar.Controls.CheckBoxX rdbMain;
         private DevComponents.DotNetBar.Controls.CheckBoxX rdbHip;

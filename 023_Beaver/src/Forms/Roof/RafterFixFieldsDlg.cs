@@ -401,7 +401,7 @@ namespace Beaver.Forms.Roof
     {
       // Without the Dormebex caller, the preview lives in the MDI view. With it, only the boxes of
       // the passed model are cleared.
-      if (!mIsCalledFromDormebex)
+      if (!mIsCalledFromNemetschek)
       {
         mMdiParent.view.ClearBoxes();
         mMdiParent.view.ClearRunningObjs();
@@ -418,7 +418,7 @@ namespace Beaver.Forms.Roof
         // Sparren berechnen
         CmdHowRafterBase.Place_RunningBeams( mModel, mParam, mSurPoly2DRef, vleSnedInto );
 
-      if (!mIsCalledFromDormebex)
+      if (!mIsCalledFromNemetschek)
       {
         mMdiParent.view.RefreshBoxes();
       }

@@ -12,7 +12,7 @@ using Beaver.Forms.Defaults;
 
 namespace Beaver.Forms.Roof
 {
-  public class RafterSingleDlg : Beaver.BeaverBaseForm
+  public class RafterSingleDlg : Beaver.Forms.BeaverBaseForm
   {
     #region InitControls, Dispose
 

@@ -2095,7 +2095,7 @@ namespace Beaver.Forms.Roof
 			{
 				this.ShowControls();
 				
-                if (!this.mIsCalledFromDormebex)
+                if (!this.mIsCalledFromNemetschek)
                 {
                     this.mMdiParent.view.ClearRunningObjs();
                 }
@@ -2114,7 +2114,7 @@ namespace Beaver.Forms.Roof
 				if (this.mLigth.mbManuell)
 				{
                     this.InitControls(false, false, false);
-                    if (!mIsCalledFromDormebex)
+                    if (!mIsCalledFromNemetschek)
                     {
                         this.mMdiParent.view.RefreshBoxes();
                     }
@@ -2155,7 +2155,7 @@ namespace Beaver.Forms.Roof
 				// again.
 				this.InitControls(false, false, false); //Parameter automatisch neu setzen
 
-				if (!this.mIsCalledFromDormebex)
+				if (!this.mIsCalledFromNemetschek)
 				{
 					this.mMdiParent.view.RefreshBoxes();
 				}
@@ -2381,7 +2381,7 @@ namespace Beaver.Forms.Roof
 		protected override void FromStandard()
 		{
 			double dWinWidth=0,dWinLengthens=0;
-			if (this.mIsCalledFromDormebex)
+			if (this.mIsCalledFromNemetschek)
 			{
 				dWinWidth = mParam.mdWindowWidth;
 				dWinLengthens = mParam.mdWindowLengthens;
@@ -2392,7 +2392,7 @@ namespace Beaver.Forms.Roof
 			if (mParam!=null)
 			{
 			    mParam.mdDistanceToCorner = this.mdLenghtDistance;
-                if (this.mIsCalledFromDormebex)
+                if (this.mIsCalledFromNemetschek)
 			    {
 				    mParam.mdWindowWidth = dWinWidth;
 					mParam.mdWindowLengthens = dWinLengthens;

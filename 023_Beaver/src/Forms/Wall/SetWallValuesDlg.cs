@@ -190,7 +190,7 @@ namespace Beaver.Forms.Wall
 				this.Opacity = 0;
 				CmdInitSetMaterial cSetm = null;
 
-				if (!this.mIsCalledFromDormebex)
+				if (!this.mIsCalledFromNemetschek)
 				{
 					cSetm = new CmdInitSetMaterial(mMdiParent, true, this.lbMat.Text);
 				} else

@@ -426,7 +426,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.bv3dcVorschau.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bv3dcVorschau.command = null;
             this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.vorschau;
-            this.bv3dcVorschau.IsCalledFromNemetschek = false;
+            this.bv3dcVorschau.IsCalledFromDormebex = false;
             this.bv3dcVorschau.Name = "bv3dcVorschau";
             this.bv3dcVorschau.objectOrigin = fXYZ1;
             this.bv3dcVorschau.mRefPoint = null;

@@ -11,6 +11,7 @@ using VelveRix;
 using BeaverView3DCrtl;
 using SeldeNia.CommonHRB;
 using BeaverDll;
+using BeaverDll.View3D.XModel;
 
 namespace SeldeNia.HrbCommands.Edit
 {

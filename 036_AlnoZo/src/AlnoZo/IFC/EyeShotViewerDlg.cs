@@ -244,7 +244,7 @@ namespace AlnoZo.IFC
         // This uses the shared tree rather than the private copy in CreateSolids, so the id must
         // be valid in both.
         NCTreeStructW mtree = this.mPlugin.Raltalia.getNCTreeStruct;
-        FormularCut formularCut = new FormularCut(mtree, id, ePageTypes.PgPosn);
+        FormularCut formularCut = new FormularCut(mtree, id, ePageTypes.axis);
         EqRay axis = formularCut.GetAxis(0.0, formularCut.sizeZ * 0.6);
         VecXYZ vecXyz = axis.Org + axis.Dir * 0.2;
         EqPlane planeXy = formularCut.GetPlaneXY(0.0);
@@ -304,11 +304,11 @@ namespace AlnoZo.IFC
           }
           else
           {
-            // Untextured materials take their ambient colour from the Od_r/g/b values. These are
+            // Untextured materials take their ambient colour from the DiffuseR/G/B values. These are
             // expected in 0..1 and are clamped.
-            int num1 = this.TransRGBValue(solidObjMaterialW.Od_r);
-            int num2 = this.TransRGBValue(solidObjMaterialW.Od_g);
-            int num3 = this.TransRGBValue(solidObjMaterialW.Od_b);
+            int num1 = this.TransRGBValue(solidObjMaterialW.DiffuseR);
+            int num2 = this.TransRGBValue(solidObjMaterialW.DiffuseG);
+            int num3 = this.TransRGBValue(solidObjMaterialW.DiffuseB);
             m.Ambient = Color.FromArgb(0, num1, num2, num3);
           }
           // Glass always gets the shared Glas2.bmp texture and a diffuse alpha of 100, replacing
@@ -714,7 +714,7 @@ namespace AlnoZo.IFC
       return true;
     }
 
-    private devDept.Geometry.Point3D GetPoint3D(XYZW p)
+    private devDept.Geometry.Point3D GetPoint3D(Point3 p)
     {
       return new devDept.Geometry.Point3D((double) p.GetX(), (double) p.GetY(), (double) p.GetZ());
     }

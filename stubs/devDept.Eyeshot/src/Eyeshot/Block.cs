@@ -14,6 +14,6 @@ namespace devDept.Eyeshot
 {
     public class Block
     {
-        public dynamic Entities { get; set; }
+        public dynamic Entities { get; set; } = new StandIn();
     }
 }

@@ -15,7 +15,7 @@ namespace devDept.Eyeshot
     public class Camera
     {
         public Camera(params object[] args) { }
-        public static dynamic perspectiveFitType { get; set; }
-        public static dynamic navigationType { get; set; }
+        public static dynamic perspectiveFitType { get; set; } = new StandIn();
+        public static dynamic navigationType { get; set; } = new StandIn();
     }
 }

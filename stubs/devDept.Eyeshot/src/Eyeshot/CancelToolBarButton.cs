@@ -12,7 +12,7 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class CancelToolBarButton
+    public class CancelToolBarButton : ToolBarButton
     {
         public CancelToolBarButton(params object[] args) { }
     }

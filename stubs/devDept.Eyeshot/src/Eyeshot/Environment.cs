@@ -12,7 +12,7 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class Environment
+    public class Environment : UserControl
     {
     }
 }

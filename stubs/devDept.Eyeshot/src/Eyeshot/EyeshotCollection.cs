@@ -12,7 +12,7 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class EyeshotCollection
+    public class EyeshotCollection<T> : List<T>
     {
     }
 }

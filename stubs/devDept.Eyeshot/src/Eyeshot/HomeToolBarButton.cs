@@ -12,7 +12,7 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class HomeToolBarButton
+    public class HomeToolBarButton : ToolBarButton
     {
         public HomeToolBarButton(params object[] args) { }
     }

@@ -12,7 +12,7 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class MagnifyingGlassToolBarButton
+    public class MagnifyingGlassToolBarButton : ToolBarButton
     {
         public MagnifyingGlassToolBarButton(params object[] args) { }
     }

@@ -12,9 +12,9 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class Model : UserControl
+    public class Model : Environment
     {
-        public List<Entity> Entities { get; } = new List<Entity>();
+        public EntityList Entities { get; } = new EntityList();
         public BlockKeyedCollection Blocks { get; } = new BlockKeyedCollection();
         public MaterialKeyedCollection Materials { get; } = new MaterialKeyedCollection();
         public event EventHandler<WorkCompletedEventArgs> WorkCompleted;
@@ -24,21 +24,21 @@ namespace devDept.Eyeshot
         public void StartWork(ReadFileAsync work) { work.DoWork(); WorkCompleted?.Invoke(this, new WorkCompletedEventArgs { WorkUnit = work }); }
         public void Clear() { Entities.Clear(); Blocks.Clear(); Materials.Clear(); }
         public void ZoomFit() { }
-        public dynamic Backface { get; set; }
-        public dynamic Layers { get; set; }
-        public dynamic SetView(params object[] args) { return null; }
-        public dynamic BeginInit(params object[] args) { return null; }
-        public dynamic AntiAliasingSamples { get; set; }
-        public dynamic ObjectManipulator { get; set; }
-        public dynamic ProgressBar { get; set; }
-        public dynamic Rendered { get; set; }
-        public dynamic Renderer { get; set; }
-        public dynamic Shaded { get; set; }
-        public dynamic Viewports { get; set; }
-        public dynamic Wireframe { get; set; }
-        public dynamic EndInit(params object[] args) { return null; }
-        public dynamic Unlock(params object[] args) { return null; }
-        public dynamic RenderToBitmap(params object[] args) { return null; }
-        public dynamic Units { get; set; }
+        public dynamic Backface { get; set; } = new StandIn();
+        public dynamic Layers { get; set; } = new StandIn();
+        public dynamic SetView(params object[] args) { return new StandIn(); }
+        public dynamic BeginInit(params object[] args) { return new StandIn(); }
+        public dynamic AntiAliasingSamples { get; set; } = new StandIn();
+        public dynamic ObjectManipulator { get; set; } = new StandIn();
+        public dynamic ProgressBar { get; set; } = new StandIn();
+        public dynamic Rendered { get; set; } = new StandIn();
+        public dynamic Renderer { get; set; } = new StandIn();
+        public dynamic Shaded { get; set; } = new StandIn();
+        public dynamic Viewports { get; set; } = new StandIn();
+        public dynamic Wireframe { get; set; } = new StandIn();
+        public dynamic EndInit(params object[] args) { return new StandIn(); }
+        public dynamic Unlock(params object[] args) { return new StandIn(); }
+        public dynamic RenderToBitmap(params object[] args) { return new StandIn(); }
+        public dynamic Units { get; set; } = new StandIn();
     }
 }

@@ -14,12 +14,12 @@ namespace devDept.Eyeshot
 {
     public class ObjectManipulator
     {
-        public static dynamic styleType { get; set; }
-        public static dynamic ballActionType { get; set; }
+        public static dynamic styleType { get; set; } = new StandIn();
+        public static dynamic ballActionType { get; set; } = new StandIn();
         public ObjectManipulator(params object[] args) { }
-        public dynamic InitialTransformation { get; set; }
-        public dynamic TransformationLabelAngularUnitsType { get; set; }
-        public dynamic TransformationLabelOffset { get; set; }
-        public dynamic TransformationLabelRadius { get; set; }
+        public dynamic InitialTransformation { get; set; } = new StandIn();
+        public dynamic TransformationLabelAngularUnitsType { get; set; } = new StandIn();
+        public dynamic TransformationLabelOffset { get; set; } = new StandIn();
+        public dynamic TransformationLabelRadius { get; set; } = new StandIn();
     }
 }

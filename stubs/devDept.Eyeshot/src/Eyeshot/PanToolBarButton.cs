@@ -12,7 +12,7 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class PanToolBarButton
+    public class PanToolBarButton : ToolBarButton
     {
         public PanToolBarButton(params object[] args) { }
     }

@@ -12,7 +12,7 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class PlanarSurf
+    public class PlanarSurf : AnalyticSurf
     {
         public PlanarSurf(params object[] args) { }
     }

@@ -14,7 +14,7 @@ namespace devDept.Eyeshot
 {
     public class ProgressBar
     {
-        public static dynamic styleType { get; set; }
+        public static dynamic styleType { get; set; } = new StandIn();
         public ProgressBar(params object[] args) { }
     }
 }

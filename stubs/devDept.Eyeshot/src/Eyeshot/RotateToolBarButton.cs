@@ -12,7 +12,7 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class RotateToolBarButton
+    public class RotateToolBarButton : ToolBarButton
     {
         public RotateToolBarButton(params object[] args) { }
     }

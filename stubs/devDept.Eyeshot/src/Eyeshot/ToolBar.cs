@@ -15,6 +15,6 @@ namespace devDept.Eyeshot
     public class ToolBar
     {
         public ToolBar(params object[] args) { }
-        public static dynamic positionType { get; set; }
+        public static dynamic positionType { get; set; } = new StandIn();
     }
 }

@@ -14,6 +14,6 @@ namespace devDept.Eyeshot
 {
     public class ToolBarButton
     {
-        public static dynamic styleType { get; set; }
+        public static dynamic styleType { get; set; } = new StandIn();
     }
 }

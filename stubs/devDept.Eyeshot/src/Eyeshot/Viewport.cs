@@ -14,7 +14,10 @@ namespace devDept.Eyeshot
 {
     public class Viewport
     {
-        public class SavedViewsManager { }
         public Viewport(params object[] args) { }
+        public class SavedViewsManager
+        {
+            public SavedViewsManager(params object[] args) { }
+        }
     }
 }

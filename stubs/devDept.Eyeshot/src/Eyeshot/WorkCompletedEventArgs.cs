@@ -12,7 +12,7 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class WorkCompletedEventArgs : EventArgs
+    public class WorkCompletedEventArgs : WorkUnitEventArgs
     {
         public object WorkUnit { get; set; }
     }

@@ -12,7 +12,8 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class WorkUnitEventArgs
+    public class WorkUnitEventArgs : EventArgs
     {
+        public dynamic WorkUnit { get; set; } = new StandIn();
     }
 }

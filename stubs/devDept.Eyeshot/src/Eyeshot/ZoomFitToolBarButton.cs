@@ -12,7 +12,7 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class ZoomFitToolBarButton
+    public class ZoomFitToolBarButton : ToolBarButton
     {
         public ZoomFitToolBarButton(params object[] args) { }
     }

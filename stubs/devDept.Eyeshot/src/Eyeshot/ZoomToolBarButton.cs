@@ -12,7 +12,7 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class ZoomToolBarButton
+    public class ZoomToolBarButton : ToolBarButton
     {
         public ZoomToolBarButton(params object[] args) { }
     }

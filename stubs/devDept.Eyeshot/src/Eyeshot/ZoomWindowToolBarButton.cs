@@ -12,7 +12,7 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class ZoomWindowToolBarButton
+    public class ZoomWindowToolBarButton : ToolBarButton
     {
         public ZoomWindowToolBarButton(params object[] args) { }
     }

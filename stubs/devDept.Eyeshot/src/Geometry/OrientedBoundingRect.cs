@@ -14,7 +14,7 @@ namespace devDept.Geometry
 {
     public class OrientedBoundingRect
     {
-        public dynamic Size { get; set; }
-        public dynamic GetVertices(params object[] args) { return null; }
+        public dynamic Size { get; set; } = new StandIn();
+        public dynamic GetVertices(params object[] args) { return new StandIn(); }
     }
 }

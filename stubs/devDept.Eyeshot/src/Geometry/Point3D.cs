@@ -17,6 +17,6 @@ namespace devDept.Geometry
         public double Z { get; set; }
         public Point3D() { }
         public Point3D(double x, double y, double z) : base(x, y) { Z = z; }
-        public dynamic DistanceTo(params object[] args) { return null; }
+        public dynamic DistanceTo(params object[] args) { return new StandIn(); }
     }
 }

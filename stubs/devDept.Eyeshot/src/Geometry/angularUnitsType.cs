@@ -14,6 +14,6 @@ namespace devDept.Geometry
 {
     public class angularUnitsType
     {
-        public static dynamic Degrees { get; set; }
+        public static dynamic Degrees { get; set; } = new StandIn();
     }
 }

@@ -14,13 +14,13 @@ namespace devDept.Graphics
 {
     public class Material
     {
-        public dynamic Name { get; set; }
-        public dynamic Ambient { get; set; }
+        public dynamic Name { get; set; } = new StandIn();
+        public dynamic Ambient { get; set; } = new StandIn();
         public Material(params object[] args) { }
-        public dynamic MinifyingFunction { get; set; }
-        public dynamic RepeatX { get; set; }
-        public dynamic RepeatY { get; set; }
-        public dynamic TextureImage { get; set; }
-        public dynamic Diffuse { get; set; }
+        public dynamic MinifyingFunction { get; set; } = new StandIn();
+        public dynamic RepeatX { get; set; } = new StandIn();
+        public dynamic RepeatY { get; set; } = new StandIn();
+        public dynamic TextureImage { get; set; } = new StandIn();
+        public dynamic Diffuse { get; set; } = new StandIn();
     }
 }

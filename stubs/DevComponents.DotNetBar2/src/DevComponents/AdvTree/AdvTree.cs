@@ -62,6 +62,19 @@ namespace DevComponents.AdvTree
             e.CancelEdit = e.CancelEdit || args.Cancel;
         }
 
+        /// <summary>
+        /// Column headers are not drawn by the stand-in; the setting is kept.
+        /// </summary>
+        public bool ColumnsVisible { get; set; }
+
+        protected override void OnAfterCheck(TreeViewEventArgs e)
+        {
+            base.OnAfterCheck(e);
+            Node node = e.Node as Node;
+            eTreeAction action = e.Action == TreeViewAction.ByMouse ? eTreeAction.Mouse : (e.Action == TreeViewAction.ByKeyboard ? eTreeAction.Keyboard : eTreeAction.Code);
+            AfterCheck?.Invoke(this, new AdvTreeCellEventArgs(action, node != null ? node.Cells[0] : null));
+        }
+
         protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)
         {
             base.OnAfterLabelEdit(e);

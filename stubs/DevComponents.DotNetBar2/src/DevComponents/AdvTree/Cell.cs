@@ -21,6 +21,14 @@ namespace DevComponents.AdvTree
             mOwner = owner;
         }
 
+        /// <summary>
+        /// The node the cell belongs to.
+        /// </summary>
+        public Node Parent
+        {
+            get { return mOwner; }
+        }
+
         public string Text
         {
             get { return mOwner != null ? mOwner.Text : mText; }

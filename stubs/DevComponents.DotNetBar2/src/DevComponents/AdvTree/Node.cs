@@ -1,6 +1,7 @@
 // Stand-in for DevComponents AdvTree's Node: a Windows Forms TreeNode whose child nodes and
 // parent are AdvTree nodes.
 using System.Windows.Forms;
+using DevComponents.DotNetBar;
 
 namespace DevComponents.AdvTree
 {
@@ -12,6 +13,22 @@ namespace DevComponents.AdvTree
 
         public Node(string text) : base(text)
         {
+        }
+
+        public Node(string text, ElementStyle style) : base(text)
+        {
+            Style = style;
+        }
+
+        /// <summary>
+        /// The stand-in tree shows a check box at every node (CheckBoxes of the tree).
+        /// </summary>
+        public bool CheckBoxVisible { get; set; }
+
+        public string Tooltip
+        {
+            get { return ToolTipText; }
+            set { ToolTipText = value; }
         }
 
         public new NodeCollection Nodes

@@ -6,16 +6,19 @@ using System.Windows.Forms;
 
 namespace DevComponents.AdvTree
 {
-    public class NodeCollection : IEnumerable
+    public class NodeCollection : CollectionBase
     {
         private readonly TreeNodeCollection mNodes;
 
         public NodeCollection(TreeNodeCollection nodes)
         {
             mNodes = nodes;
+            // As a CollectionBase the collection lists the nodes it was made over.
+            foreach (TreeNode node in nodes)
+                InnerList.Add(node);
         }
 
-        public int Count
+        public new int Count
         {
             get { return mNodes.Count; }
         }
@@ -45,7 +48,7 @@ namespace DevComponents.AdvTree
             mNodes.Remove(node);
         }
 
-        public void RemoveAt(int index)
+        public new void RemoveAt(int index)
         {
             mNodes.RemoveAt(index);
         }
@@ -60,7 +63,7 @@ namespace DevComponents.AdvTree
             return mNodes.Contains(node);
         }
 
-        public void Clear()
+        public new void Clear()
         {
             mNodes.Clear();
         }
@@ -79,7 +82,7 @@ namespace DevComponents.AdvTree
                 node.Nodes.Sort();
         }
 
-        public IEnumerator GetEnumerator()
+        public new IEnumerator GetEnumerator()
         {
             return mNodes.GetEnumerator();
         }

@@ -8,6 +8,7 @@ namespace DevComponents.DotNetBar
         BlueWithBackground,
         Blue,
         OfficeBlue,
-        BlueOrb
+        BlueOrb,
+        Magenta
     }
 }

@@ -11,6 +11,8 @@ namespace DevComponents.DotNetBar
         ItemText,
         ItemBackground,
         ItemBackground2,
-        ItemBorder
+        ItemBorder,
+        BarBackground,
+        BarBackground2
     }
 }

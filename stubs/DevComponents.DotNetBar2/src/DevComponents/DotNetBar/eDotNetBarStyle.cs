@@ -9,6 +9,7 @@ namespace DevComponents.DotNetBar
         StyleManagerControlled,
         Office2007,
         Office2003,
-        VS2005
+        VS2005,
+        VS2010
     }
 }

@@ -18,6 +18,6 @@ namespace devDept.Eyeshot.Entities
         public Transformation Transformation { get; set; } = new Transformation();
         public BlockReference() { }
         public BlockReference(string blockName) { BlockName = blockName; }
-        public dynamic Explode(params object[] args) { return null; }
+        public dynamic Explode(params object[] args) { return new StandIn(); }
     }
 }

@@ -19,7 +19,7 @@ namespace devDept.Eyeshot.Entities
         public bool Visible { get; set; } = true;
         public object EntityData { get; set; }
         public string LayerName { get; set; }
-        public dynamic Clone(params object[] args) { return null; }
-        public dynamic Dispose(params object[] args) { return null; }
+        public dynamic Clone(params object[] args) { return new StandIn(); }
+        public dynamic Dispose(params object[] args) { return new StandIn(); }
     }
 }

@@ -16,19 +16,19 @@ namespace devDept.Eyeshot.Entities
     {
         public Point3D[] Vertices { get; set; } = new Point3D[0];
         public IndexTriangle[] Triangles { get; set; } = new IndexTriangle[0];
-        public static dynamic natureType { get; set; }
-        public dynamic ApplyMaterial(params object[] args) { return null; }
-        public dynamic TransformBy(params object[] args) { return null; }
-        public dynamic LineTypeMethod { get; set; }
-        public dynamic LineWeightMethod { get; set; }
-        public dynamic LineWeight { get; set; }
-        public dynamic EdgeStyle { get; set; }
-        public static dynamic edgeStyleType { get; set; }
-        public dynamic MergeWith(params object[] args) { return null; }
-        public dynamic ConvertToSolid(params object[] args) { return null; }
-        public dynamic UpdateOrientedBoundingBox(params object[] args) { return null; }
-        public dynamic OrientedBounding { get; set; }
-        public dynamic Edges { get; set; }
+        public static dynamic natureType { get; set; } = new StandIn();
+        public dynamic ApplyMaterial(params object[] args) { return new StandIn(); }
+        public dynamic TransformBy(params object[] args) { return new StandIn(); }
+        public dynamic LineTypeMethod { get; set; } = new StandIn();
+        public dynamic LineWeightMethod { get; set; } = new StandIn();
+        public dynamic LineWeight { get; set; } = new StandIn();
+        public dynamic EdgeStyle { get; set; } = new StandIn();
+        public static dynamic edgeStyleType { get; set; } = new StandIn();
+        public dynamic MergeWith(params object[] args) { return new StandIn(); }
+        public dynamic ConvertToSolid(params object[] args) { return new StandIn(); }
+        public dynamic UpdateOrientedBoundingBox(params object[] args) { return new StandIn(); }
+        public dynamic OrientedBounding { get; set; } = new StandIn();
+        public dynamic Edges { get; set; } = new StandIn();
         public Mesh[] GetPolygonMeshes() { return new Mesh[] { this }; }
     }
 }

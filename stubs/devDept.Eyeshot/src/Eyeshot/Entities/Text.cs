@@ -12,13 +12,13 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot.Entities
 {
-    public class Text
+    public class Text : Entity
     {
         public Text(params object[] args) { }
-        public dynamic Color { get; set; }
-        public dynamic Alignment { get; set; }
-        public static dynamic alignmentType { get; set; }
-        public dynamic EntityData { get; set; }
-        public dynamic LayerName { get; set; }
+        public dynamic Color { get; set; } = new StandIn();
+        public dynamic Alignment { get; set; } = new StandIn();
+        public static dynamic alignmentType { get; set; } = new StandIn();
+        public dynamic EntityData { get; set; } = new StandIn();
+        public dynamic LayerName { get; set; } = new StandIn();
     }
 }

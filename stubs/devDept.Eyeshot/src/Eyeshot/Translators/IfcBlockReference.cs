@@ -14,8 +14,8 @@ namespace devDept.Eyeshot.Translators
 {
     public class IfcBlockReference : BlockReference
     {
-        public dynamic Explode(params object[] args) { return null; }
+        public dynamic Explode(params object[] args) { return new StandIn(); }
         public IfcBlockReference(params object[] args) { }
-        public dynamic Identification { get; set; }
+        public dynamic Identification { get; set; } = new StandIn();
     }
 }

@@ -14,18 +14,18 @@ namespace devDept.Eyeshot.Translators
 {
     public class IfcMesh : Mesh
     {
-        public dynamic Identification { get; set; }
-        public dynamic Materials { get; set; }
-        public dynamic GUID { get; set; }
-        public dynamic Parent { get; set; }
-        public dynamic GlobalTransformation { get; set; }
-        public dynamic ConvertToSolid(params object[] args) { return null; }
-        public dynamic LocalTransformation { get; set; }
-        public dynamic Properties { get; set; }
-        public dynamic UpdateOrientedBoundingBox(params object[] args) { return null; }
-        public dynamic OrientedBounding { get; set; }
-        public dynamic Edges { get; set; }
-        public dynamic Axes { get; set; }
-        public dynamic Openings { get; set; }
+        public dynamic Identification { get; set; } = new StandIn();
+        public dynamic Materials { get; set; } = new StandIn();
+        public dynamic GUID { get; set; } = new StandIn();
+        public dynamic Parent { get; set; } = new StandIn();
+        public dynamic GlobalTransformation { get; set; } = new StandIn();
+        public dynamic ConvertToSolid(params object[] args) { return new StandIn(); }
+        public dynamic LocalTransformation { get; set; } = new StandIn();
+        public dynamic Properties { get; set; } = new StandIn();
+        public dynamic UpdateOrientedBoundingBox(params object[] args) { return new StandIn(); }
+        public dynamic OrientedBounding { get; set; } = new StandIn();
+        public dynamic Edges { get; set; } = new StandIn();
+        public dynamic Axes { get; set; } = new StandIn();
+        public dynamic Openings { get; set; } = new StandIn();
     }
 }

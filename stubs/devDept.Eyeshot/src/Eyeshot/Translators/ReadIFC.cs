@@ -16,6 +16,6 @@ namespace devDept.Eyeshot.Translators
     {
         public ReadIFC(string fileName, params object[] options) : base(fileName) { }
         public linearUnitsType Units { get; set; } = linearUnitsType.Millimeters;
-        public dynamic Containers { get; set; }
+        public dynamic Containers { get; set; } = new StandIn();
     }
 }

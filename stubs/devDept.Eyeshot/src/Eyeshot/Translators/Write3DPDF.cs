@@ -15,6 +15,6 @@ namespace devDept.Eyeshot.Translators
     public class Write3DPDF
     {
         public Write3DPDF(params object[] args) { }
-        public dynamic DoWork(params object[] args) { return null; }
+        public dynamic DoWork(params object[] args) { return new StandIn(); }
     }
 }

@@ -15,7 +15,7 @@ namespace devDept.Eyeshot.Translators
     public class WriteAutodesk
     {
         public WriteAutodesk(params object[] args) { }
-        public static dynamic formatType { get; set; }
-        public dynamic DoWork(params object[] args) { return null; }
+        public static dynamic formatType { get; set; } = new StandIn();
+        public dynamic DoWork(params object[] args) { return new StandIn(); }
     }
 }

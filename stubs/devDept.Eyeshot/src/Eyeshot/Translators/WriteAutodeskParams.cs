@@ -15,6 +15,6 @@ namespace devDept.Eyeshot.Translators
     public class WriteAutodeskParams
     {
         public WriteAutodeskParams(params object[] args) { }
-        public static dynamic Format { get; set; }
+        public dynamic Format { get; set; } = new StandIn();
     }
 }

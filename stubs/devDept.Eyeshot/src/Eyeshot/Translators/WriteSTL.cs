@@ -15,5 +15,6 @@ namespace devDept.Eyeshot.Translators
     public class WriteSTL
     {
         public WriteSTL(params object[] args) { }
+        public dynamic DoWork(params object[] args) { return new StandIn(); }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Eyeshot's Vector2 (a CAD renderer that is not to be had here): lets the code run, draws nothing.
+// Stand-in for Eyeshot's EntityList (a CAD renderer that is not to be had here): lets the code run, draws nothing.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -12,7 +12,7 @@ using devDept.Serialization;
 
 namespace devDept.Eyeshot
 {
-    public class Vector2
+    public class EntityList : EyeshotCollection<Entity>
     {
     }
 }

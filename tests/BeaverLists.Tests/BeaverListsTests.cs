@@ -1,0 +1,117 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using BeaverDll.Common;
+using BeaverLists.Bases;
+using BeaverLists.CommonList;
+using BeaverLists.DataSets;
+using BeaverLists.Starting;
+using MCppLink;
+using Xunit;
+
+namespace BeaverLists.Tests
+{
+    public class TimberListTests
+    {
+        // the list settings: timbers are 10101 and 10102, lengths get 5 added and are rounded up to 10
+        const string Defaults = "<root><selectComps><filter a=\"10101\" b=\"10102\"/></selectComps>"
+            + "<optsDlg addLen=\"5\" tol=\"10\" decs=\"2\"/></root>";
+
+        static int Timber(NCTreeStructW tree, int bsec, string name, int machine, double y, double len, double wy, double hz)
+        {
+            tree.NODE_SetAsCurrent(bsec);
+            int id = tree.NODE_PlaceComponent(name, new XYZW(0, y, 0), new XYZW(len, y, 0), 0, 0, 0);
+            tree.NODE_SetMachineNumber(machine);
+            tree.NODE_ParameterSet("WY", wy);
+            tree.NODE_ParameterSet("HZ", hz);
+            tree.NODE_AttribSet("Material", "C24");
+            return id;
+        }
+
+        [Fact]
+        public void SawListRowsComeFromTheSelectedBuildSection()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "blt" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "XmlFiles"));
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                File.WriteAllText(Path.Combine(dir, "XmlFiles", "ListDefaults.xml"), Defaults, Encoding.Unicode);
+                Globals.mStandardPath = dir + Path.DirectorySeparatorChar;
+
+                // root - storey (80001) - build sections (80002) - timbers
+                var tree = new NCTreeStructW(true);
+                tree.NODE_SetAsCurrent(0);
+                int storey = tree.NODE_CreateLogicalClient("EG");
+                tree.NODE_SetAsCurrent(storey);
+                tree.NODE_SetMachineNumber(80001);
+                int bsec = tree.NODE_CreateLogicalClient("BA 1");
+                tree.NODE_SetAsCurrent(bsec);
+                tree.NODE_SetMachineNumber(80002);
+                tree.NODE_SetAsCurrent(storey);
+                int other = tree.NODE_CreateLogicalClient("BA 2");
+                tree.NODE_SetAsCurrent(other);
+                tree.NODE_SetMachineNumber(80002);
+                int r1 = Timber(tree, bsec, "Sparren", 10101, 0, 400, 10, 20);
+                int r2 = Timber(tree, bsec, "Sparren", 10101, 100, 400, 10, 20);
+                int p = Timber(tree, bsec, "Pfette", 10102, 200, 598, 16, 12);
+                Timber(tree, bsec, "Latte", 10500, 300, 400, 4, 6);
+                Timber(tree, other, "Sparren", 10101, 0, 400, 10, 20);
+
+                // the options dialog hands on the checked storeys with their build sections
+                var tv = new TreeView();
+                TreeNode sty = tv.Nodes.Add("EG");
+                sty.Tag = storey;
+                sty.Checked = true;
+                TreeNode b1 = sty.Nodes.Add("BA 1");
+                b1.Tag = bsec;
+                b1.Checked = true;
+                sty.Nodes.Add("BA 2").Tag = other;
+
+                var proj = new ListProjekt(tree, null, null, false);
+                Assert.True(proj.SetProjInfo(new ProjInfo(proj, eListTypes.carpenter, storey, bsec, -1, tv.Nodes, null, false)));
+                long pos = 0;
+                Timbers.TimberDataTable rows = new TableManager(proj).FillTimberSawList87New(ref pos, false, false, 0, 0);
+
+                Assert.Equal(3, rows.Rows.Count);
+                Assert.Equal(2, pos);
+                Timbers.TimberRow a = (Timbers.TimberRow)rows.Rows[0], b = (Timbers.TimberRow)rows.Rows[1], c = (Timbers.TimberRow)rows.Rows[2];
+                Assert.Equal(new object[] { r1, "Sparren", 10101, "C24", "EG", "BA 1", 1L, 1L }, new object[] { a.TreeID, a.BtName, a.MachNo, a.Material, a.Storey, a.BuildSec, a.Pos, a.Cnt });
+                // 400 + 5, rounded up to 410 cm, listed in m
+                Assert.Equal(4.1, a.Length, 6);
+                Assert.Equal(0.1, a.Width, 6);
+                Assert.Equal(0.2, a.Height, 6);
+                Assert.Equal(0.082, a.Vol, 6);
+                Assert.Equal(2.5, a.Qm, 6);
+                // an equal timber shares the position
+                Assert.Equal(r2, b.TreeID);
+                Assert.Equal(1L, b.Pos);
+                // 598 + 5 -> 610; the smaller cross dimension is the width
+                Assert.Equal(new object[] { p, 2L }, new object[] { c.TreeID, c.Pos });
+                Assert.Equal(6.1, c.Length, 6);
+                Assert.Equal(0.12, c.Width, 6);
+                Assert.Equal(0.16, c.Height, 6);
+                Assert.Equal(3, proj.ID_And_Length_Pairs.Count);
+                Assert.Equal(2, proj.Get_SLI_POS_FromPartID(p));
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void CutLengthAddsTheAllowanceAndRoundsUpToTheTolerance()
+        {
+            var help = new TreeHelper(new NCTreeStructW(true));
+            // the gap to the next step already holds the allowance
+            Assert.Equal(240, help.LengthFromAddAndTol(237, 2, 10), 6);
+            // else the allowance is added first and then rounded up
+            Assert.Equal(250, help.LengthFromAddAndTol(237, 5, 10), 6);
+            // without a tolerance only the allowance is added
+            Assert.Equal(242, help.LengthFromAddAndTol(237, 5, 0), 6);
+        }
+    }
+}

@@ -608,6 +608,7 @@ namespace WW.Cad.IO
         {
             DxfSpline spline = new DxfSpline();
             spline.Degree = Int(record, 71, 3);
+            spline.Closed = (Int(record, 70, 0) & 1) != 0;
             // A spline given by fit points alone gets them as its control points.
             int pointCode = Has(record, 10) ? 10 : 11;
             for (int i = 0; i < record.Count; i++)

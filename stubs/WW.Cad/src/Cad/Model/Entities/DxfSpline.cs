@@ -1,4 +1,4 @@
-// Stand-in for WW.Cad's DxfSpline: the SPLINE entity's degree and control points.
+// Stand-in for WW.Cad's DxfSpline: the SPLINE entity's degree, closed flag and control points.
 using System.Collections.Generic;
 using WW.Cad.IO;
 using WW.Math;
@@ -9,6 +9,7 @@ namespace WW.Cad.Model.Entities
     {
         public List<Point3D> ControlPoints { get; private set; }
         public int Degree { get; set; }
+        public bool Closed { get; set; }
 
         public DxfSpline()
         {
@@ -21,7 +22,7 @@ namespace WW.Cad.Model.Entities
         internal override void WriteGroups(DxfWriter w)
         {
             w.Subclass("AcDbSpline");
-            w.Pair(70, 8);
+            w.Pair(70, 8 | (Closed ? 1 : 0));
             w.Pair(71, Degree);
             // Clamped uniform knots: Degree + 1 zeros and ones at the ends.
             int count = ControlPoints.Count;

@@ -261,7 +261,7 @@ namespace Beaver
 	
 				//VisuAngles
 				mVisualAngles = new VisualAngles(0, yAngle);
-				mVisualAngles.viewTyp = eViewTypes.eDormer;
+				mVisualAngles.viewTyp = eViewTypes.dormer;
 			}
 			catch (Exception e)
 			{
@@ -307,19 +307,19 @@ namespace Beaver
 				mGraphics[0].mViewAngles = mVisualAngles;
 				if (mDormerViewProps.showTopView)
 				{
-					mGraphics[1].mViewAngles = new VisualAngles(90,mVisualAngles.rotZ,eViewTypes.eDormer);
+					mGraphics[1].mViewAngles = new VisualAngles(90,mVisualAngles.rotZ,eViewTypes.dormer);
 				}
 				if (mDormerViewProps.showSideLeftView)
 				{
-					mGraphics[2].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ + 90,eViewTypes.eDormer);
+					mGraphics[2].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ + 90,eViewTypes.dormer);
 				}
 				if (mDormerViewProps.showSideRightView)
 				{
-					mGraphics[3].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ - 90,eViewTypes.eDormer);
+					mGraphics[3].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ - 90,eViewTypes.dormer);
 				}
 				if (mDormerViewProps.showGroundView)
 				{
-					mGraphics[4].mViewAngles = new VisualAngles(90, 0,eViewTypes.eDormer);
+					mGraphics[4].mViewAngles = new VisualAngles(90, 0,eViewTypes.dormer);
 				}
 				RefreshLayout(false);
 			}
@@ -439,7 +439,7 @@ namespace Beaver
 				{
 					return;
 				}
-				mVisualAngles.viewTyp = eViewTypes.eDormer;
+				mVisualAngles.viewTyp = eViewTypes.dormer;
 
 				if (beaverMDI != null)
 				{
@@ -1162,7 +1162,7 @@ namespace Beaver
 				if (mGraphics[2] == null)
 				{
 					mGraphics.mPartials[2] = new D2DPartialGraphics(mGraphics); 
-					mGraphics[2].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ + 90, eViewTypes.eDormer);
+					mGraphics[2].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ + 90, eViewTypes.dormer);
 					mGraphics[2].mMasure = mPrintData.mSetMasure;
 				}
 				if (pageOrigin == null)return;
@@ -1274,7 +1274,7 @@ namespace Beaver
 				if (mGraphics[3] == null)
 				{
 					mGraphics.mPartials[3] = new D2DPartialGraphics(mGraphics); 
-					mGraphics[3].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ - 90, eViewTypes.eDormer);
+					mGraphics[3].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ - 90, eViewTypes.dormer);
 					mGraphics[3].mMasure = mPrintData.mSetMasure;
 				}
 
@@ -1387,7 +1387,7 @@ namespace Beaver
 				if (mGraphics[4] == null)
 				{
 					mGraphics.mPartials[4] = new D2DPartialGraphics(mGraphics); 
-					mGraphics[4].mViewAngles = new VisualAngles(90, 0, eViewTypes.eDormer);
+					mGraphics[4].mViewAngles = new VisualAngles(90, 0, eViewTypes.dormer);
 				}
 				if (pageOrigin == null)
 					return;
@@ -1546,7 +1546,7 @@ namespace Beaver
 				mDormerMeasure.CreateMeasureInfos(mDormerID);
 				// The caption goes in first so it comes before the dimensions in
 				// theAutoMeasureObjs.
-				PlaceStudValues(ePosMarkPosition.eMiddle, mLayerIDs, true); //1. vorher schon stueckliste setzen dann kommt sie nach hinten.
+				PlaceStudValues(ePosMarkPosition.ComponentMiddle, mLayerIDs, true); //1. vorher schon stueckliste setzen dann kommt sie nach hinten.
 
 				mGroundMeasureChain.Clear();
 				mVerticalMeasureChain.Clear();
@@ -1557,7 +1557,7 @@ namespace Beaver
 				if (actDormerAddLayerNumber > 0 && actDormerAddLayerNumber != actDormerLayerNumber )
 				{
 					CalcAddedStudValues(beaverMDI.NcTree, GetProjectLayout(),
-						mVisualAngles, ePosMarkPosition.eMiddle, mLayerIDs[actDormerAddLayerNumber - 1].mVal, true);
+						mVisualAngles, ePosMarkPosition.ComponentMiddle, mLayerIDs[actDormerAddLayerNumber - 1].mVal, true);
 				}
 
 				double WVerticalMCMaas = 0;
@@ -1686,7 +1686,7 @@ namespace Beaver
 					mPlaceStudValues = new Obj2DTextMM(
 						this.Text, 
 						(int)this.mCaptionSettings.Index_TXT_HEADLINE, 
-						eTextPlacePoint.eTLP,
+						eTextPlacePoint.top_left,
 						pos, 0, null);
 
 					mPlaceStudValues.partialGraphics = mGraphics[PartialItem];
@@ -1879,7 +1879,7 @@ namespace Beaver
 
 				double moveAxisToEdgeMmY = 0;
 				double moveAxisToEdgeMmZ = 0;
-				eTextPlacePoint lastPlacePoint = eTextPlacePoint.eMLP;
+				eTextPlacePoint lastPlacePoint = eTextPlacePoint.center_left;
 
 				for (int i = 0; i < mAddedInfoCol.Count; ++i)
 				{
@@ -1904,7 +1904,7 @@ namespace Beaver
 					string sLength = "";
 					string resTextTmp = textLength;
 					string resLengthAdd = sPlus + textHeight + "/" + textWidth;
-					eTextPlacePoint etpp = eTextPlacePoint.eBMP;
+					eTextPlacePoint etpp = eTextPlacePoint.bottom_center;
 					
 					MovementW movement;
 					movement = beaverMDI.NcTree.NODE_MovementGet(1);
@@ -1924,9 +1924,9 @@ namespace Beaver
 					// Text moves to the bottom-left anchor when this timber lies within 10 of the
 					// previous one, so close neighbours do not write over each other; two eBLP in
 					// a row are not caused by the Z test alone.
-					if((Math.Abs(distanceY) <= 10 && distanceY > 0) || (distanceZ <= 10 && Math.Abs(distanceZ) > 0 && lastPlacePoint != eTextPlacePoint.eBLP))
+					if((Math.Abs(distanceY) <= 10 && distanceY > 0) || (distanceZ <= 10 && Math.Abs(distanceZ) > 0 && lastPlacePoint != eTextPlacePoint.bottom_left))
 					{
-						etpp = eTextPlacePoint.eBLP;
+						etpp = eTextPlacePoint.bottom_left;
 					}
 					lastPlacePoint = etpp;
 					moveAxisToEdgeMmY = massY;
@@ -1994,7 +1994,7 @@ namespace Beaver
 						// below would run past the ends.
 						if(length < 150 )
 						{
-							etpp = eTextPlacePoint.eTMP;
+							etpp = eTextPlacePoint.top_center;
 						}
 
 						res = sLength; //Breite x Höhe
@@ -2036,11 +2036,11 @@ namespace Beaver
 						if(posLabel != null)
 						{
 							pos.text = posLabel;
-							pos.frameType = eObj2DTextFrameTypes.eRectangle;
+							pos.frameType = eObj2DTextFrameTypes.rectangle;
 						}
 						else
 						{
-							pos.frameType = eObj2DTextFrameTypes.eNone;
+							pos.frameType = eObj2DTextFrameTypes.nothing;
 						}
 						pos.extraText = extraText;
 
@@ -2452,7 +2452,7 @@ namespace Beaver
 			Obj2DTextMM CLine2D = new Obj2DTextMM(
 				beaverMDI.StrMan.FindStringByKey("JointMessage2"), 
 				(int)mCaptionSettings.Index_TXT_DEFAULT, 
-				eTextPlacePoint.eTLP,
+				eTextPlacePoint.top_left,
 				Headline, 
 				listing, 
 				angle, 
@@ -3960,7 +3960,7 @@ namespace Beaver
 				if (mDormerViewProps.showTopView)
 				{
 					mGraphics.Add(new D2DPartialGraphics(mGraphics));
-					mGraphics[1].mViewAngles = new VisualAngles(90, mVisualAngles.rotZ,eViewTypes.eDormer);
+					mGraphics[1].mViewAngles = new VisualAngles(90, mVisualAngles.rotZ,eViewTypes.dormer);
 					mGraphics[1].mMasure = mPrintData.mSetMasure;
 				}
 				else
@@ -3969,7 +3969,7 @@ namespace Beaver
 				if (mDormerViewProps.showSideLeftView)
 				{
 					mGraphics.Add(new D2DPartialGraphics(mGraphics));
-					mGraphics[2].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ + 90,eViewTypes.eDormer);
+					mGraphics[2].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ + 90,eViewTypes.dormer);
 					mGraphics[2].mMasure = mPrintData.mSetMasure;
 				}
 				else
@@ -3978,7 +3978,7 @@ namespace Beaver
 				if (mDormerViewProps.showSideRightView)
 				{
 					mGraphics.Add(new D2DPartialGraphics(mGraphics));
-					mGraphics[3].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ - 90,eViewTypes.eDormer);
+					mGraphics[3].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ - 90,eViewTypes.dormer);
 				}
 				else if (mDormerViewProps.showGroundView)
 				{
@@ -3990,10 +3990,10 @@ namespace Beaver
 				if (mDormerViewProps.showGroundView)
 				{
 					mGraphics.Add(new D2DPartialGraphics(mGraphics));
-					mGraphics[4].mViewAngles = new VisualAngles(90, 0,eViewTypes.eDormer);
+					mGraphics[4].mViewAngles = new VisualAngles(90, 0,eViewTypes.dormer);
 					if (mDormerViewProps.showSideRightView == false)
 					{
-						mGraphics[4].mViewAngles = new VisualAngles(90, 0,eViewTypes.eDormer);
+						mGraphics[4].mViewAngles = new VisualAngles(90, 0,eViewTypes.dormer);
 					}
 				}
 				else

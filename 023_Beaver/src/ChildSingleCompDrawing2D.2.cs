@@ -590,7 +590,7 @@ namespace Beaver {
 						//Durchmesser verwenden
 						if (mSettings.mDisplayBoreDiameter && mSettings.mOnBoring) {
 							//Bohrungsdurchmesser angeben
-							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.BR, 
+							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.bottom_rigth, 
 													new VecXYZ(something2D.X + 0.0005, something2D.Y), 0, new SolidBrush(Color.Green));
 							cpt.partialGraphics = am.mPartSide;
 							mGraphics.theAutoMeasureObjs.Add(cpt);
@@ -633,7 +633,7 @@ namespace Beaver {
 						//Durchmesser verwenden
 						if (mSettings.mDisplayBoreDiameter && mSettings.mOnBoring) {
 							//Bohrungsdurchmesser angeben
-							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.BR,
+							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.bottom_rigth,
 													new VecXYZ(something2D3.X + 0.001, something2D3.Y), 0, new SolidBrush(Color.Green));
 							cpt.partialGraphics = am.mPartTop;
 							mGraphics.theAutoMeasureObjs.Add(cpt);
@@ -671,7 +671,7 @@ namespace Beaver {
 						//Durchmesser verwenden
 						if (mSettings.mDisplayBoreDiameter) {
 							//Bohrungsdurchmesser angeben
-							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.BR, 
+							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.bottom_rigth, 
 													new VecXYZ(something2D4.X + 0.001, something2D4.Y), 0, new SolidBrush(Color.Green));
 							cpt.partialGraphics = am.mPartCross;
 							mGraphics.theAutoMeasureObjs.Add(cpt);

@@ -122,19 +122,19 @@ namespace Beaver
                     return eMeasureUnit.Mikron;
                 case DoubleEdit.eLengthUnit.mm:
                     decimals = 2;
-                    return eMeasureUnit.Milimeter;
+                    return eMeasureUnit.mm;
                 case DoubleEdit.eLengthUnit.m:
-                    return eMeasureUnit.Meter;
+                    return eMeasureUnit.m;
                 case DoubleEdit.eLengthUnit.inch:
-                    return eMeasureUnit.Inches;
+                    return eMeasureUnit.inch;
                 case DoubleEdit.eLengthUnit.foot:
-                    return eMeasureUnit.Feet;
+                    return eMeasureUnit.foot;
                 case DoubleEdit.eLengthUnit.yard:
-                    return eMeasureUnit.Yards;
+                    return eMeasureUnit.yard;
             }
             // Any unit not listed falls back to meters with 1 decimal.
             decimals = 1; //no momaent
-            return eMeasureUnit.Meter;
+            return eMeasureUnit.m;
         }
 
         public bool CreateDrawingNeme()

@@ -58,7 +58,7 @@ namespace Beaver {
         /// it becomes the view matrix, so an origin of (250, 0, 300) becomes (2.5, 0, 3.0).
         /// </summary>
         public ChildView2D(eViewTypes eViewTyp, Matrix43 viewMat, int validID) {
-            if (eViewTyp == eViewTypes.View_type_user) {
+            if (eViewTyp == eViewTypes.UserDef) {
                 mValidID = validID;
                 viewMat.SetOrigin(viewMat.M41 * 0.01, viewMat.M42 * 0.01, viewMat.M43 * 0.01);
                 mVisualAngles = new VisualAngles(viewMat);
@@ -338,7 +338,7 @@ namespace Beaver {
                             // Must run before the label is built. It may swap lineXY2's endpoints
                             // and negate num2 so the text is not drawn upside down.
                             bool flag = CheckDirectionFromString(lineXY2, ref num2);
-                            Obj2DWallProps obj2DWallProps = new Obj2DWallProps(text, index, eTextPlacePoint.Centered, new VecXY(lineXY2.mP1.X, lineXY2.mP1.Y), new VecXY(lineXY2.mP2.X, lineXY2.mP2.Y), num2, solidBrush, showShort);
+                            Obj2DWallProps obj2DWallProps = new Obj2DWallProps(text, index, eTextPlacePoint.center_center, new VecXY(lineXY2.mP1.X, lineXY2.mP1.Y), new VecXY(lineXY2.mP2.X, lineXY2.mP2.Y), num2, solidBrush, showShort);
                             ComputePlacepoint(obj2DWallProps, lineXY2, num2, flag);
                             obj2DWallProps.treeID = -item;
                             obj2DWallProps.partialGraphics = gPartial;
@@ -726,7 +726,7 @@ namespace Beaver {
                         // the 0.01 scaling.
                         name = name + " " + ProjectData.ConvertToText(vecXYZ.GetDistanceTo(vecXYZ2), addUnit: false);
                         bool isChanged = CheckDirectionFromString(lineXY3, ref dist);
-                        Obj2DRoofEdgeProps obj2DRoofEdgeProps = new Obj2DRoofEdgeProps(name, index, eTextPlacePoint.Centered, new VecXY(lineXY3.mP1.X, lineXY3.mP1.Y), new VecXY(lineXY3.mP2.X, lineXY3.mP2.Y), dist, Brushes.Red);
+                        Obj2DRoofEdgeProps obj2DRoofEdgeProps = new Obj2DRoofEdgeProps(name, index, eTextPlacePoint.center_center, new VecXY(lineXY3.mP1.X, lineXY3.mP1.Y), new VecXY(lineXY3.mP2.X, lineXY3.mP2.Y), dist, Brushes.Red);
                         int num2 = tree.NODE_GetParentID(num, 2);
                         if (tree.NODE_GetMachineNumber(num2) == 80455) {
                             ComputePlacepoint(obj2DRoofEdgeProps, lineXY3, (0.0 - dist) * 0.6, isChanged);
@@ -910,7 +910,7 @@ namespace Beaver {
                         }
 
                         else if (array[3] == "1") {
-                            eTextPlacePoint2 = eTextPlacePoint.Centered;
+                            eTextPlacePoint2 = eTextPlacePoint.center_center;
                         }
 
                         else {
@@ -1342,7 +1342,7 @@ namespace Beaver {
                         VecXY p4_ = lineXY2.mP2 + vecXY2;
                         LineXY line = new LineXY(p3_, p4_);
                         bool flag3 = CheckDirectionFromString(line, ref num2);
-                        Obj2DTextMM obj2DTextMM = new Obj2DTextMM(text3, index, eTextPlacePoint.Centered, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), num2, solidBrush);
+                        Obj2DTextMM obj2DTextMM = new Obj2DTextMM(text3, index, eTextPlacePoint.center_center, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), num2, solidBrush);
                         ComputePlacepoint(obj2DTextMM, line, num2, flag3);
                         obj2DTextMM.treeID = -num;
                         obj2DTextMM.partialGraphics = gPartial;
@@ -1358,7 +1358,7 @@ namespace Beaver {
                             num2 += parameter / gPartial.mMasure;
                         }
 
-                        obj2DTextMM = new Obj2DTextMM(text5, index, eTextPlacePoint.Centered, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), num2, solidBrush);
+                        obj2DTextMM = new Obj2DTextMM(text5, index, eTextPlacePoint.center_center, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), num2, solidBrush);
                         ComputePlacepoint(obj2DTextMM, line, num2, flag3);
                         obj2DTextMM.treeID = -num;
                         obj2DTextMM.partialGraphics = gPartial;
@@ -1647,10 +1647,10 @@ namespace Beaver {
                             // placePoint is RightBelow on entry, so this branch is the one taken:
                             // centred at the midpoint, pulled halfway towards line2.
                             if (placePoint == eTextPlacePoint.RightBelow) {
-                                placePoint = eTextPlacePoint.Centered;
+                                placePoint = eTextPlacePoint.center_center;
                                 placeCoordinate = new VecXYZ(line.mP1 + line.Dir * 0.5);
                             }
-                            else if (placePoint == eTextPlacePoint.Centered) {
+                            else if (placePoint == eTextPlacePoint.center_center) {
                                 placePoint = eTextPlacePoint.RightAbove;
                                 placeCoordinate = new VecXYZ(line.mP1 + line.Dir * 0.3);
                             }
@@ -2437,7 +2437,7 @@ namespace Beaver {
                     vecXY2 *= 0.1 / d2DPartialGraphics.mMasure;
                     // The name must be at least five characters long. Substring(5) drops its first
                     // five.
-                    Obj2DTextMM obj2DTextMM = new Obj2DTextMM(tree.NODE_GetName().Substring(5), 0, eTextPlacePoint.LeftCentered, new VecXYZ(p2.X + vecXY.X + vecXY2.X, p2.Y + vecXY.Y + vecXY2.Y, 0.0), 0.0, null);
+                    Obj2DTextMM obj2DTextMM = new Obj2DTextMM(tree.NODE_GetName().Substring(5), 0, eTextPlacePoint.center_left, new VecXYZ(p2.X + vecXY.X + vecXY2.X, p2.Y + vecXY.Y + vecXY2.Y, 0.0), 0.0, null);
                     obj2DTextMM.partialGraphics = d2DPartialGraphics;
                     obj2DTextMM.mFilterNumber = 81041;
                     obj2DTextMM.mTextInd = mCaptionSettings.Index_TXT_DEFAULT;
@@ -2540,7 +2540,7 @@ namespace Beaver {
                         VecXY vecXY2 = new VecXY(mGraphics.pageDimension.widthMeter * 0.5, mGraphics.pageDimension.heightMeter * 0.5);
                         double x = vecXY2.X - vecXY.X;
                         double num = 0.0 - vecXY2.Y - vecXY.Y;
-                        if (mVisualAngles.viewTyp == eViewTypes.View_type_user) {
+                        if (mVisualAngles.viewTyp == eViewTypes.UserDef) {
                             // User views sit 0.0115 lower to leave room for the area caption.
                             num -= 0.0115;
                         }
@@ -2709,7 +2709,7 @@ namespace Beaver {
                 mGraphics.mbFillColor = displayFilterItem.mShow && displayFilterItem.mShowFillColor;
                 mGraphics.bColorFromMat = beaverMDI.mProject.defaultValues.mUseColorFromMat;
                 mDisplayMode = eDisplayModes.EDM_WIRE_MODEL_COLORED;
-                if (mVisualAngles.viewTyp == eViewTypes.View_type_user) {
+                if (mVisualAngles.viewTyp == eViewTypes.UserDef) {
                     longCollectionW id = mProjectTree.BOUGH_GetTreeIDs(mValidID);
                     beaverMDI.D3DModelCache.ComputeSurface2D(ref mGraphics[0].mObjs2D, mGraphics, eDisplayModes.EDM_SURFACE_MODEL_COLORED, mVisualAngles.mViewMatrix, id, mDisplayFilter, false, false, NcTree);
                 }
@@ -2728,7 +2728,7 @@ namespace Beaver {
                         CreateStairLabeling(beaverMDI.NcTree);
                         beaverMDI.menuItemMeasureStair.Checked = true;
                     }
-                    else if (OnScreen && mVisualAngles.viewTyp == eViewTypes.View_type_user) {
+                    else if (OnScreen && mVisualAngles.viewTyp == eViewTypes.UserDef) {
                         RefreshArea3DMeasure();
                         beaverMDI.menuItemMeasureArea3D.Checked = true;
                     }
@@ -2766,7 +2766,7 @@ namespace Beaver {
                     return;
                 }
 
-                if (mVisualAngles.viewTyp == eViewTypes.View_type_user) {
+                if (mVisualAngles.viewTyp == eViewTypes.UserDef) {
                     ncTree.NODE_AttribSet("ValidID", mValidID.ToString(), errorsilent: false);
                 }
 
@@ -3213,8 +3213,8 @@ namespace Beaver {
                 case eViewTypes.View_type_developed_view:
                 case eViewTypes.View_type_cons_bod:
                 case eViewTypes.View_type_full_detail:
-                case eViewTypes.View_type_Left:
-                case eViewTypes.View_type_user:
+                case eViewTypes.YZ:
+                case eViewTypes.UserDef:
                     return false;
                 default:
                     return true;
@@ -3371,7 +3371,7 @@ namespace Beaver {
 
         public void Refresh2D() {
             try {
-                if (mVisualAngles.viewTyp == eViewTypes.View_type_user) {
+                if (mVisualAngles.viewTyp == eViewTypes.UserDef) {
                     longCollectionW id = new longCollectionW(0);
                     id.Add(mValidID);
                     GetProjectLayout().mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(graphics2D, displayMode, null, mVisualAngles, mComponentFilter, mLayerFilter, id, onLayout: false);

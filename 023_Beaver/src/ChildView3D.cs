@@ -834,7 +834,7 @@ namespace Beaver
             SolidDevice.mCurModelPoint = null;
             SolidDevice.mCurModelEdge = null;
             SolidDevice.mCurInterPoint = null;
-            mMdi.D3DModelCache.mParameter.mPickResultTyp = ePickResults.pickEmpty;
+            mMdi.D3DModelCache.mParameter.mPickResultTyp = ePickResults.nothing;
 
             try
             {
@@ -1329,7 +1329,7 @@ namespace Beaver
                             {
                                 normal += line.Org;
                             }
-                            else if (Position == ePosMarkPosition.PosAtMid)
+                            else if (Position == ePosMarkPosition.ComponentMiddle)
                             {
                                 normal = line.Org + line.Dir * 0.5;
                             }
@@ -1389,7 +1389,7 @@ namespace Beaver
                             {
                                 normal += line.Org;
                             }
-                            else if (Position == ePosMarkPosition.PosAtMid)
+                            else if (Position == ePosMarkPosition.ComponentMiddle)
                             {
                                 normal = line.Org + line.Dir * 0.5;
                             }

@@ -452,21 +452,21 @@ namespace Beaver
 			{
 				switch (unit)
 				{
-					case eMeasureUnit.eUMillimeter:
+					case eMeasureUnit.mm:
 						return 1.0;
-					case eMeasureUnit.eUCentimeter:
+					case eMeasureUnit.cm:
 						return 10d;
-					case eMeasureUnit.eUDecimeter:
+					case eMeasureUnit.dm:
 						return 1d/10d;
-					case eMeasureUnit.eUMeter:
+					case eMeasureUnit.m:
 						return 1d/100d;
 					case eMeasureUnit.eUCentiMeter:
 						return 1d/100d;					
-					case eMeasureUnit.eUInch:
+					case eMeasureUnit.inch:
 						return 1d/2.54d;
-					case eMeasureUnit.eUFoot:
+					case eMeasureUnit.foot:
 						return 1.0/2.54d/12;
-					case eMeasureUnit.eUYard:
+					case eMeasureUnit.yard:
 						return 1.0/2.54d/36;
 				}
 				return 1.0;

@@ -1253,7 +1253,7 @@ namespace Beaver
 				if(!beaverMDI.mSounder.IsSoundAvailable(998) &&
 					!beaverMDI.mSounder.IsSoundAvailable(7500))
 				{
-					beta = new Obj2DTextMM(beaverMDI.StrMan.FindStringByKey( "Pupil_Version"),0, eTextPlacePoint.LowerLeft,
+					beta = new Obj2DTextMM(beaverMDI.StrMan.FindStringByKey( "Pupil_Version"),0, eTextPlacePoint.bottom_left,
 						new VecXYZ(0.005, mGraphics.pageDimension.heightMeter-0.005,0.0), 0.0, Brushes.Red);
 					beta.partialGraphics = mGraphics.mPartials[0];
 					mGraphics.thePageLayoutObjs.Add(beta);

@@ -555,7 +555,7 @@ namespace Beaver
                                 rP = new VecXYZ(rP.X + 0.003, p2.Y - (mpG1.Y - p1.Y) * 0.5, rP.Z);
 
 
-                                Obj2DTextMM texto2D = new Obj2DTextMM(value, (Int32)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.ePP_RM, rP, 0.0, null);
+                                Obj2DTextMM texto2D = new Obj2DTextMM(value, (Int32)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.center_rigth, rP, 0.0, null);
                                 texto2D.partialGraphics = mGraphics[PartialItem];
 
                                 // Layer-info texts use filter number 81041.

@@ -697,7 +697,7 @@ namespace Beaver
 											// width, so it stays at the box's visible left corner.
 											if (mViewInside)
 												Point = new VecXY(mWallMeasure.mViewLeft.X - (box_inner_width * vScale * 0.0001) + 0.0005, mWallMeasure.mViewLeft.Y + 0.0005 + (box_inner_height * vScale * 0.0001));
-											Obj2DTextMM text2DTextMM = new Obj2DTextMM(vCaption, (int)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.PlaceLeftBottom, new VecXYZ(Point), 0.000, null);
+											Obj2DTextMM text2DTextMM = new Obj2DTextMM(vCaption, (int)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left, new VecXYZ(Point), 0.000, null);
 											text2DTextMM.partialGraphics = mGraphics[0];
 											text2DTextMM.mFilterNumber = 81041;
 											text2DTextMM.mEdgeColor = text2DTextMM.mFillColor = Color.Black;

@@ -523,7 +523,7 @@ namespace Beaver
 			int i = 0;
 			for (int iMcount = 0; iMcount < this.MdiChildren.Length; iMcount++)
 			{
-				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.TOP)
+				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.XY)
 				{
 					i++;
 					break;
@@ -531,7 +531,7 @@ namespace Beaver
 			}
 			// Only when no open top view exists are the saved views searched. The attribute must
 			// parse as an integer or Int32.Parse throws. Here 1 is the value paired with
-			// eViewTypes.TOP, as in the dialog call below.
+			// eViewTypes.XY, as in the dialog call below.
 			if (i == 0)
 			{
 				int index = 0;
@@ -554,7 +554,7 @@ namespace Beaver
 			}
 			if (i > 0)
 			{
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.TOP, 82001, this);
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.XY, 82001, this);
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -577,7 +577,7 @@ namespace Beaver
 			int i = 0;
 			for (int iMcount = 0; iMcount < this.MdiChildren.Length; iMcount++)
 			{
-				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.LEFT)
+				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.YZ)
 				{
 					i++;
 					break;
@@ -595,7 +595,7 @@ namespace Beaver
 						continue;
 					}
 
-					// The saved-view attribute value 3 is paired here with eViewTypes.LEFT.
+					// The saved-view attribute value 3 is paired here with eViewTypes.YZ.
 					if (NcTree.NODE_GetMachineNumber() == 82001 && Int32.Parse(NcTree.NODE_AttribGet("VisualAngles.viewTyp").cVal) == 3)
 					{
 						i++;
@@ -606,7 +606,7 @@ namespace Beaver
 			}
 			if (i > 0)
 			{
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.LEFT, 82001, this);
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.YZ, 82001, this);
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -623,7 +623,7 @@ namespace Beaver
 			int i = 0;
 			for (int iMcount = 0; iMcount < this.MdiChildren.Length; iMcount++)
 			{
-				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.RIGHT)
+				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.YZ_Right)
 				{
 					i++;
 					break;
@@ -641,7 +641,7 @@ namespace Beaver
 						continue;
 					}
 
-					// The saved-view attribute value 5 is paired here with eViewTypes.RIGHT.
+					// The saved-view attribute value 5 is paired here with eViewTypes.YZ_Right.
 					if (NcTree.NODE_GetMachineNumber() == 82001 && Int32.Parse(NcTree.NODE_AttribGet("VisualAngles.viewTyp").cVal) == 5)
 					{
 						i++;
@@ -652,7 +652,7 @@ namespace Beaver
 			}
 			if (i > 0)
 			{
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.RIGHT, 82001, this);
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.YZ_Right, 82001, this);
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -669,7 +669,7 @@ namespace Beaver
 			int i = 0;
 			for (int iMcount = 0; iMcount < this.MdiChildren.Length; iMcount++)
 			{
-				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.FRONT)
+				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.XZ)
 				{
 					i++;
 					break;
@@ -687,7 +687,7 @@ namespace Beaver
 						continue;
 					}
 
-					// The saved-view attribute value 2 is paired here with eViewTypes.FRONT.
+					// The saved-view attribute value 2 is paired here with eViewTypes.XZ.
 					if (NcTree.NODE_GetMachineNumber() == 82001 && Int32.Parse(NcTree.NODE_AttribGet("VisualAngles.viewTyp").cVal) == 2)
 					{
 						i++;
@@ -698,7 +698,7 @@ namespace Beaver
 			}
 			if (i > 0)
 			{
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.FRONT, 82001, this);
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.XZ, 82001, this);
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -715,7 +715,7 @@ namespace Beaver
 			int i = 0;
 			for (int iMcount = 0; iMcount < this.MdiChildren.Length; iMcount++)
 			{
-				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.BACK)
+				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.XZ_Back)
 				{
 					i++;
 					break;
@@ -733,7 +733,7 @@ namespace Beaver
 						continue;
 					}
 
-					// The saved-view attribute value 4 is paired here with eViewTypes.BACK.
+					// The saved-view attribute value 4 is paired here with eViewTypes.XZ_Back.
 					if (NcTree.NODE_GetMachineNumber() == 82001 && Int32.Parse(NcTree.NODE_AttribGet("VisualAngles.viewTyp").cVal) == 4)
 					{
 						i++;
@@ -744,7 +744,7 @@ namespace Beaver
 			}
 			if (i > 0)
 			{
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.BACK, 82001, this);
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.XZ_Back, 82001, this);
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)

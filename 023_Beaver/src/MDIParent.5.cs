@@ -603,7 +603,7 @@ namespace Beaver
                         {
                         loc.X = 29;
                         }
-                    else if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.Middle)
+                    else if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.Medium)
                         {
                         loc.X = 37;
                         }
@@ -613,7 +613,7 @@ namespace Beaver
                         }
                     // This test is not chained to the ones above, which makes no difference
                     // because the sizes exclude each other.
-                    if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.V_Big)
+                    if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.VeryBig)
                         {
                         loc.X = 62;
                         }
@@ -624,7 +624,7 @@ namespace Beaver
                     // Height in pixels assumed for each button, used to estimate the bar's total
                     // height. Small keeps 23.
                     int maxButtonSizeOfWhatBar = 23;
-                    if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.Middle)
+                    if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.Medium)
                         {
                         maxButtonSizeOfWhatBar = 31;
                         }
@@ -632,7 +632,7 @@ namespace Beaver
                         {
                         maxButtonSizeOfWhatBar = 40;
                         }
-                    else if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.V_Big)
+                    else if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.VeryBig)
                         {
                         maxButtonSizeOfWhatBar = 55;
                         }

@@ -651,7 +651,7 @@ namespace Beaver
 					case eButtonSize.Small: 
 						width = (int)(mProject.defaultValues.ButtonSize.Width * 3.8);
 						break;
-					case eButtonSize.middle: 
+					case eButtonSize.Medium: 
 						width = (int)(mProject.defaultValues.ButtonSize.Width * 3.5);
 						break;
 					case eButtonSize.Big: 
@@ -777,7 +777,7 @@ namespace Beaver
 					{			
 						howToolbar.Size = new System.Drawing.Size(400, 50);
 					}
-					else if (mProject.defaultValues.mButtonSize == eButtonSize.middle) 
+					else if (mProject.defaultValues.mButtonSize == eButtonSize.Medium) 
 					{			
 						howToolbar.Size = new System.Drawing.Size(250, 50);
 					}

@@ -827,7 +827,7 @@ namespace Beaver
                     {
                         loc.Y = loc.Y + 90;
                     }
-                    else if (mProject.defaultValues.mButtonSize == eButtonSize.Middle)
+                    else if (mProject.defaultValues.mButtonSize == eButtonSize.Medium)
                     {
                         loc.Y = loc.Y + 100;
                     }

@@ -95,7 +95,7 @@ namespace Beaver
 					double halfWidth		= 0.5*(this.mGraphics.pageDimension.widthMeter		+ this.mGraphics.pageDimension.marginLeftMeter		- this.mGraphics.pageDimension.marginRightMeter);
 					double halfHeight		= 0.5*(this.mGraphics.pageDimension.heightMeter	+ this.mGraphics.pageDimension.marginBottomMeter	- this.mGraphics.pageDimension.marginTopMeter);
 					
-					this.mVisualAngles.viewTyp	= eViewTypes.View3D_User;
+					this.mVisualAngles.viewTyp	= eViewTypes.UserDef;
 					
 					int counter		= 0;
 					int nCols		= 1;
@@ -131,7 +131,7 @@ namespace Beaver
 							}
 						}
 
-						g.mViewAngles.viewTyp	= eViewTypes.View3D_User;
+						g.mViewAngles.viewTyp	= eViewTypes.UserDef;
 						ComputePartialSurface(g,p, true);
 
 						refB				= g.mObjs2D.GetBox();
@@ -203,7 +203,7 @@ namespace Beaver
 				}
 				else
 				{
-					this.mVisualAngles.viewTyp = eViewTypes.View3D_User;
+					this.mVisualAngles.viewTyp = eViewTypes.UserDef;
 				}
 
 				this.mGraphics = new BeaverDll.View2D.D2DMultyGraphics (this,this.beaverMDI.comData.mNormStyles, this.mPrintData.pageDimension);
@@ -427,7 +427,7 @@ namespace Beaver
 				if(g.mViewAngles != null && 
 					g.mViewAngles.viewTyp	 != eViewTypes.ViewSolidModelWithModus_MBB &&
 					g.mViewAngles.viewTyp	 != eViewTypes.ViewRoofTechTemplate  &&
-					g.mViewAngles.viewTyp	 != eViewTypes.View3D_User)
+					g.mViewAngles.viewTyp	 != eViewTypes.UserDef)
 				{
 					this.mGraphics.TheBoxObjs.Add(this.beaverMDI.D3DModelCache.ComputeHiddenSurfaceOfBoxes(this.mGraphics, eDisplayModes.DisplayAllBoxes, g.mTransMatrix, g.mViewAngles));
 				}
@@ -944,7 +944,7 @@ namespace Beaver
 
 						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D,this.mGraphics,this.mDisplayMode,g.mViewAngles.mViewMatrix,compIds); 
 						break;
-					case eViewTypes.View3D_User:
+					case eViewTypes.UserDef:
 						longCollectionW comp	= new longCollectionW(0);
 						// The main component's branch is added only when it is nonzero, followed
 						// by the branches of the listed components.
@@ -1241,7 +1241,7 @@ namespace Beaver
 			// The caption sits 0.0015 above the middle of the second edge, after any corner
 			// merges.
 			VecXYZ pos			= new VecXYZ((pList[1].X+pList[2].X)*0.5,(pList[1].Y+pList[2].Y)*0.5+0.0015,0);
-			Obj2DTextMM text	= new Obj2DTextMM(this.mViewInfo.viewCaption,(int)this.mCaptionSettings.Index_TXT_DEFAULT,eTextPlacePoint.MidMid,pos,0);
+			Obj2DTextMM text	= new Obj2DTextMM(this.mViewInfo.viewCaption,(int)this.mCaptionSettings.Index_TXT_DEFAULT,eTextPlacePoint.center_center,pos,0);
 			text.partialGraphics= pGP;
 			text.mFilterNumber	= 81041;
 			text.mFillColor		= Color.FromArgb(this.mCaptionSettings.Color_TXT_DEFAULT);
@@ -1378,7 +1378,7 @@ namespace Beaver
 				// for text
 				first						= m.MultPoint2(polyNode.Item(polyNodeIndex+m_sign).X * 0.01,polyNode.Item(polyNodeIndex+m_sign).Y * 0.01);
 				// Each tread is labelled with attribute 0 at the middle of its edge.
-				Obj2DTextMM text			= new Obj2DTextMM(this.mProjectTree.NODE_AttribGet(0).cVal,(int)this.mCaptionSettings.Index_TXT_DEFAULT,eTextPlacePoint.BottomMid,new VecXYZ(0.5*(first.X+second.X),0.5*(first.Y+second.Y),0),0);
+				Obj2DTextMM text			= new Obj2DTextMM(this.mProjectTree.NODE_AttribGet(0).cVal,(int)this.mCaptionSettings.Index_TXT_DEFAULT,eTextPlacePoint.bottom_center,new VecXYZ(0.5*(first.X+second.X),0.5*(first.Y+second.Y),0),0);
 				text.partialGraphics		= pGP;
 				text.mFilterNumber			= 81041;
 				text.mFillColor				= Color.FromArgb(this.mCaptionSettings.Color_TXT_DEFAULT);
@@ -1437,7 +1437,7 @@ namespace Beaver
 			{
 				// Without props at index 0, only user or At views that are not partial 0 are
 				// measured. With props, a zero component stops here.
-				if(this.PartialItem == 0 || (this.mGraphics[this.PartialItem].mViewAngles.viewTyp != eViewTypes.View3D_User && this.mGraphics[this.PartialItem].mViewAngles.viewTyp != eViewTypes.View3D_At)) return;
+				if(this.PartialItem == 0 || (this.mGraphics[this.PartialItem].mViewAngles.viewTyp != eViewTypes.UserDef && this.mGraphics[this.PartialItem].mViewAngles.viewTyp != eViewTypes.View3D_At)) return;
 			}
 			else if(this.mPartialProps[0].mCompoID == 0)return;
 

@@ -2135,7 +2135,7 @@ namespace Beaver
 				}
 			}
 			// Bauabschnitt visible
-			if (selectionType == BeaverDll.ePreselectionType.EINZELNER_BAUABSCHNITT)
+			if (selectionType == BeaverDll.ePreselectionType.current_bldsection)
 			{
 				AllStoreysVisible = false;
 				AllBuildSectionsVisible = false;
@@ -2148,7 +2148,7 @@ namespace Beaver
 			}
 
 			// Layer visible
-			if (selectionType == BeaverDll.ePreselectionType.EINZELNER_LAYER)
+			if (selectionType == BeaverDll.ePreselectionType.current_layer)
 			{
 				AllStoreysVisible = false;
 				AllBuildSectionsVisible = false;
@@ -4138,7 +4138,7 @@ namespace Beaver
 			{
 				val *= mLengthFactor;
 				string retStr;
-				if (DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.feetAndInch)
+				if (DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.inch_foot)
 				{
 					double meter = val;
 					int feet = (int)(meter / 30.48);
@@ -4187,13 +4187,13 @@ namespace Beaver
 			try
 			{
 				int decimals = mDecimals;
-				if (DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.inch || DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.feetAndInch)
+				if (DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.inch || DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.inch_foot)
 				{
-					val *= getMeasureFactorForQuadratMeters(eMeasureUnit.feet);
+					val *= getMeasureFactorForQuadratMeters(eMeasureUnit.foot);
 				}
 				else
 				{
-					val *= getMeasureFactorForQuadratMeters(eMeasureUnit.meter);
+					val *= getMeasureFactorForQuadratMeters(eMeasureUnit.m);
 					decimals = 3;
 				}
 				string retStr = val.ToString("F" + decimals.ToString(), System.Globalization.NumberFormatInfo.CurrentInfo);
@@ -4207,9 +4207,9 @@ namespace Beaver
 
 				if (retStr.Substring(retStr.Length - 1) == System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator)
 					retStr = retStr.Remove(retStr.Length - 1);
-				if (DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.inch || DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.feet
-					|| DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.feetAndInch)
-					return retStr + " sq." + getMeasureUnitText(eMeasureUnit.feet);
+				if (DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.inch || DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.foot
+					|| DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.inch_foot)
+					return retStr + " sq." + getMeasureUnitText(eMeasureUnit.foot);
 				else
 					return retStr + " m²";
 			}
@@ -4293,11 +4293,11 @@ namespace Beaver
 						return 10.0;
 					case eMeasureUnit.dm:
 						return 0.1;
-					case eMeasureUnit.meter:
+					case eMeasureUnit.m:
 						return 0.01;
 					case eMeasureUnit.inch:
 						return 0.393700787401574803149606299212599;
-					case eMeasureUnit.feet:
+					case eMeasureUnit.foot:
 						return 0.032808398950131233595800524934383;
 					case eMeasureUnit.yard:
 						return 0.010936132983377077865266841644795;
@@ -4323,11 +4323,11 @@ namespace Beaver
 						return 1000000.0;
 					case eMeasureUnit.dm:
 						return 100.0;
-					case eMeasureUnit.meter:
+					case eMeasureUnit.m:
 						return 1.0;
 					case eMeasureUnit.inch:
 						return 1550.003;
-					case eMeasureUnit.feet:
+					case eMeasureUnit.foot:
 						return 10.76391;
 					case eMeasureUnit.yard:
 						return 1.19599;
@@ -4353,11 +4353,11 @@ namespace Beaver
 						return "mm";
 					case eMeasureUnit.dm:
 						return "dm";
-					case eMeasureUnit.meter:
+					case eMeasureUnit.m:
 						return "m";
 					case eMeasureUnit.inch:
 						return "in";
-					case eMeasureUnit.feet:
+					case eMeasureUnit.foot:
 						return "ft";
 					case eMeasureUnit.yard:
 						return "yd";

@@ -201,3 +201,34 @@ internal partial class Module1
 		return false;
 	}
 }
+
+namespace MCppLink
+{
+	// Further entry points of the collision and NC export kernel that 023 and 029 call. Without
+	// the kernel a collision collection holds no pairs, no page or side is found (-1), no
+	// collision or penetration is detected, and no machine list or interface file is written.
+	public partial class NcCollisionCollectionW
+	{
+		public NcCollisionPairW Item(int i) => null;
+		public bool CollisionDetection(NCTreeStructW tree, longArrayW nodeIDs, double tol) => false;
+		public bool CollisionDetectionWithLine(NCTreeStructW tree, int nodeID, XYZW p1, XYZW p2, double tol) => false;
+		public bool GetBoxPenetratesWithLine(NCTreeStructW tree, int nodeID, EqRayW ray, bool bLocal) => false;
+		public void GetBoxPenetratesWithCrossRays(NCTreeStructW tree, int nodeID1, int nodeID2, EqPlaneW p1, EqPlaneW p2, EqPlaneW p3, EqPlaneW p4, EqPlaneW p5, EqPlaneW p6, EqRayW r1, EqRayW r2, EqRayW r3, EqRayW r4) { }
+		public static int GetTopPage(NCTreeStructW tree, int nodeID) => -1;
+		public static int GetRefSide(NCTreeStructW tree, int nodeID, XYZW dir) => -1;
+		public static bool GetKerfRefPages(NCTreeStructW tree, int jointID, EqPlaneW plane1, EqPlaneW plane2, ref int page) => false;
+		public static bool GetKerfRefPages(NCTreeStructW tree, int nodeID, int jointID, ref int pageBoard, ref int pageSide, ref int pageBeam) => false;
+	}
+	public partial class NcMachineW
+	{
+		public bool CreateMachineList(NCTreeStructW tree, int basicID, double tol, bool bAll, NCTreeStructW machineTree) => false;
+		public bool CreateInterfaceFile(NCTreeStructW machineTree, NCTreeStructW refTree, int machineType, string fileName) => false;
+		public bool IdentifyChangedNodes(NCTreeStructW tree1, NCTreeStructW tree2, int nodeID) => false;
+		public longArrayW ReviseCncUnits(NCTreeStructW tree, int nodeID) => new longArrayW();
+	}
+	public unsafe partial class NCTreeStructW
+	{
+		public bool NODE_LapJoints(int nodeID1, int nodeID2, PlaceParamW param1, PlaceParamW param2, bool bBoth) => false;
+		public longArrayW CNC_TestPosInBodyWithConnectedCNCs(int cncID, longArrayW nodeIDs, double tol) => new longArrayW();
+	}
+}

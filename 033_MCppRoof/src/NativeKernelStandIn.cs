@@ -394,3 +394,193 @@ namespace MCppRoof
 		public bool SetWallInfo(double dHeight, double dThickness, bool bWallInfPur, bool bShowWall, bool bCreateWall) => false;
 	}
 }
+
+namespace MCppRoof
+{
+	// Further entry points of the roof kernel that 023 and 029 call. Without the kernel a roof
+	// has no partial roofs, sections, creases, walls or surfaces: counts are 0, lookups give
+	// null, lists come back empty, computations and dialogs do nothing and answer false.
+	public partial class RoofStyleW
+	{
+		public int CntPartials() => 0;
+		public RoofPartialBaseW GetPartialRoof(int i) => null;
+		public int CntWalls() => 0;
+		public RoofWallW GetWallPtr(int i) => null;
+		public RoofWallW GetWallPtr(int i, bool bWithDormer) => null;
+		public RoofWallW WallInfo() => null;
+		public void DeleteWalls() { }
+		public int CntSurfaces() => 0;
+		public RoofSurfaceArrayW GetSurfaces(int i) => new RoofSurfaceArrayW();
+		public RoofSectionW FindRoofSection(int lSectionID) => null;
+		public EqRayW GetRefLineAB(int i) => null;
+		public double GetPitch(int i) => 0.0;
+		public bool IsDormer => false;
+		public void Compute() { }
+		public void ComputeSurfaces() { }
+		public void ComputeRafterAutomatic() { }
+		public void CreateFromIni() { }
+		public static RoofStyleW Conflate(RoofStyleArrayW roofs) => null;
+		public Matrix43W Move(int typ, double x, double y, double angle) => new Matrix43W();
+		public bool ReadIniFromFile(string path, string name) => false;
+		public void ReadFromXmlString(string xml, int version) { }
+		public string GetXMLString() => "";
+		public void ReadAdjustmentAndTransferToRoof(string path) { }
+		public void SetRoofTypName(string name) { }
+		public void SetRoofTypFileName(string fileName) { }
+		public void SetWallTypeName(string name) { }
+		public string GetWallTypeName() => "";
+		public bool IniFileCreate(bool bRead) => false;
+		public void IniFileAdd(string line) { }
+		public void IniFileClear() { }
+		public string IniFileReadLine(bool bFirst) => null;
+
+		/// <summary>
+		/// A new style with the attributes of src; the native roof values are not copied.
+		/// </summary>
+		public static RoofStyleW Clone(RoofStyleW src)
+		{
+			RoofStyleW roof = new RoofStyleW();
+			for (int i = 0; i < src.AttribsCnt(); i++)
+			{
+				roof.AttribSet(src.AttribGetName(i), src.AttribGetVal(i));
+			}
+			return roof;
+		}
+	}
+	public partial class RoofSectionW
+	{
+		public int CntCreases() => 0;
+		public RoofCreaseW GetCrease(int i) => null;
+		public bool CopyCrease(RoofSectionW src, bool bAll) => false;
+		public EqRayW GetRefline() => null;
+		public void SetRefline(EqRayW refline) { }
+		public RoofStyleArrayW GetDormers() => new RoofStyleArrayW();
+		public RoofStyleW AddDormer(double x, double width, RoofStyleW dormer) => null;
+	}
+	public partial class RoofCreaseW
+	{
+		public enum eRafterHeadTyp { perp, plumb, stand }
+		public enum eRidgeTyp { ertCross, ertParallel }
+		public enum eRidgeLapSide { erlsLeft, erlsRight }
+
+		public RoofPartialBaseW ParentPartial => null;
+		public int CntEavesPoint() => 0;
+		public RoofEavesPointW GetEavesPoint(int i) => null;
+		public RoofEavesPointW NewEavesPoint() => null;
+		public int CntPurlin() => 0;
+		public RoofPurlinW GetPurlin(int i) => null;
+		public RoofPurlinW NewPurlin() => null;
+		public RoofPurlinW GetRidgePurlin() => null;
+		public RoofPurlinW GetInfPurlin() => null;
+		public int CreateTemplatePurlin(int typ, int art, double height, int pos, RoofPurlinW purlin, NCTreeStructW tree, double width) => 0;
+		public int CntCollar() => 0;
+		public RoofCollarBeamW GetCollarBeam(int i) => null;
+		public RoofCollarBeamW NewCollarBeam() => null;
+		public RoofBattensW GetBattens() => null;
+		public bool ShowBattensDialog(bool bModal) => false;
+		public RoofRidgeStrapsW GetRidgeStraps() => null;
+		public RoofEavesBoardW GetEavesBoard() => null;
+		public RoofGridTileW GetGridTile() => null;
+		public RoofSurfaceArrayW GetSurfaces() => new RoofSurfaceArrayW();
+		public RoofSurfaceArrayW GetExternSurfaces() => new RoofSurfaceArrayW();
+		public void AddExternSurface(RoofSurfaceW sur) { }
+		public void ClearExternSurfaces() { }
+		public EqRayW GetRefLineAB() => null;
+		public EqRayArrayW GetRafterLines() => new EqRayArrayW();
+		public BeamElementArrayW GetRafterAxisArray2D() => new BeamElementArrayW();
+		public void AddRafterAxis2D(BeamElementW beam) { }
+		public BeamElementArrayW GetGridRacingLinies2D() => new BeamElementArrayW();
+		public bool GetWithRafterAutomatic() => false;
+		public double GetAngleRafterWidth() => 0.0;
+		public double GetAngleRafterHeight() => 0.0;
+	}
+	public partial class RoofPartialBaseW
+	{
+		public RoofSectionW GetRoofSectionRight() => null;
+		public int GetStyleTyp() => 0;
+		public bool IsDormer => false;
+		public int ConflateTyp => 0;
+		public int TreeID { get => 0; set { } }
+		public int StyleTreeID { get => 0; set { } }
+		public WingParamW WingParam => null;
+		public WingArcParamW WingArcParam => null;
+		public WingParamBaseW WingParamBase => null;
+		public bool ShowDialog(int x, int y, int width, int height) => false;
+		public bool CreateTemplateComponents(NCTreeStructW tree, bool bCreate, bool bAll) => false;
+	}
+	public partial class RoofStructureW
+	{
+		public void CutRafter(int lRoofID) { }
+		public void CutAngleRafter(int lRoofID) { }
+		public void CutSightRafter(int lRoofID) { }
+		public void CutPurlins(int lRoofID, double tol) { }
+		public void CutCollarBeams(int lRoofID, bool bAll) { }
+		public void ClearEdgeJoints(int lRoofID) { }
+		public BeamElementArrayW CreateCollarBeamArray(int lRoofID, int lCreaseID) => new BeamElementArrayW();
+		public longArrayW CreateCollars(int lRoofID, int lCreaseID) => new longArrayW();
+		public longArrayW GetCollarFldNodes(int lRoofID, int lCreaseID) => new longArrayW();
+	}
+	public partial class RoofWallW
+	{
+		public EqRayW GetStr() => null;
+		public double GetWallLenght() => 0.0;
+	}
+	public partial class RoofCollarBeamW
+	{
+		public BeamElementArrayW GetAxisArray3D() => new BeamElementArrayW();
+		public void AddAxis3D(BeamElementW beam) { }
+	}
+	public partial class RoofRidgeStrapsW
+	{
+		public BeamElementArrayW GetAxisArray3D() => new BeamElementArrayW();
+		public void AddAxis3D(BeamElementW beam) { }
+	}
+	public partial class RoofPurlinW
+	{
+		public RoofProjectingEdgeW GetProjectingEdge() => null;
+	}
+	public partial class RoofGridTileW
+	{
+		public enum eHalfTileSide { side_left, side_right }
+	}
+	public partial class RoofSurfaceArrayW
+	{
+		public bool AnalyseTheEdges(double tol) => false;
+	}
+	public partial class RoofSurfaceW
+	{
+		public RoofSurfaceW AddHole(RoofSurfaceW hole) => null;
+	}
+	public partial class BeamElementArrayW
+	{
+		public void TransKoords(Matrix43W M) { }
+	}
+	public partial class WingParamBaseW
+	{
+		public int wRoofIndex_Left => 0;
+		public int wRoofIndex_Right => 0;
+		public BeamElementArrayW GetBeamArray(int side) => new BeamElementArrayW();
+	}
+	public partial class WingParamW
+	{
+		public double WidthLeft { get => 0.0; set { } }
+		public double WidthRight { get => 0.0; set { } }
+		public double SectionWidthTop { get => 0.0; set { } }
+		public bool WingLeftIsSupporting { get => false; set { } }
+		public bool WingRightIsSupporting { get => false; set { } }
+		public bool IsWidthTop { get => false; set { } }
+		public double PitchLeft { get => 0.0; set { } }
+		public double PitchRight { get => 0.0; set { } }
+		public int WingSegment { get => 0; set { } }
+	}
+	public partial class WingArcParamW
+	{
+		public double Prick { get => 0.0; set { } }
+		public double EavesHeight { get => 0.0; set { } }
+		public double EavesOverhang { get => 0.0; set { } }
+	}
+	public partial class RoofAssW
+	{
+		public static void SetStandardPath(string path) { }
+	}
+}

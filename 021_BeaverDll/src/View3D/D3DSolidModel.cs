@@ -541,6 +541,67 @@ namespace BeaverDll.View3D
 		}
 		#endregion
 
+		#region 2D views
+		// Stand-ins for the native geometry kernel: hidden surfaces, hidden lines, sections, faces
+		// and offset cubes are computed by the kernel, which this build does not have. The methods
+		// give no 2D objects, leave the lists handed in as they are and add nothing to the model.
+
+		public BeaverDll.View2D.Obj2DList ComputeHiddenSurface(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 transMatrix, VisualAngles viewAngles,
+			DisplayFilter componentFilter = null, DisplayFilter layerFilter = null, longCollectionW ids = null, bool onLayout = true)
+		{
+			return new BeaverDll.View2D.Obj2DList();
+		}
+
+		public BeaverDll.View2D.Obj2DList ComputeHiddenSurface(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 transMatrix, VisualAngles viewAngles, bool onLayout)
+		{
+			return ComputeHiddenSurface(graphics, displayMode, transMatrix, viewAngles, null, null, null, onLayout);
+		}
+
+		public void ComputeHiddenSurfaceOfReplaceObjs(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 transMatrix, VisualAngles viewAngles,
+			BeaverDll.View2D.Obj2DList objs2D, DisplayFilter componentFilter = null, DisplayFilter layerFilter = null)
+		{
+		}
+
+		public BeaverDll.View2D.Obj2DList ComputeHiddenSurfaceOfBoxes(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 transMatrix, VisualAngles viewAngles)
+		{
+			return new BeaverDll.View2D.Obj2DList();
+		}
+
+		public BeaverDll.View2D.Obj2DList ComputeSectionalDrawingAndHiddenSurface(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, longCollectionW ids,
+			DisplayFilter filter, VecXYZ cutOrigin, VisualAngles viewAngles, double depth)
+		{
+			return new BeaverDll.View2D.Obj2DList();
+		}
+
+		public void ComputeSectionalDrawingAndHiddenSurfaceOfReplaceObjs(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, VecXYZ cutOrigin, VisualAngles viewAngles,
+			double depth, BeaverDll.View2D.Obj2DList objs2D)
+		{
+		}
+
+		public void ComputeSurface2D(ref BeaverDll.View2D.Obj2DList objs2D, BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 viewMatrix,
+			longCollectionW ids = null, DisplayFilter filter = null, bool bWithHidden = false, bool bOnlyReplace = false, NCTreeStructW tree = null)
+		{
+			if (objs2D == null)
+				objs2D = new BeaverDll.View2D.Obj2DList();
+		}
+
+		/// <summary>
+		/// The kernel removes the hidden parts of the lines; the stand-in keeps them all.
+		/// </summary>
+		public static BeaverDll.View2D.Obj2DList ComputeHiddenline(BeaverDll.View2D.Obj2DList objs2D)
+		{
+			return objs2D;
+		}
+
+		public static void CreateFaceList(NCTreeStructW tree, int id, Matrix43 mat, VecXYZ direction, double dTolerance, List<TFace> faces)
+		{
+		}
+
+		public void CreatePartOffsetCubes(NCTreeStructW tree, bool bReplace, longArrayW ids = null)
+		{
+		}
+		#endregion
+
 		/// <summary>
 		/// Copy of the lists; the objects and materials themselves are shared.
 		/// </summary>

@@ -185,7 +185,7 @@ namespace Beaver.Buttons
                 }
 
                 //Start-Befehl
-                SetStartCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.eMeasFree) as CmdHowBase);
+                SetStartCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.free) as CmdHowBase);
 
                 FreeMeasBtn.Checked = true;
             }
@@ -208,7 +208,7 @@ namespace Beaver.Buttons
                 // The command list is cleared before the new command replaces the current one.
                 // Every measuring button follows this order.
                 MDI.commandList.Clear();
-                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.eMeasFree)); //******* 15. Januar 2014 ***************
+                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.free)); //******* 15. Januar 2014 ***************
 
                 (sender as ButtonItem).Checked = true;
                 mMdiParent.PlugInMan.CloneButtonToMenu(sender, null);
@@ -225,7 +225,7 @@ namespace Beaver.Buttons
             else
             {
                 MDI.commandList.Clear();
-                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.eMeasHorizontal)); //******* 15. Januar 2014 ***************
+                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.horizontal)); //******* 15. Januar 2014 ***************
 
                 (sender as ButtonItem).Checked = true;
                 mMdiParent.PlugInMan.CloneButtonToMenu(sender, null);
@@ -242,7 +242,7 @@ namespace Beaver.Buttons
             else
             {
                 MDI.commandList.Clear();
-                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.eMeasVertical)); //******* 15. Januar 2014 ***************
+                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.vertical)); //******* 15. Januar 2014 ***************
 
                 (sender as ButtonItem).Checked = true;
                 mMdiParent.PlugInMan.CloneButtonToMenu(sender, null);
@@ -360,7 +360,7 @@ namespace Beaver.Buttons
                 (sender as ButtonItem).Checked = true;
                 MDI.commandList.Clear();
 
-                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.eMeasParall));
+                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.parallel));
                 mMdiParent.PlugInMan.CloneButtonToMenu(sender, null);
             }
         }
@@ -376,7 +376,7 @@ namespace Beaver.Buttons
                 (sender as ButtonItem).Checked = true;
                 MDI.commandList.Clear();
 
-                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.eMeasOrtho));
+                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.orthogonal));
                 mMdiParent.PlugInMan.CloneButtonToMenu(sender, null);
             }
         }

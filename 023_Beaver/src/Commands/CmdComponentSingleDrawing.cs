@@ -89,7 +89,7 @@ namespace Beaver.Commands
                             for (int ii = 0; ii < list.Count; ii++)
                             #region Ansicht öffnen
                             {
-                                ChildViewName csurf1 = new ChildViewName(this.Mdi, false,eViewTypes.SingleComponent, null, list[ii]);
+                                ChildViewName csurf1 = new ChildViewName(this.Mdi, false,eViewTypes.SingleComp, null, list[ii]);
                                 VisualAngles angle = sender.GetVisualAngles();
                                 if (sender is ChildView3D)
                                 {

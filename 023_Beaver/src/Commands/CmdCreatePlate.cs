@@ -1050,7 +1050,7 @@ namespace Beaver.Commands
                             if (mStep == 3) // Polygon.
                             {
                                 eg.D3DModelCache.boxCollection.Clear();
-                                eg.D3DModelCache.boxCollection.Add(new Line3DObj(mP1, mSelPoint2, eBoxTypes.None, -1, -1, 0));
+                                eg.D3DModelCache.boxCollection.Add(new Line3DObj(mP1, mSelPoint2, eBoxTypes.nothing, -1, -1, 0));
                             }
                             else
                             {

@@ -31,7 +31,7 @@ namespace Beaver.Commands
 		public CmdHowSelectOnClick(CmdMdiBase CmdParent, eBoxTypes boxType)
 			: base(CmdParent)
 		{
-            if (boxType == eBoxTypes.eNone)
+            if (boxType == eBoxTypes.nothing)
             {
                 // With no box type, one click is enough. Any other type has no upper limit (-1).
                 mCountMax = 1;
@@ -127,7 +127,7 @@ namespace Beaver.Commands
 				// A right click, or a click with no box type, ends the step. Only an unlimited
 				// left click keeps this step in the list while multi-select is on, so the parent
 				// can process the result and selection can go on.
-				if ((mMouseButtonRigth || mSelCompBoxTyp == eBoxTypes.eNone))
+				if ((mMouseButtonRigth || mSelCompBoxTyp == eBoxTypes.nothing))
 				{
 					if (!mMouseButtonRigth && mCountMax < 0)
 					{
@@ -465,7 +465,7 @@ namespace Beaver.Commands
 					eg.D3DModelCache.boxCollection[i++] = obj;
 				}
 
-                mParentCmd.ChangeBoxType1(eBoxTypes.eNone);
+                mParentCmd.ChangeBoxType1(eBoxTypes.nothing);
 			}
 
 			// A right click gives the parent the number of entries that were there before this

@@ -238,7 +238,7 @@ namespace Beaver.Commands
                 if (view2D != null)
                 {
                     issmallview = true;
-                    if (view2D.mVisualAngles.viewTyp != eViewTypes.view2D_xy)
+                    if (view2D.mVisualAngles.viewTyp != eViewTypes.XY)
                         return;
                 }
 
@@ -353,7 +353,7 @@ namespace Beaver.Commands
             ChildView2D view2D = mChildView as ChildView2D;
             if (view2D != null)
             {
-                if (view2D.mVisualAngles.viewTyp != eViewTypes.view2D_xy)
+                if (view2D.mVisualAngles.viewTyp != eViewTypes.XY)
                     return;
             }
             switch (mStep)

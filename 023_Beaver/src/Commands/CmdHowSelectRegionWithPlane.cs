@@ -114,7 +114,7 @@ namespace Beaver.Commands
                 if (view2D != null)
                 {
                     issmallview = true;
-                    if (view2D.mVisualAngles.viewTyp != eViewTypes.view2D_xy)
+                    if (view2D.mVisualAngles.viewTyp != eViewTypes.XY)
                         return;
                 }
 

@@ -552,7 +552,7 @@ namespace Beaver.Commands
                 // plane at the height of the current build section. Get43 is multiplied by 0.01,
                 // so the matrix value is scaled down by 100 before use, for example 250 becomes
                 // 2.5.
-                if (eg.mProject.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_None)
+                if (eg.mProject.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.nothing)
                 {
                     CursorWorld = mChildView.viewRay.InterSection(
                         new BeaverDll.Common.EqPlane(0, 0,
@@ -762,7 +762,7 @@ namespace Beaver.Commands
                     {
                         // For these pick types the raw intersection point is used instead of the
                         // snapped vertex, so the cursor does not jump to a corner.
-                        if (mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_None ||
+                        if (mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.nothing ||
                             mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_Plane ||
                             mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_Line)
                         {

@@ -40,7 +40,7 @@ namespace Beaver.Commands
             mTextStep4 = eg.StrMan.FindStringByKey("Y-Pos");
             // Selection is passed to a click-select helper, which reports back through
             // OnCmdComeBack.
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.None);
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.nothing);
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -86,7 +86,7 @@ namespace Beaver.Commands
                     {
                         // The select helper is recreated, because a used instance cannot be
                         // started a second time.
-                        HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.None); //2 x geht nicht!
+                        HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.nothing); //2 x geht nicht!
                     }
                 }
             }

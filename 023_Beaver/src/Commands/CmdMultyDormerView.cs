@@ -160,7 +160,7 @@ namespace Beaver.Commands
 
                     mChild.Text = mDlg.WindowName;
                     mChild.mViewNumber = mDlg.ViewNumber;
-                    mChild.SetViewInfo(null, (int)eViewTypes.DormerView2D, mDlg.mViewInfo.viewCaption);
+                    mChild.SetViewInfo(null, (int)eViewTypes.dormer, mDlg.mViewInfo.viewCaption);
 
                     Mdi.ShowDialogInMenu(mChild.Text);
 

@@ -39,7 +39,7 @@ namespace Beaver.Common
         mSelectedOption = preselectType;
         switch(mSelectedOption)
         {
-          case BeaverDll.ePreselectionType.currentStory:
+          case BeaverDll.ePreselectionType.whole_story:
             mBlockedStoryID = storyID;
             break;
           case BeaverDll.ePreselectionType.current_bldsection:
@@ -384,7 +384,7 @@ namespace Beaver.Common
 
     public bool IsWholeStoryOption
     {
-      get { return (this.selectedOption == BeaverDll.ePreselectionType.currentStory); }
+      get { return (this.selectedOption == BeaverDll.ePreselectionType.whole_story); }
     }
 
 
@@ -422,7 +422,7 @@ namespace Beaver.Common
 
         if (this.selectedOption == BeaverDll.ePreselectionType.whole_project)
           id = 0;
-        else if (this.selectedOption == BeaverDll.ePreselectionType.currentStory)
+        else if (this.selectedOption == BeaverDll.ePreselectionType.whole_story)
           id = this.mBlockedStoryID;
         else if (this.selectedOption == BeaverDll.ePreselectionType.current_bldsection)
           id = this.mBlockedBldSectionID;

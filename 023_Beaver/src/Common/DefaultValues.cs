@@ -571,7 +571,7 @@ namespace Beaver.Common {
 
                 switch( mBorderThickness ) {
                     case BeaverDll.eBorderThickness.small: default: iTemp2 = 0; break;
-                    case BeaverDll.eBorderThickness.middle: iTemp2 = 1; break;
+                    case BeaverDll.eBorderThickness.Medium: iTemp2 = 1; break;
                     case BeaverDll.eBorderThickness.tall: iTemp2 = 2; break;
                 }
                 w.WriteElementString( "BoardThick", iTemp2.ToString() );
@@ -637,7 +637,7 @@ namespace Beaver.Common {
                 switch( mButtonSize ) {
                     case BeaverDll.eButtonSize.allway: default: iTemp2 = 0; break;
                     case BeaverDll.eButtonSize.Small: iTemp2 = 1; break;
-                    case BeaverDll.eButtonSize.middle: iTemp2 = 2; break;
+                    case BeaverDll.eButtonSize.Medium: iTemp2 = 2; break;
                     case BeaverDll.eButtonSize.Big: iTemp2 = 3; break;
                 }
                 w.WriteElementString( "ButtonSize", iTemp2.ToString() );
@@ -645,7 +645,7 @@ namespace Beaver.Common {
                 switch( mComboBoxSize ) {
                     case BeaverDll.eButtonSize.allway: default: iTemp2 = 0; break;
                     case BeaverDll.eButtonSize.Small: iTemp2 = 1; break;
-                    case BeaverDll.eButtonSize.middle: iTemp2 = 2; break;
+                    case BeaverDll.eButtonSize.Medium: iTemp2 = 2; break;
                     case BeaverDll.eButtonSize.Big: iTemp2 = 3; break;
                 }
                 w.WriteElementString( "ComboBoxSize", iTemp2.ToString() );
@@ -1528,7 +1528,7 @@ namespace Beaver.Common {
                         return new System.Drawing.Size( 16, 16 );
                     case BeaverDll.eButtonSize.Small:
                         return new System.Drawing.Size( 24, 24 );
-                    case BeaverDll.eButtonSize.middle:
+                    case BeaverDll.eButtonSize.Medium:
                         return new System.Drawing.Size( 32, 32 );
                     case BeaverDll.eButtonSize.Big:
                         return new System.Drawing.Size( 48, 48 );
@@ -2127,7 +2127,7 @@ namespace Beaver.Common {
                 if( tempNode != null ) {
                     switch( ToInt( tempNode.InnerText ) ) {
                         case 0: default: mBorderThickness = BeaverDll.eBorderThickness.small; break;
-                        case 1: mBorderThickness = BeaverDll.eBorderThickness.middle; break;
+                        case 1: mBorderThickness = BeaverDll.eBorderThickness.Medium; break;
                         case 2: mBorderThickness = BeaverDll.eBorderThickness.tall; break;
                     }
                 }
@@ -2206,7 +2206,7 @@ namespace Beaver.Common {
                     switch( ToInt( tempNode.InnerText ) ) {
                         case 0: default: mButtonSize = BeaverDll.eButtonSize.allway; break;
                         case 1: mButtonSize = BeaverDll.eButtonSize.Small; break;
-                        case 2: mButtonSize = BeaverDll.eButtonSize.middle; break;
+                        case 2: mButtonSize = BeaverDll.eButtonSize.Medium; break;
                         case 3: mButtonSize = BeaverDll.eButtonSize.Big; break;
                     }
                 }
@@ -2215,7 +2215,7 @@ namespace Beaver.Common {
                     switch( ToInt( tempNode.InnerText ) ) {
                         case 0: default: mComboBoxSize = BeaverDll.eButtonSize.allway; break;
                         case 1: mComboBoxSize = BeaverDll.eButtonSize.Small; break;
-                        case 2: mComboBoxSize = BeaverDll.eButtonSize.middle; break;
+                        case 2: mComboBoxSize = BeaverDll.eButtonSize.Medium; break;
                         case 3: mComboBoxSize = BeaverDll.eButtonSize.Big; break;
                     }
                 }

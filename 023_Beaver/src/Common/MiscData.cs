@@ -213,7 +213,7 @@ namespace Beaver.Common {
           device.DrawObj2DList(mbaGrp.mTheObjs, DrawType);
           DrawType = eObj2DTypes.ePoly;
           device.DrawObj2DList(mbaGrp.mTheObjs, DrawType);
-          DrawType = eObj2DTypes.eBemassung;
+          DrawType = eObj2DTypes.measure;
           device.DrawObj2DList(mbaGrp.mTheObjs, DrawType);
           DrawType = eObj2DTypes.eStandardSymbol;
           device.DrawObj2DList(mbaGrp.mTheObjs, DrawType);
@@ -241,7 +241,7 @@ namespace Beaver.Common {
         Obj2DList TheText = mGraphics.theAutoMeasureObjs.Clone();
         ReplaceSpecialCharacter(TheText);
         device.DrawObj2DList(TheText, DrawType);
-        DrawType = eObj2DTypes.eBemassung;
+        DrawType = eObj2DTypes.measure;
         foreach (PartialObjects ptl in mGraphics.theDrawingObjs) {
           foreach (LayerObjects lo in ptl) {
             if (lo.Visible)

@@ -1051,7 +1051,7 @@ namespace Beaver.Forms
 				mMeasureSetting.mPara.mArchitectMeasure = chbShowNullDecimals.Checked;
 				mMeasureSetting.mPara.mShowUnit = checkBoxShowUnit.Checked;
 				// Only two chain types exist: when chain is not checked, bund is stored.
-				mMeasureSetting.mPara.mMeasureChainType = (radioButtonTypeChain.Checked ? BeaverDll.eMeasureTypes.cMtChain : BeaverDll.eMeasureTypes.cMtBund);
+				mMeasureSetting.mPara.mMeasureChainType = (radioButtonTypeChain.Checked ? BeaverDll.eMeasureTypes.chaining : BeaverDll.eMeasureTypes.bund);
 			}
 			catch (Exception ex)
 			{
@@ -1153,23 +1153,23 @@ namespace Beaver.Forms
 				// value straight back.
 				switch (mMeasureSetting.mMeasureEdge)
 				{
-				case BeaverDll.eMeasureEdges.cMeMiddle:
+				case BeaverDll.eMeasureEdges.axis:
 					radioButtonAxis.Checked = true;
 					break;
-				case BeaverDll.eMeasureEdges.cMeLeft:
+				case BeaverDll.eMeasureEdges.left:
 					radioButtonLeftSide.Checked = true;
 					break;
-				case BeaverDll.eMeasureEdges.cMeRight:
+				case BeaverDll.eMeasureEdges.right:
 					radioButtonRightSide.Checked = true;
 					break;
-				case BeaverDll.eMeasureEdges.cMeBoth:
+				case BeaverDll.eMeasureEdges.left_and_rigt:
 					radioButtonBothSides.Checked = true;
 					break;
 				}
 				checkBoxShowUnit.Checked = mMeasureSetting.mPara.mShowUnit;
 				// Chain is derived as the opposite of bund, so exactly one of the two radios ends
 				// up checked.
-				radioButtonTypeBund.Checked = (mMeasureSetting.mPara.mMeasureChainType == BeaverDll.eMeasureTypes.cMtBund);
+				radioButtonTypeBund.Checked = (mMeasureSetting.mPara.mMeasureChainType == BeaverDll.eMeasureTypes.bund);
 				radioButtonTypeChain.Checked = !radioButtonTypeBund.Checked;
 				checkBoxTypeChainDotted.Checked = mMeasureSetting.mDottedRelationLine;
 				chbShowNullDecimals.Checked = mMeasureSetting.mPara.mArchitectMeasure;
@@ -1185,7 +1185,7 @@ namespace Beaver.Forms
 		{
 			if (radioButtonAxis.Checked)
 			{
-				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.cMeMiddle;
+				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.axis;
 			}
 		}
 
@@ -1193,7 +1193,7 @@ namespace Beaver.Forms
 		{
 			if (radioButtonLeftSide.Checked)
 			{
-				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.cMeLeft;
+				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.left;
 			}
 		}
 
@@ -1201,7 +1201,7 @@ namespace Beaver.Forms
 		{
 			if (radioButtonRightSide.Checked)
 			{
-				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.cMeRight;
+				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.right;
 			}
 		}
 
@@ -1209,7 +1209,7 @@ namespace Beaver.Forms
 		{
 			if (radioButtonBothSides.Checked)
 			{
-				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.cMeBoth;
+				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.left_and_rigt;
 			}
 		}
 

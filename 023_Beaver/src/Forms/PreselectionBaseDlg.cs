@@ -9,7 +9,7 @@ namespace Beaver.Forms
         /// </summary>
         int mSelectedTreeID = -1;
         MCppLink.NCTreeStructW mSelectedTree;
-        protected BeaverDll.ePreselectionType mSelectedOption = BeaverDll.ePreselectionType.BLDSECTION;
+        protected BeaverDll.ePreselectionType mSelectedOption = BeaverDll.ePreselectionType.current_bldsection;
         int mSelectedStoryID = -1;
         int mSelectedBldSectionID = -1;
         int mSelectedLayerID = -1;
@@ -63,15 +63,15 @@ namespace Beaver.Forms
                 // button even if no event fired.
                 if (radioButtonProject.Checked)
                 {
-                    mSelectedOption = BeaverDll.ePreselectionType.PROJECT;
+                    mSelectedOption = BeaverDll.ePreselectionType.whole_project;
                 }
                 else if (radioButtonStory.Checked)
                 {
-                    mSelectedOption = BeaverDll.ePreselectionType.STORY;
+                    mSelectedOption = BeaverDll.ePreselectionType.whole_story;
                 }
                 else if (radioButtonBldSection.Checked)
                 {
-                    mSelectedOption = BeaverDll.ePreselectionType.BLDSECTION;
+                    mSelectedOption = BeaverDll.ePreselectionType.current_bldsection;
                 }
                 else if (radioButtonSelectedObjects.Checked)
                 {
@@ -182,7 +182,7 @@ namespace Beaver.Forms
         {
             if (radioButtonProject.Checked)
             {
-                mSelectedOption = BeaverDll.ePreselectionType.PROJECT;
+                mSelectedOption = BeaverDll.ePreselectionType.whole_project;
             }
         }
 
@@ -190,7 +190,7 @@ namespace Beaver.Forms
         {
             if (radioButtonStory.Checked)
             {
-                mSelectedOption = BeaverDll.ePreselectionType.STORY;
+                mSelectedOption = BeaverDll.ePreselectionType.whole_story;
             }
         }
 
@@ -198,7 +198,7 @@ namespace Beaver.Forms
         {
             if (radioButtonBldSection.Checked)
             {
-                mSelectedOption = BeaverDll.ePreselectionType.BLDSECTION;
+                mSelectedOption = BeaverDll.ePreselectionType.current_bldsection;
             }
         }
 
@@ -248,9 +248,9 @@ namespace Beaver.Forms
             set
             {
                 mSelectedOption = value;
-                radioButtonProject.Checked = mSelectedOption == BeaverDll.ePreselectionType.PROJECT;
-                radioButtonStory.Checked = mSelectedOption == BeaverDll.ePreselectionType.STORY;
-                radioButtonBldSection.Checked = mSelectedOption == BeaverDll.ePreselectionType.BLDSECTION;
+                radioButtonProject.Checked = mSelectedOption == BeaverDll.ePreselectionType.whole_project;
+                radioButtonStory.Checked = mSelectedOption == BeaverDll.ePreselectionType.whole_story;
+                radioButtonBldSection.Checked = mSelectedOption == BeaverDll.ePreselectionType.current_bldsection;
                 radioButtonSelectedObjects.Checked = mSelectedOption == BeaverDll.ePreselectionType.SELECTION;
             }
         }

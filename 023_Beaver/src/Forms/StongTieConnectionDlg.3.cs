@@ -197,10 +197,10 @@ namespace Beaver.Forms
 						}
 					}
 
-					BeaverDll.Common.FormularCut formularZiel1 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eTop);
-					BeaverDll.Common.FormularCut formularZiel2 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eLeft);
-					BeaverDll.Common.FormularCut formularZiel3 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eFront);
-					BeaverDll.Common.FormularCut formularZiel4 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eRight);
+					BeaverDll.Common.FormularCut formularZiel1 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.top_4);
+					BeaverDll.Common.FormularCut formularZiel2 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.left_1);
+					BeaverDll.Common.FormularCut formularZiel3 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.front_5);
+					BeaverDll.Common.FormularCut formularZiel4 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.right_3);
 
 					BeaverDll.Common.EqPlane pz1 = formularZiel1.GetPlaneXY();
 					BeaverDll.Common.EqPlane pz2 = formularZiel2.GetPlaneXY();
@@ -317,16 +317,16 @@ namespace Beaver.Forms
 					BeaverDll.Common.FormularCut formularZiel = null;
 					
 					if (iAuswahlZiel == 1)
-						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eTop);
+						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.top_4);
 
 					if (iAuswahlZiel == 2)
-						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eLeft);
+						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.left_1);
 
 					if (iAuswahlZiel == 3)
-						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eFront);
+						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.front_5);
 
 					if (iAuswahlZiel == 4)
-						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eRight);
+						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.right_3);
 
 					if (formularZiel == null)
 						return;
@@ -414,10 +414,10 @@ namespace Beaver.Forms
 
 					}
 
-					BeaverDll.Common.FormularCut formularZielMain1 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.eTop);
-					BeaverDll.Common.FormularCut formularZielMain2 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.eLeft);
-					BeaverDll.Common.FormularCut formularZielMain3 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.eFront);
-					BeaverDll.Common.FormularCut formularZielMain4 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.eRight);
+					BeaverDll.Common.FormularCut formularZielMain1 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.top_4);
+					BeaverDll.Common.FormularCut formularZielMain2 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.left_1);
+					BeaverDll.Common.FormularCut formularZielMain3 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.front_5);
+					BeaverDll.Common.FormularCut formularZielMain4 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.right_3);
 
 					BeaverDll.Common.EqPlane pzm1 = formularZielMain1.GetPlaneXY();
 					BeaverDll.Common.EqPlane pzm2 = formularZielMain2.GetPlaneXY();

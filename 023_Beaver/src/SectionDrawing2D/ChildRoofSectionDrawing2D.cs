@@ -1334,7 +1334,7 @@ namespace Beaver.SectionDrawing2D
                             dValueAngle = 360d - dValueAngle;
                         }
 
-                        Obj2DTextMM caption = new Obj2DTextMM(text, (int)CaptionSettings.Index_TXT_DIMENSION, eTextPlacePoint.LowerMiddle, new VecXYZ(v0 + v * widthM), dValueAngle - 90, null);
+                        Obj2DTextMM caption = new Obj2DTextMM(text, (int)CaptionSettings.Index_TXT_DIMENSION, eTextPlacePoint.bottom_center, new VecXYZ(v0 + v * widthM), dValueAngle - 90, null);
                         caption.mEdgeColor = caption.mFillColor = System.Drawing.Color.FromArgb(CaptionSettings.Color_TXT_DIMENSION);
                         this.mGraphics.theAutoMeasureObjs.Add(caption);
                     }

@@ -483,5 +483,79 @@ namespace SeldeNia.HrbCommands
         {
             get { return mIsCalledFromNemetschek; }
         }
+
+        /// <summary>
+        /// Point under the cursor in the coordinates of the timber (null without a point)
+        /// </summary>
+        protected VecXYZ ComputeRunningPointOnTimber(int timberID, NCTreeStructW tree)
+        {
+            try
+            {
+                VecXYZ cur = mPlugInHRB.Raltalia.ViewModell.mParameter.mCurModelPoint;
+                if (cur == null || tree == null || !tree.NODE_SetAsCurrent(timberID)) return null;
+                return cur.TransformCoordinate(new Matrix43(tree.NODE_GetCurrentMatrixInv()));
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Point under the cursor in the coordinates of the layer (null without a point)
+        /// </summary>
+        protected VecXYZ ComputeRunningPointOnLayer(int layerID, NCTreeStructW tree)
+        {
+            return ComputeRunningPointOnTimber(layerID, tree);
+        }
+
+        /// <summary>
+        /// Replaces the node origID of the project tree by the node newID of newTree as one undo step
+        /// </summary>
+        internal void MakeUndoReplaceObject(NCTreeStructW newTree, int newID, int origID, string undoText)
+        {
+            MakeUndoReplaceObject(newTree, newID, origID, null, undoText, null, false, false);
+        }
+
+        internal void MakeUndoReplaceObject(NCTreeStructW newTree, int newID, int origID, string undoText, CommonHRB.TimberFinderFromTree finder)
+        {
+            MakeUndoReplaceObject(newTree, newID, origID, null, undoText, finder, false, false);
+        }
+
+        internal void MakeUndoReplaceObject(NCTreeStructW newTree, int newID, int origID, string undoText, CommonHRB.TimberFinderFromTree finder, bool b1, bool b2)
+        {
+            MakeUndoReplaceObject(newTree, newID, origID, null, undoText, finder, b1, b2);
+        }
+
+        /// <summary>
+        /// The old node (or oriTree, when given, as the state to go back to) is kept for undo,
+        /// then the node is replaced and its view objects are built again.
+        /// </summary>
+        internal void MakeUndoReplaceObject(NCTreeStructW newTree, int newID, int origID, NCTreeStructW oriTree, string undoText, CommonHRB.TimberFinderFromTree finder, bool b1, bool b2)
+        {
+            try
+            {
+                if (mPlugInHRB == null || newTree == null) return;
+                NCTreeStructW projTree = mPlugInHRB.Raltalia.getNCTreeStruct;
+                IUndoRedo undoObj = mPlugInHRB.Raltalia.newUndoObj;
+                undoObj.CreateUndoObject(projTree, eInterfaceUndoTyp.Replace);
+
+                NCTreeStructW undoTree = new NCTreeStructW(false);
+                int undoID = oriTree != null ? undoTree.BOUGH_InsertNode(0, true, oriTree, origID)
+                                             : undoTree.BOUGH_InsertNode(0, true, projTree, origID);
+
+                mPlugInHRB.Raltalia.DeleteTesselObjFromTree(origID);
+                projTree.BOUGH_Replace(origID, newTree, newID);
+                mPlugInHRB.Raltalia.CreateTesselObjForTree(origID);
+
+                undoObj.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.Replace, undoID, origID);
+                undoObj.AddUndoToBaseObj(undoText);
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+        }
     }
 }

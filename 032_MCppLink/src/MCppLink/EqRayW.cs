@@ -7,7 +7,7 @@ namespace MCppLink
 	/// A ray (origin and direction) passed to and from the tree. It is Ray under the name the
 	/// callers use, so it can be handed to every tree call that takes a Ray.
 	/// </summary>
-	public class EqRayW : Ray
+	public partial class EqRayW : Ray
 	{
 		public EqRayW() : base()
 		{
@@ -27,6 +27,22 @@ namespace MCppLink
 
 		public EqRayW(double ox, double oy, double oz, double dx, double dy, double dz, int tag) : base(ox, oy, oz, dx, dy, dz, tag)
 		{
+		}
+
+		/// <summary>
+		/// The start point (the origin) as a new point.
+		/// </summary>
+		public XYZW p1
+		{
+			get { return new XYZW(this.OrgX, this.OrgY, this.OrgZ); }
+		}
+
+		/// <summary>
+		/// The end point (origin plus direction) as a new point.
+		/// </summary>
+		public XYZW p2
+		{
+			get { return new XYZW(this.OrgX + this.DirX, this.OrgY + this.DirY, this.OrgZ + this.DirZ); }
 		}
 	}
 }

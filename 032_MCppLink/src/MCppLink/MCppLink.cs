@@ -341,6 +341,19 @@ namespace MCppLink
 			}
 		}
 
+		public void ClearArrayList()
+		{
+			this.mArray.Clear();
+		}
+
+		/// <summary>
+		/// The index of the first val, or -1.
+		/// </summary>
+		public int IndexOf(int val)
+		{
+			return this.mArray.IndexOf(val);
+		}
+
 		public int ItemVal(int i)
 		{
 			return this.mArray[i];
@@ -527,6 +540,38 @@ namespace MCppLink
 			return this.mfld[i];
 		}
 
+		/// <summary>
+		/// Appends all values of theCollection.
+		/// </summary>
+		public void Add(longCollectionW theCollection)
+		{
+			int cnt = theCollection.GetCount();
+			for (int i = 0; i < cnt; i++)
+			{
+				this.Add(theCollection.GetItem(i));
+			}
+		}
+
+		public unsafe void SetItem(int i, int val)
+		{
+			this.mfld[i] = val;
+		}
+
+		/// <summary>
+		/// The index of the first val, or -1.
+		/// </summary>
+		public unsafe int Find(int val)
+		{
+			for (int i = 0; i < this.mcnt; i++)
+			{
+				if (this.mfld[i] == val)
+				{
+					return i;
+				}
+			}
+			return -1;
+		}
+
 		private void DisposeManaged()
 		{
 			this.Delete();
@@ -657,7 +702,7 @@ namespace MCppLink
 		public double dValZ;
 	}
 
-	public class StringW : IDisposable
+	public partial class StringW : IDisposable
 	{
 		public StringW()
 		{
@@ -667,6 +712,11 @@ namespace MCppLink
 		/// <summary>
 		/// Copies a null-terminated native wide string; null gives an empty string.
 		/// </summary>
+		public static string GetWindowsDir()
+		{
+			return Environment.GetFolderPath(Environment.SpecialFolder.Windows);
+		}
+
 		public unsafe static string ConvertTCHAR(char* text)
 		{
 			if (text == null)

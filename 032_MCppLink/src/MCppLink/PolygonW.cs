@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace MCppLink
 {
@@ -467,6 +468,125 @@ namespace MCppLink
 				}
 			}
 			return true;
+		}
+
+		[System.Runtime.CompilerServices.IndexerName("Point")]
+		public PolyPointW this[int i]
+		{
+			get { return this.Item(i); }
+		}
+
+		/// <summary>
+		/// True when the corner at point i turns against the sense of rotation of the ring (XY);
+		/// a straight corner is not concave.
+		/// </summary>
+		public bool IsPointConcave(int i)
+		{
+			PolyPointW prev = this.Item(i - 1);
+			PolyPointW cur = this.Item(i);
+			PolyPointW next = this.Item(i + 1);
+			double cross = (cur.X - prev.X) * (next.Y - cur.Y) - (cur.Y - prev.Y) * (next.X - cur.X);
+			return this.IsSenseOfRotationPositiv() ? cross < 0.0 : cross > 0.0;
+		}
+
+		/// <summary>
+		/// The side vector of side i (see GetSideVector) turned by +90 degrees about Z.
+		/// </summary>
+		public VecXYZW GetSideVectorOrtho(int i, bool normalize)
+		{
+			VecXYZW side = this.GetSideVector(i, normalize);
+			return new VecXYZW(-side.Y, side.X, side.Z);
+		}
+
+		/// <summary>
+		/// Cuts the lines (XY) at the sides of poly and of the holes and keeps the pieces that lie
+		/// inside poly or on its border and not inside a hole, each more than dTol away.
+		/// Touching pieces of one line are joined; Z runs on along each line.
+		/// </summary>
+		public static EqRayArrayW ClippLines(EqRayArrayW lines, PolygonW poly, PolygonArrayW holes, double dTol)
+		{
+			EqRayArrayW result = new EqRayArrayW();
+			for (int k = 0; k < lines.Count; k++)
+			{
+				EqRayW r = lines.Item(k);
+				List<double> cuts = new List<double> { 0.0, 1.0 };
+				poly.AddLineCuts(r, cuts);
+				if (holes != null)
+				{
+					foreach (PolygonW hole in holes)
+					{
+						hole.AddLineCuts(r, cuts);
+					}
+				}
+				cuts.Sort();
+				double start = -1.0, end = -1.0;
+				for (int j = 0; j + 1 < cuts.Count; j++)
+				{
+					double tm = (cuts[j] + cuts[j + 1]) * 0.5;
+					double xm = r.OrgX + tm * r.DirX;
+					double ym = r.OrgY + tm * r.DirY;
+					bool keep = cuts[j + 1] > cuts[j] && poly.IsPointInside_OrOnBoarder(xm, ym, dTol);
+					if (keep && holes != null)
+					{
+						foreach (PolygonW hole in holes)
+						{
+							if (hole.IsPointInside(xm, ym, dTol))
+							{
+								keep = false;
+								break;
+							}
+						}
+					}
+					if (keep)
+					{
+						if (start < 0.0 || cuts[j] > end)
+						{
+							AddLinePiece(result, r, start, end);
+							start = cuts[j];
+						}
+						end = cuts[j + 1];
+					}
+				}
+				AddLinePiece(result, r, start, end);
+			}
+			return result;
+		}
+
+		private static void AddLinePiece(EqRayArrayW result, EqRayW r, double start, double end)
+		{
+			if (start >= 0.0 && end > start)
+			{
+				result.Add(new EqRayW(r.OrgX + start * r.DirX, r.OrgY + start * r.DirY, r.OrgZ + start * r.DirZ,
+					(end - start) * r.DirX, (end - start) * r.DirY, (end - start) * r.DirZ, r.Tag));
+			}
+		}
+
+		/// <summary>
+		/// Adds the line parameters (0..1) where the line r crosses a side of this polygon (XY).
+		/// </summary>
+		private void AddLineCuts(EqRayW r, List<double> cuts)
+		{
+			int count = this.mPoints.Count;
+			for (int i = 0; i < count; i++)
+			{
+				PolyPointW a = this.mPoints[i];
+				PolyPointW b = this.mPoints[(i + 1) % count];
+				double ex = b.X - a.X;
+				double ey = b.Y - a.Y;
+				double denom = r.DirX * ey - r.DirY * ex;
+				if (Math.Abs(denom) < 1e-12)
+				{
+					continue;
+				}
+				double px = a.X - r.OrgX;
+				double py = a.Y - r.OrgY;
+				double t = (px * ey - py * ex) / denom;
+				double u = (px * r.DirY - py * r.DirX) / denom;
+				if (t > 0.0 && t < 1.0 && u >= 0.0 && u <= 1.0)
+				{
+					cuts.Add(t);
+				}
+			}
 		}
 
 		private void ReleaseManaged()

@@ -838,6 +838,14 @@ namespace MCppLink
 			this.mPolys = new System.Collections.Generic.List<PolygonW>();
 		}
 
+		/// <summary>
+		/// An empty array with room for cnt polygons.
+		/// </summary>
+		public PolygonArrayW(int cnt)
+		{
+			this.mPolys = new System.Collections.Generic.List<PolygonW>(System.Math.Max(cnt, 0));
+		}
+
 		public int Count
 		{
 			get

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 #nullable disable
 namespace MCppRoof;
 
-public class BeamElementArrayW : IDisposable
+public partial class BeamElementArrayW : IDisposable
 {
     private List<BeamElementW> mBeams;
 
@@ -48,6 +48,21 @@ public class BeamElementArrayW : IDisposable
     public int Count => mBeams.Count;
 
     public void Add(BeamElementW beam) => mBeams.Add(beam);
+
+    public BeamElementW Item(int i) => mBeams[i];
+
+    /// <summary>
+    /// The first beam with the machine code; null when there is none.
+    /// </summary>
+    public BeamElementW FindMachine(int machine)
+    {
+        for (int index = 0; index < mBeams.Count; ++index)
+        {
+            if (mBeams[index] != null && mBeams[index].MACHINE == machine)
+                return mBeams[index];
+        }
+        return null;
+    }
 
     [HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

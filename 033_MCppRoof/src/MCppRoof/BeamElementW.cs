@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 #nullable disable
 namespace MCppRoof;
 
-public class BeamElementW : IDisposable
+public partial class BeamElementW : IDisposable
 {
     /// <summary>
     /// Not owned when the wrapper is built from an existing pointer; the native object is then left
@@ -19,6 +19,16 @@ public class BeamElementW : IDisposable
         // Wrappers made with this constructor never free the native object.
         m_DoDisposeUnmanaged = false;
         m_pBeamElement = pCBeamPtr;
+    }
+
+    /// <summary>
+    /// A new native beam along the axis, owned by this wrapper.
+    /// </summary>
+    public unsafe BeamElementW(MCppLink.EqRayW axis)
+    {
+        m_pBeamElement = Module1.cuo((CNetBeamElement*)Module1.@new(8UL));
+        m_DoDisposeUnmanaged = true;
+        this.axis = axis;
     }
 
     /// <summary>
@@ -53,6 +63,57 @@ public class BeamElementW : IDisposable
     }
 
     public unsafe CNetBeamElement* GetDataPtr() => m_pBeamElement;
+
+    private System.Collections.Generic.List<string> mAttribNames = new System.Collections.Generic.List<string>();
+    private System.Collections.Generic.List<string> mAttribValues = new System.Collections.Generic.List<string>();
+
+    /// <summary>
+    /// The beam's axis.
+    /// </summary>
+    public MCppLink.EqRayW axis { get; set; }
+
+    /// <summary>
+    /// Named attributes of the beam: setting a known name replaces its value, an unknown name is
+    /// appended; an unknown name reads as an empty string.
+    /// </summary>
+    public void AttribSet(string name, string val)
+    {
+        int i = mAttribNames.IndexOf(name);
+        if (i < 0)
+        {
+            mAttribNames.Add(name);
+            mAttribValues.Add(val);
+        }
+        else
+            mAttribValues[i] = val;
+    }
+
+    public string AttribGetVal(string name)
+    {
+        int i = mAttribNames.IndexOf(name);
+        return i < 0 ? string.Empty : mAttribValues[i];
+    }
+
+    public string AttribGetVal(int i) => mAttribValues[i];
+    public string AttribGetName(int i) => mAttribNames[i];
+    public int AttribsCnt() => mAttribNames.Count;
+
+    /// <summary>
+    /// A new beam with the sizes, machine, layer, axis and attributes of src.
+    /// </summary>
+    public static BeamElementW Clone(BeamElementW src)
+    {
+        BeamElementW beam = Create();
+        beam.sizeY = src.sizeY;
+        beam.sizeZ = src.sizeZ;
+        beam.MACHINE = src.MACHINE;
+        beam.LAYER = src.LAYER;
+        if (src.axis != null)
+            beam.axis = new MCppLink.EqRayW(src.axis.OrgX, src.axis.OrgY, src.axis.OrgZ, src.axis.DirX, src.axis.DirY, src.axis.DirZ, src.axis.Tag);
+        for (int i = 0; i < src.AttribsCnt(); i++)
+            beam.AttribSet(src.AttribGetName(i), src.AttribGetVal(i));
+        return beam;
+    }
 
     public unsafe double sizeY
     {

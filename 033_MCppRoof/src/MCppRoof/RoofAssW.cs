@@ -8,7 +8,7 @@ namespace MCppRoof
     /// <summary>
     /// Has no state; Dispose does nothing beyond suppressing finalization.
     /// </summary>
-    public class RoofAssW: IDisposable
+    public partial class RoofAssW: IDisposable
     {
         public RoofAssW()
         {

@@ -247,6 +247,7 @@ namespace MCppRoof
         /// </summary>
         public static string TypName() {return "Typ";}
         public static string ArtName(){return "Art";}
+        public static string SArt() {return "Art";}
         public static string SPosition() {return "Position";}
         public static string SPurlinNumber(){return "PurlinNumber";}
         public static string SHeight(){return "Height";}

@@ -93,6 +93,8 @@ namespace MCppRoof
             return (IntPtr)m_pPartial;
         }
         public static string TypName(){return "Typ";}
+        public string GetName(){return this.mName;}
+        public string GetPlanningString(){return this.mPlanningString;}
         /// <summary>
         /// Write-only; each assignment is forwarded to the native side through TransData.
         /// </summary>

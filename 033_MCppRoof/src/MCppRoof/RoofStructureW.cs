@@ -9,7 +9,7 @@ namespace MCppRoof
 	/// Ties a roof style to a machining tree; both are held by reference and neither is disposed
 	/// here.
 	/// </summary>
-	public class RoofStructureW : IDisposable
+	public partial class RoofStructureW : IDisposable
 	{
 		private RoofStyleW mRoof;
 

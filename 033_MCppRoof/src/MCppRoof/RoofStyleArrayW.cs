@@ -8,7 +8,7 @@ namespace MCppRoof {
   /// <summary>
   /// Plain managed list of RoofStyleW items; it holds no native memory of its own.
   /// </summary>
-  public class RoofStyleArrayW : IDisposable {
+  public partial class RoofStyleArrayW : IDisposable {
     [HandleProcessCorruptedStateExceptions]
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
     {
@@ -38,6 +38,10 @@ namespace MCppRoof {
     public int Count //个数
     {
       get { return mList.Count; }
+    }
+    public RoofStyleW Item(int i)
+    {
+      return (RoofStyleW)mList[i];
     }
     public void Add(RoofStyleW roof)
     {

@@ -31,6 +31,34 @@ namespace MCppRoof
         private bool mWithEavesBreak = true;
         private bool mWindowsHeightFix = true;
         private bool mDoDisposeUnmanaged = false;
+        private System.Collections.Generic.List<string> mAttribNames = new System.Collections.Generic.List<string>();
+        private System.Collections.Generic.List<string> mAttribValues = new System.Collections.Generic.List<string>();
+
+        /// <summary>
+        /// Named attributes of the style: setting a known name replaces its value, an unknown
+        /// name is appended; an unknown name reads as an empty string.
+        /// </summary>
+        public void AttribSet(string name, string val)
+        {
+            int i = mAttribNames.IndexOf(name);
+            if (i < 0)
+            {
+                mAttribNames.Add(name);
+                mAttribValues.Add(val);
+            }
+            else
+            {
+                mAttribValues[i] = val;
+            }
+        }
+        public string AttribGetVal(string name)
+        {
+            int i = mAttribNames.IndexOf(name);
+            return i < 0 ? string.Empty : mAttribValues[i];
+        }
+        public string AttribGetVal(int i) { return mAttribValues[i]; }
+        public string AttribGetName(int i) { return mAttribNames[i]; }
+        public int AttribsCnt() { return mAttribNames.Count; }
 
         /// <summary>
         /// Builds a native roof of its own, which this wrapper owns and InitData frees; the style
@@ -134,6 +162,13 @@ namespace MCppRoof
                 return roofPartialBaseW;
             }
             return null;
+        }
+        /// <summary>
+        /// Verge overload without a tree node ID.
+        /// </summary>
+        public RoofPartialBaseW NewPartialRoofVerge(EqRayW refline, double overhang, double overhang2)
+        {
+            return NewPartialRoofVerge(refline, overhang, overhang2, 0);
         }
         /// <summary>
         /// Literal 2 is TYP_HIP; the other factories below likewise use the TYP_* values 0, 3, 5
@@ -274,9 +309,9 @@ namespace MCppRoof
         /// Readable and writable; the value comes from the native side in Init.
         /// </summary>
         public double RafterToWallDistance { get { return this.mWallDistance; } set { this.mWallDistance=value; TransData(); } }
-        public int ConflateTyp { set { this.mlConflateTyp = value; TransData(); } }
-	    public bool WithEavesBreak { set { this.mWithEavesBreak = value; TransData(); } }
-        public bool WindowsHeightFix { set { this.mWindowsHeightFix = value; TransData(); } }
+        public int ConflateTyp { get { return this.mlConflateTyp; } set { this.mlConflateTyp = value; TransData(); } }
+	    public bool WithEavesBreak { get { return this.mWithEavesBreak; } set { this.mWithEavesBreak = value; TransData(); } }
+        public bool WindowsHeightFix { get { return this.mWindowsHeightFix; } set { this.mWindowsHeightFix = value; TransData(); } }
         protected virtual void Dispose(bool A_0)
         {
             if (A_0)

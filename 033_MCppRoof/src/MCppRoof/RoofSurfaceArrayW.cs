@@ -14,6 +14,14 @@ namespace MCppRoof
         {
             return mSurfaces.Count;
         }
+        public RoofSurfaceW Item(int i)
+        {
+            return mSurfaces[i];
+        }
+        public void Clear()
+        {
+            mSurfaces.Clear();
+        }
         public void Add(RoofSurfaceW sur)
         {
             mSurfaces.Add(sur);

@@ -56,6 +56,18 @@ namespace MCppRoof
             }
         }
 
+        /// <summary>
+        /// As above, with an edge point of this surface for every point of poly.
+        /// </summary>
+        public RoofSurfaceW(Int32 Typ, Int32 CarTyp, Matrix43W matrix, PolygonW poly)
+            : this(Typ, CarTyp, matrix)
+        {
+            for (int i = 0; i < poly.Count; i++)
+            {
+                Add(new RoofEdgePointW(this, poly.Item(i)));
+            }
+        }
+
         public RoofSurfaceW()
         {
             bool constructed = false;
@@ -80,6 +92,24 @@ namespace MCppRoof
                 return mPoints != null ? mPoints.Count : 0;
         }
 
+        /// <summary>
+        /// The points of a roof surface are edge points.
+        /// </summary>
+        public new RoofEdgePointW Item(Int32 i)
+        {
+            return base.Item(i) as RoofEdgePointW;
+        }
+        /// <summary>
+        /// The point after index i; the last point is followed by the first.
+        /// </summary>
+        public RoofEdgePointW ItemNext(Int32 i)
+        {
+            return mPoints[(i + 1) % mPoints.Count] as RoofEdgePointW;
+        }
+        public RoofEdgePointW ItemNext(RoofEdgePointW point)
+        {
+            return ItemNext(mPoints.IndexOf(point));
+        }
         public void Add(RoofEdgePointW point)
         {
             if (mPoints != null ) mPoints.Add(point);

@@ -8,7 +8,7 @@ namespace MCppRoof
 	/// Wraps a native partial-wing base without owning it; the pointer is stored as given and
 	/// nothing here ever frees it.
 	/// </summary>
-	public class WingParamBaseW : IDisposable
+	public partial class WingParamBaseW : IDisposable
 	{
 		private unsafe CPartialWingBase* m_pData;
 
@@ -56,7 +56,7 @@ namespace MCppRoof
 	/// <summary>
 	/// Wraps a native wing parameter set and exposes the fixed key names of its parameters.
 	/// </summary>
-	public class WingParamW : IDisposable
+	public partial class WingParamW : IDisposable
 	{
 		private unsafe CPartialWingParam* m_pData;
 
@@ -144,7 +144,7 @@ namespace MCppRoof
 	/// Wraps native arc parameters; like the other wrappers it keeps the pointer but never releases
 	/// it.
 	/// </summary>
-	public class WingArcParamW : IDisposable
+	public partial class WingArcParamW : IDisposable
 	{
 		private unsafe CPartialWingArcParam* m_pData;
 

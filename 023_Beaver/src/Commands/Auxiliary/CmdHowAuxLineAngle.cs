@@ -316,7 +316,7 @@ namespace Beaver.Commands.Auxiliary
                 switch (mStep)
                 {
                     case (int)eHoLi_Angle.NOTHING:
-                        md.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.ALL_OBJECTS;
+                        md.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
                         md.view.ClearBoxes();
                         md.view.ClearRunningObjs();
                         md.SetOneCommandBack(mChildView);

@@ -54,7 +54,7 @@ namespace Beaver.Commands.Auxiliary
         #region --------------- Steps ---------------
         protected virtual void SetStepOne()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.ALL_OBJECTS;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
             if (eg == null) return;
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();

@@ -101,7 +101,7 @@ namespace Beaver.Commands.Components
         {
             if (eg == null)
                 return;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.AllObject;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
             eg.view.ClearBoxes();

@@ -63,7 +63,7 @@ namespace Beaver.Commands.Components
 				mPickedIDs = new List<int>();
 			}
 			mStep = 1;
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.eptSolid;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
 			ShowCurrendStatus();
 		}
 

@@ -47,7 +47,7 @@ namespace Beaver.Commands.CutView
         #region Methoden
         protected virtual void SetStep1()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.AllObjs;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
             if (eg == null)
                 return;
             eg.view.ClearBoxes();
@@ -72,7 +72,7 @@ namespace Beaver.Commands.CutView
 
         protected virtual void SetStep3()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.AllObjs;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
             if (eg == null)
                 return;
             eg.view.ClearBoxes();

@@ -414,7 +414,7 @@ namespace Beaver.Commands.Delete
                 {
                     is2D = true;
                     // Among 2D views, only the XY plan view takes part.
-                    if (mChild2D.mVisualAngles.viewTyp != eViewTypes.View2D_XY)
+                    if (mChild2D.mVisualAngles.viewTyp != eViewTypes.XY)
                         return;
                 }
 

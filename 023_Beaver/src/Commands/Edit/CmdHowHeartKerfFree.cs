@@ -115,7 +115,7 @@ namespace Beaver.Commands.Edit
             // The bearing-face box is removed after its data is copied, so the component's entry
             // is still at index 0 for ChangeBoxType1.
             this.eg.D3DModelCache.boxCollection.RemoveAt(1);
-            this.ChangeBoxType1(eBoxTypes.none);
+            this.ChangeBoxType1(eBoxTypes.nothing);
             using (KerfFreeDlg dlg = new KerfFreeDlg(this.eg, this.mChildView, this.mTextFunction, para))
             {
                 dlg.ShowDialog();
@@ -240,7 +240,7 @@ namespace Beaver.Commands.Edit
         {
             if (!object.ReferenceEquals(this.mBoxObj, null))
             {
-                this.ChangeBoxType1(eBoxTypes.none);
+                this.ChangeBoxType1(eBoxTypes.nothing);
             }
         }
     }

@@ -799,7 +799,7 @@ namespace Beaver.Commands.Generell
                     MBaseObj obj = solids.objCollection[0];
                     if (obj == null)
                         return;
-                    obj.mBoxTyp = eBoxTypes.bGrid;
+                    obj.mBoxTyp = eBoxTypes.box_grid;
                     mMdiParent.view.ClearBoxes();
                     mMdiParent.D3DModelCache.boxCollection.Add(obj);
                     mMdiParent.view.RefreshBoxes();

@@ -66,7 +66,7 @@ namespace Beaver.Commands.Generell
 			// A right click ends the whole command instead of stepping back, since this command
 			// has only one pick step.
 			if (mMouseButtonRigth) eg.CommandsClear(true);
-			else if (eg.D3DModelCache.mParameter.mPickResultTyp != ePickResults.ePickRes_None)
+			else if (eg.D3DModelCache.mParameter.mPickResultTyp != ePickResults.nothing)
 			{
 				MCppLink.XYZW pt;
 				string sContour = null;

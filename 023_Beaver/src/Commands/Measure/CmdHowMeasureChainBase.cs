@@ -295,7 +295,7 @@ namespace Beaver.Commands.Measure
 
                     switch (mMeasureSetting.mMeasureEdge)
                     {
-                        case BeaverDll.eMeasureEdges.eAsxes:
+                        case BeaverDll.eMeasureEdges.axis:
                             p = interpt.PAchsis;
                             nextP = interpt.nextPAchsis;
                             break;

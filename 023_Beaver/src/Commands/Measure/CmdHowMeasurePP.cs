@@ -38,17 +38,17 @@ namespace Beaver.Commands.Measure
 
             switch (measureType)
             {
-                case eMeasureTypes.METYP_HORIZONTAL:
+                case eMeasureTypes.horizontal:
                     mTextFunction = eg.StrMan.com.Fun_Hor_Mass;
                     break;
-                case eMeasureTypes.METYP_VERTICAL:
+                case eMeasureTypes.vertical:
                     mTextFunction = eg.StrMan.com.Fun_Ver_Mass;
                     break;
-                case eMeasureTypes.METYP_PARALLEL:
+                case eMeasureTypes.parallel:
                     mTextFunction = mStrMan.FindStringByKey("ParallelMeasure");
                     mTextStep1 = mStrMan.genRL.Bez_Kante;
                     break;
-                case eMeasureTypes.METYP_ORTHOGONAL:
+                case eMeasureTypes.orthogonal:
                     mTextFunction = mStrMan.FindStringByKey("OrthoMeasure");
                     mTextStep1 = mStrMan.genRL.Bez_Kante;
                     break;
@@ -69,11 +69,11 @@ namespace Beaver.Commands.Measure
         /// </summary>
         private void SetStep1()
         {
-            if (mMeasureType == eMeasureTypes.METYP_PARALLEL || mMeasureType == eMeasureTypes.METYP_ORTHOGONAL)
+            if (mMeasureType == eMeasureTypes.parallel || mMeasureType == eMeasureTypes.orthogonal)
             {//Parallel oder orthogonal messen	
                 mStep = 1;
                 ShowCurrendStatus();
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickLines;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             }
             else
                 SetStep2();
@@ -127,7 +127,7 @@ namespace Beaver.Commands.Measure
             if (mSelPoint1 != null)
             {
                 mSelPoint1 = mMatView.MultVec(mSelPoint1);
-                if (mMeasureType == eMeasureTypes.METYP_ORTHOGONAL)
+                if (mMeasureType == eMeasureTypes.orthogonal)
                     mSelPoint1 = new VecXYZ(-mSelPoint1.Y, mSelPoint1.X, 0);
             }
             // In a non-orthogonal view the true 3D start and end are stored once here so later
@@ -242,7 +242,7 @@ namespace Beaver.Commands.Measure
                             GoBack();
                             break;
                         case 2:
-                            if (mMeasureType == eMeasureTypes.METYP_PARALLEL || mMeasureType == eMeasureTypes.METYP_ORTHOGONAL)
+                            if (mMeasureType == eMeasureTypes.parallel || mMeasureType == eMeasureTypes.orthogonal)
                                 SetStep1();
                             else
                                 GoBack();//vorheriger Schritt: zurück
@@ -368,13 +368,13 @@ namespace Beaver.Commands.Measure
                 mViewP3 = mMatView.MultPoint2(mPlacePoint);
                 // Horizontal and vertical types force the end point onto the start's Y or X, so
                 // the measured distance is the pure horizontal or vertical component.
-                if (mMeasureType == eMeasureTypes.METYP_HORIZONTAL)
+                if (mMeasureType == eMeasureTypes.horizontal)
                     mViewP2.Y = mViewP1.Y;
                 else
-                    if (mMeasureType == eMeasureTypes.METYP_VERTICAL)
+                    if (mMeasureType == eMeasureTypes.vertical)
                     mViewP2.X = mViewP1.X;
                 else
-                if (mMeasureType == eMeasureTypes.METYP_PARALLEL || mMeasureType == eMeasureTypes.METYP_ORTHOGONAL)
+                if (mMeasureType == eMeasureTypes.parallel || mMeasureType == eMeasureTypes.orthogonal)
                     mViewP2 = VecXY.SounderPoint(mViewP2, mViewP1, new VecXY(mViewP1.X + mSelPoint1.X, mViewP1.Y + mSelPoint1.Y));
                 double d = mViewP1.GetDistanceTo(mViewP2);
                 // A projected length below 0.000001 means start and end coincide in the measuring

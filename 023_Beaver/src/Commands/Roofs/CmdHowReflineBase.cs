@@ -314,7 +314,7 @@ namespace Beaver.Commands.Roofs
           SolidTesselSurface surface = refView.FindSurfaceAboutPoint(mCurrentInterPoint.P, 0.000001);
           if (surface != null)
           {
-            MBaseObj box = refView.CreateBoxElement(eBoxTypes.Surface, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+            MBaseObj box = refView.CreateBoxElement(eBoxTypes.box_surface, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
             if (box != null)
             {
               box.mTreeID = refView.mTreeID;
@@ -328,7 +328,7 @@ namespace Beaver.Commands.Roofs
           }
           else if (refView is Line3DObj)
           {
-            MBaseObj box = refView.CreateBoxElement(eBoxTypes.Surface, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+            MBaseObj box = refView.CreateBoxElement(eBoxTypes.box_surface, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
             if (box != null)
             {
               box.mTreeID = refView.mTreeID;

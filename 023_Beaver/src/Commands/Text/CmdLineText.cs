@@ -1179,7 +1179,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
             {
               if (eg.mProject.mLegendSettingsTextArea.bTopEdge || eg.mProject.mLegendSettingsTextArea.bLowerEdge)
               {
-                FormularCut fc = new FormularCut(eg.NcTree, currentTreeID, ePageTypes.page_TOP);
+                FormularCut fc = new FormularCut(eg.NcTree, currentTreeID, ePageTypes.top_4);
                 double horizontal =
                    fc.matrix.ComputeAxisRotation();
 
@@ -1291,7 +1291,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
     {
       case DoubleEdit.eLengthUnit.cm:
 
-        return BeaverDll.eMeasureUnit.Centimeter;
+        return BeaverDll.eMeasureUnit.cm;
       case DoubleEdit.eLengthUnit.foot:
 
         return BeaverDll.eMeasureUnit.foot;
@@ -1306,7 +1306,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
         return BeaverDll.eMeasureUnit.FracIn;
       case DoubleEdit.eLengthUnit.mm:
 
-        return BeaverDll.eMeasureUnit.Millimeter;
+        return BeaverDll.eMeasureUnit.mm;
       default:
 
         return BeaverDll.eMeasureUnit.unknown;

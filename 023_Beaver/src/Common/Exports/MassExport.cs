@@ -191,7 +191,7 @@ namespace Beaver.Common.Exports
                             {
                                 VecXYZ pt = new VecXYZ(offsetXRow + 0.0005, offsetY + textOffsetY + 0.0005, 0.0);
                                 if (lines.Length > 1) pt = new VecXYZ(offsetXRow + 0.0005, offsetY + offsetYRow * 0.5, 0.0);
-                                Obj2DTextMM t = new Obj2DTextMM(lines[i], (int)cvd.CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.eDownLeft, pt,
+                                Obj2DTextMM t = new Obj2DTextMM(lines[i], (int)cvd.CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left, pt,
                                                                 0, new SolidBrush(Color.Black));
                                 t.filterNumber = (int)eViewFilters.ePrintListText;
                                 t.partialGraphics = cvd.mGraphics.mPartials[0];
@@ -212,7 +212,7 @@ namespace Beaver.Common.Exports
                             grp.Add(r);
                             VecXYZ pt = new VecXYZ(offsetXRow + 0.0005, offsetY + textOffsetY + 0.0005, 0.0);
                             if (lines.Length > 1) pt = new VecXYZ(offsetXRow + 0.0005, offsetY + offsetYRow * 0.5, 0.0);
-                            Obj2DTextMM t = new Obj2DTextMM(data.Key, (int)cvd.CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.eDownLeft, pt,
+                            Obj2DTextMM t = new Obj2DTextMM(data.Key, (int)cvd.CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left, pt,
                                                             0, new SolidBrush(Color.Black));
                             t.filterNumber = (int)eViewFilters.ePrintListText;
                             t.partialGraphics = cvd.mGraphics.mPartials[0];

@@ -1891,8 +1891,8 @@ namespace Beaver.Common.ExportsNew
                                 case BeaverDll.eMeasureUnit.dm: label += "dm"; break;
                                 case BeaverDll.eMeasureUnit.m: label += "m"; break;
                                 case BeaverDll.eMeasureUnit.inch: label += "in"; break;
-                                case BeaverDll.eMeasureUnit.ft: label += "ft"; break;
-                                case BeaverDll.eMeasureUnit.yd: label += "yd"; break;
+                                case BeaverDll.eMeasureUnit.foot: label += "ft"; break;
+                                case BeaverDll.eMeasureUnit.yard: label += "yd"; break;
                                 default: label += "mm"; break;
                             }
                         }
@@ -2370,8 +2370,8 @@ namespace Beaver.Common.ExportsNew
                         case BeaverDll.eMeasureUnit.dm: label += "dm"; break;
                         case BeaverDll.eMeasureUnit.m: label += "m"; break;
                         case BeaverDll.eMeasureUnit.inch: label += "in"; break;
-                        case BeaverDll.eMeasureUnit.ft: label += "ft"; break;
-                        case BeaverDll.eMeasureUnit.yd: label += "yd"; break;
+                        case BeaverDll.eMeasureUnit.foot: label += "ft"; break;
+                        case BeaverDll.eMeasureUnit.yard: label += "yd"; break;
                         default: label += "mm"; break;
                     }
                 }

@@ -14,6 +14,9 @@ using WW.Cad.IO;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using WW.Math;
+using DxfEntity = Beaver.Common.Exports.DxfEntity;
+using DxfInsert = WW.Cad.Model.Entities.DxfInsert;
+using DxfBlock = Beaver.Common.Exports.DxfBlock;
 
 namespace Beaver.Common.ExportsNew
 {
@@ -186,7 +189,7 @@ namespace Beaver.Common.ExportsNew
                 Boolean hasTyp = false;
                 // When the model's entity list is empty, the model layout's entities are used. The
                 // same fallback appears wherever entities are enumerated.
-                foreach (DxfEntity ent in mModel.Entities.Count > 0 ? mModel.Entities : mModel.ModelLayout.Entities)
+                foreach (WW.Cad.Model.Entities.DxfEntity ent in mModel.Entities.Count > 0 ? mModel.Entities : mModel.ModelLayout.Entities)
                 {
                     // Non-short-circuit OR. Both type tests run, and the result is the same as
                     // with ||.
@@ -228,7 +231,7 @@ namespace Beaver.Common.ExportsNew
                 // Starts with every model layer. Later this list may shrink to the layers that
                 // yielded entities.
                 mLayers = new List<DxfLayer>();
-                foreach (DxfLayer itLayer in mModel.Layers)
+                foreach (WW.Cad.Model.Tables.DxfLayer itLayer in mModel.Layers)
                 {
                     DxfLayer layer = new DxfLayer(itLayer.Name);
                     layer.mColor = System.Drawing.Color.FromArgb(itLayer.Color.R, itLayer.Color.G, itLayer.Color.B);
@@ -256,7 +259,7 @@ namespace Beaver.Common.ExportsNew
                 if (withPreview == false)
                 {
                     mEntitys = new List<DxfEntity>();
-                    foreach (DxfEntity ent in ents)
+                    foreach (WW.Cad.Model.Entities.DxfEntity ent in ents)
                     {
                         // No parent insert is passed, so the coordinates are not transformed here.
                         // Inserts transform their own children inside AddEntity(DxfInsert).
@@ -276,7 +279,7 @@ namespace Beaver.Common.ExportsNew
                 // such as inserts and points.
                 m2DViewGraphics = graph;
                 mEntitys = new List<DxfEntity>();
-                foreach (DxfEntity ent in ents)
+                foreach (WW.Cad.Model.Entities.DxfEntity ent in ents)
                 {
                     DxfEntity entity = ReadEntity(ent, null);
                     if (entity != null) { mEntitys.Add(entity); }
@@ -286,7 +289,7 @@ namespace Beaver.Common.ExportsNew
                 if (mTestLayerNames != null && mTestLayerNames.Count > 0)
                 {
                     mLayers = new List<DxfLayer>();
-                    foreach (DxfLayer itLayer in mModel.Layers)
+                    foreach (WW.Cad.Model.Tables.DxfLayer itLayer in mModel.Layers)
                     {
                         if (mTestLayerNames.Contains(itLayer.Name))
                         {
@@ -337,7 +340,7 @@ namespace Beaver.Common.ExportsNew
                 if (activechild == null) { return; }
                 // Only a 2D child gets graphics. Any other child takes the 3D tree branch below.
                 if (activechild is ChildViewBase2D) { m2DViewGraphics = ((ChildViewBase2D)activechild).mGraphics; }
-                foreach (DxfEntity ent in mModel.Entities.Count > 0 ? mModel.Entities : mModel.ModelLayout.Entities)
+                foreach (WW.Cad.Model.Entities.DxfEntity ent in mModel.Entities.Count > 0 ? mModel.Entities : mModel.ModelLayout.Entities)
                 {
                     // Inserts always pass. Their block entities are filtered by layer one by one
                     // inside AddEntity(DxfInsert).
@@ -498,7 +501,7 @@ namespace Beaver.Common.ExportsNew
         /// the more specific test must come first. Unlisted types return null. Errors are logged
         /// and yield null, so one bad entity does not stop the loop.
         /// </summary>
-        private DxfEntity ReadEntity(DxfEntity ent, DxfInsert parent)
+        private DxfEntity ReadEntity(WW.Cad.Model.Entities.DxfEntity ent, DxfInsert parent)
         {
             DxfEntity retEntity = null;
             try
@@ -578,7 +581,7 @@ namespace Beaver.Common.ExportsNew
                 {
                     attribName = ((DxfText)i.Attributes[0]).SimplifiedText;
                 }
-                foreach (DxfEntity ent in i.Block.Entities)
+                foreach (WW.Cad.Model.Entities.DxfEntity ent in i.Block.Entities)
                 {
                     // During the preview every child is read. In the real import, children must be
                     // inserts or lie on a chosen layer.
@@ -610,7 +613,7 @@ namespace Beaver.Common.ExportsNew
                                     }
                                 }
                             }
-                            else if (entity is DxfInsert)
+                            else if (entity is Beaver.Common.Exports.DxfInsert)
                             {
                                 (ent as DxfInsert).InsertionPoint = i.InsertionPoint;
                                 (ent as DxfInsert).Rotation = i.Rotation;
@@ -633,7 +636,7 @@ namespace Beaver.Common.ExportsNew
                 }
                 List<DxfBlock> blocks = new List<DxfBlock>();
                 blocks.Add(block);
-                return new DxfInsert("insert", blocks)
+                return new Beaver.Common.Exports.DxfInsert("insert", blocks)
                 {
                     mBlockName = i.Block.Name,
                     Color = System.Drawing.Color.FromArgb(i.Color.ToArgb()),
@@ -1231,7 +1234,7 @@ namespace Beaver.Common.ExportsNew
                             }
                         }
                     }
-                    Obj2DTextMM txt = new Obj2DTextMM(t.SimplifiedText, fontIdx, eTextPlacePoint.emidmidle,
+                    Obj2DTextMM txt = new Obj2DTextMM(t.SimplifiedText, fontIdx, eTextPlacePoint.center_center,
                         new VecXYZ(pos), t.Rotation * 180 / Math.PI, System.Drawing.Brushes.Black);
                     txt.partialGraphics = m2DViewGraphics.mPartials[0];
                     txt.mTag = t.Layer.Name;
@@ -1288,7 +1291,7 @@ namespace Beaver.Common.ExportsNew
                     rotation *= 180 / Math.PI;
                     if (rotation < 0) { rotation += 90.0; }
                     else if (rotation > 90) { rotation -= 90.0; }
-                    Obj2DTextMM txt = new Obj2DTextMM(t.SimplifiedText, fontIdx, eTextPlacePoint.emidmidle,
+                    Obj2DTextMM txt = new Obj2DTextMM(t.SimplifiedText, fontIdx, eTextPlacePoint.center_center,
                         new VecXYZ(pos), rotation, System.Drawing.Brushes.Black);
                     txt.partialGraphics = m2DViewGraphics.mPartials[0];
                     txt.mTag = t.Layer.Name;

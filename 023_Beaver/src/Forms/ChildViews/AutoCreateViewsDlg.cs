@@ -889,7 +889,7 @@ namespace Beaver.Forms.ChildViews
                             // own material and box type.
                             MBaseObj wallHighlightObj = modelobj.Clone();
                             wallHighlightObj.mMaterialItem = 0;
-                            wallHighlightObj.mBoxTyp = eBoxTypes.Highlight;
+                            wallHighlightObj.mBoxTyp = eBoxTypes.box_highlight;
                             mMdiParent.D3DModelCache.boxCollection.Add(wallHighlightObj);
                             break;
                         case 1:
@@ -903,7 +903,7 @@ namespace Beaver.Forms.ChildViews
                                 continue;
                             MBaseObj singleHighlightObj = modelobj.Clone();
                             singleHighlightObj.mMaterialItem = 0;
-                            singleHighlightObj.mBoxTyp = eBoxTypes.Highlight;
+                            singleHighlightObj.mBoxTyp = eBoxTypes.box_highlight;
                             mMdiParent.D3DModelCache.boxCollection.Add(singleHighlightObj);
                             break;
                         // There is no type filter here: any object whose tree id matches a checked
@@ -914,7 +914,7 @@ namespace Beaver.Forms.ChildViews
                                 continue;
                             MBaseObj singleCNCHighlightObj = modelobj.Clone();
                             singleCNCHighlightObj.mMaterialItem = 0;
-                            singleCNCHighlightObj.mBoxTyp = eBoxTypes.Highlight;
+                            singleCNCHighlightObj.mBoxTyp = eBoxTypes.box_highlight;
                             mMdiParent.D3DModelCache.boxCollection.Add(singleCNCHighlightObj);
                             break;
                         default:

@@ -457,13 +457,13 @@ namespace Beaver.Forms.Components
                 // back for the view.
                 double buildSectionZ = this.ProjectTree().NODE_GetMatrix(this.mMdiParent.project.CurrentBuildSectionID).Get43();
                 int ndHNLogical = TBufConnect.NODE_CreateLogicalClient(0, "hn", this.ProjectTree().NODE_GetMatrix(this.mMdiParent.project.CurrentBuildSectionID));
-                ePageTypes sidePage = ePageTypes.Page4;
+                ePageTypes sidePage = ePageTypes.top_4;
                 if(this.rdBSide1.Checked)
-                    sidePage = ePageTypes.Page1;
+                    sidePage = ePageTypes.left_1;
                 else if(this.rdBSide2.Checked)
-                    sidePage = ePageTypes.Page2;
+                    sidePage = ePageTypes.bottom_2;
                 else if(this.rdBSide3.Checked)
-                    sidePage = ePageTypes.Page3;
+                    sidePage = ePageTypes.right_3;
                 VecXYZ pos = null;
                 // A catalogue connection whose node is logical trims each member at the target
                 // plane. All other connections are set at the member end nearer to its ident
@@ -591,12 +591,12 @@ namespace Beaver.Forms.Components
                         // more.
                         if(bPositionInvert)
                         {
-                            if(sidePage == ePageTypes.Page3 || sidePage == ePageTypes.Page4)
+                            if(sidePage == ePageTypes.right_3 || sidePage == ePageTypes.top_4)
                                 rotation.X = -rotation.X;
                         }
                         else
                         {
-                            if(sidePage == ePageTypes.Page1 || sidePage == ePageTypes.Page2)
+                            if(sidePage == ePageTypes.left_1 || sidePage == ePageTypes.bottom_2)
                                 rotation.X = -rotation.X;
                         }
 
@@ -614,7 +614,7 @@ namespace Beaver.Forms.Components
                         // intersection, so the length field is used and trimming is allowed.
                         if(setToSide == 1)
                         {
-                            if(sidePage == ePageTypes.Page2 || sidePage == ePageTypes.Page4)
+                            if(sidePage == ePageTypes.bottom_2 || sidePage == ePageTypes.top_4)
                                 externOffset = fc.sizeZ * 0.5;
                             else
                                 externOffset = fc.sizeY * 0.5;
@@ -742,13 +742,13 @@ namespace Beaver.Forms.Components
                 this.GetConnectionDimension(treeTC, connectionId, out len, out sizeY, out sizeZ, ref minMove);
                 double buildSectionZ = this.ProjectTree().NODE_GetMatrix(this.mMdiParent.project.CurrentBuildSectionID).Get43();
                 int ndHNLogical = treeTC.NODE_CreateLogicalClient(0, "hn", this.ProjectTree().NODE_GetMatrix(this.mMdiParent.project.CurrentBuildSectionID));
-                ePageTypes sidePage = ePageTypes.Page4;
+                ePageTypes sidePage = ePageTypes.top_4;
                 if(this.rdBSide1.Checked)
-                    sidePage = ePageTypes.Page1;
+                    sidePage = ePageTypes.left_1;
                 else if(this.rdBSide2.Checked)
-                    sidePage = ePageTypes.Page2;
+                    sidePage = ePageTypes.bottom_2;
                 else if(this.rdBSide3.Checked)
-                    sidePage = ePageTypes.Page3;
+                    sidePage = ePageTypes.right_3;
                 VecXYZ pos = null;
 
                 for(int i = 0; i < this.mCntComp1; i++)

@@ -355,7 +355,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.beaverViewCont.BackColor = System.Drawing.Color.AliceBlue;
             this.beaverViewCont.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.beaverViewCont.command = null;
-            this.beaverViewCont.displayMode = BeaverDll.eDisplayModes.WireframMode;
+            this.beaverViewCont.displayMode = BeaverDll.eDisplayModes.wireframe;
             resources.ApplyResources(this.beaverViewCont, "beaverViewCont");
             this.beaverViewCont.IsCalledFromDormebex = false;
             this.beaverViewCont.Name = "beaverViewCont";

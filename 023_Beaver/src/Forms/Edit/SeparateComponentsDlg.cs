@@ -1230,7 +1230,7 @@ namespace Beaver.Forms.Edit
                 {
                     if (mCompoIDs[i] >= 0)
                     {
-                        FormularCut compo = new FormularCut(TBuffer(), mCompoIDs[i], ePageTypes.Page2);
+                        FormularCut compo = new FormularCut(TBuffer(), mCompoIDs[i], ePageTypes.bottom_2);
                         // The axis is taken at mid-height and scaled by 0.01, and the offset is
                         // scaled the same way below. This puts the point and the arrow in the
                         // scale the view works in.
@@ -1270,9 +1270,9 @@ namespace Beaver.Forms.Edit
         }
         private void PlaceHeadPeg(int ID1, int ID2, int ID3, VecXYZ PointOnBorderCM, EqPlane Plane1, EqPlane Plane2)
         {
-            FormularCut part1 = new FormularCut(TBuffer(), ID1, ePageTypes.Page0);
+            FormularCut part1 = new FormularCut(TBuffer(), ID1, ePageTypes.axis);
             EqRay ray1 = part1.GetAxis();
-            FormularCut part2 = new FormularCut(TBuffer(), ID2, ePageTypes.Page0);
+            FormularCut part2 = new FormularCut(TBuffer(), ID2, ePageTypes.axis);
             EqRay ray2 = part2.GetAxis();
 
             bool switched = false;
@@ -1535,9 +1535,9 @@ namespace Beaver.Forms.Edit
         }
         private void PlaceHeadDovetail(int ID1, int ID2, int ID3, VecXYZ PointOnBorderCM, EqPlane Plane1, EqPlane Plane2)
         {
-            FormularCut part1 = new FormularCut(TBuffer(), ID1, ePageTypes.Page0);
+            FormularCut part1 = new FormularCut(TBuffer(), ID1, ePageTypes.axis);
             EqRay ray1 = part1.GetAxis();
-            FormularCut part2 = new FormularCut(TBuffer(), ID2, ePageTypes.Page0);
+            FormularCut part2 = new FormularCut(TBuffer(), ID2, ePageTypes.axis);
             EqRay ray2 = part2.GetAxis();
 
             bool switched = false;
@@ -1874,7 +1874,7 @@ namespace Beaver.Forms.Edit
 
                     ID1 = mCompoIDs[i];
                     EqPlane currentPlane = new EqPlane(mTrimPlane);
-                    FormularCut compo1 = new FormularCut(TBuffer(), ID1, ePageTypes.Page0);
+                    FormularCut compo1 = new FormularCut(TBuffer(), ID1, ePageTypes.axis);
                     EqRay ray1 = compo1.GetAxis();
 
                     // mdSign makes a positive offset always move the cut toward the part's
@@ -1897,13 +1897,13 @@ namespace Beaver.Forms.Edit
                     else if (chbCompoTrim.Checked)
                     {
                         pl2 = new EqPlane(currentPlane);
-                        FormularCut compoDest = new FormularCut(TBuffer(), destID, ePageTypes.Page4);
+                        FormularCut compoDest = new FormularCut(TBuffer(), destID, ePageTypes.top_4);
                         // Page4 is used only when its face is parallel to the trim plane.
                         // Otherwise the thickness is taken from Page1, so that sizeY always
                         // measures the element across the cut.
                         if (Math.Abs(VecXYZ.Dot(compoDest.GetPlaneXY(0.0).N, mTrimPlane.N)) > 0.01)
                         {
-                            compoDest = new FormularCut(TBuffer(), destID, ePageTypes.Page1);
+                            compoDest = new FormularCut(TBuffer(), destID, ePageTypes.left_1);
                         }
 
                         if (VecXYZ.Dot(currentPlane.N, ray1.Dir) > 0.0)
@@ -2070,13 +2070,13 @@ namespace Beaver.Forms.Edit
 
                         if (chbCompoTrim.Checked)
                         {
-                            FormularCut part0 = new FormularCut(TBuffer(), compoID, ePageTypes.Page0);
+                            FormularCut part0 = new FormularCut(TBuffer(), compoID, ePageTypes.axis);
                             EqRay ray1 = part0.GetAxis();
                             cutPlane2 = new EqPlane(cutPlane);
-                            FormularCut cRef = new FormularCut(TBuffer(), mCompoIDs[mCntSel1], ePageTypes.Page4);
+                            FormularCut cRef = new FormularCut(TBuffer(), mCompoIDs[mCntSel1], ePageTypes.top_4);
                             if (Math.Abs(VecXYZ.Dot(cRef.GetPlaneXY(0.0).N, mTrimPlane.N)) > 0.01)
                             {
-                                cRef = new FormularCut(TBuffer(), mCompoIDs[mCntCompo], ePageTypes.Page1);
+                                cRef = new FormularCut(TBuffer(), mCompoIDs[mCntCompo], ePageTypes.left_1);
                             }
 
                             if (VecXYZ.Dot(cutPlane.N, ray1.Dir) > 0.0)
@@ -2320,13 +2320,13 @@ namespace Beaver.Forms.Edit
 
                 if (chbCompoTrim.Checked)
                 {
-                    part0 = new FormularCut(TBuffer(), compoID, ePageTypes.Page0);
+                    part0 = new FormularCut(TBuffer(), compoID, ePageTypes.axis);
                     ray1 = part0.GetAxis();
                     cutPlane2 = new EqPlane(cutPlane);
-                    FormularCut cRef = new FormularCut(TBuffer(), mCompoIDs[selCutPlane], ePageTypes.Page4);
+                    FormularCut cRef = new FormularCut(TBuffer(), mCompoIDs[selCutPlane], ePageTypes.top_4);
                     if (Math.Abs(VecXYZ.Dot(cRef.GetPlaneXY(0.0).N, mTrimPlane.N)) > 0.01)
                     {
-                        cRef = new FormularCut(TBuffer(), mCompoIDs[mCntCompo], ePageTypes.Page1);
+                        cRef = new FormularCut(TBuffer(), mCompoIDs[mCntCompo], ePageTypes.left_1);
                     }
 
                     if (VecXYZ.Dot(cutPlane.N, ray1.Dir) > 0.0)
@@ -2470,7 +2470,7 @@ namespace Beaver.Forms.Edit
                 for (int i = 0; i < mCntSel1; i++)
                 {
                     List<int> newIDs = new List<int>();
-                    FormularCut part0 = new FormularCut(TBuffer(), mCompoIDs[i], ePageTypes.Page0);
+                    FormularCut part0 = new FormularCut(TBuffer(), mCompoIDs[i], ePageTypes.axis);
                     EqRay ray1 = part0.GetAxis();
                     Matrix43 mInv = Matrix43.FromTwoPoints(ray1.Org, ray1.NewP2);
                     mInv = mInv.Invert();
@@ -2505,7 +2505,7 @@ namespace Beaver.Forms.Edit
                         int nextCutID = (int)cPls[q].Tag;
                         mTrimPlane = cPls[q];
                         EqPlane currentPlane = new EqPlane(cPls[q]);
-                        FormularCut part1 = new FormularCut(TBuffer(), destID, ePageTypes.Page0);
+                        FormularCut part1 = new FormularCut(TBuffer(), destID, ePageTypes.axis);
                         EqRay ray1b = part1.GetAxis();
 
                         if (part1.matrixInvers.MultNormal(currentPlane.N).X < 0.0)
@@ -2517,10 +2517,10 @@ namespace Beaver.Forms.Edit
                         if (chbCompoTrim.Checked)
                         {
                             pl2 = new EqPlane(currentPlane);
-                            FormularCut part2 = new FormularCut(TBuffer(), nextCutID, ePageTypes.Page4);
+                            FormularCut part2 = new FormularCut(TBuffer(), nextCutID, ePageTypes.top_4);
                             if (Math.Abs(VecXYZ.Dot(part2.GetPlaneXY(0.0).N, mTrimPlane.N)) > 0.01)
                             {
-                                part2 = new FormularCut(TBuffer(), nextCutID, ePageTypes.Page1);
+                                part2 = new FormularCut(TBuffer(), nextCutID, ePageTypes.left_1);
                             }
 
                             if (VecXYZ.Dot(currentPlane.N, ray1b.Dir) > 0.0)

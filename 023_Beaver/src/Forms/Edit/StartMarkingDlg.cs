@@ -756,13 +756,13 @@ namespace Beaver.Forms.Edit
             switch ((int)nudRefSide.Value)
             {
                 case 1:
-                    return (ePageTypes.Top);
+                    return (ePageTypes.top_4);
                 case 2:
-                    return (ePageTypes.Right);
+                    return (ePageTypes.right_3);
                 case 3:
-                    return (ePageTypes.Bottom);
+                    return (ePageTypes.bottom_2);
                 case 4:
-                    return (ePageTypes.Left);
+                    return (ePageTypes.left_1);
                 default:
                     return (ePageTypes.Undefined);
             }

@@ -817,7 +817,7 @@ namespace Beaver.Forms.Generell
                     // The cast relies on each button's TabIndex equalling its eMeasureUnit value.
                     switch ((eMeasureUnit)rdb.TabIndex)
                     {
-                        case eMeasureUnit.CENTIMETER:
+                        case eMeasureUnit.cm:
                             // Raising Minimum above the current Value makes NumericUpDown lift
                             // Value to the new minimum. Example: decimals 1 with centimetre chosen
                             // becomes 2.
@@ -827,17 +827,17 @@ namespace Beaver.Forms.Generell
                             DoubleEdit.DoubleBox.mLengthUnit =
                                 mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.cm;
                             break;
-                        case eMeasureUnit.MILLIMETER:
+                        case eMeasureUnit.mm:
                             this.nudDecimalsIn.Minimum = decimal.One;
                             DoubleEdit.DoubleBox.mLengthUnit =
                                 mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.mm;
                             break;
-                        case eMeasureUnit.DEZIMETER:
+                        case eMeasureUnit.dm:
                             this.nudDecimalsIn.Minimum = new decimal(new int[] { 3, 0, 0, 0 });
                             DoubleEdit.DoubleBox.mLengthUnit =
                                 mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.dm;
                             break;
-                        case eMeasureUnit.METER:
+                        case eMeasureUnit.m:
                             this.nudDecimalsIn.Minimum = new decimal(new int[] { 4, 0, 0, 0 });
                             DoubleEdit.DoubleBox.mLengthUnit =
                                 mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.m;
@@ -897,16 +897,16 @@ namespace Beaver.Forms.Generell
                     this.cbOinchFoot.Enabled = false;
                     switch (mValues.mFreeMeasureSettingsDlg.mPara.mMeasureUnit)
                     {
-                        case eMeasureUnit.CENTIMETER:
+                        case eMeasureUnit.cm:
                             this.nudDecimalsOut.Minimum = decimal.One;
                             break;
-                        case eMeasureUnit.MILLIMETER:
+                        case eMeasureUnit.mm:
                             this.nudDecimalsOut.Minimum = decimal.Zero;
                             break;
-                        case eMeasureUnit.DEZIMETER:
+                        case eMeasureUnit.dm:
                             this.nudDecimalsOut.Minimum = new decimal(new int[] { 2, 0, 0, 0 });
                             break;
-                        case eMeasureUnit.METER:
+                        case eMeasureUnit.m:
                             this.nudDecimalsOut.Minimum = new decimal(new int[] { 3, 0, 0, 0 });
                             break;
                         case eMeasureUnit.inch:

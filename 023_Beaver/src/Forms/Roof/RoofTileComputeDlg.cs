@@ -580,7 +580,7 @@ namespace Beaver.Forms.Roof
 						if(lineIdx != -1)
 							{
 							Line3DObj lineObj = new Line3DObj(mLines[lineIdx],
-								eBoxTypes.BOX_HILITE, -1, -1, (short)-1, (short)2);
+								eBoxTypes.box_highlight, -1, -1, (short)-1, (short)2);
 							beaverView3DControl1.D3DModelCache.boxCollection.Add(lineObj);
 							}
 						break;
@@ -686,7 +686,7 @@ namespace Beaver.Forms.Roof
 					else
 						line = mLines[loop];
 					Line3DObj lineObj = new Line3DObj(line,
-						eBoxTypes.BOX_HILITE, -1, -1, (short)-1, (short)2);
+						eBoxTypes.box_highlight, -1, -1, (short)-1, (short)2);
 					beaverView3DControl1.D3DModelCache.boxCollection.Add(lineObj);
 					}
 				}

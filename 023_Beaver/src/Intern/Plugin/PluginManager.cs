@@ -2251,7 +2251,7 @@ namespace Beaver.Intern.Plugin
             mMdiParent.D3DModelCache.ClearBoxes();
             for (int i = 0; i < ids.Count; i++)
             {
-                mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.Hilight, null, ids[i], mMdiParent.mProject.defaultValues.mBorderThickness);
+                mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.box_highlight, null, ids[i], mMdiParent.mProject.defaultValues.mBorderThickness);
             }
             mMdiParent.view.RefreshBoxes();
         }

@@ -77,8 +77,8 @@ namespace Beaver.Intern.Views
         {
             try
             {
-                this.ViewTyp = eViewTypes.Wall_View;
-                this.ComputeViusalAngles(WallID, bWallViewInside, eViewTypes.Wall_View);
+                this.ViewTyp = eViewTypes.wall;
+                this.ComputeViusalAngles(WallID, bWallViewInside, eViewTypes.wall);
                 this.mCurrentWallLayer = new DisplayFilter();
                 DisplayFilterItem wallNumberFilter = new DisplayFilterItem(5, true);
                 wallNumberFilter.mEntrys.Add(-1);
@@ -97,8 +97,8 @@ namespace Beaver.Intern.Views
         {
             try
             {
-                this.ViewTyp = eViewTypes.Dormer_View;
-                this.ComputeViusalAngles(DormerID, false, eViewTypes.Dormer_View);
+                this.ViewTyp = eViewTypes.dormer;
+                this.ComputeViusalAngles(DormerID, false, eViewTypes.dormer);
                 this.mCurrentWallLayer = new DisplayFilter();
                 DisplayFilterItem wallNumberFilter = new DisplayFilterItem(1, true);
                 wallNumberFilter.mEntrys.Add(-1);
@@ -117,8 +117,8 @@ namespace Beaver.Intern.Views
         {
             try
             {
-                this.ViewTyp = eViewTypes.Ceiling_View;
-                this.ComputeViusalAngles(CeilingID, bCeilingViewInside, eViewTypes.Ceiling_View);
+                this.ViewTyp = eViewTypes.ceiling;
+                this.ComputeViusalAngles(CeilingID, bCeilingViewInside, eViewTypes.ceiling);
                 this.mCurrentWallLayer = new DisplayFilter();
                 DisplayFilterItem wallNumberFilter = new DisplayFilterItem(5, true);
                 wallNumberFilter.mEntrys.Add(-1);
@@ -316,7 +316,7 @@ namespace Beaver.Intern.Views
             }
         }
 
-        private void ComputeViusalAngles(int WallID, bool WallViewInside, eViewTypes type = eViewTypes.Wall_View)
+        private void ComputeViusalAngles(int WallID, bool WallViewInside, eViewTypes type = eViewTypes.wall)
         {
             try
             {
@@ -416,8 +416,8 @@ namespace Beaver.Intern.Views
                 {
                     SetWindowNameDlg setWinDlg = new SetWindowNameDlg(this.mParent, this.mViewInfo.viewCaption, pm, objsBox, this.mVisualAngles.viewTyp);
 
-                    if (VisuAngles.viewTyp == eViewTypes.Wall_View || VisuAngles.viewTyp == eViewTypes.Dormer_View ||
-                        VisuAngles.viewTyp == eViewTypes.Wall_Plan || VisuAngles.viewTyp == eViewTypes.Ceiling_View)
+                    if (VisuAngles.viewTyp == eViewTypes.wall || VisuAngles.viewTyp == eViewTypes.dormer ||
+                        VisuAngles.viewTyp == eViewTypes.Wall_Plan || VisuAngles.viewTyp == eViewTypes.ceiling)
                         setWinDlg.SetMeasureVisible = false;
 
                     setWinDlg.ShowDialog(this.mParent);
@@ -616,31 +616,31 @@ namespace Beaver.Intern.Views
                             IconText = "Images.Btn_ViewTop2.ico";
                             title = parent.StrMan.genRL._2D_Drauf;
                             break;
-                        case eViewTypes.Front_View:
+                        case eViewTypes.XZ:
                             IconText = "Images.Btn_ViewFront_P.ico";
                             title = parent.StrMan.genRL._2D_Ans_Vorn;
                             break;
-                        case eViewTypes.Left_View:
+                        case eViewTypes.YZ:
                             IconText = "Images.Btn_ViewLeft_P.ico";
                             title = parent.StrMan.genRL._2D_Ans_Lin;
                             break;
-                        case eViewTypes.Rear_View:
+                        case eViewTypes.XZ_Back:
                             IconText = "Images.Btn_ViewBack_P.ico";
                             title = parent.StrMan.genRL._2D_Ans_Rueck;
                             break;
-                        case eViewTypes.Right_View:
+                        case eViewTypes.YZ_Right:
                             IconText = "Images.Btn_ViewRight_P.ico";
                             title = parent.StrMan.genRL._2D_Ans_Rechts;
                             break;
-                        case eViewTypes.Ceiling_View:
+                        case eViewTypes.ceiling:
                             IconText = "Images.Btn_ViewBlanket.ico";
                             title = GetWallCaption(tree, WallID);
                             break;
-                        case eViewTypes.Wall_View:
+                        case eViewTypes.wall:
                             IconText = "Images.Btn_ViewWall.ico";
                             title = GetWallCaption(tree, WallID);
                             break;
-                        case eViewTypes.Dormer_View:
+                        case eViewTypes.dormer:
                             IconText = "Images.DormerView.ico";
                             title = GetDormerCaption(tree, WallID);
                             break;

@@ -115,7 +115,7 @@ namespace SeldeNia.HrbCommands.Edit
                 mModel.mParameter.mPickFilter = null;
                 mModel.mParameter.mUnPickFilter = null;
                 // Switch picking to lines for the edge selection of step 2.
-                mModel.mParameter.mPickTyp = ePickTypes.ptLine;
+                mModel.mParameter.mPickTyp = ePickTypes.lines;
             }
             catch (Exception exc)
             {

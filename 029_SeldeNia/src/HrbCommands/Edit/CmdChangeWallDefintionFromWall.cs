@@ -380,7 +380,7 @@ namespace SeldeNia.HrbCommands.Edit
                         // A clone is changed, so the tessellated model object itself keeps its
                         // material and colour.
                         comp = comp.Clone();
-                        comp.mBoxTyp = eBoxTypes.Highlight;
+                        comp.mBoxTyp = eBoxTypes.box_highlight;
                         comp.mMaterialItem = 0;
                         if (comp is SymbolObj)
                         {

@@ -354,7 +354,7 @@ namespace SeldeNia.HrbCommands.Edit
             try
             {
                 mModel = mPlugInHRB.Raltalia.ViewModell;
-                mModel.mParameter.mPickTyp = BeaverDll.ePickTypes.AllObjects;
+                mModel.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
                 mModel.mParameter.mPickFilter = new intCollection();
                 mModel.mParameter.mUnPickFilter = new intCollection();
                 mModel.mParameter.mUnPickFilter.Add(10501);

@@ -544,7 +544,7 @@ namespace SeldeNia.HrbCommands.Edit
                             continue;
 
                         comp = comp.Clone();
-                        comp.mBoxTyp = eBoxTypes.Highlight;
+                        comp.mBoxTyp = eBoxTypes.box_highlight;
                         comp.mMaterialItem = 0;
                         if (comp is SymbolObj)
                         {

@@ -680,7 +680,7 @@ namespace SeldeNia.HrbCommands.Edit
                             EqPlane pL                  = form.GetPlaneXY(0);
                             pL.P                        = matInv.MultPoint(pL.P);
 
-                            FormularCut formN           = new FormularCut(newTree, newNodeID, ePageTypes.AXIAL);
+                            FormularCut formN           = new FormularCut(newTree, newNodeID, ePageTypes.axis);
                             EqRay axis                  = formN.GetAxis();
                             // The axis direction is reversed by swapping its end points before
                             // sawing.

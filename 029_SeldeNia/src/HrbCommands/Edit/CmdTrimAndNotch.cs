@@ -356,12 +356,12 @@ namespace SeldeNia.HrbCommands.Edit
 					//  Get the target geometry
 					////////////////////////////////////////////////////////////////////////////
 					int targetID = targets.ItemVal(i);
-					FormularCut fcTargetTop = new FormularCut(tree, targetID, ePageTypes.ptTop);
+					FormularCut fcTargetTop = new FormularCut(tree, targetID, ePageTypes.top_4);
 					EqPlane pTargetTop = fcTargetTop.GetPlaneXY(0);
 					// This is the target axis halfway across its width on the top page. It is the
 					// reference the sounder projections measure against.
 					EqRay raxis = fcTargetTop.GetAxis(fcTargetTop.sizeY * 0.5, 0);
-					FormularCut fcTargetFront = new FormularCut(tree, targetID, ePageTypes.ptFront);
+					FormularCut fcTargetFront = new FormularCut(tree, targetID, ePageTypes.front_5);
 					EqPlane pTargetFront = fcTargetFront.GetPlaneXY(0);
 					EqRay raxisFront = fcTargetFront.GetAxis(fcTargetFront.sizeY * 0.5, 0);
 
@@ -698,10 +698,10 @@ namespace SeldeNia.HrbCommands.Edit
 						tree.CNC_UnitSetParameter("T", lapWidth);
 						tree.CNC_UnitSetParameter("L", lapLength);
 						tree.CNC_UnitSetParameter("RL", 1);
-						if (fcTarget.page == ePageTypes.ptTop)
-							tree.CNC_SetReferencePage((int)ePageTypes.ptTop);
+						if (fcTarget.page == ePageTypes.top_4)
+							tree.CNC_SetReferencePage((int)ePageTypes.top_4);
 						else
-							tree.CNC_SetReferencePage((int)ePageTypes.ptFront);
+							tree.CNC_SetReferencePage((int)ePageTypes.front_5);
 					}
 					if (!onlyCheck)
 					{

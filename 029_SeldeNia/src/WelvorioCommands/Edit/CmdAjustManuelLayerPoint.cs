@@ -145,7 +145,7 @@ namespace SeldeNia.HrbCommands.Edit
                 ShowCommandAndStatus();
                 mModel.mParameter.mPickFilter = null;
                 mModel.mParameter.mUnPickFilter = null;
-                mModel.mParameter.mPickTyp = ePickTypes.cPTLine;
+                mModel.mParameter.mPickTyp = ePickTypes.lines;
             }
             catch(Exception ex)
             {
@@ -270,7 +270,7 @@ namespace SeldeNia.HrbCommands.Edit
             {
                 mPlugInHRB.Raltalia.ViewModell.mParameter.mUnPickFilter.Add(i);// nicht sonstige werkstücke picken
             }
-            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.cPTLine;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.lines;
             mPlugInHRB.Raltalia.ViewModell.mParameter.mPickFilter = new intCollection();
             for(int i = 40000; i < 40009; i++)
             {

@@ -387,7 +387,7 @@ namespace SeldeNia.HrbCommands.Edit
                     // stored one.
                     if (gotID != oldCompoID && pickPoint != null)
                     {
-                        this.HighlightComponent(eBoxTypes.highlightBox, pickPoint, gotID);
+                        this.HighlightComponent(eBoxTypes.box_highlight, pickPoint, gotID);
                         changed = true;
                     }
                 }

@@ -43,7 +43,7 @@ namespace Xbim.Ifc
             using (StreamWriter sw = new StreamWriter(fileName))
             {
                 Part21Writer.Write(sw, mInstances, schema, Path.GetFileName(fileName), author,
-                    mCredentials?.EditorsOrganisationName, mCredentials?.ApplicationFullName);
+                    mCredentials?.EditorsOrganisationName ?? "", mCredentials?.ApplicationFullName ?? "");
             }
         }
 

@@ -306,7 +306,7 @@ namespace Beaver.Commands.Roofs.Rafter
               }
               if (nodeID >= 0)
               {
-                this.mRefline = RoofStyleFromTree.GetRefline(this.eg.NcTree, nodeID);
+                this.mRefline = ProjectData.GetRefline(this.eg.NcTree, nodeID);
                 this.SetStep2();
                 break;
               }
@@ -378,7 +378,7 @@ namespace Beaver.Commands.Roofs.Rafter
       int bough = tree.NODE_FindParent(this.mSurfaceID, num);
       if (bough < 0)
         return;
-      this.mRefline = RoofStyleFromTree.GetRefline(tree, bough);
+      this.mRefline = ProjectData.GetRefline(tree, bough);
     }
   }
 }

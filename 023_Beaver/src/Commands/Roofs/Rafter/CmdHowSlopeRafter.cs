@@ -566,7 +566,7 @@ namespace Beaver.Commands.Roofs.Rafter
                             // Otherwise the click has no effect.
                             if (t_iRef >= 0)
                             {
-                                mRefline = RoofStyleFromTree.GetRefline(eg.NcTree,
+                                mRefline = ProjectData.GetRefline(eg.NcTree,
                                     t_iRef);
                                 SetStep2();
                             }

@@ -41,6 +41,104 @@ namespace DevComponents.AdvTree
         public event CellEditEventHandler BeforeCellEdit;
         public event CellEditEventHandler AfterCellEdit;
         public event AdvTreeCellEventHandler AfterCheck;
+        public event AdvTreeCellEventHandler CellSelected;
+        public event AdvTreeNodeCancelEventHandler BeforeNodeDragStart;
+        public event AdvTreeCellBeforeCheckEventHandler BeforeCheck;
+        public event TreeNodeMouseEventHandler NodeClick;
+        public event TreeNodeMouseEventHandler NodeDoubleClick;
+
+        public bool AntiAlias { get; set; }
+        public bool SelectionBox { get; set; } = true;
+
+        /// <summary>The stand-in selects whole nodes; CellSelected gets the node's first cell.</summary>
+        public bool SelectionPerCell { get; set; }
+
+        /// <summary>Without it a double click on a node does not expand or collapse the node.</summary>
+        public bool DoubleClickTogglesNode { get; set; } = true;
+
+        /// <summary>The first node, from the top and parents before their children, with that text; or null.</summary>
+        public Node FindNodeByText(string text)
+        {
+            return FindNodeByText(text, null, false);
+        }
+
+        /// <summary>
+        /// The first node with that text, searched from startFromNode (from the top without it) on
+        /// down the tree; or null.
+        /// </summary>
+        public Node FindNodeByText(string text, Node startFromNode, bool ignoreCase)
+        {
+            List<TreeNode> all = new List<TreeNode>();
+            AllNodes(base.Nodes, all);
+            int start = startFromNode != null ? Math.Max(0, all.IndexOf(startFromNode)) : 0;
+            StringComparison cmp = ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
+            for (int i = start; i < all.Count; i++)
+            {
+                if (string.Equals(all[i].Text, text, cmp))
+                    return all[i] as Node;
+            }
+            return null;
+        }
+
+        /// <summary>Sets each column's bounds from the widths of the columns before it.</summary>
+        private void UpdateColumnBounds()
+        {
+            int x = 0;
+            foreach (ColumnHeader column in Columns)
+            {
+                column.Bounds = new Rectangle(x, 0, column.Width.Absolute, ClientSize.Height);
+                x += column.Width.Absolute;
+            }
+        }
+
+        protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
+        {
+            base.OnNodeMouseClick(e);
+            Node node = e.Node as Node;
+            if (node == null)
+                return;
+            UpdateColumnBounds();
+            NodeClick?.Invoke(this, new TreeNodeMouseEventArgs(node, e.Button, e.Clicks, e.X, e.Y));
+            node.RaiseNodeClick();
+        }
+
+        protected override void OnNodeMouseDoubleClick(TreeNodeMouseClickEventArgs e)
+        {
+            base.OnNodeMouseDoubleClick(e);
+            Node node = e.Node as Node;
+            if (node == null)
+                return;
+            UpdateColumnBounds();
+            NodeDoubleClick?.Invoke(this, new TreeNodeMouseEventArgs(node, e.Button, e.Clicks, e.X, e.Y));
+            node.RaiseNodeDoubleClick();
+        }
+
+        private bool mNoToggle;
+
+        protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeExpand(e);
+            e.Cancel = e.Cancel || mNoToggle;
+        }
+
+        protected override void OnBeforeCollapse(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeCollapse(e);
+            e.Cancel = e.Cancel || mNoToggle;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            // The Windows Forms tree toggles a node on the second click of a double click.
+            mNoToggle = !DoubleClickTogglesNode && e.Clicks > 1 && GetNodeAt(e.Location) != null;
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            mNoToggle = false;
+        }
 
         public System.Drawing.Color ExpandBorderColor { get; set; }
 
@@ -66,6 +164,15 @@ namespace DevComponents.AdvTree
         /// Column headers are not drawn by the stand-in; the setting is kept.
         /// </summary>
         public bool ColumnsVisible { get; set; }
+
+        protected override void OnBeforeCheck(TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeCheck(e);
+            Node node = e.Node as Node;
+            AdvTreeCellBeforeCheckEventArgs args = new AdvTreeCellBeforeCheckEventArgs(node != null ? node.Cells[0] : null);
+            BeforeCheck?.Invoke(this, args);
+            e.Cancel = e.Cancel || args.Cancel;
+        }
 
         protected override void OnAfterCheck(TreeViewEventArgs e)
         {
@@ -166,7 +273,13 @@ namespace DevComponents.AdvTree
         protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
         {
             base.OnBeforeSelect(e);
-            AdvTreeNodeCancelEventArgs args = new AdvTreeNodeCancelEventArgs(GetAction(e.Action), e.Node as Node);
+            Node target = e.Node as Node;
+            if (target != null && !target.Selectable)
+            {
+                e.Cancel = true;
+                return;
+            }
+            AdvTreeNodeCancelEventArgs args = new AdvTreeNodeCancelEventArgs(GetAction(e.Action), target);
             BeforeNodeSelect?.Invoke(this, args);
             e.Cancel = e.Cancel || args.Cancel;
         }
@@ -177,6 +290,9 @@ namespace DevComponents.AdvTree
             AfterNodeSelect?.Invoke(this, new AdvTreeNodeEventArgs(GetAction(e.Action), e.Node as Node));
             SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
             SelectionChanged?.Invoke(this, EventArgs.Empty);
+            Node selected = e.Node as Node;
+            if (selected != null)
+                CellSelected?.Invoke(this, new AdvTreeCellEventArgs(GetAction(e.Action), selected.Cells[0]));
         }
 
         protected override void OnAfterExpand(TreeViewEventArgs e)
@@ -201,7 +317,11 @@ namespace DevComponents.AdvTree
         {
             base.OnItemDrag(e);
             Node node = e.Item as Node;
-            if (DragDropEnabled && node != null && node.DragDropEnabled)
+            if (!DragDropEnabled || node == null || !node.DragDropEnabled)
+                return;
+            AdvTreeNodeCancelEventArgs args = new AdvTreeNodeCancelEventArgs(eTreeAction.Mouse, node);
+            BeforeNodeDragStart?.Invoke(this, args);
+            if (!args.Cancel)
                 DoDragDrop(node, DragDropEffects.Move);
         }
 

@@ -16,7 +16,7 @@ namespace DevComponents.AdvTree
             Node = node;
         }
 
-        public eTreeAction Action { get; }
+        public eTreeAction Action { get; set; }
         public Node Node { get; }
     }
 }

@@ -86,5 +86,72 @@ namespace DevComponents.AdvTree
                 if (value) Expand(); else Collapse();
             }
         }
+
+        /// <summary>The stand-in shows every node; the setting is kept.</summary>
+        public bool Visible { get; set; } = true;
+
+        public bool Editable { get; set; } = true;
+
+        /// <summary>A node that is not selectable cannot become the tree's selected node.</summary>
+        public bool Selectable { get; set; } = true;
+
+        public int NodesIndent { get; set; }
+
+        public eCheckBoxStyle CheckBoxStyle { get; set; }
+
+        /// <summary>Columns of the child nodes; the stand-in does not draw them.</summary>
+        public ColumnHeaderCollection NodesColumns { get; } = new ColumnHeaderCollection();
+
+        public bool NodesColumnsHeaderVisible { get; set; } = true;
+
+        public CheckState CheckState
+        {
+            get { return Checked ? CheckState.Checked : CheckState.Unchecked; }
+            set { Checked = value == CheckState.Checked; }
+        }
+
+        public event System.EventHandler NodeClick;
+
+        public event System.EventHandler NodeDoubleClick;
+
+        internal void RaiseNodeClick()
+        {
+            NodeClick?.Invoke(this, System.EventArgs.Empty);
+        }
+
+        internal void RaiseNodeDoubleClick()
+        {
+            NodeDoubleClick?.Invoke(this, System.EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// A copy of the node with its own cells and copies of all its child nodes.
+        /// </summary>
+        public Node DeepCopy()
+        {
+            Node copy = new Node(Text, Style);
+            copy.Name = Name;
+            copy.Tag = Tag;
+            copy.Checked = Checked;
+            copy.Image = Image;
+            copy.TagString = TagString;
+            copy.CheckBoxVisible = CheckBoxVisible;
+            copy.CheckBoxStyle = CheckBoxStyle;
+            copy.Enabled = Enabled;
+            copy.Editable = Editable;
+            copy.Selectable = Selectable;
+            copy.Visible = Visible;
+            copy.DragDropEnabled = DragDropEnabled;
+            copy.NodesIndent = NodesIndent;
+            copy.Tooltip = Tooltip;
+            for (int i = 1; i < Cells.Count; i++)
+            {
+                Cell c = Cells[i];
+                copy.Cells.Add(new Cell(c.Text) { Name = c.Name, Tag = c.Tag, CheckState = c.CheckState, CheckBoxVisible = c.CheckBoxVisible, CheckBoxStyle = c.CheckBoxStyle, Editable = c.Editable, Selectable = c.Selectable, HostedItem = c.HostedItem, StyleNormal = c.StyleNormal });
+            }
+            foreach (Node child in Nodes)
+                copy.Nodes.Add(child.DeepCopy());
+            return copy;
+        }
     }
 }

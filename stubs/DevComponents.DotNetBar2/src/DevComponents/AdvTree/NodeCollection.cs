@@ -82,6 +82,12 @@ namespace DevComponents.AdvTree
                 node.Nodes.Sort();
         }
 
+        /// <summary>The nodes of that name, with searchAllChildren also those below.</summary>
+        public Node[] Find(string key, bool searchAllChildren)
+        {
+            return Array.ConvertAll(mNodes.Find(key, searchAllChildren), n => (Node)n);
+        }
+
         public new IEnumerator GetEnumerator()
         {
             return mNodes.GetEnumerator();

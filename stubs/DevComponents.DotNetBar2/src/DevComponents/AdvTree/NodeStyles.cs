@@ -9,5 +9,10 @@ namespace DevComponents.AdvTree
         {
             get { return new ElementStyle { Name = "Cyan", TextColor = System.Drawing.Color.DarkCyan }; }
         }
+
+        public static ElementStyle BlueMist
+        {
+            get { return new ElementStyle { Name = "BlueMist", TextColor = System.Drawing.Color.MidnightBlue }; }
+        }
     }
 }

@@ -11,6 +11,12 @@ namespace DevComponents.AdvTree
             NewParentNode = newParentNode;
         }
 
+        /// <summary>The nodes dragged: the one node of the event.</summary>
+        public Node[] Nodes
+        {
+            get { return new[] { Node }; }
+        }
+
         public Node OldParentNode { get; }
         public Node NewParentNode { get; }
 

@@ -1,10 +1,12 @@
 // Stand-in for DevComponents DotNetBar's ButtonItem: a named button of a bar or menu that
-// raises Click.
+// raises Click; one that checks on click toggles its Checked, or, in an option group, checks
+// itself and unchecks the others of the group. Its properties can be data bound.
 using System;
+using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class ButtonItem : BaseItem
+    public class ButtonItem : BaseItem, IBindableComponent
     {
         public ButtonItem()
         {
@@ -25,34 +27,77 @@ namespace DevComponents.DotNetBar
 
         public System.Drawing.Icon Icon { get; set; }
 
-        public SubItemsCollection SubItems { get; } = new SubItemsCollection();
-
         public string GlobalName { get; set; }
-
-        public bool BeginGroup { get; set; }
-
-        public bool Enabled { get; set; } = true;
-
-        public bool Visible { get; set; } = true;
 
         public bool Checked { get; set; }
 
         public string Tooltip { get; set; }
 
-        public bool CanCustomize { get; set; } = true;
-
         public System.Drawing.Size ImageFixedSize { get; set; }
 
-        public event EventHandler Click;
+        public System.Drawing.Size FixedSize { get; set; }
 
-        public void PerformClick()
+        public int ImageIndex { get; set; } = -1;
+
+        public int ImagePaddingHorizontal { get; set; }
+
+        public int ImagePaddingVertical { get; set; }
+
+        public eButtonStyle ButtonStyle { get; set; }
+
+        public bool AutoCollapseOnClick { get; set; } = true;
+
+        public bool AutoCheckOnClick { get; set; }
+
+        public string OptionGroup { get; set; } = "";
+
+        public string AccessibleName { get; set; }
+
+        public bool HotFontUnderline { get; set; }
+
+        private ControlBindingsCollection mDataBindings;
+        private BindingContext mBindingContext;
+
+        public ControlBindingsCollection DataBindings
         {
-            Click?.Invoke(this, EventArgs.Empty);
+            get
+            {
+                if (mDataBindings == null)
+                    mDataBindings = new ControlBindingsCollection(this);
+                return mDataBindings;
+            }
         }
 
-        public void RaiseClick()
+        public BindingContext BindingContext
         {
-            PerformClick();
+            get
+            {
+                if (mBindingContext == null)
+                    mBindingContext = new BindingContext();
+                return mBindingContext;
+            }
+            set { mBindingContext = value; }
+        }
+
+        public override void PerformClick()
+        {
+            if (AutoCheckOnClick)
+            {
+                if (!string.IsNullOrEmpty(OptionGroup))
+                {
+                    Checked = true;
+                    if (Parent != null)
+                        foreach (BaseItem item in Parent.SubItems)
+                        {
+                            ButtonItem other = item as ButtonItem;
+                            if (other != null && other != this && other.OptionGroup == OptionGroup)
+                                other.Checked = false;
+                        }
+                }
+                else
+                    Checked = !Checked;
+            }
+            base.PerformClick();
         }
     }
 }

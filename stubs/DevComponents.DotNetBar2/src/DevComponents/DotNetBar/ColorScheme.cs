@@ -1,5 +1,5 @@
-// Stand-in for DevComponents DotNetBar's ColorScheme: the tab colours of a TabControl. The values
-// are kept; the tabs draw the Windows Forms way.
+// Stand-in for DevComponents DotNetBar's ColorScheme: the colours of a TabControl's tabs and of a
+// bar's parts. The values are kept (empty until set); the controls draw the Windows Forms way.
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -28,5 +28,40 @@ namespace DevComponents.DotNetBar
         public Color TabPanelBackground { get; set; }
         public Color TabPanelBackground2 { get; set; }
         public Color TabPanelBorder { get; set; }
+        public Color TabBorder { get; set; }
+        public int TabBackgroundGradientAngle { get; set; }
+        public Color TabItemSelectedText { get; set; }
+        public Color PanelBackground { get; set; }
+        public Color PanelBorder { get; set; }
+        public Color PanelText { get; set; }
+        public Color ItemExpandedBackground2 { get; set; }
+        public Color MenuBackground { get; set; }
+        public Color MenuBackground2 { get; set; }
+        public int MenuBackgroundGradientAngle { get; set; }
+        public Color MenuBorder { get; set; }
+        public Color BarCaptionInactiveBackground { get; set; }
+        public Color BarCaptionInactiveBackground2 { get; set; }
+        public Color BarBackground { get; set; }
+        public Color BarBackground2 { get; set; }
+        public Color DockSiteBackColor { get; set; }
+        public Color DockSiteBackColor2 { get; set; }
+        public Color CustomizeBackground { get; set; }
+        public Color CustomizeBackground2 { get; set; }
+        public Color CustomizeText { get; set; }
+        public Color MenuSide { get; set; }
+        public Color MenuSide2 { get; set; }
+        public Color TabItemSeparator { get; set; }
+        public Color TabItemText { get; set; }
+
+        public ColorScheme()
+        {
+        }
+
+        public ColorScheme(eDotNetBarStyle style)
+        {
+            Style = style;
+        }
+
+        public eDotNetBarStyle Style { get; set; }
     }
 }

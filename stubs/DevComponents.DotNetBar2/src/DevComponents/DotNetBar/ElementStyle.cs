@@ -2,14 +2,32 @@
 // background or border. The values are kept; the controls draw the Windows Forms way.
 namespace DevComponents.DotNetBar
 {
-    public class ElementStyle
+    public class ElementStyle : System.IDisposable
     {
+        public ElementStyle()
+        {
+        }
+
+        public ElementStyle(System.Drawing.Color textColor)
+        {
+            TextColor = textColor;
+        }
+
+        public System.Drawing.Image BackgroundImage { get; set; }
+        public eStyleBackgroundImage BackgroundImagePosition { get; set; }
+        public System.Drawing.Font Font { get; set; }
+
+        public void Dispose()
+        {
+        }
+
         public string Name { get; set; }
         public System.Drawing.Color TextColor { get; set; }
         public string Description { get; set; }
         public System.Drawing.Color BackColor { get; set; }
         public System.Drawing.Color BackColor2 { get; set; }
         public System.Drawing.Color BorderColor { get; set; }
+        public System.Drawing.Color BorderTopColor { get; set; }
         public eColorSchemePart BorderTopColorSchemePart { get; set; }
         public int PaddingTop { get; set; }
         public int PaddingBottom { get; set; }

@@ -19,6 +19,15 @@ namespace DevComponents.DotNetBar
         public ElementStyle BackgroundStyle { get; }
         public eDotNetBarStyle Style { get; set; }
         public Color SingleLineColor { get; set; }
+        public bool AntiAlias { get; set; }
+        public eImagePosition ImagePosition { get; set; }
+
+        /// <summary>A label that wraps its text grows no wider than it is.</summary>
+        public bool WordWrap
+        {
+            get { return !AutoSize; }
+            set { AutoSize = !value; }
+        }
 
         public StringAlignment TextAlignment
         {

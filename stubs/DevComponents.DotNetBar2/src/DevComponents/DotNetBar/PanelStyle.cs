@@ -12,6 +12,7 @@ namespace DevComponents.DotNetBar
         private int mBorderWidth = 1;
         private eBorderSide mBorderSide;
         private int mGradientAngle;
+        private int mMarginLeft;
 
         public PanelStyle()
         {
@@ -56,6 +57,13 @@ namespace DevComponents.DotNetBar
         {
             get { return mGradientAngle; }
             set { mGradientAngle = value; OnChanged(); }
+        }
+
+        /// <summary>Space left of the text.</summary>
+        public int MarginLeft
+        {
+            get { return mMarginLeft; }
+            set { mMarginLeft = value; OnChanged(); }
         }
 
         private void OnChanged()

@@ -10,6 +10,23 @@ namespace DevComponents.DotNetBar
         public SubItemsCollection Tabs { get; } = new SubItemsCollection();
         public SuperTabControlBox ControlBox { get; } = new SuperTabControlBox();
         public bool ReorderTabsEnabled { get; set; }
+        public bool CloseButtonOnTabsAlwaysDisplayed { get; set; }
+
+        public event System.EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;
+
+        private BaseItem mSelectedTab;
+
+        protected override void OnSelectedIndexChanged(System.EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            BaseItem old = mSelectedTab;
+            mSelectedTab = null;
+            foreach (BaseItem item in Tabs)
+                if (SelectedTab != null && (item as SuperTabItem)?.AttachedControl == SelectedTab)
+                    mSelectedTab = item;
+            if (mSelectedTab != old)
+                SelectedTabChanged?.Invoke(this, new SuperTabStripSelectedTabChangedEventArgs(old, mSelectedTab));
+        }
 
         public int SelectedTabIndex
         {

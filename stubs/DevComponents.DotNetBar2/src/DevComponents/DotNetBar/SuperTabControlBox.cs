@@ -6,6 +6,5 @@ namespace DevComponents.DotNetBar
     {
         public BaseItem CloseBox { get; } = new BaseItem();
         public BaseItem MenuBox { get; } = new BaseItem();
-        public SubItemsCollection SubItems { get; } = new SubItemsCollection();
     }
 }

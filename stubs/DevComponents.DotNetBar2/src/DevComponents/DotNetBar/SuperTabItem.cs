@@ -10,6 +10,17 @@ namespace DevComponents.DotNetBar
 
         public bool GlobalItem { get; set; }
 
+        /// <summary>Whether the page of the tab is the one its tab control shows.</summary>
+        public bool IsSelected
+        {
+            get
+            {
+                TabPage page = mAttachedControl as TabPage;
+                System.Windows.Forms.TabControl owner = page != null ? page.Parent as System.Windows.Forms.TabControl : null;
+                return owner != null && owner.SelectedTab == page;
+            }
+        }
+
         public Control AttachedControl
         {
             get { return mAttachedControl; }

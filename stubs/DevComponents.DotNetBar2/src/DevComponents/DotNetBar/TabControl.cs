@@ -1,5 +1,6 @@
 // Stand-in for DevComponents DotNetBar's TabControl: a Windows Forms TabControl whose Tabs
-// hold the tab items; each tab shows its attached TabControlPanel, in the order of Tabs.
+// hold the tab items; each tab shows its attached TabControlPanel, in the order of Tabs. Choosing
+// a tab clicks its item and raises SelectedTabChanged.
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -20,6 +21,32 @@ namespace DevComponents.DotNetBar
         public Font SelectedTabFont { get; set; }
         public eTabStripStyle Style { get; set; }
         public eTabLayoutType TabLayoutType { get; set; }
+        public bool CloseButtonVisible { get; set; }
+        public bool ControlTabNavigationEnabled { get; set; } = true;
+
+        public event TabStrip.SelectedTabChangedEventHandler SelectedTabChanged;
+
+        private TabItem mSelectedTab;
+
+        private TabItem TabOf(TabPage page)
+        {
+            foreach (TabItem tab in Tabs)
+                if (page != null && tab.AttachedControl == page)
+                    return tab;
+            return null;
+        }
+
+        protected override void OnSelectedIndexChanged(System.EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            TabItem old = mSelectedTab;
+            mSelectedTab = TabOf(SelectedTab);
+            if (mSelectedTab == old)
+                return;
+            if (mSelectedTab != null)
+                mSelectedTab.PerformClick();
+            SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs(old, mSelectedTab));
+        }
 
         public int SelectedTabIndex
         {

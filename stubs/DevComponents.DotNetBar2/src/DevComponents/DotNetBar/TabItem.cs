@@ -19,7 +19,15 @@ namespace DevComponents.DotNetBar
         }
 
         internal TabControl Owner { get; set; }
-        public bool Visible { get; set; } = true;
+        public System.Drawing.Color BackColor { get; set; }
+        public System.Drawing.Color BackColor2 { get; set; }
+        public System.Drawing.Color LightBorderColor { get; set; }
+
+        /// <summary>Whether the tab's page is the one its tab control shows.</summary>
+        public bool IsSelected
+        {
+            get { return Owner != null && mAttachedControl != null && Owner.SelectedTab == mAttachedControl; }
+        }
 
         public Control AttachedControl
         {

@@ -4,6 +4,8 @@ namespace DevComponents.DotNetBar
     public enum eBorderType
     {
         None,
-        SingleLine
+        SingleLine,
+        Etched,
+        RaisedInner
     }
 }

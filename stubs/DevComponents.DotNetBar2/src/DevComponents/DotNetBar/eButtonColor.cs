@@ -9,6 +9,8 @@ namespace DevComponents.DotNetBar
         Blue,
         OfficeBlue,
         BlueOrb,
-        Magenta
+        Magenta,
+        Flat,
+        Orange
     }
 }

@@ -13,6 +13,20 @@ namespace DevComponents.DotNetBar
         ItemBackground2,
         ItemBorder,
         BarBackground,
-        BarBackground2
+        BarBackground2,
+        BarCaptionText,
+        BarDockedBackground,
+        BarDockedBorder,
+        DotNetBarBackground,
+        DotNetBarBackground2,
+        ItemCheckedBackground,
+        ItemPressedBackground,
+        ItemPressedBackground2,
+        ItemPressedBorder,
+        ItemPressedText,
+        ItemSeparator,
+        TabItemBackground,
+        TabItemBackground2,
+        TabItemBorder
     }
 }

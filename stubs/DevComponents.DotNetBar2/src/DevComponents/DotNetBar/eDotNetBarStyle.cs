@@ -10,6 +10,7 @@ namespace DevComponents.DotNetBar
         Office2007,
         Office2003,
         VS2005,
-        VS2010
+        VS2010,
+        Windows7
     }
 }

@@ -4,6 +4,8 @@ namespace DevComponents.DotNetBar
     public enum eStyleBorderType
     {
         None,
-        Solid
+        Solid,
+        Dot,
+        Etched
     }
 }

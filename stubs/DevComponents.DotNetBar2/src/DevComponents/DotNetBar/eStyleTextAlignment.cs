@@ -4,6 +4,7 @@ namespace DevComponents.DotNetBar
     public enum eStyleTextAlignment
     {
         Near,
-        Center
+        Center,
+        Far
     }
 }

@@ -3,6 +3,8 @@ namespace DevComponents.DotNetBar
 {
     public enum eTabLayoutType
     {
-        FixedWithNavigationBox
+        FixedWithNavigationBox,
+        MultiLineFixed,
+        SingleLine
     }
 }

@@ -3,6 +3,15 @@ namespace DevComponents.DotNetBar
 {
     public enum eTabStripStyle
     {
-        VS2008Document
+        VS2008Document,
+        Metro,
+        Office2007Document,
+        Office2010Backstage,
+        OfficeMobile,
+        OneNote,
+        SimulatedTheme,
+        VS2005,
+        VS2005Dock,
+        VS2008Dock
     }
 }

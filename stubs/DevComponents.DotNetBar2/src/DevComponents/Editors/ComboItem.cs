@@ -3,7 +3,18 @@ namespace DevComponents.Editors
 {
     public class ComboItem
     {
+        public ComboItem()
+        {
+        }
+
+        public ComboItem(string text)
+        {
+            Text = text ?? "";
+        }
+
         public string Text { get; set; } = "";
+        public object Tag { get; set; }
+        public System.Drawing.Color ForeColor { get; set; }
 
         public override string ToString()
         {

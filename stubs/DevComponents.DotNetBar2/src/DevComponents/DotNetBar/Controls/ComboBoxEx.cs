@@ -8,6 +8,8 @@ namespace DevComponents.DotNetBar.Controls
     public class ComboBoxEx : ComboBox
     {
         public eDotNetBarStyle Style { get; set; }
+        public string WatermarkText { get; set; } = "";
+        public Color WatermarkColor { get; set; } = SystemColors.GrayText;
 
         protected override void OnDrawItem(DrawItemEventArgs e)
         {

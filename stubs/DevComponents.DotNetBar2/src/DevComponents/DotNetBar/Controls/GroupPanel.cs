@@ -5,19 +5,17 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar.Controls
 {
-    public class GroupPanel : Panel
+    public class GroupPanel : PanelControl
     {
         public GroupPanel()
         {
             SetStyle(ControlStyles.ResizeRedraw, true);
         }
 
-        public ElementStyle Style { get; } = new ElementStyle();
-        public ElementStyle StyleMouseDown { get; } = new ElementStyle();
-        public ElementStyle StyleMouseOver { get; } = new ElementStyle();
-        public Color CanvasColor { get; set; }
-        public eDotNetBarStyle ColorSchemeStyle { get; set; }
         public bool DrawTitleBox { get; set; }
+        public bool AntiAlias { get; set; }
+        public bool ShowFocusRectangle { get; set; }
+        public eTitleImagePosition TitleImagePosition { get; set; }
 
         protected override void OnTextChanged(System.EventArgs e)
         {

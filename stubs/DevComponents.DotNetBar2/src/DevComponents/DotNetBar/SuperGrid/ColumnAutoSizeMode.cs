@@ -5,6 +5,7 @@ namespace DevComponents.DotNetBar.SuperGrid
     {
         None,
         AllCells,
-        Fill
+        Fill,
+        AllCellsExceptHeader
     }
 }

@@ -23,6 +23,16 @@ namespace DevComponents.DotNetBar.SuperGrid
         public int DisplayIndex { get; set; }
         public int Width { get; set; } = 100;
         public Alignment InfoImageAlignment { get; set; }
+        public SortIndicator SortIndicator { get; set; }
+        public ColumnSortMode ColumnSortMode { get; set; } = ColumnSortMode.Single;
+        public SortDirection SortDirection { get; set; }
+        public bool AllowSelection { get; set; } = true;
+        public Type EditorType { get; set; }
+        public ColumnResizeMode ResizeMode { get; set; } = ColumnResizeMode.MoveFollowingElements;
+        public ColumnAutoSizeMode AutoSizeMode { get; set; }
+        public CellVisualStyles CellStyles { get; } = new CellVisualStyles();
+        public CellVisualStyles HeaderStyles { get; } = new CellVisualStyles();
+        public int FilterPopupMaxItems { get; set; }
 
         public string HeaderText
         {

@@ -4,5 +4,6 @@ namespace DevComponents.DotNetBar.SuperGrid
     public class GridColumnHeader
     {
         public int RowHeight { get; set; }
+        public bool AllowSelection { get; set; } = true;
     }
 }

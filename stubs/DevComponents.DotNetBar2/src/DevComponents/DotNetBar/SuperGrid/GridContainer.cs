@@ -11,5 +11,17 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public GridItemsCollection Rows { get; }
         public bool Checked { get; set; }
+        public bool ShowCheckBox { get; set; } = true;
+        public bool Expanded { get; set; }
+
+        /// <summary>Makes this the active row of its panel, expanding the rows above it.</summary>
+        public void SetActive()
+        {
+            for (GridContainer c = Parent; c != null; c = c.Parent)
+                c.Expanded = true;
+            GridPanel panel = Parent != null ? Parent.GridPanel : null;
+            if (panel != null)
+                panel.SetActiveRow(this);
+        }
     }
 }

@@ -5,6 +5,7 @@ namespace DevComponents.DotNetBar.SuperGrid
     {
         Deferred,
         NoSelection,
-        SelectAll
+        SelectAll,
+        Default
     }
 }

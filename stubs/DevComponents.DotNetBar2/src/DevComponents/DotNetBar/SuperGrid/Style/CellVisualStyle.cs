@@ -8,6 +8,10 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
     {
         public Font Font { get; set; }
         public Alignment Alignment { get; set; }
-        public Background Background { get; } = new Background();
+        public Background Background { get; set; } = new Background();
+        public Padding ImagePadding { get; set; }
+        public Padding Margin { get; set; }
+        public Alignment ImageAlignment { get; set; }
+        public ImageOverlay ImageOverlay { get; set; }
     }
 }

@@ -6,5 +6,7 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
     {
         public CellVisualStyle Default { get; } = new CellVisualStyle();
         public CellVisualStyle Selected { get; } = new CellVisualStyle();
+        public CellVisualStyle MouseOver { get; } = new CellVisualStyle();
+        public CellVisualStyle SelectedMouseOver { get; } = new CellVisualStyle();
     }
 }

@@ -6,5 +6,9 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
     {
         public CellVisualStyles CellStyles { get; } = new CellVisualStyles();
         public CellVisualStyles ColumnHeaderStyles { get; } = new CellVisualStyles();
+        public CellVisualStyles RowStyles { get; } = new CellVisualStyles();
+        public CellVisualStyles AlternateColumnCellStyles { get; } = new CellVisualStyles();
+        public CellVisualStyles AlternateRowCellStyles { get; } = new CellVisualStyles();
+        public CellVisualStyles CaptionStyles { get; } = new CellVisualStyles();
     }
 }

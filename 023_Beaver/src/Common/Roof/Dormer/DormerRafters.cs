@@ -1,0 +1,59 @@
+using System;
+using MCppLink;
+using MCppRoof;
+using BeaverDll;
+using BeaverDll.Common;
+using BeaverRes;
+using Beaver.Forms.Roof.Defaults;
+
+namespace Beaver.Common.Roof.Dormer
+{
+	/// <summary>
+	/// rafters (arch, cambered) and roof sill of a dormer
+	/// </summary>
+	public class DormerRafters
+	{
+		private MDIParent mMdiParent;
+		private DormersBaseParam mValues;
+		private NCTreeStructW mTree;
+		private int mDormerID = -1;
+		private int mDormerNodeInternID = -1;
+		private StringManager mStrMan;
+
+		public DormerRafters(MDIParent mdiParent, DormersBaseParam values, NCTreeStructW tree, int dormerID, StringManager strMan)
+		{
+			mMdiParent = mdiParent;
+			mValues = values;
+			mTree = tree;
+			mDormerID = dormerID;
+			mStrMan = strMan;
+		}
+
+		public DormerRafters(MDIParent mdiParent, DormersBaseParam values, NCTreeStructW tree, int dormerNodeInternID, int dormerID, StringManager strMan)
+			: this(mdiParent, values, tree, dormerID, strMan)
+		{
+			mDormerNodeInternID = dormerNodeInternID;
+		}
+	
+		public void CreateArchRafters(bool bDelArcs, bool bDelBoards)
+		{
+		}
+
+		public void CreateCamberedRafters(bool bDelArcs, bool bDelBoards)
+		{
+		}
+
+		public void CreateDormerRafters(bool b)
+		{
+		}
+
+		public void CreateRoofSill(NCTreeStructW tree, int a, int b)
+		{
+		}
+
+		public static int GetDormerID(NCTreeStructW tree, int index = 0)
+		{
+			return -1;
+		}
+}
+}

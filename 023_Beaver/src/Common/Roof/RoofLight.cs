@@ -1,0 +1,85 @@
+using System;
+using MCppLink;
+using MCppRoof;
+using BeaverDll;
+using BeaverDll.Common;
+using BeaverRes;
+using Beaver.Forms.Defaults;
+
+namespace Beaver.Common.Roof
+{
+	/// <summary>
+	/// roof light (roof window) in a roof surface
+	/// </summary>
+	public class RoofLight
+	{
+		private StringManager mStrMan;
+
+		public RoofLight(NCTreeStructW tree, ProjectData project, StringManager strMan)
+		{
+			mtree = tree;
+			mPrjRef = project;
+			mStrMan = strMan;
+			if (project != null)
+				mMatDef = project.MatDefs;
+		}
+
+		public RoofLight(ReplacingWinParamDlg param)
+		{
+			mParam = param;
+		}
+	
+		public ReplacingWinParamDlg mParam = new ReplacingWinParamDlg();
+		public NCTreeStructW mtree;
+		public ProjectData mPrjRef;
+		public MaterialDefaults mMatDef;
+		public int miCreaseID = -1;
+		public bool mbManuell = false;
+		public Matrix43 mSurfaceMat;
+		public Matrix43 mInvSurfaceMat;
+		public double mdBattenWidth = 0.0;
+		public double mdEavesheight = 0.0;
+
+		public void SetParameter()
+		{
+		}
+
+		public bool SetParameterForComputeRoofLight(int roofLightID)
+		{
+			return false;
+		}
+
+		public bool LoadParamFromModifyRoofLight(int roofLightID)
+		{
+			return false;
+		}
+
+		public int FindRoofLightBought(int creaseID)
+		{
+			return -1;
+		}
+
+		public void ComputeTrimmer()
+		{
+		}
+
+		public void ComputeRoofLightComponente87()
+		{
+		}
+
+		public void ComputePlaceDistance()
+		{
+		}
+
+		public BeaverDll.View3D.XModel.MObjCollection ComputeTheRoofCursor(bool b)
+		{
+			return new BeaverDll.View3D.XModel.MObjCollection();
+		}
+
+		public NCTreeStructW CreateRoofLightTree(out int id, bool bSetAttributs)
+		{
+			id = -1;
+			return null;
+		}
+}
+}

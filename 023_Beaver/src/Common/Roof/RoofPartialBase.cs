@@ -1,0 +1,86 @@
+using System;
+using MCppLink;
+using MCppRoof;
+using BeaverDll;
+using BeaverDll.Common;
+using BeaverRes;
+
+namespace Beaver.Common.Roof
+{
+	/// <summary>
+	/// partial roof (hip, verge, gable, extension) placed at an eaves line
+	/// </summary>
+	public class RoofPartialBase
+	{
+		private NCTreeStructW mTree;
+		private MDIParent mParent;
+		private EqRay mRay1;
+		private EqRay mRay2;
+		private VecXYZ mSurDir;
+
+		public RoofPartialBase(NCTreeStructW tree, MDIParent parent, EqRay r1, VecXYZ surDir)
+		{
+			mTree = tree;
+			mParent = parent;
+			mRay1 = r1;
+			mSurDir = surDir;
+		}
+
+		public RoofPartialBase(NCTreeStructW tree, MDIParent parent, EqRay r1, EqRay r2)
+		{
+			mTree = tree;
+			mParent = parent;
+			mRay1 = r1;
+			mRay2 = r2;
+		}
+	
+		/// <summary>
+		/// true, when both rays have the same or the opposite direction
+		/// </summary>
+		public static bool EqRayParallel(EqRay r1, EqRay r2)
+		{
+			VecXYZ d1 = VecXYZ.Normalize(r1.Dir);
+			VecXYZ d2 = VecXYZ.Normalize(r2.Dir);
+			return VecXYZ.Cross(d1, d2).Length() < 1e-6;
+		}
+
+		public bool SetPartialRoof(ePartialTyp typ)
+		{
+			return false;
+		}
+
+		public bool SetPartialRoofOneSection(ePartialTyp typ)
+		{
+			return false;
+		}
+
+		public bool SetPartialRoofOneSectionWithFace(ePartialTyp typ, VecXYZ p1, int sId1)
+		{
+			return false;
+		}
+
+		public bool SetPartialRoofOneSectionWithFace(ePartialTyp typ, EqPlane p1, int sId1)
+		{
+			return false;
+		}
+
+		public bool SetPartialRoofWithFace(ePartialTyp typ, EqPlane p1, EqPlane p2, int sId1, int sId2)
+		{
+			return false;
+		}
+
+		public static void SetRoofAssButton(RoofStyleW roofStyle, bool b1, bool b2, bool b3, bool b4, bool b5 = true)
+		{
+		}
+
+		public static string SetRoofAssProfilName(StringManager strMan, NCTreeStructW tree, int nodeID)
+		{
+			return "";
+		}
+
+		public static string SetStandardPathForPartialRoof()
+		{
+			return "";
+		}
+}
+}

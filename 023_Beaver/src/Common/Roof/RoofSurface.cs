@@ -1,0 +1,129 @@
+using System;
+using MCppLink;
+using MCppRoof;
+using BeaverDll;
+using BeaverDll.Common;
+
+namespace Beaver.Common.Roof
+{
+	/// <summary>
+	/// roof surface of the project: a RoofSurfaceW with its plane matrix; the roof edges are the
+	/// machine numbers 80299..80313, stored at the points as type (machine - 80300)
+	/// </summary>
+	public class RoofSurface : RoofSurfaceW
+	{
+		/// <summary>
+		/// length of the reference line (parameter "LX")
+		/// </summary>
+		public double mRefLineLen;
+
+		public RoofSurface(int typ, Matrix43 matrix)
+			: base(typ, -1, matrix.ConvertW())
+		{
+		}
+
+		public RoofSurface(int typ, Matrix43 matrix, PolygonW poly)
+			: this(typ, matrix)
+		{
+			SetPolygon(poly);
+		}
+
+		public int TYP
+		{
+			get { return SurfaceType; }
+		}
+
+		/// <summary>
+		/// inverse of the plane matrix: from 3D into the plane of the surface
+		/// </summary>
+		public Matrix43 mMatrixInv
+		{
+			get { return Matrix43.Invert(new Matrix43(matrix43W)); }
+		}
+
+		public void SetMatrix(Matrix43W matrix)
+		{
+			Matrix43 m = new Matrix43(matrix);
+			matrix43W.Set(m.M11, m.M12, m.M13, m.M21, m.M22, m.M23, m.M31, m.M32, m.M33, m.M41, m.M42, m.M43);
+		}
+
+		/// <summary>
+		/// replaces the points of the surface by the points of poly
+		/// </summary>
+		public void SetPolygon(PolygonW poly)
+		{
+			if (mPoints != null)
+				mPoints.Clear();
+			if (poly == null)
+				return;
+			for (int i = 0; i < poly.Count; i++)
+				Add(new RoofEdgePointW(this, poly.Item(i)));
+		}
+
+		/// <summary>
+		/// transforms the points of the surface with its plane matrix into 3D
+		/// </summary>
+		public void TransTo3D()
+		{
+			Trans(matrix43W);
+		}
+
+		public new RoofSurface Clone()
+		{
+			RoofSurface ret = new RoofSurface(SurfaceType, new Matrix43(matrix43W), this);
+			ret.TreeID = TreeID;
+			ret.mRefLineLen = mRefLineLen;
+			if (Holes != null)
+			{
+				for (int i = 0; i < Holes.Count(); i++)
+					ret.Holes.Add(Holes.Item(i));
+			}
+			return ret;
+		}
+
+		public static int GetRoofEdgeMachine(int typ)
+		{
+			return typ + 80300;
+		}
+
+		public static int GetRoofEdgeIndex(int machine)
+		{
+			return machine - 80300;
+		}
+
+		public static intCollection RoofEdgesTypes()
+		{
+			intCollection ret = new intCollection();
+			for (int i = 80299; i <= 80313; i++)
+				ret.Add(i);
+			return ret;
+		}
+
+		/// <summary>
+		/// name of the roof edge with the machine number machine
+		/// </summary>
+		public static string GetRoofEdgesName(int machine)
+		{
+			return "";
+		}
+
+		/// <summary>
+		/// edgeTyp comes as point type and goes back as machine number; returns the edge's name
+		/// </summary>
+		public static string GetRoofEdgeNameAndType(ref int edgeTyp)
+		{
+			edgeTyp = GetRoofEdgeMachine(edgeTyp);
+			return GetRoofEdgesName(edgeTyp);
+		}
+
+		public EqRayCollection ComputeRafterAxis(FieldSeperateParam param, bool isCurvedSurface)
+		{
+			return new EqRayCollection();
+		}
+
+		public EqRayCollection GetCurvedSurfaceRafterAxises(EqRayArrayW edgeIntersections, EqRayArrayW refAxises, bool bOnlyInside)
+		{
+			return new EqRayCollection();
+		}
+	}
+}

@@ -1,0 +1,14 @@
+// Stand-in for DevComponents DotNetBar's Slider: a Windows Forms TrackBar.
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar.Controls
+{
+    public class Slider : TrackBar
+    {
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public eDotNetBarStyle Style { get; set; }
+
+        /// <summary>The stand-in shows no label; the setting is kept.</summary>
+        public eSliderLabelPosition LabelPosition { get; set; }
+    }
+}

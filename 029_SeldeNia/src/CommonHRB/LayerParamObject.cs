@@ -710,11 +710,11 @@ namespace SeldeNia.CommonHRB
                 if (sName.Length < 8)
                     return;
                 Name = sName[0];
-                Height = sName[1].GetDoubleOfString();
-                Width = sName[2].GetDoubleOfString();
-                Quill = sName[3].GetDoubleOfString();
-                Chamber = sName[4].GetDoubleOfString();
-                Move = sName[5].GetDoubleOfString();
+                Height = StaticHelperMethods.GetDoubleOfString(sName[1]);
+                Width = StaticHelperMethods.GetDoubleOfString(sName[2]);
+                Quill = StaticHelperMethods.GetDoubleOfString(sName[3]);
+                Chamber = StaticHelperMethods.GetDoubleOfString(sName[4]);
+                Move = StaticHelperMethods.GetDoubleOfString(sName[5]);
                 Type = XMLMan.StringAsComponentDimType( sName[6] );
                 Material = sName[7];
             }

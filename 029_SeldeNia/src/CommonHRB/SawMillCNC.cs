@@ -38,6 +38,28 @@ namespace SeldeNia.CommonHRB
         }
 
         /// <summary>
+        /// Layer of the wall (machine numbers 40000 to 40009) with the layer number; -1 when none
+        /// </summary>
+        public int GetWallLayerID(NCTreeStructW tree, int wallID, int layerNumber)
+        {
+            try
+            {
+                longArrayW layerIDs = tree.BOUGH_GetTreeIDArray(wallID, 40000, 40009);
+                for (int i = 0; layerIDs != null && i < layerIDs.Count; i++)
+                {
+                    int id = layerIDs.ItemVal(i);
+                    if (!tree.NODE_SetAsCurrent(id)) continue;
+                    if (tree.NODE_GetWallLayerNumber() == layerNumber) return id;
+                }
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+            return -1;
+        }
+
+        /// <summary>
         /// Copies the attributes of the node srcID of the machined tree to the node destID of tree
         /// </summary>
         public void CopyAttributes(NCTreeStructW tree, int destID, int srcID)

@@ -7,6 +7,7 @@ using BeaverDll.View3D.XModel;
 using MCppLink;
 using SeldeNia.CommonHRB;
 using SeldeNia.HrbWalls;
+using SeldeNia.DraviVio;
 
 namespace SeldeNia.HrbCommands
 {
@@ -29,7 +30,7 @@ namespace SeldeNia.HrbCommands
         // Tag of the created opening (NEMETSCHEK)
         protected string mUUID = "";
 
-        protected TimberFinderFromTree mTimberFinder = null;
+        internal TimberFinderFromTree mTimberFinder = null;
         // Tree the command works on: the project tree, or the one handed in from NEMETSCHEK
         protected NCTreeStructW mProjectTree = null;
         // Tree of the preview
@@ -109,6 +110,111 @@ namespace SeldeNia.HrbCommands
             {
                 Globals.AddError(ex);
             }
+        }
+
+        /// <summary>
+        /// Machine number, layer number and material of the current node of tree (a frame timber)
+        /// </summary>
+        protected void SetAttibsToFrame(NCTreeStructW tree, string material, int layerNumber, int machNumber)
+        {
+            try
+            {
+                tree.NODE_SetMachineNumber(machNumber);
+                if (layerNumber >= 0)
+                    tree.NODE_SetLayerNumber(layerNumber);
+                SolidObjMaterialW mat = tree.StandardMaterialCreateFrom(material, "Standard");
+                tree.NODE_SetMaterial(mat);
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Opening to which the picked node belongs: the node below the logical opening node
+        /// (machine number 80230) on the way up from the picked node. -1 when there is none.
+        /// </summary>
+        protected int GetApertureIDFromPickedID(int pickedID)
+        {
+            try
+            {
+                NCTreeStructW tree = mProjectTree;
+                if (tree == null || !tree.NODE_SetAsCurrent(pickedID)) return -1;
+                int id = pickedID;
+                while (id > 0)
+                {
+                    tree.NODE_SetAsCurrent(id);
+                    int parentID = tree.NODE_ClientParentAsCurrent();
+                    if (parentID <= 0) return -1;
+                    if (tree.NODE_GetMachineNumber() == 80230) return id;
+                    id = parentID;
+                }
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Logical node of the openings of the wall (machine number 80230); it is created when
+        /// the wall has none yet. Returns -1 on failure.
+        /// </summary>
+        protected int GetWallLogicalApertureNode(NCTreeStructW tree, int wallID)
+        {
+            try
+            {
+                longArrayW aperIDs = tree.BOUGH_GetTreeIDArray(wallID, 80230, 80230);
+                if (aperIDs != null && aperIDs.Count > 0)
+                    return aperIDs.ItemVal(0);
+                if (!tree.NODE_SetAsCurrent(wallID)) return -1;
+                int aperMomID = tree.NODE_CreateLogicalClient(wallID, "Apertures", null);
+                tree.NODE_SetAsCurrent(aperMomID);
+                tree.NODE_SetMachineNumber(80230);
+                return aperMomID;
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+                return -1;
+            }
+        }
+
+        /// <summary>
+        /// X offset of the logical opening node in the wall
+        /// </summary>
+        protected double GetLogicalApertureMoveXInWall(int logicalNodeID, NCTreeStructW tree)
+        {
+            double x = 0.0, y = 0.0, z = 0.0;
+            TreeHelper.GetPointMovements(ref x, ref y, ref z, logicalNodeID, tree);
+            return x;
+        }
+
+        /// <summary>
+        /// Next free opening number (AperCount) of the wall: one above the highest in use, at least 1
+        /// </summary>
+        protected int GetNewAperCountValue(NCTreeStructW tree, int wallID)
+        {
+            int maxCnt = 0;
+            try
+            {
+                int aperMomID = GetWallLogicalApertureNode(tree, wallID);
+                if (aperMomID < 0 || !tree.NODE_SetAsCurrent(aperMomID)) return 1;
+                int count = tree.NODE_ClientGetCnt();
+                for (int i = 0; i < count; i++)
+                {
+                    tree.NODE_SetAsCurrent(aperMomID);
+                    int cnt = TreeHelper.GetAttLong(tree, tree.NODE_ClientGetID(i), "AperCount");
+                    if (cnt > maxCnt) maxCnt = cnt;
+                }
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+            return maxCnt + 1;
         }
 
         /// <summary>

@@ -16,7 +16,6 @@ public delegate void InsertCompDialogClosed(bool isOk);
 
 namespace Beaver
 {
-    using eBeamType = _MCppLink.D3DBeaver.eBeamTyp;
 
     #region Common
     namespace Common

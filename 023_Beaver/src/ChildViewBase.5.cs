@@ -9,9 +9,7 @@ using BeaverDll.Common;
 using BeaverDll.View;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
-using BeaverDll.DxfIntface;
 using BeaverRes;
-using BeaverDll.Manufacturing;
 using Beaver.Intern.Views;
 
 namespace Beaver

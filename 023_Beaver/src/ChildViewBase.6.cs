@@ -11,18 +11,12 @@ using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
-using BeaverDll.View3D.XModelColl;
 
 
-using BeaverDll.View3D.XShadows;
-using BeaverDll.KEOModell;
-using BeaverDll.KEOModell.Elements;
 
 
-using BeaverDll.View3D.MCppLightRender;
 using SharpDX;
 using SharpDX.Direct3D9;
-using BeaverDll.RenderLib;
 using Beaver.Commands.Roofs.Dormers;
 using Beaver.Commands.SketchingDetails;
 using Beaver.Commands.BuildObjs;

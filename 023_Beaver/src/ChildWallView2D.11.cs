@@ -5,7 +5,6 @@ using WW.Cad.Model;
 using WW.Cad.Drawing;
 using WW.Cad.Drawing.GDI;
 using WW.Math;
-using DevComponents.Tree;
 using BeaverRes;
 using BeaverDll.View2D;
 using BeaverDll.Common;

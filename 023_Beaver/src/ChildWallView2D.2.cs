@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Specialized;
 using System.Drawing;
 using BeaverDll.Common;
-using BeaverDll.Master;
 using BeaverDll.View2D;
-using BeaverDll.Interface;
 using BeaverDll.View3D;
 using MCppLink;
 using WW.Math;
@@ -17,7 +15,6 @@ using Beaver.Intern.Views;
 using Beaver.Common.ProdInfo;
 using BeaverRes;
 using Newtonsoft.Json;
-using BeaverDll.Toolkit.Json;
 
 namespace Beaver
 {

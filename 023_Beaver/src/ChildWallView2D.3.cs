@@ -13,8 +13,6 @@ using BeaverLists.Dialogs.DXF_Export;
 using BeaverLists.Dialogs.ProjectListing;
 using Beaver.Intern.Lists;
 using BeaverExplorer;
-using DevComponents.SuperGrid;
-using BeaverDll.Database;
 
 
 

@@ -23,14 +23,7 @@ using Beaver.DormerPartList;
 
 using MCppLink;
 using BeaverDll;
-using BeaverDll.Extensions;
-using BeaverDll.FileCommon;
-using BeaverDll.Interfaces;
 using BeaverDll.Common;
-using BeaverDll.Common.Points;
-using BeaverDll.Interfaces.Enumerations;
-using BeaverDll.Common.Enumerations;
-using BeaverDll.Connection;
 
 using Newtonsoft.Json;
 using DXFExport;

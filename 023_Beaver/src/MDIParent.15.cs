@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Resources;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Points;
 using Beaver.Common;
 using Beaver.Structs.TreeCNC;
 using Beaver.Buttons;

@@ -14,7 +14,6 @@ namespace Beaver
 
   using BeaverDll;
   using BeaverDll.Visio;
-  using BeaverDll.Helpers;
   using BeaverDll.View;
   using BeaverDll.Common;
   using BeaverRes.Icon;
@@ -33,7 +32,6 @@ namespace Beaver
   using Beaver.Forms.Roof;
   using Beaver.Commands.Generell;
   using Beaver.Forms;
-  using BeaverDll.References;
   using MaterialDlg;
   using BeaverTypes.Variables.Sonstiges.Abschnitt;
   using BeaverTypes.Variables.Sonstiges.Profil;

@@ -16,8 +16,6 @@ using Beaver.Commands;
 
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Science;
-using BeaverDll.Connections;
 
 using MCppLink;
 using Beaver.Forms;

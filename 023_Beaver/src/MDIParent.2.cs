@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.DatExchange;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using Beaver.Commands;

@@ -29,7 +29,6 @@ using WW.Cad.Util;
 using WW.Math;
 using WW.Math.Geometry;
 using WW.Windows.Forms;
-using DevComponents.DotNetBar.Rendering;
 using Newtonsoft.Json;
 
 using MCppLink;

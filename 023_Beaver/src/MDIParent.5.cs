@@ -23,7 +23,6 @@ using WW.Math.Geometry;
 using WW.Serializing;
 using WW.Tools;
 using System.Windows.Forms.VisualStyles;
-using DevComponents.WpfDock;
 using Newtonsoft.Json.Bson;
 using Newtonsoft.Json;
 using static System.Net.Mime.MediaTypeNames;

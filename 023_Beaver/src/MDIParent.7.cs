@@ -1,5 +1,5 @@
 using BeaverDll.Common;
-using BeaverDll.Geom2D;
+using BeaverDll;
 using BeaverSightDll;
 using BeaverView3DCrtl;
 using BeaverCalmevexCommon;

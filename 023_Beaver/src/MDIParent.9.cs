@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Beaver.Properties;
-using BeaverDll.VelveRixIf;
 using BeaverDll.Common;
-using BeaverDll.Project;
 using Microsoft.Win32;
 using System.Management;
 using BeaverLists;
@@ -15,11 +13,8 @@ using WW.Cad.Drawing;
 using WW.Cad.Model;
 using WW.Math;
 using WW.Configuration;
-using BeaverDll.TimConSys;
 using INI85;
-using BeaverDll.Handler;
 using static BeaverDll.Common.ErrorCodeEnum;
-using BeaverDll.Paths;
 
 namespace Beaver
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using BeaverDll.Sounds._Sound_IDs;
 using BeaverDll.Common;
 
 namespace Beaver;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
+using BeaverDll;
 
 using BeaverRes;
 

@@ -6,9 +6,8 @@ using Beaver.Intern.Views;
 using BeaverDll.Common;
 using BeaverDll.Forms;
 using BeaverDll.View3D;
-using BeaverDll.View3D.FCube;
 using BeaverDll.View3D.XModel;
-using BeaverDll.Scanner;
+using BeaverDll;
 
 namespace Beaver.Commands
 {

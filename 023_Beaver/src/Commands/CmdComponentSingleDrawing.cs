@@ -7,10 +7,9 @@ using DoubleEdit;
 using Beaver.Buttons;
 using Beaver.Intern.Views;
 using BeaverDll.Common;
-using BeaverDll.View3D.FCube;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
-using BeaverDll.Scanner;
+using BeaverDll;
 using DXFExport;
 
 namespace Beaver.Commands

@@ -9,6 +9,7 @@ using Beaver.Common;
 using Beaver.Buttons;
 
 using BeaverDll.Common;
+using BeaverDll;
 using MCppLink;
 
 using Beaver.Undo;

@@ -1,5 +1,4 @@
 using BeaverDll.Common;
-using BeaverDll.Common.BeaverDitoDief;
 using BeaverDll.View2D;
 using DevComponents.DotNetBar;
 using Beaver.Forms;

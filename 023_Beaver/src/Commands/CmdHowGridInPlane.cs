@@ -6,6 +6,7 @@ using Beaver.Forms;
 using BeaverDll.View3D.XModel;
 using BeaverDll.View3D;
 using BeaverDll.Common;
+using BeaverDll;
 using Beaver.Common;
 
 

@@ -2,6 +2,7 @@ using Beaver.Forms;
 using Beaver.Buttons;
 using BeaverDll.Common;
 using BeaverDll.View3D;
+using BeaverDll;
 using System;
 using System.Windows.Forms;
 

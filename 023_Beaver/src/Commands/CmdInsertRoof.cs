@@ -9,6 +9,7 @@ using DevComponents.DotNetBar;
 using Beaver.Commands.Roofs;
 using MCppLink;
 using BeaverDll.View3D.XModel;
+using BeaverDll;
 using Beaver.Undo;
 using Beaver.Forms.Generell;
 using MCppRoof;

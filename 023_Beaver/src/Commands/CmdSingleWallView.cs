@@ -1,8 +1,5 @@
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Common.Language;
-using BeaverDll.RemoteMessages;
-using BeaverDll.View3D.Elements;
 using BeaverDll.View3D.XModel;
 using Beaver.Buttons;
 using Beaver.Intern.Views;

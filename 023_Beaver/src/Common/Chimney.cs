@@ -489,7 +489,7 @@ namespace Beaver.Common
                     int iCount = srf.Count();
                     for (int i = 0; i < iCount; i++)
                     {
-                        dMaxH = Math.Max(srf.Item(i).z, dMaxH);
+                        dMaxH = Math.Max(srf.Item(i).Z, dMaxH);
                     }
                 }
                 // The start value of -1e16 stays below zero when no surface points exist, so this

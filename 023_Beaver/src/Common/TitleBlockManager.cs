@@ -4,6 +4,7 @@ using System.IO;
 using System.Drawing;
 using BeaverDll.Common;
 using BeaverDll.View2D;
+using BeaverDll;
 using BeaverRes;
 using Beaver.Forms.Elements2D;
 using System.Collections.Specialized;

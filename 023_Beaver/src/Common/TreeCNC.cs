@@ -3814,7 +3814,7 @@ namespace Beaver.Common
 				int id = hole.TreeID;
 
 				// The rebuilt surface loses its TreeID, so it is restored.
-				hole = new MCppRoof.RoofSurfaceW(hole.TYP, hole.CARPENTER, hole.matrix43W, HolePoly);
+				hole = new MCppRoof.RoofSurfaceW(hole.SurfaceType, hole.CARPENTER, hole.matrix43W, HolePoly);
 				hole.TreeID = id;
 
 				return true;

@@ -4,7 +4,6 @@ using BeaverMultiButton;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.Editors.DateTimeAdv;
 
 namespace Beaver.Forms
 {

@@ -17,7 +17,6 @@ namespace Beaver.Forms
     using View3D = BeaverDll.View3D;
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Controls;
-    using DevComponents.DotNetBar.Schedule;
     using DoubleEdit;
     using MaterialDlg;
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using BeaverLists.Common;
 using BeaverLists.RoofGlasses;
 using BeaverVcl;
-using BeaverDll.Whatpanels;
 using DevComponents.DotNetBar;
 using Beaver.Commands;
 using Beaver.Commands.Roofs;

@@ -9,7 +9,6 @@ using WW.Cad.Geometry;
 using Beaver.Commands;
 using Beaver.Commands.Roofs;
 using BeaverPoint = Beaver.Common.Point;
-using DevComponents.Winforms.Docking;
 
 namespace Beaver.Buttons.Roof
 {

@@ -11,7 +11,6 @@ using Beaver.Commands.Roofs;
 using Beaver.Commands.Roofs.Rafter;
 using Beaver.Controls;
 using BeaverPoint = Beaver.Common.Point;
-using DevComponents.Winforms.Docking;
 
 namespace Beaver.Buttons.Roof
 {

@@ -10,7 +10,6 @@ using Beaver.Commands;
 using Beaver.Commands.Roofs;
 using Beaver.Controls;
 using BeaverPoint = Beaver.Common.Point;
-using DevComponents.Winforms.Docking;
 
 namespace Beaver.Buttons.Roof 
 {

@@ -2,6 +2,7 @@ using Beaver.Common;
 using Beaver.Forms;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
+using BeaverDll;
 using System;
 
 namespace Beaver.Commands.Auxiliary

@@ -3,6 +3,7 @@ using Beaver.Forms;
 using Beaver.Undo;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
+using BeaverDll;
 using System;
 using System.Drawing;
 

@@ -3,7 +3,6 @@ namespace Beaver.Commands.Borings
 	using System;
 	using BeaverDll.Common;
 	using System.Windows.Forms;
-	using BeaverDll.RunningObjs;
 	using Beaver.Forms.Borings;
 	using Beaver.Commands.Auxiliary;
 	using System.Collections.Generic;

@@ -2,7 +2,6 @@ namespace Beaver.Commands.Borings
 {
 	using System;
 	using BeaverDll.Common;
-	using BeaverDll.RunningObjs;
 	using Beaver.Forms.Borings;
 	using System.Windows.Forms;
 	using System.Drawing;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Beaver.Undo;
 
 using BeaverDll.Common;
+using BeaverDll;
 using Beaver.Buttons;
 using System.Linq;
 using Beaver.Common;

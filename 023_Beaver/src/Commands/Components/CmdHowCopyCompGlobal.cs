@@ -5,6 +5,7 @@ namespace Beaver.Commands.Components
 	using System.Windows.Forms;
 
 	using BeaverDll.Common;
+	using BeaverDll;
 
 	using WW.Math.Extensions;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Beaver.Commands;
-using BeaverDll.Commands;
 using MCppLink;
 using BeaverDll.Common;
 using BeaverDll;
@@ -11,8 +10,6 @@ using BeaverRes;
 using DevComponents.DotNetBar.SuperGrid;
 using Beaver;
 using BeaverDll.View3D.XModel;
-using BeaverDll.VectorMath;
-using BeaverDll.SupportClasses;
 using Beaver.Common;
 using Beaver.Forms.Components;
 

@@ -7,12 +7,8 @@ using Beaver.Forms;
 
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Obj3D;
 using BeaverDll.View3D;
-using BeaverDll.View3D.ModelInplace;
 using BeaverDll.View3D.XModel;
-using BeaverDll.NCTree;
-using BeaverDll.Globals;
 using BeaverDll.View2D;
 
 using MCppLink;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.View3D.ModelInplace;
 
 using Beaver.Undo;
 using Beaver.Forms;

@@ -6,6 +6,7 @@ using Beaver.Commands.Auxiliary;
 
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
+using BeaverDll;
 
 namespace Beaver.Commands.Components
 {

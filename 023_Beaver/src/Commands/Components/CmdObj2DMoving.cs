@@ -9,6 +9,7 @@ namespace Beaver.Commands.Components
     using MCppLink;
     using BeaverDll.Common;
     using BeaverDll.View3D;
+    using BeaverDll;
 
     /// <summary>
     /// Command that moves selected 2D objects; step 1 picks objects with a layer-aware box, step 2

@@ -11,6 +11,7 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using Beaver.Buttons;
 using BeaverDll.Common;
+using BeaverDll;
 using Beaver.Forms.Edit;
 using Beaver.Common.Roof;
 using Beaver.Undo;

@@ -1,8 +1,7 @@
 using System;
 using WW.Cad.Model;
-using BeaverDll.Enums;
+using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.NC;
 using Beaver.Buttons;
 using Beaver.Forms.Edit;
 using BeaverDll.View3D;

@@ -4,6 +4,7 @@ using WW.Cad.Model;
 using WW.Math;
 using BeaverDll.View3D;
 using BeaverDll.Common;
+using BeaverDll;
 using Beaver.Buttons;
 using Beaver.Forms;
 

@@ -1,7 +1,7 @@
 using System;
 using DevComponents.DotNetBar;
 using WW.Cad.Model;
-using BeaverDll.Enums;
+using BeaverDll;
 using BeaverDll.Common;
 using Beaver.Buttons;
 using Beaver.Forms;

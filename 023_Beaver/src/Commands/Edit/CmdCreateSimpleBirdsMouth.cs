@@ -1,6 +1,7 @@
 using System;
 using WW.Cad.Model;
 using BeaverDll.Common;
+using BeaverDll;
 using Beaver.Buttons;
 using Beaver.Common;
 using Beaver.Forms;

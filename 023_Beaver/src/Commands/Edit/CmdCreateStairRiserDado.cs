@@ -3,11 +3,10 @@ using System.Windows.Forms;
 using WW.Cad.Geometry;
 using WW.Cad.Model;
 using WW.Math;
-using BeaverDll.Enums;
+using BeaverDll;
 using BeaverDll.Common;
 using Beaver.Buttons;
 using Beaver.Forms;
-using BeaverDll.View3D.Calculation;
 using BeaverDll.View3D.XModel;
 
 

@@ -2,6 +2,7 @@ using System;
 using DevComponents.DotNetBar;
 using WW.Cad.Model;
 using BeaverDll.Common;
+using BeaverDll;
 using Beaver.Buttons;
 using Beaver.Forms.Edit;
 using System.Drawing;

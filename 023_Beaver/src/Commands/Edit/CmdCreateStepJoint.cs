@@ -1,6 +1,6 @@
 using System;
 using WW.Cad.Model;
-using BeaverDll.Enums;
+using BeaverDll;
 using BeaverDll.Common;
 using Beaver.Buttons;
 using Beaver.Forms;

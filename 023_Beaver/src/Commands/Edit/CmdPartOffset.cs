@@ -1,7 +1,6 @@
 using WW.Cad.Model;
 using WW.Math.Geometry3D;
-using BeaverDll.Enums;
-using BeaverDll.NC;
+using BeaverDll;
 using BeaverDll.View3D;
 using BeaverDll.Common;
 using Beaver.Buttons;

@@ -9,6 +9,7 @@ using Beaver.Buttons;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
 using BeaverDll.View3D;
+using BeaverDll;
 using Beaver.Undo;
 
 namespace Beaver.Commands.Generell

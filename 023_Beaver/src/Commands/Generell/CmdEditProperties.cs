@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Commands;
 using BeaverDll.View3D.XModel;
 using DevComponents.DotNetBar;
 using MCppLink;

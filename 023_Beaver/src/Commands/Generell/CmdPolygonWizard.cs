@@ -6,7 +6,6 @@ using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View2D;
 using MCppLink;
-using TaskDialog = DevComponents.DotNetBar.TaskDialog;
 using BeaverDll.View3D.XModel;
 using BeaverDll.View3D;
 using Beaver.Undo;

@@ -5,8 +5,6 @@ using Beaver.Forms.Dxf_Forms;
 using Beaver.Helpers;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.Geometry;
-using BeaverDll.IIntellisense;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using System;

@@ -23,6 +23,7 @@ using WW.Collections.Generic;
 using WW.Math;
 using Beaver.Common;
 using BeaverDll.Common;
+using BeaverDll;
 using Beaver.Buttons;
 using Beaver.Undo;
 using Beaver.Common.Roof;

@@ -8,7 +8,6 @@ using BeaverDll.View3D.XModel;
 using MCppLink;
 using System.Collections.Generic;
 using Beaver.Forms.Roof;
-using BeaverDll.Struct;
 using Beaver.Common;
 using Beaver.Common.Roof;
 

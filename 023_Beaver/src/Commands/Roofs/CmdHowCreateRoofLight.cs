@@ -1,6 +1,7 @@
 using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
+using BeaverDll;
 using BeaverRes;
 using Beaver.Common.Roof;
 using Beaver.Forms;

@@ -1,5 +1,6 @@
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
+using BeaverDll;
 using BeaverRes;
 using BeaverView3DCrtl;
 using Beaver.Common.Roof;

@@ -7,6 +7,7 @@ namespace Beaver.Commands.Roofs
     using Beaver.Undo;
     using BeaverDll.Common;
     using BeaverDll.View3D;
+    using BeaverDll;
     using BeaverRes;
     using DevComponents.DotNetBar;
     using MCppLink;
@@ -627,8 +628,8 @@ namespace Beaver.Commands.Roofs
                         {
                             RoofEdgePointW P1 = RS.Item(i);
                             RoofEdgePointW P2 = RS.ItemNext(i);
-                            VecXYZ virStart = new VecXYZ(P1.x, P1.y, 0.0);
-                            VecXYZ virEnd = new VecXYZ(P2.x, P2.y, 0.0);
+                            VecXYZ virStart = new VecXYZ(P1.X, P1.Y, 0.0);
+                            VecXYZ virEnd = new VecXYZ(P2.X, P2.Y, 0.0);
                             EdgeCol.Add(new EqRay(true, virStart, virEnd));
                         }
                         if (mRoofEdgeRay != null)

@@ -12,7 +12,6 @@ using WW.Drawing;
 
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
-using BeaverDll.View3D.Utils;
 using BeaverDll.View2D;
 using BeaverDll.MeasureUtils;
 

@@ -2302,7 +2302,7 @@ namespace Beaver.Common.Roof
 
                     SetMachineNumberforPartialRoof(roofStyleTyp, tree);
 
-                    tree.NODE_AttribSet(RoofPartialBaseW.STyp(),roofStyleTyp.ToString(), false);
+                    tree.NODE_AttribSet(RoofPartialBaseW.TypName(),roofStyleTyp.ToString(), false);
                     tree.NODE_AttribSet(RoofPurlinW.SPlanningString(),partialPtr.GetPlanningString(), false);
 
                     for (int i = 0; i < 2; i++)
@@ -4234,7 +4234,7 @@ namespace Beaver.Common.Roof
                 int typ = 80400;
                 // Only TYP 2 surfaces get a specific number from CARPENTER. Everything else, and
                 // unknown CARPENTER values, stays 80400.
-                switch (sur.TYP)
+                switch (sur.SurfaceType)
                 {
                     case 2:
                         switch (sur.CARPENTER)

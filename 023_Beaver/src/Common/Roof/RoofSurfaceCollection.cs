@@ -165,7 +165,7 @@ namespace Beaver.Common.Roof
 
 						MCppRoof.RoofEdgePointW eP2 = ((RoofSurface)sur2).ItemNext(i);
 
-						BeaverDll.Common.EqRay edges = new BeaverDll.Common.EqRay(eP1.x, eP1.y, eP1.z, eP2.x - eP1.x, eP2.y - eP1.y , eP2.z - eP1.z);
+						BeaverDll.Common.EqRay edges = new BeaverDll.Common.EqRay(eP1.X, eP1.Y, eP1.Z, eP2.X - eP1.X, eP2.Y - eP1.Y , eP2.Z - eP1.Z);
 						if(edges.Dir.Length() < dTol)
 							continue;
 
@@ -236,7 +236,7 @@ namespace Beaver.Common.Roof
 					// The lower end of each edge is measured against the search point, and the
 					// closest edge wins; the search point is the axis start when the axis points
 					// up, otherwise its end.
-					if (sur.Item(j).z < sur.ItemNext(j).z)
+					if (sur.Item(j).Z < sur.ItemNext(j).Z)
 					{
 						temp = (double)sur.Item(j).GetDistanceTo(searchP);
 					}
@@ -280,7 +280,7 @@ namespace Beaver.Common.Roof
 						System.Diagnostics.Debug.Assert(ep1!=null);
 
 						RoofEdgePointW ep1b = surface1.ItemNext(k);
-						EqRay e1 = new  EqRay(ep1.x , ep1.y , ep1.z , ep1b.x - ep1.x ,ep1b.y - ep1.y , ep1b.z - ep1.z  );
+						EqRay e1 = new  EqRay(ep1.X , ep1.Y , ep1.Z , ep1b.X - ep1.X ,ep1b.Y - ep1.Y , ep1b.Z - ep1.Z  );
 
 						VecXYZ temp1 = VecXYZ.Normalize(e1.Dir);
 
@@ -297,7 +297,7 @@ namespace Beaver.Common.Roof
 
 							RoofEdgePointW ep2b = surface2.ItemNext(l);
 
-							EqRay e2 = new EqRay(ep2.x , ep2.y , ep2.z , ep2b.x - ep2.x, ep2b.y - ep2.y ,ep2b.z - ep2.z );
+							EqRay e2 = new EqRay(ep2.X , ep2.Y , ep2.Z , ep2b.X - ep2.X, ep2b.Y - ep2.Y ,ep2b.Z - ep2.Z );
 
 							// Edges shorter than 0.01 are ignored so that degenerate segments are
 							// never paired.
@@ -781,9 +781,9 @@ namespace Beaver.Common.Roof
 						if(i == sur.Count() - 1)
 							indP = 0;
 
-						if(Math.Abs(sur.Item(i).z - sur.Item(indP).z) < 0.01)
+						if(Math.Abs(sur.Item(i).Z - sur.Item(indP).Z) < 0.01)
 							continue;
-						edges.Add(new EqRay(true , sur.Item(i).x , sur.Item(i).y , sur.Item(i).z , sur.Item(indP).x , sur.Item(indP).y , sur.Item(indP).z,sur.Item(i).TreeID)  );
+						edges.Add(new EqRay(true , sur.Item(i).X , sur.Item(i).Y , sur.Item(i).Z , sur.Item(indP).X , sur.Item(indP).Y , sur.Item(indP).Z,sur.Item(i).TreeID)  );
 					}
 				}
 				// Holes are walked recursively, so their sloped edges are collected as well.

@@ -8,7 +8,6 @@ using MCppLink;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DevComponents.AdvTree.Display;
 using static MCppLink.MNC;
 using Beaver.Common;
 

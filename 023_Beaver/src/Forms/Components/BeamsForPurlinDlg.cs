@@ -2108,7 +2108,7 @@ namespace Beaver.Forms.Components
             this.labelX5.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX5, "labelX5");
             this.labelX5.Name = "labelX5";
-            this.labelX5.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX5.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // gpSide
             // 
@@ -2117,7 +2117,7 @@ namespace Beaver.Forms.Components
             // 
             // 
             this.gpSide.CanvasColor = System.Drawing.SystemColors.Control;
-            this.gpSide.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.gpSide.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.gpSide.Controls.Add(this.rbHeadSupMove);
             this.gpSide.Controls.Add(this.rbInside);
             this.gpSide.Controls.Add(this.rbMiddle);
@@ -2162,7 +2162,7 @@ namespace Beaver.Forms.Components
             this.rbHeadSupMove.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             resources.ApplyResources(this.rbHeadSupMove, "rbHeadSupMove");
             this.rbHeadSupMove.Name = "rbHeadSupMove";
-            this.rbHeadSupMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.rbHeadSupMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.rbHeadSupMove.TabStop = false;
             this.rbHeadSupMove.CheckedChanged += new System.EventHandler(this.rbSide_CheckedChanged);
             // 
@@ -2176,7 +2176,7 @@ namespace Beaver.Forms.Components
             this.rbInside.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             resources.ApplyResources(this.rbInside, "rbInside");
             this.rbInside.Name = "rbInside";
-            this.rbInside.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.rbInside.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.rbInside.TabStop = false;
             this.rbInside.CheckedChanged += new System.EventHandler(this.rbSide_CheckedChanged);
             // 
@@ -2193,7 +2193,7 @@ namespace Beaver.Forms.Components
             this.rbMiddle.CheckValue = "Y";
             resources.ApplyResources(this.rbMiddle, "rbMiddle");
             this.rbMiddle.Name = "rbMiddle";
-            this.rbMiddle.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.rbMiddle.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.rbMiddle.TabStop = false;
             this.rbMiddle.CheckedChanged += new System.EventHandler(this.rbSide_CheckedChanged);
             // 
@@ -2207,7 +2207,7 @@ namespace Beaver.Forms.Components
             this.rbOutside.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             resources.ApplyResources(this.rbOutside, "rbOutside");
             this.rbOutside.Name = "rbOutside";
-            this.rbOutside.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.rbOutside.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.rbOutside.TabStop = false;
             this.rbOutside.CheckedChanged += new System.EventHandler(this.rbSide_CheckedChanged);
             // 
@@ -2230,7 +2230,7 @@ namespace Beaver.Forms.Components
             this.lblHeadSupporting.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblHeadSupporting, "lblHeadSupporting");
             this.lblHeadSupporting.Name = "lblHeadSupporting";
-            this.lblHeadSupporting.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblHeadSupporting.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // chbCreateHeadSupport
             // 
@@ -2244,7 +2244,7 @@ namespace Beaver.Forms.Components
             this.chbCreateHeadSupport.CheckValue = "Y";
             resources.ApplyResources(this.chbCreateHeadSupport, "chbCreateHeadSupport");
             this.chbCreateHeadSupport.Name = "chbCreateHeadSupport";
-            this.chbCreateHeadSupport.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbCreateHeadSupport.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbCreateHeadSupport.CheckedChanged += new System.EventHandler(this.chbCreateHeadSupport_CheckedChanged);
             // 
             // dbHeadSupportHeight
@@ -2276,7 +2276,7 @@ namespace Beaver.Forms.Components
             this.lblHeadSupportHeight.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblHeadSupportHeight, "lblHeadSupportHeight");
             this.lblHeadSupportHeight.Name = "lblHeadSupportHeight";
-            this.lblHeadSupportHeight.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblHeadSupportHeight.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // lblHeadSupportWidth
             // 
@@ -2287,7 +2287,7 @@ namespace Beaver.Forms.Components
             this.lblHeadSupportWidth.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblHeadSupportWidth, "lblHeadSupportWidth");
             this.lblHeadSupportWidth.Name = "lblHeadSupportWidth";
-            this.lblHeadSupportWidth.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblHeadSupportWidth.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // gpSill
             // 
@@ -2296,7 +2296,7 @@ namespace Beaver.Forms.Components
             // 
             // 
             this.gpSill.CanvasColor = System.Drawing.SystemColors.Control;
-            this.gpSill.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.gpSill.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.gpSill.Controls.Add(this.dbSillMove);
             this.gpSill.Controls.Add(this.lbSillMove);
             this.gpSill.Controls.Add(this.chbCreateSill);
@@ -2353,7 +2353,7 @@ namespace Beaver.Forms.Components
             this.lbSillMove.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lbSillMove, "lbSillMove");
             this.lbSillMove.Name = "lbSillMove";
-            this.lbSillMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lbSillMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // chbCreateSill
             // 
@@ -2367,7 +2367,7 @@ namespace Beaver.Forms.Components
             this.chbCreateSill.CheckValue = "Y";
             resources.ApplyResources(this.chbCreateSill, "chbCreateSill");
             this.chbCreateSill.Name = "chbCreateSill";
-            this.chbCreateSill.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbCreateSill.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbCreateSill.CheckedChanged += new System.EventHandler(this.chbCreateSill_CheckedChanged);
             // 
             // dbSillHeight
@@ -2399,7 +2399,7 @@ namespace Beaver.Forms.Components
             this.lblSillHeight.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblSillHeight, "lblSillHeight");
             this.lblSillHeight.Name = "lblSillHeight";
-            this.lblSillHeight.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblSillHeight.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // lblSillWidth
             // 
@@ -2410,7 +2410,7 @@ namespace Beaver.Forms.Components
             this.lblSillWidth.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblSillWidth, "lblSillWidth");
             this.lblSillWidth.Name = "lblSillWidth";
-            this.lblSillWidth.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblSillWidth.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // dbNivPurlin
             // 
@@ -2430,7 +2430,7 @@ namespace Beaver.Forms.Components
             this.lblNivPurlin.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblNivPurlin, "lblNivPurlin");
             this.lblNivPurlin.Name = "lblNivPurlin";
-            this.lblNivPurlin.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblNivPurlin.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // lblNivCurBuildSec
             // 
@@ -2441,7 +2441,7 @@ namespace Beaver.Forms.Components
             this.lblNivCurBuildSec.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblNivCurBuildSec, "lblNivCurBuildSec");
             this.lblNivCurBuildSec.Name = "lblNivCurBuildSec";
-            this.lblNivCurBuildSec.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblNivCurBuildSec.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // dbNivBuildSec
             // 
@@ -2462,7 +2462,7 @@ namespace Beaver.Forms.Components
             this.lblStudWidth.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblStudWidth, "lblStudWidth");
             this.lblStudWidth.Name = "lblStudWidth";
-            this.lblStudWidth.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblStudWidth.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // dbCount
             // 
@@ -2486,7 +2486,7 @@ namespace Beaver.Forms.Components
             this.chbLastStud.CheckValue = "Y";
             resources.ApplyResources(this.chbLastStud, "chbLastStud");
             this.chbLastStud.Name = "chbLastStud";
-            this.chbLastStud.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbLastStud.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbLastStud.CheckedChanged += new System.EventHandler(this.chbStud_CheckedChanged);
             // 
             // dbField
@@ -2507,7 +2507,7 @@ namespace Beaver.Forms.Components
             this.lblStudHeight.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblStudHeight, "lblStudHeight");
             this.lblStudHeight.Name = "lblStudHeight";
-            this.lblStudHeight.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblStudHeight.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // dbStudHeight
             // 
@@ -2531,7 +2531,7 @@ namespace Beaver.Forms.Components
             this.chbFirstStud.CheckValue = "Y";
             resources.ApplyResources(this.chbFirstStud, "chbFirstStud");
             this.chbFirstStud.Name = "chbFirstStud";
-            this.chbFirstStud.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbFirstStud.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbFirstStud.CheckedChanged += new System.EventHandler(this.chbStud_CheckedChanged);
             // 
             // dbStudWidth
@@ -2553,7 +2553,7 @@ namespace Beaver.Forms.Components
             this.lblField.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblField, "lblField");
             this.lblField.Name = "lblField";
-            this.lblField.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblField.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // lblCount
             // 
@@ -2564,7 +2564,7 @@ namespace Beaver.Forms.Components
             this.lblCount.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblCount, "lblCount");
             this.lblCount.Name = "lblCount";
-            this.lblCount.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblCount.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // gpCrossBar
             // 
@@ -2573,7 +2573,7 @@ namespace Beaver.Forms.Components
             // 
             // 
             this.gpCrossBar.CanvasColor = System.Drawing.SystemColors.Control;
-            this.gpCrossBar.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.gpCrossBar.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.gpCrossBar.Controls.Add(this.chbCrossBarCreatePeg);
             this.gpCrossBar.Controls.Add(this.dbCrossBarMove);
             this.gpCrossBar.Controls.Add(this.chbRelativHeightCross);
@@ -2628,7 +2628,7 @@ namespace Beaver.Forms.Components
             this.chbCrossBarCreatePeg.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.chbCrossBarCreatePeg, "chbCrossBarCreatePeg");
             this.chbCrossBarCreatePeg.Name = "chbCrossBarCreatePeg";
-            this.chbCrossBarCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbCrossBarCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbCrossBarCreatePeg.CheckedChanged += new System.EventHandler(this.chbCrossBarCreatePeg_CheckedChanged);
             // 
             // dbCrossBarMove
@@ -2650,7 +2650,7 @@ namespace Beaver.Forms.Components
             this.chbRelativHeightCross.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.chbRelativHeightCross, "chbRelativHeightCross");
             this.chbRelativHeightCross.Name = "chbRelativHeightCross";
-            this.chbRelativHeightCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbRelativHeightCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbRelativHeightCross.CheckedChanged += new System.EventHandler(this.chbRelativHeightCross_CheckedChanged);
             // 
             // lbCrossBarMove
@@ -2662,7 +2662,7 @@ namespace Beaver.Forms.Components
             this.lbCrossBarMove.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lbCrossBarMove, "lbCrossBarMove");
             this.lbCrossBarMove.Name = "lbCrossBarMove";
-            this.lbCrossBarMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lbCrossBarMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // gpSideCross
             // 
@@ -2671,7 +2671,7 @@ namespace Beaver.Forms.Components
             // 
             // 
             this.gpSideCross.CanvasColor = System.Drawing.SystemColors.Control;
-            this.gpSideCross.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.gpSideCross.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.gpSideCross.Controls.Add(this.rbCrossBarMove);
             this.gpSideCross.Controls.Add(this.rbInsideCross);
             this.gpSideCross.Controls.Add(this.rbMiddleCross);
@@ -2716,7 +2716,7 @@ namespace Beaver.Forms.Components
             this.rbCrossBarMove.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             resources.ApplyResources(this.rbCrossBarMove, "rbCrossBarMove");
             this.rbCrossBarMove.Name = "rbCrossBarMove";
-            this.rbCrossBarMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.rbCrossBarMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.rbCrossBarMove.TabStop = false;
             this.rbCrossBarMove.CheckedChanged += new System.EventHandler(this.rbSideCross_CheckedChanged);
             // 
@@ -2730,7 +2730,7 @@ namespace Beaver.Forms.Components
             this.rbInsideCross.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             resources.ApplyResources(this.rbInsideCross, "rbInsideCross");
             this.rbInsideCross.Name = "rbInsideCross";
-            this.rbInsideCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.rbInsideCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.rbInsideCross.TabStop = false;
             this.rbInsideCross.CheckedChanged += new System.EventHandler(this.rbSideCross_CheckedChanged);
             // 
@@ -2747,7 +2747,7 @@ namespace Beaver.Forms.Components
             this.rbMiddleCross.CheckValue = "Y";
             resources.ApplyResources(this.rbMiddleCross, "rbMiddleCross");
             this.rbMiddleCross.Name = "rbMiddleCross";
-            this.rbMiddleCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.rbMiddleCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.rbMiddleCross.TabStop = false;
             this.rbMiddleCross.CheckedChanged += new System.EventHandler(this.rbSideCross_CheckedChanged);
             // 
@@ -2761,7 +2761,7 @@ namespace Beaver.Forms.Components
             this.rbOutsideCross.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             resources.ApplyResources(this.rbOutsideCross, "rbOutsideCross");
             this.rbOutsideCross.Name = "rbOutsideCross";
-            this.rbOutsideCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.rbOutsideCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.rbOutsideCross.TabStop = false;
             this.rbOutsideCross.CheckedChanged += new System.EventHandler(this.rbSideCross_CheckedChanged);
             // 
@@ -2784,7 +2784,7 @@ namespace Beaver.Forms.Components
             this.labelX10.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX10, "labelX10");
             this.labelX10.Name = "labelX10";
-            this.labelX10.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX10.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // labelX1
             // 
@@ -2795,7 +2795,7 @@ namespace Beaver.Forms.Components
             this.labelX1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX1, "labelX1");
             this.labelX1.Name = "labelX1";
-            this.labelX1.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX1.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // dbCrossBarCount
             // 
@@ -2825,7 +2825,7 @@ namespace Beaver.Forms.Components
             this.labelX2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX2, "labelX2");
             this.labelX2.Name = "labelX2";
-            this.labelX2.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX2.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // dbCrossBarHeight
             // 
@@ -2856,7 +2856,7 @@ namespace Beaver.Forms.Components
             this.labelX3.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX3, "labelX3");
             this.labelX3.Name = "labelX3";
-            this.labelX3.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX3.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // labelX4
             // 
@@ -2867,7 +2867,7 @@ namespace Beaver.Forms.Components
             this.labelX4.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX4, "labelX4");
             this.labelX4.Name = "labelX4";
-            this.labelX4.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX4.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // tabControl
             // 
@@ -2944,7 +2944,7 @@ namespace Beaver.Forms.Components
             this.lblMaterialName.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblMaterialName, "lblMaterialName");
             this.lblMaterialName.Name = "lblMaterialName";
-            this.lblMaterialName.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblMaterialName.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // lblMaterial
             // 
@@ -2954,7 +2954,7 @@ namespace Beaver.Forms.Components
             this.lblMaterial.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblMaterial, "lblMaterial");
             this.lblMaterial.Name = "lblMaterial";
-            this.lblMaterial.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblMaterial.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // btnSwitchEdge
             // 
@@ -2962,7 +2962,7 @@ namespace Beaver.Forms.Components
             this.btnSwitchEdge.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
             resources.ApplyResources(this.btnSwitchEdge, "btnSwitchEdge");
             this.btnSwitchEdge.Name = "btnSwitchEdge";
-            this.btnSwitchEdge.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.btnSwitchEdge.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.btnSwitchEdge.Click += new System.EventHandler(this.btnSwitchEdge_Click);
             // 
             // chbStudCreatePeg
@@ -2974,7 +2974,7 @@ namespace Beaver.Forms.Components
             this.chbStudCreatePeg.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.chbStudCreatePeg, "chbStudCreatePeg");
             this.chbStudCreatePeg.Name = "chbStudCreatePeg";
-            this.chbStudCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbStudCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbStudCreatePeg.CheckedChanged += new System.EventHandler(this.chbStudCreatePeg_CheckedChanged);
             // 
             // dbStudMove
@@ -2996,7 +2996,7 @@ namespace Beaver.Forms.Components
             this.lbStudMove.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lbStudMove, "lbStudMove");
             this.lbStudMove.Name = "lbStudMove";
-            this.lbStudMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lbStudMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // dbStartPt
             // 
@@ -3017,7 +3017,7 @@ namespace Beaver.Forms.Components
             this.lblStartPt.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblStartPt, "lblStartPt");
             this.lblStartPt.Name = "lblStartPt";
-            this.lblStartPt.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblStartPt.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // dbEndPt
             // 
@@ -3038,7 +3038,7 @@ namespace Beaver.Forms.Components
             this.lblEndPt.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblEndPt, "lblEndPt");
             this.lblEndPt.Name = "lblEndPt";
-            this.lblEndPt.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblEndPt.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // tbStud
             // 
@@ -3090,7 +3090,7 @@ namespace Beaver.Forms.Components
             this.labelX14.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX14, "labelX14");
             this.labelX14.Name = "labelX14";
-            this.labelX14.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX14.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // labelX15
             // 
@@ -3101,7 +3101,7 @@ namespace Beaver.Forms.Components
             this.labelX15.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX15, "labelX15");
             this.labelX15.Name = "labelX15";
-            this.labelX15.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX15.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // dbPegDepth
             // 
@@ -3132,7 +3132,7 @@ namespace Beaver.Forms.Components
             this.labelX12.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX12, "labelX12");
             this.labelX12.Name = "labelX12";
-            this.labelX12.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX12.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // labelX13
             // 
@@ -3143,7 +3143,7 @@ namespace Beaver.Forms.Components
             this.labelX13.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX13, "labelX13");
             this.labelX13.Name = "labelX13";
-            this.labelX13.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX13.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // tbPegHole
             // 
@@ -3184,7 +3184,7 @@ namespace Beaver.Forms.Components
             this.chbSupportCreatePeg.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.chbSupportCreatePeg, "chbSupportCreatePeg");
             this.chbSupportCreatePeg.Name = "chbSupportCreatePeg";
-            this.chbSupportCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbSupportCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbSupportCreatePeg.CheckedChanged += new System.EventHandler(this.chbSupportCreatePeg_CheckedChanged);
             // 
             // chbFixSupportBottom
@@ -3198,7 +3198,7 @@ namespace Beaver.Forms.Components
             this.chbFixSupportBottom.CheckValue = "Y";
             resources.ApplyResources(this.chbFixSupportBottom, "chbFixSupportBottom");
             this.chbFixSupportBottom.Name = "chbFixSupportBottom";
-            this.chbFixSupportBottom.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbFixSupportBottom.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbFixSupportBottom.CheckedChanged += new System.EventHandler(this.chbFixSupportBottom_CheckedChanged);
             // 
             // chbFixSupportTop
@@ -3212,7 +3212,7 @@ namespace Beaver.Forms.Components
             this.chbFixSupportTop.CheckValue = "Y";
             resources.ApplyResources(this.chbFixSupportTop, "chbFixSupportTop");
             this.chbFixSupportTop.Name = "chbFixSupportTop";
-            this.chbFixSupportTop.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbFixSupportTop.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbFixSupportTop.CheckedChanged += new System.EventHandler(this.chbFixSupportTop_CheckedChanged);
             // 
             // dbSupportAngle
@@ -3234,7 +3234,7 @@ namespace Beaver.Forms.Components
             this.labelX11.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX11, "labelX11");
             this.labelX11.Name = "labelX11";
-            this.labelX11.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX11.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // dbSupportMove
             // 
@@ -3255,7 +3255,7 @@ namespace Beaver.Forms.Components
             this.lbSupportMove.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lbSupportMove, "lbSupportMove");
             this.lbSupportMove.Name = "lbSupportMove";
-            this.lbSupportMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lbSupportMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // chbSupportStart
             // 
@@ -3269,7 +3269,7 @@ namespace Beaver.Forms.Components
             this.chbSupportStart.CheckValue = "Y";
             resources.ApplyResources(this.chbSupportStart, "chbSupportStart");
             this.chbSupportStart.Name = "chbSupportStart";
-            this.chbSupportStart.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbSupportStart.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbSupportStart.CheckedChanged += new System.EventHandler(this.chbSupportStart_CheckedChanged);
             // 
             // dbSupportHeight
@@ -3301,7 +3301,7 @@ namespace Beaver.Forms.Components
             this.labelX8.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX8, "labelX8");
             this.labelX8.Name = "labelX8";
-            this.labelX8.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX8.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // labelX9
             // 
@@ -3312,7 +3312,7 @@ namespace Beaver.Forms.Components
             this.labelX9.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX9, "labelX9");
             this.labelX9.Name = "labelX9";
-            this.labelX9.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX9.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // chbSupportEnd
             // 
@@ -3326,7 +3326,7 @@ namespace Beaver.Forms.Components
             this.chbSupportEnd.CheckValue = "Y";
             resources.ApplyResources(this.chbSupportEnd, "chbSupportEnd");
             this.chbSupportEnd.Name = "chbSupportEnd";
-            this.chbSupportEnd.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbSupportEnd.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbSupportEnd.CheckedChanged += new System.EventHandler(this.chbSupportEnd_CheckedChanged);
             // 
             // dbSupportBottom
@@ -3358,7 +3358,7 @@ namespace Beaver.Forms.Components
             this.labelX6.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX6, "labelX6");
             this.labelX6.Name = "labelX6";
-            this.labelX6.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX6.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // labelX7
             // 
@@ -3369,7 +3369,7 @@ namespace Beaver.Forms.Components
             this.labelX7.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX7, "labelX7");
             this.labelX7.Name = "labelX7";
-            this.labelX7.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.labelX7.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // tbSupport
             // 
@@ -3433,7 +3433,7 @@ namespace Beaver.Forms.Components
             this.lblHeadSupportingVertical.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblHeadSupportingVertical, "lblHeadSupportingVertical");
             this.lblHeadSupportingVertical.Name = "lblHeadSupportingVertical";
-            this.lblHeadSupportingVertical.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lblHeadSupportingVertical.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // chbHeadSupportCreatePeg
             // 
@@ -3444,7 +3444,7 @@ namespace Beaver.Forms.Components
             this.chbHeadSupportCreatePeg.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.chbHeadSupportCreatePeg, "chbHeadSupportCreatePeg");
             this.chbHeadSupportCreatePeg.Name = "chbHeadSupportCreatePeg";
-            this.chbHeadSupportCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbHeadSupportCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbHeadSupportCreatePeg.CheckedChanged += new System.EventHandler(this.chbHeadSupportCreatePeg_CheckedChanged);
             // 
             // dbHeadSupMove
@@ -3466,7 +3466,7 @@ namespace Beaver.Forms.Components
             this.lbHeadSupMove.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lbHeadSupMove, "lbHeadSupMove");
             this.lbHeadSupMove.Name = "lbHeadSupMove";
-            this.lbHeadSupMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.lbHeadSupMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // chbFirstStudSup
             // 
@@ -3477,7 +3477,7 @@ namespace Beaver.Forms.Components
             this.chbFirstStudSup.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.chbFirstStudSup, "chbFirstStudSup");
             this.chbFirstStudSup.Name = "chbFirstStudSup";
-            this.chbFirstStudSup.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbFirstStudSup.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbFirstStudSup.CheckedChanged += new System.EventHandler(this.chbFirstStudSup_CheckedChanged);
             // 
             // chbLastStudSup
@@ -3489,7 +3489,7 @@ namespace Beaver.Forms.Components
             this.chbLastStudSup.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.chbLastStudSup, "chbLastStudSup");
             this.chbLastStudSup.Name = "chbLastStudSup";
-            this.chbLastStudSup.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
+            this.chbLastStudSup.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.chbLastStudSup.CheckedChanged += new System.EventHandler(this.chbLastStudSup_CheckedChanged);
             // 
             // tbHeadSupport

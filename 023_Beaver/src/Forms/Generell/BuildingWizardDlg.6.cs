@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Layout;
 using DoubleEdit;
 using Newtonsoft.Json;
 

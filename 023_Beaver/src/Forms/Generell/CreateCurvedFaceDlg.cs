@@ -8,6 +8,7 @@ using BeaverDll;
 using BeaverDll.Common;
 using BeaverExplorer;
 using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
 using MCppLink;
 using TreeCNC = Beaver.Common.TreeCNC;
 

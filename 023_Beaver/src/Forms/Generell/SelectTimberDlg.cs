@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using BeaverDll;
-using BeaverDll.BeStd;
 using Jalvetec.MDI;
 using MCppLink;
 

@@ -3,22 +3,15 @@ using DevComponents.Editors;
 #region Using directives
 
 using System;
-using DevComponents.Editors.DateTimeAdv;
 using DevComponents.Editors.IntegerInput;
-using DevComponents.DotNetBar.Events;
-using DevComponents.Schedule.Model;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.TabStrip;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.Instrumentation;
 using DevComponents.AdvTree;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DevComponents.DotNetBar.Rendering;
-using DevComponents.Schedule;
-using DevComponents.DotNetBar.Schedule;
 using DoubleEdit;
 
 #endregion

@@ -14,7 +14,6 @@ using BeaverDll.View2D;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Rendering;
 using ColumnHeader = DevComponents.AdvTree.ColumnHeader;
 using GroupPanel = DevComponents.DotNetBar.Controls.GroupPanel;
 

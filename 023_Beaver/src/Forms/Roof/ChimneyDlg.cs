@@ -1114,7 +1114,7 @@ namespace Beaver.Forms.Roof
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedTabFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold);
             this.tabControl1.SelectedTabIndex = 0;
-            this.tabControl1.Style = DevComponents.DotNetBar.eTabStripStyle.Vs2005Dock;
+            this.tabControl1.Style = DevComponents.DotNetBar.eTabStripStyle.VS2005Dock;
             this.tabControl1.TabLayoutType = DevComponents.DotNetBar.eTabLayoutType.FixedWithNavigationBox;
             this.tabControl1.Tabs.Add(this.tabCommon);
             this.tabControl1.Tabs.Add(this.tabTenonJoint);

@@ -253,10 +253,10 @@ namespace Beaver.Forms.Roof
                 VecXYZ tu;
                 // Edge i runs from vertex i to vertex i+1. The last edge wraps back to vertex 0.
                 if (index == mSurPoly.Count() - 1)
-                    tu = new VecXYZ(mSurPoly.Item(0).x, mSurPoly.Item(0).y, mSurPoly.Item(0).z);
+                    tu = new VecXYZ(mSurPoly.Item(0).X, mSurPoly.Item(0).Y, mSurPoly.Item(0).Z);
                 else
-                    tu = new VecXYZ(mSurPoly.Item(index + 1).x, mSurPoly.Item(index + 1).y, mSurPoly.Item(index + 1).z);
-                VecXYZ ue = new VecXYZ(mSurPoly.Item(index).x, mSurPoly.Item(index).y, mSurPoly.Item(index).z);
+                    tu = new VecXYZ(mSurPoly.Item(index + 1).X, mSurPoly.Item(index + 1).Y, mSurPoly.Item(index + 1).Z);
+                VecXYZ ue = new VecXYZ(mSurPoly.Item(index).X, mSurPoly.Item(index).Y, mSurPoly.Item(index).Z);
 
                 // Polygon points are local to the surface. They are moved by its matrix into model
                 // space before drawing.
@@ -296,11 +296,11 @@ namespace Beaver.Forms.Roof
                 {
                     VecXYZ p1;
                     if (i == mSurPoly.Count() - 1)
-                        p1 = new VecXYZ(mSurPoly.Item(0).x, mSurPoly.Item(0).y, mSurPoly.Item(0).z);
+                        p1 = new VecXYZ(mSurPoly.Item(0).X, mSurPoly.Item(0).Y, mSurPoly.Item(0).Z);
                     else
-                        p1 = new VecXYZ(mSurPoly.Item(i + 1).x, mSurPoly.Item(i + 1).y, mSurPoly.Item(i + 1).z);
+                        p1 = new VecXYZ(mSurPoly.Item(i + 1).X, mSurPoly.Item(i + 1).Y, mSurPoly.Item(i + 1).Z);
                     EqRay eqRay = new EqRay(
-                        new VecXYZ(mSurPoly.Item(i).x, mSurPoly.Item(i).y, mSurPoly.Item(i).z),
+                        new VecXYZ(mSurPoly.Item(i).X, mSurPoly.Item(i).Y, mSurPoly.Item(i).Z),
                         p1);
                     double edgeMovement = GetEdgeMovement(i);
                     // This is the edge direction turned 90° clockwise in the local XY plane. Edge

@@ -3,7 +3,6 @@ using BeaverDll.Common;
 using BeaverDll.View3D;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Rendering;
 using MCppLink;
 using MCppRoof;
 using System;

@@ -9,7 +9,6 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.AdvTree;
 
 using BeaverDll.Common;
-using BeaverDll.Roof;
 using BeaverDXF;
 using Beaver.Forms.FenrivanBase;
 

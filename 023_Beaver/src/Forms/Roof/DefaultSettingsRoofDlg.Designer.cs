@@ -10,7 +10,6 @@ using System.IO;
 using BeaverDll;
 using BeaverDll.Forms;
 using Beaver.Forms;
-using BeaverDll.DBase;
 using BeaverDll.Common;
 #endregion
 

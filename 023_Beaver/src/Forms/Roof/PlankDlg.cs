@@ -8,7 +8,6 @@ using BeaverDll.View3D;
 using Beaver.Commands.Roofs.Rafter;
 using BeaverDll.Common;
 using BeaverClient;
-using BeaverDll.DataClient;
 
 namespace Beaver.Forms.Roof
 {

@@ -1,5 +1,6 @@
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
+using BeaverDll;
 using Beaver.Common.Roof;
 using Beaver.Forms.Roof;
 using MCppLink;

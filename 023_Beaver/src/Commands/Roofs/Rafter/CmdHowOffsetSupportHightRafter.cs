@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
+using BeaverDll;
 using Beaver.Common;
 using Beaver.Common.Roof;
 using Beaver.Forms.Roof;

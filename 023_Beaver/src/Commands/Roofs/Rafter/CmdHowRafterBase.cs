@@ -533,12 +533,12 @@ namespace Beaver.Commands.Roofs.Rafter
             RoofEdgePointW e2 = mSurPoly.Item(1);
             RoofEdgePointW e3 = mSurPoly.Item(2);
 
-            BeaverDll.Common.VecXYZ v1 = new BeaverDll.Common.VecXYZ(e2.x - e1.x, e2.y - e1.y, e2.z - e1.z);
-            BeaverDll.Common.VecXYZ v2 = new BeaverDll.Common.VecXYZ(e3.x - e1.x, e3.y - e1.y, e3.z - e1.z);
+            BeaverDll.Common.VecXYZ v1 = new BeaverDll.Common.VecXYZ(e2.X - e1.X, e2.Y - e1.Y, e2.Z - e1.Z);
+            BeaverDll.Common.VecXYZ v2 = new BeaverDll.Common.VecXYZ(e3.X - e1.X, e3.Y - e1.Y, e3.Z - e1.Z);
 
             BeaverDll.Common.VecXYZ N = BeaverDll.Common.VecXYZ.Cross(v1, v2);
             N.Normalize();
-            mRefPlane = new BeaverDll.Common.EqPlane(new BeaverDll.Common.VecXYZ(e1.x, e1.y, e1.z), N);
+            mRefPlane = new BeaverDll.Common.EqPlane(new BeaverDll.Common.VecXYZ(e1.X, e1.Y, e1.Z), N);
         }
 
         public int SurfaceID {

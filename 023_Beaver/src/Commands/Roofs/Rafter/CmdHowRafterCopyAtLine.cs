@@ -990,11 +990,11 @@ namespace Beaver.Commands.Roofs.Rafter
                 mSurfaceID1 = treeID;
                 mRoofSur1 = TreeCNC.GetPlatePolygon87(mProjectTree, treeID, false, false);
                 RoofEdgePointW p1 = mRoofSur1.Item(0), p2 = mRoofSur1.Item(1), p3 = mRoofSur1.Item(2);
-                VecXYZ e1 = new VecXYZ((p2.x - p1.x), (p2.y - p1.y), (p2.z - p1.z));
-                VecXYZ e2 = new VecXYZ((p3.x - p1.x), (p3.y - p1.y), (p3.z - p1.z));
+                VecXYZ e1 = new VecXYZ((p2.X - p1.X), (p2.Y - p1.Y), (p2.Z - p1.Z));
+                VecXYZ e2 = new VecXYZ((p3.X - p1.X), (p3.Y - p1.Y), (p3.Z - p1.Z));
                 VecXYZ n = VecXYZ.Cross(e1, e2);
                 n.Normalize();
-                mRefPlane = new EqPlane(new VecXYZ(p1.x, p1.y, p1.z), n);
+                mRefPlane = new EqPlane(new VecXYZ(p1.X, p1.Y, p1.Z), n);
                 this.StoreRafterArray87();
             }
             else

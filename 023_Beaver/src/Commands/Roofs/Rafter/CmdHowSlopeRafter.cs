@@ -9,6 +9,7 @@ using Beaver.Forms.Roof;
 using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
+using BeaverDll;
 using MCppLink;
 
 namespace Beaver.Commands.Roofs.Rafter

@@ -277,7 +277,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 }
                 // When the neighbour is a TYP 0 surface of machine 80415, the edge is switched to
                 // the neighbour's edge, so plane 1 always comes from that side.
-                if (edge.neigborSurface != null && edge.neigborSurface.TYP == 0 &&
+                if (edge.neigborSurface != null && edge.neigborSurface.SurfaceType == 0 &&
                     tree.NODE_GetMachineNumber(edge.neigborSurface.TreeID) == 80415)
                 {
                     edge = edge.neigborEdge;
@@ -306,7 +306,7 @@ namespace Beaver.Commands.Roofs.Rafter
 
                 // Pfettenkante
                 MCppRoof.RoofEdgePointW edge2 = edge.parent.ItemNext(edge);
-                EqRay ed = new EqRay(true, edge.X, edge.Y, edge.z, edge2.X, edge2.Y, edge2.Z);
+                EqRay ed = new EqRay(true, edge.X, edge.Y, edge.Z, edge2.X, edge2.Y, edge2.Z);
                 // Look, if the edge direction is vertical (if it is, then it has to be rotated by 90°)
                 //
                 if (Math.Abs(ed.Dir.Z) > 0.001)

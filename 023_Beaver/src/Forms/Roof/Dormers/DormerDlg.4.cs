@@ -11,7 +11,6 @@ using BeaverDll;
 using BeaverDll.Common;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
-using DevComponents.Tree;
 using MCppLink;
 using MCppRoof;
 using Newtonsoft.Json;

@@ -10,8 +10,6 @@ using Beaver.Integrate;
 using Beaver.Commands.Roofs.Battens;
 using beaverSketch;
 using BeaverDll.Common;
-using BeaverDll.Roof.Battens;
-using BeaverDll.Roof.ValleyRafterAdjust;
 using BeaverInstance;
 using MCppLink;
 using MCppRoof;

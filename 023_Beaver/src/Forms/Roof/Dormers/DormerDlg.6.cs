@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
-using DevComponents.Tree;
 
 using WW.Cad.Model.Tables;
 using WW.Cad.Drawing.GDI;

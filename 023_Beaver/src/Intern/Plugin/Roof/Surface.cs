@@ -230,9 +230,9 @@ namespace Beaver.Intern.Plugin.Roof
                 RoofEdgePointW edgePoint = sur.Item(iEdgePoint);
                 if (edgePoint == null) return null;
 
-                double x = edgePoint.x;
-                double y = edgePoint.y;
-                double z = edgePoint.z;
+                double x = edgePoint.X;
+                double y = edgePoint.Y;
+                double z = edgePoint.Z;
 
                 IXYZ xYZ = new XYZ();
                 xYZ.X = x;

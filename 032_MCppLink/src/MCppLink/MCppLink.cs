@@ -882,6 +882,13 @@ namespace MCppLink
 		}
 
 		/// <summary>
+		/// A point in the XY plane.
+		/// </summary>
+		public PolyPointW(double x, double y) : this(x, y, 0.0)
+		{
+		}
+
+		/// <summary>
 		/// The default Typ is -1, the same value the copy constructor and the three-coordinate
 		/// constructor use.
 		/// </summary>

@@ -11,7 +11,7 @@ namespace BeaverDll.View3D.XDevice
     public class RunningRectangleObj : RunningBaseObj
     {
         public int mCrossLengthInPixel = 12;
-        private VecXYZ mPoint;
+        protected VecXYZ mPoint;
 
         public RunningRectangleObj(D3DSolidDevice device) : base(device)
         {

@@ -19,7 +19,12 @@ namespace BeaverDll
         chaining,
         bund,
         parallel,
-        orthogonal
+        orthogonal,
+        /// <summary>
+        /// No measure type (the moving commands); its number is not part of this code base, so it
+        /// lies below zero.
+        /// </summary>
+        NONE = -1
     };
 
     public enum eMeasureUnit
@@ -84,7 +89,19 @@ namespace BeaverDll
         /// <summary>
         /// No type: as a draw filter it lets every object through.
         /// </summary>
-        NoFilter
+        NoFilter,
+        /// <summary>
+        /// Types the MBA export names but whose numbers are not in the source: numbered below
+        /// zero, so no object has them.
+        /// </summary>
+        eIntPathObj = -1,
+        eHotspot = -2,
+        ePoly = -3,
+        /// <summary>
+        /// Marker of the first z layer in a drawing's object list (detail drawing), numbered below
+        /// zero as above.
+        /// </summary>
+        ZLayer = -4,
     };
 
     public enum eObject2DType
@@ -115,7 +132,12 @@ namespace BeaverDll
         all,
         solid,
         wireframe,
-        lines
+        lines,
+        /// <summary>
+        /// Picking by a rectangle: its number is not part of this code base, so it is numbered
+        /// below zero and no pick is of this type.
+        /// </summary>
+        RECTANGLE = -1
     };
 
   
@@ -245,7 +267,19 @@ namespace BeaverDll.Common
         /// <summary>
         /// The page of the whole part; Number gives 0 for it, as for axis.
         /// </summary>
-        ePageTypeSummary
+        ePageTypeSummary,
+        /// <summary>
+        /// Pages the code names but whose numbers are not in the source: numbered below zero, so
+        /// Number gives 0 for them, as for axis.
+        /// </summary>
+        NONE_PAGE = -1,
+        ROT_FRONT_PAGE = -2,
+        ROT_BACK_PAGE = -3,
+        host = -4,
+        PageXY = -5,
+        CutObj = -6,
+        horizontal = -7,
+        roof = -8,
     }
 
 }

@@ -24,6 +24,22 @@ namespace BeaverDll
         ceiling=13,
         dormer=14,
         None=15,
+        /// <summary>
+        /// View types of the drawings and multi views whose numbers are not part of this code
+        /// base: numbered below zero, so no stored view matches them by chance.
+        /// </summary>
+        DetailElevation=-1,
+        DetailPlan=-2,
+        PartLayout=-3,
+        ErectingPlan=-4,
+        BriefPlan=-5,
+        View3D_Bottom=-6,
+        View3D_Roof=-7,
+        View3D_Floor=-8,
+        ViewSolidModelWithModus_MBB=-9,
+        ViewRoofTechTemplate=-10,
+        ViewSpecificComponents=-11,
+        ViewComponentDisplayComp=-12,
     }
 
     public enum eBoxTypes //like in OpenGL
@@ -52,6 +68,23 @@ namespace BeaverDll
         inactiveW,
         box_side_arrow,
         box_grid,
+        /// <summary>
+        /// Box types of window objects and position stamps whose numbers are not part of this
+        /// code base: numbered below zero, so no box has them.
+        /// </summary>
+        BOX_WINDOW_TYP = -1,
+        BOX_WINDOW_GLASS_TYP = -2,
+        mBoxModelAsPosStamp = -3,
+        mBoxModelAsPosMark = -4,
+        /// <summary>
+        /// Box types of the roof dialogs' previews (roof faces, roof lights, new and plainly shown
+        /// parts), numbered below zero as above.
+        /// </summary>
+        eTrendControlPoint = -5,
+        NEW_ADDED = -6,
+        Dach = -7,
+        RoofLight = -8,
+        eBT_SimpleDisplay = -9,
     }
 
 
@@ -70,6 +103,15 @@ namespace BeaverDll
     {
         orthogonal = 0,
         free = 1,
+        /// <summary>
+        /// What the moving commands move; these numbers are not part of this code base, so they lie
+        /// below zero.
+        /// </summary>
+        OnePoint = -1,
+        OnePoint_Object = -2,
+        Text = -3,
+        obj2D = -4,
+        MMT_WALL = -5,
     }
 
     public enum eDisplayModes
@@ -99,6 +141,7 @@ namespace BeaverDll
 
     public enum eButtonSize
     {
+       allway=-1, //16x16
        Small=0,  //22x22
         Medium =1, //24x24
         Big = 2,   //48x48

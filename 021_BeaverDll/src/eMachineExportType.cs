@@ -22,6 +22,9 @@ namespace BeaverDll
         btl_4 = 9, //machine default Export, OptiCut_BTL 4.x
         wup = 10, //machine default Export, OptiCut_WUP
         wup_2 = 11, //machine default Export, OptiCut_WUP 4.x
+        StoreyExtend = -1, // interface file of one storey; its number is not in the source, so below zero
+        cBVX = -2, // .bvx export; its number is not in the source, so below zero
+
     }
 
 }

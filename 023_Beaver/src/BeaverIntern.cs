@@ -4,7 +4,6 @@ using _MCppLink = MCppLink;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Drawing;
-using ww = WW.Cad.Drawing;
 using DevComponents.DotNetBar;
 
 using BeaverDll.Common;
@@ -243,7 +242,11 @@ namespace Beaver.Forms
         /// Userspec. Hand Action
         /// </summary>
         free = 8,
-        nothing = 9
+        nothing = 9,
+        /// <summary>
+        /// Named by the head cut of TreeCNC but not in the source: numbered below zero.
+        /// </summary>
+        schaef = -1
     }
     public delegate void DoRefreshHandler(object sender);
 

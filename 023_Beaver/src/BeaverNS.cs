@@ -63,6 +63,142 @@ namespace Beaver
         ParapetwallHeight = 3		// Brüstungshöhe - 900
     }
 
+    /// <summary>
+    /// Filternummern der Beschriftungen der 3D-Ansicht (Positionsnummern, Kantenlängen, Punkte,
+    /// Texte, Dach). Their numbers are not part of this code base, so they are numbered below zero;
+    /// the roof labels lie in the range pageTypeBuildingRoofL1 to pageTypeBuildingRoofR15.
+    /// </summary>
+    public enum eFilterTypes
+    {
+        pageTypeCncPosS = -1,
+        pageTypeSLI = -2,
+        pageTypeCncEdgeLength = -3,
+        pageTypeCncPoint = -4,
+        pageTypeCncPointText = -5,
+        pageTypeCncText = -6,
+        pageTypeRoof = -7,
+        pageTypeCutBlechLage = -8,
+        pageTypeProfilAssembly = -9,
+        pageTypeProfilAssemblyShort = -10,
+        pageTypeOutputModelNC = -11,
+        pageTypeBuildingRoofL1 = -60,
+        pageTypeBuildingRoofR15 = -31
+    }
+
+    /// <summary>
+    /// Zweige des Dachs: Dach, Dachaufbau-Lage und Eindeckungsteile. The covering pieces are
+    /// 80451, as the lists read them; the other tree numbers are not part of this code base, so
+    /// they are numbered below zero and no node matches them.
+    /// </summary>
+    public enum eBoughs
+    {
+        Roof = -1,
+        Layer = -2,
+        TilePart = 80451,
+        SlatePart = -4,
+        ZinkPart = -5,
+        RidgePart = -6,
+        IceRainPart = -7
+    }
+
+    /// <summary>
+    /// Anzeigefilter und Filternummern der Wandansicht (Wandlagen, Öffnungen, Draufsicht,
+    /// Kreuzungen). Their numbers are not part of this code base: numbered below zero.
+    /// </summary>
+    public enum eElementsToDisplay
+    {
+        HSURFACE_WALLLAYERS = -1,
+        DISPLAY_WALLS_OPENINGS = -2,
+        DISPLAY_WALLS_USED_AS_OPENING = -3,
+        DISPLAY_TOPVIEW = -4,
+        DISPLAY_CROSSING_LEFT = -5,
+        DISPLAY_CROSSING_MID = -6,
+        DISPLAY_CROSSING_RIGHT = -7
+    }
+
+    /// <summary>
+    /// Maschinennummern der Wand und der Holzplatte; not part of this code base, numbered below
+    /// zero.
+    /// </summary>
+    public enum eNcObjectType
+    {
+        WALL = -1,
+        PLATE_WOOD = -2
+    }
+
+    /// <summary>
+    /// Der Projektbaum: Knotennummern, die nicht Teil dieses Codes sind (below zero).
+    /// </summary>
+    public class ProjectTree
+    {
+        public enum eTreeIDs
+        {
+            WALL_FLAT_OPENING = -1
+        }
+    }
+
+    /// <summary>
+    /// ID des Anzeigefilters der ausgeblendeten Knoten; numbered below zero like the other IDs
+    /// this code base does not hold.
+    /// </summary>
+    public enum eDisplayFilter
+    {
+        DIS_ID = -1,
+        AuxPolygon = -2
+    }
+
+    /// <summary>
+    /// Filternummern der Maßketten und Maßlinien der Wandansicht; numbered below zero.
+    /// </summary>
+    public class ModDefine
+    {
+        public enum FilterNr
+        {
+            MEAS_MEASUREMENTCHAIN = -1,
+            MEAS_MEASUREMENTLINE = -2
+        }
+    }
+
+    /// <summary>
+    /// Zusätzliche Objekttypen des Anzeigefilters (Schnittlinie der Schnittzeichnung); numbered
+    /// below zero.
+    /// </summary>
+    public enum eAdditionalObjectTypes
+    {
+        aotSectionalDrawingLine = -1
+    }
+
+    /// <summary>
+    /// Maschinennummern der Plattenbaugruppen (Tisch, Plattendach, Elemente, Riegel, Dach) and
+    /// those one level up (Satz, Beplankung). Not part of this code base: numbered below zero;
+    /// the element and bar ranges run from First up to Last.
+    /// </summary>
+    public enum NcMachineTypesDn
+    {
+        eTpTableBrick = -1,
+        eTpPanelRoofType = -2,
+        eTpRoof = -3,
+        eTpElementsFirst = -40,
+        eTpElementsLast = -30,
+        eTpFirstParallelBar = -60,
+        eTpLastBar = -50
+    }
+
+    public enum NcMachineTypesUp
+    {
+        eTpBrickSet = -1,
+        eTpSheetPutting = -2
+    }
+
+    /// <summary>
+    /// Filternummern der Hilfslinien der Plattenzeichnung; numbered below zero.
+    /// </summary>
+    public enum NcFilterNumbers
+    {
+        eAfUpDumpLine = -1,
+        eAfAutoTriangle = -2
+    }
+
     #endregion
 
     #region Eingriffstypen

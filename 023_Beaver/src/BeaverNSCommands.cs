@@ -226,7 +226,7 @@ namespace Beaver
         public enum eSelectDialogTypes
         {
             /// <summary>
-            /// Only MultyClick has a value; the others follow implicitly from 1 to 6.
+            /// Only MultyClick has a value; the others follow implicitly from 1 to 7.
             /// </summary>
             MultyClick = 0,
             finish,
@@ -234,7 +234,8 @@ namespace Beaver
             multy,
             changeBreak,
             shiftChange,
-            multyChange
+            multyChange,
+            multyChange2
         }
 
         public enum eCopyComponentsTypes
@@ -258,7 +259,8 @@ namespace Beaver
             timber,
             steel,
             roundArch,
-            plate
+            plate,
+            lapJointKerf
         }
         /// <summary>
         /// Delegate for two line lists; the second list carries the arc object lines.

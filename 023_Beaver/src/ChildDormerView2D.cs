@@ -871,7 +871,7 @@ namespace Beaver
 			try
 			{
 				//Hinweis!!! Aus Perfomancegründen an dieser Stelle gekapselt. Laeuft sonst 3x
-				mDisplayMode            = eDisplayModes.eContour;
+				mDisplayMode            = eDisplayModes.hiddenline;
 				double left, bottom, right, top;
 
 				left   =  dWidth  * 0.015 + pageOrigin.X;
@@ -920,7 +920,7 @@ namespace Beaver
 							addIds.Add(mProjectTree.BOUGH_GetTreeIDs(mIncludeIDs[i].mVal));
 						}
 					}
-					mDisplayMode = eDisplayModes.eMaterial;
+					mDisplayMode = eDisplayModes.materialColor;
 
 					Obj2DList addObj = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, mDisplayMode, null, gPartial.mViewAngles, mLayerFilter, null, addIds, false);
 					if (addObj != null)
@@ -945,7 +945,7 @@ namespace Beaver
 							addIds.Add(mProjectTree.BOUGH_GetTreeIDs(mIncludeIDs[i].mVal));
 						}
 					}
-					mDisplayMode = eDisplayModes.eMaterial;
+					mDisplayMode = eDisplayModes.materialColor;
 					Obj2DList addObj = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, mDisplayMode, null, gPartial.mViewAngles, mLayerFilter, null, addIds, false);
 					if (addObj != null)
 					{
@@ -1080,7 +1080,7 @@ namespace Beaver
 				else
 					DFilter = mLayerFilter;
 
-				mDisplayMode      = eDisplayModes.eContour;
+				mDisplayMode      = eDisplayModes.hiddenline;
 				gPartial.mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(
 					mGraphics, mDisplayMode, null, gPartial.mViewAngles, DFilter,null, mValidIDs, false);
 
@@ -1179,7 +1179,7 @@ namespace Beaver
 
 				if (beaverMDI.D3DModelCache.replaceObjCollection.Count != 0)
 				{
-					mDisplayMode = eDisplayModes.eContour;
+					mDisplayMode = eDisplayModes.hiddenline;
 
 					//ReplaceObjects herausrechnen (Austauschobjekte, 3DSolids)!!!
 					beaverMDI.D3DModelCache.ComputeHiddenSurfaceOfReplaceObjs(mGraphics, mDisplayMode, null, gPartial.mViewAngles, gPartial.mObjs2D);
@@ -1194,7 +1194,7 @@ namespace Beaver
 					//Do not use filter nummer for this side view
 					DFilter.Remove(2, 70031);
 
-					mDisplayMode = eDisplayModes.eContour;
+					mDisplayMode = eDisplayModes.hiddenline;
 					gPartial.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(
 						mGraphics, mDisplayMode, null, gPartial.mViewAngles, DFilter, null, mValidIDs, false);
 
@@ -1292,7 +1292,7 @@ namespace Beaver
 
 				if (beaverMDI.D3DModelCache.replaceObjCollection.Count != 0)
 				{
-					mDisplayMode = eDisplayModes.eContour;
+					mDisplayMode = eDisplayModes.hiddenline;
 
 					//ReplaceObjects herausrechnen (Austauschobjekte, 3DSolids)!!!
 					beaverMDI.D3DModelCache.ComputeHiddenSurfaceOfReplaceObjs(mGraphics, mDisplayMode, null, gPartial.mViewAngles, gPartial.mObjs2D);
@@ -1307,7 +1307,7 @@ namespace Beaver
 					//Do not use filter nummer for this side view
 					DFilter.Remove(2, 70031);
 
-					mDisplayMode = eDisplayModes.eContour;
+					mDisplayMode = eDisplayModes.hiddenline;
 					gPartial.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(
 						mGraphics, mDisplayMode, null, gPartial.mViewAngles, DFilter, null, mValidIDs, false);
 
@@ -1380,7 +1380,7 @@ namespace Beaver
 					return;
 				}
 
-				mDisplayMode = eDisplayModes.eContour;
+				mDisplayMode = eDisplayModes.hiddenline;
 				if (mGraphics[4] == null)
 				{
 					mGraphics.mPartials[4] = new D2DPartialGraphics(mGraphics); 
@@ -1707,7 +1707,7 @@ namespace Beaver
 		/// </summary>
 		protected double GetTimberAngle(NCTreeStructW tree, int timberID, Matrix43 mat)
 		{
-			FormularCut fc      = new FormularCut(tree, timberID, ePageTypes.ePage_CutDetail);
+			FormularCut fc      = new FormularCut(tree, timberID, ePageTypes.axis);
 			EqRay       aLine   = fc.GetAxis();
 
 			//3D-Berechnungen (Realwelt)
@@ -1945,14 +1945,14 @@ namespace Beaver
 
 					VecXYZ pntPos;
 
-					if(Position == ePosMarkPosition.eTop)
+					if(Position == ePosMarkPosition.ComponentBegin)
 					{
 						VecXYZ v = axisP2 - axisP1;
 						v.Normalize();
 						pntPos = axisP1 + v*offsetUp;
 
 					}
-					else if(Position == ePosMarkPosition.eBottom)
+					else if(Position == ePosMarkPosition.ComponentEnd)
 					{
 						VecXYZ v = axisP1 - axisP2;
 						v.Normalize();
@@ -2470,7 +2470,7 @@ namespace Beaver
 		{
 			return new MeasureFormatPara(isBundMass)
 			{
-				textType = eMaesureTextTypes.TT_VALUE, 
+				textType = eMaesureTextTypes.Decimal, 
 				mMeasureUnit = mLengthUnit, 
 				mDecimalPlaces = mDecimals,
 				mShowUnit = mMeasureSetting.mPara.mShowUnit,

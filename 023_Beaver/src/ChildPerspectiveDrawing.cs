@@ -64,8 +64,8 @@ namespace Beaver
                 }
                 mGraphics.bColorFromMat = beaverMDI.mProject.defaultValues.mUseColorFromMat;
                 // Every mode other than shading is computed as wireframe.
-                if (mDisplayMode == eDisplayModes.Shading)
-                    mGraphics[0].mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, eDisplayModes.Shading, null, mVisualAngles);
+                if (mDisplayMode == eDisplayModes.texture)
+                    mGraphics[0].mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, eDisplayModes.texture, null, mVisualAngles);
                 else
                     mGraphics[0].mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, eDisplayModes.wireframe, null, mVisualAngles);
                 // Automatic layout only when no project position has been set, so a placed drawing

@@ -100,7 +100,7 @@ namespace Beaver
                 Para.mShowRight = Convert.ToBoolean(Beaver.Common.TreeCNC.GetAttibuteLong(tree, "ShowRight"));
                 Para.mViewNumber = Beaver.Common.TreeCNC.GetAttibuteLong(tree, "ViewNr");
                 visAn = new VisualAngles(hrotDeg, vrotDeg);
-                visAn.viewTyp = BeaverDll.eViewTypes.NCViewTyp_PersDrawing; // Always has a perspective view
+                visAn.viewTyp = BeaverDll.eViewTypes.Free; // Always has a perspective view
                 return true;
             }
             return false;
@@ -120,7 +120,7 @@ namespace Beaver
                 }
                 // Hatching and fill follow the sectional-line display filter of the active child
                 // view, not a setting of this window.
-                BeaverDll.Common.DisplayFilterItem fi = beaverMDI.ActiveChildViewBase.mDisplayFilter.GetDisplayFilterItem(eAdditionalObjectTypes.aotSectionalDrawingLine);
+                BeaverDll.Common.DisplayFilterItem fi = beaverMDI.ActiveChildViewBase.mDisplayFilter.GetDisplayFilterItem((int)eAdditionalObjectTypes.aotSectionalDrawingLine);
                 this.mGraphics.mbHatching = fi.mShow && fi.mShowHatch;
                 this.mGraphics.mbFillColor = fi.mShow && fi.mShowFillColor;
                 this.mGraphics.bColorFromMat = beaverMDI.mProject.defaultValues.mUseColorFromMat;

@@ -6,7 +6,6 @@ using BeaverDll;
 using BeaverDll.View2D;
 using BeaverTBar;
 using DevComponents.DotNetBar;
-using WW.Cad.Drawing;
 using WW.Cad.Model.Entities;
 
 #pragma warning disable IDE0017, IDE1006

@@ -4,8 +4,6 @@ using BeaverDll.View2D;
 using MCppLink;
 using System;
 using System.Drawing;
-using WW.Cad.Drawing;
-using WW.Cad.Drawing.GDI;
 
 namespace Beaver {
 	/// <summary>
@@ -580,9 +578,9 @@ namespace Beaver {
 							// both mOnBoring and mDisplayBoreDiameter it is written as a separate
 							// green caption next to the symbol.
 							if (!mSettings.mOnBoring) {
-								MakeMP_InterPoint_OnSideView(eSides.top, something, boringDiam, am);
+								MakeMP_InterPoint_OnSideView(eSides.top, something, boringDiam, am, null);
 							} else {
-								MakeMP_InterPoint_OnSideView(eSides.top, something, "", am);
+								MakeMP_InterPoint_OnSideView(eSides.top, something, "", am, null);
 							}
 						}
 						//schmiegeot segment einsetzen
@@ -591,7 +589,7 @@ namespace Beaver {
 						if (mSettings.mDisplayBoreDiameter && mSettings.mOnBoring) {
 							//Bohrungsdurchmesser angeben
 							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.bottom_rigth, 
-													new VecXYZ(something2D.X + 0.0005, something2D.Y), 0, new SolidBrush(Color.Green));
+													new VecXYZ(something2D.X + 0.0005, something2D.Y, 0.0), 0, new SolidBrush(Color.Green));
 							cpt.partialGraphics = am.mPartSide;
 							mGraphics.theAutoMeasureObjs.Add(cpt);
 						}
@@ -605,7 +603,7 @@ namespace Beaver {
 					if (type == 1) {
 						//schmiegeot messung
 						if (!mOnlyTheBoringSymbol) {
-							MakeMP_InterPoint_OnSideView(eSides.bottom, something, "", am);
+							MakeMP_InterPoint_OnSideView(eSides.bottom, something, "", am, null);
 						}
 						//schmiegeot segment einsetzen
 						MakeExtObj_BoringNoFill(mSideViewItem, something2D);
@@ -623,9 +621,9 @@ namespace Beaver {
 						//schmiegeot messung
 						if (!mOnlyTheBoringSymbol) {
 							if (!mSettings.mOnBoring) {
-								MakeMP_InterPoint_OnTopView(eSides.left, something3, boringDiam, am);
+								MakeMP_InterPoint_OnTopView(eSides.left, something3, boringDiam, am, null);
 							} else {
-								MakeMP_InterPoint_OnTopView(eSides.left, something3, "", am);
+								MakeMP_InterPoint_OnTopView(eSides.left, something3, "", am, null);
 							}
 						}
 						//schmiegeot segment einsetzen
@@ -634,7 +632,7 @@ namespace Beaver {
 						if (mSettings.mDisplayBoreDiameter && mSettings.mOnBoring) {
 							//Bohrungsdurchmesser angeben
 							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.bottom_rigth,
-													new VecXYZ(something2D3.X + 0.001, something2D3.Y), 0, new SolidBrush(Color.Green));
+													new VecXYZ(something2D3.X + 0.001, something2D3.Y, 0.0), 0, new SolidBrush(Color.Green));
 							cpt.partialGraphics = am.mPartTop;
 							mGraphics.theAutoMeasureObjs.Add(cpt);
 						}
@@ -649,7 +647,7 @@ namespace Beaver {
 					if (type == 2) {
 						//schmiegeot messung
 						if (!mOnlyTheBoringSymbol) {
-							MakeMP_InterPoint_OnTopView(eSides.right, something3, "", am);
+							MakeMP_InterPoint_OnTopView(eSides.right, something3, "", am, null);
 						}
 						//schmiegeot segment einsetzen
 						MakeExtObj_BoringNoFill(mTopViewItem, something2D3);
@@ -666,13 +664,13 @@ namespace Beaver {
 					if (type == 5) {
 						//schmiegeot messung
 						if (!mOnlyTheBoringSymbol) {
-							MakeMP_InterPoint_OnCrossView(eSides.left, something4, "", am);
+							MakeMP_InterPoint_OnCrossView(eSides.left, something4, "", am, null);
 						}
 						//Durchmesser verwenden
 						if (mSettings.mDisplayBoreDiameter) {
 							//Bohrungsdurchmesser angeben
 							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.bottom_rigth, 
-													new VecXYZ(something2D4.X + 0.001, something2D4.Y), 0, new SolidBrush(Color.Green));
+													new VecXYZ(something2D4.X + 0.001, something2D4.Y, 0.0), 0, new SolidBrush(Color.Green));
 							cpt.partialGraphics = am.mPartCross;
 							mGraphics.theAutoMeasureObjs.Add(cpt);
 						}
@@ -689,7 +687,7 @@ namespace Beaver {
 					if (type == 6) {
 						//schmiegeot messung
 						if (!mOnlyTheBoringSymbol) {
-							MakeMP_InterPoint_OnCrossView(eSides.right, something4, "", am);
+							MakeMP_InterPoint_OnCrossView(eSides.right, something4, "", am, null);
 						}
 						//schmiegeot segment einsetzen
 						MakeExtObj_BoringNoFill(mCrossViewItem, something2D4);

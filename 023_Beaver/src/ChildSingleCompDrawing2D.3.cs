@@ -101,9 +101,9 @@ namespace Beaver
                         // use the ridge point captured above.
                         lSchnP_MitDachrand_T = lInter4L_T;
                     }
-                    MakeMP_InterPoint_OnCrossView(eSides.top, lSchnP_MitDachrand_T, "", am);
+                    MakeMP_InterPoint_OnCrossView(eSides.top, lSchnP_MitDachrand_T, "", am, null);
 
-                    MakeMP_InterPoint_OnCrossView(eSides.left, lInter4L_T, "", am);
+                    MakeMP_InterPoint_OnCrossView(eSides.left, lInter4L_T, "", am, null);
 
                     VecXY lGratLineRand_T_Draw = am.mPartCross.GetViewPoint(lInter4L_T);
                     this.MakeExtObj_SchmiegeOuter(lGratLineRand_T_Draw, lPoint0_InterGratAbgrat, Color.Green, am.mPartCross);
@@ -131,9 +131,9 @@ namespace Beaver
                     {
                         lSchnP_MitDachrand_T = lInter4R_T;
                     }
-                    MakeMP_InterPoint_OnCrossView(eSides.top, lSchnP_MitDachrand_T, "", am);
+                    MakeMP_InterPoint_OnCrossView(eSides.top, lSchnP_MitDachrand_T, "", am, null);
 
-                    MakeMP_InterPoint_OnCrossView(eSides.right, lInter4R_T, "", am);
+                    MakeMP_InterPoint_OnCrossView(eSides.right, lInter4R_T, "", am, null);
 
                     VecXY lGratLineRand_T_Draw = am.mPartCross.GetViewPoint(lInter4R_T);
                     this.MakeExtObj_SchmiegeOuter(lGratLineRand_T_Draw, lPoint0_InterGratAbgrat, Color.Green, am.mPartCross);
@@ -257,20 +257,20 @@ namespace Beaver
                 {
                     // The shared valley point is measured on the top edge from above and on the
                     // bottom edge from below.
-                    MakeMP_InterPoint_OnCrossView(eSides.top, lSchnP_MitDachrand_T, "", am);
+                    MakeMP_InterPoint_OnCrossView(eSides.top, lSchnP_MitDachrand_T, "", am, null);
                 }
                 else
                 {
-                    MakeMP_InterPoint_OnCrossView(eSides.bottom, lSchnP_MitDachrand_T, "", am);
+                    MakeMP_InterPoint_OnCrossView(eSides.bottom, lSchnP_MitDachrand_T, "", am, null);
                 }
 
-                MakeMP_InterPoint_OnCrossView(eSides.left, lInter4L_T, "", am);
+                MakeMP_InterPoint_OnCrossView(eSides.left, lInter4L_T, "", am, null);
 
-                MakeMP_InterPoint_OnCrossView(eSides.right, lInter4R_T, "", am);
+                MakeMP_InterPoint_OnCrossView(eSides.right, lInter4R_T, "", am, null);
 
 
                 // Hilfspunkte unten mit OK24 schneiden
-                MakeMP_InterPoint_OnCrossView(eSides.right, lSchnP_MitDachrand_T, "", am);
+                MakeMP_InterPoint_OnCrossView(eSides.right, lSchnP_MitDachrand_T, "", am, null);
 
 
                 // Erzeugt die Start und Endpunkte für die Linien "Schmiege Aussen" und "Verstich"

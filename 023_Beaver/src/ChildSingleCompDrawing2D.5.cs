@@ -172,7 +172,7 @@ namespace Beaver
     {
       get
       {
-        D2DPartialGraphics partialGraphics = this.graphics2D.findPartial((float) this.mMousePoint.X, (float) this.mMousePoint.Y);
+        D2DPartialGraphics partialGraphics = this.graphics2D.findPartial(this.mMousePoint.X, this.mMousePoint.Y);
         // The view ray is taken from whichever partial view lies under the last mouse position.
         return this.GetViewRay(partialGraphics);
       }

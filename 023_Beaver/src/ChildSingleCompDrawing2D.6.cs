@@ -4,21 +4,10 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using BeaverDll.Common;
 using BeaverDll.View2D;
-using WW.Cad.Base;
-using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using WW.Math;
 using WW.Cad.Model.Tables;
-using WW.Cad.Drawing.GDI;
-using WW.Text.Esf;
-using WW.Drawing.Printing;
-using WW.Cad.Drawing;
-using WW.Cad.Base.Transforms;
-using WW.Cad.Interface;
-using WW.Cad.Model.Debugging;
 using WW.Cad.IO;
-using ShapeFont = WW.Cad.Model.Entities.ShapeFont;
-using SelectionMode = WW.Cad.Drawing.SelectionMode;
 
 namespace Beaver
 {

@@ -10,9 +10,7 @@ using BeaverDll.View2D;
 using BeaverDll.View3D;
 
 using BeaverExplorer;
-using RaltaliaGeometry;
 using MCppLink;
-using DxfWrapper;
 using BeaverDll.View3D.XModel;
 
 namespace Beaver
@@ -37,9 +35,9 @@ namespace Beaver
                 mGraphics.Add(new D2DPartialGraphics(mGraphics));
 
                 //jetzt die Winkeln fuer die Standartzeichnungen
-                mGraphics[0].mViewAngles = new VisualAngles(0, 0, eViewTypes.Viewer_IsoView);
-                mGraphics[1].mViewAngles = new VisualAngles(90, 0, eViewTypes.Viewer_IsoView);
-                mGraphics[2].mViewAngles = new VisualAngles(0, -90, eViewTypes.Viewer_IsoView);
+                mGraphics[0].mViewAngles = new VisualAngles(0, 0, eViewTypes.Free);
+                mGraphics[1].mViewAngles = new VisualAngles(90, 0, eViewTypes.Free);
+                mGraphics[2].mViewAngles = new VisualAngles(0, -90, eViewTypes.Free);
 
                 // The fourth partial takes the overview's current view matrix when there is one,
                 // otherwise a fixed 90/0 angle. Either way its view type is forced to iso on the
@@ -48,7 +46,7 @@ namespace Beaver
                     mGraphics[3].mViewAngles = new VisualAngles(mOverViewAngles.GetViewMatrix());
                 else mGraphics[3].mViewAngles = new VisualAngles(90, 0);
 
-                mGraphics[3].mViewAngles.viewTyp = eViewTypes.Viewer_IsoView;
+                mGraphics[3].mViewAngles.viewTyp = eViewTypes.Free;
                 
                 //kein Blank (titleBlock) drauf
                 mGraphics.drawTitleBlock = false;
@@ -117,9 +115,9 @@ namespace Beaver
             decimals = 3;
             switch (DoubleEdit.DoubleBox.mLengthUnit)
             {
-                case DoubleEdit.eLengthUnit.Mikro:
+                case DoubleEdit.eLengthUnit.cm:
                     decimals = 1;
-                    return eMeasureUnit.Mikron;
+                    return eMeasureUnit.cm;
                 case DoubleEdit.eLengthUnit.mm:
                     decimals = 2;
                     return eMeasureUnit.mm;
@@ -147,7 +145,7 @@ namespace Beaver
 
                 if (CreateComponentXModel())
                 {
-                    var pageDimension = new PageDimension(ePrintPageTypes.Format_A4_Landscape);
+                    var pageDimension = new PageDimension(ePrintPageTypes.A4Q);
                     var dWidth = pageDimension.widthMeter - (pageDimension.marginLeftMeter + pageDimension.marginRightMeter);
                     var dHeigth = pageDimension.heightMeter - (pageDimension.marginTopMeter + pageDimension.marginBottomMeter);
                     VecXY PageBorder = new VecXY(pageDimension.marginLeftMeter, pageDimension.marginBottomMeter);
@@ -371,12 +369,12 @@ namespace Beaver
 
             // Hidden-surface projection of the component model with the side view matrix. The
             // result replaces all objects of this partial.
-            g.Objs2D = mD3DModel.ComputeHiddenSurface(graphics2D, eDisplayModes.HighQuality, mSideViewMatrix, null, true);
+            g.Objs2D = mD3DModel.ComputeHiddenSurface(graphics2D, eDisplayModes.hiddenline, mSideViewMatrix, null, true);
 
             var index = -1;
             // Recolors only the leading run of surface objects. The loop stops at the first object
             // of another type, so it relies on surfaces coming first in the list.
-            while (g.mObjs2D[++index].typ == eObj2DTypes.eO2DSurface)
+            while (g.mObjs2D[++index].typ == eObj2DTypes.vertical_surface)
             {
                 //bei 3DFace und Circle immer auf schwarz schalten
                 g.mObjs2D[index].mEdgeColor = Color.Black;
@@ -419,10 +417,10 @@ namespace Beaver
 
             mTopViewMatrix = g.mViewAngles.GetViewMatrix();
 
-            g.Objs2D = mD3DModel.ComputeHiddenSurface(graphics2D, eDisplayModes.HighQuality, mTopViewMatrix, null, true);
+            g.Objs2D = mD3DModel.ComputeHiddenSurface(graphics2D, eDisplayModes.hiddenline, mTopViewMatrix, null, true);
 
             var index = -1;
-            while (g.mObjs2D[++index].typ == eObj2DTypes.eO2DSurface)
+            while (g.mObjs2D[++index].typ == eObj2DTypes.vertical_surface)
             {
                 //bei 3DFace und Circle immer auf schwarz schalten
                 g.mObjs2D[index].mEdgeColor = Color.Black;
@@ -463,10 +461,10 @@ namespace Beaver
 
             mCrossViewMatrix = g.mViewAngles.GetViewMatrix();
 
-            g.Objs2D = mD3DModel.ComputeHiddenSurface(graphics2D, eDisplayModes.HighQuality, mCrossViewMatrix, null);
+            g.Objs2D = mD3DModel.ComputeHiddenSurface(graphics2D, eDisplayModes.hiddenline, mCrossViewMatrix, null);
 
             var index = -1;
-            while (g.mObjs2D[++index].typ == eObj2DTypes.eO2DSurface)
+            while (g.mObjs2D[++index].typ == eObj2DTypes.vertical_surface)
             {
                 //bei 3DFace und Circle immer auf schwarz schalten
                 g.mObjs2D[index].mEdgeColor = Color.Black;
@@ -543,7 +541,7 @@ namespace Beaver
                 Ids.Add(Id);
             }
 
-            g.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(graphics2D, eDisplayModes.Profil_InGreatHeight,
+            g.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(graphics2D, eDisplayModes.hiddenline,
                 null, g.mViewAngles, null, null, Ids, true);
 
             // Stays true when every object of this component is a vertical surface. That includes
@@ -560,7 +558,7 @@ namespace Beaver
                     index.mEdgeColor = Color.Red;
                     index.mFillColor = Color.Red;
                 }
-                else if (index.typ == eObj2DTypes.eO2DSurface)
+                else if (index.typ == eObj2DTypes.vertical_surface)
                 {
                     index.mEdgeColor = Color.Black;     //was in Drawing gesetzt wurde wieder auf Black setzen
                 }
@@ -571,7 +569,7 @@ namespace Beaver
             if (allSurface)
             {
                 //wenn alles noch Girder ist, die 3-Sicht Profil errechnen
-                g.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(graphics2D, eDisplayModes.HighQuality,
+                g.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(graphics2D, eDisplayModes.hiddenline,
                     null, g.mViewAngles, null, null, Ids, true);
 
                 foreach (Obj2D index in g.Objs2D)
@@ -581,7 +579,7 @@ namespace Beaver
                         index.mEdgeColor = Color.Red;
                         index.mFillColor = Color.Red;
                     }
-                    else if (index.typ == eObj2DTypes.eO2DSurface)
+                    else if (index.typ == eObj2DTypes.vertical_surface)
                     {
                         index.mEdgeColor = Color.Black;     //was in Drawing gesetzt wurde wieder auf Black setzen
                     }

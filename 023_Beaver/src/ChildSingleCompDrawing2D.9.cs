@@ -6,7 +6,6 @@ using BeaverDll.View2D;
 using Beaver.Common;
 using Beaver.Forms;
 using BeaverDll.Common;
-using WW.Cad.Base;
 using Beaver.Forms.Defaults;
 using MCppRoof;
 using System.Xml.Serialization;

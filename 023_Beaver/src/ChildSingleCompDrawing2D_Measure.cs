@@ -302,7 +302,7 @@ namespace Beaver
                         // Machine number 204 is left out here because its branch reads the planes
                         // node by node inside the duplicate-free list.
                         if (machineNum != 204)
-                            am.GetThePlanes(); //First plane with highest priority
+                            am.GetThePlanes(0); //First plane with highest priority
 
                         switch (machineNum)
                         {
@@ -422,7 +422,7 @@ namespace Beaver
                                             // The planes are read for each 204 node here. This is
                                             // why the planes are not read for machine number 204
                                             // before the switch.
-                                            am.GetThePlanes();
+                                            am.GetThePlanes(0);
                                             //Center&Bottom point from side view/Shell/Archform
                                             Measure_SOLID_CNC_HERZKERVE(am, 
                                                 eHeartKervType.spitz);

@@ -45,7 +45,7 @@ namespace Beaver {
         }
 
         public ChildView2D(MDIParent parent) {
-            mVisualAngles = new VisualAngles(BeaverDll.eViewTypes.View_type_layout);
+            mVisualAngles = new VisualAngles(BeaverDll.eViewTypes.XY);
             mGraphics = new D2DMultyGraphics(this, parent.comData.mNormStyles);
         }
 
@@ -74,7 +74,7 @@ namespace Beaver {
         /// stay null.
         /// </summary>
         public ChildView2D(bool initTheGroundToolBar) {
-            mVisualAngles = new VisualAngles(BeaverDll.eViewTypes.View_type_norm);
+            mVisualAngles = new VisualAngles(BeaverDll.eViewTypes.XY);
 
             if (initTheGroundToolBar) {
                 InitializeComponent();
@@ -334,7 +334,7 @@ namespace Beaver {
                             VecXY vecXY4 = lineXY.mP2 - vecXY2;
                             LineXY lineXY2 = new LineXY(p3_, p4_);
                             LineXY line = new LineXY(vecXY3, vecXY4);
-                            text = text + " : " + ProjectData.ConvertToText(parameter2, addUnit: false);
+                            text = text + " : " + ProjectData.ConvertToText(parameter2, false);
                             // Must run before the label is built. It may swap lineXY2's endpoints
                             // and negate num2 so the text is not drawn upside down.
                             bool flag = CheckDirectionFromString(lineXY2, ref num2);
@@ -428,14 +428,14 @@ namespace Beaver {
                 double parameter = Common.TreeCNC.GetParameter(tree, "HZ") / 100.0;
                 double parameter2 = Common.TreeCNC.GetParameter(tree, "WY");
                 double parameter3 = Common.TreeCNC.GetParameter(tree, "LX");
-                text = text + " " + ProjectData.ConvertToText(parameter3, addUnit: false) + "/" + ProjectData.ConvertToText(parameter2, addUnit: false);
+                text = text + " " + ProjectData.ConvertToText(parameter3, false) + "/" + ProjectData.ConvertToText(parameter2, false);
                 int num = tree.NODE_MovementGetCnt();
                 MovementW movementW = null;
                 // A node with exactly two movements uses the second one. Any other count uses the
                 // first.
                 movementW = num != 2 ? tree.NODE_MovementGet(0) : tree.NODE_MovementGet(1);
                 if (movementW != null && movementW.lTyp != 2) {
-                    text = text + " " + str + ": " + ProjectData.ConvertToText(movementW.dValZ, addUnit: false);
+                    text = text + " " + str + ": " + ProjectData.ConvertToText(movementW.dValZ, false);
                 }
 
                 VecXYZ vecXYZ = matrix2.MultPoint(new VecXYZ(p.GetX(), p.GetY(), p.GetZ()));
@@ -459,7 +459,7 @@ namespace Beaver {
                 // replaces RightBelow in ComputePlacepoint.
                 double dist = -0.0055;
                 bool isChanged = CheckDirectionFromString(line, ref dist);
-                Obj2DWallApertureProps obj2DWallApertureProps = new Obj2DWallApertureProps(text, index, eTextPlacePoint.RightBelow, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), dist, solidBrush);
+                Obj2DWallApertureProps obj2DWallApertureProps = new Obj2DWallApertureProps(text, index, eTextPlacePoint.bottom_rigth, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), dist, solidBrush);
                 ComputePlacepoint(obj2DWallApertureProps, line, dist, isChanged, isNoWall: true);
                 obj2DWallApertureProps.treeID = -item;
                 obj2DWallApertureProps.partialGraphics = gPartial;
@@ -498,7 +498,7 @@ namespace Beaver {
                 // Only opening labels switch to RightAbove after a flip. Other label types keep
                 // their place point.
                 if (isNoWall && isChanged) {
-                    textObj.textPlacePoint = eTextPlacePoint.RightAbove;
+                    textObj.textPlacePoint = eTextPlacePoint.top_rigth;
                 }
 
                 textObj.placeCoordinate = (line.mP1 + line.mP2) * 0.5;
@@ -574,7 +574,7 @@ namespace Beaver {
                     return false;
                 }
 
-                if (visuAngs.viewTyp != BeaverDll.eViewTypes.View_type_layout) {
+                if (visuAngs.viewTyp != BeaverDll.eViewTypes.XY) {
                     return false;
                 }
 
@@ -628,7 +628,7 @@ namespace Beaver {
                         text = ((tree.NODE_ClientGetID(0) != refline.mVal) ? (text + ".2") : (text + ".1"));
                     }
 
-                    Obj2DRoofNames obj2DRoofNames = new Obj2DRoofNames(text, index, eTextPlacePoint.LeftAbove, p2, p3, num4, Brushes.Black);
+                    Obj2DRoofNames obj2DRoofNames = new Obj2DRoofNames(text, index, eTextPlacePoint.top_left, p2, p3, num4, Brushes.Black);
                     obj2DRoofNames.treeID = -refline.mVal;
                     obj2DRoofNames.filterNumber = 81018;
                     obj2DRoofNames.partialGraphics = partialGraph;
@@ -724,7 +724,7 @@ namespace Beaver {
                         LineXY lineXY3 = new LineXY(p3, p4);
                         // The printed length is the distance after the view transform but before
                         // the 0.01 scaling.
-                        name = name + " " + ProjectData.ConvertToText(vecXYZ.GetDistanceTo(vecXYZ2), addUnit: false);
+                        name = name + " " + ProjectData.ConvertToText(vecXYZ.GetDistanceTo(vecXYZ2), false);
                         bool isChanged = CheckDirectionFromString(lineXY3, ref dist);
                         Obj2DRoofEdgeProps obj2DRoofEdgeProps = new Obj2DRoofEdgeProps(name, index, eTextPlacePoint.center_center, new VecXY(lineXY3.mP1.X, lineXY3.mP1.Y), new VecXY(lineXY3.mP2.X, lineXY3.mP2.Y), dist, Brushes.Red);
                         int num2 = tree.NODE_GetParentID(num, 2);
@@ -881,8 +881,8 @@ namespace Beaver {
 
                     // For non-centred marks, the local box is used and reduced to its X axis at
                     // the mid Y/Z, then moved into the model by the node matrix.
-                    tree.NODE_GetBox(markPos != ePosMarkPosition.Centered, p, p2);
-                    if (markPos != ePosMarkPosition.Centered) {
+                    tree.NODE_GetBox(markPos != ePosMarkPosition.ComponentMiddle, p, p2);
+                    if (markPos != ePosMarkPosition.ComponentMiddle) {
                         num2 = (p.GetY() + p2.GetY()) * 0.5;
                         num3 = (p.GetZ() + p2.GetZ()) * 0.5;
                         p = tree.NODE_GetCurrentMatrix().MultPoint(p.GetX(), num2, num3);
@@ -906,7 +906,7 @@ namespace Beaver {
                         vecXY3 *= double.Parse(array[2]) * 0.01 / partGraph.mMasure;
                         eTextPlacePoint eTextPlacePoint2;
                         if (array[3] == "0") {
-                            eTextPlacePoint2 = eTextPlacePoint.RightBelow;
+                            eTextPlacePoint2 = eTextPlacePoint.bottom_rigth;
                         }
 
                         else if (array[3] == "1") {
@@ -914,7 +914,7 @@ namespace Beaver {
                         }
 
                         else {
-                            eTextPlacePoint2 = eTextPlacePoint.RightAbove;
+                            eTextPlacePoint2 = eTextPlacePoint.top_rigth;
                         }
 
                         Obj2DTextMM obj2DTextMM = new Obj2DTextMM(array[0], CaptionSettings.Index_TXT_CNC, eTextPlacePoint2, new VecXYZ(vecXY.X + vecXY3.X, vecXY.Y + vecXY3.Y, 0.0), num2, new SolidBrush(Color.FromArgb(CaptionSettings.Color_TXT_CNC)));
@@ -924,14 +924,14 @@ namespace Beaver {
                     }
 
                     else {
-                        if (markPos == ePosMarkPosition.LowerLeft) {
+                        if (markPos == ePosMarkPosition.ComponentBegin) {
                             // LowerLeft sits before the start point and RightAbove sits past the
                             // end point, each by offset along the direction. Other positions use
                             // the midpoint.
                             vecXY = new VecXY(vecXY.X - vecXY3.X * offset, vecXY.Y - vecXY3.Y * offset);
                         }
 
-                        else if (markPos == ePosMarkPosition.RightAbove) {
+                        else if (markPos == ePosMarkPosition.ComponentEnd) {
                             vecXY = new VecXY(vecXY2.X + vecXY3.X * offset, vecXY2.Y + vecXY3.Y * offset);
                         }
 
@@ -1112,13 +1112,13 @@ namespace Beaver {
                         VecXYZ vecXYZ2 = matrix.MultPoint(new VecXYZ(p2.GetX(), p2.GetY(), p2.GetZ()));
                         VecXYZ vecXYZ3;
                         // Offset is applied along the axis in model units before the 0.01 scaling.
-                        if (Position == ePosMarkPosition.LowerLeft) {
+                        if (Position == ePosMarkPosition.ComponentBegin) {
                             VecXYZ vecXYZ4 = vecXYZ2 - vecXYZ;
                             vecXYZ4.Normalize();
                             vecXYZ3 = vecXYZ + vecXYZ4 * Offset;
                         }
 
-                        else if (Position == ePosMarkPosition.RightAbove) {
+                        else if (Position == ePosMarkPosition.ComponentEnd) {
                             VecXYZ vecXYZ5 = vecXYZ - vecXYZ2;
                             vecXYZ5.Normalize();
                             vecXYZ3 = vecXYZ2 + vecXYZ5 * Offset;
@@ -1142,7 +1142,7 @@ namespace Beaver {
                                 obj2DPosMark.text = attributeW.cVal;
                                 obj2DPosMark.treeID = -IdsToDelAttrib.mVal;
                                 obj2DPosMark.textInd = CaptionSettings.Index_POS;
-                                obj2DPosMark.frameType = eObj2DTextFrameTypes.ConnectionToPoint;
+                                obj2DPosMark.frameType = eObj2DTextFrameTypes.nothing;
                                 obj2DPosMark.partialGraphics = gPartial;
                                 if (list[num] != Color.Empty) {
                                     obj2DPosMark.mEdgeColor = list[num];
@@ -1244,7 +1244,7 @@ namespace Beaver {
                     return false;
                 }
 
-                if (gPartial.mViewAngles.viewTyp != BeaverDll.eViewTypes.View_type_layout) {
+                if (gPartial.mViewAngles.viewTyp != BeaverDll.eViewTypes.XY) {
                     return false;
                 }
 
@@ -1256,7 +1256,7 @@ namespace Beaver {
                 // NODE_SetAsCurrent(0) on the main tree is needed before ClientGetID(0).
                 NCTreeStructW nCTreeStructW = new NCTreeStructW();
                 MDI.NcTree.NODE_SetAsCurrent(0);
-                nCTreeStructW.BOUGH_InsertNode(0, inside: true, MDI.NcTree, MDI.NcTree.NODE_ClientGetID(0));
+                nCTreeStructW.BOUGH_InsertNode(0, true, MDI.NcTree, MDI.NcTree.NODE_ClientGetID(0));
                 longArrayW k = new longArrayW();
                 k.Add(10506);
                 Color color = Color.FromArgb(mCaptionSettings.Color_TXT_DEFAULT);
@@ -1396,7 +1396,7 @@ namespace Beaver {
 
                 NCTreeStructW nCTreeStructW = new NCTreeStructW();
                 MDI.NcTree.NODE_SetAsCurrent(0);
-                nCTreeStructW.BOUGH_InsertNode(0, inside: true, MDI.NcTree, MDI.NcTree.NODE_ClientGetID(0));
+                nCTreeStructW.BOUGH_InsertNode(0, true, MDI.NcTree, MDI.NcTree.NODE_ClientGetID(0));
                 Matrix43 matrix = visuAngs.GetViewMatrix();
                 matrix *= gPartial.transMatrix;
                 Color color;
@@ -1455,7 +1455,7 @@ namespace Beaver {
                     double num2 = Math.Max(edgeFromModel.Dir.Length(), edgeFromModel2.Dir.Length()) * 100.0;
                     string text = "";
                     if (length) {
-                        text = ProjectData.ConvertToText(num2, addUnit: false);
+                        text = ProjectData.ConvertToText(num2, false);
                     }
 
                     double WY;
@@ -1465,9 +1465,9 @@ namespace Beaver {
                             text += "/";
                         }
 
-                        text += ProjectData.ConvertToText(WY, addUnit: false);
+                        text += ProjectData.ConvertToText(WY, false);
                         text += "/";
-                        text += ProjectData.ConvertToText(HZ, addUnit: false);
+                        text += ProjectData.ConvertToText(HZ, false);
                     }
 
                     int index = CaptionSettings.Index_LEN_PART;
@@ -1511,7 +1511,7 @@ namespace Beaver {
                 Color color;
                 byte index;
                 string astr = "";
-                eTextPlacePoint placePoint = eTextPlacePoint.RightBelow;
+                eTextPlacePoint placePoint = eTextPlacePoint.bottom_rigth;
                 longArrayW s = new longArrayW();
                 switch (typ) {
                     case eAutomaticTextTyp.TimberWork:
@@ -1594,7 +1594,7 @@ namespace Beaver {
                     tree.NODE_GetBox(true, pMin, pMax, false);
                     string s2 = "";
                     if (flag) {
-                        s2 = ProjectData.ConvertToText(pMax.GetX() - pMin.GetX(), addUnit: false);
+                        s2 = ProjectData.ConvertToText(pMax.GetX() - pMin.GetX(), false);
                     }
 
                     if (dimension && typ != eAutomaticTextTyp.RoofCladding) {
@@ -1608,9 +1608,9 @@ namespace Beaver {
                             HZ = pMax.GetZ() - pMin.GetZ();
                         }
 
-                        s2 += ProjectData.ConvertToText(WY, addUnit: false);
+                        s2 += ProjectData.ConvertToText(WY, false);
                         s2 += "/";
-                        s2 += ProjectData.ConvertToText(HZ, addUnit: false);
+                        s2 += ProjectData.ConvertToText(HZ, false);
                     }
 
                     if (typ == eAutomaticTextTyp.RoofCladding) {
@@ -1618,7 +1618,7 @@ namespace Beaver {
                         if (attributeW != null) {
                             // cladLen must parse as a double. Otherwise the exception aborts the
                             // whole run.
-                            s2 = s2 + " / " + ProjectData.ConvertToText(double.Parse(attributeW.cVal), addUnit: false);
+                            s2 = s2 + " / " + ProjectData.ConvertToText(double.Parse(attributeW.cVal), false);
                         }
                     }
 
@@ -1627,7 +1627,7 @@ namespace Beaver {
                         s2 += " ";
                         s2 += astr;
                         s2 += ": ";
-                        s2 += ProjectData.ConvertToText(formularCut.GetAxis(0.0, formularCut.sizeZ).Org.Z, addUnit: false);
+                        s2 += ProjectData.ConvertToText(formularCut.GetAxis(0.0, formularCut.sizeZ).Org.Z, false);
                     }
 
                     switch (typ) {
@@ -1646,16 +1646,16 @@ namespace Beaver {
                             VecXYZ placeCoordinate;
                             // placePoint is RightBelow on entry, so this branch is the one taken:
                             // centred at the midpoint, pulled halfway towards line2.
-                            if (placePoint == eTextPlacePoint.RightBelow) {
+                            if (placePoint == eTextPlacePoint.bottom_rigth) {
                                 placePoint = eTextPlacePoint.center_center;
                                 placeCoordinate = new VecXYZ(line.mP1 + line.Dir * 0.5);
                             }
                             else if (placePoint == eTextPlacePoint.center_center) {
-                                placePoint = eTextPlacePoint.RightAbove;
+                                placePoint = eTextPlacePoint.top_rigth;
                                 placeCoordinate = new VecXYZ(line.mP1 + line.Dir * 0.3);
                             }
                             else {
-                                placePoint = eTextPlacePoint.RightBelow;
+                                placePoint = eTextPlacePoint.bottom_rigth;
                                 placeCoordinate = new VecXYZ(line.mP1 + line.Dir * 0.7);
                             }
 
@@ -1762,7 +1762,7 @@ namespace Beaver {
                     return null;
                 }
 
-                return new EqRay(force: true, p, p2);
+                return new EqRay(true, p, p2);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -1781,14 +1781,14 @@ namespace Beaver {
                 }
 
                 VecXYZ vecXYZ = new VecXYZ(0.0, 0.0, 0.0);
-                if (mVisualAngles.viewTyp == eViewTypes.View_type_layout) {
+                if (mVisualAngles.viewTyp == eViewTypes.XY) {
                     double niveau = 0.0;
                     if (beaverMDI.project.GetNiveau(beaverMDI.project.CurrentBuildSectionID, ref niveau)) {
                         vecXYZ.Z = niveau / 100.0;
                     }
                 }
                 else {
-                    Vector3 objectCenter = beaverMDI.mProject.D3DModelCache.ObjectCenter;
+                    VecXYZ objectCenter = beaverMDI.mProject.D3DModelCache.ObjectCenter;
                     vecXYZ = new VecXYZ(objectCenter.X, objectCenter.Y, objectCenter.Z);
                 }
 
@@ -1831,9 +1831,9 @@ namespace Beaver {
             try {
                 // Clearing the layer first stops repeated refreshes from stacking CNC texts.
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Txt-Cnc"), 81019).Clear();
-                GenerateCncMarks(mProjectTree, GetProjectLayout(), GetVisualAngles(), "CNC_Text", ePosMarkPosition.LowerLeft, 0.0, 0, isText: true);
+                GenerateCncMarks(mProjectTree, GetProjectLayout(), GetVisualAngles(), "CNC_Text", ePosMarkPosition.ComponentBegin, 0.0, 0, isText: true);
                 mGraphics.SetCurrentLayer();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -1946,7 +1946,7 @@ namespace Beaver {
                         // An angle is drawn only where the two edges are not collinear within
                         // 1E-07.
                         if (VecXY.DotAbs(vecXY3 - vecXY, vecXY4 - vecXY) > 1E-07) {
-                            Obj2DMeasureAngle obj2DMeasureAngle = new Obj2DMeasureAngle(vecXY, vecXY3, vecXY4, vecXY, mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.eAU_Full360);
+                            Obj2DMeasureAngle obj2DMeasureAngle = new Obj2DMeasureAngle(vecXY, vecXY3, vecXY4, vecXY, mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.pc);
                             obj2DMeasureAngle.mFilterNumber = 81044;
                             obj2DMeasureAngle.mShowLineToAnglePoint = false;
                             obj2DMeasureAngle.mTextInd = CaptionSettings.Index_TXT_ROOF;
@@ -1956,17 +1956,17 @@ namespace Beaver {
                         }
 
                         num2 = Math.Atan2(vecXY2.Y, vecXY2.X) / Math.PI * 180.0;
-                        string text = ProjectData.ConvertToText(vecXY2.Length(), addUnit: false);
+                        string text = ProjectData.ConvertToText(vecXY2.Length(), false);
                         vecXY2 = new VecXY((vecXY3.X + vecXY.X) * 0.5, (vecXY3.Y + vecXY.Y) * 0.5) + VecXY.Normalize(vecXY2.Y, 0.0 - vecXY2.X) * 0.0007;
                         eTextPlacePoint eTextPlacePoint;
                         // Edge text is turned by 180° so it is never upside down. The small
                         // overlaps of 0.1° keep near-vertical edges from flipping back and forth.
                         if (num2 > 90.1 || num2 < -89.9) {
                             num2 += 180.0;
-                            eTextPlacePoint = eTextPlacePoint.LeftAbove;
+                            eTextPlacePoint = BeaverDll.View2D.eTextPlacePoint.top_left;
                         }
                         else {
-                            eTextPlacePoint = eTextPlacePoint.LeftBelow;
+                            eTextPlacePoint = BeaverDll.View2D.eTextPlacePoint.bottom_left;
                         }
 
                         Obj2DTextMM obj2DTextMM = new Obj2DTextMM(text, CaptionSettings.Index_TXT_ROOF, eTextPlacePoint, new VecXYZ(vecXY2), num2, null);
@@ -2006,7 +2006,7 @@ namespace Beaver {
                 CreateRoofTileList(mValidID, color, d2DPartialGraphics);
                 mGraphics.SetCurrentLayer();
                 if (mGraphics.mViewBox != null) {
-                    Repaint(clear: true);
+                    Repaint(true);
                 }
 
                 // Caption top offset plus nine text lines, minus the line spacing (which is
@@ -2036,7 +2036,7 @@ namespace Beaver {
                 matrix *= d2DPartialGraphics.transMatrix;
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey(textKey), obj2dMachine).Clear();
                 for (int i = 0; i < d2DPartialGraphics.mObjs2D.Count; i++) {
-                    if (d2DPartialGraphics.mObjs2D[i].typ != eObj2DTypes.GROUP) {
+                    if (d2DPartialGraphics.mObjs2D[i].typ != eObj2DTypes.triangle_group) {
                         continue;
                     }
 
@@ -2153,7 +2153,7 @@ namespace Beaver {
 
                         stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("Peri") + " = " + ProjectData.ConvertToText(num3));
                         if (pitch != 0.0) {
-                            if (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.eAU_Full360) {
+                            if (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.pc) {
                                 stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("Neigung") + " = " + ProjectData.ConvertAngelToPCString(pitch));
                             }
                             else {
@@ -2180,7 +2180,7 @@ namespace Beaver {
                         mProjectTree.NODE_SetAsCurrent(num);
                         mProjectTree.NODE_AttribGet("Material");
                         stringCollection.Clear();
-                        stringCollection.Add(ProjectData.ConvertToText(polyPointW2.X - polyPointW.X, addUnit: false) + "/" + ProjectData.ConvertToText(polyPointW2.Y - polyPointW.Y, addUnit: false));
+                        stringCollection.Add(ProjectData.ConvertToText(polyPointW2.X - polyPointW.X, false) + "/" + ProjectData.ConvertToText(polyPointW2.Y - polyPointW.Y, false));
                         polygonW.Trans(matrix2.ConvertW());
                         polygonW.GetBox(polyPointW, polyPointW2);
                         x = polyPointW.X;
@@ -2221,7 +2221,7 @@ namespace Beaver {
 
                 mGraphics.SetCurrentLayer();
                 if (mGraphics.mViewBox != null) {
-                    Repaint(clear: true);
+                    Repaint(true);
                 }
 
                 if (mGraphics.theExtObjs.Count == 0) {
@@ -2357,10 +2357,10 @@ namespace Beaver {
                     }
                     else {
                         VecXY p = matrix.MultPoint2(double.Parse(array[4]) * 0.01, (0.0 - double.Parse(array[5])) * 0.01);
-                        double num3 = VecXY.ComputeLineAngle(p, vecXY);
+                        double num3 = VecXY.ComputeLineAngle(p, vecXY, false);
                         // Arc sweep is kept within 0..2π: a start at 5.5 rad and an end at 0.5 rad
                         // gives about 1.28.
-                        vecXY.X = VecXY.ComputeLineAngle(p, vecXY2) - num3;
+                        vecXY.X = VecXY.ComputeLineAngle(p, vecXY2, false) - num3;
                         if (vecXY.X < 0.0) {
                             vecXY.X += Math.PI * 2.0;
                         }
@@ -2490,7 +2490,7 @@ namespace Beaver {
                 }
 
                 VecXY vecXY2 = new VecXY(vecXY.X + 0.001, vecXY.Y + 0.001);
-                obj2DCaption = new Obj2DCaption(new VecXY(vecXY2.X, vecXY2.Y), new VecXY(vecXY2.X, vecXY2.Y), tree.NODE_GetName() + " / " + ProjectData.ConvertToText(tree.NODE_GetCurrentMatrix().Get43(), addUnit: false), 70022);
+                obj2DCaption = new Obj2DCaption(new VecXY(vecXY2.X, vecXY2.Y), new VecXY(vecXY2.X, vecXY2.Y), tree.NODE_GetName() + " / " + ProjectData.ConvertToText(tree.NODE_GetCurrentMatrix().Get43(), false), 70022);
                 obj2DCaption.mShowConnectionLine = false;
                 obj2DCaption.mTextInd = CaptionSettings.Index_MES_DEFAULT;
                 obj2DCaption.mEdgeColor = (obj2DCaption.mFillColor = Color.Black);
@@ -2573,22 +2573,22 @@ namespace Beaver {
 
         public override void RefreshStairMeasurement() {
             CreateStairLabeling(beaverMDI.NcTree);
-            Repaint(clear: true);
+            Repaint(true);
         }
 
         public override void DiscardStairMeasurement() {
             mGraphics.thePartialObjs.RemoveInternLayer(81055);
-            Repaint(clear: true);
+            Repaint(true);
         }
 
         public override void Refresh3DPointText() {
             Create3DPointLabeling(beaverMDI.NcTree);
-            Repaint(clear: true);
+            Repaint(true);
         }
 
         public override void Discard3DPointText() {
             mGraphics.thePartialObjs.RemoveInternLayer(81053);
-            Repaint(clear: true);
+            Repaint(true);
         }
 
         /// <summary>
@@ -2645,7 +2645,7 @@ namespace Beaver {
                     }
 
                     mGraphics.theAnchoredObjs.Add(TitleBlockManager.GetStandardTitleBlock(beaverMDI.mProject, this));
-                    Repaint(clear: true);
+                    Repaint(true);
                 }
             }
             catch (Exception ex) {
@@ -2700,18 +2700,18 @@ namespace Beaver {
             try {
                 if (!mGraphicIsNotRefreshed) {
                     mGraphicIsNotRefreshed = true;
-                    Repaint(clear: true);
+                    Repaint(true);
                     return;
                 }
 
                 DisplayFilterItem displayFilterItem = mDisplayFilter.GetDisplayFilterItem(2);
-                mGraphics.mbHatching = (mGraphics.mbWallHatching = displayFilterItem.mShow && displayFilterItem.mShowHatch && mVisualAngles.viewTyp == eViewTypes.View_type_layout);
+                mGraphics.mbHatching = (mGraphics.mbWallHatching = displayFilterItem.mShow && displayFilterItem.mShowHatch && mVisualAngles.viewTyp == eViewTypes.XY);
                 mGraphics.mbFillColor = displayFilterItem.mShow && displayFilterItem.mShowFillColor;
                 mGraphics.bColorFromMat = beaverMDI.mProject.defaultValues.mUseColorFromMat;
-                mDisplayMode = eDisplayModes.EDM_WIRE_MODEL_COLORED;
+                mDisplayMode = eDisplayModes.wireframe;
                 if (mVisualAngles.viewTyp == eViewTypes.UserDef) {
                     longCollectionW id = mProjectTree.BOUGH_GetTreeIDs(mValidID);
-                    beaverMDI.D3DModelCache.ComputeSurface2D(ref mGraphics[0].mObjs2D, mGraphics, eDisplayModes.EDM_SURFACE_MODEL_COLORED, mVisualAngles.mViewMatrix, id, mDisplayFilter, false, false, NcTree);
+                    beaverMDI.D3DModelCache.ComputeSurface2D(ref mGraphics[0].mObjs2D, mGraphics, eDisplayModes.materialColor, mVisualAngles.mViewMatrix, id, mDisplayFilter, false, false, NcTree);
                 }
                 else if (beaverMDI.D3DModelCache.replaceObjCollection.Count != 0) {
                     beaverMDI.D3DModelCache.ComputeHiddenSurfaceOfReplaceObjs(mGraphics, mDisplayMode, null, mVisualAngles, mGraphics[0].mObjs2D, beaverMDI.ActiveChildViewBase.mDisplayFilter, mLayerFilter);
@@ -2724,7 +2724,7 @@ namespace Beaver {
                 // ticks are set.
                 if (mProjectGraphicPosition == null) {
                     LayoutSetGraphics(mGraphics[0]);
-                    if (mVisualAngles.viewTyp == eViewTypes.View_type_layout) {
+                    if (mVisualAngles.viewTyp == eViewTypes.XY) {
                         CreateStairLabeling(beaverMDI.NcTree);
                         beaverMDI.menuItemMeasureStair.Checked = true;
                     }
@@ -2738,11 +2738,11 @@ namespace Beaver {
                 }
 
                 if (mGraphics.mViewBox == null) {
-                    mGraphics.SetView(newView: true);
+                    mGraphics.SetView();
                 }
 
                 if (OnScreen) {
-                    Repaint(clear: true);
+                    Repaint(true);
                 }
             }
             catch (Exception ex) {
@@ -2767,10 +2767,10 @@ namespace Beaver {
                 }
 
                 if (mVisualAngles.viewTyp == eViewTypes.UserDef) {
-                    ncTree.NODE_AttribSet("ValidID", mValidID.ToString(), errorsilent: false);
+                    ncTree.NODE_AttribSet("ValidID", mValidID.ToString());
                 }
 
-                ncTree.NODE_AttribSet("ViewProps", new ViewPropertieBase(mPrintData, mCaptionSettings).SerializeMe(), errorsilent: false);
+                ncTree.NODE_AttribSet("ViewProps", new ViewPropertieBase(mPrintData, mCaptionSettings).SerializeMe());
                 SaveViewToTree2D();
             }
             catch (Exception ex) {
@@ -2841,7 +2841,7 @@ namespace Beaver {
                 }
 
                 RefreshBoxes2D();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -2861,7 +2861,7 @@ namespace Beaver {
 
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Pos-Cnc"), 81005).Clear();
                 if (GenerateCncMarks(tree, GetProjectLayout(), GetVisualAngles(), astrKey, Position, Offset, type, isText: false)) {
-                    Repaint(clear: true);
+                    Repaint(true);
                 }
 
                 mGraphics.SetCurrentLayer();
@@ -2878,7 +2878,7 @@ namespace Beaver {
                 }
 
                 if (beaverMDI == null) {
-                    Repaint(clear: true);
+                    Repaint(true);
                     return;
                 }
 
@@ -2902,7 +2902,7 @@ namespace Beaver {
                                 }
                             }
 
-                            beaverMDI.view.DiscardPosMarks(delMemObject: false, 81006);
+                            beaverMDI.view.DiscardPosMarks(false, 81006);
                         }
 
                         beaverMDI.mBeaverLoad.StartBeaverList();
@@ -2911,7 +2911,7 @@ namespace Beaver {
                 }
 
                 mGraphics.SetCurrentLayer();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -2925,7 +2925,7 @@ namespace Beaver {
                 }
 
                 if (beaverMDI == null) {
-                    Repaint(clear: true);
+                    Repaint(true);
                     return;
                 }
 
@@ -2941,7 +2941,7 @@ namespace Beaver {
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Holzmassiv"), 81057).Clear();
                 ShowWoodPlate(beaverMDI, GetProjectLayout(), visualAngles);
                 mGraphics.SetCurrentLayer();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -2955,7 +2955,7 @@ namespace Beaver {
                 }
 
                 if (beaverMDI == null) {
-                    Repaint(clear: true);
+                    Repaint(true);
                     return;
                 }
 
@@ -2971,7 +2971,7 @@ namespace Beaver {
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Len-Rafter"), 81009).Clear();
                 ShowRafterLength(beaverMDI, GetProjectLayout(), visualAngles, beaverMDI.menuItemPartProps.Checked, beaverMDI.menuItemShowDimensionProps.Checked);
                 mGraphics.SetCurrentLayer();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -2985,7 +2985,7 @@ namespace Beaver {
                 }
 
                 if (beaverMDI == null) {
-                    Repaint(clear: true);
+                    Repaint(true);
                     return;
                 }
 
@@ -3001,7 +3001,7 @@ namespace Beaver {
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Len-Beam"), 81013).Clear();
                 ShowTimberLength(beaverMDI, GetProjectLayout(), visualAngles, eAutomaticTextTyp.TimberWork, beaverMDI.menuItemTimberworkProps.Checked, beaverMDI.menuItemShowDimensionProps.Checked);
                 mGraphics.SetCurrentLayer();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -3015,7 +3015,7 @@ namespace Beaver {
                 }
 
                 if (beaverMDI == null) {
-                    Repaint(clear: true);
+                    Repaint(true);
                     return;
                 }
 
@@ -3031,7 +3031,7 @@ namespace Beaver {
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Len-Purlin"), 81016).Clear();
                 ShowTimberLength(beaverMDI, GetProjectLayout(), visualAngles, eAutomaticTextTyp.Purlin, beaverMDI.menuItemPurlinLength.Checked, beaverMDI.menuItemShowDimensionProps.Checked);
                 mGraphics.SetCurrentLayer();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -3045,7 +3045,7 @@ namespace Beaver {
                 }
 
                 if (beaverMDI == null) {
-                    Repaint(clear: true);
+                    Repaint(true);
                     return;
                 }
 
@@ -3070,7 +3070,7 @@ namespace Beaver {
                 }
 
                 mGraphics.SetCurrentLayer();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -3084,7 +3084,7 @@ namespace Beaver {
                 }
 
                 if (beaverMDI == null) {
-                    Repaint(clear: true);
+                    Repaint(true);
                     return;
                 }
 
@@ -3101,7 +3101,7 @@ namespace Beaver {
                 ShowTimberLength(beaverMDI, GetProjectLayout(), visualAngles, eAutomaticTextTyp.Ridgestrap, beaverMDI.menuItemRidgestrapLength.Checked, beaverMDI.menuItemShowDimensionProps.Checked);
                 ShowTimberLength(beaverMDI, GetProjectLayout(), visualAngles, eAutomaticTextTyp.Collarbeam, beaverMDI.menuItemCollarbeamLength.Checked, beaverMDI.menuItemShowDimensionProps.Checked);
                 mGraphics.SetCurrentLayer();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -3115,7 +3115,7 @@ namespace Beaver {
                 }
 
                 if (beaverMDI == null) {
-                    Repaint(clear: true);
+                    Repaint(true);
                     return;
                 }
 
@@ -3135,7 +3135,7 @@ namespace Beaver {
 
                 ShowTimberLength(beaverMDI, GetProjectLayout(), visualAngles, eAutomaticTextTyp.Ridgestrap, beaverMDI.menuItemRidgestrapLength.Checked, beaverMDI.menuItemShowDimensionProps.Checked);
                 mGraphics.SetCurrentLayer();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -3149,7 +3149,7 @@ namespace Beaver {
                 }
 
                 if (beaverMDI == null) {
-                    Repaint(clear: true);
+                    Repaint(true);
                     return;
                 }
 
@@ -3165,7 +3165,7 @@ namespace Beaver {
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Len-Roof-Cladd"), 81043).Clear();
                 ShowTimberLength(beaverMDI, GetProjectLayout(), visualAngles, eAutomaticTextTyp.RoofCladding, beaverMDI.menuItemRoofCladdingProps.Checked, beaverMDI.menuItemShowDimensionProps.Checked);
                 mGraphics.SetCurrentLayer();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -3179,7 +3179,7 @@ namespace Beaver {
                 }
 
                 if (beaverMDI == null) {
-                    Repaint(clear: true);
+                    Repaint(true);
                     return;
                 }
 
@@ -3195,7 +3195,7 @@ namespace Beaver {
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Len-Roof-Edge"), 81015).Clear();
                 CalcRoofEdgeProps(beaverMDI, GetProjectLayout(), visualAngles);
                 mGraphics.SetCurrentLayer();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -3207,12 +3207,6 @@ namespace Beaver {
         /// </summary>
         private bool ValidViewtypForProps(eViewTypes typ) {
             switch (typ) {
-                case eViewTypes.View_type_x:
-                case eViewTypes.View_type_3D:
-                case eViewTypes.View_type_detail_panel:
-                case eViewTypes.View_type_developed_view:
-                case eViewTypes.View_type_cons_bod:
-                case eViewTypes.View_type_full_detail:
                 case eViewTypes.YZ:
                 case eViewTypes.UserDef:
                     return false;
@@ -3228,7 +3222,7 @@ namespace Beaver {
                 }
 
                 if (beaverMDI == null) {
-                    Repaint(clear: true);
+                    Repaint(true);
                     return;
                 }
 
@@ -3250,7 +3244,7 @@ namespace Beaver {
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Txt-Wall-Name"), num).Clear();
                 CalcWallProps(beaverMDI, GetProjectLayout(), visualAngles, walls: true, showShort);
                 mGraphics.SetCurrentLayer();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -3264,7 +3258,7 @@ namespace Beaver {
                 }
 
                 if (beaverMDI == null) {
-                    Repaint(clear: true);
+                    Repaint(true);
                     return;
                 }
 
@@ -3280,7 +3274,7 @@ namespace Beaver {
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Txt-Wall-Aper"), 81014).Clear();
                 CalcWallProps(beaverMDI, GetProjectLayout(), visualAngles, walls: false);
                 mGraphics.SetCurrentLayer();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -3295,7 +3289,7 @@ namespace Beaver {
             mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Txt-Roof-Name"), 81018).Clear();
             PlacePartialRoofNames87(GetProjectLayout(), GetVisualAngles());
             mGraphics.SetCurrentLayer();
-            Repaint(clear: true);
+            Repaint(true);
         }
 
         public override EqRay viewRay {
@@ -3385,7 +3379,7 @@ namespace Beaver {
                         return;
                     }
 
-                    if (mVisualAngles.viewTyp == eViewTypes.View_type_sectional_drawing) {
+                    if (mVisualAngles.viewTyp == eViewTypes.XZ_Section) {
                         ChildSectionalDrawing childSectionalDrawing = (ChildSectionalDrawing)this;
                         GetProjectLayout().mObjs2D = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, displayMode, null, null, childSectionalDrawing.mOrigin, mVisualAngles, 0.0 - childSectionalDrawing.mdDepth);
                     }
@@ -3396,7 +3390,7 @@ namespace Beaver {
 
                 mGraphics.theRunningObjs.Clear();
                 mGraphics.TransferPartialsToDevice();
-                Repaint(clear: true);
+                Repaint(true);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -3508,17 +3502,17 @@ namespace Beaver {
                 diagonal.Sort();
                 diagonal.ForEach(delegate(double d) {
                     s += " D";
-                    s += ProjectData.ConvertToText(d, addUnit: false);
+                    s += ProjectData.ConvertToText(d, false);
                 });
                 // Vertical and horizontal sizes are listed only when there is no diagonal.
                 if (s == string.Empty) {
                     vertical.ForEach(delegate(double d) {
                         s += " V";
-                        s += ProjectData.ConvertToText(d, addUnit: false);
+                        s += ProjectData.ConvertToText(d, false);
                     });
                     horizontal.ForEach(delegate(double d) {
                         s += " H";
-                        s += ProjectData.ConvertToText(d, addUnit: false);
+                        s += ProjectData.ConvertToText(d, false);
                     });
                 }
 

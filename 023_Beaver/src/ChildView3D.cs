@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using SharpDX;
 using SharpDX.Direct3D9;
 using SharpDX.Mathematics.Interop;
-using WW.Cad.Model;
-using WW.Cad.Model.Entities;
 using BeaverDll;
 using BeaverDll.View3D;
 using BeaverDll.Common;
@@ -15,6 +13,7 @@ using System.Drawing.Printing;
 using BeaverDll.View3D.XModel;
 using MCppLink;
 using System.IO;
+using Color = System.Drawing.Color;
 
 namespace Beaver
 {
@@ -32,6 +31,7 @@ namespace Beaver
         private Vector3 mObjectOrigin;
         private Vector3 mObjectCenter;
         private float mObjectRadius;
+        private Camera mCamera = null;
 
         private string mPrintTempPath;
 
@@ -317,7 +317,7 @@ namespace Beaver
             mDevice.SetRenderState(RenderState.CullMode, Cull.Clockwise);
 
             // Flat-shaded mode turns depth testing off; every other mode uses the depth buffer.
-            if (mDisplayMode == eDisplayModes.mDisplayMode_FlackShaded)
+            if (mDisplayMode == eDisplayModes.wireframe_and_texture)
             {
                 mDevice.SetRenderState(RenderState.ZEnable, false);
             }
@@ -567,7 +567,7 @@ namespace Beaver
                 {
                     // With a given point, the orbit recentres there and the camera distance is set
                     // from 0.7 of the current radius.
-                    mObjectOrigin = new Vector3(P);
+                    mObjectOrigin = new Vector3(P.fX, P.fY, P.fZ);
                     mCamera.SetRadius(-1.0f, mObjectRadius * 0.7f);
                 }
 
@@ -588,7 +588,7 @@ namespace Beaver
             if (SolidDevice.mCurInterPoint.P != null && mCamera.mSclFacPre == 0.0f)
             {
                 mObjectCenter = mObjectOrigin;
-                mObjectOrigin = new Vector3(SolidDevice.mCurInterPoint.P);
+                mObjectOrigin = new Vector3(SolidDevice.mCurInterPoint.P.fX, SolidDevice.mCurInterPoint.P.fY, SolidDevice.mCurInterPoint.P.fZ);
                 mCamera.UpVector = mCamera.Position;
                 mCamera.Position = new RawVector3();
                 mCamera.mSclFacPre = mCamera.mSclFactor;
@@ -1144,15 +1144,15 @@ namespace Beaver
             {
                 if (mCamera.IsBeingDraggedRot)
                 {
-                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Move3DOrbitActive);
+                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Rotation);
                 }
                 else if (mCamera.IsBeingDraggedTrans)
                 {
-                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.MovingCross);
+                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Move);
                 }
                 else if (mCamera.IsBeingZoom)
                 {
-                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.ZoomRecActive);
+                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Zoom);
                 }
             
                 // A frame is drawn only while dragging; plain hover does not render.
@@ -1163,11 +1163,11 @@ namespace Beaver
                 mMdi.currentCommand.OnContainerMouseMove(sender, e);
                 if (mMdi.D3DModelCache.mParameter.mbMultySelection)
                 {
-                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.PickFrame);
+                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.MultySelect);
                 }
                 else
                 {
-                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.PickActive);
+                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Pick);
                 }
               
             }
@@ -1177,7 +1177,7 @@ namespace Beaver
             }
             else
             {
-                mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Default);
+                mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Null);
             }
 
             this.Cursor = mMdi.cursorStyle.GetCursor();
@@ -1277,6 +1277,18 @@ namespace Beaver
             base.OnDeactivate(e);
         }
 
+        private void ConnectSensor()
+        {
+            if (mCamera.m3DMouseCOMOK && !mCamera.mTDxDevice.IsConnected)
+                mCamera.mTDxDevice.Connect();
+        }
+
+        private void DisconnectSensor()
+        {
+            if (mCamera.m3DMouseCOMOK && mCamera.mTDxDevice.IsConnected)
+                mCamera.mTDxDevice.Disconnect();
+        }
+
         private void Sensor_SensorInput()
         {
             // The first input from the 3D device switches the camera into drag mode and draws one
@@ -1315,7 +1327,7 @@ namespace Beaver
 
                         if (!string.IsNullOrEmpty(strPosNum))
                         {
-                            FormularCut cutForm = new FormularCut(tree, pObj.mTreeID, ePageTypes.cutTypeNC);
+                            FormularCut cutForm = new FormularCut(tree, pObj.mTreeID, ePageTypes.axis);
                             EqRay line = cutForm.GetAxis();
 
                             VecXYZ normal = new VecXYZ(line.Dir);
@@ -1325,7 +1337,7 @@ namespace Beaver
                             // offset, and any other position from the end point.
                             normal *= -Offset;
 
-                            if (Position == ePosMarkPosition.PosAtRectRight)
+                            if (Position == ePosMarkPosition.ComponentBegin)
                             {
                                 normal += line.Org;
                             }
@@ -1376,7 +1388,7 @@ namespace Beaver
 
                         if (!string.IsNullOrEmpty(strPosNum))
                         {
-                            FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.cutTypeNC);
+                            FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.axis);
                             EqRay line = cutForm.GetAxis();
 
                             VecXYZ normal = new VecXYZ(line.Dir);
@@ -1385,7 +1397,7 @@ namespace Beaver
                             // direction, and the default position uses the start point.
                             normal *= Offset;
 
-                            if (Position == ePosMarkPosition.PosAtRectRight)
+                            if (Position == ePosMarkPosition.ComponentBegin)
                             {
                                 normal += line.Org;
                             }
@@ -1442,7 +1454,7 @@ namespace Beaver
                         if (pObj.mIsActiveToView && pObj.mFilterNumber >= (int)eFilterTypes.pageTypeBuildingRoofL1 && pObj.filterNumber <= (int)eFilterTypes.pageTypeBuildingRoofR15
                                 && validTreeIDs.Contains(pObj.mTreeID))
                         {
-                            FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.cutTypeNC);
+                            FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.axis);
                             EqRay line = cutForm.GetAxis();
 
                             mMdi.NcTree.NODE_SetCurrent(pObj.mTreeID);
@@ -1482,7 +1494,7 @@ namespace Beaver
                 {
                     if (pObj.mIsActiveToView && pObj.mFilterNumber == (int)eFilterTypes.pageTypeCncPoint)
                     {
-                        FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.cutTypeNC);
+                        FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.axis);
                         EqRay line = cutForm.GetAxis();
 
                         mMdi.NcTree.NODE_SetCurrent(pObj.mTreeID);
@@ -1527,7 +1539,7 @@ namespace Beaver
 
                         if (!string.IsNullOrEmpty(CNCText))
                         {
-                            FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.cutTypeNC);
+                            FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.axis);
                             EqRay line = cutForm.GetAxis();
                             // CNC_Text is split on ';'. Field 0 is the text and field 2 is the
                             // offset along the axis. Fewer than three fields throws, and the catch
@@ -1570,7 +1582,7 @@ namespace Beaver
                 {
                     if (pObj.mIsActiveToView && pObj.mFilterNumber == (int)eFilterTypes.pageTypeCutBlechLage)
                     {
-                        FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.cutTypeNC);
+                        FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.axis);
                         EqRay line = cutForm.GetAxis();
 
                         // When the parent has more than one child, the name gets a suffix: .1 for
@@ -1631,7 +1643,7 @@ namespace Beaver
                 {
                     if (pObj.mIsActiveToView && pObj.mFilterNumber == (int)eFilterTypes.pageTypeProfilAssembly)
                     {
-                        FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.cutTypeNC);
+                        FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.axis);
                         EqRay line = cutForm.GetAxis();
 
                         mMdi.NcTree.NODE_SetCurrent(pObj.mTreeID);

@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using WW.Math;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
-using WW.Cad.Base;
-using WW.Cad.Drawing;
 using Beaver.Properties;
 
 namespace Beaver {

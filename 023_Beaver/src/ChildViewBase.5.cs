@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms.VisualStyles;
 using BeaverDll;
 using BeaverDll.Common;
-using BeaverDll.View;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using BeaverRes;
@@ -458,7 +457,7 @@ namespace Beaver
 						return 1d/10d;
 					case eMeasureUnit.m:
 						return 1d/100d;
-					case eMeasureUnit.eUCentiMeter:
+					case eMeasureUnit.m_cm:
 						return 1d/100d;					
 					case eMeasureUnit.inch:
 						return 1d/2.54d;
@@ -546,7 +545,7 @@ namespace Beaver
             {
                 beaverMDI.PrepareNewCommand(null, null);
                 beaverMDI.commandList.Clear();
-                beaverMDI.commandList.Add(new Commands.CmdSetMaterial(beaverMDI, (int)ICommandView.TypeOfCalling.Component));
+                beaverMDI.commandList.Add(new Commands.CmdSetMaterial(beaverMDI, 2));
             }
             catch (Exception h)
             {
@@ -566,25 +565,25 @@ namespace Beaver
                 {
                     // move any object(s) but 2d objects
                     beaverMDI.PrepareNewCommand(null, null);
-                    cmd = new Commands.Components.CmdMove(beaverMDI, (int)ICommandView.TypeOfCalling.Component);
+                    cmd = new Commands.Components.CmdMove(beaverMDI, 2);
                 }
                 else if (mOnlyMeasureObj2Dselected)
                 {
                     // move measurement
                     beaverMDI.PrepareNewCommand(null, null);
-                    cmd = new Commands.CmdMeasureMoving(beaverMDI, (int)ICommandView.TypeOfCalling.Component);
+                    cmd = new Commands.CmdMeasureMoving(beaverMDI, 2);
                 }
                 else if (mOnlyTextObj2Dselected)
                 {
                     // move texts
                     beaverMDI.PrepareNewCommand(null, null);
-                    cmd = new Commands.Text.CmdTextMoving(beaverMDI, (int)ICommandView.TypeOfCalling.Component);
+                    cmd = new Commands.Text.CmdTextMoving(beaverMDI, 2);
                 }
                 else
                 {
                     // others
                     beaverMDI.PrepareNewCommand(null, null);
-                    cmd = new Commands.Components.CmdObj2DMoving(obj2DShortIds ,beaverMDI, (int)ICommandView.TypeOfCalling.Component);   
+                    cmd = new Commands.Components.CmdObj2DMoving(obj2DShortIds ,beaverMDI, 2);   
                 }
                 if (cmd != null)
                 {
@@ -625,7 +624,7 @@ namespace Beaver
                 beaverMDI.PrepareNewCommand(null, null);
                 beaverMDI.commandList.Clear();
                 beaverMDI.commandList.Add(new Commands.Generell.CmdEditProperties(beaverMDI,
-                    this, (int)ICommandView.TypeOfCalling.Component));
+                    this, 2));
             }
             catch (Exception h)
             {
@@ -730,7 +729,7 @@ namespace Beaver
 			MCppLink.NCTreeStructW tree = beaverMDI.NcTree;
 
 			beaverMDI.commandList.Clear();
-			beaverMDI.commandList.Add(new Commands.CmdChangeRoofSection(this.beaverMDI, tree, (int)ICommandView.TypeOfCalling.Component));
+			beaverMDI.commandList.Add(new Commands.CmdChangeRoofSection(this.beaverMDI, tree, 2));
 
 			beaverMDI.view.ClearBoxes();
 			beaverMDI.view.RefreshBoxes();

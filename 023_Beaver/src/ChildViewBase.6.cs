@@ -18,10 +18,6 @@ using BeaverDll.View3D.XModel;
 using SharpDX;
 using SharpDX.Direct3D9;
 using Beaver.Commands.Roofs.Dormers;
-using Beaver.Commands.SketchingDetails;
-using Beaver.Commands.BuildObjs;
-using Beaver.History;
-using ZalriRio.Common;
 
 namespace Beaver
 {
@@ -36,16 +32,16 @@ namespace Beaver
                 // be made current first. If it cannot be, the load stops before the window is
                 // changed.
                 if (!tree.NODE_SetAsCurrent(mViewTreeID)) return false;
-                string sTitel = Beaver.Common.TreeCNC.GetAttibuteString(tree, AttributeList.att_Caption);
+                string sTitel = Beaver.Common.TreeCNC.GetAttibuteString(tree, "Caption");
                 int iMach = tree.NODE_GetMachineNumber();
                 Beaver.Intern.Views.ChildViewName.TheText(mdi, tree, angles, is3DWindow, WallID, ref mTheIcon);
                 SetViewInfo(mTheIcon, iMach, sTitel);
 
-                String sDisplFilter = tree.NODE_AttribGet(AttributeList.att_Filter, -1);
+                String sDisplFilter = tree.NODE_AttribGet("Filter", -1);
                 if (sDisplFilter != null)
                 {
                     // The parsed filter becomes both the project filter and this window's filter.
-                    beaverMDI.mProject.mFilter = mDisplayFilter = (DisplayFilter)BeaverDll.Common.ProjectData.GetObjectFromDataString(sDisplFilter);
+                    beaverMDI.mProject.mFilter = mDisplayFilter = (DisplayFilter)ProjectData.GetObjectFromDataString(sDisplFilter);
                     // A missing or empty parsed filter falls back to the filter loaded by the
                     // project.
                     if (mDisplayFilter == null || mDisplayFilter.Count == 0) //Notbremse
@@ -55,7 +51,7 @@ namespace Beaver
                     }
                     // This filter entry is added only when the tree stores a filter. A window that
                     // falls back in the else branch does not get it.
-                    mDisplayFilter.AddFilter(e2DChooseAttributType.e2DChooseRoof, 83013);
+                    mDisplayFilter.AddFilter(1, 83013);
                 }
                 else
                 {
@@ -74,11 +70,11 @@ namespace Beaver
                 }
 
                 ReloadLastStorAndBuild();
-                int ix = Beaver.Common.TreeCNC.GetAttibuteLong(tree, AttributeList.att_WinLocX);
-                int iy = Beaver.Common.TreeCNC.GetAttibuteLong(tree, AttributeList.att_WinLocY);
-                int iw = Beaver.Common.TreeCNC.GetAttibuteLong(tree, AttributeList.att_WinSizW);
-                int ih = Beaver.Common.TreeCNC.GetAttibuteLong(tree, AttributeList.att_WinSizH);
-                SetViewInfoWin(new Point(ix, iy), new Size(iw, ih));
+                int ix = Beaver.Common.TreeCNC.GetAttibuteLong(tree, "WinLocX");
+                int iy = Beaver.Common.TreeCNC.GetAttibuteLong(tree, "WinLocY");
+                int iw = Beaver.Common.TreeCNC.GetAttibuteLong(tree, "WinSizW");
+                int ih = Beaver.Common.TreeCNC.GetAttibuteLong(tree, "WinSizH");
+                SetViewInfoWin(new System.Drawing.Point(ix, iy), new Size(iw, ih));
                 
                 return true;
             }
@@ -246,28 +242,28 @@ namespace Beaver
         {
             // While commands are blocked the handler returns before the pending command list is
             // touched.
-            if (beaverMDI.project.mBlockingInfo.BlockCommands()) return;
+            if (beaverMDI.project.mBlockingInfo.BlockCommands(null)) return;
             beaverMDI.commandList.Clear();
             beaverMDI.commandList.Add(new Beaver.Commands.Generell.CmdToAssignBuildSec(beaverMDI, global::Beaver.Commands.Generell.eAssignTyp.layer, 2));
         }
 
         internal void Click_menuItemToAssignWallLayer(object sender, EventArgs e)
         {
-            if (beaverMDI.project.mBlockingInfo.BlockCommands()) return;
+            if (beaverMDI.project.mBlockingInfo.BlockCommands(null)) return;
             beaverMDI.commandList.Clear();
             beaverMDI.commandList.Add(new Commands.Generell.CmdToAssignWallLayer(beaverMDI, 2, false));
         }
 
         internal void Click_menuItemToAssignLayer(object sender, EventArgs e)
         {
-            if (beaverMDI.project.mBlockingInfo.BlockCommands()) return;
+            if (beaverMDI.project.mBlockingInfo.BlockCommands(null)) return;
             beaverMDI.commandList.Clear();
             beaverMDI.commandList.Add(new Commands.Generell.CmdToAssignLayer(beaverMDI, 2, false));
         }
 
         internal void menuItemToAssignBulidSec_Click(object sender, System.EventArgs e)
         {
-            if (beaverMDI.project.mBlockingInfo.BlockCommands()) return;
+            if (beaverMDI.project.mBlockingInfo.BlockCommands(null)) return;
             beaverMDI.commandList.Clear();
             beaverMDI.commandList.Add(new Beaver.Commands.Generell.CmdToAssignBuildSec(beaverMDI, global::Beaver.Commands.Generell.eAssignTyp.buildSec, 2));
         }
@@ -360,7 +356,7 @@ namespace Beaver
                 if (beaverMDI == null || this.IsBeingDragged) return;
 
                 if (mMdi.D3DModelCache.mParameter.mbMultySelection)
-                    mMdi.SetMouseCursorTyp(global::BeaverDll.Common.CursorStyles.eMouseTyp.MultySelectBox);
+                    mMdi.SetMouseCursorTyp(global::BeaverDll.Common.CursorStyles.eMouseTyp.MultySelect);
                 else
                     mMdi.SetMouseCursorTyp(global::BeaverDll.Common.CursorStyles.eMouseTyp.Pick);
 
@@ -446,7 +442,7 @@ namespace Beaver
                     beaverMDI.view.RefreshRunnings();
                     beaverMDI.view.RefreshBoxes();
 
-                    beaverMDI.SetMouseCursorTyp(global::BeaverDll.Common.CursorStyles.eMouseTyp.Default);
+                    beaverMDI.SetMouseCursorTyp(global::BeaverDll.Common.CursorStyles.eMouseTyp.Null);
                     this.Cursor = beaverMDI.cursorStyle.GetCursor();
                     beaverMDI.ContextMenu = null;
                 }
@@ -635,7 +631,7 @@ namespace Beaver
                 longArrayW layers = beaverMDI.NcTree.BOUGH_GetTreeIDArray(trees[0], (int)eBoughs.Layer, (int)eBoughs.Layer);
                 if (layers.Count == 0) return;
                 beaverMDI.NcTree.NODE_SetAsCurrent(layers.ItemVal(0));
-                MCppRoof.RoofBattensW bat = Beaver.Common.Roof.TreeCNC_Roof.ReadRoofLayer(beaverMDI.NcTree, layers.ItemVal(0));
+                MCppRoof.RoofBattensW bat = Beaver.Common.Roof.TreeCNC_Roof.ReadRoofLayer(beaverMDI.NcTree, layers.ItemVal(0), null);
 
                 var tmp = new MaterialDlg.RoofLayer(true, bat);
                 if (tmp.ShowDialog() != DialogResult.OK) return;

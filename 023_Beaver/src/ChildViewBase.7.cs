@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using MCppLink;
 using WW.Cad.Model;
 using WW.Cad.IO;
-using WW.Collections;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;

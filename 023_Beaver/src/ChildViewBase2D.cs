@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Security.Permissions;
-using Beaver.Enumerates;
 
 using DevComponents.DotNetBar;
 
@@ -23,15 +22,12 @@ using Beaver.Commands.Edit;
 using Beaver.Whatbars;
 using Beaver.Forms;
 using Beaver.Intern.Views;
-using Beaver.Intern.Layers;
 using Beaver.Common;
 using Beaver.Undo;
 using Beaver.Properties;
 using Beaver.SectionDrawing2D;
 
 using BeaverDll.Forms;
-using Beaver.ProtPart;
-using Beaver.Error;
 using Beaver.Forms.Elements2D;
 
 namespace Beaver
@@ -425,7 +421,7 @@ namespace Beaver
 			mIsBeingDragged = e.Button == MouseButtons.Middle;
 			if(mIsBeingDragged)
 			{
-				mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.MoveView);
+				mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Move);
 				this.Cursor = mMdi.cursorStyle.GetCursor();
 
 				// The pan delta is last position minus current position. The stored point is then
@@ -444,16 +440,16 @@ namespace Beaver
 				{
 					// The extended crosswire marks multi-selection mode for the running command.
 					if(mMdi.D3DModelCache.mParameter.mbMultySelection)
-						mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.XtendedCrosswire);
+						mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Pick);
 					else
-						mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Crosswire);
+						mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Pick);
 					mMdi.currentCommand.OnContainerMouseMove(sender, e);
 				}
 				else
 					if(mMdi.PlugInMan != null && mMdi.PlugInMan.Trigger_IMouseMove(sender, e))
 						MakePickParam();
 					else
-						mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Normal);
+						mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Null);
 
 				this.Cursor = mMdi.cursorStyle.GetCursor();
 			}
@@ -655,7 +651,7 @@ namespace Beaver
 				if((Globals.mPickEnable == false) || (mGraphics == null) )
 					return -1;
 
-				pickResultTyp = ePickResults.PickInvalid;
+				pickResultTyp = ePickResults.nothing;
 
 				Obj2D pickObj = mGraphics.Pick(beaverMDI.D3DModelCache, mMousePoint.X, mMousePoint.Y,
 					System.Math.Abs(mGraphics.theDevice.GetWorldPoint(0,0).fX
@@ -1065,7 +1061,7 @@ namespace Beaver
 			mGraphics.theDrawingObjs = new DrawingObjects();
 			switch(mVisualAngles.viewTyp)
 			{
-				case eViewTypes.Perspektive:
+				case eViewTypes.Free:
 					mGraphics.theDrawingObjs.Add(new PartialObjects(mViewInfo.viewCaption, mMdi.StrMan.FindStringByKey( "Bauteile"), mMdi.StrMan.FindStringByKey( "Vermass"), mMdi.StrMan.FindStringByKey( "Beschrift"), mMdi.StrMan.FindStringByKey( "Layer-0")));
 					break;
 				case eViewTypes.DetailElevation:
@@ -1073,11 +1069,11 @@ namespace Beaver
 				case eViewTypes.PartLayout:
 					mGraphics.theDrawingObjs.Add(new PartialObjects(mViewInfo.viewCaption, mMdi.StrMan.FindStringByKey( "Bauteile"), mMdi.StrMan.FindStringByKey( "Vermass"), null, mMdi.StrMan.FindStringByKey( "Layer-0")));
 					break;
-				case eViewTypes.SideView:
+				case eViewTypes.YZ:
 					mGraphics.theDrawingObjs.Add(new PartialObjects(mViewInfo.viewCaption, mMdi.StrMan.FindStringByKey( "Bauteile"), mMdi.StrMan.FindStringByKey( "Vermass"), mMdi.StrMan.FindStringByKey( "BattenInfo"), mMdi.StrMan.FindStringByKey( "Layer-0")));
 					break;
-				case eViewTypes.FrontDrawing:
-				case eViewTypes.SectionDrawing:
+				case eViewTypes.XZ:
+				case eViewTypes.XZ_Section:
 					foreach(D2DPartialGraphics p in mGraphics.mPartials)
 						if(p.mObjs2D!=null)
 							mGraphics.theDrawingObjs.Add(new PartialObjects(mViewInfo.viewCaption, mMdi.StrMan.FindStringByKey( "Bauteile"),null,null,mMdi.StrMan.FindStringByKey( "Layer-0")));
@@ -1230,7 +1226,7 @@ namespace Beaver
 
 		public void Click_menuItemExportMBA(object sender, System.EventArgs e)
 		{
-			DoMBA_Export(eMBAType.Normal);
+			DoMBA_Export(eMBAType.eLines);
 		}
 		public void Click_menuItemVicadoExp(object sender, System.EventArgs e)
 		{
@@ -1457,7 +1453,7 @@ namespace Beaver
 				{
 					bool isDetailDrawing = this is ChildPerspectiveDrawing;
 
-					bool isPlanOrFrontView = mVisualAngles.viewTyp == eViewTypes.GroundPlan ||
+					bool isPlanOrFrontView = mVisualAngles.viewTyp == eViewTypes.XY ||
 						mVisualAngles.viewTyp == eViewTypes.BriefPlan && Math.Abs(mVisualAngles.rotX) == 90.0;
 					int i = 0;
 					foreach(DevComponents.DotNetBar.ButtonItem item in beaverMDI.whatToolbar.Items)
@@ -1493,12 +1489,12 @@ namespace Beaver
 				thePartialObjs.FindInternLayer(81055/*nSND_STAIR_MEASURE*/), false);
 			switch(mGraphics[PartialItem].mViewAngles.viewTyp)
 			{
-				case eViewTypes.Perspektive:
-				case eViewTypes.SideView:
+				case eViewTypes.Free:
+				case eViewTypes.YZ:
 				case eViewTypes.DetailPlan:
 				case eViewTypes.PartLayout:
 				// These view types keep the other auto-text menu states unchanged.
-				case eViewTypes.SectionDrawing:
+				case eViewTypes.XZ_Section:
 				{
 					return;
 				}
@@ -1995,7 +1991,7 @@ namespace Beaver
 
 					}
 
-					chainToSet.mPara.mMeasureChainType = eMeasureTypes.Chain_RowAboveRightWall;
+					chainToSet.mPara.mMeasureChainType = eMeasureTypes.chaining;
 					VecXY start = VecXY.SounderPoint(actChain.mPoints[0].mViewPoint, chainToSet.mViewLine.mP1, chainToSet.mViewLine.mP2);
 					// Each chained segment starts at the projected previous point, and its length
 					// is the distance to the next projected point.
@@ -2009,7 +2005,7 @@ namespace Beaver
 				}
 				else
 				{
-					chainToSet.mPara.mMeasureChainType = eMeasureTypes.Chain_BelowChainNullPoint;
+					chainToSet.mPara.mMeasureChainType = eMeasureTypes.chaining;
 					foreach(MeasurePointBase mp in actChain.mPoints)
 						chainToSet.mPoints.Add(new MeasurePointVertical(chainToSet, mp.mViewPoint));
 					chainToSet.mPoints.Add(new MeasurePointVertical(chainToSet, chainToSet.mViewLine.mP2));
@@ -2891,7 +2887,7 @@ namespace Beaver
 						mnuMovBattenInfoOnOff.Visible = true;
 						// Layer index 2 of the partial objects holds the batten info. The toggle
 						// is shown as checked while that layer holds objects.
-						mnuMovBattenInfoOnOff.Checked = ((LayerObjects)((D2DPartialObjects)mGraphics.thePartialObjs)[2]).Count != 0;
+						mnuMovBattenInfoOnOff.Checked = ((LayerObjects)((PartialObjects)mGraphics.thePartialObjs)[2]).Count != 0;
 					}
 					else
 					{
@@ -2900,17 +2896,17 @@ namespace Beaver
 					}
 
 					// Zeichnung bearbeiten
-					if(mVisualAngles.viewTyp == eViewTypes.FrontDrawing ||
-						mVisualAngles.viewTyp == eViewTypes.SectionDrawing ||
+					if(mVisualAngles.viewTyp == eViewTypes.XZ ||
+						mVisualAngles.viewTyp == eViewTypes.XZ_Section ||
 						viewInfo.machineNumber == 82012)
 					{
-						mnuInsDrawing.Visible = mVisualAngles.viewTyp == eViewTypes.FrontDrawing;
+						mnuInsDrawing.Visible = mVisualAngles.viewTyp == eViewTypes.XZ;
 						mnuActDrawing.Visible = true;
 						mnuMovDrawing.Visible = true;
 						mnuRotDrawing.Visible = true;
 						mnuScaDrawing.Visible = true;
 						mnuDelDrawing.Visible = true;
-						mnuCreDetail.Visible = mVisualAngles.viewTyp == eViewTypes.FrontDrawing;
+						mnuCreDetail.Visible = mVisualAngles.viewTyp == eViewTypes.XZ;
 						mnuShowPlanActive.Visible = mGraphics.theDrawingObjs.Count > 1;
 
 						// Sounds progressiv einblenden
@@ -2920,7 +2916,7 @@ namespace Beaver
 						// allowed on drawing 0.
 						mnuActDrawing.Enabled =  mGraphics.mPartials.Count > 1;
 						mnuMovDrawing.Enabled =  PartialItem != 0 || mGraphics[0].mViewAngles != null;
-						mnuRotDrawing.Enabled = mVisualAngles.viewTyp == eViewTypes.SectionDrawing
+						mnuRotDrawing.Enabled = mVisualAngles.viewTyp == eViewTypes.XZ_Section
 							&& (PartialItem != 0 || mGraphics[0].mViewAngles != null);
 						mnuScaDrawing.Enabled =  PartialItem != 0 || mGraphics[0].mViewAngles != null;
 						mnuDelDrawing.Enabled =  PartialItem != 0;
@@ -2984,12 +2980,12 @@ namespace Beaver
 						menuItemMeasurePointRemove.Enabled = chain.mItem != -1 && chain.mPoints.Count > 1;
 						menuItemMeasureTextMove.Enabled = !chain.isBundType && chain.mItem != -1;
 						menuItemMeasureNullPointMove.Enabled = chain.isBundType;
-						menuItemMeasureConvert.Enabled = chain.mPara.mMeasureChainType == eMeasureTypes.Chain_RowAboveRightWall
-							|| chain.mPara.mMeasureChainType == eMeasureTypes.Chain_BelowChainNullPoint
-							|| chain.mPara.mMeasureChainType == eMeasureTypes.Chain_BelowLeftWall
-							|| chain.mPara.mMeasureChainType == eMeasureTypes.Chain_LeftRightBelowOffset
-							|| chain.mPara.mMeasureChainType == eMeasureTypes.Chain_BelowRightWall
-							|| chain.mPara.mMeasureChainType == eMeasureTypes.Chain_RightLeftBelowOffset;
+						menuItemMeasureConvert.Enabled = chain.mPara.mMeasureChainType == eMeasureTypes.chaining
+							|| chain.mPara.mMeasureChainType == eMeasureTypes.chaining
+							|| chain.mPara.mMeasureChainType == eMeasureTypes.chaining
+							|| chain.mPara.mMeasureChainType == eMeasureTypes.chaining
+							|| chain.mPara.mMeasureChainType == eMeasureTypes.chaining
+							|| chain.mPara.mMeasureChainType == eMeasureTypes.chaining;
 					}
 					//Vario-Sound
 					this.ContextMenuStrip.Items[this.menuItemVaria.Name].Visible = false;

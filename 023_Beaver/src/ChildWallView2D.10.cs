@@ -259,7 +259,7 @@ namespace Beaver
                 BeaverDll.View2D.D2DPartialGraphics g = mGraphics[0];
                 BeaverDll.MeasureUtils.MeasureFormatPara mf = GetDefaultMeasureFormat(true);
 
-                mf.mMeasureChainType = BeaverDll.eMeasureTypes.DimensioningSimple;
+                mf.mMeasureChainType = BeaverDll.eMeasureTypes.chaining;
                 if (mMdi.NcTree.NODE_SetAsCurrent(activeWallLayerID))
                 {
                     mMdi.NcTree.NODE_GetMachineNumber();
@@ -312,7 +312,7 @@ namespace Beaver
                         BeaverDll.Common.DisplayFilter dispFilter = new BeaverDll.Common.DisplayFilter();
                         dispFilter.AddFilter(GetLayerFilter());
                         dispFilter.SetShowContour(0x5, true);
-                        BeaverDll.View2D.Obj2DList objs = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, BeaverDll.eDisplayModes.Mode3D_1, attVals,
+                        BeaverDll.View2D.Obj2DList objs = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, BeaverDll.eDisplayModes.texture_and_edges, attVals,
                             dispFilter, ComputeFrontOrigin(g.mViewAngles), g.mViewAngles, mWallViewProps.depthFrontCut * 0.01);
 
                         if (objs.Count > 0)
@@ -324,7 +324,7 @@ namespace Beaver
                             // If the front section gives nothing, it is retried with the origin
                             // computed from the view turned 180 degrees about Z. If that is also
                             // empty, no diagonal chains are produced.
-                            objs = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, BeaverDll.eDisplayModes.Mode3D_1,
+                            objs = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, BeaverDll.eDisplayModes.texture_and_edges,
                                 attVals, dispFilter, ComputeFrontOrigin(new BeaverDll.Common.VisualAngles(g.mViewAngles.rotX, g.mViewAngles.rotZ + 180)), g.mViewAngles,
                                 mWallViewProps.depthFrontCut * 0.01);
 

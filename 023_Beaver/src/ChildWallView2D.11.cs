@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WW.Cad.Model;
-using WW.Cad.Drawing;
-using WW.Cad.Drawing.GDI;
 using WW.Math;
 using BeaverRes;
 using BeaverDll.View2D;
@@ -194,7 +191,7 @@ namespace Beaver
                 if (bBundMass)//木料的竖向标注
                 {
                     mVertMeasurement = new Obj2DMeasurementChain(this.mGraphics[0], mPointOnWall, mPointOnWall1, mMasureOffset, formatPara, 81003, bDotted);
-                    mVertMeasurement.mPara.mMeasureChainType = BeaverDll.eMeasureTypes.VertMess;
+                    mVertMeasurement.mPara.mMeasureChainType = BeaverDll.eMeasureTypes.vertical;
                 }
 
                 else
@@ -384,7 +381,7 @@ namespace Beaver
                                 else//如果是分布线
                                 {
 
-                                    FormularCut FC = new FormularCut(beaverMDI.NcTree, winID, ePageTypes.PT_OBJECTED);
+                                    FormularCut FC = new FormularCut(beaverMDI.NcTree, winID, ePageTypes.axis);
                                     EqPlane dividing = FC.GetPlaneXY(FC.sizeZ) * 0.01;
                                     EqPlane leftOut = FC.GetPlaneYZ(0) * 0.01;
                                     EqRay l1 = EqPlane.GetInterRay(dividing, leftOut);
@@ -550,7 +547,7 @@ namespace Beaver
                                 else//如果是分布线
                                 {
 
-                                    FormularCut FC = new FormularCut(beaverMDI.NcTree, winID, ePageTypes.PT_OBJECTED);
+                                    FormularCut FC = new FormularCut(beaverMDI.NcTree, winID, ePageTypes.axis);
                                     EqPlane dividing = FC.GetPlaneXY(FC.sizeZ) * 0.01;
                                     EqPlane leftOut = FC.GetPlaneYZ(0) * 0.01;
                                     EqRay l1 = EqPlane.GetInterRay(dividing, leftOut);

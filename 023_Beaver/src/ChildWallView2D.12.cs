@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 
-using mwNetTool;
 using MCppLink;
 using WW.Cad.Model.Entities;
 using BeaverDll.Common;

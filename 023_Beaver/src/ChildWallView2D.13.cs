@@ -3,11 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using WW.Cad.Base;
-using WW.Cad.Math;
-using WW.Cad.Drawing;
-using WW.Cad.Geometry;
-using WW.Cad.Interop;
 
 using BeaverDll.Common;
 
@@ -502,7 +497,7 @@ namespace Beaver
 			{
 				// Unless the HRB feature is available and this is an HRB wall, every extended view
 				// and display option is switched off.
-				if(!(beaverMDI.mSounder.IsSoundAvailable((short)BeaverDll.eKompetenz.HRB) && mIsHRBWall))
+				if(!(beaverMDI.mSounder.IsSoundAvailable((short)7001) && mIsHRBWall))
 				{
 					mWallViewProps.showTopView = false;
 					mWallViewProps.showSideView = false;
@@ -555,7 +550,7 @@ namespace Beaver
 
 				for(var i = 1; i < CONST_MAXLAYERCOUNT; i++)
 				{
-					if((mWallViewProps.mMoreSheets == true && mMdi.mSounder.IsSoundAvailable((short)BeaverDll.eKompetenz.HRB)))
+					if((mWallViewProps.mMoreSheets == true && mMdi.mSounder.IsSoundAvailable((short)7001)))
 					{
 						mGraphics.Add(new BeaverDll.View2D.D2DPartialGraphics(mGraphics));
 						mGraphics[3 + i].mViewAngles = this.mVisualAngles;
@@ -591,7 +586,7 @@ namespace Beaver
 				CoordinateLayoutCreating();
 
 				//erstelle Nummern
-				if(beaverMDI.mSounder.IsSoundAvailable((short)BeaverDll.eKompetenz.HRB))
+				if(beaverMDI.mSounder.IsSoundAvailable((short)7001))
 				{
 					// Automatic wall measuring runs only when no objects are queued for
 					// replacement in the model cache.
@@ -666,7 +661,7 @@ namespace Beaver
 
 				mWallViewProps = Beaver.Intern.Views.ViewPropertieWall.DeSerializeMe(viewProps, mWallViewProps.mNodeName);
 
-				if(!mMdi.mSounder.IsSoundAvailable((short)BeaverDll.eKompetenz.HRB))
+				if(!mMdi.mSounder.IsSoundAvailable((short)7001))
 				{
 					mWallViewProps.mUseLayerColor = false;
 				}

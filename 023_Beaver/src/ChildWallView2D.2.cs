@@ -12,7 +12,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using Beaver.Forms.Generell;
 using Beaver.Intern.Views;
-using Beaver.Common.ProdInfo;
 using BeaverRes;
 using Newtonsoft.Json;
 
@@ -36,7 +35,7 @@ namespace Beaver
 
 				mButtonMeasure.ToolTips = mMdi.StrMan.FindStringByKey("Attri-Measure");
 
-				mVisualAngles.viewTyp = BeaverDll.eViewTypes.evtWallOverall;
+				mVisualAngles.viewTyp = BeaverDll.eViewTypes.wall;
 				if (beaverMDI != null)
 				{
 					beaverMDI.check2DTitleBlock(mViewInside);

@@ -27,7 +27,7 @@ namespace Beaver
                 List<LogData> logs = new List<LogData>();
                 // The inverse matrix of the parent of the first log puts every box into the same
                 // wall coordinates. logInfos must not be empty, or indexing [0] throws.
-                var w33Inv = BeaverDll.Common.Matrix43.InvertW(beaverMDI.NcTree.NODE_GetMatrix(beaverMDI.NcTree.NODE_GetParentID(logInfos[0].studID, (int)MCppLink.Constants.MP_LEVEL.STUD_LEVEL)));
+                var w33Inv = BeaverDll.Common.Matrix43.InvertW(beaverMDI.NcTree.NODE_GetMatrix(beaverMDI.NcTree.NODE_GetParentID(logInfos[0].studID, 1)));
                 foreach (TimberInfo item in logInfos)
                 {
                     // p1 and p2 are out-parameters that are overwritten for each log.
@@ -328,7 +328,7 @@ namespace Beaver
                         string squareMeter = beaverMDI.StrMan.FindStringByKey("squaremeter");
                         Obj2DTextMM Flaech = new Obj2DTextMM(text + " = " + layerArea.ToString() + " " + squareMeter + " (" + areaTerm + ")",
                                                              (int)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.top_left, pos, 0, null)
-                        { partialGraphics = mGraphics[PartialItem], mFilterNumber = 81041, mEdgeColor = mFillColor = Color.FromArgb(CaptionSettings.Color_TXT_DEFAULT) };
+                        { partialGraphics = mGraphics[PartialItem], mFilterNumber = 81041, mEdgeColor = Color.FromArgb(CaptionSettings.Color_TXT_DEFAULT), mFillColor = Color.FromArgb(CaptionSettings.Color_TXT_DEFAULT) };
                         mGraphics.theAutoMeasureObjs.Add(Flaech);
                     }
                     // The headline is shifted further up only when area display is enabled, even
@@ -342,7 +342,7 @@ namespace Beaver
                     // Uses the view's Text property, not the layer-name string built above.
                     Obj2DTextMM headlineText = new Obj2DTextMM(Text, (int)CaptionSettings.Index_TXT_HEADLINE,
                                                        eTextPlacePoint.bottom_left, pos, 0, null)
-                    { partialGraphics = mGraphics[PartialItem], mFilterNumber = 81011, mEdgeColor = mFillColor = Color.FromArgb(CaptionSettings.Color_TXT_HEADLINE) };
+                    { partialGraphics = mGraphics[PartialItem], mFilterNumber = 81011, mEdgeColor = Color.FromArgb(CaptionSettings.Color_TXT_HEADLINE), mFillColor = Color.FromArgb(CaptionSettings.Color_TXT_HEADLINE) };
                     mGraphics.theAutoMeasureObjs.Add(headlineText);
                 }
 
@@ -406,7 +406,7 @@ namespace Beaver
             // The end point fixes the baseline direction as horizontal, 2 units long.
             VecXY endPoint = new VecXY(startPoint.X + 2, startPoint.Y);
             Obj2DTextMM text2 = new Obj2DTextMM(beaverMDI.StrMan.FindStringByKey("JointMessage2"), (int)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left, startPoint, endPoint, textRotation, null)
-                                { partialGraphics = graphics2D[0], mEdgeColor = mFillColor = Color.FromArgb(CaptionSettings.Color_TXT_DEFAULT) };
+                                { partialGraphics = graphics2D[0], mEdgeColor = Color.FromArgb(CaptionSettings.Color_TXT_DEFAULT), mFillColor = Color.FromArgb(CaptionSettings.Color_TXT_DEFAULT) };
             mGraphics.theAutoMeasureObjs.Add(text2);
         }
 
@@ -419,7 +419,7 @@ namespace Beaver
         {
             MeasureFormatPara para = new MeasureFormatPara(true)
             {
-                textType = eMaesureTextTypes.value_and_unit,
+                textType = eMaesureTextTypes.Decimal,
                 mMeasureUnit = this.mLengthUnit,
                 mDecimalPlaces = this.mDecimals,
                 mShowUnit = this.mMeasureSetting.mPara.mShowUnit,
@@ -432,7 +432,7 @@ namespace Beaver
         {
             MeasureFormatPara para = new MeasureFormatPara(isBundMass)
             {
-                textType = eMaesureTextTypes.value_and_unit,
+                textType = eMaesureTextTypes.Decimal,
                 mMeasureUnit = this.mLengthUnit,
                 mDecimalPlaces = this.mDecimals,
                 mShowUnit = this.mMeasureSetting.mPara.mShowUnit,

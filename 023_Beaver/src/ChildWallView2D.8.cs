@@ -207,7 +207,7 @@ namespace Beaver
                 {
                     measChain = new Obj2DMeasurementChain(mGraphics[0], pOrigin,
                         pOriEnd, dist1, pPara, 81003, bDotted);
-                    measChain.mPara.mMeasureChainType = eMeasureTypes.me_ObjectPoints;
+                    measChain.mPara.mMeasureChainType = eMeasureTypes.chaining;
 
                 }//oder im nicht Bundmaß fall wird es hier einfach drauf gesetzt
                 else

@@ -231,7 +231,7 @@ namespace Beaver
 				// half a revolution.
 				if (mViewInside) rotZ += 180.0;
 				mVisualAngles = new VisualAngles(0.0, rotZ);
-				mVisualAngles.viewTyp = eViewTypes.FrontView;
+				mVisualAngles.viewTyp = eViewTypes.wall;
 			}
 			catch (Exception e)
 			{
@@ -608,11 +608,11 @@ namespace Beaver
 				}
 				
 				if (this.mWallViewProps.showTopView)
-					mGraphics[1].mViewAngles = new VisualAngles(90.0, mVisualAngles.rotZ, eViewTypes.FrontView);
+					mGraphics[1].mViewAngles = new VisualAngles(90.0, mVisualAngles.rotZ, eViewTypes.wall);
 				if (this.mWallViewProps.showSideView)
-					mGraphics[2].mViewAngles = new VisualAngles(0.0, mVisualAngles.rotZ + 90.0, eViewTypes.FrontView);
+					mGraphics[2].mViewAngles = new VisualAngles(0.0, mVisualAngles.rotZ + 90.0, eViewTypes.wall);
 				if (this.mWallViewProps.showGroundView)
-					mGraphics[3].mViewAngles = new VisualAngles(90.0, 0.0, eViewTypes.FrontView);
+					mGraphics[3].mViewAngles = new VisualAngles(90.0, 0.0, eViewTypes.wall);
 
 				RefreshLayout(false);
 			}

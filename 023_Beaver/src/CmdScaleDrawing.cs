@@ -346,7 +346,7 @@ namespace Beaver
             {
                 ButtonItem button = new ButtonItem(text);
                 button.Image = new System.Drawing.Bitmap(new System.Drawing.Bitmap(typeof(MDIParent), imgPath),
-                    Beaver.Mdi.mProject.defaultValues.ButtonSize);
+                    eg.mProject.defaultValues.ButtonSize);
                 button.Size = button.ImageFixedSize = eg.mProject.defaultValues.ButtonSize;
                 button.Click += new EventHandler(ButtonItem_Click);
                 eg.sTooltip.SetSuperTooltip(button, new SuperTooltipInfo(text, "", "", null, null, eTooltipColor.System));

@@ -44,7 +44,7 @@ namespace Beaver
 					InitializeComponent();
 
 					//3D Darstellung anzeigen
-					beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.Orbit;
+					beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture_and_edges;
 
                // These starting values apply only until Load reads the template or the defaults.
                dbGroundMeasure.dValue = 50;
@@ -123,7 +123,7 @@ namespace Beaver
 							CreateTimbers(fakeTree, rafCounter2, raftPartner2);
 						}
 
-						beaverView3DControl1.ShowNcTree(fakeTree);
+						beaverView3DControl1.ShowNcTree(fakeTree, beaverView3DControl1.objectOrigin, beaverView3DControl1.visualDirection, beaverView3DControl1.zoomFactor);
 						beaverView3DControl1.Refresh3DOrbit(null, true);
 					}
 					catch (Exception ex)
@@ -145,7 +145,7 @@ namespace Beaver
 						BeaverDll.Common.Matrix43 creInvMat = new BeaverDll.Common.Matrix43(tree.NODE_GetCurrentMatrixInv());
 
 						BeaverDll.Common.FormularCut cutter =
-							new BeaverDll.Common.FormularCut(tree, rafterID, BeaverDll.Common.ePageTypes.ptRoofTrimmingPlans);
+							new BeaverDll.Common.FormularCut(tree, rafterID, BeaverDll.Common.ePageTypes.axis);
 
 						//Ebenen am Rand
 						BeaverDll.Common.EqPlane upPlane = cutter.GetPlaneXY(cutter.sizeZ * 0.5);
@@ -562,7 +562,7 @@ namespace Beaver
 
         override protected bool SaveAsStandard()
         {
-            Beaver.Forms.Defaults.ConsoleDef console = new Defaults.ConsoleDef();
+            Beaver.Forms.Defaults.ConsoleDef console = new Beaver.Forms.Defaults.ConsoleDef();
             console.mComputeOption = (int)mOption;
             console.mHoriCut = (int)mHoriCut;
             console.mVertCut = (int)mVertCut;
@@ -593,7 +593,7 @@ namespace Beaver
 
         private void LoadStandard()
         {
-            Defaults.ConsoleDef console = new Defaults.ConsoleDef(true);
+            Beaver.Forms.Defaults.ConsoleDef console = new Beaver.Forms.Defaults.ConsoleDef(true);
 
             // Rebuilds are held back while the controls are filled. If the dialog was already
             // loaded, the flag is restored afterwards and the preview is rebuilt once.

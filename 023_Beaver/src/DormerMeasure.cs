@@ -138,7 +138,7 @@ namespace Beaver
                             else if (parRafter.Count == 2)
                             {
                                 int test = parRafter.IndexOf(obj.treeID);
-                                if (mPartSide == PartialSide.center)
+                                if (mPartSide == PartialSide.front)
                                 {
                                     if (test == 0)
                                     {
@@ -167,7 +167,7 @@ namespace Beaver
                                     if (!firstRafter)
                                     {
                                         int test = parRafter.IndexOf(obj.treeID);
-                                        if (mPartSide == PartialSide.center)
+                                        if (mPartSide == PartialSide.front)
                                         {
                                             if (test == 1)
                                             {
@@ -304,7 +304,7 @@ namespace Beaver
                                 left = rafterRectangle.Left / mPartial.mMasure + mPartial.transMatrix.GetOrigin().X;
                                 right = rafterRectangle.Right / mPartial.mMasure + mPartial.transMatrix.GetOrigin().X;
 
-                                if(mPartSide == PartialSide.center && obj.mFilterNumber == 10006)
+                                if(mPartSide == PartialSide.front && obj.mFilterNumber == 10006)
                                 {
                                     if (parRafter.Count == 3)
                                     {
@@ -379,7 +379,7 @@ namespace Beaver
                                         left = rafterRectangle.Left / mPartial.mMasure + mPartial.transMatrix.GetOrigin().X;
                                         right = rafterRectangle.Right / mPartial.mMasure + mPartial.transMatrix.GetOrigin().X;
 
-                                        if (mPartSide == PartialSide.center)
+                                        if (mPartSide == PartialSide.front)
                                         {
                                             StartPntWall = new VecXY(left, bottom);
                                             EndPntWall = new VecXY(right, bottom);

@@ -1,5 +1,4 @@
 using WW.Cad.Model.Entities;
-using WW.Cad.Base;
 using WW.Cad.Model;
 using WW.Math;
 

@@ -9,24 +9,18 @@ using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
-using WW.Cad.Model.EntityCollections;
 using WW.Cad.Model.Tables;
 
 using Beaver.Common;
-using Beaver.Controls;
 using Beaver.Commands;
-using Beaver.Explorer;
 using Beaver.Forms.Generell;
-using Beaver.Lists;
 using Beaver.Properties;
-using Beaver.DormerPartList;
 
 using MCppLink;
 using BeaverDll;
 using BeaverDll.Common;
 
 using Newtonsoft.Json;
-using DXFExport;
 using Beaver.Forms.Roof;
 
 

@@ -6,7 +6,6 @@ using System.IO;
 using System.Net.NetworkInformation;
 
 using WW.Cad.IO;
-using WW.Cad.Drawing;
 
 using DevComponents.DotNetBar;
 using System.Web;
@@ -676,7 +675,7 @@ namespace Beaver
                     ivb2d.printManager = dialog.printManager;
                     ivb2d.RefreshLayout(true);
                     //If Execution Plan with Rounded Corners ist Activated Than Check/UnCheck Menu Button Mesure Groundsurface (3D)
-                    if (ivb2d.mVisualAngles.viewTyp == BeaverDll.eViewTypes.ExecutionPlanWithRoundedCorners
+                    if (ivb2d.mVisualAngles.viewTyp == BeaverDll.eViewTypes.Area
                         && menuItemMeasureArea3D.Checked)
                     {
                         // Unchecking and rechecking, with a click after each, rebuilds the 3D area
@@ -803,7 +802,7 @@ namespace Beaver
             return true;
         }
 
-        private void OpenAnyFile(bool isBakFile, bool isAllplanFile)
+        private void OpenAnyFile(bool isBakFile = false, bool isAllplanFile = false)
         {
             try
             {

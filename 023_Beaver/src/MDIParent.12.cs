@@ -8,7 +8,6 @@ namespace Beaver
     using System.Timers;
 
     using WW.Cad.Model;
-    using WW.Cad.Drawing;
 
     using BeaverDll.Common;
     using BeaverDll.Sounds;
@@ -21,6 +20,7 @@ namespace Beaver
     using Beaver.Commands.Edit;
     using Beaver.Commands.Logcabin;
     using Beaver.Forms.Generell;
+    using Beaver.Intern;
     using Beaver.Properties;
     using BeaverRes;
 
@@ -619,7 +619,7 @@ namespace Beaver
         private void menuItemDXF_Import_Click(object sender, System.EventArgs e)
         {
             // The import runs inside the constructor, so the object is not used afterwards.
-            ImportDXF newImp = new ImportDXF(this);
+            Beaver.Common.ExportsNew.ImportDXFNew newImp = new Beaver.Common.ExportsNew.ImportDXFNew(this);
         }
 
         private void menuItemDXF_ImportNew_Click(object sender, System.EventArgs e)
@@ -634,12 +634,12 @@ namespace Beaver
 
         private void menuItemExportMB_Click(object sender, System.EventArgs e)
         {
-            ExportToMBA(eMBAType.MB);
+            ExportToMBA(eMBAType.eLines);
         }
 
         private void menuItemVicadoExp_Click(object sender, System.EventArgs e)
         {
-            ExportToMBA(eMBAType.VICAD);
+            ExportToMBA(eMBAType.vicado);
         }
 
         private void menuItemExportEMF_Click(object sender, System.EventArgs e)
@@ -650,12 +650,12 @@ namespace Beaver
         private void menuItemDXF_Export_Click(object sender, System.EventArgs e)
         {
             // true selects 2D output and false 3D, as the 3D menu item passes false.
-            ExportDXF newExp = new ExportDXF(this, true);
+            Beaver.Common.ExportsNew.ExportDxfNew newExp = new Beaver.Common.ExportsNew.ExportDxfNew(this, true);
         }
 
         private void menuItemDXF_Export_3D_Click(object sender, System.EventArgs e)
         {
-            ExportDXF newExp = new ExportDXF(this, false);
+            Beaver.Common.ExportsNew.ExportDxfNew newExp = new Beaver.Common.ExportsNew.ExportDxfNew(this, false);
         }
 
         private void menuItemDXF_ExportNew_Click(object sender, System.EventArgs e)

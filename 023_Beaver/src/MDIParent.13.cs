@@ -3,25 +3,19 @@
 using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using WW.Cad.Base;
 using MCppLink;
 using BeaverDll.Common;
 using BeaverDll.Sounds;
-using BeaverResources;
 using Beaver.Common;
 using Beaver.Buttons;
-using Beaver.buttons;
 using Beaver.Commands;
 using Beaver.Properties;
 using Beaver.Forms.Generell;
 using Beaver.Forms.Components;
 using Beaver.Commands.Text;
 using Beaver.Commands.Edit;
-using Beaver.Curtain;
 using Beaver.Whatbars;
 using BeaverDll.View2D;
-using SpaceClass;
-using Beaver.Forms.TimberConnection;
 using Beaver.Commands.Generell;
 using Beaver.Commands.Auxiliary;
 using Beaver.Forms;
@@ -304,9 +298,9 @@ namespace Beaver
         internal void menuItemDelRoofAperture_Click(object sender, System.EventArgs e)
         {
             CommandsClear();
-            // A fresh CmdMdiBase wraps this window; roofCutout together with false selects
-            // deleting a single aperture.
-            this.mCommands.Add(new Commands.Delete.CmdDeleteByRoofSurface(new Beaver.Commands.CmdMdiBase(this), eMnSelectDeleteItem.roofCutout, false));
+            // A fresh CmdMdiBase wraps this window; type 10 (roof aperture) together with false
+            // selects deleting a single aperture.
+            this.mCommands.Add(new Commands.Delete.CmdDeleteByRoofSurface(new Beaver.Commands.CmdMdiBase(this), 10, false));
         }
         // -- Menu "DelWall" ------------
         /// <summary>Occurs while the menu item to delete walls is clicked.</summary>
@@ -932,7 +926,7 @@ namespace Beaver
                     NcTree.NODE_SetCurrent(nodeId);
                     // The machine number is set on the node made current just before, even when
                     // nodeId is not positive.
-                    NcTree.NODE_SetMachineNumber((int)eNCMachine.Text_X);
+                    NcTree.NODE_SetMachineNumber((int)Beaver.Undo.eMachines.e3dText);
                     // Colour, size and font are stored only for a valid node id above 0. The combo
                     // boxes are read at SelectedIndex, which must not be -1.
                     if (nodeId > 0)
@@ -946,7 +940,7 @@ namespace Beaver
                     // the 3D-text filter page turned on, so the new text appears when the solid
                     // model refreshes.
                     view.Add3DTextTesselObj(nodeId, false);
-                    ActiveChildViewBase.mDisplayFilter.SetShow((int)eTabSel.Text3D_Page, true, (int)eNCMachine.Text_X);
+                    ActiveChildViewBase.mDisplayFilter.SetShow(DisplayFilters.ALLOTHERS, true, (int)Beaver.Undo.eMachines.e3dText);
                     view.RefreshSolidModel(true);
 
                 }
@@ -961,7 +955,7 @@ namespace Beaver
         internal void menuItemWall_Click(object sender, System.EventArgs e)
         {
             PrepareNewCommand(sender, gBarBtnWall);
-            mCommands.Add(new Beaver.Commands.Wall.CmdInsertWall(this));
+            mCommands.Add(new Beaver.Commands.CmdInsertWall(this));
         }
         // -- Menu "RoundWall" ------------
         /// <summary>Occurs while the menu item to insert round 2D-walls is clicked.</summary>

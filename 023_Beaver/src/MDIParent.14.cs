@@ -626,7 +626,7 @@ namespace Beaver
         internal void menuItemChimney_Click(object sender, System.EventArgs e)
         {
             PrepareNewCommand(null, null);
-            mCommands.Add(new Beaver.Commands.Wall.CmdInsertChimney(this));
+            mCommands.Add(new Beaver.Commands.CmdInsertChimney(this));
         }
 
         internal void menuItemEditChimney_Click(object sender, System.EventArgs e)

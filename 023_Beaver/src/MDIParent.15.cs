@@ -6,31 +6,21 @@ using System.Resources;
 using BeaverDll;
 using BeaverDll.Common;
 using Beaver.Common;
-using Beaver.Structs.TreeCNC;
 using Beaver.Buttons;
 using Beaver.Forms;
 using Beaver.Forms.Roof;
 using Beaver.Commands;
 using Beaver.Commands.Generell;
-using Beaver.Commands.Points;
 using Beaver.Commands.Roofs;
-using Beaver.Commands.Snap;
 using Beaver.Buttons.Roof;
 using Beaver.Commands.Wall;
-using Beaver.Commands.TimberworkStair;
 using Beaver.Intern.Settings;
-using Beaver.Timberwork;
-using Beaver.BasicObjects;
-using Beaver.WallDrawing2D;
-using WW.Cad.Drawing;
 using Beaver.Intern.Views;
 using Beaver.Forms.Generell;
 using DevComponents.DotNetBar;
 using BeaverRes;
 using MCppLink;
-using RC.Lib;
 using ZalriRio;
-using I20;
 
 namespace Beaver
 {
@@ -178,27 +168,27 @@ namespace Beaver
 
         private void menuNew2DTop_Click(object sender, System.EventArgs e)
         {
-            view.Open2DView(eViewTypes.y, 0);
+            view.Open2DView(eViewTypes.XY, 0);
         }
 
         private void menuNew2DFront_Click(object sender, System.EventArgs e)
         {
-            view.Open2DView(eViewTypes.z, 0);
+            view.Open2DView(eViewTypes.XZ, 0);
         }
 
         private void menuNew2DLeft_Click(object sender, System.EventArgs e)
         {
-            view.Open2DView(eViewTypes.x, 0);
+            view.Open2DView(eViewTypes.YZ, 0);
         }
 
         private void menuNew2DBack_Click(object sender, System.EventArgs e)
         {
-            view.Open2DView(eViewTypes.nz, 0);
+            view.Open2DView(eViewTypes.XZ_Back, 0);
         }
 
         private void menuNewView2DRight_Click(object sender, System.EventArgs e)
         {
-            view.Open2DView(eViewTypes.nx, 0);
+            view.Open2DView(eViewTypes.YZ_Right, 0);
         }
 
         //FlaechenordnerMenu, SchnittverlaufMenu,VariableKonstruktionsEbeneMenu Wand: Ansichten, die verschiedene Etagen und Wände übergreifenden Verbünde angezeigt werden.
@@ -267,7 +257,7 @@ namespace Beaver
                 if (buttonSender.Text == this.btnUserdefinedView.Text)
                 {
                     machNr = 82010;
-                    viewType = eViewTypes.xyz;
+                    viewType = eViewTypes.UserDef;
                 }
                 else
                 {
@@ -311,7 +301,7 @@ namespace Beaver
                 bool disableOpen = this.ActiveChild is ChildView3D;
                 if (!disableOpen)
                     if (machNr == 82012 || machNr == 82009)
-                        if (this.ActiveChild is ChildView2D && ((ChildView2D)this.ActiveChild).VisualAngle.viewTyp == eViewTypes.y)
+                        if (this.ActiveChild is ChildView2D && ((ChildView2D)this.ActiveChild).VisualAngle.viewTyp == eViewTypes.XY)
                             disableOpen = true;
 
                 ViewSelectionDlg dlg = new ViewSelectionDlg(viewType, machNr, this, disableOpen);	// [Übersetzung ok] [ViewTypes]
@@ -476,6 +466,16 @@ namespace Beaver
             {
                 Globals.AddError(ce);
             }
+        }
+
+        // Material neu/ändern; die Schraffuren wählt der Materialdialog über die Schraffurdialoge.
+        private void menuItemMatAddChange_Click(object sender, System.EventArgs e)
+        {
+            MaterialDlg.MaterialNewChange dlg = new MaterialDlg.MaterialNewChange();
+            dlg.OpenHatchStyles += new MaterialDlg.OpenHatchStylesDlgHandler(OpenHatchStyles);
+            dlg.LoadHatchStyles += new MaterialDlg.LoadHatchStylesDlgHandler(LoadHatchStyles);
+            dlg.ShowDialog();
+            dlg.Dispose();
         }
 
         private void propertysColors_Click(object sender, System.EventArgs e)
@@ -779,7 +779,7 @@ namespace Beaver
                     view.DiscardPosMarks(false, 81005);    // [Layout] Discard Positionsnummern
                 }
 
-                view.RefreshSliNumbers(ePosNumTypes.normal, false);
+                view.RefreshSliNumbers(ePosNumTypes.SawListNumber, false);
             }
             else
             {
@@ -818,7 +818,7 @@ namespace Beaver
                     view.DiscardPosMarks(false, 81006);    // [Layout] Discard Positionsnummern
                 }
 
-                view.RefreshPosNumbers(ePosNumTypes.manufacturing, false);
+                view.RefreshPosNumbers(ePosNumTypes.ComponentNumber, false);
             }
             else
             {

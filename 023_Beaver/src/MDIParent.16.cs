@@ -5,7 +5,6 @@ using System.Diagnostics;
 
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using WW.Cad.Drawing.GI;
 
 using DevComponents.DotNetBar;
 using BeaverDll.Common;

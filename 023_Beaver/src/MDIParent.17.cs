@@ -13,29 +13,22 @@ namespace Beaver
   using System.Management;
 
   using BeaverDll;
-  using BeaverDll.Visio;
-  using BeaverDll.View;
   using BeaverDll.Common;
-  using BeaverRes.Icon;
+  using BeaverDll.View3D.XDevice;
+  using Beaver.Tree;
   using Beaver.Whatbars;
   using Beaver.Commands;
   using Beaver.Forms.Edit;
   using Beaver.Forms.Generell;
   using Beaver.Intern.Views;
-  using Beaver.Commands.Teaching;
-  using Beaver.Commands.Import;
 
   using DevComponents.DotNetBar;
-  using DevComponents.DotNetBar.Bar;
   using MCppLink;
   using VelveRix;
   using Beaver.Forms.Roof;
   using Beaver.Commands.Generell;
   using Beaver.Forms;
   using MaterialDlg;
-  using BeaverTypes.Variables.Sonstiges.Abschnitt;
-  using BeaverTypes.Variables.Sonstiges.Profil;
-  using static BeaverDll.Visio.ViewPopUp;
 
   /// <summary>
   /// MDI Container-Fenster der Anwendung
@@ -68,7 +61,7 @@ namespace Beaver
 
       if (count > 0)
       {
-        Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(BeaverDll.eViewTypes.eViewInside, 82004, this);
+        Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(BeaverDll.eViewTypes.cut, 82004, this);
         dlg.ShowDialog(this);
         if (dlg.DialogResult == DialogResult.Cancel) return;
         if (dlg.selWindow != null)
@@ -112,8 +105,8 @@ namespace Beaver
         // mViewNumber is kept as a string on the view. A value that is not numeric throws here.
         dlg.mViewNumber = int.Parse(ele.mViewNumber);
 
-        List<ChildSectionalDrawing.StoreyData> storeyData = ele.mStoreyColl;
-        BeaverDll.View.SectionView viewInfo = ele.viewInfo;
+        var storeyData = ele.mStoreyColl;
+        var viewInfo = ele.viewInfo;
 
         using (Beaver.Forms.SectionalDrawingDlg rdlg = new Beaver.Forms.SectionalDrawingDlg(this, dlg))
         {
@@ -166,7 +159,7 @@ namespace Beaver
 
       if (count > 0)
       {
-        Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(BeaverDll.eViewTypes.eViewInside, 82011, this);
+        Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(BeaverDll.eViewTypes.cut, 82011, this);
         dlg.ShowDialog(this);
         if (dlg.DialogResult == DialogResult.Cancel) return;
         if (dlg.selWindow != null)
@@ -203,7 +196,7 @@ namespace Beaver
         if (count > 0)
         {
           // The last argument is true only when a dormer view is not already active.
-          Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.eViewInside, 82013, this, !(this.ActiveChild is ChildDormerView2D));
+          Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.cut, 82013, this, !(this.ActiveChild is ChildDormerView2D));
           dlg.ShowDialog(this);
           if (dlg.DialogResult == DialogResult.Cancel) return;
           if (dlg.selWindow != null)
@@ -241,7 +234,7 @@ namespace Beaver
 
       if (count > 0)
       {
-        Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(BeaverDll.eViewTypes.eViewInside, 82005, this);
+        Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(BeaverDll.eViewTypes.cut, 82005, this);
         dlg.ShowDialog(this);
         if (dlg.DialogResult == DialogResult.Cancel) return;
         if (dlg.selWindow != null)

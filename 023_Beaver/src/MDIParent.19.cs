@@ -12,13 +12,11 @@ using MCppLink;
 using MCppRoof;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using WW.Cad.Events;
 using WW.Cad.IO;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using WW.Cad.Model.Tables;
 using WW.Math;
-using WW.Runtime.Interop;
 using IWin32Window = System.Windows.Forms.IWin32Window;
 
 namespace Beaver

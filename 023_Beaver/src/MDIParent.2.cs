@@ -11,17 +11,12 @@ using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using Beaver.Commands;
 using Beaver.Intern.Plugin;
-using Beaver.Udp;
-using Beaver.UI_Resources;
 using Beaver.Undo;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Metro;
 using DevComponents.Editors;
-using DirectX.Common;
 using MCppLink;
-using WW.Cad.Drawing;
-using WW.Cad.Drawing.GDI;
 using WW.Cad.IO;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
@@ -1064,8 +1059,8 @@ namespace Beaver
                 D3DModelCache.mParameter.mbMultyAllowed = false;
                 D3DModelCache.mParameter.mPickFilter = null;
                 D3DModelCache.mParameter.mUnPickFilter = null;
-                D3DModelCache.mParameter.mPickTyp = ePickTypes.E_PART;
-                this.WithContextMenu = true;
+                D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                WithContextMenu = true;
             }
 
             // Any active plugin command is killed, and pick is re-enabled, in both cases.

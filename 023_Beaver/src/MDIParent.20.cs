@@ -18,17 +18,11 @@ using System.Resources;
 
 #region Additional Namespaces
 
-using WW.Cad.Base;
-using WW.Cad.Drawing;
-using WW.Cad.Drawing.GDI;
 using WW.Cad.IO;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using WW.Cad.Model.Tables;
-using WW.Cad.Util;
 using WW.Math;
-using WW.Math.Geometry;
-using WW.Windows.Forms;
 using Newtonsoft.Json;
 
 using MCppLink;

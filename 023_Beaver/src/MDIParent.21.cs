@@ -3,26 +3,19 @@ using System.IO;
 using System.Diagnostics;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using WW.Cad.Drawing;
-using WW.Cad.Drawing.GDI;
 using WW.Math;
 using WW.Drawing;
 using Beaver.Buttons;
 using Beaver.Commands;
-using Beaver.Calculations;
 using BeaverRes;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D;
 using Beaver.Forms;
 using Beaver.Common;
-using Beaver.Common.Projecting;
 using Beaver.Forms.Generell;
-using Beaver.Forms.Regie;
-using Beaver.Forms.Layout;
 using Beaver.DormerSectionDrawing2D;
 using System.Collections.Generic;
-using Beaver.Intern.Blocks;
 using Beaver.Intern.Views;
 using MCppLink;
 using Beaver.Common.FTP;
@@ -216,7 +209,7 @@ namespace Beaver
 
                 project.SaveViewSettingsToTree(curChild);
                 curChild.SaveViewToTree();
-                ChildViewName cvn = new ChildViewName(this, false, eViewTypes.Plan_Plan, null, -1);
+                ChildViewName cvn = new ChildViewName(this, false, eViewTypes.XY, null, -1);
                 // Expects the caption in the form "prefix: name"; a caption without ':' throws
                 // here and the error is logged.
                 cvn.WindowName = curChild.Text.Split(':')[1].Trim();
@@ -594,11 +587,11 @@ namespace Beaver
                     // came from.
                     if (fn.EndsWith(".zip"))
                     {
-                        path = await DropBoxAPI.getInstance().DownloadUnpackDeleteZip(dir, fn, "xdb", RaltaLiaDataViewDlg.DBConfig.DropBoxClientAPIToken);                        
+                        path = DropBoxAPI.getInstance().DownloadUnpackDeleteZip(dir, fn, "xdb", RaltaLiaDataViewDlg.DBConfig.DropBoxClientAPIToken);                        
                     }
                     else
                     {
-                        path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\Calmevex_AG\Downloads\" + (await DropBoxAPI.getInstance().DownloadFile(dir, fn,null, "xdb", RaltaLiaDataViewDlg.DBConfig.DropBoxClientAPIToken))["name"]?.ToString();
+                        path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\Calmevex_AG\Downloads\" + DropBoxAPI.getInstance().DownloadFile(dir, fn,null, "xdb", RaltaLiaDataViewDlg.DBConfig.DropBoxClientAPIToken)["name"]?.ToString();
                         string[] pathSplit = path.Split('\\');
                         fn = pathSplit[pathSplit.Length - 1];
                         File.WriteAllLines(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\Calmevex_AG\Downloads\" + fn.Replace(".xdb", ".ini"), new string[] { dir + "/" + fn });
@@ -678,7 +671,7 @@ namespace Beaver
                                 {
                                     if (partBox != null)
                                     {
-                                        partBox = partBox.CreateBoxElement(eBoxTypes.boundingboxpgon, new VecXYZ(), mProject.defaultValues.mBorderThickness);
+                                        partBox = partBox.CreateBoxElement(eBoxTypes.box, new VecXYZ(), mProject.defaultValues.mBorderThickness);
                                         this.project.D3DModelCache.boxCollection.Add(partBox);
                                     }
                                 }
@@ -709,7 +702,7 @@ namespace Beaver
                             {
                                 if (partBox != null)
                                 {
-                                    partBox = partBox.CreateBoxElement(eBoxTypes.boundingboxpgon, new VecXYZ(), mProject.defaultValues.mBorderThickness);
+                                    partBox = partBox.CreateBoxElement(eBoxTypes.box, new VecXYZ(), mProject.defaultValues.mBorderThickness);
                                     this.project.D3DModelCache.boxCollection.Add(partBox);
                                 }
                             }
@@ -743,7 +736,7 @@ namespace Beaver
                             {
                                 if (partBox != null)
                                 {
-                                    partBox = partBox.CreateBoxElement(eBoxTypes.boundingboxpgon, new VecXYZ(), mProject.defaultValues.mBorderThickness);
+                                    partBox = partBox.CreateBoxElement(eBoxTypes.box, new VecXYZ(), mProject.defaultValues.mBorderThickness);
                                     this.project.D3DModelCache.boxCollection.Add(partBox);
                                 }
                             }
@@ -773,7 +766,7 @@ namespace Beaver
                             {
                                 if (partBox != null)
                                 {
-                                    partBox = partBox.CreateBoxElement(eBoxTypes.boundingboxpgon, new VecXYZ(), mProject.defaultValues.mBorderThickness);
+                                    partBox = partBox.CreateBoxElement(eBoxTypes.box, new VecXYZ(), mProject.defaultValues.mBorderThickness);
                                     this.project.D3DModelCache.boxCollection.Add(partBox);
                                 }
                             }

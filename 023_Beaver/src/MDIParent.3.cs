@@ -15,9 +15,6 @@ using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using System.Windows.Forms;
 using WW;
-using WW.Cad.Drawing;
-using WW.Cad.Drawing.GDI;
-using WW.Cad.Drawing.Serialization;
 using WW.Drawing;
 using WW.Math;
 

@@ -16,9 +16,9 @@ namespace Beaver
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(MDIParent));
             // 
-            // menuItem13
+            // L
             // 
-            this.menuItem13.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.L.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
             this.menuItemAbout,
             this.btnVersionNumberFromProject,
             this.menuItemHelpMe,
@@ -33,7 +33,7 @@ namespace Beaver
             this.btnCALMEVEXQuickSupport,
             this.btnCheckForUpdates,
             this.menuItemSendAbbund});
-            resources.ApplyResources(this.menuItem13, "L");
+            resources.ApplyResources(this.L, "L");
             // 
             // menuItemAbout
             // 

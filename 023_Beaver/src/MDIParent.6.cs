@@ -7,7 +7,6 @@ using System.Threading;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
-using WW.Cad.Base;
 
 using BeaverDll;
 using BeaverDll.Common;
@@ -16,6 +15,7 @@ using BeaverDll.View2D;
 
 using Beaver.Forms;
 using Beaver.Forms.Generell;
+using Beaver.Intern.Settings;
 
 namespace Beaver
 {
@@ -62,13 +62,13 @@ namespace Beaver
 				if((DateTime.Now.Ticks - mTimeAcitvateChild.Ticks) < 1000000)
 				{
 					// Makrofenster ist aktiviert
-					bool show = mActiveView.mDisplayFilter.GetShow(2);
+					bool show = ((ChildViewBase)mActiveView).mDisplayFilter.GetShow(2);
 
 					// A standard filter is only added when the group is being switched on and has
 					// no filter entries yet, so existing user filters are never overwritten.
-					if(!show && mActiveView.mDisplayFilter.IsEmpty(2))
-						mActiveView.mDisplayFilter.AddFilter(DisplayFilters.GetStandardFilter(2, !show));
-					mActiveView.mDisplayFilter.SetShow(2, !show);
+					if(!show && ((ChildViewBase)mActiveView).mDisplayFilter.IsEmpty(2))
+						((ChildViewBase)mActiveView).mDisplayFilter.AddFilter(DisplayFilters.GetStandardFilter(2, !show));
+					((ChildViewBase)mActiveView).mDisplayFilter.SetShow(2, !show);
 
 					mActiveView.Focus();
 				}
@@ -142,10 +142,10 @@ namespace Beaver
 				{
 
 					// Makrofenster ist aktiviert
-					bool show = mActiveView.mDisplayFilter.GetShow(0);
-					if(!show && mActiveView.mDisplayFilter.IsEmpty(0))
-						mActiveView.mDisplayFilter.AddFilter(DisplayFilters.GetStandardFilter(0, !show));
-					mActiveView.mDisplayFilter.SetShow(0, !show);
+					bool show = ((ChildViewBase)mActiveView).mDisplayFilter.GetShow(0);
+					if(!show && ((ChildViewBase)mActiveView).mDisplayFilter.IsEmpty(0))
+						((ChildViewBase)mActiveView).mDisplayFilter.AddFilter(DisplayFilters.GetStandardFilter(0, !show));
+					((ChildViewBase)mActiveView).mDisplayFilter.SetShow(0, !show);
 
 					mActiveView.Focus();
 				}
@@ -180,10 +180,10 @@ namespace Beaver
 				if((DateTime.Now.Ticks - mTimeAcitvateChild.Ticks) < 1000000)
 				{
 					// Makrofenster ist aktiviert
-					bool show = mActiveView.mDisplayFilter.GetShow(1);
-					if(!show && mActiveView.mDisplayFilter.IsEmpty(1))
-						mActiveView.mDisplayFilter.AddFilter(DisplayFilters.GetStandardFilter(1, !show));
-					mActiveView.mDisplayFilter.SetShow(1, !show);
+					bool show = ((ChildViewBase)mActiveView).mDisplayFilter.GetShow(1);
+					if(!show && ((ChildViewBase)mActiveView).mDisplayFilter.IsEmpty(1))
+						((ChildViewBase)mActiveView).mDisplayFilter.AddFilter(DisplayFilters.GetStandardFilter(1, !show));
+					((ChildViewBase)mActiveView).mDisplayFilter.SetShow(1, !show);
 
 					mActiveView.Focus();
 				}
@@ -218,17 +218,17 @@ namespace Beaver
 				if((DateTime.Now.Ticks - mTimeAcitvateChild.Ticks) < 1000000)
 				{
 					// Makrofenster ist aktiviert
-					bool show = mActiveView.mDisplayFilter.GetShow(3);
+					bool show = ((ChildViewBase)mActiveView).mDisplayFilter.GetShow(3);
 					// Standard filters are only added when both wall groups are empty, so a filter
 					// set up in just one of them is kept and the other stays empty.
-					if(!show && mActiveView.mDisplayFilter.IsEmpty(3) && mActiveView.mDisplayFilter.IsEmpty(5))
+					if(!show && ((ChildViewBase)mActiveView).mDisplayFilter.IsEmpty(3) && ((ChildViewBase)mActiveView).mDisplayFilter.IsEmpty(5))
 					{
-						mActiveView.mDisplayFilter.AddFilter(DisplayFilters.GetStandardFilter(3, !show));
-						mActiveView.mDisplayFilter.AddFilter(DisplayFilters.GetStandardFilter(5, !show));
+						((ChildViewBase)mActiveView).mDisplayFilter.AddFilter(DisplayFilters.GetStandardFilter(3, !show));
+						((ChildViewBase)mActiveView).mDisplayFilter.AddFilter(DisplayFilters.GetStandardFilter(5, !show));
 					}
 
-					mActiveView.mDisplayFilter.SetShow(3, !show);
-					mActiveView.mDisplayFilter.SetShow(5, !show);
+					((ChildViewBase)mActiveView).mDisplayFilter.SetShow(3, !show);
+					((ChildViewBase)mActiveView).mDisplayFilter.SetShow(5, !show);
 
 					mActiveView.Focus();
 				}
@@ -270,8 +270,8 @@ namespace Beaver
 				if((DateTime.Now.Ticks - mTimeAcitvateChild.Ticks) < 1000000)
 				{
 					// Makrofenster ist aktiviert
-					mActiveView.mDisplayFilter.SetShow(4, tBarBtnCeilingOnOff.Checked);
-					mActiveView.mDisplayFilter.SetShow(6, tBarBtnCeilingOnOff.Checked);
+					((ChildViewBase)mActiveView).mDisplayFilter.SetShow(4, tBarBtnCeilingOnOff.Checked);
+					((ChildViewBase)mActiveView).mDisplayFilter.SetShow(6, tBarBtnCeilingOnOff.Checked);
 
 					mActiveView.Focus();
 				}
@@ -582,7 +582,7 @@ namespace Beaver
 
 						// The contour menu item follows group 5 even when the dialog was
 						// cancelled.
-						menuItemLayerContursOnOff.Checked = ActiveChild.mDisplayFilter.GetDisplayFilterItem(5).mShowContour;
+						menuItemLayerContursOnOff.Checked = ActiveChildViewBase.mDisplayFilter.GetDisplayFilterItem(5).mShowContour;
 					}
 				}
 			}
@@ -657,7 +657,7 @@ namespace Beaver
 					case eButtonSize.Big: 
 						width = (int)(mProject.defaultValues.ButtonSize.Width * 3.2);
 						break;
-					case eButtonSize.user: 
+					case eButtonSize.VeryBig: 
 						width = (int)(mProject.defaultValues.ButtonSize.Width * 2.8);
 						break;
 				}
@@ -773,7 +773,7 @@ namespace Beaver
 					{
 						howToolbar.Size = new System.Drawing.Size(300, 50);
 					}
-					else if (mProject.defaultValues.mButtonSize == eButtonSize.user) 
+					else if (mProject.defaultValues.mButtonSize == eButtonSize.VeryBig) 
 					{			
 						howToolbar.Size = new System.Drawing.Size(400, 50);
 					}

@@ -1,8 +1,6 @@
 using BeaverDll.Common;
 using BeaverDll;
-using BeaverSightDll;
 using BeaverView3DCrtl;
-using BeaverCalmevexCommon;
 using DevComponents.DotNetBar;
 using MCppLink;
 using Newtonsoft.Json;
@@ -831,7 +829,7 @@ namespace Beaver
                     {
                         loc.Y = loc.Y + 100;
                     }
-                    else if (mProject.defaultValues.mButtonSize == eButtonSize.Average)
+                    else if (mProject.defaultValues.mButtonSize == eButtonSize.VeryBig)
                     {
                         loc.Y = loc.Y + 110;
                     }

@@ -9,12 +9,8 @@ using BeaverLists;
 using System.Web;
 using ww = WW.Cad;
 using WW.Cad.IO;
-using WW.Cad.Drawing;
 using WW.Cad.Model;
 using WW.Math;
-using WW.Configuration;
-using INI85;
-using static BeaverDll.Common.ErrorCodeEnum;
 
 namespace Beaver
 {

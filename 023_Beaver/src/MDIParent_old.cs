@@ -5,20 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using WW.Cad.Model.Tables;
 using WW.Cad.IO;
-using WW.Cad.Base;
 using WW.Cad.Model.Entities;
-using XmlStringTable;
-using PdfExport;
-using XmlWriter;
-using LibraryResources;
 using BeaverTBar;
 using DevComponents.DotNetBar;
-using BeaverSound;
-using BeaverMessageBox;
 using System.Runtime.InteropServices;
 using System.Threading;
-using TeamScalingApi;
-using LibGlobals;
 
 
 namespace Beaver

@@ -79,7 +79,7 @@ namespace Beaver
 				if(this.mPartialProps.Count == 0)
 				{
 					this.mGraphics.theDrawingObjs.Add(new PartialObjects(this.mViewInfo.viewCaption));
-					this.mVisualAngles.viewTyp	= eViewTypes.View3D_Header;
+					this.mVisualAngles.viewTyp	= eViewTypes.None;
 					// Keeps mPartialProps aligned with theDrawingObjs and non-empty, because
 					// mPartialProps[0] is read after loading.
 					this.mPartialProps.Add(null);
@@ -199,7 +199,7 @@ namespace Beaver
 
 				if(this.mViewInfo.machineNumber == 82008)
 				{
-					this.mVisualAngles.viewTyp = eViewTypes.View3D_Header;
+					this.mVisualAngles.viewTyp = eViewTypes.None;
 				}
 				else
 				{
@@ -242,7 +242,7 @@ namespace Beaver
 							// from the transform matrix.
 							g.InitTransform(new VecXY(p.mOrgX, p.mOrgY),p.mMeasure,p.mRotA);
 							// Standard partials keep mViewAngles null and are never recomputed.
-							if(p.mViewType != (Byte)eViewTypes.View3D_Standard)
+							if(p.mViewType != (Byte)eViewTypes.None)
 							{
 								g.mViewAngles		= new VisualAngles(p.mRotX, p.mRotZ);
 								g.mViewAngles.viewTyp= (eViewTypes)p.mViewType;
@@ -429,7 +429,7 @@ namespace Beaver
 					g.mViewAngles.viewTyp	 != eViewTypes.ViewRoofTechTemplate  &&
 					g.mViewAngles.viewTyp	 != eViewTypes.UserDef)
 				{
-					this.mGraphics.TheBoxObjs.Add(this.beaverMDI.D3DModelCache.ComputeHiddenSurfaceOfBoxes(this.mGraphics, eDisplayModes.DisplayAllBoxes, g.mTransMatrix, g.mViewAngles));
+					this.mGraphics.TheBoxObjs.Add(this.beaverMDI.D3DModelCache.ComputeHiddenSurfaceOfBoxes(this.mGraphics, eDisplayModes.wireframe, g.mTransMatrix, g.mViewAngles));
 				}
 				this.RefreshBoxes2D();
 				this.Repaint(true); 
@@ -564,7 +564,7 @@ namespace Beaver
 						{
 							// With no view angles, the partial is saved as a standard view and is
 							// not recomputed on load.
-							p.mViewType = (Byte)eViewTypes.View3D_Standard;
+							p.mViewType = (Byte)eViewTypes.None;
 						}
 						ncTree.NODE_AttribSet("ViewProps", p.GetDataStringFromObject());
 					}
@@ -673,24 +673,24 @@ namespace Beaver
 			{
 				switch(g.mViewAngles.viewTyp)
 				{
-					case eViewTypes.View3D_Top:
-					case eViewTypes.View3D_Back:
-					case eViewTypes.View3D_At:
-					case eViewTypes.View3D_Left:
-					case eViewTypes.View3D_Right:
+					case eViewTypes.XY:
+					case eViewTypes.XZ_Back:
+					case eViewTypes.XZ:
+					case eViewTypes.YZ:
+					case eViewTypes.YZ_Right:
 					case eViewTypes.View3D_Bottom:
-						if(g.mViewAngles.viewTyp == eViewTypes.View3D_Top)
+						if(g.mViewAngles.viewTyp == eViewTypes.XY)
 						{
 							// The top view shows all sides. The other directions draw components,
 							// with hatching only in the At view.
-							this.mDisplayMode	= eDisplayModes.DisplayAllSides;
+							this.mDisplayMode	= eDisplayModes.texture;
 						}
 						else
 						{
-							this.mDisplayMode			= eDisplayModes.DisplayComponents;
+							this.mDisplayMode			= eDisplayModes.texture_and_edges;
 							DisplayFilterItem tempItem	= p.mComFilter.GetDisplayFilterItem(2);
 							
-							this.mGraphics.mbWallHatching	= (tempItem != null && tempItem.mShow && tempItem.mShowHatch && g.mViewAngles.viewTyp == eViewTypes.View3D_At);
+							this.mGraphics.mbWallHatching	= (tempItem != null && tempItem.mShow && tempItem.mShowHatch && g.mViewAngles.viewTyp == eViewTypes.XZ);
 							this.mGraphics.mbFillColor		= (tempItem != null && tempItem.mShow && tempItem.mShowFillColor);
 							this.mGraphics.bColorFromMat	= this.beaverMDI.mProject.defaultValues.mUseColorFromMat;
 						}
@@ -706,7 +706,7 @@ namespace Beaver
 						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D, this.mGraphics,this.mDisplayMode,g.mViewAngles.GetViewMatrix(),null,null,true);
 
 						break; 
-					case eViewTypes.ViewSectionalDrawing:
+					case eViewTypes.XZ_Section:
 						DisplayFilterItem tItem	= p.mComFilter.GetDisplayFilterItem(2);
 							
 						this.mGraphics.mbHatching	= (tItem != null && tItem.mShow && tItem.mShowHatch);
@@ -817,7 +817,7 @@ namespace Beaver
 							}
 						}
 						
-						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D, this.mGraphics,eDisplayModes.DisplayComponentsWith_A,g.mViewAngles.GetViewMatrix(),ids,displayFilter,false);
+						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D, this.mGraphics,eDisplayModes.texture_and_edges,g.mViewAngles.GetViewMatrix(),ids,displayFilter,false);
 
 						if(g.mHasManualClippedObjs)
 						{
@@ -849,7 +849,7 @@ namespace Beaver
 							{
 								// Objects from the first polygon onwards are not copied, because
 								// objCol replaces mObjs2D.
-								if(iO.typ == eObj2DTypes.Polygon2D) break;
+								if(iO.typ == eObj2DTypes.vertical_surface) break;
 								// Objects of the component itself are kept whole. All other
 								// objects are clipped to the box and keep their layer, filter and
 								// tree id.
@@ -898,7 +898,7 @@ namespace Beaver
 							// mIsSingleCompDrawing is true only for the duration of the surface
 							// computation.
 							mGraphics.mIsSingleCompDrawing = true;
-							this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D,this.mGraphics,eDisplayModes.DisplayAllSides,g.mViewAngles.mViewMatrix,ids1);
+							this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D,this.mGraphics,eDisplayModes.texture,g.mViewAngles.mViewMatrix,ids1);
 							mGraphics.mIsSingleCompDrawing = false;							
 						
 							int currentCompID	= -1;
@@ -970,7 +970,7 @@ namespace Beaver
 						this.mGraphics.mbFillColor			= (fil3 != null && fil3.mShow && fil3.mShowFillColor);
 						this.mGraphics.bColorFromMat		= (fil3 != null && this.beaverMDI.mProject.defaultValues.mUseColorFromMat);
 
-						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D,this.mGraphics,eDisplayModes.DisplayComponentsWithBorings,g.mViewAngles.mViewMatrix,comp,null,true); 
+						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D,this.mGraphics,eDisplayModes.texture_and_edges,g.mViewAngles.mViewMatrix,comp,null,true); 
 						break;
 
 
@@ -980,7 +980,7 @@ namespace Beaver
 						{
 							cIDs.Add(i);
 						}
-						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D,this.mGraphics,eDisplayModes.DisplayComponentsWith_A,g.mViewAngles.GetViewMatrix(),cIDs,p.mComFilter,false); 
+						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D,this.mGraphics,eDisplayModes.texture_and_edges,g.mViewAngles.GetViewMatrix(),cIDs,p.mComFilter,false); 
 						break;
 				}				
 			}
@@ -1175,7 +1175,7 @@ namespace Beaver
 						if(anglePointIndex != 2) 
 						{
 							// angle
-							tMeasureAngle	= new Obj2DMeasureAngle(pList[anglePointIndex+1], pList[anglePointIndex+2], pList[anglePointIndex],null,(this.beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.RadiantUnit)?true:false);
+							tMeasureAngle	= new Obj2DMeasureAngle(pList[anglePointIndex+1], pList[anglePointIndex+2], pList[anglePointIndex],null,(this.beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.pc)?true:false);
 							tMeasureAngle.partialGraphics		= pGP;
 							tMeasureAngle.mFilterNumber			= 81003;
 							
@@ -1216,7 +1216,7 @@ namespace Beaver
 						if(anglePointIndex != 2) 
 						{
 							// angle
-							tMeasureAngle	= new Obj2DMeasureAngle(pList[anglePointIndex+1], pList[anglePointIndex+2], pList[anglePointIndex],null,(this.beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.RadiantUnit)?true:false);
+							tMeasureAngle	= new Obj2DMeasureAngle(pList[anglePointIndex+1], pList[anglePointIndex+2], pList[anglePointIndex],null,(this.beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.pc)?true:false);
 							tMeasureAngle.partialGraphics		= pGP;
 							tMeasureAngle.mFilterNumber			= 81003;
 							
@@ -1437,7 +1437,7 @@ namespace Beaver
 			{
 				// Without props at index 0, only user or At views that are not partial 0 are
 				// measured. With props, a zero component stops here.
-				if(this.PartialItem == 0 || (this.mGraphics[this.PartialItem].mViewAngles.viewTyp != eViewTypes.UserDef && this.mGraphics[this.PartialItem].mViewAngles.viewTyp != eViewTypes.View3D_At)) return;
+				if(this.PartialItem == 0 || (this.mGraphics[this.PartialItem].mViewAngles.viewTyp != eViewTypes.UserDef && this.mGraphics[this.PartialItem].mViewAngles.viewTyp != eViewTypes.XZ)) return;
 			}
 			else if(this.mPartialProps[0].mCompoID == 0)return;
 

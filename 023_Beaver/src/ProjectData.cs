@@ -20,7 +20,6 @@ using Beaver.Undo;
 using Beaver.Common;
 using Beaver.Common.Partialtree;
 using Beaver.Common.Roof;
-using Beaver.Common.Wall;
 using Beaver.Forms;
 using Beaver.Forms.Roof;
 using Beaver.Forms.Defaults;
@@ -2116,7 +2115,7 @@ namespace Beaver
 		public void SetVisibility(BeaverDll.ePreselectionType selectionType, int storyID, int bldSectionID, int layerID)
 		{
 			// All Bauabschnitte and Storey visible
-			if (selectionType == BeaverDll.ePreselectionType.ALLE)
+			if (selectionType == BeaverDll.ePreselectionType.whole_project)
 			{
 				AllStoreysVisible = true;
 				AllBuildSectionsVisible = true;
@@ -2124,7 +2123,7 @@ namespace Beaver
 			}
 
 			// all Bauabschnitte visible
-			if (selectionType == BeaverDll.ePreselectionType.ALLE_BAUABSCHNITTE)
+			if (selectionType == BeaverDll.ePreselectionType.whole_story)
 			{
 				AllStoreysVisible = false;
 				AllBuildSectionsVisible = true;

@@ -8,7 +8,6 @@ using BeaverDll.View2D;
 using BeaverDll.View3D;
 using Beaver.Undo;
 using Beaver.Commands;
-using Beaver.Intern.Programms;
 using MCppLink;
 using System.IO;
 using System.Drawing;
@@ -44,7 +43,7 @@ namespace Beaver
 
         public bool FindBoxElement(int TreeID)
         {
-            return MDI.D3DModelCache.FindBoxElement(TreeID);
+            return MDI.D3DModelCache.FindBoxElement(TreeID) != null;
         }
 
         public bool DeleteBoxElement(int TreeID)
@@ -103,7 +102,7 @@ namespace Beaver
                 if (obj2 != null && obj2.mTreeID < 0)
                 {
                     MDI.D3DModelCache.boxCollection.Add(new Carrier2DObj(obj2));
-                    if (typ == eBoxTypes.BOX_HORI && obj2 is Line2D)
+                    if (typ == eBoxTypes.box_running_line && obj2 is Line2D)
                     {
                         Line2D line = (Line2D)obj2;
                         // Both line ends are taken back into the partial's untransformed space. n
@@ -119,7 +118,7 @@ namespace Beaver
                     }
                     return true;
                 }
-                else if (typ == eBoxTypes.BOX_CROSS)
+                else if (typ == eBoxTypes.box_running_cross)
                 {
                     MDI.D3DModelCache.runningCollection.Add(new CrossObj(InterPoint));
                     return true;
@@ -190,12 +189,12 @@ namespace Beaver
                     if (firstObj != null)
                     {
                         if (firstObj.mFilterNumber == 70031)
-                            SetBoxElement(eBoxTypes.BOX_FACE, InterPoint, firstObj.mTreeID);
+                            SetBoxElement(eBoxTypes.box_surface, InterPoint, firstObj.mTreeID);
                         else if (firstObj.mFilterNumber == 70101)
                         {
                             for (int i = 0; i != faceIDs.GetCount(); i++)
                             {
-                                SetBoxElement(eBoxTypes.BOX_FACE, InterPoint, faceIDs.GetItem(i));
+                                SetBoxElement(eBoxTypes.box_surface, InterPoint, faceIDs.GetItem(i));
                             }
                         }
                     }
@@ -223,7 +222,7 @@ namespace Beaver
                     if (selectionBox == null)
                         return false;
                     selectionBox.mTreeID = TreeID;
-                    selectionBox.mBoxTyp = eBoxTypes.BOX_CUBE;
+                    selectionBox.mBoxTyp = eBoxTypes.box;
                     // The group cube is tagged with filter 20001. IsGroupResolvingPosibility looks
                     // for that filter.
                     selectionBox.mFilterNumber = 20001;
@@ -242,13 +241,13 @@ namespace Beaver
 
                     if (obj2 == null)
                     {
-                        if (typ == eBoxTypes.BOX_FACE || typ == eBoxTypes.BOX_TESTSEL)
+                        if (typ == eBoxTypes.box_surface || typ == eBoxTypes.box_highlight)
                         {
                             switch (TObj.mFilterNumber)
                             {
                                 case 70031:
                                     {
-                                        typ = eBoxTypes.BOX_CUBE;
+                                        typ = eBoxTypes.box;
                                         // For filter 70031, every child of the enclosing node with
                                         // machine number 20001 is boxed as a cube, not just the
                                         // hit object.
@@ -282,12 +281,12 @@ namespace Beaver
                                     // Only BOX_FACE and BOX_TESTSEL requests without a 2D object
                                     // are widened to cube or part boxes according to filter. All
                                     // other requests keep the type they were given.
-                                    typ = eBoxTypes.BOX_CUBE;
+                                    typ = eBoxTypes.box;
                                     break;
                                 case 70009:
                                 case 70010:
                                 case 70021:
-                                    typ = eBoxTypes.BOX_PART;
+                                    typ = eBoxTypes.box_and_side;
                                     break;
                             }
                         }
@@ -311,7 +310,7 @@ namespace Beaver
 
         public bool SetBoxElement(int TreeID)
         {
-            return MDI.D3DModelCache.SetBoxElement(eBoxTypes.BOX_CUBE, new VecXYZ(), TreeID, MDI.mProject.defaultValues.mBorderThickness);
+            return MDI.D3DModelCache.SetBoxElement(eBoxTypes.box, new VecXYZ(), TreeID, MDI.mProject.defaultValues.mBorderThickness);
         }
 
         public int FindBoxElementAboutInterpoint(eBoxTypes typ, VecXYZ InterPoint)
@@ -329,7 +328,7 @@ namespace Beaver
             eBoxTypes typ = MDI.D3DModelCache.DeleteModelObj(treeID);
             // Cube boxes are only dropped. Any other type leaves a typed placeholder in the
             // replace list so views can update that spot.
-            if (typ != eBoxTypes.BOX_CUBE)
+            if (typ != eBoxTypes.box)
             {
                 MDI.D3DModelCache.AddTesselObjToReplaceList(new MBaseObj(treeID, typ));
             }
@@ -731,7 +730,7 @@ namespace Beaver
 
                         // The menu state follows the last child visited. An earlier child with
                         // marks can be overridden by a later one without them.
-                        MDI.SetMenuItemSliPosNum(addPosMarkVisible);
+                        MDI.SetMenuItemSliPosNum(addPosMarkVisible, false);
                     }
 
                     foreach (Form child in this.MDI.ExportedViews)
@@ -745,7 +744,7 @@ namespace Beaver
                             addPosMarkVisible = internalChild.ExistExtObj2D(81006);
                         }
 
-                        MDI.SetMenuItemSliPosNum(addPosMarkVisible);
+                        MDI.SetMenuItemSliPosNum(addPosMarkVisible, false);
                     }
                 }
                 else
@@ -758,7 +757,7 @@ namespace Beaver
                         if (internalChild is ChildViewBase2D)
                         {
                             bool addPosMarkVisible = internalChild.ExistExtObj2D(81006);
-                            MDI.SetMenuItemSliPosNum(addPosMarkVisible);
+                            MDI.SetMenuItemSliPosNum(addPosMarkVisible, false);
                         }
                     }
                 }
@@ -1498,9 +1497,9 @@ namespace Beaver
                 // items are checked. Unchecked labels therefore disappear.
                 child.DiscardAutoText();
                 if (this.MDI.menuItemCncPosNum.Checked)
-                    RefreshPosNumbers(ePosNumTypes.Project, false);
+                    RefreshPosNumbers(ePosNumTypes.ComponentNumber, false);
                 if (this.MDI.menuItemSliPosNum.Checked)
-                    RefreshSliNumbers(ePosNumTypes.Sli, false);
+                    RefreshSliNumbers(ePosNumTypes.SawListNumber, false);
                 if (this.MDI.menuItemWallNumbersNormal.Checked)
                     child.RefreshWallProps(false);
                 else if (this.MDI.menuItemWallNumbersShort.Checked)
@@ -1735,7 +1734,7 @@ namespace Beaver
                         }
                         if (!foundTID)
                             continue;
-                        MBaseObj thickness = mdi.view.FindTesselObj(ClientID).CreateBoxElement(eBoxTypes.BOX_CUBE, obj.mIdentPoint.P, mdi.mProject.defaultValues.mBorderThickness);
+                        MBaseObj thickness = mdi.view.FindTesselObj(ClientID).CreateBoxElement(eBoxTypes.box, obj.mIdentPoint.P, mdi.mProject.defaultValues.mBorderThickness);
 
                         // create all GPUnks
                         longCollectionW GPUnks = mdi.NcTree.BOUGH_GetTreeIDs(ClientID);
@@ -1761,7 +1760,7 @@ namespace Beaver
                                     if (tesselObj != null)
                                     {
                                         MBaseObj clone = tesselObj.Clone();
-                                        clone.mBoxTyp = eBoxTypes.BOX_TESTSEL;
+                                        clone.mBoxTyp = eBoxTypes.box_highlight;
                                         // Clones are hidden (filter -1) and carry no material, so
                                         // they act as placeholders that keep the siblings in the
                                         // collection.
@@ -1948,9 +1947,9 @@ namespace Beaver
                     }
                 }
 
-                eBoxTypes cubeTyp = eBoxTypes.BOX_CUBE_DISPLAY;
+                eBoxTypes cubeTyp = eBoxTypes.box;
                 if (view.mbWireframeMode)
-                    cubeTyp = eBoxTypes.BOX_CUBE_DISPLAY_WIREFRAME;
+                    cubeTyp = eBoxTypes.box_wireframe;
 
                 // Above 2500 objects with async enabled, the filter runs on a task, but WaitAll
                 // blocks the caller until it is done, so the result is the same as the synchronous
@@ -2914,7 +2913,7 @@ namespace Beaver
             try
             {
                 ChildView2D newView;
-                if (viewType == eViewTypes.OglView)
+                if (viewType == eViewTypes.UserDef)
                 {
                     MDI.NcTree.NODE_SetAsCurrent(viewTreeID);
                     // The ValidID attribute must be present and numeric. Otherwise the exception
@@ -2977,7 +2976,7 @@ namespace Beaver
                 NCTreeStructW ncTree = MDI.project.NcTree;
                 VecXYZ vector1 = null;
                 VisualAngles visualAngles = null;
-                SectionalDrawingDlg sectionDrawingDlg = null;
+                Beaver.Forms.Defaults.SectionalDrawingDlg sectionDrawingDlg = null;
                 ChildSectionalDrawing.ReadParameterFromTree(ncTree, viewTreeID, ref vector1, ref visualAngles, ref sectionDrawingDlg);
                 ChildSectionalDrawing sectionalDrawing = new ChildSectionalDrawing(vector1, visualAngles, sectionDrawingDlg, viewTreeID);
                 return OpenSavedView(sectionalDrawing, viewTreeID, savedCaption);
@@ -3014,7 +3013,7 @@ namespace Beaver
                 if (!MDI.NcTree.NODE_SetAsCurrent(partID))
                     return null;
                 ChildSingleCompDrawing2D child3 = new ChildSingleCompDrawing2D(partID, 0, null,
-                    MDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.RadiusQuadrant);
+                    MDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.pc);
                 return OpenSavedView(child3, viewTreeID, savedCaption);
             }
             catch (Exception ex)
@@ -3221,10 +3220,10 @@ namespace Beaver
                             strBuilder = new StringBuilder();
                         }
                     }
-                    view1 = new ChildRoofSectionDrawing2D(roofSectionID, eViewTypes.Dlg2DRoofSection, cutObjects, MDI.NcTree, temp);
+                    view1 = new ChildRoofSectionDrawing2D(roofSectionID, eViewTypes.cut, cutObjects, MDI.NcTree, temp);
                 }
                 else
-                    view1 = new ChildRoofSectionDrawing2D(roofSectionID, eViewTypes.Dlg2DRoofSection, null, MDI.NcTree, temp);
+                    view1 = new ChildRoofSectionDrawing2D(roofSectionID, eViewTypes.cut, null, MDI.NcTree, temp);
                 return OpenSavedView(view1, viewTreeID, savedCaption);
             }
             catch (Exception ex)
@@ -3271,11 +3270,11 @@ namespace Beaver
             if (MDI.mSounder.IsSoundAvailable(7020))
                 return false;
             Matrix43 invPlateMatrix = new Matrix43(MDI.NcTree.PLATE_GetMatrix(comID)).Invert();
-            ChildView2D child = new ChildView2D(eViewTypes.OglView, invPlateMatrix, comID);
+            ChildView2D child = new ChildView2D(eViewTypes.UserDef, invPlateMatrix, comID);
             child.printManager = pMan;
             if (bMeasure)
             {
-                ChildViewName viewName = new ChildViewName(MDI, false, eViewTypes.OglView, invPlateMatrix, comID);
+                ChildViewName viewName = new ChildViewName(MDI, false, eViewTypes.UserDef, invPlateMatrix, comID);
                 viewName.SetWindowName(child.printManager);
                 // An empty window name counts as a cancelled name dialog.
                 if (viewName.WindowName.Length == 0)
@@ -3614,15 +3613,15 @@ namespace Beaver
                     break;
                 case 82008:
                     child = OpenSavedMultiView2D(ID, savedCaption);
-                    viewType = eViewTypes._2DLotMulti;
+                    viewType = eViewTypes.Multi;
                     break;
                 case 82010:
                     child = OpenSavedMultiView2D(ID, savedCaption);
-                    viewType = eViewTypes._2DMulti;
+                    viewType = eViewTypes.Multi;
                     break;
                 case 82012:
                     child = OpenSavedMultiView2D(ID, savedCaption);
-                    viewType = eViewTypes.OglView;
+                    viewType = eViewTypes.UserDef;
                     break;
                 default:
                     return false;
@@ -3672,7 +3671,7 @@ namespace Beaver
                 if (this.MDI.NcTree.NODE_SetAsCurrent(ViewTreeID))
                 {
                     int machineNumber = this.MDI.NcTree.NODE_GetMachineNumber();
-                    AskForSaveViewDlg dlg = MDI.project.defaultValues.mAskForSaveViewDlg;
+                    Beaver.Forms.Defaults.AskForSaveViewDlg dlg = MDI.project.defaultValues.mAskForSaveViewDlg;
                     // Saving is deactivated while the matching windows close, so closing does not
                     // prompt to save the view. It is re-enabled afterwards.
                     dlg.SavingDeactivate();
@@ -4119,7 +4118,7 @@ namespace Beaver
                     return;
                 }
 
-                string xmlDataFileName = Common.Globals.standardPath + "deu_material.xml";
+                string xmlDataFileName = Globals.standardPath + "deu_material.xml";
                 IniAwsFiles xmlFile = new IniAwsFiles();
                 xmlFile.LoadMaterial();
                 string selectedMaterial = matName;

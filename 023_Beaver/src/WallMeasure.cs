@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using WW.Math;
-using WW.Math.Geometry;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using WW.Cad.Model.Tables;
-using WW.Cad.Base;
-using WW.Cad.Drawing;
-using WW.Cad.Drawing.GDI;
 using WW.Cad.IO;
-using WW.Cad.Hatch;
 using MCppLink;
 using BeaverDll.Common;
 using BeaverDll.View2D;
@@ -199,7 +194,7 @@ namespace Beaver
             // the axis direction.
             if (plane == null || mTree.NODE_GetMachineNumber(id) == 41010 || mTree.NODE_GetMachineNumber(id) == 80240)
             {
-                FormularCut cut = new FormularCut(mTree, id, ePageTypes.ePlanLeft);
+                FormularCut cut = new FormularCut(mTree, id, ePageTypes.left_1);
                 EqRay axis = cut.GetAxis();
                 return new EqPlane(axis.Org * 0.01, VecXYZ.Normalize(axis.Dir));
             }
@@ -212,7 +207,7 @@ namespace Beaver
             // NewP2.
             if (plane == null || mTree.NODE_GetMachineNumber(id) == 41010 || mTree.NODE_GetMachineNumber(id) == 80240)
             {
-                FormularCut cut = new FormularCut(mTree, id, ePageTypes.ePlanLeft);
+                FormularCut cut = new FormularCut(mTree, id, ePageTypes.left_1);
                 EqRay axis = cut.GetAxis();
                 return new EqPlane(axis.NewP2 * 0.01, VecXYZ.Normalize(axis.Dir));
             }
@@ -233,7 +228,7 @@ namespace Beaver
         {
             try
             {
-                FormularCut cut = new FormularCut(mTree, WallID, ePageTypes.ePlanLeft);
+                FormularCut cut = new FormularCut(mTree, WallID, ePageTypes.left_1);
                 mWallAxis = cut.GetAxis();
 
                 EqPlane WallTop;
@@ -264,7 +259,7 @@ namespace Beaver
 
                         if (xTess != null)
                         {
-                            xTess.GetBox(ref MinBoxl, ref MaxBoxl);
+                            xTess.GetBox(ref MinBoxl, ref MaxBoxl, false);
                         }
                     }
 
@@ -404,7 +399,7 @@ namespace Beaver
                 }
 
                 // The cut is built with the possibly enlarged height in tree units.
-                FormularCut cut = new FormularCut(tree, WallID, ePageTypes.ePlanLeft, rect.Height * 100);
+                FormularCut cut = new FormularCut(tree, WallID, ePageTypes.left_1, rect.Height * 100);
                 mWallAxis = cut.GetAxis();
 
                 double realWidth = (rect.mPointMax.X - rect.mPointMin.X) * 100;
@@ -442,7 +437,7 @@ namespace Beaver
 
                         if (xTess != null)
                         {
-                            xTess.GetBox(ref MinBoxl, ref MaxBoxl);
+                            xTess.GetBox(ref MinBoxl, ref MaxBoxl, false);
                         }
                     }
 
@@ -573,7 +568,7 @@ namespace Beaver
 
                 // The rect height here is not extended to the ceiling height, unlike the wall
                 // version.
-                FormularCut cut = new FormularCut(tree, WallID, ePageTypes.ePlanLeft, rect.Height * 100);
+                FormularCut cut = new FormularCut(tree, WallID, ePageTypes.left_1, rect.Height * 100);
                 mWallAxis = cut.GetAxis();
 
                 EqPlane Sill;
@@ -595,7 +590,7 @@ namespace Beaver
 
                         if (xTess != null)
                         {
-                            xTess.GetBox(ref MinBoxl, ref MaxBoxl);
+                            xTess.GetBox(ref MinBoxl, ref MaxBoxl, false);
                         }
                     }
 
@@ -828,8 +823,8 @@ namespace Beaver
                 if (machineNumber == 10125) return;
                 if (machineNumber == 10130) return;
 
-                FormularCut cutTop = new FormularCut(mTree, nodeID, ePageTypes.ePlanTop);
-                FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.ePlanLeftSide);
+                FormularCut cutTop = new FormularCut(mTree, nodeID, ePageTypes.top_4);
+                FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.front_5);
 
                 EqPlane TopPlane = cutTop.GetPlaneXY(0) * 0.01;
                 EqPlane LeftPlane = cutLeft.GetPlaneXY(0) * 0.01;
@@ -864,7 +859,7 @@ namespace Beaver
 
                 
 
-                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.ePlanLeft);
+                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.left_1);
                 leftPlane = actCut.GetPlaneYZ(actCut.sizeX * 0.5) * 0.01;
                 EqPlane leftLargePlane = actCut.GetPlaneYZ(actCut.sizeX * 0.5 - enlargeLeft) * 0.01;
                 rightPlane = actCut.GetPlaneYZ(actCut.sizeX * 1.5) * 0.01;
@@ -942,7 +937,7 @@ namespace Beaver
                 double maxPoly_X = actPoly.Get_Xmax();
                 double temp_X = (maxPoly_X - minPoly_X) * 0.5;
 
-                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.ePlanLeft);
+                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.left_1);
                 leftPlane = actCut.GetPlaneYZ((minPoly_X + temp_X)) * 0.01;
                 rightPlane = actCut.GetPlaneYZ((maxPoly_X + temp_X)) * 0.01;
                 bottomPlane = actCut.GetPlaneXY(actCut.sizeZ * 0.5) * 0.01;
@@ -994,7 +989,7 @@ namespace Beaver
 
                 double top = 0, bottom = 0;
 
-                FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.ePlanBottom);
+                FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.bottom_2);
 
                 EqPlane leftPlane = cutLeft.GetPlaneXY(0) * 0.01;
                 EqPlane leftSummerPlane = cutLeft.GetPlaneXY(cutLeft.sizeZ) * 0.01;
@@ -1114,19 +1109,19 @@ namespace Beaver
                             top = beaverWinPara1.dVal;
                             mangle = top;
 
-                            FormularCut dormerBackCut = new FormularCut(mTree, childID, ePageTypes.ePlanRight);
+                            FormularCut dormerBackCut = new FormularCut(mTree, childID, ePageTypes.right_3);
                         }
                     }
-                    ePageTypes planType = ePageTypes.ePlanBottom;
+                    ePageTypes planType = ePageTypes.bottom_2;
                     // From 90 upward the top cut is used for the node plane.
                     if (top >= 90)
                     {
-                        planType = ePageTypes.ePlanTop;
+                        planType = ePageTypes.top_4;
                     }
 
                     EqPlane leftNodePlane = (new FormularCut(mTree, nodeID, planType)).GetPlaneXY(0) * 0.01;
-                    FormularCut nodeBroacket = new FormularCut(mTree, nodeID, ePageTypes.ePlanRightSide);
-                    FormularCut nodePfette = new FormularCut(mTree, nodeID, ePageTypes.ePlanLeftSide);
+                    FormularCut nodeBroacket = new FormularCut(mTree, nodeID, ePageTypes.back_6);
+                    FormularCut nodePfette = new FormularCut(mTree, nodeID, ePageTypes.front_5);
                     EqPlane rightBroacketPlane = nodeBroacket.GetPlaneXY(0) * 0.01;
                     EqPlane leftPfettePlane = nodePfette.GetPlaneXY(0) * 0.01;
 
@@ -1164,8 +1159,8 @@ namespace Beaver
                 EqPlane topLargePlane = null;
                 EqPlane leftPlane = null;
 
-                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.ePlanBack);
-                FormularCut actLeftCut = new FormularCut(mTree, actID, ePageTypes.ePlanLeftSide);
+                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.right_3);
+                FormularCut actLeftCut = new FormularCut(mTree, actID, ePageTypes.front_5);
                 bottomPlane = actCut.GetPlaneXY(0) * 0.01;
                 bottomPlane.InParallelDisplace(0.5 * actCut.sizeZ * 0.01);
                 // This is 0.5*sizeZ - enlargeBottom, which matches the displaced rough bottom
@@ -1237,8 +1232,8 @@ namespace Beaver
 
                 EqPlane leftPlane = null;
 
-                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.ePlanLeft);
-                FormularCut actLeftCut = new FormularCut(mTree, actID, ePageTypes.ePlanLeftSide);
+                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.left_1);
+                FormularCut actLeftCut = new FormularCut(mTree, actID, ePageTypes.front_5);
                 bottomPlane = actCut.GetPlaneXY((-actCut.sizeY * 0.5)) * 0.01;
                 topPlane = actCut.GetPlaneXY((actCut.sizeY * 0.5)) * 0.01;
 
@@ -1301,8 +1296,8 @@ namespace Beaver
                 EqPlane topPlane = null;
                 EqPlane leftPlane = null;
 
-                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.ePlanBack);
-                FormularCut actLeftCut = new FormularCut(mTree, actID, ePageTypes.ePlanLeftSide);
+                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.right_3);
+                FormularCut actLeftCut = new FormularCut(mTree, actID, ePageTypes.front_5);
                 bottomPlane = actCut.GetPlaneXY(0) * 0.01;
                 bottomPlane.InParallelDisplace(0.5 * actCut.sizeZ * 0.01);
                 topPlane = actCut.GetPlaneXY(actCut.sizeZ) * 0.01;
@@ -1363,7 +1358,7 @@ namespace Beaver
 
                 if (summerangle != mangle)
                 {
-                    FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.ePlanTop);
+                    FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.top_4);
                     mSummerBottom = cutLeft.GetPlaneXY(0) * 0.01;
                     EqPlane leftSummerPlane = cutLeft.GetPlaneYZ(cutLeft.sizeX) * 0.01;
                     EqPlane rightSummerPlane = cutLeft.GetPlaneYZ(0) * 0.01;
@@ -1440,7 +1435,7 @@ namespace Beaver
         {
             try
             {
-                FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.ePlanTop);
+                FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.top_4);
                 EqPlane top = cutLeft.GetPlaneXY(0) * 0.01;
 
                 EqPlane bottom = cutLeft.GetPlaneXY(cutLeft.sizeZ) * 0.01;
@@ -1473,7 +1468,7 @@ namespace Beaver
 
                 // Uses the object's own tree node, not wallID.
                 GetRaysOnTop(childview, obj2D.treeID);
-                FormularCut cut = new FormularCut(mTree, wallID, ePageTypes.ePlanLeft);
+                FormularCut cut = new FormularCut(mTree, wallID, ePageTypes.left_1);
                 mWallAxis = cut.GetAxis();
 
                 //set all the rays here first
@@ -1485,7 +1480,7 @@ namespace Beaver
 
                 if (xTess != null)
                 {
-                    xTess.GetBox(ref MinBoxl, ref MaxBoxl);
+                    xTess.GetBox(ref MinBoxl, ref MaxBoxl, false);
                 }
 
                 mLayerMin = EqRay.SounderPoint(mWallAxis, (MinBoxl * 100));

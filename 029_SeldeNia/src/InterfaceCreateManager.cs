@@ -302,7 +302,7 @@ namespace SeldeNia
                 if (withCorners)
                 {
                     List <KeyValue<string, HRBWall>> wl = new List<KeyValue<string, HRBWall>>();
-                    foreach (var wall in col)
+                    foreach (HRBWall wall in col)
                         wl.Add(new KeyValue<string, HRBWall>(null, wall));
                     WallFactory.GenerateHRBWall(false, wl, paramList, setPosVals, null, puffer, this.mPlug, id);
                 }
@@ -319,7 +319,7 @@ namespace SeldeNia
                     // The new nodes are assumed to come in the same order as col, so the i-th new
                     // node belongs to col[i - lastIdx].
                     int ownIndex = i - lastIdx;
-                    foreach (var layer in col[ownIndex].myLayers)
+                    foreach (LayerParamObject layer in col[ownIndex].myLayers)
                     {
                         if (layer.LayerTyp == eILayerTypes.logCabin)
                         {
@@ -521,7 +521,7 @@ namespace SeldeNia
                 }
 
                 List<KeyValue<string, HRBWall>> wl = new List<KeyValue<string, HRBWall>>();
-                foreach (var ywall in col)
+                foreach (HRBWall ywall in col)
                     wl.Add(new KeyValue<string, HRBWall>(null, ywall));
 
                 // The search runs from root 0 of tree, whatever parentID is; the first new 41010
@@ -536,7 +536,7 @@ namespace SeldeNia
                 if (befSearch == null || befSearch.Count == lastIdx) return -1;
                 if (withPartition)
                 {
-                    foreach (var layer in col[0].myLayers)
+                    foreach (LayerParamObject layer in col[0].myLayers)
                     {
                         if (layer.LayerTyp == eILayerTypes.logCabin)
                         {
@@ -575,7 +575,7 @@ namespace SeldeNia
             {
                 HRBWall useWall = (HRBWall)wall;
 
-                foreach (var layer in useWall.myLayers)
+                foreach (LayerParamObject layer in useWall.myLayers)
                 {
                     if (layer.LayerTyp == eILayerTypes.logCabin)
                     {
@@ -1393,7 +1393,7 @@ namespace SeldeNia
                         double realHeight = StaticHelperMethods.GetSillsHeightFromString(TreeHelper.GetAttString(tree, hrbIds.ItemVal(idx), "Sills"));
                         for (int i = 0; i < apertures.Count; i++)
                         {
-                            FormularCut ownForm = new FormularCut(tree, apertures.ItemVal(i), ePageTypes.ptTimberPlacing);
+                            FormularCut ownForm = new FormularCut(tree, apertures.ItemVal(i), ePageTypes.axis);
                             EqRay axis = ownForm.GetAxis();
                             for (int j = 0; j < sidePlanes.Count; j++)
                             {
@@ -1439,7 +1439,7 @@ namespace SeldeNia
         {
             try
             {
-                FormularCut ownForm = new FormularCut(tree, layerID, ePageTypes.ptTimberPlacing);
+                FormularCut ownForm = new FormularCut(tree, layerID, ePageTypes.axis);
 
                 EqRay axis;
                 // Type 40007 layers take the axis at the lower corner of the section; others take

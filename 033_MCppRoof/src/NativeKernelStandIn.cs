@@ -412,10 +412,11 @@ namespace MCppRoof
 		public int CntSurfaces() => 0;
 		public RoofSurfaceArrayW GetSurfaces(int i) => new RoofSurfaceArrayW();
 		public RoofSectionW FindRoofSection(int lSectionID) => null;
+		public RoofSectionW FindRoofSection(EqRayW line) => null;
 		public EqRayW GetRefLineAB(int i) => null;
 		public double GetPitch(int i) => 0.0;
 		public bool IsDormer => false;
-		public void Compute() { }
+		public bool Compute() => false;
 		public void ComputeSurfaces() { }
 		public void ComputeRafterAutomatic() { }
 		public void CreateFromIni() { }
@@ -459,7 +460,7 @@ namespace MCppRoof
 	}
 	public partial class RoofCreaseW
 	{
-		public enum eRafterHeadTyp { perp, plumb, stand }
+		public enum eRafterHeadTyp { perp, plumb, stand, vert }
 		public enum eRidgeTyp { ertCross, ertParallel }
 		public enum eRidgeLapSide { erlsLeft, erlsRight }
 

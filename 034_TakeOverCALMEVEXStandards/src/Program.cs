@@ -13,6 +13,7 @@ using BeaverDll.Common;
 using BeaverDll.View2D;
 using SeldeNia.HRBForms.Apertures;
 using SeldeNia.HrbWalls;
+using SeldeNia.CommonHRB;
 
 namespace TakeOverCALMEVEXStandards
 {

@@ -199,6 +199,28 @@ namespace BeaverDll.Common
 	{
 		public Globals()
 		{}
+
+		/// <summary>
+		/// Degrees to radians.
+		/// </summary>
+		public const double PI180 = Math.PI / 180.0;
+
+		/// <summary>
+		/// Licence modules of the wall plug-in (walls, ceilings, menus), checked through
+		/// SoundControl.IsSoundAvailable. The module numbers are not part of this code base, so they are
+		/// numbered below zero: the licence grants none of them.
+		/// </summary>
+		public enum LicenseTyp
+		{
+			HRB_SW = -1,
+			HRB_DZ = -2,
+			HRB_DL = -3,
+			HRB_DF = -4,
+			HRB_BFC = -5,
+			HRB_SK = -6,
+			HRB_WWK = -7,
+			MEN_W_P = -8,
+		}
 		public static bool IsFileInUse(string fileName)
 		{
 			// A missing file counts as not in use. Any failure to open, such as denied access,

@@ -374,7 +374,7 @@ namespace BeaverDll.Common
         /// <summary>
         /// A null array throws here, since its Length is read.
         /// </summary>
-        public intCollection(int[] iFld)
+        public intCollection(params int[] iFld)
         {
             for (int i = 0; i < iFld.Length; i++)
             {

@@ -587,7 +587,7 @@ namespace BeaverDll.Common
 			return VecXYZ.IntersectionLinePlane(this.Org, vecXYZ, Plane.P, Plane.N);
 		}
 
-		public bool IsPointOn(VecXYZ Point, double dTol)
+		public bool IsPointOn(VecXYZ Point, double dTol = 0.01)
 		{
 			return VecXYZ.IsPointOnLine(Point, this.Org, VecXYZ.Add(this.Org, this.Dir), dTol);
 		}

@@ -161,7 +161,7 @@ namespace BeaverDll.Common
 			return ray;
 		}
 
-		public EqPlane GetPlaneXY(double dDistanceZ)
+		public EqPlane GetPlaneXY(double dDistanceZ = 0)
 		{
 			// The point is moved by the full matrix. The normal goes through MultNormal, which
 			// differs from MultPoint for the same vector.
@@ -189,7 +189,7 @@ namespace BeaverDll.Common
 			return ray;
 		}
 
-		public EqRay GetAxis(double dy, double dz)
+		public EqRay GetAxis(double dy, double dz = 0)
 		{
 			// Same as GetAxis, with both ends offset by dy and dz in the page frame.
 			EqRay ray = new EqRay(mat.MultPoint(new VecXYZ(0, dy, dz)), mat.MultPoint(new VecXYZ(mdLx, dy, dz)));

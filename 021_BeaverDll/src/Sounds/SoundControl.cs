@@ -98,6 +98,15 @@ namespace BeaverDll.Sounds
         }
 
         /// <summary>
+        /// Asks the licence server for an updated licence. The licence server is not part of this
+        /// source and is not reached (stand-in): the answer is always that there is no update.
+        /// </summary>
+        public static System.Threading.Tasks.Task<bool> CheckForUpdateAsync()
+        {
+            return System.Threading.Tasks.Task.FromResult(false);
+        }
+
+        /// <summary>
         /// Drops the licence and the selected product, so the next query reads the licence again.
         /// </summary>
         public static void s_LogOut()

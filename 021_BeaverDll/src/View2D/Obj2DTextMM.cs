@@ -33,7 +33,7 @@ namespace BeaverDll.View2D
 		/// tableItem is cast to byte, so values above 255 wrap. A non-null brush must be a
 		/// SolidBrush or the cast throws. With null, only the fill becomes black.
 		/// </summary>
-		public Obj2DTextMM(string text,int tableItem,eTextPlacePoint place,VecXYZ pos,double angle,Brush brush)
+		public Obj2DTextMM(string text,int tableItem,eTextPlacePoint place,VecXYZ pos,double angle,Brush brush = null)
 		{
 			mText=text;
 			mTextInd=(byte)tableItem;

@@ -323,7 +323,7 @@ namespace BeaverDll.View2D
         /// added becomes current, e.g. four names give miLayer 3. With no names, miLayer is -1 and
         /// Add(Obj2D) will fail.
         /// </summary>
-        public PartialObjects(string sName, string sLayer1, string sLayer2, string sLayer3, string sLayer4)
+        public PartialObjects(string sName, string sLayer1 = null, string sLayer2 = null, string sLayer3 = null, string sLayer4 = null)
         {
             this.Name = sName;
             if (sLayer1 != null)

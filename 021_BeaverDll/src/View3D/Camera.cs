@@ -33,6 +33,7 @@ namespace BeaverDll.View3D
         /// No 3D mouse is connected.
         /// </summary>
         public bool m3DMouseCOMOK = false;
+        public TDxDevice mTDxDevice = new TDxDevice();
         public Timer mTimer;
 
         private Control mParent;
@@ -103,14 +104,19 @@ namespace BeaverDll.View3D
             get { return mMoved && mButtons != MouseButtons.None; }
         }
 
+        /// <summary>
+        /// Setting false ends the current drag until the mouse moves again.
+        /// </summary>
         public bool IsBeingDraggedRot
         {
             get { return IsBeingDragged && mButtons == MouseButtons.Left && !IsKeyPressed; }
+            set { if (!value) mMoved = false; }
         }
 
         public bool IsBeingDraggedTrans
         {
             get { return IsBeingDragged && (mButtons == MouseButtons.Middle || (mButtons == MouseButtons.Left && IsKeyPressed)); }
+            set { if (!value) mMoved = false; }
         }
 
         public bool IsBeingZoom

@@ -365,6 +365,25 @@ namespace BeaverDll.View3D
 				return;
 			runningCollection.Add(new Carrier2DObj(obj));
 		}
+
+		/// <summary>
+		/// The running objects in 2D, in one group: each is projected with the view matrix of
+		/// viewAngles and then placed by transMatrix, the partial's placement on the sheet.
+		/// </summary>
+		public BeaverDll.View2D.Obj2D ComputeRunnings2D(Matrix43 transMatrix, BeaverDll.View2D.D2DPartialGraphics partial, VisualAngles viewAngles, object view)
+		{
+			BeaverDll.View2D.Obj2DGroup group = new BeaverDll.View2D.Obj2DGroup();
+			Matrix43 mat = viewAngles.GetViewMatrix();
+			if (transMatrix != null)
+				mat = mat * transMatrix;
+			foreach (MBaseObj obj in runningCollection)
+			{
+				BeaverDll.View2D.Obj2D obj2D = obj.CreateObj2D(mat);
+				if (obj2D != null)
+					group.Add(obj2D);
+			}
+			return group;
+		}
 		#endregion
 
 		#region box of the model

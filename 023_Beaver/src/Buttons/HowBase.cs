@@ -2,7 +2,6 @@ using System;
 using DevComponents.DotNetBar;
 using System.Windows.Forms;
 using Beaver.Commands;
-using WW.Cad.Drawing;
 using System.Drawing;
 
 namespace Beaver.Buttons

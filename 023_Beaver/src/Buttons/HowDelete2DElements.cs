@@ -1,7 +1,6 @@
 using System;
 using DevComponents.DotNetBar;
 using WW.Cad.Model;
-using WW.Cad.Drawing;
 using WW.Math;
 using System.Drawing;
 using Beaver.Commands;

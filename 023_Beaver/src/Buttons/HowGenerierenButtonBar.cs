@@ -220,7 +220,7 @@ namespace Beaver.Buttons {
 /// </summary>
 public class HowGrid : HowBase {
 		public HowGrid(CmdMdiBase parent) : base(parent) {
-			SetStartCommand(new Beaver.Commands.Auxiliary.CmdHowGridInPlane(mCmdParent));
+			SetStartCommand(new Beaver.Commands.CmdHowGridInPlane(mCmdParent));
 		}
 	}
 }

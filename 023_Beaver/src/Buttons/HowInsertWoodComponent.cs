@@ -668,7 +668,7 @@ namespace Beaver.Buttons
 
             // The dialog is shown modally with MDI as owner. It is created with a null first
             // argument and not disposed here.
-            InsertComponentDlg frm = new InsertComponentDlg(null, MDI);
+            Beaver.Forms.InsertComponentDlg frm = new Beaver.Forms.InsertComponentDlg(null, MDI);
             frm.ShowDialog(MDI);
         }
 

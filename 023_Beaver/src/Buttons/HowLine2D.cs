@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using WW.Cad.Drawing;
-using WW.Cad.Base;
 using WW.Cad.Model.Entities;
 using DevComponents.DotNetBar;
 using Beaver.Commands;

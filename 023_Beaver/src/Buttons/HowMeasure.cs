@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 using BeaverDll;
 using BeaverDll.Common;
 using System.Windows.Forms;
-using ww.geom;
 
 namespace Beaver.Buttons
 {
@@ -510,7 +509,7 @@ namespace Beaver.Buttons
             {
                 // Errors while creating the command are logged, leaving this bar without a start
                 // command.
-                SetStartCommand(new CmdHowMeasureMoving(mMoveType, mCmdParent) as CmdHowBase);
+                SetStartCommand(new CmdHowMeasureMovingBase(mMoveType, mCmdParent) as CmdHowBase);
             }
             catch (Exception ex)
             {

@@ -4,7 +4,6 @@ using System.Drawing;
 
 using DevComponents.DotNetBar;
 using BeaverRes;
-using WW.Cad.Base;
 using Beaver.Commands;
 
 
@@ -372,7 +371,7 @@ namespace Beaver.Buttons
 
 			mMdiParent.mCommands.Clear();
 			mMdiParent.mCommands.Add( new CmdChangeRoofSection( mMdiParent,
-				mMdiParent.NcTree, CmdChangeRoofSection.Editor.CHANGE_PROFILE ) );	
+				mMdiParent.NcTree, 1 ) );	
 		}
 
 		/// <summary>
@@ -387,7 +386,7 @@ namespace Beaver.Buttons
 			mMdiParent.mCommands.Clear();
 			mMdiParent.mCommands.Add( new CmdChangeRoofSection(
 				mMdiParent, mMdiParent.NcTree,
-				CmdChangeRoofSection.Editor.MODIFY_PROFILE) );
+				3) );
 		}
 
 		/// <summary>

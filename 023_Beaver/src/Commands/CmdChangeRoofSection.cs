@@ -44,8 +44,8 @@ namespace Beaver.Commands
                 eg.resetToolbars();
             Common.Roof.TreeCNC_Roof.ShowSurfaces(eg, iStartStep != 3);
             this.miStartStep = iStartStep;
-            this.mTextFunction = BeaverRes.SetString.mStAlterProfil;
-            this.mTextStep1 = BeaverRes.SetString.mStRoofProfilSel;
+            this.mTextFunction = Beaver.SetString.mStAlterProfil;
+            this.mTextStep1 = Beaver.SetString.mStRoofProfilSel;
             this.mTree = NcTree;
             if (this.miStartStep < 0)
                 return;
@@ -60,9 +60,9 @@ namespace Beaver.Commands
                     mTextStep3 = eg.StrMan.keeCom.CLICK_Wei_Zu; 
                     // Battens (LinForm) must be visible in the single-component view before they
                     // can be picked in step 2, so the filter is added and the model redrawn.
-                    if (!eg.ActiveChildViewBase.mDisplayFilter.Find(eSideView.eSingleComponent, (int)TreeCNCTreeTypes.LinForm))
+                    if (!eg.ActiveChildViewBase.mDisplayFilter.Find((int)eSideView.eSingleComponent, (int)TreeCNCTreeTypes.LinForm))
                     {
-                        eg.ActiveChildViewBase.mDisplayFilter.AddFilter(eSideView.eSingleComponent, (int)TreeCNCTreeTypes.LinForm);
+                        eg.ActiveChildViewBase.mDisplayFilter.AddFilter((int)eSideView.eSingleComponent, (int)TreeCNCTreeTypes.LinForm);
                         eg.view.UpdateSolidModel(false);
                     }
 
@@ -87,8 +87,8 @@ namespace Beaver.Commands
 
 
             
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.NodeFilter | ePickTypes.RayArrow;
-            eg.currentHowBtns = new Buttons.HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.SolidModel);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all | ePickTypes.lines;
+            eg.currentHowBtns = new Buttons.HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.box_surface_strips);
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             // In ridge mode only roof solids can be picked; in profile mode board axes can be
             // picked as well.
@@ -140,7 +140,7 @@ namespace Beaver.Commands
                 }
                 else
                     mStep = 2;
-                eg.currentHowBtns = new Buttons.HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.SolidModel);
+                eg.currentHowBtns = new Buttons.HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.box_surface_strips);
                 eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
                 eg.D3DModelCache.mParameter.mPickFilter.Add((int)TreeCNCTreeTypes.LinForm);
             }

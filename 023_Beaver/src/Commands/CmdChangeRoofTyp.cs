@@ -5,11 +5,9 @@ using BeaverDll.Common;
 using Beaver.Buttons;
 using MCppLink;
 using MCppRoof;
-using VelveRix.Geometry;
 using BeaverDll.View3D.XModel;
 using BeaverDll;
 using Beaver.Common;
-using Beaver.Common.NC;
 using Beaver.Forms.Roof;
 
 namespace Beaver.Commands
@@ -64,9 +62,9 @@ namespace Beaver.Commands
             eg.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickAndValidateNodeObj;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
             // The select buttons route clicks back through OnCmdComeBack.
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.isProfilLeft);
+            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.box);
             // Clears any unpick filter from a previous command so only the pick filter below
             // applies.
             eg.D3DModelCache.mParameter.mUnPickFilter = null;

@@ -10,7 +10,6 @@ using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using BeaverDll;
-using DXFExport;
 
 namespace Beaver.Commands
 {
@@ -46,8 +45,8 @@ namespace Beaver.Commands
             ShowCurrendStatus();
 
             
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.NodeFilter | ePickTypes.RayArrow;
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Strich);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all | ePickTypes.lines;
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_running_line);
 
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();

@@ -113,7 +113,7 @@ namespace Beaver.Commands
                                 mLabel.mTextAng -= 180.0;
                             // After the edge is fixed, the next clicks place points, so picking
                             // switches from lines to points.
-                            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+                            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
                             ShowCurrendStatus();
                         }
                         else mStep = 1;

@@ -157,14 +157,14 @@ namespace Beaver.Commands
             // Together with P, d forms the perpendicular bisector of P1-P2.
             VecXY d = new VecXY(P.X + mP1.Y - mP2.Y, P.Y + mP2.X - mP1.X);
 
-            if (mTObj.mFilterNumber == (INo)HMEKonstruktions.tLINE2D)
+            if (mTObj.mFilterNumber == (int)HMEKonstruktions.tLINE2D)
             {
                 // For a line, the centre lies on the normal to the line through P1.
                 Line2D l2d = (Line2D)mTObj;
                 mP0 = VecXY.Intersection_Line_Line(mP1,
                              new VecXY(mP1.X + l2d.mP1.Y - l2d.mP2.Y, mP1.Y + l2d.mP2.X - l2d.mP1.X), P, d);
             }
-            else if (mTObj.mFilterNumber == (INo)HMEKonstruktions.tARC2D)
+            else if (mTObj.mFilterNumber == (int)HMEKonstruktions.tARC2D)
             {
                 Arc2D arc2d = (Arc2D)mTObj;
                 // For an arc, the centre lies on the line from P1 through that arc's centre.

@@ -520,19 +520,19 @@ namespace Beaver.Commands
             mStep = 1;
             if (mbCopy)
             {
-                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Plane, -1, false, true);
+                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_surface, -1, false, true);
             }
             else if (mbDiff)
             {
-                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Plane, -1, false, true);
+                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_surface, -1, false, true);
             }
             else if (mbDel)
             {
-                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.PlateFace, 1);
+                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_surface, 1);
             }
             else
             {
-                eg.currentHowBtns = new HowSelectPlane(this, eSelectDialogTypes.finish, eBoxTypes.Plane, 1);
+                eg.currentHowBtns = new HowSelectPlane(this, eSelectDialogTypes.finish, eBoxTypes.box_surface, 1);
             }
 
             // Pick filter:
@@ -574,7 +574,7 @@ namespace Beaver.Commands
                 eg.D3DModelCache.mParameter.mPickFilter.Add(83011);
                 eg.D3DModelCache.mParameter.mPickFilter.Add(80400);
                 // 10129 can only be picked when the "set" sound is available.
-                if (eg.mSounder.IsSoundAvailable((short)eSounds.set))
+                if (eg.mSounder.IsSoundAvailable((short)EnumSounds.set))
                 {
                     eg.D3DModelCache.mParameter.mPickFilter.Add(10129);
                 }
@@ -594,7 +594,7 @@ namespace Beaver.Commands
                 mStep = 2;
                 mTextStepExt = eg.StrMan.keeCom.CLICK_Wei_Zu;
                 eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.box;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
                 mPoly.Clear();
                 mPoints.Clear();
                 if (!mbDiff)
@@ -801,7 +801,7 @@ namespace Beaver.Commands
                 {
                     mStep = 5;
                     mTextStepExt = eg.StrMan.FindStringByKey("CLICK-Wei-Zu-Fer");
-                    eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.plane;
+                    eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
                     ShowCurrendStatus();
                 }
             }

@@ -45,7 +45,7 @@ namespace Beaver.Commands
             eg.D3DModelCache.mParameter.mPickFilter.Add(10506);
             eg.D3DModelCache.mParameter.mPickFilter.Add(10502);
             eg.D3DModelCache.mParameter.mPickFilter.Add(10504);
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptLookAt;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
         }
 
         public override void OnContainerMouseMove(object sender, MouseEventArgs e)
@@ -63,14 +63,14 @@ namespace Beaver.Commands
 
             if (mStep == 1)
             {
-                eg.view.SetBoxElement(eBoxTypes.box_quader,mCurrentInterPoint.P, mCurrentTreeID, null);
+                eg.view.SetBoxElement(eBoxTypes.box,mCurrentInterPoint.P, mCurrentTreeID, null);
             }
             else
             {
-                VecXYZ mDirPoint;
+                VecXYZ mDirPoint = null;
                 // The cursor is projected onto the plane taken from the plate pick, so mSelPoint1
                 // always lies on that face; the click in step 2 reuses this last computed point.
-                Get_RunningCursorPointsOnPlane(mRefPlane, out mDirPoint, out mSelPoint1);
+                Get_RunningCursorPointsOnPlane(mRefPlane, ref mDirPoint, ref mSelPoint1);
                 AddRuningCursorObj(mDirPoint, System.Drawing.Color.Red);
                 AddRunningArrowObj(mDirPoint, mSelPoint1, System.Drawing.Color.Red);
                 AddRuningCursorObj(mSelPoint1,System.Drawing.Color.Red);
@@ -111,7 +111,7 @@ namespace Beaver.Commands
                 mRefPlane = eg.D3DModelCache.boxCollection[0].mIdentPoint;
 
                 eg.D3DModelCache.mParameter.mPickFilter = null;
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_ClosestToCamera;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 
                 ShowCurrendStatus();
                 return;
@@ -216,7 +216,7 @@ namespace Beaver.Commands
         {
             mTree.SOLID_Compute(mPartId);
             mTree.SOLID_CollectionCreate(mPartId);
-            eg.D3DModelCache.replaceObjCollection.Add(MBaseObj.CreateFromSolid(mTree));
+            eg.D3DModelCache.replaceObjCollection.Add(MBaseObj.CreateFromSolid(mTree, 0));
             eg.D3DModelCache.replaceObjCollection[0].mMaterialItem = mSrcObj.mMaterialItem;
             eg.view.RefreshSolidModel(true);
         }

@@ -120,7 +120,7 @@ namespace Beaver.Commands
 
                 
                 eg.ContextMenuStrip=(null);
-                mChildView.RefreshAll();
+                mChildView.RefreshAll(false);
 
                 // Clearing the points and returning to step 1 lets the user start the next polygon
                 // without restarting the command.

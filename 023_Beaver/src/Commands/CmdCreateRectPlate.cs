@@ -188,7 +188,7 @@ namespace Beaver.Commands
             NcTree.PLATE_Create("", mPoly, 0, mdThick, mMatrix);
 
             D3DSolidModel NcTreeStruct2Box = new D3DSolidModel();
-            NcTreeStruct2Box.CreateFromNCTreeStruct(NcTree, eSideView.eTop, false);
+            NcTreeStruct2Box.CreateFromNCTreeStruct(NcTree, (int)eSideView.eTop, false);
 
             // A polygon that cannot become a solid yields no object, and the box list is then left
             // empty.

@@ -30,7 +30,7 @@ namespace Beaver.Commands
 
             if ( mCompoTyp == eComponentTyp.lapJointKerf )
             {
-                LapJointKerfDlg pDlg =
+                Forms.Defaults.LapJointKerfDlg pDlg =
                     ( ( Edit.CmdCreateLapJoint )mParentCmd ).mDefaults;
                 mDefaultWidth   = pDlg.mdBoxWidth;
                 mDefaultHeight  = pDlg.mdBoxHeight;
@@ -69,7 +69,7 @@ namespace Beaver.Commands
         {
             //First step: Select Reference Plane
             //-----------------------------------
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.roofPlanes;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
 
             // Lap joint boxes are kept while a plane is picked again; every other type starts with
             // an empty box list.
@@ -111,11 +111,11 @@ namespace Beaver.Commands
                 // boxes stay visible.
                 if ( mStep == 1 )
                 {
-                    eg.view.ClearBoxes( eBoxTypes.SelectedCombOnly );
+                    eg.view.ClearBoxes( eBoxTypes.box_highlight );
                 }
                 else
                 {
-                    eg.view.ClearBoxes( eBoxTypes.RunningBeam );
+                    eg.view.ClearBoxes( eBoxTypes.box_running_line );
                 }
             }
             else
@@ -124,7 +124,7 @@ namespace Beaver.Commands
             }          
             eg.view.RefreshBoxes();
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.points;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -318,7 +318,7 @@ namespace Beaver.Commands
                     // plane is reset until OnSendReferencePlane supplies one.
                     case 1:
                         mRefPlane = null;
-                        mdi.view.ClearBoxes( eBoxTypes.SelectedCombOnly);
+                        mdi.view.ClearBoxes( eBoxTypes.box_highlight);
                         mdi.view.ClearRunningObjs();
                         if (mCurrentTreeID >= 0)
                         {
@@ -336,7 +336,7 @@ namespace Beaver.Commands
                         Mdi.view.RefreshRunnings(); 
                         break;
                     case 3:
-                        Mdi.view.ClearBoxes( eBoxTypes.RunningBeam );
+                        Mdi.view.ClearBoxes( eBoxTypes.box_running_line );
                         mdi.view.ClearRunningObjs();
                         Calc_RunningEndPoint(true, ref direction );
                         // The width and height defaults are divided by 100 before drawing. For
@@ -360,13 +360,13 @@ namespace Beaver.Commands
         {
             // After the insert dialog's first call, its own width, height and rotation are used
             // for the preview. Before that, this command's defaults are used.
-            if ( !InsertComponentDlg.mFirstCall )
+            if ( !Beaver.Forms.InsertComponentDlg.mFirstCall )
             {
                 Place_RunningBeam( mPoint1,
                                   mPoint2,                                 
-                                  ( InsertComponentDlg.mDefaultWidth / 100 ),
-                                  ( InsertComponentDlg.mDefaultHeight / 100 ),
-                                  InsertComponentDlg.mDefaultRot,
+                                  ( Beaver.Forms.InsertComponentDlg.mDefaultWidth / 100 ),
+                                  ( Beaver.Forms.InsertComponentDlg.mDefaultHeight / 100 ),
+                                  Beaver.Forms.InsertComponentDlg.mDefaultRot,
                                   mRefPlane,
                                   model);
                 return;
@@ -441,7 +441,7 @@ namespace Beaver.Commands
                                 return;
                             }
 
-                            Mdi.view.ClearBoxes( eBoxTypes.RunningBeam );
+                            Mdi.view.ClearBoxes( eBoxTypes.box_running_line );
                             Mdi.view.ClearRunningObjs();
                             VecXYZ direction = null;
                             Calc_RunningEndPoint(true, ref direction );

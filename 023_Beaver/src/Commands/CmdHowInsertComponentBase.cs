@@ -474,12 +474,12 @@ namespace Beaver.Commands
 								mDefaultSteelObjNormalLen = CreateSheetD3D(InsertComponentDlg.mCompoTypeName, new EqRay(true, 0, 0, 0, 1, 0, 0));
 							}
 							break;
-						case eComponentDimType.RockBalls:
-						case eComponentDimType.log:
-						case eComponentDimType.longLog:
-						case eComponentDimType.timberCrate:
-						case eComponentDimType.rubbleCabion:
-						case eComponentDimType.longTimberLoh:
+						case eComponentDimType.free:
+						case eComponentDimType.logCabin1:
+						case eComponentDimType.logCabin2:
+						case eComponentDimType.logCabin3:
+						case eComponentDimType.logCabin4:
+						case eComponentDimType.logCabinR:
 							if (mDefaultSteelObjNormalLen == null)
 							{
 								mDefaultSteelObjNormalLen = CreateLogCabionD3D(InsertComponentDlg.mCompoTypeName,
@@ -500,7 +500,7 @@ namespace Beaver.Commands
 
 				if (boxSel != null)
 				{
-					boxSel.mBoxTyp = eBoxTypes.selected;
+					boxSel.mBoxTyp = eBoxTypes.box_highlight;
 					boxSel.mMaterialItem = 0;
 					model.boxCollection.Add(boxSel);
 				}
@@ -569,12 +569,12 @@ namespace Beaver.Commands
 								mDefaultSteelObjNormalLen = CreateSheetD3D(InsertComponentDlg.mCompoTypeName, new EqRay(true, 0, 0, 0, 1, 0, 0));
 							}
 							break;
-						case eComponentDimType.RockBalls:
-						case eComponentDimType.log:
-						case eComponentDimType.longLog:
-						case eComponentDimType.timberCrate:
-						case eComponentDimType.rubbleCabion:
-						case eComponentDimType.longTimberLoh:
+						case eComponentDimType.free:
+						case eComponentDimType.logCabin1:
+						case eComponentDimType.logCabin2:
+						case eComponentDimType.logCabin3:
+						case eComponentDimType.logCabin4:
+						case eComponentDimType.logCabinR:
 							if (mDefaultSteelObjNormalLen == null)
 							{
 								mDefaultSteelObjNormalLen = CreateLogCabionD3D(InsertComponentDlg.mCompoTypeName,
@@ -594,7 +594,7 @@ namespace Beaver.Commands
 
 				if (boxSel != null)
 				{
-					boxSel.mBoxTyp = eBoxTypes.selected;
+					boxSel.mBoxTyp = eBoxTypes.box_highlight;
 					boxSel.mMaterialItem = 0;
 					// This overload writes into the shared model cache, where the other one writes
 					// into the passed model.
@@ -960,7 +960,7 @@ namespace Beaver.Commands
 
 								matDefs.SetMaterialInTree(solidTree);
 
-								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.SolidFacade);
+								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.axis);
 
 								// The computed section size overwrites the static default width
 								// and height shared by all instances.
@@ -1011,7 +1011,7 @@ namespace Beaver.Commands
 
 								matDefs.SetMaterialInTree(solidTree);
 
-								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.SolidFacade);
+								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.axis);
 
 								mDefaultWidth = fCut.sizeY;
 								mDefaultHeight = fCut.sizeZ;
@@ -1060,7 +1060,7 @@ namespace Beaver.Commands
 
 								matDefs.SetMaterialInTree(solidTree);
 
-								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.SolidFacade);
+								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.axis);
 
 								mDefaultWidth = fCut.sizeY;
 								mDefaultHeight = fCut.sizeZ;
@@ -1090,14 +1090,14 @@ namespace Beaver.Commands
 
 				if (solidTree.NODE_SelectComponent(logTypeName))
 				{
-					// Rock balls take no parameters, timber crates only the chamfer, rubble
-					// gabions only the splitter rounding, and all other logs quill, groove and
+					// Free logs take no parameters, logCabin3 only the chamfer, logCabin4
+					// only the splitter rounding, and all other logs quill, groove and
 					// chamfer.
-					if (mDefaultCompoDimType != eComponentDimType.RockBalls)
+					if (mDefaultCompoDimType != eComponentDimType.free)
 					{
-						if (mDefaultCompoDimType != eComponentDimType.timberCrate)
+						if (mDefaultCompoDimType != eComponentDimType.logCabin3)
 						{
-							if (mDefaultCompoDimType != eComponentDimType.rubbleCabion)
+							if (mDefaultCompoDimType != eComponentDimType.logCabin4)
 							{
 								solidTree.NODE_ComponentSetParameter("QZ", mDefaultQuill);
 								solidTree.NODE_ComponentSetParameter("GZ", mDefaultQuill + 0.1);
@@ -1133,7 +1133,7 @@ namespace Beaver.Commands
 
 								matDefs.SetMaterialInTree(solidTree);
 
-								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.SolidFacade);
+								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.axis);
 
 								mDefaultWidth = fCut.sizeY;
 								mDefaultHeight = fCut.sizeZ;
@@ -1280,11 +1280,11 @@ namespace Beaver.Commands
 							p1 = axis.Org.convertW(100.0);
 							p2 = axis.NewP2.convertW(100.0);
 
-							if (mDefaultCompoDimType != eComponentDimType.RockBalls)
+							if (mDefaultCompoDimType != eComponentDimType.free)
 							{
-								if (mDefaultCompoDimType != eComponentDimType.timberCrate)
+								if (mDefaultCompoDimType != eComponentDimType.logCabin3)
 								{
-									if (mDefaultCompoDimType != eComponentDimType.rubbleCabion)
+									if (mDefaultCompoDimType != eComponentDimType.logCabin4)
 									{
 										mProjectTree.NODE_ComponentSetParameter("QZ", mDefaultQuill);
 										mProjectTree.NODE_ComponentSetParameter("GZ", mDefaultQuill + 0.1);
@@ -1461,6 +1461,8 @@ namespace Beaver.Commands
 
 				if (bIsArch)
 					dlg = new InsertRoundArchDlg(this, Mdi, WorkingPlane);
+				else if (this is CmdHowInsertCompPlaneAngle)
+					dlg = new InsertComponentAngleDlg(this, Mdi);
 				else
 					dlg = new InsertComponentDlg(this, Mdi);
 

@@ -24,7 +24,7 @@ namespace Beaver.Commands
 
 		private string mTextEx;
 
-		public CmdHowMeasureRadius(MDIParent parent) : base(parent, mbExternQuitFunction: true)
+		public CmdHowMeasureRadius(MDIParent parent) : base(parent, bArc: true)
 		{
 			mTextFunction = eg.StrMan.FindStringByKey("RadiusMeasure");
 			mTextStep1 = eg.StrMan.FindStringByKey("SelCirclePt");

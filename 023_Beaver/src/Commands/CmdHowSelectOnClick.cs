@@ -96,15 +96,15 @@ namespace Beaver.Commands
             // needed.
             if (mCountMax == 1 && eg.currentHowBtns is Buttons.HowSelect ) eg.howToolbar.Hide();
 
-			if (mSelCompBoxTyp == eBoxTypes.ePoint)
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.isCurrentModell;
+			if (mSelCompBoxTyp == eBoxTypes.box_running_point)
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
 			else
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.isModelObjOwner;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
 
 
 			// Earlier box entries are kept as external ones. Point and edge picks do not count
 			// them because they live in runningCollection.
-			if (eg.D3DModelCache.boxCollection.Count != 0 && mSelCompBoxTyp != eBoxTypes.ePoint && mSelCompBoxTyp != eBoxTypes.eEdgeIn3D )
+			if (eg.D3DModelCache.boxCollection.Count != 0 && mSelCompBoxTyp != eBoxTypes.box_running_point && mSelCompBoxTyp != eBoxTypes.box_running_line )
 			{
 				mCountExt = eg.D3DModelCache.boxCollection.Count;
 				mCounter = mParentCmd.Counter;
@@ -256,7 +256,7 @@ namespace Beaver.Commands
 				}
 				else
 				{
-					eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.SelectElement);
+					eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.Selected);
 				}
 				mChildView.Cursor = eg.cursorStyle.GetCursor();
 
@@ -296,7 +296,7 @@ namespace Beaver.Commands
 				mParentCmd.OnSendMouseMoveFromHowButton(sender, cmdArgs, e);
 				eg.view.RefreshBoxes();
 			}
-			else if (mSelCompBoxTyp == eBoxTypes.ePoint || mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
+			else if (mSelCompBoxTyp == eBoxTypes.box_running_point || mSelCompBoxTyp == eBoxTypes.box_running_line)
 			{
 				// Point and edge previews use the running layer at index mCounter, after the
 				// confirmed picks.
@@ -305,7 +305,7 @@ namespace Beaver.Commands
 					eg.D3DModelCache.runningCollection.RemoveAt(mCounter);
 				}
 
-				if (mSelCompBoxTyp == eBoxTypes.ePoint)
+				if (mSelCompBoxTyp == eBoxTypes.box_running_point)
 				{
 					Get_RunningCursorPoint(ref mSelPoint1);
 					if (mSelPoint1 != null)
@@ -350,11 +350,11 @@ namespace Beaver.Commands
 				return false;
 			}
 
-			if (mSelCompBoxTyp == eBoxTypes.ePoint)
+			if (mSelCompBoxTyp == eBoxTypes.box_running_point)
 			{
 				eg.D3DModelCache.runningCollection.Add( new CrossObj(mCurrentModelPoint));
 			}
-			else if (mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
+			else if (mSelCompBoxTyp == eBoxTypes.box_running_line)
 			{
 				eg.D3DModelCache.runningCollection.Add( new Line3DObj(mCurrentModelEdge, System.Drawing.Color.Red, mCurrentTreeID));
 			}
@@ -379,23 +379,23 @@ namespace Beaver.Commands
 			// the box type.
 			if (bObj2D)
 			{
-                if (mSelCompBoxTyp == eBoxTypes.ePoint || mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
+                if (mSelCompBoxTyp == eBoxTypes.box_running_point || mSelCompBoxTyp == eBoxTypes.box_running_line)
                 {
                     return mChildView.graphics2D.theRunningObjs.IndexOf(mCurrentObj2D);
                 }
                 return mChildView.graphics2D.TheBoxObjs.IndexOf(mCurrentObj2D);
 			}
-            if (mSelCompBoxTyp == eBoxTypes.ePlaneIn3D)
+            if (mSelCompBoxTyp == eBoxTypes.box_surface)
             {
 				return eg.D3DModelCache.FindBoxElementAboutInterpoint(mSelCompBoxTyp, mCurrentInterPoint.P);
 			}
-            if (mSelCompBoxTyp == eBoxTypes.ePoint)
+            if (mSelCompBoxTyp == eBoxTypes.box_running_point)
             {
 				return eg.D3DModelCache.FindBoxElementAboutInterpoint(mSelCompBoxTyp, mCurrentModelPoint);
 			}
 
 			MObjCollection objs;
-            if (mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
+            if (mSelCompBoxTyp == eBoxTypes.box_running_line)
             {
                 objs = eg.D3DModelCache.runningCollection;
             }
@@ -427,7 +427,7 @@ namespace Beaver.Commands
 			// index 2 is removed.
 			if (i < (mCountExt - mCounter)) return false;
 
-            if (mSelCompBoxTyp == eBoxTypes.ePoint || mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
+            if (mSelCompBoxTyp == eBoxTypes.box_running_point || mSelCompBoxTyp == eBoxTypes.box_running_line)
             {
 				eg.D3DModelCache.runningCollection.RemoveAt(i);
 			}
@@ -441,7 +441,7 @@ namespace Beaver.Commands
 
 		private void RefreshBoxes()
 		{
-            if (mSelCompBoxTyp == eBoxTypes.ePoint || mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
+            if (mSelCompBoxTyp == eBoxTypes.box_running_point || mSelCompBoxTyp == eBoxTypes.box_running_line)
             {
                 eg.view.RefreshRunnings();
                 return;

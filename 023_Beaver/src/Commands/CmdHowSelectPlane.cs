@@ -28,20 +28,20 @@ namespace Beaver.Commands
 			: base(parentCmd,dialogType,selCompBoxType)
 		{
 			mMaxTargetPlanes = maxPlanes;
-			mMdiParent.view.ClearRunningObjs();
-			mMdiParent.view.ClearBoxes(eBoxTypes.normalBox);
-			mMdiParent.view.ClearBoxes(eBoxTypes.SelComp);
-			mMdiParent.view.RefreshBoxes();
-			mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Clear();
+			eg.view.ClearRunningObjs();
+			eg.view.ClearBoxes(eBoxTypes.box);
+			eg.view.ClearBoxes(eBoxTypes.box_highlight);
+			eg.view.RefreshBoxes();
+			eg.D3DModelCache.mParameter.mUnPickFilter.Clear();
 			// The pick filter is rebuilt from empty so that entries left by an earlier command do
 			// not carry over.
-			mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(70003);
-			mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(80501);
-			mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(41010);
+			eg.D3DModelCache.mParameter.mUnPickFilter.Add(70003);
+			eg.D3DModelCache.mParameter.mUnPickFilter.Add(80501);
+			eg.D3DModelCache.mParameter.mUnPickFilter.Add(41010);
 			// The loop stops before 81040, so it adds 81001 through 81039, which is 39 IDs.
 			for (int i=81001;i!=81040;i++)
 			{
-				mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(i);
+				eg.D3DModelCache.mParameter.mUnPickFilter.Add(i);
 			}
 			// Picking switches to planes only after the views and boxes have been cleared.
 			SetStepOne();
@@ -51,7 +51,7 @@ namespace Beaver.Commands
 
 		private void SetStepOne()
 		{
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Planes;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
 			mStep = 1;
 			mCntTargetPlanes = 0;
 			SendStep(this);
@@ -83,7 +83,7 @@ namespace Beaver.Commands
 
 		public override void OnContainerKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if(mMdiParent == null)
+			if(eg == null)
 				return;
 			mChildView = (ChildViewBase)sender;
 			if(mChildView == null)
@@ -94,7 +94,7 @@ namespace Beaver.Commands
 				if (mIsBeingShiftKey==true)
 				{
 					mIsBeingShiftKey=false;
-					mMdiParent.SetKeyCursorTyp(CursorStyles.eKeyTyp.cross);
+					eg.SetKeyCursorTyp(CursorStyles.eKeyTyp.Null);
 				}
 			}
 
@@ -109,7 +109,7 @@ namespace Beaver.Commands
 				if(mCntTargetPlanes <= 0)
 					return;
 
-				mMdiParent.SetOneCommandBack(mChildView);
+				eg.SetOneCommandBack(mChildView);
 			}
 		}
 		public override void OnContainerClick(object sender, System.EventArgs e)
@@ -144,11 +144,11 @@ namespace Beaver.Commands
 				// mapped back from view space.
 				if(mCurrentObj2D is Line2D)
 				{
-					if(mdi.view.SetBoxElement(eBoxTypes.SelComp,
+					if(mdi.view.SetBoxElement(eBoxTypes.box_highlight,
 						mCurrentInterPoint.P,mCurrentTreeID,mCurrentObj2D))
 					{
-						int lastIndex = mMdiParent.D3DModelCache.boxCollection.Count-1;
-						XModel.MBaseObj element = mMdiParent.D3DModelCache.boxCollection[lastIndex];
+						int lastIndex = eg.D3DModelCache.boxCollection.Count-1;
+						BeaverDll.View3D.XModel.MBaseObj element = eg.D3DModelCache.boxCollection[lastIndex];
 						Line2D l2d = (Line2D)element.tag;
 						VecXYZ p0 = l2d.partialGraphics.transMatrixInvRef.MultPoint(l2d.mP1);
 						VecXYZ p1 = l2d.partialGraphics.transMatrixInvRef.MultPoint(l2d.mP2) - p0;
@@ -162,13 +162,13 @@ namespace Beaver.Commands
 				}
 				else
 				{
-					if(mdi.view.SetBoxElement(eBoxTypes.SelComp,mCurrentInterPoint.P,mCurrentTreeID))
+					if(mdi.view.SetBoxElement(eBoxTypes.box_highlight,mCurrentInterPoint.P,mCurrentTreeID))
 					{
 						// If the picked element carries no plane, it is removed again and picking
 						// starts over at step one.
 						if(mdi.D3DModelCache.boxCollection[mdi.D3DModelCache.boxCollection.Count-1].mIdentPoint == null)
 						{
-							mMdiParent.D3DModelCache.boxCollection.RemoveAt(mdi.D3DModelCache.boxCollection.Count-1);
+							eg.D3DModelCache.boxCollection.RemoveAt(mdi.D3DModelCache.boxCollection.Count-1);
 							SetStepOne();
 							return;
 						}
@@ -191,11 +191,11 @@ namespace Beaver.Commands
 			{
 				// Step two only edits the selection while the minus cursor is active; any other
 				// click ends the command.
-				if(mdi.cursorStyle.keyTyp==CursorStyles.eKeyTyp.minus)
+				if(mdi.cursorStyle.keyTyp==CursorStyles.eKeyTyp.ContolKey)
 				{
 					if(mCurrentTreeID != -1)
 					{
-						int index = mdi.view.FindBoxElementAboutInterpoint(eBoxTypes.SelComp,mCurrentInterPoint.P);
+						int index = mdi.view.FindBoxElementAboutInterpoint(eBoxTypes.box_highlight,mCurrentInterPoint.P);
 						// Clicking a plane that is already selected deselects it. When the last
 						// one is removed, the command falls back to step one.
 						if(index >= 0)
@@ -211,7 +211,7 @@ namespace Beaver.Commands
 						}
 						else if(mCntTargetPlanes < mMaxTargetPlanes)
 						{
-							mdi.view.SetBoxElement(eBoxTypes.SelComp,mCurrentInterPoint.P,mCurrentTreeID);
+							mdi.view.SetBoxElement(eBoxTypes.box_highlight,mCurrentInterPoint.P,mCurrentTreeID);
 							mdi.view.RefreshBoxes();
 							++mCntTargetPlanes;
 						}
@@ -219,7 +219,7 @@ namespace Beaver.Commands
 						{
 							int index2 = mdi.countBoxElements-1;
 							mdi.view.DeleteBoxElementAboutItem(index2);
-							mdi.view.SetBoxElement(eBoxTypes.SelComp,mCurrentInterPoint.P,mCurrentTreeID);
+							mdi.view.SetBoxElement(eBoxTypes.box_highlight,mCurrentInterPoint.P,mCurrentTreeID);
 							mdi.view.RefreshBoxes();
 						}
 						if(mCntTargetPlanes > mMaxTargetPlanes)

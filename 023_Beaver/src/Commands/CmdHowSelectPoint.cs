@@ -35,7 +35,7 @@ namespace Beaver.Commands
 
 			mTextStep2=eg.StrMan.com.End_Pt_Set;
 
-			eg.D3DModelCache.mParameter.mPickTyp=ePickTypes.pt_ClosestToCamera;
+			eg.D3DModelCache.mParameter.mPickTyp=ePickTypes.lines;
 			eg.D3DModelCache.mParameter.mPickFilter=null;
 			eg.D3DModelCache.mParameter.mUnPickFilter=null;
             SetStepOne();
@@ -66,11 +66,11 @@ namespace Beaver.Commands
 
             if (bWireframe)
             {
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_OneTriangle;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
             }
             else
             {
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_ClosestToCamera;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             }
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
@@ -107,10 +107,10 @@ namespace Beaver.Commands
 			{
 				// The picked point is written straight into the parent command; null means the
 				// cursor hit nothing.
-				this.Get_RunningCursorPoint(out mParentCmd.mSelPoint1);
+				this.Get_RunningCursorPoint(ref mParentCmd.mSelPoint1);
 				if(mParentCmd.mSelPoint1!=null)
 				{
-					this.AddRuningCursorObj(mParentCmd.mSelPoint1);
+					this.AddRuningCursorObj(mParentCmd.mSelPoint1, System.Drawing.Color.Red);
 					mSelectedID=mCurrentTreeID;
 				}
 
@@ -127,14 +127,14 @@ namespace Beaver.Commands
          		if(mParentCmd.mSelPoint1==null)
 					return;
 
-				CmdMdiBase.AddRunningCross(eg, mParentCmd.mSelPoint1);
+				CmdMdiBase.AddRunningCross(eg, mParentCmd.mSelPoint1, System.Drawing.Color.Red);
 
-				this.Get_RunningCursorPoint(out mParentCmd.mSelPoint2);
+				this.Get_RunningCursorPoint(ref mParentCmd.mSelPoint2);
 				if(mParentCmd.mSelPoint2 != null)
 				{
 					eg.D3DModelCache.runningCollection.Add(new Line3DObj(mParentCmd.mSelPoint1,mParentCmd.mSelPoint2,System.Drawing.Color.Red));
 
-					AddRuningCursorObj(mParentCmd.mSelPoint2);
+					AddRuningCursorObj(mParentCmd.mSelPoint2, System.Drawing.Color.Red);
 					AddRunningLengthText(mParentCmd.mSelPoint1,mParentCmd.mSelPoint2);
 				}
 			}
@@ -158,7 +158,7 @@ namespace Beaver.Commands
                 if (mBoxObjs != null)
                 {
                     eg.D3DModelCache.boxCollection = mBoxObjs;
-                    mParentCmd.ChangeBoxType1(eBoxTypes.box_simpel);
+                    mParentCmd.ChangeBoxType1(eBoxTypes.box);
                 }
 
 				// This command is removed before the parent is notified, so the parent sees itself
@@ -278,7 +278,7 @@ namespace Beaver.Commands
         {
             if (mBoxObjs != null)
             {
-                mParentCmd.ChangeBoxType1(eBoxTypes.box_simpel);
+                mParentCmd.ChangeBoxType1(eBoxTypes.box);
             }
         }
 	}

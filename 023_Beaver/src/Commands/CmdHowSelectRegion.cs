@@ -104,7 +104,7 @@ namespace Beaver.Commands
             Mdi.view.RefreshBoxes();
 
             mStep = 1;
-            mModel.mParameter.mPickTyp = ePickTypes.pt_box;
+            mModel.mParameter.mPickTyp = ePickTypes.wireframe;
             ShowCurrendStatus();
         }
         /// <summary>
@@ -120,7 +120,7 @@ namespace Beaver.Commands
                 if (mRefPlane == null)
                     mRefPlane = new EqPlane(mSelPoint1.X, mSelPoint1.Y, mSelPoint1.Z, 0, 0, 1);
                 mStep = 2;
-                Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_box;
+                Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
                 ShowCurrendStatus();
             }
         }
@@ -143,7 +143,7 @@ namespace Beaver.Commands
                 mRefPlane.N.Normalize();
 
             }
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_box;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
             ShowCurrendStatus();
         }
         /// <summary>
@@ -417,10 +417,10 @@ namespace Beaver.Commands
                                 {
                                     // A part that is already selected is deselected, so a second
                                     // drag over it toggles it off.
-                                    if (mModel.FindBoxElement(obj.mTreeID))
+                                    if (mModel.FindBoxElement(obj.mTreeID) != null)
                                         mModel.DeleteBoxElement(obj.mTreeID);
                                     else
-                                        Mdi.view.SetBoxElement(eBoxTypes.Sel_Selected, selectedPoint, obj.mTreeID);
+                                        Mdi.view.SetBoxElement(eBoxTypes.box_highlight, selectedPoint, obj.mTreeID);
                                 }
                             }
                         }
@@ -586,7 +586,7 @@ namespace Beaver.Commands
                 if (mQuader != null)
                 {
                     // The preview is marked as in preparation, set apart from real selected boxes.
-                    mQuader.mBoxTyp = eBoxTypes.Sel_SelectedTimberInPreparation;
+                    mQuader.mBoxTyp = eBoxTypes.box_highlight;
                     mQuader.mMaterialItem = 0;
                     mModel.boxCollection.Add(mQuader);
                 }

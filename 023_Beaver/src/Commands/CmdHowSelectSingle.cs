@@ -34,8 +34,8 @@ namespace Beaver.Commands
 			mStep=1;
 			mSelCompBoxTyp=SelCompBoxTyp;
 			mDiaTyp=diaTyp;
-			string multi=mMdiParent.StrMan.keeCom.TST_Mehr_Aus;
-			string clickForward=mMdiParent.StrMan.keeCom.CLICK_Weiter;
+			string multi=eg.StrMan.keeCom.TST_Mehr_Aus;
+			string clickForward=eg.StrMan.keeCom.CLICK_Weiter;
 			if(diaTyp==eSelectDialogTypes.multy)
 			{
 				mTextStep1=multi;
@@ -48,17 +48,17 @@ namespace Beaver.Commands
 			}
 			else if(diaTyp==eSelectDialogTypes.multyChange2)
 			{
-				mTextStep1=mMdiParent.StrMan.FindStringByKey("CmdTxt");
+				mTextStep1=eg.StrMan.FindStringByKey("CmdTxt");
 			}
 			else if(diaTyp==eSelectDialogTypes.shiftChange)
 			{
-				mTextStep1=clickForward+" "+mMdiParent.StrMan.keeCom.CLICK_Hinz;
-				mTextStep2=clickForward+" "+mMdiParent.StrMan.keeCom.CLICK_Anders;
+				mTextStep1=clickForward+" "+eg.StrMan.keeCom.CLICK_Hinz;
+				mTextStep2=clickForward+" "+eg.StrMan.keeCom.CLICK_Anders;
 			}
 			else
 			{
-				mTextStep1=mMdiParent.StrMan.genRL.Anklicken;
-				mTextStep2=clickForward+" "+mMdiParent.StrMan.keeCom.CLICK_Anders;				
+				mTextStep1=eg.StrMan.genRL.Anklicken;
+				mTextStep2=clickForward+" "+eg.StrMan.keeCom.CLICK_Anders;				
 			}
 
 			SetStepOne();
@@ -165,7 +165,7 @@ namespace Beaver.Commands
                     if (e.KeyCode == Keys.ShiftKey)
                     {
                         mIsBeingShiftKey = true;
-                        mMdiParent.SetKeyCursorTyp(CursorStyles.eKeyTyp.Point);
+                        eg.SetKeyCursorTyp(CursorStyles.eKeyTyp.ShiftKey);
                     }
                 }
             }
@@ -184,7 +184,7 @@ namespace Beaver.Commands
 				return;
 			}
 
-			if(mMdiParent==null)
+			if(eg==null)
 				return;
 			mChildView=(ChildViewBase)sender;
 			if(mChildView==null)
@@ -194,12 +194,12 @@ namespace Beaver.Commands
 				if(mIsBeingShiftKey)
 				{
 					mIsBeingShiftKey=false;
-					mMdiParent.SetKeyCursorTyp(CursorStyles.eKeyTyp.Normal);
+					eg.SetKeyCursorTyp(CursorStyles.eKeyTyp.Null);
 					mCurrentTreeID=mCurrentTreeID2;
 					// Releasing Shift ends the selection for multy and changeBreak; the other
 					// modes keep waiting for further clicks.
 					if(mDiaTyp==eSelectDialogTypes.multy || mDiaTyp==eSelectDialogTypes.changeBreak)
-						mMdiParent.SetOneCommandBack(mChildView);
+						eg.SetOneCommandBack(mChildView);
 				}
 			 
 			}
@@ -211,7 +211,7 @@ namespace Beaver.Commands
 			if(mStep==2)
 			{
 				mCurrentTreeID=mCurrentTreeID2;
-				mMdiParent.SetOneCommandBack(mChildView);
+				eg.SetOneCommandBack(mChildView);
 			}
 			
 		}
@@ -229,20 +229,20 @@ namespace Beaver.Commands
                 {
                     switch (mSelCompBoxTyp)
                     {
-                        case eBoxTypes.select8:
+                        case eBoxTypes.box_running_point:
                             parent.view.ClearRunningObjs();
                             VecXYZ vec = null;
                             Get_RunningCursorPoint(ref vec);
                             if (vec != null)
                             {
                                 // Remembers a plane through the hovered point with the surface
-                                // normal; select7 draws from it later.
+                                // normal; the line case draws from it later.
                                 mHelpPlane = new EqPlane(vec, mCurrentInterPoint.N);
                                 AddRuningCursorObj(vec, Color.Red);
                             }
                             parent.view.RefreshRunnings();
                             break;
-                        case eBoxTypes.select7:
+                        case eBoxTypes.box_running_line:
                             if ((mStep == 1) || (mIsBeingShiftKey && mStep == 2))
                             {
                                 parent.view.ClearRunningObjs();
@@ -390,7 +390,7 @@ namespace Beaver.Commands
                             else
                             {
                                 // With tree-ID picking nothing is boxed or added here.
-                                if (Mdi.D3DModelCache.mParameter.mPickTyp != ePickTypes.pickTreeID)
+                                if (Mdi.D3DModelCache.mParameter.mPickTyp != ePickTypes.all)
                                 {
                                     if (mCurrentInterPoint == null)
                                     {
@@ -412,7 +412,7 @@ namespace Beaver.Commands
                         }
                         else
                         {
-                            if (Mdi.D3DModelCache.mParameter.mPickTyp != ePickTypes.pickTreeID)
+                            if (Mdi.D3DModelCache.mParameter.mPickTyp != ePickTypes.all)
                             {
                                 if (mCurrentInterPoint == null)
                                 {

@@ -72,7 +72,7 @@ namespace Beaver.Commands
 
                         eg.CommandsClear();
                         mChildView.ClearRunningObjs();
-                        mChildView.RefreshAll();
+                        mChildView.RefreshAll(false);
                         mHandler();
                     }
                 }

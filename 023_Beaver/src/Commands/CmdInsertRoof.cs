@@ -230,7 +230,7 @@ namespace Beaver.Commands
                 // this is only a preview therefore the MaterialItems will be overwritten with the preview color - change to such a color (translucent) was needed
                 foreach (MBaseObj obj in mGroupObjs)
                 {
-                    obj.mBoxTyp = eBoxTypes.TransForRoof;
+                    obj.mBoxTyp = eBoxTypes.box;
                     // Material 0 together with TransForRoof gives every preview object the same
                     // translucent look instead of its real material.
                     obj.mMaterialItem = 0;
@@ -350,7 +350,7 @@ namespace Beaver.Commands
             ShowCurrendStatus();
             // Point picking has to be active before the HowInsertRoof buttons take over the
             // placement.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.CatchThePoint_Point;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             eg.currentHowBtns = new Beaver.Buttons.HowInsertRoof(this);
         }
 
@@ -391,7 +391,7 @@ namespace Beaver.Commands
             try
             {
                 NCTreeStructW tree = eg.NcTree;
-                MCppLink.Matrix43W matW = Matrix43.ConvertToMatrix43W(mat);
+                MCppLink.Matrix43W matW = Matrix43.ConvertToMatrix43W(mat, 1.0);
                 // A single undo object collects the storeys, walls, plates and roof, so one undo
                 // removes the whole insert.
                 UndoNcTreeObj undoObj = new UndoNcTreeObj(tree, eUndoTyp.Place);
@@ -479,7 +479,7 @@ namespace Beaver.Commands
                 NCTreeStructW tree = eg.NcTree;
                 int buildSecID = eg.project.CurrentBuildSectionID;
                 tree.NODE_SetAsCurrent(eg.project.CurrentStoreyID);
-                Matrix43 curMat = tree.NODE_GetCurrentMatrix().Get43();
+                Matrix43 curMat = new Matrix43(tree.NODE_GetCurrentMatrix());
 
                 string windowString = eg.StrMan.FindStringByKey("Fenster");
                 string doorString = eg.StrMan.FindStringByKey("Door");
@@ -536,7 +536,7 @@ namespace Beaver.Commands
                                 VelveRix.IHrbWall.ILayerParamObj lp1 = iwallPattern.NewLayerParam();
                                 lp1.LayerName = iwallPattern.WallName;
                                 lp1.LayerThick = storey.WallThick;
-                                lp1.LayerTyp = VelveRix.IHrbWall.eILayerTypes.Balken;
+                                lp1.LayerTyp = VelveRix.IHrbWall.eILayerTypes.stud;
                                 iwallPattern.MatName = lp1.MatName = eg.project.MatDefs.GetMatStringByMachine(41000);
                                 iwallPattern.layers.AddLpObj(lp1);
                                 iwallPattern.WallHight = storey.mWallHeight;
@@ -575,7 +575,7 @@ namespace Beaver.Commands
                                     VelveRix.IHrbWall.ILayerParamObj lp2 = iwallPattern.NewLayerParam();
                                     lp2.LayerName = iwallPattern.WallName;
                                     lp2.LayerThick = storey.InnerWallThick;
-                                    lp2.LayerTyp = VelveRix.IHrbWall.eILayerTypes.Balken;
+                                    lp2.LayerTyp = VelveRix.IHrbWall.eILayerTypes.stud;
                                     iwallPattern.MatName = lp2.MatName = eg.project.MatDefs.GetMatStringByMachine(41000);
                                     iwallPattern.layers.AddLpObj(lp2);
                                     iwallPattern.WallHight = storey.mWallHeight;
@@ -705,7 +705,7 @@ namespace Beaver.Commands
                     longArrayW lw = new longArrayW();
                     lw.Add(ids[n]);
                     lw.Add(index);
-                    TreeCNC.CutHalfAngles(tree, lw);
+                    TreeCNC.CutHalfAngles(tree, lw, null);
                 }
                 // plates after walls
                 foreach (int id in plateIDs)

@@ -12,18 +12,9 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Drawing;
 
-using WW.Cad.Drawing;
-using WW.Cad.Drawing.GDI;
-using WW.Cad.Interface;
-using WW.Cad.Interface.Cmd;
-using WW.CodePages;
 using WW.Drawing;
 
 using WW.Math;
-using WW.Math.Collections;
-using WW.Math.Geometry;
-using WW.Math.Interpolation;
-using WW.Windows.Clipboard;
 
 using MCppLink;
 
@@ -71,7 +62,7 @@ namespace Beaver.Commands
         public int mCountMax = 1;
         private int mCurrentTreeIDToolTip = -1;
         protected int mStep = 1;
-        public BeaverDll.eBoxTypes mSelCompBoxTyp = BeaverDll.eBoxTypes.OBENUNTEN;
+        public BeaverDll.eBoxTypes mSelCompBoxTyp = BeaverDll.eBoxTypes.box;
         internal int mCurrentTreeID = -1;
 
         protected string mTextStep1 = "";
@@ -107,7 +98,7 @@ namespace Beaver.Commands
                 return;
             }
             mChildView = (ChildViewBase)eg.ActiveChild;
-            eg.SetMouseCursorTyp(BeaverDll.Common.CursorStyles.eMouseTyp.InitStyle);
+            eg.SetMouseCursorTyp(BeaverDll.Common.CursorStyles.eMouseTyp.Pick);
             mChildView.Cursor = eg.cursorStyle.GetCursor();
             // Each command starts with multi-selection off but allowed.
             eg.D3DModelCache.mParameter.mbMultySelection = false;
@@ -407,17 +398,17 @@ namespace Beaver.Commands
 
                 switch (mChildView.pickResultTyp)
                 {
-                    case BeaverDll.ePickResults.pick_Middle:
+                    case BeaverDll.ePickResults.center_Line:
                         {
                             (mChildView.graphics2D as BeaverDll.View2D.D2DGraphics).theRunningObjs.Add(new BeaverDll.View2D.TriAngle2D(c,
                            P, eg.comData.catchRadiusInPixel));
                             break;
                         }
-                    case BeaverDll.ePickResults.pick_End:
-                    case BeaverDll.ePickResults.pick_PointSelected:
-                    case BeaverDll.ePickResults.pick_MiddleSelected:
+                    case BeaverDll.ePickResults.edge_point:
+                    case BeaverDll.ePickResults.edge_intersection:
+                    case BeaverDll.ePickResults.center_Rect:
                         {
-                            if (mChildView.pickResultTyp != BeaverDll.ePickResults.pick_MiddleSelected)
+                            if (mChildView.pickResultTyp != BeaverDll.ePickResults.center_Rect)
                             {
                                 (mChildView.graphics2D as BeaverDll.View2D.D2DGraphics).theRunningObjs.Add(new BeaverDll.View2D.Cross2D(c,
                                 P, eg.comData.catchRadiusInPixel));
@@ -426,7 +417,7 @@ namespace Beaver.Commands
                         P, eg.comData.catchRadiusInPixel));
                             break;
                         }
-                    case BeaverDll.ePickResults.pick_Center:
+                    case BeaverDll.ePickResults.center_Circle:
                         {
                             (mChildView.graphics2D as BeaverDll.View2D.D2DGraphics).theRunningObjs.Add(new BeaverDll.View2D.Circle2D(c,
                         P, eg.comData.catchRadiusInPixel));
@@ -559,7 +550,7 @@ namespace Beaver.Commands
                         eg.NcTree.NODE_GetMatrix(eg.mProject.CurrentBuildSectionID).Get43() * 0.01, 0, 0, 1));
                     mIsCatched = false;
                 }
-                else if (eg.mProject.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_Plane)
+                else if (eg.mProject.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.solid)
                 {
                     // On a plane pick the intersection point comes before the model point, and
                     // nothing counts as caught.
@@ -623,7 +614,7 @@ namespace Beaver.Commands
                     BeaverDll.View3D.XModel.SolidTesselSurface surf = tesselObj.FindSurfaceAboutPoint(mCurrentInterPoint.P, 1e-6);
                     if (surf != null)
                     {
-                        BeaverDll.View3D.XModel.MBaseObj boxElement = tesselObj.CreateBoxElement(BeaverDll.eBoxTypes.AKTIV, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+                        BeaverDll.View3D.XModel.MBaseObj boxElement = tesselObj.CreateBoxElement(BeaverDll.eBoxTypes.box_highlight, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
                         if (boxElement != null)
                         {
                             boxElement.mTreeID = tesselObj.mTreeID;
@@ -635,7 +626,7 @@ namespace Beaver.Commands
                     }
                     if (tesselObj is BeaverDll.View3D.XModel.Line3DObj)
                     {
-                        BeaverDll.View3D.XModel.MBaseObj boxElement = tesselObj.CreateBoxElement(BeaverDll.eBoxTypes.AKTIV, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+                        BeaverDll.View3D.XModel.MBaseObj boxElement = tesselObj.CreateBoxElement(BeaverDll.eBoxTypes.box_highlight, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
                         if (boxElement != null)
                         {
                             boxElement.mTreeID = tesselObj.mTreeID;
@@ -763,8 +754,8 @@ namespace Beaver.Commands
                         // For these pick types the raw intersection point is used instead of the
                         // snapped vertex, so the cursor does not jump to a corner.
                         if (mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.nothing ||
-                            mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_Plane ||
-                            mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_Line)
+                            mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.solid ||
+                            mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.edge)
                         {
                             CursorWorld = new BeaverDll.Common.VecXYZ(mCurrentInterPoint.P);
                         }
@@ -777,7 +768,7 @@ namespace Beaver.Commands
                         DesPoint = rl.InterSection(refPlane);
                     }
                     else if (mCurrentModelPoint != null &&
-                        mdi.project.D3DModelCache.mParameter.mPickResultTyp != BeaverDll.ePickResults.pick_Plane &&
+                        mdi.project.D3DModelCache.mParameter.mPickResultTyp != BeaverDll.ePickResults.solid &&
                         mCurrentModelPoint.GetDistanceTo(mCurrentInterPoint.P) < aCatchingRadiusInMeter)
                     {
                         BeaverDll.Common.EqRay rl = new BeaverDll.Common.EqRay(mCurrentModelPoint, mCurrentModelPoint + rayDir);

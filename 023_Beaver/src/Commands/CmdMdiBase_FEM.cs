@@ -168,16 +168,16 @@ namespace Beaver.Commands
                     foreach (int id in roofSecIDs)
                     {
                         IncrementProgressBar(step, prog);
-                        SectionDrawing2D.ChildRoofSectionDrawing2D child  = new SectionDrawing2D.ChildRoofSectionDrawing2D(id, BeaverDll.eViewTypes.D2, null, eg.NcTree);
-                        VieWName.ViewTyp = BeaverDll.eViewTypes.D2;
+                        SectionDrawing2D.ChildRoofSectionDrawing2D child  = new SectionDrawing2D.ChildRoofSectionDrawing2D(id, BeaverDll.eViewTypes.cut, null, eg.NcTree);
+                        VieWName.ViewTyp = BeaverDll.eViewTypes.cut;
                         VieWName.miCompoID = id;
                         VieWName.mD3DModel = child.mD3DModel;
                         child.printManager = eg.project.PrinterDefaults;
-                        VieWName.SetWindowName(child.printManager, true);
+                        VieWName.SetWindowName(child.printManager, true, true);
                         child.Text = eg.IncreaseWindowMenuItemCount().ToString() + " : " + VieWName.WindowName;
                         child.mViewNumber= VieWName.ViewNumber;
                         child.SetViewInfo(null, (int)eTreeCNC.roofSectionView, VieWName.WindowName);
-                        eg.AddChild(child);
+                        eg.AddChild(child, true);
                         eg.ShowDialogInMenu(child.Text);
                         eg.ChangeName();
                         // The window name is reset after each use so the next view builds its own
@@ -260,7 +260,7 @@ namespace Beaver.Commands
 
             ViewName.SetWallViewData(wallID, Mdi.project.defaultValues.mWallViewInside);
             child.printManager = eg.project.PrinterDefaults;
-            ViewName.SetWindowName(null, false);
+            ViewName.SetWindowName(null, false, false);
             child.Text = eg.IncreaseWindowMenuItemCount().ToString() + " : " + ViewName.WindowName;
             child.mViewNumber = ViewName.ViewNumber;
             child.SetViewInfo(null, (int)eTreeCNC.wallView, ViewName.WindowName);
@@ -268,7 +268,7 @@ namespace Beaver.Commands
             // Limits the view to this single wall's ID.
             child.mValidIDs = new MCppLink.longCollectionW(0);
             child.mValidIDs.Add(wallID);
-            eg.AddChild(child);
+            eg.AddChild(child, true);
             ViewName.WindowName = "";
         }
 
@@ -494,7 +494,7 @@ namespace Beaver.Commands
                 mdi.D3DModelCache.mParameter.mbMultyAllowed = false;
                 mdi.D3DModelCache.mParameter.mPickFilter = null;
                 mdi.D3DModelCache.mParameter.mUnPickFilter = null;
-                mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.single;
+                mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
 
                 // Every command is notified before the list is emptied, so each one still sees the
                 // full stack while it handles the notification.
@@ -548,7 +548,7 @@ namespace Beaver.Commands
 
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.modus_Null;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.nothing;
             eg.currentHowBtns = new Beaver.Buttons.HowCollision(this);
         }
 
@@ -638,7 +638,7 @@ namespace Beaver.Commands
    
         private void GoBack()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.running;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
 
             eg.view.ClearCollisionsObjs();
             eg.view.ClearBoxes();
@@ -686,7 +686,7 @@ namespace Beaver.Commands
             }
 
             mStep = 1;
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.fillingWithoutArc, -1, true);
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, -1, true);
             // Openings, floors, walls and the scene are excluded from picking, so only the
             // remaining element planes can be clicked.
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection();
@@ -694,7 +694,7 @@ namespace Beaver.Commands
             eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eTreeCNC.floor);
             eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eTreeCNC.wall);
             eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eTreeCNC.scene);
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.single;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
         }
 
         void SetStep2()
@@ -934,7 +934,7 @@ namespace Beaver.Commands
             // other click does nothing.
             if (!mChildView.IsBeingDragged && mMouseButtonRigth)
             {
-                mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.single;
+                mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
                 mdi.SetOneCommandBack(mChildView);
                 return;
             }

@@ -82,7 +82,7 @@ namespace Beaver.Commands
                 // The box highlights belong to the old position, so they are removed before
                 // redrawing.
                 mChildView.graphics2D.TheBoxObjs.Clear();
-                mChildView.RefreshAll();
+                mChildView.RefreshAll(false);
             }
             catch (Exception err)
             {

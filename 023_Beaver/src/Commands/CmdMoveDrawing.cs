@@ -80,7 +80,7 @@ namespace Beaver.Commands
                     {
                         mStep = 2;
                         ShowCurrendStatus();
-                        eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Drawing;
+                        eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
                     }
                     else
                     {

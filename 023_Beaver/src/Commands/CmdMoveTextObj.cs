@@ -74,7 +74,7 @@ namespace Beaver.Commands
                 VecXY vec = mChildView.graphics2D.theDevice.GetWorldPoint(e.X, e.Y);
                 if (mCurrentObj.typ == eObj2DTypes.position_mark)
                 {
-                    eg.view.SetBoxElement(eBoxTypes.textOnFront, null, -mCurrentObj.mTreeID, null);
+                    eg.view.SetBoxElement(eBoxTypes.box, null, -mCurrentObj.mTreeID, null);
                     eg.view.RefreshBoxes();
                     // On a position mark, pressing outside its bounding rectangle moves the origin
                     // point it refers to; pressing inside moves the mark box itself.

@@ -53,10 +53,10 @@ namespace Beaver.Commands
             mStep = 1;
             ShowCurrendStatus();
 
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.AllLayers);
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_group);
 
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.Nut_selected, false);
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptLookAt;
+            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.box_highlight, false);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
         }
@@ -126,7 +126,7 @@ namespace Beaver.Commands
                         else
                         {
                             if (mChild.mValidIDs2 == null)
-                                mChild.mValidIDs2 = new longCollectionW();
+                                mChild.mValidIDs2 = new longCollectionW(0);
 
                             mChild.mValidIDs2.Add(eg.NcTree.BOUGH_GetTreeIDs(mList[j]));
                         }

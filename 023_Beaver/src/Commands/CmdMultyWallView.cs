@@ -4,7 +4,6 @@ using BeaverDll.View3D.XModel;
 using Beaver.Buttons;
 using Beaver.Intern.Views;
 using MCppLink;
-using MCppLink.Cpp.Basics;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -79,9 +78,9 @@ namespace Beaver.Commands
 			ShowCurrendStatus();
 			// Unlike the single command, the multi-select buttons are shown straight away, so the
 			// user can pick several objects before confirming.
-			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.WallView2D);
-			eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.MaterialInfo, false);
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallView2D;
+			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box);
+			eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.box, false);
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 			eg.D3DModelCache.mParameter.mUnPickFilter = null;
 			eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
 		}

@@ -78,7 +78,7 @@ namespace Beaver.Commands
 
         private void SetStepOne()
         {
-            this.eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Component);
+            this.eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
         }
 
         private void SetStepTwo()
@@ -131,10 +131,10 @@ namespace Beaver.Commands
             this.eg.view.ClearBoxes();
             this.eg.view.RefreshBoxes();
             this.ShowCurrendStatus();
-            this.eg.currentHowBtns = new Beaver.Buttons.HowSelectPoint(this, eBoxTypes.Point);
+            this.eg.currentHowBtns = new Beaver.Buttons.HowSelectPoint(this, eBoxTypes.box_running_point);
             // Hides the third item of the how toolbar while picking the reference point.
             this.eg.howToolbar.Items[2].Visible = false;
-            this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+            this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             this.mStep = 2;
         }
 
@@ -142,7 +142,7 @@ namespace Beaver.Commands
         {
             if (this.mSelObjIds != null)
             {
-                IEnumerator enumerator = this.mSelObjIds.List.GetEnumerator();
+                IEnumerator enumerator = this.mSelObjIds.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     if (((intObj)enumerator.Current).mVal == id)
@@ -163,7 +163,7 @@ namespace Beaver.Commands
             NCTreeStructW OldNCTree = this.eg.NcTree;
             intCollection clientIDs = new intCollection();
             NCTreeStructW newNCTree = new NCTreeStructW(false);
-            IEnumerator enumerator = this.mSelObjIds.List.GetEnumerator();
+            IEnumerator enumerator = this.mSelObjIds.GetEnumerator();
             while (enumerator.MoveNext())
             {
                 int mVal = ((intObj)enumerator.Current).mVal;
@@ -215,7 +215,7 @@ namespace Beaver.Commands
                 groupTree.NODE_SetAsCurrent(groupID);
                 // 20001 is the machine number the group node is stored with.
                 groupTree.NODE_SetMachineNumber(20001);
-                IEnumerator enumerator2 = clientIDs.List.GetEnumerator();
+                IEnumerator enumerator2 = clientIDs.GetEnumerator();
                 while (enumerator2.MoveNext())
                 {
                     groupTree.BOUGH_InsertClients(groupID, newNCTree, ((intObj)enumerator2.Current).mVal, true, null);
@@ -351,7 +351,7 @@ namespace Beaver.Commands
                                     {
                                         this.mTextStep2 = this.Mdi.StrMan.sel.BundS_Sel;
                                         this.mSelPoint1 = cmdArgs.NewCurrentModelPoint;
-                                        this.eg.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.change, eBoxTypes.Element, 1);
+                                        this.eg.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.change, eBoxTypes.box, 1);
                                         this.mStep = 3;
                                         return;
                                     }
@@ -387,7 +387,7 @@ namespace Beaver.Commands
                     this.eg.view.ClearBoxes();
                     if ((cmdArgs.mCurrentTreeID != -1) && (cmdArgs.currentInterPoint != null))
                     {
-                        this.eg.view.SetBoxElement(eBoxTypes.Element, cmdArgs.currentInterPoint, cmdArgs.mCurrentTreeID);
+                        this.eg.view.SetBoxElement(eBoxTypes.box, cmdArgs.currentInterPoint, cmdArgs.mCurrentTreeID);
                     }
                     this.eg.view.RefreshBoxes();
                 }

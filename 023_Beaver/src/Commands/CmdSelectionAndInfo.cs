@@ -38,7 +38,7 @@ namespace Beaver.Commands
             mStep = 1;
             eg.D3DModelCache.mParameter.mbCreateGrips = true;
             // Grip creation has to be on before selection so picked 2D objects show grips to drag.
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.textOnFront,true);
+            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box,true);
         }
 
         public void SetStepTwo()
@@ -123,7 +123,7 @@ namespace Beaver.Commands
                 if (!(mCurrentObj2D is Object2D) && !(mCurrentObj2D is Obj2DLabel)) { return; }
                 if (mCurrentModelPoint != null)
                 {
-                    eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.workPlane;
+                    eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
                 }
                 GetRunningPoint(ref mPosition, false);
                 // A grip under the cursor has priority and starts a reshape; only when none is hit
@@ -291,7 +291,7 @@ namespace Beaver.Commands
 
             // Picking goes back to parts after the click, since mouse down may have switched it to
             // the work plane.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.corpus;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
             mGrip = null;
             mGripRef = null;
         }
@@ -332,7 +332,7 @@ namespace Beaver.Commands
                 {
                     if ((mChildView.graphics2D.mTheGripObjs.Count != 0) && (mChildView.graphics2D.TheBoxObjs[0].mFilterNumber == 81034))
                     {
-                        mGrip = new GripPoint(null, mChildView.graphics2D.TheBoxObjs[0]);
+                        mGrip = new GripPoint(null, mChildView.graphics2D.TheBoxObjs[0], 0);
                         VecXY center = mGrip.mObjRef.GetBox().centerPt;
                         double f;
                         if (e.KeyChar == '<')
@@ -351,7 +351,7 @@ namespace Beaver.Commands
             }
             else
             {
-                mChildView.graphics2D.TheBoxObjs[0] = mChildView.graphics2D.TheBoxObjs[0].TransCoordinates(mMatrix);
+                mChildView.graphics2D.TheBoxObjs[0] = mChildView.graphics2D.TheBoxObjs[0].TransCoordinates(mMatrix, null);
                 mChildView.Repaint2D();
             }
         }

@@ -46,8 +46,8 @@ namespace Beaver.Commands
             mStep = 1;
             ShowCurrendStatus();
 
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.AllLayers, (int)eSelectDialogTypes.SingleClick);
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptLookAt;
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_group, 1);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
         }
@@ -98,7 +98,7 @@ namespace Beaver.Commands
                         else
                         {
                             if (mChild.mValidIDs2 == null)
-                                mChild.mValidIDs2 = new longCollectionW();
+                                mChild.mValidIDs2 = new longCollectionW(0);
 
                             mChild.mValidIDs2.Add(eg.NcTree.BOUGH_GetTreeIDs(eg.NcTree.NODE_FindParent(mObj.mTreeID, (int)ePartTypes.CASETTE)));
                         }
@@ -110,7 +110,7 @@ namespace Beaver.Commands
                         mChild.mDormerID = eg.NcTree.NODE_FindParent(mCurrentTreeID, (int)ePartTypes.CASETTE);
 					// Only elements inside a dormer, excluding the dormer node itself, are kept as
 					// valid IDs for the view.
-					mChild.mValidIDs = new longCollectionW();
+					mChild.mValidIDs = new longCollectionW(0);
 					foreach (MBaseObj mObj in eg.D3DModelCache.boxCollection)
 						if ((mObj.filterNumber != (int)ePartTypes.CASETTE) && eg.NcTree.NODE_FindParent(mObj.mTreeID, (int)ePartTypes.CASETTE) != -1)
 							mChild.mValidIDs.Add(mObj.mTreeID);

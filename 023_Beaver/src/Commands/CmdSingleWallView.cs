@@ -5,7 +5,6 @@ using Beaver.Buttons;
 using Beaver.Intern.Views;
 using DevComponents.DotNetBar;
 using MCppLink;
-using MCppLink.Cpp.Basics;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -102,8 +101,8 @@ namespace Beaver.Commands
 			ShowCurrendStatus();
 			// Picking is switched to wall-view boxes and restricted to mPickFilter; the unpick
 			// filter is cleared so that no filter left over from an earlier command hides objects.
-			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.WallView2D, 30);
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallView2D;
+			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, 30);
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 			eg.D3DModelCache.mParameter.mUnPickFilter = null;
 			eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
 		}
@@ -162,7 +161,7 @@ namespace Beaver.Commands
 			// rather than the whole wall.
 			mStep = 3;
 			mTextStep3 = eg.StrMan.sel.BauT_Ausw;
-			eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.MaterialInfo, true);
+			eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.box, true);
 		}
 
 		private void AddToolBarButton(string text, string imgPath)
@@ -199,7 +198,7 @@ namespace Beaver.Commands
 					var childWallView2D = new ChildWallView2D(
 						-1,
 						Mdi.project.defaultValues.mWallViewInside,
-						mbMaximized: false,
+						wasSavedView: false,
 						mStep == 3 && Mdi.countBoxElements != 0);
 					// In step two the first picked box gives the wall id, and every further box
 					// adds the tree ids of its own wall to mValidIDs2.

@@ -34,7 +34,7 @@ namespace Beaver.Commands
         {
             mStep = 1;
             eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick,
-                eBoxTypes.Component, true);
+                eBoxTypes.box, true);
         }
 
         public override bool SetStepTwo()

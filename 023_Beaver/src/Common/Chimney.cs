@@ -483,7 +483,7 @@ namespace Beaver.Common
             {
                 // Höchsten Punkt durch das Dach
                 double dMaxH = -1e+16;
-                RoofSurfList surfaces = RoofStyleFromTree.GetGlobalSurfaces87(par.NcTree, par.project.CurrentStoreyID, false);
+                RoofSurfaceCollection surfaces = RoofStyleFromTree.GetGlobalSurfaces87(par.NcTree, par.project.CurrentStoreyID, false);
                 foreach (RoofSurface srf in surfaces)
                 {
                     int iCount = srf.Count();

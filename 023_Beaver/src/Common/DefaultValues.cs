@@ -82,7 +82,7 @@ namespace Beaver.Common {
         public bool mPageBorder = true;
         public bool mTitleBlock = true;
         public bool mLayoutView = true;
-        public BeaverDll.ePosMarkPosition mPosMarkPosition = BeaverDll.ePosMarkPosition.center;
+        public BeaverDll.ePosMarkPosition mPosMarkPosition = BeaverDll.ePosMarkPosition.ComponentMiddle;
         public double mPosMarkOffset;
         public eStyle mFormStyle = eStyle.Office2007Black;
 
@@ -138,6 +138,7 @@ namespace Beaver.Common {
         public Beaver.Forms.Defaults.CatchSettingsDlg mCatchSettingsDlg = new Beaver.Forms.Defaults.CatchSettingsDlg();
         public Beaver.Forms.Defaults.InsertGroupDlg mInsertGroupDlg = new Beaver.Forms.Defaults.InsertGroupDlg();
         public Beaver.Forms.Defaults.BlockedCommandHintDlg mBlockedCommandHintDlg = new Beaver.Forms.Defaults.BlockedCommandHintDlg();
+        public Beaver.Forms.Defaults.AutoMeasureSettingsDlg mAutoMeasureSettingsDlg = new Beaver.Forms.Defaults.AutoMeasureSettingsDlg();
         public Beaver.Forms.Defaults.InsertSteelCompDlg mInsertSteelCompDlg = new Beaver.Forms.Defaults.InsertSteelCompDlg();
         public Beaver.Forms.Defaults.FreeMeasureSettingsDlg mFreeMeasureSettingsDlg = new Beaver.Forms.Defaults.FreeMeasureSettingsDlg();
         public Beaver.Forms.Defaults.AuxLineDefaults mAuxLineDefaultDlg = new Beaver.Forms.Defaults.AuxLineDefaults();
@@ -562,17 +563,17 @@ namespace Beaver.Common {
                 // switches in ReadXmlDisplay.
                 int iTemp2 = -1;
                 switch (mPosMarkPosition) {
-                    case BeaverDll.ePosMarkPosition.left: iTemp2 = 1; break;
+                    case BeaverDll.ePosMarkPosition.ComponentBegin: iTemp2 = 1; break;
                     // Values not listed here fall to default and are saved as 0, meaning center.
-                    case BeaverDll.ePosMarkPosition.center: default: iTemp2 = 0; break;
-                    case BeaverDll.ePosMarkPosition.right: iTemp2 = 2; break;
+                    case BeaverDll.ePosMarkPosition.ComponentMiddle: default: iTemp2 = 0; break;
+                    case BeaverDll.ePosMarkPosition.ComponentEnd: iTemp2 = 2; break;
                 }
                 w.WriteElementString( "CNCPos", iTemp2.ToString());
 
                 switch( mBorderThickness ) {
-                    case BeaverDll.eBorderThickness.small: default: iTemp2 = 0; break;
+                    case BeaverDll.eBorderThickness.Thin: default: iTemp2 = 0; break;
                     case BeaverDll.eBorderThickness.Medium: iTemp2 = 1; break;
-                    case BeaverDll.eBorderThickness.tall: iTemp2 = 2; break;
+                    case BeaverDll.eBorderThickness.Thick: iTemp2 = 2; break;
                 }
                 w.WriteElementString( "BoardThick", iTemp2.ToString() );
                 w.WriteElementString( "OffsetPos", mPosMarkOffset.ToString() );
@@ -652,7 +653,7 @@ namespace Beaver.Common {
                 iTemp2 = -1;
                 // 0 small, 1 big. Anything unknown is saved as 0.
                 switch( mFontSize ) {
-                    case BeaverDll.eFontSize.small: default: iTemp2 = 0; break;
+                    case BeaverDll.eFontSize.Normal: default: iTemp2 = 0; break;
                     case BeaverDll.eFontSize.Big: iTemp2 = 1; break;
                 }
                 w.WriteElementString( "FontSize", iTemp2.ToString() );
@@ -1589,7 +1590,7 @@ namespace Beaver.Common {
         public System.Drawing.Font Font {
             get {
                 switch( mFontSize ) {
-                    case BeaverDll.eFontSize.small:
+                    case BeaverDll.eFontSize.Normal:
                         // small and big use Document units. The default case uses World units at
                         // size 35.
                         return new System.Drawing.Font( "Microsoft Sans Serif", 35, System.Drawing.GraphicsUnit.Document );
@@ -2118,17 +2119,17 @@ namespace Beaver.Common {
                     switch (ToInt(tempNode.InnerText)) {
                         // An unknown or unparsable number resets to center. This differs from
                         // FormStyle, which keeps its current value.
-                        case 0: default: mPosMarkPosition = BeaverDll.ePosMarkPosition.center; break;
-                        case 1: mPosMarkPosition = BeaverDll.ePosMarkPosition.left; break;
-                        case 2: mPosMarkPosition = BeaverDll.ePosMarkPosition.right; break;
+                        case 0: default: mPosMarkPosition = BeaverDll.ePosMarkPosition.ComponentMiddle; break;
+                        case 1: mPosMarkPosition = BeaverDll.ePosMarkPosition.ComponentBegin; break;
+                        case 2: mPosMarkPosition = BeaverDll.ePosMarkPosition.ComponentEnd; break;
                     }
                 }
                 tempNode = nodeDisplaySelection.SelectSingleNode( "BoardThick" );
                 if( tempNode != null ) {
                     switch( ToInt( tempNode.InnerText ) ) {
-                        case 0: default: mBorderThickness = BeaverDll.eBorderThickness.small; break;
+                        case 0: default: mBorderThickness = BeaverDll.eBorderThickness.Thin; break;
                         case 1: mBorderThickness = BeaverDll.eBorderThickness.Medium; break;
-                        case 2: mBorderThickness = BeaverDll.eBorderThickness.tall; break;
+                        case 2: mBorderThickness = BeaverDll.eBorderThickness.Thick; break;
                     }
                 }
                 tempNode = nodeDisplaySelection.SelectSingleNode( "OffsetPos" );
@@ -2222,7 +2223,7 @@ namespace Beaver.Common {
                 tempNode = nodeDisplaySelection.SelectSingleNode( "FontSize" );
                 if( tempNode != null ) {
                     switch( ToInt( tempNode.InnerText ) ) {
-                        case 0: default: mFontSize = BeaverDll.eFontSize.small; break;
+                        case 0: default: mFontSize = BeaverDll.eFontSize.Normal; break;
                         case 1: mFontSize = BeaverDll.eFontSize.Big; break;
                     }
                 }

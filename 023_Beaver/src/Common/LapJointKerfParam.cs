@@ -1,13 +1,10 @@
 using System;
 using System.Windows.Forms;
 
-using WW.Cad.Base;
-using WW.Cad.Drawing;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using WW.Cad.Model.Objects;
 using WW.Cad.Model.Tables;
-using WW.Cad.Model.Tables.VPort;
 using WW.Math;
 
 using BeaverDll.Common;

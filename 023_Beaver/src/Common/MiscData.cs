@@ -191,7 +191,7 @@ namespace Beaver.Common {
         mMBA_Strings.Add("E");
         mMBA_Strings.Add("1");
         // draw Type Top
-        eObj2DTypes DrawType = eObj2DTypes.eGroup;
+        eObj2DTypes DrawType = eObj2DTypes.NoFilter;
         foreach (mbaGroup mbaGrp in mbaGrpColl) {
           RectangleXY rGraph = mbaGrp.mTheObjs.GetBox();
           // Groups whose box, multiplied by the scale, is under 1e-3 in width or height are left
@@ -215,7 +215,7 @@ namespace Beaver.Common {
           device.DrawObj2DList(mbaGrp.mTheObjs, DrawType);
           DrawType = eObj2DTypes.measure;
           device.DrawObj2DList(mbaGrp.mTheObjs, DrawType);
-          DrawType = eObj2DTypes.eStandardSymbol;
+          DrawType = eObj2DTypes.symbol;
           device.DrawObj2DList(mbaGrp.mTheObjs, DrawType);
 
           // close
@@ -226,7 +226,7 @@ namespace Beaver.Common {
         mMBA_Strings.Add("E");
         mMBA_Strings.Add("2");
 
-        DrawType = eObj2DTypes.eGroup;
+        DrawType = eObj2DTypes.NoFilter;
         // draw all
         foreach (PartialObjects ptl in mGraphics.theDrawingObjs) {
           foreach (LayerObjects lo in ptl) {
@@ -237,7 +237,7 @@ namespace Beaver.Common {
 
         // Auto-measure text is cloned before characters are replaced, so the drawing on screen
         // keeps the original characters.
-        DrawType = eObj2DTypes.eGroup;
+        DrawType = eObj2DTypes.NoFilter;
         Obj2DList TheText = mGraphics.theAutoMeasureObjs.Clone();
         ReplaceSpecialCharacter(TheText);
         device.DrawObj2DList(TheText, DrawType);
@@ -256,7 +256,7 @@ namespace Beaver.Common {
           mMBA_Strings.Add("E");
           mMBA_Strings.Add("3");
 
-          DrawType = eObj2DTypes.eGroup;
+          DrawType = eObj2DTypes.NoFilter;
 
           // draw stamp
           device.DrawObj2DList(mGraphics.theAnchoredObjs, DrawType);

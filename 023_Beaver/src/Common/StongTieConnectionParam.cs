@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using WW.Cad.Base;
-using WW.Cad.Drawing;
 
 namespace Beaver.Common
 {

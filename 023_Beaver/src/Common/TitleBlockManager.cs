@@ -105,7 +105,7 @@ namespace Beaver.Common
                 #endregion
 
                 myTitleBlock mStandardTBlock;
-                if (child is MultiView2D && child.mVisualAngles.viewTyp == eViewTypes.ekwsB_ortho_xz)
+                if (child is MultiView2D && child.mVisualAngles.viewTyp == eViewTypes.XZ)
                 {
                     mStandardTBlock = myTitleBlock.DeserializeObjekt(Globals.mStandardPath + "XmlFiles\\StandardTitleBlockPlan.xml");
                 }

@@ -305,7 +305,7 @@ namespace Beaver.Common
 				intCollection CncIDs = new intCollection();
 				List<MCppLink.NcCollisionPairW> penrates = new List<MCppLink.NcCollisionPairW>(partIDs.Length);
 				MCppLink.EqRayW line = BeaverDll.Common.EqRay.Convert(Axis);
-				BeaverDll.Common.Matrix43 m = BeaverDll.Common.Matrix43.ComputeLineMatrix(Axis.Org, Axis.Dir);
+				BeaverDll.Common.Matrix43 m = BeaverDll.Common.Matrix43.ComputeLineMatrix(Axis.Org, Axis.Dir, true);
 
 				MCppLink.NcCollisionCollectionW cc;
 				MCppLink.NcCollisionPairW pair, pair2;

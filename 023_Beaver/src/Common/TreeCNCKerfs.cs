@@ -789,7 +789,9 @@ namespace Beaver.Common
                 {
                     t = arrBeams.ItemVal(i);
                     tree.NODE_SetAsCurrent(t);
-                    tree.NODE_GetAxisPoints(-1, part, p1, p2);
+                    tree.NODE_GetAxisPoints(-1, false, p1, p2);
+                    p1 = part.MultPoint(p1.GetX(), p1.GetY(), p1.GetZ());
+                    p2 = part.MultPoint(p2.GetX(), p2.GetY(), p2.GetZ());
 
                     // Half of the beam width.
                     dW = tree.NODE_ParameterGet(-1, 1) * 0.5; // take from beam ParameterGet(0);

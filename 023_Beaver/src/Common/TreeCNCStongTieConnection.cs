@@ -2,7 +2,6 @@ using System;
 using Beaver;
 using MCppLink;
 using BeaverDll.Common;
-using WW.Math.Extensions;
 using System.Windows.Forms;
 using BeaverDll;
 
@@ -776,7 +775,7 @@ namespace Beaver.Common
             double y4 = Param.mdSpacingMetalCross_aFo + Param.mdBoring_aBo4;
             double y5 = Param.mdSpacingMetalCross_aFo + Param.mdBoring_aBo5;
             // The chord direction follows dAnLeft, or is vertical (π/2) for a square cut.
-            double BoMakShift = (WW.Math.Math.PI) / 2;
+            double BoMakShift = (Math.PI) / 2;
 
             if (Math.Abs(wCutPara.dAnLeft - 90) > 0.1)
             {

@@ -31,10 +31,10 @@ namespace Beaver.Forms
 			base(parent)        
 		{
 			InitializeComponent();
-            // Without aj the combo boxes are never filled and the defaults are not loaded.
-            if (aj == null)
+            // Without a parent the combo boxes are never filled and the defaults are not loaded.
+            if (mMdiParent == null)
                 return;
-			mNormTexte = aj.comData.mNormStyles.mNormTextTable;
+			mNormTexte = D2DTextMM.InitNormTextTable();
 			comboBoxTextItems.CreateNormTextItems(mNormTexte);
 			comboBoxAngleItems.CreateNormTextItems(mNormTexte);
 			

@@ -385,6 +385,15 @@ namespace Beaver.Forms
             get { return this.mButtonCancelResult; }
         }
 
+        /// <summary>
+        /// width of the OK button
+        /// </summary>
+        public int SetAcceptButtonWidth
+        {
+            set { this.buttonOk.Width = value; }
+            get { return this.buttonOk.Width; }
+        }
+
         public bool ButtonAcceptTabStop
         {
             set { this.buttonOk.TabStop = value; }

@@ -7,7 +7,6 @@ using BeaverView3DCrtl;
 
 using WW.Cad.Model;
 using WW.Cad.Model.Tables;
-using WW.Cad.Base;
 
 namespace Beaver.Forms
 {

@@ -25,8 +25,8 @@ namespace Beaver.Forms
 
         private System.Windows.Forms.Panel panelBot;
 
-        private ButtonX buttonOk;
-        private ButtonX buttonCancel;
+        protected ButtonX buttonOk;
+        protected ButtonX buttonCancel;
 
         protected ButtonX buttonFromStandard;
         protected ButtonX buttonAsStandard;

@@ -38,6 +38,11 @@ namespace Beaver.Forms
 
 		#region methods
 
+		/// <summary>
+		/// raised for every preview when there is no parent command
+		/// </summary>
+		public event IsReadyToRefreshPreview ReadyToRefreshPreview;
+
 		// DocStringBegin
 		internal CopyComponentRoofPlacingDlg(CmdHowInsertRoofBase parentCmd)
 		{

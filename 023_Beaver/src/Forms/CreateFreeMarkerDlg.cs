@@ -14,7 +14,7 @@ namespace Beaver.Forms
 
             Text = sCaption;
 
-            SetStandardButtonsVisible(btnCancel: false, btnEnd: false);
+            SetStandardButtonsVisible(false, false);
             miTarget = selCnt1;
         }
 
@@ -24,7 +24,7 @@ namespace Beaver.Forms
             InitializeComponent();
             Text = stringMan.com.Fun_Frei_Mark;
 
-            SetStandardButtonsVisible(btnCancel: false, btnEnd: false);
+            SetStandardButtonsVisible(false, false);
         }
 
         private void CreateFreeMarkerDlg_Load(object sender, EventArgs e)
@@ -43,7 +43,7 @@ namespace Beaver.Forms
 
                 // Quadrangle marks apply only when the first box is of type flanks; for that type
                 // DoInBuffer places joist hanger marks and returns before the line marking.
-                chbQuadrangle.Enabled = ((BeaverDll.eBoxTypes)dw.boxCollection[0].mBoxTyp == BeaverDll.eBoxTypes.flanks);
+                chbQuadrangle.Enabled = ((BeaverDll.eBoxTypes)mSolidModel.boxCollection[0].mBoxTyp == BeaverDll.eBoxTypes.box_and_side);
                 InvalidateBuffer();
 
                 // This stays true if loading fails, which leaves the check box handlers inactive
@@ -91,14 +91,14 @@ namespace Beaver.Forms
                 int side, factor;
 
                 // quadrangle marking (fixing on multiple walls or a wall)
-                if ((BeaverDll.eBoxTypes)dw.boxCollection[0].mBoxTyp == BeaverDll.eBoxTypes.flanks)
+                if ((BeaverDll.eBoxTypes)mSolidModel.boxCollection[0].mBoxTyp == BeaverDll.eBoxTypes.box_and_side)
                 {
                     // Indices from miTarget up to mCntCompo are the parts that receive marks;
                     // indices below miTarget are the parts that meet them, taken from the first
                     // selection.
                     for (int target = miTarget; target != mCntCompo; target++)
                     {
-                        side = MCppLink.NcCollisionCollectionW.GetRefSide(TBuffer(), mCompoIDs[target], new MCppLink.VecPntMx(mCompoDirs[target].N));
+                        side = MCppLink.NcCollisionCollectionW.GetRefSide(TBuffer(), mCompoIDs[target], mCompoDirs[target].N.convertW());
                         
                         FormularCut formTarget = new FormularCut(TBuffer(), mCompoIDs[target], (ePageTypes)side);
                         EqPlane eqPlaneTarget = new EqPlane(formTarget.matrix.M41, formTarget.matrix.M42, formTarget.matrix.M43, formTarget.matrix.M31, formTarget.matrix.M32, formTarget.matrix.M33);
@@ -107,7 +107,7 @@ namespace Beaver.Forms
                         // only place it on the boards that are selected first
                         for (int j = 0; j != miTarget; j++)
                         {
-                            side = MCppLink.NcCollisionCollectionW.GetRefSide(TBuffer(), mCompoIDs[j], new MCppLink.VecPntMx(mCompoDirs[j].N));
+                            side = MCppLink.NcCollisionCollectionW.GetRefSide(TBuffer(), mCompoIDs[j], mCompoDirs[j].N.convertW());
                             FormularCut formSource = new FormularCut(TBuffer(), mCompoIDs[j], (ePageTypes)side);
                          
                             // do the placement here
@@ -127,14 +127,14 @@ namespace Beaver.Forms
                     factor = -1;
                     // The depth is written as text in the current culture, so a value like 12.5
                     // may be stored with a comma as the decimal separator.
-                    TBuffer().NODE_AttribSet(nSchemaType: 0, pName: "Tie", pWert: dbDepthNotch.dValue.ToString(), bCallForBeforeCut: false);
+                    TBuffer().NODE_AttribSet("Tie", dbDepthNotch.dValue.ToString(), false);
                 }
 
                 for (int i = miTarget; i != mCntCompo; i++)
                 {
                     // A notch is requested by negating the reference side, so side 3 becomes -3;
                     // the depth travels separately in the "Tie" attribute set above.
-                    side = factor * MCppLink.NcCollisionCollectionW.GetRefSide(TBuffer(), mCompoIDs[i], new MCppLink.VecPntMx(mCompoDirs[i].N));
+                    side = factor * MCppLink.NcCollisionCollectionW.GetRefSide(TBuffer(), mCompoIDs[i], mCompoDirs[i].N.convertW());
 
                     for (int j = 0; j != miTarget; j++)
                     {

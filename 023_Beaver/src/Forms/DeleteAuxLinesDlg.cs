@@ -57,7 +57,7 @@ namespace Beaver.Forms
                 {
                     for (int pos = 0; pos < id.Count; pos++)
                     {
-                        FormularCut drawer = new FormularCut(mMdiParent.NcTree, id.ItemVal(pos), ePageTypes.Noting);
+                        FormularCut drawer = new FormularCut(mMdiParent.NcTree, id.ItemVal(pos), ePageTypes.axis);
                         if (rbSmaller.Checked)
                         {
                             // Strict comparison: with a threshold of 1, a line of size exactly 1

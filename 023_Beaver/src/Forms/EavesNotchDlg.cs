@@ -104,7 +104,7 @@ namespace Beaver.Forms
 				{
 					mCntCompo--;
 					if (vxLength == null)
-						vxLength  = (dw.boxCollection[mCntCompo].mIdentPoint.P) * 100;
+						vxLength  = (mSolidModel.boxCollection[mCntCompo].mIdentPoint.P) * 100;
 				}
 				for (int j  = 0; j != mCntCompo; j ++)
 				{
@@ -431,7 +431,7 @@ namespace Beaver.Forms
 		{
 			// The length box is enabled only when the last collected box was not gathered by
 			// filter 70001. Otherwise the length is taken from a picked point in DoInBuffer.
-			doubleBoxLength.Enabled  = ((dw.boxCollection[dw.boxCollection.Count - 1].mFilterNumber) != 70001);
+			doubleBoxLength.Enabled  = ((mSolidModel.boxCollection[mSolidModel.boxCollection.Count - 1].mFilterNumber) != 70001);
 			switch(miPegRefSide)
 			{
 				case 1:

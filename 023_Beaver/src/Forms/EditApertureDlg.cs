@@ -360,7 +360,7 @@ namespace Beaver.Forms
 							// The 0.005 factor halves the sum and also scales the box by 1/100, so
 							// the preview centre is in a different unit from the box; a box from 0
 							// to 1000 gives a centre of 5.
-							VecXYZ center = 0.005 * (minB + maxB);
+							VecXYZ center = (minB + maxB) * 0.005;
 							this.mModelCenter = new fXYZ(center.fX, center.fY, center.fZ);
 
 							int iParentID = tree.NODE_GetParentID();
@@ -487,7 +487,7 @@ namespace Beaver.Forms
 							{
 								for (int iSol = 0; iSol < iSolidCount; ++iSol)
 								{
-									XModel.MBaseObj view_obj = XModel.MBaseObj.CreateFromSolid(this.mMdiParent.NcTree, iSol);
+									BeaverDll.View3D.XModel.MBaseObj view_obj = BeaverDll.View3D.XModel.MBaseObj.CreateFromSolid(this.mMdiParent.NcTree, iSol);
 									if (view_obj != null)
 									{
 										if (this.mMdiParent.view.FindTesselObj(view_obj.mTreeID) != null)

@@ -42,8 +42,8 @@ namespace Beaver.Forms
       : base( parent, null )
     {
       InitializeComponent();
-      du.Visible = false;
-      dv.Visible = false;
+      buttonFromStandard.Visible = false;
+      buttonAsStandard.Visible = false;
       doubleBoxWidth.Visible = lbWidth.Visible = false;
       doubleBoxHeight.Visible = lbHeight.Visible = false;
     }
@@ -58,8 +58,8 @@ namespace Beaver.Forms
     {
       InitializeComponent();
 
-      du.Visible = false;
-      dv.Visible = false;
+      buttonFromStandard.Visible = false;
+      buttonAsStandard.Visible = false;
       cbSize.Visible = false;
       lbSize.Visible = false;
     }
@@ -69,8 +69,8 @@ namespace Beaver.Forms
     {
       InitializeComponent();
 
-      du.Visible = false;
-      dv.Visible = false;
+      buttonFromStandard.Visible = false;
+      buttonAsStandard.Visible = false;
       cbSize.Visible = false;
       lbSize.Visible = false;
     }
@@ -445,31 +445,31 @@ namespace Beaver.Forms
         if (cbSize.Visible)
         {
           // In profile and size mode, only the first selected component is edited.
-          mBufferIDs.Add(dw.boxCollection[0].mTreeID);
+          mBufferIDs.Add(mSolidModel.boxCollection[0].mTreeID);
         }
         else
         {
           // Only the first selected object's filter number picks the branch. Numbers at or below
           // 10240, and aperture timbers, go to the plain timber branch below.
-          if (dw.boxCollection[0].mFilterNumber > 10240 && IsApertureTimber(dw.boxCollection[0].mFilterNumber) == false)
+          if (mSolidModel.boxCollection[0].mFilterNumber > 10240 && IsApertureTimber(mSolidModel.boxCollection[0].mFilterNumber) == false)
           {
-            if (dw.boxCollection[0].mFilterNumber == 10502 ||
-                dw.boxCollection[0].mFilterNumber == 10503 ||
-                dw.boxCollection[0].mFilterNumber == 10504 ||
-                dw.boxCollection[0].mFilterNumber == 83010 ||
-                IsStairPolygonTimber(dw.boxCollection[0].mFilterNumber))
+            if (mSolidModel.boxCollection[0].mFilterNumber == 10502 ||
+                mSolidModel.boxCollection[0].mFilterNumber == 10503 ||
+                mSolidModel.boxCollection[0].mFilterNumber == 10504 ||
+                mSolidModel.boxCollection[0].mFilterNumber == 83010 ||
+                IsStairPolygonTimber(mSolidModel.boxCollection[0].mFilterNumber))
             {
               // Width cannot be edited for these component kinds.
               doubleBoxWidth.Enabled = false;
-              foreach (MBaseObj o in dw.boxCollection)
+              foreach (MBaseObj o in mSolidModel.boxCollection)
               {
                 // This tests element 0, not o, so either every selected object is added or none
                 // is.
-                if (dw.boxCollection[0].mFilterNumber == 10502 ||
-                    dw.boxCollection[0].mFilterNumber == 10503 ||
-                    dw.boxCollection[0].mFilterNumber == 10504 ||
-                    dw.boxCollection[0].mFilterNumber == 83010 ||
-                    IsStairPolygonTimber(dw.boxCollection[0].mFilterNumber))
+                if (mSolidModel.boxCollection[0].mFilterNumber == 10502 ||
+                    mSolidModel.boxCollection[0].mFilterNumber == 10503 ||
+                    mSolidModel.boxCollection[0].mFilterNumber == 10504 ||
+                    mSolidModel.boxCollection[0].mFilterNumber == 83010 ||
+                    IsStairPolygonTimber(mSolidModel.boxCollection[0].mFilterNumber))
                 {
                   mBufferIDs.Add(o.mTreeID);
                 }
@@ -477,7 +477,7 @@ namespace Beaver.Forms
             }
             else
             {
-              foreach (MBaseObj o in dw.boxCollection)
+              foreach (MBaseObj o in mSolidModel.boxCollection)
               {
                 if (o.mFilterNumber == 40007)
                 {
@@ -495,7 +495,7 @@ namespace Beaver.Forms
           }
           else
           {
-            foreach (MBaseObj o in dw.boxCollection)
+            foreach (MBaseObj o in mSolidModel.boxCollection)
             {
               // Objects whose filter number is exactly 10240 match neither test and are left out.
               if (o.mFilterNumber < 10240 || IsApertureTimber(o.mFilterNumber) )
@@ -504,7 +504,7 @@ namespace Beaver.Forms
 
             // The sign of the first component's Z and Y movement sets the initial reference edge.
             // Negative Z means the top row, and negative Y means the left column.
-            var worldMovement = ProjectTree().SOLID_MovementGet(dw.boxCollection[0].mTreeID);
+            var worldMovement = ProjectTree().SOLID_MovementGet(mSolidModel.boxCollection[0].mTreeID);
             if (worldMovement != null)
             {
               var signZ = Math.Sign(worldMovement.GetZ());
@@ -557,7 +557,7 @@ namespace Beaver.Forms
 
         if (cbSize.Visible)
         {
-          if (dw.boxCollection[0].mFilterNumber == 10201)
+          if (mSolidModel.boxCollection[0].mFilterNumber == 10201)
           {
             comboCompName.Enabled = true;
             chbSetType.Enabled = false;
@@ -585,13 +585,13 @@ namespace Beaver.Forms
           doubleBoxWidth.dValue = mWidth;
           doubleBoxHeight.dValue = mHeight;
 
-          if (dw.boxCollection[0].mFilterNumber == 10502 ||
-              dw.boxCollection[0].mFilterNumber == 10503 ||
-              dw.boxCollection[0].mFilterNumber == 83010 ||
-              dw.boxCollection[0].mFilterNumber == 10504 ||
-              dw.boxCollection[0].mFilterNumber == 40007 ||
-              dw.boxCollection[0].mFilterNumber == 10506 ||
-              IsStairPolygonTimber(dw.boxCollection[0].mFilterNumber))
+          if (mSolidModel.boxCollection[0].mFilterNumber == 10502 ||
+              mSolidModel.boxCollection[0].mFilterNumber == 10503 ||
+              mSolidModel.boxCollection[0].mFilterNumber == 83010 ||
+              mSolidModel.boxCollection[0].mFilterNumber == 10504 ||
+              mSolidModel.boxCollection[0].mFilterNumber == 40007 ||
+              mSolidModel.boxCollection[0].mFilterNumber == 10506 ||
+              IsStairPolygonTimber(mSolidModel.boxCollection[0].mFilterNumber))
           {
             chbSetType.Enabled = false;
           }
@@ -886,15 +886,15 @@ namespace Beaver.Forms
         for( int i = 0; i != mCntCompo; ++i )
           model.CreateFromNCTreeStruct(TBuffer(), mBufferIDs[i], false);
 
-        dw.boxCollection.Clear();
+        mSolidModel.boxCollection.Clear();
         foreach (MBaseObj o in model.objCollection)
-          dw.boxCollection.Add(o);
+          mSolidModel.boxCollection.Add(o);
 
         // With no MDI parent, the event subscriber is left to refresh the view.
         if( mMdiParent != null)
           mMdiParent.view.RefreshBoxes();
         else if( IsReadyToRefresh != null)
-          IsReadyToRefresh(dw);
+          IsReadyToRefresh(mSolidModel);
       }
       catch (Exception ex)
       {
@@ -1242,9 +1242,9 @@ namespace Beaver.Forms
           D3DSolidModel m = new D3DSolidModel();
           m.CreateFromNCTreeStruct(TBuffer(), compIndex, false);
 
-          dw.boxCollection.Clear();
+          mSolidModel.boxCollection.Clear();
           // Only the first solid is shown in the preview.
-          dw.boxCollection.Add(m.objCollection[0]);
+          mSolidModel.boxCollection.Add(m.objCollection[0]);
           mMdiParent.view.RefreshBoxes();
           
         }

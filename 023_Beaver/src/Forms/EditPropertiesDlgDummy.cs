@@ -5,7 +5,6 @@ namespace Beaver.Forms
     using System.Windows.Forms;
     using WW.Cad.Model;
     using WW.Math;
-    using WW.Cad.Drawing;
     using BeaverDll;
     using DevComponents.DotNetBar.Controls;
     using System.Runtime.InteropServices.ComTypes;

@@ -404,14 +404,14 @@ namespace Beaver.Forms
                 // itself.
                 switch (source.mViewAngles.viewTyp)
                 {
-                    case eViewTypes.SECTIONAL_DRAW:
+                    case eViewTypes.cut:
                         var cSD = (ChildSectionalDrawing)mCurrentDrawing;
                         ppp.mCutOrg = cSD.mOrigin;
                         ppp.mCutDepth = cSD.mdDepth;
                         ppp.mComFilter = mMdiParent.mProject.mFilter.Clone();
                         ppp.mGrpFilter = new StorCollection(mCurrentDrawing.mStoreyColl, true);
                         break;
-                    case eViewTypes.ROOFSECTIONAL_DRAW:
+                    case eViewTypes.XZ_Section:
                         var cRSD = (ChildRoofSectionDrawing2D)mCurrentDrawing;
                         ppp.mCompoID = cRSD.mRoofPartialID;
                         ppp.mCutOrg = cRSD.mOrigin;
@@ -424,12 +424,12 @@ namespace Beaver.Forms
                                 ppp.mCompoIDs.Add(obj.mTreeID);
                         }
                         break;
-                    case eViewTypes.WALLSECTIONAL_DRAW:
-                    case eViewTypes.WALLFACADE_DRAW:
+                    case eViewTypes.wall:
+                    case eViewTypes.ceiling:
                         var cWSD = (ChildWallView2D)mCurrentDrawing;
                         ppp.mCompoIDs = new List<int>();
                         ppp.mCompoID = cWSD.mWallID;
-                        if (source.mViewAngles.viewTyp == eViewTypes.WALLSECTIONAL_DRAW)
+                        if (source.mViewAngles.viewTyp == eViewTypes.wall)
                             ppp.mCutDepth = source.parent.currWallLayerNumber;
                         else
                             ppp.mCutDepth = source.parent.currWallLayerNumber + 10;
@@ -464,7 +464,7 @@ namespace Beaver.Forms
                                 ppp.mCompoIDs.Add(cWSD.mValidIDs2.GetItem(0));
                         }
                         break;
-                    case eViewTypes.COMPONENT_DRAW:
+                    case eViewTypes.SingleComp:
                         ppp.mCompoID = ((ChildSingleCompDrawing2D)mCurrentDrawing).mTreeID;
                         // Only the fourth partial of a component drawing collects tree ids.
                         // Consecutive duplicates are skipped, so ids are unique only when the
@@ -483,7 +483,7 @@ namespace Beaver.Forms
                             }
                         }
                         break;
-                    case eViewTypes.POINT_DRAW:
+                    case eViewTypes.UserDef:
                         ppp.mCompoID = ((ChildViewBase2D)mCurrentDrawing).mValidID;
                         ppp.mComFilter = mCurrentDrawing.mDisplayFilter.Clone();
                         break;
@@ -492,7 +492,7 @@ namespace Beaver.Forms
                         // same running index.
                         ppp.Init(((MultiView2D)mCurrentDrawing).mPartialProps[viewIndex++]);
                         break;
-                    case eViewTypes.DORMER_DRAW:
+                    case eViewTypes.dormer:
                         var cDS = (ChildDormerView2D)mCurrentDrawing;
                         ppp.mCompoID = cDS.mDormerID;
                         // The last dormer partial takes the storey crease ids, and the others take

@@ -1381,9 +1381,9 @@ namespace Beaver.Forms
 					// its width on pages 2 and 4. It shifts the trim point from the page edge to
 					// the centre.
 					if (par1.lPage == 1 || par1.lPage == 3)
-						alpha = TBuffer().NODE_ParameterGet(-1,(int)MCppLink.NodeParam.eHEIGHT) * 0.5;
+						alpha = TBuffer().NODE_ParameterGet(-1, Components.eNCParam.NUM_C) * 0.5;
 					else
-						alpha = TBuffer().NODE_ParameterGet(-1,(int)MCppLink.NodeParam.eWIDTH) * 0.5;
+						alpha = TBuffer().NODE_ParameterGet(-1, Components.eNCParam.NUM_B) * 0.5;
 
 					// Hier nur verhafteter Schwalbenschwanz
 					comID1 = TBuffer().CNC_PlaceMachineUnit(new MCppLink.XYZW(par1.dX - (1 - par1.lLeft) * angle, par1.dY, 0.0), poly);

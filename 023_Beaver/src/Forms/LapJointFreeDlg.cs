@@ -307,7 +307,7 @@ namespace Beaver.Forms
                 {
                     mParams.mCompoID1 = mCompoIDs[i];
                     tm.PlaceKerfAuto(mParams, false, NcCollisionCollectionW.GetRefSide(mMdiParent.NcTree,
-                                                                        mParams.mCompoID1, dw.boxCollection[i].mIdentPoint.N.convertW()));
+                                                                        mParams.mCompoID1, mSolidModel.boxCollection[i].mIdentPoint.N.convertW()));
                 }
             }
             catch (Exception ex)
@@ -434,9 +434,9 @@ namespace Beaver.Forms
 
             D3DSolidDevice dev = beaverView3DControl1.SolidDevice;
             // Axis arrows of length 50 are drawn at the edge midpoint along the rows of mMx.
-            dev.mTheExternObjs.Add(new XDevice.RunningArrowObj(dev, mPC, mMx[0,-1], System.Drawing.Color.Red, "X", 50));
-            dev.mTheExternObjs.Add(new XDevice.RunningArrowObj(dev, mPC, mMx[1,-1], System.Drawing.Color.Green, "Y", 50));
-            dev.mTheExternObjs.Add(new XDevice.RunningArrowObj(dev, mPC, mMx[2,-1], System.Drawing.Color.Blue, "Z", 50));
+            dev.mTheExternObjs.Add(new BeaverDll.View3D.XDevice.RunningArrowObj(dev, mPC, mMx[0,-1], System.Drawing.Color.Red, "X", 50));
+            dev.mTheExternObjs.Add(new BeaverDll.View3D.XDevice.RunningArrowObj(dev, mPC, mMx[1,-1], System.Drawing.Color.Green, "Y", 50));
+            dev.mTheExternObjs.Add(new BeaverDll.View3D.XDevice.RunningArrowObj(dev, mPC, mMx[2,-1], System.Drawing.Color.Blue, "Z", 50));
 
 
         }

@@ -92,8 +92,8 @@ namespace Beaver.Forms
       {
          // Exactly two components, filtered as 10210 then 10512 or 10513, are handled as the
          // stair-stud trim instead of the general kerf placement.
-         if (mCntCompo == 2 && dw.boxCollection[0].mFilterNumber == 10210 &&
-            (dw.boxCollection[1].mFilterNumber == 10512 || dw.boxCollection[1].mFilterNumber == 10513))
+         if (mCntCompo == 2 && mSolidModel.boxCollection[0].mFilterNumber == 10210 &&
+            (mSolidModel.boxCollection[1].mFilterNumber == 10512 || mSolidModel.boxCollection[1].mFilterNumber == 10513))
          {
             TrimStairStud();
             return;
@@ -118,8 +118,8 @@ namespace Beaver.Forms
                // With a manual reference side, serialK comes from each selected member's
                // direction. Plates never recompute it, so they keep the value from the previous
                // member, or 0 at the start.
-               if (chbRefSideManual.Checked && dw.boxCollection[csSelect].mBoxTyp != eBoxTypes.PLATE)
-                  serialK = NcCollisionCollectionW.GetRefSide(TBuffer(), dw.boxCollection[csSelect].mTreeID,
+               if (chbRefSideManual.Checked && mSolidModel.boxCollection[csSelect].mBoxTyp != eBoxTypes.box_surface)
+                  serialK = NcCollisionCollectionW.GetRefSide(TBuffer(), mSolidModel.boxCollection[csSelect].mTreeID,
                     new XYZW(mCompoDirs[csSelect].N.X, mCompoDirs[csSelect].N.Y, mCompoDirs[csSelect].N.Z));
                for (int csReference = 0; csReference != cntReference; csReference++)
                {
@@ -150,7 +150,7 @@ namespace Beaver.Forms
          if (poly2 == null)
             return;
          poly2.Trans(TBuffer().NODE_GetMatrix(mCompoIDs[1]));
-         int serial = NcCollisionCollectionW.GetRefSide(TBuffer(), mCompoIDs[0], dw.boxCollection[0].mIdentPoint.N.convertW());
+         int serial = NcCollisionCollectionW.GetRefSide(TBuffer(), mCompoIDs[0], mSolidModel.boxCollection[0].mIdentPoint.N.convertW());
          FormularCut rahmen1 = new FormularCut(TBuffer(), mCompoIDs[0], (ePageTypes)serial);
          poly2.Trans(rahmen1.matrixInvers.ConvertW());
          int cnt = poly2.Count;
@@ -204,7 +204,7 @@ namespace Beaver.Forms
                {
                   // Filter 10512 measures the cut against the full stud width (sizeY), and filter
                   // 10513 against the outline's own Y.
-                  if (dw.boxCollection[1].mFilterNumber == 10512)
+                  if (mSolidModel.boxCollection[1].mFilterNumber == 10512)
                      width2 = rahmen1.sizeY; 
                   else
                      width2 = poly2.Item(i).Y;
@@ -684,7 +684,7 @@ namespace Beaver.Forms
             int cs1 = 0;
             while (cs != mCntCompo)
             {
-               box1 = dw.boxCollection[cs];
+               box1 = mSolidModel.boxCollection[cs];
                mRefSides[cs1] = NcCollisionCollectionW.GetRefSide(TBuffer(), box1.mTreeID, 
                   new XYZW(box1.mIdentPoint.N.X, box1.mIdentPoint.N.Y, box1.mIdentPoint.N.Z));
                cs++;
@@ -708,7 +708,7 @@ namespace Beaver.Forms
          // One entry per supporting member. If mCntSelected1 > mCntCompo, the size would be
          // negative and this throws.
          mRefSides = new int[(mCntCompo - mCntSelected1)]; 
-         if (dw.boxCollection[mCntSelected1].mBoxTyp == eBoxTypes.PLATE)
+         if (mSolidModel.boxCollection[mCntSelected1].mBoxTyp == eBoxTypes.box_surface)
          {
             checkBoxMarking.Enabled = false;
             mKerfParam.mbPlaceMarking = false;

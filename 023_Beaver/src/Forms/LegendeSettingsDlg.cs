@@ -19,7 +19,7 @@ namespace Beaver.Forms
     /// writes its flag as soon as it is toggled, and EndOK only persists the flags that are already
     /// set.
     /// </summary>
-    public LegendeSettingsDlg(BeaverMDI.MDIParent parent)
+    public LegendeSettingsDlg(MDIParent parent)
 			: base(parent)
 		{
 			InitializeComponent();

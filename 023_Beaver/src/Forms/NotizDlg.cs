@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using WW.Cad.Drawing;
-using WW.Cad.Drawing.GDI;
 using VelveRix;
 using MCppLink;
 using BeaverDll;

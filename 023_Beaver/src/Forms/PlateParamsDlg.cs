@@ -75,7 +75,7 @@ namespace Beaver.Forms
             dbThickness.dValue = depth;
         }
         
-        public PlateParamsDlg(CmdCreatePlate cmd, Double dThick, Boolean allowDepth)
+        public PlateParamsDlg(Beaver.Commands.CmdCreatePlate cmd, Double dThick, Boolean allowDepth)
             : base(cmd.Mdi)
         {
             this.InitializeComponent();

@@ -1363,7 +1363,7 @@ namespace Beaver.Forms
             // view3DControl
             // 
             this.view3DControl.command = null;
-            this.view3DControl.displayMode = BeaverDll.eDisplayModes.Shaded;
+            this.view3DControl.displayMode = BeaverDll.eDisplayModes.texture;
             this.view3DControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.view3DControl.IsCalledFromDormebex = false;
             this.view3DControl.Location = new System.Drawing.Point(0, 0);

@@ -75,7 +75,7 @@ namespace Beaver.Forms
                 }
                 else if (radioButtonSelectedObjects.Checked)
                 {
-                    mSelectedOption = BeaverDll.ePreselectionType.SELECTION;
+                    mSelectedOption = BeaverDll.ePreselectionType.none;
                 }
 
                 if (radioButtonProject.Checked)
@@ -206,7 +206,7 @@ namespace Beaver.Forms
         {
             if (radioButtonSelectedObjects.Checked)
             {
-                mSelectedOption = BeaverDll.ePreselectionType.SELECTION;
+                mSelectedOption = BeaverDll.ePreselectionType.none;
             }
         }
 
@@ -251,7 +251,7 @@ namespace Beaver.Forms
                 radioButtonProject.Checked = mSelectedOption == BeaverDll.ePreselectionType.whole_project;
                 radioButtonStory.Checked = mSelectedOption == BeaverDll.ePreselectionType.whole_story;
                 radioButtonBldSection.Checked = mSelectedOption == BeaverDll.ePreselectionType.current_bldsection;
-                radioButtonSelectedObjects.Checked = mSelectedOption == BeaverDll.ePreselectionType.SELECTION;
+                radioButtonSelectedObjects.Checked = mSelectedOption == BeaverDll.ePreselectionType.none;
             }
         }
 

@@ -10,7 +10,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 
-using WW.Cad.Drawing;
 
 using MCppLink;
 
@@ -960,17 +959,17 @@ namespace Beaver.Forms
       chbUseRoofTileEdges.Checked = mMdiParent.mProject.defaultValues.mUseRoofTileEdges;
       // Any position other than ePosMinMaxStart or ePosMin selects the end radio button, mirroring
       // the ePosMax fallback when saving.
-      if (mMdiParent.mProject.defaultValues.mPosMarkPosition == ePosMarkPosition.ePosMinMaxStart)
+      if (mMdiParent.mProject.defaultValues.mPosMarkPosition == ePosMarkPosition.ComponentBegin)
         rdbPosStart.Checked = true;
-      else if (mMdiParent.mProject.defaultValues.mPosMarkPosition == ePosMarkPosition.ePosMin)
+      else if (mMdiParent.mProject.defaultValues.mPosMarkPosition == ePosMarkPosition.ComponentMiddle)
         rdbPosMiddle.Checked = true;
       else
         rdbPosEnd.Checked = true;
       // Any thickness other than BORDER_1 or BORDER_2 selects the thin button, mirroring the
       // BORDER_3 fallback when saving.
-      if (mMdiParent.mProject.defaultValues.mBorderThickness == eBorderThickness.BORDER_1)
+      if (mMdiParent.mProject.defaultValues.mBorderThickness == eBorderThickness.Thick)
         rbBorderThick.Checked = true;
-      else if (mMdiParent.mProject.defaultValues.mBorderThickness == eBorderThickness.BORDER_2)
+      else if (mMdiParent.mProject.defaultValues.mBorderThickness == eBorderThickness.Medium)
         rbBorderMedium.Checked = true;
       else
         rbBorderThin.Checked = true;
@@ -1098,17 +1097,17 @@ namespace Beaver.Forms
 	  mMdiParent.project.defaultValues.mbDoAsync = chBDoAsync.Checked;
       mMdiParent.mProject.defaultValues.mUseRoofTileEdges = chbUseRoofTileEdges.Checked;
       if (rdbPosStart.Checked)
-          mMdiParent.mProject.defaultValues.mPosMarkPosition = ePosMarkPosition.ePosMinMaxStart;
+          mMdiParent.mProject.defaultValues.mPosMarkPosition = ePosMarkPosition.ComponentBegin;
       else if (rdbPosMiddle.Checked)
-          mMdiParent.mProject.defaultValues.mPosMarkPosition = ePosMarkPosition.ePosMin;
+          mMdiParent.mProject.defaultValues.mPosMarkPosition = ePosMarkPosition.ComponentMiddle;
       else
-          mMdiParent.mProject.defaultValues.mPosMarkPosition = ePosMarkPosition.ePosMax;
+          mMdiParent.mProject.defaultValues.mPosMarkPosition = ePosMarkPosition.ComponentEnd;
       if (rbBorderThick.Checked)
-          mMdiParent.mProject.defaultValues.mBorderThickness = eBorderThickness.BORDER_1;
+          mMdiParent.mProject.defaultValues.mBorderThickness = eBorderThickness.Thick;
       else if (rbBorderMedium.Checked)
-          mMdiParent.mProject.defaultValues.mBorderThickness = eBorderThickness.BORDER_2;
+          mMdiParent.mProject.defaultValues.mBorderThickness = eBorderThickness.Medium;
       else
-          mMdiParent.mProject.defaultValues.mBorderThickness = eBorderThickness.BORDER_3;
+          mMdiParent.mProject.defaultValues.mBorderThickness = eBorderThickness.Thin;
       mMdiParent.mProject.defaultValues.mPosMarkOffset = dbOffsetPos.dValue;
       mMdiParent.mProject.defaultValues.PlaningDepth = dbPlaningDepth.dValue;
       mMdiParent.mProject.defaultValues.mbViewArrangingObjs2d = chbViewArrangingObjs2d.Checked;

@@ -171,22 +171,22 @@ namespace Beaver.Forms
             this.ProjectTree().NODE_SelectComponent("BEAM");
             this.ProjectTree().NODE_SetAsCurrent(0);
             this.ProjectTree().NODE_PlaceComponent("Bauteil", new MCppLink.XYZW(), new MCppLink.XYZW(200.0, 0.0, 0.0), 0.0, timberWidth, timberHeight);
-            this.dw = new BeaverDll.View3D.D3DSolidModel();
-            this.dw.CreateFromNCTreeStruct(this.ProjectTree(), false);
+            this.mSolidModel = new BeaverDll.View3D.D3DSolidModel();
+            this.mSolidModel.CreateFromNCTreeStruct(this.ProjectTree(), false);
             MBaseObj mbaseObj;
-            if (this.dw.objCollection.Count == 0)
+            if (this.mSolidModel.objCollection.Count == 0)
             {
                 mbaseObj = new MBaseObj();
             }
             else
             {
-                mbaseObj = this.dw.objCollection[0].Clone();
+                mbaseObj = this.mSolidModel.objCollection[0].Clone();
             }
             // The identifying plane sits just below the beam (1% of its height), with its normal
             // pointing down.
             mbaseObj.mIdentPoint = new EqPlane(new VecXYZ(0.0, 0.0, -timberHeight * 0.01),
                 new VecXYZ(0.0, 0.0, -1.0));
-            this.dw.boxCollection.Add(mbaseObj);
+            this.mSolidModel.boxCollection.Add(mbaseObj);
         }
 
         protected override void Dispose(bool disposing)

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Xml;
 using BeaverDll.Common;
 using Beaver.Common;
-using Xml = Beaver.Xml;
 using Beaver.Undo;
 
 namespace Beaver.Forms
@@ -268,7 +267,7 @@ namespace Beaver.Forms
             {
                 // All four arrays share one index: position i refers to the same selected box in
                 // each of them.
-                mCntCompo = dw.boxCollection.Count;
+                mCntCompo = mSolidModel.boxCollection.Count;
                 mCompoIDs = new int[mCntCompo];
                 mBufferIDs = new int[mCntCompo];
 
@@ -279,13 +278,13 @@ namespace Beaver.Forms
 
                 for (int i = 0; i != mCntCompo; ++i)
                 {
-                    mCompoIDs[i] = dw.boxCollection[i].mTreeID;
+                    mCompoIDs[i] = mSolidModel.boxCollection[i].mTreeID;
 
                     // Moving to the client parent before reading the matrix gives the logical node
                     // the parent's placement, not the component's own.
                     ProjectTree().NODE_SetAsCurrent(mCompoIDs[i]);
                     ProjectTree().NODE_ClientParentAsCurrent();
-                    mCompoDirs[i] = dw.boxCollection[i].mIdentPoint;
+                    mCompoDirs[i] = mSolidModel.boxCollection[i].mIdentPoint;
                     mBufferIDs[i] = TBuffer().BOUGH_InsertNode(TBuffer().NODE_CreateLogicalClient(0,
                                                             "", ProjectTree().NODE_GetCurrentMatrix()),
                                                             true, ProjectTree(), mCompoIDs[i]);
@@ -363,7 +362,7 @@ namespace Beaver.Forms
                 // untouched.
                 if (mBufferIDs[i] >= 0)
                 {
-                    int treeID = ViewManager.GetBoxTreeID(i, dw);
+                    int treeID = ViewManager.GetBoxTreeID(i, mSolidModel);
 
                     bool result = ProjectTree().BOUGH_Replace(treeID, TBuffer(), mBufferIDs[i]);
 

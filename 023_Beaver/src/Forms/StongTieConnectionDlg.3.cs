@@ -114,7 +114,7 @@ namespace Beaver.Forms
 				// beam processed in the loop below.
 				int iCntC   = mCntCompo - 1;
 				int iIndexC = mCntCompo - 1;
-				BeaverDll.Common.FormularCut cutMain = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iIndexC], BeaverDll.Common.ePageTypes.eEnd);
+				BeaverDll.Common.FormularCut cutMain = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iIndexC], BeaverDll.Common.ePageTypes.back_6);
 				BeaverDll.Common.EqRay rayAxis = new BeaverDll.Common.EqRay();
 
 				rayAxis = cutMain.GetAxis();
@@ -133,7 +133,7 @@ namespace Beaver.Forms
 
 					BeaverDll.Common.EqPlane planeSec = mCompoDirs[iC];
 
-					BeaverDll.Common.FormularCut cutSec = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eEnd);
+					BeaverDll.Common.FormularCut cutSec = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.back_6);
 
 					BeaverDll.Common.EqRay raySec = new BeaverDll.Common.EqRay();
 					raySec = cutSec.GetAxis();

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using WW.Cad.Base;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using DevComponents.DotNetBar;

@@ -218,7 +218,7 @@ namespace Beaver.Forms
             this.beaverView3DControl1.BackColor = System.Drawing.Color.Transparent;
             this.beaverView3DControl1.backColorD3D = System.Drawing.Color.White;
             this.beaverView3DControl1.command = null;
-            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.partAllTransparent;
+            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture_and_edges_transparent;
             this.beaverView3DControl1.IsCalledFromDormebex = false;
             this.beaverView3DControl1.Name = "beaverView3DControl1";
             this.beaverView3DControl1.objectOrigin = a;

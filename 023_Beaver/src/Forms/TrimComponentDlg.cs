@@ -62,8 +62,8 @@ namespace Beaver.Forms
             mAddCheckBoxText = checkBoxAdd.Text;
 
             // Duplizieren Buttons nicht sichtbar
-            du.Visible = false;
-            dv.Visible = false;
+            buttonFromStandard.Visible = false;
+            buttonAsStandard.Visible = false;
 
             mCntCompo = cntCompo;
             mTargetPlane1 = mMdiParent.view.GetBoxIndentPoint(cntCompo);
@@ -73,7 +73,7 @@ namespace Beaver.Forms
                 return;
             // A second plane is read only if at least two boxes follow the components, e.g. 5
             // boxes with cntCompo 3 leaves 2.
-            if (dw.boxCollection.Count - cntCompo > 1)
+            if (mSolidModel.boxCollection.Count - cntCompo > 1)
             {
                 // If the second box yields no plane, mCntTrim stays 0 rather than 1.
                 mTargetPlane2 = mMdiParent.view.GetBoxIndentPoint(cntCompo + 1) * 100;
@@ -98,12 +98,12 @@ namespace Beaver.Forms
             mAddCheckBoxText = checkBoxAdd.Text;
 
             mCntCompo = cntCompo;
-            mTargetPlane1 = ViewManager.GetBoxIndentPoint(cntCompo, dw);
+            mTargetPlane1 = ViewManager.GetBoxIndentPoint(cntCompo, mSolidModel);
             if (mTargetPlane1 == null)
                 return;
-            if (dw.boxCollection.Count - cntCompo > 1)
+            if (mSolidModel.boxCollection.Count - cntCompo > 1)
             {
-                mTargetPlane2 = ViewManager.GetBoxIndentPoint(cntCompo + 1, dw) * 100;
+                mTargetPlane2 = ViewManager.GetBoxIndentPoint(cntCompo + 1, mSolidModel) * 100;
                 if (mTargetPlane2 != null)
                     mCntTrim = 2;
             }
@@ -168,9 +168,9 @@ namespace Beaver.Forms
                 mCompoIDs = new int[mCntCompo + mCntTrim];
                 mCompoDirs = new EqPlane[mCntCompo + mCntTrim];
                 longArrayW selCompoIDs = new longArrayW();
-                EqPlane[] targetPlanes = new EqPlane[dw.boxCollection.Count];
+                EqPlane[] targetPlanes = new EqPlane[mSolidModel.boxCollection.Count];
                 int i = 0;
-                foreach (MBaseObj obj in dw.boxCollection)
+                foreach (MBaseObj obj in mSolidModel.boxCollection)
                 {
                     selCompoIDs.Add(obj.mTreeID);
                     targetPlanes[i] = obj.mIdentPoint;
@@ -390,7 +390,7 @@ namespace Beaver.Forms
             // beaverView3DControl1
             // 
             resources.ApplyResources(this.beaverView3DControl1, "beaverView3DControl1");
-            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.eReducedDetail;
+            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture_and_edges;
             this.beaverView3DControl1.objectOrigin = new BeaverDll.Common.fXYZ();
             this.beaverView3DControl1.visualDirection = new BeaverDll.Common.VisualAngles();
             // 

@@ -489,7 +489,7 @@ namespace Beaver.Forms
 		{
 			try
 			{
-				ProjectTree().NODE_SetAsCurrent(((MBaseObj)dw.boxCollection[base.dw.boxCollection.Count - 1]).mTreeID);
+				ProjectTree().NODE_SetAsCurrent(((MBaseObj)mSolidModel.boxCollection[base.mSolidModel.boxCollection.Count - 1]).mTreeID);
 				return ProjectTree().NODE_SolidGetName(0);
 			}
 			catch (System.Exception e)
@@ -508,7 +508,7 @@ namespace Beaver.Forms
 		{
 			try
 			{
-				FormularCut formularCut = new FormularCut(tree, nodeID, ePageTypes.ptNONE);
+				FormularCut formularCut = new FormularCut(tree, nodeID, ePageTypes.axis);
 				EqPlane pageP = null;
 
 				int pageNo = -1;
@@ -591,7 +591,7 @@ namespace Beaver.Forms
 			{
 				if (mCompoIDs[i] >= 0 && mCompoDirs[i] != null)
 				{
-					int boxTreeID = ViewManager.GetBoxTreeID(i, dw);
+					int boxTreeID = ViewManager.GetBoxTreeID(i, mSolidModel);
 
 					if (ProjectTree().BOUGH_Replace(boxTreeID, TBuffer(), mCompoIDs[i]))
 					{
@@ -665,7 +665,7 @@ namespace Beaver.Forms
 		}
 		private void Cut_Wide_I()
 		{
-			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.ptNONE);
+			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.axis);
 
 			if (mTargetPlane == null)
 				return;
@@ -808,7 +808,7 @@ namespace Beaver.Forms
 						if (i == buffNo - 1)
 						{
 							//for Ref. Points Output
-							FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.ptNONE);
+							FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
 							// After the last member is cut, every arrow is moved along the steel
 							// axis to the X where that member's axis meets the web plane, so the
 							// arrows appear at the joint.
@@ -855,7 +855,7 @@ namespace Beaver.Forms
 		}
 		private void Cut_Narrow_I()
 		{
-			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.ptNONE);
+			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.axis);
 
 			if (mTargetPlane == null)
 				return;
@@ -989,7 +989,7 @@ namespace Beaver.Forms
 						if (i == buffNo - 1)
 						{
 							//for Ref. Points Output
-							FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.ptNONE);
+							FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
 							VecXYZ vecAxe_Borders = formularInsertBuffer.GetAxis().InterSection(axeMidlle);
 							VecXYZ newECKEvec = formularCut.matrixInvers.MultPoint(vecAxe_Borders);
 
@@ -1045,7 +1045,7 @@ namespace Beaver.Forms
 		/// </summary>
 		private void Cut_Z()
 		{
-			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.ptNONE);
+			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.axis);
 
 			if (mTargetPlane == null)
 				return;
@@ -1200,7 +1200,7 @@ namespace Beaver.Forms
 					if (i == buffNo - 1)
 					{
 						//for Ref. Points Output
-						FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.ptNONE);
+						FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
 						VecXYZ vecAxe_Borders = formularInsertBuffer.GetAxis().InterSection(axeMidlle);
 						VecXYZ newECKEvec = formularCut.matrixInvers.MultPoint(vecAxe_Borders);
 
@@ -1254,7 +1254,7 @@ namespace Beaver.Forms
 		/// </summary>
 		private void Cut_GW()
 		{
-			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.ptNONE);
+			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.axis);
 
 			if (mTargetPlane == null)
 				return;
@@ -1341,7 +1341,7 @@ namespace Beaver.Forms
 					if (i == buffNo - 1)
 					{
 						//for Ref. Points Output
-						FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.ptNONE);
+						FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
 						VecXYZ vecAxe_Borders = formularInsertBuffer.GetAxis().InterSection(axeMidlle);
 						VecXYZ newECKEvec = formularCut.matrixInvers.MultPoint(vecAxe_Borders);
 
@@ -1396,7 +1396,7 @@ namespace Beaver.Forms
 		/// </summary>
 		private void Cut()
 		{
-			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.ptNONE);
+			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.axis);
 
 			if (mTargetPlane == null)
 				return;
@@ -1422,7 +1422,7 @@ namespace Beaver.Forms
 				if (mMdiParent != null)
 					nPlane = mMdiParent.view.GetBoxIndentPoint(mCntCompo - 1);
 				else
-					nPlane = ViewManager.GetBoxIndentPoint(mCntCompo - 1, dw);
+					nPlane = ViewManager.GetBoxIndentPoint(mCntCompo - 1, mSolidModel);
 				nPlane *= 100.0;
 			}
 
@@ -1460,7 +1460,7 @@ namespace Beaver.Forms
 		}
 		private void Cut_Half_I()
 		{
-			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.ptNONE);
+			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.axis);
 
 			if (mTargetPlane == null)
 				return;
@@ -1580,7 +1580,7 @@ namespace Beaver.Forms
 					if (i == buffNo - 1)
 					{
 						//for Ref. Points Output
-						FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.ptNONE);
+						FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
 						VecXYZ vecAxe_Borders = formularInsertBuffer.GetAxis().InterSection(axeMidlle);
 						VecXYZ newECKEvec = formularCut.matrixInvers.MultPoint(vecAxe_Borders);
 
@@ -1632,7 +1632,7 @@ namespace Beaver.Forms
 		/// </summary>
 		private void Cut_U()
 		{
-			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.ptNONE);
+			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.axis);
 
 			if (mTargetPlane == null)
 				return;
@@ -1781,7 +1781,7 @@ namespace Beaver.Forms
 						if (i == buffNo - 1)
 						{
 							//for Ref. Points Output
-							FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.ptNONE);
+							FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
 							VecXYZ vecAxe_Borders = formularInsertBuffer.GetAxis().InterSection(axeMidlle);
 							VecXYZ newECKEvec = formularCut.matrixInvers.MultPoint(vecAxe_Borders);
 

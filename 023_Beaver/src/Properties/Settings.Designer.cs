@@ -34,6 +34,18 @@ namespace Beaver.Properties {
             }
         }
         
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool FensterKleinGross {
+            get {
+                return ((bool)(this["FensterKleinGross"]));
+            }
+            set {
+                this["FensterKleinGross"] = value;
+            }
+        }
+        
 
 		public FormLocation globalGet(string s)
 		{

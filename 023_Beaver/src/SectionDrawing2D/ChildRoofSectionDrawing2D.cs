@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using WW.Cad.Drawing;
 
 using MCppLink;
 
@@ -1136,7 +1135,7 @@ namespace Beaver.SectionDrawing2D
         {
             return new MeasureFormatPara(isBund)
             {
-                textType = BeaverDll.eMaesureTextTypes.MEASURE_TYPE_VALUE_CAPTION_ENG_BR,
+                textType = BeaverDll.eMaesureTextTypes.Decimal,
                 mMeasureUnit = this.mLengthUnit,
                 mDecimalPlaces = mDecimals,
                 mDecimalInchFoot = DoubleEdit.DoubleBox.mDecimalInchFoot
@@ -1447,7 +1446,7 @@ namespace Beaver.SectionDrawing2D
                     return false;
                 }
 
-                PageDimension pageDimension = new PageDimension(BeaverDll.ePrintPageTypes.DIN_A1);
+                PageDimension pageDimension = new PageDimension(BeaverDll.ePrintPageTypes.A1H);
                 double width = (pageDimension.widthMeter - (pageDimension.marginLeftMeter + pageDimension.marginRightMeter));
                 double height = (pageDimension.heightMeter - (pageDimension.marginTopMeter + pageDimension.marginBottomMeter));
                 VecXY org = new VecXY(pageDimension.marginLeftMeter, pageDimension.marginBottomMeter);

@@ -8,6 +8,7 @@ using BeaverDll.Common;
 using MCppLink;
 using MCppRoof;
 using System.Drawing;
+using MeasureUtils = BeaverDll.MeasureUtils;
 
 namespace Beaver.SectionDrawing2D{
     /// <summary>
@@ -398,7 +399,7 @@ namespace Beaver.SectionDrawing2D{
                     return;
 
                 MeasureUtils.MeasureFormatPara mf = roofDrawing.GetDefaultMeasureFormat(true);
-                mf.mMeasureChainType = eMeasureTypes.eChainLeft;
+                mf.mMeasureChainType = eMeasureTypes.chaining;
                 Obj2DMeasurementChain mc = null;
                 // Chains are split two segments at a time. An even i opens a new chain from bl[i]
                 // to bl[i+2], and the following odd i adds its segment and closes it. If an even i
@@ -887,7 +888,7 @@ namespace Beaver.SectionDrawing2D{
                 if ( drawPC ) 
                     angleT = ProjectData.ConvertAngelToPCString(angle, true);
                 else
-                    angleT = angle.ConvertToText(1) + "°";
+                    angleT = doubleObj.ConvertToText(angle, 1) + "°";
                 if ( roofDrawing.setting.mRafterShowDim ) {
                     Obj2DCaption objWHP = new Obj2DCaption(p, pt, wh, 81011);
                     objWHP.mTextInd = roofDrawing.CaptionSettings.Index_TXT_DIMENSION;
@@ -1025,7 +1026,7 @@ namespace Beaver.SectionDrawing2D{
                     delta1 /= roofDrawing.mGraphic.masure;
                     VecXY p11 = p12 - perp * (side * delta1);
                     MeasureUtils.MeasureFormatPara mf = roofDrawing.GetDefaultMeasureFormat(true);
-                    mf.mMeasureChainType = eMeasureTypes.eChainLeft;
+                    mf.mMeasureChainType = eMeasureTypes.chaining;
                     Obj2DMeasurementChain objWDR = new Obj2DMeasurementChain(roofDrawing.graphics2D.mPartials[0],p12,p11, 0,  
                                                                                 mf, 81003);
                     objWDR.mTextIndex = roofDrawing.CaptionSettings.Index_MES_CHAIN;
@@ -1065,7 +1066,7 @@ namespace Beaver.SectionDrawing2D{
             if ( fb != null && fb.GetCount() >= 2 ) {
                 int 水槽転び = fb.GetItem(item);
                 if ( tree.NODE_SetAsCurrent(水槽転び) ) {
-                    XYZW r = tree.NODE_CNC_GetReferencePage();
+                    int r = tree.NODE_CNC_GetReferencePage();
                     XYZW p2p = tree.NODE_CNC_GetPosToParent();
                     if ( p2p != null ) {
                         double dp = (p2p.GetX() - mTraufDelta) / 100.0;

@@ -604,7 +604,7 @@ namespace Beaver.SectionDrawing2D
 					return;
 				}						
 				
-				D2DTextStyle lCaptionStyle = this.mRoofDrawing.graphics2D.theDevice.normTableStyles.mFontList[this.mRoofDrawing.CaptionSettings.Index_MES_CHAIN];
+				D2DFont lCaptionStyle = this.mRoofDrawing.graphics2D.theDevice.normTableStyles.mFontList[this.mRoofDrawing.CaptionSettings.Index_MES_CHAIN];
 				double lheight = lCaptionStyle.mHeightM * .8;
 				string lMeasurementformat = "0000,0";
 				// Offset below the ground line: the base plate thickness converted to view units,
@@ -702,7 +702,7 @@ namespace Beaver.SectionDrawing2D
 				
 				
 				
-				D2DTextStyle lCaptionStyle = this.mRoofDrawing.graphics2D.theDevice.normTableStyles.mFontList[this.mRoofDrawing.CaptionSettings.Index_MES_CHAIN];
+				D2DFont lCaptionStyle = this.mRoofDrawing.graphics2D.theDevice.normTableStyles.mFontList[this.mRoofDrawing.CaptionSettings.Index_MES_CHAIN];
 				double lheight = lCaptionStyle.mHeightM * .8;
 				string lMeasurementformat = "0000,0";
 				double lTextAppendixLength = lMeasurementformat.Length * lheight + 3 / 1000.0 ;
@@ -811,7 +811,7 @@ namespace Beaver.SectionDrawing2D
 			{
 				return;
 			}
-			D2DTextStyle lCaptionStyle = this.mRoofDrawing.graphics2D.theDevice.normTableStyles.mFontList[this.mRoofDrawing.CaptionSettings.Index_MES_CHAIN];
+			D2DFont lCaptionStyle = this.mRoofDrawing.graphics2D.theDevice.normTableStyles.mFontList[this.mRoofDrawing.CaptionSettings.Index_MES_CHAIN];
 			double lheight = lCaptionStyle.mHeightM * .8;
 			string lMeasurementformat = "0000,0";
 			double lTextAppendixLength = lMeasurementformat.Length * lheight + 3 / 1000.0 ;

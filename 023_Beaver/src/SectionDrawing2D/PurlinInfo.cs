@@ -9,7 +9,6 @@ using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View2D;
 using System.Collections;
-using WW.Cad.Base;
 
 namespace Beaver.SectionDrawing2D
 {

@@ -540,7 +540,7 @@ namespace Beaver.SectionDrawing2D
 				}
 
 				int idx = mCollars.mRoofMeasure.mRoofDrawing.CaptionSettings.Index_TXT_DIMENSION;
-				Float_And_Rotate fRtFont = ((D2DGraphics)mCollars.mRoofMeasure.mRoofDrawing.graphics2D).theDevice.normTableStyles.mFontList[idx];
+				D2DFont fRtFont = ((D2DGraphics)mCollars.mRoofMeasure.mRoofDrawing.graphics2D).theDevice.normTableStyles.mFontList[idx];
 				double textH = fRtFont.mHeightM;
 
 				double dDistanceDimNotePercent = 1;
@@ -616,7 +616,7 @@ namespace Beaver.SectionDrawing2D
 				VecXY measurePointRight = new VecXY(mViewCornerLowerR);
 
 				//取测量字体高度
-				Float_And_Rotate fRtFont = ((D2DGraphics)mCollars.mRoofMeasure.mRoofDrawing.graphics2D).theDevice.normTableStyles.mFontList[mCollars.mRoofMeasure.mRoofDrawing.CaptionSettings.Index_MES_CHAIN];
+				D2DFont fRtFont = ((D2DGraphics)mCollars.mRoofMeasure.mRoofDrawing.graphics2D).theDevice.normTableStyles.mFontList[mCollars.mRoofMeasure.mRoofDrawing.CaptionSettings.Index_MES_CHAIN];
 				double textH = fRtFont.mHeightM * 0.8;
 
 				string testText = "0000,0";

@@ -7,7 +7,6 @@ using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using DevComponents.DotNetBar;
 using MCppLink;
-using WW.Cad.Base;
 using WW.Cad.Model.Entities;
 
 using Object3D = BeaverDll.View3D.XModel.MBaseObj;

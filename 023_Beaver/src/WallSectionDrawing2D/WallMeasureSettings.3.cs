@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using WW.Cad.Drawing;
 using WW.Cad.Model.Entities;
 using WW.Math;
 
@@ -595,6 +594,280 @@ namespace Beaver.WallSectionDrawing2D
             catch (Exception ex)
             {
                 Globals.AddError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Settings file of the measure chains: 3 for walls, 4 for ceilings, as the wall view
+        /// reads them.
+        /// </summary>
+        private int MeasureChainFileType()
+        {
+            return this.mViewProps.mNodeName == "ViewPropertieCeiling" ? 4 : 3;
+        }
+
+        /// <summary>
+        /// Reads the saved measure chains of the view type and builds the node every chain is
+        /// copied from. Missing or unreadable files leave mDatas and mNames null.
+        /// </summary>
+        private void InitializeMeasureComponents()
+        {
+            mFilePathMeasureData = MeasureChainData.GetXmlFilePath(MeasureChainFileType());
+            mFilePathMeasureName = MeasureChainName.GetXmlFilePath(MeasureChainFileType());
+            try
+            {
+                if (System.IO.File.Exists(mFilePathMeasureData) && System.IO.File.Exists(mFilePathMeasureName))
+                {
+                    using (System.IO.FileStream fs = new System.IO.FileStream(mFilePathMeasureData, System.IO.FileMode.Open))
+                        mDatas = (MeasureChainData)new System.Xml.Serialization.XmlSerializer(typeof(MeasureChainData)).Deserialize(fs);
+                    using (System.IO.FileStream fs = new System.IO.FileStream(mFilePathMeasureName, System.IO.FileMode.Open))
+                        mNames = (MeasureChainName)new System.Xml.Serialization.XmlSerializer(typeof(MeasureChainName)).Deserialize(fs);
+                }
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+            InitializeMeasureComponentInformations();
+        }
+
+        /// <summary>
+        /// Builds the node every chain is copied from (rows windows/doors and wall edges, each
+        /// with its text cell only) and shows the chain distance of mDatas.
+        /// </summary>
+        private void InitializeMeasureComponentInformations()
+        {
+            if (mFilePathMeasureData == "")
+            {
+                mFilePathMeasureData = MeasureChainData.GetXmlFilePath(MeasureChainFileType());
+                mFilePathMeasureName = MeasureChainName.GetXmlFilePath(MeasureChainFileType());
+            }
+            mNodeCom = new DevComponents.AdvTree.Node();
+            mNodeCom.CheckBoxStyle = eCheckBoxStyle.CheckBox;
+            mNodeCom.CheckBoxVisible = true;
+            mNodeCom.Nodes.Add(new DevComponents.AdvTree.Node());
+            mNodeCom.Nodes.Add(new DevComponents.AdvTree.Node());
+            mNodeCom.Nodes[0].Text = mMdiParent.StrMan.FindStringByKey("Windows/Doors");
+            mNodeCom.Nodes[1].Text = mMdiParent.StrMan.FindStringByKey("WallEdges");
+            foreach (DevComponents.AdvTree.Node row in mNodeCom.Nodes)
+            {
+                foreach (DevComponents.AdvTree.Cell cell in row.Cells)
+                {
+                    cell.CheckBoxStyle = eCheckBoxStyle.CheckBox;
+                    cell.CheckBoxVisible = true;
+                }
+            }
+            mNodeCom.Nodes[0].Checked = true;
+            if (mDatas != null)
+                dbDist.dValue = mDatas.mDistance;
+        }
+
+        /// <summary>
+        /// Shows the chains of mDatas and mNames in the tree: slot 0 of a row marks the
+        /// null-reference chain, slot 1 the chain tick, and from slot 2 on four slots per element
+        /// row.
+        /// </summary>
+        private void BuildTreeViewMeasureChains()
+        {
+            try
+            {
+                tvMeasureChains.Nodes.Clear();
+                if (mDatas == null || mDatas.mMeasureDataList == null || mNodeCom == null)
+                    return;
+                for (int i = 0; i != mDatas.mMeasureDataList.Count; i++)
+                {
+                    DevComponents.AdvTree.Node node = AddMeasureChainNode(mDatas[i, 0]);
+                    if (mNames != null && mNames.mMeasureNameList != null && i < mNames.mMeasureNameList.Count)
+                        node.Text = mNames.mMeasureNameList[i];
+                    node.Checked = mDatas[i, 1];
+                    foreach (DevComponents.AdvTree.Node child in node.Nodes)
+                    {
+                        for (int j = 0; j != child.Cells.Count; j++)
+                            child.Cells[j].Checked = mDatas[i, child.Index * 4 + j + 2];
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Fills datas and names from the tree, with the distance of the dialog for every chain.
+        /// </summary>
+        private void InitMeasureLists(ref MeasureChainData datas, ref MeasureChainName names)
+        {
+            try
+            {
+                if (datas == null)
+                    datas = new MeasureChainData();
+                if (names == null)
+                    names = new MeasureChainName();
+                datas.mMeasureDataList = new List<int>();
+                datas.mDistances = new List<double>();
+                datas.mDistance = dbDist.dValue;
+                names.mMeasureNameList = new List<string>();
+                foreach (DevComponents.AdvTree.Node node in tvMeasureChains.Nodes)
+                {
+                    names.mMeasureNameList.Add(node.Text);
+                    datas.mMeasureDataList.Add(0);
+                    datas.mDistances.Add(datas.mDistance);
+                    datas[node.Index, 0] = node.Name == "1";
+                    datas[node.Index, 1] = node.Checked;
+                    foreach (DevComponents.AdvTree.Node child in node.Nodes)
+                    {
+                        for (int j = 0; j != child.Cells.Count; j++)
+                            datas[node.Index, child.Index * 4 + j + 2] = child.Cells[j].Checked;
+                        // A row with only its text cell is measured along its axis.
+                        if (child.Cells.Count == 1)
+                            datas[node.Index, child.Index * 4 + 4] = true;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Takes the chains from the tree and writes them to the settings files of the view type.
+        /// </summary>
+        private void SaveMeasureData()
+        {
+            InitMeasureLists(ref mDatas, ref mNames);
+            try
+            {
+                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(mFilePathMeasureData, false))
+                    new System.Xml.Serialization.XmlSerializer(typeof(MeasureChainData)).Serialize(sw, mDatas);
+                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(mFilePathMeasureName, false))
+                    new System.Xml.Serialization.XmlSerializer(typeof(MeasureChainName)).Serialize(sw, mNames);
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Adds a chain copied from mNodeCom; the null-reference chain keeps Name "1".
+        /// </summary>
+        private DevComponents.AdvTree.Node AddMeasureChainNode(bool isNullRef)
+        {
+            DevComponents.AdvTree.Node node = mNodeCom.DeepCopy();
+            if (isNullRef)
+            {
+                node.Name = "1";
+                node.Text = mMdiParent.StrMan.FindStringByKey("MeasureChain0");
+            }
+            else
+                node.Text = mMdiParent.StrMan.FindStringByKey("MeasureChain");
+            tvMeasureChains.Nodes.Add(node);
+            return node;
+        }
+
+        private void btnInsertMC_Click(object sender, EventArgs e)
+        {
+            if (mNodeCom != null)
+                AddMeasureChainNode(false);
+        }
+
+        private void btnInsertNullRefMC_Click(object sender, EventArgs e)
+        {
+            if (mNodeCom != null)
+                AddMeasureChainNode(true);
+        }
+
+        /// <summary>
+        /// The element rows of a chain follow the chain's tick.
+        /// </summary>
+        private void advTree_Node_AfterCheck(object sender, DevComponents.AdvTree.AdvTreeCellEventArgs e)
+        {
+            DevComponents.AdvTree.Node node = e.Cell == null ? null : e.Cell.Parent;
+            if (node == null || node.Level != 0)
+                return;
+            foreach (DevComponents.AdvTree.Node child in node.Nodes)
+                child.Checked = node.Checked;
+        }
+
+        /// <summary>
+        /// A double click renames a chain; the element rows keep their names.
+        /// </summary>
+        private void tvMeasureChains_NodeDoubleClick(object sender, DevComponents.AdvTree.TreeNodeMouseEventArgs e)
+        {
+            if (e.Node == null || e.Node.Level != 0)
+                return;
+            tvMeasureChains.CellEdit = true;
+            e.Node.BeginEdit();
+        }
+
+        /// <summary>
+        /// Rename and delete apply to whole chains only.
+        /// </summary>
+        private void cmsTreeView_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            DevComponents.AdvTree.Node node = tvMeasureChains.SelectedNode;
+            if (node == null)
+            {
+                e.Cancel = true;
+                return;
+            }
+            tsmiRename.Enabled = tsmiDelete.Enabled = node.Level == 0;
+        }
+
+        private void tsmiRename_Click(object sender, EventArgs e)
+        {
+            if (tvMeasureChains.SelectedNode != null && tvMeasureChains.SelectedNode.Level == 0)
+            {
+                tvMeasureChains.CellEdit = true;
+                tvMeasureChains.SelectedNode.BeginEdit();
+            }
+        }
+
+        private void tsmiDelete_Click(object sender, EventArgs e)
+        {
+            if (tvMeasureChains.SelectedNode != null && tvMeasureChains.SelectedNode.Level == 0)
+                tvMeasureChains.Nodes.Remove(tvMeasureChains.SelectedNode);
+        }
+
+        /// <summary>
+        /// The colour buttons carry their layer number (1 to 10) in Tag; the chosen colour goes to
+        /// LayerCol and to the button.
+        /// </summary>
+        private void btnLayerCol_Click(object sender, EventArgs e)
+        {
+            Control btn = sender as Control;
+            int layer;
+            if (btn == null || !int.TryParse(btn.Tag as string, out layer) || layer < 1 || layer > LayerCol.Count)
+                return;
+            using (ColorDialog dlg = new ColorDialog())
+            {
+                dlg.Color = Color.FromArgb(LayerCol[layer - 1]);
+                if (dlg.ShowDialog() != DialogResult.OK)
+                    return;
+                LayerCol[layer - 1] = dlg.Color.ToArgb();
+                btn.BackColor = dlg.Color;
+            }
+        }
+
+        /// <summary>
+        /// For the external CAD host: no licence query and no standard buttons; only the first
+        /// cntLayers layers are offered.
+        /// </summary>
+        private void SetControlsVisebleAndCheckNemetschek(int cntLayers)
+        {
+            buttonFromStandardVisible = false;
+            buttonStandardVisible = false;
+            this.groupPanelWallLayer.Visible = this.mbStandards;
+            Control[] layerButtons = { mButtonLayer1, mButtonLayer2, mButtonLayer3, mButtonLayer4, mButtonLayer5,
+                                       mButtonLayer6, mButtonLayer7, mButtonLayer8, mButtonLayer9, mButtonLayer10 };
+            for (int i = 0; i < layerButtons.Length; i++)
+                layerButtons[i].Visible = i < cntLayers;
+            if (cntLayers > 0)
+            {
+                upDownActLayer.Maximum = cntLayers;
+                upDownAddActLayer.Maximum = cntLayers;
             }
         }
     }

@@ -10,23 +10,10 @@ using MCppLink;
 using WW.Cad.Model.Tables;
 
 using Beaver;
-using Beaver.Commands.DatabaseSwap;
-using Beaver.Intern.Data;
-using Beaver.Intern.Extents;
-using Beaver.Intern.Extents.Walls;
 using Beaver.Intern.Views;
-using Beaver.Intern.Views.Elements;
-using Beaver.Intern.Views.Objects;
 
-using Beaver.Intern.Symbols;
-using Beaver.Comparer.DataBaseCompare;
-using Beaver.Commands.Views;
-using Beaver.UI.Controls;
 using Beaver.Forms.Generell;
 using Beaver.Commands.Measure;
-using Beaver.Intern.Enums;
-using Beaver.WallSectionDrawingStandard;
-using Beaver.Intern.Data.Walls;
 
 namespace Beaver.WallSectionDrawing2D
 {

@@ -213,12 +213,12 @@ namespace Beaver.Whatbars {
                         // The first button gets true and the last one gets true as its third
                         // argument. So trim closes the group only when the detail tools are left
                         // out. Otherwise notch takes that role.
-                        mParent.addToHowBar(platePtAdd, true);
-                        mParent.addToHowBar(platePtRemove);
-                        mParent.addToHowBar(platePtMove);
-                        mParent.addToHowBar(platePlaneEdgeMove);
-                        mParent.addToHowBar(platePolyEdgeMovePart);
-                        mParent.addToHowBar(platePolyEdgeAngle);
+                        mParent.addToHowBar(platePtAdd, true, false);
+                        mParent.addToHowBar(platePtRemove, false, false);
+                        mParent.addToHowBar(platePtMove, false, false);
+                        mParent.addToHowBar(platePlaneEdgeMove, false, false);
+                        mParent.addToHowBar(platePolyEdgeMovePart, false, false);
+                        mParent.addToHowBar(platePolyEdgeAngle, false, false);
                         mParent.addToHowBar(platePolyEdgeTrim, false, !plateDetail);
 
                         if (plateDetail) {
@@ -245,7 +245,7 @@ namespace Beaver.Whatbars {
                             platePolyEdgeNotch.Tag = new Bitmap(typeof(MDIParent), "Images.PageGroove.ico"); ;
                             platePolyEdgeNotch.Click += PlatePolyEdit_Click;
 
-                            mParent.addToHowBar(platePolyRounding);
+                            mParent.addToHowBar(platePolyRounding, false, false);
                             mParent.addToHowBar(platePolyEdgeNotch, false, true);
                         }
                         // Starts the plate editor in add-point mode right away. The button is not
@@ -324,12 +324,12 @@ namespace Beaver.Whatbars {
                             roofCurved.Tag = new Bitmap(typeof(MDIParent), "Images.Roof.AddPolyPt.ico");
                         }
 
-                        mParent.addToHowBar(surfacePtAdd, true);
-                        mParent.addToHowBar(surfacePtMove);
-                        mParent.addToHowBar(surfacePolyEdgeMove);
-                        if (surfacePolyEdgeMovePart != null) { mParent.addToHowBar(surfacePolyEdgeMovePart); }
+                        mParent.addToHowBar(surfacePtAdd, true, false);
+                        mParent.addToHowBar(surfacePtMove, false, false);
+                        mParent.addToHowBar(surfacePolyEdgeMove, false, false);
+                        if (surfacePolyEdgeMovePart != null) { mParent.addToHowBar(surfacePolyEdgeMovePart, false, false); }
                         if (mParent.mSounder.IsSoundAvailable(7000) || mParent.mSounder.IsSoundAvailable(7020)) {
-                            mParent.addToHowBar(surfacePolyEdgeLine);
+                            mParent.addToHowBar(surfacePolyEdgeLine, false, false);
                             mParent.addToHowBar(roofCurved, false, true);
                         } else {
                             mParent.addToHowBar(surfacePolyEdgeLine, false, true);

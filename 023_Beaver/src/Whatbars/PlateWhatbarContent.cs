@@ -1,22 +1,14 @@
 using System;
-using System.Windows;
 using System.Windows.Forms;
-using BeaverLists.Common;
-using BeaverLists.RoofGlasses;
-using BeaverVcl;
 using DevComponents.DotNetBar;
 using Beaver.Commands;
 using Beaver.Commands.Roofs;
 using Beaver.Commands.Roofs.Rafter;
 using Beaver.Commands.Generell;
-using Beaver.Stairs.Utils;
 using Beaver.Forms.Roof;
-using BeaverMethods;
 using BeaverDll.Common;
 using BeaverDll.Sounds;
 using System.Drawing;
-using BeaverMethods.Cad;
-using BeaverMethods.ConvPla;
 
 namespace Beaver.Whatbars
 {
@@ -300,7 +292,7 @@ namespace Beaver.Whatbars
                 uncheckAllWhatBtn();
                 mButtons[(int)eWhatPlateButton.createCurvedSheets].Checked = true;
 
-                mParent.commandList.Add(new CmdCreateCurvedSheets(mParent,
+                mParent.commandList.Add(new CmdCreateCurvedSheetsBase(mParent,
                     mTooltips[(int)eWhatPlateButton.createCurvedSheets].HeaderText));
             }
             catch (Exception ex)

@@ -6,13 +6,12 @@ using System.Resources;
 using DevComponents.DotNetBar;
 
 using Beaver.Commands.Measure;
-using Beaver.ChildView;
 using Beaver.Forms;
 using Beaver.Forms.Edit;
 using Beaver.Forms.Generell;
 using Beaver.Forms.Elements2D;
 using Beaver.Forms.Roof;
-using Beaver.Tools;
+using Beaver.Intern.Settings;
 
 using BeaverDll;
 using BeaverDll.Common;
@@ -439,8 +438,8 @@ namespace Beaver.Whatbars
 				// longitudinal view, or a horizontal view turned a quarter turn about X. For
 				// example, rotX of -90 gives Abs 90 and counts; rotX of 45 does not.
 				bool is2dVertLooking = ch != null
-					&& (ch.mVisualAngles.viewTyp == eViewTypes.viewLongitudinal
-					|| (ch.mVisualAngles.viewTyp == eViewTypes.viewHorizontal
+					&& (ch.mVisualAngles.viewTyp == eViewTypes.XZ
+					|| (ch.mVisualAngles.viewTyp == eViewTypes.XY
 					&& Math.Abs(ch.mVisualAngles.rotX)==90));
 
 				// Clearing first keeps repeated calls from stacking duplicate buttons.

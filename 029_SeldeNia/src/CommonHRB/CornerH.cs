@@ -12,7 +12,7 @@ namespace SeldeNia.CommonHRB
   /// class with all corner specific parameters
   /// </summary>
   [Serializable]
-  public class 
+  public partial class 
   CornerParamObject
   {
      

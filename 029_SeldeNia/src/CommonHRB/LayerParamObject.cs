@@ -24,7 +24,7 @@ namespace SeldeNia.CommonHRB
         [NonSerialized] public LogcabinApertureParam mLogcabinParam;
 
         private String mLayerName = "";
-        private eILayerTypes mLayerTyp = eILayerTypes.WALL;
+        private eILayerTypes mLayerTyp = eILayerTypes.stud;
         private int mLayerNum = 1;
         private double mLayerThick = 16.0;
         private double mLayerOffset = 0.0;
@@ -33,7 +33,7 @@ namespace SeldeNia.CommonHRB
         private double mLayerStartZ = 0.0;
         private double mPartitionStart = 62.5;
         private double mPartition = 62.5;
-        private eIPartition mPartitionType = eIPartition.EQUAL;
+        private eIPartition mPartitionType = eIPartition.nothing;
         public String mMatName = "NH II";
 
         private double mTimberHeight = 16.0;

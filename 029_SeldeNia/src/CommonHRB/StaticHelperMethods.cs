@@ -93,7 +93,7 @@ namespace SeldeNia.CommonHRB
         /// Null on either side counts as not equal. When with_Z is false, only X and Y are
         /// compared.
         /// </summary>
-        public static bool AreTheSamePoints(VecXYZ p1, VecXYZ p2, bool with_Z, double dTol)
+        public static bool AreTheSamePoints(VecXYZ p1, VecXYZ p2, bool with_Z, double dTol = 0.001)
         {
             if (p1 == null || p2 == null)
                 return false;

@@ -351,7 +351,7 @@ namespace SeldeNia.CommonHRB
 		public TimberParams GetTimberParams(int nodeId, NCTreeStructW tree)
 		{
 			tree.NODE_SetCurrent(nodeId);
-			TimberParams tp = null;
+			TimberParams tp;
 
 			ParameterW p_width = tree.NODE_ParameterGet("LX");
 			ParameterW p_height = null;
@@ -892,7 +892,7 @@ namespace SeldeNia.CommonHRB
 				// Cross-laminated timber layers (ElementCreation) keep their Z movement as the
 				// offset. Every other layer stores its center, so half the thickness is
 				// subtracted. For example, a move of 100 with a thickness of 40 gives 80.
-				if (pLayerType == IHrbWall.eILayerTypes.ElementCreation)
+				if (pLayerType == IHrbWall.eILayerTypes.woodPlate)
 					// Only special for Brettsperrholz, because layer is arbitrarily centered
 					lpo.LayerOffset = dMoveZ;
 				else
@@ -959,7 +959,7 @@ namespace SeldeNia.CommonHRB
 				string partitionType = TreeHelper.GetAttString(tree, layerID, "TeilungsTyp");
 				if (partitionType.Length > 0) lpo.PartitionType = getPartitionType(partitionType);
 
-				if (lpo.LayerTyp == IHrbWall.eILayerTypes.LogCabinCreation)
+				if (lpo.LayerTyp == IHrbWall.eILayerTypes.logCabin)
 				{
 					string_param = TreeHelper.GetAttString(tree, layerID, "AnzahlRaehm");
 					if (string_param.Length > 0) lpo.AmntSummer = Double.Parse(string_param);
@@ -1032,7 +1032,7 @@ namespace SeldeNia.CommonHRB
 						lpo.SetSillsFromString(sills);
 					}
 				}
-				else if (lpo.LayerTyp == IHrbWall.eILayerTypes.NailingCreation)
+				else if (lpo.LayerTyp == IHrbWall.eILayerTypes.board)
 				{
 					// NailContour holds the tool ID in its first two characters and, from the
 					// fourth character on, a value scaled by 0.1. For example, "05;120" gives tool
@@ -1057,10 +1057,10 @@ namespace SeldeNia.CommonHRB
 					lpo.RefForPartitionLayer = false;
 				}
 
-				HRBDefaults.ApertureEnlargement.SetMemberFromTreeLayer(tree, layerID, lpo.GetWindowEnlargement(), true);
-				HRBDefaults.ApertureEnlargement.SetMemberFromTreeLayer(tree, layerID, lpo.GetDoorEnlargement(), false);
+				HRBDefaults.ApertureEnlargement.SetMemberFromTreeLayer(tree, layerID, (HRBDefaults.ApertureEnlargement)lpo.GetWindowEnlargement(), true);
+				HRBDefaults.ApertureEnlargement.SetMemberFromTreeLayer(tree, layerID, (HRBDefaults.ApertureEnlargement)lpo.GetDoorEnlargement(), false);
 
-				LogcabinApertureParam.SetMemberFromTreeLayer(tree, layerID, lpo.GetLogcabinParam());
+				LogcabinApertureParam.SetMemberFromTreeLayer(tree, layerID, lpo.mLogcabinParam);
 				lpo.LogType = TreeHelper.GetAttString(tree, layerID, "LogType");
 				string_param = TreeHelper.GetAttString(tree, layerID, "QZ");
                 if (string_param != "")
@@ -2206,7 +2206,7 @@ namespace SeldeNia.CommonHRB
 					tree.NODE_AttribSet("Bem", layerName, true);
 
 					BeaverDll.View3D.XModel.MBaseObj b = mPlug.Raltalia.ViewModell.FindTesselObj(id);
-					if (b != null) b.mLayerNumber = (int)layerIndex;
+					if (b != null) b.mLayerNumber = layerIndex;
 				}
 			}
 			catch (Exception ec)
@@ -2225,7 +2225,7 @@ namespace SeldeNia.CommonHRB
 			logMax = logMin = null;
 			try
 			{
-				FormularCut crossSecCut = new FormularCut(tree, timberID, ePageTypes.crossSectionPage);
+				FormularCut crossSecCut = new FormularCut(tree, timberID, ePageTypes.axis);
 				FormularCut layerCut = new FormularCut(tree, layerID, default(ePageTypes));
 
 				XYZW min = new XYZW();

@@ -410,30 +410,30 @@ namespace SeldeNia.DraviVio
         {
             try
             {
-                IHrbWall.eILayerTypes Typ = IHrbWall.eILayerTypes.Z_None;
+                IHrbWall.eILayerTypes Typ = IHrbWall.eILayerTypes.nothing;
 
                 // Machine numbers not listed here map to Z_None.
                 switch(MachNo)
                 {
                     case 40001:
-                        return IHrbWall.eILayerTypes.Z_Point;
+                        return IHrbWall.eILayerTypes.stud;
                         
                     case 40002:
-                        return IHrbWall.eILayerTypes.Z_Line;
+                        return IHrbWall.eILayerTypes.board;
 
                     case 40003:
-                        return IHrbWall.eILayerTypes.Z_Wall;
+                        return IHrbWall.eILayerTypes.logCabin;
                         
                     case 40004:
-                        return IHrbWall.eILayerTypes.Z_Opening;
+                        return IHrbWall.eILayerTypes.cladding;
                         
                     case 40007:
-                        return IHrbWall.eILayerTypes.Z_Layer;
+                        return IHrbWall.eILayerTypes.univers;
 
                     case 40006:
-                        return IHrbWall.eILayerTypes.Z_Reference;
+                        return IHrbWall.eILayerTypes.battens;
                     case 40008:
-                        return IHrbWall.eILayerTypes.Z_Snap;
+                        return IHrbWall.eILayerTypes.woodPlate;
                 }
 
                 return Typ;
@@ -442,7 +442,7 @@ namespace SeldeNia.DraviVio
             catch (Exception e)
             {
                 Globals.AddError(e);
-                return IHrbWall.eILayerTypes.Z_None;
+                return IHrbWall.eILayerTypes.nothing;
             }
 
         }

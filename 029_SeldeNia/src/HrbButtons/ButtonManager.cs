@@ -18,6 +18,8 @@ namespace SeldeNia.HrbButtons
         internal HowBase mHowbutton = null;
         internal WindowToolbar windowTB = null;
         internal BeamCeilingToolBar mBeamCeilingTB = null;
+        internal WallToolbar wallTB = null;
+        internal DelToolbar delTB = null;
 
         private byte mBtnIndex = 0;
         private byte mImgIndex = 0;
@@ -108,6 +110,76 @@ namespace SeldeNia.HrbButtons
             try
             {
                 if (mBeamCeilingTB != null) mBeamCeilingTB.AddButtons();
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Shows the tool bar of the walls (general button of the walls)
+        /// </summary>
+        internal void genToolbarWall_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (wallTB != null) wallTB.addButtons();
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Shows the tool bar of deleting (general button of deleting)
+        /// </summary>
+        internal void genToolbarDel_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (delTB != null) delTB.addButtons();
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Opens the how bar of the polygon editing, as the polygon menus do
+        /// </summary>
+        internal void genToolbarEditPoly_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (mHowbutton is HowEditPoly) return;
+                mPlugInHRB.Raltalia.DeleteHowButtons();
+                mPlugInHRB.Raltalia.VisibleWhatButtons(false);
+                SetIndexes(2, 0);
+                mHowbutton = new HowEditPoly(mPlugInHRB);
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Hands the buttons of the plugin's tool bars to the host, which keeps those that are
+        /// favourites of the user
+        /// </summary>
+        internal void FindHrbFavButtons()
+        {
+            try
+            {
+                System.Collections.Generic.List<ButtonItem> buttons = new System.Collections.Generic.List<ButtonItem>();
+                if (wallTB != null) buttons.AddRange(wallTB.getButtons());
+                if (windowTB != null) buttons.AddRange(windowTB.getButtons());
+                if (delTB != null) buttons.AddRange(delTB.getButtons());
+                foreach (ButtonItem b in buttons)
+                    if (b != null) mPlugInHRB.Raltalia.ItemToFavBar(b);
             }
             catch (Exception ex)
             {

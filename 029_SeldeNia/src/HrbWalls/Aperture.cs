@@ -301,6 +301,46 @@ namespace SeldeNia.HrbWalls
         /// Prüft ob die Öffnung in beiden Zeilen gleich breit ist.
         /// </summary>
         /// <returns></returns>
+        /// <summary>
+        /// The first wing of the opening; one is added when the opening has none
+        /// </summary>
+        private ApertureWing FirstWing()
+        {
+            if (mWingRows == null || mWingRows.Count == 0 || mWingRows[0].Wings.Count == 0)
+                AddWing(false, 0, 0, 0);
+            return mWingRows[0].Wings[0];
+        }
+
+        /// <summary>
+        /// Placard of the opening taken as one wing (the placard of its first wing)
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public eAperPlacard mPlacard
+        {
+            get { return FirstWing().mPlacard; }
+            set { FirstWing().mPlacard = value; }
+        }
+
+        /// <summary>
+        /// Vertical bars of the opening taken as one wing (those of its first wing)
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public int mVertBarCount
+        {
+            get { return FirstWing().CountVertBar; }
+            set { FirstWing().CountVertBar = value; }
+        }
+
+        /// <summary>
+        /// Horizontal bars of the opening taken as one wing (those of its first wing)
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public int mHoriBarCount
+        {
+            get { return FirstWing().CountHoriBar; }
+            set { FirstWing().CountHoriBar = value; }
+        }
+
         public bool UseSameWingWidth()
         {
             try

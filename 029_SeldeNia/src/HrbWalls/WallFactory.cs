@@ -746,13 +746,13 @@ namespace SeldeNia.HrbWalls
                                 widthTimberX[3, 0] = wallHight + startY;
 
                                 break;
-                            case IHrbWall.eILayerTypes.ILT_AISULATIONPLATE:
+                            case IHrbWall.eILayerTypes.cladding:
                                 startPositionX = startPositionY = (wallHight + lpobj.LayerHight + lpobj.LayerStartZ) / 2;
                                 widthTimberX[3, 0] = wallHight + startY;
                                 timberEndX = partition;
 
                                 break;
-                            case IHrbWall.eILayerTypes.ILT_STANDARD:
+                            case IHrbWall.eILayerTypes.board:
                                 startPositionX = startPositionY = (wallHight + lpobj.LayerHight + lpobj.LayerStartZ) / 2;
                                 widthTimberX[3, 0] = wallHight + startY;
                                 timberEndX = partition;
@@ -847,8 +847,8 @@ namespace SeldeNia.HrbWalls
 
                                 break;
                             case IHrbWall.eILayerTypes.logCabin:
-                            case IHrbWall.eILayerTypes.ILT_PLANKINSULATION:
-                            case IHrbWall.eILayerTypes.ILT_BATTENINSULATION:
+                            case IHrbWall.eILayerTypes.univers:
+                            case IHrbWall.eILayerTypes.battens:
                                 double restPartition = lpobj.ThePartition - lpobj.TimberWidth;
                                 startPositionX = startPositionY = wallHight * 0.5 + lpobj.LayerStartZ;
                                 double dista, dista2, dist, distRest;
@@ -865,14 +865,14 @@ namespace SeldeNia.HrbWalls
                                     pointTimberX[1, 0] = (lpobj.TimberWidth - wallHight) * 0.5;
                                     dist = wallHight + startY;
                                 }
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION &&
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.univers &&
                                     lpobj.PartitionType == IHrbWall.eIPartition.vertical && (lpobj.RhombusType != ""))
                                 {
                                     vectorTimberX[0, 0] -= startY;
                                     vectorTimberX[1, 0] += startY;
                                     offsetStartY = offsetEndY = offsetEndY - lpobj.LayerThick * 0.5;
                                 }
-                                else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION &&
+                                else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.univers &&
                                          lpobj.PartitionType == IHrbWall.eIPartition.horizontal && (lpobj.RhombusType != ""))
                                 {
                                     vectorTimberX[0, 0] -= startY;
@@ -1025,7 +1025,7 @@ namespace SeldeNia.HrbWalls
                             }
                             else
                             {
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_AISULATIONPLATE)
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.cladding)
                                 {
                                     // Insulation plates are placed as a single block of layer
                                     // thickness and wall height. The per-timber loop is skipped.
@@ -1039,15 +1039,15 @@ namespace SeldeNia.HrbWalls
                                     continue;
 
                                 }
-                                if (lpobj.TimberType != DoubleEdit.eComponentDimType.T_STANDARD)
+                                if (lpobj.TimberType != DoubleEdit.eComponentDimType.timber)
                                 {
                                     if (tree.NODE_SelectComponent(lpobj.TimberTypeName))
                                     {
-                                        if (lpobj.TimberType != DoubleEdit.eComponentDimType.T_BAUTEIL)
+                                        if (lpobj.TimberType != DoubleEdit.eComponentDimType.free)
                                         {
-                                            if (lpobj.TimberType != DoubleEdit.eComponentDimType.T_FASFUESSE)
+                                            if (lpobj.TimberType != DoubleEdit.eComponentDimType.sheet)
                                             {
-                                                if (lpobj.TimberType != DoubleEdit.eComponentDimType.T_KAEMPFER)//Kaempfer
+                                                if (lpobj.TimberType != DoubleEdit.eComponentDimType.steel)//Kaempfer
                                                 {
                                                     tree.NODE_ComponentSetParameter("QZ", lpobj.TimberQuill);
                                                     tree.NODE_ComponentSetParameter("GZ", lpobj.TimberQuill + 0.1);
@@ -1062,7 +1062,7 @@ namespace SeldeNia.HrbWalls
                                         tID = tree.NODE_PlaceComponent(lpobj.TimberName, pVectorX1, pVectorX2, 0,  0, 0.01); //RHOMBUS
                                     }
                                 }
-                                else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION)
+                                else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.univers)
                                 {
                                     if (lpobj.RhombusType != "")
                                         tree.NODE_SelectComponent(lpobj.RhombusType);
@@ -1169,12 +1169,12 @@ namespace SeldeNia.HrbWalls
                                                                  (distTimberX[0, iDim] * offsetSummer +
                                                                   partiActual * distTimberX[1, iDim] +
                                                                   distTimberX[2, iDim] * offsetOben) * cos);
-                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION && lpobj.PartitionType == IHrbWall.eIPartition.vertical && (lpobj.RhombusType != ""))
+                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.univers && lpobj.PartitionType == IHrbWall.eIPartition.vertical && (lpobj.RhombusType != ""))
                                     {
                                         p1Vector = new MCppLink.XYZW(p1Vector.GetX() + timberWidth * 0.5, p1Vector.GetY(), p1Vector.GetZ() + lpobj.TimberWidth * 0.5 + lpobj.LayerThick);
                                         p2Vector = new MCppLink.XYZW(p2Vector.GetX() + timberWidth * 0.5, p2Vector.GetY(), p2Vector.GetZ() - lpobj.TimberWidth * 0.5 - lpobj.LayerThick);
                                     }
-                                    else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION && lpobj.PartitionType == IHrbWall.eIPartition.horizontal && (lpobj.RhombusType != ""))
+                                    else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.univers && lpobj.PartitionType == IHrbWall.eIPartition.horizontal && (lpobj.RhombusType != ""))
                                     {
                                         p1Vector = new MCppLink.XYZW(p1Vector.GetX() + lpobj.TimberWidth * 0.5 + lpobj.LayerThick, p1Vector.GetY(), p1Vector.GetZ());
                                         p2Vector = new MCppLink.XYZW(p2Vector.GetX() - lpobj.TimberWidth * 0.5 - lpobj.LayerThick, p2Vector.GetY(), p2Vector.GetZ());
@@ -1222,7 +1222,7 @@ namespace SeldeNia.HrbWalls
                                                 else
                                                     wood = tree.NODE_SelectJoist(lpobj.Sills[iPartI].TypeName);
                                             }
-                                            else if (lpobj.Sills[iPartI].Type != DoubleEdit.eComponentDimType.T_STANDARD)
+                                            else if (lpobj.Sills[iPartI].Type != DoubleEdit.eComponentDimType.timber)
                                                 tree.NODE_SelectComponent(lpobj.Sills[iPartI].TypeName);
                                             else
                                                 tree.NODE_SelectComponent("_" + layerComp);
@@ -1242,7 +1242,7 @@ namespace SeldeNia.HrbWalls
                                                 else
                                                     wood = tree.NODE_SelectJoist(lpobj.SummerTypeName);
                                             }
-                                            else if (lpobj.SummerType != DoubleEdit.eComponentDimType.T_STANDARD)
+                                            else if (lpobj.SummerType != DoubleEdit.eComponentDimType.timber)
                                                 tree.NODE_SelectComponent(lpobj.SummerTypeName);
                                             else
                                                 tree.NODE_SelectComponent("_" + layerComp);
@@ -1255,7 +1255,7 @@ namespace SeldeNia.HrbWalls
                                         else if (lpobj.TimberType == DoubleEdit.eComponentDimType.steel || lpobj.TimberType == DoubleEdit.eComponentDimType.timber)
                                             pID = tree.NODE_PlaceComponent(null, p1Vector, p2Vector, Math.PI * 0.5, timberThick, timberWidth);
 
-                                        else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION &&
+                                        else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.univers &&
                                                  (lpobj.RhombusType != ""))
                                         {
                                             double dTimberThick = lpobj.LayerThick;
@@ -1314,8 +1314,8 @@ namespace SeldeNia.HrbWalls
                                                                   List<KeyValue<string, HRBWall>> wallList,
                                                                   CornerParamObject[,] corners, int[,] cornerWallNumbers, double[,] tConWallWidth,
                                                                   MCppLink.NCTreeStructW tree, Plugin plug, 
-                                                                  int parentID, List<KeyValue<string, List<KeyValue<List<VecXYZ>, List<List<VecXYZ>>>>>> planes,
-                                                                  List<SeldeNia.HRBForms.Generell.RoofAdjustment[]> adjustParams)
+                                                                  int parentID, List<KeyValue<string, List<KeyValue<List<VecXYZ>, List<List<VecXYZ>>>>>> planes = null,
+                                                                  List<SeldeNia.HRBForms.Generell.RoofAdjustment[]> adjustParams = null)
         {
             try
             {
@@ -1518,7 +1518,7 @@ namespace SeldeNia.HrbWalls
 
                                 double pz = lpobj.LayerStartZ;
                                 double py;
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_AISULATIONPLATE)
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.cladding)
                                 {
                                     py = lpobj.LayerOffset;
                                     polyLeft.Flag = 1;
@@ -1537,7 +1537,7 @@ namespace SeldeNia.HrbWalls
                                 tree.NODE_SetWallLayerNumber(i1);
 
                                 SetMachineNumber(tree, lpobj.LayerTyp, true);
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_AISULATIONPLATE)
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.cladding)
                                 {
                                     tree.NODE_AttribSet("Material", lpobj.mMatName, true);
                                     tree.NODE_AttribSet("VisuMat", "Standard", false);
@@ -1966,6 +1966,14 @@ namespace SeldeNia.HrbWalls
             }
         }
 
+        /// <summary>
+        /// Variant without corners and without a project tree: the walls are built in tree under buildID.
+        /// </summary>
+        internal static void GenerateHRBWall(bool IsCalledFromNemetschek, WallCollection wallCol, int buildID, MCppLink.NCTreeStructW tree, Plugin plug)
+        {
+            GenerateHRBWall(IsCalledFromNemetschek, wallCol, buildID, null, tree, plug, null, null, 0, 0, false, null);
+        }
+
         internal static void GenerateHRBWall( bool IsCalledFromNemetschek, WallCollection wallCol, int buildID, 
                                               MCppLink.NCTreeStructW tree, Plugin plug, CornerParamObject cpobj, double[,] delta,
                                               int wallID1, int wallID2, bool endPoint, List<VecXYZ> wallPoly)
@@ -2145,7 +2153,7 @@ namespace SeldeNia.HrbWalls
 
                                     double pz = lpobj.LayerStartZ;
                                     double py;
-                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_AISULATIONPLATE)
+                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.cladding)
                                     {
                                         py = lpobj.LayerOffset;
                                         polyLeft.Flag = 1;
@@ -2166,7 +2174,7 @@ namespace SeldeNia.HrbWalls
                                     SetMachineNumber(tree, lpobj.LayerTyp, true);
                                     if (wallID1 != 0)
                                         tree.NODE_SetLayerNumber(ProjectTree.NODE_GetLayerNumber(wall.mRaltaLiaWallID));
-                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_AISULATIONPLATE)
+                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.cladding)
                                     {
                                         tree.NODE_AttribSet("Material", lpobj.mMatName, true);
                                         tree.NODE_AttribSet("VisuMat", "Standard", false);
@@ -2237,9 +2245,9 @@ namespace SeldeNia.HrbWalls
                 machine = 40001;
             else if (type == IHrbWall.eILayerTypes.woodPlate)
                 machine = 40002;
-            else if (type == IHrbWall.eILayerTypes.ILT_BATTENINSULATION)
+            else if (type == IHrbWall.eILayerTypes.battens)
                 machine = 40006;
-            else if (type == IHrbWall.eILayerTypes.ILT_PLANKINSULATION)
+            else if (type == IHrbWall.eILayerTypes.univers)
                 machine = 40004;
             else
                 machine = 40003;
@@ -2530,19 +2538,19 @@ namespace SeldeNia.HrbWalls
                     case IHrbWall.eILayerTypes.stud:
                         comp = "LAYER_PILLAR";
                         break;
-                    case IHrbWall.eILayerTypes.ILT_AISULATIONPLATE:
+                    case IHrbWall.eILayerTypes.cladding:
                         comp = "LAYER_PLATE";
                         break;
-                    case IHrbWall.eILayerTypes.ILT_STANDARD:
+                    case IHrbWall.eILayerTypes.board:
                         comp = "LAYER_PLATE";
                         break;
                     case IHrbWall.eILayerTypes.logCabin:
                         comp = "LAYER_LOGCABIN";
                         break;
-                    case IHrbWall.eILayerTypes.ILT_PLANKINSULATION:
+                    case IHrbWall.eILayerTypes.univers:
                         comp = "LAYER_PILLAR";
                         break;
-                    case IHrbWall.eILayerTypes.ILT_BATTENINSULATION:
+                    case IHrbWall.eILayerTypes.battens:
                         comp = "LAYER_PILLAR";
                         break;
                 }
@@ -2571,11 +2579,11 @@ namespace SeldeNia.HrbWalls
                         else
                             tree.NODE_SetMachineNumber(10121);
                         break;
-                    case IHrbWall.eILayerTypes.ILT_AISULATIONPLATE:
+                    case IHrbWall.eILayerTypes.cladding:
                         if (layer)
                             tree.NODE_SetMachineNumber(40007);
                         break;
-                    case IHrbWall.eILayerTypes.ILT_STANDARD: // Gips Platte
+                    case IHrbWall.eILayerTypes.board: // Gips Platte
                         if (layer)
                             tree.NODE_SetMachineNumber(40008);
                         break;
@@ -2585,13 +2593,13 @@ namespace SeldeNia.HrbWalls
                         else
                             tree.NODE_SetMachineNumber(10002);
                         break;
-                    case IHrbWall.eILayerTypes.ILT_PLANKINSULATION:
+                    case IHrbWall.eILayerTypes.univers:
                         if (layer)
                             tree.NODE_SetMachineNumber(40004);
                         else
                             tree.NODE_SetMachineNumber(10127);
                         break;
-                    case IHrbWall.eILayerTypes.ILT_BATTENINSULATION:
+                    case IHrbWall.eILayerTypes.battens:
                         if (layer)
                             tree.NODE_SetMachineNumber(40006);
                         else
@@ -2624,11 +2632,11 @@ namespace SeldeNia.HrbWalls
                         if (layer)
                             return 40001;
                         return 10121;
-                    case IHrbWall.eILayerTypes.ILT_AISULATIONPLATE:
+                    case IHrbWall.eILayerTypes.cladding:
                         if (layer)
                             return 40007;
                         return 10128;
-                    case IHrbWall.eILayerTypes.ILT_STANDARD:
+                    case IHrbWall.eILayerTypes.board:
                         if (layer)
                             return 40008;
                         return 40008;
@@ -2636,11 +2644,11 @@ namespace SeldeNia.HrbWalls
                         if (layer)
                             return 40003;
                         return 10003;
-                    case IHrbWall.eILayerTypes.ILT_PLANKINSULATION:
+                    case IHrbWall.eILayerTypes.univers:
                         if (layer)
                             return 40004;
                         return 10127;
-                    case IHrbWall.eILayerTypes.ILT_BATTENINSULATION:
+                    case IHrbWall.eILayerTypes.battens:
                         if (layer)
                             return 40006;
                         return 10126;
@@ -2716,7 +2724,7 @@ namespace SeldeNia.HrbWalls
                     }
                     else
                     {
-                        if (lpobj.SummerType == DoubleEdit.eComponentDimType.T_STANDARD)
+                        if (lpobj.SummerType == DoubleEdit.eComponentDimType.timber)
                             tree.NODE_SelectComponent("LAYER_PLATE");
                         else if (lpobj.SummerType == DoubleEdit.eComponentDimType.steel)
                         {
@@ -2738,7 +2746,7 @@ namespace SeldeNia.HrbWalls
                             prim1 = lpobj.SummerHight / wallDX * 0.5;
                             prim2 = lpobj.LayerThick * 0.5;
                         }
-                        else if (lpobj.TimberType == DoubleEdit.eComponentDimType.T_BAUTEIL)
+                        else if (lpobj.TimberType == DoubleEdit.eComponentDimType.free)
                             tree.NODE_SelectComponent(lpobj.SummerTypeName);
 
                         compName = plug.GetStringFromResMan("Summer");
@@ -2808,7 +2816,7 @@ namespace SeldeNia.HrbWalls
                         if (sills)
                         {
                             prim2 = 0;
-                            if (lpobj.Sills[k].Type == DoubleEdit.eComponentDimType.T_STANDARD)
+                            if (lpobj.Sills[k].Type == DoubleEdit.eComponentDimType.timber)
                                 tree.NODE_SelectComponent("LAYER_PLATE");
                             else if (lpobj.Sills[k].Type == DoubleEdit.eComponentDimType.steel)
                             {
@@ -2828,7 +2836,7 @@ namespace SeldeNia.HrbWalls
                                 prim1 = lpobj.Sills[k].Height / wallDX * 0.5;
                                 prim2 = lpobj.LayerThick * 0.5;
                             }
-                            else if (lpobj.TimberType == DoubleEdit.eComponentDimType.T_BAUTEIL)
+                            else if (lpobj.TimberType == DoubleEdit.eComponentDimType.free)
                                 tree.NODE_SelectComponent(lpobj.Sills[k].TypeName);
 
                             prim2 += lpobj.Sills[k].Move;
@@ -3054,7 +3062,7 @@ namespace SeldeNia.HrbWalls
             {
                 if (lpobj.TimberWidth < 0.01)
                     return 0;
-                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_STANDARD)
+                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.board)
                 {
                     return PlaceWoodPlateInWallLayer(tree, lpobj, pg, parID, layerCnt, layerNum, comment, plug, bAuto);
                 }
@@ -3230,11 +3238,11 @@ namespace SeldeNia.HrbWalls
                             other = lpobj.mStartTimberWidth - lt;
 
                         break;
-                    case IHrbWall.eILayerTypes.ILT_PLANKINSULATION:
+                    case IHrbWall.eILayerTypes.univers:
                         compName = plug.GetStringFromResMan("Plank");
                         lay = 10127;
                         break;
-                    case IHrbWall.eILayerTypes.ILT_BATTENINSULATION:
+                    case IHrbWall.eILayerTypes.battens:
                         compName = plug.GetStringFromResMan("Batten");
                         lay = 10126;
                         break;
@@ -3277,9 +3285,9 @@ namespace SeldeNia.HrbWalls
                     tree.NODE_SelectJoist(lpobj.TimberTypeName);
                     compName = lpobj.TimberName;
                 }
-                else if (lpobj.TimberType == DoubleEdit.eComponentDimType.T_BAUTEIL)
+                else if (lpobj.TimberType == DoubleEdit.eComponentDimType.free)
                     tree.NODE_SelectComponent(lpobj.TimberTypeName);
-                else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION)  // Bodenlattung
+                else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.univers)  // Bodenlattung
                 {
                     if (lpobj.RhombusType != "")
                         tree.NODE_SelectComponent(lpobj.RhombusType);
@@ -3417,11 +3425,11 @@ namespace SeldeNia.HrbWalls
                     EqRayW r0 = timberLines.Item(j);
                     int id = -1;
                     bool logcabin = false;
-                    if (lpObj.TimberType == DoubleEdit.eComponentDimType.T_STANDARD)
+                    if (lpObj.TimberType == DoubleEdit.eComponentDimType.timber)
                         id = tree.NODE_PlaceComponent(name, new XYZW(r0.OrgX, r0.OrgY, z), new XYZW(
                                                             r0.OrgX + r0.DirX, r0.OrgY + r0.DirY, z), rotX, timberThick,
                                                             timberWidth);
-                    else if (lpObj.LayerTyp == IHrbWall.eILayerTypes.stud || lpObj.LayerTyp == IHrbWall.eILayerTypes.ILT_BATTENINSULATION)
+                    else if (lpObj.LayerTyp == IHrbWall.eILayerTypes.stud || lpObj.LayerTyp == IHrbWall.eILayerTypes.battens)
                     {
                         logcabin = true;
                         if (lpObj.PartitionType == IHrbWall.eIPartition.vertical)
@@ -3508,7 +3516,7 @@ namespace SeldeNia.HrbWalls
                     sillHigh = lpobj.GetSillsHeight();
                 }
 
-                FormularCut fcut = new FormularCut(tree, timberID, ePageTypes.PAGE_USERPROPERTIES);
+                FormularCut fcut = new FormularCut(tree, timberID, ePageTypes.axis);
 
                 EqRay line, periLine;
 

@@ -82,7 +82,7 @@ namespace SeldeNia.HrbCommands
             // keep whatever the previous command left.
             mPlugInHRB.Raltalia.ViewModell.mParameter.mPickFilter = null;
             mPlugInHRB.Raltalia.ViewModell.mParameter.mUnPickFilter = null;
-            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = BeaverDll.ePickTypes.simple;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
 
             mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultySelection = false;
             mPlugInHRB.Raltalia.ViewModell.mParameter.mbMultyAllowed = false;
@@ -511,6 +511,40 @@ namespace SeldeNia.HrbCommands
         }
 
         /// <summary>
+        /// The point runPoint (model) in the coordinates of the layer, laid into the layer's plane;
+        /// projected gets that point in the model (null without a point)
+        /// </summary>
+        protected VecXYZ ComputeRunningPointOnLayer(int layerID, NCTreeStructW tree, ref VecXYZ runPoint, ref VecXYZ projected)
+        {
+            try
+            {
+                if (runPoint == null || tree == null || !tree.NODE_SetAsCurrent(layerID)) return null;
+                VecXYZ local = runPoint.TransformCoordinate(new Matrix43(tree.NODE_GetCurrentMatrixInv()));
+                local = new VecXYZ(local.X, local.Y, 0.0);
+                projected = local.TransformCoordinate(new Matrix43(tree.NODE_GetCurrentMatrix()));
+                return local;
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The point under the cursor on the picked object in the model, else the cursor's model point
+        /// (null without one)
+        /// </summary>
+        protected VecXYZ GetIntersectionPoint()
+        {
+            PickParameter picked = mPlugInHRB.Raltalia.currentPickedObj;
+            if (picked != null && picked.mCurrentTreeID > -1 && picked.mCurInterPoint != null && picked.mCurInterPoint.P != null)
+                return new VecXYZ(picked.mCurInterPoint.P);
+            VecXYZ cur = mPlugInHRB.Raltalia.ViewModell.mParameter.mCurModelPoint;
+            return cur == null ? null : new VecXYZ(cur);
+        }
+
+        /// <summary>
         /// Replaces the node origID of the project tree by the node newID of newTree as one undo step
         /// </summary>
         internal void MakeUndoReplaceObject(NCTreeStructW newTree, int newID, int origID, string undoText)
@@ -532,6 +566,39 @@ namespace SeldeNia.HrbCommands
         /// The old node (or oriTree, when given, as the state to go back to) is kept for undo,
         /// then the node is replaced and its view objects are built again.
         /// </summary>
+        /// <summary>
+        /// Several replacements as one undo step; each entry holds the new tree, the new node id,
+        /// the replaced node id and, optionally, the tree of the state to go back to
+        /// </summary>
+        internal void MakeUndoReplaceObject(System.Collections.Generic.List<System.Collections.Generic.List<object>> entries, string undoText, bool b1, bool b2)
+        {
+            try
+            {
+                if (mPlugInHRB == null || entries == null || entries.Count < 1) return;
+                NCTreeStructW projTree = mPlugInHRB.Raltalia.getNCTreeStruct;
+                IUndoRedo undoObj = mPlugInHRB.Raltalia.newUndoObj;
+                undoObj.CreateUndoObject(projTree, eInterfaceUndoTyp.Replace);
+                foreach (System.Collections.Generic.List<object> entry in entries)
+                {
+                    NCTreeStructW newTree = entry.Count > 0 ? entry[0] as NCTreeStructW : null;
+                    if (newTree == null || entry.Count < 3) continue;
+                    int newID = (int)entry[1], origID = (int)entry[2];
+                    NCTreeStructW oriTree = entry.Count > 3 ? entry[3] as NCTreeStructW : null;
+                    NCTreeStructW undoTree = new NCTreeStructW(false);
+                    int undoID = undoTree.BOUGH_InsertNode(0, true, oriTree ?? projTree, origID);
+                    mPlugInHRB.Raltalia.DeleteTesselObjFromTree(origID);
+                    projTree.BOUGH_Replace(origID, newTree, newID);
+                    mPlugInHRB.Raltalia.CreateTesselObjForTree(origID);
+                    undoObj.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.Replace, undoID, origID);
+                }
+                undoObj.AddUndoToBaseObj(undoText);
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+        }
+
         internal void MakeUndoReplaceObject(NCTreeStructW newTree, int newID, int origID, NCTreeStructW oriTree, string undoText, CommonHRB.TimberFinderFromTree finder, bool b1, bool b2)
         {
             try

@@ -493,7 +493,7 @@ namespace SeldeNia.HrbWalls
                 int logNum = 0;
                 for (int i = 0; i < wall.myLayers.Count; i++)
                 {
-                    if (wall.myLayers[i].LayerTyp == IHrbWall.eILayerTypes.isLogcabinInsulation)
+                    if (wall.myLayers[i].LayerTyp == IHrbWall.eILayerTypes.cladding)
                     {
                         logNum++;
                     }
@@ -502,7 +502,7 @@ namespace SeldeNia.HrbWalls
                 int num=-1;
                 for (int i = 0; i < wall.myLayers.Count; i++)
                 {
-                    if (wall.myLayers[i].LayerTyp == IHrbWall.eILayerTypes.isLogcabinInsulation)
+                    if (wall.myLayers[i].LayerTyp == IHrbWall.eILayerTypes.cladding)
                     {
                         // num starts at -1, so the pre-increment makes the first slot 0.
                         wallParams[++num] =new LogcabinApertureParam();

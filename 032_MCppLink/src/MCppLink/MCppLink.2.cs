@@ -203,9 +203,9 @@ namespace MCppLink
         /// Treats the point as a row vector [x y z 1] times the 4x3 matrix, so row 4 is the
         /// translation. Example: identity with origin (5,0,0) maps (1,2,3) to (6,2,3).
         /// </summary>
-        public Point3 MultPoint(double x, double y, double z)
+        public XYZW MultPoint(double x, double y, double z)
         {
-            return new Point3(m11 * x + m21 * y + m31 * z + m41, m12 * x + m22 * y + m32 * z + m42, m13 * x + m23 * y + m33 * z + m43);
+            return new XYZW(m11 * x + m21 * y + m31 * z + m41, m12 * x + m22 * y + m32 * z + m42, m13 * x + m23 * y + m33 * z + m43);
         }
 
         /// <summary>
@@ -246,6 +246,15 @@ namespace MCppLink
             double m21 = this.m21;
             double m31 = this.m31;
             return new Ray(m41 + (orgX * m11 + orgY * m21 + orgZ * m31), m42 + (orgX * m12 + orgY * m22 + orgZ * m32), m43 + (orgX * m13 + orgY * m23 + orgZ * m33), m21 * dirY + m11 * dirX + m31 * dirZ, m12 * dirX + m22 * dirY + m32 * dirZ, m13 * dirX + m23 * dirY + m33 * dirZ, r.Tag);
+        }
+
+        /// <summary>
+        /// MultRay for an EqRayW; the result is an EqRayW again.
+        /// </summary>
+        public EqRayW MultRay(EqRayW r)
+        {
+            Ray t = MultRay((Ray)r);
+            return new EqRayW(t.OrgX, t.OrgY, t.OrgZ, t.DirX, t.DirY, t.DirZ, t.Tag);
         }
 
         /// <summary>

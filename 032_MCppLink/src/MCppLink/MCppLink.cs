@@ -516,6 +516,17 @@ namespace MCppLink
 		}
 
 		/// <summary>
+		/// A collection of the values of first, then those of second; either may be null.
+		/// </summary>
+		public longCollectionW(longCollectionW first, longCollectionW second) : this(0)
+		{
+			if (first != null)
+				this.Add(first);
+			if (second != null)
+				this.Add(second);
+		}
+
+		/// <summary>
 		/// Appends a value; the native field doubles its room when it is full.
 		/// </summary>
 		public unsafe void Add(int val)
@@ -672,6 +683,14 @@ namespace MCppLink
 		public double dVal;
 
 		public bool bReadOnly;
+
+		/// <summary>
+		/// A parameter read by node and name stands for its value (dVal).
+		/// </summary>
+		public static implicit operator double(ParameterW p)
+		{
+			return p == null ? 0 : p.dVal;
+		}
 	}
 
 	public class MovementW

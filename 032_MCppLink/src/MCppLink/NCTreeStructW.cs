@@ -378,6 +378,31 @@ namespace MCppLink
         /// </summary>
         public bool NODE_GetBox(bool bLocal, Point3 MinP, Point3 MaxP) { return NODE_GetBox(bLocal, MinP, MaxP, false); }
 
+        /// <summary>
+        /// The box around the nodes of ids (each box as NODE_GetBox(bLocal) gives it); the current node stays current.
+        /// </summary>
+        public unsafe bool NODE_GetBox(bool bLocal, Point3 MinP, Point3 MaxP, longArrayW ids)
+        {
+            if (m_pTree == null || ids == null || MinP.GetDataPtr() == null || MaxP.GetDataPtr() == null) return false;
+            int current = NODE_GetCurrentID();
+            double* min = (double*)MinP.GetDataPtr(), max = (double*)MaxP.GetDataPtr();
+            bool found = false;
+            for (int i = 0; i < ids.Count; i++)
+            {
+                Point3 a = new Point3(), b = new Point3();
+                if (!NODE_SetAsCurrent(ids.ItemVal(i)) || !NODE_GetBox(bLocal, a, b, false)) continue;
+                double[] lo = { a.GetX(), a.GetY(), a.GetZ() }, hi = { b.GetX(), b.GetY(), b.GetZ() };
+                for (int k = 0; k < 3; k++)
+                {
+                    min[k] = found ? Math.Min(min[k], lo[k]) : lo[k];
+                    max[k] = found ? Math.Max(max[k], hi[k]) : hi[k];
+                }
+                found = true;
+            }
+            NODE_SetAsCurrent(current);
+            return found;
+        }
+
 
         public double CNC_DislocationClients(int lPartID) { if (m_pTree == null) return 0.0; double val = CNC_DislocationClients(m_pTree, lPartID); GC.KeepAlive(this); return val; }
 
@@ -701,6 +726,22 @@ namespace MCppLink
             return Box(m_pTree, nodeID, NcTreeStore.FromW(matrix), (CXYZ*)MinP.GetDataPtr(), (CXYZ*)MaxP.GetDataPtr());
         }
 
+        public bool NODE_GetBox(int nodeID, Matrix43W matrix, Point3 MinP, Point3 MaxP) { return NODE_GetBox(nodeID, matrix, MinP, MaxP, false); }
+
+        /// <summary>
+        /// The global axis points of the component, taken into the axes of the matrix.
+        /// </summary>
+        public unsafe bool NODE_GetAxisPoints(int lNodeID, Matrix43W matrix, Point3 P1, Point3 P2)
+        {
+            XYZW g1 = new XYZW(), g2 = new XYZW();
+            if (matrix == null || P1.GetDataPtr() == null || P2.GetDataPtr() == null || !NODE_GetAxisPoints(lNodeID, false, g1, g2)) return false;
+            XYZW t1 = matrix.MultPoint(g1.GetX(), g1.GetY(), g1.GetZ()), t2 = matrix.MultPoint(g2.GetX(), g2.GetY(), g2.GetZ());
+            double* p1 = (double*)P1.GetDataPtr(), p2 = (double*)P2.GetDataPtr();
+            p1[0] = t1.GetX(); p1[1] = t1.GetY(); p1[2] = t1.GetZ();
+            p2[0] = t2.GetX(); p2[1] = t2.GetY(); p2[2] = t2.GetZ();
+            return true;
+        }
+
         public XYZW NODE_GetAxisPoint(int nodeID, bool bBegin, bool bLocal, bool withMovement)
         {
             XYZW p1 = new XYZW(), p2 = new XYZW();
@@ -750,6 +791,7 @@ namespace MCppLink
         public bool NODE_AttribSet(string name, string val, bool bForCompare) { return NODE_AttribSet(name, val, -1, bForCompare, false, -1); }
         public bool NODE_AttribSet(string name, string val, int nodeID, bool bForCompare) { return NODE_AttribSet(name, val, nodeID, bForCompare, false, -1); }
         public bool NODE_AttribSet(string name, string val, bool bForCompare, bool bForList, int iUnit) { return NODE_AttribSet(name, val, -1, bForCompare, bForList, iUnit); }
+        public bool NODE_AttribSet(string name, string val, bool bForCompare, bool bForList) { return NODE_AttribSet(name, val, -1, bForCompare, bForList, -1); }
         public bool NODE_AttribDelete(string name) { NcTreeNode n = m_pTree == null ? null : S.Cur; return n != null && n.mAttribs.RemoveAll(a => a.cName == name) > 0; }
         public bool BOUGH_DeleteAttrib(int rootID, string name) { if (m_pTree == null) return false; NcTreeStore s = S; int cnt = 0; foreach (int id in s.Bough(rootID)) cnt += s.Get(id).mAttribs.RemoveAll(a => a.cName == name); return cnt > 0; }
 
@@ -759,6 +801,7 @@ namespace MCppLink
         /// </summary>
         public ParameterW NODE_ParameterGet(int nodeID, string name) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); ParameterW p = n == null ? null : n.mParams.Find(x => x.cName == name); return p ?? new ParameterW(); }
         public ParameterW NODE_ParameterGet(string name) { return NODE_ParameterGet(-1, name); }
+        public double NODE_ParameterGet(int nodeID, int item) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); return n == null || item < 0 || item >= n.mParams.Count ? 0 : n.mParams[item].dVal; }
         public ParameterW NODE_ParameterGet(int item) { NcTreeNode n = m_pTree == null ? null : S.Cur; return n == null || item < 0 || item >= n.mParams.Count ? new ParameterW() : n.mParams[item]; }
 
         public bool NODE_ParameterSet(string name, double val)
@@ -1126,6 +1169,7 @@ namespace MCppLink
         // planes of solids are computed there. They do nothing and report failure.
         //
         public EqPlaneW NODE_CNC_GetPlaneFromSolid(int nodeID, int item, int page) { return new EqPlaneW(); }
+        public Matrix43W NODE_CNC_GetMatrixFromSolid(int nodeID, int item) { return new Matrix43W(); }
         public bool NODE_IsPointInBody(int nodeID, Point3 point, double dTol) { return false; }
         public bool NODE_TrimComponent(int nodeID, Ray ray, EqPlaneW plane1, EqPlaneW plane2, double dExtend, WitchCutParamW cutParam) { return false; }
         public bool NODE_CutAlongComponent(int nodeID, Ray ray, EqPlaneW plane1, EqPlaneW plane2, double dExtend, WitchCutParamW cutParam) { return false; }

@@ -446,7 +446,7 @@ namespace MCppLink
 		/// <summary>
 		/// Cuts the polygons of cut out of poly; the difference is computed by the geometry kernel.
 		/// </summary>
-		public static PolygonArrayW BoolDifference(PolygonW poly, PolygonArrayW cut, bool bHoles, double tol)
+		public static PolygonArrayW BoolDifference(PolygonW poly, PolygonArrayW cut, bool bHoles, double tol = 1.0)
 		{
 			return Module1.PolygonBoolDifference(poly, cut, bHoles, tol);
 		}

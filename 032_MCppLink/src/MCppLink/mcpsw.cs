@@ -249,6 +249,82 @@ namespace MCppLink
 			return null;
 		}
 
+		/// <summary>
+		/// True when no point doubles its predecessor or lies on the line through its neighbours
+		/// (the test of CheckPointAligning(bool), run on a copy).
+		/// </summary>
+		public bool CheckPointAligning()
+		{
+			if (this.mPoints.Count < 3)
+			{
+				return true;
+			}
+			PolygonW copy = this.Clone();
+			copy.CheckPointAligning(false);
+			return copy.Count == this.mPoints.Count;
+		}
+
+		/// <summary>
+		/// True when (x, y) lies on no side (iSide &lt; 0) or not on side iSide, so that inserting it
+		/// adds a real corner.
+		/// </summary>
+		public bool CheckPointAligning(double x, double y, int iSide)
+		{
+			for (int i = 0; i < this.mPoints.Count; i++)
+			{
+				if ((iSide < 0 || i == iSide) && this.IsPointonLine(x, y, i))
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// The index of the second-to-last point when it doubles the last one or lies on the line
+		/// from its predecessor to the last point (it is then no corner); else -1.
+		/// </summary>
+		public int CheckLastPoint()
+		{
+			int n = this.mPoints.Count;
+			if (n < 3)
+			{
+				return -1;
+			}
+			PolyPointW previous = this.mPoints[n - 3];
+			PolyPointW middle = this.mPoints[n - 2];
+			PolyPointW last = this.mPoints[n - 1];
+			double dx = last.X - previous.X;
+			double dy = last.Y - previous.Y;
+			double length = System.Math.Sqrt(dx * dx + dy * dy);
+			if (length < 0.01 || System.Math.Abs(last.X - middle.X) < 0.01 && System.Math.Abs(last.Y - middle.Y) < 0.01)
+			{
+				return n - 2;
+			}
+			// Distance of the middle point from the line, and the middle point between both ends.
+			double dist = System.Math.Abs((middle.X - previous.X) * dy - (middle.Y - previous.Y) * dx) / length;
+			double t = ((middle.X - previous.X) * dx + (middle.Y - previous.Y) * dy) / (length * length);
+			return (dist < 0.01 && t > 0.0 && t < 1.0) ? n - 2 : -1;
+		}
+
+		/// <summary>
+		/// The index of the start corner: the lowest point, of several the one with the smallest X.
+		/// </summary>
+		public int FindStartIndex()
+		{
+			int index = 0;
+			for (int i = 1; i < this.mPoints.Count; i++)
+			{
+				PolyPointW p = this.mPoints[i];
+				PolyPointW s = this.mPoints[index];
+				if (p.Y < s.Y - 0.01 || (System.Math.Abs(p.Y - s.Y) <= 0.01 && p.X < s.X))
+				{
+					index = i;
+				}
+			}
+			return index;
+		}
+
 		public bool IsPointOrthogonal(int lIndex)
 		{
 			PolyPointW previous = this.Item(lIndex - 1);

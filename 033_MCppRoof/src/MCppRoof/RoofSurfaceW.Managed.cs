@@ -68,6 +68,15 @@ namespace MCppRoof
             }
         }
 
+        /// <summary>
+        /// As above, for the surface of the tree node treeID.
+        /// </summary>
+        public RoofSurfaceW(Int32 Typ, Int32 CarTyp, Matrix43W matrix, PolygonW poly, Int32 treeID)
+            : this(Typ, CarTyp, matrix, poly)
+        {
+            this.mTreeID = treeID;
+        }
+
         public RoofSurfaceW()
         {
             bool constructed = false;

@@ -290,6 +290,20 @@ namespace BeaverDll.View3D.XModel
         }
 
         /// <summary>
+        /// Filled preview from a template solid of unit length along X (steel, joist, sheet
+        /// profiles): stretched to dLength along X, then moved by M. Null without a solid template.
+        /// </summary>
+        public static SolidTesselObj CreateSelectionSolid(Matrix43 M, MBaseObj template, double dLength)
+        {
+            SolidTesselObj tObj = template as SolidTesselObj;
+            if (tObj == null)
+                return null;
+            SolidTesselObj obj = new SolidTesselObj(tObj, Matrix43.Scal(dLength, 1, 1) * M, false);
+            obj.mBoxTyp = eBoxTypes.box_highlight;
+            return obj;
+        }
+
+        /// <summary>
         /// Flat rectangle in the matrix's XY plane, from 0 to dLength along X and centred in Y.
         /// </summary>
         public static SolidTesselObj CreateSelectionSurface(Matrix43 M, double dLength, double dWidth)

@@ -1,9 +1,5 @@
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
-using WW.Cad.Base;
-using WW.Cad.Drawing;
-using WW.Cad.Drawing.GDI;
-using WW.Cad.Geometry;
 using Beaver.Commands;
 using Beaver.Commands.Roofs.Dormers;
 using Beaver.Commands.Roofs;

@@ -1,5 +1,3 @@
-using WW.Cad.Drawing;
-using WW.Cad.Geometry;
 using Beaver.Commands;
 using Beaver.Commands.Roofs;
 

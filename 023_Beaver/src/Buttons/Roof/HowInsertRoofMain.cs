@@ -2,14 +2,8 @@ using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
-using WW.Cad.Base;
-using WW.Cad.Drawing;
-using WW.Cad.Drawing.GDI;
-using WW.Cad.Geometry;
 using Beaver.Commands;
 using Beaver.Commands.Roofs;
-using Beaver.Controls;
-using BeaverPoint = Beaver.Common.Point;
 
 namespace Beaver.Buttons.Roof 
 {

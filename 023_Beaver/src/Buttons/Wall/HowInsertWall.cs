@@ -19,6 +19,10 @@ namespace Beaver.Buttons.Wall
         /// overwrites it before InitializeBtn reads it.
         /// </summary>
         private static int mCurrBtnItem = 1;
+        /// <summary>
+        /// The buttons in the order they are added to the how-bar.
+        /// </summary>
+        private enum eBtnItmFctn { Wall2Points = 0, WallsSeveralEnter = 1, WallPara = 2, WallOrtho = 3, WallAngle = 4, WallNumeric = 5 }
         private ButtonItem WallAngle;
         private ButtonItem WallPara;
         private ButtonItem WallOrtho;

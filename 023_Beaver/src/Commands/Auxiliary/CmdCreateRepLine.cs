@@ -233,7 +233,7 @@ namespace Beaver.Commands.Auxiliary
             AuxLineParaDlg lDlg = new AuxLineParaDlg(this, angle * mGraphic.masure * 100.0, null, true);
             if (mbFinite)
             {
-                lDlg.SetCancelButtonText = eg.StrMan.genRL.Fertig;
+                lDlg.SetCancelButtonText(eg.StrMan.genRL.Fertig);
                 // For finite lines the cancel button becomes a finish button, so isOK, canceled
                 // and finish take three separate paths below.
                 lDlg.ButtonCancelResult = System.Windows.Forms.DialogResult.None;

@@ -1,5 +1,6 @@
 using System;
 using BeaverDll;
+using BeaverDll.Common;
 
 namespace Beaver.Commands.Auxiliary
 {
@@ -28,7 +29,7 @@ namespace Beaver.Commands.Auxiliary
                 // command.
                 if (mChildView.IsBeingDragged == false && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickModel;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

@@ -1,6 +1,5 @@
 using Beaver.Common;
 using Beaver.Forms;
-using Beaver.Objs;
 using Beaver.Undo;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
@@ -34,34 +33,34 @@ namespace Beaver.Commands.Auxiliary
         protected override void SetStepTwo()
         {
             mP1 = mP2 = mP3 = null;
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             mStep = 2;
             ShowCurrendStatus();
         }
         protected override void SetStepThree()
         {
             mP2 = mP3 = null;
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             mStep = 3;
             ShowCurrendStatus();
         }
         protected override void SetStepFour()
         {
             mP3 = null;
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             mStep = 4;
             ShowCurrendStatus();
         }
         private void SetStepFive()
         {
             mStep = 5;
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
         private void SetStepSix()
         {
             mStep = 6;
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
         

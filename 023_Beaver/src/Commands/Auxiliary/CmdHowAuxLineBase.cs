@@ -63,14 +63,14 @@ namespace Beaver.Commands.Auxiliary
         }
         protected virtual void SetStepTwo()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             if (eg == null) return;
             mStep = 2;
             ShowCurrendStatus();
         }
         protected virtual void SetStepThree()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             if (eg == null) return;
             mStep = 3;
             ShowCurrendStatus();

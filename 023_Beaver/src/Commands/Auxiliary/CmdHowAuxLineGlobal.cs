@@ -35,7 +35,7 @@ namespace Beaver.Commands.Auxiliary
 		/// </summary>
 		protected override void SetStepOne()
 		{
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_StandardAuxLine;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 			if (eg == null)
 			{
 				return;
@@ -109,7 +109,7 @@ namespace Beaver.Commands.Auxiliary
 		{
 			try
 			{
-				mRot = VecXYZ.CalcRotations(mStartPoint, mEndPoint, mPoint3, overPlus360: false);
+				mRot = VecXYZ.CalcRotations(mStartPoint, mEndPoint, mPoint3, bInGrad: false);
 				if (mRot != null)
 				{
 					if (rotX != null)
@@ -144,7 +144,7 @@ namespace Beaver.Commands.Auxiliary
 				// The preview rectangle's length is the start-to-end distance. Its width is twice
 				// the third point's distance from that line.
 				double len = mEndPoint.GetDistanceTo(mStartPoint);
-				EqRay eq = new EqRay(solved: true, mStartPoint, mEndPoint);
+				EqRay eq = new EqRay(twoPoints: true, mStartPoint, mEndPoint);
 				double abstandlinie = 0.0;
 				// Foot of the perpendicular from the third point onto the start-end line. Without
 				// it no preview is drawn.
@@ -160,7 +160,7 @@ namespace Beaver.Commands.Auxiliary
 					// Width has a floor of 0.2 so the box stays visible when the third point lies
 					// on or near the line.
 					MBaseObj obj = SolidTesselObj.CreateSelectionSurface(m, len, Math.Max(0.2, abstandlinie * 2.0));
-					obj.mBoxTyp = eBoxTypes.box_Opaque;
+					obj.mBoxTyp = eBoxTypes.box;
 					eg.D3DModelCache.boxCollection.Add(obj);
 				}
 			}
@@ -202,7 +202,7 @@ namespace Beaver.Commands.Auxiliary
 						{
 							mStartPoint = currentInterPoint;
 						}
-						AddRuningCursorObj(mStartPoint);
+						AddRuningCursorObj(mStartPoint, System.Drawing.Color.Red);
 					}
 					mDIParent.view.RefreshBoxes();
 					break;
@@ -221,7 +221,7 @@ namespace Beaver.Commands.Auxiliary
 						{
 							mEndPoint = currentInterPoint;
 						}
-						AddRuningCursorObj(mEndPoint);
+						AddRuningCursorObj(mEndPoint, System.Drawing.Color.Red);
 						AddRunningArrowObj(mStartPoint, mEndPoint);
 					}
 					else
@@ -230,7 +230,7 @@ namespace Beaver.Commands.Auxiliary
 						// facing the view direction, so it stays at the start point's depth.
 						mRefPlane = new EqPlane(mStartPoint, mChildView.viewRay.Dir);
 						mEndPoint = mChildView.viewRay.InterSection(mRefPlane);
-						AddRuningCursorObj(mEndPoint);
+						AddRuningCursorObj(mEndPoint, System.Drawing.Color.Red);
 						AddRunningArrowObj(mStartPoint, mEndPoint);
 					}
 					mDIParent.view.RefreshBoxes();
@@ -249,7 +249,7 @@ namespace Beaver.Commands.Auxiliary
 						{
 							mPoint3 = currentInterPoint;
 						}
-						AddRuningCursorObj(mPoint3);
+						AddRuningCursorObj(mPoint3, System.Drawing.Color.Red);
 					}
 					else
 					{
@@ -257,7 +257,7 @@ namespace Beaver.Commands.Auxiliary
 						// point.
 						mRefPlane = new EqPlane(mEndPoint, mChildView.viewRay.Dir);
 						mPoint3 = mChildView.viewRay.InterSection(mRefPlane);
-						AddRuningCursorObj(mPoint3);
+						AddRuningCursorObj(mPoint3, System.Drawing.Color.Red);
 					}
 					AddRunningLiniePlaneBox(null);
 					AddRunningArrowObj(mStartPoint, mEndPoint, System.Drawing.Color.Blue);
@@ -283,7 +283,7 @@ namespace Beaver.Commands.Auxiliary
 			mPoint3 = new VecXYZ(mEndPoint);
 			AddRunningLiniePlaneBox(null);
 			PlaceAuxLineRotDlg();
-			eg.view.RefreshSolidModel(updateSelections: false);
+			eg.view.RefreshSolidModel(bReplace: false);
 			SetStepOne();
 		}
 
@@ -301,7 +301,7 @@ namespace Beaver.Commands.Auxiliary
 				switch (--mStep)
 				{
 				case 0:
-					mDIParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_MenuSelect;
+					mDIParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 					mDIParent.view.ClearBoxes();
 					mDIParent.view.ClearRunningObjs();
 					mDIParent.SetOneCommandBack(mChildView);
@@ -328,7 +328,7 @@ namespace Beaver.Commands.Auxiliary
 				else if (mStep == 3)
 				{
 					PlaceAuxLineRotDlg();
-					mDIParent.view.RefreshSolidModel(updateSelections: false);
+					mDIParent.view.RefreshSolidModel(bReplace: false);
 					SetStepOne();
 				}
 			}

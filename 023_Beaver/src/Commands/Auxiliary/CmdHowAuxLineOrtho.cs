@@ -131,7 +131,7 @@ namespace Beaver.Commands.Auxiliary
 				}
 				if (curentPointOnPlane != null)
 				{
-					AddRuningCursorObj(curentPointOnPlane);
+					AddRuningCursorObj(curentPointOnPlane, System.Drawing.Color.Red);
 				}
 				// The preview line extends 1 unit each side of the cursor along mRefDir; mRefDir's
 				// length scales it.
@@ -182,7 +182,7 @@ namespace Beaver.Commands.Auxiliary
 					break;
 				case 3:
 					mDIParent.view.ClearRunningObjs();
-					Place_RunningStartPoint(onPlane: true);
+					Place_RunningStartPoint(middle: true);
 					mDIParent.view.RefreshRunnings();
 					break;
 				case 4:
@@ -259,7 +259,7 @@ namespace Beaver.Commands.Auxiliary
 					if (mTyp == eAuxLineTypes.StraightLine)
 					{
 						PlaceAuxLine(new EqRay(mStartPoint, mEndPoint));
-						mDIParent.view.RefreshSolidModel(updateSelections: false);
+						mDIParent.view.RefreshSolidModel(bReplace: false);
 						// For a straight line, each click on the face places one line and stays at
 						// step 2 for more.
 						SetStepTwo();
@@ -268,7 +268,7 @@ namespace Beaver.Commands.Auxiliary
 					{
 						// For two-point lines the previewed line becomes the reference edge that
 						// the start and end points are taken along.
-						mRefEdge = new EqRay(solved: true, mStartPoint, mEndPoint);
+						mRefEdge = new EqRay(twoPoints: true, mStartPoint, mEndPoint);
 						SetStepThree();
 					}
 				}
@@ -279,7 +279,7 @@ namespace Beaver.Commands.Auxiliary
 				else if (mStep == 4)
 				{
 					PlaceAuxLine(new EqRay(mStartPoint, mEndPoint));
-					mDIParent.view.RefreshSolidModel(updateSelections: false);
+					mDIParent.view.RefreshSolidModel(bReplace: false);
 					SetStepTwo();
 				}
 			}

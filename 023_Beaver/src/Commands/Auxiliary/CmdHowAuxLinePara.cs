@@ -83,7 +83,7 @@ namespace Beaver.Commands.Auxiliary
 					}
 					if (curentPointOnPlane != null)
 					{
-						AddRuningCursorObj(curentPointOnPlane);
+						AddRuningCursorObj(curentPointOnPlane, System.Drawing.Color.Red);
 					}
 				}
 			}
@@ -237,7 +237,7 @@ namespace Beaver.Commands.Auxiliary
 					break;
 				case 4:
 					mDIParent.view.ClearRunningObjs();
-					Place_RunningStartPoint(onPlane: true);
+					Place_RunningStartPoint(middle: true);
 					mDIParent.view.RefreshRunnings();
 					break;
 				case 5:
@@ -270,7 +270,7 @@ namespace Beaver.Commands.Auxiliary
 				switch (--mStep)
 				{
 				case 0:
-					MDI.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_MenuSelect;
+					MDI.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 					MDI.view.ClearBoxes();
 					MDI.view.ClearRunningObjs();
 					MDI.SetOneCommandBack(mChildView);
@@ -324,7 +324,7 @@ namespace Beaver.Commands.Auxiliary
 						// Escape and the side bar are disabled while the dialog is open and
 						// enabled again on close. Both must stay paired in FormClosed.
 						eg.mIsChildviewEscapeKeyAllowed = false;
-						eg.SetWhatBarEnable(by_status: false, bForceOnResSidebarVisible: true);
+						eg.SetWhatBarEnable(enable: false, viewBtns: true);
 						mDialogOpened = true;
 						auxLineParaDlg.Refresh();
 						auxLineParaDlg.TopMost = true;
@@ -335,7 +335,7 @@ namespace Beaver.Commands.Auxiliary
 								if (mTyp == eAuxLineTypes.StraightLine)
 								{
 									PlaceAuxLine(auxLineParaDlg.mDistance, auxLineParaDlg.mRepeate);
-									MDI.view.RefreshSolidModel(updateSelections: false);
+									MDI.view.RefreshSolidModel(bReplace: false);
 									SetStepTwo();
 								}
 								else if (mTyp == eAuxLineTypes.LineTwoPoints)
@@ -346,7 +346,7 @@ namespace Beaver.Commands.Auxiliary
 								}
 							}
 							mDialogOpened = false;
-							eg.SetWhatBarEnable(by_status: true, bForceOnResSidebarVisible: true);
+							eg.SetWhatBarEnable(enable: true, viewBtns: true);
 							eg.mIsChildviewEscapeKeyAllowed = true;
 						};
 					}
@@ -366,7 +366,7 @@ namespace Beaver.Commands.Auxiliary
 					{
 						PlaceAuxLine(new EqRay(mStartPoints[i], mEndPoints[i]));
 					}
-					MDI.view.RefreshSolidModel(updateSelections: false);
+					MDI.view.RefreshSolidModel(bReplace: false);
 					SetStepTwo();
 				}
 			}

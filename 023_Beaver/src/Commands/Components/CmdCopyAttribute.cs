@@ -32,12 +32,12 @@ namespace Beaver.Commands.Components
         public CmdCopyAttribute(MDIParent parent, int startStep)
             : base(parent)
         {
-            mMdiParent.SetStatusBarText_Function(mMdiParent.StrMan.tTip.Obj_Kop_Attrib);
-            mTextFunction = mMdiParent.StrMan.tTip.Obj_Kop_Attrib;
+            Mdi.SetStatusBarText_Function(Mdi.StrMan.tTip.Obj_Kop_Attrib);
+            mTextFunction = Mdi.StrMan.tTip.Obj_Kop_Attrib;
 
-            mTextStep1 = mMdiParent.StrMan.FindStringByKey("StartComponent");
-            mTextStep2 = mMdiParent.StrMan.FindStringByKey("TargetComponents");
-            mTextStep3 = mMdiParent.StrMan.keeCom.TST_Shif_Cl;
+            mTextStep1 = Mdi.StrMan.FindStringByKey("StartComponent");
+            mTextStep2 = Mdi.StrMan.FindStringByKey("TargetComponents");
+            mTextStep3 = Mdi.StrMan.keeCom.TST_Shif_Cl;
 
             mZielIDs = new List<int>();
             mStep = startStep;
@@ -62,7 +62,7 @@ namespace Beaver.Commands.Components
                 case 2:
                     // Starting at step 2 assumes a box was already selected. Box 0 becomes the
                     // source.
-                    mSourceID = mMdiParent.D3DModelCache.boxCollection[0].mTreeID;
+                    mSourceID = Mdi.D3DModelCache.boxCollection[0].mTreeID;
                     SetStepTwo();
                     break;
 
@@ -74,18 +74,18 @@ namespace Beaver.Commands.Components
 
         public void SetStepOne()
         {
-            if (mMdiParent == null)
+            if (Mdi == null)
             {
                 return;
             }
             mTextStepExt = "";
-            mSelCompBoxTyp = eBoxTypes.GreenBox;
+            mSelCompBoxTyp = eBoxTypes.box_highlight;
 
-            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
-            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            Mdi.D3DModelCache.mParameter.mPickFilter = null;
+            Mdi.D3DModelCache.mParameter.mUnPickFilter = null;
                        
-            mMdiParent.view.ClearBoxes();
-            mMdiParent.view.RefreshBoxes();
+            Mdi.view.ClearBoxes();
+            Mdi.view.RefreshBoxes();
             mSourceID = -1;
             mZielIDs = new List<int>();
             mStep = 1;
@@ -95,17 +95,17 @@ namespace Beaver.Commands.Components
 
         public void SetStepTwo()
         {
-            if (mMdiParent == null)
+            if (Mdi == null)
             {
                 return;
             }
 
-            mSelCompBoxTyp = eBoxTypes.GreenBox;
+            mSelCompBoxTyp = eBoxTypes.box_highlight;
             mTextStepExt = "";
             mStep = 2;
             ShowCurrendStatus();
 
-            Mdi.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.GreenBox);
+            Mdi.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_highlight);
 
             longArrayW pickFilter = new longArrayW();
             pickFilter.Add(41010);
@@ -150,44 +150,44 @@ namespace Beaver.Commands.Components
             // dFilter. A source with either number falls through to a later branch.
             if (gFilter.IndexOf(mn) > 0)
             {
-                mMdiParent.D3DModelCache.mParameter.mPickFilter = gFilter;
+                Mdi.D3DModelCache.mParameter.mPickFilter = gFilter;
             }
             else if (mn == 30003)
             {
-                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(30003);
+                Mdi.D3DModelCache.mParameter.mPickFilter = new intCollection(30003);
             }
             else if (mn == 30002)
             {
-                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(30002);
+                Mdi.D3DModelCache.mParameter.mPickFilter = new intCollection(30002);
             }
             else if (mn == 44000)
             {
-                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(44000);
+                Mdi.D3DModelCache.mParameter.mPickFilter = new intCollection(44000);
             }
             else if (mn == 44001)
             {
-                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(44001);
+                Mdi.D3DModelCache.mParameter.mPickFilter = new intCollection(44001);
             }
             else if (dFilter.IndexOf(mn) > 0)
             {
-                mMdiParent.D3DModelCache.mParameter.mPickFilter = dFilter;
+                Mdi.D3DModelCache.mParameter.mPickFilter = dFilter;
             }
             else if (mn == 41010)
             {
                 // A 41010 source accepts targets with machine numbers 40001–40008, excluding
                 // 40005.
-                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(40001, 40002, 40003,40004,40006,40007,40008);
+                Mdi.D3DModelCache.mParameter.mPickFilter = new intCollection(40001, 40002, 40003,40004,40006,40007,40008);
             }
             else
             {
-                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(mn);
+                Mdi.D3DModelCache.mParameter.mPickFilter = new intCollection(mn);
             }
 
             // The pick filter is mirrored as longs for consumers that take a longArrayW.
             mFilter = new longArrayW();
-            for (int j = 0; j < mMdiParent.D3DModelCache.mParameter.mPickFilter.Count; j++)
+            for (int j = 0; j < Mdi.D3DModelCache.mParameter.mPickFilter.Count; j++)
             {
-                mFilter.Add((long)mMdiParent.D3DModelCache.mParameter.mPickFilter[j].mVal);
+                mFilter.Add(Mdi.D3DModelCache.mParameter.mPickFilter[j].mVal);
             }
         }
 
@@ -215,11 +215,11 @@ namespace Beaver.Commands.Components
                 string text = getStepText(mStep) + mTextStepExt;
                 if (text.Length > 0)
                 {
-                    mMdiParent.SetStatusBarText_ToDo(text);
+                    Mdi.SetStatusBarText_ToDo(text);
                 }
                 else
                 {
-                    mMdiParent.SetStatusBarText_ToDo(mMdiParent.StrMan.genRL.Hinweis);
+                    Mdi.SetStatusBarText_ToDo(Mdi.StrMan.genRL.Hinweis);
                 }
             }
             catch (Exception)
@@ -250,22 +250,22 @@ namespace Beaver.Commands.Components
                     switch (mStep)
                     {
                         case 1:
-                            mMdiParent.D3DModelCache.boxCollection.Clear();
-                            mMdiParent.view.ClearBoxes();
-                            mMdiParent.view.RefreshBoxes();
-                            if (mMdiParent.D3DModelCache.mParameter.mPickFilter != null)
+                            Mdi.D3DModelCache.boxCollection.Clear();
+                            Mdi.view.ClearBoxes();
+                            Mdi.view.RefreshBoxes();
+                            if (Mdi.D3DModelCache.mParameter.mPickFilter != null)
                             {
-                                mMdiParent.D3DModelCache.mParameter.mPickFilter.Clear();
+                                Mdi.D3DModelCache.mParameter.mPickFilter.Clear();
                             }
                             SetStepOne();
                             break;
 
                         default:
-                            while (mMdiParent.D3DModelCache.boxCollection.Count > 1)
+                            while (Mdi.D3DModelCache.boxCollection.Count > 1)
                             {
-                                mMdiParent.D3DModelCache.boxCollection.RemoveAt(mMdiParent.D3DModelCache.boxCollection.Count - 1);
+                                Mdi.D3DModelCache.boxCollection.RemoveAt(Mdi.D3DModelCache.boxCollection.Count - 1);
                             }
-                            mMdiParent.view.RefreshBoxes();
+                            Mdi.view.RefreshBoxes();
                             mZielIDs.Clear();
                             SetStepTwo();
                             break;
@@ -279,7 +279,7 @@ namespace Beaver.Commands.Components
 
                 if (mStep == 1) 
                 {
-                    mCurrentTreeID = mMdiParent.ActiveChildViewBase.Pick(ref mCurrentInterPoint, ref normVector, ref axis3D, ref mCurrentObj2D);
+                    mCurrentTreeID = Mdi.ActiveChildViewBase.Pick(ref mCurrentInterPoint, ref normVector, ref axis3D, ref mCurrentObj2D);
 
                     if (mCurrentTreeID == -1)
                     {
@@ -290,10 +290,10 @@ namespace Beaver.Commands.Components
                         // Machine numbers 10000–10220 keep the picked node. Other numbers are
                         // lifted to the nearest parent in mGroupFilter, so the source is the whole
                         // group rather than a sub-part.
-                        if (mMdiParent.NcTree.NODE_GetMachineNumber(currentTreeID) < 10000 ||
-                            mMdiParent.NcTree.NODE_GetMachineNumber(currentTreeID) > 10220)
+                        if (Mdi.NcTree.NODE_GetMachineNumber(currentTreeID) < 10000 ||
+                            Mdi.NcTree.NODE_GetMachineNumber(currentTreeID) > 10220)
                         {
-                            int groupID = mMdiParent.NcTree.NODE_FindParent(mCurrentTreeID, mGroupFilter);
+                            int groupID = Mdi.NcTree.NODE_FindParent(mCurrentTreeID, mGroupFilter);
                             if (groupID > 0)
                             {
                                 mCurrentTreeID = groupID;
@@ -317,7 +317,7 @@ namespace Beaver.Commands.Components
                         Mdi.view.RefreshBoxes();
                         // Box 0 is always the source. Later boxes are targets, and this convention
                         // is used again when targets are rebuilt.
-                        mSourceID = mMdiParent.D3DModelCache.boxCollection[0].mTreeID;
+                        mSourceID = Mdi.D3DModelCache.boxCollection[0].mTreeID;
                     }
                     else
                     {
@@ -327,16 +327,16 @@ namespace Beaver.Commands.Components
                 }
                 else
                 {
-                    if (mMdiParent.D3DModelCache.boxCollection.Count == 0)
+                    if (Mdi.D3DModelCache.boxCollection.Count == 0)
                     {
                         return;
                     }
 
                     // A new target is picked only while the source is the only box. If more boxes
                     // exist, the click just confirms the selection.
-                    if (mMdiParent.D3DModelCache.boxCollection.Count == 1)
+                    if (Mdi.D3DModelCache.boxCollection.Count == 1)
                     {
-                        this.mCurrentTreeID = mMdiParent.ActiveChildViewBase.Pick(ref mCurrentInterPoint, ref normVector, ref axis3D, ref mCurrentObj2D);
+                        this.mCurrentTreeID = Mdi.ActiveChildViewBase.Pick(ref mCurrentInterPoint, ref normVector, ref axis3D, ref mCurrentObj2D);
                         if (mCurrentTreeID == -1)
                         {
                             SetStepTwo();
@@ -344,10 +344,10 @@ namespace Beaver.Commands.Components
                         }
                         if (mCurrentTreeID > 0 && mCurrentTreeID != mSourceID)
                         {
-                            if (mMdiParent.NcTree.NODE_GetMachineNumber(mCurrentTreeID) < 10000 ||
-                                mMdiParent.NcTree.NODE_GetMachineNumber(mCurrentTreeID) > 10220)
+                            if (Mdi.NcTree.NODE_GetMachineNumber(mCurrentTreeID) < 10000 ||
+                                Mdi.NcTree.NODE_GetMachineNumber(mCurrentTreeID) > 10220)
                             {
-                                int groupID = mMdiParent.NcTree.NODE_FindParent(mCurrentTreeID, mGroupFilter);
+                                int groupID = Mdi.NcTree.NODE_FindParent(mCurrentTreeID, mGroupFilter);
                                 if (groupID > 0)
                                 {
                                     mCurrentTreeID = groupID;
@@ -372,9 +372,9 @@ namespace Beaver.Commands.Components
                     // Targets are rebuilt from boxes 1..n, and the source is removed even if it
                     // was boxed twice.
                     mZielIDs.Clear();
-                    for (int i = 1; i < mMdiParent.D3DModelCache.boxCollection.Count; i++)
+                    for (int i = 1; i < Mdi.D3DModelCache.boxCollection.Count; i++)
                     {
-                        mZielIDs.Add(mMdiParent.D3DModelCache.boxCollection[i].mTreeID);
+                        mZielIDs.Add(Mdi.D3DModelCache.boxCollection[i].mTreeID);
                     }
 
                     while (mZielIDs.Contains(mSourceID))
@@ -384,7 +384,7 @@ namespace Beaver.Commands.Components
 
                     // The command always returns to step 1 afterwards, whether or not the dialog
                     // was confirmed.
-                    CopyAttributesDlg dlg = new CopyAttributesDlg(mMdiParent, mSourceID);
+                    CopyAttributesDlg dlg = new CopyAttributesDlg(Mdi, mSourceID);
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
                         setAttributes(dlg.atAttributes);
@@ -412,7 +412,7 @@ namespace Beaver.Commands.Components
                     }
                     // Shift toggles steps. From step 2 it resets to step 1, but only once
                     // something is boxed.
-                    if (mMdiParent.D3DModelCache.boxCollection.Count != 0)
+                    if (Mdi.D3DModelCache.boxCollection.Count != 0)
                     {
                         this.SetStepOne();
                         ShowCurrendStatus();
@@ -447,8 +447,8 @@ namespace Beaver.Commands.Components
         {
             try
             {
-                mMdiParent.NcTree.NODE_SetAsCurrent(mSourceID);
-                int MNr = mMdiParent.NcTree.NODE_GetMachineNumber();
+                Mdi.NcTree.NODE_SetAsCurrent(mSourceID);
+                int MNr = Mdi.NcTree.NODE_GetMachineNumber();
                 
                 if (MNr == 44000)
                 {
@@ -462,7 +462,7 @@ namespace Beaver.Commands.Components
                 {
                     List<AttributeW> AttribGruppe = new List<AttributeW>();
 
-                    UndoNcTreeObj undoBack = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
+                    UndoNcTreeObj undoBack = new UndoNcTreeObj(Mdi.NcTree, eUndoTyp.Replace);
                     undoBack.text = "Attribute übertragen";
 
                     ArrayList changeAttrib = new ArrayList();
@@ -471,9 +471,9 @@ namespace Beaver.Commands.Components
                     {
                         int destID = mZielIDs[z];
 
-                        mMdiParent.NcTree.NODE_SetAsCurrent(destID);
+                        Mdi.NcTree.NODE_SetAsCurrent(destID);
 
-                        int machineNumber = mMdiParent.NcTree.NODE_GetMachineNumber();
+                        int machineNumber = Mdi.NcTree.NODE_GetMachineNumber();
 
                         // Members with machine numbers 40001–40008 are redirected to their parent,
                         // unless they are the parent's only client in 40000–40009. With several
@@ -481,14 +481,14 @@ namespace Beaver.Commands.Components
                         // single member is edited directly.
                         if (machineNumber > 40000 && machineNumber < 40009)
                         {
-                            int parentID = mMdiParent.NcTree.NODE_GetParentID();
-                            longArrayW clientIDs = mMdiParent.NcTree.NODE_GetClientIDs(parentID, 40000, 40009);
+                            int parentID = Mdi.NcTree.NODE_GetParentID();
+                            longArrayW clientIDs = Mdi.NcTree.NODE_GetClientIDs(parentID, 40000, 40009);
 
                             if (clientIDs.Count != 1)
                             {
-                                destID = mMdiParent.NcTree.NODE_GetParentID();
-                                mMdiParent.NcTree.NODE_SetAsCurrent(destID);
-                                machineNumber = mMdiParent.NcTree.NODE_GetMachineNumber();
+                                destID = Mdi.NcTree.NODE_GetParentID();
+                                Mdi.NcTree.NODE_SetAsCurrent(destID);
+                                machineNumber = Mdi.NcTree.NODE_GetMachineNumber();
                             }
                         }
 
@@ -498,21 +498,21 @@ namespace Beaver.Commands.Components
                         // restore it. The partial tree must be added before the loop body modifies
                         // destID.
                         NCTreeStructW undoTree = new NCTreeStructW(false);
-                        undoTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, destID);
+                        undoTree.BOUGH_InsertNode(0, true, Mdi.NcTree, destID);
 
                         undoBack.AddPartialTree(undoTree, destID, destID);
 
                         // Name and cross-section values are read from the source each iteration.
                         // The current node must then be switched back to destID, because every
                         // NODE_* setter below acts on the current node.
-                        mMdiParent.NcTree.NODE_SetAsCurrent(mSourceID);
+                        Mdi.NcTree.NODE_SetAsCurrent(mSourceID);
 
-                        string name = mMdiParent.NcTree.NODE_GetName();
-                        ParameterW WY = mMdiParent.NcTree.NODE_ParameterGet("WY");
-                        ParameterW LX = mMdiParent.NcTree.NODE_ParameterGet("LX");
-                        ParameterW HZ = mMdiParent.NcTree.NODE_ParameterGet("HZ");
+                        string name = Mdi.NcTree.NODE_GetName();
+                        ParameterW WY = Mdi.NcTree.NODE_ParameterGet("WY");
+                        ParameterW LX = Mdi.NcTree.NODE_ParameterGet("LX");
+                        ParameterW HZ = Mdi.NcTree.NODE_ParameterGet("HZ");
 
-                        mMdiParent.NcTree.NODE_SetAsCurrent(destID);
+                        Mdi.NcTree.NODE_SetAsCurrent(destID);
 
                         for (int i = 0; i < atAttributes.Nodes.Count; i++)
                         {
@@ -574,20 +574,20 @@ namespace Beaver.Commands.Components
 
                             if (node.Tag.ToString() == "1")
                             {
-                                mMdiParent.NcTree.NODE_SetAsCurrent(destID);
+                                Mdi.NcTree.NODE_SetAsCurrent(destID);
 
-                                mMdiParent.NcTree.NODE_SetName(name);
+                                Mdi.NcTree.NODE_SetName(name);
 
-                                mMdiParent.NcTree.NODE_SetMachineNumber(
+                                Mdi.NcTree.NODE_SetMachineNumber(
                                     int.Parse(node.Cells[1].Tag.ToString()));
                                 continue;
                             }
 
                             if (node.Tag.ToString() == "2")
                             {
-                                mMdiParent.NcTree.NODE_SetAsCurrent(destID);
+                                Mdi.NcTree.NODE_SetAsCurrent(destID);
 
-                                FormularCut frm = new FormularCut(mMdiParent.NcTree, destID, ePageTypes.Composition);
+                                FormularCut frm = new FormularCut(Mdi.NcTree, destID, ePageTypes.axis);
                                 
                                 // A section node with one child only copies height HZ. With two
                                 // children, the first child copies width and the second copies
@@ -596,14 +596,14 @@ namespace Beaver.Commands.Components
                                 {
                                     if (node.Nodes[0].Checked)
                                     {
-                                        mMdiParent.NcTree.NODE_ParameterSet("HZ", HZ.dVal);
+                                        Mdi.NcTree.NODE_ParameterSet("HZ", HZ.dVal);
                                     }
                                 }
                                 else
                                 {
-                                    double WALL_WY = mMdiParent.NcTree.NODE_ParameterGet("WY").dVal;
-                                    ParameterW WALL_LX = mMdiParent.NcTree.NODE_ParameterGet("LX");
-                                    double WALL_HZ = mMdiParent.NcTree.NODE_ParameterGet("HZ").dVal;
+                                    double WALL_WY = Mdi.NcTree.NODE_ParameterGet("WY").dVal;
+                                    ParameterW WALL_LX = Mdi.NcTree.NODE_ParameterGet("LX");
+                                    double WALL_HZ = Mdi.NcTree.NODE_ParameterGet("HZ").dVal;
 
                                     // The wall-member cross-section is applied before and after
                                     // the checkbox updates. The second call sees any WY or HZ
@@ -612,7 +612,7 @@ namespace Beaver.Commands.Components
                                     // WY, and the parent wall gets the unswapped value.
                                     if (machineNumber > 40000 && machineNumber < 40009)
                                     {
-                                        TreeCNC_CrossSection cs = new TreeCNC_CrossSection(mMdiParent.NcTree);
+                                        TreeCNC_CrossSection cs = new TreeCNC_CrossSection(Mdi.NcTree);
                                         cs.ChangeCrossSection(destID, WALL_LX.dVal, WALL_HZ, WALL_WY, eReferenceEdge.BottomMiddle);
                                     }
 
@@ -620,23 +620,23 @@ namespace Beaver.Commands.Components
                                     {
                                         if (machineNumber > 40000 && machineNumber < 40009)
                                         {
-                                            mMdiParent.NcTree.NODE_ParameterSet("HZ", WY.dVal);
+                                            Mdi.NcTree.NODE_ParameterSet("HZ", WY.dVal);
                                             WALL_HZ = WY.dVal;
 
-                                            int parentID = mMdiParent.NcTree.NODE_GetParentID();
-                                            mMdiParent.NcTree.NODE_SetAsCurrent(parentID);
-                                            mMdiParent.NcTree.NODE_ParameterSet("WY", WY.dVal);
-                                            mMdiParent.NcTree.NODE_SetAsCurrent(destID);
+                                            int parentID = Mdi.NcTree.NODE_GetParentID();
+                                            Mdi.NcTree.NODE_SetAsCurrent(parentID);
+                                            Mdi.NcTree.NODE_ParameterSet("WY", WY.dVal);
+                                            Mdi.NcTree.NODE_SetAsCurrent(destID);
                                         }
                                         else
                                         {
-                                            mMdiParent.NcTree.NODE_ParameterSet("WY", WY.dVal);
+                                            Mdi.NcTree.NODE_ParameterSet("WY", WY.dVal);
                                         }
                                     }
 
                                     if (machineNumber > 40000 && machineNumber < 40009)
                                     {
-                                        TreeCNC_CrossSection cs = new TreeCNC_CrossSection(mMdiParent.NcTree);
+                                        TreeCNC_CrossSection cs = new TreeCNC_CrossSection(Mdi.NcTree);
                                         cs.ChangeCrossSection(destID, WALL_LX.dVal, WALL_HZ, WALL_WY, eReferenceEdge.BottomMiddle);
                                     }
 
@@ -644,17 +644,17 @@ namespace Beaver.Commands.Components
                                     {
                                         if (machineNumber > 40000 && machineNumber < 40009)
                                         {
-                                            mMdiParent.NcTree.NODE_ParameterSet("WY", HZ.dVal);
+                                            Mdi.NcTree.NODE_ParameterSet("WY", HZ.dVal);
                                             WALL_WY = HZ.dVal;
 
-                                            int parentID = mMdiParent.NcTree.NODE_GetParentID();
-                                            mMdiParent.NcTree.NODE_SetAsCurrent(parentID);
-                                            mMdiParent.NcTree.NODE_ParameterSet("HZ", HZ.dVal);
-                                            mMdiParent.NcTree.NODE_SetAsCurrent(destID);
+                                            int parentID = Mdi.NcTree.NODE_GetParentID();
+                                            Mdi.NcTree.NODE_SetAsCurrent(parentID);
+                                            Mdi.NcTree.NODE_ParameterSet("HZ", HZ.dVal);
+                                            Mdi.NcTree.NODE_SetAsCurrent(destID);
                                         }
                                         else
                                         {
-                                            mMdiParent.NcTree.NODE_ParameterSet("HZ", HZ.dVal);
+                                            Mdi.NcTree.NODE_ParameterSet("HZ", HZ.dVal);
                                         }
                                     }
                                 }
@@ -666,10 +666,10 @@ namespace Beaver.Commands.Components
                                 if (frm != null)
                                 {
                                     frm.GetAxis();
-                                    FormularCut newFrm = new FormularCut(mMdiParent.NcTree, destID, ePageTypes.Composition);
+                                    FormularCut newFrm = new FormularCut(Mdi.NcTree, destID, ePageTypes.axis);
                                     EqRay axis = frm.GetAxis((frm.sizeY - newFrm.sizeY) * 0.5, (frm.sizeZ - newFrm.sizeZ) * 0.5);
 
-                                    mMdiParent.NcTree.NODE_SetMatrix(new Matrix43W(
+                                    Mdi.NcTree.NODE_SetMatrix(new Matrix43W(
                                         newFrm.matrix.M11, newFrm.matrix.M12, newFrm.matrix.M13,
                                         newFrm.matrix.M21, newFrm.matrix.M22, newFrm.matrix.M23,
                                         newFrm.matrix.M31, newFrm.matrix.M32, newFrm.matrix.M33,
@@ -681,18 +681,18 @@ namespace Beaver.Commands.Components
 
                             if (node.Tag.ToString() == "20")
                             {
-                                mMdiParent.NcTree.NODE_SetAsCurrent(destID);
-                                mMdiParent.NcTree.NODE_SetLayerNumber(
+                                Mdi.NcTree.NODE_SetAsCurrent(destID);
+                                Mdi.NcTree.NODE_SetLayerNumber(
                                     int.Parse(node.Cells[1].Tag.ToString()));
                                 continue;
                             }
 
-                            if (node.Text == mMdiParent.StrMan.FindStringByKey("Material"))
+                            if (node.Text == Mdi.StrMan.FindStringByKey("Material"))
                             {
                                 AttributeW materialSource = node.Tag as AttributeW;
                                 // VisuMat is read from whichever node is current at this point.
                                 // The target is set current only on the next lines.
-                                AttributeW materialVisu = mMdiParent.NcTree.NODE_AttribGet("VisuMat");
+                                AttributeW materialVisu = Mdi.NcTree.NODE_AttribGet("VisuMat");
 
                                 if (materialVisu != null)
                                 {
@@ -704,8 +704,8 @@ namespace Beaver.Commands.Components
                                     changeAttrib.Add(true);
                                 }
 
-                                mMdiParent.NcTree.NODE_SetAsCurrent(destID);
-                                mMdiParent.NcTree.NODE_AttribSet(materialSource.cName, materialSource.cVal,
+                                Mdi.NcTree.NODE_SetAsCurrent(destID);
+                                Mdi.NcTree.NODE_AttribSet(materialSource.cName, materialSource.cVal,
                                     materialSource.bForCompare, materialSource.bForList);
                                 continue;
                             }
@@ -865,7 +865,7 @@ namespace Beaver.Commands.Components
                         // including repeated VisuMat entries.
                         foreach (AttributeW attrib in AttribGruppe)
                         {
-                            mMdiParent.NcTree.NODE_AttribSet(attrib.cName, attrib.cVal, attrib.bForCompare);
+                            Mdi.NcTree.NODE_AttribSet(attrib.cName, attrib.cVal, attrib.bForCompare);
                         }
                     }
                     // Aperture sources are applied through the plug-in per target, and no undo
@@ -884,16 +884,16 @@ namespace Beaver.Commands.Components
                             // "7" adds 7. This padding keeps the offsets fixed. If any group's
                             // entry count changes, or a group is added or reordered in the dialog,
                             // every index here moves and bool.Parse or int.Parse may throw.
-                            mMdiParent.PlugInMan.ChangeAperture.Invoke(mSourceID, new List<int> { mZielIDs[z] }, bool.Parse(changeAttrib[changeAttrib.Count - 18].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 16].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 15].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 14].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 12].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 11].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 10].ToString()), int.Parse(changeAttrib[changeAttrib.Count - 9].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 7].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 6].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 5].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 4].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 3].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 2].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 1].ToString()));
+                            Mdi.PlugInMan.ChangeAperture.Invoke(mSourceID, new List<int> { mZielIDs[z] }, bool.Parse(changeAttrib[changeAttrib.Count - 18].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 17].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 16].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 15].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 14].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 12].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 11].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 10].ToString()), int.Parse(changeAttrib[changeAttrib.Count - 9].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 7].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 6].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 5].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 4].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 3].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 2].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 1].ToString()), bool.Parse(changeAttrib[changeAttrib.Count - 8].ToString()));
                         }
                     }
                     else
                     {
-                        mMdiParent.AddUndo(undoBack);
+                        Mdi.AddUndo(undoBack);
                     }
 
-                    mMdiParent.view.RebuildAll();
-                    mMdiParent.view.ClearBoxes();
+                    Mdi.view.RebuildAll();
+                    Mdi.view.ClearBoxes();
                 }
             }
             catch (Exception e)
@@ -927,128 +927,128 @@ namespace Beaver.Commands.Components
         {
             try
             {
-                mMdiParent.NcTree.NODE_SetAsCurrent(mSourceID);
+                Mdi.NcTree.NODE_SetAsCurrent(mSourceID);
                 // The source's eaves data is read from the roof-surface parent and its first eaves
                 // equipment (80130) / board (80136). The same path is then resolved on the target.
                 // ItemVal(0) assumes each level has at least one client.
-                int comonNode = mMdiParent.NcTree.NODE_GetParentID(mSourceID, 1);
-                mMdiParent.NcTree.NODE_SetAsCurrent(comonNode);
+                int comonNode = Mdi.NcTree.NODE_GetParentID(mSourceID, 1);
+                Mdi.NcTree.NODE_SetAsCurrent(comonNode);
 
                 List<AttributeW> EavesAboutCircaAttribparent = new List<AttributeW>();
-                EavesAboutCircaAttribparent.Add(mMdiParent.NcTree.NODE_AttribGet("EavesAboutCirca"));
-                EavesAboutCircaAttribparent.Add(mMdiParent.NcTree.NODE_AttribGet("EavesNiveauFest"));
-                EavesAboutCircaAttribparent.Add(mMdiParent.NcTree.NODE_AttribGet("EavesNiveau"));
-                EavesAboutCircaAttribparent.Add(mMdiParent.NcTree.NODE_AttribGet("EavesAbout"));
+                EavesAboutCircaAttribparent.Add(Mdi.NcTree.NODE_AttribGet("EavesAboutCirca"));
+                EavesAboutCircaAttribparent.Add(Mdi.NcTree.NODE_AttribGet("EavesNiveauFest"));
+                EavesAboutCircaAttribparent.Add(Mdi.NcTree.NODE_AttribGet("EavesNiveau"));
+                EavesAboutCircaAttribparent.Add(Mdi.NcTree.NODE_AttribGet("EavesAbout"));
 
-                longArrayW EavesEquipment = mMdiParent.NcTree.NODE_GetClientIDs(comonNode, 80130, 80130);
-                longArrayW EavesBoardID = mMdiParent.NcTree.NODE_GetClientIDs(EavesEquipment.ItemVal(0), 80136, 80136);
-                mMdiParent.NcTree.NODE_SetAsCurrent(EavesBoardID.ItemVal(0));
-                int EavesBoard = mMdiParent.NcTree.NODE_ClientFind("EavesBoard");
+                longArrayW EavesEquipment = Mdi.NcTree.NODE_GetClientIDs(comonNode, 80130, 80130);
+                longArrayW EavesBoardID = Mdi.NcTree.NODE_GetClientIDs(EavesEquipment.ItemVal(0), 80136, 80136);
+                Mdi.NcTree.NODE_SetAsCurrent(EavesBoardID.ItemVal(0));
+                int EavesBoard = Mdi.NcTree.NODE_ClientFind("EavesBoard");
 
                 List<AttributeW> itemValueDachu = new List<AttributeW>();
-                itemValueDachu.Add(mMdiParent.NcTree.NODE_AttribGet("TileName"));
-                itemValueDachu.Add(mMdiParent.NcTree.NODE_AttribGet("AbsIdx"));
+                itemValueDachu.Add(Mdi.NcTree.NODE_AttribGet("TileName"));
+                itemValueDachu.Add(Mdi.NcTree.NODE_AttribGet("AbsIdx"));
 
                 List<AttributeW> itemValueLayer = new List<AttributeW>();
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("LayerName"));
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("ThVis"));
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("ThInv"));
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("ThIns"));
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("ThSub"));
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("ThRoof"));
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("WClad"));
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("OfVis"));
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("OfInv"));
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("OfIns"));
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("OfSub"));
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("SRWClad"));
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("SubBat"));
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("BattenWidth"));
-                itemValueLayer.Add(mMdiParent.NcTree.NODE_AttribGet("BattenHeight"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("LayerName"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("ThVis"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("ThInv"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("ThIns"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("ThSub"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("ThRoof"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("WClad"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("OfVis"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("OfInv"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("OfIns"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("OfSub"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("SRWClad"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("SubBat"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("BattenWidth"));
+                itemValueLayer.Add(Mdi.NcTree.NODE_AttribGet("BattenHeight"));
 
                 List<AttributeW> itemValueNeig = new List<AttributeW>();
-                itemValueNeig.Add(mMdiParent.NcTree.NODE_AttribGet("BattensDistanceFast"));
-                itemValueNeig.Add(mMdiParent.NcTree.NODE_AttribGet("BattensDistance"));
-                itemValueNeig.Add(mMdiParent.NcTree.NODE_AttribGet("RoofDistance"));
-                itemValueNeig.Add(mMdiParent.NcTree.NODE_AttribGet("RidgeDistance"));
-                itemValueNeig.Add(mMdiParent.NcTree.NODE_AttribGet("LastDistance"));
-                itemValueNeig.Add(mMdiParent.NcTree.NODE_AttribGet("FirstDistance"));
-                itemValueNeig.Add(mMdiParent.NcTree.NODE_AttribGet("FirstBattenPosition"));
-                itemValueNeig.Add(mMdiParent.NcTree.NODE_AttribGet("IsEavesCirca"));
-                itemValueNeig.Add(mMdiParent.NcTree.NODE_AttribGet("EavesTyp"));
-                itemValueNeig.Add(mMdiParent.NcTree.NODE_AttribGet("BattenWidth"));
-                itemValueNeig.Add(mMdiParent.NcTree.NODE_AttribGet("BattenHeight"));
-                itemValueNeig.Add(mMdiParent.NcTree.NODE_AttribGet("RoofingTile"));
-                itemValueNeig.Add(mMdiParent.NcTree.NODE_AttribGet("IsEavesCirca"));
+                itemValueNeig.Add(Mdi.NcTree.NODE_AttribGet("BattensDistanceFast"));
+                itemValueNeig.Add(Mdi.NcTree.NODE_AttribGet("BattensDistance"));
+                itemValueNeig.Add(Mdi.NcTree.NODE_AttribGet("RoofDistance"));
+                itemValueNeig.Add(Mdi.NcTree.NODE_AttribGet("RidgeDistance"));
+                itemValueNeig.Add(Mdi.NcTree.NODE_AttribGet("LastDistance"));
+                itemValueNeig.Add(Mdi.NcTree.NODE_AttribGet("FirstDistance"));
+                itemValueNeig.Add(Mdi.NcTree.NODE_AttribGet("FirstBattenPosition"));
+                itemValueNeig.Add(Mdi.NcTree.NODE_AttribGet("IsEavesCirca"));
+                itemValueNeig.Add(Mdi.NcTree.NODE_AttribGet("EavesTyp"));
+                itemValueNeig.Add(Mdi.NcTree.NODE_AttribGet("BattenWidth"));
+                itemValueNeig.Add(Mdi.NcTree.NODE_AttribGet("BattenHeight"));
+                itemValueNeig.Add(Mdi.NcTree.NODE_AttribGet("RoofingTile"));
+                itemValueNeig.Add(Mdi.NcTree.NODE_AttribGet("IsEavesCirca"));
 
                 List<AttributeW> list = new List<AttributeW>();
-                if (mMdiParent.NcTree.NODE_SetAsCurrent(EavesBoard))
+                if (Mdi.NcTree.NODE_SetAsCurrent(EavesBoard))
                 {
-                    for (int i = 0; i < mMdiParent.NcTree.NODE_AttribCnt(); i++)
+                    for (int i = 0; i < Mdi.NcTree.NODE_AttribCnt(); i++)
                     {
-                        list.Add(mMdiParent.NcTree.NODE_AttribGet(i));
+                        list.Add(Mdi.NcTree.NODE_AttribGet(i));
                     }
                 }
-                comonNode = mMdiParent.NcTree.NODE_GetParentID(idx, 1);
-                EavesEquipment = mMdiParent.NcTree.NODE_GetClientIDs(comonNode, 80130, 80130);
-                EavesBoardID = mMdiParent.NcTree.NODE_GetClientIDs(EavesEquipment.ItemVal(0), 80136, 80136);
-                mMdiParent.NcTree.NODE_SetAsCurrent(EavesBoardID.ItemVal(0));
+                comonNode = Mdi.NcTree.NODE_GetParentID(idx, 1);
+                EavesEquipment = Mdi.NcTree.NODE_GetClientIDs(comonNode, 80130, 80130);
+                EavesBoardID = Mdi.NcTree.NODE_GetClientIDs(EavesEquipment.ItemVal(0), 80136, 80136);
+                Mdi.NcTree.NODE_SetAsCurrent(EavesBoardID.ItemVal(0));
 
                 if (node.Tag.ToString() == "3")
                 {
                     foreach (AttributeW attrib in itemValueDachu)
                     {
-                        mMdiParent.NcTree.NODE_AttribSet(attrib.cName, attrib.cVal, attrib.bForCompare, attrib.bForList, attrib.iUnit);
+                        Mdi.NcTree.NODE_AttribSet(attrib.cName, attrib.cVal, attrib.bForCompare, attrib.bForList, attrib.iUnit);
                     }
                 }
                 else if (node.Tag.ToString() == "4")
                 {
                     foreach (AttributeW attrib in itemValueLayer)
                     {
-                        mMdiParent.NcTree.NODE_AttribSet(attrib.cName, attrib.cVal, attrib.bForCompare, attrib.bForList, attrib.iUnit);
+                        Mdi.NcTree.NODE_AttribSet(attrib.cName, attrib.cVal, attrib.bForCompare, attrib.bForList, attrib.iUnit);
                     }
                 }
                 else if (node.Tag.ToString() == "5")
                 {
-                    mMdiParent.NcTree.NODE_SetAsCurrent(comonNode);
+                    Mdi.NcTree.NODE_SetAsCurrent(comonNode);
 
                     foreach (AttributeW attrib in EavesAboutCircaAttribparent)
                     {
-                        mMdiParent.NcTree.NODE_AttribSet(attrib.cName, attrib.cVal, attrib.bForCompare, attrib.bForList, attrib.iUnit);
+                        Mdi.NcTree.NODE_AttribSet(attrib.cName, attrib.cVal, attrib.bForCompare, attrib.bForList, attrib.iUnit);
                     }
 
-                    mMdiParent.NcTree.NODE_SetAsCurrent(EavesBoardID.ItemVal(0));
+                    Mdi.NcTree.NODE_SetAsCurrent(EavesBoardID.ItemVal(0));
 
                     foreach (AttributeW attrib in itemValueNeig)
                     {
-                        mMdiParent.NcTree.NODE_AttribSet(attrib.cName, attrib.cVal, attrib.bForCompare, attrib.bForList, attrib.iUnit);
+                        Mdi.NcTree.NODE_AttribSet(attrib.cName, attrib.cVal, attrib.bForCompare, attrib.bForList, attrib.iUnit);
                     }
                 }
                 else if (node.Tag.ToString() == "6")
                 {
-                    EavesBoard = mMdiParent.NcTree.NODE_ClientFind("EavesBoard");
+                    EavesBoard = Mdi.NcTree.NODE_ClientFind("EavesBoard");
 
                     if (EavesBoard == -1)
                     {
-                        EavesBoard = mMdiParent.NcTree.NODE_CreateClient("EavesBoard");
+                        EavesBoard = Mdi.NcTree.NODE_CreateClient("EavesBoard");
                     }
 
-                    mMdiParent.NcTree.NODE_SetAsCurrent(EavesBoard);
+                    Mdi.NcTree.NODE_SetAsCurrent(EavesBoard);
 
                     foreach (AttributeW attrib in list)
                     {
                         // The machine number is set once per attribute. An empty list leaves the
                         // new board's number unset.
-                        mMdiParent.NcTree.NODE_SetMachineNumber(80140);
-                        mMdiParent.NcTree.NODE_AttribSet(attrib.cName, attrib.cVal, attrib.bForCompare, attrib.bForList, attrib.iUnit);
+                        Mdi.NcTree.NODE_SetMachineNumber(80140);
+                        Mdi.NcTree.NODE_AttribSet(attrib.cName, attrib.cVal, attrib.bForCompare, attrib.bForList, attrib.iUnit);
                     }
 
                     // itemValueDachu always holds two entries, so this delete loop cannot run.
                     if (itemValueDachu.Count == 0)
                     {
-                        for (int i = 0; i < mMdiParent.NcTree.NODE_AttribCnt(); i++)
+                        for (int i = 0; i < Mdi.NcTree.NODE_AttribCnt(); i++)
                         {
-                            mMdiParent.NcTree.NODE_AttribDelete(mMdiParent.NcTree.NODE_AttribGet(i).cName);
+                            Mdi.NcTree.NODE_AttribDelete(Mdi.NcTree.NODE_AttribGet(i).cName);
                         }
                     }
                 }
@@ -1063,19 +1063,19 @@ namespace Beaver.Commands.Components
         {
             try
             {
-                NCTreeStructW nc = mMdiParent.NcTree;
+                NCTreeStructW nc = Mdi.NcTree;
 
                 ChimneyParam BasicParam = new ChimneyParam();
                 BasicParam.LoadParamFromModifyChimney(nc, mSourceID);
-                mMdiParent.NcTree.NODE_SetAsCurrent(mSourceID);
-                AttributeW atMatSource = mMdiParent.NcTree.NODE_AttribGet("Material");
-                AttributeW atMatVisuSource = mMdiParent.NcTree.NODE_AttribGet("VisuMat");
+                Mdi.NcTree.NODE_SetAsCurrent(mSourceID);
+                AttributeW atMatSource = Mdi.NcTree.NODE_AttribGet("Material");
+                AttributeW atMatVisuSource = Mdi.NcTree.NODE_AttribGet("VisuMat");
 
                 for (int z = 0; z < mZielIDs.Count; z++)
                 {
                     int destID = mZielIDs[z];
                     ChimneyParam ChimneyParam = new ChimneyParam();
-                    ChimneyParam.LoadParamFromModifyChimney(mMdiParent.NcTree, destID);
+                    ChimneyParam.LoadParamFromModifyChimney(Mdi.NcTree, destID);
 
                     for (int i = 0; i < atAttributes.Nodes.Count; i++)
                     {
@@ -1085,11 +1085,11 @@ namespace Beaver.Commands.Components
                         {
                             continue;
                         }
-                        if (node.Text == mMdiParent.StrMan.FindStringByKey("Material"))
+                        if (node.Text == Mdi.StrMan.FindStringByKey("Material"))
                         {
-                            mMdiParent.NcTree.NODE_SetAsCurrent(destID);
-                            mMdiParent.NcTree.NODE_AttribSet(atMatSource.cName, atMatSource.cVal, atMatSource.bForCompare);
-                            mMdiParent.NcTree.NODE_AttribSet(atMatVisuSource.cName, atMatVisuSource.cVal, atMatVisuSource.bForCompare);
+                            Mdi.NcTree.NODE_SetAsCurrent(destID);
+                            Mdi.NcTree.NODE_AttribSet(atMatSource.cName, atMatSource.cVal, atMatSource.bForCompare);
+                            Mdi.NcTree.NODE_AttribSet(atMatVisuSource.cName, atMatVisuSource.cVal, atMatVisuSource.bForCompare);
                         }
                         else if (node.Tag.ToString() == "2")
                         {
@@ -1166,21 +1166,21 @@ namespace Beaver.Commands.Components
 
         private void PlaceChimney(ChimneyParam param, int destId)
         {
-            CmdHowCreateChimneyLokal vorgang = new CmdHowCreateChimneyLokal(mMdiParent.mCommands[0]);
+            CmdHowCreateChimneyLokal vorgang = new CmdHowCreateChimneyLokal(Mdi.mCommands[0]);
 
             CmdHowCreateChimneyLokal.mParam = param;
 
-            if (vorgang != null && !vorgang.mbManuell && vorgang.ReplaceChimney87(mMdiParent, destId))
+            if (vorgang != null && !vorgang.mbManuell && vorgang.ReplaceChimney87(Mdi, destId))
             {
-                if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                if (Mdi.mProject.defaultValues.mAlwaysComputeRoofDetails)
                 {
                     // -1 recomputes every roof. The roof-light path passes a single roof ID
                     // instead.
-                    new Structure(mMdiParent.mProject).ComputeRoof(-1, true, true, true, true, true);
+                    new Structure(Mdi.mProject).ComputeRoof(-1, true, true, true, true, true);
                 }
                 else
                 {
-                    mMdiParent.view.RefreshSolidModel(false);
+                    Mdi.view.RefreshSolidModel(false);
                 }
             }
         }
@@ -1189,8 +1189,8 @@ namespace Beaver.Commands.Components
         {
             try
             {
-                NCTreeStructW nc = mMdiParent.NcTree;
-                RoofLight sourceRL = new RoofLight(nc, mMdiParent.project, mMdiParent.StrMan);
+                NCTreeStructW nc = Mdi.NcTree;
+                RoofLight sourceRL = new RoofLight(nc, Mdi.project, Mdi.StrMan);
 
                 sourceRL.SetParameterForComputeRoofLight(mSourceID);
 
@@ -1200,7 +1200,7 @@ namespace Beaver.Commands.Components
                 {
                     int destID = mZielIDs[z];
 
-                    RoofLight destRL = new RoofLight(mMdiParent.NcTree, mMdiParent.project, mMdiParent.StrMan);
+                    RoofLight destRL = new RoofLight(Mdi.NcTree, Mdi.project, Mdi.StrMan);
                     destRL.SetParameterForComputeRoofLight(destID);
                     destRL.LoadParamFromModifyRoofLight(destID);
 
@@ -1212,7 +1212,7 @@ namespace Beaver.Commands.Components
                         {
                             continue;
                         }
-                        if (node.Text == mMdiParent.StrMan.FindStringByKey("Material"))
+                        if (node.Text == Mdi.StrMan.FindStringByKey("Material"))
                         {
                             destRL.mMatDef = sourceRL.mMatDef;
                             destRL.mSurfaceMat = sourceRL.mSurfaceMat;
@@ -1295,16 +1295,16 @@ namespace Beaver.Commands.Components
 
                     // The roof is looked up before replacement, because ReplaceRoofLight87 may
                     // change destID through ref.
-                    int roofID = mMdiParent.NcTree.NODE_FindParent(destID, 80110, 80119);
+                    int roofID = Mdi.NcTree.NODE_FindParent(destID, 80110, 80119);
 
                     CmdHowRoofLightBase.ReplaceRoofLight87(destRL, ref destID, true);
-                    if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                    if (Mdi.mProject.defaultValues.mAlwaysComputeRoofDetails)
                     {
-                        new Structure(mMdiParent.mProject).ComputeRoof(roofID, true, true, true, true, true);
+                        new Structure(Mdi.mProject).ComputeRoof(roofID, true, true, true, true, true);
                     }
                     else
                     {
-                        mMdiParent.view.RefreshSolidModel(false);
+                        Mdi.view.RefreshSolidModel(false);
                     }
                 }
             }

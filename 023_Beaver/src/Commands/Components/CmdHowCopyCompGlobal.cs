@@ -7,7 +7,6 @@ namespace Beaver.Commands.Components
 	using BeaverDll.Common;
 	using BeaverDll;
 
-	using WW.Math.Extensions;
 
 	using Globals = BeaverDll.Common.Globals;
 	using MDIParent = Beaver.MDIParent;
@@ -35,7 +34,7 @@ namespace Beaver.Commands.Components
 		/// </summary>
 		protected virtual void SetStep1()
 		{
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.MultipleFacesMover;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
 			if (eg == null) return;
@@ -46,7 +45,7 @@ namespace Beaver.Commands.Components
 
 		protected virtual void SetStep2()
 		{
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.MultipleFacesMover;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
 			if (eg == null) return;
@@ -57,7 +56,7 @@ namespace Beaver.Commands.Components
 
 		protected virtual void SetStep3()
 		{
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.MultipleFacesMover;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
 			if (eg == null) return;

@@ -56,7 +56,7 @@ namespace Beaver.Commands.Components
         {
             if (eg == null) return;
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptBOX;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
             eg.D3DModelCache.mParameter.mPickFilter = null;            
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
             eg.view.ClearBoxes();
@@ -444,7 +444,7 @@ namespace Beaver.Commands.Components
                     mRoofEdgeRay = GetRoofEdgeRayGlobal(); // muss hier incl. aller Matritzen gesetzt sein
 
                     // When driven by a host program, the host advances the steps itself.
-                    if (!IsCalledFromDormebex)
+                    if (!IsCalledFromNemetschek)
                         SetStep2();
                 }                                
                 
@@ -578,7 +578,7 @@ namespace Beaver.Commands.Components
                 // node or working plane matrix.
                 mBufferTree.BOUGH_InsertNode(0, true, mProjectTree, idRoof2);
 
-                using (Beaver.Forms.Roof.EavesOffsetDlg dlg = new EavesOffsetDlg(this, IsCalledFromDormebex, mStrMan, mProjectTree))
+                using (Beaver.Forms.Roof.EavesOffsetDlg dlg = new EavesOffsetDlg(this, IsCalledFromNemetschek, mStrMan, mProjectTree))
                 {
                     dlg.ShowDialog();
 

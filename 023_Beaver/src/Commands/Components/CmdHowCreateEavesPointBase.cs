@@ -8,9 +8,6 @@ using BeaverDll.View3D.XModel;
 using System.Drawing;
 using DevComponents.DotNetBar;
 using BeaverDll.View3D;
-using WW.Cad.Model;
-using WW.Cad.Model.Entities;
-using WW.Cad.Base;
 using DevComponents.DotNetBar.SuperGrid;
 using MCppRoof;
 using BeaverRes;
@@ -53,7 +50,7 @@ namespace Beaver.Commands.Components
         /// mStep starts at 2 without applying the step-2 pick filters.
         /// </summary>
         public CmdHowCreateEavesPointBase(NCTreeStructW projectTree, StringManager strMan, bool isCalledFromDormebex)
-            : base(projectTree, isCalledFromDormebex, strMan)
+            : base(projectTree, isCalledFromDormebex, strMan, null)
         {
             mStep = 2;
         }
@@ -65,7 +62,7 @@ namespace Beaver.Commands.Components
         {
             if (eg == null)
                 return;
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.OnlyBought;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection(RoofEdges());
             eg.view.ClearBoxes();
@@ -276,7 +273,7 @@ namespace Beaver.Commands.Components
                 if (mProjectTree.NODE_SetAsCurrent(mTheRefNodeID))
                 {
                     mRoofEdgeRay = GetRoofEdgeRayGlobal();
-                    if (!IsCalledFromDormebex)
+                    if (!IsCalledFromNemetschek)
                         SetStep2();
                 }
             }
@@ -356,7 +353,7 @@ namespace Beaver.Commands.Components
                     roofStyleWrapper.SetRafterAutomatic = false;
 
                     TreeRoof tr;
-                    if(IsCalledFromDormebex)
+                    if(IsCalledFromNemetschek)
                     {
                         tr = new TreeRoof(true, mProjectTree,mStrMan);
                     }

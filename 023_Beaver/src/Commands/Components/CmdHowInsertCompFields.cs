@@ -215,7 +215,7 @@ namespace Beaver.Commands.Components
 
          mStep = 2;
 
-         eg.D3DModelCache.mParameter.mPickTyp = (BeaverDll.ePickTypes)(MCppLink.ePickRafterTypes.nonPickCompo);
+         eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.nothing;
          eg.D3DModelCache.mParameter.mPickFilter = null;
          eg.D3DModelCache.mParameter.mUnPickFilter = null;
 
@@ -244,7 +244,7 @@ namespace Beaver.Commands.Components
          mParamCirca.mCntSep = 0;
          mStep = 3;
 
-         eg.D3DModelCache.mParameter.mPickTyp = (BeaverDll.ePickTypes)(MCppLink.ePickRafterTypes.nonPickCompo);
+         eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.nothing;
 
          this.ShowCurrendStatus();
 
@@ -255,7 +255,7 @@ namespace Beaver.Commands.Components
       {
          mStep = 4;
 
-         eg.D3DModelCache.mParameter.mPickTyp = (BeaverDll.ePickTypes)(MCppLink.ePickRafterTypes.nonPickCompo);
+         eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.nothing;
 
          this.ShowCurrendStatus();
 
@@ -298,7 +298,7 @@ namespace Beaver.Commands.Components
       {
          mStep = 6;
 
-         eg.D3DModelCache.mParameter.mPickTyp = (BeaverDll.ePickTypes)(MCppLink.ePickRafterTypes.nonPickCompo);
+         eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.nothing;
 
          this.ShowCurrendStatus();
 

@@ -46,9 +46,9 @@ namespace Beaver.Commands.Components
 
             // Cladding boards are tagged with machine number 10209, so that filter is switched on
             // to keep new boards visible.
-            if (!eg.ActiveChildViewBase.mDisplayFilter.Find(DrawPaletteGroup.Machines, 10209))
+            if (!eg.ActiveChildViewBase.mDisplayFilter.Find(DisplayFilters.STRUCTURE, 10209))
             {
-                eg.ActiveChildViewBase.mDisplayFilter.AddFilter(DrawPaletteGroup.Machines, 10209);
+                eg.ActiveChildViewBase.mDisplayFilter.AddFilter(DisplayFilters.STRUCTURE, 10209);
             }
 
             mDefault = new InsertComponentsCladdingDef(true);
@@ -81,7 +81,7 @@ namespace Beaver.Commands.Components
             mRefPlane = null;
             mPickedIDs = new List<int>();
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.XBox;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
             ShowCurrendStatus();
         }
 
@@ -95,7 +95,7 @@ namespace Beaver.Commands.Components
 
             eg.D3DModelCache.mParameter.mbMultyAllowed = false;
             eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
             mStep = 2;
             ShowCurrendStatus();
         }
@@ -752,7 +752,7 @@ namespace Beaver.Commands.Components
                 if (obj != null)
                 {
                     obj.mMaterialItem = 0;
-                    obj.mBoxTyp = eBoxTypes.BirdCage;
+                    obj.mBoxTyp = eBoxTypes.box_wireframe;
                     Model.boxCollection.Add(obj);
                 }
             }

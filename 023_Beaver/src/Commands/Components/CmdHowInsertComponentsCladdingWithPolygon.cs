@@ -659,7 +659,7 @@ namespace Beaver.Commands.Components
 				if (solidTesselObj != null)
 				{
 					solidTesselObj.mMaterialItem = 0;
-					solidTesselObj.mBoxTyp = eBoxTypes.etUpdateAble;
+					solidTesselObj.mBoxTyp = eBoxTypes.box;
 					Model.boxCollection.Add(solidTesselObj);
 				}
 			}

@@ -832,7 +832,7 @@ namespace Beaver.Commands.Components
 		protected Obj2DList GetSelObj2DRef()
 		{
 			if (mParentCmd is CmdMove)
-				return (mParentCmd as CmdMove).mSelObj2D;
+				return (mParentCmd as CmdMove).mSelObjs2D;
 
 			return new Obj2DList();
 		}

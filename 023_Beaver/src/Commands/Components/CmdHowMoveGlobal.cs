@@ -40,7 +40,7 @@ namespace Beaver.Commands.Components
 
         protected virtual void SetStep1()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = (ePickTypes)(MPickParameters.HITTEST_LINE + MPickParameters.HITTEST_NODE);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
             // Parts of types 600, 70013 and 60003 cannot be picked as snap points in any step.
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
@@ -54,7 +54,7 @@ namespace Beaver.Commands.Components
 
         protected virtual void SetStep2()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = (ePickTypes)(MPickParameters.HITTEST_LINE + MPickParameters.HITTEST_NODE);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
             if (eg == null) return;
@@ -65,7 +65,7 @@ namespace Beaver.Commands.Components
 
         protected virtual void SetStep3()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = (ePickTypes)(MPickParameters.HITTEST_LINE + MPickParameters.HITTEST_NODE);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
             if (eg == null) return;

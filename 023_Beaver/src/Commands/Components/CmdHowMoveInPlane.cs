@@ -54,7 +54,7 @@ namespace Beaver.Commands.Components
 		protected void SetStep1()
 		{
 			if (eg == null) return;
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
 			// 600: part, 70003:tool
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70003});
 			eg.view.ClearBoxes();
@@ -65,7 +65,7 @@ namespace Beaver.Commands.Components
 
 		protected void SetStep2()
 		{
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 			// 600: part, 70013, 60003: interplaneTool
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
 			if (eg == null) return;
@@ -75,7 +75,7 @@ namespace Beaver.Commands.Components
 
 		protected void SetStep3()
 		{
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 			// 600: part, 70013, 60003: tool
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
 			if (eg == null) return;
@@ -86,7 +86,7 @@ namespace Beaver.Commands.Components
 
 		protected void SetStep4()
 		{
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 			// 600: part, 70013, 60003: tool
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
 			if (eg == null) return;
@@ -181,7 +181,7 @@ namespace Beaver.Commands.Components
                                 // than the snapped hit.
                                 mPlacePoint = GetPointProjection(mCursorWorld);
                                 AddRuningCursorObj(mCursorWorld, Color.Red);
-                                Place_RunningsToShowTargetDistanceXYZ();
+                                Place_RunningsToShowTargetDistanceXYZ(null);
                                 Place_RunningObjs();
                             }
 

@@ -16,7 +16,7 @@ namespace Beaver.Commands.CutView
         #endregion
 
         #region Methoden
-        public override void OnCmdComeBack(BeaverDll.View3D.ChildViewBase sender, Beaver.Commands.CmdMdiBase cmdArgs)
+        public override void OnCmdComeBack(ChildViewBase sender, Beaver.Commands.CmdMdiBase cmdArgs)
         {
             try
             {

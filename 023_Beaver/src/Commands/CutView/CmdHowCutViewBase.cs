@@ -61,7 +61,7 @@ namespace Beaver.Commands.CutView
         /// </summary>
         protected virtual void SetStep2()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.LineModeAll;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             if (eg == null)
                 return;
             eg.view.ClearBoxes();
@@ -291,7 +291,7 @@ namespace Beaver.Commands.CutView
         /// Places a FREE_SYMBOL under the current building section and stores view parameters as
         /// attributes; returns its ID or -1.
         /// </summary>
-        protected int Place_SectionalSymbol(VecXYZ Origin, VisualAngles visAn, SectionalDrawingDlg para)
+        protected int Place_SectionalSymbol(VecXYZ Origin, VisualAngles visAn, Beaver.Forms.Defaults.SectionalDrawingDlg para)
         {
             try
             {
@@ -455,7 +455,7 @@ namespace Beaver.Commands.CutView
                         visAn = new VisualAngles(-rotZ, rotX - 90);
                     }
                 }
-                visAn.viewTyp = eViewTypes.Anim2_oLogo_oDim_Front;
+                visAn.viewTyp = eViewTypes.XZ;
             }
             catch (Exception e)
             {

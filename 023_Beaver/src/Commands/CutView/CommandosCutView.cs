@@ -72,7 +72,7 @@ namespace Beaver.Commands.CutView
             int step;
             try
             {
-                base.mChildView = (Beaver.Commands.ChildViewBase) sender;
+                base.mChildView = (ChildViewBase) sender;
                 if (!base.mChildView.IsBeingDragged && base.mMouseButtonRigth)
                 {
                     // Prefix decrement: a right click at step 1 gives 0, which leaves the command
@@ -125,12 +125,12 @@ namespace Beaver.Commands.CutView
 
                         case 4:
                         {
-                            VecXYZ xyz;
-                            if (this.GetPlacePoints(base.mRefPlane, out base.mDepthPoint, out xyz))
+                            VecXYZ xyz = null;
+                            if (this.GetPlacePoints(base.mRefPlane, ref base.mDepthPoint, ref xyz))
                             {
-                                VecXYZ xyz2;
-                                VisualAngles angles;
-                                this.CreateViewParameter(out xyz2, out angles);
+                                VecXYZ xyz2 = null;
+                                VisualAngles angles = null;
+                                this.CreateViewParameter(ref xyz2, ref angles);
                                 // The view depth is the length of mRefDir, in model units.
                                 base.mViewDepth = this.mRefDir.Length();
                                 Beaver.Forms.Defaults.SectionalDrawingDlg dlg2 = new Beaver.Forms.Defaults.SectionalDrawingDlg();
@@ -198,7 +198,7 @@ namespace Beaver.Commands.CutView
             base.OnContainerMouseMove(sender, e);
             try
             {
-                base.mChildView = (Beaver.Commands.ChildViewBase) sender;
+                base.mChildView = (ChildViewBase) sender;
                 if (!base.mChildView.IsBeingDragged && !base.mMouseButtonRigth)
                 {
                     switch (this.mStep)
@@ -253,7 +253,7 @@ namespace Beaver.Commands.CutView
                     return;
                 }
                 VecXYZ p = null;
-                if (!base.Get_RunningCursorPointsOnPlane(base.mRefPlane, out base.mCursorWorld, out p))
+                if (!base.Get_RunningCursorPointsOnPlane(base.mRefPlane, ref base.mCursorWorld, ref p))
                 {
                     return;
                 }
@@ -289,7 +289,7 @@ namespace Beaver.Commands.CutView
         /// </summary>
         protected void SetStep4()
         {
-            base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.plane;
+            base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
             if (base.eg != null)
             {
                 base.eg.view.ClearBoxes();
@@ -308,7 +308,7 @@ namespace Beaver.Commands.CutView
             try
             {
                 VecXYZ p = null;
-                if (!base.Get_RunningCursorPointsOnPlane(base.mRefPlane, out base.mCursorWorld, out p))
+                if (!base.Get_RunningCursorPointsOnPlane(base.mRefPlane, ref base.mCursorWorld, ref p))
                 {
                     return false;
                 }
@@ -371,7 +371,7 @@ namespace Beaver.Commands.CutView
             int step;
             try
             {
-                base.mChildView = (Beaver.Commands.ChildViewBase) sender;
+                base.mChildView = (ChildViewBase) sender;
                 if (!base.mChildView.IsBeingDragged && base.mMouseButtonRigth)
                 {
                     // Same prefix-decrement back stepping as the ortho command, extended to five
@@ -438,12 +438,12 @@ namespace Beaver.Commands.CutView
 
                         case 5:
                         {
-                            VecXYZ xyz;
-                            if (this.GetPlacePoints(base.mRefPlane, out base.mDepthPoint, out xyz))
+                            VecXYZ xyz = null;
+                            if (this.GetPlacePoints(base.mRefPlane, ref base.mDepthPoint, ref xyz))
                             {
-                                VecXYZ xyz2;
-                                VisualAngles angles;
-                                this.CreateViewParameter(out xyz2, out angles);
+                                VecXYZ xyz2 = null;
+                                VisualAngles angles = null;
+                                this.CreateViewParameter(ref xyz2, ref angles);
                                 base.mViewDepth = this.mRefDir.Length();
                                 Beaver.Forms.Defaults.SectionalDrawingDlg dlg2 = new Beaver.Forms.Defaults.SectionalDrawingDlg();
                                 dlg2.SetNames(base.GetUsedCharacter());
@@ -498,7 +498,7 @@ namespace Beaver.Commands.CutView
             base.OnContainerMouseMove(sender, e);
             try
             {
-                base.mChildView = (Beaver.Commands.ChildViewBase) sender;
+                base.mChildView = (ChildViewBase) sender;
                 if (!base.mChildView.IsBeingDragged && !base.mMouseButtonRigth)
                 {
                     switch (this.mStep)
@@ -508,7 +508,7 @@ namespace Beaver.Commands.CutView
                             base.eg.view.ClearBoxes();
                             base.eg.view.ClearRunningObjs();
                             VecXYZ xyz = null;
-                            base.Get_RunningCursorPoint(out xyz);
+                            base.Get_RunningCursorPoint(ref xyz);
                             if (xyz != null)
                             {
                                 // The reference plane's height tracks the cursor's Z so that the
@@ -557,7 +557,7 @@ namespace Beaver.Commands.CutView
 
         protected void SetStep4()
         {
-            base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.plane;
+            base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
             if (base.eg != null)
             {
                 base.eg.view.ClearBoxes();
@@ -569,7 +569,7 @@ namespace Beaver.Commands.CutView
 
         protected void SetStep5()
         {
-            base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.plane;
+            base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
             if (base.eg != null)
             {
                 base.eg.view.ClearBoxes();
@@ -629,7 +629,7 @@ namespace Beaver.Commands.CutView
         /// A right click inside plane selection at its step 0 clears all commands. At a later
         /// sub-step it restarts plane selection. A completed selection moves on to step 2.
         /// </summary>
-        public override void OnCmdComeBack(Beaver.Commands.ChildViewBase sender, Beaver.Commands.CmdMdiBase cmdArgs)
+        public override void OnCmdComeBack(ChildViewBase sender, Beaver.Commands.CmdMdiBase cmdArgs)
         {
             if (cmdArgs.isMouseButtonRigth)
             {
@@ -649,7 +649,7 @@ namespace Beaver.Commands.CutView
                 this.mStep = 2;
                 base.mTextStepExt = "";
                 base.eg.howToolbar.Hide();
-                base.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.normfacet;
+                base.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
                 this.ShowCurrendStatus();
                 // The first box in the collection is taken as the selected plane, so the selection
                 // must have left exactly the chosen plane at index 0.
@@ -748,12 +748,12 @@ namespace Beaver.Commands.CutView
 
                             case 5:
                             {
-                                VecXYZ xyz;
-                                if (this.GetPlacePoints(base.mRefPlane, out base.mDepthPoint, out xyz))
+                                VecXYZ xyz = null;
+                                if (this.GetPlacePoints(base.mRefPlane, ref base.mDepthPoint, ref xyz))
                                 {
-                                    VecXYZ xyz2;
-                                    VisualAngles angles;
-                                    this.CreateViewParameter(out xyz2, out angles);
+                                    VecXYZ xyz2 = null;
+                                    VisualAngles angles = null;
+                                    this.CreateViewParameter(ref xyz2, ref angles);
                                     base.mViewDepth = this.mRefDir.Length();
                                     Beaver.Forms.Defaults.SectionalDrawingDlg dlg2 = new Beaver.Forms.Defaults.SectionalDrawingDlg();
                                     dlg2.SetNames(base.GetUsedCharacter());
@@ -857,7 +857,7 @@ namespace Beaver.Commands.CutView
         protected override void SetStep1()
         {
             this.mStep = 1;
-            base.eg.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.finish, eBoxTypes.plane, 1);
+            base.eg.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.finish, eBoxTypes.box_surface, 1);
         }
     }
 
@@ -933,7 +933,7 @@ namespace Beaver.Commands.CutView
 
                             case 2:
                                 this.mSelPoint1 = new VecXYZ();
-                                base.Get_RunningCursorPoint(out this.mSelPoint1);
+                                base.Get_RunningCursorPoint(ref this.mSelPoint1);
                                 // Points are projected onto the cut's plane so that the move stays
                                 // within that plane.
                                 this.mSelPoint1 = EqPlane.GetPointProjection(this.mRefPlane, this.mSelPoint1);
@@ -943,7 +943,7 @@ namespace Beaver.Commands.CutView
                             case 3:
                             {
                                 this.mSelPoint2 = new VecXYZ();
-                                base.Get_RunningCursorPoint(out this.mSelPoint2);
+                                base.Get_RunningCursorPoint(ref this.mSelPoint2);
                                 this.mSelPoint2 = EqPlane.GetPointProjection(this.mRefPlane, this.mSelPoint2);
                                 VecXYZ pointProjection = EqPlane.GetPointProjection(this.mRefPlane, this.mSelPoint2);
                                 if (pointProjection.GetDistanceTo(this.mSelPoint2) > 0.001)
@@ -1067,7 +1067,7 @@ namespace Beaver.Commands.CutView
                         {
                             base.eg.view.ClearRunningObjs();
                             VecXYZ p = new VecXYZ();
-                            base.Get_RunningCursorPoint(out p);
+                            base.Get_RunningCursorPoint(ref p);
                             VecXYZ pointProjection = EqPlane.GetPointProjection(this.mRefPlane, p);
                             if (pointProjection.GetDistanceTo(p) > 0.001)
                             {
@@ -1087,7 +1087,7 @@ namespace Beaver.Commands.CutView
                             base.eg.view.ClearRunningObjs();
                             this.Place_RunningPoint(this.mRefPlane);
                             VecXYZ p = new VecXYZ();
-                            base.Get_RunningCursorPoint(out p);
+                            base.Get_RunningCursorPoint(ref p);
                             VecXYZ point = EqPlane.GetPointProjection(this.mRefPlane, p);
                             if (point.GetDistanceTo(p) > 0.001)
                             {
@@ -1143,7 +1143,7 @@ namespace Beaver.Commands.CutView
                 // Lifts the filter so that any face point can be picked as the start point.
                 base.eg.D3DModelCache.mParameter.mPickFilter = null;
                 base.eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                base.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.normfacet;
+                base.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
             }
             catch (Exception exception)
             {

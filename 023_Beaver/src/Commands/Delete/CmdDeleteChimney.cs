@@ -14,7 +14,7 @@ namespace Beaver.Commands.Delete
       if (!(this.eg.currentWhatbar is DelWhatbarContent))
         this.eg.resetToolbars();
       this.mStep = 1;
-      this.eg.currentHowBtns = (CmdHowBase) new HowDeleteByRoofSurface((CmdMdiBase) this, 7);
+      this.eg.currentHowBtns = new HowDeleteByRoofSurface((CmdMdiBase) this, 7);
     }
   }
 }

@@ -29,7 +29,7 @@ namespace Beaver.Commands.Delete
 
     protected virtual void SetStepOne()
     {
-      this.eg.currentHowBtns = (CmdHowBase) new HowSelect((CmdMdiBase) this, eSelectDialogTypes.multy, eBoxTypes.SURFACES);
+      this.eg.currentHowBtns = new HowSelect((CmdMdiBase) this, eSelectDialogTypes.multy, eBoxTypes.box_surface);
       this.eg.view.ClearBoxes();
       this.eg.view.RefreshBoxes();
       this.mStep = 1;

@@ -14,7 +14,7 @@ namespace Beaver.Commands.Delete
       if (!(this.eg.currentWhatbar is DelWhatbarContent))
         this.eg.resetToolbars();
       this.mStep = 1;
-      this.eg.currentHowBtns = (CmdHowBase) new HowDeleteByStoryOrBuildSec((CmdMdiBase) this, 11);
+      this.eg.currentHowBtns = new HowDeleteByStoryOrBuildSec((CmdMdiBase) this, 11);
     }
   }
 }

@@ -59,7 +59,7 @@ namespace Beaver.Commands.Edit
             mGroupFilter.Add(80114); // Witterungsseite
 
             // Later steps may select components and sub-models.
-            mSelCompBoxTyp = eBoxTypes.eComponent | eBoxTypes.eSubXModel;
+            mSelCompBoxTyp = eBoxTypes.box | eBoxTypes.box;
 
             // Any start step other than 2 begins at source selection.
             switch (mStep)
@@ -88,8 +88,8 @@ namespace Beaver.Commands.Edit
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();
 
-            var typ = eBoxTypes.eComponent; 
-            HowCommandStart = new CmdHowSelectOnClick(this, typ, (int)HowSelect.SELECT_LC_TYP.SELECT_LC_LINE);
+            var typ = eBoxTypes.box; 
+            HowCommandStart = new CmdHowSelectOnClick(this, typ, 1);
             mSourceID = -1;
             mSourceObj = null;
             mZielIDs = new List<int>();
@@ -108,7 +108,7 @@ namespace Beaver.Commands.Edit
                 this.mSourceObj = eg.D3DModelCache.boxCollection[0].mTag as Obj2D;
             }
             // HowCommand initialisieren
-            eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.eComponent | eBoxTypes.eSubXModel);
+            eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box | eBoxTypes.box);
             int ParentID, Machgroup;
   
             longArrayW parents = new longArrayW();
@@ -194,7 +194,7 @@ namespace Beaver.Commands.Edit
                 mFilter = new longArrayW();
                 for (int i = 0; i < eg.D3DModelCache.mParameter.mPickFilter.Count; i++)
                 {
-                    mFilter.Add((long)eg.D3DModelCache.mParameter.mPickFilter[i].mVal);
+                    mFilter.Add((int)eg.D3DModelCache.mParameter.mPickFilter[i].mVal);
                 }
             }
 

@@ -30,11 +30,11 @@ namespace Beaver.Commands.Edit
                 this.mStep = 1;
                 if (this.mbFrontWork)
                 {
-                    this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.NotchTenon, BeaverDll.eBoxTypes.Cut);
+                    this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.box);
                 }
                 else
                 {
-                    this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut);
+                    this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.box);
                 }
                 base.SetUnPickFilter();
                 // This filter number is added to the unpick list so that the box type cannot be
@@ -55,7 +55,7 @@ namespace Beaver.Commands.Edit
                 {
                     // The target step accepts Innen and Solid boxes, and the unpick filter is
                     // rebuilt the same way as in step one.
-                    this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Innen, BeaverDll.eBoxTypes.Solid);
+                    this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.box);
                     base.SetUnPickFilter();
                     this.eg.D3DModelCache.mParameter.mUnPickFilter.Add(0xa032);
                 }

@@ -9,19 +9,12 @@ using BeaverDll;
 using Beaver;
 using BeaverDll.Common;
 using Beaver.Commands;
-using Beaver.Components;
 using Beaver.Buttons;
-using XPlane.Commands.Mini;
-using XPlane.Mini.Hatch.Command;
 using WW.Cad.Model;
 using Beaver.Forms;
-using BessDLL.Cam;
 using System.Xml.Serialization;
-using Beaver.Structures;
 using DevComponents.DotNetBar;
 using BeaverLists;
-using Beaver.Forms.English;
-using XPlane.Mini.Objects;
 using Beaver.Forms.Edit;
 using Beaver.Forms.Defaults;
 
@@ -68,7 +61,7 @@ namespace Beaver.Commands.Edit
 				// from a previous run is dropped before selection starts again.
 				if (eg.mCommands.Count > 1)
 					eg.mCommands.RemoveAt(1);		// Commando löschen
-				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.all, eComponentTyp.timber);
+				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_group);
 				SetUnPickFilter();
 				// Enlargement is a one-run choice and must be picked again after each restart.
 				mSetEnlargement = false;
@@ -88,7 +81,7 @@ namespace Beaver.Commands.Edit
 			{
 				if (base.SetStepTwo())
 				{
-					eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.all, eComponentTyp.timber);
+					eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_group);
 					SetUnPickFilter();
 					// The toolbar buttons for enlarge and free lap joint only appear once the
 					// first selection is accepted.
@@ -115,7 +108,7 @@ namespace Beaver.Commands.Edit
 				// the enlarge flag, otherwise the normal lap joint on the selected beams.
 				if (mSelPoint1 != null)
 				{
-					using (FreeLapJoinKerfDlg dlg = new FreeLapJoinKerfDlg(eg, mChildView, mSelPoint1, mSelPoint2, mTextFunction))
+					using (Beaver.Forms.FreeLapJoinKerfDlg dlg = new Beaver.Forms.FreeLapJoinKerfDlg(eg, mChildView, mSelPoint1, mSelPoint2, mTextFunction))
 					{
 						dlg.ShowDialog();
 						if (!dlg.canceled)

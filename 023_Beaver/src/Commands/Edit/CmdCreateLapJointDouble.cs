@@ -44,7 +44,7 @@ namespace Beaver.Commands.Edit
 				mStep = 1;
 				// Both steps select several objects of the beaver box type; the cross lap applies
 				// to every pair from the two sets.
-				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
+				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
 				SetUnPickFilter();
 			}
 			catch (Exception exc) { Globals.AddError(exc); }
@@ -59,7 +59,7 @@ namespace Beaver.Commands.Edit
 				// set; true is returned in every case.
 				if (base.SetStepTwo())
 				{
-					eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
+					eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
 					SetUnPickFilter();
 				}
 			}
@@ -77,7 +77,7 @@ namespace Beaver.Commands.Edit
 				ShowCurrendStatus();
 				// The dialog gets the first selection set; the model is rebuilt only when it was
 				// not cancelled, but boxes are cleared and selection restarts either way.
-				using (LapJointCrossDlg dlg = new LapJointCrossDlg(eg, mChildView, mSelectedCnt1))
+				using (Beaver.Forms.LapJointCrossDlg dlg = new Beaver.Forms.LapJointCrossDlg(eg, mChildView, mSelectedCnt1))
 				{
 					dlg.ShowDialog();
 					if (!dlg.canceled)
@@ -105,7 +105,7 @@ namespace Beaver.Commands.Edit
 			mStep = 9;
 			mTextStepExt = null;
 			ShowCurrendStatus();
-			using (RidgeLapDlg dlg = new RidgeLapDlg(eg, mChildView, mSelectedCnt1))
+			using (Beaver.Forms.Edit.RidgeLapDlg dlg = new Beaver.Forms.Edit.RidgeLapDlg(eg, mChildView, mSelectedCnt1))
 			{
 				dlg.ShowDialog();
 				if (!dlg.canceled)

@@ -26,7 +26,7 @@ namespace Beaver.Commands.Edit
 			mbMiddleEdge = middleEdge;
 			// The extra how-buttons are created once, here. IntitializeBtn returns null when none
 			// of the sound checks pass.
-			eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.COMPONENT, IntitializeBtn());
+			eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box, IntitializeBtn());
 		}
 		private bool mbMiddleEdge;
 		private bool mbJoistHanger;
@@ -39,11 +39,11 @@ namespace Beaver.Commands.Edit
 				// instead of through the multi-select dialog.
 				if (mbJoistHanger)
 				{
-					HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.POLYLINE);
+					HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_running_line);
 				}
 				else
 				{
-					eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.COMPONENT);
+					eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
 				}
 			}
 			catch (Exception ex)
@@ -61,11 +61,11 @@ namespace Beaver.Commands.Edit
 				{
 					if (mbJoistHanger)
 					{
-						HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.POLYLINE, 1);
+						HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_running_line, 1);
 					}
 					else
 					{
-						eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.POLYLINE);
+						eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_running_line);
 					}
 					eg.howToolbar.Hide();
 					// The target pick is limited by the unpick filter, so parts already chosen as
@@ -163,11 +163,11 @@ namespace Beaver.Commands.Edit
 				if (dlg.mbDesignNotch)
 				{
 					sign = -1;
-					buffer.NODE_AttribSet("Tie", Math.Abs(dlg.mdDepthNotch).ToString(), 0);
+					buffer.NODE_AttribSet("Tie", Math.Abs(dlg.mdDepthNotch).ToString(), false);
 				}
 				// The picked point is scaled by 100 so it matches the tree's coordinates before
 				// the nearest reference side of the target is looked up.
-				int typ = sign * Beaver.Common.TreeCNC.GetNearestRefPage(buffer, wIds[mSelectedCnt1], eg.D3DModelCache.boxCollection[mSelectedCnt1].mIdentPoint.P * 100);
+				int typ = sign * Beaver.Common.TreeCNC.GetNearestRefPage(buffer, wIds[mSelectedCnt1], eg.D3DModelCache.boxCollection[mSelectedCnt1].mIdentPoint.P * 100, 0.1);
 				for (int i = 0; i < mSelectedCnt1; i++)
 				{
 					Beaver.Common.TreeCNC.PlaceMarking(buffer, wIds[mSelectedCnt1], typ, wIds[i]);
@@ -305,13 +305,13 @@ namespace Beaver.Commands.Edit
 					// selectedIds and pieceIds.
 					NCTreeStructW buffer = CreateBufferTree(selectedIds, pieceIds, out wIds);
 					if (buffer == null) return;
-					int typ = (int)BeaverDll.Common.eReferenceTyp.rtLeftFaceYZUp;
+					int typ = (int)BeaverDll.Common.ePageTypes.left_1;
 					// A depth under 0.01 counts as zero and gives a plain mark. Any other depth
 					// makes a notched mark of the absolute value.
 					if (!IsEqual(dlg.Value, 0, 0.01))
 					{
-						buffer.NODE_AttribSet("Tie", Math.Abs(dlg.Value).ToString(), 0);
-						typ = -(int)BeaverDll.Common.eReferenceTyp.rtLeftFaceYZUp;
+						buffer.NODE_AttribSet("Tie", Math.Abs(dlg.Value).ToString(), false);
+						typ = -(int)BeaverDll.Common.ePageTypes.left_1;
 					}
 					List<EqRay> selectedEdges = new List<EqRay>();
 					for (int i = 0; i < selectedIds.Count; i++)
@@ -381,7 +381,7 @@ namespace Beaver.Commands.Edit
 			// joist-hanger mode.
 			if (eg.currentCommand is CmdHowSelectOnClick)
 			{
-				((CmdMdiBase)eg.currentCommand).mSelCompBoxTyp = eBoxTypes.POLYLINE;
+				((CmdMdiBase)eg.currentCommand).mSelCompBoxTyp = eBoxTypes.box_running_line;
 			}
 			else
 			{

@@ -35,7 +35,7 @@ namespace Beaver.Commands.Edit
 			try
 			{
 				eg.D3DModelCache.mParameter.mbMultyAllowed = true;
-				eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.WALL;
+				eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
 				if (mSelEdges != null)
 				{
 					// Going back to step one drops every box after the edges, which removes a
@@ -62,7 +62,7 @@ namespace Beaver.Commands.Edit
 			{
 				// Step two takes a single point-picked target.
 				eg.D3DModelCache.mParameter.mbMultyAllowed = false;
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.POINT;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 				mStep = 2;
 				ShowCurrendStatus();
 			}
@@ -110,7 +110,7 @@ namespace Beaver.Commands.Edit
 						{
 							mSelEdges.Add(ray);
 							Line3DObj obj = new Line3DObj(mCurrentModelEdge * 1d, Color.Red);
-							obj.mBoxTyp = eBoxTypes.EDGE;
+							obj.mBoxTyp = eBoxTypes.box_running_line;
 							eg.D3DModelCache.boxCollection.Add(obj);
 						}
 						else
@@ -131,7 +131,7 @@ namespace Beaver.Commands.Edit
 						// command waits for a confirming click.
 						if (eg.view.FindBoxElement(mCurrentTreeID))
 							eg.view.DeleteBoxElement(mCurrentTreeID);
-						else if (eg.view.SetBoxElement(eBoxTypes.POLYLINE, mCurrentInterPoint.P, mCurrentTreeID))
+						else if (eg.view.SetBoxElement(eBoxTypes.box_running_line, mCurrentInterPoint.P, mCurrentTreeID))
 							SetStepThree();
 					}
 					break;
@@ -161,11 +161,11 @@ namespace Beaver.Commands.Edit
 				if (dlg.mbDesignNotch)
 				{
 					sign = -1;
-					buffer.NODE_AttribSet("Tie", Math.Abs(dlg.mdDepthNotch).ToString(), 0);
+					buffer.NODE_AttribSet("Tie", Math.Abs(dlg.mdDepthNotch).ToString(), false);
 				}
 				// The target is the box at index mSelEdges.Count, and its picked point is scaled
 				// by 100 to the tree's coordinates.
-				int typ = sign * Beaver.Common.TreeCNC.GetNearestRefPage(buffer, wIds[mSelEdges.Count], eg.D3DModelCache.boxCollection[mSelEdges.Count].mIdentPoint.P * 100);
+				int typ = sign * Beaver.Common.TreeCNC.GetNearestRefPage(buffer, wIds[mSelEdges.Count], eg.D3DModelCache.boxCollection[mSelEdges.Count].mIdentPoint.P * 100, 0.1);
 				for (int i = 0; i < mSelEdges.Count; i++)
 				{
 					Beaver.Common.TreeCNC.PlaceMarking(buffer, wIds[mSelEdges.Count], typ, wIds[i]);

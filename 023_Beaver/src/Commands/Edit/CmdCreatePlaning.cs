@@ -1,5 +1,4 @@
 using System;
-using WW.Cad.Geometry;
 using WW.Cad.Model;
 using WW.Math;
 using BeaverDll.View3D;
@@ -20,9 +19,9 @@ namespace Beaver.Commands.Edit
 
         public CmdCreatePlaning(MDIParent parent):base(parent)
         {
-            mTextFunction = Global.StrMan.genRL.Hoblg;
-            mTextStep1 = Global.StrMan.sel.BauT_Ausw;
-            mTextStep2 = Global.StrMan.sel.BauT_Ausw;
+            mTextFunction = eg.StrMan.genRL.Hoblg;
+            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
+            mTextStep2 = eg.StrMan.sel.BauT_Ausw;
             SetStepOne();
         }
 
@@ -31,7 +30,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 1;
-                Global.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Parts);
+                eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
             SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -44,18 +43,18 @@ namespace Beaver.Commands.Edit
                 mStep = 9;
                 mTextStepExt = null;
                 ShowCurrendStatus();
-                using (PlaningDlg dlg = new PlaningDlg(Global, mChildView,mTextFunction))
+                using (PlaningDlg dlg = new PlaningDlg(eg, mChildView,mTextFunction))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
                         // Passes false where the other commands call the overload with no
                         // argument.
-                        view.RefreshSolidModel(false);
+                        eg.view.RefreshSolidModel(false);
                     }
                 }
-                view.ClearBoxes();
-                view.RefreshBoxes();
+                eg.view.ClearBoxes();
+                eg.view.RefreshBoxes();
                 SetStepOne();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -100,11 +99,11 @@ namespace Beaver.Commands.Edit
                 switch (--mStep)
                 {
                     case 0:
-                        Global.SetOneCommandBack(ChildView);
+                        eg.SetOneCommandBack(ChildView);
                         break;
                     case 1:
-                        view.ClearBoxes();
-                        view.RefreshBoxes();
+                        eg.view.ClearBoxes();
+                        eg.view.RefreshBoxes();
                         SetStepOne();
                         break;
                 }

@@ -19,9 +19,9 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateRidgeOrValleyCut(MDIParent parent):base(parent)
         {
-            mTextFunction = Global.StrMan.FindStringByKey("AlongCut");
-            mTextStep1 = Global.StrMan.sel.BauT_Ausw;
-            mTextStep2 = Global.StrMan.sel.Ziel_Eben_Sel;
+            mTextFunction = eg.StrMan.FindStringByKey("AlongCut");
+            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
+            mTextStep2 = eg.StrMan.sel.Ziel_Eben_Sel;
 
             SetStepOne();
         }
@@ -31,7 +31,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 1;
-                Global.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, 19, 2);
+                eg.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, 19, 2);
                 SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -45,13 +45,13 @@ namespace Beaver.Commands.Edit
                 {
                     // Drops the step-one filter so the plane pick is not limited by it.
                     ResetUnPickFilter();
-                    Global.currentHowBtns = new HowSelectPlane(this, 2);
+                    eg.currentHowBtns = new HowSelectPlane(this, 2);
                     // Boxes beyond the first mSelectedCnt1 are running objects left from earlier
                     // picks; they are cleared only when any exist.
-                    if(D3DModelCache.boxCollection.Count- mSelectedCnt1>0)
+                    if(eg.D3DModelCache.boxCollection.Count- mSelectedCnt1>0)
                     {
-                        view.ClearBoxes(eBoxTypes.RunningObject);
-                        view.RefreshBoxes();
+                        eg.view.ClearBoxes(eBoxTypes.box_running_line);
+                        eg.view.RefreshBoxes();
                     }
                 }
             }
@@ -65,18 +65,18 @@ namespace Beaver.Commands.Edit
         {
             mStep = 3;
             ButtonItem btn = new ButtonItem();
-            btn.Name = Global.StrMan.sel.Pt_Sel;
-            btn.Text = Global.StrMan.sel.Pt_Sel;
+            btn.Name = eg.StrMan.sel.Pt_Sel;
+            btn.Text = eg.StrMan.sel.Pt_Sel;
             // The icon is loaded as an embedded resource next to MDIParent and scaled to the
             // configured button size.
-            btn.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.mSelect.ico"), Global.mProject.defaultValues.ButtonSize);
-            btn.ImageFixedSize = Global.mProject.defaultValues.ButtonSize;
-            btn.Size = Global.mProject.defaultValues.ButtonSize;
+            btn.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.mSelect.ico"), eg.mProject.defaultValues.ButtonSize);
+            btn.ImageFixedSize = eg.mProject.defaultValues.ButtonSize;
+            btn.Size = eg.mProject.defaultValues.ButtonSize;
             btn.Click += new EventHandler(SelectPoint_Click);
-            Global.sTooltip.SetSuperTooltip(btn, new DevComponents.DotNetBar.SuperTooltipInfo(
-                   Global.StrMan.FindStringByKey("DefineFreeRange"), "", "", null, null,
+            eg.sTooltip.SetSuperTooltip(btn, new DevComponents.DotNetBar.SuperTooltipInfo(
+                   eg.StrMan.FindStringByKey("DefineFreeRange"), "", "", null, null,
                    DevComponents.DotNetBar.eTooltipColor.Yellow));
-            Global.addToHowBar(btn, true, true);
+            eg.addToHowBar(btn, true, true);
         }
         public override void SetStepFour()
         {
@@ -87,17 +87,17 @@ namespace Beaver.Commands.Edit
                 ShowCurrendStatus();
                 // The last argument is how many boxes were picked after the parts. With 5 boxes
                 // and 3 parts it is 2.
-                using (AlongCutDlg dlg = new AlongCutDlg(Global, mChildView,mSelPoint1,null,D3DModelCache.boxCollection.Count- mSelectedCnt1))
+                using (AlongCutDlg dlg = new AlongCutDlg(eg, mChildView,mSelPoint1,null,eg.D3DModelCache.boxCollection.Count- mSelectedCnt1))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        view.RefreshSolidModel();
+                        eg.view.RefreshSolidModel();
                     }
                 }
-                view.ClearRunningObjs();
-                view.ClearBoxes();
-                view.RefreshBoxes();
+                eg.view.ClearRunningObjs();
+                eg.view.ClearBoxes();
+                eg.view.RefreshBoxes();
                 // Points are reset so the next run does not reuse this run's free-range point.
                 mSelPoint1 = mSelPoint2 = null;
                 SetStepOne();
@@ -109,14 +109,14 @@ namespace Beaver.Commands.Edit
         {
             try
             {
-                Global.uncheckHowbar();
+                eg.uncheckHowbar();
                 ButtonItem btn = (ButtonItem)sender;
                 btn.Checked = true;
                 HowCommandStart = new CmdHowSelectPoint(this,false, true);
                 // The sign of ObjectRadius is flipped on every click; a second click without a
                 // reset restores the earlier sign.
-                D3DModelCache.ObjectRadius *= -1;
-                ChangeBoxType2(eBoxTypes.SelectionObject);
+                eg.D3DModelCache.ObjectRadius *= -1;
+                ChangeBoxType2(eBoxTypes.box_highlight);
             }
             catch (Exception ex) { Globals.AddError(ex); }
         }

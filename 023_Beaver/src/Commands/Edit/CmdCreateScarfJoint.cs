@@ -15,9 +15,9 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateScarfJoint(MDIParent parent):base(parent)
         {
-            mTextFunction = Global.StrMan.com.Fun_HakBl;
-            mTextStep1 = Global.StrMan.sel.BauT1_Sel;
-            mTextStep2 = Global.StrMan.sel.BauT2_Sel;
+            mTextFunction = eg.StrMan.com.Fun_HakBl;
+            mTextStep1 = eg.StrMan.sel.BauT1_Sel;
+            mTextStep2 = eg.StrMan.sel.BauT2_Sel;
             SetStepOne();
         }
 
@@ -26,7 +26,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 1;
-                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.Parts,1);
+                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.box,1);
                 SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -38,7 +38,7 @@ namespace Beaver.Commands.Edit
             {
                 if (base.SetStepTwo())
                 {
-                    HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Parts, 1);
+                    HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, 1);
                     SetUnPickFilter();
                 }
             }
@@ -51,7 +51,7 @@ namespace Beaver.Commands.Edit
             {
                 // With no boxes left after the second pick there is no second part, so selection
                 // starts over.
-                if (D3DModelCache.boxCollection.Count == 0)
+                if (eg.D3DModelCache.boxCollection.Count == 0)
                 {
                     SetStepOne();
                     return;
@@ -59,17 +59,17 @@ namespace Beaver.Commands.Edit
                 mStep = 9;
                 mTextStepExt = null;
                 ShowCurrendStatus();
-                using (ObliqueScarfJointDlg dlg = new ObliqueScarfJointDlg(Global, mChildView,mTextFunction))
+                using (ObliqueScarfJointDlg dlg = new ObliqueScarfJointDlg(eg, mChildView,mTextFunction))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        view.RefreshSolidModel();
+                        eg.view.RefreshSolidModel();
                     }
                 }
                 // The selection is cleared on both confirm and cancel before a new pick begins.
-                view.ClearBoxes();
-                view.RefreshBoxes();
+                eg.view.ClearBoxes();
+                eg.view.RefreshBoxes();
                 SetStepOne();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -84,11 +84,11 @@ namespace Beaver.Commands.Edit
                 switch (--mStep)
                 {
                     case 0:
-                        Global.SetOneCommandBack(ChildView);
+                        eg.SetOneCommandBack(ChildView);
                         break;
                     case 1:
-                        view.ClearBoxes();
-                        view.RefreshBoxes();
+                        eg.view.ClearBoxes();
+                        eg.view.RefreshBoxes();
                         SetStepOne();
                         break;
                 }

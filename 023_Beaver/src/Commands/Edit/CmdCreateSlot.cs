@@ -21,12 +21,12 @@ namespace Beaver.Commands.Edit
         {
             if(isSlot)
             {
-                mTextFunction = Global.StrMan.tTip.BauT_Schlitz;
+                mTextFunction = eg.StrMan.tTip.BauT_Schlitz;
                 mIsSlot = true;
             }
             else
-                mTextFunction = Global.StrMan.FindStringByKey("FrontSlot");
-            mTextStep1 = Global.StrMan.sel.BauT_Ausw;
+                mTextFunction = eg.StrMan.FindStringByKey("FrontSlot");
+            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
             SetStepOne();
         }
 
@@ -38,7 +38,7 @@ namespace Beaver.Commands.Edit
                 // button is used.
                 mTextStep2 = null;
                 mStep = 1;
-                Global.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, 19, 2);
+                eg.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, 19, 2);
                 SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -52,9 +52,9 @@ namespace Beaver.Commands.Edit
                 {
                     ShowCurrendStatus();
                     SetUnPickFilter();
-                    Global.ClearHowToolbar(true);
+                    eg.ClearHowToolbar(true);
                     AddToolBarButton();
-                    AddToolBarButton(Global.StrMan.sel.Ziel_BauT_Sel,"Images.Btn_View1Baut.ico");
+                    AddToolBarButton(eg.StrMan.sel.Ziel_BauT_Sel,"Images.Btn_View1Baut.ico");
                 }
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -71,20 +71,20 @@ namespace Beaver.Commands.Edit
                 // 0 when every box came from step one, and -1 when extra target boxes were added
                 // afterwards.
                 int selNo = 0;
-                if(mSelectedCnt1!=D3DModelCache.boxCollection.Count)
+                if(mSelectedCnt1!=eg.D3DModelCache.boxCollection.Count)
                 {
                     selNo = -1;
                 }
-                using (SlotDlg dlg = new SlotDlg(Global, mChildView, mSelPoint1,mSelPoint2,selNo,mIsSlot))
+                using (SlotDlg dlg = new SlotDlg(eg, mChildView, mSelPoint1,mSelPoint2,selNo,mIsSlot))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        view.RefreshSolidModel();
+                        eg.view.RefreshSolidModel();
                     }
                 }
-                view.ClearBoxes();
-                view.RefreshBoxes();
+                eg.view.ClearBoxes();
+                eg.view.RefreshBoxes();
                 // Points are dropped here so the next run does not use stale slot ends.
                 mSelPoint1 = mSelPoint2 = null;
                 SetStepOne();
@@ -96,12 +96,12 @@ namespace Beaver.Commands.Edit
         {
             try
             {
-                Global.howToolbar.Hide();
+                eg.howToolbar.Hide();
                 HowCommandStart = new CmdHowSelectPoint(this,mIsSlot, true);
                 // Both pick buttons flip the sign of ObjectRadius. Using them in turn flips it
                 // back to its first value.
-                D3DModelCache.ObjectRadius *= -1;
-                ChangeBoxType2(eBoxTypes.SelectionObject);
+                eg.D3DModelCache.ObjectRadius *= -1;
+                ChangeBoxType2(eBoxTypes.box_highlight);
             }
             catch (Exception ex) { Globals.AddError(ex); }
         }
@@ -111,13 +111,13 @@ namespace Beaver.Commands.Edit
             {
                 // Puts the command back in step 2 so the following pick counts as the target pick.
                 mStep = 2;
-                mTextStep2 =Global.StrMan.sel.Ziel_BauT_Sel;
+                mTextStep2 =eg.StrMan.sel.Ziel_BauT_Sel;
                 SetUnPickFilter();
                 // The pick starts after the first mSelectedCnt1 boxes, so the step-one parts are
                 // kept.
-                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.RunningObject, 1,mSelectedCnt1);
-                D3DModelCache.ObjectRadius *= -1;
-                ChangeBoxType2(eBoxTypes.SelectionObject);
+                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.box_running_line, 1,mSelectedCnt1);
+                eg.D3DModelCache.ObjectRadius *= -1;
+                ChangeBoxType2(eBoxTypes.box_highlight);
             }
             catch (Exception ex) { Globals.AddError(ex); }
         }
@@ -126,7 +126,7 @@ namespace Beaver.Commands.Edit
         /// </summary>
         public override void OnSendClearCommands()
         {
-            ChangeBoxType1(eBoxTypes.Not_Set);
+            ChangeBoxType1(eBoxTypes.nothing);
         }
 
     }

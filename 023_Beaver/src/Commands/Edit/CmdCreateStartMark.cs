@@ -18,8 +18,8 @@ namespace Beaver.Commands.Edit
         public CmdCreateStartMark(MDIParent parent):base(parent)
         {
 
-            mTextFunction = Global.StrMan.FindStringByKey("StartMark");
-            mTextStep1 = Global.StrMan.sel.BauT_Ausw;
+            mTextFunction = eg.StrMan.FindStringByKey("StartMark");
+            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
             SetStepOne();
         }
 
@@ -28,7 +28,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 1;
-                Global.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, eBoxTypes.Parts);
+                eg.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, eBoxTypes.box);
                 SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -41,7 +41,7 @@ namespace Beaver.Commands.Edit
                 if (base.SetStepTwo())
                 {
                     ShowCurrendStatus();
-                    Global.ClearHowToolbar(true);
+                    eg.ClearHowToolbar(true);
                     ButtonItem btn = AddToolBarButton();
                     // The icon is scaled from the embedded resource to the configured button size;
                     // the button's size is set from the same value.
@@ -60,19 +60,19 @@ namespace Beaver.Commands.Edit
                 mStep = 9;
                 mTextStepExt = null;
                 ShowCurrendStatus();
-                using (StartMarkingDlg dlg = new StartMarkingDlg(Global, mChildView, mSelPoint1))
+                using (StartMarkingDlg dlg = new StartMarkingDlg(eg, mChildView, mSelPoint1))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        view.RefreshSolidModel();
+                        eg.view.RefreshSolidModel();
                     }
                 }
                 // Running objects are cleared together with the boxes so the picked point's marker
                 // does not remain.
-                view.ClearRunningObjs();
-                view.ClearBoxes();
-                view.RefreshBoxes();
+                eg.view.ClearRunningObjs();
+                eg.view.ClearBoxes();
+                eg.view.RefreshBoxes();
                 // Points are reset so the next mark does not start from the old point.
                 mSelPoint1 = mSelPoint2 = null;
                 SetStepOne();
@@ -84,7 +84,7 @@ namespace Beaver.Commands.Edit
         {
             try
             {
-                Global.howToolbar.Hide();
+                eg.howToolbar.Hide();
                 // Unlike the slot and lengthwise-cut commands, ObjectRadius and the box type stay
                 // unchanged here.
                 HowCommandStart = new CmdHowSelectPoint(this,false, false);

@@ -16,9 +16,9 @@ namespace Beaver.Commands.Edit
         
         public CmdCreateStepJoint(MDIParent parent):base(parent)
         {
-            mTextFunction = Global.StrMan.com.Fun_Sti_Fer;
-            mTextStep1 = Global.StrMan.genRL.Bauteil + " 1: " + Global.StrMan.genRL.Strebe;
-            mTextStep2 = Global.StrMan.genRL.Bauteil + " 2: " + Global.StrMan.genRL.Grt_BauT;
+            mTextFunction = eg.StrMan.com.Fun_Sti_Fer;
+            mTextStep1 = eg.StrMan.genRL.Bauteil + " 1: " + eg.StrMan.genRL.Strebe;
+            mTextStep2 = eg.StrMan.genRL.Bauteil + " 2: " + eg.StrMan.genRL.Grt_BauT;
             SetStepOne();
         }
 
@@ -27,7 +27,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 1;
-                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.Parts,1);
+                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.box,1);
                 SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -41,7 +41,7 @@ namespace Beaver.Commands.Edit
                 {
                     // The second pick goes to the target collection so it is kept apart from the
                     // brace.
-                    HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Target_Collection, 1);
+                    HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_group, 1);
                     SetUnPickFilter();
                 }
             }
@@ -54,7 +54,7 @@ namespace Beaver.Commands.Edit
             {
                 // With nothing picked as the second part, selection starts over instead of opening
                 // the dialog.
-                if (D3DModelCache.boxCollection.Count == 0)
+                if (eg.D3DModelCache.boxCollection.Count == 0)
                 {
                     SetStepOne();
                     return;
@@ -62,17 +62,17 @@ namespace Beaver.Commands.Edit
                 mStep = 9;
                 mTextStepExt = null;
                 ShowCurrendStatus();
-                using (BevelShoulderDlg dlg = new BevelShoulderDlg(Global, mChildView,mTextFunction))
+                using (BevelShoulderDlg dlg = new BevelShoulderDlg(eg, mChildView,mTextFunction))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        view.RefreshSolidModel();
+                        eg.view.RefreshSolidModel();
                     }
                 }
                 // The selection is cleared on both confirm and cancel.
-                view.ClearBoxes();
-                view.RefreshBoxes();
+                eg.view.ClearBoxes();
+                eg.view.RefreshBoxes();
                 SetStepOne();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -87,11 +87,11 @@ namespace Beaver.Commands.Edit
                 switch (--mStep)
                 {
                     case 0:
-                        Global.SetOneCommandBack(ChildView);
+                        eg.SetOneCommandBack(ChildView);
                         break;
                     case 1:
-                        view.ClearBoxes();
-                        view.RefreshBoxes();
+                        eg.view.ClearBoxes();
+                        eg.view.RefreshBoxes();
                         SetStepOne();
                         break;
                 }

@@ -93,7 +93,7 @@ namespace Beaver.Commands.Edit
             this.mStep = 1;
 
             this.SetUnPickFilter();
-            this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.norm, 1);
+            this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, 1);
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace Beaver.Commands.Edit
                 {
                     if (this.mStep == 1)
                     {
-                        this.ChangeBoxType1(eBoxTypes.selected);
+                        this.ChangeBoxType1(eBoxTypes.box_highlight);
                         this.eg.view.ClearBoxes();
                         this.SetStep1();
                     }
@@ -175,7 +175,7 @@ namespace Beaver.Commands.Edit
                     this.mSelectedCnt1 = 1;
                     this.mBoxObj = this.eg.D3DModelCache.boxCollection[0];
                     this.eg.D3DModelCache.ObjectRadius *= -1;
-                    this.ChangeBoxType2(eBoxTypes.selected);
+                    this.ChangeBoxType2(eBoxTypes.box_highlight);
 
                 }
 
@@ -184,7 +184,7 @@ namespace Beaver.Commands.Edit
             // Steps 2 to 4 pick faces; the fourth pick opens the dialog.
             if (this.mStep < 5)
             {
-                this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.moebelflaero, 1);
+                this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, 1);
             }
             else
             {

@@ -32,30 +32,42 @@ namespace Beaver.Commands.Edit
 
             if (selSection)
             {
-                mTextStep1 = mMdiParent.StrMan.com.Start_Pt_Set;
+                mTextStep1 = eg.StrMan.com.Start_Pt_Set;
             }
             else
             {
-                mTextStep1 = mMdiParent.StrMan.sel.Pt_Sel;
+                mTextStep1 = eg.StrMan.sel.Pt_Sel;
             }
-            mTextStep2 = mMdiParent.StrMan.com.End_Pt_Set;
-            mTextStep3 = mMdiParent.StrMan.keeCom.CLICK_Wei_Zu;
+            mTextStep2 = eg.StrMan.com.End_Pt_Set;
+            mTextStep3 = eg.StrMan.keeCom.CLICK_Wei_Zu;
 
             // 3D views pick by intersection with the model, other views pick by tree ID.
-            if (mMdiParent.ActiveMdiChild is ChildView3D)
+            if (eg.ActiveMdiChild is ChildView3D)
             {
-                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.pickInter;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             }
             else
             {
-                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.pickTreeID;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
             }
             // The filter is cleared and then given only -1, so earlier filter entries from other
             // commands never carry over into this pick.
-            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Clear();
-            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(-1);
+            eg.D3DModelCache.mParameter.mUnPickFilter.Clear();
+            eg.D3DModelCache.mParameter.mUnPickFilter.Add(-1);
 
             SetStepOne();
+        }
+
+        /// <summary>
+        /// As above; with bWireframe the pick also takes the highlighted boxes.
+        /// </summary>
+        public CmdHowSelectPoint(CmdMdiBase parentCmd, bool selSection, bool bWireframe)
+            : this(parentCmd, selSection)
+        {
+            if (bWireframe)
+            {
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+            }
         }
 
         protected virtual void SetStepOne()
@@ -63,7 +75,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 1;
-                mTextStepExt = mMdiParent.StrMan.keeCom.CLICK_Best;
+                mTextStepExt = eg.StrMan.keeCom.CLICK_Best;
                 ShowCurrendStatus();
 
             }
@@ -77,7 +89,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 2;
-                mTextStepExt = mMdiParent.StrMan.keeCom.CLICK_Best;
+                mTextStepExt = eg.StrMan.keeCom.CLICK_Best;
                 ShowCurrendStatus();
 
             }
@@ -141,7 +153,7 @@ namespace Beaver.Commands.Edit
 
                 if (mParentCmd.mSelPoint2 != null)
                 {
-                    mMdiParent.D3DModelCache.runningCollection.Add(new Line3DObj(mParentCmd.mSelPoint1, mParentCmd.mSelPoint2, Color.Blue));
+                    eg.D3DModelCache.runningCollection.Add(new Line3DObj(mParentCmd.mSelPoint1, mParentCmd.mSelPoint2, Color.Blue));
 
                     AddRuningCursorObj(mParentCmd.mSelPoint2, Color.Blue);
                 }
@@ -168,9 +180,9 @@ namespace Beaver.Commands.Edit
                     // Only the right-click path removes the entry here; the confirming left click
                     // in OnContainerClick removes it before calling this method, so in both cases
                     // exactly one entry is removed.
-                    mMdiParent.commandList.RemoveAt(mMdiParent.commandList.Count - 1);
+                    eg.commandList.RemoveAt(eg.commandList.Count - 1);
                 }
-                mMdiParent.view.ClearRunningObjs();
+                eg.view.ClearRunningObjs();
 
                 if (mParentCmd is CmdCreateAlongGroove)
                 {
@@ -179,7 +191,7 @@ namespace Beaver.Commands.Edit
                     if (mMouseButtonRigth)
                     {
                         cmd.SetStepTwo();
-                        cmd.ChangeBoxType1(eBoxTypes.select0);
+                        cmd.ChangeBoxType1(eBoxTypes.box_highlight);
                     }
                     else
                     {
@@ -192,7 +204,7 @@ namespace Beaver.Commands.Edit
                     if (mMouseButtonRigth)
                     {
                         cmd.SetStepTwo();
-                        cmd.ChangeBoxType1(eBoxTypes.select0);
+                        cmd.ChangeBoxType1(eBoxTypes.box_highlight);
                     }
                     else
                     {
@@ -205,7 +217,7 @@ namespace Beaver.Commands.Edit
                     if (mMouseButtonRigth)
                     {
                         cmd.SetStepTwo();
-                        cmd.ChangeBoxType1(eBoxTypes.select0);
+                        cmd.ChangeBoxType1(eBoxTypes.box_highlight);
                     }
                     else
                     {
@@ -218,7 +230,7 @@ namespace Beaver.Commands.Edit
                     if (mMouseButtonRigth)
                     {
                         cmd.SetStepTwo();
-                        cmd.ChangeBoxType1(eBoxTypes.select0);
+                        cmd.ChangeBoxType1(eBoxTypes.box_highlight);
                     }
                     else
                     {
@@ -231,7 +243,7 @@ namespace Beaver.Commands.Edit
                     if (mMouseButtonRigth)
                     {
                         cmd.SetStepTwo();
-                        cmd.ResetModelObjects();
+                        cmd.ChangeBoxType1(eBoxTypes.box_highlight);
                     }
                     else
                     {
@@ -259,7 +271,7 @@ namespace Beaver.Commands.Edit
                     if (mMouseButtonRigth)
                     {
                         cmd.SetStepTwo();
-                        cmd.ChangeBoxType2(eBoxTypes.select16);
+                        cmd.ChangeBoxType2(eBoxTypes.box_highlight);
                     }
                     else
                     {
@@ -281,7 +293,7 @@ namespace Beaver.Commands.Edit
         {
             try
             {
-                mMdiParent.SetStatusBarText_ToDo(getStepText(mStep) + mTextStepExt);
+                eg.SetStatusBarText_ToDo(getStepText(mStep) + mTextStepExt);
 
             }
             catch (Exception ex)
@@ -360,7 +372,7 @@ namespace Beaver.Commands.Edit
                         case 3:
                             // The confirm step removes this command from the list here, since
                             // ReturnToParentStep removes it only on a right click.
-                            mMdiParent.commandList.RemoveAt(mMdiParent.commandList.Count - 1);
+                            eg.commandList.RemoveAt(eg.commandList.Count - 1);
                             ReturnToParentStep();
 
                             break;
@@ -384,7 +396,7 @@ namespace Beaver.Commands.Edit
                 {
                     return;
                 }
-                mMdiParent.view.ClearRunningObjs();
+                eg.view.ClearRunningObjs();
                 if (mStep == 1)
                 {
                     ShowRunningStartPoint();

@@ -1,5 +1,4 @@
 using WW.Cad.Model;
-using WW.Math.Geometry3D;
 using BeaverDll;
 using BeaverDll.View3D;
 using BeaverDll.Common;
@@ -18,12 +17,12 @@ namespace Beaver.Commands.Edit
 
         public CmdPartOffset(MDIParent parent):base(parent)
         {
-            mTextFunction = Global.menuItemPartOffset.Text;
-            mTextStep1 = Global.StrMan.sel.BauT_Ausw;
-            Global.D3DModelCache.mParameter.mPickTyp = ePickTypes.Origins;
-            Global.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mTextFunction = eg.menuItemPartOffset.Text;
+            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
             for (int i = 10001; i != 10151; i++)
-                Global.D3DModelCache.mParameter.mPickFilter.Add(i);
+                eg.D3DModelCache.mParameter.mPickFilter.Add(i);
             SetStepOne();
         }
 
@@ -34,7 +33,7 @@ namespace Beaver.Commands.Edit
         public void SetStepOne()
         {
             mStep = 1;
-            Global.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Origin);
+            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_running_point);
         }
 
         public override bool SetStepTwo()
@@ -44,12 +43,12 @@ namespace Beaver.Commands.Edit
             ShowCurrendStatus();
             // The dialog result is not checked, so the model is not refreshed here after the
             // dialog closes.
-            using (PartOffsetDlg dlg = new PartOffsetDlg(Global, mChildView))
+            using (PartOffsetDlg dlg = new PartOffsetDlg(eg, mChildView))
             {
                 dlg.ShowDialog();
             }
-            view.ClearBoxes();
-            view.RefreshBoxes();
+            eg.view.ClearBoxes();
+            eg.view.RefreshBoxes();
             SetStepOne();
             return true;
         }

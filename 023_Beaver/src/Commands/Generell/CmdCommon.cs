@@ -1,6 +1,4 @@
 using DevComponents.DotNetBar;
-using WW.Cad.Drawing;
-using WW.Cad.Drawing.GDI;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using WW.Cad.Model.Tables;

@@ -211,7 +211,7 @@ namespace Beaver.Commands.Generell
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();
             mStep = 1;
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, eBoxTypes.BoxMgear);
+            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, eBoxTypes.box_highlight);
             
             if (unPickFilter != null)
             {

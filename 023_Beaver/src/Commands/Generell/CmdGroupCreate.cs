@@ -61,9 +61,9 @@ namespace Beaver.Commands.Generell
             mStep = 1;
             ShowCurrendStatus();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickBox;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
 
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.BoxMggroup);
+            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.box_group);
             // Unlike the edit command, grouping allows multiple boxes and clears any earlier pick
             // filter.
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 70001, 70003 });

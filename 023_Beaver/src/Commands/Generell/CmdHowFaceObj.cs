@@ -28,7 +28,7 @@ namespace Beaver.Commands.Generell
                     // command.
                     if (cmdArgs.isMouseButtonRigth)
                     {
-                        Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.ePickFaceObjPoint;
+                        Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
                         Mdi.SetOneCommandBack(mChildView);
                     }
                 }

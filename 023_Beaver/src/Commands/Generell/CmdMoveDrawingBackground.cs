@@ -22,7 +22,7 @@ namespace Beaver.Commands.Generell
             mTextFunction = mTextStep1 = eg.StrMan.FindStringByKey("MovePaper");
             ShowCurrendStatus();
 
-            eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.Cross);
+            eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.Move2DBackgroundPaper);
             mChildView.Cursor = eg.cursorStyle.GetCursor();
         }
 
@@ -36,7 +36,7 @@ namespace Beaver.Commands.Generell
                     // captured once on mouse-down, and later frames are drawn as offsets from it.
                     RectangleXY box = mChildView.graphics2D.theAnchoredObjs[0].GetBox();
                     mBox = new Rect2D(box.mPointMin, box.mPointMax);
-                    mBox.mPenStyle = Pens.stStandard;
+                    mBox.mPenStyle = 0;
                 }
 
                 mPt = new Point(e.X, e.Y);
@@ -64,7 +64,7 @@ namespace Beaver.Commands.Generell
         public override void OnContainerMouseMove(object sender, MouseEventArgs e)
         {
             // Cursor muss auch hier gesetzt werden, da das Kommando auch beim rechten Mouseclick aufgerufen wird
-            eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.Cross);
+            eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.Move2DBackgroundPaper);
 
             if (e.Button == MouseButtons.Left)
             {
@@ -94,7 +94,7 @@ namespace Beaver.Commands.Generell
             // here along with the drag delta.
             box.trans(Matrix43.Translation(P.X - mP0.X - mChildView.graphics2D.theDevice.Offset.X, P.Y - mP0.Y - mChildView.graphics2D.theDevice.Offset.Y, 0));
 
-            var page = new Rect2D(box.mPointMin, box.mPointMax) { mPenStyle = Pens.stStandard };
+            var page = new Rect2D(box.mPointMin, box.mPointMax) { mPenStyle = 0 };
 
             // The running objects are cleared first so that only one frame and one title block
             // preview are ever shown.

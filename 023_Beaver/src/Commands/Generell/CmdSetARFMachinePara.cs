@@ -1,6 +1,5 @@
 using Beaver.Buttons;
 using Beaver.Forms.Generell;
-using Beaver.MDI;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D;
@@ -34,10 +33,10 @@ namespace Beaver.Commands.Generell
             eg.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.BoxEdgesSurf;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
             eg.currentHowBtns = new HowSelect(this,
                 eSelectDialogTypes.multyChange,
-                eBoxTypes.Multi);
+                eBoxTypes.box_highlight);
             // Nodes of types 70001 and 70002 are excluded from picking.
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
             eg.D3DModelCache.mParameter.mUnPickFilter.Add(70001);

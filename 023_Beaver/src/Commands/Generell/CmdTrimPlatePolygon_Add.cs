@@ -90,7 +90,7 @@ namespace Beaver.Commands.Generell
 							mPoly2 = mPoly.Clone();
 
 							eg.D3DModelCache.mParameter.mPickFilter = null;
-							eg.D3DModelCache.mParameter.mPickTyp =  BeaverDll.ePickTypes.ptPolygonPoint;
+							eg.D3DModelCache.mParameter.mPickTyp =  BeaverDll.ePickTypes.all;
 						}
 						else
 						{
@@ -113,7 +113,7 @@ namespace Beaver.Commands.Generell
 			}
 			catch(Exception ex)
 			{
-				Common.Globals.AddError(ex);
+				Globals.AddError(ex);
 			}
 		}
 
@@ -171,7 +171,7 @@ namespace Beaver.Commands.Generell
 					mTree.SOLID_CollectionCreate(2);
 					eg.view.ClearBoxes();
 					MBaseObj o = MBaseObj.CreateFromSolid(mTree, 0);
-					o.mBoxTyp = eBoxTypes.srvBoxTyp_MousePointer;
+					o.mBoxTyp = eBoxTypes.box_running_point;
 					eg.D3DModelCache.boxCollection.Add(o);
 					eg.view.RefreshBoxes();
 
@@ -180,7 +180,7 @@ namespace Beaver.Commands.Generell
 			}
 			catch(Exception ex)
 			{
-				Common.Globals.AddError(ex);
+				Globals.AddError(ex);
 			}
 		}
 		#endregion

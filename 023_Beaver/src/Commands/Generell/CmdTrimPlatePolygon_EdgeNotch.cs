@@ -34,7 +34,7 @@ namespace Beaver.Commands.Generell
 			mTextStep1 = eg.StrMan.sel.Kante_Sel;
 			ShowCurrendStatus();
 
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(10506);
 		}
 
@@ -96,7 +96,7 @@ namespace Beaver.Commands.Generell
             eg.D3DModelCache.boxCollection.Add(new MBaseObj(mComID, new EqPlane(mCurrentModelEdge.Org + mCurrentModelEdge.Dir * 0.5, new VecXYZ())));
 				
 				using (var dlg = new PlateEdgeNotchDlg(eg, mChildView, new VecXYZW(pt.X, pt.Y, 0),
-					          mPoly.GetSideVector(mIndex), a, iSide))
+					          mPoly.GetSideVector(mIndex, false), a, iSide))
 				{
 					dlg.ShowDialog();
 					if (!dlg.canceled)

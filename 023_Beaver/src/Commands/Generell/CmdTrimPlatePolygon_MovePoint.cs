@@ -35,7 +35,7 @@ namespace Beaver.Commands.Generell
 			mTextStep2 = eg.StrMan.sel.Ziel_Pt_Sel;
             mTextStep3 = eg.StrMan.genRL.Ausw_Best;
             ShowCurrendStatus();
-			eg.D3DModelCache.mParameter.mPickTyp =  BeaverDll.ePickTypes.ptPolygonPoint;
+			eg.D3DModelCache.mParameter.mPickTyp =  BeaverDll.ePickTypes.all;
 	
 		}
 
@@ -103,7 +103,7 @@ namespace Beaver.Commands.Generell
 			}
 			catch(Exception ex)
 			{
-				Common.Globals.AddError(ex);
+				Globals.AddError(ex);
 			}
 		}
 
@@ -133,7 +133,7 @@ namespace Beaver.Commands.Generell
 					if(mSelPoint1 == null)
 						mSelPoint1 = mChildView.viewRay.InterSection(mRefPlane);
 
-					Common.VecXYZ p = mMatrix.MultPoint(mSelPoint1.X * 100, mSelPoint1.Y * 100, mSelPoint1.Z * 100);
+					VecXYZ p = mMatrix.MultPoint(mSelPoint1.X * 100, mSelPoint1.Y * 100, mSelPoint1.Z * 100);
 
 
 
@@ -154,7 +154,7 @@ namespace Beaver.Commands.Generell
 					mTree.SOLID_CollectionCreate(2);
 					eg.view.ClearBoxes();
 					MBaseObj o = MBaseObj.CreateFromSolid(mTree, 0);
-					o.mBoxTyp = eBoxTypes.srvBoxTyp_MousePointer;
+					o.mBoxTyp = eBoxTypes.box_running_point;
 					eg.D3DModelCache.boxCollection.Add(o);
 					eg.view.RefreshBoxes();
 										
@@ -162,7 +162,7 @@ namespace Beaver.Commands.Generell
 			}
 			catch(Exception ex)
 			{
-				Common.Globals.AddError(ex);
+				Globals.AddError(ex);
 			}
 		}
 		#endregion

@@ -35,7 +35,7 @@ namespace Beaver.Commands.Generell
 			mTextStep1 = eg.StrMan.sel.Pt_Sel;
 			mTextStep2 = eg.StrMan.genRL.Ausw_Best;
 			ShowCurrendStatus();
-			eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.ptPolygonPoint;
+			eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
 	
 		}
 
@@ -84,7 +84,7 @@ namespace Beaver.Commands.Generell
 							mTree.SOLID_Compute(2);
 							mTree.SOLID_CollectionCreate(2);
 							MBaseObj o = MBaseObj.CreateFromSolid(mTree, 0);
-							o.mBoxTyp = eBoxTypes.srvBoxTyp_MousePointer;
+							o.mBoxTyp = eBoxTypes.box_running_point;
 							eg.D3DModelCache.boxCollection.Add(o);
 							eg.view.ClearRunningObjs();
 							eg.view.RefreshBoxes();
@@ -115,7 +115,7 @@ namespace Beaver.Commands.Generell
 			}
 			catch(Exception ex)
 			{
-				Common.Globals.AddError(ex);
+				Globals.AddError(ex);
 			}
 		}
 
@@ -136,7 +136,7 @@ namespace Beaver.Commands.Generell
 			}
 			catch(Exception ex)
 			{
-				Common.Globals.AddError(ex);
+				Globals.AddError(ex);
 			}
 		}
 		#endregion

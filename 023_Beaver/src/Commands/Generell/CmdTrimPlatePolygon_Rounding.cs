@@ -41,7 +41,7 @@ namespace Beaver.Commands.Generell
 			ShowCurrendStatus();
 
 			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(10506, 10502, 83010);
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 		}
 
 	   /// <summary>
@@ -73,7 +73,7 @@ namespace Beaver.Commands.Generell
 				// A corner pick reads the stored contour string of the plate, or of the panel
 				// client when mItem is set; any other pick builds a temporary tree holding the
 				// picked bough and skips mPoly.
-				if (eg.D3DModelCache.mParameter.mPickResultTyp == ePickResults.ePickRes_EckPoints)
+				if (eg.D3DModelCache.mParameter.mPickResultTyp == ePickResults.edge_point)
 				{
 					pt = new XYZW();
 					InitPlateComponents(false);
@@ -81,7 +81,7 @@ namespace Beaver.Commands.Generell
 					// opened.
 					if (mIndex < 0) return;
 					if (mItem < 0)
-						sContour = eg.NcTree.NODE_AttribGet("Contour");
+						sContour = eg.NcTree.NODE_AttribGet("Contour")?.cVal;
 					else
 						sContour = eg.NcTree.NODE_AttribGet("Contour", eg.NcTree.NODE_ClientGetID(mItem));
 				}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 using System.IO;
 using System.Xml.Serialization;
 using BeaverDll;
@@ -306,7 +307,7 @@ namespace Beaver.Commands.Measure
                                                                                    mMatrix.MultPoint2(mP2 * 0.01), 
                                                                                    refDist - mMeasureChainData.mDistance * 0.01 * j++,
                                                                                    format,
-                                                                                   eTypesIndex.PART,
+                                                                                   81003,
                                                                                    false);
                         measureChain.mPenIndex = eg.mProject.defaultValues.mFreeMeasureSettingsDlg.mPenItem;
                         measureChain.mTextIndex = eg.mProject.defaultValues.mFreeMeasureSettingsDlg.mTextItem;
@@ -403,7 +404,7 @@ namespace Beaver.Commands.Measure
                 if (mStep == 1)
                 {
                     eg.view.ClearBoxes();
-                    eg.view.SetBoxElement(eBoxTypes.MOUSE_ON, null, mCurrentTreeID, mCurrentObj2D);
+                    eg.view.SetBoxElement(eBoxTypes.box_running_line, null, mCurrentTreeID, mCurrentObj2D);
                     mChildView.RefreshBoxes();
                 }
                 else

@@ -21,7 +21,7 @@ namespace Beaver.Commands.Measure
         {
             // A cluster chain type makes the chain vertical-only, so MakeTheMeasurePoints adds
             // vertical points instead of spaced chain points.
-            mIsBundType = mMeasureSetting.mPara.mMeasureChainType == BeaverDll.eMeasureTypes.eVertClusterMeasure;
+            mIsBundType = mMeasureSetting.mPara.mMeasureChainType == BeaverDll.eMeasureTypes.bund;
         }
 
         /// <summary>
@@ -299,13 +299,13 @@ namespace Beaver.Commands.Measure
                             p = interpt.PAchsis;
                             nextP = interpt.nextPAchsis;
                             break;
-                        case BeaverDll.eMeasureEdges.ePlastRev:
+                        case BeaverDll.eMeasureEdges.right:
                             p = interpt.P2;
                             nextP = interpt.nextP2;
                             break;
-                        case BeaverDll.eMeasureEdges.ePjustRev:
+                        case BeaverDll.eMeasureEdges.left_and_rigt:
                             p = interpt.P1;
-                            // For ePjustRev both faces of the same intersection are used, so nextP
+                            // For left_and_rigt both faces of the same intersection are used, so nextP
                             // is P2 rather than a following point.
                             nextP = interpt.P2;
                             break;
@@ -315,9 +315,9 @@ namespace Beaver.Commands.Measure
                             break;
                     }
 
-                    // Cluster chains measure only single faces, except in ePjustRev mode where
+                    // Cluster chains measure only single faces, except in left_and_rigt mode where
                     // both faces are kept.
-                    if (mc.isBundType && mMeasureSetting.mMeasureEdge != BeaverDll.eMeasureEdges.ePjustRev)
+                    if (mc.isBundType && mMeasureSetting.mMeasureEdge != BeaverDll.eMeasureEdges.left_and_rigt)
                         nextP = null;
 
                     if (p != null)

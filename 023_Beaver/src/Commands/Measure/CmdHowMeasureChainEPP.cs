@@ -39,15 +39,15 @@ namespace Beaver.Commands.Measure
         /// </summary>
         private void SetTheStepTexts()
         {
-            mTextFunction = Beaver.eg.StrMan.com.Kett_Bund_VermEPP;
-            mTextStep1 = Beaver.eg.StrMan.com.Kett_Bund_VermE;
-            mTextStep2 = Beaver.eg.StrMan.genRL.Punkt + " 1";
-            mTextStep3 = Beaver.eg.StrMan.genRL.Punkt + " 2";
-            mTextStep4 = Beaver.eg.StrMan.com.Absetz_Pt_Klick + Beaver.eg.StrMan.keeCom.TST_W;
+            mTextFunction = eg.StrMan.com.Kett_Bund_VermEPP;
+            mTextStep1 = eg.StrMan.com.Kett_Bund_VermE;
+            mTextStep2 = eg.StrMan.genRL.Punkt + " 1";
+            mTextStep3 = eg.StrMan.genRL.Punkt + " 2";
+            mTextStep4 = eg.StrMan.com.Absetz_Pt_Klick + eg.StrMan.keeCom.TST_W;
             if (mIsBundType)
             {
-                mTextStep4 += Beaver.eg.StrMan.keeCom.Dopl_Klick_NullPt;
-                mTextStep5 = Beaver.eg.StrMan.com.Klick_NullPt;
+                mTextStep4 += eg.StrMan.keeCom.Dopl_Klick_NullPt;
+                mTextStep5 = eg.StrMan.com.Klick_NullPt;
             }
         }
 
@@ -64,7 +64,7 @@ namespace Beaver.Commands.Measure
             Mdi.view.ClearRunningObjs();
 
             mStep = 1;
-            Beaver.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Edge;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -75,7 +75,7 @@ namespace Beaver.Commands.Measure
             mStartPoint = mEndPoint = mPlacePoint = mNullExtPoint = null;
             mInterPoints = null;
             mStep = 2;
-            Beaver.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Edge;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -89,7 +89,7 @@ namespace Beaver.Commands.Measure
             mEndPoint = mPlacePoint = mNullExtPoint = null;
             mInterPoints = null;
             mStep = 3;
-            Beaver.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Edge;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -100,7 +100,7 @@ namespace Beaver.Commands.Measure
             mPlacePoint = mNullExtPoint = null;
             mStep = 4;
             // Placement picks faces, while every other step picks edges.
-            Beaver.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Face;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
             ShowCurrendStatus();
         }
 
@@ -108,7 +108,7 @@ namespace Beaver.Commands.Measure
         {
             mNullExtPoint = null;
             mStep = 5;
-            Beaver.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Edge;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -346,7 +346,7 @@ namespace Beaver.Commands.Measure
 
                 // Read on every call, so a change in the settings switches to or from the bund
                 // flow while the command is active.
-                mIsBundType = mMeasureSetting.mPara.mMeasureChainType == BeaverDll.eMeasureTypes.SMC_Bund_Ver_n_e_p;
+                mIsBundType = mMeasureSetting.mPara.mMeasureChainType == BeaverDll.eMeasureTypes.bund;
                 SetTheStepTexts();
 
                 if (mFirst == true)

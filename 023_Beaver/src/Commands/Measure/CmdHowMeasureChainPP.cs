@@ -30,14 +30,14 @@ namespace Beaver.Commands.Measure
 
         private void SetTheStepTexts()
         {
-            mTextFunction = Beaver.eg.StrMan.com.Kett_Bund_VermPP;
-            mTextStep1 = Beaver.eg.StrMan.genRL.Punkt + " 1";
-            mTextStep2 = Beaver.eg.StrMan.genRL.Punkt + " 2";
-            mTextStep3 = Beaver.eg.StrMan.com.Absetz_Pt_Klick + Beaver.eg.StrMan.keeCom.TST_W;
+            mTextFunction = eg.StrMan.com.Kett_Bund_VermPP;
+            mTextStep1 = eg.StrMan.genRL.Punkt + " 1";
+            mTextStep2 = eg.StrMan.genRL.Punkt + " 2";
+            mTextStep3 = eg.StrMan.com.Absetz_Pt_Klick + eg.StrMan.keeCom.TST_W;
             if (mIsBundType)
             {
-                mTextStep3 += Beaver.eg.StrMan.keeCom.Dopl_Klick_NullPt;
-                mTextStep4 = Beaver.eg.StrMan.com.Klick_NullPt;
+                mTextStep3 += eg.StrMan.keeCom.Dopl_Klick_NullPt;
+                mTextStep4 = eg.StrMan.com.Klick_NullPt;
             }
         }
 
@@ -52,7 +52,7 @@ namespace Beaver.Commands.Measure
             Mdi.view.ClearRunningObjs();
 
             mStep = 1;
-            Beaver.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Edge;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -64,7 +64,7 @@ namespace Beaver.Commands.Measure
             mInterPoints = null;
             mEndPoint = mPlacePoint = mNullExtPoint = null;
             mStep = 2;
-            Beaver.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Edge;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -76,7 +76,7 @@ namespace Beaver.Commands.Measure
             mInterPoints = null;
             mPlacePoint = mNullExtPoint = null;
             mStep = 3;
-            Beaver.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Edge;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -86,7 +86,7 @@ namespace Beaver.Commands.Measure
 
             mNullExtPoint = null;
             mStep = 4;
-            Beaver.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Edge;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 

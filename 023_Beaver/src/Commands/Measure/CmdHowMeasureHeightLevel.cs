@@ -7,7 +7,6 @@ using BeaverDll.View3D.XModel;
 using Beaver.Forms.Defaults;
 using System.Windows.Forms;
 using Beaver.Forms.Elements2D;
-using eg = BeaverDll.Global.Global;
 
 namespace Beaver.Commands.Measure
 {
@@ -51,7 +50,7 @@ namespace Beaver.Commands.Measure
             Mdi.view.ClearRunningObjs();
 
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Visible;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
             ShowCurrendStatus();
         }
 
@@ -66,14 +65,14 @@ namespace Beaver.Commands.Measure
             {
                 // Only in perspective is the height looked up as soon as step 2 starts. A choice
                 // dialog may appear once at this point rather than during mouse moves.
-                if(mVisualAngles.viewTyp == eViewTypes.Perspectiv)
+                if(mVisualAngles.viewTyp == eViewTypes.Free)
                 {
                     CreateHeightLevelObj(true);
                 }
             }
             mStep = 2;
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Visible;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
 
             ShowCurrendStatus();
         }
@@ -141,7 +140,7 @@ namespace Beaver.Commands.Measure
                                 AddRuningCursorObj(mPlacePoint, System.Drawing.Color.Red);
                                 // The end point is snapped so it is vertical to the start point.
                                 // It sets where the mark's line ends.
-                                mEndPoint = SetPoint2ToHorVerPoint1(mPlacePoint, eMeasureTypes.Height);
+                                mEndPoint = SetPoint2ToHorVerPoint1(mPlacePoint, eMeasureTypes.heightlevel);
 
                                 if (mEndPoint != null)
                                 {
@@ -267,7 +266,7 @@ namespace Beaver.Commands.Measure
                 {
                     // Fallback height is the picked point's own Z.
                     mHeightLevel = mStartPoint.Z * 100;
-                    if (mChildView is ChildPerspectiveDrawing || mVisualAngles.viewTyp == eViewTypes.Perspectiv)
+                    if (mChildView is ChildPerspectiveDrawing || mVisualAngles.viewTyp == eViewTypes.Free)
                     {
                         List<double> mHeightQuota = new List<double>();
                         MBaseObj mBaseObj = eg.D3DModelCache.FindTesselObj(mStartPoint.iFlag);
@@ -281,7 +280,7 @@ namespace Beaver.Commands.Measure
                             mBaseObjs.Add(mBaseObj);
                             heights.Add(mHeightQuota);
                         }
-                        if (!found || mVisualAngles.viewTyp == eViewTypes.Perspectiv)
+                        if (!found || mVisualAngles.viewTyp == eViewTypes.Free)
                         {
                             foreach (MBaseObj m in eg.D3DModelCache.objCollection)
                             {
@@ -292,7 +291,7 @@ namespace Beaver.Commands.Measure
                                     {
                                         mBaseObjs.Add(m);
                                         heights.Add(mHeightQuota);
-                                        if (mVisualAngles.viewTyp != eViewTypes.Perspectiv)
+                                        if (mVisualAngles.viewTyp != eViewTypes.Free)
                                         {
                                             found = true;
                                             break;
@@ -324,7 +323,7 @@ namespace Beaver.Commands.Measure
                     {
                         mHeightLevel = heights[0][0];
                     }
-                    else if (mVisualAngles.viewTyp == eViewTypes.Perspectiv)
+                    else if (mVisualAngles.viewTyp == eViewTypes.Free)
                     {
                         // Several candidates in perspective go to the user to choose. Cancelling
                         // restarts at step 1.

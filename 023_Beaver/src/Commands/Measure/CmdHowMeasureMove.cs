@@ -6,7 +6,6 @@ using BeaverDll.View2D;
 using Beaver.Forms.Defaults;
 using System.Windows.Forms;
 using Beaver.Undo;
-using eg = BeaverDll.Global.Global;
 
 namespace Beaver.Commands.Measure
 {
@@ -19,7 +18,7 @@ namespace Beaver.Commands.Measure
         private Obj2D mFoundObj2D;
 
         public CmdHowMeasureMove(CmdMdiBase parentCmd) :
-            base(parentCmd, eMeasureTypes.non)
+            base(parentCmd, eMeasureTypes.NONE)
         {
             mTextFunction = eg.StrMan.FindStringByKey("MaszLinie-Versch");
             mTextStep1 = eg.StrMan.FindStringByKey("Maszlinie-Click");
@@ -45,7 +44,7 @@ namespace Beaver.Commands.Measure
                     81012
                 });
 
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Visible;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
             ShowCurrendStatus();
         }
 
@@ -60,7 +59,7 @@ namespace Beaver.Commands.Measure
             mMatView = GetViewMatrix();
             mPlacePoint = null;
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Visible;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
 
             ShowCurrendStatus();
         }

@@ -33,7 +33,7 @@ namespace Beaver.Commands.Measure
             // orthogonal, where drawn lengths already equal real lengths.
             if (!(mChildView is ChildPerspectiveDrawing))
                 if (mChildView.graphics2D[mChildView.PartialItem].mViewAngles == null
-                    || mChildView.graphics2D[mChildView.PartialItem].mViewAngles.viewTyp != eViewTypes.VW_NORMAL)
+                    || mChildView.graphics2D[mChildView.PartialItem].mViewAngles.viewTyp != eViewTypes.Free)
                     mbOrthogonal = true;
 
             switch (measureType)
@@ -91,7 +91,7 @@ namespace Beaver.Commands.Measure
             mStartPoint = mEndPoint = null;
             mPlacePoint = null;
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickVertexs;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -103,7 +103,7 @@ namespace Beaver.Commands.Measure
             base.SetStep2();
             mEndPoint = mPlacePoint = null;
             mStep = 3;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickVertexs;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             ShowCurrendStatus();
         }
         /// <summary>
@@ -117,7 +117,7 @@ namespace Beaver.Commands.Measure
             mTreeID2 = mCurrentTreeID;
             mPlacePoint = null;
             mStep = 4;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickVertexs;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             ShowCurrendStatus();
 
             //mapp messstart etc into new matrix:

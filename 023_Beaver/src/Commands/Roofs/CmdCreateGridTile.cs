@@ -55,7 +55,7 @@ namespace Beaver.Commands.Roofs
 		protected void SetStepOne()
 		{
 			if (eg == null) return;
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Polygons;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
 			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
 			
 			eg.view.ClearBoxes();

@@ -36,7 +36,7 @@ namespace Beaver.Commands.Roofs
 			mPickedID = -1;
 			mStep = 1;
 			this.ShowCurrendStatus();
-			HowCommandStart = new Commands.CmdHowSelectOnClick(this, eBoxTypes.Polygons, 1);
+			HowCommandStart = new Commands.CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
 			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[]{
 				41010, // wall
 				10501,
@@ -247,7 +247,7 @@ namespace Beaver.Commands.Roofs
 					for (int j = 0; j < l_RayCol.Count; j++)
 					{
 						if (i == j) continue;
-						EqRay ipRay = EqRay.InterSectionTwoRays(l_RayCol[i], l_RayCol[j]);
+						VecXYZ ipRay = EqRay.InterSectionTwoRays(l_RayCol[i], l_RayCol[j]);
 						// Rays that intersect are not collinear and are left for the polygon
 						// builder; only non-intersecting pairs that touch at an end are merged.
 						if (ipRay != null)

@@ -42,11 +42,11 @@ namespace Beaver.Commands.Roofs
 				eg.view.RefreshRunnings();
 			}
 
-			HowCommandStart = new BeaverDll.CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.Modell, 1);
+			HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.box_highlight, 1);
 			TreeCNC_Roof.ShowSurfaces(eg, false);
 			// Limits picking to roof surfaces so the first click can only yield a surface ID.
 			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.exPickNormal;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
 		}
 
 		internal void SetSecondStep()
@@ -60,12 +60,12 @@ namespace Beaver.Commands.Roofs
 				eg.view.RefreshRunnings();
 			}
 
-			HowCommandStart = new BeaverDll.CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.CurWall, 1);
+			HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.box_highlight, 1);
 			TreeCNC_Roof.ShowSurfaces(eg, false);
 			// Second step accepts only wall layers, so the picked node is a layer and its parent
 			// is looked up below.
 			eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(eg.mProject.WallLayersCol(true));
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.exPickNormal;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
 		}
 		public override void OnContainerClick(object sender, EventArgs e)
 		{

@@ -48,12 +48,12 @@ namespace Beaver.Commands.Roofs
 				eg.view.RefreshRunnings();
 			}
 
-			HowCommandStart = new BeaverDll.CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.Modell, 1);
+			HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.box_highlight, 1);
 			TreeCNC_Roof.ShowSurfaces(eg, false);
 			eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
 			// Only outline plates (type 80470) can be picked in the first step.
 			eg.D3DModelCache.mParameter.mPickFilter.Add(80470);
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.exPickNormal;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
 			mEdges = null;
 		}
 
@@ -110,14 +110,15 @@ namespace Beaver.Commands.Roofs
 
 				// The dialog starts with the edge's current type; cancelling leaves the plate
 				// untouched.
-				using (RoofGroundPolyEdgeTypeDlg dlg = new RoofGroundPolyEdgeTypeDlg(mPoly.Item(mSelEdgeIdx).iTyp))
+				using (ModifyRoofEdgeTypDlg dlg = new ModifyRoofEdgeTypDlg(eg))
 				{
+					dlg.SetAndGetRoofEdgeTyp = RoofSurface.GetRoofEdgeMachine(mPoly.Item(mSelEdgeIdx).iTyp);
 					dlg.ShowDialog();
 
 					if (dlg.canceled == true)
 						return;
 
-					mPoly.Item(mSelEdgeIdx).Typ = dlg.EdgeType;
+					mPoly.Item(mSelEdgeIdx).Typ = RoofSurface.GetRoofEdgeIndex(dlg.SetAndGetRoofEdgeTyp);
 
 					eg.NcTree.PLATE_SetPolygon(mGroundID, mPoly);
 				}

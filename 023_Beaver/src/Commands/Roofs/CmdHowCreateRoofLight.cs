@@ -12,10 +12,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using MCppRoof;
-using Beaver.Enums.Roof;
 using Beaver.Undo;
 using Beaver.Common;
-using Beaver.Controls.LogicalRoof;
 
 
 namespace Beaver.Commands.Roofs
@@ -270,7 +268,7 @@ namespace Beaver.Commands.Roofs
             if (eg == null)
             { return; }
 
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelCache;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
 
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(eg.mProject.RoofSurfacesCol());
@@ -290,7 +288,7 @@ namespace Beaver.Commands.Roofs
         {
             if (eg == null)
             { return; }
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
             eg.view.ClearBoxes();
@@ -477,9 +475,9 @@ namespace Beaver.Commands.Roofs
                         // always added or removed together.
                         if (mLight.mParam.mStringToMakro != "")
                         {
-                            if (!eg.ActiveChildViewBase.mDisplayFilter.Find(2, (int)S3d.Macro))
+                            if (!eg.ActiveChildViewBase.mDisplayFilter.Find(2, 11002))
                             {
-                                eg.ActiveChildViewBase.mDisplayFilter.SetShow(2, true, (int)S3d.Macro);
+                                eg.ActiveChildViewBase.mDisplayFilter.SetShow(2, true, 11002);
                             }
                             if (eg.ActiveChildViewBase.mDisplayFilter.Find(1, 44000))
                             {
@@ -498,8 +496,8 @@ namespace Beaver.Commands.Roofs
                         // The holes of the new window are handed to PlaceStructureHoles together
                         // with the crease's structure parts, before the section structure is
                         // computed.
-                        longArrayW tar = mProjectTree.BOUGH_GetTreeIDArray(mLight.miCreaseID, (long)SRoofPartsBase.StructureHole, (long)SRoofPartsBase.Tridendub);
-                        longArrayW holes = mProjectTree.BOUGH_GetTreeIDArray(mRoofLightID, (int)SRoof.InvHoleGroup, 0);
+                        longArrayW tar = mProjectTree.BOUGH_GetTreeIDArray(mLight.miCreaseID, (int)SRoofPartsBase.StructureHole, (int)SRoofPartsBase.Tridendub);
+                        longArrayW holes = mProjectTree.BOUGH_GetTreeIDArray(mRoofLightID, (int)eSRoof.InvHoleGroup, 0);
 
                         TreeRoof myTree = new TreeRoof(eg, (string)null);
                         myTree.PlaceStructureHoles(tar, holes);

@@ -1,7 +1,6 @@
 using System;
 using BeaverDll;
 using BeaverDll.Common;
-using WW.Cad.Drawing;
 using WW.Math;
 using System.Windows.Forms;
 
@@ -47,7 +46,7 @@ namespace Beaver.Commands.Roofs
 		{
 			if(eg != null)
 			{
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
                 eg.D3DModelCache.mParameter.mPickFilter = null;
                 eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
 				eg.view.ClearBoxes();
@@ -65,7 +64,7 @@ namespace Beaver.Commands.Roofs
 		{
 			if(eg != null)
 			{
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 				eg.D3DModelCache.mParameter.mPickFilter = null;
 
                 eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());

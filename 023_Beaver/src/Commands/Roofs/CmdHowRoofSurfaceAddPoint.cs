@@ -1,6 +1,5 @@
 using System;
 using MCppLink;
-using WW.Cad.Geometry;
 using System.Drawing;
 
 namespace Beaver.Commands.Roofs
@@ -21,7 +20,7 @@ namespace Beaver.Commands.Roofs
                 // Only a right-click outside a drag steps back, with face picking restored first.
                 if (!sender.IsBeingDragged && cmdArgs != null && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Face;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

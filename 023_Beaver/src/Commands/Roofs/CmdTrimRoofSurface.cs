@@ -11,7 +11,6 @@ using Beaver.Commands.Generell;
 using BeaverDll.View3D.XModel;
 using Beaver.Common.Roof;
 using BeaverDll.View3D;
-using Beaver.Commands.Verbände;
 
 namespace Beaver.Commands.Roofs
 {
@@ -22,6 +21,7 @@ namespace Beaver.Commands.Roofs
 	/// </summary>
 	public class CmdTrimRoofSurface : CmdTrimPlatePolygon
 	{
+		private const int eStep1 = 1, eStep2 = 2, eStep3 = 3;
 		private bool mbSubEdge;
 		private bool mbNext;
 		private EqRay mEdge;
@@ -35,9 +35,9 @@ namespace Beaver.Commands.Roofs
 		{
             mbSubEdge = bSubEdge;
             if (mbSubEdge)
-		        mTextFunction = eg.howToolbar.Items[eCmd.TrimRoofSurfaceSubEdge].Text;
+		        mTextFunction = eg.howToolbar.Items[eg.StrMan.FindStringByKey("TrimRoofSubEdge")].Text;
 		    else
-		        mTextFunction = eg.howToolbar.Items[eCmd.TrimRoofSurface].Text;
+		        mTextFunction = eg.howToolbar.Items[eg.StrMan.FindStringByKey("TrimRoofEdge")].Text;
 		    mTextStep1 = eg.StrMan.sel.Kante_Sel;
 		    mTextStep2 = eg.StrMan.sel.Ziel_Eben_Sel;
 		    mTextStep3 = eg.StrMan.genRL.Ausw_Best;
@@ -212,7 +212,7 @@ namespace Beaver.Commands.Roofs
                 {
                     // The surface being trimmed is not highlighted as its own target.
                     if (mCurrentTreeID != mComID)
-                        eg.view.SetBoxElement(eBoxTypes.eBoxElement, mCurrentInterPoint.P, mCurrentTreeID);
+                        eg.view.SetBoxElement(eBoxTypes.box_highlight, mCurrentInterPoint.P, mCurrentTreeID);
                 }
                 eg.view.RefreshBoxes();
             }
@@ -301,7 +301,7 @@ namespace Beaver.Commands.Roofs
 	            mTree.SOLID_CollectionCreate(2);
 	            eg.view.ClearRunningObjs();
 	            MBaseObj obj = MBaseObj.CreateFromSolid(mTree, 0);
-	            obj.mBoxTyp = eBoxTypes.eBoxComponent;
+	            obj.mBoxTyp = eBoxTypes.box;
 	            eg.D3DModelCache.boxCollection.Add(obj);
                 eg.view.RefreshBoxes();
             }

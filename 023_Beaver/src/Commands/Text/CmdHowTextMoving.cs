@@ -17,12 +17,12 @@ namespace Beaver.Commands.Text
 
         protected override void SetStep1()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             // Step 1 only picks points on text annotations, so the start point must belong to an
             // existing text.
-            eg.D3DModelCache.mParameter.mPickFilter = new Common.intCollection(new int[] { (int)eMeasureTyp.A_Text });
+            eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(new int[] { (int)eObj2DTypes.text });
             eg.D3DModelCache.mParameter.mUnPickFilter = 
-                new Common.intCollection(new int[] { (int)eGroupType.normal, (int)eGroupType.Reference });
+                new BeaverDll.Common.intCollection(new int[] { (int)eGroupType.normal, (int)eGroupType.Reference });
 
             if (eg == null)
                 return;
@@ -32,12 +32,12 @@ namespace Beaver.Commands.Text
 
         protected override void SetStep2()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             // With no pick filter, step 2 accepts any point as the drop target, except points in
             // normal and reference groups.
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter =
-                new Common.intCollection(new[] { (int)eGroupType.normal, (int)eGroupType.Reference });
+                new BeaverDll.Common.intCollection(new[] { (int)eGroupType.normal, (int)eGroupType.Reference });
 
             if (eg == null)
                 return;

@@ -11,7 +11,6 @@ using Beaver.Commands.Measure;
 using VelveRix;
 using BeaverDll;
 using WW.Cad.Model;
-using WW.Cad.Base;
 using MCppLink;
 using System.Runtime.Serialization.Formatters.Binary;
 using BeaverDll.MeasureUtils;
@@ -110,11 +109,11 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
     Globals.mPickEnable = true;
 
 
-    eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PickTypeBoxElement;
+    eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.wireframe;
 
     if (mListType == eListType.legendTextArea)
     {
-      HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.boxFlach, 1);
+      HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.box_surface, 1);
     }
     ShowCurrendStatus();
 
@@ -1183,7 +1182,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
                 double horizontal =
                    fc.matrix.ComputeAxisRotation();
 
-                FormularCut fc2 = new FormularCut(eg.NcTree, currentTreeID, ePageTypes.page_WY);
+                FormularCut fc2 = new FormularCut(eg.NcTree, currentTreeID, ePageTypes.axis);
                 double page = fc2.matrix.ComputeAxisRotation();
 
                 if (horizontal == 0 || page == 0)
@@ -1258,23 +1257,23 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
   private String getTypeName(int idx)
   {
-    if (idx == (int)BeaverDll.Common.LayerType.BEAM)
+    if (idx == (int)VelveRix.IHrbWall.eILayerTypes.stud)
     {
       return eg.StrMan.FindStringByKey("Balken");
     }
-    else if (idx == (int)BeaverDll.Common.LayerType.PLATE)
+    else if (idx == (int)VelveRix.IHrbWall.eILayerTypes.woodPlate)
     {
       return eg.StrMan.FindStringByKey("Plates");
     }
-    else if (idx == (int)BeaverDll.Common.LayerType.BOARD)
+    else if (idx == (int)VelveRix.IHrbWall.eILayerTypes.board)
     {
       return eg.StrMan.FindStringByKey("Board");
     }
-    else if (idx == (int)BeaverDll.Common.LayerType.BATTEN)
+    else if (idx == (int)VelveRix.IHrbWall.eILayerTypes.battens)
     {
       return eg.StrMan.FindStringByKey("Batten");
     }
-    else if (idx == (int)BeaverDll.Common.LayerType.SOLID)
+    else if (idx == (int)VelveRix.IHrbWall.eILayerTypes.univers)
     {
       return eg.StrMan.FindStringByKey("Solid");
     }
@@ -1298,18 +1297,18 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
       case DoubleEdit.eLengthUnit.inch:
 
         return BeaverDll.eMeasureUnit.inch;
-      case DoubleEdit.eLengthUnit.FormatedInch:
+      case DoubleEdit.eLengthUnit.dm:
 
-        return BeaverDll.eMeasureUnit.Finch;
-      case DoubleEdit.eLengthUnit.FractionInch:
+        return BeaverDll.eMeasureUnit.dm;
+      case DoubleEdit.eLengthUnit.m:
 
-        return BeaverDll.eMeasureUnit.FracIn;
+        return BeaverDll.eMeasureUnit.m;
       case DoubleEdit.eLengthUnit.mm:
 
         return BeaverDll.eMeasureUnit.mm;
       default:
 
-        return BeaverDll.eMeasureUnit.unknown;
+        return BeaverDll.eMeasureUnit.cm;
     }
   }
 
@@ -1402,7 +1401,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
               if (o != null)
               {
-                eg.view.SetBoxElement(BeaverDll.eBoxTypes.boxFlach, p.P, o.mTreeID);
+                eg.view.SetBoxElement(BeaverDll.eBoxTypes.box_surface, p.P, o.mTreeID);
               }
               else if (mCurrentObj2D != null)
               {
@@ -1713,7 +1712,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
         if (mIsCatched)
         {
-          AddRuningCursorObj2D(new VecXY(P), Color.Red);
+          AddRuningCursorObj2D(new VecXY(P), System.Drawing.Color.Red);
         }
       }
       else

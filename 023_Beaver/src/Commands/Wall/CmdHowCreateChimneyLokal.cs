@@ -134,7 +134,7 @@ namespace Beaver.Commands.Wall
             eg.view.ClearRunningObjs();
             eg.view.RefreshBoxes();
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PICK_SELECT_ALL_TRIANGLES;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
             ShowCurrendStatus();
         }
 
@@ -146,7 +146,7 @@ namespace Beaver.Commands.Wall
             eg.view.ClearRunningObjs();
             eg.view.RefreshBoxes();
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PICK_SELECT_ALL_TRIANGLES;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
             // Step two needs a handle point even when step one was skipped by going back from step
             // three.
             if(mHandlePoint == null)
@@ -440,7 +440,7 @@ namespace Beaver.Commands.Wall
                     return false;
                 foreach (MBaseObj obj in mGroupObjs)
                 {
-                    obj.mBoxTyp = eBoxTypes.eROOF;
+                    obj.mBoxTyp = eBoxTypes.box;
                     obj.mMaterialItem = 0;
                 }
                 return true;
@@ -467,7 +467,7 @@ namespace Beaver.Commands.Wall
                 // 1.25.
                 VecXYZ PointHandle = new VecXYZ(mPlaceRefPoint.X + (mParam.mDistanceToCorner * 0.01), mPlaceRefPoint.Y + (mParam.mBasicDimension * 0.01), mStoryNiveau);
                 
-                ChimneyAxis chimneyAxis = Chimney.SetChimneyAxis(mParam, mPointPlace);
+                EqRay chimneyAxis = Chimney.SetChimneyAxis(mParam, mPointPlace);
                 VecXYZ PlaceOrg = chimneyAxis.Org;
                 PlaceOrg = PlaceOrg * 0.01;
                 PlaceOrg.Z = mStoryNiveau;
@@ -832,7 +832,7 @@ namespace Beaver.Commands.Wall
                                 MBaseObj mbaseobj = MBaseObj.CreateFromSolid(tree, i);
                                 if (mbaseobj != null)
                                 {
-                                    mbaseobj.mBoxTyp = eBoxTypes.eROOF;
+                                    mbaseobj.mBoxTyp = eBoxTypes.box;
                                     mbaseobj.mMaterialItem = 0;
                                     eg.D3DModelCache.boxCollection.Add(mbaseobj);
                                 }

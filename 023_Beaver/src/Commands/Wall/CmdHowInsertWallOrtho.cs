@@ -42,7 +42,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStepOne()
 		{
-			base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
+			base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 			if (eg != null)
 			{
 				eg.view.ClearBoxes();
@@ -60,7 +60,7 @@ namespace Beaver.Commands.Wall
 			if (eg != null && !(mNullPlane == null))
 			{
 				mStep = 2;
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 				ShowCurrendStatus();
 			}
 		}
@@ -215,10 +215,10 @@ namespace Beaver.Commands.Wall
 					case 4:
 						mDI.view.ClearBoxes();
 						mDI.view.ClearRunningObjs();
-						Calc_RunningEndPoint(UseRefPlane: true, ref RealPoint, UseEdge: true, mOrthoEdge);
+						Calc_RunningEndPoint(UseRefPlane: true, ref RealPoint, IsParaToEqRay: true, mOrthoEdge);
 						if (RealPoint != null)
 						{
-							ShowPreviewWall(new EqRay(isCreep: true, mPoint1, mPoint2), CmdHowInsertWallBase.mDefaultRot);
+							ShowPreviewWall(new EqRay(twoPoints: true, mPoint1, mPoint2), CmdHowInsertWallBase.mDefaultRot);
 							AddRuningCursorObj(RealPoint, System.Drawing.Color.Blue);
 						}
 						mDI.view.RefreshBoxes();
@@ -267,8 +267,8 @@ namespace Beaver.Commands.Wall
 					}
 					base.Mdi.view.ClearBoxes();
 					base.Mdi.view.ClearRunningObjs();
-					Calc_RunningEndPoint(UseRefPlane: true, ref RealPoint, UseEdge: true, mOrthoEdge);
-					Place_RunningWall(RealPoint, CmdHowInsertWallBase.mDefaultRot);
+					Calc_RunningEndPoint(UseRefPlane: true, ref RealPoint, IsParaToEqRay: true, mOrthoEdge);
+					Place_RunningWall(RealPoint, CmdHowInsertWallBase.mDefaultRot, mNullPlane);
 					AddRunningLine(eg, mOrthoEdge, System.Drawing.Color.Red);
 					base.Mdi.view.RefreshBoxes();
 					return;
@@ -324,7 +324,7 @@ namespace Beaver.Commands.Wall
 					mPoint1 = mSounderOnEdge;
 					mPoint2 = mSounderOnEdge + vecXYZ2;
 					mRefDir = new VecXYZ(vecXYZ2);
-					mOrthoEdge = new EqRay(isCreep: true, mPoint1, mPoint2);
+					mOrthoEdge = new EqRay(twoPoints: true, mPoint1, mPoint2);
 					AddRunningArrowObj(mPoint1, mPoint2);
 				}
 				if (realPoint != null)

@@ -35,7 +35,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStepOne()
 		{
-			base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
+			base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 			if (eg != null)
 			{
 				eg.view.ClearBoxes();
@@ -220,10 +220,10 @@ namespace Beaver.Commands.Wall
 					case 4:
 						mDI.view.ClearBoxes();
 						mDI.view.ClearRunningObjs();
-						Calc_RunningEndPoint(UseRefPlane: true, ref RealPoint, UseEdge: true, mRefEdge);
+						Calc_RunningEndPoint(UseRefPlane: true, ref RealPoint, IsParaToEqRay: true, mRefEdge);
 						if (RealPoint != null)
 						{
-							ShowPreviewWall(new EqRay(isCreep: true, mPoint1, mPoint2), CmdHowInsertWallBase.mDefaultRot);
+							ShowPreviewWall(new EqRay(twoPoints: true, mPoint1, mPoint2), CmdHowInsertWallBase.mDefaultRot);
 							AddRuningCursorObj(RealPoint, System.Drawing.Color.Blue);
 						}
 						mDI.view.RefreshBoxes();
@@ -271,8 +271,8 @@ namespace Beaver.Commands.Wall
 				}
 				base.Mdi.view.ClearBoxes();
 				base.Mdi.view.ClearRunningObjs();
-				Calc_RunningEndPoint(UseRefPlane: true, ref RealPoint, UseEdge: true, mRefEdge);
-				Place_RunningWall(RealPoint, CmdHowInsertWallBase.mDefaultRot);
+				Calc_RunningEndPoint(UseRefPlane: true, ref RealPoint, IsParaToEqRay: true, mRefEdge);
+				Place_RunningWall(RealPoint, CmdHowInsertWallBase.mDefaultRot, mNullPlane);
 				base.Mdi.view.RefreshBoxes();
 				return;
 			}
@@ -298,7 +298,7 @@ namespace Beaver.Commands.Wall
 			// The whole reference edge is shifted by the offset, and the wall end points are taken
 			// from it. Each call shifts the already shifted edge again, so repeated calls
 			// accumulate.
-			mRefEdge = new EqRay(isCreep: true, mRefEdge.Org + vecXYZ, mRefEdge.NewP2 + vecXYZ);
+			mRefEdge = new EqRay(twoPoints: true, mRefEdge.Org + vecXYZ, mRefEdge.NewP2 + vecXYZ);
 			mPoint1 = mRefEdge.NewP1;
 			mPoint2 = mRefEdge.NewP2;
 		}

@@ -8,6 +8,7 @@ using Beaver.Common;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D;
+using XModel = BeaverDll.View3D.XModel;
 
 namespace Beaver.Common.Exports
 {
@@ -50,7 +51,7 @@ namespace Beaver.Common.Exports
         /// model are scaled by 10 before output, and all numbers use one decimal and the "en"
         /// culture, so the decimal separator is always a point.
         /// </summary>
-        public bool Export(Common.MDIParent Mdi, int wallId, int num1, int num2, double minN1, double minN2, double dt, double dia, string filePath)
+        public bool Export(MDIParent Mdi, int wallId, int num1, int num2, double minN1, double minN2, double dt, double dia, string filePath)
         {
             // - Wand-ID überprüfen -------------------------------------
 

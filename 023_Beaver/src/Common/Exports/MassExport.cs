@@ -100,12 +100,12 @@ namespace Beaver.Common.Exports
                 mMdi.D3DModelCache.ClearBoxes();
                 for (int i = 0; i < ids.Count; ++i)
                 {
-                    mMdi.D3DModelCache.SetBoxElement(eBoxTypes.eMassBoxInPrintList, null, ids[i], mMdi.mProject.defaultValues.mBorderThickness);
+                    mMdi.D3DModelCache.SetBoxElement(eBoxTypes.box_highlight, null, ids[i], mMdi.mProject.defaultValues.mBorderThickness);
                     longArrayW additionJoist = mMdi.NcTree.BOUGH_GetComNodeIDs(ids[i]);
                     if (additionJoist != null)
                     {
                         foreach (int id in additionJoist.mArray)
-                            mMdi.D3DModelCache.SetBoxElement(eBoxTypes.eMassBoxInPrintList, null, id, mMdi.mProject.defaultValues.mBorderThickness);
+                            mMdi.D3DModelCache.SetBoxElement(eBoxTypes.box_highlight, null, id, mMdi.mProject.defaultValues.mBorderThickness);
                     }
                 }
             }

@@ -723,7 +723,7 @@ namespace Beaver.Common.ExportsNew
                     if (child is ChildPerspectiveDrawing)
                     {
                         ChildPerspectiveDrawing perspective = child as ChildPerspectiveDrawing;
-                        objs = mMdi.D3DModelCache.ComputeHiddenSurface(child.graphics2D, BeaverDll.eDisplayModes.hiddenSurface, Matrix43.Init(), perspective.mVisualAngles, perspective.mComponentFilter, perspective.mLayerFilter);
+                        objs = mMdi.D3DModelCache.ComputeHiddenSurface(child.graphics2D, BeaverDll.eDisplayModes.hiddenline, Matrix43.Init(), perspective.mVisualAngles, perspective.mComponentFilter, perspective.mLayerFilter);
                     }
                     else
                     {
@@ -2759,6 +2759,27 @@ namespace Beaver.Common.ExportsNew
             mMinY = Math.Min(y, mMinY);
             mMaxX = Math.Max(x, mMaxX);
             mMaxY = Math.Max(y, mMaxY);
+        }
+
+        /// <summary>
+        /// DXF alignment of a text from its place point; a place point at the bottom stands on the
+        /// baseline, so bottom_left gives the default alignment (Left, Baseline).
+        /// </summary>
+        private static void SetTheAlingment(out TextHorizontalAlignment horizontal, out TextVerticalAlignment vertical, eTextPlacePoint place)
+        {
+            switch (place)
+            {
+                case eTextPlacePoint.top_left: horizontal = TextHorizontalAlignment.Left; vertical = TextVerticalAlignment.Top; break;
+                case eTextPlacePoint.top_center: horizontal = TextHorizontalAlignment.Center; vertical = TextVerticalAlignment.Top; break;
+                case eTextPlacePoint.top_rigth: horizontal = TextHorizontalAlignment.Right; vertical = TextVerticalAlignment.Top; break;
+                case eTextPlacePoint.center_left: horizontal = TextHorizontalAlignment.Left; vertical = TextVerticalAlignment.Middle; break;
+                case eTextPlacePoint.center:
+                case eTextPlacePoint.center_center: horizontal = TextHorizontalAlignment.Center; vertical = TextVerticalAlignment.Middle; break;
+                case eTextPlacePoint.center_rigth: horizontal = TextHorizontalAlignment.Right; vertical = TextVerticalAlignment.Middle; break;
+                case eTextPlacePoint.bottom_center: horizontal = TextHorizontalAlignment.Center; vertical = TextVerticalAlignment.Baseline; break;
+                case eTextPlacePoint.bottom_rigth: horizontal = TextHorizontalAlignment.Right; vertical = TextVerticalAlignment.Baseline; break;
+                default: horizontal = TextHorizontalAlignment.Left; vertical = TextVerticalAlignment.Baseline; break;
+            }
         }
 
         private Point3D GetPoint3D(VecXYZ v)

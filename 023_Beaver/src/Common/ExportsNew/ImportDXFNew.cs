@@ -352,9 +352,9 @@ namespace Beaver.Common.ExportsNew
                 }
                 // Turns on the 2D display filters. 70101 matches the filterNumber given to the
                 // imported lines, polylines, circles and arcs.
-                mMdi.ActiveChildViewBase.mDisplayFilter.SetShow((byte)eDisplayMode.mode2D, true, 70101);
-                mMdi.ActiveChildViewBase.mDisplayFilter.SetShow((byte)eDisplayMode.mode2D, true, 70022);
-                mMdi.ActiveChildViewBase.mDisplayFilter.SetShow((byte)eDisplayMode.mode2D, true, 70102);
+                mMdi.ActiveChildViewBase.mDisplayFilter.SetShow(DisplayFilters.ALLOTHERS, true, 70101);
+                mMdi.ActiveChildViewBase.mDisplayFilter.SetShow(DisplayFilters.ALLOTHERS, true, 70022);
+                mMdi.ActiveChildViewBase.mDisplayFilter.SetShow(DisplayFilters.ALLOTHERS, true, 70102);
                 if (m2DViewGraphics == null)
                 {
                     int cnt = mEntitys.Count;
@@ -1352,7 +1352,7 @@ namespace Beaver.Common.ExportsNew
                     line2St = new VecXY(EqRay.SounderPoint(dimLine, new VecXYZ(line2St)));
 
                     MeasureFormatPara para = new MeasureFormatPara();
-                    para.mMeasureChainType = eMeasureTypes.DISTANCE_TO_CHAINING;
+                    para.mMeasureChainType = eMeasureTypes.chaining;
                     Obj2DMeasurementChain mesChain = new Obj2DMeasurementChain(m2DViewGraphics.mPartials[0], line1St, line2St, 0, para, 81003);
                     MeasurePointChaining mesPt = new MeasurePointChaining(mesChain, line1St, line1St.GetDistanceTo(line2St));
                     mesChain.AddMeasurePoint(mesPt, true);
@@ -1393,7 +1393,7 @@ namespace Beaver.Common.ExportsNew
                     // Aligned dimensions are not projected, so the chain measures the direct
                     // distance between the extension points.
                     MeasureFormatPara para = new MeasureFormatPara();
-                    para.mMeasureChainType = eMeasureTypes.DISTANCE_TO_CHAINING;
+                    para.mMeasureChainType = eMeasureTypes.chaining;
                     Obj2DMeasurementChain mesChain = new Obj2DMeasurementChain(m2DViewGraphics.mPartials[0], line1St, line2St, 0, para, 81003);
                     MeasurePointChaining mesPt = new MeasurePointChaining(mesChain, line1St, line1St.GetDistanceTo(line2St));
                     mesChain.AddMeasurePoint(mesPt, true);

@@ -1091,10 +1091,10 @@ namespace Beaver.Common.Roof
                 {
                     if (idRow != null)
                     {
-                        battenData = new MCppRoof.RoofEavesPointW[idRow.mValCollection.Count];
+                        battenData = new MCppRoof.RoofEavesPointW[idRow.Count];
 
                         int Index = -1;
-                        foreach (BeaverDll.Common.intObj intRet in idRow.mValCollection)
+                        foreach (BeaverDll.Common.intObj intRet in idRow)
                         {
                             GetEavesPointData(ref battenData[++Index], intRet.mVal);
                         }
@@ -1106,7 +1106,7 @@ namespace Beaver.Common.Roof
                         // Start values for the running minimum and maximum of the points' x.
                         double x0 = 10000000000000000.0;
                         double x1 = -10000000000000000.0;
-                        for (int i = 0; i < idRow.mValCollection.Count; i++)
+                        for (int i = 0; i < idRow.Count; i++)
                         {
                             if (x0 > battenData[i].X)
                             {
@@ -1346,7 +1346,7 @@ namespace Beaver.Common.Roof
                                 {
                                     Items = new BeaverDll.Common.intCollection();
                                 }
-                                Items.mValCollection.Add(t.mVal);
+                                Items.Add(t.mVal);
                             }
                             else
                             {
@@ -1358,7 +1358,7 @@ namespace Beaver.Common.Roof
                         {
                             if (Items != null)
                             {
-                                Items.mValCollection.Add(t.mVal);
+                                Items.Add(t.mVal);
                             }
                             else
                             {
@@ -1376,9 +1376,9 @@ namespace Beaver.Common.Roof
                             // the row reaches back to it.
                             if (LastRetID >= 0)
                             {
-                                Items.mValCollection.Add(LastRetID);
+                                Items.Add(LastRetID);
                             }
-                            Items.mValCollection.Add(t.mVal);
+                            Items.Add(t.mVal);
 
                             LastRetID = -1;
                             continue;
@@ -1470,7 +1470,7 @@ namespace Beaver.Common.Roof
                     MCppLink.EqRayArrayW EQWline = new MCppLink.EqRayArrayW();
                     if (eavesMeasure != null)
                     {
-                        for (int iEQ = 0; iEQ < eavesMeasure.mValCollection.Count; iEQ++)
+                        for (int iEQ = 0; iEQ < eavesMeasure.Count; iEQ++)
                         {
                             // Eaves edges were taken in world coordinates, so they are brought
                             // back into the batten-board frame with the inverse matrix.

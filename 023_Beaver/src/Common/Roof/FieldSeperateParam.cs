@@ -1,5 +1,4 @@
 using System;
-using WW.Cad.Base;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using WW.Math;

@@ -211,7 +211,7 @@ namespace Beaver.Common.Roof
                                         wall = mProjectRef.MDI.PlugInMan.GetNewHRBWall(SetString.mWall, false);
                                         VelveRix.IHrbWall.ILayerParamObj wallLayer = wall.NewLayerParam();
                                         wallLayer.LayerName   = SetString.mWall;
-                                        wallLayer.LayerTyp    = VelveRix.IHrbWall.eILayerTypes.ilt_RigidInfill;
+                                        wallLayer.LayerTyp    = VelveRix.IHrbWall.eILayerTypes.univers;
                                         wallLayer.MatName = mProjectRef.MatDefs.GetMatStringByMachine(41000);
                                         wall.MatName = wallLayer.MatName;
                                         wall.layers.AddLpObj(wallLayer);
@@ -676,7 +676,7 @@ namespace Beaver.Common.Roof
                                         wall = mProjectRef.MDI.PlugInMan.GetNewHRBWall(SetString.mWall, false);
                                         VelveRix.IHrbWall.ILayerParamObj wallLayer = wall.NewLayerParam();
                                         wallLayer.LayerName = SetString.mWall;
-                                        wallLayer.LayerTyp = VelveRix.IHrbWall.eILayerTypes.ilt_RigidInfill;
+                                        wallLayer.LayerTyp = VelveRix.IHrbWall.eILayerTypes.univers;
                                         wallLayer.LayerThick = wizardStorey.InnerWallThick;
                                         wall.WallWidth = wizardStorey.InnerWallThick;
                                         wall.MatName = wallLayer.MatName = mProjectRef.MatDefs.GetMatStringByMachine(41000);
@@ -2288,7 +2288,7 @@ namespace Beaver.Common.Roof
 
                     // The partial node matrix places the reference line relative to the partial
                     // collection: reference frame times the inverse of the collection matrix.
-                    int roofPartialId = tree.NODE_CreateLogicalClient(PartID, name, Matrix43.ConvertToMatrix43W(matX));
+                    int roofPartialId = tree.NODE_CreateLogicalClient(PartID, name, Matrix43.ConvertToMatrix43W(matX, 1));
 
                     if(!tree.NODE_SetAsCurrent(roofPartialId))
                     {
@@ -3313,7 +3313,7 @@ namespace Beaver.Common.Roof
                         // only the axis pieces inside the surface.
                         if (tree.NODE_GetMachineNumber(sur.TreeID) != 80416)
                         {
-                            clipped = RoofSurfaceW.ClippLines(axisArray, sur);
+                            clipped = RoofSurfaceW.ClippLines(axisArray, sur, null, 1);
 
                             if (clipped != null)
                             {
@@ -4300,7 +4300,7 @@ namespace Beaver.Common.Roof
                                      Matrix43.FromTwoPoints(vecOrg, vecDir) *
                                      matCurr);
 
-                    int ver = tree.NODE_CreateLogicalClient(SectionID, SRoof.RoofCrease, Matrix43.ConvertToMatrix43W(matX));
+                    int ver = tree.NODE_CreateLogicalClient(SectionID, SRoof.RoofCrease, Matrix43.ConvertToMatrix43W(matX, 1));
 
                     if (tree.NODE_SetAsCurrent(ver))
                     {

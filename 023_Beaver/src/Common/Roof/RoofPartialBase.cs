@@ -17,6 +17,7 @@ namespace Beaver.Common.Roof
 		private EqRay mRay1;
 		private EqRay mRay2;
 		private VecXYZ mSurDir;
+		private StringManager mStrMan;
 
 		public RoofPartialBase(NCTreeStructW tree, MDIParent parent, EqRay r1, VecXYZ surDir)
 		{
@@ -32,6 +33,21 @@ namespace Beaver.Common.Roof
 			mParent = parent;
 			mRay1 = r1;
 			mRay2 = r2;
+		}
+
+		/// <summary>
+		/// Without a main window (the dialogs called from outside) only the string manager is given.
+		/// </summary>
+		public RoofPartialBase(NCTreeStructW tree, StringManager strMan, EqRay r1, EqRay r2)
+			: this(tree, (MDIParent)null, r1, r2)
+		{
+			mStrMan = strMan;
+		}
+
+		public RoofPartialBase(NCTreeStructW tree, StringManager strMan, EqRay r1, VecXYZ surDir)
+			: this(tree, (MDIParent)null, r1, surDir)
+		{
+			mStrMan = strMan;
 		}
 	
 		/// <summary>
@@ -49,9 +65,22 @@ namespace Beaver.Common.Roof
 			return false;
 		}
 
+		/// <summary>
+		/// With the roof style the partial is built from; bCompute asks for the roof to be computed.
+		/// </summary>
+		public bool SetPartialRoof(ePartialTyp typ, RoofStyleW style, bool bCompute)
+		{
+			return SetPartialRoof(typ);
+		}
+
 		public bool SetPartialRoofOneSection(ePartialTyp typ)
 		{
 			return false;
+		}
+
+		public bool SetPartialRoofOneSection(ePartialTyp typ, RoofStyleW style, bool bCompute)
+		{
+			return SetPartialRoofOneSection(typ);
 		}
 
 		public bool SetPartialRoofOneSectionWithFace(ePartialTyp typ, VecXYZ p1, int sId1)
@@ -71,6 +100,11 @@ namespace Beaver.Common.Roof
 
 		public static void SetRoofAssButton(RoofStyleW roofStyle, bool b1, bool b2, bool b3, bool b4, bool b5 = true)
 		{
+		}
+
+		public static void SetRoofAssButton(RoofStyleW roofStyle, bool b1, bool b2, bool b3, bool b4, bool b5, bool b6)
+		{
+			SetRoofAssButton(roofStyle, b1, b2, b3, b4, b5);
 		}
 
 		public static string SetRoofAssProfilName(StringManager strMan, NCTreeStructW tree, int nodeID)

@@ -587,12 +587,12 @@ namespace Beaver.Common.Roof
 				tree.NODE_SetAsCurrent(pID);
 				// The parent is set current again before each lookup because the client index is
 				// resolved against the current node.
-				if (tree.NODE_GetMachineNumber( tree.NODE_ClientGetID(preEdge)) == RoofSurface.RoofEdgeType.eWallJointEdge)
+				if (tree.NODE_GetMachineNumber( tree.NODE_ClientGetID(preEdge)) == (int)BeaverDll.Enums.RoofEdgeTypes.WANDANSCHLUSS)
 				{
 					return true;
 				}
 				tree.NODE_SetAsCurrent(pID);
-				if (tree.NODE_GetMachineNumber(tree.NODE_ClientGetID(nextEdge)) == RoofSurface.RoofEdgeType.eWallJointEdge)
+				if (tree.NODE_GetMachineNumber(tree.NODE_ClientGetID(nextEdge)) == (int)BeaverDll.Enums.RoofEdgeTypes.WANDANSCHLUSS)
 				{
 					return true;
 				}
@@ -636,9 +636,9 @@ namespace Beaver.Common.Roof
 				// splitting.
 				if(edge.Dir.Length() < 0.001 && tree.NODE_SetCurrent(edgeID))
 				{
-					tree.NODE_SetMachineNumber( RoofSurface.RoofEdgeType.eWallJointEdge );
+					tree.NODE_SetMachineNumber( (int)BeaverDll.Enums.RoofEdgeTypes.WANDANSCHLUSS );
 
-					tree.NODE_SetName(RoofSurface.GetRoofEdgesName(RoofSurface.RoofEdgeType.eWallJointEdge));
+					tree.NODE_SetName(RoofSurface.GetRoofEdgesName((int)BeaverDll.Enums.RoofEdgeTypes.WANDANSCHLUSS));
 
 					//get sur
 					int surParent = tree.NODE_GetParentID(edgeID, 2);
@@ -651,7 +651,7 @@ namespace Beaver.Common.Roof
 
 					if (roofEdge != null)
 					{
-						roofEdge.MACHINE = RoofSurface.RoofEdgeType.eWallJointEdge;
+						roofEdge.MACHINE = (int)BeaverDll.Enums.RoofEdgeTypes.WANDANSCHLUSS;
 					}
 					return;
 				}
@@ -680,7 +680,7 @@ namespace Beaver.Common.Roof
 				// Set Edges
 				if(edge.Dir.Z < 0)
 				{
-					if(CreateRoofEdge(edge , pID , tree, RoofSurface.RoofEdgeType.eWallJointEdge) )
+					if(CreateRoofEdge(edge , pID , tree, (int)BeaverDll.Enums.RoofEdgeTypes.WANDANSCHLUSS) )
 						a.Item(activeEdge).Typ = 12; // curve it is
 
 					if(CreateRoofEdge(new EqRay(edge.NewP2 , ((EqRay)edge.Tag).NewP2), pID, tree, 80301) )
@@ -704,7 +704,7 @@ namespace Beaver.Common.Roof
 						a.Item(activeEdge + 1).Typ = 12; // curve it is
 					}
 
-					if(CreateRoofEdge(edge , pID, tree, RoofSurface.RoofEdgeType.eWallJointEdge) && !insertPoly )
+					if(CreateRoofEdge(edge , pID, tree, (int)BeaverDll.Enums.RoofEdgeTypes.WANDANSCHLUSS) && !insertPoly )
 						a.Item(activeEdge).Typ = 12; // curve it is
 
 				}

@@ -869,7 +869,7 @@ namespace Beaver.Forms.Borings
             dbDrillDepth.dValue = mDrillDepth;
             // The first entry of the box collection supplies the component direction; an empty
             // collection throws and is only logged.
-            mCompoDirs = new EqPlane[]{((List<MBaseObj>)dw.boxCollection)[0].mIdentPoint};
+            mCompoDirs = new EqPlane[]{((List<MBaseObj>)mSolidModel.boxCollection)[0].mIdentPoint};
             InvalidateBuffer();
             // Cleared after the first build so later previews do not take the first-call path.
             mbFirstCall = false;

@@ -7,8 +7,6 @@ using BeaverDll.View3D.XModel;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DoubleEdit;
-using VelveRix.Common;
-using VelveRix.VelveRix.Common;
 using MCppLink;
 using MaterialDlg;
 using System;
@@ -171,7 +169,7 @@ namespace Beaver.Forms.Components
 
             mPurlinID = purlinID;
 
-            FormularCut formularCut = new FormularCut(this.ProjectTree(), mPurlinID, ePageTypes.FacingPage);
+            FormularCut formularCut = new FormularCut(this.ProjectTree(), mPurlinID, ePageTypes.front_5);
 
             mPurlinAxis = formularCut.GetAxis();
 
@@ -244,7 +242,7 @@ namespace Beaver.Forms.Components
                 // told and the form closes after the finally block.
                 if (Math.Abs(mPurlinAxis.Dir.Z) < 0.001)
                 {
-                    FormularCut formularCut = new FormularCut(this.ProjectTree(), mPurlinID, ePageTypes.FacingPage);
+                    FormularCut formularCut = new FormularCut(this.ProjectTree(), mPurlinID, ePageTypes.front_5);
 
                     dbWholeWidth.dValue = dbEndPt.dValue - dbStartPt.dValue;
 
@@ -1616,7 +1614,7 @@ namespace Beaver.Forms.Components
 
                 foreach (MBaseObj obj in odm.objCollection)
                 {
-                    obj.mBoxTyp = eBoxTypes.SideRails3;
+                    obj.mBoxTyp = eBoxTypes.box_and_side;
                     obj.mMaterialItem = 0;
                     this.mMdiParent.D3DModelCache.boxCollection.Add(obj);
                 }

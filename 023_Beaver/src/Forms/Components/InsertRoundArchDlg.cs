@@ -40,7 +40,7 @@ namespace Beaver.Forms.Components
 			dbOffsetZ.Visible = false;
 			lbOffsetZ.Visible = false;
 
-			ucCompentTypeSelection1.SetComponentDimType(DoubleEdit.eComponentDimType.Auto, null);
+			ucCompentTypeSelection1.SetComponentDimType(DoubleEdit.eComponentDimType.timber, null);
 			ucCompentTypeSelection1.SetComponentTypeEnable(false);
 			this.ucCompentTypeSelection1.refreshAllowed = false;
 
@@ -328,7 +328,7 @@ namespace Beaver.Forms.Components
 			mCmd.mDlgOpen = false;
 
 			mCmd.step = 2;
-			mCmd.InsertDlgClosed += new InsertCompDialogClosed(ArcPoint3_Selected);
+			mCmd.InsertDlgClosed += new Beaver.Commands.InsertCompDialogClosed(ArcPoint3_Selected);
 		}
 
 		public void ArcPoint3_Selected(bool bAction)
@@ -337,7 +337,7 @@ namespace Beaver.Forms.Components
 			mCmd.mDlgOpen = true;
 			// Unsubscribes at once so one pick does not fire this handler again on later dialog
 			// closes.
-			mCmd.InsertDlgClosed -= new InsertCompDialogClosed(ArcPoint3_Selected);
+			mCmd.InsertDlgClosed -= new Beaver.Commands.InsertCompDialogClosed(ArcPoint3_Selected);
 			if (bAction && mCmd.startP != null)
 			{
 				Matrix43 T = mMatrix.Invert();

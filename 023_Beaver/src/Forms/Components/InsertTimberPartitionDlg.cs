@@ -74,7 +74,7 @@ namespace Beaver.Forms.Components
             mP1 = p1 * 100d;
             mP2 = p2 * 100d;
 
-            beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.Preview;
+            beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture;
         }
         #endregion
 

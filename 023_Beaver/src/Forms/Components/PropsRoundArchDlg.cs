@@ -274,10 +274,10 @@ namespace Beaver.Forms.Components
 						d3DSolidModel.CreateFromNCTreeStruct(this.TBuffer(), this.mBufferIDs[j], false);
 					}
 				}
-				this.dw.boxCollection.Clear();
+				this.mSolidModel.boxCollection.Clear();
 				foreach (MBaseObj model in d3DSolidModel.objCollection)
 				{
-					this.dw.boxCollection.Add(model);
+					this.mSolidModel.boxCollection.Add(model);
 				}
 				this.mMdiParent.view.RefreshBoxes();
 			}

@@ -111,8 +111,8 @@ namespace Beaver.Forms.Components
             // The target plane is taken from the view for the component at index cntComp.
             this.mCntComp1 = cntComp;
             this.mTargetPlane = this.mMdiParent.view.GetBoxIndentPoint(cntComp);
-            dv.Visible = false;
-            du.Visible = false;
+            buttonAsStandard.Visible = false;
+            buttonFromStandard.Visible = false;
         }
 
         /// <summary>
@@ -472,10 +472,10 @@ namespace Beaver.Forms.Components
                 {
                     // The main timber sits at index mCntComp1. The members 0 to mCntComp1-1 get
                     // the trims, borings and laps.
-                    FormularCut fcMainTimber = new FormularCut(TBuffer(), this.mBufferIDs[this.mCntComp1], ePageTypes.Project);
+                    FormularCut fcMainTimber = new FormularCut(TBuffer(), this.mBufferIDs[this.mCntComp1], ePageTypes.axis);
                     for(int i = 0; i < this.mCntComp1; i++)
                     {
-                        FormularCut fc = new FormularCut(this.TBuffer(), this.mBufferIDs[i], ePageTypes.Project);
+                        FormularCut fc = new FormularCut(this.TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
                         EqRay origAxis = fc.GetAxis();
 
                         FormularCut fc2 = new FormularCut(this.TBuffer(), this.mBufferIDs[i], sidePage);
@@ -527,7 +527,7 @@ namespace Beaver.Forms.Components
                             tc.TrimComponent(this.mBufferIDs[i], this.mMdiParent.D3DModelCache.boxCollection[i].mIdentPoint * 100, traceTheatPlane, null, false, 0, out nDeleted);
                             // The trim has changed the member, so its axis is read again before
                             // the laps are placed.
-                            fc = new FormularCut(this.TBuffer(), this.mBufferIDs[i], ePageTypes.Project);
+                            fc = new FormularCut(this.TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
                             origAxis = fc.GetAxis();
                             purlinIntern = origAxis.InterSection(traceTheatPlane);
                             // First the length offset is applied, then half the connection length.
@@ -549,7 +549,7 @@ namespace Beaver.Forms.Components
                             // inserted into the buffer: the front lap on the member and the other
                             // lap on the main timber.
                             int Nd_tong = this.TBuffer().NODE_ClientGetID(connectionId, 0);
-                            FormularCut fcConn = new FormularCut(this.TBuffer(), Nd_tong, ePageTypes.Project);
+                            FormularCut fcConn = new FormularCut(this.TBuffer(), Nd_tong, ePageTypes.axis);
                             this.PlaceLapJointFront(fc, Nd_tong, traceTheatPlane, purlinIntern, fcConn, rotation.X);
                             this.PlaceLapJoint(fcMainTimber, Nd_tong, traceTheatPlane, purlinIntern, sidePlane, fcConn, rotation.X);
                         }
@@ -559,7 +559,7 @@ namespace Beaver.Forms.Components
                 {
                     for(int compoCnt = 0; compoCnt < this.mCntComp1; compoCnt++)
                     {
-                        FormularCut fc = new FormularCut(this.TBuffer(), this.mBufferIDs[compoCnt], ePageTypes.Project);
+                        FormularCut fc = new FormularCut(this.TBuffer(), this.mBufferIDs[compoCnt], ePageTypes.axis);
                         EqRay zAchse = fc.GetAxis();
                         VecXYZ matchPosition = this.mMdiParent.D3DModelCache.boxCollection[compoCnt].mIdentPoint.P * 100;
                         var intersectionPositionZ = (this.mMdiParent.D3DModelCache.boxCollection[this.mCntComp1].mIdentPoint * 100).Intersection(zAchse.Org, zAchse.NewP2);
@@ -753,7 +753,7 @@ namespace Beaver.Forms.Components
 
                 for(int i = 0; i < this.mCntComp1; i++)
                 {
-                    FormularCut fc = new FormularCut(this.TBuffer(), this.mBufferIDs[i], ePageTypes.Project);
+                    FormularCut fc = new FormularCut(this.TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
                     EqRay axis = fc.GetAxis();
                     VecXYZ boxIntern = this.mMdiParent.D3DModelCache.boxCollection[i].mIdentPoint.P * 100;
                     // The plane sits at the member end nearer to the member's ident point, and its
@@ -813,7 +813,7 @@ namespace Beaver.Forms.Components
                     {
                         int TesTreeID = treeTC.NODE_PlaceComponent(mConnectionName, pos.convertW(),
                                                                (pos + sidePlane.N).convertW(), angle, 0, 0);
-                        EqRay axisCon = new FormularCut(treeTC, TesTreeID, ePageTypes.Project).GetAxis();
+                        EqRay axisCon = new FormularCut(treeTC, TesTreeID, ePageTypes.axis).GetAxis();
                         connectionId = this.TBuffer().BOUGH_InsertNode(0, false, treeTC, ndHNLogical);
                         treeTC.BOUGH_Delete(TesTreeID);
                         this.TBuffer().NODE_SetCurrent(connectionId);
@@ -863,8 +863,8 @@ namespace Beaver.Forms.Components
                     height = width;
                     width = d;
                 }
-                FormularCut fcTimber = new FormularCut(this.TBuffer(), destID, ePageTypes.Project);
-                FormularCut fcConn = new FormularCut(this.TBuffer(), connID, ePageTypes.Project);
+                FormularCut fcTimber = new FormularCut(this.TBuffer(), destID, ePageTypes.axis);
+                FormularCut fcConn = new FormularCut(this.TBuffer(), connID, ePageTypes.axis);
                 EqRay axis = fcConn.GetAxis(0, -0.5 * width - this.dbAboveMain.dValue);
                 EqRay axis2 = fcConn.GetAxis(0, 0.5 * width + this.dbBottomMain.dValue);
                 VecXYZ pt0 = axis.InterSection(destPlane);
@@ -926,7 +926,7 @@ namespace Beaver.Forms.Components
                 this.TBuffer().NODE_SetAsCurrent(connID);
                 int connectCntClients = this.TBuffer().NODE_ClientGetCnt();
 
-                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.Project);
+                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.axis);
                 EqRay axis = fc.GetAxis();
                 // The current node is set again before every ClientGetID because the inner calls
                 // move it. Only clients with machine number 400 and a MaEinheit attribute are
@@ -965,7 +965,7 @@ namespace Beaver.Forms.Components
                                     de = this.dbDeepening2.dValue;
                                 }
 
-                                FormularCut fcBor = new FormularCut(this.TBuffer(), borID, ePageTypes.Project);
+                                FormularCut fcBor = new FormularCut(this.TBuffer(), borID, ePageTypes.axis);
                                 EqRay borAchse = fcBor.GetAxis();
                                 int boringDir, lastBoringPosition;
                                 // The direction codes depend on which end of the member axis the
@@ -1009,7 +1009,7 @@ namespace Beaver.Forms.Components
             {
                 this.TBuffer().NODE_SetAsCurrent(connID);
                 int connectCntClients = this.TBuffer().NODE_ClientGetCnt();
-                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.Project);
+                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.axis);
                 EqRay axis = fc.GetAxis();
                 for(int connIdx = 0; connIdx < connectCntClients; connIdx++)
                 {
@@ -1030,7 +1030,7 @@ namespace Beaver.Forms.Components
                             // bottom 5 give 50.
                             if(this.TBuffer().NODE_GetMachineNumber() == 60005 && this.TBuffer().NODE_AttribCnt() != 0 && this.TBuffer().NODE_AttribGet("MaEinheit") != null)
                             {   // eine Bag erzeugen
-                                FormularCut fcBag = new FormularCut(this.TBuffer(), borID, ePageTypes.Project);
+                                FormularCut fcBag = new FormularCut(this.TBuffer(), borID, ePageTypes.axis);
 
                                 this.TBuffer().NODE_SetAsCurrent(0);
                                 int pos = this.TBuffer().NODE_CreateLogicalClient(0, "hn", fcBag.matrix.ConvertW());
@@ -1079,7 +1079,7 @@ namespace Beaver.Forms.Components
                 this.TBuffer().NODE_SetAsCurrent(connID);
                 int connectCntClients = this.TBuffer().NODE_ClientGetCnt();
                 this.TBuffer().SOLID_Compute(destID);
-                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.Project);
+                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.axis);
                 EqRay axis = fc.GetAxis();
                 EqPlane pl = atTimberStart ? new EqPlane(axis.Org, VecXYZ.Normalize(axis.Dir)) : new EqPlane(axis.NewP2, VecXYZ.Normalize(axis.Dir));
                 this.gpBoring.Enabled = false;
@@ -1087,7 +1087,7 @@ namespace Beaver.Forms.Components
                 for(int k = 0; k < ndIDs.Count; k++)
                 {
                     int borID = ndIDs.ItemVal(k);
-                    FormularCut fcBor = new FormularCut(this.TBuffer(), borID, ePageTypes.Project);
+                    FormularCut fcBor = new FormularCut(this.TBuffer(), borID, ePageTypes.axis);
                     EqRay borAchse = fcBor.GetAxis();
                     TreeCNCFreeBorings tcfb = new TreeCNCFreeBorings(this.mMdiParent, this.TBuffer());
                     FreeBoringsParam freeBoringsParam = new FreeBoringsParam();
@@ -1133,7 +1133,7 @@ namespace Beaver.Forms.Components
                 this.TBuffer().NODE_SetAsCurrent(connID);
                 int connectCntClients = this.TBuffer().NODE_ClientGetCnt();
                 this.TBuffer().SOLID_Compute(destID);
-                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.Project);
+                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.axis);
                 EqRay axis = fc.GetAxis();
                 this.gpBoring.Enabled = false;
                 longArrayW ndIDs = this.TBuffer().BOUGH_GetTreeIDArray(connID, 60005, 60005);

@@ -15,6 +15,7 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using DoubleEdit;
 namespace Beaver.Forms.Dxf_Forms
 {
     public class ImportMeasurementPoints : BeaverBaseForm
@@ -49,7 +50,7 @@ namespace Beaver.Forms.Dxf_Forms
             mOriginalPlaces = DoubleBox.mDecimalPlaces;
             mOriginalUnit = DoubleBox.mLengthUnit;
             DoubleBox.mDecimalPlaces = 3;
-            DoubleBox.mLengthUnit = DoubleEdit.eLengthUnit.en;
+            DoubleBox.mLengthUnit = DoubleEdit.eLengthUnit.cm;
             InitializeComponent();
             this.buttonStandardVisible = false;
             this.buttonFromStandardVisible = false;
@@ -57,10 +58,10 @@ namespace Beaver.Forms.Dxf_Forms
             this.ButtonAcceptTabStop = false;
             mInputPts = new List<VecXYZ>();
             mFacePts = new List<VecXYZ>();
-            mFilter.Add(DisplayFilters.GetStandardFilter(eDisplayGroups.measurePoints, true));
-            mFilter.Add(DisplayFilters.GetStandardFilter(eDisplayGroups.plates, true));
+            mFilter.Add(DisplayFilters.GetStandardFilter(DisplayFilters.ALLOTHERS, true));
+            mFilter.Add(DisplayFilters.GetStandardFilter(DisplayFilters.STRUCTURE, true));
             // Keeps plates (83010) visible in the preview.
-            mFilter.SetShow(eDisplayGroups.plates, true, 83010);
+            mFilter.SetShow(DisplayFilters.STRUCTURE, true, 83010);
             this.mIsESC_Closing_Allowed = false;
         }
         #endregion
@@ -387,7 +388,7 @@ namespace Beaver.Forms.Dxf_Forms
             mMdiParent.Opacity = 0;
             mMdiParent.Refresh();
             gbFaces.Enabled = rbFaceAndPoint.Checked || rbFaces.Checked;
-            bvPreview.ShowD3DModel(null);
+            bvPreview.ShowD3DModel(null, null, bvPreview.visualDirection, bvPreview.zoomFactor);
             CheckBtnEnabled();
             dbX.Focus();
         }
@@ -584,7 +585,7 @@ namespace Beaver.Forms.Dxf_Forms
                         { 
                             MBaseObj clone = itemOfTree.Clone();
                             clone.mMaterialItem = 1;
-                            clone.mBoxTyp = eBoxTypes.Selected;
+                            clone.mBoxTyp = eBoxTypes.box_highlight;
                             bvPreview.D3DModelCache.boxCollection.Add(clone);
                         }
                     }
@@ -849,7 +850,7 @@ namespace Beaver.Forms.Dxf_Forms
                 this.bvPreview.MouseDown += new MouseEventHandler(this.bvPreview_MouseDown);
                 this.bvPreview.MouseUp += new MouseEventHandler(this.bvPreview_MouseClick);
                 this.bvPreview.MouseMove += new MouseEventHandler(this.bvPreview_MouseMove);
-                bvPreview.D3DModelCache.mParameter.mPickTyp = ePickTypes.exact;
+                bvPreview.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
             }
             else
             {
@@ -878,7 +879,7 @@ namespace Beaver.Forms.Dxf_Forms
                     { bvPreview.Cursor = bvPreview.cursorStyle.GetCursor(); }
                     else
                     {
-                        bvPreview.SetMouseCursorTyp(CursorStyles.eMouseTyp.empty);
+                        bvPreview.SetMouseCursorTyp(CursorStyles.eMouseTyp.Null);
                         bvPreview.Cursor = bvPreview.cursorStyle.GetCursor();
                     }
                     if (model.mParameter.mCurModelPoint != null)
@@ -1057,9 +1058,9 @@ namespace Beaver.Forms.Dxf_Forms
                         }
                     }
                 }
-                this.mMdiParent.ActiveChildViewBase.mDisplayFilter.SetShow(eDisplayGroups.measurePoints, true, 70101);
-                mMdiParent.ActiveChildViewBase.mDisplayFilter.SetShow(eDisplayGroups.measurePoints, true, 70022);
-                mMdiParent.ActiveChildViewBase.mDisplayFilter.SetShow(eDisplayGroups.measurePoints, true, 83010);
+                this.mMdiParent.ActiveChildViewBase.mDisplayFilter.SetShow(DisplayFilters.ALLOTHERS, true, 70101);
+                mMdiParent.ActiveChildViewBase.mDisplayFilter.SetShow(DisplayFilters.ALLOTHERS, true, 70022);
+                mMdiParent.ActiveChildViewBase.mDisplayFilter.SetShow(DisplayFilters.ALLOTHERS, true, 83010);
                 mMdiParent.view.RefreshSolidModel(false);
             }
             catch (Exception ex)
@@ -2099,7 +2100,7 @@ namespace Beaver.Forms.Dxf_Forms
             // bvPreview
             // 
             this.bvPreview.command = null;
-            this.bvPreview.displayMode = BeaverDll.eDisplayModes.groupRender;
+            this.bvPreview.displayMode = BeaverDll.eDisplayModes.materialColor;
             this.bvPreview.IsCalledFromDormebex = false;
             resources.ApplyResources(this.bvPreview, "bvPreview");
             this.bvPreview.Name = "bvPreview";

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
-using WW.Cad.Drawing;
 using BeaverDll.Common;
 using BeaverDll.View2D;
 using DoubleEdit;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using WW.Cad.Model;
+using Color = System.Drawing.Color;
 
 using MCppLink;
 
@@ -40,7 +41,6 @@ namespace Beaver.Forms.Dxf_Forms
 
         string mFileName;
         public List<DxfLayer> mLayers;
-        ImportDXF mImport;
         ImportDXFNew  mNewImport;
         
 
@@ -73,15 +73,6 @@ namespace Beaver.Forms.Dxf_Forms
         }
         public double MinLineLength { get { return dbMinLength.dValue; } }
 
-        public SelectLayerDlg(string fileName, ImportDXF imp)
-        {
-            InitializeComponent();
-            mFileName = fileName;
-            mImport = imp;
-            comboBoxEx1.SelectedIndex = 3;
-            btnExternViewer.Visible = false;
-        }
-
         public SelectLayerDlg(ImportDXFNew imp, DrawingUnits unit)
         {
             InitializeComponent();
@@ -100,15 +91,6 @@ namespace Beaver.Forms.Dxf_Forms
         private void SelectLayerDlg_Load(object sender, EventArgs e)
         {
             mTree = new NCTreeStructW(true);
-            if (mImport != null)
-            {
-                // With no file name, nothing is read and the dialog shows no layers.
-                if (mFileName == null)
-                    return;
-                mImport.ReadImportFile(mFileName, mTree, 0, true);
-                mLayers = mImport.mLayers;
-            }
-            else
             {
                 if (mNewImport != null)
                 {
@@ -188,11 +170,11 @@ namespace Beaver.Forms.Dxf_Forms
         /// </summary>
         private void p2dPreview_MouseEnter(object sender, EventArgs e)
         {
-            if (tcPreview.SelectedTab == ti2D)
+            if (ti2D.IsSelected)
             {
                 p2dPreview.Focus();
                 m2DPickParam = new PickParameter();
-                m2DPickParam.mPickTyp = ePickTypes.PickObg;
+                m2DPickParam.mPickTyp = ePickTypes.all;
             }                
         }
 
@@ -220,7 +202,7 @@ namespace Beaver.Forms.Dxf_Forms
                 if (mGraphics != null && mGraphics[0] != null)
                 {
                     Graphics g = this.p2dPreview.CreateGraphics();
-                    mGraphics.theDevice.displayMode = eDisplayModes.DisplayModeSolid;
+                    mGraphics.theDevice.displayMode = eDisplayModes.texture;
                     if(mToRefreshBuffer)
                     {
                         mGraphics.CreateBitmapBuffer();
@@ -248,16 +230,6 @@ namespace Beaver.Forms.Dxf_Forms
         /// </summary>
         private void InitMembers()
         {
-            if (mImport != null)
-            {
-                dbX.dValue = mImport.mMoveX;
-                dbY.dValue = mImport.mMoveY;
-                dbZ.dValue = mImport.mMoveZ;
-                // Total scale is the reference factor times the centimeters per drawing unit.
-                // Example: factor 1 with meters gives 100.
-                mImport.SetScalFactor(dblFactor.dValue * GetScalFactorFromCombobox());
-            }
-            else
             {
                 if (mNewImport != null)
                 {
@@ -331,7 +303,7 @@ namespace Beaver.Forms.Dxf_Forms
                 beaverViewCont.ShowD3DModel(null,null,beaverViewCont.visualDirection,beaverViewCont.zoomFactor);
             else
             {
-                VisualAngles directionRedraw = new VisualAngles(1.57, 0.0, eViewTypes.front);
+                VisualAngles directionRedraw = new VisualAngles(1.57, 0.0, eViewTypes.XZ);
                 beaverViewCont.ShowD3DModel(null, null, directionRedraw, 0.0f);
             }
 
@@ -380,13 +352,6 @@ namespace Beaver.Forms.Dxf_Forms
             // of the values in the boxes.
             if (cbMoving.Checked)
             {
-                if (mImport != null)
-                {
-                    mImport.mMoveX = dbX.dValue;
-                    mImport.mMoveY = dbY.dValue;
-                    mImport.mMoveZ = dbZ.dValue;
-                }
-                else
                 {
                     if (mNewImport != null)
                     {
@@ -398,13 +363,6 @@ namespace Beaver.Forms.Dxf_Forms
             }
             else
             {
-                if (mImport != null)
-                {
-                    mImport.mMoveX = 0.0;
-                    mImport.mMoveY = 0.0;
-                    mImport.mMoveZ = 0.0;
-                }
-                else
                 {
                     if (mNewImport != null)
                     {
@@ -578,7 +536,7 @@ namespace Beaver.Forms.Dxf_Forms
             if (BtnRefLen.Checked)
             {
                 SetPreviewEvents();
-                beaverViewCont.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickObg;
+                beaverViewCont.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
             }
             else 
                 RemovePreviewEvents();
@@ -609,7 +567,7 @@ namespace Beaver.Forms.Dxf_Forms
                             beaverViewCont.Cursor = beaverViewCont.cursorStyle.GetCursor();
                         else
                         {
-                            beaverViewCont.SetMouseCursorTyp(CursorStyles.eMouseTyp.arrow);
+                            beaverViewCont.SetMouseCursorTyp(CursorStyles.eMouseTyp.Null);
                             beaverViewCont.Cursor = beaverViewCont.cursorStyle.GetCursor();
                         }
                         if (theCache.mParameter.mCurModelPoint != null)
@@ -839,7 +797,7 @@ namespace Beaver.Forms.Dxf_Forms
                 if (btnSetOrigin.Checked)
                 {
                     this.SetPreviewEvents();
-                    beaverViewCont.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickObg;
+                    beaverViewCont.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
                 }
                 else
                     this.RemovePreviewEvents();
@@ -895,11 +853,11 @@ namespace Beaver.Forms.Dxf_Forms
 
         private void tcPreview_SelectedTabChanged(object sender, DevComponents.DotNetBar.SuperTabStripSelectedTabChangedEventArgs e)
         {
-            if (tcPreview.SelectedTab == ti2D)
+            if (ti2D.IsSelected)
             {
                 p2dPreview.Focus();
                 m2DPickParam = new PickParameter();
-                m2DPickParam.mPickTyp = ePickTypes.PickObg;
+                m2DPickParam.mPickTyp = ePickTypes.all;
             }   
         }
         #endregion dimension

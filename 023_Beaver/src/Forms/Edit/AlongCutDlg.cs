@@ -343,7 +343,7 @@ namespace Beaver.Forms.Edit
 			{
 				// The last mCntPlanes boxes of the collection hold the bounding planes, not
 				// components: index mCntCompo is the upper plane, mCntCompo + 1 the lower one.
-				EqPlaneW eqUpperPlane = EqPlane.Convert(ViewManager.GetBoxIndentPoint(mCntCompo, dw));
+				EqPlaneW eqUpperPlane = EqPlane.Convert(ViewManager.GetBoxIndentPoint(mCntCompo, mSolidModel));
 				if(eqUpperPlane == null)
 					return;
 				// Point and normal are both scaled by 100 to match the scaled ray points passed to
@@ -354,7 +354,7 @@ namespace Beaver.Forms.Edit
 				EqPlaneW eqLowerPlane = null;
 
                 if (mCntPlanes > 1)     // Unten haben wir zwei Ebenen
-                    eqLowerPlane = EqPlane.Convert(ViewManager.GetBoxIndentPoint(mCntCompo + 1, dw));
+                    eqLowerPlane = EqPlane.Convert(ViewManager.GetBoxIndentPoint(mCntCompo + 1, mSolidModel));
 
                 if (eqLowerPlane != null)
                 {
@@ -391,7 +391,7 @@ namespace Beaver.Forms.Edit
 
 					// den Punkt der Zuschnittebene holen 
 
-					tmpPlane = ViewManager.GetBoxIndentPoint(i, dw);
+					tmpPlane = ViewManager.GetBoxIndentPoint(i, mSolidModel);
 
 					if(TBuffer().NODE_SetAsCurrent(nNodeId) && tmpPlane != null)
 					{
@@ -497,7 +497,7 @@ namespace Beaver.Forms.Edit
 			try
 			{
 				// aktuelle Anzahl der zugeschnittenen Komponenten
-                mCntCompo = dw.boxCollection.Count - mCntPlanes;
+                mCntCompo = mSolidModel.boxCollection.Count - mCntPlanes;
 
 				// Neue CompoId-Liste hierfür.
 				mCompoIDs = new int[mCntCompo];
@@ -507,7 +507,7 @@ namespace Beaver.Forms.Edit
 
 				for(int i = 0; i != mCntCompo; i++)
 				{
-					mCompoIDs[i] = dw.boxCollection[i].mTreeID;
+					mCompoIDs[i] = mSolidModel.boxCollection[i].mTreeID;
 
 					// Each component is inserted under a logical client carrying the matrix of its
 					// parent in the project tree, so it keeps its world placement.

@@ -82,7 +82,7 @@ namespace Beaver.Forms.Edit
             {
                 // Arrays are sized from the box collection, so mSelCnt1 must lie between 1 and
                 // Count minus 1; otherwise indexing below throws and the method returns false.
-                mCntCompo = dw.boxCollection.Count;
+                mCntCompo = mSolidModel.boxCollection.Count;
                 mCompoIDs = new int[mCntCompo];
                 // Exactly two buffer nodes, one per group.
                 mBufferIDs = new int[2];
@@ -94,7 +94,7 @@ namespace Beaver.Forms.Edit
 
 
                 //Baugruppe 1
-                ProjectTree().NODE_SetAsCurrent(dw.boxCollection[0].mTreeID);
+                ProjectTree().NODE_SetAsCurrent(mSolidModel.boxCollection[0].mTreeID);
                 // The new buffer node takes the matrix of the first part's client parent, so the
                 // group keeps that placement.
                 ProjectTree().NODE_ClientParentAsCurrent();
@@ -105,14 +105,14 @@ namespace Beaver.Forms.Edit
                 // ends in the catch.
                 for (int i = 0; i != mSelCnt1; i++)
                 {
-                    mCompoIDs[i] = dw.boxCollection[i].mTreeID;
-                    mCompoDirs[i] = dw.boxCollection[i].mIdentPoint;
+                    mCompoIDs[i] = mSolidModel.boxCollection[i].mTreeID;
+                    mCompoDirs[i] = mSolidModel.boxCollection[i].mIdentPoint;
                     TBuffer().BOUGH_InsertNode(mBufferIDs[0], true, ProjectTree(), mCompoIDs[i], true);
                 }
 
 
                 //Baugruppe 2
-                ProjectTree().NODE_SetAsCurrent(dw.boxCollection[mSelCnt1].mTreeID);
+                ProjectTree().NODE_SetAsCurrent(mSolidModel.boxCollection[mSelCnt1].mTreeID);
                 // Second group starts at index mSelCnt1 and runs to the end; with mSelCnt1 equal
                 // to Count this index throws.
                 ProjectTree().NODE_ClientParentAsCurrent();
@@ -120,8 +120,8 @@ namespace Beaver.Forms.Edit
                 TBuffer().NODE_SetMachineNumber(mBufferIDs[1], 40003);
                 for (int i = mSelCnt1; i != mCntCompo; i++)
                 {
-                    mCompoIDs[i] = dw.boxCollection[i].mTreeID;
-                    mCompoDirs[i] = dw.boxCollection[i].mIdentPoint;
+                    mCompoIDs[i] = mSolidModel.boxCollection[i].mTreeID;
+                    mCompoDirs[i] = mSolidModel.boxCollection[i].mIdentPoint;
                     TBuffer().BOUGH_InsertNode(mBufferIDs[1], true, ProjectTree(), mCompoIDs[i], true);
                 }
                 return true;

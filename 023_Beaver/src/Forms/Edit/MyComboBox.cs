@@ -95,15 +95,15 @@ namespace Beaver.Forms.Edit
                 Items.Clear();
 
                 // Add Units
-                Items.Add(v_stringManager.FindStringByKey(BeaverDll.Common.Units.Millimeters.ToString()));
+                Items.Add(v_stringManager.FindStringByKey(DoubleEdit.eLengthUnit.mm.ToString()));
                 // Order follows metric first, then imperial. The first entry, millimeters, is the
                 // fallback used in OnTextChanged.
-                Items.Add(v_stringManager.FindStringByKey(BeaverDll.Common.Units.Centimeters.ToString()));
-                Items.Add(v_stringManager.FindStringByKey(BeaverDll.Common.Units.Decimeters.ToString()));
-                Items.Add(v_stringManager.FindStringByKey(BeaverDll.Common.Units.Meters.ToString()));
-                Items.Add(v_stringManager.FindStringByKey(BeaverDll.Common.Units.Inch.ToString()));
-                Items.Add(v_stringManager.FindStringByKey(BeaverDll.Common.Units.Feet.ToString()));
-                Items.Add(v_stringManager.FindStringByKey(BeaverDll.Common.Units.Yard.ToString()));
+                Items.Add(v_stringManager.FindStringByKey(DoubleEdit.eLengthUnit.cm.ToString()));
+                Items.Add(v_stringManager.FindStringByKey(DoubleEdit.eLengthUnit.dm.ToString()));
+                Items.Add(v_stringManager.FindStringByKey(DoubleEdit.eLengthUnit.m.ToString()));
+                Items.Add(v_stringManager.FindStringByKey(DoubleEdit.eLengthUnit.inch.ToString()));
+                Items.Add(v_stringManager.FindStringByKey(DoubleEdit.eLengthUnit.foot.ToString()));
+                Items.Add(v_stringManager.FindStringByKey(DoubleEdit.eLengthUnit.yard.ToString()));
             }
             catch (Exception ex)
             {

@@ -28,12 +28,12 @@ namespace Beaver.Forms.Edit
             // A plane-intersection ray is only built when the two boxes belong to different trees.
             // Otherwise, or when no intersection is found, an arrow from P1 to P2 is shown
             // instead.
-            if (dw.boxCollection[0].mTreeID != dw.boxCollection[1].mTreeID)
+            if (mSolidModel.boxCollection[0].mTreeID != mSolidModel.boxCollection[1].mTreeID)
             {
-                mRay = EqPlane.GetInterRay(dw.boxCollection[0].mIdentPoint, dw.boxCollection[1].mIdentPoint);
+                mRay = EqPlane.GetInterRay(mSolidModel.boxCollection[0].mIdentPoint, mSolidModel.boxCollection[1].mIdentPoint);
 
                 if (mRay != null)
-                    mRay.Tag = dw.boxCollection[1].mIdentPoint;
+                    mRay.Tag = mSolidModel.boxCollection[1].mIdentPoint;
             }
             if (mRay == null)
             {

@@ -5,6 +5,7 @@ using MCppLink;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Beaver.Tree;
 using DevComponents.DotNetBar.Controls;
 using BeaverDll;
 using BeaverDll.Common;
@@ -304,7 +305,7 @@ namespace Beaver.Forms.Edit
                         // The list item remembers the tree ID, and removal and visibility later
                         // match box objects through that ID.
                         MBaseObj newObj = obj.Clone();
-                        newObj.mBoxTyp = eBoxTypes.SelectSelectedTimbersDlg;
+                        newObj.mBoxTyp = eBoxTypes.box_highlight;
                         mMdiParent.D3DModelCache.boxCollection.Add(newObj);
                         if (!mFilterNames.Contains(matName))
                         {
@@ -397,7 +398,7 @@ namespace Beaver.Forms.Edit
             int result = 0;
             foreach (MBaseObj obj in mMdiParent.D3DModelCache.boxCollection)
             {
-                if (obj.mIsActiveToView && obj.mBoxTyp == eBoxTypes.SelectSelectedTimbersDlg)
+                if (obj.mIsActiveToView && obj.mBoxTyp == eBoxTypes.box_highlight)
                 {
                     result++;
                 }
@@ -493,14 +494,14 @@ namespace Beaver.Forms.Edit
                         collection[i].mMaterialItem = 0;
                         if (visible)
                         {
-                            collection[i].mBoxTyp = eBoxTypes.SelectSelectedTimbersDlg;
+                            collection[i].mBoxTyp = eBoxTypes.box_highlight;
                         }
                         else
                         {
                             // Unchecking a group does not delete its boxes. It only retypes them,
                             // so checking the group again can restore them before the dialog is
                             // confirmed.
-                            collection[i].mBoxTyp = eBoxTypes.FromStandard;
+                            collection[i].mBoxTyp = eBoxTypes.inactive;
                         }
                     }
                 }
@@ -536,11 +537,11 @@ namespace Beaver.Forms.Edit
                         collection[i].mMaterialItem = 0;
                         if (visible)
                         {
-                            collection[i].mBoxTyp = eBoxTypes.SelectSelectedTimbersDlg;
+                            collection[i].mBoxTyp = eBoxTypes.box_highlight;
                         }
                         else
                         {
-                            collection[i].mBoxTyp = eBoxTypes.FromStandard;
+                            collection[i].mBoxTyp = eBoxTypes.inactive;
                         }
                     }
                 }

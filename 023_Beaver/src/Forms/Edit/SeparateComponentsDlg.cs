@@ -247,7 +247,7 @@ namespace Beaver.Forms.Edit
             // 
             // buttonOK
             // 
-            this.buttonOK.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.buttonOk.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             // 
             // buttonCancel
             // 

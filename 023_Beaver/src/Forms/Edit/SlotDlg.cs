@@ -712,13 +712,13 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
 		}
 
 		/// <summary>
-		/// Places one machining unit on every other box in dw.boxCollection, derived from the
+		/// Places one machining unit on every other box in mSolidModel.boxCollection, derived from the
 		/// geometry of the last box, which is taken out while the loop runs. The finally block
 		/// always appends it again, so after an exception it ends up at the end of the collection.
 		/// </summary>
 		private void ComputeTrimParams()
 		{
-            MBaseObj snBase = dw.boxCollection[mCntCompo - 1];
+            MBaseObj snBase = mSolidModel.boxCollection[mCntCompo - 1];
 
 			try
 			{
@@ -737,7 +737,7 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
 				while( !triangle.getFlag(flag) )
 				++flag;
 
-				VecXYZ normal = dw.boxCollection[mCntCompo - 1].mIdentPoint.N;
+				VecXYZ normal = mSolidModel.boxCollection[mCntCompo - 1].mIdentPoint.N;
 				// Midpoint of the flagged edge, scaled by 100 (the sum times 50), matching the P *
 				// 100.0 scaling used for identification points elsewhere.
 				VecXYZ anfang = (triangle.getVectorRef(flag) + triangle.getVectorRef(flag + 1)) * 50.0;
@@ -745,9 +745,9 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
 				VecXYZ nachVe = (triangle.getVectorRef(flag)     - triangle.getVectorRef(flag + 2)) * 100.0;
 
 				// The slot box must not be handled as a target of itself in the loop below.
-				dw.boxCollection.RemoveAt(mCntCompo - 1);			// Slot selbst kurz wegnehmen
+				mSolidModel.boxCollection.RemoveAt(mCntCompo - 1);			// Slot selbst kurz wegnehmen
 
-				foreach (MBaseObj mb in dw.boxCollection)
+				foreach (MBaseObj mb in mSolidModel.boxCollection)
 				{
 					refPage = -1;
 					parallel =false;
@@ -993,7 +993,7 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
 			}
 			finally
 			{
-				dw.boxCollection.Add(snBase);
+				mSolidModel.boxCollection.Add(snBase);
 			}
         }
 

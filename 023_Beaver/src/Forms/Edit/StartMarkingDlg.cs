@@ -764,7 +764,7 @@ namespace Beaver.Forms.Edit
                 case 4:
                     return (ePageTypes.left_1);
                 default:
-                    return (ePageTypes.Undefined);
+                    return (ePageTypes.axis);
             }
         }
 

@@ -564,7 +564,7 @@ namespace Beaver.Forms.Edit
                 // 100 for the same reason.
                 Result.P = mTargetPlane.P * 100;
                 Result.N = mTargetPlane.N * 100;
-                FormularCut rCut = new FormularCut(TBuffer(), cutID, ePageTypes.CutBox);
+                FormularCut rCut = new FormularCut(TBuffer(), cutID, ePageTypes.axis);
                 EqRay Axis = rCut.GetAxis();
                 Axis.Trans(rCut.matrixInvers);
 
@@ -671,7 +671,7 @@ namespace Beaver.Forms.Edit
                     if (mMdiParent != null)
                         Axis.Org = mMdiParent.view.GetBoxIndentPoint(i).P;
                     else
-                        Axis.Org = ViewManager.GetBoxIndentPoint(i, dw).P;
+                        Axis.Org = ViewManager.GetBoxIndentPoint(i, mSolidModel).P;
 
                     Axis.Dir.Normalize();
                     for (int j = 0; j != mLapIDs.Count; ++j)
@@ -682,7 +682,7 @@ namespace Beaver.Forms.Edit
                         if (mMdiParent != null)
                             mTargetPlane = mMdiParent.view.GetBoxIndentPoint(CountCuts + j);
                         else
-                            mTargetPlane = ViewManager.GetBoxIndentPoint(CountCuts + j, dw);
+                            mTargetPlane = ViewManager.GetBoxIndentPoint(CountCuts + j, mSolidModel);
 
                         EqPlane Plane = ComputeNewTargetPlane(CutID);
                         Plane.N = Axis.Dir;

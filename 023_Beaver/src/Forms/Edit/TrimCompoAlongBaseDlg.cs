@@ -189,17 +189,17 @@ namespace Beaver.Forms.Edit
 				// used for all of them.
 				if(mCntCompo == 1)
 				{
-					ComputeRefPage(dw.boxCollection[0]);
+					ComputeRefPage(mSolidModel.boxCollection[0]);
 				}
 				else
 				{	// test, if the components are irregular boring positions
-					if(dw.boxCollection[0].mBoxTyp == eBoxTypes.eTYPIrreg)
+					if(mSolidModel.boxCollection[0].mBoxTyp == eBoxTypes.box_group)
 					{
 						ComputeRefPages();
 					}
 					else
 					{    // Variation is not possible
-						mRefPage = NcCollisionCollectionW.GetTopPage(TBuffer(), dw.boxCollection[0].mTreeID);
+						mRefPage = NcCollisionCollectionW.GetTopPage(TBuffer(), mSolidModel.boxCollection[0].mTreeID);
 					}
 				}
 			}
@@ -234,7 +234,7 @@ namespace Beaver.Forms.Edit
 				mRefPages = new int[mCntCompo];
 				for(int i = 0; i < mCntCompo; i++)
 				{
-					MBaseObj obj = dw.boxCollection[i];
+					MBaseObj obj = mSolidModel.boxCollection[i];
 					mRefPages[i] = NcCollisionCollectionW.GetRefSide(TBuffer(), obj.mTreeID, new XYZW(obj.mIdentPoint.N.X,
 																									   obj.mIdentPoint.N.Y, obj.mIdentPoint.N.Z));
 					// mVariation turns true at the first pair of neighbours with different pages.

@@ -119,40 +119,40 @@ namespace Beaver.Forms.Generell
                 fs = new FileStream(Globals.standardPath + "XmlFiles\\MachineSelectDlg.xml", FileMode.Open);
                 mDefaults = (Beaver.Forms.Defaults.MachineSelectDlg)serializer.Deserialize(fs);
                 
-                // Values not listed here, such as eMachineUnknown, select the K1 button.
+                // Values not listed here, such as none, select the K1 button.
                 switch (mDefaults.mMachineExportType)
 		        {
-		            case eMachineExportType.eMachineBF_K2_5:
+		            case eMachineExportType.hundegger_k2_5:
 		                radioButtonHundeggerK2_5.Checked = true;
 		                break;
-		            case eMachineExportType.eMachineBF_K2:
+		            case eMachineExportType.hundegger_k2:
 		                radioButtonHundeggerK2.Checked = true;
 		                break;
-		            case eMachineExportType.eMachineBF_K1:
+		            case eMachineExportType.hundegger_k1:
 		                radioButtonHundeggerK1.Checked = true;
 		                break;
-		            case eMachineExportType.eMachineSchmidler:
+		            case eMachineExportType.ist_abb_schmidler:
 		                this.rBtnSchmidlerABB.Checked = true;
 		                break;
-		            case eMachineExportType.eMachineKruesi:
+		            case eMachineExportType.ist_abb_kruesi:
 		                this.rBtnKruesiABB.Checked = true;
 		                break;
-		            case eMachineExportType.eMachineAuer:
+		            case eMachineExportType.auer_btl:
 		                this.rdbAuer.Checked = true;
 		                break;
-                    case eMachineExportType.eMachineBTL:
+                    case eMachineExportType.btl:
                         this.rdbBTL.Checked = true;
                         break;
-                    case eMachineExportType.eMachineCambium:
+                    case eMachineExportType.cambium:
                         this.rdbCambium.Checked = true;
                         break;
-                    case eMachineExportType.eMachineBTL_4:
+                    case eMachineExportType.btl_4:
                         this.rdbBTL_4.Checked = true;
                         break;
-                    case eMachineExportType.eMachineWoodTec:
+                    case eMachineExportType.wup:
                         this.rdbWuP.Checked = true;
                         break;
-                    case eMachineExportType.eMachineWuP_2:
+                    case eMachineExportType.wup_2:
                         this.rdbWuP_2.Checked = true;
                         break;
 		            default:
@@ -295,7 +295,7 @@ namespace Beaver.Forms.Generell
         #region help methodes
         /// <summary>
         /// The first checked button in this order wins. With none checked the result is
-        /// eMachineWoodTec. An exception yields eMachineUnknown, which FromStandard shows as K1.
+        /// wup. An exception yields none, which FromStandard shows as K1.
         /// </summary>
         private eMachineExportType GetMachineExportType()
         {
@@ -303,55 +303,55 @@ namespace Beaver.Forms.Generell
             {
                 if (this.radioButtonHundeggerK2_5.Checked)
                 {
-                    return eMachineExportType.eMachineBF_K2_5;
+                    return eMachineExportType.hundegger_k2_5;
                 }
                 if (this.radioButtonHundeggerK2.Checked)
                 {
-                    return eMachineExportType.eMachineBF_K2;
+                    return eMachineExportType.hundegger_k2;
                 }
                 if (this.radioButtonHundeggerK1.Checked)
                 {
-                    return eMachineExportType.eMachineBF_K1;
+                    return eMachineExportType.hundegger_k1;
                 }
                 if (this.rBtnSchmidlerABB.Checked)
                 {
-                    return eMachineExportType.eMachineSchmidler;
+                    return eMachineExportType.ist_abb_schmidler;
                 }
                 if (this.rBtnKruesiABB.Checked)
                 {
-                    return eMachineExportType.eMachineKruesi;
+                    return eMachineExportType.ist_abb_kruesi;
                 }
                 if (this.rdbAuer.Checked)
                 {
-                    return eMachineExportType.eMachineAuer;
+                    return eMachineExportType.auer_btl;
                 }
                 if (this.rdbBTL.Checked)
                 {
-                    return eMachineExportType.eMachineBTL;
+                    return eMachineExportType.btl;
                 }
                 if (this.rdbCambium.Checked)
                 {
-                    return eMachineExportType.eMachineCambium;
+                    return eMachineExportType.cambium;
                 }
                 if (this.rdbBTL_4.Checked)
                 {
-                    return eMachineExportType.eMachineBTL_4;
+                    return eMachineExportType.btl_4;
                 }
                 if (this.rdbWuP.Checked)
                 {
-                    return eMachineExportType.eMachineWoodTec;
+                    return eMachineExportType.wup;
                 }
                 if (this.rdbWuP_2.Checked)
                 {
-                    return eMachineExportType.eMachineWuP_2;
+                    return eMachineExportType.wup_2;
                 }
                 //default
-                return eMachineExportType.eMachineWoodTec;
+                return eMachineExportType.wup;
             }
             catch (Exception ex)
             {
                 Globals.AddError(ex);
-                return eMachineExportType.eMachineUnknown;
+                return eMachineExportType.none;
             }
         }
 

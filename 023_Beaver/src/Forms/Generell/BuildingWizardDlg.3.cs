@@ -216,7 +216,7 @@ namespace Beaver.Forms.Generell
                 if (w == null) return;
                 // A wall made of a single clear layer counts as no wall type, so the storey falls
                 // back to its own wall name and thickness.
-                if (w.layers.GetCount() == 1 && w.layers.GetItem(0).LayerTyp == eILayerTypes.HI_LAYER_CLEAR) w = null;        // kleine Korrektur - wenn nur eine unbedeutende Schicht drin ist, dann soll es ganz weg
+                if (w.layers.GetCount() == 1 && w.layers.GetItem(0).LayerTyp == eILayerTypes.nothing) w = null;        // kleine Korrektur - wenn nur eine unbedeutende Schicht drin ist, dann soll es ganz weg
                 Node aNode = sender as Node;
                 // The storey index is the position of the parent storey node under the building
                 // node, which matches the list order because the tree is built from that list.
@@ -594,7 +594,7 @@ namespace Beaver.Forms.Generell
                 if (w == null) return;
                 // A wall made of a single clear layer counts as no wall type, as in the tree
                 // double click handler.
-                if (w.layers.GetCount() == 1 && w.layers.GetItem(0).LayerTyp == eILayerTypes.HI_LAYER_CLEAR) w = null;        // kleine Korrektur - wenn nur eine unbedeutende Schicht drin ist, dann soll es ganz weg
+                if (w.layers.GetCount() == 1 && w.layers.GetItem(0).LayerTyp == eILayerTypes.nothing) w = null;        // kleine Korrektur - wenn nur eine unbedeutende Schicht drin ist, dann soll es ganz weg
                 int idx = (int)(sender as ButtonX).Tag;
                 WizardStorey s = mBuilding.mStoreys[idx];
                 s.mWall = w;

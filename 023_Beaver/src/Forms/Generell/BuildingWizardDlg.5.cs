@@ -182,7 +182,7 @@ namespace Beaver.Forms.Generell
                                 // preview starts at the foot of the perpendicular. Its width is
                                 // taken from mLastAperture.
                                 VecXY pt = VecXY.GetSounderPoint(left.mP1, left.mP2, mousePt, out dist, ref param);
-                                widthDir = axisDir * (this.mLastAperture.mWidth * this.mFactor);
+                                VecXY widthDir = axisDir * (this.mLastAperture.mWidth * this.mFactor);
                                 ptsS.SetValue(new Point((int)(pt.X), (int)(pt.Y)), 0);
                                 ptsS.SetValue(new Point((int)(pt.X + widthDir.X), (int)(pt.Y + widthDir.Y)), 1);
                                 // The normal is subtracted rather than added because the Y flip

@@ -183,7 +183,7 @@ namespace Beaver.Forms.Generell
                 sName += 1.ToString();
             // The roof storey is always added. The second storey below is only added when the
             // wizard starts at page 0 or -1.
-            mBuilding.AddStorey(new WizardStorey(sName, 140, 36.5, mMdi.StrMan.FindStringByKey("SolidWall"), 18, 16, true, 10, true));
+            mBuilding.AddStorey(new WizardStorey(sName, 140, 36.5, mMdi.StrMan.FindStringByKey("SolidWall"), 18, 16, true, 10, true, null));
 
             // startPage < 1 covers both full mode (0) and storey-only mode (-1).
             if (startPage < 1)
@@ -191,7 +191,7 @@ namespace Beaver.Forms.Generell
                 sName = mMdi.StrMan.FindStringByKey("Erdgeschoss");
                 if (IsStoreyNameExistingInNCTree(sName))
                     sName += 1.ToString();
-                mBuilding.AddStorey(new WizardStorey(sName, 280, 36.5, mMdi.StrMan.FindStringByKey("SolidWall"), 18, 6, true, 15, true));
+                mBuilding.AddStorey(new WizardStorey(sName, 280, 36.5, mMdi.StrMan.FindStringByKey("SolidWall"), 18, 6, true, 15, true, null));
             }
             else
             {

@@ -36,12 +36,12 @@ namespace Beaver.Forms.Generell
         {
             mClickedPoints = points;
             InitializeComponent();
-            dv.Visible = false;
-            du.Visible = false;
+            buttonAsStandard.Visible = false;
+            buttonFromStandard.Visible = false;
 
             lblMaterial.Text = mMaterial;
 
-            beaverView3DControl1.displayMode = eDisplayModes.visCNC;
+            beaverView3DControl1.displayMode = eDisplayModes.texture_and_edges;
         }
         private void CreateCurvedFaceDlg_Load(object sender, EventArgs e)
         {
@@ -189,7 +189,7 @@ namespace Beaver.Forms.Generell
                         TBuffer().NODE_SetAsCurrent(gr);
                         int id = TBuffer().NODE_PlaceComponent("Line", fxwList[ii], fxwList[ii - 1], 0, 0, 0);
                         TBuffer().NODE_SetAsCurrent(id);
-                        Beaver.Common.TreeCNC.SetComponentColor(TBuffer(), id, Color.Black);
+                        Beaver.Common.TreeCNC.SetComponentColor(TBuffer(), id, Color.Black, 0);
                     }
 
                     //FACE ERSTELLEN
@@ -307,7 +307,7 @@ namespace Beaver.Forms.Generell
                     int id = TBuffer().NODE_PlaceComponent("Line", fxwList[i], nextPoint, 0, 0, 0);
 
                     TBuffer().NODE_SetAsCurrent(id);
-                    Beaver.Common.TreeCNC.SetComponentColor(TBuffer(), id, Color.Black);
+                    Beaver.Common.TreeCNC.SetComponentColor(TBuffer(), id, Color.Black, 0);
                 }
 
                 // Half the point count, rounded down. When the count is odd, one extra triangle

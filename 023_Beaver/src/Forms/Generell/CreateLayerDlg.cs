@@ -27,7 +27,7 @@ namespace Beaver.Forms.Generell
             mMdi = mdi;
             // The layer list is read once here, so layers added while the dialog is open are not
             // checked.
-            listLayer = mMdi.project.LayerFillList(mMdi.ActiveChild, false);
+            listLayer = mMdi.project.LayerFillList((ChildViewBase)mMdi.ActiveChild, false);
             buttonFromStandardVisible = false;
             buttonStandardVisible = false;
         }
@@ -36,7 +36,7 @@ namespace Beaver.Forms.Generell
         {
             InitializeComponent();
             mMdi = mdi;
-            listLayer = mMdi.project.LayerFillList(mMdi.ActiveChild, false);
+            listLayer = mMdi.project.LayerFillList((ChildViewBase)mMdi.ActiveChild, false);
             buttonFromStandardVisible = false;
             buttonStandardVisible = false;
             mDefaultName = defaultName;

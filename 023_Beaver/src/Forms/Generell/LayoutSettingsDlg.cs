@@ -114,10 +114,10 @@ namespace Beaver.Forms.Generell
 			}
 			// The drop-down needs a selection here, because SelectedIndex -1 makes GetValue throw.
 			Array values = Enum.GetValues(typeof(eButtonSize));
-			eButtonSize eButtonSize = (eButtonSize)values.GetValue(cbComboBoxSize.SelectedIndex);
-			if (mMdiParent.mProject.defaultValues.mComboBoxSize != eButtonSize)
+			eButtonSize comboBoxSize = (eButtonSize)values.GetValue(cbComboBoxSize.SelectedIndex);
+			if (mMdiParent.mProject.defaultValues.mComboBoxSize != comboBoxSize)
 			{
-				mMdiParent.mProject.defaultValues.mComboBoxSize = eButtonSize;
+				mMdiParent.mProject.defaultValues.mComboBoxSize = comboBoxSize;
 				result = true;
 			}
 			values = Enum.GetValues(typeof(DevComponents.DotNetBar.eStyle));

@@ -7,7 +7,6 @@ namespace Beaver.Forms.Generell {
 	using BeaverDll.Common;
 	using DevComponents.DotNetBar;
 	using DevComponents.DotNetBar.Controls;
-	using MCppLink.Helper;
 
 	/// <summary>
 	/// Zusammenfassung für PlanProgSelectDlg.

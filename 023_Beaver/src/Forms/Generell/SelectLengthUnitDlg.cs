@@ -442,9 +442,7 @@ namespace Beaver.Forms.Generell
                     if (mChildView2D != null)
                     {
                         mChildView2D.mLengthUnit = (BeaverDll.eMeasureUnit)rdb.TabIndex;
-                        // The output TabIndex is cast to the input unit enum here, which assumes
-                        // both enums share numbering for these values.
-                        ProjectData.mLengthFactor = ProjectData.GetLengthFactor((DoubleEdit.eLengthUnit)rdb.TabIndex);
+                        ProjectData.mLengthFactor = ProjectData.GetLengthFactor((BeaverDll.eMeasureUnit)rdb.TabIndex);
                     }
                 }
             }

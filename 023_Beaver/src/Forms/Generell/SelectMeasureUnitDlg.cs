@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BeaverDll;
 using BeaverDll.Common;
 using WW.Cad.Model;
-using WW.Cad.Base;
 using WW.Cad.Model.Entities;
 using WW.Cad.Model.Tables;
 

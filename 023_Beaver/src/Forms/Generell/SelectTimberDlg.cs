@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using BeaverDll;
-using Jalvetec.MDI;
 using MCppLink;
 
 namespace Beaver.Forms.Generell
@@ -64,7 +63,7 @@ namespace Beaver.Forms.Generell
                     {
                         if (current > length)
                         {
-                            mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.Warning, null, i.mTreeID, mMdiParent.mProject.defaultValues.mBorderThickness);
+                            mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.box_highlight, null, i.mTreeID, mMdiParent.mProject.defaultValues.mBorderThickness);
                         }
                     }
                     else
@@ -73,7 +72,7 @@ namespace Beaver.Forms.Generell
                         {
                             if (current < length)
                             {
-                                mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.Warning, null, i.mTreeID, mMdiParent.mProject.defaultValues.mBorderThickness);
+                                mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.box_highlight, null, i.mTreeID, mMdiParent.mProject.defaultValues.mBorderThickness);
                             }
                         }
                     }

@@ -629,9 +629,9 @@ internal class SetWindowNameDlg : BeaverBaseForm
 
         // Margin allowance in meters added to the scaled box. For PlanSet_FromNc only yMdr is set,
         // so xMdr keeps its initial 0.0 there.
-        if (viewType == BeaverDll.eViewTypes.PlanSet_Sec)
+        if (viewType == BeaverDll.eViewTypes.cut)
             xMdr = yMdr = 0.06;
-        else if (viewType == BeaverDll.eViewTypes.PlanSet_FromNc)
+        else if (viewType == BeaverDll.eViewTypes.SingleComp)
             yMdr = 0.03;
         else
             yMdr = xMdr = 0.02;

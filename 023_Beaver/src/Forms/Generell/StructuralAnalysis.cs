@@ -3,9 +3,7 @@ using DevComponents.Editors;
 #region Using directives
 
 using System;
-using DevComponents.Editors.IntegerInput;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.TabStrip;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.AdvTree;
 using System.Collections.Generic;

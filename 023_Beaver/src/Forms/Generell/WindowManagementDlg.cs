@@ -164,7 +164,7 @@ namespace Beaver.Forms.Generell
 						}
 						else if (mdiChild is ChildView3D)
 						{
-							CreateWindowNode(GetParentNodeFromAdvTree(eViewTypes._3DView), text, isOpened: true, text2, mdiChild.mViewTreeID);
+							CreateWindowNode(GetParentNodeFromAdvTree(eViewTypes.Free), text, isOpened: true, text2, mdiChild.mViewTreeID);
 						}
 						flag = true;
 						break;
@@ -184,7 +184,7 @@ namespace Beaver.Forms.Generell
 						// from the stored angle attribute. 82002 goes under the 3D parent.
 						if (num3 > 82000 && num3 < 82018 && num3 != 82002)
 						{
-							eViewTypes viewType = eViewTypes.Area3DPlan;
+							eViewTypes viewType = eViewTypes.Multi;
 							if (num3 == 82004)
 							{
 								viewType = eViewTypes.cut;
@@ -193,7 +193,7 @@ namespace Beaver.Forms.Generell
 							{
 								if (num3 == 82010)
 								{
-									viewType = eViewTypes.ViewXYZ;
+									viewType = eViewTypes.UserDef;
 								}
 								else
 								{
@@ -208,7 +208,7 @@ namespace Beaver.Forms.Generell
 						}
 						else if (num3 == 82002)
 						{
-							CreateWindowNode(GetParentNodeFromAdvTree(eViewTypes._3DView), text, isOpened: false, text3, num2);
+							CreateWindowNode(GetParentNodeFromAdvTree(eViewTypes.Free), text, isOpened: false, text3, num2);
 						}
 					}
 					num++;
@@ -869,7 +869,7 @@ namespace Beaver.Forms.Generell
 				}
 				if (mMdiParent.ActiveChild != null)
 				{
-					((ChildViewBase)mMdiParent.ActiveChild).ChildViewBase_Activated(boUpdateUI: true);
+					((ChildViewBase)mMdiParent.ActiveChild).ChildViewBase_Activated(true);
 				}
 				PrintAllViews();
 			}
@@ -897,16 +897,16 @@ namespace Beaver.Forms.Generell
 				CreateParentNode(7, mMdiParent.StrMan.genRL.Ansicht_Rechts, eViewTypes.YZ_Right);
 				CreateParentNode(3, mMdiParent.StrMan.genRL.Ansicht_Vorn, eViewTypes.XZ);
 				CreateParentNode(4, mMdiParent.StrMan.genRL.Ansicht_Hinten, eViewTypes.XZ_Back);
-				CreateParentNode(8, mMdiParent.StrMan.FindStringByKey("Perspektive"), eViewTypes._3DView);
-				CreateParentNode(5, mMdiParent.StrMan.FindStringByKey("Profilzeichnung"), eViewTypes.Profile);
-				CreateParentNode(0, mMdiParent.StrMan.genRL.Bautl_Zei, eViewTypes.Plan);
+				CreateParentNode(8, mMdiParent.StrMan.FindStringByKey("Perspektive"), eViewTypes.Free);
+				CreateParentNode(5, mMdiParent.StrMan.FindStringByKey("Profilzeichnung"), eViewTypes.XZ_Section);
+				CreateParentNode(0, mMdiParent.StrMan.genRL.Bautl_Zei, eViewTypes.SingleComp);
 				CreateParentNode(13, mMdiParent.StrMan.genRL.Schnitt, eViewTypes.cut);
 				CreateParentNode(1, mMdiParent.StrMan.genRL.Ansicht_Wand, eViewTypes.wall);
-				CreateParentNode(14, mMdiParent.StrMan.FindStringByKey("Deckenansicht"), eViewTypes.BlanketView);
+				CreateParentNode(14, mMdiParent.StrMan.FindStringByKey("Deckenansicht"), eViewTypes.ceiling);
 				CreateParentNode(15, mMdiParent.StrMan.FindStringByKey("Gaubenansicht"), eViewTypes.dormer);
-				CreateParentNode(10, mMdiParent.StrMan.FindStringByKey("Area3D"), eViewTypes.Area3D);
-				CreateParentNode(11, mMdiParent.StrMan.FindStringByKey("plan"), eViewTypes.Area3DPlan);
-				CreateParentNode(12, mMdiParent.StrMan.FindStringByKey("UserDefView"), eViewTypes.ViewXYZ);
+				CreateParentNode(10, mMdiParent.StrMan.FindStringByKey("Area3D"), eViewTypes.Area);
+				CreateParentNode(11, mMdiParent.StrMan.FindStringByKey("plan"), eViewTypes.Multi);
+				CreateParentNode(12, mMdiParent.StrMan.FindStringByKey("UserDefView"), eViewTypes.UserDef);
 			}
 			catch (Exception obj)
 			{
@@ -950,7 +950,7 @@ namespace Beaver.Forms.Generell
 							{
 								ChildViewBase2D childViewBase2D = mdiChild as ChildViewBase2D;
 								childViewBase2D.printManager = EditChildPrintOption(childViewBase2D.printManager);
-								childViewBase2D.RefreshLayout();
+								childViewBase2D.RefreshLayout(true);
 							}
 							return;
 						}
@@ -972,7 +972,7 @@ namespace Beaver.Forms.Generell
 		{
 			try
 			{
-				using ProjectOptionsDlg projectOptionsDlg = new ProjectOptionsDlg(mMdiParent, printMan, useDefaultValues: false);
+				using ProjectOptionsDlg projectOptionsDlg = new ProjectOptionsDlg(mMdiParent, printMan, false);
 				projectOptionsDlg.Text = mMdiParent.StrMan.FindStringByKey("Fenster-Einstell");
 				projectOptionsDlg.ShowDialog();
 				// Cancelling keeps the passed settings unchanged. An exception yields null, which
@@ -1012,7 +1012,7 @@ namespace Beaver.Forms.Generell
 							{
 								if (mdiChild is ChildViewBase2D childViewBase2D)
 								{
-									childViewBase2D.PrintChild(useDefaultValues: false, waitUntilPrinterReturns: false);
+									childViewBase2D.PrintChild(false, false);
 								}
 								if (mdiChild is ChildView3D childView3D)
 								{
@@ -1021,7 +1021,7 @@ namespace Beaver.Forms.Generell
 									// full window size.
 									FormWindowState windowState = childView3D.WindowState;
 									childView3D.WindowState = FormWindowState.Maximized;
-									childView3D.PrintCurrendView(useDefaultValues: false, waitUntilPrinterReturns: false);
+									childView3D.PrintCurrendView(false, false);
 									childView3D.WindowState = windowState;
 								}
 							}
@@ -1070,7 +1070,7 @@ namespace Beaver.Forms.Generell
 					{
 						mMdiParent.deactivate2DView();
 					}
-					childViewBase.ChildViewBase_Activated(boUpdateUI: true);
+					childViewBase.ChildViewBase_Activated(true);
 					mMdiParent.ChangeName();
 					childViewBase.ZoomAll();
 				}

@@ -13,7 +13,7 @@ namespace Beaver.Forms.Logcabin
     /// <summary>
     /// Zusammenfassung für PlaceCogs.
     /// </summary>
-    public partial class PlaceCogsDlg : Beaver.Forms.Components.ComponentPreviewBaseDlg
+    public partial class PlaceCogsDlg : Beaver.Forms.ComponentPreviewBaseDlg
     {
         /// <summary>
         /// Only InitControls reads this, to enable the dovetail radio button; nothing shown ever
@@ -37,7 +37,7 @@ namespace Beaver.Forms.Logcabin
         /// edited values and reads the XML defaults only while this is still null.
         /// </summary>
         public static Beaver.Common.LogcabinCogParam mCogParam = null;
-        Beaver.Common.LogcabinAngleCutParam mAngleCutParam = null;
+        Beaver.Common.LogcabinAngleCutParam mAngleCutParam;
 
         /// <summary>
         /// Set by the angle-cut controls. DoInBuffer applies the log-end cuts once and then clears
@@ -56,7 +56,7 @@ namespace Beaver.Forms.Logcabin
             InitializeComponent();
         }
 
-        internal PlaceCogsDlg(Beaver.Forms.MDIParent parent, ChildViewBase ChildView, string sCaption, bool onlyLogs)
+        internal PlaceCogsDlg(MDIParent parent, ChildViewBase ChildView, string sCaption, bool onlyLogs)
             : base(parent, ChildView)
         {
             //
@@ -112,7 +112,7 @@ namespace Beaver.Forms.Logcabin
         {
             // Without a view there is nothing to preview, so the dialog shows with its designer
             // defaults and leaves mbDoNotCompute unchanged.
-            if (this.dw == null)
+            if (this.mSolidModel == null)
                 return;
 
             this.tabControl1.SelectedTabIndex = 0;

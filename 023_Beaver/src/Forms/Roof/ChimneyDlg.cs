@@ -13,7 +13,6 @@ using DevComponents.DotNetBar;
 using DoubleEdit;
 using VelveRix;
 using Beaver.Forms.Defaults;
-using WW.Collections;
 
 namespace Beaver.Forms.Roof
 {

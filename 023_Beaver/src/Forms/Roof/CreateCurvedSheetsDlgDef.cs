@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using BeaverDll.Common;
 
 namespace Beaver.Forms.Roof
 {

@@ -44,7 +44,7 @@ namespace Beaver.Forms.Roof
 
             SetControls();
 
-            dv.Visible = du.Visible = false;
+            buttonAsStandard.Visible = buttonFromStandard.Visible = false;
         }
 
         void SetControls()
@@ -520,7 +520,7 @@ namespace Beaver.Forms.Roof
 
                 int faceID = TBuffer().NODE_CreateFaceObj("Dach windschief", 80416, pts, null, faces, (mCmd.mSurfaceMat * mNodeMatInverted).ConvertW());
                 TBuffer().NODE_SetAsCurrent(faceID);
-                TreeCNC.SetComponentColor(TBuffer(), faceID, System.Drawing.Color.Red);
+                TreeCNC.SetComponentColor(TBuffer(), faceID, System.Drawing.Color.Red, 0);
 
                 int edges_create_crease = TBuffer().NODE_CreateLogicalClient("Edges");
                 TBuffer().NODE_SetAsCurrent(edges_create_crease);
@@ -543,7 +543,7 @@ namespace Beaver.Forms.Roof
                         {
                             TBuffer().NODE_SetMachineNumber(mSur.Item(i).iTyp + 80300);
 
-                            TreeCNC.SetComponentColor(TBuffer(), edgeNodeID, System.Drawing.Color.Blue);
+                            TreeCNC.SetComponentColor(TBuffer(), edgeNodeID, System.Drawing.Color.Blue, 0);
                         }
                     }
                 }
@@ -552,7 +552,7 @@ namespace Beaver.Forms.Roof
 
                 
                 beaverView3DControl1.ShowNcTree(TBuffer(), null, null, 1);
-                beaverView3DControl1.Refresh3DOrbit();
+                beaverView3DControl1.Refresh3DOrbit(null, true);
             }
             catch (Exception ex)
             {
@@ -913,7 +913,7 @@ namespace Beaver.Forms.Roof
                                     // Middle Top
                                     // get the height of the edge cross
                                     EqRay topedg = new EqRay(P3, edges[minTopEdge].Org);
-                                    double len = topedg.Dir.Length();
+                                    len = topedg.Dir.Length();
                                     double angle = ComputePitchFromEdgeRAD(topedg);
                                     // The angle is widened by sin(u / len), which is a small-angle
                                     // correction for the up-wood offset along the short piece. If
@@ -932,7 +932,7 @@ namespace Beaver.Forms.Roof
                                 {
                                     // get the height of the edge cross
                                     EqRay topedg = new EqRay(P3, edges[minTopEdge].NewP2);
-                                    double len = topedg.Dir.Length();
+                                    len = topedg.Dir.Length();
                                     double angle = ComputePitchFromEdgeRAD(topedg);
                                     angle += Math.Sin(upWoodRightAnged / len);
                                     length = upWoodRightAnged / Math.Cos(angle);
@@ -1007,7 +1007,7 @@ namespace Beaver.Forms.Roof
                                     // Middle Top
                                     // get the height of the edge cross
                                     EqRay topedg = new EqRay(P3, edges[minTopEdge].Org);
-                                    double len = topedg.Dir.Length();
+                                    len = topedg.Dir.Length();
                                     double angle = ComputePitchFromEdgeRAD(topedg);
                                     angle += Math.Sin(upWoodRightAnged / len);
                                     length = upWoodRightAnged / Math.Cos(angle);
@@ -1027,7 +1027,7 @@ namespace Beaver.Forms.Roof
                                     // get the height of the edge cross
                                     EqRay topedg = new EqRay(P3, edges[minTopEdge].NewP2);
 
-                                    double len = topedg.Dir.Length();
+                                    len = topedg.Dir.Length();
                                     double angle = ComputePitchFromEdgeRAD(topedg);
                                     angle += Math.Sin(upWoodRightAnged / len);
                                     length = upWoodRightAnged / Math.Cos(angle);

@@ -70,7 +70,7 @@ namespace Beaver.Forms.Roof
 			this.mReflineID = reflineID;
 			this.mRefline = refline;
 			this.buttonFromStandard.Visible = false;
-			this.buttonLibrary.Visible = false;
+			this.buttonAsStandard.Visible = false;
 		}
 
 		/// <summary>
@@ -155,10 +155,10 @@ namespace Beaver.Forms.Roof
 				// copies the project node's number back before replacing.
 				base.TBuffer().NODE_SetMachineNumber(this.mRoofStyleID, 80102);
 				RoofStyleW roofStyleW = RoofStyleW.Clone(this.mExStyle);
-				Beaver.Common.Roof.RoofPartialBase roofPartialBase = new Beaver.Common.Roof.RoofPartialBase(base.TBuffer(), this.mMdiParent.StrMan, eqRay, eqRay3);
+				Beaver.Common.Roof.RoofPartialBase roofPartialBase = new Beaver.Common.Roof.RoofPartialBase(base.TBuffer(), this.mMdiParent, eqRay, eqRay3);
 				roofPartialBase.SetPartialRoof(Beaver.Common.Roof.ePartialTyp.EX, roofStyleW, true);
 				VecXYZ org = new VecXYZ(eqRay2.Org.X - eqRay2.Dir.Y, eqRay2.Org.Y + eqRay2.Dir.X, eqRay2.Org.Z);
-				Beaver.Common.Roof.RoofPartialBase roofPartialBase2 = new Beaver.Common.Roof.RoofPartialBase(base.TBuffer(), this.mMdiParent.StrMan, eqRay2, org);
+				Beaver.Common.Roof.RoofPartialBase roofPartialBase2 = new Beaver.Common.Roof.RoofPartialBase(base.TBuffer(), this.mMdiParent, eqRay2, org);
 				Beaver.Common.Roof.ePartialTyp ePartialTyp = Beaver.Common.Roof.ePartialTyp.VERGE;
 				if (this.chbHip.Checked)
 				{
@@ -234,9 +234,9 @@ namespace Beaver.Forms.Roof
 				// The first build skips the preview, because the camera is set and
 				// GeneratePreview(true) is called just after.
 				this.ComputeRoof(false);
-				this.beaverView3DControl1.displayMode = eDisplayModes.final;
+				this.beaverView3DControl1.displayMode = eDisplayModes.texture_and_edges;
 				base.GeneratePreview(true);
-				this.beaverView3DControl1.visualDirection = new VisualAngles(1.57, -1.57, eViewTypes.ISOMETRIC);
+				this.beaverView3DControl1.visualDirection = new VisualAngles(1.57, -1.57, eViewTypes.Free);
 				this.HideTimbers(this.chbShowTimbers.Checked);
 			}
 			catch (Exception ex)
@@ -562,11 +562,11 @@ namespace Beaver.Forms.Roof
 				Beaver.Common.TreeCNC treeCNC = new Beaver.Common.TreeCNC(tree);
 				// ids[0] and ids[1] are each joined to ids[2]. ids[0] is joined at its end point,
 				// ids[1] at its start point.
-				EqRay axis = new FormularCut(tree, ids[0], ePageTypes.npt_Other).GetAxis();
+				EqRay axis = new FormularCut(tree, ids[0], ePageTypes.axis).GetAxis();
 				EqPlane eqPlane = new EqPlane(axis.NewP2, VecXYZ.Normalize(axis.Dir));
-				EqRay axis2 = new FormularCut(tree, ids[1], ePageTypes.npt_Other).GetAxis();
+				EqRay axis2 = new FormularCut(tree, ids[1], ePageTypes.axis).GetAxis();
 				EqPlane eqPlane2 = new EqPlane(axis2.NewP1, VecXYZ.Normalize(axis2.Dir));
-				EqRay axis3 = new FormularCut(tree, ids[2], ePageTypes.npt_Other).GetAxis();
+				EqRay axis3 = new FormularCut(tree, ids[2], ePageTypes.axis).GetAxis();
 				EqPlane eqPlane3 = new EqPlane(axis3.NewP1, VecXYZ.Normalize(axis3.Dir));
 				EqPlane eqPlane4 = new EqPlane(axis3.NewP2, VecXYZ.Normalize(axis3.Dir));
 				EqRay interRay = EqPlane.GetInterRay(eqPlane, eqPlane3);

@@ -12,6 +12,14 @@ namespace Beaver.Forms.Roof
     {
         #region initializations
 
+        /// <summary>
+        /// Farbschema der Registerkarten: das Metro-Schema der Symbolleisten des Hauptfensters.
+        /// </summary>
+        private DevComponents.DotNetBar.ColorScheme GetColorScheme()
+        {
+            return new DevComponents.DotNetBar.ColorScheme(DevComponents.DotNetBar.eDotNetBarStyle.Metro);
+        }
+
         private void DefaultSettingsRoofDlg_Load(object sender, EventArgs e)
         {
             try
@@ -86,7 +94,7 @@ namespace Beaver.Forms.Roof
 
                 // When either of these sounds is available, eaves profile and purlin head profile
                 // editing are switched off, so the stored profile strings stay as loaded.
-                if(mMdiParent.mSounder.IsSoundAvailable((int)ViewManager.BEAVER_TEXTS.KONTAKTHOLZ) || mMdiParent.mSounder.IsSoundAvailable((int)ViewManager.BEAVER_TEXTS.PLATTE))
+                if(mMdiParent.mSounder.IsSoundAvailable((int)SoundIds.ID_KONTAKTHOLZ) || mMdiParent.mSounder.IsSoundAvailable((int)SoundIds.ID_PLATTE))
                 {
                     cbRafterTraufeProfil.Enabled = false;
                     btnRafterTraufeHeaderProfil.Enabled = false;

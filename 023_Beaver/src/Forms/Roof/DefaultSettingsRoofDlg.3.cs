@@ -9,8 +9,6 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.AdvTree;
 
 using BeaverDll.Common;
-using BeaverDXF;
-using Beaver.Forms.FenrivanBase;
 
 namespace Beaver.Forms.Roof
 {

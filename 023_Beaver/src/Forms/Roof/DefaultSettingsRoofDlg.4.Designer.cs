@@ -4,10 +4,7 @@ using System.Drawing;
 using System.ComponentModel;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
-using BaseControls;
 using DoubleEdit;
-using IntegerEdit;
-using BeaverUpdate;
 using Beaver;
 
 namespace Beaver.Forms.Roof

@@ -1,12 +1,8 @@
-using BaseForms;
-using BaseUtils;
-using BaseWinForms;
 using DevComponents.DotNetBar;
 using MCppRoof;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using static BaseUtils.MyPI;
 
 namespace Beaver.Forms.Roof
 {

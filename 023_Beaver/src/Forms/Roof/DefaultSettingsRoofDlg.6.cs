@@ -2,16 +2,10 @@ namespace Beaver.Forms.Roof
 {
   using DevComponents.DotNetBar;
   using DevComponents.DotNetBar.SuperGrid;
-  using Gui.Forms;
-  using RoofBeaver;
-  using RoofDef;
   using System.ComponentModel;
   using System.Drawing;
   using System.Management;
   using System.Windows.Forms;
-  using unvell.Common;
-  using WW.Cad.Base;
-  using WW.Cad.Drawing;
   using WW.Cad.Model;
   using WW.Cad.Model.Entities;
   using WW.Cad.Model.Tables;

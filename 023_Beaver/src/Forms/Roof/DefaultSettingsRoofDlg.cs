@@ -1,5 +1,4 @@
 using BeaverDll.Common;
-using BeaverMDI.Beaver.Dlg;
 using DevComponents.DotNetBar.SuperGrid;
 using DoubleEdit;
 using MaterialDlg;

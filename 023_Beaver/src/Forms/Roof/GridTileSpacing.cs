@@ -36,7 +36,7 @@ namespace Beaver.Forms.Roof
 		private System.ComponentModel.Container components = null;
 		private DoubleEdit.DoubleBox dbFixRacingLeft;
 		private DoubleEdit.DoubleBox dbFixRacingRight;
-		private Defaults.GridTileSpacingParam mParam = new Beaver.Forms.Defaults.GridTileSpacingParam();
+		private Beaver.Forms.Defaults.GridTileSpacingParam mParam = new Beaver.Forms.Defaults.GridTileSpacingParam();
 		private int miSurID = -1, miSurNumber = -1, miCreaseID = -1, miSectionID = -1, miSectionLeft = -1, miSectionRight = -1, mSurfaceLeftID = -1, mSurfaceRightID = -1, miSurfaceCount = -1;
 		private System.Windows.Forms.Label labelTileCount;
 		private int miCreaseNumber = -1, mNewRoofStyleID = -1, mRoofStyleID = -1;

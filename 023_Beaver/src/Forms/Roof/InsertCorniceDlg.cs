@@ -205,7 +205,7 @@ namespace Beaver.Forms.Roof
                     if (roofSurface == null)
                         return;
                     PolygonW surPoly = new PolygonW();
-                    PolygonW.Clone(surPoly, roofSurface);
+                    surPoly.Clone(surPoly, roofSurface);
                     surPoly.Trans(roofSurface.matrix43W);
                     // The plane is taken from the first three outline points while they still
                     // carry their real Z; flattening comes afterwards. Reversing this order would
@@ -238,7 +238,7 @@ namespace Beaver.Forms.Roof
                     if (roofSurface == null)
                         return;
                     PolygonW surPoly = new PolygonW();
-                    PolygonW.Clone(surPoly, roofSurface);
+                    surPoly.Clone(surPoly, roofSurface);
                     surPoly.Trans(roofSurface.matrix43W);
                     EqPlane surPlane = new EqPlane(new VecXYZ(surPoly.Item(0)), new VecXYZ(surPoly.Item(1)),
                                                     new VecXYZ(surPoly.Item(2)));
@@ -352,7 +352,7 @@ namespace Beaver.Forms.Roof
                     if (roofSurface == null)
                         continue;
                     PolygonW surPoly = new PolygonW();
-                    PolygonW.Clone(surPoly, roofSurface);
+                    surPoly.Clone(surPoly, roofSurface);
                     surPoly.Trans(roofSurface.matrix43W);
                     EqPlane surPlane = new EqPlane(new VecXYZ(surPoly.Item(0)), new VecXYZ(surPoly.Item(1)),
                                                     new VecXYZ(surPoly.Item(2)));
@@ -477,7 +477,7 @@ namespace Beaver.Forms.Roof
                     if (roofSurface != null)
                     {
                         PolygonW surPoly = new PolygonW();
-                        PolygonW.Clone(surPoly, roofSurface);
+                        surPoly.Clone(surPoly, roofSurface);
                         surPoly.Trans(roofSurface.matrix43W);
                         // Plane from the unflattened outline, as in the single-line case.
                         EqPlane surPlane = new EqPlane(new VecXYZ(surPoly.Item(0)), new VecXYZ(surPoly.Item(1)),
@@ -598,7 +598,7 @@ namespace Beaver.Forms.Roof
                     // place cladding plate
                     rearPoly.Trans(matInv);
                     int plate = mBuffer.PLATE_Create("Gesimsfläche", rearPoly, 83012, 0, mat);
-                    TreeCNC.SetComponentColor(mBuffer, plate, Color.Blue);
+                    TreeCNC.SetComponentColor(mBuffer, plate, Color.Blue, 0);
                     for (int j = 0; j < rearPoly.Count; j++)
                     {
                         // Flattened in local space, so the 2D clip and intersection helpers work
@@ -866,7 +866,7 @@ namespace Beaver.Forms.Roof
                 List<double> ys = new List<double>();
                 for (int i = 0; i < battens.Count; i++)
                 {
-                    FormularCut batt = new FormularCut(ProjectTree(), battens.ItemVal(i), ePageTypes.CUT);
+                    FormularCut batt = new FormularCut(ProjectTree(), battens.ItemVal(i), ePageTypes.axis);
                     EqRay ray = batt.GetAxis();
                     VecXYZ pointOnSur = EqPlane.GetPointProjection(surPlane, ray.Org);
                     // Only the first batten sets moveZ: its axis distance to the roof plane minus
@@ -955,7 +955,7 @@ namespace Beaver.Forms.Roof
                     // place cladding plate
                     poly.Trans(matInv);
                     int plate = mBuffer.PLATE_Create("Gesimsfläche", poly, 83012, 0, mat);
-                    TreeCNC.SetComponentColor(mBuffer, plate, Color.Blue);
+                    TreeCNC.SetComponentColor(mBuffer, plate, Color.Blue, 0);
                     for (int j = 0; j < poly.Count; j++)
                     {
                         poly.Item(j).Z = 0;
@@ -994,7 +994,7 @@ namespace Beaver.Forms.Roof
                 for (int i = 0; i < arr.Count; i++)
                 {
                     // A rafter without movement data counts as X 0.
-                    XYZW pos = ProjectTree().NODE_MovementGet(arr.ItemVal(i));
+                    XYZW pos = ProjectTree().NODE_MovementGet(arr.ItemVal(i), false);
                     double x = 0;
                     if (pos != null)
                         x = pos.GetX();
@@ -1326,7 +1326,7 @@ namespace Beaver.Forms.Roof
         {
             try
             {
-                EqRay axis = new FormularCut(mBuffer, timberID, ePageTypes.CUT).GetAxis();
+                EqRay axis = new FormularCut(mBuffer, timberID, ePageTypes.axis).GetAxis();
                 for (int i = 0; i < localLines.Count; i++)
                 {
                     VecXYZ pos = EqRay.InterSectionTwoRays(localLines[i], timberLine);

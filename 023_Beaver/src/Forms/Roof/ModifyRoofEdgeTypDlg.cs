@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BeaverDll.Common;
 using BeaverDll.Enums;
 using BeaverRes;
-using BeaverRes.Common;
 using MCppLink;
 
 namespace Beaver.Forms.Roof

@@ -2,7 +2,6 @@ using System;
 using Beaver.Common;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
-using WW.Cad.Base;
 using WW.Cad.Model.Tables;
 using BeaverDll.Common;
 

@@ -7,7 +7,6 @@ using BeaverView3DCrtl;
 using BeaverDll.View3D;
 using Beaver.Commands.Roofs.Rafter;
 using BeaverDll.Common;
-using BeaverClient;
 
 namespace Beaver.Forms.Roof
 {
@@ -463,8 +462,8 @@ namespace Beaver.Forms.Roof
                         {                       
                             for (int i = 0; i < nCous; i++)
                             {
-                                XModel.MBaseObj base0 =
-                                    XModel.MBaseObj.CreateFromSolid(tree, i);
+                                BeaverDll.View3D.XModel.MBaseObj base0 =
+                                    BeaverDll.View3D.XModel.MBaseObj.CreateFromSolid(tree, i);
 
                                 if (base0 != null)
                                 {

@@ -1,7 +1,6 @@
 using System;
 using WW.Math;
 using BeaverDll.View3D;
-using WW.Math.Interpolation;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;

@@ -13,14 +13,12 @@ namespace Beaver.Forms.Roof
 	using Beaver.Common.Roof;
 	using BeaverDll.Common;
 	using BeaverDll.View3D;
-	using BeaverMaterialCtrl;
 	using beaverSketch;
 	using DoubleEdit;
 	using MCppLink;
 	using System.IO;
 	using System.Xml.Serialization;
 	using System.Collections.Generic;
-	using Beaver.Roof.WinPlacing;
 	
 
 	/// <summary>
@@ -1248,7 +1246,7 @@ namespace Beaver.Forms.Roof
 		    this.bv3dcVorschau.BackColor = System.Drawing.Color.AliceBlue;
 		    this.bv3dcVorschau.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 		    this.bv3dcVorschau.command = null;
-		    this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.Wire1;
+		    this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.wireframe;
 		    this.bv3dcVorschau.IsCalledFromDormebex = false;
 		    this.bv3dcVorschau.Name = "bv3dcVorschau";
 		    this.bv3dcVorschau.objectOrigin = new BeaverDll.Common.fXYZ();

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using Beaver.Forms.BaseDlg;
 using BeaverDll;
 using BeaverDll.View3D;
 using DoubleEdit;
@@ -123,18 +122,18 @@ namespace Beaver.Forms.Roof
 		internal RoofTileComputeDlg()
 			{
 			InitializeComponent();
-			du.Visible = false;
-			dv.Visible = false;
+			buttonFromStandard.Visible = false;
+			buttonAsStandard.Visible = false;
 		}
 
 		internal RoofTileComputeDlg(MDIParent parent, int surfaceID, bool edit)
-			: base(parent, parent.ActiveChild)
+			: base(parent, parent.ActiveChild as ChildViewBase)
 			{
 			mOriSurfaceID = surfaceID;
 			mEdit = edit;
 			InitializeComponent();
-			du.Visible = false;
-			dv.Visible = false;
+			buttonFromStandard.Visible = false;
+			buttonAsStandard.Visible = false;
 			InitControls();
 			beaverView3DControl1.KeyDown += beaverView3DControl1_KeyDown;			
 			}
@@ -542,7 +541,7 @@ namespace Beaver.Forms.Roof
 				this.beaverView3DControl1.MouseClick += beaverView3DControl1_MouseClick;
 				this.beaverView3DControl1.MouseMove += beaverView3DControl1_MouseMove;
 
-				beaverView3DControl1.D3DModelCache.mParameter.mPickTyp = ePickTypes.PT_BOX_CLOSEST;
+				beaverView3DControl1.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
 				beaverView3DControl1.D3DModelCache.mParameter.mPickFilter = new intCollection();
 				beaverView3DControl1.D3DModelCache.mParameter.mPickFilter.Add(Mdi.TREE_RoofTile);
 				this.beaverView3DControl1.Select();
@@ -784,7 +783,7 @@ namespace Beaver.Forms.Roof
 						if(obj != null)
 							{
 							MBaseObj copyObj = obj.Clone();
-							copyObj.mBoxTyp = eBoxTypes.BOX_SELECTED;
+							copyObj.mBoxTyp = eBoxTypes.box_highlight;
 							copyObj.mMaterialItem = (int)BUILD_MAT_SETTINGS.MATERIAL_SETTINGS;
 							beaverView3DControl1.D3DModelCache.boxCollection.Add(copyObj);
 							}
@@ -1250,7 +1249,7 @@ namespace Beaver.Forms.Roof
 					dbMax.dValue = dbTileWidth.dValue + 0.1;
 					}
 
-				beaverView3DControl1.displayMode = eDisplayModes.SERIES_3D;
+				beaverView3DControl1.displayMode = eDisplayModes.texture_and_edges;
 				}
 			catch(Exception ex)
 				{
@@ -1608,7 +1607,7 @@ namespace Beaver.Forms.Roof
 					{
 					va = ((mMdiParent.ActiveChild as ChildViewBase).GetVisualAngles());
 					}
-				beaverView3DControl1.ShowNcTree(TBuffer(), null, va);
+				beaverView3DControl1.ShowNcTree(TBuffer(), null, va, 1.0F);
 				beaverView3DControl1.Refresh3DOrbit(null, mIsLoading);
 				}
 			catch(Exception ex)
@@ -2084,7 +2083,7 @@ namespace Beaver.Forms.Roof
 			// 
 			// buttonFromStandard
 			// 
-			resources.ApplyResources(this.du, "buttonFromStandard");
+			resources.ApplyResources(this.buttonFromStandard, "buttonFromStandard");
 			// 
 			// lblTileName
 			// 

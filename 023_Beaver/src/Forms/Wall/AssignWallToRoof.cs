@@ -51,8 +51,8 @@ namespace Beaver.Forms.Wall
 		{
 			if( disposing )
 			{
-				if(eb != null)
-					eb.Dispose();
+				if(components != null)
+					components.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -362,14 +362,14 @@ namespace Beaver.Forms.Wall
 
         protected override bool SaveAsStandard()
         {
-            EditProperties properties = defaultValues;
+            DefaultValues properties = defaultValues;
 
             return true;
         }
 
         protected override void FromStandard()
         {
-            EditProperties properties = defaultValues;
+            DefaultValues properties = defaultValues;
 
             GeneratePreviewModel();
         }

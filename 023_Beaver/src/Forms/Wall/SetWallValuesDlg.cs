@@ -105,30 +105,30 @@ namespace Beaver.Forms.Wall
 					// The outer face point depends on where the plate sits relative to its matrix
 					// origin. With a thickness of 100 it is offset along the normal by 100 when
 					// loc < 0, 50 when loc == 0 and 0 otherwise.
-					mAxisOut = mat[3] + mat[2] * thickness;
+					mAxisOut = mat[3, -1] + mat[2, -1] * thickness;
 				} else if (loc == 0)
 				{
-					mAxisOut = mat[3] + mat[2] * (0.5 * thickness);
+					mAxisOut = mat[3, -1] + mat[2, -1] * (0.5 * thickness);
 				} else
 				{
-					mAxisOut = mat[3];
+					mAxisOut = mat[3, -1];
 				}
 
 				// Shifts the marker point from the origin corner by the first two matrix axes.
-				this.mAxisOut += mat[0] + mat[1];
+				this.mAxisOut += mat[0, -1] + mat[1, -1];
 
 
 
 				// The inner face lies one thickness back along the normal from the outer face.
 				// Both points are kept so the side radio buttons can move the marker without
 				// recomputing.
-				this.mAxisInn = this.mAxisOut - mat[2] * thickness;
+				this.mAxisInn = this.mAxisOut - mat[2, -1] * thickness;
 
-				this.mMdiParent.D3DModelCache.boxCollection[0].mBoxTyp = eBoxTypes.Special3;
+				this.mMdiParent.D3DModelCache.boxCollection[0].mBoxTyp = eBoxTypes.box_and_arrow;
 
 				// Coordinates are scaled by .01 for the view. cb_CheckedChanged uses the same
 				// scale when it moves the marker.
-				this.mMdiParent.view.SetBoxElement(eBoxTypes.Straight, this.mAxisInn * .01, this.mBoxedIDs[0]);
+				this.mMdiParent.view.SetBoxElement(eBoxTypes.box_running_line, this.mAxisInn * .01, this.mBoxedIDs[0]);
 
 				this.mMdiParent.view.RefreshBoxes();
 
@@ -156,13 +156,13 @@ namespace Beaver.Forms.Wall
 				this.cbVisible.Checked = this.mInnVisible;
 				this.lbMat.Text = this.mInnMat;
 
-				this.mMdiParent.view.SetBoxElement(eBoxTypes.Straight, this.mAxisInn * .01, this.mBoxedIDs[0]);
+				this.mMdiParent.view.SetBoxElement(eBoxTypes.box_running_line, this.mAxisInn * .01, this.mBoxedIDs[0]);
 			} else
 			{
 				this.cbVisible.Checked = this.mOutVisible;
 				this.lbMat.Text = this.mOutMat;
 
-				this.mMdiParent.view.SetBoxElement(eBoxTypes.Straight, this.mAxisOut * .01, this.mBoxedIDs[0]);
+				this.mMdiParent.view.SetBoxElement(eBoxTypes.box_running_line, this.mAxisOut * .01, this.mBoxedIDs[0]);
 			}
 
 			this.mMdiParent.view.RefreshBoxes();

@@ -412,7 +412,7 @@ namespace Beaver.Forms.Wall
 						ILayerParamObj layerParam = mDefaultWall.NewLayerParam();
 						layerParam.LayerName = mDefaultWall.WallName;
 						layerParam.LayerThick = mDefaultWidth;
-						layerParam.LayerTyp = eILayerTypes.MatLayer;
+						layerParam.LayerTyp = eILayerTypes.univers;
 						layerParam.MatName = mDefaultMaterial;
 						mDefaultWall.layers.SetItem(0, layerParam);
 					}
@@ -438,7 +438,7 @@ namespace Beaver.Forms.Wall
 								// wenn nicht von Standardwand zur alten eigenen Wand gesprungen wird wird keine Nachfrage gestellt
 								if (mDefaultWall.layers.GetCount()>1)
 									bÄnderung = false;
-								else if (mDefaultWall.WallName == mMdiParent.StrMan.genRL.Wand && mDefaultWall.layers.GetItem(0).LayerTyp != eILayerTypes.MatLayer)
+								else if (mDefaultWall.WallName == mMdiParent.StrMan.genRL.Wand && mDefaultWall.layers.GetItem(0).LayerTyp != eILayerTypes.univers)
 									bÄnderung = false;
 							}
 
@@ -569,7 +569,7 @@ namespace Beaver.Forms.Wall
 			ILayerParamObj layerParam = defaultWall.NewLayerParam();
 			layerParam.LayerName = defaultWall.WallName;
 			layerParam.LayerThick = defaultWall.WallWidth;
-			layerParam.LayerTyp = eILayerTypes.MatLayer;
+			layerParam.LayerTyp = eILayerTypes.univers;
 			layerParam.MatName = defaultWall.MatName;
 
 			// Index 0 receives one material layer as thick as the wall, mirroring the standard

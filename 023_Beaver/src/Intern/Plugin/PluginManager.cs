@@ -8,8 +8,6 @@ using MCppLink;
 using Beaver.Commands;
 using Beaver.Common;
 using Beaver.Forms;
-using Beaver.Intern.HrbWall;
-using Beaver.Intern.HrbWall.WallDefinition;
 using Beaver.Intern.Plugin;
 using BeaverDll;
 using BeaverDll.Common;
@@ -18,11 +16,7 @@ using BeaverDll.View3D.XModel;
 using DevComponents.DotNetBar;
 using System.Drawing;
 using Beaver.Forms.Generell;
-using Beaver.Intern.IdeaStatica;
 using System.Runtime.Serialization.Formatters.Binary;
-using Beaver.Managers;
-using WW.Math.Extensions;
-using Beaver.Release;
 using Beaver.Common.ExportsNew;
 
 namespace Beaver.Intern.Plugin
@@ -1014,10 +1008,6 @@ namespace Beaver.Intern.Plugin
                         button.Tooltip = "";
                         mMdiParent.addToHowBar(button, clear, isLast);
                         break;
-                    case VelveRix.eToolbars.CompBar:
-                        break;
-                    case VelveRix.eToolbars.QuickAccess:
-                        break;
                 }
             }
             catch (Exception ex)
@@ -1908,9 +1898,9 @@ namespace Beaver.Intern.Plugin
             {
                 switch (machine)
                 {
-                    case VelveRix.eMachineNumbers.AITEC_MPC:
+                    case VelveRix.eMachineNumbers.rooflight:
                         return 80206;
-                    case VelveRix.eMachineNumbers.ZICMAN_CLM_AUSGANG:
+                    case VelveRix.eMachineNumbers.chimney:
                         return 80013;
                     default:
                         return -1;

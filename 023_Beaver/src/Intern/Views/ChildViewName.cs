@@ -50,7 +50,7 @@ namespace Beaver.Intern.Views
             this.mTree = parent.NcTree;
             this.mb3DWindow = b3DWindow;
 
-            if (viewType == eViewTypes.RUND_3D)
+            if (viewType == eViewTypes.Area)
             {
                 this.mVisualAngles = new VisualAngles(viewMat);
                 this.mWallCompIDs = new longCollectionW(0);
@@ -417,7 +417,7 @@ namespace Beaver.Intern.Views
                     SetWindowNameDlg setWinDlg = new SetWindowNameDlg(this.mParent, this.mViewInfo.viewCaption, pm, objsBox, this.mVisualAngles.viewTyp);
 
                     if (VisuAngles.viewTyp == eViewTypes.wall || VisuAngles.viewTyp == eViewTypes.dormer ||
-                        VisuAngles.viewTyp == eViewTypes.Wall_Plan || VisuAngles.viewTyp == eViewTypes.ceiling)
+                        VisuAngles.viewTyp == eViewTypes.SingleComp || VisuAngles.viewTyp == eViewTypes.ceiling)
                         setWinDlg.SetMeasureVisible = false;
 
                     setWinDlg.ShowDialog(this.mParent);
@@ -458,9 +458,9 @@ namespace Beaver.Intern.Views
                     return false;
 
                 if (this.mD3DModel != null)
-                    this.mD3DModel.ComputeSurface2D(ref tmpGraphics.mObjs2D, tmpGraphics.parent, eDisplayModes.ZEICHEN, this.mVisualAngles.GetViewMatrix(), null, null, false, false, this.mTree);
+                    this.mD3DModel.ComputeSurface2D(ref tmpGraphics.mObjs2D, tmpGraphics.parent, eDisplayModes.hiddenline, this.mVisualAngles.GetViewMatrix(), null, null, false, false, this.mTree);
                 else
-                    tmpGraphics.Objs2D = this.mParent.D3DModelCache.ComputeHiddenSurface(tmpGraphics.parent, eDisplayModes.ZEICHEN, null, this.mVisualAngles, this.mComponentWallFilter, this.mCurrentWallLayer, this.mWallCompIDs, false);
+                    tmpGraphics.Objs2D = this.mParent.D3DModelCache.ComputeHiddenSurface(tmpGraphics.parent, eDisplayModes.hiddenline, null, this.mVisualAngles, this.mComponentWallFilter, this.mCurrentWallLayer, this.mWallCompIDs, false);
 
                 if (tmpGraphics.Objs2D != null)
                 {
@@ -608,11 +608,11 @@ namespace Beaver.Intern.Views
                     IconText = "Images.Btn_ViewTop.ico";
                     switch (angles.viewTyp)
                     {
-                        case eViewTypes.Perspective_View:
+                        case eViewTypes.Free:
                             IconText = "Images.Perspective.ico";
                             title = parent.StrMan.FindStringByKey("Perspektive");
                             break;
-                        case eViewTypes.Plant_View:
+                        case eViewTypes.XY:
                             IconText = "Images.Btn_ViewTop2.ico";
                             title = parent.StrMan.genRL._2D_Drauf;
                             break;
@@ -644,19 +644,19 @@ namespace Beaver.Intern.Views
                             IconText = "Images.DormerView.ico";
                             title = GetDormerCaption(tree, WallID);
                             break;
-                        case eViewTypes.Wall_Plan:
+                        case eViewTypes.SingleComp:
                             IconText = "Images.Btn_View1Bauz.ico";
                             title = parent.StrMan.genRL.Bautl_Zei;
                             break;
-                        case eViewTypes.Roof_Section:
+                        case eViewTypes.XZ_Section:
                             IconText = "Images.Btn_ViewRoofSection.ico";
                             title = parent.StrMan.FindStringByKey("Profilzeichnung");
                             break;
-                        case eViewTypes.Beaver_Section:
+                        case eViewTypes.cut:
                             IconText = "Images.SectDraw.ico";
                             title = SetString.mSchnitt;
                             break;
-                        case eViewTypes.RUND_3D:
+                        case eViewTypes.Area:
                             IconText = "Images.Btn_ViewTop.ico";
                             return parent.StrMan.FindStringByKey("Area3D");
                         default:

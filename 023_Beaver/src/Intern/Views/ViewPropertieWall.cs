@@ -5,13 +5,9 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System.Xml;
 
-using WW.Cad.Base;
-using WW.Cad.Drawing;
-using WW.Cad.Drawing.GDI;
 using WW.Cad.IO;
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
-using WW.Cad.Model.Background;
 using WW.Cad.Model.Tables;
 using WW.Cad.Model.Objects;
 using WW.Drawing;

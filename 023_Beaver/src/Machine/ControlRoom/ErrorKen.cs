@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using BeaverDll.Common;
-using WW.Cad.Geom;
 using WW.Cad.Model.Entities;
 using WW.Cad.Model;
 

@@ -425,7 +425,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.bv3dcVorschau.backColorD3D = System.Drawing.Color.AliceBlue;
             this.bv3dcVorschau.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bv3dcVorschau.command = null;
-            this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.vorschau;
+            this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.texture_and_edges;
             this.bv3dcVorschau.IsCalledFromDormebex = false;
             this.bv3dcVorschau.Name = "bv3dcVorschau";
             this.bv3dcVorschau.objectOrigin = fXYZ1;
@@ -1414,8 +1414,8 @@ namespace SeldeNia.HRBForms.Apertures
                     return false;
 
                 mNewWindow.Name = this.tbxName.Text;
-                mNewWindow.WindowHeight = this.dblHeight.dValue;
-                mNewWindow.WindowWidt = this.dblWidth.dValue;
+                mNewWindow.Height = this.dblHeight.dValue;
+                mNewWindow.Width = this.dblWidth.dValue;
                 mNewWindow.Parapet = this.dblParapet.dValue;
                 // The new window is always placed at position 0 in the wall.
                 mNewWindow.PositionInWall = 0;
@@ -1701,11 +1701,11 @@ namespace SeldeNia.HRBForms.Apertures
                 // A new window always starts with this default name, whatever the name of the
                 // template window.
                 this.tbxName.Text = "NewWindow";
-                dblHeight.dValue = win.WindowHeight;
-                dblWidth.dValue = win.WindowWidt;
+                dblHeight.dValue = win.Height;
+                dblWidth.dValue = win.Width;
                 dblParapet.dValue = win.Parapet;
                 // The lintel is derived the same way as in dbl_Leave.
-                dblLintel.dValue = win.Parapet + win.WindowHeight;
+                dblLintel.dValue = win.Parapet + win.Height;
                 if (win.FixParapetHeight)
                 {
                     // Calling the handler directly applies the enabled states even when the

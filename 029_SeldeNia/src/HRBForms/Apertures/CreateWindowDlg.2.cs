@@ -259,7 +259,7 @@ namespace SeldeNia.HRBForms.Apertures
 					return;
 
 				TimberFinderFromTree tf = new TimberFinderFromTree(mProjectTree, mPlugInHRB);
-				longArrayW blockTimber = tf.GetTimbers(mWallID, (int)SyntaxInfos.Wall40003);
+				longArrayW blockTimber = tf.GetTimbers(mWallID, 40003);
 
 				// The log-wall settings only make sense when the wall holds Wall40003 timbers;
 				// with none the button stays disabled.

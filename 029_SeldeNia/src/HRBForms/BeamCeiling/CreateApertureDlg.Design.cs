@@ -289,6 +289,21 @@ namespace SeldeNia.HRBForms.BeamCeiling
             dbWidthY.Enabled = chbCreateBordBeams.Checked;
         }
 
+        /// <summary>
+        /// Keeps the value of the position box on entry, which doubleBox_Leave compares with
+        /// </summary>
+        void doubleBox_X_Enter(object sender, EventArgs e)
+        {
+            mdVal = dbPosX.dValue;
+            dbPosX.SelectAll();
+        }
+
+        void doubleBox_Y_Enter(object sender, EventArgs e)
+        {
+            mdVal = dbPosY.dValue;
+            dbPosY.SelectAll();
+        }
+
         void doubleBox_Leave(object sender, EventArgs e)
         {
             // The preview is rebuilt only when the value differs from mdVal by more than 0.001,

@@ -49,14 +49,14 @@ namespace SeldeNia.HRBForms.Edit
       {
         NCTreeStructW   nc = mPlugInHRB.Raltalia.getNCTreeStruct;
 
-        mFCW            = new FormularCut(nc, mWallID, ePageTypes.isNIL);
-        mFCP            = new FormularCut(nc, mPurlinID, ePageTypes.isNIL);
+        mFCW            = new FormularCut(nc, mWallID, ePageTypes.axis);
+        mFCP            = new FormularCut(nc, mPurlinID, ePageTypes.axis);
         mWall           = mTF.GetHRBWallFromTree(mWallID, nc, false, false, true);
         // Finde erste V-Layer aus Wand:
         for (int i = 0; i < mWall.myLayers.Count; i++)
         {
           IHrbWall.eILayerTypes typ = mWall.myLayers[i].LayerTyp;
-          if (typ == IHrbWall.eILayerTypes.Standard)
+          if (typ == IHrbWall.eILayerTypes.stud)
           {
             mLayerIdx = i;
             break;

@@ -117,7 +117,7 @@ namespace SeldeNia.HrbCommands.Create
                 // used so any spot on the wall can be clicked for the first and second points.
                 mModel.mParameter.mPickFilter = null;
                 mModel.mParameter.mUnPickFilter = null;
-                mModel.mParameter.mPickTyp = ePickTypes.ePICK_CROSSHAIR;
+                mModel.mParameter.mPickTyp = ePickTypes.all;
 
             }//try
             catch (Exception exc)
@@ -343,10 +343,10 @@ namespace SeldeNia.HrbCommands.Create
 
                     //nur die spezifischen Objekt zur Zeichnung des Fensters sollen verwendet werden
                     //machNr:30001 Fenster wird vom Programm verwendet, um das Fenster im Wandverbund zu erkennen
-                    if (baseObj.filterNumber == (int)ePageTypes.eFLOORINGSTART/*Fenster*/)
+                    if (baseObj.filterNumber == (int)eMachineNumbers.eFLOORINGSTART/*Fenster*/)
                     {
                         // Drawn as transparent green so the wall behind the window stays visible.
-                        baseObj.mBoxTyp = eBoxTypes.eTRANSPARENT_GREEN;
+                        baseObj.mBoxTyp = eBoxTypes.transparent;
                         baseObj.mMaterialItem = 0;
                         mModel.boxCollection.Add(baseObj);
                     }
@@ -414,7 +414,7 @@ namespace SeldeNia.HrbCommands.Create
 
 
                 //machine number for the window
-                tree.NODE_SetMachineNumber((int)ePageTypes.eFLOORINGSTART);
+                tree.NODE_SetMachineNumber((int)eMachineNumbers.eFLOORINGSTART);
 
                 return tree;
             }//try

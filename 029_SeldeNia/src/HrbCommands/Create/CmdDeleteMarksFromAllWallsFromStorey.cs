@@ -168,7 +168,7 @@ namespace SeldeNia.HrbCommands.Create
 
                         int mNr = wallTree.NODE_GetMachineNumber();
 
-                        if (mNr == (int)ePageTypes.eDETAIL_EDITING)
+                        if (mNr == (int)eMachineNumbers.eDETAIL_EDITING)
                         {
                             // Only bore-hole markings are deleted, and only in the detail-editing
                             // layers.

@@ -13,6 +13,7 @@ using BeaverDll.View3D;
 using SeldeNia.CommonHRB;
 using SeldeNia.HRBForms;
 using SeldeNia.HRBForms.Generell;
+using SeldeNia.HrbCommon;
 
 namespace SeldeNia.HrbCommands.Create
 {
@@ -313,7 +314,7 @@ namespace SeldeNia.HrbCommands.Create
 
                         // Only layers with this machine number hold framing timbers, so only they
                         // are marked.
-                        if (mNr == (int)ePageTypes.eDETAIL_EDITING)
+                        if (mNr == (int)eMachineNumbers.eDETAIL_EDITING)
                         {
                             CoordinateTheMarkingPlacement(layerID, wallTree);
                         }//if

@@ -382,7 +382,7 @@ namespace SeldeNia.HrbCommands.Edit
                         MBaseObj mbbb = tmpso.objCollection[i];
                         if (mbbb == null) continue;
                         if (mbbb.filterNumber != 70001) continue;
-                        mbbb.mBoxTyp = eBoxTypes.btEdge;
+                        mbbb.mBoxTyp = eBoxTypes.box_running_line;
                         mbbb.mMaterialItem = 0;
                         this.mModel.boxCollection.Add(mbbb);
                     }

@@ -123,7 +123,7 @@ namespace SeldeNia.HrbCommands.Edit
 
                 mCmdStep = 2;
                 ShowCommandAndStatus();
-                mModel.mParameter.mPickTyp = ePickTypes.eptModel;
+                mModel.mParameter.mPickTyp = ePickTypes.solid;
             }
             catch (Exception err2)
             {

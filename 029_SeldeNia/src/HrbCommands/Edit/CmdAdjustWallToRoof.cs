@@ -2136,7 +2136,7 @@ namespace SeldeNia.HrbCommands.Edit
                         wallTree.NODE_SetMachineNumber(machineNumber);
 
                         // wallLayerNumber is 1-based, while myLayers is 0-based.
-                        if (wall.myLayers[wallLayerNumber - 1].LayerTyp == VelveRix.IHrbWall.eILayerTypes.HRBWALLLAYTYP_MATERIAL)
+                        if (wall.myLayers[wallLayerNumber - 1].LayerTyp == VelveRix.IHrbWall.eILayerTypes.univers)
                         {
                             wallTree.NODE_AttribSet("Material", wall.myLayers[wallLayerNumber - 1].mMatName, true);
                             wallTree.NODE_AttribSet("VisuMat", "Standard", false);
@@ -3398,7 +3398,7 @@ namespace SeldeNia.HrbCommands.Edit
                 if (!oldTree.NODE_SetAsCurrent(oldTimId)) return;
 
                 bool isStudUnderApertur = false;
-                if (wall.myLayers[layercnt - 1].PartitionType == VelveRix.IHrbWall.eIPartition.WALLTYPE_STUD)
+                if (wall.myLayers[layercnt - 1].PartitionType == VelveRix.IHrbWall.eIPartition.vertical)
                 {
                     isStudUnderApertur = this.IsStudUnderAperture(oldTree,oldTimId);
                 }
@@ -3463,11 +3463,11 @@ namespace SeldeNia.HrbCommands.Edit
                 TreeHelper.GetPointMovements(ref x,ref y,ref z ,timberID, tree);
 
                 if (wall.myLayers[layerCnt - 1].PartitionType ==
-                    VelveRix.IHrbWall.eIPartition.WALLTYPE_STUD)
+                    VelveRix.IHrbWall.eIPartition.vertical)
                 {
                     bool flatCut = false;
                     if (wall.myLayers[layerCnt - 1].TimberType ==
-                        DoubleEdit.eComponentDimType.STUDTYP_FLAT) flatCut = true;
+                        DoubleEdit.eComponentDimType.sheet) flatCut = true;
 
                     // Stud layers first get end cuts. Mode 2, and a flat cut for flat studs, are
                     // passed to PlaceCutsOnTimber. Other layers use mode 0.

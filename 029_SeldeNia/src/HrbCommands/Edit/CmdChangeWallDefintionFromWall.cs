@@ -364,7 +364,7 @@ namespace SeldeNia.HrbCommands.Edit
 
                     if (currID != oldCompoID && pickPoint != null)
                     {
-                        HighlightComponent(eBoxTypes.Pick, pickPoint, currID);
+                        HighlightComponent(eBoxTypes.box_highlight, pickPoint, currID);
                         addBox = true;
                     }
                 }

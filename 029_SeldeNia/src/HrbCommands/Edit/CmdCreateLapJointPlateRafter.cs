@@ -183,7 +183,7 @@ namespace SeldeNia.HrbCommands.Edit
 				{
 					int pl = plateIds.ItemVal(plINum);
 
-					FormularCut plFc = new FormularCut(buffer, pl, ePageTypes.center);
+					FormularCut plFc = new FormularCut(buffer, pl, ePageTypes.axis);
 					// These are the planes of the plate's two faces, at plus and minus half of
 					// sizeY.
 					EqPlane plPlaneYPos = plFc.GetPlaneXZ(plFc.sizeY * 0.5);
@@ -197,7 +197,7 @@ namespace SeldeNia.HrbCommands.Edit
 						// misses the +Y face plane are skipped.
 						if (!buffer.NODE_IsCollision(pl, rafter, .1)) continue;
 
-						FormularCut coFC = new FormularCut(buffer, rafter, ePageTypes.center);
+						FormularCut coFC = new FormularCut(buffer, rafter, ePageTypes.axis);
 						EqRay coAxis = coFC.GetAxis();
 
 						VecXYZ surface = coAxis.InterSection( plPlaneYPos);

@@ -399,7 +399,7 @@ namespace SeldeNia.HrbCommands.Edit
                         RefreshRaltaLiaBoxes();
                         return false;
                     }
-                    HighlightComponent(BeaverDll.eBoxTypes.TransparetBoxMitKantenOhneBodenHell, pickPos, id);
+                    HighlightComponent(BeaverDll.eBoxTypes.transparent, pickPos, id);
                     RefreshRaltaLiaBoxes();
                     DeleteRaltaLiaBoxes(id);
                     return true;

@@ -145,7 +145,7 @@ namespace SeldeNia.HrbCommands.Edit
                     if (id != oldCompoID)
                     {
                         HighlightComponent(
-                            BeaverDll.eBoxTypes.TransparetBoxMitKantenOhneBodenHell,
+                            BeaverDll.eBoxTypes.transparent,
                             pickPos, id);
                         RefreshRaltaLiaBoxes();
                         DeleteRaltaLiaBoxes(id);

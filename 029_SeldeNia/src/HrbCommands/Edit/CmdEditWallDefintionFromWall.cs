@@ -475,7 +475,7 @@ namespace SeldeNia.HrbCommands.Edit
         {
             try
             {
-                FormularCut cut = new FormularCut(mTree, wallID, ePageTypes.First);
+                FormularCut cut = new FormularCut(mTree, wallID, ePageTypes.axis);
                 double dim = cut.sizeY;
                 double Hight = cut.sizeZ;
                 EqRay wallAxis = cut.GetAxis();
@@ -530,7 +530,7 @@ namespace SeldeNia.HrbCommands.Edit
 
                     if (currID != oldCompoID && pickPoint != null)
                     {
-                        HighlightComponent(eBoxTypes.Pick, pickPoint, currID);
+                        HighlightComponent(eBoxTypes.box_highlight, pickPoint, currID);
                         addBox = true;
                     }
                 }

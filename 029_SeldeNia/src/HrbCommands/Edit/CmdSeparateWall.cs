@@ -98,7 +98,7 @@ namespace SeldeNia.HrbCommands.Edit
                             {
                                 // The box is redrawn on every move, so the earlier boxes are
                                 // cleared first to keep only one on screen.
-                                HighlightComponent(eBoxTypes.BOX_XY, pp.mCurInterPoint.P, pp.mCurrentTreeID);
+                                HighlightComponent(eBoxTypes.box, pp.mCurInterPoint.P, pp.mCurrentTreeID);
                                 mRaltaliaRef.RefreshBoxesFromPlugin();
                                 return;
                             }
@@ -151,7 +151,7 @@ namespace SeldeNia.HrbCommands.Edit
                 // cut location.
                 mRaltaliaRef.ViewModell.mParameter.mPickFilter = null;
                 mRaltaliaRef.ViewModell.mParameter.mUnPickFilter = null;
-                mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.POINT_ON;
+                mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.all;
                 ShowCommandAndStatus();
             }
             catch (Exception ex)
@@ -175,7 +175,7 @@ namespace SeldeNia.HrbCommands.Edit
                     if (pm.mCurInterPoint != null)
                     {
                         MBaseObj mbo = mRaltaliaRef.ViewModell.FindTesselObj(pm.mCurrentTreeID);
-                        MBaseObj obj = mbo.CreateBoxElement(eBoxTypes.BOX_XY, pm.mCurInterPoint.P, mPlugInHRB.Raltalia.getBorderThickness);
+                        MBaseObj obj = mbo.CreateBoxElement(eBoxTypes.box, pm.mCurInterPoint.P, mPlugInHRB.Raltalia.getBorderThickness);
 
                         // The box's identifying point is scaled by 100 to form the plane used for
                         // the cut.

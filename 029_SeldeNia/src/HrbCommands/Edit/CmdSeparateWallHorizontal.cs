@@ -119,7 +119,7 @@ namespace SeldeNia.HrbCommands.Edit
                 // point anywhere.
                 mRaltaliaRef.ViewModell.mParameter.mPickFilter  = null;
                 mRaltaliaRef.ViewModell.mParameter.mUnPickFilter  = null;
-                mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.COORD_2D;
+                mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.all;
 
                 ShowCommandAndStatus();
             }
@@ -675,7 +675,7 @@ namespace SeldeNia.HrbCommands.Edit
                                 polyLay, xa, ya, null, mX, nodeID, newNodeID, sNr);
                         else
                         {
-                            FormularCut form            = new FormularCut(tree, timberID, ePageTypes.RECTANGULARTIMBER);
+                            FormularCut form            = new FormularCut(tree, timberID, ePageTypes.axis);
 
                             EqPlane pL                  = form.GetPlaneXY(0);
                             pL.P                        = matInv.MultPoint(pL.P);

@@ -65,7 +65,7 @@ namespace SeldeNia.HrbCommands.Edit
                     // Boxes are cleared before each highlight so only the object under the cursor
                     // stays marked.
                     this.mRaltalia.ClearBoxesFromPlugin();
-                    base.HighlightComponent(eBoxTypes.SELECT, this.mRaltalia.currentPickedObj.mCurModelPoint, this.mRaltalia.currentPickedObj.mCurrentTreeID);
+                    base.HighlightComponent(eBoxTypes.box_highlight, this.mRaltalia.currentPickedObj.mCurModelPoint, this.mRaltalia.currentPickedObj.mCurrentTreeID);
                     this.mRaltalia.RefreshBoxesFromPlugin();
                 }
             }

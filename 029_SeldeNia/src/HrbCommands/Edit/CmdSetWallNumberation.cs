@@ -186,7 +186,7 @@ namespace SeldeNia.HrbCommands.Edit
 
                     if (compoID != oldCompoID && corner != null)
                     {
-                        HighlightComponent(eBoxTypes.bt_Zone, corner, compoID);
+                        HighlightComponent(eBoxTypes.box_highlight, corner, compoID);
                         HasVis = true;
                     }
                 }
@@ -198,7 +198,7 @@ namespace SeldeNia.HrbCommands.Edit
                         MBaseObj mbao = vwm.FindTesselObj(id);
                         if (mbao != null)
                         {
-                            HighlightComponent(eBoxTypes.bt_Timber, mbao.globalMatrix.GetXAxis(1.0).Org, id);
+                            HighlightComponent(eBoxTypes.box_highlight, mbao.globalMatrix.GetXAxis(1.0).Org, id);
                             HasVis = true;
                         }
                     }

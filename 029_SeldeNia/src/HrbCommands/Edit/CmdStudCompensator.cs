@@ -83,7 +83,7 @@ namespace SeldeNia.HrbCommands.Edit
                                     if (item2 != null)
                                     {
                                         item2 = item2.Clone();
-                                        item2.mBoxTyp = eBoxTypes.LAYER_PARTITION;
+                                        item2.mBoxTyp = eBoxTypes.box_surface_strips;
                                         item2.mMaterialItem = 0x0;
                                         viewModell.boxCollection.Add(item2);
                                     }

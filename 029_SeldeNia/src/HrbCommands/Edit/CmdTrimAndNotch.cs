@@ -396,7 +396,7 @@ namespace SeldeNia.HrbCommands.Edit
 								//  Get the pillar
 								////////////////////////////////////////////////////////////////////////////
 								int pillarID = pillars.ItemVal(p);
-								FormularCut fcPillar = new FormularCut(tree, pillarID, ePageTypes.ptDefault);
+								FormularCut fcPillar = new FormularCut(tree, pillarID, ePageTypes.axis);
 								EqRay rTrimFront = fcPillar.GetAxis(fcPillar.sizeY * 0.5, fcPillar.sizeZ * 0.5);
 								EqRay rTrimTop = fcPillar.GetAxis(-fcPillar.sizeY * 0.5, -fcPillar.sizeZ * 0.5);
 

@@ -31,8 +31,8 @@ namespace SeldeNia.HrbCommands.Edit
             try
             {
                 if (!WalltypeIsValid()) return;
-                FormularCut fcWall1 = new FormularCut(mProjectTree, mWallID1, ePageTypes.eWall);
-                FormularCut fcWall2 = new FormularCut(mProjectTree, mWallID2, ePageTypes.eWall);
+                FormularCut fcWall1 = new FormularCut(mProjectTree, mWallID1, ePageTypes.axis);
+                FormularCut fcWall2 = new FormularCut(mProjectTree, mWallID2, ePageTypes.axis);
                 EqRay r1 = fcWall1.GetAxis();
                 EqRay r2 = fcWall2.GetAxis();
                 VecXYZ w1Dir = VecXYZ.Normalize(r1.Dir);

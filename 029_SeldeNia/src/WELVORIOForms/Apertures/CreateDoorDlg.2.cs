@@ -236,7 +236,7 @@ namespace SeldeNia.HRBForms.Apertures
             // The log-cabin parameters only make sense if the wall contains log-cabin bars. If it
             // has none, the button is disabled.
             var gpl = new TimberFinderFromTree(mProjectTree, mPlugInHRB);
-            var kh = gpl.GetTimbers(mWallID, SoundConstants.LOGCABIN_BAR);
+            var kh = gpl.GetTimbers(mWallID, (int)SoundConstants.LOGCABIN_BAR);
             if (kh == null || kh.Count < 1)
                 btnLogParam.Enabled = false;
         }

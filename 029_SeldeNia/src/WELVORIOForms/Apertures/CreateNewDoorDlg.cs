@@ -1050,7 +1050,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.bv3dcVorschau.backColorD3D = System.Drawing.Color.AliceBlue;
 			this.bv3dcVorschau.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.bv3dcVorschau.command = null;
-			this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.Shaded;
+			this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.texture;
 			this.bv3dcVorschau.IsCalledFromDormebex = false;
 			this.bv3dcVorschau.Name = "bv3dcVorschau";
 			this.bv3dcVorschau.objectOrigin = fXYZ1;
@@ -1252,8 +1252,8 @@ namespace SeldeNia.HRBForms.Apertures
 			  return false;
 			
 			mNewDoor.Name = tbxName.Text;
-			mNewDoor.DoorHeight = dblDoorHeight.dValue;
-			mNewDoor.DoorWidth = dblDoorWidth.dValue;
+			mNewDoor.Height = dblDoorHeight.dValue;
+			mNewDoor.Width = dblDoorWidth.dValue;
 			mNewDoor.Parapet = dblDoorParapet.dValue;
 			mNewDoor.PositionInWall = dblPlacePoint.dValue;
 			mNewDoor.FixParapetHeight = rbParapetHeight.Checked;
@@ -1275,7 +1275,7 @@ namespace SeldeNia.HRBForms.Apertures
 			mNewDoor.mFrameCenter = chbFrameCenter.Checked;
 			mNewDoor.mFrameDisplacement = dbFrameDisplace.dValue;
 
-			mNewDoor.Start_A = mStartA;
+			mNewDoor.SetStartA(mStartA);
 			mNewDoor.WithFrame = cBoxVisu.Checked;
 			//Soll eine Schutzbekleidungsöffnung angelegt werden?
 			if (chbCreatePlacard.Checked && chbCreatePlacard.Enabled && IsCalledFromNemetschek == false)
@@ -1512,12 +1512,12 @@ namespace SeldeNia.HRBForms.Apertures
 			try
 			{
 				tbxName.Text = "NewDoor";
-				dblDoorHeight.dValue = door.DoorHeight;
-                dblDoorWidth.dValue = door.DoorWidth;
+				dblDoorHeight.dValue = door.Height;
+                dblDoorWidth.dValue = door.Width;
 				dblDoorParapet.dValue = door.Parapet;
                 // The head height is derived here rather than taken from the door, so it always
                 // equals sill + height at start.
-                dblDoorLintel.dValue = door.Parapet + door.DoorHeight;
+                dblDoorLintel.dValue = door.Parapet + door.Height;
 				if (door.FixParapetHeight){
 					rbParapetHeight.Checked = door.FixParapetHeight;
 					rb_CheckedChanged(rbParapetHeight, null);

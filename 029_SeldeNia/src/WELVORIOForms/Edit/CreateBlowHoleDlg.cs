@@ -44,7 +44,7 @@ namespace SeldeNia.HRBForms.Edit
             mWallLayerNumber = mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetWallLayerNumber(wallLayerID);
 
             //Check if we have an inside or an outside blow hole
-            FormularCut resalt = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, wallID, ePageTypes.eAllPages);
+            FormularCut resalt = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, wallID, ePageTypes.axis);
             EqRay raltaliaRay = resalt.GetAxis();
             VecXYZ outNorm = new VecXYZ(-raltaliaRay.Dir.Y, raltaliaRay.Dir.X, 0);
             outNorm.Normalize();
@@ -68,7 +68,7 @@ namespace SeldeNia.HRBForms.Edit
             InitializeComponent();
             this.Text = caption;
 
-            beaverView3DControl1.displayMode = eDisplayModes.eNcObjects;
+            beaverView3DControl1.displayMode = eDisplayModes.texture_and_edges;
 
             mIsEdit = true;
             NCTreeStructW buffer = mPlugInHRB.Raltalia.getNCTreeStruct;
@@ -105,7 +105,7 @@ namespace SeldeNia.HRBForms.Edit
             try
             {
 
-                FormularCut resalt = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.eAllPages);
+                FormularCut resalt = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.axis);
                 EqRay raltaliaRay = resalt.GetAxis();
                 VecXYZ onRay = EqRay.SounderPoint(raltaliaRay, mPlacePoint);
 
@@ -198,7 +198,7 @@ namespace SeldeNia.HRBForms.Edit
                 int parent = mBuffer.NODE_CreateLogicalClient(0, "hn", mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetMatrix(mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetParentID(mWallID, 1)));
 
                 #region compute preview
-                FormularCut resalt = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.eAllPages);
+                FormularCut resalt = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.axis);
                 EqRay raltaliaRay = resalt.GetAxis();
 
                 VecXYZ onRayDir = VecXYZ.Normalize(raltaliaRay.Dir);
@@ -493,7 +493,7 @@ namespace SeldeNia.HRBForms.Edit
 
 
                 //Compute the plane and the position
-                FormularCut resalt = new FormularCut(tree, mWallID, ePageTypes.eAllPages);
+                FormularCut resalt = new FormularCut(tree, mWallID, ePageTypes.axis);
                 EqRay raltaliaRay = resalt.GetAxis();
 
                 VecXYZ onRayDir = VecXYZ.Normalize(raltaliaRay.Dir);

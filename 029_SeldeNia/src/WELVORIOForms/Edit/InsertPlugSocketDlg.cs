@@ -83,7 +83,7 @@ namespace SeldeNia.HRBForms.Edit
             this.Text = caption;
 
             //FlachModus des 3D-Control
-            beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.e3DFlat;
+            beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture;
 
             lblPipeDepth.Visible = lblPipeDiameter.Visible = false;
 
@@ -128,7 +128,7 @@ namespace SeldeNia.HRBForms.Edit
             this.Text = caption;
 
             //FlachModus des 3D-Control
-            beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.e3DFlat;
+            beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture;
 
             lblPipeDepth.Visible = lblPipeDiameter.Visible = false;
 
@@ -151,7 +151,7 @@ namespace SeldeNia.HRBForms.Edit
 
         private void CheckAndSetRefPlaneValid()
         {
-            FormularCut cut = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.Point);
+            FormularCut cut = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.axis);
             EqRay axis = cut.GetAxis();
             if (axis.InterSection(mRefPlane) != null)
             {
@@ -190,7 +190,7 @@ namespace SeldeNia.HRBForms.Edit
         {
             try
             {
-                FormularCut cut = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.Point);
+                FormularCut cut = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.axis);
                 EqRay axis = cut.GetAxis();
                 VecXYZ sounderPt = EqRay.SounderPoint(axis, mPlacePoint);
                 dbPosX.dValue = sounderPt.GetDistanceTo(axis.Org);
@@ -305,7 +305,7 @@ namespace SeldeNia.HRBForms.Edit
                 mBuffer = new NCTreeStructW();
                 int cURoot = mBuffer.NODE_CreateLogicalClient(0, "hn", mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetMatrix(mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetParentID(mWallID, 1)));
 
-                FormularCut cut = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.Point);
+                FormularCut cut = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.axis);
                 EqRay axis = cut.GetAxis();
 
                 VecXYZ dir = VecXYZ.Normalize(axis.Dir);
@@ -447,7 +447,7 @@ namespace SeldeNia.HRBForms.Edit
                 mBuffer = new NCTreeStructW();
                 int cURoot = mBuffer.NODE_CreateLogicalClient(0, "hn", mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetMatrix(mPlugInHRB.Raltalia.getNCTreeStruct.NODE_GetParentID(mWallID, 1)));
 
-                FormularCut cut = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.Point);
+                FormularCut cut = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mWallID, ePageTypes.axis);
                 EqRay axis = cut.GetAxis();
 
                 VecXYZ dir = VecXYZ.Normalize(axis.Dir);
@@ -1069,7 +1069,7 @@ namespace SeldeNia.HRBForms.Edit
                 mWallLayerID = layers.ItemVal(mWallLayerNumber - 1);
                 SetRefPlane(chbOutside.Checked);
 
-                FormularCut cut = new FormularCut(tree, mWallID, ePageTypes.Point);
+                FormularCut cut = new FormularCut(tree, mWallID, ePageTypes.axis);
                 EqRay axis = cut.GetAxis();
 
                 VecXYZ dir = VecXYZ.Normalize(axis.Dir);
@@ -1321,7 +1321,7 @@ namespace SeldeNia.HRBForms.Edit
                     {
                         beaverView3DControl1.Cursor = beaverView3DControl1.cursorStyle.GetCursor();
                         MBaseObj bgClone = bg.Clone();
-                        bgClone.mBoxTyp = BeaverDll.eBoxTypes.btSelect;
+                        bgClone.mBoxTyp = BeaverDll.eBoxTypes.box_highlight;
                         bgClone.mMaterialItem = 0;
 
                         beaverView3DControl1.D3DModelCache.ClearBoxes();
@@ -1329,7 +1329,7 @@ namespace SeldeNia.HRBForms.Edit
                     }
                     else
                     {
-                        beaverView3DControl1.SetMouseCursorTyp(CursorStyles.eMouseTyp.Crosshair);
+                        beaverView3DControl1.SetMouseCursorTyp(CursorStyles.eMouseTyp.Pick);
                         beaverView3DControl1.Cursor = beaverView3DControl1.cursorStyle.GetCursor();
 
                         // With no boxes, the pipe starts at the place point.
@@ -1448,7 +1448,7 @@ namespace SeldeNia.HRBForms.Edit
                 //X-Abstand zur Wand!!!
                 if (Math.Abs(dbPipeDisplaceX.dValue) > .01)
                 {
-                    FormularCut cut = new FormularCut(mBuffer, mWallID, ePageTypes.Point);
+                    FormularCut cut = new FormularCut(mBuffer, mWallID, ePageTypes.axis);
                     EqRay axis = cut.GetAxis();
                     axis.Dir.Normalize();
                     axis.Dir *= dbPipeDisplaceX.dValue;

@@ -185,11 +185,11 @@ namespace SeldeNia.HRBForms.Edit
                 // Removes the layer highlight box added at the end of the previous run.
                 beaverView3DControl1.D3DModelCache.ClearBoxes();
                 NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
-                FormularCut fc1 = new FormularCut(tree, mTimberID, ePageTypes.eScrap);
+                FormularCut fc1 = new FormularCut(tree, mTimberID, ePageTypes.axis);
                 EqPlane pXZ1 = fc1.GetPlaneXZ(fc1.sizeY / 2.0);
 
                 EqRay wAxis;
-                FormularCut fc3 = new FormularCut(tree, mWallID, ePageTypes.eScrap);
+                FormularCut fc3 = new FormularCut(tree, mWallID, ePageTypes.axis);
 
                 int layerID = -1;
                 longArrayW layers = mTF.GetWallLayers(mWallID);
@@ -200,7 +200,7 @@ namespace SeldeNia.HRBForms.Edit
                     layerID = layers.ItemVal(integerInput1.Value - 1);
                 }
 
-                FormularCut fcL = new FormularCut(tree, layerID, ePageTypes.eScrap);
+                FormularCut fcL = new FormularCut(tree, layerID, ePageTypes.axis);
 
 
                 if (chbCompleteWall.Checked || !chbCompleteWall.Visible)
@@ -373,7 +373,7 @@ namespace SeldeNia.HRBForms.Edit
                         return;
                     }
 
-                    beaverView3DControl1.ShowNcTree(mBuffer);
+                    beaverView3DControl1.ShowNcTree(mBuffer, null, null, 1f);
 
                     if (!chbCompleteWall.Checked)
                     {
@@ -383,7 +383,7 @@ namespace SeldeNia.HRBForms.Edit
                         if (copyBox != null)
                         {
                             MBaseObj copy = copyBox.Clone();
-                            copy.mBoxTyp = eBoxTypes.Default;
+                            copy.mBoxTyp = eBoxTypes.box;
                             copy.mMaterialItem = 0;
                             beaverView3DControl1.D3DModelCache.boxCollection.Add(copy);
                             beaverView3DControl1.RefreshBoxes();
@@ -501,7 +501,7 @@ namespace SeldeNia.HRBForms.Edit
                 // NewP2.
                 int rl = (int)System.Math.Round(TreeHelper.GetParameter(tree, cncID, "RL"));
 
-                FormularCut fc = new FormularCut(mBuffer, newTimID, ePageTypes.eScrap);
+                FormularCut fc = new FormularCut(mBuffer, newTimID, ePageTypes.axis);
                 EqRay zAxis = fc.GetAxis();
                 VecXYZ org;
                 if (rl == 1)
@@ -525,7 +525,7 @@ namespace SeldeNia.HRBForms.Edit
 
                 int rl = (int)System.Math.Round(TreeHelper.GetParameter(tree, cncID, "RL"));
 
-                FormularCut fc = new FormularCut(mBuffer, newTimID, ePageTypes.eScrap);
+                FormularCut fc = new FormularCut(mBuffer, newTimID, ePageTypes.axis);
                 EqRay zAxis = fc.GetAxis();
                 VecXYZ org;
                 if (rl == 1)

@@ -384,7 +384,7 @@ namespace SeldeNia.HRBForms.Generell
             {
                 NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
                 tree.SetPlacingTyp(true);
-                FormularCut cut = new FormularCut(tree, wallID, ePageTypes.PRINT_FORMAT);
+                FormularCut cut = new FormularCut(tree, wallID, ePageTypes.axis);
                 EqRay axis = cut.GetAxis();
                 VecXYZ cuttingDir = new VecXYZ(axis.Dir.Y, -axis.Dir.X, 0.0); //Vector normal to wall normal pointing to top of wall
                 cuttingDir.Normalize();

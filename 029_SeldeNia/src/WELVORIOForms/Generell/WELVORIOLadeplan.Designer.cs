@@ -486,7 +486,7 @@ namespace SeldeNia.HRBForms.Generell
             // beaverView3DControl1
             // 
             this.beaverView3DControl1.command = null;
-            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.Shaded;
+            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture;
             this.beaverView3DControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.beaverView3DControl1.IsCalledFromDormebex = false;
             this.beaverView3DControl1.Location = new System.Drawing.Point(0, 0);

@@ -1304,12 +1304,12 @@ namespace SeldeNia.HrbCommands.Create {
 						if (!(mObj.filterNumber != 40004 && mObj.filterNumber != 40002 && mObj.filterNumber != 40001 &&
 							mObj.filterNumber != 40006 && mObj.filterNumber != 40007 && mObj.filterNumber != 40003) ||
 							mObj.filterNumber == 40008) {
-							mObj.mBoxTyp = eBoxTypes.Composite;
+							mObj.mBoxTyp = eBoxTypes.box_group;
 							mObj.mMaterialItem = 0;
 							mModel.boxCollection.Add(mObj);
 						}
 						else if (mObj.filterNumber == 10121) {
-							mObj.mBoxTyp = eBoxTypes.Composite;
+							mObj.mBoxTyp = eBoxTypes.box_group;
 							mObj.mMaterialItem = 2;
 							mModel.boxCollection.Add(mObj);
 						}

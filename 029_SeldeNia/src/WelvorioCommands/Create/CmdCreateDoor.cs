@@ -1286,7 +1286,7 @@ namespace SeldeNia.HrbCommands.Create
 
                                 pufferTree.CNC_SelectMachineUnit("CNC_Loch_Polygonal");
 
-                                pufferTree.CNC_SetReferencePage((int)referencePage.leftTop);
+                                pufferTree.CNC_SetReferencePage((int)ePageTypes.left_1);
 
                                 int counter = 0;
 

@@ -45,7 +45,7 @@ namespace SeldeNia.HrbCommands.Edit
         {
             // Step 1 picks whole components so the wall can be chosen and highlighted on mouse
             // move.
-            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.ePickComponent;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.solid;
             base.SetFirstStep();
         }
 
@@ -55,7 +55,7 @@ namespace SeldeNia.HrbCommands.Edit
         internal override void SetSecondStep()
         {
             // Step 2 picks polygon points so the nearest edge of the chosen wall can be found.
-            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.ePickPolyPoint;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.all;
             base.SetSecondStep();
         }
 
@@ -68,7 +68,7 @@ namespace SeldeNia.HrbCommands.Edit
             {
                 // Picking switches back to components so a face can be picked as the cutting
                 // plane.
-                mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.ePickComponent;
+                mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.solid;
                 // No plane is held when the cursor was not over a face during step 3, so the
                 // command stays on the plane step.
                 if (mRefPlane == null)
@@ -222,7 +222,7 @@ namespace SeldeNia.HrbCommands.Edit
                         {
                             if (mPick.mCurInterPoint != null)
                             {
-                                HighlightComponent(eBoxTypes.solidPlaneBox, mPick.mCurInterPoint.P, mPick.mCurrentTreeID);
+                                HighlightComponent(eBoxTypes.box_surface, mPick.mCurInterPoint.P, mPick.mCurrentTreeID);
                                 mPlugInHRB.Raltalia.RefreshBoxesFromPlugin();
                                 // The picked plane is taken from the first box that
                                 // HighlightComponent has just added.

@@ -871,7 +871,7 @@ namespace SeldeNia.HrbCommands.Edit
                 {
                     if(mOb == null)
                         continue;
-                    mOb.mBoxTyp = eBoxTypes.cBTFromPlugIn;
+                    mOb.mBoxTyp = eBoxTypes.box;
                     mOb.mMaterialItem = 0;
                     mModel.boxCollection.Add(mOb);
                 }
@@ -1002,7 +1002,7 @@ namespace SeldeNia.HrbCommands.Edit
                 bool wasok;
                 if(mChangeTimbers)
                 {
-                    if(lpobj.PartitionType == eIPartition.cIPStud)
+                    if(lpobj.PartitionType == eIPartition.vertical)
                     {
                         isStudUnderAperture = IsStudUnderAperture(oldTree, oldTimId);
                         if(isStudUnderAperture)
@@ -1019,14 +1019,14 @@ namespace SeldeNia.HrbCommands.Edit
                     if(isStudUnderAperture == false)
                     {
                         longArrayW vls;
-                        if(lpobj.LayerTyp != eILayerTypes.cILTCoating)
+                        if(lpobj.LayerTyp != eILayerTypes.cladding)
                             vls = mTimberFinder.GetTimbers(oldTimId, 100, oldTree); //alle teilungsbrettchen holen
                         else
                             vls = mTimberFinder.GetTimbers(oldTimId, 4005, oldTree); //alle vorbohrungen holen
                         // Divider boards (100) are removed only when there is more than one, so
                         // that a single board is kept. On coating layers, all pre-drillings (4005)
                         // are removed.
-                        if(vls != null && (vls.Count > 1 || lpobj.LayerTyp == eILayerTypes.cILTCoating))
+                        if(vls != null && (vls.Count > 1 || lpobj.LayerTyp == eILayerTypes.cladding))
                         {
                             for(int i = 0; i < vls.Count; i++)
                             {
@@ -1038,11 +1038,11 @@ namespace SeldeNia.HrbCommands.Edit
                 Matrix43W layerMatrix = oldTree.NODE_GetMatrix(oldTree.NODE_GetParentID(oldTimId, 1));
                 tree.NODE_SetAsCurrent(parentID);
                 Matrix43W layerMatrixInv = tree.NODE_GetCurrentMatrixInv();
-                Matrix43 correxMat = Matrix43.Multiply(layerMatrixInv, layerMatrix);
+                Matrix43W correxMat = Matrix43.Multiply(layerMatrixInv, layerMatrix);
                 oldTree.BOUGH_TranslationCoordinates(oldTimId, correxMat);
                 int mLine = tree.BOUGH_InsertNode(parentID, false, oldTree, oldTimId);
                 // A failed insert returns at once. Coating layers are copied without new cuts.
-                if(mLine < 0 || lpobj.LayerTyp == eILayerTypes.cILTCoating)
+                if(mLine < 0 || lpobj.LayerTyp == eILayerTypes.cladding)
                     return;
                 if(isStudUnderAperture)
                     return;
@@ -1070,15 +1070,15 @@ namespace SeldeNia.HrbCommands.Edit
                 double dy = 0;
                 double dz = 0;
                 TreeHelper.GetPointMovements(ref dx, ref dy, ref dz, timberID, tree);
-                if(lpobj.PartitionType == eIPartition.cIPStud)
+                if(lpobj.PartitionType == eIPartition.vertical)
                 {
                     DeleteAllCutsFromTimber(tree, timberID);
                     bool useXMAX = false;
-                    if(lpobj.TimberType == eComponentDimType.cCDTStud)
+                    if(lpobj.TimberType == eComponentDimType.timber)
                         useXMAX = true;
                     WallFactory.PlaceCutsOnTimber(tree, timberID, edges, cutPlanes, lpobj, sumCnt, 0, useXMAX);
                 }
-                else if(lpobj.PartitionType == eIPartition.cIPTimberMemberExp)
+                else if(lpobj.PartitionType == eIPartition.horizontal)
                 {
                     int aperId = TreeHelper.GetAttLong(tree, timberID, "AboveAper");
                     if(aperId > 0)

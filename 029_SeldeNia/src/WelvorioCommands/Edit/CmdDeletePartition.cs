@@ -26,7 +26,7 @@ namespace SeldeNia.HrbCommands.Edit
         /// <summary>
         /// The default parent is the root, which makes the command act on all walls.
         /// </summary>
-        private int mParId = eRefPointID.ROOT;
+        private int mParId = SeldeNia.DraviVio.TreeHelper.ROOT;
 
         public CmdDeletePartition(bool isCalledFromNemetschek, Plugin parentplug)
             : base(isCalledFromNemetschek, parentplug)

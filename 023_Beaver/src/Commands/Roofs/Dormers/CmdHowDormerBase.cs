@@ -64,7 +64,7 @@ namespace Beaver.Commands.Roofs.Dormers
         /// </summary>
         public CmdHowDormerBase(bool isCalledFromDormebex, MCppLink.NCTreeStructW tree, eDormerTypes typ, int iRoofPlaneID,
             BeaverRes.StringManager strMan) :
-            base(tree, isCalledFromDormebex, strMan)
+            base(tree, isCalledFromDormebex, strMan, null)
         {
             mTyp = typ;
             mCurrentTreeID = iRoofPlaneID;
@@ -260,7 +260,7 @@ namespace Beaver.Commands.Roofs.Dormers
             mStep = 1;
             ShowCurrendStatus();
             // Only roof objects of type 80400 can be picked in step one.
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Roof;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80400 });
             
@@ -269,7 +269,7 @@ namespace Beaver.Commands.Roofs.Dormers
         {
             if (eg == null)
                 return;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Box;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
             eg.D3DModelCache.mParameter.mPickFilter = null;
             
             // Step two switches to box picking and excludes types 60003 and 600 from picking.
@@ -525,7 +525,7 @@ namespace Beaver.Commands.Roofs.Dormers
         {
             try
             {
-                if (IsCalledFromDormebex)
+                if (IsCalledFromNemetschek)
                 {
                     Beaver.Common.Roof.FromRoofAssParam parameter = new Beaver.Common.Roof.FromRoofAssParam();
                     parameter.mIsRoofStyleFree = false;
@@ -562,7 +562,7 @@ namespace Beaver.Commands.Roofs.Dormers
                     return false;
                 foreach (var obj in mGroupObjs)
                 {
-                    obj.mBoxTyp = eBoxTypes.ZZ_execFrameBox;
+                    obj.mBoxTyp = eBoxTypes.box_wireframe;
                     obj.mMaterialItem = 0;
                 }
                 // mRefID is never reset here, and the index assumes at least one section was
@@ -637,7 +637,7 @@ namespace Beaver.Commands.Roofs.Dormers
             Beaver.Common.Roof.DefaultDormersValues defaults = null;
             // The host path has no open project, so the defaults are read from the XML file
             // instead.
-            if (!IsCalledFromDormebex)
+            if (!IsCalledFromNemetschek)
                 defaults = eg.mProject.defaultDormersValues;
             else
             {
@@ -687,7 +687,7 @@ namespace Beaver.Commands.Roofs.Dormers
             try
             {
                 InitDormerObjects();
-                Beaver.Common.Roof.Dormer.Dormers dormers = new Common.Roof.Dormer.Dormers(IsCalledFromDormebex, mStrMan);
+                Beaver.Common.Roof.Dormer.Dormers dormers = new Common.Roof.Dormer.Dormers(IsCalledFromNemetschek, mStrMan);
                 switch (this.mTyp)
                 {
                     case eDormerTypes.DormerHip:

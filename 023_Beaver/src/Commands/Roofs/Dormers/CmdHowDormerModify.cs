@@ -83,7 +83,7 @@ public class CmdHowDormerModify : CmdHowBase
         mDormerRoofStyleID = -1;
         ShowCurrendStatus();
 
-        Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PICKTYPE_PLANE;
+        Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
         eg.D3DModelCache.mParameter.mUnPickFilter = null;
         eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.SurfacesDormerCol());
     }

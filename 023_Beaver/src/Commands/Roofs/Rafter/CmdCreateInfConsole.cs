@@ -1,7 +1,6 @@
 using MCppLink;
 using Beaver.Buttons;
 using Beaver.Buttons.Roof;
-using Beaver.Commands.Roofs.Base;
 using Beaver.Whatbars;
 using BeaverDll;
 using BeaverDll.View3D.XModel;
@@ -33,7 +32,7 @@ internal class CmdCreateInfConsole : CmdMdiBase
         mStep = 1;
 
         // Only surface node types 80400, 80415, 80411 and 80410 can be picked.
-        HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.eSurfaces, 1);
+        HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
         eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
         eg.D3DModelCache.mParameter.mPickFilter.Add(80400);
         eg.D3DModelCache.mParameter.mPickFilter.Add(80415);
@@ -42,12 +41,12 @@ internal class CmdCreateInfConsole : CmdMdiBase
 
         // Surface types 80400 and 80121 are added to the display filter only if they are absent,
         // so repeated step 1 calls add no duplicates.
-        if (!eg.ActiveChildViewBase.mDisplayFilter.Find((int)MDisplayFilter.eDisplayType.surface, 80400))
-            eg.ActiveChildViewBase.mDisplayFilter.AddFilter((int)MDisplayFilter.eDisplayType.surface, 80400);
-        if (!eg.ActiveChildViewBase.mDisplayFilter.Find((int)MDisplayFilter.eDisplayType.surface, 80121))
-            eg.ActiveChildViewBase.mDisplayFilter.AddFilter((int)MDisplayFilter.eDisplayType.surface, 80121);
+        if (!eg.ActiveChildViewBase.mDisplayFilter.Find(DisplayFilters.ROOF_SURFACES, 80400))
+            eg.ActiveChildViewBase.mDisplayFilter.AddFilter(DisplayFilters.ROOF_SURFACES, 80400);
+        if (!eg.ActiveChildViewBase.mDisplayFilter.Find(DisplayFilters.ROOF_SURFACES, 80121))
+            eg.ActiveChildViewBase.mDisplayFilter.AddFilter(DisplayFilters.ROOF_SURFACES, 80121);
 
-        eg.ActiveChildViewBase.mDisplayFilter.SetShow((int)MDisplayFilter.eDisplayType.surface, true);
+        eg.ActiveChildViewBase.mDisplayFilter.SetShow(DisplayFilters.ROOF_SURFACES, true);
         eg.view.RefreshSolidModel(false);
         mSourceSurfaceID = -1;
         ShowCurrendStatus();

@@ -1,6 +1,7 @@
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
 using BeaverDll;
+using Beaver.Common;
 using Beaver.Common.Roof;
 using Beaver.Forms.Roof;
 using MCppLink;
@@ -53,7 +54,7 @@ namespace Beaver.Commands.Roofs.Rafter
             try
             {
                 mDlgOpen = false;
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.eSurfaces;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
                 eg.view.ClearBoxes();
                 eg.view.ClearRunningObjs();
                 eg.view.RefreshBoxes();
@@ -322,7 +323,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         vMax += move;
                         SolidTesselObj box = SolidTesselObj.CreateSelectionSolid(Matrix43.FromTwoPoints(vMin, vMax), vMin.GetDistanceTo(vMax), mDefaults.mWidth * .01, mDefaults.mHeight * .01);
                         box.mMaterialItem = 0;
-                        box.mBoxTyp = eBoxTypes.ePlacedComponent;
+                        box.mBoxTyp = eBoxTypes.box;
                         Model.boxCollection.Add(box);
                     }
                 }
@@ -410,7 +411,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         vMax += vMove;
                         SolidTesselObj box = SolidTesselObj.CreateSelectionSolid(Matrix43.FromTwoPoints(vMin, vMax), vMin.GetDistanceTo(vMax), mDefaults.mWidth * .01, mDefaults.mHeight * .01);
                         box.mMaterialItem = 0;
-                        box.mBoxTyp = eBoxTypes.ePlacedComponent;
+                        box.mBoxTyp = eBoxTypes.box;
                         Model.boxCollection.Add(box);
                     }
                 }
@@ -780,7 +781,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     EqRayW help = new EqRayW(start.X, start.Y, end.X - start.X, end.Y - start.Y);
                     realSuf.Add(help);
                 }
-                realSuf = RoofSurfaceW.ClippLines(realSuf, mSurPoly);
+                realSuf = RoofSurfaceW.ClippLines(realSuf, mSurPoly, new PolygonArrayW(), 1);
 
                 // Only in the direct call without a reference line are the firring line and the
                 // marking lines from cut joints (machine number 44001) added, all with Tag 0.

@@ -51,7 +51,7 @@ namespace Beaver.Commands.Roofs.Rafter
             {
                 // Picking is limited to roof-surface tree nodes, and any earlier unpick filter is
                 // dropped.
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.cCTTree;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
                 eg.view.ClearBoxes();
                 eg.view.ClearRunningObjs();
                 eg.view.RefreshBoxes();
@@ -245,7 +245,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         clipper.Add(new PolyPointW(axises.Item(i + rafterStep).OrgX + axises.Item(i + rafterStep).DirX - rafterDis,
                             axises.Item(i + rafterStep).OrgY + axises.Item(i + rafterStep).DirY + 1000, 0));
                     }
-                    PolygonArrayW crossItems = PolygonW.BoolIntersection(surPoly, clipper);
+                    PolygonArrayW crossItems = PolygonW.BoolIntersection(surPoly, clipper, 1.0);
 
                     if (crossItems != null && crossItems.Count >= 1)
                     {
@@ -259,12 +259,12 @@ namespace Beaver.Commands.Roofs.Rafter
                             {
                                 for (int qBin = 0; qBin < surPoly.Holes.Count(); qBin++)
                                 {
-                                    PolygonArrayW res = PolygonW.BoolIntersection(crossItems.Item(qq), surPoly.Holes.Item(qBin));
+                                    PolygonArrayW res = PolygonW.BoolIntersection(crossItems.Item(qq), surPoly.Holes.Item(qBin), 1.0);
                                     if (res != null && res.Count >= 1)
                                     {
                                         PolygonArrayW clips = new MCppLink.PolygonArrayW();
                                         clips.Add(surPoly.Holes.Item(qBin));
-                                        PolygonArrayW res1 = PolygonW.BoolDifference(crossItems.Item(qq), clips);
+                                        PolygonArrayW res1 = PolygonW.BoolDifference(crossItems.Item(qq), clips, true, 1.0);
                                         if (res1 != null && res1.Count > 0)
                                         {
                                             for (int ww = 0; ww < res1.Count; ww++)
@@ -297,7 +297,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 {
                     var newOb = ob.Clone();
                     newOb.mMaterialItem = 0;
-                    newOb.mBoxTyp = eBoxTypes.cCTImportExport;
+                    newOb.mBoxTyp = eBoxTypes.box;
                     eg.D3DModelCache.boxCollection.Add(newOb);
                 }
                 mModel.Clear(true);
@@ -414,7 +414,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         clipper.Add(new PolyPointW(axises.Item(i + rafterStep).OrgX + org_2.X - ddd_2.X,
                             axises.Item(i + rafterStep).OrgY + org_2.Y - ddd_2.Y, 0));
                     }
-                    PolygonArrayW crossItems = PolygonW.BoolIntersection(surPoly, clipper);
+                    PolygonArrayW crossItems = PolygonW.BoolIntersection(surPoly, clipper, 1.0);
                     if (crossItems != null && crossItems.Count >= 1)
                     {
                         if (surPoly.Holes != null)
@@ -424,12 +424,12 @@ namespace Beaver.Commands.Roofs.Rafter
                             {
                                 for (int qBin = 0; qBin < surPoly.Holes.Count(); qBin++)
                                 {
-                                    PolygonArrayW res = PolygonW.BoolIntersection(crossItems.Item(qq), surPoly.Holes.Item(qBin));
+                                    PolygonArrayW res = PolygonW.BoolIntersection(crossItems.Item(qq), surPoly.Holes.Item(qBin), 1.0);
                                     if (res != null && res.Count >= 1)
                                     {
                                         PolygonArrayW clips = new PolygonArrayW();
                                         clips.Add(surPoly.Holes.Item(qBin));
-                                        PolygonArrayW res1 = PolygonW.BoolDifference(crossItems.Item(qq), clips);
+                                        PolygonArrayW res1 = PolygonW.BoolDifference(crossItems.Item(qq), clips, true, 1.0);
                                         if (res1 != null && res1.Count > 0)
                                         {
                                             for (int ww = 0; ww < res1.Count; ww++)
@@ -507,7 +507,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 List<EqRay> axises = new List<EqRay>();
                 for (int i = 0; i < ress.Count; i++)
                 {
-                    FormularCut rafter = new FormularCut(eg.NcTree, ress.ItemVal(i),ePageTypes.cBeamsRoof);
+                    FormularCut rafter = new FormularCut(eg.NcTree, ress.ItemVal(i),ePageTypes.axis);
                     axises.Add( rafter.GetAxis(0, rafter.sizeZ * 0.5));
                 }
                 for (int i = 0; i < axises.Count; i++)
@@ -530,7 +530,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 // Sorting puts the axes in order, which the strip loop depends on when it pairs
                 // axis i with axis i + rafterStep.
                 BubbleSort.Sort(orgauges);
-                return MCppRoof.RoofSurfaceW.ClippLines(orgauges, surPoly);
+                return MCppRoof.RoofSurfaceW.ClippLines(orgauges, surPoly, new PolygonArrayW(), 1);
             }
 	        catch (Exception ee)
 	        {

@@ -66,7 +66,7 @@ namespace Beaver.Commands.Roofs.Rafter
             {
                 eg.D3DModelCache.mParameter.mbMultyAllowed = true;
                 TreeCNC_Roof.ShowRafters(Mdi);
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.eLimitTree;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
                 eg.view.ClearBoxes();
                 eg.view.ClearRunningObjs();
                 eg.view.RefreshBoxes();
@@ -94,7 +94,7 @@ namespace Beaver.Commands.Roofs.Rafter
                             10006,
                             10007
                         });
-                        mCmdHowSel = new CmdHowSelectOnLine(this, eSelectDialogTypes.multyChange, eBoxTypes.eNurbs);
+                        mCmdHowSel = new CmdHowSelectOnLine(this, eSelectDialogTypes.multyChange, eBoxTypes.box_highlight);
                         break;
                 }
             }
@@ -289,9 +289,9 @@ namespace Beaver.Commands.Roofs.Rafter
                         mBufferTree.NODE_MovementAdd(1, "0", "0", num4.ToString());
                         // The absolute offset and its mode (1 for lotangle, 0 for vertical) are
                         // stored on the node so they can be read back from the rafter later.
-                        mBufferTree.NODE_AttribSet(SRoof.OffsetSupportHight, num2.ToString(), array: false);
+                        mBufferTree.NODE_AttribSet(SRoof.OffsetSupportHight, num2.ToString(), false);
                         int value = (mDlgOffsetSupport.GetOffsetSupportTyp == Beaver.Forms.Roof.eOffsetSupportHight.lotangle) ? 1 : 0;
-                        mBufferTree.NODE_AttribSet(SRoof.OffsetSupportTyp, value.ToString(), array: false);
+                        mBufferTree.NODE_AttribSet(SRoof.OffsetSupportTyp, value.ToString(), false);
                         mBufferTree.NODE_ParameterSet("HZ", mDlgOffsetSupport.GetRafterHight);
                         mBufferTree.NODE_ParameterSet("WY", mDlgOffsetSupport.GetRafterWidth);
                         RafterOffsetSupportHight rafterOffsetSupportHight = new RafterOffsetSupportHight(mBufferTree);
@@ -320,7 +320,7 @@ namespace Beaver.Commands.Roofs.Rafter
                             MBaseObj mBaseObj = MBaseObj.CreateFromSolid(mBufferTree, l);
                             if (mBaseObj != null)
                             {
-                                mBaseObj.mBoxTyp = eBoxTypes.eRafterUp;
+                                mBaseObj.mBoxTyp = eBoxTypes.box;
                                 mBaseObj.mMaterialItem = 0;
                                 eg.D3DModelCache.boxCollection.Add(mBaseObj);
                             }
@@ -505,7 +505,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 eg.view.ClearBoxes();
                 if (m_eTyp == Buttons.Roof.eOffsetSupportHightRafter.eSurface && mCurrentTreeID > -1)
                 {
-                    eg.view.SetBoxElement(eBoxTypes.eRoofArea, mCurrentModelPoint, mCurrentTreeID);
+                    eg.view.SetBoxElement(eBoxTypes.box_highlight, mCurrentModelPoint, mCurrentTreeID);
                     MCppLink.longArrayW longArrayW = new MCppLink.longArrayW();
                     longArrayW.Add(10006);
                     longArrayW.Add(10007);
@@ -553,7 +553,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         {
                             MCppLink.Matrix43W mat_ = eg.NcTree.NODE_GetMatrix(eg.NcTree.NODE_GetParentID());
                             int parentId = mBufferTree.NODE_CreateLogicalClient(num, "HelpNode", mat_);
-                            mBufferTree.BOUGH_InsertNode(parentId, udZero: true, eg.NcTree, num2);
+                            mBufferTree.BOUGH_InsertNode(parentId, true, eg.NcTree, num2);
                         }
                     }
                     return true;
@@ -582,10 +582,10 @@ namespace Beaver.Commands.Roofs.Rafter
                     if (mRafterIDs[i].mVal >= 0)
                     {
                         int value = mRafterIDs[i].mVal;
-                        MCppLink.NCTreeStructW nCTreeStructW = new MCppLink.NCTreeStructW(udZero: false);
+                        MCppLink.NCTreeStructW nCTreeStructW = new MCppLink.NCTreeStructW(false);
                         // The snapshot must be taken before BOUGH_Replace, since the replace
                         // overwrites the node.
-                        int num = nCTreeStructW.BOUGH_InsertNode(0, udZero: true, eg.NcTree, value);
+                        int num = nCTreeStructW.BOUGH_InsertNode(0, true, eg.NcTree, value);
                         if (eg.NcTree.BOUGH_Replace(value, mBufferTree, value))
                         {
                             // Tessellation is refreshed here only when full roof recomputation is

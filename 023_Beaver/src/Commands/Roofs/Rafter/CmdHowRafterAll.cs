@@ -49,7 +49,7 @@ namespace Beaver.Commands.Roofs.Rafter
     private void SetStep2()
     {
       this.mStep = 2;
-      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptEdge | ePickTypes.ptFace;
+      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
       this.ShowCurrendStatus();
       // The dialog gets only the surface ID; unlike the field command, no parameters are read back
       // when it closes.
@@ -103,7 +103,7 @@ namespace Beaver.Commands.Roofs.Rafter
           switch (this.mStep)
           {
             case 1:
-              this.mRefPlane = (Plane) null;
+              this.mRefPlane = (EqPlane) null;
               mdi.view.ClearBoxes();
               mdi.view.ClearRunningObjs();
               if (this.mCurrentTreeID >= 0)

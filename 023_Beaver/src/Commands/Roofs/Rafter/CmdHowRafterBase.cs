@@ -71,7 +71,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     return;
                 }
                 mZoomUpAllowed = false;
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.face;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
 
                 eg.view.ClearBoxes();
                 eg.view.ClearRunningObjs();
@@ -200,7 +200,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         sobj = SolidTesselObj.CreateSelectionSolid(mRafter, param.mTemplateComponent, dLength);
                     }
                     if (sobj != null) {
-                        sobj.mBoxTyp = eBoxTypes.Empty;
+                        sobj.mBoxTyp = eBoxTypes.nothing;
                         sobj.mMaterialItem = 0;
                         model.boxCollection.Add(sobj);
                     }
@@ -378,14 +378,16 @@ namespace Beaver.Commands.Roofs.Rafter
                         tree.NODE_SelectJoist(param.mCompoDimTypeName);
                         machine = 10212;
                     }
-                    else if (param.mCompoDimType == eComponentDimType.plate) { // by sheet
+                    else if (param.mCompoDimType == eComponentDimType.sheet) { // by sheet
                         tree.NODE_SelectSheet(param.mCompoDimTypeName);
                         machine = 10219;
                     }
-                    else if (param.mCompoDimType != eComponentDimType.undefined) { // by file/component ( undefined = ''equal') , so do not call...
-                        if (tree.NODE_SelectComponent(param.mCompoDimTypeName) && param.mCompoDimType != eComponentDimType.end_block) {
-                            if (param.mCompoDimType != eComponentDimType.polygon){
-                                if (param.mCompoDimType != eComponentDimType.rounded_wood) {
+                    // undefined, end_block, polygon, Joinery, labscreen and block are no eComponentDimType members:
+                    // they stand as (eComponentDimType)(-1), which no type selection gives.
+                    else if (param.mCompoDimType != (eComponentDimType)(-1)) { // by file/component ( undefined = ''equal') , so do not call...
+                        if (tree.NODE_SelectComponent(param.mCompoDimTypeName) && param.mCompoDimType != (eComponentDimType)(-1)) {
+                            if (param.mCompoDimType != (eComponentDimType)(-1)){
+                                if (param.mCompoDimType != eComponentDimType.logCabinR) {
                                     tree.NODE_ComponentSetParameter("QZ", param.mQuill);
                                     tree.NODE_ComponentSetParameter("GZ", param.mQuill + 0.1);
                                     tree.NODE_ComponentSetParameter("FB", param.mChamber);
@@ -401,7 +403,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     }
                     VecXYZ vDelta = new VecXYZ(0, 0, 0);
                     vDelta =  new Matrix43(SurPoly.matrix43W).MultNormalNotNormalize(new VecXYZ(0, 0, -0.5*param.mBeamHeight));
-                    if (param.mCompoDimType == eComponentDimType.polygon || param.mCompoDimType == eComponentDimType.Joinery || param.mCompoDimType == eComponentDimType.labscreen || param.mCompoDimType == eComponentDimType.block || param.mCompoDimType == eComponentDimType.rounded_wood || param.mCompoDimType == eComponentDimType.end_block) {
+                    if (param.mCompoDimType == (eComponentDimType)(-1) || param.mCompoDimType == (eComponentDimType)(-1) || param.mCompoDimType == (eComponentDimType)(-1) || param.mCompoDimType == (eComponentDimType)(-1) || param.mCompoDimType == eComponentDimType.logCabinR || param.mCompoDimType == (eComponentDimType)(-1)) {
                         VecXYZ vRand = SurPoly.mMatrixInv.MultPoint(param.mAxisCol[0].Org);
                         VecXYZ vNorm = SurPoly.mMatrixInv.MultPoint(param.mAxisCol[0].NewP2) - vRand;
                         vNorm.Normalize();
@@ -414,7 +416,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         if (tree.NODE_SetAsCurrent(iSectionID) == false) continue;
                         XYZW p1 = oneRafter.Org.convertW(); ;
                         XYZW p2 = oneRafter.NewP2.convertW(); ;
-                        if (param.mCompoDimType != eComponentDimType.undefined) {
+                        if (param.mCompoDimType != (eComponentDimType)(-1)) {
                             p1 = new XYZW(p1.GetX() + vDelta.X, p1.GetY() + vDelta.Y, p1.GetZ() + vDelta.Z);
                             p2 = new XYZW(p2.GetX() + vDelta.X, p2.GetY() + vDelta.Y, p2.GetZ() + vDelta.Z);
                         }

@@ -200,7 +200,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 {
                     // Clipping trims each axis to the target polygon. Axes that fall fully outside
                     // presumably drop out here.
-                    return RoofSurfaceW.ClippLines(edgeIntersections, RoofSur2);
+                    return RoofSurfaceW.ClippLines(edgeIntersections, RoofSur2, new PolygonArrayW(), 1);
                 }
 
             }
@@ -277,9 +277,9 @@ namespace Beaver.Commands.Roofs.Rafter
         /// </summary>
         protected void SetStepOne()
         {
-            Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(eg);
+            Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(eg, false);
             this.mStep = 1;
-            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickMouse;
+            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
             this.Mdi.view.ClearBoxes();
             // Auch Linien löschen...
             this.Mdi.view.ClearRunningObjs();
@@ -309,7 +309,7 @@ namespace Beaver.Commands.Roofs.Rafter
             mRoofSur2 = null;
             mSurfaceID2 = -1;
 
-            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickMouseSelect;
+            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
             ShowCurrendStatus();
             this.Mdi.D3DModelCache.mParameter.mUnPickFilter = null;
             this.Mdi.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(Mdi.mProject.RoofSurfacesCol());
@@ -324,7 +324,7 @@ namespace Beaver.Commands.Roofs.Rafter
             this.mStep = 3;
             // The edge is reselected on every mouse move in step 3, so it starts empty here.
             mMirrorAxID = -1;
-            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickMouseSelect;
+            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
             this.Mdi.D3DModelCache.mParameter.mUnPickFilter = null;
             this.Mdi.D3DModelCache.mParameter.mPickFilter = RoofEdges();
             ShowCurrendStatus();
@@ -333,7 +333,7 @@ namespace Beaver.Commands.Roofs.Rafter
         protected void SetStepFour()
         {
             this.mStep = 4;
-            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickMouseSelect;
+            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
             ShowCurrendStatus();
 
         }
@@ -341,7 +341,7 @@ namespace Beaver.Commands.Roofs.Rafter
         protected void SetStepFive()
         {
             this.mStep = 5;
-            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickMouseSelect;
+            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
             ShowCurrendStatus();
 
             // Whether or not placing succeeds, the command returns to step 1 for the next copy.
@@ -461,8 +461,8 @@ namespace Beaver.Commands.Roofs.Rafter
                     nbox = SolidTesselObj.CreateSelectionSolid(matrix, length, width, high);
                     if (nbox != null)
                     {
-                        nbox.mBoxTyp = eBoxTypes.PL_Highlight;
-                        nbox.mMaterialItem = (int)eHighMatTypes.gray;
+                        nbox.mBoxTyp = eBoxTypes.box_highlight;
+                        nbox.mMaterialItem = 0;
                         this.Model.boxCollection.Add(nbox);
                     }
                 }
@@ -493,14 +493,14 @@ namespace Beaver.Commands.Roofs.Rafter
                     for (int i = 0; i < mSrcRafters.Count; i++)
                     {
                         BeamElementW be = mSrcRafters.Item(i);
-                        if (be.MACHINE == (long)Item.EDivCNC.DivCNC_E1_V_Sparren_V_oben)
+                        if (be.MACHINE == (int)Item.EDivCNC.DivCNC_E1_V_Sparren_V_oben)
                         {
-                            be.MACHINE = (long)Item.EDivCNC.DivCNC_E1_V_Sparren;
+                            be.MACHINE = (int)Item.EDivCNC.DivCNC_E1_V_Sparren;
                             continue;
                         }
-                        if (be.MACHINE == (long)Item.EDivCNC.DivCNC_E1_S_Sparren_S_oben)
+                        if (be.MACHINE == (int)Item.EDivCNC.DivCNC_E1_S_Sparren_S_oben)
                         {
-                            be.MACHINE = (long)Item.EDivCNC.DivCNC_E1_S_Sparren;
+                            be.MACHINE = (int)Item.EDivCNC.DivCNC_E1_S_Sparren;
                             continue;
                         }
                     }
@@ -510,14 +510,14 @@ namespace Beaver.Commands.Roofs.Rafter
                     for (int i = 0; i < mSrcRafters.Count; i++)
                     {
                         BeamElementW be = mSrcRafters.Item(i);
-                        if (be.MACHINE == (long)Item.EDivCNC.DivCNC_E1_V_Sparren)
+                        if (be.MACHINE == (int)Item.EDivCNC.DivCNC_E1_V_Sparren)
                         {
-                            be.MACHINE = (long)Item.EDivCNC.DivCNC_E1_V_Sparren_V_oben;
+                            be.MACHINE = (int)Item.EDivCNC.DivCNC_E1_V_Sparren_V_oben;
                             continue;
                         }
-                        if (be.MACHINE == (long)Item.EDivCNC.DivCNC_E1_S_Sparren)
+                        if (be.MACHINE == (int)Item.EDivCNC.DivCNC_E1_S_Sparren)
                         {
-                            be.MACHINE = (long)Item.EDivCNC.DivCNC_E1_S_Sparren_S_oben;
+                            be.MACHINE = (int)Item.EDivCNC.DivCNC_E1_S_Sparren_S_oben;
                             continue;
                         }
                     }
@@ -543,7 +543,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 // on the target overrides it.
                 if (isSightRoofSurface2)
                 {
-                    material = matDefs.GetMatStringByMachine((long)Item.EDivCNC.DivCNC_E1_V_Sparren_V_oben);
+                    material = matDefs.GetMatStringByMachine((int)Item.EDivCNC.DivCNC_E1_V_Sparren_V_oben);
 
                     AttributeW attW3 = mProjectTree.NODE_AttribGet(RoofCreaseW.SSightRafterMaterial());
                     if (attW3 != null && attW3.cVal != string.Empty)
@@ -551,7 +551,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 }
                 else
                 {
-                    material = matDefs.GetMatStringByMachine((long)Item.EDivCNC.DivCNC_E1_V_Sparren);
+                    material = matDefs.GetMatStringByMachine((int)Item.EDivCNC.DivCNC_E1_V_Sparren);
 
                     AttributeW attW1 = mProjectTree.NODE_AttribGet(RoofCreaseW.SRafterMaterial());
                     if (attW1 != null && attW1.cVal != string.Empty)

@@ -77,7 +77,7 @@ namespace Beaver.Commands.Roofs.Rafter
       this.mStep = 2;
       // Pick filters are cleared so points can snap to any edge or face, not only to roof
       // surfaces.
-      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptEdge | ePickTypes.ptFace;
+      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
       this.eg.D3DModelCache.mParameter.mPickFilter = (intCollection) null;
       this.eg.D3DModelCache.mParameter.mUnPickFilter = (intCollection) null;
       this.ShowCurrendStatus();
@@ -100,7 +100,7 @@ namespace Beaver.Commands.Roofs.Rafter
       // Resets the spacing count before the live preview in step 3 starts computing a field.
       CmdHowRafterFields.mParamCirca.mCntSep = 0.0;
       this.mStep = 3;
-      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptEdge | ePickTypes.ptFace;
+      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
       this.ShowCurrendStatus();
     }
 
@@ -112,7 +112,7 @@ namespace Beaver.Commands.Roofs.Rafter
     private void SetStep5()
     {
       this.mStep = 5;
-      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptEdge | ePickTypes.ptFace;
+      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
       this.ShowCurrendStatus();
       switch (this.mTyp)
       {
@@ -221,7 +221,7 @@ namespace Beaver.Commands.Roofs.Rafter
 
     public void Place_RunningBeams()
     {
-      Container model = this.Model;
+      D3DSolidModel model = this.Model;
       try
       {
         // Picked points are scaled by 100 and moved into the surface's local frame, where X runs
@@ -233,13 +233,13 @@ namespace Beaver.Commands.Roofs.Rafter
           case eFieldSeperateTyp.circa:
             // The two points are projected onto the reference line, and their X values become the
             // field's start and end.
-            this.GetFieldPointsOnRefline((RafterFieldsPosParam) CmdHowRafterFields.mParamCirca, ref vecXyz1, ref vecXyz2);
+            this.GetFieldPointsOnRefline((FieldSeperateParam) CmdHowRafterFields.mParamCirca, ref vecXyz1, ref vecXyz2);
             CmdHowRafterFields.mParamCirca.mStartPosCM = vecXyz1.X;
             CmdHowRafterFields.mParamCirca.mEndPosCM = vecXyz2.X;
             CmdHowRafterBase.Place_RunningBeams(model, (FieldSeperateParam) CmdHowRafterFields.mParamCirca, this.mSurPoly, this.mIsCurvedSurface);
             break;
           case eFieldSeperateTyp.fix:
-            this.GetFieldPointsOnRefline((RafterFieldsPosParam) CmdHowRafterFields.mParamFix, ref vecXyz1, ref vecXyz2);
+            this.GetFieldPointsOnRefline((FieldSeperateParam) CmdHowRafterFields.mParamFix, ref vecXyz1, ref vecXyz2);
             // -1 for the beam count leaves it to be derived from the fixed spacing over the new
             // start and end range.
             CmdHowRafterFields.mParamFix.mCntBeams = -1.0;
@@ -271,7 +271,7 @@ namespace Beaver.Commands.Roofs.Rafter
           switch (this.mStep)
           {
             case 1:
-              this.mRefPlane = (Plane) null;
+              this.mRefPlane = (EqPlane) null;
               mdi.view.ClearBoxes();
               mdi.view.ClearRunningObjs();
               if (this.mCurrentTreeID >= 0)

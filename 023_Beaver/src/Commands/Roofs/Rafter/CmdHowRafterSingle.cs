@@ -61,7 +61,7 @@ namespace Beaver.Commands.Roofs.Rafter
         return;
       this.mZoomUpAllowed = true;
       this.mStep = 2;
-      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptEdge | ePickTypes.ptFace;
+      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
       this.eg.D3DModelCache.mParameter.mPickFilter = (intCollection) null;
       this.eg.D3DModelCache.mParameter.mUnPickFilter = (intCollection) null;
       this.ShowCurrendStatus();
@@ -131,7 +131,7 @@ namespace Beaver.Commands.Roofs.Rafter
     protected virtual void SetStep4()
     {
       this.mStep = 4;
-      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptEdge | ePickTypes.ptFace;
+      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
       this.ShowCurrendStatus();
       this.ShowDlg();
     }
@@ -218,7 +218,7 @@ namespace Beaver.Commands.Roofs.Rafter
           switch (this.mStep)
           {
             case 1:
-              this.mRefPlane = (Plane) null;
+              this.mRefPlane = (EqPlane) null;
               mdi.view.ClearBoxes();
               mdi.view.ClearRunningObjs();
               if (this.mCurrentTreeID >= 0)

@@ -2,7 +2,6 @@ using System;
 using Beaver.Undo;
 using MCppLink;
 using MCppRoof;
-using static Beaver.Globals.Cad.CadMethods;
 using System.Windows.Forms;
 using Beaver.Forms.Roof;
 using Beaver.Common;
@@ -594,7 +593,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 boxObj = SolidTesselObj.CreateSelectionSolid(matrix, TestLen, b, z);
                 if (boxObj != null)
                 {
-                    boxObj.mBoxTyp = eBoxTypes.YellowLine;
+                    boxObj.mBoxTyp = eBoxTypes.box_running_line;
                     boxObj.mMaterialItem = 0;
                     model.boxCollection.Add(boxObj);
                 }
@@ -1050,7 +1049,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 boxObj = SolidTesselObj.CreateSelectionSolid(mm, dimLen, SB, SH);
                 if (boxObj != null)
                 {
-                    boxObj.mBoxTyp = eBoxTypes.YellowLine;
+                    boxObj.mBoxTyp = eBoxTypes.box_running_line;
                     boxObj.mMaterialItem = 0;
                     eg.D3DModelCache.boxCollection.Add(boxObj);
                     mEdgeID = edge.TreeID;

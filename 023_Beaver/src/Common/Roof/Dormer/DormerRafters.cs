@@ -51,9 +51,18 @@ namespace Beaver.Common.Roof.Dormer
 		{
 		}
 
+		/// <summary>
+		/// The index-th dormer node (80201, as FromRoofAss creates it under the dormers node) of the
+		/// tree; -1 when there is none.
+		/// </summary>
 		public static int GetDormerID(NCTreeStructW tree, int index = 0)
 		{
-			return -1;
+			if (tree == null || index < 0)
+				return -1;
+			longArrayW ids = tree.BOUGH_GetTreeIDArray(0, 80201, 80201);
+			if (ids == null || index >= ids.Count)
+				return -1;
+			return ids.ItemVal(index);
 		}
 }
 }

@@ -799,7 +799,7 @@ namespace Beaver.Forms.Roof.Dormers
                     Param.mTyp = 80306;
                     Param.mSize.X = mValues.mdHipRafterWidth;
                     Param.mSize.Y = mValues.mdHipRafterHeight;
-                    RoofSurfaceCollection Surf = RoofStyleFromTree.GetGlobalSurfaces87(TBuffer());
+                    RoofSurfaceCollection Surf = RoofStyleFromTree.GetGlobalSurfaces87(TBuffer(), 0, false);
                     int DormerID = Beaver.Common.Roof.Dormer.DormerRafters.GetDormerID(TBuffer());
                     longArrayW Param22 = TBuffer().BOUGH_GetTreeIDArray(DormerID, 80121, 80121);
                     // The dormer is expected to hold exactly three items of type 80121. The hip

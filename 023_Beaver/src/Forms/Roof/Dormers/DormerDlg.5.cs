@@ -6,25 +6,13 @@ using Beaver.Common;
 using Beaver.Common.Roof;
 using Beaver.Common.Roof.Dormer;
 using Beaver.Commands.Roofs.Dormers;
-using Beaver.Integrate;
-using Beaver.Commands.Roofs.Battens;
 using beaverSketch;
 using BeaverDll.Common;
-using BeaverInstance;
 using MCppLink;
 using MCppRoof;
 using BeaverView3DCrtl;
 using BeaverMultiButton;
-using BeaverMdiTemplates.Dialog;
 using Beaver.Commands.Roofs;
-using Beaver.Commands.Roofs.Purlins;
-using Beaver.Commands.Roofs.RoofPlank;
-using BeaverDlg.Roof.Common;
-using Beaver.Data.Element;
-using Beaver.Data.Material;
-using Beaver.Roof.CreaseW;
-using Beaver.Common.Global;
-using Beaver.Common.Roof.Common;
 
 namespace Beaver.Forms.Roof.Dormers {
 	public partial class DormerDlg : DormersBaseDlg {

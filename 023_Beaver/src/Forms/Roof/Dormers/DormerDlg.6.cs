@@ -6,36 +6,25 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 
 using WW.Cad.Model.Tables;
-using WW.Cad.Drawing.GDI;
 
 using Beaver;
 using Beaver.Common;
 using Beaver.Commands;
 using Beaver.Commands.Roofs.Rafter;
-using Beaver.Commands.Array;
 using Beaver.Commands.Roofs.Dormers;
 
-using Beaver.Gui;
-using Beaver.Gui.Forms;
-using Beaver.Gui.Forms.Roof;
 
-using Beaver.Language;
-using Beaver.Language.Languages;
 
 using BeaverDll;
 using BeaverDll.Common;
 
-using BeaverDoubleEdit;
-using BeaverVelveRix;
 
-using DxfExport;
 
 using MCppLink;
 
 using Beaver.Common.Roof;
 using MCppRoof;
 
-using BeaverMultibutton;
 
 using BeaverExplorer;
 using Beaver.Common.Roof.Dormer;

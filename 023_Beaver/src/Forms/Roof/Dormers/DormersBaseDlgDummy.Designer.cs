@@ -1,5 +1,5 @@
 namespace Beaver.Forms.Roof.Dormers {
-    partial class DormersBaseDlgDummy {
+    partial class DormersBaseDlg {
         /// <summary>
         /// Required designer variable.
         /// </summary>
@@ -24,10 +24,9 @@ namespace Beaver.Forms.Roof.Dormers {
         /// </summary>
         private void InitializeComponent() {
             components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DormersBaseDlgDummy));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DormersBaseDlg));
             BeaverDll.Common.fXYZ fXYZ1 = new BeaverDll.Common.fXYZ();
             BeaverDll.Common.VisualAngles visualAngles1 = new BeaverDll.Common.VisualAngles();
-            this.beaverView3DControl1 = new BeaverView3DCrtl.BeaverView3DControl();
             this.listBoxDormers = new System.Windows.Forms.ListBox();
             this.labelNameDormer = new System.Windows.Forms.Label();
             this.tabControl1 = new DevComponents.DotNetBar.TabControl();
@@ -84,6 +83,27 @@ namespace Beaver.Forms.Roof.Dormers {
             this.groupBoxPositionPoint.SuspendLayout();
             this.groupBoxParapetOverhang.SuspendLayout();
             this.groupBoxPosition.SuspendLayout();
+            this.tabControlWall = new DevComponents.DotNetBar.TabControlPanel();
+            this.tabItemWall = new DevComponents.DotNetBar.TabItem(this.components);
+            this.gpWall = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.chbCreateWalls = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.btnSelWall = new DevComponents.DotNetBar.ButtonX();
+            this.chbCutWallOnRoof = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chbCutFrontWallOnRoof = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chbMirrorCorner = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.gpWindow = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.chbCreateWindow = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chbCreateTwoWindows = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.chbWidthOverWindow = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.lblWindowWidth = new System.Windows.Forms.Label();
+            this.dbWindowWidth = new DoubleEdit.DoubleBox();
+            this.lblWindowDis = new System.Windows.Forms.Label();
+            this.dbWindowDis = new DoubleEdit.DoubleBox();
+            this.chbFreeWindowHeight = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.dbFreeWindowHeight = new DoubleEdit.DoubleBox();
+            this.chbFreeWindowParapet = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.lblFreeWindowParapet = new System.Windows.Forms.Label();
+            this.dbFreeWindowParapet = new DoubleEdit.DoubleBox();
             this.SuspendLayout();
             // 
             // beaverView3DControl1
@@ -114,6 +134,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.tabControl1.ColorScheme.TabItemSelectedBorder = System.Drawing.Color.Black;
             this.tabControl1.Controls.Add(this.tabControlGenerell);
             this.tabControl1.Controls.Add(this.tabControlFile);
+            this.tabControl1.Controls.Add(this.tabControlWall);
             resources.ApplyResources(this.tabControl1, "tabControl1");
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedTabFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold);
@@ -122,6 +143,135 @@ namespace Beaver.Forms.Roof.Dormers {
             this.tabControl1.TabLayoutType = DevComponents.DotNetBar.eTabLayoutType.MultiLineFixed;
             this.tabControl1.Tabs.Add(this.tabGenerell);
             this.tabControl1.Tabs.Add(this.tabFile);
+            this.tabControl1.Tabs.Add(this.tabItemWall);
+            // 
+            // tabControlWall
+            // 
+            this.tabControlWall.Controls.Add(this.gpWall);
+            this.tabControlWall.Controls.Add(this.gpWindow);
+            this.tabControlWall.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControlWall.Name = "tabControlWall";
+            this.tabControlWall.TabItem = this.tabItemWall;
+            // 
+            // tabItemWall
+            // 
+            this.tabItemWall.AttachedControl = this.tabControlWall;
+            this.tabItemWall.Name = "tabItemWall";
+            this.tabItemWall.Text = "Wand / Fenster";
+            // 
+            // gpWall
+            // 
+            this.gpWall.CanvasColor = System.Drawing.SystemColors.Control;
+            this.gpWall.Controls.Add(this.chbCreateWalls);
+            this.gpWall.Controls.Add(this.btnSelWall);
+            this.gpWall.Controls.Add(this.chbCutWallOnRoof);
+            this.gpWall.Controls.Add(this.chbCutFrontWallOnRoof);
+            this.gpWall.Controls.Add(this.chbMirrorCorner);
+            this.gpWall.Location = new System.Drawing.Point(8, 8);
+            this.gpWall.Name = "gpWall";
+            this.gpWall.Size = new System.Drawing.Size(260, 150);
+            this.gpWall.Text = "Wände";
+            this.chbCreateWalls.Location = new System.Drawing.Point(8, 4);
+            this.chbCreateWalls.Name = "chbCreateWalls";
+            this.chbCreateWalls.Size = new System.Drawing.Size(240, 20);
+            this.chbCreateWalls.Text = "Wände erzeugen";
+            this.chbCreateWalls.CheckedChanged += new System.EventHandler(this.WallWindow_Changed);
+            this.btnSelWall.Location = new System.Drawing.Point(8, 28);
+            this.btnSelWall.Name = "btnSelWall";
+            this.btnSelWall.Size = new System.Drawing.Size(240, 22);
+            this.btnSelWall.Click += new System.EventHandler(this.btnSelWall_Click);
+            this.chbCutWallOnRoof.Location = new System.Drawing.Point(8, 56);
+            this.chbCutWallOnRoof.Name = "chbCutWallOnRoof";
+            this.chbCutWallOnRoof.Size = new System.Drawing.Size(240, 20);
+            this.chbCutWallOnRoof.Text = "Seitenwände am Dach abschneiden";
+            this.chbCutWallOnRoof.CheckedChanged += new System.EventHandler(this.WallWindow_Changed);
+            this.chbCutFrontWallOnRoof.Location = new System.Drawing.Point(8, 80);
+            this.chbCutFrontWallOnRoof.Name = "chbCutFrontWallOnRoof";
+            this.chbCutFrontWallOnRoof.Size = new System.Drawing.Size(240, 20);
+            this.chbCutFrontWallOnRoof.Text = "Frontwand am Dach abschneiden";
+            this.chbCutFrontWallOnRoof.CheckedChanged += new System.EventHandler(this.WallWindow_Changed);
+            this.chbMirrorCorner.Location = new System.Drawing.Point(8, 104);
+            this.chbMirrorCorner.Name = "chbMirrorCorner";
+            this.chbMirrorCorner.Size = new System.Drawing.Size(240, 20);
+            this.chbMirrorCorner.Text = "Eckausbildung spiegeln";
+            this.chbMirrorCorner.CheckedChanged += new System.EventHandler(this.WallWindow_Changed);
+            // 
+            // gpWindow
+            // 
+            this.gpWindow.CanvasColor = System.Drawing.SystemColors.Control;
+            this.gpWindow.Controls.Add(this.chbCreateWindow);
+            this.gpWindow.Controls.Add(this.chbCreateTwoWindows);
+            this.gpWindow.Controls.Add(this.chbWidthOverWindow);
+            this.gpWindow.Controls.Add(this.lblWindowWidth);
+            this.gpWindow.Controls.Add(this.dbWindowWidth);
+            this.gpWindow.Controls.Add(this.lblWindowDis);
+            this.gpWindow.Controls.Add(this.dbWindowDis);
+            this.gpWindow.Controls.Add(this.chbFreeWindowHeight);
+            this.gpWindow.Controls.Add(this.dbFreeWindowHeight);
+            this.gpWindow.Controls.Add(this.chbFreeWindowParapet);
+            this.gpWindow.Controls.Add(this.lblFreeWindowParapet);
+            this.gpWindow.Controls.Add(this.dbFreeWindowParapet);
+            this.gpWindow.Location = new System.Drawing.Point(8, 166);
+            this.gpWindow.Name = "gpWindow";
+            this.gpWindow.Size = new System.Drawing.Size(260, 230);
+            this.gpWindow.Text = "Fenster";
+            this.chbCreateWindow.Location = new System.Drawing.Point(8, 4);
+            this.chbCreateWindow.Name = "chbCreateWindow";
+            this.chbCreateWindow.Size = new System.Drawing.Size(240, 20);
+            this.chbCreateWindow.Text = "Fenster erzeugen";
+            this.chbCreateWindow.CheckedChanged += new System.EventHandler(this.WallWindow_Changed);
+            this.chbCreateTwoWindows.Location = new System.Drawing.Point(8, 28);
+            this.chbCreateTwoWindows.Name = "chbCreateTwoWindows";
+            this.chbCreateTwoWindows.Size = new System.Drawing.Size(240, 20);
+            this.chbCreateTwoWindows.Text = "Zwei Fenster";
+            this.chbCreateTwoWindows.CheckedChanged += new System.EventHandler(this.WallWindow_Changed);
+            this.chbWidthOverWindow.Location = new System.Drawing.Point(8, 52);
+            this.chbWidthOverWindow.Name = "chbWidthOverWindow";
+            this.chbWidthOverWindow.Size = new System.Drawing.Size(240, 20);
+            this.chbWidthOverWindow.Text = "Gaubenbreite über Fenster";
+            this.chbWidthOverWindow.CheckedChanged += new System.EventHandler(this.WallWindow_Changed);
+            this.lblWindowWidth.Location = new System.Drawing.Point(8, 80);
+            this.lblWindowWidth.Name = "lblWindowWidth";
+            this.lblWindowWidth.Size = new System.Drawing.Size(140, 20);
+            this.lblWindowWidth.Text = "Fensterbreite";
+            this.dbWindowWidth.Location = new System.Drawing.Point(150, 78);
+            this.dbWindowWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWindowWidth.Name = "dbWindowWidth";
+            this.dbWindowWidth.Size = new System.Drawing.Size(98, 20);
+            this.dbWindowWidth.Leave += new System.EventHandler(this.WallWindow_Changed);
+            this.lblWindowDis.Location = new System.Drawing.Point(8, 106);
+            this.lblWindowDis.Name = "lblWindowDis";
+            this.lblWindowDis.Size = new System.Drawing.Size(140, 20);
+            this.lblWindowDis.Text = "Fensterabstand";
+            this.dbWindowDis.Location = new System.Drawing.Point(150, 104);
+            this.dbWindowDis.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWindowDis.Name = "dbWindowDis";
+            this.dbWindowDis.Size = new System.Drawing.Size(98, 20);
+            this.dbWindowDis.Leave += new System.EventHandler(this.WallWindow_Changed);
+            this.chbFreeWindowHeight.Location = new System.Drawing.Point(8, 132);
+            this.chbFreeWindowHeight.Name = "chbFreeWindowHeight";
+            this.chbFreeWindowHeight.Size = new System.Drawing.Size(140, 20);
+            this.chbFreeWindowHeight.Text = "Fensterhöhe";
+            this.chbFreeWindowHeight.CheckedChanged += new System.EventHandler(this.WallWindow_Changed);
+            this.dbFreeWindowHeight.Location = new System.Drawing.Point(150, 130);
+            this.dbFreeWindowHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbFreeWindowHeight.Name = "dbFreeWindowHeight";
+            this.dbFreeWindowHeight.Size = new System.Drawing.Size(98, 20);
+            this.dbFreeWindowHeight.Leave += new System.EventHandler(this.WallWindow_Changed);
+            this.chbFreeWindowParapet.Location = new System.Drawing.Point(8, 158);
+            this.chbFreeWindowParapet.Name = "chbFreeWindowParapet";
+            this.chbFreeWindowParapet.Size = new System.Drawing.Size(240, 20);
+            this.chbFreeWindowParapet.Text = "Brüstung frei";
+            this.chbFreeWindowParapet.CheckedChanged += new System.EventHandler(this.WallWindow_Changed);
+            this.lblFreeWindowParapet.Location = new System.Drawing.Point(8, 184);
+            this.lblFreeWindowParapet.Name = "lblFreeWindowParapet";
+            this.lblFreeWindowParapet.Size = new System.Drawing.Size(140, 20);
+            this.lblFreeWindowParapet.Text = "Brüstungshöhe";
+            this.dbFreeWindowParapet.Location = new System.Drawing.Point(150, 182);
+            this.dbFreeWindowParapet.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbFreeWindowParapet.Name = "dbFreeWindowParapet";
+            this.dbFreeWindowParapet.Size = new System.Drawing.Size(98, 20);
+            this.dbFreeWindowParapet.Leave += new System.EventHandler(this.WallWindow_Changed);
             // 
             // tabControlFile
             // 
@@ -574,13 +724,39 @@ namespace Beaver.Forms.Roof.Dormers {
             this.checkBoxTimberShow.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.checkBoxTimberShow.Name = "checkBoxTimberShow";
             // 
-            // DormersBaseDlgDummy
+            // Werte der Registerkarte Allgemein
+            // 
+            this.dbLenghtMeasure.Leave += new System.EventHandler(this.General_Changed);
+            this.dbWidth.Leave += new System.EventHandler(this.General_Changed);
+            this.dbWindowsHeight.Leave += new System.EventHandler(this.General_Changed);
+            this.dbRoofHoleHeight.Leave += new System.EventHandler(this.General_Changed);
+            this.dbSideDistance.Leave += new System.EventHandler(this.General_Changed);
+            this.dbWallWidth.Leave += new System.EventHandler(this.General_Changed);
+            this.dbWallHeight.Leave += new System.EventHandler(this.General_Changed);
+            this.dbParapetRightAngle.Leave += new System.EventHandler(this.General_Changed);
+            this.dbParapetLotAngle.Leave += new System.EventHandler(this.General_Changed);
+            this.dbGroundMeasure.Leave += new System.EventHandler(this.General_Changed);
+            this.dbOpeningHeight.Leave += new System.EventHandler(this.General_Changed);
+            this.dbParapetHeight.Leave += new System.EventHandler(this.General_Changed);
+            this.textBoxDormerName.Leave += new System.EventHandler(this.General_Changed);
+            this.checkBoxRoofHoleToHeight.CheckedChanged += new System.EventHandler(this.General_Changed);
+            this.checkBoxTimberShow.CheckedChanged += new System.EventHandler(this.General_Changed);
+            this.cbWallInfPur.CheckedChanged += new System.EventHandler(this.General_Changed);
+            this.radioParapetRightAngle.CheckedChanged += new System.EventHandler(this.General_Changed);
+            this.radioBuPositionPointLeft.CheckedChanged += new System.EventHandler(this.General_Changed);
+            this.radioBuPositionPointMiddle.CheckedChanged += new System.EventHandler(this.General_Changed);
+            this.rbGroundMeasure.CheckedChanged += new System.EventHandler(this.General_Changed);
+            this.rbOpeningheigt.CheckedChanged += new System.EventHandler(this.General_Changed);
+            this.checkBoxEavesBreak.CheckedChanged += new System.EventHandler(this.General_Changed);
+            this.cbWindowheightfix.CheckedChanged += new System.EventHandler(this.General_Changed);
+            // 
+            // DormersBaseDlg
             // 
             resources.ApplyResources(this, "$this");
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(this.checkBoxTimberShow);
             this.DoubleBuffered = true;
-            this.Name = "DormersBaseDlgDummy";
+            this.Name = "DormersBaseDlg";
             ((System.ComponentModel.ISupportInitialize)(this.tabControl1)).EndInit();
             this.tabControl1.ResumeLayout(false);
             this.tabControlFile.ResumeLayout(false);
@@ -656,10 +832,30 @@ namespace Beaver.Forms.Roof.Dormers {
         private DevComponents.DotNetBar.ButtonX buKillDormer;
         private DevComponents.DotNetBar.ButtonX buLoadDormer;
         protected DevComponents.DotNetBar.Controls.CheckBoxX checkBoxTimberShow;
-        public BeaverView3DCrtl.BeaverView3DControl beaverView3DControl1;
+        protected DevComponents.DotNetBar.TabControlPanel tabControlWall;
+        protected DevComponents.DotNetBar.TabItem tabItemWall;
+        protected DevComponents.DotNetBar.Controls.GroupPanel gpWall;
+        protected DevComponents.DotNetBar.Controls.CheckBoxX chbCreateWalls;
+        protected DevComponents.DotNetBar.ButtonX btnSelWall;
+        protected DevComponents.DotNetBar.Controls.CheckBoxX chbCutWallOnRoof;
+        protected DevComponents.DotNetBar.Controls.CheckBoxX chbCutFrontWallOnRoof;
+        protected DevComponents.DotNetBar.Controls.CheckBoxX chbMirrorCorner;
+        protected DevComponents.DotNetBar.Controls.GroupPanel gpWindow;
+        protected DevComponents.DotNetBar.Controls.CheckBoxX chbCreateWindow;
+        protected DevComponents.DotNetBar.Controls.CheckBoxX chbCreateTwoWindows;
+        protected DevComponents.DotNetBar.Controls.CheckBoxX chbWidthOverWindow;
+        private System.Windows.Forms.Label lblWindowWidth;
+        protected DoubleEdit.DoubleBox dbWindowWidth;
+        protected System.Windows.Forms.Label lblWindowDis;
+        protected DoubleEdit.DoubleBox dbWindowDis;
+        protected DevComponents.DotNetBar.Controls.CheckBoxX chbFreeWindowHeight;
+        protected DoubleEdit.DoubleBox dbFreeWindowHeight;
+        protected DevComponents.DotNetBar.Controls.CheckBoxX chbFreeWindowParapet;
+        protected System.Windows.Forms.Label lblFreeWindowParapet;
+        protected DoubleEdit.DoubleBox dbFreeWindowParapet;
 
         bool _alreadyDisposed = false;
-        private Beaver.Common.Roof.DefaultDormersValues mDefaultDormerValues;
+        protected Beaver.Common.Roof.DefaultDormersValues defaultDormersValues;
 
     }
 }

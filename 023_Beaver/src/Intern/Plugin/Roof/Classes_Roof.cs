@@ -101,11 +101,11 @@ namespace Beaver.Intern.Plugin.Roof
                 // back as Purlin.
                 switch (mPur.AlongCut)
                 {
-                    case 0: return ePurlinAlongCut.ePurlinAlongCut_Purlin;
-                    case 1: return ePurlinAlongCut.ePurlinAlongCut_ManEnd;
-                    case 2: return ePurlinAlongCut.ePurlinAlongCut_Mittellineal;
+                    case 0: return ePurlinAlongCut.without;
+                    case 1: return ePurlinAlongCut.under;
+                    case 2: return ePurlinAlongCut.above;
                 }
-                return ePurlinAlongCut.ePurlinAlongCut_Purlin;
+                return ePurlinAlongCut.without;
             }
 
             set 
@@ -113,14 +113,14 @@ namespace Beaver.Intern.Plugin.Roof
                 // Unknown enum values are written as 0, so they read back as Purlin.
                 switch (value)
                 {
-                    case ePurlinAlongCut.ePurlinAlongCut_Purlin:
+                    case ePurlinAlongCut.without:
                     default:
                         mPur.AlongCut = 0;
                         break;
-                    case ePurlinAlongCut.ePurlinAlongCut_ManEnd:
+                    case ePurlinAlongCut.under:
                         mPur.AlongCut = 1;
                         break;
-                    case ePurlinAlongCut.ePurlinAlongCut_Mittellineal:
+                    case ePurlinAlongCut.above:
                         mPur.AlongCut = 2;
                         break;
                 }
@@ -139,13 +139,13 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (mPur.Art)
                 {
                     case 0:
-                        return ePurlinPositionTyp.ePurlinPositionTyp_Pur;
+                        return ePurlinPositionTyp.horizontal;
                     case 1:
-                        return ePurlinPositionTyp.ePurlinPositionTyp_Ridge;
+                        return ePurlinPositionTyp.angled;
                     case 2:
-                        return ePurlinPositionTyp.ePurlinPositionTyp_Low;
+                        return ePurlinPositionTyp.flangesupport;
                 }
-                return ePurlinPositionTyp.ePurlinPositionTyp_Pur;
+                return ePurlinPositionTyp.horizontal;
             }
 
             set 
@@ -153,14 +153,14 @@ namespace Beaver.Intern.Plugin.Roof
                 // Unknown enum values are stored as 0 (Pur).
                 switch (value)
                 {
-                    case ePurlinPositionTyp.ePurlinPositionTyp_Pur:
+                    case ePurlinPositionTyp.horizontal:
                     default:
                         mPur.Art = 0;
                         break;
-                    case ePurlinPositionTyp.ePurlinPositionTyp_Ridge:
+                    case ePurlinPositionTyp.angled:
                         mPur.Art = 1;
                         break;
-                    case ePurlinPositionTyp.ePurlinPositionTyp_Low:
+                    case ePurlinPositionTyp.flangesupport:
                         mPur.Art = 2;
                         break;
                 }
@@ -360,22 +360,22 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (mStraps.Typ)
                 {
                     case 0:
-                        return eCollarbeamTyp.eCollarbeamTyp_Mri;
+                        return eCollarbeamTyp.collarbeam;
                     case 1:
-                        return eCollarbeamTyp.eCollarbeamTyp_Rri;
+                        return eCollarbeamTyp.ridgestraps;
                 }
-                return eCollarbeamTyp.eCollarbeamTyp_Mri;
+                return eCollarbeamTyp.collarbeam;
             }
             set 
             {
                 // Unknown enum values are stored as 0 (Mri).
                 switch (value)
                 {
-                    case eCollarbeamTyp.eCollarbeamTyp_Mri:
+                    case eCollarbeamTyp.collarbeam:
                     default:
                         mStraps.Typ = 0;
                         break;
-                    case eCollarbeamTyp.eCollarbeamTyp_Rri:
+                    case eCollarbeamTyp.ridgestraps:
                         mStraps.Typ = 1;
                         break;
                 }
@@ -397,32 +397,32 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (mStraps.Art)
                 {
                     case 0:
-                        return eCollarbeamDirection.eCollarbeamDirection_IO;
+                        return eCollarbeamDirection.doublesided;
                     case 1:
-                        return eCollarbeamDirection.eCollarbeamDirection_OO;
+                        return eCollarbeamDirection.right;
                     case 2:
-                        return eCollarbeamDirection.eCollarbeamDirection_II;
+                        return eCollarbeamDirection.left;
                     case 3:
-                        return eCollarbeamDirection.eCollarbeamDirection_OI;
+                        return eCollarbeamDirection.middle;
                 }
-                return eCollarbeamDirection.eCollarbeamDirection_IO;
+                return eCollarbeamDirection.doublesided;
             }
             set 
             {
                 // Unknown enum values are stored as 0 (IO), keeping the round trip within 0..3.
                 switch (value)
                 {
-                    case eCollarbeamDirection.eCollarbeamDirection_IO:
+                    case eCollarbeamDirection.doublesided:
                     default:
                         mStraps.Art = 0;
                         break;
-                    case eCollarbeamDirection.eCollarbeamDirection_OO:
+                    case eCollarbeamDirection.right:
                         mStraps.Art = 1;
                         break;
-                    case eCollarbeamDirection.eCollarbeamDirection_II:
+                    case eCollarbeamDirection.left:
                         mStraps.Art = 2;
                         break;
-                    case eCollarbeamDirection.eCollarbeamDirection_OI:
+                    case eCollarbeamDirection.middle:
                         mStraps.Art = 3;
                         break;
                 }
@@ -441,11 +441,11 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (mStraps.Position)
                 {
                     case 0:
-                        return eCollarbeamPosition.eCollarbeamPosition_Left;
+                        return eCollarbeamPosition.under;
                     case 1:
-                        return eCollarbeamPosition.eCollarbeamPosition_Right;
+                        return eCollarbeamPosition.above;
                 }
-                return eCollarbeamPosition.eCollarbeamPosition_Left;
+                return eCollarbeamPosition.under;
             }
             set 
             {
@@ -453,11 +453,11 @@ namespace Beaver.Intern.Plugin.Roof
                 // as 0 (Left).
                 switch (value)
                 {
-                    case eCollarbeamPosition.eCollarbeamPosition_Left:
+                    case eCollarbeamPosition.under:
                     default:
                         mStraps.Position = 0;
                         break;
-                    case eCollarbeamPosition.eCollarbeamPosition_Right:
+                    case eCollarbeamPosition.above:
                         mStraps.Position = 1;
                         break;
                 }
@@ -580,22 +580,22 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (mCollar.Typ)
                 {
                     case 0:
-                        return eCollarbeamTyp.eCollarbeamTyp_Mri;
+                        return eCollarbeamTyp.collarbeam;
                     case 1:
-                        return eCollarbeamTyp.eCollarbeamTyp_Rri;
+                        return eCollarbeamTyp.ridgestraps;
                 }
-                return eCollarbeamTyp.eCollarbeamTyp_Mri;
+                return eCollarbeamTyp.collarbeam;
             }
 
             set 
             {
                 switch (value)
                 {
-                    case eCollarbeamTyp.eCollarbeamTyp_Mri:
+                    case eCollarbeamTyp.collarbeam:
                     default:
                         mCollar.Typ = 0;
                         break;
-                    case eCollarbeamTyp.eCollarbeamTyp_Rri:
+                    case eCollarbeamTyp.ridgestraps:
                         mCollar.Typ = 1;
                         break;
                 }
@@ -618,32 +618,32 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (mCollar.Art)
                 {
                     case 0:
-                        return eCollarbeamDirection.eCollarbeamDirection_IO;
+                        return eCollarbeamDirection.doublesided;
                     case 1:
-                        return eCollarbeamDirection.eCollarbeamDirection_OO;
+                        return eCollarbeamDirection.right;
                     case 2:
-                        return eCollarbeamDirection.eCollarbeamDirection_II;
+                        return eCollarbeamDirection.left;
                     case 3:
-                        return eCollarbeamDirection.eCollarbeamDirection_OI;
+                        return eCollarbeamDirection.middle;
                 }
-                return eCollarbeamDirection.eCollarbeamDirection_IO;
+                return eCollarbeamDirection.doublesided;
             }
 
             set 
             {
                 switch (value)
                 {
-                    case eCollarbeamDirection.eCollarbeamDirection_IO:
+                    case eCollarbeamDirection.doublesided:
                     default:
                         mCollar.Art = 0;
                         break;
-                    case eCollarbeamDirection.eCollarbeamDirection_OO:
+                    case eCollarbeamDirection.right:
                         mCollar.Art = 1;
                         break;
-                    case eCollarbeamDirection.eCollarbeamDirection_II:
+                    case eCollarbeamDirection.left:
                         mCollar.Art = 2;
                         break;
-                    case eCollarbeamDirection.eCollarbeamDirection_OI:
+                    case eCollarbeamDirection.middle:
                         mCollar.Art = 3;
                         break;
                 }
@@ -666,32 +666,32 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (mCollar.Position)
                 {
                     case 0:
-                        return eCollarbeamPosition.eCollarbeamPosition_Left;
+                        return eCollarbeamPosition.under;
                     case 1:
-                        return eCollarbeamPosition.eCollarbeamPosition_Right;
+                        return eCollarbeamPosition.above;
                     case 2:
-                        return eCollarbeamPosition.eCollarbeamPosition_Both1;
+                        return eCollarbeamPosition.between;
                     case 3:
-                        return eCollarbeamPosition.eCollarbeamPosition_Both2;
+                        return eCollarbeamPosition.free;
                 }
-                return eCollarbeamPosition.eCollarbeamPosition_Left;
+                return eCollarbeamPosition.under;
             }
             set 
             {
                 // Unknown enum values are stored as 0 (Left).
                 switch (value)
                 {
-                    case eCollarbeamPosition.eCollarbeamPosition_Left:
+                    case eCollarbeamPosition.under:
                     default:
                         mCollar.Position = 0;
                         break;
-                    case eCollarbeamPosition.eCollarbeamPosition_Right:
+                    case eCollarbeamPosition.above:
                         mCollar.Position = 1;
                         break;
-                    case eCollarbeamPosition.eCollarbeamPosition_Both1:
+                    case eCollarbeamPosition.between:
                         mCollar.Position = 2;
                         break;
-                    case eCollarbeamPosition.eCollarbeamPosition_Both2:
+                    case eCollarbeamPosition.free:
                         mCollar.Position = 3;
                         break;
                 }

@@ -579,36 +579,36 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (this.mCrease.RafterHeadTyp)
                 {
                     case  0:
-                        return eRafterHeadTyp.NoneCut;
+                        return eRafterHeadTyp.rectangular;
 
                     case 1:
-                        return eRafterHeadTyp.FullCut;
+                        return eRafterHeadTyp.plumb;
 
                     case 2:
-                        return eRafterHeadTyp.SeddleCut;
+                        return eRafterHeadTyp.horizontal;
 
                     case 3:
-                        return eRafterHeadTyp.CutOwnValue;
+                        return eRafterHeadTyp.angle;
                 }
-                return eRafterHeadTyp.NoneCut;
+                return eRafterHeadTyp.rectangular;
             }
             set
             {
                 switch (value)
                 {
-                    case eRafterHeadTyp.NoneCut:
+                    case eRafterHeadTyp.rectangular:
                         this.mCrease.RafterHeadTyp = 0;
                         break;
 
-                    case eRafterHeadTyp.FullCut:
+                    case eRafterHeadTyp.plumb:
                         this.mCrease.RafterHeadTyp = 1;
                         break;
 
-                    case eRafterHeadTyp.SeddleCut:
+                    case eRafterHeadTyp.horizontal:
                         this.mCrease.RafterHeadTyp = 2;
                         break;
 
-                    case eRafterHeadTyp.CutOwnValue:
+                    case eRafterHeadTyp.angle:
                         this.mCrease.RafterHeadTyp = 3;
                         break;
 
@@ -636,18 +636,18 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (this.mCrease.RafterSecTyp)
                 {
                     case 0:
-                        return eRafterHeadTyp.SeddleCut;
+                        return eRafterHeadTyp.horizontal;
 
                     case 1:
-                        return eRafterHeadTyp.CutOwnValue;
+                        return eRafterHeadTyp.angle;
                 }
-                return eRafterHeadTyp.SeddleCut;
+                return eRafterHeadTyp.horizontal;
             }
             set
             {
                 switch (value)
                 {
-                    case eRafterHeadTyp.CutOwnValue:
+                    case eRafterHeadTyp.angle:
                         this.mCrease.RafterSecTyp = 1;
                         break;
 
@@ -675,17 +675,17 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (this.mCrease.RidgeTyp)
                 {
                     case 0:
-                        return eRidgePurlinPlacing.Menu;
+                        return eRidgePurlinPlacing.centre;
                     case 1:
-                        return eRidgePurlinPlacing.TwoPlanes;
+                        return eRidgePurlinPlacing.offCentre;
                 }
-                return eRidgePurlinPlacing.Menu;
+                return eRidgePurlinPlacing.centre;
             }
             set
             {
                 switch (value)
                 {
-                    case eRidgePurlinPlacing.TwoPlanes:
+                    case eRidgePurlinPlacing.offCentre:
                         this.mCrease.RidgeTyp = 1;
                         break;
 
@@ -709,25 +709,25 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (this.mCrease.VergeArt)
                 {
                     case 0:
-                        return eVergeTyp.Circa;
+                        return eVergeTyp.parallel;
 
                     case 1:
-                        return eVergeTyp.FromRidge;
+                        return eVergeTyp.trapezoid;
 
                     case 2:
-                        return eVergeTyp.GableEnd;
+                        return eVergeTyp.triangle;
                 }
-                return eVergeTyp.Circa;
+                return eVergeTyp.parallel;
             }
             set
             {
                 switch (value)
                 {
-                    case eVergeTyp.FromRidge:
+                    case eVergeTyp.trapezoid:
                         this.mCrease.VergeArt = 1;
                         break;
 
-                    case eVergeTyp.GableEnd:
+                    case eVergeTyp.triangle:
                         this.mCrease.VergeArt =2;
                         break;
 

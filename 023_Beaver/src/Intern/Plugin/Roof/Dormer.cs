@@ -58,12 +58,12 @@ namespace Beaver.Intern.Plugin.Roof
     {
       get
       {
-        if (mDormerParam.miParapet == 1) return eDormerParapetProjection.RoofProjection;
-        return eDormerParapetProjection.WallProjection;
+        if (mDormerParam.miParapet == 1) return eDormerParapetProjection.vertical;
+        return eDormerParapetProjection.rectangular;
       }
       set
       {
-        if (value == eDormerParapetProjection.RoofProjection) mDormerParam.miParapet = 1;
+        if (value == eDormerParapetProjection.vertical) mDormerParam.miParapet = 1;
         else mDormerParam.miParapet = 0;
       }
     }
@@ -75,13 +75,13 @@ namespace Beaver.Intern.Plugin.Roof
     {
       get
       {
-        if (mDormerParam.miPositionPoint == 1) return eDormerPosition.MiddleFront;
+        if (mDormerParam.miPositionPoint == 1) return eDormerPosition.right;
         if (mDormerParam.miPositionPoint == 2) return eDormerPosition.center;
-        return eDormerPosition.Front;
+        return eDormerPosition.left;
       }
       set
       {
-        if (value == eDormerPosition.MiddleFront) mDormerParam.miPositionPoint = 1;
+        if (value == eDormerPosition.right) mDormerParam.miPositionPoint = 1;
         else if (value == eDormerPosition.center) mDormerParam.miPositionPoint = 2;
         else mDormerParam.miPositionPoint = 0;
       }
@@ -100,16 +100,16 @@ namespace Beaver.Intern.Plugin.Roof
     {
       get
       {
-        if (mDormerParam.miRadioPostUnderside == 1) return eDormerPostUnderside.At_the_heights_of_the_battens;
-        if (mDormerParam.miRadioPostUnderside == 2) return eDormerPostUnderside.From_battens_height_minus_height_of_insulation;
-        if (mDormerParam.miRadioPostUnderside == 3) return eDormerPostUnderside.At_top_of_battens;
-        return eDormerPostUnderside.Horizontal;
+        if (mDormerParam.miRadioPostUnderside == 1) return eDormerPostUnderside.parapet;
+        if (mDormerParam.miRadioPostUnderside == 2) return eDormerPostUnderside.upperEdgeRafter;
+        if (mDormerParam.miRadioPostUnderside == 3) return eDormerPostUnderside.support;
+        return eDormerPostUnderside.zeroLefel;
       }
       set
       {
-        if (value == eDormerPostUnderside.At_the_heights_of_the_battens) mDormerParam.miRadioPostUnderside = 1;
-        else if (value == eDormerPostUnderside.From_battens_height_minus_height_of_insulation) mDormerParam.miRadioPostUnderside = 2;
-        else if (value == eDormerPostUnderside.At_top_of_battens) mDormerParam.miRadioPostUnderside = 3;
+        if (value == eDormerPostUnderside.parapet) mDormerParam.miRadioPostUnderside = 1;
+        else if (value == eDormerPostUnderside.upperEdgeRafter) mDormerParam.miRadioPostUnderside = 2;
+        else if (value == eDormerPostUnderside.support) mDormerParam.miRadioPostUnderside = 3;
         else mDormerParam.miRadioPostUnderside = 0;
       }
     }
@@ -126,14 +126,14 @@ namespace Beaver.Intern.Plugin.Roof
     {
       get
       {
-        if (mDormerParam.miRadioLintelPosition == 1) return eDormerLintelPosition.Outside;
-        if (mDormerParam.miRadioLintelPosition == 2) return eDormerLintelPosition.Interior;
-        return eDormerLintelPosition.Centrically;
+        if (mDormerParam.miRadioLintelPosition == 1) return eDormerLintelPosition.BetweenInfPurlin;
+        if (mDormerParam.miRadioLintelPosition == 2) return eDormerLintelPosition.OverInfPurlin;
+        return eDormerLintelPosition.UnderInfPurlin;
       }
       set
       {
-        if (value == eDormerLintelPosition.Interior) mDormerParam.miRadioLintelPosition = 2;
-        else if (value == eDormerLintelPosition.Outside) mDormerParam.miRadioLintelPosition = 1;
+        if (value == eDormerLintelPosition.OverInfPurlin) mDormerParam.miRadioLintelPosition = 2;
+        else if (value == eDormerLintelPosition.BetweenInfPurlin) mDormerParam.miRadioLintelPosition = 1;
         else mDormerParam.miRadioLintelPosition = 0;
       }
     }
@@ -149,12 +149,12 @@ namespace Beaver.Intern.Plugin.Roof
     {
       get
       {
-        if (mDormerParam.miRadioParapedPosition == 1) return eDormerParapedPosition.Outside;
-        return eDormerParapedPosition.Interior;
+        if (mDormerParam.miRadioParapedPosition == 1) return eDormerParapedPosition.WholeWidth;
+        return eDormerParapedPosition.BetweenPost;
       }
       set
       {
-        if (value == eDormerParapedPosition.Outside) mDormerParam.miRadioParapedPosition = 1;
+        if (value == eDormerParapedPosition.WholeWidth) mDormerParam.miRadioParapedPosition = 1;
         else mDormerParam.miRadioParapedPosition = 0;
       }
     }

@@ -419,7 +419,7 @@ namespace Beaver.Intern.Plugin.Roof
           {   
               // The tree lookup takes the roof section ID, and iItem picks one entry of the style
               // ID array found under it.
-              longArrayW array = mMDI.NcTree.BOUGH_GetTreeIDArray(iSecID, ProjectData.RoofStylesArray());
+              longArrayW array = mMDI.NcTree.BOUGH_GetTreeIDArray(iSecID, Beaver.ProjectData.RoofStylesArray());
               if (array == null || array.Count < 1) return;
 
               //Hole die Dachgaupenwerte aus dem NcTree

@@ -62,25 +62,25 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (this.mCrease.VergeArt)
                 {
                     case 0:
-                        return eVergeTyp.Circa;
+                        return eVergeTyp.parallel;
 
                     case 1:
-                        return eVergeTyp.FromRidge;
+                        return eVergeTyp.trapezoid;
 
                     case 2:
-                        return eVergeTyp.GableEnd;
+                        return eVergeTyp.triangle;
                 }
-                return eVergeTyp.Circa;
+                return eVergeTyp.parallel;
             }
             set
             {
                 switch (value)
                 {
-                    case eVergeTyp.FromRidge:
+                    case eVergeTyp.trapezoid:
                         this.mCrease.VergeArt = 1;
                         break;
 
-                    case eVergeTyp.GableEnd:
+                    case eVergeTyp.triangle:
                         this.mCrease.VergeArt = 2;
                         break;
 

@@ -25,6 +25,19 @@ namespace DevComponents.AdvTree
         /// </summary>
         public bool CheckBoxVisible { get; set; }
 
+        /// <summary>
+        /// The node's context menu, a ContextMenuStrip or a ContextMenu.
+        /// </summary>
+        public new object ContextMenu
+        {
+            get { return (object)ContextMenuStrip ?? base.ContextMenu; }
+            set
+            {
+                ContextMenuStrip = value as ContextMenuStrip;
+                base.ContextMenu = value as System.Windows.Forms.ContextMenu;
+            }
+        }
+
         public string Tooltip
         {
             get { return ToolTipText; }
@@ -91,6 +104,16 @@ namespace DevComponents.AdvTree
         public bool Visible { get; set; } = true;
 
         public bool Editable { get; set; } = true;
+
+        /// <summary>
+        /// Starts editing the cell in place; the stand-in tree edits the node text (the first cell)
+        /// only, so the other cells keep their value.
+        /// </summary>
+        public void BeginEdit(int cellIndex)
+        {
+            if (cellIndex == 0)
+                BeginEdit();
+        }
 
         /// <summary>A node that is not selectable cannot become the tree's selected node.</summary>
         public bool Selectable { get; set; } = true;

@@ -10,6 +10,9 @@ namespace DevComponents.DotNetBar
 {
     public class DotNetBarManager : Component
     {
+        /// <summary>Asks the program for the text of a localization key (LocalizationKeys).</summary>
+        public delegate void LocalizeStringEventHandler(object sender, LocalizeEventArgs e);
+
         public DotNetBarManager()
         {
         }

@@ -10,6 +10,11 @@ namespace DevComponents.DotNetBar
             return MessageBox.Show(text);
         }
 
+        public static DialogResult Show(string text, string caption)
+        {
+            return MessageBox.Show(text, caption);
+        }
+
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons)
         {
             return MessageBox.Show(text, caption, buttons);
@@ -23,6 +28,16 @@ namespace DevComponents.DotNetBar
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
             return MessageBox.Show(text, caption, buttons, icon, defaultButton);
+        }
+
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return MessageBox.Show(owner, text, caption, buttons, icon);
+        }
+
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
+        {
+            return MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
         }
     }
 }

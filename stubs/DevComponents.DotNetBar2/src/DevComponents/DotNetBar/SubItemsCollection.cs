@@ -53,6 +53,19 @@ namespace DevComponents.DotNetBar
                 Remove(item);
         }
 
+        /// <summary>Adds the item at the end and gives its index.</summary>
+        public new int Add(BaseItem item)
+        {
+            base.Add(item);
+            return Count - 1;
+        }
+
+        /// <summary>Adds the item at that position.</summary>
+        public void Add(BaseItem item, int position)
+        {
+            Insert(position, item);
+        }
+
         public void AddRange(BaseItem[] items)
         {
             foreach (BaseItem item in items)

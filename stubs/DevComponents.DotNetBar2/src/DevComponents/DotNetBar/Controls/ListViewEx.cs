@@ -11,6 +11,8 @@ namespace DevComponents.DotNetBar.Controls
         public System.Drawing.Font ColumnHeaderFont
         {
             get { return Font; }
+            set { Font = value; }
         }
+
     }
 }

@@ -9,186 +9,23 @@ using System.Collections.Generic;
 
 
 
-namespace TakeOverCALMEVEXStandards
+namespace SeldeNia.CommonHRB
 {
-    [Serializable]
-    public class CornerParamObject
+    public partial class CornerParamObject
     {
         [NonSerialized]
-        private static HRBDefaults.DefaultHRBValues mParentDefs;
-
-        public  HRBDefaults.ConnectionType    mConnectionType;
-        public  string                        mCornerName       = "";
-        public  string                        mWallName1        = "";
-        public  string                        mWallName2        = "";
+        internal static HRBDefaults.DefaultHRBValues mParentDefs;
 
         /// <summary>
-        /// Row i is one layer-to-layer rule; column 0 belongs to wall 1 and column 1 to wall 2.
-        /// mNumber and mConsist use the same layout, so the three arrays stay index-aligned.
-        /// </summary>
-        [NonSerialized]
-        internal double[,]                    mAdd               = new double[10, 2];
-        public   List<List<double>>           XMLAdd             = new List<List<double>>();
-
-        [NonSerialized]
-        internal int[,]                       mNumber            = new int[10, 2];
-        public   List<List<int>>              XMLNumber          = new List<List<int>>();
-
-        [NonSerialized]
-        internal bool[,]                      mConsist           = new bool[10, 2];
-        public   List<List<bool>>             XMLConsist         = new List<List<bool>>();
-
-        public   bool[]                       mExtraStud1;
-        public   bool[]                       mExtraStud2;
-
-
-
-        public   bool                         mReflectWall1;
-
-        public   int                          mCntW1;
-        public   int                          mCntW2;
-
-        public   double[]                     mCornerStudWidth1;
-        public   double[]                     mCornerStudWidth2;
-        public   double[]                     mExtraStudWidth1;
-        public   double[]                     mExtraStudWidth2;
-        public   double[]                     mExtraStudThick1;
-        public   double[]                     mExtraStudThick2;
-        public   double[]                     mOffsetX1;
-        public   double[]                     mOffsetX2;
-
-        public CornerParamObject()
-        {
-        }
-        /// <summary>
-        /// The two mExtraStud arrays get new copies, but the stud width, thickness, offset and 10x2
-        /// arrays are assigned by reference. Both objects then share them, so changing an element
-        /// through one shows up in the other. A null cpobj leaves every field at its default.
-        /// </summary>
-        public CornerParamObject(CornerParamObject cpobj)
-        {
-            if (cpobj == null) return;
-
-            this.mConnectionType        = cpobj.mConnectionType;
-            this.mCornerName            = cpobj.mCornerName;
-            this.mWallName1             = cpobj.mWallName1;
-            this.mWallName2             = cpobj.mWallName2;
-
-            // Throws if either mExtraStud array on the source is null.
-            this.mExtraStud1            = new bool[cpobj.mExtraStud1.Length];
-            this.mExtraStud2            = new bool[cpobj.mExtraStud2.Length];
-
-            cpobj.mExtraStud1.CopyTo(this.mExtraStud1, 0);
-            cpobj.mExtraStud2.CopyTo(this.mExtraStud2, 0);
-
-            this.mReflectWall1          = cpobj.mReflectWall1;
-            this.mCntW1                 = cpobj.mCntW1;
-            this.mCntW2                 = cpobj.mCntW2;
-
-            this.mCornerStudWidth1      = cpobj.mCornerStudWidth1;
-            this.mCornerStudWidth2      = cpobj.mCornerStudWidth2;
-            this.mExtraStudWidth1       = cpobj.mExtraStudWidth1;
-            this.mExtraStudWidth2       = cpobj.mExtraStudWidth2;
-            this.mExtraStudThick1       = cpobj.mExtraStudThick1;
-            this.mExtraStudThick2       = cpobj.mExtraStudThick2;
-            this.mOffsetX1              = cpobj.mOffsetX1;
-            this.mOffsetX2              = cpobj.mOffsetX2;
-
-            this.mAdd                   = cpobj.mAdd;
-            this.mNumber                = cpobj.mNumber;
-            this.mConsist               = cpobj.mConsist;
-        }
-
-        /// <summary>
-        /// The list must hold at most 10 rows of at most 2 entries, or the index into mAdd throws.
-        /// Cells the list does not cover keep their old values.
-        /// </summary>
-        public void SetMAdd()
-        {
-            for (int i = 0; i < this.XMLAdd.Count; i++)
-            {
-                for (int j = 0; j < this.XMLAdd[i].Count; j++)
-                {
-                    this.mAdd[i, j] = this.XMLAdd[i][j];
-                }
-            }
-        }
-        public void SetMNumber()
-        {
-            for (int i = 0; i < this.XMLNumber.Count; i++)
-            {
-                for (int j = 0; j < this.XMLNumber[i].Count; j++)
-                {
-                    this.mNumber[i, j] = this.XMLNumber[i][j];
-                }
-            }
-        }
-        public void SetMConsist()
-        {
-            for (int i = 0; i < this.XMLConsist.Count; i++)
-            {
-                for (int j = 0; j < this.XMLConsist[i].Count; j++)
-                {
-                    this.mConsist[i, j] = this.XMLConsist[i][j];
-                }
-            }
-        }
-
-        /// <summary>
-        /// Appends ten new rows to XMLAdd without clearing it, so XMLAdd is expected to be empty
-        /// first. Otherwise row i is not the row just added, and the copy overwrites older rows.
-        /// </summary>
-        public void FillXMLAdd()
-        {
-            for (int i = 0; i < mAdd.GetLength(0); i++)
-            {
-                // The { i, 0 } start values only give the row two slots. The inner loop overwrites
-                // both.
-                this.XMLAdd.Add(new List<double> { (double)i, 0 });
-                for (int j = 0; j < mAdd.GetLength(1); j++)
-                {
-                    this.XMLAdd[i][j] = this.mAdd[i, j];
-                }
-            }
-        }
-        /// <summary>
-        /// Same append rule as FillXMLAdd: XMLNumber must be empty before the call.
-        /// </summary>
-        public void FillXmlNumber()
-        {
-            for (int i = 0; i < mNumber.GetLength(0); i++)
-            {
-                this.XMLNumber.Add(new List<int> { i, 0 });
-                for (int j = 0; j < mNumber.GetLength(1); j++)
-                {
-                    this.XMLNumber[i][j] = this.mNumber[i, j];
-                }
-            }
-        }
-        /// <summary>
-        /// Same append rule as FillXMLAdd: XMLConsist must be empty before the call.
-        /// </summary>
-        public void FillXMLConsist()
-        {
-            for (int i = 0; i < mConsist.GetLength(0); i++)
-            {
-                this.XMLConsist.Add(new List<bool> { true, true });
-                for (int j = 0; j < mConsist.GetLength(1); j++)
-                {
-                    this.XMLConsist[i][j] = this.mConsist[i, j];
-                }
-            }
-        }
-        /// <summary>
-        /// Numeric code for the "typ" attribute: Butt_PL_PP gives "0", Z_PL_PP gives "1", and every
-        /// other value, _UNDEFINED_ included, gives "2".
+        /// Numeric code for the "typ" attribute: arris gives "0", val gives "1", and every
+        /// other value gives "2".
         /// </summary>
         public static string EnumToString(HRBDefaults.ConnectionType cType)
         {
 
-	        if (cType == HRBDefaults.ConnectionType.Butt_PL_PP)
+	        if (cType == HRBDefaults.ConnectionType.arris)
 		        return "0";
-	        else if (cType == HRBDefaults.ConnectionType.Z_PL_PP)
+	        else if (cType == HRBDefaults.ConnectionType.val)
 	        {
 		        return "1";
 	        }
@@ -384,15 +221,17 @@ namespace TakeOverCALMEVEXStandards
         }
         /// <summary>
         /// Matches the enum member names that the "connectionType" attribute stores, not the
-        /// numeric "typ" code. Unknown names map to _UNDEFINED_.
+        /// numeric "typ" code. Unknown names map to T.
         /// </summary>
         static public HRBDefaults.ConnectionType StringToEnum(string cName)
         {
-            if (cName == HRBDefaults.ConnectionType.Butt_PL_PP.ToString())
-                return HRBDefaults.ConnectionType.Butt_PL_PP;
-            if (cName == HRBDefaults.ConnectionType.Z_PL_PP.ToString())
-                return HRBDefaults.ConnectionType.Z_PL_PP;
-            return HRBDefaults.ConnectionType._UNDEFINED_;
+            if (cName == HRBDefaults.ConnectionType.arris.ToString())
+                return HRBDefaults.ConnectionType.arris;
+            if (cName == HRBDefaults.ConnectionType.val.ToString())
+                return HRBDefaults.ConnectionType.val;
+            if (cName == HRBDefaults.ConnectionType.joint.ToString())
+                return HRBDefaults.ConnectionType.joint;
+            return HRBDefaults.ConnectionType.T;
         }
 
         /// <summary>

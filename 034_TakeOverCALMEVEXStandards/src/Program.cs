@@ -430,7 +430,7 @@ namespace TakeOverCALMEVEXStandards
                             {
                                 if (rootDesk.Name == root.Name)
                                 {
-                                    XmlAttributeCollection xmlAttColDesk = node1.Attributes;
+                                    XmlAttributeCollection xmlAttColDesk = rootDesk.Attributes;
                                     XmlAttributeCollection xmlAttColAct = root.Attributes;
 
                                     for (int l = 0, j = 0; j + l < xmlAttColDesk.Count; j++)
@@ -1174,7 +1174,7 @@ namespace TakeOverCALMEVEXStandards
                     {
                         for (int i = 0; i < templevel1.Count(); i++)
                         {
-                            string[] temp = templevel1[i].Split('\\');
+                            string[] temp = templevel1[i].Split('\\', '/');
                             string ordnerName = temp[temp.Count() - 1];
                             switch (ordnerName)
                             {
@@ -1257,7 +1257,7 @@ namespace TakeOverCALMEVEXStandards
                     {
                         if (i < files.Length)
                         {
-                            string[] temp = files[i].Split('\\');
+                            string[] temp = files[i].Split('\\', '/');
                             string name = temp[temp.Count() - 1];
                             if (!Directory.Exists(DestPath))
                             {
@@ -1273,7 +1273,7 @@ namespace TakeOverCALMEVEXStandards
                 }
                 for (int i = 0; i < paths.Length; i++)
                 {
-                    string[] temp = paths[i].Split('\\');
+                    string[] temp = paths[i].Split('\\', '/');
                     string name = temp[temp.Count() - 1];
                     CopyTexture(path + "\\" + name, DestPath + "\\" + name);
                 }
@@ -1496,27 +1496,27 @@ namespace TakeOverCALMEVEXStandards
                                     }
                                     if (files[i].Contains(@"raltaLia.xml"))
                                     {
-                                        if (File.Exists(DestPath + "raltalia.xml"))
+                                        if (File.Exists(DestPath + "\\raltalia.xml"))
                                         {
 
                                             MergeProgramXML(path, DestPath, "raltalia.xml", "DefaultValues");
                                         }
-                                        else if (File.Exists(DestPath + "lignikon.xml"))
+                                        else if (File.Exists(DestPath + "\\lignikon.xml"))
                                         {
-                                            File.Copy(DestPath + "lignikon.xml", DestPath + "raltalia.xml");
-                                            File.Delete(DestPath + "lignikon.xml");
+                                            File.Copy(DestPath + "\\lignikon.xml", DestPath + "\\raltalia.xml");
+                                            File.Delete(DestPath + "\\lignikon.xml");
                                             MergeProgramXML(path, DestPath, "raltalia.xml", "DefaultValues");
-                                            File.Copy(DestPath + "raltalia.xml", DestPath + "lignikon.xml");
-                                            File.Delete(DestPath + "raltalia.xml");
+                                            File.Copy(DestPath + "\\raltalia.xml", DestPath + "\\lignikon.xml");
+                                            File.Delete(DestPath + "\\raltalia.xml");
 
                                         }
-                                        else if (File.Exists(DestPath + "woodCon.xml"))
+                                        else if (File.Exists(DestPath + "\\woodCon.xml"))
                                         {
-                                            File.Copy(DestPath + "woodCon.xml", DestPath + "raltalia.xml");
-                                            File.Delete(DestPath + "woodCon.xml");
+                                            File.Copy(DestPath + "\\woodCon.xml", DestPath + "\\raltalia.xml");
+                                            File.Delete(DestPath + "\\woodCon.xml");
                                             MergeProgramXML(path, DestPath, "raltalia.xml", "DefaultValues");
-                                            File.Copy(DestPath + "raltalia.xml", DestPath + "woodCon.xml");
-                                            File.Delete(DestPath + "raltalia.xml");
+                                            File.Copy(DestPath + "\\raltalia.xml", DestPath + "\\woodCon.xml");
+                                            File.Delete(DestPath + "\\raltalia.xml");
 
                                         }
                                         continue;
@@ -1586,7 +1586,7 @@ namespace TakeOverCALMEVEXStandards
                                 {
                                     if (i < files.Length)
                                     {
-                                        string[] temp = files[i].Split('\\');
+                                        string[] temp = files[i].Split('\\', '/');
                                         string name = temp[temp.Count() - 1];
                                         File.Copy(files[i], DestPath + "\\" + name, true);
                                         Console.WriteLine(files[i] + " nach " + DestPath + "\\" + name);
@@ -1639,7 +1639,7 @@ namespace TakeOverCALMEVEXStandards
                 }
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string[] temp = files[i].Split('\\');
+                    string[] temp = files[i].Split('\\', '/');
                     string name = temp[temp.Count() - 1];
                         
                     if (!Directory.Exists(destPath))
@@ -1651,7 +1651,7 @@ namespace TakeOverCALMEVEXStandards
                 }
                 for (int i = 0; i < paths.Length; i++)
                 {
-                    string[] temp = paths[i].Split('\\');
+                    string[] temp = paths[i].Split('\\', '/');
                     string name = temp[temp.Count() - 1];
                     CopyData(paths[i], destPath + "\\" + name, willOverwride);
                 }

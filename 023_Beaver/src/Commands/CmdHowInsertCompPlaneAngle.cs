@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D;
-using Beaver.Forms;
 
 namespace Beaver.Commands
 {

@@ -258,7 +258,7 @@ namespace SeldeNia.CommonHRB
             {
                 PolygonW outline = tree.PLATE_GetPolygon(aperID);
                 if (outline == null || !tree.NODE_SetAsCurrent(aperID)) return -1;
-                Matrix43 toLayer = new Matrix43(Matrix43.Multiply(Matrix43.InvertW(tree.NODE_GetMatrix(layerID)), tree.NODE_GetMatrix(aperID)));
+                Matrix43 toLayer = new Matrix43(Matrix43.Multiply(tree.NODE_GetMatrix(aperID), Matrix43.InvertW(tree.NODE_GetMatrix(layerID))));
                 PolygonW hole = new PolygonW();
                 for (int i = 0; i < outline.Count; i++)
                 {

@@ -812,6 +812,17 @@ namespace MCppLink
             if (item < 0) { n.mParams.Add(new ParameterW { cName = name }); item = n.mParams.Count - 1; }
             return NODE_ParameterSet(n.mID, item, val);
         }
+        /// <summary>
+        /// Sets the parameter name of nodeID (-1: the current node), as NODE_ParameterGet(nodeID, name) reads it.
+        /// </summary>
+        public bool NODE_ParameterSet(int nodeID, string name, double val)
+        {
+            NcTreeNode n = m_pTree == null ? null : S.Get(nodeID);
+            if (n == null) return false;
+            int item = n.mParams.FindIndex(x => x.cName == name);
+            if (item < 0) { n.mParams.Add(new ParameterW { cName = name }); item = n.mParams.Count - 1; }
+            return NODE_ParameterSet(n.mID, item, val);
+        }
 
         // movements
         public MovementW NODE_MovementGet(int item) { NcTreeNode n = m_pTree == null ? null : S.Cur; return n == null || item < 0 || item >= n.mMoves.Count ? null : n.mMoves[item]; }

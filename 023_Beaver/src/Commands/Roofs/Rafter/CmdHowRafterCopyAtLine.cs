@@ -33,12 +33,12 @@ namespace Beaver.Commands.Roofs.Rafter
         /// Holds the source rafters in global coordinates after StoreRafterArray87.
         /// Show_RunningRafters and PlaceRafters87 change their size, MACHINE and Material in place.
         /// </summary>
-        private BeamElementArrayW mSrcRafters = new BeamElementArrayW();
+        protected BeamElementArrayW mSrcRafters = new BeamElementArrayW();
         /// <summary>
         /// Holds the target rafter axes in the 2D system of mRoofSur2. Every mouse move in step 3
         /// recomputes it, and PlaceRafters87 consumes whatever the last preview left here.
         /// </summary>
-        private EqRayArrayW mDesRafterAxises;
+        protected EqRayArrayW mDesRafterAxises;
         private List<EqRay> mRoofEdges;
 
 
@@ -249,7 +249,7 @@ namespace Beaver.Commands.Roofs.Rafter
             }
         }
 
-        private bool SetMirrorAxis()
+        protected virtual bool SetMirrorAxis()
         {
             try
             {

@@ -1,0 +1,186 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using BeaverDll.Common;
+using MCppLink;
+using SeldeNia.CommonHRB;
+using SeldeNia.DraviVio;
+using SeldeNia.HRBDefaults;
+using SeldeNia.HrbWalls;
+using Xunit;
+using eILayerTypes = VelveRix.IHrbWall.eILayerTypes;
+
+namespace SeldeNia.Tests
+{
+    /// <summary>
+    /// The wall plug-in's jobs that run without the host program: the plug-in is created as the
+    /// host creates it, with no host attached.
+    /// </summary>
+    public class WallTests : IDisposable
+    {
+        readonly string mOldStandard = Globals.mStandardPath;
+        readonly string mStandard = Path.Combine(Path.GetTempPath(), "seldenia" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+
+        public WallTests()
+        {
+            Directory.CreateDirectory(mStandard + "XmlFiles");
+            Globals.mStandardPath = mStandard;
+        }
+
+        public void Dispose()
+        {
+            Globals.mStandardPath = mOldStandard;
+            Directory.Delete(mStandard, true);
+        }
+
+        static LayerParamObject Layer(eILayerTypes typ, double thick, double offset)
+        {
+            return new LayerParamObject(false) { LayerTyp = typ, LayerThick = thick, LayerOffset = offset, LayerName = typ.ToString() };
+        }
+
+        static HRBWall Wall(string name, bool outside, params LayerParamObject[] layers)
+        {
+            HRBWall wall = new HRBWall(name) { mbOutSide = outside, WallHight = 250, IsChanged = true };
+            wall.NewStartAndEndPoint(0, 0, 0, 400, 0, 0);
+            foreach (LayerParamObject l in layers) wall.myLayers.Add(l);
+            return wall;
+        }
+
+        /// <summary>
+        /// Wall definitions are stored in their group and read back by name and side; storing one
+        /// again replaces it, deleting it leaves the other side's.
+        /// </summary>
+        [Fact]
+        public void WallDefinitionsAreStoredByNameAndSideAndReadBack()
+        {
+            DefaultHRBValues defs = new Plugin().HRBDefaultVals;
+            LayerParamObject cladding = Layer(eILayerTypes.cladding, 2, 16);
+            cladding.MatName = "Putz";
+            Assert.True(defs.SaveWallDefinitionsXml(Wall("AW", true, Layer(eILayerTypes.stud, 12, 0)), "", false));
+            Assert.True(defs.SaveWallDefinitionsXml(Wall("AW", true, Layer(eILayerTypes.stud, 16, 0), cladding), "", false));
+            Assert.True(defs.SaveWallDefinitionsXml(Wall("AW", false, Layer(eILayerTypes.board, 1.5, 0)), "Innen", false));
+
+            HRBWall outer = defs.LoadXmlWall("AW", true);
+            Assert.Equal(new[] { "stud 16 0", "cladding 2 16" },
+                outer.myLayers.Cast<LayerParamObject>().Select(l => l.LayerTyp + " " + l.LayerThick + " " + l.LayerOffset));
+            Assert.Equal("Putz", outer.myLayers[1].MatName);
+            Assert.Equal(250, outer.WallHight);
+            Assert.Equal("Standard", defs.LoadXmlGroup("AW", true));
+            Assert.Equal("Innen", defs.LoadXmlGroup("AW", false));
+
+            Assert.True(defs.DeleteWallDefinintionXml_WithOutMessages("AW", true));
+            Assert.Null(defs.LoadXmlWall("AW", true));
+            Assert.Equal(eILayerTypes.board, defs.LoadXmlWall("AW", false).myLayers.Cast<LayerParamObject>().Single().LayerTyp);
+        }
+
+        /// <summary>
+        /// Corner definitions are stored by name, read back and deleted; deleting with del false
+        /// only tells whether one is stored.
+        /// </summary>
+        [Fact]
+        public void CornerDefinitionsAreStoredReadBackAndDeleted()
+        {
+            DefaultHRBValues defs = new Plugin().HRBDefaultVals;
+            CornerParamObject corner = new CornerParamObject
+            {
+                mCornerName = "E1", mConnectionType = ConnectionType.val, mCntW1 = 2, mCntW2 = 3, mWallName1 = "AW", mWallName2 = "IW",
+                mExtraStud1 = new[] { true }, mCornerStudWidth1 = new[] { 6.0 }, mExtraStudWidth1 = new[] { 8.0 },
+                mExtraStudThick1 = new[] { 6.0 }, mOffsetX1 = new[] { 0.0 },
+                mExtraStud2 = new bool[0], mCornerStudWidth2 = new double[0], mExtraStudWidth2 = new double[0],
+                mExtraStudThick2 = new double[0], mOffsetX2 = new double[0]
+            };
+            Assert.True(defs.SaveCornerDefinitionXml(corner, false));
+
+            Assert.Equal(new[] { "E1" }, defs.GetAllXmlCorners().Cast<string>());
+            CornerParamObject back = defs.LoadCornerFromXml("E1");
+            Assert.Equal(ConnectionType.val, back.mConnectionType);
+            Assert.Equal(3, back.mCntW2);
+            Assert.Equal("IW", back.mWallName2);
+            Assert.Equal(8.0, back.mExtraStudWidth1.Single());
+
+            Assert.True(defs.DeleteXmlConnectionDefinition("E1", false));
+            Assert.Single(defs.GetAllXmlCorners());
+            Assert.True(defs.DeleteXmlConnectionDefinition("E1"));
+            Assert.Empty(defs.GetAllXmlCorners());
+        }
+
+        /// <summary>
+        /// A wall as the project tree holds it: the wall node (41010) under a help node, with one
+        /// layer plate a layer as the wall factory places them (outline of the wall's length and
+        /// height, its offset, its wall layer number).
+        /// </summary>
+        static int WallInTree(NCTreeStructW tree, HRBWall wall)
+        {
+            int wallID = tree.NODE_CreateLogicalClient(tree.NODE_CreateLogicalClient(0, "HelpNode", null), wall.WallName, null);
+            tree.NODE_SetMachineNumber(41010);
+            for (int i = 0; i < wall.myLayers.Count; i++)
+            {
+                LayerParamObject l = wall.myLayers[i];
+                int machine = WallFactory.GetMachineNumber(l.LayerTyp, true);
+                tree.NODE_SetAsCurrent(wallID);
+                int layerID = tree.PLATE_Create(l.LayerName, WallFactory.MakePolygon(wall.WallLength, wall.WallHight), machine, l.LayerThick,
+                    WallFactory.MakeMatrix(0, l.LayerOffset + l.LayerThick * 0.5, 0, machine));
+                tree.NODE_SetWallLayerNumber(layerID, i + 1);
+            }
+            return wallID;
+        }
+
+        /// <summary>
+        /// The host's "compute apertures in wall layers" call cuts the outline of each aperture of
+        /// the wall into its layers, in the layer's coordinates, as a polygonal hole (301).
+        /// </summary>
+        [Fact]
+        public void ApertureHolesAreCutIntoTheWallLayers()
+        {
+            Plugin plug = new Plugin();
+            NCTreeStructW tree = new NCTreeStructW();
+            int wallID = WallInTree(tree, Wall("AW", true, Layer(eILayerTypes.stud, 16, 0)));
+            int layerID = tree.BOUGH_GetTreeIDArray(wallID, 40000, 40009).ItemVal(0);
+            tree.NODE_SetAsCurrent(wallID);
+            int aperID = tree.PLATE_Create("Fenster", WallFactory.MakePolygon(100, 120), 30002, 0, WallFactory.MakeMatrix(150, 8, 90, 30002));
+            tree.NODE_AttribSet("AperCount", "3", false);
+
+            typeof(Plugin).GetMethod("Raltalia_IComputeApertureInWallLayers", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(plug, new object[] { tree, wallID });
+
+            longArrayW holes = tree.BOUGH_GetTreeIDArray(layerID, 301, 301);
+            Assert.Equal(1, holes.Count);
+            PolygonW hole = tree.PLATE_GetPolygon(holes.ItemVal(0));
+            Assert.Equal(new[] { 150.0, 250.0, 90.0, 210.0 }, new[] { hole.Get_Xmin(), hole.Get_Xmax(), hole.Get_Ymin(), hole.Get_Ymax() });
+            Assert.Equal(3, TreeHelper.GetAttLong(tree, holes.ItemVal(0), "AperCount"));
+        }
+
+        /// <summary>
+        /// Definitions stored on a machine of one culture are read alike on another.
+        /// </summary>
+        [Fact]
+        public void DecimalsInDefinitionsDoNotDependOnTheCulture()
+        {
+            CultureInfo old = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                DefaultHRBValues defs = new Plugin().HRBDefaultVals;
+                defs.SaveWallDefinitionsXml(Wall("IW", false, Layer(eILayerTypes.board, 1.5, 0.25)), "", false);
+                defs.SaveCornerDefinitionXml(new CornerParamObject
+                {
+                    mCornerName = "E", mExtraStud1 = new[] { false }, mCornerStudWidth1 = new[] { 6.5 }, mExtraStudWidth1 = new[] { 0.0 },
+                    mExtraStudThick1 = new[] { 0.0 }, mOffsetX1 = new[] { 0.0 }, mExtraStud2 = new bool[0], mCornerStudWidth2 = new double[0],
+                    mExtraStudWidth2 = new double[0], mExtraStudThick2 = new double[0], mOffsetX2 = new double[0]
+                }, false);
+
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                LayerParamObject board = defs.LoadXmlWall("IW", false).myLayers[0];
+                Assert.Equal(new[] { 1.5, 0.25 }, new[] { board.LayerThick, board.LayerOffset });
+                Assert.Equal(6.5, defs.LoadCornerFromXml("E").mCornerStudWidth1.Single());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = old;
+            }
+        }
+    }
+}

@@ -787,10 +787,10 @@ namespace BeaverRes
 			{
                 // ResourceManager.GetString(key) uses the current thread's UI culture and falls
                 // back along the culture chain to the neutral resources. A key missing from every
-                // culture returns null, and that null is passed through here unchanged. Only an
-                // exception, such as missing resources or a null key, is turned into "". Callers
-                // must therefore handle both null and empty.
-                return mResMan.GetString(key);
+                // culture gives the key itself, as FindStringByKey does, since the callers use the
+                // text unchecked. Only an exception, such as missing resources or a null key, is
+                // turned into "".
+                return mResMan.GetString(key) ?? key;
 			} 
 			catch 
 			{
@@ -807,7 +807,7 @@ namespace BeaverRes
 		}
 
     /// <summary>
-    /// Unlike GetString, this never returns null for a missing key. When the resource text is
+    /// Like GetString, this never returns null for a missing key. When the resource text is
     /// absent or empty, the key itself is returned, so an untranslated entry stays visible. For
     /// example, if "Foo-Bar" has no entry, the result is "Foo-Bar".
     /// </summary>

@@ -831,12 +831,15 @@ namespace Beaver
                 mMdiParent.commandList.Clear();
                 // An autosave runs first, and the timer is stopped so no autosave can fire while
                 // the mass export uses the project. It is restarted afterwards.
+                // Without a licence there is no autosaver to stop.
                 EmergencySaving(false, mMdiParent.AutoSaver);
-                mMdiParent.AutoSaver.killTimer();
+                if (mMdiParent.AutoSaver != null)
+                    mMdiParent.AutoSaver.killTimer();
 
                 new Beaver.Common.Exports.MassExport(mMdiParent);
 
-                mMdiParent.AutoSaver.startTimer();
+                if (mMdiParent.AutoSaver != null)
+                    mMdiParent.AutoSaver.startTimer();
             }
             catch (Exception Except)
             {

@@ -8,7 +8,6 @@ using BeaverDll.Common;
 using BeaverDll.View3D;
 using BeaverDll.View3D.XModel;
 using MCppLink;
-using Moq;
 using VelveRix;
 using Xunit;
 
@@ -32,15 +31,11 @@ namespace AlnoZo.Tests
         }
 
         // Runs the export the Collada menu item starts, into file, for the given objects.
-        static XDocument Export(string file, NCTreeStructW tree, params MBaseObj[] objs)
+        static XDocument Export(string file, IPluginHost host, params MBaseObj[] objs)
         {
-            D3DSolidModel model = new D3DSolidModel();
-            model.objCollection.AddRange(objs);
-            var host = new Mock<IPluginHost>();
-            host.Setup(h => h.getNCTreeStruct).Returns(tree);
-            host.Setup(h => h.ViewModell).Returns(model);
+            host.ViewModell.objCollection.AddRange(objs);
             Plugin plugin = new Plugin();
-            plugin.Raltalia = host.Object;
+            plugin.Raltalia = host;
 
             Type type = typeof(Plugin).Assembly.GetType("AlnoZo.Collada.CoordinateCollada");
             object col = Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { plugin }, null);
@@ -63,10 +58,10 @@ namespace AlnoZo.Tests
         public void ExportWritesEachVisibleSolidAsDoubleSidedMeshInInchesBoundToTheFallbackMaterial()
         {
             string file = Path.Combine(Path.GetTempPath(), "alnozo" + Guid.NewGuid().ToString("N") + ".dae");
-            NCTreeStructW tree = new NCTreeStructW(true);
-            int id = Node(tree, "Wand", "Holz");
+            var host = new Beaver.Intern.Plugin.PluginManager(new Beaver.MDIParent(null));
+            int id = Node(host.getNCTreeStruct, "Wand", "Holz");
 
-            XDocument doc = Export(file, tree, Square(id, 0));
+            XDocument doc = Export(file, host, Square(id, 0));
 
             XElement root = doc.Root;
             Assert.Equal(C + "COLLADA", root.Name);
@@ -99,14 +94,15 @@ namespace AlnoZo.Tests
         public void ExportLeavesOutHiddenSolidsHolesAndSolidsWithoutMaterial()
         {
             string file = Path.Combine(Path.GetTempPath(), "alnozo" + Guid.NewGuid().ToString("N") + ".dae");
-            NCTreeStructW tree = new NCTreeStructW(true);
+            var host = new Beaver.Intern.Plugin.PluginManager(new Beaver.MDIParent(null));
+            NCTreeStructW tree = host.getNCTreeStruct;
             MBaseObj shown = Square(Node(tree, "Wand", "Holz"), 0);
             MBaseObj hidden = Square(Node(tree, "Versteckt", "Holz"), 0);
             hidden.mIsActiveToView = false;
             MBaseObj hole = Square(Node(tree, "Loch", "Holz"), 30003);
             MBaseObj bare = Square(Node(tree, "Ohne", null), 0);
 
-            XDocument doc = Export(file, tree, hidden, hole, bare, shown);
+            XDocument doc = Export(file, host, hidden, hole, bare, shown);
 
             Assert.Single(doc.Root.Element(C + "library_geometries").Elements(C + "geometry"));
             Assert.Single(doc.Root.Element(C + "library_nodes").Elements(C + "node"));

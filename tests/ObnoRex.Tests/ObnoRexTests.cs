@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using BeaverDll.Common;
 using MCppLink;
-using Moq;
 using ObnoRex.Forms;
 using VelveRix;
 using Xunit;
@@ -44,12 +43,13 @@ namespace ObnoRex.Tests
         [Fact]
         public void ExportReadsTheRoofFacesOfTheModelAndWritesTheProjectFileChosenInTheOptions()
         {
+            var host = new Beaver.Intern.Plugin.PluginManager(new Beaver.MDIParent(null));
             string dir = Path.Combine(Path.GetTempPath(), "obno" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "XmlFiles"));
             Globals.mStandardPath = dir + Path.DirectorySeparatorChar;
             string outFile = Path.Combine(dir, "Haus.xml");
 
-            NCTreeStructW tree = new NCTreeStructW(true);
+            NCTreeStructW tree = host.getNCTreeStruct;
             tree.NODE_SetAsCurrent(0);
             int storey = tree.NODE_CreateLogicalClient("EG");
             tree.NODE_SetMachineNumber(storey, 80001);
@@ -60,16 +60,10 @@ namespace ObnoRex.Tests
             Plate(tree, face, "Dachfenster", Rect(200, 50, 150, 150), 80451);
 
             List<List<int>> highlights = new List<List<int>>();
-            var path = new Mock<IPath>();
-            path.Setup(p => p.GetFileName()).Returns("Haus");
-            var host = new Mock<IPluginHost>();
-            host.Setup(h => h.getNCTreeStruct).Returns(tree);
-            host.Setup(h => h.getPath()).Returns(path.Object);
-            IHighlightTimbersHandler highlight = ids => highlights.Add(ids);
-            host.Setup(h => h.HighlightTimbers).Returns(highlight);
+            host.HighlightTimbers = ids => highlights.Add(ids);
 
             Plugin plugin = new Plugin();
-            plugin.Raltalia = host.Object;
+            plugin.Raltalia = host;
             Project shown = null;
             EventHandler onIdle = null;
             onIdle = (s, e) =>
@@ -93,7 +87,7 @@ namespace ObnoRex.Tests
             }
 
             Assert.NotNull(shown);
-            Assert.Equal("Haus", shown.Name);
+            Assert.Equal(host.getPath().GetFileName(), shown.Name);
             Storey st = Assert.Single(shown.mBuild.mStoreys);
             Assert.Equal("EG", st.Name);
             BuildSection bs = Assert.Single(st.mBuildSecs);

@@ -104,8 +104,8 @@ namespace TakeOverCALMEVEXStandards.Tests
         }
 
         /// <summary>
-        /// The program's settings keep the layout of the source with the target's values where both
-        /// hold the node; the free measure settings are taken as a whole.
+        /// Sources before version 11: the program's settings keep the layout of the source with the
+        /// target's values where both hold the node; the free measure settings are taken as a whole.
         /// </summary>
         [Fact]
         public void ProgramSettingsAreMerged()
@@ -139,6 +139,9 @@ namespace TakeOverCALMEVEXStandards.Tests
             Assert.Equal("10", Text(Xml + "lignikon.xml", "DefaultValues/Grid"));
         }
 
+        /// <summary>
+        /// Sources before version 11: a dialog's defaults are merged as the program's settings are.
+        /// </summary>
         [Fact]
         public void DialogDefaultsAreMerged()
         {

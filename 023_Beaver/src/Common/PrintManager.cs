@@ -31,7 +31,8 @@ namespace Beaver.Common
 		public PrintManager Clone()
 		{
 			PrintManager ret = (PrintManager)this.MemberwiseClone();
-			ret.printerSettings = (PrinterSettings)printerSettings.Clone();
+			// a printer that is not installed is dropped (null), and the clone stays without one
+			ret.printerSettings = printerSettings == null ? null : (PrinterSettings)printerSettings.Clone();
 			ret.pageSettings = (PageSettings)pageSettings.Clone();
 			ret.pageDimension = pageDimension.Clone();
 			return ret;

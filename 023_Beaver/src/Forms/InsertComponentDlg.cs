@@ -126,6 +126,14 @@ namespace Beaver.Forms
             InitializeComponent();
             this.mCmd = cmd;
             this.InitValues();
+            // in the host the command places the timber when the dialog closes
+            this.FormClosed += new FormClosedEventHandler(this.InsertComponentDlg_FormClosed);
+        }
+
+        private void InsertComponentDlg_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (this.mCmd != null)
+                this.mCmd.InsertCompDlgClosed(!this.canceled);
         }
 
         /// <summary>

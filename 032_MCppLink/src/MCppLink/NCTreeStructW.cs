@@ -850,7 +850,10 @@ namespace MCppLink
         }
 
         // ID lists
-        public longArrayW BOUGH_GetTreeIDArray(int rootID, int filterBegin, int filterEnd) { if (m_pTree == null) return new longArrayW(); return S.Filter(S.Bough(rootID), n => n.mMachine >= filterBegin && n.mMachine <= filterEnd); }
+        /// <summary>
+        /// The callers ask with -1, 0 for the direct clients of any kind (the parts under the root, a node's children).
+        /// </summary>
+        public longArrayW BOUGH_GetTreeIDArray(int rootID, int filterBegin, int filterEnd) { if (m_pTree == null) return new longArrayW(); if (filterBegin == -1 && filterEnd == 0) return NODE_GetClientIDs(rootID, int.MinValue, int.MaxValue); return S.Filter(S.Bough(rootID), n => n.mMachine >= filterBegin && n.mMachine <= filterEnd); }
         public longArrayW BOUGH_GetTreeIDArray(int rootID, longArrayW filter) { if (m_pTree == null || filter == null) return new longArrayW(); return S.Filter(S.Bough(rootID), n => filter.Contains(n.mMachine)); }
         /// <summary>
         /// The range filterBegin to filterEnd without the numbers within except1 and except2.

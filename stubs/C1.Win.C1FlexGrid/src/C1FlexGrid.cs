@@ -265,7 +265,8 @@ namespace C1.Win.C1FlexGrid
         internal void OnLayoutChanged()
         {
             if (mView.ColumnCount != Cols.Count) mView.ColumnCount = Cols.Count;
-            if (mView.RowCount != Rows.Count) mView.RowCount = Rows.Count;
+            // a DataGridView holds no rows without columns
+            if (mView.RowCount != Rows.Count && mView.ColumnCount > 0) mView.RowCount = Rows.Count;
             for (int c = 0; c < Cols.Count && c < mView.ColumnCount; c++)
             {
                 mView.Columns[c].Width = Math.Max(2, Cols[c].Width);

@@ -532,8 +532,7 @@ namespace Beaver.Common.Exports
                     }
                 }
                 m_job.AppendChild(m_conns);
-                // The document is always saved to machine.tmp in the working directory.
-                m_doc.Save(@"machine.tmp");
+                m_doc.Save(fileName);
                 return m_report;
             }
             catch (Exception e)

@@ -54,9 +54,19 @@ namespace Beaver.Common.Roof
 			return false;
 		}
 
+		/// <summary>
+		/// Ordner der Dachfenster unter der Kehle/Dachfläche creaseID, -1 wenn keiner da ist
+		/// (CmdHowCreateRoofLight.InsertRoofLight87 legt ihn mit dieser Maschinennummer an).
+		/// </summary>
 		public int FindRoofLightBought(int creaseID)
 		{
-			return -1;
+			if (mtree == null || creaseID < 0)
+				return -1;
+			int machine = (int)Beaver.Commands.eLogRoof.HipField;
+			longArrayW ids = mtree.NODE_GetClientIDs(creaseID, machine, machine);
+			if (ids == null || ids.Count < 1)
+				return -1;
+			return ids.ItemVal(0);
 		}
 
 		public void ComputeTrimmer()

@@ -98,8 +98,18 @@ namespace Beaver.Common.Roof
 			return false;
 		}
 
+		/// <summary>
+		/// Schalter des Roof-Ass-Dialogs: Übernehmen, als Standard speichern, Übertragen, Wandinfo, Profil laden
+		/// </summary>
 		public static void SetRoofAssButton(RoofStyleW roofStyle, bool b1, bool b2, bool b3, bool b4, bool b5 = true)
 		{
+			if (roofStyle == null)
+				return;
+			roofStyle.ButtonTakeOver = b1;
+			roofStyle.ButtonSaveStandard = b2;
+			roofStyle.ButtonTransfer = b3;
+			roofStyle.ButtonWallInfo = b4;
+			roofStyle.ButtonLoadProfile = b5;
 		}
 
 		public static void SetRoofAssButton(RoofStyleW roofStyle, bool b1, bool b2, bool b3, bool b4, bool b5, bool b6)
@@ -107,14 +117,34 @@ namespace Beaver.Common.Roof
 			SetRoofAssButton(roofStyle, b1, b2, b3, b4, b5);
 		}
 
+		/// <summary>
+		/// Titel des Roof-Ass-Dialogs für das Teildach nodeID: der Name des Knotens (z.B. "Hauptdach 1"),
+		/// ohne Namen die Art des Teildaches
+		/// </summary>
 		public static string SetRoofAssProfilName(StringManager strMan, NCTreeStructW tree, int nodeID)
 		{
+			if (tree == null)
+				return "";
+			string name = tree.NODE_GetName(nodeID);
+			if (!string.IsNullOrEmpty(name) || strMan == null)
+				return name ?? "";
+			// machine numbers of the partial roofs as FromRoofAss sets them
+			switch (tree.NODE_GetMachineNumber(nodeID))
+			{
+				case 80111: return strMan.FindStringByKey("Hauptdach");
+				case 80114: return strMan.FindStringByKey("Ortgang");
+				case 80112: return strMan.FindStringByKey("Walm");
+				case 80113: return strMan.FindStringByKey("Anbau");
+			}
 			return "";
 		}
 
+		/// <summary>
+		/// Standardpfad für den Roof-Ass; die Teildächer liegen darunter in RoofAss\RoofPartials.ini
+		/// </summary>
 		public static string SetStandardPathForPartialRoof()
 		{
-			return "";
+			return Globals.mStandardPath.TrimEnd('\\');
 		}
 }
 }

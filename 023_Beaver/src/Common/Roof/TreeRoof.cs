@@ -5,6 +5,7 @@ using MCppRoof;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverRes;
+using Beaver.Undo;
 
 namespace Beaver.Common.Roof
 {
@@ -45,13 +46,118 @@ namespace Beaver.Common.Roof
 			mStrMan = strMan;
 		}
 	
-		public bool ComputeAndReplace(RoofStyleW roofStyle, int roofStyleID, bool bCnc02)
+		/// <summary>
+		/// Dachstil berechnen, daraus den Dachbaum erzeugen und den Dachstil roofStyleID im Projektbaum
+		/// damit ersetzen. isFreeRoofStyle: der neue Dachstil wird ein freier Dachstil (80102).
+		/// </summary>
+		public bool ComputeAndReplace(RoofStyleW roofStyle, int roofStyleID, bool isFreeRoofStyle)
 		{
+			try
+			{
+				if (roofStyle == null || mTree == null || roofStyleID < 0)
+					return false;
+				// The style is computed twice before the tree is built from it, as everywhere else.
+				if (!roofStyle.Compute())
+					return false;
+				roofStyle.Compute();
+
+				FromRoofAssParam param = new FromRoofAssParam();
+				param.mIsRoofStyleFree = isFreeRoofStyle;
+				// The walls of the style are built too, else the replace would drop the roof's walls.
+				param.mbCreateWalls = true;
+				FromRoofAss roofAss;
+				if (mMdi != null)
+					roofAss = new FromRoofAss(roofStyle, null, mMdi.project, null, param, true);
+				else
+					roofAss = new FromRoofAss(true, roofStyle, null, param, true, mStrMan, null);
+
+				int roofID = -1;
+				// The walls keep the IDs of the walls in the project, so that the originals can be
+				// put back (ReConstructWallsFromOriginal).
+				NCTreeStructW roofTree = roofAss.CreateFromRoofAss(ref roofID, roofStyleID, true, false, new WizardStorey());
+				if (roofTree == null || roofID < 0)
+					return false;
+				if (mMdi != null)
+					new Structure(roofTree, mMdi.project).Compute87(roofID);
+
+				return ReplaceRoof(roofTree, roofStyleID);
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 			return false;
 		}
 
+		/// <summary>
+		/// Den Dachstil roofStyleID im Projektbaum durch den Dachstil aus roofTree ersetzen (mit Undo).
+		/// </summary>
 		public bool ReplaceRoof(NCTreeStructW roofTree, int roofStyleID)
 		{
+			try
+			{
+				if (roofTree == null || mTree == null)
+					return false;
+				// roofStyleID may be a node above the roof style (e.g. the placement of a recovery
+				// hole); then the roof style in its bough is replaced.
+				int destID = roofStyleID;
+				int destMachine = mTree.NODE_GetMachineNumber(destID);
+				if (destMachine < 80101 || destMachine > 80103)
+				{
+					longArrayW styleIDs = mTree.BOUGH_GetTreeIDArray(roofStyleID, 80101, 80103);
+					if (styleIDs == null || styleIDs.Count < 1)
+						return false;
+					destID = styleIDs.ItemVal(0);
+					destMachine = mTree.NODE_GetMachineNumber(destID);
+				}
+
+				longArrayW ids = roofTree.BOUGH_GetTreeIDArray(0, 80101, 80103);
+				if (ids == null || ids.Count < 1)
+					return false;
+				int srcID = ids.ItemVal(0);
+				// The new roof style keeps the number of the one it replaces.
+				if (roofTree.NODE_GetMachineNumber(srcID) != 80103 && destMachine != 80103)
+					roofTree.NODE_SetMachineNumber(srcID, destMachine);
+
+				SetRoofPartialsWithNumbers(roofTree);
+				// The IDs of the new tree are moved past the project's last ID, so they do not clash
+				// with existing nodes.
+				roofTree.MoveIDs(srcID, mTree.GetLastID());
+				ids = roofTree.BOUGH_GetTreeIDArray(0, 80101, 80103);
+				if (ids == null || ids.Count < 1)
+					return false;
+				srcID = ids.ItemVal(0);
+				ReConstructWallsFromOriginal(roofTree, srcID, false);
+
+				if (mMdi == null)
+					return mTree.BOUGH_Replace(destID, roofTree, srcID);
+
+				UndoBaseObj undoObj = new UndoBaseObj();
+				undoObj.text = mTextOfFunction;
+				UndoNcTreeObj undoReplace = new UndoNcTreeObj(mTree, eUndoTyp.Replace);
+				// The old bough is copied before the replace, so the undo holds the state from
+				// before the change.
+				NCTreeStructW oldTree = new NCTreeStructW(false);
+				oldTree.BOUGH_InsertNode(0, true, mTree, destID);
+				undoReplace.AddPartialTree(oldTree, destID, destID);
+
+				mMdi.view.DeleteBoughObjects(destID);
+				bool bOK = mTree.BOUGH_Replace(destID, roofTree, srcID);
+				mMdi.view.CreateBoughObjects87(destID);
+				if (bOK)
+				{
+					if (!undoReplace.disposed)
+						undoObj.AddPartial(undoReplace);
+					if (!undoObj.disposed)
+						mMdi.AddUndo(undoObj);
+				}
+				mMdi.view.RefreshSolidModel(false);
+				return bOK;
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 			return false;
 		}
 
@@ -71,16 +177,118 @@ namespace Beaver.Common.Roof
 		{
 		}
 
+		/// <summary>
+		/// Die aus dem Dachstil erzeugten Wände (Attribut WallTreeID) durch die Originalwände des
+		/// Projektbaums ersetzen; sie behalten ihre Lage in der Welt.
+		/// </summary>
 		public void ReConstructWallsFromOriginal(NCTreeStructW roofTree, int nodeID, bool bDelete)
 		{
+			try
+			{
+				if (roofTree == null || mTree == null)
+					return;
+				longArrayW ids = roofTree.BOUGH_GetTreeIDArray(nodeID, int.MinValue, int.MaxValue);
+				for (int i = 0; i < ids.Count; i++)
+				{
+					int wallID = ids.ItemVal(i);
+					string sOrgID = roofTree.NODE_AttribGet(RoofWallW.SWallTreeID(), wallID);
+					int orgID;
+					if (string.IsNullOrEmpty(sOrgID) || !int.TryParse(sOrgID, out orgID) || orgID < 0)
+						continue;
+					if (!mTree.NODE_SetAsCurrent(orgID))
+						continue;
+					int parentID = roofTree.NODE_GetParentID(wallID, 1);
+					Matrix43W orgTransform = mTree.NODE_GetMatrix(orgID);
+					// The original is inserted under the new wall's parent and moved back to its old
+					// world matrix; then the generated wall is removed.
+					int newID = roofTree.BOUGH_InsertNode(parentID, false, mTree, orgID);
+					if (newID < 0)
+						continue;
+					Matrix43 wallTrans = new Matrix43(roofTree.NODE_GetMatrix(newID)).Invert();
+					Matrix43 orgTrans = new Matrix43(orgTransform);
+					orgTrans = wallTrans * orgTrans;
+					roofTree.BOUGH_TranslationCoordinates(newID, orgTrans.ConvertW());
+					roofTree.BOUGH_Delete(wallID);
+				}
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 		}
 
 		public static void ComputeRoofLightsInTree(ProjectData project, StringManager strMan, NCTreeStructW tree, int nodeID)
 		{
 		}
 
+		/// <summary>
+		/// Gewählte Traufpunkte (80511) löschen und das Dach ohne sie neu berechnen.
+		/// true, wenn Traufpunkte gelöscht wurden.
+		/// </summary>
 		public static bool DeleteEavesPoints(MDIParent mdi)
 		{
+			try
+			{
+				if (mdi == null)
+					return false;
+				NCTreeStructW tree = mdi.NcTree;
+				List<int> eavesIDs = new List<int>();
+				int startID = -1;
+				foreach (BeaverDll.View3D.XModel.MBaseObj item in mdi.D3DModelCache.boxCollection)
+				{
+					if (item == null || item.mTreeID < 0)
+						continue;
+					int eavesID = item.mTreeID;
+					if (tree.NODE_GetMachineNumber(eavesID) != 80511)
+						eavesID = TreeCNC.FindParent(tree, item.mTreeID, 80511);
+					if (eavesID < 0 || eavesIDs.Contains(eavesID))
+						continue;
+					// as CmdModifyfindEavesPoint: the roof style above the eaves point, or its group
+					int i = TreeCNC.FindParent(tree, eavesID, 80201);
+					if (i < 0)
+						i = eavesID;
+					int styleID = TreeCNC.FindParent(tree, i, ProjectData.RoofStylesArray());
+					int groupID = TreeCNC.FindParent(tree, styleID, 80103);
+					if (groupID > -1)
+						styleID = groupID;
+					if (styleID < 0 || (startID > -1 && styleID != startID))
+						continue;
+					startID = styleID;
+					eavesIDs.Add(eavesID);
+				}
+				if (eavesIDs.Count < 1)
+					return false;
+
+				// The roof is copied under a help node with the matrix of its 80002 ancestor; the
+				// eaves points are deleted in the copy and the roof is computed from it.
+				NCTreeStructW buffer = new NCTreeStructW();
+				Matrix43W m43 = tree.NODE_GetMatrix(TreeCNC.FindParent(tree, startID, 80002));
+				int bufferID = buffer.NODE_CreateLogicalClient(0, "HelpNode", m43);
+				buffer.BOUGH_InsertNode(bufferID, true, tree, startID);
+				foreach (int eavesID in eavesIDs)
+					buffer.BOUGH_Delete(eavesID);
+
+				if (!buffer.NODE_SetAsCurrent(startID))
+					return false;
+				bool bFree = buffer.NODE_GetMachineNumber() == 80102;
+				RoofStyleArrayW styles = ProjectData.CreateRoofStyleArrayFromTree87(buffer, false, startID);
+				if (styles == null)
+					return false;
+				RoofStyleW roofStyle = RoofStyleW.Conflate(styles);
+				for (int i = 0; i < styles.Count; i++)
+					styles.Item(i).Dispose();
+				styles.Dispose();
+				if (roofStyle == null)
+					return false;
+				roofStyle.SetRafterAutomatic = false;
+
+				TreeRoof treeRoof = new TreeRoof(mdi, mdi.StrMan.genRL.Del_BauT);
+				return treeRoof.ComputeAndReplace(roofStyle, startID, bFree);
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 			return false;
 		}
 
@@ -88,8 +296,42 @@ namespace Beaver.Common.Roof
 		{
 		}
 
+		/// <summary>
+		/// Die Teildächer (Clients der 80109-Knoten) im ganzen Baum durchnummerieren: Name + " " + Nummer
+		/// (die Listen lesen das erste und das letzte Wort des Namens).
+		/// </summary>
 		public static void SetRoofPartialsWithNumbers(NCTreeStructW tree)
 		{
+			try
+			{
+				if (tree == null)
+					return;
+				int number = 0;
+				longArrayW partialIDs = tree.BOUGH_GetTreeIDArray(0, 80109, 80109);
+				for (int p = 0; p < partialIDs.Count; p++)
+				{
+					longArrayW ids = tree.NODE_GetClientIDs(partialIDs.ItemVal(p), int.MinValue, int.MaxValue);
+					for (int i = 0; i < ids.Count; i++)
+					{
+						if (!tree.NODE_SetAsCurrent(ids.ItemVal(i)))
+							continue;
+						string name = tree.NODE_GetName();
+						if (name == null)
+							name = "";
+						// a number set before is replaced
+						int pos = name.LastIndexOf(' ');
+						int old;
+						if (pos > 0 && int.TryParse(name.Substring(pos + 1), out old))
+							name = name.Substring(0, pos);
+						number++;
+						tree.NODE_SetName(name + " " + number.ToString());
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 		}
 }
 }

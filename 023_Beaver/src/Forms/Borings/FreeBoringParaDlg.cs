@@ -178,7 +178,8 @@ namespace Beaver.Forms.Borings
             try
             {
                 NCTreeStructW tree = ProjectTree();
-                int compoID = mCmd == null ? -1 : mCmd.currentTreeID;
+                // without a pick (in the host) the plane names the component, as SetStepFour tags it
+                int compoID = mCmd == null ? -1 : mCmd.currentTreeID >= 0 ? mCmd.currentTreeID : mCmd.refPlaneID;
                 if (tree == null || compoID < 0 || !tree.NODE_SetAsCurrent(compoID))
                 {
                     return base.EndOK();

@@ -322,8 +322,10 @@ namespace Beaver.Forms.Roof.Dormers {
         roof.Compute();
         mRoofBase = roof;
 
-        MaterialDefaults matDefs = mMdiParent != null ? mMdiParent.mProject.MatDefs : new MaterialDefaults();
-        NCTreeStructW tree = ProjectData.CreateFromRoofAss87(mRoofBase, false, miRoofStyleID, mMdiParent == null, mStringMan, matDefs);
+        // the static form builds without a project, as in the host; the project's own places the roof in its build section
+        NCTreeStructW tree = mMdiParent != null
+          ? mMdiParent.mProject.CreateFromRoofAss87(mRoofBase, false, false, miRoofStyleID)
+          : ProjectData.CreateFromRoofAss87(mRoofBase, false, miRoofStyleID, true, mStringMan, new MaterialDefaults());
         if (tree == null)
           return false;
         mtreeDormer = tree;

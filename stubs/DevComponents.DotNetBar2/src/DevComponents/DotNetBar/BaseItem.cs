@@ -17,7 +17,22 @@ namespace DevComponents.DotNetBar
 
         public bool Enabled { get; set; } = true;
 
-        public bool Visible { get; set; } = true;
+        private bool mVisible = true;
+
+        /// <summary>Raises VisibleChanged, so a binding to Visible follows it.</summary>
+        public bool Visible
+        {
+            get { return mVisible; }
+            set
+            {
+                if (mVisible == value)
+                    return;
+                mVisible = value;
+                VisibleChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public event EventHandler VisibleChanged;
 
         public bool BeginGroup { get; set; }
 

@@ -1,0 +1,250 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using BeaverDll.Common;
+using MCppLink;
+using Xunit;
+
+namespace Beaver.Tests
+{
+    public class ModelTests
+    {
+        // The main window with a new project (InitNewProject, as CreateNewProject starts it) and one storey.
+        static MDIParent Open(out ProjectData p)
+        {
+            MDIParent mdi = new MDIParent(null);
+            // The dialogs keep their places in <standard path>user.config.
+            Globals.mStandardPath = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "BeaverModel")).FullName + "/";
+            Timer t = new Timer { Interval = 300 };
+            // Modal dialogs are closed; a new view's name and a caption's text are taken as offered.
+            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                if (f is Beaver.Forms.Generell.SetWindowNameDlg || f is Beaver.Forms.CaptionDlg) f.Controls.Find("buttonOk", true).Concat(f.Controls.OfType<Button>().Where(b => b.Text == "OK")).OfType<Button>().First().PerformClick(); else f.Close(); };
+            t.Start();
+            mdi.FormClosed += (s, e) => t.Stop();
+            mdi.Show();
+            Application.DoEvents();
+            p = mdi.mProject;
+            mdi.InitNewProject();
+            Assert.True(p.CreateStorey("EG", "", 0, true, false, 0, 0, 0, false, null));
+            Assert.True(mdi.view.Open3DView(false));
+            return mdi;
+        }
+
+        static int[] Ids(NCTreeStructW tree, int machine)
+        {
+            longArrayW a = tree.BOUGH_GetTreeIDArray(0, machine, machine);
+            return Enumerable.Range(0, a.Count).Select(i => a.ItemVal(i)).ToArray();
+        }
+
+        [Fact]
+        public void StoreyAndLayersLandInTheTree()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            NCTreeStructW tree = p.NcTree;
+            int storey = Ids(tree, 80001).Single();
+            Assert.Equal("EG", tree.NODE_GetName(storey));
+            Assert.Equal(storey, tree.NODE_GetParentID(Ids(tree, 80002).Single(), 1));
+            int n1 = 0, n2 = 0;
+            p.CreateLayer("L1", ref n1);
+            int l2 = p.CreateLayer("L2", ref n2);
+            Assert.Equal(p.GoToLayers(), tree.NODE_GetParentID(l2, 1));
+            Assert.Equal(new[] { 0, 1 }, new[] { n1, n2 });
+            Assert.Equal("1", tree.NODE_AttribGet("Nr", l2));
+            Assert.True(p.DeleteCurrentLayer(0));
+            Assert.Equal(new[] { l2 }, Enumerable.Range(0, tree.NODE_SetAsCurrent(p.GoToLayers()) ? tree.NODE_ClientGetCnt() : 0).Select(i => tree.NODE_ClientGetID(i)));
+            // A storey with base and ground plate: both plates in its building section, the ground plate shown.
+            Assert.True(p.CreateStorey("OG", "", 280, true, true, 400, 300, 20, true, null));
+            int baseplate = tree.BOUGH_GetTreeIDArray(p.CurrentBuildSectionID, 10502, 10502).ItemVal(0);
+            Assert.Equal(20, tree.PLATE_GetThickness(baseplate));
+            Assert.Equal(1, tree.BOUGH_GetTreeIDArray(p.CurrentBuildSectionID, 83011, 83011).Count);
+            Assert.True(p.mFilter.Find(2, 83011));
+            mdi.Close();
+        }
+
+        // The wall node is made by the wall plug-in, which hands its wall maker (HRB) out only under a
+        // licence; the axis that the wall commands place from the picked points is the program's own.
+        [Fact]
+        public void WallAxisFollowsThePlacingSide()
+        {
+            var m = Matrix43.Init();
+            var seg = new EqRay(true, new VecXYZ(0, 0, 0), new VecXYZ(3, 0, 0));
+            Func<int, int, EqRay> axis = (b, e) => Beaver.Commands.Wall.CmdHowInsertWallBase.GetAxisFromWorldPoints(m, seg, b, e, 0.3, 0);
+            // 0: on the axis, 1: inside (half the width to the right), 2: outside.
+            Assert.Equal(0, axis(0, 0).Org.Y, 9);
+            Assert.Equal(-0.15, axis(1, 1).Org.Y, 9);
+            Assert.Equal(-0.15, axis(1, 1).NewP2.Y, 9);
+            Assert.Equal(0.15, axis(2, 2).NewP2.Y, 9);
+            Assert.Equal(3, axis(2, 2).NewP2.X, 9);
+            // Inside at the start, outside at the end: the axis crosses, tilted by asin(0.3 / 3).
+            Assert.Equal(-0.15 * Math.Sqrt(0.99), axis(1, 2).Org.Y, 9);
+            Assert.Equal(0.15 * Math.Sqrt(0.99), axis(1, 2).NewP2.Y, 9);
+        }
+
+        class Plate : Beaver.Commands.CmdCreatePlate
+        {
+            public Plate(MDIParent m, bool hole = false) : base(m, false, hole, false, null) { }
+            public int Target;
+            // The points picked on the plane z = 0 (of the plate Target for a hole), then finish and the dialog's OK.
+            public void Create(params double[] xy)
+            {
+                mRefPlane = new EqPlane(new VecXYZ(0, 0, 0), new VecXYZ(0, 0, 1)) { Tag = Target };
+                mMatrix = new Matrix43W(1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0);
+                mMatrixInv = new Matrix43W(1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0);
+                for (int i = 0; i < xy.Length; i += 2) mPoints.Add(new PolyPointW(xy[i], xy[i + 1], 0));
+                mnuFinish_Click(null, null);
+                if (!mbDiff) CreatePlateNode();
+                Form dlg = Application.OpenForms.OfType<Beaver.Forms.PlateParamsDlg>().Single();
+                ((Button)dlg.Controls.Find("buttonOk", true).Single()).PerformClick();
+            }
+        }
+
+        [Fact]
+        public void PlateLandsInTheBuildingSection()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            new Plate(mdi).Create(0, 0, 400, 0, 400, 300, 0, 300);
+            NCTreeStructW tree = p.NcTree;
+            int plate = tree.BOUGH_GetTreeIDArray(p.CurrentBuildSectionID, -1, -1).ItemVal(0);
+            Assert.Equal(10, tree.PLATE_GetThickness(plate));
+            Assert.Equal(4, tree.PLATE_GetPolygon(plate).Count);
+            Assert.Single(p.UndoList.Cast<object>());
+            // A hole cut into the plate lands under it.
+            new Plate(mdi, true) { Target = plate }.Create(100, 100, 200, 100, 200, 200);
+            int hole = tree.NODE_ClientGetID(tree.NODE_SetAsCurrent(plate) ? tree.NODE_ClientGetCnt() - 1 : -1);
+            Assert.Equal("Hole", tree.NODE_GetName(hole));
+            Assert.Equal(3, tree.PLATE_GetPolygon(hole).Count);
+            Assert.Equal(2, p.UndoList.Count);
+            mdi.Close();
+        }
+
+        [Fact]
+        public void DeleteCommandRemovesTheSelectedPlate()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            new Plate(mdi).Create(0, 0, 400, 0, 400, 300, 0, 300);
+            int plate = p.NcTree.BOUGH_GetTreeIDArray(p.CurrentBuildSectionID, -1, -1).ItemVal(0);
+            var cmd = new Beaver.Commands.Delete.CmdDeleteComponent(mdi);
+            // The pick (the kernel's tessellation is a stand-in) selects the plate's box.
+            p.D3DModelCache.boxCollection.Add(new BeaverDll.View3D.XModel.Line3DObj { mTreeID = plate });
+            cmd.OnContainerClick(mdi.ActiveChild, EventArgs.Empty);
+            cmd.OnContainerClick(mdi.ActiveChild, EventArgs.Empty);
+            Assert.False(p.NcTree.NODE_SetAsCurrent(plate));
+            Assert.Equal(2, p.UndoList.Count);
+            mdi.Close();
+        }
+
+        [Fact]
+        public void DeleteByBuildingSectionTakesOnlyItsAuxLines()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            NCTreeStructW tree = p.NcTree;
+            new AuxLine(mdi).Place(0, 0, 1, 0);
+            int keep = tree.NODE_GetCurrentID();
+            Assert.True(p.CreateStorey("OG", 280, true));
+            new AuxLine(mdi).Place(0, 0, 1, 0);
+            int gone = tree.NODE_GetCurrentID();
+            // The kernel's catalogue numbers an aux line 70001; the stand-in tree holds no catalogue.
+            foreach (int id in new[] { keep, gone }) { Assert.Equal("AUXILIARY_LINE", tree.NODE_AttribGet("TypName", id)); tree.NODE_SetAsCurrent(id); tree.NODE_SetMachineNumber(70001); }
+            tree.NODE_SetAsCurrent(p.CurrentBuildSectionID);
+            int group = tree.NODE_CreateLogicalClient("G");
+            tree.NODE_SetAsCurrent(group);
+            tree.NODE_SetMachineNumber(20001);
+            var cmd = new Beaver.Commands.Delete.CmdDeleteAuxLines(mdi);
+            var how = new Beaver.Commands.Delete.CmdHowDeleteByStoryOrBuildSec(cmd, p.CurrentBuildSectionID, (int)Beaver.Commands.eDeleteMode.AuxLine);
+            how.OnContainerClick(mdi.ActiveChild, EventArgs.Empty);
+            Assert.False(tree.NODE_SetAsCurrent(gone));
+            Assert.True(tree.NODE_SetAsCurrent(keep));
+            Assert.Equal(1, p.UndoList.Count);
+            // Coming back, the delete command clears groups left empty.
+            cmd.OnCmdComeBack((ChildViewBase)mdi.ActiveChild, how);
+            Assert.False(tree.NODE_SetAsCurrent(group));
+            mdi.Close();
+        }
+
+        class AuxLine : Beaver.Commands.Auxiliary.CmdHowAuxLineBase
+        {
+            public AuxLine(MDIParent m) : base(new Beaver.Commands.Auxiliary.CmdAuxLine(m, Beaver.Commands.Auxiliary.eAuxLineTypes.LineTwoPoints), Beaver.Commands.Auxiliary.eAuxLineTypes.LineTwoPoints) { }
+            public bool Place(double x1, double y1, double x2, double y2)
+            {
+                mRefPlane = new EqPlane(new VecXYZ(0, 0, 0), new VecXYZ(0, 0, 1));
+                return PlaceAuxLine(new EqRay(new VecXYZ(x1, y1, 0), new VecXYZ(x2, y2, 0)));
+            }
+        }
+
+        class Line2D : Beaver.Commands.Auxiliary.CmdCreate2PointLine
+        {
+            public Line2D(MDIParent m) : base(m, false, true) { }
+            // The second click, with both points taken and the preview drawn.
+            public void Click(double x1, double y1, double x2, double y2)
+            {
+                mbShowDlg = false;
+                mGraphic = mChildView.graphics2D[mChildView.PartialItem];
+                mP1 = new VecXY(x1, y1);
+                mP2 = new VecXY(x2, y2);
+                mChildView.graphics2D.theRunningObjs.Add(new BeaverDll.View2D.Line2D(null, mChildView.graphics2D.mDrawFormats.mList[0], mP1, mP2));
+                mStep = 2;
+                OnContainerClick(mChildView, EventArgs.Empty);
+            }
+        }
+
+        class Dimension : Beaver.Commands.Measure.CmdHowMeasurePP
+        {
+            public Dimension(MDIParent m) : base(new Beaver.Commands.Measure.CmdMeasure(m, Beaver.Commands.Measure.eMeasureCommandType.measure_single), BeaverDll.eMeasureTypes.horizontal) { }
+            // Start and end picked on a 2D object, the place clicked, then the right click that ends the chain.
+            public void Place(BeaverDll.View2D.Obj2D on, double x1, double x2, double y)
+            {
+                mStartPointParentObj2 = on;
+                mStartPoint = new VecXYZ(x1, 0, 0);
+                mEndPoint = new VecXYZ(x2, 0, 0);
+                mStep = 3;
+                OnContainerClick(mChildView, EventArgs.Empty);
+                mPlacePoint = new VecXYZ(x1, y, 0);
+                OnContainerClick(mChildView, EventArgs.Empty);
+                mMouseButtonRigth = true;
+                OnContainerClick(mChildView, EventArgs.Empty);
+            }
+        }
+
+        class Caption : Beaver.Commands.CmdCreateAlignedText
+        {
+            public Caption(MDIParent m) : base(m, true, false) { }
+            // Both points and the place clicked; the caption dialog comes with the last click.
+            public void Click(double x1, double y1, double x2, double y2)
+            {
+                mGraphic = mChildView.graphics2D[mChildView.PartialItem];
+                mP1 = new VecXY(x1, y1);
+                mP2 = new VecXY(x2, y2);
+                for (int i = 0; i < 3; i++) OnContainerClick(mChildView, EventArgs.Empty);
+            }
+        }
+
+        [Fact]
+        public void AuxLineAndObjects2DLand()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            AuxLine aux = new AuxLine(mdi);
+            Assert.True(aux.Place(0, 0, 3, 4));
+            Assert.False(aux.Place(1, 1, 1, 1.000001));
+            NCTreeStructW tree = p.NcTree;
+            Assert.Equal(1, tree.NODE_SetAsCurrent(p.CurrentBuildSectionID) ? tree.NODE_ClientGetCnt() : -1);
+            int auxline = tree.NODE_ClientGetID(0);
+            Assert.Equal("AUXILIARY_LINE", tree.NODE_AttribGet("TypName", auxline));
+            Assert.Equal(500, tree.NODE_ParameterGet(auxline, "L").dVal, 6);
+            Assert.True(mdi.view.Open2DView(BeaverDll.eViewTypes.XY, 0));
+            new Line2D(mdi).Click(0, 0, 1, 1);
+            var objs = ((ChildViewBase)mdi.ActiveChild).graphics2D.theExtObjs;
+            var line = Assert.IsType<BeaverDll.View2D.Line2D>(objs.Cast<object>().Single());
+            new Dimension(mdi).Place(line, 0, 2, 1);
+            Assert.IsType<BeaverDll.View2D.Obj2DMeasurementChain>(objs.Cast<object>().Last());
+            new Caption(mdi).Click(0, 0, 1, 1);
+            Assert.Equal(45, Assert.IsType<BeaverDll.View2D.Obj2DCaption>(objs.Cast<object>().Last()).mTextAng, 6);
+            Assert.Equal(3, p.UndoList.Count);
+            mdi.Close();
+        }
+    }
+}

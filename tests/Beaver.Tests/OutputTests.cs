@@ -1,0 +1,188 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Beaver.Commands;
+using Beaver.Common.ExportsNew;
+using BeaverDll;
+using BeaverDll.Common;
+using BeaverDll.View3D.XModel;
+using MCppLink;
+using Xunit;
+
+namespace Beaver.Tests
+{
+    public class OutputTests
+    {
+        // The answer the file dialogs get; the other modal dialogs are confirmed with OK.
+        static string sFile;
+
+        static void Answer(Form f)
+        {
+            Button save = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
+            if (save != null)
+            {
+                f.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = sFile;
+                save.PerformClick();
+                return;
+            }
+            Button all = f.Controls.Find("btnSelectAll", true).FirstOrDefault() as Button;
+            if (all != null)
+                all.PerformClick();
+            Button ok = (f.Controls.Find("buttonOk", true).FirstOrDefault() ?? f.Controls.Find("btnOK", true).FirstOrDefault()) as Button;
+            if (ok != null && !(f is Beaver.Forms.Generell.VersionInnovationsDlg))
+                ok.PerformClick();
+            else
+                f.Close();
+        }
+
+        // The main window on a new project (storey, 3D view) with two rafters, the program's
+        // paths in a temp folder.
+        static MDIParent Open(Timer t, out int rafter)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bto" + Guid.NewGuid().ToString("N")) + "\\";
+            MDIParent mdi = new MDIParent(null);
+            Globals.mProgramPath = dir;
+            Globals.mStandardPath = dir + "Standard\\";
+            Directory.CreateDirectory(dir + "Standard/XmlFiles");
+            mdi.comData.BuildFontlist();
+            sFile = dir + "out.dxf";
+            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) Answer(f); };
+            t.Start();
+            mdi.Show();
+            Application.DoEvents();
+            mdi.CreateNewProjectWithoutStoreyDlg();
+            NCTreeStructW tree = mdi.NcTree;
+            rafter = 0;
+            for (int i = 0; i < 2; i++)
+            {
+                tree.NODE_SetAsCurrent(mdi.project.CurrentBuildSectionID);
+                rafter = tree.NODE_PlaceComponent("Sparren", new XYZW(0, 100 * i, 0), new XYZW(400, 100 * i, 0), 0, 10, 20);
+                tree.NODE_SetMachineNumber(10001);
+                tree.NODE_AttribSet("Material", "C24");
+            }
+            return mdi;
+        }
+
+        [Fact]
+        public void BvxFileHoldsTheNumberedTimbers()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int rafter;
+                MDIParent mdi = Open(t, out rafter);
+                // the machine tree as MachineListDlg builds it: one node per position number, its
+                // count and the ids of the timbers that carry it
+                NCTreeStructW machine = new NCTreeStructW(false);
+                machine.NODE_SetAsCurrent(machine.BOUGH_InsertNode(0, mdi.NcTree, rafter));
+                machine.NODE_AttribSet("CNC_Pos", "1", false);
+                machine.NODE_AttribSet("Cnt", "2", false);
+                machine.NODE_AttribSet("0", (rafter - 1).ToString(), false);
+                machine.NODE_AttribSet("1", rafter.ToString(), false);
+                string file = Path.Combine(Globals.mProgramPath, "job.bvx");
+                new Beaver.Common.Exports.ExportBVX(mdi, machine, new NcMachineW()).CreateInterfaceFile(file);
+                System.Xml.XmlElement part = (System.Xml.XmlElement)new System.Xml.XmlDocument { InnerXml = File.ReadAllText(file) }.SelectSingleNode("/Job/Parts/RectangularPart");
+                Assert.Equal(new[] { "Sparren", "1", "2", "C24", "200", "100" }, new[] { part.GetAttribute("Name"), part.GetAttribute("PartNo"), part.GetAttribute("ReqQuantity"), part.GetAttribute("Grade"), part.GetAttribute("DimensionY"), part.GetAttribute("DimensionZ") });
+                Assert.Equal(2, part.SelectNodes("CADPositionList/CADPosition").Count);
+                mdi.Close();
+            }
+        }
+
+        [Fact]
+        public void MachineListWritesNothingWithoutLicence()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int rafter;
+                MDIParent mdi = Open(t, out rafter);
+                using (Beaver.Forms.Generell.BuildMachineListDlg dlg = new Beaver.Forms.Generell.BuildMachineListDlg(mdi))
+                    Assert.DoesNotContain(dlg.Controls.Find("groupBoxMachine", true).Single().Controls.OfType<CheckBox>(), b => b.Enabled);
+                mdi.Close();
+            }
+        }
+
+        [Fact]
+        public void ViewsOpenOnTheProject()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int rafter;
+                MDIParent mdi = Open(t, out rafter);
+                ChildView3D v3 = mdi.MdiChildren.OfType<ChildView3D>().Single();
+                Assert.Equal(82002, v3.viewInfo.machineNumber);
+                Assert.Same(mdi.NcTree, v3.NcTree);
+
+                Assert.True(mdi.view.Open2DView(eViewTypes.XY, -1));
+                ChildView2D v2 = mdi.MdiChildren.OfType<ChildView2D>().Single();
+                Assert.Equal(82001, v2.viewInfo.machineNumber);
+                Assert.Same(mdi.NcTree, v2.NcTree);
+                Assert.NotSame(mdi.project.PrinterDefaults, v2.printManager);
+                Assert.StartsWith("2 : ", v2.Text);
+                mdi.Close();
+            }
+        }
+
+        [Fact]
+        public void ComponentDrawingOpensForTheSelectedTimber()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int rafter;
+                MDIParent mdi = Open(t, out rafter);
+                ChildView3D v3 = mdi.MdiChildren.OfType<ChildView3D>().Single();
+                CmdComponentSingleDrawing cmd = new CmdComponentSingleDrawing(mdi);
+                // the kernel stand-in picks nothing: the timber is selected as a pick would box it
+                mdi.D3DModelCache.boxCollection.Add(new CrossObj(new VecXYZ(0, 0, 0)) { mTreeID = rafter });
+                cmd.OnCmdComeBack(v3, cmd);
+                ChildSingleCompDrawing2D drawing = mdi.MdiChildren.OfType<ChildSingleCompDrawing2D>().Single();
+                Assert.Equal(rafter, drawing.mTreeID);
+                Assert.Empty(mdi.D3DModelCache.boxCollection);
+                mdi.Close();
+            }
+        }
+
+        [Fact]
+        public void MassListOpensOnTheProjectWithoutLicence()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int rafter;
+                MDIParent mdi = Open(t, out rafter);
+                // unlicensed there is no autosaver to stop
+                Assert.Null(mdi.AutoSaver);
+                mdi.mBeaverLoad.StartBeaverList();
+                BeaverLists.ListMDI list = Application.OpenForms.OfType<BeaverLists.ListMDI>().Single();
+                Assert.Same(mdi.NcTree, list.TheProjekt.mRaltaLiaTree);
+                Assert.IsType<BeaverLists.ListForms.TheList>(list.MdiChildren.Single());
+                list.Close();
+                mdi.Close();
+            }
+        }
+
+        [Fact]
+        public void DxfExportWritesTheViewAndImportLandsInTheProject()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int rafter;
+                MDIParent mdi = Open(t, out rafter);
+                Assert.True(mdi.view.Open2DView(eViewTypes.XY, -1));
+                new ExportDxfNew(mdi, true);
+                // the view's window title is the layer of its lines and texts
+                string dxf = File.ReadAllText(sFile).Replace("\r", "");
+                Assert.Contains("AcDbLayerTableRecord\n  2\n2 2D-Drauf\n", dxf);
+                Assert.Contains("  0\nPOLYLINE\n", dxf);
+                Assert.Contains("  0\nTEXT\n", dxf);
+
+                mdi.ActiveChild = mdi.MdiChildren.OfType<ChildView3D>().Single();
+                new ImportDXFNew(mdi, sFile);
+                NCTreeStructW tree = mdi.NcTree;
+                int layer = Enumerable.Range(0, tree.GetLastID() + 1).Single(i => tree.NODE_SetAsCurrent(i) && tree.NODE_GetName() == "2 2D-Drauf");
+                tree.NODE_SetAsCurrent(layer);
+                Assert.Equal(mdi.project.CurrentBuildSectionID, tree.NODE_GetParentID());
+                Assert.Equal(20001, tree.NODE_GetMachineNumber());
+                mdi.Close();
+            }
+        }
+    }
+}

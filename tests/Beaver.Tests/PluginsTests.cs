@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BeaverDll.Common;
+using DevComponents.DotNetBar;
+using Xunit;
+
+namespace Beaver.Tests
+{
+    public class PluginsTests
+    {
+        [Fact]
+        public void PluginManagerLoadsThePlugInsOfTheStandardPathWhichStayOffWithoutLicence()
+        {
+            MDIParent mdi = new MDIParent(null);
+            // As the program sets them from its folder, here the build's bin/ with Standard\PlugIn.
+            Globals.mProgramPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../bin")) + "\\";
+            Globals.mStandardPath = Globals.mProgramPath + "Standard\\";
+            Timer t = new Timer { Interval = 500 };
+            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close(); };
+            t.Start();
+            mdi.Show();
+            Application.DoEvents();
+            t.Stop();
+
+            Assert.Equal(new[] { "AlnoZo", "AuftragPlusNet", "ObnoRex", "SeldeNia", "StairInterface" },
+                mdi.PlugInMan.mIpi.Where(p => p != null).Select(p => p.GetType().Assembly.GetName().Name).OrderBy(n => n));
+            // Without a licence only AlnoZo's free exports are hung in; the licensed output stays off.
+            Assert.Contains(mdi.menuItemExport.SubItems.Cast<BaseItem>(), i => i.Name == "menuItemExpCollada");
+            Assert.DoesNotContain(mdi.ExportItem.SubItems.Cast<BaseItem>(), i => i.Name == "menuItemOutElsavia");
+            mdi.Close();
+        }
+    }
+}

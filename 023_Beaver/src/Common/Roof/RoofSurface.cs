@@ -60,12 +60,18 @@ namespace Beaver.Common.Roof
 				Add(new RoofEdgePointW(this, poly.Item(i)));
 		}
 
+		private bool mIs3D;
+
 		/// <summary>
-		/// transforms the points of the surface with its plane matrix into 3D
+		/// transforms the points of the surface with its plane matrix into 3D; a surface already in
+		/// 3D stays as it is
 		/// </summary>
 		public void TransTo3D()
 		{
+			if (mIs3D)
+				return;
 			Trans(matrix43W);
+			mIs3D = true;
 		}
 
 		public new RoofSurface Clone()
@@ -73,6 +79,7 @@ namespace Beaver.Common.Roof
 			RoofSurface ret = new RoofSurface(SurfaceType, new Matrix43(matrix43W), this);
 			ret.TreeID = TreeID;
 			ret.mRefLineLen = mRefLineLen;
+			ret.mIs3D = mIs3D;
 			if (Holes != null)
 			{
 				for (int i = 0; i < Holes.Count(); i++)

@@ -917,7 +917,7 @@ namespace BeaverLists.Starting
         /// </summary>
         /// <param name="axises"></param>
         /// <returns></returns>
-        internal MCppLink.PolygonArrayW GetPolygonFromRays(List<EqRay> axises)
+        public MCppLink.PolygonArrayW GetPolygonFromRays(List<EqRay> axises)
         {
             try
             {

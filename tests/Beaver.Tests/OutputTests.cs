@@ -154,6 +154,8 @@ namespace Beaver.Tests
                 BeaverLists.ListMDI list = Application.OpenForms.OfType<BeaverLists.ListMDI>().Single();
                 Assert.Same(mdi.NcTree, list.TheProjekt.mRaltaLiaTree);
                 Assert.IsType<BeaverLists.ListForms.TheList>(list.MdiChildren.Single());
+                // unlicensed no list type is offered: the list keeps the carpenters' title, no rows
+                Assert.Equal("CarpntrLst", list.MdiChildren.Single().Text);
                 list.Close();
                 mdi.Close();
             }
@@ -181,6 +183,7 @@ namespace Beaver.Tests
                 tree.NODE_SetAsCurrent(layer);
                 Assert.Equal(mdi.project.CurrentBuildSectionID, tree.NODE_GetParentID());
                 Assert.Equal(20001, tree.NODE_GetMachineNumber());
+                Assert.True(tree.BOUGH_GetTreeIDArray(layer, 70101, 70101).Count > 0);
                 mdi.Close();
             }
         }

@@ -59,13 +59,9 @@ namespace Beaver.Commands.Edit
                 mStep = 9;
                 mTextStepExt = null;
                 ShowCurrendStatus();
-                using (ObliqueScarfJointDlg dlg = new ObliqueScarfJointDlg(eg, mChildView,mTextFunction))
+                if (ShowJointDialog())
                 {
-                    dlg.ShowDialog();
-                    if (!dlg.canceled)
-                    {
-                        eg.view.RefreshSolidModel();
-                    }
+                    eg.view.RefreshSolidModel();
                 }
                 // The selection is cleared on both confirm and cancel before a new pick begins.
                 eg.view.ClearBoxes();
@@ -74,6 +70,17 @@ namespace Beaver.Commands.Edit
             }
             catch (Exception e) { Globals.AddError(e); }
 
+        }
+        /// <summary>
+        /// the joint's dialog; true when it was confirmed
+        /// </summary>
+        protected virtual bool ShowJointDialog()
+        {
+            using (ObliqueScarfJointDlg dlg = new ObliqueScarfJointDlg(eg, mChildView,mTextFunction))
+            {
+                dlg.ShowDialog();
+                return !dlg.canceled;
+            }
         }
         protected override void StepBack(ChildViewBase ChildView)
         {

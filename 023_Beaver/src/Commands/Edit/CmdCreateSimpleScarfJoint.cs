@@ -1,100 +1,26 @@
 using System;
-using WW.Cad.Model;
-using BeaverDll;
-using BeaverDll.Common;
-using Beaver.Buttons;
 using Beaver.Forms;
 
 
 namespace Beaver.Commands.Edit
 {
     /// <summary>
-    /// Simple scarf joint (Gerberstoß): two single-click picks, one part each, then the simple
-    /// scarf dialog.
+    /// Simple scarf joint (Gerberstoß): the picks of the scarf joint, then the simple scarf dialog.
     /// </summary>
-    public class CmdCreateSimpleScarfJoint : CmdEditComponentBase
+    public class CmdCreateSimpleScarfJoint : CmdCreateScarfJoint
     {
         public CmdCreateSimpleScarfJoint(MDIParent parent):base(parent)
         {
             mTextFunction = eg.StrMan.tTip.Gerber;
-            mTextStep1 = eg.StrMan.sel.BauT1_Sel;
-            mTextStep2 = eg.StrMan.sel.BauT2_Sel;
-            SetStepOne();
         }
 
-        public override void SetStepOne()
+        protected override bool ShowJointDialog()
         {
-            try
+            using (TannerPunchDlg dlg = new TannerPunchDlg(eg, mChildView,mTextFunction))
             {
-                mStep = 1;
-                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.box,1);
-                SetUnPickFilter();
+                dlg.ShowDialog();
+                return !dlg.canceled;
             }
-            catch (Exception e) { Globals.AddError(e); }
-        }
-
-        public override bool SetStepTwo()
-        {
-            try
-            {
-                if (base.SetStepTwo())
-                {
-                    HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, 1);
-                    SetUnPickFilter();
-                }
-            }
-            catch (Exception e) { Globals.AddError(e); }
-            return true;
-        }
-        public override void SetStepThree()
-        {
-            try
-            {
-                // With no boxes left after the second pick there is no second part, so selection
-                // starts over.
-                if (eg.D3DModelCache.boxCollection.Count == 0)
-                {
-                    SetStepOne();
-                    return;
-                }
-                mStep = 9;
-                mTextStepExt = null;
-                ShowCurrendStatus();
-                using (TannerPunchDlg dlg = new TannerPunchDlg(eg, mChildView,mTextFunction))
-                {
-                    dlg.ShowDialog();
-                    if (!dlg.canceled)
-                    {
-                        eg.view.RefreshSolidModel();
-                    }
-                }
-                // The selection is cleared on both confirm and cancel before a new pick begins.
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
-                SetStepOne();
-            }
-            catch (Exception e) { Globals.AddError(e); }
-
-        }
-        protected override void StepBack(ChildViewBase ChildView)
-        {
-            try
-            {
-                // The decrement happens before the switch. Case 0 leaves the command, and case 1
-                // clears the boxes and restarts the first pick.
-                switch (--mStep)
-                {
-                    case 0:
-                        eg.SetOneCommandBack(ChildView);
-                        break;
-                    case 1:
-                        eg.view.ClearBoxes();
-                        eg.view.RefreshBoxes();
-                        SetStepOne();
-                        break;
-                }
-            }
-            catch (Exception e) { Globals.AddError(e); }
         }
     }
 }

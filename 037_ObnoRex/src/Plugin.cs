@@ -1029,7 +1029,7 @@ namespace ObnoRex
                 bs.mAttribs.Add(att);
                 att = new TheAttributeDouble(mResMan.GetString("OrtgangLinks"), Units.length, roofEdgs.vergeLeft);
                 bs.mAttribs.Add(att);
-                att = new TheAttributeDouble(mResMan.GetString("OrtgangSchr"), Units.length, roofEdgs.vergeOblique);
+                att = new TheAttributeDouble(mResMan.GetString("OrtgangSchräg"), Units.length, roofEdgs.vergeOblique);
                 bs.mAttribs.Add(att);
                 att = new TheAttributeDouble(mResMan.GetString("Trauflaenge"), Units.length, roofEdgs.eaves);
                 bs.mAttribs.Add(att);

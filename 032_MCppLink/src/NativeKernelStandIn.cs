@@ -1,7 +1,11 @@
-// Stand-in for the native geometry kernel (hidden lines, tessellation, surface solids, polygon
-// union, NC export, collision and the NC master tree). The kernel is not part of this source; these entry points
+// Stand-in for the native geometry kernel (hidden lines, tessellation, surface solids, NC export,
+// collision and the NC master tree). The kernel is not part of this source; these entry points
 // only let the wrappers run: constructors give an empty, zeroed object, counts are 0, queries
-// answer false and destructors have nothing to free.
+// answer false and destructors have nothing to free. The boolean operations on polygons (union,
+// intersection, difference) are computed for real through Clipper2.
+
+using System;
+using Clipper2Lib;
 
 internal partial class Module1
 {
@@ -127,22 +131,114 @@ internal partial class Module1
 		return -1;
 	}
 
-	// The boolean union of polygons: an empty result, which the callers take as "no union".
+	// The boolean union of polygons in XY: each joined outline followed by its holes; null when
+	// nothing is left.
 	internal static MCppLink.PolygonArrayW PolygonBoolUnion(MCppLink.PolygonArrayW polys, double tol)
 	{
-		return new MCppLink.PolygonArrayW();
+		return Module1.PolygonBool(ClipType.Union, polys, new MCppLink.PolygonArrayW(), true, tol);
 	}
 
-	// The boolean intersection of polygons: an empty result, which the callers take as "no intersection".
+	// The boolean intersection of two polygons in XY: the common pieces; null when they do not meet.
 	internal static MCppLink.PolygonArrayW PolygonBoolIntersection(MCppLink.PolygonW a, MCppLink.PolygonW b, double tol)
 	{
-		return new MCppLink.PolygonArrayW();
+		return Module1.PolygonBool(ClipType.Intersection, new MCppLink.PolygonArrayW { a }, new MCppLink.PolygonArrayW { b }, false, tol);
 	}
 
-	// The boolean difference of polygons: an empty result, which the callers take as "no difference".
+	// The polygon less the cut polygons in XY: the pieces left, each followed by its holes when
+	// bHoles asks (without, a cut polygon lying inside is not returned); null when nothing is left.
 	internal static MCppLink.PolygonArrayW PolygonBoolDifference(MCppLink.PolygonW poly, MCppLink.PolygonArrayW cut, bool bHoles, double tol)
 	{
-		return new MCppLink.PolygonArrayW();
+		return Module1.PolygonBool(ClipType.Difference, new MCppLink.PolygonArrayW { poly }, cut, bHoles, tol);
+	}
+
+	// Clipper2 rounds to 10^-precision: two decimal places finer than tol (at most 8). The outlines
+	// keep the sense of rotation of the first subject polygon, holes run the other way; Z is taken
+	// from the nearest side of the given polygons.
+	private static MCppLink.PolygonArrayW PolygonBool(ClipType type, MCppLink.PolygonArrayW subject, MCppLink.PolygonArrayW clip, bool bHoles, double tol)
+	{
+		int precision = (int)Math.Max(0.0, Math.Min(8.0, 2.0 - Math.Floor(Math.Log10(tol))));
+		PolyTreeD tree = new PolyTreeD();
+		Clipper.BooleanOp(type, Module1.ToPaths(subject), Module1.ToPaths(clip), tree, FillRule.NonZero, precision);
+		bool reverse = subject.Count > 0 && !subject.Item(0).IsSenseOfRotationPositiv();
+		MCppLink.PolygonArrayW result = new MCppLink.PolygonArrayW();
+		Module1.AddOutlines(result, tree, bHoles, reverse, subject, clip);
+		return result.Count > 0 ? result : null;
+	}
+
+	private static PathsD ToPaths(MCppLink.PolygonArrayW polys)
+	{
+		PathsD paths = new PathsD();
+		foreach (MCppLink.PolygonW poly in polys)
+		{
+			PathD path = new PathD(poly.Count);
+			for (int i = 0; i < poly.Count; i++)
+			{
+				path.Add(new PointD(poly.Item(i).X, poly.Item(i).Y));
+			}
+			// All run counter-clockwise, so that overlaps of polygons running either way add up.
+			paths.Add(Clipper.IsPositive(path) ? path : Clipper.ReversePath(path));
+		}
+		return paths;
+	}
+
+	// Each outline of the tree, followed by its holes when bHoles asks; islands inside a hole
+	// follow as outlines of their own.
+	private static void AddOutlines(MCppLink.PolygonArrayW result, PolyPathD node, bool bHoles, bool reverse, MCppLink.PolygonArrayW a, MCppLink.PolygonArrayW b)
+	{
+		foreach (PolyPathD outline in node)
+		{
+			result.Add(Module1.ToPolygon(outline.Polygon, reverse, a, b));
+			foreach (PolyPathD hole in outline)
+			{
+				if (bHoles)
+				{
+					result.Add(Module1.ToPolygon(hole.Polygon, reverse, a, b));
+				}
+			}
+			foreach (PolyPathD hole in outline)
+			{
+				Module1.AddOutlines(result, hole, bHoles, reverse, a, b);
+			}
+		}
+	}
+
+	private static MCppLink.PolygonW ToPolygon(PathD path, bool reverse, MCppLink.PolygonArrayW a, MCppLink.PolygonArrayW b)
+	{
+		MCppLink.PolygonW poly = new MCppLink.PolygonW(path.Count);
+		foreach (PointD pt in path)
+		{
+			poly.Add(new MCppLink.PolyPointW(pt.x, pt.y, Module1.GetZ(pt.x, pt.y, a, b)));
+		}
+		if (reverse)
+		{
+			poly.ChangeSenseOfRotation();
+		}
+		return poly;
+	}
+
+	// Z at (x, y), interpolated along the side of a or b that lies nearest in XY.
+	private static double GetZ(double x, double y, MCppLink.PolygonArrayW a, MCppLink.PolygonArrayW b)
+	{
+		double best = double.MaxValue, z = 0.0;
+		foreach (MCppLink.PolygonArrayW polys in new[] { a, b })
+		{
+			foreach (MCppLink.PolygonW poly in polys)
+			{
+				for (int i = 0; i < poly.Count; i++)
+				{
+					MCppLink.PolyPointW p = poly.Item(i), q = poly.Item(i + 1);
+					double dx = q.X - p.X, dy = q.Y - p.Y, len2 = dx * dx + dy * dy;
+					double t = (len2 > 0.0) ? Math.Max(0.0, Math.Min(1.0, ((x - p.X) * dx + (y - p.Y) * dy) / len2)) : 0.0;
+					double ex = p.X + t * dx - x, ey = p.Y + t * dy - y;
+					if (ex * ex + ey * ey < best)
+					{
+						best = ex * ex + ey * ey;
+						z = p.Z + t * (q.Z - p.Z);
+					}
+				}
+			}
+		}
+		return z;
 	}
 
 	internal unsafe static CPoly* us(CPoly* b)

@@ -10,6 +10,9 @@ using BeaverLists.Starting;
 using MCppLink;
 using Xunit;
 
+// the lists' WinForms parts (TreeView) are not to be used from two threads at once
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BeaverLists.Tests
 {
     public class TimberListTests
@@ -112,6 +115,73 @@ namespace BeaverLists.Tests
             Assert.Equal(250, help.LengthFromAddAndTol(237, 5, 10), 6);
             // without a tolerance only the allowance is added
             Assert.Equal(242, help.LengthFromAddAndTol(237, 5, 0), 6);
+        }
+    }
+
+    public class ThreeDAreaListTests
+    {
+        static PolygonW Rect(double x1, double y1, double x2, double y2)
+        {
+            PolygonW poly = new PolygonW();
+            poly.Add(new PolyPointW(x1, y1, 0));
+            poly.Add(new PolyPointW(x2, y1, 0));
+            poly.Add(new PolyPointW(x2, y2, 0));
+            poly.Add(new PolyPointW(x1, y2, 0));
+            return poly;
+        }
+
+        [Fact]
+        public void NetAreaIsTheGrossAreaLessThePartOfTheOpeningOnThePlate()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "blt" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "XmlFiles"));
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                // the area list takes the plates 83010
+                File.WriteAllText(Path.Combine(dir, "XmlFiles", "ListDefaults.xml"),
+                    "<root><selectArea><filter a=\"83010\"/></selectArea></root>", Encoding.Unicode);
+                Globals.mStandardPath = dir + Path.DirectorySeparatorChar;
+
+                // storey - build section - plate 500 x 200 cm - an opening (80451) reaching 50 cm over its edge
+                var tree = new NCTreeStructW(true);
+                tree.NODE_SetAsCurrent(0);
+                int storey = tree.NODE_CreateLogicalClient("EG");
+                tree.NODE_SetMachineNumber(80001);
+                tree.NODE_SetAsCurrent(storey);
+                int bsec = tree.NODE_CreateLogicalClient("BA 1");
+                tree.NODE_SetMachineNumber(80002);
+                tree.NODE_SetAsCurrent(bsec);
+                int plate = tree.PLATE_Create("Platte", Rect(0, 0, 500, 200), 83010, 2, null);
+                tree.NODE_SetAsCurrent(plate);
+                tree.PLATE_Create("Fenster", Rect(450, 50, 550, 150), 80451, 0, null);
+
+                var tv = new TreeView();
+                TreeNode sty = tv.Nodes.Add("EG");
+                sty.Tag = storey;
+                sty.Checked = true;
+                TreeNode b1 = sty.Nodes.Add("BA 1");
+                b1.Tag = bsec;
+                b1.Checked = true;
+
+                var proj = new ListProjekt(tree, null, null, false);
+                Assert.True(proj.SetProjInfo(new ProjInfo(proj, eListTypes.threeDArea, storey, bsec, -1, tv.Nodes, new stringCollection(), false)));
+                var rows = (Timbers.ThreeDAreaDataTable)new TableManager(proj).FillThreeDAreaParts();
+
+                Assert.Equal(1, rows.Rows.Count);
+                var row = (Timbers.ThreeDAreaRow)rows.Rows[0];
+                Assert.Equal(plate, row.TreeID);
+                Assert.Equal(1, row.ApertureCnt);
+                // 10 m² gross less the 50 x 100 cm on the plate
+                Assert.Equal(10, row.AreaBrutto, 6);
+                Assert.Equal(0.5, row.ApertureQm, 6);
+                Assert.Equal(9.5, row.AreaNetto, 6);
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+                Directory.Delete(dir, true);
+            }
         }
     }
 }

@@ -69,5 +69,55 @@ namespace MCppLink.Tests
 			Assert.True(poly.IsPointConcave(2));
 			Assert.False(poly.IsPointConcave(5));
 		}
+
+		// The boolean operations on Square() and a rectangle over its right side.
+		private static PolygonW Rect(double x1, double y1, double x2, double y2)
+		{
+			PolygonW poly = new PolygonW();
+			poly.Add(new PolyPointW(x1, y1, 0));
+			poly.Add(new PolyPointW(x2, y1, 0));
+			poly.Add(new PolyPointW(x2, y2, 0));
+			poly.Add(new PolyPointW(x1, y2, 0));
+			return poly;
+		}
+
+		[Fact]
+		public void BoolUnionJoinsTheOverlappingRectangles()
+		{
+			// the two run opposite ways
+			PolygonW b = Rect(5, 2, 15, 8);
+			b.ChangeSenseOfRotation();
+			PolygonArrayW union = PolygonW.BoolUnion(new PolygonArrayW { Square(), b }, 1.0);
+			Assert.Equal(1, union.Count);
+			Assert.Equal(130, union.Item(0).ComputeArea(), 6);
+			Assert.Equal(8, union.Item(0).Count);
+		}
+
+		[Fact]
+		public void BoolIntersectionKeepsTheCommonPart()
+		{
+			PolygonArrayW common = PolygonW.BoolIntersection(Square(), Rect(5, 2, 15, 8), 1.0);
+			Assert.Equal(1, common.Count);
+			Assert.Equal(30, common.Item(0).ComputeArea(), 6);
+			Assert.Equal(4, common.Item(0).Count);
+			// apart, nothing is left
+			Assert.Null(PolygonW.BoolIntersection(Square(), Rect(20, 2, 30, 8), 1.0));
+		}
+
+		[Fact]
+		public void BoolDifferenceCutsAndKeepsInnerCutsAsHolesOnlyWhenAsked()
+		{
+			PolygonArrayW rest = PolygonW.BoolDifference(Square(), new PolygonArrayW { Rect(5, 2, 15, 8) }, false, 1.0);
+			Assert.Equal(1, rest.Count);
+			Assert.Equal(70, rest.Item(0).ComputeArea(), 6);
+			Assert.Equal(8, rest.Item(0).Count);
+			// a cut lying inside: the outline first, then the hole running the other way
+			PolygonArrayW inner = new PolygonArrayW { Rect(2, 2, 4, 4) };
+			PolygonArrayW holed = PolygonW.BoolDifference(Square(), inner, true, 1.0);
+			Assert.Equal(2, holed.Count);
+			Assert.Equal(new[] { 100.0, 4.0 }, new[] { holed.Item(0).ComputeArea(), holed.Item(1).ComputeArea() });
+			Assert.True(holed.Item(0).IsSenseOfRotationPositiv() && !holed.Item(1).IsSenseOfRotationPositiv());
+			Assert.Equal(1, PolygonW.BoolDifference(Square(), inner, false, 1.0).Count);
+		}
 	}
 }

@@ -4,6 +4,7 @@ using DevComponents.DotNetBar.Controls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
@@ -121,7 +122,8 @@ namespace Update
                 mClientLizMan = new WebClient();
                 mClientLizMan.DownloadFileCompleted += new AsyncCompletedEventHandler(client_DownloadFileCompletedActivationToolZip);
 
-                mUrlPath = @"https://www.calmevex-software.com/updates/v" + mVersNum + @"_";
+                //the server's root; the setting "UpdateServer" in Update.exe.config replaces it when present
+                mUrlPath = (ConfigurationManager.AppSettings["UpdateServer"] ?? @"https://www.calmevex-software.com/updates/") + @"v" + mVersNum + @"_";
                 if (mIs64) { mUrlPath += @"64_"; }
                 mUrlPath += mLanguage;
             }

@@ -43,7 +43,7 @@ namespace BeaverView3DCrtl
         private SharpDX.Mathematics.Interop.RawColorBGRA mBackColor = new SharpDX.Mathematics.Interop.RawColorBGRA(255, 255, 255, 0);
         private Device mDevice;
         public D3DSolidDevice SolidDevice = null;
-        private eDisplayModes mDisplayMode = eDisplayModes.wireframe_and_texture;
+        private eDisplayModes mDisplayMode = eDisplayModes.DM_WIREFRAME_AND_TEXTURES;
         private PresentParameters mPresParams;
         private Camera mCamera = null;
         public double mLengthFactor = 1.0;
@@ -292,7 +292,7 @@ namespace BeaverView3DCrtl
             this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.CullMode, SharpDX.Direct3D9.Cull.Clockwise);
             // Depth testing is switched off only in wireframe-and-textures mode and stays on in
             // every other mode.
-            this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.ZEnable, !(this.mDisplayMode == eDisplayModes.wireframe_and_texture));
+            this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.ZEnable, !(this.mDisplayMode == eDisplayModes.DM_WIREFRAME_AND_TEXTURES));
             this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.Ambient, -1);
             // This reads back the ZEnable value just set, so sRGB texture sampling is on exactly
             // when depth testing is off. ZEnable 1 gives 0, and ZEnable 0 gives 1.
@@ -315,7 +315,7 @@ namespace BeaverView3DCrtl
         public void SetDisplayMode()
         {
             SolidDevice.displayMode = this.mDisplayMode;
-            this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.ZEnable, !(this.mDisplayMode == eDisplayModes.wireframe_and_texture));
+            this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.ZEnable, !(this.mDisplayMode == eDisplayModes.DM_WIREFRAME_AND_TEXTURES));
             // This mirrors SetRenderStates. Both methods must keep the same ZEnable/sRGB pairing.
             this.mDevice.SetSamplerState(0, SharpDX.Direct3D9.SamplerState.SrgbTexture, 1 - this.mDevice.GetRenderState(SharpDX.Direct3D9.RenderState.ZEnable));
             checkDisplayMode();
@@ -458,19 +458,19 @@ namespace BeaverView3DCrtl
             menuItemTransparent.Checked = false;
             switch (mDisplayMode)
             {
-                case eDisplayModes.texture:
+                case eDisplayModes.DM_TEXTURED:
                     menuItemTextured.Checked = true;
                     break;
-                case eDisplayModes.texture_and_edges:
+                case eDisplayModes.DM_TEXTURED_EDGES:
                     menuItemTexturedEdges.Checked = true;
                     break;
-                case eDisplayModes.wireframe:
+                case eDisplayModes.DM_WIREFRAME:
                     menuItemWireframe.Checked = true;
                     break;
-                case eDisplayModes.wireframe_and_texture:
+                case eDisplayModes.DM_WIREFRAME_AND_TEXTURES:
                     menuItemWireAndTex.Checked = true;
                     break;
-                case eDisplayModes.texture_and_edges_transparent:
+                case eDisplayModes.DM_TRANSPARENT:
                     menuItemTransparent.Checked = true;
                     break;
             }
@@ -626,9 +626,9 @@ namespace BeaverView3DCrtl
                     // Callers with the IsCalledFromDormebex flag get the N variants of every
                     // cursor.
                     if (!mIsCalledFromDormebex)
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.Pick;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.CLICK_POINT;
                     else
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.PickNem;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.CLICK_POINTN;
                 }
                 return iCrash;
             }
@@ -738,7 +738,7 @@ namespace BeaverView3DCrtl
                 this.mIsCalledFromDormebex = value;
                 if (this.mIsCalledFromDormebex)
                 {
-                    this.mCursorStyles.typ = CursorStyles.eMouseTyp.PickNem;
+                    this.mCursorStyles.typ = CursorStyles.eMouseTyp.CLICK_POINTN;
                     this.Cursor = this.mCursorStyles.GetCursor();
                 }
             }
@@ -829,30 +829,30 @@ namespace BeaverView3DCrtl
                 {
                     if (mCamera.IsBeingDraggedRot)
                     {
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.RotationNem;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.ROTATE_POINTN;
                     }
                     else if (mCamera.IsBeingDraggedTrans)
                     {
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.MoveNem;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.MOVE_POINTN;
                     }
                     else if (mCamera.IsBeingZoom)
                     {
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.ZoomNem;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.ZOOM_POINTN;
                     }
                 }
                 else
                 {
                     if (mCamera.IsBeingDraggedRot)
                     {
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.Rotation;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.ROTATE_POINT;
                     }
                     else if (mCamera.IsBeingDraggedTrans)
                     {
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.Move;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.MOVE_POINT;
                     }
                     else if (mCamera.IsBeingZoom)
                     {
-                        mCursorStyles.typ = CursorStyles.eMouseTyp.Zoom;
+                        mCursorStyles.typ = CursorStyles.eMouseTyp.ZOOM_POINT;
                     }
                 }
             }
@@ -872,20 +872,20 @@ namespace BeaverView3DCrtl
         private void OnContainerMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             mCamera.OnTimerClick_Start();
-            mCursorStyles.typ = CursorStyles.eMouseTyp.Null;
+            mCursorStyles.typ = CursorStyles.eMouseTyp.DEFAULT_POINT;
             this.Cursor = mCursorStyles.GetCursor();
         }
 
         private void OnContainerMouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            mCursorStyles.typ = CursorStyles.eMouseTyp.Null;
+            mCursorStyles.typ = CursorStyles.eMouseTyp.DEFAULT_POINT;
         }
 
         private void OnContainerKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             // Only a pending Shift state is cleared on key release.
-            if (this.mCursorStyles.keyTyp == CursorStyles.eKeyTyp.ShiftKey)
-                this.mCursorStyles.keyTyp = CursorStyles.eKeyTyp.Null;
+            if (this.mCursorStyles.keyTyp == CursorStyles.eKeyTyp.KEY_SHIFT)
+                this.mCursorStyles.keyTyp = CursorStyles.eKeyTyp.KEY_NULL;
         }
 
         protected override void OnSizeChanged(EventArgs e)
@@ -943,7 +943,7 @@ namespace BeaverView3DCrtl
         {
             try
             {
-                mDisplayMode = eDisplayModes.texture_and_edges;
+                mDisplayMode = eDisplayModes.DM_TEXTURED_EDGES;
                 this.SetDisplayMode();
                 this.SolidDevice.CreateSolidsFromModel(this.mD3DModelCache);
                 this.Render();
@@ -958,7 +958,7 @@ namespace BeaverView3DCrtl
         {
             try
             {
-                mDisplayMode = eDisplayModes.texture;
+                mDisplayMode = eDisplayModes.DM_TEXTURED;
                 this.SetDisplayMode();
                 this.SolidDevice.CreateSolidsFromModel(this.mD3DModelCache);
                 this.Render();
@@ -973,7 +973,7 @@ namespace BeaverView3DCrtl
         {
             try
             {
-                mDisplayMode = eDisplayModes.wireframe;
+                mDisplayMode = eDisplayModes.DM_WIREFRAME;
                 this.SetDisplayMode();
                 this.SolidDevice.CreateSolidsFromModel(this.mD3DModelCache);
                 this.Render();
@@ -988,7 +988,7 @@ namespace BeaverView3DCrtl
         {
             try
             {
-                mDisplayMode = eDisplayModes.wireframe_and_texture;
+                mDisplayMode = eDisplayModes.DM_WIREFRAME_AND_TEXTURES;
                 this.SetDisplayMode();
                 this.SolidDevice.CreateSolidsFromModel(this.mD3DModelCache);
                 this.Render();
@@ -1002,7 +1002,7 @@ namespace BeaverView3DCrtl
         {
             try
             {
-                mDisplayMode = eDisplayModes.texture_and_edges_transparent;
+                mDisplayMode = eDisplayModes.DM_TRANSPARENT;
                 this.SetDisplayMode();
                 this.SolidDevice.CreateSolidsFromModel(this.mD3DModelCache);
                 this.Render();
@@ -1029,8 +1029,8 @@ namespace BeaverView3DCrtl
                 }
                 if (mIsCalledFromDormebex)
                 {
-                    mCursorStyles.SetCurrentTyp(CursorStyles.eMouseTyp.PickNem);
-                    mCursorStyles.SetOldTyp(CursorStyles.eMouseTyp.PickNem);
+                    mCursorStyles.SetCurrentTyp(CursorStyles.eMouseTyp.CLICK_POINTN);
+                    mCursorStyles.SetOldTyp(CursorStyles.eMouseTyp.CLICK_POINTN);
                 }
             }
             catch (System.Exception ex)

@@ -200,7 +200,7 @@ namespace StairInterface
                         // Copy the box
                         BeaverDll.View3D.XModel.MBaseObj cBox = box.Clone();
                         cBox.mMaterialItem = 0;
-                        cBox.mBoxTyp = BeaverDll.eBoxTypes.box_highlight;
+                        cBox.mBoxTyp = BeaverDll.eBoxTypes.eStair;
                         this.mPlugin.Raltalia.ViewModell.boxCollection.Add(cBox);
                     }
                 }
@@ -484,7 +484,7 @@ namespace StairInterface
                     VelveRix.IUndoRedo undo = this.mPlugin.Raltalia.newUndoObj;
                     // The undo object is created before the insert, so it records the tree without
                     // the new stair.
-                    undo.CreateUndoObject(this.mPlugin.Raltalia.getNCTreeStruct, VelveRix.eInterfaceUndoTyp.Place);
+                    undo.CreateUndoObject(this.mPlugin.Raltalia.getNCTreeStruct, VelveRix.eInterfaceUndoTyp.Basisobjekt);
 
                     //Set in Tree
                     int neuId = this.mPlugin.Raltalia.getNCTreeStruct.BOUGH_InsertNode(this.mPlugin.Raltalia.getCurrentBulidSection.Id, false, this.mBuffer, stairBeginId);
@@ -499,7 +499,7 @@ namespace StairInterface
                     // The inserted node is copied into a separate tree, so the undo entry holds
                     // its own copy of the new stair.
                     addObj.BOUGH_InsertNode(0, true, this.mPlugin.Raltalia.getNCTreeStruct, neuId);
-                    undo.AddUndoPartialObj(addObj, VelveRix.eInterfaceUndoTyp.Place, neuId, neuId);
+                    undo.AddUndoPartialObj(addObj, VelveRix.eInterfaceUndoTyp.Basisobjekt, neuId, neuId);
                     undo.AddUndoToBaseObj(this.mPlugin.mResMan.GetString("stairInsert"));
                     // Only one stair is inserted per command. After a successful insert the
                     // command ends.
@@ -540,7 +540,7 @@ namespace StairInterface
                     rund = rund.TransformCoordinates(mRot);
                     rund = rund.TransformCoordinates(mTrans2);
                     rund.mMaterialItem = 0;
-                    rund.mBoxTyp = BeaverDll.eBoxTypes.box_highlight;
+                    rund.mBoxTyp = BeaverDll.eBoxTypes.eStairPreview;
                     this.mPlugin.Raltalia.ViewModell.boxCollection.Add(rund);
 
                 }

@@ -75,7 +75,7 @@ namespace StairInterface
                     ButtonItem buttonItem1 = new ButtonItem("btnStairInsert", mResMan.GetString("stairs"));
                     buttonItem1.Image = new Bitmap(typeof(Plugin), "Images.Stair.ico");
                     buttonItem1.Click += Click_Import;
-                    Raltalia.AddButtonToToolbar(eToolbars.genToolbar, 1, buttonItem1, null, false, false);
+                    Raltalia.AddButtonToToolbar(eToolbars.Work, 1, buttonItem1, null, false, false);
                 }
                 #endregion
                 #region In Eingabe und Ausgabe integrieren
@@ -171,7 +171,7 @@ namespace StairInterface
                             mBuffer.NODE_MovementAdd(mv.lTyp, mv.cValX, mv.cValY, mv.cValZ);
                         }
                         IUndoRedo undoObj = Raltalia.newUndoObj;
-                        undoObj.CreateUndoObject(Raltalia.getNCTreeStruct, eInterfaceUndoTyp.Replace);
+                        undoObj.CreateUndoObject(Raltalia.getNCTreeStruct, eInterfaceUndoTyp.ePartial);
                         Raltalia.DeleteTesselObjFromTree(stairID);
                         // IDs in the buffer are shifted past the model's last ID before the merge,
                         // so they do not collide with existing nodes.
@@ -185,7 +185,7 @@ namespace StairInterface
                         Raltalia.getNCTreeStruct.BOUGH_Replace(stairID, mBuffer,
                                                              Raltalia.getNCTreeStruct.GetLastID());
                         Raltalia.CreateTesselObjForTree(stairID);
-                        undoObj.AddUndoPartialObj(undoObjTree, eInterfaceUndoTyp.Replace, stairID, stairID);
+                        undoObj.AddUndoPartialObj(undoObjTree, eInterfaceUndoTyp.ePartial, stairID, stairID);
                         undoObj.AddUndoToBaseObj(mResMan.GetString("stairChange"));
 
                     }

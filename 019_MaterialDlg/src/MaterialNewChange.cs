@@ -1708,7 +1708,7 @@ namespace MaterialDlg
             resources.ApplyResources(bv3dcVorschau, "bv3dcVorschau");
             bv3dcVorschau.BorderStyle = BorderStyle.Fixed3D;
             bv3dcVorschau.command = null;
-            bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.texture;
+            bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.Textured;
             bv3dcVorschau.IsCalledFromDormebex = false;
             bv3dcVorschau.Name = "bv3dcVorschau";
             bv3dcVorschau.objectOrigin = fXyz1;

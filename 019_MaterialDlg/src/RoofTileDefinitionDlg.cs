@@ -1030,7 +1030,7 @@ namespace MaterialDlg
             this.dbWeight.decimalPlaces = 0;
             this.dbWeight.dValue = 0;
             resources.ApplyResources(this.dbWeight, "dbWeight");
-            this.dbWeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWeight.Name = "dbWeight";
             // 
             // labelX3
@@ -1191,7 +1191,7 @@ namespace MaterialDlg
             this.dbWidthHalf.decimalPlaces = 0;
             this.dbWidthHalf.dValue = 0;
             resources.ApplyResources(this.dbWidthHalf, "dbWidthHalf");
-            this.dbWidthHalf.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthHalf.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidthHalf.Name = "dbWidthHalf";
             // 
             // labelX9
@@ -1209,7 +1209,7 @@ namespace MaterialDlg
             this.dbLengthMin.decimalPlaces = 0;
             this.dbLengthMin.dValue = 0;
             resources.ApplyResources(this.dbLengthMin, "dbLengthMin");
-            this.dbLengthMin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLengthMin.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbLengthMin.Name = "dbLengthMin";
             // 
             // labelX6
@@ -1227,7 +1227,7 @@ namespace MaterialDlg
             this.dbLengthMax.decimalPlaces = 0;
             this.dbLengthMax.dValue = 0;
             resources.ApplyResources(this.dbLengthMax, "dbLengthMax");
-            this.dbLengthMax.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLengthMax.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbLengthMax.Name = "dbLengthMax";
             // 
             // labelX7
@@ -1245,7 +1245,7 @@ namespace MaterialDlg
             this.dbWidthMin.decimalPlaces = 0;
             this.dbWidthMin.dValue = 0;
             resources.ApplyResources(this.dbWidthMin, "dbWidthMin");
-            this.dbWidthMin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthMin.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidthMin.Name = "dbWidthMin";
             // 
             // labelX5
@@ -1263,7 +1263,7 @@ namespace MaterialDlg
             this.dbWidthMax.decimalPlaces = 0;
             this.dbWidthMax.dValue = 0;
             resources.ApplyResources(this.dbWidthMax, "dbWidthMax");
-            this.dbWidthMax.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthMax.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidthMax.Name = "dbWidthMax";
             // 
             // labelX4
@@ -1281,7 +1281,7 @@ namespace MaterialDlg
             this.dbVL.decimalPlaces = 0;
             this.dbVL.dValue = 0;
             resources.ApplyResources(this.dbVL, "dbVL");
-            this.dbVL.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbVL.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbVL.Name = "dbVL";
             // 
             // dbVR
@@ -1289,7 +1289,7 @@ namespace MaterialDlg
             this.dbVR.decimalPlaces = 0;
             this.dbVR.dValue = 0;
             resources.ApplyResources(this.dbVR, "dbVR");
-            this.dbVR.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbVR.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbVR.Name = "dbVR";
             // 
             // dbWidth
@@ -1297,7 +1297,7 @@ namespace MaterialDlg
             this.dbWidth.decimalPlaces = 0;
             this.dbWidth.dValue = 0;
             resources.ApplyResources(this.dbWidth, "dbWidth");
-            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidth.Name = "dbWidth";
             // 
             // lblWidth
@@ -1372,7 +1372,7 @@ namespace MaterialDlg
             this.dbDis.decimalPlaces = 0;
             this.dbDis.dValue = 0;
             resources.ApplyResources(this.dbDis, "dbDis");
-            this.dbDis.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDis.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbDis.Name = "dbDis";
             // 
             // dbRidge
@@ -1380,7 +1380,7 @@ namespace MaterialDlg
             this.dbRidge.decimalPlaces = 0;
             this.dbRidge.dValue = 0;
             resources.ApplyResources(this.dbRidge, "dbRidge");
-            this.dbRidge.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbRidge.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbRidge.Name = "dbRidge";
             // 
             // dbLastDis
@@ -1388,7 +1388,7 @@ namespace MaterialDlg
             this.dbLastDis.decimalPlaces = 0;
             this.dbLastDis.dValue = 0;
             resources.ApplyResources(this.dbLastDis, "dbLastDis");
-            this.dbLastDis.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLastDis.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbLastDis.Name = "dbLastDis";
             // 
             // dbEaves
@@ -1396,7 +1396,7 @@ namespace MaterialDlg
             this.dbEaves.decimalPlaces = 0;
             this.dbEaves.dValue = 0;
             resources.ApplyResources(this.dbEaves, "dbEaves");
-            this.dbEaves.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEaves.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbEaves.Name = "dbEaves";
             // 
             // lblEaves

@@ -386,26 +386,26 @@ namespace AuftragPlusNet
 		{
 			try
 			{
-				writeXml.WriteElementString( "OrtgangRechts",			roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.vergeRight ).ToString() );
-				writeXml.WriteElementString( "OrtgangLinks",			roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.vergeLeft ).ToString() );
-				writeXml.WriteElementString( "OrtgangSchräg",			roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.vergeOblique ).ToString() );
-				writeXml.WriteElementString( "Trauflänge",				roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.eaves ).ToString() );
-				writeXml.WriteElementString( "Firstlänge",				roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.ridge ).ToString() );
-				writeXml.WriteElementString( "Gratlänge",				roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.hip ).ToString() );
-				writeXml.WriteElementString( "Kehllänge",				roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.valley ).ToString() );
-				writeXml.WriteElementString( "Aufschiebunglänge",		roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.suspens ).ToString() );
-				writeXml.WriteElementString( "Dachbruchlänge",			roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.roofBreak ).ToString() );
-				writeXml.WriteElementString( "GratKehllänge",			(roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.hip ) + roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.valley )).ToString() );
+				writeXml.WriteElementString( "OrtgangRechts",			roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.ROOF_END_RIGHT ).ToString() );
+				writeXml.WriteElementString( "OrtgangLinks",			roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.ROOF_END_LEFT ).ToString() );
+				writeXml.WriteElementString( "OrtgangSchräg",			roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.ROOF_END_OBLIQUE ).ToString() );
+				writeXml.WriteElementString( "Trauflänge",				roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.ROOF_EAVES ).ToString() );
+				writeXml.WriteElementString( "Firstlänge",				roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.ROOF_RIDGE ).ToString() );
+				writeXml.WriteElementString( "Gratlänge",				roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.ROOF_HIP ).ToString() );
+				writeXml.WriteElementString( "Kehllänge",				roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.ROOF_VALLEY ).ToString() );
+				writeXml.WriteElementString( "Aufschiebunglänge",		roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.ROOF_PERSON_DOOR_OUT ).ToString() );
+				writeXml.WriteElementString( "Dachbruchlänge",			roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.ROOF_BREAK ).ToString() );
+				writeXml.WriteElementString( "GratKehllänge",			(roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.ROOF_HIP ) + roof.GetEdgesLen( BeaverLists.ListExports.eRoofEdgesTyp.ROOF_VALLEY )).ToString() );
 				
-				writeXml.WriteElementString( "Rauhfläche",				roof.GetArea( BeaverLists.ListExports.eRoofArea.rough ).ToString());
-				writeXml.WriteElementString( "Sichtfläche",				roof.GetArea( BeaverLists.ListExports.eRoofArea.sight ).ToString());
-				writeXml.WriteElementString( "Gesamtfläche",			roof.GetArea( BeaverLists.ListExports.eRoofArea.sum ).ToString());
-				writeXml.WriteElementString( "Isolierfläche",			roof.GetArea( BeaverLists.ListExports.eRoofArea.Insul ).ToString());
-				writeXml.WriteElementString( "Ziegelfläche",			roof.GetArea( BeaverLists.ListExports.eRoofArea.tile ).ToString());
-				writeXml.WriteElementString( "Öffnungen",				roof.GetArea( BeaverLists.ListExports.eRoofArea.apature ).ToString());
+				writeXml.WriteElementString( "Rauhfläche",				roof.GetArea( BeaverLists.ListExports.eRoofArea.AREA_SURFACE ).ToString());
+				writeXml.WriteElementString( "Sichtfläche",				roof.GetArea( BeaverLists.ListExports.eRoofArea.AREA_VISUAL_SIDE ).ToString());
+				writeXml.WriteElementString( "Gesamtfläche",			roof.GetArea( BeaverLists.ListExports.eRoofArea.AREA_ROOF ).ToString());
+				writeXml.WriteElementString( "Isolierfläche",			roof.GetArea( BeaverLists.ListExports.eRoofArea.AREA_INSULATION ).ToString());
+				writeXml.WriteElementString( "Ziegelfläche",			roof.GetArea( BeaverLists.ListExports.eRoofArea.AREA_TILE ).ToString());
+				writeXml.WriteElementString( "Öffnungen",				roof.GetArea( BeaverLists.ListExports.eRoofArea.AREA_OPENING ).ToString());
 				
-				writeXml.WriteElementString( "Lattung",					roof.GetBattenLen( BeaverLists.ListExports.eRoofBatten.batten ).ToString());
-				writeXml.WriteElementString( "Konterlattung",			roof.GetBattenLen( BeaverLists.ListExports.eRoofBatten.conter ).ToString());
+				writeXml.WriteElementString( "Lattung",					roof.GetBattenLen( BeaverLists.ListExports.eRoofBatten.BATTEN ).ToString());
+				writeXml.WriteElementString( "Konterlattung",			roof.GetBattenLen( BeaverLists.ListExports.eRoofBatten.CNTR_BATTEN ).ToString());
 				
 				return true;
 			}
@@ -419,18 +419,18 @@ namespace AuftragPlusNet
 		{
 			try
 			{
-				xmlWrite.WriteElementString( "UmfangAussenwände",		HrbData.GetOutWallData( BeaverLists.ListExports.eWallData.scorpe).ToString());
-				xmlWrite.WriteElementString( "FlächeAussenwände",		HrbData.GetOutWallData( BeaverLists.ListExports.eWallData.area).ToString());
-				xmlWrite.WriteElementString( "HohlraumAW",				HrbData.GetOutWallData( BeaverLists.ListExports.eWallData.holeVol).ToString());
-				xmlWrite.WriteElementString( "HohlFlächeAW",			HrbData.GetOutWallData( BeaverLists.ListExports.eWallData.holearea).ToString());
-				xmlWrite.WriteElementString( "FlächeInnenwände",		HrbData.GetInnerWallData( BeaverLists.ListExports .eWallData.area).ToString());
-				xmlWrite.WriteElementString( "HohlraumIW",				HrbData.GetInnerWallData( BeaverLists.ListExports.eWallData.holeVol).ToString());
-				xmlWrite.WriteElementString( "HohlFlächeIW",			HrbData.GetInnerWallData( BeaverLists.ListExports.eWallData.holearea).ToString());
-				xmlWrite.WriteElementString( "FlächeFenster",			HrbData.GetAreaWindowDoorData( BeaverLists.ListExports.eAreaWindowDoor.window).ToString());
-				xmlWrite.WriteElementString( "FlächeTüren",             HrbData.GetAreaWindowDoorData( BeaverLists.ListExports.eAreaWindowDoor.door).ToString());
-				xmlWrite.WriteElementString( "Fensteranzahl",			HrbData.GetCountData( BeaverLists.ListExports.eCounts.window).ToString());
-				xmlWrite.WriteElementString( "Türenanzahl",				HrbData.GetCountData( BeaverLists.ListExports.eCounts.door).ToString());
-				xmlWrite.WriteElementString( "Schifterschnitte",		HrbData.GetCountData( BeaverLists.ListExports.eCounts.shiftercuts).ToString());
+				xmlWrite.WriteElementString( "UmfangAussenwände",		HrbData.GetOutWallData( BeaverLists.ListExports.eWallData.PERIMETER).ToString());
+				xmlWrite.WriteElementString( "FlächeAussenwände",		HrbData.GetOutWallData( BeaverLists.ListExports.eWallData.SURFACE_AREA).ToString());
+				xmlWrite.WriteElementString( "HohlraumAW",				HrbData.GetOutWallData( BeaverLists.ListExports.eWallData.VOIDS_LEN).ToString());
+				xmlWrite.WriteElementString( "HohlFlächeAW",			HrbData.GetOutWallData( BeaverLists.ListExports.eWallData.VOIDS_AREA).ToString());
+				xmlWrite.WriteElementString( "FlächeInnenwände",		HrbData.GetInnerWallData( BeaverLists.ListExports .eWallData.SURFACE_AREA).ToString());
+				xmlWrite.WriteElementString( "HohlraumIW",				HrbData.GetInnerWallData( BeaverLists.ListExports.eWallData.VOIDS_LEN).ToString());
+				xmlWrite.WriteElementString( "HohlFlächeIW",			HrbData.GetInnerWallData( BeaverLists.ListExports.eWallData.VOIDS_AREA).ToString());
+				xmlWrite.WriteElementString( "FlächeFenster",			HrbData.GetAreaWindowDoorData( BeaverLists.ListExports.eAreaWindowDoor.T_WINDOW).ToString());
+				xmlWrite.WriteElementString( "FlächeTüren",             HrbData.GetAreaWindowDoorData( BeaverLists.ListExports.eAreaWindowDoor.T_DOOR).ToString());
+				xmlWrite.WriteElementString( "Fensteranzahl",			HrbData.GetCountData( BeaverLists.ListExports.eCounts.T_WINDOW).ToString());
+				xmlWrite.WriteElementString( "Türenanzahl",				HrbData.GetCountData( BeaverLists.ListExports.eCounts.T_DOOR).ToString());
+				xmlWrite.WriteElementString( "Schifterschnitte",		HrbData.GetCountData( BeaverLists.ListExports.eCounts.CNT_RAFTERS).ToString());
 				
 				return true;
 			}

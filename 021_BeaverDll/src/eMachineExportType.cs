@@ -24,6 +24,19 @@ namespace BeaverDll
         wup_2 = 11, //machine default Export, OptiCut_WUP 4.x
         StoreyExtend = -1, // interface file of one storey; its number is not in the source, so below zero
         cBVX = -2, // .bvx export; its number is not in the source, so below zero
+        import = 12,
+        eMachineBF_K2_5 = 13,
+        eMachineBF_K2 = 14,
+        eMachineBF_K1 = 15,
+        eMachineSchmidler = 16,
+        eMachineKruesi = 17,
+        eMachineAuer = 18,
+        eMachineBTL = 19,
+        eMachineCambium = 20,
+        eMachineBTL_4 = 21,
+        eMachineWoodTec = 22,
+        eMachineWuP_2 = 23,
+        eMachineUnknown = 24
 
     }
 

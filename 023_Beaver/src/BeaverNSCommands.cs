@@ -104,6 +104,7 @@ namespace Beaver
                 InfPurlin = 0,
                 Purlin = 1,
                 Rafter = 2,
+                Beam = 3
             }
         }
         namespace Roofs.Dormers
@@ -134,7 +135,8 @@ namespace Beaver
             {
                 measure_single = 0, // einfache Messung
                 measure_multi = 1, // mehrfache Messung
-                measure_auto = 2 // im Teilefolge Messung
+                measure_auto = 2, // im Teilefolge Messung
+                measure = 3
             }
 
             #endregion

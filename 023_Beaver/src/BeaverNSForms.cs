@@ -26,7 +26,8 @@ namespace Beaver
             /// </summary>
             Allplan = 0,
             WoodCon = 1,
-            CNC = 2
+            CNC = 2,
+            XMLValues = 3
         }
         #endregion
     }

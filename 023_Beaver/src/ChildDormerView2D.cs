@@ -258,7 +258,7 @@ namespace Beaver
 	
 				//VisuAngles
 				mVisualAngles = new VisualAngles(0, yAngle);
-				mVisualAngles.viewTyp = eViewTypes.dormer;
+				mVisualAngles.viewTyp = eViewTypes.eDormer;
 			}
 			catch (Exception e)
 			{
@@ -304,19 +304,19 @@ namespace Beaver
 				mGraphics[0].mViewAngles = mVisualAngles;
 				if (mDormerViewProps.showTopView)
 				{
-					mGraphics[1].mViewAngles = new VisualAngles(90,mVisualAngles.rotZ,eViewTypes.dormer);
+					mGraphics[1].mViewAngles = new VisualAngles(90,mVisualAngles.rotZ,eViewTypes.eDormer);
 				}
 				if (mDormerViewProps.showSideLeftView)
 				{
-					mGraphics[2].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ + 90,eViewTypes.dormer);
+					mGraphics[2].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ + 90,eViewTypes.eDormer);
 				}
 				if (mDormerViewProps.showSideRightView)
 				{
-					mGraphics[3].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ - 90,eViewTypes.dormer);
+					mGraphics[3].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ - 90,eViewTypes.eDormer);
 				}
 				if (mDormerViewProps.showGroundView)
 				{
-					mGraphics[4].mViewAngles = new VisualAngles(90, 0,eViewTypes.dormer);
+					mGraphics[4].mViewAngles = new VisualAngles(90, 0,eViewTypes.eDormer);
 				}
 				RefreshLayout(false);
 			}
@@ -436,7 +436,7 @@ namespace Beaver
 				{
 					return;
 				}
-				mVisualAngles.viewTyp = eViewTypes.dormer;
+				mVisualAngles.viewTyp = eViewTypes.eDormer;
 
 				if (beaverMDI != null)
 				{
@@ -871,7 +871,7 @@ namespace Beaver
 			try
 			{
 				//Hinweis!!! Aus Perfomancegründen an dieser Stelle gekapselt. Laeuft sonst 3x
-				mDisplayMode            = eDisplayModes.hiddenline;
+				mDisplayMode            = eDisplayModes.eContour;
 				double left, bottom, right, top;
 
 				left   =  dWidth  * 0.015 + pageOrigin.X;
@@ -920,7 +920,7 @@ namespace Beaver
 							addIds.Add(mProjectTree.BOUGH_GetTreeIDs(mIncludeIDs[i].mVal));
 						}
 					}
-					mDisplayMode = eDisplayModes.materialColor;
+					mDisplayMode = eDisplayModes.eMaterial;
 
 					Obj2DList addObj = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, mDisplayMode, null, gPartial.mViewAngles, mLayerFilter, null, addIds, false);
 					if (addObj != null)
@@ -945,7 +945,7 @@ namespace Beaver
 							addIds.Add(mProjectTree.BOUGH_GetTreeIDs(mIncludeIDs[i].mVal));
 						}
 					}
-					mDisplayMode = eDisplayModes.materialColor;
+					mDisplayMode = eDisplayModes.eMaterial;
 					Obj2DList addObj = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, mDisplayMode, null, gPartial.mViewAngles, mLayerFilter, null, addIds, false);
 					if (addObj != null)
 					{
@@ -1080,7 +1080,7 @@ namespace Beaver
 				else
 					DFilter = mLayerFilter;
 
-				mDisplayMode      = eDisplayModes.hiddenline;
+				mDisplayMode      = eDisplayModes.eContour;
 				gPartial.mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(
 					mGraphics, mDisplayMode, null, gPartial.mViewAngles, DFilter,null, mValidIDs, false);
 
@@ -1159,7 +1159,7 @@ namespace Beaver
 				if (mGraphics[2] == null)
 				{
 					mGraphics.mPartials[2] = new D2DPartialGraphics(mGraphics); 
-					mGraphics[2].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ + 90, eViewTypes.dormer);
+					mGraphics[2].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ + 90, eViewTypes.eDormer);
 					mGraphics[2].mMasure = mPrintData.mSetMasure;
 				}
 				if (pageOrigin == null)return;
@@ -1179,7 +1179,7 @@ namespace Beaver
 
 				if (beaverMDI.D3DModelCache.replaceObjCollection.Count != 0)
 				{
-					mDisplayMode = eDisplayModes.hiddenline;
+					mDisplayMode = eDisplayModes.eContour;
 
 					//ReplaceObjects herausrechnen (Austauschobjekte, 3DSolids)!!!
 					beaverMDI.D3DModelCache.ComputeHiddenSurfaceOfReplaceObjs(mGraphics, mDisplayMode, null, gPartial.mViewAngles, gPartial.mObjs2D);
@@ -1194,7 +1194,7 @@ namespace Beaver
 					//Do not use filter nummer for this side view
 					DFilter.Remove(2, 70031);
 
-					mDisplayMode = eDisplayModes.hiddenline;
+					mDisplayMode = eDisplayModes.eContour;
 					gPartial.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(
 						mGraphics, mDisplayMode, null, gPartial.mViewAngles, DFilter, null, mValidIDs, false);
 
@@ -1271,7 +1271,7 @@ namespace Beaver
 				if (mGraphics[3] == null)
 				{
 					mGraphics.mPartials[3] = new D2DPartialGraphics(mGraphics); 
-					mGraphics[3].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ - 90, eViewTypes.dormer);
+					mGraphics[3].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ - 90, eViewTypes.eDormer);
 					mGraphics[3].mMasure = mPrintData.mSetMasure;
 				}
 
@@ -1292,7 +1292,7 @@ namespace Beaver
 
 				if (beaverMDI.D3DModelCache.replaceObjCollection.Count != 0)
 				{
-					mDisplayMode = eDisplayModes.hiddenline;
+					mDisplayMode = eDisplayModes.eContour;
 
 					//ReplaceObjects herausrechnen (Austauschobjekte, 3DSolids)!!!
 					beaverMDI.D3DModelCache.ComputeHiddenSurfaceOfReplaceObjs(mGraphics, mDisplayMode, null, gPartial.mViewAngles, gPartial.mObjs2D);
@@ -1307,7 +1307,7 @@ namespace Beaver
 					//Do not use filter nummer for this side view
 					DFilter.Remove(2, 70031);
 
-					mDisplayMode = eDisplayModes.hiddenline;
+					mDisplayMode = eDisplayModes.eContour;
 					gPartial.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(
 						mGraphics, mDisplayMode, null, gPartial.mViewAngles, DFilter, null, mValidIDs, false);
 
@@ -1380,11 +1380,11 @@ namespace Beaver
 					return;
 				}
 
-				mDisplayMode = eDisplayModes.hiddenline;
+				mDisplayMode = eDisplayModes.eContour;
 				if (mGraphics[4] == null)
 				{
 					mGraphics.mPartials[4] = new D2DPartialGraphics(mGraphics); 
-					mGraphics[4].mViewAngles = new VisualAngles(90, 0, eViewTypes.dormer);
+					mGraphics[4].mViewAngles = new VisualAngles(90, 0, eViewTypes.eDormer);
 				}
 				if (pageOrigin == null)
 					return;
@@ -1543,7 +1543,7 @@ namespace Beaver
 				mDormerMeasure.CreateMeasureInfos(mDormerID);
 				// The caption goes in first so it comes before the dimensions in
 				// theAutoMeasureObjs.
-				PlaceStudValues(ePosMarkPosition.ComponentMiddle, mLayerIDs, true); //1. vorher schon stueckliste setzen dann kommt sie nach hinten.
+				PlaceStudValues(ePosMarkPosition.eMiddle, mLayerIDs, true); //1. vorher schon stueckliste setzen dann kommt sie nach hinten.
 
 				mGroundMeasureChain.Clear();
 				mVerticalMeasureChain.Clear();
@@ -1554,7 +1554,7 @@ namespace Beaver
 				if (actDormerAddLayerNumber > 0 && actDormerAddLayerNumber != actDormerLayerNumber )
 				{
 					CalcAddedStudValues(beaverMDI.NcTree, GetProjectLayout(),
-						mVisualAngles, ePosMarkPosition.ComponentMiddle, mLayerIDs[actDormerAddLayerNumber - 1].mVal, true);
+						mVisualAngles, ePosMarkPosition.eMiddle, mLayerIDs[actDormerAddLayerNumber - 1].mVal, true);
 				}
 
 				double WVerticalMCMaas = 0;
@@ -1683,7 +1683,7 @@ namespace Beaver
 					mPlaceStudValues = new Obj2DTextMM(
 						this.Text, 
 						(int)this.mCaptionSettings.Index_TXT_HEADLINE, 
-						eTextPlacePoint.top_left,
+						eTextPlacePoint.eTLP,
 						pos, 0, null);
 
 					mPlaceStudValues.partialGraphics = mGraphics[PartialItem];
@@ -1707,7 +1707,7 @@ namespace Beaver
 		/// </summary>
 		protected double GetTimberAngle(NCTreeStructW tree, int timberID, Matrix43 mat)
 		{
-			FormularCut fc      = new FormularCut(tree, timberID, ePageTypes.axis);
+			FormularCut fc      = new FormularCut(tree, timberID, ePageTypes.ePage_CutDetail);
 			EqRay       aLine   = fc.GetAxis();
 
 			//3D-Berechnungen (Realwelt)
@@ -1876,7 +1876,7 @@ namespace Beaver
 
 				double moveAxisToEdgeMmY = 0;
 				double moveAxisToEdgeMmZ = 0;
-				eTextPlacePoint lastPlacePoint = eTextPlacePoint.center_left;
+				eTextPlacePoint lastPlacePoint = eTextPlacePoint.eMLP;
 
 				for (int i = 0; i < mAddedInfoCol.Count; ++i)
 				{
@@ -1901,7 +1901,7 @@ namespace Beaver
 					string sLength = "";
 					string resTextTmp = textLength;
 					string resLengthAdd = sPlus + textHeight + "/" + textWidth;
-					eTextPlacePoint etpp = eTextPlacePoint.bottom_center;
+					eTextPlacePoint etpp = eTextPlacePoint.eBMP;
 					
 					MovementW movement;
 					movement = beaverMDI.NcTree.NODE_MovementGet(1);
@@ -1921,9 +1921,9 @@ namespace Beaver
 					// Text moves to the bottom-left anchor when this timber lies within 10 of the
 					// previous one, so close neighbours do not write over each other; two eBLP in
 					// a row are not caused by the Z test alone.
-					if((Math.Abs(distanceY) <= 10 && distanceY > 0) || (distanceZ <= 10 && Math.Abs(distanceZ) > 0 && lastPlacePoint != eTextPlacePoint.bottom_left))
+					if((Math.Abs(distanceY) <= 10 && distanceY > 0) || (distanceZ <= 10 && Math.Abs(distanceZ) > 0 && lastPlacePoint != eTextPlacePoint.eBLP))
 					{
-						etpp = eTextPlacePoint.bottom_left;
+						etpp = eTextPlacePoint.eBLP;
 					}
 					lastPlacePoint = etpp;
 					moveAxisToEdgeMmY = massY;
@@ -1945,14 +1945,14 @@ namespace Beaver
 
 					VecXYZ pntPos;
 
-					if(Position == ePosMarkPosition.ComponentBegin)
+					if(Position == ePosMarkPosition.eTop)
 					{
 						VecXYZ v = axisP2 - axisP1;
 						v.Normalize();
 						pntPos = axisP1 + v*offsetUp;
 
 					}
-					else if(Position == ePosMarkPosition.ComponentEnd)
+					else if(Position == ePosMarkPosition.eBottom)
 					{
 						VecXYZ v = axisP1 - axisP2;
 						v.Normalize();
@@ -1991,7 +1991,7 @@ namespace Beaver
 						// below would run past the ends.
 						if(length < 150 )
 						{
-							etpp = eTextPlacePoint.top_center;
+							etpp = eTextPlacePoint.eTMP;
 						}
 
 						res = sLength; //Breite x Höhe
@@ -2033,11 +2033,11 @@ namespace Beaver
 						if(posLabel != null)
 						{
 							pos.text = posLabel;
-							pos.frameType = eObj2DTextFrameTypes.rectangle;
+							pos.frameType = eObj2DTextFrameTypes.eRectangle;
 						}
 						else
 						{
-							pos.frameType = eObj2DTextFrameTypes.nothing;
+							pos.frameType = eObj2DTextFrameTypes.eNone;
 						}
 						pos.extraText = extraText;
 
@@ -2449,7 +2449,7 @@ namespace Beaver
 			Obj2DTextMM CLine2D = new Obj2DTextMM(
 				beaverMDI.StrMan.FindStringByKey("JointMessage2"), 
 				(int)mCaptionSettings.Index_TXT_DEFAULT, 
-				eTextPlacePoint.top_left,
+				eTextPlacePoint.eTLP,
 				Headline, 
 				listing, 
 				angle, 
@@ -2470,7 +2470,7 @@ namespace Beaver
 		{
 			return new MeasureFormatPara(isBundMass)
 			{
-				textType = eMaesureTextTypes.Decimal, 
+				textType = eMaesureTextTypes.TT_VALUE, 
 				mMeasureUnit = mLengthUnit, 
 				mDecimalPlaces = mDecimals,
 				mShowUnit = mMeasureSetting.mPara.mShowUnit,
@@ -2751,7 +2751,7 @@ namespace Beaver
 						dormerMeasure.RafterTop, 
 						new VecXY(dormerMeasure.RafterLeft.X + 0.001, dormerMeasure.RafterLeft.Y), 
 						new VecXY(dormerMeasure.Left - 0.001, dormerMeasure.Top + 0.003),
-						(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg));
+						(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.dAU_DECIMAL));
 					if (angle != null)
 					{
 						angle.mPenIndex = mMeasureSetting.mPenItem;
@@ -2765,7 +2765,7 @@ namespace Beaver
 						dormerMeasure.RafterTop, 
 						new VecXY(dormerMeasure.RafterRight.X - 0.001, dormerMeasure.RafterRight.Y), 
 						new VecXY(dormerMeasure.Right + 0.001, dormerMeasure.Top + 0.003),
-						(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg));
+						(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.dAU_DECIMAL));
 					if (angle != null)
 					{
 						angle.mPenIndex = mMeasureSetting.mPenItem;
@@ -3086,7 +3086,7 @@ namespace Beaver
 						dormerMeasure.RafterTop,
 						new VecXY(dormerMeasure.RafterLeft.X + 0.001, dormerMeasure.RafterLeft.Y), 
 						new VecXY(dormerMeasure.Left - 0.001, dormerMeasure.Top - 0.003),
-						(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg));
+						(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.dAU_DECIMAL));
 					if (angle != null)
 					{
 						angle.mPenIndex = mMeasureSetting.mPenItem;
@@ -3111,7 +3111,7 @@ namespace Beaver
 					new VecXY(w1x, w1z), 
 					new VecXY(0.01, 0), 
 					new VecXY(dormerMeasure.Right + 0.001, dormerMeasure.Top - 0.01),
-					(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg));
+					(beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.dAU_DECIMAL));
 				if (angleWinkel != null)
 				{
 					angleWinkel.mPenIndex = mMeasureSetting.mPenItem;
@@ -3957,7 +3957,7 @@ namespace Beaver
 				if (mDormerViewProps.showTopView)
 				{
 					mGraphics.Add(new D2DPartialGraphics(mGraphics));
-					mGraphics[1].mViewAngles = new VisualAngles(90, mVisualAngles.rotZ,eViewTypes.dormer);
+					mGraphics[1].mViewAngles = new VisualAngles(90, mVisualAngles.rotZ,eViewTypes.eDormer);
 					mGraphics[1].mMasure = mPrintData.mSetMasure;
 				}
 				else
@@ -3966,7 +3966,7 @@ namespace Beaver
 				if (mDormerViewProps.showSideLeftView)
 				{
 					mGraphics.Add(new D2DPartialGraphics(mGraphics));
-					mGraphics[2].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ + 90,eViewTypes.dormer);
+					mGraphics[2].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ + 90,eViewTypes.eDormer);
 					mGraphics[2].mMasure = mPrintData.mSetMasure;
 				}
 				else
@@ -3975,7 +3975,7 @@ namespace Beaver
 				if (mDormerViewProps.showSideRightView)
 				{
 					mGraphics.Add(new D2DPartialGraphics(mGraphics));
-					mGraphics[3].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ - 90,eViewTypes.dormer);
+					mGraphics[3].mViewAngles = new VisualAngles(0, mVisualAngles.rotZ - 90,eViewTypes.eDormer);
 				}
 				else if (mDormerViewProps.showGroundView)
 				{
@@ -3987,10 +3987,10 @@ namespace Beaver
 				if (mDormerViewProps.showGroundView)
 				{
 					mGraphics.Add(new D2DPartialGraphics(mGraphics));
-					mGraphics[4].mViewAngles = new VisualAngles(90, 0,eViewTypes.dormer);
+					mGraphics[4].mViewAngles = new VisualAngles(90, 0,eViewTypes.eDormer);
 					if (mDormerViewProps.showSideRightView == false)
 					{
-						mGraphics[4].mViewAngles = new VisualAngles(90, 0,eViewTypes.dormer);
+						mGraphics[4].mViewAngles = new VisualAngles(90, 0,eViewTypes.eDormer);
 					}
 				}
 				else

@@ -64,10 +64,10 @@ namespace Beaver
                 }
                 mGraphics.bColorFromMat = beaverMDI.mProject.defaultValues.mUseColorFromMat;
                 // Every mode other than shading is computed as wireframe.
-                if (mDisplayMode == eDisplayModes.texture)
-                    mGraphics[0].mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, eDisplayModes.texture, null, mVisualAngles);
+                if (mDisplayMode == eDisplayModes.Shading)
+                    mGraphics[0].mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, eDisplayModes.Shading, null, mVisualAngles);
                 else
-                    mGraphics[0].mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, eDisplayModes.wireframe, null, mVisualAngles);
+                    mGraphics[0].mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, eDisplayModes.Wireframe, null, mVisualAngles);
                 // Automatic layout only when no project position has been set, so a placed drawing
                 // keeps its position.
                 if (mProjectGraphicPosition == null)

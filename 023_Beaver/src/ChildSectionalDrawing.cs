@@ -100,7 +100,7 @@ namespace Beaver
                 Para.mShowRight = Convert.ToBoolean(Beaver.Common.TreeCNC.GetAttibuteLong(tree, "ShowRight"));
                 Para.mViewNumber = Beaver.Common.TreeCNC.GetAttibuteLong(tree, "ViewNr");
                 visAn = new VisualAngles(hrotDeg, vrotDeg);
-                visAn.viewTyp = BeaverDll.eViewTypes.Free; // Always has a perspective view
+                visAn.viewTyp = BeaverDll.eViewTypes.NCViewTyp_PersDrawing; // Always has a perspective view
                 return true;
             }
             return false;

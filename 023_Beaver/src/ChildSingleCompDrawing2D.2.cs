@@ -588,7 +588,7 @@ namespace Beaver {
 						//Durchmesser verwenden
 						if (mSettings.mDisplayBoreDiameter && mSettings.mOnBoring) {
 							//Bohrungsdurchmesser angeben
-							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.bottom_rigth, 
+							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.BR, 
 													new VecXYZ(something2D.X + 0.0005, something2D.Y, 0.0), 0, new SolidBrush(Color.Green));
 							cpt.partialGraphics = am.mPartSide;
 							mGraphics.theAutoMeasureObjs.Add(cpt);
@@ -631,7 +631,7 @@ namespace Beaver {
 						//Durchmesser verwenden
 						if (mSettings.mDisplayBoreDiameter && mSettings.mOnBoring) {
 							//Bohrungsdurchmesser angeben
-							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.bottom_rigth,
+							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.BR,
 													new VecXYZ(something2D3.X + 0.001, something2D3.Y, 0.0), 0, new SolidBrush(Color.Green));
 							cpt.partialGraphics = am.mPartTop;
 							mGraphics.theAutoMeasureObjs.Add(cpt);
@@ -669,7 +669,7 @@ namespace Beaver {
 						//Durchmesser verwenden
 						if (mSettings.mDisplayBoreDiameter) {
 							//Bohrungsdurchmesser angeben
-							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.bottom_rigth, 
+							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.BR, 
 													new VecXYZ(something2D4.X + 0.001, something2D4.Y, 0.0), 0, new SolidBrush(Color.Green));
 							cpt.partialGraphics = am.mPartCross;
 							mGraphics.theAutoMeasureObjs.Add(cpt);

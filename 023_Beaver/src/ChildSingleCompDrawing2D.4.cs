@@ -125,13 +125,13 @@ namespace Beaver
                 // in the side view. This keeps both depth texts outside the notch.
                 if (ptGratLineUKInter4InSideView.X > ptGratLineUKInter5InSideView.X)
                 {
-                    ptptBRType = eTextPlacePoint.top_left;
-                    ptptBLType = eTextPlacePoint.top_rigth;
+                    ptptBRType = eTextPlacePoint.LT;
+                    ptptBLType = eTextPlacePoint.RT;
                 }
                 else
                 {
-                    ptptBRType = eTextPlacePoint.top_rigth;
-                    ptptBLType = eTextPlacePoint.top_left;
+                    ptptBRType = eTextPlacePoint.RT;
+                    ptptBLType = eTextPlacePoint.LT;
                 }
 
                 VecXY ptHelp1, ptHelp2;
@@ -366,7 +366,7 @@ namespace Beaver
                     mGraphics.theAutoMeasureObjs.Add(new Obj2DTextMM("* " +
                         beaverMDI.StrMan.FindStringByKey("ObholzUrsenkel"),
                         (int)mCaptionSettings.Index_TXT_DEFAULT,
-                        eTextPlacePoint.bottom_rigth, new VecXYZ((mGraphics.mPartials[1].screenOriginXMeter +
+                        eTextPlacePoint.RB, new VecXYZ((mGraphics.mPartials[1].screenOriginXMeter +
                         mGraphics.mPartials[1].WidthMeter) - 5.0 / 1000.0,
                         mGraphics.mPartials[1].screenOriginYMeter + 5.0 / 1000.0, 0),
                         0, sob));
@@ -461,7 +461,7 @@ namespace Beaver
                 // view. The negative-X case uses the right point and its lower intersection.
                 if (ptTemp_1side.X < 0)
                 {
-                    eTextPlacePoint ptptType1 = eTextPlacePoint.bottom_left;
+                    eTextPlacePoint ptptType1 = eTextPlacePoint.LB;
 
                     ptHelp = am.mPartSide.GetViewPoint(ptGratLineOKInter4InSideSchleifR);
                     ptHelp2 = am.mPartSide.GetViewPoint(ptGratLineUKInter5InSide);
@@ -476,7 +476,7 @@ namespace Beaver
                 }
                 else
                 {
-                    eTextPlacePoint ptptType2 = eTextPlacePoint.bottom_left;
+                    eTextPlacePoint ptptType2 = eTextPlacePoint.LB;
 
                     ptHelp = am.mPartSide.GetViewPoint(ptGratLineOKInter4InSideSchleifL);
                     ptHelp2 = am.mPartSide.GetViewPoint(ptGratLineUKInter4InSide);

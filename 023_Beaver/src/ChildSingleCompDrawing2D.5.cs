@@ -323,13 +323,13 @@ namespace Beaver
         // branches.
         xyP1_1 = xyP2 - VecXY.Normalize(xyP1 - xyP2) * this.mLenSchmiegenHelpLine;
         xyP2_1 = xyP1_1 - VecXY.Normalize(xyP1 - xyP2) * this.mLenSchmiegenHelpLine;
-        x = eTextPlacePoint.top_center;
+        x = eTextPlacePoint.eMO;
       }
       else
       {
         xyP2_1 = xyP2 - VecXY.Normalize(xyP1 - xyP2) * this.mLenSchmiegenHelpLine;
         xyP1_1 = xyP2_1 - VecXY.Normalize(xyP1 - xyP2) * this.mLenSchmiegenHelpLine;
-        x = eTextPlacePoint.top_rigth;
+        x = eTextPlacePoint.eRO;
       }
       if (this.mSettings.mShowMachineAngle && nei != null && Math.Abs(vecXy.X) > 0.0001)
       {
@@ -428,7 +428,7 @@ namespace Beaver
       ChildSingleCompDrawing2D.AutoMeasure am,
       SolidBrush brush)
     {
-      eTextPlacePoint x = eTextPlacePoint.top_left;
+      eTextPlacePoint x = eTextPlacePoint.eLO;
       this.MakeExtObj_AlongLine(x, dValue, xyP1, xyP2, dMinLenPaperMM, sTextAppendix, am, brush, "");
     }
 
@@ -442,7 +442,7 @@ namespace Beaver
       SolidBrush brush,
       string angleText)
     {
-      eTextPlacePoint x = eTextPlacePoint.top_left;
+      eTextPlacePoint x = eTextPlacePoint.eLO;
       this.MakeExtObj_AlongLine(x, dValue, xyP1, xyP2, dMinLenPaperMM, sTextAppendix, am, brush, angleText);
     }
 
@@ -550,22 +550,22 @@ namespace Beaver
     private void MakeExtObj_BoringNoFill(int onView, VecXY viewCenter)
     {
       // All four fill variants use an outer radius 1.2 times the inner one.
-      this.MakeExtObj_Boring(onView, viewCenter, eBoringSymbolFillStyle.none, 1.2);
+      this.MakeExtObj_Boring(onView, viewCenter, eBoringSymbolFillStyle.eNoFill, 1.2);
     }
 
     private void MakeExtObj_BoringFill(int onView, VecXY viewCenter)
     {
-      this.MakeExtObj_Boring(onView, viewCenter, eBoringSymbolFillStyle.full, 1.2);
+      this.MakeExtObj_Boring(onView, viewCenter, eBoringSymbolFillStyle.eFill, 1.2);
     }
 
     private void MakeExtObj_BoringQuadr02(int onView, VecXY viewCenter)
     {
-      this.MakeExtObj_Boring(onView, viewCenter, eBoringSymbolFillStyle.quadrant_0_2, 1.2);
+      this.MakeExtObj_Boring(onView, viewCenter, eBoringSymbolFillStyle.eQuadrant02, 1.2);
     }
 
     private void MakeExtObj_BoringQuadr13(int onView, VecXY viewCenter)
     {
-      this.MakeExtObj_Boring(onView, viewCenter, eBoringSymbolFillStyle.quadrant_1_3, 1.2);
+      this.MakeExtObj_Boring(onView, viewCenter, eBoringSymbolFillStyle.eQuadrant13, 1.2);
     }
 
     private void MakeExtObj_Boring(

@@ -274,9 +274,9 @@ namespace Beaver
                             dy = -dy;
                             aVal = 180 - aVal;
                             vals[2] = vals[2] + 180;
-                            place = eTextPlacePoint.bottom_left;
+                            place = eTextPlacePoint.ID_TXT_PLACE_BOT_LEFT;
                         }
-                        else place = eTextPlacePoint.bottom_rigth;
+                        else place = eTextPlacePoint.ID_TXT_PLACE_BOT_RIGHT;
 
                         // A falling line flips the text rotation so the label follows the stub's
                         // direction.

@@ -35,9 +35,9 @@ namespace Beaver
                 mGraphics.Add(new D2DPartialGraphics(mGraphics));
 
                 //jetzt die Winkeln fuer die Standartzeichnungen
-                mGraphics[0].mViewAngles = new VisualAngles(0, 0, eViewTypes.Free);
-                mGraphics[1].mViewAngles = new VisualAngles(90, 0, eViewTypes.Free);
-                mGraphics[2].mViewAngles = new VisualAngles(0, -90, eViewTypes.Free);
+                mGraphics[0].mViewAngles = new VisualAngles(0, 0, eViewTypes.Viewer_IsoView);
+                mGraphics[1].mViewAngles = new VisualAngles(90, 0, eViewTypes.Viewer_IsoView);
+                mGraphics[2].mViewAngles = new VisualAngles(0, -90, eViewTypes.Viewer_IsoView);
 
                 // The fourth partial takes the overview's current view matrix when there is one,
                 // otherwise a fixed 90/0 angle. Either way its view type is forced to iso on the
@@ -46,7 +46,7 @@ namespace Beaver
                     mGraphics[3].mViewAngles = new VisualAngles(mOverViewAngles.GetViewMatrix());
                 else mGraphics[3].mViewAngles = new VisualAngles(90, 0);
 
-                mGraphics[3].mViewAngles.viewTyp = eViewTypes.Free;
+                mGraphics[3].mViewAngles.viewTyp = eViewTypes.Viewer_IsoView;
                 
                 //kein Blank (titleBlock) drauf
                 mGraphics.drawTitleBlock = false;
@@ -115,24 +115,24 @@ namespace Beaver
             decimals = 3;
             switch (DoubleEdit.DoubleBox.mLengthUnit)
             {
-                case DoubleEdit.eLengthUnit.cm:
+                case DoubleEdit.eLengthUnit.Mikro:
                     decimals = 1;
-                    return eMeasureUnit.cm;
-                case DoubleEdit.eLengthUnit.mm:
+                    return eMeasureUnit.Mikron;
+                case DoubleEdit.eLengthUnit.Mili:
                     decimals = 2;
-                    return eMeasureUnit.mm;
-                case DoubleEdit.eLengthUnit.m:
-                    return eMeasureUnit.m;
-                case DoubleEdit.eLengthUnit.inch:
-                    return eMeasureUnit.inch;
-                case DoubleEdit.eLengthUnit.foot:
-                    return eMeasureUnit.foot;
-                case DoubleEdit.eLengthUnit.yard:
-                    return eMeasureUnit.yard;
+                    return eMeasureUnit.Milimeter;
+                case DoubleEdit.eLengthUnit.Meters:
+                    return eMeasureUnit.Meter;
+                case DoubleEdit.eLengthUnit.Inches:
+                    return eMeasureUnit.Inches;
+                case DoubleEdit.eLengthUnit.Feet:
+                    return eMeasureUnit.Feet;
+                case DoubleEdit.eLengthUnit.Yard:
+                    return eMeasureUnit.Yards;
             }
             // Any unit not listed falls back to meters with 1 decimal.
             decimals = 1; //no momaent
-            return eMeasureUnit.m;
+            return eMeasureUnit.Meter;
         }
 
         public bool CreateDrawingNeme()
@@ -145,7 +145,7 @@ namespace Beaver
 
                 if (CreateComponentXModel())
                 {
-                    var pageDimension = new PageDimension(ePrintPageTypes.A4Q);
+                    var pageDimension = new PageDimension(ePrintPageTypes.Format_A4_Landscape);
                     var dWidth = pageDimension.widthMeter - (pageDimension.marginLeftMeter + pageDimension.marginRightMeter);
                     var dHeigth = pageDimension.heightMeter - (pageDimension.marginTopMeter + pageDimension.marginBottomMeter);
                     VecXY PageBorder = new VecXY(pageDimension.marginLeftMeter, pageDimension.marginBottomMeter);
@@ -369,12 +369,12 @@ namespace Beaver
 
             // Hidden-surface projection of the component model with the side view matrix. The
             // result replaces all objects of this partial.
-            g.Objs2D = mD3DModel.ComputeHiddenSurface(graphics2D, eDisplayModes.hiddenline, mSideViewMatrix, null, true);
+            g.Objs2D = mD3DModel.ComputeHiddenSurface(graphics2D, eDisplayModes.HighQuality, mSideViewMatrix, null, true);
 
             var index = -1;
             // Recolors only the leading run of surface objects. The loop stops at the first object
             // of another type, so it relies on surfaces coming first in the list.
-            while (g.mObjs2D[++index].typ == eObj2DTypes.vertical_surface)
+            while (g.mObjs2D[++index].typ == eObj2DTypes.eO2DSurface)
             {
                 //bei 3DFace und Circle immer auf schwarz schalten
                 g.mObjs2D[index].mEdgeColor = Color.Black;
@@ -417,10 +417,10 @@ namespace Beaver
 
             mTopViewMatrix = g.mViewAngles.GetViewMatrix();
 
-            g.Objs2D = mD3DModel.ComputeHiddenSurface(graphics2D, eDisplayModes.hiddenline, mTopViewMatrix, null, true);
+            g.Objs2D = mD3DModel.ComputeHiddenSurface(graphics2D, eDisplayModes.HighQuality, mTopViewMatrix, null, true);
 
             var index = -1;
-            while (g.mObjs2D[++index].typ == eObj2DTypes.vertical_surface)
+            while (g.mObjs2D[++index].typ == eObj2DTypes.eO2DSurface)
             {
                 //bei 3DFace und Circle immer auf schwarz schalten
                 g.mObjs2D[index].mEdgeColor = Color.Black;
@@ -461,10 +461,10 @@ namespace Beaver
 
             mCrossViewMatrix = g.mViewAngles.GetViewMatrix();
 
-            g.Objs2D = mD3DModel.ComputeHiddenSurface(graphics2D, eDisplayModes.hiddenline, mCrossViewMatrix, null);
+            g.Objs2D = mD3DModel.ComputeHiddenSurface(graphics2D, eDisplayModes.HighQuality, mCrossViewMatrix, null);
 
             var index = -1;
-            while (g.mObjs2D[++index].typ == eObj2DTypes.vertical_surface)
+            while (g.mObjs2D[++index].typ == eObj2DTypes.eO2DSurface)
             {
                 //bei 3DFace und Circle immer auf schwarz schalten
                 g.mObjs2D[index].mEdgeColor = Color.Black;
@@ -541,7 +541,7 @@ namespace Beaver
                 Ids.Add(Id);
             }
 
-            g.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(graphics2D, eDisplayModes.hiddenline,
+            g.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(graphics2D, eDisplayModes.Profil_InGreatHeight,
                 null, g.mViewAngles, null, null, Ids, true);
 
             // Stays true when every object of this component is a vertical surface. That includes
@@ -558,7 +558,7 @@ namespace Beaver
                     index.mEdgeColor = Color.Red;
                     index.mFillColor = Color.Red;
                 }
-                else if (index.typ == eObj2DTypes.vertical_surface)
+                else if (index.typ == eObj2DTypes.eO2DSurface)
                 {
                     index.mEdgeColor = Color.Black;     //was in Drawing gesetzt wurde wieder auf Black setzen
                 }
@@ -569,7 +569,7 @@ namespace Beaver
             if (allSurface)
             {
                 //wenn alles noch Girder ist, die 3-Sicht Profil errechnen
-                g.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(graphics2D, eDisplayModes.hiddenline,
+                g.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(graphics2D, eDisplayModes.HighQuality,
                     null, g.mViewAngles, null, null, Ids, true);
 
                 foreach (Obj2D index in g.Objs2D)
@@ -579,7 +579,7 @@ namespace Beaver
                         index.mEdgeColor = Color.Red;
                         index.mFillColor = Color.Red;
                     }
-                    else if (index.typ == eObj2DTypes.vertical_surface)
+                    else if (index.typ == eObj2DTypes.eO2DSurface)
                     {
                         index.mEdgeColor = Color.Black;     //was in Drawing gesetzt wurde wieder auf Black setzen
                     }

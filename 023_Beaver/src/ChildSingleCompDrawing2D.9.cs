@@ -121,7 +121,7 @@ namespace Beaver
             {
                 // text: Side view/top view
                 mGraphics.theBattenInfoObjs.Add(new Obj2DTextMM(str,
-                mCaptionSettings.Index_TXT_HEADLINE, eTextPlacePoint.bottom_left,
+                mCaptionSettings.Index_TXT_HEADLINE, eTextPlacePoint.BottomLeft,
                 new VecXYZ(p.screenOriginXMeter + 0.003, p.screenOriginYMeter + yPos, 0), 0, null));
                 mGraphics.theBattenInfoObjs[tIndex++].partialGraphics = p;
                 if (p == mGraphics[1])
@@ -137,25 +137,25 @@ namespace Beaver
                         // text: left
                         mGraphics.theBattenInfoObjs.Add(new Obj2DTextMM(
                             mStringMan.FindStringByKey("links"),
-                        mCaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left,
+                        mCaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.BottomLeft,
                         new VecXYZ(p.screenOriginXMeter + xCenter, p.screenOriginYMeter + yPos, 0), 0, null));
                         mGraphics.theBattenInfoObjs[tIndex++].partialGraphics = p;
                         // text: first
                         mGraphics.theBattenInfoObjs.Add(new Obj2DTextMM(
                             mStringMan.FindStringByKey("First"),
-                        mCaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left,
+                        mCaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.BottomLeft,
                         new VecXYZ(p.screenOriginXMeter + p.WidthMeter - 0.005, p.screenOriginYMeter + yCenter, 0), 90, null));
                         mGraphics.theBattenInfoObjs[tIndex++].partialGraphics = p;
                         // text: right
                         mGraphics.theBattenInfoObjs.Add(new Obj2DTextMM(
                             mStringMan.FindStringByKey("rechts"),
-                        mCaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left,
+                        mCaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.BottomLeft,
                         new VecXYZ(p.screenOriginXMeter + xCenter, p.screenOriginYMeter + 0.005, 0), 0, null));
                         mGraphics.theBattenInfoObjs[tIndex++].partialGraphics = p;
                         // text: eave
                         mGraphics.theBattenInfoObjs.Add(new Obj2DTextMM(
                             mStringMan.FindStringByKey("Traufe"),
-                        mCaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left,
+                        mCaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.BottomLeft,
                         new VecXYZ(p.screenOriginXMeter + 0.003, p.screenOriginYMeter + yCenter, 0), 90, null));
                         mGraphics.theBattenInfoObjs[tIndex++].partialGraphics = p;
 
@@ -165,7 +165,7 @@ namespace Beaver
                         {
                             mGraphics.theBattenInfoObjs.Add(new Obj2DTextMM(
                                 mStringMan.FindStringByKey("SekRissVerw"),
-                                mCaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left,
+                                mCaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.BottomLeft,
                                 new VecXYZ(p.screenOriginXMeter + 0.005, p.screenOriginYMeter + 0.005, 0), 0, Brushes.Red));
                             mGraphics.theBattenInfoObjs[tIndex++].partialGraphics = p;
                         }
@@ -175,7 +175,7 @@ namespace Beaver
             else
             {
                 mGraphics.theBattenInfoObjs.Add(new Obj2DTextMM(str,
-                mCaptionSettings.Index_TXT_HEADLINE, eTextPlacePoint.bottom_left,
+                mCaptionSettings.Index_TXT_HEADLINE, eTextPlacePoint.BottomLeft,
                 new VecXYZ(p.screenOriginXMeter + 0.003, p.screenOriginYMeter + yPos, 0), 0, null));
                 // Only one text was added in this branch, so tIndex is not advanced. The calls
                 // below add their own entries.
@@ -729,7 +729,7 @@ namespace Beaver
 
             Obj2DTextMM o2DTextMM = new Obj2DTextMM(
                 maValue.FullString,
-                mCaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left,
+                mCaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.BottomLeft,
                 new VecXYZ(p.screenOriginXMeter + deltaXMeter,
                 p.screenOriginYMeter + dRefHeight, 0), 0,
                 Brushes.Black);

@@ -122,7 +122,7 @@ namespace Beaver
             {
                 VecXYZ normalVec = Matrix43.Invert(this.GetVisualAngles().GetViewMatrix()).MultNormal(new VecXYZ(0, 0, 1));
                 this.mRefPlane = new EqPlane(new VecXYZ(0, 0, 0), normalVec);
-                this.GetVisualAngles().viewTyp = BeaverDll.eViewTypes.SingleComp;
+                this.GetVisualAngles().viewTyp = BeaverDll.eViewTypes.Sonderdarst;
             }
 
             this.mDrawPC = drawPC;
@@ -149,7 +149,7 @@ namespace Beaver
             {
                 VecXYZ normalVec = Matrix43.Invert(this.GetVisualAngles().GetViewMatrix()).MultNormal(new VecXYZ(0, 0, 1));
                 this.mRefPlane = new EqPlane(new VecXYZ(0, 0, 0), normalVec);
-                this.GetVisualAngles().viewTyp = BeaverDll.eViewTypes.SingleComp;
+                this.GetVisualAngles().viewTyp = BeaverDll.eViewTypes.Sonderdarst;
             }
 
             this.mProjectTree = tree;
@@ -213,7 +213,7 @@ namespace Beaver
             {
                 double overViewRotX = TreeCNC.GetAttibuteDouble(this.beaverMDI.NcTree, "VA_OV.rotX");
                 double overViewRotZ = TreeCNC.GetAttibuteDouble(this.beaverMDI.NcTree, "VA_OV.rotZ");
-                this.mOverViewAngles = new VisualAngles(overViewRotX, overViewRotZ, BeaverDll.eViewTypes.Free);
+                this.mOverViewAngles = new VisualAngles(overViewRotX, overViewRotZ, BeaverDll.eViewTypes.zParallelDown);
             }
 
             base.Child_OnLoadBase2D();
@@ -228,7 +228,7 @@ namespace Beaver
         {
             try
             {
-                this.mVisualAngles.viewTyp = BeaverDll.eViewTypes.SingleComp;
+                this.mVisualAngles.viewTyp = BeaverDll.eViewTypes.Sonderdarst;
 
                 if (this.beaverMDI != null)
                 {

@@ -45,7 +45,7 @@ namespace Beaver {
         }
 
         public ChildView2D(MDIParent parent) {
-            mVisualAngles = new VisualAngles(BeaverDll.eViewTypes.XY);
+            mVisualAngles = new VisualAngles(BeaverDll.eViewTypes.View_type_layout);
             mGraphics = new D2DMultyGraphics(this, parent.comData.mNormStyles);
         }
 
@@ -58,7 +58,7 @@ namespace Beaver {
         /// it becomes the view matrix, so an origin of (250, 0, 300) becomes (2.5, 0, 3.0).
         /// </summary>
         public ChildView2D(eViewTypes eViewTyp, Matrix43 viewMat, int validID) {
-            if (eViewTyp == eViewTypes.UserDef) {
+            if (eViewTyp == eViewTypes.View_type_user) {
                 mValidID = validID;
                 viewMat.SetOrigin(viewMat.M41 * 0.01, viewMat.M42 * 0.01, viewMat.M43 * 0.01);
                 mVisualAngles = new VisualAngles(viewMat);
@@ -74,7 +74,7 @@ namespace Beaver {
         /// stay null.
         /// </summary>
         public ChildView2D(bool initTheGroundToolBar) {
-            mVisualAngles = new VisualAngles(BeaverDll.eViewTypes.XY);
+            mVisualAngles = new VisualAngles(BeaverDll.eViewTypes.View_type_norm);
 
             if (initTheGroundToolBar) {
                 InitializeComponent();
@@ -338,7 +338,7 @@ namespace Beaver {
                             // Must run before the label is built. It may swap lineXY2's endpoints
                             // and negate num2 so the text is not drawn upside down.
                             bool flag = CheckDirectionFromString(lineXY2, ref num2);
-                            Obj2DWallProps obj2DWallProps = new Obj2DWallProps(text, index, eTextPlacePoint.center_center, new VecXY(lineXY2.mP1.X, lineXY2.mP1.Y), new VecXY(lineXY2.mP2.X, lineXY2.mP2.Y), num2, solidBrush, showShort);
+                            Obj2DWallProps obj2DWallProps = new Obj2DWallProps(text, index, eTextPlacePoint.Centered, new VecXY(lineXY2.mP1.X, lineXY2.mP1.Y), new VecXY(lineXY2.mP2.X, lineXY2.mP2.Y), num2, solidBrush, showShort);
                             ComputePlacepoint(obj2DWallProps, lineXY2, num2, flag);
                             obj2DWallProps.treeID = -item;
                             obj2DWallProps.partialGraphics = gPartial;
@@ -459,7 +459,7 @@ namespace Beaver {
                 // replaces RightBelow in ComputePlacepoint.
                 double dist = -0.0055;
                 bool isChanged = CheckDirectionFromString(line, ref dist);
-                Obj2DWallApertureProps obj2DWallApertureProps = new Obj2DWallApertureProps(text, index, eTextPlacePoint.bottom_rigth, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), dist, solidBrush);
+                Obj2DWallApertureProps obj2DWallApertureProps = new Obj2DWallApertureProps(text, index, eTextPlacePoint.RightBelow, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), dist, solidBrush);
                 ComputePlacepoint(obj2DWallApertureProps, line, dist, isChanged, isNoWall: true);
                 obj2DWallApertureProps.treeID = -item;
                 obj2DWallApertureProps.partialGraphics = gPartial;
@@ -498,7 +498,7 @@ namespace Beaver {
                 // Only opening labels switch to RightAbove after a flip. Other label types keep
                 // their place point.
                 if (isNoWall && isChanged) {
-                    textObj.textPlacePoint = eTextPlacePoint.top_rigth;
+                    textObj.textPlacePoint = eTextPlacePoint.RightAbove;
                 }
 
                 textObj.placeCoordinate = (line.mP1 + line.mP2) * 0.5;
@@ -574,7 +574,7 @@ namespace Beaver {
                     return false;
                 }
 
-                if (visuAngs.viewTyp != BeaverDll.eViewTypes.XY) {
+                if (visuAngs.viewTyp != BeaverDll.eViewTypes.View_type_layout) {
                     return false;
                 }
 
@@ -628,7 +628,7 @@ namespace Beaver {
                         text = ((tree.NODE_ClientGetID(0) != refline.mVal) ? (text + ".2") : (text + ".1"));
                     }
 
-                    Obj2DRoofNames obj2DRoofNames = new Obj2DRoofNames(text, index, eTextPlacePoint.top_left, p2, p3, num4, Brushes.Black);
+                    Obj2DRoofNames obj2DRoofNames = new Obj2DRoofNames(text, index, eTextPlacePoint.LeftAbove, p2, p3, num4, Brushes.Black);
                     obj2DRoofNames.treeID = -refline.mVal;
                     obj2DRoofNames.filterNumber = 81018;
                     obj2DRoofNames.partialGraphics = partialGraph;
@@ -726,7 +726,7 @@ namespace Beaver {
                         // the 0.01 scaling.
                         name = name + " " + ProjectData.ConvertToText(vecXYZ.GetDistanceTo(vecXYZ2), false);
                         bool isChanged = CheckDirectionFromString(lineXY3, ref dist);
-                        Obj2DRoofEdgeProps obj2DRoofEdgeProps = new Obj2DRoofEdgeProps(name, index, eTextPlacePoint.center_center, new VecXY(lineXY3.mP1.X, lineXY3.mP1.Y), new VecXY(lineXY3.mP2.X, lineXY3.mP2.Y), dist, Brushes.Red);
+                        Obj2DRoofEdgeProps obj2DRoofEdgeProps = new Obj2DRoofEdgeProps(name, index, eTextPlacePoint.Centered, new VecXY(lineXY3.mP1.X, lineXY3.mP1.Y), new VecXY(lineXY3.mP2.X, lineXY3.mP2.Y), dist, Brushes.Red);
                         int num2 = tree.NODE_GetParentID(num, 2);
                         if (tree.NODE_GetMachineNumber(num2) == 80455) {
                             ComputePlacepoint(obj2DRoofEdgeProps, lineXY3, (0.0 - dist) * 0.6, isChanged);
@@ -881,8 +881,8 @@ namespace Beaver {
 
                     // For non-centred marks, the local box is used and reduced to its X axis at
                     // the mid Y/Z, then moved into the model by the node matrix.
-                    tree.NODE_GetBox(markPos != ePosMarkPosition.ComponentMiddle, p, p2);
-                    if (markPos != ePosMarkPosition.ComponentMiddle) {
+                    tree.NODE_GetBox(markPos != ePosMarkPosition.Centered, p, p2);
+                    if (markPos != ePosMarkPosition.Centered) {
                         num2 = (p.GetY() + p2.GetY()) * 0.5;
                         num3 = (p.GetZ() + p2.GetZ()) * 0.5;
                         p = tree.NODE_GetCurrentMatrix().MultPoint(p.GetX(), num2, num3);
@@ -906,15 +906,15 @@ namespace Beaver {
                         vecXY3 *= double.Parse(array[2]) * 0.01 / partGraph.mMasure;
                         eTextPlacePoint eTextPlacePoint2;
                         if (array[3] == "0") {
-                            eTextPlacePoint2 = eTextPlacePoint.bottom_rigth;
+                            eTextPlacePoint2 = eTextPlacePoint.RightBelow;
                         }
 
                         else if (array[3] == "1") {
-                            eTextPlacePoint2 = eTextPlacePoint.center_center;
+                            eTextPlacePoint2 = eTextPlacePoint.Centered;
                         }
 
                         else {
-                            eTextPlacePoint2 = eTextPlacePoint.top_rigth;
+                            eTextPlacePoint2 = eTextPlacePoint.RightAbove;
                         }
 
                         Obj2DTextMM obj2DTextMM = new Obj2DTextMM(array[0], CaptionSettings.Index_TXT_CNC, eTextPlacePoint2, new VecXYZ(vecXY.X + vecXY3.X, vecXY.Y + vecXY3.Y, 0.0), num2, new SolidBrush(Color.FromArgb(CaptionSettings.Color_TXT_CNC)));
@@ -924,14 +924,14 @@ namespace Beaver {
                     }
 
                     else {
-                        if (markPos == ePosMarkPosition.ComponentBegin) {
+                        if (markPos == ePosMarkPosition.LowerLeft) {
                             // LowerLeft sits before the start point and RightAbove sits past the
                             // end point, each by offset along the direction. Other positions use
                             // the midpoint.
                             vecXY = new VecXY(vecXY.X - vecXY3.X * offset, vecXY.Y - vecXY3.Y * offset);
                         }
 
-                        else if (markPos == ePosMarkPosition.ComponentEnd) {
+                        else if (markPos == ePosMarkPosition.RightAbove) {
                             vecXY = new VecXY(vecXY2.X + vecXY3.X * offset, vecXY2.Y + vecXY3.Y * offset);
                         }
 
@@ -1112,13 +1112,13 @@ namespace Beaver {
                         VecXYZ vecXYZ2 = matrix.MultPoint(new VecXYZ(p2.GetX(), p2.GetY(), p2.GetZ()));
                         VecXYZ vecXYZ3;
                         // Offset is applied along the axis in model units before the 0.01 scaling.
-                        if (Position == ePosMarkPosition.ComponentBegin) {
+                        if (Position == ePosMarkPosition.LowerLeft) {
                             VecXYZ vecXYZ4 = vecXYZ2 - vecXYZ;
                             vecXYZ4.Normalize();
                             vecXYZ3 = vecXYZ + vecXYZ4 * Offset;
                         }
 
-                        else if (Position == ePosMarkPosition.ComponentEnd) {
+                        else if (Position == ePosMarkPosition.RightAbove) {
                             VecXYZ vecXYZ5 = vecXYZ - vecXYZ2;
                             vecXYZ5.Normalize();
                             vecXYZ3 = vecXYZ2 + vecXYZ5 * Offset;
@@ -1142,7 +1142,7 @@ namespace Beaver {
                                 obj2DPosMark.text = attributeW.cVal;
                                 obj2DPosMark.treeID = -IdsToDelAttrib.mVal;
                                 obj2DPosMark.textInd = CaptionSettings.Index_POS;
-                                obj2DPosMark.frameType = eObj2DTextFrameTypes.nothing;
+                                obj2DPosMark.frameType = eObj2DTextFrameTypes.ConnectionToPoint;
                                 obj2DPosMark.partialGraphics = gPartial;
                                 if (list[num] != Color.Empty) {
                                     obj2DPosMark.mEdgeColor = list[num];
@@ -1244,7 +1244,7 @@ namespace Beaver {
                     return false;
                 }
 
-                if (gPartial.mViewAngles.viewTyp != BeaverDll.eViewTypes.XY) {
+                if (gPartial.mViewAngles.viewTyp != BeaverDll.eViewTypes.View_type_layout) {
                     return false;
                 }
 
@@ -1342,7 +1342,7 @@ namespace Beaver {
                         VecXY p4_ = lineXY2.mP2 + vecXY2;
                         LineXY line = new LineXY(p3_, p4_);
                         bool flag3 = CheckDirectionFromString(line, ref num2);
-                        Obj2DTextMM obj2DTextMM = new Obj2DTextMM(text3, index, eTextPlacePoint.center_center, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), num2, solidBrush);
+                        Obj2DTextMM obj2DTextMM = new Obj2DTextMM(text3, index, eTextPlacePoint.Centered, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), num2, solidBrush);
                         ComputePlacepoint(obj2DTextMM, line, num2, flag3);
                         obj2DTextMM.treeID = -num;
                         obj2DTextMM.partialGraphics = gPartial;
@@ -1358,7 +1358,7 @@ namespace Beaver {
                             num2 += parameter / gPartial.mMasure;
                         }
 
-                        obj2DTextMM = new Obj2DTextMM(text5, index, eTextPlacePoint.center_center, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), num2, solidBrush);
+                        obj2DTextMM = new Obj2DTextMM(text5, index, eTextPlacePoint.Centered, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), num2, solidBrush);
                         ComputePlacepoint(obj2DTextMM, line, num2, flag3);
                         obj2DTextMM.treeID = -num;
                         obj2DTextMM.partialGraphics = gPartial;
@@ -1511,7 +1511,7 @@ namespace Beaver {
                 Color color;
                 byte index;
                 string astr = "";
-                eTextPlacePoint placePoint = eTextPlacePoint.bottom_rigth;
+                eTextPlacePoint placePoint = eTextPlacePoint.RightBelow;
                 longArrayW s = new longArrayW();
                 switch (typ) {
                     case eAutomaticTextTyp.TimberWork:
@@ -1646,16 +1646,16 @@ namespace Beaver {
                             VecXYZ placeCoordinate;
                             // placePoint is RightBelow on entry, so this branch is the one taken:
                             // centred at the midpoint, pulled halfway towards line2.
-                            if (placePoint == eTextPlacePoint.bottom_rigth) {
-                                placePoint = eTextPlacePoint.center_center;
+                            if (placePoint == eTextPlacePoint.RightBelow) {
+                                placePoint = eTextPlacePoint.Centered;
                                 placeCoordinate = new VecXYZ(line.mP1 + line.Dir * 0.5);
                             }
-                            else if (placePoint == eTextPlacePoint.center_center) {
-                                placePoint = eTextPlacePoint.top_rigth;
+                            else if (placePoint == eTextPlacePoint.Centered) {
+                                placePoint = eTextPlacePoint.RightAbove;
                                 placeCoordinate = new VecXYZ(line.mP1 + line.Dir * 0.3);
                             }
                             else {
-                                placePoint = eTextPlacePoint.bottom_rigth;
+                                placePoint = eTextPlacePoint.RightBelow;
                                 placeCoordinate = new VecXYZ(line.mP1 + line.Dir * 0.7);
                             }
 
@@ -1781,7 +1781,7 @@ namespace Beaver {
                 }
 
                 VecXYZ vecXYZ = new VecXYZ(0.0, 0.0, 0.0);
-                if (mVisualAngles.viewTyp == eViewTypes.XY) {
+                if (mVisualAngles.viewTyp == eViewTypes.View_type_layout) {
                     double niveau = 0.0;
                     if (beaverMDI.project.GetNiveau(beaverMDI.project.CurrentBuildSectionID, ref niveau)) {
                         vecXYZ.Z = niveau / 100.0;
@@ -1831,7 +1831,7 @@ namespace Beaver {
             try {
                 // Clearing the layer first stops repeated refreshes from stacking CNC texts.
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Txt-Cnc"), 81019).Clear();
-                GenerateCncMarks(mProjectTree, GetProjectLayout(), GetVisualAngles(), "CNC_Text", ePosMarkPosition.ComponentBegin, 0.0, 0, isText: true);
+                GenerateCncMarks(mProjectTree, GetProjectLayout(), GetVisualAngles(), "CNC_Text", ePosMarkPosition.LowerLeft, 0.0, 0, isText: true);
                 mGraphics.SetCurrentLayer();
                 Repaint(true);
             }
@@ -1946,7 +1946,7 @@ namespace Beaver {
                         // An angle is drawn only where the two edges are not collinear within
                         // 1E-07.
                         if (VecXY.DotAbs(vecXY3 - vecXY, vecXY4 - vecXY) > 1E-07) {
-                            Obj2DMeasureAngle obj2DMeasureAngle = new Obj2DMeasureAngle(vecXY, vecXY3, vecXY4, vecXY, mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.pc);
+                            Obj2DMeasureAngle obj2DMeasureAngle = new Obj2DMeasureAngle(vecXY, vecXY3, vecXY4, vecXY, mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.eAU_Full360);
                             obj2DMeasureAngle.mFilterNumber = 81044;
                             obj2DMeasureAngle.mShowLineToAnglePoint = false;
                             obj2DMeasureAngle.mTextInd = CaptionSettings.Index_TXT_ROOF;
@@ -2036,7 +2036,7 @@ namespace Beaver {
                 matrix *= d2DPartialGraphics.transMatrix;
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey(textKey), obj2dMachine).Clear();
                 for (int i = 0; i < d2DPartialGraphics.mObjs2D.Count; i++) {
-                    if (d2DPartialGraphics.mObjs2D[i].typ != eObj2DTypes.triangle_group) {
+                    if (d2DPartialGraphics.mObjs2D[i].typ != eObj2DTypes.GROUP) {
                         continue;
                     }
 
@@ -2153,7 +2153,7 @@ namespace Beaver {
 
                         stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("Peri") + " = " + ProjectData.ConvertToText(num3));
                         if (pitch != 0.0) {
-                            if (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.pc) {
+                            if (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.eAU_Full360) {
                                 stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("Neigung") + " = " + ProjectData.ConvertAngelToPCString(pitch));
                             }
                             else {
@@ -2437,7 +2437,7 @@ namespace Beaver {
                     vecXY2 *= 0.1 / d2DPartialGraphics.mMasure;
                     // The name must be at least five characters long. Substring(5) drops its first
                     // five.
-                    Obj2DTextMM obj2DTextMM = new Obj2DTextMM(tree.NODE_GetName().Substring(5), 0, eTextPlacePoint.center_left, new VecXYZ(p2.X + vecXY.X + vecXY2.X, p2.Y + vecXY.Y + vecXY2.Y, 0.0), 0.0, null);
+                    Obj2DTextMM obj2DTextMM = new Obj2DTextMM(tree.NODE_GetName().Substring(5), 0, eTextPlacePoint.LeftCentered, new VecXYZ(p2.X + vecXY.X + vecXY2.X, p2.Y + vecXY.Y + vecXY2.Y, 0.0), 0.0, null);
                     obj2DTextMM.partialGraphics = d2DPartialGraphics;
                     obj2DTextMM.mFilterNumber = 81041;
                     obj2DTextMM.mTextInd = mCaptionSettings.Index_TXT_DEFAULT;
@@ -2540,7 +2540,7 @@ namespace Beaver {
                         VecXY vecXY2 = new VecXY(mGraphics.pageDimension.widthMeter * 0.5, mGraphics.pageDimension.heightMeter * 0.5);
                         double x = vecXY2.X - vecXY.X;
                         double num = 0.0 - vecXY2.Y - vecXY.Y;
-                        if (mVisualAngles.viewTyp == eViewTypes.UserDef) {
+                        if (mVisualAngles.viewTyp == eViewTypes.View_type_user) {
                             // User views sit 0.0115 lower to leave room for the area caption.
                             num -= 0.0115;
                         }
@@ -2705,13 +2705,13 @@ namespace Beaver {
                 }
 
                 DisplayFilterItem displayFilterItem = mDisplayFilter.GetDisplayFilterItem(2);
-                mGraphics.mbHatching = (mGraphics.mbWallHatching = displayFilterItem.mShow && displayFilterItem.mShowHatch && mVisualAngles.viewTyp == eViewTypes.XY);
+                mGraphics.mbHatching = (mGraphics.mbWallHatching = displayFilterItem.mShow && displayFilterItem.mShowHatch && mVisualAngles.viewTyp == eViewTypes.View_type_layout);
                 mGraphics.mbFillColor = displayFilterItem.mShow && displayFilterItem.mShowFillColor;
                 mGraphics.bColorFromMat = beaverMDI.mProject.defaultValues.mUseColorFromMat;
-                mDisplayMode = eDisplayModes.wireframe;
-                if (mVisualAngles.viewTyp == eViewTypes.UserDef) {
+                mDisplayMode = eDisplayModes.EDM_WIRE_MODEL_COLORED;
+                if (mVisualAngles.viewTyp == eViewTypes.View_type_user) {
                     longCollectionW id = mProjectTree.BOUGH_GetTreeIDs(mValidID);
-                    beaverMDI.D3DModelCache.ComputeSurface2D(ref mGraphics[0].mObjs2D, mGraphics, eDisplayModes.materialColor, mVisualAngles.mViewMatrix, id, mDisplayFilter, false, false, NcTree);
+                    beaverMDI.D3DModelCache.ComputeSurface2D(ref mGraphics[0].mObjs2D, mGraphics, eDisplayModes.EDM_SURFACE_MODEL_COLORED, mVisualAngles.mViewMatrix, id, mDisplayFilter, false, false, NcTree);
                 }
                 else if (beaverMDI.D3DModelCache.replaceObjCollection.Count != 0) {
                     beaverMDI.D3DModelCache.ComputeHiddenSurfaceOfReplaceObjs(mGraphics, mDisplayMode, null, mVisualAngles, mGraphics[0].mObjs2D, beaverMDI.ActiveChildViewBase.mDisplayFilter, mLayerFilter);
@@ -2724,11 +2724,11 @@ namespace Beaver {
                 // ticks are set.
                 if (mProjectGraphicPosition == null) {
                     LayoutSetGraphics(mGraphics[0]);
-                    if (mVisualAngles.viewTyp == eViewTypes.XY) {
+                    if (mVisualAngles.viewTyp == eViewTypes.View_type_layout) {
                         CreateStairLabeling(beaverMDI.NcTree);
                         beaverMDI.menuItemMeasureStair.Checked = true;
                     }
-                    else if (OnScreen && mVisualAngles.viewTyp == eViewTypes.UserDef) {
+                    else if (OnScreen && mVisualAngles.viewTyp == eViewTypes.View_type_user) {
                         RefreshArea3DMeasure();
                         beaverMDI.menuItemMeasureArea3D.Checked = true;
                     }
@@ -2766,7 +2766,7 @@ namespace Beaver {
                     return;
                 }
 
-                if (mVisualAngles.viewTyp == eViewTypes.UserDef) {
+                if (mVisualAngles.viewTyp == eViewTypes.View_type_user) {
                     ncTree.NODE_AttribSet("ValidID", mValidID.ToString());
                 }
 
@@ -3207,8 +3207,8 @@ namespace Beaver {
         /// </summary>
         private bool ValidViewtypForProps(eViewTypes typ) {
             switch (typ) {
-                case eViewTypes.YZ:
-                case eViewTypes.UserDef:
+                case eViewTypes.View_type_x:
+                case eViewTypes.View_type_3D:
                     return false;
                 default:
                     return true;
@@ -3365,7 +3365,7 @@ namespace Beaver {
 
         public void Refresh2D() {
             try {
-                if (mVisualAngles.viewTyp == eViewTypes.UserDef) {
+                if (mVisualAngles.viewTyp == eViewTypes.View_type_user) {
                     longCollectionW id = new longCollectionW(0);
                     id.Add(mValidID);
                     GetProjectLayout().mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(graphics2D, displayMode, null, mVisualAngles, mComponentFilter, mLayerFilter, id, onLayout: false);
@@ -3379,7 +3379,7 @@ namespace Beaver {
                         return;
                     }
 
-                    if (mVisualAngles.viewTyp == eViewTypes.XZ_Section) {
+                    if (mVisualAngles.viewTyp == eViewTypes.View_type_sectional_drawing) {
                         ChildSectionalDrawing childSectionalDrawing = (ChildSectionalDrawing)this;
                         GetProjectLayout().mObjs2D = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, displayMode, null, null, childSectionalDrawing.mOrigin, mVisualAngles, 0.0 - childSectionalDrawing.mdDepth);
                     }

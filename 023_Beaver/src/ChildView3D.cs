@@ -317,7 +317,7 @@ namespace Beaver
             mDevice.SetRenderState(RenderState.CullMode, Cull.Clockwise);
 
             // Flat-shaded mode turns depth testing off; every other mode uses the depth buffer.
-            if (mDisplayMode == eDisplayModes.wireframe_and_texture)
+            if (mDisplayMode == eDisplayModes.mDisplayMode_FlackShaded)
             {
                 mDevice.SetRenderState(RenderState.ZEnable, false);
             }
@@ -834,7 +834,7 @@ namespace Beaver
             SolidDevice.mCurModelPoint = null;
             SolidDevice.mCurModelEdge = null;
             SolidDevice.mCurInterPoint = null;
-            mMdi.D3DModelCache.mParameter.mPickResultTyp = ePickResults.nothing;
+            mMdi.D3DModelCache.mParameter.mPickResultTyp = ePickResults.pickEmpty;
 
             try
             {
@@ -1144,15 +1144,15 @@ namespace Beaver
             {
                 if (mCamera.IsBeingDraggedRot)
                 {
-                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Rotation);
+                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Move3DOrbitActive);
                 }
                 else if (mCamera.IsBeingDraggedTrans)
                 {
-                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Move);
+                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.MovingCross);
                 }
                 else if (mCamera.IsBeingZoom)
                 {
-                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Zoom);
+                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.ZoomRecActive);
                 }
             
                 // A frame is drawn only while dragging; plain hover does not render.
@@ -1163,11 +1163,11 @@ namespace Beaver
                 mMdi.currentCommand.OnContainerMouseMove(sender, e);
                 if (mMdi.D3DModelCache.mParameter.mbMultySelection)
                 {
-                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.MultySelect);
+                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.PickFrame);
                 }
                 else
                 {
-                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Pick);
+                    mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.PickActive);
                 }
               
             }
@@ -1177,7 +1177,7 @@ namespace Beaver
             }
             else
             {
-                mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Null);
+                mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Default);
             }
 
             this.Cursor = mMdi.cursorStyle.GetCursor();
@@ -1327,7 +1327,7 @@ namespace Beaver
 
                         if (!string.IsNullOrEmpty(strPosNum))
                         {
-                            FormularCut cutForm = new FormularCut(tree, pObj.mTreeID, ePageTypes.axis);
+                            FormularCut cutForm = new FormularCut(tree, pObj.mTreeID, ePageTypes.cutTypeNC);
                             EqRay line = cutForm.GetAxis();
 
                             VecXYZ normal = new VecXYZ(line.Dir);
@@ -1337,11 +1337,11 @@ namespace Beaver
                             // offset, and any other position from the end point.
                             normal *= -Offset;
 
-                            if (Position == ePosMarkPosition.ComponentBegin)
+                            if (Position == ePosMarkPosition.PosAtRectRight)
                             {
                                 normal += line.Org;
                             }
-                            else if (Position == ePosMarkPosition.ComponentMiddle)
+                            else if (Position == ePosMarkPosition.PosAtMid)
                             {
                                 normal = line.Org + line.Dir * 0.5;
                             }
@@ -1388,7 +1388,7 @@ namespace Beaver
 
                         if (!string.IsNullOrEmpty(strPosNum))
                         {
-                            FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.axis);
+                            FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.cutTypeNC);
                             EqRay line = cutForm.GetAxis();
 
                             VecXYZ normal = new VecXYZ(line.Dir);
@@ -1397,11 +1397,11 @@ namespace Beaver
                             // direction, and the default position uses the start point.
                             normal *= Offset;
 
-                            if (Position == ePosMarkPosition.ComponentBegin)
+                            if (Position == ePosMarkPosition.PosAtRectRight)
                             {
                                 normal += line.Org;
                             }
-                            else if (Position == ePosMarkPosition.ComponentMiddle)
+                            else if (Position == ePosMarkPosition.PosAtMid)
                             {
                                 normal = line.Org + line.Dir * 0.5;
                             }
@@ -1454,7 +1454,7 @@ namespace Beaver
                         if (pObj.mIsActiveToView && pObj.mFilterNumber >= (int)eFilterTypes.pageTypeBuildingRoofL1 && pObj.filterNumber <= (int)eFilterTypes.pageTypeBuildingRoofR15
                                 && validTreeIDs.Contains(pObj.mTreeID))
                         {
-                            FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.axis);
+                            FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.cutTypeNC);
                             EqRay line = cutForm.GetAxis();
 
                             mMdi.NcTree.NODE_SetCurrent(pObj.mTreeID);
@@ -1494,7 +1494,7 @@ namespace Beaver
                 {
                     if (pObj.mIsActiveToView && pObj.mFilterNumber == (int)eFilterTypes.pageTypeCncPoint)
                     {
-                        FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.axis);
+                        FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.cutTypeNC);
                         EqRay line = cutForm.GetAxis();
 
                         mMdi.NcTree.NODE_SetCurrent(pObj.mTreeID);
@@ -1539,7 +1539,7 @@ namespace Beaver
 
                         if (!string.IsNullOrEmpty(CNCText))
                         {
-                            FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.axis);
+                            FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.cutTypeNC);
                             EqRay line = cutForm.GetAxis();
                             // CNC_Text is split on ';'. Field 0 is the text and field 2 is the
                             // offset along the axis. Fewer than three fields throws, and the catch
@@ -1582,7 +1582,7 @@ namespace Beaver
                 {
                     if (pObj.mIsActiveToView && pObj.mFilterNumber == (int)eFilterTypes.pageTypeCutBlechLage)
                     {
-                        FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.axis);
+                        FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.cutTypeNC);
                         EqRay line = cutForm.GetAxis();
 
                         // When the parent has more than one child, the name gets a suffix: .1 for
@@ -1643,7 +1643,7 @@ namespace Beaver
                 {
                     if (pObj.mIsActiveToView && pObj.mFilterNumber == (int)eFilterTypes.pageTypeProfilAssembly)
                     {
-                        FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.axis);
+                        FormularCut cutForm = new FormularCut(mMdi.NcTree, pObj.mTreeID, ePageTypes.cutTypeNC);
                         EqRay line = cutForm.GetAxis();
 
                         mMdi.NcTree.NODE_SetCurrent(pObj.mTreeID);

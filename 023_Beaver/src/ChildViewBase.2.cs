@@ -25,8 +25,8 @@ namespace Beaver
 			switch (e.KeyCode)
 			{
 				// Control sets the same cursor type as Shift.
-				case Keys.ShiftKey: beaverMDI.SetKeyCursorTyp(CursorStyles.eKeyTyp.ShiftKey); break;
-				case Keys.ControlKey: beaverMDI.SetKeyCursorTyp(CursorStyles.eKeyTyp.ShiftKey); break;
+				case Keys.ShiftKey: beaverMDI.SetKeyCursorTyp(CursorStyles.eKeyTyp.eShift); break;
+				case Keys.ControlKey: beaverMDI.SetKeyCursorTyp(CursorStyles.eKeyTyp.eShift); break;
 				case Keys.Delete:
 		            if (beaverMDI.view.DeleteSelectedComponents(this)) //hide nc objects
 		            {

@@ -449,21 +449,21 @@ namespace Beaver
 			{
 				switch (unit)
 				{
-					case eMeasureUnit.mm:
+					case eMeasureUnit.eUMillimeter:
 						return 1.0;
-					case eMeasureUnit.cm:
+					case eMeasureUnit.eUCentimeter:
 						return 10d;
-					case eMeasureUnit.dm:
+					case eMeasureUnit.eUDecimeter:
 						return 1d/10d;
-					case eMeasureUnit.m:
+					case eMeasureUnit.eUMeter:
 						return 1d/100d;
-					case eMeasureUnit.m_cm:
+					case eMeasureUnit.eUCentiMeter:
 						return 1d/100d;					
-					case eMeasureUnit.inch:
+					case eMeasureUnit.eUInch:
 						return 1d/2.54d;
-					case eMeasureUnit.foot:
+					case eMeasureUnit.eUFoot:
 						return 1.0/2.54d/12;
-					case eMeasureUnit.yard:
+					case eMeasureUnit.eUYard:
 						return 1.0/2.54d/36;
 				}
 				return 1.0;

@@ -356,7 +356,7 @@ namespace Beaver
                 if (beaverMDI == null || this.IsBeingDragged) return;
 
                 if (mMdi.D3DModelCache.mParameter.mbMultySelection)
-                    mMdi.SetMouseCursorTyp(global::BeaverDll.Common.CursorStyles.eMouseTyp.MultySelect);
+                    mMdi.SetMouseCursorTyp(global::BeaverDll.Common.CursorStyles.eMouseTyp.MultySelectBox);
                 else
                     mMdi.SetMouseCursorTyp(global::BeaverDll.Common.CursorStyles.eMouseTyp.Pick);
 
@@ -442,7 +442,7 @@ namespace Beaver
                     beaverMDI.view.RefreshRunnings();
                     beaverMDI.view.RefreshBoxes();
 
-                    beaverMDI.SetMouseCursorTyp(global::BeaverDll.Common.CursorStyles.eMouseTyp.Null);
+                    beaverMDI.SetMouseCursorTyp(global::BeaverDll.Common.CursorStyles.eMouseTyp.Default);
                     this.Cursor = beaverMDI.cursorStyle.GetCursor();
                     beaverMDI.ContextMenu = null;
                 }

@@ -397,7 +397,7 @@ namespace Beaver
                         distance,
                         this.mMdi.StrMan.FindStringByKey("NewLen"),
                         this.mMdi.StrMan.FindStringByKey("CurLen"), 
-                        DoubleEdit.eMeasureTyp.distance))
+                        DoubleEdit.eMeasureTyp.length))
                 {
                     // The current length field is read-only; only the new length can be edited.
                     dlg.SetDoubleBoxInactive(1);

@@ -78,7 +78,7 @@ namespace Beaver
 		protected string mTheIcon = "";
 
 		// for selection of objects
-		protected BeaverDll.eDisplayModes mDisplayMode = BeaverDll.eDisplayModes.wireframe;
+		protected BeaverDll.eDisplayModes mDisplayMode = BeaverDll.eDisplayModes.FLAT_WIREFRAME;
 
 		/// <summary>
 		/// Holds the pick data of the last right click, for use by the context menu.

@@ -421,7 +421,7 @@ namespace Beaver
 			mIsBeingDragged = e.Button == MouseButtons.Middle;
 			if(mIsBeingDragged)
 			{
-				mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Move);
+				mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.MoveView);
 				this.Cursor = mMdi.cursorStyle.GetCursor();
 
 				// The pan delta is last position minus current position. The stored point is then
@@ -440,16 +440,16 @@ namespace Beaver
 				{
 					// The extended crosswire marks multi-selection mode for the running command.
 					if(mMdi.D3DModelCache.mParameter.mbMultySelection)
-						mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Pick);
+						mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.XtendedCrosswire);
 					else
-						mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Pick);
+						mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Crosswire);
 					mMdi.currentCommand.OnContainerMouseMove(sender, e);
 				}
 				else
 					if(mMdi.PlugInMan != null && mMdi.PlugInMan.Trigger_IMouseMove(sender, e))
 						MakePickParam();
 					else
-						mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Null);
+						mMdi.SetMouseCursorTyp(CursorStyles.eMouseTyp.Normal);
 
 				this.Cursor = mMdi.cursorStyle.GetCursor();
 			}
@@ -549,7 +549,7 @@ namespace Beaver
 				mGraphics.TheBoxObjs.Clear();
 				mGraphics.theRunningObjs.Clear();
 				
-				mGraphics.mbDrawWireframe = (mDisplayMode == eDisplayModes.wireframe);
+				mGraphics.mbDrawWireframe = (mDisplayMode == eDisplayModes.Wireframe);
                               
 				if(this is ChildPerspectiveDrawing)
 					RefreshSolidModel(true);
@@ -651,7 +651,7 @@ namespace Beaver
 				if((Globals.mPickEnable == false) || (mGraphics == null) )
 					return -1;
 
-				pickResultTyp = ePickResults.nothing;
+				pickResultTyp = ePickResults.PickInvalid;
 
 				Obj2D pickObj = mGraphics.Pick(beaverMDI.D3DModelCache, mMousePoint.X, mMousePoint.Y,
 					System.Math.Abs(mGraphics.theDevice.GetWorldPoint(0,0).fX
@@ -1061,7 +1061,7 @@ namespace Beaver
 			mGraphics.theDrawingObjs = new DrawingObjects();
 			switch(mVisualAngles.viewTyp)
 			{
-				case eViewTypes.Free:
+				case eViewTypes.Perspektive:
 					mGraphics.theDrawingObjs.Add(new PartialObjects(mViewInfo.viewCaption, mMdi.StrMan.FindStringByKey( "Bauteile"), mMdi.StrMan.FindStringByKey( "Vermass"), mMdi.StrMan.FindStringByKey( "Beschrift"), mMdi.StrMan.FindStringByKey( "Layer-0")));
 					break;
 				case eViewTypes.DetailElevation:
@@ -1069,11 +1069,11 @@ namespace Beaver
 				case eViewTypes.PartLayout:
 					mGraphics.theDrawingObjs.Add(new PartialObjects(mViewInfo.viewCaption, mMdi.StrMan.FindStringByKey( "Bauteile"), mMdi.StrMan.FindStringByKey( "Vermass"), null, mMdi.StrMan.FindStringByKey( "Layer-0")));
 					break;
-				case eViewTypes.YZ:
+				case eViewTypes.SideView:
 					mGraphics.theDrawingObjs.Add(new PartialObjects(mViewInfo.viewCaption, mMdi.StrMan.FindStringByKey( "Bauteile"), mMdi.StrMan.FindStringByKey( "Vermass"), mMdi.StrMan.FindStringByKey( "BattenInfo"), mMdi.StrMan.FindStringByKey( "Layer-0")));
 					break;
-				case eViewTypes.XZ:
-				case eViewTypes.XZ_Section:
+				case eViewTypes.FrontDrawing:
+				case eViewTypes.SectionDrawing:
 					foreach(D2DPartialGraphics p in mGraphics.mPartials)
 						if(p.mObjs2D!=null)
 							mGraphics.theDrawingObjs.Add(new PartialObjects(mViewInfo.viewCaption, mMdi.StrMan.FindStringByKey( "Bauteile"),null,null,mMdi.StrMan.FindStringByKey( "Layer-0")));
@@ -1226,11 +1226,11 @@ namespace Beaver
 
 		public void Click_menuItemExportMBA(object sender, System.EventArgs e)
 		{
-			DoMBA_Export(eMBAType.eLines);
+			DoMBA_Export(eMBAType.Normal);
 		}
 		public void Click_menuItemVicadoExp(object sender, System.EventArgs e)
 		{
-			DoMBA_Export(eMBAType.vicado);
+			DoMBA_Export(eMBAType.Vicado);
 		}
 
 		public void Click_printItem(object sender, EventArgs e)
@@ -1249,7 +1249,7 @@ namespace Beaver
 				if(!beaverMDI.mSounder.IsSoundAvailable(998) &&
 					!beaverMDI.mSounder.IsSoundAvailable(7500))
 				{
-					beta = new Obj2DTextMM(beaverMDI.StrMan.FindStringByKey( "Pupil_Version"),0, eTextPlacePoint.bottom_left,
+					beta = new Obj2DTextMM(beaverMDI.StrMan.FindStringByKey( "Pupil_Version"),0, eTextPlacePoint.LowerLeft,
 						new VecXYZ(0.005, mGraphics.pageDimension.heightMeter-0.005,0.0), 0.0, Brushes.Red);
 					beta.partialGraphics = mGraphics.mPartials[0];
 					mGraphics.thePageLayoutObjs.Add(beta);
@@ -1453,7 +1453,7 @@ namespace Beaver
 				{
 					bool isDetailDrawing = this is ChildPerspectiveDrawing;
 
-					bool isPlanOrFrontView = mVisualAngles.viewTyp == eViewTypes.XY ||
+					bool isPlanOrFrontView = mVisualAngles.viewTyp == eViewTypes.GroundPlan ||
 						mVisualAngles.viewTyp == eViewTypes.BriefPlan && Math.Abs(mVisualAngles.rotX) == 90.0;
 					int i = 0;
 					foreach(DevComponents.DotNetBar.ButtonItem item in beaverMDI.whatToolbar.Items)
@@ -1489,12 +1489,12 @@ namespace Beaver
 				thePartialObjs.FindInternLayer(81055/*nSND_STAIR_MEASURE*/), false);
 			switch(mGraphics[PartialItem].mViewAngles.viewTyp)
 			{
-				case eViewTypes.Free:
-				case eViewTypes.YZ:
+				case eViewTypes.Perspektive:
+				case eViewTypes.SideView:
 				case eViewTypes.DetailPlan:
 				case eViewTypes.PartLayout:
 				// These view types keep the other auto-text menu states unchanged.
-				case eViewTypes.XZ_Section:
+				case eViewTypes.SectionDrawing:
 				{
 					return;
 				}
@@ -1991,7 +1991,7 @@ namespace Beaver
 
 					}
 
-					chainToSet.mPara.mMeasureChainType = eMeasureTypes.chaining;
+					chainToSet.mPara.mMeasureChainType = eMeasureTypes.Chain_RowAboveRightWall;
 					VecXY start = VecXY.SounderPoint(actChain.mPoints[0].mViewPoint, chainToSet.mViewLine.mP1, chainToSet.mViewLine.mP2);
 					// Each chained segment starts at the projected previous point, and its length
 					// is the distance to the next projected point.
@@ -2005,7 +2005,7 @@ namespace Beaver
 				}
 				else
 				{
-					chainToSet.mPara.mMeasureChainType = eMeasureTypes.chaining;
+					chainToSet.mPara.mMeasureChainType = eMeasureTypes.Chain_BelowChainNullPoint;
 					foreach(MeasurePointBase mp in actChain.mPoints)
 						chainToSet.mPoints.Add(new MeasurePointVertical(chainToSet, mp.mViewPoint));
 					chainToSet.mPoints.Add(new MeasurePointVertical(chainToSet, chainToSet.mViewLine.mP2));
@@ -2896,17 +2896,17 @@ namespace Beaver
 					}
 
 					// Zeichnung bearbeiten
-					if(mVisualAngles.viewTyp == eViewTypes.XZ ||
-						mVisualAngles.viewTyp == eViewTypes.XZ_Section ||
+					if(mVisualAngles.viewTyp == eViewTypes.FrontDrawing ||
+						mVisualAngles.viewTyp == eViewTypes.SectionDrawing ||
 						viewInfo.machineNumber == 82012)
 					{
-						mnuInsDrawing.Visible = mVisualAngles.viewTyp == eViewTypes.XZ;
+						mnuInsDrawing.Visible = mVisualAngles.viewTyp == eViewTypes.FrontDrawing;
 						mnuActDrawing.Visible = true;
 						mnuMovDrawing.Visible = true;
 						mnuRotDrawing.Visible = true;
 						mnuScaDrawing.Visible = true;
 						mnuDelDrawing.Visible = true;
-						mnuCreDetail.Visible = mVisualAngles.viewTyp == eViewTypes.XZ;
+						mnuCreDetail.Visible = mVisualAngles.viewTyp == eViewTypes.FrontDrawing;
 						mnuShowPlanActive.Visible = mGraphics.theDrawingObjs.Count > 1;
 
 						// Sounds progressiv einblenden
@@ -2916,7 +2916,7 @@ namespace Beaver
 						// allowed on drawing 0.
 						mnuActDrawing.Enabled =  mGraphics.mPartials.Count > 1;
 						mnuMovDrawing.Enabled =  PartialItem != 0 || mGraphics[0].mViewAngles != null;
-						mnuRotDrawing.Enabled = mVisualAngles.viewTyp == eViewTypes.XZ_Section
+						mnuRotDrawing.Enabled = mVisualAngles.viewTyp == eViewTypes.SectionDrawing
 							&& (PartialItem != 0 || mGraphics[0].mViewAngles != null);
 						mnuScaDrawing.Enabled =  PartialItem != 0 || mGraphics[0].mViewAngles != null;
 						mnuDelDrawing.Enabled =  PartialItem != 0;
@@ -2980,12 +2980,12 @@ namespace Beaver
 						menuItemMeasurePointRemove.Enabled = chain.mItem != -1 && chain.mPoints.Count > 1;
 						menuItemMeasureTextMove.Enabled = !chain.isBundType && chain.mItem != -1;
 						menuItemMeasureNullPointMove.Enabled = chain.isBundType;
-						menuItemMeasureConvert.Enabled = chain.mPara.mMeasureChainType == eMeasureTypes.chaining
-							|| chain.mPara.mMeasureChainType == eMeasureTypes.chaining
-							|| chain.mPara.mMeasureChainType == eMeasureTypes.chaining
-							|| chain.mPara.mMeasureChainType == eMeasureTypes.chaining
-							|| chain.mPara.mMeasureChainType == eMeasureTypes.chaining
-							|| chain.mPara.mMeasureChainType == eMeasureTypes.chaining;
+						menuItemMeasureConvert.Enabled = chain.mPara.mMeasureChainType == eMeasureTypes.Chain_RowAboveRightWall
+							|| chain.mPara.mMeasureChainType == eMeasureTypes.Chain_BelowChainNullPoint
+							|| chain.mPara.mMeasureChainType == eMeasureTypes.Chain_BelowLeftWall
+							|| chain.mPara.mMeasureChainType == eMeasureTypes.Chain_LeftRightBelowOffset
+							|| chain.mPara.mMeasureChainType == eMeasureTypes.Chain_BelowRightWall
+							|| chain.mPara.mMeasureChainType == eMeasureTypes.Chain_RightLeftBelowOffset;
 					}
 					//Vario-Sound
 					this.ContextMenuStrip.Items[this.menuItemVaria.Name].Visible = false;

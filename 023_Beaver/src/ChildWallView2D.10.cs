@@ -82,7 +82,7 @@ namespace Beaver
                                 // helper points at the corner, instead of from the raw vertices.
                                 d1 = new BeaverDll.View2D.Obj2DMeasureAngle(new BeaverDll.Common.VecXY(mPoint03.X, mPoint01.Y), new BeaverDll.Common.VecXY(mPoint01.X, mPoint01.Y), new BeaverDll.Common.VecXY(mPoint01.X, mPoint03.Y),
                                     new BeaverDll.Common.VecXY(mPoint02.X + (mPoint02.X - mPoint01.X), mWallMeasure.mViewBottomL.Y + (p.Item(p.Count - 1).Y * 0.01) / mGraphics[0].masure),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
                                 ;
                             }
                             else
@@ -90,7 +90,7 @@ namespace Beaver
                                 // The label Y is the bottom left view point plus the last vertex's
                                 // Y, scaled by 0.01 and divided by masure.
                                 d1 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint01, new BeaverDll.Common.VecXY(mPoint02.X, mPoint01.Y), mPoint03, new BeaverDll.Common.VecXY(mPoint01.X, mWallMeasure.mViewBottomL.Y + (p.Item(p.Count - 1).Y * 0.01) / mGraphics[0].masure),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
                                 ;
                             }
                         }
@@ -101,13 +101,13 @@ namespace Beaver
                             {
                                 d1 = new BeaverDll.View2D.Obj2DMeasureAngle(new BeaverDll.Common.VecXY(mPoint03.X, mPoint01.Y), new BeaverDll.Common.VecXY(mPoint01.X, mPoint01.Y), new BeaverDll.Common.VecXY(mPoint01.X, mPoint03.Y),
                                     new BeaverDll.Common.VecXY(mPoint02.X - (mPoint01.X - mPoint02.X), mWallMeasure.mViewBottomL.Y + (p.Item(p.Count - 1).Y * 0.01) / mGraphics[0].masure),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
                                 ;
                             }
                             else
                             {
                                 d1 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint01, new BeaverDll.Common.VecXY(mPoint02.X, mPoint01.Y), mPoint03, new BeaverDll.Common.VecXY(mPoint01.X, mWallMeasure.mViewBottomL.Y + (p.Item(p.Count - 1).Y * 0.01) / mGraphics[0].masure),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
                                 ;
                             }
                         }
@@ -129,13 +129,13 @@ namespace Beaver
                                 // computed height.
                                 d1 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint01, mPoint02, mPoint03,
                                     new BeaverDll.Common.VecXY(mPoint01.X, mWallMeasure.mViewBottomL.Y + (p.Item(0).Y * 0.01) / mGraphics[0].masure + 0.005),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg));
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad));
                             }
                             else
                             {
                                 d1 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint01, mPoint02, mPoint03,
                                     new BeaverDll.Common.VecXY(mPoint01.X, mWallMeasure.mViewBottomL.Y + (p.Item(0).Y * 0.01) / mGraphics[0].masure + 0.005),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg));
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad));
                             }
                         }
 
@@ -161,13 +161,13 @@ namespace Beaver
                                 // d1 having been created in the matching five-point branch above.
                                 d2 = new BeaverDll.View2D.Obj2DMeasureAngle(new BeaverDll.Common.VecXY(mPoint03.X, mPoint02.Y), mPoint02, new BeaverDll.Common.VecXY(mPoint02.X, mPoint03.Y),
                                     new BeaverDll.Common.VecXY(mPoint01.X + (mPoint02.X - mPoint01.X), d1.mP4.fY),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg));
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad));
                             }
                             else
                             {
                                 d2 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint02, new BeaverDll.Common.VecXY(mPoint01.X, mPoint02.Y), mPoint03,
                                     new BeaverDll.Common.VecXY(mPoint01.X + (mPoint02.X - mPoint01.X), d1.mP4.fY),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg));
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad));
                             }
                         }
 
@@ -180,13 +180,13 @@ namespace Beaver
                             if (mViewSide < 0)
                             {
                                 d2 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint03, mPoint01, mPoint11, new BeaverDll.Common.VecXY(mPoint03.X, mWallMeasure.mViewBottomL.Y + (p.Item(p.Count - 1).Y * 0.01) / mGraphics[0].masure + 0.005),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
                                 ;
                             }
                             else
                             {
                                 d2 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint03, mPoint01, mPoint11, new BeaverDll.Common.VecXY(mPoint03.X, mWallMeasure.mViewBottomL.Y + (p.Item(p.Count - 1).Y * 0.01) / mGraphics[0].masure + 0.005),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
                                 ;
                             }
                         }
@@ -216,13 +216,13 @@ namespace Beaver
                                 // mP4.fY places the second label.
                                 d2 = new BeaverDll.View2D.Obj2DMeasureAngle(new BeaverDll.Common.VecXY(mPoint03.X, mPoint01.Y), new BeaverDll.Common.VecXY(mPoint01.X, mPoint01.Y), new BeaverDll.Common.VecXY(mPoint01.X, mPoint03.Y),
                                     new BeaverDll.Common.VecXY(mPoint02.X - (mPoint02.X - mPoint01.X), d1.mP4.fY),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
                                 ;
                             }
                             else
                             {
                                 d2 = new BeaverDll.View2D.Obj2DMeasureAngle(mPoint01, new BeaverDll.Common.VecXY(mPoint02.X, mPoint01.Y), mPoint03, new BeaverDll.Common.VecXY(mPoint01.X, d1.mP4.fY),
-                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg))
+                                    (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.DezimalGrad))
                                 ;
                             }
                         }
@@ -259,7 +259,7 @@ namespace Beaver
                 BeaverDll.View2D.D2DPartialGraphics g = mGraphics[0];
                 BeaverDll.MeasureUtils.MeasureFormatPara mf = GetDefaultMeasureFormat(true);
 
-                mf.mMeasureChainType = BeaverDll.eMeasureTypes.chaining;
+                mf.mMeasureChainType = BeaverDll.eMeasureTypes.DimensioningSimple;
                 if (mMdi.NcTree.NODE_SetAsCurrent(activeWallLayerID))
                 {
                     mMdi.NcTree.NODE_GetMachineNumber();
@@ -312,7 +312,7 @@ namespace Beaver
                         BeaverDll.Common.DisplayFilter dispFilter = new BeaverDll.Common.DisplayFilter();
                         dispFilter.AddFilter(GetLayerFilter());
                         dispFilter.SetShowContour(0x5, true);
-                        BeaverDll.View2D.Obj2DList objs = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, BeaverDll.eDisplayModes.texture_and_edges, attVals,
+                        BeaverDll.View2D.Obj2DList objs = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, BeaverDll.eDisplayModes.Mode3D_1, attVals,
                             dispFilter, ComputeFrontOrigin(g.mViewAngles), g.mViewAngles, mWallViewProps.depthFrontCut * 0.01);
 
                         if (objs.Count > 0)
@@ -324,7 +324,7 @@ namespace Beaver
                             // If the front section gives nothing, it is retried with the origin
                             // computed from the view turned 180 degrees about Z. If that is also
                             // empty, no diagonal chains are produced.
-                            objs = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, BeaverDll.eDisplayModes.texture_and_edges,
+                            objs = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, BeaverDll.eDisplayModes.Mode3D_1,
                                 attVals, dispFilter, ComputeFrontOrigin(new BeaverDll.Common.VisualAngles(g.mViewAngles.rotX, g.mViewAngles.rotZ + 180)), g.mViewAngles,
                                 mWallViewProps.depthFrontCut * 0.01);
 

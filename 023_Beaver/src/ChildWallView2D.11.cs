@@ -191,7 +191,7 @@ namespace Beaver
                 if (bBundMass)//木料的竖向标注
                 {
                     mVertMeasurement = new Obj2DMeasurementChain(this.mGraphics[0], mPointOnWall, mPointOnWall1, mMasureOffset, formatPara, 81003, bDotted);
-                    mVertMeasurement.mPara.mMeasureChainType = BeaverDll.eMeasureTypes.vertical;
+                    mVertMeasurement.mPara.mMeasureChainType = BeaverDll.eMeasureTypes.VertMess;
                 }
 
                 else
@@ -381,7 +381,7 @@ namespace Beaver
                                 else//如果是分布线
                                 {
 
-                                    FormularCut FC = new FormularCut(beaverMDI.NcTree, winID, ePageTypes.axis);
+                                    FormularCut FC = new FormularCut(beaverMDI.NcTree, winID, ePageTypes.PT_OBJECTED);
                                     EqPlane dividing = FC.GetPlaneXY(FC.sizeZ) * 0.01;
                                     EqPlane leftOut = FC.GetPlaneYZ(0) * 0.01;
                                     EqRay l1 = EqPlane.GetInterRay(dividing, leftOut);
@@ -547,7 +547,7 @@ namespace Beaver
                                 else//如果是分布线
                                 {
 
-                                    FormularCut FC = new FormularCut(beaverMDI.NcTree, winID, ePageTypes.axis);
+                                    FormularCut FC = new FormularCut(beaverMDI.NcTree, winID, ePageTypes.PT_OBJECTED);
                                     EqPlane dividing = FC.GetPlaneXY(FC.sizeZ) * 0.01;
                                     EqPlane leftOut = FC.GetPlaneYZ(0) * 0.01;
                                     EqRay l1 = EqPlane.GetInterRay(dividing, leftOut);

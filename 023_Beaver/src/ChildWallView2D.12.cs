@@ -154,7 +154,7 @@ namespace Beaver
                     VecXYZ pos = new VecXYZ(aktMC.getMeasureLine.mP2.X, aktMC.getMeasureLine.mP2.Y + 0.003, 0.0);
 
                     Obj2DTextMM text2d = new Obj2DTextMM(GetLayerName(measName), (int)CaptionSettings.Index_TXT_DEFAULT,
-                                        eTextPlacePoint.center_left, pos, 0.0, null);
+                                        eTextPlacePoint.eTPP_LeftCenter, pos, 0.0, null);
 
                     text2d.partialGraphics = partial;
                     text2d.mFilterNumber = (int)ModDefine.FilterNr.MEAS_MEASUREMENTLINE;

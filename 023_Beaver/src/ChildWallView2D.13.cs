@@ -523,7 +523,7 @@ namespace Beaver
 				if(mWallViewProps.showTopView)
 				{
 					mGraphics.Add(new BeaverDll.View2D.D2DPartialGraphics(mGraphics));
-					mGraphics[1].mViewAngles = new BeaverDll.Common.VisualAngles(90, this.mVisualAngles.rotZ, BeaverDll.eViewTypes.XY);
+					mGraphics[1].mViewAngles = new BeaverDll.Common.VisualAngles(90, this.mVisualAngles.rotZ, BeaverDll.eViewTypes.Top);
 					mGraphics[1].mMasure = mPrintData.mSetMasure;
 				}
 				else
@@ -532,7 +532,7 @@ namespace Beaver
 				if(mWallViewProps.showSideView)
 				{
 					mGraphics.Add(new BeaverDll.View2D.D2DPartialGraphics(mGraphics));
-					mGraphics[2].mViewAngles = new BeaverDll.Common.VisualAngles(0, this.mVisualAngles.rotZ + 90, BeaverDll.eViewTypes.XY);
+					mGraphics[2].mViewAngles = new BeaverDll.Common.VisualAngles(0, this.mVisualAngles.rotZ + 90, BeaverDll.eViewTypes.Top);
 					mGraphics[2].mMasure = mPrintData.mSetMasure;
 				}
 				else
@@ -543,7 +543,7 @@ namespace Beaver
 					mGraphics.Add(new BeaverDll.View2D.D2DPartialGraphics(mGraphics));
 					// The ground view keeps a fixed rotation of 0 and, unlike the other views,
 					// gets no measure set here.
-					mGraphics[3].mViewAngles = new BeaverDll.Common.VisualAngles(90, 0, BeaverDll.eViewTypes.XY);
+					mGraphics[3].mViewAngles = new BeaverDll.Common.VisualAngles(90, 0, BeaverDll.eViewTypes.Top);
 				}
 				else
 					mGraphics.Add(null);

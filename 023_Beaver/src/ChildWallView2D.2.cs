@@ -35,7 +35,7 @@ namespace Beaver
 
 				mButtonMeasure.ToolTips = mMdi.StrMan.FindStringByKey("Attri-Measure");
 
-				mVisualAngles.viewTyp = BeaverDll.eViewTypes.wall;
+				mVisualAngles.viewTyp = BeaverDll.eViewTypes.evtWallOverall;
 				if (beaverMDI != null)
 				{
 					beaverMDI.check2DTitleBlock(mViewInside);

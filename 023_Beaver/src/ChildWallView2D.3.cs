@@ -27,7 +27,7 @@ namespace Beaver
         {
             try
             {
-                mDisplayMode = eDisplayModes.hiddenline;
+                mDisplayMode = eDisplayModes.SOLID3D_LINES_NOSURFACE_HIDDENSURFACE;
 
                 // The page rectangle is in sheet meters. The front view sits below the top-view
                 // band, and its right edge leaves room for the side and ground views unless both
@@ -95,8 +95,8 @@ namespace Beaver
                     // wall's own parts are not drawn twice.
                     if (mWallViewProps.showFrontCutView && mValidIDs2 == null)    // fuer vollstaendige wasnde nicht
                     {
-                        mDisplayMode = eDisplayModes.texture_and_edges;
-                        Obj2DList clippedObjs = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, eDisplayModes.hiddenline, includeW3dIDs,
+                        mDisplayMode = eDisplayModes.SOLID3D_LINES_CLIPPED_HIDDENSURFACE;
+                        Obj2DList clippedObjs = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, eDisplayModes.SOLID3D_LINES_NOSURFACE_HIDDENSURFACE, includeW3dIDs,
                                                                                                                     null, ComputeFrontOrigin(partialGraphics.mViewAngles),
                                                                                                                     partialGraphics.mViewAngles, mWallViewProps.depthFrontCut * 0.01);
                         if (clippedObjs != null)
@@ -120,7 +120,7 @@ namespace Beaver
                     }
                     else
                     {
-                        mDisplayMode = eDisplayModes.texture_and_edges;
+                        mDisplayMode = eDisplayModes.SOLID3D_LINES_CLIPPED_HIDDENSURFACE;
                         Obj2DList objs2D2 = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, mDisplayMode, null, partialGraphics.mViewAngles, mLayerFilter, null,
                                                                                                 includeW3dIDs, false);
                         if (objs2D2 != null)
@@ -151,7 +151,7 @@ namespace Beaver
                             includeW3dIDs.Add(mProjectTree.BOUGH_GetTreeIDs(mIncludeIDs[i].mVal));
                     }
 
-                    mDisplayMode = eDisplayModes.texture_and_edges;
+                    mDisplayMode = eDisplayModes.SOLID3D_LINES_CLIPPED_HIDDENSURFACE;
                     Obj2DList objs2D2 = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, mDisplayMode, null, partialGraphics.mViewAngles, mLayerFilter, null,
                                                                                             includeW3dIDs, false);
                     if (objs2D2 != null)
@@ -270,7 +270,7 @@ namespace Beaver
         {
             try
             {
-                mDisplayMode = eDisplayModes.hiddenline;
+                mDisplayMode = eDisplayModes.SOLID3D_LINES_NOSURFACE_HIDDENSURFACE;
 
                 int iterate = 0;
 
@@ -320,7 +320,7 @@ namespace Beaver
 
                         partialGraph.mScreenRectMeter = new RectangleXY(dPageLeft, dPageBottom, dPageRight, dPageTop);
 
-                        partialGraph.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, eDisplayModes.hiddenline, null, partialGraph.mViewAngles, displayFilter, null, mValidIDs, false);
+                        partialGraph.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, eDisplayModes.SOLID3D_LINES_NOSURFACE_HIDDENSURFACE, null, partialGraph.mViewAngles, displayFilter, null, mValidIDs, false);
 
                         if (partialGraph.Objs2D != null)
                         {
@@ -418,13 +418,13 @@ namespace Beaver
                     // hidden-surface view.
                     if (mWallViewProps.showTopCutView && mWallViewProps.depthTopCut > 0.1 && mWallViewProps.distTopCut > 0.1)
                     {
-                        beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurfaceOfReplaceObjs(mGraphics, eDisplayModes.texture_and_edges,
+                        beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurfaceOfReplaceObjs(mGraphics, eDisplayModes.SOLID3D_LINES_CLIPPED_HIDDENSURFACE,
                                                                                                 ComputeCutHOrigin(), mGraphics[1].mViewAngles, mWallViewProps.depthTopCut * 0.01, 
                                                                                                 mGraphics[1].mObjs2D);
                     }
                     else
                     {
-                        beaverMDI.D3DModelCache.ComputeHiddenSurfaceOfReplaceObjs(mGraphics, eDisplayModes.hiddenline, null, mGraphics[1].mViewAngles, mGraphics[1].mObjs2D);
+                        beaverMDI.D3DModelCache.ComputeHiddenSurfaceOfReplaceObjs(mGraphics, eDisplayModes.SOLID3D_LINES_NOSURFACE_HIDDENSURFACE, null, mGraphics[1].mViewAngles, mGraphics[1].mObjs2D);
                     }
 
                     return;
@@ -462,13 +462,13 @@ namespace Beaver
 
                 if (mWallViewProps.showTopCutView && mWallViewProps.depthTopCut > 0.1 && mWallViewProps.distTopCut > 0.1)
                 {
-                    mDisplayMode = eDisplayModes.texture_and_edges;
-                    partialGraph.mObjs2D = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, eDisplayModes.texture_and_edges, mValidIDs,
+                    mDisplayMode = eDisplayModes.SOLID3D_LINES_CLIPPED_HIDDENSURFACE;
+                    partialGraph.mObjs2D = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, eDisplayModes.SOLID3D_LINES_CLIPPED_HIDDENSURFACE, mValidIDs,
                                                                                                                 FilterTopView, ComputeCutHOrigin(), partialGraph.mViewAngles, mWallViewProps.depthTopCut * 0.01);
                 }
                 else
                 {
-                    mDisplayMode = eDisplayModes.hiddenline;
+                    mDisplayMode = eDisplayModes.SOLID3D_LINES_NOSURFACE_HIDDENSURFACE;
                     partialGraph.mObjs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, mDisplayMode, null, partialGraph.mViewAngles,
                                                                                             FilterTopView, null, mValidIDs, false);
                 }
@@ -486,7 +486,7 @@ namespace Beaver
                     if (mWallViewProps.showTopCutView && mWallViewProps.depthTopCut > 0.1 && mWallViewProps.distTopCut > 0.1)
                     {
 
-                        tmpObjs2D = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, eDisplayModes.texture_and_edges, mValidIDs2,
+                        tmpObjs2D = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, eDisplayModes.SOLID3D_LINES_CLIPPED_HIDDENSURFACE, mValidIDs2,
                                                                                                 FilterTopView, ComputeCutHOrigin(), partialGraph.mViewAngles, mWallViewProps.depthTopCut * 0.01);
                     }
                     else
@@ -506,7 +506,7 @@ namespace Beaver
                     Obj2DList tmpObjs2D;
                     if (mWallViewProps.showTopCutView && mWallViewProps.depthTopCut > 0.1 && mWallViewProps.distTopCut > 0.1)
                     {
-                        tmpObjs2D = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, eDisplayModes.texture_and_edges, mValidIDs,
+                        tmpObjs2D = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, eDisplayModes.SOLID3D_LINES_CLIPPED_HIDDENSURFACE, mValidIDs,
                                                                                                 mCrossWallsFilter, ComputeCutHOrigin(), partialGraph.mViewAngles, mWallViewProps.depthTopCut * 0.01);
                     }
                     else

@@ -35,7 +35,7 @@ namespace Beaver
                 if (mGraphics[2] == null)
                 {
                     mGraphics.mPartials[2] = new D2DPartialGraphics(mGraphics);
-                    mGraphics[2].mViewAngles = new VisualAngles(0.0, mVisualAngles.rotZ + 90.0, eViewTypes.Free);
+                    mGraphics[2].mViewAngles = new VisualAngles(0.0, mVisualAngles.rotZ + 90.0, eViewTypes.round);
                     mGraphics[2].mMasure = mPrintData.mSetMasure;
                 }
 
@@ -85,12 +85,12 @@ namespace Beaver
                     // exceed 0.1. Depth is scaled by 0.01.
                     if (mWallViewProps.showSideCutView && (mWallViewProps.depthSideCut > 0.1 && mWallViewProps.distSideCut > 0.1))
                     {
-                        mDisplayMode = eDisplayModes.texture_and_edges;
-                        beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurfaceOfReplaceObjs(mGraphics, eDisplayModes.texture_and_edges, ComputeCutVOrigin(p.mViewAngles), p.mViewAngles, mWallViewProps.depthSideCut * 0.01, p.mObjs2D);
+                        mDisplayMode = eDisplayModes.TOP_CUT_SECTIONAL_DRAWING;
+                        beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurfaceOfReplaceObjs(mGraphics, eDisplayModes.TOP_CUT_SECTIONAL_DRAWING, ComputeCutVOrigin(p.mViewAngles), p.mViewAngles, mWallViewProps.depthSideCut * 0.01, p.mObjs2D);
                     }
                     else
                     {
-                        mDisplayMode = eDisplayModes.hiddenline;
+                        mDisplayMode = eDisplayModes.HIDDEN_SURFACE_BODY_EDGE;
                         beaverMDI.D3DModelCache.ComputeHiddenSurfaceOfReplaceObjs(mGraphics, mDisplayMode, null, p.mViewAngles, p.mObjs2D);
                     }
                 }
@@ -105,13 +105,13 @@ namespace Beaver
 
                     if (mWallViewProps.showSideCutView && mWallViewProps.depthSideCut > 0.1 && mWallViewProps.distSideCut > 0.1)
                     {
-                        mDisplayMode = eDisplayModes.texture_and_edges;
-                        p.mObjs2D = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, eDisplayModes.texture_and_edges, mValidIDs, localSideViewFilter, ComputeCutVOrigin(p.mViewAngles), p.mViewAngles, mWallViewProps.depthSideCut * 0.01);
+                        mDisplayMode = eDisplayModes.TOP_CUT_SECTIONAL_DRAWING;
+                        p.mObjs2D = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, eDisplayModes.TOP_CUT_SECTIONAL_DRAWING, mValidIDs, localSideViewFilter, ComputeCutVOrigin(p.mViewAngles), p.mViewAngles, mWallViewProps.depthSideCut * 0.01);
 
                     }
                     else
                     {
-                        mDisplayMode = eDisplayModes.hiddenline;
+                        mDisplayMode = eDisplayModes.HIDDEN_SURFACE_BODY_EDGE;
                         p.Objs2D = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, mDisplayMode, null, p.mViewAngles, localSideViewFilter, null, mValidIDs, false);
                     }
 
@@ -120,7 +120,7 @@ namespace Beaver
                         Obj2DList objS;
                         if (mWallViewProps.showSideCutView && mWallViewProps.depthSideCut > 0.1 && mWallViewProps.distSideCut > 0.1)
                         {
-                            objS = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, eDisplayModes.texture_and_edges, mValidIDs2, localSideViewFilter, ComputeCutVOrigin(p.mViewAngles), p.mViewAngles, mWallViewProps.depthSideCut * 0.01);
+                            objS = beaverMDI.D3DModelCache.ComputeSectionalDrawingAndHiddenSurface(mGraphics, eDisplayModes.TOP_CUT_SECTIONAL_DRAWING, mValidIDs2, localSideViewFilter, ComputeCutVOrigin(p.mViewAngles), p.mViewAngles, mWallViewProps.depthSideCut * 0.01);
 
                         }
                         else
@@ -208,12 +208,12 @@ namespace Beaver
                     return;
                 }
 
-                mDisplayMode = eDisplayModes.hiddenline;
+                mDisplayMode = eDisplayModes.HIDDEN_SURFACE_BODY_EDGE;
 
                 if (mGraphics[3] == null)
                 {
                     mGraphics.mPartials[3] = new D2DPartialGraphics(mGraphics);
-                    mGraphics[3].mViewAngles = new VisualAngles(90.0, 0.0, eViewTypes.Free);
+                    mGraphics[3].mViewAngles = new VisualAngles(90.0, 0.0, eViewTypes.round);
                 }
 
                 if (pageOrigin == null)
@@ -290,7 +290,7 @@ namespace Beaver
 
                             // Hinge-axis offset is the wall's sizeY scaled by 0.01, like the other
                             // model values here, then divided by the partial scale.
-                            Double xOffsetHingeAxis = (new FormularCut(beaverMDI.NcTree, auxTextSym.mTreeID, ePageTypes.axis)).sizeY * 0.01 / p.mMasure;
+                            Double xOffsetHingeAxis = (new FormularCut(beaverMDI.NcTree, auxTextSym.mTreeID, ePageTypes.ePage_Std)).sizeY * 0.01 / p.mMasure;
 
                             Obj2DLine auxLine = auxTextSym.Lines[0] as Obj2DLine;
                             //Move points to Y -offest
@@ -354,7 +354,7 @@ namespace Beaver
                 if (tree.NODE_SetAsCurrent(mWallID))
                 {
 
-                    FormularCut wkaO = new FormularCut(tree, mWallID, ePageTypes.axis);
+                    FormularCut wkaO = new FormularCut(tree, mWallID, ePageTypes.ePage_Std);
 
                     EqRay wkaE;
                     Double dA;
@@ -423,7 +423,7 @@ namespace Beaver
                 if (tree.NODE_SetAsCurrent(mWallID))
                 {
 
-                    FormularCut wkaO = new FormularCut(tree, mWallID, ePageTypes.axis);
+                    FormularCut wkaO = new FormularCut(tree, mWallID, ePageTypes.ePage_Std);
 
                     Double dA;
                     
@@ -552,7 +552,7 @@ namespace Beaver
                                 rP = new VecXYZ(rP.X + 0.003, p2.Y - (mpG1.Y - p1.Y) * 0.5, rP.Z);
 
 
-                                Obj2DTextMM texto2D = new Obj2DTextMM(value, (Int32)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.center_rigth, rP, 0.0, null);
+                                Obj2DTextMM texto2D = new Obj2DTextMM(value, (Int32)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.ePP_RM, rP, 0.0, null);
                                 texto2D.partialGraphics = mGraphics[PartialItem];
 
                                 // Layer-info texts use filter number 81041.

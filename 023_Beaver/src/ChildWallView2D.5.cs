@@ -75,7 +75,7 @@ namespace Beaver
 				mWallMeasure = new WallMeasure(beaverMDI.NcTree);
 				mWallMeasure.CreateMeasureInfos(activeWallLayerID);
 
-				PlaceStudValues(ePosMarkPosition.ComponentMiddle, mLayerIDs, true);
+				PlaceStudValues(ePosMarkPosition.USE_POSINFO_NCTREE, mLayerIDs, true);
 
 				mGroundMeasureChain.Clear();
 				mVerticalMeasureChain.Clear();
@@ -185,7 +185,7 @@ namespace Beaver
 									// layer here. The code after the loop rebuilds them for the
 									// active layer, so later steps do not see the added layer.
 									mWallMeasure.CreateMeasureInfos(actWallAddLayerNumber);
-									PlaceStudValues(ePosMarkPosition.ComponentMiddle, mLayerIDs, false);
+									PlaceStudValues(ePosMarkPosition.USE_POSINFO_NCTREE, mLayerIDs, false);
 
 									CreateAddedGroundMeasureChain(0, actWallAddLayerNumber, vGroud, vFirstLayerMarks, vLastLayerMarks, vAddedLastLayerMarks, vMidCenterStuds, ref vOutDim, vRow, vName);
 									CreateAddedVerticalMeasureChain(0, vGroud, vFirstLayerMarks, vLastLayerMarks, vAddedLastLayerMarks, vMidCenterStuds, ref lShift, vRow);
@@ -198,7 +198,7 @@ namespace Beaver
 							else
 							{
 								mWallMeasure.CreateMeasureInfos(activeWallLayerID);
-								PlaceStudValues(ePosMarkPosition.ComponentMiddle, mLayerIDs, false);
+								PlaceStudValues(ePosMarkPosition.USE_POSINFO_NCTREE, mLayerIDs, false);
 								CreateGroundMeasureChain(actWallLayerNumber, vGroud, vFirstOpening, vFirstStud, vFirstDim, vLastDim, vMidHoriDimensions, vMidVertDimensions, vMidHoriDimensionInner, vMidHoriDimensionOuter, vMidCenterStuds, ref vOutDim, vRow, vName);
 								CreateVerticalMeasureChain(0, vGroud, vFirstOpening, vFirstStud, vFirstDim, vLastDim, vMidHoriDimensions, vMidVertDimensions, vMidHoriDimensionInner, vMidHoriDimensionOuter, vMidCenterStuds, ref lShift
 									, vRow, vShowUpperDisc, vShowThickness, vShowMoveMark, vShowOuterDim);
@@ -214,7 +214,7 @@ namespace Beaver
 				// Each row may have switched the measure infos to an added layer, so they are
 				// rebuilt for the active layer before the CNC numbers and the top chains use them.
 				mWallMeasure.CreateMeasureInfos(activeWallLayerID);
-				PlaceStudValues(ePosMarkPosition.ComponentMiddle, mLayerIDs, false);
+				PlaceStudValues(ePosMarkPosition.USE_POSINFO_NCTREE, mLayerIDs, false);
 
 				if (mWallViewProps.mShowCNCNumbers)
 					lLayerObjects = createCNC(mGraphics[0], mInfoCol, lLayerObjects);
@@ -441,7 +441,7 @@ namespace Beaver
 						activeWallLayerID = mLayerIDs[0].mVal;
 						mWallNum = 1;
 						mWallMeasure.CreateMeasureInfos(mLayerIDs[0].mVal);
-						PlaceStudValues(ePosMarkPosition.ComponentMiddle, mLayerIDs, false);
+						PlaceStudValues(ePosMarkPosition.USE_POSINFO_NCTREE, mLayerIDs, false);
 						CreateGroundMeasureChain(mLayerIDs[0].mVal, mGraphics[1], ref vShowMidLaner, mWallNum, vName, false);
 					}
 					else
@@ -451,7 +451,7 @@ namespace Beaver
 						if (mWallViewProps.mShowAllLayerDA)
 						{
 							mWallMeasure.CreateMeasureInfos(vActAllLayerID);
-							PlaceStudValues(ePosMarkPosition.ComponentMiddle, mLayerIDs, false);
+							PlaceStudValues(ePosMarkPosition.USE_POSINFO_NCTREE, mLayerIDs, false);
 							CreateGroundMeasureChain(vActAllLayerID, mGraphics[1], ref vShowMidLaner, (int)upDownActLayer.Value, vName, true);
 						}
 
@@ -465,7 +465,7 @@ namespace Beaver
 								activeWallLayerID = mLayerIDs[vRow].mVal;
 								mWallNum = vRow + 1;
 								mWallMeasure.CreateMeasureInfos(mLayerIDs[vRow].mVal);
-								PlaceStudValues(ePosMarkPosition.ComponentMiddle, mLayerIDs, false);
+								PlaceStudValues(ePosMarkPosition.USE_POSINFO_NCTREE, mLayerIDs, false);
 								BeaverMultiButton.MButton lToolStripLayerButton = GetLayerButton(vRow + 1);
 								bool vChecked = lToolStripLayerButton.Checked;
 								if (mWallViewProps.mShowAllLayerDA)
@@ -490,7 +490,7 @@ namespace Beaver
 				mWallMeasure.CreateMeasureInfos(activeWallLayerID);
 
 				LayerArea(activeWallLayerID);
-				PlaceStudValues(ePosMarkPosition.ComponentMiddle, mLayerIDs, false);
+				PlaceStudValues(ePosMarkPosition.USE_POSINFO_NCTREE, mLayerIDs, false);
 
 				vOutDim = 0;
 
@@ -511,7 +511,7 @@ namespace Beaver
 							{
 								activeWallLayerID = mLayerIDs[vRow].mVal;
 								mWallNum = vRow + 1;
-								PlaceStudValues(ePosMarkPosition.ComponentMiddle, mLayerIDs, false);
+								PlaceStudValues(ePosMarkPosition.USE_POSINFO_NCTREE, mLayerIDs, false);
 								BeaverMultiButton.MButton lToolStripLayerButton = GetLayerButton(vRow + 1);
 								bool vChecked = lToolStripLayerButton.Checked;
 								if (mWallViewProps.mShowAllLayerSA)
@@ -586,7 +586,7 @@ namespace Beaver
 										if (mWallViewProps.showMeasureChainWindow)
 										{
 											BeaverDll.MeasureUtils.MeasureFormatPara lMeasureFormat = GetDefaultMeasureFormat();
-											lMeasureFormat.mMeasureChainType = eMeasureTypes.chaining;
+											lMeasureFormat.mMeasureChainType = eMeasureTypes.OUTSIDE_MEASUREMENT;
 
 											VecXY wStart = new VecXY(mWallMeasure.mViewLeftEnlarge.X, lStart.Y);
 											VecXY wEnd = new VecXY(mWallMeasure.mViewRightEnlarge.X, lStart.Y);
@@ -697,7 +697,7 @@ namespace Beaver
 											// width, so it stays at the box's visible left corner.
 											if (mViewInside)
 												Point = new VecXY(mWallMeasure.mViewLeft.X - (box_inner_width * vScale * 0.0001) + 0.0005, mWallMeasure.mViewLeft.Y + 0.0005 + (box_inner_height * vScale * 0.0001));
-											Obj2DTextMM text2DTextMM = new Obj2DTextMM(vCaption, (int)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left, new VecXYZ(Point), 0.000, null);
+											Obj2DTextMM text2DTextMM = new Obj2DTextMM(vCaption, (int)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.PlaceLeftBottom, new VecXYZ(Point), 0.000, null);
 											text2DTextMM.partialGraphics = mGraphics[0];
 											text2DTextMM.mFilterNumber = 81041;
 											text2DTextMM.mEdgeColor = text2DTextMM.mFillColor = Color.Black;
@@ -738,7 +738,7 @@ namespace Beaver
 									lList.Add(new VecXY(mWallMeasure.mViewLeft.X + (mWallMeasure.mViewRight.X - mWallMeasure.mViewLeft.X) * 0.5, mWallMeasure.mViewLeft.Y));
 								}
 								BeaverDll.MeasureUtils.MeasureFormatPara lMeasureFormat = GetDefaultMeasureFormat();
-								lMeasureFormat.mMeasureChainType = eMeasureTypes.chaining;
+								lMeasureFormat.mMeasureChainType = eMeasureTypes.OUTSIDE_MEASUREMENT;
 								Obj2DMeasurementChain lObj2DMeasurementChain = null;
 								Obj2DMeasurementChain lObj2DMeasurementChainB = null;
 

@@ -193,7 +193,7 @@ namespace Beaver
         /// </summary>
         protected double GetTimberAngle(NCTreeStructW tree, int timberID, Matrix43 mat)
         {
-            FormularCut schnitterr = new FormularCut(tree, timberID, ePageTypes.axis);
+            FormularCut schnitterr = new FormularCut(tree, timberID, ePageTypes.NESTING);
             EqRay axis = schnitterr.GetAxis();
             VecXYZ A = mat.MultPoint(axis.Org);
             VecXYZ E = mat.MultPoint(axis.NewP2);
@@ -334,7 +334,7 @@ namespace Beaver
                             var valFL = WY * LX * 0.0001;         // m²
                             var valVol = WY * LX * HZ * 0.000001; // m³
                             res = valFL.ToString("0.000") + "m2" + " / " + valVol.ToString("0.000") + "m3";
-                            BeaverDll.View2D.eTextPlacePoint position = eTextPlacePoint.bottom_center;
+                            BeaverDll.View2D.eTextPlacePoint position = eTextPlacePoint.BOTTOMCENTER;
 
                             XYZW editPoint1edit = new XYZW();
                             XYZW editPoint2edit = new XYZW();
@@ -502,7 +502,7 @@ namespace Beaver
                 double X = 0;
                 double Y = 0;
 
-                BeaverDll.View2D.eTextPlacePoint lastPos = BeaverDll.View2D.eTextPlacePoint.top_center;
+                BeaverDll.View2D.eTextPlacePoint lastPos = BeaverDll.View2D.eTextPlacePoint.TOPCENTER;
 
                 for (int i = 0; i < mInfoCol.Count; i++)
                 {                    
@@ -531,7 +531,7 @@ namespace Beaver
                         string textLength = mLen;
                         string textProfile = str1 + mHei + "/" + mWid;
 
-                        BeaverDll.View2D.eTextPlacePoint placepoint3 = eTextPlacePoint.bottom_center;
+                        BeaverDll.View2D.eTextPlacePoint placepoint3 = eTextPlacePoint.BOTTOMCENTER;
 
                         var mMovement = beaverMDI.NcTree.NODE_MovementGet(1);
                         if (mMovement != null)
@@ -547,8 +547,8 @@ namespace Beaver
 
                         // && binds tighter than ||, so the lastPos check applies only to the Y
                         // condition.
-                        if (Math.Abs(x3) <= 10 && x3 > 0 || y3 <= 10 && Math.Abs(y3) > 0 && lastPos != eTextPlacePoint.bottom_left)
-                            placepoint3 = eTextPlacePoint.bottom_left;
+                        if (Math.Abs(x3) <= 10 && x3 > 0 || y3 <= 10 && Math.Abs(y3) > 0 && lastPos != eTextPlacePoint.BASELINE)
+                            placepoint3 = eTextPlacePoint.BASELINE;
 
                         lastPos = placepoint3;
 
@@ -566,13 +566,13 @@ namespace Beaver
 
                             // Left and Right move the anchor 1 unit inward from the respective
                             // axis end. Any other position uses the midpoint of the axis.
-                            if (Position == ePosMarkPosition.ComponentBegin)
+                            if (Position == ePosMarkPosition.ePMP_Left)
                             {
                                 VecXYZ posRepro = editPoint2 - editPoint1;
                                 posRepro.Normalize();
                                 posRepro1 = editPoint1 + posRepro * fontDistWall;
                             }
-                            else if (Position == ePosMarkPosition.ComponentEnd)
+                            else if (Position == ePosMarkPosition.ePMP_Right)
                             {
                                 VecXYZ posRepro = editPoint1 - editPoint2;
                                 posRepro.Normalize();
@@ -606,7 +606,7 @@ namespace Beaver
                                 && mMdi.mSounder.IsSoundAvailable(7001))
                             {
                                 if (length < 150)
-                                    placepoint3 = eTextPlacePoint.bottom_center;
+                                    placepoint3 = eTextPlacePoint.BASELINECENTER;
 
                                 if (mWallViewProps.showLength == false)
                                     textLength = "";
@@ -670,10 +670,10 @@ namespace Beaver
                                 if (mTD3 != null)
                                 {
                                     PosMark.text = mTD3;
-                                    PosMark.frameType = eObj2DTextFrameTypes.roundRect;
+                                    PosMark.frameType = eObj2DTextFrameTypes.eOTFT_pill;
                                 }
                                 else
-                                    PosMark.frameType = eObj2DTextFrameTypes.nothing;
+                                    PosMark.frameType = eObj2DTextFrameTypes.eOTFT_empty;
 
                                 PosMark.extraText = mTB;
                                 PosMark.originPoint = pos21;
@@ -752,11 +752,11 @@ namespace Beaver
 
                     if (wattr4 != null)
                     {
-                        mMdi.NcTree.NODE_GetBox(mMdi.mProject.defaultValues.mPosMarkPosition != ePosMarkPosition.ComponentMiddle, edit1, edit2);
+                        mMdi.NcTree.NODE_GetBox(mMdi.mProject.defaultValues.mPosMarkPosition != ePosMarkPosition.ePMP_None, edit1, edit2);
                         // With a side position, both box corners are moved to the middle of Y and
                         // Z, so the mark lies on the centre line of the part in the direction of
                         // its length.
-                        if (mMdi.mProject.defaultValues.mPosMarkPosition != ePosMarkPosition.ComponentMiddle)
+                        if (mMdi.mProject.defaultValues.mPosMarkPosition != ePosMarkPosition.ePMP_None)
                         {
                             newY = (edit1.GetY() + edit2.GetY()) / 2;
                             newZ = (edit1.GetZ() + edit2.GetZ()) / 2;
@@ -772,11 +772,11 @@ namespace Beaver
 
                         // Left moves the mark by the offset before the start point, Right moves it
                         // past the end point, and None uses the midpoint.
-                        if (mMdi.mProject.defaultValues.mPosMarkPosition == ePosMarkPosition.ComponentBegin)
+                        if (mMdi.mProject.defaultValues.mPosMarkPosition == ePosMarkPosition.ePMP_Left)
                         {
                             tmp = new VecXY(tmp.X - tmp3.X * posMarkOffset, tmp.Y - tmp3.Y * posMarkOffset);
                         }
-                        else if (mMdi.mProject.defaultValues.mPosMarkPosition == ePosMarkPosition.ComponentEnd)
+                        else if (mMdi.mProject.defaultValues.mPosMarkPosition == ePosMarkPosition.ePMP_Right)
                         {
                             tmp = new VecXY(tmp2.X + tmp3.X * posMarkOffset, tmp2.Y + tmp3.Y * posMarkOffset);
                         }

@@ -327,7 +327,7 @@ namespace Beaver
                         string areaTerm = beaverMDI.StrMan.FindStringByKey("brutto");
                         string squareMeter = beaverMDI.StrMan.FindStringByKey("squaremeter");
                         Obj2DTextMM Flaech = new Obj2DTextMM(text + " = " + layerArea.ToString() + " " + squareMeter + " (" + areaTerm + ")",
-                                                             (int)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.top_left, pos, 0, null)
+                                                             (int)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.left_x_top, pos, 0, null)
                         { partialGraphics = mGraphics[PartialItem], mFilterNumber = 81041, mEdgeColor = Color.FromArgb(CaptionSettings.Color_TXT_DEFAULT), mFillColor = Color.FromArgb(CaptionSettings.Color_TXT_DEFAULT) };
                         mGraphics.theAutoMeasureObjs.Add(Flaech);
                     }
@@ -341,7 +341,7 @@ namespace Beaver
                 {
                     // Uses the view's Text property, not the layer-name string built above.
                     Obj2DTextMM headlineText = new Obj2DTextMM(Text, (int)CaptionSettings.Index_TXT_HEADLINE,
-                                                       eTextPlacePoint.bottom_left, pos, 0, null)
+                                                       eTextPlacePoint.left_x_bottom, pos, 0, null)
                     { partialGraphics = mGraphics[PartialItem], mFilterNumber = 81011, mEdgeColor = Color.FromArgb(CaptionSettings.Color_TXT_HEADLINE), mFillColor = Color.FromArgb(CaptionSettings.Color_TXT_HEADLINE) };
                     mGraphics.theAutoMeasureObjs.Add(headlineText);
                 }
@@ -405,7 +405,7 @@ namespace Beaver
             VecXY startPoint = new VecXY(allObjBox.Left, allObjBox.Top + 0.01);
             // The end point fixes the baseline direction as horizontal, 2 units long.
             VecXY endPoint = new VecXY(startPoint.X + 2, startPoint.Y);
-            Obj2DTextMM text2 = new Obj2DTextMM(beaverMDI.StrMan.FindStringByKey("JointMessage2"), (int)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left, startPoint, endPoint, textRotation, null)
+            Obj2DTextMM text2 = new Obj2DTextMM(beaverMDI.StrMan.FindStringByKey("JointMessage2"), (int)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.left_x_bottom, startPoint, endPoint, textRotation, null)
                                 { partialGraphics = graphics2D[0], mEdgeColor = Color.FromArgb(CaptionSettings.Color_TXT_DEFAULT), mFillColor = Color.FromArgb(CaptionSettings.Color_TXT_DEFAULT) };
             mGraphics.theAutoMeasureObjs.Add(text2);
         }
@@ -419,7 +419,7 @@ namespace Beaver
         {
             MeasureFormatPara para = new MeasureFormatPara(true)
             {
-                textType = eMaesureTextTypes.Decimal,
+                textType = eMaesureTextTypes.value_and_unit,
                 mMeasureUnit = this.mLengthUnit,
                 mDecimalPlaces = this.mDecimals,
                 mShowUnit = this.mMeasureSetting.mPara.mShowUnit,
@@ -432,7 +432,7 @@ namespace Beaver
         {
             MeasureFormatPara para = new MeasureFormatPara(isBundMass)
             {
-                textType = eMaesureTextTypes.Decimal,
+                textType = eMaesureTextTypes.value_and_unit,
                 mMeasureUnit = this.mLengthUnit,
                 mDecimalPlaces = this.mDecimals,
                 mShowUnit = this.mMeasureSetting.mPara.mShowUnit,

@@ -207,7 +207,7 @@ namespace Beaver
                 {
                     measChain = new Obj2DMeasurementChain(mGraphics[0], pOrigin,
                         pOriEnd, dist1, pPara, 81003, bDotted);
-                    measChain.mPara.mMeasureChainType = eMeasureTypes.chaining;
+                    measChain.mPara.mMeasureChainType = eMeasureTypes.me_ObjectPoints;
 
                 }//oder im nicht Bundmaß fall wird es hier einfach drauf gesetzt
                 else
@@ -549,14 +549,14 @@ namespace Beaver
                 if (measChain.getMeasureLine != null)
                 {
                     Obj2DTextMM txtObj = new Obj2DTextMM(GetLayerName(measName),
-                        (int)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left,
+                        (int)CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.ALIGN_LEFT_BOTTOM,
                         new VecXYZ(measChain.getMeasureLine.mP2.X + 0.003, measChain.getMeasureLine.mP2.Y,
                              0.0), 0.0, null );
 
                     if (measChain.getMeasureLine.mP2.X < measChain.getMeasureLine.mP1.X)
                     {
                         txtObj = new Obj2DTextMM(GetLayerName(measName), (int)CaptionSettings.Index_TXT_DEFAULT,
-                            eTextPlacePoint.bottom_left, new VecXYZ(measChain.getMeasureLine.mP1.X + 0.003,
+                            eTextPlacePoint.ALIGN_LEFT_BOTTOM, new VecXYZ(measChain.getMeasureLine.mP1.X + 0.003,
                              measChain.getMeasureLine.mP1.Y, 0.0), 0.0, null);
                     }
                     txtObj.partialGraphics = mGraphics[0];
@@ -673,7 +673,7 @@ namespace Beaver
                         // line's right end.
                         ffbText = new Obj2DTextMM(beaverMDI.StrMan.FindStringByKey("FFB") + " " +
                             ProjectData.ConvertToText(double.Parse(attFFB), false), 0,
-                            eTextPlacePoint.top_left, new VecXYZ(
+                            eTextPlacePoint.ALIGN_LEFT_TOP, new VecXYZ(
                                 ffbLine.mP2.X , ffbLine.mP2.Y+ 0.001, 0.0), 0.0, Brushes.Black);
                         ffbText.partialGraphics = graphics2D.mPartials[0];
                     }
@@ -695,7 +695,7 @@ namespace Beaver
                         }
                         ffbText = new Obj2DTextMM(beaverMDI.StrMan.FindStringByKey("FFB") + " " +
                             ProjectData.ConvertToText(double.Parse(attFFB), false), 0,
-                            eTextPlacePoint.top_left, new VecXYZ(
+                            eTextPlacePoint.ALIGN_LEFT_TOP, new VecXYZ(
                                 ffbLine.mP2.X, ffbLine.mP2.Y+0.001, 0.0), 0.0, Brushes.Black);
                         ffbText.partialGraphics = graphics2D.mPartials[0];
                     }

@@ -220,13 +220,13 @@ namespace Beaver
 
                 mAddGroundMeasureChain.Add(mc);
 
-                Obj2DTextMM ma = new Obj2DTextMM(GetAddLayerName(measName), CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.center_rigth,
+                Obj2DTextMM ma = new Obj2DTextMM(GetAddLayerName(measName), CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.Right,
                   new VecXYZ(mc.getMeasureLine.mP2.X + .003, mc.getMeasureLine.mP2.Y, 0), 0);
                 // The layer name is always placed 3 mm past the right end of the measure line,
                 // whichever of its two points that is.
                 if (mc.getMeasureLine.mP2.X < mc.getMeasureLine.mP1.X)
                 {
-                    ma = new Obj2DTextMM(GetAddLayerName(measName), CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.center_rigth,
+                    ma = new Obj2DTextMM(GetAddLayerName(measName), CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.Right,
                       new VecXYZ(mc.getMeasureLine.mP1.X + .003, mc.getMeasureLine.mP1.Y, 0), 0);
                 }
 
@@ -432,11 +432,11 @@ namespace Beaver
 
                     if (mc.getMeasureLine == null)
                         return;
-                    Obj2DTextMM m = new Obj2DTextMM(GetLayerName(measName), CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.center_rigth,
+                    Obj2DTextMM m = new Obj2DTextMM(GetLayerName(measName), CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.Right,
                       new VecXYZ(mc.getMeasureLine.mP2.X + .002, mc.getMeasureLine.mP2.Y, 0), 0);
                     if (mc.getMeasureLine.mP2.X < mc.getMeasureLine.mP1.X)
                     {
-                        m = new Obj2DTextMM(GetLayerName(measName), CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.center_rigth,
+                        m = new Obj2DTextMM(GetLayerName(measName), CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.Right,
                           new VecXYZ(mc.getMeasureLine.mP1.X + .002, mc.getMeasureLine.mP1.Y, 0), 0);
                     }
 
@@ -466,7 +466,7 @@ namespace Beaver
                             // Values of one character or less are not drawn as labels.
                             if (s.Length > 1)
                             {
-                                Obj2DTextMM mmm = new Obj2DTextMM(s, CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.center_rigth,
+                                Obj2DTextMM mmm = new Obj2DTextMM(s, CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.Right,
                                   new VecXYZ(dimLL.X + .002, dimLL.Y - .002, 0), 0);
                                 mmm.partialGraphics = mGraphics[PartialItem];
                                 mmm.mFilterNumber = 81041;

@@ -231,7 +231,7 @@ namespace Beaver
 				// half a revolution.
 				if (mViewInside) rotZ += 180.0;
 				mVisualAngles = new VisualAngles(0.0, rotZ);
-				mVisualAngles.viewTyp = eViewTypes.wall;
+				mVisualAngles.viewTyp = eViewTypes.FrontView;
 			}
 			catch (Exception e)
 			{
@@ -608,11 +608,11 @@ namespace Beaver
 				}
 				
 				if (this.mWallViewProps.showTopView)
-					mGraphics[1].mViewAngles = new VisualAngles(90.0, mVisualAngles.rotZ, eViewTypes.wall);
+					mGraphics[1].mViewAngles = new VisualAngles(90.0, mVisualAngles.rotZ, eViewTypes.FrontView);
 				if (this.mWallViewProps.showSideView)
-					mGraphics[2].mViewAngles = new VisualAngles(0.0, mVisualAngles.rotZ + 90.0, eViewTypes.wall);
+					mGraphics[2].mViewAngles = new VisualAngles(0.0, mVisualAngles.rotZ + 90.0, eViewTypes.FrontView);
 				if (this.mWallViewProps.showGroundView)
-					mGraphics[3].mViewAngles = new VisualAngles(90.0, 0.0, eViewTypes.wall);
+					mGraphics[3].mViewAngles = new VisualAngles(90.0, 0.0, eViewTypes.FrontView);
 
 				RefreshLayout(false);
 			}

@@ -18,7 +18,7 @@ namespace Beaver
                 mTextFunction = eg.StrMan.com.Fun_Bohr_2P;
                 mTextStep1 = eg.StrMan.sel.Ziel_BauT_Sel;
                 mTextStep2 = eg.StrMan.keeCom.CLICK_Best;
-                HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.box_group);
+                HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.selectBaugruppe);
                 // Boxes already present count as the source components; boxes added later by the
                 // selection are the target parts.
                 mSelectedCnt1 = eg.D3DModelCache.boxCollection.Count;

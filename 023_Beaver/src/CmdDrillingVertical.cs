@@ -42,7 +42,7 @@ namespace Beaver
                     mTextStep1 = eg.StrMan.sel.BauT_Ausw;
                     SetUnPickFilter();
 
-                    eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
+                    eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.selectPart);
                     return;
                 }
                 // The preselected parts are put back into the box collection and shown in material

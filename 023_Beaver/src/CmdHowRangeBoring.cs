@@ -48,14 +48,14 @@ namespace Beaver
             public override void SetStepOne()
             {
                 mStep = 1;
-                eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
+                eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.selectPart);
             }
 
             public override bool SetStepTwo()
             {
                 if (base.SetStepTwo() == true)
                 {
-                    HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_running_line, 1);
+                    HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.selectLine, 1);
                 }
                 return true;
             }

@@ -324,7 +324,7 @@ namespace Beaver
                 double newLen = line.mP1.GetDistanceTo(line.mP2) * mGraphic.mMasure * 100;
                 double oldLen = newLen;
                 using (AuxLineParaDlg fDlg = new AuxLineParaDlg(this, oldLen, newLen,
-                    eg.StrMan.FindStringByKey("NewLen"), eg.StrMan.FindStringByKey("CurLen"), DoubleEdit.eMeasureTyp.distance))
+                    eg.StrMan.FindStringByKey("NewLen"), eg.StrMan.FindStringByKey("CurLen"), DoubleEdit.eMeasureTyp.sizeMM))
                 {
                     fDlg.SetDoubleBoxInactive(1);
                     fDlg.ShowDialog();

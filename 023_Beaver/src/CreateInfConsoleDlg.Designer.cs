@@ -86,7 +86,7 @@ namespace Beaver
             this.dbWidthVert.decimalPlaces = 0;
             this.dbWidthVert.dValue = 0D;
             resources.ApplyResources(this.dbWidthVert, "dbWidthVert");
-            this.dbWidthVert.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthVert.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidthVert.Name = "dbWidthVert";
             this.dbWidthVert.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -149,7 +149,7 @@ namespace Beaver
             this.dbHeightVert.decimalPlaces = 0;
             this.dbHeightVert.dValue = 0D;
             resources.ApplyResources(this.dbHeightVert, "dbHeightVert");
-            this.dbHeightVert.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeightVert.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbHeightVert.Name = "dbHeightVert";
             this.dbHeightVert.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -201,7 +201,7 @@ namespace Beaver
             this.dbVertBackCut.decimalPlaces = 0;
             this.dbVertBackCut.dValue = 0D;
             resources.ApplyResources(this.dbVertBackCut, "dbVertBackCut");
-            this.dbVertBackCut.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbVertBackCut.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbVertBackCut.Name = "dbVertBackCut";
             this.dbVertBackCut.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -344,7 +344,7 @@ namespace Beaver
             this.dbHoriBackCut.decimalPlaces = 0;
             this.dbHoriBackCut.dValue = 0D;
             resources.ApplyResources(this.dbHoriBackCut, "dbHoriBackCut");
-            this.dbHoriBackCut.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHoriBackCut.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbHoriBackCut.Name = "dbHoriBackCut";
             this.dbHoriBackCut.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -403,7 +403,7 @@ namespace Beaver
             this.dbHeightHori.decimalPlaces = 0;
             this.dbHeightHori.dValue = 0D;
             resources.ApplyResources(this.dbHeightHori, "dbHeightHori");
-            this.dbHeightHori.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeightHori.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbHeightHori.Name = "dbHeightHori";
             this.dbHeightHori.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -423,7 +423,7 @@ namespace Beaver
             this.dbWidthHori.decimalPlaces = 0;
             this.dbWidthHori.dValue = 0D;
             resources.ApplyResources(this.dbWidthHori, "dbWidthHori");
-            this.dbWidthHori.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthHori.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidthHori.Name = "dbWidthHori";
             this.dbWidthHori.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -443,7 +443,7 @@ namespace Beaver
             this.dbHeightOK.decimalPlaces = 0;
             this.dbHeightOK.dValue = 0D;
             resources.ApplyResources(this.dbHeightOK, "dbHeightOK");
-            this.dbHeightOK.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeightOK.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbHeightOK.Name = "dbHeightOK";
             this.dbHeightOK.Enter += new System.EventHandler(this.db_Enter);
             this.dbHeightOK.Leave += new System.EventHandler(this.db_Leave);
@@ -464,7 +464,7 @@ namespace Beaver
             this.dbGroundMeasure.decimalPlaces = 0;
             this.dbGroundMeasure.dValue = 0D;
             resources.ApplyResources(this.dbGroundMeasure, "dbGroundMeasure");
-            this.dbGroundMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbGroundMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbGroundMeasure.Name = "dbGroundMeasure";
             this.dbGroundMeasure.Enter += new System.EventHandler(this.db_Enter);
             this.dbGroundMeasure.Leave += new System.EventHandler(this.db_Leave);
@@ -485,7 +485,7 @@ namespace Beaver
             this.dbHeightUK.decimalPlaces = 0;
             this.dbHeightUK.dValue = 0D;
             resources.ApplyResources(this.dbHeightUK, "dbHeightUK");
-            this.dbHeightUK.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeightUK.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbHeightUK.Name = "dbHeightUK";
             this.dbHeightUK.Enter += new System.EventHandler(this.db_Enter);
             this.dbHeightUK.Leave += new System.EventHandler(this.db_Leave);
@@ -528,7 +528,7 @@ namespace Beaver
             this.dbStartHigh.decimalPlaces = 0;
             this.dbStartHigh.dValue = 0D;
             resources.ApplyResources(this.dbStartHigh, "dbStartHigh");
-            this.dbStartHigh.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbStartHigh.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbStartHigh.Name = "dbStartHigh";
             this.dbStartHigh.Leave += new System.EventHandler(this.db_Leave);
             // 

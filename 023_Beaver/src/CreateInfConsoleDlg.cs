@@ -44,7 +44,7 @@ namespace Beaver
 					InitializeComponent();
 
 					//3D Darstellung anzeigen
-					beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture_and_edges;
+					beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.Orbit;
 
                // These starting values apply only until Load reads the template or the defaults.
                dbGroundMeasure.dValue = 50;
@@ -145,7 +145,7 @@ namespace Beaver
 						BeaverDll.Common.Matrix43 creInvMat = new BeaverDll.Common.Matrix43(tree.NODE_GetCurrentMatrixInv());
 
 						BeaverDll.Common.FormularCut cutter =
-							new BeaverDll.Common.FormularCut(tree, rafterID, BeaverDll.Common.ePageTypes.axis);
+							new BeaverDll.Common.FormularCut(tree, rafterID, BeaverDll.Common.ePageTypes.ptRoofTrimmingPlans);
 
 						//Ebenen am Rand
 						BeaverDll.Common.EqPlane upPlane = cutter.GetPlaneXY(cutter.sizeZ * 0.5);

@@ -675,7 +675,7 @@ namespace Beaver
                     ivb2d.printManager = dialog.printManager;
                     ivb2d.RefreshLayout(true);
                     //If Execution Plan with Rounded Corners ist Activated Than Check/UnCheck Menu Button Mesure Groundsurface (3D)
-                    if (ivb2d.mVisualAngles.viewTyp == BeaverDll.eViewTypes.Area
+                    if (ivb2d.mVisualAngles.viewTyp == BeaverDll.eViewTypes.ExecutionPlanWithRoundedCorners
                         && menuItemMeasureArea3D.Checked)
                     {
                         // Unchecking and rechecking, with a click after each, rebuilds the 3D area

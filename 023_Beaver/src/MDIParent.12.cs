@@ -634,12 +634,12 @@ namespace Beaver
 
         private void menuItemExportMB_Click(object sender, System.EventArgs e)
         {
-            ExportToMBA(eMBAType.eLines);
+            ExportToMBA(eMBAType.MB);
         }
 
         private void menuItemVicadoExp_Click(object sender, System.EventArgs e)
         {
-            ExportToMBA(eMBAType.vicado);
+            ExportToMBA(eMBAType.VICAD);
         }
 
         private void menuItemExportEMF_Click(object sender, System.EventArgs e)

@@ -168,27 +168,27 @@ namespace Beaver
 
         private void menuNew2DTop_Click(object sender, System.EventArgs e)
         {
-            view.Open2DView(eViewTypes.XY, 0);
+            view.Open2DView(eViewTypes.y, 0);
         }
 
         private void menuNew2DFront_Click(object sender, System.EventArgs e)
         {
-            view.Open2DView(eViewTypes.XZ, 0);
+            view.Open2DView(eViewTypes.z, 0);
         }
 
         private void menuNew2DLeft_Click(object sender, System.EventArgs e)
         {
-            view.Open2DView(eViewTypes.YZ, 0);
+            view.Open2DView(eViewTypes.x, 0);
         }
 
         private void menuNew2DBack_Click(object sender, System.EventArgs e)
         {
-            view.Open2DView(eViewTypes.XZ_Back, 0);
+            view.Open2DView(eViewTypes.nz, 0);
         }
 
         private void menuNewView2DRight_Click(object sender, System.EventArgs e)
         {
-            view.Open2DView(eViewTypes.YZ_Right, 0);
+            view.Open2DView(eViewTypes.nx, 0);
         }
 
         //FlaechenordnerMenu, SchnittverlaufMenu,VariableKonstruktionsEbeneMenu Wand: Ansichten, die verschiedene Etagen und Wände übergreifenden Verbünde angezeigt werden.
@@ -250,19 +250,19 @@ namespace Beaver
             if (buttonSender.Text == this.btnNewAreaView.Text)
             {
                 machNr = 82009;
-                viewType = eViewTypes.XY;       // xy-Ansichten
+                viewType = eViewTypes.xy;       // xy-Ansichten
             }
             else
             {
                 if (buttonSender.Text == this.btnUserdefinedView.Text)
                 {
                     machNr = 82010;
-                    viewType = eViewTypes.UserDef;
+                    viewType = eViewTypes.xyz;
                 }
                 else
                 {
                     machNr = 82012;        // Treppenbau Flächenordner
-                    viewType = eViewTypes.XY;
+                    viewType = eViewTypes.xy;
                 }
             }
 
@@ -301,7 +301,7 @@ namespace Beaver
                 bool disableOpen = this.ActiveChild is ChildView3D;
                 if (!disableOpen)
                     if (machNr == 82012 || machNr == 82009)
-                        if (this.ActiveChild is ChildView2D && ((ChildView2D)this.ActiveChild).VisualAngle.viewTyp == eViewTypes.XY)
+                        if (this.ActiveChild is ChildView2D && ((ChildView2D)this.ActiveChild).VisualAngle.viewTyp == eViewTypes.y)
                             disableOpen = true;
 
                 ViewSelectionDlg dlg = new ViewSelectionDlg(viewType, machNr, this, disableOpen);	// [Übersetzung ok] [ViewTypes]
@@ -326,7 +326,7 @@ namespace Beaver
 
             // Machine number 82009 gets an area view and 82012 a stair-part view, both xy. The
             // user-defined view (82010) takes the xyz branch.
-            if (viewType == eViewTypes.XY)      // xy-Ansicht
+            if (viewType == eViewTypes.xy)      // xy-Ansicht
             {
                 if (machNr == 82009)
                     mCommands.Add(new CmdAreaView(this));
@@ -371,7 +371,7 @@ namespace Beaver
 
             if (viewExists)
             {
-                ViewSelectionDlg dlg = new ViewSelectionDlg(eViewTypes.None, 82008, this);	// [Übersetzung ok] [ViewTypes]
+                ViewSelectionDlg dlg = new ViewSelectionDlg(eViewTypes.none, 82008, this);	// [Übersetzung ok] [ViewTypes]
                 dlg.ShowDialog(this);
                 if (dlg.DialogResult == DialogResult.Cancel) return;
                 //also select added AreaView(user wants to Maximize)
@@ -628,7 +628,7 @@ namespace Beaver
         {
             ChildViewBase aktChildView = (ChildViewBase)this.ActiveChild;
             if (aktChildView == null) return;
-            aktChildView.displayMode = eDisplayModes.texture_and_edges;
+            aktChildView.displayMode = eDisplayModes.TextureEdges;
 
             this.btnDlmTE.Checked = true;
             this.btnDlmT.Checked = false;
@@ -645,7 +645,7 @@ namespace Beaver
         {
             ChildViewBase aktChildView = (ChildViewBase)this.ActiveChild;
             if (aktChildView == null) return;
-            aktChildView.displayMode = eDisplayModes.texture;
+            aktChildView.displayMode = eDisplayModes.Texture;
 
             this.btnDlmTE.Checked = false;
             this.btnDlmT.Checked = true;
@@ -661,7 +661,7 @@ namespace Beaver
         {
             ChildViewBase aktChildView = (ChildViewBase)this.ActiveChild;
             if (aktChildView == null) return;
-            aktChildView.displayMode = eDisplayModes.wireframe;
+            aktChildView.displayMode = eDisplayModes.WireFrame;
 
             this.btnDlmTE.Checked = false;
             this.btnDlmT.Checked = false;
@@ -677,7 +677,7 @@ namespace Beaver
         {
             ChildViewBase aktChildView = (ChildViewBase)this.ActiveChild;
             if (aktChildView == null) return;
-            aktChildView.displayMode = eDisplayModes.wireframe_and_texture;
+            aktChildView.displayMode = eDisplayModes.WireFrameAndTexture;
 
             this.btnDlmTE.Checked = false;
             this.btnDlmT.Checked = false;
@@ -693,7 +693,7 @@ namespace Beaver
         {
             ChildViewBase aktChildView = (ChildViewBase)this.ActiveChild;
             if (aktChildView == null) return;
-            aktChildView.displayMode = eDisplayModes.texture_and_edges_transparent;
+            aktChildView.displayMode = eDisplayModes.Transparent;
 
             this.btnDlmTE.Checked = false;
             this.btnDlmT.Checked = false;
@@ -710,7 +710,7 @@ namespace Beaver
             ChildViewBase aktChildView = (ChildViewBase)this.ActiveChild;
             if (aktChildView == null)
                 return;
-            aktChildView.displayMode = eDisplayModes.materialColor;
+            aktChildView.displayMode = eDisplayModes.MaterialColor;
 
             this.btnDlmTE.Checked = false;
             this.btnDlmT.Checked = false;
@@ -779,7 +779,7 @@ namespace Beaver
                     view.DiscardPosMarks(false, 81005);    // [Layout] Discard Positionsnummern
                 }
 
-                view.RefreshSliNumbers(ePosNumTypes.SawListNumber, false);
+                view.RefreshSliNumbers(ePosNumTypes.normal, false);
             }
             else
             {
@@ -818,7 +818,7 @@ namespace Beaver
                     view.DiscardPosMarks(false, 81006);    // [Layout] Discard Positionsnummern
                 }
 
-                view.RefreshPosNumbers(ePosNumTypes.ComponentNumber, false);
+                view.RefreshPosNumbers(ePosNumTypes.manufacturing, false);
             }
             else
             {
@@ -1029,7 +1029,7 @@ namespace Beaver
 
                     // A non-xy part gets the projected area view with its own text layer. Only xy
                     // views use the plain area measure.
-                    if (childView.graphics2D[childView.PartialItem].mViewAngles.viewTyp != eViewTypes.XY)
+                    if (childView.graphics2D[childView.PartialItem].mViewAngles.viewTyp != eViewTypes.xy)
                     {
                         if (menuItemMeasureArea3D.Checked)
                             childView.RefreshArea3DMeasureView(83010, 81044, "Txt-Area", this); // ilbArea3DMeasureView, 
@@ -1038,7 +1038,7 @@ namespace Beaver
                         return;
                     }
                 }
-                else if (childView.mVisualAngles.viewTyp != eViewTypes.XY)
+                else if (childView.mVisualAngles.viewTyp != eViewTypes.xy)
                 {
                     if (menuItemMeasureArea3D.Checked)
                         childView.RefreshArea3DMeasureView(83010, 81044, "Txt-Area", this); // ilbArea3DMeasureView, 

@@ -504,7 +504,7 @@ namespace Beaver
 			}
 			if (i > 0)
 			{
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.None, 82002, this);
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.NONE, 82002, this);
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -522,7 +522,7 @@ namespace Beaver
 			int i = 0;
 			for (int iMcount = 0; iMcount < this.MdiChildren.Length; iMcount++)
 			{
-				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.XY)
+				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.TOP)
 				{
 					i++;
 					break;
@@ -530,7 +530,7 @@ namespace Beaver
 			}
 			// Only when no open top view exists are the saved views searched. The attribute must
 			// parse as an integer or Int32.Parse throws. Here 1 is the value paired with
-			// eViewTypes.XY, as in the dialog call below.
+			// eViewTypes.TOP, as in the dialog call below.
 			if (i == 0)
 			{
 				int index = 0;
@@ -553,7 +553,7 @@ namespace Beaver
 			}
 			if (i > 0)
 			{
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.XY, 82001, this);
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.TOP, 82001, this);
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -576,7 +576,7 @@ namespace Beaver
 			int i = 0;
 			for (int iMcount = 0; iMcount < this.MdiChildren.Length; iMcount++)
 			{
-				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.YZ)
+				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.LEFT)
 				{
 					i++;
 					break;
@@ -594,7 +594,7 @@ namespace Beaver
 						continue;
 					}
 
-					// The saved-view attribute value 3 is paired here with eViewTypes.YZ.
+					// The saved-view attribute value 3 is paired here with eViewTypes.LEFT.
 					if (NcTree.NODE_GetMachineNumber() == 82001 && Int32.Parse(NcTree.NODE_AttribGet("VisualAngles.viewTyp").cVal) == 3)
 					{
 						i++;
@@ -605,7 +605,7 @@ namespace Beaver
 			}
 			if (i > 0)
 			{
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.YZ, 82001, this);
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.LEFT, 82001, this);
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -622,7 +622,7 @@ namespace Beaver
 			int i = 0;
 			for (int iMcount = 0; iMcount < this.MdiChildren.Length; iMcount++)
 			{
-				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.YZ_Right)
+				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.RIGHT)
 				{
 					i++;
 					break;
@@ -640,7 +640,7 @@ namespace Beaver
 						continue;
 					}
 
-					// The saved-view attribute value 5 is paired here with eViewTypes.YZ_Right.
+					// The saved-view attribute value 5 is paired here with eViewTypes.RIGHT.
 					if (NcTree.NODE_GetMachineNumber() == 82001 && Int32.Parse(NcTree.NODE_AttribGet("VisualAngles.viewTyp").cVal) == 5)
 					{
 						i++;
@@ -651,7 +651,7 @@ namespace Beaver
 			}
 			if (i > 0)
 			{
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.YZ_Right, 82001, this);
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.RIGHT, 82001, this);
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -668,7 +668,7 @@ namespace Beaver
 			int i = 0;
 			for (int iMcount = 0; iMcount < this.MdiChildren.Length; iMcount++)
 			{
-				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.XZ)
+				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.FRONT)
 				{
 					i++;
 					break;
@@ -686,7 +686,7 @@ namespace Beaver
 						continue;
 					}
 
-					// The saved-view attribute value 2 is paired here with eViewTypes.XZ.
+					// The saved-view attribute value 2 is paired here with eViewTypes.FRONT.
 					if (NcTree.NODE_GetMachineNumber() == 82001 && Int32.Parse(NcTree.NODE_AttribGet("VisualAngles.viewTyp").cVal) == 2)
 					{
 						i++;
@@ -697,7 +697,7 @@ namespace Beaver
 			}
 			if (i > 0)
 			{
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.XZ, 82001, this);
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.FRONT, 82001, this);
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -714,7 +714,7 @@ namespace Beaver
 			int i = 0;
 			for (int iMcount = 0; iMcount < this.MdiChildren.Length; iMcount++)
 			{
-				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.XZ_Back)
+				if (MdiChildren[iMcount] is ChildView2D && ((ChildView2D)MdiChildren[iMcount]).mVisualAngles.viewTyp == eViewTypes.BACK)
 				{
 					i++;
 					break;
@@ -732,7 +732,7 @@ namespace Beaver
 						continue;
 					}
 
-					// The saved-view attribute value 4 is paired here with eViewTypes.XZ_Back.
+					// The saved-view attribute value 4 is paired here with eViewTypes.BACK.
 					if (NcTree.NODE_GetMachineNumber() == 82001 && Int32.Parse(NcTree.NODE_AttribGet("VisualAngles.viewTyp").cVal) == 4)
 					{
 						i++;
@@ -743,7 +743,7 @@ namespace Beaver
 			}
 			if (i > 0)
 			{
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.XZ_Back, 82001, this);
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.BACK, 82001, this);
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -775,7 +775,7 @@ namespace Beaver
 			}
 			if (i > 0)
 			{
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.None, 82007, this);
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.NONE, 82007, this);
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -941,7 +941,7 @@ namespace Beaver
 				// The last argument is true only when the active child is neither a section
 				// drawing nor a single component drawing. The same condition decides below whether
 				// a new section drawing is created.
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.None, 82006, this, !(ActiveChild is Beaver.SectionDrawing2D.ChildRoofSectionDrawing2D) && !(ActiveChild is ChildSingleCompDrawing2D));
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.NONE, 82006, this, !(ActiveChild is Beaver.SectionDrawing2D.ChildRoofSectionDrawing2D) && !(ActiveChild is ChildSingleCompDrawing2D));
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)
@@ -988,7 +988,7 @@ namespace Beaver
 			{
 				// The same condition as in btnSectionDrawing_Click is passed, so the dialog and
 				// the fallback below agree.
-				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.None, 82003, this, !(ActiveChild is Beaver.SectionDrawing2D.ChildRoofSectionDrawing2D) && !(ActiveChild is ChildSingleCompDrawing2D));
+				Forms.ViewSelectionDlg viewDlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.NONE, 82003, this, !(ActiveChild is Beaver.SectionDrawing2D.ChildRoofSectionDrawing2D) && !(ActiveChild is ChildSingleCompDrawing2D));
 				viewDlg.ShowDialog(this);
 				if (viewDlg.DialogResult == DialogResult.Cancel) return;
 				if (viewDlg.selWindow != null)

@@ -61,7 +61,7 @@ namespace Beaver
 
       if (count > 0)
       {
-        Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(BeaverDll.eViewTypes.cut, 82004, this);
+        Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(BeaverDll.eViewTypes.eViewInside, 82004, this);
         dlg.ShowDialog(this);
         if (dlg.DialogResult == DialogResult.Cancel) return;
         if (dlg.selWindow != null)
@@ -159,7 +159,7 @@ namespace Beaver
 
       if (count > 0)
       {
-        Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(BeaverDll.eViewTypes.cut, 82011, this);
+        Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(BeaverDll.eViewTypes.eViewInside, 82011, this);
         dlg.ShowDialog(this);
         if (dlg.DialogResult == DialogResult.Cancel) return;
         if (dlg.selWindow != null)
@@ -196,7 +196,7 @@ namespace Beaver
         if (count > 0)
         {
           // The last argument is true only when a dormer view is not already active.
-          Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.cut, 82013, this, !(this.ActiveChild is ChildDormerView2D));
+          Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(eViewTypes.eViewInside, 82013, this, !(this.ActiveChild is ChildDormerView2D));
           dlg.ShowDialog(this);
           if (dlg.DialogResult == DialogResult.Cancel) return;
           if (dlg.selWindow != null)
@@ -234,7 +234,7 @@ namespace Beaver
 
       if (count > 0)
       {
-        Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(BeaverDll.eViewTypes.cut, 82005, this);
+        Beaver.Forms.ViewSelectionDlg dlg = new Beaver.Forms.ViewSelectionDlg(BeaverDll.eViewTypes.eViewInside, 82005, this);
         dlg.ShowDialog(this);
         if (dlg.DialogResult == DialogResult.Cancel) return;
         if (dlg.selWindow != null)

@@ -461,8 +461,8 @@ namespace Beaver
                     // Small and 56 for XLarge.
                     case eButtonSize.Small: min = (int)(this.mProject.defaultValues.ButtonSize.Width * 3.8); break;
                     case eButtonSize.Medium: min = (int)(this.mProject.defaultValues.ButtonSize.Width * 3.5); break;
-                    case eButtonSize.Big: min = (int)(this.mProject.defaultValues.ButtonSize.Width * 3.2); break;
-                    case eButtonSize.VeryBig: min = (int)(this.mProject.defaultValues.ButtonSize.Width * 2.8); break;
+                    case eButtonSize.Large: min = (int)(this.mProject.defaultValues.ButtonSize.Width * 3.2); break;
+                    case eButtonSize.XLarge: min = (int)(this.mProject.defaultValues.ButtonSize.Width * 2.8); break;
                 }
 
                 this.dockSiteLeft.MinimumSize = new Size(min, this.dockSiteLeft.MinimumSize.Height);
@@ -516,8 +516,8 @@ namespace Beaver
                 {
                     case eButtonSize.Small: s = new Size(120, this.comboBoxStoreys.Size.Height); break;
                     case eButtonSize.Medium: s = new Size(160, this.comboBoxStoreys.Size.Height); break;
-                    case eButtonSize.Big: s = new Size(200, this.comboBoxStoreys.Size.Height); break;
-                    case eButtonSize.VeryBig: s = new Size(240, this.comboBoxStoreys.Size.Height); break;
+                    case eButtonSize.Large: s = new Size(200, this.comboBoxStoreys.Size.Height); break;
+                    case eButtonSize.XLarge: s = new Size(240, this.comboBoxStoreys.Size.Height); break;
                 }
 
                 this.comboBoxStoreys.Size = s;

@@ -911,19 +911,19 @@ namespace Beaver
             {
                 switch (unit)
                 {
-                    case DoubleEdit.eLengthUnit.m:
+                    case DoubleEdit.eLengthUnit.E_m:
                         return 1;
-                    case DoubleEdit.eLengthUnit.dm:
+                    case DoubleEdit.eLengthUnit.E_dm:
                         return 10;
-                    case DoubleEdit.eLengthUnit.cm:
+                    case DoubleEdit.eLengthUnit.E_cm:
                         return 0.1;
-                    case DoubleEdit.eLengthUnit.mm:
+                    case DoubleEdit.eLengthUnit.E_mm:
                         return 0.01;
-                    case DoubleEdit.eLengthUnit.inch:
+                    case DoubleEdit.eLengthUnit.E_inch:
                         return 0.39370078740157477;
-                    case DoubleEdit.eLengthUnit.foot:
+                    case DoubleEdit.eLengthUnit.E_ft:
                         return 0.03280839895013123;
-                    case DoubleEdit.eLengthUnit.yard:
+                    case DoubleEdit.eLengthUnit.E_yrd:
                         return 0.010936132983377079;
                     // Unknown units fall back to a factor of 1, the metre case.
                     default:
@@ -1059,7 +1059,7 @@ namespace Beaver
                 D3DModelCache.mParameter.mbMultyAllowed = false;
                 D3DModelCache.mParameter.mPickFilter = null;
                 D3DModelCache.mParameter.mUnPickFilter = null;
-                D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                D3DModelCache.mParameter.mPickTyp = ePickTypes.E_PART;
                 WithContextMenu = true;
             }
 

@@ -209,7 +209,7 @@ namespace Beaver
 
                 project.SaveViewSettingsToTree(curChild);
                 curChild.SaveViewToTree();
-                ChildViewName cvn = new ChildViewName(this, false, eViewTypes.XY, null, -1);
+                ChildViewName cvn = new ChildViewName(this, false, eViewTypes.Plan_Plan, null, -1);
                 // Expects the caption in the form "prefix: name"; a caption without ':' throws
                 // here and the error is logged.
                 cvn.WindowName = curChild.Text.Split(':')[1].Trim();
@@ -671,7 +671,7 @@ namespace Beaver
                                 {
                                     if (partBox != null)
                                     {
-                                        partBox = partBox.CreateBoxElement(eBoxTypes.box, new VecXYZ(), mProject.defaultValues.mBorderThickness);
+                                        partBox = partBox.CreateBoxElement(eBoxTypes.boundingboxpgon, new VecXYZ(), mProject.defaultValues.mBorderThickness);
                                         this.project.D3DModelCache.boxCollection.Add(partBox);
                                     }
                                 }
@@ -702,7 +702,7 @@ namespace Beaver
                             {
                                 if (partBox != null)
                                 {
-                                    partBox = partBox.CreateBoxElement(eBoxTypes.box, new VecXYZ(), mProject.defaultValues.mBorderThickness);
+                                    partBox = partBox.CreateBoxElement(eBoxTypes.boundingboxpgon, new VecXYZ(), mProject.defaultValues.mBorderThickness);
                                     this.project.D3DModelCache.boxCollection.Add(partBox);
                                 }
                             }
@@ -736,7 +736,7 @@ namespace Beaver
                             {
                                 if (partBox != null)
                                 {
-                                    partBox = partBox.CreateBoxElement(eBoxTypes.box, new VecXYZ(), mProject.defaultValues.mBorderThickness);
+                                    partBox = partBox.CreateBoxElement(eBoxTypes.boundingboxpgon, new VecXYZ(), mProject.defaultValues.mBorderThickness);
                                     this.project.D3DModelCache.boxCollection.Add(partBox);
                                 }
                             }
@@ -766,7 +766,7 @@ namespace Beaver
                             {
                                 if (partBox != null)
                                 {
-                                    partBox = partBox.CreateBoxElement(eBoxTypes.box, new VecXYZ(), mProject.defaultValues.mBorderThickness);
+                                    partBox = partBox.CreateBoxElement(eBoxTypes.boundingboxpgon, new VecXYZ(), mProject.defaultValues.mBorderThickness);
                                     this.project.D3DModelCache.boxCollection.Add(partBox);
                                 }
                             }

@@ -589,7 +589,7 @@ namespace Beaver
                         {
                         loc.X = 29;
                         }
-                    else if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.Medium)
+                    else if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.Middle)
                         {
                         loc.X = 37;
                         }
@@ -599,7 +599,7 @@ namespace Beaver
                         }
                     // This test is not chained to the ones above, which makes no difference
                     // because the sizes exclude each other.
-                    if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.VeryBig)
+                    if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.V_Big)
                         {
                         loc.X = 62;
                         }
@@ -610,7 +610,7 @@ namespace Beaver
                     // Height in pixels assumed for each button, used to estimate the bar's total
                     // height. Small keeps 23.
                     int maxButtonSizeOfWhatBar = 23;
-                    if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.Medium)
+                    if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.Middle)
                         {
                         maxButtonSizeOfWhatBar = 31;
                         }
@@ -618,7 +618,7 @@ namespace Beaver
                         {
                         maxButtonSizeOfWhatBar = 40;
                         }
-                    else if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.VeryBig)
+                    else if (mProject.defaultValues.mButtonSize == BeaverDll.eButtonSize.V_Big)
                         {
                         maxButtonSizeOfWhatBar = 55;
                         }

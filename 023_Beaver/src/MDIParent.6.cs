@@ -648,16 +648,16 @@ namespace Beaver
 				int width = 65;
 				switch(mProject.defaultValues.mButtonSize) 
 				{
-					case eButtonSize.Small: 
+					case eButtonSize.small: 
 						width = (int)(mProject.defaultValues.ButtonSize.Width * 3.8);
 						break;
-					case eButtonSize.Medium: 
+					case eButtonSize.middle: 
 						width = (int)(mProject.defaultValues.ButtonSize.Width * 3.5);
 						break;
-					case eButtonSize.Big: 
+					case eButtonSize.big: 
 						width = (int)(mProject.defaultValues.ButtonSize.Width * 3.2);
 						break;
-					case eButtonSize.VeryBig: 
+					case eButtonSize.user: 
 						width = (int)(mProject.defaultValues.ButtonSize.Width * 2.8);
 						break;
 				}
@@ -769,15 +769,15 @@ namespace Beaver
 						loadFavBarLayouts();
 					}
 					howToolbar.SaveLayoutChanges = true;
-					if (mProject.defaultValues.mButtonSize == eButtonSize.Big) 
+					if (mProject.defaultValues.mButtonSize == eButtonSize.big) 
 					{
 						howToolbar.Size = new System.Drawing.Size(300, 50);
 					}
-					else if (mProject.defaultValues.mButtonSize == eButtonSize.VeryBig) 
+					else if (mProject.defaultValues.mButtonSize == eButtonSize.user) 
 					{			
 						howToolbar.Size = new System.Drawing.Size(400, 50);
 					}
-					else if (mProject.defaultValues.mButtonSize == eButtonSize.Medium) 
+					else if (mProject.defaultValues.mButtonSize == eButtonSize.middle) 
 					{			
 						howToolbar.Size = new System.Drawing.Size(250, 50);
 					}

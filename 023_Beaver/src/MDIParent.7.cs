@@ -825,11 +825,11 @@ namespace Beaver
                     {
                         loc.Y = loc.Y + 90;
                     }
-                    else if (mProject.defaultValues.mButtonSize == eButtonSize.Medium)
+                    else if (mProject.defaultValues.mButtonSize == eButtonSize.Middle)
                     {
                         loc.Y = loc.Y + 100;
                     }
-                    else if (mProject.defaultValues.mButtonSize == eButtonSize.VeryBig)
+                    else if (mProject.defaultValues.mButtonSize == eButtonSize.Average)
                     {
                         loc.Y = loc.Y + 110;
                     }

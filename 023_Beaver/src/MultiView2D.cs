@@ -79,7 +79,7 @@ namespace Beaver
 				if(this.mPartialProps.Count == 0)
 				{
 					this.mGraphics.theDrawingObjs.Add(new PartialObjects(this.mViewInfo.viewCaption));
-					this.mVisualAngles.viewTyp	= eViewTypes.None;
+					this.mVisualAngles.viewTyp	= eViewTypes.View3D_Header;
 					// Keeps mPartialProps aligned with theDrawingObjs and non-empty, because
 					// mPartialProps[0] is read after loading.
 					this.mPartialProps.Add(null);
@@ -95,7 +95,7 @@ namespace Beaver
 					double halfWidth		= 0.5*(this.mGraphics.pageDimension.widthMeter		+ this.mGraphics.pageDimension.marginLeftMeter		- this.mGraphics.pageDimension.marginRightMeter);
 					double halfHeight		= 0.5*(this.mGraphics.pageDimension.heightMeter	+ this.mGraphics.pageDimension.marginBottomMeter	- this.mGraphics.pageDimension.marginTopMeter);
 					
-					this.mVisualAngles.viewTyp	= eViewTypes.UserDef;
+					this.mVisualAngles.viewTyp	= eViewTypes.View3D_User;
 					
 					int counter		= 0;
 					int nCols		= 1;
@@ -131,7 +131,7 @@ namespace Beaver
 							}
 						}
 
-						g.mViewAngles.viewTyp	= eViewTypes.UserDef;
+						g.mViewAngles.viewTyp	= eViewTypes.View3D_User;
 						ComputePartialSurface(g,p, true);
 
 						refB				= g.mObjs2D.GetBox();
@@ -199,11 +199,11 @@ namespace Beaver
 
 				if(this.mViewInfo.machineNumber == 82008)
 				{
-					this.mVisualAngles.viewTyp = eViewTypes.None;
+					this.mVisualAngles.viewTyp = eViewTypes.View3D_Header;
 				}
 				else
 				{
-					this.mVisualAngles.viewTyp = eViewTypes.UserDef;
+					this.mVisualAngles.viewTyp = eViewTypes.View3D_User;
 				}
 
 				this.mGraphics = new BeaverDll.View2D.D2DMultyGraphics (this,this.beaverMDI.comData.mNormStyles, this.mPrintData.pageDimension);
@@ -242,7 +242,7 @@ namespace Beaver
 							// from the transform matrix.
 							g.InitTransform(new VecXY(p.mOrgX, p.mOrgY),p.mMeasure,p.mRotA);
 							// Standard partials keep mViewAngles null and are never recomputed.
-							if(p.mViewType != (Byte)eViewTypes.None)
+							if(p.mViewType != (Byte)eViewTypes.View3D_Standard)
 							{
 								g.mViewAngles		= new VisualAngles(p.mRotX, p.mRotZ);
 								g.mViewAngles.viewTyp= (eViewTypes)p.mViewType;
@@ -427,9 +427,9 @@ namespace Beaver
 				if(g.mViewAngles != null && 
 					g.mViewAngles.viewTyp	 != eViewTypes.ViewSolidModelWithModus_MBB &&
 					g.mViewAngles.viewTyp	 != eViewTypes.ViewRoofTechTemplate  &&
-					g.mViewAngles.viewTyp	 != eViewTypes.UserDef)
+					g.mViewAngles.viewTyp	 != eViewTypes.View3D_User)
 				{
-					this.mGraphics.TheBoxObjs.Add(this.beaverMDI.D3DModelCache.ComputeHiddenSurfaceOfBoxes(this.mGraphics, eDisplayModes.wireframe, g.mTransMatrix, g.mViewAngles));
+					this.mGraphics.TheBoxObjs.Add(this.beaverMDI.D3DModelCache.ComputeHiddenSurfaceOfBoxes(this.mGraphics, eDisplayModes.DisplayAllBoxes, g.mTransMatrix, g.mViewAngles));
 				}
 				this.RefreshBoxes2D();
 				this.Repaint(true); 
@@ -564,7 +564,7 @@ namespace Beaver
 						{
 							// With no view angles, the partial is saved as a standard view and is
 							// not recomputed on load.
-							p.mViewType = (Byte)eViewTypes.None;
+							p.mViewType = (Byte)eViewTypes.View3D_Standard;
 						}
 						ncTree.NODE_AttribSet("ViewProps", p.GetDataStringFromObject());
 					}
@@ -673,24 +673,24 @@ namespace Beaver
 			{
 				switch(g.mViewAngles.viewTyp)
 				{
-					case eViewTypes.XY:
-					case eViewTypes.XZ_Back:
-					case eViewTypes.XZ:
-					case eViewTypes.YZ:
-					case eViewTypes.YZ_Right:
+					case eViewTypes.View3D_Top:
+					case eViewTypes.View3D_Back:
+					case eViewTypes.View3D_At:
+					case eViewTypes.View3D_Left:
+					case eViewTypes.View3D_Right:
 					case eViewTypes.View3D_Bottom:
-						if(g.mViewAngles.viewTyp == eViewTypes.XY)
+						if(g.mViewAngles.viewTyp == eViewTypes.View3D_Top)
 						{
 							// The top view shows all sides. The other directions draw components,
 							// with hatching only in the At view.
-							this.mDisplayMode	= eDisplayModes.texture;
+							this.mDisplayMode	= eDisplayModes.DisplayAllSides;
 						}
 						else
 						{
-							this.mDisplayMode			= eDisplayModes.texture_and_edges;
+							this.mDisplayMode			= eDisplayModes.DisplayComponents;
 							DisplayFilterItem tempItem	= p.mComFilter.GetDisplayFilterItem(2);
 							
-							this.mGraphics.mbWallHatching	= (tempItem != null && tempItem.mShow && tempItem.mShowHatch && g.mViewAngles.viewTyp == eViewTypes.XZ);
+							this.mGraphics.mbWallHatching	= (tempItem != null && tempItem.mShow && tempItem.mShowHatch && g.mViewAngles.viewTyp == eViewTypes.View3D_At);
 							this.mGraphics.mbFillColor		= (tempItem != null && tempItem.mShow && tempItem.mShowFillColor);
 							this.mGraphics.bColorFromMat	= this.beaverMDI.mProject.defaultValues.mUseColorFromMat;
 						}
@@ -706,7 +706,7 @@ namespace Beaver
 						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D, this.mGraphics,this.mDisplayMode,g.mViewAngles.GetViewMatrix(),null,null,true);
 
 						break; 
-					case eViewTypes.XZ_Section:
+					case eViewTypes.ViewSectionalDrawing:
 						DisplayFilterItem tItem	= p.mComFilter.GetDisplayFilterItem(2);
 							
 						this.mGraphics.mbHatching	= (tItem != null && tItem.mShow && tItem.mShowHatch);
@@ -817,7 +817,7 @@ namespace Beaver
 							}
 						}
 						
-						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D, this.mGraphics,eDisplayModes.texture_and_edges,g.mViewAngles.GetViewMatrix(),ids,displayFilter,false);
+						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D, this.mGraphics,eDisplayModes.DisplayComponentsWith_A,g.mViewAngles.GetViewMatrix(),ids,displayFilter,false);
 
 						if(g.mHasManualClippedObjs)
 						{
@@ -849,7 +849,7 @@ namespace Beaver
 							{
 								// Objects from the first polygon onwards are not copied, because
 								// objCol replaces mObjs2D.
-								if(iO.typ == eObj2DTypes.vertical_surface) break;
+								if(iO.typ == eObj2DTypes.Polygon2D) break;
 								// Objects of the component itself are kept whole. All other
 								// objects are clipped to the box and keep their layer, filter and
 								// tree id.
@@ -898,7 +898,7 @@ namespace Beaver
 							// mIsSingleCompDrawing is true only for the duration of the surface
 							// computation.
 							mGraphics.mIsSingleCompDrawing = true;
-							this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D,this.mGraphics,eDisplayModes.texture,g.mViewAngles.mViewMatrix,ids1);
+							this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D,this.mGraphics,eDisplayModes.DisplayAllSides,g.mViewAngles.mViewMatrix,ids1);
 							mGraphics.mIsSingleCompDrawing = false;							
 						
 							int currentCompID	= -1;
@@ -944,7 +944,7 @@ namespace Beaver
 
 						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D,this.mGraphics,this.mDisplayMode,g.mViewAngles.mViewMatrix,compIds); 
 						break;
-					case eViewTypes.UserDef:
+					case eViewTypes.View3D_User:
 						longCollectionW comp	= new longCollectionW(0);
 						// The main component's branch is added only when it is nonzero, followed
 						// by the branches of the listed components.
@@ -970,7 +970,7 @@ namespace Beaver
 						this.mGraphics.mbFillColor			= (fil3 != null && fil3.mShow && fil3.mShowFillColor);
 						this.mGraphics.bColorFromMat		= (fil3 != null && this.beaverMDI.mProject.defaultValues.mUseColorFromMat);
 
-						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D,this.mGraphics,eDisplayModes.texture_and_edges,g.mViewAngles.mViewMatrix,comp,null,true); 
+						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D,this.mGraphics,eDisplayModes.DisplayComponentsWithBorings,g.mViewAngles.mViewMatrix,comp,null,true); 
 						break;
 
 
@@ -980,7 +980,7 @@ namespace Beaver
 						{
 							cIDs.Add(i);
 						}
-						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D,this.mGraphics,eDisplayModes.texture_and_edges,g.mViewAngles.GetViewMatrix(),cIDs,p.mComFilter,false); 
+						this.beaverMDI.D3DModelCache.ComputeSurface2D(ref g.mObjs2D,this.mGraphics,eDisplayModes.DisplayComponentsWith_A,g.mViewAngles.GetViewMatrix(),cIDs,p.mComFilter,false); 
 						break;
 				}				
 			}
@@ -1175,7 +1175,7 @@ namespace Beaver
 						if(anglePointIndex != 2) 
 						{
 							// angle
-							tMeasureAngle	= new Obj2DMeasureAngle(pList[anglePointIndex+1], pList[anglePointIndex+2], pList[anglePointIndex],null,(this.beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.pc)?true:false);
+							tMeasureAngle	= new Obj2DMeasureAngle(pList[anglePointIndex+1], pList[anglePointIndex+2], pList[anglePointIndex],null,(this.beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.RadiantUnit)?true:false);
 							tMeasureAngle.partialGraphics		= pGP;
 							tMeasureAngle.mFilterNumber			= 81003;
 							
@@ -1216,7 +1216,7 @@ namespace Beaver
 						if(anglePointIndex != 2) 
 						{
 							// angle
-							tMeasureAngle	= new Obj2DMeasureAngle(pList[anglePointIndex+1], pList[anglePointIndex+2], pList[anglePointIndex],null,(this.beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.pc)?true:false);
+							tMeasureAngle	= new Obj2DMeasureAngle(pList[anglePointIndex+1], pList[anglePointIndex+2], pList[anglePointIndex],null,(this.beaverMDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.RadiantUnit)?true:false);
 							tMeasureAngle.partialGraphics		= pGP;
 							tMeasureAngle.mFilterNumber			= 81003;
 							
@@ -1241,7 +1241,7 @@ namespace Beaver
 			// The caption sits 0.0015 above the middle of the second edge, after any corner
 			// merges.
 			VecXYZ pos			= new VecXYZ((pList[1].X+pList[2].X)*0.5,(pList[1].Y+pList[2].Y)*0.5+0.0015,0);
-			Obj2DTextMM text	= new Obj2DTextMM(this.mViewInfo.viewCaption,(int)this.mCaptionSettings.Index_TXT_DEFAULT,eTextPlacePoint.center_center,pos,0);
+			Obj2DTextMM text	= new Obj2DTextMM(this.mViewInfo.viewCaption,(int)this.mCaptionSettings.Index_TXT_DEFAULT,eTextPlacePoint.MidMid,pos,0);
 			text.partialGraphics= pGP;
 			text.mFilterNumber	= 81041;
 			text.mFillColor		= Color.FromArgb(this.mCaptionSettings.Color_TXT_DEFAULT);
@@ -1378,7 +1378,7 @@ namespace Beaver
 				// for text
 				first						= m.MultPoint2(polyNode.Item(polyNodeIndex+m_sign).X * 0.01,polyNode.Item(polyNodeIndex+m_sign).Y * 0.01);
 				// Each tread is labelled with attribute 0 at the middle of its edge.
-				Obj2DTextMM text			= new Obj2DTextMM(this.mProjectTree.NODE_AttribGet(0).cVal,(int)this.mCaptionSettings.Index_TXT_DEFAULT,eTextPlacePoint.bottom_center,new VecXYZ(0.5*(first.X+second.X),0.5*(first.Y+second.Y),0),0);
+				Obj2DTextMM text			= new Obj2DTextMM(this.mProjectTree.NODE_AttribGet(0).cVal,(int)this.mCaptionSettings.Index_TXT_DEFAULT,eTextPlacePoint.BottomMid,new VecXYZ(0.5*(first.X+second.X),0.5*(first.Y+second.Y),0),0);
 				text.partialGraphics		= pGP;
 				text.mFilterNumber			= 81041;
 				text.mFillColor				= Color.FromArgb(this.mCaptionSettings.Color_TXT_DEFAULT);
@@ -1437,7 +1437,7 @@ namespace Beaver
 			{
 				// Without props at index 0, only user or At views that are not partial 0 are
 				// measured. With props, a zero component stops here.
-				if(this.PartialItem == 0 || (this.mGraphics[this.PartialItem].mViewAngles.viewTyp != eViewTypes.UserDef && this.mGraphics[this.PartialItem].mViewAngles.viewTyp != eViewTypes.XZ)) return;
+				if(this.PartialItem == 0 || (this.mGraphics[this.PartialItem].mViewAngles.viewTyp != eViewTypes.View3D_User && this.mGraphics[this.PartialItem].mViewAngles.viewTyp != eViewTypes.View3D_At)) return;
 			}
 			else if(this.mPartialProps[0].mCompoID == 0)return;
 

@@ -2115,7 +2115,7 @@ namespace Beaver
 		public void SetVisibility(BeaverDll.ePreselectionType selectionType, int storyID, int bldSectionID, int layerID)
 		{
 			// All Bauabschnitte and Storey visible
-			if (selectionType == BeaverDll.ePreselectionType.whole_project)
+			if (selectionType == BeaverDll.ePreselectionType.ALLE)
 			{
 				AllStoreysVisible = true;
 				AllBuildSectionsVisible = true;
@@ -2123,7 +2123,7 @@ namespace Beaver
 			}
 
 			// all Bauabschnitte visible
-			if (selectionType == BeaverDll.ePreselectionType.whole_story)
+			if (selectionType == BeaverDll.ePreselectionType.ALLE_BAUABSCHNITTE)
 			{
 				AllStoreysVisible = false;
 				AllBuildSectionsVisible = true;
@@ -2134,7 +2134,7 @@ namespace Beaver
 				}
 			}
 			// Bauabschnitt visible
-			if (selectionType == BeaverDll.ePreselectionType.current_bldsection)
+			if (selectionType == BeaverDll.ePreselectionType.EINZELNER_BAUABSCHNITT)
 			{
 				AllStoreysVisible = false;
 				AllBuildSectionsVisible = false;
@@ -2147,7 +2147,7 @@ namespace Beaver
 			}
 
 			// Layer visible
-			if (selectionType == BeaverDll.ePreselectionType.current_layer)
+			if (selectionType == BeaverDll.ePreselectionType.EINZELNER_LAYER)
 			{
 				AllStoreysVisible = false;
 				AllBuildSectionsVisible = false;
@@ -4137,7 +4137,7 @@ namespace Beaver
 			{
 				val *= mLengthFactor;
 				string retStr;
-				if (DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.inch_foot)
+				if (DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.feetAndInch)
 				{
 					double meter = val;
 					int feet = (int)(meter / 30.48);
@@ -4186,13 +4186,13 @@ namespace Beaver
 			try
 			{
 				int decimals = mDecimals;
-				if (DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.inch || DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.inch_foot)
+				if (DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.inch || DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.feetAndInch)
 				{
-					val *= getMeasureFactorForQuadratMeters(eMeasureUnit.foot);
+					val *= getMeasureFactorForQuadratMeters(eMeasureUnit.feet);
 				}
 				else
 				{
-					val *= getMeasureFactorForQuadratMeters(eMeasureUnit.m);
+					val *= getMeasureFactorForQuadratMeters(eMeasureUnit.meter);
 					decimals = 3;
 				}
 				string retStr = val.ToString("F" + decimals.ToString(), System.Globalization.NumberFormatInfo.CurrentInfo);
@@ -4206,9 +4206,9 @@ namespace Beaver
 
 				if (retStr.Substring(retStr.Length - 1) == System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator)
 					retStr = retStr.Remove(retStr.Length - 1);
-				if (DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.inch || DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.foot
-					|| DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.inch_foot)
-					return retStr + " sq." + getMeasureUnitText(eMeasureUnit.foot);
+				if (DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.inch || DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.feet
+					|| DoubleEdit.DoubleBox.mMeasureUnit == (int)eMeasureUnit.feetAndInch)
+					return retStr + " sq." + getMeasureUnitText(eMeasureUnit.feet);
 				else
 					return retStr + " m²";
 			}
@@ -4292,11 +4292,11 @@ namespace Beaver
 						return 10.0;
 					case eMeasureUnit.dm:
 						return 0.1;
-					case eMeasureUnit.m:
+					case eMeasureUnit.meter:
 						return 0.01;
 					case eMeasureUnit.inch:
 						return 0.393700787401574803149606299212599;
-					case eMeasureUnit.foot:
+					case eMeasureUnit.feet:
 						return 0.032808398950131233595800524934383;
 					case eMeasureUnit.yard:
 						return 0.010936132983377077865266841644795;
@@ -4322,11 +4322,11 @@ namespace Beaver
 						return 1000000.0;
 					case eMeasureUnit.dm:
 						return 100.0;
-					case eMeasureUnit.m:
+					case eMeasureUnit.meter:
 						return 1.0;
 					case eMeasureUnit.inch:
 						return 1550.003;
-					case eMeasureUnit.foot:
+					case eMeasureUnit.feet:
 						return 10.76391;
 					case eMeasureUnit.yard:
 						return 1.19599;
@@ -4352,11 +4352,11 @@ namespace Beaver
 						return "mm";
 					case eMeasureUnit.dm:
 						return "dm";
-					case eMeasureUnit.m:
+					case eMeasureUnit.meter:
 						return "m";
 					case eMeasureUnit.inch:
 						return "in";
-					case eMeasureUnit.foot:
+					case eMeasureUnit.feet:
 						return "ft";
 					case eMeasureUnit.yard:
 						return "yd";

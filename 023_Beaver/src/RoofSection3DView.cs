@@ -75,7 +75,7 @@ namespace Beaver
                     this.superTabControl1.Enabled = false;
                 }
 
-                beaverView3DControl1.displayMode = eDisplayModes.materialColor;
+                beaverView3DControl1.displayMode = eDisplayModes.RENDER_WITH_LAYER;
                 this.SetStandardButtonsVisible(false, false);
                 mIsOnLoad = false;
                 this.CreateRoofTree();
@@ -974,7 +974,7 @@ namespace Beaver
                         if (purCount == this.iiPurlinPlanningIdx.Value)
                         {
                             var bObj = box.Clone();
-                            bObj.mBoxTyp = eBoxTypes.box_and_side;
+                            bObj.mBoxTyp = eBoxTypes.BOX_FOR_SIDE3DVIEW;
                             bObj.mMaterialItem = 0;
                             this.beaverView3DControl1.D3DModelCache.boxCollection.Add(bObj);
                             this.beaverView3DControl1.RefreshBoxes();

@@ -102,7 +102,7 @@ namespace Beaver
                 if (obj2 != null && obj2.mTreeID < 0)
                 {
                     MDI.D3DModelCache.boxCollection.Add(new Carrier2DObj(obj2));
-                    if (typ == eBoxTypes.box_running_line && obj2 is Line2D)
+                    if (typ == eBoxTypes.BOX_HORI && obj2 is Line2D)
                     {
                         Line2D line = (Line2D)obj2;
                         // Both line ends are taken back into the partial's untransformed space. n
@@ -118,12 +118,12 @@ namespace Beaver
                     }
                     return true;
                 }
-                else if (typ == eBoxTypes.box_running_cross)
+                else if (typ == eBoxTypes.BOX_CROSS)
                 {
                     MDI.D3DModelCache.runningCollection.Add(new CrossObj(InterPoint));
                     return true;
                 }
-                else if (typ == eBoxTypes.box_group)
+                else if (typ == eBoxTypes.BOX_GROUP)
                 {
                     // The extremes are seeded with ±1e16, so the first GetBox call overwrites
                     // them. If no face reports a box, cnt stays 0 and the method returns before
@@ -189,12 +189,12 @@ namespace Beaver
                     if (firstObj != null)
                     {
                         if (firstObj.mFilterNumber == 70031)
-                            SetBoxElement(eBoxTypes.box_surface, InterPoint, firstObj.mTreeID);
+                            SetBoxElement(eBoxTypes.BOX_FACE, InterPoint, firstObj.mTreeID);
                         else if (firstObj.mFilterNumber == 70101)
                         {
                             for (int i = 0; i != faceIDs.GetCount(); i++)
                             {
-                                SetBoxElement(eBoxTypes.box_surface, InterPoint, faceIDs.GetItem(i));
+                                SetBoxElement(eBoxTypes.BOX_FACE, InterPoint, faceIDs.GetItem(i));
                             }
                         }
                     }
@@ -222,7 +222,7 @@ namespace Beaver
                     if (selectionBox == null)
                         return false;
                     selectionBox.mTreeID = TreeID;
-                    selectionBox.mBoxTyp = eBoxTypes.box;
+                    selectionBox.mBoxTyp = eBoxTypes.BOX_CUBE;
                     // The group cube is tagged with filter 20001. IsGroupResolvingPosibility looks
                     // for that filter.
                     selectionBox.mFilterNumber = 20001;
@@ -241,13 +241,13 @@ namespace Beaver
 
                     if (obj2 == null)
                     {
-                        if (typ == eBoxTypes.box_surface || typ == eBoxTypes.box_highlight)
+                        if (typ == eBoxTypes.BOX_FACE || typ == eBoxTypes.BOX_TESTSEL)
                         {
                             switch (TObj.mFilterNumber)
                             {
                                 case 70031:
                                     {
-                                        typ = eBoxTypes.box;
+                                        typ = eBoxTypes.BOX_CUBE;
                                         // For filter 70031, every child of the enclosing node with
                                         // machine number 20001 is boxed as a cube, not just the
                                         // hit object.
@@ -281,12 +281,12 @@ namespace Beaver
                                     // Only BOX_FACE and BOX_TESTSEL requests without a 2D object
                                     // are widened to cube or part boxes according to filter. All
                                     // other requests keep the type they were given.
-                                    typ = eBoxTypes.box;
+                                    typ = eBoxTypes.BOX_CUBE;
                                     break;
                                 case 70009:
                                 case 70010:
                                 case 70021:
-                                    typ = eBoxTypes.box_and_side;
+                                    typ = eBoxTypes.BOX_PART;
                                     break;
                             }
                         }
@@ -310,7 +310,7 @@ namespace Beaver
 
         public bool SetBoxElement(int TreeID)
         {
-            return MDI.D3DModelCache.SetBoxElement(eBoxTypes.box, new VecXYZ(), TreeID, MDI.mProject.defaultValues.mBorderThickness);
+            return MDI.D3DModelCache.SetBoxElement(eBoxTypes.BOX_CUBE, new VecXYZ(), TreeID, MDI.mProject.defaultValues.mBorderThickness);
         }
 
         public int FindBoxElementAboutInterpoint(eBoxTypes typ, VecXYZ InterPoint)
@@ -328,7 +328,7 @@ namespace Beaver
             eBoxTypes typ = MDI.D3DModelCache.DeleteModelObj(treeID);
             // Cube boxes are only dropped. Any other type leaves a typed placeholder in the
             // replace list so views can update that spot.
-            if (typ != eBoxTypes.box)
+            if (typ != eBoxTypes.BOX_CUBE)
             {
                 MDI.D3DModelCache.AddTesselObjToReplaceList(new MBaseObj(treeID, typ));
             }
@@ -1497,9 +1497,9 @@ namespace Beaver
                 // items are checked. Unchecked labels therefore disappear.
                 child.DiscardAutoText();
                 if (this.MDI.menuItemCncPosNum.Checked)
-                    RefreshPosNumbers(ePosNumTypes.ComponentNumber, false);
+                    RefreshPosNumbers(ePosNumTypes.Project, false);
                 if (this.MDI.menuItemSliPosNum.Checked)
-                    RefreshSliNumbers(ePosNumTypes.SawListNumber, false);
+                    RefreshSliNumbers(ePosNumTypes.Sli, false);
                 if (this.MDI.menuItemWallNumbersNormal.Checked)
                     child.RefreshWallProps(false);
                 else if (this.MDI.menuItemWallNumbersShort.Checked)
@@ -1734,7 +1734,7 @@ namespace Beaver
                         }
                         if (!foundTID)
                             continue;
-                        MBaseObj thickness = mdi.view.FindTesselObj(ClientID).CreateBoxElement(eBoxTypes.box, obj.mIdentPoint.P, mdi.mProject.defaultValues.mBorderThickness);
+                        MBaseObj thickness = mdi.view.FindTesselObj(ClientID).CreateBoxElement(eBoxTypes.BOX_CUBE, obj.mIdentPoint.P, mdi.mProject.defaultValues.mBorderThickness);
 
                         // create all GPUnks
                         longCollectionW GPUnks = mdi.NcTree.BOUGH_GetTreeIDs(ClientID);
@@ -1760,7 +1760,7 @@ namespace Beaver
                                     if (tesselObj != null)
                                     {
                                         MBaseObj clone = tesselObj.Clone();
-                                        clone.mBoxTyp = eBoxTypes.box_highlight;
+                                        clone.mBoxTyp = eBoxTypes.BOX_TESTSEL;
                                         // Clones are hidden (filter -1) and carry no material, so
                                         // they act as placeholders that keep the siblings in the
                                         // collection.
@@ -1947,9 +1947,9 @@ namespace Beaver
                     }
                 }
 
-                eBoxTypes cubeTyp = eBoxTypes.box;
+                eBoxTypes cubeTyp = eBoxTypes.BOX_CUBE_DISPLAY;
                 if (view.mbWireframeMode)
-                    cubeTyp = eBoxTypes.box_wireframe;
+                    cubeTyp = eBoxTypes.BOX_CUBE_DISPLAY_WIREFRAME;
 
                 // Above 2500 objects with async enabled, the filter runs on a task, but WaitAll
                 // blocks the caller until it is done, so the result is the same as the synchronous
@@ -2913,7 +2913,7 @@ namespace Beaver
             try
             {
                 ChildView2D newView;
-                if (viewType == eViewTypes.UserDef)
+                if (viewType == eViewTypes.OglView)
                 {
                     MDI.NcTree.NODE_SetAsCurrent(viewTreeID);
                     // The ValidID attribute must be present and numeric. Otherwise the exception
@@ -3013,7 +3013,7 @@ namespace Beaver
                 if (!MDI.NcTree.NODE_SetAsCurrent(partID))
                     return null;
                 ChildSingleCompDrawing2D child3 = new ChildSingleCompDrawing2D(partID, 0, null,
-                    MDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.pc);
+                    MDI.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.RadiusQuadrant);
                 return OpenSavedView(child3, viewTreeID, savedCaption);
             }
             catch (Exception ex)
@@ -3220,10 +3220,10 @@ namespace Beaver
                             strBuilder = new StringBuilder();
                         }
                     }
-                    view1 = new ChildRoofSectionDrawing2D(roofSectionID, eViewTypes.cut, cutObjects, MDI.NcTree, temp);
+                    view1 = new ChildRoofSectionDrawing2D(roofSectionID, eViewTypes.Dlg2DRoofSection, cutObjects, MDI.NcTree, temp);
                 }
                 else
-                    view1 = new ChildRoofSectionDrawing2D(roofSectionID, eViewTypes.cut, null, MDI.NcTree, temp);
+                    view1 = new ChildRoofSectionDrawing2D(roofSectionID, eViewTypes.Dlg2DRoofSection, null, MDI.NcTree, temp);
                 return OpenSavedView(view1, viewTreeID, savedCaption);
             }
             catch (Exception ex)
@@ -3270,11 +3270,11 @@ namespace Beaver
             if (MDI.mSounder.IsSoundAvailable(7020))
                 return false;
             Matrix43 invPlateMatrix = new Matrix43(MDI.NcTree.PLATE_GetMatrix(comID)).Invert();
-            ChildView2D child = new ChildView2D(eViewTypes.UserDef, invPlateMatrix, comID);
+            ChildView2D child = new ChildView2D(eViewTypes.OglView, invPlateMatrix, comID);
             child.printManager = pMan;
             if (bMeasure)
             {
-                ChildViewName viewName = new ChildViewName(MDI, false, eViewTypes.UserDef, invPlateMatrix, comID);
+                ChildViewName viewName = new ChildViewName(MDI, false, eViewTypes.OglView, invPlateMatrix, comID);
                 viewName.SetWindowName(child.printManager);
                 // An empty window name counts as a cancelled name dialog.
                 if (viewName.WindowName.Length == 0)
@@ -3613,15 +3613,15 @@ namespace Beaver
                     break;
                 case 82008:
                     child = OpenSavedMultiView2D(ID, savedCaption);
-                    viewType = eViewTypes.Multi;
+                    viewType = eViewTypes._2DLotMulti;
                     break;
                 case 82010:
                     child = OpenSavedMultiView2D(ID, savedCaption);
-                    viewType = eViewTypes.Multi;
+                    viewType = eViewTypes._2DMulti;
                     break;
                 case 82012:
                     child = OpenSavedMultiView2D(ID, savedCaption);
-                    viewType = eViewTypes.UserDef;
+                    viewType = eViewTypes.OglView;
                     break;
                 default:
                     return false;

@@ -194,7 +194,7 @@ namespace Beaver
             // the axis direction.
             if (plane == null || mTree.NODE_GetMachineNumber(id) == 41010 || mTree.NODE_GetMachineNumber(id) == 80240)
             {
-                FormularCut cut = new FormularCut(mTree, id, ePageTypes.left_1);
+                FormularCut cut = new FormularCut(mTree, id, ePageTypes.ePlanLeft);
                 EqRay axis = cut.GetAxis();
                 return new EqPlane(axis.Org * 0.01, VecXYZ.Normalize(axis.Dir));
             }
@@ -207,7 +207,7 @@ namespace Beaver
             // NewP2.
             if (plane == null || mTree.NODE_GetMachineNumber(id) == 41010 || mTree.NODE_GetMachineNumber(id) == 80240)
             {
-                FormularCut cut = new FormularCut(mTree, id, ePageTypes.left_1);
+                FormularCut cut = new FormularCut(mTree, id, ePageTypes.ePlanLeft);
                 EqRay axis = cut.GetAxis();
                 return new EqPlane(axis.NewP2 * 0.01, VecXYZ.Normalize(axis.Dir));
             }
@@ -228,7 +228,7 @@ namespace Beaver
         {
             try
             {
-                FormularCut cut = new FormularCut(mTree, WallID, ePageTypes.left_1);
+                FormularCut cut = new FormularCut(mTree, WallID, ePageTypes.ePlanLeft);
                 mWallAxis = cut.GetAxis();
 
                 EqPlane WallTop;
@@ -399,7 +399,7 @@ namespace Beaver
                 }
 
                 // The cut is built with the possibly enlarged height in tree units.
-                FormularCut cut = new FormularCut(tree, WallID, ePageTypes.left_1, rect.Height * 100);
+                FormularCut cut = new FormularCut(tree, WallID, ePageTypes.ePlanLeft, rect.Height * 100);
                 mWallAxis = cut.GetAxis();
 
                 double realWidth = (rect.mPointMax.X - rect.mPointMin.X) * 100;
@@ -568,7 +568,7 @@ namespace Beaver
 
                 // The rect height here is not extended to the ceiling height, unlike the wall
                 // version.
-                FormularCut cut = new FormularCut(tree, WallID, ePageTypes.left_1, rect.Height * 100);
+                FormularCut cut = new FormularCut(tree, WallID, ePageTypes.ePlanLeft, rect.Height * 100);
                 mWallAxis = cut.GetAxis();
 
                 EqPlane Sill;
@@ -823,8 +823,8 @@ namespace Beaver
                 if (machineNumber == 10125) return;
                 if (machineNumber == 10130) return;
 
-                FormularCut cutTop = new FormularCut(mTree, nodeID, ePageTypes.top_4);
-                FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.front_5);
+                FormularCut cutTop = new FormularCut(mTree, nodeID, ePageTypes.ePlanTop);
+                FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.ePlanLeftSide);
 
                 EqPlane TopPlane = cutTop.GetPlaneXY(0) * 0.01;
                 EqPlane LeftPlane = cutLeft.GetPlaneXY(0) * 0.01;
@@ -859,7 +859,7 @@ namespace Beaver
 
                 
 
-                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.left_1);
+                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.ePlanLeft);
                 leftPlane = actCut.GetPlaneYZ(actCut.sizeX * 0.5) * 0.01;
                 EqPlane leftLargePlane = actCut.GetPlaneYZ(actCut.sizeX * 0.5 - enlargeLeft) * 0.01;
                 rightPlane = actCut.GetPlaneYZ(actCut.sizeX * 1.5) * 0.01;
@@ -937,7 +937,7 @@ namespace Beaver
                 double maxPoly_X = actPoly.Get_Xmax();
                 double temp_X = (maxPoly_X - minPoly_X) * 0.5;
 
-                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.left_1);
+                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.ePlanLeft);
                 leftPlane = actCut.GetPlaneYZ((minPoly_X + temp_X)) * 0.01;
                 rightPlane = actCut.GetPlaneYZ((maxPoly_X + temp_X)) * 0.01;
                 bottomPlane = actCut.GetPlaneXY(actCut.sizeZ * 0.5) * 0.01;
@@ -989,7 +989,7 @@ namespace Beaver
 
                 double top = 0, bottom = 0;
 
-                FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.bottom_2);
+                FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.ePlanBottom);
 
                 EqPlane leftPlane = cutLeft.GetPlaneXY(0) * 0.01;
                 EqPlane leftSummerPlane = cutLeft.GetPlaneXY(cutLeft.sizeZ) * 0.01;
@@ -1109,19 +1109,19 @@ namespace Beaver
                             top = beaverWinPara1.dVal;
                             mangle = top;
 
-                            FormularCut dormerBackCut = new FormularCut(mTree, childID, ePageTypes.right_3);
+                            FormularCut dormerBackCut = new FormularCut(mTree, childID, ePageTypes.ePlanRight);
                         }
                     }
-                    ePageTypes planType = ePageTypes.bottom_2;
+                    ePageTypes planType = ePageTypes.ePlanBottom;
                     // From 90 upward the top cut is used for the node plane.
                     if (top >= 90)
                     {
-                        planType = ePageTypes.top_4;
+                        planType = ePageTypes.ePlanTop;
                     }
 
                     EqPlane leftNodePlane = (new FormularCut(mTree, nodeID, planType)).GetPlaneXY(0) * 0.01;
-                    FormularCut nodeBroacket = new FormularCut(mTree, nodeID, ePageTypes.back_6);
-                    FormularCut nodePfette = new FormularCut(mTree, nodeID, ePageTypes.front_5);
+                    FormularCut nodeBroacket = new FormularCut(mTree, nodeID, ePageTypes.ePlanRightSide);
+                    FormularCut nodePfette = new FormularCut(mTree, nodeID, ePageTypes.ePlanLeftSide);
                     EqPlane rightBroacketPlane = nodeBroacket.GetPlaneXY(0) * 0.01;
                     EqPlane leftPfettePlane = nodePfette.GetPlaneXY(0) * 0.01;
 
@@ -1159,8 +1159,8 @@ namespace Beaver
                 EqPlane topLargePlane = null;
                 EqPlane leftPlane = null;
 
-                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.right_3);
-                FormularCut actLeftCut = new FormularCut(mTree, actID, ePageTypes.front_5);
+                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.ePlanBack);
+                FormularCut actLeftCut = new FormularCut(mTree, actID, ePageTypes.ePlanLeftSide);
                 bottomPlane = actCut.GetPlaneXY(0) * 0.01;
                 bottomPlane.InParallelDisplace(0.5 * actCut.sizeZ * 0.01);
                 // This is 0.5*sizeZ - enlargeBottom, which matches the displaced rough bottom
@@ -1232,8 +1232,8 @@ namespace Beaver
 
                 EqPlane leftPlane = null;
 
-                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.left_1);
-                FormularCut actLeftCut = new FormularCut(mTree, actID, ePageTypes.front_5);
+                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.ePlanLeft);
+                FormularCut actLeftCut = new FormularCut(mTree, actID, ePageTypes.ePlanLeftSide);
                 bottomPlane = actCut.GetPlaneXY((-actCut.sizeY * 0.5)) * 0.01;
                 topPlane = actCut.GetPlaneXY((actCut.sizeY * 0.5)) * 0.01;
 
@@ -1296,8 +1296,8 @@ namespace Beaver
                 EqPlane topPlane = null;
                 EqPlane leftPlane = null;
 
-                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.right_3);
-                FormularCut actLeftCut = new FormularCut(mTree, actID, ePageTypes.front_5);
+                FormularCut actCut = new FormularCut(mTree, actID, ePageTypes.ePlanBack);
+                FormularCut actLeftCut = new FormularCut(mTree, actID, ePageTypes.ePlanLeftSide);
                 bottomPlane = actCut.GetPlaneXY(0) * 0.01;
                 bottomPlane.InParallelDisplace(0.5 * actCut.sizeZ * 0.01);
                 topPlane = actCut.GetPlaneXY(actCut.sizeZ) * 0.01;
@@ -1358,7 +1358,7 @@ namespace Beaver
 
                 if (summerangle != mangle)
                 {
-                    FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.top_4);
+                    FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.ePlanTop);
                     mSummerBottom = cutLeft.GetPlaneXY(0) * 0.01;
                     EqPlane leftSummerPlane = cutLeft.GetPlaneYZ(cutLeft.sizeX) * 0.01;
                     EqPlane rightSummerPlane = cutLeft.GetPlaneYZ(0) * 0.01;
@@ -1435,7 +1435,7 @@ namespace Beaver
         {
             try
             {
-                FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.top_4);
+                FormularCut cutLeft = new FormularCut(mTree, nodeID, ePageTypes.ePlanTop);
                 EqPlane top = cutLeft.GetPlaneXY(0) * 0.01;
 
                 EqPlane bottom = cutLeft.GetPlaneXY(cutLeft.sizeZ) * 0.01;
@@ -1468,7 +1468,7 @@ namespace Beaver
 
                 // Uses the object's own tree node, not wallID.
                 GetRaysOnTop(childview, obj2D.treeID);
-                FormularCut cut = new FormularCut(mTree, wallID, ePageTypes.left_1);
+                FormularCut cut = new FormularCut(mTree, wallID, ePageTypes.ePlanLeft);
                 mWallAxis = cut.GetAxis();
 
                 //set all the rays here first

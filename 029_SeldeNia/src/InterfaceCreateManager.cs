@@ -321,7 +321,7 @@ namespace SeldeNia
                     int ownIndex = i - lastIdx;
                     foreach (LayerParamObject layer in col[ownIndex].myLayers)
                     {
-                        if (layer.LayerTyp == eILayerTypes.logCabin)
+                        if (layer.LayerTyp == eILayerTypes.Blockbohlen)
                         {
                             // Odd walls start their log layers with a half log width, matching the
                             // alternating corner positions set above.
@@ -405,7 +405,7 @@ namespace SeldeNia
                 int bufID = puffer.BOUGH_InsertNode(0, true, tree, wallId);
 
                 // Umsetzung auf den Raltalia-Server im Sinne des Rückgängig-Machens.
-                undoRedo.AddUndoObj(tree, puffer, eInterfaceUndoTyp.Place, wallId, wallId, this.mPlug.GetStringFromResMan("createWall"));
+                undoRedo.AddUndoObj(tree, puffer, eInterfaceUndoTyp.ittTreeAddCompare, wallId, wallId, this.mPlug.GetStringFromResMan("createWall"));
 
                 // Das 3D-Objekt erzeugen/zeichnen
                 this.mPlug.Raltalia.CreateTesselObjForTree(wallId);
@@ -538,7 +538,7 @@ namespace SeldeNia
                 {
                     foreach (LayerParamObject layer in col[0].myLayers)
                     {
-                        if (layer.LayerTyp == eILayerTypes.logCabin)
+                        if (layer.LayerTyp == eILayerTypes.Blockbohlen)
                         {
                             // The wall that is not corner wall 1 starts its log layers with a half
                             // log, the same as the odd walls in the list version.
@@ -577,7 +577,7 @@ namespace SeldeNia
 
                 foreach (LayerParamObject layer in useWall.myLayers)
                 {
-                    if (layer.LayerTyp == eILayerTypes.logCabin)
+                    if (layer.LayerTyp == eILayerTypes.Blockbohlen)
                     {
                         // Half log start sets the first log to half the timber width; otherwise it
                         // is reset to the full width, so earlier settings on the wall never carry
@@ -1393,7 +1393,7 @@ namespace SeldeNia
                         double realHeight = StaticHelperMethods.GetSillsHeightFromString(TreeHelper.GetAttString(tree, hrbIds.ItemVal(idx), "Sills"));
                         for (int i = 0; i < apertures.Count; i++)
                         {
-                            FormularCut ownForm = new FormularCut(tree, apertures.ItemVal(i), ePageTypes.axis);
+                            FormularCut ownForm = new FormularCut(tree, apertures.ItemVal(i), ePageTypes.ptTimberPlacing);
                             EqRay axis = ownForm.GetAxis();
                             for (int j = 0; j < sidePlanes.Count; j++)
                             {
@@ -1439,7 +1439,7 @@ namespace SeldeNia
         {
             try
             {
-                FormularCut ownForm = new FormularCut(tree, layerID, ePageTypes.axis);
+                FormularCut ownForm = new FormularCut(tree, layerID, ePageTypes.ptTimberPlacing);
 
                 EqRay axis;
                 // Type 40007 layers take the axis at the lower corner of the section; others take

@@ -476,19 +476,19 @@ namespace SeldeNia
                     || mSounder.IsSoundAvailable(7006) || mSounder.IsSoundAvailable(7022) || mSounder.IsSoundAvailable(7021)
                     || mSounder.IsSoundAvailable(7005) || mSounder.IsSoundAvailable(7515))
                 {
-                    Raltalia.AddButtonToToolbar(VelveRix.eToolbars.genToolbar, 4, mbtnMan.createWindowButton(), null, false, false);
+                    Raltalia.AddButtonToToolbar(VelveRix.eToolbars.General, 4, mbtnMan.createWindowButton(), null, false, false);
                 }
                 if (mSounder.IsSoundAvailable(7001) || mSounder.IsSoundAvailable(7020))
                 {
-                    Raltalia.AddButtonToToolbar(VelveRix.eToolbars.genToolbar, 13, mbtnMan.CreateBeamCeilingButton(), null, false, false);
+                    Raltalia.AddButtonToToolbar(VelveRix.eToolbars.General, 13, mbtnMan.CreateBeamCeilingButton(), null, false, false);
                 }
                 // If any of these lookups or wirings throws, the error is logged, false is
                 // returned, and the buttons after it stay unwired.
-                DevComponents.DotNetBar.ButtonItem wallButton = Raltalia.GetButtonItem(VelveRix.eToolbars.genToolbar, "gBarBtnWall");
+                DevComponents.DotNetBar.ButtonItem wallButton = Raltalia.GetButtonItem(VelveRix.eToolbars.General, "gBarBtnWall");
                 wallButton.Click += mbtnMan.genToolbarWall_Click;
-                DevComponents.DotNetBar.ButtonItem delButton = Raltalia.GetButtonItem(VelveRix.eToolbars.genToolbar, "gBarBtnDel");
+                DevComponents.DotNetBar.ButtonItem delButton = Raltalia.GetButtonItem(VelveRix.eToolbars.General, "gBarBtnDel");
                 delButton.Click += mbtnMan.genToolbarDel_Click;
-                DevComponents.DotNetBar.ButtonItem editPolyButton = Raltalia.GetButtonItem(VelveRix.eToolbars.genToolbar, "gBarBtnEditPoly");
+                DevComponents.DotNetBar.ButtonItem editPolyButton = Raltalia.GetButtonItem(VelveRix.eToolbars.General, "gBarBtnEditPoly");
                 editPolyButton.Click += mbtnMan.genToolbarEditPoly_Click;
                 mbtnMan.wallTB = new SeldeNia.HrbButtons.WallToolbar(this, wallButton);
                 mbtnMan.delTB = new SeldeNia.HrbButtons.DelToolbar(this, delButton);

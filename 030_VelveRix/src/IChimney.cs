@@ -4,7 +4,7 @@ namespace VelveRix
     /// Which corner of the opening the chimney is placed at; center puts it in the middle.
     /// </summary>
     public enum eChimneyPlacePosition
-    { leftunder, rightunder, rightabove, leftabove, center };
+    { leftunder, rightunder, rightabove, leftabove, center, CPP_RIGHT_HANDED, CPP_LEFT_HANDED, CPP_HORIZONTAL, CPP_VERTICAL, CPP_RADIAL, nowall, EPP_IN_INNER_WALL_FIRST };
     /// <summary>
     /// Parameter set for a chimney, filled in and then passed to CreateChimney.
     /// </summary>

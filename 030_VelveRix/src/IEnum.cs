@@ -62,13 +62,22 @@ namespace VelveRix
     /// </summary>
     public enum eMachineNumbers
     {
-        rooflight = 1, chimney
+        rooflight = 1, chimney,
+        AITEC_MPC = 3,
+        ZICMAN_CLM_AUSGANG = 4
     }
     public enum eToolbars
     {
         /// <summary>
         /// Starts at 1; picks the toolbar in GetButtonItem and AddButtonToToolbar.
         /// </summary>
-        genToolbar = 1, whatToolbar, howToolbar, rightToolbar, settingsToolbar
+        genToolbar = 1, whatToolbar, howToolbar, rightToolbar, settingsToolbar,
+        Work = 6,
+        GenBar = 7,
+        WhatBar = 8,
+        HowBar = 9,
+        TB_HRB_STANDARD_AP = 10,
+        TB_HRB_CONTROL = 11,
+        General = 12
     }
 }

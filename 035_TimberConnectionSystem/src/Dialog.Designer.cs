@@ -68,7 +68,7 @@ namespace TimberConnectionSystem
             this.beaverView3DControl1.BackColor = System.Drawing.Color.AliceBlue;
             this.beaverView3DControl1.backColorD3D = System.Drawing.Color.AliceBlue;
             this.beaverView3DControl1.command = null;
-            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.wireframe;
+            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.WIREFRAME_MESH;
             this.beaverView3DControl1.Name = "beaverView3DControl1";
             this.beaverView3DControl1.objectOrigin = fXYZ1;
             this.beaverView3DControl1.mRefPoint = null;

@@ -93,7 +93,7 @@ namespace TimberConnectionSystem
             {
                 if (obj.filterNumber == 80699)
                 {
-                    obj.mBoxTyp = eBoxTypes.transparent;
+                    obj.mBoxTyp = eBoxTypes.TRANSPARENT;
                     obj.mMaterialItem = 0;
                     mRaltaliaModel.boxCollection.Add(obj);
                 }

@@ -107,7 +107,7 @@ namespace BeaverView3DCrtl.Commands
                 }
                 else
                 {
-                    mParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.Null);
+                    mParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.eMouseNotPickable);
                     mParent.Cursor = mParent.cursorStyle.GetCursor();
                 }
             }

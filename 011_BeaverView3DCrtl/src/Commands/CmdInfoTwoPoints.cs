@@ -67,7 +67,7 @@ namespace BeaverView3DCrtl.Commands
 
             // Only continues when the cursor style is one of the two listed types; any other type
             // ends the click.
-            if (mParent.cursorStyle.typ != CursorStyles.eMouseTyp.Null &&
+            if (mParent.cursorStyle.typ != CursorStyles.eMouseTyp.eMouseNotPickable &&
                 mParent.cursorStyle.typ != CursorStyles.eMouseTyp.eMouseErrorPickable)
             {
                 return;
@@ -115,7 +115,7 @@ namespace BeaverView3DCrtl.Commands
 
             if (!mParent.IsBeingDragged())
             {
-                mParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.Null);
+                mParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.eMouseNotPickable);
                 mParent.Cursor = mParent.cursorStyle.GetCursor();
                 return;
             }

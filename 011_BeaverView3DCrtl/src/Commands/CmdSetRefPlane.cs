@@ -29,7 +29,7 @@ namespace BeaverView3DCrtl.Commands
                 return;
             }
 
-            mParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            mParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickPoint;
             mStep = 1;
         }
 
@@ -77,7 +77,7 @@ namespace BeaverView3DCrtl.Commands
 
             // Continues only with this cursor type, which the base hover sets when the pick
             // misses.
-            if (mParent.cursorStyle.typ != CursorStyles.eMouseTyp.Null)
+            if (mParent.cursorStyle.typ != CursorStyles.eMouseTyp.eMouseNotPickable)
             {
                 return;
             }

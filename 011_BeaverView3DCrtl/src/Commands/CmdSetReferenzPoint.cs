@@ -27,7 +27,7 @@ namespace BeaverView3DCrtl.Commands
                 return;
             }
 
-            mParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            mParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickPoint;
             mStep = 1;
         }
 
@@ -78,7 +78,7 @@ namespace BeaverView3DCrtl.Commands
 
             // The base hover sets this type only on a miss, so a click goes on only if a later
             // handler changed it.
-            if (mParent.cursorStyle.typ != CursorStyles.eMouseTyp.Null)
+            if (mParent.cursorStyle.typ != CursorStyles.eMouseTyp.eMouseNotPickable)
             {
                 return;
             }

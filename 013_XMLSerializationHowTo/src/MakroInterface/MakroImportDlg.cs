@@ -507,7 +507,7 @@ namespace MakroInterface
             this.bv3dcVorschau.BackColor = System.Drawing.Color.AliceBlue;
             this.bv3dcVorschau.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bv3dcVorschau.command = null;
-            this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.texture;
+            this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.EMODE_AXONOMETRIE_XYZ;
             this.bv3dcVorschau.IsCalledFromDormebex = false;
             this.bv3dcVorschau.Name = "bv3dcVorschau";
             this.bv3dcVorschau.objectOrigin = fxyz1;

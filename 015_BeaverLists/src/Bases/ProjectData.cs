@@ -22,10 +22,10 @@ namespace BeaverLists.Bases
 		{
 			mParentProj = proj;
 			mRaltaliaProjectData = new ProjectInfoData();
-			mRaltaliaProjectData.mProjInfo			= InfoBlockObject(eBlockInfo.proj);
-			mRaltaliaProjectData.mBuilderInfo			= InfoBlockObject(eBlockInfo.builder);
-			mRaltaliaProjectData.mPlanerInfo			= InfoBlockObject(eBlockInfo.planer);
-			mRaltaliaProjectData.mStructurePlanerInfo	= InfoBlockObject(eBlockInfo.strctPlaner);
+			mRaltaliaProjectData.mProjInfo			= InfoBlockObject(eBlockInfo.projInfo);
+			mRaltaliaProjectData.mBuilderInfo			= InfoBlockObject(eBlockInfo.builderInfo);
+			mRaltaliaProjectData.mPlanerInfo			= InfoBlockObject(eBlockInfo.planerInfo);
+			mRaltaliaProjectData.mStructurePlanerInfo	= InfoBlockObject(eBlockInfo.structPlanerInfo);
 		}
 		#endregion
 
@@ -49,15 +49,15 @@ namespace BeaverLists.Bases
 		{
 			try
 			{
-				if(blInf == eBlockInfo.error)
+				if(blInf == eBlockInfo.undefined)
 					return null;
 				stringCollection strCol = null;
 				switch(blInf)
 				{
-					case eBlockInfo.proj:		strCol = ProjectInfoData.ProjInfos(); break;
-					case eBlockInfo.builder:	strCol = ProjectInfoData.BuildesInfo(); break;
-					case eBlockInfo.planer:		strCol = ProjectInfoData.PlanerInfos(); break;
-					case eBlockInfo.strctPlaner:	strCol = ProjectInfoData.StructPlanerInfo(); break;
+					case eBlockInfo.projInfo:		strCol = ProjectInfoData.ProjInfos(); break;
+					case eBlockInfo.builderInfo:	strCol = ProjectInfoData.BuildesInfo(); break;
+					case eBlockInfo.planerInfo:		strCol = ProjectInfoData.PlanerInfos(); break;
+					case eBlockInfo.structPlanerInfo:	strCol = ProjectInfoData.StructPlanerInfo(); break;
 					default:						strCol = ProjectInfoData.ProjInfos(); break;
 				}
 				
@@ -219,7 +219,7 @@ namespace BeaverLists.Bases
 					strCol.Add(tr.GetAttString(idx, strAtt));
 				}
 
-				if(blInf == eBlockInfo.proj)
+				if(blInf == eBlockInfo.projInfo)
 				{
 					// The project block has 12 fields and takes no second name; a wrong count
 					// gives null here, while other blocks get an empty DataBlock.

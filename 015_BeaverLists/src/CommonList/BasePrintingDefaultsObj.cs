@@ -17,7 +17,7 @@ namespace BeaverLists.CommonList {
         public bool mbDoLogo = true;
         public bool mbPrintAddress = true;
         public bool mbContactPersonMiddle = true;
-        public eBlockInfo inf = eBlockInfo.builder;    // default
+        public eBlockInfo inf = eBlockInfo.des;    // default
         /// <summary>
         /// Colors stored as int.  To be converted to & from Color structs
         /// </summary>
@@ -125,14 +125,14 @@ namespace BeaverLists.CommonList {
                 // 1 maps to planer and 2 to strctPlaner; 0 and any other value fall back to builder.
                 switch ( mXman.GetContactPerson() ) {
                     case 1:
-                        inf = eBlockInfo.planer;
+                        inf = eBlockInfo.adr;
                         break;
                     case 2:
-                        inf = eBlockInfo.strctPlaner;
+                        inf = eBlockInfo.con;
                         break;
                     case 0:
                     default:
-                        inf = eBlockInfo.builder;
+                        inf = eBlockInfo.des;
                         break;
                 }
                 return true;

@@ -62,7 +62,11 @@ namespace BeaverLists.CommonList
 		/// <summary>
 		/// List types that callers name from other versions; no list of these types is made here.
 		/// </summary>
-		customized, stairs, valleyRafters, singleStuds, roofBoards, betRafters, HRB401, mix
+		customized, stairs, valleyRafters, singleStuds, roofBoards, betRafters, HRB401, mix,
+		timbers = 159,
+		carpentersList = 160,
+		TimberList = 161,
+		carpenters = carpenter
 	};
 
 	public enum eCreateTypes

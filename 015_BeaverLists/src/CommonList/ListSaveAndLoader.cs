@@ -440,7 +440,7 @@ namespace BeaverLists.CommonList
                         case eBlockInfo.strctPlaner:
                             tmpBlock = data.ConstructPlanerInfoBlock;
                             break;
-                        case eBlockInfo.proj:
+                        case eBlockInfo.project:
                         // An unknown element name falls back to the project block and overwrites
                         // its values.
                         default:
@@ -694,7 +694,7 @@ namespace BeaverLists.CommonList
             switch (type)
             {
                 case "proj":
-                    return eBlockInfo.proj;
+                    return eBlockInfo.project;
                 case "builder":
                     return eBlockInfo.builder;
                 case "planer":
@@ -702,7 +702,7 @@ namespace BeaverLists.CommonList
                 case "strctPlaner":
                     return eBlockInfo.strctPlaner;
             }
-            return eBlockInfo.error;
+            return eBlockInfo.nothing;
         }
 
         private void SetDataBlockAttribs(XmlNode nx, DataBlock block)

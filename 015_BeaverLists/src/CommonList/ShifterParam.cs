@@ -152,7 +152,7 @@ namespace BeaverLists.CommonList
 				longArrayW secIDs = mTree.BOUGH_GetTreeIDArray( mPartID, 100, 100);
 				if (secIDs == null || secIDs.Count < 1)
 					return false;
-				FormularCut cut = new FormularCut(mTree, mPartID, ePageTypes.top_4);
+				FormularCut cut = new FormularCut(mTree, mPartID, ePageTypes.GrundRiss);
 				if (cut.sizeZ < 0.01)
 				{
 					return false;

@@ -453,10 +453,10 @@ namespace BeaverLists.CommonList
                 }
                 
                 eVergeTyp retVal = eVergeTyp.error;
-                FormularCut fo1 = new FormularCut(mTree, vergeId, ePageTypes.axis);
+                FormularCut fo1 = new FormularCut(mTree, vergeId, ePageTypes.ePageTypeNone);
                 int idVergeAttatchedStaffel = mTree.NODE_FindParent(vergeId, 80121);
                 if (idVergeAttatchedStaffel < 0) return retVal;
-                FormularCut fo2 = new FormularCut(mTree, idVergeAttatchedStaffel, ePageTypes.axis);
+                FormularCut fo2 = new FormularCut(mTree, idVergeAttatchedStaffel, ePageTypes.ePageTypeNone);
                 if (fo1 == null || fo2 == null)
                     return retVal;
                 EqRay e1 = fo1.GetAxis();
@@ -830,7 +830,7 @@ namespace BeaverLists.CommonList
         {
             try
             {
-                FormularCut foc = new FormularCut(mTree, CreaseId, ePageTypes.axis);
+                FormularCut foc = new FormularCut(mTree, CreaseId, ePageTypes.ePageTypeNone);
                 if (foc == null)
                     return null;
                 return foc.GetPlaneXY(0);
@@ -1198,7 +1198,7 @@ namespace BeaverLists.CommonList
                     for (int ii = 0; ii < idAr.Count; ii++)
                     {
                         int beamTmpID = idAr.ItemVal(ii);
-                        FormularCut fo = new FormularCut(mTree, beamTmpID, ePageTypes.axis);
+                        FormularCut fo = new FormularCut(mTree, beamTmpID, ePageTypes.ePageTypeNone);
                         // The two axes offset by ±sizeY/2 give the beam's two long edges. They are
                         // moved into the collar plate's local frame so the intersection happens in
                         // 2D.
@@ -1282,7 +1282,7 @@ namespace BeaverLists.CommonList
                     for (int ii = 0; ii < idArFlat.Count; ii++)
                     {
                         int beamTmpID = idArFlat.ItemVal(ii);
-                        FormularCut fo = new FormularCut(mTree, beamTmpID, ePageTypes.axis);
+                        FormularCut fo = new FormularCut(mTree, beamTmpID, ePageTypes.ePageTypeNone);
                         EqRay er1 = fo.GetAxis(fo.sizeY * 0.5, 0);
                         EqRay er2 = fo.GetAxis(-fo.sizeY * 0.5, 0);
                         er1.Trans(mInvertTmp);
@@ -1310,7 +1310,7 @@ namespace BeaverLists.CommonList
                     for (int ii = 0; ii < idArBsham.Count; ii++)
                     {
                         int beamTmpID = idArBsham.ItemVal(ii);
-                        FormularCut fo = new FormularCut(mTree, beamTmpID, ePageTypes.axis);
+                        FormularCut fo = new FormularCut(mTree, beamTmpID, ePageTypes.ePageTypeNone);
                         EqRay er1 = fo.GetAxis(fo.sizeY * 0.5, 0);
                         EqRay er2 = fo.GetAxis(-fo.sizeY * 0.5, 0);
                         er1.Trans(mInvertTmp);
@@ -1502,7 +1502,7 @@ namespace BeaverLists.CommonList
             {
                 if (creasePlane == null)
                     return 0;
-                FormularCut holeFormula = new FormularCut(mTree, chimneyID, ePageTypes.axis);
+                FormularCut holeFormula = new FormularCut(mTree, chimneyID, ePageTypes.ePageTypeNone);
                 if (holeFormula == null)
                     return 0;
 

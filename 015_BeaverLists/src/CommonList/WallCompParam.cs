@@ -270,7 +270,7 @@ namespace BeaverLists.CommonList
                 if (ids == null || ids.Count < 1)
                     return false;
 
-                FormularCut cutPart = new FormularCut(mTree, mPartID, ePageTypes.axis);
+                FormularCut cutPart = new FormularCut(mTree, mPartID, ePageTypes.PositionAtList);
                 if (cutPart.sizeZ < (1.0 / 100.0))
                     return false;
 

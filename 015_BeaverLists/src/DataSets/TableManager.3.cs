@@ -387,7 +387,7 @@ namespace BeaverLists.DataSets
 						// The translation part of the inverse placement matrix is scaled by 0.01,
 						// the same factor used for length and height, so the edges lie in
 						// part-local coordinates.
-						Matrix43 matInv = new Matrix43((new FormularCut(tree, nodeID, BeaverDll.Common.ePageTypes.axis)).matrixInvers.
+						Matrix43 matInv = new Matrix43((new FormularCut(tree, nodeID, BeaverDll.Common.ePageTypes.DoubleOnly)).matrixInvers.
 							ConvertW());
 						matInv.M41 *= 0.01;
 						matInv.M42 *= 0.01;

@@ -400,7 +400,7 @@ namespace BeaverLists.DataSets
 							// touches dachpalte.
 							if (iIDsOpenChimney.Count != 0)
 							{
-								dachpalte = new FormularCut(t, creaseId.mVal, ePageTypes.top_4);
+								dachpalte = new FormularCut(t, creaseId.mVal, ePageTypes.Top);
 								// A constructor never returns null, so this branch never runs.
 								if (dachpalte == null)
 									continue;

@@ -488,7 +488,7 @@ namespace BeaverLists.DataSets
                     return false;
                     }
 
-                BeaverDll.Common.FormularCut cut = new BeaverDll.Common.FormularCut(tree, roofID, BeaverDll.Common.ePageTypes.bottom_2);
+                BeaverDll.Common.FormularCut cut = new BeaverDll.Common.FormularCut(tree, roofID, BeaverDll.Common.ePageTypes.Bottom);
 
                 BeaverDll.Common.VecXYZ firstPt = null;
                 BeaverDll.Common.VecXYZ lastPt = null;
@@ -825,7 +825,7 @@ namespace BeaverLists.DataSets
 
                 // The top plane of the parent roof, used to measure how far each crease sits from
                 // the roof surface.
-                BeaverDll.Common.EqPlane roofPlane = new BeaverDll.Common.FormularCut(tree, roofID, BeaverDll.Common.ePageTypes.top_4).GetPlaneXZ(0.0);
+                BeaverDll.Common.EqPlane roofPlane = new BeaverDll.Common.FormularCut(tree, roofID, BeaverDll.Common.ePageTypes.Top).GetPlaneXZ(0.0);
                 if (roofPlane == null)
                     {
                     return false;
@@ -857,7 +857,7 @@ namespace BeaverLists.DataSets
                     return false;
                     }
 
-                BeaverDll.Common.EqRay horizontalRay = new BeaverDll.Common.FormularCut(tree, dormerCreaseID, BeaverDll.Common.ePageTypes.top_4).GetHorizontalRay();
+                BeaverDll.Common.EqRay horizontalRay = new BeaverDll.Common.FormularCut(tree, dormerCreaseID, BeaverDll.Common.ePageTypes.Top).GetHorizontalRay();
                 // NewP2 is read before horizontalRay is null-checked two lines below.
                 BeaverDll.Common.VecXYZ horizontalRayP2 = horizontalRay.NewP2;
                 BeaverDll.Common.EqPlane dormerPlane = help.GetPlaneXYFromCrease(dormerCreaseID);

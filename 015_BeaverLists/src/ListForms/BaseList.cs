@@ -236,7 +236,7 @@ namespace BeaverLists.ListForms
             this.dblBoxTol.decimalPlaces = 0;
             this.dblBoxTol.dValue = 0D;
             resources.ApplyResources(this.dblBoxTol, "dblBoxTol");
-            this.dblBoxTol.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dblBoxTol.MeasureTyp = DoubleEdit.eMeasureTyp.mmToleranz;
             this.dblBoxTol.Name = "dblBoxTol";
             this.toolTipList.SetToolTip(this.dblBoxTol, resources.GetString("dblBoxTol.ToolTip"));
             this.dblBoxTol.Leave += new System.EventHandler(this.dblBoxTol_Leave);
@@ -247,7 +247,7 @@ namespace BeaverLists.ListForms
             this.dblBoxCutOff.decimalPlaces = 0;
             this.dblBoxCutOff.dValue = 0D;
             resources.ApplyResources(this.dblBoxCutOff, "dblBoxCutOff");
-            this.dblBoxCutOff.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dblBoxCutOff.MeasureTyp = DoubleEdit.eMeasureTyp.mmToleranz;
             this.dblBoxCutOff.Name = "dblBoxCutOff";
             this.toolTipList.SetToolTip(this.dblBoxCutOff, resources.GetString("dblBoxCutOff.ToolTip"));
             this.dblBoxCutOff.Leave += new System.EventHandler(this.dblBoxCutOff_Leave);

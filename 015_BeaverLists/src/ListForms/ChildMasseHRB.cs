@@ -364,7 +364,7 @@ namespace BeaverLists.ListForms
             try
             {
                 //only enable context menu and so on when there are timbers
-                if (mListType == eListTypes.carpenter || mListType == eListTypes.steels)
+                if (mListType == eListTypes.timbers || mListType == eListTypes.steels)
                 {
                     SetIndividualToolbarBarButtonsEnabled(new int[] { 0, 1, 2, 3, 4 }, false);
                     tbBtnDisCon.Visible = !mParentListMdi.IsOpenedByFile;
@@ -377,7 +377,7 @@ namespace BeaverLists.ListForms
                 menuItemDelLine.Click -= new System.EventHandler(menuItemDelLine_Click);
                 menuItemInsertLine.Click -= new System.EventHandler(menuItemInsertLine_Click);
 
-                if (mListType != eListTypes.carpenter) return;
+                if (mListType != eListTypes.timbers) return;
 
                 mC1FlexGrid.ContextMenu = contextMenuLimited;
             }
@@ -2434,7 +2434,7 @@ namespace BeaverLists.ListForms
                 {
                     if (!mC1FlexGrid.Cols[mC1FlexGrid.ColSel].AllowEditing) return;
 
-                    if (mListType == eListTypes.carpenter && mC1FlexGrid[mC1FlexGrid.RowSel, "PosNum"] != null)
+                    if (mListType == eListTypes.timbers && mC1FlexGrid[mC1FlexGrid.RowSel, "PosNum"] != null)
                     {
                         return;
                     }

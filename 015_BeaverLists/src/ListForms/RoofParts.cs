@@ -1056,8 +1056,8 @@ namespace BeaverLists.ListForms
 					break;
 
 				default:
-                    mCurrentRenderGrid = eRenderGrid.nothing;
-                    back = eRenderGrid.nothing;
+                    mCurrentRenderGrid = eRenderGrid.noGrid;
+                    back = eRenderGrid.noGrid;
 					break;
 			}
 							    

@@ -63,7 +63,7 @@ namespace BeaverLists.ListForms
                 {
                     ListGridManager.CreateGidSumSawlist87(mC1FlexGrid, mStrMan);
                 }
-                else if (mListType == eListTypes.carpenter)
+                else if (mListType == eListTypes.carpentersList)
                 {
                     Listhelper.CollectMaterialsSumsFromAndCreateRowsCarpenter(mC1FlexGrid, mProject.ProjDefaults, summarizer, mBaseDataTable, false);
                 }

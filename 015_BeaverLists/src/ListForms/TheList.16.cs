@@ -125,7 +125,7 @@ namespace BeaverLists.ListForms
                                     tbx.Text = mC1FlexGrid[mC1FlexGrid.RowSel, editCol].ToString();
                                     tbx.Location = new System.Drawing.Point(5, 20);
                                     tbx.Border.Class = "TextBoxBorder";
-                                    tbx.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+                                    tbx.Border.CornerType = DevComponents.DotNetBar.eCornerType.Rectangular;
                                     tbx.Location = new System.Drawing.Point(50, 17);
                                     tbx.Multiline = true;
                                     tbx.Name = "tbx";
@@ -135,7 +135,7 @@ namespace BeaverLists.ListForms
                                     // 
                                     // lb
                                     // 
-                                    lb.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+                                    lb.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Rectangular;
                                     lb.Location = new System.Drawing.Point(12, 14);
                                     lb.Name = "lb";
                                     lb.Size = new System.Drawing.Size(47, 22);

@@ -26,7 +26,7 @@ namespace BeaverLists.ListForms
                 if (mC1FlexGrid.Rows.Count <= mC1FlexGrid.Rows.Fixed)
                     return;
 
-                if (mListType == eListTypes.carpenter || mListType == eListTypes.steels || mListType == eListTypes.sawList || mListType == eListTypes.threeDArea || mListType == eListTypes.shifters || mListType == eListTypes.wallComp || mListType == eListTypes.roofTiles || mListType == eListTypes.fittings || mListType == eListTypes.wallList || mListType == eListTypes.coverList || mListType == eListTypes.areaList)
+                if (mListType == eListTypes.TimberList || mListType == eListTypes.steels || mListType == eListTypes.sawList || mListType == eListTypes.threeDArea || mListType == eListTypes.shifters || mListType == eListTypes.wallComp || mListType == eListTypes.roofTiles || mListType == eListTypes.fittings || mListType == eListTypes.wallList || mListType == eListTypes.coverList || mListType == eListTypes.areaList)
                 {
                     if (e.Button == tbBtnSortDescend || e.Button == tbBtnAscend)
                     {
@@ -49,7 +49,7 @@ namespace BeaverLists.ListForms
                             ListGridManager.SetAllowEditingByListe(mListType, mC1FlexGrid, mStrMan, mProject);
                             CreateContextMenu(false);
                             //set button disabled
-                            if (mListType == eListTypes.carpenter || mListType == eListTypes.threeDArea || mListType == eListTypes.wallList || mListType == eListTypes.coverList)
+                            if (mListType == eListTypes.TimberList || mListType == eListTypes.threeDArea || mListType == eListTypes.wallList || mListType == eListTypes.coverList)
                             {
                                 // Sums cannot be created while editing, since sum rows would mix
                                 // with rows being moved or inserted.
@@ -74,13 +74,13 @@ namespace BeaverLists.ListForms
                                 CreateContextMenu(true);
                             }
 
-                            if (mListType == eListTypes.carpenter || mListType == eListTypes.threeDArea || mListType == eListTypes.wallList || mListType == eListTypes.coverList)
+                            if (mListType == eListTypes.TimberList || mListType == eListTypes.threeDArea || mListType == eListTypes.wallList || mListType == eListTypes.coverList)
                             {
                                 this.checkBoxCreateSums.Visible = true;
                                 this.checkBoxCreateSums.Enabled = true;
                                 // A timber list not listed by materials never offers sums, so the
                                 // checkbox is hidden and unchecked rather than only disabled.
-                                if (mListType == eListTypes.carpenter && !this.mProject.ProjectInfo.mbListByMats)
+                                if (mListType == eListTypes.TimberList && !this.mProject.ProjectInfo.mbListByMats)
                                 {
                                     this.checkBoxCreateSums.Visible = false;
                                     this.checkBoxCreateSums.Enabled = false;
@@ -116,7 +116,7 @@ namespace BeaverLists.ListForms
                             if (mC1FlexGrid.Selection.r1 <= mC1FlexGrid.Rows.Fixed)
                                 return;
                             nSel = mC1FlexGrid.Selection.r1;
-                            if (mListType == eListTypes.carpenter)
+                            if (mListType == eListTypes.TimberList)
                             {
                                 // A row with a real name (not null, empty or a single space) is a
                                 // data row, and the new row is inserted through InsertNewRow.
@@ -394,7 +394,7 @@ namespace BeaverLists.ListForms
                     switch (mListType)
                     {
                         case eListTypes.shifters:
-                        case eListTypes.carpenter:
+                        case eListTypes.TimberList:
                         case eListTypes.steels:
                             bUseRidge = true;
                             break;

@@ -139,7 +139,7 @@ namespace BeaverLists.ListForms
                                         prntDoc.RenderBlock(rtbl);
                                         continue;
                                     }
-                                    else if (mListType == eListTypes.carpenter && tagObj is BaseFlexRowRenderer)
+                                    else if (mListType == eListTypes.carpenters && tagObj is BaseFlexRowRenderer)
                                     {
                                         BaseFlexRowRenderer miscSummry = tagObj as BaseFlexRowRenderer;
 

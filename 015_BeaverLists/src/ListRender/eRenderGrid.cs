@@ -14,6 +14,7 @@ namespace BeaverLists.ListRender
 		winsDoorsOut,
 		winsDoorsIn,
 		roofLen,
-		roofArea
+		roofArea,
+		noGrid = 9
 	}
 }

@@ -1060,7 +1060,7 @@ namespace BeaverLists.Starting
                     if (!this.mParentProj.ProjectInfo.mbVisibleFromView ||
                         this.mParentProj.mHIsActiv(wallIds.ItemVal(idx)))
                     {
-                        FormularCut fcut = new FormularCut(tree, wallIds.ItemVal(idx), ePageTypes.axis);
+                        FormularCut fcut = new FormularCut(tree, wallIds.ItemVal(idx), ePageTypes.blank);
                         result.Add(fcut.GetAxis());
                     }
                 }
@@ -1881,7 +1881,7 @@ namespace BeaverLists.Starting
         {
             try
             {
-                FormularCut cutFormat = new FormularCut(this.mOriginalTree, wallId, ePageTypes.axis);
+                FormularCut cutFormat = new FormularCut(this.mOriginalTree, wallId, ePageTypes.blank);
                 // FormularCut hat von den Axen Werte halbiert abgelegt
                 double dirHalf = cutFormat.sizeY;
                 double heightHalf = cutFormat.sizeZ;
@@ -2579,7 +2579,7 @@ namespace BeaverLists.Starting
                 {
                     return 0;
                 }
-                FormularCut cutFormat = new FormularCut(this.mOriginalTree, nodeID, ePageTypes.axis);
+                FormularCut cutFormat = new FormularCut(this.mOriginalTree, nodeID, ePageTypes.blank);
                 EqRay cutRay = cutFormat.GetAxis();
                 VecXYZ dir = new VecXYZ(cutRay.Dir);
 

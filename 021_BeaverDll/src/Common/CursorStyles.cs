@@ -9,8 +9,38 @@ namespace BeaverDll.Common
 	{
 		public enum eMouseTyp{Null, Pick, Move, Rotation, Zoom , Selected,
 							SelectedEdge, Move2DBackgroundPaper, PickNem, MoveNem, RotationNem,
-							ZoomNem, SelectNem, SelectEdgeNem, MultySelect, eMouseErrorPickable};
-		public enum eKeyTyp{Null, ShiftKey, ContolKey};
+							ZoomNem, SelectNem, SelectEdgeNem, MultySelect, eMouseErrorPickable,
+							CLICK_POINT,
+							CLICK_POINTN,
+							ROTATE_POINTN,
+							MOVE_POINTN,
+							ZOOM_POINTN,
+							ROTATE_POINT,
+							MOVE_POINT,
+							ZOOM_POINT,
+							DEFAULT_POINT,
+							eMouseNotPickable,
+							Move3DOrbitActive,
+							MovingCross,
+							ZoomRecActive,
+							PickFrame,
+							PickActive,
+							Default,
+							MultySelectBox,
+							MoveView,
+							XtendedCrosswire,
+							Crosswire,
+							Normal,
+							Cross,
+							Standard,
+							MultiSelect,
+							SelectElement,
+							InitStyle,
+							empty,
+							arrow,
+							Crosshair
+};
+		public enum eKeyTyp{Null, ShiftKey, ContolKey, KEY_SHIFT, KEY_NULL, eShift, minus, ktRepeatKey };
 
 		/// <summary>
 		/// Starts in rotation mode; the old type starts as Null.

@@ -149,7 +149,7 @@ namespace BeaverDll.View2D
 					TextureBrush tb = (TextureBrush)dev.brush;
 					if (mHatchStyle > (int)HatchStyle.Max)
 					{
-						if (mHatchStyle == (int)eFreeHatches.Daemmung)
+						if (mHatchStyle == (int)eFreeHatches.HE_INSULATION)
 						{
 							// Pattern width in view units; mWidth is stored in model units divided
 							// by the scale.

@@ -184,7 +184,7 @@ namespace Beaver.Buttons
                 }
 
                 //Start-Befehl
-                SetStartCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.free) as CmdHowBase);
+                SetStartCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.eMeasFree) as CmdHowBase);
 
                 FreeMeasBtn.Checked = true;
             }
@@ -207,7 +207,7 @@ namespace Beaver.Buttons
                 // The command list is cleared before the new command replaces the current one.
                 // Every measuring button follows this order.
                 MDI.commandList.Clear();
-                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.free)); //******* 15. Januar 2014 ***************
+                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.eMeasFree)); //******* 15. Januar 2014 ***************
 
                 (sender as ButtonItem).Checked = true;
                 mMdiParent.PlugInMan.CloneButtonToMenu(sender, null);
@@ -224,7 +224,7 @@ namespace Beaver.Buttons
             else
             {
                 MDI.commandList.Clear();
-                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.horizontal)); //******* 15. Januar 2014 ***************
+                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.eMeasHorizontal)); //******* 15. Januar 2014 ***************
 
                 (sender as ButtonItem).Checked = true;
                 mMdiParent.PlugInMan.CloneButtonToMenu(sender, null);
@@ -241,7 +241,7 @@ namespace Beaver.Buttons
             else
             {
                 MDI.commandList.Clear();
-                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.vertical)); //******* 15. Januar 2014 ***************
+                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.eMeasVertical)); //******* 15. Januar 2014 ***************
 
                 (sender as ButtonItem).Checked = true;
                 mMdiParent.PlugInMan.CloneButtonToMenu(sender, null);
@@ -359,7 +359,7 @@ namespace Beaver.Buttons
                 (sender as ButtonItem).Checked = true;
                 MDI.commandList.Clear();
 
-                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.parallel));
+                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.eMeasParall));
                 mMdiParent.PlugInMan.CloneButtonToMenu(sender, null);
             }
         }
@@ -375,7 +375,7 @@ namespace Beaver.Buttons
                 (sender as ButtonItem).Checked = true;
                 MDI.commandList.Clear();
 
-                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.orthogonal));
+                OverrideCurrentCommand(new CmdHowMeasurePP(mCmdParent, eMeasureTypes.eMeasOrtho));
                 mMdiParent.PlugInMan.CloneButtonToMenu(sender, null);
             }
         }

@@ -24,7 +24,7 @@ namespace Beaver.Buttons
         private ButtonItem SelectRegionPlaneBtn;
         private ButtonItem SelectMaterialBtn;
 
-        private eBoxTypes mSelCompBoxTyp = eBoxTypes.box;
+        private eBoxTypes mSelCompBoxTyp = eBoxTypes.allComponents;
         private eSelectDialogTypes mDiaTyp = eSelectDialogTypes.change;
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Beaver.Buttons
     /// </summary>
     public class HowSelectGroupSingle : HowBase
     {
-        private eBoxTypes mSelCompBoxTyp = eBoxTypes.box;
+        private eBoxTypes mSelCompBoxTyp = eBoxTypes.allComponents;
         private eSelectDialogTypes mHowDiaTyp = eSelectDialogTypes.multy;
 
         public HowSelectGroupSingle(CmdMdiBase parent, eBoxTypes SelCompBoxTyp)

@@ -89,7 +89,7 @@ namespace Beaver.Buttons
             }
 
           
-            this.SetStartCommand(new CmdHowSelectOnClick(mCmdParent, eBoxTypes.box_surface, mMaxTargetPlanes));
+            this.SetStartCommand(new CmdHowSelectOnClick(mCmdParent, eBoxTypes.BoxPlane, mMaxTargetPlanes));
             this.SingleSelectBtn.Checked = true;
         }
 
@@ -99,7 +99,7 @@ namespace Beaver.Buttons
 
             ((ButtonItem)sender).Checked = true;
 
-            this.OverrideCurrentCommand(new CmdHowSelectOnClick(mCmdParent, eBoxTypes.box_surface, mMaxTargetPlanes));
+            this.OverrideCurrentCommand(new CmdHowSelectOnClick(mCmdParent, eBoxTypes.BoxPlane, mMaxTargetPlanes));
         }
 
         private void Click_Plane3PointsBtn(object sender, EventArgs e)

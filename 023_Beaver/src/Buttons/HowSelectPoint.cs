@@ -20,7 +20,7 @@ namespace Beaver.Buttons
         /// <summary>
         /// Only the point-number command uses this box type; point picking ignores it.
         /// </summary>
-        private eBoxTypes mSelCompBoxTyp = eBoxTypes.box;
+        private eBoxTypes mSelCompBoxTyp = eBoxTypes.allComponents;
 
         public HowSelectPoint(CmdMdiBase parent, eBoxTypes SelCompBoxTyp)
             : base(parent)

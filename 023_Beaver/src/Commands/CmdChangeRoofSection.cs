@@ -87,8 +87,8 @@ namespace Beaver.Commands
 
 
             
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all | ePickTypes.lines;
-            eg.currentHowBtns = new Buttons.HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.box_surface_strips);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.NodeFilter | ePickTypes.RayArrow;
+            eg.currentHowBtns = new Buttons.HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.SolidModel);
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             // In ridge mode only roof solids can be picked; in profile mode board axes can be
             // picked as well.
@@ -140,7 +140,7 @@ namespace Beaver.Commands
                 }
                 else
                     mStep = 2;
-                eg.currentHowBtns = new Buttons.HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.box_surface_strips);
+                eg.currentHowBtns = new Buttons.HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.SolidModel);
                 eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
                 eg.D3DModelCache.mParameter.mPickFilter.Add((int)TreeCNCTreeTypes.LinForm);
             }

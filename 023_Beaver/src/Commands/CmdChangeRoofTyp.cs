@@ -62,9 +62,9 @@ namespace Beaver.Commands
             eg.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickAndValidateNodeObj;
             // The select buttons route clicks back through OnCmdComeBack.
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.box);
+            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.isProfilLeft);
             // Clears any unpick filter from a previous command so only the pick filter below
             // applies.
             eg.D3DModelCache.mParameter.mUnPickFilter = null;

@@ -173,9 +173,9 @@ namespace Beaver.Commands
                         if (e.KeyCode == Keys.ShiftKey)
                         {
                             if (mMdiParent.D3DModelCache.mParameter.mbMultySelection)
-                                mMdiParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.MultySelect);
+                                mMdiParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.Cross);
                             else
-                                mMdiParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.Pick);
+                                mMdiParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.Standard);
                             mParentChild.Cursor = mMdiParent.cursorStyle.GetCursor();
                         }
                     }
@@ -207,9 +207,9 @@ namespace Beaver.Commands
             // The cursor is set from the old state before the flag is flipped: cross when
             // multi-selection is turned on, standard when it is turned off.
             if (mMdiParent.D3DModelCache.mParameter.mbMultySelection)
-                mMdiParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.Pick);
+                mMdiParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.Standard);
             else
-                mMdiParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.MultySelect);
+                mMdiParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.Cross);
             mParentChild.Cursor = mMdiParent.cursorStyle.GetCursor();
             mMdiParent.D3DModelCache.mParameter.mbMultySelection = !mMdiParent.D3DModelCache.mParameter.mbMultySelection;
             mbMultyOnOff = true;

@@ -39,7 +39,7 @@ namespace Beaver.Commands
             eg.view.ClearRunningObjs();
             eg.view.RefreshBoxes();
 
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, eBoxTypes.box_running_line);
+            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, eBoxTypes.Strich);
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = DoNotPickThese();
         }

@@ -45,8 +45,8 @@ namespace Beaver.Commands
             ShowCurrendStatus();
 
             
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all | ePickTypes.lines;
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_running_line);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.NodeFilter | ePickTypes.RayArrow;
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Strich);
 
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
@@ -87,7 +87,7 @@ namespace Beaver.Commands
                             for (int ii = 0; ii < list.Count; ii++)
                             #region Ansicht öffnen
                             {
-                                ChildViewName csurf1 = new ChildViewName(this.Mdi, false,eViewTypes.SingleComp, null, list[ii]);
+                                ChildViewName csurf1 = new ChildViewName(this.Mdi, false,eViewTypes.SingleComponent, null, list[ii]);
                                 VisualAngles angle = sender.GetVisualAngles();
                                 if (sender is ChildView3D)
                                 {
@@ -107,7 +107,7 @@ namespace Beaver.Commands
                                     angle = new VisualAngles(dRotx, dRotz);
                                 }
                                 ChildSingleCompDrawing2D lcsurf = new ChildSingleCompDrawing2D(list[ii],
-                                    0, angle, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg);
+                                    0, angle, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.Degree);
                                 lcsurf.printManager = eg.project.PrinterDefaults.Clone();
 
                                 csurf1.miCompoID = list[ii];

@@ -162,7 +162,7 @@ namespace Beaver.Commands
                                         if (helpObj != null)
                                         {
                                             MBaseObj newHelpObj = helpObj.Clone();
-                                            newHelpObj.mBoxTyp = eBoxTypes.box_surface_strips;
+                                            newHelpObj.mBoxTyp = eBoxTypes.Tesselation;
                                             newHelpObj.mFilterNumber = -1;
                                             newHelpObj.mMaterialItem = 0;
                                             selObjs.Add(newHelpObj);
@@ -177,7 +177,7 @@ namespace Beaver.Commands
                                             helpObj.mFilterNumber = -1;
                                     }
                                 }
-                                newObj.mBoxTyp = eBoxTypes.box_surface_strips;
+                                newObj.mBoxTyp = eBoxTypes.Tesselation;
                                 // The construction's buffered entry takes the tree node's machine
                                 // number, which NODE_SetAsCurrent made current above.
                                 // CopyComponents switches on this filter.
@@ -213,7 +213,7 @@ namespace Beaver.Commands
                                             if (helpObj != null)
                                             {
                                                 MBaseObj newHelpObj = helpObj.Clone();
-                                                newHelpObj.mBoxTyp = eBoxTypes.box_surface_strips;
+                                                newHelpObj.mBoxTyp = eBoxTypes.Tesselation;
                                                 newHelpObj.mFilterNumber = -1;
                                                 newHelpObj.mMaterialItem = 0;
                                                 selObjs.Add(newHelpObj);
@@ -228,7 +228,7 @@ namespace Beaver.Commands
                                                 helpObj.mFilterNumber = -1;
                                         }
                                     }
-                                    newObj.mBoxTyp = eBoxTypes.box_surface_strips;
+                                    newObj.mBoxTyp = eBoxTypes.Tesselation;
                                     newObj.mFilterNumber = MdiParent.NcTree.NODE_GetMachineNumber();
                                     newObj.mMaterialItem = 0;
                                     newObj.mTreeID = parentID;
@@ -250,7 +250,7 @@ namespace Beaver.Commands
                         if (selObjs.FindAboutTreeID(obj.mTreeID) == null)
                         {
                             MBaseObj newObj = obj.Clone();
-                            newObj.mBoxTyp = eBoxTypes.box_surface_strips;
+                            newObj.mBoxTyp = eBoxTypes.Tesselation;
                             newObj.mMaterialItem = 0;
                             selObjs.Add(newObj);
                         }
@@ -266,7 +266,7 @@ namespace Beaver.Commands
                             // group. It is kept so CopyComponents copies the parent.
                             case -2:
                                 MBaseObj addObj = obj.Clone();
-                                addObj.mBoxTyp = eBoxTypes.box_surface_strips;
+                                addObj.mBoxTyp = eBoxTypes.Tesselation;
                                 addObj.mMaterialItem = 0;
                                 selObjs.Add(addObj);
                                 break;
@@ -276,7 +276,7 @@ namespace Beaver.Commands
                             // they are shown but the group is copied as one unit.
                             case 20001:
                                 MBaseObj addObj2 = obj.Clone();
-                                addObj2.mBoxTyp = eBoxTypes.box_surface_strips;
+                                addObj2.mBoxTyp = eBoxTypes.Tesselation;
                                 addObj2.mMaterialItem = 0;
                                 selObjs.Add(addObj2);
 
@@ -292,7 +292,7 @@ namespace Beaver.Commands
                                         if (model != null)
                                         {
                                             MBaseObj Addobj = model.Clone();
-                                            Addobj.mBoxTyp = eBoxTypes.box_surface_strips;
+                                            Addobj.mBoxTyp = eBoxTypes.Tesselation;
                                             Addobj.mFilterNumber = -1;
                                             Addobj.mMaterialItem = 0;
                                             selObjs.Add(Addobj);
@@ -306,7 +306,7 @@ namespace Beaver.Commands
                                 if (selObjs.FindAboutTreeID(obj.mTreeID) == null)
                                 {
                                     MBaseObj addObj3 = obj.Clone();
-                                    addObj3.mBoxTyp = eBoxTypes.box_surface_strips;
+                                    addObj3.mBoxTyp = eBoxTypes.Tesselation;
                                     addObj3.mMaterialItem = 0;
                                     selObjs.Add(addObj3);
                                 }
@@ -348,10 +348,10 @@ namespace Beaver.Commands
 
             ShowCurrendStatus();
 
-            Mdi.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_surface_strips);
+            Mdi.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Tesselation);
             // Filtered picking applies mUnPickFilter. Here that filter holds the dormer-surface
             // filter numbers, so those surfaces cannot be picked.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Filtered;
 
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(eg.mProject.SurfacesDormerCol());
         }
@@ -387,7 +387,7 @@ namespace Beaver.Commands
 
         private void GoBack()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Filtered;
             Mdi.view.ClearRunningObjs();
             Mdi.view.ClearBoxes();
             Mdi.view.RefreshBoxes();

@@ -52,7 +52,7 @@ namespace Beaver.Commands
                     mTextStep2 = eg.StrMan.com.Absetz_Pt_Klick + " ( " + eg.StrMan.FindStringByKey("Space_Textline") + " )";
                 }
                 mTextStep1 = eg.StrMan.sel.Kante_Sel;
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
             }
             SetStep1();
             // The label starts with a sample text and the dialog's last index and color, so the
@@ -80,7 +80,7 @@ namespace Beaver.Commands
                             ResetCommand();
                             break;
                         case 1:
-                            if (!mTwoPoints) eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                            if (!mTwoPoints) eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
                             ShowCurrendStatus();
                             break;
                         case 2:
@@ -113,7 +113,7 @@ namespace Beaver.Commands
                                 mLabel.mTextAng -= 180.0;
                             // After the edge is fixed, the next clicks place points, so picking
                             // switches from lines to points.
-                            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
                             ShowCurrendStatus();
                         }
                         else mStep = 1;
@@ -255,7 +255,7 @@ namespace Beaver.Commands
                 eg.AddUndo(new UndoObj2D(null, eUndoTyp.Place, Label, mChildView.graphics2D.theExtObjs));
                 mChildView.RefreshAll(false);
             }
-            if (!mTwoPoints) eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            if (!mTwoPoints) eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
             mStep = 1;
             ShowCurrendStatus();
         }

@@ -278,7 +278,7 @@ namespace Beaver.Commands
                 // Radius is passed in dialog units times 100, and the angle in degrees.
                 AuxLineParaDlg dlg = new AuxLineParaDlg(this, mRadius * mGraphic.mMasure * 100.0,
                                          mSweepAngle / Math.PI * 180.0, eg.StrMan.FindStringByKey("Radius"),
-                                         eg.StrMan.FindStringByKey("Angles"), eMeasureTyp.angle);
+                                         eg.StrMan.FindStringByKey("Angles"), eMeasureTyp.eAngle);
                 dlg.ShowDialog(eg.ActiveChild);
 
                 if (dlg.isOK)

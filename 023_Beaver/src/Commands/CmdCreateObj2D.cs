@@ -35,7 +35,7 @@ namespace Beaver.Commands
 			mTextStep2 = parent.StrMan.com.End_Pt_Set;
 			mTextStepExt = parent.StrMan.FindStringByKey("CLICK-Wei-Zu");
 
-			parent.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			parent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
 		}
 
 		///////////////////////////////////////////////////////////////////
@@ -50,7 +50,7 @@ namespace Beaver.Commands
 				mMatrix = mChildView.GetVisualAngles().GetViewMatrix() * mGraphic.mTransMatrix;
 				mP1 = mMatrix.MultPoint2(mSelPoint1);
 
-				if (mIsCatched && (eg.D3DModelCache.mParameter.mPickTyp == ePickTypes.lines))
+				if (mIsCatched && (eg.D3DModelCache.mParameter.mPickTyp == ePickTypes.Point))
 				{
 					AddRuningCursorObj2D(mP1, Color.Red);
 				}
@@ -74,7 +74,7 @@ namespace Beaver.Commands
 				mMatrix = mChildView.GetVisualAngles().GetViewMatrix() * mCurrentObj2D.partialGraphics.mTransMatrix;
 				mP2 = mMatrix.MultPoint2(mSelPoint2);
 
-				if (mIsCatched && (eg.D3DModelCache.mParameter.mPickTyp == ePickTypes.lines))
+				if (mIsCatched && (eg.D3DModelCache.mParameter.mPickTyp == ePickTypes.Point))
 				{
 					AddRuningCursorObj2D(mP2, Color.Red);
 				}

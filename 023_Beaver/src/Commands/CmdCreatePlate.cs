@@ -520,19 +520,19 @@ namespace Beaver.Commands
             mStep = 1;
             if (mbCopy)
             {
-                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_surface, -1, false, true);
+                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Plane, -1, false, true);
             }
             else if (mbDiff)
             {
-                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_surface, -1, false, true);
+                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Plane, -1, false, true);
             }
             else if (mbDel)
             {
-                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_surface, 1);
+                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.PlateFace, 1);
             }
             else
             {
-                eg.currentHowBtns = new HowSelectPlane(this, eSelectDialogTypes.finish, eBoxTypes.box_surface, 1);
+                eg.currentHowBtns = new HowSelectPlane(this, eSelectDialogTypes.finish, eBoxTypes.Plane, 1);
             }
 
             // Pick filter:
@@ -594,7 +594,7 @@ namespace Beaver.Commands
                 mStep = 2;
                 mTextStepExt = eg.StrMan.keeCom.CLICK_Wei_Zu;
                 eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.box;
                 mPoly.Clear();
                 mPoints.Clear();
                 if (!mbDiff)
@@ -801,7 +801,7 @@ namespace Beaver.Commands
                 {
                     mStep = 5;
                     mTextStepExt = eg.StrMan.FindStringByKey("CLICK-Wei-Zu-Fer");
-                    eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                    eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.plane;
                     ShowCurrendStatus();
                 }
             }
@@ -1050,7 +1050,7 @@ namespace Beaver.Commands
                             if (mStep == 3) // Polygon.
                             {
                                 eg.D3DModelCache.boxCollection.Clear();
-                                eg.D3DModelCache.boxCollection.Add(new Line3DObj(mP1, mSelPoint2, eBoxTypes.nothing, -1, -1, 0));
+                                eg.D3DModelCache.boxCollection.Add(new Line3DObj(mP1, mSelPoint2, eBoxTypes.None, -1, -1, 0));
                             }
                             else
                             {
@@ -1239,7 +1239,7 @@ namespace Beaver.Commands
             double dAngle = Math.Acos(dx / dDistance);
             if (dy < 0) dAngle = ((Math.PI * 2) - dAngle);
 
-            using (mParams = new AuxLineParaDlg(this, dDistance, dAngle / Math.PI * 180, mdOffset, eg.StrMan.FindStringByKey("Laenge"), null, null, eMeasureTyp.distance, !bFinish))
+            using (mParams = new AuxLineParaDlg(this, dDistance, dAngle / Math.PI * 180, mdOffset, eg.StrMan.FindStringByKey("Laenge"), null, null, eMeasureTyp.length, !bFinish))
             {
                 mParams.ShowDialog();
                 if (bFinish) return mParams.isOK;

@@ -45,7 +45,7 @@ namespace Beaver.Commands
             eg.D3DModelCache.mParameter.mPickFilter.Add(10506);
             eg.D3DModelCache.mParameter.mPickFilter.Add(10502);
             eg.D3DModelCache.mParameter.mPickFilter.Add(10504);
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptLookAt;
         }
 
         public override void OnContainerMouseMove(object sender, MouseEventArgs e)
@@ -63,7 +63,7 @@ namespace Beaver.Commands
 
             if (mStep == 1)
             {
-                eg.view.SetBoxElement(eBoxTypes.box,mCurrentInterPoint.P, mCurrentTreeID, null);
+                eg.view.SetBoxElement(eBoxTypes.box_quader,mCurrentInterPoint.P, mCurrentTreeID, null);
             }
             else
             {
@@ -111,7 +111,7 @@ namespace Beaver.Commands
                 mRefPlane = eg.D3DModelCache.boxCollection[0].mIdentPoint;
 
                 eg.D3DModelCache.mParameter.mPickFilter = null;
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_ClosestToCamera;
 
                 ShowCurrendStatus();
                 return;
@@ -138,7 +138,7 @@ namespace Beaver.Commands
             mNotchId=mTree.CNC_PlaceMachineUnit(mPos);
             this.ShowPreview();
 
-            using (Forms.AuxLineParaDlg mDlg = new Forms.AuxLineParaDlg(this, 50, 0, eg.StrMan.FindStringByKey("Diameter"), eg.StrMan.FindStringByKey("Depth"), DoubleEdit.eMeasureTyp.distance))
+            using (Forms.AuxLineParaDlg mDlg = new Forms.AuxLineParaDlg(this, 50, 0, eg.StrMan.FindStringByKey("Diameter"), eg.StrMan.FindStringByKey("Depth"), DoubleEdit.eMeasureTyp.Typ_Float_NC))
             {
                 mDlg.ShowDialog(eg.ActiveChild);
 

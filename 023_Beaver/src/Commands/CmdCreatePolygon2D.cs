@@ -295,7 +295,7 @@ namespace Beaver.Commands
                 {
                     // The length is shown as dis * mMasure * 100 and the angle in degrees;
                     // RefreshPolygon converts both back with the inverse factors.
-                    using (mParams = new AuxLineParaDlg(this, dis * mGraphic.mMasure * 100, angle / Math.PI * 180.0, eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Angles"), eMeasureTyp.distance))
+                    using (mParams = new AuxLineParaDlg(this, dis * mGraphic.mMasure * 100, angle / Math.PI * 180.0, eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Angles"), eMeasureTyp.Distance))
                     {
                         mParams.ShowDialog(eg.ActiveChild);
                     }

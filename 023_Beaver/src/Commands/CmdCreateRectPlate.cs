@@ -88,7 +88,7 @@ namespace Beaver.Commands
                         // Length and width come from the diagonal corners 0 and 2 as absolute
                         // values, because the drag may run in any direction.
                         using (Forms.AuxLineParaDlg aldlg = new Forms.AuxLineParaDlg(this, Math.Abs(mPoly.Item(2).X - mPoly.Item(0).X), Math.Abs(mPoly.Item(2).Y - mPoly.Item(0).Y),
-                            eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Breite"), eMeasureTyp.distance))
+                            eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Breite"), eMeasureTyp.Only_Positiv))
                         {
                             aldlg.ShowDialog();
                             // Cancelling clears the preview and picked points and returns to step

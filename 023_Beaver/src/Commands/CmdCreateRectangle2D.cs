@@ -164,7 +164,7 @@ namespace Beaver.Commands
 
 				AuxLineParaDlg cDlgPara = new AuxLineParaDlg(this, dblWidth * mGraphic.mMasure, dblHeight * mGraphic.mMasure,
 															 eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Breite"),
-															 DoubleEdit.eMeasureTyp.distance);
+															 DoubleEdit.eMeasureTyp.Distance);
 				cDlgPara.ShowDialog(eg.ActiveChild);
 
 				// Typed values must be over 0.01; the corner is scaled along each axis so that the

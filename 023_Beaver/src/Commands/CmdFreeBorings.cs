@@ -32,7 +32,7 @@ namespace Beaver.Commands
                 // A right-click that ends a drag must not leave the command.
                 if (sender.IsBeingDragged == false && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.SelectBoring;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

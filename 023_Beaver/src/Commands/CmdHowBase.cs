@@ -93,7 +93,7 @@ namespace Beaver.Commands
 
         protected virtual void GoBack()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
             eg.view.ClearBoxes();
             eg.view.ClearRunningObjs();
             eg.view.RefreshBoxes();

@@ -70,7 +70,7 @@ namespace Beaver.Commands
 
       // filter objekte die angeklickt werden können
       //in step 1 waren nur flächen möglich
-      Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+      Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.jUnPickCollection;
       // Step 1 picks planes; steps 2, 4 and 5 switch to object picking with another unpick filter.
       eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70003 });
 
@@ -85,7 +85,7 @@ namespace Beaver.Commands
     /// </summary>
     protected virtual void SetStepTwo()
     {
-      eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+      eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.jObjects;
       eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
       if (eg == null)
@@ -99,7 +99,7 @@ namespace Beaver.Commands
     /// </summary>
     protected virtual void SetStepThree()
     {
-      Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+      Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.jUnPickCollection;
       eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70003 });
 
       if (eg == null)
@@ -113,7 +113,7 @@ namespace Beaver.Commands
     /// </summary>
     protected virtual void SetStepFour()
     {
-      Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+      Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.jObjects;
       eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
       if (eg == null)
@@ -128,7 +128,7 @@ namespace Beaver.Commands
     protected virtual void SetStepFive()
     {
       //filter objekte die angeklickt werden können
-      Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+      Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.jObjects;
       eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
       if (eg == null)

@@ -52,7 +52,7 @@ namespace Beaver.Commands
 		{
 			if(eg == null)
 				return;
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Owner;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(600, 70003);
             eg.view.ClearBoxes();
 			eg.view.RefreshBoxes();
@@ -68,7 +68,7 @@ namespace Beaver.Commands
 		{
 			if(eg == null)
 				return;
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(600, 60003);
             eg.view.ClearBoxes();
 			eg.view.RefreshBoxes();

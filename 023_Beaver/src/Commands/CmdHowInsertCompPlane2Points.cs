@@ -69,7 +69,7 @@ namespace Beaver.Commands
         {
             //First step: Select Reference Plane
             //-----------------------------------
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.roofPlanes;
 
             // Lap joint boxes are kept while a plane is picked again; every other type starts with
             // an empty box list.
@@ -111,11 +111,11 @@ namespace Beaver.Commands
                 // boxes stay visible.
                 if ( mStep == 1 )
                 {
-                    eg.view.ClearBoxes( eBoxTypes.box_highlight );
+                    eg.view.ClearBoxes( eBoxTypes.SelectedCombOnly );
                 }
                 else
                 {
-                    eg.view.ClearBoxes( eBoxTypes.box_running_line );
+                    eg.view.ClearBoxes( eBoxTypes.RunningBeam );
                 }
             }
             else
@@ -124,7 +124,7 @@ namespace Beaver.Commands
             }          
             eg.view.RefreshBoxes();
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.points;
             ShowCurrendStatus();
         }
 
@@ -318,7 +318,7 @@ namespace Beaver.Commands
                     // plane is reset until OnSendReferencePlane supplies one.
                     case 1:
                         mRefPlane = null;
-                        mdi.view.ClearBoxes( eBoxTypes.box_highlight);
+                        mdi.view.ClearBoxes( eBoxTypes.SelectedCombOnly);
                         mdi.view.ClearRunningObjs();
                         if (mCurrentTreeID >= 0)
                         {
@@ -336,7 +336,7 @@ namespace Beaver.Commands
                         Mdi.view.RefreshRunnings(); 
                         break;
                     case 3:
-                        Mdi.view.ClearBoxes( eBoxTypes.box_running_line );
+                        Mdi.view.ClearBoxes( eBoxTypes.RunningBeam );
                         mdi.view.ClearRunningObjs();
                         Calc_RunningEndPoint(true, ref direction );
                         // The width and height defaults are divided by 100 before drawing. For
@@ -441,7 +441,7 @@ namespace Beaver.Commands
                                 return;
                             }
 
-                            Mdi.view.ClearBoxes( eBoxTypes.box_running_line );
+                            Mdi.view.ClearBoxes( eBoxTypes.RunningBeam );
                             Mdi.view.ClearRunningObjs();
                             VecXYZ direction = null;
                             Calc_RunningEndPoint(true, ref direction );

@@ -54,7 +54,7 @@ namespace Beaver.Commands
             eg.view.ClearRunningObjs();
             eg.view.RefreshBoxes();
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WpPtAxis;
             ShowCurrendStatus();
         }
 
@@ -64,7 +64,7 @@ namespace Beaver.Commands
             // Without a start point the command stays at step one.
             if (mPoint1 == null) return;
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WpPtAxis;
             ShowCurrendStatus();
         }
 

@@ -35,7 +35,7 @@ namespace Beaver.Commands
 		public static string mDefaultSteelSizeName = "200";
 		public static BeaverDll.View3D.XModel.MBaseObj mDefaultSteelObjNormalLen = null;
 
-		public static eComponentDimType mDefaultCompoDimType = eComponentDimType.timber;
+		public static eComponentDimType mDefaultCompoDimType = eComponentDimType.normal;
 
 		internal EqPlane mRefPlane = null;
 
@@ -474,12 +474,12 @@ namespace Beaver.Commands
 								mDefaultSteelObjNormalLen = CreateSheetD3D(InsertComponentDlg.mCompoTypeName, new EqRay(true, 0, 0, 0, 1, 0, 0));
 							}
 							break;
-						case eComponentDimType.free:
-						case eComponentDimType.logCabin1:
-						case eComponentDimType.logCabin2:
-						case eComponentDimType.logCabin3:
-						case eComponentDimType.logCabin4:
-						case eComponentDimType.logCabinR:
+						case eComponentDimType.RockBalls:
+						case eComponentDimType.log:
+						case eComponentDimType.longLog:
+						case eComponentDimType.timberCrate:
+						case eComponentDimType.rubbleCabion:
+						case eComponentDimType.longTimberLoh:
 							if (mDefaultSteelObjNormalLen == null)
 							{
 								mDefaultSteelObjNormalLen = CreateLogCabionD3D(InsertComponentDlg.mCompoTypeName,
@@ -488,7 +488,7 @@ namespace Beaver.Commands
 							break;
 					}
 
-					if (typ == eComponentDimType.timber)
+					if (typ == eComponentDimType.normal)
 					{
 						boxSel = SolidTesselObj.CreateSelectionSolid(m, dir, Width, Height);
 					}
@@ -500,7 +500,7 @@ namespace Beaver.Commands
 
 				if (boxSel != null)
 				{
-					boxSel.mBoxTyp = eBoxTypes.box_highlight;
+					boxSel.mBoxTyp = eBoxTypes.selected;
 					boxSel.mMaterialItem = 0;
 					model.boxCollection.Add(boxSel);
 				}
@@ -569,12 +569,12 @@ namespace Beaver.Commands
 								mDefaultSteelObjNormalLen = CreateSheetD3D(InsertComponentDlg.mCompoTypeName, new EqRay(true, 0, 0, 0, 1, 0, 0));
 							}
 							break;
-						case eComponentDimType.free:
-						case eComponentDimType.logCabin1:
-						case eComponentDimType.logCabin2:
-						case eComponentDimType.logCabin3:
-						case eComponentDimType.logCabin4:
-						case eComponentDimType.logCabinR:
+						case eComponentDimType.RockBalls:
+						case eComponentDimType.log:
+						case eComponentDimType.longLog:
+						case eComponentDimType.timberCrate:
+						case eComponentDimType.rubbleCabion:
+						case eComponentDimType.longTimberLoh:
 							if (mDefaultSteelObjNormalLen == null)
 							{
 								mDefaultSteelObjNormalLen = CreateLogCabionD3D(InsertComponentDlg.mCompoTypeName,
@@ -582,7 +582,7 @@ namespace Beaver.Commands
 							}
 							break;
 					}
-					if (typ == eComponentDimType.timber)
+					if (typ == eComponentDimType.normal)
 					{
 						boxSel = SolidTesselObj.CreateSelectionSolid(m, dir, Width, Height);
 					}
@@ -594,7 +594,7 @@ namespace Beaver.Commands
 
 				if (boxSel != null)
 				{
-					boxSel.mBoxTyp = eBoxTypes.box_highlight;
+					boxSel.mBoxTyp = eBoxTypes.selected;
 					boxSel.mMaterialItem = 0;
 					// This overload writes into the shared model cache, where the other one writes
 					// into the passed model.
@@ -960,7 +960,7 @@ namespace Beaver.Commands
 
 								matDefs.SetMaterialInTree(solidTree);
 
-								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.axis);
+								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.SolidFacade);
 
 								// The computed section size overwrites the static default width
 								// and height shared by all instances.
@@ -1011,7 +1011,7 @@ namespace Beaver.Commands
 
 								matDefs.SetMaterialInTree(solidTree);
 
-								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.axis);
+								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.SolidFacade);
 
 								mDefaultWidth = fCut.sizeY;
 								mDefaultHeight = fCut.sizeZ;
@@ -1060,7 +1060,7 @@ namespace Beaver.Commands
 
 								matDefs.SetMaterialInTree(solidTree);
 
-								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.axis);
+								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.SolidFacade);
 
 								mDefaultWidth = fCut.sizeY;
 								mDefaultHeight = fCut.sizeZ;
@@ -1093,11 +1093,11 @@ namespace Beaver.Commands
 					// Free logs take no parameters, logCabin3 only the chamfer, logCabin4
 					// only the splitter rounding, and all other logs quill, groove and
 					// chamfer.
-					if (mDefaultCompoDimType != eComponentDimType.free)
+					if (mDefaultCompoDimType != eComponentDimType.RockBalls)
 					{
-						if (mDefaultCompoDimType != eComponentDimType.logCabin3)
+						if (mDefaultCompoDimType != eComponentDimType.timberCrate)
 						{
-							if (mDefaultCompoDimType != eComponentDimType.logCabin4)
+							if (mDefaultCompoDimType != eComponentDimType.rubbleCabion)
 							{
 								solidTree.NODE_ComponentSetParameter("QZ", mDefaultQuill);
 								solidTree.NODE_ComponentSetParameter("GZ", mDefaultQuill + 0.1);
@@ -1133,7 +1133,7 @@ namespace Beaver.Commands
 
 								matDefs.SetMaterialInTree(solidTree);
 
-								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.axis);
+								FormularCut fCut = new FormularCut(solidTree, newID, BeaverDll.Common.ePageTypes.SolidFacade);
 
 								mDefaultWidth = fCut.sizeY;
 								mDefaultHeight = fCut.sizeZ;
@@ -1235,7 +1235,7 @@ namespace Beaver.Commands
 						ok = mProjectTree.NODE_SelectSteel(steelTypeName);
 						machineNumber = -1;
 						break;
-					case eComponentDimType.timber:
+					case eComponentDimType.normal:
 						break;
 					default:
 						if (mProjectTree.NODE_SelectComponent(steelTypeName))
@@ -1280,11 +1280,11 @@ namespace Beaver.Commands
 							p1 = axis.Org.convertW(100.0);
 							p2 = axis.NewP2.convertW(100.0);
 
-							if (mDefaultCompoDimType != eComponentDimType.free)
+							if (mDefaultCompoDimType != eComponentDimType.RockBalls)
 							{
-								if (mDefaultCompoDimType != eComponentDimType.logCabin3)
+								if (mDefaultCompoDimType != eComponentDimType.timberCrate)
 								{
-									if (mDefaultCompoDimType != eComponentDimType.logCabin4)
+									if (mDefaultCompoDimType != eComponentDimType.rubbleCabion)
 									{
 										mProjectTree.NODE_ComponentSetParameter("QZ", mDefaultQuill);
 										mProjectTree.NODE_ComponentSetParameter("GZ", mDefaultQuill + 0.1);

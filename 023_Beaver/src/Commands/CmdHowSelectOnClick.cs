@@ -31,7 +31,7 @@ namespace Beaver.Commands
 		public CmdHowSelectOnClick(CmdMdiBase CmdParent, eBoxTypes boxType)
 			: base(CmdParent)
 		{
-            if (boxType == eBoxTypes.nothing)
+            if (boxType == eBoxTypes.eNone)
             {
                 // With no box type, one click is enough. Any other type has no upper limit (-1).
                 mCountMax = 1;
@@ -96,15 +96,15 @@ namespace Beaver.Commands
             // needed.
             if (mCountMax == 1 && eg.currentHowBtns is Buttons.HowSelect ) eg.howToolbar.Hide();
 
-			if (mSelCompBoxTyp == eBoxTypes.box_running_point)
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+			if (mSelCompBoxTyp == eBoxTypes.ePoint)
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.isCurrentModell;
 			else
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.isModelObjOwner;
 
 
 			// Earlier box entries are kept as external ones. Point and edge picks do not count
 			// them because they live in runningCollection.
-			if (eg.D3DModelCache.boxCollection.Count != 0 && mSelCompBoxTyp != eBoxTypes.box_running_point && mSelCompBoxTyp != eBoxTypes.box_running_line )
+			if (eg.D3DModelCache.boxCollection.Count != 0 && mSelCompBoxTyp != eBoxTypes.ePoint && mSelCompBoxTyp != eBoxTypes.eEdgeIn3D )
 			{
 				mCountExt = eg.D3DModelCache.boxCollection.Count;
 				mCounter = mParentCmd.Counter;
@@ -127,7 +127,7 @@ namespace Beaver.Commands
 				// A right click, or a click with no box type, ends the step. Only an unlimited
 				// left click keeps this step in the list while multi-select is on, so the parent
 				// can process the result and selection can go on.
-				if ((mMouseButtonRigth || mSelCompBoxTyp == eBoxTypes.nothing))
+				if ((mMouseButtonRigth || mSelCompBoxTyp == eBoxTypes.eNone))
 				{
 					if (!mMouseButtonRigth && mCountMax < 0)
 					{
@@ -252,11 +252,11 @@ namespace Beaver.Commands
 
 				if (eg.D3DModelCache.mParameter.mbMultySelection)
 				{
-					eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.MultySelect);
+					eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.MultiSelect);
 				}
 				else
 				{
-					eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.Selected);
+					eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.SelectElement);
 				}
 				mChildView.Cursor = eg.cursorStyle.GetCursor();
 
@@ -296,7 +296,7 @@ namespace Beaver.Commands
 				mParentCmd.OnSendMouseMoveFromHowButton(sender, cmdArgs, e);
 				eg.view.RefreshBoxes();
 			}
-			else if (mSelCompBoxTyp == eBoxTypes.box_running_point || mSelCompBoxTyp == eBoxTypes.box_running_line)
+			else if (mSelCompBoxTyp == eBoxTypes.ePoint || mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
 			{
 				// Point and edge previews use the running layer at index mCounter, after the
 				// confirmed picks.
@@ -305,7 +305,7 @@ namespace Beaver.Commands
 					eg.D3DModelCache.runningCollection.RemoveAt(mCounter);
 				}
 
-				if (mSelCompBoxTyp == eBoxTypes.box_running_point)
+				if (mSelCompBoxTyp == eBoxTypes.ePoint)
 				{
 					Get_RunningCursorPoint(ref mSelPoint1);
 					if (mSelPoint1 != null)
@@ -350,11 +350,11 @@ namespace Beaver.Commands
 				return false;
 			}
 
-			if (mSelCompBoxTyp == eBoxTypes.box_running_point)
+			if (mSelCompBoxTyp == eBoxTypes.ePoint)
 			{
 				eg.D3DModelCache.runningCollection.Add( new CrossObj(mCurrentModelPoint));
 			}
-			else if (mSelCompBoxTyp == eBoxTypes.box_running_line)
+			else if (mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
 			{
 				eg.D3DModelCache.runningCollection.Add( new Line3DObj(mCurrentModelEdge, System.Drawing.Color.Red, mCurrentTreeID));
 			}
@@ -379,23 +379,23 @@ namespace Beaver.Commands
 			// the box type.
 			if (bObj2D)
 			{
-                if (mSelCompBoxTyp == eBoxTypes.box_running_point || mSelCompBoxTyp == eBoxTypes.box_running_line)
+                if (mSelCompBoxTyp == eBoxTypes.ePoint || mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
                 {
                     return mChildView.graphics2D.theRunningObjs.IndexOf(mCurrentObj2D);
                 }
                 return mChildView.graphics2D.TheBoxObjs.IndexOf(mCurrentObj2D);
 			}
-            if (mSelCompBoxTyp == eBoxTypes.box_surface)
+            if (mSelCompBoxTyp == eBoxTypes.ePlaneIn3D)
             {
 				return eg.D3DModelCache.FindBoxElementAboutInterpoint(mSelCompBoxTyp, mCurrentInterPoint.P);
 			}
-            if (mSelCompBoxTyp == eBoxTypes.box_running_point)
+            if (mSelCompBoxTyp == eBoxTypes.ePoint)
             {
 				return eg.D3DModelCache.FindBoxElementAboutInterpoint(mSelCompBoxTyp, mCurrentModelPoint);
 			}
 
 			MObjCollection objs;
-            if (mSelCompBoxTyp == eBoxTypes.box_running_line)
+            if (mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
             {
                 objs = eg.D3DModelCache.runningCollection;
             }
@@ -427,7 +427,7 @@ namespace Beaver.Commands
 			// index 2 is removed.
 			if (i < (mCountExt - mCounter)) return false;
 
-            if (mSelCompBoxTyp == eBoxTypes.box_running_point || mSelCompBoxTyp == eBoxTypes.box_running_line)
+            if (mSelCompBoxTyp == eBoxTypes.ePoint || mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
             {
 				eg.D3DModelCache.runningCollection.RemoveAt(i);
 			}
@@ -441,7 +441,7 @@ namespace Beaver.Commands
 
 		private void RefreshBoxes()
 		{
-            if (mSelCompBoxTyp == eBoxTypes.box_running_point || mSelCompBoxTyp == eBoxTypes.box_running_line)
+            if (mSelCompBoxTyp == eBoxTypes.ePoint || mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
             {
                 eg.view.RefreshRunnings();
                 return;
@@ -465,7 +465,7 @@ namespace Beaver.Commands
 					eg.D3DModelCache.boxCollection[i++] = obj;
 				}
 
-                mParentCmd.ChangeBoxType1(eBoxTypes.nothing);
+                mParentCmd.ChangeBoxType1(eBoxTypes.eNone);
 			}
 
 			// A right click gives the parent the number of entries that were there before this

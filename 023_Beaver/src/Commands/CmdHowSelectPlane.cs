@@ -51,7 +51,7 @@ namespace Beaver.Commands
 
 		private void SetStepOne()
 		{
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Planes;
 			mStep = 1;
 			mCntTargetPlanes = 0;
 			SendStep(this);
@@ -144,7 +144,7 @@ namespace Beaver.Commands
 				// mapped back from view space.
 				if(mCurrentObj2D is Line2D)
 				{
-					if(mdi.view.SetBoxElement(eBoxTypes.box_highlight,
+					if(mdi.view.SetBoxElement(eBoxTypes.SelComp,
 						mCurrentInterPoint.P,mCurrentTreeID,mCurrentObj2D))
 					{
 						int lastIndex = eg.D3DModelCache.boxCollection.Count-1;
@@ -162,7 +162,7 @@ namespace Beaver.Commands
 				}
 				else
 				{
-					if(mdi.view.SetBoxElement(eBoxTypes.box_highlight,mCurrentInterPoint.P,mCurrentTreeID))
+					if(mdi.view.SetBoxElement(eBoxTypes.SelComp,mCurrentInterPoint.P,mCurrentTreeID))
 					{
 						// If the picked element carries no plane, it is removed again and picking
 						// starts over at step one.
@@ -191,11 +191,11 @@ namespace Beaver.Commands
 			{
 				// Step two only edits the selection while the minus cursor is active; any other
 				// click ends the command.
-				if(mdi.cursorStyle.keyTyp==CursorStyles.eKeyTyp.ContolKey)
+				if(mdi.cursorStyle.keyTyp==CursorStyles.eKeyTyp.minus)
 				{
 					if(mCurrentTreeID != -1)
 					{
-						int index = mdi.view.FindBoxElementAboutInterpoint(eBoxTypes.box_highlight,mCurrentInterPoint.P);
+						int index = mdi.view.FindBoxElementAboutInterpoint(eBoxTypes.SelComp,mCurrentInterPoint.P);
 						// Clicking a plane that is already selected deselects it. When the last
 						// one is removed, the command falls back to step one.
 						if(index >= 0)
@@ -211,7 +211,7 @@ namespace Beaver.Commands
 						}
 						else if(mCntTargetPlanes < mMaxTargetPlanes)
 						{
-							mdi.view.SetBoxElement(eBoxTypes.box_highlight,mCurrentInterPoint.P,mCurrentTreeID);
+							mdi.view.SetBoxElement(eBoxTypes.SelComp,mCurrentInterPoint.P,mCurrentTreeID);
 							mdi.view.RefreshBoxes();
 							++mCntTargetPlanes;
 						}
@@ -219,7 +219,7 @@ namespace Beaver.Commands
 						{
 							int index2 = mdi.countBoxElements-1;
 							mdi.view.DeleteBoxElementAboutItem(index2);
-							mdi.view.SetBoxElement(eBoxTypes.box_highlight,mCurrentInterPoint.P,mCurrentTreeID);
+							mdi.view.SetBoxElement(eBoxTypes.SelComp,mCurrentInterPoint.P,mCurrentTreeID);
 							mdi.view.RefreshBoxes();
 						}
 						if(mCntTargetPlanes > mMaxTargetPlanes)

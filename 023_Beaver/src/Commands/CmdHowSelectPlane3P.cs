@@ -30,7 +30,7 @@ namespace Beaver.Commands
             mTextStep2 = eg.StrMan.genRL.Punkt + " 2 " + Fuer_Ebene_Set;
             mTextStep3 = eg.StrMan.genRL.Punkt + " 3 " + Fuer_Ebene_Set;
             mTextStep4 = eg.StrMan.genRL.Ausw_Best;
-            eg.view.ClearBoxes(eBoxTypes.box_surface);
+            eg.view.ClearBoxes(eBoxTypes.ePlaneIn3D);
             SetStep(1);
         }
 
@@ -43,7 +43,7 @@ namespace Beaver.Commands
             mCntTargetPlanes = 0;
             // Steps 1 to 3 snap to the current model; only step 4 switches to isOnlyModell
             // picking.
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.isCurrentModell;
             mStep = step;
             SendStep(this);
 
@@ -57,7 +57,7 @@ namespace Beaver.Commands
         void SetStep4()
         {
             mCntTargetPlanes = 0;
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.isOnlyModell;
             mStep = 4;
             SendStep(this);
 

@@ -35,7 +35,7 @@ namespace Beaver.Commands
 
 			mTextStep2=eg.StrMan.com.End_Pt_Set;
 
-			eg.D3DModelCache.mParameter.mPickTyp=ePickTypes.lines;
+			eg.D3DModelCache.mParameter.mPickTyp=ePickTypes.pt_ClosestToCamera;
 			eg.D3DModelCache.mParameter.mPickFilter=null;
 			eg.D3DModelCache.mParameter.mUnPickFilter=null;
             SetStepOne();
@@ -66,11 +66,11 @@ namespace Beaver.Commands
 
             if (bWireframe)
             {
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_OneTriangle;
             }
             else
             {
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_ClosestToCamera;
             }
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
@@ -158,7 +158,7 @@ namespace Beaver.Commands
                 if (mBoxObjs != null)
                 {
                     eg.D3DModelCache.boxCollection = mBoxObjs;
-                    mParentCmd.ChangeBoxType1(eBoxTypes.box);
+                    mParentCmd.ChangeBoxType1(eBoxTypes.box_simpel);
                 }
 
 				// This command is removed before the parent is notified, so the parent sees itself
@@ -278,7 +278,7 @@ namespace Beaver.Commands
         {
             if (mBoxObjs != null)
             {
-                mParentCmd.ChangeBoxType1(eBoxTypes.box);
+                mParentCmd.ChangeBoxType1(eBoxTypes.box_simpel);
             }
         }
 	}

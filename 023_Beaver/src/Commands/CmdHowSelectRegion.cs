@@ -104,7 +104,7 @@ namespace Beaver.Commands
             Mdi.view.RefreshBoxes();
 
             mStep = 1;
-            mModel.mParameter.mPickTyp = ePickTypes.wireframe;
+            mModel.mParameter.mPickTyp = ePickTypes.pt_box;
             ShowCurrendStatus();
         }
         /// <summary>
@@ -120,7 +120,7 @@ namespace Beaver.Commands
                 if (mRefPlane == null)
                     mRefPlane = new EqPlane(mSelPoint1.X, mSelPoint1.Y, mSelPoint1.Z, 0, 0, 1);
                 mStep = 2;
-                Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+                Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_box;
                 ShowCurrendStatus();
             }
         }
@@ -143,7 +143,7 @@ namespace Beaver.Commands
                 mRefPlane.N.Normalize();
 
             }
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_box;
             ShowCurrendStatus();
         }
         /// <summary>
@@ -238,7 +238,7 @@ namespace Beaver.Commands
                 if (view2D != null)
                 {
                     issmallview = true;
-                    if (view2D.mVisualAngles.viewTyp != eViewTypes.XY)
+                    if (view2D.mVisualAngles.viewTyp != eViewTypes.view2D_xy)
                         return;
                 }
 
@@ -353,7 +353,7 @@ namespace Beaver.Commands
             ChildView2D view2D = mChildView as ChildView2D;
             if (view2D != null)
             {
-                if (view2D.mVisualAngles.viewTyp != eViewTypes.XY)
+                if (view2D.mVisualAngles.viewTyp != eViewTypes.view2D_xy)
                     return;
             }
             switch (mStep)
@@ -420,7 +420,7 @@ namespace Beaver.Commands
                                     if (mModel.FindBoxElement(obj.mTreeID) != null)
                                         mModel.DeleteBoxElement(obj.mTreeID);
                                     else
-                                        Mdi.view.SetBoxElement(eBoxTypes.box_highlight, selectedPoint, obj.mTreeID);
+                                        Mdi.view.SetBoxElement(eBoxTypes.Sel_Selected, selectedPoint, obj.mTreeID);
                                 }
                             }
                         }
@@ -586,7 +586,7 @@ namespace Beaver.Commands
                 if (mQuader != null)
                 {
                     // The preview is marked as in preparation, set apart from real selected boxes.
-                    mQuader.mBoxTyp = eBoxTypes.box_highlight;
+                    mQuader.mBoxTyp = eBoxTypes.Sel_SelectedTimberInPreparation;
                     mQuader.mMaterialItem = 0;
                     mModel.boxCollection.Add(mQuader);
                 }

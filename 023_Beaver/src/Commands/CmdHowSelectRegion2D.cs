@@ -93,7 +93,7 @@ namespace Beaver.Commands
 											mChildView.RefreshBoxes();
 										}
 										else
-											eg.view.SetBoxElement(eBoxTypes.box_and_arrow, null, obj2d.mTreeID, obj2d);
+											eg.view.SetBoxElement(eBoxTypes.eWinkelIn3D, null, obj2d.mTreeID, obj2d);
                                     }
                                 }
                             }

@@ -45,8 +45,8 @@ namespace Beaver.Commands
             Mdi.view.RefreshBoxes();
 
             mStep = 1;
-            mModel.mParameter.mPickTyp = ePickTypes.wireframe;
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_running_point, 1);
+            mModel.mParameter.mPickTyp = ePickTypes.pt_box;
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Sel_2Point, 1);
         }
         /// <summary>
         /// Sets the step two.
@@ -114,7 +114,7 @@ namespace Beaver.Commands
                 if (view2D != null)
                 {
                     issmallview = true;
-                    if (view2D.mVisualAngles.viewTyp != eViewTypes.XY)
+                    if (view2D.mVisualAngles.viewTyp != eViewTypes.view2D_xy)
                         return;
                 }
 
@@ -228,7 +228,7 @@ namespace Beaver.Commands
                 mQuader = SolidTesselObj.CreateSelectionSolid(m43, f, ray.Dir.Length(), Math.Abs(dz));
                 if (mQuader != null)
                 {
-                    mQuader.mBoxTyp = eBoxTypes.box_highlight;
+                    mQuader.mBoxTyp = eBoxTypes.Sel_SelectedTimberInPreparation;
                     mQuader.mMaterialItem = 0;
                     mModel.boxCollection.Add(mQuader);
                 }

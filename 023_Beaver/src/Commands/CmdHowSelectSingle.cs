@@ -229,7 +229,7 @@ namespace Beaver.Commands
                 {
                     switch (mSelCompBoxTyp)
                     {
-                        case eBoxTypes.box_running_point:
+                        case eBoxTypes.select8:
                             parent.view.ClearRunningObjs();
                             VecXYZ vec = null;
                             Get_RunningCursorPoint(ref vec);
@@ -242,7 +242,7 @@ namespace Beaver.Commands
                             }
                             parent.view.RefreshRunnings();
                             break;
-                        case eBoxTypes.box_running_line:
+                        case eBoxTypes.select7:
                             if ((mStep == 1) || (mIsBeingShiftKey && mStep == 2))
                             {
                                 parent.view.ClearRunningObjs();
@@ -390,7 +390,7 @@ namespace Beaver.Commands
                             else
                             {
                                 // With tree-ID picking nothing is boxed or added here.
-                                if (Mdi.D3DModelCache.mParameter.mPickTyp != ePickTypes.all)
+                                if (Mdi.D3DModelCache.mParameter.mPickTyp != ePickTypes.pickTreeID)
                                 {
                                     if (mCurrentInterPoint == null)
                                     {
@@ -412,7 +412,7 @@ namespace Beaver.Commands
                         }
                         else
                         {
-                            if (Mdi.D3DModelCache.mParameter.mPickTyp != ePickTypes.all)
+                            if (Mdi.D3DModelCache.mParameter.mPickTyp != ePickTypes.pickTreeID)
                             {
                                 if (mCurrentInterPoint == null)
                                 {

@@ -79,7 +79,7 @@ namespace Beaver.Commands
 				eg.view.RefreshBoxes();
 				mStep = 1;
 				ShowCurrendStatus();
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
 				eg.currentHowBtns = new HowChimney(this);
 			}
 		}

@@ -29,7 +29,7 @@ namespace Beaver.Commands
                 mChildView = sender;
                 if (!sender.IsBeingDragged && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.eOrthogonalRefLine;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

@@ -74,7 +74,7 @@ namespace Beaver.Commands
                     {
                         // Preview boxes are drawn with box type Bor and material 0, no matter what
                         // they were stored with.
-                        obj.mBoxTyp = eBoxTypes.box;
+                        obj.mBoxTyp = eBoxTypes.Bor;
                         obj.mMaterialItem =0;
                     }
 
@@ -109,7 +109,7 @@ namespace Beaver.Commands
             eg.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PrimaryKalkulated;
 
             eg.currentHowBtns = new Beaver.Buttons.HowInsertGroup(this);
         }

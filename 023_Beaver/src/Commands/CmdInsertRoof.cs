@@ -230,7 +230,7 @@ namespace Beaver.Commands
                 // this is only a preview therefore the MaterialItems will be overwritten with the preview color - change to such a color (translucent) was needed
                 foreach (MBaseObj obj in mGroupObjs)
                 {
-                    obj.mBoxTyp = eBoxTypes.box;
+                    obj.mBoxTyp = eBoxTypes.TransForRoof;
                     // Material 0 together with TransForRoof gives every preview object the same
                     // translucent look instead of its real material.
                     obj.mMaterialItem = 0;
@@ -350,7 +350,7 @@ namespace Beaver.Commands
             ShowCurrendStatus();
             // Point picking has to be active before the HowInsertRoof buttons take over the
             // placement.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.CatchThePoint_Point;
             eg.currentHowBtns = new Beaver.Buttons.HowInsertRoof(this);
         }
 
@@ -536,7 +536,7 @@ namespace Beaver.Commands
                                 VelveRix.IHrbWall.ILayerParamObj lp1 = iwallPattern.NewLayerParam();
                                 lp1.LayerName = iwallPattern.WallName;
                                 lp1.LayerThick = storey.WallThick;
-                                lp1.LayerTyp = VelveRix.IHrbWall.eILayerTypes.stud;
+                                lp1.LayerTyp = VelveRix.IHrbWall.eILayerTypes.Balken;
                                 iwallPattern.MatName = lp1.MatName = eg.project.MatDefs.GetMatStringByMachine(41000);
                                 iwallPattern.layers.AddLpObj(lp1);
                                 iwallPattern.WallHight = storey.mWallHeight;
@@ -575,7 +575,7 @@ namespace Beaver.Commands
                                     VelveRix.IHrbWall.ILayerParamObj lp2 = iwallPattern.NewLayerParam();
                                     lp2.LayerName = iwallPattern.WallName;
                                     lp2.LayerThick = storey.InnerWallThick;
-                                    lp2.LayerTyp = VelveRix.IHrbWall.eILayerTypes.stud;
+                                    lp2.LayerTyp = VelveRix.IHrbWall.eILayerTypes.Balken;
                                     iwallPattern.MatName = lp2.MatName = eg.project.MatDefs.GetMatStringByMachine(41000);
                                     iwallPattern.layers.AddLpObj(lp2);
                                     iwallPattern.WallHight = storey.mWallHeight;

@@ -40,7 +40,7 @@ namespace Beaver.Commands
 				// returns keep this command active.
 				if (!sender.IsBeingDragged && cmdArgs.isMouseButtonRigth)
 				{
-					base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+					base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
 					base.Mdi.SetOneCommandBack(mChildView);
 				}
 			}

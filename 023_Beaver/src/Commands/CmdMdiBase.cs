@@ -62,7 +62,7 @@ namespace Beaver.Commands
         public int mCountMax = 1;
         private int mCurrentTreeIDToolTip = -1;
         protected int mStep = 1;
-        public BeaverDll.eBoxTypes mSelCompBoxTyp = BeaverDll.eBoxTypes.box;
+        public BeaverDll.eBoxTypes mSelCompBoxTyp = BeaverDll.eBoxTypes.OBENUNTEN;
         internal int mCurrentTreeID = -1;
 
         protected string mTextStep1 = "";
@@ -98,7 +98,7 @@ namespace Beaver.Commands
                 return;
             }
             mChildView = (ChildViewBase)eg.ActiveChild;
-            eg.SetMouseCursorTyp(BeaverDll.Common.CursorStyles.eMouseTyp.Pick);
+            eg.SetMouseCursorTyp(BeaverDll.Common.CursorStyles.eMouseTyp.InitStyle);
             mChildView.Cursor = eg.cursorStyle.GetCursor();
             // Each command starts with multi-selection off but allowed.
             eg.D3DModelCache.mParameter.mbMultySelection = false;
@@ -398,17 +398,17 @@ namespace Beaver.Commands
 
                 switch (mChildView.pickResultTyp)
                 {
-                    case BeaverDll.ePickResults.center_Line:
+                    case BeaverDll.ePickResults.pick_Middle:
                         {
                             (mChildView.graphics2D as BeaverDll.View2D.D2DGraphics).theRunningObjs.Add(new BeaverDll.View2D.TriAngle2D(c,
                            P, eg.comData.catchRadiusInPixel));
                             break;
                         }
-                    case BeaverDll.ePickResults.edge_point:
-                    case BeaverDll.ePickResults.edge_intersection:
-                    case BeaverDll.ePickResults.center_Rect:
+                    case BeaverDll.ePickResults.pick_End:
+                    case BeaverDll.ePickResults.pick_PointSelected:
+                    case BeaverDll.ePickResults.pick_MiddleSelected:
                         {
-                            if (mChildView.pickResultTyp != BeaverDll.ePickResults.center_Rect)
+                            if (mChildView.pickResultTyp != BeaverDll.ePickResults.pick_MiddleSelected)
                             {
                                 (mChildView.graphics2D as BeaverDll.View2D.D2DGraphics).theRunningObjs.Add(new BeaverDll.View2D.Cross2D(c,
                                 P, eg.comData.catchRadiusInPixel));
@@ -417,7 +417,7 @@ namespace Beaver.Commands
                         P, eg.comData.catchRadiusInPixel));
                             break;
                         }
-                    case BeaverDll.ePickResults.center_Circle:
+                    case BeaverDll.ePickResults.pick_Center:
                         {
                             (mChildView.graphics2D as BeaverDll.View2D.D2DGraphics).theRunningObjs.Add(new BeaverDll.View2D.Circle2D(c,
                         P, eg.comData.catchRadiusInPixel));
@@ -543,14 +543,14 @@ namespace Beaver.Commands
                 // plane at the height of the current build section. Get43 is multiplied by 0.01,
                 // so the matrix value is scaled down by 100 before use, for example 250 becomes
                 // 2.5.
-                if (eg.mProject.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.nothing)
+                if (eg.mProject.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_None)
                 {
                     CursorWorld = mChildView.viewRay.InterSection(
                         new BeaverDll.Common.EqPlane(0, 0,
                         eg.NcTree.NODE_GetMatrix(eg.mProject.CurrentBuildSectionID).Get43() * 0.01, 0, 0, 1));
                     mIsCatched = false;
                 }
-                else if (eg.mProject.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.solid)
+                else if (eg.mProject.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_Plane)
                 {
                     // On a plane pick the intersection point comes before the model point, and
                     // nothing counts as caught.
@@ -614,7 +614,7 @@ namespace Beaver.Commands
                     BeaverDll.View3D.XModel.SolidTesselSurface surf = tesselObj.FindSurfaceAboutPoint(mCurrentInterPoint.P, 1e-6);
                     if (surf != null)
                     {
-                        BeaverDll.View3D.XModel.MBaseObj boxElement = tesselObj.CreateBoxElement(BeaverDll.eBoxTypes.box_highlight, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+                        BeaverDll.View3D.XModel.MBaseObj boxElement = tesselObj.CreateBoxElement(BeaverDll.eBoxTypes.AKTIV, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
                         if (boxElement != null)
                         {
                             boxElement.mTreeID = tesselObj.mTreeID;
@@ -626,7 +626,7 @@ namespace Beaver.Commands
                     }
                     if (tesselObj is BeaverDll.View3D.XModel.Line3DObj)
                     {
-                        BeaverDll.View3D.XModel.MBaseObj boxElement = tesselObj.CreateBoxElement(BeaverDll.eBoxTypes.box_highlight, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+                        BeaverDll.View3D.XModel.MBaseObj boxElement = tesselObj.CreateBoxElement(BeaverDll.eBoxTypes.AKTIV, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
                         if (boxElement != null)
                         {
                             boxElement.mTreeID = tesselObj.mTreeID;
@@ -753,9 +753,9 @@ namespace Beaver.Commands
                     {
                         // For these pick types the raw intersection point is used instead of the
                         // snapped vertex, so the cursor does not jump to a corner.
-                        if (mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.nothing ||
-                            mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.solid ||
-                            mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.edge)
+                        if (mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_None ||
+                            mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_Plane ||
+                            mdi.project.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_Line)
                         {
                             CursorWorld = new BeaverDll.Common.VecXYZ(mCurrentInterPoint.P);
                         }
@@ -768,7 +768,7 @@ namespace Beaver.Commands
                         DesPoint = rl.InterSection(refPlane);
                     }
                     else if (mCurrentModelPoint != null &&
-                        mdi.project.D3DModelCache.mParameter.mPickResultTyp != BeaverDll.ePickResults.solid &&
+                        mdi.project.D3DModelCache.mParameter.mPickResultTyp != BeaverDll.ePickResults.pick_Plane &&
                         mCurrentModelPoint.GetDistanceTo(mCurrentInterPoint.P) < aCatchingRadiusInMeter)
                     {
                         BeaverDll.Common.EqRay rl = new BeaverDll.Common.EqRay(mCurrentModelPoint, mCurrentModelPoint + rayDir);
@@ -1182,19 +1182,19 @@ namespace Beaver.Commands
             {
                 switch (unit)
                 {
-                    case eLengthUnit.cm:
+                    case eLengthUnit.Zentimeter:
                         return 1;
-                    case eLengthUnit.mm:
+                    case eLengthUnit.Millimeter:
                         return 10;
-                    case eLengthUnit.dm:
+                    case eLengthUnit.Dezimeter:
                         return 0.1;
-                    case eLengthUnit.m:
+                    case eLengthUnit.Meter:
                         return 0.01;
-                    case eLengthUnit.inch:
+                    case eLengthUnit.Inch:
                         return 1 / 2.54;
-                    case eLengthUnit.foot:
+                    case eLengthUnit.Foot:
                         return 1 / 30.48;
-                    case eLengthUnit.yard:
+                    case eLengthUnit.Yard:
                         return 1 / 91.44;
                     default:
                         return 1;
@@ -1217,19 +1217,19 @@ namespace Beaver.Commands
             {
                 switch (unit)
                 {
-                    case eLengthUnit.cm:
+                    case eLengthUnit.Zentimeter:
                         return "cm";
-                    case eLengthUnit.mm:
+                    case eLengthUnit.Millimeter:
                         return "mm";
-                    case eLengthUnit.dm:
+                    case eLengthUnit.Dezimeter:
                         return "dm";
-                    case eLengthUnit.m:
+                    case eLengthUnit.Meter:
                         return "m";
-                    case eLengthUnit.inch:
+                    case eLengthUnit.Inch:
                         return "in";
-                    case eLengthUnit.foot:
+                    case eLengthUnit.Foot:
                         return "ft";
-                    case eLengthUnit.yard:
+                    case eLengthUnit.Yard:
                         return "yd";
                     default:
                         return "mm";

@@ -138,7 +138,7 @@ namespace Beaver.Commands
                     foreach (int treeID in singleIDs)
                     {
                         IncrementProgressBar(step, prog);
-                        ChildSingleCompDrawing2D drw = new ChildSingleCompDrawing2D(treeID, GetCntPiecesFromCNC(treeID), null, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg);
+                        ChildSingleCompDrawing2D drw = new ChildSingleCompDrawing2D(treeID, GetCntPiecesFromCNC(treeID), null, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.grad);
                         drw.printManager = eg.project.PrinterDefaults;
 
                         eg.IncreaseWindowMenuItemCount();
@@ -168,8 +168,8 @@ namespace Beaver.Commands
                     foreach (int id in roofSecIDs)
                     {
                         IncrementProgressBar(step, prog);
-                        SectionDrawing2D.ChildRoofSectionDrawing2D child  = new SectionDrawing2D.ChildRoofSectionDrawing2D(id, BeaverDll.eViewTypes.cut, null, eg.NcTree);
-                        VieWName.ViewTyp = BeaverDll.eViewTypes.cut;
+                        SectionDrawing2D.ChildRoofSectionDrawing2D child  = new SectionDrawing2D.ChildRoofSectionDrawing2D(id, BeaverDll.eViewTypes.D2, null, eg.NcTree);
+                        VieWName.ViewTyp = BeaverDll.eViewTypes.D2;
                         VieWName.miCompoID = id;
                         VieWName.mD3DModel = child.mD3DModel;
                         child.printManager = eg.project.PrinterDefaults;
@@ -494,7 +494,7 @@ namespace Beaver.Commands
                 mdi.D3DModelCache.mParameter.mbMultyAllowed = false;
                 mdi.D3DModelCache.mParameter.mPickFilter = null;
                 mdi.D3DModelCache.mParameter.mUnPickFilter = null;
-                mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+                mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.single;
 
                 // Every command is notified before the list is emptied, so each one still sees the
                 // full stack while it handles the notification.
@@ -548,7 +548,7 @@ namespace Beaver.Commands
 
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.nothing;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.modus_Null;
             eg.currentHowBtns = new Beaver.Buttons.HowCollision(this);
         }
 
@@ -638,7 +638,7 @@ namespace Beaver.Commands
    
         private void GoBack()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.running;
 
             eg.view.ClearCollisionsObjs();
             eg.view.ClearBoxes();
@@ -686,7 +686,7 @@ namespace Beaver.Commands
             }
 
             mStep = 1;
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, -1, true);
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.fillingWithoutArc, -1, true);
             // Openings, floors, walls and the scene are excluded from picking, so only the
             // remaining element planes can be clicked.
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection();
@@ -694,7 +694,7 @@ namespace Beaver.Commands
             eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eTreeCNC.floor);
             eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eTreeCNC.wall);
             eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eTreeCNC.scene);
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.single;
         }
 
         void SetStep2()
@@ -934,7 +934,7 @@ namespace Beaver.Commands
             // other click does nothing.
             if (!mChildView.IsBeingDragged && mMouseButtonRigth)
             {
-                mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+                mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.single;
                 mdi.SetOneCommandBack(mChildView);
                 return;
             }

@@ -67,7 +67,7 @@ namespace Beaver.Commands
                 mSelObjs.Clear();
                 // Step 1 starts a fresh single click selection of components and drops any unpick
                 // filter left by an earlier command.
-                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, 1);
+                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Component, 1);
                 eg.D3DModelCache.mParameter.mUnPickFilter = null;
             }
         }
@@ -178,8 +178,8 @@ namespace Beaver.Commands
                         if (mStep == 1)
                         {
                             mSelObjs.Clear();
-                            if (cmdArgs.currentObj2D != null && cmdArgs.currentObj2D.typ != eObj2DTypes.measure
-                                && cmdArgs.currentObj2D.typ != eObj2DTypes.part_property)
+                            if (cmdArgs.currentObj2D != null && cmdArgs.currentObj2D.typ != eObj2DTypes.OBJDIMENSIONNAMED
+                                && cmdArgs.currentObj2D.typ != eObj2DTypes.OBJDIMENSIONPROPERTIES)
                             {
                                 // A clicked 2D object other than a named or property dimension
                                 // takes the first box as the selection; this indexes without a

@@ -27,7 +27,7 @@ namespace Beaver.Commands
             // Only dimensions stay in the selection; all other types are removed from TheBoxObjs
             // itself.
             while (i != boxObjs.Count)
-                if (boxObjs[i].typ != eObj2DTypes.measure)
+                if (boxObjs[i].typ != eObj2DTypes.Dimension)
                     boxObjs.RemoveAt(i);
                 else
                     i++;
@@ -210,7 +210,7 @@ namespace Beaver.Commands
             mChildView.graphics2D.theRunningObjs.Add(new Obj2DArrow(mP1, mP1 + Y * (dis / mGraphic.mMasure), Color.Red));
             mChildView.graphics2D.theRunningObjs.Add(new Obj2DArrow(mP2, mP2 + Y * (dis / mGraphic.mMasure), Color.Red));
             foreach (Obj2D obj in mChildView.graphics2D.TheBoxObjs)
-                if (obj.typ == eObj2DTypes.measure)
+                if (obj.typ == eObj2DTypes.Dimension)
                     mChildView.graphics2D.theRunningObjs.Add(obj.GetTransformedClone(m));
             mChildView.RefreshRunnings();
         }

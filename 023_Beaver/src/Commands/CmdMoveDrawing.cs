@@ -40,7 +40,7 @@ namespace Beaver.Commands
             mTextStep4 = eg.StrMan.FindStringByKey("Y-Pos");
             // Selection is passed to a click-select helper, which reports back through
             // OnCmdComeBack.
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.nothing);
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.None);
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -80,13 +80,13 @@ namespace Beaver.Commands
                     {
                         mStep = 2;
                         ShowCurrendStatus();
-                        eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+                        eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Drawing;
                     }
                     else
                     {
                         // The select helper is recreated, because a used instance cannot be
                         // started a second time.
-                        HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.nothing); //2 x geht nicht!
+                        HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.None); //2 x geht nicht!
                     }
                 }
             }

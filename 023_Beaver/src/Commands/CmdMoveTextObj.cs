@@ -72,9 +72,9 @@ namespace Beaver.Commands
             if (mCurrentObj != null)
             {
                 VecXY vec = mChildView.graphics2D.theDevice.GetWorldPoint(e.X, e.Y);
-                if (mCurrentObj.typ == eObj2DTypes.position_mark)
+                if (mCurrentObj.typ == eObj2DTypes.POSITION_MARK)
                 {
-                    eg.view.SetBoxElement(eBoxTypes.box, null, -mCurrentObj.mTreeID, null);
+                    eg.view.SetBoxElement(eBoxTypes.textOnFront, null, -mCurrentObj.mTreeID, null);
                     eg.view.RefreshBoxes();
                     // On a position mark, pressing outside its bounding rectangle moves the origin
                     // point it refers to; pressing inside moves the mark box itself.
@@ -153,7 +153,7 @@ namespace Beaver.Commands
         {
             try
             {
-                if (mCurrentObj.typ == eObj2DTypes.position_mark)
+                if (mCurrentObj.typ == eObj2DTypes.POSITION_MARK)
                 {
                     // Here the origin point is written on mCurrentObj itself, not on obj2D, so in
                     // this mode the preview during a drag changes the real mark as well.
@@ -172,7 +172,7 @@ namespace Beaver.Commands
 
                     }
                 }
-                else if (mCurrentObj.typ == eObj2DTypes.caption)
+                else if (mCurrentObj.typ == eObj2DTypes.CAPTION)
                 {
                     Obj2DCaption caption = (Obj2DCaption)obj2D;
                     caption.mPlacePoint = P;

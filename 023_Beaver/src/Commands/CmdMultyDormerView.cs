@@ -53,10 +53,10 @@ namespace Beaver.Commands
             mStep = 1;
             ShowCurrendStatus();
 
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_group);
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.AllLayers);
 
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.box_highlight, false);
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.Nut_selected, false);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptLookAt;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
         }
@@ -160,7 +160,7 @@ namespace Beaver.Commands
 
                     mChild.Text = mDlg.WindowName;
                     mChild.mViewNumber = mDlg.ViewNumber;
-                    mChild.SetViewInfo(null, (int)eViewTypes.dormer, mDlg.mViewInfo.viewCaption);
+                    mChild.SetViewInfo(null, (int)eViewTypes.DormerView2D, mDlg.mViewInfo.viewCaption);
 
                     Mdi.ShowDialogInMenu(mChild.Text);
 

@@ -78,9 +78,9 @@ namespace Beaver.Commands
 			ShowCurrendStatus();
 			// Unlike the single command, the multi-select buttons are shown straight away, so the
 			// user can pick several objects before confirming.
-			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box);
-			eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.box, false);
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.WallView2D);
+			eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.MaterialInfo, false);
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallView2D;
 			eg.D3DModelCache.mParameter.mUnPickFilter = null;
 			eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
 		}

@@ -24,7 +24,7 @@ namespace Beaver.Commands
         private longArrayW mFilter = new longArrayW();
 
         public CmdHowSelectGroup(CmdMdiBase CmdParent)
-            : base(CmdParent, eBoxTypes.box_group)
+            : base(CmdParent, eBoxTypes.enumNC_Group)
         {
             this.mFilter.Add(41010);
             this.mFilter.Add(20001);
@@ -107,7 +107,7 @@ namespace Beaver.Commands
                                     // then given the full extent of each axis.
                                     obj3 = SolidTesselObj.CreateSelectionBox(Matrix43.Translation(min.X, ((min.Y + max.Y) * 0.5), ((min.Z + max.Z) * 0.5)), (max.X - min.X), (max.Y - min.Y), (max.Z - min.Z), eg.mProject.defaultValues.mBorderThickness);
                                     obj3.mTreeID = objectIDFromNodeID;
-                                    obj3.mBoxTyp = eBoxTypes.box_highlight;
+                                    obj3.mBoxTyp = eBoxTypes.enumNC_Selected;
                                     obj3.mFilterNumber = eg.NcTree.NODE_GetMachineNumber(objectIDFromNodeID);
                                     eg.D3DModelCache.boxCollection.Add(obj3);
                                     eg.view.RefreshBoxes();
@@ -144,13 +144,13 @@ namespace Beaver.Commands
             this.mSelCompBoxTyp = SelCompBoxTyp;
             // Create selections are shown with the Selected box type, and stair selections with
             // the Roof type.
-            if (this.mSelCompBoxTyp == eBoxTypes.box)
+            if (this.mSelCompBoxTyp == eBoxTypes.enumNC_Create)
             {
-                this.mSelCompBoxTyp = eBoxTypes.box_highlight;
+                this.mSelCompBoxTyp = eBoxTypes.enumNC_Selected;
             }
-            else if (this.mSelCompBoxTyp == eBoxTypes.box_and_side)
+            else if (this.mSelCompBoxTyp == eBoxTypes.enumStair)
             {
-                this.mSelCompBoxTyp = eBoxTypes.box_surface;
+                this.mSelCompBoxTyp = eBoxTypes.Roof;
             }
             this.mTextFunction = eg.StrMan.com.Fun_BauT_UL;
             this.mTextStep3 = eg.StrMan.genRL.Punkt;

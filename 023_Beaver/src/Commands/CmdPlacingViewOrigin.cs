@@ -37,8 +37,8 @@ namespace Beaver.Commands
             ShowCurrendStatus(); 
             // Point picking is handed to the HowSelectPoint helper, which reports back through
             // OnCmdComeBack.
-            eg.currentHowBtns = new HowSelectPoint(this, eBoxTypes.box_surface);
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.currentHowBtns = new HowSelectPoint(this, eBoxTypes.plane);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.workPlane;
         }
 
         private void GoBack()

@@ -78,7 +78,7 @@ namespace Beaver.Commands
 
         private void SetStepOne()
         {
-            this.eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
+            this.eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Component);
         }
 
         private void SetStepTwo()
@@ -131,10 +131,10 @@ namespace Beaver.Commands
             this.eg.view.ClearBoxes();
             this.eg.view.RefreshBoxes();
             this.ShowCurrendStatus();
-            this.eg.currentHowBtns = new Beaver.Buttons.HowSelectPoint(this, eBoxTypes.box_running_point);
+            this.eg.currentHowBtns = new Beaver.Buttons.HowSelectPoint(this, eBoxTypes.Point);
             // Hides the third item of the how toolbar while picking the reference point.
             this.eg.howToolbar.Items[2].Visible = false;
-            this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             this.mStep = 2;
         }
 
@@ -351,7 +351,7 @@ namespace Beaver.Commands
                                     {
                                         this.mTextStep2 = this.Mdi.StrMan.sel.BundS_Sel;
                                         this.mSelPoint1 = cmdArgs.NewCurrentModelPoint;
-                                        this.eg.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.change, eBoxTypes.box, 1);
+                                        this.eg.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.change, eBoxTypes.Element, 1);
                                         this.mStep = 3;
                                         return;
                                     }
@@ -387,7 +387,7 @@ namespace Beaver.Commands
                     this.eg.view.ClearBoxes();
                     if ((cmdArgs.mCurrentTreeID != -1) && (cmdArgs.currentInterPoint != null))
                     {
-                        this.eg.view.SetBoxElement(eBoxTypes.box, cmdArgs.currentInterPoint, cmdArgs.mCurrentTreeID);
+                        this.eg.view.SetBoxElement(eBoxTypes.Element, cmdArgs.currentInterPoint, cmdArgs.mCurrentTreeID);
                     }
                     this.eg.view.RefreshBoxes();
                 }

@@ -38,7 +38,7 @@ namespace Beaver.Commands
             mStep = 1;
             eg.D3DModelCache.mParameter.mbCreateGrips = true;
             // Grip creation has to be on before selection so picked 2D objects show grips to drag.
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box,true);
+            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.textOnFront,true);
         }
 
         public void SetStepTwo()
@@ -123,7 +123,7 @@ namespace Beaver.Commands
                 if (!(mCurrentObj2D is Object2D) && !(mCurrentObj2D is Obj2DLabel)) { return; }
                 if (mCurrentModelPoint != null)
                 {
-                    eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                    eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.workPlane;
                 }
                 GetRunningPoint(ref mPosition, false);
                 // A grip under the cursor has priority and starts a reshape; only when none is hit
@@ -238,7 +238,7 @@ namespace Beaver.Commands
                         // length-only edge, positive a width-only edge.
                         if (mGrip.mIndent < 0)
                         {
-                            auxLine = new AuxLineParaDlg(this, w, h, eg.StrMan.genRL.Laenge, eg.StrMan.genRL.Breite, eMeasureTyp.distance);
+                            auxLine = new AuxLineParaDlg(this, w, h, eg.StrMan.genRL.Laenge, eg.StrMan.genRL.Breite, eMeasureTyp.length);
                         }
                         else if (mGrip.mIndent == 0)
                         {
@@ -291,7 +291,7 @@ namespace Beaver.Commands
 
             // Picking goes back to parts after the click, since mouse down may have switched it to
             // the work plane.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.corpus;
             mGrip = null;
             mGripRef = null;
         }

@@ -47,8 +47,8 @@ namespace Beaver.Commands
                 eg.view.RefreshBoxes();
                 mStep = 1;
                 ShowCurrendStatus();
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
-                eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multyChange, eBoxTypes.box);
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Material;
+                eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multyChange, eBoxTypes.Component);
                 // A new group button is built and added to the how bar on every call to step 1.
                 mBtnSetMatForGroup = new ButtonItem();
                 eg.sTooltip.SetSuperTooltip(mBtnSetMatForGroup, new SuperTooltipInfo(eg.StrMan.FindStringByKey("Group_Sel"), "", "", null, null, eTooltipColor.Office2007));

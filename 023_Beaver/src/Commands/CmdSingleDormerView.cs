@@ -47,7 +47,7 @@ namespace Beaver.Commands
             ShowCurrendStatus();
 
             HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_group, 1);
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptLookAt;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
         }
@@ -135,7 +135,7 @@ namespace Beaver.Commands
 
                 mChild.Text = mDlg.WindowName;
                 mChild.mViewNumber = mDlg.ViewNumber;
-                mChild.SetViewInfo(null, (int)eViewTypes.dormer, mDlg.mViewInfo.viewCaption);
+                mChild.SetViewInfo(null, (int)eViewTypes.DormerView2D, mDlg.mViewInfo.viewCaption);
 
                 Mdi.ShowDialogInMenu(mChild.Text);
 

@@ -101,8 +101,8 @@ namespace Beaver.Commands
 			ShowCurrendStatus();
 			// Picking is switched to wall-view boxes and restricted to mPickFilter; the unpick
 			// filter is cleared so that no filter left over from an earlier command hides objects.
-			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, 30);
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.WallView2D, 30);
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallView2D;
 			eg.D3DModelCache.mParameter.mUnPickFilter = null;
 			eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
 		}
@@ -161,7 +161,7 @@ namespace Beaver.Commands
 			// rather than the whole wall.
 			mStep = 3;
 			mTextStep3 = eg.StrMan.sel.BauT_Ausw;
-			eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.box, true);
+			eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.MaterialInfo, true);
 		}
 
 		private void AddToolBarButton(string text, string imgPath)

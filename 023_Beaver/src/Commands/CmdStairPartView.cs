@@ -34,7 +34,7 @@ namespace Beaver.Commands
         {
             mStep = 1;
             eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick,
-                eBoxTypes.box, true);
+                eBoxTypes.Component, true);
         }
 
         public override bool SetStepTwo()

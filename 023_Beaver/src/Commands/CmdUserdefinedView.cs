@@ -33,7 +33,7 @@ namespace Beaver.Commands
         {
             mStep = 1;
             eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick,
-                eBoxTypes.box, true);
+                eBoxTypes.Component, true);
         }
 
         public override bool SetStepTwo()
@@ -41,7 +41,7 @@ namespace Beaver.Commands
             if (base.SetStepTwo())
             {
                 eg.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.multy,
-                    eBoxTypes.box, 4);
+                    eBoxTypes.Element, 4);
             }
             return true;
         }
@@ -58,7 +58,7 @@ namespace Beaver.Commands
                 {
                     ViewPartialProps mVP = new ViewPartialProps();
                     mVP.mCompoIDs = new List<int>(mSelectedCnt1);
-                    mVP.mViewType = (int)eViewTypes.Free;
+                    mVP.mViewType = (int)eViewTypes.PerspectiveClip;
                     mVP.mComFilter = eg.mProject.mFilter.Clone();
                     mVP.mCutOrg = mCutOrg;
                     for (int j = 0; j != mSelectedCnt1; j++)

@@ -94,7 +94,7 @@ namespace Beaver.Commands
         private void SetStepOne()
         {
             // This line uses Mdi before the eg check below, so it still runs when eg is null.
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.eReferenceLine;
             // beim Abbrechen übergeben wir eine null
             if (eg is null)
                 return;
@@ -117,7 +117,7 @@ namespace Beaver.Commands
 
             mStep = 2;
             // Step 2 picks an edge for right-angled placement.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.eOrthogonalRefLine;
             ShowCurrendStatus();
         }
 
@@ -498,7 +498,7 @@ namespace Beaver.Commands
 
         private void SetStepOne()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.eReferenceLine;
             eg.view.ClearBoxes();
             eg.view.ClearRunningObjs();
             eg.view.RefreshBoxes();
@@ -518,7 +518,7 @@ namespace Beaver.Commands
                 return;
             mStep = 2;
             // Unlike the orthogonal command, step 2 here picks with eReferenceLine.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.eReferenceLine;
             ShowCurrendStatus();
         }
 

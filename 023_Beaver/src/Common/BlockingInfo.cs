@@ -39,14 +39,14 @@ namespace Beaver.Common
         mSelectedOption = preselectType;
         switch(mSelectedOption)
         {
-          case BeaverDll.ePreselectionType.whole_story:
+          case BeaverDll.ePreselectionType.currentStory:
             mBlockedStoryID = storyID;
             break;
-          case BeaverDll.ePreselectionType.current_bldsection:
+          case BeaverDll.ePreselectionType.currentBldSection:
             mBlockedStoryID = storyID;
             mBlockedBldSectionID = bldsectionID;
             break;
-          case BeaverDll.ePreselectionType.current_layer:
+          case BeaverDll.ePreselectionType.currentLayer:
             mBlockedLayerID = layerID;
             break;
         }
@@ -377,28 +377,28 @@ namespace Beaver.Common
 
     public bool IsWholeProjectOption
     {
-      get { return (this.selectedOption == BeaverDll.ePreselectionType.whole_project); }
+      get { return (this.selectedOption == BeaverDll.ePreselectionType.wholeProject); }
     }
 
 
 
     public bool IsWholeStoryOption
     {
-      get { return (this.selectedOption == BeaverDll.ePreselectionType.whole_story); }
+      get { return (this.selectedOption == BeaverDll.ePreselectionType.currentStory); }
     }
 
 
 
     public bool IsCurrentBldSectionOption
     {
-      get { return (this.selectedOption == BeaverDll.ePreselectionType.current_bldsection); }
+      get { return (this.selectedOption == BeaverDll.ePreselectionType.currentBldSection); }
     }
 
 
 
     public bool IsCurrentLayerOption
     {
-      get { return (this.selectedOption == BeaverDll.ePreselectionType.current_layer); }
+      get { return (this.selectedOption == BeaverDll.ePreselectionType.currentLayer); }
     }
 
 
@@ -420,13 +420,13 @@ namespace Beaver.Common
       {
         int id = -1;
 
-        if (this.selectedOption == BeaverDll.ePreselectionType.whole_project)
+        if (this.selectedOption == BeaverDll.ePreselectionType.wholeProject)
           id = 0;
-        else if (this.selectedOption == BeaverDll.ePreselectionType.whole_story)
+        else if (this.selectedOption == BeaverDll.ePreselectionType.currentStory)
           id = this.mBlockedStoryID;
-        else if (this.selectedOption == BeaverDll.ePreselectionType.current_bldsection)
+        else if (this.selectedOption == BeaverDll.ePreselectionType.currentBldSection)
           id = this.mBlockedBldSectionID;
-        else if (this.selectedOption == BeaverDll.ePreselectionType.current_layer)
+        else if (this.selectedOption == BeaverDll.ePreselectionType.currentLayer)
           id = this.mBlockedLayerID;
 
         return id;

@@ -82,7 +82,7 @@ namespace Beaver.Common {
         public bool mPageBorder = true;
         public bool mTitleBlock = true;
         public bool mLayoutView = true;
-        public BeaverDll.ePosMarkPosition mPosMarkPosition = BeaverDll.ePosMarkPosition.ComponentMiddle;
+        public BeaverDll.ePosMarkPosition mPosMarkPosition = BeaverDll.ePosMarkPosition.center;
         public double mPosMarkOffset;
         public eStyle mFormStyle = eStyle.Office2007Black;
 
@@ -563,17 +563,17 @@ namespace Beaver.Common {
                 // switches in ReadXmlDisplay.
                 int iTemp2 = -1;
                 switch (mPosMarkPosition) {
-                    case BeaverDll.ePosMarkPosition.ComponentBegin: iTemp2 = 1; break;
+                    case BeaverDll.ePosMarkPosition.left: iTemp2 = 1; break;
                     // Values not listed here fall to default and are saved as 0, meaning center.
-                    case BeaverDll.ePosMarkPosition.ComponentMiddle: default: iTemp2 = 0; break;
-                    case BeaverDll.ePosMarkPosition.ComponentEnd: iTemp2 = 2; break;
+                    case BeaverDll.ePosMarkPosition.center: default: iTemp2 = 0; break;
+                    case BeaverDll.ePosMarkPosition.right: iTemp2 = 2; break;
                 }
                 w.WriteElementString( "CNCPos", iTemp2.ToString());
 
                 switch( mBorderThickness ) {
-                    case BeaverDll.eBorderThickness.Thin: default: iTemp2 = 0; break;
-                    case BeaverDll.eBorderThickness.Medium: iTemp2 = 1; break;
-                    case BeaverDll.eBorderThickness.Thick: iTemp2 = 2; break;
+                    case BeaverDll.eBorderThickness.small: default: iTemp2 = 0; break;
+                    case BeaverDll.eBorderThickness.middle: iTemp2 = 1; break;
+                    case BeaverDll.eBorderThickness.tall: iTemp2 = 2; break;
                 }
                 w.WriteElementString( "BoardThick", iTemp2.ToString() );
                 w.WriteElementString( "OffsetPos", mPosMarkOffset.ToString() );
@@ -637,24 +637,24 @@ namespace Beaver.Common {
                 iTemp2 = -1;
                 switch( mButtonSize ) {
                     case BeaverDll.eButtonSize.allway: default: iTemp2 = 0; break;
-                    case BeaverDll.eButtonSize.Small: iTemp2 = 1; break;
-                    case BeaverDll.eButtonSize.Medium: iTemp2 = 2; break;
-                    case BeaverDll.eButtonSize.Big: iTemp2 = 3; break;
+                    case BeaverDll.eButtonSize.small: iTemp2 = 1; break;
+                    case BeaverDll.eButtonSize.middle: iTemp2 = 2; break;
+                    case BeaverDll.eButtonSize.big: iTemp2 = 3; break;
                 }
                 w.WriteElementString( "ButtonSize", iTemp2.ToString() );
                 iTemp2 = -1;
                 switch( mComboBoxSize ) {
                     case BeaverDll.eButtonSize.allway: default: iTemp2 = 0; break;
-                    case BeaverDll.eButtonSize.Small: iTemp2 = 1; break;
-                    case BeaverDll.eButtonSize.Medium: iTemp2 = 2; break;
-                    case BeaverDll.eButtonSize.Big: iTemp2 = 3; break;
+                    case BeaverDll.eButtonSize.small: iTemp2 = 1; break;
+                    case BeaverDll.eButtonSize.middle: iTemp2 = 2; break;
+                    case BeaverDll.eButtonSize.big: iTemp2 = 3; break;
                 }
                 w.WriteElementString( "ComboBoxSize", iTemp2.ToString() );
                 iTemp2 = -1;
                 // 0 small, 1 big. Anything unknown is saved as 0.
                 switch( mFontSize ) {
-                    case BeaverDll.eFontSize.Normal: default: iTemp2 = 0; break;
-                    case BeaverDll.eFontSize.Big: iTemp2 = 1; break;
+                    case BeaverDll.eFontSize.small: default: iTemp2 = 0; break;
+                    case BeaverDll.eFontSize.big: iTemp2 = 1; break;
                 }
                 w.WriteElementString( "FontSize", iTemp2.ToString() );
                 // Written as "True"/"False" because it is read back with bool.Parse.
@@ -1527,11 +1527,11 @@ namespace Beaver.Common {
                 switch( mButtonSize ) {
                     case BeaverDll.eButtonSize.allway:
                         return new System.Drawing.Size( 16, 16 );
-                    case BeaverDll.eButtonSize.Small:
+                    case BeaverDll.eButtonSize.small:
                         return new System.Drawing.Size( 24, 24 );
-                    case BeaverDll.eButtonSize.Medium:
+                    case BeaverDll.eButtonSize.middle:
                         return new System.Drawing.Size( 32, 32 );
-                    case BeaverDll.eButtonSize.Big:
+                    case BeaverDll.eButtonSize.big:
                         return new System.Drawing.Size( 48, 48 );
                     default:
                         return new System.Drawing.Size( 0, 0 );
@@ -1590,11 +1590,11 @@ namespace Beaver.Common {
         public System.Drawing.Font Font {
             get {
                 switch( mFontSize ) {
-                    case BeaverDll.eFontSize.Normal:
+                    case BeaverDll.eFontSize.small:
                         // small and big use Document units. The default case uses World units at
                         // size 35.
                         return new System.Drawing.Font( "Microsoft Sans Serif", 35, System.Drawing.GraphicsUnit.Document );
-                    case BeaverDll.eFontSize.Big:
+                    case BeaverDll.eFontSize.big:
                         return new System.Drawing.Font( "Microsoft Sans Serif", 50, System.Drawing.GraphicsUnit.Document );
                     default:
                         return new System.Drawing.Font( "Microsoft Sans Serif", 35, System.Drawing.GraphicsUnit.World );
@@ -2119,17 +2119,17 @@ namespace Beaver.Common {
                     switch (ToInt(tempNode.InnerText)) {
                         // An unknown or unparsable number resets to center. This differs from
                         // FormStyle, which keeps its current value.
-                        case 0: default: mPosMarkPosition = BeaverDll.ePosMarkPosition.ComponentMiddle; break;
-                        case 1: mPosMarkPosition = BeaverDll.ePosMarkPosition.ComponentBegin; break;
-                        case 2: mPosMarkPosition = BeaverDll.ePosMarkPosition.ComponentEnd; break;
+                        case 0: default: mPosMarkPosition = BeaverDll.ePosMarkPosition.center; break;
+                        case 1: mPosMarkPosition = BeaverDll.ePosMarkPosition.left; break;
+                        case 2: mPosMarkPosition = BeaverDll.ePosMarkPosition.right; break;
                     }
                 }
                 tempNode = nodeDisplaySelection.SelectSingleNode( "BoardThick" );
                 if( tempNode != null ) {
                     switch( ToInt( tempNode.InnerText ) ) {
-                        case 0: default: mBorderThickness = BeaverDll.eBorderThickness.Thin; break;
-                        case 1: mBorderThickness = BeaverDll.eBorderThickness.Medium; break;
-                        case 2: mBorderThickness = BeaverDll.eBorderThickness.Thick; break;
+                        case 0: default: mBorderThickness = BeaverDll.eBorderThickness.small; break;
+                        case 1: mBorderThickness = BeaverDll.eBorderThickness.middle; break;
+                        case 2: mBorderThickness = BeaverDll.eBorderThickness.tall; break;
                     }
                 }
                 tempNode = nodeDisplaySelection.SelectSingleNode( "OffsetPos" );
@@ -2206,25 +2206,25 @@ namespace Beaver.Common {
                 if( tempNode != null ) {
                     switch( ToInt( tempNode.InnerText ) ) {
                         case 0: default: mButtonSize = BeaverDll.eButtonSize.allway; break;
-                        case 1: mButtonSize = BeaverDll.eButtonSize.Small; break;
-                        case 2: mButtonSize = BeaverDll.eButtonSize.Medium; break;
-                        case 3: mButtonSize = BeaverDll.eButtonSize.Big; break;
+                        case 1: mButtonSize = BeaverDll.eButtonSize.small; break;
+                        case 2: mButtonSize = BeaverDll.eButtonSize.middle; break;
+                        case 3: mButtonSize = BeaverDll.eButtonSize.big; break;
                     }
                 }
                 tempNode = nodeDisplaySelection.SelectSingleNode( "ComboBoxSize" );
                 if( tempNode != null ) {
                     switch( ToInt( tempNode.InnerText ) ) {
                         case 0: default: mComboBoxSize = BeaverDll.eButtonSize.allway; break;
-                        case 1: mComboBoxSize = BeaverDll.eButtonSize.Small; break;
-                        case 2: mComboBoxSize = BeaverDll.eButtonSize.Medium; break;
-                        case 3: mComboBoxSize = BeaverDll.eButtonSize.Big; break;
+                        case 1: mComboBoxSize = BeaverDll.eButtonSize.small; break;
+                        case 2: mComboBoxSize = BeaverDll.eButtonSize.middle; break;
+                        case 3: mComboBoxSize = BeaverDll.eButtonSize.big; break;
                     }
                 }
                 tempNode = nodeDisplaySelection.SelectSingleNode( "FontSize" );
                 if( tempNode != null ) {
                     switch( ToInt( tempNode.InnerText ) ) {
-                        case 0: default: mFontSize = BeaverDll.eFontSize.Normal; break;
-                        case 1: mFontSize = BeaverDll.eFontSize.Big; break;
+                        case 0: default: mFontSize = BeaverDll.eFontSize.small; break;
+                        case 1: mFontSize = BeaverDll.eFontSize.big; break;
                     }
                 }
                 tempNode = nodeDisplaySelection.SelectSingleNode( "StartMaximised" );

@@ -42,7 +42,7 @@ namespace Beaver.Common
 
             string QZ = "QZ";
             // Bottom and left pages read QY; every other page reads QZ.
-            if (bottomPage == ePageTypes.bottom_2 || bottomPage == ePageTypes.left_1)
+            if (bottomPage == ePageTypes.pageBottom || bottomPage == ePageTypes.pageLeft)
                 QZ = "QY";
 
             ParameterW para = tree.NODE_ParameterGet(QZ);

@@ -191,7 +191,7 @@ namespace Beaver.Common {
         mMBA_Strings.Add("E");
         mMBA_Strings.Add("1");
         // draw Type Top
-        eObj2DTypes DrawType = eObj2DTypes.NoFilter;
+        eObj2DTypes DrawType = eObj2DTypes.eGroup;
         foreach (mbaGroup mbaGrp in mbaGrpColl) {
           RectangleXY rGraph = mbaGrp.mTheObjs.GetBox();
           // Groups whose box, multiplied by the scale, is under 1e-3 in width or height are left
@@ -213,9 +213,9 @@ namespace Beaver.Common {
           device.DrawObj2DList(mbaGrp.mTheObjs, DrawType);
           DrawType = eObj2DTypes.ePoly;
           device.DrawObj2DList(mbaGrp.mTheObjs, DrawType);
-          DrawType = eObj2DTypes.measure;
+          DrawType = eObj2DTypes.eBemassung;
           device.DrawObj2DList(mbaGrp.mTheObjs, DrawType);
-          DrawType = eObj2DTypes.symbol;
+          DrawType = eObj2DTypes.eStandardSymbol;
           device.DrawObj2DList(mbaGrp.mTheObjs, DrawType);
 
           // close
@@ -226,7 +226,7 @@ namespace Beaver.Common {
         mMBA_Strings.Add("E");
         mMBA_Strings.Add("2");
 
-        DrawType = eObj2DTypes.NoFilter;
+        DrawType = eObj2DTypes.eGroup;
         // draw all
         foreach (PartialObjects ptl in mGraphics.theDrawingObjs) {
           foreach (LayerObjects lo in ptl) {
@@ -237,11 +237,11 @@ namespace Beaver.Common {
 
         // Auto-measure text is cloned before characters are replaced, so the drawing on screen
         // keeps the original characters.
-        DrawType = eObj2DTypes.NoFilter;
+        DrawType = eObj2DTypes.eGroup;
         Obj2DList TheText = mGraphics.theAutoMeasureObjs.Clone();
         ReplaceSpecialCharacter(TheText);
         device.DrawObj2DList(TheText, DrawType);
-        DrawType = eObj2DTypes.measure;
+        DrawType = eObj2DTypes.eBemassung;
         foreach (PartialObjects ptl in mGraphics.theDrawingObjs) {
           foreach (LayerObjects lo in ptl) {
             if (lo.Visible)
@@ -256,7 +256,7 @@ namespace Beaver.Common {
           mMBA_Strings.Add("E");
           mMBA_Strings.Add("3");
 
-          DrawType = eObj2DTypes.NoFilter;
+          DrawType = eObj2DTypes.eGroup;
 
           // draw stamp
           device.DrawObj2DList(mGraphics.theAnchoredObjs, DrawType);

@@ -105,7 +105,7 @@ namespace Beaver.Common
                 #endregion
 
                 myTitleBlock mStandardTBlock;
-                if (child is MultiView2D && child.mVisualAngles.viewTyp == eViewTypes.XZ)
+                if (child is MultiView2D && child.mVisualAngles.viewTyp == eViewTypes.ekwsB_ortho_xz)
                 {
                     mStandardTBlock = myTitleBlock.DeserializeObjekt(Globals.mStandardPath + "XmlFiles\\StandardTitleBlockPlan.xml");
                 }
@@ -474,13 +474,13 @@ namespace Beaver.Common
                     group.Add(aRect);
                     //Projekt
                     Obj2DTextMM tm;
-                    tm = new Obj2DTextMM(theProject.MDI.StrMan.FindStringByKey("Projekt") + ": ", aLeft, eTextPlacePoint.bottom_left, new VecXYZ(e, top - d, 0), 0, Brushes.Black);
+                    tm = new Obj2DTextMM(theProject.MDI.StrMan.FindStringByKey("Projekt") + ": ", aLeft, eTextPlacePoint.eTPP_LB, new VecXYZ(e, top - d, 0), 0, Brushes.Black);
                     group.Add(tm);
                     //Projektname
-                    tm = new Obj2DTextMM("$" + ProjectInfoData.mprojectname, aLeft, eTextPlacePoint.bottom_left, new VecXYZ((leftSmallText), top - d, 0), 0, Brushes.Black);
+                    tm = new Obj2DTextMM("$" + ProjectInfoData.mprojectname, aLeft, eTextPlacePoint.eTPP_LB, new VecXYZ((leftSmallText), top - d, 0), 0, Brushes.Black);
                     group.Add(tm);
                     //Projektstr+Hnr
-                    tm = new Obj2DTextMM("$" + ProjectInfoData.mprojectstrasse + " $" + ProjectInfoData.mprojecthnr, aLeft, eTextPlacePoint.bottom_left, new VecXYZ((leftSmallText), top - d * 2, 0), 0, Brushes.Black);
+                    tm = new Obj2DTextMM("$" + ProjectInfoData.mprojectstrasse + " $" + ProjectInfoData.mprojecthnr, aLeft, eTextPlacePoint.eTPP_LB, new VecXYZ((leftSmallText), top - d * 2, 0), 0, Brushes.Black);
                     group.Add(tm);
                     //Bauherr
                     top = bottom;
@@ -489,11 +489,11 @@ namespace Beaver.Common
                     aRect.mFillColor = Color.White;
                     aRect.mPenIndex = 1;
                     group.Add(aRect);
-                    tm = new Obj2DTextMM(theProject.MDI.StrMan.FindStringByKey("Bauherr") + ": ", aLeft, eTextPlacePoint.bottom_left, new VecXYZ(e, top - d, 0), 0, Brushes.Black);
+                    tm = new Obj2DTextMM(theProject.MDI.StrMan.FindStringByKey("Bauherr") + ": ", aLeft, eTextPlacePoint.eTPP_LB, new VecXYZ(e, top - d, 0), 0, Brushes.Black);
                     group.Add(tm);
-                    tm = new Obj2DTextMM("$" + ProjectInfoData.mbldadresses + " $" + ProjectInfoData.mbldname + " $" + ProjectInfoData.mbldnname, aLeft, eTextPlacePoint.bottom_left, new VecXYZ((leftSmallText), top - d, 0), 0, Brushes.Black);
+                    tm = new Obj2DTextMM("$" + ProjectInfoData.mbldadresses + " $" + ProjectInfoData.mbldname + " $" + ProjectInfoData.mbldnname, aLeft, eTextPlacePoint.eTPP_LB, new VecXYZ((leftSmallText), top - d, 0), 0, Brushes.Black);
                     group.Add(tm);
-                    tm = new Obj2DTextMM("$" + ProjectInfoData.mbldstrasse +" $" + ProjectInfoData.mbldhnr, aLeft, eTextPlacePoint.bottom_left, new VecXYZ((leftSmallText), top - d * 2, 0), 0, Brushes.Black);
+                    tm = new Obj2DTextMM("$" + ProjectInfoData.mbldstrasse +" $" + ProjectInfoData.mbldhnr, aLeft, eTextPlacePoint.eTPP_LB, new VecXYZ((leftSmallText), top - d * 2, 0), 0, Brushes.Black);
                     group.Add(tm);
                     //planer
                     top = bottom;
@@ -502,11 +502,11 @@ namespace Beaver.Common
                     aRect.mFillColor = Color.White;
                     aRect.mPenIndex = 1;
                     group.Add(aRect);
-                    tm = new Obj2DTextMM(theProject.MDI.StrMan.FindStringByKey("Planer") + ": ", aLeft, eTextPlacePoint.bottom_left, new VecXYZ(e, top - d, 0), 0, Brushes.Black);
+                    tm = new Obj2DTextMM(theProject.MDI.StrMan.FindStringByKey("Planer") + ": ", aLeft, eTextPlacePoint.eTPP_LB, new VecXYZ(e, top - d, 0), 0, Brushes.Black);
                     group.Add(tm);
-                    tm = new Obj2DTextMM("$" + ProjectInfoData.mfltadresses + " $" + ProjectInfoData.mfltname + " $" + ProjectInfoData.mfltnname, aLeft, eTextPlacePoint.bottom_left, new VecXYZ((leftSmallText), top - d, 0), 0, Brushes.Black);
+                    tm = new Obj2DTextMM("$" + ProjectInfoData.mfltadresses + " $" + ProjectInfoData.mfltname + " $" + ProjectInfoData.mfltnname, aLeft, eTextPlacePoint.eTPP_LB, new VecXYZ((leftSmallText), top - d, 0), 0, Brushes.Black);
                     group.Add(tm);
-                    tm = new Obj2DTextMM("$" + ProjectInfoData.mfltstrasse + " $" + ProjectInfoData.mflthnr, aLeft, eTextPlacePoint.bottom_left, new VecXYZ((leftSmallText), top - d * 2, 0), 0, Brushes.Black);
+                    tm = new Obj2DTextMM("$" + ProjectInfoData.mfltstrasse + " $" + ProjectInfoData.mflthnr, aLeft, eTextPlacePoint.eTPP_LB, new VecXYZ((leftSmallText), top - d * 2, 0), 0, Brushes.Black);
                     group.Add(tm);
                     //Bauteil
                     top = bottom;
@@ -516,9 +516,9 @@ namespace Beaver.Common
                     aRect.mPenIndex = 0;
                     group.Add(aRect);
                     //Bauteil+Name
-                    tm = new Obj2DTextMM(theProject.MDI.StrMan.FindStringByKey("Bauteil") + ": ", aLeft, eTextPlacePoint.bottom_left, new VecXYZ(e, top - d, 0), 0, Brushes.Black);
+                    tm = new Obj2DTextMM(theProject.MDI.StrMan.FindStringByKey("Bauteil") + ": ", aLeft, eTextPlacePoint.eTPP_LB, new VecXYZ(e, top - d, 0), 0, Brushes.Black);
                     group.Add(tm);
-                    tm = new Obj2DTextMM("$component", aLeft, eTextPlacePoint.bottom_left, new VecXYZ((leftSmallText), top - d, 0), 0, Brushes.Black);
+                    tm = new Obj2DTextMM("$component", aLeft, eTextPlacePoint.eTPP_LB, new VecXYZ((leftSmallText), top - d, 0), 0, Brushes.Black);
                     group.Add(tm);
                     //nachster block
                     top = bottom;
@@ -529,21 +529,21 @@ namespace Beaver.Common
                     aRect.mPenIndex = 0;
                     group.Add(aRect);
                     //M $measure
-                    tm = new Obj2DTextMM("M $measure", aLeft, eTextPlacePoint.bottom_left, new VecXYZ(e, top - d, 0), 0, Brushes.Black);
+                    tm = new Obj2DTextMM("M $measure", aLeft, eTextPlacePoint.eTPP_LB, new VecXYZ(e, top - d, 0), 0, Brushes.Black);
                     group.Add(tm);
                     aRect = new Rect2D(midSmallL, bottom, midSmallL * 2, top);
                     aRect.mFillColor = Color.White;
                     aRect.mPenIndex = 1;
                     group.Add(aRect);
                     //Datum+aktDatum
-                    tm = new Obj2DTextMM(theProject.MDI.StrMan.FindStringByKey("Datum") + ": $date", aLeft, eTextPlacePoint.top_center, new VecXYZ(midSmallL + midSmallL / 2, top - d, 0), 0, Brushes.Black);
+                    tm = new Obj2DTextMM(theProject.MDI.StrMan.FindStringByKey("Datum") + ": $date", aLeft, eTextPlacePoint.eTPP_CT, new VecXYZ(midSmallL + midSmallL / 2, top - d, 0), 0, Brushes.Black);
                     group.Add(tm);
                     aRect = new Rect2D(midSmallL * 2, bottom, aBreite, top);
                     aRect.mFillColor = Color.White;
                     aRect.mPenIndex = 1;
                     group.Add(aRect);
                     //Datei+dateiname
-                    tm = new Obj2DTextMM(theProject.MDI.StrMan.FindStringByKey("Datei") + ": $filename", aLeft, eTextPlacePoint.top_center, new VecXYZ(midSmallL * 2 + midSmallL, top - d, 0), 0, Brushes.Black);
+                    tm = new Obj2DTextMM(theProject.MDI.StrMan.FindStringByKey("Datei") + ": $filename", aLeft, eTextPlacePoint.eTPP_CT, new VecXYZ(midSmallL * 2 + midSmallL, top - d, 0), 0, Brushes.Black);
                     group.Add(tm);
 
                     #endregion
@@ -633,11 +633,11 @@ namespace Beaver.Common
                             Offset = Offset - (RowH + textDif);
                         }
                         double var = left;
-                        eTextPlacePoint aligment = eTextPlacePoint.bottom_center;
+                        eTextPlacePoint aligment = eTextPlacePoint.eTPP_CB;
                         if (aktContainer.TextAligment == "Left")
-                        { aligment = eTextPlacePoint.top_left; }
+                        { aligment = eTextPlacePoint.eTPP_LT; }
                         else if (aktContainer.TextAligment == "Right")
-                        { aligment = eTextPlacePoint.top_rigth; 
+                        { aligment = eTextPlacePoint.eTPP_RT; 
                           // For right alignment the anchor moves to the cell's right edge. Line
                           // 572 restores left for the next line, so each line computes its anchor
                           // from the same base.
@@ -660,12 +660,12 @@ namespace Beaver.Common
                 {
                     string aTexte = child.mGraphics.TitleBlockFreeText[ind][1];
                     double left = textStart + Abstand;
-                    eTextPlacePoint aligment = eTextPlacePoint.bottom_center;
+                    eTextPlacePoint aligment = eTextPlacePoint.eTPP_CB;
                     if (aktContainer.TextAligment == "Left")
-                    { aligment = eTextPlacePoint.top_left; }
+                    { aligment = eTextPlacePoint.eTPP_LT; }
                     else if (aktContainer.TextAligment == "Right")
                     {
-                        aligment = eTextPlacePoint.top_rigth;
+                        aligment = eTextPlacePoint.eTPP_RT;
                         left = textStart + Abstand + Width; 
                     }
                     else

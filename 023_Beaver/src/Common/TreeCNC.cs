@@ -1878,10 +1878,10 @@ namespace Beaver.Common
 				return -1;
 
 			FormularCut[] F = new FormularCut[5];
-			F[1] = new FormularCut(mTree, FTar.id, ePageTypes.front_5);
-			F[2] = new FormularCut(mTree, FTar.id, ePageTypes.back_6);
-			F[3] = new FormularCut(mTree, FTar.id, ePageTypes.bottom_2);
-			F[4] = new FormularCut(mTree, FTar.id, ePageTypes.top_4);
+			F[1] = new FormularCut(mTree, FTar.id, ePageTypes.eFront);
+			F[2] = new FormularCut(mTree, FTar.id, ePageTypes.eRear);
+			F[3] = new FormularCut(mTree, FTar.id, ePageTypes.eBottom);
+			F[4] = new FormularCut(mTree, FTar.id, ePageTypes.eTop);
 			FormularCut lF = FTar;
 
 			if (lBezT == 1) lF = F[1];

@@ -829,7 +829,7 @@ namespace Beaver.Common
                 if (!tree.NODE_SetAsCurrent(logcabinID))
                     return false;
                 int iS = tree.NODE_GetParentID();
-                FormularCut WRFor = new FormularCut(tree, logcabinID, ePageTypes.top_4);
+                FormularCut WRFor = new FormularCut(tree, logcabinID, ePageTypes.TOP_PAGE);
                 Matrix43 WQL = WRFor.matrix;
                 FormularCut WSFor = new FormularCut(tree, iS, ePageTypes.NONE_PAGE);
 
@@ -879,7 +879,7 @@ namespace Beaver.Common
 
                 // For a log lying on its bottom page, Y is swapped so that "Norm" stays the upper
                 // side.
-                if (ePageTypes.bottom_2 == withRSct)
+                if (ePageTypes.BOTTOM_PAGE == withRSct)
                 {
                     double exch = WRQBalNormQB1.Y;
                     WRQBalNormQB1.Y = WRQBalLowQB1.Y;
@@ -1555,16 +1555,16 @@ namespace Beaver.Common
                 if (Math.Abs(withZ.Z) > Math.Abs(withX.Z) - dTol)
                 {
                     if (withZ.Z > 0)
-                        ret = ePageTypes.top_4;
+                        ret = ePageTypes.TOP_PAGE;
                     else
-                        ret = ePageTypes.bottom_2;
+                        ret = ePageTypes.BOTTOM_PAGE;
                 }
                 else
                 {
                     if (withX.Z > 0)
-                        ret = ePageTypes.front_5;
+                        ret = ePageTypes.FRONT_PAGE;
                     else
-                        ret = ePageTypes.back_6;
+                        ret = ePageTypes.BACK_PAGE;
                 }
             }
             return ret;
@@ -1687,13 +1687,13 @@ namespace Beaver.Common
                                 EqPlane pln1, pln2;
                                 VecXYZ p11 = VecXYZ.convert(p1).TransformCoordinate(withCO.matrix);
                                 //! top plane ==> pln2
-                                if (page == ePageTypes.top_4)
+                                if (page == ePageTypes.TOP_PAGE)
                                 {
                                     pln2 = MakePlaneWithAngles(para.mAngleUnder, p11, false, withEP1.N);
                                     p11.Z += withCO.sizeZ;
                                     pln1 = MakePlaneWithAngles(para.mAngleAbove, p11, true, withEP1.N);
                                 }
-                                else if (page == ePageTypes.bottom_2)
+                                else if (page == ePageTypes.BOTTOM_PAGE)
                                 {
                                     p11 = VecXYZ.convert(minP).TransformCoordinate(withCO.matrix);
                                     p11.Z -= para.mQuillHeight;
@@ -1725,13 +1725,13 @@ namespace Beaver.Common
                                 EqPlane pln1, pln2;
                                 VecXYZ p22 = VecXYZ.convert(maxP).TransformCoordinate(withCO.matrix);
                                 //! top plane ==> pln2
-                                if (page == ePageTypes.top_4)
+                                if (page == ePageTypes.TOP_PAGE)
                                 {
                                     pln2 = MakePlaneWithAngles(para.mAngleUnder, p22, false, withEP1.N);
                                     p22.Z += withCO.sizeZ;
                                     pln1 = MakePlaneWithAngles(para.mAngleAbove, p22, true, withEP1.N);
                                 }
-                                else if (page == ePageTypes.bottom_2)
+                                else if (page == ePageTypes.BOTTOM_PAGE)
                                 {
                                     p22 = VecXYZ.convert(p2).TransformCoordinate(withCO.matrix);
                                     p22.Z -= para.mQuillHeight;
@@ -1902,14 +1902,14 @@ namespace Beaver.Common
         {
             switch (type)
             {
-                case ePageTypes.top_4:
-                    return ePageTypes.bottom_2;
-                case ePageTypes.bottom_2:
-                    return ePageTypes.top_4;
-                case ePageTypes.front_5:
-                    return ePageTypes.back_6;
-                case ePageTypes.back_6:
-                    return ePageTypes.front_5;
+                case ePageTypes.TOP_PAGE:
+                    return ePageTypes.BOTTOM_PAGE;
+                case ePageTypes.BOTTOM_PAGE:
+                    return ePageTypes.TOP_PAGE;
+                case ePageTypes.FRONT_PAGE:
+                    return ePageTypes.BACK_PAGE;
+                case ePageTypes.BACK_PAGE:
+                    return ePageTypes.FRONT_PAGE;
                 case ePageTypes.ROT_FRONT_PAGE:
                     return ePageTypes.ROT_BACK_PAGE;
                 case ePageTypes.ROT_BACK_PAGE:

@@ -356,7 +356,7 @@ namespace Beaver.Forms
                     if (mTree.SOLID_Compute(0))
                     {
                         mTree.NODE_SetAsCurrent(currNode);
-                        BeaverDll.Common.FormularCut cut = new BeaverDll.Common.FormularCut(mTree, currNode, BeaverDll.Common.ePageTypes.axis);
+                        BeaverDll.Common.FormularCut cut = new BeaverDll.Common.FormularCut(mTree, currNode, BeaverDll.Common.ePageTypes.stahl);
                         mHeight = cut.sizeZ;
                         mWidth = cut.sizeY;
                         MCppLink.SolidObjMaterialW mMat = mTree.StandardMaterialCreateFrom(mMaterialName, "Standard");
@@ -364,7 +364,7 @@ namespace Beaver.Forms
                         mTree.SOLID_CollectionCreate(0);
                         mTree.SOLID_CollectionCreateMaterials();
                         BeaverDll.Common.fXYZ org = new BeaverDll.Common.fXYZ(0.125f, 0f, 0f);
-                        BeaverDll.Common.VisualAngles ang = new BeaverDll.Common.VisualAngles(BeaverDll.eViewTypes.Free);
+                        BeaverDll.Common.VisualAngles ang = new BeaverDll.Common.VisualAngles(BeaverDll.eViewTypes.vt_front_angeled);
                         beaverView3DControl1.ShowNcTree(mTree, org, ang, 0f);
                     }
                 }
@@ -586,7 +586,7 @@ namespace Beaver.Forms
             this.dbleBoxDist.decimalPlaces = 0;
             this.dbleBoxDist.dValue = 0D;
             resources.ApplyResources(this.dbleBoxDist, "dbleBoxDist");
-            this.dbleBoxDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbleBoxDist.MeasureTyp = DoubleEdit.eMeasureTyp.mtSize;
             this.dbleBoxDist.Name = "dbleBoxDist";
             this.dbleBoxDist.Leave += new System.EventHandler(this.dbleBoxDist_TextChanged);
             // 
@@ -640,7 +640,7 @@ namespace Beaver.Forms
             resources.ApplyResources(this.beaverView3DControl1, "beaverView3DControl1");
             this.beaverView3DControl1.backColorD3D = System.Drawing.Color.White;
             this.beaverView3DControl1.command = null;
-            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.hiddenline;
+            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.DrawBlackModelAndWhiteEdges;
             this.beaverView3DControl1.IsCalledFromDormebex = false;
             this.beaverView3DControl1.Name = "beaverView3DControl1";
             this.beaverView3DControl1.objectOrigin = fXYZ1;

@@ -169,7 +169,7 @@ namespace Beaver.Forms
             // 
             this.beaverView3DControl1.backColorD3D = System.Drawing.Color.WhiteSmoke;
             this.beaverView3DControl1.command = null;
-            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.wireframe;
+            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.Wire;
             resources.ApplyResources(this.beaverView3DControl1, "beaverView3DControl1");
             this.beaverView3DControl1.IsCalledFromDormebex = false;
             this.beaverView3DControl1.Name = "beaverView3DControl1";

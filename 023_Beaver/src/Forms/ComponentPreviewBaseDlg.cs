@@ -113,7 +113,7 @@ namespace Beaver.Forms
             // 
             resources.ApplyResources(this.beaverView3DControl1, "beaverView3DControl1");
             this.beaverView3DControl1.command = null;
-            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.wireframe;
+            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.Wireframe;
             this.beaverView3DControl1.IsCalledFromDormebex = false;
             this.beaverView3DControl1.Name = "beaverView3DControl1";
             this.beaverView3DControl1.objectOrigin = fxyz1;

@@ -125,7 +125,7 @@ namespace Beaver.Forms
             this.doubleBoxDistanceX.decimalPlaces = 0;
             this.doubleBoxDistanceX.dValue = 0;
             resources.ApplyResources(this.doubleBoxDistanceX, "doubleBoxDistanceX");
-            this.doubleBoxDistanceX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDistanceX.MeasureTyp = DoubleEdit.eMeasureTyp.eLength;
             this.doubleBoxDistanceX.Name = "doubleBoxDistanceX";
             this.doubleBoxDistanceX.Leave += new System.EventHandler(this.doubleBoxDistanceX_TextChanged);
             // 
@@ -135,7 +135,7 @@ namespace Beaver.Forms
             this.doubleBoxDistanceY.decimalPlaces = 0;
             this.doubleBoxDistanceY.dValue = 0;
             resources.ApplyResources(this.doubleBoxDistanceY, "doubleBoxDistanceY");
-            this.doubleBoxDistanceY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDistanceY.MeasureTyp = DoubleEdit.eMeasureTyp.eLength;
             this.doubleBoxDistanceY.Name = "doubleBoxDistanceY";
             this.doubleBoxDistanceY.Leave += new System.EventHandler(this.doubleBoxDistanceY_TextChanged);
             // 
@@ -151,7 +151,7 @@ namespace Beaver.Forms
             this.doubleturn.decimalPlaces = 0;
             this.doubleturn.dValue = 0;
             resources.ApplyResources(this.doubleturn, "doubleturn");
-            this.doubleturn.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.doubleturn.MeasureTyp = DoubleEdit.eMeasureTyp.eAngle;
             this.doubleturn.Name = "doubleturn";
             this.doubleturn.Leave += new System.EventHandler(this.doubleBoxTurn_TextChanged);
             // 

@@ -60,7 +60,7 @@ namespace Beaver.Forms
             this.dbDepthNotch.decimalPlaces = 0;
             this.dbDepthNotch.dValue = 0D;
             resources.ApplyResources(this.dbDepthNotch, "dbDepthNotch");
-            this.dbDepthNotch.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepthNotch.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbDepthNotch.Name = "dbDepthNotch";
             this.dbDepthNotch.Leave += new System.EventHandler(this.dbDepthNotch_Leave);
             // 

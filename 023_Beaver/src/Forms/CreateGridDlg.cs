@@ -141,7 +141,7 @@ namespace Beaver.Forms
           this.dBoxAbsSenk.decimalPlaces = 0;
           this.dBoxAbsSenk.dValue = 0;
           resources.ApplyResources(this.dBoxAbsSenk, "dBoxAbsSenk");
-          this.dBoxAbsSenk.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+          this.dBoxAbsSenk.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
           this.dBoxAbsSenk.Name = "dBoxAbsSenk";
           this.dBoxAbsSenk.Leave += new System.EventHandler(this.dBoxAbsSenk_Leave);
           // 
@@ -151,7 +151,7 @@ namespace Beaver.Forms
           this.dBoxCntX.decimalPlaces = 0;
           this.dBoxCntX.dValue = 0;
           resources.ApplyResources(this.dBoxCntX, "dBoxCntX");
-          this.dBoxCntX.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+          this.dBoxCntX.MeasureTyp = DoubleEdit.eMeasureTyp.Number;
           this.dBoxCntX.Name = "dBoxCntX";
           this.dBoxCntX.Leave += new System.EventHandler(this.dBoxCntX_Leave);
           // 
@@ -161,7 +161,7 @@ namespace Beaver.Forms
           this.dBoxDisX.decimalPlaces = 0;
           this.dBoxDisX.dValue = 0;
           resources.ApplyResources(this.dBoxDisX, "dBoxDisX");
-          this.dBoxDisX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+          this.dBoxDisX.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
           this.dBoxDisX.Name = "dBoxDisX";
           this.dBoxDisX.Leave += new System.EventHandler(this.dBoxDisX_Leave);
           // 
@@ -177,7 +177,7 @@ namespace Beaver.Forms
           this.dBoxDisX1.decimalPlaces = 0;
           this.dBoxDisX1.dValue = 0;
           resources.ApplyResources(this.dBoxDisX1, "dBoxDisX1");
-          this.dBoxDisX1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+          this.dBoxDisX1.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
           this.dBoxDisX1.Name = "dBoxDisX1";
           this.dBoxDisX1.Leave += new System.EventHandler(this.dBoxDisX1_Leave);
           // 
@@ -199,7 +199,7 @@ namespace Beaver.Forms
           this.dBoxDisX2.decimalPlaces = 0;
           this.dBoxDisX2.dValue = 0;
           resources.ApplyResources(this.dBoxDisX2, "dBoxDisX2");
-          this.dBoxDisX2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+          this.dBoxDisX2.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
           this.dBoxDisX2.Name = "dBoxDisX2";
           this.dBoxDisX2.Leave += new System.EventHandler(this.dBoxDisX2_Leave);
           // 
@@ -215,7 +215,7 @@ namespace Beaver.Forms
           this.dBoxWidthX.decimalPlaces = 0;
           this.dBoxWidthX.dValue = 0;
           resources.ApplyResources(this.dBoxWidthX, "dBoxWidthX");
-          this.dBoxWidthX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+          this.dBoxWidthX.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
           this.dBoxWidthX.Name = "dBoxWidthX";
           // 
           // labelWidthX
@@ -236,7 +236,7 @@ namespace Beaver.Forms
           this.dBoxCntY.decimalPlaces = 0;
           this.dBoxCntY.dValue = 0;
           resources.ApplyResources(this.dBoxCntY, "dBoxCntY");
-          this.dBoxCntY.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+          this.dBoxCntY.MeasureTyp = DoubleEdit.eMeasureTyp.Number;
           this.dBoxCntY.Name = "dBoxCntY";
           this.dBoxCntY.Leave += new System.EventHandler(this.dBoxCntY_Leave);
           // 
@@ -246,7 +246,7 @@ namespace Beaver.Forms
           this.dBoxDisY.decimalPlaces = 0;
           this.dBoxDisY.dValue = 0;
           resources.ApplyResources(this.dBoxDisY, "dBoxDisY");
-          this.dBoxDisY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+          this.dBoxDisY.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
           this.dBoxDisY.Name = "dBoxDisY";
           this.dBoxDisY.Leave += new System.EventHandler(this.dBoxDisY_Leave);
           // 
@@ -262,7 +262,7 @@ namespace Beaver.Forms
           this.dBoxDisY1.decimalPlaces = 0;
           this.dBoxDisY1.dValue = 0;
           resources.ApplyResources(this.dBoxDisY1, "dBoxDisY1");
-          this.dBoxDisY1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+          this.dBoxDisY1.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
           this.dBoxDisY1.Name = "dBoxDisY1";
           this.dBoxDisY1.Leave += new System.EventHandler(this.dBoxDisY1_Leave);
           // 
@@ -284,7 +284,7 @@ namespace Beaver.Forms
           this.dBoxDisY2.decimalPlaces = 0;
           this.dBoxDisY2.dValue = 0;
           resources.ApplyResources(this.dBoxDisY2, "dBoxDisY2");
-          this.dBoxDisY2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+          this.dBoxDisY2.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
           this.dBoxDisY2.Name = "dBoxDisY2";
           this.dBoxDisY2.Leave += new System.EventHandler(this.dBoxDisY2_Leave);
           // 
@@ -305,7 +305,7 @@ namespace Beaver.Forms
           this.dBoxWidthY.decimalPlaces = 0;
           this.dBoxWidthY.dValue = 0;
           resources.ApplyResources(this.dBoxWidthY, "dBoxWidthY");
-          this.dBoxWidthY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+          this.dBoxWidthY.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
           this.dBoxWidthY.Name = "dBoxWidthY";
           // 
           // groupBox1

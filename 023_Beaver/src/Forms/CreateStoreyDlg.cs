@@ -193,7 +193,7 @@ namespace Beaver.Forms
 			this.doubleBoxNiveau.decimalPlaces = 0;
 			this.doubleBoxNiveau.dValue = 0D;
 			resources.ApplyResources(this.doubleBoxNiveau, "doubleBoxNiveau");
-			this.doubleBoxNiveau.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.doubleBoxNiveau.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.doubleBoxNiveau.Name = "doubleBoxNiveau";
 			this.doubleBoxNiveau.KeyDown += new System.Windows.Forms.KeyEventHandler(this.doubleBox_KeyDown);
 			// 
@@ -216,7 +216,7 @@ namespace Beaver.Forms
 			this.boxThickness.decimalPlaces = 0;
 			this.boxThickness.dValue = 0D;
 			resources.ApplyResources(this.boxThickness, "boxThickness");
-			this.boxThickness.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.boxThickness.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.boxThickness.Name = "boxThickness";
 			this.boxThickness.KeyDown += new System.Windows.Forms.KeyEventHandler(this.doubleBox_KeyDown);
 			// 
@@ -227,7 +227,7 @@ namespace Beaver.Forms
 			this.boxLength.decimalPlaces = 0;
 			this.boxLength.dValue = 0D;
 			resources.ApplyResources(this.boxLength, "boxLength");
-			this.boxLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.boxLength.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.boxLength.Name = "boxLength";
 			this.boxLength.KeyDown += new System.Windows.Forms.KeyEventHandler(this.doubleBox_KeyDown);
 			// 
@@ -238,7 +238,7 @@ namespace Beaver.Forms
 			this.boxWidth.decimalPlaces = 0;
 			this.boxWidth.dValue = 0D;
 			resources.ApplyResources(this.boxWidth, "boxWidth");
-			this.boxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.boxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.boxWidth.Name = "boxWidth";
 			this.boxWidth.KeyDown += new System.Windows.Forms.KeyEventHandler(this.doubleBox_KeyDown);
 			// 
@@ -313,7 +313,7 @@ namespace Beaver.Forms
 			this.boxFFB.decimalPlaces = 0;
 			this.boxFFB.dValue = 0D;
 			resources.ApplyResources(this.boxFFB, "boxFFB");
-			this.boxFFB.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.boxFFB.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.boxFFB.Name = "boxFFB";
 			this.boxFFB.KeyDown += new System.Windows.Forms.KeyEventHandler(this.doubleBox_KeyDown);
 			// 

@@ -57,7 +57,7 @@ namespace Beaver.Forms
                 {
                     for (int pos = 0; pos < id.Count; pos++)
                     {
-                        FormularCut drawer = new FormularCut(mMdiParent.NcTree, id.ItemVal(pos), ePageTypes.axis);
+                        FormularCut drawer = new FormularCut(mMdiParent.NcTree, id.ItemVal(pos), ePageTypes.Noting);
                         if (rbSmaller.Checked)
                         {
                             // Strict comparison: with a threshold of 1, a line of size exactly 1
@@ -171,7 +171,7 @@ namespace Beaver.Forms
             this.dbValue.decimalPlaces = 0;
             this.dbValue.dValue = 0D;
             resources.ApplyResources(this.dbValue, "dbValue");
-            this.dbValue.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbValue.MeasureTyp = DoubleEdit.eMeasureTyp.LengthCM;
             this.dbValue.Name = "dbValue";
             this.dbValue.Leave += new System.EventHandler(this.ValueChecked);
             // btnAbort

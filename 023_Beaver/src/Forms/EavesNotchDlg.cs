@@ -264,7 +264,7 @@ namespace Beaver.Forms
 			this.doubleBoxDepth.decimalPlaces = 0;
 			this.doubleBoxDepth.dValue = 0;
 			resources.ApplyResources(this.doubleBoxDepth, "doubleBoxDepth");
-			this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.mmVector;
 			this.doubleBoxDepth.Name = "doubleBoxDepth";
 			this.doubleBoxDepth.Leave += new System.EventHandler(this.doubleBoxDepth_Leave);
 			// 
@@ -274,7 +274,7 @@ namespace Beaver.Forms
 			this.doubleBoxLength.decimalPlaces = 0;
 			this.doubleBoxLength.dValue = 0;
 			resources.ApplyResources(this.doubleBoxLength, "doubleBoxLength");
-			this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.mmVector;
 			this.doubleBoxLength.Name = "doubleBoxLength";
 			this.doubleBoxLength.Leave += new System.EventHandler(this.doubleBoxLength_Leave);
 			// 

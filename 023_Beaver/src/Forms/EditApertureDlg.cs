@@ -145,7 +145,7 @@ namespace Beaver.Forms
 			this.dBoxOpen.decimalPlaces = 0;
 			this.dBoxOpen.dValue = 1;
 			resources.ApplyResources(this.dBoxOpen, "dBoxOpen");
-			this.dBoxOpen.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dBoxOpen.MeasureTyp = DoubleEdit.eMeasureTyp.eDegMeasure;
 			this.dBoxOpen.Name = "dBoxOpen";
 			// 
 			// labelOpen
@@ -159,7 +159,7 @@ namespace Beaver.Forms
 			this.dBoxBottomOver.decimalPlaces = 0;
 			this.dBoxBottomOver.dValue = 0;
 			resources.ApplyResources(this.dBoxBottomOver, "dBoxBottomOver");
-			this.dBoxBottomOver.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dBoxBottomOver.MeasureTyp = DoubleEdit.eMeasureTyp.eDegMeasure;
 			this.dBoxBottomOver.Name = "dBoxBottomOver";
 			this.dBoxBottomOver.Leave += new System.EventHandler(this.dBoxBottomOver_Leave);
 			// 
@@ -169,7 +169,7 @@ namespace Beaver.Forms
 			this.dBoxTopOver.decimalPlaces = 0;
 			this.dBoxTopOver.dValue = 0;
 			resources.ApplyResources(this.dBoxTopOver, "dBoxTopOver");
-			this.dBoxTopOver.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dBoxTopOver.MeasureTyp = DoubleEdit.eMeasureTyp.eDegMeasure;
 			this.dBoxTopOver.Name = "dBoxTopOver";
 			this.dBoxTopOver.Leave += new System.EventHandler(this.dBoxTopOver_Leave);
 			// 
@@ -179,7 +179,7 @@ namespace Beaver.Forms
 			this.dBoxSlideWayHeight.decimalPlaces = 0;
 			this.dBoxSlideWayHeight.dValue = 0;
 			resources.ApplyResources(this.dBoxSlideWayHeight, "dBoxSlideWayHeight");
-			this.dBoxSlideWayHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dBoxSlideWayHeight.MeasureTyp = DoubleEdit.eMeasureTyp.eDegMeasure;
 			this.dBoxSlideWayHeight.Name = "dBoxSlideWayHeight";
 			this.dBoxSlideWayHeight.Leave += new System.EventHandler(this.dBoxSlideWayHeight_Leave);
 			// 
@@ -189,7 +189,7 @@ namespace Beaver.Forms
 			this.dBoxSlideWayWidth.decimalPlaces = 0;
 			this.dBoxSlideWayWidth.dValue = 0;
 			resources.ApplyResources(this.dBoxSlideWayWidth, "dBoxSlideWayWidth");
-			this.dBoxSlideWayWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dBoxSlideWayWidth.MeasureTyp = DoubleEdit.eMeasureTyp.eDegMeasure;
 			this.dBoxSlideWayWidth.Name = "dBoxSlideWayWidth";
 			this.dBoxSlideWayWidth.Leave += new System.EventHandler(this.dBoxSlideWayWidth_Leave);
 			// 

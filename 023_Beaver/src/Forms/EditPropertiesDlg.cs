@@ -120,7 +120,7 @@ namespace Beaver.Forms
       this.doubleBoxWidth.decimalPlaces = 0;
       this.doubleBoxWidth.dValue = 0D;
       resources.ApplyResources(this.doubleBoxWidth, "doubleBoxWidth");
-      this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
       this.doubleBoxWidth.Name = "doubleBoxWidth";
       this.doubleBoxWidth.Leave += new System.EventHandler(this.doubleBoxWidth_Leave);
       // 
@@ -129,7 +129,7 @@ namespace Beaver.Forms
       this.doubleBoxHeight.decimalPlaces = 0;
       this.doubleBoxHeight.dValue = 0D;
       resources.ApplyResources(this.doubleBoxHeight, "doubleBoxHeight");
-      this.doubleBoxHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxHeight.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
       this.doubleBoxHeight.Name = "doubleBoxHeight";
       this.doubleBoxHeight.Leave += new System.EventHandler(this.doubleBoxHeight_Leave);
       // 
@@ -339,7 +339,7 @@ namespace Beaver.Forms
       this.doubleBoxLength.decimalPlaces = 0;
       this.doubleBoxLength.dValue = 0D;
       resources.ApplyResources(this.doubleBoxLength, "doubleBoxLength");
-      this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
       this.doubleBoxLength.Name = "doubleBoxLength";
       this.doubleBoxLength.Leave += new System.EventHandler(this.doubleBoxLength_Leave);
       // 

@@ -119,7 +119,7 @@ namespace Beaver.Forms
             this.doubleBoxWidth.decimalPlaces = 0;
             this.doubleBoxWidth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxWidth, "doubleBoxWidth");
-            this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM_Cm;
             this.doubleBoxWidth.Name = "doubleBoxWidth";
             // 
             // doubleBoxHeight
@@ -127,7 +127,7 @@ namespace Beaver.Forms
             this.doubleBoxHeight.decimalPlaces = 0;
             this.doubleBoxHeight.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHeight, "doubleBoxHeight");
-            this.doubleBoxHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHeight.MeasureTyp = DoubleEdit.eMeasureTyp.MM_Cm;
             this.doubleBoxHeight.Name = "doubleBoxHeight";
             // 
             // lbWidth
@@ -320,7 +320,7 @@ namespace Beaver.Forms
             this.doubleBoxLength.decimalPlaces = 0;
             this.doubleBoxLength.dValue = 0D;
             resources.ApplyResources(this.doubleBoxLength, "doubleBoxLength");
-            this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.MM_Cm;
             this.doubleBoxLength.Name = "doubleBoxLength";
             // 
             // lbLength

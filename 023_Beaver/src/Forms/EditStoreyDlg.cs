@@ -74,7 +74,7 @@ namespace Beaver.Forms
             this.boxNiveau.decimalPlaces = 0;
             this.boxNiveau.dValue = 0D;
             resources.ApplyResources(this.boxNiveau, "boxNiveau");
-            this.boxNiveau.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.boxNiveau.MeasureTyp = DoubleEdit.eMeasureTyp.megaInch;
             this.boxNiveau.Name = "boxNiveau";
             // 
             // lblNiveau
@@ -104,7 +104,7 @@ namespace Beaver.Forms
             this.boxFFB.decimalPlaces = 0;
             this.boxFFB.dValue = 0D;
             resources.ApplyResources(this.boxFFB, "boxFFB");
-            this.boxFFB.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.boxFFB.MeasureTyp = DoubleEdit.eMeasureTyp.megaInch;
             this.boxFFB.Name = "boxFFB";
             // 
             // label2

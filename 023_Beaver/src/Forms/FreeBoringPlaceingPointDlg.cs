@@ -102,7 +102,7 @@ namespace Beaver.Forms
             this.doubleBoxDistanceX.decimalPlaces = 0;
             this.doubleBoxDistanceX.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDistanceX, "doubleBoxDistanceX");
-            this.doubleBoxDistanceX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDistanceX.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxDistanceX.Name = "doubleBoxDistanceX";
             this.doubleBoxDistanceX.Leave += new System.EventHandler(this.doubleBoxDistanceX_Leave);
             // 
@@ -112,7 +112,7 @@ namespace Beaver.Forms
             this.doubleBoxDistanceY.decimalPlaces = 0;
             this.doubleBoxDistanceY.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDistanceY, "doubleBoxDistanceY");
-            this.doubleBoxDistanceY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDistanceY.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxDistanceY.Name = "doubleBoxDistanceY";
             this.doubleBoxDistanceY.Leave += new System.EventHandler(this.doubleBoxDistanceY_Leave);
             // 
@@ -127,7 +127,7 @@ namespace Beaver.Forms
             this.doubleBoxDepth.decimalPlaces = 0;
             this.doubleBoxDepth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDepth, "doubleBoxDepth");
-            this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxDepth.Name = "doubleBoxDepth";
             this.doubleBoxDepth.Leave += new System.EventHandler(this.doubleBoxDepth_Leave);
             // 

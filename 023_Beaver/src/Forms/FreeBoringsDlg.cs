@@ -194,7 +194,7 @@ namespace Beaver.Forms
 			this.doubleBoxDiameter.decimalPlaces = 0;
 			this.doubleBoxDiameter.dValue = 0;
 			resources.ApplyResources(this.doubleBoxDiameter, "doubleBoxDiameter");
-			this.doubleBoxDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.doubleBoxDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.all;
 			this.doubleBoxDiameter.Name = "doubleBoxDiameter";
 			this.doubleBoxDiameter.Leave += new System.EventHandler(this.doubleBoxDiameter_Leave);
 			// 
@@ -216,7 +216,7 @@ namespace Beaver.Forms
 			this.doubleBoxHoleDepth.decimalPlaces = 0;
 			this.doubleBoxHoleDepth.dValue = 0;
 			resources.ApplyResources(this.doubleBoxHoleDepth, "doubleBoxHoleDepth");
-			this.doubleBoxHoleDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.doubleBoxHoleDepth.MeasureTyp = DoubleEdit.eMeasureTyp.all;
 			this.doubleBoxHoleDepth.Name = "doubleBoxHoleDepth";
 			this.doubleBoxHoleDepth.Leave += new System.EventHandler(this.doubleBoxHoleDepth_Leave);
 			// 
@@ -232,7 +232,7 @@ namespace Beaver.Forms
 			this.doubleBoxDeepDiameter.decimalPlaces = 0;
 			this.doubleBoxDeepDiameter.dValue = 0;
 			resources.ApplyResources(this.doubleBoxDeepDiameter, "doubleBoxDeepDiameter");
-			this.doubleBoxDeepDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.doubleBoxDeepDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.all;
 			this.doubleBoxDeepDiameter.Name = "doubleBoxDeepDiameter";
 			this.doubleBoxDeepDiameter.Leave += new System.EventHandler(this.doubleBoxDeepDiameter_Leave);
 			// 
@@ -248,7 +248,7 @@ namespace Beaver.Forms
 			this.doubleBoxDeepDepth.decimalPlaces = 0;
 			this.doubleBoxDeepDepth.dValue = 0;
 			resources.ApplyResources(this.doubleBoxDeepDepth, "doubleBoxDeepDepth");
-			this.doubleBoxDeepDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.doubleBoxDeepDepth.MeasureTyp = DoubleEdit.eMeasureTyp.all;
 			this.doubleBoxDeepDepth.Name = "doubleBoxDeepDepth";
 			this.doubleBoxDeepDepth.Leave += new System.EventHandler(this.doubleBoxDeepDepth_Leave);
 			// 
@@ -452,7 +452,7 @@ namespace Beaver.Forms
 			this.dbAmount.decimalPlaces = 0;
 			this.dbAmount.dValue = 0;
 			resources.ApplyResources(this.dbAmount, "dbAmount");
-			this.dbAmount.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+			this.dbAmount.MeasureTyp = DoubleEdit.eMeasureTyp.int_only;
 			this.dbAmount.Name = "dbAmount";
 			this.dbAmount.Enter += new System.EventHandler(this.doubleBox_Enter);
 			this.dbAmount.Leave += new System.EventHandler(this.dbAmount_Leave);
@@ -463,7 +463,7 @@ namespace Beaver.Forms
 			this.dbDistance.decimalPlaces = 0;
 			this.dbDistance.dValue = 0;
 			resources.ApplyResources(this.dbDistance, "dbDistance");
-			this.dbDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDistance.MeasureTyp = DoubleEdit.eMeasureTyp.all;
 			this.dbDistance.Name = "dbDistance";
 			this.dbDistance.Enter += new System.EventHandler(this.doubleBox_Enter);
 			this.dbDistance.Leave += new System.EventHandler(this.dbDistance_Leave);
@@ -474,7 +474,7 @@ namespace Beaver.Forms
 			this.dbEndX.decimalPlaces = 0;
 			this.dbEndX.dValue = 0;
 			resources.ApplyResources(this.dbEndX, "dbEndX");
-			this.dbEndX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbEndX.MeasureTyp = DoubleEdit.eMeasureTyp.all;
 			this.dbEndX.Name = "dbEndX";
 			this.dbEndX.Enter += new System.EventHandler(this.doubleBox_Enter);
 			this.dbEndX.Leave += new System.EventHandler(this.dbEndX_Leave);
@@ -503,7 +503,7 @@ namespace Beaver.Forms
 			this.dbStartX.decimalPlaces = 0;
 			this.dbStartX.dValue = 0;
 			resources.ApplyResources(this.dbStartX, "dbStartX");
-			this.dbStartX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbStartX.MeasureTyp = DoubleEdit.eMeasureTyp.all;
 			this.dbStartX.Name = "dbStartX";
 			this.dbStartX.Enter += new System.EventHandler(this.doubleBox_Enter);
 			this.dbStartX.Leave += new System.EventHandler(this.dbStartX_Leave);
@@ -514,7 +514,7 @@ namespace Beaver.Forms
 			this.dbDistanceY.decimalPlaces = 0;
 			this.dbDistanceY.dValue = 0;
 			resources.ApplyResources(this.dbDistanceY, "dbDistanceY");
-			this.dbDistanceY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDistanceY.MeasureTyp = DoubleEdit.eMeasureTyp.all;
 			this.dbDistanceY.Name = "dbDistanceY";
 			this.dbDistanceY.Leave += new System.EventHandler(this.dbDistanceY_Leave);
 			// 
@@ -617,7 +617,7 @@ namespace Beaver.Forms
 			this.dbDeepDepth2.decimalPlaces = 0;
 			this.dbDeepDepth2.dValue = 0;
 			resources.ApplyResources(this.dbDeepDepth2, "dbDeepDepth2");
-			this.dbDeepDepth2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDeepDepth2.MeasureTyp = DoubleEdit.eMeasureTyp.all;
 			this.dbDeepDepth2.Name = "dbDeepDepth2";
 			this.dbDeepDepth2.Leave += new System.EventHandler(this.dbDeepDepth2_Leave);
 			// 
@@ -633,7 +633,7 @@ namespace Beaver.Forms
 			this.dbDeepDiameter2.decimalPlaces = 0;
 			this.dbDeepDiameter2.dValue = 0;
 			resources.ApplyResources(this.dbDeepDiameter2, "dbDeepDiameter2");
-			this.dbDeepDiameter2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDeepDiameter2.MeasureTyp = DoubleEdit.eMeasureTyp.all;
 			this.dbDeepDiameter2.Name = "dbDeepDiameter2";
 			this.dbDeepDiameter2.Leave += new System.EventHandler(this.dbDeepDiameter2_Leave);
 			// 

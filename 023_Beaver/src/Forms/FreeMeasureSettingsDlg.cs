@@ -828,7 +828,7 @@ namespace Beaver.Forms
 			this.dbLineDistance.decimalPlaces = 0;
 			this.dbLineDistance.dValue = 0D;
 			resources.ApplyResources(this.dbLineDistance, "dbLineDistance");
-			this.dbLineDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbLineDistance.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
 			this.dbLineDistance.Name = "dbLineDistance";
 			// 
 			// chbLine2D
@@ -1051,7 +1051,7 @@ namespace Beaver.Forms
 				mMeasureSetting.mPara.mArchitectMeasure = chbShowNullDecimals.Checked;
 				mMeasureSetting.mPara.mShowUnit = checkBoxShowUnit.Checked;
 				// Only two chain types exist: when chain is not checked, bund is stored.
-				mMeasureSetting.mPara.mMeasureChainType = (radioButtonTypeChain.Checked ? BeaverDll.eMeasureTypes.chaining : BeaverDll.eMeasureTypes.bund);
+				mMeasureSetting.mPara.mMeasureChainType = (radioButtonTypeChain.Checked ? BeaverDll.eMeasureTypes.cMtChain : BeaverDll.eMeasureTypes.cMtBund);
 			}
 			catch (Exception ex)
 			{
@@ -1153,23 +1153,23 @@ namespace Beaver.Forms
 				// value straight back.
 				switch (mMeasureSetting.mMeasureEdge)
 				{
-				case BeaverDll.eMeasureEdges.axis:
+				case BeaverDll.eMeasureEdges.cMeMiddle:
 					radioButtonAxis.Checked = true;
 					break;
-				case BeaverDll.eMeasureEdges.left:
+				case BeaverDll.eMeasureEdges.cMeLeft:
 					radioButtonLeftSide.Checked = true;
 					break;
-				case BeaverDll.eMeasureEdges.right:
+				case BeaverDll.eMeasureEdges.cMeRight:
 					radioButtonRightSide.Checked = true;
 					break;
-				case BeaverDll.eMeasureEdges.left_and_rigt:
+				case BeaverDll.eMeasureEdges.cMeBoth:
 					radioButtonBothSides.Checked = true;
 					break;
 				}
 				checkBoxShowUnit.Checked = mMeasureSetting.mPara.mShowUnit;
 				// Chain is derived as the opposite of bund, so exactly one of the two radios ends
 				// up checked.
-				radioButtonTypeBund.Checked = (mMeasureSetting.mPara.mMeasureChainType == BeaverDll.eMeasureTypes.bund);
+				radioButtonTypeBund.Checked = (mMeasureSetting.mPara.mMeasureChainType == BeaverDll.eMeasureTypes.cMtBund);
 				radioButtonTypeChain.Checked = !radioButtonTypeBund.Checked;
 				checkBoxTypeChainDotted.Checked = mMeasureSetting.mDottedRelationLine;
 				chbShowNullDecimals.Checked = mMeasureSetting.mPara.mArchitectMeasure;
@@ -1185,7 +1185,7 @@ namespace Beaver.Forms
 		{
 			if (radioButtonAxis.Checked)
 			{
-				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.axis;
+				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.cMeMiddle;
 			}
 		}
 
@@ -1193,7 +1193,7 @@ namespace Beaver.Forms
 		{
 			if (radioButtonLeftSide.Checked)
 			{
-				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.left;
+				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.cMeLeft;
 			}
 		}
 
@@ -1201,7 +1201,7 @@ namespace Beaver.Forms
 		{
 			if (radioButtonRightSide.Checked)
 			{
-				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.right;
+				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.cMeRight;
 			}
 		}
 
@@ -1209,7 +1209,7 @@ namespace Beaver.Forms
 		{
 			if (radioButtonBothSides.Checked)
 			{
-				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.left_and_rigt;
+				mMeasureSetting.mMeasureEdge = BeaverDll.eMeasureEdges.cMeBoth;
 			}
 		}
 

@@ -404,14 +404,14 @@ namespace Beaver.Forms
                 // itself.
                 switch (source.mViewAngles.viewTyp)
                 {
-                    case eViewTypes.cut:
+                    case eViewTypes.SECTIONAL_DRAW:
                         var cSD = (ChildSectionalDrawing)mCurrentDrawing;
                         ppp.mCutOrg = cSD.mOrigin;
                         ppp.mCutDepth = cSD.mdDepth;
                         ppp.mComFilter = mMdiParent.mProject.mFilter.Clone();
                         ppp.mGrpFilter = new StorCollection(mCurrentDrawing.mStoreyColl, true);
                         break;
-                    case eViewTypes.XZ_Section:
+                    case eViewTypes.ROOFSECTIONAL_DRAW:
                         var cRSD = (ChildRoofSectionDrawing2D)mCurrentDrawing;
                         ppp.mCompoID = cRSD.mRoofPartialID;
                         ppp.mCutOrg = cRSD.mOrigin;
@@ -424,12 +424,12 @@ namespace Beaver.Forms
                                 ppp.mCompoIDs.Add(obj.mTreeID);
                         }
                         break;
-                    case eViewTypes.wall:
-                    case eViewTypes.ceiling:
+                    case eViewTypes.WALLSECTIONAL_DRAW:
+                    case eViewTypes.WALLFACADE_DRAW:
                         var cWSD = (ChildWallView2D)mCurrentDrawing;
                         ppp.mCompoIDs = new List<int>();
                         ppp.mCompoID = cWSD.mWallID;
-                        if (source.mViewAngles.viewTyp == eViewTypes.wall)
+                        if (source.mViewAngles.viewTyp == eViewTypes.WALLSECTIONAL_DRAW)
                             ppp.mCutDepth = source.parent.currWallLayerNumber;
                         else
                             ppp.mCutDepth = source.parent.currWallLayerNumber + 10;
@@ -464,7 +464,7 @@ namespace Beaver.Forms
                                 ppp.mCompoIDs.Add(cWSD.mValidIDs2.GetItem(0));
                         }
                         break;
-                    case eViewTypes.SingleComp:
+                    case eViewTypes.COMPONENT_DRAW:
                         ppp.mCompoID = ((ChildSingleCompDrawing2D)mCurrentDrawing).mTreeID;
                         // Only the fourth partial of a component drawing collects tree ids.
                         // Consecutive duplicates are skipped, so ids are unique only when the
@@ -483,16 +483,16 @@ namespace Beaver.Forms
                             }
                         }
                         break;
-                    case eViewTypes.UserDef:
+                    case eViewTypes.POINT_DRAW:
                         ppp.mCompoID = ((ChildViewBase2D)mCurrentDrawing).mValidID;
                         ppp.mComFilter = mCurrentDrawing.mDisplayFilter.Clone();
                         break;
-                    case eViewTypes.Multi:
+                    case eViewTypes.MULTI:
                         // Multi views copy the props of the matching source partial, using the
                         // same running index.
                         ppp.Init(((MultiView2D)mCurrentDrawing).mPartialProps[viewIndex++]);
                         break;
-                    case eViewTypes.dormer:
+                    case eViewTypes.DORMER_DRAW:
                         var cDS = (ChildDormerView2D)mCurrentDrawing;
                         ppp.mCompoID = cDS.mDormerID;
                         // The last dormer partial takes the storey crease ids, and the others take
@@ -887,7 +887,7 @@ namespace Beaver.Forms
             this.dbScal.decimalPlaces = 0;
             this.dbScal.dValue = 0D;
             resources.ApplyResources(this.dbScal, "dbScal");
-            this.dbScal.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.dbScal.MeasureTyp = DoubleEdit.eMeasureTyp.DT_None;
             this.dbScal.Name = "dbScal";
             // 
             // btnClose

@@ -396,7 +396,7 @@ namespace Beaver.Forms
 			resources.ApplyResources(this.beaverView3DControl1, "beaverView3DControl1");
 			this.beaverView3DControl1.backColorD3D = System.Drawing.Color.AliceBlue;
 			this.beaverView3DControl1.command = null;
-			this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture;
+			this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.Perspective2;
 			this.beaverView3DControl1.IsCalledFromDormebex = false;
 			this.beaverView3DControl1.Name = "beaverView3DControl1";
 			this.beaverView3DControl1.objectOrigin = new BeaverDll.Common.fXYZ();

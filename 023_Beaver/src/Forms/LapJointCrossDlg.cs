@@ -216,7 +216,7 @@ namespace Beaver.Forms
             this.doubleBoxDepth2.decimalPlaces = 0;
             this.doubleBoxDepth2.dValue = 0;
             resources.ApplyResources(this.doubleBoxDepth2, "doubleBoxDepth2");
-            this.doubleBoxDepth2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDepth2.MeasureTyp = DoubleEdit.eMeasureTyp.RealLength;
             this.doubleBoxDepth2.Name = "doubleBoxDepth2";
             this.doubleBoxDepth2.Enter += new System.EventHandler(this.doubleBoxDepth2_Enter);
             this.doubleBoxDepth2.Leave += new System.EventHandler(this.doubleBoxDepth2_Leave);
@@ -227,7 +227,7 @@ namespace Beaver.Forms
             this.doubleBoxDepth1.decimalPlaces = 0;
             this.doubleBoxDepth1.dValue = 0;
             resources.ApplyResources(this.doubleBoxDepth1, "doubleBoxDepth1");
-            this.doubleBoxDepth1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDepth1.MeasureTyp = DoubleEdit.eMeasureTyp.RealLength;
             this.doubleBoxDepth1.Name = "doubleBoxDepth1";
             this.doubleBoxDepth1.Enter += new System.EventHandler(this.doubleBoxDepth1_Enter);
             this.doubleBoxDepth1.Leave += new System.EventHandler(this.doubleBoxDepth1_Leave);
@@ -250,7 +250,7 @@ namespace Beaver.Forms
             this.dbDepth3.decimalPlaces = 0;
             this.dbDepth3.dValue = 0;
             resources.ApplyResources(this.dbDepth3, "dbDepth3");
-            this.dbDepth3.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepth3.MeasureTyp = DoubleEdit.eMeasureTyp.RealLength;
             this.dbDepth3.Name = "dbDepth3";
             this.dbDepth3.Leave += new System.EventHandler(this.dbDepth3_Leave);
             // 
@@ -260,7 +260,7 @@ namespace Beaver.Forms
             this.dbDepth4.decimalPlaces = 0;
             this.dbDepth4.dValue = 0;
             resources.ApplyResources(this.dbDepth4, "dbDepth4");
-            this.dbDepth4.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepth4.MeasureTyp = DoubleEdit.eMeasureTyp.RealLength;
             this.dbDepth4.Name = "dbDepth4";
             this.dbDepth4.Leave += new System.EventHandler(this.dbDepth4_Leave);
             // 
@@ -276,7 +276,7 @@ namespace Beaver.Forms
             this.doubleBoxBoreDiameter.decimalPlaces = 0;
             this.doubleBoxBoreDiameter.dValue = 0;
             resources.ApplyResources(this.doubleBoxBoreDiameter, "doubleBoxBoreDiameter");
-            this.doubleBoxBoreDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxBoreDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.RealLength;
             this.doubleBoxBoreDiameter.Name = "doubleBoxBoreDiameter";
             this.doubleBoxBoreDiameter.Leave += new System.EventHandler(this.doubleBoxBoreDiameter_Leave);
             // 
@@ -382,7 +382,7 @@ namespace Beaver.Forms
             this.dbEnlargement.decimalPlaces = 0;
             this.dbEnlargement.dValue = 0;
             resources.ApplyResources(this.dbEnlargement, "dbEnlargement");
-            this.dbEnlargement.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEnlargement.MeasureTyp = DoubleEdit.eMeasureTyp.RealLength;
             this.dbEnlargement.Name = "dbEnlargement";
             this.dbEnlargement.Leave += new System.EventHandler(this.dbEnlargement_Leave);
             // 
@@ -433,7 +433,7 @@ namespace Beaver.Forms
             this.dbCutLength.decimalPlaces = 0;
             this.dbCutLength.dValue = 0;
             resources.ApplyResources(this.dbCutLength, "dbCutLength");
-            this.dbCutLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbCutLength.MeasureTyp = DoubleEdit.eMeasureTyp.RealLength;
             this.dbCutLength.Name = "dbCutLength";
             this.dbCutLength.Leave += new System.EventHandler(this.dbCutLength_Leave);
             // 
@@ -443,7 +443,7 @@ namespace Beaver.Forms
             this.dbDepthCone.decimalPlaces = 0;
             this.dbDepthCone.dValue = 0;
             resources.ApplyResources(this.dbDepthCone, "dbDepthCone");
-            this.dbDepthCone.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepthCone.MeasureTyp = DoubleEdit.eMeasureTyp.RealLength;
             this.dbDepthCone.Name = "dbDepthCone";
             this.dbDepthCone.Leave += new System.EventHandler(this.dbDepthCone_Leave);
             // 
@@ -480,7 +480,7 @@ namespace Beaver.Forms
             this.dbDepthStep.decimalPlaces = 0;
             this.dbDepthStep.dValue = 0;
             resources.ApplyResources(this.dbDepthStep, "dbDepthStep");
-            this.dbDepthStep.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepthStep.MeasureTyp = DoubleEdit.eMeasureTyp.RealLength;
             this.dbDepthStep.Name = "dbDepthStep";
             this.dbDepthStep.Leave += new System.EventHandler(this.dbDepthStep_Leave);
             // 

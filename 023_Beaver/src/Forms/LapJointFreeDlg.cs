@@ -125,7 +125,7 @@ namespace Beaver.Forms
             this.dbBoxWidth.decimalPlaces = 0;
             this.dbBoxWidth.dValue = 0D;
             resources.ApplyResources(this.dbBoxWidth, "dbBoxWidth");
-            this.dbBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MT_LONG;
             this.dbBoxWidth.Name = "dbBoxWidth";
             this.dbBoxWidth.Leave += new System.EventHandler(this.dbBoxWidth_Leave);
             // 
@@ -135,7 +135,7 @@ namespace Beaver.Forms
             this.dbBoxHeight.decimalPlaces = 0;
             this.dbBoxHeight.dValue = 0D;
             resources.ApplyResources(this.dbBoxHeight, "dbBoxHeight");
-            this.dbBoxHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbBoxHeight.MeasureTyp = DoubleEdit.eMeasureTyp.MT_LONG;
             this.dbBoxHeight.Name = "dbBoxHeight";
             this.dbBoxHeight.Leave += new System.EventHandler(this.dbBoxHeight_Leave);
             // 
@@ -229,7 +229,7 @@ namespace Beaver.Forms
             this.dbBoxLocationZ.decimalPlaces = 0;
             this.dbBoxLocationZ.dValue = 0D;
             resources.ApplyResources(this.dbBoxLocationZ, "dbBoxLocationZ");
-            this.dbBoxLocationZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbBoxLocationZ.MeasureTyp = DoubleEdit.eMeasureTyp.MT_LONG;
             this.dbBoxLocationZ.Name = "dbBoxLocationZ";
             this.dbBoxLocationZ.Leave += new System.EventHandler(this.dbBoxLocationZ_Leave);
             // 
@@ -239,7 +239,7 @@ namespace Beaver.Forms
             this.dbBoxLocationY.decimalPlaces = 0;
             this.dbBoxLocationY.dValue = 0D;
             resources.ApplyResources(this.dbBoxLocationY, "dbBoxLocationY");
-            this.dbBoxLocationY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbBoxLocationY.MeasureTyp = DoubleEdit.eMeasureTyp.MT_LONG;
             this.dbBoxLocationY.Name = "dbBoxLocationY";
             this.dbBoxLocationY.Leave += new System.EventHandler(this.dbBoxLocationY_Leave);
             // 

@@ -398,7 +398,7 @@ namespace Beaver.Forms
          this.doubleBoxSupporting.decimalPlaces = 0;
          this.doubleBoxSupporting.dValue = 0;
          resources.ApplyResources(this.doubleBoxSupporting, "doubleBoxSupporting");
-         this.doubleBoxSupporting.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.doubleBoxSupporting.MeasureTyp = DoubleEdit.eMeasureTyp.IntMeasure;
          this.doubleBoxSupporting.Name = "doubleBoxSupporting";
          this.doubleBoxSupporting.Leave += new System.EventHandler(this.doubleBoxSupporting_Leave);
          // 
@@ -408,7 +408,7 @@ namespace Beaver.Forms
          this.doubleBoxFront.decimalPlaces = 0;
          this.doubleBoxFront.dValue = 0;
          resources.ApplyResources(this.doubleBoxFront, "doubleBoxFront");
-         this.doubleBoxFront.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.doubleBoxFront.MeasureTyp = DoubleEdit.eMeasureTyp.IntMeasure;
          this.doubleBoxFront.Name = "doubleBoxFront";
          this.doubleBoxFront.Leave += new System.EventHandler(this.doubleBoxFront_Leave);
          // 
@@ -418,7 +418,7 @@ namespace Beaver.Forms
          this.doubleBoxFront2.decimalPlaces = 0;
          this.doubleBoxFront2.dValue = 0;
          resources.ApplyResources(this.doubleBoxFront2, "doubleBoxFront2");
-         this.doubleBoxFront2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.doubleBoxFront2.MeasureTyp = DoubleEdit.eMeasureTyp.IntMeasure;
          this.doubleBoxFront2.Name = "doubleBoxFront2";
          this.doubleBoxFront2.Leave += new System.EventHandler(this.doubleBoxFront2_Leave);
          // 
@@ -440,7 +440,7 @@ namespace Beaver.Forms
          this.doubleBoxWidth.decimalPlaces = 0;
          this.doubleBoxWidth.dValue = 0;
          resources.ApplyResources(this.doubleBoxWidth, "doubleBoxWidth");
-         this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.IntMeasure;
          this.doubleBoxWidth.Name = "doubleBoxWidth";
          this.doubleBoxWidth.Leave += new System.EventHandler(this.doubleBoxWidth_Leave);
          // 
@@ -456,7 +456,7 @@ namespace Beaver.Forms
          this.doubleBoxLen.decimalPlaces = 0;
          this.doubleBoxLen.dValue = 0;
          resources.ApplyResources(this.doubleBoxLen, "doubleBoxLen");
-         this.doubleBoxLen.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.doubleBoxLen.MeasureTyp = DoubleEdit.eMeasureTyp.IntMeasure;
          this.doubleBoxLen.Name = "doubleBoxLen";
          this.doubleBoxLen.Leave += new System.EventHandler(this.doubleBoxLen_Leave);
          // 

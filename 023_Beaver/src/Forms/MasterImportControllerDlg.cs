@@ -169,7 +169,7 @@ namespace Beaver.Forms
             this.doubleBoxCollarWidth.decimalPlaces = 0;
             this.doubleBoxCollarWidth.dValue = 0;
             resources.ApplyResources(this.doubleBoxCollarWidth, "doubleBoxCollarWidth");
-            this.doubleBoxCollarWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxCollarWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mmINT;
             this.doubleBoxCollarWidth.Name = "doubleBoxCollarWidth";
             // 
             // labelHoehe
@@ -202,7 +202,7 @@ namespace Beaver.Forms
             this.doubleBoxCollarThickness.decimalPlaces = 0;
             this.doubleBoxCollarThickness.dValue = 0;
             resources.ApplyResources(this.doubleBoxCollarThickness, "doubleBoxCollarThickness");
-            this.doubleBoxCollarThickness.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxCollarThickness.MeasureTyp = DoubleEdit.eMeasureTyp.mmINT;
             this.doubleBoxCollarThickness.Name = "doubleBoxCollarThickness";
             // 
             // doubleBoxDiameterCollarRafterBoring
@@ -211,7 +211,7 @@ namespace Beaver.Forms
             this.doubleBoxDiameterCollarRafterBoring.decimalPlaces = 0;
             this.doubleBoxDiameterCollarRafterBoring.dValue = 0;
             resources.ApplyResources(this.doubleBoxDiameterCollarRafterBoring, "doubleBoxDiameterCollarRafterBoring");
-            this.doubleBoxDiameterCollarRafterBoring.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDiameterCollarRafterBoring.MeasureTyp = DoubleEdit.eMeasureTyp.mmINT;
             this.doubleBoxDiameterCollarRafterBoring.Name = "doubleBoxDiameterCollarRafterBoring";
             // 
             // doubleBoxDiameterCollarPurlinBoring
@@ -220,7 +220,7 @@ namespace Beaver.Forms
             this.doubleBoxDiameterCollarPurlinBoring.decimalPlaces = 0;
             this.doubleBoxDiameterCollarPurlinBoring.dValue = 0;
             resources.ApplyResources(this.doubleBoxDiameterCollarPurlinBoring, "doubleBoxDiameterCollarPurlinBoring");
-            this.doubleBoxDiameterCollarPurlinBoring.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDiameterCollarPurlinBoring.MeasureTyp = DoubleEdit.eMeasureTyp.mmINT;
             this.doubleBoxDiameterCollarPurlinBoring.Name = "doubleBoxDiameterCollarPurlinBoring";
             // 
             // labelMinWidthC
@@ -235,7 +235,7 @@ namespace Beaver.Forms
             this.doubleBoxRidgeScarphDiameterBoring.decimalPlaces = 0;
             this.doubleBoxRidgeScarphDiameterBoring.dValue = 0;
             resources.ApplyResources(this.doubleBoxRidgeScarphDiameterBoring, "doubleBoxRidgeScarphDiameterBoring");
-            this.doubleBoxRidgeScarphDiameterBoring.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxRidgeScarphDiameterBoring.MeasureTyp = DoubleEdit.eMeasureTyp.mmINT;
             this.doubleBoxRidgeScarphDiameterBoring.Name = "doubleBoxRidgeScarphDiameterBoring";
             // 
             // labelDurchm3
@@ -264,7 +264,7 @@ namespace Beaver.Forms
             this.doubleBoxProjectingEdgeDiameterBoring.decimalPlaces = 0;
             this.doubleBoxProjectingEdgeDiameterBoring.dValue = 0;
             resources.ApplyResources(this.doubleBoxProjectingEdgeDiameterBoring, "doubleBoxProjectingEdgeDiameterBoring");
-            this.doubleBoxProjectingEdgeDiameterBoring.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxProjectingEdgeDiameterBoring.MeasureTyp = DoubleEdit.eMeasureTyp.mmINT;
             this.doubleBoxProjectingEdgeDiameterBoring.Name = "doubleBoxProjectingEdgeDiameterBoring";
             // 
             // labelAbstandBohUntenKnagge
@@ -285,7 +285,7 @@ namespace Beaver.Forms
             this.doubleBoxProjectingEdgeDistanceBoringBottom.decimalPlaces = 0;
             this.doubleBoxProjectingEdgeDistanceBoringBottom.dValue = 0;
             resources.ApplyResources(this.doubleBoxProjectingEdgeDistanceBoringBottom, "doubleBoxProjectingEdgeDistanceBoringBottom");
-            this.doubleBoxProjectingEdgeDistanceBoringBottom.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxProjectingEdgeDistanceBoringBottom.MeasureTyp = DoubleEdit.eMeasureTyp.mmINT;
             this.doubleBoxProjectingEdgeDistanceBoringBottom.Name = "doubleBoxProjectingEdgeDistanceBoringBottom";
             // 
             // doubleBoxProjectingEdgeDistanceBoringTop
@@ -294,7 +294,7 @@ namespace Beaver.Forms
             this.doubleBoxProjectingEdgeDistanceBoringTop.decimalPlaces = 0;
             this.doubleBoxProjectingEdgeDistanceBoringTop.dValue = 0;
             resources.ApplyResources(this.doubleBoxProjectingEdgeDistanceBoringTop, "doubleBoxProjectingEdgeDistanceBoringTop");
-            this.doubleBoxProjectingEdgeDistanceBoringTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxProjectingEdgeDistanceBoringTop.MeasureTyp = DoubleEdit.eMeasureTyp.mmINT;
             this.doubleBoxProjectingEdgeDistanceBoringTop.Name = "doubleBoxProjectingEdgeDistanceBoringTop";
             // 
             // labelBohDurchmKnaggeSparren

@@ -103,7 +103,7 @@ namespace Beaver.Forms
             this.doubleBoxBuildSecNiveau.decimalPlaces = 0;
             this.doubleBoxBuildSecNiveau.dValue = 0;
             resources.ApplyResources(this.doubleBoxBuildSecNiveau, "doubleBoxBuildSecNiveau");
-            this.doubleBoxBuildSecNiveau.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxBuildSecNiveau.MeasureTyp = DoubleEdit.eMeasureTyp._m;
             this.doubleBoxBuildSecNiveau.Name = "doubleBoxBuildSecNiveau";
             // 
             // labelBuildSecLevel

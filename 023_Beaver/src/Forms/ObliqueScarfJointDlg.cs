@@ -149,7 +149,7 @@ namespace Beaver.Forms
             this.doubleBoxBoreDiameter.decimalPlaces = 0;
             this.doubleBoxBoreDiameter.dValue = 0;
             resources.ApplyResources(this.doubleBoxBoreDiameter, "doubleBoxBoreDiameter");
-            this.doubleBoxBoreDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxBoreDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.tDimension;
             this.doubleBoxBoreDiameter.Name = "doubleBoxBoreDiameter";
             this.doubleBoxBoreDiameter.Leave += new System.EventHandler(this.doubleBoxBoreDiameter_Leave);
             // 
@@ -159,7 +159,7 @@ namespace Beaver.Forms
             this.doubleBoxLength.decimalPlaces = 0;
             this.doubleBoxLength.dValue = 0;
             resources.ApplyResources(this.doubleBoxLength, "doubleBoxLength");
-            this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.tDimension;
             this.doubleBoxLength.Name = "doubleBoxLength";
             this.doubleBoxLength.Leave += new System.EventHandler(this.doubleBoxLength_Leave);
             // 
@@ -174,7 +174,7 @@ namespace Beaver.Forms
             this.doubleBoxDepth.decimalPlaces = 0;
             this.doubleBoxDepth.dValue = 0;
             resources.ApplyResources(this.doubleBoxDepth, "doubleBoxDepth");
-            this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.tDimension;
             this.doubleBoxDepth.Name = "doubleBoxDepth";
             this.doubleBoxDepth.Leave += new System.EventHandler(this.doubleBoxDepth_Leave);
             // 
@@ -195,7 +195,7 @@ namespace Beaver.Forms
             this.doubleBoxDeepDiameter.decimalPlaces = 0;
             this.doubleBoxDeepDiameter.dValue = 0;
             resources.ApplyResources(this.doubleBoxDeepDiameter, "doubleBoxDeepDiameter");
-            this.doubleBoxDeepDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDeepDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.tDimension;
             this.doubleBoxDeepDiameter.Name = "doubleBoxDeepDiameter";
             this.doubleBoxDeepDiameter.Leave += new System.EventHandler(this.doubleBoxDeepDiameter_Leave);
             // 
@@ -350,7 +350,7 @@ namespace Beaver.Forms
             this.doubleBoxDisBoring.decimalPlaces = 0;
             this.doubleBoxDisBoring.dValue = 0;
             resources.ApplyResources(this.doubleBoxDisBoring, "doubleBoxDisBoring");
-            this.doubleBoxDisBoring.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDisBoring.MeasureTyp = DoubleEdit.eMeasureTyp.tDimension;
             this.doubleBoxDisBoring.Name = "doubleBoxDisBoring";
             this.doubleBoxDisBoring.Leave += new System.EventHandler(this.doubleBoxDisBoring_Leave);
             // 
@@ -360,7 +360,7 @@ namespace Beaver.Forms
             this.doubleBoxDeepDepth.decimalPlaces = 0;
             this.doubleBoxDeepDepth.dValue = 0;
             resources.ApplyResources(this.doubleBoxDeepDepth, "doubleBoxDeepDepth");
-            this.doubleBoxDeepDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDeepDepth.MeasureTyp = DoubleEdit.eMeasureTyp.tDimension;
             this.doubleBoxDeepDepth.Name = "doubleBoxDeepDepth";
             this.doubleBoxDeepDepth.Leave += new System.EventHandler(this.doubleBoxDeepDepth_Leave);
             // 

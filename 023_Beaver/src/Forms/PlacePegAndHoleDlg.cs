@@ -379,7 +379,7 @@ namespace Beaver.Forms
             this.doubleBoxBevel.decimalPlaces = 0;
             this.doubleBoxBevel.dValue = 0D;
             resources.ApplyResources(this.doubleBoxBevel, "doubleBoxBevel");
-            this.doubleBoxBevel.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxBevel.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxBevel.Name = "doubleBoxBevel";
             this.doubleBoxBevel.Leave += new System.EventHandler(this.doubleBoxBevel_Leave);
             // 
@@ -389,7 +389,7 @@ namespace Beaver.Forms
             this.doubleBoxCrossM.decimalPlaces = 0;
             this.doubleBoxCrossM.dValue = 0D;
             resources.ApplyResources(this.doubleBoxCrossM, "doubleBoxCrossM");
-            this.doubleBoxCrossM.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxCrossM.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxCrossM.Name = "doubleBoxCrossM";
             this.doubleBoxCrossM.Leave += new System.EventHandler(this.doubleBoxCrossM_Leave);
             // 
@@ -399,7 +399,7 @@ namespace Beaver.Forms
             this.doubleBoxLenght.decimalPlaces = 0;
             this.doubleBoxLenght.dValue = 0D;
             resources.ApplyResources(this.doubleBoxLenght, "doubleBoxLenght");
-            this.doubleBoxLenght.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxLenght.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxLenght.Name = "doubleBoxLenght";
             this.doubleBoxLenght.Leave += new System.EventHandler(this.doubleBoxLenght_Leave);
             // 
@@ -427,7 +427,7 @@ namespace Beaver.Forms
             this.doubleBoxWidth.decimalPlaces = 0;
             this.doubleBoxWidth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxWidth, "doubleBoxWidth");
-            this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxWidth.Name = "doubleBoxWidth";
             this.doubleBoxWidth.Leave += new System.EventHandler(this.doubleBoxWidth_Leave);
             // 
@@ -443,7 +443,7 @@ namespace Beaver.Forms
             this.doubleBoxDepth.decimalPlaces = 0;
             this.doubleBoxDepth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDepth, "doubleBoxDepth");
-            this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxDepth.Name = "doubleBoxDepth";
             this.doubleBoxDepth.Leave += new System.EventHandler(this.doubleBoxDepth_Leave);
             // 
@@ -453,7 +453,7 @@ namespace Beaver.Forms
             this.doubleBoxDisplacement.decimalPlaces = 0;
             this.doubleBoxDisplacement.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDisplacement, "doubleBoxDisplacement");
-            this.doubleBoxDisplacement.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDisplacement.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxDisplacement.Name = "doubleBoxDisplacement";
             this.doubleBoxDisplacement.Leave += new System.EventHandler(this.doubleBoxDisplacement_Leave);
             // 
@@ -469,7 +469,7 @@ namespace Beaver.Forms
             this.doubleBoxJointWidth.decimalPlaces = 0;
             this.doubleBoxJointWidth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxJointWidth, "doubleBoxJointWidth");
-            this.doubleBoxJointWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxJointWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxJointWidth.Name = "doubleBoxJointWidth";
             this.doubleBoxJointWidth.Leave += new System.EventHandler(this.doubleBoxJointWidth_Leave);
             // 
@@ -479,7 +479,7 @@ namespace Beaver.Forms
             this.doubleBoxHoleExpanding.decimalPlaces = 0;
             this.doubleBoxHoleExpanding.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHoleExpanding, "doubleBoxHoleExpanding");
-            this.doubleBoxHoleExpanding.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHoleExpanding.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxHoleExpanding.Name = "doubleBoxHoleExpanding";
             this.doubleBoxHoleExpanding.Leave += new System.EventHandler(this.doubleBoxHoleExpanding_Leave);
             // 
@@ -495,7 +495,7 @@ namespace Beaver.Forms
             this.doubleBoxHoleExpandingBegin.decimalPlaces = 0;
             this.doubleBoxHoleExpandingBegin.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHoleExpandingBegin, "doubleBoxHoleExpandingBegin");
-            this.doubleBoxHoleExpandingBegin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHoleExpandingBegin.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxHoleExpandingBegin.Name = "doubleBoxHoleExpandingBegin";
             this.doubleBoxHoleExpandingBegin.Leave += new System.EventHandler(this.doubleBoxHoleExpandingBegin_Leave);
             // 
@@ -511,7 +511,7 @@ namespace Beaver.Forms
             this.doubleBoxHoleExpandingEnd.decimalPlaces = 0;
             this.doubleBoxHoleExpandingEnd.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHoleExpandingEnd, "doubleBoxHoleExpandingEnd");
-            this.doubleBoxHoleExpandingEnd.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHoleExpandingEnd.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxHoleExpandingEnd.Name = "doubleBoxHoleExpandingEnd";
             this.doubleBoxHoleExpandingEnd.Leave += new System.EventHandler(this.doubleBoxHoleExpandingEnd_Leave);
             // 
@@ -533,7 +533,7 @@ namespace Beaver.Forms
             this.doubleBoxHoleDeepening.decimalPlaces = 0;
             this.doubleBoxHoleDeepening.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHoleDeepening, "doubleBoxHoleDeepening");
-            this.doubleBoxHoleDeepening.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHoleDeepening.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxHoleDeepening.Name = "doubleBoxHoleDeepening";
             this.doubleBoxHoleDeepening.Leave += new System.EventHandler(this.doubleBoxHoleDeepening_Leave);
             // 
@@ -543,7 +543,7 @@ namespace Beaver.Forms
             this.doubleBoxBoringDiameter.decimalPlaces = 0;
             this.doubleBoxBoringDiameter.dValue = 0D;
             resources.ApplyResources(this.doubleBoxBoringDiameter, "doubleBoxBoringDiameter");
-            this.doubleBoxBoringDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxBoringDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxBoringDiameter.Name = "doubleBoxBoringDiameter";
             this.doubleBoxBoringDiameter.Leave += new System.EventHandler(this.doubleBoxBoringDiameter_Leave);
             // 
@@ -565,7 +565,7 @@ namespace Beaver.Forms
             this.doubleBoxBoringBorderDistance.decimalPlaces = 0;
             this.doubleBoxBoringBorderDistance.dValue = 0D;
             resources.ApplyResources(this.doubleBoxBoringBorderDistance, "doubleBoxBoringBorderDistance");
-            this.doubleBoxBoringBorderDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxBoringBorderDistance.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxBoringBorderDistance.Name = "doubleBoxBoringBorderDistance";
             this.doubleBoxBoringBorderDistance.Leave += new System.EventHandler(this.doubleBoxBoringBorderDistance_Leave);
             // 
@@ -575,7 +575,7 @@ namespace Beaver.Forms
             this.doubleBoxBoreAttractOffset.decimalPlaces = 0;
             this.doubleBoxBoreAttractOffset.dValue = 0D;
             resources.ApplyResources(this.doubleBoxBoreAttractOffset, "doubleBoxBoreAttractOffset");
-            this.doubleBoxBoreAttractOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxBoreAttractOffset.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxBoreAttractOffset.Name = "doubleBoxBoreAttractOffset";
             this.doubleBoxBoreAttractOffset.Leave += new System.EventHandler(this.doubleBoxBoreAttractOffset_Leave);
             // 
@@ -591,7 +591,7 @@ namespace Beaver.Forms
             this.doubleBoxBoreAlongOffset.decimalPlaces = 0;
             this.doubleBoxBoreAlongOffset.dValue = 0D;
             resources.ApplyResources(this.doubleBoxBoreAlongOffset, "doubleBoxBoreAlongOffset");
-            this.doubleBoxBoreAlongOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxBoreAlongOffset.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.doubleBoxBoreAlongOffset.Name = "doubleBoxBoreAlongOffset";
             this.doubleBoxBoreAlongOffset.Leave += new System.EventHandler(this.doubleBoxBoreAlongOffset_Leave);
             // 
@@ -957,7 +957,7 @@ namespace Beaver.Forms
             this.dbDepthNotch.decimalPlaces = 0;
             this.dbDepthNotch.dValue = 0D;
             resources.ApplyResources(this.dbDepthNotch, "dbDepthNotch");
-            this.dbDepthNotch.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepthNotch.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.dbDepthNotch.Name = "dbDepthNotch";
             this.dbDepthNotch.Leave += new System.EventHandler(this.dbDepthNotch_Leave);
             // 
@@ -1037,7 +1037,7 @@ namespace Beaver.Forms
             this.dbRadius.decimalPlaces = 0;
             this.dbRadius.dValue = 0D;
             resources.ApplyResources(this.dbRadius, "dbRadius");
-            this.dbRadius.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbRadius.MeasureTyp = DoubleEdit.eMeasureTyp.Automatic;
             this.dbRadius.Name = "dbRadius";
             this.dbRadius.Leave += new System.EventHandler(this.dbRadius_Leave);
             // 

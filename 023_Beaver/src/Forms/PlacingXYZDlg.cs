@@ -131,7 +131,7 @@ namespace Beaver.Forms
             this.doubleBoxDistanceX.decimalPlaces = 0;
             this.doubleBoxDistanceX.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDistanceX, "doubleBoxDistanceX");
-            this.doubleBoxDistanceX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDistanceX.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
             this.doubleBoxDistanceX.Name = "doubleBoxDistanceX";
             this.doubleBoxDistanceX.Leave += new System.EventHandler(this.doubleBoxDistanceX_TextChanged);
             // 
@@ -148,7 +148,7 @@ namespace Beaver.Forms
             this.doubleBoxDistanceY.decimalPlaces = 0;
             this.doubleBoxDistanceY.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDistanceY, "doubleBoxDistanceY");
-            this.doubleBoxDistanceY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDistanceY.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
             this.doubleBoxDistanceY.Name = "doubleBoxDistanceY";
             this.doubleBoxDistanceY.Leave += new System.EventHandler(this.doubleBoxDistanceY_TextChanged);
             // 
@@ -165,7 +165,7 @@ namespace Beaver.Forms
             this.doubleBoxDistanceZ.decimalPlaces = 0;
             this.doubleBoxDistanceZ.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDistanceZ, "doubleBoxDistanceZ");
-            this.doubleBoxDistanceZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDistanceZ.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
             this.doubleBoxDistanceZ.Name = "doubleBoxDistanceZ";
             this.doubleBoxDistanceZ.Leave += new System.EventHandler(this.doubleBoxDistanceZ_TextChanged);
             // 
@@ -193,7 +193,7 @@ namespace Beaver.Forms
             this.dbDistance.decimalPlaces = 0;
             this.dbDistance.dValue = 0D;
             resources.ApplyResources(this.dbDistance, "dbDistance");
-            this.dbDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDistance.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
             this.dbDistance.Name = "dbDistance";
             this.dbDistance.Leave += new System.EventHandler(this.dbDistance_Leave);
             // 

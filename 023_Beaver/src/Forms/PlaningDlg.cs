@@ -249,7 +249,7 @@ namespace Beaver.Forms
             bool bWarning = false;
             for (int i = 0; i < cnt; i++)
             {
-                FormularCut hobel = new FormularCut(TBuffer(), mBufferIDs[i], ePageTypes.axis);
+                FormularCut hobel = new FormularCut(TBuffer(), mBufferIDs[i], ePageTypes.PT_3D_ORTHO);
                 int id = this.mBufferIDs[i];
                 EqPlane eq1 = this.mCompoDirs[i];
                 EqRayW eq = new EqRayW(eq1.P.X * scale, eq1.P.Y * scale,
@@ -285,7 +285,7 @@ namespace Beaver.Forms
                         // this is the axis midpoint, otherwise the end that pos selects.
                         if (i == 0)
                         {
-                            EqRay ax = new FormularCut(TBuffer(), id, ePageTypes.axis).GetAxis();
+                            EqRay ax = new FormularCut(TBuffer(), id, ePageTypes.PT_3D_ORTHO).GetAxis();
                             if (mbDickenhobeln)
                                 this.mPlacePoint1 = ax.Org + ax.Dir * 0.5;
                             else if (pos == 1)
@@ -346,7 +346,7 @@ namespace Beaver.Forms
                 View3D.D3DSolidModel model = this.beaverView3DControl1.D3DModelCache;
                 for (int i = 0; i < this.mCntCompo; i++)
                 {
-                    FormularCut hobel = new FormularCut(this.TBuffer(), mBufferIDs[i], ePageTypes.axis);
+                    FormularCut hobel = new FormularCut(this.TBuffer(), mBufferIDs[i], ePageTypes.PT_3D_ORTHO);
                     // The axis runs at half the component height, so the arrow direction follows
                     // the centre line of the component.
                     EqRay eq = hobel.GetAxis(0.0, 0.5 * hobel.sizeZ) * 0.01;
@@ -523,7 +523,7 @@ namespace Beaver.Forms
             this.doubleBoxLength.decimalPlaces = 0;
             this.doubleBoxLength.dValue = 0;
             resources.ApplyResources(this.doubleBoxLength, "doubleBoxLength");
-            this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxLength.Name = "doubleBoxLength";
             this.doubleBoxLength.Leave += new System.EventHandler(this.doubleBoxLength_Leave);
             // 

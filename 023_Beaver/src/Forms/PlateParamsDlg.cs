@@ -463,7 +463,7 @@ namespace Beaver.Forms
             this.dbThickness.decimalPlaces = 0;
             this.dbThickness.dValue = 0D;
             resources.ApplyResources(this.dbThickness, "dbThickness");
-            this.dbThickness.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbThickness.MeasureTyp = DoubleEdit.eMeasureTyp.Laenge;
             this.dbThickness.Name = "dbThickness";
             this.dbThickness.Leave += new System.EventHandler(this.dbThickness_Leave);
             // 

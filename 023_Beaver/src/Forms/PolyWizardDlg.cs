@@ -597,7 +597,7 @@ namespace Beaver.Forms
                     {
                         DoubleBox box = new DoubleBox();
                         box.BorderStyle = BorderStyle.FixedSingle;
-                        box.MeasureTyp = eMeasureTyp.nothing;
+                        box.MeasureTyp = eMeasureTyp.noMeasure;
                         box.CreateMeasureText = false;
                         box.Location = location;
                         box.BackColor = Color.Azure;
@@ -622,7 +622,7 @@ namespace Beaver.Forms
                     pbGroundMeasure.Controls.Add(l);
                     DoubleBox box = new DoubleBox();
                     box.BorderStyle = BorderStyle.FixedSingle;
-                    box.MeasureTyp = eMeasureTyp.nothing;
+                    box.MeasureTyp = eMeasureTyp.noMeasure;
                     box.CreateMeasureText = false;
                     box.Location = new Point(l.Location.X + l.Width + 2, l.Location.Y);
                     box.BackColor = Color.Azure;
@@ -1309,7 +1309,7 @@ namespace Beaver.Forms
             this.doubleBoxThickness.decimalPlaces = 0;
             this.doubleBoxThickness.dValue = 0D;
             this.doubleBoxThickness.Location = new System.Drawing.Point(14, 30);
-            this.doubleBoxThickness.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxThickness.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             this.doubleBoxThickness.Name = "doubleBoxThickness";
             this.doubleBoxThickness.Size = new System.Drawing.Size(82, 20);
             this.doubleBoxThickness.TabIndex = 2;
@@ -1363,7 +1363,7 @@ namespace Beaver.Forms
             // view3DControl
             // 
             this.view3DControl.command = null;
-            this.view3DControl.displayMode = BeaverDll.eDisplayModes.texture;
+            this.view3DControl.displayMode = BeaverDll.eDisplayModes.Shaded;
             this.view3DControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.view3DControl.IsCalledFromDormebex = false;
             this.view3DControl.Location = new System.Drawing.Point(0, 0);

@@ -30,7 +30,7 @@ namespace Beaver.Forms
         {
             if (Objs == null) { return false; }
             if (Objs.Count < 1) { return false; }
-            if (!Objs.ContainsOnly(BeaverDll.eObj2DTypes.position_mark)) { return false; }
+            if (!Objs.ContainsOnly(BeaverDll.eObj2DTypes.POS_MARK)) { return false; }
 
             mObjs = Objs;
             mInitialized = true;

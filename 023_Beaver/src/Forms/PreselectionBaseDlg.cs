@@ -9,7 +9,7 @@ namespace Beaver.Forms
         /// </summary>
         int mSelectedTreeID = -1;
         MCppLink.NCTreeStructW mSelectedTree;
-        protected BeaverDll.ePreselectionType mSelectedOption = BeaverDll.ePreselectionType.current_bldsection;
+        protected BeaverDll.ePreselectionType mSelectedOption = BeaverDll.ePreselectionType.BLDSECTION;
         int mSelectedStoryID = -1;
         int mSelectedBldSectionID = -1;
         int mSelectedLayerID = -1;
@@ -63,19 +63,19 @@ namespace Beaver.Forms
                 // button even if no event fired.
                 if (radioButtonProject.Checked)
                 {
-                    mSelectedOption = BeaverDll.ePreselectionType.whole_project;
+                    mSelectedOption = BeaverDll.ePreselectionType.PROJECT;
                 }
                 else if (radioButtonStory.Checked)
                 {
-                    mSelectedOption = BeaverDll.ePreselectionType.whole_story;
+                    mSelectedOption = BeaverDll.ePreselectionType.STORY;
                 }
                 else if (radioButtonBldSection.Checked)
                 {
-                    mSelectedOption = BeaverDll.ePreselectionType.current_bldsection;
+                    mSelectedOption = BeaverDll.ePreselectionType.BLDSECTION;
                 }
                 else if (radioButtonSelectedObjects.Checked)
                 {
-                    mSelectedOption = BeaverDll.ePreselectionType.none;
+                    mSelectedOption = BeaverDll.ePreselectionType.SELECTION;
                 }
 
                 if (radioButtonProject.Checked)
@@ -182,7 +182,7 @@ namespace Beaver.Forms
         {
             if (radioButtonProject.Checked)
             {
-                mSelectedOption = BeaverDll.ePreselectionType.whole_project;
+                mSelectedOption = BeaverDll.ePreselectionType.PROJECT;
             }
         }
 
@@ -190,7 +190,7 @@ namespace Beaver.Forms
         {
             if (radioButtonStory.Checked)
             {
-                mSelectedOption = BeaverDll.ePreselectionType.whole_story;
+                mSelectedOption = BeaverDll.ePreselectionType.STORY;
             }
         }
 
@@ -198,7 +198,7 @@ namespace Beaver.Forms
         {
             if (radioButtonBldSection.Checked)
             {
-                mSelectedOption = BeaverDll.ePreselectionType.current_bldsection;
+                mSelectedOption = BeaverDll.ePreselectionType.BLDSECTION;
             }
         }
 
@@ -206,7 +206,7 @@ namespace Beaver.Forms
         {
             if (radioButtonSelectedObjects.Checked)
             {
-                mSelectedOption = BeaverDll.ePreselectionType.none;
+                mSelectedOption = BeaverDll.ePreselectionType.SELECTION;
             }
         }
 
@@ -248,10 +248,10 @@ namespace Beaver.Forms
             set
             {
                 mSelectedOption = value;
-                radioButtonProject.Checked = mSelectedOption == BeaverDll.ePreselectionType.whole_project;
-                radioButtonStory.Checked = mSelectedOption == BeaverDll.ePreselectionType.whole_story;
-                radioButtonBldSection.Checked = mSelectedOption == BeaverDll.ePreselectionType.current_bldsection;
-                radioButtonSelectedObjects.Checked = mSelectedOption == BeaverDll.ePreselectionType.none;
+                radioButtonProject.Checked = mSelectedOption == BeaverDll.ePreselectionType.PROJECT;
+                radioButtonStory.Checked = mSelectedOption == BeaverDll.ePreselectionType.STORY;
+                radioButtonBldSection.Checked = mSelectedOption == BeaverDll.ePreselectionType.BLDSECTION;
+                radioButtonSelectedObjects.Checked = mSelectedOption == BeaverDll.ePreselectionType.SELECTION;
             }
         }
 

@@ -212,7 +212,7 @@ namespace Beaver.Forms
             this.dbox1tox.decimalPlaces = 0;
             this.dbox1tox.dValue = 0;
             resources.ApplyResources(this.dbox1tox, "dbox1tox");
-            this.dbox1tox.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.dbox1tox.MeasureTyp = DoubleEdit.eMeasureTyp.Default;
             this.dbox1tox.Name = "dbox1tox";
             // 
             // label1

@@ -236,7 +236,7 @@ namespace Beaver.Forms
 
 		resources.ApplyResources(doubleBoxDSize, "doubleBoxDSize");
 
-		doubleBoxDSize.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		doubleBoxDSize.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
 
 		doubleBoxDSize.Name = "doubleBoxDSize";
 
@@ -350,7 +350,7 @@ namespace Beaver.Forms
 
 		resources.ApplyResources(dbPlaningDepth, "dbPlaningDepth");
 
-		dbPlaningDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		dbPlaningDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
 
 		dbPlaningDepth.Name = "dbPlaningDepth";
 
@@ -512,7 +512,7 @@ namespace Beaver.Forms
 
 		resources.ApplyResources(dbAdditionPurlin, "dbAdditionPurlin");
 
-		dbAdditionPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		dbAdditionPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
 
 		dbAdditionPurlin.Name = "dbAdditionPurlin";
 
@@ -546,7 +546,7 @@ namespace Beaver.Forms
 
 		resources.ApplyResources(dbTolCollision, "dbTolCollision");
 
-		dbTolCollision.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		dbTolCollision.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
 
 		dbTolCollision.Name = "dbTolCollision";
 
@@ -718,7 +718,7 @@ namespace Beaver.Forms
 
 		resources.ApplyResources(dbOffsetPos, "dbOffsetPos");
 
-		dbOffsetPos.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		dbOffsetPos.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
 
 		dbOffsetPos.Name = "dbOffsetPos";
 
@@ -959,17 +959,17 @@ namespace Beaver.Forms
       chbUseRoofTileEdges.Checked = mMdiParent.mProject.defaultValues.mUseRoofTileEdges;
       // Any position other than ePosMinMaxStart or ePosMin selects the end radio button, mirroring
       // the ePosMax fallback when saving.
-      if (mMdiParent.mProject.defaultValues.mPosMarkPosition == ePosMarkPosition.ComponentBegin)
+      if (mMdiParent.mProject.defaultValues.mPosMarkPosition == ePosMarkPosition.ePosMinMaxStart)
         rdbPosStart.Checked = true;
-      else if (mMdiParent.mProject.defaultValues.mPosMarkPosition == ePosMarkPosition.ComponentMiddle)
+      else if (mMdiParent.mProject.defaultValues.mPosMarkPosition == ePosMarkPosition.ePosMin)
         rdbPosMiddle.Checked = true;
       else
         rdbPosEnd.Checked = true;
       // Any thickness other than BORDER_1 or BORDER_2 selects the thin button, mirroring the
       // BORDER_3 fallback when saving.
-      if (mMdiParent.mProject.defaultValues.mBorderThickness == eBorderThickness.Thick)
+      if (mMdiParent.mProject.defaultValues.mBorderThickness == eBorderThickness.BORDER_1)
         rbBorderThick.Checked = true;
-      else if (mMdiParent.mProject.defaultValues.mBorderThickness == eBorderThickness.Medium)
+      else if (mMdiParent.mProject.defaultValues.mBorderThickness == eBorderThickness.BORDER_2)
         rbBorderMedium.Checked = true;
       else
         rbBorderThin.Checked = true;
@@ -1097,17 +1097,17 @@ namespace Beaver.Forms
 	  mMdiParent.project.defaultValues.mbDoAsync = chBDoAsync.Checked;
       mMdiParent.mProject.defaultValues.mUseRoofTileEdges = chbUseRoofTileEdges.Checked;
       if (rdbPosStart.Checked)
-          mMdiParent.mProject.defaultValues.mPosMarkPosition = ePosMarkPosition.ComponentBegin;
+          mMdiParent.mProject.defaultValues.mPosMarkPosition = ePosMarkPosition.ePosMinMaxStart;
       else if (rdbPosMiddle.Checked)
-          mMdiParent.mProject.defaultValues.mPosMarkPosition = ePosMarkPosition.ComponentMiddle;
+          mMdiParent.mProject.defaultValues.mPosMarkPosition = ePosMarkPosition.ePosMin;
       else
-          mMdiParent.mProject.defaultValues.mPosMarkPosition = ePosMarkPosition.ComponentEnd;
+          mMdiParent.mProject.defaultValues.mPosMarkPosition = ePosMarkPosition.ePosMax;
       if (rbBorderThick.Checked)
-          mMdiParent.mProject.defaultValues.mBorderThickness = eBorderThickness.Thick;
+          mMdiParent.mProject.defaultValues.mBorderThickness = eBorderThickness.BORDER_1;
       else if (rbBorderMedium.Checked)
-          mMdiParent.mProject.defaultValues.mBorderThickness = eBorderThickness.Medium;
+          mMdiParent.mProject.defaultValues.mBorderThickness = eBorderThickness.BORDER_2;
       else
-          mMdiParent.mProject.defaultValues.mBorderThickness = eBorderThickness.Thin;
+          mMdiParent.mProject.defaultValues.mBorderThickness = eBorderThickness.BORDER_3;
       mMdiParent.mProject.defaultValues.mPosMarkOffset = dbOffsetPos.dValue;
       mMdiParent.mProject.defaultValues.PlaningDepth = dbPlaningDepth.dValue;
       mMdiParent.mProject.defaultValues.mbViewArrangingObjs2d = chbViewArrangingObjs2d.Checked;

@@ -688,7 +688,7 @@ namespace Beaver.Forms
             this.doubleBoxLengthKonvex.decimalPlaces = 0;
             this.doubleBoxLengthKonvex.dValue = 0.0;
             resources.ApplyResources(this.doubleBoxLengthKonvex, "doubleBoxLengthKonvex");
-            this.doubleBoxLengthKonvex.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxLengthKonvex.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.doubleBoxLengthKonvex.Name = "doubleBoxLengthKonvex";
             this.doubleBoxLengthKonvex.Enter += new System.EventHandler(this.doubleBoxLengthKonvex_Enter);
             this.doubleBoxLengthKonvex.Leave += new System.EventHandler(this.doubleBoxLengthKonvex_Leave);
@@ -699,7 +699,7 @@ namespace Beaver.Forms
             this.doubleBoxRadiusKonvex.decimalPlaces = 0;
             this.doubleBoxRadiusKonvex.dValue = 0.0;
             resources.ApplyResources(this.doubleBoxRadiusKonvex, "doubleBoxRadiusKonvex");
-            this.doubleBoxRadiusKonvex.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxRadiusKonvex.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.doubleBoxRadiusKonvex.Name = "doubleBoxRadiusKonvex";
             this.doubleBoxRadiusKonvex.Enter += new System.EventHandler(this.doubleBoxRadiusKonvex_Enter);
             this.doubleBoxRadiusKonvex.Leave += new System.EventHandler(this.doubleBoxRadiusKonvex_Leave);
@@ -710,7 +710,7 @@ namespace Beaver.Forms
             this.doubleBoxHeadstartKonvex.decimalPlaces = 0;
             this.doubleBoxHeadstartKonvex.dValue = 0.0;
             resources.ApplyResources(this.doubleBoxHeadstartKonvex, "doubleBoxHeadstartKonvex");
-            this.doubleBoxHeadstartKonvex.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHeadstartKonvex.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.doubleBoxHeadstartKonvex.Name = "doubleBoxHeadstartKonvex";
             this.doubleBoxHeadstartKonvex.Enter += new System.EventHandler(this.doubleBoxHeadstartKonvex_Enter);
             this.doubleBoxHeadstartKonvex.Leave += new System.EventHandler(this.doubleBoxHeadstartKonvex_Leave);
@@ -721,7 +721,7 @@ namespace Beaver.Forms
             this.doubleBoxDepthKonvex.decimalPlaces = 0;
             this.doubleBoxDepthKonvex.dValue = 0.0;
             resources.ApplyResources(this.doubleBoxDepthKonvex, "doubleBoxDepthKonvex");
-            this.doubleBoxDepthKonvex.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDepthKonvex.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.doubleBoxDepthKonvex.Name = "doubleBoxDepthKonvex";
             this.doubleBoxDepthKonvex.Enter += new System.EventHandler(this.doubleBoxDepthKonvex_Enter);
             this.doubleBoxDepthKonvex.Leave += new System.EventHandler(this.doubleBoxDepthKonvex_Leave);
@@ -780,7 +780,7 @@ namespace Beaver.Forms
             this.doubleBoxDepthKonkav.decimalPlaces = 0;
             this.doubleBoxDepthKonkav.dValue = 0.0;
             resources.ApplyResources(this.doubleBoxDepthKonkav, "doubleBoxDepthKonkav");
-            this.doubleBoxDepthKonkav.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDepthKonkav.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.doubleBoxDepthKonkav.Name = "doubleBoxDepthKonkav";
             this.doubleBoxDepthKonkav.Enter += new System.EventHandler(this.doubleBoxDepthKonkav_Enter);
             this.doubleBoxDepthKonkav.Leave += new System.EventHandler(this.doubleBoxDepthKonkav_Leave);
@@ -791,7 +791,7 @@ namespace Beaver.Forms
             this.doubleBoxHeadstartKonkav.decimalPlaces = 0;
             this.doubleBoxHeadstartKonkav.dValue = 0.0;
             resources.ApplyResources(this.doubleBoxHeadstartKonkav, "doubleBoxHeadstartKonkav");
-            this.doubleBoxHeadstartKonkav.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHeadstartKonkav.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.doubleBoxHeadstartKonkav.Name = "doubleBoxHeadstartKonkav";
             this.doubleBoxHeadstartKonkav.Enter += new System.EventHandler(this.doubleBoxHeadstartKonkav_Enter);
             this.doubleBoxHeadstartKonkav.Leave += new System.EventHandler(this.doubleBoxHeadstartKonkav_Leave);
@@ -802,7 +802,7 @@ namespace Beaver.Forms
             this.doubleBoxRadiusKonkav.decimalPlaces = 0;
             this.doubleBoxRadiusKonkav.dValue = 0.0;
             resources.ApplyResources(this.doubleBoxRadiusKonkav, "doubleBoxRadiusKonkav");
-            this.doubleBoxRadiusKonkav.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxRadiusKonkav.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.doubleBoxRadiusKonkav.Name = "doubleBoxRadiusKonkav";
             this.doubleBoxRadiusKonkav.Enter += new System.EventHandler(this.doubleBoxRadiusKonkav_Enter);
             this.doubleBoxRadiusKonkav.Leave += new System.EventHandler(this.doubleBoxRadiusKonkav_Leave);
@@ -813,7 +813,7 @@ namespace Beaver.Forms
             this.doubleBoxLengthKonkav.decimalPlaces = 0;
             this.doubleBoxLengthKonkav.dValue = 0.0;
             resources.ApplyResources(this.doubleBoxLengthKonkav, "doubleBoxLengthKonkav");
-            this.doubleBoxLengthKonkav.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxLengthKonkav.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.doubleBoxLengthKonkav.Name = "doubleBoxLengthKonkav";
             this.doubleBoxLengthKonkav.Enter += new System.EventHandler(this.doubleBoxLengthKonkav_Enter);
             this.doubleBoxLengthKonkav.Leave += new System.EventHandler(this.doubleBoxLengthKonkav_Leave);
@@ -824,7 +824,7 @@ namespace Beaver.Forms
             this.doubleBoxLengthCut.decimalPlaces = 0;
             this.doubleBoxLengthCut.dValue = 0.0;
             resources.ApplyResources(this.doubleBoxLengthCut, "doubleBoxLengthCut");
-            this.doubleBoxLengthCut.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxLengthCut.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.doubleBoxLengthCut.Name = "doubleBoxLengthCut";
             this.doubleBoxLengthCut.Enter += new System.EventHandler(this.doubleBoxLengthCut_Enter);
             this.doubleBoxLengthCut.Leave += new System.EventHandler(this.doubleBoxLengthCut_Leave);
@@ -847,7 +847,7 @@ namespace Beaver.Forms
             this.doubleBoxAngleCut.decimalPlaces = 0;
             this.doubleBoxAngleCut.dValue = 0.0;
             resources.ApplyResources(this.doubleBoxAngleCut, "doubleBoxAngleCut");
-            this.doubleBoxAngleCut.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.doubleBoxAngleCut.MeasureTyp = DoubleEdit.eMeasureTyp.Angular;
             this.doubleBoxAngleCut.Name = "doubleBoxAngleCut";
             this.doubleBoxAngleCut.Enter += new System.EventHandler(this.doubleBoxAngleCut_Enter);
             this.doubleBoxAngleCut.Leave += new System.EventHandler(this.doubleBoxAngleCut_Leave);
@@ -1431,7 +1431,7 @@ namespace Beaver.Forms
             this.dbDepth2.decimalPlaces = 0;
             this.dbDepth2.dValue = 0.0;
             resources.ApplyResources(this.dbDepth2, "dbDepth2");
-            this.dbDepth2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepth2.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.dbDepth2.Name = "dbDepth2";
             this.dbDepth2.Enter += new System.EventHandler(this.doubleBoxDepth_Camber_Enter);
             this.dbDepth2.Leave += new System.EventHandler(this.doubleBox_Leave);
@@ -1442,7 +1442,7 @@ namespace Beaver.Forms
             this.dbDepthMax.decimalPlaces = 0;
             this.dbDepthMax.dValue = 0.0;
             resources.ApplyResources(this.dbDepthMax, "dbDepthMax");
-            this.dbDepthMax.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepthMax.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.dbDepthMax.Name = "dbDepthMax";
             this.dbDepthMax.Enter += new System.EventHandler(this.doubleBoxDepth_Camber_Enter);
             this.dbDepthMax.Leave += new System.EventHandler(this.doubleBox_Leave);
@@ -1459,7 +1459,7 @@ namespace Beaver.Forms
             this.dbDepthMin.decimalPlaces = 0;
             this.dbDepthMin.dValue = 0.0;
             resources.ApplyResources(this.dbDepthMin, "dbDepthMin");
-            this.dbDepthMin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepthMin.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.dbDepthMin.Name = "dbDepthMin";
             this.dbDepthMin.Enter += new System.EventHandler(this.doubleBoxDepth_Camber_Enter);
             this.dbDepthMin.Leave += new System.EventHandler(this.doubleBox_Leave);
@@ -1476,7 +1476,7 @@ namespace Beaver.Forms
             this.dbDepth1.decimalPlaces = 0;
             this.dbDepth1.dValue = 0.0;
             resources.ApplyResources(this.dbDepth1, "dbDepth1");
-            this.dbDepth1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepth1.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.dbDepth1.Name = "dbDepth1";
             this.dbDepth1.Enter += new System.EventHandler(this.doubleBoxDepth_Camber_Enter);
             this.dbDepth1.Leave += new System.EventHandler(this.doubleBox_Leave);
@@ -1487,7 +1487,7 @@ namespace Beaver.Forms
             this.dbPosX_c.decimalPlaces = 0;
             this.dbPosX_c.dValue = 0.0;
             resources.ApplyResources(this.dbPosX_c, "dbPosX_c");
-            this.dbPosX_c.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosX_c.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.dbPosX_c.Name = "dbPosX_c";
             this.dbPosX_c.Enter += new System.EventHandler(this.doubleBoxPosX_Camber_Enter);
             this.dbPosX_c.Leave += new System.EventHandler(this.doubleBox_Leave);
@@ -1504,7 +1504,7 @@ namespace Beaver.Forms
             this.dbLength_c.decimalPlaces = 0;
             this.dbLength_c.dValue = 0.0;
             resources.ApplyResources(this.dbLength_c, "dbLength_c");
-            this.dbLength_c.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLength_c.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.dbLength_c.Name = "dbLength_c";
             this.dbLength_c.Enter += new System.EventHandler(this.doubleBoxLength_Camber_Enter);
             this.dbLength_c.Leave += new System.EventHandler(this.doubleBox_Leave);
@@ -1590,7 +1590,7 @@ namespace Beaver.Forms
             this.dbDepth.decimalPlaces = 0;
             this.dbDepth.dValue = 0.0;
             resources.ApplyResources(this.dbDepth, "dbDepth");
-            this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.dbDepth.Name = "dbDepth";
             this.dbDepth.Enter += new System.EventHandler(this.doubleBoxDepth_RoundArch_Enter);
             this.dbDepth.Leave += new System.EventHandler(this.doubleBox_Leave);
@@ -1601,7 +1601,7 @@ namespace Beaver.Forms
             this.dbPosX_r.decimalPlaces = 0;
             this.dbPosX_r.dValue = 0.0;
             resources.ApplyResources(this.dbPosX_r, "dbPosX_r");
-            this.dbPosX_r.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosX_r.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.dbPosX_r.Name = "dbPosX_r";
             this.dbPosX_r.Enter += new System.EventHandler(this.doubleBoxPosX_RoundArch_Enter);
             this.dbPosX_r.Leave += new System.EventHandler(this.doubleBox_Leave);
@@ -1612,7 +1612,7 @@ namespace Beaver.Forms
             this.dbLength_r.decimalPlaces = 0;
             this.dbLength_r.dValue = 0.0;
             resources.ApplyResources(this.dbLength_r, "dbLength_r");
-            this.dbLength_r.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLength_r.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.dbLength_r.Name = "dbLength_r";
             this.dbLength_r.Enter += new System.EventHandler(this.doubleBoxLength_RoundArch_Enter);
             this.dbLength_r.Leave += new System.EventHandler(this.doubleBox_Leave);
@@ -1629,7 +1629,7 @@ namespace Beaver.Forms
             this.dbCutAddition.decimalPlaces = 0;
             this.dbCutAddition.dValue = 0.0;
             resources.ApplyResources(this.dbCutAddition, "dbCutAddition");
-            this.dbCutAddition.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbCutAddition.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.dbCutAddition.Name = "dbCutAddition";
             this.dbCutAddition.Leave += new System.EventHandler(this.dbCutAddition_Leave);
             // 
@@ -1749,7 +1749,7 @@ namespace Beaver.Forms
             this.dbPosX.decimalPlaces = 0;
             this.dbPosX.dValue = 0.0;
             resources.ApplyResources(this.dbPosX, "dbPosX");
-            this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.dbPosX.Name = "dbPosX";
             this.dbPosX.Enter += new System.EventHandler(this.doubleBox_Enter);
             this.dbPosX.Leave += new System.EventHandler(this.doubleBox_Leave);
@@ -1760,7 +1760,7 @@ namespace Beaver.Forms
             this.dbPosY.decimalPlaces = 0;
             this.dbPosY.dValue = 0.0;
             resources.ApplyResources(this.dbPosY, "dbPosY");
-            this.dbPosY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosY.MeasureTyp = DoubleEdit.eMeasureTyp.mmNat;
             this.dbPosY.Name = "dbPosY";
             this.dbPosY.Enter += new System.EventHandler(this.doubleBox_Enter);
             this.dbPosY.Leave += new System.EventHandler(this.doubleBox_Leave);

@@ -56,7 +56,7 @@ namespace Beaver.Forms
 			MultiView2D multiView2D = parent.ActiveChild as MultiView2D;
 			if (multiView2D != null)
 			{
-				if (multiView2D.PartialItem > 0 && multiView2D.mVisualAngles.viewTyp == eViewTypes.Multi && multiView2D.mPartialProps[multiView2D.PartialItem] != null)
+				if (multiView2D.PartialItem > 0 && multiView2D.mVisualAngles.viewTyp == eViewTypes.RoofAxo && multiView2D.mPartialProps[multiView2D.PartialItem] != null)
 				{
 					mFilter = multiView2D.mPartialProps[multiView2D.PartialItem].mComFilter;
 				}

@@ -208,7 +208,7 @@ namespace Beaver.Forms
 			this.dbAngle.decimalPlaces = 0;
 			this.dbAngle.dValue = 0;
 			resources.ApplyResources(this.dbAngle, "dbAngle");
-			this.dbAngle.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+			this.dbAngle.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
 			this.dbAngle.Name = "dbAngle";
 			this.dbAngle.Leave += new System.EventHandler(this.dbAngle_Leave);
 			// 

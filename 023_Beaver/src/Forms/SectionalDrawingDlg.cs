@@ -117,7 +117,7 @@ namespace Beaver.Forms
             this.doubleBoxDepth.decimalPlaces = 0;
             this.doubleBoxDepth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDepth, "doubleBoxDepth");
-            this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxDepth.Name = "doubleBoxDepth";
             // 
             // labelOffset
@@ -133,7 +133,7 @@ namespace Beaver.Forms
             this.doubleBoxOffset.decimalPlaces = 0;
             this.doubleBoxOffset.dValue = 0D;
             resources.ApplyResources(this.doubleBoxOffset, "doubleBoxOffset");
-            this.doubleBoxOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxOffset.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxOffset.Name = "doubleBoxOffset";
             // 
             // checkBoxShowLeft

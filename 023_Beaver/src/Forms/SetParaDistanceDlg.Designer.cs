@@ -40,7 +40,7 @@ namespace Beaver.Forms
             this.boxDistance.decimalPlaces = 0;
             this.boxDistance.dValue = 0;
             resources.ApplyResources(this.boxDistance, "boxDistance");
-            this.boxDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.boxDistance.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.boxDistance.Name = "boxDistance";
             this.boxDistance.Leave += new System.EventHandler(this.Leave_boxDistance);
             // 

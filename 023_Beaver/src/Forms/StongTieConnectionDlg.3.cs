@@ -114,7 +114,7 @@ namespace Beaver.Forms
 				// beam processed in the loop below.
 				int iCntC   = mCntCompo - 1;
 				int iIndexC = mCntCompo - 1;
-				BeaverDll.Common.FormularCut cutMain = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iIndexC], BeaverDll.Common.ePageTypes.back_6);
+				BeaverDll.Common.FormularCut cutMain = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iIndexC], BeaverDll.Common.ePageTypes.eEnd);
 				BeaverDll.Common.EqRay rayAxis = new BeaverDll.Common.EqRay();
 
 				rayAxis = cutMain.GetAxis();
@@ -133,7 +133,7 @@ namespace Beaver.Forms
 
 					BeaverDll.Common.EqPlane planeSec = mCompoDirs[iC];
 
-					BeaverDll.Common.FormularCut cutSec = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.back_6);
+					BeaverDll.Common.FormularCut cutSec = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eEnd);
 
 					BeaverDll.Common.EqRay raySec = new BeaverDll.Common.EqRay();
 					raySec = cutSec.GetAxis();
@@ -197,10 +197,10 @@ namespace Beaver.Forms
 						}
 					}
 
-					BeaverDll.Common.FormularCut formularZiel1 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.top_4);
-					BeaverDll.Common.FormularCut formularZiel2 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.left_1);
-					BeaverDll.Common.FormularCut formularZiel3 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.front_5);
-					BeaverDll.Common.FormularCut formularZiel4 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.right_3);
+					BeaverDll.Common.FormularCut formularZiel1 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eTop);
+					BeaverDll.Common.FormularCut formularZiel2 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eLeft);
+					BeaverDll.Common.FormularCut formularZiel3 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eFront);
+					BeaverDll.Common.FormularCut formularZiel4 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eRight);
 
 					BeaverDll.Common.EqPlane pz1 = formularZiel1.GetPlaneXY();
 					BeaverDll.Common.EqPlane pz2 = formularZiel2.GetPlaneXY();
@@ -317,16 +317,16 @@ namespace Beaver.Forms
 					BeaverDll.Common.FormularCut formularZiel = null;
 					
 					if (iAuswahlZiel == 1)
-						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.top_4);
+						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eTop);
 
 					if (iAuswahlZiel == 2)
-						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.left_1);
+						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eLeft);
 
 					if (iAuswahlZiel == 3)
-						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.front_5);
+						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eFront);
 
 					if (iAuswahlZiel == 4)
-						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.right_3);
+						formularZiel = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iC], BeaverDll.Common.ePageTypes.eRight);
 
 					if (formularZiel == null)
 						return;
@@ -414,10 +414,10 @@ namespace Beaver.Forms
 
 					}
 
-					BeaverDll.Common.FormularCut formularZielMain1 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.top_4);
-					BeaverDll.Common.FormularCut formularZielMain2 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.left_1);
-					BeaverDll.Common.FormularCut formularZielMain3 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.front_5);
-					BeaverDll.Common.FormularCut formularZielMain4 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.right_3);
+					BeaverDll.Common.FormularCut formularZielMain1 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.eTop);
+					BeaverDll.Common.FormularCut formularZielMain2 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.eLeft);
+					BeaverDll.Common.FormularCut formularZielMain3 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.eFront);
+					BeaverDll.Common.FormularCut formularZielMain4 = new BeaverDll.Common.FormularCut(TBuffer(), mBufferIDs[iCntC], BeaverDll.Common.ePageTypes.eRight);
 
 					BeaverDll.Common.EqPlane pzm1 = formularZielMain1.GetPlaneXY();
 					BeaverDll.Common.EqPlane pzm2 = formularZielMain2.GetPlaneXY();

@@ -218,7 +218,7 @@ namespace Beaver.Forms
             this.beaverView3DControl1.BackColor = System.Drawing.Color.Transparent;
             this.beaverView3DControl1.backColorD3D = System.Drawing.Color.White;
             this.beaverView3DControl1.command = null;
-            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture_and_edges_transparent;
+            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.partAllTransparent;
             this.beaverView3DControl1.IsCalledFromDormebex = false;
             this.beaverView3DControl1.Name = "beaverView3DControl1";
             this.beaverView3DControl1.objectOrigin = a;
@@ -243,7 +243,7 @@ namespace Beaver.Forms
             this.doubleBoxaFo.decimalPlaces = 0;
             this.doubleBoxaFo.dValue = 0;
             c.ApplyResources(this.doubleBoxaFo, "doubleBoxaFo");
-            this.doubleBoxaFo.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaFo.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaFo.Name = "doubleBoxaFo";
             this.doubleBoxaFo.Leave += new System.EventHandler(this.doubleBoxaFo_Leave);
             // 
@@ -253,7 +253,7 @@ namespace Beaver.Forms
             this.doubleBoxaFl.decimalPlaces = 0;
             this.doubleBoxaFl.dValue = 0;
             c.ApplyResources(this.doubleBoxaFl, "doubleBoxaFl");
-            this.doubleBoxaFl.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaFl.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaFl.Name = "doubleBoxaFl";
             this.doubleBoxaFl.Leave += new System.EventHandler(this.doubleBoxaFl_Leave);
             // 
@@ -293,7 +293,7 @@ namespace Beaver.Forms
             this.doubleBoxbA1.decimalPlaces = 0;
             this.doubleBoxbA1.dValue = 0;
             c.ApplyResources(this.doubleBoxbA1, "doubleBoxbA1");
-            this.doubleBoxbA1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxbA1.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxbA1.Name = "doubleBoxbA1";
             this.doubleBoxbA1.Leave += new System.EventHandler(this.doubleBoxbA1_Leave);
             // 
@@ -303,7 +303,7 @@ namespace Beaver.Forms
             this.doubleBoxtA1.decimalPlaces = 0;
             this.doubleBoxtA1.dValue = 0;
             c.ApplyResources(this.doubleBoxtA1, "doubleBoxtA1");
-            this.doubleBoxtA1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxtA1.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxtA1.Name = "doubleBoxtA1";
             this.doubleBoxtA1.Leave += new System.EventHandler(this.doubleBoxtA1_Leave);
             // 
@@ -333,7 +333,7 @@ namespace Beaver.Forms
             this.doubleBoxtS.decimalPlaces = 0;
             this.doubleBoxtS.dValue = 0;
             c.ApplyResources(this.doubleBoxtS, "doubleBoxtS");
-            this.doubleBoxtS.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxtS.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxtS.Name = "doubleBoxtS";
             this.doubleBoxtS.Leave += new System.EventHandler(this.doubleBoxtS_Leave);
             // 
@@ -343,7 +343,7 @@ namespace Beaver.Forms
             this.doubleBoxaFq.decimalPlaces = 0;
             this.doubleBoxaFq.dValue = 0;
             c.ApplyResources(this.doubleBoxaFq, "doubleBoxaFq");
-            this.doubleBoxaFq.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaFq.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaFq.Name = "doubleBoxaFq";
             this.doubleBoxaFq.Leave += new System.EventHandler(this.doubleBoxaFq_Leave);
             // 
@@ -358,7 +358,7 @@ namespace Beaver.Forms
             this.doubleBoxaFu.decimalPlaces = 0;
             this.doubleBoxaFu.dValue = 0;
             c.ApplyResources(this.doubleBoxaFu, "doubleBoxaFu");
-            this.doubleBoxaFu.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaFu.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaFu.Name = "doubleBoxaFu";
             this.doubleBoxaFu.Leave += new System.EventHandler(this.doubleBoxaFu_Leave);
             // 
@@ -383,7 +383,7 @@ namespace Beaver.Forms
             this.doubleBoxaSl.decimalPlaces = 0;
             this.doubleBoxaSl.dValue = 0;
             c.ApplyResources(this.doubleBoxaSl, "doubleBoxaSl");
-            this.doubleBoxaSl.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaSl.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaSl.Name = "doubleBoxaSl";
             this.doubleBoxaSl.Leave += new System.EventHandler(this.doubleBoxaSl_Leave);
             // 
@@ -393,7 +393,7 @@ namespace Beaver.Forms
             this.doubleBoxbS.decimalPlaces = 0;
             this.doubleBoxbS.dValue = 0;
             c.ApplyResources(this.doubleBoxbS, "doubleBoxbS");
-            this.doubleBoxbS.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxbS.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxbS.Name = "doubleBoxbS";
             this.doubleBoxbS.Leave += new System.EventHandler(this.doubleBoxbS_Leave);
             // 
@@ -403,7 +403,7 @@ namespace Beaver.Forms
             this.doubleBoxhA2.decimalPlaces = 0;
             this.doubleBoxhA2.dValue = 0;
             c.ApplyResources(this.doubleBoxhA2, "doubleBoxhA2");
-            this.doubleBoxhA2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxhA2.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxhA2.Name = "doubleBoxhA2";
             this.doubleBoxhA2.Leave += new System.EventHandler(this.doubleBoxhA2_Leave);
             // 
@@ -418,7 +418,7 @@ namespace Beaver.Forms
             this.doubleBoxbA2.decimalPlaces = 0;
             this.doubleBoxbA2.dValue = 0;
             c.ApplyResources(this.doubleBoxbA2, "doubleBoxbA2");
-            this.doubleBoxbA2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxbA2.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxbA2.Name = "doubleBoxbA2";
             this.doubleBoxbA2.Leave += new System.EventHandler(this.doubleBoxbA2_Leave);
             // 
@@ -428,7 +428,7 @@ namespace Beaver.Forms
             this.doubleBoxtA2.decimalPlaces = 0;
             this.doubleBoxtA2.dValue = 0;
             c.ApplyResources(this.doubleBoxtA2, "doubleBoxtA2");
-            this.doubleBoxtA2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxtA2.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxtA2.Name = "doubleBoxtA2";
             this.doubleBoxtA2.Leave += new System.EventHandler(this.doubleBoxtA2_Leave);
             // 
@@ -454,7 +454,7 @@ namespace Beaver.Forms
             this.doubleBoxd2.decimalPlaces = 0;
             this.doubleBoxd2.dValue = 0;
             c.ApplyResources(this.doubleBoxd2, "doubleBoxd2");
-            this.doubleBoxd2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxd2.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxd2.Name = "doubleBoxd2";
             this.doubleBoxd2.Leave += new System.EventHandler(this.doubleBoxd2_Leave);
             // 
@@ -464,7 +464,7 @@ namespace Beaver.Forms
             this.doubleBoxd1.decimalPlaces = 0;
             this.doubleBoxd1.dValue = 0;
             c.ApplyResources(this.doubleBoxd1, "doubleBoxd1");
-            this.doubleBoxd1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxd1.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxd1.Name = "doubleBoxd1";
             this.doubleBoxd1.Leave += new System.EventHandler(this.doubleBoxd1_Leave);
             // 
@@ -527,7 +527,7 @@ namespace Beaver.Forms
             this.doubleBoxlFp.decimalPlaces = 0;
             this.doubleBoxlFp.dValue = 0;
             c.ApplyResources(this.doubleBoxlFp, "doubleBoxlFp");
-            this.doubleBoxlFp.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxlFp.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxlFp.Name = "doubleBoxlFp";
             this.doubleBoxlFp.Leave += new System.EventHandler(this.doubleBoxlFp_Leave);
             // 
@@ -537,7 +537,7 @@ namespace Beaver.Forms
             this.doubleBoxhFp.decimalPlaces = 0;
             this.doubleBoxhFp.dValue = 0;
             c.ApplyResources(this.doubleBoxhFp, "doubleBoxhFp");
-            this.doubleBoxhFp.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxhFp.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxhFp.Name = "doubleBoxhFp";
             this.doubleBoxhFp.Leave += new System.EventHandler(this.doubleBoxhFp_Leave);
             // 
@@ -547,7 +547,7 @@ namespace Beaver.Forms
             this.doubleBoxdFp.decimalPlaces = 0;
             this.doubleBoxdFp.dValue = 0;
             c.ApplyResources(this.doubleBoxdFp, "doubleBoxdFp");
-            this.doubleBoxdFp.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxdFp.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxdFp.Name = "doubleBoxdFp";
             this.doubleBoxdFp.Leave += new System.EventHandler(this.doubleBoxdFp_Leave);
             // 
@@ -578,7 +578,7 @@ namespace Beaver.Forms
             this.doubleBoxdSp.decimalPlaces = 0;
             this.doubleBoxdSp.dValue = 0;
             c.ApplyResources(this.doubleBoxdSp, "doubleBoxdSp");
-            this.doubleBoxdSp.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxdSp.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxdSp.Name = "doubleBoxdSp";
             this.doubleBoxdSp.Leave += new System.EventHandler(this.doubleBoxdSp_Leave);
             // 
@@ -588,7 +588,7 @@ namespace Beaver.Forms
             this.doubleBoxhSp.decimalPlaces = 0;
             this.doubleBoxhSp.dValue = 0;
             c.ApplyResources(this.doubleBoxhSp, "doubleBoxhSp");
-            this.doubleBoxhSp.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxhSp.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxhSp.Name = "doubleBoxhSp";
             this.doubleBoxhSp.Leave += new System.EventHandler(this.doubleBoxhSp_Leave);
             // 
@@ -598,7 +598,7 @@ namespace Beaver.Forms
             this.doubleBoxlSp.decimalPlaces = 0;
             this.doubleBoxlSp.dValue = 0;
             c.ApplyResources(this.doubleBoxlSp, "doubleBoxlSp");
-            this.doubleBoxlSp.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxlSp.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxlSp.Name = "doubleBoxlSp";
             this.doubleBoxlSp.Leave += new System.EventHandler(this.doubleBoxlSp_Leave);
             // 
@@ -639,7 +639,7 @@ namespace Beaver.Forms
             this.doubleBoxExtrasAmount.decimalPlaces = 0;
             this.doubleBoxExtrasAmount.dValue = 0;
             c.ApplyResources(this.doubleBoxExtrasAmount, "doubleBoxExtrasAmount");
-            this.doubleBoxExtrasAmount.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+            this.doubleBoxExtrasAmount.MeasureTyp = DoubleEdit.eMeasureTyp.None;
             this.doubleBoxExtrasAmount.Name = "doubleBoxExtrasAmount";
             // 
             // textBoxTypName
@@ -664,7 +664,7 @@ namespace Beaver.Forms
             this.doubleBoxTypSize.decimalPlaces = 0;
             this.doubleBoxTypSize.dValue = 0;
             c.ApplyResources(this.doubleBoxTypSize, "doubleBoxTypSize");
-            this.doubleBoxTypSize.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxTypSize.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxTypSize.Name = "doubleBoxTypSize";
             this.doubleBoxTypSize.Leave += new System.EventHandler(this.doubleBoxTypSize_Leave);
             // 
@@ -926,7 +926,7 @@ namespace Beaver.Forms
             this.doubleBoxColumns.decimalPlaces = 0;
             this.doubleBoxColumns.dValue = 2;
             c.ApplyResources(this.doubleBoxColumns, "doubleBoxColumns");
-            this.doubleBoxColumns.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+            this.doubleBoxColumns.MeasureTyp = DoubleEdit.eMeasureTyp.None;
             this.doubleBoxColumns.Name = "doubleBoxColumns";
             this.doubleBoxColumns.Leave += new System.EventHandler(this.doubleBoxColumns_Leave);
             // 
@@ -942,7 +942,7 @@ namespace Beaver.Forms
             this.doubleBoxLines.decimalPlaces = 0;
             this.doubleBoxLines.dValue = 5;
             c.ApplyResources(this.doubleBoxLines, "doubleBoxLines");
-            this.doubleBoxLines.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+            this.doubleBoxLines.MeasureTyp = DoubleEdit.eMeasureTyp.None;
             this.doubleBoxLines.Name = "doubleBoxLines";
             this.doubleBoxLines.Leave += new System.EventHandler(this.doubleBoxLines_Leave);
             // 
@@ -958,7 +958,7 @@ namespace Beaver.Forms
             this.doubleBoxaBo1.decimalPlaces = 0;
             this.doubleBoxaBo1.dValue = 0;
             c.ApplyResources(this.doubleBoxaBo1, "doubleBoxaBo1");
-            this.doubleBoxaBo1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaBo1.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaBo1.Name = "doubleBoxaBo1";
             this.doubleBoxaBo1.Leave += new System.EventHandler(this.doubleBoxaBo1_Leave);
             // 
@@ -974,7 +974,7 @@ namespace Beaver.Forms
             this.doubleBoxaB1.decimalPlaces = 0;
             this.doubleBoxaB1.dValue = 0;
             c.ApplyResources(this.doubleBoxaB1, "doubleBoxaB1");
-            this.doubleBoxaB1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaB1.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaB1.Name = "doubleBoxaB1";
             this.doubleBoxaB1.Leave += new System.EventHandler(this.doubleBoxaB1_Leave);
             // 
@@ -990,7 +990,7 @@ namespace Beaver.Forms
             this.doubleBoxaBl1.decimalPlaces = 0;
             this.doubleBoxaBl1.dValue = 0;
             c.ApplyResources(this.doubleBoxaBl1, "doubleBoxaBl1");
-            this.doubleBoxaBl1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaBl1.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaBl1.Name = "doubleBoxaBl1";
             this.doubleBoxaBl1.Leave += new System.EventHandler(this.doubleBoxaBl1_Leave);
             // 
@@ -1006,7 +1006,7 @@ namespace Beaver.Forms
             this.doubleBoxaB2.decimalPlaces = 0;
             this.doubleBoxaB2.dValue = 0;
             c.ApplyResources(this.doubleBoxaB2, "doubleBoxaB2");
-            this.doubleBoxaB2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaB2.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaB2.Name = "doubleBoxaB2";
             this.doubleBoxaB2.Leave += new System.EventHandler(this.doubleBoxaB2_Leave);
             // 
@@ -1022,7 +1022,7 @@ namespace Beaver.Forms
             this.doubleBoxaBo2.decimalPlaces = 0;
             this.doubleBoxaBo2.dValue = 0;
             c.ApplyResources(this.doubleBoxaBo2, "doubleBoxaBo2");
-            this.doubleBoxaBo2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaBo2.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaBo2.Name = "doubleBoxaBo2";
             this.doubleBoxaBo2.Leave += new System.EventHandler(this.doubleBoxaBo2_Leave);
             // 
@@ -1032,7 +1032,7 @@ namespace Beaver.Forms
             this.doubleBoxaB5.decimalPlaces = 0;
             this.doubleBoxaB5.dValue = 0;
             c.ApplyResources(this.doubleBoxaB5, "doubleBoxaB5");
-            this.doubleBoxaB5.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaB5.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaB5.Name = "doubleBoxaB5";
             this.doubleBoxaB5.Leave += new System.EventHandler(this.doubleBoxaB5_Leave);
             // 
@@ -1042,7 +1042,7 @@ namespace Beaver.Forms
             this.doubleBoxaBl2.decimalPlaces = 0;
             this.doubleBoxaBl2.dValue = 0;
             c.ApplyResources(this.doubleBoxaBl2, "doubleBoxaBl2");
-            this.doubleBoxaBl2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaBl2.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaBl2.Name = "doubleBoxaBl2";
             this.doubleBoxaBl2.Leave += new System.EventHandler(this.doubleBoxaBl2_Leave);
             // 
@@ -1052,7 +1052,7 @@ namespace Beaver.Forms
             this.doubleBoxaBo5.decimalPlaces = 0;
             this.doubleBoxaBo5.dValue = 0;
             c.ApplyResources(this.doubleBoxaBo5, "doubleBoxaBo5");
-            this.doubleBoxaBo5.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaBo5.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaBo5.Name = "doubleBoxaBo5";
             this.doubleBoxaBo5.Leave += new System.EventHandler(this.doubleBoxaBo5_Leave);
             // 
@@ -1062,7 +1062,7 @@ namespace Beaver.Forms
             this.doubleBoxaB3.decimalPlaces = 0;
             this.doubleBoxaB3.dValue = 0;
             c.ApplyResources(this.doubleBoxaB3, "doubleBoxaB3");
-            this.doubleBoxaB3.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaB3.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaB3.Name = "doubleBoxaB3";
             this.doubleBoxaB3.Leave += new System.EventHandler(this.doubleBoxaB3_Leave);
             // 
@@ -1072,7 +1072,7 @@ namespace Beaver.Forms
             this.doubleBoxaBl5.decimalPlaces = 0;
             this.doubleBoxaBl5.dValue = 0;
             c.ApplyResources(this.doubleBoxaBl5, "doubleBoxaBl5");
-            this.doubleBoxaBl5.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaBl5.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaBl5.Name = "doubleBoxaBl5";
             this.doubleBoxaBl5.Leave += new System.EventHandler(this.doubleBoxaBl5_Leave);
             // 
@@ -1082,7 +1082,7 @@ namespace Beaver.Forms
             this.doubleBoxaBo3.decimalPlaces = 0;
             this.doubleBoxaBo3.dValue = 0;
             c.ApplyResources(this.doubleBoxaBo3, "doubleBoxaBo3");
-            this.doubleBoxaBo3.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaBo3.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaBo3.Name = "doubleBoxaBo3";
             this.doubleBoxaBo3.Leave += new System.EventHandler(this.doubleBoxaBo3_Leave);
             // 
@@ -1092,7 +1092,7 @@ namespace Beaver.Forms
             this.doubleBoxDiameterdB.decimalPlaces = 0;
             this.doubleBoxDiameterdB.dValue = 0;
             c.ApplyResources(this.doubleBoxDiameterdB, "doubleBoxDiameterdB");
-            this.doubleBoxDiameterdB.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDiameterdB.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxDiameterdB.Name = "doubleBoxDiameterdB";
             this.doubleBoxDiameterdB.Leave += new System.EventHandler(this.doubleBoxDiameterdB_Leave);
             // 
@@ -1102,7 +1102,7 @@ namespace Beaver.Forms
             this.doubleBoxaBl3.decimalPlaces = 0;
             this.doubleBoxaBl3.dValue = 0;
             c.ApplyResources(this.doubleBoxaBl3, "doubleBoxaBl3");
-            this.doubleBoxaBl3.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaBl3.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaBl3.Name = "doubleBoxaBl3";
             this.doubleBoxaBl3.Leave += new System.EventHandler(this.doubleBoxaBl3_Leave);
             // 
@@ -1112,7 +1112,7 @@ namespace Beaver.Forms
             this.doubleBoxaB4.decimalPlaces = 0;
             this.doubleBoxaB4.dValue = 0;
             c.ApplyResources(this.doubleBoxaB4, "doubleBoxaB4");
-            this.doubleBoxaB4.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaB4.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaB4.Name = "doubleBoxaB4";
             this.doubleBoxaB4.Leave += new System.EventHandler(this.doubleBoxaB4_Leave);
             // 
@@ -1128,7 +1128,7 @@ namespace Beaver.Forms
             this.doubleBoxaBo4.decimalPlaces = 0;
             this.doubleBoxaBo4.dValue = 0;
             c.ApplyResources(this.doubleBoxaBo4, "doubleBoxaBo4");
-            this.doubleBoxaBo4.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaBo4.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaBo4.Name = "doubleBoxaBo4";
             this.doubleBoxaBo4.Leave += new System.EventHandler(this.doubleBoxaBo4_Leave);
             // 
@@ -1144,7 +1144,7 @@ namespace Beaver.Forms
             this.doubleBoxaBl4.decimalPlaces = 0;
             this.doubleBoxaBl4.dValue = 0;
             c.ApplyResources(this.doubleBoxaBl4, "doubleBoxaBl4");
-            this.doubleBoxaBl4.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxaBl4.MeasureTyp = DoubleEdit.eMeasureTyp.TimberSize;
             this.doubleBoxaBl4.Name = "doubleBoxaBl4";
             this.doubleBoxaBl4.Leave += new System.EventHandler(this.doubleBoxaBl4_Leave);
             // 

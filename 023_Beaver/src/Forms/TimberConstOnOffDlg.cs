@@ -106,7 +106,7 @@ namespace Beaver.Forms
       Beaver.MultiView2D multiView = parent.ActiveChild as Beaver.MultiView2D;
       if (multiView != null)
       {
-        if (multiView.PartialItem > 0 && multiView.mVisualAngles.viewTyp == BeaverDll.eViewTypes.Multi && multiView.mPartialProps[multiView.PartialItem] != null)
+        if (multiView.PartialItem > 0 && multiView.mVisualAngles.viewTyp == BeaverDll.eViewTypes.eVT_PartialView && multiView.mPartialProps[multiView.PartialItem] != null)
           mFilter = multiView.mPartialProps[multiView.PartialItem].mComFilter;
       }
       else

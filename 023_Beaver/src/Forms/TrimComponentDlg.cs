@@ -390,7 +390,7 @@ namespace Beaver.Forms
             // beaverView3DControl1
             // 
             resources.ApplyResources(this.beaverView3DControl1, "beaverView3DControl1");
-            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture_and_edges;
+            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.eReducedDetail;
             this.beaverView3DControl1.objectOrigin = new BeaverDll.Common.fXYZ();
             this.beaverView3DControl1.visualDirection = new BeaverDll.Common.VisualAngles();
             // 
@@ -428,7 +428,7 @@ namespace Beaver.Forms
             this.doubleBoxZugabe.decimalPlaces = 0;
             this.doubleBoxZugabe.dValue = 0;
             resources.ApplyResources(this.doubleBoxZugabe, "doubleBoxZugabe");
-            this.doubleBoxZugabe.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxZugabe.MeasureTyp = DoubleEdit.eMeasureTyp.eLength;
             this.doubleBoxZugabe.Name = "doubleBoxZugabe";
             this.doubleBoxZugabe.Leave += new System.EventHandler(this.Zugabe_Leave);
             // 

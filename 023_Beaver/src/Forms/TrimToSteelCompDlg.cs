@@ -182,7 +182,7 @@ namespace Beaver.Forms
 			this.dBoxDistToBar.decimalPlaces = 0;
 			this.dBoxDistToBar.dValue = 1D;
 			resources.ApplyResources(this.dBoxDistToBar, "dBoxDistToBar");
-			this.dBoxDistToBar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dBoxDistToBar.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
 			this.dBoxDistToBar.Name = "dBoxDistToBar";
 			this.dBoxDistToBar.Leave += new System.EventHandler(this.dBoxDistToBar_Leave);
 			this.dBoxDistToBar.Enter += new System.EventHandler(this.dBoxDistToBar_Enter);
@@ -192,7 +192,7 @@ namespace Beaver.Forms
 			this.dBoxDistToFlanshTop.decimalPlaces = 0;
 			this.dBoxDistToFlanshTop.dValue = 0.5D;
 			resources.ApplyResources(this.dBoxDistToFlanshTop, "dBoxDistToFlanshTop");
-			this.dBoxDistToFlanshTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dBoxDistToFlanshTop.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
 			this.dBoxDistToFlanshTop.Name = "dBoxDistToFlanshTop";
 			this.dBoxDistToFlanshTop.Leave += new System.EventHandler(this.dBoxDistToFlanshTop_Leave);
 			this.dBoxDistToFlanshTop.Enter += new System.EventHandler(this.dBoxDistToFlanshTop_Enter);
@@ -202,7 +202,7 @@ namespace Beaver.Forms
 			this.dBoxDistToFlanshBot.decimalPlaces = 0;
 			this.dBoxDistToFlanshBot.dValue = 0.5D;
 			resources.ApplyResources(this.dBoxDistToFlanshBot, "dBoxDistToFlanshBot");
-			this.dBoxDistToFlanshBot.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dBoxDistToFlanshBot.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
 			this.dBoxDistToFlanshBot.Name = "dBoxDistToFlanshBot";
 			this.dBoxDistToFlanshBot.Leave += new System.EventHandler(this.dBoxDistToFlanshBot_Leave);
 			this.dBoxDistToFlanshBot.Enter += new System.EventHandler(this.dBoxDistToFlanshBot_Enter);
@@ -212,7 +212,7 @@ namespace Beaver.Forms
 			this.dBoxDistToFlansh.decimalPlaces = 0;
 			this.dBoxDistToFlansh.dValue = 0.5D;
 			resources.ApplyResources(this.dBoxDistToFlansh, "dBoxDistToFlansh");
-			this.dBoxDistToFlansh.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dBoxDistToFlansh.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
 			this.dBoxDistToFlansh.Name = "dBoxDistToFlansh";
 			this.dBoxDistToFlansh.Leave += new System.EventHandler(this.dBoxDistToFlansh_Leave);
 			this.dBoxDistToFlansh.Enter += new System.EventHandler(this.dBoxDistToFlansh_Enter);
@@ -222,7 +222,7 @@ namespace Beaver.Forms
 			this.dBoxDistToRadius.decimalPlaces = 0;
 			this.dBoxDistToRadius.dValue = 1D;
 			resources.ApplyResources(this.dBoxDistToRadius, "dBoxDistToRadius");
-			this.dBoxDistToRadius.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dBoxDistToRadius.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
 			this.dBoxDistToRadius.Name = "dBoxDistToRadius";
 			this.dBoxDistToRadius.Leave += new System.EventHandler(this.dBoxDistToRadius_Leave);
 			this.dBoxDistToRadius.Enter += new System.EventHandler(this.dBoxDistToRadius_Enter);
@@ -262,7 +262,7 @@ namespace Beaver.Forms
 			this.dBoxAddCut.decimalPlaces = 0;
 			this.dBoxAddCut.dValue = 0D;
 			resources.ApplyResources(this.dBoxAddCut, "dBoxAddCut");
-			this.dBoxAddCut.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dBoxAddCut.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
 			this.dBoxAddCut.Name = "dBoxAddCut";
 			this.dBoxAddCut.Leave += new System.EventHandler(this.dBoxAddCut_TextChanged);
 			// 
@@ -508,7 +508,7 @@ namespace Beaver.Forms
 		{
 			try
 			{
-				FormularCut formularCut = new FormularCut(tree, nodeID, ePageTypes.axis);
+				FormularCut formularCut = new FormularCut(tree, nodeID, ePageTypes.ptNONE);
 				EqPlane pageP = null;
 
 				int pageNo = -1;
@@ -665,7 +665,7 @@ namespace Beaver.Forms
 		}
 		private void Cut_Wide_I()
 		{
-			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.axis);
+			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.ptNONE);
 
 			if (mTargetPlane == null)
 				return;
@@ -808,7 +808,7 @@ namespace Beaver.Forms
 						if (i == buffNo - 1)
 						{
 							//for Ref. Points Output
-							FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
+							FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.ptNONE);
 							// After the last member is cut, every arrow is moved along the steel
 							// axis to the X where that member's axis meets the web plane, so the
 							// arrows appear at the joint.
@@ -855,7 +855,7 @@ namespace Beaver.Forms
 		}
 		private void Cut_Narrow_I()
 		{
-			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.axis);
+			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.ptNONE);
 
 			if (mTargetPlane == null)
 				return;
@@ -989,7 +989,7 @@ namespace Beaver.Forms
 						if (i == buffNo - 1)
 						{
 							//for Ref. Points Output
-							FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
+							FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.ptNONE);
 							VecXYZ vecAxe_Borders = formularInsertBuffer.GetAxis().InterSection(axeMidlle);
 							VecXYZ newECKEvec = formularCut.matrixInvers.MultPoint(vecAxe_Borders);
 
@@ -1045,7 +1045,7 @@ namespace Beaver.Forms
 		/// </summary>
 		private void Cut_Z()
 		{
-			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.axis);
+			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.ptNONE);
 
 			if (mTargetPlane == null)
 				return;
@@ -1200,7 +1200,7 @@ namespace Beaver.Forms
 					if (i == buffNo - 1)
 					{
 						//for Ref. Points Output
-						FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
+						FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.ptNONE);
 						VecXYZ vecAxe_Borders = formularInsertBuffer.GetAxis().InterSection(axeMidlle);
 						VecXYZ newECKEvec = formularCut.matrixInvers.MultPoint(vecAxe_Borders);
 
@@ -1254,7 +1254,7 @@ namespace Beaver.Forms
 		/// </summary>
 		private void Cut_GW()
 		{
-			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.axis);
+			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.ptNONE);
 
 			if (mTargetPlane == null)
 				return;
@@ -1341,7 +1341,7 @@ namespace Beaver.Forms
 					if (i == buffNo - 1)
 					{
 						//for Ref. Points Output
-						FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
+						FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.ptNONE);
 						VecXYZ vecAxe_Borders = formularInsertBuffer.GetAxis().InterSection(axeMidlle);
 						VecXYZ newECKEvec = formularCut.matrixInvers.MultPoint(vecAxe_Borders);
 
@@ -1396,7 +1396,7 @@ namespace Beaver.Forms
 		/// </summary>
 		private void Cut()
 		{
-			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.axis);
+			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.ptNONE);
 
 			if (mTargetPlane == null)
 				return;
@@ -1460,7 +1460,7 @@ namespace Beaver.Forms
 		}
 		private void Cut_Half_I()
 		{
-			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.axis);
+			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.ptNONE);
 
 			if (mTargetPlane == null)
 				return;
@@ -1580,7 +1580,7 @@ namespace Beaver.Forms
 					if (i == buffNo - 1)
 					{
 						//for Ref. Points Output
-						FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
+						FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.ptNONE);
 						VecXYZ vecAxe_Borders = formularInsertBuffer.GetAxis().InterSection(axeMidlle);
 						VecXYZ newECKEvec = formularCut.matrixInvers.MultPoint(vecAxe_Borders);
 
@@ -1632,7 +1632,7 @@ namespace Beaver.Forms
 		/// </summary>
 		private void Cut_U()
 		{
-			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.axis);
+			FormularCut formularCut = new FormularCut(TBuffer(), mTargetID, ePageTypes.ptNONE);
 
 			if (mTargetPlane == null)
 				return;
@@ -1781,7 +1781,7 @@ namespace Beaver.Forms
 						if (i == buffNo - 1)
 						{
 							//for Ref. Points Output
-							FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
+							FormularCut formularInsertBuffer = new FormularCut(TBuffer(), this.mBufferIDs[i], ePageTypes.ptNONE);
 							VecXYZ vecAxe_Borders = formularInsertBuffer.GetAxis().InterSection(axeMidlle);
 							VecXYZ newECKEvec = formularCut.matrixInvers.MultPoint(vecAxe_Borders);
 

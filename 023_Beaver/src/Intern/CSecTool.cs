@@ -23,7 +23,7 @@ namespace Beaver.Intern
                 Key = new byte[8] { 1, 2, 3, 4, 5, 6, 7, 8 };
                 IV = new byte[8] { 11, 12, 13, 14, 15, 16, 17, 18 };
             }
-			else if (typ == eSaveType.Allplan)
+			else if (typ == eSaveType.XMLValues)
 			{
 				//pub Key placeholder
 				Key = new byte[8] { 21, 22, 23, 24, 25, 26, 27, 28 };

@@ -168,30 +168,30 @@ namespace Beaver.SectionDrawing2D
 
             // Labels are anchored at the left-bottom point half a row above each row's lower edge,
             // the same offset used for every value text.
-            Obj2DTextMM textObj = new Obj2DTextMM(textProfile, t, eTextPlacePoint.bottom_left, new VecXYZ(drStartLinksX + textAbstand, drPlatzhalter / 2 + drProfilY, 0), 0, Brushes.Black);
+            Obj2DTextMM textObj = new Obj2DTextMM(textProfile, t, eTextPlacePoint.eLeftBottom, new VecXYZ(drStartLinksX + textAbstand, drPlatzhalter / 2 + drProfilY, 0), 0, Brushes.Black);
             titleBlock.Add(textObj);
 
-            textObj = new Obj2DTextMM(textAufbau, t, eTextPlacePoint.bottom_left, new VecXYZ(drStartLinksX + textAbstand, drPlatzhalter / 2 + drAufbauY, 0), 0, Brushes.Black);
+            textObj = new Obj2DTextMM(textAufbau, t, eTextPlacePoint.eLeftBottom, new VecXYZ(drStartLinksX + textAbstand, drPlatzhalter / 2 + drAufbauY, 0), 0, Brushes.Black);
             titleBlock.Add(textObj);
 
-            textObj = new Obj2DTextMM(textLattenabstand, t, eTextPlacePoint.bottom_left, new VecXYZ(drStartLinksX + textAbstand, drPlatzhalter / 2 + drFirstY, 0), 0, Brushes.Black);
+            textObj = new Obj2DTextMM(textLattenabstand, t, eTextPlacePoint.eLeftBottom, new VecXYZ(drStartLinksX + textAbstand, drPlatzhalter / 2 + drFirstY, 0), 0, Brushes.Black);
             titleBlock.Add(textObj);
 
-            textObj = new Obj2DTextMM(textFirstAbstand, t, eTextPlacePoint.bottom_left, new VecXYZ(drStartLinksX + textAbstand, drFirstY - drPlatzhalter + drPlatzhalter / 2, 0), 0, Brushes.Black);
+            textObj = new Obj2DTextMM(textFirstAbstand, t, eTextPlacePoint.eLeftBottom, new VecXYZ(drStartLinksX + textAbstand, drFirstY - drPlatzhalter + drPlatzhalter / 2, 0), 0, Brushes.Black);
             titleBlock.Add(textObj);
 
-            textObj = new Obj2DTextMM(textLastAbstand, t, eTextPlacePoint.bottom_left, new VecXYZ(drStartLinksX + textAbstand, drFirstY - 2 * drPlatzhalter + drPlatzhalter / 2, 0), 0, Brushes.Black);
+            textObj = new Obj2DTextMM(textLastAbstand, t, eTextPlacePoint.eLeftBottom, new VecXYZ(drStartLinksX + textAbstand, drFirstY - 2 * drPlatzhalter + drPlatzhalter / 2, 0), 0, Brushes.Black);
             titleBlock.Add(textObj);
 
-            textObj = new Obj2DTextMM(textFirstLattenabstand, t, eTextPlacePoint.bottom_left, new VecXYZ(drStartLinksX + textAbstand, drFirstY - 3 * drPlatzhalter + drPlatzhalter / 2, 0), 0, Brushes.Black);
+            textObj = new Obj2DTextMM(textFirstLattenabstand, t, eTextPlacePoint.eLeftBottom, new VecXYZ(drStartLinksX + textAbstand, drFirstY - 3 * drPlatzhalter + drPlatzhalter / 2, 0), 0, Brushes.Black);
             titleBlock.Add(textObj);
 
-            textObj = new Obj2DTextMM(textUK, t, eTextPlacePoint.bottom_left, new VecXYZ(drStartLinksX + textAbstand, drFirstY - 4 * drPlatzhalter + drPlatzhalter / 2, 0), 0, Brushes.Black);
+            textObj = new Obj2DTextMM(textUK, t, eTextPlacePoint.eLeftBottom, new VecXYZ(drStartLinksX + textAbstand, drFirstY - 4 * drPlatzhalter + drPlatzhalter / 2, 0), 0, Brushes.Black);
             titleBlock.Add(textObj);
 
             if (battenInfo[0].mRafterBackCut > 0)
             {
-                textObj = new Obj2DTextMM(textRafterBackCut, t, eTextPlacePoint.bottom_left, new VecXYZ(drStartLinksX + textAbstand, drPlatzhalter / 2 + drAufbauYStart, 0), 0, Brushes.Black);
+                textObj = new Obj2DTextMM(textRafterBackCut, t, eTextPlacePoint.eLeftBottom, new VecXYZ(drStartLinksX + textAbstand, drPlatzhalter / 2 + drAufbauYStart, 0), 0, Brushes.Black);
                 titleBlock.Add(textObj);
             }
 
@@ -205,7 +205,7 @@ namespace Beaver.SectionDrawing2D
                     tmpy += drPlatzhalter;
                 }
 
-                textObj = new Obj2DTextMM(textSRafterBackCut, t, eTextPlacePoint.bottom_left, new VecXYZ(drStartLinksX + textAbstand, drPlatzhalter / 2 + tmpy, 0), 0, Brushes.Black);
+                textObj = new Obj2DTextMM(textSRafterBackCut, t, eTextPlacePoint.eLeftBottom, new VecXYZ(drStartLinksX + textAbstand, drPlatzhalter / 2 + tmpy, 0), 0, Brushes.Black);
                 titleBlock.Add(textObj);
             }
 
@@ -337,44 +337,44 @@ namespace Beaver.SectionDrawing2D
                     // the left text.
                     if (battenInfo[i].mCreaseSide == eSide.right)
                     {
-                        textObj = new Obj2DTextMM(textCreaseSideRight, t, eTextPlacePoint.bottom_left, new VecXYZ(TextSx + textAbstand, drPlatzhalter / 2 + drProfilY, 0), 0, Brushes.Black);
+                        textObj = new Obj2DTextMM(textCreaseSideRight, t, eTextPlacePoint.eLeftBottom, new VecXYZ(TextSx + textAbstand, drPlatzhalter / 2 + drProfilY, 0), 0, Brushes.Black);
                         titleBlock.Add(textObj);
                     }
                     else
                     {
-                        textObj = new Obj2DTextMM(textCreaseSideLeft, t, eTextPlacePoint.bottom_left, new VecXYZ(TextSx + textAbstand, drPlatzhalter / 2 + drProfilY, 0), 0, Brushes.Black);
+                        textObj = new Obj2DTextMM(textCreaseSideLeft, t, eTextPlacePoint.eLeftBottom, new VecXYZ(TextSx + textAbstand, drPlatzhalter / 2 + drProfilY, 0), 0, Brushes.Black);
                         titleBlock.Add(textObj);
                     }
 
-                    textObj = new Obj2DTextMM(textAufbauGL, t, eTextPlacePoint.bottom_left, new VecXYZ(TextSx + textAbstand, drPlatzhalter / 2 + drAufbauY, 0), 0, Brushes.Black);
+                    textObj = new Obj2DTextMM(textAufbauGL, t, eTextPlacePoint.eLeftBottom, new VecXYZ(TextSx + textAbstand, drPlatzhalter / 2 + drAufbauY, 0), 0, Brushes.Black);
                     titleBlock.Add(textObj);
 
-                    textObj = new Obj2DTextMM(textAbstandGL, t, eTextPlacePoint.bottom_left, new VecXYZ(TextSx + textAbstand, drPlatzhalter / 2 + drFirstY, 0), 0, Brushes.Black);
+                    textObj = new Obj2DTextMM(textAbstandGL, t, eTextPlacePoint.eLeftBottom, new VecXYZ(TextSx + textAbstand, drPlatzhalter / 2 + drFirstY, 0), 0, Brushes.Black);
                     titleBlock.Add(textObj);
 
-                    textObj = new Obj2DTextMM(textFirstAbstandGL, t, eTextPlacePoint.bottom_left, new VecXYZ(TextSx + textAbstand, drFirstY - drPlatzhalter + drPlatzhalter / 2, 0), 0, Brushes.Black);
+                    textObj = new Obj2DTextMM(textFirstAbstandGL, t, eTextPlacePoint.eLeftBottom, new VecXYZ(TextSx + textAbstand, drFirstY - drPlatzhalter + drPlatzhalter / 2, 0), 0, Brushes.Black);
                     titleBlock.Add(textObj);
 
-                    textObj = new Obj2DTextMM(textLastAbstandGL, t, eTextPlacePoint.bottom_left, new VecXYZ(TextSx + textAbstand, drFirstY - 2 * drPlatzhalter + drPlatzhalter / 2, 0), 0, Brushes.Black);
+                    textObj = new Obj2DTextMM(textLastAbstandGL, t, eTextPlacePoint.eLeftBottom, new VecXYZ(TextSx + textAbstand, drFirstY - 2 * drPlatzhalter + drPlatzhalter / 2, 0), 0, Brushes.Black);
                     titleBlock.Add(textObj);
 
-                    textObj = new Obj2DTextMM(textFirstLattenabstandGL, t, eTextPlacePoint.bottom_left, new VecXYZ(TextSx + textAbstand, drFirstY - 3 * drPlatzhalter + drPlatzhalter / 2, 0), 0, Brushes.Black);
+                    textObj = new Obj2DTextMM(textFirstLattenabstandGL, t, eTextPlacePoint.eLeftBottom, new VecXYZ(TextSx + textAbstand, drFirstY - 3 * drPlatzhalter + drPlatzhalter / 2, 0), 0, Brushes.Black);
                     titleBlock.Add(textObj);
 
                     if (battenInfo[i].miRoofingTiles != null)
                     {
-                        titleBlock.Add(new Obj2DTextMM(textUKGL, t, eTextPlacePoint.bottom_left, new VecXYZ(TextSx + textAbstand, drFirstY - 4 * drPlatzhalter + drPlatzhalter /2, 0), 0, Brushes.Black));
+                        titleBlock.Add(new Obj2DTextMM(textUKGL, t, eTextPlacePoint.eLeftBottom, new VecXYZ(TextSx + textAbstand, drFirstY - 4 * drPlatzhalter + drPlatzhalter /2, 0), 0, Brushes.Black));
                     }
                     else
                     {
-                        titleBlock.Add(new Obj2DTextMM(textUKGL, t, eTextPlacePoint.bottom_left, new VecXYZ(TextSx + textAbstand, drFirstY - 4 * drPlatzhalter + drPlatzhalter /2 , 0), 0, Brushes.Black));
+                        titleBlock.Add(new Obj2DTextMM(textUKGL, t, eTextPlacePoint.eLeftBottom, new VecXYZ(TextSx + textAbstand, drFirstY - 4 * drPlatzhalter + drPlatzhalter /2 , 0), 0, Brushes.Black));
                     }
 
                     // Value rows are again switched by entry 0, so an entry with its own back-cut
                     // but a zero one in entry 0 shows nothing there.
                     if (battenInfo[0].mRafterBackCut > 0)
                     {
-                        textObj = new Obj2DTextMM(textRafterBackCutGL, t, eTextPlacePoint.bottom_left, new VecXYZ(TextSx + textAbstand, drPlatzhalter / 2 + drAufbauYStart, 0), 0, Brushes.Black);
+                        textObj = new Obj2DTextMM(textRafterBackCutGL, t, eTextPlacePoint.eLeftBottom, new VecXYZ(TextSx + textAbstand, drPlatzhalter / 2 + drAufbauYStart, 0), 0, Brushes.Black);
                         titleBlock.Add(textObj);
                     }
 
@@ -386,7 +386,7 @@ namespace Beaver.SectionDrawing2D
                             tmpy+= drPlatzhalter;
                         }
 
-                        textObj = new Obj2DTextMM(textSRafterbackCutGL, t, eTextPlacePoint.bottom_left, new VecXYZ(TextSx + textAbstand, drPlatzhalter / 2 + tmpy, 0), 0, Brushes.Black);
+                        textObj = new Obj2DTextMM(textSRafterbackCutGL, t, eTextPlacePoint.eLeftBottom, new VecXYZ(TextSx + textAbstand, drPlatzhalter / 2 + tmpy, 0), 0, Brushes.Black);
                         titleBlock.Add(textObj);
                     }
                 }

@@ -988,11 +988,11 @@ namespace Beaver.SectionDrawing2D
 
                 if (setting.mShowLeftMeasure)
                 {
-                    mRoofMeasure.mCreaseInfosLeft.PlaceDimensionValues(this.mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg);
+                    mRoofMeasure.mCreaseInfosLeft.PlaceDimensionValues(this.mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.DEG);
                 }
                 if (setting.mShowRightMeasure)
                 {
-                    mRoofMeasure.mCreaseInfosRight.PlaceDimensionValues(mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg);
+                    mRoofMeasure.mCreaseInfosRight.PlaceDimensionValues(mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.DEG);
                 }
 
                 mRoofMeasure.mCollarCol.MeasureOnCrease(setting.mRafterShowBorToCollar);
@@ -1135,7 +1135,7 @@ namespace Beaver.SectionDrawing2D
         {
             return new MeasureFormatPara(isBund)
             {
-                textType = BeaverDll.eMaesureTextTypes.Decimal,
+                textType = BeaverDll.eMaesureTextTypes.MEASURE_TYPE_VALUE_CAPTION_ENG_BR,
                 mMeasureUnit = this.mLengthUnit,
                 mDecimalPlaces = mDecimals,
                 mDecimalInchFoot = DoubleEdit.DoubleBox.mDecimalInchFoot
@@ -1333,7 +1333,7 @@ namespace Beaver.SectionDrawing2D
                             dValueAngle = 360d - dValueAngle;
                         }
 
-                        Obj2DTextMM caption = new Obj2DTextMM(text, (int)CaptionSettings.Index_TXT_DIMENSION, eTextPlacePoint.bottom_center, new VecXYZ(v0 + v * widthM), dValueAngle - 90, null);
+                        Obj2DTextMM caption = new Obj2DTextMM(text, (int)CaptionSettings.Index_TXT_DIMENSION, eTextPlacePoint.LowerMiddle, new VecXYZ(v0 + v * widthM), dValueAngle - 90, null);
                         caption.mEdgeColor = caption.mFillColor = System.Drawing.Color.FromArgb(CaptionSettings.Color_TXT_DIMENSION);
                         this.mGraphics.theAutoMeasureObjs.Add(caption);
                     }
@@ -1446,7 +1446,7 @@ namespace Beaver.SectionDrawing2D
                     return false;
                 }
 
-                PageDimension pageDimension = new PageDimension(BeaverDll.ePrintPageTypes.A1H);
+                PageDimension pageDimension = new PageDimension(BeaverDll.ePrintPageTypes.DIN_A1);
                 double width = (pageDimension.widthMeter - (pageDimension.marginLeftMeter + pageDimension.marginRightMeter));
                 double height = (pageDimension.heightMeter - (pageDimension.marginTopMeter + pageDimension.marginBottomMeter));
                 VecXY org = new VecXY(pageDimension.marginLeftMeter, pageDimension.marginBottomMeter);

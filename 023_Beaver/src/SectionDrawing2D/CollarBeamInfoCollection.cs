@@ -141,7 +141,7 @@ namespace Beaver.SectionDrawing2D
                                         {
                                             // The outer size is 1.2 times the inner radius.
                                             Obj2DBoringSymbol sym =
-                                                new Obj2DBoringSymbol(null, vRpt, eBoringSymbolFillStyle.none, zeroM,
+                                                new Obj2DBoringSymbol(null, vRpt, eBoringSymbolFillStyle.CROSSLINES, zeroM,
                                                     zeroM * 1.2);
                                             mRoofMeasure.mRoofDrawing.graphics2D.theAutoMeasureObjs.Add(sym);
                                         }
@@ -184,7 +184,7 @@ namespace Beaver.SectionDrawing2D
                                                 if (zeroM < 0.04)
                                                 {
                                                     Obj2DBoringSymbol sym =
-                                                        new Obj2DBoringSymbol(null, rRpt, eBoringSymbolFillStyle.none, zeroM,
+                                                        new Obj2DBoringSymbol(null, rRpt, eBoringSymbolFillStyle.CROSSLINES, zeroM,
                                                             zeroM * 1.2);
                                                     mRoofMeasure.mRoofDrawing.graphics2D.theAutoMeasureObjs.Add(sym);
                                                 }

@@ -399,7 +399,7 @@ namespace Beaver.SectionDrawing2D{
                     return;
 
                 MeasureUtils.MeasureFormatPara mf = roofDrawing.GetDefaultMeasureFormat(true);
-                mf.mMeasureChainType = eMeasureTypes.chaining;
+                mf.mMeasureChainType = eMeasureTypes.eChainLeft;
                 Obj2DMeasurementChain mc = null;
                 // Chains are split two segments at a time. An even i opens a new chain from bl[i]
                 // to bl[i+2], and the following odd i adds its segment and closes it. If an even i
@@ -1026,7 +1026,7 @@ namespace Beaver.SectionDrawing2D{
                     delta1 /= roofDrawing.mGraphic.masure;
                     VecXY p11 = p12 - perp * (side * delta1);
                     MeasureUtils.MeasureFormatPara mf = roofDrawing.GetDefaultMeasureFormat(true);
-                    mf.mMeasureChainType = eMeasureTypes.chaining;
+                    mf.mMeasureChainType = eMeasureTypes.eChainLeft;
                     Obj2DMeasurementChain objWDR = new Obj2DMeasurementChain(roofDrawing.graphics2D.mPartials[0],p12,p11, 0,  
                                                                                 mf, 81003);
                     objWDR.mTextIndex = roofDrawing.CaptionSettings.Index_MES_CHAIN;

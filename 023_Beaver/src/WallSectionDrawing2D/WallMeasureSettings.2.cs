@@ -422,7 +422,7 @@ namespace Beaver.WallSectionDrawing2D {
             this.dbDist.dValue = 0D;
             this.dbDist.ForeColor = System.Drawing.SystemColors.WindowText;
             resources.ApplyResources(this.dbDist, "dbDist");
-            this.dbDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDist.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
             this.dbDist.Name = "dbDist";
             // 
             // tvMeasureChains
@@ -1073,7 +1073,7 @@ namespace Beaver.WallSectionDrawing2D {
             this.dbValMeasure.decimalPlaces = 0;
             this.dbValMeasure.dValue = 0D;
             resources.ApplyResources(this.dbValMeasure, "dbValMeasure");
-            this.dbValMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.dbValMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.NONE;
             this.dbValMeasure.Name = "dbValMeasure";
             // 
             // chbSetMeasure
@@ -1619,7 +1619,7 @@ namespace Beaver.WallSectionDrawing2D {
             this.dbDepthFrontCut.decimalPlaces = 0;
             this.dbDepthFrontCut.dValue = 0D;
             resources.ApplyResources(this.dbDepthFrontCut, "dbDepthFrontCut");
-            this.dbDepthFrontCut.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepthFrontCut.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
             this.dbDepthFrontCut.Name = "dbDepthFrontCut";
             // 
             // grpSideCutView
@@ -1700,7 +1700,7 @@ namespace Beaver.WallSectionDrawing2D {
             this.dbDistSideCut.decimalPlaces = 0;
             this.dbDistSideCut.dValue = 0D;
             resources.ApplyResources(this.dbDistSideCut, "dbDistSideCut");
-            this.dbDistSideCut.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDistSideCut.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
             this.dbDistSideCut.Name = "dbDistSideCut";
             // 
             // dbDepthSideCut
@@ -1709,7 +1709,7 @@ namespace Beaver.WallSectionDrawing2D {
             this.dbDepthSideCut.decimalPlaces = 0;
             this.dbDepthSideCut.dValue = 0D;
             resources.ApplyResources(this.dbDepthSideCut, "dbDepthSideCut");
-            this.dbDepthSideCut.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepthSideCut.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
             this.dbDepthSideCut.Name = "dbDepthSideCut";
             // 
             // grpTopCutView
@@ -1779,7 +1779,7 @@ namespace Beaver.WallSectionDrawing2D {
             this.dbDepthTopCut.decimalPlaces = 0;
             this.dbDepthTopCut.dValue = 0D;
             resources.ApplyResources(this.dbDepthTopCut, "dbDepthTopCut");
-            this.dbDepthTopCut.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepthTopCut.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
             this.dbDepthTopCut.Name = "dbDepthTopCut";
             // 
             // dbDistTopCut
@@ -1788,7 +1788,7 @@ namespace Beaver.WallSectionDrawing2D {
             this.dbDistTopCut.decimalPlaces = 0;
             this.dbDistTopCut.dValue = 0D;
             resources.ApplyResources(this.dbDistTopCut, "dbDistTopCut");
-            this.dbDistTopCut.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDistTopCut.MeasureTyp = DoubleEdit.eMeasureTyp.CM;
             this.dbDistTopCut.Name = "dbDistTopCut";
             // 
             // chbShowTopCutView

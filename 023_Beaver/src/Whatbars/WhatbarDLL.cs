@@ -438,8 +438,8 @@ namespace Beaver.Whatbars
 				// longitudinal view, or a horizontal view turned a quarter turn about X. For
 				// example, rotX of -90 gives Abs 90 and counts; rotX of 45 does not.
 				bool is2dVertLooking = ch != null
-					&& (ch.mVisualAngles.viewTyp == eViewTypes.XZ
-					|| (ch.mVisualAngles.viewTyp == eViewTypes.XY
+					&& (ch.mVisualAngles.viewTyp == eViewTypes.viewLongitudinal
+					|| (ch.mVisualAngles.viewTyp == eViewTypes.viewHorizontal
 					&& Math.Abs(ch.mVisualAngles.rotX)==90));
 
 				// Clearing first keeps repeated calls from stacking duplicate buttons.

@@ -134,6 +134,21 @@ namespace DoubleEdit
 		{
 			try
 			{
+				if (mMeasureTyp == eMeasureTyp.mm)
+				{
+					mMeasureFactor = 0.1;
+					return "mm";
+				}
+				if (mMeasureTyp == eMeasureTyp.cm)
+				{
+					mMeasureFactor = 1.0;
+					return "cm";
+				}
+				if (mMeasureTyp == eMeasureTyp.Meter)
+				{
+					mMeasureFactor = 100.0;
+					return "m";
+				}
 				if (mMeasureTyp == eMeasureTyp.distance)
 				{
 					switch (mLengthUnit)
@@ -361,6 +376,9 @@ namespace DoubleEdit
 				{
 				case eMeasureTyp.nothing:
 				case eMeasureTyp.distance:
+				case eMeasureTyp.mm:
+				case eMeasureTyp.cm:
+				case eMeasureTyp.Meter:
 					return mValue * mMeasureFactor;
 				case eMeasureTyp.angle:
 					if (mAngleUnit == eAngleUnit.deg)
@@ -386,6 +404,9 @@ namespace DoubleEdit
 					{
 					case eMeasureTyp.nothing:
 					case eMeasureTyp.distance:
+					case eMeasureTyp.mm:
+					case eMeasureTyp.cm:
+					case eMeasureTyp.Meter:
 						mValue = value / mMeasureFactor;
 						break;
 					case eMeasureTyp.angle:
@@ -481,7 +502,38 @@ namespace DoubleEdit
 		logCabin3,
 		logCabin4,
 		logCabinR,
-		free
+		free,
+		normal,
+		RockBalls,
+		log,
+		longLog,
+		timberCrate,
+		rubbleCabion,
+		longTimberLoh,
+		beam,
+		plate,
+		BSPSquare,
+		BSPRectangle,
+		ProfileSheet,
+		Rug,
+		ProfileSheetOnBeams,
+		G2,
+		NONE,
+		CONIC,
+		GATE,
+		STEP,
+		Auto,
+		STUDTYP_FLAT,
+		T_STANDARD,
+		T_BAUTEIL,
+		T_FASFUESSE,
+		T_KAEMPFER,
+		cCDTStud,
+		None = NONE,
+		STEEL = steel,
+		JOIST = joist,
+		Steel = steel,
+		Timber = timber
 	}
 	public enum eMeasureTyp
 	{
@@ -492,7 +544,108 @@ namespace DoubleEdit
 		m2,
 		m3,
 		ton,
-		kilo
+		kilo,
+		mm,
+		cm,
+		Meter,
+		mmToleranz = mm,
+		mmStar = mm,
+		none = nothing,
+		metric = distance,
+		Length = distance,
+		length = distance,
+		sizeMM = mm,
+		SPT_CM_05 = cm,
+		eAngle = angle,
+		Typ_Float_NC = distance,
+		Distance = distance,
+		Only_Positiv = distance,
+		mtSize = distance,
+		mt_length = distance,
+		eMTcm = cm,
+		eMTscalar = piece,
+		Length_Metric = distance,
+		LengthCM = cm,
+		METERTYP = Meter,
+		ORIGINALNUMERIC = piece,
+		NUMERICORIGINAL = piece,
+		Angle = angle,
+		Value = nothing,
+		None = nothing,
+		LENGTH = distance,
+		eLength = distance,
+		Number = piece,
+		eINT = piece,
+		Scale = nothing,
+		mmVector = mm,
+		MM = mm,
+		etLength = distance,
+		L = distance,
+		Degree = angle,
+		tInt = distance,
+		tAngle = angle,
+		eDegMeasure = angle,
+		MM_Cm = cm,
+		megaInch = distance,
+		all = distance,
+		int_only = piece,
+		svlist = distance,
+		Metrisch = distance,
+		MASS = distance,
+		measureN__m_ = nothing,
+		measure__mm_ = mm,
+		measureGrad = angle,
+		DT_None = nothing,
+		fZweiStellen = distance,
+		RealLength = distance,
+		MT_LONG = distance,
+		IntMeasure = distance,
+		ANGLE = angle,
+		FLOAT = nothing,
+		mmINT = mm,
+		_m = Meter,
+		tDimension = distance,
+		Automatic = distance,
+		CM = cm,
+		Laenge = distance,
+		noMeasure = nothing,
+		Default = nothing,
+		Millimeter = mm,
+		mmNat = mm,
+		Angular = angle,
+		Centimeter = cm,
+		_Int = piece,
+		MILLIMETER = mm,
+		Metric = distance,
+		Unvisiable = distance,
+		INT = distance,
+		LongMeasure = distance,
+		Count = piece,
+		millimeter = mm,
+		NONE = nothing,
+		MMUndKomma = mm,
+		Grad = angle,
+		dimension = distance,
+		Double = distance,
+		Int = piece,
+		DEFAULT = nothing,
+		Standard = distance,
+		DistValue = distance,
+		TimberSize = distance,
+		eTypeLength = distance,
+		eTypNoUnit = piece,
+		Meter_3_Dec = Meter,
+		GRAD_0_Dec = angle,
+		tripleLength = distance,
+		Allgemein = distance,
+		Longitude = distance,
+		TypelessNumber = piece,
+		MilliMeter = mm,
+		cmMessEinstellung = cm,
+		eMMint = mm,
+		One2Thousand = distance,
+		Dist = distance,
+		mmm = mm
 	}
 	public enum eLengthUnit
 	{
@@ -502,12 +655,48 @@ namespace DoubleEdit
 		m,
 		inch,
 		foot,
-		yard
+		yard,
+		Mikro,
+		Mili,
+		Inches,
+		Feet,
+		Zentimeter,
+		Millimeter,
+		Dezimeter,
+		Meter,
+		Centimeter,
+		DecimalFoot,
+		DecimalInch,
+		FormatedInch,
+		FractionInch,
+		en,
+		E_m,
+		E_dm,
+		E_cm,
+		E_mm,
+		E_inch,
+		E_ft,
+		E_yrd,
+		Meters = Meter,
+		Yard = yard,
+		Inch = inch,
+		Foot = foot
 	}
 	public enum eAngleUnit
 	{
 		deg,
-		pc
+		pc,
+		dAU_DECIMAL,
+		eAU_Full360,
+		DezimalGrad,
+		Grad,
+		Percentage,
+		RadiantUnit,
+		RadiusQuadrant,
+		Degree = deg,
+		grad = Grad,
+		degree = deg,
+		DEG = deg
 	}
 	public class LengthAndAngle : UserControl
 	{

@@ -24,7 +24,7 @@ namespace SeldeNia.CommonHRB
         [NonSerialized] public LogcabinApertureParam mLogcabinParam;
 
         private String mLayerName = "";
-        private eILayerTypes mLayerTyp = eILayerTypes.stud;
+        private eILayerTypes mLayerTyp = eILayerTypes.WALL;
         private int mLayerNum = 1;
         private double mLayerThick = 16.0;
         private double mLayerOffset = 0.0;
@@ -33,7 +33,7 @@ namespace SeldeNia.CommonHRB
         private double mLayerStartZ = 0.0;
         private double mPartitionStart = 62.5;
         private double mPartition = 62.5;
-        private eIPartition mPartitionType = eIPartition.nothing;
+        private eIPartition mPartitionType = eIPartition.EQUAL;
         public String mMatName = "NH II";
 
         private double mTimberHeight = 16.0;
@@ -41,7 +41,7 @@ namespace SeldeNia.CommonHRB
         private double mTimberQuill = 0.5;
         private double mTimberChamber = 0.8;
 
-        private eComponentDimType mTimberType = eComponentDimType.timber;
+        private eComponentDimType mTimberType = eComponentDimType.beam;
         private String mTimberName = "BEAM";
         private string mRhombusType = "";
         private double mSummerHight = 6.0;
@@ -50,7 +50,7 @@ namespace SeldeNia.CommonHRB
 
         private double mSummerQuill = 0.5;
         private double mSummerChamber = 0.8;
-        private eComponentDimType mSummerType = eComponentDimType.timber;
+        private eComponentDimType mSummerType = eComponentDimType.beam;
         private String mSummerName = "BEAM";
 
         private double mMaxLength = 0.0;
@@ -128,7 +128,7 @@ namespace SeldeNia.CommonHRB
                sillBeam.Height      =  6 ;
                sillBeam.Width       =  16 ; 
                sillBeam.Name        =  "BEAM";
-               sillBeam.Type        =  eComponentDimType.timber;
+               sillBeam.Type        =  eComponentDimType.beam;
                sillBeam.Quill       =  0.8 ;
                sillBeam.Chamber     =  0.5 ;
                sillBeam.Move        =  0;
@@ -698,7 +698,7 @@ namespace SeldeNia.CommonHRB
             Quill = 1.0;
             Chamber = 0.5;
             Move = 0;
-            Type = eComponentDimType.timber;
+            Type = eComponentDimType.beam;
         }
         #region ctor
         public Timber(string vals)

@@ -892,7 +892,7 @@ namespace SeldeNia.CommonHRB
 				// Cross-laminated timber layers (ElementCreation) keep their Z movement as the
 				// offset. Every other layer stores its center, so half the thickness is
 				// subtracted. For example, a move of 100 with a thickness of 40 gives 80.
-				if (pLayerType == IHrbWall.eILayerTypes.woodPlate)
+				if (pLayerType == IHrbWall.eILayerTypes.ElementCreation)
 					// Only special for Brettsperrholz, because layer is arbitrarily centered
 					lpo.LayerOffset = dMoveZ;
 				else
@@ -959,7 +959,7 @@ namespace SeldeNia.CommonHRB
 				string partitionType = TreeHelper.GetAttString(tree, layerID, "TeilungsTyp");
 				if (partitionType.Length > 0) lpo.PartitionType = getPartitionType(partitionType);
 
-				if (lpo.LayerTyp == IHrbWall.eILayerTypes.logCabin)
+				if (lpo.LayerTyp == IHrbWall.eILayerTypes.LogCabinCreation)
 				{
 					string_param = TreeHelper.GetAttString(tree, layerID, "AnzahlRaehm");
 					if (string_param.Length > 0) lpo.AmntSummer = Double.Parse(string_param);
@@ -1032,7 +1032,7 @@ namespace SeldeNia.CommonHRB
 						lpo.SetSillsFromString(sills);
 					}
 				}
-				else if (lpo.LayerTyp == IHrbWall.eILayerTypes.board)
+				else if (lpo.LayerTyp == IHrbWall.eILayerTypes.NailingCreation)
 				{
 					// NailContour holds the tool ID in its first two characters and, from the
 					// fourth character on, a value scaled by 0.1. For example, "05;120" gives tool
@@ -2225,7 +2225,7 @@ namespace SeldeNia.CommonHRB
 			logMax = logMin = null;
 			try
 			{
-				FormularCut crossSecCut = new FormularCut(tree, timberID, ePageTypes.axis);
+				FormularCut crossSecCut = new FormularCut(tree, timberID, ePageTypes.crossSectionPage);
 				FormularCut layerCut = new FormularCut(tree, layerID, default(ePageTypes));
 
 				XYZW min = new XYZW();

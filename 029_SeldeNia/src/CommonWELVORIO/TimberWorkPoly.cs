@@ -1645,13 +1645,13 @@ namespace SeldeNia.CommonHRB
                 IUndoRedo undo = raltalia.newUndoObj;
                 if (bReplace)
                 {
-                    undo.CreateUndoObject(prjTree, eInterfaceUndoTyp.Replace);
-                    undo.AddUndoPartialObj(tmpTree, eInterfaceUndoTyp.Replace, rootID, rootID);
+                    undo.CreateUndoObject(prjTree, eInterfaceUndoTyp.UndoReplace);
+                    undo.AddUndoPartialObj(tmpTree, eInterfaceUndoTyp.UndoReplace, rootID, rootID);
                 }
                 else
                 {
-                    undo.CreateUndoObject(prjTree, eInterfaceUndoTyp.Place);
-                    undo.AddUndoPartialObj(bufTree, eInterfaceUndoTyp.Place, rootID, rootID);
+                    undo.CreateUndoObject(prjTree, eInterfaceUndoTyp.UndoCreate);
+                    undo.AddUndoPartialObj(bufTree, eInterfaceUndoTyp.UndoCreate, rootID, rootID);
                 }
                 undo.AddUndoToBaseObj("");
                 raltalia.RefreshSolidModelFromPlugin(false);

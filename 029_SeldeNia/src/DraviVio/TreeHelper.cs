@@ -410,30 +410,30 @@ namespace SeldeNia.DraviVio
         {
             try
             {
-                IHrbWall.eILayerTypes Typ = IHrbWall.eILayerTypes.nothing;
+                IHrbWall.eILayerTypes Typ = IHrbWall.eILayerTypes.Z_None;
 
                 // Machine numbers not listed here map to Z_None.
                 switch(MachNo)
                 {
                     case 40001:
-                        return IHrbWall.eILayerTypes.stud;
+                        return IHrbWall.eILayerTypes.Z_Point;
                         
                     case 40002:
-                        return IHrbWall.eILayerTypes.board;
+                        return IHrbWall.eILayerTypes.Z_Line;
 
                     case 40003:
-                        return IHrbWall.eILayerTypes.logCabin;
+                        return IHrbWall.eILayerTypes.Z_Wall;
                         
                     case 40004:
-                        return IHrbWall.eILayerTypes.cladding;
+                        return IHrbWall.eILayerTypes.Z_Opening;
                         
                     case 40007:
-                        return IHrbWall.eILayerTypes.univers;
+                        return IHrbWall.eILayerTypes.Z_Layer;
 
                     case 40006:
-                        return IHrbWall.eILayerTypes.battens;
+                        return IHrbWall.eILayerTypes.Z_Reference;
                     case 40008:
-                        return IHrbWall.eILayerTypes.woodPlate;
+                        return IHrbWall.eILayerTypes.Z_Snap;
                 }
 
                 return Typ;
@@ -442,7 +442,7 @@ namespace SeldeNia.DraviVio
             catch (Exception e)
             {
                 Globals.AddError(e);
-                return IHrbWall.eILayerTypes.nothing;
+                return IHrbWall.eILayerTypes.Z_None;
             }
 
         }

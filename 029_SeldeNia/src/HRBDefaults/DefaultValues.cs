@@ -209,9 +209,9 @@ namespace SeldeNia.HRBDefaults
                 string TypAsString = "";
                 switch (typ)
                 {
-                    case IHrbWall.eIPartition.horizontal: TypAsString = thePlug.GetStringFromResMan("Horizontal"); break;
-                    case IHrbWall.eIPartition.vertical: TypAsString = thePlug.GetStringFromResMan("Vertikal"); break;
-                    case IHrbWall.eIPartition.angle: TypAsString = thePlug.GetStringFromResMan("Angle"); break;
+                    case IHrbWall.eIPartition.eHorizontal: TypAsString = thePlug.GetStringFromResMan("Horizontal"); break;
+                    case IHrbWall.eIPartition.eVertical: TypAsString = thePlug.GetStringFromResMan("Vertikal"); break;
+                    case IHrbWall.eIPartition.eAngle: TypAsString = thePlug.GetStringFromResMan("Angle"); break;
                     default: TypAsString = thePlug.GetStringFromResMan("Horizontal"); break;
                 }
                 return TypAsString;
@@ -223,13 +223,13 @@ namespace SeldeNia.HRBDefaults
         /// </summary>
         public static IHrbWall.eIPartition PartitionTypFromString(string typ, Plugin thePlug)
         {
-            IHrbWall.eIPartition retVal = IHrbWall.eIPartition.horizontal;
+            IHrbWall.eIPartition retVal = IHrbWall.eIPartition.eHorizontal;
             if (String.Compare(typ, thePlug.GetStringFromResMan("Horizontal"), true) ==0)
-                return IHrbWall.eIPartition.horizontal;
+                return IHrbWall.eIPartition.eHorizontal;
             if (String.Compare(typ, thePlug.GetStringFromResMan("Vertikal"), true) == 0)
-                return IHrbWall.eIPartition.vertical;
+                return IHrbWall.eIPartition.eVertical;
             if (String.Compare(typ, thePlug.GetStringFromResMan("Angle"), true) == 0)
-                return IHrbWall.eIPartition.angle;
+                return IHrbWall.eIPartition.eAngle;
 
             return retVal;
         }
@@ -239,13 +239,13 @@ namespace SeldeNia.HRBDefaults
         /// </summary>
         public static IHrbWall.eIPartition PartitionTypFromString_Old(string typ, Plugin thePlug)
         {
-            IHrbWall.eIPartition retVal = IHrbWall.eIPartition.nothing;
+            IHrbWall.eIPartition retVal = IHrbWall.eIPartition.eNo;
             if (typ == thePlug.GetStringFromResMan("Horizontal"))
-                retVal = IHrbWall.eIPartition.horizontal;
+                retVal = IHrbWall.eIPartition.eHorizontal;
             if (typ == thePlug.GetStringFromResMan("Vertikal"))
-                retVal = IHrbWall.eIPartition.vertical;
+                retVal = IHrbWall.eIPartition.eVertical;
             if (typ == thePlug.GetStringFromResMan("Angle"))
-                retVal = IHrbWall.eIPartition.angle;
+                retVal = IHrbWall.eIPartition.eAngle;
 
             return retVal;
         }
@@ -259,13 +259,13 @@ namespace SeldeNia.HRBDefaults
                
                 switch (typ)
                 {
-                    case IHrbWall.eILayerTypes.stud: TypAsString = thePlug.GetStringFromResMan("Stud"); break;
-                    case IHrbWall.eILayerTypes.board: TypAsString = thePlug.GetStringFromResMan("Board"); break;
-                    case IHrbWall.eILayerTypes.logCabin: TypAsString = thePlug.GetStringFromResMan("LogCabin"); break;
-                    case IHrbWall.eILayerTypes.cladding: TypAsString = thePlug.GetStringFromResMan("Cladding"); break;
-                    case IHrbWall.eILayerTypes.univers: TypAsString = thePlug.GetStringFromResMan("Univers"); break;
-                    case IHrbWall.eILayerTypes.battens: TypAsString = thePlug.GetStringFromResMan("Battens"); break;
-                    case IHrbWall.eILayerTypes.woodPlate: TypAsString = thePlug.GetStringFromResMan("WoodPlate"); break;
+                    case IHrbWall.eILayerTypes.eStud: TypAsString = thePlug.GetStringFromResMan("Stud"); break;
+                    case IHrbWall.eILayerTypes.eBoard: TypAsString = thePlug.GetStringFromResMan("Board"); break;
+                    case IHrbWall.eILayerTypes.eLogCabin: TypAsString = thePlug.GetStringFromResMan("LogCabin"); break;
+                    case IHrbWall.eILayerTypes.eCladding: TypAsString = thePlug.GetStringFromResMan("Cladding"); break;
+                    case IHrbWall.eILayerTypes.eUnivers: TypAsString = thePlug.GetStringFromResMan("Univers"); break;
+                    case IHrbWall.eILayerTypes.eBattens: TypAsString = thePlug.GetStringFromResMan("Battens"); break;
+                    case IHrbWall.eILayerTypes.eWoodPlate: TypAsString = thePlug.GetStringFromResMan("WoodPlate"); break;
                     default: TypAsString = thePlug.GetStringFromResMan("Stud"); break;
                 }
                 return TypAsString;
@@ -276,27 +276,27 @@ namespace SeldeNia.HRBDefaults
         /// </summary>
         public static IHrbWall.eILayerTypes LayerTypeFromString(string typ)
         {
-            IHrbWall.eILayerTypes retVal = IHrbWall.eILayerTypes.stud;
+            IHrbWall.eILayerTypes retVal = IHrbWall.eILayerTypes.eStud;
             if (typ == "stud")
-                retVal = IHrbWall.eILayerTypes.stud;
+                retVal = IHrbWall.eILayerTypes.eStud;
             else
             if (typ == "board")
-                retVal = IHrbWall.eILayerTypes.board;
+                retVal = IHrbWall.eILayerTypes.eBoard;
             else
             if (typ == "logCabin")
-                retVal = IHrbWall.eILayerTypes.logCabin;
+                retVal = IHrbWall.eILayerTypes.eLogCabin;
             else
             if (typ == "cladding")
-                retVal = IHrbWall.eILayerTypes.cladding;
+                retVal = IHrbWall.eILayerTypes.eCladding;
             else
             if (typ == "univers")
-                retVal = IHrbWall.eILayerTypes.univers;
+                retVal = IHrbWall.eILayerTypes.eUnivers;
             else
             if (typ == "battens")
-                retVal = IHrbWall.eILayerTypes.battens;
+                retVal = IHrbWall.eILayerTypes.eBattens;
             else
             if (typ == "woodPlate")
-                retVal = IHrbWall.eILayerTypes.woodPlate;
+                retVal = IHrbWall.eILayerTypes.eWoodPlate;
             else
             {
                 // Fallback for text that matches none of the lower-case keys. It resolves the text
@@ -313,27 +313,27 @@ namespace SeldeNia.HRBDefaults
         /// </summary>
         public static IHrbWall.eILayerTypes LayerTypeFromString(string typ, Plugin thePlug)
         {
-            IHrbWall.eILayerTypes retVal = IHrbWall.eILayerTypes.stud;
+            IHrbWall.eILayerTypes retVal = IHrbWall.eILayerTypes.eStud;
             if (typ == thePlug.GetStringFromResMan("Stud"))
-                retVal = IHrbWall.eILayerTypes.stud;
+                retVal = IHrbWall.eILayerTypes.eStud;
             else
                 if (typ == thePlug.GetStringFromResMan("Board"))
-                    retVal = IHrbWall.eILayerTypes.board;
+                    retVal = IHrbWall.eILayerTypes.eBoard;
             else
                 if (typ == thePlug.GetStringFromResMan("LogCabin"))
-                    retVal = IHrbWall.eILayerTypes.logCabin;
+                    retVal = IHrbWall.eILayerTypes.eLogCabin;
             else
                 if (typ == thePlug.GetStringFromResMan("Cladding"))
-                    retVal = IHrbWall.eILayerTypes.cladding;
+                    retVal = IHrbWall.eILayerTypes.eCladding;
             else
                 if (typ == thePlug.GetStringFromResMan("Univers"))
-                    retVal = IHrbWall.eILayerTypes.univers;
+                    retVal = IHrbWall.eILayerTypes.eUnivers;
             else
                 if (typ == thePlug.GetStringFromResMan("Battens"))
-                    retVal = IHrbWall.eILayerTypes.battens;
+                    retVal = IHrbWall.eILayerTypes.eBattens;
             else
                 if (typ == thePlug.GetStringFromResMan("WoodPlate"))
-                    retVal = IHrbWall.eILayerTypes.woodPlate;
+                    retVal = IHrbWall.eILayerTypes.eWoodPlate;
 
             return retVal;
         }
@@ -346,9 +346,9 @@ namespace SeldeNia.HRBDefaults
             int TypAsInt = 0;
             switch (typ)
             {
-                case IHrbWall.eIPartition.horizontal: TypAsInt = 0; break;
-                case IHrbWall.eIPartition.vertical: TypAsInt = 1; break;
-                case IHrbWall.eIPartition.angle: TypAsInt = 2; break;
+                case IHrbWall.eIPartition.eHorizontal: TypAsInt = 0; break;
+                case IHrbWall.eIPartition.eVertical: TypAsInt = 1; break;
+                case IHrbWall.eIPartition.eAngle: TypAsInt = 2; break;
                 default: TypAsInt = 0; break;
             }
             return TypAsInt;
@@ -362,25 +362,25 @@ namespace SeldeNia.HRBDefaults
             int TypAsInt = 0;
             switch (typ)
             {
-                case IHrbWall.eILayerTypes.stud:
+                case IHrbWall.eILayerTypes.eStud:
                     TypAsInt = 0; 
                     break;
-                case IHrbWall.eILayerTypes.board: 
+                case IHrbWall.eILayerTypes.eBoard: 
                     TypAsInt = 1;
                     break;
-                case IHrbWall.eILayerTypes.logCabin:
+                case IHrbWall.eILayerTypes.eLogCabin:
                     TypAsInt = 2;
                     break;
-                case IHrbWall.eILayerTypes.cladding: 
+                case IHrbWall.eILayerTypes.eCladding: 
                     TypAsInt = 3; 
                     break;
-                case IHrbWall.eILayerTypes.univers:
+                case IHrbWall.eILayerTypes.eUnivers:
                     TypAsInt = 4;
                     break;
-                case IHrbWall.eILayerTypes.battens: // lattung
+                case IHrbWall.eILayerTypes.eBattens: // lattung
                     TypAsInt = 5;
                     break;
-                case IHrbWall.eILayerTypes.woodPlate: TypAsInt = 6;
+                case IHrbWall.eILayerTypes.eWoodPlate: TypAsInt = 6;
                     break;
                 default: TypAsInt = 0; break;
             }

@@ -1,7 +1,9 @@
 namespace SeldeNia.HRBDefaults
 {
     public enum eAperPlacard { nothing, left_inside, right_inside, left_outside, right_outside,
-                               left_inside_shot, right_inside_shot, left_outside_shot,  right_outside_shot };
+                               left_inside_shot, right_inside_shot, left_outside_shot,  right_outside_shot,
+                               none = nothing
+ };
 
     public enum eApertureOpenForm { rectangle, triangleTop, triangleRight, triangleBottom, triangleLeft, arcTop, arcRight, arcBottom, arcLeft  };
 }

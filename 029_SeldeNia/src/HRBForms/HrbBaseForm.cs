@@ -561,7 +561,7 @@ namespace SeldeNia.HRBForms
             // 
             resources.ApplyResources(this.beaverView3DControl1, "beaverView3DControl1");
             this.beaverView3DControl1.command = null;
-            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.hiddenline;
+            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.Gray;
             this.beaverView3DControl1.IsCalledFromDormebex = false;
             this.beaverView3DControl1.Name = "beaverView3DControl1";
             this.beaverView3DControl1.objectOrigin = fXYZ1;

@@ -58,11 +58,11 @@ namespace SeldeNia.HrbButtons
        for (int i = 0; i < windowButtons.Count; i++)
          {
          if (i == 0)
-           mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.whatToolbar, i, windowButtons[i], genButton, true, false);
+           mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.TB_HRB_CONTROL, i, windowButtons[i], genButton, true, false);
          else if (i == windowButtons.Count - 1)
-           mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.whatToolbar, i, windowButtons[i], genButton, false, true);
+           mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.TB_HRB_CONTROL, i, windowButtons[i], genButton, false, true);
          else
-           mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.whatToolbar, i, windowButtons[i], genButton, false, false);
+           mPlugInHRB.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.TB_HRB_CONTROL, i, windowButtons[i], genButton, false, false);
          }
        }
      catch(Exception ex)

@@ -188,7 +188,7 @@ namespace SeldeNia.HrbCommands
                     //setting the pickParameters into 3D space for third step
                     mModel.mParameter.mPickFilter = null;
                     mModel.mParameter.mUnPickFilter = null;
-                    mModel.mParameter.mPickTyp = ePickTypes.all;
+                    mModel.mParameter.mPickTyp = ePickTypes.Point;
                 }
                 catch (Exception ex)
                 {
@@ -329,7 +329,7 @@ namespace SeldeNia.HrbCommands
                         // 30001 is the machine number set on the preview door in
                         // CreateDoorPufferTree, so only the door is shown and not the helper node.
                         if (iterObj.filterNumber != 30001) continue;
-                        iterObj.mBoxTyp = BeaverDll.eBoxTypes.box_wireframe;
+                        iterObj.mBoxTyp = BeaverDll.eBoxTypes.Door_mess;
                         iterObj.mMaterialItem = 0;
                         mModel.boxCollection.Add(iterObj);
                     }

@@ -68,7 +68,7 @@ namespace SeldeNia.HrbCommands
                 PickParameter Picked = mPlugInHRB.Raltalia.currentPickedObj;
                 if (Picked == null || Picked.mCurrentTreeID < 0) return;
 
-                HighlightComponent(BeaverDll.eBoxTypes.box_highlight, Picked.mCurModelPoint, Picked.mCurrentTreeID);
+                HighlightComponent(BeaverDll.eBoxTypes.Red, Picked.mCurModelPoint, Picked.mCurrentTreeID);
             }
 
             mPlugInHRB.Raltalia.RefreshBoxesFromPlugin();

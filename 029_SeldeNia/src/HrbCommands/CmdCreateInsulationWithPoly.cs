@@ -94,7 +94,7 @@ namespace SeldeNia.HrbCommands
                     if (Picked != null && Picked.mCurrentTreeID != -1)
                     {
                         if (Picked.mCurInterPoint != null)
-                            HighlightComponent(eBoxTypes.box_highlight, Picked.mCurInterPoint.P, Picked.mCurrentTreeID);
+                            HighlightComponent(eBoxTypes.Yellow, Picked.mCurInterPoint.P, Picked.mCurrentTreeID);
                     }                
                     break;
                 case 2:
@@ -148,7 +148,7 @@ namespace SeldeNia.HrbCommands
             {
                 mCmdStep = 2;
                 mPoints = new List<VecXYZ>();
-                mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.all;
+                mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.Point;
 
                 ShowCommandAndStatus();
             }

@@ -256,7 +256,7 @@ namespace SeldeNia.HrbWalls
                         mLogParams = null;
                         return;
                     }
-                    if (l[i].LayerTyp != eILayerTypes.logCabin)
+                    if (l[i].LayerTyp != eILayerTypes.logcabin)
                     {
                         mLogParams = null;
                         return;

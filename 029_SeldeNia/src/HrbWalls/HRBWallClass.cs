@@ -471,7 +471,7 @@ namespace SeldeNia.HrbWalls
       {
         if (!tree.NODE_SetAsCurrent(wallID))
           return;
-        FormularCut fc = new FormularCut(tree, wallID, ePageTypes.axis);
+        FormularCut fc = new FormularCut(tree, wallID, ePageTypes.eCPT);
         EqRay e1 = fc.GetAxis();
         mWallAngle = Math.Atan2(e1.Dir.Y, e1.Dir.X) * 180.0 / Math.PI;
         if (mWallAngle < 0.0) mWallAngle += 360.0;

@@ -741,24 +741,24 @@ namespace SeldeNia.HrbWalls
 
                         switch (lpobj.LayerTyp)
                         {
-                            case IHrbWall.eILayerTypes.woodPlate:
+                            case IHrbWall.eILayerTypes.ILT_PLATE:
                                 startPositionX = startPositionY = (wallHight + lpobj.LayerHight + lpobj.LayerStartZ) / 2;
                                 widthTimberX[3, 0] = wallHight + startY;
 
                                 break;
-                            case IHrbWall.eILayerTypes.cladding:
-                                startPositionX = startPositionY = (wallHight + lpobj.LayerHight + lpobj.LayerStartZ) / 2;
-                                widthTimberX[3, 0] = wallHight + startY;
-                                timberEndX = partition;
-
-                                break;
-                            case IHrbWall.eILayerTypes.board:
+                            case IHrbWall.eILayerTypes.ILT_AISULATIONPLATE:
                                 startPositionX = startPositionY = (wallHight + lpobj.LayerHight + lpobj.LayerStartZ) / 2;
                                 widthTimberX[3, 0] = wallHight + startY;
                                 timberEndX = partition;
 
                                 break;
-                            case IHrbWall.eILayerTypes.stud:
+                            case IHrbWall.eILayerTypes.ILT_STANDARD:
+                                startPositionX = startPositionY = (wallHight + lpobj.LayerHight + lpobj.LayerStartZ) / 2;
+                                widthTimberX[3, 0] = wallHight + startY;
+                                timberEndX = partition;
+
+                                break;
+                            case IHrbWall.eILayerTypes.ILT_PILLAR:
 
                                 if (lpobj.mbInsulation)
                                     loopEnd = 3;
@@ -846,13 +846,13 @@ namespace SeldeNia.HrbWalls
                                     amntPartITimberX[1, 3] = amountTimbers - 1;
 
                                 break;
-                            case IHrbWall.eILayerTypes.logCabin:
-                            case IHrbWall.eILayerTypes.univers:
-                            case IHrbWall.eILayerTypes.battens:
+                            case IHrbWall.eILayerTypes.ILT_LOGCABIN:
+                            case IHrbWall.eILayerTypes.ILT_PLANKINSULATION:
+                            case IHrbWall.eILayerTypes.ILT_BATTENINSULATION:
                                 double restPartition = lpobj.ThePartition - lpobj.TimberWidth;
                                 startPositionX = startPositionY = wallHight * 0.5 + lpobj.LayerStartZ;
                                 double dista, dista2, dist, distRest;
-                                if (lpobj.PartitionType == IHrbWall.eIPartition.vertical)
+                                if (lpobj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL)
                                 {
                                     vectorTimberX[1, 0] = wallHight + startY;
                                     pointTimberX[0, 0] = lpobj.TimberWidth * 0.5;
@@ -865,15 +865,15 @@ namespace SeldeNia.HrbWalls
                                     pointTimberX[1, 0] = (lpobj.TimberWidth - wallHight) * 0.5;
                                     dist = wallHight + startY;
                                 }
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.univers &&
-                                    lpobj.PartitionType == IHrbWall.eIPartition.vertical && (lpobj.RhombusType != ""))
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION &&
+                                    lpobj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL && (lpobj.RhombusType != ""))
                                 {
                                     vectorTimberX[0, 0] -= startY;
                                     vectorTimberX[1, 0] += startY;
                                     offsetStartY = offsetEndY = offsetEndY - lpobj.LayerThick * 0.5;
                                 }
-                                else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.univers &&
-                                         lpobj.PartitionType == IHrbWall.eIPartition.horizontal && (lpobj.RhombusType != ""))
+                                else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION &&
+                                         lpobj.PartitionType == IHrbWall.eIPartition.IP_HORIZONTAL && (lpobj.RhombusType != ""))
                                 {
                                     vectorTimberX[0, 0] -= startY;
                                     vectorTimberX[1, 0] += startY;
@@ -882,7 +882,7 @@ namespace SeldeNia.HrbWalls
                                 }
 
 
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.logCabin)
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_LOGCABIN)
                                 {
                                     startPositionX = startPositionY = lpobj.LayerStartZ;
                                     offsetStartY = offsetEndY = offsetEndY - lpobj.LayerThick * 0.5;
@@ -921,7 +921,7 @@ namespace SeldeNia.HrbWalls
 
                                     if (distRest < lpobj.TimberWidth && distRest > 0)
                                     {
-                                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.logCabin)
+                                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_LOGCABIN)
                                             distTimberX[2, 0] = lpobj.TimberWidth;
                                         else
                                             distTimberX[2, 0] = (distRest + lpobj.TimberWidth) * 0.5;
@@ -961,7 +961,7 @@ namespace SeldeNia.HrbWalls
 
                             if (cpobj != null && first)
                             {
-                                if (cpobj.mConnectionType == SeldeNia.HRBDefaults.ConnectionType.T && lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
+                                if (cpobj.mConnectionType == SeldeNia.HRBDefaults.ConnectionType.T && lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
                                 {
                                     primpoy = (partition - primdy - primdx) * 0.5 - delta[indexD, 0];
                                 }
@@ -1013,19 +1013,19 @@ namespace SeldeNia.HrbWalls
                             
                             int tID = -1;
 
-                            if (lpobj.TimberType == DoubleEdit.eComponentDimType.steel || lpobj.TimberType == DoubleEdit.eComponentDimType.timber)
+                            if (lpobj.TimberType == DoubleEdit.eComponentDimType.Steel || lpobj.TimberType == DoubleEdit.eComponentDimType.Timber)
                             {
                                 tID = tree.NODE_PlaceComponent(lpobj.TimberName, pVectorX1, pVectorX2, 0, 0, 0);
 
                                 bool wood = false;
-                                if (lpobj.TimberType == DoubleEdit.eComponentDimType.steel)
+                                if (lpobj.TimberType == DoubleEdit.eComponentDimType.Steel)
                                     wood = tree.NODE_SelectSteel(lpobj.TimberTypeName);
                                 else
                                     wood = tree.NODE_SelectJoist(lpobj.TimberTypeName);
                             }
                             else
                             {
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.cladding)
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_AISULATIONPLATE)
                                 {
                                     // Insulation plates are placed as a single block of layer
                                     // thickness and wall height. The per-timber loop is skipped.
@@ -1039,15 +1039,15 @@ namespace SeldeNia.HrbWalls
                                     continue;
 
                                 }
-                                if (lpobj.TimberType != DoubleEdit.eComponentDimType.timber)
+                                if (lpobj.TimberType != DoubleEdit.eComponentDimType.T_STANDARD)
                                 {
                                     if (tree.NODE_SelectComponent(lpobj.TimberTypeName))
                                     {
-                                        if (lpobj.TimberType != DoubleEdit.eComponentDimType.free)
+                                        if (lpobj.TimberType != DoubleEdit.eComponentDimType.T_BAUTEIL)
                                         {
-                                            if (lpobj.TimberType != DoubleEdit.eComponentDimType.sheet)
+                                            if (lpobj.TimberType != DoubleEdit.eComponentDimType.T_FASFUESSE)
                                             {
-                                                if (lpobj.TimberType != DoubleEdit.eComponentDimType.steel)//Kaempfer
+                                                if (lpobj.TimberType != DoubleEdit.eComponentDimType.T_KAEMPFER)//Kaempfer
                                                 {
                                                     tree.NODE_ComponentSetParameter("QZ", lpobj.TimberQuill);
                                                     tree.NODE_ComponentSetParameter("GZ", lpobj.TimberQuill + 0.1);
@@ -1062,7 +1062,7 @@ namespace SeldeNia.HrbWalls
                                         tID = tree.NODE_PlaceComponent(lpobj.TimberName, pVectorX1, pVectorX2, 0,  0, 0.01); //RHOMBUS
                                     }
                                 }
-                                else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.univers)
+                                else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION)
                                 {
                                     if (lpobj.RhombusType != "")
                                         tree.NODE_SelectComponent(lpobj.RhombusType);
@@ -1078,7 +1078,7 @@ namespace SeldeNia.HrbWalls
                             {
                                 continue;
                             }
-                            if (lpobj.LayerTyp == IHrbWall.eILayerTypes.logCabin)
+                            if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_LOGCABIN)
                             {
                                 tree.NODE_SelectComponent(lpobj.LogType);
                                 if (lpobj.LogType != "LogCabin")
@@ -1169,12 +1169,12 @@ namespace SeldeNia.HrbWalls
                                                                  (distTimberX[0, iDim] * offsetSummer +
                                                                   partiActual * distTimberX[1, iDim] +
                                                                   distTimberX[2, iDim] * offsetOben) * cos);
-                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.univers && lpobj.PartitionType == IHrbWall.eIPartition.vertical && (lpobj.RhombusType != ""))
+                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION && lpobj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL && (lpobj.RhombusType != ""))
                                     {
                                         p1Vector = new MCppLink.XYZW(p1Vector.GetX() + timberWidth * 0.5, p1Vector.GetY(), p1Vector.GetZ() + lpobj.TimberWidth * 0.5 + lpobj.LayerThick);
                                         p2Vector = new MCppLink.XYZW(p2Vector.GetX() + timberWidth * 0.5, p2Vector.GetY(), p2Vector.GetZ() - lpobj.TimberWidth * 0.5 - lpobj.LayerThick);
                                     }
-                                    else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.univers && lpobj.PartitionType == IHrbWall.eIPartition.horizontal && (lpobj.RhombusType != ""))
+                                    else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION && lpobj.PartitionType == IHrbWall.eIPartition.IP_HORIZONTAL && (lpobj.RhombusType != ""))
                                     {
                                         p1Vector = new MCppLink.XYZW(p1Vector.GetX() + lpobj.TimberWidth * 0.5 + lpobj.LayerThick, p1Vector.GetY(), p1Vector.GetZ());
                                         p2Vector = new MCppLink.XYZW(p2Vector.GetX() - lpobj.TimberWidth * 0.5 - lpobj.LayerThick, p2Vector.GetY(), p2Vector.GetZ());
@@ -1214,48 +1214,48 @@ namespace SeldeNia.HrbWalls
                                                                           distTimberX[2, iDim] * offsetOben) * sin, dhm - lpobj.Sills[iPartI].Move,
                                                                          pointTimberX[1, iDim] + hm);
 
-                                            if (lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.steel || lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.timber)
+                                            if (lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.Steel || lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.Timber)
                                             {
                                                 bool wood = false;
-                                                if (lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.steel)
+                                                if (lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.Steel)
                                                     wood = tree.NODE_SelectSteel(lpobj.Sills[iPartI].TypeName);
                                                 else
                                                     wood = tree.NODE_SelectJoist(lpobj.Sills[iPartI].TypeName);
                                             }
-                                            else if (lpobj.Sills[iPartI].Type != DoubleEdit.eComponentDimType.timber)
+                                            else if (lpobj.Sills[iPartI].Type != DoubleEdit.eComponentDimType.T_STANDARD)
                                                 tree.NODE_SelectComponent(lpobj.Sills[iPartI].TypeName);
                                             else
                                                 tree.NODE_SelectComponent("_" + layerComp);
 
-                                            if (lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.steel || lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.timber)
+                                            if (lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.Steel || lpobj.Sills[iPartI].Type == DoubleEdit.eComponentDimType.Timber)
                                                 pID = tree.NODE_PlaceComponent(lpobj.Sills[iPartI].Name, p1Vector, p2Vector, Math.PI * 0.5, lpobj.Sills[iPartI].Width, lpobj.Sills[iPartI].Height);
                                             else
                                                 pID = tree.NODE_PlaceComponent(lpobj.Sills[iPartI].Name, p1Vector, p2Vector, 0, lpobj.Sills[iPartI].Width, lpobj.Sills[iPartI].Height);
                                         }
                                         else if (iDim == 2)
                                         {
-                                            if (lpobj.SummerType == DoubleEdit.eComponentDimType.steel || lpobj.SummerType == DoubleEdit.eComponentDimType.timber)
+                                            if (lpobj.SummerType == DoubleEdit.eComponentDimType.Steel || lpobj.SummerType == DoubleEdit.eComponentDimType.Timber)
                                             {
                                                 bool wood = false;
-                                                if (lpobj.SummerType == DoubleEdit.eComponentDimType.steel)
+                                                if (lpobj.SummerType == DoubleEdit.eComponentDimType.Steel)
                                                     wood = tree.NODE_SelectSteel(lpobj.SummerTypeName);
                                                 else
                                                     wood = tree.NODE_SelectJoist(lpobj.SummerTypeName);
                                             }
-                                            else if (lpobj.SummerType != DoubleEdit.eComponentDimType.timber)
+                                            else if (lpobj.SummerType != DoubleEdit.eComponentDimType.T_STANDARD)
                                                 tree.NODE_SelectComponent(lpobj.SummerTypeName);
                                             else
                                                 tree.NODE_SelectComponent("_" + layerComp);
 
-                                            if (lpobj.SummerType == DoubleEdit.eComponentDimType.steel || lpobj.SummerType == DoubleEdit.eComponentDimType.timber)
+                                            if (lpobj.SummerType == DoubleEdit.eComponentDimType.Steel || lpobj.SummerType == DoubleEdit.eComponentDimType.Timber)
                                                 pID = tree.NODE_PlaceComponent(lpobj.SummerName, p1Vector, p2Vector, Math.PI * 0.5, lpobj.SummerWidth, lpobj.SummerHight); //RHOMBUS
                                             else
                                                 pID = tree.NODE_PlaceComponent(lpobj.SummerName, p1Vector, p2Vector, 0, lpobj.SummerWidth, lpobj.SummerHight); //RHOMBUS
                                         }
-                                        else if (lpobj.TimberType == DoubleEdit.eComponentDimType.steel || lpobj.TimberType == DoubleEdit.eComponentDimType.timber)
+                                        else if (lpobj.TimberType == DoubleEdit.eComponentDimType.Steel || lpobj.TimberType == DoubleEdit.eComponentDimType.Timber)
                                             pID = tree.NODE_PlaceComponent(null, p1Vector, p2Vector, Math.PI * 0.5, timberThick, timberWidth);
 
-                                        else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.univers &&
+                                        else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION &&
                                                  (lpobj.RhombusType != ""))
                                         {
                                             double dTimberThick = lpobj.LayerThick;
@@ -1286,7 +1286,7 @@ namespace SeldeNia.HrbWalls
                                     else
                                         tree.NODE_AttribSet("VisuMat", sMat, false);
 
-                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.logCabin)
+                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_LOGCABIN)
                                         SawMillCNC.PlaceAlwaysCutsOnTheEnd(tree, pID, 0, true, true);
                                     // The base timber is made current again so the next part is
                                     // placed relative to it.
@@ -1518,7 +1518,7 @@ namespace SeldeNia.HrbWalls
 
                                 double pz = lpobj.LayerStartZ;
                                 double py;
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.cladding)
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_AISULATIONPLATE)
                                 {
                                     py = lpobj.LayerOffset;
                                     polyLeft.Flag = 1;
@@ -1537,14 +1537,14 @@ namespace SeldeNia.HrbWalls
                                 tree.NODE_SetWallLayerNumber(i1);
 
                                 SetMachineNumber(tree, lpobj.LayerTyp, true);
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.cladding)
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_AISULATIONPLATE)
                                 {
                                     tree.NODE_AttribSet("Material", lpobj.mMatName, true);
                                     tree.NODE_AttribSet("VisuMat", "Standard", false);
                                 }
                                 else
                                     tree.NODE_AttribSet("VisuMat", "Blau", false);
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
                                     tree.NODE_AttribSet("DachRaehme", iCntSummers.ToString(), false);
 
                                 // Area attribute is the polygon area scaled by 1/10000.
@@ -1554,7 +1554,7 @@ namespace SeldeNia.HrbWalls
                                 SetLayerAttrib(lpobj, lS1, tree);
                                
 
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
                                 {
                                     double[] dx = new double[polyLeft.Count];
                                     double[] dy = new double[polyLeft.Count];
@@ -2153,7 +2153,7 @@ namespace SeldeNia.HrbWalls
 
                                     double pz = lpobj.LayerStartZ;
                                     double py;
-                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.cladding)
+                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_AISULATIONPLATE)
                                     {
                                         py = lpobj.LayerOffset;
                                         polyLeft.Flag = 1;
@@ -2174,7 +2174,7 @@ namespace SeldeNia.HrbWalls
                                     SetMachineNumber(tree, lpobj.LayerTyp, true);
                                     if (wallID1 != 0)
                                         tree.NODE_SetLayerNumber(ProjectTree.NODE_GetLayerNumber(wall.mRaltaLiaWallID));
-                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.cladding)
+                                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_AISULATIONPLATE)
                                     {
                                         tree.NODE_AttribSet("Material", lpobj.mMatName, true);
                                         tree.NODE_AttribSet("VisuMat", "Standard", false);
@@ -2241,13 +2241,13 @@ namespace SeldeNia.HrbWalls
         public static void SetSolidEdgeColor(MCppLink.NCTreeStructW tree, BeaverDll.Common.MaterialDefaults MatDef, IHrbWall.eILayerTypes type)
         {
             int machine;
-            if (type == IHrbWall.eILayerTypes.stud)
+            if (type == IHrbWall.eILayerTypes.ILT_PILLAR)
                 machine = 40001;
-            else if (type == IHrbWall.eILayerTypes.woodPlate)
+            else if (type == IHrbWall.eILayerTypes.ILT_PLATE)
                 machine = 40002;
-            else if (type == IHrbWall.eILayerTypes.battens)
+            else if (type == IHrbWall.eILayerTypes.ILT_BATTENINSULATION)
                 machine = 40006;
-            else if (type == IHrbWall.eILayerTypes.univers)
+            else if (type == IHrbWall.eILayerTypes.ILT_PLANKINSULATION)
                 machine = 40004;
             else
                 machine = 40003;
@@ -2277,7 +2277,7 @@ namespace SeldeNia.HrbWalls
                 tree.NODE_AttribSet("TimberQuill", lpObj.TimberQuill.ToString(), false);
                 tree.NODE_AttribSet("TimberChamber", lpObj.TimberChamber.ToString(), false);
 
-                if (lpObj.LayerTyp == IHrbWall.eILayerTypes.stud)
+                if (lpObj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
                 {
 
                     tree.NODE_AttribSet("AnzahlRaehm", lpObj.AmntSummer.ToString(), false);
@@ -2293,7 +2293,7 @@ namespace SeldeNia.HrbWalls
                         tree.NODE_AttribSet("Sills", sills, false);
 
                 }
-                else if (lpObj.LayerTyp == IHrbWall.eILayerTypes.woodPlate)
+                else if (lpObj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLATE)
                 {
 
                     // The nail spacing is stored multiplied by 10.
@@ -2532,25 +2532,25 @@ namespace SeldeNia.HrbWalls
             {
                 switch (layerType)
                 {
-                    case IHrbWall.eILayerTypes.woodPlate:
+                    case IHrbWall.eILayerTypes.ILT_PLATE:
                         comp = "LAYER_PLATE";
                         break;
-                    case IHrbWall.eILayerTypes.stud:
+                    case IHrbWall.eILayerTypes.ILT_PILLAR:
                         comp = "LAYER_PILLAR";
                         break;
-                    case IHrbWall.eILayerTypes.cladding:
+                    case IHrbWall.eILayerTypes.ILT_AISULATIONPLATE:
                         comp = "LAYER_PLATE";
                         break;
-                    case IHrbWall.eILayerTypes.board:
+                    case IHrbWall.eILayerTypes.ILT_STANDARD:
                         comp = "LAYER_PLATE";
                         break;
-                    case IHrbWall.eILayerTypes.logCabin:
+                    case IHrbWall.eILayerTypes.ILT_LOGCABIN:
                         comp = "LAYER_LOGCABIN";
                         break;
-                    case IHrbWall.eILayerTypes.univers:
+                    case IHrbWall.eILayerTypes.ILT_PLANKINSULATION:
                         comp = "LAYER_PILLAR";
                         break;
-                    case IHrbWall.eILayerTypes.battens:
+                    case IHrbWall.eILayerTypes.ILT_BATTENINSULATION:
                         comp = "LAYER_PILLAR";
                         break;
                 }
@@ -2567,39 +2567,39 @@ namespace SeldeNia.HrbWalls
             {
                 switch (layerType)
                 {
-                    case IHrbWall.eILayerTypes.woodPlate:
+                    case IHrbWall.eILayerTypes.ILT_PLATE:
                         if (layer)
                             tree.NODE_SetMachineNumber(40002);
                         else
                             tree.NODE_SetMachineNumber(10129);
                         break;
-                    case IHrbWall.eILayerTypes.stud:
+                    case IHrbWall.eILayerTypes.ILT_PILLAR:
                         if (layer)
                             tree.NODE_SetMachineNumber(40001);
                         else
                             tree.NODE_SetMachineNumber(10121);
                         break;
-                    case IHrbWall.eILayerTypes.cladding:
+                    case IHrbWall.eILayerTypes.ILT_AISULATIONPLATE:
                         if (layer)
                             tree.NODE_SetMachineNumber(40007);
                         break;
-                    case IHrbWall.eILayerTypes.board: // Gips Platte
+                    case IHrbWall.eILayerTypes.ILT_STANDARD: // Gips Platte
                         if (layer)
                             tree.NODE_SetMachineNumber(40008);
                         break;
-                    case IHrbWall.eILayerTypes.logCabin:
+                    case IHrbWall.eILayerTypes.ILT_LOGCABIN:
                         if (layer)
                             tree.NODE_SetMachineNumber(40003);
                         else
                             tree.NODE_SetMachineNumber(10002);
                         break;
-                    case IHrbWall.eILayerTypes.univers:
+                    case IHrbWall.eILayerTypes.ILT_PLANKINSULATION:
                         if (layer)
                             tree.NODE_SetMachineNumber(40004);
                         else
                             tree.NODE_SetMachineNumber(10127);
                         break;
-                    case IHrbWall.eILayerTypes.battens:
+                    case IHrbWall.eILayerTypes.ILT_BATTENINSULATION:
                         if (layer)
                             tree.NODE_SetMachineNumber(40006);
                         else
@@ -2624,31 +2624,31 @@ namespace SeldeNia.HrbWalls
             {
                 switch (layerType)
                 {
-                    case IHrbWall.eILayerTypes.woodPlate:
+                    case IHrbWall.eILayerTypes.ILT_PLATE:
                         if (layer)
                             return 40002;
                         return 10129;
-                    case IHrbWall.eILayerTypes.stud:
+                    case IHrbWall.eILayerTypes.ILT_PILLAR:
                         if (layer)
                             return 40001;
                         return 10121;
-                    case IHrbWall.eILayerTypes.cladding:
+                    case IHrbWall.eILayerTypes.ILT_AISULATIONPLATE:
                         if (layer)
                             return 40007;
                         return 10128;
-                    case IHrbWall.eILayerTypes.board:
+                    case IHrbWall.eILayerTypes.ILT_STANDARD:
                         if (layer)
                             return 40008;
                         return 40008;
-                    case IHrbWall.eILayerTypes.logCabin:
+                    case IHrbWall.eILayerTypes.ILT_LOGCABIN:
                         if (layer)
                             return 40003;
                         return 10003;
-                    case IHrbWall.eILayerTypes.univers:
+                    case IHrbWall.eILayerTypes.ILT_PLANKINSULATION:
                         if (layer)
                             return 40004;
                         return 10127;
-                    case IHrbWall.eILayerTypes.battens:
+                    case IHrbWall.eILayerTypes.ILT_BATTENINSULATION:
                         if (layer)
                             return 40006;
                         return 10126;
@@ -2724,9 +2724,9 @@ namespace SeldeNia.HrbWalls
                     }
                     else
                     {
-                        if (lpobj.SummerType == DoubleEdit.eComponentDimType.timber)
+                        if (lpobj.SummerType == DoubleEdit.eComponentDimType.T_STANDARD)
                             tree.NODE_SelectComponent("LAYER_PLATE");
-                        else if (lpobj.SummerType == DoubleEdit.eComponentDimType.steel)
+                        else if (lpobj.SummerType == DoubleEdit.eComponentDimType.Steel)
                         {
                             tree.NODE_SelectSteel(lpobj.SummerTypeName);
 
@@ -2738,7 +2738,7 @@ namespace SeldeNia.HrbWalls
                             prim2 = lpobj.LayerThick * 0.5;
 
                         }
-                        else if (lpobj.SummerType == DoubleEdit.eComponentDimType.timber)
+                        else if (lpobj.SummerType == DoubleEdit.eComponentDimType.Timber)
                         {
                             tree.NODE_SelectJoist(lpobj.SummerTypeName);
 
@@ -2746,7 +2746,7 @@ namespace SeldeNia.HrbWalls
                             prim1 = lpobj.SummerHight / wallDX * 0.5;
                             prim2 = lpobj.LayerThick * 0.5;
                         }
-                        else if (lpobj.TimberType == DoubleEdit.eComponentDimType.free)
+                        else if (lpobj.TimberType == DoubleEdit.eComponentDimType.T_BAUTEIL)
                             tree.NODE_SelectComponent(lpobj.SummerTypeName);
 
                         compName = plug.GetStringFromResMan("Summer");
@@ -2816,9 +2816,9 @@ namespace SeldeNia.HrbWalls
                         if (sills)
                         {
                             prim2 = 0;
-                            if (lpobj.Sills[k].Type == DoubleEdit.eComponentDimType.timber)
+                            if (lpobj.Sills[k].Type == DoubleEdit.eComponentDimType.T_STANDARD)
                                 tree.NODE_SelectComponent("LAYER_PLATE");
-                            else if (lpobj.Sills[k].Type == DoubleEdit.eComponentDimType.steel)
+                            else if (lpobj.Sills[k].Type == DoubleEdit.eComponentDimType.Steel)
                             {
                                 tree.NODE_SelectSteel(lpobj.Sills[k].TypeName);
 
@@ -2828,7 +2828,7 @@ namespace SeldeNia.HrbWalls
                                 prim1 = lpobj.Sills[k].Height / wallDX * 0.5;
                                 prim2 = lpobj.LayerThick * 0.5;
                             }
-                            else if (lpobj.Sills[k].Type == DoubleEdit.eComponentDimType.timber)
+                            else if (lpobj.Sills[k].Type == DoubleEdit.eComponentDimType.Timber)
                             {
                                 tree.NODE_SelectJoist(lpobj.Sills[k].TypeName);
 
@@ -2836,7 +2836,7 @@ namespace SeldeNia.HrbWalls
                                 prim1 = lpobj.Sills[k].Height / wallDX * 0.5;
                                 prim2 = lpobj.LayerThick * 0.5;
                             }
-                            else if (lpobj.TimberType == DoubleEdit.eComponentDimType.free)
+                            else if (lpobj.TimberType == DoubleEdit.eComponentDimType.T_BAUTEIL)
                                 tree.NODE_SelectComponent(lpobj.Sills[k].TypeName);
 
                             prim2 += lpobj.Sills[k].Move;
@@ -3062,7 +3062,7 @@ namespace SeldeNia.HrbWalls
             {
                 if (lpobj.TimberWidth < 0.01)
                     return 0;
-                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.board)
+                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_STANDARD)
                 {
                     return PlaceWoodPlateInWallLayer(tree, lpobj, pg, parID, layerCnt, layerNum, comment, plug, bAuto);
                 }
@@ -3095,7 +3095,7 @@ namespace SeldeNia.HrbWalls
                 double[] dy = new double[pg.Count];
                 double[] angles = new double[pg.Count];
 
-                if (lpobj.PartitionType == IHrbWall.eIPartition.vertical) //Vertical
+                if (lpobj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL) //Vertical
                 {
                     rot = Math.PI * 0.5;
 
@@ -3126,7 +3126,7 @@ namespace SeldeNia.HrbWalls
                     zSZStart = lpobj.LayerThick * 0.5;
                     ys = L;
 
-                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.logCabin)
+                    if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_LOGCABIN)
                     {
                         if (lpobj.mStartTimberWidth < 0.01) // ist der Startwert 0, soll die Einstellung nicht mehr ber³cksichtigt werden und es gilt der allgemeine Balkenwert
                         {
@@ -3153,7 +3153,7 @@ namespace SeldeNia.HrbWalls
                         ComputeDataForLeftPartition(lpobj, L, ref endTimberWidth, ref SX1, ref n21);
                         SX2 = lpobj.PartitionStart - refDist;
 
-                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.woodPlate)
+                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLATE)
                         {
 
                             startTimberWidth = SX2;
@@ -3164,7 +3164,7 @@ namespace SeldeNia.HrbWalls
                         ComputeDataForRightPartition(lpobj, L, ref startTimberWidth, ref SX2, ref n21);
                         SX1 = lpobj.PartitionStart - refDist;
 
-                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.woodPlate)
+                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLATE)
                         {
                             endTimberWidth = SX1;
                             SX1 = lpobj.TimberWidth;
@@ -3186,12 +3186,12 @@ namespace SeldeNia.HrbWalls
                 }
                 switch (lpobj.LayerTyp)
                 {
-                    case IHrbWall.eILayerTypes.woodPlate:
+                    case IHrbWall.eILayerTypes.ILT_PLATE:
 
                         compName = plug.GetStringFromResMan("Plate");
                         lay = 10129;
                         break;
-                    case IHrbWall.eILayerTypes.stud:
+                    case IHrbWall.eILayerTypes.ILT_PILLAR:
                         compName = plug.GetStringFromResMan("Pillar");
                         lay = 10121;
                         other = lpobj.GetSillsHeight();
@@ -3205,7 +3205,7 @@ namespace SeldeNia.HrbWalls
                         }
 
                         break;
-                    case IHrbWall.eILayerTypes.logCabin:
+                    case IHrbWall.eILayerTypes.ILT_LOGCABIN:
 
                         if (!tree.NODE_SelectComponent(lpobj.LogType)) return 0;
 
@@ -3238,18 +3238,18 @@ namespace SeldeNia.HrbWalls
                             other = lpobj.mStartTimberWidth - lt;
 
                         break;
-                    case IHrbWall.eILayerTypes.univers:
+                    case IHrbWall.eILayerTypes.ILT_PLANKINSULATION:
                         compName = plug.GetStringFromResMan("Plank");
                         lay = 10127;
                         break;
-                    case IHrbWall.eILayerTypes.battens:
+                    case IHrbWall.eILayerTypes.ILT_BATTENINSULATION:
                         compName = plug.GetStringFromResMan("Batten");
                         lay = 10126;
                         break;
                 }
 
                 double x1, x2, y1, y2;
-                if (lpobj.PartitionType == IHrbWall.eIPartition.vertical)
+                if (lpobj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL)
                 {
                     x1 = u;
                     x2 = u;
@@ -3275,26 +3275,26 @@ namespace SeldeNia.HrbWalls
                 List<EqRay> contourRays = StaticHelperMethods.MakeRayListFromPolygon(tree, lppp);
                 List<EqPlane> cutPlanes = StaticHelperMethods.GetPlaneListAboutEqrays(contourRays);
 
-                if (lpobj.TimberType == DoubleEdit.eComponentDimType.steel)
+                if (lpobj.TimberType == DoubleEdit.eComponentDimType.Steel)
                 {
                     tree.NODE_SelectSteel(lpobj.TimberTypeName);
                     compName = lpobj.TimberName;
                 }
-                else if (lpobj.TimberType == DoubleEdit.eComponentDimType.timber)
+                else if (lpobj.TimberType == DoubleEdit.eComponentDimType.Timber)
                 {
                     tree.NODE_SelectJoist(lpobj.TimberTypeName);
                     compName = lpobj.TimberName;
                 }
-                else if (lpobj.TimberType == DoubleEdit.eComponentDimType.free)
+                else if (lpobj.TimberType == DoubleEdit.eComponentDimType.T_BAUTEIL)
                     tree.NODE_SelectComponent(lpobj.TimberTypeName);
-                else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.univers)  // Bodenlattung
+                else if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLANKINSULATION)  // Bodenlattung
                 {
                     if (lpobj.RhombusType != "")
                         tree.NODE_SelectComponent(lpobj.RhombusType);
                     else
                         tree.NODE_SelectComponent("LAYER_PLATE");
                 }
-                else if (lpobj.LayerTyp != IHrbWall.eILayerTypes.logCabin)
+                else if (lpobj.LayerTyp != IHrbWall.eILayerTypes.ILT_LOGCABIN)
                     tree.NODE_SelectComponent("LAYER_PLATE");
 
 
@@ -3311,7 +3311,7 @@ namespace SeldeNia.HrbWalls
                         {
                             // In automatic mode only stud layers honour a disabled start or end
                             // timber.
-                            if (!lpobj.mbStartTimber && lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
+                            if (!lpobj.mbStartTimber && lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
                                 continue;
                         }
                         else
@@ -3333,7 +3333,7 @@ namespace SeldeNia.HrbWalls
                     {
                         if (bAuto)
                         {
-                            if (!lpobj.mbEndTimber && lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
+                            if (!lpobj.mbEndTimber && lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
                                 continue;
                         }
                         else
@@ -3345,7 +3345,7 @@ namespace SeldeNia.HrbWalls
 
                         timberWidth = endTimberWidth;
 
-                        if (lpobj.PartitionType == IHrbWall.eIPartition.vertical)
+                        if (lpobj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL)
                         {
                             x1 = x2 = u + SX2 + (k - 2) * timberDist + SX1;
                         }
@@ -3357,7 +3357,7 @@ namespace SeldeNia.HrbWalls
                     else
                     {
                         timberWidth = lt;
-                        if (lpobj.PartitionType == IHrbWall.eIPartition.vertical)
+                        if (lpobj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL)
                         {
                             x1 = x2 = u + SX2 + (k - 1) * timberDist;
                         }
@@ -3425,14 +3425,14 @@ namespace SeldeNia.HrbWalls
                     EqRayW r0 = timberLines.Item(j);
                     int id = -1;
                     bool logcabin = false;
-                    if (lpObj.TimberType == DoubleEdit.eComponentDimType.timber)
+                    if (lpObj.TimberType == DoubleEdit.eComponentDimType.T_STANDARD)
                         id = tree.NODE_PlaceComponent(name, new XYZW(r0.OrgX, r0.OrgY, z), new XYZW(
                                                             r0.OrgX + r0.DirX, r0.OrgY + r0.DirY, z), rotX, timberThick,
                                                             timberWidth);
-                    else if (lpObj.LayerTyp == IHrbWall.eILayerTypes.stud || lpObj.LayerTyp == IHrbWall.eILayerTypes.battens)
+                    else if (lpObj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR || lpObj.LayerTyp == IHrbWall.eILayerTypes.ILT_BATTENINSULATION)
                     {
                         logcabin = true;
-                        if (lpObj.PartitionType == IHrbWall.eIPartition.vertical)
+                        if (lpObj.PartitionType == IHrbWall.eIPartition.IP_VERTICAL)
                         {
                             // Stud and batten profiles are placed by their axis, offset by half a
                             // timber width. Vertical studs start on top of the sills and stop
@@ -3469,7 +3469,7 @@ namespace SeldeNia.HrbWalls
                         tree.NODE_SetLayerNumber(layerNum);
                     if (comment != null)
                         tree.NODE_AttribSet("Bem", comment, true);
-                    if (lpObj.LayerTyp == IHrbWall.eILayerTypes.logCabin)
+                    if (lpObj.LayerTyp == IHrbWall.eILayerTypes.ILT_LOGCABIN)
                     {
                         if (firstTimber && makeAlongCut)
                         {
@@ -3508,7 +3508,7 @@ namespace SeldeNia.HrbWalls
 
                 // Only stud layers stack sills and summers. summerCnt -1 means the layer's own
                 // summer count.
-                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
+                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
                 {
                     if (summerCnt == -1)
                         summerCnt = (int)lpobj.AmntSummer;
@@ -3516,7 +3516,7 @@ namespace SeldeNia.HrbWalls
                     sillHigh = lpobj.GetSillsHeight();
                 }
 
-                FormularCut fcut = new FormularCut(tree, timberID, ePageTypes.axis);
+                FormularCut fcut = new FormularCut(tree, timberID, ePageTypes.PAGE_USERPROPERTIES);
 
                 EqRay line, periLine;
 
@@ -4127,7 +4127,7 @@ namespace SeldeNia.HrbWalls
                 {
                     if (x < pg.Item(i + 1).X)
                     {
-                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
+                        if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
                         {
                             y = lpobj.SummerHight / Math.Cos(angles[i]);
                         }
@@ -4140,7 +4140,7 @@ namespace SeldeNia.HrbWalls
 
                             if (halfDi > pg.Item(k).X)
                             {
-                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.stud)
+                                if (lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
                                 {
                                     y = lpobj.SummerHight / Math.Cos(angles[k + 1]);
                                 }
@@ -4456,7 +4456,7 @@ namespace SeldeNia.HrbWalls
                 }
 
                 double primd;
-                if ((lpobj.mbStartTimber && lpobj.mbEndTimber) || lpobj.LayerTyp == IHrbWall.eILayerTypes.woodPlate)
+                if ((lpobj.mbStartTimber && lpobj.mbEndTimber) || lpobj.LayerTyp == IHrbWall.eILayerTypes.ILT_PLATE)
                 {
                     p2 = p1 = p = primd = (length - lpobj.TimberWidth) / n21;
                 }
@@ -4486,7 +4486,7 @@ namespace SeldeNia.HrbWalls
                 List<int> res = new List<int>();
                 for (int i = 0; i != lpocol.Count; i++)
                 {
-                    if (lpocol[i].LayerTyp == IHrbWall.eILayerTypes.stud)
+                    if (lpocol[i].LayerTyp == IHrbWall.eILayerTypes.ILT_PILLAR)
                         res.Add(i);
                 }
                 return res;

@@ -15,5 +15,15 @@ namespace VelveRix.IHrbWall
         vertical,    //Vertikale Teilung
         angle,       //Schrägteilung
         nothing,     //Keine Teilung
+        EQUAL,
+        eNo,
+        WALLTYPE_STUD,
+        IP_VERTICAL,
+        IP_HORIZONTAL,
+        cIPStud,
+        cIPTimberMemberExp,
+        eHorizontal = horizontal,
+        eVertical = vertical,
+        eAngle = angle
     };
 }

@@ -44,7 +44,9 @@ namespace VelveRix.IRoof
     public enum eCollarbeamTyp
     {
         collarbeam = 0,
-        ridgestraps = 1
+        ridgestraps = 1,
+        eCollarbeamTyp_Mri = 2,
+        eCollarbeamTyp_Rri = 3
     }
 
     /// <summary>
@@ -55,7 +57,11 @@ namespace VelveRix.IRoof
         doublesided = 0,
         right = 1,
         left = 2,
-        middle = 3
+        middle = 3,
+        eCollarbeamDirection_IO = 4,
+        eCollarbeamDirection_OO = 5,
+        eCollarbeamDirection_II = 6,
+        eCollarbeamDirection_OI = 7
     }
 
     /// <summary>
@@ -66,7 +72,11 @@ namespace VelveRix.IRoof
         under = 0,
         above = 1,
         between = 2,
-        free = 3
+        free = 3,
+        eCollarbeamPosition_Left = 4,
+        eCollarbeamPosition_Right = 5,
+        eCollarbeamPosition_Both1 = 6,
+        eCollarbeamPosition_Both2 = 7
     }
 
     /// <summary>
@@ -151,11 +161,11 @@ namespace VelveRix.IRoof
     /// <summary>
     /// Shape of the rafter head cut at the eaves.
     /// </summary>
-    public enum eRafterHeadTyp { rectangular, plumb, horizontal, angle };
+    public enum eRafterHeadTyp { rectangular, plumb, horizontal, angle, NoneCut, FullCut, SeddleCut, CutOwnValue, ERHT_SCARFED, ERHT_CUTAWAY_SHORT, ERHT_VERTICAL, ERHT_VERTICAL_ON_EVE_PLUMB };
 
-    public enum eRidgePurlinPlacing { centre, offCentre };
+    public enum eRidgePurlinPlacing { centre, offCentre, Menu, TwoPlanes };
 
-    public enum eVergeTyp { parallel, trapezoid, triangle }
+    public enum eVergeTyp { parallel, trapezoid, triangle, Circa, FromRidge, GableEnd }
 
     /// <summary>
     /// Common settings shared by every dormer shape; the derived interfaces add the sections and
@@ -207,15 +217,15 @@ namespace VelveRix.IRoof
         void RaftersToCreate(bool create);
     }
 
-    public enum eDormerParapetProjection { rectangular, vertical }
+    public enum eDormerParapetProjection { rectangular, vertical, RoofProjection, WallProjection, normal }
 
-    public enum eDormerPosition { left, center, right }
+    public enum eDormerPosition { left, center, right, MiddleFront, Front, Center = center, Left = left, Right = right }
 
-    public enum eDormerPostUnderside { zeroLefel, parapet, upperEdgeRafter, support }
+    public enum eDormerPostUnderside { zeroLefel, parapet, upperEdgeRafter, support, At_the_heights_of_the_battens, From_battens_height_minus_height_of_insulation, At_top_of_battens, Horizontal }
 
-    public enum eDormerLintelPosition { UnderInfPurlin, BetweenInfPurlin, OverInfPurlin }
+    public enum eDormerLintelPosition { UnderInfPurlin, BetweenInfPurlin, OverInfPurlin, Outside, Interior, Centrically }
 
-    public enum eDormerParapedPosition { BetweenPost, WholeWidth }
+    public enum eDormerParapedPosition { BetweenPost, WholeWidth, Outside, Interior }
 
     /// <summary>
     /// Arched dormer; dArcPrick is the rise of the arch above its chord.
@@ -356,12 +366,12 @@ namespace VelveRix.IRoof
         ePurlinAlongCut AlongCutIndex { get; set; }                // {0: without; 1: under; 2: above;}
     }
 
-    public enum ePurlinAlongCut { without, under, above }
+    public enum ePurlinAlongCut { without, under, above, ePurlinAlongCut_Purlin, ePurlinAlongCut_ManEnd, ePurlinAlongCut_Mittellineal }
 
     /// <summary>
     /// Explicit numbers match the numbering noted beside PurlinPositionTyp in IPurlinTemplate.
     /// </summary>
-    public enum ePurlinPositionTyp { horizontal = 0, angled = 1, flangesupport = 2 }
+    public enum ePurlinPositionTyp { horizontal = 0, angled = 1, flangesupport = 2, ePurlinPositionTyp_Pur = 3, ePurlinPositionTyp_Ridge = 4, ePurlinPositionTyp_Low = 5 }
 
     public interface IPurlinTemplateArray
     {
@@ -524,7 +534,7 @@ namespace VelveRix.IRoof
         /// </summary>
         bool RoofStyleCompute();
     }
-    public enum eIsValleyOrArris { valley, arris }                                                  // Erkennung Verschneidung bzw. Grat
+    public enum eIsValleyOrArris { valley, arris, Valley = valley, Arris = arris }                                                  // Erkennung Verschneidung bzw. Grat
     public interface ISurface
     {
         /// <summary>

@@ -149,6 +149,30 @@ namespace MCppRoof
                 return Z;
             }
         }
+
+        public double x
+        {
+            get
+            {
+                return X;
+            }
+        }
+
+        public double y
+        {
+            get
+            {
+                return Y;
+            }
+        }
+
+        public double z
+        {
+            get
+            {
+                return Z;
+            }
+        }
  
         public RoofEdgeInfoW edgeInfo
         {

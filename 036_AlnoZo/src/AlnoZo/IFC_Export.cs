@@ -283,7 +283,7 @@ namespace AlnoZo
                                     // NODE_GetBox fills the min and max corners in the element's
                                     // own local frame, so the X extent is used as the length.
                                     mTree.NODE_GetBox(true, minP, maxP, false);
-                                    FormularCut wallCut = new FormularCut(mTree, itemID, ePageTypes.axis);
+                                    FormularCut wallCut = new FormularCut(mTree, itemID, ePageTypes.ReturnAsCircle);
                                     // The first offset, minus half of sizeY, centres the axis
                                     // across the width. In Z the axis sits at minP.Z, but when the
                                     // box top is within 0.01 of zero it sits halfway down instead.
@@ -353,7 +353,7 @@ namespace AlnoZo
                                 if (tempObj != null && tempObj.mIsActiveToView)
                                 {
                                     mTree.NODE_SetAsCurrent(itemID);
-                                    FormularCut wallCut = new FormularCut(mTree, itemID, ePageTypes.axis);
+                                    FormularCut wallCut = new FormularCut(mTree, itemID, ePageTypes.ReturnAsCircle);
                                     // This axis is replaced a few lines further down. The call
                                     // does no more than build the cut's axis before the offsets
                                     // are known.
@@ -409,7 +409,7 @@ namespace AlnoZo
                                     continue;
 
                                 string name = mTree.NODE_GetName();
-                                FormularCut wallCut = new FormularCut(mTree, itemID, ePageTypes.axis);
+                                FormularCut wallCut = new FormularCut(mTree, itemID, ePageTypes.ReturnAsCircle);
 
                                 // The roof is opened before its surfaces, so the AddSurfaceToRoof
                                 // calls that follow come after it in the call order.
@@ -445,7 +445,7 @@ namespace AlnoZo
                                         continue;
 
                                     string name2 = mTree.NODE_GetName();
-                                    FormularCut plateCut = new FormularCut(mTree, SurfaceItemPara, ePageTypes.axis);
+                                    FormularCut plateCut = new FormularCut(mTree, SurfaceItemPara, ePageTypes.ReturnAsCircle);
                                     EqRay axisPlate = plateCut.GetAxis();
 
                                     PolygonW polygon = mTree.PLATE_GetPolygon(SurfaceItemPara);
@@ -572,7 +572,7 @@ namespace AlnoZo
                                         mTree.NODE_SetAsCurrent(SurfaceItemPara);
 
                                         string name2 = mTree.NODE_GetName();
-                                        FormularCut plateCut = new FormularCut(mTree, SurfaceItemPara, ePageTypes.axis);
+                                        FormularCut plateCut = new FormularCut(mTree, SurfaceItemPara, ePageTypes.ReturnAsCircle);
                                         EqRay axisPlate = plateCut.GetAxis();
 
                                         PolygonW polygon = mTree.PLATE_GetPolygon(SurfaceItemPara);
@@ -651,7 +651,7 @@ namespace AlnoZo
                                                 minP = new XYZW();
                                                 maxP = new XYZW();
                                                 mTree.NODE_GetBox(true, minP, maxP, false);
-                                                FormularCut wallCut = new FormularCut(mTree, itemID, ePageTypes.axis);
+                                                FormularCut wallCut = new FormularCut(mTree, itemID, ePageTypes.ReturnAsCircle);
                                                 // Both offsets are minus half the size, so here the
                                                 // axis runs along the bottom centre line, with no
                                                 // test on the box height.
@@ -693,7 +693,7 @@ namespace AlnoZo
                                     else
                                     {
                                         //export as Slab or floor....
-                                        FormularCut wallCut = new FormularCut(mTree, itemID, ePageTypes.axis);
+                                        FormularCut wallCut = new FormularCut(mTree, itemID, ePageTypes.ReturnAsCircle);
                                         EqRay axis = wallCut.GetAxis();
                                         // By default the reference point is the minus-X end of the
                                         // cut.
@@ -793,7 +793,7 @@ namespace AlnoZo
                                         maxP = new XYZW();
                                         mTree.NODE_GetBox(true, minP, maxP, false);
 
-                                        FormularCut wallCut = new FormularCut(mTree, itemID, ePageTypes.axis);
+                                        FormularCut wallCut = new FormularCut(mTree, itemID, ePageTypes.ReturnAsCircle);
                                         EqRay axis = wallCut.GetAxis(-wallCut.sizeY * .5, -wallCut.sizeZ * .5);
 
                                         VecXYZ nvecmaxP = new VecXYZ(maxP.GetX(), maxP.GetY(), maxP.GetZ());
@@ -835,7 +835,7 @@ namespace AlnoZo
                                 {
                                     mTree.NODE_SetAsCurrent(itemID2);
                                     string name = mTree.NODE_GetName();
-                                    FormularCut wallCut = new FormularCut(mTree, itemID2, ePageTypes.axis);
+                                    FormularCut wallCut = new FormularCut(mTree, itemID2, ePageTypes.ReturnAsCircle);
                                     EqRay axis = wallCut.GetAxis();
 
                                     // The layer codes are the same ones used above to skip beams
@@ -868,7 +868,7 @@ namespace AlnoZo
                                         {
                                             int layer2ID = layers.ItemVal(j);
                                             MBaseObj layer2Obj = mRaltalia.ViewModell.objCollection.FindAboutTreeID(layer2ID);
-                                            FormularCut layer2Cut = new FormularCut(mTree, layer2ID, ePageTypes.axis);
+                                            FormularCut layer2Cut = new FormularCut(mTree, layer2ID, ePageTypes.ReturnAsCircle);
 
                                             mTree.NODE_SetAsCurrent(layer2ID);
                                             string name2 = mTree.NODE_GetName();
@@ -918,7 +918,7 @@ namespace AlnoZo
                                             {
                                                 int Opening2ID = Openings2.ItemVal(j);
                                                 mTree.NODE_SetAsCurrent(Opening2ID);
-                                                FormularCut wallCut2 = new FormularCut(mTree, Opening2ID, ePageTypes.axis);
+                                                FormularCut wallCut2 = new FormularCut(mTree, Opening2ID, ePageTypes.ReturnAsCircle);
                                                 // The axis is offset by half the wall's width, not
                                                 // the opening's. The hole is inserted at the end
                                                 // point of the axis, origin plus direction.
@@ -1047,7 +1047,7 @@ namespace AlnoZo
                                                         if (obj == null || !obj.mIsActiveToView)
                                                             continue;
 
-                                                        FormularCut fromCutChild = new FormularCut(mTree, tempchildren.ItemVal(c), ePageTypes.axis);
+                                                        FormularCut fromCutChild = new FormularCut(mTree, tempchildren.ItemVal(c), ePageTypes.ReturnAsCircle);
                                                         VecXYZ xaxis = new VecXYZ();
 
                                                         // The start point is the wall's origin, moved into
@@ -1131,7 +1131,7 @@ namespace AlnoZo
                                                         if (obj1 == null || !obj1.mIsActiveToView)
                                                             continue;
 
-                                                        FormularCut fromCutChild = new FormularCut(mTree, tempchildren.ItemVal(ig), ePageTypes.axis);
+                                                        FormularCut fromCutChild = new FormularCut(mTree, tempchildren.ItemVal(ig), ePageTypes.ReturnAsCircle);
 
                                                         VecXYZ xaxis = new VecXYZ();
 
@@ -1425,7 +1425,7 @@ namespace AlnoZo
                                 {
                                     mTree.NODE_SetAsCurrent(itemID);
                                     string name = mTree.NODE_GetName();
-                                    FormularCut wallCut = new FormularCut(mTree, itemID, ePageTypes.axis);
+                                    FormularCut wallCut = new FormularCut(mTree, itemID, ePageTypes.ReturnAsCircle);
                                     EqRay axis = wallCut.GetAxis();
 
                                     SetBeam(name, wallCut.sizeY * .01, wallCut.sizeZ * .01, wallCut.sizeX * .01,

@@ -649,7 +649,7 @@ namespace AlnoZo {
                                                         lp.LayerName        = "Layer" + (listWalls.Count + 1);
                                                         lp.LayerThick       = ys;
                                                         lp.MatName          = "Putz2";
-                                                        lp.LayerTyp         = eILayerTypes.cladding;
+                                                        lp.LayerTyp         = eILayerTypes.ILayerStucco;
 
                                                    List<VecXYZ> testSuface = surface.GetSurfacePolygon(true);
                                                    List<VecXYZ> newSuface  = new List<VecXYZ>();
@@ -783,7 +783,7 @@ namespace AlnoZo {
                                         inParam.LayerName= "Layer" + (listWalls.Count + 1);
                                         inParam.LayerThick      = ys;
                                         inParam.MatName         = "Putz2";
-                                        inParam.LayerTyp        = eILayerTypes.cladding;
+                                        inParam.LayerTyp        = eILayerTypes.ILayerStucco;
 
                                         newWall.layers.AddLpObj(inParam);
                                         newWall.NewStartAndEndPoint(

@@ -675,7 +675,7 @@ namespace AlnoZo
                 lyr.LayerName = name + "Layer" + (mListWalls.Count + 1);
                 lyr.LayerThick = width;
                 lyr.MatName = "HWF-Platte";
-                lyr.LayerTyp = IHrbWall.eILayerTypes.stud;
+                lyr.LayerTyp = IHrbWall.eILayerTypes.TVIS_MAIN_BEARING_LAYER;
                 w1.layers.AddLpObj(lyr);
                 w1.NewStartAndEndPoint(v2.X, v2.Y, v2.Z, v3.X, v3.Y, v3.Z);
                 w1.WallHight = height;
@@ -726,7 +726,7 @@ namespace AlnoZo
                 lyr.LayerName = name + "Layer" + (mListWalls.Count + 1);
                 lyr.LayerThick = width;
                 lyr.MatName = "HWF-Platte";
-                lyr.LayerTyp = IHrbWall.eILayerTypes.stud;
+                lyr.LayerTyp = IHrbWall.eILayerTypes.TVIS_MAIN_BEARING_LAYER;
                 w1.layers.AddLpObj(lyr);
                 w1.NewStartAndEndPoint(v2.X, v2.Y, v2.Z, v3.X, v3.Y, v3.Z);
                 w1.WallHight = height;
@@ -793,7 +793,7 @@ namespace AlnoZo
                 lyr.LayerName = name + "Layer" + (mListWalls.Count + 1);
                 lyr.LayerThick = width;
                 lyr.MatName = "HWF-Platte";
-                lyr.LayerTyp = IHrbWall.eILayerTypes.stud;
+                lyr.LayerTyp = IHrbWall.eILayerTypes.TVIS_MAIN_BEARING_LAYER;
                 w1.layers.AddLpObj(lyr);
                 w1.NewStartAndEndPoint(v2.X, v2.Y, v2.Z, v3.X, v3.Y, v3.Z);
                 w1.WallHight = height;
@@ -856,7 +856,7 @@ namespace AlnoZo
                 lyr.LayerName = name + "Layer" + (mListWalls.Count + 1);
                 lyr.LayerThick = width;
                 lyr.MatName = "HWF-Platte";
-                lyr.LayerTyp = IHrbWall.eILayerTypes.stud;
+                lyr.LayerTyp = IHrbWall.eILayerTypes.TVIS_MAIN_BEARING_LAYER;
                 w1.layers.AddLpObj(lyr);
                 w1.NewStartAndEndPoint(v2.X, v2.Y, v2.Z, v3.X, v3.Y, v3.Z);
                 w1.WallHight = height;

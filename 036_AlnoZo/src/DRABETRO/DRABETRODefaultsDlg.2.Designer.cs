@@ -134,7 +134,7 @@ namespace DRABETRO
 			this.dbInpWallPlateDimension.decimalPlaces = 0;
 			this.dbInpWallPlateDimension.dValue = 0D;
 			resources.ApplyResources(this.dbInpWallPlateDimension, "dbInpWallPlateDimension");
-			this.dbInpWallPlateDimension.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbInpWallPlateDimension.MeasureTyp = DoubleEdit.eMeasureTyp.mmm;
 			this.dbInpWallPlateDimension.Name = "dbInpWallPlateDimension";
 			// 
 			// dbInpWallPlateHeight
@@ -143,7 +143,7 @@ namespace DRABETRO
 			this.dbInpWallPlateHeight.decimalPlaces = 0;
 			this.dbInpWallPlateHeight.dValue = 0D;
 			resources.ApplyResources(this.dbInpWallPlateHeight, "dbInpWallPlateHeight");
-			this.dbInpWallPlateHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbInpWallPlateHeight.MeasureTyp = DoubleEdit.eMeasureTyp.mmm;
 			this.dbInpWallPlateHeight.Name = "dbInpWallPlateHeight";
 			// 
 			// dbInpWallPlateWidth
@@ -152,7 +152,7 @@ namespace DRABETRO
 			this.dbInpWallPlateWidth.decimalPlaces = 0;
 			this.dbInpWallPlateWidth.dValue = 0D;
 			resources.ApplyResources(this.dbInpWallPlateWidth, "dbInpWallPlateWidth");
-			this.dbInpWallPlateWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbInpWallPlateWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mmm;
 			this.dbInpWallPlateWidth.Name = "dbInpWallPlateWidth";
 			// 
 			// lbDimensionsWallPlate
@@ -259,7 +259,7 @@ namespace DRABETRO
 			this.dbPadHeightMPfette.decimalPlaces = 0;
 			this.dbPadHeightMPfette.dValue = 0D;
 			resources.ApplyResources(this.dbPadHeightMPfette, "dbPadHeightMPfette");
-			this.dbPadHeightMPfette.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbPadHeightMPfette.MeasureTyp = DoubleEdit.eMeasureTyp.mmm;
 			this.dbPadHeightMPfette.Name = "dbPadHeightMPfette";
 			// 
 			// dbHeightMPfette
@@ -268,7 +268,7 @@ namespace DRABETRO
 			this.dbHeightMPfette.decimalPlaces = 0;
 			this.dbHeightMPfette.dValue = 0D;
 			resources.ApplyResources(this.dbHeightMPfette, "dbHeightMPfette");
-			this.dbHeightMPfette.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbHeightMPfette.MeasureTyp = DoubleEdit.eMeasureTyp.mmm;
 			this.dbHeightMPfette.Name = "dbHeightMPfette";
 			// 
 			// dbWidthMPfette
@@ -277,7 +277,7 @@ namespace DRABETRO
 			this.dbWidthMPfette.decimalPlaces = 0;
 			this.dbWidthMPfette.dValue = 0D;
 			resources.ApplyResources(this.dbWidthMPfette, "dbWidthMPfette");
-			this.dbWidthMPfette.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbWidthMPfette.MeasureTyp = DoubleEdit.eMeasureTyp.mmm;
 			this.dbWidthMPfette.Name = "dbWidthMPfette";
 			// 
 			// gpSpare
@@ -318,7 +318,7 @@ namespace DRABETRO
 			this.dbSpareHeight.decimalPlaces = 0;
 			this.dbSpareHeight.dValue = 0D;
 			resources.ApplyResources(this.dbSpareHeight, "dbSpareHeight");
-			this.dbSpareHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbSpareHeight.MeasureTyp = DoubleEdit.eMeasureTyp.mmm;
 			this.dbSpareHeight.Name = "dbSpareHeight";
 			// 
 			// dbSpareAxisDimesion
@@ -327,7 +327,7 @@ namespace DRABETRO
 			this.dbSpareAxisDimesion.decimalPlaces = 0;
 			this.dbSpareAxisDimesion.dValue = 0D;
 			resources.ApplyResources(this.dbSpareAxisDimesion, "dbSpareAxisDimesion");
-			this.dbSpareAxisDimesion.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbSpareAxisDimesion.MeasureTyp = DoubleEdit.eMeasureTyp.mmm;
 			this.dbSpareAxisDimesion.Name = "dbSpareAxisDimesion";
 			// 
 			// dbSpareWidth
@@ -336,7 +336,7 @@ namespace DRABETRO
 			this.dbSpareWidth.decimalPlaces = 0;
 			this.dbSpareWidth.dValue = 0D;
 			resources.ApplyResources(this.dbSpareWidth, "dbSpareWidth");
-			this.dbSpareWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbSpareWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mmm;
 			this.dbSpareWidth.Name = "dbSpareWidth";
 			// 
 			// labelX1

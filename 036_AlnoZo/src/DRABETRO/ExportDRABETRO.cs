@@ -355,7 +355,7 @@ namespace DRABETRO
                     mR = new Roof(eType.Kamin, 1,9, "0", "0","0", "");
                     if (mMyNcTree.NODE_SetAsCurrent(idsChimney777.ItemVal(i)) == true)
                     {
-                        FormularCut wKamin = new FormularCut(mMyNcTree, idsChimney777.ItemVal(i), ePageTypes.axis);
+                        FormularCut wKamin = new FormularCut(mMyNcTree, idsChimney777.ItemVal(i), ePageTypes.DormerClass);
                         // The two axes run along the chimney at plus and minus half its width, at
                         // the lower edge; the four faces join their end points and rise by sizeZ,
                         // all scaled by 0.01, e.g. sizeZ 120 adds 1.2 to z.
@@ -743,7 +743,7 @@ namespace DRABETRO
                         aktUnderType = eType.Gaube;
                         mR.RoofName = eType.Gaube.ToString();
                     }
-                    FormularCut formularWall = new FormularCut(mMyNcTree, idsWalls.ItemVal(j), ePageTypes.axis);
+                    FormularCut formularWall = new FormularCut(mMyNcTree, idsWalls.ItemVal(j), ePageTypes.DormerClass);
                     VecXYZ vec = formularWall.GetAxis().Dir;
                     vec.Normalize();
                     // Turns the wall direction by a quarter turn in the plane: (x, y) becomes (y,
@@ -768,7 +768,7 @@ namespace DRABETRO
                     }
                     // Moves the outline by half the wall thickness, e.g. direction (1, 0) with
                     // sizeY 30 gives an offset of (0.15, 0).
-                    double dist = new FormularCut(mMyNcTree, imptyWallID, ePageTypes.axis).sizeY * 0.5;
+                    double dist = new FormularCut(mMyNcTree, imptyWallID, ePageTypes.DormerClass).sizeY * 0.5;
                     vec *= dist;
                     vec *= 0.01;
                     a.Trans(matrix);

@@ -458,11 +458,11 @@ namespace DRABETRO
                                     {
                                         if (vIPoints[n].Typ == 6)
                                         {
-                                            vRafter.getEValleyOrArris = eIsValleyOrArris.valley;
+                                            vRafter.getEValleyOrArris = eIsValleyOrArris.Valley;
                                         }
                                         else if (vIPoints[n].Typ == 8)
                                         {
-                                            vRafter.getEValleyOrArris = eIsValleyOrArris.arris;
+                                            vRafter.getEValleyOrArris = eIsValleyOrArris.Arris;
                                         }
                                         else continue;
 
@@ -727,7 +727,7 @@ namespace DRABETRO
                 double hofWood_Width = mRafterWidth;
                 double hofWood_Height = mRafterHeight;
 
-                aktchmny.ChimneyPlacePos = eChimneyPlacePosition.leftunder;
+                aktchmny.ChimneyPlacePos = eChimneyPlacePosition.nowall;
                 aktchmny.DistanceToCorner = dDisatnce;
                 aktchmny.BasicDimension = BaseDimenstion;
                 // Height above the ridge, trimmer and filling offsets are fixed values; they are
@@ -794,8 +794,8 @@ namespace DRABETRO
 
                 //Parapet
                 aktHipViewer.dParapetRightAngle = 7;      //Winkel zwischen Walm und Parapet
-                aktHipViewer.eParapet = eDormerParapetProjection.rectangular;
-                aktHipViewer.ePositionPoint = eDormerPosition.left;
+                aktHipViewer.eParapet = eDormerParapetProjection.normal;
+                aktHipViewer.ePositionPoint = eDormerPosition.Left;
 
                 //Sparren an Front, an der Parapet und am Walm
                 aktHipViewer.bCreatePlankAttached = false;
@@ -1096,8 +1096,8 @@ namespace DRABETRO
 
                 //Parapet
                 aktGableViewer.dParapetRightAngle = 7;      //Winkel zwischen Verge und Parapet
-                aktGableViewer.eParapet = eDormerParapetProjection.rectangular;
-                aktGableViewer.ePositionPoint = eDormerPosition.left;
+                aktGableViewer.eParapet = eDormerParapetProjection.normal;
+                aktGableViewer.ePositionPoint = eDormerPosition.Left;
                 aktGableViewer.dRafterAttachedDistance = 75;
 
 

@@ -151,7 +151,7 @@ namespace Welvano
                 {
                     IHrbWall.IHrbWall hrbWall = mPlug.HRB.NewWall();
                     IHrbWall.ILayerParamObj layerParam = hrbWall.NewLayerParam();
-                    layerParam.LayerTyp = IHrbWall.eILayerTypes.stud;
+                    layerParam.LayerTyp = IHrbWall.eILayerTypes.ILTConstr;
                     hrbWall.WallWidth = wall.Width * 0.1;
                     layerParam.LayerThick = wall.Width * 0.1;
                     // Every wall gets the full constructional height of the storey; no per-wall
@@ -329,7 +329,7 @@ namespace Welvano
                 foreach (ChimneySupportType cs in st.Chimney)
                 {
                     IChimney chimney = buildSec.NewChimney();
-                    chimney.ChimneyPlacePos = VelveRix.eChimneyPlacePosition.leftunder;
+                    chimney.ChimneyPlacePos = VelveRix.eChimneyPlacePosition.EPP_IN_INNER_WALL_FIRST;
                     chimney.ChimneyWidth = cs.Width * 0.1;
                     chimney.ChimneyLengthens = cs.Height * 0.1;
                     chimney.ChimneyAngle = -cs.Orientation;
@@ -975,7 +975,7 @@ namespace Welvano
                         cr.RafterHeight = cse.Strength * 0.1;
                         if (cse.TraufArt == TraufArtType.tapered)
                         {
-                            cr.RafterHeadTyp = eRafterHeadTyp.angle;
+                            cr.RafterHeadTyp = eRafterHeadTyp.ERHT_SCARFED;
                             // The second cut is only made when both length and depth exceed 1,
                             // which also keeps the Atan argument away from division by zero.
                             if (cse.Length > 1 && cse.Depth > 1)
@@ -983,16 +983,16 @@ namespace Welvano
                                 cr.RafterCutLen = (cse.Strength - cse.Depth) * 0.1;
                                 cr.RafterCutAngle2 = Math.Atan(cse.Depth / cse.Length) * 180 / Math.PI;
                                 cr.IsRafterWithSecCut = true;
-                                cr.RafterSecendHeadTyp = eRafterHeadTyp.horizontal;
+                                cr.RafterSecendHeadTyp = eRafterHeadTyp.ERHT_CUTAWAY_SHORT;
                             }
                         }
                         else if (cse.TraufArt == TraufArtType.vertical)
                         {
-                            cr.RafterHeadTyp = eRafterHeadTyp.plumb;
+                            cr.RafterHeadTyp = eRafterHeadTyp.ERHT_VERTICAL;
                         }
                         else
                         {
-                            cr.RafterHeadTyp = eRafterHeadTyp.rectangular;
+                            cr.RafterHeadTyp = eRafterHeadTyp.ERHT_VERTICAL_ON_EVE_PLUMB;
                         }
                     }
                 }

@@ -527,7 +527,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
 			this.dblBoxAddLen.decimalPlaces = 0;
 			this.dblBoxAddLen.dValue = 0;
 			resources.ApplyResources(this.dblBoxAddLen, "dblBoxAddLen");
-			this.dblBoxAddLen.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxAddLen.MeasureTyp = DoubleEdit.eMeasureTyp.mmStar;
 			this.dblBoxAddLen.Name = "dblBoxAddLen";
 			// 
 			// lblAdd
@@ -546,7 +546,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
 			this.dblBoxTol.decimalPlaces = 0;
 			this.dblBoxTol.dValue = 0;
 			resources.ApplyResources(this.dblBoxTol, "dblBoxTol");
-			this.dblBoxTol.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxTol.MeasureTyp = DoubleEdit.eMeasureTyp.mmStar;
 			this.dblBoxTol.Name = "dblBoxTol";
 			// 
 			// labelMeasureKind
@@ -616,7 +616,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
 			this.dblBoxIns.decimalPlaces = 0;
 			this.dblBoxIns.dValue = 0;
 			resources.ApplyResources(this.dblBoxIns, "dblBoxIns");
-			this.dblBoxIns.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxIns.MeasureTyp = DoubleEdit.eMeasureTyp.mmStar;
 			this.dblBoxIns.Name = "dblBoxIns";
 			// 
 			// labelInsSur
@@ -630,7 +630,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
 			this.dblBoxVis.decimalPlaces = 0;
 			this.dblBoxVis.dValue = 0;
 			resources.ApplyResources(this.dblBoxVis, "dblBoxVis");
-			this.dblBoxVis.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxVis.MeasureTyp = DoubleEdit.eMeasureTyp.mmStar;
 			this.dblBoxVis.Name = "dblBoxVis";
 			// 
 			// labelVisSur
@@ -644,7 +644,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
 			this.dblBoxRough.decimalPlaces = 0;
 			this.dblBoxRough.dValue = 0;
 			resources.ApplyResources(this.dblBoxRough, "dblBoxRough");
-			this.dblBoxRough.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxRough.MeasureTyp = DoubleEdit.eMeasureTyp.mmStar;
 			this.dblBoxRough.Name = "dblBoxRough";
 			// 
 			// labelRoughSur
@@ -658,7 +658,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
 			this.dblBoxMinusApert.decimalPlaces = 0;
 			this.dblBoxMinusApert.dValue = 0;
 			resources.ApplyResources(this.dblBoxMinusApert, "dblBoxMinusApert");
-			this.dblBoxMinusApert.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxMinusApert.MeasureTyp = DoubleEdit.eMeasureTyp.mmStar;
 			this.dblBoxMinusApert.Name = "dblBoxMinusApert";
 			// 
 			// tabPageMass
@@ -675,7 +675,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
 			this.dblBoxMinusWinDoor.decimalPlaces = 0;
 			this.dblBoxMinusWinDoor.dValue = 0;
 			resources.ApplyResources(this.dblBoxMinusWinDoor, "dblBoxMinusWinDoor");
-			this.dblBoxMinusWinDoor.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxMinusWinDoor.MeasureTyp = DoubleEdit.eMeasureTyp.mmStar;
 			this.dblBoxMinusWinDoor.Name = "dblBoxMinusWinDoor";
 			// 
 			// labelApertsMinus
@@ -717,7 +717,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
 			this.dblBoxMinusApert3D.decimalPlaces = 0;
 			this.dblBoxMinusApert3D.dValue = 0;
 			resources.ApplyResources(this.dblBoxMinusApert3D, "dblBoxMinusApert3D");
-			this.dblBoxMinusApert3D.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxMinusApert3D.MeasureTyp = DoubleEdit.eMeasureTyp.mmStar;
 			this.dblBoxMinusApert3D.Name = "dblBoxMinusApert3D";
 			// 
 			// labelMinusOpen3D

@@ -401,7 +401,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
             this.SetMarginLeft.decimalPlaces = 0;
             this.SetMarginLeft.dValue = 0D;
             resources.ApplyResources(this.SetMarginLeft, "SetMarginLeft");
-            this.SetMarginLeft.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.SetMarginLeft.MeasureTyp = DoubleEdit.eMeasureTyp.none;
             this.SetMarginLeft.Name = "SetMarginLeft";
             this.SetMarginLeft.TextChanged += new System.EventHandler(this.Margins_TextChanged);
             // 
@@ -416,7 +416,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
             this.SetMarginBottom.decimalPlaces = 0;
             this.SetMarginBottom.dValue = 0D;
             resources.ApplyResources(this.SetMarginBottom, "SetMarginBottom");
-            this.SetMarginBottom.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.SetMarginBottom.MeasureTyp = DoubleEdit.eMeasureTyp.none;
             this.SetMarginBottom.Name = "SetMarginBottom";
             this.SetMarginBottom.TextChanged += new System.EventHandler(this.Margins_TextChanged);
             // 
@@ -431,7 +431,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
             this.SetMarginRight.decimalPlaces = 0;
             this.SetMarginRight.dValue = 0D;
             resources.ApplyResources(this.SetMarginRight, "SetMarginRight");
-            this.SetMarginRight.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.SetMarginRight.MeasureTyp = DoubleEdit.eMeasureTyp.none;
             this.SetMarginRight.Name = "SetMarginRight";
             this.SetMarginRight.TextChanged += new System.EventHandler(this.Margins_TextChanged);
             // 
@@ -451,7 +451,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
             this.SetMarginTop.decimalPlaces = 0;
             this.SetMarginTop.dValue = 0D;
             resources.ApplyResources(this.SetMarginTop, "SetMarginTop");
-            this.SetMarginTop.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.SetMarginTop.MeasureTyp = DoubleEdit.eMeasureTyp.none;
             this.SetMarginTop.Name = "SetMarginTop";
             this.SetMarginTop.TextChanged += new System.EventHandler(this.Margins_TextChanged);
             // 
@@ -541,7 +541,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
             this.dblBoxColWidth.CreateMeasureText = true;
             this.dblBoxColWidth.decimalPlaces = 0;
             this.dblBoxColWidth.dValue = 0D;
-            this.dblBoxColWidth.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.dblBoxColWidth.MeasureTyp = DoubleEdit.eMeasureTyp.none;
             this.dblBoxColWidth.Name = "dblBoxColWidth";
             this.dblBoxColWidth.Leave += new System.EventHandler(this.dblBoxColWidth_Leave);
             // 
@@ -566,7 +566,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
             this.dblBoxRowHeight.CreateMeasureText = true;
             this.dblBoxRowHeight.decimalPlaces = 0;
             this.dblBoxRowHeight.dValue = 0D;
-            this.dblBoxRowHeight.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.dblBoxRowHeight.MeasureTyp = DoubleEdit.eMeasureTyp.none;
             this.dblBoxRowHeight.Name = "dblBoxRowHeight";
             // 
             // lblRowHeight

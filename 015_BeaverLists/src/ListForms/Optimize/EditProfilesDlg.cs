@@ -270,7 +270,7 @@ namespace BeaverLists.ListForms.Optimize
 			this.dblBoxFix.decimalPlaces = 0;
 			this.dblBoxFix.dValue = 0;
 			resources.ApplyResources(this.dblBoxFix, "dblBoxFix");
-			this.dblBoxFix.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxFix.MeasureTyp = DoubleEdit.eMeasureTyp.metric;
 			this.dblBoxFix.Name = "dblBoxFix";
 			this.dblBoxFix.Leave += new System.EventHandler(this.dblBoxFix_Leave);
 			// 
@@ -404,7 +404,7 @@ namespace BeaverLists.ListForms.Optimize
 			this.dbAddition.decimalPlaces = 0;
 			this.dbAddition.dValue = 0;
 			resources.ApplyResources(this.dbAddition, "dbAddition");
-			this.dbAddition.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbAddition.MeasureTyp = DoubleEdit.eMeasureTyp.metric;
 			this.dbAddition.Name = "dbAddition";
 			this.dbAddition.Leave += new System.EventHandler(this.dbAddition_Leave);
 			// 
@@ -418,7 +418,7 @@ namespace BeaverLists.ListForms.Optimize
 			this.dbMaxBlend.decimalPlaces = 0;
 			this.dbMaxBlend.dValue = 0;
 			resources.ApplyResources(this.dbMaxBlend, "dbMaxBlend");
-			this.dbMaxBlend.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbMaxBlend.MeasureTyp = DoubleEdit.eMeasureTyp.metric;
 			this.dbMaxBlend.Name = "dbMaxBlend";
 			this.dbMaxBlend.Leave += new System.EventHandler(this.dbMaxBlend_Leave);
 			// 
@@ -457,7 +457,7 @@ namespace BeaverLists.ListForms.Optimize
 			this.dblBoxPrefLen6.decimalPlaces = 0;
 			this.dblBoxPrefLen6.dValue = 0;
 			resources.ApplyResources(this.dblBoxPrefLen6, "dblBoxPrefLen6");
-			this.dblBoxPrefLen6.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxPrefLen6.MeasureTyp = DoubleEdit.eMeasureTyp.metric;
 			this.dblBoxPrefLen6.Name = "dblBoxPrefLen6";
 			this.dblBoxPrefLen6.Tag = "5";
 			this.dblBoxPrefLen6.Leave += new System.EventHandler(this.dblBoxAllLength_Leave);
@@ -467,7 +467,7 @@ namespace BeaverLists.ListForms.Optimize
 			this.dblBoxPrefLen5.decimalPlaces = 0;
 			this.dblBoxPrefLen5.dValue = 0;
 			resources.ApplyResources(this.dblBoxPrefLen5, "dblBoxPrefLen5");
-			this.dblBoxPrefLen5.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxPrefLen5.MeasureTyp = DoubleEdit.eMeasureTyp.metric;
 			this.dblBoxPrefLen5.Name = "dblBoxPrefLen5";
 			this.dblBoxPrefLen5.Tag = "4";
 			this.dblBoxPrefLen5.Leave += new System.EventHandler(this.dblBoxAllLength_Leave);
@@ -477,7 +477,7 @@ namespace BeaverLists.ListForms.Optimize
 			this.dblBoxPrefLen4.decimalPlaces = 0;
 			this.dblBoxPrefLen4.dValue = 0;
 			resources.ApplyResources(this.dblBoxPrefLen4, "dblBoxPrefLen4");
-			this.dblBoxPrefLen4.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxPrefLen4.MeasureTyp = DoubleEdit.eMeasureTyp.metric;
 			this.dblBoxPrefLen4.Name = "dblBoxPrefLen4";
 			this.dblBoxPrefLen4.Tag = "3";
 			this.dblBoxPrefLen4.Leave += new System.EventHandler(this.dblBoxAllLength_Leave);
@@ -487,7 +487,7 @@ namespace BeaverLists.ListForms.Optimize
 			this.dblBoxPrefLen3.decimalPlaces = 0;
 			this.dblBoxPrefLen3.dValue = 0;
 			resources.ApplyResources(this.dblBoxPrefLen3, "dblBoxPrefLen3");
-			this.dblBoxPrefLen3.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxPrefLen3.MeasureTyp = DoubleEdit.eMeasureTyp.metric;
 			this.dblBoxPrefLen3.Name = "dblBoxPrefLen3";
 			this.dblBoxPrefLen3.Tag = "2";
 			this.dblBoxPrefLen3.Leave += new System.EventHandler(this.dblBoxAllLength_Leave);
@@ -497,7 +497,7 @@ namespace BeaverLists.ListForms.Optimize
 			this.dblBoxPrefLen2.decimalPlaces = 0;
 			this.dblBoxPrefLen2.dValue = 0;
 			resources.ApplyResources(this.dblBoxPrefLen2, "dblBoxPrefLen2");
-			this.dblBoxPrefLen2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxPrefLen2.MeasureTyp = DoubleEdit.eMeasureTyp.metric;
 			this.dblBoxPrefLen2.Name = "dblBoxPrefLen2";
 			this.dblBoxPrefLen2.Tag = "1";
 			this.dblBoxPrefLen2.Leave += new System.EventHandler(this.dblBoxAllLength_Leave);
@@ -531,7 +531,7 @@ namespace BeaverLists.ListForms.Optimize
 			this.dblBoxPrefLen1.decimalPlaces = 0;
 			this.dblBoxPrefLen1.dValue = 0;
 			resources.ApplyResources(this.dblBoxPrefLen1, "dblBoxPrefLen1");
-			this.dblBoxPrefLen1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblBoxPrefLen1.MeasureTyp = DoubleEdit.eMeasureTyp.metric;
 			this.dblBoxPrefLen1.Name = "dblBoxPrefLen1";
 			this.dblBoxPrefLen1.Tag = "0";
 			this.dblBoxPrefLen1.Leave += new System.EventHandler(this.dblBoxAllLength_Leave);

@@ -207,7 +207,7 @@ namespace BeaverDll.View3D.XModel
                 if (objInterX < boundingBoxLength * 0.5) PArrowDistance *= -1;
                 PArrowMin = mMatrix.MultVec(PArrowDistance, 0, 0);
 
-                if ((typ == eBoxTypes.box || typ == eBoxTypes.box_highlight || typ == eBoxTypes.box_grid || typ == eBoxTypes.box_and_arrow))
+                if ((typ == eBoxTypes.box_and || typ == eBoxTypes.box_highlight || typ == eBoxTypes.box_grid || typ == eBoxTypes.box_and_arrow))
                 {
                     newObjBox = SolidTesselObj.CreateSelectionBox(mMatrix, boundingBoxLength, 0.025, border);
                     if (typ == eBoxTypes.box_and_arrow)

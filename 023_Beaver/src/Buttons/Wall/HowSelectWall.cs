@@ -8,7 +8,7 @@ namespace Beaver.Buttons.Wall
     /// </summary>
     public class HowSelectWall : HowBase
     {
-        private eBoxTypes mSelCompBoxTyp = eBoxTypes.box;
+        private eBoxTypes mSelCompBoxTyp = eBoxTypes.ePickBox;
         /// <summary>
         /// Defaults to multy when the two-argument constructor is used; stored but not read by
         /// InitializeBtn.

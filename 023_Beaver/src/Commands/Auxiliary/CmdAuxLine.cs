@@ -36,7 +36,7 @@ namespace Beaver.Commands.Auxiliary
                 // CLICK and one command step is undone.
                 if (!sender.IsBeingDragged && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.CLICK;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

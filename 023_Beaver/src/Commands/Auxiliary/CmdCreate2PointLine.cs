@@ -212,7 +212,7 @@ namespace Beaver.Commands.Auxiliary
                     return;
                 }
                 // The length is shown in cm: drawing units times mMasure times 100.
-                Forms.AuxLineParaDlg dlg = new Forms.AuxLineParaDlg(this, len * mGraphic.mMasure * 100, ang, eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Angles"), DoubleEdit.eMeasureTyp.distance);
+                Forms.AuxLineParaDlg dlg = new Forms.AuxLineParaDlg(this, len * mGraphic.mMasure * 100, ang, eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Angles"), DoubleEdit.eMeasureTyp.SPT_CM_05);
                 dlg.ShowDialog(eg.ActiveChild);
                 if (dlg.isOK)
                     FinishCommand(1);

@@ -29,7 +29,7 @@ namespace Beaver.Commands.Auxiliary
                 // command.
                 if (mChildView.IsBeingDragged == false && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickModel;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

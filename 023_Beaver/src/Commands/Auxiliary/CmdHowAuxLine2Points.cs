@@ -155,7 +155,7 @@ namespace Beaver.Commands.Auxiliary
                 switch (mStep)
                 {
                     case 0:
-                        Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+                        Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickModel;
                         Mdi.view.ClearBoxes();
                         Mdi.view.ClearRunningObjs();
                         Mdi.SetOneCommandBack(mChildView);

@@ -33,34 +33,34 @@ namespace Beaver.Commands.Auxiliary
         protected override void SetStepTwo()
         {
             mP1 = mP2 = mP3 = null;
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
             mStep = 2;
             ShowCurrendStatus();
         }
         protected override void SetStepThree()
         {
             mP2 = mP3 = null;
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
             mStep = 3;
             ShowCurrendStatus();
         }
         protected override void SetStepFour()
         {
             mP3 = null;
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
             mStep = 4;
             ShowCurrendStatus();
         }
         private void SetStepFive()
         {
             mStep = 5;
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
             ShowCurrendStatus();
         }
         private void SetStepSix()
         {
             mStep = 6;
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
             ShowCurrendStatus();
         }
         
@@ -315,7 +315,7 @@ namespace Beaver.Commands.Auxiliary
                 switch (mStep)
                 {
                     case (int)eHoLi_Angle.NOTHING:
-                        md.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+                        md.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.ALL_OBJECTS;
                         md.view.ClearBoxes();
                         md.view.ClearRunningObjs();
                         md.SetOneCommandBack(mChildView);

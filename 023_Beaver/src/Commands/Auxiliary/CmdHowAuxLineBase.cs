@@ -54,7 +54,7 @@ namespace Beaver.Commands.Auxiliary
         #region --------------- Steps ---------------
         protected virtual void SetStepOne()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.ALL_OBJECTS;
             if (eg == null) return;
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();
@@ -63,14 +63,14 @@ namespace Beaver.Commands.Auxiliary
         }
         protected virtual void SetStepTwo()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
             if (eg == null) return;
             mStep = 2;
             ShowCurrendStatus();
         }
         protected virtual void SetStepThree()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
             if (eg == null) return;
             mStep = 3;
             ShowCurrendStatus();

@@ -35,7 +35,7 @@ namespace Beaver.Commands.Auxiliary
 		/// </summary>
 		protected override void SetStepOne()
 		{
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_StandardAuxLine;
 			if (eg == null)
 			{
 				return;
@@ -160,7 +160,7 @@ namespace Beaver.Commands.Auxiliary
 					// Width has a floor of 0.2 so the box stays visible when the third point lies
 					// on or near the line.
 					MBaseObj obj = SolidTesselObj.CreateSelectionSurface(m, len, Math.Max(0.2, abstandlinie * 2.0));
-					obj.mBoxTyp = eBoxTypes.box;
+					obj.mBoxTyp = eBoxTypes.box_Opaque;
 					eg.D3DModelCache.boxCollection.Add(obj);
 				}
 			}
@@ -301,7 +301,7 @@ namespace Beaver.Commands.Auxiliary
 				switch (--mStep)
 				{
 				case 0:
-					mDIParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+					mDIParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_MenuSelect;
 					mDIParent.view.ClearBoxes();
 					mDIParent.view.ClearRunningObjs();
 					mDIParent.SetOneCommandBack(mChildView);

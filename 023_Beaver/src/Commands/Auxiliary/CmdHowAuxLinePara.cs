@@ -270,7 +270,7 @@ namespace Beaver.Commands.Auxiliary
 				switch (--mStep)
 				{
 				case 0:
-					MDI.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+					MDI.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_MenuSelect;
 					MDI.view.ClearBoxes();
 					MDI.view.ClearRunningObjs();
 					MDI.SetOneCommandBack(mChildView);

@@ -151,7 +151,7 @@ namespace Beaver.Commands.Auxiliary
                 switch (mStep)
                 {
                     case 0:
-                        mdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+                        mdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Owner;
                         mdiParent.view.ClearBoxes();
                         mdiParent.view.ClearRunningObjs();
                         mdiParent.SetOneCommandBack(mChildView);

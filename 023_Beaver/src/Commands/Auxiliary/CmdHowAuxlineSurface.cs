@@ -219,7 +219,7 @@ namespace Beaver.Commands.Auxiliary
         #region die SetStep methoden z
         protected override void SetStepOne()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Owner;
             if (eg == null)
                 return;
             eg.view.ClearBoxes();
@@ -230,7 +230,7 @@ namespace Beaver.Commands.Auxiliary
 
         protected override void SetStepTwo()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Owner;
             if (eg == null)
                 return;
             eg.view.ClearBoxes();
@@ -328,7 +328,7 @@ namespace Beaver.Commands.Auxiliary
                 switch (mStep)
                 {
                     case 0:
-                        mdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+                        mdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Owner;
                         mdiParent.view.ClearBoxes();
                         mdiParent.view.ClearRunningObjs();
                         mdiParent.SetOneCommandBack(mChildView);

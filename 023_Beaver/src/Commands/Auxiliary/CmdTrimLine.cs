@@ -18,7 +18,7 @@ namespace Beaver.Commands.Auxiliary
       mTextStep2 = parent.StrMan.sel.Ziel_Sel;
       mTextStep3 = parent.StrMan.genRL.Ausw_Best;
       SetStep1();
-      eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+      eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.LineOrTriangle;
     }
 
     #endregion
@@ -377,7 +377,7 @@ namespace Beaver.Commands.Auxiliary
       mTextStep2 = parent.StrMan.FindStringByKey( "SelLine2" );
       mTextStep3 = parent.StrMan.genRL.Ausw_Best;
       SetStep1();
-      eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+      eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.LineOrTriangle;
       eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
       eg.D3DModelCache.mParameter.mPickFilter.Add( 81030 );
     }
@@ -596,7 +596,7 @@ namespace Beaver.Commands.Auxiliary
     protected override void SetStep1()
     {
       base.SetStep1();
-      eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+      eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Edge;
       eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
       eg.D3DModelCache.mParameter.mPickFilter.Add( 81030 );
     }
@@ -608,7 +608,7 @@ namespace Beaver.Commands.Auxiliary
     {
       mStep = 2;
       ShowCurrendStatus();
-      eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
+      eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.AllPlanes;
       eg.D3DModelCache.mParameter.mPickFilter = null;
     }
 

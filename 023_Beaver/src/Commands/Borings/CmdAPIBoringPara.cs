@@ -53,7 +53,7 @@ namespace Beaver.Commands.Borings
     /// </summary>
     protected override void SetStepOne()
     {
-      eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+      eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PT_FREE;
       eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 41000, 41010 });
       if (eg == null)
         return;

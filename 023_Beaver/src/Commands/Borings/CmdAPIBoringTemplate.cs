@@ -269,7 +269,7 @@ namespace Beaver.Commands.Borings
 
     private void SetStep1()
     {
-      Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+      Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PT_PANEL;
       Mdi.view.ClearBoxes();
       Mdi.view.RefreshBoxes();
       if (eg == null)
@@ -284,7 +284,7 @@ namespace Beaver.Commands.Borings
       if (eg == null)
         return;
       mStep = 2;
-      eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+      eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PT_PLANE;
       ShowCurrendStatus();
     }
 
@@ -297,7 +297,7 @@ namespace Beaver.Commands.Borings
 
       eg.view.ClearBoxes();
       eg.view.ClearRunningObjs();
-      eg.view.SetBoxElement(eBoxTypes.box, mCurrentInterPoint.P, mParam.mCompoID);
+      eg.view.SetBoxElement(eBoxTypes.BOX_COMPONENT, mCurrentInterPoint.P, mParam.mCompoID);
       eg.view.RefreshBoxes();
       using (FreeBoringTemplateDlg ld = new FreeBoringTemplateDlg(eg, mChildView, mParam))
       {
@@ -613,7 +613,7 @@ namespace Beaver.Commands.Borings
         switch (mStep)
         {
           case 0:
-            mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PT_FREE;
             mdi.view.ClearBoxes();
             mdi.view.ClearRunningObjs();
             mdi.SetOneCommandBack(mChildView);

@@ -94,7 +94,7 @@ namespace Beaver.Commands.Borings
 			if (eg == null) return;
 
 			mStep = 1;
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PlaneOnly;
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
 			// Node kind 70002 is excluded from picking while points are placed.
 			eg.D3DModelCache.mParameter.mUnPickFilter.Add(70002);
@@ -106,7 +106,7 @@ namespace Beaver.Commands.Borings
 			if (eg == null) return;
 
 			mStep = 2;
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PlaneOnly;
 			ShowCurrendStatus();
 		}
 		private void showTheCollisions()
@@ -138,7 +138,7 @@ namespace Beaver.Commands.Borings
 								// Hit points come back in scaled units and are multiplied by 0.01
 								// to return to view coordinates.
 								VecXYZ v = new VecXYZ(p.dInterPointX, p.dInterPointY, p.dInterPointZ) * 0.01;
-								Mdi.view.SetBoxElement(eBoxTypes.box, v, p.lNodeID1);
+								Mdi.view.SetBoxElement(eBoxTypes.BorigBox, v, p.lNodeID1);
 							}
 						}
 
@@ -429,7 +429,7 @@ namespace Beaver.Commands.Borings
 				switch (mStep)
 				{
 					case 0:
-                        lMparent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+                        lMparent.D3DModelCache.mParameter.mPickTyp = ePickTypes.NODE_DISPLAY;
 						lMparent.view.ClearBoxes();
 						lMparent.view.ClearRunningObjs();
                         lMparent.SetOneCommandBack(mChildView);

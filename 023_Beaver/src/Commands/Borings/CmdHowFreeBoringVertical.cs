@@ -63,7 +63,7 @@ namespace Beaver.Commands.Borings
             mStep = 1;
             mTextStep1 = eg.StrMan.com.Bohr_Fr_Schr1;
             SetUnPickFilter();
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, 2, false, true);
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.MBLEFT, 2, false, true);
         }
         #endregion
 
@@ -99,7 +99,7 @@ namespace Beaver.Commands.Borings
                 // Only the one-face case waits for a right click to confirm the clicked point
                 // before step three.
                 eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box);
+                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.MBRIGHT);
             }
             else
             {
@@ -133,7 +133,7 @@ namespace Beaver.Commands.Borings
                 mStep = 2;
                 mRefPage2 = null;
                 eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box);
+                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.MBRIGHT);
             }
             else
             {
@@ -322,7 +322,7 @@ namespace Beaver.Commands.Borings
                 for (int i = 0, max = collisions.GetCount(); i != max; i++)
                 {
                     MCppLink.NcCollisionPairW cp = collisions.Item(i);
-                    eg.view.SetBoxElement(eBoxTypes.box_running_cross, new VecXYZ(cp.dInterPointX * 0.01, cp.dInterPointY * 0.01, cp.dInterPointZ * 0.01), cp.lNodeID1);
+                    eg.view.SetBoxElement(eBoxTypes.CROSS, new VecXYZ(cp.dInterPointX * 0.01, cp.dInterPointY * 0.01, cp.dInterPointZ * 0.01), cp.lNodeID1);
                     // This assumes SetBoxElement adds one box per hit, so index i is the box just
                     // added; the box list was cleared above.
                     eg.D3DModelCache.boxCollection[i].mMaterialItem = 1; // blue 

@@ -70,7 +70,7 @@ namespace Beaver.Commands.Components
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();
 
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.box_highlight);
+            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.roof);
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             // Picking is restricted to these two node types.
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
@@ -85,7 +85,7 @@ namespace Beaver.Commands.Components
 
             mStep = 2;
 
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.box_highlight);
+            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.roof);
         }
 
         protected void SetStepThree()

@@ -79,7 +79,7 @@ namespace Beaver.Commands.Components
                 return;
             }
             mTextStepExt = "";
-            mSelCompBoxTyp = eBoxTypes.box_highlight;
+            mSelCompBoxTyp = eBoxTypes.GreenBox;
 
             Mdi.D3DModelCache.mParameter.mPickFilter = null;
             Mdi.D3DModelCache.mParameter.mUnPickFilter = null;
@@ -100,12 +100,12 @@ namespace Beaver.Commands.Components
                 return;
             }
 
-            mSelCompBoxTyp = eBoxTypes.box_highlight;
+            mSelCompBoxTyp = eBoxTypes.GreenBox;
             mTextStepExt = "";
             mStep = 2;
             ShowCurrendStatus();
 
-            Mdi.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_highlight);
+            Mdi.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.GreenBox);
 
             longArrayW pickFilter = new longArrayW();
             pickFilter.Add(41010);

@@ -66,7 +66,7 @@ namespace Beaver.Commands.Components
                 ShowCurrendStatus();
 
                 // Koordinatenstart
-                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight);
+                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.surfaceObject);
             }
             catch (Exception ex)
             {
@@ -89,7 +89,7 @@ namespace Beaver.Commands.Components
                 mRefPlane = null;
 
                 // Koordinatenstart
-                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
+                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.planePoint, 1);
             }
             catch (Exception ex)
             {

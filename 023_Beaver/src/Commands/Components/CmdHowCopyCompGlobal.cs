@@ -34,7 +34,7 @@ namespace Beaver.Commands.Components
 		/// </summary>
 		protected virtual void SetStep1()
 		{
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.MultipleFacesMover;
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
 			if (eg == null) return;
@@ -45,7 +45,7 @@ namespace Beaver.Commands.Components
 
 		protected virtual void SetStep2()
 		{
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.MultipleFacesMover;
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
 			if (eg == null) return;
@@ -56,7 +56,7 @@ namespace Beaver.Commands.Components
 
 		protected virtual void SetStep3()
 		{
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.MultipleFacesMover;
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
 			if (eg == null) return;

@@ -56,7 +56,7 @@ namespace Beaver.Commands.Components
         {
             if (eg == null) return;
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptBOX;
             eg.D3DModelCache.mParameter.mPickFilter = null;            
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
             eg.view.ClearBoxes();

@@ -62,7 +62,7 @@ namespace Beaver.Commands.Components
         {
             if (eg == null)
                 return;
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.OnlyBought;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection(RoofEdges());
             eg.view.ClearBoxes();
@@ -98,7 +98,7 @@ namespace Beaver.Commands.Components
         {
             if (eg == null)
                 return;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.AllObject;
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
             eg.view.ClearBoxes();

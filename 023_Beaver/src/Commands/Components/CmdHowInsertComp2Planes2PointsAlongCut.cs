@@ -487,7 +487,7 @@ namespace Beaver.Commands.Components
                                     }
 
                                     Mdi.view.ClearBoxes();
-                                    T3DModel.mBoxTyp = eBoxTypes.box;
+                                    T3DModel.mBoxTyp = eBoxTypes.element;
                                     T3DModel.mMaterialItem = 0;
                                     Mdi.D3DModelCache.boxCollection.Add(T3DModel);
                                     Mdi.view.RefreshBoxes();

@@ -39,7 +39,7 @@ namespace Beaver.Commands.Components
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection(
              new int[] { 10008, 10010, 10001,10004 });
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Box;
             ShowCurrendStatus();
         }
         void SetStepTwo()
@@ -47,12 +47,12 @@ namespace Beaver.Commands.Components
             if (eg == null)
                 return;
             eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.RegionHole;
             // No picked box leaves mTimberID and mRefPlane from the previous run in place.
             if (eg.D3DModelCache.boxCollection.Count > 0)
             {
                 mTimberID = eg.D3DModelCache.boxCollection[0].mTreeID;
-                FormularCut formular = new FormularCut(mProjectTree, mTimberID, ePageTypes.axis);
+                FormularCut formular = new FormularCut(mProjectTree, mTimberID, ePageTypes.Page_Mdi);
                 mRefPlane = formular.GetPlaneXZ(0.0);
             }
             mStep = 2;

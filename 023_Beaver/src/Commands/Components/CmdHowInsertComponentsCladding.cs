@@ -81,7 +81,7 @@ namespace Beaver.Commands.Components
             mRefPlane = null;
             mPickedIDs = new List<int>();
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.XBox;
             ShowCurrendStatus();
         }
 
@@ -95,7 +95,7 @@ namespace Beaver.Commands.Components
 
             eg.D3DModelCache.mParameter.mbMultyAllowed = false;
             eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             mStep = 2;
             ShowCurrendStatus();
         }
@@ -752,7 +752,7 @@ namespace Beaver.Commands.Components
                 if (obj != null)
                 {
                     obj.mMaterialItem = 0;
-                    obj.mBoxTyp = eBoxTypes.box_wireframe;
+                    obj.mBoxTyp = eBoxTypes.BirdCage;
                     Model.boxCollection.Add(obj);
                 }
             }

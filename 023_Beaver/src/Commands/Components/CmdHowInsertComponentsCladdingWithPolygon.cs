@@ -63,7 +63,7 @@ namespace Beaver.Commands.Components
 				mPickedIDs = new List<int>();
 			}
 			mStep = 1;
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.eptSolid;
 			ShowCurrendStatus();
 		}
 
@@ -659,7 +659,7 @@ namespace Beaver.Commands.Components
 				if (solidTesselObj != null)
 				{
 					solidTesselObj.mMaterialItem = 0;
-					solidTesselObj.mBoxTyp = eBoxTypes.box;
+					solidTesselObj.mBoxTyp = eBoxTypes.etUpdateAble;
 					Model.boxCollection.Add(solidTesselObj);
 				}
 			}

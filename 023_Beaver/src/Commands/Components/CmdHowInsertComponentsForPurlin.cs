@@ -42,7 +42,7 @@ namespace Beaver.Commands.Components
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection(
              new int[] { 10008, 10010, 10001, 10004 });
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Box;
             ShowCurrendStatus();
         }
         void SetStepTwo()
@@ -50,13 +50,13 @@ namespace Beaver.Commands.Components
             if (eg == null)
                 return;
             eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.RegionHole;
             // With nothing picked, mPurlinID and mRefPlane keep their earlier values, so step two
             // then works on the previous timber or a null plane.
             if (eg.D3DModelCache.boxCollection.Count > 0)
             {
                 mPurlinID = eg.D3DModelCache.boxCollection[0].mTreeID;
-                FormularCut formular = new FormularCut(mProjectTree, mPurlinID, ePageTypes.axis);
+                FormularCut formular = new FormularCut(mProjectTree, mPurlinID, ePageTypes.Page_Mdi);
                 // Points in steps two and three are projected onto this plane of the picked
                 // timber, so both lie in the same plane.
                 mRefPlane = formular.GetPlaneXZ(0.0);

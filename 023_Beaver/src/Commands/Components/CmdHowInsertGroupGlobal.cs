@@ -79,7 +79,7 @@ namespace Beaver.Commands.Components
                 {// objekt auswahl
                     if (eg == null)
                         return;
-                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.RegionHole;
                     // Elements of these type codes cannot be picked as target; step two excludes a
                     // different set.
                     eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(
@@ -107,7 +107,7 @@ namespace Beaver.Commands.Components
             {
                 if (eg == null)
                     return;
-                Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.RegionHole;
                 eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(
                  new int[] { 600, 70013, 60003 });
                 eg.view.ClearBoxes();

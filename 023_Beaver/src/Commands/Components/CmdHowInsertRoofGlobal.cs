@@ -49,7 +49,7 @@ namespace Beaver.Commands.Components
             {
                 if (eg == null) return;
 
-                Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.eInRay;
                 // The same pick setup is set again at each step, so a step entered by going back
                 // gets a fresh pick state.
                 eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(80005);
@@ -78,7 +78,7 @@ namespace Beaver.Commands.Components
             {
                 if (eg == null) return;
 
-                Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.eInRay;
                 eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(80005);
 
                 eg.view.ClearBoxes();

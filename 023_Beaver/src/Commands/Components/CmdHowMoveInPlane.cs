@@ -54,7 +54,7 @@ namespace Beaver.Commands.Components
 		protected void SetStep1()
 		{
 			if (eg == null) return;
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
 			// 600: part, 70003:tool
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70003});
 			eg.view.ClearBoxes();
@@ -65,7 +65,7 @@ namespace Beaver.Commands.Components
 
 		protected void SetStep2()
 		{
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
 			// 600: part, 70013, 60003: interplaneTool
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
 			if (eg == null) return;
@@ -75,7 +75,7 @@ namespace Beaver.Commands.Components
 
 		protected void SetStep3()
 		{
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
 			// 600: part, 70013, 60003: tool
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
 			if (eg == null) return;
@@ -86,7 +86,7 @@ namespace Beaver.Commands.Components
 
 		protected void SetStep4()
 		{
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
 			// 600: part, 70013, 60003: tool
 			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
 			if (eg == null) return;

@@ -68,7 +68,7 @@ namespace Beaver.Commands.Components
         protected void SetStep1()
         {
             if (eg == null) return;
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600 , 70003});
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();
@@ -85,7 +85,7 @@ namespace Beaver.Commands.Components
         protected void SetStep2()
         {
             // 600: part, 60003: tool
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
             if (eg == null) return;
             mStep = 2;
@@ -99,7 +99,7 @@ namespace Beaver.Commands.Components
 		/// </summary>
 		protected void SetStep3()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
             // 600: part, 60003: tool
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
             if (eg == null) return;

@@ -8,7 +8,7 @@ namespace Beaver.Commands.Components
 	/// </summary>
 	public class CmdHowObj2DMoving : CmdHowMeasureMovingBase
 	{
-		public CmdHowObj2DMoving(CmdMdiBase parentCmd) : base(eMeasureMoveType.free, parentCmd)
+		public CmdHowObj2DMoving(CmdMdiBase parentCmd) : base(eMeasureMoveType.obj2D, parentCmd)
 		{
 			this.mTextFunction = base.eg.StrMan.FindStringByKey("2D-Obj-Versch");
 			this.mTextStep1 = base.eg.StrMan.FindStringByKey("Anf-Pt-Sel");
@@ -18,7 +18,7 @@ namespace Beaver.Commands.Components
 
 		protected override void SetStep1()
 		{
-			base.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			base.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
 			// Clear any filter left by an earlier command, then apply the parent's override if it
 			// has one.
 			base.eg.D3DModelCache.mParameter.mPickFilter = null;
@@ -42,7 +42,7 @@ namespace Beaver.Commands.Components
 
 		protected override void SetStep2()
 		{
-			base.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			base.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
 			// Step 2 drops the parent's override filter, so the target point may snap to any
 			// object that is not excluded.
 			base.eg.D3DModelCache.mParameter.mPickFilter = null;

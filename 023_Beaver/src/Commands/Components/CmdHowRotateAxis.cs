@@ -58,7 +58,7 @@ namespace Beaver.Commands.Components
                 return;
 
             // Step 1 snaps to vertices and edges only, unlike the later steps which pick faces.
-            Mdi.D3DModelCache.mParameter.mPickTyp =  ePickTypes.all;
+            Mdi.D3DModelCache.mParameter.mPickTyp =  ePickTypes.PICK_ONLY_VERTEX_EDGE;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70003 });
 
             eg.view.ClearBoxes();
@@ -72,7 +72,7 @@ namespace Beaver.Commands.Components
         /// <summary> Step 2 - pick the second axis point </summary>
         protected void SetStep2()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_ONLY_FACE;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
             if (eg == null)
                 return;
@@ -83,7 +83,7 @@ namespace Beaver.Commands.Components
 
         protected void SetStep3()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp =  ePickTypes.solid;
+            Mdi.D3DModelCache.mParameter.mPickTyp =  ePickTypes.PICK_ONLY_FACE;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
 
             if (eg == null)
@@ -98,7 +98,7 @@ namespace Beaver.Commands.Components
             // A fresh target step always starts in free mode, so a locked direction from an
             // earlier pass does not carry over.
             mFixRotDir = eRotDirection.eNull;
-            Mdi.D3DModelCache.mParameter.mPickTyp =  ePickTypes.solid;
+            Mdi.D3DModelCache.mParameter.mPickTyp =  ePickTypes.PICK_ONLY_FACE;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
 
             if (eg == null)

@@ -47,7 +47,7 @@ namespace Beaver.Commands.Components
         protected virtual void SetStep1()
         {
             // Rotation point and directions are all picked on faces.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_ONLY_FACE;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
 
             if (eg == null)
@@ -62,7 +62,7 @@ namespace Beaver.Commands.Components
 
         protected void SetStep2()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_ONLY_FACE;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
 
             if (eg == null)
@@ -74,7 +74,7 @@ namespace Beaver.Commands.Components
 
         protected void SetStep3()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_ONLY_FACE;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
 
             if (eg == null)

@@ -48,7 +48,7 @@ namespace Beaver.Commands.Components
         {
             if (eg == null) return;
             // Step 1 picks a whole box (the plane), while later steps pick points.
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.wireframe;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Box;
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(600, 70003);
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();
@@ -60,7 +60,7 @@ namespace Beaver.Commands.Components
 
         protected void SetStep2()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Point;
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(600, 60003);
             // The pick parameters above are set before this null check, so the check does not keep
             // them from being written.
@@ -73,7 +73,7 @@ namespace Beaver.Commands.Components
 
         protected void SetStep3()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Point;
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(600, 60003);
             if (eg == null) return;
             mStep = 3;
@@ -85,7 +85,7 @@ namespace Beaver.Commands.Components
 
         protected void SetStep4()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Point;
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(600, 60003);
             if (eg == null) return;
             mStep = 4;

@@ -92,7 +92,7 @@ namespace Beaver.Commands.Components
             {
                 // From step 2 on, only single points are picked, with no type filter.
                 eg.D3DModelCache.mParameter.mbMultyAllowed = false;
-                eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+                eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Point;
                 eg.D3DModelCache.mParameter.mUnPickFilter = null;
                 eg.D3DModelCache.mParameter.mPickFilter = null;
                 mStep = 2;

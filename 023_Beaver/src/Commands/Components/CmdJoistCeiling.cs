@@ -26,7 +26,7 @@ namespace Beaver.Commands.Components
                 // On a right click, picking is reset to points before leaving the command.
                 if (!sender.IsBeingDragged && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Point;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

@@ -78,8 +78,8 @@ namespace Beaver.Commands.Components
             eg.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.wireframe;
-            eg.currentHowBtns = new HowSelectSingle(this, BeaverDll.eBoxTypes.box_highlight);
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Box;
+            eg.currentHowBtns = new HowSelectSingle(this, BeaverDll.eBoxTypes.EavesPointMaterial);
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             // Only eaves-point related node types may be picked.
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection(80511, 70011, 70012);

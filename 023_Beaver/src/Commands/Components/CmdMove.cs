@@ -60,7 +60,7 @@ namespace Beaver.Commands.Components
 
                 mStep = 1;
                 ShowCurrendStatus();
-                eg.currentHowBtns = new HowSelect(this, 0, eSelectDialogTypes.multyChange, BeaverDll.eBoxTypes.box_highlight);
+                eg.currentHowBtns = new HowSelect(this, 0, eSelectDialogTypes.multyChange, BeaverDll.eBoxTypes.EavesPointMaterial);
 
                 eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnpickFilter());
             }

@@ -53,7 +53,7 @@ namespace Beaver.Commands.Components
             if (eg == null) return;
             mStep = 1;
             ShowCurrendStatus();
-            eg.currentHowBtns = new HowSelect(this, 0, eSelectDialogTypes.multyChange, eBoxTypes.box_highlight);
+            eg.currentHowBtns = new HowSelect(this, 0, eSelectDialogTypes.multyChange, eBoxTypes.LayerSpezial);
 
             // set the pickfilter to have the possibility to select the layer with the box
             intCollection 

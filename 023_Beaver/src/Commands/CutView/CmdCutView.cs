@@ -25,7 +25,7 @@ namespace Beaver.Commands.CutView
                 // command back, so the line pick mode from step 2 does not remain.
                 if (!sender.IsBeingDragged && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.AllObjs;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

@@ -47,7 +47,7 @@ namespace Beaver.Commands.CutView
         #region Methoden
         protected virtual void SetStep1()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.AllObjs;
             if (eg == null)
                 return;
             eg.view.ClearBoxes();
@@ -61,7 +61,7 @@ namespace Beaver.Commands.CutView
         /// </summary>
         protected virtual void SetStep2()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.LineModeAll;
             if (eg == null)
                 return;
             eg.view.ClearBoxes();
@@ -72,7 +72,7 @@ namespace Beaver.Commands.CutView
 
         protected virtual void SetStep3()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.AllObjs;
             if (eg == null)
                 return;
             eg.view.ClearBoxes();
@@ -455,7 +455,7 @@ namespace Beaver.Commands.CutView
                         visAn = new VisualAngles(-rotZ, rotX - 90);
                     }
                 }
-                visAn.viewTyp = eViewTypes.XZ;
+                visAn.viewTyp = eViewTypes.Anim2_oLogo_oDim_Front;
             }
             catch (Exception e)
             {

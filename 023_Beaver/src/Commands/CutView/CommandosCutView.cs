@@ -289,7 +289,7 @@ namespace Beaver.Commands.CutView
         /// </summary>
         protected void SetStep4()
         {
-            base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.plane;
             if (base.eg != null)
             {
                 base.eg.view.ClearBoxes();
@@ -557,7 +557,7 @@ namespace Beaver.Commands.CutView
 
         protected void SetStep4()
         {
-            base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.plane;
             if (base.eg != null)
             {
                 base.eg.view.ClearBoxes();
@@ -569,7 +569,7 @@ namespace Beaver.Commands.CutView
 
         protected void SetStep5()
         {
-            base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.plane;
             if (base.eg != null)
             {
                 base.eg.view.ClearBoxes();
@@ -649,7 +649,7 @@ namespace Beaver.Commands.CutView
                 this.mStep = 2;
                 base.mTextStepExt = "";
                 base.eg.howToolbar.Hide();
-                base.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                base.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.normfacet;
                 this.ShowCurrendStatus();
                 // The first box in the collection is taken as the selected plane, so the selection
                 // must have left exactly the chosen plane at index 0.
@@ -857,7 +857,7 @@ namespace Beaver.Commands.CutView
         protected override void SetStep1()
         {
             this.mStep = 1;
-            base.eg.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.finish, eBoxTypes.box_surface, 1);
+            base.eg.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.finish, eBoxTypes.plane, 1);
         }
     }
 
@@ -1143,7 +1143,7 @@ namespace Beaver.Commands.CutView
                 // Lifts the filter so that any face point can be picked as the start point.
                 base.eg.D3DModelCache.mParameter.mPickFilter = null;
                 base.eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                base.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                base.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.normfacet;
             }
             catch (Exception exception)
             {

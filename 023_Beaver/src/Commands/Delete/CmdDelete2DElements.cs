@@ -265,7 +265,7 @@ namespace Beaver.Commands.Delete
                                 else if (mFilter.Contains(ob2d.mFilterNumber))
                                 {
                                     eg.view.SetBoxElement(
-                                        eBoxTypes.box,
+                                        eBoxTypes.ELEMENT,
                                         null,
                                         ob2d.mTreeID,
                                         ob2d
@@ -276,7 +276,7 @@ namespace Beaver.Commands.Delete
                                     )
                                 {
                                     eg.view.SetBoxElement(
-                                        eBoxTypes.box,
+                                        eBoxTypes.ELEMENT,
                                         null,
                                         ob2d.mTreeID,
                                         ob2d
@@ -300,7 +300,7 @@ namespace Beaver.Commands.Delete
                         else if (mFilter.Contains(ob.mFilterNumber))
                         {
                             eg.view.SetBoxElement(
-                               eBoxTypes.box,
+                               eBoxTypes.ELEMENT,
                                null,
                                ob.mTreeID,
                                ob
@@ -311,7 +311,7 @@ namespace Beaver.Commands.Delete
                             )
                         {
                             eg.view.SetBoxElement(
-                                    eBoxTypes.box,
+                                    eBoxTypes.ELEMENT,
                                     null,
                                     ob.mTreeID,
                                     ob

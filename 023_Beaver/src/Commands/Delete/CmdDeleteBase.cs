@@ -24,7 +24,7 @@ namespace Beaver.Commands.Delete
         // boxes before control is handed back.
         if (!sender.IsBeingDragged && (cmdArgs.isMouseButtonRigth || cmdArgs.step == -1))
         {
-          this.Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.wireframe;
+          this.Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INCludeBoxes;
           this.Mdi.SetOneCommandBack(this.mChildView);
         }
         // Empty groups are cleared on every return, whether or not the command ends.

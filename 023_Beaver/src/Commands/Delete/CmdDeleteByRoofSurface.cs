@@ -40,9 +40,9 @@ namespace Beaver.Commands.Delete
       this.mTextStep3 = this.Mdi.StrMan.FindStringByKey("Being-Del");
       this.mbAllSurf = delAllSurf;
       if (delAllSurf)
-        this.mSelCompBoxTyp = eBoxTypes.box;
+        this.mSelCompBoxTyp = eBoxTypes.ROOF;
       else
-        this.mSelCompBoxTyp = eBoxTypes.box_surface;
+        this.mSelCompBoxTyp = eBoxTypes.SURFACES;
       this.SetFilterAndText(delType);
       // Both filters are reset first so no filter from an earlier command stays active.
       this.Mdi.D3DModelCache.mParameter.mUnPickFilter = (intCollection) null;
@@ -62,7 +62,7 @@ namespace Beaver.Commands.Delete
       this.eg.D3DModelCache.mParameter.mbMultyAllowed = true;
       try
       {
-        this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+        this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.EXCludeBoxes;
         this.Mdi.view.ClearBoxes();
         this.Mdi.view.RefreshBoxes();
         this.mStep = 1;
@@ -224,7 +224,7 @@ namespace Beaver.Commands.Delete
             return;
           MBaseObj mbaseObj = this.mXObj.Clone();
           mbaseObj.mTreeID = this.mCurrentTreeID;
-          mbaseObj.mBoxTyp = eBoxTypes.box;
+          mbaseObj.mBoxTyp = eBoxTypes.ROOF;
           this.mBoxCol.Add(mbaseObj);
         }
         else

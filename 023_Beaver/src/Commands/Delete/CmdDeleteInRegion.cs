@@ -136,7 +136,7 @@ namespace Beaver.Commands.Delete
             mMax = p2.Z + 500 * 0.001;
 
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.LoadTreeID;
             ShowCurrendStatus();
             if (eg.ActiveChild != null)
                 eg.ActiveChild.Cursor = System.Windows.Forms.Cursors.Default;
@@ -159,7 +159,7 @@ namespace Beaver.Commands.Delete
             if (this.mP1 == null)
                 return;
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.LoadTreeID;
             ShowCurrendStatus();
         }
 
@@ -176,7 +176,7 @@ namespace Beaver.Commands.Delete
             // the guard above checks.
             this.mRefPlane.N = this.mP2 - this.mP1;
             this.mRefPlane.N.Normalize();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.LoadTreeID;
             ShowCurrendStatus();
         }
 
@@ -214,7 +214,7 @@ namespace Beaver.Commands.Delete
             // Candidates are highlighted red, while the box itself stays blue.
             foreach (MBaseObj mBase in mUnits)
             {
-                mBase.mBoxTyp = eBoxTypes.box_highlight;
+                mBase.mBoxTyp = eBoxTypes.UseRedWhenSelected;
                 mBase.mMaterialItem = 0;
                 mModel.boxCollection.Add(mBase);
             }
@@ -414,7 +414,7 @@ namespace Beaver.Commands.Delete
                 {
                     is2D = true;
                     // Among 2D views, only the XY plan view takes part.
-                    if (mChild2D.mVisualAngles.viewTyp != eViewTypes.XY)
+                    if (mChild2D.mVisualAngles.viewTyp != eViewTypes.View2D_XY)
                         return;
                 }
 
@@ -607,7 +607,7 @@ namespace Beaver.Commands.Delete
                 mQuader = SolidTesselObj.CreateSelectionSolid(matrix, curLoad, rayDir.Dir.LengthXY(), System.Math.Abs(height));
                 if (mQuader != null)
                 {
-                    mQuader.mBoxTyp = eBoxTypes.box_highlight;
+                    mQuader.mBoxTyp = eBoxTypes.UseBlueWhenSelected;
                     mQuader.mMaterialItem = 0;
                     mModel.boxCollection.Add(mQuader);
                 }

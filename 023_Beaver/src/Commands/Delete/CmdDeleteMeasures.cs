@@ -194,7 +194,7 @@ namespace Beaver.Commands.Delete
                                 mObj2 is Obj2DHeightQuota || 
                                 mObj2 is Obj2DMeasureAngle)
                             {
-                                eg.view.SetBoxElement(eBoxTypes.box_highlight,
+                                eg.view.SetBoxElement(eBoxTypes.UseRedWhenSelected,
                                     null, mObj2.mTreeID, mObj2);
                             }
                         }

@@ -59,7 +59,7 @@ namespace Beaver.Commands.Edit
             mGroupFilter.Add(80114); // Witterungsseite
 
             // Later steps may select components and sub-models.
-            mSelCompBoxTyp = eBoxTypes.box | eBoxTypes.box;
+            mSelCompBoxTyp = eBoxTypes.eComponent | eBoxTypes.eSubXModel;
 
             // Any start step other than 2 begins at source selection.
             switch (mStep)
@@ -88,7 +88,7 @@ namespace Beaver.Commands.Edit
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();
 
-            var typ = eBoxTypes.box; 
+            var typ = eBoxTypes.eComponent; 
             HowCommandStart = new CmdHowSelectOnClick(this, typ, 1);
             mSourceID = -1;
             mSourceObj = null;
@@ -108,7 +108,7 @@ namespace Beaver.Commands.Edit
                 this.mSourceObj = eg.D3DModelCache.boxCollection[0].mTag as Obj2D;
             }
             // HowCommand initialisieren
-            eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box | eBoxTypes.box);
+            eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.eComponent | eBoxTypes.eSubXModel);
             int ParentID, Machgroup;
   
             longArrayW parents = new longArrayW();

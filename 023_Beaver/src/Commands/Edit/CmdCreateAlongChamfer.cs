@@ -27,7 +27,7 @@ namespace Beaver.Commands.Edit
                 this.mStep = 1;
                 // Multi-select restricted to Cut boxes, so only component bodies can be picked in
                 // this step.
-                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.box);
+                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut);
                 base.SetUnPickFilter();
             }
             catch (Exception exception)

@@ -27,7 +27,7 @@ namespace Beaver.Commands.Edit
                 this.mStep = 1;
                 // The pick is restricted to NotchTenon boxes, which differs from the chamfer
                 // command's Cut boxes.
-                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.box);
+                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.NotchTenon);
                 base.SetUnPickFilter();
             }
             catch (Exception exception)

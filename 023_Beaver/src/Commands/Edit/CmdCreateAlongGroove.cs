@@ -26,7 +26,7 @@ namespace Beaver.Commands.Edit
             {
                 this.mStep = 1;
                 // Only NotchTenon boxes can be picked here.
-                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.box);
+                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.NotchTenon);
                 base.SetUnPickFilter();
             }
             catch (Exception exception)

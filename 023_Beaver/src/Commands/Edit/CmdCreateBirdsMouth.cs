@@ -26,7 +26,7 @@ namespace Beaver.Commands.Edit
             {
                 this.mStep = 1;
                 // A single click selects one Solid box.
-                this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_surface_strips, 1);
+                this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Solid, 1);
                 base.SetUnPickFilter();
             }
             catch (Exception exception)

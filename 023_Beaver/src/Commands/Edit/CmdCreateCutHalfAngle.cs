@@ -35,7 +35,7 @@ namespace Beaver.Commands.Edit
                     this.eg.view.ClearBoxes();
                     this.eg.view.RefreshBoxes();
                 }
-                this.HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.box, 1);
+                this.HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.Cut, 1);
                 base.SetUnPickFilter();
             }
             catch (Exception exception)
@@ -50,7 +50,7 @@ namespace Beaver.Commands.Edit
             {
                 if (base.SetStepTwo())
                 {
-                    this.HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.box, 1);
+                    this.HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.Cut, 1);
                 }
             }
             catch (Exception exception)
@@ -68,8 +68,8 @@ namespace Beaver.Commands.Edit
                 this.mTextStepExt = null;
                 this.ShowCurrendStatus();
                 MObjCollection boxCollection = this.eg.project.D3DModelCache.boxCollection;
-                FormularCut cut = new FormularCut(this.eg.NcTree, boxCollection[0].mTreeID, BeaverDll.Common.ePageTypes.axis);
-                FormularCut cut2 = new FormularCut(this.eg.NcTree, boxCollection[1].mTreeID, BeaverDll.Common.ePageTypes.axis);
+                FormularCut cut = new FormularCut(this.eg.NcTree, boxCollection[0].mTreeID, BeaverDll.Common.ePageTypes.Kappen);
+                FormularCut cut2 = new FormularCut(this.eg.NcTree, boxCollection[1].mTreeID, BeaverDll.Common.ePageTypes.Kappen);
                 EqPlane plane = cut.GetPlaneXZ(0.0);
                 EqPlane plane2 = cut2.GetPlaneXZ(0.0);
                 // When the XZ planes yield no intersection ray, the XY planes are tried instead.

@@ -29,7 +29,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 this.mStep = 1;
-                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.box, base.IntitializeBtnCut());
+                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut, base.IntitializeBtnCut());
                 base.SetUnPickFilter();
             }
             catch (Exception exception)

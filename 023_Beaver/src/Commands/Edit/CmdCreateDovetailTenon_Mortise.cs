@@ -34,7 +34,7 @@ namespace Beaver.Commands.Edit
                 }
                 else
                 {
-                    this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.box);
+                    this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut);
                 }
                 base.SetUnPickFilter();
                 // This filter number is added to the unpick list so that the box type cannot be

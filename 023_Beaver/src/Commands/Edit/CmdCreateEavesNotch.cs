@@ -27,7 +27,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 this.mStep = 1;
-                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
+                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Cut);
                 base.SetUnPickFilter();
             }
             catch (Exception exception)
@@ -42,7 +42,7 @@ namespace Beaver.Commands.Edit
             {
                 if (base.SetStepTwo())
                 {
-                    this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_running_line, 0);
+                    this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Line, 0);
                     // A new pick filter containing only this filter number limits the edge pick to
                     // one entity type.
                     this.eg.D3DModelCache.mParameter.mPickFilter = new intCollection();

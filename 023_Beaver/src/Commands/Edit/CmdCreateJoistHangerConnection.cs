@@ -32,7 +32,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 this.mStep = 1;
-                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.box);
+                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut);
                 base.SetUnPickFilter();
             }
             catch (Exception exception)
@@ -48,7 +48,7 @@ namespace Beaver.Commands.Edit
                 if (base.SetStepTwo())
                 {
                     // A single change-mode pick replaces the target rather than adding to it.
-                    this.eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, BeaverDll.eBoxTypes.box);
+                    this.eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, BeaverDll.eBoxTypes.Innen);
                     base.SetUnPickFilter();
                 }
             }

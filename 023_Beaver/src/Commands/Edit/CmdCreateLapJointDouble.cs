@@ -44,7 +44,7 @@ namespace Beaver.Commands.Edit
 				mStep = 1;
 				// Both steps select several objects of the beaver box type; the cross lap applies
 				// to every pair from the two sets.
-				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
+				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
 				SetUnPickFilter();
 			}
 			catch (Exception exc) { Globals.AddError(exc); }
@@ -59,7 +59,7 @@ namespace Beaver.Commands.Edit
 				// set; true is returned in every case.
 				if (base.SetStepTwo())
 				{
-					eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
+					eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
 					SetUnPickFilter();
 				}
 			}

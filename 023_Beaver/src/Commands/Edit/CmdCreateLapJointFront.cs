@@ -43,7 +43,7 @@ namespace Beaver.Commands.Edit
 				// Each step picks exactly one beam by click, so the corner lap joins two single
 				// beams.
 				HowCommandStart = new CmdHowSelectOnClick(this,
-					eBoxTypes.box, 1);
+					eBoxTypes.beam, 1);
 				SetUnPickFilter();
 			}
 			catch (Exception exc) { Globals.AddError(exc); }
@@ -57,7 +57,7 @@ namespace Beaver.Commands.Edit
 				if (base.SetStepTwo())
 				{
 					HowCommandStart = new CmdHowSelectOnClick(this,
-						eBoxTypes.box, 1);
+						eBoxTypes.beam, 1);
 					SetUnPickFilter();
 				}
 			}

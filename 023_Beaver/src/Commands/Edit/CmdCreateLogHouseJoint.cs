@@ -44,7 +44,7 @@ namespace Beaver.Commands.Edit
 				mStep = 1;
 				// Several objects of the beaver box type are selected in both steps; the dialog
 				// gets only the first set.
-				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
+				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
 				SetUnPickFilter();
 			}
 			catch (Exception exc) { Globals.AddError(exc); }
@@ -59,7 +59,7 @@ namespace Beaver.Commands.Edit
 				// returned in every case.
 				if (base.SetStepTwo())
 				{
-					eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
+					eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
 					SetUnPickFilter();
 				}
 			}

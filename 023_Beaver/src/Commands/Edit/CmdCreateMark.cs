@@ -26,7 +26,7 @@ namespace Beaver.Commands.Edit
 			mbMiddleEdge = middleEdge;
 			// The extra how-buttons are created once, here. IntitializeBtn returns null when none
 			// of the sound checks pass.
-			eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box, IntitializeBtn());
+			eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.COMPONENT, IntitializeBtn());
 		}
 		private bool mbMiddleEdge;
 		private bool mbJoistHanger;
@@ -39,11 +39,11 @@ namespace Beaver.Commands.Edit
 				// instead of through the multi-select dialog.
 				if (mbJoistHanger)
 				{
-					HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_running_line);
+					HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.POLYLINE);
 				}
 				else
 				{
-					eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
+					eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.COMPONENT);
 				}
 			}
 			catch (Exception ex)
@@ -61,11 +61,11 @@ namespace Beaver.Commands.Edit
 				{
 					if (mbJoistHanger)
 					{
-						HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_running_line, 1);
+						HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.POLYLINE, 1);
 					}
 					else
 					{
-						eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_running_line);
+						eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.POLYLINE);
 					}
 					eg.howToolbar.Hide();
 					// The target pick is limited by the unpick filter, so parts already chosen as
@@ -381,7 +381,7 @@ namespace Beaver.Commands.Edit
 			// joist-hanger mode.
 			if (eg.currentCommand is CmdHowSelectOnClick)
 			{
-				((CmdMdiBase)eg.currentCommand).mSelCompBoxTyp = eBoxTypes.box_running_line;
+				((CmdMdiBase)eg.currentCommand).mSelCompBoxTyp = eBoxTypes.POLYLINE;
 			}
 			else
 			{

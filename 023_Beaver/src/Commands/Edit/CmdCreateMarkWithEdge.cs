@@ -35,7 +35,7 @@ namespace Beaver.Commands.Edit
 			try
 			{
 				eg.D3DModelCache.mParameter.mbMultyAllowed = true;
-				eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
+				eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.WALL;
 				if (mSelEdges != null)
 				{
 					// Going back to step one drops every box after the edges, which removes a
@@ -62,7 +62,7 @@ namespace Beaver.Commands.Edit
 			{
 				// Step two takes a single point-picked target.
 				eg.D3DModelCache.mParameter.mbMultyAllowed = false;
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.POINT;
 				mStep = 2;
 				ShowCurrendStatus();
 			}
@@ -110,7 +110,7 @@ namespace Beaver.Commands.Edit
 						{
 							mSelEdges.Add(ray);
 							Line3DObj obj = new Line3DObj(mCurrentModelEdge * 1d, Color.Red);
-							obj.mBoxTyp = eBoxTypes.box_running_line;
+							obj.mBoxTyp = eBoxTypes.EDGE;
 							eg.D3DModelCache.boxCollection.Add(obj);
 						}
 						else
@@ -131,7 +131,7 @@ namespace Beaver.Commands.Edit
 						// command waits for a confirming click.
 						if (eg.view.FindBoxElement(mCurrentTreeID))
 							eg.view.DeleteBoxElement(mCurrentTreeID);
-						else if (eg.view.SetBoxElement(eBoxTypes.box_running_line, mCurrentInterPoint.P, mCurrentTreeID))
+						else if (eg.view.SetBoxElement(eBoxTypes.POLYLINE, mCurrentInterPoint.P, mCurrentTreeID))
 							SetStepThree();
 					}
 					break;

@@ -50,7 +50,7 @@ namespace Beaver.Commands.Edit
                     {
                         mCutIDs[i] = eg.view.GetBoxTreeID(i);
                     }
-                    HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_group, 1);
+                    HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Target_Collection, 1);
                     SetUnPickFilter();
                 }
             }

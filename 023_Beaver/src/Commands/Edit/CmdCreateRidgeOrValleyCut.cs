@@ -116,7 +116,7 @@ namespace Beaver.Commands.Edit
                 // The sign of ObjectRadius is flipped on every click; a second click without a
                 // reset restores the earlier sign.
                 eg.D3DModelCache.ObjectRadius *= -1;
-                ChangeBoxType2(eBoxTypes.box_highlight);
+                ChangeBoxType2(eBoxTypes.SelectionObject);
             }
             catch (Exception ex) { Globals.AddError(ex); }
         }

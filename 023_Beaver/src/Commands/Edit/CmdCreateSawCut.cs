@@ -39,10 +39,10 @@ namespace Beaver.Commands.Edit
 
 
             this.eg.view.ClearBoxes();
-            this.HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.box, 1);
+            this.HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.moebelflaero, 1);
             // No new point is made while picking components; step three switches picking to
             // points.
-            this.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            this.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.noNewPoint;
             this.SetUnPickFilter();
 
 
@@ -56,7 +56,7 @@ namespace Beaver.Commands.Edit
             if (base.SetStepTwo())
             {
                 this.HowCommandStart = new CmdHowSelectPoint(this, true, true);
-                this.ChangeBoxType2(eBoxTypes.box_highlight);
+                this.ChangeBoxType2(eBoxTypes.selected);
             }
             // Returns true even when the base fell back to step one.
             return true;
@@ -69,8 +69,8 @@ namespace Beaver.Commands.Edit
         {
             this.mStep = 3;
 
-            this.HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.box, 1);
-            this.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            this.HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.moebelflaero, 1);
+            this.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.point;
             // Removes the un-pick filter, so every box type can be hit when the second point is
             // picked.
             this.eg.D3DModelCache.mParameter.mUnPickFilter = null;

@@ -26,7 +26,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 1;
-                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.box,1);
+                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.Parts,1);
                 SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -38,7 +38,7 @@ namespace Beaver.Commands.Edit
             {
                 if (base.SetStepTwo())
                 {
-                    HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, 1);
+                    HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Parts, 1);
                     SetUnPickFilter();
                 }
             }

@@ -101,7 +101,7 @@ namespace Beaver.Commands.Edit
                 // Both pick buttons flip the sign of ObjectRadius. Using them in turn flips it
                 // back to its first value.
                 eg.D3DModelCache.ObjectRadius *= -1;
-                ChangeBoxType2(eBoxTypes.box_highlight);
+                ChangeBoxType2(eBoxTypes.SelectionObject);
             }
             catch (Exception ex) { Globals.AddError(ex); }
         }
@@ -115,9 +115,9 @@ namespace Beaver.Commands.Edit
                 SetUnPickFilter();
                 // The pick starts after the first mSelectedCnt1 boxes, so the step-one parts are
                 // kept.
-                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.box_running_line, 1,mSelectedCnt1);
+                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.RunningObject, 1,mSelectedCnt1);
                 eg.D3DModelCache.ObjectRadius *= -1;
-                ChangeBoxType2(eBoxTypes.box_highlight);
+                ChangeBoxType2(eBoxTypes.SelectionObject);
             }
             catch (Exception ex) { Globals.AddError(ex); }
         }
@@ -126,7 +126,7 @@ namespace Beaver.Commands.Edit
         /// </summary>
         public override void OnSendClearCommands()
         {
-            ChangeBoxType1(eBoxTypes.nothing);
+            ChangeBoxType1(eBoxTypes.Not_Set);
         }
 
     }

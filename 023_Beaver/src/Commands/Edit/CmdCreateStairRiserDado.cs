@@ -32,7 +32,7 @@ namespace Beaver.Commands.Edit
 			try
             {
                 mStep = 1;
-                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.box_running_line, 1);
+                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.RunningObject, 1);
                 // Both filters are cleared so the first pick can hit any object.
                 eg.D3DModelCache.mParameter.mUnPickFilter = null;
                 eg.D3DModelCache.mParameter.mPickFilter = null;

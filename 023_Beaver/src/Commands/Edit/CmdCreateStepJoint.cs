@@ -27,7 +27,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 1;
-                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.box,1);
+                HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.Parts,1);
                 SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -41,7 +41,7 @@ namespace Beaver.Commands.Edit
                 {
                     // The second pick goes to the target collection so it is kept apart from the
                     // brace.
-                    HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_group, 1);
+                    HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Target_Collection, 1);
                     SetUnPickFilter();
                 }
             }

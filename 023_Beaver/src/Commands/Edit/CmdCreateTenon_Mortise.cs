@@ -37,7 +37,7 @@ namespace Beaver.Commands.Edit
                 this.mStep = 1;
                 // Multi-select picking of supporting components; the un-pick filter is reapplied
                 // so hidden layers stay out of the pick.
-                this.eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
+                this.eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.auflager);
                 this.SetUnPickFilter();
             }
             catch (Exception ex)
@@ -59,7 +59,7 @@ namespace Beaver.Commands.Edit
                 if (base.SetStepTwo())
                 {
                     // Exactly one side face is picked in this step.
-                    this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, 1);
+                    this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.seitenholz, 1);
                     this.SetUnPickFilter();
                 }
 

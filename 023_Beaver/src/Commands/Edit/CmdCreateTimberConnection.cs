@@ -49,7 +49,7 @@ namespace Beaver.Commands.Edit
 			{
 				mStep = 1;
 				// Step one takes several beams at once; only beams pass the filter.
-				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
+				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beam);
 				SetUnPickFilter();
 			}
 			catch (Exception exc) { Globals.AddError(exc); }
@@ -63,7 +63,7 @@ namespace Beaver.Commands.Edit
 				{
 					// Only runs when the base step two accepts the first selection; the target is
 					// then a single component picked with the change-break dialog type.
-					eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.changeBreak, eBoxTypes.box);
+					eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.changeBreak, eBoxTypes.component);
 					SetUnPickFilter();
 				}
 			}

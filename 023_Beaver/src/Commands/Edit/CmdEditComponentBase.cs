@@ -107,35 +107,35 @@ namespace Beaver.Commands.Edit
             try
             {
                 intCollection c = new intCollection();
-                c.Add((int)eBoxTypes.box);
-                c.Add((int)eBoxTypes.box);
-                c.Add((int)eBoxTypes.box);
-                c.Add((int)eBoxTypes.box);
-                c.Add((int)eBoxTypes.box);
-                c.Add((int)eBoxTypes.box_running_line);
-                c.Add((int)eBoxTypes.box);
-                c.Add((int)eBoxTypes.box_surface);
-                c.Add((int)eBoxTypes.box_surface);
-                c.Add((int)eBoxTypes.box);
-                c.Add((int)eBoxTypes.box_wireframe);
-                c.Add((int)eBoxTypes.box_wireframe);
+                c.Add((int)eBoxTypes.abzuege_sparrenstreifen);
+                c.Add((int)eBoxTypes.abzuege_befundlen_hoch);
+                c.Add((int)eBoxTypes.abzug_sparrenbefestigung_vordach);
+                c.Add((int)eBoxTypes.pasted_architrave);
+                c.Add((int)eBoxTypes.deadLevelVib);
+                c.Add((int)eBoxTypes.ortSchnur);
+                c.Add((int)eBoxTypes.slat_waterstriper);
+                c.Add((int)eBoxTypes.trimPlane);
+                c.Add((int)eBoxTypes.horizontPlane);
+                c.Add((int)eBoxTypes.BackPackModel);
+                c.Add((int)eBoxTypes.XModelDXFMesh);
+                c.Add((int)eBoxTypes.XModelDXFWireFrame);
                 // Each range loop stops before its end value, so the end type itself stays
                 // pickable; e.g. DormerReferenceSurface and layer_Dachfensterdeckung_13 are not
                 // added. The loops rely on the enum values being contiguous and the end lying
                 // above the start, otherwise i never meets the end.
-                for (int i = (int)eBoxTypes.box_group; i != (int)eBoxTypes.box_surface; i++)
+                for (int i = (int)eBoxTypes.layerKeskupola_1_1; i != (int)eBoxTypes.DormerReferenceSurface; i++)
                 {
                     c.Add(i);
                 }
-                for (int i = (int)eBoxTypes.box_group; i != (int)eBoxTypes.box_group; i++)
+                for (int i = (int)eBoxTypes.layer_Tangenetenebene_D1_1; i != (int)eBoxTypes.layer_Tangenetenebene_D1_6; i++)
                 {
                     c.Add(i);
                 }
-                for (int i = (int)eBoxTypes.box_group; i != (int)eBoxTypes.box_group; i++)
+                for (int i = (int)eBoxTypes.layer_Dachfensterdeckung_1; i != (int)eBoxTypes.layer_Dachfensterdeckung_13; i++)
                 {
                     c.Add(i);
                 }
-                for (int i = (int)eBoxTypes.box_group; i != (int)eBoxTypes.box_group; i++)
+                for (int i = (int)eBoxTypes.layerUp_First; i != (int)eBoxTypes.layer_Last; i++)
                 {
                     c.Add(i);
                 }
@@ -159,17 +159,17 @@ namespace Beaver.Commands.Edit
             try
             {
                 eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.box);
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.box);
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.box_running_line);
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.box);
+                eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.abzuege_sonstige);
+                eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.deadLevelVib);
+                eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.ortSchnur);
+                eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.slat_waterstriper);
 
-                for (int i = (int)eBoxTypes.box_group; i != (int)eBoxTypes.box_group; i++)
+                for (int i = (int)eBoxTypes.layerUp_First; i != (int)eBoxTypes.layer_Last; i++)
                 {
                     eg.D3DModelCache.mParameter.mUnPickFilter.Add(i);
                 }
-                eg.D3DModelCache.mParameter.mUnPickFilter.Remove((int)eBoxTypes.box_group);
-                eg.D3DModelCache.mParameter.mUnPickFilter.Remove((int)eBoxTypes.box_group);
+                eg.D3DModelCache.mParameter.mUnPickFilter.Remove((int)eBoxTypes.layer_Abdichtung);
+                eg.D3DModelCache.mParameter.mUnPickFilter.Remove((int)eBoxTypes.layerUp_Abdichtung);
             }
             catch (Exception ex)
             {
@@ -241,7 +241,7 @@ namespace Beaver.Commands.Edit
                 this.HowCommandStart = new CmdHowSelectPoint(this, true, true);
                 // ObjectRadius changes sign here; the code does not show what the sign means.
                 this.eg.D3DModelCache.ObjectRadius *= -1;
-                this.ChangeBoxType2(eBoxTypes.box_highlight);
+                this.ChangeBoxType2(eBoxTypes.selected);
             }
             catch (Exception ex)
             {
@@ -351,10 +351,10 @@ namespace Beaver.Commands.Edit
                 mView = this.eg.D3DModelCache.FindTesselObj(this.eg.D3DModelCache.boxCollection[i].mTreeID);
                 this.eg.D3DModelCache.replaceObjCollection.Add(new MBaseObj(
                     mView.mTreeID,
-                    eBoxTypes.box));
+                    eBoxTypes.norm));
 
                 this.eg.D3DModelCache.boxCollection[i] = new SolidTesselObj((SolidTesselObj)mView, null, true);
-                this.eg.D3DModelCache.boxCollection[i].mBoxTyp = eBoxTypes.box_highlight;
+                this.eg.D3DModelCache.boxCollection[i].mBoxTyp = eBoxTypes.selected;
 				this.eg.D3DModelCache.boxCollection[i].mMaterialItem = 0 ;
                 mView.mIsActiveToView = false;
             }

@@ -40,7 +40,7 @@ namespace Beaver.Commands.Edit
             this.mStep = 1;
             this.eg.view.ClearBoxes();
             this.eg.view.RefreshBoxes();
-            this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, 1);
+            this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.norm, 1);
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace Beaver.Commands.Edit
         protected void SetStep2()
         {
             this.mStep = 2;
-            this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, 1);
+            this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.norm, 1);
         }
 
         /// <summary>

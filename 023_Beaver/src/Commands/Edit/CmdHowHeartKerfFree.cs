@@ -93,7 +93,7 @@ namespace Beaver.Commands.Edit
             this.mStep = 1;
 
             this.SetUnPickFilter();
-            this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, 1);
+            this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.norm, 1);
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace Beaver.Commands.Edit
             // The bearing-face box is removed after its data is copied, so the component's entry
             // is still at index 0 for ChangeBoxType1.
             this.eg.D3DModelCache.boxCollection.RemoveAt(1);
-            this.ChangeBoxType1(eBoxTypes.nothing);
+            this.ChangeBoxType1(eBoxTypes.none);
             using (KerfFreeDlg dlg = new KerfFreeDlg(this.eg, this.mChildView, this.mTextFunction, para))
             {
                 dlg.ShowDialog();
@@ -146,7 +146,7 @@ namespace Beaver.Commands.Edit
                 {
                     if (this.mStep == 1)
                     {
-                        this.ChangeBoxType1(eBoxTypes.box_highlight);
+                        this.ChangeBoxType1(eBoxTypes.selected);
                         this.eg.view.ClearBoxes();
                         this.SetStep1();
                     }
@@ -175,7 +175,7 @@ namespace Beaver.Commands.Edit
                     this.mSelectedCnt1 = 1;
                     this.mBoxObj = this.eg.D3DModelCache.boxCollection[0];
                     this.eg.D3DModelCache.ObjectRadius *= -1;
-                    this.ChangeBoxType2(eBoxTypes.box_highlight);
+                    this.ChangeBoxType2(eBoxTypes.selected);
 
                 }
 
@@ -184,7 +184,7 @@ namespace Beaver.Commands.Edit
             // Steps 2 to 4 pick faces; the fourth pick opens the dialog.
             if (this.mStep < 5)
             {
-                this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box, 1);
+                this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.moebelflaero, 1);
             }
             else
             {
@@ -240,7 +240,7 @@ namespace Beaver.Commands.Edit
         {
             if (!object.ReferenceEquals(this.mBoxObj, null))
             {
-                this.ChangeBoxType1(eBoxTypes.nothing);
+                this.ChangeBoxType1(eBoxTypes.none);
             }
         }
     }

@@ -191,7 +191,7 @@ namespace Beaver.Commands.Edit
                     if (mMouseButtonRigth)
                     {
                         cmd.SetStepTwo();
-                        cmd.ChangeBoxType1(eBoxTypes.box_highlight);
+                        cmd.ChangeBoxType1(eBoxTypes.select0);
                     }
                     else
                     {
@@ -204,7 +204,7 @@ namespace Beaver.Commands.Edit
                     if (mMouseButtonRigth)
                     {
                         cmd.SetStepTwo();
-                        cmd.ChangeBoxType1(eBoxTypes.box_highlight);
+                        cmd.ChangeBoxType1(eBoxTypes.select0);
                     }
                     else
                     {
@@ -217,7 +217,7 @@ namespace Beaver.Commands.Edit
                     if (mMouseButtonRigth)
                     {
                         cmd.SetStepTwo();
-                        cmd.ChangeBoxType1(eBoxTypes.box_highlight);
+                        cmd.ChangeBoxType1(eBoxTypes.select0);
                     }
                     else
                     {
@@ -230,7 +230,7 @@ namespace Beaver.Commands.Edit
                     if (mMouseButtonRigth)
                     {
                         cmd.SetStepTwo();
-                        cmd.ChangeBoxType1(eBoxTypes.box_highlight);
+                        cmd.ChangeBoxType1(eBoxTypes.select0);
                     }
                     else
                     {
@@ -271,7 +271,7 @@ namespace Beaver.Commands.Edit
                     if (mMouseButtonRigth)
                     {
                         cmd.SetStepTwo();
-                        cmd.ChangeBoxType2(eBoxTypes.box_highlight);
+                        cmd.ChangeBoxType2(eBoxTypes.select16);
                     }
                     else
                     {

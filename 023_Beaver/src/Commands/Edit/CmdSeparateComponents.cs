@@ -36,7 +36,7 @@ namespace Beaver.Commands.Edit
                 mStep = 1;
 
                 // ho soll gewählt werden
-                eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
+                eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.boughObject);
 
                 SetUnPickFilter();
                 // These three kinds stay unpickable in step 1 on top of the reset filter list.

@@ -56,7 +56,7 @@ namespace Beaver.Commands.Generell
 			mStep = 1;
 			
 			eg.D3DModelCache.mParameter.mPickFilter = null;
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
 			
 			eg.D3DModelCache.ClearCollisionObjs();
 			ShowCurrendStatus();
@@ -195,7 +195,7 @@ namespace Beaver.Commands.Generell
 							}
 							eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
 							eg.D3DModelCache.mParameter.mPickFilter.Add(iUnPickFilter);
-							eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+							eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
 							mSelFaceObjID = mCurrentTreeID;
 							SetStepTwo();
 						}

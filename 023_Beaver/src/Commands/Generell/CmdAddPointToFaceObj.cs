@@ -35,7 +35,7 @@ namespace Beaver.Commands.Generell
 
          eg.D3DModelCache.mParameter.mPickFilter = null;
          eg.D3DModelCache.mParameter.mUnPickFilter = null;
-         eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+         eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
       }
 
 

@@ -27,7 +27,7 @@ namespace Beaver.Commands.Generell
             {
                 // The selection is handed to CmdHowSelectOnClick, and the result arrives in
                 // OnCmdComeBack.
-                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1, false, true);
+                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Junction, 1, false, true);
 
                 //Erlaubte Objekttypen im HowSelect
                 eg.D3DModelCache.mParameter.mPickFilter = new intCollection();

@@ -272,8 +272,8 @@ namespace Beaver.Commands.Generell
         {
             mStep = 1;
             mbShowDlg = false;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickSingle;
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.SlopeLayerWall, 1);
 
             // A new filter list is built on every entry into step 1, so values from earlier picks
             // do not carry over.
@@ -722,7 +722,7 @@ namespace Beaver.Commands.Generell
                 if (bo == null)
                     return;
 
-                bo.mBoxTyp = eBoxTypes.box_surface;
+                bo.mBoxTyp = eBoxTypes.PlatePreview;
                 eg.view.ClearBoxes();
                 eg.D3DModelCache.boxCollection.Add(bo);
                 eg.view.RefreshBoxes();

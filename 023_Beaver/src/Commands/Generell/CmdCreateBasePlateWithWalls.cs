@@ -44,7 +44,7 @@ namespace Beaver.Commands.Generell
             mPickedID = -1;
             mStep = 1;
             ShowCurrendStatus();
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.BTComplete, 1);
             SetPickFilter();
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();

@@ -25,7 +25,7 @@ namespace Beaver.Commands.Generell
             mTextFunction = cmdText;
             mTextStep1 = eg.StrMan.FindStringByKey("CreateCurvedFace");
             // Picking is set to face object points so the cursor can snap to existing vertices.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickFaceObjPoint;
             SetStepOne();
         }
         protected virtual void SetStepOne()

@@ -757,7 +757,7 @@ namespace Beaver.Commands.Generell
             if (dy < 0) ra = Math.PI * 2 - ra;
             using (mParams = new AuxLineParaDlg(this, dist, ra / Math.PI * 180,
                 mMdiParent.StrMan.FindStringByKey("Laenge"), mMdiParent.StrMan.FindStringByKey("Angles"),
-                eMeasureTyp.distance))
+                eMeasureTyp.Length))
             {
                 mParams.ShowDialog();
                 if (mParams.isOK)
@@ -800,7 +800,7 @@ namespace Beaver.Commands.Generell
                     MBaseObj obj = solids.objCollection[0];
                     if (obj == null)
                         return;
-                    obj.mBoxTyp = eBoxTypes.box_grid;
+                    obj.mBoxTyp = eBoxTypes.bGrid;
                     mMdiParent.view.ClearBoxes();
                     mMdiParent.D3DModelCache.boxCollection.Add(obj);
                     mMdiParent.view.RefreshBoxes();

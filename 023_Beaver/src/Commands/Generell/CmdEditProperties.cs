@@ -211,7 +211,7 @@ namespace Beaver.Commands.Generell
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();
             mStep = 1;
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, eBoxTypes.box_highlight);
+            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, eBoxTypes.BoxMgear);
             
             if (unPickFilter != null)
             {

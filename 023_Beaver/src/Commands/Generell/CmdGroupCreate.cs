@@ -61,9 +61,9 @@ namespace Beaver.Commands.Generell
             mStep = 1;
             ShowCurrendStatus();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickBox;
 
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.box_group);
+            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.BoxMggroup);
             // Unlike the edit command, grouping allows multiple boxes and clears any earlier pick
             // filter.
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 70001, 70003 });

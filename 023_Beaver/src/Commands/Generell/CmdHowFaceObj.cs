@@ -28,7 +28,7 @@ namespace Beaver.Commands.Generell
                     // command.
                     if (cmdArgs.isMouseButtonRigth)
                     {
-                        Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+                        Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.ePickFaceObjPoint;
                         Mdi.SetOneCommandBack(mChildView);
                     }
                 }

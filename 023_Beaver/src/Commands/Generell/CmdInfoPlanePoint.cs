@@ -33,12 +33,12 @@ namespace Beaver.Commands.Generell {
 			eg.view.ClearBoxes();
 			eg.view.ClearRunningObjs();
 			ShowCurrendStatus();
-			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
+			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.SOLIDTESSELOBJ, 1);
 		}
 
 		protected virtual void SetStepTwo() {
 			// Switches picking to planes for the second step.
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.NEW_PLANE;
 			mStep = 2;
 			ShowCurrendStatus();
 		}
@@ -160,7 +160,7 @@ namespace Beaver.Commands.Generell {
 			this.mTextFunction = "Abstand horizontal messen";
 			this.mTextStep1 = mTextStep2 = eg.StrMan.FindStringByKey("GetPoint");
 			ShowCurrendStatus();
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.NEW_PLANE;
 		}
 
 		protected override void SetStepOne() {

@@ -27,7 +27,7 @@ namespace Beaver.Commands.Generell {
 			this.mTextStep2 = eg.StrMan.sel.Pt_Sel;
 			ShowCurrendStatus();
 			mbPoints = bPoints;
-			base.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
+			base.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.SOLIDTESSELOBJ, 1);
 		}
 
 		public override void ReturnToParentCmd(ChildViewBase sender, CmdMdiBase cmdArgs) {
@@ -53,7 +53,7 @@ namespace Beaver.Commands.Generell {
 					eg.view.ClearBoxes();
 					// Re-arms surface picking so the user can measure the next surface without
 					// restarting.
-					HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
+					HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.SOLIDTESSELOBJ, 1);
 				}
 			}
 			catch (Exception ex)

@@ -88,7 +88,7 @@ namespace Beaver.Commands.Generell
                     if (mSelType < 0)
                     {
                         coll.Add(60003);
-                        eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_highlight, false);
+                        eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Polywall, false);
                         eg.D3DModelCache.mParameter.mPickFilter = coll;
                     }
                     else
@@ -107,7 +107,7 @@ namespace Beaver.Commands.Generell
                            coll.Add(i);
                         for (int i = 81001; i != 81058; i++)
                            coll.Add(i);
-                        eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_highlight, false);
+                        eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Polywall, false);
                         eg.D3DModelCache.mParameter.mUnPickFilter = coll;
                     }
                 }
@@ -201,7 +201,7 @@ namespace Beaver.Commands.Generell
                     mStep = 1;
                     eg.view.ClearBoxes();
                     eg.view.RefreshBoxes();
-                    eg.mCommands.Add(new CmdHowSelectOnClick(this, eBoxTypes.box_highlight));
+                    eg.mCommands.Add(new CmdHowSelectOnClick(this, eBoxTypes.Polywall));
                 }
                 else
                 {
@@ -278,7 +278,7 @@ namespace Beaver.Commands.Generell
 
                 foreach (MBaseObj obj in eg.D3DModelCache.boxCollection)
                 {
-                    if (obj.mBoxTyp == eBoxTypes.box_side_arrow) break;
+                    if (obj.mBoxTyp == eBoxTypes.Decke) break;
 
                     // Filter numbers strictly between 80600 and 80698 are treated as attached
                     // fittings.
@@ -664,7 +664,7 @@ namespace Beaver.Commands.Generell
                 {
                     foreach (MBaseObj obj in eg.D3DModelCache.boxCollection)
                     {
-                        if (obj.mBoxTyp != eBoxTypes.box_side_arrow)
+                        if (obj.mBoxTyp != eBoxTypes.Decke)
                             Mirror(obj.mTreeID, plane);
                     }
                 }
@@ -1111,7 +1111,7 @@ namespace Beaver.Commands.Generell
 
                 // The mirror plane is the part's own YZ plane from the top view, so the part is
                 // flipped end to end in place.
-                EqPlane plane = (new FormularCut(mTree, comID, ePageTypes.top_4)).GetPlaneYZ(0);
+                EqPlane plane = (new FormularCut(mTree, comID, ePageTypes.Drauf)).GetPlaneYZ(0);
                 Matrix43 M0 = new Matrix43(
                         1 - 2 * plane.N.X * plane.N.X, -2 * plane.N.X * plane.N.Y, -2 * plane.N.X * plane.N.Z,
                         -2 * plane.N.X * plane.N.Y, 1 - 2 * plane.N.Y * plane.N.Y, -2 * plane.N.Y * plane.N.Z,

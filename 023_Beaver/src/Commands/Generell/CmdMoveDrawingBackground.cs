@@ -22,7 +22,7 @@ namespace Beaver.Commands.Generell
             mTextFunction = mTextStep1 = eg.StrMan.FindStringByKey("MovePaper");
             ShowCurrendStatus();
 
-            eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.Move2DBackgroundPaper);
+            eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.Cross);
             mChildView.Cursor = eg.cursorStyle.GetCursor();
         }
 
@@ -64,7 +64,7 @@ namespace Beaver.Commands.Generell
         public override void OnContainerMouseMove(object sender, MouseEventArgs e)
         {
             // Cursor muss auch hier gesetzt werden, da das Kommando auch beim rechten Mouseclick aufgerufen wird
-            eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.Move2DBackgroundPaper);
+            eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.Cross);
 
             if (e.Button == MouseButtons.Left)
             {

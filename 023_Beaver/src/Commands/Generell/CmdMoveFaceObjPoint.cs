@@ -50,7 +50,7 @@ namespace Beaver.Commands.Generell
             mStep = 1;
             // Step 1 picks any face object, so the filter from a previous round is dropped.
             eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickFaceObjPoint;
             eg.D3DModelCache.ClearCollisionObjs();
             ShowCurrendStatus();
         }
@@ -62,7 +62,7 @@ namespace Beaver.Commands.Generell
             mSelPoint1 = mSelPoint2 = null;
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
             eg.D3DModelCache.mParameter.mPickFilter.Add(eg.NcTree.NODE_GetMachineNumber(mSelFaceObjID));
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickFaceObjPoint;
             mStep = 2;
             ShowCurrendStatus();
         }

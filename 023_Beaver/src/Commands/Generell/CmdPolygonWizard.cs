@@ -130,7 +130,7 @@ namespace Beaver.Commands.Generell
             mMdiParent.view.RefreshBoxes();
 
             // Auswahlparameter setzen für Auswahl
-            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Ortography;
             mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = false;
             mMdiParent.D3DModelCache.mParameter.mbMultySelection = false;
 
@@ -413,7 +413,7 @@ namespace Beaver.Commands.Generell
                     // The plane is cleared on every move, so a plane is only kept while the cursor
                     // is over a part.
                     mRefPlane = null;
-                    mMdiParent.view.ClearBoxes(eBoxTypes.box_surface);
+                    mMdiParent.view.ClearBoxes(eBoxTypes.Plane);
                     mMdiParent.view.ClearBoxes();
                     mMdiParent.view.ClearRunningObjs();
                     if (mCurrentTreeID >= 0)

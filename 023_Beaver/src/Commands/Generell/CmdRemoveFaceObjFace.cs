@@ -88,7 +88,7 @@ namespace Beaver.Commands.Generell
                         // A clone is highlighted so the collision object itself keeps its box type
                         // and material.
                         MBaseObj newObj = theObj.Clone() as MBaseObj;
-                        newObj.mBoxTyp = eBoxTypes.box_highlight;
+                        newObj.mBoxTyp = eBoxTypes.eSelected;
                         newObj.mMaterialItem = 0;
                         eg.D3DModelCache.boxCollection.Add(newObj);
                     }
@@ -133,7 +133,7 @@ namespace Beaver.Commands.Generell
                         InitCollisionCollection();
                         eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
                         eg.D3DModelCache.mParameter.mPickFilter.Add(eg.NcTree.NODE_GetMachineNumber(mSelFaceObjID));
-                        eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                        eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickFace;
                         SetStepTwo();
                     }
                 }

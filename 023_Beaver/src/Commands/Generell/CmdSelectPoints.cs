@@ -38,7 +38,7 @@ namespace Beaver.Commands.Generell
             mPntCnt = pCnt;
             mPts = new List<VecXYZ>();
             // Picking snaps to model nets, so only points on the model geometry can be picked.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelNets;
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -50,7 +50,7 @@ namespace Beaver.Commands.Generell
             mTextStep2 = eg.StrMan.FindStringByKey("CLICK-Best");
             mPntCnt = pCnt;
             mPts = new List<VecXYZ>();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelNets;
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -242,7 +242,7 @@ namespace Beaver.Commands.Generell
             mTextFunction = commandText;
             mTextStep1 = eg.StrMan.sel.Pt_Sel;
             mPts = new List<VecXYZ>();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelNets;
             mStep = 1;
         }
         public CmdSelectPointToExport(MDIParent parent, String commandText, Form parentForm, eExportType typ) : base(parent)
@@ -252,7 +252,7 @@ namespace Beaver.Commands.Generell
             mTextFunction = commandText;
             mTextStep1 = eg.StrMan.sel.Pt_Sel;
             mPts = new List<VecXYZ>();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelNets;
             mStep = 1;
             ShowCurrendStatus();
         }

@@ -33,10 +33,10 @@ namespace Beaver.Commands.Generell
             eg.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.BoxEdgesSurf;
             eg.currentHowBtns = new HowSelect(this,
                 eSelectDialogTypes.multyChange,
-                eBoxTypes.box_highlight);
+                eBoxTypes.Multi);
             // Nodes of types 70001 and 70002 are excluded from picking.
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
             eg.D3DModelCache.mParameter.mUnPickFilter.Add(70001);

@@ -68,8 +68,8 @@ namespace Beaver.Commands.Generell
             mStep = 1;
             this.ShowCurrendStatus();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.box_highlight);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.fullUnit2D;
+            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.roofLow);
             // Machine numbers 70001 and 70003 cannot be picked in step 1.
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(new int[] { 70001, 70003 });
             eg.D3DModelCache.mParameter.mPickFilter = null;

@@ -73,8 +73,8 @@ namespace Beaver.Commands.Generell
             mStep = 1;
             ShowCurrendStatus();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.box_highlight);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.SINGLE;
+            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.ELEMENT);
 
             eg.D3DModelCache.mParameter.mUnPickFilter =
                 new intCollection(
@@ -96,10 +96,10 @@ namespace Beaver.Commands.Generell
             mStep = 2;
             ShowCurrendStatus();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.SINGLE;
             // Unlike the base step 2, this keeps element selection active instead of a
             // click-select on the target.
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.box_highlight);
+            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.ELEMENT);
 
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection();

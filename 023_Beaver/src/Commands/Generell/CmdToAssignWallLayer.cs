@@ -89,8 +89,8 @@ namespace Beaver.Commands.Generell
             mStep = 1;
             ShowCurrendStatus();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.box_highlight);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.SINGLE;
+            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.ELEMENT);
 
             eg.D3DModelCache.mParameter.mUnPickFilter = 
                 new intCollection(
@@ -117,8 +117,8 @@ namespace Beaver.Commands.Generell
             mStep = 2;
             ShowCurrendStatus();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, -1, false, true);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.SINGLE;
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.FOREVER, -1, false, true);
 
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection();

@@ -90,7 +90,7 @@ namespace Beaver.Commands.Generell
 							mPoly2 = mPoly.Clone();
 
 							eg.D3DModelCache.mParameter.mPickFilter = null;
-							eg.D3DModelCache.mParameter.mPickTyp =  BeaverDll.ePickTypes.all;
+							eg.D3DModelCache.mParameter.mPickTyp =  BeaverDll.ePickTypes.ptPolygonPoint;
 						}
 						else
 						{
@@ -171,7 +171,7 @@ namespace Beaver.Commands.Generell
 					mTree.SOLID_CollectionCreate(2);
 					eg.view.ClearBoxes();
 					MBaseObj o = MBaseObj.CreateFromSolid(mTree, 0);
-					o.mBoxTyp = eBoxTypes.box_running_point;
+					o.mBoxTyp = eBoxTypes.srvBoxTyp_MousePointer;
 					eg.D3DModelCache.boxCollection.Add(o);
 					eg.view.RefreshBoxes();
 

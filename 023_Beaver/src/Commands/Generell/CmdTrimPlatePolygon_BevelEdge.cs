@@ -155,7 +155,7 @@ namespace Beaver.Commands.Generell
                         this.eg.view.ClearBoxes();
                         // In the plane step, the surface under the cursor is boxed, and step 3
                         // reads it as the first box.
-                        if (this.eg.view.SetBoxElement(eBoxTypes.box_surface, this.mCurrentInterPoint.P, this.mCurrentTreeID))
+                        if (this.eg.view.SetBoxElement(eBoxTypes.Surface, this.mCurrentInterPoint.P, this.mCurrentTreeID))
                         {
                             this.eg.view.RefreshBoxes();
                         }
@@ -282,7 +282,7 @@ namespace Beaver.Commands.Generell
             this.mTree.SOLID_CollectionCreate(2);
             this.eg.view.ClearBoxes();
             MBaseObj mbaseObj = MBaseObj.CreateFromSolid(this.mTree, 0);
-            mbaseObj.mBoxTyp = eBoxTypes.box_highlight;
+            mbaseObj.mBoxTyp = eBoxTypes.Highlight;
             this.eg.D3DModelCache.boxCollection.Add(mbaseObj);
             this.eg.view.RefreshBoxes();
             return true;

@@ -34,7 +34,7 @@ namespace Beaver.Commands.Generell
 			mTextStep1 = eg.StrMan.sel.Kante_Sel;
 			ShowCurrendStatus();
 
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
 			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(10506);
 		}
 

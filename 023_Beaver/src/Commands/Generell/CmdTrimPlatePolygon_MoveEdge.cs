@@ -176,7 +176,7 @@ namespace Beaver.Commands.Generell
                                 // From here on, picks snap to lines and no longer to plate edges
                                 // only.
                                 this.eg.D3DModelCache.mParameter.mPickFilter = null;
-                                this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                                this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
                             }
                             else
                             {
@@ -395,7 +395,7 @@ namespace Beaver.Commands.Generell
             MBaseObj mbaseObj = MBaseObj.CreateFromSolid(this.mTree, 0);
             if (mbaseObj != null)
             {
-                mbaseObj.mBoxTyp = eBoxTypes.box_highlight;
+                mbaseObj.mBoxTyp = eBoxTypes.Highlight;
                 this.eg.D3DModelCache.boxCollection.Add(mbaseObj);
                 this.eg.view.RefreshBoxes();
             }
@@ -473,7 +473,7 @@ namespace Beaver.Commands.Generell
             MBaseObj mbaseObj = MBaseObj.CreateFromSolid(this.mTree, 0);
             if (mbaseObj != null)
             {
-                mbaseObj.mBoxTyp = eBoxTypes.box_highlight;
+                mbaseObj.mBoxTyp = eBoxTypes.Highlight;
                 this.eg.view.ClearBoxes();
                 this.eg.D3DModelCache.boxCollection.Add(mbaseObj);
                 this.eg.view.RefreshBoxes();

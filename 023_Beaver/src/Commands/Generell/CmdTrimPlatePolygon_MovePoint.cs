@@ -35,7 +35,7 @@ namespace Beaver.Commands.Generell
 			mTextStep2 = eg.StrMan.sel.Ziel_Pt_Sel;
             mTextStep3 = eg.StrMan.genRL.Ausw_Best;
             ShowCurrendStatus();
-			eg.D3DModelCache.mParameter.mPickTyp =  BeaverDll.ePickTypes.all;
+			eg.D3DModelCache.mParameter.mPickTyp =  BeaverDll.ePickTypes.ptPolygonPoint;
 	
 		}
 
@@ -154,7 +154,7 @@ namespace Beaver.Commands.Generell
 					mTree.SOLID_CollectionCreate(2);
 					eg.view.ClearBoxes();
 					MBaseObj o = MBaseObj.CreateFromSolid(mTree, 0);
-					o.mBoxTyp = eBoxTypes.box_running_point;
+					o.mBoxTyp = eBoxTypes.srvBoxTyp_MousePointer;
 					eg.D3DModelCache.boxCollection.Add(o);
 					eg.view.RefreshBoxes();
 										

@@ -35,7 +35,7 @@ namespace Beaver.Commands.Generell
 			mTextStep1 = eg.StrMan.sel.Pt_Sel;
 			mTextStep2 = eg.StrMan.genRL.Ausw_Best;
 			ShowCurrendStatus();
-			eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+			eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.ptPolygonPoint;
 	
 		}
 
@@ -84,7 +84,7 @@ namespace Beaver.Commands.Generell
 							mTree.SOLID_Compute(2);
 							mTree.SOLID_CollectionCreate(2);
 							MBaseObj o = MBaseObj.CreateFromSolid(mTree, 0);
-							o.mBoxTyp = eBoxTypes.box_running_point;
+							o.mBoxTyp = eBoxTypes.srvBoxTyp_MousePointer;
 							eg.D3DModelCache.boxCollection.Add(o);
 							eg.view.ClearRunningObjs();
 							eg.view.RefreshBoxes();

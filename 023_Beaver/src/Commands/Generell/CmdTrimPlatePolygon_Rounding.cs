@@ -41,7 +41,7 @@ namespace Beaver.Commands.Generell
 			ShowCurrendStatus();
 
 			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(10506, 10502, 83010);
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
 		}
 
 	   /// <summary>
@@ -66,14 +66,14 @@ namespace Beaver.Commands.Generell
 			// A right click ends the whole command instead of stepping back, since this command
 			// has only one pick step.
 			if (mMouseButtonRigth) eg.CommandsClear(true);
-			else if (eg.D3DModelCache.mParameter.mPickResultTyp != ePickResults.nothing)
+			else if (eg.D3DModelCache.mParameter.mPickResultTyp != ePickResults.ePickRes_None)
 			{
 				MCppLink.XYZW pt;
 				string sContour = null;
 				// A corner pick reads the stored contour string of the plate, or of the panel
 				// client when mItem is set; any other pick builds a temporary tree holding the
 				// picked bough and skips mPoly.
-				if (eg.D3DModelCache.mParameter.mPickResultTyp == ePickResults.edge_point)
+				if (eg.D3DModelCache.mParameter.mPickResultTyp == ePickResults.ePickRes_EckPoints)
 				{
 					pt = new XYZW();
 					InitPlateComponents(false);

@@ -45,9 +45,9 @@ namespace Beaver.Commands.Logcabin
             mLayerID1 = -1;
             mLayerID2 = -1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.pickPoint;
 
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.box_running_point);
+            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.point3d);
 
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
@@ -60,9 +60,9 @@ namespace Beaver.Commands.Logcabin
             // Re-entering step 2 clears only the second layer and keeps the first.
             mLayerID2 = -1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.pickPoint;
 
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, eBoxTypes.box_running_point);
+            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, eBoxTypes.point3d);
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
         }

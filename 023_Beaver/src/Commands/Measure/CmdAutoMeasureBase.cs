@@ -301,7 +301,7 @@ namespace Beaver.Commands.Measure
                     if (mListPoints[i] != null)
                     {
                         // legen Sie die Abstandsketten-Typ
-                        format.mMeasureChainType = mMeasureChainData[i, 0] ? eMeasureTypes.vertical : eMeasureTypes.parallel;
+                        format.mMeasureChainType = mMeasureChainData[i, 0] ? eMeasureTypes.VERTICAL : eMeasureTypes.PARALLEL;
                         Obj2DMeasurementChain measureChain = new Obj2DMeasurementChain(mChildView.graphics2D[mChildView.PartialItem],
                                                                                    mMatrix.MultPoint2(mP1 * 0.01),
                                                                                    mMatrix.MultPoint2(mP2 * 0.01), 
@@ -404,7 +404,7 @@ namespace Beaver.Commands.Measure
                 if (mStep == 1)
                 {
                     eg.view.ClearBoxes();
-                    eg.view.SetBoxElement(eBoxTypes.box_running_line, null, mCurrentTreeID, mCurrentObj2D);
+                    eg.view.SetBoxElement(eBoxTypes.MOUSE_ON, null, mCurrentTreeID, mCurrentObj2D);
                     mChildView.RefreshBoxes();
                 }
                 else

@@ -61,7 +61,7 @@ namespace Beaver.Commands.Measure
             Mdi.view.ClearBoxes();
             Mdi.view.ClearRunningObjs();
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
 
             ShowCurrendStatus();
         }
@@ -75,7 +75,7 @@ namespace Beaver.Commands.Measure
             // ones.
             mPoint2 = mPoint3 = mPoint4 = null;
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             ShowCurrendStatus();
         }
 
@@ -86,7 +86,7 @@ namespace Beaver.Commands.Measure
         {
             mPoint3 = mPoint4 = null;
             mStep = 3;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             ShowCurrendStatus();
         }
 
@@ -97,7 +97,7 @@ namespace Beaver.Commands.Measure
         {
             mPoint4 = null;
             mStep = 4;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             ShowCurrendStatus();
         }
         /// <summary>
@@ -192,7 +192,7 @@ namespace Beaver.Commands.Measure
                                     ePickResults testtyp = eg.D3DModelCache.mParameter.mPickResultTyp;
                                     // Snapping only happens for Nearest or Default pick results,
                                     // so a point snapped to geometry is never moved.
-                                    if (testtyp == ePickResults.edge_point || testtyp == ePickResults.nothing)
+                                    if (testtyp == ePickResults.Nearest || testtyp == ePickResults.Default)
                                     {
                                         VecXY temp = new VecXY(mPoint3.X - mStartPoint.X, mPoint3.Y - mStartPoint.Y);
                                         double angle = Math.Atan2(temp.Y, temp.X) * 180.0 / Math.PI;
@@ -240,7 +240,7 @@ namespace Beaver.Commands.Measure
                                                                                 mPoint2,
                                                                                 mPoint3,
                                                                                 mPoint4,
-                                                                                eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg,
+                                                                                eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.Grad,
                                                                                 null);
                                     AddRuningCursorObj(mPoint4, Color.Red);
                                     mChildView.graphics2D.theRunningObjs.Add(measureAngle);
@@ -319,7 +319,7 @@ namespace Beaver.Commands.Measure
                                     //require a = Anfangs Punkt
                                     //require m = Mittel Punkt
                                     //require e = End Punkt
-                                    Obj2DMeasureAngle measureAngle = CreateMeasureAngleObj(mStartPoint, mPoint2, mPoint3, mPoint4, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.deg, eg.NcTree);
+                                    Obj2DMeasureAngle measureAngle = CreateMeasureAngleObj(mStartPoint, mPoint2, mPoint3, mPoint4, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.Grad, eg.NcTree);
                                     // Only a created object is placed and added to undo; in every
                                     // case the command starts again at step one.
                                     if (measureAngle != null)

@@ -317,9 +317,9 @@ namespace Beaver.Commands.Measure
             BeaverDll.Common.VecXYZ p1 = transMat.MultPoint(mStartPoint);
             BeaverDll.Common.VecXYZ p2 = transMat.MultPoint(point2);
 
-            if (measureType == BeaverDll.eMeasureTypes.horizontal)
+            if (measureType == BeaverDll.eMeasureTypes.eHorMeasure)
                 p2.Y = p1.Y;
-            else if (measureType == BeaverDll.eMeasureTypes.vertical)
+            else if (measureType == BeaverDll.eMeasureTypes.eVertMeasure)
                 p2.X = p1.X;
 
             // Mapped back to world coordinates with the inverse, so only the view axis that was

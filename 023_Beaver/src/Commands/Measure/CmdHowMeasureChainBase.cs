@@ -21,7 +21,7 @@ namespace Beaver.Commands.Measure
         {
             // A cluster chain type makes the chain vertical-only, so MakeTheMeasurePoints adds
             // vertical points instead of spaced chain points.
-            mIsBundType = mMeasureSetting.mPara.mMeasureChainType == BeaverDll.eMeasureTypes.bund;
+            mIsBundType = mMeasureSetting.mPara.mMeasureChainType == BeaverDll.eMeasureTypes.eVertClusterMeasure;
         }
 
         /// <summary>
@@ -295,15 +295,15 @@ namespace Beaver.Commands.Measure
 
                     switch (mMeasureSetting.mMeasureEdge)
                     {
-                        case BeaverDll.eMeasureEdges.axis:
+                        case BeaverDll.eMeasureEdges.eAsxes:
                             p = interpt.PAchsis;
                             nextP = interpt.nextPAchsis;
                             break;
-                        case BeaverDll.eMeasureEdges.right:
+                        case BeaverDll.eMeasureEdges.ePlastRev:
                             p = interpt.P2;
                             nextP = interpt.nextP2;
                             break;
-                        case BeaverDll.eMeasureEdges.left_and_rigt:
+                        case BeaverDll.eMeasureEdges.ePjustRev:
                             p = interpt.P1;
                             // For left_and_rigt both faces of the same intersection are used, so nextP
                             // is P2 rather than a following point.
@@ -317,7 +317,7 @@ namespace Beaver.Commands.Measure
 
                     // Cluster chains measure only single faces, except in left_and_rigt mode where
                     // both faces are kept.
-                    if (mc.isBundType && mMeasureSetting.mMeasureEdge != BeaverDll.eMeasureEdges.left_and_rigt)
+                    if (mc.isBundType && mMeasureSetting.mMeasureEdge != BeaverDll.eMeasureEdges.ePjustRev)
                         nextP = null;
 
                     if (p != null)

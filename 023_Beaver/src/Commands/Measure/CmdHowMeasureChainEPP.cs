@@ -346,7 +346,7 @@ namespace Beaver.Commands.Measure
 
                 // Read on every call, so a change in the settings switches to or from the bund
                 // flow while the command is active.
-                mIsBundType = mMeasureSetting.mPara.mMeasureChainType == BeaverDll.eMeasureTypes.bund;
+                mIsBundType = mMeasureSetting.mPara.mMeasureChainType == BeaverDll.eMeasureTypes.SMC_Bund_Ver_n_e_p;
                 SetTheStepTexts();
 
                 if (mFirst == true)

@@ -50,7 +50,7 @@ namespace Beaver.Commands.Measure
             Mdi.view.ClearRunningObjs();
 
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Visible;
             ShowCurrendStatus();
         }
 
@@ -65,14 +65,14 @@ namespace Beaver.Commands.Measure
             {
                 // Only in perspective is the height looked up as soon as step 2 starts. A choice
                 // dialog may appear once at this point rather than during mouse moves.
-                if(mVisualAngles.viewTyp == eViewTypes.Free)
+                if(mVisualAngles.viewTyp == eViewTypes.Perspectiv)
                 {
                     CreateHeightLevelObj(true);
                 }
             }
             mStep = 2;
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Visible;
 
             ShowCurrendStatus();
         }
@@ -140,7 +140,7 @@ namespace Beaver.Commands.Measure
                                 AddRuningCursorObj(mPlacePoint, System.Drawing.Color.Red);
                                 // The end point is snapped so it is vertical to the start point.
                                 // It sets where the mark's line ends.
-                                mEndPoint = SetPoint2ToHorVerPoint1(mPlacePoint, eMeasureTypes.heightlevel);
+                                mEndPoint = SetPoint2ToHorVerPoint1(mPlacePoint, eMeasureTypes.Height);
 
                                 if (mEndPoint != null)
                                 {
@@ -266,7 +266,7 @@ namespace Beaver.Commands.Measure
                 {
                     // Fallback height is the picked point's own Z.
                     mHeightLevel = mStartPoint.Z * 100;
-                    if (mChildView is ChildPerspectiveDrawing || mVisualAngles.viewTyp == eViewTypes.Free)
+                    if (mChildView is ChildPerspectiveDrawing || mVisualAngles.viewTyp == eViewTypes.Perspectiv)
                     {
                         List<double> mHeightQuota = new List<double>();
                         MBaseObj mBaseObj = eg.D3DModelCache.FindTesselObj(mStartPoint.iFlag);
@@ -280,7 +280,7 @@ namespace Beaver.Commands.Measure
                             mBaseObjs.Add(mBaseObj);
                             heights.Add(mHeightQuota);
                         }
-                        if (!found || mVisualAngles.viewTyp == eViewTypes.Free)
+                        if (!found || mVisualAngles.viewTyp == eViewTypes.Perspectiv)
                         {
                             foreach (MBaseObj m in eg.D3DModelCache.objCollection)
                             {
@@ -291,7 +291,7 @@ namespace Beaver.Commands.Measure
                                     {
                                         mBaseObjs.Add(m);
                                         heights.Add(mHeightQuota);
-                                        if (mVisualAngles.viewTyp != eViewTypes.Free)
+                                        if (mVisualAngles.viewTyp != eViewTypes.Perspectiv)
                                         {
                                             found = true;
                                             break;
@@ -323,7 +323,7 @@ namespace Beaver.Commands.Measure
                     {
                         mHeightLevel = heights[0][0];
                     }
-                    else if (mVisualAngles.viewTyp == eViewTypes.Free)
+                    else if (mVisualAngles.viewTyp == eViewTypes.Perspectiv)
                     {
                         // Several candidates in perspective go to the user to choose. Cancelling
                         // restarts at step 1.

@@ -18,7 +18,7 @@ namespace Beaver.Commands.Measure
         private Obj2D mFoundObj2D;
 
         public CmdHowMeasureMove(CmdMdiBase parentCmd) :
-            base(parentCmd, eMeasureTypes.NONE)
+            base(parentCmd, eMeasureTypes.non)
         {
             mTextFunction = eg.StrMan.FindStringByKey("MaszLinie-Versch");
             mTextStep1 = eg.StrMan.FindStringByKey("Maszlinie-Click");
@@ -44,7 +44,7 @@ namespace Beaver.Commands.Measure
                     81012
                 });
 
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Visible;
             ShowCurrendStatus();
         }
 
@@ -59,7 +59,7 @@ namespace Beaver.Commands.Measure
             mMatView = GetViewMatrix();
             mPlacePoint = null;
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Visible;
 
             ShowCurrendStatus();
         }

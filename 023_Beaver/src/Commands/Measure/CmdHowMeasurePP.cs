@@ -33,22 +33,22 @@ namespace Beaver.Commands.Measure
             // orthogonal, where drawn lengths already equal real lengths.
             if (!(mChildView is ChildPerspectiveDrawing))
                 if (mChildView.graphics2D[mChildView.PartialItem].mViewAngles == null
-                    || mChildView.graphics2D[mChildView.PartialItem].mViewAngles.viewTyp != eViewTypes.Free)
+                    || mChildView.graphics2D[mChildView.PartialItem].mViewAngles.viewTyp != eViewTypes.VW_NORMAL)
                     mbOrthogonal = true;
 
             switch (measureType)
             {
-                case eMeasureTypes.horizontal:
+                case eMeasureTypes.METYP_HORIZONTAL:
                     mTextFunction = eg.StrMan.com.Fun_Hor_Mass;
                     break;
-                case eMeasureTypes.vertical:
+                case eMeasureTypes.METYP_VERTICAL:
                     mTextFunction = eg.StrMan.com.Fun_Ver_Mass;
                     break;
-                case eMeasureTypes.parallel:
+                case eMeasureTypes.METYP_PARALLEL:
                     mTextFunction = mStrMan.FindStringByKey("ParallelMeasure");
                     mTextStep1 = mStrMan.genRL.Bez_Kante;
                     break;
-                case eMeasureTypes.orthogonal:
+                case eMeasureTypes.METYP_ORTHOGONAL:
                     mTextFunction = mStrMan.FindStringByKey("OrthoMeasure");
                     mTextStep1 = mStrMan.genRL.Bez_Kante;
                     break;
@@ -69,11 +69,11 @@ namespace Beaver.Commands.Measure
         /// </summary>
         private void SetStep1()
         {
-            if (mMeasureType == eMeasureTypes.parallel || mMeasureType == eMeasureTypes.orthogonal)
+            if (mMeasureType == eMeasureTypes.METYP_PARALLEL || mMeasureType == eMeasureTypes.METYP_ORTHOGONAL)
             {//Parallel oder orthogonal messen	
                 mStep = 1;
                 ShowCurrendStatus();
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickLines;
             }
             else
                 SetStep2();
@@ -91,7 +91,7 @@ namespace Beaver.Commands.Measure
             mStartPoint = mEndPoint = null;
             mPlacePoint = null;
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickVertexs;
             ShowCurrendStatus();
         }
 
@@ -103,7 +103,7 @@ namespace Beaver.Commands.Measure
             base.SetStep2();
             mEndPoint = mPlacePoint = null;
             mStep = 3;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickVertexs;
             ShowCurrendStatus();
         }
         /// <summary>
@@ -117,7 +117,7 @@ namespace Beaver.Commands.Measure
             mTreeID2 = mCurrentTreeID;
             mPlacePoint = null;
             mStep = 4;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickVertexs;
             ShowCurrendStatus();
 
             //mapp messstart etc into new matrix:
@@ -127,7 +127,7 @@ namespace Beaver.Commands.Measure
             if (mSelPoint1 != null)
             {
                 mSelPoint1 = mMatView.MultVec(mSelPoint1);
-                if (mMeasureType == eMeasureTypes.orthogonal)
+                if (mMeasureType == eMeasureTypes.METYP_ORTHOGONAL)
                     mSelPoint1 = new VecXYZ(-mSelPoint1.Y, mSelPoint1.X, 0);
             }
             // In a non-orthogonal view the true 3D start and end are stored once here so later
@@ -242,7 +242,7 @@ namespace Beaver.Commands.Measure
                             GoBack();
                             break;
                         case 2:
-                            if (mMeasureType == eMeasureTypes.parallel || mMeasureType == eMeasureTypes.orthogonal)
+                            if (mMeasureType == eMeasureTypes.METYP_PARALLEL || mMeasureType == eMeasureTypes.METYP_ORTHOGONAL)
                                 SetStep1();
                             else
                                 GoBack();//vorheriger Schritt: zurück
@@ -368,13 +368,13 @@ namespace Beaver.Commands.Measure
                 mViewP3 = mMatView.MultPoint2(mPlacePoint);
                 // Horizontal and vertical types force the end point onto the start's Y or X, so
                 // the measured distance is the pure horizontal or vertical component.
-                if (mMeasureType == eMeasureTypes.horizontal)
+                if (mMeasureType == eMeasureTypes.METYP_HORIZONTAL)
                     mViewP2.Y = mViewP1.Y;
                 else
-                    if (mMeasureType == eMeasureTypes.vertical)
+                    if (mMeasureType == eMeasureTypes.METYP_VERTICAL)
                     mViewP2.X = mViewP1.X;
                 else
-                if (mMeasureType == eMeasureTypes.parallel || mMeasureType == eMeasureTypes.orthogonal)
+                if (mMeasureType == eMeasureTypes.METYP_PARALLEL || mMeasureType == eMeasureTypes.METYP_ORTHOGONAL)
                     mViewP2 = VecXY.SounderPoint(mViewP2, mViewP1, new VecXY(mViewP1.X + mSelPoint1.X, mViewP1.Y + mSelPoint1.Y));
                 double d = mViewP1.GetDistanceTo(mViewP2);
                 // A projected length below 0.000001 means start and end coincide in the measuring

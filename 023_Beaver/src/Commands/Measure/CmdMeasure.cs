@@ -21,7 +21,7 @@ namespace Beaver.Commands.Measure
             // Unknown command types immediately step back out of the command.
             switch (typ)
             {
-                case eMeasureCommandType.measure_single:
+                case eMeasureCommandType.measure:
                     eg.currentHowBtns = new HowMeasure(this);
                     break;
                 case eMeasureCommandType.measure_multi:

@@ -114,7 +114,7 @@ namespace Beaver.Commands.Roofs
       protected void SetStep1()
       {
          if (eg == null) return;
-         eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multyChange, eBoxTypes.box_highlight);
+         eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multyChange, eBoxTypes.Beam);
          eg.D3DModelCache.mParameter.mPickFilter = null;
          eg.D3DModelCache.mParameter.mUnPickFilter = null;
          eg.view.ClearBoxes();
@@ -153,7 +153,7 @@ namespace Beaver.Commands.Roofs
                TreeCNC_Roof.ShowOtherSurfaces(eg, mShowQuantitys);
             }
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.element;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             // Only roof surface elements can be picked in this step, so box 0 later holds a
             // surface ID.
@@ -255,7 +255,7 @@ namespace Beaver.Commands.Roofs
 
             // Purlin branch. For each beam it finds the axis of the top face, places the beam at
             // the surface height and hangs it under the rafters or purlin group.
-            if (mTyp == eBeamTyp.InfPurlin || mTyp == eBeamTyp.Purlin)
+            if (mTyp == eBeamTyp.Beam || mTyp == eBeamTyp.Purlin)
             {
                 for (int k = 0; k < mBeamIDs.Count; k++)
                 {     
@@ -280,7 +280,7 @@ namespace Beaver.Commands.Roofs
                         double sizeXBeam = Math.Abs(BeamMax.GetX() - BeamMin.GetX());
                         double sizeYBeam = Math.Abs(BeamMax.GetY() - BeamMin.GetY());
                         double sizeZBeam = Math.Abs(BeamMax.GetZ() - BeamMin.GetZ());
-                        FormularCut cutForm = new FormularCut(eg.NcTree, tempPurlinId, ePageTypes.axis);
+                        FormularCut cutForm = new FormularCut(eg.NcTree, tempPurlinId, ePageTypes.mainAssembly);
                         // Default axis runs at half the width on the negative side. When the top
                         // of the local box is near zero, half of MinZ is used instead of MinZ.
                         EqRay tempPurlinSurface = cutForm.GetAxis(-cutForm.sizeY * 0.5, (Math.Abs(MaxL.GetZ()) > 0.01 ? MinL.GetZ() : MinL.GetZ() * 0.5));
@@ -543,7 +543,7 @@ namespace Beaver.Commands.Roofs
                                 SetData(NodeID, upWood, sizeX, sizeY, workLength, hight);
 
                             }
-                            else if (mTyp == eBeamTyp.InfPurlin)
+                            else if (mTyp == eBeamTyp.Beam)
                             {
                                eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
                                // The beam is turned into a RAFTER first, so the pFilter check
@@ -1003,7 +1003,7 @@ namespace Beaver.Commands.Roofs
 
                         double sizeY = Math.Abs(MaxL.GetY() - MinL.GetY());
                         double sizeZ = Math.Abs(MaxL.GetZ() - MinL.GetZ());
-                        FormularCut cutFormular = new FormularCut(eg.NcTree, tempPurlinId, ePageTypes.axis);
+                        FormularCut cutFormular = new FormularCut(eg.NcTree, tempPurlinId, ePageTypes.mainAssembly);
                         EqPlane hipRafterPlane = cutFormular.GetPlaneXZ(0);
 
                         double MinX = MinL.GetX();

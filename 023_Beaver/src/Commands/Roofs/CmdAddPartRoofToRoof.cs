@@ -55,7 +55,7 @@ namespace Beaver.Commands.Roofs
                 TreeCNC_Roof.ShowSurfaces(eg, false);
             else
                 TreeCNC_Roof.ShowOtherSurfaces(eg, mShowQuantitys);
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TreeIDs;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
 			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
 			eg.view.ClearBoxes();
@@ -76,7 +76,7 @@ namespace Beaver.Commands.Roofs
                     TreeCNC_Roof.ShowSurfaces(eg, false);
                 else
                     TreeCNC_Roof.ShowOtherSurfaces(eg, mShowQuantitys);
-				Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;                
+				Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TreeIDs;                
                 eg.D3DModelCache.mParameter.mUnPickFilter = null;
                 eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
 				mStep = 2;

@@ -38,7 +38,7 @@ namespace Beaver.Commands.Roofs
 		private void SetStep1()
 		{
 			mStep = 1;
-			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
+			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.TileSurfaces, 1);
 			eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
 			if (mEdit)
             {

@@ -30,7 +30,7 @@ namespace Beaver.Commands.Roofs
 		private void SetStep1() 
         {
 			mStep = 1;
-			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
+			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.TileSurfaces, 1);
 			eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
             eg.D3DModelCache.mParameter.mPickFilter.Add(80400);
             eg.D3DModelCache.mParameter.mPickFilter.Add(80415);
@@ -60,7 +60,7 @@ namespace Beaver.Commands.Roofs
             {
 				mStep = 2;
                 // The second pick switches to reference-line boxes and accepts only 80121.
-                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
+                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.ReflineLines, 1);
 				eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
                 eg.D3DModelCache.mParameter.mPickFilter.Add(80121);
 				ShowCurrendStatus();

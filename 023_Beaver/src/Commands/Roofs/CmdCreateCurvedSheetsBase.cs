@@ -611,7 +611,7 @@ namespace Beaver.Commands.Roofs
                         mModel.CreateFromNCTreeStruct(nCTree, false);
                         foreach (BeaverDll.View3D.XModel.MBaseObj o in mModel.objCollection)
                         {
-                            o.mBoxTyp = BeaverDll.eBoxTypes.box;
+                            o.mBoxTyp = BeaverDll.eBoxTypes.BTYP_upper_beam;
                             eg.D3DModelCache.boxCollection.Add(o);
                         }
                     }

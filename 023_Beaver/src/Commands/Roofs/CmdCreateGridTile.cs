@@ -55,7 +55,7 @@ namespace Beaver.Commands.Roofs
 		protected void SetStepOne()
 		{
 			if (eg == null) return;
-			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Polygons;
 			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
 			
 			eg.view.ClearBoxes();

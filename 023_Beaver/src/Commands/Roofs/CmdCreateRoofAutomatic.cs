@@ -36,7 +36,7 @@ namespace Beaver.Commands.Roofs
 			mPickedID = -1;
 			mStep = 1;
 			this.ShowCurrendStatus();
-			HowCommandStart = new Commands.CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
+			HowCommandStart = new Commands.CmdHowSelectOnClick(this, eBoxTypes.Polygons, 1);
 			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[]{
 				41010, // wall
 				10501,

@@ -40,10 +40,10 @@ namespace Beaver.Commands.Roofs
 				this.eg.view.ClearRunningObjs();
 				this.eg.view.RefreshRunnings();
 			}
-			base.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
+			base.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.SolidPolygons, 1);
 			Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(this.eg, false);
 			this.eg.D3DModelCache.mParameter.mPickFilter = new intCollection(this.eg.mProject.RoofSurfacesCol());
-			this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.AdvancedGroup;
 		}
 
 		public override void ReturnToParentCmd(ChildViewBase sender, CmdMdiBase cmdArgs)

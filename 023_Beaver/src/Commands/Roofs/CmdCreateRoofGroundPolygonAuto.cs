@@ -46,7 +46,7 @@ namespace Beaver.Commands.Roofs
 			TreeCNC_Roof.ShowSurfaces(eg, false);
 			// Limits picking to roof surfaces so the first click can only yield a surface ID.
 			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.exPickNormal;
 		}
 
 		internal void SetSecondStep()
@@ -65,7 +65,7 @@ namespace Beaver.Commands.Roofs
 			// Second step accepts only wall layers, so the picked node is a layer and its parent
 			// is looked up below.
 			eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(eg.mProject.WallLayersCol(true));
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.exPickNormal;
 		}
 		public override void OnContainerClick(object sender, EventArgs e)
 		{

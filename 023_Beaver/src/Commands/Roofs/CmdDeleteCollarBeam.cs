@@ -60,7 +60,7 @@ namespace Beaver.Commands.Roofs
                     {
                         // The pick type falls back to optional solids before the command is handed
                         // back.
-                        Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                        Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.OptionalSolids;
                         Mdi.SetOneCommandBack(mChildView);
                     }
                 }

@@ -43,7 +43,7 @@ namespace Beaver.Commands.Roofs
                     // solid picking.
                     if (cmdArgs.isMouseButtonRigth)
                     {
-                        Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                        Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Solids;
                         Mdi.SetOneCommandBack(mChildView);
                     }
                 }

@@ -53,7 +53,7 @@ namespace Beaver.Commands.Roofs
 			eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
 			// Only outline plates (type 80470) can be picked in the first step.
 			eg.D3DModelCache.mParameter.mPickFilter.Add(80470);
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.exPickNormal;
 			mEdges = null;
 		}
 

@@ -49,7 +49,7 @@ namespace Beaver.Commands.Roofs
                     {
                         // Solid picking is restored before control goes back to the previous
                         // command.
-                        Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                        Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Solids;
                         Mdi.SetOneCommandBack(mChildView);
                     }
                 }

@@ -63,7 +63,7 @@ namespace Beaver.Commands.Roofs
 
             // Eaves points, surfaces and roofs are excluded from picking so the second point lands
             // on other geometry.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.OptionalSolids;
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] {(int) eTreeCNC_Tag.Tag_EavesPoint, (int) eTreeCNC_Tag.Tag_Surface, (int) eTreeCNC_Tag.Tag_Roof});
 
@@ -80,7 +80,7 @@ namespace Beaver.Commands.Roofs
                 return;
             }
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.OptionalSolids;
             eg.D3DModelCache.mParameter.mPickFilter = null;
             // Step 4 also excludes every roof surface tag from picking.
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());

@@ -45,7 +45,7 @@ namespace Beaver.Commands.Roofs
         {
             if (eg == null) return;
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickEnableHiddenEntities;
 
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
             eg.D3DModelCache.mParameter.mPickFilter.Add(80121);
@@ -91,7 +91,7 @@ namespace Beaver.Commands.Roofs
             mSelRefline *= 0.01;
             mSelRefline.Dir.Normalize();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickEnableHiddenEntities;
             eg.D3DModelCache.mParameter.mPickFilter = null;
             // From step 2 on, the pick filter is removed and the base unpick list is used, so
             // cursor placement can snap against other geometry.

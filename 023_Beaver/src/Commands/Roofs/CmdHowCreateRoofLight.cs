@@ -268,7 +268,7 @@ namespace Beaver.Commands.Roofs
             if (eg == null)
             { return; }
 
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelCache;
 
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(eg.mProject.RoofSurfacesCol());
@@ -288,7 +288,7 @@ namespace Beaver.Commands.Roofs
         {
             if (eg == null)
             { return; }
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
             eg.view.ClearBoxes();

@@ -22,7 +22,7 @@ namespace Beaver.Commands.Roofs
             // The null plane is read once at construction. Types other than MainRoof and EX leave
             // mTextFunction unchanged.
             mNullPlane = GetRefplaneGlobalInMeter87();
-            if (mTyp == ePartialTyp.MAIN)
+            if (mTyp == ePartialTyp.MainRoof)
             {
                 mTextFunction = eg.StrMan.FindStringByKey("Hptdach-Einf");
             }
@@ -46,7 +46,7 @@ namespace Beaver.Commands.Roofs
             if (eg == null)
             { return; }
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
 
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
@@ -61,7 +61,7 @@ namespace Beaver.Commands.Roofs
             if (eg == null)
             { return; }
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
 
             eg.D3DModelCache.mParameter.mPickFilter = null;
             // The second point ignores 80400 and the two reference line kinds, so it is not
@@ -82,7 +82,7 @@ namespace Beaver.Commands.Roofs
         /// </summary>
         protected void SetStep3()
         {
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
 
             if (eg == null)
             { return; }
@@ -96,7 +96,7 @@ namespace Beaver.Commands.Roofs
         {
             if (eg == null)
             { return; }
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
 
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
@@ -110,7 +110,7 @@ namespace Beaver.Commands.Roofs
         {
             if (eg == null)
             { return; }
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
 

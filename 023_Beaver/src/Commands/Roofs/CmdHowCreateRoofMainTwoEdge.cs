@@ -46,7 +46,7 @@ namespace Beaver.Commands.Roofs
 		{
 			if(eg != null)
 			{
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
                 eg.D3DModelCache.mParameter.mPickFilter = null;
                 eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
 				eg.view.ClearBoxes();
@@ -64,7 +64,7 @@ namespace Beaver.Commands.Roofs
 		{
 			if(eg != null)
 			{
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
 				eg.D3DModelCache.mParameter.mPickFilter = null;
 
                 eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());

@@ -55,7 +55,7 @@ namespace Beaver.Commands.Roofs
 		{
 			if(eg != null)
 			{
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
                 eg.D3DModelCache.mParameter.mPickFilter = null;
                 eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
 				eg.view.ClearBoxes();
@@ -81,7 +81,7 @@ namespace Beaver.Commands.Roofs
 			pickFilter.Add(11002);
 			if(eg != null)
 			{
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_SURFACE_SELECTED;
 				eg.D3DModelCache.mParameter.mPickFilter = pickFilter;
 				eg.D3DModelCache.mParameter.mUnPickFilter = null;
 				eg.view.ClearBoxes();
@@ -100,7 +100,7 @@ namespace Beaver.Commands.Roofs
 		{
 			if(eg != null)
 			{
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
 				eg.D3DModelCache.mParameter.mPickFilter = null;
 
                 eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
@@ -127,7 +127,7 @@ namespace Beaver.Commands.Roofs
 			pickFilter.Add(11002);
 			if(eg != null)
 			{
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_SURFACE_SELECTED;
 				eg.D3DModelCache.mParameter.mPickFilter = pickFilter;
                 eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
 				eg.view.ClearBoxes();

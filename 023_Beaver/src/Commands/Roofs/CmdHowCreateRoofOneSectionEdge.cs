@@ -41,7 +41,7 @@ namespace Beaver.Commands.Roofs
 			{
 				if(eg != null)
 				{
-					eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+					eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
 					eg.D3DModelCache.mParameter.mPickFilter = null;
 					eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
 
@@ -56,7 +56,7 @@ namespace Beaver.Commands.Roofs
 		{
 			if(eg != null)
 			{
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
 				eg.D3DModelCache.mParameter.mPickFilter = null;
 				// Edges of the listed object kinds are excluded while the direction is picked.
 				eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[]{80400,60003,600});

@@ -51,7 +51,7 @@ namespace Beaver.Commands.Roofs
 			{
 				if(eg != null)
 				{
-					eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+					eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
 					eg.D3DModelCache.mParameter.mPickFilter = null;
 					eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
 
@@ -74,7 +74,7 @@ namespace Beaver.Commands.Roofs
 				if(eg != null)
 				{
 					mStep = 2;
-					eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+					eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_OUTPOINT_SELECTED;
 					eg.D3DModelCache.mParameter.mPickFilter = null;
 					eg.D3DModelCache.mParameter.mUnPickFilter = null;
 					eg.view.ClearBoxes();
@@ -95,7 +95,7 @@ namespace Beaver.Commands.Roofs
 				
 				if(eg != null)
 				{
-					eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+					eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_SURFACE_SELECTED;
 					eg.D3DModelCache.mParameter.mPickFilter = pickFilter;
 					eg.D3DModelCache.mParameter.mUnPickFilter = null;
 					eg.view.ClearBoxes();

@@ -43,7 +43,7 @@ namespace Beaver.Commands.Roofs
         {
             if (eg == null) return;
             if (eg == null) return;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.XYZ;
             eg.D3DModelCache.mParameter.mPickFilter = null;
             // Step 1 and step 2 pick free XYZ points, but each excludes a different set of objects
             // from picking.
@@ -56,7 +56,7 @@ namespace Beaver.Commands.Roofs
         protected void SetStep2()
         {
             if (eg == null) return;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.XYZ;
             eg.D3DModelCache.mParameter.mPickFilter = null;
 
             // Step 2 uses its own fixed exclusion list instead of UnPickCollection().
@@ -70,7 +70,7 @@ namespace Beaver.Commands.Roofs
         {
             // This writes through Mdi before the eg null check, so only the view refresh is
             // protected by that check.
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TREE;
             if (eg == null) return;
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();

@@ -65,7 +65,7 @@ namespace Beaver.Commands.Roofs
             mbAllRoof = false;
             try
             {
-                Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TREE;
                 Mdi.view.ClearBoxes();
                 Mdi.view.ClearRunningObjs();
                 Mdi.view.RefreshBoxes();
@@ -78,7 +78,7 @@ namespace Beaver.Commands.Roofs
                 // AllCrease  - Sichtbar & nicht gesperrt
                 Mdi.D3DModelCache.mParameter.mPickFilter = new intCollection(SelectionCol());
 
-                mSelCompBoxTyp = eBoxTypes.box_highlight;
+                mSelCompBoxTyp = eBoxTypes.SelectionGROSS;
             }
             catch (Exception e)
             {
@@ -162,7 +162,7 @@ namespace Beaver.Commands.Roofs
                     {
                         MBaseObj _obj = (MBaseObj)mXObj.Clone();
                         _obj.mTreeID = CreaseID;
-                        _obj.mBoxTyp = eBoxTypes.box_highlight;
+                        _obj.mBoxTyp = eBoxTypes.SelectionGROSS;
                         mBoxCol.Add(_obj);
                     }
                 }

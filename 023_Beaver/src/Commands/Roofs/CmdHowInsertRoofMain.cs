@@ -29,7 +29,7 @@ namespace Beaver.Commands.Roofs
                 // command back once.
                 if (!sender.IsBeingDragged && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TREE;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

@@ -32,7 +32,7 @@ namespace Beaver.Commands.Roofs
                 // so the next command does not inherit XYZ picking.
                 if (!sender.IsBeingDragged && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TREE;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

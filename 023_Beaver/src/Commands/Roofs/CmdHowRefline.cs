@@ -25,7 +25,7 @@ namespace Beaver.Commands.Roofs
                 mChildView = sender;
                 if (!sender.IsBeingDragged && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TREE;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

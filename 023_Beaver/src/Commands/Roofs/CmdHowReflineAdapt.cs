@@ -25,7 +25,7 @@ namespace Beaver.Commands.Roofs
         protected void SetStep1()
         {
             if (eg == null) return;
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TREE;
 
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             // Step 1 only allows picking nodes of type 80121.
@@ -45,7 +45,7 @@ namespace Beaver.Commands.Roofs
             // only the status text is refreshed.
             if (eg.D3DModelCache.boxCollection.Count > 0)
             {
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.XYZ;
                 eg.D3DModelCache.mParameter.mPickFilter = null;
                 eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
                 mStep = 2;

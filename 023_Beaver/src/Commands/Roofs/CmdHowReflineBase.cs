@@ -314,7 +314,7 @@ namespace Beaver.Commands.Roofs
           SolidTesselSurface surface = refView.FindSurfaceAboutPoint(mCurrentInterPoint.P, 0.000001);
           if (surface != null)
           {
-            MBaseObj box = refView.CreateBoxElement(eBoxTypes.box_surface, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+            MBaseObj box = refView.CreateBoxElement(eBoxTypes.Surface, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
             if (box != null)
             {
               box.mTreeID = refView.mTreeID;
@@ -328,7 +328,7 @@ namespace Beaver.Commands.Roofs
           }
           else if (refView is Line3DObj)
           {
-            MBaseObj box = refView.CreateBoxElement(eBoxTypes.box_surface, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+            MBaseObj box = refView.CreateBoxElement(eBoxTypes.Surface, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
             if (box != null)
             {
               box.mTreeID = refView.mTreeID;
@@ -339,7 +339,7 @@ namespace Beaver.Commands.Roofs
           }
           else if (refView is SymbolObj)
           {
-            MBaseObj box = refView.CreateBoxElement(eBoxTypes.box_highlight, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+            MBaseObj box = refView.CreateBoxElement(eBoxTypes.HalfWay, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
             if (box != null)
             {
               box.mTreeID = refView.mTreeID;
@@ -440,7 +440,7 @@ namespace Beaver.Commands.Roofs
         if (selectView != null && selectView is SymbolObj)
         {
           if (this.mCurrentInterPoint == null) { return false; }
-          MBaseObj box = selectView.CreateBoxElement(eBoxTypes.box_highlight, this.mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+          MBaseObj box = selectView.CreateBoxElement(eBoxTypes.HalfWay, this.mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
           if (box != null)
           {
             box.mTreeID = selectView.mTreeID;
@@ -495,7 +495,7 @@ namespace Beaver.Commands.Roofs
         return;
       // Step 1 uses UnPick mode, where the move command uses Pick; only refline objects (80121)
       // pass the filter.
-      this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.nothing;
+      this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnPick;
       this.eg.D3DModelCache.mParameter.mUnPickFilter = null;
       this.eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80121 });
       this.eg.currentHowBtns = null; //HowRefLine
@@ -512,7 +512,7 @@ namespace Beaver.Commands.Roofs
       // refreshes.
       if (this.eg.D3DModelCache.boxCollection.Count > 0)
       {
-        this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+        this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Pick;
         this.eg.D3DModelCache.mParameter.mUnPickFilter = null;
         this.eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80121 });
         mStep = 2;
@@ -754,7 +754,7 @@ namespace Beaver.Commands.Roofs
     {
       if (eg == null)
         return;
-      this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+      this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Pick;
       this.eg.D3DModelCache.mParameter.mUnPickFilter = null;
       this.eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80121 });
       this.eg.currentHowBtns = null; //HowRefLine
@@ -769,7 +769,7 @@ namespace Beaver.Commands.Roofs
         return;
       if (this.eg.D3DModelCache.boxCollection.Count > 0)
       {
-        this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.nothing;
+        this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnPick;
         this.eg.D3DModelCache.mParameter.mPickFilter = null;
         this.eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
         mStep = 2;

@@ -20,7 +20,7 @@ namespace Beaver.Commands.Roofs
                 // Only a right-click outside a drag steps back, with face picking restored first.
                 if (!sender.IsBeingDragged && cmdArgs != null && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Face;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

@@ -90,7 +90,7 @@ namespace Beaver.Commands.Roofs
                 return;
             }
             TreeCNC_Roof.ShowSurfaces(eg, false);
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptSingle;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection(ProjectData.RoofSurfacesCol(false, false, true, true));
             eg.D3DModelCache.mParameter.mPickFilter.Add(eg.mProject.RoofSurfaceHoles(true));
@@ -107,7 +107,7 @@ namespace Beaver.Commands.Roofs
             {
                 return;
             }
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptPoint;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             if (eg.NcTree.NODE_SetAsCurrent(mSurfaceID))
             {
@@ -141,7 +141,7 @@ namespace Beaver.Commands.Roofs
             {
                 return;
             }
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptScreenBox;
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
             eg.D3DModelCache.mParameter.mUnPickFilter.Add(-1);
@@ -192,7 +192,7 @@ namespace Beaver.Commands.Roofs
                         return new EqRay(true, m.MultPointX(0.0), m.MultPointX(lx));
                     }
                     PickParameter p = eg.D3DModelCache.mParameter;
-                    if (p.mCurModelEdge != null && (p.mPickResultTyp == ePickResults.edge_point || p.mPickResultTyp == ePickResults.edge_point || p.mPickResultTyp == ePickResults.edge))
+                    if (p.mCurModelEdge != null && (p.mPickResultTyp == ePickResults.prTracePoint || p.mPickResultTyp == ePickResults.prPlatePoint || p.mPickResultTyp == ePickResults.prPlaneLine))
                     {
                         return p.mCurModelEdge * 100.0;
                     }
@@ -588,7 +588,7 @@ namespace Beaver.Commands.Roofs
                 {
                     mSurfacePointShift = mRoofEdgeRay.NewP2;
                 }
-                this.Model.mParameter.mPickResultTyp = ePickResults.edge_point;
+                this.Model.mParameter.mPickResultTyp = ePickResults.prPlatePoint;
             }
             catch (Exception exception)
             {

@@ -110,7 +110,7 @@ namespace Beaver.Commands.Roofs
                 eg.view.ClearRunningObjs();
                 eg.view.RefreshBoxes();
                 mStep = 1;
-                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight);
+                HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.unknown);
                 eg.D3DModelCache.mParameter.mPickFilter = eg.mProject.RoofSurfacesCol();
 
             }
@@ -128,7 +128,7 @@ namespace Beaver.Commands.Roofs
                 ShowCurrendStatus();
                 if (mTyp == 2)
                 {
-                    eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.box_highlight);
+                    eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.unknown);
                     
                     // The first surface is taken from its 80004 parent if there is one; otherwise
                     // the picked node is used as it is.
@@ -161,7 +161,7 @@ namespace Beaver.Commands.Roofs
                     SetCollars();
                 
                 else if(mTyp == 2)
-                    eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.box_highlight);
+                    eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.unknown);
             }
             catch (Exception ex)
             {
@@ -437,7 +437,7 @@ namespace Beaver.Commands.Roofs
 
                         obj = SolidTesselObj.CreateSelectionSolid(mat, length, bi.sizeY * 0.01, bi.sizeZ * 0.01);
 
-                        obj.mBoxTyp = eBoxTypes.box_running_line;
+                        obj.mBoxTyp = eBoxTypes.online;
                         obj.mMaterialItem = 0;
                         mModel.boxCollection.Add(obj);
                     }

@@ -24,7 +24,7 @@ namespace Beaver.Commands.Roofs
         // On a right click, picking is reset before control returns to the previous command.
         if (!sender.IsBeingDragged && cmdArgs.isMouseButtonRigth)
         {
-          this.Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
+          this.Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Pick;
           this.Mdi.SetOneCommandBack(this.mChildView);
         }
       }

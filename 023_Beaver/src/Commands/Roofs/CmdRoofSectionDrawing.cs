@@ -77,8 +77,8 @@ namespace Beaver.Commands.Roofs
 
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
-            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.enabled;
+            HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.roofrim, 1);
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             // Only roof profile types can be picked in step 1.
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] {
@@ -162,10 +162,10 @@ namespace Beaver.Commands.Roofs
 
                         d3dModel.matCollection = eg.D3DModelCache.matCollection;
 
-                        newChild = new ChildRoofSectionDrawing2D(id, eViewTypes.XZ_Section, d3dModel, eg.NcTree);
+                        newChild = new ChildRoofSectionDrawing2D(id, eViewTypes.SectionLeft, d3dModel, eg.NcTree);
                     }
                     else
-                        newChild = new ChildRoofSectionDrawing2D(id, eViewTypes.XZ_Section, null, eg.NcTree);
+                        newChild = new ChildRoofSectionDrawing2D(id, eViewTypes.SectionLeft, null, eg.NcTree);
 
                     newChild.printManager = eg.project.PrinterDefaults;
                     cn.mVisualAngles = newChild.mVisualAngles;
@@ -268,7 +268,7 @@ namespace Beaver.Commands.Roofs
             mTextStep3 = eg.StrMan.sel.BauT_Ausw;
             // Picking is opened to every object for the multi-click component selection.
             eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.box_highlight, true);
+            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.roofrim, true);
         }
     }
 }

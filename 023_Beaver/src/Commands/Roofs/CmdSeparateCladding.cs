@@ -76,7 +76,7 @@ namespace Beaver.Commands.Roofs
                 mRafList.Clear();
                 mSelectedCnt2 = 0;
                 mSelectedCnt1 = 0;
-                eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_highlight);
+                eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.component);
                 // A new collection is needed because the filter set in step 2 (split-line types)
                 // would otherwise stay active.
                 eg.D3DModelCache.mParameter.mPickFilter = new intCollection();//clear filter
@@ -229,18 +229,18 @@ namespace Beaver.Commands.Roofs
                         // entries; entry 0 belongs to the end piece.
                         iCI++;//Interaction einsetze vor dem Schnitt der Bauteilen
 
-                        EqPlane planeLast = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.axis).GetPlaneXZ(0);
+                        EqPlane planeLast = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.not).GetPlaneXZ(0);
 
                         EqPlane planeTest = null;
                         // The next split line bounds the far end of this interval. The last split
                         // line has no neighbour, so its piece runs to the part end.
                         if (i + 1 < eg.countBoxElements)
-                            planeTest = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i + 1].mTreeID, ePageTypes.axis).GetPlaneXZ(0);
+                            planeTest = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i + 1].mTreeID, ePageTypes.not).GetPlaneXZ(0);
 
                         for (int j = 0; j < mSelectedCnt1; j++)
                         {
                             helptree = new NCTreeStructW();
-                            FormularCut mForm = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[j].mTreeID, ePageTypes.axis);
+                            FormularCut mForm = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[j].mTreeID, ePageTypes.not);
                             EqRay ray = mForm.GetAxis();
 
                             VecXYZ cutPoint = ray.InterSection(planeLast);
@@ -351,12 +351,12 @@ namespace Beaver.Commands.Roofs
                 {
                     // Second pass: every split line trims the original part down to the piece on
                     // the remaining side.
-                    EqPlane planeLast = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.axis).GetPlaneXZ(0);
+                    EqPlane planeLast = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.not).GetPlaneXZ(0);
 
                     for (int j = 0; j < mSelectedCnt1; j++)
                     {
                         helptree = new NCTreeStructW();
-                        FormularCut mForm = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[j].mTreeID, ePageTypes.axis);
+                        FormularCut mForm = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[j].mTreeID, ePageTypes.not);
                         EqRay ray = mForm.GetAxis();
 
                         VecXYZ cutPoint = ray.InterSection(planeLast);
@@ -699,23 +699,23 @@ namespace Beaver.Commands.Roofs
                     if (eg.countBoxElements - mSelectedCnt1 == 1)//so, wenn noch di einzulegend ist bzw eingelguet
                     {
                         checkCnt = mSelectedCnt1;
-                        FormularCut fromEnd = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[mSelectedCnt1].mTreeID, ePageTypes.axis);
+                        FormularCut fromEnd = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[mSelectedCnt1].mTreeID, ePageTypes.not);
                         ray = fromEnd.GetAxis();
                     }
                     else
                     {
                         // With more than one split line, the length is the distance between the
                         // last two split lines, measured at the start or end of the previous one.
-                        FormularCut fromStart = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[eg.countBoxElements - 2].mTreeID, ePageTypes.axis);
+                        FormularCut fromStart = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[eg.countBoxElements - 2].mTreeID, ePageTypes.not);
                         rayFirst = fromStart.GetAxis();
-                        FormularCut fromEnd = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[eg.countBoxElements - 1].mTreeID, ePageTypes.axis);
+                        FormularCut fromEnd = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[eg.countBoxElements - 1].mTreeID, ePageTypes.not);
                         ray = fromEnd.GetAxis();
                     }
                 }
                 else
                 {
                     checkCnt = mSelectedCnt1;
-                    FormularCut fromEnd = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[eg.countBoxElements - 1].mTreeID, ePageTypes.axis);
+                    FormularCut fromEnd = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[eg.countBoxElements - 1].mTreeID, ePageTypes.not);
                     ray = fromEnd.GetAxis();
                 }
 
@@ -768,12 +768,12 @@ namespace Beaver.Commands.Roofs
                     EqRay ray;
                     if (mStep == 2)
                     {
-                        FormularCut fromEnd1 = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.axis);
+                        FormularCut fromEnd1 = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.not);
                         ray = fromEnd1.GetAxis();
                     }
                     else
                     {
-                        FormularCut fromEnd1 = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.axis);
+                        FormularCut fromEnd1 = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.not);
                         ray = fromEnd1.GetAxis();
                         // Outside step 2 the axis is reversed, so Org and NewP2 swap their meaning
                         // for the end chosen below.

@@ -212,7 +212,7 @@ namespace Beaver.Commands.Roofs
                 {
                     // The surface being trimmed is not highlighted as its own target.
                     if (mCurrentTreeID != mComID)
-                        eg.view.SetBoxElement(eBoxTypes.box_highlight, mCurrentInterPoint.P, mCurrentTreeID);
+                        eg.view.SetBoxElement(eBoxTypes.eBoxElement, mCurrentInterPoint.P, mCurrentTreeID);
                 }
                 eg.view.RefreshBoxes();
             }
@@ -301,7 +301,7 @@ namespace Beaver.Commands.Roofs
 	            mTree.SOLID_CollectionCreate(2);
 	            eg.view.ClearRunningObjs();
 	            MBaseObj obj = MBaseObj.CreateFromSolid(mTree, 0);
-	            obj.mBoxTyp = eBoxTypes.box;
+	            obj.mBoxTyp = eBoxTypes.eBoxComponent;
 	            eg.D3DModelCache.boxCollection.Add(obj);
                 eg.view.RefreshBoxes();
             }

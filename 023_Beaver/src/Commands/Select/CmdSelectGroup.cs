@@ -68,7 +68,7 @@ namespace Beaver.Commands.Select
                 case eSelGroupTyp.wall: 
                     // Wall picks are limited to wall, wall core, panel and listed material layers;
                     // the unpick filter is cleared.
-                    Mdi.currentHowBtns = new HowSelectWall(this, eSelectDialogTypes.multy, eBoxTypes.box_highlight);
+                    Mdi.currentHowBtns = new HowSelectWall(this, eSelectDialogTypes.multy, eBoxTypes.Sel_Selected);
                     eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
                     eg.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Node_matWWall);
                     eg.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Node_matWWallCore);
@@ -84,7 +84,7 @@ namespace Beaver.Commands.Select
 
                 case eSelGroupTyp.elementGroup: 
                 default:
-                    Mdi.currentHowBtns = new HowSelectGroupSingle(this, eSelectDialogTypes.multy, eBoxTypes.box_group);
+                    Mdi.currentHowBtns = new HowSelectGroupSingle(this, eSelectDialogTypes.multy, eBoxTypes.Sel_SelectedGroup);
                     // Group picks accept every kind of part.
                     eg.D3DModelCache.mParameter.mPickFilter = null;
                     eg.D3DModelCache.mParameter.mUnPickFilter = null;
@@ -137,7 +137,7 @@ namespace Beaver.Commands.Select
         {
             // Only a repeat key keeps the previous selection; any other key clears it before a new
             // pick command starts.
-            if (Mdi.cursorStyle.keyTyp != CursorStyles.eKeyTyp.ShiftKey)
+            if (Mdi.cursorStyle.keyTyp != CursorStyles.eKeyTyp.ktRepeatKey)
             {
                 CmdHowBase.ClearSelectedBoxes(Mdi, mSelectedIdBevor);
                 mSelectedIdBevor.Clear();

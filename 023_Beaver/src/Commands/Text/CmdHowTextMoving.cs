@@ -17,7 +17,7 @@ namespace Beaver.Commands.Text
 
         protected override void SetStep1()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             // Step 1 only picks points on text annotations, so the start point must belong to an
             // existing text.
             eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(new int[] { (int)eObj2DTypes.text });
@@ -32,7 +32,7 @@ namespace Beaver.Commands.Text
 
         protected override void SetStep2()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             // With no pick filter, step 2 accepts any point as the drop target, except points in
             // normal and reference groups.
             eg.D3DModelCache.mParameter.mPickFilter = null;

@@ -109,11 +109,11 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
     Globals.mPickEnable = true;
 
 
-    eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.wireframe;
+    eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PickTypeBoxElement;
 
     if (mListType == eListType.legendTextArea)
     {
-      HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.box_surface, 1);
+      HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.boxFlach, 1);
     }
     ShowCurrendStatus();
 
@@ -266,7 +266,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
             if (eg.mProject.mLegendeSettings.bRoofAngel)
             {
               string sNeig = eg.NcTree.NODE_AttribGet("Pitch", eg.NcTree.NODE_GetParentID());
-              if (eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.pc)
+              if (eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.Percentage)
               {
                 mTexte.Add(
                   eg.StrMan.FindStringByKey("Dachneigung") + ": " + ProjectData.ConvertAngelToPCString(Double.Parse(sNeig), true));
@@ -1105,7 +1105,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
                   }
                   if (eg.mProject.mLegendeSettings.bCeilingAngle)
                   {
-                    if (eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.pc)
+                    if (eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.Percentage)
                     {
                       mTexte.Add("   " + eg.StrMan.FindStringByKey("Angles") + ": " + ProjectData.ConvertAngelToPCString(item.Angle, true));
                     }
@@ -1178,11 +1178,11 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
             {
               if (eg.mProject.mLegendSettingsTextArea.bTopEdge || eg.mProject.mLegendSettingsTextArea.bLowerEdge)
               {
-                FormularCut fc = new FormularCut(eg.NcTree, currentTreeID, ePageTypes.top_4);
+                FormularCut fc = new FormularCut(eg.NcTree, currentTreeID, ePageTypes.page_TOP);
                 double horizontal =
                    fc.matrix.ComputeAxisRotation();
 
-                FormularCut fc2 = new FormularCut(eg.NcTree, currentTreeID, ePageTypes.axis);
+                FormularCut fc2 = new FormularCut(eg.NcTree, currentTreeID, ePageTypes.page_WY);
                 double page = fc2.matrix.ComputeAxisRotation();
 
                 if (horizontal == 0 || page == 0)
@@ -1288,27 +1288,27 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
   {
     switch (unit)
     {
-      case DoubleEdit.eLengthUnit.cm:
+      case DoubleEdit.eLengthUnit.Centimeter:
 
-        return BeaverDll.eMeasureUnit.cm;
-      case DoubleEdit.eLengthUnit.foot:
+        return BeaverDll.eMeasureUnit.Centimeter;
+      case DoubleEdit.eLengthUnit.DecimalFoot:
 
-        return BeaverDll.eMeasureUnit.foot;
-      case DoubleEdit.eLengthUnit.inch:
+        return BeaverDll.eMeasureUnit.Foot;
+      case DoubleEdit.eLengthUnit.DecimalInch:
 
-        return BeaverDll.eMeasureUnit.inch;
-      case DoubleEdit.eLengthUnit.dm:
+        return BeaverDll.eMeasureUnit.Inch;
+      case DoubleEdit.eLengthUnit.FormatedInch:
 
-        return BeaverDll.eMeasureUnit.dm;
-      case DoubleEdit.eLengthUnit.m:
+        return BeaverDll.eMeasureUnit.Finch;
+      case DoubleEdit.eLengthUnit.FractionInch:
 
-        return BeaverDll.eMeasureUnit.m;
-      case DoubleEdit.eLengthUnit.mm:
+        return BeaverDll.eMeasureUnit.FracIn;
+      case DoubleEdit.eLengthUnit.Millimeter:
 
-        return BeaverDll.eMeasureUnit.mm;
+        return BeaverDll.eMeasureUnit.Millimeter;
       default:
 
-        return BeaverDll.eMeasureUnit.cm;
+        return BeaverDll.eMeasureUnit.unknown;
     }
   }
 
@@ -1401,7 +1401,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
               if (o != null)
               {
-                eg.view.SetBoxElement(BeaverDll.eBoxTypes.box_surface, p.P, o.mTreeID);
+                eg.view.SetBoxElement(BeaverDll.eBoxTypes.boxFlach, p.P, o.mTreeID);
               }
               else if (mCurrentObj2D != null)
               {

@@ -163,7 +163,7 @@ namespace Beaver.Commands.Text
                 // back to single picking before control returns.
                 if (!sender.IsBeingDragged && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.pickSingle;
 
                     Mdi.SetOneCommandBack(mChildView);
                 }

@@ -881,7 +881,7 @@ namespace Beaver.Commands.Text
 				foreach (string s in texte)
 				{
 					Obj2DTextMM t = new Obj2DTextMM(s, (int)mMdiParent.ActiveChildViewBase.CaptionSettings.Index_TXT_DEFAULT,
-						eTextPlacePoint.top_left, new VecXYZ(startX, startY, 0), 0, null);
+						eTextPlacePoint.LeftTop, new VecXYZ(startX, startY, 0), 0, null);
 					t.mEdgeColor = t.mFillColor = System.Drawing.Color.FromArgb(mMdiParent.ActiveChildViewBase.CaptionSettings.Color_TXT_DEFAULT);
                     // 81041 marks these texts as parts-list labels for filtering.
                     t.mFilterNumber = 81041; // Nummer für Beschriftung Stückliste

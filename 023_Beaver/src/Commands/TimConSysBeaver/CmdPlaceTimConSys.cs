@@ -36,7 +36,7 @@ namespace Beaver.Commands.TimConSysBeaver
             mTextStep2 = eg.StrMan.FindStringByKey("bestaetigen");
             mTextFunction = eg.StrMan.FindStringByKey("stahlteil-einf");
 
-            mSelCompBoxTyp = BeaverDll.eBoxTypes.box_highlight;
+            mSelCompBoxTyp = BeaverDll.eBoxTypes.select0;
             SetStepOne();
         }
 

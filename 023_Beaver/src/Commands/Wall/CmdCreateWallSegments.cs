@@ -32,7 +32,7 @@ namespace Beaver.Commands.Wall
             mTextFunction = parent.StrMan.FindStringByKey("RoundWall");
             SetStepText(iType);
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PickGeomPoints;
             // Model values are scaled by 0.01 for the view; CreateWallSegments multiplies them by
             // 100 again.
             mdNiveau = eg.NcTree.NODE_GetMatrix(eg.mProject.CurrentBuildSectionID).Get43()*0.01;

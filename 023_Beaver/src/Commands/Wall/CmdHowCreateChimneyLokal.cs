@@ -134,7 +134,7 @@ namespace Beaver.Commands.Wall
             eg.view.ClearRunningObjs();
             eg.view.RefreshBoxes();
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PICK_SELECT_ALL_TRIANGLES;
             ShowCurrendStatus();
         }
 
@@ -146,7 +146,7 @@ namespace Beaver.Commands.Wall
             eg.view.ClearRunningObjs();
             eg.view.RefreshBoxes();
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
+            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PICK_SELECT_ALL_TRIANGLES;
             // Step two needs a handle point even when step one was skipped by going back from step
             // three.
             if(mHandlePoint == null)
@@ -440,7 +440,7 @@ namespace Beaver.Commands.Wall
                     return false;
                 foreach (MBaseObj obj in mGroupObjs)
                 {
-                    obj.mBoxTyp = eBoxTypes.box;
+                    obj.mBoxTyp = eBoxTypes.eROOF;
                     obj.mMaterialItem = 0;
                 }
                 return true;
@@ -832,7 +832,7 @@ namespace Beaver.Commands.Wall
                                 MBaseObj mbaseobj = MBaseObj.CreateFromSolid(tree, i);
                                 if (mbaseobj != null)
                                 {
-                                    mbaseobj.mBoxTyp = eBoxTypes.box;
+                                    mbaseobj.mBoxTyp = eBoxTypes.eROOF;
                                     mbaseobj.mMaterialItem = 0;
                                     eg.D3DModelCache.boxCollection.Add(mbaseobj);
                                 }

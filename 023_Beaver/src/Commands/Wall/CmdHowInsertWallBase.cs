@@ -286,7 +286,7 @@ namespace Beaver.Commands.Wall
                                                                              layerth.LayerThick * 0.01,
                                                                              (Height - layerth.LayerStartZ + layerth.LayerHight) * 0.01);
                     if (newAddSelectionObj != null) {
-                        newAddSelectionObj.mBoxTyp = eBoxTypes.box_running_line;
+                        newAddSelectionObj.mBoxTyp = eBoxTypes.runningWall;
                         newAddSelectionObj.mMaterialItem =0;
                         eg.D3DModelCache.boxCollection.Add(newAddSelectionObj);
                     }
@@ -314,7 +314,7 @@ namespace Beaver.Commands.Wall
                 MBaseObj newAddSelectionObj = null;
                 newAddSelectionObj = SolidTesselObj.CreateSelectionSolid(svdMatrix, Length, Width, Height);
                 if (newAddSelectionObj != null) {
-                    newAddSelectionObj.mBoxTyp = eBoxTypes.box_running_line;                
+                    newAddSelectionObj.mBoxTyp = eBoxTypes.runningWall;                
                     newAddSelectionObj.mMaterialItem = 0;
                     eg.D3DModelCache.boxCollection.Add(newAddSelectionObj);
                 }

@@ -42,7 +42,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStepOne()
 		{
-			base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
 			if (eg != null)
 			{
 				eg.view.ClearBoxes();
@@ -60,7 +60,7 @@ namespace Beaver.Commands.Wall
 			if (eg != null && !(mNullPlane == null))
 			{
 				mStep = 2;
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
 				ShowCurrendStatus();
 			}
 		}

@@ -35,7 +35,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStepOne()
 		{
-			base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+			base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
 			if (eg != null)
 			{
 				eg.view.ClearBoxes();

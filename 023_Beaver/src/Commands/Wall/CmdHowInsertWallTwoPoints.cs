@@ -35,7 +35,7 @@ namespace Beaver.Commands.Wall
 			if (eg != null)
 			{
 				mStep = 1;
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
 				eg.D3DModelCache.mParameter.mPickFilter = null;
 				eg.D3DModelCache.mParameter.mUnPickFilter = null;
 				eg.view.ClearBoxes();
@@ -50,7 +50,7 @@ namespace Beaver.Commands.Wall
 			if (eg != null && mPoint1 != null)
 			{
 				mStep = 2;
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
 				ShowCurrendStatus();
 				// The reference plane is moved to pass through the chosen start point, so the end
 				// point is picked at the same height. mNullPlane must exist at this point.

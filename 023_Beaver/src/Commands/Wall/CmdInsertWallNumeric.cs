@@ -61,7 +61,7 @@ namespace Beaver.Commands.Wall
                 return;
 
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_POINT;
 
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
@@ -79,7 +79,7 @@ namespace Beaver.Commands.Wall
                 return;
 
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_POINT;
 
             ShowCurrendStatus();
         }
@@ -304,7 +304,7 @@ namespace Beaver.Commands.Wall
                             {
                                 // Preview solids use a selection box type and material 0 so they
                                 // look different from placed walls.
-                                mObj.mBoxTyp = eBoxTypes.box_highlight;
+                                mObj.mBoxTyp = eBoxTypes.BOXTYP_EDIT_SELECTED6;
 
                                 mObj.mMaterialItem = 0;
                                 eg.D3DModelCache.boxCollection.Add(mObj);

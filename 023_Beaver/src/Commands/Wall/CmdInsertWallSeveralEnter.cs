@@ -123,7 +123,7 @@ namespace Beaver.Commands.Wall
             eg.view.RefreshBoxes();
 
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_POINT;
 
             // No context menu in step 1, so a right click there goes back a step and does not open
             // the menu.
@@ -143,7 +143,7 @@ namespace Beaver.Commands.Wall
 				return;
 
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_POINT;
 
             eg.ContextMenu = contextMenuWall;
             ShowCurrendStatus();

@@ -48,7 +48,7 @@ namespace Beaver.Commands.Wall
 
 				eg.D3DModelCache.mParameter.mUnPickFilter = null;
 				eg.D3DModelCache.mParameter.mPickFilter = FilterCol;
-				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_highlight, false);
+				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.BOXTYP_EDIT_SELECTED8, false);
 				ShowCurrendStatus();
 			}
 			catch(Exception exp)

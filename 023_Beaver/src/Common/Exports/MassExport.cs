@@ -100,12 +100,12 @@ namespace Beaver.Common.Exports
                 mMdi.D3DModelCache.ClearBoxes();
                 for (int i = 0; i < ids.Count; ++i)
                 {
-                    mMdi.D3DModelCache.SetBoxElement(eBoxTypes.box_highlight, null, ids[i], mMdi.mProject.defaultValues.mBorderThickness);
+                    mMdi.D3DModelCache.SetBoxElement(eBoxTypes.eMassBoxInPrintList, null, ids[i], mMdi.mProject.defaultValues.mBorderThickness);
                     longArrayW additionJoist = mMdi.NcTree.BOUGH_GetComNodeIDs(ids[i]);
                     if (additionJoist != null)
                     {
                         foreach (int id in additionJoist.mArray)
-                            mMdi.D3DModelCache.SetBoxElement(eBoxTypes.box_highlight, null, id, mMdi.mProject.defaultValues.mBorderThickness);
+                            mMdi.D3DModelCache.SetBoxElement(eBoxTypes.eMassBoxInPrintList, null, id, mMdi.mProject.defaultValues.mBorderThickness);
                     }
                 }
             }
@@ -191,7 +191,7 @@ namespace Beaver.Common.Exports
                             {
                                 VecXYZ pt = new VecXYZ(offsetXRow + 0.0005, offsetY + textOffsetY + 0.0005, 0.0);
                                 if (lines.Length > 1) pt = new VecXYZ(offsetXRow + 0.0005, offsetY + offsetYRow * 0.5, 0.0);
-                                Obj2DTextMM t = new Obj2DTextMM(lines[i], (int)cvd.CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left, pt,
+                                Obj2DTextMM t = new Obj2DTextMM(lines[i], (int)cvd.CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.eDownLeft, pt,
                                                                 0, new SolidBrush(Color.Black));
                                 t.filterNumber = (int)eViewFilters.ePrintListText;
                                 t.partialGraphics = cvd.mGraphics.mPartials[0];
@@ -212,7 +212,7 @@ namespace Beaver.Common.Exports
                             grp.Add(r);
                             VecXYZ pt = new VecXYZ(offsetXRow + 0.0005, offsetY + textOffsetY + 0.0005, 0.0);
                             if (lines.Length > 1) pt = new VecXYZ(offsetXRow + 0.0005, offsetY + offsetYRow * 0.5, 0.0);
-                            Obj2DTextMM t = new Obj2DTextMM(data.Key, (int)cvd.CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.bottom_left, pt,
+                            Obj2DTextMM t = new Obj2DTextMM(data.Key, (int)cvd.CaptionSettings.Index_TXT_DEFAULT, eTextPlacePoint.eDownLeft, pt,
                                                             0, new SolidBrush(Color.Black));
                             t.filterNumber = (int)eViewFilters.ePrintListText;
                             t.partialGraphics = cvd.mGraphics.mPartials[0];

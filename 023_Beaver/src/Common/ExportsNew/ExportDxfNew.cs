@@ -212,7 +212,7 @@ namespace Beaver.Common.ExportsNew
                             // Hidden-line views, wall views and multi-views are exported as
                             // polylines. Other display modes are rebuilt from the outline edges of
                             // their triangles.
-                            if (view.displayMode == BeaverDll.eDisplayModes.hiddenline || isMultiOrWall)
+                            if (view.displayMode == BeaverDll.eDisplayModes.hiddenLine || isMultiOrWall)
                                 WritePolyLine(model, partials, ref counter, view, isMultiOrWall, settings[settingIndex].mMeasurement);
                             else
                                 WriteTriangleGroup(model, partials, ref counter, isMultiOrWall);
@@ -291,7 +291,7 @@ namespace Beaver.Common.ExportsNew
                             if (!view.graphics2D.mIsSingleCompDrawing)
                                 WriteLine(model, partials);
 
-                            if (view.displayMode == BeaverDll.eDisplayModes.hiddenline || isMultiOrWall)
+                            if (view.displayMode == BeaverDll.eDisplayModes.hiddenLine || isMultiOrWall)
                                 WritePolyLine(model, partials, ref counter, view, isMultiOrWall, settings[settingIndex].mMeasurement);
                             else
                                 WriteTriangleGroup(model, partials, ref counter, isMultiOrWall);
@@ -723,7 +723,7 @@ namespace Beaver.Common.ExportsNew
                     if (child is ChildPerspectiveDrawing)
                     {
                         ChildPerspectiveDrawing perspective = child as ChildPerspectiveDrawing;
-                        objs = mMdi.D3DModelCache.ComputeHiddenSurface(child.graphics2D, BeaverDll.eDisplayModes.hiddenline, Matrix43.Init(), perspective.mVisualAngles, perspective.mComponentFilter, perspective.mLayerFilter);
+                        objs = mMdi.D3DModelCache.ComputeHiddenSurface(child.graphics2D, BeaverDll.eDisplayModes.hiddenSurface, Matrix43.Init(), perspective.mVisualAngles, perspective.mComponentFilter, perspective.mLayerFilter);
                     }
                     else
                     {
@@ -1890,8 +1890,8 @@ namespace Beaver.Common.ExportsNew
                                 case BeaverDll.eMeasureUnit.dm: label += "dm"; break;
                                 case BeaverDll.eMeasureUnit.m: label += "m"; break;
                                 case BeaverDll.eMeasureUnit.inch: label += "in"; break;
-                                case BeaverDll.eMeasureUnit.foot: label += "ft"; break;
-                                case BeaverDll.eMeasureUnit.yard: label += "yd"; break;
+                                case BeaverDll.eMeasureUnit.ft: label += "ft"; break;
+                                case BeaverDll.eMeasureUnit.yd: label += "yd"; break;
                                 default: label += "mm"; break;
                             }
                         }
@@ -1907,7 +1907,7 @@ namespace Beaver.Common.ExportsNew
                         DxfText dxfText = new DxfText();
                         TextHorizontalAlignment horizontal;
                         TextVerticalAlignment vertical;
-                        SetTheAlingment(out horizontal, out vertical, eTextPlacePoint.bottom_left);
+                        SetTheAlingment(out horizontal, out vertical, eTextPlacePoint.bottomLeft);
                         if (horizontal == TextHorizontalAlignment.Left && vertical == TextVerticalAlignment.Baseline)
                         {
                             dxfText.AlignmentPoint1 = GetPoint3D(p1.X * mScalFactor, p1.Y * mScalFactor, 0d);
@@ -2369,8 +2369,8 @@ namespace Beaver.Common.ExportsNew
                         case BeaverDll.eMeasureUnit.dm: label += "dm"; break;
                         case BeaverDll.eMeasureUnit.m: label += "m"; break;
                         case BeaverDll.eMeasureUnit.inch: label += "in"; break;
-                        case BeaverDll.eMeasureUnit.foot: label += "ft"; break;
-                        case BeaverDll.eMeasureUnit.yard: label += "yd"; break;
+                        case BeaverDll.eMeasureUnit.ft: label += "ft"; break;
+                        case BeaverDll.eMeasureUnit.yd: label += "yd"; break;
                         default: label += "mm"; break;
                     }
                 }

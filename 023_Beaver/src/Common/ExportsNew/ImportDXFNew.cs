@@ -1234,7 +1234,7 @@ namespace Beaver.Common.ExportsNew
                             }
                         }
                     }
-                    Obj2DTextMM txt = new Obj2DTextMM(t.SimplifiedText, fontIdx, eTextPlacePoint.center_center,
+                    Obj2DTextMM txt = new Obj2DTextMM(t.SimplifiedText, fontIdx, eTextPlacePoint.emidmidle,
                         new VecXYZ(pos), t.Rotation * 180 / Math.PI, System.Drawing.Brushes.Black);
                     txt.partialGraphics = m2DViewGraphics.mPartials[0];
                     txt.mTag = t.Layer.Name;
@@ -1291,7 +1291,7 @@ namespace Beaver.Common.ExportsNew
                     rotation *= 180 / Math.PI;
                     if (rotation < 0) { rotation += 90.0; }
                     else if (rotation > 90) { rotation -= 90.0; }
-                    Obj2DTextMM txt = new Obj2DTextMM(t.SimplifiedText, fontIdx, eTextPlacePoint.center_center,
+                    Obj2DTextMM txt = new Obj2DTextMM(t.SimplifiedText, fontIdx, eTextPlacePoint.emidmidle,
                         new VecXYZ(pos), rotation, System.Drawing.Brushes.Black);
                     txt.partialGraphics = m2DViewGraphics.mPartials[0];
                     txt.mTag = t.Layer.Name;
@@ -1352,7 +1352,7 @@ namespace Beaver.Common.ExportsNew
                     line2St = new VecXY(EqRay.SounderPoint(dimLine, new VecXYZ(line2St)));
 
                     MeasureFormatPara para = new MeasureFormatPara();
-                    para.mMeasureChainType = eMeasureTypes.chaining;
+                    para.mMeasureChainType = eMeasureTypes.DISTANCE_TO_CHAINING;
                     Obj2DMeasurementChain mesChain = new Obj2DMeasurementChain(m2DViewGraphics.mPartials[0], line1St, line2St, 0, para, 81003);
                     MeasurePointChaining mesPt = new MeasurePointChaining(mesChain, line1St, line1St.GetDistanceTo(line2St));
                     mesChain.AddMeasurePoint(mesPt, true);
@@ -1393,7 +1393,7 @@ namespace Beaver.Common.ExportsNew
                     // Aligned dimensions are not projected, so the chain measures the direct
                     // distance between the extension points.
                     MeasureFormatPara para = new MeasureFormatPara();
-                    para.mMeasureChainType = eMeasureTypes.chaining;
+                    para.mMeasureChainType = eMeasureTypes.DISTANCE_TO_CHAINING;
                     Obj2DMeasurementChain mesChain = new Obj2DMeasurementChain(m2DViewGraphics.mPartials[0], line1St, line2St, 0, para, 81003);
                     MeasurePointChaining mesPt = new MeasurePointChaining(mesChain, line1St, line1St.GetDistanceTo(line2St));
                     mesChain.AddMeasurePoint(mesPt, true);
@@ -1435,8 +1435,8 @@ namespace Beaver.Common.ExportsNew
                     line2End.Y += m2DViewGraphics.mPartials[0].screenOriginYMeter + m2DViewGraphics.mPartials[0].mOrigin.Y;
 
                     MeasureFormatPara para = new MeasureFormatPara();
-                    para.mMeasureChainType = eMeasureTypes.angle;
-                    Obj2DMeasureAngle angle = new Obj2DMeasureAngle(pos, line1End, line2St, line2End, mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.deg);
+                    para.mMeasureChainType = eMeasureTypes.ANGLE;
+                    Obj2DMeasureAngle angle = new Obj2DMeasureAngle(pos, line1End, line2St, line2End, mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.degree);
                     angle.mTag = d.Layer.Name;
                     angle.mPartialRef = m2DViewGraphics.mPartials[0];
                     angle.mPartialItem = 0;

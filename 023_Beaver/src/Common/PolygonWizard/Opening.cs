@@ -382,7 +382,7 @@ namespace Beaver.Common.PolygonWizard
             DoubleBox doubleBox = new DoubleBox()
             {
                 BorderStyle = BorderStyle.FixedSingle,
-                MeasureTyp = eMeasureTyp.distance,
+                MeasureTyp = eMeasureTyp.mm,
                 CreateMeasureText = false,
                 Location = new Point((int) location.X, (int) location.Y),
                 BackColor = Color.Azure,

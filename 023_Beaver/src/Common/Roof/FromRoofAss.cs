@@ -211,7 +211,7 @@ namespace Beaver.Common.Roof
                                         wall = mProjectRef.MDI.PlugInMan.GetNewHRBWall(SetString.mWall, false);
                                         VelveRix.IHrbWall.ILayerParamObj wallLayer = wall.NewLayerParam();
                                         wallLayer.LayerName   = SetString.mWall;
-                                        wallLayer.LayerTyp    = VelveRix.IHrbWall.eILayerTypes.univers;
+                                        wallLayer.LayerTyp    = VelveRix.IHrbWall.eILayerTypes.ilt_RigidInfill;
                                         wallLayer.MatName = mProjectRef.MatDefs.GetMatStringByMachine(41000);
                                         wall.MatName = wallLayer.MatName;
                                         wall.layers.AddLpObj(wallLayer);
@@ -676,7 +676,7 @@ namespace Beaver.Common.Roof
                                         wall = mProjectRef.MDI.PlugInMan.GetNewHRBWall(SetString.mWall, false);
                                         VelveRix.IHrbWall.ILayerParamObj wallLayer = wall.NewLayerParam();
                                         wallLayer.LayerName = SetString.mWall;
-                                        wallLayer.LayerTyp = VelveRix.IHrbWall.eILayerTypes.univers;
+                                        wallLayer.LayerTyp = VelveRix.IHrbWall.eILayerTypes.ilt_RigidInfill;
                                         wallLayer.LayerThick = wizardStorey.InnerWallThick;
                                         wall.WallWidth = wizardStorey.InnerWallThick;
                                         wall.MatName = wallLayer.MatName = mProjectRef.MatDefs.GetMatStringByMachine(41000);

@@ -165,7 +165,7 @@ namespace Beaver.Common.Roof
 
 						MCppRoof.RoofEdgePointW eP2 = ((RoofSurface)sur2).ItemNext(i);
 
-						BeaverDll.Common.EqRay edges = new BeaverDll.Common.EqRay(eP1.X, eP1.Y, eP1.Z, eP2.X - eP1.X, eP2.Y - eP1.Y , eP2.Z - eP1.Z);
+						BeaverDll.Common.EqRay edges = new BeaverDll.Common.EqRay(eP1.x, eP1.y, eP1.z, eP2.x - eP1.x, eP2.y - eP1.y , eP2.z - eP1.z);
 						if(edges.Dir.Length() < dTol)
 							continue;
 

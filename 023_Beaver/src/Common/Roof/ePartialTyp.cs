@@ -8,6 +8,7 @@ namespace Beaver.Common.Roof
         MAIN  = 0,
         VERGE = 1,
         HIP   = 2,
-        EX    = 3
+        EX    = 3,
+        MainRoof = 4
     }
 }

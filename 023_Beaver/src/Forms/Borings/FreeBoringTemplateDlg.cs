@@ -152,7 +152,7 @@ namespace Beaver.Forms.Borings
          this.dbDs.decimalPlaces = 0;
          this.dbDs.dValue = 0D;
          resources.ApplyResources(this.dbDs, "dbDs");
-         this.dbDs.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dbDs.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
          this.dbDs.Name = "dbDs";
          this.dbDs.Leave += new System.EventHandler(this.dbDs_Leave);
          // 
@@ -162,7 +162,7 @@ namespace Beaver.Forms.Borings
          this.dbEyTop.decimalPlaces = 0;
          this.dbEyTop.dValue = 0D;
          resources.ApplyResources(this.dbEyTop, "dbEyTop");
-         this.dbEyTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dbEyTop.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
          this.dbEyTop.Name = "dbEyTop";
          this.dbEyTop.Leave += new System.EventHandler(this.dbEyTop_Leave);
          // 
@@ -178,7 +178,7 @@ namespace Beaver.Forms.Borings
          this.dbEyBot.decimalPlaces = 0;
          this.dbEyBot.dValue = 0D;
          resources.ApplyResources(this.dbEyBot, "dbEyBot");
-         this.dbEyBot.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dbEyBot.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
          this.dbEyBot.Name = "dbEyBot";
          this.dbEyBot.Leave += new System.EventHandler(this.dbEyBot_Leave);
          // 
@@ -200,7 +200,7 @@ namespace Beaver.Forms.Borings
          this.dbEy.decimalPlaces = 0;
          this.dbEy.dValue = 0D;
          resources.ApplyResources(this.dbEy, "dbEy");
-         this.dbEy.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dbEy.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
          this.dbEy.Name = "dbEy";
          this.dbEy.Leave += new System.EventHandler(this.dbEy_Leave);
          // 
@@ -216,7 +216,7 @@ namespace Beaver.Forms.Borings
          this.dbNy.decimalPlaces = 0;
          this.dbNy.dValue = 0D;
          resources.ApplyResources(this.dbNy, "dbNy");
-         this.dbNy.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+         this.dbNy.MeasureTyp = DoubleEdit.eMeasureTyp.none;
          this.dbNy.Name = "dbNy";
          this.dbNy.Leave += new System.EventHandler(this.dbNy_Leave);
          // 
@@ -232,7 +232,7 @@ namespace Beaver.Forms.Borings
          this.dbEx1.decimalPlaces = 0;
          this.dbEx1.dValue = 0D;
          resources.ApplyResources(this.dbEx1, "dbEx1");
-         this.dbEx1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dbEx1.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
          this.dbEx1.Name = "dbEx1";
          this.dbEx1.Leave += new System.EventHandler(this.dbEx1_Leave);
          // 
@@ -248,7 +248,7 @@ namespace Beaver.Forms.Borings
          this.dbEx.decimalPlaces = 0;
          this.dbEx.dValue = 0D;
          resources.ApplyResources(this.dbEx, "dbEx");
-         this.dbEx.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dbEx.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
          this.dbEx.Name = "dbEx";
          this.dbEx.Leave += new System.EventHandler(this.dbEx_Leave);
          // 
@@ -264,7 +264,7 @@ namespace Beaver.Forms.Borings
          this.dbNx.decimalPlaces = 0;
          this.dbNx.dValue = 0D;
          resources.ApplyResources(this.dbNx, "dbNx");
-         this.dbNx.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+         this.dbNx.MeasureTyp = DoubleEdit.eMeasureTyp.none;
          this.dbNx.Name = "dbNx";
          this.dbNx.Leave += new System.EventHandler(this.dbNx_Leave);
          // 
@@ -452,7 +452,7 @@ namespace Beaver.Forms.Borings
          this.dbDrillDepth.decimalPlaces = 0;
          this.dbDrillDepth.dValue = 0D;
          resources.ApplyResources(this.dbDrillDepth, "dbDrillDepth");
-         this.dbDrillDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dbDrillDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
          this.dbDrillDepth.Name = "dbDrillDepth";
          this.dbDrillDepth.Leave += new System.EventHandler(this.dbDrillDepth_Leave);
          // 

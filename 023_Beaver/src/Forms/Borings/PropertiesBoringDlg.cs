@@ -293,7 +293,7 @@ namespace Beaver.Forms.Borings
 			this.dbDrillDiameter.decimalPlaces = 0;
 			this.dbDrillDiameter.dValue = 0D;
 			resources.ApplyResources(this.dbDrillDiameter, "dbDrillDiameter");
-			this.dbDrillDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDrillDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.mt_length;
 			this.dbDrillDiameter.Name = "dbDrillDiameter";
 			// 
 			// labelX1
@@ -312,7 +312,7 @@ namespace Beaver.Forms.Borings
 			this.dbDeepDiameter.decimalPlaces = 0;
 			this.dbDeepDiameter.dValue = 0D;
 			resources.ApplyResources(this.dbDeepDiameter, "dbDeepDiameter");
-			this.dbDeepDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDeepDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.mt_length;
 			this.dbDeepDiameter.Name = "dbDeepDiameter";
 			// 
 			// labelX2
@@ -331,7 +331,7 @@ namespace Beaver.Forms.Borings
 			this.dbDeepDepth.decimalPlaces = 0;
 			this.dbDeepDepth.dValue = 0D;
 			resources.ApplyResources(this.dbDeepDepth, "dbDeepDepth");
-			this.dbDeepDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDeepDepth.MeasureTyp = DoubleEdit.eMeasureTyp.mt_length;
 			this.dbDeepDepth.Name = "dbDeepDepth";
 			// 
 			// labelX3

@@ -888,7 +888,7 @@ namespace Beaver.Forms.ChildViews
                             // own material and box type.
                             MBaseObj wallHighlightObj = modelobj.Clone();
                             wallHighlightObj.mMaterialItem = 0;
-                            wallHighlightObj.mBoxTyp = eBoxTypes.box_highlight;
+                            wallHighlightObj.mBoxTyp = eBoxTypes.Highlight;
                             mMdiParent.D3DModelCache.boxCollection.Add(wallHighlightObj);
                             break;
                         case 1:
@@ -902,7 +902,7 @@ namespace Beaver.Forms.ChildViews
                                 continue;
                             MBaseObj singleHighlightObj = modelobj.Clone();
                             singleHighlightObj.mMaterialItem = 0;
-                            singleHighlightObj.mBoxTyp = eBoxTypes.box_highlight;
+                            singleHighlightObj.mBoxTyp = eBoxTypes.Highlight;
                             mMdiParent.D3DModelCache.boxCollection.Add(singleHighlightObj);
                             break;
                         // There is no type filter here: any object whose tree id matches a checked
@@ -913,7 +913,7 @@ namespace Beaver.Forms.ChildViews
                                 continue;
                             MBaseObj singleCNCHighlightObj = modelobj.Clone();
                             singleCNCHighlightObj.mMaterialItem = 0;
-                            singleCNCHighlightObj.mBoxTyp = eBoxTypes.box_highlight;
+                            singleCNCHighlightObj.mBoxTyp = eBoxTypes.Highlight;
                             mMdiParent.D3DModelCache.boxCollection.Add(singleCNCHighlightObj);
                             break;
                         default:

@@ -75,7 +75,7 @@ namespace Beaver.Forms.Components
       this.doubleBoxFieldbroad.decimalPlaces = 0;
       this.doubleBoxFieldbroad.dValue = 0;
       resources.ApplyResources(this.doubleBoxFieldbroad, "doubleBoxFieldbroad");
-      this.doubleBoxFieldbroad.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxFieldbroad.MeasureTyp = DoubleEdit.eMeasureTyp.eMTcm;
       this.doubleBoxFieldbroad.Name = "doubleBoxFieldbroad";
       // 
       // doubleBoxToTheSparre
@@ -84,7 +84,7 @@ namespace Beaver.Forms.Components
       this.doubleBoxToTheSparre.decimalPlaces = 0;
       this.doubleBoxToTheSparre.dValue = 0;
       resources.ApplyResources(this.doubleBoxToTheSparre, "doubleBoxToTheSparre");
-      this.doubleBoxToTheSparre.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+      this.doubleBoxToTheSparre.MeasureTyp = DoubleEdit.eMeasureTyp.eMTscalar;
       this.doubleBoxToTheSparre.Name = "doubleBoxToTheSparre";
       this.doubleBoxToTheSparre.Leave += new System.EventHandler(this.doubleBoxToTheSparre_Leave);
       // 
@@ -106,7 +106,7 @@ namespace Beaver.Forms.Components
       this.doubleBoxOhMeasure.decimalPlaces = 0;
       this.doubleBoxOhMeasure.dValue = 0;
       resources.ApplyResources(this.doubleBoxOhMeasure, "doubleBoxOhMeasure");
-      this.doubleBoxOhMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxOhMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.eMTcm;
       this.doubleBoxOhMeasure.Name = "doubleBoxOhMeasure";
       // 
       // doubleBoxAboutOhMeasure
@@ -115,7 +115,7 @@ namespace Beaver.Forms.Components
       this.doubleBoxAboutOhMeasure.decimalPlaces = 0;
       this.doubleBoxAboutOhMeasure.dValue = 0;
       resources.ApplyResources(this.doubleBoxAboutOhMeasure, "doubleBoxAboutOhMeasure");
-      this.doubleBoxAboutOhMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxAboutOhMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.eMTcm;
       this.doubleBoxAboutOhMeasure.Name = "doubleBoxAboutOhMeasure";
       this.doubleBoxAboutOhMeasure.Leave += new System.EventHandler(this.doubleBoxAboutAxisMeasure_Leave);
       // 
@@ -137,7 +137,7 @@ namespace Beaver.Forms.Components
       this.doubleBoxEndCorner.decimalPlaces = 0;
       this.doubleBoxEndCorner.dValue = 0;
       resources.ApplyResources(this.doubleBoxEndCorner, "doubleBoxEndCorner");
-      this.doubleBoxEndCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxEndCorner.MeasureTyp = DoubleEdit.eMeasureTyp.eMTcm;
       this.doubleBoxEndCorner.Name = "doubleBoxEndCorner";
       this.doubleBoxEndCorner.Leave += new System.EventHandler(this.doubleBoxEndCorner_Leave);
       // 
@@ -147,7 +147,7 @@ namespace Beaver.Forms.Components
       this.doubleBoxStartCorner.decimalPlaces = 0;
       this.doubleBoxStartCorner.dValue = 0;
       resources.ApplyResources(this.doubleBoxStartCorner, "doubleBoxStartCorner");
-      this.doubleBoxStartCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxStartCorner.MeasureTyp = DoubleEdit.eMeasureTyp.eMTcm;
       this.doubleBoxStartCorner.Name = "doubleBoxStartCorner";
       this.doubleBoxStartCorner.Leave += new System.EventHandler(this.doubleBoxStartCorner_Leave);
       // 
@@ -169,7 +169,7 @@ namespace Beaver.Forms.Components
       this.doubleBoxFsE.decimalPlaces = 0;
       this.doubleBoxFsE.dValue = 0;
       resources.ApplyResources(this.doubleBoxFsE, "doubleBoxFsE");
-      this.doubleBoxFsE.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxFsE.MeasureTyp = DoubleEdit.eMeasureTyp.eMTcm;
       this.doubleBoxFsE.Name = "doubleBoxFsE";
       // 
       // doubleBoxFsS
@@ -178,7 +178,7 @@ namespace Beaver.Forms.Components
       this.doubleBoxFsS.decimalPlaces = 0;
       this.doubleBoxFsS.dValue = 0;
       resources.ApplyResources(this.doubleBoxFsS, "doubleBoxFsS");
-      this.doubleBoxFsS.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxFsS.MeasureTyp = DoubleEdit.eMeasureTyp.eMTcm;
       this.doubleBoxFsS.Name = "doubleBoxFsS";
       // 
       // labelFsS

@@ -171,7 +171,7 @@ namespace Beaver.Forms.Components
             this.dBoxSuppHeight.decimalPlaces = 0;
             this.dBoxSuppHeight.dValue = 0D;
             resources.ApplyResources(this.dBoxSuppHeight, "dBoxSuppHeight");
-            this.dBoxSuppHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dBoxSuppHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length_Metric;
             this.dBoxSuppHeight.Name = "dBoxSuppHeight";
             this.dBoxSuppHeight.Leave += new System.EventHandler(this.dBoxSuppHeight_Leave);
             // 
@@ -193,7 +193,7 @@ namespace Beaver.Forms.Components
             this.dBoxOverhang1.decimalPlaces = 0;
             this.dBoxOverhang1.dValue = 0D;
             resources.ApplyResources(this.dBoxOverhang1, "dBoxOverhang1");
-            this.dBoxOverhang1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dBoxOverhang1.MeasureTyp = DoubleEdit.eMeasureTyp.Length_Metric;
             this.dBoxOverhang1.Name = "dBoxOverhang1";
             this.dBoxOverhang1.Leave += new System.EventHandler(this.dBoxOverhang1_Leave);
             // 
@@ -203,7 +203,7 @@ namespace Beaver.Forms.Components
             this.dBoxOverhang2.decimalPlaces = 0;
             this.dBoxOverhang2.dValue = 0D;
             resources.ApplyResources(this.dBoxOverhang2, "dBoxOverhang2");
-            this.dBoxOverhang2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dBoxOverhang2.MeasureTyp = DoubleEdit.eMeasureTyp.Length_Metric;
             this.dBoxOverhang2.Name = "dBoxOverhang2";
             this.dBoxOverhang2.Leave += new System.EventHandler(this.dBoxOverhang2_Leave);
             // 
@@ -503,9 +503,9 @@ namespace Beaver.Forms.Components
                 return true;
             }
             // For library part types the name of the selected part replaces the typed name.
-            if(mParam.mCompoDimType == eComponentDimType.joist ||
-               mParam.mCompoDimType == eComponentDimType.steel ||
-               mParam.mCompoDimType == eComponentDimType.sheet)
+            if(mParam.mCompoDimType == eComponentDimType.BSPSquare ||
+               mParam.mCompoDimType == eComponentDimType.BSPRectangle ||
+               mParam.mCompoDimType == eComponentDimType.ProfileSheet)
             {
                 CompoName = ucCompentTypeSelection1.ComponentName;
             }
@@ -615,7 +615,7 @@ namespace Beaver.Forms.Components
                 // remains.
                 mParam.mTemplateComponent = null;
 
-                if (mParam.mCompoDimType == eComponentDimType.joist)
+                if (mParam.mCompoDimType == eComponentDimType.BSPSquare)
                 {
                     MCppLink.NCTreeStructW pNCTree = new MCppLink.NCTreeStructW(false);
                     if (pNCTree.NODE_SelectSteel(mParam.mCompoDimTypeName))
@@ -629,7 +629,7 @@ namespace Beaver.Forms.Components
                         if (pNCTree.SOLID_Compute(solidIndex))
                         {
                             pNCTree.NODE_SetAsCurrent(solidIndex);
-                            FormularCut cut = new FormularCut(pNCTree, solidIndex, ePageTypes.axis);
+                            FormularCut cut = new FormularCut(pNCTree, solidIndex, ePageTypes.PG_BEAMS);
                             mParam.mBeamHeight = this.ucCompentTypeSelection1.dbHeight.dValue = cut.sizeZ;
                             mParam.mBeamWidth = this.ucCompentTypeSelection1.dbWidth.dValue = cut.sizeY;
 
@@ -645,7 +645,7 @@ namespace Beaver.Forms.Components
                     // selection and computation succeeded. An exception before this line skips it.
                     pNCTree.Dispose();
                 }
-                else if (mParam.mCompoDimType == eComponentDimType.steel)
+                else if (mParam.mCompoDimType == eComponentDimType.BSPRectangle)
                 {
                     MCppLink.NCTreeStructW pNCTree = new MCppLink.NCTreeStructW(false);
                     if (pNCTree.NODE_SelectJoist(mParam.mCompoDimTypeName))
@@ -656,7 +656,7 @@ namespace Beaver.Forms.Components
                         if (pNCTree.SOLID_Compute(solidIndex))
                         {
                             pNCTree.NODE_SetAsCurrent(solidIndex);
-                            FormularCut cut = new FormularCut(pNCTree, solidIndex, ePageTypes.axis);
+                            FormularCut cut = new FormularCut(pNCTree, solidIndex, ePageTypes.PG_BEAMS);
                             mParam.mBeamHeight = this.ucCompentTypeSelection1.dbHeight.dValue = cut.sizeZ;
                             mParam.mBeamWidth = this.ucCompentTypeSelection1.dbWidth.dValue = cut.sizeY;
 
@@ -670,7 +670,7 @@ namespace Beaver.Forms.Components
                     }
                     pNCTree.Dispose();
                 }
-                else if (mParam.mCompoDimType == eComponentDimType.sheet)
+                else if (mParam.mCompoDimType == eComponentDimType.ProfileSheet)
                 {
                     MCppLink.NCTreeStructW pNCTree = new MCppLink.NCTreeStructW(false);
                     if (pNCTree.NODE_SelectSheet(mParam.mCompoDimTypeName))
@@ -681,7 +681,7 @@ namespace Beaver.Forms.Components
                         if (pNCTree.SOLID_Compute(solidIndex))
                         {
                             pNCTree.NODE_SetAsCurrent(solidIndex);
-                            FormularCut cut = new FormularCut(pNCTree, solidIndex, ePageTypes.axis);
+                            FormularCut cut = new FormularCut(pNCTree, solidIndex, ePageTypes.PG_BEAMS);
                             mParam.mBeamHeight = this.ucCompentTypeSelection1.dbHeight.dValue = cut.sizeZ;
                             mParam.mBeamWidth = this.ucCompentTypeSelection1.dbWidth.dValue = cut.sizeY;
 
@@ -699,16 +699,16 @@ namespace Beaver.Forms.Components
                 {
                     // With type None no component is built; the template stays null and the name
                     // box is enabled.
-                    if (mParam.mCompoDimType != eComponentDimType.timber)
+                    if (mParam.mCompoDimType != eComponentDimType.None)
                     {
                         MCppLink.NCTreeStructW pNCTree = new MCppLink.NCTreeStructW();
                         if (pNCTree.NODE_SelectComponent(mParam.mCompoDimTypeName))
                         {
                             // Rug, ProfileSheetOnBeams and G2 do not get the quill and chamber
                             // parameters together; each of the last two sets only its own.
-                            if ((mParam.mCompoDimType != eComponentDimType.joist)
-                             && (mParam.mCompoDimType != eComponentDimType.sheet)
-                             && (mParam.mCompoDimType != eComponentDimType.steel))
+                            if ((mParam.mCompoDimType != eComponentDimType.Rug)
+                             && (mParam.mCompoDimType != eComponentDimType.ProfileSheetOnBeams)
+                             && (mParam.mCompoDimType != eComponentDimType.G2))
                             {
                                 pNCTree.NODE_ComponentSetParameter("QZ", this.ucCompentTypeSelection1.dbQuill.dValue);
                                 // GZ is always set 0.1 above QZ. For example, quill 5 gives GZ
@@ -716,11 +716,11 @@ namespace Beaver.Forms.Components
                                 pNCTree.NODE_ComponentSetParameter("GZ", this.ucCompentTypeSelection1.dbQuill.dValue + 0.1);
                                 pNCTree.NODE_ComponentSetParameter("FB", this.ucCompentTypeSelection1.dbChamber.dValue);
                             }
-                            else if (mParam.mCompoDimType == eComponentDimType.sheet)
+                            else if (mParam.mCompoDimType == eComponentDimType.ProfileSheetOnBeams)
                             {
                                 pNCTree.NODE_ComponentSetParameter("RS", 3);
                             }
-                            else if (mParam.mCompoDimType == eComponentDimType.steel)
+                            else if (mParam.mCompoDimType == eComponentDimType.G2)
                             {
                                 pNCTree.NODE_ComponentSetParameter("FB", this.ucCompentTypeSelection1.dbChamber.dValue);
                             }

@@ -134,7 +134,7 @@ namespace Beaver.Forms.Components
             this.doubleBoxFsE.decimalPlaces = 0;
             this.doubleBoxFsE.dValue = 0D;
             resources.ApplyResources(this.doubleBoxFsE, "doubleBoxFsE");
-            this.doubleBoxFsE.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxFsE.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxFsE.Name = "doubleBoxFsE";
             // 
             // doubleBoxFsS
@@ -143,7 +143,7 @@ namespace Beaver.Forms.Components
             this.doubleBoxFsS.decimalPlaces = 0;
             this.doubleBoxFsS.dValue = 0D;
             resources.ApplyResources(this.doubleBoxFsS, "doubleBoxFsS");
-            this.doubleBoxFsS.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxFsS.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxFsS.Name = "doubleBoxFsS";
             // 
             // labelFsS
@@ -163,7 +163,7 @@ namespace Beaver.Forms.Components
             this.doubleBoxFieldbroad.decimalPlaces = 0;
             this.doubleBoxFieldbroad.dValue = 0D;
             resources.ApplyResources(this.doubleBoxFieldbroad, "doubleBoxFieldbroad");
-            this.doubleBoxFieldbroad.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxFieldbroad.MeasureTyp = DoubleEdit.eMeasureTyp.LengthCM;
             this.doubleBoxFieldbroad.Name = "doubleBoxFieldbroad";
             this.doubleBoxFieldbroad.Leave += new System.EventHandler(this.doubleBoxFieldbroad_Leave);
             // 
@@ -173,7 +173,7 @@ namespace Beaver.Forms.Components
             this.doubleBoxToTheSparre.decimalPlaces = 0;
             this.doubleBoxToTheSparre.dValue = 0D;
             resources.ApplyResources(this.doubleBoxToTheSparre, "doubleBoxToTheSparre");
-            this.doubleBoxToTheSparre.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxToTheSparre.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxToTheSparre.Name = "doubleBoxToTheSparre";
             this.doubleBoxToTheSparre.Leave += new System.EventHandler(this.doubleBoxToTheSparre_Leave);
             // 
@@ -195,7 +195,7 @@ namespace Beaver.Forms.Components
             this.doubleBoxOhMeasure.decimalPlaces = 0;
             this.doubleBoxOhMeasure.dValue = 0D;
             resources.ApplyResources(this.doubleBoxOhMeasure, "doubleBoxOhMeasure");
-            this.doubleBoxOhMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxOhMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.LengthCM;
             this.doubleBoxOhMeasure.Name = "doubleBoxOhMeasure";
             this.doubleBoxOhMeasure.Leave += new System.EventHandler(this.doubleBoxOhMeasure_Leave);
             // 
@@ -211,7 +211,7 @@ namespace Beaver.Forms.Components
             this.doubleBoxEndCorner.decimalPlaces = 0;
             this.doubleBoxEndCorner.dValue = 0D;
             resources.ApplyResources(this.doubleBoxEndCorner, "doubleBoxEndCorner");
-            this.doubleBoxEndCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxEndCorner.MeasureTyp = DoubleEdit.eMeasureTyp.LengthCM;
             this.doubleBoxEndCorner.Name = "doubleBoxEndCorner";
             this.doubleBoxEndCorner.Leave += new System.EventHandler(this.doubleBoxEndCorner_Leave);
             // 
@@ -221,7 +221,7 @@ namespace Beaver.Forms.Components
             this.doubleBoxStartCorner.decimalPlaces = 0;
             this.doubleBoxStartCorner.dValue = 0D;
             resources.ApplyResources(this.doubleBoxStartCorner, "doubleBoxStartCorner");
-            this.doubleBoxStartCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxStartCorner.MeasureTyp = DoubleEdit.eMeasureTyp.LengthCM;
             this.doubleBoxStartCorner.Name = "doubleBoxStartCorner";
             this.doubleBoxStartCorner.Leave += new System.EventHandler(this.doubleBoxStartCorner_Leave);
             // 

@@ -169,7 +169,7 @@ namespace Beaver.Forms.Components
 
             mPurlinID = purlinID;
 
-            FormularCut formularCut = new FormularCut(this.ProjectTree(), mPurlinID, ePageTypes.front_5);
+            FormularCut formularCut = new FormularCut(this.ProjectTree(), mPurlinID, ePageTypes.FacingPage);
 
             mPurlinAxis = formularCut.GetAxis();
 
@@ -242,7 +242,7 @@ namespace Beaver.Forms.Components
                 // told and the form closes after the finally block.
                 if (Math.Abs(mPurlinAxis.Dir.Z) < 0.001)
                 {
-                    FormularCut formularCut = new FormularCut(this.ProjectTree(), mPurlinID, ePageTypes.front_5);
+                    FormularCut formularCut = new FormularCut(this.ProjectTree(), mPurlinID, ePageTypes.FacingPage);
 
                     dbWholeWidth.dValue = dbEndPt.dValue - dbStartPt.dValue;
 
@@ -1614,7 +1614,7 @@ namespace Beaver.Forms.Components
 
                 foreach (MBaseObj obj in odm.objCollection)
                 {
-                    obj.mBoxTyp = eBoxTypes.box_and_side;
+                    obj.mBoxTyp = eBoxTypes.SideRails3;
                     obj.mMaterialItem = 0;
                     this.mMdiParent.D3DModelCache.boxCollection.Add(obj);
                 }
@@ -2094,7 +2094,7 @@ namespace Beaver.Forms.Components
             this.dbWholeWidth.CreateMeasureText = true;
             this.dbWholeWidth.decimalPlaces = 0;
             this.dbWholeWidth.dValue = 0D;
-            this.dbWholeWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWholeWidth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbWholeWidth.Name = "dbWholeWidth";
             // 
             // labelX5
@@ -2106,7 +2106,7 @@ namespace Beaver.Forms.Components
             this.labelX5.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX5, "labelX5");
             this.labelX5.Name = "labelX5";
-            this.labelX5.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX5.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // gpSide
             // 
@@ -2115,7 +2115,7 @@ namespace Beaver.Forms.Components
             // 
             // 
             this.gpSide.CanvasColor = System.Drawing.SystemColors.Control;
-            this.gpSide.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.gpSide.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.gpSide.Controls.Add(this.rbHeadSupMove);
             this.gpSide.Controls.Add(this.rbInside);
             this.gpSide.Controls.Add(this.rbMiddle);
@@ -2160,7 +2160,7 @@ namespace Beaver.Forms.Components
             this.rbHeadSupMove.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             resources.ApplyResources(this.rbHeadSupMove, "rbHeadSupMove");
             this.rbHeadSupMove.Name = "rbHeadSupMove";
-            this.rbHeadSupMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.rbHeadSupMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.rbHeadSupMove.TabStop = false;
             this.rbHeadSupMove.CheckedChanged += new System.EventHandler(this.rbSide_CheckedChanged);
             // 
@@ -2174,7 +2174,7 @@ namespace Beaver.Forms.Components
             this.rbInside.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             resources.ApplyResources(this.rbInside, "rbInside");
             this.rbInside.Name = "rbInside";
-            this.rbInside.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.rbInside.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.rbInside.TabStop = false;
             this.rbInside.CheckedChanged += new System.EventHandler(this.rbSide_CheckedChanged);
             // 
@@ -2191,7 +2191,7 @@ namespace Beaver.Forms.Components
             this.rbMiddle.CheckValue = "Y";
             resources.ApplyResources(this.rbMiddle, "rbMiddle");
             this.rbMiddle.Name = "rbMiddle";
-            this.rbMiddle.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.rbMiddle.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.rbMiddle.TabStop = false;
             this.rbMiddle.CheckedChanged += new System.EventHandler(this.rbSide_CheckedChanged);
             // 
@@ -2205,7 +2205,7 @@ namespace Beaver.Forms.Components
             this.rbOutside.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             resources.ApplyResources(this.rbOutside, "rbOutside");
             this.rbOutside.Name = "rbOutside";
-            this.rbOutside.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.rbOutside.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.rbOutside.TabStop = false;
             this.rbOutside.CheckedChanged += new System.EventHandler(this.rbSide_CheckedChanged);
             // 
@@ -2215,7 +2215,7 @@ namespace Beaver.Forms.Components
             this.dbHeadSupporting.CreateMeasureText = true;
             this.dbHeadSupporting.decimalPlaces = 0;
             this.dbHeadSupporting.dValue = 0D;
-            this.dbHeadSupporting.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeadSupporting.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbHeadSupporting.Name = "dbHeadSupporting";
             this.dbHeadSupporting.Leave += new System.EventHandler(this.dbHeadSupporting_Leave);
             // 
@@ -2228,7 +2228,7 @@ namespace Beaver.Forms.Components
             this.lblHeadSupporting.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblHeadSupporting, "lblHeadSupporting");
             this.lblHeadSupporting.Name = "lblHeadSupporting";
-            this.lblHeadSupporting.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblHeadSupporting.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // chbCreateHeadSupport
             // 
@@ -2242,7 +2242,7 @@ namespace Beaver.Forms.Components
             this.chbCreateHeadSupport.CheckValue = "Y";
             resources.ApplyResources(this.chbCreateHeadSupport, "chbCreateHeadSupport");
             this.chbCreateHeadSupport.Name = "chbCreateHeadSupport";
-            this.chbCreateHeadSupport.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbCreateHeadSupport.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbCreateHeadSupport.CheckedChanged += new System.EventHandler(this.chbCreateHeadSupport_CheckedChanged);
             // 
             // dbHeadSupportHeight
@@ -2251,7 +2251,7 @@ namespace Beaver.Forms.Components
             this.dbHeadSupportHeight.CreateMeasureText = true;
             this.dbHeadSupportHeight.decimalPlaces = 0;
             this.dbHeadSupportHeight.dValue = 0D;
-            this.dbHeadSupportHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeadSupportHeight.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbHeadSupportHeight.Name = "dbHeadSupportHeight";
             this.dbHeadSupportHeight.Leave += new System.EventHandler(this.dbHeadSupportHeight_Leave);
             // 
@@ -2261,7 +2261,7 @@ namespace Beaver.Forms.Components
             this.dbHeadSupportWidth.CreateMeasureText = true;
             this.dbHeadSupportWidth.decimalPlaces = 0;
             this.dbHeadSupportWidth.dValue = 0D;
-            this.dbHeadSupportWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeadSupportWidth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbHeadSupportWidth.Name = "dbHeadSupportWidth";
             this.dbHeadSupportWidth.Leave += new System.EventHandler(this.dbHeadSupportWidth_Leave);
             // 
@@ -2274,7 +2274,7 @@ namespace Beaver.Forms.Components
             this.lblHeadSupportHeight.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblHeadSupportHeight, "lblHeadSupportHeight");
             this.lblHeadSupportHeight.Name = "lblHeadSupportHeight";
-            this.lblHeadSupportHeight.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblHeadSupportHeight.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // lblHeadSupportWidth
             // 
@@ -2285,7 +2285,7 @@ namespace Beaver.Forms.Components
             this.lblHeadSupportWidth.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblHeadSupportWidth, "lblHeadSupportWidth");
             this.lblHeadSupportWidth.Name = "lblHeadSupportWidth";
-            this.lblHeadSupportWidth.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblHeadSupportWidth.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // gpSill
             // 
@@ -2294,7 +2294,7 @@ namespace Beaver.Forms.Components
             // 
             // 
             this.gpSill.CanvasColor = System.Drawing.SystemColors.Control;
-            this.gpSill.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.gpSill.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.gpSill.Controls.Add(this.dbSillMove);
             this.gpSill.Controls.Add(this.lbSillMove);
             this.gpSill.Controls.Add(this.chbCreateSill);
@@ -2338,7 +2338,7 @@ namespace Beaver.Forms.Components
             this.dbSillMove.CreateMeasureText = true;
             this.dbSillMove.decimalPlaces = 0;
             this.dbSillMove.dValue = 0D;
-            this.dbSillMove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSillMove.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbSillMove.Name = "dbSillMove";
             this.dbSillMove.Leave += new System.EventHandler(this.dbSillMove_Leave);
             // 
@@ -2351,7 +2351,7 @@ namespace Beaver.Forms.Components
             this.lbSillMove.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lbSillMove, "lbSillMove");
             this.lbSillMove.Name = "lbSillMove";
-            this.lbSillMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lbSillMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // chbCreateSill
             // 
@@ -2365,7 +2365,7 @@ namespace Beaver.Forms.Components
             this.chbCreateSill.CheckValue = "Y";
             resources.ApplyResources(this.chbCreateSill, "chbCreateSill");
             this.chbCreateSill.Name = "chbCreateSill";
-            this.chbCreateSill.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbCreateSill.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbCreateSill.CheckedChanged += new System.EventHandler(this.chbCreateSill_CheckedChanged);
             // 
             // dbSillHeight
@@ -2374,7 +2374,7 @@ namespace Beaver.Forms.Components
             this.dbSillHeight.CreateMeasureText = true;
             this.dbSillHeight.decimalPlaces = 0;
             this.dbSillHeight.dValue = 0D;
-            this.dbSillHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSillHeight.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbSillHeight.Name = "dbSillHeight";
             this.dbSillHeight.Leave += new System.EventHandler(this.dbSillHeight_Leave);
             // 
@@ -2384,7 +2384,7 @@ namespace Beaver.Forms.Components
             this.dbSillWidth.CreateMeasureText = true;
             this.dbSillWidth.decimalPlaces = 0;
             this.dbSillWidth.dValue = 0D;
-            this.dbSillWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSillWidth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbSillWidth.Name = "dbSillWidth";
             this.dbSillWidth.Leave += new System.EventHandler(this.dbSillWidth_Leave);
             // 
@@ -2397,7 +2397,7 @@ namespace Beaver.Forms.Components
             this.lblSillHeight.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblSillHeight, "lblSillHeight");
             this.lblSillHeight.Name = "lblSillHeight";
-            this.lblSillHeight.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblSillHeight.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // lblSillWidth
             // 
@@ -2408,7 +2408,7 @@ namespace Beaver.Forms.Components
             this.lblSillWidth.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblSillWidth, "lblSillWidth");
             this.lblSillWidth.Name = "lblSillWidth";
-            this.lblSillWidth.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblSillWidth.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // dbNivPurlin
             // 
@@ -2416,7 +2416,7 @@ namespace Beaver.Forms.Components
             this.dbNivPurlin.CreateMeasureText = true;
             this.dbNivPurlin.decimalPlaces = 0;
             this.dbNivPurlin.dValue = 0D;
-            this.dbNivPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbNivPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbNivPurlin.Name = "dbNivPurlin";
             // 
             // lblNivPurlin
@@ -2428,7 +2428,7 @@ namespace Beaver.Forms.Components
             this.lblNivPurlin.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblNivPurlin, "lblNivPurlin");
             this.lblNivPurlin.Name = "lblNivPurlin";
-            this.lblNivPurlin.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblNivPurlin.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // lblNivCurBuildSec
             // 
@@ -2439,7 +2439,7 @@ namespace Beaver.Forms.Components
             this.lblNivCurBuildSec.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblNivCurBuildSec, "lblNivCurBuildSec");
             this.lblNivCurBuildSec.Name = "lblNivCurBuildSec";
-            this.lblNivCurBuildSec.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblNivCurBuildSec.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // dbNivBuildSec
             // 
@@ -2447,7 +2447,7 @@ namespace Beaver.Forms.Components
             this.dbNivBuildSec.CreateMeasureText = true;
             this.dbNivBuildSec.decimalPlaces = 0;
             this.dbNivBuildSec.dValue = 0D;
-            this.dbNivBuildSec.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbNivBuildSec.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbNivBuildSec.Name = "dbNivBuildSec";
             this.dbNivBuildSec.Leave += new System.EventHandler(this.dbNivBuildSec_Leave);
             // 
@@ -2460,7 +2460,7 @@ namespace Beaver.Forms.Components
             this.lblStudWidth.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblStudWidth, "lblStudWidth");
             this.lblStudWidth.Name = "lblStudWidth";
-            this.lblStudWidth.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblStudWidth.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // dbCount
             // 
@@ -2468,7 +2468,7 @@ namespace Beaver.Forms.Components
             this.dbCount.CreateMeasureText = true;
             this.dbCount.decimalPlaces = 0;
             this.dbCount.dValue = 0D;
-            this.dbCount.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+            this.dbCount.MeasureTyp = DoubleEdit.eMeasureTyp.ORIGINALNUMERIC;
             this.dbCount.Name = "dbCount";
             this.dbCount.Leave += new System.EventHandler(this.dbCount_Leave);
             // 
@@ -2484,7 +2484,7 @@ namespace Beaver.Forms.Components
             this.chbLastStud.CheckValue = "Y";
             resources.ApplyResources(this.chbLastStud, "chbLastStud");
             this.chbLastStud.Name = "chbLastStud";
-            this.chbLastStud.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbLastStud.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbLastStud.CheckedChanged += new System.EventHandler(this.chbStud_CheckedChanged);
             // 
             // dbField
@@ -2493,7 +2493,7 @@ namespace Beaver.Forms.Components
             this.dbField.CreateMeasureText = true;
             this.dbField.decimalPlaces = 0;
             this.dbField.dValue = 0D;
-            this.dbField.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbField.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbField.Name = "dbField";
             // 
             // lblStudHeight
@@ -2505,7 +2505,7 @@ namespace Beaver.Forms.Components
             this.lblStudHeight.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblStudHeight, "lblStudHeight");
             this.lblStudHeight.Name = "lblStudHeight";
-            this.lblStudHeight.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblStudHeight.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // dbStudHeight
             // 
@@ -2513,7 +2513,7 @@ namespace Beaver.Forms.Components
             this.dbStudHeight.CreateMeasureText = true;
             this.dbStudHeight.decimalPlaces = 0;
             this.dbStudHeight.dValue = 0D;
-            this.dbStudHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbStudHeight.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbStudHeight.Name = "dbStudHeight";
             this.dbStudHeight.Leave += new System.EventHandler(this.dbStudHeight_Leave);
             // 
@@ -2529,7 +2529,7 @@ namespace Beaver.Forms.Components
             this.chbFirstStud.CheckValue = "Y";
             resources.ApplyResources(this.chbFirstStud, "chbFirstStud");
             this.chbFirstStud.Name = "chbFirstStud";
-            this.chbFirstStud.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbFirstStud.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbFirstStud.CheckedChanged += new System.EventHandler(this.chbStud_CheckedChanged);
             // 
             // dbStudWidth
@@ -2538,7 +2538,7 @@ namespace Beaver.Forms.Components
             this.dbStudWidth.CreateMeasureText = true;
             this.dbStudWidth.decimalPlaces = 0;
             this.dbStudWidth.dValue = 0D;
-            this.dbStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbStudWidth.Name = "dbStudWidth";
             this.dbStudWidth.Leave += new System.EventHandler(this.dbStudWidth_Leave);
             // 
@@ -2551,7 +2551,7 @@ namespace Beaver.Forms.Components
             this.lblField.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblField, "lblField");
             this.lblField.Name = "lblField";
-            this.lblField.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblField.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // lblCount
             // 
@@ -2562,7 +2562,7 @@ namespace Beaver.Forms.Components
             this.lblCount.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblCount, "lblCount");
             this.lblCount.Name = "lblCount";
-            this.lblCount.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblCount.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // gpCrossBar
             // 
@@ -2571,7 +2571,7 @@ namespace Beaver.Forms.Components
             // 
             // 
             this.gpCrossBar.CanvasColor = System.Drawing.SystemColors.Control;
-            this.gpCrossBar.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.gpCrossBar.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.gpCrossBar.Controls.Add(this.chbCrossBarCreatePeg);
             this.gpCrossBar.Controls.Add(this.dbCrossBarMove);
             this.gpCrossBar.Controls.Add(this.chbRelativHeightCross);
@@ -2626,7 +2626,7 @@ namespace Beaver.Forms.Components
             this.chbCrossBarCreatePeg.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.chbCrossBarCreatePeg, "chbCrossBarCreatePeg");
             this.chbCrossBarCreatePeg.Name = "chbCrossBarCreatePeg";
-            this.chbCrossBarCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbCrossBarCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbCrossBarCreatePeg.CheckedChanged += new System.EventHandler(this.chbCrossBarCreatePeg_CheckedChanged);
             // 
             // dbCrossBarMove
@@ -2635,7 +2635,7 @@ namespace Beaver.Forms.Components
             this.dbCrossBarMove.CreateMeasureText = true;
             this.dbCrossBarMove.decimalPlaces = 0;
             this.dbCrossBarMove.dValue = 0D;
-            this.dbCrossBarMove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbCrossBarMove.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbCrossBarMove.Name = "dbCrossBarMove";
             this.dbCrossBarMove.Leave += new System.EventHandler(this.dbCrossBarMove_Leave);
             // 
@@ -2648,7 +2648,7 @@ namespace Beaver.Forms.Components
             this.chbRelativHeightCross.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.chbRelativHeightCross, "chbRelativHeightCross");
             this.chbRelativHeightCross.Name = "chbRelativHeightCross";
-            this.chbRelativHeightCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbRelativHeightCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbRelativHeightCross.CheckedChanged += new System.EventHandler(this.chbRelativHeightCross_CheckedChanged);
             // 
             // lbCrossBarMove
@@ -2660,7 +2660,7 @@ namespace Beaver.Forms.Components
             this.lbCrossBarMove.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lbCrossBarMove, "lbCrossBarMove");
             this.lbCrossBarMove.Name = "lbCrossBarMove";
-            this.lbCrossBarMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lbCrossBarMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // gpSideCross
             // 
@@ -2669,7 +2669,7 @@ namespace Beaver.Forms.Components
             // 
             // 
             this.gpSideCross.CanvasColor = System.Drawing.SystemColors.Control;
-            this.gpSideCross.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.gpSideCross.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.gpSideCross.Controls.Add(this.rbCrossBarMove);
             this.gpSideCross.Controls.Add(this.rbInsideCross);
             this.gpSideCross.Controls.Add(this.rbMiddleCross);
@@ -2714,7 +2714,7 @@ namespace Beaver.Forms.Components
             this.rbCrossBarMove.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             resources.ApplyResources(this.rbCrossBarMove, "rbCrossBarMove");
             this.rbCrossBarMove.Name = "rbCrossBarMove";
-            this.rbCrossBarMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.rbCrossBarMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.rbCrossBarMove.TabStop = false;
             this.rbCrossBarMove.CheckedChanged += new System.EventHandler(this.rbSideCross_CheckedChanged);
             // 
@@ -2728,7 +2728,7 @@ namespace Beaver.Forms.Components
             this.rbInsideCross.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             resources.ApplyResources(this.rbInsideCross, "rbInsideCross");
             this.rbInsideCross.Name = "rbInsideCross";
-            this.rbInsideCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.rbInsideCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.rbInsideCross.TabStop = false;
             this.rbInsideCross.CheckedChanged += new System.EventHandler(this.rbSideCross_CheckedChanged);
             // 
@@ -2745,7 +2745,7 @@ namespace Beaver.Forms.Components
             this.rbMiddleCross.CheckValue = "Y";
             resources.ApplyResources(this.rbMiddleCross, "rbMiddleCross");
             this.rbMiddleCross.Name = "rbMiddleCross";
-            this.rbMiddleCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.rbMiddleCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.rbMiddleCross.TabStop = false;
             this.rbMiddleCross.CheckedChanged += new System.EventHandler(this.rbSideCross_CheckedChanged);
             // 
@@ -2759,7 +2759,7 @@ namespace Beaver.Forms.Components
             this.rbOutsideCross.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             resources.ApplyResources(this.rbOutsideCross, "rbOutsideCross");
             this.rbOutsideCross.Name = "rbOutsideCross";
-            this.rbOutsideCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.rbOutsideCross.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.rbOutsideCross.TabStop = false;
             this.rbOutsideCross.CheckedChanged += new System.EventHandler(this.rbSideCross_CheckedChanged);
             // 
@@ -2769,7 +2769,7 @@ namespace Beaver.Forms.Components
             this.dbStartHeightCrossBar.CreateMeasureText = true;
             this.dbStartHeightCrossBar.decimalPlaces = 0;
             this.dbStartHeightCrossBar.dValue = 0D;
-            this.dbStartHeightCrossBar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbStartHeightCrossBar.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbStartHeightCrossBar.Name = "dbStartHeightCrossBar";
             this.dbStartHeightCrossBar.Leave += new System.EventHandler(this.dbStartHeightCrossBar_Leave);
             // 
@@ -2782,7 +2782,7 @@ namespace Beaver.Forms.Components
             this.labelX10.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX10, "labelX10");
             this.labelX10.Name = "labelX10";
-            this.labelX10.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX10.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // labelX1
             // 
@@ -2793,7 +2793,7 @@ namespace Beaver.Forms.Components
             this.labelX1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX1, "labelX1");
             this.labelX1.Name = "labelX1";
-            this.labelX1.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX1.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // dbCrossBarCount
             // 
@@ -2801,7 +2801,7 @@ namespace Beaver.Forms.Components
             this.dbCrossBarCount.CreateMeasureText = true;
             this.dbCrossBarCount.decimalPlaces = 0;
             this.dbCrossBarCount.dValue = 0D;
-            this.dbCrossBarCount.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+            this.dbCrossBarCount.MeasureTyp = DoubleEdit.eMeasureTyp.ORIGINALNUMERIC;
             this.dbCrossBarCount.Name = "dbCrossBarCount";
             this.dbCrossBarCount.Leave += new System.EventHandler(this.dbCrossBarCount_Leave);
             // 
@@ -2811,7 +2811,7 @@ namespace Beaver.Forms.Components
             this.dbCrossBarField.CreateMeasureText = true;
             this.dbCrossBarField.decimalPlaces = 0;
             this.dbCrossBarField.dValue = 0D;
-            this.dbCrossBarField.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbCrossBarField.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbCrossBarField.Name = "dbCrossBarField";
             // 
             // labelX2
@@ -2823,7 +2823,7 @@ namespace Beaver.Forms.Components
             this.labelX2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX2, "labelX2");
             this.labelX2.Name = "labelX2";
-            this.labelX2.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX2.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // dbCrossBarHeight
             // 
@@ -2831,7 +2831,7 @@ namespace Beaver.Forms.Components
             this.dbCrossBarHeight.CreateMeasureText = true;
             this.dbCrossBarHeight.decimalPlaces = 0;
             this.dbCrossBarHeight.dValue = 0D;
-            this.dbCrossBarHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbCrossBarHeight.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbCrossBarHeight.Name = "dbCrossBarHeight";
             this.dbCrossBarHeight.Leave += new System.EventHandler(this.dbCrossBarHeight_Leave);
             // 
@@ -2841,7 +2841,7 @@ namespace Beaver.Forms.Components
             this.dbCrossBarWidth.CreateMeasureText = true;
             this.dbCrossBarWidth.decimalPlaces = 0;
             this.dbCrossBarWidth.dValue = 0D;
-            this.dbCrossBarWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbCrossBarWidth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbCrossBarWidth.Name = "dbCrossBarWidth";
             this.dbCrossBarWidth.Leave += new System.EventHandler(this.dbCrossBarWidth_Leave);
             // 
@@ -2854,7 +2854,7 @@ namespace Beaver.Forms.Components
             this.labelX3.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX3, "labelX3");
             this.labelX3.Name = "labelX3";
-            this.labelX3.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX3.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // labelX4
             // 
@@ -2865,7 +2865,7 @@ namespace Beaver.Forms.Components
             this.labelX4.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX4, "labelX4");
             this.labelX4.Name = "labelX4";
-            this.labelX4.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX4.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // tabControl
             // 
@@ -2942,7 +2942,7 @@ namespace Beaver.Forms.Components
             this.lblMaterialName.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblMaterialName, "lblMaterialName");
             this.lblMaterialName.Name = "lblMaterialName";
-            this.lblMaterialName.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblMaterialName.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // lblMaterial
             // 
@@ -2952,7 +2952,7 @@ namespace Beaver.Forms.Components
             this.lblMaterial.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblMaterial, "lblMaterial");
             this.lblMaterial.Name = "lblMaterial";
-            this.lblMaterial.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblMaterial.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // btnSwitchEdge
             // 
@@ -2960,7 +2960,7 @@ namespace Beaver.Forms.Components
             this.btnSwitchEdge.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
             resources.ApplyResources(this.btnSwitchEdge, "btnSwitchEdge");
             this.btnSwitchEdge.Name = "btnSwitchEdge";
-            this.btnSwitchEdge.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.btnSwitchEdge.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.btnSwitchEdge.Click += new System.EventHandler(this.btnSwitchEdge_Click);
             // 
             // chbStudCreatePeg
@@ -2972,7 +2972,7 @@ namespace Beaver.Forms.Components
             this.chbStudCreatePeg.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.chbStudCreatePeg, "chbStudCreatePeg");
             this.chbStudCreatePeg.Name = "chbStudCreatePeg";
-            this.chbStudCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbStudCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbStudCreatePeg.CheckedChanged += new System.EventHandler(this.chbStudCreatePeg_CheckedChanged);
             // 
             // dbStudMove
@@ -2981,7 +2981,7 @@ namespace Beaver.Forms.Components
             this.dbStudMove.CreateMeasureText = true;
             this.dbStudMove.decimalPlaces = 0;
             this.dbStudMove.dValue = 0D;
-            this.dbStudMove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbStudMove.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbStudMove.Name = "dbStudMove";
             this.dbStudMove.Leave += new System.EventHandler(this.dbStudMove_Leave);
             // 
@@ -2994,7 +2994,7 @@ namespace Beaver.Forms.Components
             this.lbStudMove.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lbStudMove, "lbStudMove");
             this.lbStudMove.Name = "lbStudMove";
-            this.lbStudMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lbStudMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // dbStartPt
             // 
@@ -3002,7 +3002,7 @@ namespace Beaver.Forms.Components
             this.dbStartPt.CreateMeasureText = true;
             this.dbStartPt.decimalPlaces = 0;
             this.dbStartPt.dValue = 0D;
-            this.dbStartPt.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbStartPt.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbStartPt.Name = "dbStartPt";
             this.dbStartPt.Leave += new System.EventHandler(this.dbStartPt_Leave);
             // 
@@ -3015,7 +3015,7 @@ namespace Beaver.Forms.Components
             this.lblStartPt.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblStartPt, "lblStartPt");
             this.lblStartPt.Name = "lblStartPt";
-            this.lblStartPt.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblStartPt.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // dbEndPt
             // 
@@ -3023,7 +3023,7 @@ namespace Beaver.Forms.Components
             this.dbEndPt.CreateMeasureText = true;
             this.dbEndPt.decimalPlaces = 0;
             this.dbEndPt.dValue = 0D;
-            this.dbEndPt.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEndPt.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbEndPt.Name = "dbEndPt";
             this.dbEndPt.Leave += new System.EventHandler(this.dbEndPt_Leave);
             // 
@@ -3036,7 +3036,7 @@ namespace Beaver.Forms.Components
             this.lblEndPt.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblEndPt, "lblEndPt");
             this.lblEndPt.Name = "lblEndPt";
-            this.lblEndPt.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblEndPt.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // tbStud
             // 
@@ -3065,7 +3065,7 @@ namespace Beaver.Forms.Components
             this.dbOffset.CreateMeasureText = true;
             this.dbOffset.decimalPlaces = 0;
             this.dbOffset.dValue = 0D;
-            this.dbOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbOffset.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbOffset.Name = "dbOffset";
             this.dbOffset.Leave += new System.EventHandler(this.dbOffset_Leave);
             // 
@@ -3075,7 +3075,7 @@ namespace Beaver.Forms.Components
             this.dbPegAddDepth.CreateMeasureText = true;
             this.dbPegAddDepth.decimalPlaces = 0;
             this.dbPegAddDepth.dValue = 0D;
-            this.dbPegAddDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPegAddDepth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbPegAddDepth.Name = "dbPegAddDepth";
             this.dbPegAddDepth.Leave += new System.EventHandler(this.dbPegAddDepth_Leave);
             // 
@@ -3088,7 +3088,7 @@ namespace Beaver.Forms.Components
             this.labelX14.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX14, "labelX14");
             this.labelX14.Name = "labelX14";
-            this.labelX14.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX14.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // labelX15
             // 
@@ -3099,7 +3099,7 @@ namespace Beaver.Forms.Components
             this.labelX15.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX15, "labelX15");
             this.labelX15.Name = "labelX15";
-            this.labelX15.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX15.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // dbPegDepth
             // 
@@ -3107,7 +3107,7 @@ namespace Beaver.Forms.Components
             this.dbPegDepth.CreateMeasureText = true;
             this.dbPegDepth.decimalPlaces = 0;
             this.dbPegDepth.dValue = 0D;
-            this.dbPegDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPegDepth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbPegDepth.Name = "dbPegDepth";
             this.dbPegDepth.Leave += new System.EventHandler(this.dbPegDepth_Leave);
             // 
@@ -3117,7 +3117,7 @@ namespace Beaver.Forms.Components
             this.dbPegWidth.CreateMeasureText = true;
             this.dbPegWidth.decimalPlaces = 0;
             this.dbPegWidth.dValue = 0D;
-            this.dbPegWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPegWidth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbPegWidth.Name = "dbPegWidth";
             this.dbPegWidth.Leave += new System.EventHandler(this.dbPegWidth_Leave);
             // 
@@ -3130,7 +3130,7 @@ namespace Beaver.Forms.Components
             this.labelX12.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX12, "labelX12");
             this.labelX12.Name = "labelX12";
-            this.labelX12.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX12.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // labelX13
             // 
@@ -3141,7 +3141,7 @@ namespace Beaver.Forms.Components
             this.labelX13.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX13, "labelX13");
             this.labelX13.Name = "labelX13";
-            this.labelX13.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX13.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // tbPegHole
             // 
@@ -3182,7 +3182,7 @@ namespace Beaver.Forms.Components
             this.chbSupportCreatePeg.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.chbSupportCreatePeg, "chbSupportCreatePeg");
             this.chbSupportCreatePeg.Name = "chbSupportCreatePeg";
-            this.chbSupportCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbSupportCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbSupportCreatePeg.CheckedChanged += new System.EventHandler(this.chbSupportCreatePeg_CheckedChanged);
             // 
             // chbFixSupportBottom
@@ -3196,7 +3196,7 @@ namespace Beaver.Forms.Components
             this.chbFixSupportBottom.CheckValue = "Y";
             resources.ApplyResources(this.chbFixSupportBottom, "chbFixSupportBottom");
             this.chbFixSupportBottom.Name = "chbFixSupportBottom";
-            this.chbFixSupportBottom.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbFixSupportBottom.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbFixSupportBottom.CheckedChanged += new System.EventHandler(this.chbFixSupportBottom_CheckedChanged);
             // 
             // chbFixSupportTop
@@ -3210,7 +3210,7 @@ namespace Beaver.Forms.Components
             this.chbFixSupportTop.CheckValue = "Y";
             resources.ApplyResources(this.chbFixSupportTop, "chbFixSupportTop");
             this.chbFixSupportTop.Name = "chbFixSupportTop";
-            this.chbFixSupportTop.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbFixSupportTop.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbFixSupportTop.CheckedChanged += new System.EventHandler(this.chbFixSupportTop_CheckedChanged);
             // 
             // dbSupportAngle
@@ -3219,7 +3219,7 @@ namespace Beaver.Forms.Components
             this.dbSupportAngle.CreateMeasureText = true;
             this.dbSupportAngle.decimalPlaces = 0;
             this.dbSupportAngle.dValue = 0D;
-            this.dbSupportAngle.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbSupportAngle.MeasureTyp = DoubleEdit.eMeasureTyp.NUMERICORIGINAL;
             this.dbSupportAngle.Name = "dbSupportAngle";
             this.dbSupportAngle.Leave += new System.EventHandler(this.dbSupportAngle_Leave);
             // 
@@ -3232,7 +3232,7 @@ namespace Beaver.Forms.Components
             this.labelX11.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX11, "labelX11");
             this.labelX11.Name = "labelX11";
-            this.labelX11.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX11.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // dbSupportMove
             // 
@@ -3240,7 +3240,7 @@ namespace Beaver.Forms.Components
             this.dbSupportMove.CreateMeasureText = true;
             this.dbSupportMove.decimalPlaces = 0;
             this.dbSupportMove.dValue = 0D;
-            this.dbSupportMove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSupportMove.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbSupportMove.Name = "dbSupportMove";
             this.dbSupportMove.Leave += new System.EventHandler(this.dbSupportMove_Leave);
             // 
@@ -3253,7 +3253,7 @@ namespace Beaver.Forms.Components
             this.lbSupportMove.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lbSupportMove, "lbSupportMove");
             this.lbSupportMove.Name = "lbSupportMove";
-            this.lbSupportMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lbSupportMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // chbSupportStart
             // 
@@ -3267,7 +3267,7 @@ namespace Beaver.Forms.Components
             this.chbSupportStart.CheckValue = "Y";
             resources.ApplyResources(this.chbSupportStart, "chbSupportStart");
             this.chbSupportStart.Name = "chbSupportStart";
-            this.chbSupportStart.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbSupportStart.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbSupportStart.CheckedChanged += new System.EventHandler(this.chbSupportStart_CheckedChanged);
             // 
             // dbSupportHeight
@@ -3276,7 +3276,7 @@ namespace Beaver.Forms.Components
             this.dbSupportHeight.CreateMeasureText = true;
             this.dbSupportHeight.decimalPlaces = 0;
             this.dbSupportHeight.dValue = 0D;
-            this.dbSupportHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSupportHeight.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbSupportHeight.Name = "dbSupportHeight";
             this.dbSupportHeight.Leave += new System.EventHandler(this.dbSupportHeight_Leave);
             // 
@@ -3286,7 +3286,7 @@ namespace Beaver.Forms.Components
             this.dbSupportWidth.CreateMeasureText = true;
             this.dbSupportWidth.decimalPlaces = 0;
             this.dbSupportWidth.dValue = 0D;
-            this.dbSupportWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSupportWidth.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbSupportWidth.Name = "dbSupportWidth";
             this.dbSupportWidth.Leave += new System.EventHandler(this.dbSupportWidth_Leave);
             // 
@@ -3299,7 +3299,7 @@ namespace Beaver.Forms.Components
             this.labelX8.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX8, "labelX8");
             this.labelX8.Name = "labelX8";
-            this.labelX8.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX8.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // labelX9
             // 
@@ -3310,7 +3310,7 @@ namespace Beaver.Forms.Components
             this.labelX9.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX9, "labelX9");
             this.labelX9.Name = "labelX9";
-            this.labelX9.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX9.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // chbSupportEnd
             // 
@@ -3324,7 +3324,7 @@ namespace Beaver.Forms.Components
             this.chbSupportEnd.CheckValue = "Y";
             resources.ApplyResources(this.chbSupportEnd, "chbSupportEnd");
             this.chbSupportEnd.Name = "chbSupportEnd";
-            this.chbSupportEnd.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbSupportEnd.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbSupportEnd.CheckedChanged += new System.EventHandler(this.chbSupportEnd_CheckedChanged);
             // 
             // dbSupportBottom
@@ -3333,7 +3333,7 @@ namespace Beaver.Forms.Components
             this.dbSupportBottom.CreateMeasureText = true;
             this.dbSupportBottom.decimalPlaces = 0;
             this.dbSupportBottom.dValue = 0D;
-            this.dbSupportBottom.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSupportBottom.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbSupportBottom.Name = "dbSupportBottom";
             this.dbSupportBottom.Leave += new System.EventHandler(this.dbSupportBottom_Leave);
             // 
@@ -3343,7 +3343,7 @@ namespace Beaver.Forms.Components
             this.dbSupportTop.CreateMeasureText = true;
             this.dbSupportTop.decimalPlaces = 0;
             this.dbSupportTop.dValue = 0D;
-            this.dbSupportTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSupportTop.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbSupportTop.Name = "dbSupportTop";
             this.dbSupportTop.Leave += new System.EventHandler(this.dbSupportTop_Leave);
             // 
@@ -3356,7 +3356,7 @@ namespace Beaver.Forms.Components
             this.labelX6.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX6, "labelX6");
             this.labelX6.Name = "labelX6";
-            this.labelX6.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX6.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // labelX7
             // 
@@ -3367,7 +3367,7 @@ namespace Beaver.Forms.Components
             this.labelX7.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.labelX7, "labelX7");
             this.labelX7.Name = "labelX7";
-            this.labelX7.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.labelX7.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // tbSupport
             // 
@@ -3418,7 +3418,7 @@ namespace Beaver.Forms.Components
             this.dbHeadSupportingVertical.CreateMeasureText = true;
             this.dbHeadSupportingVertical.decimalPlaces = 0;
             this.dbHeadSupportingVertical.dValue = 0D;
-            this.dbHeadSupportingVertical.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeadSupportingVertical.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbHeadSupportingVertical.Name = "dbHeadSupportingVertical";
             this.dbHeadSupportingVertical.Leave += new System.EventHandler(this.dbHeadSupportingVertical_Leave);
             // 
@@ -3431,7 +3431,7 @@ namespace Beaver.Forms.Components
             this.lblHeadSupportingVertical.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lblHeadSupportingVertical, "lblHeadSupportingVertical");
             this.lblHeadSupportingVertical.Name = "lblHeadSupportingVertical";
-            this.lblHeadSupportingVertical.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lblHeadSupportingVertical.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // chbHeadSupportCreatePeg
             // 
@@ -3442,7 +3442,7 @@ namespace Beaver.Forms.Components
             this.chbHeadSupportCreatePeg.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.chbHeadSupportCreatePeg, "chbHeadSupportCreatePeg");
             this.chbHeadSupportCreatePeg.Name = "chbHeadSupportCreatePeg";
-            this.chbHeadSupportCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbHeadSupportCreatePeg.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbHeadSupportCreatePeg.CheckedChanged += new System.EventHandler(this.chbHeadSupportCreatePeg_CheckedChanged);
             // 
             // dbHeadSupMove
@@ -3451,7 +3451,7 @@ namespace Beaver.Forms.Components
             this.dbHeadSupMove.CreateMeasureText = true;
             this.dbHeadSupMove.decimalPlaces = 0;
             this.dbHeadSupMove.dValue = 0D;
-            this.dbHeadSupMove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeadSupMove.MeasureTyp = DoubleEdit.eMeasureTyp.METERTYP;
             this.dbHeadSupMove.Name = "dbHeadSupMove";
             this.dbHeadSupMove.Leave += new System.EventHandler(this.dbHeadSupMove_Leave);
             // 
@@ -3464,7 +3464,7 @@ namespace Beaver.Forms.Components
             this.lbHeadSupMove.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.lbHeadSupMove, "lbHeadSupMove");
             this.lbHeadSupMove.Name = "lbHeadSupMove";
-            this.lbHeadSupMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.lbHeadSupMove.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             // 
             // chbFirstStudSup
             // 
@@ -3475,7 +3475,7 @@ namespace Beaver.Forms.Components
             this.chbFirstStudSup.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.chbFirstStudSup, "chbFirstStudSup");
             this.chbFirstStudSup.Name = "chbFirstStudSup";
-            this.chbFirstStudSup.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbFirstStudSup.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbFirstStudSup.CheckedChanged += new System.EventHandler(this.chbFirstStudSup_CheckedChanged);
             // 
             // chbLastStudSup
@@ -3487,7 +3487,7 @@ namespace Beaver.Forms.Components
             this.chbLastStudSup.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             resources.ApplyResources(this.chbLastStudSup, "chbLastStudSup");
             this.chbLastStudSup.Name = "chbLastStudSup";
-            this.chbLastStudSup.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.chbLastStudSup.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControls;
             this.chbLastStudSup.CheckedChanged += new System.EventHandler(this.chbLastStudSup_CheckedChanged);
             // 
             // tbHeadSupport

@@ -434,7 +434,7 @@ namespace Beaver.Forms.Components
             this.dbAngle.decimalPlaces = 0;
             this.dbAngle.dValue = 0;
             resources.ApplyResources(this.dbAngle, "dbAngle");
-            this.dbAngle.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbAngle.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
             this.dbAngle.Name = "dbAngle";
             this.dbAngle.Leave += new System.EventHandler(this.dbAngle_TextChanged);
             // 
@@ -443,7 +443,7 @@ namespace Beaver.Forms.Components
             this.dbEndY.decimalPlaces = 0;
             this.dbEndY.dValue = 0;
             resources.ApplyResources(this.dbEndY, "dbEndY");
-            this.dbEndY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEndY.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbEndY.setMeasureTextVisible(true);
             this.dbEndY.Name = "dbEndY";
             this.dbEndY.Leave += new System.EventHandler(this.dbEndY_TextChanged);
@@ -453,7 +453,7 @@ namespace Beaver.Forms.Components
             this.dbEndX.decimalPlaces = 0;
             this.dbEndX.dValue = 0;
             resources.ApplyResources(this.dbEndX, "dbEndX");
-            this.dbEndX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEndX.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbEndX.setMeasureTextVisible(true);
             this.dbEndX.Name = "dbEndX";
             this.dbEndX.Leave += new System.EventHandler(this.dbEndX_TextChanged);
@@ -475,7 +475,7 @@ namespace Beaver.Forms.Components
             this.dbStartY.decimalPlaces = 0;
             this.dbStartY.dValue = 0;
             resources.ApplyResources(this.dbStartY, "dbStartY");
-            this.dbStartY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbStartY.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbStartY.setMeasureTextVisible(true);
             this.dbStartY.Name = "dbStartY";
             this.dbStartY.Leave += new System.EventHandler(this.dbStartY_TextChanged);
@@ -485,7 +485,7 @@ namespace Beaver.Forms.Components
             this.dbStartX.decimalPlaces = 0;
             this.dbStartX.dValue = 0;
             resources.ApplyResources(this.dbStartX, "dbStartX");
-            this.dbStartX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbStartX.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbStartX.setMeasureTextVisible(true);
             this.dbStartX.Name = "dbStartX";
             this.dbStartX.Leave += new System.EventHandler(this.dbStartX_TextChanged);
@@ -507,7 +507,7 @@ namespace Beaver.Forms.Components
             this.doubleBox1.decimalPlaces = 0;
             this.doubleBox1.dValue = 0;
             resources.ApplyResources(this.doubleBox1, "doubleBox1");
-            this.doubleBox1.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.doubleBox1.MeasureTyp = DoubleEdit.eMeasureTyp.Value;
             this.doubleBox1.Name = "doubleBox1";
             // 
             // groupPanel1

@@ -147,7 +147,7 @@ namespace Beaver.Forms.Components
             this.dbOverhang.decimalPlaces = 0;
             this.dbOverhang.dValue = 0D;
             resources.ApplyResources(this.dbOverhang, "dbOverhang");
-            this.dbOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbOverhang.Name = "dbOverhang";
             // 
             // labelX6
@@ -162,7 +162,7 @@ namespace Beaver.Forms.Components
             this.dbOverhangMin.decimalPlaces = 0;
             this.dbOverhangMin.dValue = 0D;
             resources.ApplyResources(this.dbOverhangMin, "dbOverhangMin");
-            this.dbOverhangMin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbOverhangMin.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbOverhangMin.Name = "dbOverhangMin";
             this.dbOverhangMin.TabStop = false;
             this.dbOverhangMin.Leave += new System.EventHandler(this.dbOverhangMin_Leave);
@@ -179,7 +179,7 @@ namespace Beaver.Forms.Components
             this.dbCntBottom.decimalPlaces = 0;
             this.dbCntBottom.dValue = 0D;
             resources.ApplyResources(this.dbCntBottom, "dbCntBottom");
-            this.dbCntBottom.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+            this.dbCntBottom.MeasureTyp = DoubleEdit.eMeasureTyp.None;
             this.dbCntBottom.Name = "dbCntBottom";
             this.dbCntBottom.TabStop = false;
             this.dbCntBottom.Leave += new System.EventHandler(this.dbCntBottom_Leave);
@@ -219,7 +219,7 @@ namespace Beaver.Forms.Components
             this.dbThickTop.decimalPlaces = 0;
             this.dbThickTop.dValue = 0D;
             resources.ApplyResources(this.dbThickTop, "dbThickTop");
-            this.dbThickTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbThickTop.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbThickTop.Name = "dbThickTop";
             this.dbThickTop.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -235,7 +235,7 @@ namespace Beaver.Forms.Components
             this.dbWidthTop.decimalPlaces = 0;
             this.dbWidthTop.dValue = 0D;
             resources.ApplyResources(this.dbWidthTop, "dbWidthTop");
-            this.dbWidthTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthTop.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidthTop.Name = "dbWidthTop";
             this.dbWidthTop.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -281,7 +281,7 @@ namespace Beaver.Forms.Components
             this.dbThickBottom.decimalPlaces = 0;
             this.dbThickBottom.dValue = 0D;
             resources.ApplyResources(this.dbThickBottom, "dbThickBottom");
-            this.dbThickBottom.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbThickBottom.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbThickBottom.Name = "dbThickBottom";
             this.dbThickBottom.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -297,7 +297,7 @@ namespace Beaver.Forms.Components
             this.dbWidthBottom.decimalPlaces = 0;
             this.dbWidthBottom.dValue = 0D;
             resources.ApplyResources(this.dbWidthBottom, "dbWidthBottom");
-            this.dbWidthBottom.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthBottom.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidthBottom.Name = "dbWidthBottom";
             this.dbWidthBottom.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -327,7 +327,7 @@ namespace Beaver.Forms.Components
             this.dbAxisCa.decimalPlaces = 0;
             this.dbAxisCa.dValue = 0D;
             resources.ApplyResources(this.dbAxisCa, "dbAxisCa");
-            this.dbAxisCa.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAxisCa.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbAxisCa.Name = "dbAxisCa";
             // 
             // labelX9
@@ -342,7 +342,7 @@ namespace Beaver.Forms.Components
             this.dbFieldWidth.decimalPlaces = 0;
             this.dbFieldWidth.dValue = 0D;
             resources.ApplyResources(this.dbFieldWidth, "dbFieldWidth");
-            this.dbFieldWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbFieldWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbFieldWidth.Name = "dbFieldWidth";
             // 
             // chBCreateBotTop
@@ -401,7 +401,7 @@ namespace Beaver.Forms.Components
             this.dbOverhangSliding.decimalPlaces = 0;
             this.dbOverhangSliding.dValue = 0D;
             resources.ApplyResources(this.dbOverhangSliding, "dbOverhangSliding");
-            this.dbOverhangSliding.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbOverhangSliding.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbOverhangSliding.Name = "dbOverhangSliding";
             // 
             // labelX10
@@ -416,7 +416,7 @@ namespace Beaver.Forms.Components
             this.dbOverhangMinSliding.decimalPlaces = 0;
             this.dbOverhangMinSliding.dValue = 0D;
             resources.ApplyResources(this.dbOverhangMinSliding, "dbOverhangMinSliding");
-            this.dbOverhangMinSliding.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbOverhangMinSliding.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbOverhangMinSliding.Name = "dbOverhangMinSliding";
             this.dbOverhangMinSliding.TabStop = false;
             this.dbOverhangMinSliding.Leave += new System.EventHandler(this.dbOverhangMinSliding_Leave);
@@ -433,7 +433,7 @@ namespace Beaver.Forms.Components
             this.dbCntSliding.decimalPlaces = 0;
             this.dbCntSliding.dValue = 0D;
             resources.ApplyResources(this.dbCntSliding, "dbCntSliding");
-            this.dbCntSliding.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+            this.dbCntSliding.MeasureTyp = DoubleEdit.eMeasureTyp.None;
             this.dbCntSliding.Name = "dbCntSliding";
             this.dbCntSliding.TabStop = false;
             this.dbCntSliding.Leave += new System.EventHandler(this.dbCntSliding_Leave);
@@ -480,7 +480,7 @@ namespace Beaver.Forms.Components
             this.dbThickSliding.decimalPlaces = 0;
             this.dbThickSliding.dValue = 0D;
             resources.ApplyResources(this.dbThickSliding, "dbThickSliding");
-            this.dbThickSliding.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbThickSliding.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbThickSliding.Name = "dbThickSliding";
             this.dbThickSliding.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -496,7 +496,7 @@ namespace Beaver.Forms.Components
             this.dbWidthSliding.decimalPlaces = 0;
             this.dbWidthSliding.dValue = 0D;
             resources.ApplyResources(this.dbWidthSliding, "dbWidthSliding");
-            this.dbWidthSliding.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthSliding.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidthSliding.Name = "dbWidthSliding";
             this.dbWidthSliding.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -561,7 +561,7 @@ namespace Beaver.Forms.Components
             this.dbEnd.decimalPlaces = 0;
             this.dbEnd.dValue = 0D;
             resources.ApplyResources(this.dbEnd, "dbEnd");
-            this.dbEnd.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEnd.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbEnd.Name = "dbEnd";
             this.dbEnd.Leave += new System.EventHandler(this.dbEnd_Leave);
             // 
@@ -584,7 +584,7 @@ namespace Beaver.Forms.Components
             this.dbStart.decimalPlaces = 0;
             this.dbStart.dValue = 0D;
             resources.ApplyResources(this.dbStart, "dbStart");
-            this.dbStart.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbStart.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbStart.Name = "dbStart";
             this.dbStart.Leave += new System.EventHandler(this.dbStart_Leave);
             // 
@@ -677,7 +677,7 @@ namespace Beaver.Forms.Components
             this.dbAxisNormal.decimalPlaces = 0;
             this.dbAxisNormal.dValue = 0D;
             resources.ApplyResources(this.dbAxisNormal, "dbAxisNormal");
-            this.dbAxisNormal.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAxisNormal.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbAxisNormal.Name = "dbAxisNormal";
             this.dbAxisNormal.TabStop = false;
             this.dbAxisNormal.Leave += new System.EventHandler(this.dbAxisNormal_Leave);
@@ -694,7 +694,7 @@ namespace Beaver.Forms.Components
             this.dbCntNormal.decimalPlaces = 0;
             this.dbCntNormal.dValue = 0D;
             resources.ApplyResources(this.dbCntNormal, "dbCntNormal");
-            this.dbCntNormal.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+            this.dbCntNormal.MeasureTyp = DoubleEdit.eMeasureTyp.None;
             this.dbCntNormal.Name = "dbCntNormal";
             this.dbCntNormal.TabStop = false;
             this.dbCntNormal.Leave += new System.EventHandler(this.dbCntNormal_Leave);

@@ -673,7 +673,7 @@ namespace Beaver.Forms.Components
                 mTemplateObj = null;
                 mCmd.mDefault.mNormalComponentType = ucNormal.GetComponentDimType();
                 mCmd.mDefault.mNormalComponentTypeName = ucNormal.ComponentTypeName;
-                if (mCmd.mDefault.mNormalComponentType == eComponentDimType.steel)
+                if (mCmd.mDefault.mNormalComponentType == eComponentDimType.STEEL)
                 {
                     using (NCTreeStructW nct = new NCTreeStructW(false))
                     {
@@ -687,7 +687,7 @@ namespace Beaver.Forms.Components
                             {
                                 nct.NODE_SetAsCurrent(newID);
                                 BeaverDll.Common.FormularCut fCut = new FormularCut(nct,
-                                    newID, BeaverDll.Common.ePageTypes.axis);
+                                    newID, BeaverDll.Common.ePageTypes.swZ);
                                 mCmd.mDefault.mNormalHeight = ucNormal.dbHeight.dValue = fCut.sizeZ;
                                 mCmd.mDefault.mNormalWidth = ucNormal.dbWidth.dValue = fCut.sizeY;
                                 if (nct.SOLID_CollectionCreate(newID) > 0)
@@ -699,7 +699,7 @@ namespace Beaver.Forms.Components
                         }
                     }
                 }
-                else if (mCmd.mDefault.mNormalComponentType == eComponentDimType.joist)
+                else if (mCmd.mDefault.mNormalComponentType == eComponentDimType.JOIST)
                 {
                     using (NCTreeStructW nct = new NCTreeStructW(false))
                     {
@@ -710,7 +710,7 @@ namespace Beaver.Forms.Components
                             {
                                 nct.NODE_SetAsCurrent(newID);
                                 BeaverDll.Common.FormularCut fCut = new FormularCut(nct,
-                                    newID, BeaverDll.Common.ePageTypes.axis);
+                                    newID, BeaverDll.Common.ePageTypes.swZ);
                                 mCmd.mDefault.mNormalHeight = ucNormal.dbHeight.dValue = fCut.sizeZ;
                                 mCmd.mDefault.mNormalWidth = ucNormal.dbWidth.dValue = fCut.sizeY;
                                 if (nct.SOLID_CollectionCreate(newID) > 0)
@@ -728,7 +728,7 @@ namespace Beaver.Forms.Components
                     mCmd.mDefault.mNormalWidth = ucNormal.dbWidth.dValue;
                     mCmd.mDefault.mNormalQuill = ucNormal.dbQuill.dValue;
                     mCmd.mDefault.mNormalChamber = ucNormal.dbChamber.dValue;
-                    if (mCmd.mDefault.mNormalComponentType != eComponentDimType.timber)
+                    if (mCmd.mDefault.mNormalComponentType != eComponentDimType.NONE)
                     {
                         using (NCTreeStructW nct = new NCTreeStructW())
                         {
@@ -736,9 +736,9 @@ namespace Beaver.Forms.Components
                             {
                                 // Which parameters are set depends on the component type. CONIC
                                 // gets only FB, STEP gets only RS, and GATE gets none of them.
-                                if (mCmd.mDefault.mNormalComponentType != eComponentDimType.joist &&
-                                    mCmd.mDefault.mNormalComponentType != eComponentDimType.steel &&
-                                    mCmd.mDefault.mNormalComponentType != eComponentDimType.sheet)
+                                if (mCmd.mDefault.mNormalComponentType != eComponentDimType.CONIC &&
+                                    mCmd.mDefault.mNormalComponentType != eComponentDimType.GATE &&
+                                    mCmd.mDefault.mNormalComponentType != eComponentDimType.STEP)
                                 {
                                     nct.NODE_ComponentSetParameter("QZ", ucNormal.dbQuill.dValue);
                                     // GZ is set 0.1 above QZ. This keeps it larger than the QZ
@@ -746,11 +746,11 @@ namespace Beaver.Forms.Components
                                     nct.NODE_ComponentSetParameter("GZ", ucNormal.dbQuill.dValue + 0.1);
                                     nct.NODE_ComponentSetParameter("FB", ucNormal.dbChamber.dValue);
                                 }
-                                else if (mCmd.mDefault.mNormalComponentType == eComponentDimType.sheet)
+                                else if (mCmd.mDefault.mNormalComponentType == eComponentDimType.STEP)
                                 {
                                     nct.NODE_ComponentSetParameter("RS", 3.0);
                                 }
-                                else if (mCmd.mDefault.mNormalComponentType != eComponentDimType.steel)
+                                else if (mCmd.mDefault.mNormalComponentType != eComponentDimType.GATE)
                                 {
                                     nct.NODE_ComponentSetParameter("FB", ucNormal.dbChamber.dValue);
                                 }

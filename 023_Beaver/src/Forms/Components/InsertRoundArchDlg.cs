@@ -40,7 +40,7 @@ namespace Beaver.Forms.Components
 			dbOffsetZ.Visible = false;
 			lbOffsetZ.Visible = false;
 
-			ucCompentTypeSelection1.SetComponentDimType(DoubleEdit.eComponentDimType.timber, null);
+			ucCompentTypeSelection1.SetComponentDimType(DoubleEdit.eComponentDimType.Auto, null);
 			ucCompentTypeSelection1.SetComponentTypeEnable(false);
 			this.ucCompentTypeSelection1.refreshAllowed = false;
 
@@ -861,7 +861,7 @@ namespace Beaver.Forms.Components
 			this.dbRadius.decimalPlaces = 0;
 			this.dbRadius.dValue = 0;
 			resources.ApplyResources(this.dbRadius, "dbRadius");
-			this.dbRadius.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbRadius.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbRadius.Name = "dbRadius";
 			this.dbRadius.Leave += new System.EventHandler(this.dbRadius_Leave);
 			// 
@@ -870,7 +870,7 @@ namespace Beaver.Forms.Components
 			this.dbDepthArch.decimalPlaces = 0;
 			this.dbDepthArch.dValue = 0;
 			resources.ApplyResources(this.dbDepthArch, "dbDepthArch");
-			this.dbDepthArch.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDepthArch.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbDepthArch.Name = "dbDepthArch";
 			this.dbDepthArch.Leave += new System.EventHandler(this.dbDepthArch_Leave);
 			// 
@@ -879,7 +879,7 @@ namespace Beaver.Forms.Components
 			this.dbLengthArch.decimalPlaces = 0;
 			this.dbLengthArch.dValue = 0;
 			resources.ApplyResources(this.dbLengthArch, "dbLengthArch");
-			this.dbLengthArch.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbLengthArch.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbLengthArch.Name = "dbLengthArch";
 			// 
 			// labelX4

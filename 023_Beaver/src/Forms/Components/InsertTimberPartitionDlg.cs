@@ -74,7 +74,7 @@ namespace Beaver.Forms.Components
             mP1 = p1 * 100d;
             mP2 = p2 * 100d;
 
-            beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture;
+            beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.Preview;
         }
         #endregion
 
@@ -1651,7 +1651,7 @@ namespace Beaver.Forms.Components
             this.dbThick.decimalPlaces = 0;
             this.dbThick.dValue = 0;
             resources.ApplyResources(this.dbThick, "dbThick");
-            this.dbThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbThick.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dbThick.Name = "dbThick";
             this.dbThick.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1667,7 +1667,7 @@ namespace Beaver.Forms.Components
             this.dbLength.decimalPlaces = 0;
             this.dbLength.dValue = 0;
             resources.ApplyResources(this.dbLength, "dbLength");
-            this.dbLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLength.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dbLength.Name = "dbLength";
             this.dbLength.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1683,7 +1683,7 @@ namespace Beaver.Forms.Components
             this.dbWidth.decimalPlaces = 0;
             this.dbWidth.dValue = 0;
             resources.ApplyResources(this.dbWidth, "dbWidth");
-            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dbWidth.Name = "dbWidth";
             this.dbWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1735,7 +1735,7 @@ namespace Beaver.Forms.Components
             this.dbMinStartWidth.decimalPlaces = 0;
             this.dbMinStartWidth.dValue = 0;
             resources.ApplyResources(this.dbMinStartWidth, "dbMinStartWidth");
-            this.dbMinStartWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbMinStartWidth.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dbMinStartWidth.Name = "dbMinStartWidth";
             this.dbMinStartWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1769,7 +1769,7 @@ namespace Beaver.Forms.Components
             this.dbStartLen.decimalPlaces = 0;
             this.dbStartLen.dValue = 0;
             resources.ApplyResources(this.dbStartLen, "dbStartLen");
-            this.dbStartLen.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbStartLen.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dbStartLen.Name = "dbStartLen";
             this.dbStartLen.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1785,7 +1785,7 @@ namespace Beaver.Forms.Components
             this.dbStartWidth.decimalPlaces = 0;
             this.dbStartWidth.dValue = 0;
             resources.ApplyResources(this.dbStartWidth, "dbStartWidth");
-            this.dbStartWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbStartWidth.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dbStartWidth.Name = "dbStartWidth";
             this.dbStartWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1801,7 +1801,7 @@ namespace Beaver.Forms.Components
             this.dbZOffset.decimalPlaces = 0;
             this.dbZOffset.dValue = 0;
             resources.ApplyResources(this.dbZOffset, "dbZOffset");
-            this.dbZOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbZOffset.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dbZOffset.Name = "dbZOffset";
             this.dbZOffset.Leave += new System.EventHandler(this.db_Leave);
             // 

@@ -447,7 +447,7 @@ namespace Beaver.Forms.Components
 			this.dbLengthArch.decimalPlaces = 0;
 			this.dbLengthArch.dValue = 0D;
 			resources.ApplyResources(this.dbLengthArch, "dbLengthArch");
-			this.dbLengthArch.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbLengthArch.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbLengthArch.Name = "dbLengthArch";
 			this.dbLengthArch.Enter += new System.EventHandler(this.doubleBox_Enter);
 			this.dbLengthArch.Leave += new System.EventHandler(this.dbLengthArch_Leave);
@@ -457,7 +457,7 @@ namespace Beaver.Forms.Components
 			this.dbRadius.decimalPlaces = 0;
 			this.dbRadius.dValue = 0D;
 			resources.ApplyResources(this.dbRadius, "dbRadius");
-			this.dbRadius.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbRadius.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbRadius.Name = "dbRadius";
 			this.dbRadius.Enter += new System.EventHandler(this.doubleBox_Enter);
 			this.dbRadius.Leave += new System.EventHandler(this.dbRadius_Leave);
@@ -467,7 +467,7 @@ namespace Beaver.Forms.Components
 			this.dbDepthArch.decimalPlaces = 0;
 			this.dbDepthArch.dValue = 0D;
 			resources.ApplyResources(this.dbDepthArch, "dbDepthArch");
-			this.dbDepthArch.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDepthArch.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbDepthArch.Name = "dbDepthArch";
 			this.dbDepthArch.Enter += new System.EventHandler(this.doubleBox_Enter);
 			this.dbDepthArch.Leave += new System.EventHandler(this.dbDepthArch_Leave);

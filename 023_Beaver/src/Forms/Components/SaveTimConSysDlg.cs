@@ -59,8 +59,8 @@ namespace Beaver.Forms.Components
             this.dbXPos.dValue = 0;
             this.dbBackCut.dValue = 0;
 
-            this.beaverView3DControl1.displayMode = eDisplayModes.wireframe_and_texture;
-            this.beaverView3DControl1.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            this.beaverView3DControl1.displayMode = eDisplayModes.wire_shade;
+            this.beaverView3DControl1.D3DModelCache.mParameter.mPickTyp = ePickTypes.face;
             this.buttonAsStandard.Visible = false;
             this.buttonFromStandard.Visible = false;
 
@@ -365,7 +365,7 @@ namespace Beaver.Forms.Components
                 this.beaverView3DControl1.ClearRunningObjs();
                 // Only step 1 picks faces. All later steps pick a different type (mitel).
                 if (mStep != 1)
-                    beaverView3DControl1.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                    beaverView3DControl1.D3DModelCache.mParameter.mPickTyp = ePickTypes.mitel;
                 VecXYZ p0 = new VecXYZ();
                 VecXYZ p1 = new VecXYZ();
                 int tesselId = this.beaverView3DControl1.Pick(ref p0, ref p1, 10);
@@ -387,7 +387,7 @@ namespace Beaver.Forms.Components
                     mRefPlane = surface.plane * 100;
 
                     MBaseObj obj = new Line3DObj(p0, p0 + mDir, Color.Red);
-                    obj.mBoxTyp = eBoxTypes.box_running_line;
+                    obj.mBoxTyp = eBoxTypes.Axis;
                     beaverView3DControl1.D3DModelCache.boxCollection.Add(obj);
                 }
                 else if (mStep == 2)
@@ -405,7 +405,7 @@ namespace Beaver.Forms.Components
                         MBaseObj previewObj1 = SolidTesselObj.CreateSelectionSolid(Matrix43.FromTwoPoints(p0, p0 + mDir), mPreviewObj, 0.1);
                         if (previewObj1 != null)
                         {
-                            previewObj1.mBoxTyp = eBoxTypes.box_running_line;
+                            previewObj1.mBoxTyp = eBoxTypes.Axis;
                             previewObj1.mMaterialItem = 0;
                             beaverView3DControl1.D3DModelCache.boxCollection.Add(previewObj1);
                         }
@@ -434,7 +434,7 @@ namespace Beaver.Forms.Components
                         center *= 0.01;
 
                         MBaseObj previewObj1 = SolidTesselObj.CreateSelectionSolid(Matrix43.FromTwoPoints(center, center + mDir), mPreviewObj, 0.1);
-                        previewObj1.mBoxTyp = eBoxTypes.box_running_line;
+                        previewObj1.mBoxTyp = eBoxTypes.Axis;
                         previewObj1.mMaterialItem = 0;
                         beaverView3DControl1.D3DModelCache.boxCollection.Add(previewObj1);
                     }
@@ -458,7 +458,7 @@ namespace Beaver.Forms.Components
                         MBaseObj previewObj1 = SolidTesselObj.CreateSelectionSolid(Matrix43.FromTwoPoints(center, center + mDir), mPreviewObj, 0.1);
                         if (previewObj1 != null)
                         {
-                            previewObj1.mBoxTyp = eBoxTypes.box_running_line;
+                            previewObj1.mBoxTyp = eBoxTypes.Axis;
                             previewObj1.mMaterialItem = 0;
                             beaverView3DControl1.D3DModelCache.boxCollection.Add(previewObj1);
                         }
@@ -466,7 +466,7 @@ namespace Beaver.Forms.Components
                     else
                     {
                         MBaseObj previewObj1 = new Line3DObj(mP2 * 0.01, p0, Color.Red);
-                        previewObj1.mBoxTyp = eBoxTypes.box_running_line;
+                        previewObj1.mBoxTyp = eBoxTypes.Axis;
                         beaverView3DControl1.D3DModelCache.boxCollection.Add(previewObj1);
                     }
                 }
@@ -509,7 +509,7 @@ namespace Beaver.Forms.Components
                             mP2.GetDistanceTo(mP3) * 0.01, lapPoint.GetDistanceTo(lapBase) * 0.01, lapPoint.GetDistanceTo(mP4) * 0.01);
                         if (preview != null)
                         {
-                            preview.mBoxTyp = eBoxTypes.box_running_line;
+                            preview.mBoxTyp = eBoxTypes.Axis;
                             preview.mMaterialItem = 0;
                             beaverView3DControl1.D3DModelCache.boxCollection.Add(preview);
                         }
@@ -545,7 +545,7 @@ namespace Beaver.Forms.Components
 
                                 MBaseObj preview = SolidTesselObj.CreateSelectionSolid(Matrix43.FromTwoPoints(center, center + mDir),
                                         mPreviewObj, mDir.Length());
-                                preview.mBoxTyp = eBoxTypes.box_running_line;
+                                preview.mBoxTyp = eBoxTypes.Axis;
                                 preview.mMaterialItem = 0;
                                 beaverView3DControl1.D3DModelCache.boxCollection.Add(preview);
                             }
@@ -792,8 +792,8 @@ namespace Beaver.Forms.Components
                 if (this.mModelCache.objCollection.Count != 0)
                 {
                     this.mPreviewObj = this.mModelCache.objCollection[0].Clone();
-                    this.mPreviewObj.mBoxTyp = eBoxTypes.box_running_line;
-                    beaverView3DControl1.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                    this.mPreviewObj.mBoxTyp = eBoxTypes.Axis;
+                    beaverView3DControl1.D3DModelCache.mParameter.mPickTyp = ePickTypes.mitel;
                 }
             }
             catch (Exception ex)
@@ -954,7 +954,7 @@ namespace Beaver.Forms.Components
                         mPreviewObj, Math.Abs(dbLength.dValue * 0.01));
                 if (preview != null)
                 {
-                    preview.mBoxTyp = eBoxTypes.box_running_line;
+                    preview.mBoxTyp = eBoxTypes.Axis;
                     preview.mMaterialItem = 0;
                     beaverView3DControl1.D3DModelCache.boxCollection.Add(preview);
                 }
@@ -1063,7 +1063,7 @@ namespace Beaver.Forms.Components
 
                 MBaseObj preview = SolidTesselObj.CreateSelectionSolid(preview1Axis,
                     p1.GetDistanceTo(p2) * 0.01, this.dbLapWidth.dValue * 0.01, Math.Abs(this.dbLapDepth.dValue * 0.01));
-                preview.mBoxTyp = eBoxTypes.box_running_line;
+                preview.mBoxTyp = eBoxTypes.Axis;
                 preview.mMaterialItem = 0;
                 beaverView3DControl1.D3DModelCache.boxCollection.Add(preview);
 
@@ -1264,7 +1264,7 @@ namespace Beaver.Forms.Components
             {
                 for (int i = 0; i < joinsGuid.Count; i++)
                 {
-                    FormularCut ct = new FormularCut(ncWood, joinsGuid.ItemVal(i), ePageTypes.axis);
+                    FormularCut ct = new FormularCut(ncWood, joinsGuid.ItemVal(i), ePageTypes.BiegelimitN);
 
                     EqRay axis = ct.GetAxis();
                     axis.Tag = ct.sizeY;
@@ -1280,7 +1280,7 @@ namespace Beaver.Forms.Components
             for(int i = 0; i < lapGuids.Count; i++)
             {
                 int actGuid = lapGuids.ItemVal(i);
-                FormularCut ct = new FormularCut(ncWood, lapGuids.ItemVal(i), ePageTypes.axis);
+                FormularCut ct = new FormularCut(ncWood, lapGuids.ItemVal(i), ePageTypes.BiegelimitN);
 
                 EqRay axis = ct.GetAxis();
                 LapJoinParam param = new LapJoinParam();
@@ -1479,7 +1479,7 @@ namespace Beaver.Forms.Components
             this.dbLength.decimalPlaces = 0;
             this.dbLength.dValue = 0D;
             resources.ApplyResources(this.dbLength, "dbLength");
-            this.dbLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLength.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbLength.Name = "dbLength";
             this.dbLength.Leave += new System.EventHandler(this.dbBoring_Leave);
             // 
@@ -1489,7 +1489,7 @@ namespace Beaver.Forms.Components
             this.dbXPos.decimalPlaces = 0;
             this.dbXPos.dValue = 0D;
             resources.ApplyResources(this.dbXPos, "dbXPos");
-            this.dbXPos.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbXPos.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbXPos.Name = "dbXPos";
             this.dbXPos.Leave += new System.EventHandler(this.dbBoring_Leave);
             // 
@@ -1499,7 +1499,7 @@ namespace Beaver.Forms.Components
             this.dbDiameter.decimalPlaces = 0;
             this.dbDiameter.dValue = 0D;
             resources.ApplyResources(this.dbDiameter, "dbDiameter");
-            this.dbDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbDiameter.Name = "dbDiameter";
             this.dbDiameter.Leave += new System.EventHandler(this.dbBoring_Leave);
             // 
@@ -1549,7 +1549,7 @@ namespace Beaver.Forms.Components
             this.dbBackCut.decimalPlaces = 0;
             this.dbBackCut.dValue = 0D;
             resources.ApplyResources(this.dbBackCut, "dbBackCut");
-            this.dbBackCut.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbBackCut.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbBackCut.Name = "dbBackCut";
             // 
             // lblBackCut
@@ -1651,7 +1651,7 @@ namespace Beaver.Forms.Components
             this.dbLapDepth.decimalPlaces = 0;
             this.dbLapDepth.dValue = 0D;
             resources.ApplyResources(this.dbLapDepth, "dbLapDepth");
-            this.dbLapDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLapDepth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbLapDepth.Name = "dbLapDepth";
             this.dbLapDepth.Leave += new System.EventHandler(this.dbLap_Leave);
             // 
@@ -1668,7 +1668,7 @@ namespace Beaver.Forms.Components
             this.dbLapPosX.decimalPlaces = 0;
             this.dbLapPosX.dValue = 0D;
             resources.ApplyResources(this.dbLapPosX, "dbLapPosX");
-            this.dbLapPosX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLapPosX.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbLapPosX.Name = "dbLapPosX";
             this.dbLapPosX.Leave += new System.EventHandler(this.dbLap_Leave);
             // 
@@ -1687,7 +1687,7 @@ namespace Beaver.Forms.Components
             this.dbLapWidth.decimalPlaces = 0;
             this.dbLapWidth.dValue = 0D;
             resources.ApplyResources(this.dbLapWidth, "dbLapWidth");
-            this.dbLapWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLapWidth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbLapWidth.Name = "dbLapWidth";
             this.dbLapWidth.Leave += new System.EventHandler(this.dbLap_Leave);
             // 

@@ -284,7 +284,7 @@ namespace Beaver.Forms.Components
             try
             {
                 this.BuildTreeView();
-                this.beaverView3DControl1.displayMode = eDisplayModes.wireframe;
+                this.beaverView3DControl1.displayMode = eDisplayModes.Wireframe;
                 if(this.mCntComp1 != -1)
                     this.SetTimberRefPage();
                 // mConnectionFileName also keeps its last value, so the name found is shown with
@@ -457,13 +457,13 @@ namespace Beaver.Forms.Components
                 // back for the view.
                 double buildSectionZ = this.ProjectTree().NODE_GetMatrix(this.mMdiParent.project.CurrentBuildSectionID).Get43();
                 int ndHNLogical = TBufConnect.NODE_CreateLogicalClient(0, "hn", this.ProjectTree().NODE_GetMatrix(this.mMdiParent.project.CurrentBuildSectionID));
-                ePageTypes sidePage = ePageTypes.top_4;
+                ePageTypes sidePage = ePageTypes.Page4;
                 if(this.rdBSide1.Checked)
-                    sidePage = ePageTypes.left_1;
+                    sidePage = ePageTypes.Page1;
                 else if(this.rdBSide2.Checked)
-                    sidePage = ePageTypes.bottom_2;
+                    sidePage = ePageTypes.Page2;
                 else if(this.rdBSide3.Checked)
-                    sidePage = ePageTypes.right_3;
+                    sidePage = ePageTypes.Page3;
                 VecXYZ pos = null;
                 // A catalogue connection whose node is logical trims each member at the target
                 // plane. All other connections are set at the member end nearer to its ident
@@ -472,10 +472,10 @@ namespace Beaver.Forms.Components
                 {
                     // The main timber sits at index mCntComp1. The members 0 to mCntComp1-1 get
                     // the trims, borings and laps.
-                    FormularCut fcMainTimber = new FormularCut(TBuffer(), this.mBufferIDs[this.mCntComp1], ePageTypes.axis);
+                    FormularCut fcMainTimber = new FormularCut(TBuffer(), this.mBufferIDs[this.mCntComp1], ePageTypes.Project);
                     for(int i = 0; i < this.mCntComp1; i++)
                     {
-                        FormularCut fc = new FormularCut(this.TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
+                        FormularCut fc = new FormularCut(this.TBuffer(), this.mBufferIDs[i], ePageTypes.Project);
                         EqRay origAxis = fc.GetAxis();
 
                         FormularCut fc2 = new FormularCut(this.TBuffer(), this.mBufferIDs[i], sidePage);
@@ -527,7 +527,7 @@ namespace Beaver.Forms.Components
                             tc.TrimComponent(this.mBufferIDs[i], this.mMdiParent.D3DModelCache.boxCollection[i].mIdentPoint * 100, traceTheatPlane, null, false, 0, out nDeleted);
                             // The trim has changed the member, so its axis is read again before
                             // the laps are placed.
-                            fc = new FormularCut(this.TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
+                            fc = new FormularCut(this.TBuffer(), this.mBufferIDs[i], ePageTypes.Project);
                             origAxis = fc.GetAxis();
                             purlinIntern = origAxis.InterSection(traceTheatPlane);
                             // First the length offset is applied, then half the connection length.
@@ -549,7 +549,7 @@ namespace Beaver.Forms.Components
                             // inserted into the buffer: the front lap on the member and the other
                             // lap on the main timber.
                             int Nd_tong = this.TBuffer().NODE_ClientGetID(connectionId, 0);
-                            FormularCut fcConn = new FormularCut(this.TBuffer(), Nd_tong, ePageTypes.axis);
+                            FormularCut fcConn = new FormularCut(this.TBuffer(), Nd_tong, ePageTypes.Project);
                             this.PlaceLapJointFront(fc, Nd_tong, traceTheatPlane, purlinIntern, fcConn, rotation.X);
                             this.PlaceLapJoint(fcMainTimber, Nd_tong, traceTheatPlane, purlinIntern, sidePlane, fcConn, rotation.X);
                         }
@@ -559,7 +559,7 @@ namespace Beaver.Forms.Components
                 {
                     for(int compoCnt = 0; compoCnt < this.mCntComp1; compoCnt++)
                     {
-                        FormularCut fc = new FormularCut(this.TBuffer(), this.mBufferIDs[compoCnt], ePageTypes.axis);
+                        FormularCut fc = new FormularCut(this.TBuffer(), this.mBufferIDs[compoCnt], ePageTypes.Project);
                         EqRay zAchse = fc.GetAxis();
                         VecXYZ matchPosition = this.mMdiParent.D3DModelCache.boxCollection[compoCnt].mIdentPoint.P * 100;
                         var intersectionPositionZ = (this.mMdiParent.D3DModelCache.boxCollection[this.mCntComp1].mIdentPoint * 100).Intersection(zAchse.Org, zAchse.NewP2);
@@ -591,12 +591,12 @@ namespace Beaver.Forms.Components
                         // more.
                         if(bPositionInvert)
                         {
-                            if(sidePage == ePageTypes.right_3 || sidePage == ePageTypes.top_4)
+                            if(sidePage == ePageTypes.Page3 || sidePage == ePageTypes.Page4)
                                 rotation.X = -rotation.X;
                         }
                         else
                         {
-                            if(sidePage == ePageTypes.left_1 || sidePage == ePageTypes.bottom_2)
+                            if(sidePage == ePageTypes.Page1 || sidePage == ePageTypes.Page2)
                                 rotation.X = -rotation.X;
                         }
 
@@ -614,7 +614,7 @@ namespace Beaver.Forms.Components
                         // intersection, so the length field is used and trimming is allowed.
                         if(setToSide == 1)
                         {
-                            if(sidePage == ePageTypes.bottom_2 || sidePage == ePageTypes.top_4)
+                            if(sidePage == ePageTypes.Page2 || sidePage == ePageTypes.Page4)
                                 externOffset = fc.sizeZ * 0.5;
                             else
                                 externOffset = fc.sizeY * 0.5;
@@ -742,18 +742,18 @@ namespace Beaver.Forms.Components
                 this.GetConnectionDimension(treeTC, connectionId, out len, out sizeY, out sizeZ, ref minMove);
                 double buildSectionZ = this.ProjectTree().NODE_GetMatrix(this.mMdiParent.project.CurrentBuildSectionID).Get43();
                 int ndHNLogical = treeTC.NODE_CreateLogicalClient(0, "hn", this.ProjectTree().NODE_GetMatrix(this.mMdiParent.project.CurrentBuildSectionID));
-                ePageTypes sidePage = ePageTypes.top_4;
+                ePageTypes sidePage = ePageTypes.Page4;
                 if(this.rdBSide1.Checked)
-                    sidePage = ePageTypes.left_1;
+                    sidePage = ePageTypes.Page1;
                 else if(this.rdBSide2.Checked)
-                    sidePage = ePageTypes.bottom_2;
+                    sidePage = ePageTypes.Page2;
                 else if(this.rdBSide3.Checked)
-                    sidePage = ePageTypes.right_3;
+                    sidePage = ePageTypes.Page3;
                 VecXYZ pos = null;
 
                 for(int i = 0; i < this.mCntComp1; i++)
                 {
-                    FormularCut fc = new FormularCut(this.TBuffer(), this.mBufferIDs[i], ePageTypes.axis);
+                    FormularCut fc = new FormularCut(this.TBuffer(), this.mBufferIDs[i], ePageTypes.Project);
                     EqRay axis = fc.GetAxis();
                     VecXYZ boxIntern = this.mMdiParent.D3DModelCache.boxCollection[i].mIdentPoint.P * 100;
                     // The plane sits at the member end nearer to the member's ident point, and its
@@ -813,7 +813,7 @@ namespace Beaver.Forms.Components
                     {
                         int TesTreeID = treeTC.NODE_PlaceComponent(mConnectionName, pos.convertW(),
                                                                (pos + sidePlane.N).convertW(), angle, 0, 0);
-                        EqRay axisCon = new FormularCut(treeTC, TesTreeID, ePageTypes.axis).GetAxis();
+                        EqRay axisCon = new FormularCut(treeTC, TesTreeID, ePageTypes.Project).GetAxis();
                         connectionId = this.TBuffer().BOUGH_InsertNode(0, false, treeTC, ndHNLogical);
                         treeTC.BOUGH_Delete(TesTreeID);
                         this.TBuffer().NODE_SetCurrent(connectionId);
@@ -863,8 +863,8 @@ namespace Beaver.Forms.Components
                     height = width;
                     width = d;
                 }
-                FormularCut fcTimber = new FormularCut(this.TBuffer(), destID, ePageTypes.axis);
-                FormularCut fcConn = new FormularCut(this.TBuffer(), connID, ePageTypes.axis);
+                FormularCut fcTimber = new FormularCut(this.TBuffer(), destID, ePageTypes.Project);
+                FormularCut fcConn = new FormularCut(this.TBuffer(), connID, ePageTypes.Project);
                 EqRay axis = fcConn.GetAxis(0, -0.5 * width - this.dbAboveMain.dValue);
                 EqRay axis2 = fcConn.GetAxis(0, 0.5 * width + this.dbBottomMain.dValue);
                 VecXYZ pt0 = axis.InterSection(destPlane);
@@ -926,7 +926,7 @@ namespace Beaver.Forms.Components
                 this.TBuffer().NODE_SetAsCurrent(connID);
                 int connectCntClients = this.TBuffer().NODE_ClientGetCnt();
 
-                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.axis);
+                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.Project);
                 EqRay axis = fc.GetAxis();
                 // The current node is set again before every ClientGetID because the inner calls
                 // move it. Only clients with machine number 400 and a MaEinheit attribute are
@@ -965,7 +965,7 @@ namespace Beaver.Forms.Components
                                     de = this.dbDeepening2.dValue;
                                 }
 
-                                FormularCut fcBor = new FormularCut(this.TBuffer(), borID, ePageTypes.axis);
+                                FormularCut fcBor = new FormularCut(this.TBuffer(), borID, ePageTypes.Project);
                                 EqRay borAchse = fcBor.GetAxis();
                                 int boringDir, lastBoringPosition;
                                 // The direction codes depend on which end of the member axis the
@@ -1009,7 +1009,7 @@ namespace Beaver.Forms.Components
             {
                 this.TBuffer().NODE_SetAsCurrent(connID);
                 int connectCntClients = this.TBuffer().NODE_ClientGetCnt();
-                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.axis);
+                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.Project);
                 EqRay axis = fc.GetAxis();
                 for(int connIdx = 0; connIdx < connectCntClients; connIdx++)
                 {
@@ -1030,7 +1030,7 @@ namespace Beaver.Forms.Components
                             // bottom 5 give 50.
                             if(this.TBuffer().NODE_GetMachineNumber() == 60005 && this.TBuffer().NODE_AttribCnt() != 0 && this.TBuffer().NODE_AttribGet("MaEinheit") != null)
                             {   // eine Bag erzeugen
-                                FormularCut fcBag = new FormularCut(this.TBuffer(), borID, ePageTypes.axis);
+                                FormularCut fcBag = new FormularCut(this.TBuffer(), borID, ePageTypes.Project);
 
                                 this.TBuffer().NODE_SetAsCurrent(0);
                                 int pos = this.TBuffer().NODE_CreateLogicalClient(0, "hn", fcBag.matrix.ConvertW());
@@ -1079,7 +1079,7 @@ namespace Beaver.Forms.Components
                 this.TBuffer().NODE_SetAsCurrent(connID);
                 int connectCntClients = this.TBuffer().NODE_ClientGetCnt();
                 this.TBuffer().SOLID_Compute(destID);
-                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.axis);
+                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.Project);
                 EqRay axis = fc.GetAxis();
                 EqPlane pl = atTimberStart ? new EqPlane(axis.Org, VecXYZ.Normalize(axis.Dir)) : new EqPlane(axis.NewP2, VecXYZ.Normalize(axis.Dir));
                 this.gpBoring.Enabled = false;
@@ -1087,7 +1087,7 @@ namespace Beaver.Forms.Components
                 for(int k = 0; k < ndIDs.Count; k++)
                 {
                     int borID = ndIDs.ItemVal(k);
-                    FormularCut fcBor = new FormularCut(this.TBuffer(), borID, ePageTypes.axis);
+                    FormularCut fcBor = new FormularCut(this.TBuffer(), borID, ePageTypes.Project);
                     EqRay borAchse = fcBor.GetAxis();
                     TreeCNCFreeBorings tcfb = new TreeCNCFreeBorings(this.mMdiParent, this.TBuffer());
                     FreeBoringsParam freeBoringsParam = new FreeBoringsParam();
@@ -1133,7 +1133,7 @@ namespace Beaver.Forms.Components
                 this.TBuffer().NODE_SetAsCurrent(connID);
                 int connectCntClients = this.TBuffer().NODE_ClientGetCnt();
                 this.TBuffer().SOLID_Compute(destID);
-                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.axis);
+                FormularCut fc = new FormularCut(this.TBuffer(), destID, ePageTypes.Project);
                 EqRay axis = fc.GetAxis();
                 this.gpBoring.Enabled = false;
                 longArrayW ndIDs = this.TBuffer().BOUGH_GetTreeIDArray(connID, 60005, 60005);
@@ -2010,7 +2010,7 @@ namespace Beaver.Forms.Components
             this.dbLengthPos.decimalPlaces = 0;
             this.dbLengthPos.dValue = 0D;
             resources.ApplyResources(this.dbLengthPos, "dbLengthPos");
-            this.dbLengthPos.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLengthPos.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbLengthPos.Name = "dbLengthPos";
             this.dbLengthPos.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2131,7 +2131,7 @@ namespace Beaver.Forms.Components
             this.dbSidePos.decimalPlaces = 0;
             this.dbSidePos.dValue = 0D;
             resources.ApplyResources(this.dbSidePos, "dbSidePos");
-            this.dbSidePos.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSidePos.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbSidePos.Name = "dbSidePos";
             this.dbSidePos.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2141,7 +2141,7 @@ namespace Beaver.Forms.Components
             this.dbHeightPos.decimalPlaces = 0;
             this.dbHeightPos.dValue = 0D;
             resources.ApplyResources(this.dbHeightPos, "dbHeightPos");
-            this.dbHeightPos.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeightPos.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbHeightPos.Name = "dbHeightPos";
             this.dbHeightPos.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2252,7 +2252,7 @@ namespace Beaver.Forms.Components
             this.dbAboveBeside.decimalPlaces = 0;
             this.dbAboveBeside.dValue = 0D;
             resources.ApplyResources(this.dbAboveBeside, "dbAboveBeside");
-            this.dbAboveBeside.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAboveBeside.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbAboveBeside.Name = "dbAboveBeside";
             this.dbAboveBeside.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2262,7 +2262,7 @@ namespace Beaver.Forms.Components
             this.dbBottomBeside.decimalPlaces = 0;
             this.dbBottomBeside.dValue = 0D;
             resources.ApplyResources(this.dbBottomBeside, "dbBottomBeside");
-            this.dbBottomBeside.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbBottomBeside.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbBottomBeside.Name = "dbBottomBeside";
             this.dbBottomBeside.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2272,7 +2272,7 @@ namespace Beaver.Forms.Components
             this.dbSideBeside.decimalPlaces = 0;
             this.dbSideBeside.dValue = 0D;
             resources.ApplyResources(this.dbSideBeside, "dbSideBeside");
-            this.dbSideBeside.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSideBeside.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbSideBeside.Name = "dbSideBeside";
             this.dbSideBeside.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2345,7 +2345,7 @@ namespace Beaver.Forms.Components
             this.dbAboveMain.decimalPlaces = 0;
             this.dbAboveMain.dValue = 0D;
             resources.ApplyResources(this.dbAboveMain, "dbAboveMain");
-            this.dbAboveMain.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAboveMain.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbAboveMain.Name = "dbAboveMain";
             this.dbAboveMain.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2355,7 +2355,7 @@ namespace Beaver.Forms.Components
             this.dbBottomMain.decimalPlaces = 0;
             this.dbBottomMain.dValue = 0D;
             resources.ApplyResources(this.dbBottomMain, "dbBottomMain");
-            this.dbBottomMain.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbBottomMain.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbBottomMain.Name = "dbBottomMain";
             this.dbBottomMain.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2365,7 +2365,7 @@ namespace Beaver.Forms.Components
             this.dbSideMain.decimalPlaces = 0;
             this.dbSideMain.dValue = 0D;
             resources.ApplyResources(this.dbSideMain, "dbSideMain");
-            this.dbSideMain.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSideMain.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbSideMain.Name = "dbSideMain";
             this.dbSideMain.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2476,7 +2476,7 @@ namespace Beaver.Forms.Components
             this.dbDeepening2.decimalPlaces = 0;
             this.dbDeepening2.dValue = 0D;
             resources.ApplyResources(this.dbDeepening2, "dbDeepening2");
-            this.dbDeepening2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDeepening2.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbDeepening2.Name = "dbDeepening2";
             this.dbDeepening2.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2495,7 +2495,7 @@ namespace Beaver.Forms.Components
             this.dbEnlarge2.decimalPlaces = 0;
             this.dbEnlarge2.dValue = 0D;
             resources.ApplyResources(this.dbEnlarge2, "dbEnlarge2");
-            this.dbEnlarge2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEnlarge2.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbEnlarge2.Name = "dbEnlarge2";
             this.dbEnlarge2.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2505,7 +2505,7 @@ namespace Beaver.Forms.Components
             this.dbDeepening1.decimalPlaces = 0;
             this.dbDeepening1.dValue = 0D;
             resources.ApplyResources(this.dbDeepening1, "dbDeepening1");
-            this.dbDeepening1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDeepening1.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbDeepening1.Name = "dbDeepening1";
             this.dbDeepening1.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 
@@ -2515,7 +2515,7 @@ namespace Beaver.Forms.Components
             this.dbEnlarge1.decimalPlaces = 0;
             this.dbEnlarge1.dValue = 0D;
             resources.ApplyResources(this.dbEnlarge1, "dbEnlarge1");
-            this.dbEnlarge1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEnlarge1.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbEnlarge1.Name = "dbEnlarge1";
             this.dbEnlarge1.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 

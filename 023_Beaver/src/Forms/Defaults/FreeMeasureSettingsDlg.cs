@@ -10,7 +10,7 @@ namespace Beaver.Forms.Defaults
 	{
 		public byte mTextItem= 1;
 		public byte mPenItem;
-		public eMeasureEdges mMeasureEdge = eMeasureEdges.axis;
+		public eMeasureEdges mMeasureEdge = eMeasureEdges.mReference;
         public int miColor;
 		public double mLineDistance =1.0;
         public bool mDottedRelationLine;

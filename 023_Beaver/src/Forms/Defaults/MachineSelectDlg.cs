@@ -23,7 +23,7 @@ namespace Beaver.Forms.Defaults
         public double mDrillDiameterKerv=0.8;
         public double mDrillDistKerv=1.0;
         public double mdRidgeBohrDia=0.8;
-		public eMachineExportType mMachineExportType = eMachineExportType.none;
+		public eMachineExportType mMachineExportType = eMachineExportType.import;
         public bool mMarkingsToKerfs;
         public bool mAngleMarkingsToKerfs;
         public bool mAllChipfree;

@@ -50,7 +50,7 @@ namespace Beaver.Forms.Dxf_Forms
             mOriginalPlaces = DoubleBox.mDecimalPlaces;
             mOriginalUnit = DoubleBox.mLengthUnit;
             DoubleBox.mDecimalPlaces = 3;
-            DoubleBox.mLengthUnit = DoubleEdit.eLengthUnit.cm;
+            DoubleBox.mLengthUnit = DoubleEdit.eLengthUnit.en;
             InitializeComponent();
             this.buttonStandardVisible = false;
             this.buttonFromStandardVisible = false;
@@ -585,7 +585,7 @@ namespace Beaver.Forms.Dxf_Forms
                         { 
                             MBaseObj clone = itemOfTree.Clone();
                             clone.mMaterialItem = 1;
-                            clone.mBoxTyp = eBoxTypes.box_highlight;
+                            clone.mBoxTyp = eBoxTypes.Selected;
                             bvPreview.D3DModelCache.boxCollection.Add(clone);
                         }
                     }
@@ -850,7 +850,7 @@ namespace Beaver.Forms.Dxf_Forms
                 this.bvPreview.MouseDown += new MouseEventHandler(this.bvPreview_MouseDown);
                 this.bvPreview.MouseUp += new MouseEventHandler(this.bvPreview_MouseClick);
                 this.bvPreview.MouseMove += new MouseEventHandler(this.bvPreview_MouseMove);
-                bvPreview.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                bvPreview.D3DModelCache.mParameter.mPickTyp = ePickTypes.exact;
             }
             else
             {
@@ -879,7 +879,7 @@ namespace Beaver.Forms.Dxf_Forms
                     { bvPreview.Cursor = bvPreview.cursorStyle.GetCursor(); }
                     else
                     {
-                        bvPreview.SetMouseCursorTyp(CursorStyles.eMouseTyp.Null);
+                        bvPreview.SetMouseCursorTyp(CursorStyles.eMouseTyp.empty);
                         bvPreview.Cursor = bvPreview.cursorStyle.GetCursor();
                     }
                     if (model.mParameter.mCurModelPoint != null)
@@ -1725,7 +1725,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.dbX.decimalPlaces = 0;
             this.dbX.dValue = 0D;
             resources.ApplyResources(this.dbX, "dbX");
-            this.dbX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbX.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbX.Name = "dbX";
             this.dbX.Enter += new System.EventHandler(this.db_Enter);
             // 
@@ -1735,7 +1735,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.dbY.decimalPlaces = 0;
             this.dbY.dValue = 0D;
             resources.ApplyResources(this.dbY, "dbY");
-            this.dbY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbY.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbY.Name = "dbY";
             this.dbY.Enter += new System.EventHandler(this.db_Enter);
             // 
@@ -1745,7 +1745,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.dbZ.decimalPlaces = 0;
             this.dbZ.dValue = 0D;
             resources.ApplyResources(this.dbZ, "dbZ");
-            this.dbZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbZ.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbZ.Name = "dbZ";
             this.dbZ.Enter += new System.EventHandler(this.db_Enter);
             // 
@@ -2100,7 +2100,7 @@ namespace Beaver.Forms.Dxf_Forms
             // bvPreview
             // 
             this.bvPreview.command = null;
-            this.bvPreview.displayMode = BeaverDll.eDisplayModes.materialColor;
+            this.bvPreview.displayMode = BeaverDll.eDisplayModes.groupRender;
             this.bvPreview.IsCalledFromDormebex = false;
             resources.ApplyResources(this.bvPreview, "bvPreview");
             this.bvPreview.Name = "bvPreview";

@@ -88,7 +88,7 @@ namespace Beaver.Forms.Dxf_Forms
       resources.ApplyResources(this.dblFactor, "dblFactor");
       this.dblFactor.decimalPlaces = 0;
       this.dblFactor.dValue = 1;
-      this.dblFactor.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+      this.dblFactor.MeasureTyp = DoubleEdit.eMeasureTyp.eINT;
       this.dblFactor.Name = "dblFactor";
       // 
       // groupBox1

@@ -106,7 +106,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.dblFactor.decimalPlaces = 0;
             this.dblFactor.dValue = 0;
             resources.ApplyResources(this.dblFactor, "dblFactor");
-            this.dblFactor.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.dblFactor.MeasureTyp = DoubleEdit.eMeasureTyp.Scale;
             this.dblFactor.Name = "dblFactor";
             this.dblFactor.Leave += new System.EventHandler(this.dblFactor_Leave);
             // 
@@ -225,7 +225,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.dbZ.decimalPlaces = 0;
             this.dbZ.dValue = 0;
             resources.ApplyResources(this.dbZ, "dbZ");
-            this.dbZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbZ.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbZ.Name = "dbZ";
             // 
             // dbY
@@ -234,7 +234,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.dbY.decimalPlaces = 0;
             this.dbY.dValue = 0;
             resources.ApplyResources(this.dbY, "dbY");
-            this.dbY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbY.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbY.Name = "dbY";
             // 
             // dbX
@@ -243,7 +243,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.dbX.decimalPlaces = 0;
             this.dbX.dValue = 0;
             resources.ApplyResources(this.dbX, "dbX");
-            this.dbX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbX.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbX.Name = "dbX";
             // 
             // cbMoving
@@ -355,7 +355,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.beaverViewCont.BackColor = System.Drawing.Color.AliceBlue;
             this.beaverViewCont.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.beaverViewCont.command = null;
-            this.beaverViewCont.displayMode = BeaverDll.eDisplayModes.wireframe;
+            this.beaverViewCont.displayMode = BeaverDll.eDisplayModes.WireframMode;
             resources.ApplyResources(this.beaverViewCont, "beaverViewCont");
             this.beaverViewCont.IsCalledFromDormebex = false;
             this.beaverViewCont.Name = "beaverViewCont";
@@ -370,7 +370,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.dbVisLen.decimalPlaces = 0;
             this.dbVisLen.dValue = 0;
             resources.ApplyResources(this.dbVisLen, "dbVisLen");
-            this.dbVisLen.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbVisLen.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbVisLen.Name = "dbVisLen";
             // 
             // labelX4
@@ -409,7 +409,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.dbFacLen.decimalPlaces = 0;
             this.dbFacLen.dValue = 0;
             resources.ApplyResources(this.dbFacLen, "dbFacLen");
-            this.dbFacLen.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbFacLen.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbFacLen.Name = "dbFacLen";
             // 
             // btnSetOrigin
@@ -546,7 +546,7 @@ namespace Beaver.Forms.Dxf_Forms
             this.dbMinLength.decimalPlaces = 0;
             this.dbMinLength.dValue = 0;
             resources.ApplyResources(this.dbMinLength, "dbMinLength");
-            this.dbMinLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbMinLength.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbMinLength.Name = "dbMinLength";
             // 
             // chBImport3DText

@@ -174,7 +174,7 @@ namespace Beaver.Forms.Dxf_Forms
             {
                 p2dPreview.Focus();
                 m2DPickParam = new PickParameter();
-                m2DPickParam.mPickTyp = ePickTypes.all;
+                m2DPickParam.mPickTyp = ePickTypes.PickObg;
             }                
         }
 
@@ -202,7 +202,7 @@ namespace Beaver.Forms.Dxf_Forms
                 if (mGraphics != null && mGraphics[0] != null)
                 {
                     Graphics g = this.p2dPreview.CreateGraphics();
-                    mGraphics.theDevice.displayMode = eDisplayModes.texture;
+                    mGraphics.theDevice.displayMode = eDisplayModes.DisplayModeSolid;
                     if(mToRefreshBuffer)
                     {
                         mGraphics.CreateBitmapBuffer();
@@ -303,7 +303,7 @@ namespace Beaver.Forms.Dxf_Forms
                 beaverViewCont.ShowD3DModel(null,null,beaverViewCont.visualDirection,beaverViewCont.zoomFactor);
             else
             {
-                VisualAngles directionRedraw = new VisualAngles(1.57, 0.0, eViewTypes.XZ);
+                VisualAngles directionRedraw = new VisualAngles(1.57, 0.0, eViewTypes.front);
                 beaverViewCont.ShowD3DModel(null, null, directionRedraw, 0.0f);
             }
 
@@ -536,7 +536,7 @@ namespace Beaver.Forms.Dxf_Forms
             if (BtnRefLen.Checked)
             {
                 SetPreviewEvents();
-                beaverViewCont.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+                beaverViewCont.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickObg;
             }
             else 
                 RemovePreviewEvents();
@@ -567,7 +567,7 @@ namespace Beaver.Forms.Dxf_Forms
                             beaverViewCont.Cursor = beaverViewCont.cursorStyle.GetCursor();
                         else
                         {
-                            beaverViewCont.SetMouseCursorTyp(CursorStyles.eMouseTyp.Null);
+                            beaverViewCont.SetMouseCursorTyp(CursorStyles.eMouseTyp.arrow);
                             beaverViewCont.Cursor = beaverViewCont.cursorStyle.GetCursor();
                         }
                         if (theCache.mParameter.mCurModelPoint != null)
@@ -797,7 +797,7 @@ namespace Beaver.Forms.Dxf_Forms
                 if (btnSetOrigin.Checked)
                 {
                     this.SetPreviewEvents();
-                    beaverViewCont.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+                    beaverViewCont.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickObg;
                 }
                 else
                     this.RemovePreviewEvents();
@@ -857,7 +857,7 @@ namespace Beaver.Forms.Dxf_Forms
             {
                 p2dPreview.Focus();
                 m2DPickParam = new PickParameter();
-                m2DPickParam.mPickTyp = ePickTypes.all;
+                m2DPickParam.mPickTyp = ePickTypes.PickObg;
             }   
         }
         #endregion dimension

@@ -134,7 +134,7 @@ namespace Beaver.Forms.Edit
 			this.dbDepth.decimalPlaces = 0;
 			this.dbDepth.dValue = 0;
 			resources.ApplyResources(this.dbDepth, "dbDepth");
-			this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
 			this.dbDepth.Name = "dbDepth";
 			this.dbDepth.Leave += new System.EventHandler(this.dbDepth_InternLeave);
 			// 
@@ -143,7 +143,7 @@ namespace Beaver.Forms.Edit
 			this.dbPosX.decimalPlaces = 0;
 			this.dbPosX.dValue = 0;
 			resources.ApplyResources(this.dbPosX, "dbPosX");
-			this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
 			this.dbPosX.Name = "dbPosX";
 			this.dbPosX.Leave += new System.EventHandler(this.dbPosX_InternLeave);
 			// 

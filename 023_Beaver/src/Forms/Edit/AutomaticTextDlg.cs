@@ -720,7 +720,7 @@ namespace Beaver.Forms.Edit
 
 			// Only a side view copies these menu states. In any other view these boxes keep their
 			// designer default.
-			if (mVisualAngle.viewTyp == BeaverDll.eViewTypes.YZ)
+			if (mVisualAngle.viewTyp == BeaverDll.eViewTypes.Side)
 			{
 				if ( mMdiParent.menuItemPartProps.Visible )
 				{
@@ -834,7 +834,7 @@ namespace Beaver.Forms.Edit
 			}
 			// In a 3D view with 3D area measuring available, the side-view member and name labels
 			// and dimensions are disabled. In every other case the 3D area box is disabled.
-			if (mVisualAngle.viewTyp == BeaverDll.eViewTypes.Free && mMdiParent.menuItemMeasureArea3D.Visible)
+			if (mVisualAngle.viewTyp == BeaverDll.eViewTypes.ThreeD && mMdiParent.menuItemMeasureArea3D.Visible)
 			{
 				chbRafterLength.Enabled = false;
 				chBTimberwork.Enabled = false;
@@ -891,7 +891,7 @@ namespace Beaver.Forms.Edit
 							// 81005 is used for CNC marks and 81006 for SLI marks.
 							mMdiParent.view.DiscardPosMarks(false, 81006);
 						}
-						mMdiParent.view.RefreshPosNumbers(BeaverDll.ePosNumTypes.ComponentNumber, false);
+						mMdiParent.view.RefreshPosNumbers(BeaverDll.ePosNumTypes.posNum, false);
 					}
 					else
 					{
@@ -907,7 +907,7 @@ namespace Beaver.Forms.Edit
 							chbCncPos.Checked = false;
 							mMdiParent.view.DiscardPosMarks(false, 81005);
 						}
-						mMdiParent.view.RefreshSliNumbers(BeaverDll.ePosNumTypes.SawListNumber, false);
+						mMdiParent.view.RefreshSliNumbers(BeaverDll.ePosNumTypes.sliNum, false);
 					}
 					else
 					{

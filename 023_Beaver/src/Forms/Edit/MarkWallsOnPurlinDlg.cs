@@ -131,7 +131,7 @@ namespace Beaver.Forms.Edit
             this.doubleBox1.dValue = 0;
             this.doubleBox1.Location = new System.Drawing.Point(216, 10);
             resources.ApplyResources(this.doubleBox1, "doubleBox1");
-            this.doubleBox1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBox1.MeasureTyp = DoubleEdit.eMeasureTyp.L;
             this.doubleBox1.Name = "doubleBox1";
             this.doubleBox1.Size = new System.Drawing.Size(53, 20);
             this.doubleBox1.TabIndex = 7;

@@ -245,7 +245,7 @@ namespace Beaver.Forms.Edit
             this.dbWidth.decimalPlaces = 0;
             this.dbWidth.dValue = 0;
             this.dbWidth.Location = new System.Drawing.Point(93, 14);
-            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.L;
             this.dbWidth.Name = "dbWidth";
             this.dbWidth.Size = new System.Drawing.Size(60, 20);
             this.dbWidth.TabIndex = 0;
@@ -269,7 +269,7 @@ namespace Beaver.Forms.Edit
             this.dbDepth.decimalPlaces = 0;
             this.dbDepth.dValue = 0;
             this.dbDepth.Location = new System.Drawing.Point(93, 43);
-            this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.L;
             this.dbDepth.Name = "dbDepth";
             this.dbDepth.Size = new System.Drawing.Size(60, 20);
             this.dbDepth.TabIndex = 1;
@@ -293,7 +293,7 @@ namespace Beaver.Forms.Edit
             this.dbPosZ.decimalPlaces = 0;
             this.dbPosZ.dValue = 0;
             this.dbPosZ.Location = new System.Drawing.Point(93, 72);
-            this.dbPosZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosZ.MeasureTyp = DoubleEdit.eMeasureTyp.L;
             this.dbPosZ.Name = "dbPosZ";
             this.dbPosZ.Size = new System.Drawing.Size(60, 20);
             this.dbPosZ.TabIndex = 2;
@@ -317,7 +317,7 @@ namespace Beaver.Forms.Edit
             this.dbPosE.decimalPlaces = 0;
             this.dbPosE.dValue = 0;
             this.dbPosE.Location = new System.Drawing.Point(93, 98);
-            this.dbPosE.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosE.MeasureTyp = DoubleEdit.eMeasureTyp.L;
             this.dbPosE.Name = "dbPosE";
             this.dbPosE.Size = new System.Drawing.Size(60, 20);
             this.dbPosE.TabIndex = 3;
@@ -341,7 +341,7 @@ namespace Beaver.Forms.Edit
             this.dbLength.decimalPlaces = 0;
             this.dbLength.dValue = 0;
             this.dbLength.Location = new System.Drawing.Point(93, 124);
-            this.dbLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLength.MeasureTyp = DoubleEdit.eMeasureTyp.L;
             this.dbLength.Name = "dbLength";
             this.dbLength.Size = new System.Drawing.Size(60, 20);
             this.dbLength.TabIndex = 4;

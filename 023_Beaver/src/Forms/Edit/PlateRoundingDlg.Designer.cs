@@ -100,7 +100,7 @@ namespace Beaver.Forms.Edit
 			this.dbRadius.decimalPlaces = 0;
 			this.dbRadius.dValue = 0.0;
 			resources.ApplyResources(this.dbRadius, "dbRadius");
-			this.dbRadius.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbRadius.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbRadius.Name = "dbRadius";
 			this.dbRadius.Leave += new System.EventHandler(this.dbRadius_Leave);
 			// 
@@ -116,7 +116,7 @@ namespace Beaver.Forms.Edit
 			this.dbDepth.decimalPlaces = 0;
 			this.dbDepth.dValue = 0.0;
 			resources.ApplyResources(this.dbDepth, "dbDepth");
-			this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbDepth.Name = "dbDepth";
 			this.dbDepth.Leave += new System.EventHandler(this.dbDepth_Leave);
 			// 

@@ -403,7 +403,7 @@ namespace Beaver.Forms.Edit
 
 			mMdiParent.view.ClearBoxes();
 			MBaseObj m = MBaseObj.CreateFromSolid(mTree, 0);
-			m.mBoxTyp = eBoxTypes.transparent;
+			m.mBoxTyp = eBoxTypes.Preview;
 			m.mMaterialItem = 0;
 
 			mMdiParent.D3DModelCache.boxCollection.Add(m);

@@ -553,7 +553,7 @@ namespace Beaver.Forms.Edit
             this.dbCutOffset.decimalPlaces = 0;
             this.dbCutOffset.dValue = 0D;
             resources.ApplyResources(this.dbCutOffset, "dbCutOffset");
-            this.dbCutOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbCutOffset.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
             this.dbCutOffset.Name = "dbCutOffset";
             this.dbCutOffset.Leave += new System.EventHandler(this.dbCutOffset_Leave);
             // 
@@ -571,7 +571,7 @@ namespace Beaver.Forms.Edit
             this.dbDrillDiameter.decimalPlaces = 0;
             this.dbDrillDiameter.dValue = 0D;
             resources.ApplyResources(this.dbDrillDiameter, "dbDrillDiameter");
-            this.dbDrillDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDrillDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
             this.dbDrillDiameter.Name = "dbDrillDiameter";
             this.dbDrillDiameter.Leave += new System.EventHandler(this.dbDrillDiameter_Leave);
             // 
@@ -589,7 +589,7 @@ namespace Beaver.Forms.Edit
             this.dbStepAngle.decimalPlaces = 0;
             this.dbStepAngle.dValue = 0D;
             resources.ApplyResources(this.dbStepAngle, "dbStepAngle");
-            this.dbStepAngle.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbStepAngle.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
             this.dbStepAngle.Name = "dbStepAngle";
             this.dbStepAngle.Leave += new System.EventHandler(this.dbStepAngle_Leave);
             // 

@@ -73,7 +73,7 @@ namespace Beaver.Forms.Edit
             this.dbDepth.decimalPlaces = 0;
             this.dbDepth.dValue = 0D;
             resources.ApplyResources(this.dbDepth, "dbDepth");
-            this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbDepth.Name = "dbDepth";
             this.dbDepth.Leave += new System.EventHandler(this.dbDepth_Leave);
             // 
@@ -92,7 +92,7 @@ namespace Beaver.Forms.Edit
             this.dbBevel.decimalPlaces = 0;
             this.dbBevel.dValue = 0D;
             resources.ApplyResources(this.dbBevel, "dbBevel");
-            this.dbBevel.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbBevel.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
             this.dbBevel.Name = "dbBevel";
             this.dbBevel.Leave += new System.EventHandler(this.dbBevel_Leave);
             // 
@@ -111,7 +111,7 @@ namespace Beaver.Forms.Edit
             this.dbPosX1.decimalPlaces = 0;
             this.dbPosX1.dValue = 0D;
             resources.ApplyResources(this.dbPosX1, "dbPosX1");
-            this.dbPosX1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosX1.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPosX1.Name = "dbPosX1";
             this.dbPosX1.Leave += new System.EventHandler(this.dbPosX1_Leave);
             // 
@@ -130,7 +130,7 @@ namespace Beaver.Forms.Edit
             this.dbPosY1.decimalPlaces = 0;
             this.dbPosY1.dValue = 0D;
             resources.ApplyResources(this.dbPosY1, "dbPosY1");
-            this.dbPosY1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosY1.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPosY1.Name = "dbPosY1";
             this.dbPosY1.Leave += new System.EventHandler(this.dbPosY1_Leave);
             // 
@@ -149,7 +149,7 @@ namespace Beaver.Forms.Edit
             this.dbPosX2.decimalPlaces = 0;
             this.dbPosX2.dValue = 0D;
             resources.ApplyResources(this.dbPosX2, "dbPosX2");
-            this.dbPosX2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosX2.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPosX2.Name = "dbPosX2";
             this.dbPosX2.Leave += new System.EventHandler(this.dbPosX2_Leave);
             // 
@@ -168,7 +168,7 @@ namespace Beaver.Forms.Edit
             this.dbPosY2.decimalPlaces = 0;
             this.dbPosY2.dValue = 0D;
             resources.ApplyResources(this.dbPosY2, "dbPosY2");
-            this.dbPosY2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosY2.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPosY2.Name = "dbPosY2";
             this.dbPosY2.Leave += new System.EventHandler(this.dbPosY2_Leave);
             // 

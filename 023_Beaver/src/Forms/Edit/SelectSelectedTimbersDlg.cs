@@ -305,7 +305,7 @@ namespace Beaver.Forms.Edit
                         // The list item remembers the tree ID, and removal and visibility later
                         // match box objects through that ID.
                         MBaseObj newObj = obj.Clone();
-                        newObj.mBoxTyp = eBoxTypes.box_highlight;
+                        newObj.mBoxTyp = eBoxTypes.SelectSelectedTimbersDlg;
                         mMdiParent.D3DModelCache.boxCollection.Add(newObj);
                         if (!mFilterNames.Contains(matName))
                         {
@@ -398,7 +398,7 @@ namespace Beaver.Forms.Edit
             int result = 0;
             foreach (MBaseObj obj in mMdiParent.D3DModelCache.boxCollection)
             {
-                if (obj.mIsActiveToView && obj.mBoxTyp == eBoxTypes.box_highlight)
+                if (obj.mIsActiveToView && obj.mBoxTyp == eBoxTypes.SelectSelectedTimbersDlg)
                 {
                     result++;
                 }
@@ -494,14 +494,14 @@ namespace Beaver.Forms.Edit
                         collection[i].mMaterialItem = 0;
                         if (visible)
                         {
-                            collection[i].mBoxTyp = eBoxTypes.box_highlight;
+                            collection[i].mBoxTyp = eBoxTypes.SelectSelectedTimbersDlg;
                         }
                         else
                         {
                             // Unchecking a group does not delete its boxes. It only retypes them,
                             // so checking the group again can restore them before the dialog is
                             // confirmed.
-                            collection[i].mBoxTyp = eBoxTypes.inactive;
+                            collection[i].mBoxTyp = eBoxTypes.FromStandard;
                         }
                     }
                 }
@@ -537,11 +537,11 @@ namespace Beaver.Forms.Edit
                         collection[i].mMaterialItem = 0;
                         if (visible)
                         {
-                            collection[i].mBoxTyp = eBoxTypes.box_highlight;
+                            collection[i].mBoxTyp = eBoxTypes.SelectSelectedTimbersDlg;
                         }
                         else
                         {
-                            collection[i].mBoxTyp = eBoxTypes.inactive;
+                            collection[i].mBoxTyp = eBoxTypes.FromStandard;
                         }
                     }
                 }

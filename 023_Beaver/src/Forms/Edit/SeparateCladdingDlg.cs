@@ -214,7 +214,7 @@ namespace Beaver.Forms.Edit
             this.dbRealLength.decimalPlaces = 0;
             this.dbRealLength.dValue = 0D;
             resources.ApplyResources(this.dbRealLength, "dbRealLength");
-            this.dbRealLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbRealLength.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbRealLength.Name = "dbRealLength";
             this.dbRealLength.Leave += new System.EventHandler(this.dbRealLength_Leave);
             // 
@@ -224,7 +224,7 @@ namespace Beaver.Forms.Edit
             this.dbLength.decimalPlaces = 0;
             this.dbLength.dValue = 0D;
             resources.ApplyResources(this.dbLength, "dbLength");
-            this.dbLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLength.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbLength.Name = "dbLength";
             // 
             // labelX2
@@ -239,7 +239,7 @@ namespace Beaver.Forms.Edit
             this.dbStep.decimalPlaces = 0;
             this.dbStep.dValue = 0D;
             resources.ApplyResources(this.dbStep, "dbStep");
-            this.dbStep.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbStep.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbStep.Name = "dbStep";
             this.dbStep.Leave += new System.EventHandler(this.dbStep_Leave);
             // 

@@ -266,7 +266,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxAdd.decimalPlaces = 0;
             this.doubleBoxAdd.dValue = 0D;
             resources.ApplyResources(this.doubleBoxAdd, "doubleBoxAdd");
-            this.doubleBoxAdd.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxAdd.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxAdd.Name = "doubleBoxAdd";
             // 
             // label1
@@ -282,7 +282,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxHBSLen.decimalPlaces = 0;
             this.doubleBoxHBSLen.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHBSLen, "doubleBoxHBSLen");
-            this.doubleBoxHBSLen.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHBSLen.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxHBSLen.Name = "doubleBoxHBSLen";
             // 
             // doubleBoxHBSDepth
@@ -292,7 +292,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxHBSDepth.decimalPlaces = 0;
             this.doubleBoxHBSDepth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHBSDepth, "doubleBoxHBSDepth");
-            this.doubleBoxHBSDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHBSDepth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxHBSDepth.Name = "doubleBoxHBSDepth";
             // 
             // labelHBSLen
@@ -314,7 +314,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxHoleExpanding.decimalPlaces = 0;
             this.doubleBoxHoleExpanding.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHoleExpanding, "doubleBoxHoleExpanding");
-            this.doubleBoxHoleExpanding.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHoleExpanding.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxHoleExpanding.Name = "doubleBoxHoleExpanding";
             // 
             // labelHoleExpanding
@@ -330,7 +330,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxHoleExpandingBegin.decimalPlaces = 0;
             this.doubleBoxHoleExpandingBegin.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHoleExpandingBegin, "doubleBoxHoleExpandingBegin");
-            this.doubleBoxHoleExpandingBegin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHoleExpandingBegin.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxHoleExpandingBegin.Name = "doubleBoxHoleExpandingBegin";
             // 
             // labelHoleExpandingBegin
@@ -346,7 +346,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxHoleExpandingEnd.decimalPlaces = 0;
             this.doubleBoxHoleExpandingEnd.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHoleExpandingEnd, "doubleBoxHoleExpandingEnd");
-            this.doubleBoxHoleExpandingEnd.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHoleExpandingEnd.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxHoleExpandingEnd.Name = "doubleBoxHoleExpandingEnd";
             // 
             // labelHoleExpandingEnd
@@ -368,7 +368,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxHoleDeepening.decimalPlaces = 0;
             this.doubleBoxHoleDeepening.dValue = 0D;
             resources.ApplyResources(this.doubleBoxHoleDeepening, "doubleBoxHoleDeepening");
-            this.doubleBoxHoleDeepening.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHoleDeepening.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxHoleDeepening.Name = "doubleBoxHoleDeepening";
             // 
             // doubleBoxWidth2
@@ -378,7 +378,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxWidth2.decimalPlaces = 0;
             this.doubleBoxWidth2.dValue = 0D;
             resources.ApplyResources(this.doubleBoxWidth2, "doubleBoxWidth2");
-            this.doubleBoxWidth2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxWidth2.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxWidth2.Name = "doubleBoxWidth2";
             // 
             // doubleBoxCrossM
@@ -388,7 +388,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxCrossM.decimalPlaces = 0;
             this.doubleBoxCrossM.dValue = 0D;
             resources.ApplyResources(this.doubleBoxCrossM, "doubleBoxCrossM");
-            this.doubleBoxCrossM.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxCrossM.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxCrossM.Name = "doubleBoxCrossM";
             // 
             // doubleBoxLenght
@@ -398,7 +398,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxLenght.decimalPlaces = 0;
             this.doubleBoxLenght.dValue = 0D;
             resources.ApplyResources(this.doubleBoxLenght, "doubleBoxLenght");
-            this.doubleBoxLenght.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxLenght.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxLenght.Name = "doubleBoxLenght";
             // 
             // labelPegDisplacement
@@ -438,7 +438,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxDepth.decimalPlaces = 0;
             this.doubleBoxDepth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDepth, "doubleBoxDepth");
-            this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxDepth.Name = "doubleBoxDepth";
             // 
             // doubleBoxDisplacement
@@ -448,7 +448,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxDisplacement.decimalPlaces = 0;
             this.doubleBoxDisplacement.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDisplacement, "doubleBoxDisplacement");
-            this.doubleBoxDisplacement.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDisplacement.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxDisplacement.Name = "doubleBoxDisplacement";
             // 
             // labelJointWidth
@@ -464,7 +464,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxJointWidth.decimalPlaces = 0;
             this.doubleBoxJointWidth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxJointWidth, "doubleBoxJointWidth");
-            this.doubleBoxJointWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxJointWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxJointWidth.Name = "doubleBoxJointWidth";
             // 
             // labelBevel
@@ -480,7 +480,7 @@ namespace Beaver.Forms.Edit
             this.dbPegBevel.decimalPlaces = 0;
             this.dbPegBevel.dValue = 0D;
             resources.ApplyResources(this.dbPegBevel, "dbPegBevel");
-            this.dbPegBevel.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPegBevel.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dbPegBevel.Name = "dbPegBevel";
             // 
             // labelOffset
@@ -496,7 +496,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxOffset.decimalPlaces = 0;
             this.doubleBoxOffset.dValue = 0D;
             resources.ApplyResources(this.doubleBoxOffset, "doubleBoxOffset");
-            this.doubleBoxOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxOffset.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxOffset.Name = "doubleBoxOffset";
             // 
             // doubleBoxWidth
@@ -506,7 +506,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxWidth.decimalPlaces = 0;
             this.doubleBoxWidth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxWidth, "doubleBoxWidth");
-            this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxWidth.Name = "doubleBoxWidth";
             // 
             // labelWidth
@@ -522,7 +522,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxCone.decimalPlaces = 0;
             this.doubleBoxCone.dValue = 0D;
             resources.ApplyResources(this.doubleBoxCone, "doubleBoxCone");
-            this.doubleBoxCone.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.doubleBoxCone.MeasureTyp = DoubleEdit.eMeasureTyp.Degree;
             this.doubleBoxCone.Name = "doubleBoxCone";
             // 
             // labelCone
@@ -544,7 +544,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxLen.decimalPlaces = 0;
             this.doubleBoxLen.dValue = 0D;
             resources.ApplyResources(this.doubleBoxLen, "doubleBoxLen");
-            this.doubleBoxLen.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxLen.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxLen.Name = "doubleBoxLen";
             // 
             // doubleBoxCross
@@ -554,7 +554,7 @@ namespace Beaver.Forms.Edit
             this.doubleBoxCross.decimalPlaces = 0;
             this.doubleBoxCross.dValue = 0D;
             resources.ApplyResources(this.doubleBoxCross, "doubleBoxCross");
-            this.doubleBoxCross.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxCross.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBoxCross.Name = "doubleBoxCross";
             // 
             // labelCross
@@ -570,7 +570,7 @@ namespace Beaver.Forms.Edit
             this.dbDoveDepth.decimalPlaces = 0;
             this.dbDoveDepth.dValue = 0D;
             resources.ApplyResources(this.dbDoveDepth, "dbDoveDepth");
-            this.dbDoveDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDoveDepth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dbDoveDepth.Name = "dbDoveDepth";
             // 
             // lbDoveDepth
@@ -1230,7 +1230,7 @@ namespace Beaver.Forms.Edit
                 {
                     if (mCompoIDs[i] >= 0)
                     {
-                        FormularCut compo = new FormularCut(TBuffer(), mCompoIDs[i], ePageTypes.bottom_2);
+                        FormularCut compo = new FormularCut(TBuffer(), mCompoIDs[i], ePageTypes.Page2);
                         // The axis is taken at mid-height and scaled by 0.01, and the offset is
                         // scaled the same way below. This puts the point and the arrow in the
                         // scale the view works in.
@@ -1270,9 +1270,9 @@ namespace Beaver.Forms.Edit
         }
         private void PlaceHeadPeg(int ID1, int ID2, int ID3, VecXYZ PointOnBorderCM, EqPlane Plane1, EqPlane Plane2)
         {
-            FormularCut part1 = new FormularCut(TBuffer(), ID1, ePageTypes.axis);
+            FormularCut part1 = new FormularCut(TBuffer(), ID1, ePageTypes.Page0);
             EqRay ray1 = part1.GetAxis();
-            FormularCut part2 = new FormularCut(TBuffer(), ID2, ePageTypes.axis);
+            FormularCut part2 = new FormularCut(TBuffer(), ID2, ePageTypes.Page0);
             EqRay ray2 = part2.GetAxis();
 
             bool switched = false;
@@ -1535,9 +1535,9 @@ namespace Beaver.Forms.Edit
         }
         private void PlaceHeadDovetail(int ID1, int ID2, int ID3, VecXYZ PointOnBorderCM, EqPlane Plane1, EqPlane Plane2)
         {
-            FormularCut part1 = new FormularCut(TBuffer(), ID1, ePageTypes.axis);
+            FormularCut part1 = new FormularCut(TBuffer(), ID1, ePageTypes.Page0);
             EqRay ray1 = part1.GetAxis();
-            FormularCut part2 = new FormularCut(TBuffer(), ID2, ePageTypes.axis);
+            FormularCut part2 = new FormularCut(TBuffer(), ID2, ePageTypes.Page0);
             EqRay ray2 = part2.GetAxis();
 
             bool switched = false;
@@ -1874,7 +1874,7 @@ namespace Beaver.Forms.Edit
 
                     ID1 = mCompoIDs[i];
                     EqPlane currentPlane = new EqPlane(mTrimPlane);
-                    FormularCut compo1 = new FormularCut(TBuffer(), ID1, ePageTypes.axis);
+                    FormularCut compo1 = new FormularCut(TBuffer(), ID1, ePageTypes.Page0);
                     EqRay ray1 = compo1.GetAxis();
 
                     // mdSign makes a positive offset always move the cut toward the part's
@@ -1897,13 +1897,13 @@ namespace Beaver.Forms.Edit
                     else if (chbCompoTrim.Checked)
                     {
                         pl2 = new EqPlane(currentPlane);
-                        FormularCut compoDest = new FormularCut(TBuffer(), destID, ePageTypes.top_4);
+                        FormularCut compoDest = new FormularCut(TBuffer(), destID, ePageTypes.Page4);
                         // Page4 is used only when its face is parallel to the trim plane.
                         // Otherwise the thickness is taken from Page1, so that sizeY always
                         // measures the element across the cut.
                         if (Math.Abs(VecXYZ.Dot(compoDest.GetPlaneXY(0.0).N, mTrimPlane.N)) > 0.01)
                         {
-                            compoDest = new FormularCut(TBuffer(), destID, ePageTypes.left_1);
+                            compoDest = new FormularCut(TBuffer(), destID, ePageTypes.Page1);
                         }
 
                         if (VecXYZ.Dot(currentPlane.N, ray1.Dir) > 0.0)
@@ -2070,13 +2070,13 @@ namespace Beaver.Forms.Edit
 
                         if (chbCompoTrim.Checked)
                         {
-                            FormularCut part0 = new FormularCut(TBuffer(), compoID, ePageTypes.axis);
+                            FormularCut part0 = new FormularCut(TBuffer(), compoID, ePageTypes.Page0);
                             EqRay ray1 = part0.GetAxis();
                             cutPlane2 = new EqPlane(cutPlane);
-                            FormularCut cRef = new FormularCut(TBuffer(), mCompoIDs[mCntSel1], ePageTypes.top_4);
+                            FormularCut cRef = new FormularCut(TBuffer(), mCompoIDs[mCntSel1], ePageTypes.Page4);
                             if (Math.Abs(VecXYZ.Dot(cRef.GetPlaneXY(0.0).N, mTrimPlane.N)) > 0.01)
                             {
-                                cRef = new FormularCut(TBuffer(), mCompoIDs[mCntCompo], ePageTypes.left_1);
+                                cRef = new FormularCut(TBuffer(), mCompoIDs[mCntCompo], ePageTypes.Page1);
                             }
 
                             if (VecXYZ.Dot(cutPlane.N, ray1.Dir) > 0.0)
@@ -2320,13 +2320,13 @@ namespace Beaver.Forms.Edit
 
                 if (chbCompoTrim.Checked)
                 {
-                    part0 = new FormularCut(TBuffer(), compoID, ePageTypes.axis);
+                    part0 = new FormularCut(TBuffer(), compoID, ePageTypes.Page0);
                     ray1 = part0.GetAxis();
                     cutPlane2 = new EqPlane(cutPlane);
-                    FormularCut cRef = new FormularCut(TBuffer(), mCompoIDs[selCutPlane], ePageTypes.top_4);
+                    FormularCut cRef = new FormularCut(TBuffer(), mCompoIDs[selCutPlane], ePageTypes.Page4);
                     if (Math.Abs(VecXYZ.Dot(cRef.GetPlaneXY(0.0).N, mTrimPlane.N)) > 0.01)
                     {
-                        cRef = new FormularCut(TBuffer(), mCompoIDs[mCntCompo], ePageTypes.left_1);
+                        cRef = new FormularCut(TBuffer(), mCompoIDs[mCntCompo], ePageTypes.Page1);
                     }
 
                     if (VecXYZ.Dot(cutPlane.N, ray1.Dir) > 0.0)
@@ -2470,7 +2470,7 @@ namespace Beaver.Forms.Edit
                 for (int i = 0; i < mCntSel1; i++)
                 {
                     List<int> newIDs = new List<int>();
-                    FormularCut part0 = new FormularCut(TBuffer(), mCompoIDs[i], ePageTypes.axis);
+                    FormularCut part0 = new FormularCut(TBuffer(), mCompoIDs[i], ePageTypes.Page0);
                     EqRay ray1 = part0.GetAxis();
                     Matrix43 mInv = Matrix43.FromTwoPoints(ray1.Org, ray1.NewP2);
                     mInv = mInv.Invert();
@@ -2505,7 +2505,7 @@ namespace Beaver.Forms.Edit
                         int nextCutID = (int)cPls[q].Tag;
                         mTrimPlane = cPls[q];
                         EqPlane currentPlane = new EqPlane(cPls[q]);
-                        FormularCut part1 = new FormularCut(TBuffer(), destID, ePageTypes.axis);
+                        FormularCut part1 = new FormularCut(TBuffer(), destID, ePageTypes.Page0);
                         EqRay ray1b = part1.GetAxis();
 
                         if (part1.matrixInvers.MultNormal(currentPlane.N).X < 0.0)
@@ -2517,10 +2517,10 @@ namespace Beaver.Forms.Edit
                         if (chbCompoTrim.Checked)
                         {
                             pl2 = new EqPlane(currentPlane);
-                            FormularCut part2 = new FormularCut(TBuffer(), nextCutID, ePageTypes.top_4);
+                            FormularCut part2 = new FormularCut(TBuffer(), nextCutID, ePageTypes.Page4);
                             if (Math.Abs(VecXYZ.Dot(part2.GetPlaneXY(0.0).N, mTrimPlane.N)) > 0.01)
                             {
-                                part2 = new FormularCut(TBuffer(), nextCutID, ePageTypes.left_1);
+                                part2 = new FormularCut(TBuffer(), nextCutID, ePageTypes.Page1);
                             }
 
                             if (VecXYZ.Dot(currentPlane.N, ray1b.Dir) > 0.0)

@@ -181,7 +181,7 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
             this.doubleBoxDepth.decimalPlaces = 0;
             this.doubleBoxDepth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDepth, "doubleBoxDepth");
-            this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.tInt;
             this.doubleBoxDepth.Name = "doubleBoxDepth";
             this.doubleBoxDepth.Enter += new System.EventHandler(this.doubleBox_Enter);
             // 
@@ -191,7 +191,7 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
             this.doubleBoxLength.decimalPlaces = 0;
             this.doubleBoxLength.dValue = 0D;
             resources.ApplyResources(this.doubleBoxLength, "doubleBoxLength");
-            this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.tInt;
             this.doubleBoxLength.Name = "doubleBoxLength";
             this.doubleBoxLength.Enter += new System.EventHandler(this.doubleBox_Enter);
             // 
@@ -216,7 +216,7 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
             this.doubleBoxWidth.decimalPlaces = 0;
             this.doubleBoxWidth.dValue = 0D;
             resources.ApplyResources(this.doubleBoxWidth, "doubleBoxWidth");
-            this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.tInt;
             this.doubleBoxWidth.Name = "doubleBoxWidth";
             this.doubleBoxWidth.Enter += new System.EventHandler(this.doubleBox_Enter);
             // 
@@ -231,7 +231,7 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
             this.doubleBoxLenX.decimalPlaces = 0;
             this.doubleBoxLenX.dValue = 0D;
             resources.ApplyResources(this.doubleBoxLenX, "doubleBoxLenX");
-            this.doubleBoxLenX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxLenX.MeasureTyp = DoubleEdit.eMeasureTyp.tInt;
             this.doubleBoxLenX.Name = "doubleBoxLenX";
             this.doubleBoxLenX.Enter += new System.EventHandler(this.doubleBox_Enter);
             // 
@@ -241,7 +241,7 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
             this.doubleBoxPosY.decimalPlaces = 0;
             this.doubleBoxPosY.dValue = 0D;
             resources.ApplyResources(this.doubleBoxPosY, "doubleBoxPosY");
-            this.doubleBoxPosY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxPosY.MeasureTyp = DoubleEdit.eMeasureTyp.tInt;
             this.doubleBoxPosY.Name = "doubleBoxPosY";
             this.doubleBoxPosY.Enter += new System.EventHandler(this.doubleBox_Enter);
             // 
@@ -404,7 +404,7 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
             this.dbDepth3.decimalPlaces = 0;
             this.dbDepth3.dValue = 0D;
             resources.ApplyResources(this.dbDepth3, "dbDepth3");
-            this.dbDepth3.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepth3.MeasureTyp = DoubleEdit.eMeasureTyp.tInt;
             this.dbDepth3.Name = "dbDepth3";
             this.dbDepth3.Enter += new System.EventHandler(this.doubleBox_Enter);
             // 
@@ -414,7 +414,7 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
             this.dbDepth2.decimalPlaces = 0;
             this.dbDepth2.dValue = 0D;
             resources.ApplyResources(this.dbDepth2, "dbDepth2");
-            this.dbDepth2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepth2.MeasureTyp = DoubleEdit.eMeasureTyp.tInt;
             this.dbDepth2.Name = "dbDepth2";
             this.dbDepth2.Enter += new System.EventHandler(this.doubleBox_Enter);
             // 
@@ -424,7 +424,7 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
             this.dbDepth1.decimalPlaces = 0;
             this.dbDepth1.dValue = 0D;
             resources.ApplyResources(this.dbDepth1, "dbDepth1");
-            this.dbDepth1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepth1.MeasureTyp = DoubleEdit.eMeasureTyp.tInt;
             this.dbDepth1.Name = "dbDepth1";
             this.dbDepth1.Enter += new System.EventHandler(this.doubleBox_Enter);
             // 
@@ -441,7 +441,7 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
             this.dbPosZ.decimalPlaces = 0;
             this.dbPosZ.dValue = 0D;
             resources.ApplyResources(this.dbPosZ, "dbPosZ");
-            this.dbPosZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosZ.MeasureTyp = DoubleEdit.eMeasureTyp.tInt;
             this.dbPosZ.Name = "dbPosZ";
             this.dbPosZ.Enter += new System.EventHandler(this.doubleBox_Enter);
             // 
@@ -456,7 +456,7 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
             this.dbAngle.decimalPlaces = 0;
             this.dbAngle.dValue = 0D;
             resources.ApplyResources(this.dbAngle, "dbAngle");
-            this.dbAngle.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbAngle.MeasureTyp = DoubleEdit.eMeasureTyp.tAngle;
             this.dbAngle.Name = "dbAngle";
             this.dbAngle.Enter += new System.EventHandler(this.doubleBox_Enter);
             // 
@@ -471,7 +471,7 @@ public SlotDlg(D3DSolidModel model, NCTreeStructW tree, StringManager stringMan,
             this.dbChamferDepth.decimalPlaces = 0;
             this.dbChamferDepth.dValue = 0D;
             resources.ApplyResources(this.dbChamferDepth, "dbChamferDepth");
-            this.dbChamferDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbChamferDepth.MeasureTyp = DoubleEdit.eMeasureTyp.tInt;
             this.dbChamferDepth.Name = "dbChamferDepth";
             this.dbChamferDepth.Enter += new System.EventHandler(this.doubleBox_Enter);
             this.dbChamferDepth.Leave += new System.EventHandler(this.doubleBox_Leave);

@@ -144,7 +144,7 @@ namespace Beaver.Forms.Edit
 			this.dbPosX.decimalPlaces = 0;
 			this.dbPosX.dValue = 0D;
 			resources.ApplyResources(this.dbPosX, "dbPosX");
-			this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
 			this.dbPosX.Name = "dbPosX";
 			// 
 			// lbDist
@@ -157,7 +157,7 @@ namespace Beaver.Forms.Edit
 			this.dbWidth.decimalPlaces = 0;
 			this.dbWidth.dValue = 0D;
 			resources.ApplyResources(this.dbWidth, "dbWidth");
-			this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
 			this.dbWidth.Name = "dbWidth";
 			// 
 			// dbDepth
@@ -165,7 +165,7 @@ namespace Beaver.Forms.Edit
 			this.dbDepth.decimalPlaces = 0;
 			this.dbDepth.dValue = 0D;
 			resources.ApplyResources(this.dbDepth, "dbDepth");
-			this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
 			this.dbDepth.Name = "dbDepth";
 			// 
 			// lbWidth
@@ -183,7 +183,7 @@ namespace Beaver.Forms.Edit
 			this.dbSlope.decimalPlaces = 0;
 			this.dbSlope.dValue = 0D;
 			resources.ApplyResources(this.dbSlope, "dbSlope");
-			this.dbSlope.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+			this.dbSlope.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
 			this.dbSlope.Name = "dbSlope";
 			// 
 			// lbSlope
@@ -756,15 +756,15 @@ namespace Beaver.Forms.Edit
             switch ((int)nudRefSide.Value)
             {
                 case 1:
-                    return (ePageTypes.top_4);
+                    return (ePageTypes.Top);
                 case 2:
-                    return (ePageTypes.right_3);
+                    return (ePageTypes.Right);
                 case 3:
-                    return (ePageTypes.bottom_2);
+                    return (ePageTypes.Bottom);
                 case 4:
-                    return (ePageTypes.left_1);
+                    return (ePageTypes.Left);
                 default:
-                    return (ePageTypes.axis);
+                    return (ePageTypes.Undefined);
             }
         }
 

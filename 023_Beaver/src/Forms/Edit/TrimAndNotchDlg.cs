@@ -123,7 +123,7 @@ namespace Beaver.Forms.Edit
             this.dbleBoxDepth.decimalPlaces = 0;
             this.dbleBoxDepth.dValue = 0D;
             resources.ApplyResources(this.dbleBoxDepth, "dbleBoxDepth");
-            this.dbleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbleBoxDepth.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             this.dbleBoxDepth.Name = "dbleBoxDepth";
             this.dbleBoxDepth.Leave += new System.EventHandler(this.dbleBoxDepth_Leave);
             // 
@@ -157,7 +157,7 @@ namespace Beaver.Forms.Edit
             this.dbleBoxRecess.decimalPlaces = 0;
             this.dbleBoxRecess.dValue = 0D;
             resources.ApplyResources(this.dbleBoxRecess, "dbleBoxRecess");
-            this.dbleBoxRecess.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbleBoxRecess.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             this.dbleBoxRecess.Name = "dbleBoxRecess";
             this.dbleBoxRecess.Leave += new System.EventHandler(this.dbleBoxRecess_Leave);
             // 
@@ -168,7 +168,7 @@ namespace Beaver.Forms.Edit
             this.dbleBoxWidth.decimalPlaces = 0;
             this.dbleBoxWidth.dValue = 0D;
             resources.ApplyResources(this.dbleBoxWidth, "dbleBoxWidth");
-            this.dbleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbleBoxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             this.dbleBoxWidth.Name = "dbleBoxWidth";
             this.dbleBoxWidth.Leave += new System.EventHandler(this.dbleBoxWidth_Leave);
             // 
@@ -185,7 +185,7 @@ namespace Beaver.Forms.Edit
             this.dbleBoxCross.decimalPlaces = 0;
             this.dbleBoxCross.dValue = 0D;
             resources.ApplyResources(this.dbleBoxCross, "dbleBoxCross");
-            this.dbleBoxCross.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbleBoxCross.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             this.dbleBoxCross.Name = "dbleBoxCross";
             this.dbleBoxCross.Leave += new System.EventHandler(this.dbleBoxCross_Leave);
             // 
@@ -196,7 +196,7 @@ namespace Beaver.Forms.Edit
             this.dbleBoxLength.decimalPlaces = 0;
             this.dbleBoxLength.dValue = 0D;
             resources.ApplyResources(this.dbleBoxLength, "dbleBoxLength");
-            this.dbleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbleBoxLength.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             this.dbleBoxLength.Name = "dbleBoxLength";
             this.dbleBoxLength.Leave += new System.EventHandler(this.dbleBoxLength_Leave);
             // 
@@ -219,7 +219,7 @@ namespace Beaver.Forms.Edit
             this.dbleBoxRadius.decimalPlaces = 0;
             this.dbleBoxRadius.dValue = 0D;
             resources.ApplyResources(this.dbleBoxRadius, "dbleBoxRadius");
-            this.dbleBoxRadius.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbleBoxRadius.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             this.dbleBoxRadius.Name = "dbleBoxRadius";
             this.dbleBoxRadius.Leave += new System.EventHandler(this.dbleBoxRadius_Leave);
             // 
@@ -564,7 +564,7 @@ namespace Beaver.Forms.Edit
                 // 100 for the same reason.
                 Result.P = mTargetPlane.P * 100;
                 Result.N = mTargetPlane.N * 100;
-                FormularCut rCut = new FormularCut(TBuffer(), cutID, ePageTypes.axis);
+                FormularCut rCut = new FormularCut(TBuffer(), cutID, ePageTypes.CutBox);
                 EqRay Axis = rCut.GetAxis();
                 Axis.Trans(rCut.matrixInvers);
 

@@ -755,7 +755,7 @@ namespace Beaver.Forms.Generell
             dbDist.dValue = 0D;
             dbDist.ForeColor = System.Drawing.SystemColors.WindowText;
             resources.ApplyResources(dbDist, "dbDist");
-            dbDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbDist.MeasureTyp = DoubleEdit.eMeasureTyp.svlist;
             dbDist.Name = "dbDist";
             // 
             // tabStrip

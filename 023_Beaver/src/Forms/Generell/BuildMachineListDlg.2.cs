@@ -122,37 +122,37 @@ namespace Beaver.Forms.Generell
                 // Values not listed here, such as none, select the K1 button.
                 switch (mDefaults.mMachineExportType)
 		        {
-		            case eMachineExportType.hundegger_k2_5:
+		            case eMachineExportType.eMachineBF_K2_5:
 		                radioButtonHundeggerK2_5.Checked = true;
 		                break;
-		            case eMachineExportType.hundegger_k2:
+		            case eMachineExportType.eMachineBF_K2:
 		                radioButtonHundeggerK2.Checked = true;
 		                break;
-		            case eMachineExportType.hundegger_k1:
+		            case eMachineExportType.eMachineBF_K1:
 		                radioButtonHundeggerK1.Checked = true;
 		                break;
-		            case eMachineExportType.ist_abb_schmidler:
+		            case eMachineExportType.eMachineSchmidler:
 		                this.rBtnSchmidlerABB.Checked = true;
 		                break;
-		            case eMachineExportType.ist_abb_kruesi:
+		            case eMachineExportType.eMachineKruesi:
 		                this.rBtnKruesiABB.Checked = true;
 		                break;
-		            case eMachineExportType.auer_btl:
+		            case eMachineExportType.eMachineAuer:
 		                this.rdbAuer.Checked = true;
 		                break;
-                    case eMachineExportType.btl:
+                    case eMachineExportType.eMachineBTL:
                         this.rdbBTL.Checked = true;
                         break;
-                    case eMachineExportType.cambium:
+                    case eMachineExportType.eMachineCambium:
                         this.rdbCambium.Checked = true;
                         break;
-                    case eMachineExportType.btl_4:
+                    case eMachineExportType.eMachineBTL_4:
                         this.rdbBTL_4.Checked = true;
                         break;
-                    case eMachineExportType.wup:
+                    case eMachineExportType.eMachineWoodTec:
                         this.rdbWuP.Checked = true;
                         break;
-                    case eMachineExportType.wup_2:
+                    case eMachineExportType.eMachineWuP_2:
                         this.rdbWuP_2.Checked = true;
                         break;
 		            default:
@@ -303,55 +303,55 @@ namespace Beaver.Forms.Generell
             {
                 if (this.radioButtonHundeggerK2_5.Checked)
                 {
-                    return eMachineExportType.hundegger_k2_5;
+                    return eMachineExportType.eMachineBF_K2_5;
                 }
                 if (this.radioButtonHundeggerK2.Checked)
                 {
-                    return eMachineExportType.hundegger_k2;
+                    return eMachineExportType.eMachineBF_K2;
                 }
                 if (this.radioButtonHundeggerK1.Checked)
                 {
-                    return eMachineExportType.hundegger_k1;
+                    return eMachineExportType.eMachineBF_K1;
                 }
                 if (this.rBtnSchmidlerABB.Checked)
                 {
-                    return eMachineExportType.ist_abb_schmidler;
+                    return eMachineExportType.eMachineSchmidler;
                 }
                 if (this.rBtnKruesiABB.Checked)
                 {
-                    return eMachineExportType.ist_abb_kruesi;
+                    return eMachineExportType.eMachineKruesi;
                 }
                 if (this.rdbAuer.Checked)
                 {
-                    return eMachineExportType.auer_btl;
+                    return eMachineExportType.eMachineAuer;
                 }
                 if (this.rdbBTL.Checked)
                 {
-                    return eMachineExportType.btl;
+                    return eMachineExportType.eMachineBTL;
                 }
                 if (this.rdbCambium.Checked)
                 {
-                    return eMachineExportType.cambium;
+                    return eMachineExportType.eMachineCambium;
                 }
                 if (this.rdbBTL_4.Checked)
                 {
-                    return eMachineExportType.btl_4;
+                    return eMachineExportType.eMachineBTL_4;
                 }
                 if (this.rdbWuP.Checked)
                 {
-                    return eMachineExportType.wup;
+                    return eMachineExportType.eMachineWoodTec;
                 }
                 if (this.rdbWuP_2.Checked)
                 {
-                    return eMachineExportType.wup_2;
+                    return eMachineExportType.eMachineWuP_2;
                 }
                 //default
-                return eMachineExportType.wup;
+                return eMachineExportType.eMachineWoodTec;
             }
             catch (Exception ex)
             {
                 Globals.AddError(ex);
-                return eMachineExportType.none;
+                return eMachineExportType.eMachineUnknown;
             }
         }
 

@@ -157,7 +157,7 @@ namespace Beaver.Forms.Generell
             this.doubleBoxDepthKerf.decimalPlaces = 0;
             this.doubleBoxDepthKerf.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDepthKerf, "doubleBoxDepthKerf");
-            this.doubleBoxDepthKerf.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDepthKerf.MeasureTyp = DoubleEdit.eMeasureTyp.Metrisch;
             this.doubleBoxDepthKerf.Name = "doubleBoxDepthKerf";
             // 
             // doubleBoxRidgeBohrDia
@@ -166,7 +166,7 @@ namespace Beaver.Forms.Generell
             this.doubleBoxRidgeBohrDia.decimalPlaces = 0;
             this.doubleBoxRidgeBohrDia.dValue = 0D;
             resources.ApplyResources(this.doubleBoxRidgeBohrDia, "doubleBoxRidgeBohrDia");
-            this.doubleBoxRidgeBohrDia.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxRidgeBohrDia.MeasureTyp = DoubleEdit.eMeasureTyp.Metrisch;
             this.doubleBoxRidgeBohrDia.Name = "doubleBoxRidgeBohrDia";
             // 
             // dbDrillDiameterKerv
@@ -175,7 +175,7 @@ namespace Beaver.Forms.Generell
             this.dbDrillDiameterKerv.decimalPlaces = 0;
             this.dbDrillDiameterKerv.dValue = 0D;
             resources.ApplyResources(this.dbDrillDiameterKerv, "dbDrillDiameterKerv");
-            this.dbDrillDiameterKerv.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDrillDiameterKerv.MeasureTyp = DoubleEdit.eMeasureTyp.Metrisch;
             this.dbDrillDiameterKerv.Name = "dbDrillDiameterKerv";
             // 
             // label3
@@ -310,7 +310,7 @@ namespace Beaver.Forms.Generell
             this.dbDeltaMilling.decimalPlaces = 0;
             this.dbDeltaMilling.dValue = 0D;
             resources.ApplyResources(this.dbDeltaMilling, "dbDeltaMilling");
-            this.dbDeltaMilling.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDeltaMilling.MeasureTyp = DoubleEdit.eMeasureTyp.Metrisch;
             this.dbDeltaMilling.Name = "dbDeltaMilling";
             // 
             // dbToolDiameter
@@ -319,7 +319,7 @@ namespace Beaver.Forms.Generell
             this.dbToolDiameter.decimalPlaces = 0;
             this.dbToolDiameter.dValue = 0D;
             resources.ApplyResources(this.dbToolDiameter, "dbToolDiameter");
-            this.dbToolDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbToolDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.Metrisch;
             this.dbToolDiameter.Name = "dbToolDiameter";
             // 
             // chbApertureSeparation
@@ -412,7 +412,7 @@ namespace Beaver.Forms.Generell
             this.dbMinNailing2.decimalPlaces = 0;
             this.dbMinNailing2.dValue = 0D;
             resources.ApplyResources(this.dbMinNailing2, "dbMinNailing2");
-            this.dbMinNailing2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbMinNailing2.MeasureTyp = DoubleEdit.eMeasureTyp.Metrisch;
             this.dbMinNailing2.Name = "dbMinNailing2";
             // 
             // dbMinNailing1
@@ -421,7 +421,7 @@ namespace Beaver.Forms.Generell
             this.dbMinNailing1.decimalPlaces = 0;
             this.dbMinNailing1.dValue = 0D;
             resources.ApplyResources(this.dbMinNailing1, "dbMinNailing1");
-            this.dbMinNailing1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbMinNailing1.MeasureTyp = DoubleEdit.eMeasureTyp.Metrisch;
             this.dbMinNailing1.Name = "dbMinNailing1";
             // 
             // labelX7
@@ -844,7 +844,7 @@ namespace Beaver.Forms.Generell
             this.dbPartOffset.decimalPlaces = 0;
             this.dbPartOffset.dValue = 0D;
             resources.ApplyResources(this.dbPartOffset, "dbPartOffset");
-            this.dbPartOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPartOffset.MeasureTyp = DoubleEdit.eMeasureTyp.Metrisch;
             this.dbPartOffset.Name = "dbPartOffset";
             // 
             // checkBoxRafterRidgeLap
@@ -1180,7 +1180,7 @@ namespace Beaver.Forms.Generell
             this.dbDeltaContourTyrol.decimalPlaces = 0;
             this.dbDeltaContourTyrol.dValue = 0D;
             resources.ApplyResources(this.dbDeltaContourTyrol, "dbDeltaContourTyrol");
-            this.dbDeltaContourTyrol.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDeltaContourTyrol.MeasureTyp = DoubleEdit.eMeasureTyp.Metrisch;
             this.dbDeltaContourTyrol.Name = "dbDeltaContourTyrol";
             // 
             // dbDeltaLapTyrol
@@ -1189,7 +1189,7 @@ namespace Beaver.Forms.Generell
             this.dbDeltaLapTyrol.decimalPlaces = 0;
             this.dbDeltaLapTyrol.dValue = 0D;
             resources.ApplyResources(this.dbDeltaLapTyrol, "dbDeltaLapTyrol");
-            this.dbDeltaLapTyrol.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDeltaLapTyrol.MeasureTyp = DoubleEdit.eMeasureTyp.Metrisch;
             this.dbDeltaLapTyrol.Name = "dbDeltaLapTyrol";
             // 
             // tabItem1
@@ -1226,7 +1226,7 @@ namespace Beaver.Forms.Generell
             this.dbTextDistance.decimalPlaces = 0;
             this.dbTextDistance.dValue = 0D;
             resources.ApplyResources(this.dbTextDistance, "dbTextDistance");
-            this.dbTextDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTextDistance.MeasureTyp = DoubleEdit.eMeasureTyp.Metrisch;
             this.dbTextDistance.Name = "dbTextDistance";
             // 
             // dbTextHeight
@@ -1235,7 +1235,7 @@ namespace Beaver.Forms.Generell
             this.dbTextHeight.decimalPlaces = 0;
             this.dbTextHeight.dValue = 0D;
             resources.ApplyResources(this.dbTextHeight, "dbTextHeight");
-            this.dbTextHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTextHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Metrisch;
             this.dbTextHeight.Name = "dbTextHeight";
             // 
             // labelX2

@@ -781,7 +781,7 @@ namespace Beaver.Forms.Generell
                 DoubleBox db = new DoubleBox();
                 db.BorderStyle = BorderStyle.FixedSingle;
 
-                db.MeasureTyp = eMeasureTyp.distance;
+                db.MeasureTyp = eMeasureTyp.Length;
                 db.CreateMeasureText = false;
 
                 p1 = new Point((int)((p2.X + p1.X) * 0.5 - 20), (int)((p2.Y + p1.Y) * 0.5 - 10));

@@ -216,7 +216,7 @@ namespace Beaver.Forms.Generell
                 if (w == null) return;
                 // A wall made of a single clear layer counts as no wall type, so the storey falls
                 // back to its own wall name and thickness.
-                if (w.layers.GetCount() == 1 && w.layers.GetItem(0).LayerTyp == eILayerTypes.nothing) w = null;        // kleine Korrektur - wenn nur eine unbedeutende Schicht drin ist, dann soll es ganz weg
+                if (w.layers.GetCount() == 1 && w.layers.GetItem(0).LayerTyp == eILayerTypes.HI_LAYER_CLEAR) w = null;        // kleine Korrektur - wenn nur eine unbedeutende Schicht drin ist, dann soll es ganz weg
                 Node aNode = sender as Node;
                 // The storey index is the position of the parent storey node under the building
                 // node, which matches the list order because the tree is built from that list.
@@ -388,7 +388,7 @@ namespace Beaver.Forms.Generell
                     DoubleBox db;
                     // FFB Höhe
                     db = new DoubleBox();
-                    db.MeasureTyp = eMeasureTyp.distance;
+                    db.MeasureTyp = eMeasureTyp.MASS;
                     db.CreateMeasureText = false;
                     db.Size = new System.Drawing.Size(40, 18);
                     db.Location = new Point(curWidth + (int)((maxWallThick + 40) * factor) + 20, curHeight - (int)(tmpSt.mFFBThick * factor) - 18);
@@ -406,7 +406,7 @@ namespace Beaver.Forms.Generell
                     {
                         // Geschossrückschnitt
                         db = new DoubleBox();
-                        db.MeasureTyp = eMeasureTyp.distance;
+                        db.MeasureTyp = eMeasureTyp.MASS;
                         db.CreateMeasureText = false;
                         db.Size = new System.Drawing.Size(40, 18);
                         db.Location = new Point(curWidth + (int)(tmpSt.mFloorPlateBackCut * 0.5 * factor) - 20, curHeight - (int)(35 * factor) - 20);
@@ -419,7 +419,7 @@ namespace Beaver.Forms.Generell
                         pbStoreys.Controls.Add(db);
                         // Geschossdeckendicke
                         db = new DoubleBox();
-                        db.MeasureTyp = eMeasureTyp.distance;
+                        db.MeasureTyp = eMeasureTyp.MASS;
                         db.CreateMeasureText = false;
                         db.Size = new System.Drawing.Size(40, 18);
                         db.Location = new Point(curWidth + (int)((maxWallThick + 40) * factor) + 20, curHeight + (int)(tmpSt.mFloorplateThick * factor) - 9);
@@ -436,7 +436,7 @@ namespace Beaver.Forms.Generell
                         // Wandhöhe
                         g.DrawLine(textP, new Point(curWidth - (int)(60 * factor), curHeight), new Point(curWidth - (int)(60 * factor), curHeight - (int)(tmpSt.mWallHeight * factor)));
                         db = new DoubleBox();
-                        db.MeasureTyp = eMeasureTyp.distance;
+                        db.MeasureTyp = eMeasureTyp.MASS;
                         db.CreateMeasureText = false;
                         db.Size = new System.Drawing.Size(40, 18);
                         db.Location = new Point(curWidth - (int)(60 * factor) - 20, curHeight - (int)(0.5 * tmpSt.mWallHeight * factor) - 9);
@@ -452,7 +452,7 @@ namespace Beaver.Forms.Generell
                     {
                         // Wanddicke
                         db = new DoubleBox();
-                        db.MeasureTyp = eMeasureTyp.distance;
+                        db.MeasureTyp = eMeasureTyp.MASS;
                         db.CreateMeasureText = false;
                         db.Size = new System.Drawing.Size(40, 18);
                         db.Location = new Point(curWidth + (int)(tmpSt.WallThick * 0.5 * factor) - 20, curHeight - (int)((0.5 * tmpSt.mWallHeight + 10) * factor) - 18);
@@ -494,7 +494,7 @@ namespace Beaver.Forms.Generell
                     }
                     // Geschossniveau
                     db = new DoubleBox();
-                    db.MeasureTyp = eMeasureTyp.distance;
+                    db.MeasureTyp = eMeasureTyp.MASS;
                     db.CreateMeasureText = false;
                     db.Size = new System.Drawing.Size(40, 18);
                     db.Location = new Point(curWidth - (int)(100 * factor) + (int)(5 * factor) - 20, curHeight - (int)(10 * factor) - 25);
@@ -594,7 +594,7 @@ namespace Beaver.Forms.Generell
                 if (w == null) return;
                 // A wall made of a single clear layer counts as no wall type, as in the tree
                 // double click handler.
-                if (w.layers.GetCount() == 1 && w.layers.GetItem(0).LayerTyp == eILayerTypes.nothing) w = null;        // kleine Korrektur - wenn nur eine unbedeutende Schicht drin ist, dann soll es ganz weg
+                if (w.layers.GetCount() == 1 && w.layers.GetItem(0).LayerTyp == eILayerTypes.HI_LAYER_CLEAR) w = null;        // kleine Korrektur - wenn nur eine unbedeutende Schicht drin ist, dann soll es ganz weg
                 int idx = (int)(sender as ButtonX).Tag;
                 WizardStorey s = mBuilding.mStoreys[idx];
                 s.mWall = w;

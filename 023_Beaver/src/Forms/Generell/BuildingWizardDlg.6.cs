@@ -71,7 +71,7 @@ namespace Beaver.Forms.Generell
                     if (pBApertures.Controls.Count == 0)
                     {
                         DoubleEdit.DoubleBox tb = new DoubleBox();
-                        tb.MeasureTyp = eMeasureTyp.distance;
+                        tb.MeasureTyp = eMeasureTyp.LENGTH;
                         tb.CreateMeasureText = false;
                         tb.BorderStyle = BorderStyle.FixedSingle;
                         // The left box shows the distance from the wall start to the opening,
@@ -94,7 +94,7 @@ namespace Beaver.Forms.Generell
                         pBApertures.Controls.Add(tb);
 
                         tb = new DoubleBox();
-                        tb.MeasureTyp = eMeasureTyp.distance;
+                        tb.MeasureTyp = eMeasureTyp.LENGTH;
                         tb.CreateMeasureText = false;
                         tb.BorderStyle = BorderStyle.FixedSingle;
                         // The right box shows the rest of the wall after the opening. For example,

@@ -602,7 +602,7 @@ namespace Beaver.Forms.Generell
 
           // A wall made only of one real_finish layer is treated as no wall type, and the button
           // shows the placeholder text.
-          if (cWall.layers.GetCount() == 1 && cWall.layers.GetItem(0).LayerTyp == VelveRix.IHrbWall.eILayerTypes.nothing)
+          if (cWall.layers.GetCount() == 1 && cWall.layers.GetItem(0).LayerTyp == VelveRix.IHrbWall.eILayerTypes.real_finish)
           {
             cWall = null;
           }

@@ -803,7 +803,7 @@ namespace Beaver.Forms.Generell
 			this.dbInnerWallThick.decimalPlaces = 0;
 			this.dbInnerWallThick.dValue = 0D;
 			resources.ApplyResources(this.dbInnerWallThick, "dbInnerWallThick");
-			this.dbInnerWallThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbInnerWallThick.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
 			this.dbInnerWallThick.Name = "dbInnerWallThick";
 			this.dbInnerWallThick.Leave += new System.EventHandler(this.dbInnerWallThick_Leave);
 			// 
@@ -1132,7 +1132,7 @@ namespace Beaver.Forms.Generell
 			this.dbValleyHeight.decimalPlaces = 0;
 			this.dbValleyHeight.dValue = 0D;
 			resources.ApplyResources(this.dbValleyHeight, "dbValleyHeight");
-			this.dbValleyHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbValleyHeight.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
 			this.dbValleyHeight.Name = "dbValleyHeight";
 			this.dbValleyHeight.Leave += new System.EventHandler(this.dbValleyHeight_Leave);
 			// 
@@ -1142,7 +1142,7 @@ namespace Beaver.Forms.Generell
 			this.dbValleyWidth.decimalPlaces = 0;
 			this.dbValleyWidth.dValue = 0D;
 			resources.ApplyResources(this.dbValleyWidth, "dbValleyWidth");
-			this.dbValleyWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbValleyWidth.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
 			this.dbValleyWidth.Name = "dbValleyWidth";
 			this.dbValleyWidth.Leave += new System.EventHandler(this.dbValleyWidth_Leave);
 			// 
@@ -1196,7 +1196,7 @@ namespace Beaver.Forms.Generell
 			this.dBDistanceWall.decimalPlaces = 0;
 			this.dBDistanceWall.dValue = 0D;
 			resources.ApplyResources(this.dBDistanceWall, "dBDistanceWall");
-			this.dBDistanceWall.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dBDistanceWall.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
 			this.dBDistanceWall.Name = "dBDistanceWall";
 			this.dBDistanceWall.Leave += new System.EventHandler(this.dBDistanceWall_Leave);
 			// 
@@ -1206,7 +1206,7 @@ namespace Beaver.Forms.Generell
 			this.dbMaxRafterDistance.decimalPlaces = 0;
 			this.dbMaxRafterDistance.dValue = 0D;
 			resources.ApplyResources(this.dbMaxRafterDistance, "dbMaxRafterDistance");
-			this.dbMaxRafterDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbMaxRafterDistance.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
 			this.dbMaxRafterDistance.Name = "dbMaxRafterDistance";
 			this.dbMaxRafterDistance.Leave += new System.EventHandler(this.dbMaxRafterDistance_Leave);
 			// 

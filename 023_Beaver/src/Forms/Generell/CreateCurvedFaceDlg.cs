@@ -41,7 +41,7 @@ namespace Beaver.Forms.Generell
 
             lblMaterial.Text = mMaterial;
 
-            beaverView3DControl1.displayMode = eDisplayModes.texture_and_edges;
+            beaverView3DControl1.displayMode = eDisplayModes.visCNC;
         }
         private void CreateCurvedFaceDlg_Load(object sender, EventArgs e)
         {

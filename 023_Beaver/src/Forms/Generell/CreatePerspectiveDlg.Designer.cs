@@ -34,7 +34,7 @@ namespace Beaver.Forms.Generell
             this.dbAnZ.decimalPlaces = 0;
             this.dbAnZ.dValue = 0D;
             resources.ApplyResources(this.dbAnZ, "dbAnZ");
-            this.dbAnZ.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbAnZ.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
             this.dbAnZ.Name = "dbAnZ";
             // 
             // labelAnX
@@ -47,7 +47,7 @@ namespace Beaver.Forms.Generell
             this.dbAnX.decimalPlaces = 0;
             this.dbAnX.dValue = 0D;
             resources.ApplyResources(this.dbAnX, "dbAnX");
-            this.dbAnX.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbAnX.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
             this.dbAnX.Name = "dbAnX";
             // 
             // CreatePerspectiveDlg

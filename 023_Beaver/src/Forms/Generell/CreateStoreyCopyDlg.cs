@@ -226,7 +226,7 @@ namespace Beaver.Forms.Generell
          this.dbThick1.decimalPlaces = 0;
          this.dbThick1.dValue = 0;
          resources.ApplyResources(this.dbThick1, "dbThick1");
-         this.dbThick1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dbThick1.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
          this.dbThick1.Name = "dbThick1";
          // 
          // dbBorder1
@@ -234,7 +234,7 @@ namespace Beaver.Forms.Generell
          this.dbBorder1.decimalPlaces = 0;
          this.dbBorder1.dValue = 0;
          resources.ApplyResources(this.dbBorder1, "dbBorder1");
-         this.dbBorder1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dbBorder1.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
          this.dbBorder1.Name = "dbBorder1";
          // 
          // lblBorder1
@@ -333,7 +333,7 @@ namespace Beaver.Forms.Generell
          this.doubleBoxNiveau.decimalPlaces = 0;
          this.doubleBoxNiveau.dValue = 0;
          resources.ApplyResources(this.doubleBoxNiveau, "doubleBoxNiveau");
-         this.doubleBoxNiveau.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.doubleBoxNiveau.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
          this.doubleBoxNiveau.Name = "doubleBoxNiveau";
          // 
          // groupPanel1
@@ -383,7 +383,7 @@ namespace Beaver.Forms.Generell
          this.dbThick2.decimalPlaces = 0;
          this.dbThick2.dValue = 0;
          resources.ApplyResources(this.dbThick2, "dbThick2");
-         this.dbThick2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dbThick2.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
          this.dbThick2.Name = "dbThick2";
          // 
          // dbBorder2
@@ -391,7 +391,7 @@ namespace Beaver.Forms.Generell
          this.dbBorder2.decimalPlaces = 0;
          this.dbBorder2.dValue = 0;
          resources.ApplyResources(this.dbBorder2, "dbBorder2");
-         this.dbBorder2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dbBorder2.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
          this.dbBorder2.Name = "dbBorder2";
          // 
          // lblBorder2
@@ -435,7 +435,7 @@ namespace Beaver.Forms.Generell
          this.boxFFB.decimalPlaces = 0;
          this.boxFFB.dValue = 0;
          resources.ApplyResources(this.boxFFB, "boxFFB");
-         this.boxFFB.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.boxFFB.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
          this.boxFFB.Name = "boxFFB";
          // 
          // lbFFB

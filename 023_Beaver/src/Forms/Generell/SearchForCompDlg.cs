@@ -346,7 +346,7 @@ namespace Beaver.Forms.Generell {
                     lblError.Visible = false;
                     foreach (intObj intval in mIcFoundIDs) {
                         //Timbers are displayed blinking
-                        mMdiParent.view.SetBoxElement(eBoxTypes.box_highlight, new VecXYZ(), intval.mVal);
+                        mMdiParent.view.SetBoxElement(eBoxTypes.FoundedElement, new VecXYZ(), intval.mVal);
                     }
                 }
                 mMdiParent.view.RefreshBoxes();

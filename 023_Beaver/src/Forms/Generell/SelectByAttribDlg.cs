@@ -201,7 +201,7 @@ namespace Beaver.Forms.Generell {
                         }
 
                         if (bOK) {
-                            mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.box_highlight, new VecXYZ(), objID, mMdiParent.mProject.defaultValues.mBorderThickness);
+                            mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.Ncm, new VecXYZ(), objID, mMdiParent.mProject.defaultValues.mBorderThickness);
                         }
                     }
                 }

@@ -816,7 +816,7 @@ namespace Beaver.Forms.Generell
                     // The cast relies on each button's TabIndex equalling its eMeasureUnit value.
                     switch ((eMeasureUnit)rdb.TabIndex)
                     {
-                        case eMeasureUnit.cm:
+                        case eMeasureUnit.CENTIMETER:
                             // Raising Minimum above the current Value makes NumericUpDown lift
                             // Value to the new minimum. Example: decimals 1 with centimetre chosen
                             // becomes 2.
@@ -824,44 +824,44 @@ namespace Beaver.Forms.Generell
                             // The chained assignment updates both the global edit-box unit and the
                             // stored default in one step.
                             DoubleEdit.DoubleBox.mLengthUnit =
-                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.cm;
+                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Centimeter;
                             break;
-                        case eMeasureUnit.mm:
+                        case eMeasureUnit.MILLIMETER:
                             this.nudDecimalsIn.Minimum = decimal.One;
                             DoubleEdit.DoubleBox.mLengthUnit =
-                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.mm;
+                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Millimeter;
                             break;
-                        case eMeasureUnit.dm:
+                        case eMeasureUnit.DEZIMETER:
                             this.nudDecimalsIn.Minimum = new decimal(new int[] { 3, 0, 0, 0 });
                             DoubleEdit.DoubleBox.mLengthUnit =
-                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.dm;
+                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Dezimeter;
                             break;
-                        case eMeasureUnit.m:
+                        case eMeasureUnit.METER:
                             this.nudDecimalsIn.Minimum = new decimal(new int[] { 4, 0, 0, 0 });
                             DoubleEdit.DoubleBox.mLengthUnit =
-                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.m;
+                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Meter;
                             break;
-                        case eMeasureUnit.inch:
+                        case eMeasureUnit.INCH:
                             this.nudDecimalsIn.Minimum = new decimal(new int[] { 2, 0, 0, 0 });
                             DoubleEdit.DoubleBox.mLengthUnit =
-                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.inch;
+                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Inch;
                             break;
-                        case eMeasureUnit.foot:
+                        case eMeasureUnit.FOOT:
                             this.nudDecimalsIn.Minimum = new decimal(new int[] { 3, 0, 0, 0 });
                             DoubleEdit.DoubleBox.mLengthUnit =
-                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.foot;
+                                mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Foot;
                             break;
-                        case eMeasureUnit.inch_foot:
+                        case eMeasureUnit.INCH_FOOT:
                             // INCH_FOOT input is stored and applied as Foot, with the same minimum
                             // as Foot.
                             this.nudDecimalsIn.Minimum = new decimal(new int[] { 3, 0, 0, 0 });
                             DoubleEdit.DoubleBox.mLengthUnit =
-    mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.foot;
+    mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Foot;
                             break;
-                        case eMeasureUnit.yard:
+                        case eMeasureUnit.YARD:
                             this.nudDecimalsIn.Minimum = new decimal(new int[] { 4, 0, 0, 0 });
                             DoubleEdit.DoubleBox.mLengthUnit =
-    mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.yard;
+    mValues.mSelectLengthUnitDlg.mLengthUnitIn = DoubleEdit.eLengthUnit.Yard;
                             break;
                     }
                 }
@@ -896,30 +896,30 @@ namespace Beaver.Forms.Generell
                     this.cbOinchFoot.Enabled = false;
                     switch (mValues.mFreeMeasureSettingsDlg.mPara.mMeasureUnit)
                     {
-                        case eMeasureUnit.cm:
+                        case eMeasureUnit.CENTIMETER:
                             this.nudDecimalsOut.Minimum = decimal.One;
                             break;
-                        case eMeasureUnit.mm:
+                        case eMeasureUnit.MILLIMETER:
                             this.nudDecimalsOut.Minimum = decimal.Zero;
                             break;
-                        case eMeasureUnit.dm:
+                        case eMeasureUnit.DEZIMETER:
                             this.nudDecimalsOut.Minimum = new decimal(new int[] { 2, 0, 0, 0 });
                             break;
-                        case eMeasureUnit.m:
+                        case eMeasureUnit.METER:
                             this.nudDecimalsOut.Minimum = new decimal(new int[] { 3, 0, 0, 0 });
                             break;
-                        case eMeasureUnit.inch:
+                        case eMeasureUnit.INCH:
                             this.nudDecimalsOut.Minimum = decimal.One;
                             break;
-                        case eMeasureUnit.foot:
+                        case eMeasureUnit.FOOT:
                             this.nudDecimalsOut.Minimum = new decimal(new int[] { 2, 0, 0, 0 });
                             break;
-                        case eMeasureUnit.inch_foot:
+                        case eMeasureUnit.INCH_FOOT:
                             // For INCH_FOOT, nudDecimalsOut.Minimum keeps whatever the previously
                             // chosen unit set.
                             this.cbOinchFoot.Enabled = true;
                             break;
-                        case eMeasureUnit.yard:
+                        case eMeasureUnit.YARD:
                             this.nudDecimalsOut.Minimum = new decimal(new int[] { 3, 0, 0, 0 });
                             break;
                     }

@@ -63,7 +63,7 @@ namespace Beaver.Forms.Generell
                     {
                         if (current > length)
                         {
-                            mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.box_highlight, null, i.mTreeID, mMdiParent.mProject.defaultValues.mBorderThickness);
+                            mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.Warning, null, i.mTreeID, mMdiParent.mProject.defaultValues.mBorderThickness);
                         }
                     }
                     else
@@ -72,7 +72,7 @@ namespace Beaver.Forms.Generell
                         {
                             if (current < length)
                             {
-                                mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.box_highlight, null, i.mTreeID, mMdiParent.mProject.defaultValues.mBorderThickness);
+                                mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.Warning, null, i.mTreeID, mMdiParent.mProject.defaultValues.mBorderThickness);
                             }
                         }
                     }

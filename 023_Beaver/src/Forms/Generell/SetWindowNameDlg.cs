@@ -212,7 +212,7 @@ internal class SetWindowNameDlg : BeaverBaseForm
         doubleBoxMeasureManuell.decimalPlaces = 0;
         doubleBoxMeasureManuell.dValue = 0.0;
         resources.ApplyResources(doubleBoxMeasureManuell, "doubleBoxMeasureManuell");
-        doubleBoxMeasureManuell.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+        doubleBoxMeasureManuell.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
         doubleBoxMeasureManuell.Name = "doubleBoxMeasureManuell";
         //
         // doubleBoxMeasureAuto
@@ -221,7 +221,7 @@ internal class SetWindowNameDlg : BeaverBaseForm
         doubleBoxMeasureAuto.decimalPlaces = 0;
         doubleBoxMeasureAuto.dValue = 0.0;
         resources.ApplyResources(doubleBoxMeasureAuto, "doubleBoxMeasureAuto");
-        doubleBoxMeasureAuto.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+        doubleBoxMeasureAuto.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
         doubleBoxMeasureAuto.Name = "doubleBoxMeasureAuto";
         //
         // label4
@@ -629,9 +629,9 @@ internal class SetWindowNameDlg : BeaverBaseForm
 
         // Margin allowance in meters added to the scaled box. For PlanSet_FromNc only yMdr is set,
         // so xMdr keeps its initial 0.0 there.
-        if (viewType == BeaverDll.eViewTypes.cut)
+        if (viewType == BeaverDll.eViewTypes.PlanSet_Sec)
             xMdr = yMdr = 0.06;
-        else if (viewType == BeaverDll.eViewTypes.SingleComp)
+        else if (viewType == BeaverDll.eViewTypes.PlanSet_FromNc)
             yMdr = 0.03;
         else
             yMdr = xMdr = 0.02;

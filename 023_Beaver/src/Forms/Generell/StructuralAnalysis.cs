@@ -983,7 +983,7 @@ namespace Beaver.Forms.Generell
             this._g.decimalPlaces = 0;
             this._g.dValue = 0;
             resources.ApplyResources( this._g, "_g" );
-            this._g.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this._g.MeasureTyp = DoubleEdit.eMeasureTyp.measureN__m_;
             this._g.Name = "_g";
             this._g.Enter += new System.EventHandler( this.DoubleBox_Enter );
             this._g.Leave += new System.EventHandler( this.ValueChanged );
@@ -994,7 +994,7 @@ namespace Beaver.Forms.Generell
             this._p.decimalPlaces = 0;
             this._p.dValue = 0;
             resources.ApplyResources( this._p, "_p" );
-            this._p.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this._p.MeasureTyp = DoubleEdit.eMeasureTyp.measureN__m_;
             this._p.Name = "_p";
             this._p.Enter += new System.EventHandler( this.DoubleBox_Enter );
             this._p.Leave += new System.EventHandler( this.ValueChanged );
@@ -1062,7 +1062,7 @@ namespace Beaver.Forms.Generell
             this._w.dValue = 0;
             resources.ApplyResources( this._w, "_w" );
             this._w.ForeColor = System.Drawing.SystemColors.WindowText;
-            this._w.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this._w.MeasureTyp = DoubleEdit.eMeasureTyp.measure__mm_;
             this._w.Name = "_w";
             this._w.TabStop = false;
             // 
@@ -1073,7 +1073,7 @@ namespace Beaver.Forms.Generell
             this._h.dValue = 0;
             this._h.ForeColor = System.Drawing.SystemColors.WindowText;
             resources.ApplyResources( this._h, "_h" );
-            this._h.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this._h.MeasureTyp = DoubleEdit.eMeasureTyp.measure__mm_;
             this._h.Name = "_h";
             this._h.Enter += new System.EventHandler( this.DoubleBox_Enter );
             this._h.Leave += new System.EventHandler( this._h_Leave );
@@ -1084,7 +1084,7 @@ namespace Beaver.Forms.Generell
             this._b.decimalPlaces = 0;
             this._b.dValue = 0;
             resources.ApplyResources( this._b, "_b" );
-            this._b.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this._b.MeasureTyp = DoubleEdit.eMeasureTyp.measure__mm_;
             this._b.Name = "_b";
             this._b.Enter += new System.EventHandler( this.DoubleBox_Enter );
             this._b.Leave += new System.EventHandler( this.ValueChanged );
@@ -1225,7 +1225,7 @@ namespace Beaver.Forms.Generell
             this._e.decimalPlaces = 0;
             this._e.dValue = 0;
             resources.ApplyResources( this._e, "_e" );
-            this._e.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this._e.MeasureTyp = DoubleEdit.eMeasureTyp.measure__mm_;
             this._e.Name = "_e";
             this._e.Enter += new System.EventHandler( this.DoubleBox_Enter );
             this._e.Leave += new System.EventHandler( this.ValueChanged );
@@ -1246,7 +1246,7 @@ namespace Beaver.Forms.Generell
             this._l.decimalPlaces = 0;
             this._l.dValue = 0;
             resources.ApplyResources( this._l, "_l" );
-            this._l.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this._l.MeasureTyp = DoubleEdit.eMeasureTyp.measure__mm_;
             this._l.Name = "_l";
             this._l.Enter += new System.EventHandler( this.DoubleBox_Enter );
             this._l.Leave += new System.EventHandler( this.ValueChanged );
@@ -1385,7 +1385,7 @@ namespace Beaver.Forms.Generell
             this._a.decimalPlaces = 0;
             this._a.dValue = 0;
             resources.ApplyResources( this._a, "_a" );
-            this._a.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this._a.MeasureTyp = DoubleEdit.eMeasureTyp.measureGrad;
             this._a.Name = "_a";
             this._a.Enter += new System.EventHandler( this.DoubleBox_Enter );
             this._a.Leave += new System.EventHandler( this.ValueChanged );
@@ -1396,7 +1396,7 @@ namespace Beaver.Forms.Generell
             this._pw.decimalPlaces = 0;
             this._pw.dValue = 0;
             resources.ApplyResources( this._pw, "_pw" );
-            this._pw.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this._pw.MeasureTyp = DoubleEdit.eMeasureTyp.measureN__m_;
             this._pw.Name = "_pw";
             this._pw.Enter += new System.EventHandler( this.DoubleBox_Enter );
             this._pw.Leave += new System.EventHandler( this.ValueChanged );

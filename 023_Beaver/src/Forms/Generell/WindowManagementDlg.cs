@@ -158,13 +158,13 @@ namespace Beaver.Forms.Generell
 							// the view carries.
 							if (((ChildView2D)mdiChild).viewInfo.machineNumber == 82004)
 							{
-								viewTyp = eViewTypes.cut;
+								viewTyp = eViewTypes.Cut;
 							}
 							CreateWindowNode(GetParentNodeFromAdvTree(viewTyp, isChildView2D: true), text, isOpened: true, text2, mdiChild.mViewTreeID);
 						}
 						else if (mdiChild is ChildView3D)
 						{
-							CreateWindowNode(GetParentNodeFromAdvTree(eViewTypes.Free), text, isOpened: true, text2, mdiChild.mViewTreeID);
+							CreateWindowNode(GetParentNodeFromAdvTree(eViewTypes._3DView), text, isOpened: true, text2, mdiChild.mViewTreeID);
 						}
 						flag = true;
 						break;
@@ -184,16 +184,16 @@ namespace Beaver.Forms.Generell
 						// from the stored angle attribute. 82002 goes under the 3D parent.
 						if (num3 > 82000 && num3 < 82018 && num3 != 82002)
 						{
-							eViewTypes viewType = eViewTypes.Multi;
+							eViewTypes viewType = eViewTypes.Area3DPlan;
 							if (num3 == 82004)
 							{
-								viewType = eViewTypes.cut;
+								viewType = eViewTypes.Cut;
 							}
 							else
 							{
 								if (num3 == 82010)
 								{
-									viewType = eViewTypes.UserDef;
+									viewType = eViewTypes.ViewXYZ;
 								}
 								else
 								{
@@ -208,7 +208,7 @@ namespace Beaver.Forms.Generell
 						}
 						else if (num3 == 82002)
 						{
-							CreateWindowNode(GetParentNodeFromAdvTree(eViewTypes.Free), text, isOpened: false, text3, num2);
+							CreateWindowNode(GetParentNodeFromAdvTree(eViewTypes._3DView), text, isOpened: false, text3, num2);
 						}
 					}
 					num++;
@@ -892,21 +892,21 @@ namespace Beaver.Forms.Generell
 				node.ImageIndex = 9;
 				node.Visible = false;
 				viewSelectionTree.Nodes.Add(node);
-				CreateParentNode(2, mMdiParent.StrMan.genRL.Draufsicht, eViewTypes.XY);
-				CreateParentNode(6, mMdiParent.StrMan.genRL.Ansicht_Links, eViewTypes.YZ);
-				CreateParentNode(7, mMdiParent.StrMan.genRL.Ansicht_Rechts, eViewTypes.YZ_Right);
-				CreateParentNode(3, mMdiParent.StrMan.genRL.Ansicht_Vorn, eViewTypes.XZ);
-				CreateParentNode(4, mMdiParent.StrMan.genRL.Ansicht_Hinten, eViewTypes.XZ_Back);
-				CreateParentNode(8, mMdiParent.StrMan.FindStringByKey("Perspektive"), eViewTypes.Free);
-				CreateParentNode(5, mMdiParent.StrMan.FindStringByKey("Profilzeichnung"), eViewTypes.XZ_Section);
-				CreateParentNode(0, mMdiParent.StrMan.genRL.Bautl_Zei, eViewTypes.SingleComp);
-				CreateParentNode(13, mMdiParent.StrMan.genRL.Schnitt, eViewTypes.cut);
-				CreateParentNode(1, mMdiParent.StrMan.genRL.Ansicht_Wand, eViewTypes.wall);
-				CreateParentNode(14, mMdiParent.StrMan.FindStringByKey("Deckenansicht"), eViewTypes.ceiling);
-				CreateParentNode(15, mMdiParent.StrMan.FindStringByKey("Gaubenansicht"), eViewTypes.dormer);
-				CreateParentNode(10, mMdiParent.StrMan.FindStringByKey("Area3D"), eViewTypes.Area);
-				CreateParentNode(11, mMdiParent.StrMan.FindStringByKey("plan"), eViewTypes.Multi);
-				CreateParentNode(12, mMdiParent.StrMan.FindStringByKey("UserDefView"), eViewTypes.UserDef);
+				CreateParentNode(2, mMdiParent.StrMan.genRL.Draufsicht, eViewTypes.Top);
+				CreateParentNode(6, mMdiParent.StrMan.genRL.Ansicht_Links, eViewTypes.Left);
+				CreateParentNode(7, mMdiParent.StrMan.genRL.Ansicht_Rechts, eViewTypes.Right);
+				CreateParentNode(3, mMdiParent.StrMan.genRL.Ansicht_Vorn, eViewTypes.Front);
+				CreateParentNode(4, mMdiParent.StrMan.genRL.Ansicht_Hinten, eViewTypes.Back);
+				CreateParentNode(8, mMdiParent.StrMan.FindStringByKey("Perspektive"), eViewTypes._3DView);
+				CreateParentNode(5, mMdiParent.StrMan.FindStringByKey("Profilzeichnung"), eViewTypes.Profile);
+				CreateParentNode(0, mMdiParent.StrMan.genRL.Bautl_Zei, eViewTypes.Plan);
+				CreateParentNode(13, mMdiParent.StrMan.genRL.Schnitt, eViewTypes.Cut);
+				CreateParentNode(1, mMdiParent.StrMan.genRL.Ansicht_Wand, eViewTypes.Wall);
+				CreateParentNode(14, mMdiParent.StrMan.FindStringByKey("Deckenansicht"), eViewTypes.BlanketView);
+				CreateParentNode(15, mMdiParent.StrMan.FindStringByKey("Gaubenansicht"), eViewTypes.DormerView);
+				CreateParentNode(10, mMdiParent.StrMan.FindStringByKey("Area3D"), eViewTypes.Area3D);
+				CreateParentNode(11, mMdiParent.StrMan.FindStringByKey("plan"), eViewTypes.Area3DPlan);
+				CreateParentNode(12, mMdiParent.StrMan.FindStringByKey("UserDefView"), eViewTypes.ViewXYZ);
 			}
 			catch (Exception obj)
 			{

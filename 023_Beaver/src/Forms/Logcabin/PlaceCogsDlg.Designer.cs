@@ -119,7 +119,7 @@ namespace Beaver.Forms.Logcabin
             this.doubleBoxRabbet.decimalPlaces = 0;
             this.doubleBoxRabbet.dValue = 0;
             resources.ApplyResources(this.doubleBoxRabbet, "doubleBoxRabbet");
-            this.doubleBoxRabbet.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxRabbet.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.doubleBoxRabbet.Name = "doubleBoxRabbet";
             this.doubleBoxRabbet.Leave += new System.EventHandler(this.doubleBoxRabbet_Leave);
             // 
@@ -139,7 +139,7 @@ namespace Beaver.Forms.Logcabin
             this.doubleBoxOffsetInDepth.decimalPlaces = 0;
             this.doubleBoxOffsetInDepth.dValue = 0;
             resources.ApplyResources(this.doubleBoxOffsetInDepth, "doubleBoxOffsetInDepth");
-            this.doubleBoxOffsetInDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxOffsetInDepth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.doubleBoxOffsetInDepth.Name = "doubleBoxOffsetInDepth";
             this.doubleBoxOffsetInDepth.Leave += new System.EventHandler(this.doubleBoxOffsetInDepth_Leave);
             // 
@@ -149,7 +149,7 @@ namespace Beaver.Forms.Logcabin
             this.doubleBoxOffsetOnSide.decimalPlaces = 0;
             this.doubleBoxOffsetOnSide.dValue = 0;
             resources.ApplyResources(this.doubleBoxOffsetOnSide, "doubleBoxOffsetOnSide");
-            this.doubleBoxOffsetOnSide.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxOffsetOnSide.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.doubleBoxOffsetOnSide.Name = "doubleBoxOffsetOnSide";
             this.doubleBoxOffsetOnSide.Leave += new System.EventHandler(this.doubleBoxOffsetOnSide_Leave);
             // 
@@ -159,7 +159,7 @@ namespace Beaver.Forms.Logcabin
             this.dblLength.decimalPlaces = 0;
             this.dblLength.dValue = 0;
             resources.ApplyResources(this.dblLength, "dblLength");
-            this.dblLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dblLength.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dblLength.Name = "dblLength";
             this.dblLength.Leave += new System.EventHandler(this.dblLength_Leave);
             // 
@@ -169,7 +169,7 @@ namespace Beaver.Forms.Logcabin
             this.dbAngleUnder.decimalPlaces = 0;
             this.dbAngleUnder.dValue = 0;
             resources.ApplyResources(this.dbAngleUnder, "dbAngleUnder");
-            this.dbAngleUnder.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbAngleUnder.MeasureTyp = DoubleEdit.eMeasureTyp.ANGLE;
             this.dbAngleUnder.Name = "dbAngleUnder";
             this.dbAngleUnder.Leave += new System.EventHandler(this.dbAngleCuts_Leave);
             // 
@@ -179,7 +179,7 @@ namespace Beaver.Forms.Logcabin
             this.dbAngleAbove.decimalPlaces = 0;
             this.dbAngleAbove.dValue = 0;
             resources.ApplyResources(this.dbAngleAbove, "dbAngleAbove");
-            this.dbAngleAbove.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbAngleAbove.MeasureTyp = DoubleEdit.eMeasureTyp.ANGLE;
             this.dbAngleAbove.Name = "dbAngleAbove";
             this.dbAngleAbove.Leave += new System.EventHandler(this.dbAngleCuts_Leave);
             // 
@@ -210,7 +210,7 @@ namespace Beaver.Forms.Logcabin
             this.doubleBoxSealDepth.decimalPlaces = 0;
             this.doubleBoxSealDepth.dValue = 0;
             resources.ApplyResources(this.doubleBoxSealDepth, "doubleBoxSealDepth");
-            this.doubleBoxSealDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxSealDepth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.doubleBoxSealDepth.Name = "doubleBoxSealDepth";
             this.doubleBoxSealDepth.Leave += new System.EventHandler(this.doubleBoxSealDepth_Leave);
             // 
@@ -225,7 +225,7 @@ namespace Beaver.Forms.Logcabin
             this.doubleBoxSealWidth.decimalPlaces = 0;
             this.doubleBoxSealWidth.dValue = 0;
             resources.ApplyResources(this.doubleBoxSealWidth, "doubleBoxSealWidth");
-            this.doubleBoxSealWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxSealWidth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.doubleBoxSealWidth.Name = "doubleBoxSealWidth";
             this.doubleBoxSealWidth.Leave += new System.EventHandler(this.doubleBoxSealWidth_Leave);
             // 
@@ -245,7 +245,7 @@ namespace Beaver.Forms.Logcabin
             this.doubleBoxTirolerLapPitch.decimalPlaces = 0;
             this.doubleBoxTirolerLapPitch.dValue = 0;
             resources.ApplyResources(this.doubleBoxTirolerLapPitch, "doubleBoxTirolerLapPitch");
-            this.doubleBoxTirolerLapPitch.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.doubleBoxTirolerLapPitch.MeasureTyp = DoubleEdit.eMeasureTyp.ANGLE;
             this.doubleBoxTirolerLapPitch.Name = "doubleBoxTirolerLapPitch";
             this.doubleBoxTirolerLapPitch.Leave += new System.EventHandler(this.doubleBoxTirolerLapPitch_Leave);
             // 
@@ -260,7 +260,7 @@ namespace Beaver.Forms.Logcabin
             this.doubleBoxTirolerLapLen.decimalPlaces = 0;
             this.doubleBoxTirolerLapLen.dValue = 0;
             resources.ApplyResources(this.doubleBoxTirolerLapLen, "doubleBoxTirolerLapLen");
-            this.doubleBoxTirolerLapLen.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxTirolerLapLen.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.doubleBoxTirolerLapLen.Name = "doubleBoxTirolerLapLen";
             this.doubleBoxTirolerLapLen.Leave += new System.EventHandler(this.doubleBoxTirolerLapLen_Leave);
             // 
@@ -275,7 +275,7 @@ namespace Beaver.Forms.Logcabin
             this.dBoxTirolMachineSpeed.decimalPlaces = 0;
             this.dBoxTirolMachineSpeed.dValue = 0;
             resources.ApplyResources(this.dBoxTirolMachineSpeed, "dBoxTirolMachineSpeed");
-            this.dBoxTirolMachineSpeed.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.dBoxTirolMachineSpeed.MeasureTyp = DoubleEdit.eMeasureTyp.FLOAT;
             this.dBoxTirolMachineSpeed.Name = "dBoxTirolMachineSpeed";
             this.dBoxTirolMachineSpeed.Leave += new System.EventHandler(this.dBoxTirolMachineSpeed_TextChanged);
             // 
@@ -290,7 +290,7 @@ namespace Beaver.Forms.Logcabin
             this.dBoxTirolMachineTool.decimalPlaces = 0;
             this.dBoxTirolMachineTool.dValue = 0;
             resources.ApplyResources(this.dBoxTirolMachineTool, "dBoxTirolMachineTool");
-            this.dBoxTirolMachineTool.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.dBoxTirolMachineTool.MeasureTyp = DoubleEdit.eMeasureTyp.FLOAT;
             this.dBoxTirolMachineTool.Name = "dBoxTirolMachineTool";
             this.dBoxTirolMachineTool.Leave += new System.EventHandler(this.dBoxTirolMachineTool_TextChanged);
             // 
@@ -356,7 +356,7 @@ namespace Beaver.Forms.Logcabin
             this.dbChamferHori.decimalPlaces = 0;
             this.dbChamferHori.dValue = 0;
             resources.ApplyResources(this.dbChamferHori, "dbChamferHori");
-            this.dbChamferHori.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbChamferHori.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbChamferHori.Name = "dbChamferHori";
             this.dbChamferHori.Leave += new System.EventHandler(this.dbChamferHori_Leave);
             // 
@@ -366,7 +366,7 @@ namespace Beaver.Forms.Logcabin
             this.dbChamferVert.decimalPlaces = 0;
             this.dbChamferVert.dValue = 0;
             resources.ApplyResources(this.dbChamferVert, "dbChamferVert");
-            this.dbChamferVert.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbChamferVert.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbChamferVert.Name = "dbChamferVert";
             this.dbChamferVert.Leave += new System.EventHandler(this.dbChamferVert_Leave);
             // 
@@ -666,7 +666,7 @@ namespace Beaver.Forms.Logcabin
             this.dbTirFrRa.decimalPlaces = 0;
             this.dbTirFrRa.dValue = 0;
             resources.ApplyResources(this.dbTirFrRa, "dbTirFrRa");
-            this.dbTirFrRa.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTirFrRa.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbTirFrRa.Name = "dbTirFrRa";
             this.dbTirFrRa.Leave += new System.EventHandler(this.dbTirFrRa_Leave);
             // 
@@ -676,7 +676,7 @@ namespace Beaver.Forms.Logcabin
             this.dbTirFrTi.decimalPlaces = 0;
             this.dbTirFrTi.dValue = 0;
             resources.ApplyResources(this.dbTirFrTi, "dbTirFrTi");
-            this.dbTirFrTi.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTirFrTi.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbTirFrTi.Name = "dbTirFrTi";
             this.dbTirFrTi.Leave += new System.EventHandler(this.dbTirFrTi_Leave);
             // 
@@ -701,7 +701,7 @@ namespace Beaver.Forms.Logcabin
             this.dbTirFrBr.decimalPlaces = 0;
             this.dbTirFrBr.dValue = 0;
             resources.ApplyResources(this.dbTirFrBr, "dbTirFrBr");
-            this.dbTirFrBr.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTirFrBr.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbTirFrBr.Name = "dbTirFrBr";
             this.dbTirFrBr.Leave += new System.EventHandler(this.dbTirFrBr_Leave);
             // 

@@ -58,7 +58,7 @@ namespace Beaver.Forms.Roof
             this.dbMaxDis.decimalPlaces = 0;
             this.dbMaxDis.dValue = 0D;
             resources.ApplyResources(this.dbMaxDis, "dbMaxDis");
-            this.dbMaxDis.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbMaxDis.MeasureTyp = DoubleEdit.eMeasureTyp.Centimeter;
             this.dbMaxDis.Name = "dbMaxDis";
             this.dbMaxDis.Leave += new System.EventHandler(this.dbMaxDis_Leave);
             // 
@@ -67,7 +67,7 @@ namespace Beaver.Forms.Roof
             this.dbWallDis.decimalPlaces = 0;
             this.dbWallDis.dValue = 0D;
             resources.ApplyResources(this.dbWallDis, "dbWallDis");
-            this.dbWallDis.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWallDis.MeasureTyp = DoubleEdit.eMeasureTyp.Centimeter;
             this.dbWallDis.Name = "dbWallDis";
             this.dbWallDis.Leave += new System.EventHandler(this.dbWallDis_Leave);
             // 
@@ -82,7 +82,7 @@ namespace Beaver.Forms.Roof
             this.dbPurlinEndDisplace.decimalPlaces = 0;
             this.dbPurlinEndDisplace.dValue = 0D;
             resources.ApplyResources(this.dbPurlinEndDisplace, "dbPurlinEndDisplace");
-            this.dbPurlinEndDisplace.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPurlinEndDisplace.MeasureTyp = DoubleEdit.eMeasureTyp.Centimeter;
             this.dbPurlinEndDisplace.Name = "dbPurlinEndDisplace";
             this.dbPurlinEndDisplace.Leave += new System.EventHandler(this.dbPurlinEndDisplace_Leave);
             // 

@@ -96,7 +96,7 @@ namespace Beaver.Forms.Roof
                 {
                     if (obj.mFilterNumber == 10006 || obj.mFilterNumber == 10007)
                     {
-                        obj.mBoxTyp = eBoxTypes.transparent;
+                        obj.mBoxTyp = eBoxTypes.vt_Transparent;
                         obj.mMaterialItem = 0;
 
                         mMdiParent.D3DModelCache.boxCollection.Add(obj);
@@ -144,7 +144,7 @@ namespace Beaver.Forms.Roof
                     // transparent boxes over the project.
                     if (obj.mFilterNumber == 10006 || obj.mFilterNumber == 10007)
                     {
-                        obj.mBoxTyp = eBoxTypes.transparent;
+                        obj.mBoxTyp = eBoxTypes.vt_Transparent;
                         obj.mMaterialItem = 0;
 
                         mMdiParent.D3DModelCache.boxCollection.Add(obj);

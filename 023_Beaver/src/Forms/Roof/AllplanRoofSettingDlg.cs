@@ -117,13 +117,13 @@ namespace Beaver.Forms.Roof
       this.dbFix.decimalPlaces = 0;
       this.dbFix.dValue = 0D;
       resources.ApplyResources(this.dbFix, "dbFix");
-      this.dbFix.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dbFix.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dbFix.Name = "dbFix";
       // dbRoof
       this.dbRoof.decimalPlaces = 0;
       this.dbRoof.dValue = 0D;
       resources.ApplyResources(this.dbRoof, "dbRoof");
-      this.dbRoof.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dbRoof.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dbRoof.Name = "dbRoof";
       // AllplanRoofSettingDlg
       resources.ApplyResources(this, "$this");

@@ -347,7 +347,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxBasicDimension.decimalPlaces = 0;
             this.doubleBoxBasicDimension.dValue = 0;
             resources.ApplyResources(this.doubleBoxBasicDimension, "doubleBoxBasicDimension");
-            this.doubleBoxBasicDimension.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxBasicDimension.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxBasicDimension.Name = "doubleBoxBasicDimension";
             this.doubleBoxBasicDimension.Leave += new System.EventHandler(this.doubleBoxBasicDimension_Leave);
             // 
@@ -357,7 +357,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillerHightCollar.decimalPlaces = 0;
             this.doubleBoxFillerHightCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillerHightCollar, "doubleBoxFillerHightCollar");
-            this.doubleBoxFillerHightCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxFillerHightCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxFillerHightCollar.Name = "doubleBoxFillerHightCollar";
             this.doubleBoxFillerHightCollar.Leave += new System.EventHandler(this.doubleBoxFillerHightCollar_Leave);
             // 
@@ -367,7 +367,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillerWidthCollar.decimalPlaces = 0;
             this.doubleBoxFillerWidthCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillerWidthCollar, "doubleBoxFillerWidthCollar");
-            this.doubleBoxFillerWidthCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxFillerWidthCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxFillerWidthCollar.Name = "doubleBoxFillerWidthCollar";
             this.doubleBoxFillerWidthCollar.Leave += new System.EventHandler(this.doubleBoxFillerWidthCollar_Leave);
             // 
@@ -402,7 +402,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillerRightCollar.decimalPlaces = 0;
             this.doubleBoxFillerRightCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillerRightCollar, "doubleBoxFillerRightCollar");
-            this.doubleBoxFillerRightCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxFillerRightCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxFillerRightCollar.Name = "doubleBoxFillerRightCollar";
             this.doubleBoxFillerRightCollar.Leave += new System.EventHandler(this.doubleBoxFillerRightCollar_Leave);
             // 
@@ -412,7 +412,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillerLeftCollar.decimalPlaces = 0;
             this.doubleBoxFillerLeftCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillerLeftCollar, "doubleBoxFillerLeftCollar");
-            this.doubleBoxFillerLeftCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxFillerLeftCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxFillerLeftCollar.Name = "doubleBoxFillerLeftCollar";
             this.doubleBoxFillerLeftCollar.Leave += new System.EventHandler(this.doubleBoxFillerLeftCollar_Leave);
             // 
@@ -422,7 +422,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillingWoodHeight.decimalPlaces = 0;
             this.doubleBoxFillingWoodHeight.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillingWoodHeight, "doubleBoxFillingWoodHeight");
-            this.doubleBoxFillingWoodHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxFillingWoodHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxFillingWoodHeight.Name = "doubleBoxFillingWoodHeight";
             this.doubleBoxFillingWoodHeight.Leave += new System.EventHandler(this.doubleBoxFillingWoodHeight_Leave);
             // 
@@ -432,7 +432,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillingWoodSpread.decimalPlaces = 0;
             this.doubleBoxFillingWoodSpread.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillingWoodSpread, "doubleBoxFillingWoodSpread");
-            this.doubleBoxFillingWoodSpread.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxFillingWoodSpread.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxFillingWoodSpread.Name = "doubleBoxFillingWoodSpread";
             this.doubleBoxFillingWoodSpread.Leave += new System.EventHandler(this.doubleBoxFillingWoodSpread_Leave);
             // 
@@ -467,7 +467,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillingWoodRight.decimalPlaces = 0;
             this.doubleBoxFillingWoodRight.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillingWoodRight, "doubleBoxFillingWoodRight");
-            this.doubleBoxFillingWoodRight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxFillingWoodRight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxFillingWoodRight.Name = "doubleBoxFillingWoodRight";
             this.doubleBoxFillingWoodRight.Leave += new System.EventHandler(this.doubleBoxFillingWoodRight_Leave);
             // 
@@ -477,7 +477,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFillingWoodLeft.decimalPlaces = 0;
             this.doubleBoxFillingWoodLeft.dValue = 0;
             resources.ApplyResources(this.doubleBoxFillingWoodLeft, "doubleBoxFillingWoodLeft");
-            this.doubleBoxFillingWoodLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxFillingWoodLeft.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxFillingWoodLeft.Name = "doubleBoxFillingWoodLeft";
             this.doubleBoxFillingWoodLeft.Leave += new System.EventHandler(this.doubleBoxFillingWoodLeft_Leave);
             // 
@@ -487,7 +487,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerBottomCollar.decimalPlaces = 0;
             this.doubleBoxTrimmerBottomCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerBottomCollar, "doubleBoxTrimmerBottomCollar");
-            this.doubleBoxTrimmerBottomCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxTrimmerBottomCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxTrimmerBottomCollar.Name = "doubleBoxTrimmerBottomCollar";
             this.doubleBoxTrimmerBottomCollar.Leave += new System.EventHandler(this.doubleBoxTrimmerBottomCollar_Leave);
             // 
@@ -497,7 +497,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerTopCollar.decimalPlaces = 0;
             this.doubleBoxTrimmerTopCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerTopCollar, "doubleBoxTrimmerTopCollar");
-            this.doubleBoxTrimmerTopCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxTrimmerTopCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxTrimmerTopCollar.Name = "doubleBoxTrimmerTopCollar";
             this.doubleBoxTrimmerTopCollar.Leave += new System.EventHandler(this.doubleBoxTrimmerTopCollar_Leave);
             // 
@@ -507,7 +507,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerHightCollar.decimalPlaces = 0;
             this.doubleBoxTrimmerHightCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerHightCollar, "doubleBoxTrimmerHightCollar");
-            this.doubleBoxTrimmerHightCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxTrimmerHightCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxTrimmerHightCollar.Name = "doubleBoxTrimmerHightCollar";
             this.doubleBoxTrimmerHightCollar.Leave += new System.EventHandler(this.doubleBoxTrimmerHightCollar_Leave);
             // 
@@ -547,7 +547,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerWitdhCollar.decimalPlaces = 0;
             this.doubleBoxTrimmerWitdhCollar.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerWitdhCollar, "doubleBoxTrimmerWitdhCollar");
-            this.doubleBoxTrimmerWitdhCollar.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxTrimmerWitdhCollar.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxTrimmerWitdhCollar.Name = "doubleBoxTrimmerWitdhCollar";
             this.doubleBoxTrimmerWitdhCollar.Leave += new System.EventHandler(this.doubleBoxTrimmerWitdhCollar_Leave);
             // 
@@ -557,7 +557,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerDown.decimalPlaces = 0;
             this.doubleBoxTrimmerDown.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerDown, "doubleBoxTrimmerDown");
-            this.doubleBoxTrimmerDown.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxTrimmerDown.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxTrimmerDown.Name = "doubleBoxTrimmerDown";
             this.doubleBoxTrimmerDown.Leave += new System.EventHandler(this.doubleBoxTrimmerDown_Leave);
             // 
@@ -567,7 +567,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerAbove.decimalPlaces = 0;
             this.doubleBoxTrimmerAbove.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerAbove, "doubleBoxTrimmerAbove");
-            this.doubleBoxTrimmerAbove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxTrimmerAbove.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxTrimmerAbove.Name = "doubleBoxTrimmerAbove";
             this.doubleBoxTrimmerAbove.Leave += new System.EventHandler(this.doubleBoxTrimmerAbove_Leave);
             // 
@@ -577,7 +577,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerHeight.decimalPlaces = 0;
             this.doubleBoxTrimmerHeight.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerHeight, "doubleBoxTrimmerHeight");
-            this.doubleBoxTrimmerHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxTrimmerHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxTrimmerHeight.Name = "doubleBoxTrimmerHeight";
             this.doubleBoxTrimmerHeight.Leave += new System.EventHandler(this.doubleBoxTrimmerHeight_Leave);
             // 
@@ -612,7 +612,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTrimmerWidth.decimalPlaces = 0;
             this.doubleBoxTrimmerWidth.dValue = 0;
             resources.ApplyResources(this.doubleBoxTrimmerWidth, "doubleBoxTrimmerWidth");
-            this.doubleBoxTrimmerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxTrimmerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxTrimmerWidth.Name = "doubleBoxTrimmerWidth";
             this.doubleBoxTrimmerWidth.Leave += new System.EventHandler(this.doubleBoxTrimmerWidth_Leave);
             // 
@@ -622,7 +622,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxHeightoverRoofridge.decimalPlaces = 0;
             this.doubleBoxHeightoverRoofridge.dValue = 0;
             resources.ApplyResources(this.doubleBoxHeightoverRoofridge, "doubleBoxHeightoverRoofridge");
-            this.doubleBoxHeightoverRoofridge.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHeightoverRoofridge.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxHeightoverRoofridge.Name = "doubleBoxHeightoverRoofridge";
             this.doubleBoxHeightoverRoofridge.Leave += new System.EventHandler(this.doubleBoxHeightoverRoofridge_Leave);
             // 
@@ -644,7 +644,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxChimneyLengthens.decimalPlaces = 0;
             this.doubleBoxChimneyLengthens.dValue = 0;
             resources.ApplyResources(this.doubleBoxChimneyLengthens, "doubleBoxChimneyLengthens");
-            this.doubleBoxChimneyLengthens.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxChimneyLengthens.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxChimneyLengthens.Name = "doubleBoxChimneyLengthens";
             this.doubleBoxChimneyLengthens.Leave += new System.EventHandler(this.doubleBoxChimneyLengthens_Leave);
             // 
@@ -654,7 +654,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxChimneySpread.decimalPlaces = 0;
             this.doubleBoxChimneySpread.dValue = 0;
             resources.ApplyResources(this.doubleBoxChimneySpread, "doubleBoxChimneySpread");
-            this.doubleBoxChimneySpread.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxChimneySpread.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxChimneySpread.Name = "doubleBoxChimneySpread";
             this.doubleBoxChimneySpread.Leave += new System.EventHandler(this.doubleBoxChimneySpread_Leave);
             // 
@@ -670,7 +670,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxDistanceToCorner.decimalPlaces = 0;
             this.doubleBoxDistanceToCorner.dValue = 0;
             resources.ApplyResources(this.doubleBoxDistanceToCorner, "doubleBoxDistanceToCorner");
-            this.doubleBoxDistanceToCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDistanceToCorner.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.doubleBoxDistanceToCorner.Name = "doubleBoxDistanceToCorner";
             this.doubleBoxDistanceToCorner.Leave += new System.EventHandler(this.doubleBoxDistanceToCorner_Leave);
             // 
@@ -692,7 +692,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxAngle.decimalPlaces = 0;
             this.doubleBoxAngle.dValue = 0;
             resources.ApplyResources(this.doubleBoxAngle, "doubleBoxAngle");
-            this.doubleBoxAngle.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.doubleBoxAngle.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
             this.doubleBoxAngle.Name = "doubleBoxAngle";
             this.doubleBoxAngle.Leave += new System.EventHandler(this.doubleBoxAngle_Leave);
             // 
@@ -1113,7 +1113,7 @@ namespace Beaver.Forms.Roof
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedTabFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold);
             this.tabControl1.SelectedTabIndex = 0;
-            this.tabControl1.Style = DevComponents.DotNetBar.eTabStripStyle.VS2005Dock;
+            this.tabControl1.Style = DevComponents.DotNetBar.eTabStripStyle.Vs2005Dock;
             this.tabControl1.TabLayoutType = DevComponents.DotNetBar.eTabLayoutType.FixedWithNavigationBox;
             this.tabControl1.Tabs.Add(this.tabCommon);
             this.tabControl1.Tabs.Add(this.tabTenonJoint);
@@ -1180,7 +1180,7 @@ namespace Beaver.Forms.Roof
             this.dbTenonWidth.decimalPlaces = 0;
             this.dbTenonWidth.dValue = 0;
             resources.ApplyResources(this.dbTenonWidth, "dbTenonWidth");
-            this.dbTenonWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTenonWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbTenonWidth.Name = "dbTenonWidth";
             // 
             // dbTenonDepth
@@ -1188,7 +1188,7 @@ namespace Beaver.Forms.Roof
             this.dbTenonDepth.decimalPlaces = 0;
             this.dbTenonDepth.dValue = 0;
             resources.ApplyResources(this.dbTenonDepth, "dbTenonDepth");
-            this.dbTenonDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTenonDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbTenonDepth.Name = "dbTenonDepth";
             // 
             // dbDeepening
@@ -1196,7 +1196,7 @@ namespace Beaver.Forms.Roof
             this.dbDeepening.decimalPlaces = 0;
             this.dbDeepening.dValue = 0;
             resources.ApplyResources(this.dbDeepening, "dbDeepening");
-            this.dbDeepening.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDeepening.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbDeepening.Name = "dbDeepening";
             // 
             // dbTenonOffset
@@ -1204,7 +1204,7 @@ namespace Beaver.Forms.Roof
             this.dbTenonOffset.decimalPlaces = 0;
             this.dbTenonOffset.dValue = 0;
             resources.ApplyResources(this.dbTenonOffset, "dbTenonOffset");
-            this.dbTenonOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTenonOffset.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbTenonOffset.Name = "dbTenonOffset";
             // 
             // labelX4

@@ -101,7 +101,7 @@ namespace Beaver.Forms.Roof
             resources.ApplyResources(this.beaverView3DControl1, "beaverView3DControl1");
             this.beaverView3DControl1.backColorD3D = System.Drawing.Color.AliceBlue;
             this.beaverView3DControl1.command = null;
-            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture;
+            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.phongShading;
             this.beaverView3DControl1.IsCalledFromDormebex = false;
             this.beaverView3DControl1.Name = "beaverView3DControl1";
             this.beaverView3DControl1.objectOrigin = fXYZ1;

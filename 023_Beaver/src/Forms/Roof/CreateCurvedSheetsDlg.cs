@@ -553,7 +553,7 @@ namespace Beaver.Forms.Roof
             this.dbFalz.decimalPlaces = 0;
             this.dbFalz.dValue = 0D;
             resources.ApplyResources(this.dbFalz, "dbFalz");
-            this.dbFalz.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbFalz.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbFalz.Name = "dbFalz";
             this.dbFalz.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -570,7 +570,7 @@ namespace Beaver.Forms.Roof
             this.dbBandWidth.decimalPlaces = 0;
             this.dbBandWidth.dValue = 0D;
             resources.ApplyResources(this.dbBandWidth, "dbBandWidth");
-            this.dbBandWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbBandWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbBandWidth.Name = "dbBandWidth";
             this.dbBandWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -587,7 +587,7 @@ namespace Beaver.Forms.Roof
             this.dbMinWidth.decimalPlaces = 0;
             this.dbMinWidth.dValue = 0D;
             resources.ApplyResources(this.dbMinWidth, "dbMinWidth");
-            this.dbMinWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbMinWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbMinWidth.Name = "dbMinWidth";
             this.dbMinWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -604,7 +604,7 @@ namespace Beaver.Forms.Roof
             this.dbEndWidth.decimalPlaces = 0;
             this.dbEndWidth.dValue = 0D;
             resources.ApplyResources(this.dbEndWidth, "dbEndWidth");
-            this.dbEndWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEndWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbEndWidth.Name = "dbEndWidth";
             this.dbEndWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -621,7 +621,7 @@ namespace Beaver.Forms.Roof
             this.dbThick.decimalPlaces = 0;
             this.dbThick.dValue = 0D;
             resources.ApplyResources(this.dbThick, "dbThick");
-            this.dbThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbThick.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbThick.Name = "dbThick";
             this.dbThick.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -638,7 +638,7 @@ namespace Beaver.Forms.Roof
             this.dbStartWidth.decimalPlaces = 0;
             this.dbStartWidth.dValue = 0D;
             resources.ApplyResources(this.dbStartWidth, "dbStartWidth");
-            this.dbStartWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbStartWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbStartWidth.Name = "dbStartWidth";
             this.dbStartWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -648,7 +648,7 @@ namespace Beaver.Forms.Roof
             this.dbWidth.decimalPlaces = 0;
             this.dbWidth.dValue = 0D;
             resources.ApplyResources(this.dbWidth, "dbWidth");
-            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidth.Name = "dbWidth";
             // 
             // gpPartitionDir
@@ -825,7 +825,7 @@ namespace Beaver.Forms.Roof
             this.dbPultFirst.decimalPlaces = 0;
             this.dbPultFirst.dValue = 0D;
             resources.ApplyResources(this.dbPultFirst, "dbPultFirst");
-            this.dbPultFirst.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPultFirst.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPultFirst.Name = "dbPultFirst";
             this.dbPultFirst.Leave += new System.EventHandler(this.db_EdgesLeave);
             // 
@@ -842,7 +842,7 @@ namespace Beaver.Forms.Roof
             this.dbArris.decimalPlaces = 0;
             this.dbArris.dValue = 0D;
             resources.ApplyResources(this.dbArris, "dbArris");
-            this.dbArris.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbArris.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbArris.Name = "dbArris";
             this.dbArris.Leave += new System.EventHandler(this.db_EdgesLeave);
             // 
@@ -859,7 +859,7 @@ namespace Beaver.Forms.Roof
             this.dbValley.decimalPlaces = 0;
             this.dbValley.dValue = 0D;
             resources.ApplyResources(this.dbValley, "dbValley");
-            this.dbValley.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbValley.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbValley.Name = "dbValley";
             this.dbValley.Leave += new System.EventHandler(this.db_EdgesLeave);
             // 
@@ -876,7 +876,7 @@ namespace Beaver.Forms.Roof
             this.dbEaves.decimalPlaces = 0;
             this.dbEaves.dValue = 0D;
             resources.ApplyResources(this.dbEaves, "dbEaves");
-            this.dbEaves.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEaves.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbEaves.Name = "dbEaves";
             this.dbEaves.Leave += new System.EventHandler(this.db_EdgesLeave);
             // 
@@ -893,7 +893,7 @@ namespace Beaver.Forms.Roof
             this.dbRidge.decimalPlaces = 0;
             this.dbRidge.dValue = 0D;
             resources.ApplyResources(this.dbRidge, "dbRidge");
-            this.dbRidge.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbRidge.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbRidge.Name = "dbRidge";
             this.dbRidge.Leave += new System.EventHandler(this.db_EdgesLeave);
             // 
@@ -920,7 +920,7 @@ namespace Beaver.Forms.Roof
             this.dbHafter.decimalPlaces = 0;
             this.dbHafter.dValue = 0D;
             resources.ApplyResources(this.dbHafter, "dbHafter");
-            this.dbHafter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHafter.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbHafter.Name = "dbHafter";
             // 
             // CreateCurvedSheetsDlg

@@ -1426,7 +1426,7 @@ namespace Beaver.Forms.Roof
             this.dbSegment.decimalPlaces = 0;
             this.dbSegment.dValue = 0D;
             resources.ApplyResources(this.dbSegment, "dbSegment");
-            this.dbSegment.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+            this.dbSegment.MeasureTyp = DoubleEdit.eMeasureTyp._Int;
             this.dbSegment.Name = "dbSegment";
             this.dbSegment.Leave += new System.EventHandler(this.dbSegment_Leave);
             // 

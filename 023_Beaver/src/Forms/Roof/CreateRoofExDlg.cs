@@ -234,9 +234,9 @@ namespace Beaver.Forms.Roof
 				// The first build skips the preview, because the camera is set and
 				// GeneratePreview(true) is called just after.
 				this.ComputeRoof(false);
-				this.beaverView3DControl1.displayMode = eDisplayModes.texture_and_edges;
+				this.beaverView3DControl1.displayMode = eDisplayModes.final;
 				base.GeneratePreview(true);
-				this.beaverView3DControl1.visualDirection = new VisualAngles(1.57, -1.57, eViewTypes.Free);
+				this.beaverView3DControl1.visualDirection = new VisualAngles(1.57, -1.57, eViewTypes.ISOMETRIC);
 				this.HideTimbers(this.chbShowTimbers.Checked);
 			}
 			catch (Exception ex)
@@ -562,11 +562,11 @@ namespace Beaver.Forms.Roof
 				Beaver.Common.TreeCNC treeCNC = new Beaver.Common.TreeCNC(tree);
 				// ids[0] and ids[1] are each joined to ids[2]. ids[0] is joined at its end point,
 				// ids[1] at its start point.
-				EqRay axis = new FormularCut(tree, ids[0], ePageTypes.axis).GetAxis();
+				EqRay axis = new FormularCut(tree, ids[0], ePageTypes.npt_Other).GetAxis();
 				EqPlane eqPlane = new EqPlane(axis.NewP2, VecXYZ.Normalize(axis.Dir));
-				EqRay axis2 = new FormularCut(tree, ids[1], ePageTypes.axis).GetAxis();
+				EqRay axis2 = new FormularCut(tree, ids[1], ePageTypes.npt_Other).GetAxis();
 				EqPlane eqPlane2 = new EqPlane(axis2.NewP1, VecXYZ.Normalize(axis2.Dir));
-				EqRay axis3 = new FormularCut(tree, ids[2], ePageTypes.axis).GetAxis();
+				EqRay axis3 = new FormularCut(tree, ids[2], ePageTypes.npt_Other).GetAxis();
 				EqPlane eqPlane3 = new EqPlane(axis3.NewP1, VecXYZ.Normalize(axis3.Dir));
 				EqPlane eqPlane4 = new EqPlane(axis3.NewP2, VecXYZ.Normalize(axis3.Dir));
 				EqRay interRay = EqPlane.GetInterRay(eqPlane, eqPlane3);
@@ -991,25 +991,25 @@ namespace Beaver.Forms.Roof
 			this.dbWidth.decimalPlaces = 0;
 			this.dbWidth.dValue = 0.0;
 			resources.ApplyResources(this.dbWidth, "dbWidth");
-			this.dbWidth.MeasureTyp = eMeasureTyp.distance;
+			this.dbWidth.MeasureTyp = eMeasureTyp.Length;
 			this.dbWidth.Name = "dbWidth";
 			this.dbWidth.Leave += new EventHandler(this.db_Leave);
 			this.dbPos.decimalPlaces = 0;
 			this.dbPos.dValue = 0.0;
 			resources.ApplyResources(this.dbPos, "dbPos");
-			this.dbPos.MeasureTyp = eMeasureTyp.distance;
+			this.dbPos.MeasureTyp = eMeasureTyp.Length;
 			this.dbPos.Name = "dbPos";
 			this.dbPos.Leave += new EventHandler(this.db_Leave);
 			this.dbAngle.decimalPlaces = 0;
 			this.dbAngle.dValue = 0.0;
 			resources.ApplyResources(this.dbAngle, "dbAngle");
-			this.dbAngle.MeasureTyp = eMeasureTyp.angle;
+			this.dbAngle.MeasureTyp = eMeasureTyp.Angle;
 			this.dbAngle.Name = "dbAngle";
 			this.dbAngle.Leave += new EventHandler(this.db_Leave);
 			this.dbDepth.decimalPlaces = 0;
 			this.dbDepth.dValue = 0.0;
 			resources.ApplyResources(this.dbDepth, "dbDepth");
-			this.dbDepth.MeasureTyp = eMeasureTyp.distance;
+			this.dbDepth.MeasureTyp = eMeasureTyp.Length;
 			this.dbDepth.Name = "dbDepth";
 			this.dbDepth.Leave += new EventHandler(this.db_Leave);
 			this.chbCreateWalls.BackColor = Color.Transparent;

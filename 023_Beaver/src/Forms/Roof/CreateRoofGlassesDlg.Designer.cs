@@ -112,7 +112,7 @@ namespace Beaver.Forms.Roof
             this.dbRafter.decimalPlaces = 0;
             this.dbRafter.dValue = 0;
             resources.ApplyResources(this.dbRafter, "dbRafter");
-            this.dbRafter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbRafter.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbRafter.Name = "dbRafter";
             this.dbRafter.Leave += new System.EventHandler(this.dbRafter_Leave);
             // 
@@ -132,7 +132,7 @@ namespace Beaver.Forms.Roof
             this.dbEdge.decimalPlaces = 0;
             this.dbEdge.dValue = 0;
             resources.ApplyResources(this.dbEdge, "dbEdge");
-            this.dbEdge.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEdge.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbEdge.Name = "dbEdge";
             this.dbEdge.Leave += new System.EventHandler(this.dbEdge_Leave);
             // 
@@ -152,7 +152,7 @@ namespace Beaver.Forms.Roof
             this.dbThick.decimalPlaces = 0;
             this.dbThick.dValue = 0;
             resources.ApplyResources(this.dbThick, "dbThick");
-            this.dbThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbThick.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbThick.Name = "dbThick";
             this.dbThick.Leave += new System.EventHandler(this.dbRafter_Leave);
             // 

@@ -463,7 +463,7 @@ namespace Beaver.Forms.Roof
             this.dIRafterTraufeAufh.decimalPlaces = ((short)(0));
             this.dIRafterTraufeAufh.dValue = 0D;
             resources.ApplyResources(this.dIRafterTraufeAufh, "dIRafterTraufeAufh");
-            this.dIRafterTraufeAufh.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRafterTraufeAufh.MeasureTyp = DoubleEdit.eMeasureTyp.MILLIMETER;
             this.dIRafterTraufeAufh.Name = "dIRafterTraufeAufh";
             // 
             // lbRafterTraufeAufh
@@ -573,7 +573,7 @@ namespace Beaver.Forms.Roof
             this.dIRafterTraufeTwoSectionCorner.decimalPlaces = ((short)(0));
             this.dIRafterTraufeTwoSectionCorner.dValue = 0D;
             resources.ApplyResources(this.dIRafterTraufeTwoSectionCorner, "dIRafterTraufeTwoSectionCorner");
-            this.dIRafterTraufeTwoSectionCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRafterTraufeTwoSectionCorner.MeasureTyp = DoubleEdit.eMeasureTyp.MILLIMETER;
             this.dIRafterTraufeTwoSectionCorner.Name = "dIRafterTraufeTwoSectionCorner";
             // 
             // lbRafterTraufeTwoSectionAbStirn
@@ -589,7 +589,7 @@ namespace Beaver.Forms.Roof
             this.dIRafterTraufeTwoSectionAbStirn.decimalPlaces = ((short)(0));
             this.dIRafterTraufeTwoSectionAbStirn.dValue = 0D;
             resources.ApplyResources(this.dIRafterTraufeTwoSectionAbStirn, "dIRafterTraufeTwoSectionAbStirn");
-            this.dIRafterTraufeTwoSectionAbStirn.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRafterTraufeTwoSectionAbStirn.MeasureTyp = DoubleEdit.eMeasureTyp.MILLIMETER;
             this.dIRafterTraufeTwoSectionAbStirn.Name = "dIRafterTraufeTwoSectionAbStirn";
             // 
             // btnRafterTraufeHeaderProfil
@@ -657,7 +657,7 @@ namespace Beaver.Forms.Roof
             this.dIRafterTraufeCorner.decimalPlaces = ((short)(0));
             this.dIRafterTraufeCorner.dValue = 0D;
             resources.ApplyResources(this.dIRafterTraufeCorner, "dIRafterTraufeCorner");
-            this.dIRafterTraufeCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRafterTraufeCorner.MeasureTyp = DoubleEdit.eMeasureTyp.MILLIMETER;
             this.dIRafterTraufeCorner.Name = "dIRafterTraufeCorner";
             // 
             // gpRafterRidgePurlin

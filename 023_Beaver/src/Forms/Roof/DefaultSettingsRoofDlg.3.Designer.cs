@@ -20,7 +20,7 @@ namespace Beaver.Forms.Roof {
             this.dIRafterRidgePurlinBoring.decimalPlaces = 0;
             this.dIRafterRidgePurlinBoring.dValue = 0D;
             resources.ApplyResources(this.dIRafterRidgePurlinBoring, "dIRafterRidgePurlinBoring");
-            this.dIRafterRidgePurlinBoring.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRafterRidgePurlinBoring.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRafterRidgePurlinBoring.Name = "dIRafterRidgePurlinBoring";
             // 
             // lbRafterRidgePurlinBoringDiam
@@ -112,7 +112,7 @@ namespace Beaver.Forms.Roof {
             this.dIRafterRidgePurlinRueck.decimalPlaces = 0;
             this.dIRafterRidgePurlinRueck.dValue = 0D;
             resources.ApplyResources(this.dIRafterRidgePurlinRueck, "dIRafterRidgePurlinRueck");
-            this.dIRafterRidgePurlinRueck.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRafterRidgePurlinRueck.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRafterRidgePurlinRueck.Name = "dIRafterRidgePurlinRueck";
             // 
             // lbRafterRidgePurlinRueck
@@ -158,7 +158,7 @@ namespace Beaver.Forms.Roof {
             this.dIRafterThick.decimalPlaces = 0;
             this.dIRafterThick.dValue = 0D;
             resources.ApplyResources(this.dIRafterThick, "dIRafterThick");
-            this.dIRafterThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRafterThick.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRafterThick.Name = "dIRafterThick";
             // 
             // dIRafterHeigth
@@ -167,7 +167,7 @@ namespace Beaver.Forms.Roof {
             this.dIRafterHeigth.decimalPlaces = 0;
             this.dIRafterHeigth.dValue = 0D;
             resources.ApplyResources(this.dIRafterHeigth, "dIRafterHeigth");
-            this.dIRafterHeigth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRafterHeigth.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRafterHeigth.Name = "dIRafterHeigth";
             // 
             // lbThickRafter
@@ -270,7 +270,7 @@ namespace Beaver.Forms.Roof {
             this.dbSightRoofCladThick.decimalPlaces = 0;
             this.dbSightRoofCladThick.dValue = 0D;
             resources.ApplyResources(this.dbSightRoofCladThick, "dbSightRoofCladThick");
-            this.dbSightRoofCladThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSightRoofCladThick.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dbSightRoofCladThick.Name = "dbSightRoofCladThick";
             // 
             // lbRoofSurfaceThick
@@ -286,7 +286,7 @@ namespace Beaver.Forms.Roof {
             this.dlRoofCoverWidth.decimalPlaces = 0;
             this.dlRoofCoverWidth.dValue = 0D;
             resources.ApplyResources(this.dlRoofCoverWidth, "dlRoofCoverWidth");
-            this.dlRoofCoverWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dlRoofCoverWidth.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dlRoofCoverWidth.Name = "dlRoofCoverWidth";
             // 
             // gpRoofCladding
@@ -325,7 +325,7 @@ namespace Beaver.Forms.Roof {
             this.dIRoofIsulationDist.decimalPlaces = 0;
             this.dIRoofIsulationDist.dValue = 0D;
             resources.ApplyResources(this.dIRoofIsulationDist, "dIRoofIsulationDist");
-            this.dIRoofIsulationDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRoofIsulationDist.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRoofIsulationDist.Name = "dIRoofIsulationDist";
             // 
             // dIRoofIsulationThick
@@ -334,7 +334,7 @@ namespace Beaver.Forms.Roof {
             this.dIRoofIsulationThick.decimalPlaces = 0;
             this.dIRoofIsulationThick.dValue = 0D;
             resources.ApplyResources(this.dIRoofIsulationThick, "dIRoofIsulationThick");
-            this.dIRoofIsulationThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRoofIsulationThick.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRoofIsulationThick.Name = "dIRoofIsulationThick";
             // 
             // lbRoofCladdingDist
@@ -408,7 +408,7 @@ namespace Beaver.Forms.Roof {
             this.dbRidgeHeight.decimalPlaces = 0;
             this.dbRidgeHeight.dValue = 0D;
             resources.ApplyResources(this.dbRidgeHeight, "dbRidgeHeight");
-            this.dbRidgeHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbRidgeHeight.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dbRidgeHeight.Name = "dbRidgeHeight";
             // 
             // dbRidgeWidth
@@ -417,7 +417,7 @@ namespace Beaver.Forms.Roof {
             this.dbRidgeWidth.decimalPlaces = 0;
             this.dbRidgeWidth.dValue = 0D;
             resources.ApplyResources(this.dbRidgeWidth, "dbRidgeWidth");
-            this.dbRidgeWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbRidgeWidth.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dbRidgeWidth.Name = "dbRidgeWidth";
             // 
             // labelX1
@@ -440,7 +440,7 @@ namespace Beaver.Forms.Roof {
             this.dIRoofSurfaceThick.decimalPlaces = 0;
             this.dIRoofSurfaceThick.dValue = 0D;
             resources.ApplyResources(this.dIRoofSurfaceThick, "dIRoofSurfaceThick");
-            this.dIRoofSurfaceThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRoofSurfaceThick.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRoofSurfaceThick.Name = "dIRoofSurfaceThick";
             // 
             // lbRoofCoverThick
@@ -488,7 +488,7 @@ namespace Beaver.Forms.Roof {
             this.dIRoofSubBattenWidth.decimalPlaces = 0;
             this.dIRoofSubBattenWidth.dValue = 0D;
             resources.ApplyResources(this.dIRoofSubBattenWidth, "dIRoofSubBattenWidth");
-            this.dIRoofSubBattenWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRoofSubBattenWidth.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRoofSubBattenWidth.Name = "dIRoofSubBattenWidth";
             // 
             // lbRoofSubBattenWidth
@@ -504,7 +504,7 @@ namespace Beaver.Forms.Roof {
             this.dIRoofSubBattenDist.decimalPlaces = 0;
             this.dIRoofSubBattenDist.dValue = 0D;
             resources.ApplyResources(this.dIRoofSubBattenDist, "dIRoofSubBattenDist");
-            this.dIRoofSubBattenDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRoofSubBattenDist.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRoofSubBattenDist.Name = "dIRoofSubBattenDist";
             // 
             // dIRoofSubBattenThick
@@ -513,7 +513,7 @@ namespace Beaver.Forms.Roof {
             this.dIRoofSubBattenThick.decimalPlaces = 0;
             this.dIRoofSubBattenThick.dValue = 0D;
             resources.ApplyResources(this.dIRoofSubBattenThick, "dIRoofSubBattenThick");
-            this.dIRoofSubBattenThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRoofSubBattenThick.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRoofSubBattenThick.Name = "dIRoofSubBattenThick";
             // 
             // lbRoofSubBattenDist
@@ -573,7 +573,7 @@ namespace Beaver.Forms.Roof {
             this.dIRoofCladdingDist.decimalPlaces = 0;
             this.dIRoofCladdingDist.dValue = 0D;
             resources.ApplyResources(this.dIRoofCladdingDist, "dIRoofCladdingDist");
-            this.dIRoofCladdingDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRoofCladdingDist.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRoofCladdingDist.Name = "dIRoofCladdingDist";
             // 
             // lbRoofIsulationThick
@@ -589,7 +589,7 @@ namespace Beaver.Forms.Roof {
             this.dIRoofCladdingThick.decimalPlaces = 0;
             this.dIRoofCladdingThick.dValue = 0D;
             resources.ApplyResources(this.dIRoofCladdingThick, "dIRoofCladdingThick");
-            this.dIRoofCladdingThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRoofCladdingThick.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRoofCladdingThick.Name = "dIRoofCladdingThick";
             // 
             // gpRoofRoofCladding
@@ -630,7 +630,7 @@ namespace Beaver.Forms.Roof {
             this.dIRoofRoofCladdingWidth.decimalPlaces = 0;
             this.dIRoofRoofCladdingWidth.dValue = 0D;
             resources.ApplyResources(this.dIRoofRoofCladdingWidth, "dIRoofRoofCladdingWidth");
-            this.dIRoofRoofCladdingWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRoofRoofCladdingWidth.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRoofRoofCladdingWidth.Name = "dIRoofRoofCladdingWidth";
             // 
             // lbRoofRoofCladdingWidth
@@ -646,7 +646,7 @@ namespace Beaver.Forms.Roof {
             this.dIRoofRoofCladdingDist.decimalPlaces = 0;
             this.dIRoofRoofCladdingDist.dValue = 0D;
             resources.ApplyResources(this.dIRoofRoofCladdingDist, "dIRoofRoofCladdingDist");
-            this.dIRoofRoofCladdingDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRoofRoofCladdingDist.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRoofRoofCladdingDist.Name = "dIRoofRoofCladdingDist";
             // 
             // dIRoofRoofCladdingThick
@@ -655,7 +655,7 @@ namespace Beaver.Forms.Roof {
             this.dIRoofRoofCladdingThick.decimalPlaces = 0;
             this.dIRoofRoofCladdingThick.dValue = 0D;
             resources.ApplyResources(this.dIRoofRoofCladdingThick, "dIRoofRoofCladdingThick");
-            this.dIRoofRoofCladdingThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIRoofRoofCladdingThick.MeasureTyp = DoubleEdit.eMeasureTyp.length;
             this.dIRoofRoofCladdingThick.Name = "dIRoofRoofCladdingThick";
             // 
             // lbRoofRoofCladdingDist

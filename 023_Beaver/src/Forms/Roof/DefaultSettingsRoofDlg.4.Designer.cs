@@ -36,7 +36,7 @@ namespace Beaver.Forms.Roof
             this.dIProjectionEdgeBohringBottum.decimalPlaces = 0;
             this.dIProjectionEdgeBohringBottum.dValue = 0D;
             resources.ApplyResources(this.dIProjectionEdgeBohringBottum, "dIProjectionEdgeBohringBottum");
-            this.dIProjectionEdgeBohringBottum.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIProjectionEdgeBohringBottum.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
             this.dIProjectionEdgeBohringBottum.Name = "dIProjectionEdgeBohringBottum";
             // 
             // dIProjectionEdgeBohringTop
@@ -45,7 +45,7 @@ namespace Beaver.Forms.Roof
             this.dIProjectionEdgeBohringTop.decimalPlaces = 0;
             this.dIProjectionEdgeBohringTop.dValue = 0D;
             resources.ApplyResources(this.dIProjectionEdgeBohringTop, "dIProjectionEdgeBohringTop");
-            this.dIProjectionEdgeBohringTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIProjectionEdgeBohringTop.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
             this.dIProjectionEdgeBohringTop.Name = "dIProjectionEdgeBohringTop";
             // 
             // lbProjectionEdgeBohringBottum
@@ -117,7 +117,7 @@ namespace Beaver.Forms.Roof
             this.dIProjectionEdgeVersatzBottum.decimalPlaces = 0;
             this.dIProjectionEdgeVersatzBottum.dValue = 0D;
             resources.ApplyResources(this.dIProjectionEdgeVersatzBottum, "dIProjectionEdgeVersatzBottum");
-            this.dIProjectionEdgeVersatzBottum.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIProjectionEdgeVersatzBottum.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
             this.dIProjectionEdgeVersatzBottum.Name = "dIProjectionEdgeVersatzBottum";
             // 
             // dIProjectionEdgeVersatzTop
@@ -126,7 +126,7 @@ namespace Beaver.Forms.Roof
             this.dIProjectionEdgeVersatzTop.decimalPlaces = 0;
             this.dIProjectionEdgeVersatzTop.dValue = 0D;
             resources.ApplyResources(this.dIProjectionEdgeVersatzTop, "dIProjectionEdgeVersatzTop");
-            this.dIProjectionEdgeVersatzTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIProjectionEdgeVersatzTop.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
             this.dIProjectionEdgeVersatzTop.Name = "dIProjectionEdgeVersatzTop";
             // 
             // lbProjectionEdgeVersatzBottum
@@ -208,7 +208,7 @@ namespace Beaver.Forms.Roof
             this.dIProjectionEdgeDimensionDim.decimalPlaces = 0;
             this.dIProjectionEdgeDimensionDim.dValue = 0D;
             resources.ApplyResources(this.dIProjectionEdgeDimensionDim, "dIProjectionEdgeDimensionDim");
-            this.dIProjectionEdgeDimensionDim.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIProjectionEdgeDimensionDim.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
             this.dIProjectionEdgeDimensionDim.Name = "dIProjectionEdgeDimensionDim";
             // 
             // lbProjectionEdgeDimensionDim
@@ -224,7 +224,7 @@ namespace Beaver.Forms.Roof
             this.dIProjectionEdgeDimensionThick.decimalPlaces = 0;
             this.dIProjectionEdgeDimensionThick.dValue = 0D;
             resources.ApplyResources(this.dIProjectionEdgeDimensionThick, "dIProjectionEdgeDimensionThick");
-            this.dIProjectionEdgeDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIProjectionEdgeDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
             this.dIProjectionEdgeDimensionThick.Name = "dIProjectionEdgeDimensionThick";
             // 
             // dIProjectionEdgeDimensionWdith
@@ -233,7 +233,7 @@ namespace Beaver.Forms.Roof
             this.dIProjectionEdgeDimensionWdith.decimalPlaces = 0;
             this.dIProjectionEdgeDimensionWdith.dValue = 0D;
             resources.ApplyResources(this.dIProjectionEdgeDimensionWdith, "dIProjectionEdgeDimensionWdith");
-            this.dIProjectionEdgeDimensionWdith.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIProjectionEdgeDimensionWdith.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
             this.dIProjectionEdgeDimensionWdith.Name = "dIProjectionEdgeDimensionWdith";
             // 
             // lbProjectionEdgeDimensionThick
@@ -324,7 +324,7 @@ namespace Beaver.Forms.Roof
             this.dIVergeOverhang.decimalPlaces = 0;
             this.dIVergeOverhang.dValue = 0D;
             resources.ApplyResources(this.dIVergeOverhang, "dIVergeOverhang");
-            this.dIVergeOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIVergeOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
             this.dIVergeOverhang.Name = "dIVergeOverhang";
             // 
             // dIVergeOverhangPurlin
@@ -333,7 +333,7 @@ namespace Beaver.Forms.Roof
             this.dIVergeOverhangPurlin.decimalPlaces = 0;
             this.dIVergeOverhangPurlin.dValue = 0D;
             resources.ApplyResources(this.dIVergeOverhangPurlin, "dIVergeOverhangPurlin");
-            this.dIVergeOverhangPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIVergeOverhangPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
             this.dIVergeOverhangPurlin.Name = "dIVergeOverhangPurlin";
             // 
             // lbVergeOverhang
@@ -356,7 +356,7 @@ namespace Beaver.Forms.Roof
             this.dIVergeOverhangRigth.decimalPlaces = 0;
             this.dIVergeOverhangRigth.dValue = 0D;
             resources.ApplyResources(this.dIVergeOverhangRigth, "dIVergeOverhangRigth");
-            this.dIVergeOverhangRigth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIVergeOverhangRigth.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
             this.dIVergeOverhangRigth.Name = "dIVergeOverhangRigth";
             // 
             // dIVergeOverhangLeft
@@ -365,7 +365,7 @@ namespace Beaver.Forms.Roof
             this.dIVergeOverhangLeft.decimalPlaces = 0;
             this.dIVergeOverhangLeft.dValue = 0D;
             resources.ApplyResources(this.dIVergeOverhangLeft, "dIVergeOverhangLeft");
-            this.dIVergeOverhangLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIVergeOverhangLeft.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
             this.dIVergeOverhangLeft.Name = "dIVergeOverhangLeft";
             // 
             // lbVergeOverhangRigth
@@ -561,7 +561,7 @@ namespace Beaver.Forms.Roof
             this.dIWallWidth.decimalPlaces = 0;
             this.dIWallWidth.dValue = 0D;
             resources.ApplyResources(this.dIWallWidth, "dIWallWidth");
-            this.dIWallWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIWallWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Metric;
             this.dIWallWidth.Name = "dIWallWidth";
             // 
             // lbWallWidth

@@ -145,7 +145,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensCrossSectionThick.decimalPlaces = 0;
             this.dIBattensCrossSectionThick.dValue = 0D;
             __resources.ApplyResources(this.dIBattensCrossSectionThick, "dIBattensCrossSectionThick");
-            this.dIBattensCrossSectionThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIBattensCrossSectionThick.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dIBattensCrossSectionThick.Name = "dIBattensCrossSectionThick";
             // 
             // dIBattensCrossSectionWidth
@@ -154,7 +154,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensCrossSectionWidth.decimalPlaces = 0;
             this.dIBattensCrossSectionWidth.dValue = 0D;
             __resources.ApplyResources(this.dIBattensCrossSectionWidth, "dIBattensCrossSectionWidth");
-            this.dIBattensCrossSectionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIBattensCrossSectionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dIBattensCrossSectionWidth.Name = "dIBattensCrossSectionWidth";
             // 
             // lbBattensCrossSectionThick
@@ -244,7 +244,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensParamsVers.decimalPlaces = 0;
             this.dIBattensParamsVers.dValue = 0D;
             __resources.ApplyResources(this.dIBattensParamsVers, "dIBattensParamsVers");
-            this.dIBattensParamsVers.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIBattensParamsVers.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dIBattensParamsVers.Name = "dIBattensParamsVers";
             // 
             // dIBattensParamsRoof
@@ -253,7 +253,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensParamsRoof.decimalPlaces = 0;
             this.dIBattensParamsRoof.dValue = 0D;
             __resources.ApplyResources(this.dIBattensParamsRoof, "dIBattensParamsRoof");
-            this.dIBattensParamsRoof.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIBattensParamsRoof.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dIBattensParamsRoof.Name = "dIBattensParamsRoof";
             // 
             // lbBattensParamsVers
@@ -290,7 +290,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensParamsRidgePurlinDist.decimalPlaces = 0;
             this.dIBattensParamsRidgePurlinDist.dValue = 0D;
             __resources.ApplyResources(this.dIBattensParamsRidgePurlinDist, "dIBattensParamsRidgePurlinDist");
-            this.dIBattensParamsRidgePurlinDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIBattensParamsRidgePurlinDist.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dIBattensParamsRidgePurlinDist.Name = "dIBattensParamsRidgePurlinDist";
             // 
             // dIBattensParamsLastDist
@@ -299,7 +299,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensParamsLastDist.decimalPlaces = 0;
             this.dIBattensParamsLastDist.dValue = 0D;
             __resources.ApplyResources(this.dIBattensParamsLastDist, "dIBattensParamsLastDist");
-            this.dIBattensParamsLastDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIBattensParamsLastDist.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dIBattensParamsLastDist.Name = "dIBattensParamsLastDist";
             // 
             // lbBattensParamsRidgePurlinDist
@@ -336,7 +336,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensParamsFirstDist.decimalPlaces = 0;
             this.dIBattensParamsFirstDist.dValue = 0D;
             __resources.ApplyResources(this.dIBattensParamsFirstDist, "dIBattensParamsFirstDist");
-            this.dIBattensParamsFirstDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIBattensParamsFirstDist.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dIBattensParamsFirstDist.Name = "dIBattensParamsFirstDist";
             // 
             // dIBattensParamsDist
@@ -345,7 +345,7 @@ namespace Beaver.Forms.Roof
             this.dIBattensParamsDist.decimalPlaces = 0;
             this.dIBattensParamsDist.dValue = 0D;
             __resources.ApplyResources(this.dIBattensParamsDist, "dIBattensParamsDist");
-            this.dIBattensParamsDist.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIBattensParamsDist.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dIBattensParamsDist.Name = "dIBattensParamsDist";
             // 
             // lbBattensParamsFirstDist
@@ -498,7 +498,7 @@ namespace Beaver.Forms.Roof
             this.dIEavesBohleDimensionRoof.decimalPlaces = 0;
             this.dIEavesBohleDimensionRoof.dValue = 0D;
             __resources.ApplyResources(this.dIEavesBohleDimensionRoof, "dIEavesBohleDimensionRoof");
-            this.dIEavesBohleDimensionRoof.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIEavesBohleDimensionRoof.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dIEavesBohleDimensionRoof.Name = "dIEavesBohleDimensionRoof";
             // 
             // dIEavesBohleDimension
@@ -507,7 +507,7 @@ namespace Beaver.Forms.Roof
             this.dIEavesBohleDimension.decimalPlaces = 0;
             this.dIEavesBohleDimension.dValue = 0D;
             __resources.ApplyResources(this.dIEavesBohleDimension, "dIEavesBohleDimension");
-            this.dIEavesBohleDimension.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIEavesBohleDimension.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dIEavesBohleDimension.Name = "dIEavesBohleDimension";
             // 
             // lbEavesBohleDimensionRoof
@@ -530,7 +530,7 @@ namespace Beaver.Forms.Roof
             this.dIEavesBohleDimensionThick.decimalPlaces = 0;
             this.dIEavesBohleDimensionThick.dValue = 0D;
             __resources.ApplyResources(this.dIEavesBohleDimensionThick, "dIEavesBohleDimensionThick");
-            this.dIEavesBohleDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIEavesBohleDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dIEavesBohleDimensionThick.Name = "dIEavesBohleDimensionThick";
             // 
             // dIEavesBohleDimensionWidth
@@ -539,7 +539,7 @@ namespace Beaver.Forms.Roof
             this.dIEavesBohleDimensionWidth.decimalPlaces = 0;
             this.dIEavesBohleDimensionWidth.dValue = 0D;
             __resources.ApplyResources(this.dIEavesBohleDimensionWidth, "dIEavesBohleDimensionWidth");
-            this.dIEavesBohleDimensionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dIEavesBohleDimensionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dIEavesBohleDimensionWidth.Name = "dIEavesBohleDimensionWidth";
             // 
             // lbEavesBohleDimensionThick
@@ -639,7 +639,7 @@ namespace Beaver.Forms.Roof
             this.dICollarBeamEdgePurlinBohring.decimalPlaces = 0;
             this.dICollarBeamEdgePurlinBohring.dValue = 0D;
             __resources.ApplyResources(this.dICollarBeamEdgePurlinBohring, "dICollarBeamEdgePurlinBohring");
-            this.dICollarBeamEdgePurlinBohring.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dICollarBeamEdgePurlinBohring.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dICollarBeamEdgePurlinBohring.Name = "dICollarBeamEdgePurlinBohring";
             // 
             // lbCollarBeamEdgePurlinBohring
@@ -693,7 +693,7 @@ namespace Beaver.Forms.Roof
             this.dICollarBeamEdgeRafterBohring.decimalPlaces = 0;
             this.dICollarBeamEdgeRafterBohring.dValue = 0D;
             __resources.ApplyResources(this.dICollarBeamEdgeRafterBohring, "dICollarBeamEdgeRafterBohring");
-            this.dICollarBeamEdgeRafterBohring.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dICollarBeamEdgeRafterBohring.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.dICollarBeamEdgeRafterBohring.Name = "dICollarBeamEdgeRafterBohring";
             // 
             // lbCollarBeamEdgeRafterBohring

@@ -269,7 +269,7 @@ namespace Beaver.Forms.Roof
       this.dICollarBeamDimensionRueck.decimalPlaces = 0;
       this.dICollarBeamDimensionRueck.dValue = 0D;
       resources.ApplyResources(this.dICollarBeamDimensionRueck, "dICollarBeamDimensionRueck");
-      this.dICollarBeamDimensionRueck.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dICollarBeamDimensionRueck.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
       this.dICollarBeamDimensionRueck.Name = "dICollarBeamDimensionRueck";
       // 
       // dICollarBeamDimensionGroove
@@ -278,7 +278,7 @@ namespace Beaver.Forms.Roof
       this.dICollarBeamDimensionGroove.decimalPlaces = 0;
       this.dICollarBeamDimensionGroove.dValue = 0D;
       resources.ApplyResources(this.dICollarBeamDimensionGroove, "dICollarBeamDimensionGroove");
-      this.dICollarBeamDimensionGroove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dICollarBeamDimensionGroove.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
       this.dICollarBeamDimensionGroove.Name = "dICollarBeamDimensionGroove";
       // 
       // lbCollarBeamDimensionRueck
@@ -301,7 +301,7 @@ namespace Beaver.Forms.Roof
       this.dICollarBeamDimensionThick.decimalPlaces = 0;
       this.dICollarBeamDimensionThick.dValue = 0D;
       resources.ApplyResources(this.dICollarBeamDimensionThick, "dICollarBeamDimensionThick");
-      this.dICollarBeamDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dICollarBeamDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
       this.dICollarBeamDimensionThick.Name = "dICollarBeamDimensionThick";
       // 
       // dICollarBeamDimensionWidth
@@ -310,7 +310,7 @@ namespace Beaver.Forms.Roof
       this.dICollarBeamDimensionWidth.decimalPlaces = 0;
       this.dICollarBeamDimensionWidth.dValue = 0D;
       resources.ApplyResources(this.dICollarBeamDimensionWidth, "dICollarBeamDimensionWidth");
-      this.dICollarBeamDimensionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dICollarBeamDimensionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
       this.dICollarBeamDimensionWidth.Name = "dICollarBeamDimensionWidth";
       // 
       // lbCollarBeamDimensionThick
@@ -396,7 +396,7 @@ namespace Beaver.Forms.Roof
       this.dIRidgeStrapsValsKamm.decimalPlaces = 0;
       this.dIRidgeStrapsValsKamm.dValue = 0D;
       resources.ApplyResources(this.dIRidgeStrapsValsKamm, "dIRidgeStrapsValsKamm");
-      this.dIRidgeStrapsValsKamm.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dIRidgeStrapsValsKamm.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
       this.dIRidgeStrapsValsKamm.Name = "dIRidgeStrapsValsKamm";
       // 
       // dIRidgeStrapsValsRueck
@@ -405,7 +405,7 @@ namespace Beaver.Forms.Roof
       this.dIRidgeStrapsValsRueck.decimalPlaces = 0;
       this.dIRidgeStrapsValsRueck.dValue = 0D;
       resources.ApplyResources(this.dIRidgeStrapsValsRueck, "dIRidgeStrapsValsRueck");
-      this.dIRidgeStrapsValsRueck.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dIRidgeStrapsValsRueck.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
       this.dIRidgeStrapsValsRueck.Name = "dIRidgeStrapsValsRueck";
       // 
       // lbRidgeStrapsValsKamm
@@ -560,7 +560,7 @@ namespace Beaver.Forms.Roof
       this.dIRidgeStrapsDimensionThick.decimalPlaces = 0;
       this.dIRidgeStrapsDimensionThick.dValue = 0D;
       resources.ApplyResources(this.dIRidgeStrapsDimensionThick, "dIRidgeStrapsDimensionThick");
-      this.dIRidgeStrapsDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dIRidgeStrapsDimensionThick.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
       this.dIRidgeStrapsDimensionThick.Name = "dIRidgeStrapsDimensionThick";
       // 
       // dIRidgeStrapsDimensionWidth
@@ -569,7 +569,7 @@ namespace Beaver.Forms.Roof
       this.dIRidgeStrapsDimensionWidth.decimalPlaces = 0;
       this.dIRidgeStrapsDimensionWidth.dValue = 0D;
       resources.ApplyResources(this.dIRidgeStrapsDimensionWidth, "dIRidgeStrapsDimensionWidth");
-      this.dIRidgeStrapsDimensionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dIRidgeStrapsDimensionWidth.MeasureTyp = DoubleEdit.eMeasureTyp.INT;
       this.dIRidgeStrapsDimensionWidth.Name = "dIRidgeStrapsDimensionWidth";
       // 
       // lbRidgeStrapsDimensionThick

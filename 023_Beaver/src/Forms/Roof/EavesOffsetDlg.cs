@@ -470,7 +470,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxAngle.decimalPlaces = 0;
             this.doubleBoxAngle.dValue = 0D;
             resources.ApplyResources(this.doubleBoxAngle, "doubleBoxAngle");
-            this.doubleBoxAngle.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.doubleBoxAngle.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
             this.doubleBoxAngle.Name = "doubleBoxAngle";
             this.doubleBoxAngle.Leave += new System.EventHandler(this.doubleBoxAngle_Leave);
             // 
@@ -492,7 +492,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxDistance.decimalPlaces = 0;
             this.doubleBoxDistance.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDistance, "doubleBoxDistance");
-            this.doubleBoxDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDistance.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.doubleBoxDistance.Name = "doubleBoxDistance";
             this.doubleBoxDistance.Leave += new System.EventHandler(this.doubleBoxDistance_Leave);
             // 
@@ -502,7 +502,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxOverhang.decimalPlaces = 0;
             this.doubleBoxOverhang.dValue = 0D;
             resources.ApplyResources(this.doubleBoxOverhang, "doubleBoxOverhang");
-            this.doubleBoxOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.doubleBoxOverhang.Name = "doubleBoxOverhang";
             this.doubleBoxOverhang.Leave += new System.EventHandler(this.doubleBoxOverhang_Leave);
             // 
@@ -532,7 +532,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxCreaseEavesHeight.decimalPlaces = 0;
             this.doubleBoxCreaseEavesHeight.dValue = 0D;
             resources.ApplyResources(this.doubleBoxCreaseEavesHeight, "doubleBoxCreaseEavesHeight");
-            this.doubleBoxCreaseEavesHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxCreaseEavesHeight.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.doubleBoxCreaseEavesHeight.Name = "doubleBoxCreaseEavesHeight";
             // 
             // labelCreaseEavesOverhang
@@ -553,7 +553,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxCreasePitch.decimalPlaces = 0;
             this.doubleBoxCreasePitch.dValue = 0D;
             resources.ApplyResources(this.doubleBoxCreasePitch, "doubleBoxCreasePitch");
-            this.doubleBoxCreasePitch.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.doubleBoxCreasePitch.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
             this.doubleBoxCreasePitch.Name = "doubleBoxCreasePitch";
             // 
             // doubleBoxCreaseEavesOverhang
@@ -562,7 +562,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxCreaseEavesOverhang.decimalPlaces = 0;
             this.doubleBoxCreaseEavesOverhang.dValue = 0D;
             resources.ApplyResources(this.doubleBoxCreaseEavesOverhang, "doubleBoxCreaseEavesOverhang");
-            this.doubleBoxCreaseEavesOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxCreaseEavesOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.doubleBoxCreaseEavesOverhang.Name = "doubleBoxCreaseEavesOverhang";
             // 
             // label_BattenDistance
@@ -591,7 +591,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxPawning.decimalPlaces = 0;
             this.doubleBoxPawning.dValue = 0D;
             resources.ApplyResources(this.doubleBoxPawning, "doubleBoxPawning");
-            this.doubleBoxPawning.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxPawning.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.doubleBoxPawning.Name = "doubleBoxPawning";
             this.doubleBoxPawning.Leave += new System.EventHandler(this.doubleBoxPawning_Leave);
             // 
@@ -607,7 +607,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxBattenTileCount.decimalPlaces = 0;
             this.doubleBoxBattenTileCount.dValue = 0D;
             resources.ApplyResources(this.doubleBoxBattenTileCount, "doubleBoxBattenTileCount");
-            this.doubleBoxBattenTileCount.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+            this.doubleBoxBattenTileCount.MeasureTyp = DoubleEdit.eMeasureTyp.Count;
             this.doubleBoxBattenTileCount.Name = "doubleBoxBattenTileCount";
             this.doubleBoxBattenTileCount.Leave += new System.EventHandler(this.doubleBoxBattenTileCount_Leave);
             // 
@@ -623,7 +623,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxEavesBattenDistance.decimalPlaces = 0;
             this.doubleBoxEavesBattenDistance.dValue = 0D;
             resources.ApplyResources(this.doubleBoxEavesBattenDistance, "doubleBoxEavesBattenDistance");
-            this.doubleBoxEavesBattenDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxEavesBattenDistance.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.doubleBoxEavesBattenDistance.Name = "doubleBoxEavesBattenDistance";
             this.doubleBoxEavesBattenDistance.Leave += new System.EventHandler(this.doubleBoxEavesBattenDistance_Leave);
             // 
@@ -639,7 +639,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxEavesFirstDistance.decimalPlaces = 0;
             this.doubleBoxEavesFirstDistance.dValue = 0D;
             resources.ApplyResources(this.doubleBoxEavesFirstDistance, "doubleBoxEavesFirstDistance");
-            this.doubleBoxEavesFirstDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxEavesFirstDistance.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.doubleBoxEavesFirstDistance.Name = "doubleBoxEavesFirstDistance";
             this.doubleBoxEavesFirstDistance.Leave += new System.EventHandler(this.doubleBoxEavesFirstDistance_Leave);
             // 
@@ -661,7 +661,7 @@ namespace Beaver.Forms.Roof
             this.dbVergeleft.decimalPlaces = 0;
             this.dbVergeleft.dValue = 0D;
             resources.ApplyResources(this.dbVergeleft, "dbVergeleft");
-            this.dbVergeleft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbVergeleft.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.dbVergeleft.Name = "dbVergeleft";
             this.dbVergeleft.Leave += new System.EventHandler(this.dbVergeleft_Leave);
             // 
@@ -677,7 +677,7 @@ namespace Beaver.Forms.Roof
             this.dbVergeRight.decimalPlaces = 0;
             this.dbVergeRight.dValue = 0D;
             resources.ApplyResources(this.dbVergeRight, "dbVergeRight");
-            this.dbVergeRight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbVergeRight.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.dbVergeRight.Name = "dbVergeRight";
             this.dbVergeRight.Leave += new System.EventHandler(this.dbVergeRight_Leave);
             // 
@@ -741,7 +741,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxDistance2.decimalPlaces = 0;
             this.doubleBoxDistance2.dValue = 0D;
             resources.ApplyResources(this.doubleBoxDistance2, "doubleBoxDistance2");
-            this.doubleBoxDistance2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxDistance2.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.doubleBoxDistance2.Name = "doubleBoxDistance2";
             this.doubleBoxDistance2.TextChanged += new System.EventHandler(this.doubleBoxDistance2_TextChanged);
             // 

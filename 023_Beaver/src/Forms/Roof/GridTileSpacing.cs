@@ -189,7 +189,7 @@ namespace Beaver.Forms.Roof
             this.dbFixRacingLeft.decimalPlaces = 0;
             this.dbFixRacingLeft.dValue = 0;
             Resources.ApplyResources(this.dbFixRacingLeft, "dbFixRacingLeft");
-            this.dbFixRacingLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbFixRacingLeft.MeasureTyp = DoubleEdit.eMeasureTyp.millimeter;
             this.dbFixRacingLeft.Name = "dbFixRacingLeft";
             this.dbFixRacingLeft.Enter += new System.EventHandler(this.ShowDimline_Enter);
             this.dbFixRacingLeft.Leave += new System.EventHandler(this.dbFixRacingLeft_Leave);
@@ -200,7 +200,7 @@ namespace Beaver.Forms.Roof
             this.dbFixRacingRight.decimalPlaces = 0;
             this.dbFixRacingRight.dValue = 0;
             Resources.ApplyResources(this.dbFixRacingRight, "dbFixRacingRight");
-            this.dbFixRacingRight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbFixRacingRight.MeasureTyp = DoubleEdit.eMeasureTyp.millimeter;
             this.dbFixRacingRight.Name = "dbFixRacingRight";
             this.dbFixRacingRight.Enter += new System.EventHandler(this.ShowDimline_Enter);
             this.dbFixRacingRight.Leave += new System.EventHandler(this.dbFixRacingRight_Leave);
@@ -219,7 +219,7 @@ namespace Beaver.Forms.Roof
             this.dbRacingMeasure.dValue = 0;
             this.dbRacingMeasure.ForeColor = System.Drawing.SystemColors.WindowText;
             Resources.ApplyResources(this.dbRacingMeasure, "dbRacingMeasure");
-            this.dbRacingMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbRacingMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.millimeter;
             this.dbRacingMeasure.Name = "dbRacingMeasure";
             this.dbRacingMeasure.Enter += new System.EventHandler(this.ShowDimline_Enter);
             this.dbRacingMeasure.Leave += new System.EventHandler(this.dbRacingMeasure_Leave);
@@ -242,7 +242,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTileDistanceMin.decimalPlaces = 0;
             this.doubleBoxTileDistanceMin.dValue = 0;
             Resources.ApplyResources(this.doubleBoxTileDistanceMin, "doubleBoxTileDistanceMin");
-            this.doubleBoxTileDistanceMin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxTileDistanceMin.MeasureTyp = DoubleEdit.eMeasureTyp.millimeter;
             this.doubleBoxTileDistanceMin.Name = "doubleBoxTileDistanceMin";
             this.doubleBoxTileDistanceMin.Leave += new System.EventHandler(this.doubleBoxTileDistanceMin_Leave);
             // 
@@ -252,7 +252,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxTileDistanceMax.decimalPlaces = 0;
             this.doubleBoxTileDistanceMax.dValue = 0;
             Resources.ApplyResources(this.doubleBoxTileDistanceMax, "doubleBoxTileDistanceMax");
-            this.doubleBoxTileDistanceMax.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxTileDistanceMax.MeasureTyp = DoubleEdit.eMeasureTyp.millimeter;
             this.doubleBoxTileDistanceMax.Name = "doubleBoxTileDistanceMax";
             this.doubleBoxTileDistanceMax.Leave += new System.EventHandler(this.doubleBoxTileDistanceMax_Leave);
             // 
@@ -268,7 +268,7 @@ namespace Beaver.Forms.Roof
             this.dbVergeRight.decimalPlaces = 0;
             this.dbVergeRight.dValue = 0;
             Resources.ApplyResources(this.dbVergeRight, "dbVergeRight");
-            this.dbVergeRight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbVergeRight.MeasureTyp = DoubleEdit.eMeasureTyp.millimeter;
             this.dbVergeRight.Name = "dbVergeRight";
             this.dbVergeRight.Enter += new System.EventHandler(this.ShowDimline_Enter);
             this.dbVergeRight.Leave += new System.EventHandler(this.dbVergeRight_Leave);
@@ -291,7 +291,7 @@ namespace Beaver.Forms.Roof
             this.dbVergeLeft.decimalPlaces = 0;
             this.dbVergeLeft.dValue = 0;
             Resources.ApplyResources(this.dbVergeLeft, "dbVergeLeft");
-            this.dbVergeLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbVergeLeft.MeasureTyp = DoubleEdit.eMeasureTyp.millimeter;
             this.dbVergeLeft.Name = "dbVergeLeft";
             this.dbVergeLeft.Enter += new System.EventHandler(this.ShowDimline_Enter);
             this.dbVergeLeft.Leave += new System.EventHandler(this.dbVergeLeft_Leave);
@@ -302,7 +302,7 @@ namespace Beaver.Forms.Roof
             this.dbTotalSpacing.decimalPlaces = 0;
             this.dbTotalSpacing.dValue = 0;
             Resources.ApplyResources(this.dbTotalSpacing, "dbTotalSpacing");
-            this.dbTotalSpacing.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.dbTotalSpacing.MeasureTyp = DoubleEdit.eMeasureTyp.none;
             this.dbTotalSpacing.Name = "dbTotalSpacing";
             this.dbTotalSpacing.ReadOnly = true;
             this.dbTotalSpacing.Leave += new System.EventHandler(this.dbTotalSpacing_Leave);
@@ -323,7 +323,7 @@ namespace Beaver.Forms.Roof
             this.dbTileCount.decimalPlaces = 0;
             this.dbTileCount.dValue = 0;
             Resources.ApplyResources(this.dbTileCount, "dbTileCount");
-            this.dbTileCount.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.dbTileCount.MeasureTyp = DoubleEdit.eMeasureTyp.none;
             this.dbTileCount.Name = "dbTileCount";
             this.dbTileCount.ReadOnly = true;
             this.dbTileCount.Leave += new System.EventHandler(this.dbTileCount_Leave);
@@ -334,7 +334,7 @@ namespace Beaver.Forms.Roof
             this.dbTileSpacingCount.decimalPlaces = 0;
             this.dbTileSpacingCount.dValue = 0;
             Resources.ApplyResources(this.dbTileSpacingCount, "dbTileSpacingCount");
-            this.dbTileSpacingCount.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.dbTileSpacingCount.MeasureTyp = DoubleEdit.eMeasureTyp.none;
             this.dbTileSpacingCount.Name = "dbTileSpacingCount";
             this.dbTileSpacingCount.ReadOnly = true;
             this.dbTileSpacingCount.Leave += new System.EventHandler(this.dbTileSpacingCount_Leave);
@@ -345,7 +345,7 @@ namespace Beaver.Forms.Roof
             this.dbBoardOverhangRight.decimalPlaces = 0;
             this.dbBoardOverhangRight.dValue = 0;
             Resources.ApplyResources(this.dbBoardOverhangRight, "dbBoardOverhangRight");
-            this.dbBoardOverhangRight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbBoardOverhangRight.MeasureTyp = DoubleEdit.eMeasureTyp.millimeter;
             this.dbBoardOverhangRight.Name = "dbBoardOverhangRight";
             this.dbBoardOverhangRight.Enter += new System.EventHandler(this.ShowDimline_Enter);
             this.dbBoardOverhangRight.Leave += new System.EventHandler(this.dbBoardOverhangRight_Leave);
@@ -368,7 +368,7 @@ namespace Beaver.Forms.Roof
             this.dbBoardOverhangLeft.decimalPlaces = 0;
             this.dbBoardOverhangLeft.dValue = 0;
             Resources.ApplyResources(this.dbBoardOverhangLeft, "dbBoardOverhangLeft");
-            this.dbBoardOverhangLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbBoardOverhangLeft.MeasureTyp = DoubleEdit.eMeasureTyp.millimeter;
             this.dbBoardOverhangLeft.Name = "dbBoardOverhangLeft";
             this.dbBoardOverhangLeft.Enter += new System.EventHandler(this.ShowDimline_Enter);
             this.dbBoardOverhangLeft.Leave += new System.EventHandler(this.dbBoardOverhangLeft_Leave);

@@ -866,7 +866,7 @@ namespace Beaver.Forms.Roof
                 List<double> ys = new List<double>();
                 for (int i = 0; i < battens.Count; i++)
                 {
-                    FormularCut batt = new FormularCut(ProjectTree(), battens.ItemVal(i), ePageTypes.axis);
+                    FormularCut batt = new FormularCut(ProjectTree(), battens.ItemVal(i), ePageTypes.CUT);
                     EqRay ray = batt.GetAxis();
                     VecXYZ pointOnSur = EqPlane.GetPointProjection(surPlane, ray.Org);
                     // Only the first batten sets moveZ: its axis distance to the roof plane minus
@@ -1326,7 +1326,7 @@ namespace Beaver.Forms.Roof
         {
             try
             {
-                EqRay axis = new FormularCut(mBuffer, timberID, ePageTypes.axis).GetAxis();
+                EqRay axis = new FormularCut(mBuffer, timberID, ePageTypes.CUT).GetAxis();
                 for (int i = 0; i < localLines.Count; i++)
                 {
                     VecXYZ pos = EqRay.InterSectionTwoRays(localLines[i], timberLine);
@@ -1697,7 +1697,7 @@ namespace Beaver.Forms.Roof
             this.dbEavesFrontMoveZ.decimalPlaces = 0;
             this.dbEavesFrontMoveZ.dValue = 0D;
             resources.ApplyResources(this.dbEavesFrontMoveZ, "dbEavesFrontMoveZ");
-            this.dbEavesFrontMoveZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEavesFrontMoveZ.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbEavesFrontMoveZ.Name = "dbEavesFrontMoveZ";
             this.dbEavesFrontMoveZ.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1722,7 +1722,7 @@ namespace Beaver.Forms.Roof
             this.dbEavesFrontHeight.decimalPlaces = 0;
             this.dbEavesFrontHeight.dValue = 0D;
             resources.ApplyResources(this.dbEavesFrontHeight, "dbEavesFrontHeight");
-            this.dbEavesFrontHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEavesFrontHeight.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbEavesFrontHeight.Name = "dbEavesFrontHeight";
             this.dbEavesFrontHeight.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1732,7 +1732,7 @@ namespace Beaver.Forms.Roof
             this.dbCladHeight.decimalPlaces = 0;
             this.dbCladHeight.dValue = 0D;
             resources.ApplyResources(this.dbCladHeight, "dbCladHeight");
-            this.dbCladHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbCladHeight.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbCladHeight.Name = "dbCladHeight";
             this.dbCladHeight.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1754,7 +1754,7 @@ namespace Beaver.Forms.Roof
             this.dbEavesFrontWidth.decimalPlaces = 0;
             this.dbEavesFrontWidth.dValue = 0D;
             resources.ApplyResources(this.dbEavesFrontWidth, "dbEavesFrontWidth");
-            this.dbEavesFrontWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEavesFrontWidth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbEavesFrontWidth.Name = "dbEavesFrontWidth";
             this.dbEavesFrontWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1764,7 +1764,7 @@ namespace Beaver.Forms.Roof
             this.dbCladWidth.decimalPlaces = 0;
             this.dbCladWidth.dValue = 0D;
             resources.ApplyResources(this.dbCladWidth, "dbCladWidth");
-            this.dbCladWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbCladWidth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbCladWidth.Name = "dbCladWidth";
             this.dbCladWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1819,7 +1819,7 @@ namespace Beaver.Forms.Roof
             this.dbSubBattenCnt.decimalPlaces = 0;
             this.dbSubBattenCnt.dValue = 0D;
             resources.ApplyResources(this.dbSubBattenCnt, "dbSubBattenCnt");
-            this.dbSubBattenCnt.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+            this.dbSubBattenCnt.MeasureTyp = DoubleEdit.eMeasureTyp.NONE;
             this.dbSubBattenCnt.Name = "dbSubBattenCnt";
             this.dbSubBattenCnt.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1835,7 +1835,7 @@ namespace Beaver.Forms.Roof
             this.dbSubBattenThick.decimalPlaces = 0;
             this.dbSubBattenThick.dValue = 0D;
             resources.ApplyResources(this.dbSubBattenThick, "dbSubBattenThick");
-            this.dbSubBattenThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSubBattenThick.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbSubBattenThick.Name = "dbSubBattenThick";
             this.dbSubBattenThick.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1851,7 +1851,7 @@ namespace Beaver.Forms.Roof
             this.dbSubBattenWidth.decimalPlaces = 0;
             this.dbSubBattenWidth.dValue = 0D;
             resources.ApplyResources(this.dbSubBattenWidth, "dbSubBattenWidth");
-            this.dbSubBattenWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSubBattenWidth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbSubBattenWidth.Name = "dbSubBattenWidth";
             this.dbSubBattenWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1908,7 +1908,7 @@ namespace Beaver.Forms.Roof
             this.dbZOffset.decimalPlaces = 0;
             this.dbZOffset.dValue = 0D;
             resources.ApplyResources(this.dbZOffset, "dbZOffset");
-            this.dbZOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbZOffset.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbZOffset.Name = "dbZOffset";
             this.dbZOffset.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1924,7 +1924,7 @@ namespace Beaver.Forms.Roof
             this.dbConstHeight.decimalPlaces = 0;
             this.dbConstHeight.dValue = 0D;
             resources.ApplyResources(this.dbConstHeight, "dbConstHeight");
-            this.dbConstHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbConstHeight.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbConstHeight.Name = "dbConstHeight";
             this.dbConstHeight.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -1940,7 +1940,7 @@ namespace Beaver.Forms.Roof
             this.dbConstWidth.decimalPlaces = 0;
             this.dbConstWidth.dValue = 0D;
             resources.ApplyResources(this.dbConstWidth, "dbConstWidth");
-            this.dbConstWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbConstWidth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbConstWidth.Name = "dbConstWidth";
             this.dbConstWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -2024,7 +2024,7 @@ namespace Beaver.Forms.Roof
             this.dbAddBattenOverhang.decimalPlaces = 0;
             this.dbAddBattenOverhang.dValue = 0D;
             resources.ApplyResources(this.dbAddBattenOverhang, "dbAddBattenOverhang");
-            this.dbAddBattenOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAddBattenOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbAddBattenOverhang.Name = "dbAddBattenOverhang";
             this.dbAddBattenOverhang.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -2040,7 +2040,7 @@ namespace Beaver.Forms.Roof
             this.dbAddBattenPartition.decimalPlaces = 0;
             this.dbAddBattenPartition.dValue = 0D;
             resources.ApplyResources(this.dbAddBattenPartition, "dbAddBattenPartition");
-            this.dbAddBattenPartition.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAddBattenPartition.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbAddBattenPartition.Name = "dbAddBattenPartition";
             this.dbAddBattenPartition.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -2056,7 +2056,7 @@ namespace Beaver.Forms.Roof
             this.dbAddBattenStartDis.decimalPlaces = 0;
             this.dbAddBattenStartDis.dValue = 0D;
             resources.ApplyResources(this.dbAddBattenStartDis, "dbAddBattenStartDis");
-            this.dbAddBattenStartDis.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAddBattenStartDis.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbAddBattenStartDis.Name = "dbAddBattenStartDis";
             this.dbAddBattenStartDis.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -2081,7 +2081,7 @@ namespace Beaver.Forms.Roof
             this.dbAddBattenHeight.decimalPlaces = 0;
             this.dbAddBattenHeight.dValue = 0D;
             resources.ApplyResources(this.dbAddBattenHeight, "dbAddBattenHeight");
-            this.dbAddBattenHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAddBattenHeight.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbAddBattenHeight.Name = "dbAddBattenHeight";
             this.dbAddBattenHeight.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -2097,7 +2097,7 @@ namespace Beaver.Forms.Roof
             this.dbAddBattenDisPlane.decimalPlaces = 0;
             this.dbAddBattenDisPlane.dValue = 0D;
             resources.ApplyResources(this.dbAddBattenDisPlane, "dbAddBattenDisPlane");
-            this.dbAddBattenDisPlane.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAddBattenDisPlane.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbAddBattenDisPlane.Name = "dbAddBattenDisPlane";
             this.dbAddBattenDisPlane.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -2107,7 +2107,7 @@ namespace Beaver.Forms.Roof
             this.dbAddBattenWidth.decimalPlaces = 0;
             this.dbAddBattenWidth.dValue = 0D;
             resources.ApplyResources(this.dbAddBattenWidth, "dbAddBattenWidth");
-            this.dbAddBattenWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAddBattenWidth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbAddBattenWidth.Name = "dbAddBattenWidth";
             this.dbAddBattenWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -2160,7 +2160,7 @@ namespace Beaver.Forms.Roof
             this.dbVergeDoublerHeight.decimalPlaces = 0;
             this.dbVergeDoublerHeight.dValue = 0D;
             resources.ApplyResources(this.dbVergeDoublerHeight, "dbVergeDoublerHeight");
-            this.dbVergeDoublerHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbVergeDoublerHeight.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbVergeDoublerHeight.Name = "dbVergeDoublerHeight";
             this.dbVergeDoublerHeight.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -2176,7 +2176,7 @@ namespace Beaver.Forms.Roof
             this.dbVergeDoublerWidth.decimalPlaces = 0;
             this.dbVergeDoublerWidth.dValue = 0D;
             resources.ApplyResources(this.dbVergeDoublerWidth, "dbVergeDoublerWidth");
-            this.dbVergeDoublerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbVergeDoublerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbVergeDoublerWidth.Name = "dbVergeDoublerWidth";
             this.dbVergeDoublerWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -2245,7 +2245,7 @@ namespace Beaver.Forms.Roof
             this.dbVergeFrontHeight.decimalPlaces = 0;
             this.dbVergeFrontHeight.dValue = 0D;
             resources.ApplyResources(this.dbVergeFrontHeight, "dbVergeFrontHeight");
-            this.dbVergeFrontHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbVergeFrontHeight.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbVergeFrontHeight.Name = "dbVergeFrontHeight";
             this.dbVergeFrontHeight.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -2255,7 +2255,7 @@ namespace Beaver.Forms.Roof
             this.dbVergeCladdingHeight.decimalPlaces = 0;
             this.dbVergeCladdingHeight.dValue = 0D;
             resources.ApplyResources(this.dbVergeCladdingHeight, "dbVergeCladdingHeight");
-            this.dbVergeCladdingHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbVergeCladdingHeight.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbVergeCladdingHeight.Name = "dbVergeCladdingHeight";
             this.dbVergeCladdingHeight.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -2277,7 +2277,7 @@ namespace Beaver.Forms.Roof
             this.dbVergeFrontWidth.decimalPlaces = 0;
             this.dbVergeFrontWidth.dValue = 0D;
             resources.ApplyResources(this.dbVergeFrontWidth, "dbVergeFrontWidth");
-            this.dbVergeFrontWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbVergeFrontWidth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbVergeFrontWidth.Name = "dbVergeFrontWidth";
             this.dbVergeFrontWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -2287,7 +2287,7 @@ namespace Beaver.Forms.Roof
             this.dbVergeCladdingWidth.decimalPlaces = 0;
             this.dbVergeCladdingWidth.dValue = 0D;
             resources.ApplyResources(this.dbVergeCladdingWidth, "dbVergeCladdingWidth");
-            this.dbVergeCladdingWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbVergeCladdingWidth.MeasureTyp = DoubleEdit.eMeasureTyp.LENGTH;
             this.dbVergeCladdingWidth.Name = "dbVergeCladdingWidth";
             this.dbVergeCladdingWidth.Leave += new System.EventHandler(this.db_Leave);
             // 

@@ -84,7 +84,7 @@ namespace Beaver.Forms.Roof
             this.dbWidth.decimalPlaces = 0;
             this.dbWidth.dValue = 0D;
             resources.ApplyResources(this.dbWidth, "dbWidth");
-            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MMUndKomma;
             this.dbWidth.Name = "dbWidth";
             this.dbWidth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -121,7 +121,7 @@ namespace Beaver.Forms.Roof
             this.dbAdditionEaves.decimalPlaces = 0;
             this.dbAdditionEaves.dValue = 0D;
             resources.ApplyResources(this.dbAdditionEaves, "dbAdditionEaves");
-            this.dbAdditionEaves.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAdditionEaves.MeasureTyp = DoubleEdit.eMeasureTyp.MMUndKomma;
             this.dbAdditionEaves.Name = "dbAdditionEaves";
             this.dbAdditionEaves.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -140,7 +140,7 @@ namespace Beaver.Forms.Roof
             this.dbAdditionRidge.decimalPlaces = 0;
             this.dbAdditionRidge.dValue = 0D;
             resources.ApplyResources(this.dbAdditionRidge, "dbAdditionRidge");
-            this.dbAdditionRidge.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAdditionRidge.MeasureTyp = DoubleEdit.eMeasureTyp.MMUndKomma;
             this.dbAdditionRidge.Name = "dbAdditionRidge";
             this.dbAdditionRidge.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -159,7 +159,7 @@ namespace Beaver.Forms.Roof
             this.dbDistance.decimalPlaces = 0;
             this.dbDistance.dValue = 0D;
             resources.ApplyResources(this.dbDistance, "dbDistance");
-            this.dbDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDistance.MeasureTyp = DoubleEdit.eMeasureTyp.MMUndKomma;
             this.dbDistance.Name = "dbDistance";
             this.dbDistance.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -178,7 +178,7 @@ namespace Beaver.Forms.Roof
             this.dbHeight.decimalPlaces = 0;
             this.dbHeight.dValue = 0D;
             resources.ApplyResources(this.dbHeight, "dbHeight");
-            this.dbHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeight.MeasureTyp = DoubleEdit.eMeasureTyp.MMUndKomma;
             this.dbHeight.Name = "dbHeight";
             this.dbHeight.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -197,7 +197,7 @@ namespace Beaver.Forms.Roof
             this.dbAdditionRefline.decimalPlaces = 0;
             this.dbAdditionRefline.dValue = 0D;
             resources.ApplyResources(this.dbAdditionRefline, "dbAdditionRefline");
-            this.dbAdditionRefline.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAdditionRefline.MeasureTyp = DoubleEdit.eMeasureTyp.MMUndKomma;
             this.dbAdditionRefline.Name = "dbAdditionRefline";
             this.dbAdditionRefline.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -311,7 +311,7 @@ namespace Beaver.Forms.Roof
             this.dbOverhangHori.decimalPlaces = 0;
             this.dbOverhangHori.dValue = 0D;
             resources.ApplyResources(this.dbOverhangHori, "dbOverhangHori");
-            this.dbOverhangHori.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbOverhangHori.MeasureTyp = DoubleEdit.eMeasureTyp.MMUndKomma;
             this.dbOverhangHori.Name = "dbOverhangHori";
             this.dbOverhangHori.Leave += new System.EventHandler(this.dbOverhangHori_Leave);
             // 
@@ -356,7 +356,7 @@ namespace Beaver.Forms.Roof
             this.dbFirringAngle.decimalPlaces = 0;
             this.dbFirringAngle.dValue = 0D;
             resources.ApplyResources(this.dbFirringAngle, "dbFirringAngle");
-            this.dbFirringAngle.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbFirringAngle.MeasureTyp = DoubleEdit.eMeasureTyp.Grad;
             this.dbFirringAngle.Name = "dbFirringAngle";
             this.dbFirringAngle.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -473,7 +473,7 @@ namespace Beaver.Forms.Roof
             this.dbDisEavesFirring.decimalPlaces = 0;
             this.dbDisEavesFirring.dValue = 0D;
             resources.ApplyResources(this.dbDisEavesFirring, "dbDisEavesFirring");
-            this.dbDisEavesFirring.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDisEavesFirring.MeasureTyp = DoubleEdit.eMeasureTyp.MMUndKomma;
             this.dbDisEavesFirring.Name = "dbDisEavesFirring";
             this.dbDisEavesFirring.Leave += new System.EventHandler(this.db_Leave);
             // 

@@ -149,7 +149,7 @@ namespace Beaver.Forms.Roof
             this.dbHeight.decimalPlaces = 0;
             this.dbHeight.dValue = 0D;
             resources.ApplyResources(this.dbHeight, "dbHeight");
-            this.dbHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbHeight.Name = "dbHeight";
             // 
             // dbPitch
@@ -157,7 +157,7 @@ namespace Beaver.Forms.Roof
             this.dbPitch.decimalPlaces = 0;
             this.dbPitch.dValue = 0D;
             resources.ApplyResources(this.dbPitch, "dbPitch");
-            this.dbPitch.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbPitch.MeasureTyp = DoubleEdit.eMeasureTyp.Degree;
             this.dbPitch.Name = "dbPitch";
             // 
             // labelX1

@@ -160,7 +160,7 @@ namespace Beaver.Forms.Roof
 			resources.ApplyResources(this.dbOffsetSupportHeight, "dbOffsetSupportHeight");
 			this.dbOffsetSupportHeight.decimalPlaces = 0;
 			this.dbOffsetSupportHeight.dValue = 0;
-			this.dbOffsetSupportHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbOffsetSupportHeight.MeasureTyp = DoubleEdit.eMeasureTyp.dimension;
 			this.dbOffsetSupportHeight.Name = "dbOffsetSupportHeight";
 			this.dbOffsetSupportHeight.Leave += new System.EventHandler(this.dbOffsetSupportHeight_TextChanged);
 			// 
@@ -186,7 +186,7 @@ namespace Beaver.Forms.Roof
 			resources.ApplyResources(this.dbHight, "dbHight");
 			this.dbHight.decimalPlaces = 0;
 			this.dbHight.dValue = 0;
-			this.dbHight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbHight.MeasureTyp = DoubleEdit.eMeasureTyp.dimension;
 			this.dbHight.Name = "dbHight";
 			this.dbHight.Leave += new System.EventHandler(this.dbHight_TextChanged);
 			// 
@@ -195,7 +195,7 @@ namespace Beaver.Forms.Roof
 			resources.ApplyResources(this.dbWidth, "dbWidth");
 			this.dbWidth.decimalPlaces = 0;
 			this.dbWidth.dValue = 0;
-			this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.dimension;
 			this.dbWidth.Name = "dbWidth";
 			this.dbWidth.Leave += new System.EventHandler(this.dbWidth_TextChanged);
 			// 

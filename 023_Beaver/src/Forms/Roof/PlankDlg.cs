@@ -198,7 +198,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxSpread.decimalPlaces = 0;
             this.doubleBoxSpread.dValue = 0D;
             resources.ApplyResources(this.doubleBoxSpread, "doubleBoxSpread");
-            this.doubleBoxSpread.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxSpread.MeasureTyp = DoubleEdit.eMeasureTyp.Meter;
             this.doubleBoxSpread.Name = "doubleBoxSpread";
             this.doubleBoxSpread.Leave += new System.EventHandler(this.doubleBoxSpread_Leave);
             // 
@@ -213,7 +213,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxThickness.decimalPlaces = 0;
             this.doubleBoxThickness.dValue = 0D;
             resources.ApplyResources(this.doubleBoxThickness, "doubleBoxThickness");
-            this.doubleBoxThickness.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxThickness.MeasureTyp = DoubleEdit.eMeasureTyp.Meter;
             this.doubleBoxThickness.Name = "doubleBoxThickness";
             this.doubleBoxThickness.Leave += new System.EventHandler(this.doubleBoxThickness_Leave);
             // 
@@ -228,7 +228,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxEditionHeight.decimalPlaces = 0;
             this.doubleBoxEditionHeight.dValue = 0D;
             resources.ApplyResources(this.doubleBoxEditionHeight, "doubleBoxEditionHeight");
-            this.doubleBoxEditionHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxEditionHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Meter;
             this.doubleBoxEditionHeight.Name = "doubleBoxEditionHeight";
             this.doubleBoxEditionHeight.Leave += new System.EventHandler(this.doubleBoxEditionHeight_Leave);
             // 

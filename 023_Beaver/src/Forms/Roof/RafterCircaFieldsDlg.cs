@@ -108,7 +108,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFieldbroad.decimalPlaces = 0;
             this.doubleBoxFieldbroad.dValue = 0;
             resources.ApplyResources(this.doubleBoxFieldbroad, "doubleBoxFieldbroad");
-            this.doubleBoxFieldbroad.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxFieldbroad.MeasureTyp = DoubleEdit.eMeasureTyp.Double;
             this.doubleBoxFieldbroad.Name = "doubleBoxFieldbroad";
             this.doubleBoxFieldbroad.Leave += new System.EventHandler(this.doubleBoxFieldbroad_Leave);
             // 
@@ -118,7 +118,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxToTheSparre.decimalPlaces = 0;
             this.doubleBoxToTheSparre.dValue = 0;
             resources.ApplyResources(this.doubleBoxToTheSparre, "doubleBoxToTheSparre");
-            this.doubleBoxToTheSparre.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+            this.doubleBoxToTheSparre.MeasureTyp = DoubleEdit.eMeasureTyp.Int;
             this.doubleBoxToTheSparre.Name = "doubleBoxToTheSparre";
             this.doubleBoxToTheSparre.Leave += new System.EventHandler(this.doubleBoxToTheSparre_Leave);
             // 
@@ -138,7 +138,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxOhMeasure.decimalPlaces = 0;
             this.doubleBoxOhMeasure.dValue = 0;
             resources.ApplyResources(this.doubleBoxOhMeasure, "doubleBoxOhMeasure");
-            this.doubleBoxOhMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxOhMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.Double;
             this.doubleBoxOhMeasure.Name = "doubleBoxOhMeasure";
             this.doubleBoxOhMeasure.Leave += new System.EventHandler(this.doubleBoxOhMeasure_Leave);
             // 
@@ -148,7 +148,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxAboutOhMeasure.decimalPlaces = 0;
             this.doubleBoxAboutOhMeasure.dValue = 0;
             resources.ApplyResources(this.doubleBoxAboutOhMeasure, "doubleBoxAboutOhMeasure");
-            this.doubleBoxAboutOhMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxAboutOhMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.Double;
             this.doubleBoxAboutOhMeasure.Name = "doubleBoxAboutOhMeasure";
             this.doubleBoxAboutOhMeasure.Leave += new System.EventHandler(this.doubleBoxAboutOhMeasure_Leave);
             // 
@@ -168,7 +168,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxEndCorner.decimalPlaces = 0;
             this.doubleBoxEndCorner.dValue = 0;
             resources.ApplyResources(this.doubleBoxEndCorner, "doubleBoxEndCorner");
-            this.doubleBoxEndCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxEndCorner.MeasureTyp = DoubleEdit.eMeasureTyp.Double;
             this.doubleBoxEndCorner.Name = "doubleBoxEndCorner";
             this.doubleBoxEndCorner.Leave += new System.EventHandler(this.doubleBoxEndCorner_Leave);
             // 
@@ -178,7 +178,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxStartCorner.decimalPlaces = 0;
             this.doubleBoxStartCorner.dValue = 0;
             resources.ApplyResources(this.doubleBoxStartCorner, "doubleBoxStartCorner");
-            this.doubleBoxStartCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxStartCorner.MeasureTyp = DoubleEdit.eMeasureTyp.Double;
             this.doubleBoxStartCorner.Name = "doubleBoxStartCorner";
             this.doubleBoxStartCorner.Leave += new System.EventHandler(this.doubleBoxStartCorner_Leave);
             // 
@@ -198,7 +198,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFsE.decimalPlaces = 0;
             this.doubleBoxFsE.dValue = 0;
             resources.ApplyResources(this.doubleBoxFsE, "doubleBoxFsE");
-            this.doubleBoxFsE.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxFsE.MeasureTyp = DoubleEdit.eMeasureTyp.Double;
             this.doubleBoxFsE.Name = "doubleBoxFsE";
             // 
             // doubleBoxFsS
@@ -207,7 +207,7 @@ namespace Beaver.Forms.Roof
             this.doubleBoxFsS.decimalPlaces = 0;
             this.doubleBoxFsS.dValue = 0;
             resources.ApplyResources(this.doubleBoxFsS, "doubleBoxFsS");
-            this.doubleBoxFsS.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxFsS.MeasureTyp = DoubleEdit.eMeasureTyp.Double;
             this.doubleBoxFsS.Name = "doubleBoxFsS";
             // 
             // labelFsS

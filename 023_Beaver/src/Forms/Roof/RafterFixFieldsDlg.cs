@@ -112,7 +112,7 @@ namespace Beaver.Forms.Roof
       this.doubleBoxFsE.decimalPlaces = 0;
       this.doubleBoxFsE.dValue = 0D;
       resources.ApplyResources( this.doubleBoxFsE, "doubleBoxFsE" );
-      this.doubleBoxFsE.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxFsE.MeasureTyp = DoubleEdit.eMeasureTyp.MILLIMETER;
       this.doubleBoxFsE.Name = "doubleBoxFsE";
       // 
       // doubleBoxFsS
@@ -121,7 +121,7 @@ namespace Beaver.Forms.Roof
       this.doubleBoxFsS.decimalPlaces = 0;
       this.doubleBoxFsS.dValue = 0D;
       resources.ApplyResources( this.doubleBoxFsS, "doubleBoxFsS" );
-      this.doubleBoxFsS.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+      this.doubleBoxFsS.MeasureTyp = DoubleEdit.eMeasureTyp.DEFAULT;
       this.doubleBoxFsS.Name = "doubleBoxFsS";
       // 
       // labelFsS
@@ -140,7 +140,7 @@ namespace Beaver.Forms.Roof
       this.doubleBoxFieldbroad.decimalPlaces = 0;
       this.doubleBoxFieldbroad.dValue = 0D;
       resources.ApplyResources( this.doubleBoxFieldbroad, "doubleBoxFieldbroad" );
-      this.doubleBoxFieldbroad.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxFieldbroad.MeasureTyp = DoubleEdit.eMeasureTyp.MILLIMETER;
       this.doubleBoxFieldbroad.Name = "doubleBoxFieldbroad";
       this.doubleBoxFieldbroad.Leave += new System.EventHandler( this.doubleBoxFieldbroad_Leave );
       // 
@@ -150,7 +150,7 @@ namespace Beaver.Forms.Roof
       this.doubleBoxToTheSparre.decimalPlaces = 0;
       this.doubleBoxToTheSparre.dValue = 0D;
       resources.ApplyResources( this.doubleBoxToTheSparre, "doubleBoxToTheSparre" );
-      this.doubleBoxToTheSparre.MeasureTyp = DoubleEdit.eMeasureTyp.nothing;
+      this.doubleBoxToTheSparre.MeasureTyp = DoubleEdit.eMeasureTyp.DEFAULT;
       this.doubleBoxToTheSparre.Name = "doubleBoxToTheSparre";
       this.doubleBoxToTheSparre.Leave += new System.EventHandler( this.doubleBoxToTheSparre_Leave );
       // 
@@ -170,7 +170,7 @@ namespace Beaver.Forms.Roof
       this.doubleBoxOhMeasure.decimalPlaces = 0;
       this.doubleBoxOhMeasure.dValue = 0D;
       resources.ApplyResources( this.doubleBoxOhMeasure, "doubleBoxOhMeasure" );
-      this.doubleBoxOhMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxOhMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.MILLIMETER;
       this.doubleBoxOhMeasure.Name = "doubleBoxOhMeasure";
       this.doubleBoxOhMeasure.Leave += new System.EventHandler( this.doubleBoxOhMeasure_Leave );
       // 
@@ -185,7 +185,7 @@ namespace Beaver.Forms.Roof
       this.doubleBoxEndCorner.decimalPlaces = 0;
       this.doubleBoxEndCorner.dValue = 0D;
       resources.ApplyResources( this.doubleBoxEndCorner, "doubleBoxEndCorner" );
-      this.doubleBoxEndCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxEndCorner.MeasureTyp = DoubleEdit.eMeasureTyp.MILLIMETER;
       this.doubleBoxEndCorner.Name = "doubleBoxEndCorner";
       this.doubleBoxEndCorner.Leave += new System.EventHandler( this.doubleBoxEndCorner_Leave );
       // 
@@ -195,7 +195,7 @@ namespace Beaver.Forms.Roof
       this.doubleBoxStartCorner.decimalPlaces = 0;
       this.doubleBoxStartCorner.dValue = 0D;
       resources.ApplyResources( this.doubleBoxStartCorner, "doubleBoxStartCorner" );
-      this.doubleBoxStartCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxStartCorner.MeasureTyp = DoubleEdit.eMeasureTyp.MILLIMETER;
       this.doubleBoxStartCorner.Name = "doubleBoxStartCorner";
       this.doubleBoxStartCorner.Leave += new System.EventHandler( this.doubleBoxStartCorner_Leave );
       // 

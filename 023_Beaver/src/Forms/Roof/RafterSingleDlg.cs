@@ -82,7 +82,7 @@ namespace Beaver.Forms.Roof
       this.doubleBoxDistanceToCorner.decimalPlaces = 0;
       this.doubleBoxDistanceToCorner.dValue = 0;
       resources.ApplyResources(this.doubleBoxDistanceToCorner, "doubleBoxDistanceToCorner");
-      this.doubleBoxDistanceToCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.doubleBoxDistanceToCorner.MeasureTyp = DoubleEdit.eMeasureTyp.Standard;
       this.doubleBoxDistanceToCorner.Name = "doubleBoxDistanceToCorner";
       this.doubleBoxDistanceToCorner.Leave += new System.EventHandler(this.doubleBoxDistanceToCorner_Leave);
       // 

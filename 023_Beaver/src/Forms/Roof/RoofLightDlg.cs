@@ -457,7 +457,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxWindowLengthens.decimalPlaces = 0;
 		    this.doubleBoxWindowLengthens.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxWindowLengthens, "doubleBoxWindowLengthens");
-		    this.doubleBoxWindowLengthens.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxWindowLengthens.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxWindowLengthens.Name = "doubleBoxWindowLengthens";
 		    this.doubleBoxWindowLengthens.Leave += new EventHandler(this.doubleBoxWindowLengthens_Leave);
 		    // 
@@ -468,7 +468,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxWindowWidth.decimalPlaces = 0;
 		    this.doubleBoxWindowWidth.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxWindowWidth, "doubleBoxWindowWidth");
-		    this.doubleBoxWindowWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxWindowWidth.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxWindowWidth.Name = "doubleBoxWindowWidth";
 		    this.doubleBoxWindowWidth.Leave += new EventHandler(this.doubleBoxWindowWidth_Leave);
 		    // 
@@ -491,7 +491,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxTrimmerDown.decimalPlaces = 0;
 		    this.doubleBoxTrimmerDown.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxTrimmerDown, "doubleBoxTrimmerDown");
-		    this.doubleBoxTrimmerDown.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxTrimmerDown.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxTrimmerDown.Name = "doubleBoxTrimmerDown";
 		    this.doubleBoxTrimmerDown.Leave += new EventHandler(this.doubleBoxTrimmerDown_Leave);
 		    // 
@@ -502,7 +502,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxTrimmerAbove.decimalPlaces = 0;
 		    this.doubleBoxTrimmerAbove.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxTrimmerAbove, "doubleBoxTrimmerAbove");
-		    this.doubleBoxTrimmerAbove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxTrimmerAbove.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxTrimmerAbove.Name = "doubleBoxTrimmerAbove";
 		    this.doubleBoxTrimmerAbove.Leave += new EventHandler(this.doubleBoxTrimmerAbove_Leave);
 		    // 
@@ -531,7 +531,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxTrimmerHeight.decimalPlaces = 0;
 		    this.doubleBoxTrimmerHeight.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxTrimmerHeight, "doubleBoxTrimmerHeight");
-		    this.doubleBoxTrimmerHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxTrimmerHeight.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxTrimmerHeight.Name = "doubleBoxTrimmerHeight";
 		    this.doubleBoxTrimmerHeight.Leave += new EventHandler(this.doubleBoxTrimmerHeight_Leave);
 		    // 
@@ -542,7 +542,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxTrimmerWidth.decimalPlaces = 0;
 		    this.doubleBoxTrimmerWidth.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxTrimmerWidth, "doubleBoxTrimmerWidth");
-		    this.doubleBoxTrimmerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxTrimmerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxTrimmerWidth.Name = "doubleBoxTrimmerWidth";
 		    this.doubleBoxTrimmerWidth.Leave += new EventHandler(this.doubleBoxTrimmerWidth_Leave);
 		    // 
@@ -564,7 +564,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxFillingWoodRight.decimalPlaces = 0;
 		    this.doubleBoxFillingWoodRight.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxFillingWoodRight, "doubleBoxFillingWoodRight");
-		    this.doubleBoxFillingWoodRight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxFillingWoodRight.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxFillingWoodRight.Name = "doubleBoxFillingWoodRight";
 		    this.doubleBoxFillingWoodRight.Leave += new EventHandler(this.doubleBoxFillingWoodRight_Leave);
 		    // 
@@ -575,7 +575,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxFillingWoodLeft.decimalPlaces = 0;
 		    this.doubleBoxFillingWoodLeft.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxFillingWoodLeft, "doubleBoxFillingWoodLeft");
-		    this.doubleBoxFillingWoodLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxFillingWoodLeft.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxFillingWoodLeft.Name = "doubleBoxFillingWoodLeft";
 		    this.doubleBoxFillingWoodLeft.Leave += new EventHandler(this.doubleBoxFillingWoodLeft_Leave);
 		    // 
@@ -604,7 +604,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxFillingWoodHeight.decimalPlaces = 0;
 		    this.doubleBoxFillingWoodHeight.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxFillingWoodHeight, "doubleBoxFillingWoodHeight");
-		    this.doubleBoxFillingWoodHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxFillingWoodHeight.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxFillingWoodHeight.Name = "doubleBoxFillingWoodHeight";
 		    this.doubleBoxFillingWoodHeight.Leave += new EventHandler(this.doubleBoxFillingWoodHeight_Leave);
 		    // 
@@ -615,7 +615,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxFillingWoodWidth.decimalPlaces = 0;
 		    this.doubleBoxFillingWoodWidth.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxFillingWoodWidth, "doubleBoxFillingWoodWidth");
-		    this.doubleBoxFillingWoodWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxFillingWoodWidth.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxFillingWoodWidth.Name = "doubleBoxFillingWoodWidth";
 		    this.doubleBoxFillingWoodWidth.Leave += new EventHandler(this.doubleBoxFillingWoodWidth_Leave);
 		    // 
@@ -644,7 +644,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxRoofDistance.decimalPlaces = 0;
 		    this.doubleBoxRoofDistance.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxRoofDistance, "doubleBoxRoofDistance");
-		    this.doubleBoxRoofDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxRoofDistance.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxRoofDistance.Name = "doubleBoxRoofDistance";
 		    // 
 		    // doubleBoxDistanceToSlat
@@ -654,7 +654,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxDistanceToSlat.decimalPlaces = 0;
 		    this.doubleBoxDistanceToSlat.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxDistanceToSlat, "doubleBoxDistanceToSlat");
-		    this.doubleBoxDistanceToSlat.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxDistanceToSlat.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxDistanceToSlat.Name = "doubleBoxDistanceToSlat";
 		    this.doubleBoxDistanceToSlat.Leave += new EventHandler(this.doubleBoxDistanceToSlat_Leave);
 		    // 
@@ -677,7 +677,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxBasicDimension.decimalPlaces = 0;
 		    this.doubleBoxBasicDimension.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxBasicDimension, "doubleBoxBasicDimension");
-		    this.doubleBoxBasicDimension.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxBasicDimension.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxBasicDimension.Name = "doubleBoxBasicDimension";
 		    this.doubleBoxBasicDimension.Leave += new EventHandler(this.doubleBoxBasicDimension_Leave);
 		    // 
@@ -688,7 +688,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxDistanceToCorner.decimalPlaces = 0;
 		    this.doubleBoxDistanceToCorner.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxDistanceToCorner, "doubleBoxDistanceToCorner");
-		    this.doubleBoxDistanceToCorner.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxDistanceToCorner.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxDistanceToCorner.Name = "doubleBoxDistanceToCorner";
 		    this.doubleBoxDistanceToCorner.Leave += new EventHandler(this.doubleBoxDistanceToCorner_Leave);
 		    // 
@@ -711,7 +711,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxParapetwallHeight.decimalPlaces = 0;
 		    this.doubleBoxParapetwallHeight.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxParapetwallHeight, "doubleBoxParapetwallHeight");
-		    this.doubleBoxParapetwallHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxParapetwallHeight.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxParapetwallHeight.Name = "doubleBoxParapetwallHeight";
 		    this.doubleBoxParapetwallHeight.Leave += new EventHandler(this.doubleBoxParapetwallHeight_Leave);
 		    // 
@@ -722,7 +722,7 @@ namespace Beaver.Forms.Roof
 		    this.doubleBoxPassageHeight.decimalPlaces = 0;
 		    this.doubleBoxPassageHeight.dValue = 0;
 		    resources.ApplyResources(this.doubleBoxPassageHeight, "doubleBoxPassageHeight");
-		    this.doubleBoxPassageHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.doubleBoxPassageHeight.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.doubleBoxPassageHeight.Name = "doubleBoxPassageHeight";
 		    this.doubleBoxPassageHeight.Leave += new EventHandler(this.doubleBoxPassageHeight_Leave);
 		    // 
@@ -969,7 +969,7 @@ namespace Beaver.Forms.Roof
 		    this.dbMaxRafDisRight.decimalPlaces = 0;
 		    this.dbMaxRafDisRight.dValue = 0;
 		    resources.ApplyResources(this.dbMaxRafDisRight, "dbMaxRafDisRight");
-		    this.dbMaxRafDisRight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.dbMaxRafDisRight.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.dbMaxRafDisRight.Name = "dbMaxRafDisRight";
 		    this.dbMaxRafDisRight.Leave += new EventHandler(this.dbMaxRafDisRight_Leave);
 		    // 
@@ -980,7 +980,7 @@ namespace Beaver.Forms.Roof
 		    this.dbMaxRafDisLeft.decimalPlaces = 0;
 		    this.dbMaxRafDisLeft.dValue = 0;
 		    resources.ApplyResources(this.dbMaxRafDisLeft, "dbMaxRafDisLeft");
-		    this.dbMaxRafDisLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.dbMaxRafDisLeft.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.dbMaxRafDisLeft.Name = "dbMaxRafDisLeft";
 		    this.dbMaxRafDisLeft.Leave += new EventHandler(this.dbMaxRafDisLeft_Leave);
 		    // 
@@ -1160,7 +1160,7 @@ namespace Beaver.Forms.Roof
 		    this.dbDistanceCornerB.decimalPlaces = 0;
 		    this.dbDistanceCornerB.dValue = 0;
 		    resources.ApplyResources(this.dbDistanceCornerB, "dbDistanceCornerB");
-		    this.dbDistanceCornerB.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.dbDistanceCornerB.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.dbDistanceCornerB.Name = "dbDistanceCornerB";
 		    this.dbDistanceCornerB.Leave += new EventHandler(this.dbDistanceCornerB_Leave);
 		    // 
@@ -1246,7 +1246,7 @@ namespace Beaver.Forms.Roof
 		    this.bv3dcVorschau.BackColor = System.Drawing.Color.AliceBlue;
 		    this.bv3dcVorschau.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 		    this.bv3dcVorschau.command = null;
-		    this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.wireframe;
+		    this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.Wire1;
 		    this.bv3dcVorschau.IsCalledFromDormebex = false;
 		    this.bv3dcVorschau.Name = "bv3dcVorschau";
 		    this.bv3dcVorschau.objectOrigin = new BeaverDll.Common.fXYZ();
@@ -1367,7 +1367,7 @@ namespace Beaver.Forms.Roof
 		    this.dbTenonWidth.decimalPlaces = 0;
 		    this.dbTenonWidth.dValue = 0;
 		    resources.ApplyResources(this.dbTenonWidth, "dbTenonWidth");
-		    this.dbTenonWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.dbTenonWidth.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.dbTenonWidth.Name = "dbTenonWidth";
 		    // 
 		    // dbTenonDepth
@@ -1376,7 +1376,7 @@ namespace Beaver.Forms.Roof
 		    this.dbTenonDepth.decimalPlaces = 0;
 		    this.dbTenonDepth.dValue = 0;
 		    resources.ApplyResources(this.dbTenonDepth, "dbTenonDepth");
-		    this.dbTenonDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.dbTenonDepth.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.dbTenonDepth.Name = "dbTenonDepth";
 		    // 
 		    // dbDeepening
@@ -1385,7 +1385,7 @@ namespace Beaver.Forms.Roof
 		    this.dbDeepening.decimalPlaces = 0;
 		    this.dbDeepening.dValue = 0;
 		    resources.ApplyResources(this.dbDeepening, "dbDeepening");
-		    this.dbDeepening.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.dbDeepening.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.dbDeepening.Name = "dbDeepening";
 		    // 
 		    // dbTenonOffset
@@ -1394,7 +1394,7 @@ namespace Beaver.Forms.Roof
 		    this.dbTenonOffset.decimalPlaces = 0;
 		    this.dbTenonOffset.dValue = 0;
 		    resources.ApplyResources(this.dbTenonOffset, "dbTenonOffset");
-		    this.dbTenonOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+		    this.dbTenonOffset.MeasureTyp = DoubleEdit.eMeasureTyp.DistValue;
 		    this.dbTenonOffset.Name = "dbTenonOffset";
 		    // 
 		    // tabTenonJoint

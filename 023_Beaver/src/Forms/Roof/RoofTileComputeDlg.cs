@@ -541,7 +541,7 @@ namespace Beaver.Forms.Roof
 				this.beaverView3DControl1.MouseClick += beaverView3DControl1_MouseClick;
 				this.beaverView3DControl1.MouseMove += beaverView3DControl1_MouseMove;
 
-				beaverView3DControl1.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+				beaverView3DControl1.D3DModelCache.mParameter.mPickTyp = ePickTypes.PT_BOX_CLOSEST;
 				beaverView3DControl1.D3DModelCache.mParameter.mPickFilter = new intCollection();
 				beaverView3DControl1.D3DModelCache.mParameter.mPickFilter.Add(Mdi.TREE_RoofTile);
 				this.beaverView3DControl1.Select();
@@ -579,7 +579,7 @@ namespace Beaver.Forms.Roof
 						if(lineIdx != -1)
 							{
 							Line3DObj lineObj = new Line3DObj(mLines[lineIdx],
-								eBoxTypes.box_highlight, -1, -1, (short)-1, (short)2);
+								eBoxTypes.BOX_HILITE, -1, -1, (short)-1, (short)2);
 							beaverView3DControl1.D3DModelCache.boxCollection.Add(lineObj);
 							}
 						break;
@@ -685,7 +685,7 @@ namespace Beaver.Forms.Roof
 					else
 						line = mLines[loop];
 					Line3DObj lineObj = new Line3DObj(line,
-						eBoxTypes.box_highlight, -1, -1, (short)-1, (short)2);
+						eBoxTypes.BOX_HILITE, -1, -1, (short)-1, (short)2);
 					beaverView3DControl1.D3DModelCache.boxCollection.Add(lineObj);
 					}
 				}
@@ -783,7 +783,7 @@ namespace Beaver.Forms.Roof
 						if(obj != null)
 							{
 							MBaseObj copyObj = obj.Clone();
-							copyObj.mBoxTyp = eBoxTypes.box_highlight;
+							copyObj.mBoxTyp = eBoxTypes.BOX_SELECTED;
 							copyObj.mMaterialItem = (int)BUILD_MAT_SETTINGS.MATERIAL_SETTINGS;
 							beaverView3DControl1.D3DModelCache.boxCollection.Add(copyObj);
 							}
@@ -1249,7 +1249,7 @@ namespace Beaver.Forms.Roof
 					dbMax.dValue = dbTileWidth.dValue + 0.1;
 					}
 
-				beaverView3DControl1.displayMode = eDisplayModes.texture_and_edges;
+				beaverView3DControl1.displayMode = eDisplayModes.SERIES_3D;
 				}
 			catch(Exception ex)
 				{
@@ -2118,7 +2118,7 @@ namespace Beaver.Forms.Roof
 			this.dbTileWidth.decimalPlaces = 0;
 			this.dbTileWidth.dValue = 0;
 			resources.ApplyResources(this.dbTileWidth, "dbTileWidth");
-			this.dbTileWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbTileWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
 			this.dbTileWidth.Name = "dbTileWidth";
 			this.dbTileWidth.Leave += new System.EventHandler(this.db_Leave);
 			// 
@@ -2128,7 +2128,7 @@ namespace Beaver.Forms.Roof
 			this.dbVR.decimalPlaces = 0;
 			this.dbVR.dValue = 0;
 			resources.ApplyResources(this.dbVR, "dbVR");
-			this.dbVR.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbVR.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
 			this.dbVR.Name = "dbVR";
 			this.dbVR.Leave += new System.EventHandler(this.db_Leave);
 			// 
@@ -2138,7 +2138,7 @@ namespace Beaver.Forms.Roof
 			this.dbVL.decimalPlaces = 0;
 			this.dbVL.dValue = 0;
 			resources.ApplyResources(this.dbVL, "dbVL");
-			this.dbVL.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbVL.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
 			this.dbVL.Name = "dbVL";
 			this.dbVL.Leave += new System.EventHandler(this.db_Leave);
 			// 
@@ -2164,7 +2164,7 @@ namespace Beaver.Forms.Roof
 			this.dbMin.decimalPlaces = 0;
 			this.dbMin.dValue = 0;
 			resources.ApplyResources(this.dbMin, "dbMin");
-			this.dbMin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbMin.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
 			this.dbMin.Name = "dbMin";
 			// 
 			// dbComputedWidth
@@ -2173,7 +2173,7 @@ namespace Beaver.Forms.Roof
 			this.dbComputedWidth.decimalPlaces = 0;
 			this.dbComputedWidth.dValue = 0;
 			resources.ApplyResources(this.dbComputedWidth, "dbComputedWidth");
-			this.dbComputedWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbComputedWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
 			this.dbComputedWidth.Name = "dbComputedWidth";
 			// 
 			// lbComputedWidth
@@ -2189,7 +2189,7 @@ namespace Beaver.Forms.Roof
 			this.dbMax.decimalPlaces = 0;
 			this.dbMax.dValue = 0;
 			resources.ApplyResources(this.dbMax, "dbMax");
-			this.dbMax.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbMax.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
 			this.dbMax.Name = "dbMax";
 			// 
 			// lbMax
@@ -2351,7 +2351,7 @@ namespace Beaver.Forms.Roof
 			this.dbDisArris.decimalPlaces = 0;
 			this.dbDisArris.dValue = 0;
 			resources.ApplyResources(this.dbDisArris, "dbDisArris");
-			this.dbDisArris.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDisArris.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
 			this.dbDisArris.Name = "dbDisArris";
 			this.dbDisArris.Leave += new System.EventHandler(this.dbDisArris_Leave);
 			// 
@@ -2368,7 +2368,7 @@ namespace Beaver.Forms.Roof
 			this.dbDisValley.decimalPlaces = 0;
 			this.dbDisValley.dValue = 0;
 			resources.ApplyResources(this.dbDisValley, "dbDisValley");
-			this.dbDisValley.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDisValley.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
 			this.dbDisValley.Name = "dbDisValley";
 			this.dbDisValley.Leave += new System.EventHandler(this.dbDisArris_Leave);
 			// 
@@ -2378,7 +2378,7 @@ namespace Beaver.Forms.Roof
 			this.dbDisWall.decimalPlaces = 0;
 			this.dbDisWall.dValue = 0;
 			resources.ApplyResources(this.dbDisWall, "dbDisWall");
-			this.dbDisWall.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbDisWall.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
 			this.dbDisWall.Name = "dbDisWall";
 			this.dbDisWall.Leave += new System.EventHandler(this.dbDisArris_Leave);
 			// 
@@ -2472,7 +2472,7 @@ namespace Beaver.Forms.Roof
 			this.dbOverAbove.decimalPlaces = 0;
 			this.dbOverAbove.dValue = 0;
 			resources.ApplyResources(this.dbOverAbove, "dbOverAbove");
-			this.dbOverAbove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbOverAbove.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
 			this.dbOverAbove.Name = "dbOverAbove";
 			this.dbOverAbove.Leave += new System.EventHandler(this.dbWholeLength_Leave);
 			// 
@@ -2489,7 +2489,7 @@ namespace Beaver.Forms.Roof
 			this.dbWholeLength.decimalPlaces = 0;
 			this.dbWholeLength.dValue = 0;
 			resources.ApplyResources(this.dbWholeLength, "dbWholeLength");
-			this.dbWholeLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbWholeLength.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
 			this.dbWholeLength.Name = "dbWholeLength";
 			this.dbWholeLength.Leave += new System.EventHandler(this.dbWholeLength_Leave);
 			// 
@@ -2506,7 +2506,7 @@ namespace Beaver.Forms.Roof
 			this.dbWholeWidth.decimalPlaces = 0;
 			this.dbWholeWidth.dValue = 0;
 			resources.ApplyResources(this.dbWholeWidth, "dbWholeWidth");
-			this.dbWholeWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbWholeWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
 			this.dbWholeWidth.Name = "dbWholeWidth";
 			// 
 			// lblWholeWidth

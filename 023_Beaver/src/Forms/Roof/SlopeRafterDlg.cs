@@ -247,13 +247,13 @@ namespace Beaver.Forms.Roof
             this.dbWidth.decimalPlaces = 0;
             this.dbWidth.dValue = 0D;
             resources.ApplyResources(this.dbWidth, "dbWidth");
-            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidth.Name = "dbWidth";
             // dbHeight
             this.dbHeight.decimalPlaces = 0;
             this.dbHeight.dValue = 0D;
             resources.ApplyResources(this.dbHeight, "dbHeight");
-            this.dbHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbHeight.Name = "dbHeight";
             // gpOrientation
             this.gpOrientation.CanvasColor = System.Drawing.SystemColors.Control;

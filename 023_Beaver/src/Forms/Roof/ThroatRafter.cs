@@ -326,7 +326,7 @@ namespace Beaver.Forms.Roof
 			this.doubleBoxRafterHeight.decimalPlaces = 0;
 			this.doubleBoxRafterHeight.dValue = 0;
 			resources.ApplyResources(this.doubleBoxRafterHeight, "doubleBoxRafterHeight");
-			this.doubleBoxRafterHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.doubleBoxRafterHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
 			this.doubleBoxRafterHeight.Name = "doubleBoxRafterHeight";
 			this.doubleBoxRafterHeight.Leave += new System.EventHandler(this.doubleBoxRafterHeight_Leave);
 			// 
@@ -336,7 +336,7 @@ namespace Beaver.Forms.Roof
 			this.doubleBoxRafterSpread.decimalPlaces = 0;
 			this.doubleBoxRafterSpread.dValue = 0;
 			resources.ApplyResources(this.doubleBoxRafterSpread, "doubleBoxRafterSpread");
-			this.doubleBoxRafterSpread.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.doubleBoxRafterSpread.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
 			this.doubleBoxRafterSpread.Name = "doubleBoxRafterSpread";
 			this.doubleBoxRafterSpread.Leave += new System.EventHandler(this.doubleBoxRafterSpread_Leave);
 			// 
@@ -351,7 +351,7 @@ namespace Beaver.Forms.Roof
 			this.doubleBoxMinimumheight.decimalPlaces = 0;
 			this.doubleBoxMinimumheight.dValue = 0;
 			resources.ApplyResources(this.doubleBoxMinimumheight, "doubleBoxMinimumheight");
-			this.doubleBoxMinimumheight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.doubleBoxMinimumheight.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
 			this.doubleBoxMinimumheight.Name = "doubleBoxMinimumheight";
 			this.doubleBoxMinimumheight.ReadOnly = true;
 			// 
@@ -426,7 +426,7 @@ namespace Beaver.Forms.Roof
 			this.doubleBoxEditionHeight.decimalPlaces = 0;
 			this.doubleBoxEditionHeight.dValue = 0;
 			resources.ApplyResources(this.doubleBoxEditionHeight, "doubleBoxEditionHeight");
-			this.doubleBoxEditionHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.doubleBoxEditionHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
 			this.doubleBoxEditionHeight.Name = "doubleBoxEditionHeight";
 			this.doubleBoxEditionHeight.Leave += new System.EventHandler(this.doubleBoxEditionHeight_Leave);
 			// 
@@ -441,7 +441,7 @@ namespace Beaver.Forms.Roof
 			this.doubleBoxSpread.decimalPlaces = 0;
 			this.doubleBoxSpread.dValue = 0;
 			resources.ApplyResources(this.doubleBoxSpread, "doubleBoxSpread");
-			this.doubleBoxSpread.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.doubleBoxSpread.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
 			this.doubleBoxSpread.Name = "doubleBoxSpread";
 			this.doubleBoxSpread.Leave += new System.EventHandler(this.doubleBoxSpread_Leave);
 			// 
@@ -456,7 +456,7 @@ namespace Beaver.Forms.Roof
 			this.doubleBoxThickness.decimalPlaces = 0;
 			this.doubleBoxThickness.dValue = 0;
 			resources.ApplyResources(this.doubleBoxThickness, "doubleBoxThickness");
-			this.doubleBoxThickness.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.doubleBoxThickness.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
 			this.doubleBoxThickness.Name = "doubleBoxThickness";
 			this.doubleBoxThickness.Leave += new System.EventHandler(this.doubleBoxThickness_Leave);
 			// 
@@ -479,7 +479,7 @@ namespace Beaver.Forms.Roof
 			this.dbAddMove.decimalPlaces = 0;
 			this.dbAddMove.dValue = 0;
 			resources.ApplyResources(this.dbAddMove, "dbAddMove");
-			this.dbAddMove.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbAddMove.MeasureTyp = DoubleEdit.eMeasureTyp.Millimeter;
 			this.dbAddMove.Name = "dbAddMove";
 			this.dbAddMove.Leave += new System.EventHandler(this.dbAddMove_Leave);
 			// 

@@ -118,7 +118,7 @@ namespace Beaver.Forms.Wall
             this.dbSegLength.decimalPlaces = 0;
             this.dbSegLength.dValue = 0;
             resources.ApplyResources(this.dbSegLength, "dbSegLength");
-            this.dbSegLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSegLength.MeasureTyp = DoubleEdit.eMeasureTyp.eTypeLength;
             this.dbSegLength.Name = "dbSegLength";
             this.dbSegLength.Leave += new System.EventHandler(this.dbSegLength_Leave);
             // 
@@ -158,7 +158,7 @@ namespace Beaver.Forms.Wall
             this.dbSegCount.decimalPlaces = 0;
             this.dbSegCount.dValue = 0;
             resources.ApplyResources(this.dbSegCount, "dbSegCount");
-            this.dbSegCount.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+            this.dbSegCount.MeasureTyp = DoubleEdit.eMeasureTyp.eTypNoUnit;
             this.dbSegCount.Name = "dbSegCount";
             this.dbSegCount.Leave += new System.EventHandler(this.dbSegCount_Leave);
             // 

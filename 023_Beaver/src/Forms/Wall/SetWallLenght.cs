@@ -77,7 +77,7 @@ namespace Beaver.Forms.Wall
 			this.boxLenght.decimalPlaces = 0;
 			this.boxLenght.dValue = 0D;
 			resources.ApplyResources(this.boxLenght, "boxLenght");
-			this.boxLenght.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.boxLenght.MeasureTyp = DoubleEdit.eMeasureTyp.Meter_3_Dec;
 			this.boxLenght.Name = "boxLenght";
 			this.boxLenght.Leave += new System.EventHandler(this.boxLenght_Leave);
 			// 
@@ -86,7 +86,7 @@ namespace Beaver.Forms.Wall
 			this.doubleBoxAngle.decimalPlaces = 0;
 			this.doubleBoxAngle.dValue = 0D;
 			resources.ApplyResources(this.doubleBoxAngle, "doubleBoxAngle");
-			this.doubleBoxAngle.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+			this.doubleBoxAngle.MeasureTyp = DoubleEdit.eMeasureTyp.GRAD_0_Dec;
 			this.doubleBoxAngle.Name = "doubleBoxAngle";
 			this.doubleBoxAngle.Leave += new System.EventHandler(this.doubleBoxAngle_Leave);
 			// 

@@ -98,7 +98,7 @@ namespace Beaver.Forms.Wall
             this.dBoxStartY.decimalPlaces = 0;
             this.dBoxStartY.dValue = 0.0;
             componentResourceManager.ApplyResources(this.dBoxStartY, "dBoxStartY");
-            this.dBoxStartY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dBoxStartY.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dBoxStartY.Name = "dBoxStartY";
             this.dBoxStartY.TextChanged += new EventHandler(this.dBoxStartY_TextChanged);
             this.label1.BackColor = Color.Transparent;
@@ -113,7 +113,7 @@ namespace Beaver.Forms.Wall
             this.doubleBoxHeight.decimalPlaces = 0;
             this.doubleBoxHeight.dValue = 0.0;
             componentResourceManager.ApplyResources(this.doubleBoxHeight, "doubleBoxHeight");
-            this.doubleBoxHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBoxHeight.MeasureTyp = DoubleEdit.eMeasureTyp.tripleLength;
             this.doubleBoxHeight.Name = "doubleBoxHeight";
             this.doubleBoxHeight.Leave += new EventHandler(this.doubleBoxHeight_TextChanged);
             this.lblAngle.BackColor = Color.Transparent;
@@ -125,13 +125,13 @@ namespace Beaver.Forms.Wall
             this.boxLenght.decimalPlaces = 0;
             this.boxLenght.dValue = 0.0;
             componentResourceManager.ApplyResources(this.boxLenght, "boxLenght");
-            this.boxLenght.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.boxLenght.MeasureTyp = DoubleEdit.eMeasureTyp.tripleLength;
             this.boxLenght.Name = "boxLenght";
             this.boxLenght.Leave += new EventHandler(this.boxLenght_TextChanged);
             this.doubleBoxAngle.decimalPlaces = 0;
             this.doubleBoxAngle.dValue = 0.0;
             componentResourceManager.ApplyResources(this.doubleBoxAngle, "doubleBoxAngle");
-            this.doubleBoxAngle.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.doubleBoxAngle.MeasureTyp = DoubleEdit.eMeasureTyp.Degree;
             this.doubleBoxAngle.Name = "doubleBoxAngle";
             this.doubleBoxAngle.Leave += new EventHandler(this.doubleBoxAngle_TextChanged);
             this.grpWand.CanvasColor = SystemColors.Control;
@@ -202,7 +202,7 @@ namespace Beaver.Forms.Wall
             this.dBoxStartX.decimalPlaces = 0;
             this.dBoxStartX.dValue = 0.0;
             componentResourceManager.ApplyResources(this.dBoxStartX, "dBoxStartX");
-            this.dBoxStartX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dBoxStartX.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dBoxStartX.Name = "dBoxStartX";
             this.dBoxStartX.TextChanged += new EventHandler(this.dBoxStartX_TextChanged);
             this.groupBoxChangeReferencePoints.CanvasColor = SystemColors.Control;

@@ -124,11 +124,11 @@ namespace Beaver.Forms.Wall
 				// recomputing.
 				this.mAxisInn = this.mAxisOut - mat[2, -1] * thickness;
 
-				this.mMdiParent.D3DModelCache.boxCollection[0].mBoxTyp = eBoxTypes.box_and_arrow;
+				this.mMdiParent.D3DModelCache.boxCollection[0].mBoxTyp = eBoxTypes.Special3;
 
 				// Coordinates are scaled by .01 for the view. cb_CheckedChanged uses the same
 				// scale when it moves the marker.
-				this.mMdiParent.view.SetBoxElement(eBoxTypes.box_running_line, this.mAxisInn * .01, this.mBoxedIDs[0]);
+				this.mMdiParent.view.SetBoxElement(eBoxTypes.Straight, this.mAxisInn * .01, this.mBoxedIDs[0]);
 
 				this.mMdiParent.view.RefreshBoxes();
 
@@ -156,13 +156,13 @@ namespace Beaver.Forms.Wall
 				this.cbVisible.Checked = this.mInnVisible;
 				this.lbMat.Text = this.mInnMat;
 
-				this.mMdiParent.view.SetBoxElement(eBoxTypes.box_running_line, this.mAxisInn * .01, this.mBoxedIDs[0]);
+				this.mMdiParent.view.SetBoxElement(eBoxTypes.Straight, this.mAxisInn * .01, this.mBoxedIDs[0]);
 			} else
 			{
 				this.cbVisible.Checked = this.mOutVisible;
 				this.lbMat.Text = this.mOutMat;
 
-				this.mMdiParent.view.SetBoxElement(eBoxTypes.box_running_line, this.mAxisOut * .01, this.mBoxedIDs[0]);
+				this.mMdiParent.view.SetBoxElement(eBoxTypes.Straight, this.mAxisOut * .01, this.mBoxedIDs[0]);
 			}
 
 			this.mMdiParent.view.RefreshBoxes();

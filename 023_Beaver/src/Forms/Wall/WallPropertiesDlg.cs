@@ -147,7 +147,7 @@ namespace Beaver.Forms.Wall
 			this.boxHeight.decimalPlaces = 0;
 			this.boxHeight.dValue = 0;
 			resources.ApplyResources(this.boxHeight, "boxHeight");
-			this.boxHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.boxHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
 			this.boxHeight.Name = "boxHeight";
 			this.boxHeight.Leave += new System.EventHandler(this.boxHeight_Leave);
 			// 
@@ -169,7 +169,7 @@ namespace Beaver.Forms.Wall
 			this.boxWidth.decimalPlaces = 0;
 			this.boxWidth.dValue = 0;
 			resources.ApplyResources(this.boxWidth, "boxWidth");
-			this.boxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.boxWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
 			this.boxWidth.Name = "boxWidth";
 			this.boxWidth.Leave += new System.EventHandler(this.boxWidth_Leave);
 			// 
@@ -412,7 +412,7 @@ namespace Beaver.Forms.Wall
 						ILayerParamObj layerParam = mDefaultWall.NewLayerParam();
 						layerParam.LayerName = mDefaultWall.WallName;
 						layerParam.LayerThick = mDefaultWidth;
-						layerParam.LayerTyp = eILayerTypes.univers;
+						layerParam.LayerTyp = eILayerTypes.MatLayer;
 						layerParam.MatName = mDefaultMaterial;
 						mDefaultWall.layers.SetItem(0, layerParam);
 					}
@@ -438,7 +438,7 @@ namespace Beaver.Forms.Wall
 								// wenn nicht von Standardwand zur alten eigenen Wand gesprungen wird wird keine Nachfrage gestellt
 								if (mDefaultWall.layers.GetCount()>1)
 									bÄnderung = false;
-								else if (mDefaultWall.WallName == mMdiParent.StrMan.genRL.Wand && mDefaultWall.layers.GetItem(0).LayerTyp != eILayerTypes.univers)
+								else if (mDefaultWall.WallName == mMdiParent.StrMan.genRL.Wand && mDefaultWall.layers.GetItem(0).LayerTyp != eILayerTypes.MatLayer)
 									bÄnderung = false;
 							}
 
@@ -569,7 +569,7 @@ namespace Beaver.Forms.Wall
 			ILayerParamObj layerParam = defaultWall.NewLayerParam();
 			layerParam.LayerName = defaultWall.WallName;
 			layerParam.LayerThick = defaultWall.WallWidth;
-			layerParam.LayerTyp = eILayerTypes.univers;
+			layerParam.LayerTyp = eILayerTypes.MatLayer;
 			layerParam.MatName = defaultWall.MatName;
 
 			// Index 0 receives one material layer as thick as the wall, mirroring the standard

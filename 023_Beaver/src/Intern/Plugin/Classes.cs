@@ -107,16 +107,16 @@ namespace Beaver.Intern.Plugin
                 var undoType = Beaver.Undo.eUndoTyp.Null;
                 switch (typ)
                 {
-                    case eInterfaceUndoTyp.Delete:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Delete:
                         undoType = Beaver.Undo.eUndoTyp.Delete;
                         break;
-                    case eInterfaceUndoTyp.Null:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_None:
                         undoType = Beaver.Undo.eUndoTyp.Null;
                         break;
-                    case eInterfaceUndoTyp.Place:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Place:
                         undoType = Beaver.Undo.eUndoTyp.Place;
                         break;
-                    case eInterfaceUndoTyp.Replace:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Replace:
                         undoType = Beaver.Undo.eUndoTyp.Replace;
                         break;
                 }
@@ -155,16 +155,16 @@ namespace Beaver.Intern.Plugin
                 var undoType = Beaver.Undo.eUndoTyp.Null;
                 switch (typ)
                 {
-                    case eInterfaceUndoTyp.Delete:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Delete:
                         undoType = Beaver.Undo.eUndoTyp.Delete;
                         break;
-                    case eInterfaceUndoTyp.Null:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_None:
                         undoType = Beaver.Undo.eUndoTyp.Null;
                         break;
-                    case eInterfaceUndoTyp.Place:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Place:
                         undoType = Beaver.Undo.eUndoTyp.Place;
                         break;
-                    case eInterfaceUndoTyp.Replace:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Replace:
                         undoType = Beaver.Undo.eUndoTyp.Replace;
                         break;
                 }
@@ -204,16 +204,16 @@ namespace Beaver.Intern.Plugin
                 var undoType = Beaver.Undo.eUndoTyp.Null;
                 switch (typ)
                 {
-                    case eInterfaceUndoTyp.Delete:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Delete:
                         undoType = Beaver.Undo.eUndoTyp.Delete;
                         break;
-                    case eInterfaceUndoTyp.Null:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_None:
                         undoType = Beaver.Undo.eUndoTyp.Null;
                         break;
-                    case eInterfaceUndoTyp.Place:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Place:
                         undoType = Beaver.Undo.eUndoTyp.Place;
                         break;
-                    case eInterfaceUndoTyp.Replace:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Replace:
                         undoType = Beaver.Undo.eUndoTyp.Replace;
                         break;
                 }
@@ -254,17 +254,17 @@ namespace Beaver.Intern.Plugin
                 // already gathered there. Unknown types fall through to the None slot.
                 switch (typ)
                 {
-                    case eInterfaceUndoTyp.Delete:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Delete:
                         mUndoDeleteObj = new Beaver.Undo.UndoNcTreeObj(originalTree, Beaver.Undo.eUndoTyp.Delete);
                         break;
-                    case eInterfaceUndoTyp.Null:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_None:
                     default:
                         mUndoNoneObj = new Beaver.Undo.UndoNcTreeObj(originalTree, Beaver.Undo.eUndoTyp.Null);
                         break;
-                    case eInterfaceUndoTyp.Place:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Place:
                         mUndoPlaceObj = new Beaver.Undo.UndoNcTreeObj(originalTree, Beaver.Undo.eUndoTyp.Place);
                         break;
-                    case eInterfaceUndoTyp.Replace:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Replace:
                         mUndoReplaceObj = new Beaver.Undo.UndoNcTreeObj(originalTree, Beaver.Undo.eUndoTyp.Replace);
                         break;
                 }
@@ -289,23 +289,23 @@ namespace Beaver.Intern.Plugin
             {
                 switch (typ)
                 {
-                    case eInterfaceUndoTyp.Delete:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Delete:
                         // Returns false, without logging, when CreateUndoObject was not called for
                         // this type first.
                         if (mUndoDeleteObj == null) return false;
                         mUndoDeleteObj.AddPartialTree(undoTree, undoTreeID, partID);
                         break;
-                    case eInterfaceUndoTyp.Null:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_None:
                     // Unknown enum values are routed to the None slot, matching CreateUndoObject.
                     default:
                         if (mUndoNoneObj == null) return false;
                         mUndoNoneObj.AddPartialTree(undoTree, undoTreeID, partID);
                         break;
-                    case eInterfaceUndoTyp.Place:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Place:
                         if (mUndoPlaceObj == null) return false;
                         mUndoPlaceObj.AddPartialTree(undoTree, undoTreeID, partID);
                         break;
-                    case eInterfaceUndoTyp.Replace:
+                    case eInterfaceUndoTyp.eInterfaceUndoTyp_Replace:
                         if (mUndoReplaceObj == null) return false;
                         mUndoReplaceObj.AddPartialTree(undoTree, undoTreeID, partID);
                         break;

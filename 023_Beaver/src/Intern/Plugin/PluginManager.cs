@@ -804,11 +804,11 @@ namespace Beaver.Intern.Plugin
             }
             switch (tbar)
             {
-                case VelveRix.eToolbars.genToolbar:
+                case VelveRix.eToolbars.GenBar:
                     if (index >= mMdiParent.genToolbar.Items.Count)
                         return null;
                     return (ButtonItem)mMdiParent.genToolbar.Items[index];
-                case VelveRix.eToolbars.whatToolbar:
+                case VelveRix.eToolbars.WhatBar:
                     if (index >= mMdiParent.whatToolbar.Items.Count)
                         return null;
                     return (ButtonItem)mMdiParent.whatToolbar.Items[index];
@@ -832,7 +832,7 @@ namespace Beaver.Intern.Plugin
                 }
                 switch (tbar)
                 {
-                    case VelveRix.eToolbars.genToolbar:
+                    case VelveRix.eToolbars.GenBar:
                         return (ButtonItem)mMdiParent.genToolbar.Items[btnName];
                 }
             }
@@ -950,14 +950,14 @@ namespace Beaver.Intern.Plugin
 
                 switch (tbar)
                 {
-                    case VelveRix.eToolbars.genToolbar:
+                    case VelveRix.eToolbars.GenBar:
                         mMdiParent.sTooltip.SetSuperTooltip(button, new SuperTooltipInfo(button.Text, "",
                                    "", null, null, DevComponents.DotNetBar.eTooltipColor.Office2003, true, false, new Size(0, 0)));
                         mMdiParent.genToolbar.Items.Insert(index, button);
                         mMdiParent.setToolTipToButton(button, mMdiParent.genToolbar.Name);
                         mMdiParent.mButtons.Add(new KeyValue<ButtonItem, Object>(button, null));
                         break;
-                    case VelveRix.eToolbars.whatToolbar:
+                    case VelveRix.eToolbars.WhatBar:
                         if (clear)
                             mMdiParent.beginPrepareWhatbar();
                         if (!isLast)
@@ -1002,7 +1002,7 @@ namespace Beaver.Intern.Plugin
                             mMdiParent.endPrepareWhatbar(parentBtn);
                         }
                         break;
-                    case VelveRix.eToolbars.howToolbar:
+                    case VelveRix.eToolbars.HowBar:
                         mMdiParent.sTooltip.SetSuperTooltip(button, new SuperTooltipInfo(button.Tooltip, "",
                             "", null, null, DevComponents.DotNetBar.eTooltipColor.Office2003));
                         button.Tooltip = "";
@@ -1898,9 +1898,9 @@ namespace Beaver.Intern.Plugin
             {
                 switch (machine)
                 {
-                    case VelveRix.eMachineNumbers.rooflight:
+                    case VelveRix.eMachineNumbers.AITEC_MPC:
                         return 80206;
-                    case VelveRix.eMachineNumbers.chimney:
+                    case VelveRix.eMachineNumbers.ZICMAN_CLM_AUSGANG:
                         return 80013;
                     default:
                         return -1;
@@ -2241,7 +2241,7 @@ namespace Beaver.Intern.Plugin
             mMdiParent.D3DModelCache.ClearBoxes();
             for (int i = 0; i < ids.Count; i++)
             {
-                mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.box_highlight, null, ids[i], mMdiParent.mProject.defaultValues.mBorderThickness);
+                mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.Hilight, null, ids[i], mMdiParent.mProject.defaultValues.mBorderThickness);
             }
             mMdiParent.view.RefreshBoxes();
         }

@@ -404,23 +404,23 @@ namespace Beaver.Intern.Plugin
             {
                 switch (mChimney.mChimneyPlacePos)
                 {
-                    case 0: return eChimneyPlacePosition.leftunder;
-                    case 1: return eChimneyPlacePosition.rightunder;
-                    case 2: return eChimneyPlacePosition.rightabove;
-                    case 3: return eChimneyPlacePosition.leftabove;
-                    case 4: return eChimneyPlacePosition.center;
+                    case 0: return eChimneyPlacePosition.CPP_RIGHT_HANDED;
+                    case 1: return eChimneyPlacePosition.CPP_LEFT_HANDED;
+                    case 2: return eChimneyPlacePosition.CPP_HORIZONTAL;
+                    case 3: return eChimneyPlacePosition.CPP_VERTICAL;
+                    case 4: return eChimneyPlacePosition.CPP_RADIAL;
                 }
-                return eChimneyPlacePosition.leftunder;
+                return eChimneyPlacePosition.CPP_RIGHT_HANDED;
             }
             set
             {
                 switch (value)
                 {
-                    case eChimneyPlacePosition.leftunder: mChimney.mChimneyPlacePos = 0; break;
-                    case eChimneyPlacePosition.rightunder: mChimney.mChimneyPlacePos = 1; break;
-                    case eChimneyPlacePosition.rightabove: mChimney.mChimneyPlacePos = 2; break;
-                    case eChimneyPlacePosition.leftabove: mChimney.mChimneyPlacePos = 3; break;
-                    case eChimneyPlacePosition.center: mChimney.mChimneyPlacePos = 4; break;
+                    case eChimneyPlacePosition.CPP_RIGHT_HANDED: mChimney.mChimneyPlacePos = 0; break;
+                    case eChimneyPlacePosition.CPP_LEFT_HANDED: mChimney.mChimneyPlacePos = 1; break;
+                    case eChimneyPlacePosition.CPP_HORIZONTAL: mChimney.mChimneyPlacePos = 2; break;
+                    case eChimneyPlacePosition.CPP_VERTICAL: mChimney.mChimneyPlacePos = 3; break;
+                    case eChimneyPlacePosition.CPP_RADIAL: mChimney.mChimneyPlacePos = 4; break;
                     default: mChimney.mChimneyPlacePos = 0; break;
                 }
             }
@@ -798,7 +798,7 @@ namespace Beaver.Intern.Plugin
             {
                 this.mMDI = parent;
                 this.mId = id;
-                FormularCut wallCut = new FormularCut(this.mMDI.NcTree, id, ePageTypes.axis);
+                FormularCut wallCut = new FormularCut(this.mMDI.NcTree, id, ePageTypes.ePTWall);
                 this.mThickness = wallCut.sizeY;
                 this.mHeight = wallCut.sizeZ;
                 this.mAxis = wallCut.GetAxis(0.0, -0.5 * this.mHeight);

@@ -50,7 +50,7 @@ namespace Beaver.Intern.Views
             this.mTree = parent.NcTree;
             this.mb3DWindow = b3DWindow;
 
-            if (viewType == eViewTypes.Area)
+            if (viewType == eViewTypes.RUND_3D)
             {
                 this.mVisualAngles = new VisualAngles(viewMat);
                 this.mWallCompIDs = new longCollectionW(0);
@@ -77,8 +77,8 @@ namespace Beaver.Intern.Views
         {
             try
             {
-                this.ViewTyp = eViewTypes.wall;
-                this.ComputeViusalAngles(WallID, bWallViewInside, eViewTypes.wall);
+                this.ViewTyp = eViewTypes.Wall_View;
+                this.ComputeViusalAngles(WallID, bWallViewInside, eViewTypes.Wall_View);
                 this.mCurrentWallLayer = new DisplayFilter();
                 DisplayFilterItem wallNumberFilter = new DisplayFilterItem(5, true);
                 wallNumberFilter.mEntrys.Add(-1);
@@ -97,8 +97,8 @@ namespace Beaver.Intern.Views
         {
             try
             {
-                this.ViewTyp = eViewTypes.dormer;
-                this.ComputeViusalAngles(DormerID, false, eViewTypes.dormer);
+                this.ViewTyp = eViewTypes.Dormer_View;
+                this.ComputeViusalAngles(DormerID, false, eViewTypes.Dormer_View);
                 this.mCurrentWallLayer = new DisplayFilter();
                 DisplayFilterItem wallNumberFilter = new DisplayFilterItem(1, true);
                 wallNumberFilter.mEntrys.Add(-1);
@@ -117,8 +117,8 @@ namespace Beaver.Intern.Views
         {
             try
             {
-                this.ViewTyp = eViewTypes.ceiling;
-                this.ComputeViusalAngles(CeilingID, bCeilingViewInside, eViewTypes.ceiling);
+                this.ViewTyp = eViewTypes.Ceiling_View;
+                this.ComputeViusalAngles(CeilingID, bCeilingViewInside, eViewTypes.Ceiling_View);
                 this.mCurrentWallLayer = new DisplayFilter();
                 DisplayFilterItem wallNumberFilter = new DisplayFilterItem(5, true);
                 wallNumberFilter.mEntrys.Add(-1);
@@ -316,7 +316,7 @@ namespace Beaver.Intern.Views
             }
         }
 
-        private void ComputeViusalAngles(int WallID, bool WallViewInside, eViewTypes type = eViewTypes.wall)
+        private void ComputeViusalAngles(int WallID, bool WallViewInside, eViewTypes type = eViewTypes.Wall_View)
         {
             try
             {
@@ -416,8 +416,8 @@ namespace Beaver.Intern.Views
                 {
                     SetWindowNameDlg setWinDlg = new SetWindowNameDlg(this.mParent, this.mViewInfo.viewCaption, pm, objsBox, this.mVisualAngles.viewTyp);
 
-                    if (VisuAngles.viewTyp == eViewTypes.wall || VisuAngles.viewTyp == eViewTypes.dormer ||
-                        VisuAngles.viewTyp == eViewTypes.SingleComp || VisuAngles.viewTyp == eViewTypes.ceiling)
+                    if (VisuAngles.viewTyp == eViewTypes.Wall_View || VisuAngles.viewTyp == eViewTypes.Dormer_View ||
+                        VisuAngles.viewTyp == eViewTypes.Wall_Plan || VisuAngles.viewTyp == eViewTypes.Ceiling_View)
                         setWinDlg.SetMeasureVisible = false;
 
                     setWinDlg.ShowDialog(this.mParent);
@@ -458,9 +458,9 @@ namespace Beaver.Intern.Views
                     return false;
 
                 if (this.mD3DModel != null)
-                    this.mD3DModel.ComputeSurface2D(ref tmpGraphics.mObjs2D, tmpGraphics.parent, eDisplayModes.hiddenline, this.mVisualAngles.GetViewMatrix(), null, null, false, false, this.mTree);
+                    this.mD3DModel.ComputeSurface2D(ref tmpGraphics.mObjs2D, tmpGraphics.parent, eDisplayModes.ZEICHEN, this.mVisualAngles.GetViewMatrix(), null, null, false, false, this.mTree);
                 else
-                    tmpGraphics.Objs2D = this.mParent.D3DModelCache.ComputeHiddenSurface(tmpGraphics.parent, eDisplayModes.hiddenline, null, this.mVisualAngles, this.mComponentWallFilter, this.mCurrentWallLayer, this.mWallCompIDs, false);
+                    tmpGraphics.Objs2D = this.mParent.D3DModelCache.ComputeHiddenSurface(tmpGraphics.parent, eDisplayModes.ZEICHEN, null, this.mVisualAngles, this.mComponentWallFilter, this.mCurrentWallLayer, this.mWallCompIDs, false);
 
                 if (tmpGraphics.Objs2D != null)
                 {
@@ -608,55 +608,55 @@ namespace Beaver.Intern.Views
                     IconText = "Images.Btn_ViewTop.ico";
                     switch (angles.viewTyp)
                     {
-                        case eViewTypes.Free:
+                        case eViewTypes.Perspective_View:
                             IconText = "Images.Perspective.ico";
                             title = parent.StrMan.FindStringByKey("Perspektive");
                             break;
-                        case eViewTypes.XY:
+                        case eViewTypes.Plant_View:
                             IconText = "Images.Btn_ViewTop2.ico";
                             title = parent.StrMan.genRL._2D_Drauf;
                             break;
-                        case eViewTypes.XZ:
+                        case eViewTypes.Front_View:
                             IconText = "Images.Btn_ViewFront_P.ico";
                             title = parent.StrMan.genRL._2D_Ans_Vorn;
                             break;
-                        case eViewTypes.YZ:
+                        case eViewTypes.Left_View:
                             IconText = "Images.Btn_ViewLeft_P.ico";
                             title = parent.StrMan.genRL._2D_Ans_Lin;
                             break;
-                        case eViewTypes.XZ_Back:
+                        case eViewTypes.Rear_View:
                             IconText = "Images.Btn_ViewBack_P.ico";
                             title = parent.StrMan.genRL._2D_Ans_Rueck;
                             break;
-                        case eViewTypes.YZ_Right:
+                        case eViewTypes.Right_View:
                             IconText = "Images.Btn_ViewRight_P.ico";
                             title = parent.StrMan.genRL._2D_Ans_Rechts;
                             break;
-                        case eViewTypes.ceiling:
+                        case eViewTypes.Ceiling_View:
                             IconText = "Images.Btn_ViewBlanket.ico";
                             title = GetWallCaption(tree, WallID);
                             break;
-                        case eViewTypes.wall:
+                        case eViewTypes.Wall_View:
                             IconText = "Images.Btn_ViewWall.ico";
                             title = GetWallCaption(tree, WallID);
                             break;
-                        case eViewTypes.dormer:
+                        case eViewTypes.Dormer_View:
                             IconText = "Images.DormerView.ico";
                             title = GetDormerCaption(tree, WallID);
                             break;
-                        case eViewTypes.SingleComp:
+                        case eViewTypes.Wall_Plan:
                             IconText = "Images.Btn_View1Bauz.ico";
                             title = parent.StrMan.genRL.Bautl_Zei;
                             break;
-                        case eViewTypes.XZ_Section:
+                        case eViewTypes.Roof_Section:
                             IconText = "Images.Btn_ViewRoofSection.ico";
                             title = parent.StrMan.FindStringByKey("Profilzeichnung");
                             break;
-                        case eViewTypes.cut:
+                        case eViewTypes.Beaver_Section:
                             IconText = "Images.SectDraw.ico";
                             title = SetString.mSchnitt;
                             break;
-                        case eViewTypes.Area:
+                        case eViewTypes.RUND_3D:
                             IconText = "Images.Btn_ViewTop.ico";
                             return parent.StrMan.FindStringByKey("Area3D");
                         default:

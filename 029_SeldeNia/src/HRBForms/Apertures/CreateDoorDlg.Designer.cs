@@ -396,7 +396,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbBorderFrontWidthTop.decimalPlaces = 0;
             dbBorderFrontWidthTop.dValue = 0D;
             resources.ApplyResources(dbBorderFrontWidthTop, "dbBorderFrontWidthTop");
-            dbBorderFrontWidthTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbBorderFrontWidthTop.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbBorderFrontWidthTop.Name = "dbBorderFrontWidthTop";
             dbBorderFrontWidthTop.TextChanged += new System.EventHandler(changed);
             // 
@@ -430,7 +430,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbBorderFrontThick.decimalPlaces = 0;
             dbBorderFrontThick.dValue = 0D;
             resources.ApplyResources(dbBorderFrontThick, "dbBorderFrontThick");
-            dbBorderFrontThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbBorderFrontThick.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbBorderFrontThick.Name = "dbBorderFrontThick";
             dbBorderFrontThick.TextChanged += new System.EventHandler(changed);
             // 
@@ -441,7 +441,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbBorderFrontWidth.decimalPlaces = 0;
             dbBorderFrontWidth.dValue = 0D;
             resources.ApplyResources(dbBorderFrontWidth, "dbBorderFrontWidth");
-            dbBorderFrontWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbBorderFrontWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbBorderFrontWidth.Name = "dbBorderFrontWidth";
             dbBorderFrontWidth.TextChanged += new System.EventHandler(changed);
             // 
@@ -459,7 +459,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbBorderThick.decimalPlaces = 0;
             dbBorderThick.dValue = 0D;
             resources.ApplyResources(dbBorderThick, "dbBorderThick");
-            dbBorderThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbBorderThick.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbBorderThick.Name = "dbBorderThick";
             dbBorderThick.TextChanged += new System.EventHandler(changed);
             // 
@@ -568,7 +568,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbBoardOverhang.decimalPlaces = 0;
             dbBoardOverhang.dValue = 0D;
             resources.ApplyResources(dbBoardOverhang, "dbBoardOverhang");
-            dbBoardOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbBoardOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbBoardOverhang.Name = "dbBoardOverhang";
             dbBoardOverhang.TextChanged += new System.EventHandler(changed);
             // 
@@ -579,7 +579,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbBoardThick.decimalPlaces = 0;
             dbBoardThick.dValue = 0D;
             resources.ApplyResources(dbBoardThick, "dbBoardThick");
-            dbBoardThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbBoardThick.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbBoardThick.Name = "dbBoardThick";
             dbBoardThick.TextChanged += new System.EventHandler(changed);
             // 
@@ -649,7 +649,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbFrameHeight.decimalPlaces = 0;
             dbFrameHeight.dValue = 0D;
             resources.ApplyResources(dbFrameHeight, "dbFrameHeight");
-            dbFrameHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbFrameHeight.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbFrameHeight.Name = "dbFrameHeight";
             dbFrameHeight.TextChanged += new System.EventHandler(changed);
             // 
@@ -660,7 +660,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbFrameWidth.decimalPlaces = 0;
             dbFrameWidth.dValue = 0D;
             resources.ApplyResources(dbFrameWidth, "dbFrameWidth");
-            dbFrameWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbFrameWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbFrameWidth.Name = "dbFrameWidth";
             dbFrameWidth.TextChanged += new System.EventHandler(changed);
             // 
@@ -708,7 +708,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbFrameDisplace.decimalPlaces = 0;
             dbFrameDisplace.dValue = 0D;
             resources.ApplyResources(dbFrameDisplace, "dbFrameDisplace");
-            dbFrameDisplace.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbFrameDisplace.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbFrameDisplace.Name = "dbFrameDisplace";
             dbFrameDisplace.TextChanged += new System.EventHandler(changed);
             // 
@@ -914,7 +914,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbFreeLintelHeight.dValue = 0D;
             dbFreeLintelHeight.ForeColor = System.Drawing.SystemColors.ControlText;
             resources.ApplyResources(dbFreeLintelHeight, "dbFreeLintelHeight");
-            dbFreeLintelHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbFreeLintelHeight.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbFreeLintelHeight.Name = "dbFreeLintelHeight";
             dbFreeLintelHeight.TextChanged += new System.EventHandler(changed);
             // 
@@ -925,7 +925,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbFreeLintelWidth.decimalPlaces = 0;
             dbFreeLintelWidth.dValue = 0D;
             resources.ApplyResources(dbFreeLintelWidth, "dbFreeLintelWidth");
-            dbFreeLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbFreeLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbFreeLintelWidth.Name = "dbFreeLintelWidth";
             dbFreeLintelWidth.TextChanged += new System.EventHandler(changed);
             // 
@@ -1089,7 +1089,7 @@ namespace SeldeNia.HRBForms.Apertures
             dblWidth.decimalPlaces = 0;
             dblWidth.dValue = 0D;
             resources.ApplyResources(dblWidth, "dblWidth");
-            dblWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dblWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dblWidth.Name = "dblWidth";
             dblWidth.TextChanged += new System.EventHandler(changed);
             // 
@@ -1100,7 +1100,7 @@ namespace SeldeNia.HRBForms.Apertures
             dblHeight.decimalPlaces = 0;
             dblHeight.dValue = 0D;
             resources.ApplyResources(dblHeight, "dblHeight");
-            dblHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dblHeight.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dblHeight.Name = "dblHeight";
             dblHeight.TextChanged += new System.EventHandler(changed);
             dblHeight.Leave += new System.EventHandler(dbl_Leave);
@@ -1112,7 +1112,7 @@ namespace SeldeNia.HRBForms.Apertures
             dblLintel.decimalPlaces = 0;
             dblLintel.dValue = 0D;
             resources.ApplyResources(dblLintel, "dblLintel");
-            dblLintel.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dblLintel.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dblLintel.Name = "dblLintel";
             dblLintel.TextChanged += new System.EventHandler(changed);
             dblLintel.Leave += new System.EventHandler(dbl_Leave);
@@ -1124,7 +1124,7 @@ namespace SeldeNia.HRBForms.Apertures
             dblParapet.decimalPlaces = 0;
             dblParapet.dValue = 0D;
             resources.ApplyResources(dblParapet, "dblParapet");
-            dblParapet.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dblParapet.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dblParapet.Name = "dblParapet";
             dblParapet.TextChanged += new System.EventHandler(changed);
             dblParapet.Leave += new System.EventHandler(dbl_Leave);
@@ -1136,7 +1136,7 @@ namespace SeldeNia.HRBForms.Apertures
             dblDistance.decimalPlaces = 0;
             dblDistance.dValue = 0D;
             resources.ApplyResources(dblDistance, "dblDistance");
-            dblDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dblDistance.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dblDistance.Name = "dblDistance";
             dblDistance.TextChanged += new System.EventHandler(changed);
             // 
@@ -1210,7 +1210,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbSideStudParabetWidth.decimalPlaces = 0;
             dbSideStudParabetWidth.dValue = 0D;
             resources.ApplyResources(dbSideStudParabetWidth, "dbSideStudParabetWidth");
-            dbSideStudParabetWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbSideStudParabetWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbSideStudParabetWidth.Name = "dbSideStudParabetWidth";
             dbSideStudParabetWidth.TextChanged += new System.EventHandler(changed);
             // 
@@ -1259,7 +1259,7 @@ namespace SeldeNia.HRBForms.Apertures
             dblSideStudWidth.decimalPlaces = 0;
             dblSideStudWidth.dValue = 0D;
             resources.ApplyResources(dblSideStudWidth, "dblSideStudWidth");
-            dblSideStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dblSideStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dblSideStudWidth.Name = "dblSideStudWidth";
             dblSideStudWidth.TextChanged += new System.EventHandler(changed);
             // 
@@ -1270,7 +1270,7 @@ namespace SeldeNia.HRBForms.Apertures
             dblFillerWidth.decimalPlaces = 0;
             dblFillerWidth.dValue = 0D;
             resources.ApplyResources(dblFillerWidth, "dblFillerWidth");
-            dblFillerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dblFillerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dblFillerWidth.Name = "dblFillerWidth";
             dblFillerWidth.TextChanged += new System.EventHandler(changed);
             // 
@@ -1411,7 +1411,7 @@ namespace SeldeNia.HRBForms.Apertures
             dblLintelWidth.dValue = 0D;
             dblLintelWidth.ForeColor = System.Drawing.SystemColors.ControlText;
             resources.ApplyResources(dblLintelWidth, "dblLintelWidth");
-            dblLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dblLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dblLintelWidth.Name = "dblLintelWidth";
             dblLintelWidth.TextChanged += new System.EventHandler(changed);
             // 
@@ -1422,7 +1422,7 @@ namespace SeldeNia.HRBForms.Apertures
             dblParabetWidth.decimalPlaces = 0;
             dblParabetWidth.dValue = 0D;
             resources.ApplyResources(dblParabetWidth, "dblParabetWidth");
-            dblParabetWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dblParabetWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dblParabetWidth.Name = "dblParabetWidth";
             dblParabetWidth.TextChanged += new System.EventHandler(changed);
             // 
@@ -1742,7 +1742,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbWingWidth.decimalPlaces = 0;
             dbWingWidth.dValue = 0D;
             resources.ApplyResources(dbWingWidth, "dbWingWidth");
-            dbWingWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbWingWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbWingWidth.Name = "dbWingWidth";
             dbWingWidth.TextChanged += new System.EventHandler(changed);
             dbWingWidth.Leave += new System.EventHandler(dbWingWidth_Leave);
@@ -1883,7 +1883,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbPosTop.decimalPlaces = 0;
             dbPosTop.dValue = 0D;
             resources.ApplyResources(dbPosTop, "dbPosTop");
-            dbPosTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbPosTop.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbPosTop.Name = "dbPosTop";
             dbPosTop.Leave += new System.EventHandler(dbOpen_Leave);
             // 
@@ -1901,7 +1901,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbPosLeft.decimalPlaces = 0;
             dbPosLeft.dValue = 0D;
             resources.ApplyResources(dbPosLeft, "dbPosLeft");
-            dbPosLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbPosLeft.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbPosLeft.Name = "dbPosLeft";
             dbPosLeft.Leave += new System.EventHandler(dbOpen_Leave);
             // 
@@ -1944,7 +1944,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbOpenHeight.decimalPlaces = 0;
             dbOpenHeight.dValue = 0D;
             resources.ApplyResources(dbOpenHeight, "dbOpenHeight");
-            dbOpenHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbOpenHeight.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbOpenHeight.Name = "dbOpenHeight";
             dbOpenHeight.Leave += new System.EventHandler(dbOpen_Leave);
             // 
@@ -1962,7 +1962,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbOpenWidth.decimalPlaces = 0;
             dbOpenWidth.dValue = 0D;
             resources.ApplyResources(dbOpenWidth, "dbOpenWidth");
-            dbOpenWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbOpenWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbOpenWidth.Name = "dbOpenWidth";
             dbOpenWidth.Leave += new System.EventHandler(dbOpen_Leave);
             // 
@@ -1974,7 +1974,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbDoorHandleRod.decimalPlaces = 0;
             dbDoorHandleRod.dValue = 0D;
             resources.ApplyResources(dbDoorHandleRod, "dbDoorHandleRod");
-            dbDoorHandleRod.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbDoorHandleRod.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbDoorHandleRod.Name = "dbDoorHandleRod";
             dbDoorHandleRod.Leave += new System.EventHandler(box_Leave);
             // 
@@ -2047,7 +2047,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbOptionFrameWidth.decimalPlaces = 0;
             dbOptionFrameWidth.dValue = 0D;
             resources.ApplyResources(dbOptionFrameWidth, "dbOptionFrameWidth");
-            dbOptionFrameWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbOptionFrameWidth.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbOptionFrameWidth.Name = "dbOptionFrameWidth";
             dbOptionFrameWidth.Leave += new System.EventHandler(box_Leave);
             // 
@@ -2058,7 +2058,7 @@ namespace SeldeNia.HRBForms.Apertures
             dbOptionFrameHeight.decimalPlaces = 0;
             dbOptionFrameHeight.dValue = 0D;
             resources.ApplyResources(dbOptionFrameHeight, "dbOptionFrameHeight");
-            dbOptionFrameHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            dbOptionFrameHeight.MeasureTyp = DoubleEdit.eMeasureTyp.mm;
             dbOptionFrameHeight.Name = "dbOptionFrameHeight";
             dbOptionFrameHeight.Leave += new System.EventHandler(box_Leave);
             // 

@@ -425,7 +425,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.bv3dcVorschau.backColorD3D = System.Drawing.Color.AliceBlue;
             this.bv3dcVorschau.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.bv3dcVorschau.command = null;
-            this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.texture_and_edges;
+            this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.vorschau;
             this.bv3dcVorschau.IsCalledFromDormebex = false;
             this.bv3dcVorschau.Name = "bv3dcVorschau";
             this.bv3dcVorschau.objectOrigin = fXYZ1;
@@ -555,7 +555,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.dbFrameDisplace.decimalPlaces = 0;
             this.dbFrameDisplace.dValue = 10D;
             resources.ApplyResources(this.dbFrameDisplace, "dbFrameDisplace");
-            this.dbFrameDisplace.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbFrameDisplace.MeasureTyp = DoubleEdit.eMeasureTyp.Allgemein;
             this.dbFrameDisplace.Name = "dbFrameDisplace";
             // 
             // iiHoriBar
@@ -791,7 +791,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.dblWidth.decimalPlaces = 0;
             this.dblWidth.dValue = 101D;
             resources.ApplyResources(this.dblWidth, "dblWidth");
-            this.dblWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dblWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Allgemein;
             this.dblWidth.Name = "dblWidth";
             // 
             // dblHeight
@@ -800,7 +800,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.dblHeight.decimalPlaces = 0;
             this.dblHeight.dValue = 101D;
             resources.ApplyResources(this.dblHeight, "dblHeight");
-            this.dblHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dblHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Allgemein;
             this.dblHeight.Name = "dblHeight";
             this.dblHeight.Leave += new System.EventHandler(this.dbl_Leave);
             // 
@@ -810,7 +810,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.dblParapet.decimalPlaces = 0;
             this.dblParapet.dValue = 90D;
             resources.ApplyResources(this.dblParapet, "dblParapet");
-            this.dblParapet.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dblParapet.MeasureTyp = DoubleEdit.eMeasureTyp.Allgemein;
             this.dblParapet.Name = "dblParapet";
             this.dblParapet.Leave += new System.EventHandler(this.dbl_Leave);
             // 
@@ -820,7 +820,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.dblLintel.decimalPlaces = 0;
             this.dblLintel.dValue = 191D;
             resources.ApplyResources(this.dblLintel, "dblLintel");
-            this.dblLintel.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dblLintel.MeasureTyp = DoubleEdit.eMeasureTyp.Allgemein;
             this.dblLintel.Name = "dblLintel";
             this.dblLintel.Leave += new System.EventHandler(this.dbl_Leave);
             // 
@@ -830,7 +830,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.dblDistance.decimalPlaces = 0;
             this.dblDistance.dValue = 0D;
             resources.ApplyResources(this.dblDistance, "dblDistance");
-            this.dblDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dblDistance.MeasureTyp = DoubleEdit.eMeasureTyp.Allgemein;
             this.dblDistance.Name = "dblDistance";
             // 
             // lblDistance
@@ -965,7 +965,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.dblFillerWidth.decimalPlaces = 0;
             this.dblFillerWidth.dValue = 6D;
             resources.ApplyResources(this.dblFillerWidth, "dblFillerWidth");
-            this.dblFillerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dblFillerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Allgemein;
             this.dblFillerWidth.Name = "dblFillerWidth";
             // 
             // dblSideStudWidth
@@ -974,7 +974,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.dblSideStudWidth.decimalPlaces = 0;
             this.dblSideStudWidth.dValue = 6D;
             resources.ApplyResources(this.dblSideStudWidth, "dblSideStudWidth");
-            this.dblSideStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dblSideStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Allgemein;
             this.dblSideStudWidth.Name = "dblSideStudWidth";
             // 
             // grbExchange
@@ -1073,7 +1073,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.dblLintelWidth.dValue = 6D;
             this.dblLintelWidth.ForeColor = System.Drawing.SystemColors.ControlText;
             resources.ApplyResources(this.dblLintelWidth, "dblLintelWidth");
-            this.dblLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dblLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Allgemein;
             this.dblLintelWidth.Name = "dblLintelWidth";
             // 
             // dblParabetWidth
@@ -1082,7 +1082,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.dblParabetWidth.decimalPlaces = 0;
             this.dblParabetWidth.dValue = 6D;
             resources.ApplyResources(this.dblParabetWidth, "dblParabetWidth");
-            this.dblParabetWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dblParabetWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Allgemein;
             this.dblParabetWidth.Name = "dblParabetWidth";
             // 
             // grbRelationSide

@@ -41,7 +41,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.dbLintel.decimalPlaces = 0;
             this.dbLintel.dValue = 0;
             resources.ApplyResources(this.dbLintel, "dbLintel");
-            this.dbLintel.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLintel.MeasureTyp = DoubleEdit.eMeasureTyp.Longitude;
             this.dbLintel.Name = "dbLintel";
             // 
             // lblParabet
@@ -61,7 +61,7 @@ namespace SeldeNia.HRBForms.Apertures
             this.dbParabet.decimalPlaces = 0;
             this.dbParabet.dValue = 0;
             resources.ApplyResources(this.dbParabet, "dbParabet");
-            this.dbParabet.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbParabet.MeasureTyp = DoubleEdit.eMeasureTyp.Longitude;
             this.dbParabet.Name = "dbParabet";
             // 
             // sketchCrtlWoodPlate

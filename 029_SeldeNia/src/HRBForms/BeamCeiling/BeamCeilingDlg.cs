@@ -1839,7 +1839,7 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbNiveau.decimalPlaces = 0;
             this.dbNiveau.dValue = 0D;
             resources.ApplyResources(this.dbNiveau, "dbNiveau");
-            this.dbNiveau.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbNiveau.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbNiveau.Name = "dbNiveau";
             this.dbNiveau.Enter += new System.EventHandler(this.doubleBox_Enter);
             // tabItemGenerell
@@ -1925,7 +1925,7 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbThick.decimalPlaces = 0;
             this.dbThick.dValue = 0D;
             resources.ApplyResources(this.dbThick, "dbThick");
-            this.dbThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbThick.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbThick.Name = "dbThick";
             this.dbThick.Enter += new System.EventHandler(this.doubleBox_Enter);
             // cbLayerTypes
@@ -1937,7 +1937,7 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbOffsetFront.decimalPlaces = 0;
             this.dbOffsetFront.dValue = 0D;
             resources.ApplyResources(this.dbOffsetFront, "dbOffsetFront");
-            this.dbOffsetFront.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbOffsetFront.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbOffsetFront.Name = "dbOffsetFront";
             this.dbOffsetFront.Enter += new System.EventHandler(this.doubleBox_Enter);
             // labelX2
@@ -1949,28 +1949,28 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbOffsetBack.decimalPlaces = 0;
             this.dbOffsetBack.dValue = 0D;
             resources.ApplyResources(this.dbOffsetBack, "dbOffsetBack");
-            this.dbOffsetBack.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbOffsetBack.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbOffsetBack.Name = "dbOffsetBack";
             this.dbOffsetBack.Enter += new System.EventHandler(this.doubleBox_Enter);
             // dbOffsetLeft
             this.dbOffsetLeft.decimalPlaces = 0;
             this.dbOffsetLeft.dValue = 0D;
             resources.ApplyResources(this.dbOffsetLeft, "dbOffsetLeft");
-            this.dbOffsetLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbOffsetLeft.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbOffsetLeft.Name = "dbOffsetLeft";
             this.dbOffsetLeft.Enter += new System.EventHandler(this.doubleBox_Enter);
             // dbOffsetZ
             this.dbOffsetZ.decimalPlaces = 0;
             this.dbOffsetZ.dValue = 0D;
             resources.ApplyResources(this.dbOffsetZ, "dbOffsetZ");
-            this.dbOffsetZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbOffsetZ.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbOffsetZ.Name = "dbOffsetZ";
             this.dbOffsetZ.Enter += new System.EventHandler(this.doubleBox_Enter);
             // dbOffsetRight
             this.dbOffsetRight.decimalPlaces = 0;
             this.dbOffsetRight.dValue = 0D;
             resources.ApplyResources(this.dbOffsetRight, "dbOffsetRight");
-            this.dbOffsetRight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbOffsetRight.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbOffsetRight.Name = "dbOffsetRight";
             this.dbOffsetRight.Enter += new System.EventHandler(this.doubleBox_Enter);
             // tabItemLayerParams
@@ -2152,14 +2152,14 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbMeasure1.decimalPlaces = 0;
             this.dbMeasure1.dValue = 0D;
             resources.ApplyResources(this.dbMeasure1, "dbMeasure1");
-            this.dbMeasure1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbMeasure1.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbMeasure1.Name = "dbMeasure1";
             this.dbMeasure1.Enter += new System.EventHandler(this.doubleBox_Enter);
             // dbDeltaX
             this.dbDeltaX.decimalPlaces = 0;
             this.dbDeltaX.dValue = 0D;
             resources.ApplyResources(this.dbDeltaX, "dbDeltaX");
-            this.dbDeltaX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDeltaX.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbDeltaX.Name = "dbDeltaX";
             this.dbDeltaX.Enter += new System.EventHandler(this.doubleBox_Enter);
             // lbMeasure1
@@ -2171,14 +2171,14 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbMeasure.decimalPlaces = 0;
             this.dbMeasure.dValue = 0D;
             resources.ApplyResources(this.dbMeasure, "dbMeasure");
-            this.dbMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbMeasure.Name = "dbMeasure";
             this.dbMeasure.Enter += new System.EventHandler(this.doubleBox_Enter);
             // dbAngle
             this.dbAngle.decimalPlaces = 0;
             this.dbAngle.dValue = 0D;
             resources.ApplyResources(this.dbAngle, "dbAngle");
-            this.dbAngle.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbAngle.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
             this.dbAngle.Name = "dbAngle";
             this.dbAngle.Enter += new System.EventHandler(this.doubleBox_Enter);
             // tabItemPartitionParams
@@ -2237,7 +2237,7 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbWidth.decimalPlaces = 0;
             this.dbWidth.dValue = 0D;
             resources.ApplyResources(this.dbWidth, "dbWidth");
-            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbWidth.Name = "dbWidth";
             this.dbWidth.Enter += new System.EventHandler(this.doubleBox_Enter);
             // labelX10
@@ -2248,7 +2248,7 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbLength.decimalPlaces = 0;
             this.dbLength.dValue = 0D;
             resources.ApplyResources(this.dbLength, "dbLength");
-            this.dbLength.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLength.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbLength.Name = "dbLength";
             this.dbLength.Enter += new System.EventHandler(this.doubleBox_Enter);
             // labelX11
@@ -2259,7 +2259,7 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbHeight.decimalPlaces = 0;
             this.dbHeight.dValue = 0D;
             resources.ApplyResources(this.dbHeight, "dbHeight");
-            this.dbHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeight.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbHeight.Name = "dbHeight";
             this.dbHeight.ReadOnly = true;
             // groupPanel1
@@ -2321,28 +2321,28 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbWidthRight.decimalPlaces = 0;
             this.dbWidthRight.dValue = 0D;
             resources.ApplyResources(this.dbWidthRight, "dbWidthRight");
-            this.dbWidthRight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthRight.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbWidthRight.Name = "dbWidthRight";
             this.dbWidthRight.Enter += new System.EventHandler(this.doubleBox_Enter);
             // dbWidthLeft
             this.dbWidthLeft.decimalPlaces = 0;
             this.dbWidthLeft.dValue = 0D;
             resources.ApplyResources(this.dbWidthLeft, "dbWidthLeft");
-            this.dbWidthLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthLeft.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbWidthLeft.Name = "dbWidthLeft";
             this.dbWidthLeft.Enter += new System.EventHandler(this.doubleBox_Enter);
             // dbWidthBack
             this.dbWidthBack.decimalPlaces = 0;
             this.dbWidthBack.dValue = 0D;
             resources.ApplyResources(this.dbWidthBack, "dbWidthBack");
-            this.dbWidthBack.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthBack.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbWidthBack.Name = "dbWidthBack";
             this.dbWidthBack.Enter += new System.EventHandler(this.doubleBox_Enter);
             // dbWidthFront
             this.dbWidthFront.decimalPlaces = 0;
             this.dbWidthFront.dValue = 0D;
             resources.ApplyResources(this.dbWidthFront, "dbWidthFront");
-            this.dbWidthFront.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthFront.MeasureTyp = DoubleEdit.eMeasureTyp.TypelessNumber;
             this.dbWidthFront.Name = "dbWidthFront";
             this.dbWidthFront.Enter += new System.EventHandler(this.doubleBox_Enter);
             // tabItemTimberParams

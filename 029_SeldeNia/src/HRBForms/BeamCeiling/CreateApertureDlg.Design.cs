@@ -488,7 +488,7 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbPosY.decimalPlaces = 0;
             this.dbPosY.dValue = 0;
             resources.ApplyResources(this.dbPosY, "dbPosY");
-            this.dbPosY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosY.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.dbPosY.Name = "dbPosY";
             this.dbPosY.Leave += new System.EventHandler(this.doubleBox_Leave);
             this.dbPosY.Enter += new System.EventHandler(this.doubleBox_Y_Enter);
@@ -498,7 +498,7 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbPosX.decimalPlaces = 0;
             this.dbPosX.dValue = 0;
             resources.ApplyResources(this.dbPosX, "dbPosX");
-            this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.dbPosX.Name = "dbPosX";
             this.dbPosX.Leave += new System.EventHandler(this.doubleBox_Leave);
             this.dbPosX.Enter += new System.EventHandler(this.doubleBox_X_Enter);
@@ -552,7 +552,7 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbLengthY.decimalPlaces = 0;
             this.dbLengthY.dValue = 0;
             resources.ApplyResources(this.dbLengthY, "dbLengthY");
-            this.dbLengthY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLengthY.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.dbLengthY.Name = "dbLengthY";
             this.dbLengthY.Leave += new System.EventHandler(this.doubleBox_Leave);
             this.dbLengthY.Enter += new System.EventHandler(this.doubleBox_Y_Enter);
@@ -568,7 +568,7 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbLengthX.decimalPlaces = 0;
             this.dbLengthX.dValue = 0;
             resources.ApplyResources(this.dbLengthX, "dbLengthX");
-            this.dbLengthX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLengthX.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.dbLengthX.Name = "dbLengthX";
             this.dbLengthX.Leave += new System.EventHandler(this.doubleBox_Leave);
             this.dbLengthX.Enter += new System.EventHandler(this.doubleBox_X_Enter);
@@ -711,7 +711,7 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbWidthY.decimalPlaces = 0;
             this.dbWidthY.dValue = 0;
             resources.ApplyResources(this.dbWidthY, "dbWidthY");
-            this.dbWidthY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthY.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.dbWidthY.Name = "dbWidthY";
             this.dbWidthY.Enter += new System.EventHandler(this.doubleBox_Y_Enter);
             // 
@@ -726,7 +726,7 @@ namespace SeldeNia.HRBForms.BeamCeiling
             this.dbWidthX.decimalPlaces = 0;
             this.dbWidthX.dValue = 0;
             resources.ApplyResources(this.dbWidthX, "dbWidthX");
-            this.dbWidthX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthX.MeasureTyp = DoubleEdit.eMeasureTyp.LongMeasure;
             this.dbWidthX.Name = "dbWidthX";
             this.dbWidthX.Enter += new System.EventHandler(this.doubleBox_X_Enter);
             // 

@@ -60,7 +60,7 @@ namespace SeldeNia.HRBForms.Edit
       this.dbPurlinWidth.decimalPlaces = 0;
       this.dbPurlinWidth.dValue = 0D;
       resources.ApplyResources(this.dbPurlinWidth, "dbPurlinWidth");
-      this.dbPurlinWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dbPurlinWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dbPurlinWidth.Name = "dbPurlinWidth";
       this.dbPurlinWidth.TabStop = false;
       // 
@@ -76,7 +76,7 @@ namespace SeldeNia.HRBForms.Edit
       this.dbLayerWidth.decimalPlaces = 0;
       this.dbLayerWidth.dValue = 0D;
       resources.ApplyResources(this.dbLayerWidth, "dbLayerWidth");
-      this.dbLayerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dbLayerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dbLayerWidth.Name = "dbLayerWidth";
       this.dbLayerWidth.TabStop = false;
       // 
@@ -180,7 +180,7 @@ namespace SeldeNia.HRBForms.Edit
       this.dbStudWidth.decimalPlaces = 0;
       this.dbStudWidth.dValue = 0D;
       resources.ApplyResources(this.dbStudWidth, "dbStudWidth");
-      this.dbStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dbStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dbStudWidth.Name = "dbStudWidth";
       this.dbStudWidth.Leave += new System.EventHandler(this.doubleBox1_Leave);
       // 
@@ -276,7 +276,7 @@ namespace SeldeNia.HRBForms.Edit
       this.dbOverhang.decimalPlaces = 0;
       this.dbOverhang.dValue = 0D;
       resources.ApplyResources(this.dbOverhang, "dbOverhang");
-      this.dbOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dbOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dbOverhang.Name = "dbOverhang";
       this.dbOverhang.Leave += new System.EventHandler(this.doubleBox1_Leave);
       // 
@@ -292,7 +292,7 @@ namespace SeldeNia.HRBForms.Edit
       this.dbStrapWidth.decimalPlaces = 0;
       this.dbStrapWidth.dValue = 0D;
       resources.ApplyResources(this.dbStrapWidth, "dbStrapWidth");
-      this.dbStrapWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dbStrapWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dbStrapWidth.Name = "dbStrapWidth";
       this.dbStrapWidth.Leave += new System.EventHandler(this.doubleBox1_Leave);
       // 

@@ -49,14 +49,14 @@ namespace SeldeNia.HRBForms.Edit
       {
         NCTreeStructW   nc = mPlugInHRB.Raltalia.getNCTreeStruct;
 
-        mFCW            = new FormularCut(nc, mWallID, ePageTypes.axis);
-        mFCP            = new FormularCut(nc, mPurlinID, ePageTypes.axis);
+        mFCW            = new FormularCut(nc, mWallID, ePageTypes.isNIL);
+        mFCP            = new FormularCut(nc, mPurlinID, ePageTypes.isNIL);
         mWall           = mTF.GetHRBWallFromTree(mWallID, nc, false, false, true);
         // Finde erste V-Layer aus Wand:
         for (int i = 0; i < mWall.myLayers.Count; i++)
         {
           IHrbWall.eILayerTypes typ = mWall.myLayers[i].LayerTyp;
-          if (typ == IHrbWall.eILayerTypes.stud)
+          if (typ == IHrbWall.eILayerTypes.Standard)
           {
             mLayerIdx = i;
             break;
@@ -389,7 +389,7 @@ namespace SeldeNia.HRBForms.Edit
         mBuffer.MoveIDs(id, mPlugInHRB.Raltalia.getNCTreeStruct.GetLastID());
 
         IUndoRedo             ur = mPlugInHRB.Raltalia.newUndoObj;
-        ur.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.Place);
+        ur.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.newBaseObj);
         longArrayW            la = mTF.GetWallLayers(mWallID);
 
         mBuffer.NODE_SetAsCurrent(0);
@@ -406,7 +406,7 @@ namespace SeldeNia.HRBForms.Edit
           mPlugInHRB.Raltalia.getNCTreeStruct.BOUGH_InsertNode(la.ItemVal(mLayerIdx), true, mBuffer, id);
           mPlugInHRB.Raltalia.ViewModell.AddTesselObjToReplaceList(new MBaseObj(id));
           mPlugInHRB.Raltalia.CreateTesselObjForTree(id);
-          ur.AddUndoPartialObj(sss, eInterfaceUndoTyp.Place, id, id);
+          ur.AddUndoPartialObj(sss, eInterfaceUndoTyp.newBaseObj, id, id);
         }
         ur.AddUndoToBaseObj(this.Text);
       }

@@ -346,7 +346,7 @@ namespace SeldeNia.HrbButtons.Howbuttons
       mCreAllPart.Click += new EventHandler(Click_CreAllPart);
       // Both buttons go to position 0 with null as the general button. The first call opens the
       // group and the second closes it.
-      mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.howToolbar, 0, mCreAllPart, null, true, false);
+      mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.TB_HRB_STANDARD_AP, 0, mCreAllPart, null, true, false);
 
       mCreSinglePart = new ButtonItem();
       mCreSinglePart.Tooltip = mCreSinglePart.Text = mCreSinglePart.Name = mHrbPlugin.GetStringFromResMan("CreateSinglePartition");
@@ -355,7 +355,7 @@ namespace SeldeNia.HrbButtons.Howbuttons
       mCreSinglePart.ImageFixedSize = newSize;
       mCreSinglePart.Size = newSize;
       mCreSinglePart.Click += new EventHandler(Click_CreSinglePart);
-      mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.howToolbar, 0, mCreSinglePart, null, false, true);
+      mHrbPlugin.Raltalia.AddButtonToToolbar(VelveRix.eToolbars.TB_HRB_STANDARD_AP, 0, mCreSinglePart, null, false, true);
       // Must run after both buttons exist, since CheckLicense uses both fields.
       CheckLicense();
       }

@@ -117,7 +117,7 @@ namespace SeldeNia.HrbCommands.Create
                 // used so any spot on the wall can be clicked for the first and second points.
                 mModel.mParameter.mPickFilter = null;
                 mModel.mParameter.mUnPickFilter = null;
-                mModel.mParameter.mPickTyp = ePickTypes.all;
+                mModel.mParameter.mPickTyp = ePickTypes.ePICK_CROSSHAIR;
 
             }//try
             catch (Exception exc)
@@ -346,7 +346,7 @@ namespace SeldeNia.HrbCommands.Create
                     if (baseObj.filterNumber == (int)eMachineNumbers.eFLOORINGSTART/*Fenster*/)
                     {
                         // Drawn as transparent green so the wall behind the window stays visible.
-                        baseObj.mBoxTyp = eBoxTypes.transparent;
+                        baseObj.mBoxTyp = eBoxTypes.eTRANSPARENT_GREEN;
                         baseObj.mMaterialItem = 0;
                         mModel.boxCollection.Add(baseObj);
                     }

@@ -71,7 +71,7 @@ namespace SeldeNia.HrbCommands.Create
                         mRaltaliaRef.ClearBoxesFromPlugin();
                         //To rotate the sides of the aperture use PickFilter of 3DRobot
                         mRaltaliaRef.ViewModell.mParameter.mPickFilter = null;
-                        mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.solid;
+                        mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.NCObj3DRobot;
                         // The hovered part is replaced by its parent one level up, and the
                         // aperture attaches there.
                         mComID = mRaltaliaRef.getNCTreeStruct.NODE_GetParentID(mComID,1);
@@ -142,7 +142,7 @@ namespace SeldeNia.HrbCommands.Create
                             mRaltaliaRef.ClearBoxesFromPlugin();
                             mComID = mRaltaliaRef.currentPickedObj.mCurrentTreeID;
                             mP0 = mRaltaliaRef.currentPickedObj.mCurModelPoint;
-                            HighlightComponent(eBoxTypes.box_highlight, mP0, mComID);
+                            HighlightComponent(eBoxTypes.SELECTED, mP0, mComID);
                         }
                         break;
                     case 2:

@@ -47,7 +47,7 @@ namespace SeldeNia.HrbCommands.Create
 			mStepText4 = mPlugInHRB.GetStringFromResMan("Fix_Z_Positiv") + mStepText6;
 
 			mCmdStep = 1;
-			mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.solid;
+			mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.HRB_3DSURFACE;
 			ShowCommandAndStatus();
 		}
 
@@ -239,7 +239,7 @@ namespace SeldeNia.HrbCommands.Create
 
 				if (ptr != null)
 				{
-					ptr.mBoxTyp = eBoxTypes.transparent;
+					ptr.mBoxTyp = eBoxTypes.HRB_PREVIEW;
 					mRaltaliaRef.ClearBoxesFromPlugin();
 					mRaltaliaRef.ViewModell.boxCollection.Add(ptr);
 				}
@@ -250,7 +250,7 @@ namespace SeldeNia.HrbCommands.Create
 
 				mRaltaliaRef.RefreshBoxesFromPlugin();
 				ShowCommandAndStatus();
-				mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.all;
+				mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.HRB_CPOINT_SHIFT;
 			}
 			catch (Exception ex)
 			{
@@ -275,7 +275,7 @@ namespace SeldeNia.HrbCommands.Create
 				mRaltaliaRef.RefreshBoxesFromPlugin();
 				ShowCommandAndStatus();
 				// nur Knoten durch RubberBand
-				mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.all;
+				mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.HRB_CPOINT_UNSHIFT;
 			}
 			catch (Exception ex)
 			{
@@ -347,7 +347,7 @@ namespace SeldeNia.HrbCommands.Create
 							mCmdStep = 5;
 							mStepText5 = mStepText4;
 							mP3 = new VecXYZ(mP2); // im Schrittbetrieb mit dem Sprung liegt der Punkt 2 im positiven Z-Bereich
-							mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.solid; // um die Eingabe von eigentlich keiner Fläche, sondern z.B. CPoint sicher auszuschliessen
+							mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.HRB_3DSURFACE; // um die Eingabe von eigentlich keiner Fläche, sondern z.B. CPoint sicher auszuschliessen
 						}
 						ShowCommandAndStatus();
 					}
@@ -402,7 +402,7 @@ namespace SeldeNia.HrbCommands.Create
 						mRaltaliaRef.ClearBoxesFromPlugin();
 						mRaltaliaRef.RefreshBoxesFromPlugin();
 					}
-					mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.solid;
+					mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.HRB_3DSURFACE;
 					break;
 				case 2:
 					if (mPoints.Count < 2)
@@ -434,7 +434,7 @@ namespace SeldeNia.HrbCommands.Create
 				case 4:
 					mCmdStep = 3;
 					mStepText3 = mPlugInHRB.GetStringFromResMan("Fix_P2_AxisX") + mStepText6;
-					mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.all;
+					mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.HRB_CPOINT_SHIFT;
 
 					ShowCommandAndStatus();
 					break;
@@ -477,7 +477,7 @@ namespace SeldeNia.HrbCommands.Create
 					if (mRaltaliaRef.currentPickedObj != null && mRaltaliaRef.currentPickedObj.mCurInterPoint != null)
 					{
 						mRaltaliaRef.ClearBoxesFromPlugin();
-						HighlightComponent(eBoxTypes.box_highlight, mRaltaliaRef.currentPickedObj.mCurInterPoint.P, mRaltaliaRef.currentPickedObj.mCurrentTreeID);
+						HighlightComponent(eBoxTypes.HRB_PLATE, mRaltaliaRef.currentPickedObj.mCurInterPoint.P, mRaltaliaRef.currentPickedObj.mCurrentTreeID);
 					}
 					mRaltaliaRef.RefreshBoxesFromPlugin();
 					break;
@@ -516,7 +516,7 @@ namespace SeldeNia.HrbCommands.Create
 						MBaseObj ptr = GenerateModelPolygon(0, false);
 						if (ptr != null)
 						{
-							ptr.mBoxTyp = eBoxTypes.transparent;
+							ptr.mBoxTyp = eBoxTypes.HRB_PREVIEW;
 							mRaltaliaRef.ClearBoxesFromPlugin();
 							mRaltaliaRef.ViewModell.boxCollection.Add(ptr);
 						}
@@ -549,7 +549,7 @@ namespace SeldeNia.HrbCommands.Create
 						ComputeTransformMatrix(mRefPlane.N, mRefPlane.P, 5); // 5 cm Preview
 
 						MBaseObj ptr = GenerateModelPolygon(10, true);
-						ptr.mBoxTyp = eBoxTypes.transparent;
+						ptr.mBoxTyp = eBoxTypes.HRB_PREVIEW;
 						mRaltaliaRef.ClearBoxesFromPlugin();
 						mRaltaliaRef.ViewModell.boxCollection.Add(ptr);
 

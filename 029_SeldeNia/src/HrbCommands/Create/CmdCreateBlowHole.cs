@@ -86,7 +86,7 @@ namespace SeldeNia.HrbCommands.Create
 					mPickedWallLayerID = tree.NODE_FindParent(mPickedWallLayerID, 40000, 40009);
 				if (cpo.mCurInterPoint == null)
 				{
-					var form = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mPickedWallLayerID, ePageTypes.axis);
+					var form = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mPickedWallLayerID, ePageTypes.WallLayer);
 					mRefPlane = form.GetPlaneXZ(0);
 					// The plane from the dialog is scaled by 0.01 so it matches the units of the
 					// picked intersection point.
@@ -111,13 +111,13 @@ namespace SeldeNia.HrbCommands.Create
 				mPreviewModel.CreateFromNCTreeStruct(tree2, false);
 				// Relies on the single BORING component giving at least one object; an empty
 				// collection throws and is only logged.
-				mPreviewModel.objCollection[0].mBoxTyp = eBoxTypes.transparent;
+				mPreviewModel.objCollection[0].mBoxTyp = eBoxTypes.HRB_PREVIEW;
 				mPreviewModel.objCollection[0].mMaterialItem = 0;
 				mCmdStep = 2;
 				ShowCommandAndStatus();
 				mModel.mParameter.mPickFilter    = null; 
 				mModel.mParameter.mUnPickFilter  = null;
-				mModel.mParameter.mPickTyp       = ePickTypes.all;
+				mModel.mParameter.mPickTyp       = ePickTypes.HRB_CPOINT_UNSHIFT;
 			}
 			catch (Exception e) { Globals.AddError(e); }
 		}
@@ -261,7 +261,7 @@ namespace SeldeNia.HrbCommands.Create
 					// Highlights again only when the hovered component differs from oldCompoID.
 					if (treeID != oldCompoID)
 					{
-						HighlightComponent(eBoxTypes.box_highlight, mid, treeID);
+						HighlightComponent(eBoxTypes.HRB_SELECTED, mid, treeID);
 						RefreshRaltaLiaBoxes();
 						DeleteRaltaLiaBoxes(treeID);
 						return true;

@@ -38,7 +38,7 @@ namespace SeldeNia.HrbCommands.Create
 			mStepTextExt = mPlugInHRB.GetStringFromResMan("ClickExt");
 			mCmdStep = 1;
 			ShowCommandAndStatus();
-			mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.all;
+			mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.PickPointTypFreeXYZ;
 		}
 		
 		#region metho

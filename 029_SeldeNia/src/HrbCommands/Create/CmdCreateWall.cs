@@ -85,9 +85,9 @@ namespace SeldeNia.HrbCommands.Create
 				IUndoRedo undo = mPlugInHRB.Raltalia.newUndoObj;
 				// The three undo objects must exist before the partial entries are added,
 				// including those added in CompareOldIdsWithNewIds.
-				undo.CreateUndoObject(tree,eInterfaceUndoTyp.Replace);
-				undo.CreateUndoObject(tree,eInterfaceUndoTyp.Delete);
-				undo.CreateUndoObject(tree,eInterfaceUndoTyp.Place);
+				undo.CreateUndoObject(tree,eInterfaceUndoTyp.UNDO_FULL_OBJ);
+				undo.CreateUndoObject(tree,eInterfaceUndoTyp.UNDO_DELETE_OBJ);
+				undo.CreateUndoObject(tree,eInterfaceUndoTyp.UNDO_RECREATE_OBJ);
 				CompareOldIdsWithNewIds(isReadInFromRaltalia,undo);
 				tree.SetPlacingTyp(true);
 				TimberFinderFromTree tf = new TimberFinderFromTree(tree,mPlugInHRB);
@@ -129,7 +129,7 @@ namespace SeldeNia.HrbCommands.Create
 							continue;
 						helpTree = new NCTreeStructW(false);
 						int newNodeID = helpTree.BOUGH_InsertNode(0,true,tree,col[0].mRaltaLiaWallID);
-						undo.AddUndoPartialObj(helpTree,eInterfaceUndoTyp.Replace,col[0].mRaltaLiaWallID,col[0].mRaltaLiaWallID);
+						undo.AddUndoPartialObj(helpTree,eInterfaceUndoTyp.UNDO_FULL_OBJ,col[0].mRaltaLiaWallID,col[0].mRaltaLiaWallID);
 						tree.NODE_SetAsCurrent(col[0].mRaltaLiaWallID);
 						tree.NODE_AttribDelete("WandNr");
 						tree.NODE_AttribSet("WandNr",col[0].WallNumber.ToString(),false);
@@ -141,7 +141,7 @@ namespace SeldeNia.HrbCommands.Create
 					int newWallID = tree.BOUGH_InsertNode(mPlugInHRB.Raltalia.getCurrentBulidSection.Id,false,helpTree,treeIds.ItemVal(0));
 					NCTreeStructW undoTree = new NCTreeStructW(false);
 					int newUndoID = undoTree.BOUGH_InsertNode(0,true,tree,newWallID);
-					undo.AddUndoPartialObj(undoTree,eInterfaceUndoTyp.Delete,newWallID,newWallID);
+					undo.AddUndoPartialObj(undoTree,eInterfaceUndoTyp.UNDO_DELETE_OBJ,newWallID,newWallID);
 					mPlugInHRB.Raltalia.CreateTesselObjForTree(newWallID);
 					
 				}
@@ -154,7 +154,7 @@ namespace SeldeNia.HrbCommands.Create
 					// The old state is copied for undo before the wall is replaced, and the
 					// tessellation is rebuilt afterwards.
 					mPlugInHRB.Raltalia.DeleteTesselObjFromTree(col[0].mRaltaLiaWallID);
-					undo.AddUndoPartialObj(undoTree,eInterfaceUndoTyp.Replace,col[0].mRaltaLiaWallID,col[0].mRaltaLiaWallID);
+					undo.AddUndoPartialObj(undoTree,eInterfaceUndoTyp.UNDO_FULL_OBJ,col[0].mRaltaLiaWallID,col[0].mRaltaLiaWallID);
 					tree.BOUGH_Replace(col[0].mRaltaLiaWallID,helpTree,tree.GetLastID());
 					mPlugInHRB.Raltalia.CreateTesselObjForTree(col[0].mRaltaLiaWallID);
 				}
@@ -220,7 +220,7 @@ namespace SeldeNia.HrbCommands.Create
 							continue;
 						}
 						int parentID = tree.NODE_GetParentID();
-						undo.AddUndoPartialObj(undoTree,eInterfaceUndoTyp.Place,newUndoID,parentID);
+						undo.AddUndoPartialObj(undoTree,eInterfaceUndoTyp.UNDO_RECREATE_OBJ,newUndoID,parentID);
 						mPlugInHRB.Raltalia.DeleteTesselObjFromTree(item);
 						mPlugInHRB.Raltalia.DeleteBough(item);
 					}

@@ -785,7 +785,7 @@ namespace SeldeNia.HrbCommands.Create
                         {
                             // A row gets the surrounding frame only if at least one of its wings
                             // is open and has a placard. Only the first such row gets it.
-                            if (wing.ApertureOpenProz > 0 && wing.mPlacard != eAperPlacard.nothing)
+                            if (wing.ApertureOpenProz > 0 && wing.mPlacard != eAperPlacard.none)
                                 createExternalFrame = true;
 
                             frameHeight = win.mFrameHeight;

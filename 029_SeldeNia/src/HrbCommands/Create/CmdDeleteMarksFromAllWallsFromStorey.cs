@@ -136,7 +136,7 @@ namespace SeldeNia.HrbCommands.Create
 
                 // One undo object covers all walls, so the whole deletion is undone in one step.
                 IUndoRedo undo = mPlugInHRB.Raltalia.newUndoObj;
-                undo.CreateUndoObject(mTree, (eInterfaceUndoTyp)eInterfaceUndoTyp.Replace);
+                undo.CreateUndoObject(mTree, (eInterfaceUndoTyp)eInterfaceUndoTyp.ePARTIALTREE);
 
                 for (int i = 0; i < wallArrLen; i++)
                 {
@@ -179,7 +179,7 @@ namespace SeldeNia.HrbCommands.Create
 
                     mPlugInHRB.Raltalia.DeleteTesselObjFromTree(wallNodeId);
 
-                    undo.AddUndoPartialObj(undoTree, (eInterfaceUndoTyp)eInterfaceUndoTyp.Replace, undoTreeNodeId, undoTreeNodeId);
+                    undo.AddUndoPartialObj(undoTree, (eInterfaceUndoTyp)eInterfaceUndoTyp.ePARTIALTREE, undoTreeNodeId, undoTreeNodeId);
                     // The replace uses undoTreeNodeId, the node id from the second copy. The
                     // marking command uses wallID at this point.
                     mTree.BOUGH_Replace(undoTreeNodeId, wallTree, wallNodeId);

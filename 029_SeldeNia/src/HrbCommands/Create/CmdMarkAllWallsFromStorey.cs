@@ -275,7 +275,7 @@ namespace SeldeNia.HrbCommands.Create
                 if (!IsCalledFromNemetschek)
                 {
                     undo = mPlugInHRB.Raltalia.newUndoObj;
-                    undo.CreateUndoObject(mTree, (eInterfaceUndoTyp)eInterfaceUndoTyp.Replace);
+                    undo.CreateUndoObject(mTree, (eInterfaceUndoTyp)eInterfaceUndoTyp.ePARTIALTREE);
                 }//if
 
                 for (int i = 0; i < wallArrLen; i++)
@@ -332,7 +332,7 @@ namespace SeldeNia.HrbCommands.Create
 
                         // The untouched copy is stored, so undo brings back the wall as it was
                         // before marking.
-                        undo.AddUndoPartialObj(undoTree, (eInterfaceUndoTyp)eInterfaceUndoTyp.Replace, undoTreeNodeId, undoTreeNodeId);
+                        undo.AddUndoPartialObj(undoTree, (eInterfaceUndoTyp)eInterfaceUndoTyp.ePARTIALTREE, undoTreeNodeId, undoTreeNodeId);
                     }//if
 
                   

@@ -88,7 +88,7 @@ namespace SeldeNia.HrbCommands.Create
 						// With no intersection point, the plane comes from the outer page of the
 						// layer. Its point is scaled by 0.01 so it matches the model units used by
 						// the pick points.
-						FormularCut tFc = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mPickedWallLayerID, ePageTypes.axis);
+						FormularCut tFc = new FormularCut(mPlugInHRB.Raltalia.getNCTreeStruct, mPickedWallLayerID, ePageTypes.Außen);
 
 						mRefPlane = tFc.GetPlaneXZ(0);
 						mRefPlane.P *= 0.01;
@@ -124,7 +124,7 @@ namespace SeldeNia.HrbCommands.Create
 
 				// The preview boring is drawn as a dynamic cursor and is moved in
 				// OnMouseMove_Window.
-				mPreviewModel.objCollection[0].mBoxTyp = BeaverDll.eBoxTypes.box_running_cross;
+				mPreviewModel.objCollection[0].mBoxTyp = BeaverDll.eBoxTypes.DynamicCursor;
 				mPreviewModel.objCollection[0].mMaterialItem = 0;
 
 				mCmdStep = 2;
@@ -133,7 +133,7 @@ namespace SeldeNia.HrbCommands.Create
 				// model point.
 				mModel.mParameter.mPickFilter = null;
 				mModel.mParameter.mUnPickFilter = null;
-				mModel.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+				mModel.mParameter.mPickTyp = BeaverDll.ePickTypes.Point;
 			}
 			catch(Exception ex)
 			{
@@ -317,7 +317,7 @@ namespace SeldeNia.HrbCommands.Create
 					if(tid == oldCompoID)
 						return false;
 
-					HighlightComponent(BeaverDll.eBoxTypes.box_highlight, tp, tid);
+					HighlightComponent(BeaverDll.eBoxTypes.WallEdit, tp, tid);
 
 					RefreshRaltaLiaBoxes();
 					// The old highlight is deleted after the new one is drawn, so a highlight is

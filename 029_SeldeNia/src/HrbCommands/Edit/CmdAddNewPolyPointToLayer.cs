@@ -115,7 +115,7 @@ namespace SeldeNia.HrbCommands.Edit
                 mModel.mParameter.mPickFilter = null;
                 mModel.mParameter.mUnPickFilter = null;
                 // Switch picking to lines for the edge selection of step 2.
-                mModel.mParameter.mPickTyp = ePickTypes.lines;
+                mModel.mParameter.mPickTyp = ePickTypes.ptLine;
             }
             catch (Exception exc)
             {
@@ -382,7 +382,7 @@ namespace SeldeNia.HrbCommands.Edit
                         MBaseObj mbbb = tmpso.objCollection[i];
                         if (mbbb == null) continue;
                         if (mbbb.filterNumber != 70001) continue;
-                        mbbb.mBoxTyp = eBoxTypes.box_running_line;
+                        mbbb.mBoxTyp = eBoxTypes.btEdge;
                         mbbb.mMaterialItem = 0;
                         this.mModel.boxCollection.Add(mbbb);
                     }

@@ -95,7 +95,7 @@ namespace SeldeNia.HrbCommands.Edit
                 //at the end.
                 mModel.mParameter.mPickFilter = null;
                 mModel.mParameter.mUnPickFilter = null;
-                mModel.mParameter.mPickTyp = ePickTypes.lines;
+                mModel.mParameter.mPickTyp = ePickTypes.ptLine;
             }
             catch (Exception exc)
             {

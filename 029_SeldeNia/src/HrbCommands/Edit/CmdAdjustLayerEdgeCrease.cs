@@ -43,13 +43,13 @@ namespace SeldeNia.HrbCommands.Edit
         internal override void SetFirstStep()
         {
             // Walls are picked as whole models; step 2 switches to faces.
-            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.solid;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.eptModel;
             base.SetFirstStep();
         }
 
         internal override void SetSecondStep()
         {
-            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.solid;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.eptFaces;
             base.SetSecondStep();
         }
 
@@ -57,7 +57,7 @@ namespace SeldeNia.HrbCommands.Edit
         {
             try
             {
-                mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.solid;
+                mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.eptModel;
                 // A click in step 3 with no face under the cursor goes back one step instead of
                 // opening the dialog.
                 if (mRefPlane == null)
@@ -181,7 +181,7 @@ namespace SeldeNia.HrbCommands.Edit
                         {
                             if (pickObj.mCurInterPoint != null)
                             {
-                                HighlightComponent(eBoxTypes.box_surface, pickObj.mCurInterPoint.P, pickObj.mCurrentTreeID);
+                                HighlightComponent(eBoxTypes.BoxEtypeWDface, pickObj.mCurInterPoint.P, pickObj.mCurrentTreeID);
                                 mPlugInHRB.Raltalia.RefreshBoxesFromPlugin();
                                 // Relies on HighlightComponent having put the face box at index 0.
                                 mRefPlane = mPlugInHRB.Raltalia.ViewModell.boxCollection[0].mIdentPoint;

@@ -123,7 +123,7 @@ namespace SeldeNia.HrbCommands.Edit
 
                 mCmdStep = 2;
                 ShowCommandAndStatus();
-                mModel.mParameter.mPickTyp = ePickTypes.solid;
+                mModel.mParameter.mPickTyp = ePickTypes.eptModel;
             }
             catch (Exception err2)
             {
@@ -167,7 +167,7 @@ namespace SeldeNia.HrbCommands.Edit
                 IUndoRedo newUndoObj = mPlugInHRB.Raltalia.newUndoObj;
                 // One undo object holds a copy of each layer's node taken before it is changed, so
                 // undoing restores every layer together.
-                newUndoObj.CreateUndoObject(mTree, eInterfaceUndoTyp.Replace);
+                newUndoObj.CreateUndoObject(mTree, eInterfaceUndoTyp.eUNDO_STRUCTURE);
                 if (mAllLayers)
                 {
                     longArrayW lOldLayerIDsInExtWalls = mTimberFinder.GetWallLayers(mWallID);
@@ -178,7 +178,7 @@ namespace SeldeNia.HrbCommands.Edit
                         // store the new state.
                         UNDO_ObjPa.BOUGH_InsertNode(0, true, mTree, lOldLayerIDsInExtWalls.ItemVal(i));
                         ReplaceLayerPolygon(lOldLayerIDsInExtWalls.ItemVal(i), lateDlg.EdgeType);
-                        newUndoObj.AddUndoPartialObj(UNDO_ObjPa, eInterfaceUndoTyp.Replace, lOldLayerIDsInExtWalls.ItemVal(i), lOldLayerIDsInExtWalls.ItemVal(i));
+                        newUndoObj.AddUndoPartialObj(UNDO_ObjPa, eInterfaceUndoTyp.eUNDO_STRUCTURE, lOldLayerIDsInExtWalls.ItemVal(i), lOldLayerIDsInExtWalls.ItemVal(i));
                     }
                 }
                 else
@@ -186,7 +186,7 @@ namespace SeldeNia.HrbCommands.Edit
                     NCTreeStructW myOldStructur = new NCTreeStructW(false);
                     myOldStructur.BOUGH_InsertNode(0, true, mTree, mLayerID);
                     ReplaceLayerPolygon(mLayerID, lateDlg.EdgeType);
-                    newUndoObj.AddUndoPartialObj(myOldStructur, eInterfaceUndoTyp.Replace, mLayerID, mLayerID);
+                    newUndoObj.AddUndoPartialObj(myOldStructur, eInterfaceUndoTyp.eUNDO_STRUCTURE, mLayerID, mLayerID);
                 }
                 newUndoObj.AddUndoToBaseObj(mCommandText);
                 // Goes back to edge picking on the same wall, so several edges can be edited in a

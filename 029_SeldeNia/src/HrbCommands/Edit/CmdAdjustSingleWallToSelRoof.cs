@@ -304,7 +304,7 @@ namespace SeldeNia.HrbCommands.Edit
             for (int i = 40000; i < 40008; i++)
                 mPlugInHRB.Raltalia.ViewModell.mParameter.mUnPickFilter.Add(i);
 
-            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.solid;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.ppPickCompleteObject;
             mPlugInHRB.Raltalia.ViewModell.mParameter.mPickFilter = new intCollection();
 
             // Only IDs 80298 to 80598 can be picked while this filter is active.
@@ -339,7 +339,7 @@ namespace SeldeNia.HrbCommands.Edit
                     // avoids a redraw on every mouse move over the same object.
                     if (CompoID != oldCompoID && curModelPoint != null)
                     {
-                        HighlightComponent(eBoxTypes.box_highlight, curModelPoint, CompoID);
+                        HighlightComponent(eBoxTypes.PickBox, curModelPoint, CompoID);
                         somethingNew = true;
                     }
                 }
@@ -354,7 +354,7 @@ namespace SeldeNia.HrbCommands.Edit
                             // A clone is highlighted so the box type and material of the object in
                             // the model stay unchanged.
                             mbo = mbo.Clone();
-                            mbo.mBoxTyp = eBoxTypes.box_surface;
+                            mbo.mBoxTyp = eBoxTypes.HRBTargetProofSurface;
                             mbo.mMaterialItem = 0;
                             Viewmodell.boxCollection.Add(mbo);
                             somethingNew = true;
@@ -387,14 +387,14 @@ namespace SeldeNia.HrbCommands.Edit
                 if (!mPlugInHRB.Raltalia.DisplayFilter.Find((int)eDisplayFilter.ShowRoofSurfacesFilter))
                 {
                     DisplayFilterItem desc = new DisplayFilterItem((int)eDisplayFilter.ShowRoofSurfacesFilter, true);
-                    desc.mEntrys.Add((int)eBoxTypes.box_surface);
-                    desc.mEntrys.Add((int)eBoxTypes.box_surface);
-                    desc.mEntrys.Add((int)eBoxTypes.box_surface);
-                    desc.mEntrys.Add((int)eBoxTypes.box_surface);
-                    desc.mEntrys.Add((int)eBoxTypes.box_surface);
-                    desc.mEntrys.Add((int)eBoxTypes.box_surface);
-                    desc.mEntrys.Add((int)eBoxTypes.box_surface);
-                    desc.mEntrys.Add((int)eBoxTypes.box_surface);
+                    desc.mEntrys.Add((int)eBoxTypes.HRBCoveringSurface);
+                    desc.mEntrys.Add((int)eBoxTypes.HRBRoofLeftSurface);
+                    desc.mEntrys.Add((int)eBoxTypes.HRBRoofRightSurface);
+                    desc.mEntrys.Add((int)eBoxTypes.HRBRoofTopSurface);
+                    desc.mEntrys.Add((int)eBoxTypes.HRBRoofBottomSurface);
+                    desc.mEntrys.Add((int)eBoxTypes.HRBRoofBackSurface);
+                    desc.mEntrys.Add((int)eBoxTypes.HRBRoofFrontSurface);
+                    desc.mEntrys.Add((int)eBoxTypes.HRBOuterSurface);
                     mPlugInHRB.Raltalia.DisplayFilter.Add(desc);
                     needsRedraw = true;
                 }
@@ -405,14 +405,14 @@ namespace SeldeNia.HrbCommands.Edit
                         needsRedraw = dFlte.mShow = true;
                     // Each Add is called even when needsRedraw is already true, so every missing
                     // type is still added.
-                    needsRedraw = dFlte.Add((int)eBoxTypes.box_surface) ? true : needsRedraw;
-                    needsRedraw = dFlte.Add((int)eBoxTypes.box_surface) ? true : needsRedraw;
-                    needsRedraw = dFlte.Add((int)eBoxTypes.box_surface) ? true : needsRedraw;
-                    needsRedraw = dFlte.Add((int)eBoxTypes.box_surface) ? true : needsRedraw;
-                    needsRedraw = dFlte.Add((int)eBoxTypes.box_surface) ? true : needsRedraw;
-                    needsRedraw = dFlte.Add((int)eBoxTypes.box_surface) ? true : needsRedraw;
-                    needsRedraw = dFlte.Add((int)eBoxTypes.box_surface) ? true : needsRedraw;
-                    needsRedraw = dFlte.Add((int)eBoxTypes.box_surface) ? true : needsRedraw;
+                    needsRedraw = dFlte.Add((int)eBoxTypes.HRBCoveringSurface) ? true : needsRedraw;
+                    needsRedraw = dFlte.Add((int)eBoxTypes.HRBRoofLeftSurface) ? true : needsRedraw;
+                    needsRedraw = dFlte.Add((int)eBoxTypes.HRBRoofRightSurface) ? true : needsRedraw;
+                    needsRedraw = dFlte.Add((int)eBoxTypes.HRBRoofTopSurface) ? true : needsRedraw;
+                    needsRedraw = dFlte.Add((int)eBoxTypes.HRBRoofBottomSurface) ? true : needsRedraw;
+                    needsRedraw = dFlte.Add((int)eBoxTypes.HRBRoofBackSurface) ? true : needsRedraw;
+                    needsRedraw = dFlte.Add((int)eBoxTypes.HRBRoofFrontSurface) ? true : needsRedraw;
+                    needsRedraw = dFlte.Add((int)eBoxTypes.HRBOuterSurface) ? true : needsRedraw;
                 }
 
                 // The solid model is only rebuilt when the filter actually changed.

@@ -239,7 +239,7 @@ namespace SeldeNia.HrbCommands.Edit
                     if (currInt == null || currentID < 0) b = true;
                     if (currentID != oldCompoID && currInt != null)
                     {
-                        HighlightComponent(eBoxTypes.box_highlight, currInt, currentID);
+                        HighlightComponent(eBoxTypes.BoxEtypeWall, currInt, currentID);
                         b = true;
                     }
                 }
@@ -253,7 +253,7 @@ namespace SeldeNia.HrbCommands.Edit
                             // A clone is marked, so the tessellated object in the model keeps its
                             // own box type and colour.
                             obj = obj.Clone();
-                            obj.mBoxTyp = eBoxTypes.box_highlight;
+                            obj.mBoxTyp = eBoxTypes.BoxEtypeSelect;
                             obj.mMaterialItem = 0;
                             if (obj is SymbolObj)
                             {

@@ -289,7 +289,7 @@ namespace SeldeNia.HrbCommands.Edit
                 mPlugInHRB.Raltalia.ViewModell.mParameter.mUnPickFilter.Add(i);
          
             // With poPickOnlyFilter only codes in mPickFilter are pickable.
-            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.solid;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.poPickOnlyFilter;
             mPlugInHRB.Raltalia.ViewModell.mParameter.mPickFilter = new intCollection();
             for (var i = 80298; i < 80599; i++)
                 mPlugInHRB.Raltalia.ViewModell.mParameter.mPickFilter.Add(i);
@@ -313,7 +313,7 @@ namespace SeldeNia.HrbCommands.Edit
                     if ((nCompoId != oldCompoID) && (modelPoint != null))
                     {
 
-                        HighlightComponent(eBoxTypes.box_highlight, modelPoint, nCompoId);
+                        HighlightComponent(eBoxTypes.btMakierung, modelPoint, nCompoId);
                         bNeedRefresh = true;
                     }
                 }
@@ -329,7 +329,7 @@ namespace SeldeNia.HrbCommands.Edit
                             // colour are changed, so the highlight copy is altered and the model's
                             // own object keeps its look.
                             org = org.Clone();
-                            org.mBoxTyp = eBoxTypes.box_running_point;
+                            org.mBoxTyp = eBoxTypes.btRefpoints;
                             org.mMaterialItem = 0;
                             if (org is SymbolObj)
                             {
@@ -350,7 +350,7 @@ namespace SeldeNia.HrbCommands.Edit
                         if (org != null)
                         {
                             org = org.Clone();
-                            org.mBoxTyp = eBoxTypes.box_running_point;
+                            org.mBoxTyp = eBoxTypes.btRefpoints;
                             org.mMaterialItem = 0;
                             model.boxCollection.Add(org);
                             bNeedRefresh = true;

@@ -508,7 +508,7 @@ namespace SeldeNia.HrbCommands.Edit
                 // The undo object is created before any wall is touched. A partial object is added
                 // per wall, and the step is committed once after the loop.
                 IUndoRedo undo = this.mPlugInHRB.Raltalia.newUndoObj;
-                undo.CreateUndoObject(mOrigTree, eInterfaceUndoTyp.Replace);
+                undo.CreateUndoObject(mOrigTree, eInterfaceUndoTyp.UndoTyp_CHANGE);
         
                 List<KeyValue<PolygonW, List<PolygonW>>> changedPolys;
                 changedPolys = null;
@@ -897,7 +897,7 @@ namespace SeldeNia.HrbCommands.Edit
                     // copy is registered for undo, the wall is replaced, and only then is the
                     // display object rebuilt for the same id.
                     mPlugInHRB.Raltalia.DeleteTesselObjFromTree(rollbackID);
-                    undo.AddUndoPartialObj(rollbackTree, eInterfaceUndoTyp.Replace, rollbackID, rollbackID);
+                    undo.AddUndoPartialObj(rollbackTree, eInterfaceUndoTyp.UndoTyp_CHANGE, rollbackID, rollbackID);
                     mOrigTree.BOUGH_Replace(rollbackID, newTree, mOrigTree.GetLastID());
                     mPlugInHRB.Raltalia.CreateTesselObjForTree(rollbackID);
                     dlg.DoIncrementProgbar(intNew);
@@ -2136,7 +2136,7 @@ namespace SeldeNia.HrbCommands.Edit
                         wallTree.NODE_SetMachineNumber(machineNumber);
 
                         // wallLayerNumber is 1-based, while myLayers is 0-based.
-                        if (wall.myLayers[wallLayerNumber - 1].LayerTyp == VelveRix.IHrbWall.eILayerTypes.univers)
+                        if (wall.myLayers[wallLayerNumber - 1].LayerTyp == VelveRix.IHrbWall.eILayerTypes.HRBWALLLAYTYP_MATERIAL)
                         {
                             wallTree.NODE_AttribSet("Material", wall.myLayers[wallLayerNumber - 1].mMatName, true);
                             wallTree.NODE_AttribSet("VisuMat", "Standard", false);
@@ -3398,7 +3398,7 @@ namespace SeldeNia.HrbCommands.Edit
                 if (!oldTree.NODE_SetAsCurrent(oldTimId)) return;
 
                 bool isStudUnderApertur = false;
-                if (wall.myLayers[layercnt - 1].PartitionType == VelveRix.IHrbWall.eIPartition.vertical)
+                if (wall.myLayers[layercnt - 1].PartitionType == VelveRix.IHrbWall.eIPartition.WALLTYPE_STUD)
                 {
                     isStudUnderApertur = this.IsStudUnderAperture(oldTree,oldTimId);
                 }
@@ -3463,11 +3463,11 @@ namespace SeldeNia.HrbCommands.Edit
                 TreeHelper.GetPointMovements(ref x,ref y,ref z ,timberID, tree);
 
                 if (wall.myLayers[layerCnt - 1].PartitionType ==
-                    VelveRix.IHrbWall.eIPartition.vertical)
+                    VelveRix.IHrbWall.eIPartition.WALLTYPE_STUD)
                 {
                     bool flatCut = false;
                     if (wall.myLayers[layerCnt - 1].TimberType ==
-                        DoubleEdit.eComponentDimType.sheet) flatCut = true;
+                        DoubleEdit.eComponentDimType.STUDTYP_FLAT) flatCut = true;
 
                     // Stud layers first get end cuts. Mode 2, and a flat cut for flat studs, are
                     // passed to PlaceCutsOnTimber. Other layers use mode 0.

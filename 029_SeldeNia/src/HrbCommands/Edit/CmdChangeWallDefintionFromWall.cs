@@ -364,7 +364,7 @@ namespace SeldeNia.HrbCommands.Edit
 
                     if (currID != oldCompoID && pickPoint != null)
                     {
-                        HighlightComponent(eBoxTypes.box_highlight, pickPoint, currID);
+                        HighlightComponent(eBoxTypes.Pick, pickPoint, currID);
                         addBox = true;
                     }
                 }
@@ -380,7 +380,7 @@ namespace SeldeNia.HrbCommands.Edit
                         // A clone is changed, so the tessellated model object itself keeps its
                         // material and colour.
                         comp = comp.Clone();
-                        comp.mBoxTyp = eBoxTypes.box_highlight;
+                        comp.mBoxTyp = eBoxTypes.Highlight;
                         comp.mMaterialItem = 0;
                         if (comp is SymbolObj)
                         {

@@ -37,8 +37,8 @@ namespace SeldeNia.HrbCommands.Edit
 
                 // The whole run is one undo object with an add part for each removed wall and a
                 // MemberMoveUndo part for each new wall.
-                undo.CreateUndoObject(tree, eInterfaceUndoTyp.Place);
-                undo.CreateUndoObject(tree, eInterfaceUndoTyp.Replace);
+                undo.CreateUndoObject(tree, eInterfaceUndoTyp.add);
+                undo.CreateUndoObject(tree, eInterfaceUndoTyp.MemberMoveUndo);
 
                 mTf = new TimberFinderFromTree(tree,mPlugInHRB);
 
@@ -169,7 +169,7 @@ namespace SeldeNia.HrbCommands.Edit
                 int newBufferId = bufferTree.BOUGH_InsertNode(0, true, tree, id);
 
                 // delete wall and insert new wall
-                undo.AddUndoPartialObj(bufferTree, eInterfaceUndoTyp.Place, newBufferId, parentId);
+                undo.AddUndoPartialObj(bufferTree, eInterfaceUndoTyp.add, newBufferId, parentId);
 
                 // The tessellation is removed before the node itself; after BOUGH_Delete the id no
                 // longer resolves.
@@ -184,7 +184,7 @@ namespace SeldeNia.HrbCommands.Edit
                 // A copy of the inserted wall is taken using the id returned by the main tree,
                 // because that id can differ from the one in newWall.
                 bufferTree.BOUGH_InsertNode(0, true, tree, newId);
-                undo.AddUndoPartialObj(bufferTree, eInterfaceUndoTyp.Replace, newId, newId);
+                undo.AddUndoPartialObj(bufferTree, eInterfaceUndoTyp.MemberMoveUndo, newId, newId);
 
                 mPlugInHRB.Raltalia.CreateTesselObjForTree(newId);
                     
@@ -274,7 +274,7 @@ namespace SeldeNia.HrbCommands.Edit
                 int bufferId = bufferTree.BOUGH_InsertNode(0, true, tree, id);
 
                 // delete wall and insert new wall
-                undo.AddUndoPartialObj(bufferTree, eInterfaceUndoTyp.Place, bufferId, parentId);
+                undo.AddUndoPartialObj(bufferTree, eInterfaceUndoTyp.add, bufferId, parentId);
                 mPlugInHRB.Raltalia.DeleteTesselObjFromTree(id);
 
                 tree.BOUGH_Delete(id);
@@ -283,7 +283,7 @@ namespace SeldeNia.HrbCommands.Edit
                 //undo for new wall
                 bufferTree = new NCTreeStructW(false);
                 bufferTree.BOUGH_InsertNode(0, true, tree, newId);
-                undo.AddUndoPartialObj(bufferTree, eInterfaceUndoTyp.Replace, newId, newId);
+                undo.AddUndoPartialObj(bufferTree, eInterfaceUndoTyp.MemberMoveUndo, newId, newId);
 
                 mPlugInHRB.Raltalia.CreateTesselObjForTree(newId);
 

@@ -92,7 +92,7 @@ namespace SeldeNia.HrbCommands.Edit
 					CreateMachineUnits(buffer, ids, purIDs, wallIds, mDlgMembers.leftPurlin, mDlgMembers.topPurlin,mDlgMembers.AsBagPurlin, mDlgMembers.Free, mDlgMembers.ARF);
 
 				IUndoRedo undo = mRaltalia.newUndoObj;
-	            undo.CreateUndoObject(tree, eInterfaceUndoTyp.Replace);
+	            undo.CreateUndoObject(tree, eInterfaceUndoTyp.pos);
 
 				bool changed = false;
 				
@@ -105,7 +105,7 @@ namespace SeldeNia.HrbCommands.Edit
 					// The pre-change copy has to be taken before BOUGH_Replace overwrites the wall
 					// with its buffer version.
 					tree.BOUGH_Replace(wallId, buffer, wallId);
-					undo.AddUndoPartialObj(bufTree, eInterfaceUndoTyp.Replace, wallId, wallId);
+					undo.AddUndoPartialObj(bufTree, eInterfaceUndoTyp.pos, wallId, wallId);
 
 					mRaltalia.CreateTesselObjForTree(wallId);
 					changed = true;
@@ -183,7 +183,7 @@ namespace SeldeNia.HrbCommands.Edit
 				{
 					int pl = plateIds.ItemVal(plINum);
 
-					FormularCut plFc = new FormularCut(buffer, pl, ePageTypes.axis);
+					FormularCut plFc = new FormularCut(buffer, pl, ePageTypes.center);
 					// These are the planes of the plate's two faces, at plus and minus half of
 					// sizeY.
 					EqPlane plPlaneYPos = plFc.GetPlaneXZ(plFc.sizeY * 0.5);
@@ -197,7 +197,7 @@ namespace SeldeNia.HrbCommands.Edit
 						// misses the +Y face plane are skipped.
 						if (!buffer.NODE_IsCollision(pl, rafter, .1)) continue;
 
-						FormularCut coFC = new FormularCut(buffer, rafter, ePageTypes.axis);
+						FormularCut coFC = new FormularCut(buffer, rafter, ePageTypes.center);
 						EqRay coAxis = coFC.GetAxis();
 
 						VecXYZ surface = coAxis.InterSection( plPlaneYPos);

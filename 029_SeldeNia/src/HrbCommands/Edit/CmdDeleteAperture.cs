@@ -321,7 +321,7 @@ namespace SeldeNia.HrbCommands.Edit
             for (int i = 40000; i < 40009; i++)
                 mPlugInHRB.Raltalia.ViewModell.mParameter.mUnPickFilter.Add(i);
 
-            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.lines;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.pickContour;
 
             //in this filter only nodes with this design number can be picked
             mPlugInHRB.Raltalia.ViewModell.mParameter.mPickFilter = new intCollection();

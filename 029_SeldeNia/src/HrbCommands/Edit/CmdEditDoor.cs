@@ -354,7 +354,7 @@ namespace SeldeNia.HrbCommands.Edit
             try
             {
                 mModel = mPlugInHRB.Raltalia.ViewModell;
-                mModel.mParameter.mPickTyp = BeaverDll.ePickTypes.all;
+                mModel.mParameter.mPickTyp = BeaverDll.ePickTypes.AllObjects;
                 mModel.mParameter.mPickFilter = new intCollection();
                 mModel.mParameter.mUnPickFilter = new intCollection();
                 mModel.mParameter.mUnPickFilter.Add(10501);
@@ -399,7 +399,7 @@ namespace SeldeNia.HrbCommands.Edit
                         RefreshRaltaLiaBoxes();
                         return false;
                     }
-                    HighlightComponent(BeaverDll.eBoxTypes.transparent, pickPos, id);
+                    HighlightComponent(BeaverDll.eBoxTypes.TransparetBoxMitKantenOhneBodenHell, pickPos, id);
                     RefreshRaltaLiaBoxes();
                     DeleteRaltaLiaBoxes(id);
                     return true;

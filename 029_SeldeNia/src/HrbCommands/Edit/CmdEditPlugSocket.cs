@@ -145,7 +145,7 @@ namespace SeldeNia.HrbCommands.Edit
                     if (id != oldCompoID)
                     {
                         HighlightComponent(
-                            BeaverDll.eBoxTypes.transparent,
+                            BeaverDll.eBoxTypes.TransparetBoxMitKantenOhneBodenHell,
                             pickPos, id);
                         RefreshRaltaLiaBoxes();
                         DeleteRaltaLiaBoxes(id);

@@ -475,7 +475,7 @@ namespace SeldeNia.HrbCommands.Edit
         {
             try
             {
-                FormularCut cut = new FormularCut(mTree, wallID, ePageTypes.axis);
+                FormularCut cut = new FormularCut(mTree, wallID, ePageTypes.First);
                 double dim = cut.sizeY;
                 double Hight = cut.sizeZ;
                 EqRay wallAxis = cut.GetAxis();
@@ -530,7 +530,7 @@ namespace SeldeNia.HrbCommands.Edit
 
                     if (currID != oldCompoID && pickPoint != null)
                     {
-                        HighlightComponent(eBoxTypes.box_highlight, pickPoint, currID);
+                        HighlightComponent(eBoxTypes.Pick, pickPoint, currID);
                         addBox = true;
                     }
                 }
@@ -544,7 +544,7 @@ namespace SeldeNia.HrbCommands.Edit
                             continue;
 
                         comp = comp.Clone();
-                        comp.mBoxTyp = eBoxTypes.box_highlight;
+                        comp.mBoxTyp = eBoxTypes.Highlight;
                         comp.mMaterialItem = 0;
                         if (comp is SymbolObj)
                         {

@@ -112,7 +112,7 @@ namespace SeldeNia.HrbCommands.Edit
                 IUndoRedo aUndo = mPlugInHRB.Raltalia.newUndoObj;
                 // One partial undo object collects every replaced wall, so the whole edit is
                 // undone as a single step.
-                aUndo.CreateUndoObject(aTreeStructW, eInterfaceUndoTyp.Replace);
+                aUndo.CreateUndoObject(aTreeStructW, eInterfaceUndoTyp.Partial);
 
                 List<KeyValue<string, HRBWall>> hlplst = new List<KeyValue<string, HRBWall>>();
 
@@ -209,7 +209,7 @@ namespace SeldeNia.HrbCommands.Edit
                     // ID afterwards, so the view shows the new wall.
                     mPlugInHRB.Raltalia.DeleteTesselObjFromTree(mOriginalWallIDs[i]);
 
-                    aUndo.AddUndoPartialObj(OldWallTree, eInterfaceUndoTyp.Replace,
+                    aUndo.AddUndoPartialObj(OldWallTree, eInterfaceUndoTyp.Partial,
                                         mOriginalWallIDs[i],
                                         mOriginalWallIDs[i]);
                     // replace old wall with the new one

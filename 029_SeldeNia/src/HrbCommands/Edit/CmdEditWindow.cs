@@ -555,7 +555,7 @@ namespace SeldeNia.HrbCommands.Edit
             try
             {
                 this.mModel = this.mPlugInHRB.Raltalia.ViewModell;
-                this.mModel.mParameter.mPickTyp = ePickTypes.lines;
+                this.mModel.mParameter.mPickTyp = ePickTypes.eloppelolfwallhardpolybord;
                 this.mModel.mParameter.mPickFilter = new intCollection();
                 this.mModel.mParameter.mUnPickFilter = new intCollection();
                 this.mModel.mParameter.mUnPickFilter.Add(10501);
@@ -607,7 +607,7 @@ namespace SeldeNia.HrbCommands.Edit
 
                     // The box is drawn, refreshed, and then removed from the stored list, so it is
                     // not shown again on the next move.
-                    this.HighlightComponent(eBoxTypes.box_highlight, currTransPoint, timberID);
+                    this.HighlightComponent(eBoxTypes.ebtBoxPlugin, currTransPoint, timberID);
                     this.RefreshRaltaLiaBoxes();
                     this.DeleteRaltaLiaBoxes(timberID);
                     return true;

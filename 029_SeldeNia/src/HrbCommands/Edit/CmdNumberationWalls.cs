@@ -48,7 +48,7 @@ namespace SeldeNia.HrbCommands.Edit
                 IUndoRedo undo = this.mRaltaliaRef.newUndoObj;
                 // The undo object is created before any change, and each wall's old state is added
                 // to it before its rename.
-                undo.CreateUndoObject(tree as NCTreeStructW, eInterfaceUndoTyp.Replace);
+                undo.CreateUndoObject(tree as NCTreeStructW, eInterfaceUndoTyp.eundo);
                 // The loop index starts at 1 because it becomes the new wall number. Walls are
                 // numbered 1 to Count in the order the tree returns them.
                 for (int i = 1; i <= foundTimbers.Count; i++)
@@ -72,7 +72,7 @@ namespace SeldeNia.HrbCommands.Edit
                     tree.NODE_SetAsCurrent(timberID);
                     tree.NODE_SetName(actName);
                     tree.NODE_AttribSet("WandNr", foundNrString, true);
-                    undo.AddUndoPartialObj(singleTree, eInterfaceUndoTyp.Replace, timberID, timberID);
+                    undo.AddUndoPartialObj(singleTree, eInterfaceUndoTyp.eundo, timberID, timberID);
                 }
                 undo.AddUndoToBaseObj(this.mPlugInHRB.GetStringFromResMan("numberationWalls"));
                 tree.NODE_SetAsCurrent(partID);

@@ -200,7 +200,7 @@ namespace SeldeNia.HrbCommands.Edit
             mPlugInHRB.Raltalia.ViewModell.mParameter.mUnPickFilter.Add(10003);
             // ptShow is set before the pick filter is replaced; together they leave only the types
             // in the pick filter selectable.
-            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.all;
+            mPlugInHRB.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.ptShow;
             // Tafle nur noch pick-bar
             mPlugInHRB.Raltalia.ViewModell.mParameter.mPickFilter = new intCollection();
             mPlugInHRB.Raltalia.ViewModell.mParameter.mPickFilter.Add(10129);

@@ -98,7 +98,7 @@ namespace SeldeNia.HrbCommands.Edit
                             {
                                 // The box is redrawn on every move, so the earlier boxes are
                                 // cleared first to keep only one on screen.
-                                HighlightComponent(eBoxTypes.box, pp.mCurInterPoint.P, pp.mCurrentTreeID);
+                                HighlightComponent(eBoxTypes.BOX_XY, pp.mCurInterPoint.P, pp.mCurrentTreeID);
                                 mRaltaliaRef.RefreshBoxesFromPlugin();
                                 return;
                             }
@@ -151,7 +151,7 @@ namespace SeldeNia.HrbCommands.Edit
                 // cut location.
                 mRaltaliaRef.ViewModell.mParameter.mPickFilter = null;
                 mRaltaliaRef.ViewModell.mParameter.mUnPickFilter = null;
-                mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.all;
+                mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.POINT_ON;
                 ShowCommandAndStatus();
             }
             catch (Exception ex)
@@ -175,7 +175,7 @@ namespace SeldeNia.HrbCommands.Edit
                     if (pm.mCurInterPoint != null)
                     {
                         MBaseObj mbo = mRaltaliaRef.ViewModell.FindTesselObj(pm.mCurrentTreeID);
-                        MBaseObj obj = mbo.CreateBoxElement(eBoxTypes.box, pm.mCurInterPoint.P, mPlugInHRB.Raltalia.getBorderThickness);
+                        MBaseObj obj = mbo.CreateBoxElement(eBoxTypes.BOX_XY, pm.mCurInterPoint.P, mPlugInHRB.Raltalia.getBorderThickness);
 
                         // The box's identifying point is scaled by 100 to form the plane used for
                         // the cut.
@@ -347,8 +347,8 @@ namespace SeldeNia.HrbCommands.Edit
                     // Both undo entries are recorded while the tree still holds the original wall.
                     // The order of the steps that follow must match these entries: copy the old
                     // wall, replace it with wall 1, then insert wall 2.
-                    iUndo.CreateUndoObject(tree, eInterfaceUndoTyp.Delete);
-                    iUndo.CreateUndoObject(tree, eInterfaceUndoTyp.Place);
+                    iUndo.CreateUndoObject(tree, eInterfaceUndoTyp.actionDeleteObjekt);
+                    iUndo.CreateUndoObject(tree, eInterfaceUndoTyp.actionInsertObjekt);
                     mRaltaliaRef.DeleteTesselObjFromTree(mWallID);
 
                     NCTreeStructW dummyTree = new NCTreeStructW(false);
@@ -356,13 +356,13 @@ namespace SeldeNia.HrbCommands.Edit
                     dummyTree.BOUGH_InsertNode(0, true, tree, mWallID);
                     // Wall 1 takes over the original node ID, so mWallID now refers to wall 1.
                     tree.BOUGH_Replace(mWallID, mBufferTree, w1ID);
-                    iUndo.AddUndoPartialObj(dummyTree, eInterfaceUndoTyp.Delete, mWallID, mWallID);
+                    iUndo.AddUndoPartialObj(dummyTree, eInterfaceUndoTyp.actionDeleteObjekt, mWallID, mWallID);
 
                     // Wall 2 is inserted under the same parent and receives a new ID, w3ID.
                     int w3ID = tree.BOUGH_InsertNode(parentID, false, mBufferTree, w2ID, true);
                     dummyTree = new NCTreeStructW(false);
                     dummyTree.BOUGH_InsertNode(0, true, tree, w3ID);
-                    iUndo.AddUndoPartialObj(dummyTree, eInterfaceUndoTyp.Place, w3ID, w3ID);
+                    iUndo.AddUndoPartialObj(dummyTree, eInterfaceUndoTyp.actionInsertObjekt, w3ID, w3ID);
 
 
                     iUndo.AddUndoToBaseObj(mCommandText);

@@ -119,7 +119,7 @@ namespace SeldeNia.HrbCommands.Edit
                 // point anywhere.
                 mRaltaliaRef.ViewModell.mParameter.mPickFilter  = null;
                 mRaltaliaRef.ViewModell.mParameter.mUnPickFilter  = null;
-                mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.all;
+                mRaltaliaRef.ViewModell.mParameter.mPickTyp = ePickTypes.COORD_2D;
 
                 ShowCommandAndStatus();
             }
@@ -249,8 +249,8 @@ namespace SeldeNia.HrbCommands.Edit
 
                 // The undo objects are created before the tree changes. The old wall is copied out
                 // before it is replaced by the lower wall.
-                undoList.CreateUndoObject(tree, eInterfaceUndoTyp.Place);
-                undoList.CreateUndoObject(tree, eInterfaceUndoTyp.Replace);
+                undoList.CreateUndoObject(tree, eInterfaceUndoTyp.INSERTNODE);
+                undoList.CreateUndoObject(tree, eInterfaceUndoTyp.REPLACENODE);
 
                 mRaltaliaRef.DeleteTesselObjFromTree(mWallID);
 
@@ -262,14 +262,14 @@ namespace SeldeNia.HrbCommands.Edit
                 // inserted as a new sibling under the same parent.
                 tree.BOUGH_Replace(mWallID, mBufferTree, wall1ID);
 
-                undoList.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.Place, mWallID, mWallID);
+                undoList.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.INSERTNODE, mWallID, mWallID);
 
                 // insert new wall 
                 int newWall                 = tree.BOUGH_InsertNode(wallPID, false, mBufferTree, wall2ID, true);
 
                 undoTree       = new NCTreeStructW(false);
                 undoTree.BOUGH_InsertNode(0, true, tree, newWall);
-                undoList.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.Replace, newWall, newWall);
+                undoList.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.REPLACENODE, newWall, newWall);
 
                 undoList.AddUndoToBaseObj(mCommandText);
 
@@ -675,12 +675,12 @@ namespace SeldeNia.HrbCommands.Edit
                                 polyLay, xa, ya, null, mX, nodeID, newNodeID, sNr);
                         else
                         {
-                            FormularCut form            = new FormularCut(tree, timberID, ePageTypes.axis);
+                            FormularCut form            = new FormularCut(tree, timberID, ePageTypes.RECTANGULARTIMBER);
 
                             EqPlane pL                  = form.GetPlaneXY(0);
                             pL.P                        = matInv.MultPoint(pL.P);
 
-                            FormularCut formN           = new FormularCut(newTree, newNodeID, ePageTypes.axis);
+                            FormularCut formN           = new FormularCut(newTree, newNodeID, ePageTypes.AXIAL);
                             EqRay axis                  = formN.GetAxis();
                             // The axis direction is reversed by swapping its end points before
                             // sawing.

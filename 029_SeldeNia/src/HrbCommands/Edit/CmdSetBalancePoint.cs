@@ -65,7 +65,7 @@ namespace SeldeNia.HrbCommands.Edit
                     // Boxes are cleared before each highlight so only the object under the cursor
                     // stays marked.
                     this.mRaltalia.ClearBoxesFromPlugin();
-                    base.HighlightComponent(eBoxTypes.box_highlight, this.mRaltalia.currentPickedObj.mCurModelPoint, this.mRaltalia.currentPickedObj.mCurrentTreeID);
+                    base.HighlightComponent(eBoxTypes.SELECT, this.mRaltalia.currentPickedObj.mCurModelPoint, this.mRaltalia.currentPickedObj.mCurrentTreeID);
                     this.mRaltalia.RefreshBoxesFromPlugin();
                 }
             }
@@ -149,8 +149,8 @@ namespace SeldeNia.HrbCommands.Edit
                 // object.
                 ws.BOUGH_InsertNode(0x0, true, this.mRaltalia.getNCTreeStruct, num3);
                 IUndoRedo newUndoObj = this.mRaltalia.newUndoObj;
-                newUndoObj.CreateUndoObject(this.mRaltalia.getNCTreeStruct, eInterfaceUndoTyp.Replace);
-                newUndoObj.AddUndoPartialObj(ws, eInterfaceUndoTyp.Replace, num3, num3);
+                newUndoObj.CreateUndoObject(this.mRaltalia.getNCTreeStruct, eInterfaceUndoTyp.OBJECT_CHANGE);
+                newUndoObj.AddUndoPartialObj(ws, eInterfaceUndoTyp.OBJECT_CHANGE, num3, num3);
                 newUndoObj.AddUndoToBaseObj("");
                 this.mRaltalia.RefreshSolidModelFromPlugin(false);
             }

@@ -186,7 +186,7 @@ namespace SeldeNia.HrbCommands.Edit
 
                     if (compoID != oldCompoID && corner != null)
                     {
-                        HighlightComponent(eBoxTypes.box_highlight, corner, compoID);
+                        HighlightComponent(eBoxTypes.bt_Zone, corner, compoID);
                         HasVis = true;
                     }
                 }
@@ -198,7 +198,7 @@ namespace SeldeNia.HrbCommands.Edit
                         MBaseObj mbao = vwm.FindTesselObj(id);
                         if (mbao != null)
                         {
-                            HighlightComponent(eBoxTypes.box_highlight, mbao.globalMatrix.GetXAxis(1.0).Org, id);
+                            HighlightComponent(eBoxTypes.bt_Timber, mbao.globalMatrix.GetXAxis(1.0).Org, id);
                             HasVis = true;
                         }
                     }
@@ -232,7 +232,7 @@ namespace SeldeNia.HrbCommands.Edit
                 }
 
                 VelveRix.IUndoRedo undoObj = mPlugInHRB.Raltalia.newUndoObj;
-                undoObj.CreateUndoObject(mProjectTree, VelveRix.eInterfaceUndoTyp.Replace);
+                undoObj.CreateUndoObject(mProjectTree, VelveRix.eInterfaceUndoTyp.iutModify);
 
                 foreach (int id in mPickedIds)
                 {
@@ -257,7 +257,7 @@ namespace SeldeNia.HrbCommands.Edit
                     mProjectTree.NODE_SetAsCurrent(id);
                     mProjectTree.NODE_SetName(wallName);
                     mProjectTree.NODE_AttribSet("WandNr", actWall_Str, true);
-                    undoObj.AddUndoPartialObj(ncts2, VelveRix.eInterfaceUndoTyp.Replace, id, id);
+                    undoObj.AddUndoPartialObj(ncts2, VelveRix.eInterfaceUndoTyp.iutModify, id, id);
                 }
                 // All renamed walls go into one undo entry, so a single undo restores every wall.
                 undoObj.AddUndoToBaseObj(mPlugInHRB.GetStringFromResMan("numberationWalls"));

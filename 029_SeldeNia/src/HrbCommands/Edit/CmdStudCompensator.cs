@@ -83,7 +83,7 @@ namespace SeldeNia.HrbCommands.Edit
                                     if (item2 != null)
                                     {
                                         item2 = item2.Clone();
-                                        item2.mBoxTyp = eBoxTypes.box_surface_strips;
+                                        item2.mBoxTyp = eBoxTypes.LAYER_PARTITION;
                                         item2.mMaterialItem = 0x0;
                                         viewModell.boxCollection.Add(item2);
                                     }
@@ -133,7 +133,7 @@ namespace SeldeNia.HrbCommands.Edit
                 if ((!base.IsCalledFromNemetschek) && !toHighlight)
                 {
                     newUndoObj = base.mPlugInHRB.Raltalia.newUndoObj;
-                    newUndoObj.CreateUndoObject(this.mTree, eInterfaceUndoTyp.Replace);
+                    newUndoObj.CreateUndoObject(this.mTree, eInterfaceUndoTyp.HRB_WALL);
                 }
                 for (int j = 0; j < bwids.Count; j++)
                 {
@@ -156,7 +156,7 @@ namespace SeldeNia.HrbCommands.Edit
                         if (!base.IsCalledFromNemetschek)
                         {
                             base.mPlugInHRB.Raltalia.DeleteTesselObjFromTree(id);
-                            newUndoObj.AddUndoPartialObj(ws, eInterfaceUndoTyp.Replace, num4, num4);
+                            newUndoObj.AddUndoPartialObj(ws, eInterfaceUndoTyp.HRB_WALL, num4, num4);
                             base.mPlugInHRB.Raltalia.CreateTesselObjForTree(id);
                         }
                     }

@@ -308,7 +308,7 @@ namespace SeldeNia.HrbCommands.Edit
         {
             try
             {
-                FormularCut cut = new FormularCut(this.mPufferTree, this.mPufferID, ePageTypes.axis);
+                FormularCut cut = new FormularCut(this.mPufferTree, this.mPufferID, ePageTypes.MODUL);
                 return cut.GetAxis(moveY, 0.0);
             }
             catch (Exception exception)

@@ -174,7 +174,7 @@ namespace SeldeNia.HrbCommands.Edit
 				if (!IsCalledFromNemetschek)
 				{
 					undoObject = this.mPlugInHRB.Raltalia.newUndoObj;
-					undoObject.CreateUndoObject(mTree, eInterfaceUndoTyp.Replace);
+					undoObject.CreateUndoObject(mTree, eInterfaceUndoTyp.iUTWholeModel);
 				}
 				////////////////////////////////////////////////////////////
 				//  work through all walls of the storey
@@ -216,7 +216,7 @@ namespace SeldeNia.HrbCommands.Edit
 						// built afterwards. The replaced bough keeps the same node under the
 						// original id.
 						this.mPlugInHRB.Raltalia.DeleteTesselObjFromTree(wallRootID);
-						undoObject.AddUndoPartialObj(oldWall, eInterfaceUndoTyp.Replace,
+						undoObject.AddUndoPartialObj(oldWall, eInterfaceUndoTyp.iUTWholeModel,
 							oldWallRootID, oldWallRootID);
 					}
 					mTree.BOUGH_Replace(iD, theWall, wallRootID);
@@ -356,12 +356,12 @@ namespace SeldeNia.HrbCommands.Edit
 					//  Get the target geometry
 					////////////////////////////////////////////////////////////////////////////
 					int targetID = targets.ItemVal(i);
-					FormularCut fcTargetTop = new FormularCut(tree, targetID, ePageTypes.top_4);
+					FormularCut fcTargetTop = new FormularCut(tree, targetID, ePageTypes.ptTop);
 					EqPlane pTargetTop = fcTargetTop.GetPlaneXY(0);
 					// This is the target axis halfway across its width on the top page. It is the
 					// reference the sounder projections measure against.
 					EqRay raxis = fcTargetTop.GetAxis(fcTargetTop.sizeY * 0.5, 0);
-					FormularCut fcTargetFront = new FormularCut(tree, targetID, ePageTypes.front_5);
+					FormularCut fcTargetFront = new FormularCut(tree, targetID, ePageTypes.ptFront);
 					EqPlane pTargetFront = fcTargetFront.GetPlaneXY(0);
 					EqRay raxisFront = fcTargetFront.GetAxis(fcTargetFront.sizeY * 0.5, 0);
 
@@ -396,7 +396,7 @@ namespace SeldeNia.HrbCommands.Edit
 								//  Get the pillar
 								////////////////////////////////////////////////////////////////////////////
 								int pillarID = pillars.ItemVal(p);
-								FormularCut fcPillar = new FormularCut(tree, pillarID, ePageTypes.axis);
+								FormularCut fcPillar = new FormularCut(tree, pillarID, ePageTypes.ptDefault);
 								EqRay rTrimFront = fcPillar.GetAxis(fcPillar.sizeY * 0.5, fcPillar.sizeZ * 0.5);
 								EqRay rTrimTop = fcPillar.GetAxis(-fcPillar.sizeY * 0.5, -fcPillar.sizeZ * 0.5);
 
@@ -698,10 +698,10 @@ namespace SeldeNia.HrbCommands.Edit
 						tree.CNC_UnitSetParameter("T", lapWidth);
 						tree.CNC_UnitSetParameter("L", lapLength);
 						tree.CNC_UnitSetParameter("RL", 1);
-						if (fcTarget.page == ePageTypes.top_4)
-							tree.CNC_SetReferencePage((int)ePageTypes.top_4);
+						if (fcTarget.page == ePageTypes.ptTop)
+							tree.CNC_SetReferencePage((int)ePageTypes.ptTop);
 						else
-							tree.CNC_SetReferencePage((int)ePageTypes.front_5);
+							tree.CNC_SetReferencePage((int)ePageTypes.ptFront);
 					}
 					if (!onlyCheck)
 					{

@@ -212,7 +212,7 @@ namespace SeldeNia.HrbCommands.Edit
                     // than last time.
                     if (pickID != oldCompoID && ptSurface != null)
                     {
-                        HighlightComponent(eBoxTypes.box_highlight, ptSurface, pickID);
+                        HighlightComponent(eBoxTypes.SELECTED, ptSurface, pickID);
                         retVal = true;
                     }
                 }
@@ -261,7 +261,7 @@ namespace SeldeNia.HrbCommands.Edit
                         return false;
                 }
                 tesselObj = tesselObj.Clone();
-                tesselObj.mBoxTyp = eBoxTypes.box;
+                tesselObj.mBoxTyp = eBoxTypes.REQUEST_BOX;
                 tesselObj.mMaterialItem = 0;
                 mPlugInHRB.Raltalia.ViewModell.boxCollection.Add(tesselObj);
                 return true;

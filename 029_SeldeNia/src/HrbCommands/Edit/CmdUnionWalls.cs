@@ -31,8 +31,8 @@ namespace SeldeNia.HrbCommands.Edit
             try
             {
                 if (!WalltypeIsValid()) return;
-                FormularCut fcWall1 = new FormularCut(mProjectTree, mWallID1, ePageTypes.axis);
-                FormularCut fcWall2 = new FormularCut(mProjectTree, mWallID2, ePageTypes.axis);
+                FormularCut fcWall1 = new FormularCut(mProjectTree, mWallID1, ePageTypes.eWall);
+                FormularCut fcWall2 = new FormularCut(mProjectTree, mWallID2, ePageTypes.eWall);
                 EqRay r1 = fcWall1.GetAxis();
                 EqRay r2 = fcWall2.GetAxis();
                 VecXYZ w1Dir = VecXYZ.Normalize(r1.Dir);
@@ -182,19 +182,19 @@ namespace SeldeNia.HrbCommands.Edit
                 mPlugInHRB.Raltalia.DeleteTesselObjFromTree(mWallID1);
                 mPlugInHRB.Raltalia.DeleteTesselObjFromTree(mWallID2);
                 IUndoRedo undo = mPlugInHRB.Raltalia.newUndoObj;
-                undo.CreateUndoObject(mProjectTree, eInterfaceUndoTyp.Replace);
-                undo.CreateUndoObject(mProjectTree, eInterfaceUndoTyp.Place);
+                undo.CreateUndoObject(mProjectTree, eInterfaceUndoTyp.eInterfacePickObject);
+                undo.CreateUndoObject(mProjectTree, eInterfaceUndoTyp.eInterfaceInsertPart);
                 NCTreeStructW deleteWall = new NCTreeStructW(false);
                 // The second wall is copied into the undo record before it is deleted, so undo can
                 // put it back under its old parent.
                 deleteWall.BOUGH_InsertNode(0, true, mProjectTree, mWallID2);
                 int parID = mProjectTree.NODE_GetParentID(mWallID2);
-                undo.AddUndoPartialObj(deleteWall, eInterfaceUndoTyp.Place, mWallID2, parID);
+                undo.AddUndoPartialObj(deleteWall, eInterfaceUndoTyp.eInterfaceInsertPart, mWallID2, parID);
                 mProjectTree.BOUGH_Delete(mWallID2);
 
                 NCTreeStructW undoStruct = new NCTreeStructW(false);
                 undoStruct.BOUGH_InsertNode(0, true, mProjectTree, mWallID1);
-                undo.AddUndoPartialObj(undoStruct, eInterfaceUndoTyp.Replace, mWallID1, mWallID1);
+                undo.AddUndoPartialObj(undoStruct, eInterfaceUndoTyp.eInterfacePickObject, mWallID1, mWallID1);
                 
                 // The replace keeps the first wall's ID, so the new wall takes its place in the
                 // tree, and the view rebuild below uses that same ID.

@@ -234,7 +234,7 @@ namespace SeldeNia.HrbCommands.Edit
                         // "Wand 12" gives "12".
                         string[] pickednumber = mTree.NODE_GetName().Split(' ');
                         string number = pickednumber[pickednumber.Length - 1];
-                        FormularCut myfsys = new FormularCut(mTree, mPickedIds[j].mKey, ePageTypes.axis);
+                        FormularCut myfsys = new FormularCut(mTree, mPickedIds[j].mKey, ePageTypes.UNKNOWN);
                         EqRay axis = myfsys.GetAxis();
 
                         int rivID = mTree.NODE_GetParentID(mPickedIds[j].mKey, 1);
@@ -430,7 +430,7 @@ namespace SeldeNia.HrbCommands.Edit
         {
             try
             {
-                FormularCut formularCut = new FormularCut(mTree, wallID, ePageTypes.axis);                
+                FormularCut formularCut = new FormularCut(mTree, wallID, ePageTypes.UNKNOWN);                
                 double holzbreite = formularCut.sizeY;
                 double hoehe = formularCut.sizeZ;
                 EqRay newAxe = formularCut.GetAxis();
@@ -480,7 +480,7 @@ namespace SeldeNia.HrbCommands.Edit
                         retVal = true;
                     if (pickID != oldCompoID && ptSurface != null)
                     {
-                        HighlightComponent(eBoxTypes.box_highlight, ptSurface, pickID);
+                        HighlightComponent(eBoxTypes.SELECTED, ptSurface, pickID);
                         retVal = true;
 
                     }
@@ -495,7 +495,7 @@ namespace SeldeNia.HrbCommands.Edit
                         if (var != null)
                         {
                             var = var.Clone();
-                            var.mBoxTyp = eBoxTypes.box;
+                            var.mBoxTyp = eBoxTypes.REQUEST_BOX;
                             var.mMaterialItem = 0;
                             // Symbol objects are drawn in their own color, which is set to red so
                             // they stand out as selected.

@@ -65,7 +65,7 @@ namespace SeldeNia.HRBForms.Apertures
       this.dblBottom.decimalPlaces = 0;
       this.dblBottom.dValue = 0D;
       resources.ApplyResources(this.dblBottom, "dblBottom");
-      this.dblBottom.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dblBottom.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dblBottom.Name = "dblBottom";
       // 
       // dblTop
@@ -74,7 +74,7 @@ namespace SeldeNia.HRBForms.Apertures
       this.dblTop.decimalPlaces = 0;
       this.dblTop.dValue = 0D;
       resources.ApplyResources(this.dblTop, "dblTop");
-      this.dblTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dblTop.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dblTop.Name = "dblTop";
       // 
       // dblRight
@@ -83,7 +83,7 @@ namespace SeldeNia.HRBForms.Apertures
       this.dblRight.decimalPlaces = 0;
       this.dblRight.dValue = 0D;
       resources.ApplyResources(this.dblRight, "dblRight");
-      this.dblRight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dblRight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dblRight.Name = "dblRight";
       // 
       // dblLeft
@@ -92,7 +92,7 @@ namespace SeldeNia.HRBForms.Apertures
       this.dblLeft.decimalPlaces = 0;
       this.dblLeft.dValue = 0D;
       resources.ApplyResources(this.dblLeft, "dblLeft");
-      this.dblLeft.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dblLeft.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dblLeft.Name = "dblLeft";
       // 
       // lblBottom
@@ -129,7 +129,7 @@ namespace SeldeNia.HRBForms.Apertures
       this.dblBottom2.decimalPlaces = 0;
       this.dblBottom2.dValue = 0D;
       resources.ApplyResources(this.dblBottom2, "dblBottom2");
-      this.dblBottom2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dblBottom2.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dblBottom2.Name = "dblBottom2";
       // 
       // dblTop2
@@ -138,7 +138,7 @@ namespace SeldeNia.HRBForms.Apertures
       this.dblTop2.decimalPlaces = 0;
       this.dblTop2.dValue = 0D;
       resources.ApplyResources(this.dblTop2, "dblTop2");
-      this.dblTop2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dblTop2.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dblTop2.Name = "dblTop2";
       // 
       // dblRight2
@@ -147,7 +147,7 @@ namespace SeldeNia.HRBForms.Apertures
       this.dblRight2.decimalPlaces = 0;
       this.dblRight2.dValue = 0D;
       resources.ApplyResources(this.dblRight2, "dblRight2");
-      this.dblRight2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dblRight2.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dblRight2.Name = "dblRight2";
       // 
       // dblLeft2
@@ -156,7 +156,7 @@ namespace SeldeNia.HRBForms.Apertures
       this.dblLeft2.decimalPlaces = 0;
       this.dblLeft2.dValue = 0D;
       resources.ApplyResources(this.dblLeft2, "dblLeft2");
-      this.dblLeft2.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+      this.dblLeft2.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
       this.dblLeft2.Name = "dblLeft2";
       // 
       // lblBottom2

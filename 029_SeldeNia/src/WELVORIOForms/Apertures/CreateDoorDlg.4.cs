@@ -260,7 +260,7 @@ namespace SeldeNia.HRBForms.Apertures
                 // The wall is made current so that FormularCut and its axis refer to this wall.
                 mPlugInHRB.Raltalia.getNCTreeStruct.NODE_SetAsCurrent(mWallID);
 
-                BeaverDll.Common.FormularCut f = new BeaverDll.Common.FormularCut(mProjectTree, mWallID, BeaverDll.Common.ePageTypes.axis);
+                BeaverDll.Common.FormularCut f = new BeaverDll.Common.FormularCut(mProjectTree, mWallID, BeaverDll.Common.ePageTypes.singlePicture);
 
                 BeaverDll.Common.EqRay AxisLine = f.GetAxis();
 

@@ -338,7 +338,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbFrameDisplace.decimalPlaces = 0;
 			this.dbFrameDisplace.dValue = 10;
 			resources.ApplyResources(this.dbFrameDisplace, "dbFrameDisplace");
-			this.dbFrameDisplace.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbFrameDisplace.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
 			this.dbFrameDisplace.Name = "dbFrameDisplace";
 			// 
 			// grbFiller
@@ -433,7 +433,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblSideStudWidth.decimalPlaces = 0;
 			this.dblSideStudWidth.dValue = 6;
 			resources.ApplyResources(this.dblSideStudWidth, "dblSideStudWidth");
-			this.dblSideStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblSideStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
 			this.dblSideStudWidth.Name = "dblSideStudWidth";
 			// 
 			// dblFillerWidth
@@ -442,7 +442,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblFillerWidth.decimalPlaces = 0;
 			this.dblFillerWidth.dValue = 6;
 			resources.ApplyResources(this.dblFillerWidth, "dblFillerWidth");
-			this.dblFillerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblFillerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
 			this.dblFillerWidth.Name = "dblFillerWidth";
 			// 
 			// grbExchange
@@ -538,7 +538,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblLintelWidth.decimalPlaces = 0;
 			this.dblLintelWidth.dValue = 6;
 			resources.ApplyResources(this.dblLintelWidth, "dblLintelWidth");
-			this.dblLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
 			this.dblLintelWidth.Name = "dblLintelWidth";
 			// 
 			// dblParabetWidth
@@ -547,7 +547,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblParabetWidth.decimalPlaces = 0;
 			this.dblParabetWidth.dValue = 6;
 			resources.ApplyResources(this.dblParabetWidth, "dblParabetWidth");
-			this.dblParabetWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblParabetWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
 			this.dblParabetWidth.Name = "dblParabetWidth";
 			// 
 			// tbxName
@@ -681,7 +681,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblDoorWidth.decimalPlaces = 0;
 			this.dblDoorWidth.dValue = 101;
 			resources.ApplyResources(this.dblDoorWidth, "dblDoorWidth");
-			this.dblDoorWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblDoorWidth.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
 			this.dblDoorWidth.Name = "dblDoorWidth";
 			// 
 			// dblDoorHeight
@@ -690,7 +690,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblDoorHeight.decimalPlaces = 0;
 			this.dblDoorHeight.dValue = 201;
 			resources.ApplyResources(this.dblDoorHeight, "dblDoorHeight");
-			this.dblDoorHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblDoorHeight.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
 			this.dblDoorHeight.Name = "dblDoorHeight";
 			this.dblDoorHeight.Leave += new System.EventHandler(this.dbl_Leave);
 			// 
@@ -700,7 +700,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblDoorLintel.decimalPlaces = 0;
 			this.dblDoorLintel.dValue = 201;
 			resources.ApplyResources(this.dblDoorLintel, "dblDoorLintel");
-			this.dblDoorLintel.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblDoorLintel.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
 			this.dblDoorLintel.Name = "dblDoorLintel";
 			this.dblDoorLintel.Leave += new System.EventHandler(this.dbl_Leave);
 			// 
@@ -710,7 +710,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblDoorParapet.decimalPlaces = 0;
 			this.dblDoorParapet.dValue = 0;
 			resources.ApplyResources(this.dblDoorParapet, "dblDoorParapet");
-			this.dblDoorParapet.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblDoorParapet.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
 			this.dblDoorParapet.Name = "dblDoorParapet";
 			this.dblDoorParapet.Leave += new System.EventHandler(this.dbl_Leave);
 			// 
@@ -720,7 +720,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblPlacePoint.decimalPlaces = 0;
 			this.dblPlacePoint.dValue = 0;
 			resources.ApplyResources(this.dblPlacePoint, "dblPlacePoint");
-			this.dblPlacePoint.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblPlacePoint.MeasureTyp = DoubleEdit.eMeasureTyp.MilliMeter;
 			this.dblPlacePoint.Name = "dblPlacePoint";
 			// 
 			// btnEnlarge
@@ -1050,7 +1050,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.bv3dcVorschau.backColorD3D = System.Drawing.Color.AliceBlue;
 			this.bv3dcVorschau.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 			this.bv3dcVorschau.command = null;
-			this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.texture;
+			this.bv3dcVorschau.displayMode = BeaverDll.eDisplayModes.Shaded;
 			this.bv3dcVorschau.IsCalledFromDormebex = false;
 			this.bv3dcVorschau.Name = "bv3dcVorschau";
 			this.bv3dcVorschau.objectOrigin = fXYZ1;

@@ -419,7 +419,7 @@ namespace SeldeNia.HRBForms.Apertures
                 if (pnts == null || pnts.Count == 0)
                     return;
                 mPlugInHRB.Raltalia.getNCTreeStruct.NODE_SetAsCurrent(mWallID);
-                FormularCut fCut = new FormularCut(mProjectTree, mWallID, ePageTypes.top_4);
+                FormularCut fCut = new FormularCut(mProjectTree, mWallID, ePageTypes.grundriss);
                 EqRay ray = fCut.GetAxis();
                 if (mClickedBtn.Name == "btnWidth")
                 {

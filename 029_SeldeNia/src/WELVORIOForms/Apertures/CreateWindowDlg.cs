@@ -535,7 +535,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbFreeLintelHeight.dValue = 0;
 			this.dbFreeLintelHeight.ForeColor = System.Drawing.SystemColors.ControlText;
 			resources.ApplyResources(this.dbFreeLintelHeight, "dbFreeLintelHeight");
-			this.dbFreeLintelHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbFreeLintelHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbFreeLintelHeight.Name = "dbFreeLintelHeight";
 			this.dbFreeLintelHeight.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -546,7 +546,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbFreeLintelWidth.decimalPlaces = 0;
 			this.dbFreeLintelWidth.dValue = 0;
 			resources.ApplyResources(this.dbFreeLintelWidth, "dbFreeLintelWidth");
-			this.dbFreeLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbFreeLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbFreeLintelWidth.Name = "dbFreeLintelWidth";
 			this.dbFreeLintelWidth.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -735,7 +735,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblWidth.decimalPlaces = 0;
 			this.dblWidth.dValue = 0;
 			resources.ApplyResources(this.dblWidth, "dblWidth");
-			this.dblWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dblWidth.Name = "dblWidth";
 			this.dblWidth.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -746,7 +746,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblHeight.decimalPlaces = 0;
 			this.dblHeight.dValue = 0;
 			resources.ApplyResources(this.dblHeight, "dblHeight");
-			this.dblHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dblHeight.Name = "dblHeight";
 			this.dblHeight.TextChanged += new System.EventHandler(this.changed);
 			this.dblHeight.Leave += new System.EventHandler(this.dbl_Leave);
@@ -758,7 +758,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblParapet.decimalPlaces = 0;
 			this.dblParapet.dValue = 0;
 			resources.ApplyResources(this.dblParapet, "dblParapet");
-			this.dblParapet.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblParapet.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dblParapet.Name = "dblParapet";
 			this.dblParapet.TextChanged += new System.EventHandler(this.changed);
 			this.dblParapet.Leave += new System.EventHandler(this.dbl_Leave);
@@ -770,7 +770,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblLintel.decimalPlaces = 0;
 			this.dblLintel.dValue = 0;
 			resources.ApplyResources(this.dblLintel, "dblLintel");
-			this.dblLintel.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblLintel.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dblLintel.Name = "dblLintel";
 			this.dblLintel.TextChanged += new System.EventHandler(this.changed);
 			this.dblLintel.Leave += new System.EventHandler(this.dbl_Leave);
@@ -782,7 +782,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblDistance.decimalPlaces = 0;
 			this.dblDistance.dValue = 0;
 			resources.ApplyResources(this.dblDistance, "dblDistance");
-			this.dblDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblDistance.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dblDistance.Name = "dblDistance";
 			this.dblDistance.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -877,7 +877,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbSideStudParabetWidth.decimalPlaces = 0;
 			this.dbSideStudParabetWidth.dValue = 0;
 			resources.ApplyResources(this.dbSideStudParabetWidth, "dbSideStudParabetWidth");
-			this.dbSideStudParabetWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbSideStudParabetWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbSideStudParabetWidth.Name = "dbSideStudParabetWidth";
 			this.dbSideStudParabetWidth.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -933,7 +933,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblFillerWidth.decimalPlaces = 0;
 			this.dblFillerWidth.dValue = 0;
 			resources.ApplyResources(this.dblFillerWidth, "dblFillerWidth");
-			this.dblFillerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblFillerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dblFillerWidth.Name = "dblFillerWidth";
 			this.dblFillerWidth.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -944,7 +944,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblSideStudWidth.decimalPlaces = 0;
 			this.dblSideStudWidth.dValue = 0;
 			resources.ApplyResources(this.dblSideStudWidth, "dblSideStudWidth");
-			this.dblSideStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblSideStudWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dblSideStudWidth.Name = "dblSideStudWidth";
 			this.dblSideStudWidth.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -1043,7 +1043,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblLintelWidth.dValue = 0;
 			this.dblLintelWidth.ForeColor = System.Drawing.SystemColors.ControlText;
 			resources.ApplyResources(this.dblLintelWidth, "dblLintelWidth");
-			this.dblLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dblLintelWidth.Name = "dblLintelWidth";
 			this.dblLintelWidth.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -1054,7 +1054,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dblParabetWidth.decimalPlaces = 0;
 			this.dblParabetWidth.dValue = 0;
 			resources.ApplyResources(this.dblParabetWidth, "dblParabetWidth");
-			this.dblParabetWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dblParabetWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dblParabetWidth.Name = "dblParabetWidth";
 			this.dblParabetWidth.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -1252,7 +1252,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbWingHeight.decimalPlaces = 0;
 			this.dbWingHeight.dValue = 0;
 			resources.ApplyResources(this.dbWingHeight, "dbWingHeight");
-			this.dbWingHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbWingHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbWingHeight.Name = "dbWingHeight";
 			this.dbWingHeight.Leave += new System.EventHandler(this.dbWingHeight_Leave);
 			// 
@@ -1466,7 +1466,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbBeta.decimalPlaces = 0;
 			this.dbBeta.dValue = 0;
 			resources.ApplyResources(this.dbBeta, "dbBeta");
-			this.dbBeta.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+			this.dbBeta.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
 			this.dbBeta.Name = "dbBeta";
 			this.dbBeta.Leave += new System.EventHandler(this.dbAngles_Leave);
 			// 
@@ -1477,7 +1477,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbAlpha.decimalPlaces = 0;
 			this.dbAlpha.dValue = 0;
 			resources.ApplyResources(this.dbAlpha, "dbAlpha");
-			this.dbAlpha.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+			this.dbAlpha.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
 			this.dbAlpha.Name = "dbAlpha";
 			this.dbAlpha.Leave += new System.EventHandler(this.dbAngles_Leave);
 			// 
@@ -1520,7 +1520,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbFormHeight.decimalPlaces = 0;
 			this.dbFormHeight.dValue = 0;
 			resources.ApplyResources(this.dbFormHeight, "dbFormHeight");
-			this.dbFormHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbFormHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbFormHeight.Name = "dbFormHeight";
 			this.dbFormHeight.Leave += new System.EventHandler(this.dbFormHeight_Leave);
 			// 
@@ -1541,7 +1541,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbFormWidth.decimalPlaces = 0;
 			this.dbFormWidth.dValue = 0;
 			resources.ApplyResources(this.dbFormWidth, "dbFormWidth");
-			this.dbFormWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbFormWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbFormWidth.Name = "dbFormWidth";
 			this.dbFormWidth.Leave += new System.EventHandler(this.dbFormWidth_Leave);
 			// 
@@ -1562,7 +1562,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbWingWidth.decimalPlaces = 0;
 			this.dbWingWidth.dValue = 0;
 			resources.ApplyResources(this.dbWingWidth, "dbWingWidth");
-			this.dbWingWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbWingWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbWingWidth.Name = "dbWingWidth";
 			this.dbWingWidth.TextChanged += new System.EventHandler(this.changed);
 			this.dbWingWidth.Leave += new System.EventHandler(this.dbWingWidth_Leave);
@@ -1958,7 +1958,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbOptionFrameWidth.decimalPlaces = 0;
 			this.dbOptionFrameWidth.dValue = 0;
 			resources.ApplyResources(this.dbOptionFrameWidth, "dbOptionFrameWidth");
-			this.dbOptionFrameWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbOptionFrameWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbOptionFrameWidth.Name = "dbOptionFrameWidth";
 			this.dbOptionFrameWidth.Leave += new System.EventHandler(this.dbOptionFrame_Leave);
 			// 
@@ -1969,7 +1969,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbOptionFrameHeight.decimalPlaces = 0;
 			this.dbOptionFrameHeight.dValue = 0;
 			resources.ApplyResources(this.dbOptionFrameHeight, "dbOptionFrameHeight");
-			this.dbOptionFrameHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbOptionFrameHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbOptionFrameHeight.Name = "dbOptionFrameHeight";
 			this.dbOptionFrameHeight.Leave += new System.EventHandler(this.dbOptionFrame_Leave);
 			// 
@@ -2171,7 +2171,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbBorderFrontWidthTop.decimalPlaces = 0;
 			this.dbBorderFrontWidthTop.dValue = 0;
 			resources.ApplyResources(this.dbBorderFrontWidthTop, "dbBorderFrontWidthTop");
-			this.dbBorderFrontWidthTop.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbBorderFrontWidthTop.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbBorderFrontWidthTop.Name = "dbBorderFrontWidthTop";
 			this.dbBorderFrontWidthTop.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -2214,7 +2214,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbBorderFrontThick.decimalPlaces = 0;
 			this.dbBorderFrontThick.dValue = 0;
 			resources.ApplyResources(this.dbBorderFrontThick, "dbBorderFrontThick");
-			this.dbBorderFrontThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbBorderFrontThick.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbBorderFrontThick.Name = "dbBorderFrontThick";
 			this.dbBorderFrontThick.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -2225,7 +2225,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbBorderFrontWidth.decimalPlaces = 0;
 			this.dbBorderFrontWidth.dValue = 0;
 			resources.ApplyResources(this.dbBorderFrontWidth, "dbBorderFrontWidth");
-			this.dbBorderFrontWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbBorderFrontWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbBorderFrontWidth.Name = "dbBorderFrontWidth";
 			this.dbBorderFrontWidth.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -2246,7 +2246,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbBorderThick.decimalPlaces = 0;
 			this.dbBorderThick.dValue = 0;
 			resources.ApplyResources(this.dbBorderThick, "dbBorderThick");
-			this.dbBorderThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbBorderThick.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbBorderThick.Name = "dbBorderThick";
 			this.dbBorderThick.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -2385,7 +2385,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbBoardOverhang.decimalPlaces = 0;
 			this.dbBoardOverhang.dValue = 0;
 			resources.ApplyResources(this.dbBoardOverhang, "dbBoardOverhang");
-			this.dbBoardOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbBoardOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbBoardOverhang.Name = "dbBoardOverhang";
 			this.dbBoardOverhang.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -2396,7 +2396,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbBoardThick.decimalPlaces = 0;
 			this.dbBoardThick.dValue = 0;
 			resources.ApplyResources(this.dbBoardThick, "dbBoardThick");
-			this.dbBoardThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbBoardThick.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbBoardThick.Name = "dbBoardThick";
 			this.dbBoardThick.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -2484,7 +2484,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbFrameHeight.decimalPlaces = 0;
 			this.dbFrameHeight.dValue = 0;
 			resources.ApplyResources(this.dbFrameHeight, "dbFrameHeight");
-			this.dbFrameHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbFrameHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbFrameHeight.Name = "dbFrameHeight";
 			this.dbFrameHeight.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -2495,7 +2495,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbFrameWidth.decimalPlaces = 0;
 			this.dbFrameWidth.dValue = 0;
 			resources.ApplyResources(this.dbFrameWidth, "dbFrameWidth");
-			this.dbFrameWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbFrameWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbFrameWidth.Name = "dbFrameWidth";
 			this.dbFrameWidth.TextChanged += new System.EventHandler(this.changed);
 			// 
@@ -2555,7 +2555,7 @@ namespace SeldeNia.HRBForms.Apertures
 			this.dbFrameDisplace.decimalPlaces = 0;
 			this.dbFrameDisplace.dValue = 0;
 			resources.ApplyResources(this.dbFrameDisplace, "dbFrameDisplace");
-			this.dbFrameDisplace.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+			this.dbFrameDisplace.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
 			this.dbFrameDisplace.Name = "dbFrameDisplace";
 			this.dbFrameDisplace.TextChanged += new System.EventHandler(this.changed);
 			// 

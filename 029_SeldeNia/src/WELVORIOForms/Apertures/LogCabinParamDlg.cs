@@ -237,7 +237,7 @@ namespace SeldeNia.HRBForms.Apertures
          this.dBMinDepth.decimalPlaces = 0;
          this.dBMinDepth.dValue = 0;
          resources.ApplyResources(this.dBMinDepth, "dBMinDepth");
-         this.dBMinDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dBMinDepth.MeasureTyp = DoubleEdit.eMeasureTyp.cmMessEinstellung;
          this.dBMinDepth.Name = "dBMinDepth";
          // 
          // label1
@@ -264,7 +264,7 @@ namespace SeldeNia.HRBForms.Apertures
          this.dBoxSlideWayWidth.decimalPlaces = 0;
          this.dBoxSlideWayWidth.dValue = 0;
          resources.ApplyResources(this.dBoxSlideWayWidth, "dBoxSlideWayWidth");
-         this.dBoxSlideWayWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dBoxSlideWayWidth.MeasureTyp = DoubleEdit.eMeasureTyp.cmMessEinstellung;
          this.dBoxSlideWayWidth.Name = "dBoxSlideWayWidth";
          // 
          // labelThick
@@ -286,7 +286,7 @@ namespace SeldeNia.HRBForms.Apertures
          this.dBoxSlideWayHeight.decimalPlaces = 0;
          this.dBoxSlideWayHeight.dValue = 0;
          resources.ApplyResources(this.dBoxSlideWayHeight, "dBoxSlideWayHeight");
-         this.dBoxSlideWayHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dBoxSlideWayHeight.MeasureTyp = DoubleEdit.eMeasureTyp.cmMessEinstellung;
          this.dBoxSlideWayHeight.Name = "dBoxSlideWayHeight";
          // 
          // dBoxTopOver
@@ -295,7 +295,7 @@ namespace SeldeNia.HRBForms.Apertures
          this.dBoxTopOver.decimalPlaces = 0;
          this.dBoxTopOver.dValue = 0;
          resources.ApplyResources(this.dBoxTopOver, "dBoxTopOver");
-         this.dBoxTopOver.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dBoxTopOver.MeasureTyp = DoubleEdit.eMeasureTyp.cmMessEinstellung;
          this.dBoxTopOver.Name = "dBoxTopOver";
          // 
          // labelProjDown
@@ -316,7 +316,7 @@ namespace SeldeNia.HRBForms.Apertures
          this.dBoxBottomOver.decimalPlaces = 0;
          this.dBoxBottomOver.dValue = 0;
          resources.ApplyResources(this.dBoxBottomOver, "dBoxBottomOver");
-         this.dBoxBottomOver.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+         this.dBoxBottomOver.MeasureTyp = DoubleEdit.eMeasureTyp.cmMessEinstellung;
          this.dBoxBottomOver.Name = "dBoxBottomOver";
          // 
          // label5

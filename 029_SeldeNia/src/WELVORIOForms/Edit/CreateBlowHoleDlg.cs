@@ -68,7 +68,7 @@ namespace SeldeNia.HRBForms.Edit
             InitializeComponent();
             this.Text = caption;
 
-            beaverView3DControl1.displayMode = eDisplayModes.texture_and_edges;
+            beaverView3DControl1.displayMode = eDisplayModes.eNcObjects;
 
             mIsEdit = true;
             NCTreeStructW buffer = mPlugInHRB.Raltalia.getNCTreeStruct;
@@ -493,7 +493,7 @@ namespace SeldeNia.HRBForms.Edit
 
 
                 //Compute the plane and the position
-                FormularCut resalt = new FormularCut(tree, mWallID, ePageTypes.axis);
+                FormularCut resalt = new FormularCut(tree, mWallID, ePageTypes.eAllPages);
                 EqRay raltaliaRay = resalt.GetAxis();
 
                 VecXYZ onRayDir = VecXYZ.Normalize(raltaliaRay.Dir);
@@ -618,7 +618,7 @@ namespace SeldeNia.HRBForms.Edit
                 // so the undo step restores the wall as it was before the hole was added.
                 undoObject.BOUGH_InsertNode(0, true, mPlugInHRB.Raltalia.getNCTreeStruct, mWallID);
                 raltaliaUndoObj.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.Replace);
-                raltaliaUndoObj.AddUndoPartialObj(undoObject, eInterfaceUndoTyp.Replace, mWallID, mWallID);
+                raltaliaUndoObj.AddUndoPartialObj(undoObject, eInterfaceUndoTyp.eEdit, mWallID, mWallID);
                 raltaliaUndoObj.AddUndoToBaseObj(this.Text);
 
                 // The buffer's node IDs are shifted, starting from the main tree's last ID, before
@@ -693,7 +693,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbSummerDistance.decimalPlaces = 0;
             this.dbSummerDistance.dValue = 0;
             resources.ApplyResources(this.dbSummerDistance, "dbSummerDistance");
-            this.dbSummerDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSummerDistance.MeasureTyp = DoubleEdit.eMeasureTyp.eMMint;
             this.dbSummerDistance.Name = "dbSummerDistance";
             this.dbSummerDistance.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -741,7 +741,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbPosZ.decimalPlaces = 0;
             this.dbPosZ.dValue = 0;
             resources.ApplyResources(this.dbPosZ, "dbPosZ");
-            this.dbPosZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosZ.MeasureTyp = DoubleEdit.eMeasureTyp.eMMint;
             this.dbPosZ.Name = "dbPosZ";
             this.dbPosZ.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -758,7 +758,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbPosX.decimalPlaces = 0;
             this.dbPosX.dValue = 0;
             resources.ApplyResources(this.dbPosX, "dbPosX");
-            this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.eMMint;
             this.dbPosX.Name = "dbPosX";
             this.dbPosX.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -831,7 +831,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbDiameter.decimalPlaces = 0;
             this.dbDiameter.dValue = 0;
             resources.ApplyResources(this.dbDiameter, "dbDiameter");
-            this.dbDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.eMMint;
             this.dbDiameter.Name = "dbDiameter";
             this.dbDiameter.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -841,7 +841,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbDepth.decimalPlaces = 0;
             this.dbDepth.dValue = 0;
             resources.ApplyResources(this.dbDepth, "dbDepth");
-            this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepth.MeasureTyp = DoubleEdit.eMeasureTyp.eMMint;
             this.dbDepth.Name = "dbDepth";
             this.dbDepth.Leave += new System.EventHandler(this.db_Leave);
             // 

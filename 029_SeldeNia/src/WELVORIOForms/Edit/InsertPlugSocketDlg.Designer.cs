@@ -138,7 +138,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbPlugDiameter.decimalPlaces = 0;
             this.dbPlugDiameter.dValue = 0;
             resources.ApplyResources(this.dbPlugDiameter, "dbPlugDiameter");
-            this.dbPlugDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPlugDiameter.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPlugDiameter.Name = "dbPlugDiameter";
             this.dbPlugDiameter.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -148,7 +148,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbPlugDepth.decimalPlaces = 0;
             this.dbPlugDepth.dValue = 0;
             resources.ApplyResources(this.dbPlugDepth, "dbPlugDepth");
-            this.dbPlugDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPlugDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPlugDepth.Name = "dbPlugDepth";
             this.dbPlugDepth.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -188,7 +188,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbPipeDistance.decimalPlaces = 0;
             this.dbPipeDistance.dValue = 0;
             resources.ApplyResources(this.dbPipeDistance, "dbPipeDistance");
-            this.dbPipeDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPipeDistance.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPipeDistance.Name = "dbPipeDistance";
             this.dbPipeDistance.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -205,7 +205,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbPipeThick.decimalPlaces = 0;
             this.dbPipeThick.dValue = 0;
             resources.ApplyResources(this.dbPipeThick, "dbPipeThick");
-            this.dbPipeThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPipeThick.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPipeThick.Name = "dbPipeThick";
             this.dbPipeThick.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -391,7 +391,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbPosZ.decimalPlaces = 0;
             this.dbPosZ.dValue = 0;
             resources.ApplyResources(this.dbPosZ, "dbPosZ");
-            this.dbPosZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosZ.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPosZ.Name = "dbPosZ";
             this.dbPosZ.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -408,7 +408,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbPosX.decimalPlaces = 0;
             this.dbPosX.dValue = 0;
             resources.ApplyResources(this.dbPosX, "dbPosX");
-            this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPosX.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPosX.Name = "dbPosX";
             this.dbPosX.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -568,7 +568,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbLapJoinDepth.decimalPlaces = 0;
             this.dbLapJoinDepth.dValue = 0;
             resources.ApplyResources(this.dbLapJoinDepth, "dbLapJoinDepth");
-            this.dbLapJoinDepth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLapJoinDepth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbLapJoinDepth.Name = "dbLapJoinDepth";
             // 
             // chbCreateLapJoin
@@ -599,7 +599,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbPSFWidth.decimalPlaces = 0;
             this.dbPSFWidth.dValue = 0;
             resources.ApplyResources(this.dbPSFWidth, "dbPSFWidth");
-            this.dbPSFWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPSFWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPSFWidth.Name = "dbPSFWidth";
             // 
             // lblPipeDisplaceY
@@ -622,7 +622,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbPipeDisplaceY.decimalPlaces = 0;
             this.dbPipeDisplaceY.dValue = 0;
             resources.ApplyResources(this.dbPipeDisplaceY, "dbPipeDisplaceY");
-            this.dbPipeDisplaceY.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPipeDisplaceY.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPipeDisplaceY.Name = "dbPipeDisplaceY";
             this.dbPipeDisplaceY.Leave += new System.EventHandler(this.dbPipeDisplace_Leave);
             // 
@@ -655,7 +655,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbPipeDisplaceX.decimalPlaces = 0;
             this.dbPipeDisplaceX.dValue = 0;
             resources.ApplyResources(this.dbPipeDisplaceX, "dbPipeDisplaceX");
-            this.dbPipeDisplaceX.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPipeDisplaceX.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPipeDisplaceX.Name = "dbPipeDisplaceX";
             this.dbPipeDisplaceX.Leave += new System.EventHandler(this.dbPipeDisplace_Leave);
             // 
@@ -690,7 +690,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbPipePos1.decimalPlaces = 0;
             this.dbPipePos1.dValue = 0;
             resources.ApplyResources(this.dbPipePos1, "dbPipePos1");
-            this.dbPipePos1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPipePos1.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPipePos1.Name = "dbPipePos1";
             this.dbPipePos1.Leave += new System.EventHandler(this.dbPipePos1_Leave);
             // 
@@ -905,7 +905,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbSteg.decimalPlaces = 0;
             this.dbSteg.dValue = 0;
             resources.ApplyResources(this.dbSteg, "dbSteg");
-            this.dbSteg.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSteg.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbSteg.Name = "dbSteg";
             this.dbSteg.Leave += new System.EventHandler(this.db_Leave);
             // 
@@ -922,7 +922,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbPlugDistance.decimalPlaces = 0;
             this.dbPlugDistance.dValue = 0;
             resources.ApplyResources(this.dbPlugDistance, "dbPlugDistance");
-            this.dbPlugDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPlugDistance.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPlugDistance.Name = "dbPlugDistance";
             this.dbPlugDistance.Leave += new System.EventHandler(this.db_Leave);
             // 

@@ -83,7 +83,7 @@ namespace SeldeNia.HRBForms.Edit
             this.Text = caption;
 
             //FlachModus des 3D-Control
-            beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture;
+            beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.e3DFlat;
 
             lblPipeDepth.Visible = lblPipeDiameter.Visible = false;
 
@@ -128,7 +128,7 @@ namespace SeldeNia.HRBForms.Edit
             this.Text = caption;
 
             //FlachModus des 3D-Control
-            beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture;
+            beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.e3DFlat;
 
             lblPipeDepth.Visible = lblPipeDiameter.Visible = false;
 
@@ -1069,7 +1069,7 @@ namespace SeldeNia.HRBForms.Edit
                 mWallLayerID = layers.ItemVal(mWallLayerNumber - 1);
                 SetRefPlane(chbOutside.Checked);
 
-                FormularCut cut = new FormularCut(tree, mWallID, ePageTypes.axis);
+                FormularCut cut = new FormularCut(tree, mWallID, ePageTypes.Point);
                 EqRay axis = cut.GetAxis();
 
                 VecXYZ dir = VecXYZ.Normalize(axis.Dir);
@@ -1228,7 +1228,7 @@ namespace SeldeNia.HRBForms.Edit
                 NCTreeStructW tree = new NCTreeStructW(false);
                 tree.BOUGH_InsertNode(0, true, mPlugInHRB.Raltalia.getNCTreeStruct, mWallID);
                 undoRedoManager.CreateUndoObject(mPlugInHRB.Raltalia.getNCTreeStruct, eInterfaceUndoTyp.Replace);
-                undoRedoManager.AddUndoPartialObj(tree, eInterfaceUndoTyp.Replace, mWallID, mWallID);
+                undoRedoManager.AddUndoPartialObj(tree, eInterfaceUndoTyp.PARTIAL, mWallID, mWallID);
                 undoRedoManager.AddUndoToBaseObj(this.Text);
 
                 //Namen kopieren
@@ -1321,7 +1321,7 @@ namespace SeldeNia.HRBForms.Edit
                     {
                         beaverView3DControl1.Cursor = beaverView3DControl1.cursorStyle.GetCursor();
                         MBaseObj bgClone = bg.Clone();
-                        bgClone.mBoxTyp = BeaverDll.eBoxTypes.box_highlight;
+                        bgClone.mBoxTyp = BeaverDll.eBoxTypes.btSelect;
                         bgClone.mMaterialItem = 0;
 
                         beaverView3DControl1.D3DModelCache.ClearBoxes();
@@ -1329,7 +1329,7 @@ namespace SeldeNia.HRBForms.Edit
                     }
                     else
                     {
-                        beaverView3DControl1.SetMouseCursorTyp(CursorStyles.eMouseTyp.Pick);
+                        beaverView3DControl1.SetMouseCursorTyp(CursorStyles.eMouseTyp.Crosshair);
                         beaverView3DControl1.Cursor = beaverView3DControl1.cursorStyle.GetCursor();
 
                         // With no boxes, the pipe starts at the place point.
@@ -1448,7 +1448,7 @@ namespace SeldeNia.HRBForms.Edit
                 //X-Abstand zur Wand!!!
                 if (Math.Abs(dbPipeDisplaceX.dValue) > .01)
                 {
-                    FormularCut cut = new FormularCut(mBuffer, mWallID, ePageTypes.axis);
+                    FormularCut cut = new FormularCut(mBuffer, mWallID, ePageTypes.Point);
                     EqRay axis = cut.GetAxis();
                     axis.Dir.Normalize();
                     axis.Dir *= dbPipeDisplaceX.dValue;

@@ -178,7 +178,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbTopRafter.decimalPlaces = 0;
             this.dbTopRafter.dValue = 0;
             resources.ApplyResources(this.dbTopRafter, "dbTopRafter");
-            this.dbTopRafter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTopRafter.MeasureTyp = DoubleEdit.eMeasureTyp.One2Thousand;
             this.dbTopRafter.Name = "dbTopRafter";
             // lblTop
             this.lblTop.BackColor = System.Drawing.Color.Transparent;
@@ -194,7 +194,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbLeftRafter.decimalPlaces = 0;
             this.dbLeftRafter.dValue = 0;
             resources.ApplyResources(this.dbLeftRafter, "dbLeftRafter");
-            this.dbLeftRafter.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLeftRafter.MeasureTyp = DoubleEdit.eMeasureTyp.One2Thousand;
             this.dbLeftRafter.Name = "dbLeftRafter";
             // chbFree
             this.chbFree.BackColor = System.Drawing.Color.Transparent;
@@ -307,13 +307,13 @@ namespace SeldeNia.HRBForms.Edit
             this.dbTopPurlin.decimalPlaces = 0;
             this.dbTopPurlin.dValue = 0;
             resources.ApplyResources(this.dbTopPurlin, "dbTopPurlin");
-            this.dbTopPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTopPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.One2Thousand;
             this.dbTopPurlin.Name = "dbTopPurlin";
             // dbLeftPurlin
             this.dbLeftPurlin.decimalPlaces = 0;
             this.dbLeftPurlin.dValue = 0;
             resources.ApplyResources(this.dbLeftPurlin, "dbLeftPurlin");
-            this.dbLeftPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLeftPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.One2Thousand;
             this.dbLeftPurlin.Name = "dbLeftPurlin";
             // labelX2
             this.labelX2.BackColor = System.Drawing.Color.Transparent;

@@ -185,11 +185,11 @@ namespace SeldeNia.HRBForms.Edit
                 // Removes the layer highlight box added at the end of the previous run.
                 beaverView3DControl1.D3DModelCache.ClearBoxes();
                 NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
-                FormularCut fc1 = new FormularCut(tree, mTimberID, ePageTypes.axis);
+                FormularCut fc1 = new FormularCut(tree, mTimberID, ePageTypes.eScrap);
                 EqPlane pXZ1 = fc1.GetPlaneXZ(fc1.sizeY / 2.0);
 
                 EqRay wAxis;
-                FormularCut fc3 = new FormularCut(tree, mWallID, ePageTypes.axis);
+                FormularCut fc3 = new FormularCut(tree, mWallID, ePageTypes.eScrap);
 
                 int layerID = -1;
                 longArrayW layers = mTF.GetWallLayers(mWallID);
@@ -200,7 +200,7 @@ namespace SeldeNia.HRBForms.Edit
                     layerID = layers.ItemVal(integerInput1.Value - 1);
                 }
 
-                FormularCut fcL = new FormularCut(tree, layerID, ePageTypes.axis);
+                FormularCut fcL = new FormularCut(tree, layerID, ePageTypes.eScrap);
 
 
                 if (chbCompleteWall.Checked || !chbCompleteWall.Visible)
@@ -383,7 +383,7 @@ namespace SeldeNia.HRBForms.Edit
                         if (copyBox != null)
                         {
                             MBaseObj copy = copyBox.Clone();
-                            copy.mBoxTyp = eBoxTypes.box;
+                            copy.mBoxTyp = eBoxTypes.Default;
                             copy.mMaterialItem = 0;
                             beaverView3DControl1.D3DModelCache.boxCollection.Add(copy);
                             beaverView3DControl1.RefreshBoxes();
@@ -436,7 +436,7 @@ namespace SeldeNia.HRBForms.Edit
                         mPlugInHRB.Raltalia.DeleteTesselObjFromTree(mTimberID);
                         tree.BOUGH_Replace(mTimberID, mBuffer, cid);
                         mPlugInHRB.Raltalia.CreateTesselObjForTree(mTimberID);
-                        iUndoRedo.AddUndoPartialObj(tmp, eInterfaceUndoTyp.Replace, mTimberID, mTimberID);
+                        iUndoRedo.AddUndoPartialObj(tmp, eInterfaceUndoTyp.eSimpleReplaceTyp, mTimberID, mTimberID);
                     }
                     else
                     {
@@ -444,7 +444,7 @@ namespace SeldeNia.HRBForms.Edit
                         tree.BOUGH_InsertNode(tree.NODE_GetParentID(mTimberID, 1), true, mBuffer, cid);
                         mPlugInHRB.Raltalia.ViewModell.AddTesselObjToReplaceList(new MBaseObj(cid));
                         mPlugInHRB.Raltalia.CreateTesselObjForTree(cid);
-                        iUndoRedo.AddUndoPartialObj(tmp, eInterfaceUndoTyp.Replace, cid, cid);
+                        iUndoRedo.AddUndoPartialObj(tmp, eInterfaceUndoTyp.eReplaceN_AddTyp, cid, cid);
                     }
                 }
 
@@ -501,7 +501,7 @@ namespace SeldeNia.HRBForms.Edit
                 // NewP2.
                 int rl = (int)System.Math.Round(TreeHelper.GetParameter(tree, cncID, "RL"));
 
-                FormularCut fc = new FormularCut(mBuffer, newTimID, ePageTypes.axis);
+                FormularCut fc = new FormularCut(mBuffer, newTimID, ePageTypes.eScrap);
                 EqRay zAxis = fc.GetAxis();
                 VecXYZ org;
                 if (rl == 1)
@@ -525,7 +525,7 @@ namespace SeldeNia.HRBForms.Edit
 
                 int rl = (int)System.Math.Round(TreeHelper.GetParameter(tree, cncID, "RL"));
 
-                FormularCut fc = new FormularCut(mBuffer, newTimID, ePageTypes.axis);
+                FormularCut fc = new FormularCut(mBuffer, newTimID, ePageTypes.eScrap);
                 EqRay zAxis = fc.GetAxis();
                 VecXYZ org;
                 if (rl == 1)
@@ -614,7 +614,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbEnlarge.decimalPlaces = 0;
             this.dbEnlarge.dValue = 0;
             resources.ApplyResources(this.dbEnlarge, "dbEnlarge");
-            this.dbEnlarge.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEnlarge.MeasureTyp = DoubleEdit.eMeasureTyp.Dist;
             this.dbEnlarge.Name = "dbEnlarge";
             this.dbEnlarge.Leave += new System.EventHandler(this.dbEnlarge_Leave);
             // 

@@ -592,7 +592,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbKerf.decimalPlaces = 0;
             this.dbKerf.dValue = 0;
             resources.ApplyResources(this.dbKerf, "dbKerf");
-            this.dbKerf.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbKerf.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbKerf.Name = "dbKerf";
             // 
             // lblWidth
@@ -608,7 +608,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbWidth.decimalPlaces = 0;
             this.dbWidth.dValue = 0;
             resources.ApplyResources(this.dbWidth, "dbWidth");
-            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidth.Name = "dbWidth";
             // 
             // cbKerf
@@ -648,7 +648,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbAperWidth.decimalPlaces = 0;
             this.dbAperWidth.dValue = 0;
             resources.ApplyResources(this.dbAperWidth, "dbAperWidth");
-            this.dbAperWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAperWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbAperWidth.Name = "dbAperWidth";
             // 
             // lbAperWidth
@@ -760,7 +760,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbEnlargeLap.decimalPlaces = 0;
             this.dbEnlargeLap.dValue = 0;
             resources.ApplyResources(this.dbEnlargeLap, "dbEnlargeLap");
-            this.dbEnlargeLap.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEnlargeLap.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbEnlargeLap.Name = "dbEnlargeLap";
             // 
             // gpSW
@@ -821,7 +821,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbOffsetSW.decimalPlaces = 0;
             this.dbOffsetSW.dValue = 0;
             resources.ApplyResources(this.dbOffsetSW, "dbOffsetSW");
-            this.dbOffsetSW.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbOffsetSW.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbOffsetSW.Name = "dbOffsetSW";
             // 
             // labelX3
@@ -837,7 +837,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbKonus.decimalPlaces = 0;
             this.dbKonus.dValue = 0;
             resources.ApplyResources(this.dbKonus, "dbKonus");
-            this.dbKonus.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbKonus.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbKonus.Name = "dbKonus";
             // 
             // labelX2
@@ -853,7 +853,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbDepthSW.decimalPlaces = 0;
             this.dbDepthSW.dValue = 0;
             resources.ApplyResources(this.dbDepthSW, "dbDepthSW");
-            this.dbDepthSW.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepthSW.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbDepthSW.Name = "dbDepthSW";
             // 
             // labelX1
@@ -869,7 +869,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbWidthSW.decimalPlaces = 0;
             this.dbWidthSW.dValue = 0;
             resources.ApplyResources(this.dbWidthSW, "dbWidthSW");
-            this.dbWidthSW.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthSW.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidthSW.Name = "dbWidthSW";
             // 
             // chbCreateSW
@@ -925,7 +925,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbWidthZ.decimalPlaces = 0;
             this.dbWidthZ.dValue = 0;
             resources.ApplyResources(this.dbWidthZ, "dbWidthZ");
-            this.dbWidthZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthZ.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidthZ.Name = "dbWidthZ";
             // 
             // labelX7
@@ -941,7 +941,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbDepthZ.decimalPlaces = 0;
             this.dbDepthZ.dValue = 0;
             resources.ApplyResources(this.dbDepthZ, "dbDepthZ");
-            this.dbDepthZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDepthZ.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbDepthZ.Name = "dbDepthZ";
             // 
             // labelX8
@@ -957,7 +957,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbAddDepthZ.decimalPlaces = 0;
             this.dbAddDepthZ.dValue = 0;
             resources.ApplyResources(this.dbAddDepthZ, "dbAddDepthZ");
-            this.dbAddDepthZ.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbAddDepthZ.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbAddDepthZ.Name = "dbAddDepthZ";
             // 
             // chbCreatePegAngHole
@@ -982,7 +982,7 @@ namespace SeldeNia.HRBForms.Edit
             this.dbEnlargeAperLap.decimalPlaces = 0;
             this.dbEnlargeAperLap.dValue = 0;
             resources.ApplyResources(this.dbEnlargeAperLap, "dbEnlargeAperLap");
-            this.dbEnlargeAperLap.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbEnlargeAperLap.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbEnlargeAperLap.Name = "dbEnlargeAperLap";
             // 
             // TrimAndNotchDlg

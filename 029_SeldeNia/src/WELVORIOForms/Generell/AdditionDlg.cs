@@ -90,7 +90,7 @@ namespace SeldeNia.HRBForms.Generell
             this.doubleBox1.decimalPlaces = 0;
             this.doubleBox1.dValue = 0D;
             resources.ApplyResources(this.doubleBox1, "doubleBox1");
-            this.doubleBox1.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.doubleBox1.MeasureTyp = DoubleEdit.eMeasureTyp.MM;
             this.doubleBox1.Name = "doubleBox1";
             this.doubleBox1.PreviewKeyDown += new PreviewKeyDownEventHandler(this.doubleBox1_PreviewKeyDown);
 

@@ -124,7 +124,7 @@ namespace SeldeNia.HRBForms.Generell
             this.dbThick.decimalPlaces = 0;
             this.dbThick.dValue = 0D;
             resources.ApplyResources(this.dbThick, "dbThick");
-            this.dbThick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbThick.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbThick.Name = "dbThick";
             this.dbThick.Leave += new System.EventHandler(this.dbThick_Leave);
             // 

@@ -384,7 +384,7 @@ namespace SeldeNia.HRBForms.Generell
             {
                 NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
                 tree.SetPlacingTyp(true);
-                FormularCut cut = new FormularCut(tree, wallID, ePageTypes.axis);
+                FormularCut cut = new FormularCut(tree, wallID, ePageTypes.PRINT_FORMAT);
                 EqRay axis = cut.GetAxis();
                 VecXYZ cuttingDir = new VecXYZ(axis.Dir.Y, -axis.Dir.X, 0.0); //Vector normal to wall normal pointing to top of wall
                 cuttingDir.Normalize();
@@ -539,7 +539,7 @@ namespace SeldeNia.HRBForms.Generell
                         NCTreeStructW foamTree = new NCTreeStructW(false);
                         foamTree.BOUGH_InsertNode(0, true, tree, dataRow);
 
-                        undo.AddUndoPartialObj(foamTree, eInterfaceUndoTyp.Replace, dataRow, dataRow);
+                        undo.AddUndoPartialObj(foamTree, eInterfaceUndoTyp.UNDO_INDIVIDUALTREE, dataRow, dataRow);
                     }
 
                     foreach (int plates in insulPlates)
@@ -765,7 +765,7 @@ namespace SeldeNia.HRBForms.Generell
                         NCTreeStructW foamTree = new NCTreeStructW(false);
                         foamTree.BOUGH_InsertNode(0, true, tree, foamLogClient);
 
-                        undo.AddUndoPartialObj(foamTree, eInterfaceUndoTyp.Replace, foamLogClient, foamLogClient);
+                        undo.AddUndoPartialObj(foamTree, eInterfaceUndoTyp.UNDO_INDIVIDUALTREE, foamLogClient, foamLogClient);
                     }
                     foreach (int plates in insulPlates)
                     {

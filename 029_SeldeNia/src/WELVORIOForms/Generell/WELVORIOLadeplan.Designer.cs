@@ -200,7 +200,7 @@ namespace SeldeNia.HRBForms.Generell
             this.dbLoadingHeight.dValue = 0D;
             this.dbLoadingHeight.Location = new System.Drawing.Point(113, 137);
             this.dbLoadingHeight.Margin = new System.Windows.Forms.Padding(4);
-            this.dbLoadingHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLoadingHeight.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
             this.dbLoadingHeight.Name = "dbLoadingHeight";
             this.dbLoadingHeight.Size = new System.Drawing.Size(39, 22);
             this.dbLoadingHeight.TabIndex = 32;
@@ -224,7 +224,7 @@ namespace SeldeNia.HRBForms.Generell
             this.dbDif.dValue = 0D;
             this.dbDif.Location = new System.Drawing.Point(113, 302);
             this.dbDif.Margin = new System.Windows.Forms.Padding(4);
-            this.dbDif.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDif.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
             this.dbDif.Name = "dbDif";
             this.dbDif.Size = new System.Drawing.Size(39, 22);
             this.dbDif.TabIndex = 30;
@@ -248,7 +248,7 @@ namespace SeldeNia.HRBForms.Generell
             this.dbWidthF.dValue = 0D;
             this.dbWidthF.Location = new System.Drawing.Point(113, 362);
             this.dbWidthF.Margin = new System.Windows.Forms.Padding(4);
-            this.dbWidthF.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthF.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
             this.dbWidthF.Name = "dbWidthF";
             this.dbWidthF.Size = new System.Drawing.Size(39, 22);
             this.dbWidthF.TabIndex = 27;
@@ -262,7 +262,7 @@ namespace SeldeNia.HRBForms.Generell
             this.dbHeightA.dValue = 0D;
             this.dbHeightA.Location = new System.Drawing.Point(113, 105);
             this.dbHeightA.Margin = new System.Windows.Forms.Padding(4);
-            this.dbHeightA.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeightA.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
             this.dbHeightA.Name = "dbHeightA";
             this.dbHeightA.Size = new System.Drawing.Size(39, 22);
             this.dbHeightA.TabIndex = 26;
@@ -275,7 +275,7 @@ namespace SeldeNia.HRBForms.Generell
             this.dbWidthA.dValue = 0D;
             this.dbWidthA.Location = new System.Drawing.Point(113, 73);
             this.dbWidthA.Margin = new System.Windows.Forms.Padding(4);
-            this.dbWidthA.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthA.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
             this.dbWidthA.Name = "dbWidthA";
             this.dbWidthA.Size = new System.Drawing.Size(39, 22);
             this.dbWidthA.TabIndex = 25;
@@ -288,7 +288,7 @@ namespace SeldeNia.HRBForms.Generell
             this.dbLengthA.dValue = 0D;
             this.dbLengthA.Location = new System.Drawing.Point(113, 41);
             this.dbLengthA.Margin = new System.Windows.Forms.Padding(4);
-            this.dbLengthA.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLengthA.MeasureTyp = DoubleEdit.eMeasureTyp.cm;
             this.dbLengthA.Name = "dbLengthA";
             this.dbLengthA.Size = new System.Drawing.Size(39, 22);
             this.dbLengthA.TabIndex = 24;
@@ -486,7 +486,7 @@ namespace SeldeNia.HRBForms.Generell
             // beaverView3DControl1
             // 
             this.beaverView3DControl1.command = null;
-            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.texture;
+            this.beaverView3DControl1.displayMode = BeaverDll.eDisplayModes.Shaded;
             this.beaverView3DControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.beaverView3DControl1.IsCalledFromDormebex = false;
             this.beaverView3DControl1.Location = new System.Drawing.Point(0, 0);

@@ -1810,7 +1810,7 @@ namespace SeldeNia.HRBForms.Generell
                             return;
 
                         MBaseObj _box = obj.Clone();
-                        _box.mBoxTyp = eBoxTypes.box_surface;
+                        _box.mBoxTyp = eBoxTypes.Painted6;
                         _box.mMaterialItem = 0;
                         _box.mIsActiveToView = true;
                         beaverView3DControl1.D3DModelCache.DeleteTesselObj(id);

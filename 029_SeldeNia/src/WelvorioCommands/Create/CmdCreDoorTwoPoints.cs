@@ -81,7 +81,7 @@ namespace SeldeNia.HrbCommands.Create
                 this.ShowCommandAndStatus();
                 this.mModel.mParameter.mPickFilter = null;
                 this.mModel.mParameter.mUnPickFilter = null;
-                this.mModel.mParameter.mPickTyp = ePickTypes.solid;
+                this.mModel.mParameter.mPickTyp = ePickTypes.ePWall;
             }
             catch (Exception Exept)
             {
@@ -272,7 +272,7 @@ namespace SeldeNia.HrbCommands.Create
                     {
                         // The solid object itself is added here, not a clone, and tempModel is not
                         // cleared.
-                        bo.mBoxTyp = eBoxTypes.box;
+                        bo.mBoxTyp = eBoxTypes.WALL;
                         bo.mMaterialItem = 0;
                         this.mModel.boxCollection.Add(bo);
                     }

@@ -1304,12 +1304,12 @@ namespace SeldeNia.HrbCommands.Create {
 						if (!(mObj.filterNumber != 40004 && mObj.filterNumber != 40002 && mObj.filterNumber != 40001 &&
 							mObj.filterNumber != 40006 && mObj.filterNumber != 40007 && mObj.filterNumber != 40003) ||
 							mObj.filterNumber == 40008) {
-							mObj.mBoxTyp = eBoxTypes.box_group;
+							mObj.mBoxTyp = eBoxTypes.Composite;
 							mObj.mMaterialItem = 0;
 							mModel.boxCollection.Add(mObj);
 						}
 						else if (mObj.filterNumber == 10121) {
-							mObj.mBoxTyp = eBoxTypes.box_group;
+							mObj.mBoxTyp = eBoxTypes.Composite;
 							mObj.mMaterialItem = 2;
 							mModel.boxCollection.Add(mObj);
 						}
@@ -1404,9 +1404,9 @@ namespace SeldeNia.HrbCommands.Create {
 							tmpRedoObj = mPlugInHRB.Raltalia.newUndoObj;
 							// The undo snapshots are taken before any replace, so undo restores
 							// both walls.
-							tmpRedoObj.CreateUndoObject (mProjectTree, eInterfaceUndoTyp.Replace);
-							tmpRedoObj.CreateUndoObject (mProjectTree, eInterfaceUndoTyp.Delete);
-							tmpRedoObj.CreateUndoObject (mProjectTree, eInterfaceUndoTyp.Delete);
+							tmpRedoObj.CreateUndoObject (mProjectTree, eInterfaceUndoTyp.IUT_MODIFYED);
+							tmpRedoObj.CreateUndoObject (mProjectTree, eInterfaceUndoTyp.IUT_BEFORE_DELETING);
+							tmpRedoObj.CreateUndoObject (mProjectTree, eInterfaceUndoTyp.IUT_DELETED);
 						}
 						// Roof-shaped layer polygons are rebuilt only when the trim left the wall
 						// axes unchanged within 0.01.
@@ -1430,7 +1430,7 @@ namespace SeldeNia.HrbCommands.Create {
 								else
 									tmpDestID = tmpSourceTree.BOUGH_InsertNode (0, true, mProjectTree, mPickID2);
 								mPlugInHRB.Raltalia.DeleteTesselObjFromTree (tmpDestID);
-								tmpRedoObj.AddUndoPartialObj (tmpSourceTree, eInterfaceUndoTyp.Replace, tmpDestID, tmpDestID);
+								tmpRedoObj.AddUndoPartialObj (tmpSourceTree, eInterfaceUndoTyp.IUT_MODIFYED, tmpDestID, tmpDestID);
 							} else {
 								if (j < 1)
 									tmpDestID = mPickID1;

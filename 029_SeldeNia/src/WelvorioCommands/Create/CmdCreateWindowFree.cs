@@ -168,7 +168,7 @@ namespace SeldeNia.HrbCommands.Create
                 // wall's surface while the point is fixed.
                 this.mModel.mParameter.mPickFilter = null;
                 this.mModel.mParameter.mUnPickFilter = null;
-                this.mModel.mParameter.mPickTyp = ePickTypes.solid;
+                this.mModel.mParameter.mPickTyp = ePickTypes.ePWall;
             }
             catch (Exception Exept)
             {
@@ -337,7 +337,7 @@ namespace SeldeNia.HrbCommands.Create
                     {
                         // A clone is added, so the box survives tempModel.Clear below.
                         BeaverDll.View3D.XModel.MBaseObj lo = bo.Clone();
-                        lo.mBoxTyp = eBoxTypes.box;
+                        lo.mBoxTyp = eBoxTypes.WALL;
                         lo.mMaterialItem = 0;
                         this.mModel.boxCollection.Add(lo);
                     }

@@ -222,7 +222,7 @@ namespace SeldeNia.HrbCommands.Edit
                         {
                             if (mPick.mCurInterPoint != null)
                             {
-                                HighlightComponent(eBoxTypes.box_surface, mPick.mCurInterPoint.P, mPick.mCurrentTreeID);
+                                HighlightComponent(eBoxTypes.solidPlaneBox, mPick.mCurInterPoint.P, mPick.mCurrentTreeID);
                                 mPlugInHRB.Raltalia.RefreshBoxesFromPlugin();
                                 // The picked plane is taken from the first box that
                                 // HighlightComponent has just added.

@@ -145,7 +145,7 @@ namespace SeldeNia.HrbCommands.Edit
                 ShowCommandAndStatus();
                 mModel.mParameter.mPickFilter = null;
                 mModel.mParameter.mUnPickFilter = null;
-                mModel.mParameter.mPickTyp = ePickTypes.lines;
+                mModel.mParameter.mPickTyp = ePickTypes.cPTLine;
             }
             catch(Exception ex)
             {
@@ -796,7 +796,7 @@ namespace SeldeNia.HrbCommands.Edit
                 if(pufferTree == null)
                     return;
                 IUndoRedo undoObj = mPlugInHRB.Raltalia.newUndoObj;
-                undoObj.CreateUndoObject(mTree, eInterfaceUndoTyp.Replace);
+                undoObj.CreateUndoObject(mTree, eInterfaceUndoTyp.cIUTEdit);
                 pufferTree.NODE_SetAsCurrent(0);
                 // The wall node is looked for under the first client of node 0. If that node is
                 // not machine 41010, one more level down is used. This covers both the
@@ -814,7 +814,7 @@ namespace SeldeNia.HrbCommands.Edit
                     int pufId = undoTree.BOUGH_InsertNode(0, true, mTree, nodeID);
                 }
                 mPlugInHRB.Raltalia.DeleteTesselObjFromTree(nodeID);
-                undoObj.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.Replace, nodeID, nodeID);
+                undoObj.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.cIUTEdit, nodeID, nodeID);
                 OK = mTree.BOUGH_Replace(nodeID, pufferTree, mTree.GetLastID());
                 mPlugInHRB.Raltalia.CreateTesselObjForTree(nodeID);
                 undoObj.AddUndoToBaseObj(undoText);
@@ -871,7 +871,7 @@ namespace SeldeNia.HrbCommands.Edit
                 {
                     if(mOb == null)
                         continue;
-                    mOb.mBoxTyp = eBoxTypes.box;
+                    mOb.mBoxTyp = eBoxTypes.cBTFromPlugIn;
                     mOb.mMaterialItem = 0;
                     mModel.boxCollection.Add(mOb);
                 }
@@ -1002,7 +1002,7 @@ namespace SeldeNia.HrbCommands.Edit
                 bool wasok;
                 if(mChangeTimbers)
                 {
-                    if(lpobj.PartitionType == eIPartition.vertical)
+                    if(lpobj.PartitionType == eIPartition.cIPStud)
                     {
                         isStudUnderAperture = IsStudUnderAperture(oldTree, oldTimId);
                         if(isStudUnderAperture)
@@ -1019,14 +1019,14 @@ namespace SeldeNia.HrbCommands.Edit
                     if(isStudUnderAperture == false)
                     {
                         longArrayW vls;
-                        if(lpobj.LayerTyp != eILayerTypes.cladding)
+                        if(lpobj.LayerTyp != eILayerTypes.cILTCoating)
                             vls = mTimberFinder.GetTimbers(oldTimId, 100, oldTree); //alle teilungsbrettchen holen
                         else
                             vls = mTimberFinder.GetTimbers(oldTimId, 4005, oldTree); //alle vorbohrungen holen
                         // Divider boards (100) are removed only when there is more than one, so
                         // that a single board is kept. On coating layers, all pre-drillings (4005)
                         // are removed.
-                        if(vls != null && (vls.Count > 1 || lpobj.LayerTyp == eILayerTypes.cladding))
+                        if(vls != null && (vls.Count > 1 || lpobj.LayerTyp == eILayerTypes.cILTCoating))
                         {
                             for(int i = 0; i < vls.Count; i++)
                             {
@@ -1042,7 +1042,7 @@ namespace SeldeNia.HrbCommands.Edit
                 oldTree.BOUGH_TranslationCoordinates(oldTimId, correxMat);
                 int mLine = tree.BOUGH_InsertNode(parentID, false, oldTree, oldTimId);
                 // A failed insert returns at once. Coating layers are copied without new cuts.
-                if(mLine < 0 || lpobj.LayerTyp == eILayerTypes.cladding)
+                if(mLine < 0 || lpobj.LayerTyp == eILayerTypes.cILTCoating)
                     return;
                 if(isStudUnderAperture)
                     return;
@@ -1070,15 +1070,15 @@ namespace SeldeNia.HrbCommands.Edit
                 double dy = 0;
                 double dz = 0;
                 TreeHelper.GetPointMovements(ref dx, ref dy, ref dz, timberID, tree);
-                if(lpobj.PartitionType == eIPartition.vertical)
+                if(lpobj.PartitionType == eIPartition.cIPStud)
                 {
                     DeleteAllCutsFromTimber(tree, timberID);
                     bool useXMAX = false;
-                    if(lpobj.TimberType == eComponentDimType.timber)
+                    if(lpobj.TimberType == eComponentDimType.cCDTStud)
                         useXMAX = true;
                     WallFactory.PlaceCutsOnTimber(tree, timberID, edges, cutPlanes, lpobj, sumCnt, 0, useXMAX);
                 }
-                else if(lpobj.PartitionType == eIPartition.horizontal)
+                else if(lpobj.PartitionType == eIPartition.cIPTimberMemberExp)
                 {
                     int aperId = TreeHelper.GetAttLong(tree, timberID, "AboveAper");
                     if(aperId > 0)

@@ -347,7 +347,7 @@ namespace SeldeNia.HrbCommands.Edit
 
             // Only classifications from 80298 to 80598 can be picked; the upper loop bound is
             // exclusive.
-            this.mRaltalia.ViewModell.mParameter.mPickTyp = ePickTypes.solid;
+            this.mRaltalia.ViewModell.mParameter.mPickTyp = ePickTypes.classificationTypes;
             this.mRaltalia.ViewModell.mParameter.mPickFilter = new intCollection();
             for (int i = 80298; i < 80599; i++)
             {
@@ -387,7 +387,7 @@ namespace SeldeNia.HrbCommands.Edit
                     // stored one.
                     if (gotID != oldCompoID && pickPoint != null)
                     {
-                        this.HighlightComponent(eBoxTypes.box_highlight, pickPoint, gotID);
+                        this.HighlightComponent(eBoxTypes.highlightBox, pickPoint, gotID);
                         changed = true;
                     }
                 }
@@ -449,7 +449,7 @@ namespace SeldeNia.HrbCommands.Edit
                 // The tessellated object is cloned so that setting the highlight box type and
                 // material does not change the object shown in the model.
                 obj = obj.Clone();
-                obj.mBoxTyp = eBoxTypes.box_highlight;
+                obj.mBoxTyp = eBoxTypes.directHighlight;
                 obj.mMaterialItem = 0;
                 this.mRaltalia.ViewModell.boxCollection.Add(obj);
                 return true;

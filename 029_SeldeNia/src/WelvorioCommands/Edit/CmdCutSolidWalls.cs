@@ -78,7 +78,7 @@ namespace SeldeNia.HrbCommands.Edit
                     undo.AddUndoObjNew(
                         mPlugInHRB.Raltalia.getNCTreeStruct, 
                         this.mListUndoTrees[undoNr], 
-                        eInterfaceUndoTyp.Replace, 
+                        eInterfaceUndoTyp.changeTimbers, 
                         wallID, 
                         wallID, 
                         "wände winkelhalbierend schneiden", 
@@ -89,7 +89,7 @@ namespace SeldeNia.HrbCommands.Edit
                     undo.AddUndoObjNew(
                         mPlugInHRB.Raltalia.getNCTreeStruct, 
                         this.mListUndoTrees[undoNr], 
-                        eInterfaceUndoTyp.Replace, 
+                        eInterfaceUndoTyp.changeTimbers, 
                         wallID, 
                         wallID, 
                         "wände winkelhalbierend schneiden", 

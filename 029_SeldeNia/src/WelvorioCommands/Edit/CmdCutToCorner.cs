@@ -374,7 +374,7 @@ namespace SeldeNia.HrbCommands.Edit
                 tTree.BOUGH_InsertNode(0, true, this.mProjectTree, wallID);
 
                 this.mProjectTree.BOUGH_Replace(wallID, buffer, newWallID);
-                undo.AddUndoPartialObj(tTree, eInterfaceUndoTyp.Replace, wallID, wallID);
+                undo.AddUndoPartialObj(tTree, eInterfaceUndoTyp.changeTimbers, wallID, wallID);
 
                 this.mRaltalia.CreateTesselObjForTree(wallID);
             }
@@ -411,8 +411,8 @@ namespace SeldeNia.HrbCommands.Edit
             try
             {
                 // Gets all walls from project (current and anchor)
-                FormularCut fcWall1 = new FormularCut(tree, wID1, ePageTypes.axis);
-                FormularCut fcWall2 = new FormularCut(tree, wID2, ePageTypes.axis);
+                FormularCut fcWall1 = new FormularCut(tree, wID1, ePageTypes.fromTimber);
+                FormularCut fcWall2 = new FormularCut(tree, wID2, ePageTypes.fromTimber);
 
                 EqRay wall1Axis = fcWall1.GetAxis();
                 EqRay wall2Axis = fcWall2.GetAxis();
@@ -463,7 +463,7 @@ namespace SeldeNia.HrbCommands.Edit
                 if (withUndo)
                 {
                     IUndoRedo undo = this.mRaltalia.newUndoObj;
-                    undo.CreateUndoObject(tree, eInterfaceUndoTyp.Replace);
+                    undo.CreateUndoObject(tree, eInterfaceUndoTyp.changeTimbers);
 
                     if (newWallID2 > 0)
                     {

@@ -45,8 +45,8 @@ namespace SeldeNia.HrbCommands.Edit
             try
             {
                 // Gets all walls from project (current and anchor)
-                FormularCut fcWall1 = new FormularCut(tree, wID1, ePageTypes.axis);
-                FormularCut fcWall2 = new FormularCut(tree, wID2, ePageTypes.axis);
+                FormularCut fcWall1 = new FormularCut(tree, wID1, ePageTypes.fromTimber);
+                FormularCut fcWall2 = new FormularCut(tree, wID2, ePageTypes.fromTimber);
 
                 EqRay wallAxis1 = fcWall1.GetAxis();
 
@@ -146,7 +146,7 @@ namespace SeldeNia.HrbCommands.Edit
                 if (withUndo)
                 {
                     IUndoRedo undo = this.mRaltalia.newUndoObj;
-                    undo.CreateUndoObject(tree, eInterfaceUndoTyp.Replace);
+                    undo.CreateUndoObject(tree, eInterfaceUndoTyp.changeTimbers);
 
                     if (newWallID1 > 0)
                     {

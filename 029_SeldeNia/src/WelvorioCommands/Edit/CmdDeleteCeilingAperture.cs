@@ -76,7 +76,7 @@ namespace SeldeNia.HrbCommands.Edit
                 if (mRaltalia.currentPickedObj != null)
                 {
                     mRaltalia.ClearBoxesFromPlugin();
-                    HighlightComponent(eBoxTypes.box_highlight, mRaltalia.currentPickedObj.mCurModelPoint, mRaltalia.currentPickedObj.mCurrentTreeID);
+                    HighlightComponent(eBoxTypes.runningObj, mRaltalia.currentPickedObj.mCurModelPoint, mRaltalia.currentPickedObj.mCurrentTreeID);
                     mRaltalia.RefreshBoxesFromPlugin();
                 }
             }

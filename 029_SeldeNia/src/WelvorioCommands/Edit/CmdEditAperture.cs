@@ -60,7 +60,7 @@ namespace SeldeNia.HrbCommands.Edit
 
                         mRaltalia.ClearBoxesFromPlugin();
                         mRaltalia.ViewModell.mParameter.mPickFilter = null;
-                        mRaltalia.ViewModell.mParameter.mPickTyp = ePickTypes.solid;
+                        mRaltalia.ViewModell.mParameter.mPickTyp = ePickTypes.hole;
 
 						// The aperture's parent node supplies the local frame; m_M converts model
 						// points back into that frame.
@@ -124,7 +124,7 @@ namespace SeldeNia.HrbCommands.Edit
 
                         mComID = mRaltalia.currentPickedObj.mCurrentTreeID;
                         mP0 = mRaltalia.currentPickedObj.mCurModelPoint;
-                        this.HighlightComponent(eBoxTypes.box_highlight, mP0, mComID);
+                        this.HighlightComponent(eBoxTypes.runningObj, mP0, mComID);
                     }
                 }
                 else if (mCmdStep == 2)

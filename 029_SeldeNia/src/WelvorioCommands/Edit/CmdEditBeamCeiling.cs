@@ -51,7 +51,7 @@ namespace SeldeNia.HrbCommands.Edit
                 if (mRaltaliaRef.currentPickedObj != null)
                 {
                     mRaltaliaRef.ClearBoxesFromPlugin();
-                    HighlightComponent(BeaverDll.eBoxTypes.box_highlight, mRaltaliaRef.currentPickedObj.mCurModelPoint, mRaltaliaRef.currentPickedObj.mCurrentTreeID);
+                    HighlightComponent(BeaverDll.eBoxTypes.runningObj, mRaltaliaRef.currentPickedObj.mCurModelPoint, mRaltaliaRef.currentPickedObj.mCurrentTreeID);
                     mRaltaliaRef.RefreshBoxesFromPlugin();
                 }
             }

@@ -244,7 +244,7 @@ namespace AlnoZo.IFC
         // This uses the shared tree rather than the private copy in CreateSolids, so the id must
         // be valid in both.
         NCTreeStructW mtree = this.mPlugin.Raltalia.getNCTreeStruct;
-        FormularCut formularCut = new FormularCut(mtree, id, ePageTypes.axis);
+        FormularCut formularCut = new FormularCut(mtree, id, ePageTypes.PgPosn);
         EqRay axis = formularCut.GetAxis(0.0, formularCut.sizeZ * 0.6);
         VecXYZ vecXyz = axis.Org + axis.Dir * 0.2;
         EqPlane planeXy = formularCut.GetPlaneXY(0.0);

@@ -48,7 +48,7 @@ namespace AlnoZo.XBimIFC
                     // The cutter supplies the element's axis, its rotation matrix and its inverse,
                     // and its sizes. The brep and the placement below must come from the same
                     // instance so that they match.
-                    FormularCut formCut = new FormularCut(tree, ID, ePageTypes.axis);
+                    FormularCut formCut = new FormularCut(tree, ID, ePageTypes.Slab);
                     EqRay axis = formCut.GetAxis();
                     // The brep is built with the inverse matrix, so its points lie in the slab's
                     // local frame. The local placement below then moves it back into position. If
@@ -211,7 +211,7 @@ namespace AlnoZo.XBimIFC
                 {
                     // The window uses the slab page type, so its axis, matrix and sizes come out
                     // the same way as for a slab.
-                    FormularCut formCut = new FormularCut(tree, ID, ePageTypes.axis);
+                    FormularCut formCut = new FormularCut(tree, ID, ePageTypes.Slab);
                     EqRay axis = formCut.GetAxis();
                     // The brep is in local coordinates through the inverse matrix. The placement
                     // below restores the position.

@@ -58,7 +58,7 @@ namespace AlnoZo.XBimIFC
                 {
                     // Ausgabe der Öffnungen für Wand und Decke separat, Innerhalb sind die Werten zwischengelagert und auch
                     //  die entsprechenden Funktionen liegen ebenfalls auserhalb der Klassedefinition
-                    FormularCut cut = new FormularCut(treeCopy, ID, ePageTypes.axis);
+                    FormularCut cut = new FormularCut(treeCopy, ID, ePageTypes.VisuWallBuild);
                     EqRay axis = cut.GetAxis();
 
                     // The inverse cut matrix brings the solid into the local system of the
@@ -243,7 +243,7 @@ namespace AlnoZo.XBimIFC
                 {
                     // Ausgabe der Öffnungen für Wand und Decke separat, Innerhalb sind die Werten zwischengelagert und auch
                     //  die entsprechenden Funktionen liegen ebenfalls auserhalb der Klassedefinition
-                    FormularCut cut = new FormularCut(treeCopy, ID, ePageTypes.axis);
+                    FormularCut cut = new FormularCut(treeCopy, ID, ePageTypes.VisuWallBuild);
                     EqRay axis = cut.GetAxis();
 
                     // setze Tiefe

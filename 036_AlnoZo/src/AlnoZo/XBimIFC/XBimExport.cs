@@ -305,7 +305,7 @@ namespace AlnoZo.XBimIFC
                         w.Name = tree.NODE_GetName();
                     });
 
-                    FormularCut form = new FormularCut(tree, wID, ePageTypes.axis);
+                    FormularCut form = new FormularCut(tree, wID, ePageTypes.ant);
                     EqRay axis = form.GetAxis();
                     VecXYZ normDirAxis = VecXYZ.Normalize(axis.Dir);
 

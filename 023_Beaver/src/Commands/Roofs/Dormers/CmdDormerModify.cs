@@ -27,7 +27,7 @@ namespace Beaver.Commands.Roofs.Dormers
                 mChildView = sender;
                 if (!sender.IsBeingDragged && cmdArgs.isMouseButtonRigth == true)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.pickBox;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

@@ -111,7 +111,7 @@ namespace Beaver.Commands.Roofs.Dormers
             ShowCurrendStatus();
             // Step one picks boxes, not roofs; the roof surface pick itself is set up by
             // HowDormers.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Box;
 
             eg.currentHowBtns = new Buttons.Roof.HowDormers(this, mDormerTyp);
         }

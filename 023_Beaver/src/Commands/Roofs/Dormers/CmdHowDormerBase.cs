@@ -260,7 +260,7 @@ namespace Beaver.Commands.Roofs.Dormers
             mStep = 1;
             ShowCurrendStatus();
             // Only roof objects of type 80400 can be picked in step one.
-            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Roof;
             eg.D3DModelCache.mParameter.mUnPickFilter = null;
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80400 });
             
@@ -269,7 +269,7 @@ namespace Beaver.Commands.Roofs.Dormers
         {
             if (eg == null)
                 return;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Box;
             eg.D3DModelCache.mParameter.mPickFilter = null;
             
             // Step two switches to box picking and excludes types 60003 and 600 from picking.
@@ -562,7 +562,7 @@ namespace Beaver.Commands.Roofs.Dormers
                     return false;
                 foreach (var obj in mGroupObjs)
                 {
-                    obj.mBoxTyp = eBoxTypes.box_wireframe;
+                    obj.mBoxTyp = eBoxTypes.ZZ_execFrameBox;
                     obj.mMaterialItem = 0;
                 }
                 // mRefID is never reset here, and the index assumes at least one section was

@@ -83,7 +83,7 @@ public class CmdHowDormerModify : CmdHowBase
         mDormerRoofStyleID = -1;
         ShowCurrendStatus();
 
-        Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
+        Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PICKTYPE_PLANE;
         eg.D3DModelCache.mParameter.mUnPickFilter = null;
         eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.SurfacesDormerCol());
     }

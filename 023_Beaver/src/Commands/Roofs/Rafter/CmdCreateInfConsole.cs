@@ -32,7 +32,7 @@ internal class CmdCreateInfConsole : CmdMdiBase
         mStep = 1;
 
         // Only surface node types 80400, 80415, 80411 and 80410 can be picked.
-        HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_highlight, 1);
+        HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.eSurfaces, 1);
         eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
         eg.D3DModelCache.mParameter.mPickFilter.Add(80400);
         eg.D3DModelCache.mParameter.mPickFilter.Add(80415);

@@ -36,7 +36,7 @@ public class CmdDeleteRafter : CmdMdiBaseWithCancel
                 // restores rafter picking and steps the command back.
                 if ((cmdArgs.isMouseButtonRigth) || (cmdArgs.step == -1))
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PICKTYPE_RAFTERBOUGH_AND_VIEWPOINT;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

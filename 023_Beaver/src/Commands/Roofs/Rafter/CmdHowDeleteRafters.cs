@@ -46,7 +46,7 @@ public class CmdHowDeleteRafters : CmdHowBase
         mTextStep2 = Mdi.StrMan.FindStringByKey("Del-Selected-Rafters") + tmp;
         mTextStep3 = Mdi.StrMan.FindStringByKey("Raftes-Deleted");
 
-        mSelCompBoxTyp = eBoxTypes.box_highlight;
+        mSelCompBoxTyp = eBoxTypes.eSurfaces;
         // -1 places no upper limit on how many surfaces can be selected.
         mCountMax = -1;
 
@@ -79,7 +79,7 @@ public class CmdHowDeleteRafters : CmdHowBase
         try
         {
 
-            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.wireframe;
+            Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PICKTYPE_BOX;
             Mdi.view.ClearBoxes();
             Mdi.view.ClearRunningObjs();
             Mdi.view.RefreshBoxes();
@@ -199,7 +199,7 @@ public class CmdHowDeleteRafters : CmdHowBase
                 {
                     var tmp = mXObj.Clone();
                     tmp.mTreeID = mCurrentTreeID;
-                    tmp.mBoxTyp = eBoxTypes.box_highlight;
+                    tmp.mBoxTyp = eBoxTypes.eSurfaces;
                     mBoxCol.Add(tmp);
                 }
             }

@@ -54,7 +54,7 @@ namespace Beaver.Commands.Roofs.Rafter
             try
             {
                 mDlgOpen = false;
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.eSurfaces;
                 eg.view.ClearBoxes();
                 eg.view.ClearRunningObjs();
                 eg.view.RefreshBoxes();
@@ -323,7 +323,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         vMax += move;
                         SolidTesselObj box = SolidTesselObj.CreateSelectionSolid(Matrix43.FromTwoPoints(vMin, vMax), vMin.GetDistanceTo(vMax), mDefaults.mWidth * .01, mDefaults.mHeight * .01);
                         box.mMaterialItem = 0;
-                        box.mBoxTyp = eBoxTypes.box;
+                        box.mBoxTyp = eBoxTypes.ePlacedComponent;
                         Model.boxCollection.Add(box);
                     }
                 }
@@ -411,7 +411,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         vMax += vMove;
                         SolidTesselObj box = SolidTesselObj.CreateSelectionSolid(Matrix43.FromTwoPoints(vMin, vMax), vMin.GetDistanceTo(vMax), mDefaults.mWidth * .01, mDefaults.mHeight * .01);
                         box.mMaterialItem = 0;
-                        box.mBoxTyp = eBoxTypes.box;
+                        box.mBoxTyp = eBoxTypes.ePlacedComponent;
                         Model.boxCollection.Add(box);
                     }
                 }

@@ -51,7 +51,7 @@ namespace Beaver.Commands.Roofs.Rafter
             {
                 // Picking is limited to roof-surface tree nodes, and any earlier unpick filter is
                 // dropped.
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.cCTTree;
                 eg.view.ClearBoxes();
                 eg.view.ClearRunningObjs();
                 eg.view.RefreshBoxes();
@@ -297,7 +297,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 {
                     var newOb = ob.Clone();
                     newOb.mMaterialItem = 0;
-                    newOb.mBoxTyp = eBoxTypes.box;
+                    newOb.mBoxTyp = eBoxTypes.cCTImportExport;
                     eg.D3DModelCache.boxCollection.Add(newOb);
                 }
                 mModel.Clear(true);
@@ -507,7 +507,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 List<EqRay> axises = new List<EqRay>();
                 for (int i = 0; i < ress.Count; i++)
                 {
-                    FormularCut rafter = new FormularCut(eg.NcTree, ress.ItemVal(i),ePageTypes.axis);
+                    FormularCut rafter = new FormularCut(eg.NcTree, ress.ItemVal(i),ePageTypes.cBeamsRoof);
                     axises.Add( rafter.GetAxis(0, rafter.sizeZ * 0.5));
                 }
                 for (int i = 0; i < axises.Count; i++)

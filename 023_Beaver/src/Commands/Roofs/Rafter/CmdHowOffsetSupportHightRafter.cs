@@ -66,7 +66,7 @@ namespace Beaver.Commands.Roofs.Rafter
             {
                 eg.D3DModelCache.mParameter.mbMultyAllowed = true;
                 TreeCNC_Roof.ShowRafters(Mdi);
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.eLimitTree;
                 eg.view.ClearBoxes();
                 eg.view.ClearRunningObjs();
                 eg.view.RefreshBoxes();
@@ -94,7 +94,7 @@ namespace Beaver.Commands.Roofs.Rafter
                             10006,
                             10007
                         });
-                        mCmdHowSel = new CmdHowSelectOnLine(this, eSelectDialogTypes.multyChange, eBoxTypes.box_highlight);
+                        mCmdHowSel = new CmdHowSelectOnLine(this, eSelectDialogTypes.multyChange, eBoxTypes.eNurbs);
                         break;
                 }
             }
@@ -320,7 +320,7 @@ namespace Beaver.Commands.Roofs.Rafter
                             MBaseObj mBaseObj = MBaseObj.CreateFromSolid(mBufferTree, l);
                             if (mBaseObj != null)
                             {
-                                mBaseObj.mBoxTyp = eBoxTypes.box;
+                                mBaseObj.mBoxTyp = eBoxTypes.eRafterUp;
                                 mBaseObj.mMaterialItem = 0;
                                 eg.D3DModelCache.boxCollection.Add(mBaseObj);
                             }
@@ -505,7 +505,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 eg.view.ClearBoxes();
                 if (m_eTyp == Buttons.Roof.eOffsetSupportHightRafter.eSurface && mCurrentTreeID > -1)
                 {
-                    eg.view.SetBoxElement(eBoxTypes.box_highlight, mCurrentModelPoint, mCurrentTreeID);
+                    eg.view.SetBoxElement(eBoxTypes.eRoofArea, mCurrentModelPoint, mCurrentTreeID);
                     MCppLink.longArrayW longArrayW = new MCppLink.longArrayW();
                     longArrayW.Add(10006);
                     longArrayW.Add(10007);

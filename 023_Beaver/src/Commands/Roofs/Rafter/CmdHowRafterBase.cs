@@ -71,7 +71,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     return;
                 }
                 mZoomUpAllowed = false;
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.face;
 
                 eg.view.ClearBoxes();
                 eg.view.ClearRunningObjs();
@@ -200,7 +200,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         sobj = SolidTesselObj.CreateSelectionSolid(mRafter, param.mTemplateComponent, dLength);
                     }
                     if (sobj != null) {
-                        sobj.mBoxTyp = eBoxTypes.nothing;
+                        sobj.mBoxTyp = eBoxTypes.Empty;
                         sobj.mMaterialItem = 0;
                         model.boxCollection.Add(sobj);
                     }
@@ -374,11 +374,11 @@ namespace Beaver.Commands.Roofs.Rafter
                         tree.NODE_SelectSteel(param.mCompoDimTypeName);
                         machine = 10201;
                     }
-                    else if (param.mCompoDimType == eComponentDimType.timber) { // by Joist
+                    else if (param.mCompoDimType == eComponentDimType.beam) { // by Joist
                         tree.NODE_SelectJoist(param.mCompoDimTypeName);
                         machine = 10212;
                     }
-                    else if (param.mCompoDimType == eComponentDimType.sheet) { // by sheet
+                    else if (param.mCompoDimType == eComponentDimType.plate) { // by sheet
                         tree.NODE_SelectSheet(param.mCompoDimTypeName);
                         machine = 10219;
                     }

@@ -279,7 +279,7 @@ namespace Beaver.Commands.Roofs.Rafter
         {
             Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(eg, false);
             this.mStep = 1;
-            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickMouse;
             this.Mdi.view.ClearBoxes();
             // Auch Linien löschen...
             this.Mdi.view.ClearRunningObjs();
@@ -309,7 +309,7 @@ namespace Beaver.Commands.Roofs.Rafter
             mRoofSur2 = null;
             mSurfaceID2 = -1;
 
-            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickMouseSelect;
             ShowCurrendStatus();
             this.Mdi.D3DModelCache.mParameter.mUnPickFilter = null;
             this.Mdi.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(Mdi.mProject.RoofSurfacesCol());
@@ -324,7 +324,7 @@ namespace Beaver.Commands.Roofs.Rafter
             this.mStep = 3;
             // The edge is reselected on every mouse move in step 3, so it starts empty here.
             mMirrorAxID = -1;
-            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickMouseSelect;
             this.Mdi.D3DModelCache.mParameter.mUnPickFilter = null;
             this.Mdi.D3DModelCache.mParameter.mPickFilter = RoofEdges();
             ShowCurrendStatus();
@@ -333,7 +333,7 @@ namespace Beaver.Commands.Roofs.Rafter
         protected void SetStepFour()
         {
             this.mStep = 4;
-            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickMouseSelect;
             ShowCurrendStatus();
 
         }
@@ -341,7 +341,7 @@ namespace Beaver.Commands.Roofs.Rafter
         protected void SetStepFive()
         {
             this.mStep = 5;
-            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickMouseSelect;
             ShowCurrendStatus();
 
             // Whether or not placing succeeds, the command returns to step 1 for the next copy.
@@ -461,7 +461,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     nbox = SolidTesselObj.CreateSelectionSolid(matrix, length, width, high);
                     if (nbox != null)
                     {
-                        nbox.mBoxTyp = eBoxTypes.box_highlight;
+                        nbox.mBoxTyp = eBoxTypes.PL_Highlight;
                         nbox.mMaterialItem = 0;
                         this.Model.boxCollection.Add(nbox);
                     }

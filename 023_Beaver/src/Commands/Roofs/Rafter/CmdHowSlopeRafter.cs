@@ -93,7 +93,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     mParamSlopeSingle.mBeamOrientation = eBeamOrientation.vertikal_not_cut;
                 }
 
-                FormularCut formularCut = new FormularCut(mProjectTree, treeID, ePageTypes.axis);
+                FormularCut formularCut = new FormularCut(mProjectTree, treeID, ePageTypes.ePageType_A);
 
                 EqRay refLine = formularCut.GetAxis();
                 // Both end points are pulled inward by a quarter of Dir from each end of the
@@ -168,7 +168,7 @@ namespace Beaver.Commands.Roofs.Rafter
         {
             mStep = 3;
             // Steps 3 and 4 switch picking to the LOT pick type for the end point.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickTypes_LOT;
             ShowCurrendStatus();
         }
 
@@ -178,7 +178,7 @@ namespace Beaver.Commands.Roofs.Rafter
         protected override void SetStep4()
         {
             mStep = 4;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickTypes_LOT;
             ShowCurrendStatus();
         }
 
@@ -774,7 +774,7 @@ namespace Beaver.Commands.Roofs.Rafter
 
 					if (solid != null)
 					{
-						solid.mBoxTyp = eBoxTypes.box;
+						solid.mBoxTyp = eBoxTypes.eBoxType_Zimmerei;
 						solid.mMaterialItem = 0;
 						model.boxCollection.Add(solid);
 					}

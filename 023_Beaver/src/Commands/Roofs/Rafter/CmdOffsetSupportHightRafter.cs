@@ -45,7 +45,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 // A right click that is not a drag restores tree picking and leaves the command.
                 if (!sender.IsBeingDragged && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.cCTTree;
                     Mdi.SetOneCommandBack(mChildView);
                 }
             }

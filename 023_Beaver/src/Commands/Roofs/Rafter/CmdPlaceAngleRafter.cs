@@ -593,7 +593,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 boxObj = SolidTesselObj.CreateSelectionSolid(matrix, TestLen, b, z);
                 if (boxObj != null)
                 {
-                    boxObj.mBoxTyp = eBoxTypes.box_running_line;
+                    boxObj.mBoxTyp = eBoxTypes.YellowLine;
                     boxObj.mMaterialItem = 0;
                     model.boxCollection.Add(boxObj);
                 }
@@ -1049,7 +1049,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 boxObj = SolidTesselObj.CreateSelectionSolid(mm, dimLen, SB, SH);
                 if (boxObj != null)
                 {
-                    boxObj.mBoxTyp = eBoxTypes.box_running_line;
+                    boxObj.mBoxTyp = eBoxTypes.YellowLine;
                     boxObj.mMaterialItem = 0;
                     eg.D3DModelCache.boxCollection.Add(boxObj);
                     mEdgeID = edge.TreeID;

@@ -54,7 +54,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 // end the command.
                 if (!sender.IsBeingDragged && cmdArgs.isMouseButtonRigth)
                 {
-                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+                    Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnderCursor;
 
                     Mdi.SetOneCommandBack(mChildView);
                 }

@@ -102,7 +102,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 mEdgeID = -1;
                 ShowCurrendStatus();
 
-                eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.box_highlight);
+                eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.GroupRoofGableEdges);
                 eg.D3DModelCache.mParameter.mUnPickFilter = null;
                 eg.D3DModelCache.mParameter.mPickFilter = RoofSurface.RoofEdgesTypes();
             }
@@ -649,7 +649,7 @@ namespace Beaver.Commands.Roofs.Rafter
 
                 if (boxObj != null)
                 {
-                    boxObj.mBoxTyp = eBoxTypes.box_highlight;
+                    boxObj.mBoxTyp = eBoxTypes.ObjectSelection;
                     boxObj.mMaterialItem = 0;
 
                     eg.D3DModelCache.boxCollection.Add(boxObj);

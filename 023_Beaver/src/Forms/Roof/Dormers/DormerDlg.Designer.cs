@@ -412,7 +412,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbCircaCentreDistance.decimalPlaces = 0;
             this.dbCircaCentreDistance.dValue = 0;
             resources.ApplyResources(this.dbCircaCentreDistance, "dbCircaCentreDistance");
-            this.dbCircaCentreDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbCircaCentreDistance.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbCircaCentreDistance.Name = "dbCircaCentreDistance";
             this.dbCircaCentreDistance.Leave += new System.EventHandler(this.dbCircaCentreDistance_Leave);
             // 
@@ -427,7 +427,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbPenthouseRidgeWidth.decimalPlaces = 0;
             this.dbPenthouseRidgeWidth.dValue = 0;
             resources.ApplyResources(this.dbPenthouseRidgeWidth, "dbPenthouseRidgeWidth");
-            this.dbPenthouseRidgeWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPenthouseRidgeWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPenthouseRidgeWidth.Name = "dbPenthouseRidgeWidth";
             this.dbPenthouseRidgeWidth.Leave += new System.EventHandler(this.dbPenthouseRidgeWidth_Leave);
             // 
@@ -442,7 +442,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbPenthouseRafterCentre.decimalPlaces = 0;
             this.dbPenthouseRafterCentre.dValue = 0;
             resources.ApplyResources(this.dbPenthouseRafterCentre, "dbPenthouseRafterCentre");
-            this.dbPenthouseRafterCentre.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPenthouseRafterCentre.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPenthouseRafterCentre.Name = "dbPenthouseRafterCentre";
             this.dbPenthouseRafterCentre.Leave += new System.EventHandler(this.dbPenthouseRafterCentre_Leave);
             // 
@@ -457,7 +457,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbHipRafterCentre.decimalPlaces = 0;
             this.dbHipRafterCentre.dValue = 0;
             resources.ApplyResources(this.dbHipRafterCentre, "dbHipRafterCentre");
-            this.dbHipRafterCentre.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHipRafterCentre.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbHipRafterCentre.Name = "dbHipRafterCentre";
             this.dbHipRafterCentre.Leave += new System.EventHandler(this.dbHipRafterCentre_Leave);
             // 
@@ -472,7 +472,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbTrapezoidWingsRafterDistance.decimalPlaces = 0;
             this.dbTrapezoidWingsRafterDistance.dValue = 0;
             resources.ApplyResources(this.dbTrapezoidWingsRafterDistance, "dbTrapezoidWingsRafterDistance");
-            this.dbTrapezoidWingsRafterDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTrapezoidWingsRafterDistance.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbTrapezoidWingsRafterDistance.Name = "dbTrapezoidWingsRafterDistance";
             this.dbTrapezoidWingsRafterDistance.Leave += new System.EventHandler(this.dbTrapezoidWingsRafterDistance_Leave);
             // 
@@ -487,7 +487,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbTrapezoidWingsRafterHeight.decimalPlaces = 0;
             this.dbTrapezoidWingsRafterHeight.dValue = 0;
             resources.ApplyResources(this.dbTrapezoidWingsRafterHeight, "dbTrapezoidWingsRafterHeight");
-            this.dbTrapezoidWingsRafterHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTrapezoidWingsRafterHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbTrapezoidWingsRafterHeight.Name = "dbTrapezoidWingsRafterHeight";
             this.dbTrapezoidWingsRafterHeight.Leave += new System.EventHandler(this.dbTrapezoidWingsRafterHeight_Leave);
             // 
@@ -502,7 +502,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbTrapezoidWingsRafterWidth.decimalPlaces = 0;
             this.dbTrapezoidWingsRafterWidth.dValue = 0;
             resources.ApplyResources(this.dbTrapezoidWingsRafterWidth, "dbTrapezoidWingsRafterWidth");
-            this.dbTrapezoidWingsRafterWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTrapezoidWingsRafterWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbTrapezoidWingsRafterWidth.Name = "dbTrapezoidWingsRafterWidth";
             this.dbTrapezoidWingsRafterWidth.Leave += new System.EventHandler(this.dbTrapezoidWingsRafterWidth_Leave);
             // 
@@ -517,7 +517,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbTrapezoidWingsPitch.decimalPlaces = 0;
             this.dbTrapezoidWingsPitch.dValue = 0;
             resources.ApplyResources(this.dbTrapezoidWingsPitch, "dbTrapezoidWingsPitch");
-            this.dbTrapezoidWingsPitch.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbTrapezoidWingsPitch.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
             this.dbTrapezoidWingsPitch.Name = "dbTrapezoidWingsPitch";
             this.dbTrapezoidWingsPitch.Leave += new System.EventHandler(this.dbTrapezoidWingsPitch_Leave);
             // 
@@ -562,7 +562,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbArcEavesOverhang.decimalPlaces = 0;
             this.dbArcEavesOverhang.dValue = 0;
             resources.ApplyResources(this.dbArcEavesOverhang, "dbArcEavesOverhang");
-            this.dbArcEavesOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbArcEavesOverhang.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbArcEavesOverhang.Name = "dbArcEavesOverhang";
             this.dbArcEavesOverhang.Leave += new System.EventHandler(this.dbArcEavesOverhang_Leave);
             // 
@@ -577,7 +577,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbArcPrick.decimalPlaces = 0;
             this.dbArcPrick.dValue = 0;
             resources.ApplyResources(this.dbArcPrick, "dbArcPrick");
-            this.dbArcPrick.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbArcPrick.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbArcPrick.Name = "dbArcPrick";
             this.dbArcPrick.Leave += new System.EventHandler(this.dbArcPrick_Leave);
             // 
@@ -586,7 +586,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbArcEavesHeight.decimalPlaces = 0;
             this.dbArcEavesHeight.dValue = 0;
             resources.ApplyResources(this.dbArcEavesHeight, "dbArcEavesHeight");
-            this.dbArcEavesHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbArcEavesHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbArcEavesHeight.Name = "dbArcEavesHeight";
             this.dbArcEavesHeight.Leave += new System.EventHandler(this.dbArcEavesHeight_Leave);
             // 
@@ -602,7 +602,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbBatWingsSeg.decimalPlaces = 0;
             this.dbBatWingsSeg.dValue = 0;
             resources.ApplyResources(this.dbBatWingsSeg, "dbBatWingsSeg");
-            this.dbBatWingsSeg.MeasureTyp = DoubleEdit.eMeasureTyp.piece;
+            this.dbBatWingsSeg.MeasureTyp = DoubleEdit.eMeasureTyp.None;
             this.dbBatWingsSeg.Name = "dbBatWingsSeg";
             this.dbBatWingsSeg.Leave += new System.EventHandler(this.dbBatWingsSeg_Leave);
             // 
@@ -617,7 +617,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbBatWingWidth.decimalPlaces = 0;
             this.dbBatWingWidth.dValue = 0;
             resources.ApplyResources(this.dbBatWingWidth, "dbBatWingWidth");
-            this.dbBatWingWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbBatWingWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbBatWingWidth.Name = "dbBatWingWidth";
             this.dbBatWingWidth.Leave += new System.EventHandler(this.dbBatWingWidth_Leave);
             // 
@@ -632,7 +632,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbTrimmerGroundMeasure.decimalPlaces = 0;
             this.dbTrimmerGroundMeasure.dValue = 0;
             resources.ApplyResources(this.dbTrimmerGroundMeasure, "dbTrimmerGroundMeasure");
-            this.dbTrimmerGroundMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTrimmerGroundMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbTrimmerGroundMeasure.Name = "dbTrimmerGroundMeasure";
             this.dbTrimmerGroundMeasure.Leave += new System.EventHandler(this.dbTrimmerGroundMeasure_Leave);
             // 
@@ -647,7 +647,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbTrimmerSideAddition.decimalPlaces = 0;
             this.dbTrimmerSideAddition.dValue = 0;
             resources.ApplyResources(this.dbTrimmerSideAddition, "dbTrimmerSideAddition");
-            this.dbTrimmerSideAddition.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTrimmerSideAddition.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbTrimmerSideAddition.Name = "dbTrimmerSideAddition";
             this.dbTrimmerSideAddition.Leave += new System.EventHandler(this.dbTrimmerSideAddition_Leave);
             // 
@@ -662,7 +662,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbTrimmerHeight.decimalPlaces = 0;
             this.dbTrimmerHeight.dValue = 0;
             resources.ApplyResources(this.dbTrimmerHeight, "dbTrimmerHeight");
-            this.dbTrimmerHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTrimmerHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbTrimmerHeight.Name = "dbTrimmerHeight";
             this.dbTrimmerHeight.Leave += new System.EventHandler(this.dbTrimmerHeight_Leave);
             // 
@@ -677,7 +677,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbTrimmerWidth.decimalPlaces = 0;
             this.dbTrimmerWidth.dValue = 0;
             resources.ApplyResources(this.dbTrimmerWidth, "dbTrimmerWidth");
-            this.dbTrimmerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbTrimmerWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbTrimmerWidth.Name = "dbTrimmerWidth";
             this.dbTrimmerWidth.Leave += new System.EventHandler(this.dbTrimmerWidth_Leave);
             // 
@@ -692,7 +692,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbPostZeroLevel.decimalPlaces = 0;
             this.dbPostZeroLevel.dValue = 0;
             resources.ApplyResources(this.dbPostZeroLevel, "dbPostZeroLevel");
-            this.dbPostZeroLevel.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPostZeroLevel.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPostZeroLevel.Name = "dbPostZeroLevel";
             this.dbPostZeroLevel.Leave += new System.EventHandler(this.Leave_dbPostZeroLevel);
             // 
@@ -707,7 +707,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbPostHeight.decimalPlaces = 0;
             this.dbPostHeight.dValue = 0;
             resources.ApplyResources(this.dbPostHeight, "dbPostHeight");
-            this.dbPostHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPostHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPostHeight.Name = "dbPostHeight";
             this.dbPostHeight.Leave += new System.EventHandler(this.Leave_dbPostHeight);
             // 
@@ -722,7 +722,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbPostWidth.decimalPlaces = 0;
             this.dbPostWidth.dValue = 0;
             resources.ApplyResources(this.dbPostWidth, "dbPostWidth");
-            this.dbPostWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbPostWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbPostWidth.Name = "dbPostWidth";
             this.dbPostWidth.Leave += new System.EventHandler(this.Leave_dbPostWidth);
             // 
@@ -737,7 +737,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbParapedSideAddition.decimalPlaces = 0;
             this.dbParapedSideAddition.dValue = 0;
             resources.ApplyResources(this.dbParapedSideAddition, "dbParapedSideAddition");
-            this.dbParapedSideAddition.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbParapedSideAddition.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbParapedSideAddition.Name = "dbParapedSideAddition";
             this.dbParapedSideAddition.Leave += new System.EventHandler(this.dbParapedSideAddition_Leave);
             // 
@@ -752,7 +752,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbParapedThickness.decimalPlaces = 0;
             this.dbParapedThickness.dValue = 0;
             resources.ApplyResources(this.dbParapedThickness, "dbParapedThickness");
-            this.dbParapedThickness.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbParapedThickness.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbParapedThickness.Name = "dbParapedThickness";
             this.dbParapedThickness.Leave += new System.EventHandler(this.dbParapedThickness_Leave);
             // 
@@ -767,7 +767,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbParapedWidth.decimalPlaces = 0;
             this.dbParapedWidth.dValue = 0;
             resources.ApplyResources(this.dbParapedWidth, "dbParapedWidth");
-            this.dbParapedWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbParapedWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbParapedWidth.Name = "dbParapedWidth";
             this.dbParapedWidth.Leave += new System.EventHandler(this.dbParapedWidth_Leave);
             // 
@@ -782,7 +782,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbExSidesPitchLeft.decimalPlaces = 0;
             this.dbExSidesPitchLeft.dValue = 0;
             resources.ApplyResources(this.dbExSidesPitchLeft, "dbExSidesPitchLeft");
-            this.dbExSidesPitchLeft.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbExSidesPitchLeft.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
             this.dbExSidesPitchLeft.Name = "dbExSidesPitchLeft";
             this.dbExSidesPitchLeft.Leave += new System.EventHandler(this.dbExSidesPitchLeft_Leave);
             // 
@@ -797,7 +797,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbExSidesPitchRight.decimalPlaces = 0;
             this.dbExSidesPitchRight.dValue = 0;
             resources.ApplyResources(this.dbExSidesPitchRight, "dbExSidesPitchRight");
-            this.dbExSidesPitchRight.MeasureTyp = DoubleEdit.eMeasureTyp.angle;
+            this.dbExSidesPitchRight.MeasureTyp = DoubleEdit.eMeasureTyp.Angle;
             this.dbExSidesPitchRight.Name = "dbExSidesPitchRight";
             this.dbExSidesPitchRight.Leave += new System.EventHandler(this.dbExSidesPitchRight_Leave);
             // 
@@ -812,7 +812,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbExSidesBoringDia.decimalPlaces = 0;
             this.dbExSidesBoringDia.dValue = 0;
             resources.ApplyResources(this.dbExSidesBoringDia, "dbExSidesBoringDia");
-            this.dbExSidesBoringDia.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbExSidesBoringDia.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbExSidesBoringDia.Name = "dbExSidesBoringDia";
             this.dbExSidesBoringDia.Leave += new System.EventHandler(this.dbBoringDia_Leave);
             // 
@@ -827,7 +827,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbExSidesRafterBackCut.decimalPlaces = 0;
             this.dbExSidesRafterBackCut.dValue = 0;
             resources.ApplyResources(this.dbExSidesRafterBackCut, "dbExSidesRafterBackCut");
-            this.dbExSidesRafterBackCut.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbExSidesRafterBackCut.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbExSidesRafterBackCut.Name = "dbExSidesRafterBackCut";
             this.dbExSidesRafterBackCut.Leave += new System.EventHandler(this.dbExSidesRafterBackCut_Leave);
             // 
@@ -842,7 +842,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbExSidesRafterHeight.decimalPlaces = 0;
             this.dbExSidesRafterHeight.dValue = 0;
             resources.ApplyResources(this.dbExSidesRafterHeight, "dbExSidesRafterHeight");
-            this.dbExSidesRafterHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbExSidesRafterHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbExSidesRafterHeight.Name = "dbExSidesRafterHeight";
             this.dbExSidesRafterHeight.Leave += new System.EventHandler(this.dbExSidesRafterHeight_Leave);
             // 
@@ -857,7 +857,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbExSidesRafterWidth.decimalPlaces = 0;
             this.dbExSidesRafterWidth.dValue = 0;
             resources.ApplyResources(this.dbExSidesRafterWidth, "dbExSidesRafterWidth");
-            this.dbExSidesRafterWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbExSidesRafterWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbExSidesRafterWidth.Name = "dbExSidesRafterWidth";
             this.dbExSidesRafterWidth.Leave += new System.EventHandler(this.dbExSidesRafterWidth_Leave);
             // 
@@ -872,7 +872,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbExSidesRafterDistance.decimalPlaces = 0;
             this.dbExSidesRafterDistance.dValue = 0;
             resources.ApplyResources(this.dbExSidesRafterDistance, "dbExSidesRafterDistance");
-            this.dbExSidesRafterDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbExSidesRafterDistance.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbExSidesRafterDistance.Name = "dbExSidesRafterDistance";
             this.dbExSidesRafterDistance.Leave += new System.EventHandler(this.dbExSidesRafterDistance_Leave);
             // 
@@ -993,7 +993,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbRSillOffset.decimalPlaces = 0;
             this.dbRSillOffset.dValue = 0;
             resources.ApplyResources(this.dbRSillOffset, "dbRSillOffset");
-            this.dbRSillOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbRSillOffset.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbRSillOffset.Name = "dbRSillOffset";
             this.dbRSillOffset.Leave += new System.EventHandler(this.dbRoofSillOffset_Leave);
             // 
@@ -1002,7 +1002,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbRSillHeight.decimalPlaces = 0;
             this.dbRSillHeight.dValue = 0;
             resources.ApplyResources(this.dbRSillHeight, "dbRSillHeight");
-            this.dbRSillHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbRSillHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbRSillHeight.Name = "dbRSillHeight";
             this.dbRSillHeight.Leave += new System.EventHandler(this.dbRoofSillHeight_Leave);
             // 
@@ -1011,7 +1011,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbRSillWidth.decimalPlaces = 0;
             this.dbRSillWidth.dValue = 0;
             resources.ApplyResources(this.dbRSillWidth, "dbRSillWidth");
-            this.dbRSillWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbRSillWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbRSillWidth.Name = "dbRSillWidth";
             this.dbRSillWidth.Leave += new System.EventHandler(this.dbRoofSillWidth_Leave);
             // 
@@ -1549,7 +1549,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbParapetCutDistBot.decimalPlaces = 0;
             this.dbParapetCutDistBot.dValue = 0;
             resources.ApplyResources(this.dbParapetCutDistBot, "dbParapetCutDistBot");
-            this.dbParapetCutDistBot.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbParapetCutDistBot.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbParapetCutDistBot.Name = "dbParapetCutDistBot";
             this.dbParapetCutDistBot.Leave += new System.EventHandler(this.dbParapetCutDistBot_Leave);
             // 
@@ -1675,7 +1675,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbLintelSideAddition.decimalPlaces = 0;
             this.dbLintelSideAddition.dValue = 0;
             resources.ApplyResources(this.dbLintelSideAddition, "dbLintelSideAddition");
-            this.dbLintelSideAddition.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLintelSideAddition.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbLintelSideAddition.Name = "dbLintelSideAddition";
             this.dbLintelSideAddition.Leave += new System.EventHandler(this.dbLintelSideAddition_Leave);
             // 
@@ -1708,7 +1708,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbLintelWidth.decimalPlaces = 0;
             this.dbLintelWidth.dValue = 0;
             resources.ApplyResources(this.dbLintelWidth, "dbLintelWidth");
-            this.dbLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLintelWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbLintelWidth.Name = "dbLintelWidth";
             this.dbLintelWidth.Leave += new System.EventHandler(this.dbLintelWidth_Leave);
             // 
@@ -1723,7 +1723,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbLintelCutPurlin.decimalPlaces = 0;
             this.dbLintelCutPurlin.dValue = 0;
             resources.ApplyResources(this.dbLintelCutPurlin, "dbLintelCutPurlin");
-            this.dbLintelCutPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLintelCutPurlin.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbLintelCutPurlin.Name = "dbLintelCutPurlin";
             this.dbLintelCutPurlin.Leave += new System.EventHandler(this.dbLintelCutPurlin_Leave);
             // 
@@ -1732,7 +1732,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbLintelHeight.decimalPlaces = 0;
             this.dbLintelHeight.dValue = 0;
             resources.ApplyResources(this.dbLintelHeight, "dbLintelHeight");
-            this.dbLintelHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLintelHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbLintelHeight.Name = "dbLintelHeight";
             this.dbLintelHeight.Leave += new System.EventHandler(this.dbLintelHeight_Leave);
             // 
@@ -2048,7 +2048,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbWidthArch.decimalPlaces = 0;
             this.dbWidthArch.dValue = 0;
             resources.ApplyResources(this.dbWidthArch, "dbWidthArch");
-            this.dbWidthArch.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthArch.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidthArch.Name = "dbWidthArch";
             this.dbWidthArch.Enter += new System.EventHandler(this.doubleBox_Arc_Enter);
             this.dbWidthArch.Leave += new System.EventHandler(this.dbWidthArch_Leave);
@@ -2058,7 +2058,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbThickBoard.decimalPlaces = 0;
             this.dbThickBoard.dValue = 0;
             resources.ApplyResources(this.dbThickBoard, "dbThickBoard");
-            this.dbThickBoard.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbThickBoard.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbThickBoard.Name = "dbThickBoard";
             this.dbThickBoard.Leave += new System.EventHandler(this.dbThickBoard_Leave);
             // 
@@ -2067,7 +2067,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbDistArch.decimalPlaces = 0;
             this.dbDistArch.dValue = 0;
             resources.ApplyResources(this.dbDistArch, "dbDistArch");
-            this.dbDistArch.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDistArch.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbDistArch.Name = "dbDistArch";
             this.dbDistArch.Enter += new System.EventHandler(this.doubleBox_Arc_Enter);
             this.dbDistArch.Leave += new System.EventHandler(this.dbDistArch_Leave);
@@ -2077,7 +2077,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbDistArch_ca.decimalPlaces = 0;
             this.dbDistArch_ca.dValue = 0;
             resources.ApplyResources(this.dbDistArch_ca, "dbDistArch_ca");
-            this.dbDistArch_ca.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbDistArch_ca.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbDistArch_ca.Name = "dbDistArch_ca";
             this.dbDistArch_ca.Enter += new System.EventHandler(this.doubleBox_Arc_Enter);
             this.dbDistArch_ca.Leave += new System.EventHandler(this.dbDistArch_ca_Leave);
@@ -2105,7 +2105,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbHeightArch.decimalPlaces = 0;
             this.dbHeightArch.dValue = 0;
             resources.ApplyResources(this.dbHeightArch, "dbHeightArch");
-            this.dbHeightArch.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeightArch.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbHeightArch.Name = "dbHeightArch";
             this.dbHeightArch.Enter += new System.EventHandler(this.doubleBox_Arc_Enter);
             this.dbHeightArch.Leave += new System.EventHandler(this.dbHeightArch_Leave);
@@ -2351,7 +2351,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbSillOffset.decimalPlaces = 0;
             this.dbSillOffset.dValue = 0;
             resources.ApplyResources(this.dbSillOffset, "dbSillOffset");
-            this.dbSillOffset.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSillOffset.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbSillOffset.Name = "dbSillOffset";
             this.dbSillOffset.Leave += new System.EventHandler(this.dbWallSillOffset_Leave);
             // 
@@ -2360,7 +2360,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbSillHeight.decimalPlaces = 0;
             this.dbSillHeight.dValue = 0;
             resources.ApplyResources(this.dbSillHeight, "dbSillHeight");
-            this.dbSillHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSillHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbSillHeight.Name = "dbSillHeight";
             this.dbSillHeight.Leave += new System.EventHandler(this.dbWallSillHeight_Leave);
             // 
@@ -2369,7 +2369,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbSillWidth.decimalPlaces = 0;
             this.dbSillWidth.dValue = 0;
             resources.ApplyResources(this.dbSillWidth, "dbSillWidth");
-            this.dbSillWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSillWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbSillWidth.Name = "dbSillWidth";
             this.dbSillWidth.Leave += new System.EventHandler(this.dbWallSillWidth_Leave);
             // 
@@ -2694,7 +2694,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbWidthRP.decimalPlaces = 0;
             this.dbWidthRP.dValue = 0;
             resources.ApplyResources(this.dbWidthRP, "dbWidthRP");
-            this.dbWidthRP.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidthRP.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbWidthRP.Name = "dbWidthRP";
             this.dbWidthRP.Leave += new System.EventHandler(this.dbWidthRP_Leave);
             // 
@@ -2750,7 +2750,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbUpWoodV.decimalPlaces = 0;
             this.dbUpWoodV.dValue = 0;
             resources.ApplyResources(this.dbUpWoodV, "dbUpWoodV");
-            this.dbUpWoodV.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbUpWoodV.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbUpWoodV.Name = "dbUpWoodV";
             this.dbUpWoodV.Leave += new System.EventHandler(this.dbUpWoodV_Leave);
             // 
@@ -2759,7 +2759,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbUpWoodP.decimalPlaces = 0;
             this.dbUpWoodP.dValue = 0;
             resources.ApplyResources(this.dbUpWoodP, "dbUpWoodP");
-            this.dbUpWoodP.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbUpWoodP.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbUpWoodP.Name = "dbUpWoodP";
             this.dbUpWoodP.Leave += new System.EventHandler(this.dbUpWoodP_Leave);
             // 
@@ -2768,7 +2768,7 @@ namespace Beaver.Forms.Roof.Dormers
             this.dbHeightRP.decimalPlaces = 0;
             this.dbHeightRP.dValue = 0;
             resources.ApplyResources(this.dbHeightRP, "dbHeightRP");
-            this.dbHeightRP.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbHeightRP.MeasureTyp = DoubleEdit.eMeasureTyp.Length;
             this.dbHeightRP.Name = "dbHeightRP";
             this.dbHeightRP.Leave += new System.EventHandler(this.dbHeightRP_Leave);
             // 

@@ -433,7 +433,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbRoofHoleHeight.decimalPlaces = 0;
             this.dbRoofHoleHeight.dValue = 0D;
             resources.ApplyResources(this.dbRoofHoleHeight, "dbRoofHoleHeight");
-            this.dbRoofHoleHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbRoofHoleHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
             this.dbRoofHoleHeight.Name = "dbRoofHoleHeight";
             // 
             // cbWallInfPur
@@ -461,7 +461,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbSideDistance.decimalPlaces = 0;
             this.dbSideDistance.dValue = 0D;
             resources.ApplyResources(this.dbSideDistance, "dbSideDistance");
-            this.dbSideDistance.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbSideDistance.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
             this.dbSideDistance.Name = "dbSideDistance";
             // 
             // cbWindowheightfix
@@ -525,7 +525,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbParapetRightAngle.decimalPlaces = 0;
             this.dbParapetRightAngle.dValue = 0D;
             resources.ApplyResources(this.dbParapetRightAngle, "dbParapetRightAngle");
-            this.dbParapetRightAngle.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbParapetRightAngle.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
             this.dbParapetRightAngle.Name = "dbParapetRightAngle";
             // 
             // dbParapetLotAngle
@@ -533,7 +533,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbParapetLotAngle.decimalPlaces = 0;
             this.dbParapetLotAngle.dValue = 0D;
             resources.ApplyResources(this.dbParapetLotAngle, "dbParapetLotAngle");
-            this.dbParapetLotAngle.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbParapetLotAngle.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
             this.dbParapetLotAngle.Name = "dbParapetLotAngle";
             // 
             // lbWallHeight
@@ -611,7 +611,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbParapetHeight.decimalPlaces = 0;
             this.dbParapetHeight.dValue = 0D;
             resources.ApplyResources(this.dbParapetHeight, "dbParapetHeight");
-            this.dbParapetHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbParapetHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
             this.dbParapetHeight.Name = "dbParapetHeight";
             // 
             // labelLenghtMasure
@@ -631,7 +631,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbOpeningHeight.decimalPlaces = 0;
             this.dbOpeningHeight.dValue = 0D;
             resources.ApplyResources(this.dbOpeningHeight, "dbOpeningHeight");
-            this.dbOpeningHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbOpeningHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
             this.dbOpeningHeight.Name = "dbOpeningHeight";
             // 
             // labelOpeningHeight
@@ -645,7 +645,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbGroundMeasure.decimalPlaces = 0;
             this.dbGroundMeasure.dValue = 0D;
             resources.ApplyResources(this.dbGroundMeasure, "dbGroundMeasure");
-            this.dbGroundMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbGroundMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
             this.dbGroundMeasure.Name = "dbGroundMeasure";
             // 
             // dbLenghtMeasure
@@ -653,7 +653,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbLenghtMeasure.decimalPlaces = 0;
             this.dbLenghtMeasure.dValue = 0D;
             resources.ApplyResources(this.dbLenghtMeasure, "dbLenghtMeasure");
-            this.dbLenghtMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbLenghtMeasure.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
             this.dbLenghtMeasure.Name = "dbLenghtMeasure";
             // 
             // labelGroundMeasure
@@ -667,7 +667,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbWallHeight.decimalPlaces = 0;
             this.dbWallHeight.dValue = 0D;
             resources.ApplyResources(this.dbWallHeight, "dbWallHeight");
-            this.dbWallHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWallHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
             this.dbWallHeight.Name = "dbWallHeight";
             // 
             // labelWidth
@@ -681,7 +681,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbWidth.decimalPlaces = 0;
             this.dbWidth.dValue = 0D;
             resources.ApplyResources(this.dbWidth, "dbWidth");
-            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
             this.dbWidth.Name = "dbWidth";
             // 
             // labelWindowsHeight
@@ -695,7 +695,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbWallWidth.decimalPlaces = 0;
             this.dbWallWidth.dValue = 0D;
             resources.ApplyResources(this.dbWallWidth, "dbWallWidth");
-            this.dbWallWidth.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWallWidth.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
             this.dbWallWidth.Name = "dbWallWidth";
             // 
             // labelWallWidth
@@ -709,7 +709,7 @@ namespace Beaver.Forms.Roof.Dormers {
             this.dbWindowsHeight.decimalPlaces = 0;
             this.dbWindowsHeight.dValue = 0D;
             resources.ApplyResources(this.dbWindowsHeight, "dbWindowsHeight");
-            this.dbWindowsHeight.MeasureTyp = DoubleEdit.eMeasureTyp.distance;
+            this.dbWindowsHeight.MeasureTyp = DoubleEdit.eMeasureTyp.Distance;
             this.dbWindowsHeight.Name = "dbWindowsHeight";
             // 
             // tabGenerell

@@ -101,11 +101,11 @@ namespace Beaver.Intern.Plugin.Roof
                 // back as Purlin.
                 switch (mPur.AlongCut)
                 {
-                    case 0: return ePurlinAlongCut.without;
-                    case 1: return ePurlinAlongCut.under;
-                    case 2: return ePurlinAlongCut.above;
+                    case 0: return ePurlinAlongCut.ePurlinAlongCut_Purlin;
+                    case 1: return ePurlinAlongCut.ePurlinAlongCut_ManEnd;
+                    case 2: return ePurlinAlongCut.ePurlinAlongCut_Mittellineal;
                 }
-                return ePurlinAlongCut.without;
+                return ePurlinAlongCut.ePurlinAlongCut_Purlin;
             }
 
             set 
@@ -113,14 +113,14 @@ namespace Beaver.Intern.Plugin.Roof
                 // Unknown enum values are written as 0, so they read back as Purlin.
                 switch (value)
                 {
-                    case ePurlinAlongCut.without:
+                    case ePurlinAlongCut.ePurlinAlongCut_Purlin:
                     default:
                         mPur.AlongCut = 0;
                         break;
-                    case ePurlinAlongCut.under:
+                    case ePurlinAlongCut.ePurlinAlongCut_ManEnd:
                         mPur.AlongCut = 1;
                         break;
-                    case ePurlinAlongCut.above:
+                    case ePurlinAlongCut.ePurlinAlongCut_Mittellineal:
                         mPur.AlongCut = 2;
                         break;
                 }
@@ -139,13 +139,13 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (mPur.Art)
                 {
                     case 0:
-                        return ePurlinPositionTyp.horizontal;
+                        return ePurlinPositionTyp.ePurlinPositionTyp_Pur;
                     case 1:
-                        return ePurlinPositionTyp.angled;
+                        return ePurlinPositionTyp.ePurlinPositionTyp_Ridge;
                     case 2:
-                        return ePurlinPositionTyp.flangesupport;
+                        return ePurlinPositionTyp.ePurlinPositionTyp_Low;
                 }
-                return ePurlinPositionTyp.horizontal;
+                return ePurlinPositionTyp.ePurlinPositionTyp_Pur;
             }
 
             set 
@@ -153,14 +153,14 @@ namespace Beaver.Intern.Plugin.Roof
                 // Unknown enum values are stored as 0 (Pur).
                 switch (value)
                 {
-                    case ePurlinPositionTyp.horizontal:
+                    case ePurlinPositionTyp.ePurlinPositionTyp_Pur:
                     default:
                         mPur.Art = 0;
                         break;
-                    case ePurlinPositionTyp.angled:
+                    case ePurlinPositionTyp.ePurlinPositionTyp_Ridge:
                         mPur.Art = 1;
                         break;
-                    case ePurlinPositionTyp.flangesupport:
+                    case ePurlinPositionTyp.ePurlinPositionTyp_Low:
                         mPur.Art = 2;
                         break;
                 }
@@ -360,22 +360,22 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (mStraps.Typ)
                 {
                     case 0:
-                        return eCollarbeamTyp.collarbeam;
+                        return eCollarbeamTyp.eCollarbeamTyp_Mri;
                     case 1:
-                        return eCollarbeamTyp.ridgestraps;
+                        return eCollarbeamTyp.eCollarbeamTyp_Rri;
                 }
-                return eCollarbeamTyp.collarbeam;
+                return eCollarbeamTyp.eCollarbeamTyp_Mri;
             }
             set 
             {
                 // Unknown enum values are stored as 0 (Mri).
                 switch (value)
                 {
-                    case eCollarbeamTyp.collarbeam:
+                    case eCollarbeamTyp.eCollarbeamTyp_Mri:
                     default:
                         mStraps.Typ = 0;
                         break;
-                    case eCollarbeamTyp.ridgestraps:
+                    case eCollarbeamTyp.eCollarbeamTyp_Rri:
                         mStraps.Typ = 1;
                         break;
                 }
@@ -397,32 +397,32 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (mStraps.Art)
                 {
                     case 0:
-                        return eCollarbeamDirection.doublesided;
+                        return eCollarbeamDirection.eCollarbeamDirection_IO;
                     case 1:
-                        return eCollarbeamDirection.right;
+                        return eCollarbeamDirection.eCollarbeamDirection_OO;
                     case 2:
-                        return eCollarbeamDirection.left;
+                        return eCollarbeamDirection.eCollarbeamDirection_II;
                     case 3:
-                        return eCollarbeamDirection.middle;
+                        return eCollarbeamDirection.eCollarbeamDirection_OI;
                 }
-                return eCollarbeamDirection.doublesided;
+                return eCollarbeamDirection.eCollarbeamDirection_IO;
             }
             set 
             {
                 // Unknown enum values are stored as 0 (IO), keeping the round trip within 0..3.
                 switch (value)
                 {
-                    case eCollarbeamDirection.doublesided:
+                    case eCollarbeamDirection.eCollarbeamDirection_IO:
                     default:
                         mStraps.Art = 0;
                         break;
-                    case eCollarbeamDirection.right:
+                    case eCollarbeamDirection.eCollarbeamDirection_OO:
                         mStraps.Art = 1;
                         break;
-                    case eCollarbeamDirection.left:
+                    case eCollarbeamDirection.eCollarbeamDirection_II:
                         mStraps.Art = 2;
                         break;
-                    case eCollarbeamDirection.middle:
+                    case eCollarbeamDirection.eCollarbeamDirection_OI:
                         mStraps.Art = 3;
                         break;
                 }
@@ -441,11 +441,11 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (mStraps.Position)
                 {
                     case 0:
-                        return eCollarbeamPosition.under;
+                        return eCollarbeamPosition.eCollarbeamPosition_Left;
                     case 1:
-                        return eCollarbeamPosition.above;
+                        return eCollarbeamPosition.eCollarbeamPosition_Right;
                 }
-                return eCollarbeamPosition.under;
+                return eCollarbeamPosition.eCollarbeamPosition_Left;
             }
             set 
             {
@@ -453,11 +453,11 @@ namespace Beaver.Intern.Plugin.Roof
                 // as 0 (Left).
                 switch (value)
                 {
-                    case eCollarbeamPosition.under:
+                    case eCollarbeamPosition.eCollarbeamPosition_Left:
                     default:
                         mStraps.Position = 0;
                         break;
-                    case eCollarbeamPosition.above:
+                    case eCollarbeamPosition.eCollarbeamPosition_Right:
                         mStraps.Position = 1;
                         break;
                 }
@@ -580,22 +580,22 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (mCollar.Typ)
                 {
                     case 0:
-                        return eCollarbeamTyp.collarbeam;
+                        return eCollarbeamTyp.eCollarbeamTyp_Mri;
                     case 1:
-                        return eCollarbeamTyp.ridgestraps;
+                        return eCollarbeamTyp.eCollarbeamTyp_Rri;
                 }
-                return eCollarbeamTyp.collarbeam;
+                return eCollarbeamTyp.eCollarbeamTyp_Mri;
             }
 
             set 
             {
                 switch (value)
                 {
-                    case eCollarbeamTyp.collarbeam:
+                    case eCollarbeamTyp.eCollarbeamTyp_Mri:
                     default:
                         mCollar.Typ = 0;
                         break;
-                    case eCollarbeamTyp.ridgestraps:
+                    case eCollarbeamTyp.eCollarbeamTyp_Rri:
                         mCollar.Typ = 1;
                         break;
                 }
@@ -618,32 +618,32 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (mCollar.Art)
                 {
                     case 0:
-                        return eCollarbeamDirection.doublesided;
+                        return eCollarbeamDirection.eCollarbeamDirection_IO;
                     case 1:
-                        return eCollarbeamDirection.right;
+                        return eCollarbeamDirection.eCollarbeamDirection_OO;
                     case 2:
-                        return eCollarbeamDirection.left;
+                        return eCollarbeamDirection.eCollarbeamDirection_II;
                     case 3:
-                        return eCollarbeamDirection.middle;
+                        return eCollarbeamDirection.eCollarbeamDirection_OI;
                 }
-                return eCollarbeamDirection.doublesided;
+                return eCollarbeamDirection.eCollarbeamDirection_IO;
             }
 
             set 
             {
                 switch (value)
                 {
-                    case eCollarbeamDirection.doublesided:
+                    case eCollarbeamDirection.eCollarbeamDirection_IO:
                     default:
                         mCollar.Art = 0;
                         break;
-                    case eCollarbeamDirection.right:
+                    case eCollarbeamDirection.eCollarbeamDirection_OO:
                         mCollar.Art = 1;
                         break;
-                    case eCollarbeamDirection.left:
+                    case eCollarbeamDirection.eCollarbeamDirection_II:
                         mCollar.Art = 2;
                         break;
-                    case eCollarbeamDirection.middle:
+                    case eCollarbeamDirection.eCollarbeamDirection_OI:
                         mCollar.Art = 3;
                         break;
                 }
@@ -666,32 +666,32 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (mCollar.Position)
                 {
                     case 0:
-                        return eCollarbeamPosition.under;
+                        return eCollarbeamPosition.eCollarbeamPosition_Left;
                     case 1:
-                        return eCollarbeamPosition.above;
+                        return eCollarbeamPosition.eCollarbeamPosition_Right;
                     case 2:
-                        return eCollarbeamPosition.between;
+                        return eCollarbeamPosition.eCollarbeamPosition_Both1;
                     case 3:
-                        return eCollarbeamPosition.free;
+                        return eCollarbeamPosition.eCollarbeamPosition_Both2;
                 }
-                return eCollarbeamPosition.under;
+                return eCollarbeamPosition.eCollarbeamPosition_Left;
             }
             set 
             {
                 // Unknown enum values are stored as 0 (Left).
                 switch (value)
                 {
-                    case eCollarbeamPosition.under:
+                    case eCollarbeamPosition.eCollarbeamPosition_Left:
                     default:
                         mCollar.Position = 0;
                         break;
-                    case eCollarbeamPosition.above:
+                    case eCollarbeamPosition.eCollarbeamPosition_Right:
                         mCollar.Position = 1;
                         break;
-                    case eCollarbeamPosition.between:
+                    case eCollarbeamPosition.eCollarbeamPosition_Both1:
                         mCollar.Position = 2;
                         break;
-                    case eCollarbeamPosition.free:
+                    case eCollarbeamPosition.eCollarbeamPosition_Both2:
                         mCollar.Position = 3;
                         break;
                 }

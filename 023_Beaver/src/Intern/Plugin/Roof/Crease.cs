@@ -579,36 +579,36 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (this.mCrease.RafterHeadTyp)
                 {
                     case  0:
-                        return eRafterHeadTyp.rectangular;
+                        return eRafterHeadTyp.NoneCut;
 
                     case 1:
-                        return eRafterHeadTyp.plumb;
+                        return eRafterHeadTyp.FullCut;
 
                     case 2:
-                        return eRafterHeadTyp.horizontal;
+                        return eRafterHeadTyp.SeddleCut;
 
                     case 3:
-                        return eRafterHeadTyp.angle;
+                        return eRafterHeadTyp.CutOwnValue;
                 }
-                return eRafterHeadTyp.rectangular;
+                return eRafterHeadTyp.NoneCut;
             }
             set
             {
                 switch (value)
                 {
-                    case eRafterHeadTyp.rectangular:
+                    case eRafterHeadTyp.NoneCut:
                         this.mCrease.RafterHeadTyp = 0;
                         break;
 
-                    case eRafterHeadTyp.plumb:
+                    case eRafterHeadTyp.FullCut:
                         this.mCrease.RafterHeadTyp = 1;
                         break;
 
-                    case eRafterHeadTyp.horizontal:
+                    case eRafterHeadTyp.SeddleCut:
                         this.mCrease.RafterHeadTyp = 2;
                         break;
 
-                    case eRafterHeadTyp.angle:
+                    case eRafterHeadTyp.CutOwnValue:
                         this.mCrease.RafterHeadTyp = 3;
                         break;
 
@@ -636,18 +636,18 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (this.mCrease.RafterSecTyp)
                 {
                     case 0:
-                        return eRafterHeadTyp.horizontal;
+                        return eRafterHeadTyp.SeddleCut;
 
                     case 1:
-                        return eRafterHeadTyp.angle;
+                        return eRafterHeadTyp.CutOwnValue;
                 }
-                return eRafterHeadTyp.horizontal;
+                return eRafterHeadTyp.SeddleCut;
             }
             set
             {
                 switch (value)
                 {
-                    case eRafterHeadTyp.angle:
+                    case eRafterHeadTyp.CutOwnValue:
                         this.mCrease.RafterSecTyp = 1;
                         break;
 
@@ -675,17 +675,17 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (this.mCrease.RidgeTyp)
                 {
                     case 0:
-                        return eRidgePurlinPlacing.centre;
+                        return eRidgePurlinPlacing.Menu;
                     case 1:
-                        return eRidgePurlinPlacing.offCentre;
+                        return eRidgePurlinPlacing.TwoPlanes;
                 }
-                return eRidgePurlinPlacing.centre;
+                return eRidgePurlinPlacing.Menu;
             }
             set
             {
                 switch (value)
                 {
-                    case eRidgePurlinPlacing.offCentre:
+                    case eRidgePurlinPlacing.TwoPlanes:
                         this.mCrease.RidgeTyp = 1;
                         break;
 
@@ -709,25 +709,25 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (this.mCrease.VergeArt)
                 {
                     case 0:
-                        return eVergeTyp.parallel;
+                        return eVergeTyp.Circa;
 
                     case 1:
-                        return eVergeTyp.trapezoid;
+                        return eVergeTyp.FromRidge;
 
                     case 2:
-                        return eVergeTyp.triangle;
+                        return eVergeTyp.GableEnd;
                 }
-                return eVergeTyp.parallel;
+                return eVergeTyp.Circa;
             }
             set
             {
                 switch (value)
                 {
-                    case eVergeTyp.trapezoid:
+                    case eVergeTyp.FromRidge:
                         this.mCrease.VergeArt = 1;
                         break;
 
-                    case eVergeTyp.triangle:
+                    case eVergeTyp.GableEnd:
                         this.mCrease.VergeArt =2;
                         break;
 

@@ -58,12 +58,12 @@ namespace Beaver.Intern.Plugin.Roof
     {
       get
       {
-        if (mDormerParam.miParapet == 1) return eDormerParapetProjection.vertical;
-        return eDormerParapetProjection.rectangular;
+        if (mDormerParam.miParapet == 1) return eDormerParapetProjection.RoofProjection;
+        return eDormerParapetProjection.WallProjection;
       }
       set
       {
-        if (value == eDormerParapetProjection.vertical) mDormerParam.miParapet = 1;
+        if (value == eDormerParapetProjection.RoofProjection) mDormerParam.miParapet = 1;
         else mDormerParam.miParapet = 0;
       }
     }
@@ -75,14 +75,14 @@ namespace Beaver.Intern.Plugin.Roof
     {
       get
       {
-        if (mDormerParam.miPositionPoint == 1) return eDormerPosition.right;
-        if (mDormerParam.miPositionPoint == 2) return eDormerPosition.center;
-        return eDormerPosition.left;
+        if (mDormerParam.miPositionPoint == 1) return eDormerPosition.MiddleFront;
+        if (mDormerParam.miPositionPoint == 2) return eDormerPosition.Center;
+        return eDormerPosition.Front;
       }
       set
       {
-        if (value == eDormerPosition.right) mDormerParam.miPositionPoint = 1;
-        else if (value == eDormerPosition.center) mDormerParam.miPositionPoint = 2;
+        if (value == eDormerPosition.MiddleFront) mDormerParam.miPositionPoint = 1;
+        else if (value == eDormerPosition.Center) mDormerParam.miPositionPoint = 2;
         else mDormerParam.miPositionPoint = 0;
       }
     }
@@ -100,16 +100,16 @@ namespace Beaver.Intern.Plugin.Roof
     {
       get
       {
-        if (mDormerParam.miRadioPostUnderside == 1) return eDormerPostUnderside.parapet;
-        if (mDormerParam.miRadioPostUnderside == 2) return eDormerPostUnderside.upperEdgeRafter;
-        if (mDormerParam.miRadioPostUnderside == 3) return eDormerPostUnderside.support;
-        return eDormerPostUnderside.zeroLefel;
+        if (mDormerParam.miRadioPostUnderside == 1) return eDormerPostUnderside.At_the_heights_of_the_battens;
+        if (mDormerParam.miRadioPostUnderside == 2) return eDormerPostUnderside.From_battens_height_minus_height_of_insulation;
+        if (mDormerParam.miRadioPostUnderside == 3) return eDormerPostUnderside.At_top_of_battens;
+        return eDormerPostUnderside.Horizontal;
       }
       set
       {
-        if (value == eDormerPostUnderside.parapet) mDormerParam.miRadioPostUnderside = 1;
-        else if (value == eDormerPostUnderside.upperEdgeRafter) mDormerParam.miRadioPostUnderside = 2;
-        else if (value == eDormerPostUnderside.support) mDormerParam.miRadioPostUnderside = 3;
+        if (value == eDormerPostUnderside.At_the_heights_of_the_battens) mDormerParam.miRadioPostUnderside = 1;
+        else if (value == eDormerPostUnderside.From_battens_height_minus_height_of_insulation) mDormerParam.miRadioPostUnderside = 2;
+        else if (value == eDormerPostUnderside.At_top_of_battens) mDormerParam.miRadioPostUnderside = 3;
         else mDormerParam.miRadioPostUnderside = 0;
       }
     }
@@ -126,14 +126,14 @@ namespace Beaver.Intern.Plugin.Roof
     {
       get
       {
-        if (mDormerParam.miRadioLintelPosition == 1) return eDormerLintelPosition.BetweenInfPurlin;
-        if (mDormerParam.miRadioLintelPosition == 2) return eDormerLintelPosition.OverInfPurlin;
-        return eDormerLintelPosition.UnderInfPurlin;
+        if (mDormerParam.miRadioLintelPosition == 1) return eDormerLintelPosition.Outside;
+        if (mDormerParam.miRadioLintelPosition == 2) return eDormerLintelPosition.Interior;
+        return eDormerLintelPosition.Centrically;
       }
       set
       {
-        if (value == eDormerLintelPosition.OverInfPurlin) mDormerParam.miRadioLintelPosition = 2;
-        else if (value == eDormerLintelPosition.BetweenInfPurlin) mDormerParam.miRadioLintelPosition = 1;
+        if (value == eDormerLintelPosition.Interior) mDormerParam.miRadioLintelPosition = 2;
+        else if (value == eDormerLintelPosition.Outside) mDormerParam.miRadioLintelPosition = 1;
         else mDormerParam.miRadioLintelPosition = 0;
       }
     }
@@ -149,12 +149,12 @@ namespace Beaver.Intern.Plugin.Roof
     {
       get
       {
-        if (mDormerParam.miRadioParapedPosition == 1) return eDormerParapedPosition.WholeWidth;
-        return eDormerParapedPosition.BetweenPost;
+        if (mDormerParam.miRadioParapedPosition == 1) return eDormerParapedPosition.Outside;
+        return eDormerParapedPosition.Interior;
       }
       set
       {
-        if (value == eDormerParapedPosition.WholeWidth) mDormerParam.miRadioParapedPosition = 1;
+        if (value == eDormerParapedPosition.Outside) mDormerParam.miRadioParapedPosition = 1;
         else mDormerParam.miRadioParapedPosition = 0;
       }
     }

@@ -239,15 +239,15 @@ namespace Beaver.Intern.Plugin.Roof
               // An unknown position value leaves x at moveX, the same as Left.
               switch (d.ePositionPoint)
               {
-                  case eDormerPosition.left:
+                  case eDormerPosition.Left:
                       x = moveX;
                       break;
-                  case eDormerPosition.center:
+                  case eDormerPosition.Center:
                       // Center placement: shift left by half the dormer width, e.g. moveX 3000
                       // with width 1200 gives x 2400.
                       x = moveX - d.mDormerParam.mdWidth * 0.5;
                       break;
-                  case eDormerPosition.right:
+                  case eDormerPosition.Right:
                       // Right placement: shift by the full width, so moveX marks the right edge of
                       // the dormer.
                       x = moveX - d.mDormerParam.mdWidth;

@@ -62,25 +62,25 @@ namespace Beaver.Intern.Plugin.Roof
                 switch (this.mCrease.VergeArt)
                 {
                     case 0:
-                        return eVergeTyp.parallel;
+                        return eVergeTyp.Circa;
 
                     case 1:
-                        return eVergeTyp.trapezoid;
+                        return eVergeTyp.FromRidge;
 
                     case 2:
-                        return eVergeTyp.triangle;
+                        return eVergeTyp.GableEnd;
                 }
-                return eVergeTyp.parallel;
+                return eVergeTyp.Circa;
             }
             set
             {
                 switch (value)
                 {
-                    case eVergeTyp.trapezoid:
+                    case eVergeTyp.FromRidge:
                         this.mCrease.VergeArt = 1;
                         break;
 
-                    case eVergeTyp.triangle:
+                    case eVergeTyp.GableEnd:
                         this.mCrease.VergeArt = 2;
                         break;
 

@@ -11,6 +11,7 @@ namespace DevComponents.DotNetBar
         Office2003,
         VS2005,
         VS2010,
-        Windows7
+        Windows7,
+        StyleManagerControls
     }
 }

@@ -12,6 +12,7 @@ namespace DevComponents.DotNetBar
         SimulatedTheme,
         VS2005,
         VS2005Dock,
-        VS2008Dock
+        VS2008Dock,
+        Vs2005Dock = VS2005Dock
     }
 }

@@ -277,7 +277,7 @@ namespace MCppLink
             NcTreeNode n = s.Get(lNodeID);
             if (n == null) return false;
             double[] m = bLocal ? NcTreeStore.Local(n) : s.Global(n.mID);
-            ParameterW l = n.mParams.Find(p => p.cName == "L");
+            ParameterW l = n.Param("LX");
             SetPoint(p1, m, 0.0, 0.0, 0.0);
             SetPoint(p2, m, l == null ? 0.0 : l.dVal, 0.0, 0.0);
             return true;
@@ -315,7 +315,7 @@ namespace MCppLink
                 List<double[]> pts = new List<double[]>();
                 if (n.mPolygon != null) foreach (PolyPointW p in n.mPolygon) { pts.Add(new[] { p.X, p.Y, p.Z }); pts.Add(new[] { p.X, p.Y, p.Z + n.mThickness }); }
                 if (n.mFacePoints != null) pts.AddRange(n.mFacePoints);
-                ParameterW l = n.mParams.Find(p => p.cName == "L");
+                ParameterW l = n.Param("LX");
                 if (l != null && !n.mLogical) { pts.Add(new double[3]); pts.Add(new[] { l.dVal, 0.0, 0.0 }); }
                 double[] m = NcTreeStore.Mul(s.Global(id), inv);
                 foreach (double[] p in pts)
@@ -501,7 +501,13 @@ namespace MCppLink
         private static void* NODE_SolidCollectionGetPointer(CNCTreeStruct* t, int item) { return null; }
         private static void* NODE_SolidCollectionGetMaterialPointer(CNCTreeStruct* t, int item) { return null; }
         private static bool CGluTessAreaObj_AssumeSolid(CGluTessAreaObj* pTess, void* pMaterial, void* pSolid, bool b) { return false; }
-        private static double NODE_SolidMovementGetX(CNCTreeStruct* t, int lNodeID) { return Store(t).Get(lNodeID) == null ? 0.0 : Store(t).Global(lNodeID)[9]; }
+        private static double NODE_SolidMovementGetX(CNCTreeStruct* t, int lNodeID)
+        {
+            NcTreeNode n = Store(t).Get(lNodeID);
+            double x = 0.0;
+            if (n != null) foreach (MovementW m in n.mMoves) if (m.lTyp == 1) x += m.dValX;
+            return x;
+        }
         private static bool NODE_SolidMovementSet(CNCTreeStruct* t, int lNodeID, int lPlaceType) { return Store(t).Get(lNodeID) != null; }
         private static bool NODE_SolidParameterSet(CNCTreeStruct* t, int lNodeID, int lIndex, double dValue) { return NODE_ParameterSet(t, lNodeID, lIndex, dValue); }
         private static double NODE_SolidGetCnt(CNCTreeStruct* t) { return 0; }

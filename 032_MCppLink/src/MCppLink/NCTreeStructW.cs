@@ -696,7 +696,10 @@ namespace MCppLink
         public Matrix43W NODE_LocalMatrix(int nodeID) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); return n == null ? new Matrix43W() : NcTreeStore.ToW(NcTreeStore.Local(n)); }
         public bool NODE_SetMatrix(Matrix43W matrix) { NcTreeNode n = m_pTree == null ? null : S.Cur; if (n == null) return false; n.mMatrix = NcTreeStore.FromW(matrix); return true; }
         public XYZW NODE_CNC_GetPosToParent() { NcTreeNode n = m_pTree == null ? null : S.Cur; if (n == null) return new XYZW(); double[] m = NcTreeStore.Local(n); return new XYZW(m[9], m[10], m[11]); }
-        public XYZW SOLID_MovementGet(int nodeID) { if (m_pTree == null || S.Get(nodeID) == null) return new XYZW(); double[] m = S.Global(nodeID); return new XYZW(m[9], m[10], m[11]); }
+        /// <summary>
+        /// The solid's own movement within its axes: the sum of the node's moves.
+        /// </summary>
+        public XYZW SOLID_MovementGet(int nodeID) { return NODE_MovementGet(nodeID, false); }
         /// <summary>
         /// Moves (bTranslate) and turns the bough by the matrix, in its parent's axes.
         /// </summary>
@@ -799,7 +802,7 @@ namespace MCppLink
         /// <summary>
         /// A missing parameter comes back empty, with dVal 0.
         /// </summary>
-        public ParameterW NODE_ParameterGet(int nodeID, string name) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); ParameterW p = n == null ? null : n.mParams.Find(x => x.cName == name); return p ?? new ParameterW(); }
+        public ParameterW NODE_ParameterGet(int nodeID, string name) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); ParameterW p = n == null ? null : n.Param(name); return p ?? new ParameterW(); }
         public ParameterW NODE_ParameterGet(string name) { return NODE_ParameterGet(-1, name); }
         public double NODE_ParameterGet(int nodeID, int item) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); return n == null || item < 0 || item >= n.mParams.Count ? 0 : n.mParams[item].dVal; }
         public ParameterW NODE_ParameterGet(int item) { NcTreeNode n = m_pTree == null ? null : S.Cur; return n == null || item < 0 || item >= n.mParams.Count ? new ParameterW() : n.mParams[item]; }
@@ -808,7 +811,7 @@ namespace MCppLink
         {
             NcTreeNode n = m_pTree == null ? null : S.Cur;
             if (n == null) return false;
-            int item = n.mParams.FindIndex(x => x.cName == name);
+            int item = n.ParamIndex(name);
             if (item < 0) { n.mParams.Add(new ParameterW { cName = name }); item = n.mParams.Count - 1; }
             return NODE_ParameterSet(n.mID, item, val);
         }
@@ -819,7 +822,7 @@ namespace MCppLink
         {
             NcTreeNode n = m_pTree == null ? null : S.Get(nodeID);
             if (n == null) return false;
-            int item = n.mParams.FindIndex(x => x.cName == name);
+            int item = n.ParamIndex(name);
             if (item < 0) { n.mParams.Add(new ParameterW { cName = name }); item = n.mParams.Count - 1; }
             return NODE_ParameterSet(n.mID, item, val);
         }
@@ -1060,8 +1063,8 @@ namespace MCppLink
 
         /// <summary>
         /// Places the selected component from p1 to p2 as a client of the current parent: its X
-        /// axis runs along p1-p2, turned by dRot degrees about it; L, B and H take the length,
-        /// width and height. It becomes the current node.
+        /// axis runs along p1-p2, turned by dRot degrees about it; its first parameters LX, WY and HZ
+        /// (also read as L, B, H) take the length, width and height. It becomes the current node.
         /// </summary>
         public int NODE_PlaceComponent(string name, Point3 p1, Point3 p2, double dRot, double dWidth, double dHeight)
         {
@@ -1077,9 +1080,13 @@ namespace MCppLink
             double[] z = { x[1] * y[2] - x[2] * y[1], x[2] * y[0] - x[0] * y[2], x[0] * y[1] - x[1] * y[0] };
             double c = Math.Cos(dRot * Math.PI / 180.0), s = Math.Sin(dRot * Math.PI / 180.0);
             n.mMatrix = new[] { x[0], x[1], x[2], c * y[0] + s * z[0], c * y[1] + s * z[1], c * y[2] + s * z[2], c * z[0] - s * y[0], c * z[1] - s * y[1], c * z[2] - s * y[2], p1.GetX(), p1.GetY(), p1.GetZ() };
-            NODE_ParameterSet("L", len);
-            if (dWidth != 0.0) NODE_ParameterSet("B", dWidth);
-            if (dHeight != 0.0) NODE_ParameterSet("H", dHeight);
+            string[] names = { "LX", "WY", "HZ" };
+            double[] vals = { len, dWidth, dHeight };
+            for (int i = 0; i < 3; i++)
+            {
+                if (n.ParamIndex(names[i]) < 0) n.mParams.Insert(i, new ParameterW { cName = names[i] });
+                if (i == 0 || vals[i] != 0.0) NODE_ParameterSet(names[i], vals[i]);
+            }
             return n.mID;
         }
 

@@ -38,6 +38,25 @@ namespace MCppLink
         public string mMaterial;
 
         /// <summary>
+        /// The names the code reads a component's length, width and height by; each group is one
+        /// parameter, kept under the first name that is set.
+        /// </summary>
+        private static readonly string[][] sParamAliases = { new[] { "LX", "L", "Lx" }, new[] { "WY", "B", "Wy" }, new[] { "HZ", "H", "Hz" } };
+
+        /// <summary>
+        /// The index of the parameter name, or of the one it stands for under another name; -1
+        /// when there is none.
+        /// </summary>
+        public int ParamIndex(string name)
+        {
+            int item = mParams.FindIndex(x => x.cName == name);
+            string[] group = item >= 0 ? null : Array.Find(sParamAliases, g => Array.IndexOf(g, name) >= 0);
+            return group == null ? item : mParams.FindIndex(x => Array.IndexOf(group, x.cName) >= 0);
+        }
+
+        public ParameterW Param(string name) { int item = ParamIndex(name); return item < 0 ? null : mParams[item]; }
+
+        /// <summary>
         /// Copies the node's own data; the client list is left empty for the caller to fill.
         /// </summary>
         public NcTreeNode Clone(int id)

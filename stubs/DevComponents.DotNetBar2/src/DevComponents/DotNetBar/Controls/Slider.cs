@@ -1,10 +1,16 @@
-// Stand-in for DevComponents DotNetBar's Slider: a Windows Forms TrackBar.
+// Stand-in for DevComponents DotNetBar's Slider: a Windows Forms TrackBar that, as the library's
+// slider, takes a transparent back colour.
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar.Controls
 {
     public class Slider : TrackBar
     {
+        public Slider()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public eDotNetBarStyle Style { get; set; }
 

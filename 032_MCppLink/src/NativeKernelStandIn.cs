@@ -1,10 +1,15 @@
 // Stand-in for the native geometry kernel (hidden lines, tessellation, surface solids, NC export,
 // collision and the NC master tree). The kernel is not part of this source; these entry points
 // only let the wrappers run: constructors give an empty, zeroed object, counts are 0, queries
-// answer false and destructors have nothing to free. The boolean operations on polygons (union,
-// intersection, difference) are computed for real through Clipper2.
+// answer false and destructors have nothing to free. Computed for real are the raw solids of the
+// components and their tessellation (a timber's box, a plate's polygon extruded by its
+// thickness, see RawSolid) and the boolean operations on polygons (union, intersection,
+// difference, through Clipper2). Not computed: the processings on the solids, roof surfaces,
+// booleans of solids and hidden lines.
 
 using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using Clipper2Lib;
 
 internal partial class Module1
@@ -90,11 +95,31 @@ internal partial class Module1
 
 	internal unsafe static void CGluTessAreaObj_dtor(CGluTessAreaObj* b)
 	{
+		Module1.ahk(b);
+	}
+
+	// The tessellation object keeps a handle to the raw solid it took in its first word.
+	private unsafe static MCppLink.RawSolid TessSolid(CGluTessAreaObj* b)
+	{
+		IntPtr h = *(IntPtr*)b;
+		return h == IntPtr.Zero ? null : (MCppLink.RawSolid)GCHandle.FromIntPtr(h).Target;
+	}
+
+	internal unsafe static bool CGluTessAreaObj_Assume(CGluTessAreaObj* b, MCppLink.RawSolid solid)
+	{
+		Module1.ahk(b);
+		if (solid == null)
+		{
+			return false;
+		}
+		*(IntPtr*)b = GCHandle.ToIntPtr(GCHandle.Alloc(solid));
+		return true;
 	}
 
 	internal unsafe static int ahl(CGluTessAreaObj* b)
 	{
-		return 0;
+		MCppLink.RawSolid solid = Module1.TessSolid(b);
+		return solid == null ? 0 : solid.mSurfaces;
 	}
 
 	internal unsafe static bool ahb(CGluTessAreaObj* b)
@@ -104,31 +129,58 @@ internal partial class Module1
 
 	internal unsafe static void ahk(CGluTessAreaObj* b)
 	{
+		IntPtr h = *(IntPtr*)b;
+		if (h != IntPtr.Zero)
+		{
+			GCHandle.FromIntPtr(h).Free();
+			*(IntPtr*)b = IntPtr.Zero;
+		}
 	}
 
 	internal unsafe static int ahd(CGluTessAreaObj* b)
 	{
-		return 0;
+		MCppLink.RawSolid solid = Module1.TessSolid(b);
+		return solid == null ? 0 : solid.mPoints.Count;
 	}
 
 	internal unsafe static int CGluTessAreaObj_GetCntTriangles(CGluTessAreaObj* b)
 	{
-		return 0;
+		MCppLink.RawSolid solid = Module1.TessSolid(b);
+		return solid == null ? 0 : solid.mTriangles.Count;
 	}
 
 	internal unsafe static bool CGluTessAreaObj_GetPoint(CGluTessAreaObj* b, int item, double* x, double* y, double* z)
 	{
-		return false;
+		MCppLink.RawSolid solid = Module1.TessSolid(b);
+		if (solid == null || item < 0 || item >= solid.mPoints.Count)
+		{
+			return false;
+		}
+		double[] p = solid.mPoints[item];
+		*x = p[0];
+		*y = p[1];
+		*z = p[2];
+		return true;
 	}
 
 	internal unsafe static bool CGluTessAreaObj_GetTriangle(CGluTessAreaObj* b, int item, int* t1, int* t2, int* t3)
 	{
-		return false;
+		MCppLink.RawSolid solid = Module1.TessSolid(b);
+		if (solid == null || item < 0 || item >= solid.mTriangles.Count)
+		{
+			return false;
+		}
+		int[] t = solid.mTriangles[item];
+		*t1 = t[0];
+		*t2 = t[1];
+		*t3 = t[2];
+		return true;
 	}
 
 	internal unsafe static int CGluTessAreaObj_GetNcTreeID(CGluTessAreaObj* b)
 	{
-		return -1;
+		MCppLink.RawSolid solid = Module1.TessSolid(b);
+		return solid == null ? -1 : solid.mTreeID;
 	}
 
 	// The boolean union of polygons in XY: each joined outline followed by its holes; null when
@@ -300,6 +352,125 @@ internal partial class Module1
 
 namespace MCppLink
 {
+	// The raw solid of a component as the kernel hands it to the tessellation: its points in the
+	// world, the triangles over them (point indexes, turning outward) and the count of its
+	// surfaces. Processings and booleans are not applied to it.
+	internal class RawSolid
+	{
+		public int mTreeID = -1;
+		public int mSurfaces;
+		public List<double[]> mPoints = new List<double[]>();
+		public List<int[]> mTriangles = new List<int[]>();
+
+		// A box along the X axis from 0 to l, its width b and height h centred about the axis.
+		public void Box(double l, double b, double h)
+		{
+			for (int i = 0; i < 8; i++)
+			{
+				mPoints.Add(new[] { (i & 1) == 0 ? 0.0 : l, (i & 2) == 0 ? -0.5 * b : 0.5 * b, (i & 4) == 0 ? -0.5 * h : 0.5 * h });
+			}
+			int[,] faces = { { 0, 2, 3, 1 }, { 4, 5, 7, 6 }, { 0, 1, 5, 4 }, { 2, 6, 7, 3 }, { 0, 4, 6, 2 }, { 1, 3, 7, 5 } };
+			for (int f = 0; f < 6; f++)
+			{
+				Quad(faces[f, 0], faces[f, 1], faces[f, 2], faces[f, 3], false);
+			}
+			mSurfaces = 6;
+		}
+
+		// The polygon and its copy moved by the thickness along Z, joined by a side for each edge.
+		public void Extrude(List<PolyPointW> poly, double thickness)
+		{
+			int n = poly.Count;
+			double area = 0.0;
+			for (int i = 0; i < n; i++)
+			{
+				mPoints.Add(new[] { poly[i].X, poly[i].Y, poly[i].Z });
+				area += poly[i].X * poly[(i + 1) % n].Y - poly[(i + 1) % n].X * poly[i].Y;
+			}
+			for (int i = 0; i < n; i++)
+			{
+				mPoints.Add(new[] { poly[i].X, poly[i].Y, poly[i].Z + thickness });
+			}
+			List<int> ring = new List<int>();
+			for (int i = 0; i < n; i++)
+			{
+				ring.Add(area >= 0.0 ? i : n - 1 - i);
+			}
+			bool up = thickness > 0.0;
+			foreach (int[] t in Ears(ring))
+			{
+				mTriangles.Add(up ? new[] { t[2], t[1], t[0] } : new[] { t[0], t[1], t[2] });
+				mTriangles.Add(up ? new[] { n + t[0], n + t[1], n + t[2] } : new[] { n + t[2], n + t[1], n + t[0] });
+			}
+			for (int i = 0; i < n; i++)
+			{
+				int a = ring[i], b = ring[(i + 1) % n];
+				Quad(a, b, n + b, n + a, !up);
+			}
+			mSurfaces = n + 2;
+		}
+
+		// The triangles of the polygon (counter-clockwise in XY) by cutting off its ears.
+		private List<int[]> Ears(List<int> ring)
+		{
+			List<int[]> tris = new List<int[]>();
+			List<int> v = new List<int>(ring);
+			while (v.Count > 3)
+			{
+				int cut = -1, flat = -1;
+				for (int i = 0; i < v.Count && cut < 0; i++)
+				{
+					int a = v[(i + v.Count - 1) % v.Count], b = v[i], c = v[(i + 1) % v.Count];
+					double cross = Cross(a, b, c);
+					if (Math.Abs(cross) < 1e-9)
+					{
+						flat = i;
+					}
+					if (cross > 1e-9 && !v.Exists(p => p != a && p != b && p != c && Cross(a, b, p) >= 0.0 && Cross(b, c, p) >= 0.0 && Cross(c, a, p) >= 0.0))
+					{
+						cut = i;
+						tris.Add(new[] { a, b, c });
+					}
+				}
+				if (cut < 0 && flat < 0)
+				{
+					return tris;
+				}
+				v.RemoveAt(cut >= 0 ? cut : flat);
+			}
+			if (v.Count == 3 && Math.Abs(Cross(v[0], v[1], v[2])) >= 1e-9)
+			{
+				tris.Add(v.ToArray());
+			}
+			return tris;
+		}
+
+		private double Cross(int a, int b, int c)
+		{
+			double[] p = mPoints[a], q = mPoints[b], r = mPoints[c];
+			return (q[0] - p[0]) * (r[1] - p[1]) - (q[1] - p[1]) * (r[0] - p[0]);
+		}
+
+		private void Quad(int a, int b, int c, int d, bool flip)
+		{
+			mTriangles.Add(flip ? new[] { a, c, b } : new[] { a, b, c });
+			mTriangles.Add(flip ? new[] { a, d, c } : new[] { a, c, d });
+		}
+
+		// Places the points with the matrix (rows 1-3 the axes, row 4 the origin).
+		public void Transform(double[] m)
+		{
+			foreach (double[] p in mPoints)
+			{
+				double x = p[0], y = p[1], z = p[2];
+				for (int j = 0; j < 3; j++)
+				{
+					p[j] = m[j] * x + m[3 + j] * y + m[6 + j] * z + m[9 + j];
+				}
+			}
+		}
+	}
+
 	// Further entry points of the collision and NC export kernel that 023 and 029 call. Without
 	// the kernel a collision collection holds no pairs, no page or side is found (-1), no
 	// collision or penetration is detected, and no machine list or interface file is written.

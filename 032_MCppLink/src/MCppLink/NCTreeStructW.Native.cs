@@ -7,8 +7,10 @@ namespace MCppLink
     /// <summary>
     /// The functions the wrapper calls on m_pTree, written over the managed NcTreeStore that the
     /// handle m_pTree stands for. The solid, tessellation, boolean, collision and CNC computations
-    /// belong to the native geometry kernel, which this build does not have: those functions are
-    /// plain stand-ins that compute nothing and answer false, 0, -1 or null.
+    /// belong to the native geometry kernel, which this build does not have: of those only the
+    /// raw solids of the components and their tessellation are computed (see RawSolid); the
+    /// processings, roof surfaces, booleans of solids, collision and CNC functions are plain
+    /// stand-ins that compute nothing and answer false, 0, -1 or null.
     /// </summary>
     public unsafe partial class NCTreeStructW
     {
@@ -43,6 +45,7 @@ namespace MCppLink
             if (m_pTree == null) return;
             GCHandle handle = GCHandle.FromIntPtr((IntPtr)m_pTree);
             ((NcTreeStore)handle.Target).FreeStrings();
+            ((NcTreeStore)handle.Target).FreeSolids();
             handle.Free();
             m_pTree = null;
         }
@@ -484,6 +487,7 @@ namespace MCppLink
         private static int NODE_SolidCollectionCreate(CNCTreeStruct* t, int lRoot)
         {
             NcTreeStore s = Store(t);
+            s.FreeSolids();
             s.mSolids = s.Bough(lRoot).FindAll(id => !s.Get(id).mLogical);
             return s.mSolids.Count;
         }
@@ -498,9 +502,48 @@ namespace MCppLink
         private static int NODE_SolidCollectionCreateMaterials(CNCTreeStruct* t) { return 0; }
         private static int NODE_SolidCollectionGetCntMaterials(CNCTreeStruct* t) { return 0; }
         private static bool NODE_GetTextureOffset(CNCTreeStruct* t, int iMat) { return false; }
-        private static void* NODE_SolidCollectionGetPointer(CNCTreeStruct* t, int item) { return null; }
+        /// <summary>
+        /// The raw solid of the collection's item, handed out as a handle that the tree keeps until
+        /// the next collection; null when the item has none.
+        /// </summary>
+        private static void* NODE_SolidCollectionGetPointer(CNCTreeStruct* t, int item)
+        {
+            NcTreeNode n = Solid(t, item);
+            RawSolid solid = n == null ? null : ComputeRawSolid(Store(t), n.mID);
+            if (solid == null) return null;
+            GCHandle h = GCHandle.Alloc(solid);
+            Store(t).mSolidHandles.Add(h);
+            return (void*)GCHandle.ToIntPtr(h);
+        }
+
         private static void* NODE_SolidCollectionGetMaterialPointer(CNCTreeStruct* t, int item) { return null; }
-        private static bool CGluTessAreaObj_AssumeSolid(CGluTessAreaObj* pTess, void* pMaterial, void* pSolid, bool b) { return false; }
+        private static bool CGluTessAreaObj_AssumeSolid(CGluTessAreaObj* pTess, void* pMaterial, void* pSolid, bool b) { return Module1.CGluTessAreaObj_Assume(pTess, (RawSolid)GCHandle.FromIntPtr((IntPtr)pSolid).Target); }
+
+        /// <summary>
+        /// The raw solid of a component in the world: a timber's box (LX along its X axis, WY and
+        /// HZ centred about it), a plate's polygon extruded by its thickness. Null for a logical
+        /// node, a processing unit (a client of a component), a surface without thickness and a
+        /// component without length, width or height.
+        /// </summary>
+        private static RawSolid ComputeRawSolid(NcTreeStore s, int id)
+        {
+            NcTreeNode n = s.Get(id);
+            if (n == null || n.mLogical || (n.mParentID >= 0 && !s.Get(n.mParentID).mLogical)) return null;
+            RawSolid solid = new RawSolid { mTreeID = id };
+            if (n.mPolygon != null)
+            {
+                if (n.mPolygon.Count < 3 || n.mThickness == 0.0) return null;
+                solid.Extrude(n.mPolygon, n.mThickness);
+            }
+            else
+            {
+                ParameterW l = n.Param("LX"), b = n.Param("WY"), h = n.Param("HZ");
+                if (l == null || b == null || h == null || l.dVal <= 0.0 || b.dVal <= 0.0 || h.dVal <= 0.0) return null;
+                solid.Box(l.dVal, b.dVal, h.dVal);
+            }
+            solid.Transform(s.Global(id));
+            return solid;
+        }
         private static double NODE_SolidMovementGetX(CNCTreeStruct* t, int lNodeID)
         {
             NcTreeNode n = Store(t).Get(lNodeID);

@@ -327,6 +327,15 @@ namespace MCppLink
             mStrings.Clear();
         }
 
+        /// <summary>The handles of the raw solids the last solid collection handed out.</summary>
+        public List<GCHandle> mSolidHandles = new List<GCHandle>();
+
+        public void FreeSolids()
+        {
+            foreach (GCHandle h in mSolidHandles) h.Free();
+            mSolidHandles.Clear();
+        }
+
         //
         // XML file: <NCTree LastID=".."> with nested <Node> elements and <Joint> elements
         //

@@ -31,48 +31,9 @@ using MaterialDlg;
 
 namespace Beaver
 {
-	public class ProjectData
+	public class ProjectData : RoofAss5
 	{
         #region Diverse Aufrufe des VisRoofAssDLL
-        [System.Runtime.InteropServices.DllImport("RoofAss5.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern void SetBattenCallBack(MulticastDelegate callback);
-
-        [System.Runtime.InteropServices.DllImport("RoofAss5.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern void SetRoofLayerCallBack(MulticastDelegate callback);
-
-        [System.Runtime.InteropServices.DllImport("RoofAss5.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern void SetWallCallBack(MulticastDelegate callback);
-
-        [System.Runtime.InteropServices.DllImport("RoofAss5.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern void SetMaterialCallBack(MulticastDelegate callback);
-
-        [System.Runtime.InteropServices.DllImport("RoofAss5.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern void SetSounderCallBack(MulticastDelegate callback);
-
-        [System.Runtime.InteropServices.DllImport("RoofAss5.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern void SetProfilCallBack(MulticastDelegate callback);
-
-        [System.Runtime.InteropServices.DllImport("RoofAss5.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern void SetCallBackStrings([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPTStr)] string first,
-            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPTStr)] string second, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPTStr)] string third);
-
-        [System.Runtime.InteropServices.DllImport("RoofAss5.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern void SetMaterialCallBackString([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPTStr)] string material);
-
-        [System.Runtime.InteropServices.DllImport("RoofAss5.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern void SetRoofPartialCallBack(MulticastDelegate callback);
-
-        [System.Runtime.InteropServices.DllImport("RoofAss5.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern void SetStartRoofProfileCallBack(MulticastDelegate callback);
-
-        [System.Runtime.InteropServices.DllImport("RoofAss5.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-        public static extern void SetRoofProfileCallBackPtr(IntPtr ptr);
-
-        [System.Runtime.InteropServices.DllImport("RoofAss5.dll")]
-        public static extern void ReleaseCallBackHelper();
-
-        [System.Runtime.InteropServices.DllImport("RoofAss5.dll")]
-        public static extern bool InitCallBackHelper();
 
         public static void InitTheBattenCallBackComplete()
         {

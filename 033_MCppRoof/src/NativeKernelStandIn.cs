@@ -372,9 +372,10 @@ namespace MCppRoof
 		private void TransData() { }
 
 		/// <summary>
-		/// Without the kernel a partial roof has no sections.
+		/// Without the kernel a partial roof has empty sections: no creases, an empty reference
+		/// line.
 		/// </summary>
-		public RoofSectionW GetRoofSectionLeft() => null;
+		public RoofSectionW GetRoofSectionLeft() => new RoofSectionW();
 	}
 	public partial class RoofStyleW
 	{
@@ -453,7 +454,7 @@ namespace MCppRoof
 		public int CntCreases() => 0;
 		public RoofCreaseW GetCrease(int i) => null;
 		public bool CopyCrease(RoofSectionW src, bool bAll) => false;
-		public EqRayW GetRefline() => null;
+		public EqRayW GetRefline() => new EqRayW();
 		public void SetRefline(EqRayW refline) { }
 		public RoofStyleArrayW GetDormers() => new RoofStyleArrayW();
 		public RoofStyleW AddDormer(double x, double width, RoofStyleW dormer) => null;
@@ -497,7 +498,7 @@ namespace MCppRoof
 	}
 	public partial class RoofPartialBaseW
 	{
-		public RoofSectionW GetRoofSectionRight() => null;
+		public RoofSectionW GetRoofSectionRight() => new RoofSectionW();
 		public int GetStyleTyp() => 0;
 		public bool IsDormer => false;
 		public int ConflateTyp => 0;

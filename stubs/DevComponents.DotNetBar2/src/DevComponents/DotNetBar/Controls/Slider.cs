@@ -1,5 +1,5 @@
 // Stand-in for DevComponents DotNetBar's Slider: a Windows Forms TrackBar that, as the library's
-// slider, takes a transparent back colour.
+// slider, takes a transparent back colour and runs from 0 to 100.
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar.Controls
@@ -9,6 +9,7 @@ namespace DevComponents.DotNetBar.Controls
         public Slider()
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+            Maximum = 100;
         }
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();

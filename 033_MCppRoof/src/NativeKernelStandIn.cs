@@ -400,7 +400,8 @@ namespace MCppRoof
 {
 	// Further entry points of the roof kernel that 023 and 029 call. Without the kernel a roof
 	// has no partial roofs, sections, creases, walls or surfaces: counts are 0, lookups give
-	// null, lists come back empty, computations and dialogs do nothing and answer false.
+	// null, lists come back empty, the wall settings are an empty wall, computations and dialogs
+	// do nothing and answer false.
 	public partial class RoofStyleW
 	{
 		public int CntPartials() => 0;
@@ -408,7 +409,7 @@ namespace MCppRoof
 		public int CntWalls() => 0;
 		public RoofWallW GetWallPtr(int i) => null;
 		public RoofWallW GetWallPtr(int i, bool bWithDormer) => null;
-		public RoofWallW WallInfo() => null;
+		public RoofWallW WallInfo() => new RoofWallW();
 		public void DeleteWalls() { }
 		public int CntSurfaces() => 0;
 		public RoofSurfaceArrayW GetSurfaces(int i) => new RoofSurfaceArrayW();

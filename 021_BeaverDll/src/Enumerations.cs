@@ -137,7 +137,12 @@ namespace BeaverDll
         /// Picking by a rectangle: its number is not part of this code base, so it is numbered
         /// below zero and no pick is of this type.
         /// </summary>
-        RECTANGLE = -1
+        RECTANGLE = -1,
+        /// <summary>
+        /// The macro command's names: parts are picked as solids, points on lines.
+        /// </summary>
+        Part = solid,
+        Curve = lines
     };
 
   

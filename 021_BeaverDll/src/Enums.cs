@@ -85,6 +85,10 @@ namespace BeaverDll
         Dach = -7,
         RoofLight = -8,
         eBT_SimpleDisplay = -9,
+        /// <summary>
+        /// The macro command's preview box of a placed part, numbered below zero as above.
+        /// </summary>
+        mboxRoot = -10,
     }
 
 

@@ -7,7 +7,11 @@ namespace VelveRix
     /// Null is the first value, so it is also the default.
     /// </summary>
     public enum eInterfaceUndoTyp
-    { Null, Replace, Delete, Place }
+    { Null, Replace, Delete, Place,
+        /// <summary>
+        /// The macro command's name for placing a new part.
+        /// </summary>
+        Add = Place }
     /// <summary>
     /// Records undo steps for changes to the tree.
     /// </summary>

@@ -24,7 +24,7 @@ namespace Beaver.Tests
             Application.DoEvents();
             t.Stop();
 
-            Assert.Equal(new[] { "AlnoZo", "AuftragPlusNet", "ObnoRex", "SeldeNia", "StairInterface" },
+            Assert.Equal(new[] { "AlnoZo", "AuftragPlusNet", "MakroInterface", "ObnoRex", "SeldeNia", "StairInterface" },
                 mdi.PlugInMan.mIpi.Where(p => p != null).Select(p => p.GetType().Assembly.GetName().Name).OrderBy(n => n));
             // Without a licence only AlnoZo's free exports are hung in; the licensed output stays off.
             Assert.Contains(mdi.menuItemExport.SubItems.Cast<BaseItem>(), i => i.Name == "menuItemExpCollada");

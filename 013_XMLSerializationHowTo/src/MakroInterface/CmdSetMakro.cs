@@ -6,7 +6,6 @@ using BeaverDll.Common;
 using VelveRix;
 using System.Windows.Forms;
 using System.Drawing;
-using BeaverDll.View3D.XModel.Tesselation;
 
 namespace MakroInterface
 {

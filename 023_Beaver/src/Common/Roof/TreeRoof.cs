@@ -161,8 +161,121 @@ namespace Beaver.Common.Roof
 			return false;
 		}
 
+		/// <summary>
+		/// Die Mengenflächen der Dachflächen im Bauabschnitt buildSectionID erzeugen: zu jeder Dachfläche
+		/// die Rauhdachfläche (80460), die Ziegelfläche (80461) und die Isolierfläche (80462), zu jeder
+		/// Sichtdachfläche (80469) die Sichtfläche (80463), je mit den Öffnungen der Dachfläche, neben der
+		/// Dachfläche in ihrer Dachseite. Rauhdach- und Isolierfläche stehen an Traufe und Ortgang um die
+		/// Überstände der Dachflächenberechnung über (die Ziegelfläche bekommt ihre beim Lattenrechnen).
+		/// bAll: vorhandene Mengenflächen werden neu erzeugt, sonst nur die fehlenden.
+		/// </summary>
 		public void CreateQuantityRoofSurfaces(int buildSectionID, bool bAll)
 		{
+			try
+			{
+				if (mTree == null)
+					return;
+				Beaver.Forms.Defaults.RoofAreaComputeDlg para = mMdi != null ? mMdi.project.defaultValues.mRoofAreaComputeDlg : new Beaver.Forms.Defaults.RoofAreaComputeDlg();
+				intCollection surMachines = ProjectData.RoofSurfacesCol(false, false, true, false);
+				longArrayW filter = new longArrayW();
+				foreach (intObj o in surMachines)
+					filter.Add(o.mVal);
+				longArrayW surIDs = mTree.BOUGH_GetTreeIDArray(buildSectionID, filter);
+				List<int> creaseIDs = new List<int>();
+				for (int i = 0; i < surIDs.Count; i++)
+				{
+					int creaseID = mTree.NODE_GetParentID(surIDs.ItemVal(i), 1);
+					if (creaseID >= 0 && !creaseIDs.Contains(creaseID))
+						creaseIDs.Add(creaseID);
+				}
+				foreach (int creaseID in creaseIDs)
+				{
+					longArrayW oldIDs = mTree.NODE_GetClientIDs(creaseID, 80460, 80464);
+					if (oldIDs.Count > 0 && !bAll)
+						continue;
+					for (int i = 0; i < oldIDs.Count; i++)
+					{
+						if (mMdi != null)
+							mMdi.view.DeleteBoughObjects(oldIDs.ItemVal(i));
+						mTree.BOUGH_Delete(oldIDs.ItemVal(i));
+					}
+					longArrayW ids = mTree.NODE_GetClientIDs(creaseID, int.MinValue, int.MaxValue);
+					for (int i = 0; i < ids.Count; i++)
+					{
+						int surID = ids.ItemVal(i);
+						int machine = mTree.NODE_GetMachineNumber(surID);
+						if (surMachines.IndexOf(machine) < 0)
+							continue;
+						if (machine == 80469)
+						{
+							CreateQuantityRoofSurface(creaseID, surID, 80463, "SichtFl", 80452, 0, 0, false);
+							continue;
+						}
+						CreateQuantityRoofSurface(creaseID, surID, 80460, "RauhDachFl", 80453, para.mUnplaned_OverhangEave, para.mUnplaned_OverhangVerge, false);
+						CreateQuantityRoofSurface(creaseID, surID, 80461, "ZiegelFl", 80455, 0, 0, true);
+						CreateQuantityRoofSurface(creaseID, surID, 80462, "IsolierFl", 80454, para.mIso_OverhangEave, para.mIso_OverhangVerge, false);
+					}
+				}
+				if (mMdi != null)
+					mMdi.view.RefreshSolidModel(false);
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
+		}
+
+		/// <summary>
+		/// Eine Mengenfläche (machine) aus der Dachfläche surID in der Dachseite creaseID: die Kanten an
+		/// der Traufe (Punkttyp 2) um overhangEave, am Ortgang (Punkttyp 1) um overhangVerge nach außen
+		/// verschoben; die Öffnungen der Dachfläche werden als Öffnungen (holeMachine) übernommen, mit
+		/// withEdges auch die Dachkanten.
+		/// </summary>
+		private int CreateQuantityRoofSurface(int creaseID, int surID, int machine, string nameKey, int holeMachine, double overhangEave, double overhangVerge, bool withEdges)
+		{
+			PolygonW sur = mTree.PLATE_GetPolygon(surID);
+			if (sur == null || sur.Count < 3)
+				return -1;
+			PolygonW poly = sur.Clone();
+			if (overhangEave != 0 || overhangVerge != 0)
+			{
+				for (int i = 0; i < poly.Count; i++)
+					poly.Item(i).Z = poly.Item(i).iTyp == 2 ? -overhangEave : (poly.Item(i).iTyp == 1 ? -overhangVerge : 0);
+				PolygonW offset = poly.GetOffsetPolygon();
+				for (int i = 0; i < poly.Count; i++)
+				{
+					poly.Item(i).X = offset.Item(i).X;
+					poly.Item(i).Y = offset.Item(i).Y;
+					poly.Item(i).Z = sur.Item(i).Z;
+				}
+			}
+			// the surface keeps its place in the roof side
+			Matrix43 local = new Matrix43(mTree.NODE_GetMatrix(surID)) * Matrix43.Invert(mTree.NODE_GetMatrix(creaseID));
+			if (!mTree.NODE_SetAsCurrent(creaseID))
+				return -1;
+			int id = mTree.PLATE_Create(mStrMan != null ? mStrMan.FindStringByKey(nameKey) : nameKey, poly, machine, local.ConvertW());
+			if (id < 0)
+				return -1;
+			TreeCNC.SetComponentColor(mTree, id, System.Drawing.Color.Black, 0);
+
+			longArrayW holeIDs = mTree.NODE_GetClientIDs(surID, 80451, 80458);
+			for (int i = 0; i < holeIDs.Count; i++)
+			{
+				int m = mTree.NODE_GetMachineNumber(holeIDs.ItemVal(i));
+				PolygonW hole = mTree.PLATE_GetPolygon(holeIDs.ItemVal(i));
+				if ((m != 80451 && m != 80456 && m != 80458) || hole == null)
+					continue;
+				Matrix43 holeLocal = new Matrix43(mTree.NODE_GetMatrix(holeIDs.ItemVal(i))) * Matrix43.Invert(mTree.NODE_GetMatrix(surID));
+				mTree.NODE_SetAsCurrent(id);
+				int holeID = mTree.PLATE_Create(mTree.NODE_GetName(holeIDs.ItemVal(i)), hole, holeMachine, mTree.PLATE_GetThickness(holeIDs.ItemVal(i)), holeLocal.ConvertW());
+				if (mTree.NODE_SetAsCurrent(holeID))
+					mTree.NODE_SetBoolOperation(1); // substract
+			}
+			if (withEdges && mTree.NODE_SetAsCurrent(id))
+				FromRoofAss.CreateTreeRoofEdges(mTree, poly);
+			if (mMdi != null)
+				mMdi.view.CreateBoughObjects87(id);
+			return id;
 		}
 
 		public void CreateRoofEndBoards(PolygonW sur, Matrix43W surMatrix, double additional, double pitch, int eavesTyp)

@@ -208,12 +208,12 @@ namespace Beaver.Common.Roof
 							continue;
 						if (machine == 80469)
 						{
-							CreateQuantityRoofSurface(creaseID, surID, 80463, "SichtFl", 80452, 0, 0, false);
+							CreateQuantityRoofSurface(creaseID, surID, 80463, "SichtFl", 0, 0, false);
 							continue;
 						}
-						CreateQuantityRoofSurface(creaseID, surID, 80460, "RauhDachFl", 80453, para.mUnplaned_OverhangEave, para.mUnplaned_OverhangVerge, false);
-						CreateQuantityRoofSurface(creaseID, surID, 80461, "ZiegelFl", 80455, 0, 0, true);
-						CreateQuantityRoofSurface(creaseID, surID, 80462, "IsolierFl", 80454, para.mIso_OverhangEave, para.mIso_OverhangVerge, false);
+						CreateQuantityRoofSurface(creaseID, surID, 80460, "RauhDachFl", para.mUnplaned_OverhangEave, para.mUnplaned_OverhangVerge, false);
+						CreateQuantityRoofSurface(creaseID, surID, 80461, "ZiegelFl", 0, 0, true);
+						CreateQuantityRoofSurface(creaseID, surID, 80462, "IsolierFl", para.mIso_OverhangEave, para.mIso_OverhangVerge, false);
 					}
 				}
 				if (mMdi != null)
@@ -228,10 +228,10 @@ namespace Beaver.Common.Roof
 		/// <summary>
 		/// Eine Mengenfläche (machine) aus der Dachfläche surID in der Dachseite creaseID: die Kanten an
 		/// der Traufe (Punkttyp 2) um overhangEave, am Ortgang (Punkttyp 1) um overhangVerge nach außen
-		/// verschoben; die Öffnungen der Dachfläche werden als Öffnungen (holeMachine) übernommen, mit
+		/// verschoben; die Öffnungen der Dachfläche werden als Öffnungen der Mengenfläche übernommen, mit
 		/// withEdges auch die Dachkanten.
 		/// </summary>
-		private int CreateQuantityRoofSurface(int creaseID, int surID, int machine, string nameKey, int holeMachine, double overhangEave, double overhangVerge, bool withEdges)
+		private int CreateQuantityRoofSurface(int creaseID, int surID, int machine, string nameKey, double overhangEave, double overhangVerge, bool withEdges)
 		{
 			PolygonW sur = mTree.PLATE_GetPolygon(surID);
 			if (sur == null || sur.Count < 3)
@@ -267,7 +267,7 @@ namespace Beaver.Common.Roof
 					continue;
 				Matrix43 holeLocal = new Matrix43(mTree.NODE_GetMatrix(holeIDs.ItemVal(i))) * Matrix43.Invert(mTree.NODE_GetMatrix(surID));
 				mTree.NODE_SetAsCurrent(id);
-				int holeID = mTree.PLATE_Create(mTree.NODE_GetName(holeIDs.ItemVal(i)), hole, holeMachine, mTree.PLATE_GetThickness(holeIDs.ItemVal(i)), holeLocal.ConvertW());
+				int holeID = mTree.PLATE_Create(mTree.NODE_GetName(holeIDs.ItemVal(i)), hole, QuantityHoleMachine(machine), mTree.PLATE_GetThickness(holeIDs.ItemVal(i)), holeLocal.ConvertW());
 				if (mTree.NODE_SetAsCurrent(holeID))
 					mTree.NODE_SetBoolOperation(1); // substract
 			}
@@ -282,8 +282,47 @@ namespace Beaver.Common.Roof
 		{
 		}
 
+		/// <summary>
+		/// Die neue Öffnung poly (in der Ebene der Dachfläche) in die Mengenflächen apertures
+		/// (80459..80465) der Dachfläche übernehmen, als Öffnung der jeweiligen Mengenfläche.
+		/// </summary>
 		public void PlaceRoofApertures(longArrayW apertures, PolygonW poly, string comName)
 		{
+			try
+			{
+				if (apertures == null || poly == null || mTree == null)
+					return;
+				for (int i = 0; i < apertures.Count; i++)
+				{
+					int holeMachine = QuantityHoleMachine(mTree.NODE_GetMachineNumber(apertures.ItemVal(i)));
+					if (holeMachine < 0 || !mTree.NODE_SetAsCurrent(apertures.ItemVal(i)))
+						continue;
+					int holeID = mTree.PLATE_Create(comName, poly, holeMachine, 100, null);
+					if (mTree.NODE_SetAsCurrent(holeID))
+						mTree.NODE_SetBoolOperation(1); // substract
+				}
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
+		}
+
+		/// <summary>
+		/// Maschinennummer der Öffnungen einer Mengenfläche (wie die Listen und die 2D-Beschriftung
+		/// sie lesen); -1 für andere Knoten.
+		/// </summary>
+		public static int QuantityHoleMachine(int machine)
+		{
+			switch (machine)
+			{
+				case 80460: return 80453;
+				case 80461: return 80455;
+				case 80462:
+				case 80464: return 80454;
+				case 80463: return 80452;
+			}
+			return -1;
 		}
 
 		public void PlaceStructureHoles(longArrayW holeIDs, longArrayW delTreeIDs)
@@ -405,8 +444,42 @@ namespace Beaver.Common.Roof
 			return false;
 		}
 
+		/// <summary>
+		/// ids um die Dachstile ergänzen, die mit den Dachstilen in ids zusammengelegt sind, d.h. mit
+		/// ihnen in einer Dachstilgruppe (80103) stehen; roofIDs: die Dachstile, unter denen gesucht
+		/// wird, null: alle Dachstile der Gruppe.
+		/// </summary>
 		public static void GetConflatedRoofIDs(NCTreeStructW tree, longArrayW roofIDs, longArrayW ids)
 		{
+			try
+			{
+				if (tree == null || ids == null)
+					return;
+				int cnt = ids.Count;
+				for (int i = 0; i < cnt; i++)
+				{
+					int id = ids.ItemVal(i);
+					if (id < 0 || !tree.NODE_SetAsCurrent(id))
+						continue;
+					int groupID = tree.NODE_GetMachineNumber(id) == 80103 ? id : tree.NODE_FindParent(id, 80103);
+					// a group in ids holds its roofs already
+					if (groupID < 0 || (groupID != id && ids.Contains(groupID)))
+						continue;
+					longArrayW styles = tree.BOUGH_GetTreeIDArray(groupID, 80101, 80102);
+					for (int j = 0; j < styles.Count; j++)
+					{
+						int styleID = styles.ItemVal(j);
+						if (groupID == id || ids.Contains(styleID) || tree.NODE_FindParent(id, 80101, 80102) == styleID)
+							continue;
+						if (roofIDs == null || roofIDs.Contains(styleID))
+							ids.Add(styleID);
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 		}
 
 		/// <summary>

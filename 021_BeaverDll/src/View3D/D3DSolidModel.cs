@@ -561,9 +561,10 @@ namespace BeaverDll.View3D
 		#endregion
 
 		#region 2D views
-		// Stand-ins for the native geometry kernel: hidden surfaces, hidden lines, sections, faces
-		// and offset cubes are computed by the kernel, which this build does not have. The methods
-		// give no 2D objects, leave the lists handed in as they are and add nothing to the model.
+		// Stand-ins for the native geometry kernel: hidden surfaces, hidden lines, sections and
+		// offset cubes are computed by the kernel, which this build does not have. These methods
+		// give no 2D objects and add nothing to the model; the replace-list and face methods work
+		// through them and through the tree's solids.
 
 		public BeaverDll.View2D.Obj2DList ComputeHiddenSurface(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 transMatrix, VisualAngles viewAngles,
 			DisplayFilter componentFilter = null, DisplayFilter layerFilter = null, longCollectionW ids = null, bool onLayout = true)
@@ -576,9 +577,38 @@ namespace BeaverDll.View3D
 			return ComputeHiddenSurface(graphics, displayMode, transMatrix, viewAngles, null, null, null, onLayout);
 		}
 
+		/// <summary>
+		/// The 2D objects of the parts in the replace list are computed again: those of their tree
+		/// ids in objs2D give way to the hidden surface of the parts alone.
+		/// </summary>
 		public void ComputeHiddenSurfaceOfReplaceObjs(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 transMatrix, VisualAngles viewAngles,
 			BeaverDll.View2D.Obj2DList objs2D, DisplayFilter componentFilter = null, DisplayFilter layerFilter = null)
 		{
+			longCollectionW ids = ReplaceObjIDs(objs2D);
+			if (ids == null)
+				return;
+			objs2D.AddRange(ComputeHiddenSurface(graphics, displayMode, transMatrix, viewAngles, componentFilter, layerFilter, ids));
+		}
+
+		/// <summary>
+		/// Tree ids of the replace list, with their 2D objects taken out of objs2D; null when there
+		/// is nothing to replace.
+		/// </summary>
+		private longCollectionW ReplaceObjIDs(BeaverDll.View2D.Obj2DList objs2D)
+		{
+			if (objs2D == null || replaceObjCollection.Count == 0)
+				return null;
+			longCollectionW ids = new longCollectionW(0);
+			List<int> treeIDs = new List<int>();
+			foreach (MBaseObj obj in replaceObjCollection)
+			{
+				if (obj.mTreeID < 0 || treeIDs.Contains(obj.mTreeID))
+					continue;
+				treeIDs.Add(obj.mTreeID);
+				ids.Add(obj.mTreeID);
+			}
+			objs2D.RemoveAll(o => o != null && treeIDs.Contains(o.mTreeID));
+			return ids;
 		}
 
 		public BeaverDll.View2D.Obj2DList ComputeHiddenSurfaceOfBoxes(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 transMatrix, VisualAngles viewAngles)
@@ -592,9 +622,16 @@ namespace BeaverDll.View3D
 			return new BeaverDll.View2D.Obj2DList();
 		}
 
+		/// <summary>
+		/// As ComputeHiddenSurfaceOfReplaceObjs, for the section at cutOrigin with its depth.
+		/// </summary>
 		public void ComputeSectionalDrawingAndHiddenSurfaceOfReplaceObjs(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, VecXYZ cutOrigin, VisualAngles viewAngles,
 			double depth, BeaverDll.View2D.Obj2DList objs2D)
 		{
+			longCollectionW ids = ReplaceObjIDs(objs2D);
+			if (ids == null)
+				return;
+			objs2D.AddRange(ComputeSectionalDrawingAndHiddenSurface(graphics, displayMode, ids, null, cutOrigin, viewAngles, depth));
 		}
 
 		public void ComputeSurface2D(ref BeaverDll.View2D.Obj2DList objs2D, BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 viewMatrix,
@@ -612,8 +649,24 @@ namespace BeaverDll.View3D
 			return objs2D;
 		}
 
+		/// <summary>
+		/// The faces of the part id that look in direction, from the tessellation of its solids,
+		/// scaled by dTolerance and placed by mat; each face goes to faces.
+		/// </summary>
 		public static void CreateFaceList(NCTreeStructW tree, int id, Matrix43 mat, VecXYZ direction, double dTolerance, List<TFace> faces)
 		{
+			if (tree == null || faces == null || !tree.SOLID_Compute(id))
+				return;
+			int cnt = tree.SOLID_CollectionCreate(id);
+			for (int i = 0; i < cnt; i++)
+			{
+				TesselSolidObjW tesselObj = new TesselSolidObjW();
+				if (!tree.SOLID_Tessel(i, tesselObj))
+					continue;
+				TFace face = TFace.CreateFaceObj(tesselObj, mat, direction, dTolerance);
+				if (face != null && face.Triangles.Count > 0)
+					faces.Add(face);
+			}
 		}
 
 		public void CreatePartOffsetCubes(NCTreeStructW tree, bool bReplace, longArrayW ids = null)

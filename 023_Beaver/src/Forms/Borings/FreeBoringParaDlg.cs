@@ -38,6 +38,8 @@ namespace Beaver.Forms.Borings
         /// Tree IDs of the placed borings.
         /// </summary>
         public List<int> mTreeIds = new List<int>();
+        private int mCompoID = -1;
+        private UndoNcTreeObj mUndo;
 
         public FreeBoringParaDlg(CmdHowAuxLineBase cmd, MDIParent parent) : base(parent, null)
         {
@@ -205,18 +207,10 @@ namespace Beaver.Forms.Borings
                         mTreeIds.Add(id);
                 }
                 isOK = mTreeIds.Count != 0;
-                if (isOK && undo != null)
+                if (isOK)
                 {
-                    // The new solid goes to the replace list of the model, as in
-                    // ComponentPreviewBaseDlg.ReplaceComponents.
-                    if (tree.SOLID_Compute(compoID))
-                    {
-                        int cntObj = tree.SOLID_CollectionCreate(compoID);
-                        for (int i = 0; i != cntObj; i++)
-                            mMdiParent.D3DModelCache.replaceObjCollection.Add(MBaseObj.CreateFromSolid(tree, i));
-                    }
-                    if (!undo.disposed)
-                        mMdiParent.AddUndo(undo);
+                    mCompoID = compoID;
+                    mUndo = undo;
                 }
             }
             catch (Exception ex)
@@ -226,8 +220,30 @@ namespace Beaver.Forms.Borings
             return base.EndOK();
         }
 
+        /// <summary>
+        /// The bored component's new solid goes to the replace list of the model, as in
+        /// ComponentPreviewBaseDlg.ReplaceComponents, and the boring to the undo list.
+        /// </summary>
         protected override void ReplaceComponents()
         {
+            try
+            {
+                NCTreeStructW tree = ProjectTree();
+                if (!isOK || mUndo == null || tree == null)
+                    return;
+                if (tree.SOLID_Compute(mCompoID))
+                {
+                    int cntObj = tree.SOLID_CollectionCreate(mCompoID);
+                    for (int i = 0; i != cntObj; i++)
+                        mMdiParent.D3DModelCache.replaceObjCollection.Add(MBaseObj.CreateFromSolid(tree, i));
+                }
+                if (!mUndo.disposed)
+                    mMdiParent.AddUndo(mUndo);
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
         }
     }
 }

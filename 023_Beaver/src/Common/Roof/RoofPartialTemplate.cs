@@ -33,8 +33,35 @@ namespace Beaver.Common.Roof
 		{
 		}
 
+		/// <summary>
+		/// Die Bauteile des Baums bekommen ihr Standardmaterial: das ihres Attributs "Material",
+		/// sonst das der Materialvorgaben zu ihrer Maschinennummer.
+		/// </summary>
 		public void SetStandardMaterials(NCTreeStructW tree)
 		{
+			try
+			{
+				if (tree == null)
+					return;
+				MaterialDefaults matDefs = new MaterialDefaults();
+				longArrayW ids = tree.BOUGH_GetTreeIDArray(0, int.MinValue, int.MaxValue);
+				for (int i = 0; i < ids.Count; i++)
+				{
+					int id = ids.ItemVal(i);
+					if (tree.NODE_IsLogical(id) || !tree.NODE_SetAsCurrent(id))
+						continue;
+					string matName = tree.NODE_AttribGet("Material", id);
+					if (string.IsNullOrEmpty(matName))
+						matName = matDefs.GetMatStringByMachine(tree.NODE_GetMachineNumber(id));
+					SolidObjMaterialW mat = tree.StandardMaterialCreateFrom(matName, "Standard");
+					if (mat != null && tree.NODE_SetAsCurrent(id))
+						tree.NODE_SetMaterial(mat);
+				}
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 		}
 }
 }

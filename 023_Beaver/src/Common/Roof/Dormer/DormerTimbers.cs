@@ -38,8 +38,17 @@ namespace Beaver.Common.Roof.Dormer
 			return null;
 		}
 
+		/// <summary>
+		/// die Gaubenhölzer (80210) der Gaube dormerID löschen, bevor sie neu erzeugt werden
+		/// </summary>
 		public static void DormerTimberBoughDelete(NCTreeStructW tree, int dormerID)
 		{
+			if (tree == null || dormerID < 0)
+				return;
+			longArrayW ids = tree.BOUGH_GetTreeIDArray(dormerID, 80210, 80210);
+			// a bough inside another one goes with it
+			for (int i = 0; i < ids.Count; i++)
+				tree.BOUGH_Delete(ids.ItemVal(i));
 		}
 }
 }

@@ -34,6 +34,17 @@ namespace Beaver.Tests
             return crease;
         }
 
+        static MDIParent Open(out Timer t)
+        {
+            MDIParent mdi = new MDIParent(null);
+            t = new Timer { Interval = 300 };
+            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close(); };
+            t.Start();
+            mdi.Show();
+            Application.DoEvents();
+            return mdi;
+        }
+
         static double Area(NCTreeStructW tree, int crease, int machine)
         {
             longArrayW ids = tree.NODE_GetClientIDs(crease, machine, machine);
@@ -47,12 +58,8 @@ namespace Beaver.Tests
         [Fact]
         public void RoofAreasMenuCreatesQuantitySurfacesOnTheRoofSurface()
         {
-            MDIParent mdi = new MDIParent(null);
-            Timer t = new Timer { Interval = 300 };
-            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close(); };
-            t.Start();
-            mdi.Show();
-            Application.DoEvents();
+            Timer t;
+            MDIParent mdi = Open(out t);
             ProjectData project = (ProjectData)typeof(MDIParent).GetField("mProject", All).GetValue(mdi);
             NCTreeStructW tree = (NCTreeStructW)typeof(MDIParent).GetProperty("NcTree", All).GetValue(mdi);
             project.CurrentBuildSectionID = tree.NODE_CreateLogicalClient(0, "BA", new Matrix43W());
@@ -83,6 +90,33 @@ namespace Beaver.Tests
             Assert.Equal(new[] { 80302, 80301, 80300, 80301 }, tree.BOUGH_GetTreeIDArray(tile, 80299, 80313).mArray.Select(tree.NODE_GetMachineNumber));
             // another build section stays without
             Assert.Equal(0, tree.NODE_GetClientIDs(other, 80460, 80464).Count);
+            mdi.Close();
+        }
+
+        // job "Battens": the batten run closes each roof surface with end boards at its verges,
+        // and with "create eave boards" at its eaves too, outside the battens' surface
+        [Fact]
+        public void EndBoardsGoToVergesAndOnRequestToEaves()
+        {
+            Timer t;
+            MDIParent mdi = Open(out t);
+            t.Stop();
+            ProjectData project = (ProjectData)typeof(MDIParent).GetField("mProject", All).GetValue(mdi);
+            NCTreeStructW tree = (NCTreeStructW)typeof(MDIParent).GetProperty("NcTree", All).GetValue(mdi);
+            int crease = RoofSide(tree, tree.NODE_CreateLogicalClient(0, "BA", new Matrix43W()));
+            int sur = tree.NODE_GetClientIDs(crease, 80400, 80400).ItemVal(0);
+            PolygonW poly = tree.PLATE_GetPolygon(sur);
+            foreach (bool eaves in new[] { false, true })
+            {
+                project.defaultValues.mRoofAreaComputeDlg.mCreateEaveBoards = eaves;
+                tree.BOUGH_Delete_CNC(sur, 10029, 10029);
+                tree.NODE_SetAsCurrent(sur);
+                new Beaver.Common.Roof.TreeRoof(mdi, tree, (Matrix43W)null).CreateRoofEndBoards(poly, tree.NODE_GetMatrix(sur), 3, 0.5, 0);
+                longArrayW boards = tree.NODE_GetClientIDs(sur, 10029, 10029);
+                Assert.Equal(eaves ? 3 : 2, boards.Count);
+                // the verge board at x = 600 lies outside by half its thickness, hanging 15 + 3 down
+                Assert.Contains(boards.mArray, b => tree.NODE_GetMatrix(b).Get41() == 601 && tree.NODE_GetMatrix(b).Get43() == -9);
+            }
             mdi.Close();
         }
     }

@@ -278,8 +278,59 @@ namespace Beaver.Common.Roof
 			return id;
 		}
 
+		/// <summary>
+		/// Die Stirnbretter (10029) der Dachfläche (aktueller Knoten) an ihre Ortgangkanten (Punkttyp 1)
+		/// setzen, mit "Traufbretter erzeugen" der Dachflächenberechnung auch an die Traufkanten (Punkttyp 2):
+		/// außen an der Kante der Lattfläche sur, mit der Oberkante auf ihr, so breit und dick wie in der
+		/// Dachflächenberechnung vorgegeben, um die Konterlattung (additional) tiefer. An der Traufe stehen
+		/// sie lotrecht (um die Dachneigung pitch gedreht).
+		/// </summary>
 		public void CreateRoofEndBoards(PolygonW sur, Matrix43W surMatrix, double additional, double pitch, int eavesTyp)
 		{
+			try
+			{
+				if (sur == null || sur.Count < 3 || mTree == null || mMdi == null)
+					return;
+				Beaver.Forms.Defaults.RoofAreaComputeDlg para = mMdi.project.defaultValues.mRoofAreaComputeDlg;
+				double thick = para.mEndboardThick;
+				double width = para.mEndboardWidth + additional;
+				if (thick < 0.01 || width < 0.01)
+					return;
+				int surID = mTree.NODE_GetCurrentID();
+				SolidObjMaterialW mat = mTree.StandardMaterialCreateFrom(mMdi.project.MatDefs.GetMatStringByMachine(10029), "Standard");
+				string name = mStrMan != null ? mStrMan.FindStringByKey("SOLID_COM_TIMBER_ENDBOARD") : "";
+				// outside is right of a counter-clockwise ring
+				double area = sur.ComputeArea();
+				double outside = area >= 0 ? 1.0 : -1.0;
+				for (int i = 0; i < sur.Count; i++)
+				{
+					PolyPointW p1 = sur.Item(i);
+					PolyPointW p2 = sur.Item(i + 1);
+					bool eave = p1.iTyp == 2;
+					if (p1.iTyp != 1 && !(eave && para.mCreateEaveBoards))
+						continue;
+					VecXYZ dir = new VecXYZ(p2.X - p1.X, p2.Y - p1.Y, 0);
+					if (dir.Length() < 0.01)
+						continue;
+					dir.Normalize();
+					VecXYZ off = new VecXYZ(dir.Y * outside * thick * 0.5, -dir.X * outside * thick * 0.5, -width * 0.5);
+					mTree.NODE_SetAsCurrent(surID);
+					mTree.NODE_SelectComponent("BEAM");
+					mTree.SetPlacingTyp(true);
+					int id = mTree.NODE_PlaceComponent(name, new XYZW(p1.X + off.X, p1.Y + off.Y, off.Z), new XYZW(p2.X + off.X, p2.Y + off.Y, off.Z),
+						eave ? pitch * 180.0 / Math.PI : 0, thick, width);
+					if (!mTree.NODE_SetAsCurrent(id))
+						continue;
+					mTree.NODE_SetMachineNumber(10029);
+					if (mat != null)
+						mTree.NODE_SetMaterial(mat);
+				}
+				mTree.NODE_SetAsCurrent(surID);
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 		}
 
 		/// <summary>

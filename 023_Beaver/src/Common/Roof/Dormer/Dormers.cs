@@ -386,8 +386,16 @@ namespace Beaver.Common.Roof.Dormer
 			return null;
 		}
 
+		/// <summary>
+		/// Höhe der Zwischenpfette der Dachseite crease (die Vorgabedachstile der Gauben haben eine)
+		/// </summary>
 		public static void setInfPurlin(RoofCreaseW crease, int index, double value)
 		{
+			if (crease == null || index != 0)
+				return;
+			RoofPurlinW purlin = crease.GetInfPurlin();
+			if (purlin != null)
+				purlin.PositionHeight = value;
 		}
 }
 }

@@ -90,6 +90,11 @@ namespace Beaver.Tests
             Assert.Equal(new[] { 80302, 80301, 80300, 80301 }, tree.BOUGH_GetTreeIDArray(tile, 80299, 80313).mArray.Select(tree.NODE_GetMachineNumber));
             // another build section stays without
             Assert.Equal(0, tree.NODE_GetClientIDs(other, 80460, 80464).Count);
+            // the batten run's fallback only adds the missing ones: existing surfaces stay as they are
+            para.mUnplaned_OverhangEave = 0;
+            new Beaver.Common.Roof.TreeRoof(mdi, (string)null).CreateQuantityRoofSurfaces(0, false);
+            Assert.Equal(640 * 450, Area(tree, crease, 80460), 6);
+            Assert.Equal(640 * 400, Area(tree, other, 80460), 6);
             mdi.Close();
         }
 

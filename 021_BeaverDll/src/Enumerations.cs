@@ -393,7 +393,12 @@ namespace BeaverDll
         Face = face,
         pickBox = PickBox,
         pickSingle = PickSingle,
-        AllObjects = ALL_OBJECTS
+        AllObjects = ALL_OBJECTS,
+        /// <summary>
+        /// The macro command's names: parts are picked as solids, points on lines.
+        /// </summary>
+        Part = solid,
+        Curve = lines
     };
 
   

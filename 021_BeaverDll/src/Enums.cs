@@ -436,7 +436,11 @@ namespace BeaverDll
         BOX_CUBE_DISPLAY_WIREFRAME = box_wireframe,
         SELECTED = selected,
         highlightBox = box_highlight,
-        TRANSPARENT = transparent
+        TRANSPARENT = transparent,
+        /// <summary>
+        /// The macro command's preview box of a placed part, numbered below zero as above.
+        /// </summary>
+        mboxRoot = -10
     }
 
 

@@ -161,16 +161,219 @@ namespace Beaver.Common.Roof
 			return false;
 		}
 
+		/// <summary>
+		/// Die Mengenflächen der Dachflächen im Bauabschnitt buildSectionID erzeugen: zu jeder Dachfläche
+		/// die Rauhdachfläche (80460), die Ziegelfläche (80461) und die Isolierfläche (80462), zu jeder
+		/// Sichtdachfläche (80469) die Sichtfläche (80463), je mit den Öffnungen der Dachfläche, neben der
+		/// Dachfläche in ihrer Dachseite. Rauhdach- und Isolierfläche stehen an Traufe und Ortgang um die
+		/// Überstände der Dachflächenberechnung über (die Ziegelfläche bekommt ihre beim Lattenrechnen).
+		/// bAll: vorhandene Mengenflächen werden neu erzeugt, sonst nur die fehlenden.
+		/// </summary>
 		public void CreateQuantityRoofSurfaces(int buildSectionID, bool bAll)
 		{
+			try
+			{
+				if (mTree == null)
+					return;
+				Beaver.Forms.Defaults.RoofAreaComputeDlg para = mMdi != null ? mMdi.project.defaultValues.mRoofAreaComputeDlg : new Beaver.Forms.Defaults.RoofAreaComputeDlg();
+				intCollection surMachines = ProjectData.RoofSurfacesCol(false, false, true, false);
+				longArrayW filter = new longArrayW();
+				foreach (intObj o in surMachines)
+					filter.Add(o.mVal);
+				longArrayW surIDs = mTree.BOUGH_GetTreeIDArray(buildSectionID, filter);
+				List<int> creaseIDs = new List<int>();
+				for (int i = 0; i < surIDs.Count; i++)
+				{
+					int creaseID = mTree.NODE_GetParentID(surIDs.ItemVal(i), 1);
+					if (creaseID >= 0 && !creaseIDs.Contains(creaseID))
+						creaseIDs.Add(creaseID);
+				}
+				foreach (int creaseID in creaseIDs)
+				{
+					longArrayW oldIDs = mTree.NODE_GetClientIDs(creaseID, 80460, 80464);
+					if (oldIDs.Count > 0 && !bAll)
+						continue;
+					for (int i = 0; i < oldIDs.Count; i++)
+					{
+						if (mMdi != null)
+							mMdi.view.DeleteBoughObjects(oldIDs.ItemVal(i));
+						mTree.BOUGH_Delete(oldIDs.ItemVal(i));
+					}
+					longArrayW ids = mTree.NODE_GetClientIDs(creaseID, int.MinValue, int.MaxValue);
+					for (int i = 0; i < ids.Count; i++)
+					{
+						int surID = ids.ItemVal(i);
+						int machine = mTree.NODE_GetMachineNumber(surID);
+						if (surMachines.IndexOf(machine) < 0)
+							continue;
+						if (machine == 80469)
+						{
+							CreateQuantityRoofSurface(creaseID, surID, 80463, "SichtFl", 0, 0, false);
+							continue;
+						}
+						CreateQuantityRoofSurface(creaseID, surID, 80460, "RauhDachFl", para.mUnplaned_OverhangEave, para.mUnplaned_OverhangVerge, false);
+						CreateQuantityRoofSurface(creaseID, surID, 80461, "ZiegelFl", 0, 0, true);
+						CreateQuantityRoofSurface(creaseID, surID, 80462, "IsolierFl", para.mIso_OverhangEave, para.mIso_OverhangVerge, false);
+					}
+				}
+				if (mMdi != null)
+					mMdi.view.RefreshSolidModel(false);
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 		}
 
+		/// <summary>
+		/// Eine Mengenfläche (machine) aus der Dachfläche surID in der Dachseite creaseID: die Kanten an
+		/// der Traufe (Punkttyp 2) um overhangEave, am Ortgang (Punkttyp 1) um overhangVerge nach außen
+		/// verschoben; die Öffnungen der Dachfläche werden als Öffnungen der Mengenfläche übernommen, mit
+		/// withEdges auch die Dachkanten.
+		/// </summary>
+		private int CreateQuantityRoofSurface(int creaseID, int surID, int machine, string nameKey, double overhangEave, double overhangVerge, bool withEdges)
+		{
+			PolygonW sur = mTree.PLATE_GetPolygon(surID);
+			if (sur == null || sur.Count < 3)
+				return -1;
+			PolygonW poly = sur.Clone();
+			if (overhangEave != 0 || overhangVerge != 0)
+			{
+				for (int i = 0; i < poly.Count; i++)
+					poly.Item(i).Z = poly.Item(i).iTyp == 2 ? -overhangEave : (poly.Item(i).iTyp == 1 ? -overhangVerge : 0);
+				PolygonW offset = poly.GetOffsetPolygon();
+				for (int i = 0; i < poly.Count; i++)
+				{
+					poly.Item(i).X = offset.Item(i).X;
+					poly.Item(i).Y = offset.Item(i).Y;
+					poly.Item(i).Z = sur.Item(i).Z;
+				}
+			}
+			// the surface keeps its place in the roof side
+			Matrix43 local = new Matrix43(mTree.NODE_GetMatrix(surID)) * Matrix43.Invert(mTree.NODE_GetMatrix(creaseID));
+			if (!mTree.NODE_SetAsCurrent(creaseID))
+				return -1;
+			int id = mTree.PLATE_Create(mStrMan != null ? mStrMan.FindStringByKey(nameKey) : nameKey, poly, machine, local.ConvertW());
+			if (id < 0)
+				return -1;
+			TreeCNC.SetComponentColor(mTree, id, System.Drawing.Color.Black, 0);
+
+			longArrayW holeIDs = mTree.NODE_GetClientIDs(surID, 80451, 80458);
+			for (int i = 0; i < holeIDs.Count; i++)
+			{
+				int m = mTree.NODE_GetMachineNumber(holeIDs.ItemVal(i));
+				PolygonW hole = mTree.PLATE_GetPolygon(holeIDs.ItemVal(i));
+				if ((m != 80451 && m != 80456 && m != 80458) || hole == null)
+					continue;
+				Matrix43 holeLocal = new Matrix43(mTree.NODE_GetMatrix(holeIDs.ItemVal(i))) * Matrix43.Invert(mTree.NODE_GetMatrix(surID));
+				mTree.NODE_SetAsCurrent(id);
+				int holeID = mTree.PLATE_Create(mTree.NODE_GetName(holeIDs.ItemVal(i)), hole, QuantityHoleMachine(machine), mTree.PLATE_GetThickness(holeIDs.ItemVal(i)), holeLocal.ConvertW());
+				if (mTree.NODE_SetAsCurrent(holeID))
+					mTree.NODE_SetBoolOperation(1); // substract
+			}
+			if (withEdges && mTree.NODE_SetAsCurrent(id))
+				FromRoofAss.CreateTreeRoofEdges(mTree, poly);
+			if (mMdi != null)
+				mMdi.view.CreateBoughObjects87(id);
+			return id;
+		}
+
+		/// <summary>
+		/// Die Stirnbretter (10029) der Dachfläche (aktueller Knoten) an ihre Ortgangkanten (Punkttyp 1)
+		/// setzen, mit "Traufbretter erzeugen" der Dachflächenberechnung auch an die Traufkanten (Punkttyp 2):
+		/// außen an der Kante der Lattfläche sur, mit der Oberkante auf ihr, so breit und dick wie in der
+		/// Dachflächenberechnung vorgegeben, um die Konterlattung (additional) tiefer. An der Traufe stehen
+		/// sie lotrecht (um die Dachneigung pitch gedreht).
+		/// </summary>
 		public void CreateRoofEndBoards(PolygonW sur, Matrix43W surMatrix, double additional, double pitch, int eavesTyp)
 		{
+			try
+			{
+				if (sur == null || sur.Count < 3 || mTree == null || mMdi == null)
+					return;
+				Beaver.Forms.Defaults.RoofAreaComputeDlg para = mMdi.project.defaultValues.mRoofAreaComputeDlg;
+				double thick = para.mEndboardThick;
+				double width = para.mEndboardWidth + additional;
+				if (thick < 0.01 || width < 0.01)
+					return;
+				int surID = mTree.NODE_GetCurrentID();
+				SolidObjMaterialW mat = mTree.StandardMaterialCreateFrom(mMdi.project.MatDefs.GetMatStringByMachine(10029), "Standard");
+				string name = mStrMan != null ? mStrMan.FindStringByKey("SOLID_COM_TIMBER_ENDBOARD") : "";
+				// outside is right of a counter-clockwise ring
+				double area = sur.ComputeArea();
+				double outside = area >= 0 ? 1.0 : -1.0;
+				for (int i = 0; i < sur.Count; i++)
+				{
+					PolyPointW p1 = sur.Item(i);
+					PolyPointW p2 = sur.Item(i + 1);
+					bool eave = p1.iTyp == 2;
+					if (p1.iTyp != 1 && !(eave && para.mCreateEaveBoards))
+						continue;
+					VecXYZ dir = new VecXYZ(p2.X - p1.X, p2.Y - p1.Y, 0);
+					if (dir.Length() < 0.01)
+						continue;
+					dir.Normalize();
+					VecXYZ off = new VecXYZ(dir.Y * outside * thick * 0.5, -dir.X * outside * thick * 0.5, -width * 0.5);
+					mTree.NODE_SetAsCurrent(surID);
+					mTree.NODE_SelectComponent("BEAM");
+					mTree.SetPlacingTyp(true);
+					int id = mTree.NODE_PlaceComponent(name, new XYZW(p1.X + off.X, p1.Y + off.Y, off.Z), new XYZW(p2.X + off.X, p2.Y + off.Y, off.Z),
+						eave ? pitch * 180.0 / Math.PI : 0, thick, width);
+					if (!mTree.NODE_SetAsCurrent(id))
+						continue;
+					mTree.NODE_SetMachineNumber(10029);
+					if (mat != null)
+						mTree.NODE_SetMaterial(mat);
+				}
+				mTree.NODE_SetAsCurrent(surID);
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 		}
 
+		/// <summary>
+		/// Die neue Öffnung poly (in der Ebene der Dachfläche) in die Mengenflächen apertures
+		/// (80459..80465) der Dachfläche übernehmen, als Öffnung der jeweiligen Mengenfläche.
+		/// </summary>
 		public void PlaceRoofApertures(longArrayW apertures, PolygonW poly, string comName)
 		{
+			try
+			{
+				if (apertures == null || poly == null || mTree == null)
+					return;
+				for (int i = 0; i < apertures.Count; i++)
+				{
+					int holeMachine = QuantityHoleMachine(mTree.NODE_GetMachineNumber(apertures.ItemVal(i)));
+					if (holeMachine < 0 || !mTree.NODE_SetAsCurrent(apertures.ItemVal(i)))
+						continue;
+					int holeID = mTree.PLATE_Create(comName, poly, holeMachine, 100, null);
+					if (mTree.NODE_SetAsCurrent(holeID))
+						mTree.NODE_SetBoolOperation(1); // substract
+				}
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
+		}
+
+		/// <summary>
+		/// Maschinennummer der Öffnungen einer Mengenfläche (wie die Listen und die 2D-Beschriftung
+		/// sie lesen); -1 für andere Knoten.
+		/// </summary>
+		public static int QuantityHoleMachine(int machine)
+		{
+			switch (machine)
+			{
+				case 80460: return 80453;
+				case 80461: return 80455;
+				case 80462:
+				case 80464: return 80454;
+				case 80463: return 80452;
+			}
+			return -1;
 		}
 
 		public void PlaceStructureHoles(longArrayW holeIDs, longArrayW delTreeIDs)
@@ -292,8 +495,42 @@ namespace Beaver.Common.Roof
 			return false;
 		}
 
+		/// <summary>
+		/// ids um die Dachstile ergänzen, die mit den Dachstilen in ids zusammengelegt sind, d.h. mit
+		/// ihnen in einer Dachstilgruppe (80103) stehen; roofIDs: die Dachstile, unter denen gesucht
+		/// wird, null: alle Dachstile der Gruppe.
+		/// </summary>
 		public static void GetConflatedRoofIDs(NCTreeStructW tree, longArrayW roofIDs, longArrayW ids)
 		{
+			try
+			{
+				if (tree == null || ids == null)
+					return;
+				int cnt = ids.Count;
+				for (int i = 0; i < cnt; i++)
+				{
+					int id = ids.ItemVal(i);
+					if (id < 0 || !tree.NODE_SetAsCurrent(id))
+						continue;
+					int groupID = tree.NODE_GetMachineNumber(id) == 80103 ? id : tree.NODE_FindParent(id, 80103);
+					// a group in ids holds its roofs already
+					if (groupID < 0 || (groupID != id && ids.Contains(groupID)))
+						continue;
+					longArrayW styles = tree.BOUGH_GetTreeIDArray(groupID, 80101, 80102);
+					for (int j = 0; j < styles.Count; j++)
+					{
+						int styleID = styles.ItemVal(j);
+						if (groupID == id || ids.Contains(styleID) || tree.NODE_FindParent(id, 80101, 80102) == styleID)
+							continue;
+						if (roofIDs == null || roofIDs.Contains(styleID))
+							ids.Add(styleID);
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 		}
 
 		/// <summary>

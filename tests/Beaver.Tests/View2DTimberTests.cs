@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BeaverDll;
+using BeaverDll.Common;
+using BeaverDll.View2D;
+using MCppLink;
+using Xunit;
+
+namespace Beaver.Tests
+{
+    public class View2DTimberTests
+    {
+        // job 3: the top view of a project with one timber, 400 x 10 x 20 cm along X, draws the
+        // edges of the timber's raw solid: the four of each of its six sides, 40 times as long as
+        // wide seen from above
+        [Fact]
+        public void TopViewHoldsTheTimbersLines()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                string dir = Path.Combine(Path.GetTempPath(), "btv" + Guid.NewGuid().ToString("N")) + "\\";
+                MDIParent mdi = new MDIParent(null);
+                Globals.mProgramPath = dir;
+                Globals.mStandardPath = dir + "Standard\\";
+                Directory.CreateDirectory(dir + "Standard/XmlFiles");
+                mdi.comData.BuildFontlist();
+                // the view's name dialog is confirmed with OK, other modal dialogs are closed
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        Button ok = (f.Controls.Find("buttonOk", true).FirstOrDefault() ?? f.Controls.Find("btnOK", true).FirstOrDefault()) as Button;
+                        if (ok != null && !(f is Beaver.Forms.Generell.VersionInnovationsDlg))
+                            ok.PerformClick();
+                        else
+                            f.Close();
+                    }
+                };
+                t.Start();
+                mdi.Show();
+                Application.DoEvents();
+                mdi.CreateNewProjectWithoutStoreyDlg();
+                NCTreeStructW tree = mdi.NcTree;
+                tree.NODE_SetAsCurrent(mdi.project.CurrentBuildSectionID);
+                int timber = tree.NODE_PlaceComponent("Pfette", new XYZW(0, 0, 250), new XYZW(400, 0, 250), 0, 10, 20);
+                tree.NODE_SetMachineNumber(10001);
+                mdi.project.ComputeTheModel(false);
+
+                Assert.True(mdi.view.Open2DView(eViewTypes.XY, -1));
+                ChildView2D v2 = mdi.MdiChildren.OfType<ChildView2D>().Single();
+                v2.RefreshSolidModel(true);
+                v2.RefreshSolidModel(true);
+                Obj2DGroup lines = v2.mGraphics[0].mObjs2D.OfType<Obj2DGroup>().Single(o => o.mTreeID == timber);
+                Assert.Equal(24, lines.Lines.Count);
+                RectangleXY box = lines.GetBox();
+                Assert.Equal(40.0, box.Width / box.Height, 6);
+                mdi.Close();
+            }
+        }
+    }
+}

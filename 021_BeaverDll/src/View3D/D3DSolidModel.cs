@@ -562,14 +562,31 @@ namespace BeaverDll.View3D
 
 		#region 2D views
 		// Stand-ins for the native geometry kernel: hidden surfaces, hidden lines, sections and
-		// offset cubes are computed by the kernel, which this build does not have. These methods
-		// give no 2D objects and add nothing to the model; the replace-list and face methods work
-		// through them and through the tree's solids.
+		// offset cubes are computed by the kernel, which this build does not have. ComputeHiddenSurface
+		// projects the outline edges of the model's solids into the view without removing hidden
+		// edges; the other methods give no 2D objects and add nothing to the model; the replace-list
+		// and face methods work through them and through the tree's solids.
 
 		public BeaverDll.View2D.Obj2DList ComputeHiddenSurface(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 transMatrix, VisualAngles viewAngles,
 			DisplayFilter componentFilter = null, DisplayFilter layerFilter = null, longCollectionW ids = null, bool onLayout = true)
 		{
-			return new BeaverDll.View2D.Obj2DList();
+			BeaverDll.View2D.Obj2DList objs2D = new BeaverDll.View2D.Obj2DList();
+			Matrix43 mat = viewAngles != null ? viewAngles.GetViewMatrix() : transMatrix;
+			if (viewAngles != null && transMatrix != null)
+				mat = mat * transMatrix;
+			foreach (MBaseObj obj in objCollection)
+			{
+				if (ids != null && ids.Find(obj.mTreeID) < 0)
+					continue;
+				if (componentFilter != null && !componentFilter.TestShow(obj, obj.mFilterNumber, obj.mWallLayerNumber, obj.mTreeID, null))
+					continue;
+				BeaverDll.View2D.Obj2D obj2D = obj.CreateObj2D(mat ?? Matrix43.Init());
+				if (obj2D == null)
+					continue;
+				obj2D.mTreeID = obj.mTreeID;
+				objs2D.Add(obj2D);
+			}
+			return objs2D;
 		}
 
 		public BeaverDll.View2D.Obj2DList ComputeHiddenSurface(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 transMatrix, VisualAngles viewAngles, bool onLayout)

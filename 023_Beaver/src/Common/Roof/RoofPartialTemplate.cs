@@ -29,8 +29,17 @@ namespace Beaver.Common.Roof
 			return null;
 		}
 
+		/// <summary>
+		/// Die Sparren jeder Kehle (80004) des Baums bekommen das Kopfprofil der Kehle (Attribut
+		/// "Profil") an ihrem Traufende, wie im Projekt (Structure.PlaceHeadProfileToRafters).
+		/// </summary>
 		public void SetHeadProfilToTimber(NCTreeStructW tree, bool b)
 		{
+			if (tree == null)
+				return;
+			longArrayW creases = tree.BOUGH_GetTreeIDArray(0, 80004, 80004);
+			for (int i = 0; creases != null && i < creases.Count; i++)
+				Structure.PlaceHeadProfileToRafters(tree, creases.ItemVal(i));
 		}
 
 		/// <summary>

@@ -40,8 +40,25 @@ namespace Beaver.Common.Roof
 		public double mdBattenWidth = 0.0;
 		public double mdEavesheight = 0.0;
 
+		/// <summary>
+		/// Werte der Kehle miCreaseID, mit denen der Dialog rechnet: die Traufhöhe und die
+		/// Lattenbreite ihrer Lattung (80136), die der Abstand zum Dach einschliesst.
+		/// </summary>
 		public void SetParameter()
 		{
+			try
+			{
+				if (mtree == null || miCreaseID < 0)
+					return;
+				mdEavesheight = Beaver.Common.TreeCNC.GetAttibuteDouble(mtree, miCreaseID, RoofCreaseW.SEavesNiveau());
+				longArrayW battens = mtree.BOUGH_GetTreeIDArray(miCreaseID, 80136, 80136);
+				if (battens != null && battens.Count > 0)
+					mdBattenWidth = Beaver.Common.TreeCNC.GetAttibuteDouble(mtree, battens.ItemVal(0), RoofBattensW.SBattenWidth());
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 		}
 
 		public bool SetParameterForComputeRoofLight(int roofLightID)

@@ -11,11 +11,6 @@ namespace Beaver.Tests
 {
     public class RoofStructureTests
     {
-        static string[] Units(NCTreeStructW tree, int id)
-        {
-            return tree.NODE_GetClientIDs(id, int.MinValue, int.MaxValue).mArray.Select(c => tree.NODE_AttribGet("TypName", c)).ToArray();
-        }
-
         // job "Place rafters": a rafter placed on a roof side gets the side's head profile at its
         // eaves end and its eaves cladding, 60 long from the eaves (overhang 50)
         [Fact]
@@ -48,8 +43,8 @@ namespace Beaver.Tests
             Assert.Equal(1, ids.Count);
             int rafter = ids.ItemVal(0);
             Assert.Equal(crease, tree.NODE_FindParent(rafter, 80004));
-            string[] units = Units(tree, rafter);
-            Assert.Contains("CNC_Saegeschnitt_0", units);
+            int cut = tree.NODE_GetClientIDs(rafter, int.MinValue, int.MaxValue).mArray.Single(c => tree.NODE_AttribGet("TypName", c) == "CNC_Saegeschnitt_0");
+            Assert.Equal(1, tree.NODE_ParameterGet(cut, "RL").dVal);
             int clad = tree.NODE_GetClientIDs(rafter, int.MinValue, int.MaxValue).mArray.Single(c => tree.NODE_AttribGet("TypName", c) == "CNC_Traufschalung");
             Assert.Equal(60, tree.NODE_ParameterGet(clad, "L").dVal, 6);
             Assert.Equal(2, tree.NODE_ParameterGet(clad, "T").dVal, 6);

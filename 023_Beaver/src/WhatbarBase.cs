@@ -175,7 +175,7 @@ namespace Beaver
 					btn.Image = new Bitmap(icon, mParent.mProject.defaultValues.ButtonSize);
 					btn.ImageFixedSize = mParent.mProject.defaultValues.ButtonSize;
 					btn.Size = mParent.mProject.defaultValues.ButtonSize;
-					btn.Click += new System.EventHandler(e);
+					btn.Click += e;
 					mSuperTip.SetSuperTooltip(btn, new SuperTooltipInfo(text, "", "", (Image)null, (Image)null, eTooltipColor.Yellow, true, false, new Size(0, 0)));
 					mParent.setToolTipToButton (btn, mWhatBar.Name);
 					return btn;

@@ -20,6 +20,7 @@ namespace Beaver.Forms
 		protected CmdMdiBase mCmd;
 		private eMeasureTyp mMeasureTyp = eMeasureTyp.distance;
 		private TextBox[] mBoxes;
+		private double[] mShown;
 		private Label[] mLabels;
 		private Button mButtonOK;
 		private Button mButtonCancel;
@@ -66,6 +67,7 @@ namespace Beaver.Forms
 		{
 			this.SuspendLayout();
 			mBoxes = new TextBox[values.Length];
+			mShown = (double[])values.Clone();
 			mLabels = new Label[values.Length];
 			for (int i = 0; i < values.Length; i++)
 			{
@@ -75,6 +77,7 @@ namespace Beaver.Forms
 				mBoxes[i] = new TextBox();
 				mBoxes[i].Text = values[i].ToString();
 				mBoxes[i].SetBounds(122, 10 + i * 28, 100, 20);
+				mBoxes[i].Leave += new EventHandler(box_Leave);
 				this.Controls.Add(mLabels[i]);
 				this.Controls.Add(mBoxes[i]);
 			}
@@ -117,6 +120,23 @@ namespace Beaver.Forms
 			set { mButtonCancel.DialogResult = value; }
 		}
 
+		/// <summary>
+		/// a changed value goes to the command's preview (RefreshPreview1..3 for the boxes 1..3),
+		/// a hundredth of the shown value; an angle as shown
+		/// </summary>
+		private void box_Leave(object sender, EventArgs e)
+		{
+			int i = Array.IndexOf(mBoxes, sender);
+			double val;
+			if (mCmd == null || !double.TryParse(mBoxes[i].Text, out val) || Math.Abs(val - mShown[i]) <= 0.001)
+				return;
+			mShown[i] = val;
+			double para = (i == 1 && mMeasureTyp == eMeasureTyp.angle) ? val : val * 0.01;
+			if (i == 0) mCmd.RefreshPreview1(para);
+			else if (i == 1) mCmd.RefreshPreview2(para);
+			else mCmd.RefreshPreview3(para);
+		}
+
 		private void buttonOK_Click(object sender, EventArgs e)
 		{
 			double[] vals = new double[mBoxes.Length];
@@ -124,6 +144,7 @@ namespace Beaver.Forms
 			{
 				if (!double.TryParse(mBoxes[i].Text, out vals[i]))
 					return;
+				box_Leave(mBoxes[i], e);
 			}
 			mDistance = vals[0];
 			if (vals.Length > 1) { mDistance2 = vals[1]; mRepeate = (int)vals[1]; }

@@ -62,22 +62,15 @@ namespace DevComponents.DotNetBar
         public eGrabHandleStyle GrabHandleStyle { get; set; }
         public eTabStripAlignment DockTabAlignment { get; set; }
 
+        private eDockSide mDockSide = eDockSide.Top;
+
         /// <summary>The side of the form the bar is docked to; None floats it.</summary>
         public eDockSide DockSide
         {
-            get
-            {
-                switch (Dock)
-                {
-                    case DockStyle.Left: return eDockSide.Left;
-                    case DockStyle.Right: return eDockSide.Right;
-                    case DockStyle.Top: return eDockSide.Top;
-                    case DockStyle.Bottom: return eDockSide.Bottom;
-                    default: return eDockSide.None;
-                }
-            }
+            get { return mDockSide; }
             set
             {
+                mDockSide = value;
                 switch (value)
                 {
                     case eDockSide.Left: Dock = DockStyle.Left; break;
@@ -86,6 +79,25 @@ namespace DevComponents.DotNetBar
                     case eDockSide.Bottom: Dock = DockStyle.Bottom; break;
                     default: Dock = DockStyle.None; break;
                 }
+            }
+        }
+
+        /// <summary>
+        /// A bar that the code places stays where it is put: it keeps its size and side, and its
+        /// site's layout no longer moves it.
+        /// </summary>
+        public new Point Location
+        {
+            get { return base.Location; }
+            set
+            {
+                if (Dock != DockStyle.None)
+                {
+                    Size size = Size;
+                    Dock = DockStyle.None;
+                    Size = size;
+                }
+                base.Location = value;
             }
         }
 

@@ -1,0 +1,32 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Beaver.Tests
+{
+    public class WhatbarTests
+    {
+        [Fact]
+        public void WhatbarSwitchReturnsAndTheAuxLineBarHoldsItsButtons()
+        {
+            MDIParent mdi = Top2D.Open();
+            // The aux-line entry switches the what-bar: the bar is put at its place and shows the
+            // guide-line buttons (made without a handler, clicked through the bar's own).
+            mdi.menuItemAuxDist.PerformClick();
+            Assert.True(mdi.whatToolbar.Items.Count > 2);
+            Point at = mdi.whatToolbar.Location;
+            // The site's layout leaves the placed bar where it is, instead of moving it back and
+            // forth with the bar's own handler.
+            int moves = 0;
+            mdi.whatToolbar.LocationChanged += (s, e) => moves++;
+            mdi.whatToolbar.Parent.ResumeLayout(true);
+            Application.DoEvents();
+            Assert.InRange(moves, 0, 1);
+            Assert.Equal(at, mdi.whatToolbar.Location);
+            // A second switch, to the move command, returns too.
+            mdi.menuItemMove.PerformClick();
+            Assert.True(mdi.whatToolbar.Items.Count > 0);
+            mdi.Close();
+        }
+    }
+}

@@ -590,6 +590,8 @@ namespace Beaver
                 if (File.Exists(Globals.mProgramPath + "info_server.exe"))
                     File.Delete(Globals.mProgramPath + "info_server.exe");
 
+                // The setting "UpdateServer" in raltaLia.exe.config replaces the server's root.
+                string server = System.Configuration.ConfigurationManager.AppSettings["UpdateServer"] ?? "https://downloads.example/updates/";
                 var bw = new BackgroundWorker { WorkerReportsProgress = true };
                 // The worker only starts the asynchronous download and returns at once. The real
                 // work happens in client_DownloadFileCompletedTXT on download completion, not in
@@ -601,11 +603,11 @@ namespace Beaver
                                     // The same test sets the last Update.exe argument in DoUpdate.
                                     if (IntPtr.Size == 8) // 64 Bit
                                     {
-                                        mClient.DownloadFileAsync(new Uri("https://downloads.example/updates/v16_64_" + mProject.defaultValues.mCultureName + "/info_server.txt"), Globals.mProgramPath + @"..\info_server.txt");
+                                        mClient.DownloadFileAsync(new Uri(server + "v16_64_" + mProject.defaultValues.mCultureName + "/info_server.txt"), Globals.mProgramPath + @"..\info_server.txt");
                                     }
                                     else
                                     {
-                                        mClient.DownloadFileAsync(new Uri("https://downloads.example/updates/v16_" + mProject.defaultValues.mCultureName + "/info_server.txt"), Globals.mProgramPath + @"..\info_server.txt");
+                                        mClient.DownloadFileAsync(new Uri(server + "v16_" + mProject.defaultValues.mCultureName + "/info_server.txt"), Globals.mProgramPath + @"..\info_server.txt");
                                     } 
                                };
                 bw.RunWorkerCompleted += (o, args) =>

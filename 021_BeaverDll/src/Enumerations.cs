@@ -92,18 +92,18 @@ namespace BeaverDll
         feetAndInch,
         feet,
         meter,
-        Meter = meter,
+        Foot = foot,
+        METER = meter,
+        Inch = inch,
+        FOOT = foot,
         Feet = feet,
+        Millimeter = MILLIMETER,
         Yards = yard,
         Centimeter = CENTIMETER,
-        Foot = foot,
-        Inch = inch,
-        Millimeter = MILLIMETER,
-        METER = meter,
-        INCH = inch,
-        FOOT = foot,
+        YARD = yard,
         INCH_FOOT = inch_foot,
-        YARD = yard
+        Meter = meter,
+        INCH = inch
     };
 
 
@@ -673,11 +673,11 @@ namespace BeaverDll.Common
         VisuWallBuild = 94,
         ant = 95,
         DormerClass = 96,
-        eBottom = Bottom,
-        eTop = Top,
-        Right = eRight,
         Left = eLeft,
-        grundriss = GrundRiss
+        eTop = Top,
+        eBottom = Bottom,
+        grundriss = GrundRiss,
+        Right = eRight
     }
 
 }

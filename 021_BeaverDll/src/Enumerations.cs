@@ -71,7 +71,6 @@ namespace BeaverDll
         inch_foot,
         yard,
         Mikron,
-        Milimeter,
         Inches,
         eUMillimeter,
         eUCentimeter,
@@ -103,7 +102,8 @@ namespace BeaverDll
         YARD = yard,
         INCH_FOOT = inch_foot,
         Meter = meter,
-        INCH = inch
+        INCH = inch,
+        Milimeter = MILLIMETER
     };
 
 
@@ -375,7 +375,7 @@ namespace BeaverDll
         POINT_ON = 139,
         COORD_2D = 140,
         ePWall = 141,
-        cPTLine = 142,
+        cPTLine = ptLine,
         classificationTypes = 143,
         hole = 144,
         ePickPoint = PICK_POINT,

@@ -63,7 +63,7 @@ namespace BeaverDll
         DormerView2D = 36,
         PerspectiveClip = 37,
         Anim2_oLogo_oDim_Front = 38,
-        Perspectiv = 39,
+        Perspectiv = Perspektive,
         VW_NORMAL = 40,
         SectionLeft = 41,
         ekwsB_ortho_xz = 42,
@@ -78,7 +78,7 @@ namespace BeaverDll
         Profile = 51,
         Plan = 52,
         BlanketView = 53,
-        DormerView = 54,
+        DormerView = dormer,
         Area3D = 55,
         SECTIONAL_DRAW = 56,
         ROOFSECTIONAL_DRAW = 57,
@@ -484,7 +484,7 @@ namespace BeaverDll
         texture_and_edges_transparent=5,// testure and edges transparent
         wireframe_and_texture=6,
         materialColor=7,            //table Color as texture
-        DM_TRANSPARENT = 8,
+        DM_TRANSPARENT = texture_and_edges_transparent,
         EMODE_AXONOMETRIE_XYZ = 9,
         eContour = 10,
         eMaterial = 11,
@@ -517,7 +517,7 @@ namespace BeaverDll
         partAllTransparent = 38,
         eReducedDetail = 39,
         ZEICHEN = 40,
-        Transparent = 41,
+        Transparent = texture_and_edges_transparent,
         DisplayAllBoxes = 42,
         DisplayAllSides = 43,
         DisplayComponents = 44,
@@ -587,7 +587,7 @@ namespace BeaverDll
         vicado =1,
         Normal = 2,
         MB = 3,
-        VICAD = 4,
+        VICAD = vicado,
         Vicado = vicado
     }
 

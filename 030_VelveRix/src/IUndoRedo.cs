@@ -7,7 +7,7 @@ namespace VelveRix
     /// Null is the first value, so it is also the default.
     /// </summary>
     public enum eInterfaceUndoTyp
-    { Null, Replace, Delete, Place, Basisobjekt, eInterfaceUndoTyp_None, UndoReplace, UndoCreate, newBaseObj, UNDO_FULL_OBJ, UNDO_DELETE_OBJ, UNDO_RECREATE_OBJ, ePARTIALTREE, eUNDO_STRUCTURE, UndoTyp_CHANGE, add, MemberMoveUndo, pos, Partial, eundo, actionDeleteObjekt, actionInsertObjekt, INSERTNODE, REPLACENODE, OBJECT_CHANGE, iutModify, HRB_WALL, iUTWholeModel, eInterfacePickObject, eInterfaceInsertPart, ittTreeAddCompare, eEdit, eSimpleReplaceTyp, eReplaceN_AddTyp, UNDO_INDIVIDUALTREE, IUT_MODIFYED, IUT_BEFORE_DELETING, IUT_DELETED, cIUTEdit, changeTimbers, ePartial = Partial, eInterfaceUndoTyp_Replace = Replace, PARTIAL = Partial, eInterfaceUndoTyp_Place = Place, eInterfaceUndoTyp_Delete = Delete }
+    { Null, Replace, Delete, Place, Basisobjekt, eInterfaceUndoTyp_None, UndoReplace, UndoCreate, newBaseObj, UNDO_FULL_OBJ, UNDO_DELETE_OBJ, UNDO_RECREATE_OBJ, ePARTIALTREE, eUNDO_STRUCTURE, UndoTyp_CHANGE, add, MemberMoveUndo, pos, Partial, eundo, actionDeleteObjekt, actionInsertObjekt, INSERTNODE, REPLACENODE, OBJECT_CHANGE, iutModify, HRB_WALL, iUTWholeModel, eInterfacePickObject, eInterfaceInsertPart, ittTreeAddCompare, eEdit, eSimpleReplaceTyp, eReplaceN_AddTyp, UNDO_INDIVIDUALTREE, IUT_BEFORE_DELETING, IUT_DELETED, cIUTEdit, changeTimbers, ePartial = Partial, eInterfaceUndoTyp_Replace = Replace, PARTIAL = Partial, eInterfaceUndoTyp_Place = Place, eInterfaceUndoTyp_Delete = Delete, IUT_MODIFYED = iutModify }
     /// <summary>
     /// Records undo steps for changes to the tree.
     /// </summary>

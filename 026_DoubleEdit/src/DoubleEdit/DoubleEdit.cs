@@ -660,7 +660,6 @@ namespace DoubleEdit
 		Mili,
 		Inches,
 		Feet,
-		Zentimeter,
 		Millimeter,
 		Dezimeter,
 		Meter,
@@ -680,7 +679,8 @@ namespace DoubleEdit
 		Meters = Meter,
 		Yard = yard,
 		Inch = inch,
-		Foot = foot
+		Foot = foot,
+		Zentimeter = Centimeter
 	}
 	public enum eAngleUnit
 	{

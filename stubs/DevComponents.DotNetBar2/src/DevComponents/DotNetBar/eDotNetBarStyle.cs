@@ -12,6 +12,6 @@ namespace DevComponents.DotNetBar
         VS2005,
         VS2010,
         Windows7,
-        StyleManagerControls
+        StyleManagerControls = StyleManagerControlled
     }
 }

@@ -71,7 +71,6 @@ namespace BeaverDll
         inch_foot,
         yard,
         Mikron,
-        Milimeter,
         Inches,
         eUMillimeter,
         eUCentimeter,
@@ -92,18 +91,19 @@ namespace BeaverDll
         feetAndInch,
         feet,
         meter,
-        Meter = meter,
+        Foot = foot,
+        METER = meter,
+        Inch = inch,
+        FOOT = foot,
         Feet = feet,
+        Millimeter = MILLIMETER,
         Yards = yard,
         Centimeter = CENTIMETER,
-        Foot = foot,
-        Inch = inch,
-        Millimeter = MILLIMETER,
-        METER = meter,
-        INCH = inch,
-        FOOT = foot,
+        YARD = yard,
         INCH_FOOT = inch_foot,
-        YARD = yard
+        Meter = meter,
+        INCH = inch,
+        Milimeter = MILLIMETER
     };
 
 
@@ -375,7 +375,7 @@ namespace BeaverDll
         POINT_ON = 139,
         COORD_2D = 140,
         ePWall = 141,
-        cPTLine = 142,
+        cPTLine = ptLine,
         classificationTypes = 143,
         hole = 144,
         ePickPoint = PICK_POINT,
@@ -678,11 +678,11 @@ namespace BeaverDll.Common
         VisuWallBuild = 94,
         ant = 95,
         DormerClass = 96,
-        eBottom = Bottom,
-        eTop = Top,
-        Right = eRight,
         Left = eLeft,
-        grundriss = GrundRiss
+        eTop = Top,
+        eBottom = Bottom,
+        grundriss = GrundRiss,
+        Right = eRight
     }
 
 }

@@ -29,7 +29,7 @@ namespace VelveRix
         /// the existing numbers unchanged.
         /// </summary>
         [Serializable]
-        public enum eILayerTypes { stud, board, logCabin, cladding, univers, battens, woodPlate, nothing, Balken, ilt_RigidInfill, HI_LAYER_CLEAR, real_finish, MatLayer, WALL, ElementCreation, LogCabinCreation, NailingCreation, Z_None, Z_Point, Z_Line, Z_Wall, Z_Opening, Z_Layer, Z_Reference, Z_Snap, Standard, HRBWALLLAYTYP_MATERIAL, ILT_PLATE, ILT_AISULATIONPLATE, ILT_STANDARD, ILT_PILLAR, ILT_LOGCABIN, ILT_PLANKINSULATION, ILT_BATTENINSULATION, Blockbohlen, cILTCoating, ILayerStucco, TVIS_MAIN_BEARING_LAYER, ILTConstr, eStud = stud, eBoard = board, eLogCabin = logCabin, eCladding = cladding, eUnivers = univers, eBattens = battens, eWoodPlate = woodPlate, logcabin = logCabin };
+        public enum eILayerTypes { stud, board, logCabin, cladding, univers, battens, woodPlate, nothing, Balken, ilt_RigidInfill, HI_LAYER_CLEAR, real_finish, MatLayer, WALL, ElementCreation, LogCabinCreation, NailingCreation, Z_None, Z_Point, Z_Line, Z_Wall, Z_Opening, Z_Layer, Z_Reference, Z_Snap, Standard, HRBWALLLAYTYP_MATERIAL, Blockbohlen, cILTCoating, ILayerStucco, TVIS_MAIN_BEARING_LAYER, ILTConstr, eStud = stud, eBoard = board, eLogCabin = logCabin, eCladding = cladding, eUnivers = univers, eBattens = battens, eWoodPlate = woodPlate, logcabin = logCabin, ILT_PLATE = woodPlate, ILT_AISULATIONPLATE = cladding, ILT_STANDARD = board, ILT_PILLAR = stud, ILT_LOGCABIN = logCabin, ILT_PLANKINSULATION = univers, ILT_BATTENINSULATION = battens };
 
         /// <summary>
         /// Creates walls, moves them into the building tree and adjusts them to roofs and dormers.

@@ -64,7 +64,7 @@ namespace SeldeNia.Tests
             Assert.True(defs.SaveWallDefinitionsXml(Wall("AW", false, Layer(eILayerTypes.board, 1.5, 0)), "Innen", false));
 
             HRBWall outer = defs.LoadXmlWall("AW", true);
-            Assert.Equal(new[] { "stud 16 0", "cladding 2 16" },
+            Assert.Equal(new[] { eILayerTypes.stud + " 16 0", eILayerTypes.cladding + " 2 16" },
                 outer.myLayers.Cast<LayerParamObject>().Select(l => l.LayerTyp + " " + l.LayerThick + " " + l.LayerOffset));
             Assert.Equal("Putz", outer.myLayers[1].MatName);
             Assert.Equal(250, outer.WallHight);

@@ -10,16 +10,6 @@ namespace BeaverDll.Common
 		public enum eMouseTyp{Null, Pick, Move, Rotation, Zoom , Selected,
 							SelectedEdge, Move2DBackgroundPaper, PickNem, MoveNem, RotationNem,
 							ZoomNem, SelectNem, SelectEdgeNem, MultySelect, eMouseErrorPickable,
-							CLICK_POINT,
-							CLICK_POINTN,
-							ROTATE_POINTN,
-							MOVE_POINTN,
-							ZOOM_POINTN,
-							ROTATE_POINT,
-							MOVE_POINT,
-							ZOOM_POINT,
-							DEFAULT_POINT,
-							eMouseNotPickable,
 							Move3DOrbitActive,
 							MovingCross,
 							ZoomRecActive,
@@ -38,9 +28,19 @@ namespace BeaverDll.Common
 							InitStyle,
 							empty,
 							arrow,
-							Crosshair
+							Crosshair,
+							CLICK_POINT = Pick,
+							CLICK_POINTN = PickNem,
+							ROTATE_POINTN = RotationNem,
+							MOVE_POINTN = MoveNem,
+							ZOOM_POINTN = ZoomNem,
+							ROTATE_POINT = Rotation,
+							MOVE_POINT = Move,
+							ZOOM_POINT = Zoom,
+							DEFAULT_POINT = Null,
+							eMouseNotPickable = Null
 };
-		public enum eKeyTyp{Null, ShiftKey, ContolKey, KEY_SHIFT, KEY_NULL, eShift, minus, ktRepeatKey };
+		public enum eKeyTyp{Null, ShiftKey, ContolKey, eShift, minus, ktRepeatKey, KEY_SHIFT = ShiftKey, KEY_NULL = Null };
 
 		/// <summary>
 		/// Starts in rotation mode; the old type starts as Null.

@@ -18,12 +18,12 @@ namespace VelveRix.IHrbWall
         EQUAL,
         eNo,
         WALLTYPE_STUD,
-        IP_VERTICAL,
-        IP_HORIZONTAL,
         cIPStud,
         cIPTimberMemberExp,
         eHorizontal = horizontal,
         eVertical = vertical,
-        eAngle = angle
+        eAngle = angle,
+        IP_VERTICAL = vertical,
+        IP_HORIZONTAL = horizontal
     };
 }

@@ -34,14 +34,111 @@ namespace Beaver.Common.Roof
 			mStrMan = strMan;
 		}
 	
+		/// <summary>
+		/// Dach nach einer Änderung neu berechnen: die Dachstühle (80101/80102) über bzw. unter roofID
+		/// (-1: die des aktuellen Bauabschnitts) mit Compute87, wie ProjectData.RoofStructureCompute,
+		/// und im Modell neu anzeigen. Hat ein Dachstuhl manuelle Hölzer, bleiben seine Sparren.
+		/// </summary>
 		public bool ComputeRoof(int roofID, bool isInitProgress, bool displayZincPlate, bool displayClips, bool displayTridendub,
 			bool displayStructureHoles)
 		{
+			try
+			{
+				if (mTree == null)
+					return false;
+				if (roofID < 0)
+					roofID = mProject != null ? mProject.CurrentBuildSectionID : 0;
+				longArrayW styles = new longArrayW();
+				styles.Add(80101);
+				styles.Add(80102);
+				int styleID = mTree.NODE_FindParent(roofID, styles);
+				longArrayW ids = styleID >= 0 ? mTree.BOUGH_GetTreeIDArray(styleID, 80101, 80102) : mTree.BOUGH_GetTreeIDArray(roofID, styles);
+				bool withView = mProject != null && mProject.MDI != null && mTree == mProject.NcTree;
+				for (int i = 0; i < ids.Count; i++)
+				{
+					int iD = ids.ItemVal(i);
+					if (withView)
+						mProject.MDI.view.DeleteBoughObjects(iD);
+					Compute87(iD, !TreeCNC_Roof.IsRoofStyleManuell(mTree, iD));
+					if (withView)
+						mProject.MDI.view.CreateBoughObjects87(iD);
+				}
+				if (withView)
+					mProject.MDI.view.RefreshSolidModel(false);
+				return ids.Count > 0;
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 			return false;
 		}
 
+		/// <summary>
+		/// Dachtragwerk des Dachstuhls roofID berechnen: jede Kehle mit Sparren (Attribut "WithRafter")
+		/// bekommt über ihre Dachflächen Sparren im Querschnitt der Kehle, zwischen den Ortgängen
+		/// gleichmäßig verteilt, nie weiter als der größte Sparrenabstand des Dachstuhls, an den
+		/// Öffnungen unterbrochen, gesetzt wie mit dem Sparrenbefehl (CmdHowRafterBase.PlaceBeams).
+		/// bClearEqu: die Sparren der Kehle werden ersetzt; sonst behält eine Kehle ihre Sparren.
+		/// </summary>
 		public bool Compute87(int roofID, bool bClearEqu = true)
 		{
+			try
+			{
+				if (mTree == null || !mTree.NODE_SetAsCurrent(roofID))
+					return false;
+				double maxDis = TreeCNC.GetAttibuteDouble(mTree, RoofStyleW.SMaxRafterDistance());
+				longArrayW creaseIDs = mTree.BOUGH_GetTreeIDArray(roofID, 80004, 80004);
+				for (int c = 0; c < creaseIDs.Count; c++)
+				{
+					int creaseID = creaseIDs.ItemVal(c);
+					VecXY size = RoofStyleFromTree.Template_ReadRafterSize(creaseID, mTree, false);
+					if (size == null || maxDis <= 0 || !TreeCNC.GetAttributeBool(mTree, RoofCreaseW.SWithRafter()))
+						continue;
+					longArrayW oldRafters = mTree.BOUGH_GetTreeIDArray(creaseID, 10006, 10007);
+					if (oldRafters.Count > 0 && !bClearEqu)
+						continue;
+					for (int i = 0; i < oldRafters.Count; i++)
+						mTree.BOUGH_Delete(oldRafters.ItemVal(i));
+
+					FieldSeperateParam param = new FieldSeperateParam();
+					param.mBeamWidth = size.X;
+					param.mBeamHeight = size.Y;
+					param.mAxisCol = new EqRayCollection();
+					RoofSurfaceCollection surfaces = RoofStyleFromTree.GetSurfacesFromCrease(mTree, creaseID, false);
+					foreach (RoofSurface sur in surfaces)
+					{
+						// Achsen in der Flächenebene: quer zur Traufe (Y), von Ortgang zu Ortgang (X) verteilt
+						double min = sur.Get_Xmin() + 0.5 * size.X;
+						double max = sur.Get_Xmax() - 0.5 * size.X;
+						int cnt = (int)((max - min) / maxDis) + 1;
+						EqRayArrayW lines = new EqRayArrayW();
+						for (int i = 0; i <= cnt; i++)
+							lines.Add(new EqRayW(min + i * (max - min) / cnt, sur.Get_Ymin(), 0, sur.Get_Ymax() - sur.Get_Ymin()));
+						PolygonArrayW holes = new PolygonArrayW();
+						for (int i = 0; i < sur.Holes.Count(); i++)
+							holes.Add((PolygonW)sur.Holes.Item(i));
+						EqRayArrayW clipped = PolygonW.ClippLines(lines, sur, holes, 1);
+						for (int i = 0; i < clipped.Count; i++)
+						{
+							EqRay axis = new EqRay(clipped.Item(i));
+							axis.Trans(new Matrix43(sur.matrix43W));
+							param.mAxisCol.Add(axis);
+						}
+					}
+					if (param.mAxisCol.Count == 0)
+						continue;
+					int machine = -1;
+					string matName = "";
+					Beaver.Commands.Roofs.Rafter.CmdHowRafterBase.PlaceBeams(mProject != null ? mProject.MDI : null, mTree, eRefplaneTyp.roof,
+						surfaces[0].TreeID, surfaces[0], param, ref machine, "Sparren", mStrMan, false, ref matName);
+				}
+				return true;
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 			return false;
 		}
 

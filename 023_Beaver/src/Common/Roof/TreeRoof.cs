@@ -376,8 +376,58 @@ namespace Beaver.Common.Roof
 			return -1;
 		}
 
+		/// <summary>
+		/// Die Löcher holeIDs (Platten) in die Hölzer und Bretter ihrer Dachseite (80004, Maschinen
+		/// 10000..10999) schneiden, auf denen sie liegen: eine Kopie des Lochs an derselben Stelle
+		/// als abziehender Client des Bauteils. Danach werden die Knoten delTreeIDs gelöscht.
+		/// </summary>
 		public void PlaceStructureHoles(longArrayW holeIDs, longArrayW delTreeIDs)
 		{
+			try
+			{
+				if (mTree == null)
+					return;
+				for (int i = 0; holeIDs != null && i < holeIDs.Count; i++)
+				{
+					int holeID = holeIDs.ItemVal(i);
+					PolygonW hole = mTree.PLATE_GetSurface(holeID);
+					int creaseID = mTree.NODE_FindParent(holeID, 80004, 80004);
+					if (hole.Flag == -1 || creaseID < 0)
+						continue;
+					longArrayW compIDs = mTree.BOUGH_GetTreeIDArray(creaseID, 10000, 10999);
+					for (int j = 0; j < compIDs.Count; j++)
+					{
+						int compID = compIDs.ItemVal(j);
+						Matrix43W compMat = mTree.NODE_GetMatrix(compID);
+						// a timber is its rectangle along its axis, a board its polygon
+						PolygonW body = mTree.PLATE_GetPolygon(compID);
+						if (body == null)
+						{
+							double l = mTree.NODE_ParameterGet(compID, "LX").dVal, w = mTree.NODE_ParameterGet(compID, "WY").dVal * 0.5;
+							body = new PolygonW();
+							body.Add(new PolyPointW(0, -w, 0));
+							body.Add(new PolyPointW(l, -w, 0));
+							body.Add(new PolyPointW(l, w, 0));
+							body.Add(new PolyPointW(0, w, 0));
+						}
+						PolygonW local = hole.Clone();
+						local.Trans(Matrix43.Invert(new Matrix43(compMat)).ConvertW());
+						if (PolygonW.BoolIntersection(body, local, 0.01) == null)
+							continue;
+						int cutID = mTree.BOUGH_InsertNode(compID, false, mTree, holeID);
+						if (!mTree.NODE_SetAsCurrent(cutID))
+							continue;
+						mTree.NODE_SetMatrix((new Matrix43(mTree.NODE_GetMatrix(holeID)) * Matrix43.Invert(new Matrix43(compMat))).ConvertW());
+						mTree.NODE_SetBoolOperation(1); // substract
+					}
+				}
+				for (int i = 0; delTreeIDs != null && i < delTreeIDs.Count; i++)
+					mTree.BOUGH_Delete(delTreeIDs.ItemVal(i));
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 		}
 
 		/// <summary>
@@ -420,8 +470,37 @@ namespace Beaver.Common.Roof
 			}
 		}
 
+		/// <summary>
+		/// Zum Dachfenster nodeID (44000), das aus dem Dachstil in sein Dachfenster (80206) gesetzt
+		/// wurde, die Wechsel und Füllhölzer dort dazusetzen: Lage und Größe gibt das Fenster vor
+		/// (seine Achse läuft in der Mitte der Fensterhöhe quer zum Gefälle), die übrigen Werte
+		/// kommen aus den Vorgaben.
+		/// </summary>
 		public static void ComputeRoofLightsInTree(ProjectData project, StringManager strMan, NCTreeStructW tree, int nodeID)
 		{
+			try
+			{
+				if (tree == null || tree.NODE_GetMachineNumber(nodeID) != 44000)
+					return;
+				RoofLight light = new RoofLight(tree, project, strMan);
+				light.mParam = Beaver.Forms.Roof.RoofLightDlg.GetFromStandard();
+				int lightID = tree.NODE_GetParentID(nodeID, 1);
+				if (!light.SetParameterForComputeRoofLight(lightID))
+					return;
+				Matrix43 window = new Matrix43(tree.NODE_LocalMatrix(nodeID));
+				light.mParam.mdWindowWidth = tree.NODE_ParameterGet(nodeID, "LX").dVal;
+				light.mParam.mdWindowLengthens = tree.NODE_ParameterGet(nodeID, "WY").dVal;
+				light.mParam.mdDistanceToCorner = window.M41;
+				light.mParam.mdBasicDimension = window.M42 - light.mParam.mdWindowLengthens * 0.5;
+				light.mParam.meSetRadio = eWinFix.BasicDimension;
+				light.ComputeTrimmer();
+				light.ComputeRoofLightComponente87();
+				light.PlaceComponents(tree, lightID, false);
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 		}
 
 		/// <summary>

@@ -20,12 +20,43 @@ namespace Beaver.Common.Roof
 			mTree = tree;
 			mRoofPartialID = roofPartialID;
 			mAskManuel = askManuel;
+			// das Teildach aus dem berechneten Dachstil seines Knotens (80101/80102)
+			if (tree == null)
+				return;
+			mRoofStyle = ProjectData.CreateRoofStyleFromTree87(tree, askManuel, tree.NODE_FindParent(roofPartialID, 80101, 80102));
+			if (mRoofStyle == null || !mRoofStyle.Compute())
+				return;
+			for (int i = 0; i < mRoofStyle.CntPartials(); i++)
+				if (mRoofStyle.GetPartialRoof(i).TreeID == roofPartialID)
+					thePartialRoof = mRoofStyle.GetPartialRoof(i);
 		}
+
+		private RoofStyleW mRoofStyle;
 	
 		public RoofPartialBaseW thePartialRoof;
 
+		/// <summary>
+		/// Die Schablonenbauteile des Teildaches (Sparren, Pfetten ... im Schnitt, mit bWithRoofLayer die
+		/// Dachschichten) in einem eigenen Baum, mit Standardmaterial und Kopfprofil, die Körper berechnet.
+		/// </summary>
 		public NCTreeStructW CreateTreeFromPartial87(bool bWithRoofLayer)
 		{
+			try
+			{
+				if (thePartialRoof == null)
+					return null;
+				NCTreeStructW tree = new NCTreeStructW();
+				if (!thePartialRoof.CreateTemplateComponents(tree, true, bWithRoofLayer))
+					return null;
+				SetStandardMaterials(tree);
+				SetHeadProfilToTimber(tree, false);
+				tree.SOLID_Compute(0);
+				return tree;
+			}
+			catch (Exception ex)
+			{
+				Globals.AddError(ex);
+			}
 			return null;
 		}
 

@@ -111,6 +111,22 @@ namespace Beaver.Common.Roof
 		/// </summary>
 		public static string GetRoofEdgesName(int machine)
 		{
+			switch (machine)
+			{
+				case 80300: return SRoof.Roof_KanteNIL;
+				case 80301: return SRoof.Roof_Ortgang;
+				case 80302: return SRoof.Roof_Traufe;
+				case 80303: return SRoof.Roof_PultdachFirst;
+				case 80304: return SRoof.Roof_First;
+				case 80305: return SRoof.Roof_Dachbruch;
+				case 80306: return SRoof.Roof_Grat;
+				case 80307: return SRoof.Roof_VerfallGrat;
+				case 80308: return SRoof.Roof_Kehle;
+				case 80309: return SRoof.Roof_Kehlbohle;
+				case 80310: return SRoof.Roof_Aufschiebung;
+				case 80311: return SRoof.Roof_Oeffnungskante;
+				case 80312: return SRoof.Roof_Wandanschluss;
+			}
 			return "";
 		}
 
@@ -123,9 +139,33 @@ namespace Beaver.Common.Roof
 			return GetRoofEdgesName(edgeTyp);
 		}
 
+		/// <summary>
+		/// rafter axes of the field param: at the field distances (X on the reference line) across the
+		/// surface in the direction mAngleZ, clipped to the surface and its holes, in 3D
+		/// </summary>
 		public EqRayCollection ComputeRafterAxis(FieldSeperateParam param, bool isCurvedSurface)
 		{
-			return new EqRayCollection();
+			EqRayCollection ret = new EqRayCollection();
+			doubleCollection dists = param.GetAxisDists();
+			if (dists == null)
+				return ret;
+			double ymin = Get_Ymin();
+			double ymax = Get_Ymax();
+			double tan = Math.Tan(param.mAngleZ);
+			EqRayArrayW lines = new EqRayArrayW();
+			foreach (doubleObj x in dists)
+				lines.Add(new EqRayW(x.mVal + ymin * tan, ymin, (ymax - ymin) * tan, ymax - ymin));
+			PolygonArrayW holes = new PolygonArrayW();
+			for (int i = 0; i < Holes.Count(); i++)
+				holes.Add((PolygonW)Holes.Item(i));
+			lines = ClippLines(lines, this, holes, 1);
+			for (int i = 0; i < lines.Count; i++)
+			{
+				EqRay axis = new EqRay(lines.Item(i));
+				axis.Trans(new Matrix43(matrix43W));
+				ret.Add(axis);
+			}
+			return ret;
 		}
 
 		public EqRayCollection GetCurvedSurfaceRafterAxises(EqRayArrayW edgeIntersections, EqRayArrayW refAxises, bool bOnlyInside)

@@ -1,0 +1,51 @@
+using System.Linq;
+using Beaver.Commands.Roofs.Rafter;
+using Beaver.Common;
+using Beaver.Common.Roof;
+using Beaver.Forms.Defaults;
+using BeaverDll.View3D;
+using MCppLink;
+using MCppRoof;
+using Xunit;
+
+namespace Beaver.Tests
+{
+    public class RafterFieldTests
+    {
+        // job "Rafters by fields": a field from x = 100 to 500 on a roof surface (eaves y = -50,
+        // ridge y = 400), rafters 8/20 at about 100, fixed at both ends, gets its rafters at the
+        // field distances from eaves to ridge, as the command previews and then places them
+        [Fact]
+        public void FieldPlacesRaftersAtTheFieldDistances()
+        {
+            NCTreeStructW tree = new NCTreeStructW(true);
+            int crease = tree.NODE_CreateLogicalClient(0, "Dachseite", new Matrix43W());
+            tree.NODE_SetAsCurrent(crease);
+            tree.NODE_SetMachineNumber(80004);
+            PolygonW poly = new PolygonW();
+            poly.Add(new PolyPointW(0, -50, 0));
+            poly.Add(new PolyPointW(600, -50, 0));
+            poly.Add(new PolyPointW(600, 400, 0));
+            poly.Add(new PolyPointW(0, 400, 0));
+            int surID = tree.PLATE_Create("Dachflaeche", poly, 80400, null);
+            RoofSurface sur = TreeCNC.GetPlatePolygon87(tree, surID);
+
+            RafterCircaFieldsParam param = new RafterCircaFieldsParam();
+            param.mStartPosCM = 100;
+            param.mEndPosCM = 500;
+            param.mAboutAxisMeasure = 100;
+            param.mBeamWidth = 8;
+            CmdHowRafterBase.Place_RunningBeams(new D3DSolidModel(), param, sur, false);
+            int machine = -1;
+            string matName = "";
+            int[] rafters = CmdHowRafterBase.PlaceBeams(null, tree, eRefplaneTyp.roof, surID, sur, param, ref machine, "Sparren", null, false, ref matName).mArray.ToArray();
+
+            Assert.Equal(new[] { 104.0, 202.0, 300.0, 398.0, 496.0 }, rafters.Select(r => System.Math.Round(tree.NODE_GetMatrix(r).Get41(), 3)));
+            foreach (int r in rafters)
+            {
+                Assert.Equal(-50, tree.NODE_GetMatrix(r).Get42(), 6);
+                Assert.Equal(450, tree.NODE_ParameterGet(r, "LX").dVal, 6);
+            }
+        }
+    }
+}

@@ -561,8 +561,8 @@ namespace BeaverDll.View3D
 		#endregion
 
 		#region 2D views
-		// Stand-ins for the native geometry kernel: hidden surfaces, hidden lines, sections and
-		// offset cubes are computed by the kernel, which this build does not have. ComputeHiddenSurface
+		// Stand-ins for the native geometry kernel: hidden surfaces, hidden lines and sections
+		// are computed by the kernel, which this build does not have. ComputeHiddenSurface
 		// projects the outline edges of the model's solids into the view without removing hidden
 		// edges; the other methods give no 2D objects and add nothing to the model; the replace-list
 		// and face methods work through them and through the tree's solids.
@@ -686,8 +686,49 @@ namespace BeaverDll.View3D
 			}
 		}
 
+		/// <summary>
+		/// The cubes that show the part offsets ("PO" of a part: the four offsets in mm at its sides
+		/// 1 left +Y, 2 bottom -Z, 3 right -Y, 4 top +Z): the part's box along its length, widened
+		/// by them, one MultiCubeObj per part with the part's tree id. The cubes of the parts ids
+		/// are built again; an empty ids takes all parts of the model, no ids the parts of the
+		/// replace list, or all for bReplace (a full refresh).
+		/// </summary>
 		public void CreatePartOffsetCubes(NCTreeStructW tree, bool bReplace, longArrayW ids = null)
 		{
+			List<int> parts = new List<int>();
+			bool bAll = ids == null ? bReplace : ids.Count == 0;
+			if (ids != null)
+			{
+				for (int i = 0; i < ids.Count; i++)
+					parts.Add(ids.ItemVal(i));
+			}
+			if (bAll)
+			{
+				mMultiCubeObjs.Clear();
+				foreach (MBaseObj obj in objCollection)
+					parts.Add(obj.mTreeID);
+			}
+			if (ids == null)
+			{
+				foreach (MBaseObj obj in replaceObjCollection)
+					parts.Add(obj.mTreeID);
+			}
+			mMultiCubeObjs.RemoveAll(c => parts.Contains(c.mId));
+			VecXYZ[] cube = new VecXYZ[8];
+			foreach (int id in parts)
+			{
+				string po = tree.NODE_AttribGet("PO", id);
+				if (po == null || mMultiCubeObjs.Exists(c => c.mId == id))
+					continue;
+				string[] o = po.Split(';');
+				double o1 = double.Parse(o[0]) * 0.1, o2 = double.Parse(o[1]) * 0.1, o3 = double.Parse(o[2]) * 0.1, o4 = double.Parse(o[3]) * 0.1;
+				double lx = tree.NODE_ParameterGet(id, "LX");
+				for (int i = 0; i < 8; i++)
+					cube[i] = new VecXYZ(((i + 1) & 2) == 0 ? 0.0 : lx, (i & 2) == 0 ? -0.5 : 0.5, i < 4 ? -0.5 : 0.5);
+				Matrix43[] matrices = { Matrix43.Translation(0.0, (o1 - o3) * 0.5, (o4 - o2) * 0.5) };
+				mMultiCubeObjs.Add(new MultiCubeObj(id, new Matrix43(tree.NODE_GetMatrix(id)), cube, matrices,
+					new double[] { tree.NODE_ParameterGet(id, "WY") + o1 + o3 }, new double[] { tree.NODE_ParameterGet(id, "HZ") + o2 + o4 }, 1));
+			}
 		}
 		#endregion
 

@@ -9,9 +9,9 @@ using MCppLink;
 namespace Beaver.Forms.Edit
 {
     /// <summary>
-    /// The four part offsets of the picked parts. The offsets are no processing unit; they are
-    /// kept as the defaults of the dialog, and OK builds the offset cubes of the picked parts
-    /// again (D3DSolidModel.CreatePartOffsetCubes).
+    /// The four part offsets of the picked parts. The offsets are no processing unit; OK writes
+    /// them to the parts' attribute "PO" (mm, separated by ';'), keeps them as the defaults of the
+    /// dialog and builds the offset cubes of the picked parts again (D3DSolidModel.CreatePartOffsetCubes).
     /// </summary>
     public class PartOffsetDlg : ComponentProcessingBaseDlg
     {
@@ -101,9 +101,11 @@ namespace Beaver.Forms.Edit
             {
                 SaveAsStandard();
                 longArrayW ids = new longArrayW();
+                string po = (dbOffset1.dValue * 10) + ";" + (dbOffset2.dValue * 10) + ";" + (dbOffset3.dValue * 10) + ";" + (dbOffset4.dValue * 10);
                 foreach (MBaseObj obj in mSolidModel.boxCollection)
                 {
                     ids.Add(obj.mTreeID);
+                    ProjectTree().NODE_AttribSet("PO", po, obj.mTreeID, false);
                 }
                 mSolidModel.CreatePartOffsetCubes(ProjectTree(), true, ids);
             }

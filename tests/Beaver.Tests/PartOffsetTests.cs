@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Beaver.Forms.Edit;
+using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
 using MCppLink;
@@ -13,8 +14,10 @@ namespace Beaver.Tests
 {
     public class PartOffsetTests
     {
-        // The main window on a new project with one timber, 400 x 10 x 20 cm, at the height 250 cm.
-        static MDIParent Open(out int timber)
+        // The main window on a new project with one timber, 400 x 10 x 20 cm, at the height 250 cm,
+        // its model computed; the view's name dialog is confirmed with OK, other modal dialogs are
+        // closed.
+        static MDIParent Open(Timer t, out int timber)
         {
             string dir = Path.Combine(Path.GetTempPath(), "bpo" + Guid.NewGuid().ToString("N")) + "\\";
             MDIParent mdi = new MDIParent(null);
@@ -22,6 +25,18 @@ namespace Beaver.Tests
             Globals.mStandardPath = dir + "Standard\\";
             Directory.CreateDirectory(dir + "Standard/XmlFiles");
             mdi.comData.BuildFontlist();
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    Button ok = (f.Controls.Find("buttonOk", true).FirstOrDefault() ?? f.Controls.Find("btnOK", true).FirstOrDefault()) as Button;
+                    if (ok != null && !(f is Beaver.Forms.Generell.VersionInnovationsDlg))
+                        ok.PerformClick();
+                    else
+                        f.Close();
+                }
+            };
+            t.Start();
             mdi.Show();
             Application.DoEvents();
             mdi.CreateNewProjectWithoutStoreyDlg();
@@ -40,11 +55,8 @@ namespace Beaver.Tests
         {
             using (Timer t = new Timer { Interval = 200 })
             {
-                // the start's modal dialogs are closed
-                t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close(); };
-                t.Start();
                 int timber;
-                MDIParent mdi = Open(out timber);
+                MDIParent mdi = Open(t, out timber);
                 mdi.view.SetBoxElement(timber);
                 using (PartOffsetDlg dlg = new PartOffsetDlg(mdi, null))
                 {
@@ -58,6 +70,42 @@ namespace Beaver.Tests
                 Assert.Equal(timber, cube.mId);
                 Assert.Equal(new[] { 0f, -8f, 238f }, new[] { cube.mVertices[0].X, cube.mVertices[0].Y, cube.mVertices[0].Z });
                 Assert.Equal(new[] { 400f, 6f, 264f }, new[] { cube.mVertices[6].X, cube.mVertices[6].Y, cube.mVertices[6].Z });
+                mdi.Close();
+            }
+        }
+
+        // A part selected in the model shows its box in the top view
+        [Fact]
+        public void SelectedPartShowsItsBoxInTheTopView()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int timber;
+                MDIParent mdi = Open(t, out timber);
+                Assert.True(mdi.view.Open2DView(eViewTypes.XY, -1));
+                ChildView2D v2 = mdi.MdiChildren.OfType<ChildView2D>().Single();
+                mdi.view.SetBoxElement(timber);
+                mdi.view.RefreshBoxes();
+                Assert.Contains(v2.mGraphics.TheBoxObjs.Cast<BeaverDll.View2D.Obj2D>(), o => o.mTreeID == timber);
+                mdi.Close();
+            }
+        }
+
+        // The roof glasses dialog of the plate bar lists the roof edges by their names
+        [Fact]
+        public void RoofGlassesDialogListsTheEdgeNames()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int timber;
+                MDIParent mdi = Open(t, out timber);
+                using (Beaver.Forms.Roof.CreateRoofGlassesDlg dlg = new Beaver.Forms.Roof.CreateRoofGlassesDlg(mdi, -1, null))
+                {
+                    typeof(Beaver.Forms.Roof.CreateRoofGlassesDlg).GetMethod("CreateRoofGlassesDlg_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
+                    ListView list = dlg.Controls.Find("listViewEx1", true).OfType<ListView>().Single();
+                    Assert.Equal(SRoof.Roof_Traufe, list.Items[2].Text);
+                    Assert.Equal(SRoof.Roof_Kehle, list.Items[8].Text);
+                }
                 mdi.Close();
             }
         }

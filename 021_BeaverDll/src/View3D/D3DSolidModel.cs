@@ -564,8 +564,9 @@ namespace BeaverDll.View3D
 		// Stand-ins for the native geometry kernel: hidden surfaces, hidden lines and sections
 		// are computed by the kernel, which this build does not have. ComputeHiddenSurface
 		// projects the outline edges of the model's solids into the view without removing hidden
-		// edges; the other methods give no 2D objects and add nothing to the model; the replace-list
-		// and face methods work through them and through the tree's solids.
+		// edges, ComputeHiddenSurfaceOfBoxes those of the boxes; the other methods give no 2D
+		// objects and add nothing to the model; the replace-list and face methods work through
+		// them and through the tree's solids.
 
 		public BeaverDll.View2D.Obj2DList ComputeHiddenSurface(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 transMatrix, VisualAngles viewAngles,
 			DisplayFilter componentFilter = null, DisplayFilter layerFilter = null, longCollectionW ids = null, bool onLayout = true)
@@ -628,9 +629,25 @@ namespace BeaverDll.View3D
 			return ids;
 		}
 
+		/// <summary>
+		/// The boxes (selected parts) projected into the view as ComputeHiddenSurface does with the
+		/// solids; the 2D objects carried in the list the views add themselves.
+		/// </summary>
 		public BeaverDll.View2D.Obj2DList ComputeHiddenSurfaceOfBoxes(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 transMatrix, VisualAngles viewAngles)
 		{
-			return new BeaverDll.View2D.Obj2DList();
+			BeaverDll.View2D.Obj2DList objs2D = new BeaverDll.View2D.Obj2DList();
+			Matrix43 mat = viewAngles != null ? viewAngles.GetViewMatrix() : transMatrix;
+			if (viewAngles != null && transMatrix != null)
+				mat = mat * transMatrix;
+			foreach (MBaseObj obj in boxCollection)
+			{
+				BeaverDll.View2D.Obj2D obj2D = (obj is Carrier2DObj) ? null : obj.CreateObj2D(mat ?? Matrix43.Init());
+				if (obj2D == null)
+					continue;
+				obj2D.mTreeID = obj.mTreeID;
+				objs2D.Add(obj2D);
+			}
+			return objs2D;
 		}
 
 		public BeaverDll.View2D.Obj2DList ComputeSectionalDrawingAndHiddenSurface(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, longCollectionW ids,

@@ -111,7 +111,22 @@ namespace Beaver.Common.Roof
 		/// </summary>
 		public static string GetRoofEdgesName(int machine)
 		{
-			return "";
+			switch ((BeaverDll.Enums.RoofEdgeTypes)machine)
+			{
+				case BeaverDll.Enums.RoofEdgeTypes.ORTGANG: return SRoof.Roof_Ortgang;
+				case BeaverDll.Enums.RoofEdgeTypes.TRAUFE: return SRoof.Roof_Traufe;
+				case BeaverDll.Enums.RoofEdgeTypes.PULTDACH: return SRoof.Roof_PultdachFirst;
+				case BeaverDll.Enums.RoofEdgeTypes.FIRST: return SRoof.Roof_First;
+				case BeaverDll.Enums.RoofEdgeTypes.DACHBRUCH: return SRoof.Roof_Dachbruch;
+				case BeaverDll.Enums.RoofEdgeTypes.GRAT: return SRoof.Roof_Grat;
+				case BeaverDll.Enums.RoofEdgeTypes.VERFALLGRAT: return SRoof.Roof_VerfallGrat;
+				case BeaverDll.Enums.RoofEdgeTypes.KEHLE: return SRoof.Roof_Kehle;
+				case BeaverDll.Enums.RoofEdgeTypes.KEHLBOHLE: return SRoof.Roof_Kehlbohle;
+				case BeaverDll.Enums.RoofEdgeTypes.AUFSCHIEBUNG: return SRoof.Roof_Aufschiebung;
+				case BeaverDll.Enums.RoofEdgeTypes.OEFFNUNGSKANTE: return SRoof.Roof_Oeffnungskante;
+				case BeaverDll.Enums.RoofEdgeTypes.WANDANSCHLUSS: return SRoof.Roof_Wandanschluss;
+				default: return SRoof.Roof_KanteNIL;
+			}
 		}
 
 		/// <summary>

@@ -111,23 +111,22 @@ namespace Beaver.Common.Roof
 		/// </summary>
 		public static string GetRoofEdgesName(int machine)
 		{
-			switch (machine)
+			switch ((BeaverDll.Enums.RoofEdgeTypes)machine)
 			{
-				case 80300: return SRoof.Roof_KanteNIL;
-				case 80301: return SRoof.Roof_Ortgang;
-				case 80302: return SRoof.Roof_Traufe;
-				case 80303: return SRoof.Roof_PultdachFirst;
-				case 80304: return SRoof.Roof_First;
-				case 80305: return SRoof.Roof_Dachbruch;
-				case 80306: return SRoof.Roof_Grat;
-				case 80307: return SRoof.Roof_VerfallGrat;
-				case 80308: return SRoof.Roof_Kehle;
-				case 80309: return SRoof.Roof_Kehlbohle;
-				case 80310: return SRoof.Roof_Aufschiebung;
-				case 80311: return SRoof.Roof_Oeffnungskante;
-				case 80312: return SRoof.Roof_Wandanschluss;
+				case BeaverDll.Enums.RoofEdgeTypes.ORTGANG: return SRoof.Roof_Ortgang;
+				case BeaverDll.Enums.RoofEdgeTypes.TRAUFE: return SRoof.Roof_Traufe;
+				case BeaverDll.Enums.RoofEdgeTypes.PULTDACH: return SRoof.Roof_PultdachFirst;
+				case BeaverDll.Enums.RoofEdgeTypes.FIRST: return SRoof.Roof_First;
+				case BeaverDll.Enums.RoofEdgeTypes.DACHBRUCH: return SRoof.Roof_Dachbruch;
+				case BeaverDll.Enums.RoofEdgeTypes.GRAT: return SRoof.Roof_Grat;
+				case BeaverDll.Enums.RoofEdgeTypes.VERFALLGRAT: return SRoof.Roof_VerfallGrat;
+				case BeaverDll.Enums.RoofEdgeTypes.KEHLE: return SRoof.Roof_Kehle;
+				case BeaverDll.Enums.RoofEdgeTypes.KEHLBOHLE: return SRoof.Roof_Kehlbohle;
+				case BeaverDll.Enums.RoofEdgeTypes.AUFSCHIEBUNG: return SRoof.Roof_Aufschiebung;
+				case BeaverDll.Enums.RoofEdgeTypes.OEFFNUNGSKANTE: return SRoof.Roof_Oeffnungskante;
+				case BeaverDll.Enums.RoofEdgeTypes.WANDANSCHLUSS: return SRoof.Roof_Wandanschluss;
+				default: return SRoof.Roof_KanteNIL;
 			}
-			return "";
 		}
 
 		/// <summary>

@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Beaver.Forms.Edit;
+using BeaverDll;
+using BeaverDll.Common;
+using BeaverDll.View3D.XModel;
+using MCppLink;
+using Xunit;
+
+namespace Beaver.Tests
+{
+    public class PartOffsetTests
+    {
+        // The main window on a new project with one timber, 400 x 10 x 20 cm, at the height 250 cm,
+        // its model computed; the view's name dialog is confirmed with OK, other modal dialogs are
+        // closed.
+        static MDIParent Open(Timer t, out int timber)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bpo" + Guid.NewGuid().ToString("N")) + "\\";
+            MDIParent mdi = new MDIParent(null);
+            Globals.mProgramPath = dir;
+            Globals.mStandardPath = dir + "Standard\\";
+            Directory.CreateDirectory(dir + "Standard/XmlFiles");
+            mdi.comData.BuildFontlist();
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    Button ok = (f.Controls.Find("buttonOk", true).FirstOrDefault() ?? f.Controls.Find("btnOK", true).FirstOrDefault()) as Button;
+                    if (ok != null && !(f is Beaver.Forms.Generell.VersionInnovationsDlg))
+                        ok.PerformClick();
+                    else
+                        f.Close();
+                }
+            };
+            t.Start();
+            mdi.Show();
+            Application.DoEvents();
+            mdi.CreateNewProjectWithoutStoreyDlg();
+            NCTreeStructW tree = mdi.NcTree;
+            tree.NODE_SetAsCurrent(mdi.project.CurrentBuildSectionID);
+            timber = tree.NODE_PlaceComponent("Pfette", new XYZW(0, 0, 250), new XYZW(400, 0, 250), 0, 10, 20);
+            tree.NODE_SetMachineNumber(10001);
+            mdi.project.ComputeTheModel(false);
+            return mdi;
+        }
+
+        // The part offset dialog's OK gives the picked timber its offsets (1 left, 2 bottom,
+        // 3 right, 4 top, in cm) and the cube around it, widened by them
+        [Fact]
+        public void PartOffsetGivesTheCubeAroundThePart()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int timber;
+                MDIParent mdi = Open(t, out timber);
+                mdi.view.SetBoxElement(timber);
+                using (PartOffsetDlg dlg = new PartOffsetDlg(mdi, null))
+                {
+                    DoubleEdit.DoubleBox[] boxes = dlg.Controls.OfType<DoubleEdit.DoubleBox>().ToArray();
+                    for (int i = 0; i < 4; i++)
+                        boxes[i].dValue = i + 1;
+                    typeof(PartOffsetDlg).GetMethod("Click_OK", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
+                }
+                Assert.Equal("10;20;30;40", mdi.NcTree.NODE_AttribGet("PO", timber));
+                MultiCubeObj cube = mdi.D3DModelCache.mMultiCubeObjs.Single();
+                Assert.Equal(timber, cube.mId);
+                Assert.Equal(new[] { 0f, -8f, 238f }, new[] { cube.mVertices[0].X, cube.mVertices[0].Y, cube.mVertices[0].Z });
+                Assert.Equal(new[] { 400f, 6f, 264f }, new[] { cube.mVertices[6].X, cube.mVertices[6].Y, cube.mVertices[6].Z });
+                mdi.Close();
+            }
+        }
+
+        // A part selected in the model shows its box in the top view
+        [Fact]
+        public void SelectedPartShowsItsBoxInTheTopView()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int timber;
+                MDIParent mdi = Open(t, out timber);
+                Assert.True(mdi.view.Open2DView(eViewTypes.XY, -1));
+                ChildView2D v2 = mdi.MdiChildren.OfType<ChildView2D>().Single();
+                mdi.view.SetBoxElement(timber);
+                mdi.view.RefreshBoxes();
+                Assert.Contains(v2.mGraphics.TheBoxObjs.Cast<BeaverDll.View2D.Obj2D>(), o => o.mTreeID == timber);
+                mdi.Close();
+            }
+        }
+
+        // The roof glasses dialog of the plate bar lists the roof edges by their names
+        [Fact]
+        public void RoofGlassesDialogListsTheEdgeNames()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int timber;
+                MDIParent mdi = Open(t, out timber);
+                using (Beaver.Forms.Roof.CreateRoofGlassesDlg dlg = new Beaver.Forms.Roof.CreateRoofGlassesDlg(mdi, -1, null))
+                {
+                    typeof(Beaver.Forms.Roof.CreateRoofGlassesDlg).GetMethod("CreateRoofGlassesDlg_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
+                    ListView list = dlg.Controls.Find("listViewEx1", true).OfType<ListView>().Single();
+                    Assert.Equal(SRoof.Roof_Traufe, list.Items[2].Text);
+                    Assert.Equal(SRoof.Roof_Kehle, list.Items[8].Text);
+                }
+                mdi.Close();
+            }
+        }
+    }
+}

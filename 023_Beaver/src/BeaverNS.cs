@@ -160,12 +160,12 @@ namespace Beaver
     }
 
     /// <summary>
-    /// Zusätzliche Objekttypen des Anzeigefilters (Schnittlinie der Schnittzeichnung); numbered
-    /// below zero.
+    /// Zusätzliche Objekttypen des Anzeigefilters (Schnittlinie der Schnittzeichnung): the
+    /// filter item 2 that the other section drawings read for hatching and fill.
     /// </summary>
     public enum eAdditionalObjectTypes
     {
-        aotSectionalDrawingLine = -1
+        aotSectionalDrawingLine = 2
     }
 
     /// <summary>

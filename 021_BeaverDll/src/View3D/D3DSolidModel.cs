@@ -564,9 +564,9 @@ namespace BeaverDll.View3D
 		// Stand-ins for the native geometry kernel: hidden surfaces, hidden lines and sections
 		// are computed by the kernel, which this build does not have. ComputeHiddenSurface
 		// projects the outline edges of the model's solids into the view without removing hidden
-		// edges, ComputeHiddenSurfaceOfBoxes those of the boxes; the other methods give no 2D
-		// objects and add nothing to the model; the replace-list and face methods work through
-		// them and through the tree's solids.
+		// edges, ComputeHiddenSurfaceOfBoxes those of the boxes; the other methods add nothing
+		// to the model; the replace-list, surface, section and face methods work through them
+		// and through the tree's solids.
 
 		public BeaverDll.View2D.Obj2DList ComputeHiddenSurface(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 transMatrix, VisualAngles viewAngles,
 			DisplayFilter componentFilter = null, DisplayFilter layerFilter = null, longCollectionW ids = null, bool onLayout = true)
@@ -650,10 +650,25 @@ namespace BeaverDll.View3D
 			return objs2D;
 		}
 
+		/// <summary>
+		/// The parts of ids (all for null) that lie wholly or partly between the cut plane through
+		/// cutOrigin and depth behind it in the view, projected as ComputeHiddenSurface does.
+		/// The stand-in has no booleans: the parts are drawn uncut.
+		/// </summary>
 		public BeaverDll.View2D.Obj2DList ComputeSectionalDrawingAndHiddenSurface(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, longCollectionW ids,
 			DisplayFilter filter, VecXYZ cutOrigin, VisualAngles viewAngles, double depth)
 		{
-			return new BeaverDll.View2D.Obj2DList();
+			Matrix43 mat = viewAngles.GetViewMatrix();
+			double zCut = mat.MultPoint(cutOrigin).Z;
+			longCollectionW cutIDs = new longCollectionW(0);
+			foreach (MBaseObj obj in objCollection)
+			{
+				VecXYZ PMin = new VecXYZ(1e+16, 1e+16, 1e+16), PMax = new VecXYZ(-1e+16, -1e+16, -1e+16);
+				if ((ids == null || ids.Find(obj.mTreeID) >= 0) && obj.TransformCoordinates(mat).GetBox(ref PMin, ref PMax, false)
+					&& PMin.Z <= Math.Max(zCut, zCut - depth) && PMax.Z >= Math.Min(zCut, zCut - depth))
+					cutIDs.Add(obj.mTreeID);
+			}
+			return ComputeHiddenSurface(graphics, displayMode, null, viewAngles, filter, null, cutIDs);
 		}
 
 		/// <summary>
@@ -668,11 +683,20 @@ namespace BeaverDll.View3D
 			objs2D.AddRange(ComputeSectionalDrawingAndHiddenSurface(graphics, displayMode, ids, null, cutOrigin, viewAngles, depth));
 		}
 
+		/// <summary>
+		/// The drawing of the parts ids (all for null) that pass filter, seen through viewMatrix, as
+		/// ComputeHiddenSurface gives it; bOnlyReplace computes those of the replace list again in
+		/// objs2D. The stand-in keeps the hidden edges, whatever bWithHidden.
+		/// </summary>
 		public void ComputeSurface2D(ref BeaverDll.View2D.Obj2DList objs2D, BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 viewMatrix,
 			longCollectionW ids = null, DisplayFilter filter = null, bool bWithHidden = false, bool bOnlyReplace = false, NCTreeStructW tree = null)
 		{
 			if (objs2D == null)
 				objs2D = new BeaverDll.View2D.Obj2DList();
+			if (bOnlyReplace)
+				ComputeHiddenSurfaceOfReplaceObjs(graphics, displayMode, viewMatrix, null, objs2D, filter);
+			else
+				objs2D = ComputeHiddenSurface(graphics, displayMode, viewMatrix, null, filter, null, ids);
 		}
 
 		/// <summary>

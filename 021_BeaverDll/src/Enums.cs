@@ -111,7 +111,7 @@ namespace BeaverDll
         View3D_Left = YZ,
         View3D_Right = YZ_Right,
         ViewSectionalDrawing = 86,
-        OglView = 87,
+        OglView = View_type_user,
         Dlg2DRoofSection = 88,
         _2DLotMulti = 89,
         _2DMulti = 90,

@@ -93,5 +93,32 @@ namespace Beaver.Tests
                 mdi.Close();
             }
         }
+
+        // job: the area view of a plate (as the area view command opens it for the picked plate)
+        // looks at the plate face-on, here a plate of 400 x 300 standing upright along Y
+        [Fact]
+        public void AreaViewShowsThePlateFaceOn()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int timber;
+                MDIParent mdi = Open(t, out timber);
+                mdi.NcTree.NODE_SetAsCurrent(mdi.project.CurrentBuildSectionID);
+                PolygonW poly = new PolygonW();
+                poly.Add(new PolyPointW(0, 0, 0));
+                poly.Add(new PolyPointW(400, 0, 0));
+                poly.Add(new PolyPointW(400, 300, 0));
+                poly.Add(new PolyPointW(0, 300, 0));
+                int plate = mdi.NcTree.PLATE_Create("Platte", poly, 10100, 10.0, new Matrix43W(0, 1, 0, 0, 0, 1, 1, 0, 0, 0, 0, 0));
+                mdi.project.ComputeTheModel(false);
+                Assert.True(mdi.view.Open2DAreaView(mdi.project.PrinterDefaults.Clone(), null, plate, false, true));
+                ChildView2D v = mdi.MdiChildren.OfType<ChildView2D>().Last();
+                v.RefreshSolidModel(true);
+                v.RefreshSolidModel(true);
+                RectangleXY box = v.mGraphics[0].mObjs2D.OfType<Obj2DGroup>().Single(o => o.mTreeID == plate).GetBox();
+                Assert.Equal(4.0 / 3.0, box.Width / box.Height, 6);
+                mdi.Close();
+            }
+        }
     }
 }

@@ -93,5 +93,32 @@ namespace Beaver.Tests
             Assert.Equal(0, tree.NODE_GetClientIDs(boards[1], 80451, 80451).Count);
             Assert.False(tree.NODE_SetAsCurrent(help));
         }
+
+        // job "Insert roof light" on a roof surface of a roof section (reference line 80121, roof side
+        // 80004): the command finds its section and roof side and puts the light (80206) into the
+        // roof side's roof-lights folder (80205)
+        [Fact]
+        public void InsertedRoofLightLandsInTheRoofSidesFolder()
+        {
+            NCTreeStructW tree = new NCTreeStructW(true);
+            int section = tree.NODE_PlaceComponent("Bezugslinie", new XYZW(0, 0, 0), new XYZW(600, 0, 0), 0, 0, 0);
+            tree.NODE_SetMachineNumber(80121);
+            tree.NODE_AttribSet("LX", "600", false);
+            int crease = tree.NODE_CreateLogicalClient(section, "Dachseite", new Matrix43W());
+            tree.NODE_SetAsCurrent(crease);
+            tree.NODE_SetMachineNumber(80004);
+            tree.NODE_AttribSet(RoofCreaseW.SPitch(), "45", false);
+            PolygonW sur = new PolygonW();
+            sur.Add(new PolyPointW(0, 0, 0));
+            sur.Add(new PolyPointW(600, 0, 0));
+            sur.Add(new PolyPointW(600, 400, 0));
+            int surID = tree.PLATE_Create("Dachflaeche", sur, 80400, null);
+
+            Beaver.Commands.Roofs.CmdHowCreateRoofLight cmd = new Beaver.Commands.Roofs.CmdHowCreateRoofLight(tree, new BeaverRes.StringManager(), true, new BeaverDll.View3D.D3DSolidModel());
+            Assert.True(cmd.PrepareRooflightForNemetschek(surID));
+            Assert.True(cmd.InsertRoofLight87());
+            int folder = tree.NODE_GetClientIDs(crease, 80205, 80205).ItemVal(0);
+            Assert.Equal(1, tree.NODE_GetClientIDs(folder, 80206, 80206).Count);
+        }
     }
 }

@@ -1,12 +1,12 @@
 namespace Beaver.Commands
 {
     /// <summary>
-    /// Knotentypen des Dachfensters (Dachbereich, Gratfeld). Die Nummern stehen nicht in der Quelle: sie liegen unter null,
-    /// damit kein Knoten eines echten Projekts zufällig passt.
+    /// Knotentypen des Dachfensters: die Bezugslinie des Dachbereichs (80121, wie FromRoofAss sie anlegt) und der
+    /// Ordner der Dachfenster (80205, wie ProjectData.GoToRoofLights ihn anlegt).
     /// </summary>
     public enum eLogRoof
     {
-        Section = -1002,
-        HipField = -1001
+        Section = 80121,
+        HipField = 80205
     }
 }

@@ -352,24 +352,27 @@ namespace Beaver.Common.Roof
 		internal void PlaceComponents(NCTreeStructW tree, int lightID, bool withWindow)
 		{
 			if (withWindow)
-				PlaceComponent(tree, lightID, "Dachfenster", 44000, mWindowAxis, mParam.mdWindowLengthens, mParam.mdRoofDistance);
+				PlaceComponent(tree, lightID, mStrMan, mMatDef, "Dachfenster", 44000, mWindowAxis, mParam.mdWindowLengthens, mParam.mdRoofDistance);
 			foreach (EqRay axis in mTrimmerAxes)
-				PlaceComponent(tree, lightID, "Trimmer", 10023, axis, mParam.mdTrimmerWidth, mParam.mdTrimmerHeight);
+				PlaceComponent(tree, lightID, mStrMan, mMatDef, "Trimmer", 10023, axis, mParam.mdTrimmerWidth, mParam.mdTrimmerHeight);
 			foreach (EqRay axis in mFillerAxes)
-				PlaceComponent(tree, lightID, "Fuellholz", 10022, axis, mParam.mdFillingWoodWidth, mParam.mdFillingWoodHeight);
+				PlaceComponent(tree, lightID, mStrMan, mMatDef, "Fuellholz", 10022, axis, mParam.mdFillingWoodWidth, mParam.mdFillingWoodHeight);
 		}
 
-		private void PlaceComponent(NCTreeStructW tree, int lightID, string nameKey, int machine, EqRay axis, double width, double height)
+		/// <summary>
+		/// Ein Balken machine auf axis unter parentID in tree, mit dem Standardmaterial von matDef.
+		/// </summary>
+		internal static void PlaceComponent(NCTreeStructW tree, int parentID, StringManager strMan, MaterialDefaults matDef, string nameKey, int machine, EqRay axis, double width, double height)
 		{
-			if (axis == null || !tree.NODE_SetAsCurrent(lightID) || !tree.NODE_SelectComponent("BEAM"))
+			if (axis == null || !tree.NODE_SetAsCurrent(parentID) || !tree.NODE_SelectComponent("BEAM"))
 				return;
 			tree.SetPlacingTyp(true);
-			int id = tree.NODE_PlaceComponent(mStrMan != null ? mStrMan.FindStringByKey(nameKey) : nameKey, axis.Org.convertW(), axis.NewP2.convertW(), 0, width, height);
+			int id = tree.NODE_PlaceComponent(strMan != null ? strMan.FindStringByKey(nameKey) : nameKey, axis.Org.convertW(), axis.NewP2.convertW(), 0, width, height);
 			if (!tree.NODE_SetAsCurrent(id))
 				return;
 			tree.NODE_SetMachineNumber(machine);
-			if (mMatDef != null)
-				tree.NODE_SetMaterial(tree.StandardMaterialCreateFrom(mMatDef.GetMatStringByMachine(machine), "Standard"));
+			if (matDef != null)
+				tree.NODE_SetMaterial(tree.StandardMaterialCreateFrom(matDef.GetMatStringByMachine(machine), "Standard"));
 		}
 }
 }

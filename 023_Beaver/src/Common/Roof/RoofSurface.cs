@@ -144,16 +144,24 @@ namespace Beaver.Common.Roof
 		/// </summary>
 		public EqRayCollection ComputeRafterAxis(FieldSeperateParam param, bool isCurvedSurface)
 		{
-			EqRayCollection ret = new EqRayCollection();
 			doubleCollection dists = param.GetAxisDists();
 			if (dists == null)
-				return ret;
+				return new EqRayCollection();
 			double ymin = Get_Ymin();
 			double ymax = Get_Ymax();
 			double tan = Math.Tan(param.mAngleZ);
 			EqRayArrayW lines = new EqRayArrayW();
 			foreach (doubleObj x in dists)
 				lines.Add(new EqRayW(x.mVal + ymin * tan, ymin, (ymax - ymin) * tan, ymax - ymin));
+			return ClipAxes(lines);
+		}
+
+		/// <summary>
+		/// lines in the plane of the surface clipped to the surface and its holes, in 3D
+		/// </summary>
+		public EqRayCollection ClipAxes(EqRayArrayW lines)
+		{
+			EqRayCollection ret = new EqRayCollection();
 			PolygonArrayW holes = new PolygonArrayW();
 			for (int i = 0; i < Holes.Count(); i++)
 				holes.Add((PolygonW)Holes.Item(i));

@@ -115,16 +115,8 @@ namespace Beaver.Common.Roof
 						EqRayArrayW lines = new EqRayArrayW();
 						for (int i = 0; i <= cnt; i++)
 							lines.Add(new EqRayW(min + i * (max - min) / cnt, sur.Get_Ymin(), 0, sur.Get_Ymax() - sur.Get_Ymin()));
-						PolygonArrayW holes = new PolygonArrayW();
-						for (int i = 0; i < sur.Holes.Count(); i++)
-							holes.Add((PolygonW)sur.Holes.Item(i));
-						EqRayArrayW clipped = PolygonW.ClippLines(lines, sur, holes, 1);
-						for (int i = 0; i < clipped.Count; i++)
-						{
-							EqRay axis = new EqRay(clipped.Item(i));
-							axis.Trans(new Matrix43(sur.matrix43W));
+						foreach (EqRay axis in sur.ClipAxes(lines))
 							param.mAxisCol.Add(axis);
-						}
 					}
 					if (param.mAxisCol.Count == 0)
 						continue;

@@ -98,15 +98,7 @@ namespace Beaver.Common.Roof.Dormer
 		/// </summary>
 		private void PlaceTimber(NCTreeStructW tree, int parentID, string nameKey, int machine, double xa, double za, double xb, double zb, double y, double width, double height)
 		{
-			if (!tree.NODE_SetAsCurrent(parentID) || !tree.NODE_SelectComponent("BEAM"))
-				return;
-			tree.SetPlacingTyp(true);
-			int id = tree.NODE_PlaceComponent(mStrMan != null ? mStrMan.FindStringByKey(nameKey) : nameKey, new XYZW(xa, y, za), new XYZW(xb, y, zb), 0, width, height);
-			if (!tree.NODE_SetAsCurrent(id))
-				return;
-			tree.NODE_SetMachineNumber(machine);
-			if (mMatDefs != null)
-				tree.NODE_SetMaterial(tree.StandardMaterialCreateFrom(mMatDefs.GetMatStringByMachine(machine), "Standard"));
+			RoofLight.PlaceComponent(tree, parentID, mStrMan, mMatDefs, nameKey, machine, new EqRay(new VecXYZ(xa, y, za), new VecXYZ(xb, y, zb)), width, height);
 		}
 
 		/// <summary>

@@ -571,15 +571,22 @@ namespace BeaverDll.View3D
 		public BeaverDll.View2D.Obj2DList ComputeHiddenSurface(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 transMatrix, VisualAngles viewAngles,
 			DisplayFilter componentFilter = null, DisplayFilter layerFilter = null, longCollectionW ids = null, bool onLayout = true)
 		{
+			return Project(objCollection, transMatrix, viewAngles, obj => (ids == null || ids.Find(obj.mTreeID) >= 0)
+				&& (componentFilter == null || componentFilter.TestShow(obj, obj.mFilterNumber, obj.mWallLayerNumber, obj.mTreeID, null)));
+		}
+
+		/// <summary>
+		/// The objects of objs that take accepts, projected into the view (viewAngles, then transMatrix).
+		/// </summary>
+		private static BeaverDll.View2D.Obj2DList Project(System.Collections.IEnumerable objs, Matrix43 transMatrix, VisualAngles viewAngles, Predicate<MBaseObj> take)
+		{
 			BeaverDll.View2D.Obj2DList objs2D = new BeaverDll.View2D.Obj2DList();
 			Matrix43 mat = viewAngles != null ? viewAngles.GetViewMatrix() : transMatrix;
 			if (viewAngles != null && transMatrix != null)
 				mat = mat * transMatrix;
-			foreach (MBaseObj obj in objCollection)
+			foreach (MBaseObj obj in objs)
 			{
-				if (ids != null && ids.Find(obj.mTreeID) < 0)
-					continue;
-				if (componentFilter != null && !componentFilter.TestShow(obj, obj.mFilterNumber, obj.mWallLayerNumber, obj.mTreeID, null))
+				if (!take(obj))
 					continue;
 				BeaverDll.View2D.Obj2D obj2D = obj.CreateObj2D(mat ?? Matrix43.Init());
 				if (obj2D == null)
@@ -635,19 +642,7 @@ namespace BeaverDll.View3D
 		/// </summary>
 		public BeaverDll.View2D.Obj2DList ComputeHiddenSurfaceOfBoxes(BeaverDll.View2D.D2DMultyGraphics graphics, eDisplayModes displayMode, Matrix43 transMatrix, VisualAngles viewAngles)
 		{
-			BeaverDll.View2D.Obj2DList objs2D = new BeaverDll.View2D.Obj2DList();
-			Matrix43 mat = viewAngles != null ? viewAngles.GetViewMatrix() : transMatrix;
-			if (viewAngles != null && transMatrix != null)
-				mat = mat * transMatrix;
-			foreach (MBaseObj obj in boxCollection)
-			{
-				BeaverDll.View2D.Obj2D obj2D = (obj is Carrier2DObj) ? null : obj.CreateObj2D(mat ?? Matrix43.Init());
-				if (obj2D == null)
-					continue;
-				obj2D.mTreeID = obj.mTreeID;
-				objs2D.Add(obj2D);
-			}
-			return objs2D;
+			return Project(boxCollection, transMatrix, viewAngles, obj => !(obj is Carrier2DObj));
 		}
 
 		/// <summary>

@@ -60,8 +60,8 @@ namespace Beaver.Tests
                     mComFilter = mdi.mProject.mFilter.Clone(), mCutOrg = new VecXYZ(0, 0, 1) };
                 Assert.True(mdi.view.Open2DMultiView(new List<ViewPartialProps> { p }));
                 MultiView2D v = mdi.MdiChildren.OfType<MultiView2D>().Single();
-                Obj2DGroup lines = v.mGraphics[0].mObjs2D.OfType<Obj2DGroup>().Single(o => o.mTreeID == timber);
-                Assert.Equal(24, lines.Lines.Count);
+                Obj2DTriangleGroup lines = v.mGraphics[0].mObjs2D.OfType<Obj2DTriangleGroup>().Single(o => o.mTreeID == timber);
+                Assert.Equal(24, lines.GetDrawingLines().Count);
                 RectangleXY box = lines.GetBox();
                 Assert.Equal(40.0, box.Width / box.Height, 6);
                 mdi.Close();
@@ -88,8 +88,8 @@ namespace Beaver.Tests
                 mdi.AddChild(drawing, true);
                 drawing.RefreshSolidModel(true);
                 drawing.RefreshSolidModel(true);
-                Assert.Single(drawing.mGraphics[0].mObjs2D.OfType<Obj2DGroup>().Where(o => o.mTreeID == timber));
-                Assert.DoesNotContain(drawing.mGraphics[0].mObjs2D.OfType<Obj2DGroup>(), o => o.mTreeID == behind);
+                Assert.Single(drawing.mGraphics[0].mObjs2D.OfType<Obj2DTriangleGroup>().Where(o => o.mTreeID == timber));
+                Assert.DoesNotContain(drawing.mGraphics[0].mObjs2D.OfType<Obj2DTriangleGroup>(), o => o.mTreeID == behind);
                 mdi.Close();
             }
         }
@@ -115,7 +115,7 @@ namespace Beaver.Tests
                 ChildView2D v = mdi.MdiChildren.OfType<ChildView2D>().Last();
                 v.RefreshSolidModel(true);
                 v.RefreshSolidModel(true);
-                RectangleXY box = v.mGraphics[0].mObjs2D.OfType<Obj2DGroup>().Single(o => o.mTreeID == plate).GetBox();
+                RectangleXY box = v.mGraphics[0].mObjs2D.OfType<Obj2DTriangleGroup>().Single(o => o.mTreeID == plate).GetBox();
                 Assert.Equal(4.0 / 3.0, box.Width / box.Height, 6);
                 mdi.Close();
             }

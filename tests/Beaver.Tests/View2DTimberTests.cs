@@ -52,8 +52,8 @@ namespace Beaver.Tests
                 ChildView2D v2 = mdi.MdiChildren.OfType<ChildView2D>().Single();
                 v2.RefreshSolidModel(true);
                 v2.RefreshSolidModel(true);
-                Obj2DGroup lines = v2.mGraphics[0].mObjs2D.OfType<Obj2DGroup>().Single(o => o.mTreeID == timber);
-                Assert.Equal(24, lines.Lines.Count);
+                Obj2DTriangleGroup lines = v2.mGraphics[0].mObjs2D.OfType<Obj2DTriangleGroup>().Single(o => o.mTreeID == timber);
+                Assert.Equal(24, lines.GetDrawingLines().Count);
                 RectangleXY box = lines.GetBox();
                 Assert.Equal(40.0, box.Width / box.Height, 6);
                 mdi.Close();

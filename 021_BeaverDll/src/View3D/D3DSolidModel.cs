@@ -577,6 +577,8 @@ namespace BeaverDll.View3D
 
 		/// <summary>
 		/// The objects of objs that take accepts, projected into the view (viewAngles, then transMatrix).
+		/// Each 2D object drawn from the model carries the numbers of its model object (tree id,
+		/// filter, layers), which the automatic scale, the exports and the print read.
 		/// </summary>
 		private static BeaverDll.View2D.Obj2DList Project(System.Collections.IEnumerable objs, Matrix43 transMatrix, VisualAngles viewAngles, Predicate<MBaseObj> take)
 		{
@@ -592,6 +594,8 @@ namespace BeaverDll.View3D
 				if (obj2D == null)
 					continue;
 				obj2D.mTreeID = obj.mTreeID;
+				if (obj.mTag == null)
+					obj2D.CopyBaseData(obj);
 				objs2D.Add(obj2D);
 			}
 			return objs2D;
@@ -695,11 +699,31 @@ namespace BeaverDll.View3D
 		}
 
 		/// <summary>
-		/// The kernel removes the hidden parts of the lines; the stand-in keeps them all.
+		/// The edge polylines of the hidden surface: the outline edges of each triangle group
+		/// become polylines of its part, the other objects stay. The kernel removes the hidden
+		/// parts of the lines; the stand-in keeps them all.
 		/// </summary>
 		public static BeaverDll.View2D.Obj2DList ComputeHiddenline(BeaverDll.View2D.Obj2DList objs2D)
 		{
-			return objs2D;
+			BeaverDll.View2D.Obj2DList lines = new BeaverDll.View2D.Obj2DList();
+			foreach (BeaverDll.View2D.Obj2D obj in objs2D)
+			{
+				if (!(obj is BeaverDll.View2D.Obj2DTriangleGroup))
+				{
+					lines.Add(obj);
+					continue;
+				}
+				foreach (LineXY edge in obj.GetDrawingLines())
+				{
+					PolygonW points = new PolygonW();
+					points.Add(new PolyPointW(edge.mP1.X, edge.mP1.Y));
+					points.Add(new PolyPointW(edge.mP2.X, edge.mP2.Y));
+					BeaverDll.View2D.Obj2DPolyline line = new BeaverDll.View2D.Obj2DPolyline(points);
+					line.CopyBaseData(obj);
+					lines.Add(line);
+				}
+			}
+			return lines;
 		}
 
 		/// <summary>

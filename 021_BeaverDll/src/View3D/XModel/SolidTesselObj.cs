@@ -522,16 +522,29 @@ namespace BeaverDll.View3D.XModel
         }
 
         /// <summary>
-        /// The outline edges, seen through matrix3dTo2d, as 2D lines.
+        /// The solid's triangles, seen through matrix3dTo2d, as one 2D triangle group that keeps
+        /// their edge flags, so only the outline edges are drawn; as a wireframe, since no hidden
+        /// surfaces are removed.
         /// </summary>
         public override Obj2D CreateObj2D(Matrix43 matrix3dTo2d)
         {
             Obj2D tagObj = GetTagAsClonedObj2D();
             if (tagObj != null)
                 return tagObj;
-            Obj2DSymbol group = new Obj2DSymbol();
-            foreach (KeyValue<VecXYZ, VecXYZ> edge in GetSolidEdges())
-                group.Add(new Obj2DLine(matrix3dTo2d.MultPoint(edge.mKey), matrix3dTo2d.MultPoint(edge.mValue), System.Drawing.Color.Black, false));
+            Obj2DTriangleGroup group = new Obj2DTriangleGroup { mbWireFrame = true, mPlaneNorm = new VecXYZ(0, 0, 1) };
+            foreach (SolidTesselSurface sur in mSurfaces)
+            {
+                for (int i = 0; i < sur.mCntTriangles; i++)
+                {
+                    Obj2DTriangle tri = new Obj2DTriangle();
+                    for (int j = 0; j < 3; j++)
+                    {
+                        tri.mCoor[j] = matrix3dTo2d.MultPoint(sur.mArray[i].getVectorRef(j));
+                        tri.mFlag[j] = sur.mArray[i].getFlag(j);
+                    }
+                    group.Add(tri);
+                }
+            }
             return group;
         }
 

@@ -786,11 +786,6 @@ namespace BeaverDll.View2D
         LeftTop,
         eDownLeft,
         emidmidle,
-        eTPP_LB,
-        eTPP_CT,
-        eTPP_CB,
-        eTPP_LT,
-        eTPP_RT,
         MidMid,
         BottomMid,
         eLeftBottom,
@@ -798,6 +793,11 @@ namespace BeaverDll.View2D
         BottomLeft = bottom_left,
         BOTTOMCENTER = bottom_center,
         TOPCENTER = top_center,
+        eTPP_LB = bottom_left,
+        eTPP_CT = top_center,
+        eTPP_CB = bottom_center,
+        eTPP_LT = top_left,
+        eTPP_RT = top_rigth,
         bottomLeft = bottom_left
     };
 

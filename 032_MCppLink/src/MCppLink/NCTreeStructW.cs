@@ -915,17 +915,19 @@ namespace MCppLink
 
         /// <summary>
         /// Inserts the clients of lSourceParentNodeID under lDestinationNodeID and places them
-        /// with the matrix.
+        /// in the world with the matrix (null: none): their place in the source tree, moved by the
+        /// matrix, is where they stand, whatever the destination's own placement.
         /// </summary>
         public bool BOUGH_InsertClients(int lDestinationNodeID, NCTreeStructW pSourceTree, int lSourceParentNodeID, bool bTransferIDs, Matrix43W matrix)
         {
             if (pSourceTree == null || m_pTree == null || pSourceTree.m_pTree == null) return false;
             NcTreeNode des = S.Get(lDestinationNodeID), src = pSourceTree.S.Get(lSourceParentNodeID);
             if (des == null || src == null) return false;
+            double[] place = NcTreeStore.Mul(NcTreeStore.Mul(pSourceTree.S.Global(src.mID), NcTreeStore.FromW(matrix)), NcTreeStore.Inverse(S.Global(des.mID)));
             foreach (int c in new List<int>(src.mClients))
             {
-                int id = S.Insert(des.mID, pSourceTree.S, c, bTransferIDs);
-                if (matrix != null) BOUGH_TranslationCoordinates(id, matrix);
+                NcTreeNode n = S.Get(S.Insert(des.mID, pSourceTree.S, c, bTransferIDs));
+                n.mMatrix = NcTreeStore.Mul(n.mMatrix, place);
             }
             return true;
         }

@@ -157,14 +157,20 @@ namespace MCppLink
         public int Insert(int desID, NcTreeStore src, int srcID, bool transferIDs) { return Insert(desID, src, srcID, transferIDs, false); }
 
         /// <summary>
-        /// withJoints also copies the source's joints whose nodes all lie in the bough.
+        /// withJoints also copies the source's joints whose nodes all lie in the bough. The source's
+        /// node 0 stands for its clients: they are copied, and desID is returned. With transferIDs
+        /// the nodes created here afterwards take ids beyond the source's, which no node copied
+        /// from it needs.
         /// </summary>
         public int Insert(int desID, NcTreeStore src, int srcID, bool transferIDs, bool withJoints)
         {
             NcTreeNode des = Get(desID), s = src.Get(srcID);
             if (des == null || s == null) return -1;
             Dictionary<int, int> map = new Dictionary<int, int>();
-            int id = CopyBough(des, src, s, transferIDs, map);
+            int id = des.mID;
+            if (s.mID == 0) foreach (int c in new List<int>(s.mClients)) CopyBough(des, src, src.mNodes[c], transferIDs, map);
+            else id = CopyBough(des, src, s, transferIDs, map);
+            if (transferIDs && src != this) mNextID = Math.Max(mNextID, src.mNextID);
             if (withJoints)
                 foreach (NcTreeNode j in new List<NcTreeNode>(src.mJoints.Values))
                     if (j.mClients.Count > 0 && j.mClients.TrueForAll(map.ContainsKey))

@@ -1,0 +1,157 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Beaver.Commands;
+using Beaver.Commands.Edit;
+using Beaver.Forms;
+using BeaverDll.Common;
+using BeaverDll.View3D.XModel;
+using MCppLink;
+using Xunit;
+
+namespace Beaver.Tests
+{
+    /// <summary>
+    /// Jobs that copy parts of the project tree into a buffer or another tree and back: cut,
+    /// storey insert, mirror, timber connector.
+    /// </summary>
+    public class CopyInsertTests
+    {
+        static void Within(int seconds, Action body)
+        {
+            Exception error = null;
+            Thread th = new Thread(() => { try { body(); } catch (Exception ex) { error = ex; } });
+            th.IsBackground = true;
+            th.SetApartmentState(ApartmentState.STA);
+            th.Start();
+            if (!th.Join(seconds * 1000))
+            {
+                th.Abort();
+                Assert.True(false, "no return within " + seconds + " s");
+            }
+            if (error != null)
+                throw new Exception(error.Message, error);
+        }
+
+        // The main window on a new project; modal dialogs are confirmed with OK, after prepare.
+        static MDIParent Open(System.Windows.Forms.Timer t, Action<Form> prepare = null)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bci" + Guid.NewGuid().ToString("N")) + "\\";
+            MDIParent mdi = new MDIParent(null);
+            Globals.mProgramPath = dir;
+            Globals.mStandardPath = dir + "Standard\\";
+            Directory.CreateDirectory(dir + "Standard/XmlFiles");
+            mdi.comData.BuildFontlist();
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    prepare?.Invoke(f);
+                    Button ok = (f.Controls.Find("buttonOk", true).FirstOrDefault() ?? f.Controls.Find("btnOK", true).FirstOrDefault()) as Button;
+                    if (ok != null && !(f is Beaver.Forms.Generell.VersionInnovationsDlg))
+                        ok.PerformClick();
+                    else
+                        f.Close();
+                }
+            };
+            t.Start();
+            mdi.Show();
+            Application.DoEvents();
+            mdi.CreateNewProjectWithoutStoreyDlg();
+            return mdi;
+        }
+
+        static int Timber(NCTreeStructW tree, int parent, double x1, double y1, double z1, double x2, double y2, double z2)
+        {
+            tree.NODE_SetAsCurrent(parent);
+            int id = tree.NODE_PlaceComponent("Balken", new XYZW(x1, y1, z1), new XYZW(x2, y2, z2), 0, 10, 20);
+            tree.NODE_SetMachineNumber(10001);
+            return id;
+        }
+
+        static double[] Params(NCTreeStructW tree, int id)
+        {
+            return new[] { "LX", "WY", "HZ" }.Select(p => tree.NODE_ParameterGet(id, p).dVal).ToArray();
+        }
+
+        // job: timber A cut at timber B's face through the cut command's dialog leaves B whole
+        [Fact]
+        public void CutKeepsTheTargetTimberWhole()
+        {
+            Within(120, () =>
+            {
+                using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    MDIParent mdi = Open(t);
+                    NCTreeStructW tree = mdi.NcTree;
+                    int bs = mdi.project.CurrentBuildSectionID;
+                    int a = Timber(tree, bs, 0, 0, 0, 400, 0, 0);
+                    int b = Timber(tree, bs, 300, -100, 0, 300, 100, 0);
+                    tree.NODE_SetName("B");
+                    double[] before = Params(tree, b);
+                    CmdCreateCut cmd = new CmdCreateCut(mdi);
+                    mdi.D3DModelCache.boxCollection.Add(new MBaseObj(a, new EqPlane(new VecXYZ(3.5, 0, 0.1), new VecXYZ(0, 0, 1))));
+                    mdi.D3DModelCache.boxCollection.Add(new MBaseObj(b, new EqPlane(new VecXYZ(2.95, 0, 0), new VecXYZ(-1, 0, 0))));
+                    typeof(CmdEditComponentBase).GetField("mSelectedCnt1", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(cmd, 1);
+                    cmd.SetStepThree();
+                    Assert.True(tree.NODE_SetAsCurrent(b));
+                    Assert.Equal("B", tree.NODE_GetName());
+                    Assert.False(tree.NODE_IsLogical(b));
+                    Assert.Equal(10001, tree.NODE_GetMachineNumber(b));
+                    Assert.Equal(bs, tree.NODE_GetParentID(b, 1));
+                    Assert.Equal(before, Params(tree, b));
+                    mdi.Close();
+                }
+            });
+        }
+
+        // job: a saved storey (storey, building section, post) inserted at 5.5 m lands under the
+        // building as storey - building section - post, the storey and its post at 550
+        [Fact]
+        public void InsertedStoreyHoldsItsPartsAtItsHeight()
+        {
+            Within(120, () =>
+            {
+                using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".vst");
+                    NCTreeStructW saved = new NCTreeStructW(false);
+                    int storey = saved.NODE_CreateLogicalClient(0, "OG", new Matrix43W());
+                    saved.NODE_SetMachineNumber(storey, 80001);
+                    int bs = saved.NODE_CreateLogicalClient(storey, "BA", new Matrix43W());
+                    saved.NODE_SetMachineNumber(bs, 80002);
+                    Timber(saved, bs, 150, 0, 0, 150, 0, 250);
+                    saved.SaveAsXML(file);
+                    FieldInfo groupTree = typeof(InsertGroupDlg).GetField("mNcTree", BindingFlags.NonPublic | BindingFlags.Instance);
+                    MDIParent mdi = Open(t, f =>
+                    {
+                        if (f is InsertGroupDlg && groupTree.GetValue(f) == null)
+                        {
+                            NCTreeStructW read = new NCTreeStructW(false);
+                            read.LoadFromXML(file);
+                            groupTree.SetValue(f, read);
+                        }
+                    });
+                    NCTreeStructW tree = mdi.NcTree;
+                    int posts = tree.BOUGH_GetTreeIDArray(0, 10001, 10001).Count;
+                    CmdInsertGroup cmd = new CmdInsertGroup(eGroupTyp.storey, mdi);
+                    cmd.InsertCroup(Matrix43.Translation(0, 0, 5.5), -1);
+                    longArrayW ids = tree.BOUGH_GetTreeIDArray(0, 10001, 10001);
+                    Assert.Equal(posts + 1, ids.Count);
+                    int post = ids.ItemVal(ids.Count - 1);
+                    int newStorey = tree.NODE_GetParentID(post, 2);
+                    Assert.Equal(80002, tree.NODE_GetMachineNumber(tree.NODE_GetParentID(post, 1)));
+                    Assert.Equal(80001, tree.NODE_GetMachineNumber(newStorey));
+                    Assert.Equal("OG", tree.NODE_GetName(newStorey));
+                    Assert.Equal(550, tree.NODE_GetMatrix(newStorey).Get43(), 6);
+                    Assert.Equal(550, tree.NODE_GetMatrix(post).Get43(), 6);
+                    Assert.Equal(150, tree.NODE_GetMatrix(post).Get41(), 6);
+                    mdi.Close();
+                }
+            });
+        }
+    }
+}

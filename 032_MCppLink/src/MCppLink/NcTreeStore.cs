@@ -32,11 +32,15 @@ namespace MCppLink
 
         static readonly CultureInfo IC = CultureInfo.InvariantCulture;
 
+        /// <summary>
+        /// A new tree numbers its first node 2, the node that the callers read a new tree's first
+        /// node by (a saved group, a buffer's first component or wrapper).
+        /// </summary>
         public NcTreeStore(int lastID)
         {
             NcTreeNode root = new NcTreeNode { mID = 0, mName = "root" };
             mNodes[0] = root;
-            mNextID = Math.Max(1, lastID);
+            mNextID = Math.Max(2, lastID);
         }
 
         /// <summary>

@@ -307,7 +307,7 @@ namespace BeaverDll
         BoxMggroup = 147,
         SOLIDTESSELOBJ = 148,
         Polywall = 149,
-        Decke = 150,
+        Decke = BoxPlane,
         Multi = 151,
         roofLow = 152,
         FOREVER = 153,

@@ -6,7 +6,9 @@ using System.Threading;
 using System.Windows.Forms;
 using Beaver.Commands;
 using Beaver.Commands.Edit;
+using Beaver.Commands.Generell;
 using Beaver.Forms;
+using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
 using MCppLink;
@@ -153,5 +155,39 @@ namespace Beaver.Tests
                 }
             });
         }
+
+        // job: a post at x 150 mirrored about the plane x = 305 picked on another timber's face:
+        // one copy is added, the post's, standing at x 460
+        [Fact]
+        public void MirrorCopiesOnlyThePickedPartsToTheirPlace()
+        {
+            Within(120, () =>
+            {
+                using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    MDIParent mdi = Open(t);
+                    NCTreeStructW tree = mdi.NcTree;
+                    int bs = mdi.project.CurrentBuildSectionID;
+                    int post = Timber(tree, bs, 150, 0, 0, 150, 0, 250);
+                    int wall = Timber(tree, bs, 310, -100, 0, 310, 100, 0);
+                    CmdMirror cmd = new CmdMirror(mdi, 0);
+                    mdi.D3DModelCache.boxCollection.Add(new MBaseObj(post));
+                    mdi.D3DModelCache.boxCollection.Add(new MBaseObj(wall, eBoxTypes.BoxPlane) { mIdentPoint = new EqPlane(new VecXYZ(3.05, 0, 0), new VecXYZ(1, 0, 0)) });
+                    typeof(CmdMdiBase).GetField("mStep", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(cmd, 2);
+                    cmd.OnCmdComeBack((ChildViewBase)mdi.ActiveMdiChild, cmd);
+                    // the answer Yes (add the mirrored copies) to the question that the dialog's OK asks
+                    typeof(CmdMirror).GetMethod("InsertComponents", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(cmd, null);
+                    longArrayW ids = tree.BOUGH_GetTreeIDArray(0, 10001, 10001);
+                    Assert.Equal(3, ids.Count);
+                    int copy = ids.mArray.Single(id => id != post && id != wall);
+                    Matrix43W m = tree.NODE_GetMatrix(copy);
+                    Assert.Equal(new[] { 460.0, 0, 0 }, new[] { m.Get41(), m.Get42(), m.Get43() }.Select(v => Math.Round(v, 6)));
+                    Assert.Equal(1, m.Get13(), 6);
+                    Assert.Equal(bs, tree.NODE_GetParentID(copy, 1));
+                    mdi.Close();
+                }
+            });
+        }
+
     }
 }

@@ -210,7 +210,9 @@ namespace MCppLink
 
         /// <summary>
         /// Sets or adds to the node's first movement of the type (2 rotation, 1 move); a missing
-        /// one is added.
+        /// one is added. A rotation set anew is the node's whole turn against its parent, as the
+        /// callers compute it: the turn of the node's matrix gives way, and the matrix's shift
+        /// goes to the node's move after it, so the node keeps its place.
         /// </summary>
         private static bool NODE_MovementSet(CNCTreeStruct* t, int lNodeID, bool bRot, bool bAdd, double dX, double dY, double dZ)
         {
@@ -218,8 +220,15 @@ namespace MCppLink
             if (n == null) return false;
             int typ = bRot ? 2 : 1;
             MovementW m = n.mMoves.Find(x => x.lTyp == typ);
-            if (m == null) n.mMoves.Add(m = new MovementW { lTyp = typ });
+            if (m == null && bRot && !bAdd) n.mMoves.Insert(0, m = new MovementW { lTyp = typ });
+            else if (m == null) n.mMoves.Add(m = new MovementW { lTyp = typ });
             else if (bAdd) { dX += m.dValX; dY += m.dValY; dZ += m.dValZ; }
+            if (bRot && !bAdd)
+            {
+                double[] mat = n.mMatrix;
+                n.mMatrix = NcTreeStore.Identity();
+                NODE_MovementSet(t, n.mID, false, true, mat[9], mat[10], mat[11]);
+            }
             m.dValX = dX; m.dValY = dY; m.dValZ = dZ;
             m.cValX = NcTreeStore.Str(dX); m.cValY = NcTreeStore.Str(dY); m.cValZ = NcTreeStore.Str(dZ);
             return true;

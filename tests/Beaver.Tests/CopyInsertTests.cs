@@ -8,6 +8,7 @@ using Beaver.Commands;
 using Beaver.Commands.Edit;
 using Beaver.Commands.Generell;
 using Beaver.Forms;
+using Beaver.Forms.Components;
 using BeaverDll;
 using BeaverDll.Common;
 using BeaverDll.View3D.XModel;
@@ -189,5 +190,39 @@ namespace Beaver.Tests
             });
         }
 
+        // job: the timber connector dialog, the catalogue's joist hanger picked for a joist that
+        // ends at a beam, places the connection in the build section on OK
+        [Fact]
+        public void TimberConnectorOkPlacesTheConnection()
+        {
+            Within(120, () =>
+            {
+                using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    FieldInfo catalogue = typeof(TimberConnectionDlg).GetField("advTree", BindingFlags.NonPublic | BindingFlags.Instance);
+                    MDIParent mdi = Open(t, f =>
+                    {
+                        if (f is TimberConnectionDlg)
+                        {
+                            DevComponents.AdvTree.AdvTree tree = (DevComponents.AdvTree.AdvTree)catalogue.GetValue(f);
+                            tree.SelectedNode = tree.FindNodeByText("Balkenschuh");
+                        }
+                    });
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../bin/Standard/Deu_Verbinder.wbt"), Globals.mStandardPath + "Deu_Verbinder.wbt");
+                    NCTreeStructW ncTree = mdi.NcTree;
+                    int bs = mdi.project.CurrentBuildSectionID;
+                    int joist = Timber(ncTree, bs, 0, 0, 0, 295, 0, 0);
+                    int beam = Timber(ncTree, bs, 300, -200, 0, 300, 200, 0);
+                    mdi.D3DModelCache.boxCollection.Add(new MBaseObj(joist, new EqPlane(new VecXYZ(2.9, 0, 0.1), new VecXYZ(0, 0, 1))));
+                    mdi.D3DModelCache.boxCollection.Add(new MBaseObj(beam, new EqPlane(new VecXYZ(2.95, 0, 0), new VecXYZ(-1, 0, 0))));
+                    int errors = Globals.mErrorList.Count;
+                    using (TimberConnectionDlg dlg = new TimberConnectionDlg(mdi, (ChildViewBase)mdi.ActiveMdiChild, "", 1))
+                        dlg.ShowDialog();
+                    Assert.DoesNotContain(Globals.mErrorList.Cast<object>().Skip(errors), e => e.ToString().Contains("NullReference"));
+                    Assert.Contains(ncTree.BOUGH_GetTreeIDArray(bs, int.MinValue, int.MaxValue).mArray, id => ncTree.NODE_GetName(id) == "Balkenschuh");
+                    mdi.Close();
+                }
+            });
+        }
     }
 }

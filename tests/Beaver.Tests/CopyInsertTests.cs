@@ -224,5 +224,27 @@ namespace Beaver.Tests
                 }
             });
         }
+
+        // job: the joist hanger's boring bodies are placed from world points (SetPlacingTyp(false)),
+        // so they lie in the secondary beam of a storey at 2.5 m, not once more its height above
+        [Fact]
+        public void JoistHangerBoringBodiesLieInTheBeam()
+        {
+            NCTreeStructW tree = new NCTreeStructW(true);
+            Matrix43W up = new Matrix43W();
+            up.SetOrigin(0, 0, 250);
+            int storey = tree.NODE_CreateLogicalClient(0, "Storey", up);
+            int beam = Timber(tree, storey, 0, 0, 1, 295, 0, 1);
+            Beaver.Common.StongTieConnectionParam par = new Beaver.Common.StongTieConnectionParam { miAmountColumns = 2, miAmountLines = 3, mdDiameterBoring_dB = 1.2, mdSpacingMetalLength_aFl = 10, mdBoring_aBl1 = 3, mdBoring_aBl2 = 4, mdBoring_aB1 = 5, mdBoring_aB2 = 5 };
+            int[,] units, bodies;
+            Assert.True(new Beaver.Common.TreeCNCStongTieConnection(tree).PlaceBoringsSTC(new FormularCut(tree, beam, ePageTypes.back_6),
+                new WitchCutParamW { dAnLeft = 90, dPitchLeft = 90 }, 1, 2, out units, out bodies, par));
+            Assert.Equal(6, bodies.Length);
+            foreach (int body in bodies)
+            {
+                Assert.Equal(beam, tree.NODE_GetParentID(body, 1));
+                Assert.InRange(tree.NODE_GetMatrix(body).Get43(), 240.0, 262.0);
+            }
+        }
     }
 }

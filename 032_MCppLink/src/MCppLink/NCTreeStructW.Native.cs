@@ -295,7 +295,7 @@ namespace MCppLink
             return true;
         }
 
-        private static bool NODE_GetAxisPoints(CNCTreeStruct* t, CXYZ* p1, CXYZ* p2) { return NODE_GetAxisPoints(t, -1, Store(t).mLocalPlacing, p1, p2); }
+        private static bool NODE_GetAxisPoints(CNCTreeStruct* t, CXYZ* p1, CXYZ* p2) { return NODE_GetAxisPoints(t, -1, Store(t).mLocalPlacing == true, p1, p2); }
 
         private static void SetPoint(CXYZ* p, double[] m, double x, double y, double z)
         {

@@ -1067,6 +1067,7 @@ namespace MCppLink
         /// Places the selected component from p1 to p2 as a client of the current parent: its X
         /// axis runs along p1-p2, turned by dRot degrees about it; its first parameters LX, WY and HZ
         /// (also read as L, B, H) take the length, width and height. It becomes the current node.
+        /// After SetPlacingTyp(false) p1 and p2 are points in the world, else in the parent's axes.
         /// </summary>
         public int NODE_PlaceComponent(string name, Point3 p1, Point3 p2, double dRot, double dWidth, double dHeight)
         {
@@ -1082,6 +1083,7 @@ namespace MCppLink
             double[] z = { x[1] * y[2] - x[2] * y[1], x[2] * y[0] - x[0] * y[2], x[0] * y[1] - x[1] * y[0] };
             double c = Math.Cos(dRot * Math.PI / 180.0), s = Math.Sin(dRot * Math.PI / 180.0);
             n.mMatrix = new[] { x[0], x[1], x[2], c * y[0] + s * z[0], c * y[1] + s * z[1], c * y[2] + s * z[2], c * z[0] - s * y[0], c * z[1] - s * y[1], c * z[2] - s * y[2], p1.GetX(), p1.GetY(), p1.GetZ() };
+            if (S.mLocalPlacing == false) n.mMatrix = NcTreeStore.Mul(n.mMatrix, NcTreeStore.Inverse(S.Global(n.mParentID)));
             string[] names = { "LX", "WY", "HZ" };
             double[] vals = { len, dWidth, dHeight };
             for (int i = 0; i < 3; i++)

@@ -20,7 +20,11 @@ namespace MCppLink
         public int mCurrentJoint = -1;
         /// <summary>The next free id; GetLastID hands it out and a new node takes it.</summary>
         public int mNextID = 1;
-        public bool mLocalPlacing;
+        /// <summary>
+        /// SetPlacingTyp: true local, false world; unset, components are placed in their parent's
+        /// axes and axis points are read in the world, as the callers that never set it expect.
+        /// </summary>
+        public bool? mLocalPlacing;
         public bool mWriting;
         public List<int> mGenLevels = new List<int>();
         public string mSelected;

@@ -99,7 +99,7 @@ namespace TimberConnectionSystem.Tests
 
                 Assert.Single(dlg.NewIds.Cast<intObj>());
                 int hanger = dlg.NewIds[0].mVal;
-                Assert.Equal(1, tree.NODE_GetParentID(hanger));
+                Assert.Equal(tree.NODE_GetParentID(beam, 1), tree.NODE_GetParentID(hanger));
                 Assert.Equal(80602, tree.NODE_GetMachineNumber(hanger));
                 Assert.Equal("120x160", tree.NODE_AttribGet("Size", hanger));
                 Assert.Equal("4", tree.NODE_AttribGet("Nr", hanger));

@@ -20,7 +20,11 @@ namespace MCppLink
         public int mCurrentJoint = -1;
         /// <summary>The next free id; GetLastID hands it out and a new node takes it.</summary>
         public int mNextID = 1;
-        public bool mLocalPlacing;
+        /// <summary>
+        /// SetPlacingTyp: true local, false world; unset, components are placed in their parent's
+        /// axes and axis points are read in the world, as the callers that never set it expect.
+        /// </summary>
+        public bool? mLocalPlacing;
         public bool mWriting;
         public List<int> mGenLevels = new List<int>();
         public string mSelected;
@@ -32,11 +36,15 @@ namespace MCppLink
 
         static readonly CultureInfo IC = CultureInfo.InvariantCulture;
 
+        /// <summary>
+        /// A new tree numbers its first node 2, the node that the callers read a new tree's first
+        /// node by (a saved group, a buffer's first component or wrapper).
+        /// </summary>
         public NcTreeStore(int lastID)
         {
             NcTreeNode root = new NcTreeNode { mID = 0, mName = "root" };
             mNodes[0] = root;
-            mNextID = Math.Max(1, lastID);
+            mNextID = Math.Max(2, lastID);
         }
 
         /// <summary>
@@ -157,14 +165,20 @@ namespace MCppLink
         public int Insert(int desID, NcTreeStore src, int srcID, bool transferIDs) { return Insert(desID, src, srcID, transferIDs, false); }
 
         /// <summary>
-        /// withJoints also copies the source's joints whose nodes all lie in the bough.
+        /// withJoints also copies the source's joints whose nodes all lie in the bough. The source's
+        /// node 0 stands for its clients: they are copied, and desID is returned. With transferIDs
+        /// the nodes created here afterwards take ids beyond the source's, which no node copied
+        /// from it needs.
         /// </summary>
         public int Insert(int desID, NcTreeStore src, int srcID, bool transferIDs, bool withJoints)
         {
             NcTreeNode des = Get(desID), s = src.Get(srcID);
             if (des == null || s == null) return -1;
             Dictionary<int, int> map = new Dictionary<int, int>();
-            int id = CopyBough(des, src, s, transferIDs, map);
+            int id = des.mID;
+            if (s.mID == 0) foreach (int c in new List<int>(s.mClients)) CopyBough(des, src, src.mNodes[c], transferIDs, map);
+            else id = CopyBough(des, src, s, transferIDs, map);
+            if (transferIDs && src != this) mNextID = Math.Max(mNextID, src.mNextID);
             if (withJoints)
                 foreach (NcTreeNode j in new List<NcTreeNode>(src.mJoints.Values))
                     if (j.mClients.Count > 0 && j.mClients.TrueForAll(map.ContainsKey))

@@ -1,6 +1,7 @@
 // Stand-in for DevComponents DotNetBar's Bar: a menu or tool bar that shows its items as a
 // Windows Forms menu strip; a click on an entry clicks its ButtonItem. Docked to a side of its
-// form; its layout (dock side, line, offset, the shown items) is saved to and loaded from a file.
+// form, it takes the size of its shown items (a bar docked left or right shows them top to
+// bottom); its layout (dock side, line, offset, the shown items) is saved to and loaded from a file.
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -15,9 +16,9 @@ namespace DevComponents.DotNetBar
         public Bar()
         {
             Dock = DockStyle.Top;
-            Height = mStrip.Height;
             mStrip.Dock = DockStyle.Fill;
             Controls.Add(mStrip);
+            FitToItems();
         }
 
         public Bar(string text) : this()
@@ -79,12 +80,14 @@ namespace DevComponents.DotNetBar
                     case eDockSide.Bottom: Dock = DockStyle.Bottom; break;
                     default: Dock = DockStyle.None; break;
                 }
+                FitToItems();
             }
         }
 
         /// <summary>
         /// A bar that the code places stays where it is put: it keeps its size and side, and its
-        /// site's layout no longer moves it.
+        /// site's layout no longer moves it. In its dock site it stands beside the bars docked
+        /// left there in lower lines.
         /// </summary>
         public new Point Location
         {
@@ -97,6 +100,13 @@ namespace DevComponents.DotNetBar
                     Dock = DockStyle.None;
                     Size = size;
                 }
+                if (Parent is DockSite && mDockSide == eDockSide.Left)
+                    foreach (Control c in Parent.Controls)
+                    {
+                        Bar bar = c as Bar;
+                        if (bar != null && bar.Visible && bar.Dock == DockStyle.Left && bar.DockLine < DockLine)
+                            value.X = System.Math.Max(value.X, bar.Right);
+                    }
                 base.Location = value;
             }
         }
@@ -257,8 +267,49 @@ namespace DevComponents.DotNetBar
         {
             mStrip.Items.Clear();
             foreach (BaseItem item in Items)
+            {
+                item.VisibleChanged -= item_VisibleChanged;
+                item.VisibleChanged += item_VisibleChanged;
                 if (item.Visible && !(item is CustomizeItem))
                     mStrip.Items.Add(entry(item));
+            }
+            FitToItems();
+        }
+
+        /// <summary>An item shown or hidden is shown or hidden in the bar at once.</summary>
+        private void item_VisibleChanged(object sender, System.EventArgs e)
+        {
+            if (Items.Contains((BaseItem)sender))
+                EndInit();
+        }
+
+        /// <summary>
+        /// Lays the items out along the dock side (top to bottom on the left or right) and gives
+        /// the bar their size.
+        /// </summary>
+        private void FitToItems()
+        {
+            bool vertical = mDockSide == eDockSide.Left || mDockSide == eDockSide.Right;
+            mStrip.LayoutStyle = vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow;
+            SetBoundsCore(Left, Top, Width, Height, BoundsSpecified.Size);
+        }
+
+        /// <summary>
+        /// Whatever size the bar is given, it is as thick as its shown items across its dock side
+        /// and, unless the dock stretches it along its side, as long as they are. A bar that fills
+        /// its site (a dock window) keeps the size it is given.
+        /// </summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            if (Dock != DockStyle.Fill)
+            {
+                Size items = mStrip.Items.Count > 0 ? mStrip.GetPreferredSize(Size.Empty) : mStrip.Padding.Size;
+                if (Dock != DockStyle.Left && Dock != DockStyle.Right)
+                    height = items.Height;
+                if (Dock != DockStyle.Top && Dock != DockStyle.Bottom)
+                    width = items.Width;
+            }
+            base.SetBoundsCore(x, y, width, height, specified);
         }
 
         private static ToolStripMenuItem entry(BaseItem item)

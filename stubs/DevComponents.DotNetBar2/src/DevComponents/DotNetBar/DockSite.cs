@@ -1,4 +1,8 @@
-// Stand-in for DevComponents DotNetBar's DockSite: a Windows Forms Panel along a side of a form that holds docked bars.
+// Stand-in for DevComponents DotNetBar's DockSite: a Windows Forms Panel along a side of a form that holds docked bars,
+// a line of bars after the other from the side inwards, and is as thick as the bars it shows.
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 namespace DevComponents.DotNetBar
 {
@@ -21,6 +25,39 @@ namespace DevComponents.DotNetBar
         public void RecalcLayout()
         {
             PerformLayout();
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            // The bars of lower dock lines stand nearer the side: the last control is docked first.
+            List<Control> order = Controls.Cast<Control>().OrderByDescending(c => (c as Bar)?.DockLine ?? 0).ToList();
+            SuspendLayout();
+            for (int i = 0; i < order.Count; i++)
+                if (Controls.GetChildIndex(order[i]) != i)
+                    Controls.SetChildIndex(order[i], i);
+            ResumeLayout(false);
+            base.OnLayout(levent);
+            FitToBars();
+        }
+
+        /// <summary>The site takes the thickness of the bars it shows; a dock window keeps the site's size.</summary>
+        private void FitToBars()
+        {
+            Rectangle bars = Rectangle.Empty;
+            foreach (Control c in Controls)
+            {
+                if (!c.Visible)
+                    continue;
+                if (c.Dock == DockStyle.Fill)
+                    return;
+                bars = bars.IsEmpty ? c.Bounds : Rectangle.Union(bars, c.Bounds);
+            }
+            if (bars.IsEmpty)
+                return;
+            if (Dock == DockStyle.Top || Dock == DockStyle.Bottom)
+                Height = bars.Height;
+            else if (Dock == DockStyle.Left || Dock == DockStyle.Right)
+                Width = bars.Width;
         }
     }
 }

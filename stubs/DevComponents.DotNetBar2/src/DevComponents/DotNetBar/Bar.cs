@@ -86,8 +86,7 @@ namespace DevComponents.DotNetBar
 
         /// <summary>
         /// A bar that the code places stays where it is put: it keeps its size and side, and its
-        /// site's layout no longer moves it. In its dock site it stands beside the bars docked
-        /// left there in lower lines.
+        /// site's layout no longer moves it.
         /// </summary>
         public new Point Location
         {
@@ -100,13 +99,6 @@ namespace DevComponents.DotNetBar
                     Dock = DockStyle.None;
                     Size = size;
                 }
-                if (Parent is DockSite && mDockSide == eDockSide.Left)
-                    foreach (Control c in Parent.Controls)
-                    {
-                        Bar bar = c as Bar;
-                        if (bar != null && bar.Visible && bar.Dock == DockStyle.Left && bar.DockLine < DockLine)
-                            value.X = System.Math.Max(value.X, bar.Right);
-                    }
                 base.Location = value;
             }
         }
@@ -290,7 +282,9 @@ namespace DevComponents.DotNetBar
         private void FitToItems()
         {
             bool vertical = mDockSide == eDockSide.Left || mDockSide == eDockSide.Right;
-            mStrip.LayoutStyle = vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow;
+            ToolStripLayoutStyle layout = vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow;
+            if (mStrip.LayoutStyle != layout)
+                mStrip.LayoutStyle = layout;
             SetBoundsCore(Left, Top, Width, Height, BoundsSpecified.Size);
         }
 

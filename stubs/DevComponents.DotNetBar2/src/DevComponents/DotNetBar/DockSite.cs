@@ -1,5 +1,5 @@
 // Stand-in for DevComponents DotNetBar's DockSite: a Windows Forms Panel along a side of a form that holds docked bars,
-// a line of bars after the other from the side inwards, and is as thick as the bars it shows.
+// a line of bars after the other from the side inwards, and is as thick as the bars docked in it.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -40,13 +40,16 @@ namespace DevComponents.DotNetBar
             FitToBars();
         }
 
-        /// <summary>The site takes the thickness of the bars it shows; a dock window keeps the site's size.</summary>
+        /// <summary>
+        /// The site takes the thickness of the bars docked in it; bars placed in it do not widen it,
+        /// and a dock window keeps the site's size.
+        /// </summary>
         private void FitToBars()
         {
             Rectangle bars = Rectangle.Empty;
             foreach (Control c in Controls)
             {
-                if (!c.Visible)
+                if (!c.Visible || c.Dock == DockStyle.None)
                     continue;
                 if (c.Dock == DockStyle.Fill)
                     return;

@@ -1,11 +1,14 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using BeaverDll.Common;
 using BeaverLists.Bases;
 using BeaverLists.CommonList;
 using BeaverLists.DataSets;
+using BeaverLists.ListForms;
 using BeaverLists.Starting;
+using C1.Win.C1FlexGrid;
 using MCppLink;
 using Xunit;
 
@@ -80,6 +83,94 @@ namespace BeaverLists.Tests
             finally
             {
                 Globals.mStandardPath = oldPath;
+            }
+        }
+
+        static MenuItem Find(Menu menu, string text)
+        {
+            foreach (MenuItem item in menu.MenuItems)
+            {
+                MenuItem found = item.Text == text ? item : Find(item, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        // The carpenter list as the list starter opens it after its options (the licence decides
+        // only which list types the options offer): its grid holds a row a timber, and its Excel
+        // export, an .xlsx where the save dialog points without Excel, holds the same rows.
+        [Fact]
+        public void CarpenterListShowsTheTimbersAndExportsThemToExcel()
+        {
+            string oldPath = Globals.mStandardPath;
+            string file = Path.Combine(Path.GetTempPath(), "cl" + Guid.NewGuid().ToString("N") + ".xlsx");
+            try
+            {
+                Globals.mStandardPath = Shipped;
+                var tree = new NCTreeStructW(true);
+                tree.NODE_SetAsCurrent(0);
+                int storey = tree.NODE_CreateLogicalClient("EG");
+                tree.NODE_SetAsCurrent(storey);
+                tree.NODE_SetMachineNumber(80001);
+                int bsec = tree.NODE_CreateLogicalClient("BA 1");
+                tree.NODE_SetAsCurrent(bsec);
+                tree.NODE_SetMachineNumber(80002);
+                Timber(tree, bsec, "Sparren", 10006, 0);
+                Timber(tree, bsec, "Pfette", 10008, 100);
+                var tv = new TreeView();
+                TreeNode sty = tv.Nodes.Add("EG");
+                sty.Tag = storey;
+                sty.Checked = true;
+                TreeNode b1 = sty.Nodes.Add("BA 1");
+                b1.Tag = bsec;
+                b1.Checked = true;
+                var proj = new ListProjekt(tree, null, null, false);
+                Assert.True(proj.SetProjInfo(new ProjInfo(proj, eListTypes.carpenter, storey, bsec, -1, tv.Nodes, null, false)));
+
+                // the program hands in its highlighting of the listed timbers
+                ListMDI list = new ListMDI(proj, ids => { }, null, false);
+                using (Timer t = new Timer { Interval = 200 })
+                {
+                    // the save dialog gets the file's name in its second box; the closing question: No;
+                    // anything else is closed
+                    t.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        {
+                            ComboBox name = f.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).Skip(1).FirstOrDefault();
+                            if (name != null)
+                                name.Text = file;
+                            Button answer = f.Controls.Find("btnCancel", true).Concat(f.Controls.OfType<Button>().Where(b => b.Text == "Save")).OfType<Button>().FirstOrDefault();
+                            if (answer != null)
+                                answer.PerformClick();
+                            else
+                                f.Close();
+                        }
+                    };
+                    t.Start();
+                    list.Show();
+                    C1FlexGrid grid = ((BaseList)list.MdiChildren.Single()).MyGrids.Single();
+                    var rows = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Where(r => grid[r, "PartName"] != null)
+                        .Select(r => new object[] { grid[r, "PartName"], grid[r, "Length"], grid[r, "Width"], grid[r, "Hight"] }).ToList();
+                    // 400 + 5 cm rounded up to 4.1 m, the cross-section in cm
+                    Assert.Equal(new[] { new object[] { "Sparren", 4.1, 8.0, 16.0 }, new object[] { "Pfette", 4.1, 8.0, 16.0 } }, rows);
+
+                    Find(list.Menu, "Excel").PerformClick();
+                    list.Close();
+                }
+                using (var xlsx = new OfficeOpenXml.ExcelPackage(new FileInfo(file)))
+                {
+                    var ws = xlsx.Workbook.Worksheets.Single();
+                    var rows = Enumerable.Range(1, ws.Dimension.End.Row).Where(r => ws.Cells[r, 3].Value is string && ws.Cells[r, 6].Value is double)
+                        .Select(r => new object[] { ws.Cells[r, 3].Value, ws.Cells[r, 6].Value, ws.Cells[r, 7].Value, ws.Cells[r, 8].Value }).ToList();
+                    Assert.Equal(new[] { new object[] { "Sparren", 4.1, 8.0, 16.0 }, new object[] { "Pfette", 4.1, 8.0, 16.0 } }, rows);
+                }
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+                File.Delete(file);
             }
         }
     }

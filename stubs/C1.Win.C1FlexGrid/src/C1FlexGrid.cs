@@ -161,14 +161,15 @@ namespace C1.Win.C1FlexGrid
 
         public void RemoveItem(int index) { Rows.Remove(index); }
 
-        /// <summary>Sorts the range's rows by its first column.</summary>
-        public void Sort(SortFlags flags, CellRange rg) { Sort(flags, rg.LeftCol); }
+        /// <summary>Sorts the range's rows by its first column; the other rows stay where they are.</summary>
+        public void Sort(SortFlags flags, CellRange rg) { Sort(flags, rg.LeftCol, rg.TopRow, rg.BottomRow - rg.TopRow + 1); }
 
         /// <summary>Sorts the scrollable rows by the values of one column.</summary>
-        public void Sort(SortFlags flags, int col)
+        public void Sort(SortFlags flags, int col) { Sort(flags, col, Rows.Fixed, Rows.Count - Rows.Fixed); }
+
+        void Sort(SortFlags flags, int col, int fix, int count)
         {
-            int fix = Rows.Fixed;
-            var body = Rows.mItems.GetRange(fix, Rows.Count - fix);
+            var body = Rows.mItems.GetRange(fix, count);
             Column c = Cols[col];
             body.Sort((a, b) =>
             {
@@ -181,7 +182,7 @@ namespace C1.Win.C1FlexGrid
                 return (flags & SortFlags.Descending) != 0 ? -r : r;
             });
             Rows.mItems.RemoveRange(fix, body.Count);
-            Rows.mItems.AddRange(body);
+            Rows.mItems.InsertRange(fix, body);
             mView.Invalidate();
         }
 

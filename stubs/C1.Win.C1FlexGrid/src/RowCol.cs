@@ -31,9 +31,10 @@ namespace C1.Win.C1FlexGrid
         public abstract int Index { get; }
         public abstract object this[int index] { get; set; }
 
+        /// <summary>The text of the first cell, "" when it is empty.</summary>
         public string Caption
         {
-            get { return this[0] as string; }
+            get { return System.Convert.ToString(this[0]); }
             set { this[0] = value; }
         }
     }

@@ -81,6 +81,10 @@ namespace C1.Win.C1FlexGrid
             return row;
         }
 
-        public IEnumerator GetEnumerator() { return mItems.GetEnumerator(); }
+        /// <summary>The rows by index: rows moved or added meanwhile do not end the walk.</summary>
+        public IEnumerator GetEnumerator()
+        {
+            for (int i = 0; i < mItems.Count; i++) yield return mItems[i];
+        }
     }
 }

@@ -16,5 +16,13 @@ namespace Beaver.Forms
 			mAngle = angle;
 			this.FormClosing += delegate { if (isOK) mAngle = mDistance; };
 		}
+
+		/// <summary>
+		/// a typed angle goes to the command's arc preview, in degrees
+		/// </summary>
+		protected override void RefreshPreview(int i, double val)
+		{
+			mCmd.Preview_Arc(val);
+		}
 	}
 }

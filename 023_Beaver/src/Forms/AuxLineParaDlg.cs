@@ -121,8 +121,8 @@ namespace Beaver.Forms
 		}
 
 		/// <summary>
-		/// a changed value goes to the command's preview (RefreshPreview1..3 for the boxes 1..3),
-		/// a hundredth of the shown value; an angle as shown
+		/// a changed value is kept in its field (mDistance..mDistance3, as shown) and goes to the
+		/// command's preview
 		/// </summary>
 		private void box_Leave(object sender, EventArgs e)
 		{
@@ -131,7 +131,21 @@ namespace Beaver.Forms
 			if (mCmd == null || !double.TryParse(mBoxes[i].Text, out val) || Math.Abs(val - mShown[i]) <= 0.001)
 				return;
 			mShown[i] = val;
-			double para = (i == 1 && mMeasureTyp == eMeasureTyp.angle) ? val : val * 0.01;
+			if (i == 0) mDistance = val;
+			else if (i == 1) mDistance2 = val;
+			else mDistance3 = val;
+			RefreshPreview(i, val);
+		}
+
+		/// <summary>
+		/// RefreshPreview1..3 for the boxes 1..3, each in the unit its command reads: a length
+		/// (shown in cm) in m, a hundredth; box 2 is a length only under the measure type distance,
+		/// under another (an angle in degrees, the 2D line's length type beside its angle) it goes
+		/// on as shown
+		/// </summary>
+		protected virtual void RefreshPreview(int i, double val)
+		{
+			double para = (i == 1 && mMeasureTyp != eMeasureTyp.distance) ? val : val * 0.01;
 			if (i == 0) mCmd.RefreshPreview1(para);
 			else if (i == 1) mCmd.RefreshPreview2(para);
 			else mCmd.RefreshPreview3(para);

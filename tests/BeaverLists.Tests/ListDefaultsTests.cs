@@ -30,6 +30,36 @@ namespace BeaverLists.Tests
             return id;
         }
 
+        // storey (80001) - build section (80002) - a rafter, a purlin and, with room, a part of no
+        // timber type; the carpenter list on both, checked as the options dialog hands them on
+        static ListProjekt Carpenter(bool room, out int rafter, out int purlin)
+        {
+            var tree = new NCTreeStructW(true);
+            tree.NODE_SetAsCurrent(0);
+            int storey = tree.NODE_CreateLogicalClient("EG");
+            tree.NODE_SetAsCurrent(storey);
+            tree.NODE_SetMachineNumber(80001);
+            int bsec = tree.NODE_CreateLogicalClient("BA 1");
+            tree.NODE_SetAsCurrent(bsec);
+            tree.NODE_SetMachineNumber(80002);
+            rafter = Timber(tree, bsec, "Sparren", 10006, 0);
+            purlin = Timber(tree, bsec, "Pfette", 10008, 100);
+            if (room)
+                Timber(tree, bsec, "Raum", 10504, 200);
+
+            var tv = new TreeView();
+            TreeNode sty = tv.Nodes.Add("EG");
+            sty.Tag = storey;
+            sty.Checked = true;
+            TreeNode b1 = sty.Nodes.Add("BA 1");
+            b1.Tag = bsec;
+            b1.Checked = true;
+
+            var proj = new ListProjekt(tree, null, null, false);
+            Assert.True(proj.SetProjInfo(new ProjInfo(proj, eListTypes.carpenter, storey, bsec, -1, tv.Nodes, null, false)));
+            return proj;
+        }
+
         // the shipped list defaults: the timber list finds its columns, and its rows are the
         // timber types of the selection filter, cut to the options' allowance and tolerance
         [Fact]
@@ -40,29 +70,8 @@ namespace BeaverLists.Tests
             {
                 Globals.mStandardPath = Shipped;
 
-                // storey (80001) - build section (80002) - a rafter, a purlin and a part of no timber type
-                var tree = new NCTreeStructW(true);
-                tree.NODE_SetAsCurrent(0);
-                int storey = tree.NODE_CreateLogicalClient("EG");
-                tree.NODE_SetAsCurrent(storey);
-                tree.NODE_SetMachineNumber(80001);
-                int bsec = tree.NODE_CreateLogicalClient("BA 1");
-                tree.NODE_SetAsCurrent(bsec);
-                tree.NODE_SetMachineNumber(80002);
-                int rafter = Timber(tree, bsec, "Sparren", 10006, 0);
-                int purlin = Timber(tree, bsec, "Pfette", 10008, 100);
-                Timber(tree, bsec, "Raum", 10504, 200);
-
-                var tv = new TreeView();
-                TreeNode sty = tv.Nodes.Add("EG");
-                sty.Tag = storey;
-                sty.Checked = true;
-                TreeNode b1 = sty.Nodes.Add("BA 1");
-                b1.Tag = bsec;
-                b1.Checked = true;
-
-                var proj = new ListProjekt(tree, null, null, false);
-                Assert.True(proj.SetProjInfo(new ProjInfo(proj, eListTypes.carpenter, storey, bsec, -1, tv.Nodes, null, false)));
+                int rafter, purlin;
+                ListProjekt proj = Carpenter(true, out rafter, out purlin);
 
                 // every column the timber list fills has its caption, width, visibility and unit
                 var lpdo = new ListPrintingDefaultsObject(eListTypes.carpenter, proj.ProjDefaults.XmlMan);
@@ -108,25 +117,8 @@ namespace BeaverLists.Tests
             try
             {
                 Globals.mStandardPath = Shipped;
-                var tree = new NCTreeStructW(true);
-                tree.NODE_SetAsCurrent(0);
-                int storey = tree.NODE_CreateLogicalClient("EG");
-                tree.NODE_SetAsCurrent(storey);
-                tree.NODE_SetMachineNumber(80001);
-                int bsec = tree.NODE_CreateLogicalClient("BA 1");
-                tree.NODE_SetAsCurrent(bsec);
-                tree.NODE_SetMachineNumber(80002);
-                Timber(tree, bsec, "Sparren", 10006, 0);
-                Timber(tree, bsec, "Pfette", 10008, 100);
-                var tv = new TreeView();
-                TreeNode sty = tv.Nodes.Add("EG");
-                sty.Tag = storey;
-                sty.Checked = true;
-                TreeNode b1 = sty.Nodes.Add("BA 1");
-                b1.Tag = bsec;
-                b1.Checked = true;
-                var proj = new ListProjekt(tree, null, null, false);
-                Assert.True(proj.SetProjInfo(new ProjInfo(proj, eListTypes.carpenter, storey, bsec, -1, tv.Nodes, null, false)));
+                int rafter, purlin;
+                ListProjekt proj = Carpenter(false, out rafter, out purlin);
 
                 // the program hands in its highlighting of the listed timbers
                 ListMDI list = new ListMDI(proj, ids => { }, null, false);

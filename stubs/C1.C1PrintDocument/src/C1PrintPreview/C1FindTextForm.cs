@@ -19,6 +19,11 @@ namespace C1.Win.C1PrintPreview
         public C1FindTextForm()
         {
             m_rbtnSearchDown.Checked = true;
+            // the places of the controls a derived form's resources do not set
+            m_lblFind.SetBounds(8, 12, 84, 20);
+            m_chkWholeWord.SetBounds(8, 44, 200, 20);
+            m_chkMatchCase.SetBounds(8, 68, 200, 20);
+            m_rbtnSearchUp.Location = new System.Drawing.Point(8, 20);
             m_grpDirection.Controls.AddRange(new Control[] { m_rbtnSearchUp, m_rbtnSearchDown });
             m_btnCancel.DialogResult = DialogResult.Cancel;
             Controls.AddRange(new Control[] { m_lblFind, m_cmbFindWhat, m_chkWholeWord, m_chkMatchCase, m_grpDirection, m_btnFindNext, m_btnCancel });

@@ -572,7 +572,7 @@ namespace BeaverDll
         Medium =1, //24x24
         Big = 2,   //48x48
         VeryBig =3,//62x62
-        middle = 4,
+        middle = Medium,
         Large = 5,
         XLarge = 6,
         V_Big = 7,

@@ -633,13 +633,14 @@ namespace Beaver.Common {
                 w.WriteElementString("MetroColor", iTemp2.ToString());
 
                 // Button and combo box sizes share one encoding: 0 allway, 1 small, 2 middle, 3
-                // big.
+                // big, 4 very big (buttons only).
                 iTemp2 = -1;
                 switch( mButtonSize ) {
                     case BeaverDll.eButtonSize.allway: default: iTemp2 = 0; break;
                     case BeaverDll.eButtonSize.small: iTemp2 = 1; break;
                     case BeaverDll.eButtonSize.middle: iTemp2 = 2; break;
                     case BeaverDll.eButtonSize.big: iTemp2 = 3; break;
+                    case BeaverDll.eButtonSize.VeryBig: iTemp2 = 4; break;
                 }
                 w.WriteElementString( "ButtonSize", iTemp2.ToString() );
                 iTemp2 = -1;
@@ -1533,6 +1534,8 @@ namespace Beaver.Common {
                         return new System.Drawing.Size( 32, 32 );
                     case BeaverDll.eButtonSize.big:
                         return new System.Drawing.Size( 48, 48 );
+                    case BeaverDll.eButtonSize.VeryBig:
+                        return new System.Drawing.Size( 62, 62 );
                     default:
                         return new System.Drawing.Size( 0, 0 );
                 }
@@ -2209,6 +2212,7 @@ namespace Beaver.Common {
                         case 1: mButtonSize = BeaverDll.eButtonSize.small; break;
                         case 2: mButtonSize = BeaverDll.eButtonSize.middle; break;
                         case 3: mButtonSize = BeaverDll.eButtonSize.big; break;
+                        case 4: mButtonSize = BeaverDll.eButtonSize.VeryBig; break;
                     }
                 }
                 tempNode = nodeDisplaySelection.SelectSingleNode( "ComboBoxSize" );

@@ -1,0 +1,250 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using BeaverDll;
+using BeaverDll.Common;
+using MCppLink;
+using Xunit;
+
+namespace Beaver.Tests
+{
+    // Dialogs that read their items and values from their resources or from the shipped
+    // standard files, opened as their commands and menu entries open them.
+    public class DialogResourceTests : IDisposable
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        // the standard folder that the build fills beside the program: bin/Standard/ at the root
+        static readonly string Shipped = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../bin/Standard")) + "/";
+
+        readonly string mDir = Path.Combine(Path.GetTempPath(), "bdr" + Guid.NewGuid().ToString("N")) + "/";
+        readonly Timer mTimer = new Timer { Interval = 300 };
+        Action<Form> mAnswer;
+
+        public void Dispose()
+        {
+            mTimer.Dispose();
+            try { Directory.Delete(mDir, true); } catch (IOException) { }
+        }
+
+        static object F(object o, string n)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(n, All | BindingFlags.DeclaredOnly);
+                if (f != null)
+                    return f.GetValue(o);
+            }
+            return null;
+        }
+
+        static void Click(Form f, string button)
+        {
+            ((Button)f.Controls.Find(button, true).Single()).PerformClick();
+        }
+
+        // The main window on a new project; each modal dialog that comes up goes once to mAnswer,
+        // the others that stay open are closed.
+        MDIParent Open()
+        {
+            MDIParent mdi = new MDIParent(null);
+            Globals.mProgramPath = mDir;
+            Globals.mStandardPath = Directory.CreateDirectory(mDir + "Standard/XmlFiles").Parent.FullName + "/";
+            mdi.comData.BuildFontlist();
+            System.Collections.Generic.HashSet<Form> seen = new System.Collections.Generic.HashSet<Form>();
+            mTimer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    // answered from the dialog's own loop, so that the timer also reaches the
+                    // message boxes the answer brings up
+                    if (seen.Add(f) && mAnswer != null)
+                        f.BeginInvoke(mAnswer, f);
+                    else if (!(f is MaterialDlg.MaterialNewChange))
+                        f.Close();
+                }
+            };
+            mTimer.Start();
+            mdi.Show();
+            Application.DoEvents();
+            mdi.CreateNewProjectWithoutStoreyDlg();
+            return mdi;
+        }
+
+        // A timber 400 x 10 x 20 cm in the build section.
+        static int Timber(MDIParent mdi, double y)
+        {
+            NCTreeStructW tree = mdi.NcTree;
+            tree.NODE_SetAsCurrent(mdi.project.CurrentBuildSectionID);
+            int timber = tree.NODE_PlaceComponent("Balken", new XYZW(0, y, 0), new XYZW(400, y, 0), 0, 10, 20);
+            tree.NODE_SetMachineNumber(10001);
+            mdi.project.ComputeTheModel(false);
+            return timber;
+        }
+
+        // job: the along-groove command opens its dialog with the pages to groove listed
+        [Fact]
+        public void AlongGrooveDialogOpensWithItsPages()
+        {
+            string[] pages = null;
+            mAnswer = f =>
+            {
+                if (f is Forms.Edit.GrooveDlg)
+                    pages = ((CheckedListBox)f.Controls.Find("chlbPages", true).Single()).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                f.Close();
+            };
+            MDIParent mdi = Open();
+            mdi.view.SetBoxElement(Timber(mdi, 0));
+            new Commands.Edit.CmdCreateAlongGroove(mdi).SetStepThree();
+            mdi.Close();
+            Assert.Equal(new[] { "Variabel", "Seite 1", "Seite 2", "Seite 3", "Seite 4" }, pages);
+        }
+
+        // job: the tile count opens its dialog on a roof's tile surface, with the four tile types
+        [Fact]
+        public void TileCountDialogOpensWithTheTileTypes()
+        {
+            string[] types = null;
+            mAnswer = f =>
+            {
+                if (f is Forms.Roof.RoofTileComputeDlg)
+                    types = ((ListView)f.Controls.Find("lvTileType", true).Single()).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                f.Close();
+            };
+            MDIParent mdi = Open();
+            NCTreeStructW tree = mdi.NcTree;
+            int crease = tree.NODE_CreateLogicalClient(mdi.project.CurrentBuildSectionID, "Dachseite", new Matrix43W());
+            tree.NODE_SetAsCurrent(crease);
+            tree.NODE_SetMachineNumber(80004);
+            PolygonW sur = new PolygonW();
+            sur.Add(new PolyPointW(0, 0, 0, 2));
+            sur.Add(new PolyPointW(600, 0, 0, 1));
+            sur.Add(new PolyPointW(600, 400, 0, 0));
+            sur.Add(new PolyPointW(0, 400, 0, 1));
+            tree.PLATE_Create("Dachflaeche", sur, 80400, null);
+            typeof(MDIParent).GetMethod("menuItemComputeRoofAreas_Click", All).Invoke(mdi, new object[] { null, null });
+            int tile = tree.NODE_GetClientIDs(crease, 80461, 80461).ItemVal(0);
+
+            Commands.Roofs.CmdComputeRoofTile cmd = new Commands.Roofs.CmdComputeRoofTile(mdi, "Ziegel", false);
+            typeof(Commands.Roofs.CmdComputeRoofTile).GetField("mSourceSurfaceID", All).SetValue(cmd, tile);
+            typeof(Commands.Roofs.CmdComputeRoofTile).GetMethod("ShowDialog", All).Invoke(cmd, null);
+            mdi.Close();
+            Assert.Equal(new[] { "Ziegel", "Halber Ziegel", "Ortgangziegel links", "Ortgangziegel rechts" }, types);
+        }
+
+        // job: the free mark opens with the shipped defaults, and its OK writes them back so that
+        // the next opening reads them again
+        [Fact]
+        public void FreeMarkDialogOpensWithTheShippedDefaults()
+        {
+            int opened = 0;
+            mAnswer = f =>
+            {
+                if (f is Forms.CreateFreeMarkerDlg && F(f, "mDefaults") != null)
+                {
+                    opened++;
+                    Click(f, "buttonOk");
+                }
+                f.Close();
+            };
+            MDIParent mdi = Open();
+            File.Copy(Shipped + "XmlFiles/CreateFreeMarkerDlg.xml", Globals.mStandardPath + "XmlFiles/CreateFreeMarkerDlg.xml");
+            int[] timbers = { Timber(mdi, 0), Timber(mdi, 50) };
+            Commands.Edit.CmdCreateMark cmd = new Commands.Edit.CmdCreateMark(mdi);
+            for (int i = 0; i < 2; i++)
+            {
+                // the timber to mark against first, then the one that gets the mark
+                mdi.view.ClearBoxes();
+                mdi.view.SetBoxElement(timbers[0]);
+                mdi.view.SetBoxElement(timbers[1]);
+                typeof(Commands.Edit.CmdEditComponentBase).GetField("mSelectedCnt1", All).SetValue(cmd, 1);
+                cmd.SetStepThree();
+            }
+            mdi.Close();
+            Assert.Equal(2, opened);
+            XmlDocument saved = new XmlDocument();
+            saved.Load(Globals.mStandardPath + "XmlFiles/CreateFreeMarkerDlg.xml");
+            Assert.Equal("false", saved.DocumentElement["mbDesignNotch"].InnerText);
+        }
+
+        // job: a material added to the group "Holz" through the menu's material dialog is saved
+        // in that group
+        [Fact]
+        public void MaterialAddedToHolzLandsInHolz()
+        {
+            string group = null;
+            mAnswer = f =>
+            {
+                if (!(f is MaterialDlg.MaterialNewChange))
+                {
+                    // the dialog's question whether to save the changes is answered with yes
+                    Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => group != null && (b.Text == "Yes" || b.DialogResult == DialogResult.Yes));
+                    if (yes != null)
+                        yes.PerformClick();
+                    else
+                        f.Close();
+                    return;
+                }
+                DevComponents.AdvTree.AdvTree tree = (DevComponents.AdvTree.AdvTree)f.Controls.Find("trvMaterial", true).Single();
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<DevComponents.AdvTree.Node>().Single(n => n.Text == "Holz");
+                Click(f, "btnNew");
+                group = f.Controls.Find("cbMaterialGroup", true).Single().Text;
+                f.Controls.Find("mtbName1", true).Single().Text = "Vollholz KVH";
+                Click(f, "btnSave");
+                Click(f, "btnSaveAndClose");
+            };
+            MDIParent mdi = Open();
+            File.Copy(Shipped + "deu_material.xml", Globals.mStandardPath + "deu_material.xml");
+            typeof(MDIParent).GetMethod("menuItemMatAddChange_Click", All).Invoke(mdi, new object[] { null, EventArgs.Empty });
+            mdi.Close();
+            Assert.Equal("Holz", group);
+            XmlDocument saved = new XmlDocument();
+            saved.Load(Globals.mStandardPath + "deu_material.xml");
+            XmlNode added = saved.SelectSingleNode("//DataSetMat[msName='Vollholz KVH']");
+            Assert.NotNull(added);
+            string holz = saved.SelectSingleNode("//DataSetMatGrp[msName='Holz']/miNr").InnerText;
+            Assert.Equal(holz, added["miGruppe"].InnerText);
+        }
+
+        // job: the layout size "Mittel" gives the buttons their middle size, which the settings
+        // file keeps
+        [Fact]
+        public void MediumButtonSizeSurvivesTheSettingsFile()
+        {
+            mAnswer = f =>
+            {
+                if (f is Forms.Generell.LayoutSettingsDlg)
+                {
+                    ((DevComponents.DotNetBar.Controls.CheckBoxX)f.Controls.Find("rbButtonMedium", true).Single()).Checked = true;
+                    Click(f, "buttonOk");
+                }
+                f.Close();
+            };
+            MDIParent mdi = Open();
+            string ini = mdi.project.defaultValues.iniFilePath;
+            bool had = File.Exists(ini);
+            if (had)
+                File.Copy(ini, ini + ".keep", true);
+            try
+            {
+                mdi.project.defaultValues.mButtonSize = eButtonSize.Small;
+                typeof(MDIParent).GetMethod("setLayout_Click", All).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                Assert.Equal(eButtonSize.Medium, mdi.project.defaultValues.mButtonSize);
+                Assert.Equal(new System.Drawing.Size(32, 32), mdi.project.defaultValues.ButtonSize);
+                Common.DefaultValues read = new Common.DefaultValues(mdi.project);
+                Assert.True(read.ReadXmlIni());
+                Assert.Equal(eButtonSize.Medium, read.mButtonSize);
+            }
+            finally
+            {
+                mdi.Close();
+                File.Delete(ini);
+                if (had)
+                    File.Move(ini + ".keep", ini);
+            }
+        }
+    }
+}

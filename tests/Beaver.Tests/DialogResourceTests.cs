@@ -116,15 +116,7 @@ namespace Beaver.Tests
             };
             MDIParent mdi = Open();
             NCTreeStructW tree = mdi.NcTree;
-            int crease = tree.NODE_CreateLogicalClient(mdi.project.CurrentBuildSectionID, "Dachseite", new Matrix43W());
-            tree.NODE_SetAsCurrent(crease);
-            tree.NODE_SetMachineNumber(80004);
-            PolygonW sur = new PolygonW();
-            sur.Add(new PolyPointW(0, 0, 0, 2));
-            sur.Add(new PolyPointW(600, 0, 0, 1));
-            sur.Add(new PolyPointW(600, 400, 0, 0));
-            sur.Add(new PolyPointW(0, 400, 0, 1));
-            tree.PLATE_Create("Dachflaeche", sur, 80400, null);
+            int crease = RoofAreaTests.RoofSide(tree, mdi.project.CurrentBuildSectionID);
             typeof(MDIParent).GetMethod("menuItemComputeRoofAreas_Click", All).Invoke(mdi, new object[] { null, null });
             int tile = tree.NODE_GetClientIDs(crease, 80461, 80461).ItemVal(0);
 

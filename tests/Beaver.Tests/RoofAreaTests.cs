@@ -13,7 +13,7 @@ namespace Beaver.Tests
 
         // A roof side (80004) in a build section with a roof surface of 600 x 400 (eaves along y = 0,
         // verges at x = 0 and x = 600, ridge at y = 400) and an opening of 100 x 100.
-        static int RoofSide(NCTreeStructW tree, int section)
+        internal static int RoofSide(NCTreeStructW tree, int section)
         {
             int crease = tree.NODE_CreateLogicalClient(section, "Dachseite", new Matrix43W());
             tree.NODE_SetAsCurrent(crease);

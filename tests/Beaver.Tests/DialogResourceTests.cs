@@ -211,6 +211,7 @@ namespace Beaver.Tests
                 if (f is Forms.Generell.LayoutSettingsDlg)
                 {
                     ((DevComponents.DotNetBar.Controls.CheckBoxX)f.Controls.Find("rbButtonMedium", true).Single()).Checked = true;
+                    ((ComboBox)f.Controls.Find("cbComboBoxSize", true).Single()).SelectedIndex = 1;
                     Click(f, "buttonOk");
                 }
                 f.Close();
@@ -223,9 +224,11 @@ namespace Beaver.Tests
             try
             {
                 mdi.project.defaultValues.mButtonSize = eButtonSize.Small;
+                mdi.project.defaultValues.mComboBoxSize = eButtonSize.Big;
                 typeof(MDIParent).GetMethod("setLayout_Click", All).Invoke(mdi, new object[] { null, EventArgs.Empty });
                 Assert.Equal(eButtonSize.Medium, mdi.project.defaultValues.mButtonSize);
                 Assert.Equal(new System.Drawing.Size(32, 32), mdi.project.defaultValues.ButtonSize);
+                Assert.Equal(eButtonSize.Medium, mdi.project.defaultValues.mComboBoxSize);
                 Common.DefaultValues read = new Common.DefaultValues(mdi.project);
                 Assert.True(read.ReadXmlIni());
                 Assert.Equal(eButtonSize.Medium, read.mButtonSize);

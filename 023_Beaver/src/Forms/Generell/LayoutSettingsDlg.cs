@@ -113,7 +113,8 @@ namespace Beaver.Forms.Generell
 				result = true;
 			}
 			// The drop-down needs a selection here, because SelectedIndex -1 makes GetValue throw.
-			Array values = Enum.GetValues(typeof(eButtonSize));
+			// Each size once: the aliases of a size (middle, small, big) would shift the positions.
+			Array values = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Cast<eButtonSize>(Enum.GetValues(typeof(eButtonSize)))));
 			eButtonSize comboBoxSize = (eButtonSize)values.GetValue(cbComboBoxSize.SelectedIndex);
 			if (mMdiParent.mProject.defaultValues.mComboBoxSize != comboBoxSize)
 			{

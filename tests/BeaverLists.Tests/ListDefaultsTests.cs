@@ -7,6 +7,7 @@ using BeaverLists.Bases;
 using BeaverLists.CommonList;
 using BeaverLists.DataSets;
 using BeaverLists.ListForms;
+using BeaverLists.ListForms.GenerellDialogs;
 using BeaverLists.Starting;
 using C1.Win.C1FlexGrid;
 using MCppLink;
@@ -92,6 +93,46 @@ namespace BeaverLists.Tests
             finally
             {
                 Globals.mStandardPath = oldPath;
+            }
+        }
+
+        // The options dialog's OK reads the picture column of each list's shipped defaults and
+        // then sets the project's measure system from its box.
+        [Fact]
+        public void OptionsOkSetsTheMeasureSystem()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bmo" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "XmlFiles"));
+            File.Copy(Shipped + "XmlFiles/ListDefaults.xml", Path.Combine(dir, "XmlFiles", "ListDefaults.xml"));
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                Globals.mStandardPath = dir + Path.DirectorySeparatorChar;
+                int rafter, purlin;
+                ListProjekt proj = Carpenter(false, out rafter, out purlin);
+                var dlg = new OptionsDlg(proj, -1, -1, -1);
+                using (Timer t = new Timer { Interval = 200 })
+                {
+                    // the message that no list is licensed is closed; the dialog gets imperial and OK
+                    t.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f != dlg).ToList())
+                            f.Close();
+                        if (dlg.Visible && Application.OpenForms.Cast<Form>().Count(f => f.Modal) == 1)
+                        {
+                            ((ComboBox)dlg.Controls.Find("cmbBoxMeasureKind", true).Single()).SelectedItem = proj.StringMan.FindStringByKey("imperial");
+                            ((Button)dlg.Controls.Find("btnOK", true).Single()).PerformClick();
+                        }
+                    };
+                    t.Start();
+                    Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+                }
+                Assert.Equal(eMeasureSystem.imperial, proj.mMeasureSystem);
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+                Directory.Delete(dir, true);
             }
         }
 

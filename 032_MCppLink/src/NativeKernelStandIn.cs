@@ -3,9 +3,9 @@
 // only let the wrappers run: constructors give an empty, zeroed object, counts are 0, queries
 // answer false and destructors have nothing to free. Computed for real are the raw solids of the
 // components and their tessellation (a timber's box, a plate's polygon extruded by its
-// thickness, see RawSolid) and the boolean operations on polygons (union, intersection,
-// difference, through Clipper2). Not computed: the processings on the solids, roof surfaces,
-// booleans of solids and hidden lines.
+// thickness, see RawSolid), the boolean operations on polygons (union, intersection,
+// difference, through Clipper2) and the reference side that a direction points to. Not
+// computed: the processings on the solids, roof surfaces, booleans of solids and hidden lines.
 
 using System;
 using System.Collections.Generic;
@@ -472,7 +472,7 @@ namespace MCppLink
 	}
 
 	// Further entry points of the collision and NC export kernel that 023 and 029 call. Without
-	// the kernel a collision collection holds no pairs, no page or side is found (-1), no
+	// the kernel a collision collection holds no pairs, no top page is found (-1), no
 	// collision or penetration is detected, and no machine list or interface file is written.
 	public partial class NcCollisionCollectionW
 	{
@@ -482,7 +482,32 @@ namespace MCppLink
 		public bool GetBoxPenetratesWithLine(NCTreeStructW tree, int nodeID, EqRayW ray, bool bLocal) => false;
 		public void GetBoxPenetratesWithCrossRays(NCTreeStructW tree, int nodeID1, int nodeID2, EqPlaneW p1, EqPlaneW p2, EqPlaneW p3, EqPlaneW p4, EqPlaneW p5, EqPlaneW p6, EqRayW r1, EqRayW r2, EqRayW r3, EqRayW r4) { }
 		public static int GetTopPage(NCTreeStructW tree, int nodeID) => -1;
-		public static int GetRefSide(NCTreeStructW tree, int nodeID, XYZW dir) => -1;
+		/// <summary>
+		/// The reference side of the node (-1: the current node) whose outward normal lies nearest
+		/// the world direction: 1 +Y, 2 -Z, 3 -Y and 4 +Z of the node's axes, as
+		/// TreeCNC.GetRefSideVector reads them, 5 the begin (-X) and 6 the end (+X). -1 without a
+		/// node or a direction.
+		/// </summary>
+		public static int GetRefSide(NCTreeStructW tree, int nodeID, XYZW dir)
+		{
+			if (tree == null || dir == null || tree.NODE_GetMachineNumber(nodeID) == -1) return -1;
+			Matrix43W m = tree.NODE_GetMatrix(nodeID);
+			double x = m.Get11() * dir.GetX() + m.Get12() * dir.GetY() + m.Get13() * dir.GetZ();
+			double y = m.Get21() * dir.GetX() + m.Get22() * dir.GetY() + m.Get23() * dir.GetZ();
+			double z = m.Get31() * dir.GetX() + m.Get32() * dir.GetY() + m.Get33() * dir.GetZ();
+			double[] along = { y, -z, -y, z, -x, x };
+			int side = -1;
+			double best = 1e-12;
+			for (int i = 0; i < along.Length; i++)
+			{
+				if (along[i] > best)
+				{
+					best = along[i];
+					side = i + 1;
+				}
+			}
+			return side;
+		}
 		public static bool GetKerfRefPages(NCTreeStructW tree, int jointID, EqPlaneW plane1, EqPlaneW plane2, ref int page) => false;
 		public static bool GetKerfRefPages(NCTreeStructW tree, int nodeID, int jointID, ref int pageBoard, ref int pageSide, ref int pageBeam) => false;
 	}

@@ -85,22 +85,34 @@ namespace Beaver.Tests
             return timber;
         }
 
-        // job: the along-groove command opens its dialog with the pages to groove listed
+        // job: the along-groove command opens its dialog with the pages to groove listed, and its
+        // OK grooves the side that was picked
         [Fact]
-        public void AlongGrooveDialogOpensWithItsPages()
+        public void AlongGrooveDialogGroovesThePickedSide()
         {
             string[] pages = null;
             mAnswer = f =>
             {
                 if (f is Forms.Edit.GrooveDlg)
+                {
                     pages = ((CheckedListBox)f.Controls.Find("chlbPages", true).Single()).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                    Click(f, "buttonOk");
+                }
                 f.Close();
             };
             MDIParent mdi = Open();
-            mdi.view.SetBoxElement(Timber(mdi, 0));
+            NCTreeStructW tree = mdi.NcTree;
+            int timber = Timber(mdi, 0);
+            mdi.view.SetBoxElement(timber);
+            // picked on the top face
+            mdi.D3DModelCache.boxCollection[0].mIdentPoint = new EqPlane(new VecXYZ(2, 0, 0.1), new VecXYZ(0, 0, 1));
             new Commands.Edit.CmdCreateAlongGroove(mdi).SetStepThree();
             mdi.Close();
             Assert.Equal(new[] { "Variabel", "Seite 1", "Seite 2", "Seite 3", "Seite 4" }, pages);
+            tree.NODE_SetAsCurrent(timber);
+            int groove = Enumerable.Range(0, tree.NODE_ClientGetCnt()).Select(i => tree.NODE_ClientGetID(i)).Single(id => tree.NODE_GetName(id) == "CNC_Nuten");
+            tree.NODE_SetAsCurrent(groove);
+            Assert.Equal(4, tree.NODE_CNC_GetReferencePage());
         }
 
         // job: the tile count opens its dialog on a roof's tile surface, with the four tile types

@@ -115,15 +115,19 @@ namespace Beaver.Tests
             Assert.Equal(4, tree.NODE_CNC_GetReferencePage());
         }
 
-        // job: the tile count opens its dialog on a roof's tile surface, with the four tile types
+        // job: the tile count opens its dialog on a roof's tile surface, with the four tile types,
+        // and its OK places the surface's tiles, laid between the battens at the tile width
         [Fact]
-        public void TileCountDialogOpensWithTheTileTypes()
+        public void TileCountDialogPlacesTheTiles()
         {
             string[] types = null;
             mAnswer = f =>
             {
                 if (f is Forms.Roof.RoofTileComputeDlg)
+                {
                     types = ((ListView)f.Controls.Find("lvTileType", true).Single()).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    Click(f, "buttonOk");
+                }
                 f.Close();
             };
             MDIParent mdi = Open();
@@ -131,12 +135,24 @@ namespace Beaver.Tests
             int crease = RoofAreaTests.RoofSide(tree, mdi.project.CurrentBuildSectionID);
             typeof(MDIParent).GetMethod("menuItemComputeRoofAreas_Click", All).Invoke(mdi, new object[] { null, null });
             int tile = tree.NODE_GetClientIDs(crease, 80461, 80461).ItemVal(0);
+            // the roof side's battens with its tile type, as the roof assistant writes them
+            tree.NODE_SetAsCurrent(tree.NODE_CreateLogicalClient(crease, "Lattung", new Matrix43W()));
+            tree.NODE_SetMachineNumber(80136);
+            string[][] battens = { new[] { MCppRoof.RoofBattensW.SBattensDistance(), "33" }, new[] { MCppRoof.RoofBattensW.SFirstDistance(), "33" },
+                new[] { MCppRoof.RoofBattensW.SBattenWidth(), "5" }, new[] { MCppRoof.RoofBattensW.SBattenHeight(), "3" },
+                new[] { "TileName", "Ziegel" }, new[] { "AbsIdx", "1" }, new[] { "TileWidth", "30" } };
+            foreach (string[] b in battens)
+                tree.NODE_AttribSet(b[0], b[1], false);
 
             Commands.Roofs.CmdComputeRoofTile cmd = new Commands.Roofs.CmdComputeRoofTile(mdi, "Ziegel", false);
             typeof(Commands.Roofs.CmdComputeRoofTile).GetField("mSourceSurfaceID", All).SetValue(cmd, tile);
             typeof(Commands.Roofs.CmdComputeRoofTile).GetMethod("ShowDialog", All).Invoke(cmd, null);
             mdi.Close();
             Assert.Equal(new[] { "Ziegel", "Halber Ziegel", "Ortgangziegel links", "Ortgangziegel rechts" }, types);
+            int area = tree.BOUGH_GetTreeIDArray(mdi.project.CurrentBuildSectionID, 80513, 80513).mArray.Single();
+            // 600 cm across at the tile width 30 gives 20 tiles a row, 400 cm up at the batten
+            // distance 33 gives 12 rows
+            Assert.Equal(240, tree.BOUGH_GetTreeIDArray(area, 80512, 80512).Count);
         }
 
         // job: the free mark opens with the shipped defaults, and its OK writes them back so that

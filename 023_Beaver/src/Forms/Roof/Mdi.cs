@@ -2,8 +2,10 @@ namespace Beaver.Forms.Roof
 {
     /// <summary>
     /// Machine numbers and edge point types the tile area dialog (RoofTileComputeDlg) looks up.
-    /// The tile type, the roof hole and the two ridge edge types are not part of this code base:
-    /// they are numbered below zero, so that no node or edge matches them by chance.
+    /// The tile type is the roof side's battens (80136), which carry the tile's name, width and
+    /// verges and the first batten distance. The group of the tiles, the roof hole and the two
+    /// ridge edge types are not part of this code base: they are numbered below zero, so that no
+    /// node or edge matches them by chance.
     /// </summary>
     internal static class Mdi
     {
@@ -12,11 +14,12 @@ namespace Beaver.Forms.Roof
         /// </summary>
         public const int TREE_Section = 80002;
         /// <summary>
-        /// A roof tile; its area is TREE_ROOFTILE_COLLECTION.
+        /// A roof tile; its group TREE_ROOFTILE_COLLECTION lies under the tile area (80513), so
+        /// that the group is not the area that the dialog clears of its groups.
         /// </summary>
         public const int TREE_RoofTile = 80512;
-        public const int TREE_ROOFTILE_COLLECTION = 80513;
-        public const int TREE_RoofTileType = -1;
+        public const int TREE_ROOFTILE_COLLECTION = -3;
+        public const int TREE_RoofTileType = 80136;
         public const int TREE_RoofHole = -2;
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace Beaver.Tests
         public static MDIParent Open()
         {
             MDIParent mdi = new MDIParent(null);
-            Globals.mStandardPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "BeaverTop2D")).FullName + "/";
+            Globals.mStandardPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "BeaverTop2D", "XmlFiles")).Parent.FullName + "/";
             Answer = f =>
             {
                 if (f is Beaver.Forms.Generell.SetWindowNameDlg || f is Beaver.Forms.CaptionDlg) Ok(f); else f.Close();

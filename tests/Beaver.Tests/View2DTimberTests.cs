@@ -59,5 +59,28 @@ namespace Beaver.Tests
                 mdi.Close();
             }
         }
+
+        // A timber's CNC text placed RightBelow (attribute field 3 "0") is painted in the top
+        // view without an error: RightBelow is bottom_rigth, a placement the font draws.
+        [Fact]
+        public void CncTextPlacedRightBelowIsDrawn()
+        {
+            MDIParent mdi = Top2D.Open();
+            NCTreeStructW tree = mdi.NcTree;
+            tree.NODE_SetAsCurrent(mdi.project.CurrentBuildSectionID);
+            tree.NODE_PlaceComponent("Pfette", new XYZW(0, 0, 250), new XYZW(400, 0, 250), 0, 10, 20);
+            tree.NODE_SetMachineNumber(10001);
+            tree.NODE_AttribSet("CNC_Text", "A1;x;100;0");
+            mdi.project.ComputeTheModel(false);
+            ChildView2D v2 = (ChildView2D)mdi.ActiveChild;
+            v2.RefreshSolidModel(true);
+            Globals.mErrorList.Clear();
+            v2.RefreshCncText();
+            Obj2DTextMM text = v2.mGraphics.SetInternLayer("", 81019).OfType<Obj2DTextMM>().Single();
+            v2.mGraphics.SetCurrentLayer();
+            Assert.Equal(eTextPlacePoint.bottom_rigth, text.textPlacePoint);
+            Assert.DoesNotContain(Globals.mErrorList.Cast<string>(), e => e.Contains("DrawText"));
+            mdi.Close();
+        }
     }
 }

@@ -14,6 +14,8 @@ namespace Beaver.Tests
             // guide-line buttons (made without a handler, clicked through the bar's own).
             mdi.menuItemAuxDist.PerformClick();
             Assert.True(mdi.whatToolbar.Items.Count > 2);
+            // Its command shows the how-bar in the left site: its first button lies within the site.
+            Assert.True(mdi.howToolbar.Visible && mdi.howToolbar.Parent.ClientRectangle.Contains(mdi.howToolbar.Parent.RectangleToClient(mdi.howToolbar.RectangleToScreen(mdi.howToolbar.Items[0].DisplayRectangle))));
             Point at = mdi.whatToolbar.Location;
             // The site's layout leaves the placed bar where it is, instead of moving it back and
             // forth with the bar's own handler.

@@ -72,6 +72,8 @@ namespace DevComponents.DotNetBar
             set
             {
                 mDockSide = value;
+                if (value != eDockSide.None && mSite != null && Parent != mSite)
+                    mSite.Controls.Add(this);
                 switch (value)
                 {
                     case eDockSide.Left: Dock = DockStyle.Left; break;
@@ -84,20 +86,35 @@ namespace DevComponents.DotNetBar
             }
         }
 
+        private DockSite mSite;
+
         /// <summary>
-        /// A bar that the code places stays where it is put: it keeps its size and side, and its
-        /// site's layout no longer moves it.
+        /// A bar that the code places in its site stays where it is put: it keeps its size and side,
+        /// and its site's layout no longer moves it. A docked bar given a place outside its site
+        /// stays docked. A floating bar stands over its form, at a screen position.
         /// </summary>
         public new Point Location
         {
-            get { return base.Location; }
+            get { return !Docked && Parent is Form ? Parent.PointToScreen(base.Location) : base.Location; }
             set
             {
+                if (Docked && Parent != null && !Parent.ClientRectangle.Contains(value))
+                    return;
                 if (Dock != DockStyle.None)
                 {
                     Size size = Size;
                     Dock = DockStyle.None;
                     Size = size;
+                }
+                if (!Docked && Parent is DockSite && Parent.FindForm() != null)
+                {
+                    mSite = (DockSite)Parent;
+                    mSite.FindForm().Controls.Add(this);
+                }
+                if (!Docked && Parent is Form)
+                {
+                    BringToFront();
+                    value = Parent.PointToClient(value);
                 }
                 base.Location = value;
             }

@@ -38,13 +38,13 @@ namespace DevComponents.DotNetBar
         public DockSite ToolbarTopDockSite { get; set; }
         public DockSite ToolbarBottomDockSite { get; set; }
 
-        /// <summary>The bars of all dock sites.</summary>
+        /// <summary>The bars of all dock sites and those floating over the form.</summary>
         private List<Bar> Bars
         {
             get
             {
                 List<Bar> bars = new List<Bar>();
-                foreach (DockSite site in new[] { LeftDockSite, RightDockSite, TopDockSite, BottomDockSite, ToolbarLeftDockSite, ToolbarRightDockSite, ToolbarTopDockSite, ToolbarBottomDockSite })
+                foreach (Control site in new Control[] { LeftDockSite, RightDockSite, TopDockSite, BottomDockSite, ToolbarLeftDockSite, ToolbarRightDockSite, ToolbarTopDockSite, ToolbarBottomDockSite, ParentForm })
                     if (site != null)
                         foreach (Control c in site.Controls)
                             if (c is Bar && !bars.Contains((Bar)c))

@@ -23,22 +23,6 @@ namespace Beaver.Tests
     /// </summary>
     public class CopyInsertTests
     {
-        static void Within(int seconds, Action body)
-        {
-            Exception error = null;
-            Thread th = new Thread(() => { try { body(); } catch (Exception ex) { error = ex; } });
-            th.IsBackground = true;
-            th.SetApartmentState(ApartmentState.STA);
-            th.Start();
-            if (!th.Join(seconds * 1000))
-            {
-                th.Abort();
-                Assert.True(false, "no return within " + seconds + " s");
-            }
-            if (error != null)
-                throw new Exception(error.Message, error);
-        }
-
         // The main window on a new project; modal dialogs are confirmed with OK, after prepare.
         static MDIParent Open(System.Windows.Forms.Timer t, Action<Form> prepare = null)
         {
@@ -84,7 +68,7 @@ namespace Beaver.Tests
         [Fact]
         public void CutKeepsTheTargetTimberWhole()
         {
-            Within(120, () =>
+            EnumSwapTests.Within(120, () =>
             {
                 using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 })
                 {
@@ -116,7 +100,7 @@ namespace Beaver.Tests
         [Fact]
         public void InsertedStoreyHoldsItsPartsAtItsHeight()
         {
-            Within(120, () =>
+            EnumSwapTests.Within(120, () =>
             {
                 using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 })
                 {
@@ -162,7 +146,7 @@ namespace Beaver.Tests
         [Fact]
         public void MirrorCopiesOnlyThePickedPartsToTheirPlace()
         {
-            Within(120, () =>
+            EnumSwapTests.Within(120, () =>
             {
                 using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 })
                 {
@@ -195,7 +179,7 @@ namespace Beaver.Tests
         [Fact]
         public void TimberConnectorOkPlacesTheConnection()
         {
-            Within(120, () =>
+            EnumSwapTests.Within(120, () =>
             {
                 using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 })
                 {

@@ -23,7 +23,7 @@ namespace Beaver.Tests
     {
         // Runs the body on its own thread; a body that does not return within the time fails
         // the test instead of blocking the run.
-        static void Within(int seconds, Action body)
+        internal static void Within(int seconds, Action body)
         {
             Exception error = null;
             Thread th = new Thread(() => { try { body(); } catch (Exception ex) { error = ex; } });

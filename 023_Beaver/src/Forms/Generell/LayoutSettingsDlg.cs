@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using System.Resources;
 using DevComponents.DotNetBar.Controls;
@@ -114,7 +115,7 @@ namespace Beaver.Forms.Generell
 			}
 			// The drop-down needs a selection here, because SelectedIndex -1 makes GetValue throw.
 			// Each size once: the aliases of a size (middle, small, big) would shift the positions.
-			Array values = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Cast<eButtonSize>(Enum.GetValues(typeof(eButtonSize)))));
+			Array values = Enum.GetValues(typeof(eButtonSize)).Cast<eButtonSize>().Distinct().ToArray();
 			eButtonSize comboBoxSize = (eButtonSize)values.GetValue(cbComboBoxSize.SelectedIndex);
 			if (mMdiParent.mProject.defaultValues.mComboBoxSize != comboBoxSize)
 			{

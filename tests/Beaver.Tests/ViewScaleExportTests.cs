@@ -37,7 +37,7 @@ namespace Beaver.Tests
                     Button save = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save");
                     if (save != null)
                     {
-                        f.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = dir + file;
+                        f.Controls.OfType<ComboBox>().First(c => c.Text == "" && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = dir + file;
                         save.PerformClick();
                         continue;
                     }
@@ -124,6 +124,28 @@ namespace Beaver.Tests
                 Assert.True(mdi.D3DModelCache.objCollection.Cast<MBaseObj>().Single(o => o.mTreeID == timber).mIsActiveToView);
                 new ExportDxfNew(mdi, false);
                 Assert.Contains("AcDbPolyFaceMesh", File.ReadAllText(Globals.mProgramPath + "out3d.dxf"));
+                mdi.Close();
+            }
+        }
+
+        // job: with the shipped display filter the new project's base plate is shown, and the
+        // IFC4 export that the plug-in AlnoZo hangs into File > Export writes it as a slab
+        [Fact]
+        public void ShippedFilterShowsTheBasePlateAndTheIfcHoldsItsSlab()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int timber;
+                MDIParent mdi = Open(t, "out.ifc", out timber);
+                mdi.view.RebuildAll();
+                int plate = mdi.NcTree.BOUGH_GetTreeIDArray(0, 10502, 10502).mArray.Single();
+                Assert.True(mdi.D3DModelCache.objCollection.Cast<MBaseObj>().Single(o => o.mTreeID == plate).mIsActiveToView);
+                AlnoZo.Plugin plugin = new AlnoZo.Plugin();
+                plugin.Raltalia = mdi.PlugInMan;
+                Type export = typeof(AlnoZo.Plugin).Assembly.GetType("AlnoZo.XBimIFC.XBimExport");
+                export.GetMethod("StartExport", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(
+                    Activator.CreateInstance(export, BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { plugin }, null), null);
+                Assert.Contains(File.ReadAllLines(Globals.mProgramPath + "out.ifc"), l => l.Contains("IFCSLAB(") && l.Contains("'" + mdi.NcTree.NODE_GetName(plate) + "'"));
                 mdi.Close();
             }
         }

@@ -46,6 +46,14 @@ namespace Beaver.Tests
             ((Button)f.Controls.Find(button, true).Single()).PerformClick();
         }
 
+        // Types text into the box and leaves it, as the user does before the next box.
+        static void Type(Form f, string box, string text)
+        {
+            Control c = f.Controls.Find(box, true).Single();
+            c.Text = text;
+            typeof(Control).GetMethod("OnLeave", All).Invoke(c, new object[] { EventArgs.Empty });
+        }
+
         // The main window on a new project; each modal dialog that comes up goes once to mAnswer,
         // the others that stay open are closed.
         MDIParent Open()
@@ -85,8 +93,8 @@ namespace Beaver.Tests
             return timber;
         }
 
-        // job: the along-groove command opens its dialog with the pages to groove listed, and its
-        // OK grooves the side that was picked
+        // job: the along-groove command opens its dialog with the pages to groove listed and the
+        // shipped defaults, and its OK grooves the side that was picked as deep and long as typed
         [Fact]
         public void AlongGrooveDialogGroovesThePickedSide()
         {
@@ -96,11 +104,14 @@ namespace Beaver.Tests
                 if (f is Forms.Edit.GrooveDlg)
                 {
                     pages = ((CheckedListBox)f.Controls.Find("chlbPages", true).Single()).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+                    Type(f, "dbDepth", "3.5");
+                    Type(f, "dbLength", "180");
                     Click(f, "buttonOk");
                 }
                 f.Close();
             };
             MDIParent mdi = Open();
+            File.Copy(Shipped + "XmlFiles/GrooveDlg.xml", Globals.mStandardPath + "XmlFiles/GrooveDlg.xml");
             NCTreeStructW tree = mdi.NcTree;
             int timber = Timber(mdi, 0);
             mdi.view.SetBoxElement(timber);
@@ -113,6 +124,8 @@ namespace Beaver.Tests
             int groove = Enumerable.Range(0, tree.NODE_ClientGetCnt()).Select(i => tree.NODE_ClientGetID(i)).Single(id => tree.NODE_GetName(id) == "CNC_Nuten");
             tree.NODE_SetAsCurrent(groove);
             Assert.Equal(4, tree.NODE_CNC_GetReferencePage());
+            Assert.Equal(3.5, tree.NODE_ParameterGet(groove, "T").dVal, 6);
+            Assert.Equal(180, tree.NODE_ParameterGet(groove, "L").dVal, 6);
         }
 
         // job: the tile count opens its dialog on a roof's tile surface, with the four tile types,

@@ -706,17 +706,36 @@ namespace MCppLink
         public bool BOUGH_TranslationCoordinates(int nodeID, Matrix43W matrix) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); if (n == null) return false; n.mMatrix = NcTreeStore.Mul(n.mMatrix, NcTreeStore.FromW(matrix)); return true; }
         public bool BOUGH_TranslationCoordinatesForNemetschek(int nodeID, Matrix43W matrix) { return BOUGH_TranslationCoordinates(nodeID, matrix); }
 
+        /// <summary>
+        /// Page 1 to 6 is the face +Y, -Z, -Y, +Z, begin (-X) or end (+X) of the node, numbered as
+        /// GetRefSide numbers them and turned as TreeCNC.GetRefSideMatrix turns them: its origin at
+        /// a corner of the face, X along the face (the node's X on faces 1 to 4), Z into the node,
+        /// with the face's length, width and the depth behind it. Any other page is the node's axes.
+        /// </summary>
         public NodeRefpageW NODE_GetReferencePageTrans(int nodeID, int refPage)
         {
             NodeRefpageW page = new NodeRefpageW();
             NcTreeNode n = m_pTree == null ? null : S.Get(nodeID);
             if (n == null) return page;
-            double[] m = S.Global(n.mID);
+            double l = NODE_ParameterGet(n.mID, "L").dVal, b = NODE_ParameterGet(n.mID, "B").dVal, h = NODE_ParameterGet(n.mID, "H").dVal;
+            // each page: its X, Y and Z axes and its origin in the node's axes, then length, width, depth
+            double[][] faces =
+            {
+                new[] { 1.0, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, 0, l, b, h },
+                new[] { 1.0, 0, 0, 0, 0, 1, 0, -1, 0, 0, 0.5 * b, -0.5 * h, l, h, b },
+                new[] { 1.0, 0, 0, 0, 1, 0, 0, 0, 1, 0, -0.5 * b, -0.5 * h, l, b, h },
+                new[] { 1.0, 0, 0, 0, 0, -1, 0, 1, 0, 0, -0.5 * b, 0.5 * h, l, h, b },
+                new[] { 1.0, 0, 0, 0, -1, 0, 0, 0, -1, 0, 0.5 * b, 0.5 * h, l, b, h },
+                new[] { 0.0, 1, 0, 0, 0, 1, 1, 0, 0, 0, -0.5 * b, -0.5 * h, b, h, l },
+                new[] { 0.0, -1, 0, 0, 0, 1, -1, 0, 0, l, 0.5 * b, -0.5 * h, b, h, l },
+            };
+            double[] f = faces[refPage >= 1 && refPage <= 6 ? refPage : 0];
+            double[] m = NcTreeStore.Mul(f, S.Global(n.mID));
             page.mpMatrix = NcTreeStore.ToW(m);
             page.mpMatrixInv = NcTreeStore.ToW(NcTreeStore.Inverse(m));
-            page.mLx = NODE_ParameterGet(n.mID, "L").dVal;
-            page.mWy = NODE_ParameterGet(n.mID, "B").dVal;
-            page.mHz = NODE_ParameterGet(n.mID, "H").dVal;
+            page.mLx = f[12];
+            page.mWy = f[13];
+            page.mHz = f[14];
             return page;
         }
 

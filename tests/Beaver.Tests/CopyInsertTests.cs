@@ -209,6 +209,41 @@ namespace Beaver.Tests
             });
         }
 
+        // job: the joist hanger from its menu on a joist 10/20 that ends at a beam 16/26, the joist's
+        // top face and the beam's side face picked: OK drills the hanger's borings into the joist
+        // from its top face through its height (z 10..-10, half a unit past each face)
+        [Fact]
+        public void JoistHangerOkDrillsIntoTheJoist()
+        {
+            EnumSwapTests.Within(120, () =>
+            {
+                using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    MDIParent mdi = Open(t);
+                    NCTreeStructW tree = mdi.NcTree;
+                    int bs = mdi.project.CurrentBuildSectionID;
+                    int joist = Timber(tree, bs, 0, 0, 0, 292, 0, 0);
+                    tree.NODE_SetAsCurrent(bs);
+                    int beam = tree.NODE_PlaceComponent("Balken", new XYZW(300, -200, 0), new XYZW(300, 200, 0), 0, 16, 26);
+                    tree.NODE_SetMachineNumber(10001);
+                    mdi.menuItemStrongTieConnection_Click(null, null);
+                    mdi.D3DModelCache.boxCollection.Add(new MBaseObj(joist, new EqPlane(new VecXYZ(2, 0, 0.1), new VecXYZ(0, 0, 1))));
+                    mdi.D3DModelCache.boxCollection.Add(new MBaseObj(beam, new EqPlane(new VecXYZ(2.92, 0, 0), new VecXYZ(-1, 0, 0))));
+                    mdi.commandList.OfType<CmdCreateJoistHangerConnection>().Single().SetStepThree();
+                    longArrayW borings = tree.BOUGH_GetTreeIDArray(joist, 70015, 70015);
+                    Assert.NotEqual(0, borings.Count);
+                    foreach (int id in borings.mArray)
+                    {
+                        XYZW p1 = new XYZW(), p2 = new XYZW();
+                        Assert.True(tree.NODE_GetAxisPoints(id, false, p1, p2));
+                        Assert.Equal(new[] { 10.5, -10.5 }, new[] { p1.GetZ(), p2.GetZ() }.Select(z => Math.Round(z, 6)));
+                        Assert.InRange(p1.GetY(), -5.0, 5.0);
+                    }
+                    mdi.Close();
+                }
+            });
+        }
+
         // job: the joist hanger's boring bodies are placed from world points (SetPlacingTyp(false)),
         // so they lie in the secondary beam of a storey at 2.5 m, not once more its height above
         [Fact]

@@ -65,7 +65,7 @@ namespace BeaverDll
         Anim2_oLogo_oDim_Front = 38,
         Perspectiv = Perspektive,
         VW_NORMAL = 40,
-        SectionLeft = 41,
+        SectionLeft = SideView,
         ekwsB_ortho_xz = XZ,
         vt_front_angeled = 43,
         Side = 44,

@@ -128,7 +128,9 @@ namespace Beaver.Tests
             }
         }
 
-        // job: the roof section drawing of a roof side opens its window
+        // job: the roof section drawing of a roof side opens its window, its refresh throws
+        // nothing and its drawing holds the battens-info layer (the kernel lays no roof partial
+        // here, so the roof's own parts stay undrawn)
         [Fact]
         public void RoofSectionDrawingOpens()
         {
@@ -153,8 +155,12 @@ namespace Beaver.Tests
                 int surface = tree.PLATE_Create("Dachflaeche", sur, 80400, null);
                 Beaver.Commands.Roofs.CmdRoofSectionDrawing cmd = new Beaver.Commands.Roofs.CmdRoofSectionDrawing(mdi, 1, true);
                 typeof(Beaver.Commands.Roofs.CmdRoofSectionDrawing).GetField("mSurfaceID", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(cmd, surface);
+                int errors = Globals.mErrorList.Count;
                 Assert.True((bool)typeof(Beaver.Commands.Roofs.CmdRoofSectionDrawing).GetMethod("CreateDrawing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cmd, null));
-                Assert.Equal(partial, mdi.MdiChildren.OfType<ChildRoofSectionDrawing2D>().Single().GetValidationID());
+                ChildRoofSectionDrawing2D drawing = mdi.MdiChildren.OfType<ChildRoofSectionDrawing2D>().Single();
+                Assert.Equal(partial, drawing.GetValidationID());
+                Assert.DoesNotContain(Globals.mErrorList.Cast<string>().Skip(errors), e => e.Split('\n').ElementAtOrDefault(1)?.Contains("ChildRoofSectionDrawing2D.RefreshSolidModel") == true);
+                Assert.NotNull(drawing.mGraphics.theBattenInfoObjs);
                 mdi.Close();
             }
         }

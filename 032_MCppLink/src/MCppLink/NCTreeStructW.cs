@@ -961,7 +961,7 @@ namespace MCppLink
         /// <summary>
         /// A copy of the plate polygon; Flag holds the node ID, or -1 when the node is no plate.
         /// </summary>
-        public PolygonW PLATE_GetSolidPolygon(int nodeID)
+        private PolygonW PlatePolygon(int nodeID)
         {
             PolygonW poly = new PolygonW();
             NcTreeNode n = m_pTree == null ? null : S.Get(nodeID);
@@ -978,17 +978,19 @@ namespace MCppLink
         public PolygonW PLATE_GetPolygon() { return PLATE_GetPolygon(-1); }
         public PolygonW PLATE_GetSimplePolygon(int nodeID) { return PLATE_GetPolygon(nodeID); }
         /// <summary>
-        /// Null for a node without a plate polygon, which is what the callers test for.
+        /// Null for a node without a plate polygon, which is what the callers test for (the mirror
+        /// takes a timber by its axis, not as a plate).
         /// </summary>
-        public PolygonW PLATE_GetPolygon(int nodeID) { PolygonW poly = PLATE_GetSolidPolygon(nodeID); return poly.Flag == -1 ? null : poly; }
+        public PolygonW PLATE_GetPolygon(int nodeID) { PolygonW poly = PlatePolygon(nodeID); return poly.Flag == -1 ? null : poly; }
+        public PolygonW PLATE_GetSolidPolygon(int nodeID) { return PLATE_GetPolygon(nodeID); }
         /// <summary>
         /// The plate polygon at the height z of its own axes.
         /// </summary>
-        public PolygonW PLATE_GetAssociatedPolygon(int nodeID, double z) { PolygonW poly = PLATE_GetSolidPolygon(nodeID); for (int i = 0; i < poly.Count; i++) poly.Item(i).Z = z; return poly; }
+        public PolygonW PLATE_GetAssociatedPolygon(int nodeID, double z) { PolygonW poly = PlatePolygon(nodeID); for (int i = 0; i < poly.Count; i++) poly.Item(i).Z = z; return poly; }
         /// <summary>
         /// The plate polygon placed in the world.
         /// </summary>
-        public PolygonW PLATE_GetSurface(int nodeID) { PolygonW poly = PLATE_GetSolidPolygon(nodeID); if (poly.Flag != -1) poly.Transform(NODE_GetMatrix(nodeID), 1.0); return poly; }
+        public PolygonW PLATE_GetSurface(int nodeID) { PolygonW poly = PlatePolygon(nodeID); if (poly.Flag != -1) poly.Transform(NODE_GetMatrix(nodeID), 1.0); return poly; }
         public Matrix43W PLATE_GetMatrix(int nodeID) { return NODE_GetMatrix(nodeID); }
         public Matrix43W PLATE_GetMatrix() { return NODE_GetMatrix(-1); }
         public double PLATE_GetThickness(int nodeID) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); return n == null ? 0.0 : n.mThickness; }

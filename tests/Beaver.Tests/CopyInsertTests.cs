@@ -141,8 +141,32 @@ namespace Beaver.Tests
             });
         }
 
+        // The mirror command with the parts picked and the plane x = planeX picked on the face
+        // of the last timber, its dialog's offset 0 and the answer Yes (add the mirrored
+        // copies); the copies, in the parts' order.
+        static int[] Mirror(MDIParent mdi, double planeX, int plane, params int[] parts)
+        {
+            NCTreeStructW tree = mdi.NcTree;
+            int[] before = tree.BOUGH_GetTreeIDArray(0, 10001, 10001).mArray.ToArray();
+            CmdMirror cmd = new CmdMirror(mdi, 0);
+            foreach (int id in parts)
+                mdi.D3DModelCache.boxCollection.Add(new MBaseObj(id));
+            mdi.D3DModelCache.boxCollection.Add(new MBaseObj(plane, eBoxTypes.BoxPlane) { mIdentPoint = new EqPlane(new VecXYZ(planeX / 100, 0, 0), new VecXYZ(1, 0, 0)) });
+            typeof(CmdMdiBase).GetField("mStep", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(cmd, 2);
+            cmd.OnCmdComeBack((ChildViewBase)mdi.ActiveMdiChild, cmd);
+            typeof(CmdMirror).GetMethod("InsertComponents", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(cmd, null);
+            return tree.BOUGH_GetTreeIDArray(0, 10001, 10001).mArray.Except(before).ToArray();
+        }
+
+        static double[] Axis(NCTreeStructW tree, int id)
+        {
+            XYZW p1 = new XYZW(), p2 = new XYZW();
+            tree.NODE_GetAxisPoints(id, false, p1, p2);
+            return new[] { p1.GetX(), p1.GetY(), p1.GetZ(), p2.GetX(), p2.GetY(), p2.GetZ() }.Select(v => Math.Round(v, 6)).ToArray();
+        }
+
         // job: a post at x 150 mirrored about the plane x = 305 picked on another timber's face:
-        // one copy is added, the post's, standing at x 460
+        // one copy is added, the post's, standing at x 460 from its top down
         [Fact]
         public void MirrorCopiesOnlyThePickedPartsToTheirPlace()
         {
@@ -155,20 +179,34 @@ namespace Beaver.Tests
                     int bs = mdi.project.CurrentBuildSectionID;
                     int post = Timber(tree, bs, 150, 0, 0, 150, 0, 250);
                     int wall = Timber(tree, bs, 310, -100, 0, 310, 100, 0);
-                    CmdMirror cmd = new CmdMirror(mdi, 0);
-                    mdi.D3DModelCache.boxCollection.Add(new MBaseObj(post));
-                    mdi.D3DModelCache.boxCollection.Add(new MBaseObj(wall, eBoxTypes.BoxPlane) { mIdentPoint = new EqPlane(new VecXYZ(3.05, 0, 0), new VecXYZ(1, 0, 0)) });
-                    typeof(CmdMdiBase).GetField("mStep", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(cmd, 2);
-                    cmd.OnCmdComeBack((ChildViewBase)mdi.ActiveMdiChild, cmd);
-                    // the answer Yes (add the mirrored copies) to the question that the dialog's OK asks
-                    typeof(CmdMirror).GetMethod("InsertComponents", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(cmd, null);
-                    longArrayW ids = tree.BOUGH_GetTreeIDArray(0, 10001, 10001);
-                    Assert.Equal(3, ids.Count);
-                    int copy = ids.mArray.Single(id => id != post && id != wall);
+                    int copy = Mirror(mdi, 305, wall, post).Single();
                     Matrix43W m = tree.NODE_GetMatrix(copy);
-                    Assert.Equal(new[] { 460.0, 0, 0 }, new[] { m.Get41(), m.Get42(), m.Get43() }.Select(v => Math.Round(v, 6)));
-                    Assert.Equal(1, m.Get13(), 6);
+                    Assert.Equal(new[] { 460.0, 0, 250 }, new[] { m.Get41(), m.Get42(), m.Get43() }.Select(v => Math.Round(v, 6)));
+                    Assert.Equal(-1, m.Get13(), 6);
                     Assert.Equal(bs, tree.NODE_GetParentID(copy, 1));
+                    mdi.Close();
+                }
+            });
+        }
+
+        // job: mirrored about x = 286, a rail from (190,250,112) to (260,250,112) lands from 312 to
+        // 382 (2 * 286 - 260, 2 * 286 - 190), a post from (156,200,0) to (156,200,245) at 416 from
+        // its top down
+        [Fact]
+        public void MirrorLandsRailAndPostWhereTheHandSumsSay()
+        {
+            EnumSwapTests.Within(120, () =>
+            {
+                using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    MDIParent mdi = Open(t);
+                    NCTreeStructW tree = mdi.NcTree;
+                    int bs = mdi.project.CurrentBuildSectionID;
+                    int rail = Timber(tree, bs, 190, 250, 112, 260, 250, 112);
+                    int post = Timber(tree, bs, 156, 200, 0, 156, 200, 245);
+                    int[] copies = Mirror(mdi, 286, Timber(tree, bs, 286, -100, 0, 286, 100, 0), rail, post);
+                    Assert.Equal(new[] { 312.0, 250, 112, 382, 250, 112 }, Axis(tree, copies[0]));
+                    Assert.Equal(new[] { 416.0, 200, 245, 416, 200, 0 }, Axis(tree, copies[1]));
                     mdi.Close();
                 }
             });

@@ -745,12 +745,15 @@ namespace MCppLink
             return true;
         }
 
-        public XYZW NODE_GetAxisPoint(int nodeID, bool bBegin, bool bLocal, bool withMovement)
+        /// <summary>
+        /// The far end of the component axis (bEnd), else its begin, as the callers read it.
+        /// </summary>
+        public XYZW NODE_GetAxisPoint(int nodeID, bool bEnd, bool bLocal, bool withMovement)
         {
             XYZW p1 = new XYZW(), p2 = new XYZW();
             if (m_pTree == null) return p1;
             NODE_GetAxisPoints(nodeID, bLocal, p1, p2);
-            return bBegin ? p1 : p2;
+            return bEnd ? p2 : p1;
         }
 
         /// <summary>

@@ -283,18 +283,23 @@ namespace MCppLink
 
         public static double[] Translation(double x, double y, double z) { double[] r = Identity(); r[9] = x; r[10] = y; r[11] = z; return r; }
 
+        /// <summary>
+        /// Clockwise seen from the axis' tip, as the angles of VecXYZ.ComputeRotations turn: about
+        /// Z, -90 takes X to (0,1,0); about Y, -90 takes X to (0,0,-1).
+        /// </summary>
         private static double[] Rotation(int axis, double deg)
         {
             double w = deg * Math.PI / 180.0, c = Math.Cos(w), s = Math.Sin(w);
             double[] r = Identity();
             int i = (axis + 1) % 3, j = (axis + 2) % 3;
-            r[i * 3 + i] = c; r[i * 3 + j] = s; r[j * 3 + i] = -s; r[j * 3 + j] = c;
+            r[i * 3 + i] = c; r[i * 3 + j] = -s; r[j * 3 + i] = s; r[j * 3 + j] = c;
             return r;
         }
 
         /// <summary>
-        /// The movements (1 move, 2 rotation in degrees about X, Y, Z, 3 mirror on each axis
-        /// that is not 0) in their order, then the node's matrix.
+        /// The movements (1 move, 2 rotation in degrees about X, then Y, then Z, so that the angles
+        /// VecXYZ.ComputeRotations reads from a frame turn the node into that frame, 3 mirror on
+        /// each axis that is not 0) in their order, then the node's matrix.
         /// </summary>
         public static double[] Local(NcTreeNode n)
         {

@@ -764,12 +764,15 @@ namespace MCppLink
             return true;
         }
 
-        public XYZW NODE_GetAxisPoint(int nodeID, bool bBegin, bool bLocal, bool withMovement)
+        /// <summary>
+        /// The far end of the component axis (bEnd), else its begin, as the callers read it.
+        /// </summary>
+        public XYZW NODE_GetAxisPoint(int nodeID, bool bEnd, bool bLocal, bool withMovement)
         {
             XYZW p1 = new XYZW(), p2 = new XYZW();
             if (m_pTree == null) return p1;
             NODE_GetAxisPoints(nodeID, bLocal, p1, p2);
-            return bBegin ? p1 : p2;
+            return bEnd ? p2 : p1;
         }
 
         /// <summary>
@@ -980,7 +983,7 @@ namespace MCppLink
         /// <summary>
         /// A copy of the plate polygon; Flag holds the node ID, or -1 when the node is no plate.
         /// </summary>
-        public PolygonW PLATE_GetSolidPolygon(int nodeID)
+        private PolygonW PlatePolygon(int nodeID)
         {
             PolygonW poly = new PolygonW();
             NcTreeNode n = m_pTree == null ? null : S.Get(nodeID);
@@ -997,17 +1000,19 @@ namespace MCppLink
         public PolygonW PLATE_GetPolygon() { return PLATE_GetPolygon(-1); }
         public PolygonW PLATE_GetSimplePolygon(int nodeID) { return PLATE_GetPolygon(nodeID); }
         /// <summary>
-        /// Null for a node without a plate polygon, which is what the callers test for.
+        /// Null for a node without a plate polygon, which is what the callers test for (the mirror
+        /// takes a timber by its axis, not as a plate).
         /// </summary>
-        public PolygonW PLATE_GetPolygon(int nodeID) { PolygonW poly = PLATE_GetSolidPolygon(nodeID); return poly.Flag == -1 ? null : poly; }
+        public PolygonW PLATE_GetPolygon(int nodeID) { PolygonW poly = PlatePolygon(nodeID); return poly.Flag == -1 ? null : poly; }
+        public PolygonW PLATE_GetSolidPolygon(int nodeID) { return PLATE_GetPolygon(nodeID); }
         /// <summary>
         /// The plate polygon at the height z of its own axes.
         /// </summary>
-        public PolygonW PLATE_GetAssociatedPolygon(int nodeID, double z) { PolygonW poly = PLATE_GetSolidPolygon(nodeID); for (int i = 0; i < poly.Count; i++) poly.Item(i).Z = z; return poly; }
+        public PolygonW PLATE_GetAssociatedPolygon(int nodeID, double z) { PolygonW poly = PlatePolygon(nodeID); for (int i = 0; i < poly.Count; i++) poly.Item(i).Z = z; return poly; }
         /// <summary>
         /// The plate polygon placed in the world.
         /// </summary>
-        public PolygonW PLATE_GetSurface(int nodeID) { PolygonW poly = PLATE_GetSolidPolygon(nodeID); if (poly.Flag != -1) poly.Transform(NODE_GetMatrix(nodeID), 1.0); return poly; }
+        public PolygonW PLATE_GetSurface(int nodeID) { PolygonW poly = PlatePolygon(nodeID); if (poly.Flag != -1) poly.Transform(NODE_GetMatrix(nodeID), 1.0); return poly; }
         public Matrix43W PLATE_GetMatrix(int nodeID) { return NODE_GetMatrix(nodeID); }
         public Matrix43W PLATE_GetMatrix() { return NODE_GetMatrix(-1); }
         public double PLATE_GetThickness(int nodeID) { NcTreeNode n = m_pTree == null ? null : S.Get(nodeID); return n == null ? 0.0 : n.mThickness; }

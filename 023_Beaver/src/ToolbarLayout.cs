@@ -89,7 +89,7 @@ namespace Beaver
 
         /// <summary>
         /// Performs three red/highlight cycles at 100 ms per phase, about 600 ms in total, and
-        /// blocks the calling thread for that time. The scheme changes are marshalled through
+        /// blocks the calling thread for that time. The colour changes are marshalled through
         /// Invoke, so this is meant to run off the UI thread.
         /// </summary>
         public void toolbarBlink()
@@ -99,12 +99,8 @@ namespace Beaver
                 for (int i = 0; i < 3; i++)
                 {
                     tbar.Invoke(new MethodInvoker(blinkON));
-                    // BackColor is set directly from the calling thread, unlike the Invoke'd
-                    // scheme change above it.
-                    tbar.BackColor = blinkColor;
                     Thread.Sleep(100);
                     tbar.Invoke(new MethodInvoker(blinkOFF));
-                    tbar.BackColor = highlightColor;
                     Thread.Sleep(100);
                 }
             }
@@ -120,6 +116,7 @@ namespace Beaver
             {
                 tbar.ColorScheme.BarBackground = blinkColor;
                 tbar.ColorScheme.BarBackground2 = blinkColor;
+                tbar.BackColor = blinkColor;
                 tbar.Refresh();
             }
             catch (Exception e)
@@ -134,6 +131,7 @@ namespace Beaver
             {
                 tbar.ColorScheme.BarBackground = highlightColor;
                 tbar.ColorScheme.BarBackground2 = highlightColor;
+                tbar.BackColor = highlightColor;
                 tbar.Refresh();
             }
             catch (Exception e)

@@ -1,4 +1,7 @@
+using System;
+using System.Linq;
 using System.Windows.Forms;
+using BeaverDll.Common;
 using DevComponents.DotNetBar;
 using Xunit;
 
@@ -27,6 +30,29 @@ namespace Beaver.Tests
                 Assert.True(shown > 1);
             }
             mdi.Close();
+        }
+
+        // job: a command's how-bar blinks; its blink thread changes the bar's colours through the
+        // bar's own thread only (from any other thread they raced the window's painting over
+        // its GDI+ objects and corrupted the native heap)
+        [Fact]
+        public void HowBarBlinksThroughTheBarsThread()
+        {
+            MDIParent mdi = Top2D.Open();
+            int errors = Globals.mErrorList.Count;
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                mdi.menuItemCreatePeg_Click(mdi.menuItemCreatePeg, EventArgs.Empty);
+                for (DateTime end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                    Application.DoEvents();
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+                mdi.Close();
+            }
+            Assert.DoesNotContain(Globals.mErrorList.Cast<string>().Skip(errors), e => e.Contains("Cross-thread"));
         }
     }
 }

@@ -63,15 +63,17 @@ namespace Beaver.Tests
             Globals.mStandardPath = Directory.CreateDirectory(mDir + "Standard/XmlFiles").Parent.FullName + "/";
             mdi.comData.BuildFontlist();
             System.Collections.Generic.HashSet<Form> seen = new System.Collections.Generic.HashSet<Form>();
+            System.Collections.Generic.HashSet<Form> answered = new System.Collections.Generic.HashSet<Form>();
             mTimer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
                     // answered from the dialog's own loop, so that the timer also reaches the
-                    // message boxes the answer brings up
+                    // message boxes the answer brings up; a dialog is closed only once its answer
+                    // has run (a busy machine may tick again before it does)
                     if (seen.Add(f) && mAnswer != null)
-                        f.BeginInvoke(mAnswer, f);
-                    else if (!(f is MaterialDlg.MaterialNewChange))
+                        f.BeginInvoke(new Action(() => { try { mAnswer(f); } finally { answered.Add(f); } }));
+                    else if ((mAnswer == null || answered.Contains(f)) && !(f is MaterialDlg.MaterialNewChange))
                         f.Close();
                 }
             };

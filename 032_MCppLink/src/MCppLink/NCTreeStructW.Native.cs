@@ -281,21 +281,33 @@ namespace MCppLink
 
         /// <summary>
         /// The two ends of the component axis: its origin and the point at the length "L" along
-        /// its X axis, placed by the node's parent (bLocal) or in the world.
+        /// its X axis, in the component's own axes (bLocal) or in the world.
         /// </summary>
         private static bool NODE_GetAxisPoints(CNCTreeStruct* t, int lNodeID, bool bLocal, CXYZ* p1, CXYZ* p2)
         {
             NcTreeStore s = Store(t);
             NcTreeNode n = s.Get(lNodeID);
-            if (n == null) return false;
-            double[] m = bLocal ? NcTreeStore.Local(n) : s.Global(n.mID);
+            return n != null && AxisPoints(n, bLocal ? NcTreeStore.Identity() : s.Global(n.mID), p1, p2);
+        }
+
+        /// <summary>
+        /// The axis of the current node as the placing type reads it: placed by the node's parent
+        /// (local placing) or in the world.
+        /// </summary>
+        private static bool NODE_GetAxisPoints(CNCTreeStruct* t, CXYZ* p1, CXYZ* p2)
+        {
+            NcTreeStore s = Store(t);
+            NcTreeNode n = s.Cur;
+            return n != null && AxisPoints(n, s.mLocalPlacing == true ? NcTreeStore.Local(n) : s.Global(n.mID), p1, p2);
+        }
+
+        private static bool AxisPoints(NcTreeNode n, double[] m, CXYZ* p1, CXYZ* p2)
+        {
             ParameterW l = n.Param("LX");
             SetPoint(p1, m, 0.0, 0.0, 0.0);
             SetPoint(p2, m, l == null ? 0.0 : l.dVal, 0.0, 0.0);
             return true;
         }
-
-        private static bool NODE_GetAxisPoints(CNCTreeStruct* t, CXYZ* p1, CXYZ* p2) { return NODE_GetAxisPoints(t, -1, Store(t).mLocalPlacing == true, p1, p2); }
 
         private static void SetPoint(CXYZ* p, double[] m, double x, double y, double z)
         {

@@ -191,7 +191,7 @@ namespace Beaver.Tests
 
         // job: mirrored about x = 286, a rail from (190,250,112) to (260,250,112) lands from 312 to
         // 382 (2 * 286 - 260, 2 * 286 - 190), a post from (156,200,0) to (156,200,245) at 416 from
-        // its top down
+        // its top down, a slot 10 long at X 20 on the rail on the copy from 352 to 362
         [Fact]
         public void MirrorLandsRailAndPostWhereTheHandSumsSay()
         {
@@ -204,9 +204,11 @@ namespace Beaver.Tests
                     int bs = mdi.project.CurrentBuildSectionID;
                     int rail = Timber(tree, bs, 190, 250, 112, 260, 250, 112);
                     int post = Timber(tree, bs, 156, 200, 0, 156, 200, 245);
+                    Timber(tree, rail, 20, 0, 0, 30, 0, 0);
                     int[] copies = Mirror(mdi, 286, Timber(tree, bs, 286, -100, 0, 286, 100, 0), rail, post);
                     Assert.Equal(new[] { 312.0, 250, 112, 382, 250, 112 }, Axis(tree, copies[0]));
-                    Assert.Equal(new[] { 416.0, 200, 245, 416, 200, 0 }, Axis(tree, copies[1]));
+                    Assert.Equal(new[] { 352.0, 250, 112, 362, 250, 112 }, Axis(tree, copies[1]));
+                    Assert.Equal(new[] { 416.0, 200, 245, 416, 200, 0 }, Axis(tree, copies[2]));
                     mdi.Close();
                 }
             });

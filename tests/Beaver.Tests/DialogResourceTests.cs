@@ -130,6 +130,42 @@ namespace Beaver.Tests
             Assert.Equal(180, tree.NODE_ParameterGet(groove, "L").dVal, 6);
         }
 
+        // job: the round-arch head profile (Typ 7) from its menu, depth 4, length 60, Pos X 10 (typed
+        // in mm), on a purlin 14/22 from (40,0,310) to (560,0,310) picked on its top near its end,
+        // places its unit at the length less Pos X along the purlin (520 - 10), not from the build
+        // section's origin
+        [Fact]
+        public void RoundArchHeadProfileLandsPosXBeforeThePickedEnd()
+        {
+            mAnswer = f =>
+            {
+                if (f is Forms.PurlinHeadProfileDlg)
+                {
+                    ((DevComponents.DotNetBar.Controls.CheckBoxX)f.Controls.Find("radioTyp7", true).Single()).Checked = true;
+                    Type(f, "dbDepth", "40");
+                    Type(f, "dbLength_r", "600");
+                    Type(f, "dbPosX_r", "100");
+                    Click(f, "buttonOk");
+                }
+                f.Close();
+            };
+            MDIParent mdi = Open();
+            File.Copy(Shipped + "XmlFiles/PurlinHeadProfileDlg.xml", Globals.mStandardPath + "XmlFiles/PurlinHeadProfileDlg.xml");
+            NCTreeStructW tree = mdi.NcTree;
+            tree.NODE_SetAsCurrent(mdi.project.CurrentBuildSectionID);
+            int purlin = tree.NODE_PlaceComponent("Pfette", new XYZW(40, 0, 310), new XYZW(560, 0, 310), 0, 14, 22);
+            tree.NODE_SetMachineNumber(10001);
+            mdi.project.ComputeTheModel(false);
+            mdi.menuItemPurlinHeadProfile_Click(null, null);
+            mdi.view.SetBoxElement(purlin);
+            mdi.D3DModelCache.boxCollection[0].mIdentPoint = new EqPlane(new VecXYZ(5.5, 0, 3.21), new VecXYZ(0, 0, 1));
+            Commands.Edit.CmdCreateHeadProfile cmd = mdi.commandList.OfType<Commands.Edit.CmdCreateHeadProfile>().Single();
+            cmd.OnCmdComeBack((ChildViewBase)mdi.ActiveMdiChild, cmd);
+            mdi.Close();
+            int unit = tree.NODE_GetClientIDs(purlin, int.MinValue, int.MaxValue).mArray.Single(id => tree.NODE_GetName(id) == "CNC_Rundbogen_Konkav");
+            Assert.Equal(510, tree.NODE_GetMatrix(unit).Get41() - tree.NODE_GetMatrix(purlin).Get41(), 6);
+        }
+
         // job: the tile count opens its dialog on a roof's tile surface, with the four tile types,
         // and its OK places the surface's tiles, laid between the battens at the tile width
         [Fact]

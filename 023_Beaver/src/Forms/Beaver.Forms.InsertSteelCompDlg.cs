@@ -233,7 +233,7 @@ namespace Beaver.Forms
                     if (defaultName != null)
                     {
                         int idx = FindTextItem(cmbBoxType, defaultName);
-                        if (idx > 0)
+                        if (idx >= 0)
                             mBoxItemType = idx;
                     }
 

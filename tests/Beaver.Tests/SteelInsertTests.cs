@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Beaver.Commands;
 using Beaver.Forms;
@@ -42,6 +43,8 @@ namespace Beaver.Tests
                 ComboBox size = (ComboBox)dlg.Controls.Find("cmbBoxSize", true).Single();
                 Assert.Equal(new[] { "HEA", "HEB", "IPE" }, type.Items.Cast<string>());
                 Assert.Equal("HEA", type.Text);
+                // hovering the profile box shows its second name (name2) as the tip
+                typeof(Control).GetMethod("OnMouseHover", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(type, new object[] { EventArgs.Empty });
                 Assert.Equal(new[] { "100", "120", "140", "160", "180", "200", "220", "240" }, size.Items.Cast<string>());
                 Assert.Equal("200", size.Text);
                 ((Button)dlg.Controls.Find("buttonOk", true).Single()).PerformClick();

@@ -57,8 +57,13 @@ namespace Beaver.Tests
                 typeof(Control).GetMethod("OnMouseHover", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(type, new object[] { EventArgs.Empty });
                 Assert.Equal(new[] { "100", "120", "140", "160", "180", "200", "220", "240" }, size.Items.Cast<string>());
                 Assert.Equal("200", size.Text);
+                // the OK keeps the steel's section, 0 wide and high without the kernel's steel
+                // library, as the last used size of the timbers placed after it: put back
+                double width = CmdHowInsertComponentBase.mDefaultWidth, height = CmdHowInsertComponentBase.mDefaultHeight;
                 ((Button)dlg.Controls.Find("buttonOk", true).Single()).PerformClick();
                 Application.DoEvents();
+                CmdHowInsertComponentBase.mDefaultWidth = width;
+                CmdHowInsertComponentBase.mDefaultHeight = height;
                 Assert.Empty(Globals.mErrorList.Cast<object>().Skip(errors));
                 int steel = tree.BOUGH_GetTreeIDArray(bs, int.MinValue, int.MaxValue).mArray.Single(id => tree.NODE_GetName(id) == "HEA_200");
                 Assert.Equal(bs, tree.NODE_GetParentID(steel, 1));

@@ -186,6 +186,12 @@ namespace Update
             {
                 mClientLizMan.DownloadFileCompleted -= new AsyncCompletedEventHandler(client_DownloadFileCompletedActivationToolZip);
 
+                if (e.Error != null || e.Cancelled)
+                {
+                    err.Add("Download LizMan.zip: " + (e.Error != null ? e.Error.Message : "cancelled"));
+                    return;
+                }
+
                 while (proBarWorking.Value <= 55)
                 {
                     proBarWorking.Value += 1;
@@ -265,6 +271,13 @@ namespace Update
             try
             {
                 mClient.DownloadFileCompleted -= new AsyncCompletedEventHandler(client_DownloadFileCompletedZip);
+
+                if (e.Error != null || e.Cancelled)
+                {
+                    err.Add("Download Prog.zip: " + (e.Error != null ? e.Error.Message : "cancelled"));
+                    mUpdateActivationTool = false;
+                    return;
+                }
 
                 //kill raltaLia(updater)
                 foreach (Process p in Process.GetProcessesByName("RaltaLia"))
@@ -441,6 +454,7 @@ namespace Update
                     {
                         string[] pathsVal = folder.Split('\\');
 
+                        Directory.CreateDirectory(targetPath + @"\" + pathsVal[pathsVal.Length - 1]);
                         CopyDir(folder, targetPath + @"\" + pathsVal[pathsVal.Length - 1]);
                     }
                 }

@@ -574,7 +574,7 @@ namespace BeaverRes
 			public string Error { get { return (res.GetString("Error")); } }
 			public string Err_MSG_Abr { get { return (res.GetString("Err-MSG-Abr")); } }
 
-			public string Err_MSG_BlattQ { get { return (res.GetString(" Err-MSG-BlattQ")); } }
+			public string Err_MSG_BlattQ { get { return (res.GetString("Err-MSG-BlattQ")); } }
 
 			public string Err_MSG_Pfad { get { return (res.GetString("Err-MSG-Pfad")); } }
 			public string Err_MSG_Para { get { return (res.GetString("Err-MSG-Para")); } }

@@ -182,10 +182,10 @@ namespace ZalriRio
         {
             try
             {
+                string columnname = ColumnListTable.Columns[index].ColumnName;
                 ColumnListTable.Columns.RemoveAt(index);
-                // Removes whichever style the last AddNewColumnToGrid call created, not the style
-                // at index; after earlier removals it may remove nothing.
-                ColumnListStyle.GridColumnStyles.Remove(NewColumnStyle);
+                // Removes the style whose MappingName matches the removed column's name.
+                ColumnListStyle.GridColumnStyles.Remove(ColumnListStyle.GridColumnStyles[columnname]);
             }
             catch
             {

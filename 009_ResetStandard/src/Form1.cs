@@ -46,11 +46,11 @@ namespace ResetStandard
                 RegistryKey ComputerName = regKeyLocalMachine.OpenSubKey(@"Software\CALMEVEX-Software", true);
 
                 RegistryKey ComputerName64 = regKeyLocalMachine64.OpenSubKey(@"Software\CALMEVEX-Software", true);
-                if (ComputerName == null)
+                if (ComputerName == null && ComputerName64 == null)
                 {
                     MessageBox.Show("Kein Calmevex-Program gefunden!");
                     Close();
-
+                    return;
                 }
 
                 if (ComputerName != null)
@@ -220,7 +220,7 @@ namespace ResetStandard
                             // Strips the product pattern to leave the version, e.g. "raltalia1412"
                             // minus "raltalia14" gives "12". Only 12 and 13 are offered as installed
                             // sources.
-                            string ver15 = s64[i].Replace(bpattern, "");
+                            string ver15 = s64[i].ToLower().Replace(bpattern, "");
                             int verte15 = Convert.ToInt32(ver15);
                             if (verte15 >= 12 && verte15 <= 13)
                             {
@@ -244,7 +244,7 @@ namespace ResetStandard
                     {
                         if (s[i] != cboProgs.SelectedItem.ToString())
                         {
-                            string ver15 = s[i].Replace(bpattern, "");
+                            string ver15 = s[i].ToLower().Replace(bpattern, "");
                             int verte15 = Convert.ToInt32(ver15);
                             if (verte15 >= 12 && verte15 <= 13)
                             {

@@ -56,6 +56,7 @@ namespace BeaverView3DCrtl
         private D3DSolidModel mD3DModelCache = null;
         private bool mShowContextMenu = true;
         private bool mStopRender = false;
+        private bool mRenderRecovering = false;
         private bool mIsCalledFromDormebex = false;
         private MenuItem menuItemTransparent;
         public bool mComputeBoxWithLines = false;
@@ -294,9 +295,9 @@ namespace BeaverView3DCrtl
             // every other mode.
             this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.ZEnable, !(this.mDisplayMode == eDisplayModes.DM_WIREFRAME_AND_TEXTURES));
             this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.Ambient, -1);
-            // This reads back the ZEnable value just set, so sRGB texture sampling is on exactly
-            // when depth testing is off. ZEnable 1 gives 0, and ZEnable 0 gives 1.
-            this.mDevice.SetSamplerState(0, SharpDX.Direct3D9.SamplerState.SrgbTexture, 1 - this.mDevice.GetRenderState(SharpDX.Direct3D9.RenderState.ZEnable));
+            // This uses the opposite of the ZEnable value just set, so sRGB texture sampling is on
+            // exactly when depth testing is off. ZEnable 1 gives 0, and ZEnable 0 gives 1.
+            this.mDevice.SetSamplerState(0, SharpDX.Direct3D9.SamplerState.SrgbTexture, this.mDisplayMode == eDisplayModes.DM_WIREFRAME_AND_TEXTURES ? 1 : 0);
             this.mDevice.SetSamplerState(0, SharpDX.Direct3D9.SamplerState.MagFilter, SharpDX.Direct3D9.TextureFilter.Anisotropic);
             this.mDevice.SetSamplerState(0, SharpDX.Direct3D9.SamplerState.MinFilter, SharpDX.Direct3D9.TextureFilter.Anisotropic);
             this.mDevice.SetSamplerState(0, SharpDX.Direct3D9.SamplerState.MipFilter, SharpDX.Direct3D9.TextureFilter.Linear);
@@ -317,7 +318,7 @@ namespace BeaverView3DCrtl
             SolidDevice.displayMode = this.mDisplayMode;
             this.mDevice.SetRenderState(SharpDX.Direct3D9.RenderState.ZEnable, !(this.mDisplayMode == eDisplayModes.DM_WIREFRAME_AND_TEXTURES));
             // This mirrors SetRenderStates. Both methods must keep the same ZEnable/sRGB pairing.
-            this.mDevice.SetSamplerState(0, SharpDX.Direct3D9.SamplerState.SrgbTexture, 1 - this.mDevice.GetRenderState(SharpDX.Direct3D9.RenderState.ZEnable));
+            this.mDevice.SetSamplerState(0, SharpDX.Direct3D9.SamplerState.SrgbTexture, this.mDisplayMode == eDisplayModes.DM_WIREFRAME_AND_TEXTURES ? 1 : 0);
             checkDisplayMode();
         }
 
@@ -331,6 +332,7 @@ namespace BeaverView3DCrtl
                 return;
             // Set64 in the finally block is always reached, so Set53 holds only while this frame
             // is drawn, even if drawing throws.
+            bool recovering = false;
             Control87W.Set53();
             try
             {
@@ -349,6 +351,9 @@ namespace BeaverView3DCrtl
             }
             catch
             {
+                if (this.mRenderRecovering)
+                    return;
+                this.mRenderRecovering = recovering = true;
                 this.mDevice.Dispose();
                 this.mDevice = null;
                 SolidDevice.Dispose(true);
@@ -360,13 +365,15 @@ namespace BeaverView3DCrtl
                 {
                     this.SolidDevice.CreateBoxSolidsFromModel(this.mD3DModelCache);
                     this.SolidDevice.CreateRunningObjsFromModel(this.mD3DModelCache);
-                    // This is a recursive call. If the rebuilt device fails again, the cycle
-                    // repeats.
+                    // This is a recursive call. If the rebuilt device fails again, the nested
+                    // call returns without another rebuild.
                     this.Render();
                 }
             }
             finally
             {
+                if (recovering)
+                    this.mRenderRecovering = false;
                 Control87W.Set64();
             }
         }

@@ -85,8 +85,8 @@ namespace MakroInterface
             mPlug.Raltalia.ViewModell.mParameter.mUnPickFilter = null;
 
             mPlug.Raltalia.ViewModell.mParameter.mPickTyp = ePickTypes.Part;
-            // InitEvents runs again below, so each handler is subscribed twice and fires twice per
-            // event; ResetEvents removes only one subscription each.
+            // InitEvents runs again below; it drops any earlier subscription first, so each handler
+            // fires once per event and ResetEvents removes it.
             InitEvents();
 
             mCommandText = mPlug.StringFindByKey("insertMak");
@@ -339,6 +339,9 @@ namespace MakroInterface
         {
             try
             {
+                mPlug.Raltalia.IMouseUp -= MyMouseClicks;
+                mPlug.Raltalia.IMouseMove -= OnMouseMove;
+                mPlug.Raltalia.IKeyDown -= OnKeyDown;
                 mPlug.Raltalia.IMouseUp += MyMouseClicks;
                 mPlug.Raltalia.IMouseMove += OnMouseMove;
                 mPlug.Raltalia.IKeyDown += OnKeyDown;

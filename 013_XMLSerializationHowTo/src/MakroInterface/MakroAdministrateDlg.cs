@@ -203,8 +203,7 @@ namespace MakroInterface
 						// differs from the chosen type.
 						if (!(node.Tag is NCTreeStructW))
 						{
-							if (mTree == null)
-								mTree = new NCTreeStructW();
+							mTree = new NCTreeStructW();
 							// A file that deserializes as DOCUMENT is in the old format. It is
 							// converted into a tree and the source file is deleted.
 							if (DOCUMENT.DeserializeObjekt(s) != null)
@@ -224,6 +223,7 @@ namespace MakroInterface
 								mTree.NODE_SetAsCurrent(2);
 								mTree.NODE_SetName(getName(s));
 								mTree.NODE_SetMachineNumber(80260);
+								node.Tag = mTree;
 							}
 							// Matches ".xml" anywhere in the path except at position 0. Only the
 							// node's name changes to .vma; this method writes no file.
@@ -338,6 +338,7 @@ namespace MakroInterface
 						if(!File.Exists(newPath)){
 							File.Copy(((AdvTreeNodeEventArgs)e).Node.Name,newPath);
 							File.Delete(((AdvTreeNodeEventArgs)e).Node.Name);
+							((AdvTreeNodeEventArgs)e).Node.Name = newPath;
 						}
 						else{
 							MessageBoxEx.Show(mStrMan.GetString("NameExist"));
@@ -345,15 +346,17 @@ namespace MakroInterface
 					}
 				}
 				else{
-					if(newParrent.Tag.ToString() != "D"){
+					if(newParrent.Tag.ToString() == "D"){
 						if(!Directory.Exists(newPath)){
 							if(Directory.Exists(((AdvTreeNodeEventArgs)e).Node.Name)){
 								DirectoryInfo di = new DirectoryInfo(((AdvTreeNodeEventArgs)e).Node.Name);
 								di.MoveTo(newPath);
+								rekPathSet(((AdvTreeNodeEventArgs)e).Node, ((AdvTreeNodeEventArgs)e).Node.Name, newPath);
 							}
 							else{
 								Directory.CreateDirectory(newPath);
 							}
+							((AdvTreeNodeEventArgs)e).Node.Name = newPath;
 						}
 						else{
 							MessageBoxEx.Show(mStrMan.GetString("GroupeExist"));
@@ -386,6 +389,7 @@ namespace MakroInterface
 										}
 									else{
 										Directory.Move(n.Name, newPath);
+										rekPathSet(n, n.Name, newPath);
 										}
 									AdvTListMakro.SelectedNode.Name = newPath;
 								}
@@ -398,10 +402,10 @@ namespace MakroInterface
 								if(!File.Exists(newPath)){
 									try{
 										File.Move(n.Name, newPath);
+										n.Name = newPath;
 									}
 									catch{
 										File.Delete(newPath);
-										File.Delete(n.Name);
 									}
 								}
 								else{
@@ -440,8 +444,7 @@ namespace MakroInterface
 						if(!(AdvTListMakro.SelectedNode.Tag is NCTreeStructW))
 						{
 							// An old-format file is converted and deleted. A file still named .xml
-							// is renamed to .vma on disk, but the node keeps the old name until
-							// BeforeNodeSelect.
+							// is renamed to .vma on disk, and the node takes the new name.
 							if (DOCUMENT.DeserializeObjekt(s) != null)
 							{
 								mTree = miDlg.GetTreeFromMakro(s);
@@ -452,7 +455,10 @@ namespace MakroInterface
 							{
 								mTree.LoadFromXML(s);
 								if (s.IndexOf(".xml") > 0)
+								{
 									System.IO.File.Move(s, s.Substring(0, s.Length - 4) + ".vma");
+									AdvTListMakro.SelectedNode.Name = s.Substring(0, s.Length - 4) + ".vma";
+								}
 							}
 							AdvTListMakro.SelectedNode.Tag = mTree;
 							mTree.NODE_SetAsCurrent(0);
@@ -589,7 +595,7 @@ namespace MakroInterface
 
 		private void AdvTListMakro_BeforeNodeDrop(object sender, TreeDragDropEventArgs e){
 			// Drops are allowed only onto groups.
-			if(e.NewParentNode.Tag.ToString() != "D"){
+			if(!"D".Equals(e.NewParentNode.Tag)){
 				MessageBox.Show(mStrMan.GetString("WrongTurn"), "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				e.Cancel = true;
 			}
@@ -754,7 +760,7 @@ namespace MakroInterface
 
 		private void btnUse_Click(object sender, EventArgs e)
 		{
-			if (mTree == null)
+			if (mTree == null || AdvTListMakro.SelectedNode == null || "D".Equals(AdvTListMakro.SelectedNode.Tag))
 			{
 				MessageBox.Show(mStrMan.GetString("UseAMakro"), "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
@@ -835,6 +841,19 @@ namespace MakroInterface
 			if(s[s.Length - 1] == string.Empty)
 				return s[s.Length - 2].Split('.')[0];
 			return s[s.Length - 1].Split('.')[0];
+		}
+
+		/// <summary>
+		/// Replaces the leading oldPath in the names of all nodes below n with newPath.
+		/// </summary>
+		private static void rekPathSet(Node n, string oldPath, string newPath)
+		{
+			foreach (Node node in n.Nodes)
+			{
+				if (node.Name != null && node.Name.StartsWith(oldPath))
+					node.Name = newPath + node.Name.Substring(oldPath.Length);
+				rekPathSet(node, oldPath, newPath);
+			}
 		}
 
 		/// <summary>

@@ -184,8 +184,9 @@ namespace MakroInterface
 						MessageBoxEx.Show(mStrMan.GetString("MacroImported"));
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                BeaverDll.Common.Globals.AddError(ex);
             }
         }
 
@@ -584,9 +585,17 @@ namespace MakroInterface
                                     }
                                     else if (macroSlide != null)
                                     {
-                                        // The nested slide is indexed with the outer model-section
-                                        // index i, not the slide-object index l.
-                                        pol = macroSlide.OBJECTS[i] as CNOI_BasisPolyhedron3D;
+                                        // Every polyhedron of the nested slide is read.
+                                        foreach (CNOI_Model slideObj in macroSlide.OBJECTS)
+                                        {
+                                            CNOI_BasisPolyhedron3D slidePol = slideObj as CNOI_BasisPolyhedron3D;
+                                            CNOI_GeoPolyhedron3D xslidePol = slidePol != null ? slidePol.GEOMETRY.Item as CNOI_GeoPolyhedron3D : null;
+                                            if (xslidePol != null)
+                                            {
+                                                c = getColorFromStyle(slidePol.COMMON_STYLE);
+                                                readPoly(xslidePol, c, docMakro.Texture);
+                                            }
+                                        }
                                     }
                                     if (pol != null)
                                     {

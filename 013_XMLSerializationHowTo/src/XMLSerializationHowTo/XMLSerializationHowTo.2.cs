@@ -559,7 +559,7 @@ namespace XMLSerializationHowTo {
         
         private int layerOfLengthBarsTopField;
         
-        [System.Xml.Serialization.XmlArrayItemAttribute(typeof(SHORT), IsNullable=false)]
+        [System.Xml.Serialization.XmlArrayItemAttribute(typeof(SHORT[]), IsNullable=false)]
         public SHORT[][] GIRDER_DISTANCES {
             get {
                 return this.gIRDER_DISTANCESField;

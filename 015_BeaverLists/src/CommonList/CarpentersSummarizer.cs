@@ -39,11 +39,13 @@ namespace BeaverLists.CommonList
 		
 		/// <summary>
 		/// The row type of the first row picks the branch, and every row is then cast to that type.
-		/// Mixed tables throw. An empty table throws at Rows[0], because this method has no catch.
+		/// Mixed tables throw. An empty table gives an empty summary.
 		/// </summary>
 		public static ISummarizer getMaterialSummarizer(System.Data.DataTable dataTable, int decimalPoints)
 		{
             ISummarizer summarizer = new CarpentersSummarizer();
+            if (dataTable.Rows.Count == 0)
+                return summarizer;
             if (dataTable.Rows[0] is TimberRow)
             {
                 foreach (TimberRow currentRow in dataTable.Rows)

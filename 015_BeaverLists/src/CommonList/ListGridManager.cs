@@ -23,14 +23,14 @@ namespace BeaverLists.CommonList {
 
     public static int GetLastDataRowIndex( C1FlexGrid grid ) {
       try {
-        // Row Rows.Fixed itself is never visited because the loop stops above it, so a data row
-        // right below the header is not found.
-        for ( int i = grid.Rows.Count - 1; i > grid.Rows.Fixed; --i ) {
+        // The loop goes down to row Rows.Fixed itself, so a data row right below the header is
+        // found too.
+        for ( int i = grid.Rows.Count - 1; i >= grid.Rows.Fixed; --i ) {
           // return first occurance of a valid grid row
           if ( grid.Rows[i].UserData is TagObject )
             return i;
         }
-        // -1 means no row below the first data position carries a TagObject.
+        // -1 means no row from the first data position on carries a TagObject.
         return -1;
       } catch ( Exception ex ) {
         ListError.AddErrorToList( ex );
@@ -717,9 +717,9 @@ namespace BeaverLists.CommonList {
             if ( rw1.Caption == materialCaption ) {
               for ( ; i < grid.Rows.Count; ++i ) {
                 rw1 = grid.Rows[i];
-                // Material cells are compared as objects with ==, so equal text held in two
-                // different string objects does not match.
-                if ( rw1["Material"] == rw["Material"] ) {
+                // Material cells are compared by value, so equal text held in two different
+                // string objects matches.
+                if ( object.Equals( rw1["Material"], rw["Material"] ) ) {
                   if ( rw1["Apert"] != null && rw1["Apert"].ToString() != "" ) {
                     rw1["Apert"] = double.Parse( rw1["Apert"].ToString() ) + double.Parse( rw["Apert"].ToString() );
                     break;
@@ -734,7 +734,7 @@ namespace BeaverLists.CommonList {
             if ( rw1.Caption == subtotalCaption && !hasfoundSub ) {
               for ( ; i < grid.Rows.Count; ++i ) {
                 rw1 = grid.Rows[i];
-                if ( rw1["Material"] == rw["Material"] ) {
+                if ( object.Equals( rw1["Material"], rw["Material"] ) ) {
                   if ( rw1["Apert"] != null && rw1["Apert"].ToString() != "" ) {
                     rw1["Apert"] = double.Parse( rw1["Apert"].ToString() ) + double.Parse( rw["Apert"].ToString() );
                     break;
@@ -2029,8 +2029,8 @@ namespace BeaverLists.CommonList {
         double lfmVal = 0.0;
         double volVal = 0.0;
         double areaVal = 0.0;
-        // The values are calculated from the template row, not the new row.
-        if ( !CalculateRowVolAreaAndLfm87( grid, rw,
+        // The values are calculated from the new row.
+        if ( !CalculateRowVolAreaAndLfm87( grid, theRow,
                                           ref volVal, ref areaVal, ref lfmVal, defs.XmlMan.StrMan ) ) {
           return false;
         }
@@ -3274,8 +3274,8 @@ namespace BeaverLists.CommonList {
       Row rw1 = flexGrid.Rows.Add();
       foreach ( string colIndexer in indexerOfSummary ) {
         double measure = GetUnitDoubleFactorFromGridColumn( flexGrid, colIndexer );
-        // The unit factor is computed but not applied; the values are only rounded.
-        rw1[colIndexer] = Math.Round( summerizer.getValue( colIndexer ), decimalPoints );
+        // The unit factor is applied and the values are rounded.
+        rw1[colIndexer] = Math.Round( summerizer.getValue( colIndexer ) * measure, decimalPoints );
       }
       rw1.UserData = new CarpentersSummaryRenderer();
       rw1.StyleNew.BackColor = Color.Wheat;

@@ -568,7 +568,7 @@ namespace BeaverLists.CommonList
                         if (grid.Rows[index][0] != null)
                         {
                             val = grid.Rows[index][0].ToString();
-                            if (val == defs.XmlMan.StrMan.FindStringByKey(Listhelper.ColIndexerTotal) + ":")
+                            if (val.TrimEnd() == defs.XmlMan.StrMan.FindStringByKey(Listhelper.ColIndexerTotal) + ":")
                             {
                                 totCol = index;
                             }
@@ -881,7 +881,7 @@ namespace BeaverLists.CommonList
                             // An empty label cell skips the rest of this row's checks.
                             if (val == "") continue;
 
-                            if (val == defs.XmlMan.StrMan.FindStringByKey(Listhelper.ColIndexerTotal) + ":")
+                            if (val.TrimEnd() == defs.XmlMan.StrMan.FindStringByKey(Listhelper.ColIndexerTotal) + ":")
                             {
                                 applyIndex = index;
                             }
@@ -1040,12 +1040,12 @@ namespace BeaverLists.CommonList
                         // per-material sums below.
                         if (ListGridManager.CalculateRowVolThreeDArea(grid, aRow, ref rowVolAscMtr, ref rowRngAscMtr, ref rowAreaAscMtr,ref rowCnt,ref rowAperAscMtr, defs.XmlMan.StrMan))
                         {
-                            // The grand total adds the values as the calculator returns them. The
-                            // per-material sums use the same values multiplied by rowCnt.
-                            allThreeObj.mdVal1 += lfm = rowVolAscMtr;
-                            allThreeObj.mdVal2 += area = rowRngAscMtr;
-                            allThreeObj.mdVal3 += volume = rowAreaAscMtr;
-                            allThreeObj.mdTag += aperture = rowAperAscMtr;
+                            // The grand total and the per-material sums both use the values
+                            // multiplied by rowCnt.
+                            allThreeObj.mdVal1 += (lfm = rowVolAscMtr) * rowCnt;
+                            allThreeObj.mdVal2 += (area = rowRngAscMtr) * rowCnt;
+                            allThreeObj.mdVal3 += (volume = rowAreaAscMtr) * rowCnt;
+                            allThreeObj.mdTag += (aperture = rowAperAscMtr) * rowCnt;
 
                             // For example, a net area of 2.5 with a count of 3 adds 7.5 to its
                             // material.
@@ -1155,16 +1155,16 @@ namespace BeaverLists.CommonList
                                     ThreeDoublesObject threeObj = pair.mValueObj as ThreeDoublesObject;
                                     if (threeObj != null)
                                     {
-                                        threeObj.mdVal1 += rowAreaAscMtr * rowCnt;
+                                        threeObj.mdVal1 += rowVolAscMtr * rowCnt;
                                         threeObj.mdVal2 += rowRngAscMtr * rowCnt;
-                                        threeObj.mdVal3 += rowVolAscMtr * rowCnt;
+                                        threeObj.mdVal3 += rowAreaAscMtr * rowCnt;
                                         threeObj.mdTag += rowAperAscMtr * rowCnt;
                                     }
                                     else continue;//not further
                                 }
                                 else
                                 {
-                                    ThreeDoublesObject threeObj = new ThreeDoublesObject(rowAreaAscMtr * rowCnt, rowRngAscMtr * rowCnt, rowVolAscMtr * rowCnt);
+                                    ThreeDoublesObject threeObj = new ThreeDoublesObject(rowVolAscMtr * rowCnt, rowRngAscMtr * rowCnt, rowAreaAscMtr * rowCnt);
                                     threeObj.mdTag = rowAperAscMtr * rowCnt;
                                     subMatColl.Add(new KeyValuePair_(material, threeObj));
                                 }
@@ -1175,7 +1175,7 @@ namespace BeaverLists.CommonList
                         if (grid[index, 0] != null)
                         {
                             val = grid[index, 0].ToString();
-                            if (val == defs.XmlMan.StrMan.FindStringByKey(Listhelper.ColIndexerTotal) + ":")
+                            if (val.TrimEnd() == defs.XmlMan.StrMan.FindStringByKey(Listhelper.ColIndexerTotal) + ":")
                             {
                                 // Only the aperture cell of an existing total row is refreshed
                                 // here. Its other cells keep their values.

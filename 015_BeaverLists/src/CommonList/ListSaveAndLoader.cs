@@ -75,7 +75,7 @@ namespace BeaverLists.CommonList
                 // from WriteProjInfoPart reach the file only through this save.
                 doc.Save(this.mFileName);
 
-                return false;
+                return true;
             }
             catch (Exception e)
             {
@@ -316,7 +316,8 @@ namespace BeaverLists.CommonList
                                                 m.Position = 0;
                                                 using (GZipStream g = new GZipStream(m, CompressionMode.Decompress))
                                                 {
-                                                    g.Read(img, 0, img.Length);
+                                                    int total = 0, n;
+                                                    while (total < img.Length && (n = g.Read(img, total, img.Length - total)) > 0) total += n;
                                                 }
                                                 pic = Image.FromStream(new MemoryStream(img));
                                             }

@@ -99,6 +99,7 @@ namespace BeaverLists.CommonList
         public bool BeginnOptimizationProcess87(C1FlexGrid grid)
         {
             mFinalOptimizedCollection = null;
+            mTakenFromStock = null;
             try
             {
                 if (mProj == null || mProj.StringMan == null)
@@ -168,17 +169,6 @@ namespace BeaverLists.CommonList
 
                             mMaterial = row["Material"].ToString();
 
-                            // When not listing by materials, material is blanked on the row so
-                            // that parts of every material group together. The original is written
-                            // back only when a new entry is added.
-                            if (!mProj.ProjectInfo.mbListByMats)
-                            {
-                                //not listed by materials: store a blank material while optimizing, the original is kept
-                                origMaterial = mMaterial;
-                                row["Material"] = " ";
-                                mMaterial = " ";
-                            }
-
                             if (helpString != null)
                             {
                                 if (bUseStock)
@@ -192,12 +182,25 @@ namespace BeaverLists.CommonList
                                     }
                                 }
 
+                                // When not listing by materials, material is blanked on the row so
+                                // that parts of every material group together. The original is written
+                                // back once the row's data has been read.
+                                if (!mProj.ProjectInfo.mbListByMats)
+                                {
+                                    //not listed by materials: store a blank material while optimizing, the original is kept
+                                    origMaterial = mMaterial;
+                                    row["Material"] = " ";
+                                    mMaterial = " ";
+                                }
+
                                 RowDataCollection rowDataColl;
                                 // Parts whose optimization setting is "None" are ordered as they
                                 // are, with equal rows merged by count.
                                 if (helpString == sMan.FindStringByKey("None"))
                                 {
                                     RowData rdSrc = new RowData(row, mProj.ProjDefaults.DecimalPoints, mFacCmWid, mFacCmHi, mFacCmLen);
+                                    if (!mProj.ProjectInfo.mbListByMats)
+                                        row["Material"] = origMaterial;
                                     if (bUseStock)
                                     {
                                         int iRestPcs = iPieces - iStockPcs;
@@ -234,6 +237,8 @@ namespace BeaverLists.CommonList
                                     if (rowDataColl != null)
                                     {
                                         RowData rdSrc = new RowData(row, mProj.ProjDefaults.DecimalPoints, mFacCmWid, mFacCmHi, mFacCmLen);
+                                        if (!mProj.ProjectInfo.mbListByMats)
+                                            row["Material"] = origMaterial;
                                         if (bUseStock)
                                         {
                                             int iRestPcs = rdSrc.MyCount - iStockPcs;
@@ -326,7 +331,7 @@ namespace BeaverLists.CommonList
                     return false;
 
                 //foreach row in grid, take row.data (tagobject) for id and tree number
-                for (int i = mRefGrid.Rows.Fixed + 1; i < mRefGrid.Rows.Count; i++)
+                for (int i = mRefGrid.Rows.Fixed; i < mRefGrid.Rows.Count; i++)
                 {
                     Row row = mRefGrid.Rows[i];
                     if (row != null && row.UserData != null)
@@ -975,7 +980,7 @@ namespace BeaverLists.CommonList
             if (coll == null || coll.Count < 1)
                 return;
 
-            if (mOptiGrid == null || mOptiGrid.Rows.Count <= mOptiGrid.Rows.Fixed)
+            if (mOptiGrid == null)
                 return;
 
             try
@@ -1104,7 +1109,7 @@ namespace BeaverLists.CommonList
                                 double roundLen = pv.RoundLen(orderLen);
                                 if (Math.Abs(roundLen - orderLen) > 0.0001)
                                 {
-                                    newRemains = roundLen - orderLen;
+                                    newRemains += roundLen - orderLen;
                                 }
                                 orderLen = roundLen;
                             }
@@ -1334,9 +1339,11 @@ namespace BeaverLists.CommonList
                 for (int i = 0; i < newList.Count; i++)
                 {
                     RowDataCollectionEx helper = newList[i];
+                    if (pv.mName != helper.mProfName)
+                        pv = new ProfileVal(helper.mProfName, mXMan);
                     // Remnants larger than the max blend are cut off the ordered length instead of
-                    // being kept. A max blend of zero turns this off. pv is the last profile
-                    // loaded, so the same limit applies to every bar.
+                    // being kept. A max blend of zero turns this off. Each bar uses the limit of
+                    // its own profile.
                     if (pv.mdMaxBlend != 0.0 && helper.mdRemaining > pv.mdMaxBlend)
                     {
                         helper.mdMyLen -= helper.mdRemaining;

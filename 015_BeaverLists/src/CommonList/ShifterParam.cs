@@ -130,6 +130,7 @@ namespace BeaverLists.CommonList
                 }
 				mdPartLenTopL = edgeFromOrgTopL.Dir.Length(); 
 				mdPartLenTopR = edgeFromOrgTopR.Dir.Length();                 
+				mTree.NODE_SetAsCurrent(partID);
 				int layer = mTree.NODE_GetLayerNumber();
 				mLayer = mTreeMan.GetLayerName(layer);
 				return true;
@@ -198,7 +199,7 @@ namespace BeaverLists.CommonList
 								mOffSetEave.Y = dYi * 0.01; 
 								CalculateScetchAndMaschineAngles(dYi, dWin, dNei, cut.sizeY,false/*atEave*/);
 							}
-							else if (!bHasCut1)
+							else if (relType <= 0 && !bHasCut1)
 							{
 								bHasCut1 = true;//First Cut
 								mOffSetRidge.X = dXt * 0.01;

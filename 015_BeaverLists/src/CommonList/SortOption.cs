@@ -34,9 +34,9 @@ namespace BeaverLists.CommonList
         {
             SortOption clone = new SortOption(parentPro);
 
-            // The clone shares the same column list instance, so column changes on either object
-            // show in both. The sort order is not copied.
-            clone.mColIndx = mColIndx;
+            // The clone gets its own copy of the column list, so column changes on either object
+            // stay separate. The sort order is not copied.
+            clone.mColIndx = new List<string>(mColIndx);
             clone.mTyp = mTyp;
 
             return clone;

@@ -408,9 +408,8 @@ namespace BeaverLists.CommonList
         {
             try
             {
-                // This uses the matrix of whatever node is current, not vergeId. The caller must
-                // leave the verge node current. IsVergeLeft_OrVergeToEave does not reset it after
-                // building FormularCut objects.
+                // The verge node is made current first, so its own matrix is used.
+                if (!mTree.NODE_SetAsCurrent(vergeId)) return false;
                 Matrix43W matrixW = mTree.NODE_GetCurrentMatrix();
                 if (matrixW == null) return false;
                 Matrix43 matrix = new Matrix43(matrixW);
@@ -443,13 +442,12 @@ namespace BeaverLists.CommonList
             {
                 // if 1st AND 2nd board is present and brett-grat correction ON, then correct formular direction
                 bool bCorrFormDir = false;
-                // bCorrFormDir is also set when the tree query returns null, not only when some
-                // 80118 nodes are found.
+                // bCorrFormDir is set only when some 80118 nodes are found.
                 int vergeSurfaceID = mTree.NODE_FindParent(vergeId, 80201, 80201);
                 if(vergeSurfaceID > 0)
                 {
                     longArrayW ar = mTree.BOUGH_GetTreeIDArray(vergeSurfaceID, 80118, 80118);
-                    bCorrFormDir = ar == null || ar.Count > 0;
+                    bCorrFormDir = ar != null && ar.Count > 0;
                 }
                 
                 eVergeTyp retVal = eVergeTyp.error;
@@ -1194,6 +1192,8 @@ namespace BeaverLists.CommonList
                     Matrix43W wMatrixInv = mTree.NODE_GetCurrentMatrixInv(); // kb ohne dreh und parrallelverschiebung
                     int parentID = mTree.NODE_GetParentID();
                     longArrayW idAr = mTree.BOUGH_GetTreeIDArray(parentID, 10010, 10010); // zugehörigen Doppelkehlsparren suchen
+                    if (idAr == null)
+                        continue;
                     Matrix43 mInvertTmp = new Matrix43(wMatrixInv);
                     for (int ii = 0; ii < idAr.Count; ii++)
                     {
@@ -1270,13 +1270,13 @@ namespace BeaverLists.CommonList
 
                     int partPlane = mTree.NODE_FindParent(surfIDs.ItemVal(i), 80004, 80004);
                     int partialSide = mTree.NODE_FindParent(partPlane, 80004, 80004);
-                    // Only the first client of each kind is used. If partialSide has no 80202 or
-                    // 83000 client, ItemVal(0) fails and the whole method returns 0.
+                    // Only the first client of each kind is used. A kind without a client adds no
+                    // beams.
                     longArrayW idsBshamFill = mTree.NODE_GetClientIDs(partialSide, 80202, 80202); // teilsicht
                     longArrayW idsBsham = mTree.NODE_GetClientIDs(partialSide, 83000, 83000);
 
-                    longArrayW idArFlat = mTree.BOUGH_GetTreeIDArray(idsBshamFill.ItemVal(0), 10006, 10027); // zugehörigen flacheisen search
-                    longArrayW idArBsham = mTree.BOUGH_GetTreeIDArray(idsBsham.ItemVal(0), 10006, 10027);
+                    longArrayW idArFlat = (idsBshamFill != null && idsBshamFill.Count > 0) ? mTree.BOUGH_GetTreeIDArray(idsBshamFill.ItemVal(0), 10006, 10027) : new longArrayW(); // zugehörigen flacheisen search
+                    longArrayW idArBsham = (idsBsham != null && idsBsham.Count > 0) ? mTree.BOUGH_GetTreeIDArray(idsBsham.ItemVal(0), 10006, 10027) : new longArrayW();
 
                     Matrix43 mInvertTmp = new Matrix43(wMatrixInv);
                     for (int ii = 0; ii < idArFlat.Count; ii++)

@@ -314,7 +314,7 @@ namespace BeaverLists.CommonList
                         mOffSetEave.Y = horiNei * 0.01;
                         mScetchAngleEave = for_partWitdh;
                     }
-                    else if (!hasCutAStreet)
+                    else if (isEave <= 0 && !hasCutAStreet)
                     {
                         hasCutAStreet = true;
                         mOffSetRidge.X = vertNei * 0.01;

@@ -87,9 +87,9 @@ namespace BeaverLists.CommonList
 
 			try
 			{
-                // This always writes to the defaults file, even for an instance that was loaded
-                // from the stock file.
-                string pathToXml = GetPathToXml();
+                // This writes to the file this instance was loaded from, the defaults file or
+                // the stock file.
+                string pathToXml = GetPathToXml(mbFromDefaults);
                 if (pathToXml.Length < 1)
                 {
                     return false;

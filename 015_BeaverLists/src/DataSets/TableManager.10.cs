@@ -156,7 +156,7 @@ namespace BeaverLists.DataSets
 						{
 							material = mTreeMan.GetAttString(id.mVal, "ma");
 						}
-						if (material == "" && !mProject.ProjectInfo.mWasTreeDArea && !availableMaterials.Contains(material))
+						if (material == "" && !mProject.ProjectInfo.mWasTreeDArea && availableMaterials != null && availableMaterials.Count > 0 && !availableMaterials.Contains(material))
 						{
 							availableMaterials.Add(material);
 						}
@@ -506,8 +506,8 @@ namespace BeaverLists.DataSets
 									longArrayW treeIds = new longArrayW();
 									treeIds.Add(4005);
 									holeIDs = ncTree.BOUGH_GetTreeIDArray(id.mVal, treeIds);
-									nodeCnt = holeIDs.Count;
-									if (nodeCnt > 0)
+									nodeCnt += holeIDs.Count;
+									if (holeIDs.Count > 0)
 									{
 										double tmpMinusA = setMinusApetureAndApertureInAreaListRowGetMinus(tmprow, holeIDs, id.mVal, tmppolies[0], out newpolies);
 										if (tmpMinusA != 0)

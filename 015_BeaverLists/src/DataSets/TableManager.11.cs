@@ -183,8 +183,8 @@ namespace BeaverLists.DataSets
 
             Brush whi = new SolidBrush(Color.White);
 
-            // A frame with zero width or height makes the factor infinite and the bitmap size
-            // invalid.
+            // A frame with zero width or height makes that factor infinite. When both are zero,
+            // the scale falls back to 1 so the bitmap is only the margin.
             double boxX = polyPicture[0].Get_Xmax() - polyPicture[0].Get_Xmin();
             double boxY = polyPicture[0].Get_Ymax() - polyPicture[0].Get_Ymin();
             // The smaller factor is used for both axes, so the picture keeps its aspect ratio and
@@ -192,6 +192,8 @@ namespace BeaverLists.DataSets
             // so the scale is 0.5 and the image is 500 x 50 plus an 8 px margin (16 px in mode 5).
             double xfak = 500 / boxX;
             double yfak = 100 / boxY;
+            if (boxX == 0 && boxY == 0)
+                xfak = yfak = 1;
             Bitmap target = null;
             if (xfak < yfak)
                 target = (f == 5) ? new Bitmap((int)(boxX * xfak) + 16, (int)(boxY * xfak) + 16) : new Bitmap((int)(boxX * xfak) + 8, (int)(boxY * xfak) + 8);
@@ -264,7 +266,7 @@ namespace BeaverLists.DataSets
                 }
 
                 //Pfeil zeichnen
-                if (polyCurve.Count > 0)
+                if (polyCurve.Count > 1)
                 {
                     //Haupllinie malen
                     gr.DrawCurve(aktPen, polyCurve.ToArray());
@@ -415,9 +417,9 @@ namespace BeaverLists.DataSets
                                         if (dxTest > 0.01 || dyTest > 0.01)
                                         {
                                             same = false;
-                                            // A size mismatch also breaks out of the whole search
-                                            // over partIds, not just this candidate.
-                                            break;
+                                            // A size mismatch skips only this candidate, and the
+                                            // search over partIds goes on.
+                                            continue;
                                         }
                                     }
                                     if (same)
@@ -683,9 +685,9 @@ namespace BeaverLists.DataSets
                             point2 = mirroredPoly.Item(i - 1);
                             forward = mirroredPoly.Item(i + 1);
                         }
-                        // In mode 6 only 10512 polygons get angles. The f == 2 and f == 7 branches
-                        // inside cannot be reached here.
-                        if (f != 6)
+                        // In mode 6 only 10512 polygons get angles, in mode 2 only 83010 polygons,
+                        // and in mode 7 every polygon.
+                        if (f != 6 && f != 2 && f != 7)
                         {
                             drawAngels(point, point2, forward, xfak, yfak, gr, myPen2, dblue, ft, true);
                         }

@@ -174,7 +174,7 @@ namespace BeaverLists.DataSets
                             VecXYZ v2 = RxPit.MultPoint(new XYZW(m.Get41(), m.Get42(), m.Get43()));
 
                             poly.Translate(v2.X - 0.5 * diam
-                                            , v2.Y + diam * 3 + R);
+                                            , v2.Y + R);
                         }
 
                         row.ApertureCnt += 1;

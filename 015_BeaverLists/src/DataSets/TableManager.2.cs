@@ -874,7 +874,7 @@ namespace BeaverLists.DataSets
                      insSqmWall = 0.0;
 
                   // A negative index means the name held no number, and the wall number defaults
-                  // to 1. Otherwise the name part is kept, and a non-empty WandNr attribute
+                  // to 1. Otherwise the name part is kept, and a numeric WandNr attribute
                   // replaces the number.
                   int helpNumIndex = BeaverLists.CommonList.Listhelper.SplitWallNameAndNumber(strName, ref s);
 
@@ -887,9 +887,10 @@ namespace BeaverLists.DataSets
                      if (str != null && str.Length > 0)
                      {
                         str = str.Trim();
-                        // int.Parse throws on a WandNr that is not numeric; this ends the whole
-                        // table in the catch below, which returns null.
-                        helpNumIndex = int.Parse(str);
+                        // A WandNr that is not numeric keeps the number taken from the name.
+                        int wandNr;
+                        if (int.TryParse(str, out wandNr))
+                           helpNumIndex = wandNr;
                      }
                   }
 

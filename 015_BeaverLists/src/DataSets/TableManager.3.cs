@@ -761,6 +761,7 @@ namespace BeaverLists.DataSets
                         continue;
 
                     sil =0;
+                    curTyp = "";
                     AttributeW aw = tree.NODE_AttribGet("TypName");
 
                     if (aw != null)
@@ -827,7 +828,7 @@ namespace BeaverLists.DataSets
 								PolygonW polyW = tmp[iPoly][0] as PolygonW;
 								if(polyW == null)
 								{
-									if(tmp[iPoly][0] is LineXY)
+									if(tmp[iPoly][0] is LineXY && bmpTester != null)
 									{
 										LineXY l = tmp[iPoly][0] as LineXY;
 										//draw the pictures
@@ -944,7 +945,7 @@ namespace BeaverLists.DataSets
 							}
 
                             // A sketch viewed from the inside is mirrored horizontally.
-                            if(mProject.ProjDefaults.WindowOrDoorViewInside)
+                            if(mProject.ProjDefaults.WindowOrDoorViewInside && bmpTester != null)
                             {
                                 bmpTester.RotateFlip(RotateFlipType.RotateNoneFlipX);
                             }

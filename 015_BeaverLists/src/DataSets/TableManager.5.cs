@@ -252,6 +252,7 @@ namespace BeaverLists.DataSets
 
 							// Nicht verglaste Fenster nicht am Seitenbruch             
 							HasSidebreak = false;
+							sightRoof = 0.0;
 							// This goes two levels up to the node whose 80201 children carry the
 							// side plates. The eaves-break attribute is read on those children as
 							// a "true"/"false" string, and bool.Parse throws on any other text.

@@ -278,7 +278,7 @@ namespace BeaverLists.DataSets
                             machineNumber != 40003 &&
                             machineNumber != 40004 &&
                             machineNumber != 40006 &&
-                            machineNumber != 40008 && cntClients > 0)
+                            machineNumber != 40008 && cntClients > 0 && polyList.Count > 0)
                         {
                             List<PolygonW> list = null;
                             delta = setMinusApetureAndApertureInThreeDAreaRowGetMinus(row, cntClients, threeDPartID.mVal,
@@ -308,8 +308,8 @@ namespace BeaverLists.DataSets
                                 longArrayW numbers2 = new longArrayW();
                                 numbers2.Add(4005);
                                 ids = mTree.BOUGH_GetTreeIDArray(threeDPartID.mVal, numbers2);
-                                cntClients = ids.Count;
-                                if (cntClients > 0)
+                                cntClients += ids.Count;
+                                if (ids.Count > 0)
                                 {
                                     double del =
                                         setMinusApetureAndApertureInThreeDAreaRowGetMinus
@@ -664,7 +664,7 @@ namespace BeaverLists.DataSets
                 Matrix43 invMat = new Matrix43(mTree.PLATE_GetMatrix(threeDPartID)).Invert();
                 Matrix43W rM = mTree.NODE_GetMatrix(id);
                 VecXYZ pos = invMat.MultPoint(new XYZW(rM.Get41(), rM.Get42(), rM.Get43()));
-                poly.Translate(pos.X - d_2, pos.Y + d * 3 + d_2);
+                poly.Translate(pos.X - d_2, pos.Y + d_2);
             }
 
             row.ApertureCnt++;

@@ -164,7 +164,7 @@ namespace BeaverLists.DataSets
                                     VecXYZ pos90005 = invert90001.MultPoint(new XYZW(m90005.Get41(), m90005.Get42(), m90005.Get43()));
 
                                     PolygonW pol = origTree.PLATE_GetPolygon();
-                                    if (machNum == 450)
+                                    if (pol == null)
                                     { // NKOKU
                                         double diameter = origTree.NODE_ParameterGet("D").dVal;
                                         pol = new PolygonW();
@@ -212,7 +212,7 @@ namespace BeaverLists.DataSets
                                         {
                                             pol.Add(new PolyPointW(radWall + w.X, -radWall + w.Y, 0));
                                         }
-                                        pol.Translate(pos90005.X - radWall, pos90005.Y + diameter * 3 + radWall);
+                                        pol.Translate(pos90005.X - radWall, pos90005.Y + radWall);
                                     }
 
                                     edges.Add(pol);

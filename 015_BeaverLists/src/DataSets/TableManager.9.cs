@@ -96,7 +96,7 @@ namespace BeaverLists.DataSets {
                     // to 0 relative to alpha2; otherwise it walks from 0 up to degTemp relative to
                     // alpha.
                     bool deg2Smaller = alpha >= 0 && (!rechts) && groesser || alpha < 0 && (rechts || groesser);
-                    double degAktuell = degTemp;
+                    double degAktuell = deg2Smaller ? degTemp : 0;
                     double degFaktor = 5.0;
                     double offStep = 1;
                     bool degOutOfBounds = false;

@@ -420,7 +420,7 @@ namespace BeaverLists.DataSets
 
                                                 longArrayW IDArMat = tree.BOUGH_GetTreeIDArray(oBGid.mVal, MachNo);
 
-                                                if (IDArMat != null)
+                                                if (IDArMat != null && IDArMat.Count > 0)
                                                 {
                                                     // The material comes from the first child with the
                                                     // matching machine number.
@@ -433,7 +433,7 @@ namespace BeaverLists.DataSets
                                                         // second child onward until a non-empty material is
                                                         // found.
                                                         int ii = 1;
-                                                        while (row.Material == "")
+                                                        while (row.Material == "" && ii < IDArMat.Count)
                                                         {
                                                             row.Material = mTreeMan.GetNodeMaterial(IDArMat.ItemVal(ii));
                                                             ii++;

@@ -208,7 +208,7 @@ namespace BeaverLists.ListExports
                     // Entries with the same start row as the entry before them are dropped, so no
                     // range is summed twice. The caller's list is changed in place.
                     if (sum[k][0] == sum[(k - 1)][0])
-                        sum.RemoveAt(k);
+                        sum.RemoveAt(k--);
                 }
                 string sSumIF = "=SUM(";
                 for (int k = 0; k < sum.Count; k++)

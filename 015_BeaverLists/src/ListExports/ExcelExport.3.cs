@@ -172,7 +172,7 @@ namespace BeaverLists.ListExports
                     int[] asum = sum[i];
                     // Each entry is {first row, row count} of a block to skip, e.g. {20, 3} skips
                     // rows 20 to 23. If a block starts exactly at start, no segment is written,
-                    // but start is not advanced past that block either.
+                    // and start moves on past that block.
                     if (start != asum[0])
                     {
                         // A segment runs from start to the row before the next excluded block;
@@ -194,6 +194,8 @@ namespace BeaverLists.ListExports
                         if ((i + 1) < sum.Count)
                             ergebnis += ",";
                     }
+                    else
+                        start = asum[0] + asum[1];
                 }
                 ergebnis += ")";
 

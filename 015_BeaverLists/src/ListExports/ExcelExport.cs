@@ -709,9 +709,6 @@ namespace BeaverLists.ListExports
                         {
                             colorSwitch = false;
                         }
-                        // Rows past the grid's row count stop the loop, because start also counts
-                        // the header rows before the grid.
-                        if (start > gridColl[idxGrid].Rows.Count) break;
                         Excel.Range rowRange = mExcelSheet.Range[mExcelSheet.Cells[start, mFixedCols + 1], mExcelSheet.Cells[start, mAnzColumns]];
                         //Colorsettings for every second line of the details
                         if ((start - fixedRows - 1) % 2 == 0)
@@ -897,6 +894,8 @@ namespace BeaverLists.ListExports
                                                         nameCols[yy] = ExcelCols[sumColIdxs[yy] - 1];
                                                     }
                                                 }
+                                                if (prodColIdx > col.Index + 1)
+                                                    prodColIdx--;
                                             }
                                             eqSubtrahend--;
                                         }
@@ -1026,10 +1025,9 @@ namespace BeaverLists.ListExports
                                                 //Sums for Materialslist:
                                                 intObj materialSumFormula = row.UserData as intObj;
                                                 range = mExcelSheet.Range[mExcelSheet.Cells[start, col.Index + eqSubtrahend], mExcelSheet.Cells[start, col.Index + eqSubtrahend]];
-                                                // range.FormulaLocal is given the number format
-                                                // string here; all branches below that write a
-                                                // formula overwrite it.
-                                                range.FormulaLocal = mStandardSumFormula;
+                                                // The cell is given the number format here; the
+                                                // branches below write the formula or the value.
+                                                range.NumberFormatLocal = mStandardSumFormula;
                                                 if (typeEnum == eListTypes.carpenter || typeEnum == eListTypes.threeDArea)
                                                 {
                                                     if (col.Name == "RngMtrSmall" || col.Name == "Volume" || col.Name == "Area")
@@ -1068,7 +1066,7 @@ namespace BeaverLists.ListExports
                                                         mExcelSheet.Cells[start, col.Index + eqSubtrahend] = formula;
                                                         // After a subtotal the next block starts two rows
                                                         // further on, skipping the sum row itself.
-                                                        if (row.Index > endSumCol)
+                                                        if (start - 1 > endSumCol)
                                                             startSumCol = (endSumCol + 2);
                                                     }
                                                     //case subtotalrow
@@ -1196,6 +1194,11 @@ namespace BeaverLists.ListExports
                                                             range.Borders.Color = Color.FromArgb(mProjekt.ProjDefaults.mExcelSettings.SumColor);
                                                             range.Interior.Color = Color.FromArgb(mProjekt.ProjDefaults.mExcelSettings.SumColor);
                                                         }
+                                                    }
+                                                    else
+                                                    {
+                                                        rowColIsIntObj = false;
+                                                        formula = gridColl[idxGrid].GetData(row.Index, col.Name).ToString();
                                                     }
                                                 }
                                                 else if (typeEnum == eListTypes.shifters || typeEnum == eListTypes.wallComp)

@@ -579,9 +579,9 @@ namespace BeaverLists.ListExports
 					cV.mNothing.mdVol += timb.Vol;
 					cV.mNothing.mdLfm += timb.Length;
 
-					// In the eNothing group only 10010 counts as collar, while the other groups
-					// also count 10013; the group totals are not built by the same rule.
-					if(timb.MachNo == 10010)//ucolllar
+					// In the eNothing group both 10010 and 10013 count as collar, as in the other
+					// groups; the group totals are built by the same rule.
+					if(timb.MachNo == 10010 || timb.MachNo == 10013)//ucolllar
 						cV.mNothing.mdCollarLen += timb.Length;
                     if (timb.MachNo == 10040)//parapet hintel
 						cV.mNothing.mdParapetHintelLen += timb.Length;

@@ -321,8 +321,8 @@ namespace BeaverLists.ListForms
                 }
 
                 // The board totals are rebuilt from scratch from every board-tagged grid row. If
-                // no such row is left, mAllBoards keeps its previous table and the board grid is
-                // refilled from that.
+                // no such row is left, mAllBoards becomes empty and the board grid shows no
+                // totals.
                 Timbers.DoublesDataTable tableBoards = new Timbers.DoublesDataTable();
                 foreach (C1.Win.C1FlexGrid.Row r in mC1FlexGrid.Rows)
                 {
@@ -332,7 +332,7 @@ namespace BeaverLists.ListForms
                         if (flexType != null && flexType.isBoard) FillBoardSumTable(tableBoards, r);
                     }
                 }
-                if (tableBoards.Rows.Count > 0) mAllBoards = tableBoards;
+                mAllBoards = tableBoards;
                 FillBoardSumGrid();
             }
             catch (Exception exc)
@@ -1459,6 +1459,7 @@ namespace BeaverLists.ListForms
             {
                 if (mBaseDataTable == null || mBaseDataTable.Rows.Count < 1)
                 {
+                    mAllBoards = null;
                     return DeaktivateGridWithDefaultRow(mC1FlexGrid);
                 }
                 CommonList.ListDefaults defs = mProject.ProjDefaults;
@@ -1622,9 +1623,9 @@ namespace BeaverLists.ListForms
                 mC1FlexGrid.Rows.Add();
                 AutoSizeAllGridColumns(mC1FlexGrid, true);
 
-                // The board table replaces mAllBoards only when it has rows. An empty run keeps
-                // the older totals.
-                if (tableBoards.Rows.Count > 0) mAllBoards = tableBoards;
+                // The board table always replaces mAllBoards. An empty run clears the older
+                // totals.
+                mAllBoards = tableBoards;
 
                 return true;
             }
@@ -2528,10 +2529,11 @@ namespace BeaverLists.ListForms
 
         private void mC1FlexGrid_SelChange(object sender, EventArgs e)
         {
-            if (mC1FlexGrid.RowSel < 1) return;
+            C1FlexGrid grid = sender as C1FlexGrid ?? mC1FlexGrid;
+            if (grid.RowSel < 1) return;
             try
             {
-                CommonList.TagObject selRoot = mC1FlexGrid.Rows[mC1FlexGrid.Selection.r1].UserData as CommonList.TagObject;
+                CommonList.TagObject selRoot = grid.Rows[grid.Selection.r1].UserData as CommonList.TagObject;
                 List<int> pickedObjIDs = new List<int>();
                 if (selRoot != null)
                     foreach (int lDbID in selRoot.mIDs)
@@ -2540,11 +2542,11 @@ namespace BeaverLists.ListForms
                 // The first selected row is read even when it is a fixed row. Later rows count
                 // only when they lie below the fixed rows. All tree ids are passed on to HiTim for
                 // highlighting.
-                for (int rowCnt = mC1FlexGrid.Selection.r1 + 1; rowCnt <= mC1FlexGrid.Selection.r2; rowCnt++)
+                for (int rowCnt = grid.Selection.r1 + 1; rowCnt <= grid.Selection.r2; rowCnt++)
                 {
-                    if (rowCnt > mC1FlexGrid.Rows.Fixed)
+                    if (rowCnt > grid.Rows.Fixed)
                     {
-                        CommonList.TagObject rowRoot = mC1FlexGrid.Rows[rowCnt].UserData as CommonList.TagObject;
+                        CommonList.TagObject rowRoot = grid.Rows[rowCnt].UserData as CommonList.TagObject;
                         if (rowRoot != null)
                             foreach (int lDbID in rowRoot.mIDs)
                                 pickedObjIDs.Add(lDbID);

@@ -190,7 +190,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
 		//***************************************************************************
 		protected virtual void btnOK_Click(object sender, System.EventArgs e)
 		{
-			this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.Close();           
 		}
         //***************************************************************************

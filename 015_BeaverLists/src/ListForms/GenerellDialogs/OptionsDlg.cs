@@ -1329,8 +1329,8 @@ namespace BeaverLists.ListForms.GenerellDialogs
 		}
 		/// <summary>
 		/// Re-applies the saved selection. In layer mode the top-level nodes are layers and are
-		/// matched directly. Otherwise, within each storey, checking stops at the first section
-		/// found in the saved ids.
+		/// matched directly. Otherwise every section found in the saved ids is checked, and the
+		/// tree view checks a storey when any of its sections is.
 		/// </summary>
 		bool CheckTreeViewFromProject()
 		{
@@ -1356,8 +1356,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
 					{
 						if (subNode.Tag == null)
 							continue;
-						if (this.CheckNode(subNode, bldSecCol, (int)subNode.Tag) == true)
-							break;
+						this.CheckNode(subNode, bldSecCol, (int)subNode.Tag);
 					}
 
 				}
@@ -1405,24 +1404,19 @@ namespace BeaverLists.ListForms.GenerellDialogs
 		}
 
 		/// <summary>
-		/// The node is first cleared, then checked when id is in col. Its parent mirrors the
-		/// result, so a parent visited through several children ends up with the state of the last
-		/// one checked.
+		/// The node is first cleared, then checked when id is in col. The parent is left to the
+		/// tree view, which checks it while any of its children is checked.
 		/// </summary>
 		bool CheckNode(TreeNode nd, intCollection col, int id)
 		{
 			try
 			{
 				nd.Checked = false;
-				if (nd.Parent != null)
-					nd.Parent.Checked = nd.Checked;
 				foreach (intObj obj in col)
 				{
 					if (obj.mVal == id)
 					{
 						nd.Checked = true;
-						if (nd.Parent != null)
-							nd.Parent.Checked = nd.Checked;
 						return true;
 					}
 				}
@@ -3288,6 +3282,22 @@ namespace BeaverLists.ListForms.GenerellDialogs
 
 				}
 				longArrayW ids = new longArrayW();
+				if (this.checkBoxLayers.Checked == true)
+				{
+					List<int> layNums = new List<int>();
+					foreach (TreeNode layNode in this.treeViewProject.Nodes)
+					{
+						if (layNode.Checked == true && layNode.Tag != null)
+							layNums.Add((int)layNode.Tag);
+					}
+					longArrayW layIDs = this.mProj.TheTree.BOUGH_GetTreeIDArray(0, Listhelper.IntCollectionToArrayW(mProj.ProjDefaults.XmlMan.StandardMachineNumbersTimbers));
+					for (int k = 0; layIDs != null && k < layIDs.Count; k++)
+					{
+						int layID = layIDs.ItemVal(k);
+						if (this.mProj.TheTree.NODE_SetAsCurrent(layID) && layNums.Contains(this.mProj.TheTree.NODE_GetLayerNumber()))
+							ids.Add(layID);
+					}
+				}
 				foreach (TreeNode node in this.treeViewProject.Nodes)
 				{
 					if (node.Checked == true)

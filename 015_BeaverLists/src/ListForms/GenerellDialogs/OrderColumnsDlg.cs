@@ -148,14 +148,15 @@ namespace BeaverLists.ListForms.GenerellDialogs
             // ColumnsCaptions.
             if (mDefsObj.BoardHeaders != null)
             {
+                str = Convert.ToString(mDefsObj.BoardHeaders[mOldIndex]);
                 mDefsObj.BoardHeaders.RemoveAt(mOldIndex);
                 if (mOldIndex < e.InsertPosition)
                 {
-                    mDefsObj.BoardHeaders.Insert(e.InsertPosition, e.Node.Text);
+                    mDefsObj.BoardHeaders.Insert(e.InsertPosition, str);
                 }
                 else
                 {
-                    mDefsObj.BoardHeaders.Insert(e.InsertPosition + 1, e.Node.Text);
+                    mDefsObj.BoardHeaders.Insert(e.InsertPosition + 1, str);
                 }
             }
             if (mDefsObj.ColumnsVisible != null)

@@ -891,6 +891,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
                 // cmbBoxSubTable_SelectedIndexChanged forwards to it. listSender tells a sub-table
                 // change apart from a list-type change.
                 bool listSender = (sender.Equals(cmbBoxSubTable));
+                int prevSubIdx = mCurrentSubIdx;
                 // An unchanged list-type index returns at once, so setting SelectedIndex back to
                 // mCurrentListIdx further down does not run the load again.
                 if (cmbBoxListType.SelectedIndex == mCurrentListIdx && !listSender)
@@ -925,6 +926,11 @@ namespace BeaverLists.ListForms.GenerellDialogs
                         // loading again.
                         default:
                             mSaveDlg = false;
+                            if (listSender)
+                            {
+                                mCurrentSubIdx = prevSubIdx;
+                                cmbBoxSubTable.SelectedIndex = prevSubIdx;
+                            }
                             cmbBoxListType.SelectedIndex = mCurrentListIdx;
                             return;
                     }
@@ -1369,6 +1375,7 @@ namespace BeaverLists.ListForms.GenerellDialogs
                 // The whole dialog stays disabled until processPaintEXE_Exited runs. If the Exited
                 // handler is never attached, the dialog stays disabled.
                 this.Enabled = false;
+                processPaintEXE.SynchronizingObject = this;
                 processPaintEXE.EnableRaisingEvents = true;
                 processPaintEXE.Exited += new EventHandler(processPaintEXE_Exited);
             }
@@ -1383,8 +1390,8 @@ namespace BeaverLists.ListForms.GenerellDialogs
         }
 
         /// <summary>
-        /// Exited is raised on a thread-pool thread, because no SynchronizingObject is set on the
-        /// process. The form and picture box are therefore touched from outside the UI thread here.
+        /// Exited is raised on the UI thread, because the form is set as SynchronizingObject of the
+        /// process. The form and picture box are therefore touched from the UI thread here.
         /// </summary>
         private void processPaintEXE_Exited(object sender, EventArgs e)
         {

@@ -956,7 +956,8 @@ namespace BeaverLists.ListForms.Optimize
 			{
 				theChkBox.Checked = true;
 
-				this.checkBx_Full_Half_Click(theChkBox, null);
+				checkBxFull.Checked = theChkBox.Equals(checkBxFull);
+				checkBxHalf.Checked = !checkBxFull.Checked;
 			}
 
 			theRButton.PerformClick();
@@ -1326,6 +1327,9 @@ namespace BeaverLists.ListForms.Optimize
 
 		private void dbAddition_Leave(object sender, System.EventArgs e)
 		{
+			if(mCurrentProfile == null)
+				return;
+
 			mCurrentProfile.mdAddition = dbAddition.dValue;
 		}
 

@@ -492,15 +492,19 @@ namespace BeaverLists.ListForms.Optimize
 				// and the dialog ends with Cancel.
 				if(mXman != null &&  mUnits != null)
 				{
-					mXman.DeleteNodeChilds("stock", "pce");
+					RowData[] newRows = new RowData[mC1FlexGrid.Rows.Count - mC1FlexGrid.Rows.Fixed];
 					for(int i = mC1FlexGrid.Rows.Fixed; i < mC1FlexGrid.Rows.Count; ++i)
 					{
 						Row tmpRow = mC1FlexGrid.Rows[i];
-						RowData  rData = new RowData(mProj, new object[] {
+						newRows[i - mC1FlexGrid.Rows.Fixed] = new RowData(mProj, new object[] {
 							tmpRow[0], tmpRow[1], 
 							(Double)tmpRow[2] * ListDefaults.CreateFactorFromUnitForCm(mUnits[2]), 
 							(Double)tmpRow[3] * ListDefaults.CreateFactorFromUnitForCm(mUnits[3]), 
 							(Double)tmpRow[4] * ListDefaults.CreateFactorFromUnitForCm(mUnits[4]), tmpRow[5]});
+					}
+					mXman.DeleteNodeChilds("stock", "pce");
+					foreach(RowData rData in newRows)
+					{
 						rData.AddNewNodeToStock(mXman);
 					}
 

@@ -170,6 +170,7 @@ namespace BeaverLists.ListForms
 			if(mItem == this.menuItemInsertLine)
 			{
 				InsertNewRow(this.grid.Selection.r1);
+				return;
 			}
 			else
 			{
@@ -339,7 +340,11 @@ namespace BeaverLists.ListForms
                 bool ok = ListGridManager.InsertLineToGrid(grid, (CommonList.eListTypes)grid.Tag, mProject);
 				
                 if(!ok)
+				{
+					this.SetGridEditEvents(true);
+					TopMost = true;
 					return;
+				}
 
 				this.SetGridEditEvents(true);
 
@@ -394,6 +399,10 @@ namespace BeaverLists.ListForms
 		/// </summary>
 		private void mC1FlexGrid_BeforeEdit(object sender, RowColEventArgs e)
 		{
+            grid = mC1FlexGrid;
+            if (!this.mC1FlexGrid.ContainsFocus)
+                grid = mC1FlexGridLen;
+
 			try
 			{
 				if(grid[e.Row,2] != grid[e.Row,3] && !grid[e.Row,1].ToString().Contains(mStrMan.FindStringByKey("subTotal")) && !grid[e.Row,1].ToString().Contains(mStrMan.FindStringByKey("Total")))
@@ -572,15 +581,16 @@ namespace BeaverLists.ListForms
 			}
 			else if(e.Button == tbBtnDeleteAt)
 			{
-				// Uses mListType, the type of the table filled last, for whichever grid is active.
-				ListGridManager.RemoveLineFromGrid(grid, this.mListType, this.mStrMan);
-				if(this.mListType == CommonList.eListTypes.sawList)
+				// Uses the list type stored in the Tag of the active grid.
+				CommonList.eListTypes listType = (CommonList.eListTypes)grid.Tag;
+				ListGridManager.RemoveLineFromGrid(grid, listType, this.mStrMan);
+				if(listType == CommonList.eListTypes.sawList)
 					ListGridManager.CreateGidSumSawlist87(grid, mStrMan);
-				else if((int)this.mListType == 0 ||
-						this.mListType == CommonList.eListTypes.threeDArea)
-					ListGridManager.CreateSumX(grid,grid.Selection.r1, this.mListType, mProject.ProjDefaults, false, mStrMan);
+				else if((int)listType == 0 ||
+						listType == CommonList.eListTypes.threeDArea)
+					ListGridManager.CreateSumX(grid,grid.Selection.r1, listType, mProject.ProjDefaults, false, mStrMan);
 				else 
-					ListGridManager.CreateSumX(grid, grid.Selection.r1, this.mListType, mProject.ProjDefaults, false, mStrMan);
+					ListGridManager.CreateSumX(grid, grid.Selection.r1, listType, mProject.ProjDefaults, false, mStrMan);
 
 			}
 			else if(e.Button == tbBtnInsertAt)
@@ -621,7 +631,7 @@ namespace BeaverLists.ListForms
 					return;
 				}
 
-				ListGridManager.CreateSumX(grid, anfang+1, this.mListType, mProject.ProjDefaults, false, mStrMan);
+				ListGridManager.CreateSumX(grid, anfang+1, (CommonList.eListTypes)grid.Tag, mProject.ProjDefaults, false, mStrMan);
 			}
 			else if(e.Button == tbBtnInsertEnd)
 			{
@@ -1247,8 +1257,7 @@ namespace BeaverLists.ListForms
 				if(mBaseDataTable.Rows.Count <1)
 					return DeaktivateGridWithDefaultRow(this.mC1FlexGrid);
 
-				// mListType is left at the type of the table filled last, and toolbar delete uses
-				// it.
+				// mListType is left at the type of the table filled last.
 				mListType = CommonList.eListTypes.roofArea;
 				ListDefaults mDefaults = this.mProject.ProjDefaults;
 
@@ -1798,14 +1807,15 @@ namespace BeaverLists.ListForms
             // Delete removes a row only in edit mode, when the tooltip reads "stopEdit".
             if (e.KeyCode == Keys.Delete && tbBtnDisCon.ToolTipText == mStrMan.FindStringByKey("stopEdit"))
             {
-                ListGridManager.RemoveLineFromGrid(grid, mListType, mStrMan);
-                if (mListType == CommonList.eListTypes.sawList)
+                CommonList.eListTypes listType = (CommonList.eListTypes)grid.Tag;
+                ListGridManager.RemoveLineFromGrid(grid, listType, mStrMan);
+                if (listType == CommonList.eListTypes.sawList)
                     ListGridManager.CreateGidSumSawlist87(grid, mStrMan);
-                else if ((int)mListType == 0 ||
-                        mListType == CommonList.eListTypes.threeDArea)
-                    ListGridManager.CreateSumX(grid, grid.Selection.r1, mListType, mProject.ProjDefaults, false, mStrMan);
+                else if ((int)listType == 0 ||
+                        listType == CommonList.eListTypes.threeDArea)
+                    ListGridManager.CreateSumX(grid, grid.Selection.r1, listType, mProject.ProjDefaults, false, mStrMan);
                 else
-                    ListGridManager.CreateSumX(grid, grid.Selection.r1, mListType, mProject.ProjDefaults, false, mStrMan);
+                    ListGridManager.CreateSumX(grid, grid.Selection.r1, listType, mProject.ProjDefaults, false, mStrMan);
 
             }
         }

@@ -371,9 +371,9 @@ namespace BeaverLists.ListForms
 						}
 						AddHeaderRowToFlexGrid(mC1FlexGrid, wallRow.Storey, eCreateTypes.storey, false);
 						// The tile name for the header is taken from the first tree ID found under
-						// this section; the lookup assumes at least one entry exists.
+						// this section; with none found the header gets no tile name.
 						MCppLink.longArrayW arrayNums = this.mProject.TheTree.BOUGH_GetTreeIDArray(wallRow.BSecID, (int)eAttribTypes.atRoofTile, (int)eAttribTypes.atRoofTile);
-						String ruftilName = this.mProject.TheTree.NODE_AttribGet("TileName", arrayNums.ItemVal(0));
+						String ruftilName = arrayNums.Count > 0 ? this.mProject.TheTree.NODE_AttribGet("TileName", arrayNums.ItemVal(0)) : null;
 						AddHeaderRowToFlexGrid(mC1FlexGrid, wallRow.BuildSec, eCreateTypes.buildSec, ruftilName, false);
 						visibleTreeStory = 1;
 						
@@ -392,7 +392,7 @@ namespace BeaverLists.ListForms
 					if (buildSecID != wallRow.BSecID)
 					{
 						MCppLink.longArrayW arrayNums = this.mProject.TheTree.BOUGH_GetTreeIDArray(wallRow.BSecID, (int)eAttribTypes.atCoverRad, (int)eAttribTypes.atCoverRad);
-						String ruftilName = this.mProject.TheTree.NODE_AttribGet("TileName", arrayNums.ItemVal(0));
+						String ruftilName = arrayNums.Count > 0 ? this.mProject.TheTree.NODE_AttribGet("TileName", arrayNums.ItemVal(0)) : null;
 						AddHeaderRowToFlexGrid(mC1FlexGrid, wallRow.BuildSec, eCreateTypes.buildSec, ruftilName, false);
 						buildSecID = wallRow.BSecID;
 						visibleTreeStory++;

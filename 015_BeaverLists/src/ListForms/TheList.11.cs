@@ -120,11 +120,11 @@ namespace BeaverLists.ListForms
                         }
 
                         AddHeaderRowToFlexGrid(mC1FlexGrid, wlRow.Storey, eCreateTypes.storey, false);
-                        // The first section of a storey looks up its tile node with 41010, while
-                        // later sections of the same storey use 80513. Both take the first
-                        // returned ID without checking that the array has any entries.
-                        longArrayW bougIDs = mProject.TheTree.BOUGH_GetTreeIDArray(wlRow.BSecID, 41010, 41010);
-                        string tileName = mProject.TheTree.NODE_AttribGet("TileName", bougIDs.ItemVal(0));
+                        // The first section of a storey looks up its tile node with 80513, like
+                        // later sections of the same storey. Both take the first
+                        // returned ID; a section without one gets no tile name.
+                        longArrayW bougIDs = mProject.TheTree.BOUGH_GetTreeIDArray(wlRow.BSecID, 80513, 80513);
+                        string tileName = bougIDs.Count > 0 ? mProject.TheTree.NODE_AttribGet("TileName", bougIDs.ItemVal(0)) : null;
                         AddHeaderRowToFlexGrid(mC1FlexGrid, wlRow.BuildSec, eCreateTypes.buildSec, tileName, false);
                         numStoryTiles = 1;
                         lastStoryNumber = wlRow.StryID;
@@ -140,7 +140,7 @@ namespace BeaverLists.ListForms
                     if (lastBuildSecNumber != wlRow.BSecID)
                     {
                         longArrayW bougIDs = mProject.TheTree.BOUGH_GetTreeIDArray(wlRow.BSecID, 80513, 80513);
-                        string tileName = mProject.TheTree.NODE_AttribGet("TileName", bougIDs.ItemVal(0));
+                        string tileName = bougIDs.Count > 0 ? mProject.TheTree.NODE_AttribGet("TileName", bougIDs.ItemVal(0)) : null;
                         AddHeaderRowToFlexGrid(mC1FlexGrid, wlRow.BuildSec, eCreateTypes.buildSec, tileName, false);
                         lastBuildSecNumber = wlRow.BSecID;
                         numStoryTiles++;

@@ -310,13 +310,12 @@ namespace BeaverLists.ListForms
                                                     g.DrawPolygon(blkPen, ptArr);
                                                 }
 
-                                                if (centers.Count > 0)
+                                                if (centers.Count > 1)
                                                 {
                                                     // The path starts with a 5-unit circle and ends with
-                                                    // an arrowhead. This code needs at least two named
-                                                    // segments, because centers[Count - 2] is read. With
-                                                    // only one, the exception is swallowed by the
-                                                    // per-cell catch and the cell stays empty.
+                                                    // an arrowhead. It is drawn only when there are at
+                                                    // least two named segments, because centers[Count - 2]
+                                                    // is read.
                                                     g.DrawCurve(blkPen, centers.ToArray());
                                                     g.DrawEllipse(blkPen, centers[0].X - 2.5f, centers[0].Y - 2.5f, 5, 5);
 
@@ -326,10 +325,8 @@ namespace BeaverLists.ListForms
                                                     // When the last two centers are nearly vertical, the
                                                     // arrow points up or down by comparing their Y
                                                     // values. Otherwise it points left or right. The
-                                                    // 0.001 test is on the signed difference, so any
-                                                    // last point to the left of sec also lands in this
-                                                    // branch.
-                                                    if ((last.X - sec.X) < 0.001)
+                                                    // 0.001 test is on the absolute difference.
+                                                    if (Math.Abs(last.X - sec.X) < 0.001)
                                                     {
                                                         if (last.Y < sec.Y)
                                                         {

@@ -95,7 +95,7 @@ namespace BeaverLists.ListForms
                             }
 
                             // Zeilen mit anderen Materialien entfernen
-                            while (mC1FlexGrid.Rows[i].Style != null)
+                            while (i < mC1FlexGrid.Rows.Count && mC1FlexGrid.Rows[i].Style != null && mC1FlexGrid.Rows[i].Caption != txtSum)
                             {
                                 // All consecutive sum rows of the old block are removed before the
                                 // new ones are inserted. Without this, each recalculation would
@@ -186,7 +186,7 @@ namespace BeaverLists.ListForms
                     if (mC1FlexGrid.Rows[i].Style != null)
                     {
                         // aber erst mal alle alte Summen weg machen
-                        while (mC1FlexGrid.Rows[i].Style != null)
+                        while (i < mC1FlexGrid.Rows.Count && mC1FlexGrid.Rows[i].Style != null)
                         {
                             // Removing the old grand total and the material sums prevents
                             // duplicates when the method runs again.

@@ -133,12 +133,11 @@ namespace BeaverLists.ListForms
                                         mC1FlexGrid[i, "Circumf"] = double.Parse(mC1FlexGrid[i, "Circumf"].ToString()) + double.Parse(mC1FlexGrid[mC1FlexGrid.Selection.r1, "Circumf"].ToString());
                                         mC1FlexGrid[i, "Apert"] = double.Parse(mC1FlexGrid[i, "Apert"].ToString()) + double.Parse(mC1FlexGrid[mC1FlexGrid.Selection.r1, "Apert"].ToString());
 
-                                        // For cover lists this compares the text of wall-only
-                                        // columns with "0". The row is removed only when all seven
-                                        // read as exactly "0", so "0.0" or an empty cell keeps it.
-                                        if (mC1FlexGrid[i, "ApertWin"].ToString() == "0" && mC1FlexGrid[i, "ApertDoor"].ToString() == "0" && mC1FlexGrid[i, "BRTFL"].ToString() == "0"
-                                            && mC1FlexGrid[i, "InsulAreaShort"].ToString() == "0" && mC1FlexGrid[i, "WinFlashShort"].ToString() == "0" && mC1FlexGrid[i, "DoorFlashShort"].ToString() == "0"
-                                            && mC1FlexGrid[i, "NETFL"].ToString() == "0")
+                                        // As in the branch below, the cover columns are compared
+                                        // as numbers, and the row is removed when all six are 0.
+                                        if (double.Parse(mC1FlexGrid[i, "InsulVolShort"].ToString()) == 0 && double.Parse(mC1FlexGrid[i, "Circumf"].ToString()) == 0 && double.Parse(mC1FlexGrid[i, "BRTFL"].ToString()) == 0
+                                            && double.Parse(mC1FlexGrid[i, "InsulAreaShort"].ToString()) == 0 && double.Parse(mC1FlexGrid[i, "Apert"].ToString()) == 0
+                                            && double.Parse(mC1FlexGrid[i, "NETFL"].ToString()) == 0)
                                         {
                                             Row br = mC1FlexGrid.Rows[i];
 
@@ -200,9 +199,9 @@ namespace BeaverLists.ListForms
                                     mC1FlexGrid[i, "Circumf"] = double.Parse(mC1FlexGrid[i, "Circumf"].ToString()) + double.Parse(mC1FlexGrid[mC1FlexGrid.Selection.r1, "Circumf"].ToString());
                                     mC1FlexGrid[i, "Apert"] = double.Parse(mC1FlexGrid[i, "Apert"].ToString()) + double.Parse(mC1FlexGrid[mC1FlexGrid.Selection.r1, "Apert"].ToString());
 
-                                    if (mC1FlexGrid[i, "ApertWin"].ToString() == "0" && mC1FlexGrid[i, "ApertDoor"].ToString() == "0" && mC1FlexGrid[i, "BRTFL"].ToString() == "0"
-                                            && mC1FlexGrid[i, "InsulAreaShort"].ToString() == "0" && mC1FlexGrid[i, "WinFlashShort"].ToString() == "0" && mC1FlexGrid[i, "DoorFlashShort"].ToString() == "0"
-                                            && mC1FlexGrid[i, "NETFL"].ToString() == "0")
+                                    if (double.Parse(mC1FlexGrid[i, "InsulVolShort"].ToString()) == 0 && double.Parse(mC1FlexGrid[i, "Circumf"].ToString()) == 0 && double.Parse(mC1FlexGrid[i, "BRTFL"].ToString()) == 0
+                                            && double.Parse(mC1FlexGrid[i, "InsulAreaShort"].ToString()) == 0 && double.Parse(mC1FlexGrid[i, "Apert"].ToString()) == 0
+                                            && double.Parse(mC1FlexGrid[i, "NETFL"].ToString()) == 0)
                                     {
                                         Row br = mC1FlexGrid.Rows[i];
 

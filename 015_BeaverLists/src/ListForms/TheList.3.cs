@@ -617,7 +617,7 @@ namespace BeaverLists.ListForms
                                 default:
                                     // The second member of a pair is skipped when its first member
                                     // is hidden.
-                                    if (assi == 4 || assi == 5 || assi == 6 || assi == 10)
+                                    if (assi == 4 || assi == 6 || assi == 8 || assi == 10)
                                     {
                                         if (gph.mPrintColumnVisible[assi - 1].mVal != 1)
                                         {
@@ -809,7 +809,7 @@ namespace BeaverLists.ListForms
                                 default:
                                     // The second member of a pair is skipped when its first member
                                     // is hidden.
-                                    if (assi == 5 || assi == 6 || assi == 7)
+                                    if (assi == 5 || assi == 7 || assi == 9)
                                     {
                                         if (gph.mPrintColumnVisible[assi - 1].mVal != 1)
                                         {

@@ -64,7 +64,7 @@ namespace BeaverLists.ListForms
             try 
             {
                 SetTitle();
-                List<eListTypes> listTypes = new List<eListTypes> { eListTypes.sawList, eListTypes.fittings, eListTypes.roofTiles, eListTypes.shifters, eListTypes.wallComp };
+                List<eListTypes> listTypes = new List<eListTypes> { eListTypes.fittings, eListTypes.roofTiles, eListTypes.shifters, eListTypes.wallComp };
 
                 // These types start with sums unchecked but still selectable, and both sort
                 // buttons are disabled.
@@ -84,7 +84,7 @@ namespace BeaverLists.ListForms
                 }
                 else
                 {
-                    // All other types show the tolerance and offcut fields. Of these, only
+                    // All other types show the tolerance and offcut fields. Of these, only sawList,
                     // threeDArea, wallList and coverList take the sums setting from the project.
                     SetTolAndOffCutVisible(true);
                     if (mListType == eListTypes.sawList || mListType == eListTypes.threeDArea || mListType == eListTypes.wallList || mListType == eListTypes.coverList)

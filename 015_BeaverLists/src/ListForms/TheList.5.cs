@@ -22,9 +22,8 @@ namespace BeaverLists.ListForms
 		{
 			try
 			{
-				// TopMost stays off while the grid is edited. An early return leaves it off and
-				// also leaves the grid edit events disabled, because only the success path turns
-				// them back on.
+				// TopMost stays off while the grid is edited. A return before the grid edit events
+				// are disabled leaves it off; later early returns turn both back on.
 				base.TopMost = false;
 				// Fixed header rows cannot be copied.
 				if (index < mC1FlexGrid.Rows.Fixed)
@@ -33,6 +32,7 @@ namespace BeaverLists.ListForms
 				}
 				SetGridEditEvents(false);
 				mC1FlexGrid.Select(index, 0);
+				bool keyChecked = false;
 				try
 				{
 					// Each list type has its own key column. A row whose key cell is empty is not
@@ -62,14 +62,25 @@ namespace BeaverLists.ListForms
 					{
 						return;
 					}
+					keyChecked = true;
 				}
 				catch (Exception)
 				{
 					return;
 				}
+				finally
+				{
+					if (!keyChecked)
+					{
+						SetGridEditEvents(true);
+						base.TopMost = true;
+					}
+				}
 				// When the insert is refused, none of the summary rows below are touched.
 				if (!ListGridManager.InsertLineToGrid(mC1FlexGrid, mListType, mProject))
 				{
+					SetGridEditEvents(true);
+					base.TopMost = true;
 					return;
 				}
 				mC1FlexGrid.AutoSizeRows();
@@ -137,8 +148,8 @@ namespace BeaverLists.ListForms
 									// something like 1E-16 and the row would never compare equal
 									// to zero.
 									mC1FlexGrid[sumRow, "Amount"] = Math.Round(double.Parse(mC1FlexGrid[sumRow, "Amount"].ToString()) + double.Parse(newRow["Amount"].ToString()), int.Parse(numUpDownDecimals.Value.ToString()));
-									// In the subtotal a single column reaching zero removes the
-									// row. The total below needs all three columns to be zero.
+									// As in the total below, the subtotal row is removed only
+									// when all three columns are zero.
 									if (double.Parse(mC1FlexGrid[sumRow, "Amount"].ToString()) == 0.0)
 									{
 										removeRow = true;
@@ -160,7 +171,7 @@ namespace BeaverLists.ListForms
 										removeRow = true;
 									}
 								}
-								if (removeRow)
+								if (removeRow && Convert.ToDouble(mC1FlexGrid[sumRow, "Amount"]) == 0.0 && Convert.ToDouble(mC1FlexGrid[sumRow, "Ridge"]) == 0.0 && Convert.ToDouble(mC1FlexGrid[sumRow, "Hip"]) == 0.0)
 								{
 									Row emptyRow = mC1FlexGrid.Rows[sumRow];
 									// The row caption is handed to the next row before removal, so

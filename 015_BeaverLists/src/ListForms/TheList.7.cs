@@ -531,7 +531,7 @@ namespace BeaverLists.ListForms
 
                             // When the new row is the last row, a temporary row is added after it
                             // before CreateSumX runs and is removed afterwards. Its caption, if
-                            // any, is moved to the next row before removal, so it is not lost.
+                            // any, is moved to the next row before removal when such a row exists.
                             int sumRowID = 0;
 
                             if (ir.Index == this.mC1FlexGrid.Rows.Count - 1)
@@ -546,7 +546,7 @@ namespace BeaverLists.ListForms
                             {
                                 Row grr = mC1FlexGrid.Rows[sumRowID];
 
-                                if (grr.Caption != "")
+                                if (grr.Caption != "" && sumRowID + 1 < mC1FlexGrid.Rows.Count)
                                     mC1FlexGrid.Rows[sumRowID + 1].Caption = grr.Caption;
 
                                 mC1FlexGrid.Rows.Remove(sumRowID);
@@ -755,9 +755,9 @@ namespace BeaverLists.ListForms
                                     {
                                         if ((gr.UserData as TagObject).miPos == currWallLayerID)
                                         {
-                                            // A merge adds one piece, but a new row starts with
+                                            // A merge adds r.Cnt pieces, as a new row starts with
                                             // r.Cnt pieces.
-                                            gr["Pieces"] = int.Parse(gr["Pieces"].ToString()) + 1;
+                                            gr["Pieces"] = int.Parse(gr["Pieces"].ToString()) + r.Cnt;
                                             (gr.UserData as TagObject).mIDs.Add(r.TreeID);
                                             bldDoNext = true;
                                             break;

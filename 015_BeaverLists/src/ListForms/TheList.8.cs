@@ -131,6 +131,7 @@ namespace BeaverLists.ListForms
                 int tLastStryID = -1;
                 int tLastBSecID = -1;
                 int tLastLayer = -1;
+                int tLayerRow = -1;
                 foreach (TimberRow myRow in mBaseDataTable.Rows)
                 {
                     if (mProject.ProjectInfo.mbLayer == false)
@@ -158,6 +159,7 @@ namespace BeaverLists.ListForms
                         {
                             AddHeaderRowToFlexGrid(mC1FlexGrid, myRow.LayerName + " ", BeaverLists.CommonList.eCreateTypes.buildSec);
                             tLastLayer = myRow.Layer;
+                            tLayerRow = mC1FlexGrid.Rows.Count - 1;
                         }
                     }
                     bool SearchLastRow = true;
@@ -180,8 +182,8 @@ namespace BeaverLists.ListForms
                                     // Parts merge when their position matches and the stored
                                     // section ID (first TagObject slot, set as BSecID below)
                                     // equals the current section. The same position in another
-                                    // section gets its own row.
-                                    if (myTag.miPos == (int)myRow.Pos && tLastBSecID == myTag.miVal)
+                                    // section, or in layer mode under another layer, gets its own row.
+                                    if (myTag.miPos == (int)myRow.Pos && myRow.BSecID == myTag.miVal && tTmpRowIndex > tLayerRow)
                                     {
                                         // A merged part adds one piece and its scaled length to
                                         // the running metre column. The running value is

@@ -294,7 +294,8 @@ public partial class TheList : BaseList
                             foreach (string snb in numbersToRemove)
                                 NextAreaName = NextAreaName.Replace(snb, "");
                         }
-                        while (roundedOpening && CurrnAreaName == NextAreaName);
+                        while (roundedOpening && CurrnAreaName == NextAreaName
+                            && (mProject.ProjectInfo.mbLayer ? dataRow.LayerNum == PrevLayerNum : (dataRow.StryID == PrevStoreyID && dataRow.BSecID == PrevBuildSecID)));
                         // This leaves x on the last row consumed, so the outer x++ moves to the
                         // next unread row.
                         --x;

@@ -1344,14 +1344,14 @@ namespace BeaverLists
 		{
 			try
 			{
-				// The first child that is not a BaseList, such as a print preview, ends the loop
-				// with return, so children after it are not refreshed.
+				// A child that is not a BaseList, such as a print preview, is skipped, so children
+				// after it are still refreshed.
 				for (int i = 0; i < this.MdiChildren.Length; i++)
 				{
 					BaseList actChild = this.MdiChildren[i] as BaseList;
 					if (actChild == null)
 					{
-						return;
+						continue;
 					}
 					if (actChild.MustRefreshListFromTree())
 					{
@@ -1380,10 +1380,10 @@ namespace BeaverLists
 				for (int i = 0; i < this.MdiChildren.Length; i++)
 				{
 					BaseList actChild = this.MdiChildren[i] as BaseList;
-					// As in refreshAllChilds, a child that is not a BaseList stops the whole loop.
+					// A child that is not a BaseList is skipped, as in refreshAllChilds.
 					if (actChild == null)
 					{
-						return;
+						continue;
 					}
 					if (actChild.ListTyp == eListTypes.carpenter)
 					{

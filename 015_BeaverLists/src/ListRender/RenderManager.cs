@@ -331,7 +331,7 @@ namespace BeaverLists.ListRender
                     return eResult.error;
                 //if the table height (header height), which was rendered is smaller than the available height,
                 //the header fit on Page, so render return success, otherwise failed
-                if (Math.Abs(tbl.Body.Height - mDoc.AvailableBlockFlowHeight) >
+                if (mDoc.AvailableBlockFlowHeight - tbl.Body.Height >
                     mMaxDistanceToBottom + mDoc.PageFooter.Height)
                     return eResult.success;
                 else return eResult.failed;
@@ -664,7 +664,7 @@ namespace BeaverLists.ListRender
 
                     // The closing one-cell row is added only if its height leaves more than
                     // mMaxDistanceToBottom of room, which avoids starting a new page just for it.
-                    if (Math.Abs(endTbl.Body.Height - mDoc.AvailableBlockFlowHeight) > mMaxDistanceToBottom)
+                    if (mDoc.AvailableBlockFlowHeight - endTbl.Body.Height > mMaxDistanceToBottom)
                     {
                         mDoc.RenderBlock(endTbl);
                     }

@@ -158,9 +158,8 @@ namespace ArconInterface.HRBWalls
                                     // instead of the fixed amt. Example: (375 - 62.5) / 62.5 + 1 =
                                     // 6.
                                     nD[1, 0] = (int)((dH - dD) / lPO.ThePartition) + 1;                                    
-                                    // With add equal to 0 this recomputes the same last gap as the
-                                    // one set above.
-                                    cD[2, 0] = dH - (amt - add - 2) * lPO.ThePartition - lPO.PartitionStart - lPO.TimberWidth;
+                                    // The last gap is recomputed from the derived stud count.
+                                    cD[2, 0] = dH - (nD[1, 0] - add - 2) * lPO.ThePartition - lPO.PartitionStart - lPO.TimberWidth;
                                 }
 
                                 tD[1, 1] = (lPO.SillHight - wH) / 2.0;
@@ -231,11 +230,9 @@ namespace ArconInterface.HRBWalls
                                 {
                                     // Variable spacing stretches the partition so that a whole
                                     // number of bays fills amn. Example: amn 363, partition 62.5
-                                    // gives 6 bays of 60.5. If the rounded count is 0, the
-                                    // division gives infinity or NaN, and this case is not caught
-                                    // here.
+                                    // gives 6 bays of 60.5. The rounded count is at least 1.
                                     amn = wR - lPO.PartitionStart - lPO.TimberWidth;
-                                    int pcn = (int)Math.Round(amn / lPO.ThePartition);
+                                    int pcn = Math.Max(1, (int)Math.Round(amn / lPO.ThePartition));
                                     cD[1, 0] = amn / pcn;
                                     cD[2, 0] = cD[1, 0];
                                     nD[1, 0] = pcn + 1;

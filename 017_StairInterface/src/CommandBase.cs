@@ -435,7 +435,10 @@ namespace StairInterface
             {
                 if (this.mStep == 1)
                 {
-                    SetStep2();
+                    if (this.mPlacePoint != null)
+                    {
+                        SetStep2();
+                    }
                     return;
                 }
 

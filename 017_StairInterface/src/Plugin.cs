@@ -1055,9 +1055,9 @@ namespace StairInterface
                 }
                 else
                 {
-                    while ((iShortDist < polygon.Count - 1 &&
-                            Math.Abs(polygon.Item(iShortDist).X - polygon.Item(++iShortDist).X) < 0.05) ||
-                           Math.Abs(polygon.Item(iShortDist - 1).Y - polygon.Item(iShortDist).Y) < 0.05)
+                    while (iShortDist < polygon.Count - 1 &&
+                           (Math.Abs(polygon.Item(iShortDist).X - polygon.Item(++iShortDist).X) < 0.05 ||
+                            Math.Abs(polygon.Item(iShortDist - 1).Y - polygon.Item(iShortDist).Y) < 0.05))
                     {
                     }
                 }

@@ -984,33 +984,43 @@ namespace MaterialDlg
         
         /// <summary>
         /// Third level. The article sits four parents above the cursor, and the level recurses into
-        /// tilt range with mIdList[3]. Unlike its siblings, this method has no try block and
-        /// returns false.
+        /// tilt range with mIdList[3]. Like its siblings, this method logs exceptions and
+        /// returns true to continue the enumeration.
         /// </summary>
         private bool EnumFillListClampType (Guid id, [MarshalAs(UnmanagedType.LPStr)] string name, [MarshalAs(UnmanagedType.LPStr)] string text)
         {
-            _sdspl2_pick_variant(aktObj.mParent.mParent.mParent.mParent.mId, id);
+            try
+            {
+                _sdspl2_pick_variant(aktObj.mParent.mParent.mParent.mParent.mId, id);
 
-            Pl2Object oldObj = aktObj;
-            Pl2Object pl2 = new Pl2Object();
-            pl2.mId = id;
-            pl2.mName = name;
-            pl2.mLongName = name;
-            pl2.mParent = aktObj;
+                Pl2Object oldObj = aktObj;
+                Pl2Object pl2 = new Pl2Object();
+                pl2.mId = id;
+                pl2.mName = name;
+                pl2.mLongName = name;
+                pl2.mParent = aktObj;
 
-            aktObj.mChilds.Add(pl2);
+                aktObj.mChilds.Add(pl2);
 
-            aktObj = pl2;
+                aktObj = pl2;
 
-            ExternMakeFillListTiltRange(parID, mIdList[3]);
+                ExternMakeFillListTiltRange(parID, mIdList[3]);
 
-            _sdspl2_clear_variants(oldObj.mParent.mParent.mParent.mParent.mId);
-            _sdspl2_pick_variant(oldObj.mParent.mParent.mParent.mParent.mId, oldObj.mParent.mParent.mParent.mId);
-            _sdspl2_pick_variant(oldObj.mParent.mParent.mParent.mParent.mId, oldObj.mParent.mParent.mId);
-            _sdspl2_pick_variant(oldObj.mParent.mParent.mParent.mParent.mId, oldObj.mParent.mId);
-            _sdspl2_pick_variant(oldObj.mParent.mParent.mParent.mParent.mId, oldObj.mId);
+                _sdspl2_clear_variants(oldObj.mParent.mParent.mParent.mParent.mId);
+                _sdspl2_pick_variant(oldObj.mParent.mParent.mParent.mParent.mId, oldObj.mParent.mParent.mParent.mId);
+                _sdspl2_pick_variant(oldObj.mParent.mParent.mParent.mParent.mId, oldObj.mParent.mParent.mId);
+                _sdspl2_pick_variant(oldObj.mParent.mParent.mParent.mParent.mId, oldObj.mParent.mId);
+                _sdspl2_pick_variant(oldObj.mParent.mParent.mParent.mParent.mId, oldObj.mId);
 
-            aktObj = oldObj;
+                aktObj = oldObj;
+
+                return true;
+            }
+
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
 
             return false;
         }
@@ -1270,8 +1280,8 @@ namespace MaterialDlg
                                             Pl2Object pl2Dm = pl2Nb.mChilds[m];
 
                                             // One row per clamp index l under the top row. When a
-                                            // row already exists for this or an earlier index, the
-                                            // last existing row is reused instead of adding a new
+                                            // row already exists for this index, that row is
+                                            // reused instead of adding a new
                                             // one.
                                             GridRow mGridRow = new GridRow(pl2Ka.mLongName);
 
@@ -1282,7 +1292,7 @@ namespace MaterialDlg
 
                                             else
                                             {
-                                                mGridRow = mGridRow_1.Rows[mGridRow_1.Rows.Count - 1] as GridRow;
+                                                mGridRow = mGridRow_1.Rows[l] as GridRow;
                                             }
 
 
@@ -1621,9 +1631,13 @@ namespace MaterialDlg
 
                                 GridPanel mPanel1 = aktRow.Rows[0] as GridPanel;
 
-                                // GetDataFromRow returns null when parsing fails. That null is
-                                // added to the list.
-                                AktZiegelList.Add(GetDataFromRow(aktRow  , mGridRow_1));
+                                // GetDataFromRow returns null when parsing fails. Such a row is
+                                // not added to the list.
+                                RoofTileInfo aktZiegel = GetDataFromRow(aktRow  , mGridRow_1);
+                                if (aktZiegel != null)
+                                {
+                                    AktZiegelList.Add(aktZiegel);
+                                }
                             }
                         }
                         catch (Exception ex)
@@ -1684,7 +1698,11 @@ namespace MaterialDlg
 
                             if (bAktRowck || bAllAktRowsck || bAllPL2Rowsck)
                             {
-                                AktZiegelList.Add(GetDataFromRow(aktRow , mGridRow_1));
+                                RoofTileInfo aktZiegel = GetDataFromRow(aktRow , mGridRow_1);
+                                if (aktZiegel != null)
+                                {
+                                    AktZiegelList.Add(aktZiegel);
+                                }
                             }
                         }
                     }
@@ -1941,15 +1959,22 @@ namespace MaterialDlg
                         _sdspl2_clear_variants(idParentUpdate);
 
 
+                        bool bPicked = true;
+
                         for (int i = 1; i < strList.Length; i++)
                         {
-                            // When the stored path can no longer be picked, the whole refresh
-                            // stops at once. Earlier tiles are not saved either, because
-                            // SafeTofile is never reached.
+                            // When the stored path can no longer be picked, this tile is
+                            // skipped and the refresh goes on with the next index.
                             if (!_sdspl2_pick_variant(idParentUpdate, new Guid(strList[i])))
                             {
-                                return;
+                                bPicked = false;
+                                break;
                             }
+                        }
+
+                        if (!bPicked)
+                        {
+                            continue;
                         }
 
                          // Each call stores one static string, the last variant reported under the

@@ -40,8 +40,9 @@ namespace MaterialDlg
 
         #region Constructors
 
-        public MaterialNewChange()
+        public MaterialNewChange(string mShortcut)
         {
+            mMatShortcut = mShortcut;
             InitializeComponent();
 
             try
@@ -88,9 +89,8 @@ namespace MaterialDlg
                 Globals.AddError(ex.Message);
             }
         }
-        public MaterialNewChange(string mShortcut)
+        public MaterialNewChange() : this(null)
         {
-            mMatShortcut = mShortcut;
         }
 
         #endregion

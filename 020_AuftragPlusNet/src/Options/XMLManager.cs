@@ -342,10 +342,6 @@ namespace AuftragPlusNet.Options
 				XmlNode xa = xn.SelectSingleNode( subNodeName );
                 if (xa == null || xa.Attributes == null) return false;
 
-                // RemoveAll empties the collection first, so the loop below never runs and the
-                // node ends up with no attributes; Vals is not read at all.
-                xa.Attributes.RemoveAll();
-
                 int i = 0;
                 foreach (XmlAttribute at in xa.Attributes)
                 {

@@ -515,7 +515,7 @@ namespace AuftragPlusNet
 		{
 			try
 			{
-				ProcessStartInfo info = new ProcessStartInfo( sElsaviaPath, sElsaviaProject );
+				ProcessStartInfo info = new ProcessStartInfo( sElsaviaPath, "\"" + sElsaviaProject + "\"" );
 				info.WindowStyle = ProcessWindowStyle.Maximized;
 				Process.Start(info);
 				return true;

@@ -320,7 +320,9 @@ namespace BeaverDll.Common
 				ms.Position = 0;
 				using (var zip = new GZipStream(ms, CompressionMode.Decompress))
 				{
-					zip.Read(buffer, 0, buffer.Length);
+					int total = 0, read;
+					while (total < buffer.Length && (read = zip.Read(buffer, total, buffer.Length - total)) > 0)
+						total += read;
 				}
 				return Encoding.Unicode.GetString(buffer);
 			}
@@ -616,6 +618,7 @@ namespace BeaverDll.Common
 				// The false argument overwrites an existing file instead of appending.
 				sw = new StreamWriter(path, false);
 				s.Serialize(sw, this);
+				return true;
 			}
 			catch (Exception ex)
 			{
@@ -643,6 +646,7 @@ namespace BeaverDll.Common
 				XmlSerializer s = new XmlSerializer(typeof(IniAwsFiles));
 				sw = new StreamWriter(aktPath, false);
 				s.Serialize(sw, this);
+				return true;
 			}
 			catch (Exception ex)
 			{

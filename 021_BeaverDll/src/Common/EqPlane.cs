@@ -313,7 +313,7 @@ namespace BeaverDll.Common
 			}
 			else if (N.Z < -1E-05)
 			{
-				result = Matrix43.RotationX(1.0, 0.0);
+				result = Matrix43.RotationX(-1.0, 0.0);
 			}
 			else
 			{
@@ -341,7 +341,7 @@ namespace BeaverDll.Common
 			}
 			else if (N.Z < -1E-05)
 			{
-				result = Matrix43.Translation(-P.X, -P.Y, -P.Z) * Matrix43.RotationX(1.0, 0.0);
+				result = Matrix43.Translation(-P.X, -P.Y, -P.Z) * Matrix43.RotationX(-1.0, 0.0);
 			}
 			else
 			{

@@ -371,7 +371,7 @@ namespace BeaverDll.Common
 				}
 				else
 				{
-					double num2 = VecXYZ.Dot(p, vecXYZ3);
+					double num2 = VecXYZ.Dot(p, vecXYZ3) / num;
 					if (num2 < 0.0001 || num2 > ray2.Dir.Length() - 0.0001)
 					{
 						result = null;
@@ -508,7 +508,7 @@ namespace BeaverDll.Common
 				}
 				else
 				{
-					dLambda2 = VecXYZ.Dot(p, vecXYZ3);
+					dLambda2 = VecXYZ.Dot(p, vecXYZ3) / num;
 					if (dLambda2 < -dMaxDis || dLambda2 > ray2.Dir.Length() + dMaxDis)
 					{
 						result = null;

@@ -600,14 +600,15 @@ namespace BeaverDll.Common
         }
 
         /// <summary>
-        /// Reloads only the document. mMatList is not rebuilt, so the list-based getters keep
-        /// returning the values from before the reload.
+        /// Reloads the document and rebuilds mMatList from it, so the list-based getters reflect
+        /// the reloaded values.
         /// </summary>
         public void GetFromFile()
         {
             try
             {
                 LoadXmlDoc();
+                InitMaterialList();
             }
             catch (Exception ex)
             {
@@ -878,14 +879,15 @@ namespace BeaverDll.Common
         }
 
         /// <summary>
-        /// Swaps the document without rebuilding mMatList, so the list-based getters still reflect
-        /// the old document.
+        /// Swaps the document and rebuilds mMatList, so the list-based getters reflect the new
+        /// document.
         /// </summary>
         public void ReplaceXMLDocument(XmlDocument newDoc)
         {
             try
             {
                 mDoc = newDoc;
+                InitMaterialList();
             }
             catch (Exception ex)
             {

@@ -311,7 +311,7 @@ namespace BeaverDll.Common
 
         public double m33
         {
-            get { return 0; }
+            get { return 1; }
         }
     }
 }

@@ -676,8 +676,8 @@ namespace BeaverDll.Common
 		public VecXY MultPoint2(PolyPointW P)
 		{
 			if ((P as PolyPointW) == null) return null;
-			return new VecXY(P.X * m[0] + P.Y * m[3] + m[9],
-				P.X * m[1] + P.Y * m[4] + m[10]);
+			return new VecXY(P.X * m[0] + P.Y * m[3] + P.Z * m[6] + m[9],
+				P.X * m[1] + P.Y * m[4] + P.Z * m[7] + m[10]);
 		}
 
 		public VecXY MultPoint2(VecXYZ P)
@@ -852,7 +852,7 @@ namespace BeaverDll.Common
 				vR = new VecXYZ(m[6], m[7], m[8]);
 				dSin = VecXYZ.Dot(vR, new VecXYZ(-Math.Sign(m[2]), 0, 0));
 				if (dSin > 1) return 0;
-				if (dSin < -1) return 180;
+				if (dSin < -1) return Math.PI;
 
 				if (VecXYZ.Dot(vR, new VecXYZ(0, 1, 0)) < 0)
 					return Math.Acos(dSin);
@@ -864,7 +864,7 @@ namespace BeaverDll.Common
 			dSin = VecXYZ.Dot(X, new VecXYZ(m[3], m[4], m[5])) /
 				Math.Sqrt(X.X * X.X + X.Y * X.Y + X.Z * X.Z);
 			if (dSin > 1) return 0;
-			if (dSin < -1) return 180;
+			if (dSin < -1) return Math.PI;
 
 			if (VecXYZ.Dot(X, new VecXYZ(m[6], m[7], m[8])) < 0)
 				return Math.Acos(dSin);

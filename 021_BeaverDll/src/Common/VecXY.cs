@@ -639,7 +639,7 @@ namespace BeaverDll.Common
         }
 
         /// <summary>
-        /// Returns no points when the circles are apart or the second lies inside the first.
+        /// Returns no points when the circles are apart or one lies inside the other.
         /// Otherwise there are two slots, and the second is null when the circles touch. Example:
         /// centres (0,0) and (8,0), both radius 5, give l = 4, d = 3 and points (4,3) and (4,−3).
         /// </summary>
@@ -647,7 +647,7 @@ namespace BeaverDll.Common
         {
 
             double dist = C1.GetDistanceTo(C2);
-            if (dist > r1 + r2 || dist + r2 < r1)
+            if (dist > r1 + r2 || dist + r2 < r1 || dist + r1 < r2)
                 return new VecXY[0];
             VecXY[] clcP = new VecXY[2];
 

@@ -33,11 +33,12 @@ namespace BeaverDll.Forms {
          // Must run before Load, which builds the country combo items from mLanguageList.
          Deserialize();
 
-         // The country name is the second word of the UI culture's display name once parentheses
-         // are dropped. Example: "German (Germany)" becomes "German Germany", giving "Germany". A
-         // display name without a space makes index 1 throw here. The result is used wherever a
-         // stored country is empty.
-         mDefStrLang = Thread.CurrentThread.CurrentUICulture.DisplayName.Replace("(", "").Replace(")", "").Split(' ')[1];
+         // The country name is everything after the first word of the UI culture's display name
+         // once parentheses are dropped. Example: "German (Germany)" becomes "German Germany",
+         // giving "Germany". A display name without a space is used whole. The result is used
+         // wherever a stored country is empty.
+         string strDispName = Thread.CurrentThread.CurrentUICulture.DisplayName.Replace("(", "").Replace(")", "");
+         mDefStrLang = strDispName.IndexOf(' ') < 0 ? strDispName : strDispName.Substring(strDispName.IndexOf(' ') + 1);
 
          foreach (System.Windows.Forms.Control c in Controls) {
             if (c is System.Windows.Forms.TextBox) {
@@ -965,12 +966,12 @@ namespace BeaverDll.Forms {
 
                            if (addrs.Split(';').Length != 0) {
                               // The house number is the last space-separated word of the first
-                              // field, and the street (next entry) is its first word.
+                              // field, and the street (next entry) is the text before that word.
                               tmp.Add(addrs.Split(';')[0].Split(' ')[addrs.Split(';')[0].Split(' ').Length - 1]);
                            } else
                               tmp.Add("");
                            if (addrs.Split(';').Length != 0) {
-                              tmp.Add(addrs.Split(';')[0].Split(' ')[0]);
+                              tmp.Add(addrs.Split(';')[0].LastIndexOf(' ') < 0 ? addrs.Split(';')[0] : addrs.Split(';')[0].Substring(0, addrs.Split(';')[0].LastIndexOf(' ')));
                            } else
                               tmp.Add("");
                            if (addrs.Split(';').Length > 1) {
@@ -1037,6 +1038,7 @@ namespace BeaverDll.Forms {
                         string str = line.Split(':')[1];
                         tbTragVName.Text = str.Split(';')[1];
                         tbTragNName.Text = str.Split(';')[0];
+                        if (str.Split(';').Length > 3)
                         if (str.Split(';')[3].Equals("Herr")) {
                            cboTitleConstructr.SelectedItem = "Herr";
                         } else if (str.Split(';')[3].Equals("Frau")) {
@@ -1067,7 +1069,7 @@ namespace BeaverDll.Forms {
                            } else
                               tmp.Add("");
                            if (addrs.Split(';').Length != 0) {
-                              tmp.Add(addrs.Split(';')[0].Split(' ')[0]);
+                              tmp.Add(addrs.Split(';')[0].LastIndexOf(' ') < 0 ? addrs.Split(';')[0] : addrs.Split(';')[0].Substring(0, addrs.Split(';')[0].LastIndexOf(' ')));
                            } else
                               tmp.Add("");
                            if (addrs.Split(';').Length > 1) {
@@ -1125,6 +1127,7 @@ namespace BeaverDll.Forms {
                         string str = line.Split(':')[1];
                         tbPlanVName.Text = str.Split(';')[1];
                         tbPlanNName.Text = str.Split(';')[0];
+                        if (str.Split(';').Length > 3)
                         if (str.Split(';')[3].Equals("Herr")) {
                            cboTitlePlaner.SelectedItem = "Herr";
                         } else if (str.Split(';')[3].Equals("Frau")) {
@@ -1155,7 +1158,7 @@ namespace BeaverDll.Forms {
                            } else
                               tmp.Add("");
                            if (addrs.Split(';').Length != 0) {
-                              tmp.Add(addrs.Split(';')[0].Split(' ')[0]);
+                              tmp.Add(addrs.Split(';')[0].LastIndexOf(' ') < 0 ? addrs.Split(';')[0] : addrs.Split(';')[0].Substring(0, addrs.Split(';')[0].LastIndexOf(' ')));
                            } else
                               tmp.Add("");
                            if (addrs.Split(';').Length > 1) {
@@ -1394,7 +1397,7 @@ namespace BeaverDll.Forms {
          }
          // With no matching entry the call repeats with an empty postcode, which lists every town
          // of the country.
-         if (lOrt.Count == 0) {
+         if (lOrt.Count == 0 && plz.Length > 0) {
             loadOrtFromPLZ(lang, "", tbx);
             return;
          }
@@ -1426,7 +1429,7 @@ namespace BeaverDll.Forms {
                   lPLZ.Add(plzort[0]);
                }
             }
-            if (lPLZ.Count == 0) {
+            if (lPLZ.Count == 0 && ort.Length > 0) {
                loadPLZFromOrt(lang, "", tbx);
                return;
             }

@@ -170,7 +170,9 @@ namespace BeaverDll.View2D
         public override Obj2D TransCoordinates(Matrix43 matrix, D2DPartialGraphics partial)
         {
             Obj2DBoringSymbol newObj = new Obj2DBoringSymbol(partial, matrix.MultPoint2(mViewPoint), mStyle, mRadius, mRadiusExt);
-            base.CopyBaseData(this);
+            newObj.CopyBaseData(this);
+            newObj.mViewPoint = matrix.MultPoint2(mViewPoint);
+            newObj.mPartialRef = partial;
             return newObj;
         }
         /// <summary>

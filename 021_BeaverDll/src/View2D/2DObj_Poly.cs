@@ -173,6 +173,9 @@ namespace BeaverDll.View2D
             Polygon2D polygon = new Polygon2D(mPartialRef,
                                               DrawFormat, mPoints);
             polygon.CopyBaseData(this);
+            polygon.mOnlyFill = mOnlyFill;
+            polygon.mAngle = mAngle;
+            polygon.mWidth = mWidth;
             return polygon;
         }
         public override Obj2D GetTransformedClone(VecXY u)
@@ -184,6 +187,9 @@ namespace BeaverDll.View2D
             Polygon2D polygon = new Polygon2D(mPartialRef,
                                               DrawFormat, nPts);
             polygon.CopyBaseData(this);
+            polygon.mOnlyFill = mOnlyFill;
+            polygon.mAngle = mAngle;
+            polygon.mWidth = mWidth;
 
             return polygon;
         }
@@ -196,6 +202,9 @@ namespace BeaverDll.View2D
             Polygon2D polygon = new Polygon2D(mPartialRef,
                                               DrawFormat, nPts);
             polygon.CopyBaseData(this);
+            polygon.mOnlyFill = mOnlyFill;
+            polygon.mAngle = mAngle;
+            polygon.mWidth = mWidth;
 
             return polygon;
         }
@@ -279,8 +288,9 @@ namespace BeaverDll.View2D
         }
 
         /// <summary>
-        /// The closing edge is clipped first, then each edge from i - 1 to i. If every edge
-        /// produced a segment, the whole shape is returned as one clone.
+        /// The closing edge of a polygon (a polyline has none) is clipped first, then each edge
+        /// from i - 1 to i. If every edge produced a segment, the whole shape is returned as one
+        /// clone.
         /// </summary>
         public override Obj2DList Clip(VecXY N, VecXY F)
         {
@@ -292,7 +302,7 @@ namespace BeaverDll.View2D
             try
             {
                 VecXY[] vs = new VecXY[2];
-                if (VecXY.Intersection_Rect_Line(N, F, new VecXYZ(mPoints[0]), new VecXYZ(mPoints[mPoints.Length - 1]), vs))
+                if (!(this is Polyline2D) && VecXY.Intersection_Rect_Line(N, F, new VecXYZ(mPoints[0]), new VecXYZ(mPoints[mPoints.Length - 1]), vs))
                     objs.Add(new Line2D(null, DrawFormat, vs[0], vs[1]));
 
                 for (int i = 1; i != mPoints.Length; i++)
@@ -301,7 +311,7 @@ namespace BeaverDll.View2D
                         objs.Add(new Line2D(null, DrawFormat, vs[0], vs[1]));
                 }
 
-                if (objs.Count == mPoints.Length)
+                if (objs.Count == (this is Polyline2D ? mPoints.Length - 1 : mPoints.Length))
                 {
                     objs.Clear();
                     objs.Add(Clone());
@@ -409,6 +419,9 @@ namespace BeaverDll.View2D
             }
 
             polygon.CopyBaseData(this);
+            polygon.mOnlyFill = mOnlyFill;
+            polygon.mAngle = mAngle;
+            polygon.mWidth = mWidth;
 
             return polygon;
         }
@@ -490,6 +503,7 @@ namespace BeaverDll.View2D
                 dis = R.GetDistanceTo(T);
                 if (dis > fdis) { P = T; fdis = dis; }
             }
+            dis = fdis;
             return true;
         }
     }

@@ -145,7 +145,7 @@ namespace BeaverDll.View2D
 
             }
 
-            if (Box != null)
+            if (minx <= maxx)
             {
                 Box = new RectangleXY(minx, miny, maxx, maxy);
             }
@@ -636,6 +636,10 @@ namespace BeaverDll.View2D
                 dev.DrawLine(mP1, mP2);
                 dev.DrawAndFillPoly(new VecXY[3] { mQ1, mQ2, mP2 });
             }
+            else if (mP1 == null)
+            {
+                mP1 = mP2;
+            }
 
             if (mText == null)
             {
@@ -658,7 +662,7 @@ namespace BeaverDll.View2D
                 // text only after such a draw.
                 if (mTextRect == null)
                 {
-                    mTextRect = dev.GetBoundingTextRectangle(mText, mTextInd, new VecXY(mP2), mTextPt, mAng);
+                    mTextRect = dev.GetBoundingTextRectangle(mText, mTextInd, new VecXY(mP1), mTextPt, mAng);
                 }
             }
         }
@@ -726,7 +730,7 @@ namespace BeaverDll.View2D
             Obj.CopyBaseData(this);
             Obj.mTextPt = mTextPt;
             Obj.mAng = mAng;
-            if (mDrawLine)
+            if (mDrawLine && mP1 != null)
             {
                 Obj.mP1 = mP1 + u;
                 Obj.mQ1 = mQ1 + u;
@@ -745,14 +749,14 @@ namespace BeaverDll.View2D
             {
                 // The new direction runs from the transformed leader start to the transformed end
                 // point. The Angle setter also updates the text anchor side.
-                Obj.Angle = VecXY.ComputeLineAngle(M.GetTransformedVec(mP1), Obj.mP2, false);
+                Obj.Angle = VecXY.ComputeLineAngle(M.GetTransformedVec(mP1), Obj.mP2, true);
             }
             else
             {
                 // Only the linear part is used, because a direction vector must not be translated.
                 Matrix32 Mat = new Matrix32(M.m[0], M.m[2], M.m[1], M.m[3], 0, 0);
                 VecXY W = new VecXY();
-                Obj.Angle = VecXY.ComputeLineAngle(W, Mat.GetTransformedVec(Math.Cos(mAng), Math.Sin(mAng)), false);
+                Obj.Angle = VecXY.ComputeLineAngle(W, Mat.GetTransformedVec(Math.Cos(mAng * Math.PI / 180), Math.Sin(mAng * Math.PI / 180)), true);
             }
             return Obj;
         }
@@ -782,8 +786,8 @@ namespace BeaverDll.View2D
                 return null;
             }
 
-            minx = mP2.X - mDis * Math.Cos(mAng);
-            miny = mP2.Y - mDis * Math.Sin(mAng);
+            minx = mP2.X - mDis * Math.Cos(mAng * Math.PI / 180);
+            miny = mP2.Y - mDis * Math.Sin(mAng * Math.PI / 180);
             if (minx < mP2.X)
             { maxx = mP2.X; }
             else

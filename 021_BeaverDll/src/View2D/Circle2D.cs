@@ -230,17 +230,15 @@ namespace BeaverDll.View2D
 			VecXY upperLeft = new VecXY(x1, y2);
 
 			// Otherwise the region's diagonals are tested against a circle of mRadius, and
-			// mRadius2 is not used. A first diagonal that misses or only touches returns false
-			// without testing the second.
+			// mRadius2 is not used. A first diagonal that misses or only touches goes on to the
+			// second.
 			VecXY dir = upperRight - lowerLeft;
 			VecXY[] hits = VecXY.GetInterPoint_Circle_Line(mCenter, lowerLeft, dir, mRadius);
-			if(hits.Length < 2)
-				return false;
 			dir.Normalize();
 			// A hit counts only strictly between the diagonal's two end points.
-			if(VecXY.Dot(dir, hits[0] - lowerLeft) > 0 && VecXY.Dot(dir, hits[0] - upperRight) < 0)
+			if(hits.Length >= 2 && VecXY.Dot(dir, hits[0] - lowerLeft) > 0 && VecXY.Dot(dir, hits[0] - upperRight) < 0)
 				return true;
-			if(VecXY.Dot(dir, hits[1] - lowerLeft) > 0 && VecXY.Dot(dir, hits[1] - upperRight) < 0)
+			if(hits.Length >= 2 && VecXY.Dot(dir, hits[1] - lowerLeft) > 0 && VecXY.Dot(dir, hits[1] - upperRight) < 0)
 				return true;
 
 			dir = upperLeft - lowerRight;
@@ -311,17 +309,17 @@ namespace BeaverDll.View2D
 					Circle2D circle = (Circle2D)grip.mObjRef;
 					VecXY dif = grip.mPoint - circle.mCenter;
 					// Ellipse corners keep the snapshot's aspect ratio: a 2 by 1 snapshot dragged
-					// to offset (3, 1) gives radii 3 and 1.5. The comparison uses the signed
+					// to offset (3, 1) gives radii 3 and 1.5. The comparison uses the absolute
 					// offsets.
-					if(dif.X > dif.Y)
+					if(Math.Abs(dif.X) > Math.Abs(dif.Y))
 					{
-						mRadius = dif.X;
-						mRadius2 = circle.mRadius2 * dif.X / circle.mRadius;
+						mRadius = Math.Abs(dif.X);
+						mRadius2 = circle.mRadius2 * Math.Abs(dif.X) / circle.mRadius;
 					}
 					else
 					{
-						mRadius2 = dif.Y;
-						mRadius = circle.mRadius * dif.Y / circle.mRadius2;
+						mRadius2 = Math.Abs(dif.Y);
+						mRadius = circle.mRadius * Math.Abs(dif.Y) / circle.mRadius2;
 					}
 				}
 			}else if(grip.mIndent == 0){
@@ -468,18 +466,28 @@ namespace BeaverDll.View2D
 		}
 		public override RectangleXY GetBox()
 		{
-			// A sweep above π uses the full circle's box. Otherwise start, end and midpoint bound
-			// it: center 0, radius 1, start 0 and sweep π/2 give (0,0) to (1,1). Negative sweeps
-			// always take the three-point box.
-			if(mSweepAngle > Math.PI)
+			// A full turn uses the full circle's box. Otherwise start, end, midpoint and every axis
+			// extreme inside the sweep bound it: center 0, radius 1, start 0 and sweep π/2 give
+			// (0,0) to (1,1).
+			if(Math.Abs(mSweepAngle) >= 2 * Math.PI)
 				return new RectangleXY(mCenter, mRadius * 2, mRadius * 2);
 			VecXY start = mCenter + new VecXY(Math.Cos(mStartAngle) * mRadius, Math.Sin(mStartAngle) * mRadius);
 			double angle = mStartAngle + mSweepAngle;
 			VecXY end = mCenter + new VecXY(Math.Cos(angle) * mRadius, Math.Sin(angle) * mRadius);
 			angle = mStartAngle + mSweepAngle * 0.5;
 			VecXY middle = mCenter + new VecXY(Math.Cos(angle) * mRadius, Math.Sin(angle) * mRadius);
-			return new RectangleXY(Math.Min(Math.Min(start.X, end.X), middle.X), Math.Min(Math.Min(start.Y, end.Y), middle.Y),
-				Math.Max(Math.Max(start.X, end.X), middle.X), Math.Max(Math.Max(start.Y, end.Y), middle.Y));
+			double minX = Math.Min(Math.Min(start.X, end.X), middle.X), minY = Math.Min(Math.Min(start.Y, end.Y), middle.Y);
+			double maxX = Math.Max(Math.Max(start.X, end.X), middle.X), maxY = Math.Max(Math.Max(start.Y, end.Y), middle.Y);
+			double low = Math.Min(mStartAngle, mStartAngle + mSweepAngle);
+			for(double k = Math.Ceiling(low / (Math.PI * 0.5)); k * Math.PI * 0.5 < low + Math.Abs(mSweepAngle); k++){
+				double x = mCenter.X + Math.Cos(k * Math.PI * 0.5) * mRadius;
+				double y = mCenter.Y + Math.Sin(k * Math.PI * 0.5) * mRadius;
+				minX = Math.Min(minX, x);
+				minY = Math.Min(minY, y);
+				maxX = Math.Max(maxX, x);
+				maxY = Math.Max(maxY, y);
+			}
+			return new RectangleXY(minX, minY, maxX, maxY);
 		}
 		public override bool HasRegionIntersection(double x1, double x2, double y1, double y2)
 		{

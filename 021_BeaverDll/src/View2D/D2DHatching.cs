@@ -24,10 +24,10 @@ namespace BeaverDll.View2D
                 D2DHatchingCollection aHatchings = new D2DHatchingCollection();
                 D2DHatching aHatching = null;
 
-                // The bound includes HatchStyle.Max itself, so the list index of each entry equals
-                // the integer value of its HatchStyle and a caller can look a brush up by casting
-                // the style to int.
-                for (int i = 0; i < (int)HatchStyle.Max + 1; i++)
+                // The bound includes HatchStyle.SolidDiamond, the highest style, so the list index of
+                // each entry equals the integer value of its HatchStyle and a caller can look a brush
+                // up by casting the style to int.
+                for (int i = 0; i < (int)HatchStyle.SolidDiamond + 1; i++)
                 {
                     aHatching = new D2DHatching();
                     aHatching.mGdiBrush = new System.Drawing.Drawing2D.HatchBrush((HatchStyle)i, System.Drawing.Color.Black, System.Drawing.Color.White);

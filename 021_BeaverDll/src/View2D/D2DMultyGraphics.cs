@@ -208,7 +208,7 @@ namespace BeaverDll.View2D
 					if (p.mObjs2D != null)
 					{
 						LayerObjects theObjs = mTheExtObjs[i][0];
-						if (theObjs.Locked) continue;
+						if (theObjs.Locked) { ++i; continue; }
 
 						// Clearing first makes each call replace the layer's content instead of
 						// appending. Locked layers are left as they are.

@@ -176,7 +176,8 @@ namespace BeaverDll.View2D
                             {
                                 asd = (float)(50 / o2d.partialGraphics.masure);
                             }
-                            mCurrentBrush = new TextureBrush(FreeHatch.GetFreeHatchImage(GetViewDistance(rc.Width), GetViewDistance(rc.Height), o2d.mEdgeColor, o2d.mFillColor, (eFreeHatches)o2d.mHatchStyle, asd, graph));
+                            Bitmap hatchBitmap = rc == null ? null : FreeHatch.GetFreeHatchImage(GetViewDistance(rc.Width), GetViewDistance(rc.Height), o2d.mEdgeColor, o2d.mFillColor, (eFreeHatches)o2d.mHatchStyle, asd, graph);
+                            mCurrentBrush = new TextureBrush(hatchBitmap ?? new Bitmap(1, 1));
                         }
                     }
                     else if (o2d.mHatchName != null || o2d.mHatchStyle > 52)
@@ -374,7 +375,7 @@ namespace BeaverDll.View2D
                         {
                             asd = (float)mZoomFactor * M_INCH / graph.DpiY * partialMasure;
                         }
-                        Bitmap bmp = FreeHatch.GetFreeHatchImage(GetViewDistance(rc.Width), GetViewDistance(rc.Height), o2d.mEdgeColor, o2d.mFillColor, (eFreeHatches)o2d.mHatchStyle, asd, graph);
+                        Bitmap bmp = rc == null ? null : FreeHatch.GetFreeHatchImage(GetViewDistance(rc.Width), GetViewDistance(rc.Height), o2d.mEdgeColor, o2d.mFillColor, (eFreeHatches)o2d.mHatchStyle, asd, graph);
                         if (bmp == null)
                         {
                             bmp = new Bitmap(1, 1);
@@ -1951,8 +1952,8 @@ namespace BeaverDll.View2D
             double ahm = h * sa;
             double yhm = h * ca;
 
-            l *= ca;
             h = l * sa;
+            l *= ca;
 
             // P is shifted in place here too. bottom_left has no case and keeps P as given.
             switch (Pt)

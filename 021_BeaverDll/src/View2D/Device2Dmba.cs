@@ -288,6 +288,7 @@ namespace BeaverDll.View2D
     {
       try
       {
+        this.mIsGroup = false;
         if (mGroupLines == null)
         {
           return;

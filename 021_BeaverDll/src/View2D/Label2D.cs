@@ -101,7 +101,7 @@ namespace BeaverDll.View2D
             // Picking by text area depends on it.
             if (mPartialRef != null  && mRect == null)
             {             
-                mRect = dev.GetBoundingTextRectangle(mTxt, mTxtIndex, null, new VecXY(mP2),mTPt,mAng);
+                mRect = dev.GetBoundingTextRectangle(mTxt, mTxtIndex, null, new VecXY(mDrawLine ? mP1 : mP2),mTPt,mAng);
             }   
         }
 
@@ -158,13 +158,13 @@ namespace BeaverDll.View2D
             Label2D L = new Label2D(this.mPartialRef, DrawFormat, mP2 +u, mTxt, mAng, mDis, mTxtIndex, mPenIndex);
             L.mPartialItem = mPartialItem;
             L.mDrawLine = mDrawLine;
-            // A pure shift keeps the text size, so the measured rectangle is reused.
-            L.mRect = mRect;
+            // A pure shift keeps the text size, so the measured rectangle is reused, moved by u.
+            if (mRect != null) L.mRect = new RectangleXY(mRect.mPointMin.X + u.X, mRect.mPointMin.Y + u.Y, mRect.mPointMax.X + u.X, mRect.mPointMax.Y + u.Y);
             if (mDrawLine)
             {
-                L.mP1 = mP1 + u;
-                L.mQ1 = mQ1 + u;
-                L.mQ2 = mQ2 + u;
+                if (mP1 != null) L.mP1 = mP1 + u;
+                if (mQ1 != null) L.mQ1 = mQ1 + u;
+                if (mQ2 != null) L.mQ2 = mQ2 + u;
             }
             return L;
         }
@@ -244,10 +244,11 @@ namespace BeaverDll.View2D
         {
             // The label counts as inside when either leader end is strictly inside the region, or
             // when the leader crosses either diagonal of the region.
-            if ((mP1.X > x1) && (mP1.X < x2) && (mP1.Y > y1) && (mP1.Y < y2)) return true;
+            VecXY P1 = mP1 ?? new VecXY(mP2.X - Math.Cos(mAng) * mDis, mP2.Y - Math.Sin(mAng) * mDis);
+            if ((P1.X > x1) && (P1.X < x2) && (P1.Y > y1) && (P1.Y < y2)) return true;
             if ((mP2.X > x1) && (mP2.X < x2) && (mP2.Y > y1) && (mP2.Y < y2)) return true;
-            if (VecXY.IsLineIntersection(mP1, mP2, new VecXY(x1, y1), new VecXY(x2, y2))) return true;
-            if (VecXY.IsLineIntersection(mP1, mP2, new VecXY(x2, y1), new VecXY(x1, y2))) return true;
+            if (VecXY.IsLineIntersection(P1, mP2, new VecXY(x1, y1), new VecXY(x2, y2))) return true;
+            if (VecXY.IsLineIntersection(P1, mP2, new VecXY(x2, y1), new VecXY(x1, y2))) return true;
 
             return false;
         }

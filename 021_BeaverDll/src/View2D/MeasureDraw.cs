@@ -428,10 +428,12 @@ namespace BeaverDll.View2D
         public override void Move(VecXY newPlacePoint)
         {
             this.mP4 = newPlacePoint;
+            this.mDrawLines = null;
         }
         public override void MoveOnDir(VecXY moveVector)
         {
             this.mP4 += moveVector;
+            this.mDrawLines = null;
         }
         /// <summary>
         /// Shifts the whole dimension, vertex and arms included.
@@ -442,6 +444,7 @@ namespace BeaverDll.View2D
             this.mP2 += moveVector;
             this.mP3 += moveVector;
             this.mP4 += moveVector;
+            this.mDrawLines = null;
         }
         public override Obj2D Clone()
         {

@@ -57,10 +57,10 @@ namespace BeaverDll.View2D {
 
     override public MeasurePointBase TransCoordinates(Obj2DMeasurementChain parent, Matrix43 matrix)
     {
-      // The new 2D length is the X part of the transformed vector (mDist,0). A uniform scale of 2
+      // The new 2D length is the length of the transformed vector (mDist,0). A uniform scale of 2
       // doubles it.
       MeasurePointChaining3D objNew = new MeasurePointChaining3D(parent, mViewPoint,
-        matrix.MultVec2(mDist, 0).X, mDist3D);
+        matrix.MultVec2(mDist, 0).Length(), mDist3D);
       objNew.CopyBaseData(this);
 
       // Transforms the copy's own point in place. The constructor made a new VecXY, so the source

@@ -776,7 +776,7 @@ public class Obj2D
 		obj.mPenIndex = byte.Parse(tree.NODE_AttribGet("PW").cVal);
 		obj.mPenStyle = byte.Parse(tree.NODE_AttribGet("PS").cVal);
 		// attributeW holds the FC lookup from whichever branch ran above.
-		if (attributeW == null)
+		if (attributeW == null && obj.mHatchStyle != -1)
 		{
 			obj.mFillColor = Color.White;
 		}

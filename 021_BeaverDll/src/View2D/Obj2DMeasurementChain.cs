@@ -577,8 +577,8 @@ namespace BeaverDll.View2D
             }
         }
         /// <summary>
-        /// Only mDist changes: it becomes the distance of newPlacePoint from the view line. The
-        /// view line and the points stay where they are.
+        /// Only mDist changes: it becomes the distance of newPlacePoint from the view line, and the
+        /// cached main line is cleared. The view line and the points stay where they are.
         /// </summary>
         public override void Move(VecXY newPlacePoint)
         {
@@ -588,6 +588,7 @@ namespace BeaverDll.View2D
             }
 
             mDist = VecXY.GetDistanePointLine(mViewLine.mP1, mViewLine.mP2, newPlacePoint);
+            mDrawLines = null;
         }
 
         /// <summary>
@@ -601,6 +602,7 @@ namespace BeaverDll.View2D
             {
                 mViewLine.mP1 = mViewLine.mP1 + moveVector;
                 mViewLine.mP2 = mViewLine.mP2 + moveVector;
+                mDrawLines = null;
                 if (mPara.mMeasureChainType == eMeasureTypes.bund)
                 {
                     foreach (MeasurePointBase mp in mPoints)

@@ -49,6 +49,7 @@ namespace BeaverDll.View2D
             // Z is dropped after the transform. CopyBaseData below brings over the remaining data.
             Obj2DPoint pTx    = new Obj2DPoint(transPoint.X, transPoint.Y, sizeInPixel);
             pTx.CopyBaseData(this);
+            pTx.mPoint = new VecXY(transPoint.X, transPoint.Y);
 
             // Set after CopyBaseData so the given partial reference is the one that stays.
             pTx.mPartialRef = partial;            

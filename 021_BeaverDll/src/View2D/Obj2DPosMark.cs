@@ -62,22 +62,22 @@ namespace BeaverDll.View2D
 
                         if (mMovedPoint != null)
                         {
-                            // Lowers the stored anchor itself by half a line height, so the frame
-                            // built from it runs from half a line below the former Y to half a
-                            // line above it. The extra text is later placed bottom_left at this
-                            // lowered point.
-                            movedPoint.Y -= 0.5 * h;
+                            // Starts the frame half a line height below the anchor, so it runs
+                            // from half a line below the anchor's Y to half a line above it. The
+                            // extra text is later placed bottom_left at the frame's lower left
+                            // corner.
+                            VecXY a = new VecXY(mMovedPoint.X, mMovedPoint.Y - 0.5 * h);
 
-                            mTextRect = new RectangleXY(mMovedPoint,
-                                new VecXY(mMovedPoint.X + d, mMovedPoint.Y + h));
+                            mTextRect = new RectangleXY(a,
+                                new VecXY(a.X + d, a.Y + h));
                         }
                         else
                         {
-                            // Same shift applied to the origin point when there is no moved point.
-                            mOriginPoint.Y -= 0.5 * h;
+                            // Same shift from the origin point when there is no moved point.
+                            VecXY a = new VecXY(mOriginPoint.X, mOriginPoint.Y - 0.5 * h);
 
-                            mTextRect = new RectangleXY(mOriginPoint,
-                              new VecXY(mOriginPoint.X + d, mOriginPoint.Y + h));
+                            mTextRect = new RectangleXY(a,
+                              new VecXY(a.X + d, a.Y + h));
                         }
                     }
                     else
@@ -160,7 +160,7 @@ namespace BeaverDll.View2D
                  mOriginPoint.X, mOriginPoint.Y, 0.0);
             }
 
-            // With a rectangle frame, extra text starts at the anchor inside the widened frame.
+            // With a rectangle frame, extra text starts at the lower left corner of the widened frame.
             // With other frames it is placed at the frame's right edge, at Bottom plus half the
             // height.
             if (mExtraText != null)
@@ -170,12 +170,12 @@ namespace BeaverDll.View2D
                     if (mMovedPoint != null)
                     {
                         dev.DrawText(mExtraText, mTextInd, eTextPlacePoint.bottom_left,
-                          mMovedPoint.X, mMovedPoint.Y, 0.0);
+                          mTextRect.Left, mTextRect.Bottom, 0.0);
                     }
                     else
                     {
                         dev.DrawText(mExtraText, mTextInd, eTextPlacePoint.bottom_left,
-                          mOriginPoint.X, mOriginPoint.Y, 0.0);
+                          mTextRect.Left, mTextRect.Bottom, 0.0);
                     }
                 }
                 else
@@ -324,7 +324,7 @@ namespace BeaverDll.View2D
             {
                 o.partialGraphics = partial;
             }
-            else
+            else if (o.mTextRect != null)
             {
                 VecXY cpt = o.mTextRect.centerPt;
                 VecXY s = new VecXY(mTextRect.Width * 0.5, mTextRect.Height * 0.5);
@@ -350,8 +350,11 @@ namespace BeaverDll.View2D
                 o.mMovedPoint = mMovedPoint + u;
             }
 
-            o.mTextRect.mPointMin += u;
-            o.mTextRect.mPointMax += u;
+            if (o.mTextRect != null)
+            {
+                o.mTextRect.mPointMin += u;
+                o.mTextRect.mPointMax += u;
+            }
 
             return o;
         }

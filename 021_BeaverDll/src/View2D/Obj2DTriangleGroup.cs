@@ -143,8 +143,9 @@ namespace BeaverDll.View2D
 			//draw background
 			if (!mbWireFrame)
 			{
-				// The cast below is valid only because the brush is null or a TextureBrush here.
-				if (dev.brush == null || dev.brush is TextureBrush)
+				// The cast below is valid only because the brush is null or a TextureBrush here. A
+				// null brush comes in only with a free hatch, whose branch checks it for null.
+				if ((dev.brush == null && mHatchStyle > (int)HatchStyle.Max) || dev.brush is TextureBrush)
 				{
 					TextureBrush tb = (TextureBrush)dev.brush;
 					if (mHatchStyle > (int)HatchStyle.Max)
@@ -248,7 +249,7 @@ namespace BeaverDll.View2D
 				Brush defBrush = dev.brush;
 				dev.brush = Brushes.White;
 				foreach (Obj2DTriangle Tri in mTriangles)
-					Tri.DrawEdges(dev);
+					Tri.DrawPolys(dev);
 				foreach (Obj2DTriangle Tri in mTriangles)
 					Tri.DrawEdges(dev);
 				dev.brush = defBrush;			    

@@ -383,9 +383,10 @@ namespace BeaverDll.View2D
         {
             foreach (Obj2D Obj in objs)
             {
-                // this[Obj] is null when no visible, unlocked layer holds Obj, and calling Remove
-                // on it then throws.
-                if (this[Obj].Remove(Obj))
+                // this[Obj] is null when no visible, unlocked layer holds Obj; such items are
+                // skipped.
+                LayerObjects srcLayer = this[Obj];
+                if (srcLayer != null && srcLayer.Remove(Obj))
                     layer.Add(Obj);
             }
         }
@@ -406,8 +407,9 @@ namespace BeaverDll.View2D
                 if (layerObjects == null)
                 {
                     Obj2D Obj1 = this[0].Find(Obj.mTreeID);
-                    // Find returns null when no item has that mTreeID; Remove then does nothing,
-                    // but a null is still added back.
+                    // Find returns null when no item has that mTreeID; such items are skipped.
+                    if (Obj1 == null)
+                        continue;
                     this[0].Remove(Obj1);
                     if (toFront)
                         this[0].AddObj(Obj1);

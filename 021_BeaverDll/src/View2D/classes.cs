@@ -87,8 +87,8 @@ namespace BeaverDll.View2D
             return false;
         }
         /// <summary>
-        /// Only overwrites the fields its case sets. Margins, and any fold marks left from an
-        /// earlier type, stay as they were. This matters when an existing instance is
+        /// Resets the fold marks to their defaults, then overwrites only the fields its case sets.
+        /// Margins stay as they were. This matters when an existing instance is
         /// re-initialised, as in SetPageDimensionTypeFromWidthHeight.
         /// </summary>
         private void Init(ePrintPageTypes Typ)
@@ -97,6 +97,11 @@ namespace BeaverDll.View2D
             try
             {
                 mTyp = Typ;
+                Array_FoldMark_FromLeft = new double[] { };
+                Array_FoldMark_FromBottom = new double[] { };
+                FoldMarkRight = -1;
+                FoldMarkExtra = -1;
+                DoFoldBetween = false;
                 switch (Typ)
                 {
                     case ePrintPageTypes.A0H:
@@ -232,12 +237,13 @@ namespace BeaverDll.View2D
         {
             try
             {
-                // Each metre value is scaled by 10000 and truncated toward zero. The default left
-                // margin of 0.015 m gives 150.
-                Margins Margins = new Margins((int)(mMarginLeft * 10000),
-                    (int)(mMarginRight * 10000),
-                    (int)(mMarginTop * 10000),
-                    (int)(mMarginBottom * 10000));
+                // Each metre value is converted back to hundredths of an inch, the unit that
+                // SetMarginsFromPageSettings reads, and rounded, so a value read from page settings
+                // comes back unchanged. The default left margin of 0.015 m gives 59.
+                Margins Margins = new Margins((int)Math.Round(mMarginLeft / 0.0002541045f),
+                    (int)Math.Round(mMarginRight / 0.0002541045f),
+                    (int)Math.Round(mMarginTop / 0.0002541045f),
+                    (int)Math.Round(mMarginBottom / 0.0002541045f));
                 return Margins;
             }
             catch (Exception ex)
@@ -573,7 +579,7 @@ namespace BeaverDll.View2D
             {
                 return true;
             }
-            if (f2.mFont == null || f1.mFont.Italic != f2.mFont.Italic)
+            if (f1.mFont == null || f2.mFont == null || f1.mFont.Italic != f2.mFont.Italic)
             {
                 return false;
             }

@@ -409,6 +409,7 @@ namespace BeaverDll.View3D
 			return true;
 		}
 		static bool updatingList;
+		static readonly object updatingListLock = new object();
 		/// <summary>
 		/// Builds one block into private lists and appends them to the shared lists only at the
 		/// end. The upper bound is clamped to the collection size.
@@ -459,7 +460,8 @@ namespace BeaverDll.View3D
 					mBaseObj.mBoxTyp = eBoxTypes.transparent;
 				}
 			}
-			while (updatingList) Task.Delay(200);
+			lock (updatingListLock)
+			{
 			updatingList = true;
 			if (trans.Count != 0)
 			{
@@ -474,11 +476,12 @@ namespace BeaverDll.View3D
 				this.mTheSolids.AddRange(solid);
 			}
 			updatingList = false;
+			}
 		}
 		/// <summary>
 		/// Rebuilds only the objects whose tree id is in ids; null or empty ids fall back to a full
 		/// rebuild. Objects without a display object yet are skipped, and each rebuilt object is
-		/// reinserted at its old index in mTheSolids.
+		/// reinserted at its old index in its list.
 		/// </summary>
 		public bool CreateSolidsFromModel(D3DSolidModel Model, List<int> ids)
 		{
@@ -508,13 +511,14 @@ namespace BeaverDll.View3D
 					{
 						continue;
 					}
-					int item = this.mTheSolids.IndexOf(baseObj);
+					ObjCollection list = mBaseObj.mBoxTyp == eBoxTypes.transparent ? this.mTheTransparSolids : (mBaseObj.mBoxTyp == eBoxTypes.inactive ? this.mTheInactiveSolids : this.mTheSolids);
+					int item = list.IndexOf(baseObj);
 					baseObj.Dispose();
-					this.mTheSolids.Remove(baseObj);
+					list.Remove(baseObj);
 					BaseObj bo = mBaseObj.CreateD3DSolidDeviceObj(this);
 					if (bo != null)
 					{
-						this.mTheSolids.Insert(item, bo);
+						list.Insert(item, bo);
 					}
 				}
 			}
@@ -876,11 +880,11 @@ namespace BeaverDll.View3D
 						else
 						{
 							baseObj.Dispose();
-							if (mBaseObj.mBoxTyp == eBoxTypes.transparent)
+							if (this.mTheTransparSolids.Contains(baseObj))
 							{
 								this.mTheTransparSolids.Remove(baseObj);
 							}
-							else if (mBaseObj.mBoxTyp == eBoxTypes.inactive)
+							else if (this.mTheInactiveSolids.Contains(baseObj))
 							{
 								this.mTheInactiveSolids.Remove(baseObj);
 							}
@@ -1101,6 +1105,10 @@ namespace BeaverDll.View3D
 			foreach (MBaseObj mBaseObj in Model.replaceObjCollection)
 			{
 				BaseObj item = this.FindSolidObj(mBaseObj.mTreeID, mBaseObj.mBoxTyp);
+				if (item == null)
+				{
+					continue;
+				}
 				item.Dispose();
 				if (mBaseObj.mBoxTyp == eBoxTypes.transparent)
 				{
@@ -1125,6 +1133,14 @@ namespace BeaverDll.View3D
 						mTheSolids.Remove(item);
 						this.mTheTransparSolids.Add(mBaseObj.CreateD3DSolidDeviceObj(this));
 					}
+				}
+				else if (mBaseObj.mBoxTyp == eBoxTypes.inactive)
+				{
+					this.mTheInactiveSolids[this.mTheInactiveSolids.IndexOf(item)] = mBaseObj.CreateD3DSolidDeviceObj(this);
+				}
+				else
+				{
+					this.mTheSolids[this.mTheSolids.IndexOf(item)] = mBaseObj.CreateD3DSolidDeviceObj(this);
 				}
 			}
 		}

@@ -324,6 +324,7 @@ namespace BeaverDll.View3D.XModel
             mIdentPoint = null;
             mFilterNumber = obj.mFilterNumber;
             mWallLayerNumber = obj.mWallLayerNumber;
+            mLayerNumber = obj.mLayerNumber;
             mTreeID = obj.mTreeID;
             mMaterialItem = obj.mMaterialItem;
             mMatrix = Matrix43.Clone(obj.mMatrix);
@@ -342,6 +343,7 @@ namespace BeaverDll.View3D.XModel
             mIdentPoint = null;
             mFilterNumber = obj.mFilterNumber;
             mWallLayerNumber = obj.mWallLayerNumber;
+            mLayerNumber = obj.mLayerNumber;
             mTreeID = obj.mTreeID;
             mMaterialItem = obj.mMaterialItem;
             mMatrix = obj.mMatrix * mat;

@@ -686,9 +686,9 @@ namespace BeaverDll.View3D.XModel
                     {
                         if (polyGPoints.Count > 0)
                         {
-                            // A crossing within 0.00001 of the previous point is dropped, so a
-                            // vertex lying on the plane is not doubled.
-                            if (polyGPoints[polyGPoints.Count - 1].GetDistanceTo(vi) > 0.00001)
+                            // A crossing within 0.00001 of the previous or the first point is
+                            // dropped, so a vertex lying on the plane is not doubled.
+                            if ((polyGPoints[polyGPoints.Count - 1].GetDistanceTo(vi) > 0.00001) && (polyGPoints[0].GetDistanceTo(vi) > 0.00001))
                             {
                                 polyGPoints.Add(vi);
                                 polyGDis.Add(0);

@@ -33,12 +33,18 @@ namespace BeaverDll.View3D.XModel
             var z = 0.0;
 
             var pvCnt = TObj.GetAreaObjPointCount();
-            // Points that GetAreaObjPoint rejects are skipped, so later points shift down and
-            // triangle indices then refer to the wrong entries.
+            // Points that GetAreaObjPoint rejects keep their slot with a placeholder, so
+            // triangle indices stay aligned; triangles using them are skipped below.
+            var rejected = new HashSet<int>();
             for (int p = 0; p != pvCnt; p++)
             {
                 if (TObj.GetAreaObjPoint(p, ref x, ref y, ref z))
                     vertexes.Add(M.MultPoint(x * f, y * f, z * f));
+                else
+                {
+                    vertexes.Add(default(VecXYZ));
+                    rejected.Add(p);
+                }
             }
 
             var nTriangles = new List<KeyValuePair<VecXYZ, FTriangle>>();
@@ -48,7 +54,8 @@ namespace BeaverDll.View3D.XModel
                 var triangle = new MCppLink.Triangle();
                 // Each triangle is stored with its normal so the direction test below runs once
                 // per triangle.
-                if (TObj.GetTrianglePointsIndex(j, triangle))
+                if (TObj.GetTrianglePointsIndex(j, triangle) && !rejected.Contains(triangle.m_T1)
+                    && !rejected.Contains(triangle.m_T2) && !rejected.Contains(triangle.m_T3))
                 {
                     nTriangles.Add(new KeyValuePair<VecXYZ, FTriangle>(VecXYZ.GetNormalVector(
                             vertexes[triangle.m_T1], vertexes[triangle.m_T2], vertexes[triangle.m_T3]),

@@ -880,7 +880,14 @@ namespace BeaverExplorer
 						continue;
 					// This keeps a second expand from adding the same clients again.
 					if ( FindTreeNode(parentNode.Nodes, clientId) == null)
-						this.CreateClientsFromTree(false, mNcTree, parentNode);
+					{
+						TreeNode clientNode = CreateCurrentClient(mNcTree, i, parentNode);
+						if (clientNode != null)
+						{
+							// muß tempory gelöscht werden!!!!!!
+							clientNode.Nodes.Add(new TreeNode("helpNode"));
+						}
+					}
 				}
 				// The "helpNode" is removed only after the real children are in, so the node keeps
 				// an expand glyph until then.

@@ -263,7 +263,7 @@ namespace Beaver
 
         /// <summary>
         /// Copies a ".bak." backup to an .xml file named by the user and returns the new path. On
-        /// cancel or error it returns the backup path with ".xml" appended.
+        /// cancel it returns an empty string, and on error the backup path with ".xml" appended.
         /// </summary>
         private string IsBackupFile(string holePath)
         {
@@ -289,12 +289,11 @@ namespace Beaver
 
                     renameDlg.ShowDialog();
 
-                    // On cancel nothing is copied, and the caller gets the backup path with ".xml"
-                    // appended.
+                    // On cancel nothing is copied, and the caller gets an empty path.
                     if (renameDlg.DialogResult != DialogResult.OK)
                     {
                         renameDlg.Dispose();
-                        return holePath + ".xml";
+                        return "";
                     }
 
                     // Keeps the folder up to and including its last backslash ("C:\p\"), so the

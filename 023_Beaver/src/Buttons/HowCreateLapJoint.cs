@@ -58,8 +58,9 @@ namespace Beaver.Buttons
         {
             uncheckAll();
             ((DevComponents.DotNetBar.ButtonItem)sender).Checked = true;
-            // The front lap command is added to the existing list. The list is not cleared here,
-            // whereas the ridge lap handler clears it first.
+            // The list is cleared first, as in the ridge lap handler, then the front lap command
+            // is added.
+            mMdiParent.mCommands.Clear();
             mMdiParent.mCommands.Add(new CmdCreateLapJointFront(mMdiParent));
         }
 

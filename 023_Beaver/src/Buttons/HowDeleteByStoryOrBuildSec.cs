@@ -329,12 +329,17 @@ namespace Beaver.Buttons
 
                 case 1:
                     // Unlike the other modes, this goes through OverrideCurrentCommand and not
-                    // SetStartCommand. The individual command is started even on a bar where
-                    // BtnDelIndividually was not created; only the check mark is guarded.
-                    this.OverrideCurrentCommand(new Commands.Delete.CmdHowDeleteIndividuallyByStoryOrBuildSec(mCmdParent, 0));
+                    // SetStartCommand. On a bar where BtnDelIndividually was not created, the
+                    // delete-all mode is started instead.
                     if (BtnDelIndividually != null)
                     {
+                        this.OverrideCurrentCommand(new Commands.Delete.CmdHowDeleteIndividuallyByStoryOrBuildSec(mCmdParent, 0));
                         BtnDelIndividually.Checked = true;
+                    }
+                    else
+                    {
+                        this.SetStartCommand(new Commands.Delete.CmdHowDeleteByStoryOrBuildSec(mCmdParent, 0, mDelType));
+                        BtnDelAll.Checked = true;
                     }
                     break;
 

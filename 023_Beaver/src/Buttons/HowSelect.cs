@@ -260,8 +260,7 @@ namespace Beaver.Buttons
 
             if (mBoxIndex2 != 0)
             {
-                mSelCompBoxTyp = (eBoxTypes)mBoxIndex2;
-                this.OverrideCurrentCommand(new CmdHowSelectOnLine(mCmdParent, mDiaTyp, mSelCompBoxTyp));
+                this.OverrideCurrentCommand(new CmdHowSelectOnLine(mCmdParent, mDiaTyp, (eBoxTypes)mBoxIndex2));
                 return;
             }
             this.OverrideCurrentCommand(new CmdHowSelectOnLine(mCmdParent, mDiaTyp, mSelCompBoxTyp));

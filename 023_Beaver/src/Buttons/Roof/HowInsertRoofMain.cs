@@ -150,7 +150,7 @@ namespace Beaver.Buttons.Roof
             
 
             //Dachteil-Auswahl
-            if (mMdiParent.mSounder.IsSoundAvailable((short)Sounder.eSnd.TTTCreateRoofEx))
+            if (mTyp == Common.Roof.ePartialTyp.EX && mMdiParent.mSounder.IsSoundAvailable((short)Sounder.eSnd.TTTCreateRoofEx))
             {
                 SetStartCommand(new CmdHowCreateRoofEx(mCmdParent));
                 mExAndVerge.Checked = true;

@@ -879,12 +879,11 @@ namespace Beaver
 				bottom =  dHeight * 0.55  + pageOrigin.Y;
 				top    =  dHeight * 0.88  + pageOrigin.Y;
 
-				// Without the top and left views the front view area starts at the left page
-				// margin instead of 0.88 of the height; without both side views it takes the full
-				// width.
+				// Without the top and left views the front view area reaches down to the bottom
+				// page margin; without both side views it takes the full width.
 				if (mDormerViewProps.showTopView == false && mDormerViewProps.showSideLeftView == false)
 				{
-					top = pageOrigin.X;
+					bottom = pageOrigin.Y;
 				}
 				if (mDormerViewProps.showSideLeftView == false && mDormerViewProps.showSideRightView == false)
 				{
@@ -2277,8 +2276,13 @@ namespace Beaver
 					foreach(LogData ld in ll)
 					h.Add(ld.ID, ++i);
 				blocks.RemoveAt(0);
-				// With only one row left in total, blocks[0] would fail after the removal above; a
-				// single row with one block marks the walk as being at the last block.
+				if (blocks.Count == 0)
+				{
+					foreach (TimberInfo ti in tmpLogInfos)
+						ti.mLogPos = h[ti.studID];
+					return;
+				}
+				// A single row with one block marks the walk as being at the last block.
 				bool last = blocks[0].Count==1;
 
 				// x_max is the right end of the current block plus 0.100; blocks ending before it
@@ -2797,14 +2801,16 @@ namespace Beaver
 					{
 						height += move.dValZ;
 
-						// A Z of zero takes the movement again after making a 40007 child current,
-						// but move still holds the first value, so height is not changed.
+						// A Z of zero takes the movement again after making a 40007 child current
+						// and adds its Z.
 						if(move.dValZ == 0)
 						{
 							//Sonderfall verhindern, sonst sind es nur 0er.
-							longArrayW child = NcTree.BOUGH_GetTreeIDArray(control.ItemVal(1), 40007, 40007);
+							longArrayW child = NcTree.BOUGH_GetTreeIDArray(control.ItemVal(control.Count == 1 ? 0 : 1), 40007, 40007);
 							NcTree.NODE_SetAsCurrent(child.ItemVal(0));
-							height += move.dValZ;
+							move = NcTree.NODE_MovementGet(0);
+							if (move != null)
+								height += move.dValZ;
 						}
 					}
 
@@ -3267,12 +3273,11 @@ namespace Beaver
 								int layerNum = this.currentWallLayer;
 								string[] enlargeValues = beaverMDI.NcTree.NODE_AttribGet("Enlarge", openId).Split(':');
 
-								if (enlargeValues.Length > 0)
+								if (enlargeValues.Length > 0 && layerNum > 0)
 								{
 									// The Enlarge attribute holds one L;R;O;U set per layer, split
 									// by ':'; the parsed values are not used further.
-									// currentWallLayer is -1 here, so this index throws and ends
-									// the whole chain through the catch.
+									// Without a valid layer number the values are not read.
 									string[] enlargeValuesAll = enlargeValues[layerNum - 1].Split(';');
 
 									//L R O U  Ausweitungen
@@ -3324,7 +3329,7 @@ namespace Beaver
 								int layerNum = this.currentWallLayer;
 								string[] enlargeValues = beaverMDI.NcTree.NODE_AttribGet("Enlarge", openId).Split(':');
 
-								if (enlargeValues.Length > 0)
+								if (enlargeValues.Length > 0 && layerNum > 0)
 								{
 									string[] enlargeValuesAll = enlargeValues[layerNum - 1].Split(';');
 

@@ -444,7 +444,9 @@ namespace Beaver {
 							}
 						} else {
 							MakeMP_InterPoint_OnTopView(eSides.left, gemXinTop, "", am, null);
-							MakeMP_InterPoint_OnTopView(eSides.left, hexXinTop, "", am, null);
+							if (hexXinTop != null) {
+								MakeMP_InterPoint_OnTopView(eSides.left, hexXinTop, "", am, null);
+							}
 							//Verstich Draufsicht links
 							if (!isHexenWaagerecht) {
 								VecXY from1, to1;

@@ -76,11 +76,11 @@ namespace Beaver
                         ptAbg, false, col, am.mPartTop);
 
                     // The points are recomputed from the left and right ridge lines for the second
-                    // bevel pair. They are already in top-view coordinates, so ptAbg is taken from
-                    // the raw 3D point here.
+                    // bevel pair. They are already in top-view coordinates, and ptAbg is taken from
+                    // the top-view transformed apex point here.
                     ptGratLineOKInter4 = mTopViewMatrix.MultPoint(mGratLineOK4Left.InterSection(pl4));
                     ptGratLineOKInter5 = mTopViewMatrix.MultPoint(mGratLineOK4Right.InterSection(pl5));
-                    ptAbg = am.mPartTop.GetViewPoint(ptPlatteErstInter);
+                    ptAbg = am.mPartTop.GetViewPoint(mTopViewMatrix.MultPoint(ptPlatteErstInter));
 
                     MakeExtObj_SchmiegeInner(am.mPartTop.GetViewPoint(ptGratLineOKInter4),
                         ptAbg, col, am.mPartTop);

@@ -265,7 +265,7 @@ namespace Beaver
       double dMaschWinkel = 0.0;
       // The last overload writes the machine angle into a local, so callers of this one never see
       // it.
-      this.MakeExtObj_Pitch(view, xyP1, xyP2, (doubleObj) null, bAllowOver90deg, ref dPitchOut, ref dMaschWinkel, theBrush, p);
+      this.MakeExtObj_Pitch(view, xyP1, xyP2, nei, bAllowOver90deg, ref dPitchOut, ref dMaschWinkel, theBrush, p);
     }
 
     private void MakeExtObj_Pitch(

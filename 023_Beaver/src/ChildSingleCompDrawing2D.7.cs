@@ -796,6 +796,8 @@ namespace Beaver
                             AddValsY(valsY2, x1, nuAngle, Wy2 / 2, (Wy2 / 2 + Math.Abs(Math.Tan((nuAngle) * Math.PI / 180))), dy2, 0, !doMirror2);
 
                         }
+                        else
+                            y1 = Wy2 / 2 - bsctif1;
                         if (bsctif2 > 0)
                         {
                             x2 = x1 + (Wy2 / Math.Tan(bschoew * Math.PI / 180) - bsctif2 / Math.Sin(bschoew * Math.PI / 180)) * sign;

@@ -223,6 +223,7 @@ namespace Beaver
 
                     DrawPageBorders(g);
                 }
+                else return false;
             }
             catch (Exception ex)
             {
@@ -374,7 +375,7 @@ namespace Beaver
             var index = -1;
             // Recolors only the leading run of surface objects. The loop stops at the first object
             // of another type, so it relies on surfaces coming first in the list.
-            while (g.mObjs2D[++index].typ == eObj2DTypes.eO2DSurface)
+            while (index + 1 < g.mObjs2D.Count && g.mObjs2D[++index].typ == eObj2DTypes.eO2DSurface)
             {
                 //bei 3DFace und Circle immer auf schwarz schalten
                 g.mObjs2D[index].mEdgeColor = Color.Black;
@@ -420,7 +421,7 @@ namespace Beaver
             g.Objs2D = mD3DModel.ComputeHiddenSurface(graphics2D, eDisplayModes.HighQuality, mTopViewMatrix, null, true);
 
             var index = -1;
-            while (g.mObjs2D[++index].typ == eObj2DTypes.eO2DSurface)
+            while (index + 1 < g.mObjs2D.Count && g.mObjs2D[++index].typ == eObj2DTypes.eO2DSurface)
             {
                 //bei 3DFace und Circle immer auf schwarz schalten
                 g.mObjs2D[index].mEdgeColor = Color.Black;
@@ -464,7 +465,7 @@ namespace Beaver
             g.Objs2D = mD3DModel.ComputeHiddenSurface(graphics2D, eDisplayModes.HighQuality, mCrossViewMatrix, null);
 
             var index = -1;
-            while (g.mObjs2D[++index].typ == eObj2DTypes.eO2DSurface)
+            while (index + 1 < g.mObjs2D.Count && g.mObjs2D[++index].typ == eObj2DTypes.eO2DSurface)
             {
                 //bei 3DFace und Circle immer auf schwarz schalten
                 g.mObjs2D[index].mEdgeColor = Color.Black;

@@ -690,7 +690,7 @@ namespace Beaver
 
 
                                     // Grat unten 
-									org = new VecXYZ(modelMin.X, modelMax.Y - pos.GetY() * 0.01, modelMin.Z * 0.01);
+									org = new VecXYZ(modelMin.X, modelMax.Y - pos.GetY() * 0.01, modelMin.Z);
 									dir = new VecXYZ(modelMax.X - modelMin.X, 0, 0);
 									this.mGratLine4u = new EqRay(false, org, dir);
 									rayEdge = this.GetEdgeFromModel(this.mD3DModel.objCollection, this.mGratLine4u, 0.0001);

@@ -355,6 +355,9 @@ namespace Beaver
                                 // measuring all of them again.
                                 if (tProcessWoodRingRid)
                                 {
+                                    mPartTree.NODE_SetAsCurrent(mTreeID);
+                                    var tChildID = mPartTree.NODE_ClientGetID(i);
+
                                     #region Calculate end length of the 204
 
                                     // Collects the tree IDs of every 204 node below this
@@ -438,6 +441,13 @@ namespace Beaver
                                             }
                                         }
                                     }
+
+                                    // Deleted children shift the later ones down, so the count is
+                                    // read again and the index is stepped back when child i is gone.
+                                    mPartTree.NODE_SetAsCurrent(mTreeID);
+                                    tNumChild = mPartTree.NODE_ClientGetCnt();
+                                    if (i < tNumChild && mPartTree.NODE_ClientGetID(i) != tChildID)
+                                        i--;
 
                                     tProcessWoodRingRid = false;
                                 }

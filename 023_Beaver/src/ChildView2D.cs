@@ -283,7 +283,7 @@ namespace Beaver {
                         string[] array = text.Split(' ');
                         // The attribute is read from mMdi.NcTree at its current node, which the
                         // NODE_SetAsCurrent(item) call above has set.
-                        if (mMdi.NcTree.NODE_AttribGet("AussenWand").cVal == "true") {
+                        if (mMdi.NcTree.NODE_AttribGet("AussenWand")?.cVal == "true") {
                             text = str2 + array[array.Length - 1];
                         }
 
@@ -2114,7 +2114,7 @@ namespace Beaver {
                         mProjectTree.NODE_SetAsCurrent(longArrayW2.ItemVal(j));
                         PolygonW polygonW2 = mProjectTree.PLATE_GetPolygon();
                         // num4 first sums the cut-out areas, then becomes net = gross - cut-outs.
-                        num4 += polygonW2.ComputeArea();
+                        num4 += polygonW2?.ComputeArea() ?? 0.0;
                     }
 
                     mProjectTree.NODE_SetCurrent(num);

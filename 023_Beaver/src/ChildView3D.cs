@@ -585,7 +585,7 @@ namespace Beaver
         {
             // mSclFacPre equal to 0 means no zoom-in is active. Zooming in saves origin, camera
             // position and zoom so ZoomBack can restore them, and only one level is kept.
-            if (SolidDevice.mCurInterPoint.P != null && mCamera.mSclFacPre == 0.0f)
+            if (SolidDevice.mCurInterPoint != null && SolidDevice.mCurInterPoint.P != null && mCamera.mSclFacPre == 0.0f)
             {
                 mObjectCenter = mObjectOrigin;
                 mObjectOrigin = new Vector3(SolidDevice.mCurInterPoint.P.fX, SolidDevice.mCurInterPoint.P.fY, SolidDevice.mCurInterPoint.P.fZ);
@@ -975,7 +975,10 @@ namespace Beaver
 
                 if (!withDlg)
                 {
-                    myDoc.PrinterSettings = (mMdi.mProject).PrinterDefaults.printerSettings;
+                    if (!onlyPDF)
+                    {
+                        myDoc.PrinterSettings = (mMdi.mProject).PrinterDefaults.printerSettings;
+                    }
                     myDoc.Print();
                 }
                 else
@@ -1656,7 +1659,7 @@ namespace Beaver
                             // attribute.
                             string[] parts = nodeName.Split(new char[]{ ' ' });
 
-                            if (mMdi.NcTree.NODE_AttribGet("AussenWand").cVal == "true")
+                            if (mMdi.NcTree.NODE_AttribGet("AussenWand")?.cVal == "true")
                             {
                                 nodeName = mMdi.StrMan.FindStringByKey("aw") + parts[parts.Length - 1];
                             }

@@ -425,7 +425,10 @@ namespace Beaver
             {
             	int cidx = beaverMDI.NcTree.NODE_ClientSetAsCurrent(count - 1);
             	if(secIDs != null && secIDs.Contains(cidx))
+            	{
+            		beaverMDI.NcTree.NODE_SetAsCurrent(beaverMDI.mProject.CurrentBuildSectionID);
             		count--;
+            	}
             	else
             	{
             		beaverMDI.view.DeleteBoughObjects(cidx);
@@ -611,10 +614,9 @@ namespace Beaver
 	}
 	
 	/// <summary>
-	/// Returns true for every message that is not a key-down, and for Tab on key-down, so these
-	/// never reach the base class or the focused control. Only key-downs other than Tab go to
-	/// base.ProcessCmdKey. Tab opens the attached file only while the component tooltip is visible;
-	/// otherwise it is swallowed.
+	/// Returns true for Tab on key-down, so it never reaches the base class or the focused control.
+	/// Every other message goes to base.ProcessCmdKey. Tab opens the attached file only while the
+	/// component tooltip is visible; otherwise it is swallowed.
 	/// </summary>
 	protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 	{
@@ -629,9 +631,10 @@ namespace Beaver
 			}
 			else
 				return base.ProcessCmdKey (ref msg, keyData);
+			return true;
 		}
 		
-		return true;
+		return base.ProcessCmdKey (ref msg, keyData);
 	}
 		
 	/// <summary> 

@@ -450,9 +450,9 @@ namespace Beaver
 				switch (unit)
 				{
 					case eMeasureUnit.eUMillimeter:
-						return 1.0;
-					case eMeasureUnit.eUCentimeter:
 						return 10d;
+					case eMeasureUnit.eUCentimeter:
+						return 1.0;
 					case eMeasureUnit.eUDecimeter:
 						return 1d/10d;
 					case eMeasureUnit.eUMeter:

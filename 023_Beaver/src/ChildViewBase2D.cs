@@ -462,7 +462,7 @@ namespace Beaver
 		// virtual Methoden, überschreibbar
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
-			// Only key-down messages (0x100) are handled here; every other message returns true.
+			// Only key-down messages (0x100) are handled here; every other message goes to the base class.
 			// Each arrow key pans by 20 pixels and is consumed. Down passes -20 in Y and Right
 			// passes -20 in X, so the content moves opposite to the sign of the delta.
 			if ( msg.Msg  == 0x100)
@@ -492,8 +492,9 @@ namespace Beaver
 					default:
 						return base.ProcessCmdKey (ref msg, keyData);
 				}
+				return true;
 			}
-			return true;
+			return base.ProcessCmdKey (ref msg, keyData);
 		}
 
 		public override int PartialItem
@@ -1705,7 +1706,7 @@ namespace Beaver
 								}
 
 								BeaverDll.Forms.EditTextTitleBlockDlg dlg = new BeaverDll.Forms.EditTextTitleBlockDlg(objetos,algo, beaverMDI.StrMan);
-								int index = mGraphics.findTextInTitleBlock(cr.mTag.ToString());
+								int index = mGraphics.findTextInTitleBlock(cr.mTag == null ? "" : cr.mTag.ToString());
 								if(index!=-1)
 								{
 									dlg.FreeText = mGraphics.TitleBlockFreeText[index][1];
@@ -2359,6 +2360,8 @@ namespace Beaver
 				}
 			}
 			//alles ist gut und sortierunge der Objekte nach der X-Achse falls nur eine Freiheit
+			if(p1 == null)
+				return true;
 			double diam = 0.03*System.Math.Abs(p2.X-p1.X);
 			if(p1.X < p2.X)
 				objs.Insert(0, new Circle2D(objs[0].mPartialRef, null, p1, diam));

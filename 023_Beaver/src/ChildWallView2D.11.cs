@@ -109,7 +109,7 @@ namespace Beaver
                         // chain clears the whole drawing. Box values are divided by mMasure and
                         // shifted by the origin to reach view coordinates. For example, a wall
                         // line at X = 2.0 and a box edge at 2.3 give 0.007 + 0.3 = 0.307, times
-                        // mViewSide.
+                        // -mViewSide.
                         mMasureOffset = -0.007 * this.mViewSide;
                         RectangleXY box = this.mGraphics[0].mObjs2D.GetBox();
                         if (mViewInside)
@@ -120,7 +120,7 @@ namespace Beaver
                         {
                             offsetMove = System.Math.Abs(-this.mWallMeasure.mViewLayerRight.X + (box.Right / this.mGraphics[0].mMasure + mGraphics[0].transMatrix.GetOrigin().X));
                         }
-                        mMasureOffset += offsetMove * this.mViewSide;
+                        mMasureOffset -= offsetMove * this.mViewSide;
                         dist = mMasureOffset;
                     }
                 }
@@ -243,19 +243,21 @@ namespace Beaver
                                 // Enlarge holds one ':'-separated group per layer, and each group
                                 // has ';'-separated fields. The third and fourth fields are tx and
                                 // ty. If there are fewer groups than the active layer number, or
-                                // fewer than four fields, an exception is thrown and the whole
-                                // chain is skipped.
+                                // fewer than four fields, tx and ty stay 0.
                                 string[] enlargeStringArr = enlargeString.Split(new char[] { ':' });
                                 double tx = 0;
                                 double ty = 0;
 
-                                if (enlargeStringArr.Length > 0)
+                                if (actLayer > 0 && enlargeStringArr.Length >= actLayer)
                                 {
                                     string[] forEnlarges = enlargeStringArr[actLayer - 1].Split(new char[] { ';' });
-                                    double.Parse(forEnlarges[0]);
-                                    double.Parse(forEnlarges[1]);
-                                    tx = double.Parse(forEnlarges[2]);
-                                    ty = double.Parse(forEnlarges[3]);
+                                    if (forEnlarges.Length >= 4)
+                                    {
+                                        double.Parse(forEnlarges[0]);
+                                        double.Parse(forEnlarges[1]);
+                                        tx = double.Parse(forEnlarges[2]);
+                                        ty = double.Parse(forEnlarges[3]);
+                                    }
                                 }
 
 
@@ -433,13 +435,16 @@ namespace Beaver
                                 string[] enlargeStringArr = enlargeString.Split(new char[] { ':' });
                                 double tx = 0;
                                 double ty = 0;
-                                if (enlargeStringArr.Length > 0)
+                                if (actLayer > 0 && enlargeStringArr.Length >= actLayer)
                                 {
                                     string[] forEnlarges = enlargeStringArr[actLayer - 1].Split(new char[] { ';' });
-                                    double.Parse(forEnlarges[0]);
-                                    double.Parse(forEnlarges[1]);
-                                    tx = double.Parse(forEnlarges[2]);
-                                    ty = double.Parse(forEnlarges[3]);
+                                    if (forEnlarges.Length >= 4)
+                                    {
+                                        double.Parse(forEnlarges[0]);
+                                        double.Parse(forEnlarges[1]);
+                                        tx = double.Parse(forEnlarges[2]);
+                                        ty = double.Parse(forEnlarges[3]);
+                                    }
                                 }
 
                                 this.mWallMeasure.GetWindowRaysOnVertical(this, winID, tx, ty);
@@ -596,9 +601,9 @@ namespace Beaver
                 }
                 else
                 {
-                    if (!bComp && !bWinDoor)
+                    if (!bComp && !bWinDoor && !bSocket)
                     {
-                        // With neither components nor openings, the chain is a single segment from
+                        // With neither components, openings nor sockets, the chain is a single segment from
                         // the wall point to the chain end.
                         MeasurePointChaining mpc = new MeasurePointChaining(mVertMeasurement, mPointOnWall, mPointOnWall.GetDistanceTo(mVertMeasurement.getViewLine.mP2));
                         mVertMeasurement.AddMeasurePoint(mpc);

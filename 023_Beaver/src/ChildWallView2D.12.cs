@@ -324,7 +324,7 @@ namespace Beaver
                         // the start of the chain.
                         if (mIsDormerWall)
                         {
-                            if(mWallMeasure.mViewBottomL.Y > aktMC.mViewLine.mP1.Y)
+                            if(mWallMeasure.mViewBottomL != null && mWallMeasure.mViewBottomL.Y > aktMC.mViewLine.mP1.Y)
                             {
                                 MakeMP(aktMC, mWallMeasure.mViewBottomL);
                             }
@@ -692,7 +692,7 @@ namespace Beaver
                                 // reuses the spacing of the two points before it. Example: X
                                 // values 0, 0.6, 1.2 give a last middle point at 1.2 + 0.3 = 1.5.
                                 // This needs at least three entries in pos1.
-                                if (bCompM)
+                                if (bCompM && i >= 2)
                                     points.Add(new VecXY(pos1[i].X + (pos1[i - 1].X - pos1[i - 2].X) * 0.5, pos1[i].Y));
                             }
                             else
@@ -862,7 +862,7 @@ namespace Beaver
                     }
                     if (index % 2 == 1)
                     {
-                        if (mWallMeasure.mViewBackTop != null)
+                        if (mWallMeasure.mViewLayerRight != null)
                         {
                             MakeMP(this.mVerticalMeasureChain[index], mWallMeasure.mViewLayerRight);
                         }

@@ -278,7 +278,7 @@ namespace Beaver
             {
                 Globals.AddError(ex);
             }
-            if (mLayerIDs.Count <= upDownActLayer.Value)
+            if (upDownActLayer.Value >= 1 && upDownActLayer.Value <= mLayerIDs.Count)
             {
                 mActiveWallLayerID = mLayerIDs[int.Parse(upDownActLayer.Value.ToString()) - 1].mVal;
             }

@@ -158,6 +158,7 @@ namespace Beaver
 			{
 				MemoryStream ms=new MemoryStream(Convert.FromBase64String(data));
 				BinaryFormatter bf=new BinaryFormatter();
+				bf.Binder = new MeasureChainDataBinder();
 				mDatas=(MeasureChainData)bf.Deserialize(ms);
 				ms.Close();
 
@@ -178,12 +179,45 @@ namespace Beaver
 			}
 		}
 
+		/// <summary>
+		/// restricts the types that may be created when reading stored measure chain data
+		/// </summary>
+		private sealed class MeasureChainDataBinder : System.Runtime.Serialization.SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type t = Type.GetType(typeName + ", " + assemblyName, false);
+				if (t == null || !IsAllowed(t))
+					throw new System.Runtime.Serialization.SerializationException("Unexpected type: " + typeName);
+				return t;
+			}
+
+			private static bool IsAllowed(Type t)
+			{
+				if (t.IsArray)
+					return IsAllowed(t.GetElementType());
+				if (t.IsGenericType)
+				{
+					foreach (Type a in t.GetGenericArguments())
+						if (!IsAllowed(a))
+							return false;
+					t = t.GetGenericTypeDefinition();
+				}
+				if (t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime) || t == typeof(Color))
+					return true;
+				if (t.Assembly == typeof(MeasureChainData).Assembly)
+					return true;
+				return t.Assembly == typeof(object).Assembly && t.Namespace == "System.Collections.Generic";
+			}
+		}
+
 		public void SetMeasureChainNamesFromString(string data)
 		{
 			try
 			{
 				MemoryStream ms=new MemoryStream(Convert.FromBase64String(data));
 				BinaryFormatter bf=new BinaryFormatter();
+				bf.Binder = new MeasureChainDataBinder();
 				mNames=(MeasureChainName)bf.Deserialize(ms);
 				ms.Close();
 			}

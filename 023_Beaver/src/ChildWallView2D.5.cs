@@ -551,16 +551,18 @@ namespace Beaver
 									double door_y = 0.0;
 									double door_z = 0.0;
 									double door_h = 0.0;
-									// Split always returns at least one element, so this branch
-									// always runs. The current layer therefore needs a matching
-									// entry with four numbers.
-									if (vEnlarge.Length > 0)
+									// The values are read only when the current layer has a
+									// matching entry with four parts. Otherwise they stay 0.
+									if (lLayer > 0 && vEnlarge.Length >= lLayer)
 									{
 										string[] vSingleEnlarge = vEnlarge[lLayer-1].Split(';');
-										door_x = double.Parse(vSingleEnlarge[0]);
-										door_y = double.Parse(vSingleEnlarge[1]);
-										door_h = double.Parse(vSingleEnlarge[2]);
-										door_z = double.Parse(vSingleEnlarge[3]);
+										if (vSingleEnlarge.Length >= 4)
+										{
+											double.TryParse(vSingleEnlarge[0], out door_x);
+											double.TryParse(vSingleEnlarge[1], out door_y);
+											double.TryParse(vSingleEnlarge[2], out door_h);
+											double.TryParse(vSingleEnlarge[3], out door_z);
+										}
 									}
 
 									mWallMeasure.GetWindowRaysOnGround(this, lStudID, door_x, door_y);

@@ -50,6 +50,8 @@ namespace Beaver
                 var objs = beaverMDI.D3DModelCache.ComputeHiddenSurface(mGraphics, mDisplayMode, null,
                     p.mViewAngles, f, null, mValidIDs, false);
 
+                mSymbolID = 0;
+
                 for (var i = 0; i < ids.Count; i++)
                 {
                     var id = ids.ItemVal(i);

@@ -306,20 +306,23 @@ namespace Beaver
                                 int usedLayer = currentWallLayer;
                                 // The "Enlarge" attribute holds one entry per layer separated by
                                 // ':'. Each entry holds four ';'-separated numbers.
-                                // currentWallLayer is 1-based. A missing entry or a non-numeric
-                                // value throws, and the outer catch then ends the whole chain.
+                                // currentWallLayer is 1-based. Without an entry of four parts
+                                // for it, beg and end stay 0.
                                 // double.Parse uses the current culture's decimal separator.
                                 string zws = beaverMDI.NcTree.NODE_AttribGet("Enlarge", akTiefToSearch);
                                 string[] ext = zws.Split(':');
                                 double beg = 0.0;
                                 double end = 0.0;
-                                if (ext.Length != 0)
+                                if (usedLayer > 0 && ext.Length >= usedLayer)
                                 {
                                     string[] exts = ext[usedLayer - 1].Split(';');
-                                    beg = double.Parse(exts[0]);
-                                    end = double.Parse(exts[1]);
-                                    double begOo = double.Parse(exts[2]);
-                                    double endOo = double.Parse(exts[3]);
+                                    if (exts.Length >= 4)
+                                    {
+                                        beg = double.Parse(exts[0]);
+                                        end = double.Parse(exts[1]);
+                                        double begOo = double.Parse(exts[2]);
+                                        double endOo = double.Parse(exts[3]);
+                                    }
                                 }
                                 // GetWindowRaysOnGround stores its result in
                                 // mWallMeasure.mViewLeft/Right and their Enlarge variants, which
@@ -418,13 +421,16 @@ namespace Beaver
                                 string[] ext = zws.Split(':');
                                 double beg = 0.0;
                                 double end = 0.0;
-                                if (ext.Length != 0)
+                                if (usedLayer > 0 && ext.Length >= usedLayer)
                                 {
                                     string[] exts = ext[usedLayer - 1].Split(';');
-                                    beg = double.Parse(exts[0]);
-                                    end = double.Parse(exts[1]);
-                                    double begOo = double.Parse(exts[2]);
-                                    double endOo = double.Parse(exts[3]);
+                                    if (exts.Length >= 4)
+                                    {
+                                        beg = double.Parse(exts[0]);
+                                        end = double.Parse(exts[1]);
+                                        double begOo = double.Parse(exts[2]);
+                                        double endOo = double.Parse(exts[3]);
+                                    }
                                 }
                                 mWallMeasure.GetWindowRaysOnGround(this, akTiefToSearch, beg, end);
                                 if ((mWallMeasure.mViewLeft != null) && (mWallMeasure.mViewRight != null))
@@ -466,9 +472,9 @@ namespace Beaver
                     // After sorting, stations ascend by X. Duplicates remain and are skipped later
                     // because they add no length.
                     LinXY = SortVecXYLis(LinXY, true);
-                    if (!bComp && !bWinDoor)//MYWORK::wenn keinerlei fenster, türen oder komponenteemaße eingeschalten sind
+                    if (!bComp && !bWinDoor && !bSocket)//MYWORK::wenn keinerlei fenster, türen oder komponenteemaße eingeschalten sind
                     {//MYWORK::also einfaches grundmaß bzw fußmaß ohne zusätzliche maße
-                        // With no component or opening stations, at most three segments are drawn:
+                        // With no component, opening or socket stations, at most three segments are drawn:
                         // begin to origin, origin to the 0.01 stub end, and stub end to end. The
                         // outer two are drawn only when their X differs.
                         if (pBegPoint.X != pOrigin.X)//linken / versatzpunkt verbinden

@@ -197,7 +197,7 @@ namespace Beaver
                     {
                         for (int i = Pts.Count - 1; i >= 0; i--)
                         {
-                            if (p2Start.X != Pts[i].X && p2Start.X >= p1.X && p2Start.X <= p2.X)
+                            if (p2Start.X != Pts[i].X && p2Start.X <= p1.X && p2Start.X >= p2.X)
                             {
                                 MeasurePointChaining mPC = new MeasurePointChaining(mc, p2Start,
                                      p2Start.GetDistanceTo(new VecXY(Pts[i].X, p2Start.Y)));
@@ -274,12 +274,12 @@ namespace Beaver
                 VecXY dimLR1 = null;
                 if (mViewInside)
                 {
-                    if (mWallMeasure.mViewLayerLeft != null)
+                    if (mWallMeasure.mViewLayerRight != null)
                         dimLL = new VecXY(mWallMeasure.mViewLayerRight.X, dim.Y);
                     else
                         dimLL = new VecXY(mWallMeasure.mViewBottomL.X, dim.Y);
 
-                    if (mWallMeasure.mViewLayerRight != null)
+                    if (mWallMeasure.mViewLayerLeft != null)
                         dimLR = new VecXY(mWallMeasure.mViewLayerLeft.X, dim.Y);
                     else
                         dimLR = new VecXY(mWallMeasure.mViewLayerTop.X, dim.Y);

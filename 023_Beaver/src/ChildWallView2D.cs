@@ -128,9 +128,9 @@ namespace Beaver
 			mViewInside = inside;
 	 		mMeasureSetting	= new FreeMeasureSettingsDlg();
 	 		
-			// The ceiling branch only runs if the properties are already set; with a null field
-			// the wall properties are always created here.
-			if( this.mWallViewProps == null )
+			// Ceiling views get the ceiling properties; other views get the wall properties
+			// when none are set yet.
+			if( this.mWallViewProps == null && !(this is ChildCeilingView2D) )
 			{
 				this.mWallViewProps = new Intern.Views.ViewPropertieWall(true, false, "ViewPropertieWall");
 			}

@@ -79,19 +79,20 @@ namespace Beaver
                 // The picked line object is moved to the front, taking the place of its part entry
                 // so the part is not counted twice.
                 eg.D3DModelCache.boxCollection.RemoveAt(mSelectedCnt1);
+                bool bFound = false;
                 foreach (MBaseObj subObj in eg.D3DModelCache.boxCollection)
                 {
                     if (subObj.mTreeID == obj.mTreeID)
                     {
                         eg.D3DModelCache.boxCollection.Remove(subObj);
                         eg.D3DModelCache.boxCollection.Insert(0, obj);
+                        bFound = true;
                         break;
                     }
                 }
 
-                // The dialog runs only when the count matches, which means the line belonged to
-                // one of the selected parts.
-                if (mSelectedCnt1 == eg.D3DModelCache.boxCollection.Count)
+                // The dialog runs only when the line belonged to one of the selected parts.
+                if (bFound)
                 {
                     // The points are scaled by 100, in the same units as mMasure*100 in the 2D
                     // commands.

@@ -63,7 +63,7 @@ namespace Beaver.Commands.Auxiliary
                             this.ShowCurrendStatus();
                             break;
                         case 2:
-                            SetStep2();
+                            this.ShowCurrendStatus();
                             break;
                         case 3:
                             this.ShowCurrendStatus();

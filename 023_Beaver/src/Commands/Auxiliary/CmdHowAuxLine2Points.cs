@@ -178,6 +178,7 @@ namespace Beaver.Commands.Auxiliary
             }
             if (mStep == 2)
             {
+                if (mStartPoint == null) return;
                 Mdi.view.ClearRunningObjs();
                 SetStepThree();
                 return;
@@ -186,7 +187,8 @@ namespace Beaver.Commands.Auxiliary
             {
                 // After placing a line the command goes back to step 2, so more lines can be drawn
                 // on the same plane.
-                PlaceAuxLine(new EqRay(mStartPoint, mEndPoint), null);
+                if (mRefEdge == null) return;
+                PlaceAuxLine(mRefEdge, null);
                 Mdi.view.RefreshSolidModel(false);
                 SetStepTwo();
                 return;

@@ -60,6 +60,8 @@ namespace Beaver.Commands.Auxiliary
         private void SetStepSix()
         {
             mStep = 6;
+            // The end point is found again by the mouse moves of this step.
+            mEndPoint = null;
             Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
             ShowCurrendStatus();
         }
@@ -332,6 +334,9 @@ namespace Beaver.Commands.Auxiliary
                     case (int)eHoLi_Angle.ADD_PT2:
                         SetStepFour();
                         return;
+                    case (int)eHoLi_Angle.ADD_STARTPT:
+                        SetStepFive();
+                        return;
                      default:
                         break;
                 }
@@ -351,6 +356,7 @@ namespace Beaver.Commands.Auxiliary
                 case (int)eHoLi_Angle.ADD_DREHPT:
                     // A pivot that falls on the first point leaves no direction to build the local
                     // frame from, so the user is sent back to pick the first point again.
+                    if (mP2 == null) break;
                     if (mP1.GetDistanceTo(mP2)<0.001)
                     {
                         SetStepTwo();
@@ -401,6 +407,7 @@ namespace Beaver.Commands.Auxiliary
                 case (int)eHoLi_Angle.ADD_ENDPT:
                     // This places the line between the start and end points snapped while
                     // hovering. It reaches here only after the start point has been set in step 5.
+                    if (mEndPoint == null) break;
                     PlaceAuxLine(new EqRay(mStartPoint, mEndPoint), null);
                     md.view.RefreshSolidModel(false);
                     SetStepTwo();

@@ -68,9 +68,10 @@ namespace Beaver.Commands.Auxiliary
             {
                 if (mRefPlane != null)
                 {
+                    mLine = null;
                     EqRay plInterray = EqPlane.GetInterRay(mPlane1, mRefPlane);
                     // The method returns without a preview when GetInterRay gives no ray, and
-                    // mLine then keeps its previous value.
+                    // mLine then stays null.
                     if (plInterray == null)
                         return;
                     // The line is centred at the projection of the hovered plane's point onto the
@@ -258,6 +259,8 @@ namespace Beaver.Commands.Auxiliary
             if (eg == null)
                 return;
             mStep = 4;
+            // The end point is found again by the mouse moves of this step.
+            mEndPoint = null;
             ShowCurrendStatus();
         }
         #endregion
@@ -381,6 +384,8 @@ namespace Beaver.Commands.Auxiliary
                 {
                     // For two points, the intersection becomes the reference direction and edge
                     // that steps 3 and 4 place points along.
+                    if (mLine == null)
+                        return;
                     mRefDir = VecXYZ.Normalize(mLine.Dir);
                     mRefEdge = EqRay.Clone(mLine);
                     SetStepThree();
@@ -398,6 +403,8 @@ namespace Beaver.Commands.Auxiliary
             {
                 // The final line runs from the step-3 start point to the step-4 end point. The
                 // command then restarts for a new pair of planes.
+                if (mEndPoint == null)
+                    return;
                 PlaceAuxLine(new EqRay(mStartPoint, mEndPoint), null);
                 mdiParent.view.RefreshSolidModel(false);
                 SetStepOne();

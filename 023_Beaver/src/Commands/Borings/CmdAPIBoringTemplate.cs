@@ -507,9 +507,11 @@ namespace Beaver.Commands.Borings
         mSelTreeNEM = tree;
 
 
-        // The result is not checked. If no face is found, mFPage stays unset and the next line
-        // throws, which the catch turns into null.
-        SetTemplateParameter87();
+        // If no face is found, null is returned.
+        if (!SetTemplateParameter87())
+        {
+          return null;
+        }
         mRefPlane = plane;
         VecXYZ sp = mFPage.matrixInvers.MultPoint(point * 100);
 

@@ -217,6 +217,8 @@ namespace Beaver.Commands.Borings
                 // applies.
                 mDistanceXDir = mRefPage.matrix.MultVec(1, 0, 0);
                 mDistanceYDir = mRefPage.matrix.MultVec(0, 1, 0);
+                // Called without the main window (NEM), there is no view to draw the arrows in.
+                if (eg == null) return true;
                 // These three arrows fill running slots 0 to 2; ShowRunningDeltaXY relies on that
                 // to replace only slot 3.
                 AddRunningArrowObj(mRefPoint, mRefPoint + mDistanceXDir * 0.2, System.Drawing.Color.Red);
@@ -270,7 +272,7 @@ namespace Beaver.Commands.Borings
             {
                 // Slots 0 to 2 hold the reference arrows; slot 3 is the last boring arrow, removed
                 // before a new one is drawn.
-                if (eg.D3DModelCache.runningCollection.Count > 3)
+                if (eg != null && eg.D3DModelCache.runningCollection.Count > 3)
                     eg.D3DModelCache.runningCollection.RemoveAt(3);
 
                 mLocalDelta.X = dx;
@@ -282,6 +284,7 @@ namespace Beaver.Commands.Borings
                 mPoint1 = temp + mDistanceYDir * (dy * 0.01);
                 mPoint1 = VecXYZ.IntersectionLinePlane(new EqRay(false, mPoint1, mRefPage.GetVertialRay().Dir), mRefPlane);
                 mPoint2 = mPoint1 + mAxisDir * (z * 0.01);
+                if (eg == null) return;
                 // A depth within ±0.01 cm draws no arrow, so slot 3 stays empty.
                 if (z > 0.01 || z < -0.01)
                     AddRunningArrowObj(mPoint1, mPoint2, System.Drawing.Color.Blue);
@@ -372,6 +375,10 @@ namespace Beaver.Commands.Borings
             // Overwritten below with p1; only the second assignment counts.
             mCurrentInterPoint = new EqPlane(planeClick, plane.N);
             mRefPoint = p2;
+            mCurrentModelPoint = p2;
+            mRefPlane = plane;
+            mAxisDir = new VecXYZ(-plane.N.X, -plane.N.Y, -plane.N.Z);
+            mRefPage = new FormularCut(tree, id, (ePageTypes)MCppLink.NcCollisionCollectionW.GetRefSide(tree, id, plane.N.convertW()));
             mSelTreeNEM = selTree;
             mPoint1 = new VecXYZ();
             mPoint2 = new VecXYZ();

@@ -86,9 +86,9 @@ namespace Beaver.Commands
                 mStep = 2;
                 ShowCurrendStatus();
                 SetChangeProfil();
-                // Resets the start step so later right-clicks and picks return to surface
-                // selection.
-                miStartStep = 1;
+                // Resets the start step, unless started from step 2, so later right-clicks and
+                // picks return to surface selection.
+                if (miStartStep != 2) miStartStep = 1;
                 SetStepOne();
             }
             catch (Exception ex)

@@ -76,14 +76,16 @@ namespace Beaver.Commands
                     if (!cmdArgs.isMouseButtonRigth)
                     {
                         // A click on a component, or boxes already collected, both lead to
-                        // drawings. Only the collected boxes are used; the clicked id is not
-                        // added.
+                        // drawings. The collected boxes are used; the clicked id is used
+                        // only when no boxes are collected.
                         if (cmdArgs.currentTreeID > 0 ||
                             (eg.D3DModelCache.boxCollection.Count) > 0)
                         {
                             List<int> list = new List<int>();
                             foreach(MBaseObj obj in eg.D3DModelCache.boxCollection)
                                 list.Add(obj.mTreeID);
+                            if (list.Count == 0 && cmdArgs.currentTreeID > 0)
+                                list.Add(cmdArgs.currentTreeID);
                             for (int ii = 0; ii < list.Count; ii++)
                             #region Ansicht öffnen
                             {

@@ -1056,10 +1056,12 @@ namespace Beaver.Commands
                     //Wenn ein Sparren vorhanden ist
                     if (intervalIDs.Count != 0)
                     {
-                        undoObj3 = new UndoBaseObj();
-                        undoObj2 = new UndoNcTreeObj(NcTree, eUndoTyp.Replace);
-                        // A new undo pair is created on each pass that has tenon candidates. Only
-                        // the last pass's undo objects survive and get merged at the end.
+                        if (undoObj3 == null)
+                            undoObj3 = new UndoBaseObj();
+                        if (undoObj2 == null)
+                            undoObj2 = new UndoNcTreeObj(NcTree, eUndoTyp.Replace);
+                        // The undo pair is created on the first pass that has tenon candidates and
+                        // is shared by later passes, then merged at the end.
                         PlaceTenonMortise(NcTree, helpTree, intervalIDs, tarIDs, undoObj2);
                     }
                 }

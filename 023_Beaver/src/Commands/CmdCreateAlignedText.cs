@@ -330,12 +330,14 @@ namespace Beaver.Commands
                 // The name is cleared first, so callers see an empty string instead of an old
                 // component when nothing matches or an exception occurs.
                 mSolidName = "";
+                mSolidWidht = 0;
+                mSolidHeight = 0;
                 if (mCurrentObj2D == null)
                     return;
                 int treeID = mCurrentObj2D.treeID;
                 int filter = mCurrentObj2D.filterNumber;
                 // Filters 10000–10151 count as solids, which carry WY/HZ sizes; 10201 is a part
-                // that keeps only its name, and its width and height keep their last values.
+                // that keeps only its name, and its width and height stay zero.
                 bool bSolid = (filter >= 10000 && filter <= 10151);
                 bool bPart = (filter == 10201);
                 if ((treeID >= 0) && (bSolid || bPart))

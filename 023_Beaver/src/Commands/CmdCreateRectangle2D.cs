@@ -173,8 +173,8 @@ namespace Beaver.Commands
 				{
 					// Example: if the drag was 2 units wide (shown as 200) and 300 is typed, the
 					// width becomes 3.
-					mP2.X = mP1.X + ((mP2.X - mP1.X) * cDlgPara.mDistance / dblWidth);
-					mP2.Y = mP1.Y + ((mP2.Y - mP1.Y) * cDlgPara.mDistance2 / dblHeight);
+					mP2.X = mP1.X + ((mP2.X - mP1.X) * cDlgPara.mDistance / (dblWidth * mGraphic.mMasure));
+					mP2.Y = mP1.Y + ((mP2.Y - mP1.Y) * cDlgPara.mDistance2 / (dblHeight * mGraphic.mMasure));
 					FinishCommand(1);
 				}
 				else SetStep1();

@@ -1171,9 +1171,8 @@ namespace Beaver.Commands
 				// division by 100.
 				EqRay axis = GetAxisFromWorldPoints(new EqRay(true, mPoint1, mPoint2), XRot, Width / 100, Height / 100, WorkingPlane);
 
-				// Non-right-angled orientations add the plane rotation here; right-angled ones
-				// already get it inside the preview.
-				if (WorkingPlane != null && mBeamOrientation != eBeamOrientation.right_angeled)
+				// Right-angled orientations add the plane rotation here, as the preview does.
+				if (WorkingPlane != null && mBeamOrientation == eBeamOrientation.right_angeled)
 					XRot = GetXRotation(axis, WorkingPlane) + XRot;
 
 				XYZW p1 = axis.Org.convertW(100.0);

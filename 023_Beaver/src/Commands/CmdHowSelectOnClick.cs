@@ -144,7 +144,7 @@ namespace Beaver.Commands
 
                 // Removes the hover preview slot before the click is evaluated, so the real
                 // selection is not stored twice.
-                if (mCounter+mCountExt < eg.D3DModelCache.boxCollection.Count)
+                if (mSelCompBoxTyp != eBoxTypes.ePoint && mSelCompBoxTyp != eBoxTypes.eEdgeIn3D && mCounter+mCountExt < eg.D3DModelCache.boxCollection.Count)
                 {
                     RemoveBoxElement(mCounter + mCountExt);
                 }

@@ -190,6 +190,10 @@ namespace Beaver.Commands
                         SetStep(2);
                         return;
                     case 3:
+                        // The triangle fixed by the step 3 click is the last box; it is dropped so
+                        // the next step 3 click does not add a second one.
+                        par.D3DModelCache.boxCollection.RemoveAt(par.D3DModelCache.boxCollection.Count - 1);
+                        par.view.RefreshBoxes();
                         SetStep(3);
                         return;
                 }

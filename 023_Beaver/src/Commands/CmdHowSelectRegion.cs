@@ -129,7 +129,7 @@ namespace Beaver.Commands
         /// </summary>
         protected void SetStepThree()
         {
-            if (eg == null)
+            if (eg == null || mSelPoint2 == null)
                 return;
 
             mStep = 3;
@@ -339,6 +339,7 @@ namespace Beaver.Commands
                         SetStepOne();
                     break;
                     case 2: 
+                        mRefPlane = null;
                         SetStepTwo();
                     break;
                     case 3:

@@ -55,6 +55,10 @@ namespace Beaver.Commands
         {
             try
             {
+                // Stepping back from step three drops the plane tilted there; the chosen plane is
+                // taken again from its copy.
+                if (mRefPlane == null)
+                    mRefPlane = mSelRefPlane;
                 // Step two needs a plane; without one the command goes back to picking it.
                 if (mRefPlane == null)
                 {
@@ -79,10 +83,10 @@ namespace Beaver.Commands
         /// <param name="cmdArgs"></param>
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
         {
-            // The plane is taken from the first box's ident point, read before the picked box is
+            // The plane is taken from the last box's ident point, read before the picked box is
             // removed from the collection.
             if (eg.D3DModelCache.boxCollection.Count > 0)
-                mRefPlane = eg.D3DModelCache.boxCollection[0].mIdentPoint;
+                mRefPlane = eg.D3DModelCache.boxCollection[eg.D3DModelCache.boxCollection.Count - 1].mIdentPoint;
             List<MBaseObj> found = new List<MBaseObj>();
             foreach (MBaseObj obj in mModel.boxCollection)
             {

@@ -277,12 +277,15 @@ namespace Beaver.Commands
                 // Only nodes with machine number 80002 are copied as building sections under the
                 // storey; each is inserted as a new logical client with that number.
                 longArrayW buildSections = insertTree.BOUGH_GetTreeIDArray(ncTree.GetLastID(), 80002, 80002);
+                int firstBuildSec = -1;
                 for (int i = 0; i < buildSections.Count; i++)
                 {
                     if (insertTree.NODE_SetAsCurrent(buildSections.ItemVal(i)))
                     {
                         int buildSec = ncTree.NODE_CreateLogicalClient(storey, insertTree.NODE_GetName(), null);
                         ncTree.NODE_SetMachineNumber(buildSec, 80002);
+                        if (firstBuildSec < 0)
+                            firstBuildSec = buildSec;
                         ncTree.BOUGH_InsertClients(buildSec, insertTree, buildSections.ItemVal(i), true, mat2);
                     
                     }
@@ -305,7 +308,8 @@ namespace Beaver.Commands
                     }
                                         
                     // Set new anatom as current         
-                    eg.project.CurrentBuildSectionID = storey;
+                    if (firstBuildSec >= 0)
+                        eg.project.CurrentBuildSectionID = firstBuildSec;
                 }
 
                 // Insert undo tree and put it in the undo list

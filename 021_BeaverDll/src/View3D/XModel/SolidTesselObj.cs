@@ -82,13 +82,16 @@ namespace BeaverDll.View3D.XModel
             {
                 if (TObj.GetAreaObjPoint(p, ref x, ref y, ref z))
                     vertexes.Add(new VecXYZ(x * 0.01, y * 0.01, z * 0.01));
+                else
+                    vertexes.Add(null);
             }
 
             List<SolidTriangle> triangles = new List<SolidTriangle>();
             for (int j = 0; j < cntT; j++)
             {
                 Triangle tri = new Triangle();
-                if (TObj.GetTrianglePointsIndex(j, tri) && tri.m_T1 < vertexes.Count && tri.m_T2 < vertexes.Count && tri.m_T3 < vertexes.Count)
+                if (TObj.GetTrianglePointsIndex(j, tri) && tri.m_T1 < vertexes.Count && tri.m_T2 < vertexes.Count && tri.m_T3 < vertexes.Count
+                    && vertexes[tri.m_T1] != null && vertexes[tri.m_T2] != null && vertexes[tri.m_T3] != null)
                     triangles.Add(new SolidTriangle() { v1 = vertexes[tri.m_T1], v2 = vertexes[tri.m_T2], v3 = vertexes[tri.m_T3] });
             }
             if (triangles.Count == 0)

@@ -137,9 +137,15 @@ namespace Beaver
                 foreach (List<LogData> item in level1_Level2[0])
                     foreach (LogData log in item)
                         logValues.Add(log.ID, ++counter);
-                // Removes the first row, so index 0 now means the second row. At least two rows
-                // must remain, or level1_Level2[0] and the later indexing throw.
+                // Removes the first row, so index 0 now means the second row. With a single row
+                // the numbers of the first row are all there is.
                 level1_Level2.RemoveAt(0);
+                if (level1_Level2.Count == 0)
+                {
+                    foreach (TimberInfo item in newTimberInfos)
+                        item.mLogPos = logValues[item.studID];
+                    return;
+                }
                 // A second row that is a single run means the numbering does not stop at run
                 // boundaries inside it.
                 bool skipLxVerbindung = level1_Level2[0].Count == 1;

@@ -38,6 +38,8 @@ namespace Beaver.Commands.Auxiliary
 			if (eg != null)
 			{
 				mStep = 5;
+				// The end points are found again by the mouse moves of this step.
+				mEndPoints = null;
 				ShowCurrendStatus();
 			}
 		}
@@ -362,6 +364,8 @@ namespace Beaver.Commands.Auxiliary
 				{
 					// Places every start/end pair from the repeat lists. mEndPoints is assumed to
 					// have at least as many entries as mStartPoints.
+					if (mEndPoints == null)
+						return;
 					for (int i = 0; i < mStartPoints.Count; i++)
 					{
 						PlaceAuxLine(new EqRay(mStartPoints[i], mEndPoints[i]));

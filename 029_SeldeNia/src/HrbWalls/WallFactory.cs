@@ -896,7 +896,7 @@ namespace SeldeNia.HrbWalls
                                     // distance evenly. Example: 375 - 62.5 - 6 = 306.5 over
                                     // round(306.5 / 62.5) = 5 gives 61.3 per gap and 6 timbers. A
                                     // negative distance leaves one piece of full length.
-                                    dista2 = (int)Math.Round(dista / lpobj.ThePartition);
+                                    dista2 = Math.Max(1, (int)Math.Round(dista / lpobj.ThePartition));
                                     distTimberX[1, 0] = dista / dista2;
                                     distTimberX[2, 0] = distTimberX[1, 0];
                                     amntPartITimberX[1, 0] = (int)dista2 + 1;

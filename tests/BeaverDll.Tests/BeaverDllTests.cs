@@ -36,6 +36,34 @@ namespace BeaverDll.Tests
         }
     }
 
+    public class LayerTests
+    {
+        [Fact]
+        public void MovingToALayerLeavesItemsOfALockedLayerWhereTheyAre()
+        {
+            Obj2D free = new Obj2DPoint(0, 0, 4);
+            Obj2D kept = new Obj2DPoint(1, 1, 4);
+            LayerObjects source = new LayerObjects("A", 1, true, false);
+            LayerObjects locked = new LayerObjects("B", 1, true, true);
+            LayerObjects target = new LayerObjects("C", 1, true, false);
+            source.AddObj(free);
+            locked.AddObj(kept);
+            PartialObjects partial = new PartialObjects("P", 2);
+            partial.Add(source);
+            partial.Add(locked);
+            partial.Add(target);
+            Obj2DList selection = new Obj2DList();
+            selection.Add(kept);
+            selection.Add(free);
+
+            partial.Move(selection, target);
+
+            Assert.Equal(new[] { free }, target);
+            Assert.Empty(source);
+            Assert.Equal(new[] { kept }, locked);
+        }
+    }
+
     public class IniFileTests
     {
         [Fact]
@@ -64,6 +92,18 @@ namespace BeaverDll.Tests
         public void MissingFileIsNotRead()
         {
             Assert.False(new IniFile().Read(Path.Combine(Path.GetTempPath(), "no_such_wizard.ini")));
+        }
+    }
+
+    public class WorkingPlaneTests
+    {
+        [Fact]
+        public void DownwardPlaneTakesItsNormalAsLocalZ()
+        {
+            // A ceiling's underside: a point half a unit below it lies on the side its normal points to.
+            EqPlane underside = new EqPlane(new VecXYZ(1, 2, 3), new VecXYZ(0, 0, -1));
+            VecXYZ local = EqPlane.GetMatrixInvers(underside).MultPoint(new VecXYZ(1, 2, 2.5));
+            Assert.Equal(0.5, local.Z, 9);
         }
     }
 

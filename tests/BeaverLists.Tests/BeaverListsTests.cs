@@ -116,6 +116,53 @@ namespace BeaverLists.Tests
             // without a tolerance only the allowance is added
             Assert.Equal(242, help.LengthFromAddAndTol(237, 5, 0), 6);
         }
+
+        [Fact]
+        public void AuftragExportCountsBothCollarNumbersInTheAllMaterialsTotal()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "blt" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "XmlFiles"));
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                // collars are 10010 and 10013
+                File.WriteAllText(Path.Combine(dir, "XmlFiles", "ListDefaults.xml"), "<root><selectComps><filter a=\"10010\" b=\"10013\"/></selectComps>"
+                    + "<optsDlg addLen=\"5\" tol=\"10\" decs=\"2\"/></root>", Encoding.Unicode);
+                Globals.mStandardPath = dir + Path.DirectorySeparatorChar;
+
+                var tree = new NCTreeStructW(true);
+                tree.NODE_SetAsCurrent(0);
+                int storey = tree.NODE_CreateLogicalClient("EG");
+                tree.NODE_SetAsCurrent(storey);
+                tree.NODE_SetMachineNumber(80001);
+                int bsec = tree.NODE_CreateLogicalClient("BA 1");
+                tree.NODE_SetAsCurrent(bsec);
+                tree.NODE_SetMachineNumber(80002);
+                Timber(tree, bsec, "Kehlbalken", 10010, 0, 400, 10, 20);
+                Timber(tree, bsec, "Kehlbalken", 10013, 100, 300, 10, 20);
+
+                var tv = new TreeView();
+                TreeNode sty = tv.Nodes.Add("EG");
+                sty.Tag = storey;
+                sty.Checked = true;
+                TreeNode b1 = sty.Nodes.Add("BA 1");
+                b1.Tag = bsec;
+                b1.Checked = true;
+
+                var export = new ListExports.WAuf_Export();
+                export.StartExport(tree, tv.Nodes, new ListExports.ProjectInfoParam(storey, bsec, -1, null, null, null, null), false, false);
+                ListExports.CarpenterValues values = export.CarpenterFromBSec(bsec);
+
+                // 400 + 5 -> 410 and 300 + 5 -> 310 cm; both collars are in the all-materials total
+                Assert.Equal(7.2, values.mNothing.mdLfm, 6);
+                Assert.Equal(7.2, values.mNothing.mdCollarLen, 6);
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 
     public class ThreeDAreaListTests
@@ -174,6 +221,55 @@ namespace BeaverLists.Tests
                 Assert.Equal(1, row.ApertureCnt);
                 // 10 m² gross less the 50 x 100 cm on the plate
                 Assert.Equal(10, row.AreaBrutto, 6);
+                Assert.Equal(0.5, row.ApertureQm, 6);
+                Assert.Equal(9.5, row.AreaNetto, 6);
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void AnOpeningFoundBelowThePlateIsCountedOnce()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "blt" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "XmlFiles"));
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                File.WriteAllText(Path.Combine(dir, "XmlFiles", "ListDefaults.xml"),
+                    "<root><selectArea><filter a=\"83010\"/></selectArea></root>", Encoding.Unicode);
+                Globals.mStandardPath = dir + Path.DirectorySeparatorChar;
+
+                // the opening (80230) is no direct opening client, so the search below the plate finds it
+                var tree = new NCTreeStructW(true);
+                tree.NODE_SetAsCurrent(0);
+                int storey = tree.NODE_CreateLogicalClient("EG");
+                tree.NODE_SetMachineNumber(80001);
+                tree.NODE_SetAsCurrent(storey);
+                int bsec = tree.NODE_CreateLogicalClient("BA 1");
+                tree.NODE_SetMachineNumber(80002);
+                tree.NODE_SetAsCurrent(bsec);
+                int plate = tree.PLATE_Create("Platte", Rect(0, 0, 500, 200), 83010, 2, null);
+                tree.NODE_SetAsCurrent(plate);
+                tree.PLATE_Create("Aussparung", Rect(450, 50, 550, 150), 80230, 0, null);
+
+                var tv = new TreeView();
+                TreeNode sty = tv.Nodes.Add("EG");
+                sty.Tag = storey;
+                sty.Checked = true;
+                TreeNode b1 = sty.Nodes.Add("BA 1");
+                b1.Tag = bsec;
+                b1.Checked = true;
+
+                var proj = new ListProjekt(tree, null, null, false);
+                Assert.True(proj.SetProjInfo(new ProjInfo(proj, eListTypes.threeDArea, storey, bsec, -1, tv.Nodes, new stringCollection(), false)));
+                var row = (Timbers.ThreeDAreaRow)new TableManager(proj).FillThreeDAreaParts().Rows[0];
+
+                // without drill holes the search on the parent plate does not find it a second time
+                Assert.Equal(1, row.ApertureCnt);
                 Assert.Equal(0.5, row.ApertureQm, 6);
                 Assert.Equal(9.5, row.AreaNetto, 6);
             }

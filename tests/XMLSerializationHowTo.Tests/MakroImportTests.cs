@@ -63,5 +63,24 @@ namespace XMLSerializationHowTo.Tests
             NCTreeStructW loaded = new MakroImportDlg(null, null).GetTreeFromMakro(vma);
             Assert.Equal(30002, loaded.NODE_GetMachineNumber(0));
         }
+
+        [Fact]
+        public void PolyhedronOfANestedMacroSlideIsImported()
+        {
+            // After the red triangle, a macro whose slide holds a nested slide with the same
+            // triangle in green.
+            int from = Noi.IndexOf("    <BASIS_POLYHEDRON3D>"), to = Noi.IndexOf("    <BASIS_MACROPLACEMENT>");
+            string green = Noi.Substring(from, to - from).Replace("r=\"255\" g=\"0\"", "r=\"0\" g=\"255\"");
+            string macro = "    <BASIS_MACRO><BASIS_OWNED_MACRO_SLIDES><BASIS_MACROSLIDE><OBJECTS><BASIS_MACROSLIDE><OBJECTS>\n" +
+                green + "    </OBJECTS></BASIS_MACROSLIDE></OBJECTS></BASIS_MACROSLIDE></BASIS_OWNED_MACRO_SLIDES></BASIS_MACRO>\n";
+            Globals.mErrorList.Clear();
+            string src = Write("makro_nested.xml", Noi.Insert(to, macro));
+            NCTreeStructW tree = new MakroImportDlg(null, null).GetTreeFromMakro(src);
+
+            Assert.Empty(Globals.mErrorList);
+            string vma = Path.ChangeExtension(src, ".vma");
+            Assert.True(tree.SaveAsXML(vma));
+            Assert.Contains("Material=\"RGB_0_255_0\"", File.ReadAllText(vma));
+        }
     }
 }

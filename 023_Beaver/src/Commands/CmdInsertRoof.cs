@@ -934,9 +934,9 @@ namespace Beaver.Commands
                         }
                     }
                 }
-                // Deletes roofWallsID in tree although that ID was assigned in the scratch tree.
+                // Deletes the copied roof walls from the scratch tree, where roofWallsID was assigned.
                 if (roofWallsID != -1)
-                    tree.BOUGH_Delete(roofWallsID);
+                    buffer.BOUGH_Delete(roofWallsID);
                 if (platesWereComputed)
                     tree.BOUGH_Delete(id);
             }

@@ -735,10 +735,15 @@ namespace Beaver.Commands
             }
 
             // get the raycunstruct floor points
+            if (rayCollection.Count == 0)
+            {
+                SetStep1();
+                return;
+            }
             rayCollection.Insert(0, rayCollection[rayCollection.Count - 1]);
             mPoints = new List<MCppLink.PolyPointW>();
             // Runs once per plane, and the list holds one extra ray, so index i + 1 stays in
-            // range. With no planes collected, the Insert above reads index -1 and throws.
+            // range. With no planes collected, selection restarts before the Insert above.
             for (int i = 0; i != mPlanes.Count; i++)
             {
                 vec = VecXY.Intersection_Line_Line(rayCollection[i].Org, rayCollection[i].NewP2, rayCollection[i + 1].Org, rayCollection[i + 1].NewP2);

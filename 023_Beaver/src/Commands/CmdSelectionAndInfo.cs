@@ -251,6 +251,17 @@ namespace Beaver.Commands
                         auxLine.ShowDialog();
                         if (auxLine.isOK)
                         {
+                            if (rect == mGrip.mObjRef)
+                            {
+                                mGripRef = mGrip.mObjRef.GetTransformedClone(new VecXY(0.0, 0.0));
+                                rect = (Rect2D)mGripRef;
+                                mChildView.graphics2D.thePartialObjs.Replace(mGrip.mObjRef, mGripRef);
+                                mChildView.graphics2D.TheBoxObjs[0] = mGripRef;
+                                eg.D3DModelCache.boxCollection[0] = new View3DXModel.Carrier2DObj(mGripRef);
+                                Undo.UndoBaseObj undoObj3 = new Undo.UndoBaseObj();
+                                undoObj3.AddPartial(new Undo.UndoObj2D(mGrip.mObjRef, Undo.eUndoTyp.Replace, mGripRef, mChildView.graphics2D.thePartialObjs[mGripRef]));
+                                eg.AddUndo(undoObj3);
+                            }
                             Rect2D rect1 = (Rect2D)mGrip.mObjRef;
                             w = auxLine.mDistance / rect1.mPartialRef.mMasure * 0.01;
                             if (mGrip.mIndent < 0)
@@ -314,7 +325,7 @@ namespace Beaver.Commands
             {
                 eg.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(eg.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true,true);
             }
-            else if ((e.KeyCode == Keys.OemBackslash) && (mChildView.graphics2D.TheBoxObjs[0].mFilterNumber == 81034))
+            else if ((e.KeyCode == Keys.OemBackslash) && (mChildView.graphics2D.TheBoxObjs.Count != 0) && (mChildView.graphics2D.TheBoxObjs[0].mFilterNumber == 81034))
             {
                 mGripRef = mChildView.graphics2D.TheBoxObjs[0];
                 mMatrix = null;

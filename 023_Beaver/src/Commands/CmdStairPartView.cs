@@ -48,6 +48,7 @@ namespace Beaver.Commands
                 VecXYZ mCutOrg = new VecXYZ(0, 0, 1);
                 int newOpened = 0;
                 longArrayW mBoardIDs = null;
+                int mBoardParentID = 0;
                 foreach (MBaseObj mStair in eg.D3DModelCache.boxCollection)
                 {
                     mViews = new List<ViewPartialProps>();
@@ -61,11 +62,18 @@ namespace Beaver.Commands
                     eg.NcTree.NODE_SetCurrent(mStair.mTreeID);
                     if (eg.NcTree.NODE_GetMachineNumber() == 10512)
                     {
-                        // Board IDs with number 10513 are read once from the first 10512 part's
-                        // parent of type 80267 and reused for later parts.
-                        if (mBoardIDs == null)
+                        // Board IDs with number 10513 are read from the 10512 part's parent of
+                        // type 80267 and reused for later parts with the same parent.
+                        // NODE_FindParent makes the parent current, so the part is made current
+                        // again before its name is read below.
+                        int mParentID = eg.NcTree.NODE_FindParent(mStair.mTreeID, 80267);
+                        eg.NcTree.NODE_SetCurrent(mStair.mTreeID);
+                        if (mBoardIDs == null || mParentID != mBoardParentID)
+                        {
+                            mBoardParentID = mParentID;
                             mBoardIDs = eg.NcTree.BOUGH_GetTreeIDArray(
-                                eg.NcTree.NODE_FindParent(mStair.mTreeID, 80267), 10513, 10513);
+                                mParentID, 10513, 10513);
+                        }
                         if (mBoardIDs != null)
                         {
                             // The part name from the sixth character on is matched against the

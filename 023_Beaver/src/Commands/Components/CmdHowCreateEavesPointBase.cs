@@ -338,9 +338,9 @@ namespace Beaver.Commands.Components
                     if (!mBufferTree.NODE_SetAsCurrent(roofStyle))
                         return false;
 
-                    // Reads the machine number of the current node in mProjectTree, not in
+                    // Reads the machine number of the roof style node, now current in
                     // mBufferTree.
-                    bool bGetHeightByRightAngle = (mProjectTree.NODE_GetMachineNumber() == 80102);
+                    bool bGetHeightByRightAngle = (mBufferTree.NODE_GetMachineNumber() == 80102);
 
                     RoofStyleArrayW RoofStyles = ProjectData.CreateRoofStyleArrayFromTree87(mBufferTree, false, roofStyle);
 

@@ -180,7 +180,7 @@ namespace Beaver.Commands.Components
                         SetStepFour();
                         break;
                     case 5:
-                        SetStepSix();
+                        SetStepFour();
                         break;
                     case 6:
                         SetStepSix();

@@ -48,12 +48,17 @@ namespace Beaver.Commands.Components
                 return;
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.RegionHole;
-            // No picked box leaves mTimberID and mRefPlane from the previous run in place.
+            // No picked box keeps the command in selection so no earlier timber is reused.
             if (eg.D3DModelCache.boxCollection.Count > 0)
             {
                 mTimberID = eg.D3DModelCache.boxCollection[0].mTreeID;
                 FormularCut formular = new FormularCut(mProjectTree, mTimberID, ePageTypes.Page_Mdi);
                 mRefPlane = formular.GetPlaneXZ(0.0);
+            }
+            else
+            {
+                SetStepOne();
+                return;
             }
             mStep = 2;
             ShowCurrendStatus();

@@ -571,9 +571,10 @@ namespace Beaver.Commands.Components
 					return null;
 				}
 				Matrix43 surMatrix = new Matrix43(mSurface.matrix43W);
+				int machineNumber = 10209;
 				if (!preview)
 				{
-					InitComponent(tree, def);
+					machineNumber = InitComponent(tree, def);
 				}
 				for (int j = 0; j < rays.Count; j++)
 				{
@@ -582,7 +583,7 @@ namespace Beaver.Commands.Components
 					{
 						tree.NODE_SetAsCurrent(rootID);
 						int cladID = tree.NODE_PlaceComponent(eg.StrMan.FindStringByKey("Board"), EqPlane.GetPointProjection(centerPlane, ray.Org).convertW(), EqPlane.GetPointProjection(centerPlane, ray.NewP2).convertW(), 0.0 - xRotation, def.mNormalWidth, def.mNormalHeight);
-						tree.NODE_SetMachineNumber(cladID, 10209);
+						tree.NODE_SetMachineNumber(cladID, machineNumber);
 						TrimCladding(surMatrix, GetRayFromEqRayW(clippedTimberAxises.Item(j)), tree, cladID);
 					}
 					else if (templateObj == null)
@@ -740,10 +741,10 @@ namespace Beaver.Commands.Components
 					{
 						PolyPointW boxMin = new PolyPointW();
 						PolyPointW boxMax = new PolyPointW();
-						((PolygonW)mSurface).GetBox(boxMin, boxMax);
+						((PolygonW)platePolygon).GetBox(boxMin, boxMax);
 						// Outlines of this type are shifted by half their box width in X.
 						double shift = (boxMax.X - boxMin.X) * 0.5;
-						for (int k = 0; k < mSurface.Count(); k++)
+						for (int k = 0; k < platePolygon.Count(); k++)
 						{
 							((PolyPointW)platePolygon.Item(k)).X += shift;
 						}

@@ -51,8 +51,8 @@ namespace Beaver.Commands.Components
                 return;
             eg.D3DModelCache.mParameter.mPickFilter = null;
             eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.RegionHole;
-            // With nothing picked, mPurlinID and mRefPlane keep their earlier values, so step two
-            // then works on the previous timber or a null plane.
+            // With nothing picked, as when stepping back from step three, mPurlinID and mRefPlane
+            // keep their earlier values; a click in step one only gets here with a timber picked.
             if (eg.D3DModelCache.boxCollection.Count > 0)
             {
                 mPurlinID = eg.D3DModelCache.boxCollection[0].mTreeID;
@@ -162,7 +162,8 @@ namespace Beaver.Commands.Components
                 switch (mStep)
                 {
                     case 1:
-                        SetStepTwo();
+                        if (eg.D3DModelCache.boxCollection.Count > 0)
+                            SetStepTwo();
                         break;
                     case 2:
                         VecXYZ erkVec = new VecXYZ();

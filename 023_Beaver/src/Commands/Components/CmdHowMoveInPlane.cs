@@ -107,11 +107,11 @@ namespace Beaver.Commands.Components
 				mMatTargetPlaneInv = Matrix43.Invert(mMatTargetPlane);
 				mMatSrcPlane = Matrix43.Clone(mMatTargetPlane);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
-				// On failure the error is logged and the step still advances, keeping the previous
-				// plane matrices.
-				Globals.AddError(ex);
+				// On failure the exception is passed on to the caller, so the step does not
+				// advance with the previous plane matrices.
+				throw;
 			}
 		}
 
@@ -258,7 +258,8 @@ namespace Beaver.Commands.Components
 						break;
 
 					case 4:
-						GetPlacePoints(ref mCursorWorld, ref mPlacePoint);
+						if (GetPlacePoints(ref mCursorWorld, ref mPlacePoint))
+							mPlacePoint = GetPointProjection(mCursorWorld);
 						// normal moving needs a confirmation at the end
 						PlacingXYZDlg d = new PlacingXYZDlg(this, eXYZDlgTyp.xyz);
 						// The dialog is modeless, so the main window is disabled and mDialogOpen

@@ -113,7 +113,7 @@ namespace Beaver.Commands.Components
         #region rotate stuff
         /// <summary>
         /// Unlike the base version, the typed global angle is shifted by mBaseAngle into the target
-        /// plane's local frame, and the radius is the current mP3 distance from mPlaceRefPoint.
+        /// plane's local frame, and the radius is the current mP3 distance from mHandlePoint.
         /// </summary>
         public override void Preview_Arc(double dAngleGRAD)
         {
@@ -128,7 +128,7 @@ namespace Beaver.Commands.Components
                 // Example: with mBaseAngle 0.5 rad, an input of 90 degrees gives about 1.0708 rad
                 // in the local frame.
                 double dAngle = dAngleGRAD * Math.PI / 180 - mBaseAngle;
-                double dist = mP3.GetDistanceTo(mPlaceRefPoint);
+                double dist = mP3.GetDistanceTo(mHandlePoint);
                 VecXYZ v1 = new VecXYZ(dist * Math.Cos(dAngle), dist * Math.Sin(dAngle), 0);
                 // The local point lies in the plane's XY; the matrix maps it to world space,
                 // updating mP3 for the angle recalculation below.

@@ -228,9 +228,8 @@ namespace Beaver.Commands.Components
                 {
                     case 1:
 
-                        // The second output is discarded; only the handle point is kept.
-                        VecXYZ pRef = null;
-                        this.GetPlacePoints(ref mHandlePoint, ref pRef);
+                        // As in the preview, the snapped second output is the handle point.
+                        this.GetPlacePoints(ref mCursorWorld, ref mHandlePoint);
                         mPlacePoint = new VecXYZ(mHandlePoint);
 
                         // Lifts the global plane to the picked point's height so the rotation

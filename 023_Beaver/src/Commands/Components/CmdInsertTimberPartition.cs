@@ -53,7 +53,7 @@ namespace Beaver.Commands.Components
                 }
 
                 //alle TREERASTER_CB_AREA, //80460  TREERASTER_CB_SELFINTERRUPTED, //80465
-                for (int i = 80459; i < 80465; i++)
+                for (int i = 80459; i < 80466; i++)
                 {
                     eg.D3DModelCache.mParameter.mPickFilter.Add(i);
                 }
@@ -70,7 +70,7 @@ namespace Beaver.Commands.Components
 
                 // With multi-selection on, going back to step 1 keeps the surfaces already
                 // collected.
-                if (!eg.D3DModelCache.mParameter.mbMultySelection)
+                if (!eg.D3DModelCache.mParameter.mbMultySelection || mSurfaceIDs == null)
                 {
                     mRefPlane = null;
                     mSurfaceIDs = new List<int>();

@@ -24,6 +24,7 @@ namespace Beaver.Commands.Components
 
         private int miStartStep = 1;
         bool mDlgOpen = false;
+        private bool mEndAfterDlg = false;
 
         internal int mTheRefNodeID = -1;
         internal int mSectionID = -1;
@@ -193,7 +194,13 @@ namespace Beaver.Commands.Components
 
                 SetModifyfindEavesPoint();
 
-                SetStepOne();
+                if (mEndAfterDlg)
+                {
+                    mStep = 0;
+                    GoBack();
+                }
+                else
+                    SetStepOne();
             }
             catch (Exception exc)
             {
@@ -204,6 +211,7 @@ namespace Beaver.Commands.Components
                 eg.SetWhatBarEnable(true, true);
                 eg.mIsChildviewEscapeKeyAllowed = true;
                 mDlgOpen = false;
+                mEndAfterDlg = false;
             }
         }
         #endregion
@@ -392,8 +400,13 @@ namespace Beaver.Commands.Components
                                 // When started at step 2, the command ends after a single edit.
                                 if (miStartStep == 2)//right click in draw mode
                                 {
-                                    mStep = 0;
-                                    this.GoBack();
+                                    if (mDlgOpen)
+                                        mEndAfterDlg = true;
+                                    else
+                                    {
+                                        mStep = 0;
+                                        this.GoBack();
+                                    }
                                 }
                                 break;
 

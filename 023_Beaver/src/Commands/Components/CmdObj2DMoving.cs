@@ -38,12 +38,14 @@ namespace Beaver.Commands.Components
         protected override void SetStep1()
         {
             // When started past step 1, the current selection is copied into mSelObjs and the pick
-            // step is skipped entirely, so no pick filter is set up on this path.
+            // step is skipped, so no pick filter is set up on this path. mStartStep is then reset
+            // so that a later return to step 1 selects normally.
             if (mStartStep > 1)
             {
                 mSelObjs.Clear();
                 CmdCopyComponents.CreateSelObjBuffer(eg, ref mSelObjs, false);
                 SetStep2();
+                mStartStep = 1;
                 return;
             }
             eg.view.ClearBoxes();
@@ -53,6 +55,7 @@ namespace Beaver.Commands.Components
             if (eg == null) return;
             mStep = 1;
             ShowCurrendStatus();
+            mSelObjs.Clear();
             eg.currentHowBtns = new HowSelect(this, 0, eSelectDialogTypes.multyChange, eBoxTypes.LayerSpezial);
 
             // set the pickfilter to have the possibility to select the layer with the box

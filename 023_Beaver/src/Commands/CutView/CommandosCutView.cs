@@ -779,6 +779,7 @@ namespace Beaver.Commands.CutView
                                                 base.eg.AddChild(drawing, true);
                                                 base.eg.ShowDialogInMenu(drawing.Text);
                                                 base.eg.ChangeName();
+                                                this.SetStep1();
                                             }
                                             else
                                             {
@@ -915,8 +916,8 @@ namespace Beaver.Commands.CutView
                         {
                             case 1:
                                 // Picks are filtered to cut symbols at this step, so the current
-                                // tree id is the cut to move. Without an id, mStep has already
-                                // advanced to 2 but the status is not updated.
+                                // tree id is the cut to move. Without an id, mStep is set back to
+                                // 1 so the cut has to be picked again.
                                 if (base.mCurrentTreeID != -1)
                                 {
                                     this.mCutID = base.mCurrentTreeID;
@@ -928,6 +929,10 @@ namespace Beaver.Commands.CutView
                                     // offsets written back at step 4 are scaled by 100 to match.
                                     this.mRefPlane = cut.GetPlaneXY(0.0) * 0.01;
                                     this.SetStep2();
+                                }
+                                else
+                                {
+                                    this.mStep = 1;
                                 }
                                 break;
 

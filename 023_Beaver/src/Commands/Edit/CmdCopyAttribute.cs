@@ -362,9 +362,9 @@ namespace Beaver.Commands.Edit
 
                             // For the window types 30003 and 30002, an unchecked node still adds
                             // placeholder entries, so the list stays in step with the checked
-                            // branch for the same tag. Tags "5" and "7" give three and seven
-                            // entries either way. Tag "6" gives false then -1, and the -1 is what
-                            // the int.TryParse probes below find.
+                            // branch for the same tag. Tags "4", "5" and "7" give five, three
+                            // and seven entries either way. Tag "6" gives false then -1, and the
+                            // -1 is what the int.TryParse probes below find.
                             if (!node.Checked || node.Text == "")
                             {
                                 if (Component == 30003 ||
@@ -374,6 +374,7 @@ namespace Beaver.Commands.Edit
                                     if (node.Tag.ToString() == "4")
                                     {
                                         // no buttons choosen
+                                        replace.Add(false);
                                         replace.Add(false);
                                         replace.Add(false);
                                         replace.Add(false);
@@ -463,6 +464,7 @@ namespace Beaver.Commands.Edit
                                     {
                                         eg.NcTree.NODE_ParameterSet(-1, 1, pWY.dVal);
                                     }
+                                    eg.NcTree.NODE_SetCurrent(Vater);
                                 }
                             }
                             else if (node.Tag.ToString() == "20")
@@ -618,8 +620,7 @@ namespace Beaver.Commands.Edit
                                 replace.Add(node.Checked);
                         }
                         // The collected attributes are written to whichever node is current at
-                        // this point. That is the target, or its parent when a single-child
-                        // dimension node moved the current node up.
+                        // this point, which is the target.
                         foreach (AttributeW aw in AttributwBeiLetztenAriblist)
                         {
                             eg.NcTree.NODE_AttribSet(aw.cName, aw.cVal,aw.bForCompare, aw.bForList);

@@ -354,9 +354,13 @@ namespace Beaver.Commands.Edit
                                     SetStepOne();
                                 }
                             }
-                            else
+                            else if (mParentCmd.mSelPoint1 != null)
                             {
                                 SetStepThree();
+                            }
+                            else
+                            {
+                                SetStepOne();
                             }
                             break;
                         case 2:

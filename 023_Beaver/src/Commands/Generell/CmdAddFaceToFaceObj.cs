@@ -23,8 +23,8 @@ namespace Beaver.Commands.Generell
 		private List<VecXYZ> mObjPoints;
 		
 		/// <summary>
-		/// Preview markers live in the shared cache, so they are removed when this command is
-		/// collected.
+		/// Preview markers live in the shared cache, so they are removed when step one starts,
+		/// not when this command is collected.
 		/// </summary>
 		~CmdAddFaceToFaceObj()
 		{
@@ -37,6 +37,7 @@ namespace Beaver.Commands.Generell
 		internal CmdAddFaceToFaceObj(MDIParent parent, string cmdText) : base(parent)
 		{
 			mTextFunction = cmdText;
+			GC.SuppressFinalize(this);
 
 			mTextStep1 = eg.StrMan.FindStringByKey("SelArea3d");
 			mTextStep2 = "1. " + eg.StrMan.FindStringByKey("Pt-Sel");

@@ -343,8 +343,8 @@ namespace Beaver.Commands.Generell
                 //es wird vom Dach zu den Wänden gewechselt
                 longArrayW laBg = nw.BOUGH_GetTreeIDArray(iLayerID, 41010, 41010); // Dach Bodengeometrien
 
-                // Without roof base geometry, the walls are always used; otherwise the user
-                // chooses between walls and roof reference lines.
+                // Without wall axes (41010), the roof reference lines (80121) are used; otherwise
+                // the user chooses between walls and roof reference lines.
                 if(laBg == null ||laBg.Count == 0)
                 {
                     aktWall = false;
@@ -606,9 +606,8 @@ namespace Beaver.Commands.Generell
                             connectedRays.RemoveAt(1);
                     }
 
-                    // After one rejected candidate is removed, later indices in connectedRays are
-                    // one too high, so iCorrection shifts them down. It is set to 1 and never
-                    // raised further, so the shift only covers a single earlier removal.
+                    // After each candidate is removed, later indices in connectedRays are one too
+                    // high, so iCorrection counts the removals and shifts them down.
                     int iCorrection = 0;
                     for (int j = 0; j < connectedRays.Count; j++)
                     {
@@ -631,11 +630,12 @@ namespace Beaver.Commands.Generell
                             {
                                 sortedRays.Add(rays[id]);
                                 rays.RemoveAt(id);
+                                iCorrection++;
                             }
                             else
                             {
                                 rays.RemoveAt(id);
-                                iCorrection = 1;
+                                iCorrection++;
                             }
                         }
                     }
@@ -667,13 +667,14 @@ namespace Beaver.Commands.Generell
                         i--;
                     }
                     // Two neighbours with matching points are dropped together and i goes back
-                    // two, so the pair that now becomes adjacent is checked again. The Count guard
-                    // keeps a single remaining ray from being removed against itself.
+                    // two, but not before the start, so the pair that now becomes adjacent is
+                    // checked again. The Count guard keeps a single remaining ray from being
+                    // removed against itself.
                     if (EqRay.ComparePoints(r1, r2, 0.001) && sortedRays.Count>1)
                     {
-                        sortedRays.RemoveAt(i);
-                        sortedRays.RemoveAt(iNextID);
-                        i = i - 2;
+                        sortedRays.RemoveAt(Math.Max(i, iNextID));
+                        sortedRays.RemoveAt(Math.Min(i, iNextID));
+                        i = Math.Max(i - 2, -1);
                     }
                 }
 

@@ -54,8 +54,6 @@ namespace Beaver.Commands.Generell
         {
             eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { MachineRoof, MachinePolygon });
             // The loop stops before MachineWallEnd, so 40000 to 40008 can be picked.
-            // CoordinatePlateCreating only handles 40001 to 40008, so a picked 40000 ends back in
-            // step 1.
             for (int i = MachineWallFirst; i < MachineWallEnd; i++)
                 eg.D3DModelCache.mParameter.mPickFilter.Add(i);
             eg.D3DModelCache.mParameter.mPickFilter.Add(MachineDxfLine);
@@ -141,7 +139,7 @@ namespace Beaver.Commands.Generell
                     RoofStyleFromTree roofStyle = new RoofStyleFromTree(null, -1);
                     poly = roofStyle.GetPolygonFromWalls(mPickedID, eg.NcTree, false);
                 }
-                else if (typ > MachineWallFirst && typ < MachineWallEnd)
+                else if (typ >= MachineWallFirst && typ < MachineWallEnd)
                 {
                     // A picked wall is replaced by its parent roof node, so the outline comes from
                     // the whole wall group, as if the roof node had been picked.
@@ -388,7 +386,6 @@ namespace Beaver.Commands.Generell
                                         col[i] = col[j];
                                     else if (!col[i].IsPointOn(col[j].Org, .001))
                                     {
-                                        col[i].Org = col[i].NewP2;
                                         col[i].Dir = col[j].Org - col[i].Org;
                                     }
                                     replChanged = true;

@@ -368,7 +368,7 @@ namespace Beaver.Commands.Generell
                             if (mMdiParent.NcTree.NODE_GetMachineNumber() == -1)
                                 continue;
                             mPoly.Rungs3D.Add(mMdiParent.NcTree.PLATE_GetSurface(-1));
-                            mPoly.Rungs3D.Item(i).Flag = lw.ItemVal(i);
+                            mPoly.Rungs3D.Item(mPoly.Rungs3D.Count - 1).Flag = lw.ItemVal(i);
                         }
                     }
                     // Copy has no picking stage: once the outline and holes are gathered, the node

@@ -48,7 +48,7 @@ namespace Beaver.Commands.Generell
                     RoofStyleFromTree roofStyle = new RoofStyleFromTree(null, -1);
                     poly = roofStyle.GetPolygonFromWalls(mPickedID, tree, false);
                 }
-                else if (typ > MachineWallFirst && typ < MachineWallEnd)
+                else if (typ >= MachineWallFirst && typ < MachineWallEnd)
                 {
                     mPickedID = tree.NODE_FindParent(mPickedID, MachineRoof);
                     RoofStyleFromTree roofStyle = new RoofStyleFromTree(null, -1);

@@ -563,12 +563,13 @@ namespace Beaver.Commands.Generell
                 }
             }
 
+            eg.NcTree.NODE_SetAsCurrent(boxTreeID1); //zurücksetzen
             //wird immer aufgerufen, wenn nicht zurück gegangen
             int parentID;
             parentID = eg.NcTree.NODE_GetParentID();
             int iLocalMachineNumber = eg.NcTree.NODE_GetMachineNumber(parentID);
-            // The parent and client lookups below depend on the current node that the earlier
-            // steps left in place.
+            // The parent and client lookups below work on the current node, which is the picked
+            // box again after the reset above.
             if (eg.NcTree.NODE_GetMachineNumber(eg.NcTree.NODE_ClientGetID(0)) == 903)
             {
                 Beaver.Forms.Components.PropsRoundArchDlg dlg = new Beaver.Forms.Components.PropsRoundArchDlg(eg);
@@ -587,13 +588,15 @@ namespace Beaver.Commands.Generell
                 int roofLID = ncTree.NODE_GetParentID();
                 iLocalMachineNumber = ncTree.NODE_GetMachineNumber(roofLID);
                 // Only a light whose grandparent is 80206 opens the roof-light dialog. Otherwise
-                // control falls to the toolbar lock below without opening any dialog.
+                // picking starts again without opening any dialog.
                 if (iLocalMachineNumber == 80206)
                 {
                     ncTree.NODE_SetAsCurrent(roofID);
                     OpenRoofLightDlgAndChangeRoofLight(roofID, parentID);
                     return;
                 }
+                SetStepOne();
+                return;
             }
             else
             {

@@ -187,6 +187,8 @@ namespace Beaver.Commands.Generell
                     // is created and no refresh happens.
                     if (dlgCreateGroup.cbMoldsAndPartsList.Checked == false && eg.countBoxElements < 2)
                     {
+                        eg.view.ClearBoxes();
+                        SetStepOne();
                         return;
                     }
                     if (CreateGroup87(mDefaultName, dlgCreateGroup.cbMoldsAndPartsList.Checked))

@@ -297,8 +297,7 @@ namespace Beaver.Commands.Generell
                     if (mSelType == 0)
                     {
                         // For components, fittings linked through joints are collected as well. If
-                        // no joint node has machine number 60003, m keeps the last node ID, so
-                        // that node is added anyway.
+                        // no joint node has machine number 60003, nothing is added.
                         longArrayW ari = eg.NcTree.BOUGH_GetTreeIDArray(obj.mTreeID, 400, 402);
                         for (int n = 0; n != ari.Count; n++)
                         {
@@ -308,10 +307,11 @@ namespace Beaver.Commands.Generell
                             {
                                 int ar = eg.NcTree.JOINT_GetCntNodes();
 
+                                m = -1;
                                 for (int s = 0; s != ar; s++)
                                 {
-                                    m = eg.NcTree.JOINT_GetNodeID(s);
-                                    if (eg.NcTree.NODE_GetMachineNumber(m) == 60003) break;
+                                    int t = eg.NcTree.JOINT_GetNodeID(s);
+                                    if (eg.NcTree.NODE_GetMachineNumber(t) == 60003) { m = t; break; }
                                 }
                                 if (m != -1)
                                 {
@@ -397,9 +397,9 @@ namespace Beaver.Commands.Generell
                     // The k-th client of the root, and then its first child, gives the mirrored
                     // copy in the same order as mBufIDs.
                     i = mTree.NODE_ClientGetID(mTree.NODE_ClientGetID(k++), 0);
-                    // Only the first cnt entries (the original selection) are recorded for undo;
-                    // fittings added afterwards go into the model without their own undo entry.
-                    if (k <= cnt) undoObj.AddPartialTree(null, i, i);
+                    // Every inserted copy, the fittings added afterwards included, is recorded
+                    // for undo.
+                    undoObj.AddPartialTree(null, i, i);
 
                     eg.NcTree.BOUGH_InsertNode(
                         eg.NcTree.NODE_GetParentID(s, 1), true, mTree, i);

@@ -107,7 +107,7 @@ namespace Beaver.Commands.Generell
                     mPolyWizardDlg.Dispose();
 
                     //If the model is empty automatically select a reference plane
-                    if (mMdiParent.D3DModelCache.objCollection.Count == 0)
+                    if (Step == CmdSteps.Step2 && mMdiParent.D3DModelCache.objCollection.Count == 0)
                     {
                         SetStep3(true);
                     }
@@ -174,7 +174,7 @@ namespace Beaver.Commands.Generell
                 // The undo entry is registered after the solid has been computed, so it holds the
                 // finished node.
                 CreateUndoObject(nodeId);
-                mMdiParent.view.CreateBoughObjects87(mLocalPolygonId);
+                mMdiParent.view.CreateBoughObjects87(nodeId);
                 mMdiParent.view.RefreshSolidModel();
                 MDIParent.WithContextMenu = true;
                 mMdiParent.view.ClearBoxes();
@@ -198,12 +198,14 @@ namespace Beaver.Commands.Generell
             var tStructDel = new NCTreeStructW(false);
             // Den im Baum neu hinzugefügten Node als kopie im leeren tStructDel einsetzen, 
             int delId = tStructDel.BOUGH_InsertNode(0, true, Mdi.NcTree, newNodeId);
+            // The solids of the new node are collected in the main tree, so item 0 is its own.
+            // Its view objects are made by CreateBoughObjects87 afterwards.
+            mMdiParent.mProject.NcTree.SOLID_CollectionCreate(newNodeId);
             MBaseObj delObj = MBaseObj.CreateFromSolid(mMdiParent.mProject.NcTree, 0);
             var undoNcTree = new UndoNcTreeObj(mMdiParent.mProject.NcTree, eUndoTyp.Place);
             // If no solid object comes back, no undo entry is added.
             if (delObj == null)
                 return;
-            mMdiParent.view.AddTesselObj(delObj);
 
             // Veränderungen im NCTree registrieren 
             undoNcTree.AddPartialTree(tStructDel, delId, newNodeId);
@@ -333,6 +335,8 @@ namespace Beaver.Commands.Generell
         /// </summary>
         public void ShowPreview()
         {
+            if (Point1 == null)
+                return;
             mMdiParent.view.ClearBoxes();
             NCTreeStructW tmpStruct = new NCTreeStructW(false);
             // The preview uses a throwaway tree, so nothing is added to the project. Point1 and

@@ -26,6 +26,7 @@ namespace Beaver.Commands.Generell
         internal CmdRemoveFaceObjFace(MDIParent parent, string cmdText) : base(parent)
         {
             mTextFunction = cmdText;
+            GC.SuppressFinalize(this);
             mTextStep1 = eg.StrMan.FindStringByKey("SelArea3d");
             mTextStep2 = eg.StrMan.FindStringByKey("SelArea");
             SetStepOne();
@@ -33,8 +34,8 @@ namespace Beaver.Commands.Generell
         //---------------------------------------------------------------------------
         ~CmdRemoveFaceObjFace()
         {
-            // Collision objects are filled by this command for face picking, so they are cleared
-            // when the command is collected.
+            // Collision objects are filled by this command for face picking; they are refilled
+            // for each picked face object, not cleared when the command is collected.
             eg.D3DModelCache.ClearCollisionObjs();
         }
         //---------------------------------------------------------------------------
@@ -175,10 +176,13 @@ namespace Beaver.Commands.Generell
                             Face faceTwo = faces[startFaceIdx - 2];
                             if (faceOne.m_Pts[0] != faceTwo.m_Pts[2] || faceOne.m_Pts[1] != faceTwo.m_Pts[1] || faceOne.m_Pts[2] != faceTwo.m_Pts[0])
                             {
-                                faceTwo = faces[startFaceIdx];
-                                if (faceOne.m_Pts[0] == faceTwo.m_Pts[2] && faceOne.m_Pts[1] == faceTwo.m_Pts[1] && faceOne.m_Pts[2] == faceTwo.m_Pts[0])
+                                if (startFaceIdx < faces.Count)
                                 {
-                                    upperFaceIdx = startFaceIdx + 1;
+                                    faceTwo = faces[startFaceIdx];
+                                    if (faceOne.m_Pts[0] == faceTwo.m_Pts[2] && faceOne.m_Pts[1] == faceTwo.m_Pts[1] && faceOne.m_Pts[2] == faceTwo.m_Pts[0])
+                                    {
+                                        upperFaceIdx = startFaceIdx + 1;
+                                    }
                                 }
                             }
                             else

@@ -23,8 +23,12 @@ namespace Beaver.Commands.Generell
             mTextFunction = eg.StrMan.FindStringByKey("SetARF");
             mTextStep1 = eg.StrMan.FindStringByKey("BauT-Ausw");
             
-            // The dialog step runs first, so the values are chosen before any parts are picked.
-            SetStepTwo();
+            // Started on a selection, the dialog applies to the selected parts at once; without
+            // one, the picking step runs first, so the values apply to the picked parts.
+            if (eg.D3DModelCache.boxCollection.Count > 0)
+                SetStepTwo();
+            else
+                SetStepOne();
         }
 
         private void SetStepOne()

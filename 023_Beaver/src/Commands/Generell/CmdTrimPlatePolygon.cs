@@ -315,7 +315,7 @@ namespace Beaver.Commands.Generell
 		protected void RemoveRedundantPoints()
 			{
 
-			for(int i = 0, c =  mPoly.Count - 1; i < c ; i++)
+			for(int i = 0; i < mPoly.Count - 1 ; i++)
 				{
 					PolyPointW p1 = mPoly.Item(i);
 				for(int i2 = i + 1; i2 <  mPoly.Count ; )

@@ -81,7 +81,7 @@ namespace Beaver.Commands.Generell
 
 						
 
-						if(mPoly != null)
+						if(mPoly != null && mIndex >= 0)
 						{
 							// The new corner goes after the edge's start corner, e.g. edge 2-3
 							// inserts at index 3.

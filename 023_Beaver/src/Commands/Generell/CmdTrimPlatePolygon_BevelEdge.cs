@@ -247,11 +247,15 @@ namespace Beaver.Commands.Generell
             {
                 // Z holds bevel angles, so the neighbour points are set flat before they are used
                 // as 3D points for the edge rays.
+                int count = this.mPoly.Count;
+                int iPrev = (this.mIndex + count - 1) % count;
+                int iNext = (this.mIndex + 1) % count;
+                int iNext2 = (this.mIndex + 2) % count;
                 this.mPoly.Item(this.mIndex).Z = 0.0;
-                this.mPoly.Item(this.mIndex - 1).Z = 0.0;
+                this.mPoly.Item(iPrev).Z = 0.0;
                 EqPlane mIdentPoint = this.eg.D3DModelCache.boxCollection[0].mIdentPoint * 100.0;
                 Matrix43 mat = new Matrix43(this.mTree.NODE_GetCurrentMatrix());
-                EqRay ray = new EqRay(mat.MultPoint(this.mPoly.Item(this.mIndex - 1)), mat.MultPoint(this.mPoly.Item(this.mIndex)));
+                EqRay ray = new EqRay(mat.MultPoint(this.mPoly.Item(iPrev)), mat.MultPoint(this.mPoly.Item(this.mIndex)));
                 // The previous edge is extended to the plane, and its hit becomes the new start of
                 // the bevelled edge. A null hit leaves that end unchanged.
                 VecXYZ vecXYZ = this.mMatrix.MultPoint(VecXYZ.IntersectionLinePlane(ray, mIdentPoint));
@@ -260,9 +264,9 @@ namespace Beaver.Commands.Generell
                     this.mPoly2.Item(this.mIndex).X = vecXYZ.X;
                     this.mPoly2.Item(this.mIndex).Y = vecXYZ.Y;
                 }
-                this.mPoly.Item(this.mIndex + 1).Z = 0.0;
-                this.mPoly.Item(this.mIndex + 2).Z = 0.0;
-                ray = new EqRay(mat.MultPoint(this.mPoly.Item(this.mIndex + 2)), mat.MultPoint(this.mPoly.Item(this.mIndex + 1)));
+                this.mPoly.Item(iNext).Z = 0.0;
+                this.mPoly.Item(iNext2).Z = 0.0;
+                ray = new EqRay(mat.MultPoint(this.mPoly.Item(iNext2)), mat.MultPoint(this.mPoly.Item(iNext)));
                 VecXYZ vecXYZ2 = this.mMatrix.MultPoint(VecXYZ.IntersectionLinePlane(ray, mIdentPoint));
                 // If neither neighbour edge reaches the plane, there is nothing to trim.
                 if (vecXYZ == null && vecXYZ2 == null)
@@ -271,8 +275,8 @@ namespace Beaver.Commands.Generell
                 }
                 if (vecXYZ2 != null)
                 {
-                    this.mPoly2.Item(this.mIndex + 1).X = vecXYZ2.X;
-                    this.mPoly2.Item(this.mIndex + 1).Y = vecXYZ2.Y;
+                    this.mPoly2.Item(iNext).X = vecXYZ2.X;
+                    this.mPoly2.Item(iNext).Y = vecXYZ2.Y;
                 }
                 this.mPoly2.CheckPointAligning(false);
             }

@@ -137,7 +137,8 @@ namespace Beaver.Commands.Generell
                                     // the polygon coordinates. A section end landing on a corner
                                     // lets the user extend the neighbouring edge instead of adding
                                     // a step there.
-                                    if (this.mMatrix.MultPoint2(this.mRay3.Org * 100.0).CompareLocation(new VecXY(this.mPoly.Item(this.mIndex))) || this.mMatrix.MultPoint2(this.mRay3.NewP2 * 100.0).CompareLocation(new VecXY(this.mPoly.Item(this.mIndex + 1))))
+                                    this.mbSideAligning = false;
+                                    if (this.mMatrix.MultPoint2(this.mRay3.Org * 100.0).CompareLocation(new VecXY(this.mPoly.Item(this.mIndex))) || this.mMatrix.MultPoint2(this.mRay3.NewP2 * 100.0).CompareLocation(new VecXY(this.mPoly.Item((this.mIndex + 1) % this.mPoly.Count))))
                                     {
                                         this.mbSideAligning = (MessageBox.Show("Ein Punkt ist auf einem Eckpunkt. Soll die Kante verlängert werden?", this.mTextFunction, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes);
                                     }
@@ -440,13 +441,13 @@ namespace Beaver.Commands.Generell
                 VecXY vecXY6;
                 if (vecXY2.CompareLocation(new VecXY(this.mPoly.Item(this.mIndex))))
                 {
-                    vecXY6 = this.mMatrix.MultVec2(new VecXY(this.mPoly.Item(this.mIndex - 1), this.mPoly.Item(this.mIndex)));
+                    vecXY6 = this.mMatrix.MultVec2(new VecXY(this.mPoly.Item((this.mIndex + this.mPoly.Count - 1) % this.mPoly.Count), this.mPoly.Item(this.mIndex)));
                     vecXY5 = vecXY2 + vecXY6 * ((vecXY.Y * d * this.mVec2.X - vecXY.X * d * this.mVec2.Y) / (vecXY6.Y * this.mVec2.X - vecXY6.X * this.mVec2.Y));
                     vecXY4 = new VecXY(vecXY3.X + vecXY.X * d, vecXY3.Y + vecXY.Y * d);
                 }
                 else
                 {
-                    vecXY6 = this.mMatrix.MultVec2(new VecXY(this.mPoly.Item(this.mIndex + 1), this.mPoly.Item(this.mIndex + 2)));
+                    vecXY6 = this.mMatrix.MultVec2(new VecXY(this.mPoly.Item((this.mIndex + 1) % this.mPoly.Count), this.mPoly.Item((this.mIndex + 2) % this.mPoly.Count)));
                     vecXY4 = vecXY3 + vecXY6 * ((vecXY.Y * d * this.mVec2.X - vecXY.X * d * this.mVec2.Y) / (vecXY6.Y * this.mVec2.X - vecXY6.X * this.mVec2.Y));
                     vecXY5 = new VecXY(vecXY2.X + vecXY.X * d, vecXY2.Y + vecXY.Y * d);
                 }

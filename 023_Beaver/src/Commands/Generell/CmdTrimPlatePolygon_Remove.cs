@@ -58,6 +58,7 @@ namespace Beaver.Commands.Generell
 							break;
 	
 						case 1:
+							msContour = null;
 							eg.view.ClearBoxes();
 							eg.view.RefreshBoxes();
 							ShowCurrendStatus();
@@ -190,9 +191,9 @@ namespace Beaver.Commands.Generell
 											msContour ="";
 											return;
 										}
-									// Only works because each later segment is stored with a
-									// leading ':'.
-									msContour = sCon.Replace(seg.Insert(0, ":"),"");
+									// Each later segment is stored with a leading ':'; the first
+									// is followed by one.
+									msContour = (seg == S[0]) ? sCon.Substring(seg.Length + 1) : sCon.Replace(seg.Insert(0, ":"),"");
 									return;
 								}
 							}

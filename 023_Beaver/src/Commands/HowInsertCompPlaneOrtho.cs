@@ -318,8 +318,8 @@ namespace Beaver.Commands
             // eine orthogonale Ebene durch den Punkt auf die Kante
             EqPlane plane = new EqPlane(sounderPoint, VecXYZ.Cross(mRefPlane.N, edgeDir));
 
-            // The distance is signed, and unlike the parallel variant no Math.Abs is applied here.
-            mLength = plane.DistanceToPoint(point);
+            // The absolute value keeps the distance non-negative, as in the parallel variant.
+            mLength = Math.Abs(plane.DistanceToPoint(point));
             mSounderOnEdge = sounderPoint;
             mPoint1 = mSounderOnEdge;
             mPoint2 = mSounderOnEdge + connection;
@@ -371,7 +371,7 @@ namespace Beaver.Commands
                     edgeDir.Normalize();
                     // eine orthogonale Ebene durch den Punkt auf die Kante
                     EqPlane plane = new EqPlane(sounderPoint, VecXYZ.Cross(mRefPlane.N, edgeDir));
-                    mLength = plane.DistanceToPoint(cursorPoint);
+                    mLength = Math.Abs(plane.DistanceToPoint(cursorPoint));
 
                     mSounderOnEdge = sounderPoint;
                     mPoint1 = mSounderOnEdge;

@@ -87,7 +87,7 @@ namespace Beaver.Commands.Measure
             {
                 // distMin starts very large and distMax very small so the first axis point
                 // examined replaces both.
-                double dist, distMin = 1e16, distMax = 1e-16;
+                double dist, distMin = 1e16, distMax = -1e16;
                 MCppLink.XYZW rin = new MCppLink.XYZW();
                 MCppLink.XYZW rout = new MCppLink.XYZW();
 

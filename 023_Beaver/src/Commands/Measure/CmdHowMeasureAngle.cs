@@ -223,7 +223,7 @@ namespace Beaver.Commands.Measure
                             }
 
                             // Richtungslinien zeichnen
-                            if (mStartPoint.GetDistanceTo(mPoint2) > 0.0001 && mPoint2.GetDistanceTo(mPoint3) > 0.0001)
+                            if (mStartPoint != null && mPoint2 != null && mPoint3 != null && mStartPoint.GetDistanceTo(mPoint2) > 0.0001 && mPoint2.GetDistanceTo(mPoint3) > 0.0001)
                             {
                                 if(mStep==4)
                                     mPoint4 = GetRunningPointSequencing();

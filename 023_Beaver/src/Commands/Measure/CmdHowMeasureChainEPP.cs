@@ -410,7 +410,7 @@ namespace Beaver.Commands.Measure
                             }
                         }
                     }
-                    if (interPoints.Count <= 0) return false; // keine Schnittpunkte
+                    if (interPoints.Count <= 0) { mInterPoints = null; return false; } // keine Schnittpunkte
 
                     mInterPoints.Clear();
                     mInterPoints = interPoints;

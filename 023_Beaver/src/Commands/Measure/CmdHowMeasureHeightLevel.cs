@@ -302,7 +302,7 @@ namespace Beaver.Commands.Measure
                         }
                         // No vertex matched the pick in any object. The user is told to choose a
                         // corner point, and the command restarts at step 1.
-                        if (!found || mBaseObjs.Count == 0)
+                        if (mBaseObjs.Count == 0)
                         {
                             DevComponents.DotNetBar.MessageBoxEx.Show(mStrMan.FindStringByKey("Eckpunktwaehlen"), "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             SetStep1();

@@ -92,11 +92,12 @@ namespace Beaver.Commands.Measure
                             eg.view.ClearBoxes();
                             eg.view.ClearRunningObjs();
                             mStartPoint = GetRunningPointStart();
-                            // Cleared on every move. It is not set again in this file, so the step
-                            // 1 click goes on to step 2 only if something else fills it.
+                            // Cleared on every move and set again below when a chain is under the
+                            // cursor, so the step 1 click goes on to step 2 only with a picked chain.
                             mFoundObj2D = null;
                             if (mStartPoint != null && mStartPointParentObj2 != null)
                             {
+                                mFoundObj2D = mStartPointParentObj2 as Obj2D;
                                 mGraphic = mStartPointParentObj2.partialGraphics;
                                 mMatView = GetViewMatrix();
                                 AddRunningCross(eg, mStartPoint, Color.Red);

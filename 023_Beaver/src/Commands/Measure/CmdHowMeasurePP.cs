@@ -337,7 +337,7 @@ namespace Beaver.Commands.Measure
         /// <param name="e">wird aktuell nicht verwendet</param>
         public override void OnContainerDoubleClick(object sender, EventArgs e)
         {
-            if (mMouseButtonRigth || mMouseButtonMiddle) return;
+            if (mMouseButtonRigth || mMouseButtonMiddle || mStep != 5 || mMeasureChain == null) return;
             //keine weitere messsung
             AddTransformedObj2DAndUndo(mMeasureChain, false);
             mChildView.graphics2D.TheBoxObjs.Clear();

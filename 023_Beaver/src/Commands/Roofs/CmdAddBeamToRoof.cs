@@ -121,6 +121,7 @@ namespace Beaver.Commands.Roofs
          eg.view.RefreshBoxes();
 
          mStep = 1;
+         mBeamIDs.Clear();
 
          ShowCurrendStatus();
       }
@@ -869,7 +870,7 @@ namespace Beaver.Commands.Roofs
                                         tempDesRafters = eg.NcTree.NODE_GetCurrentID();
                                         eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
                                     }
-                                    else if (tempparentNum == tempDesRafters)
+                                    else if (eg.NcTree.NODE_GetParentID(eg.NcTree.NODE_GetParentID(tempPurlinId, 1), 1) == tempDesRafters)
                                     {
                                         eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
                                         SetData(NodeID, upWood, sizeX, sizeY, workLength, hight);
@@ -949,8 +950,9 @@ namespace Beaver.Commands.Roofs
                                     tempNcUndoDelete = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
                                     tempStructDelete = new NCTreeStructW(false);
                                     tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, eg.NcTree, structID);
+                                    tempparentNumDelete = eg.NcTree.NODE_GetParentID(structID, 1);
                                     eg.NcTree.BOUGH_Delete(structID);
-                                    tempNcUndoDelete.AddPartialTree(tempStructDelete, tempstructNumDelete, eg.NcTree.NODE_GetParentID(structID, 1));
+                                    tempNcUndoDelete.AddPartialTree(tempStructDelete, tempstructNumDelete, tempparentNumDelete);
                                     undo.AddPartial(tempNcUndoDelete);
                                 }
                             }

@@ -88,7 +88,7 @@ namespace Beaver.Commands.Roofs
                 }
 
                 longArrayW plateIDs = eg.NcTree.BOUGH_GetTreeIDArray(curBuldsecID, 10502, 10502);
-                if (plateIDs == null && plateIDs.Count == 0)
+                if (plateIDs == null)
                 {
                     MessageBoxEx.Show(eg.StrMan.FindStringByKey("NoSurInBuildSec"), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
@@ -618,7 +618,7 @@ namespace Beaver.Commands.Roofs
                     else if (forPreview == false)
                     {
                         VecXYZW orgPoint1 = surMat.GetOrigin();
-                        surMat.SetOrigin(orgPoint1.X, orgPoint1.Y, orgPoint1.Z + eg.NcTree.NODE_GetMatrix(eg.project.CurrentBuildSectionID).Get43());
+                        surMat.SetOrigin(orgPoint1.X - offset.X, orgPoint1.Y - offset.Y, orgPoint1.Z - offset.Z + eg.NcTree.NODE_GetMatrix(eg.project.CurrentBuildSectionID).Get43());
                     }
                 }
                 timberWidth = actualWidth;

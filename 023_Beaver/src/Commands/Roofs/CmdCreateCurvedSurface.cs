@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Beaver.Commands;
@@ -243,20 +244,22 @@ namespace Beaver.Commands.Roofs
 						longArrayW l_idCol = this.mProjectTree.BOUGH_GetTreeIDArray(l_id, 80299, 80313);
 						if(l_idCol.Count < 1)return;
 						EqRayCollection l_RayCol = new EqRayCollection();
+						List<int> l_RayIdx = new List<int>();
 						for(int i = 0;i < l_idCol.Count;i++)
 						{
 							// Only children with machine number 80302 give edge rays; the ray
-							// index from FindSurfaceEdge maps back into the full child ID list,
-							// which matches only when the 80302 entries come first.
+							// index from FindSurfaceEdge maps back to the child ID list through
+							// the stored positions of the 80302 entries.
 							if(this.mProjectTree.NODE_GetMachineNumber(l_idCol.ItemVal(i)) == 80302)
 							{
 								EqRay l_ray = GetRoofEdgeRayGlobal87(l_idCol.ItemVal(i));
 								l_RayCol.Add(l_ray);
+								l_RayIdx.Add(i);
 							}
 						}
 						int l_headId = FindSurfaceEdge(l_RayCol);
 						if(l_headId >= 0)
-							this.mEdgeID = l_idCol.ItemVal(l_headId);
+							this.mEdgeID = l_idCol.ItemVal(l_RayIdx[l_headId]);
 						else return;
 					}
 					this.mRoofEdgeRay = GetRoofEdgeRayGlobal87();

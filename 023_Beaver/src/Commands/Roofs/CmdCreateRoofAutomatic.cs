@@ -134,7 +134,7 @@ namespace Beaver.Commands.Roofs
 					blIsOnWall = false;
 				
 				}
-				else if (nMachNo > 40000 && nMachNo < 40009)	// ist ein beam
+				else if (nMachNo >= 40000 && nMachNo < 40009)	// ist ein beam
 				{
 
 					// For a beam, the parent wall (41010) is looked up and its walls give the
@@ -308,7 +308,6 @@ namespace Beaver.Commands.Roofs
 							{
 								if (!l_RayCol[i].IsPointOn(l_RayCol[j].Org, 0.001))
 								{
-									l_RayCol[i].Org = l_RayCol[i].NewP2;
 									l_RayCol[i].Dir = l_RayCol[j].Org - l_RayCol[i].Org;
 								}
 							}

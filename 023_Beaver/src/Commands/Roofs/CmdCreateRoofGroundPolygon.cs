@@ -168,6 +168,13 @@ namespace Beaver.Commands.Roofs
 				// direction; the second replaces any existing ground polygon with the new plate.
 				if (!this.mbFinish)
 				{
+					// The right click that opened the menu has already cleared mbWait, so a direction
+					// still missing for the last edge is found by its empty Tag and asked for again.
+					if (this.mPoints[this.mPoints.Count - 2].Tag == null)
+					{
+						this.mbWait = true;
+						return;
+					}
 					base.mnuFinish_Click(null, null);
 					this.mTextStepExt = null;
 					this.mTextStep4 = this.mTextStep8;
@@ -178,7 +185,7 @@ namespace Beaver.Commands.Roofs
 					this.eg.NcTree.NODE_SetAsCurrent(this.mComID);
 					// Only one ground polygon per component is kept; an existing one is deleted
 					// before the new plate is created.
-					this.mComID = this.eg.NcTree.NODE_ClientFind("Dachgrundpolygon");
+					this.mComID = this.eg.NcTree.NODE_ClientFind("DachgrundPolygon");
 					if (this.mComID != -1)
 					{
 						this.eg.view.DeleteTesselObj(this.mComID);

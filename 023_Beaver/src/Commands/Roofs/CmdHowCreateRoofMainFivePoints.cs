@@ -52,6 +52,7 @@ namespace Beaver.Commands.Roofs
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();
+            mPoint1 = null;
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -72,6 +73,8 @@ namespace Beaver.Commands.Roofs
             };
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();
+            mPoint2 = null;
+            mRefEdge1 = null;
             mStep = 2;
             ShowCurrendStatus();
         }
@@ -88,6 +91,7 @@ namespace Beaver.Commands.Roofs
             { return; }
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();
+            mPoint3 = null;
             mStep = 3;
             ShowCurrendStatus();
         }
@@ -102,6 +106,7 @@ namespace Beaver.Commands.Roofs
             eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();
+            mPoint4 = null;
             mStep = 4;
             ShowCurrendStatus();
         }
@@ -116,6 +121,7 @@ namespace Beaver.Commands.Roofs
 
             eg.view.ClearBoxes();
             eg.view.RefreshBoxes();
+            mRefEdge2 = null;
             mStep = 5;
             ShowCurrendStatus();
         }
@@ -262,7 +268,8 @@ namespace Beaver.Commands.Roofs
             {
                 mChildView = (ChildViewBase)sender;
                 // A right click steps back one step. Stepping back from step 1 ends the command.
-                // The earlier points are kept and overwritten as the mouse moves.
+                // The points of the earlier steps are kept; the step returned to picks its own
+                // point again.
                 if (!mChildView.IsBeingDragged && mMouseButtonRigth)
                 {
                     switch (--mStep)
@@ -343,8 +350,8 @@ namespace Beaver.Commands.Roofs
                         if (mRefEdge1 != null && mRefEdge2 != null)
                         {
                             // The view is updated only on success. Either way step 1 starts again
-                            // for the next roof, keeping the old point values until they are
-                            // overwritten.
+                            // for the next roof; each step clears its own point, so a click before
+                            // the mouse moves cannot reuse a value from this roof.
                             if (eg.project.CreatePartialRoof87(mTyp, mRefEdge1, mRefEdge2))
                             {
                                 eg.view.ClearBoxes();

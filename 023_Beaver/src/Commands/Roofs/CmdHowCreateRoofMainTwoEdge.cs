@@ -72,6 +72,7 @@ namespace Beaver.Commands.Roofs
 				eg.view.ClearBoxes();
 				eg.view.ClearRunningObjs();
 				eg.view.RefreshBoxes();
+				mRefEdge2 = null;
 				mStep = 2;
 				ShowCurrendStatus();
 			}
@@ -119,11 +120,12 @@ namespace Beaver.Commands.Roofs
 									EqRay refEdgeTemp2 = mCurrentModelEdge;
 									if(refEdgeTemp2 != null) 
 									{
-										mRefEdge2 = new EqRay(true, refEdgeTemp2.Org, refEdgeTemp2.NewP2);
-										// A non-parallel second edge ends the preview early, but
-										// mRefEdge2 still holds it and a click would pass it on.
-										if(!Beaver.Common.Roof.RoofPartialBase.EqRayParallel(mRefEdge1, mRefEdge2))
+										EqRay candidateEdge2 = new EqRay(true, refEdgeTemp2.Org, refEdgeTemp2.NewP2);
+										// A non-parallel second edge ends the preview early and
+										// is not kept as the second reference edge.
+										if(!Beaver.Common.Roof.RoofPartialBase.EqRayParallel(mRefEdge1, candidateEdge2))
 											return;
+										mRefEdge2 = candidateEdge2;
 										BeaverDll.View3D.XModel.Line3DObj myLineObj = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge2, System.Drawing.Color.Red);
 										eg.project.D3DModelCache.runningCollection.Add(myLineObj);
 									}
@@ -178,7 +180,9 @@ namespace Beaver.Commands.Roofs
 							case 2:
 								#region Create Roof
 								// The edges come from the last mouse move, not from the click
-								// position.
+								// position. Without an accepted second edge the step stays.
+								if(mRefEdge2 == null)
+									break;
 								if(eg.project.CreatePartialRoof87(mTyp,mRefEdge1, mRefEdge2)==true)
 								{
 									eg.view.ClearBoxes();

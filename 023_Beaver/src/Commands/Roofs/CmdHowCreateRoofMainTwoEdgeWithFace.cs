@@ -108,6 +108,7 @@ namespace Beaver.Commands.Roofs
 				eg.view.ClearBoxes();
 				eg.view.ClearRunningObjs();
 				eg.view.RefreshBoxes();
+				mRefEdge2 = null;
 				mStep = 3;
 				ShowCurrendStatus();
 			}
@@ -200,21 +201,24 @@ namespace Beaver.Commands.Roofs
 									EqRay refEdgeTemp2 = mCurrentModelEdge;
 									if(refEdgeTemp2 != null) 
 									{
-										mRefEdge2 = new EqRay(true, refEdgeTemp2.Org, refEdgeTemp2.NewP2);
+										EqRay candidateEdge2 = new EqRay(true, refEdgeTemp2.Org, refEdgeTemp2.NewP2);
 										// A second edge that is not parallel to the first is
-										// rejected for the preview, but mRefEdge2 has already been
-										// overwritten with it.
-										if(!Beaver.Common.Roof.RoofPartialBase.EqRayParallel(mRefEdge1, mRefEdge2))
+										// rejected and keeps the previous mRefEdge2.
+										if(!Beaver.Common.Roof.RoofPartialBase.EqRayParallel(mRefEdge1, candidateEdge2))
 											return;
+										mRefEdge2 = candidateEdge2;
 										BeaverDll.View3D.XModel.Line3DObj myLineObj = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge2, System.Drawing.Color.Red);
 										eg.project.D3DModelCache.runningCollection.Add(myLineObj);
 									}
 									BeaverDll.View3D.XModel.Line3DObj myLineObj1 = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge1, System.Drawing.Color.Red);
 									eg.project.D3DModelCache.runningCollection.Add(myLineObj1);
 									// Runs even when no edge is under the cursor, so mRefEdge2
-									// must already hold an edge from an earlier move.
-									mRefEdge2.NewP1.Z = niveau;
-									mRefEdge2.NewP2.Z = niveau;
+									// may not hold an edge yet.
+									if(mRefEdge2 != null)
+									{
+										mRefEdge2.NewP1.Z = niveau;
+										mRefEdge2.NewP2.Z = niveau;
+									}
 								}
 								eg.view.RefreshBoxes();
 								break;
@@ -281,6 +285,9 @@ namespace Beaver.Commands.Roofs
                                 SetStep3();
                                 break;
                             case 3:
+                                // Without an accepted second edge the step stays.
+                                if(mRefEdge2 == null)
+                                    break;
                                 SetStep4();
                                 break;
 							case 4:

@@ -63,6 +63,7 @@ namespace Beaver.Commands.Roofs
 				eg.view.ClearBoxes();
 				eg.view.RefreshBoxes();
 				mStep = 2;
+				mSurDir = null;
 				ShowCurrendStatus();
 			}
 		}
@@ -164,8 +165,8 @@ namespace Beaver.Commands.Roofs
 									SetStep1();
 								break;
 							case 2:
-								// mSurDir is never reset when the command returns to step 1, so a
-								// value from an earlier roof can still be used here.
+								// mSurDir is cleared when step 2 starts, so only a direction
+								// picked for the current edge is used here.
 								if(mRefEdge1 != null && mSurDir != null) 
 								{
 									if(eg.project.CreatePartialRoof87(mTyp,mRefEdge1, mSurDir)==true)

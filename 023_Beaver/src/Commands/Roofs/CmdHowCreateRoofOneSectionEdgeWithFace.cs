@@ -70,7 +70,7 @@ namespace Beaver.Commands.Roofs
 		{
 			if (mTyp == Beaver.Common.Roof.ePartialTyp.VERGE)
 			{
-				mPoint1 = null;
+				mPoint = null;
 				if(eg != null)
 				{
 					mStep = 2;
@@ -85,6 +85,7 @@ namespace Beaver.Commands.Roofs
 			}
 			else
 			{
+				mRefPlane = null;
 				#region Point to EntPickFilterSurfFlags
 				intCollection pickFilter = new intCollection();
 				pickFilter.Add(83010);
@@ -158,6 +159,8 @@ namespace Beaver.Commands.Roofs
 										mSurfaceID = mCurrentTreeID;
 										Place_RunningPlane(ref mRefPlane);
 									}
+									else
+										mRefPlane = null;
 								}
 								eg.view.RefreshBoxes();
 								break;
@@ -220,7 +223,7 @@ namespace Beaver.Commands.Roofs
 								}
 								else
 								{
-									if(mRefEdge1 != null) 
+									if(mRefEdge1 != null && mRefPlane != null) 
 									{
 										if(eg.project.CreatePartialRoofWithFace87(mTyp,mRefEdge1, mRefPlane,mSurfaceID)==true)
 										{

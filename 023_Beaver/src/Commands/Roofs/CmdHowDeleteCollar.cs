@@ -286,7 +286,7 @@ namespace Beaver.Commands.Roofs
                 case 1:
                     if (mCurrentTreeID > 0)
                     {
-                        int _parentID = Mdi.NcTree.NODE_GetParentID();
+                        int _parentID = Mdi.NcTree.NODE_GetParentID(mCurrentTreeID, 1);
                         // A pick counts only when its parent has a bough of type 10010.
                         if (Mdi.NcTree.BOUGH_GetTreeIDArray(_parentID, 10010, 10010).Count > 0)
                         {

@@ -84,7 +84,10 @@ namespace Beaver.Commands.Roofs
             // The current tree node must be the edge before its machine number is read as the
             // starting edge type.
             if (!mProjectTree.NODE_SetAsCurrent(mEdgeID))
+            {
+                mDlg = null;
                 return;
+            }
 
             mDlg.SetAndGetRoofEdgeTyp = mProjectTree.NODE_GetMachineNumber();
             mDlg.TopMost = true;

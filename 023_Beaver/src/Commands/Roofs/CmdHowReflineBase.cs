@@ -631,6 +631,7 @@ namespace Beaver.Commands.Roofs
               if (this.mRef1ID == mRef2ID)
               {
                 SetStep2();
+                return;
               }
               if (mRefLine1 != null && mRefLine2 != null)
               {

@@ -141,6 +141,10 @@ namespace Beaver.Commands.Roofs
               undo2.AddPartialTree(tb2, iHelp, iRoofLightParentID);
             }
           }
+          else
+          {
+            return false;
+          }
           iRoofLightID = iRoofLightParentID;
         }
         else

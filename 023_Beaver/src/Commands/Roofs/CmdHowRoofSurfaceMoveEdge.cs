@@ -261,10 +261,9 @@ namespace Beaver.Commands.Roofs
                                                 var oldCountt = TreeCNC.GetAttibuteLong(mProjectTree, RoofEavesPointW.SCountTile());
                                                 mProjectTree.NODE_AttribSet(RoofEavesPointW.SOverHang(), (oldOverhang + dX).ToString(), false);
                                                 mProjectTree.NODE_AttribSet(RoofEavesPointW.SOverHangCirca(), (oldOverhangC + dX).ToString(), false);
-                                                // Here the count is truncated toward zero, not
-                                                // rounded as in the no-child branch. For example,
-                                                // 2.7 adds 2 here but 3 above.
-                                                mProjectTree.NODE_AttribSet(RoofEavesPointW.SCountTile(), (oldCountt + (int)nB).ToString(), false);
+                                                // The count is rounded to the nearest whole tile
+                                                // row, as in the no-child branch.
+                                                mProjectTree.NODE_AttribSet(RoofEavesPointW.SCountTile(), (oldCountt + (int)Math.Round(nB, 0)).ToString(), false);
                                             }
                                         }
                                     }

@@ -36,6 +36,7 @@ namespace Beaver.Commands.Roofs
         /// </summary>
         List<KeyValue<int, double>> mRafList = new List<KeyValue<int, double>>();
         bool mIsClosing = false;
+        bool mOnlyOptimize = false;
         /// <summary>
         /// Last tree ID for which a preview length went to the dialog. A hover over the same ID
         /// does not overwrite a value the user typed.
@@ -179,6 +180,7 @@ namespace Beaver.Commands.Roofs
                 mStep = 4;
                 // The dialog is closed first, so its FromStart and length values have already been
                 // copied into mFromStart and mRafList.
+                mOnlyOptimize = mDlg is not null && mDlg.OnlyOptimize;
                 CloseDlg();
                 CoordinateCutting();
                 eg.view.ClearBoxes();
@@ -219,7 +221,7 @@ namespace Beaver.Commands.Roofs
                     list.Add(eg.D3DModelCache.boxCollection[j].mTreeID);
 
 
-                if (mSelectedCnt2 > 0 && !mDlg.OnlyOptimize)
+                if (mSelectedCnt2 > 0 && !mOnlyOptimize)
                 {
                     for (int i = mSelectedCnt1; i < eg.countBoxElements; i++)
                     {
@@ -409,7 +411,7 @@ namespace Beaver.Commands.Roofs
                                 int ny = helptree.NODE_PlaceComponent(eg.NcTree.NODE_GetName(), invM.MultPoint(Org).convertW(),
                                     invM.MultPoint(NewP2).convertW(), 0, mForm.sizeY, mForm.sizeZ);
                                 helptree.NODE_SetCurrent(ny);
-                                helptree.NODE_AttribSet("cladLen", mRafList[iCI].mValue.ToString(), false);
+                                helptree.NODE_AttribSet("cladLen", mRafList[0].mValue.ToString(), false);
                                 helptree.NODE_SetMachineNumber(eg.D3DModelCache.boxCollection[j].filterNumber);
                             }
 
@@ -487,8 +489,12 @@ namespace Beaver.Commands.Roofs
                 // Removes from the end, mSelectedCnt2 times, which drops exactly the split-line
                 // boxes.
                 if (mSelectedCnt2 != 0)
+                {
                     for (int i = 0; i < mSelectedCnt2; i++)
                         eg.view.DeleteBoxElementAboutItem(eg.countBoxElements - 1);
+                    mSelectedCnt2 = 0;
+                    mRafList.Clear();
+                }
 
                 SetDistanceWithTimberLength(false);
                 mStep = 2;
@@ -648,6 +654,7 @@ namespace Beaver.Commands.Roofs
                     // split line down to that index.
                     for (int i = mSelectedCnt1; i < mSelectedCnt1 + mSelectedCnt2; i++)//die schon angelegten BoxElemente löschen, wenn auf onlyOptimize ausgewählt wird
                         eg.D3DModelCache.boxCollection.RemoveAt(mSelectedCnt1);
+                    mSelectedCnt2 = 0;
 
                     if (addToList)
                         mRafList.Clear();

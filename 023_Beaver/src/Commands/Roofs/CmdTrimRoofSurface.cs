@@ -87,8 +87,11 @@ namespace Beaver.Commands.Roofs
                                 mRoofIDs.mArray.RemoveAt(1);
                             // TrimSurfacePolygon may have moved mIndex one point forward in
                             // sub-edge mode, so it is moved back to the original edge start.
-                            if (mIndex == mPoly.Count)
+                            if (mbNext)
+                            {
                                 mIndex--;
+                                mbNext = false;
+                            }
                             eg.view.ClearBoxes();
                             eg.view.RefreshBoxes();
                             ShowCurrendStatus();

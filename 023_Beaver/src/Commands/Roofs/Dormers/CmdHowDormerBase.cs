@@ -100,15 +100,15 @@ namespace Beaver.Commands.Roofs.Dormers
                         return false;
 
                     // The reference plane comes from the first three vertices of the plate polygon
-                    // in world space. Multiplying by 0.001 gives plane units, so a vertex at
-                    // (5000, 0, 0) becomes (5, 0, 0).
+                    // in world space. Multiplying by 0.01 gives plane units, so a vertex at
+                    // (5000, 0, 0) becomes (50, 0, 0).
                     if (this.mProjectTree.NODE_SetAsCurrent(this.mCurrentTreeID))
                     {
                         MCppLink.PolygonW plalst = this.mProjectTree.PLATE_GetPolygon(-1);
                         plalst.Trans(this.mProjectTree.NODE_GetMatrix(this.mCurrentTreeID));
-                        this.mRefPlane = new EqPlane(new VecXYZ(plalst.Item(0)) * 0.001,
-                                                     new VecXYZ(plalst.Item(1)) * 0.001, 
-                                                     new VecXYZ(plalst.Item(2)) * 0.001);
+                        this.mRefPlane = new EqPlane(new VecXYZ(plalst.Item(0)) * 0.01,
+                                                     new VecXYZ(plalst.Item(1)) * 0.01, 
+                                                     new VecXYZ(plalst.Item(2)) * 0.01);
                     }
                     if (!this.mProjectTree.NODE_SetAsCurrent(this.miSectionID))
                         return false;

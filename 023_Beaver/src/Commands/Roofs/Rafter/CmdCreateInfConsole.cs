@@ -62,7 +62,7 @@ internal class CmdCreateInfConsole : CmdMdiBase
 
             // A right click goes back one step; from step 1 this reaches 0 and clears all
             // commands.
-            if (mMouseButtonRigth)  //wenn  rechter Mausclick
+            if (cmdArgs.mMouseButtonRigth)  //wenn  rechter Mausclick
             {
                 mStep--;
                 switch (mStep)

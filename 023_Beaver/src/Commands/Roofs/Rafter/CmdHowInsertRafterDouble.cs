@@ -914,7 +914,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         }
                     }
                     needZ = false;
-                } while (realSufNew.Count == 0);
+                } while (realSufNew.Count == 0 && realSuf.Count > 0);
                 return realSufNew;
             }
             catch (Exception e1)

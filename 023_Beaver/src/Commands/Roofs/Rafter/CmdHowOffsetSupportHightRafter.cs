@@ -271,15 +271,15 @@ namespace Beaver.Commands.Roofs.Rafter
                         {
                             continue;
                         }
-                        // If the rafter already has a type-1 movement, the last one found is taken
-                        // as the Z shift already applied. With no such movement the shift is 0.
+                        // The Z values of all type-1 movements on the rafter are summed as the
+                        // shift already applied. With no such movement the shift is 0.
                         double num3 = 0.0;
                         for (int j = 0; j < mBufferTree.NODE_MovementGetCnt(); j++)
                         {
                             MCppLink.MovementW movementW = mBufferTree.NODE_MovementGet(j);
                             if (movementW.lTyp == 1)
                             {
-                                num3 = movementW.dValZ;
+                                num3 += movementW.dValZ;
                             }
                         }
                         // Only the difference between the target and the existing shift is added.

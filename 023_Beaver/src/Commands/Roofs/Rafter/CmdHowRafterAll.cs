@@ -59,6 +59,7 @@ namespace Beaver.Commands.Roofs.Rafter
       // The toolbars and Escape stay disabled until dlgCirca_FormClosed enables them again.
       this.eg.SetWhatBarEnable(false, true);
       this.eg.mIsChildviewEscapeKeyAllowed = false;
+      this.mDlgOpen = true;
       allRaftersCircaFieldsDlg.TopMost = true;
       allRaftersCircaFieldsDlg.Show((System.Windows.Forms.IWin32Window) this.eg.ActiveChild);
     }

@@ -303,6 +303,8 @@ namespace Beaver.Commands.Roofs.Rafter
                 nodeID = this.mProjectTree.NODE_GetParentID(this.mSurfaceID, 3);
                 if (this.mProjectTree.BOUGH_GetTreeIDArray(nodeID, iTyp, iTyp).Count != 0)
                   nodeID = this.mProjectTree.BOUGH_GetTreeIDArray(nodeID, iTyp, iTyp).ItemVal(0);
+                else
+                  nodeID = -1;
               }
               if (nodeID >= 0)
               {

@@ -760,9 +760,9 @@ namespace Beaver.Commands.Roofs.Rafter
                             int count = mProjectTree.SOLID_CollectionCreate(rafterID);
                             for (int i = 0; i < count; i++)
                             {
-                                // Always index 0 is used here, while the loop over connected IDs
-                                // below uses i.
-                                MBaseObj obj = MBaseObj.CreateFromSolid(mProjectTree, 0);
+                                // Index i is used here, as in the loop over connected IDs
+                                // below.
+                                MBaseObj obj = MBaseObj.CreateFromSolid(mProjectTree, i);
                                 if (obj != null)
                                 {
                                     eg.view.AddTesselObj(obj);
@@ -880,7 +880,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         int count = mProjectTree.SOLID_CollectionCreate(valleyID);
                         for (int i = 0; i < count; i++)
                         {
-                            MBaseObj obj = MBaseObj.CreateFromSolid(mProjectTree, 0);
+                            MBaseObj obj = MBaseObj.CreateFromSolid(mProjectTree, i);
                             if (obj != null)
                             {
                                 eg.view.AddTesselObj(obj);

@@ -568,6 +568,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
               // Teile nicht anzeigen, wenn sie unsichtbar sind 5:Bauteile
               if (eg.ActiveChildViewBase.mDisplayFilter.Find(5, i + 1))
               {
+                del = i;
                 eg.NcTree.NODE_SetAsCurrent(
 
                    roofAttribArray.ItemVal(del));

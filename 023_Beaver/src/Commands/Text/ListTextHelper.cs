@@ -644,7 +644,11 @@ namespace Beaver.Commands.Text
 						if (mListOpt.Height)
 							sHeight.Add(GetMeasureString(sortList[i].mValue.mHeight.ToString(), hightUnit));//höhe
 						if (mListOpt.Length)
-							sLength.Add(GetMeasureString(sortList[i].mValue.mLength.ToString(), lengthUnit));//länge
+						{
+							double tempLength = sortList[i].mValue.mLength * GetScalFactor(lengthUnit);
+							tempLength = Math.Round(tempLength, GetCountDecimals(lengthUnit));
+							sLength.Add(GetMeasureString(tempLength.ToString(), lengthUnit));//länge
+						}
 						if (mListOpt.Material)
 							sMaterial.Add(sortList[i].mValue.mMaterial);//Material
 					}
@@ -961,8 +965,11 @@ namespace Beaver.Commands.Text
 				//*******Verabeiteten Timbervalues erstellen**********************
 
 				AddListToLists(clad200, sCount, sLen, sRawLen, sCountRaw);
+				int posDRABETRO205 = sCount.Count;
 				AddListToLists(drabetro205, sCount, sLen, sRawLen, sCountRaw);
+				int posFree = sCount.Count;
 				AddListToLists(freeCladd, sCount, sLen, sRawLen, sCountRaw);
+				int posRafter = sCount.Count;
 				AddListToLists(rafter, sCount, sLen, sRawLen, sCountRaw);
 
 				//*******Kopf und Inhalt auf gleiche Länge bringen*************************
@@ -974,15 +981,13 @@ namespace Beaver.Commands.Text
 				for (int i = 0; i < sCount.Count; i++)
 				{
 					//Zwischentext als Überschrift, nur beim ersten steht der Text bis zum Ende
-					int valDRABETRO205 = drabetro205.Count + freeCladd.Count + rafter.Count;
-					int valFree = freeCladd.Count + rafter.Count;
 					if (i == 1 && clad200.Count > 0)
 						mTexte.Add(mStrMan.FindStringByKey("Vordachschalung"));
-					if (drabetro205.Count > 0 && i == (sCount.Count - valDRABETRO205))
+					if (drabetro205.Count > 0 && i == posDRABETRO205)
 						mTexte.Add(mStrMan.FindStringByKey("Sichtdachstuhlschalung"));
-					if (freeCladd.Count > 0 && i == (sCount.Count - valFree))
+					if (freeCladd.Count > 0 && i == posFree)
 						mTexte.Add(mStrMan.FindStringByKey("freeClad"));
-					if (rafter.Count > 0 && i == (sCount.Count - rafter.Count))
+					if (rafter.Count > 0 && i == posRafter)
 						mTexte.Add(mStrMan.FindStringByKey("Dachlattung"));
 
 					StringBuilder texte = new StringBuilder();
@@ -1395,9 +1400,6 @@ namespace Beaver.Commands.Text
 					if (attrib != null)
 						length = attrib.InnerText;
 				}
-				width = GetUnitText(width);
-				hight = GetUnitText(hight);
-				length = GetUnitText(length);
 			}
 			catch (Exception e)
 			{
@@ -1407,6 +1409,9 @@ namespace Beaver.Commands.Text
 			{
 				if (beaverXML != null)
 					beaverXML.Close();
+				width = GetUnitText(width);
+				hight = GetUnitText(hight);
+				length = GetUnitText(length);
 			}
 		}
 

@@ -34,9 +34,22 @@ namespace Beaver.Common
      */
         public BeaverTask(Callable<T> callable)
         {
-            // An exception thrown by callable is not caught here, so Finished stays false and
-            // Get() without a timeout waits forever.
-            TaskThread = new Thread(() => { SetResult(callable()); });
+            // An exception thrown by callable fails the task, so Get() throws instead of waiting.
+            TaskThread = new Thread(() =>
+            {
+                T value;
+                try
+                {
+                    value = callable();
+                }
+                catch (Exception e)
+                {
+                    Fail(e.Message);
+                    return;
+                }
+
+                SetResult(value);
+            });
             TaskThread.Start();
         }
 
@@ -129,8 +142,7 @@ namespace Beaver.Common
                 Exception = null; // Remove possible exception
                 Monitor.PulseAll(Lock);
 
-                // Read without the lock taken in AddCallback, so a callback added after finishing
-                // never runs.
+                // A callback added after finishing is run by AddCallback instead.
                 if (FinishCallable != null)
                 {
                     FinishCallable(t);
@@ -162,7 +174,14 @@ namespace Beaver.Common
      */
         public void AddCallback(Callback<T> callable)
         {
-            FinishCallable = callable;
+            lock (Lock)
+            {
+                FinishCallable = callable;
+                if (Finished && Exception == null && callable != null)
+                {
+                    callable(Result);
+                }
+            }
         }
 
         /**

@@ -69,6 +69,7 @@ namespace Beaver.Common
             IEnumerable<string> result;
             using (HttpResponseMessage response = client.SendAsync(requestMessage).Result)
             {
+                response.EnsureSuccessStatusCode();
                 string temppath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 
                 if (!Directory.Exists(temppath + "\\Calmevex_AG\\Downloads\\"))
@@ -282,8 +283,8 @@ namespace Beaver.Common
             System.IO.File.Copy(path.Replace(".zip", "." + ending), temppath + @"\Calmevex_AG\Downloads\" + filename + "." + ending);
             ZipFile.CreateFromDirectory(temppath + @"\Calmevex_AG\" + filename, temppath + @"\Calmevex_AG\" + filename + ".zip");
             Task task = new Task(() => {
-                // The local "path" argument is uploaded, not the zip built above.
-                UploadFile(folder, filename + ".zip", path, auth);
+                // The zip built above is uploaded.
+                UploadFile(folder, filename + ".zip", temppath + @"\Calmevex_AG\" + filename + ".zip", auth);
             });
             // RunSynchronously executes the upload on this thread, so the staging files are
             // deleted only after it returns.
@@ -292,8 +293,8 @@ namespace Beaver.Common
             System.IO.Directory.Delete(temppath + @"\Calmevex_AG\" + filename, true);
             System.IO.File.Delete(temppath + @"\Calmevex_AG\" + filename + ".zip");
 
-            // Remove(0) yields an empty string, so the .ini holds "/" + filename + ".zip".
-            System.IO.File.WriteAllLines(ini, new string[] { folder.Remove(0) + "/" + filename + ".zip" });
+            // The .ini holds folder + "/" + filename + ".zip".
+            System.IO.File.WriteAllLines(ini, new string[] { folder + "/" + filename + ".zip" });
         }
 
         public void ZipFolderUploadDelete(string folder, string filename, string auth)

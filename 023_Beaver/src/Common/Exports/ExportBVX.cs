@@ -72,6 +72,7 @@ namespace Beaver.Common.Exports
                     // up for short position numbers.
                     m_report.Add(mBeaverMdi.StrMan.genRL.Bauteil + (m_lbPartNum + ": ").PadLeft(5) + mTree.NODE_GetName());
                     //
+                    m_iiApertures = null;
                     if (mTree.NODE_GetMachineNumber() == 10506)
                     {// polygonal part
                         m_ncPart = m_doc.CreateElement("PolygonalPart");
@@ -142,9 +143,8 @@ namespace Beaver.Common.Exports
                         }
                         else
                         {
-                            // The aperture list is only set in the plate branch. Non-plate parts
-                            // keep the previous value, so a rectangular part after a 41010 plate
-                            // still gets those sockets.
+                            // The aperture list is only set in the plate branch. It is cleared
+                            // for every part, so no part keeps the sockets of a previous plate.
                             m_iiApertures = null;
                         }
                     }
@@ -3613,7 +3613,7 @@ namespace Beaver.Common.Exports
                 m_op.SetAttribute("X", (mTree.NODE_CNC_GetPosToParent().GetX() * 10).ToString());
                 //
                 mTree.NODE_ClientSetAsCurrent(0);
-                double dD1 = mTree.NODE_ParameterGet("T2").dVal * 10;
+                double dD1 = mTree.NODE_ParameterGet("T1").dVal * 10;
                 double dD2 = mTree.NODE_ParameterGet("T2").dVal * 10;
                 m_op.SetAttribute("NotchLength", (mTree.NODE_ParameterGet("L").dVal * 10).ToString());
                 m_op.SetAttribute("DepthFrameSide", dD2.ToString());

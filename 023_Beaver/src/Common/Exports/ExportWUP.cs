@@ -1708,6 +1708,8 @@ namespace Beaver.Common.Exports
         /// </summary>
         private bool CheckBoardContact(MCppLink.PolyPointW P)
         {
+            if (PBuf == null) { return (false); }
+
             foreach (MCppLink.PolygonW pB in PBuf)
             {
                 if (pB.bPointInside(P, 10)) { return (true); }

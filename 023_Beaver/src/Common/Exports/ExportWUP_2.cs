@@ -349,7 +349,7 @@ namespace Beaver.Common.Exports
             double d0 = T.NODE_ParameterGet(-1, 2)*10;
             string z0 = null;
             string sd0 = d0.ToString(F, C);
-            sn = sn + "-" + d0.ToString();
+            sn = sn + "-" + d0.ToString(C);
 
             if (typ != "20")
             {

@@ -173,6 +173,8 @@ namespace Beaver.Common.Exports
                             // reference side.
                             mPrcKey = words[1];
                             mPrcParams.Clear();
+                            mQualityCur = -1;
+                            mRecessCur = -1;
                             break;
                         case "PROCESSPARAMETERS":
                             int iWC = words.Length;
@@ -256,8 +258,8 @@ namespace Beaver.Common.Exports
                                 }
                                 mMatrices.Clear();
                             }
-                            // Part-level quality/recess and the Cur values are not reset here, so
-                            // they carry into the next part.
+                            // Part-level quality/recess are not reset here, so they carry into the
+                            // next part; the Cur values are reset at each PROCESSKEY.
                             mPartIDs.Clear();
                             mPrcKey = null;
                             mPolyOUT = null;
@@ -326,8 +328,8 @@ namespace Beaver.Common.Exports
 
         /// <summary>
         /// Resolves missing operation values in the order operation, part, general, with 0 as
-        /// default; once set, mQualityCur/mRecessCur stay fixed because only negative values are
-        /// replaced.
+        /// default; only negative values are replaced, and each PROCESSKEY resets
+        /// mQualityCur/mRecessCur to -1.
         /// </summary>
         private void SetProcessingQualityAndRecess()
         {
@@ -964,7 +966,7 @@ namespace Beaver.Common.Exports
             // failed selection returns -1, which is still added to the part list.
             if (mPolyOUT == null) //Balken?
             {
-                if (msName.Length == 0)
+                if (string.IsNullOrEmpty(msName))
                     msName = msBeam;
                 iID = mTree.NODE_PlaceComponent(msName, new MCppLink.XYZW(M[9], M[10], M[11]),
                     new MCppLink.XYZW(M[9] + M[0] * mdLength, M[10] + M[1] * mdLength, M[11] + M[2] * mdLength),
@@ -979,7 +981,7 @@ namespace Beaver.Common.Exports
                 // plate's thickness and placement.
                 M = GetOutlineMatrix(out dT) * M; //Richtung der Außenkontur (im Uhrzeigersinn) muss mit dem lokal/global-Wechsel im BTL-File übereinstimmen! (eingestellt)
 
-                if (msName.Length == 0)
+                if (string.IsNullOrEmpty(msName))
                     msName = msPlate;
                 iID = mTree.PLATE_Create(msName, mPolyOUT, 10502, dT, BeaverDll.Common.Matrix43.Convert(M));
                 if (!mTree.NODE_SetCurrent(iID))
@@ -997,6 +999,8 @@ namespace Beaver.Common.Exports
                         Rung.Translate(0, dT);
                         Rung.ChangeSenseOfRotation(); //weil CNC-Programm im Rechtssystem abgespeichert wird!
                         mTree.CNC_PlaceMachineUnit(new MCppLink.XYZW(), Rung);
+                        Rung.ChangeSenseOfRotation();
+                        Rung.Translate(0, -dT);
                     }
                 }
             }

@@ -305,6 +305,8 @@ namespace Beaver.Common.ExportsNew
                             if (settings[settingIndex].mWithWritingsFiels)
                                 WriteWritingFields(model, view, ref counter, isMultiOrWall, settings[settingIndex].mMeasurement);
 
+                            Write2D_Image(model, view.graphics2D.theAnchoredObjs);
+
                             double moveX = mPaperMoveX - mMinX;
                             double moveY = mPaperMoveY - mMinY;
                             MoveEntities(moveX, moveY);
@@ -2427,6 +2429,7 @@ namespace Beaver.Common.ExportsNew
                         dxfText.VerticalAlignment = vertical;
                         dxfText.AlignmentPoint1 = GetPoint3D(position.X * mScalFactor, position.Y * mScalFactor, 0d);
                     }
+                    dxfText.AlignmentPoint2 = GetPoint3D(position.X * mScalFactor, position.Y * mScalFactor, 0d);
                     dxfText.Text = quot.Text2;
                     dxfText.Color = col;
                     SetLayer(dxfText, exp);

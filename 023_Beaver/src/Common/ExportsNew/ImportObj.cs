@@ -140,7 +140,7 @@ namespace Beaver.Common.ExportsNew
                             {
                                 obj = new Object3D();
                             }
-                            string[]    s_ = line.Split(' ');
+                            string[]    s_ = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                             obj.mTexCoords.Add(new XYZW(Convert.ToDouble(s_[1], ci), Convert.ToDouble(s_[2], ci), 0));
                         }
                         else if (line.StartsWith("vn"))
@@ -152,7 +152,7 @@ namespace Beaver.Common.ExportsNew
                             {
                                 obj = new Object3D();
                             }
-                            string[] s_ = line.Split(' ');
+                            string[] s_ = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                             // Vertex coordinates are multiplied by 100 on read. A file value of
                             // 1.5 becomes 150.
                             pts.Add(new VecXYZ(Convert.ToDouble(s_[1], ci) * 100, Convert.ToDouble(s_[2], ci) * 100, Convert.ToDouble(s_[3], ci) * 100));
@@ -510,7 +510,9 @@ namespace Beaver.Common.ExportsNew
                                 // names from different models do not collide.
                                 string texName = s.Insert(s.Length - 4, matName);
                                 string texDir = Globals.texturePath + "Object3D";
-                                if (IsInsideFolder(texDir, texDir + "\\" + texName))
+                                // Only the first map line of a material is taken, so pictList
+                                // keeps one picture per textured material.
+                                if (IsInsideFolder(texDir, texDir + "\\" + texName) && mtl.mValue.Length == 0)
                                 {
                                     pictList.Add(s);
                                     mtl.mValue = texName;
@@ -567,11 +569,11 @@ namespace Beaver.Common.ExportsNew
                 int     cnt = -1;
                 foreach (KeyValue<string, string> keyVal in mMatList)
                 {
-                    cnt++;
                     if (keyVal.mValue.Length == 0)
                     {
                         continue;
                     }
+                    cnt++;
                     createMatFile = true;
                     // A texture already present in the group by short name is not added or copied
                     // a second time.

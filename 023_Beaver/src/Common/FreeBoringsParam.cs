@@ -63,11 +63,12 @@ namespace Beaver.Common
 
         }
         /// <summary>
-        /// symTyp is not copied, so the clone has the default symbol type 0.
+        /// symTyp is copied, so the clone keeps the stored symbol type.
         /// </summary>
         public FreeBoringsParam Clone()
         {
             FreeBoringsParam fb = new FreeBoringsParam();
+            fb.symTyp = symTyp;
             fb.BoringDiameter = BoringDiameter;
             fb.BoringDepth = BoringDepth;
             fb.DeepDiameter = DeepDiameter;

@@ -236,8 +236,12 @@ namespace Beaver.Common
                 // A zero-length or missing zip is skipped, but the chain still goes on.
                 if (file.Exists && file.Length > 0)
                 {
-                    // ExtractToDirectory throws if an entry already exists there, which is logged
-                    // and the stage skipped.
+                    // ExtractToDirectory throws if an entry already exists there, so files left
+                    // by an earlier aborted run are removed first.
+                    if (System.IO.Directory.Exists(mUpdatePath + "Update\\Help Videos"))
+                    {
+                        System.IO.Directory.Delete(mUpdatePath + "Update\\Help Videos", true);
+                    }
                     System.IO.Compression.ZipFile.ExtractToDirectory(zipPath, mUpdatePath + "Update");
                     CopyFilesFromDirToDir(mUpdatePath + "Update\\Help Videos", mUpdatePath + "Help Videos");
                 }
@@ -268,6 +272,10 @@ namespace Beaver.Common
                 FileInfo file = new FileInfo(zipPath);
                 if (file.Exists && file.Length > 0)
                 {
+                    if (System.IO.Directory.Exists(mUpdatePath + "Update\\v14\\Help Videos"))
+                    {
+                        System.IO.Directory.Delete(mUpdatePath + "Update\\v14\\Help Videos", true);
+                    }
                     System.IO.Compression.ZipFile.ExtractToDirectory(zipPath, mUpdatePath + "Update\\V14");
                     CopyFilesFromDirToDir(mUpdatePath + "Update\\v14\\Help Videos", mUpdatePath + "Help Videos\\v14");
                 }
@@ -296,6 +304,10 @@ namespace Beaver.Common
                 FileInfo file = new FileInfo(zipPath);
                 if (file.Exists && file.Length > 0)
                 {
+                    if (System.IO.Directory.Exists(mUpdatePath + "Update\\v15\\Help Videos"))
+                    {
+                        System.IO.Directory.Delete(mUpdatePath + "Update\\v15\\Help Videos", true);
+                    }
                     System.IO.Compression.ZipFile.ExtractToDirectory(zipPath, mUpdatePath + "Update\\V15");
                     CopyFilesFromDirToDir(mUpdatePath + "Update\\v15\\Help Videos", mUpdatePath + "Help Videos\\v15");
                 }
@@ -328,6 +340,10 @@ namespace Beaver.Common
                 FileInfo file = new FileInfo(zipPath);
                 if (file.Exists && file.Length > 0)
                 {
+                    if (System.IO.Directory.Exists(mUpdatePath + "Update\\v16\\Help Videos"))
+                    {
+                        System.IO.Directory.Delete(mUpdatePath + "Update\\v16\\Help Videos", true);
+                    }
                     System.IO.Compression.ZipFile.ExtractToDirectory(zipPath, mUpdatePath + "Update\\V16");
                     CopyFilesFromDirToDir(mUpdatePath + "Update\\v16\\Help Videos", mUpdatePath + "Help Videos\\v16");
                     System.IO.File.Copy(mUpdatePath + "Update\\v16\\ToolTipLinks_16.xml", Globals.mProgramPath + "ToolTipLinks.xml", true);

@@ -399,13 +399,13 @@ namespace Beaver.Common.PolygonWizard
             if (sender is DoubleBox doubleBox)
             {
                 double d;
-                // The match only asks for one digit anywhere, so text like "1a" passes and
-                // double.Parse can still throw.
-                if (NUM_EXPR.IsMatch(doubleBox.Text))
+                // The match only asks for one digit anywhere, so text like "1a" passes it and
+                // is then turned away by double.TryParse.
+                if (NUM_EXPR.IsMatch(doubleBox.Text) && double.TryParse(doubleBox.Text, out d))
                 {
-                    // double.Parse uses the current culture, the same one used to write the text
+                    // double.TryParse uses the current culture, the same one used to write the text
                     // back on line 441.
-                    d = doubleBox.dValue = double.Parse(doubleBox.Text);
+                    doubleBox.dValue = d;
                 }
                 else
                 {
@@ -424,9 +424,8 @@ namespace Beaver.Common.PolygonWizard
             if (sender is DoubleBox doubleBox)
             {
                 double factor = mOpeningManager.Factor();
-                if (NUM_EXPR.IsMatch(doubleBox.Text))
+                if (NUM_EXPR.IsMatch(doubleBox.Text) && double.TryParse(doubleBox.Text, out double value))
                 {
-                    double value = double.Parse(doubleBox.Text);
                     switch (doubleBox.Tag as String)
                     {
                         case "X":

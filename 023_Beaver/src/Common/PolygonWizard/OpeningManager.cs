@@ -58,6 +58,8 @@ namespace Beaver.Common.PolygonWizard
         
         private Template mSelectedTemplate;
 
+        private System.Drawing.Size mPixelSize;
+
         public OpeningManager(IniFile file, PolyWizardDlg wizard)
         {
             mTemplates = CacheTemplates(file);
@@ -197,7 +199,7 @@ namespace Beaver.Common.PolygonWizard
         /// </summary>
         public void Render(PointF cursor, PolygonW mainPolygon, PictureBox pictureBox)
         {
-            if (mainPolygon == null || pictureBox == null)
+            if (mainPolygon == null || pictureBox == null || pictureBox.Width <= 0 || pictureBox.Height <= 0)
             {
                 return;
             }
@@ -347,13 +349,21 @@ namespace Beaver.Common.PolygonWizard
                 double yResult = pictureBoxHeight / referenceSize.Height;
                 double max = xResult > yResult ? yResult : xResult;
 
-                // Pixel edges are rebuilt only when the scale changes. Each opening is then
-                // re-bound to the edge at its stored index, so edge order must stay the same
-                // between rebuilds.
-                if (mFactor != max)
+                // Pixel edges are rebuilt only when the scale or the box size changes. Each opening
+                // is then re-bound to the edge at its stored index, so edge order must stay the
+                // same between rebuilds.
+                if (mFactor != max || mPixelSize != pictureBox.Size)
                 {
+                    // A locked edge is re-bound to the new edge at its index, like the openings.
+                    int selectedIndex = mPixeledEdges == null ? -1 : mPixeledEdges.IndexOf(mSelectedPixeledRay);
                     mPixeledEdges = PixelEdges(max, reference, pictureBox);
                     mFactor = max;
+                    mPixelSize = pictureBox.Size;
+                    mHoveredPixeledRay = null;
+                    if (selectedIndex >= 0)
+                    {
+                        mSelectedPixeledRay = mPixeledEdges[selectedIndex];
+                    }
 
                     foreach (Opening opening in mOpenings)
                     {
@@ -725,6 +735,8 @@ namespace Beaver.Common.PolygonWizard
                 }
 
                 mOpenings = newOpenings;
+                mSelectedOpening = null;
+                mPictureBox.Controls.Clear();
                 Render();
 
                 return true;

@@ -144,8 +144,8 @@ namespace Beaver.Common.Roof
                     {
                         return false;
                     }
-                    // Only the first batten becomes an eaves board. However, whenever an eaves
-                    // board exists, the eaves board material is applied to every batten.
+                    // Only the first batten becomes an eaves board and gets the eaves board
+                    // material.
                     if (IsFirstBatten && this.mIsEavesBoard == true)
                     {
                         mRoofTree.NODE_SetMachineNumber(10021);
@@ -155,7 +155,7 @@ namespace Beaver.Common.Roof
                         mRoofTree.NODE_SetMachineNumber(10203);
                     }
 
-                    if (mIsEavesBoard)
+                    if (IsFirstBatten && mIsEavesBoard)
                     {
                         if (this.mMaterialEB != null)
                         {
@@ -609,7 +609,10 @@ namespace Beaver.Common.Roof
                 // Drops previously generated objects and the battens (80124), tile (80268) and
                 // 10029 branches of this surface, so a rerun does not stack a second set of
                 // battens.
-                this.mPrj.MDI.view.DeleteBoughObjects(SurfaceID);
+                if (this.mPrj != null)
+                {
+                    this.mPrj.MDI.view.DeleteBoughObjects(SurfaceID);
+                }
 
                 MCppLink.longArrayW arr_sur = new MCppLink.longArrayW();
 
@@ -1100,6 +1103,7 @@ namespace Beaver.Common.Roof
                         }
 
                         double dTeufe = 0;
+                        double dMaxOverHang = 0;
                         MCppRoof.RoofEavesPointW BatPoint = null;
                         bool CreateBattens = false;
                         int iBatPoint = -1;
@@ -1121,8 +1125,9 @@ namespace Beaver.Common.Roof
                             // point wins a tie. The chosen point's batten settings drive the whole
                             // row, and its depth is increased by the roof distance times
                             // sin(pitch).
-                            if (dTeufe <= battenData[i].OverHang)
+                            if (dMaxOverHang <= battenData[i].OverHang)
                             {
+                                dMaxOverHang = battenData[i].OverHang;
                                 dTeufe = battenData[i].OverHang + mdRoofDistance * Math.Sin(mdPitch);
                                 CreateBattens = battenData[i].CreateBattens;
                                 BatPoint = battenData[i];
@@ -1763,8 +1768,8 @@ namespace Beaver.Common.Roof
                 additional = double.Parse(mRoofTree.NODE_AttribGet("OfSub", -1));
                 eavesTyp = int.Parse(mRoofTree.NODE_AttribGet("EavesTyp", -1));
             }
-            // This path uses the project's MDI, so a project must be present here.
-            TreeRoof roof = new TreeRoof(this.mPrj.MDI, this.mRoofTree, (MCppLink.Matrix43W)null);
+            // Without a project the MDI is null, and TreeRoof then places no end boards.
+            TreeRoof roof = new TreeRoof(this.mPrj?.MDI, this.mRoofTree, (MCppLink.Matrix43W)null);
             this.mRoofTree.NODE_SetCurrent(surId);
             roof.CreateRoofEndBoards(sur, surmatrix, additional, pitch1, (int)eavesTyp);
         }

@@ -310,8 +310,8 @@ public class DefaultDormersValues {
 
 
         // If the two lists differ in length, SaveDormers is written empty and every saved dormer
-        // is dropped from the file. ReadXmlDormers adds the parameters before it checks the
-        // RoofStyle lines, so a saved dormer with no lines makes the counts differ.
+        // is dropped from the file. ReadXmlDormers adds the parameters together with the style,
+        // so a saved dormer with no RoofStyle lines is skipped and the counts stay equal.
         if(mDormerDefaultsCollection.Count == mDormerRoofStyleArray.Count) {    
           for(int i=0; i < mDormerDefaultsCollection.Count; i++)
           {         
@@ -332,6 +332,7 @@ public class DefaultDormersValues {
         }
         w.WriteEndElement(); // SaveDormers
       w.WriteEndElement(); // Dormers
+      ret = true;
     }catch(Exception e ) {
       BeaverDll.Common.Globals.AddError(e);
       ret = false;  
@@ -557,6 +558,7 @@ public class DefaultDormersValues {
     w.WriteElementString(mDormer.mStValleyBoardWidth, mDormer.mdValleyBoardWidth.ToString());      
 
     w.WriteElementString(mDormer.mStLintelCreate, mDormer.mbLintelCreate.ToString());        
+    w.WriteElementString(mDormer.mStLintelWidth, mDormer.mdLintelWidth.ToString());
     w.WriteElementString(mDormer.mStLintelHeight, mDormer.mdLintelHeight.ToString());
     w.WriteElementString(mDormer.mStLintelCutPurlin, mDormer.mdLintelCutPurlin.ToString());
     w.WriteElementString(mDormer.mStLintelSideAddition, mDormer.mdLintelSideAddition.ToString());
@@ -645,6 +647,8 @@ public class DefaultDormersValues {
                 // overhang and verge values of crease 0 in the first partial's left section.
                 var rSClone = RoofStyleW.Clone(mDormerTriangleRStyle);
                 mDormerTriangleRStyle = new RoofStyleW();
+                mDormerTriangleRStyle.WithEavesBreak   = rSClone.WithEavesBreak;
+                mDormerTriangleRStyle.WindowsHeightFix = rSClone.WindowsHeightFix;
 
                 var cnt = rSClone.CntPartials();                
                 RoofSectionW sec  = (RoofSectionW)rSClone.GetPartialRoof(0).GetRoofSectionLeft();
@@ -715,6 +719,8 @@ public class DefaultDormersValues {
                 // wing values come from the parameters read above.
                 var rSClone = RoofStyleW.Clone(mDormerArcRStyle);
                 mDormerArcRStyle = new RoofStyleW();
+                mDormerArcRStyle.WithEavesBreak   = rSClone.WithEavesBreak;
+                mDormerArcRStyle.WindowsHeightFix = rSClone.WindowsHeightFix;
                   
                 RoofSectionW sec  = (RoofSectionW)rSClone.GetPartialRoof(0).GetRoofSectionLeft();
                 RoofCreaseW a0    = sec.GetCrease(0);                
@@ -745,7 +751,8 @@ public class DefaultDormersValues {
                 var rSClone = RoofStyleW.Clone(mDormerTrapezoidRStyle);
                 mDormerTrapezoidRStyle = new RoofStyleW();
                 // A fresh style loses the flags ReadDormers set on the discarded one, so
-                // WindowsHeightFix is carried over here.
+                // WithEavesBreak and WindowsHeightFix are carried over here.
+                mDormerTrapezoidRStyle.WithEavesBreak = rSClone.WithEavesBreak;
                 mDormerTrapezoidRStyle.WindowsHeightFix = rSClone.WindowsHeightFix;
 
                 RoofSectionW sec  = (RoofSectionW)rSClone.GetPartialRoof(0).GetRoofSectionLeft();
@@ -785,6 +792,7 @@ public class DefaultDormersValues {
                 mDormerBatRStyle.CreateFromIni();
                 var rSClone = RoofStyleW.Clone(mDormerBatRStyle);
                 mDormerBatRStyle = new RoofStyleW();
+                mDormerBatRStyle.WithEavesBreak = rSClone.WithEavesBreak;
                 mDormerBatRStyle.WindowsHeightFix = rSClone.WindowsHeightFix;
 
                 RoofSectionW sec  = (RoofSectionW)rSClone.GetPartialRoof(0).GetRoofSectionLeft();
@@ -831,15 +839,16 @@ public class DefaultDormersValues {
               var dNew = new RoofStyleW();
               DormersBaseParam dBase = new DormersBaseParam();
               ReadDormers(nodeDormerData, dBase, dNew);
-              // The parameters are added before the roof lines are checked. A saved dormer with no
-              // RoofStyle lines adds parameters but no style.
-              mDormerDefaultsCollection.Add(dBase);
+              // The parameters are added together with the style below. A saved dormer with no
+              // RoofStyle lines adds neither.
               XmlNode nodeRSR = nodeDormerData.SelectSingleNode("RoofStyle");
               if(nodeRSR != null) {
                 if(CreateDormerRoofStyleFromXML(nodeRSR, ref dNew)) {
                   dNew.CreateFromIni();                  
                   var rSClone = RoofStyleW.Clone(dNew);
                   dNew = new RoofStyleW();
+                  dNew.WithEavesBreak   = rSClone.WithEavesBreak;
+                  dNew.WindowsHeightFix = rSClone.WindowsHeightFix;
 
                   RoofSectionW sec  = (RoofSectionW)rSClone.GetPartialRoof(0).GetRoofSectionLeft();
                   RoofCreaseW a0    = sec.GetCrease(0);                
@@ -915,6 +924,7 @@ public class DefaultDormersValues {
                       dNew = RoofStyleW.Clone(rSClone); 
                       break;
                   }
+                  mDormerDefaultsCollection.Add(dBase);
                   // A clone is stored, so later edits to dNew do not reach the list.
                   mDormerRoofStyleArray.Add( RoofStyleW.Clone(dNew));                  
                 }
@@ -1083,6 +1093,7 @@ public class DefaultDormersValues {
       ReadDormerXMLLineDOUBLE( nodeAdDormer, ref mDormerDefaults.mdLintelWidth, mDormerDefaults.mStLintelWidth);
       ReadDormerXMLLineDOUBLE( nodeAdDormer, ref mDormerDefaults.mdLintelHeight, mDormerDefaults.mStLintelHeight);
       ReadDormerXMLLineDOUBLE( nodeAdDormer, ref mDormerDefaults.mdLintelCutPurlin, mDormerDefaults.mStLintelCutPurlin);
+      ReadDormerXMLLineDOUBLE( nodeAdDormer, ref mDormerDefaults.mdLintelSideAddition, mDormerDefaults.mStLintelSideAddition);
       ReadDormerXMLLineINT( nodeAdDormer,  ref mDormerDefaults.miRadioLintelPosition, mDormerDefaults.mStLintelPosition);
 
       ReadDormerXMLLineBOOL( nodeAdDormer, ref mDormerDefaults.mbParapedCreate, mDormerDefaults.mStParapedCreate);

@@ -246,13 +246,11 @@ namespace Beaver.Common.Roof
                                             {
                                                 if (roofStyleFilterID > 0 && roofWall.RoofStyleID > 0)
                                                 {
-                                                    // With a filter, a null is added first to keep
-                                                    // indices aligned. Walls of other roof styles stop
-                                                    // here.
-                                                    vecList.Add(null);
-
+                                                    // With a filter, walls of other roof styles add a
+                                                    // null to keep indices aligned and stop here.
                                                     if (roofWall.RoofStyleID != roofStyleFilterID)
                                                     {
+                                                        vecList.Add(null);
                                                         continue;
                                                     }
                                                 }
@@ -2262,8 +2260,10 @@ namespace Beaver.Common.Roof
                     {
                         if (partialPtr.GetRoofSectionRight() != null)
                         {
-                            Sec.GetRefline();
-                            if (EqRay.Clone(ll).Dir.Length() < 0.01)
+                            ll = partialPtr.GetRoofSectionRight().GetRefline();
+                            lineAB = EqRay.Clone(ll);
+                            lineAB.Org.Z = mdNiveau;
+                            if (lineAB.Dir.Length() < 0.01)
                             {
                                 return false;
                             }
@@ -3843,11 +3843,12 @@ namespace Beaver.Common.Roof
                                         item.MACHINE = 10031;
                                         item.sizeY = crease.SightRafterWidth;
                                         item.sizeZ = crease.SightRafterHeight;
-                                        if (crease.SightRafterMaterial == string.Empty)
+                                        string material = crease.SightRafterMaterial;
+                                        if (material == string.Empty)
                                         {
-                                            GetMatStringByMachine(10031);
+                                            material = GetMatStringByMachine(10031);
                                         }
-                                        item.AttribSet("Material", GetMatStringByMachine(10031));
+                                        item.AttribSet("Material", material);
                                         angleRafter.Add(item);
                                     }
                                 }
@@ -4942,6 +4943,7 @@ namespace Beaver.Common.Roof
                             elem.sizeZ = dSizeZ;
                             elem.sizeY = dSizeY;
                             elem.axis = new EqRayW(elem.axis.OrgX, elem.axis.OrgY, dUpHight + dSizeZ, elem.axis.DirX, elem.axis.DirY, elem.axis.DirZ);
+                            p = elem.axis;
                         }
 
 

@@ -1228,7 +1228,7 @@ namespace Beaver.Common.Roof
                 // origin node.
                 int structureManuellNodeId = tree.NODE_GetParentID();
 
-                if (structureManuellNodeId < 0)
+                if (structureManuellNodeId < 0 || structureManuellNodeId == originID)
                 {
                     return false;
                 }
@@ -1288,7 +1288,7 @@ namespace Beaver.Common.Roof
         {
             try
             {
-                longArrayW filter = TreeCNC_Roof.MakeRoofTimbersFilter(true);
+                longArrayW filter = TreeCNC_Roof.MakeRoofTimbersFilter(false);
                 return FindManuell_Timbers(tree, creaseID, filter);
             }
             catch (System.Exception ex)

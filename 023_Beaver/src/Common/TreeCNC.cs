@@ -1522,6 +1522,7 @@ namespace Beaver.Common
 				return false;
 
 			bool bDeleted = false;
+			intCollection delMuCol = new intCollection();
 			int cnt = mTree.NODE_ClientGetCnt();
 			for (int i = 0; i < cnt; i++)
 			{
@@ -1529,10 +1530,13 @@ namespace Beaver.Common
 				if (mTree.NODE_GetMachineNumber() == MachineNumber)
 				{
 					mTree.NODE_GetParentID();
-					mTree.BOUGH_Delete(lIndex);
+					delMuCol.Add(lIndex);
 					bDeleted = true;
 				}
 			}
+			foreach (intObj iObj in delMuCol)
+				mTree.BOUGH_Delete(iObj.mVal);
+
 			return bDeleted;
 		}
 
@@ -2994,7 +2998,7 @@ namespace Beaver.Common
 			// outline.
 			if (!ReferenceEquals(E1, E2))
 			{
-				p4 = EqPlane.GetInterRay(E1, E2).Org;
+				p4 = EqPlane.GetInterRay(E1, E2)?.Org;
 				if (p4 != null)
 					poly.Insert(idx2, new PolyPointW(p4.X, p4.Y, 0.0));
 			}
@@ -3694,7 +3698,8 @@ namespace Beaver.Common
 				Matrix43 zibInvers = Matrix43.Invert(M1);
 
 				// WICHTIG: Dachausbruchkoordinaten sind jetzt Globalkoordinaten
-				((MCppLink.PolygonW)hole).Trans(hole.matrix43W);
+				MCppLink.PolygonW HolePoly = ((MCppLink.PolygonW)hole).Clone();
+				HolePoly.Trans(hole.matrix43W);
 
 				// Holes with fewer than four points are not adjusted.
 				if (hole.Count() < 4)
@@ -3702,7 +3707,6 @@ namespace Beaver.Common
 
 				// WICHTIG: Dachausbruchkoordinaten sind jetzt in bezug dem Zimmerungsbalken, deshalb muss vorher wieder in globale Koordinaten transfomiert werden
 
-				MCppLink.PolygonW HolePoly = ((MCppLink.PolygonW)hole).Clone();
 				HolePoly.Trans(zibInvers.ConvertW());
 
 				MCppLink.longArrayW lAx = new MCppLink.longArrayW();
@@ -3751,15 +3755,15 @@ namespace Beaver.Common
 				for (int i = 0; i < Index.Length; i++)
 					Index[i] = -1;
 
-				// Greedy matching: each projected point takes the nearest hole point not already
-				// taken by an earlier projected point.
-				for (int i = 0; i < Points.Count; i++)
+				// Greedy matching: each hole point takes the nearest projected point not already
+				// taken by an earlier hole point.
+				for (int i = 0; i < HolePoly.Count; i++)
 				{
 					double m_Dis = 0;
 					bool m_First = true;
-					for (int j = 0; j < HolePoly.Count; j++)
+					for (int j = 0; j < Points.Count; j++)
 					{
-						PolyPointW l = HolePoly.Item(j);
+						PolyPointW l = HolePoly.Item(i);
 						VecXYZ p1 = new VecXYZ(l.X, l.Y, l.Z);
 
 						if (m_First)
@@ -3773,14 +3777,14 @@ namespace Beaver.Common
 								}
 							if (!m_Skip)
 							{
-								m_Dis = p1.GetDistanceTo(Points[i]);
+								m_Dis = p1.GetDistanceTo(Points[j]);
 								Index[i] = j;
 								m_First = false;
 							}
 						}
 						else
 						{
-							double m_Dis2 = p1.GetDistanceTo(Points[i]);
+							double m_Dis2 = p1.GetDistanceTo(Points[j]);
 							if (m_Dis2 < m_Dis)
 							{
 								bool m_Skip = false;
@@ -3801,10 +3805,11 @@ namespace Beaver.Common
 					}
 				}
 
-				// Hole point i takes the projected point at Index[i]. Index has one slot per hole
-				// point, so only the first HolePoly.Count projections are matched.
+				// Hole point i takes the projected point at Index[i]. A hole point without a
+				// match keeps its position.
 				for (int i = 0; i < HolePoly.Count; i++)
-					HolePoly.Item(i).Copy(new PolyPointW(Points[Index[i]].X, Points[Index[i]].Y, Points[Index[i]].Z));
+					if (Index[i] >= 0)
+						HolePoly.Item(i).Copy(new PolyPointW(Points[Index[i]].X, Points[Index[i]].Y, Points[Index[i]].Z));
 
 				Matrix43 invers = Matrix43.Invert(new Matrix43(hole.matrix43W));
 				// Back from the beam frame to global, then into the hole's own frame.

@@ -746,7 +746,7 @@ namespace Beaver.Common
 							// and its depth as the length. It reuses the selected unit, with the
 							// counterbore zeroed when inclined, or switches to the straight unit
 							// when straight.
-							if (Para.DeepPlacingTyp != DeepParams.mDeepPlaceType && DeepParams.mDeepDepth2 > 0.01)
+							if (Para.DeepPlacingTyp != DeepParams.mDeepPlaceType && DeepParams.mDeepDepth1 > 0.01)
 							{
 								if (Math.Abs(dAngle) < 0.0017 && Math.Abs(dPitch) < 0.0017)
 								{

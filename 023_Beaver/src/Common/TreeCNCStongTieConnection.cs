@@ -265,6 +265,7 @@ namespace Beaver.Common
             {
                 // Place Reduction in Second Part
                 int SideZ = SideSec - 1;
+                if (SideZ < 1) SideZ = SideZ + 4;
 
                 if (mTree.CNC_SelectMachineUnit("CNC_Blatt_stirnseitig"))
                 {

@@ -804,11 +804,12 @@ namespace Beaver.Common
         public bool ComputeWallApertureSection(int logcabinID, int apertureID, LogcabinApertureParamW Param,
             NCTreeStructW tree, double left, double right, double bottom, double top)
         {
+            NCTreeStructW withRam = null;
             try
             {
                 double dTol = 0.000001;
                 //var because of relatively matrice after cutting
-                NCTreeStructW withRam = GetTreeWithAlongcutsOfLogcabin(tree, logcabinID);
+                withRam = GetTreeWithAlongcutsOfLogcabin(tree, logcabinID);
 
                 //proof on the rotating Balken
                 Matrix43 WQBal = new Matrix43(tree.NODE_GetMatrix(logcabinID));
@@ -1111,20 +1112,6 @@ namespace Beaver.Common
                     }
                 }
 
-                //ueberspiele der Cog-Ram Teilung
-                if (withRam != null)
-                {
-                    withRam.NODE_SetAsCurrent(0);
-                    int iClients = withRam.NODE_ClientGetCnt();
-                    for (int iC = 0; iC < iClients; iC++)
-                    {
-                        //Balken ram einfuegen as first child
-                        int struct1 = withRam.NODE_ClientGetID(iC);
-                        tree.BOUGH_InsertNode(logcabinID, true, withRam, struct1);
-                    }
-                    tree.SOLID_Compute(logcabinID);
-                }
-
                 return true;
 
             }
@@ -1132,6 +1119,29 @@ namespace Beaver.Common
             {
                 Globals.AddError(ex);
                 return false;
+            }
+            finally
+            {
+                //ueberspiele der Cog-Ram Teilung
+                if (withRam != null)
+                {
+                    try
+                    {
+                        withRam.NODE_SetAsCurrent(0);
+                        int iClients = withRam.NODE_ClientGetCnt();
+                        for (int iC = 0; iC < iClients; iC++)
+                        {
+                            //Balken ram einfuegen as first child
+                            int struct1 = withRam.NODE_ClientGetID(iC);
+                            tree.BOUGH_InsertNode(logcabinID, true, withRam, struct1);
+                        }
+                        tree.SOLID_Compute(logcabinID);
+                    }
+                    catch (Exception ex)
+                    {
+                        Globals.AddError(ex);
+                    }
+                }
             }
         }
 
@@ -1176,7 +1186,7 @@ namespace Beaver.Common
                 int wallLayerNumber = tree.NODE_GetWallLayerNumber();
 
                 //! delete all slideways in hrb on the way :
-                if (DeleteSlideWays(tree, apertureID, wallLayerNumber) || DeleteSlideWayUnitsFromTimber(tree, apertureID, wallLayerNumber))
+                if (DeleteSlideWays(tree, apertureID, wallLayerNumber) | DeleteSlideWayUnitsFromTimber(tree, apertureID, wallLayerNumber))
                     tree.SOLID_Compute(layerID);
 
                 //! are slideways requires, than create it:

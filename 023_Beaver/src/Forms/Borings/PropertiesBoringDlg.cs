@@ -51,8 +51,7 @@ namespace Beaver.Forms.Borings
                 // for undo
                 UndoNcTreeObj undoObj = new UndoNcTreeObj(this.mTree, eUndoTyp.Replace);
                 // Holds each edited parent or boring node ID once. It drives the undo snapshots,
-                // the solid rebuild and the auto-cut, and its last entry is the parent for newly
-                // placed units.
+                // the solid rebuild and the auto-cut.
                 List<int> jointIDList = new List<int>();
                 int columnID, count;
 
@@ -105,7 +104,7 @@ namespace Beaver.Forms.Borings
                                             this.mTree.CNC_UnitSetParameter("ST", this.dbDeepDepth.dValue);
                                             this.mTree.CNC_UnitSetParameter("STyp", this.cbDeepPlace.SelectedIndex);
                                             this.mTree.CNC_SetReferencePage(mTree.NODE_CNC_GetReferencePage());
-                                            this.mTree.JOINT_Add(this.mTree.CNC_PlaceMachineUnit(jointIDList[jointIDList.Count - 1], this.mTree.NODE_CNC_GetPosToParent()));
+                                            this.mTree.JOINT_Add(this.mTree.CNC_PlaceMachineUnit(columnID, this.mTree.NODE_CNC_GetPosToParent()));
                                             // This removes the old current node. The new unit was
                                             // already added, so the joint keeps one boring for
                                             // that slot.
@@ -139,7 +138,7 @@ namespace Beaver.Forms.Borings
                                                 this.mTree.CNC_UnitSetParameter("Boh", this.dbDrillDiameter.dValue);
                                                 this.mTree.CNC_UnitSetParameter("LT", mTree.NODE_ParameterGet(-1, "LT"));
                                                 this.mTree.CNC_SetReferencePage(mTree.NODE_CNC_GetReferencePage());
-                                                this.mTree.JOINT_Add(this.mTree.CNC_PlaceMachineUnit(jointIDList[jointIDList.Count - 1], this.mTree.NODE_CNC_GetPosToParent()));
+                                                this.mTree.JOINT_Add(this.mTree.CNC_PlaceMachineUnit(columnID, this.mTree.NODE_CNC_GetPosToParent()));
                                                 this.mTree.BOUGH_Delete(-1, true, false);
                                                 count--;
                                                 i--;

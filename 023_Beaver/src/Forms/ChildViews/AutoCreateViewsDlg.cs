@@ -657,9 +657,9 @@ namespace Beaver.Forms.ChildViews
 
         private void treeView1_AfterCheck(object sender, AdvTreeCellEventArgs e)
         {
-            // This acts on the tree's selected node, not on the node of the cell argument. With no
-            // selection nothing is propagated and the flag is not set.
-            Node node = e.Cell.TreeControl.SelectedNode;
+            // This acts on the node that owns the toggled cell. Without such a node nothing is
+            // propagated and the flag is not set.
+            Node node = e.Cell.Parent;
             if (node == null)
                 return;
            // We need to check the parent state of the child node if changed

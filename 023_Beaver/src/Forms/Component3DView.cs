@@ -404,6 +404,10 @@ namespace Beaver.Forms
 						if (e.Node.ImageIndex == img_redCross)
 						{
 							e.Node.ImageIndex = img_CrossWhite;
+							if (mNodeListSingleSelect.Count > 0 && mNodeListSingleSelect[0].mVal == nodeID)
+							{
+								mNodeListSingleSelect.Clear();
+							}
 
 							// On unmarking, the multi list is rebuilt from the icons still red, so
 							// it drops exactly this node. Operation nodes sit at the top level of
@@ -445,6 +449,7 @@ namespace Beaver.Forms
 							}
 
 
+							mNodeListMultiSelect.Clear();
 							mNodeListSingleSelect.Add(new intObj(nodeID));
 							e.Node.ImageIndex = img_redCross;
 							e.Cancel = true;
@@ -469,6 +474,7 @@ namespace Beaver.Forms
 								}
 							}
 
+							mNodeListMultiSelect.Clear();
 							mNodeListSingleSelect.Clear();
 							mNodeListSingleSelect.Add(new intObj(nodeID));
 
@@ -801,6 +807,7 @@ namespace Beaver.Forms
 			{
 				lenghtStr = convertedLenght.ToString();
 				int length = lenghtStr.Length;
+				convertedLenghtStr = lenghtStr;
 
 				// Later checks overwrite earlier ones, so the last matching limit wins. "12,345"
 				// (length 6) is cut to "12,34".

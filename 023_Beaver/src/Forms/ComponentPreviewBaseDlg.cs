@@ -468,7 +468,10 @@ namespace Beaver.Forms
         /// </summary>
         protected override void InvalidateBuffer()
         {
-            this.CreateNcTreeBuffer();
+            if (!this.CreateNcTreeBuffer())
+            {
+                return;
+            }
             this.DoInBuffer();
             // Only the first call of the dialog recenters; later rebuilds keep the user's camera.
             this.GeneratePreview(this.mbFirstCall);

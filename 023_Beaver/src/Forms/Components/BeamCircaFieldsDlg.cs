@@ -24,7 +24,8 @@ namespace Beaver.Forms.Components
       InitializeComponent();
       // The dialog edits a copy, so the caller's parameter object stays unchanged until it reads
       // circaParams.
-      mParam = param.Clone();
+      if (param != null)
+        mParam = param.Clone();
 
       buttonFromStandardVisible = false;
       buttonStandardVisible = false;
@@ -41,7 +42,8 @@ namespace Beaver.Forms.Components
       InitializeComponent();
       // The dialog edits a copy, so the caller's parameter object stays unchanged until it reads
       // circaParams.
-      mParam = param.Clone();
+      if (param != null)
+        mParam = param.Clone();
 
       buttonFromStandardVisible = false;
       buttonStandardVisible = false;

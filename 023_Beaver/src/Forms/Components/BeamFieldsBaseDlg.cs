@@ -495,12 +495,12 @@ namespace Beaver.Forms.Components
             }
 
             // An empty name shows a message and resets the remembered name to the default. It
-            // still returns true, so the dialog closes.
+            // returns false, so the dialog stays open.
             if (CompoName.Length < 1)
             {
                 MessageBoxEx.Show(mMdiParent.StrMan.FindStringByKey("Wandname darf nicht leer sein."));
                 mName = mMdiParent.StrMan.FindStringByKey("Balken");
-                return true;
+                return false;
             }
             // For library part types the name of the selected part replaces the typed name.
             if(mParam.mCompoDimType == eComponentDimType.BSPSquare ||

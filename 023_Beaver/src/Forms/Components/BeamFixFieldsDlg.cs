@@ -570,16 +570,10 @@ namespace Beaver.Forms.Components
 
 		private void doubleBoxToTheSparre_Leave(object sender, System.EventArgs e)
 		{
-			// The box holds the user's count, but for each end whose beam is not fixed one more is
-			// added to mCntBeams before the preview runs. Example: 5 entered with neither end
-			// fixed gives mCntBeams = 7; with both ends fixed it stays 5.
+			// The box holds the whole count, fixed end beams included, and is stored as typed.
 			if (doubleBoxToTheSparre.IsNotEqual(mParam.mCntBeams))
 			{
 				mParam.mCntBeams = doubleBoxToTheSparre.dValue;
-				if (checkBoxFixStart.Checked == false)
-					mParam.mCntBeams++;
-				if (checkBoxFixEnd.Checked == false)
-					mParam.mCntBeams++;
 				ShowBeams();
 			}
 		}
@@ -608,8 +602,8 @@ namespace Beaver.Forms.Components
 				{
 					if (checkBoxFixStart.Checked)
 						mParam.mCntBeams++;
-					if (checkBoxFixEnd.Checked == false)
-						mParam.mCntBeams++;
+					else
+						mParam.mCntBeams--;
 					mParam.mFixStart = checkBoxFixStart.Checked;
 					ShowBeams();
 					doubleBoxToTheSparre.dValue = (double)mParam.mCntBeams;
@@ -627,8 +621,8 @@ namespace Beaver.Forms.Components
 				{
 					if (checkBoxFixEnd.Checked)
 						mParam.mCntBeams++;
-					if (checkBoxFixStart.Checked == false)
-						mParam.mCntBeams++;
+					else
+						mParam.mCntBeams--;
 					mParam.mFixEnd = checkBoxFixEnd.Checked;
 					ShowBeams();
 					doubleBoxToTheSparre.dValue = (double)mParam.mCntBeams;

@@ -805,7 +805,7 @@ namespace Beaver.Forms.Components
                 }
                 else
                 {
-                    dbSupportTop.dValue = dbSupportBottom.dValue + ((dbNivPurlin.dValue - zLow) / Math.Tan(dbSupportAngle.dValue / 180 * Math.PI));
+                    dbSupportTop.dValue = dbSupportBottom.dValue - ((dbNivPurlin.dValue - zLow) / Math.Tan(dbSupportAngle.dValue / 180 * Math.PI));
                 }
             }
             catch (Exception exc)

@@ -746,7 +746,7 @@ namespace Beaver.Forms.Components
                      this.dbEndY.dValue = (localEndP.Y - localBaseP.Y) * 100.0;
 
                 // Only the first call seeds the cached start and end values. After that, they
-                // change only in the coordinate handlers. The angle below is computed from these
+                // change only in the coordinate and angle handlers. The angle below is computed from these
                 // cached values, not from the boxes.
                 if (mOnLoad)
                 {
@@ -1018,6 +1018,8 @@ namespace Beaver.Forms.Components
 
                                 VecXYZ newInL = inp2l + delta * 0.01;
                                 mCmdAngle.NewEndP = this.mMatrix.MultPoint(newInL);
+                                mdEndX = (newInL.X - p1l.X) * 100.0;
+                                mdEndY = (newInL.Y - p1l.Y) * 100.0;
                                 
                                 break;
                             }
@@ -1031,6 +1033,8 @@ namespace Beaver.Forms.Components
 
                                 VecXYZ newInL = inp3l - delta * 0.01;
                                 mCmdAngle.NewStartP = this.mMatrix.MultPoint(newInL);
+                                mdStartX = (newInL.X - p1l.X) * 100.0;
+                                mdStartY = (newInL.Y - p1l.Y) * 100.0;
 
 
                                 break;

@@ -98,6 +98,8 @@ namespace Beaver.Forms.Components
         this.mNormalWidth = obj.mNormalWidth;
         this.mCreateNormal = obj.mCreateNormal;
         this.mNormalVertical = obj.mNormalVertical;
+        this.mNormalQuill = obj.mNormalQuill;
+        this.mNormalChamber = obj.mNormalChamber;
       }
       catch (Exception ex)
       {

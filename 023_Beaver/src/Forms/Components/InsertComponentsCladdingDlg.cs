@@ -108,6 +108,8 @@ namespace Beaver.Forms.Components
                 chbCreateNormal.Checked = mDefault.mCreateNormal;
                 ucNormal.dbHeight.dValue = mDefault.mNormalHeight;
                 ucNormal.dbWidth.dValue = mDefault.mNormalWidth;
+                ucNormal.dbQuill.dValue = mDefault.mNormalQuill;
+                ucNormal.dbChamber.dValue = mDefault.mNormalChamber;
                 chbNormalVertical.Checked = mDefault.mNormalVertical;
                 ucNormal.SetComponentDimType(mDefault.mNormalComponentType, mDefault.mNormalComponentTypeName);
                 lblMatName.Text = mDefault.mMaterial;
@@ -255,6 +257,8 @@ namespace Beaver.Forms.Components
                         mNormalVertical = chbNormalVertical.Checked,
                         mNormalHeight = ucNormal.dbHeight.dValue,
                         mNormalWidth = ucNormal.dbWidth.dValue,
+                        mNormalQuill = ucNormal.dbQuill.dValue,
+                        mNormalChamber = ucNormal.dbChamber.dValue,
                         mNormalComponentTypeName = ucNormal.ComponentTypeName,
                         mNormalComponentType = ucNormal.GetComponentDimType(),
                         mMaterial = lblMatName.Text,
@@ -298,8 +302,8 @@ namespace Beaver.Forms.Components
                 w -= dbWidthBottom.dValue;
                 // Spacing between bottom boards: the field less one bottom width, split over
                 // count-1 gaps. Example: field 2000, bottom 200, 5 boards gives 1800/4 = 450. A
-                // count of 1 divides by zero, and the result is infinite.
-                double ax = w / (dbCntBottom.dValue - 1);
+                // count of 1 or less is taken as one gap.
+                double ax = w / Math.Max(dbCntBottom.dValue - 1, 1);
                 dbAxisCa.dValue = ax;
                 SetOverhang();
                 InvalidateBuffer(true);
@@ -564,11 +568,11 @@ namespace Beaver.Forms.Components
                     return;
                 mCntFix = true;
                 // Axis spacing for a count the user typed: the usable width less one component
-                // width, split over count-1 gaps. A count of 1 divides by zero.
+                // width, split over count-1 gaps. A count of 1 or less is taken as one gap.
                 double w = (mCmd.GetFieldWidthNormal(
                     rbStandard.Checked, chbNormalVertical.Checked) -
                     ucNormal.dbWidth.dValue +
-                    dbStart.dValue + dbEnd.dValue) / (dbCntNormal.dValue - 1);
+                    dbStart.dValue + dbEnd.dValue) / Math.Max(dbCntNormal.dValue - 1, 1);
                 dbAxisNormal.dValue = w;
                 InvalidateBuffer(true);
                 // mCntFix is cleared again at once, so a later axis edit is not blocked by this
@@ -645,7 +649,7 @@ namespace Beaver.Forms.Components
                     ucNormal_DoRefreshPreview(null, null);
                     return;
                 }
-                mCntFix = true;
+                mCntFix = false;
                 double w = mCmd.GetFieldWidthNormal(rbStandard.Checked, chbNormalVertical.Checked) +
                     dbStart.dValue + dbEnd.dValue;
                 // Components are packed side by side: the count is how many full widths fit, and

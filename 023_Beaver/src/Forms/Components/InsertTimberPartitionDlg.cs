@@ -416,7 +416,7 @@ namespace Beaver.Forms.Components
                                             if (differenz != null && differenz.Count > 0)
                                             {
                                                 /// Ermittele den linenen Punkt der vorhandenen Segmenten 
-                                                PolygonW pp = polyFrom.Item(GetIndexFromMinXPolygon(differenz, mat, ref checkLen));
+                                                PolygonW pp = differenz.Item(GetIndexFromMinXPolygon(differenz, mat, ref checkLen));
 
                                                 diffDist = Math.Min(checkLen, diffDist);
                                             }
@@ -1296,7 +1296,7 @@ namespace Beaver.Forms.Components
 
                 VecXYZ Org = eqr.Org - tmpDir;
                 VecXYZ Dir = eqr.Dir + tmpDir + tmpDir;
-                EqRayW ray = new EqRayW(Org.X, Org.Y, 0, eqr.Dir.X, eqr.Dir.Y, eqr.Dir.Z);
+                EqRayW ray = new EqRayW(Org.X, Org.Y, 0, Dir.X, Dir.Y, Dir.Z);
 
                 List<EqRayW> eqRayList = new List<EqRayW>();
 

@@ -171,10 +171,15 @@ namespace Beaver.Forms.Components
 		{
 			if (Math.Abs(this.dbRadius.dValue - this.mdValue) > 1.0e-3)
 			{
+				if (this.dbRadius.dValue < this.dbLengthArch.dValue * 0.5)
+				{
+					this.dbRadius.dValue = this.mdValue;
+					return;
+				}
 				this.mWidth = -1.0;
 				// Inverse of the sagitta formula: rise = R - sqrt(R² - B²/4). Example: R 4250,
-				// span 4000 gives 4250 - 3750 = 500. A radius below half the span makes the root
-				// NaN.
+				// span 4000 gives 4250 - 3750 = 500. A radius below half the span would make the
+				// root NaN, so it is refused above and the previous value is restored.
 				this.dbDepthArch.dValue = this.dbRadius.dValue -
 					Math.Sqrt(this.dbRadius.dValue * this.dbRadius.dValue -
 					this.dbLengthArch.dValue * this.dbLengthArch.dValue * 0.25);

@@ -366,6 +366,8 @@ namespace Beaver.Forms.Components
                 // Only step 1 picks faces. All later steps pick a different type (mitel).
                 if (mStep != 1)
                     beaverView3DControl1.D3DModelCache.mParameter.mPickTyp = ePickTypes.mitel;
+                else
+                    beaverView3DControl1.D3DModelCache.mParameter.mPickTyp = ePickTypes.face;
                 VecXYZ p0 = new VecXYZ();
                 VecXYZ p1 = new VecXYZ();
                 int tesselId = this.beaverView3DControl1.Pick(ref p0, ref p1, 10);
@@ -1277,7 +1279,7 @@ namespace Beaver.Forms.Components
 
             longArrayW lapGuids = ncWood.BOUGH_GetTreeIDArray(0, 60005, 60005);
 
-            for(int i = 0; i < lapGuids.Count; i++)
+            for(int i = 0; lapGuids != null && i < lapGuids.Count; i++)
             {
                 int actGuid = lapGuids.ItemVal(i);
                 FormularCut ct = new FormularCut(ncWood, lapGuids.ItemVal(i), ePageTypes.BiegelimitN);

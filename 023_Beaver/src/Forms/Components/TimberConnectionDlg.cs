@@ -2421,6 +2421,7 @@ namespace Beaver.Forms.Components
             this.chbBesideAsBag.Name = "chbBesideAsBag";
             this.chbBesideAsBag.Style = DevComponents.DotNetBar.eDotNetBarStyle.Metro;
             this.chbBesideAsBag.TabStop = false;
+            this.chbBesideAsBag.CheckedChanged += new System.EventHandler(this.chbBesideAsBag_CheckedChanged);
             // 
             // chbMainAsBag
             // 
@@ -2432,6 +2433,7 @@ namespace Beaver.Forms.Components
             this.chbMainAsBag.Name = "chbMainAsBag";
             this.chbMainAsBag.Style = DevComponents.DotNetBar.eDotNetBarStyle.Metro;
             this.chbMainAsBag.TabStop = false;
+            this.chbMainAsBag.CheckedChanged += new System.EventHandler(this.chbMainAsBag_CheckedChanged);
             // 
             // gpBoring
             // 

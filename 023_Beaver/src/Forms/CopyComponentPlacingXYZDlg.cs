@@ -398,7 +398,8 @@ namespace Beaver.Forms
         if ( Math.Abs(dbDistance.dValue - this.mOldDistance)>0.01)
         {
           this.mOldDistance = this.dbDistance.dValue;
-          this.ShowRunnings();
+          if (this.mCmdBase == null)
+            this.ShowRunnings();
         }
       }
     }

@@ -247,7 +247,8 @@ namespace Beaver.Forms
 					mDeltaCM=mParentCmd.placingDistanceLocal*100.0; 
 					doubleBoxDistanceX.dValue=mDeltaCM.X;
 					doubleBoxDistanceY.dValue=mDeltaCM.Y;
-					doubleturn.dValue=mParentCmd.RotationZAngle();
+					mTurn=mParentCmd.RotationZAngle();
+					doubleturn.dValue=mTurn;
 				}
 			}
 			catch(Exception ex)

@@ -36,19 +36,6 @@ namespace Beaver.Forms
                 fileStream = new FileStream(Globals.mStandardPath + "XmlFiles\\CreateFreeMarkerDlg.xml", FileMode.Open);
 
                 mDefaults = (Defaults.CreateFreeMarkerDlg)xmlSerializer.Deserialize(fileStream);
-
-                chbDesignNotch.Checked = mDefaults.mbDesignNotch;
-                dbDepthNotch.dValue = mDefaults.mdDepthNotch;
-                dbDepthNotch.Enabled = chbDesignNotch.Checked;
-
-                // Quadrangle marks apply only when the first box is of type flanks; for that type
-                // DoInBuffer places joist hanger marks and returns before the line marking.
-                chbQuadrangle.Enabled = ((BeaverDll.eBoxTypes)mSolidModel.boxCollection[0].mBoxTyp == BeaverDll.eBoxTypes.box_and_side);
-                InvalidateBuffer();
-
-                // This stays true if loading fails, which leaves the check box handlers inactive
-                // for the rest of the dialog.
-                mbFirstCall = false;
             }
             catch (Exception ex)
             {
@@ -59,6 +46,30 @@ namespace Beaver.Forms
                 if (fileStream != null)
                     fileStream.Close();
             }
+
+            try
+            {
+                // Without a readable settings file, e.g. at first use, the dialog starts from the
+                // default settings.
+                if (mDefaults == null)
+                    mDefaults = new Defaults.CreateFreeMarkerDlg();
+
+                chbDesignNotch.Checked = mDefaults.mbDesignNotch;
+                dbDepthNotch.dValue = mDefaults.mdDepthNotch;
+                dbDepthNotch.Enabled = chbDesignNotch.Checked;
+
+                // Quadrangle marks apply only when the first box is of type flanks; for that type
+                // DoInBuffer places joist hanger marks and returns before the line marking.
+                chbQuadrangle.Enabled = ((BeaverDll.eBoxTypes)mSolidModel.boxCollection[0].mBoxTyp == BeaverDll.eBoxTypes.box_and_side);
+                InvalidateBuffer();
+            }
+            catch (Exception ex)
+            {
+                Globals.AddError(ex);
+            }
+            // This is cleared whether or not the settings file could be read, so the check box
+            // handlers work.
+            mbFirstCall = false;
         }
 
         private void chbDesignNotch_CheckedChanged(object sender, EventArgs e)
@@ -189,9 +200,8 @@ namespace Beaver.Forms
 
                             if (cnt > 0)
                             {
-                                // Solid 0 is skipped and only solids from index 1 up are added to
-                                // the view; a count of 1 adds nothing.
-                                for (int j = 1; j != cnt; j++)
+                                // All solids from index 0 up are added to the view.
+                                for (int j = 0; j != cnt; j++)
                                 {
                                     BeaverDll.View3D.XModel.MBaseObj obj = BeaverDll.View3D.XModel.MBaseObj.CreateFromSolid(mMdiParent.NcTree, j);
 

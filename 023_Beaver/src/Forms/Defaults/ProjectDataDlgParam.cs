@@ -167,6 +167,48 @@ namespace Beaver.Forms.Defaults
 				}
 				// This writes to node 0, the same node ProjectDataFromTree reads from.
 				tree.NODE_AttribSet(ProjectInfoData.mprojectname, data.mProName, false);			// project name
+				tree.NODE_AttribSet(ProjectInfoData.mprojectstrasse, data.mProStrasse, false);		// road
+				tree.NODE_AttribSet(ProjectInfoData.mprojecthnr, data.mProHNr, false);				// house number
+				tree.NODE_AttribSet(ProjectInfoData.mprojectplz, data.mProPLZ, false);				// postal Code
+				tree.NODE_AttribSet(ProjectInfoData.mprojectort, data.mProOrt, false);				// city
+				tree.NODE_AttribSet(ProjectInfoData.mprojectland, data.mProLand, false);			// country
+				tree.NODE_AttribSet(ProjectInfoData.mprojectzusatz, data.mProZusatz, false);		// addition
+				tree.NODE_AttribSet(ProjectInfoData.mprojectremark, data.mProRem, false);			// remark
+
+				tree.NODE_AttribSet(ProjectInfoData.mbldnname, data.mBauNName, false);				// forename
+				tree.NODE_AttribSet(ProjectInfoData.mbldname, data.mBauName, false);				// surname
+				tree.NODE_AttribSet(ProjectInfoData.mbldadresses, data.mBauAnr, false);				// honorifics
+				tree.NODE_AttribSet(ProjectInfoData.mbldstrasse, data.mBauStrasse, false);			// road
+				tree.NODE_AttribSet(ProjectInfoData.mbldhnr, data.mBauHNr, false);					// house number
+				tree.NODE_AttribSet(ProjectInfoData.mbldplz, data.mBauPLZ, false);					// postal Code
+				tree.NODE_AttribSet(ProjectInfoData.mbldort, data.mBauOrt, false);					// city
+				tree.NODE_AttribSet(ProjectInfoData.mbldland, data.mBauLand, false);				// country
+				tree.NODE_AttribSet(ProjectInfoData.mbldzusatz, data.mBauZusatz, false);			// addition
+				tree.NODE_AttribSet(ProjectInfoData.mbldremark, data.mBauRem, false);				// remark
+
+				tree.NODE_AttribSet(ProjectInfoData.mfltname, data.mPlanName, false);				// planner
+				tree.NODE_AttribSet(ProjectInfoData.mfltnname, data.mPlanNName, false);				// planner forename
+				tree.NODE_AttribSet(ProjectInfoData.mfltadresses, data.mPlanAnr, false);			// planner honorifics
+				tree.NODE_AttribSet(ProjectInfoData.mfltstrasse, data.mPlanStrasse, false);			// planner road
+				tree.NODE_AttribSet(ProjectInfoData.mflthnr, data.mPlanHNr, false);					// planner house number
+				tree.NODE_AttribSet(ProjectInfoData.mfltplz, data.mPlanPLZ, false);					// planner postal Code
+				tree.NODE_AttribSet(ProjectInfoData.mfltort, data.mPlanOrt, false);					// planner city
+				tree.NODE_AttribSet(ProjectInfoData.mfltland, data.mPlanLand, false);				// planner country
+				tree.NODE_AttribSet(ProjectInfoData.mfltzusatz, data.mPlanZusatz, false);			// planner addition
+				tree.NODE_AttribSet(ProjectInfoData.mfltremark, data.mPlanRem, false);				// planner remark
+
+				tree.NODE_AttribSet(ProjectInfoData.mstructname, data.mTragName, false);			// contractor
+				tree.NODE_AttribSet(ProjectInfoData.mstructnname, data.mTragNName, false);			// contractor forename
+				tree.NODE_AttribSet(ProjectInfoData.mstructadresses, data.mTragAnr, false);			// contractor honorifics
+				tree.NODE_AttribSet(ProjectInfoData.mstructstrasse, data.mTragStrasse, false);		// contractor road
+				tree.NODE_AttribSet(ProjectInfoData.mstructhnr, data.mTragHNr, false);				// contractor house number
+				tree.NODE_AttribSet(ProjectInfoData.mstructplz, data.mTragPLZ, false);				// contractor postal Code
+				tree.NODE_AttribSet(ProjectInfoData.mstructort, data.mTragOrt, false);				// contractor city
+				tree.NODE_AttribSet(ProjectInfoData.mstructland, data.mTragLand, false);			// contractor country
+				tree.NODE_AttribSet(ProjectInfoData.mstructzusatz, data.mTragZusatz, false);		// contractor addition
+				tree.NODE_AttribSet(ProjectInfoData.mstructremark, data.mTragRem, false);			// contractor remark
+
+				tree.NODE_AttribSet(ProjectInfoData.mstShowDialogNextNewProject, data.mbShowNextProject.ToString(), false);
 				return true;
 			}
 			catch (Exception ex)

@@ -172,9 +172,6 @@ namespace Beaver.Forms.Defaults
                 if (length < 1.0) return axises;
 
                 int count = (int)this.mCntSep;
-                // The separator count is used up here and reset to 0, so the next call falls back
-                // to the spacing-based count.
-                this.mCntSep = 0;
                 double measure = midscho;
                 // 設定棟数が0より大きい場合
                 if (count > 0)

@@ -182,7 +182,8 @@ namespace Beaver.Forms.Defaults
                 return;
             }
             // 指定された本数に全ての条件を含めてから割お
-            this.mCntBeams -= 2;
+            if (this.mFixStart) this.mCntBeams--;
+            if (this.mFixEnd) this.mCntBeams--;
             if (0.0 > this.mCntBeams) this.mCntBeams = 0.0;
         }
         #endregion

@@ -51,7 +51,7 @@ namespace Beaver.Forms.Defaults
             switch (this.mSetCorner)
             {
                 case eCorner.CornerB:
-                    axi = this.mEndPosCM - this.mDistanceToCorner + 0.5 * ho;
+                    axi = this.mEndPosCM - this.mDistanceToCorner - 0.5 * ho;
                     break;
                 case eCorner.CornerA:
                 default:

@@ -368,7 +368,7 @@ namespace Beaver.Forms
 
 		private void chBSightRafter_CheckedChanged(object sender, EventArgs e)
 		{
-			if (checkRafter.Checked)
+			if (chBSightRafter.Checked)
 			{
 				mFilter.AddFilter(0, 10031);
 				mFilter.AddFilter(0, 10032);

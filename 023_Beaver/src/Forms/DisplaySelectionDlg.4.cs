@@ -191,27 +191,12 @@ namespace Beaver.Forms
 
         private void ButtonNoneCLayer_Click(object sender, EventArgs e)
         {
-            // With eleven or more filter entries the checkboxes are left untouched and the group-6
-            // entries are removed by position instead. The loop starts at 1 and stops when the
-            // index equals the current count; each Remove changes that count.
-            if (mFilter.Count < 11)
+            // Whatever the number of filter entries, every ceiling-layer checkbox is cleared and
+            // its group-6 entry is removed.
+            foreach (CheckBoxX chb in grpCeilingLayer.Controls)
             {
-                foreach (CheckBoxX chb in grpCeilingLayer.Controls)
-                {
-                    chb.Checked = false;
-                    mFilter.Remove(6, chb.TabIndex + 11);
-                }
-            }
-            else
-            {
-                DisplayFilterItem item = mFilter.GetDisplayFilterItem(6);
-                if (item != null)
-                {
-                    for (int i = 1; i != item.mEntrys.Count; i++)
-                    {
-                        item.mEntrys.Remove(i);
-                    }
-                }
+                chb.Checked = false;
+                mFilter.Remove(6, chb.TabIndex + 11);
             }
 
             chbCLayerContour.Checked = false;

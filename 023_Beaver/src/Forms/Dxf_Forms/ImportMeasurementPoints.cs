@@ -319,6 +319,11 @@ namespace Beaver.Forms.Dxf_Forms
             {
                 PolygonW pl = new PolygonW();
 
+                // The face list can lag behind the input list, for example after points are added
+                // by a mouse pick, so it is rebuilt first.
+                if (mFacePts.Count != mInputPts.Count)
+                { CoordinateFaces(false); }
+
                 Matrix43W matrix = ComputeTransformMatrix();
                 if (matrix == null)
                 { return -1; }
@@ -326,10 +331,6 @@ namespace Beaver.Forms.Dxf_Forms
                 // The points are in world coordinates, while the plate polygon is stored in the
                 // local frame of the matrix, so the points go through the inverse.
                 Matrix43W invertMat = Matrix43.Invert(new Matrix43(matrix)).ConvertW();
-                // The face list can lag behind the input list, for example after points are added
-                // by a mouse pick, so it is rebuilt first.
-                if (mFacePts.Count != mInputPts.Count)
-                { CoordinateFaces(false); }
                 foreach (VecXYZ p in mFacePts)
                 { pl.Add(invertMat.MultPoint(new PolyPointW(p.X, p.Y, p.Z))); }
                 if (parentID < 0)
@@ -786,6 +787,7 @@ namespace Beaver.Forms.Dxf_Forms
 
         private void ImportMeasurementPoints_FormClosed(object sender, FormClosedEventArgs e)
         {                        
+            StopWatcher();
             // setting old values for DoubleEdit
             DoubleBox.mDecimalPlaces = mOriginalPlaces;
             DoubleBox.mLengthUnit = mOriginalUnit;

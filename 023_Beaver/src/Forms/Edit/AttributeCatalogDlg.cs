@@ -67,9 +67,9 @@ public class AttributeCatalogDlg : BeaverBaseForm
 
         buttonFromStandardVisible = false;
         buttonStandardVisible = false;
-        // DeserializeData returns null when the file is missing or unreadable; the Load handler
-        // then fails on mProducer.Count and only logs the error.
-        mProducer = DeserializeData();
+        // DeserializeData returns null when the file is missing or unreadable; an empty catalogue
+        // is used in that case.
+        mProducer = DeserializeData() ?? new List<AttributeProducer>();
 
         dgvProducer.RowClick += new EventHandler<GridRowClickEventArgs>(dgvProducer_RowClickIndexChanged);
 
@@ -94,7 +94,7 @@ public class AttributeCatalogDlg : BeaverBaseForm
         SetAttribItems();
         buttonFromStandardVisible = false;
         buttonStandardVisible = false;
-        mProducer = DeserializeData();
+        mProducer = DeserializeData() ?? new List<AttributeProducer>();
 
         SetOKButtonText = mMdiParent.StrMan.FindStringByKey("addBig");
         this.mGetAttribute = getAttribute;
@@ -282,7 +282,7 @@ public class AttributeCatalogDlg : BeaverBaseForm
                 {
                     for (int i = 0; i < mProducer[indexProducer].mListGroup[indexGroup].mAttributeList.Count; i++)
                     {
-                        if (mProducer[indexProducer].mListGroup[indexGroup].mAttributeList[i][columnIndex] == dgvAktCell.Value.ToString())
+                        if (i != row.Index && mProducer[indexProducer].mListGroup[indexGroup].mAttributeList[i][columnIndex].ToString() == dgvAktCell.Value.ToString())
                         {
                             existsName = true;
                             break;
@@ -305,7 +305,7 @@ public class AttributeCatalogDlg : BeaverBaseForm
                                 // loop has to run before the write below.
                                 if (mListMacro[i].mListAttribute[j][columnIndex].ToString().Equals(mProducer[indexProducer].mListGroup[indexGroup].mAttributeList[row.Index][columnIndex].ToString()))
                                 {
-                                    mListMacro[i].mListAttribute[j][columnIndex] = dgvAktCell.Value.ToString();
+                                    mListMacro[i].mListAttribute[j][columnIndex] = columnIndex == 2 ? getUnitString(dgvAktCell.Value.ToString()) : dgvAktCell.Value.ToString();
                                     break;
                                 }
                             }
@@ -797,10 +797,10 @@ public class AttributeCatalogDlg : BeaverBaseForm
                 int groupIndex = (row.Parent as GridRow).Index;
 
                 // A new attribute starts as type area with value "0". The calculation base is
-                // stored as its localized text, not as the "nothing" key that Load stores.
+                // stored as the "nothing" key, the same as Load stores.
                 List<object> myList = new List<object>
                 {
-                    mMdiParent.StrMan.FindStringByKey("Attribut"), mMdiParent.StrMan.FindStringByKey("Kuerzel"), Units.area.ToString(), "0", mMdiParent.StrMan.FindStringByKey(eCalculationBase.nothing.ToString()), mProducer[groupIndex].Name + ";" + mProducer[groupIndex].mListGroup[row.Index].Name
+                    mMdiParent.StrMan.FindStringByKey("Attribut"), mMdiParent.StrMan.FindStringByKey("Kuerzel"), Units.area.ToString(), "0", eCalculationBase.nothing.ToString(), mProducer[groupIndex].Name + ";" + mProducer[groupIndex].mListGroup[row.Index].Name
                 };
 
                 mProducer[groupIndex].mListGroup[row.Index].mAttributeList.Add(myList);
@@ -1260,7 +1260,8 @@ public class AttributeCatalogDlg : BeaverBaseForm
     {
         try
         {
-            SerializeData();
+            if (!SerializeData())
+                return false;
             if (mListMacro != null)
             {
                 AttributeMakroCatalogDlg.SerializeData(mListMacro);
@@ -1281,6 +1282,7 @@ public class AttributeCatalogDlg : BeaverBaseForm
             XmlSerializer serializer = new XmlSerializer(typeof(List<AttributeProducer>));
             writer = new StreamWriter(mStandardPath + "XmlFiles\\AttributeCatalog.xml", false);
             serializer.Serialize(writer, mProducer);
+            return true;
         }
         catch (Exception ex) { Globals.AddError(ex); }
         finally

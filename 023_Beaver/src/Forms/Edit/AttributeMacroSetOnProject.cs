@@ -98,8 +98,8 @@ namespace Beaver.Forms.Edit
                                         // The lookup tries the short name first and then the long
                                         // name, so a value written under either naming mode is
                                         // found and summed.
-                                        MCppLink.AttributeW oldAttr = mMdiParent.NcTree.NODE_AttribGet(attribGroup + "/" + attr[1].ToString());
-                                        if (oldAttr == null) oldAttr = mMdiParent.NcTree.NODE_AttribGet(attribGroup + "/" + attr[0].ToString());
+                                        MCppLink.AttributeW oldAttr = mMdiParent.NcTree.NODE_AttribGet(attribGroup + " / " + attr[1].ToString());
+                                        if (oldAttr == null) oldAttr = mMdiParent.NcTree.NODE_AttribGet(attribGroup + " / " + attr[0].ToString());
                                         if (oldAttr != null)
                                         {
                                             var attr2 = getAttribObjFromString(oldAttr.cVal);
@@ -501,7 +501,7 @@ namespace Beaver.Forms.Edit
                             // mListComp are only changed when the check passes.
                             if (this.NodeExits(((((sgCompTyp.ActiveRow as GridRow).Parent as GridPanel).Parent as GridRow).Parent as GridRow), macro.Name)) return;
                             (((((sgCompTyp.ActiveRow as GridRow).Parent as GridPanel).Parent as GridRow).Parent as GridRow).Rows).Add(row);
-                            mListComp[(((sgCompTyp.ActiveRow as GridRow).Parent as GridPanel).Parent as GridRow).Index].mListMacro.Add(macro);
+                            mListComp[((((sgCompTyp.ActiveRow as GridRow).Parent as GridPanel).Parent as GridRow).Parent as GridRow).Index].mListMacro.Add(macro);
                             (((sgCompTyp.ActiveRow as GridRow).Parent as GridPanel).Parent as GridRow).SetActive();
                         }
                         else if ((sgCompTyp.ActiveRow as GridRow).Tag is AttributeMacro)

@@ -608,7 +608,7 @@ namespace Beaver.Forms.Edit
                     else if (this.supGridMacro.PrimaryGrid.ActiveRow is GridPanel && (this.supGridMacro.PrimaryGrid.ActiveRow as GridPanel).ActiveRow != null)
                     {
                         int groupIndex = (this.supGridMacro.PrimaryGrid.ActiveRow.Parent as GridRow).Index;
-                        int attrIndex = ((this.supGridMacro.PrimaryGrid.ActiveRow.GridPanel.ActiveRow) as GridRow).Index;
+                        int attrIndex = ((this.supGridMacro.PrimaryGrid.ActiveRow as GridPanel).ActiveRow as GridRow).Index;
 
                         // Pads the attribute list to exactly 6 items, so that indices 3 to 5 can
                         // be assigned below.

@@ -653,10 +653,10 @@ namespace Beaver.Forms.Edit
                 while (i >= 0)
                 {
                     int id = this.mMdiParent.view.GetBoxTreeID(i);
-                    // The inner loop skips box slots whose tree id is negative, walking i
-                    // downward; when every remaining slot is negative it ends with i at -1 and the
+                    // The inner loop skips box slots whose tree id is zero or negative, walking i
+                    // downward; when no remaining slot is positive it ends with i at -1 and the
                     // id from that last probe.
-                    while ((id = this.mMdiParent.view.GetBoxTreeID(i)) < 0 && i >= 0)
+                    while ((id = this.mMdiParent.view.GetBoxTreeID(i)) <= 0 && i >= 0)
                     {
                         i--;
                     }
@@ -794,12 +794,12 @@ namespace Beaver.Forms.Edit
                                         // is written unchanged.
                                         if (rbAdd.Checked)
                                         {
-                                            // This lookup uses "category/name" with no spaces,
-                                            // while names are written as "category / name".
-                                            MCppLink.AttributeW attVal = this.mMdiParent.NcTree.NODE_AttribGet(category + "/" + valueList[1]);
+                                            // This lookup uses "category / name", the form in
+                                            // which names are written.
+                                            MCppLink.AttributeW attVal = this.mMdiParent.NcTree.NODE_AttribGet(category + " / " + valueList[1]);
                                             if (attVal == null)
                                             {
-                                                attVal = this.mMdiParent.NcTree.NODE_AttribGet(category + "/" + valueList[0]);
+                                                attVal = this.mMdiParent.NcTree.NODE_AttribGet(category + " / " + valueList[0]);
                                             }
                                             if (attVal != null)
                                             {

@@ -638,40 +638,45 @@ namespace Beaver.Forms.Edit
             // as it is instead of closing the dialog.
             try
             {
-                if (this.atAttributes.SelectedNode == null)
+                // Only a tick by the user is handled here; the ticks this handler and the buttons
+                // set in code are not passed on again.
+                if (e.Action == eTreeAction.Code)
+                    return;
+                Node node = e.Cell != null ? e.Cell.Parent : null;
+                if (node == null)
                     return;
                 // A checked parent passes its state down to its children. In a radio group only
                 // the first radio child takes the state when checking, so one option stays
                 // selected rather than all of them.
-                if (this.atAttributes.SelectedNode.Nodes.Count > 0)
+                if (node.Nodes.Count > 0)
                 {
-                    for (int i = 0; i < this.atAttributes.SelectedNode.Nodes.Count; i++)
+                    for (int i = 0; i < node.Nodes.Count; i++)
                     {
-                        if (this.atAttributes.SelectedNode.Nodes[i].CheckBoxStyle == DevComponents.DotNetBar.eCheckBoxStyle.RadioButton)
+                        if (node.Nodes[i].CheckBoxStyle == DevComponents.DotNetBar.eCheckBoxStyle.RadioButton)
                         {
-                            this.atAttributes.SelectedNode.Nodes[i].Checked = this.atAttributes.SelectedNode.Checked;
-                            if (this.atAttributes.SelectedNode.Checked)
+                            node.Nodes[i].Checked = node.Checked;
+                            if (node.Checked)
                                 break;
                             else
                             {
                                 // When unchecking, the loop resumes at the current index and
                                 // clears every remaining child, so no radio option stays selected
                                 // under an unchecked parent.
-                                for (; i < this.atAttributes.SelectedNode.Nodes.Count; i++)
+                                for (; i < node.Nodes.Count; i++)
                                 {
-                                    this.atAttributes.SelectedNode.Nodes[i].Checked = this.atAttributes.SelectedNode.Checked;
+                                    node.Nodes[i].Checked = node.Checked;
                                 }
                             }
                             break;
                         }
                         else
-                            this.atAttributes.SelectedNode.Nodes[i].Checked = this.atAttributes.SelectedNode.Checked;
+                            node.Nodes[i].Checked = node.Checked;
                     }
                 }
                 // Checking or unchecking a child always leaves its parent checked, so a selected
                 // detail never hangs under an unselected group.
-                if (this.atAttributes.SelectedNode.Parent != null)
-                    this.atAttributes.SelectedNode.Parent.Checked = true;
+                if (node.Parent != null)
+                    node.Parent.Checked = true;
             }
             catch (Exception)
             {

@@ -351,7 +351,7 @@ namespace Beaver.Forms.Edit
                                 // RL is the complement of the chosen end, so it is 1 when
                                 // measuring from the start and 0 when measuring from the end.
                                 this.TBuffer().CNC_UnitSetParameter("RL", (double)(1 - num1));
-                                if (!additional)
+                                if (!additional && this.chlbPages.CheckedIndices[j] != 0)
                                 {
                                     // The checklist index doubles as the reference page number.
                                     // Item 0 is not a face, so checked face pages run from 1 to 4
@@ -448,10 +448,10 @@ namespace Beaver.Forms.Edit
             FileStream fileStream = null;
             try
             {
+                this.RemoveDialogEvents();
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(Beaver.Forms.Defaults.GrooveDlg));
                 fileStream = new FileStream(string.Concat(Globals.mStandardPath, "XmlFiles\\GrooveDlg.xml"), FileMode.Open);
                 this.mDefaults = (Beaver.Forms.Defaults.GrooveDlg)xmlSerializer.Deserialize(fileStream);
-                this.RemoveDialogEvents();
                 if (!base.mFreeRange)
                 {
                     this.mLength = this.mDefaults.mLength;
@@ -466,10 +466,6 @@ namespace Beaver.Forms.Edit
                 this.dbPosX.dValue = this.mPosX;
                 this.dbPosY.dValue = this.mPosY;
                 this.chbAdditional.Checked = this.mDefaults.mAdditional;
-                // This also attaches the Leave handlers for depth, length and X. Those handlers
-                // are not wired in InitializeComponent, so they only exist after this call has run
-                // without an error.
-                this.AddDialogEvents();
             }
             catch (Exception exception)
             {
@@ -481,6 +477,9 @@ namespace Beaver.Forms.Edit
                 {
                     fileStream.Close();
                 }
+                // This also attaches the Leave handlers for depth, length and X. Those handlers
+                // are not wired in InitializeComponent, so this runs even when loading fails.
+                this.AddDialogEvents();
             }
         }
 
@@ -608,16 +607,19 @@ namespace Beaver.Forms.Edit
                 }
                 if (e.NewValue != CheckState.Checked)
                 {
-                    // Unchecking removes the trim at its recorded position counted from the end.
-                    // Every later trim's index then shifts down by one so the indices stay
-                    // contiguous.
-                    int mTrimIndices = this.mTrimIndices[base.mRefPage - 1];
-                    base.ResetSelectedTrim(this.chlbPages.CheckedIndices.Count - mTrimIndices);
-                    for (int i = 0; i != 4; i++)
+                    if (base.mRefPage >= 1)
                     {
-                        if (this.mTrimIndices[i] > mTrimIndices)
+                        // Unchecking removes the trim at its recorded position counted from the end.
+                        // Every later trim's index then shifts down by one so the indices stay
+                        // contiguous.
+                        int mTrimIndices = this.mTrimIndices[base.mRefPage - 1];
+                        base.ResetSelectedTrim(this.chlbPages.CheckedIndices.Count - mTrimIndices);
+                        for (int i = 0; i != 4; i++)
                         {
-                            this.mTrimIndices[i]--;
+                            if (this.mTrimIndices[i] > mTrimIndices)
+                            {
+                                this.mTrimIndices[i]--;
+                            }
                         }
                     }
                 }
@@ -652,6 +654,7 @@ namespace Beaver.Forms.Edit
             catch (Exception exception)
             {
                 Globals.AddError(exception);
+                this.chlbPages.ItemCheck += new ItemCheckEventHandler(this.chlbPages_ItemCheck);
             }
         }
 

@@ -2076,7 +2076,7 @@ namespace Beaver.Forms.Edit
                             FormularCut cRef = new FormularCut(TBuffer(), mCompoIDs[mCntSel1], ePageTypes.Page4);
                             if (Math.Abs(VecXYZ.Dot(cRef.GetPlaneXY(0.0).N, mTrimPlane.N)) > 0.01)
                             {
-                                cRef = new FormularCut(TBuffer(), mCompoIDs[mCntCompo], ePageTypes.Page1);
+                                cRef = new FormularCut(TBuffer(), mCompoIDs[mCntSel1], ePageTypes.Page1);
                             }
 
                             if (VecXYZ.Dot(cutPlane.N, ray1.Dir) > 0.0)
@@ -2324,9 +2324,9 @@ namespace Beaver.Forms.Edit
                     ray1 = part0.GetAxis();
                     cutPlane2 = new EqPlane(cutPlane);
                     FormularCut cRef = new FormularCut(TBuffer(), mCompoIDs[selCutPlane], ePageTypes.Page4);
-                    if (Math.Abs(VecXYZ.Dot(cRef.GetPlaneXY(0.0).N, mTrimPlane.N)) > 0.01)
+                    if (Math.Abs(VecXYZ.Dot(cRef.GetPlaneXY(0.0).N, cutPlane.N)) > 0.01)
                     {
-                        cRef = new FormularCut(TBuffer(), mCompoIDs[mCntCompo], ePageTypes.Page1);
+                        cRef = new FormularCut(TBuffer(), mCompoIDs[selCutPlane], ePageTypes.Page1);
                     }
 
                     if (VecXYZ.Dot(cutPlane.N, ray1.Dir) > 0.0)
@@ -2559,14 +2559,14 @@ namespace Beaver.Forms.Edit
                         // The copy is inserted as a sibling (false), unlike the single-plane path.
                         int m1ID = TBuffer().BOUGH_InsertNode(TBuffer().NODE_GetParentID(destID, 1), false, TBuffer(), destID);
 
-                        if (TBuffer().CNC_PlaceSaw(m1ID, new EqRayW(ray1b.Org.X, ray1b.Org.Y, ray1b.Org.Z, 0, 0, 0), EqPlane.Convert(currentPlane), new EqPlaneW(), 0.0, false) < 0)
+                        if (TBuffer().CNC_PlaceSaw(destID, new EqRayW(ray1b.Org.X, ray1b.Org.Y, ray1b.Org.Z, 0, 0, 0), EqPlane.Convert(currentPlane), new EqPlaneW(), 0.0, false) < 0)
                         {
                             mCompoIDs[i] = -1;
                         }
                         else
                         {
                             VecXYZ pNew = ray1b.NewP2;
-                            if (TBuffer().CNC_PlaceSaw(destID, new EqRayW(pNew.X, pNew.Y, pNew.Z, 0, 0, 0), EqPlane.Convert(pl2), new EqPlaneW(), 0.0, false) < 0)
+                            if (TBuffer().CNC_PlaceSaw(m1ID, new EqRayW(pNew.X, pNew.Y, pNew.Z, 0, 0, 0), EqPlane.Convert(pl2), new EqPlaneW(), 0.0, false) < 0)
                             {
                                 mCompoIDs[i] = -1;
                             }

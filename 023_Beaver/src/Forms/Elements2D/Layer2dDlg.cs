@@ -174,9 +174,9 @@ namespace Beaver.Forms.Elements2D
         {
             if ((e.KeyCode == System.Windows.Forms.Keys.Delete) && (treeLayers.SelectedNode != null))
             {
-                // Looks the layer up by the node text, so a node renamed in this session may not
-                // resolve to its layer.
-                LayerObjects lay = (LayerObjects)(((PartialObjects)treeLayers.Tag)[(treeLayers.SelectedNode).Text]);
+                // Takes the layer from the node's Tag, so a node renamed in this session still
+                // resolves to its layer.
+                LayerObjects lay = treeLayers.SelectedNode.Tag as LayerObjects;
 
                 // No matching layer means the node was added in this session and can be dropped
                 // directly.

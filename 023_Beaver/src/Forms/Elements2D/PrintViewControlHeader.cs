@@ -119,15 +119,15 @@ namespace Beaver.Forms.Elements2D
             {
                 s = new Size(0, 0);
                 if (cbCrosswise.Checked)
-                    s = new Size(2975, int.Parse((TitleBlock.Height * 100).ToString()));
+                    s = new Size(2975, Convert.ToInt32(TitleBlock.Height * 100));
                 else if (cbHigh.Checked)
-                    s = new Size(2100, int.Parse((TitleBlock.Height * 100).ToString()));
+                    s = new Size(2100, Convert.ToInt32(TitleBlock.Height * 100));
                 sAbstand = new Size(0, WithAndHeight.Height - s.Height);
             }
             else
             {
                 // An undocked block sits in the bottom right corner of the page.
-                s = new Size(int.Parse((TitleBlock.Width * 100).ToString()), int.Parse((TitleBlock.Height * 100).ToString()));
+                s = new Size(Convert.ToInt32(TitleBlock.Width * 100), Convert.ToInt32(TitleBlock.Height * 100));
                 sAbstand = new Size(ps.PaperSize.Width - s.Width, ps.PaperSize.Height - s.Height);
             }
 
@@ -328,7 +328,7 @@ namespace Beaver.Forms.Elements2D
 
         private void btnMinus_Click(object sender, EventArgs e)
         {
-            ppCHeader.Zoom -= 0.01;
+            ppCHeader.Zoom = Math.Max(ppCHeader.Zoom - 0.01, 0.01);
         }
 
         /// <summary>

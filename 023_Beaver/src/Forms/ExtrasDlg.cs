@@ -43,6 +43,7 @@ namespace Beaver.Forms
 			}
 
 			TextNeu.Text = oldString;
+			bOK = false;
 		}
 
 		/// <summary>

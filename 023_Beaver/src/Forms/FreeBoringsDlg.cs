@@ -516,6 +516,7 @@ namespace Beaver.Forms
 			resources.ApplyResources(this.dbDistanceY, "dbDistanceY");
 			this.dbDistanceY.MeasureTyp = DoubleEdit.eMeasureTyp.all;
 			this.dbDistanceY.Name = "dbDistanceY";
+			this.dbDistanceY.Enter += new System.EventHandler(this.doubleBox_Enter);
 			this.dbDistanceY.Leave += new System.EventHandler(this.dbDistanceY_Leave);
 			// 
 			// groupBoxDeepening
@@ -1566,7 +1567,7 @@ namespace Beaver.Forms
 
 		private void dbDistanceY_Leave(object sender, System.EventArgs e)
 		{
-			if (!mbFirstCall && Math.Abs(dbDistance.dValue - mdValue) > 0.001)
+			if (!mbFirstCall && Math.Abs(dbDistanceY.dValue - mdValue) > 0.001)
 			{
 				if (miRS == 1 || miRS == 3)
 					mBoringAxis.Org.Z = dbDistanceY.dValue + mdDistY;

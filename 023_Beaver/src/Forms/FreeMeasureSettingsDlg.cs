@@ -310,7 +310,7 @@ namespace Beaver.Forms
 			{
 				listViewItem = new ListViewItem(mMdiParent.StrMan.FindStringByKey("Stems"))
 				{
-					Tag = 10121.ToString() + ";" + 10125.ToString() + ";" + 10130.ToString() + ";" + 10124.ToString() + ";" + 10131,
+					Tag = 10121.ToString() + ";" + 10125.ToString() + ";" + 10130.ToString() + ";" + 10124.ToString() + ";" + 10131 + ";" + 10133,
 					Checked = (defaultValues.mMeasureFilter.Find(0, 10121) || defaultValues.mMeasureFilter.Find(0, 10125) || defaultValues.mMeasureFilter.Find(0, 10130) || defaultValues.mMeasureFilter.Find(0, 10124) || defaultValues.mMeasureFilter.Find(0, 10133) || defaultValues.mMeasureFilter.Find(0, 10131))
 				};
 				if (!listViewItem.Checked)

@@ -761,8 +761,8 @@ namespace Beaver.Forms.Generell
             // tabStrip
             // 
             tabStrip.AutoSelectAttachedControl = true;
-            tabStrip.CanReorderTabs = true;
-            tabStrip.CloseButtonVisible = true;
+            tabStrip.CanReorderTabs = false;
+            tabStrip.CloseButtonVisible = false;
             tabStrip.Cursor = System.Windows.Forms.Cursors.Default;
             resources.ApplyResources(tabStrip, "tabStrip");
             tabStrip.Name = "tabStrip";

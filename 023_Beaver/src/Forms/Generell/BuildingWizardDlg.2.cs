@@ -575,11 +575,11 @@ namespace Beaver.Forms.Generell
                 Bitmap roofBimage = InitRoofStyleImage(mRoofStyle, pbRoofProfil.Width, pbRoofProfil.Height, false, true, newIndex);
                 pbRoofProfil.Image = roofBimage;
                 // If the redraw selected the same partial again, the index moved only within that
-                // partial, so this advances once more. The recursion ends because the index wraps
-                // back to 0.
+                // partial, so this advances once more. The recursion stops once the index has
+                // wrapped back to 0.
                 if (part != null)
                 {
-                    if (mPartial == part) btnNextProfil_Click(null, null);
+                    if (mPartial == part && newIndex != 0) btnNextProfil_Click(null, null);
                 }
                 #endregion
             }

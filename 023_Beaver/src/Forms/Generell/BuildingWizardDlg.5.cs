@@ -29,12 +29,12 @@ namespace Beaver.Forms.Generell
         {
             try
             {
-                // When clearControls is true, the input controls on pBInnerWalls are removed
+                // When clearControls is true, the input controls on pBApertures are removed
                 // before anything is drawn. The mouse-move redraw passes false so that the
                 // controls it creates survive.
                 if (clearControls)
                 {
-                    ClearControls(this.pBInnerWalls.Controls);
+                    ClearControls(this.pBApertures.Controls);
                 }
 
                 // Without a roof model there is nothing to draw, and callers receive null in place
@@ -348,6 +348,7 @@ namespace Beaver.Forms.Generell
 
         private void cmBStoreys_SelectedIndexChanged(object sender, EventArgs e)
         {
+            this.mSelAper = null;
             this.pBApertures.Image = this.InitWallsImage(this.mRoofStyle, this.mBuilding.mStoreys[this.cmBStoreys.SelectedIndex], this.pBApertures.Size.Width, this.pBApertures.Size.Height);
             // Changing the storey redraws its walls and resets every mode, so no selection refers
             // to walls of another storey.

@@ -125,7 +125,7 @@ namespace Beaver.Forms.Generell
                     }
 
                     //Controls für Öffnung
-                    if (withApertureValues || pBApertures.Controls.Count == 0)
+                    if (withApertureValues || pBApertures.Controls.Count == 2)
                     {
                         DoubleEdit.ApertureValues av = new ApertureValues();
                         av.dbHeight.dValue = wall.mApers[mSelAper.mValue].mHeight;
@@ -323,6 +323,7 @@ namespace Beaver.Forms.Generell
 
                 // Walls are matched by index. The target storey needs at least as many walls as
                 // the source, in the same order, for the openings to land on matching walls.
+                if (srcStorey.mWizWalls.Skip(destStorey.mWizWalls.Count).Any(w => w.mApers.Count > 0)) { return; }
                 for (int i = 0; i < srcStorey.mWizWalls.Count; i++)
                 {
                     Beaver.Common.WizardWall srcWall = srcStorey.mWizWalls[i];

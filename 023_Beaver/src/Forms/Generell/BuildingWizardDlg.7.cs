@@ -44,10 +44,10 @@ namespace Beaver.Forms.Generell {
 				EqRay eq2 = new EqRay(false, mRefLines[mRefLines.Count - 1].mP2, mRefLines[0].Dir);
 				VecXYZ cornerPt = EqRay.InterSectionTwoRays(eq1, eq2);
 
-				// Two segments are added: last end to corner, then a segment starting at the
-				// corner.
+				// Two segments are added: last end to corner, then corner back to the first
+				// wall's start.
 				mRefLines.Add(new LineXY(mRefLines[mRefLines.Count - 1].mP2, new VecXY(cornerPt)));
-				mRefLines.Add(new LineXY(new VecXY(cornerPt), new VecXY()));
+				mRefLines.Add(new LineXY(new VecXY(cornerPt), mRefLines[0].mP1));
 				pbFreeGround.Image = InitFreeGroundImage(mBuilding.mStoreys[0], pbFreeGround.Width, pbFreeGround.Height);
 			}
 			catch (Exception ex) {

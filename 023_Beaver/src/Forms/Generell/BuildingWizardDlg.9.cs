@@ -386,6 +386,9 @@ namespace Beaver.Forms.Generell
                 // The selection is cleared while the image is rebuilt and restored afterwards. The
                 // dimension controls are then rebuilt for the same wall pair.
                 mSelAper = null;
+                // InitWallsImage clears only the aperture box, so the inner-wall controls are
+                // removed here before they are rebuilt.
+                ClearControls(pBInnerWalls.Controls);
                 //Jetzt das Bild neu holen, ohne die Controls zu zerstoeren!!!
                 pBInnerWalls.Image = InitWallsImage(mRoofStyle, mBuilding.mStoreys[cmBStoreysIW.SelectedIndex],
                 pBInnerWalls.Width, pBInnerWalls.Height, -1, -1, null, true);
@@ -650,8 +653,8 @@ namespace Beaver.Forms.Generell
                     else
                     {
                         DoubleEdit.DoubleBox box0 = pBInnerWalls.Controls[0] as DoubleEdit.DoubleBox;
-                        //Das ist der mittige Achsabstand der inneren Wand
-                        double val = aperWallLine.mP1.GetDistanceTo(innerWallLine.mP1) / mFactor;
+                        //Das ist der Abstand zur nahen Seite der inneren Wand
+                        double val = aperWallLine.mP1.GetDistanceTo(parallelLineInner.mP1) / mFactor;
                         dir.Normalize();
                         dir *= aperWallLine.mP1.GetDistanceTo(innerWallLine.mP1) * 0.5;
                         box0.Location = new System.Drawing.Point((int)(pt11.X + dir.X) - 20, (int)(pt11.Y + dir.Y) - 10);

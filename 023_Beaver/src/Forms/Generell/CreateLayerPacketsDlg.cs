@@ -342,7 +342,7 @@ namespace Beaver.Forms.Generell
         {
             // Removes the active row, whatever it is. If that row is a template, all of its
             // component rows go with it.
-            sGLayer.PrimaryGrid.Rows.RemoveAt(sGLayer.PrimaryGrid.ActiveRow.Index);
+            ((GridContainer)((GridElement)sGLayer.PrimaryGrid.ActiveRow).Parent).Rows.RemoveAt(sGLayer.PrimaryGrid.ActiveRow.Index);
         }
 
         // add comp to layer

@@ -107,13 +107,13 @@ namespace Beaver.Forms.Generell
               }
               else
               {
-                // Selects the first entry that does not start with "***". If nothing is selected,
-                // the loop stops at the first such entry and leaves the selection unset.
+                // Selects the first entry that does not start with "***". If that entry is already
+                // selected, the selection is left as it is.
                 foreach (object item in mMdiParent.comboBoxLayer.Items)
                 {
                   if (!item.ToString().StartsWith("***"))
                   {
-                    if (mMdiParent.comboBoxLayer.SelectedIndex < 0)
+                    if (mMdiParent.comboBoxLayer.SelectedIndex == mMdiParent.comboBoxLayer.Items.IndexOf(item))
                       break;
                     mMdiParent.comboBoxLayer.SelectedIndex = mMdiParent.comboBoxLayer.Items.IndexOf(item);
                     break;
@@ -196,8 +196,10 @@ namespace Beaver.Forms.Generell
     {
       if (cbDelNotUsedLayers.Checked)
       {
+        longArrayW layerRoot = mMdiParent.NcTree.NODE_GetClientIDs(0, 80011, 80011);
         for (int i = 0; i < nLayer.Nodes.Count; i++)
         {
+          mMdiParent.NcTree.NODE_SetAsCurrent(layerRoot.ItemVal(0));
           int nodeId = mMdiParent.NcTree.NODE_ClientSetAsCurrent(i);
           mMdiParent.NcTree.NODE_SetAsCurrent(nodeId);
           longCollectionW coll = mMdiParent.NcTree.BOUGH_GetTreeIDs(0);

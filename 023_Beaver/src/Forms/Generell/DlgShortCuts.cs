@@ -311,6 +311,9 @@ namespace Beaver.Forms.Generell
                 ComboItem ci = (ComboItem)cboShortCut.SelectedItem;
                 if (ci == null) return;
 
+                ButtonItem curItem = this.advMenueTree.SelectedNode != null ? this.advMenueTree.SelectedNode.Tag as ButtonItem : null;
+                if (curItem != null && curItem.Shortcuts.Count > 0 && this.mMdiParent.isShortCutInFixList(curItem.Shortcuts[0])) return;
+
                 eShortcut sk = (eShortcut)ci.Tag;
                 if (cboShortCut.SelectedIndex > 0)
                 {
@@ -333,7 +336,15 @@ namespace Beaver.Forms.Generell
                     {
                         // Nothing was picked in cboShortCut, so the selection is taken from cbo.
                         // With nothing in either box, the method ends.
-                        cboShortCut.SelectedIndex = cbo.SelectedIndex;
+                        sk = (eShortcut)cbo.SelectedItem;
+                        int idx = cboShortCutIndexOf(sk.ToString().Replace("Ctrl", mMdiParent.StrMan.FindStringByKey("Ctrl")).Replace("Alt", mMdiParent.StrMan.FindStringByKey("Alt")).Replace("Shift", mMdiParent.StrMan.FindStringByKey("Shift")));
+                        if (idx <= 0 || this.mMdiParent.isShortCutInList(sk))
+                        {
+                            lbInfo.Text = mMdiParent.StrMan.FindStringByKey("Tastenkombination");
+                            return;
+                        }
+                        cboShortCut.SelectedIndex = idx;
+                        ((ComboItem)cboShortCut.Items[idx]).ForeColor = Color.Red;
                     }
                     else return;
                 }
@@ -491,12 +502,18 @@ namespace Beaver.Forms.Generell
                 }
 
                 // Walks forward through prefix matches until an item's text equals the typed
-                // combination exactly. FindString returns -1 when nothing further matches, which
-                // leaves SelectedItem null and ends the loop.
+                // combination exactly. FindString wraps to the top of the list, so after a full
+                // pass without an exact match the selection is cleared and the loop ends.
+                int steps = 0;
                 while (((ComboItem)this.cboShortCut.SelectedItem).Text != this.tbGetShortCut.Text)
                 {
                     this.cboShortCut.SelectedIndex = this.cboShortCut.FindString(this.tbGetShortCut.Text, this.cboShortCut.SelectedIndex);
                     if (this.cboShortCut.SelectedItem == null) break;
+                    if (++steps > this.cboShortCut.Items.Count)
+                    {
+                        this.cboShortCut.SelectedIndex = -1;
+                        break;
+                    }
                 }
 
                 // Index 0 is the "nothing chosen" entry, and -1 is no match. Both count as a
@@ -519,9 +536,9 @@ namespace Beaver.Forms.Generell
 
                 lbInfo.Text = "";
 
-                // The guard keeps the index inside cbo's range before the two boxes are kept in
-                // step.
-                if (cbo.Items.Count > cboShortCut.SelectedIndex) cbo.SelectedIndex = cboShortCut.SelectedIndex;
+                // cbo holds every combination and cboShortCut only the free ones, so cbo is kept
+                // in step by the combination itself, not by the index.
+                cbo.SelectedItem = ((ComboItem)cboShortCut.SelectedItem).Tag;
                 if (cboShortCut.SelectedIndex == -1) tbGetShortCut.Text = "";
                 if (tbGetShortCut.Text != "")
                 {

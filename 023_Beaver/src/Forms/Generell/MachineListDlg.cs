@@ -702,7 +702,10 @@ namespace Beaver.Forms.Generell
             for (int i = 0; i != mSubClientIDs.Count; ++i)
             {
                mRefTree.NODE_SetAsCurrent(mSubClientIDs.ItemVal(i));
-               cncNumbers.Add(int.Parse(mRefTree.NODE_AttribGet("CNC_Pos").cVal));
+               AttributeW attribute = mRefTree.NODE_AttribGet("CNC_Pos");
+               // Parts without a position get their own negative key, so the list stays aligned
+               // with mSubClientIDs and each such part is kept as a separate entry.
+               cncNumbers.Add(attribute != null ? int.Parse(attribute.cVal) : -(i + 1));
             }
 
             if (unique)
@@ -1228,7 +1231,7 @@ namespace Beaver.Forms.Generell
             /*
              * Numerierung für neue Elemente, d.h. fortlaufende Stückliste.
              */
-            if (!mRenumeration)
+            if (!mRenumeration && mBasicID >= 0)
             {
                ArrayList newNumbers = new ArrayList();
 
@@ -1354,7 +1357,7 @@ namespace Beaver.Forms.Generell
                // Ausgabe im Report.
                listBox1.Items.Clear();
                listBox1.Items.Add("");
-               listBox1.Items.Add(this.mMdiParent.StrMan.FindStringByKey("projectName") + ": " + this.mMdiParent.mProject.projectName);
+               listBox1.Items.Add(mStrMan.FindStringByKey("projectName") + ": " + (mIsCalledFromNemetschek ? mStrMan.FindStringByKey("Project") : this.mMdiParent.mProject.projectName));
                listBox1.Items.Add("");
                if (errorList != null)
                {
@@ -1430,35 +1433,35 @@ namespace Beaver.Forms.Generell
             // Neues Maschinenbaum baut sich in machineTree auf.
             if (mMachine.CreateMachineList(mRefTree, mBasicID, 0.005, true, machineTree))
             {
-               if (!mRefTree.NODE_SetAsCurrent(0))
+               if (!machineTree.NODE_SetAsCurrent(0))
                   return false;
                // Namen in Objekt schreiben.
                if (mIsCalledFromNemetschek)
                {
-                  mRefTree.NODE_AttribSet("BvName", mStrMan.FindStringByKey("Project"), false);
+                  machineTree.NODE_AttribSet("BvName", mStrMan.FindStringByKey("Project"), false);
                }
                else
                {
-                  mRefTree.NODE_AttribSet("BvName", mMdiParent.project.projectName, false);
+                  machineTree.NODE_AttribSet("BvName", mMdiParent.project.projectName, false);
                }
             }
 
             // Übergabe 'NC_FlexibelChip' (Wurzelknoten) an alle Spanflächen.
             if (mMachine.AllChipFree)
-               CmdSetARFMachinePara.SetParaARF(mRefTree, 0, 1, -1);
+               CmdSetARFMachinePara.SetParaARF(machineTree, 0, 1, -1);
 
             if (mMachine.AllBohrRidgeLap > 0.1)
             {
                int type = (int)eAccessoryClass.constNCMACGroove;
-               longArrayW layerIDs = mRefTree.BOUGH_GetTreeIDArray(0, type, type);
+               longArrayW layerIDs = machineTree.BOUGH_GetTreeIDArray(0, type, type);
                if (layerIDs != null && layerIDs.Count > 0)
                {
                   for (int i = layerIDs.Count, j = 0; j < i; ++j)
                   {
-                     if (mRefTree.NODE_SetAsCurrent(layerIDs.ItemVal(j)) &&
-                        mRefTree.NODE_ParameterGet("Boh") != null)
+                     if (machineTree.NODE_SetAsCurrent(layerIDs.ItemVal(j)) &&
+                        machineTree.NODE_ParameterGet("Boh") != null)
                      {
-                        mRefTree.NODE_ParameterSet("Boh", mMachine.AllBohrRidgeLap);
+                        machineTree.NODE_ParameterSet("Boh", mMachine.AllBohrRidgeLap);
                      }
                   }
                }
@@ -1467,15 +1470,15 @@ namespace Beaver.Forms.Generell
             if (mMachine.AllBohrRafterKerfs > 0.1)
             {
                int type = (int)eAccessoryClass.constNCMACTenon;
-               longArrayW layerIDs = mRefTree.BOUGH_GetTreeIDArray(0, type, type);
+               longArrayW layerIDs = machineTree.BOUGH_GetTreeIDArray(0, type, type);
                if (layerIDs != null && layerIDs.Count > 0)
                {
                   for (int i = layerIDs.Count, j = 0; j < i; ++j)
                   {
-                     if (mRefTree.NODE_SetAsCurrent(layerIDs.ItemVal(j)) &&
-                        mRefTree.NODE_ParameterGet("Boh") != null)
+                     if (machineTree.NODE_SetAsCurrent(layerIDs.ItemVal(j)) &&
+                        machineTree.NODE_ParameterGet("Boh") != null)
                      {
-                        mRefTree.NODE_ParameterSet(
+                        machineTree.NODE_ParameterSet(
                            (int)eAttributeID.AmUnterschnitt, "Boh", 1.0);
                      }
                   }

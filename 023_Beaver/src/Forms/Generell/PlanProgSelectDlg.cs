@@ -202,9 +202,9 @@ namespace Beaver.Forms.Generell {
 			programm = mMdiParent.StrMan.genRL.Anwendung; //Es wird der Stringvariable "programm" der Eintrag des Stringmanagers zugewiesen mit der ID "BA-anwendung". Diese bezeichnen im RessourceManager den String "Programm"
 			OpenFileDialog dlg = new OpenFileDialog(); //Legt ein Objekt an, mit dem der Dialog zum Suchen von .exe-Dateien geöffnet werden kann.
 			dlg.ShowHelp = true; //Eigenschaft die angibt, ob ein Hilfeschalter im Dialogfeld aangezeigt wird.
-			// Reads defaultValues with no null check, unlike CreateLayOut, so the button expects
-			// defaultValues to be set.
-			if (defaultValues.mPlaningProgPath.Length > 0) {
+			// Reads defaultValues only when set, like CreateLayOut, so the button also works
+			// without stored defaults.
+			if (defaultValues != null && defaultValues.mPlaningProgPath.Length > 0) {
 				dlg.InitialDirectory = System.IO.Directory.GetParent(defaultValues.mPlaningProgPath).FullName; //Der Pfad, der vom Programm angezeigt wird, wird zu beginn des Dialogs abgefragt.
 			} else {
 				dlg.InitialDirectory = @"C:";
@@ -216,14 +216,16 @@ namespace Beaver.Forms.Generell {
 
 			//Öffnet die Eigenschaft des Dialog-Fensters "Programm auswählen" ...
 			if (dlg.ShowDialog(this) == DialogResult.OK) {
-				// Writes the same path to the static field and the stored defaults at once, so the
+				// Writes the same path to the static field and, when set, the stored defaults, so the
 				// next dialog starts in this program's folder.
-				mExePath = defaultValues.mPlaningProgPath = dlg.FileName;
+				mExePath = dlg.FileName;
+				if (defaultValues != null) defaultValues.mPlaningProgPath = dlg.FileName;
 				labelPath.Text = dlg.FileName;
 			} else {
 				/*Ist der Dateipfad für eine exe-Datei nicht erkannt worden, wird einfach der angegebene Pfad übernommen.**/
 				if (dlg.FileName.EndsWith(".exe")) {
-					mExePath = defaultValues.mPlaningProgPath = dlg.FileName;
+					mExePath = dlg.FileName;
+					if (defaultValues != null) defaultValues.mPlaningProgPath = dlg.FileName;
 					labelPath.Text = dlg.FileName;
 				}
 			}

@@ -84,9 +84,10 @@ namespace Beaver.Forms.Generell {
                 this.MinimizeBox = false;
             }
             SetOKButtonText = dq.FindStringByKey("Finish"); //Button Text Fertig 
-            // Uses mMdiParent, which this constructor never passes to a base constructor.
-            if (!mMdiParent.mSounder.IsSoundAvailable((Int16)BeaverDll.eSoundTypes.elementExist) &&
-                !mMdiParent.mSounder.IsSoundAvailable((Int16)BeaverDll.eSoundTypes.elementFound)) {
+            // This constructor never passes mMdiParent to a base constructor, so the sounds are
+            // asked from SoundControl directly, as mSounder does.
+            if (!BeaverDll.Sounds.SoundControl.s_IsSoundListed((Int16)BeaverDll.eSoundTypes.elementExist) &&
+                !BeaverDll.Sounds.SoundControl.s_IsSoundListed((Int16)BeaverDll.eSoundTypes.elementFound)) {
                 this.cbxOnlyVisibleElements.Enabled = false;
             }
         }
@@ -270,7 +271,7 @@ namespace Beaver.Forms.Generell {
 		private void AllRadioButton_CheckedChanged(object sender, System.EventArgs e) {
 			try {
                 DevComponents.DotNetBar.Controls.CheckBoxX senderElement = sender as DevComponents.DotNetBar.Controls.CheckBoxX;
-				if (senderElement != null) {
+				if (senderElement != null && senderElement.Checked) {
 					switch(senderElement.Name) {
 						case "radioBtnCNC": {
 							lblEntryType.Text = radioBtnCNC.Text + ":";

@@ -125,23 +125,26 @@ namespace Beaver.Forms.Generell {
                                 if (j != 5) {
                                     // CNC and saw-list numbers stored as text are parsed as
                                     // integers; a value of zero or below on either side counts as
-                                    // unnumbered and never matches. A non-numeric value throws and
-                                    // ends the whole pass in the catch below.
+                                    // unnumbered and never matches. A non-numeric value also
+                                    // counts as unnumbered.
                                     if (j == 4 || j == 3) {
-                                        int numOrg = int.Parse(dataOrg[j].ToString());
+                                        int numOrg;
+                                        int.TryParse(dataOrg[j].ToString(), out numOrg);
                                         if (numOrg <= 0) {
+                                            bOK = false;
                                             break;
                                         }
-                                        int num = int.Parse(values[j].ToString());
+                                        int num;
+                                        int.TryParse(values[j].ToString(), out num);
                                         if (num <= 0) {
+                                            bOK = false;
                                             break;
                                         }
-                                        // A break here stops checking the remaining attributes, so
-                                        // the numeric comparison decides the result even when
-                                        // other checked attributes follow.
+                                        // A match goes on to check the remaining attributes; a
+                                        // mismatch ends the loop.
                                         if (numOrg == num) {
                                             bOK = true;
-                                            break;
+                                            continue;
                                         } else {
                                             bOK = false;
                                             break;
@@ -150,7 +153,7 @@ namespace Beaver.Forms.Generell {
                                         // Equality attributes keep bOK true only while every one
                                         // matches; the first mismatch ends the loop.
                                         bOK = true;
-                                        if (dataOrg[j].Equals(values[j])) {
+                                        if (object.Equals(dataOrg[j], values[j])) {
                                             continue;
                                         } else {
                                             bOK = false;
@@ -168,8 +171,10 @@ namespace Beaver.Forms.Generell {
                                         List<ParameterW> querschnitt = values[j] as List<ParameterW>;
                                         if (querschnittOrg == null || querschnitt == null) {
                                             bOK = false;
+                                            break;
                                         } else if ((querschnittOrg[0] == null && querschnittOrg[1] == null) || (querschnitt[0] == null && querschnitt[1] == null)) {
                                             bOK = false;
+                                            break;
                                         } else {
                                             double widOrg = 0, hiOrg = 0, wid = 0, hi = 0;
                                             if (querschnittOrg[0] != null) {

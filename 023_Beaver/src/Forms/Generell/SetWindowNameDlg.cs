@@ -499,12 +499,12 @@ internal class SetWindowNameDlg : BeaverBaseForm
     {
         try
         {
-            // Choosing a printer takes that printer's default page forced to landscape. After the
-            // settings are applied, the fitted scale is recomputed.
+            // Choosing a printer takes that printer's default page in the orientation chosen by the
+            // radio buttons. After the settings are applied, the fitted scale is recomputed.
             var p = new PrinterSettings();
             p.PrinterName = cboPrinters.SelectedItem.ToString();
             var pg = new PageSettings(p);
-            pg.Landscape = true;
+            pg.Landscape = radioQuer.Checked;
             SetPrintManagerSettings(p, pg);
         }
         catch (Exception ex)
@@ -678,9 +678,8 @@ internal class SetWindowNameDlg : BeaverBaseForm
 
     /// <summary>
     /// Proposes the next plan number as the highest existing number plus one, using the same menu
-    /// walk as EndOK. Numbers of open windows are parsed without a guard, so a non-numeric number
-    /// there throws out of Load. For closed views, parse failures are swallowed and that entry is
-    /// skipped.
+    /// walk as EndOK. A non-numeric number of an open window is skipped. For closed views, parse
+    /// failures are swallowed and that entry is skipped.
     /// </summary>
     private void SetWindowNameDlg_Load(object sender, EventArgs e)
     {
@@ -699,7 +698,8 @@ internal class SetWindowNameDlg : BeaverBaseForm
                 if (sViewNr == null || sViewNr == "") sViewNr = frm.Text.Split(':')[0].Trim();
                 if (frm.Text == s)
                 {
-                    planNr = Math.Max(planNr, int.Parse(sViewNr));
+                    if (int.TryParse(sViewNr, out var nr))
+                        planNr = Math.Max(planNr, nr);
                     bFound = true;
                     break;
                 }

@@ -347,7 +347,7 @@ namespace Beaver.Forms.Generell
                 double my    = 0.9 * m3;
                 // The inclined case also checks the tension term from the load component along the
                 // rafter (sin_an).
-                while( ( 0.5 * h_min * ( fm_d * M + my ) / Wy > kh * fm_k ) && //Sicherheit gegen Bruch
+                while( ( 0.5 * h_min * ( fm_d * M + my ) / Wy > kh * fm_k ) || //Sicherheit gegen Bruch
                        ( 0.5 * fm_d * _l.dValue * sin_an / ( _b.dValue * h_min ) > kh * ft_0_k ) )
                 {
                     h_min++;
@@ -389,6 +389,7 @@ namespace Beaver.Forms.Generell
                 Wy   = _b.dValue * Math.Pow( h_min, 3.0 ) / 12.0;
                 w1   = iner1 * ( fm_d1 + g * h_min ) / Wy;
                 w2 = iner1 * fm_d2 / Wy;
+                w3 = iner2 * 0.6 * fm_d3 / Wy;
             }
 
             _h.dValue  = h_min;

@@ -273,8 +273,8 @@ namespace Beaver.Forms.Generell
 			{
 				TextBoxX textBoxX = sender as TextBoxX;
 				// Counting runs against the tree, which still holds the old value until OK. So the
-				// count is above 1 only when two other rows already share the number. Where that
-				// happens, the old text is restored.
+				// edited row is not counted, and any match means another row already uses the
+				// number. Where that happens, the old text is restored.
 				if (textBoxX.Text == tbiOldVal)
 				{
 					return;
@@ -290,7 +290,7 @@ namespace Beaver.Forms.Generell
 						}
 					}
 				}
-				if (num > 1)
+				if (num > 0)
 				{
 					textBoxX.Text = tbiOldVal;
 					dlg.TopMost = false;
@@ -712,14 +712,15 @@ namespace Beaver.Forms.Generell
 					ChildViewBase childViewBase = form as ChildViewBase;
 					int validationID = childViewBase.GetValidationID();
 					// -1 from GetValidationID means the child has no linked ID, and it is left
-					// alone. Otherwise, a child whose ID is gone is either deleted from the tree,
-					// if it has a tree ID above 0, or closed.
+					// alone. Otherwise, a child whose ID is gone is deleted from the tree, if it
+					// has a tree ID above 0, and closed.
 					if (validationID != -1 && !IDExists(validationID))
 					{
 						if (childViewBase.mViewTreeID > 0)
 						{
-							mMdiParent.NcTree.BOUGH_Delete(validationID);
-							mMdiParent.comData.mClosedViewList.Remove(validationID);
+							mMdiParent.NcTree.BOUGH_Delete(childViewBase.mViewTreeID);
+							mMdiParent.comData.mClosedViewList.Remove(childViewBase.mViewTreeID);
+							childViewBase.Close();
 						}
 						else
 						{
@@ -1041,6 +1042,10 @@ namespace Beaver.Forms.Generell
 			// else it opens that view alone, maximized, and closes the dialog.
 			if (e.X >= viewSelectionTree.Columns[4].Bounds.X)
 			{
+				if (e.Node.Cells.Count < 5)
+				{
+					return;
+				}
 				string val = e.Node.Cells[4].Text;
 				string text = changePlanNum(val);
 				if (!string.IsNullOrEmpty(text))

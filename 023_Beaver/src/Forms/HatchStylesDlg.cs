@@ -167,7 +167,7 @@ namespace Beaver.Forms
 						{							
 							if(node.Attributes[0].InnerText == key)
 							{
-								((ListViewEx)listBox).Items.Add(key, fh.mName, -1);
+								((ListViewEx)listBox).Items.Add(key, fh.mName, 0);
 								((ListViewEx)listBox).Items[i].ForeColor		= Color.Red;
 								break;
 							}
@@ -266,7 +266,8 @@ namespace Beaver.Forms
 					// child 2.
 					root.RemoveChild(root.ChildNodes[((ListViewEx)listBox).SelectedIndices[0]-1]);
 					((ListViewEx)listBox).Items.RemoveAt(((ListViewEx)listBox).SelectedIndices[0]);
-					((ListViewEx)listBox).Items[((ListViewEx)listBox).FocusedItem.Index].Selected		= true;
+					if(((ListViewEx)listBox).FocusedItem != null)
+						((ListViewEx)listBox).Items[((ListViewEx)listBox).FocusedItem.Index].Selected		= true;
 				}
 				doc.Save(mFilePath);
 			}

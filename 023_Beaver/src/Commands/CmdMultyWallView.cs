@@ -256,7 +256,7 @@ namespace Beaver.Commands
 					}
 					childCeilingView2D.Text = childViewName2.WindowName;
 					childCeilingView2D.mViewNumber = childViewName2.ViewNumber;
-					childCeilingView2D.SetViewInfo(null, 82005, childViewName2.mViewInfo.viewCaption);
+					childCeilingView2D.SetViewInfo(null, 82011, childViewName2.mViewInfo.viewCaption);
 					Mdi.ShowDialogInMenu(childCeilingView2D.Text);
 					if (Mdi.cntChilds < 1)
 					{

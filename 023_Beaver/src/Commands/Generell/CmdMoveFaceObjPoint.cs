@@ -27,8 +27,8 @@ namespace Beaver.Commands.Generell
         private List<VecXYZ> mObjPoints;
         ~CmdMoveFaceObjPoint()
         {
-            // The point markers live in the shared collision collection, so it is cleared when the
-            // command is collected.
+            // The point markers live in the shared collision collection, so it is cleared when
+            // step one starts, not when the command is collected.
             eg.D3DModelCache.ClearCollisionObjs();
         }
         private int mSelFaceObjID = -1;
@@ -37,6 +37,7 @@ namespace Beaver.Commands.Generell
         internal CmdMoveFaceObjPoint(MDIParent parent, string cmdText) : base(parent)
         {
             mTextFunction = cmdText;
+            GC.SuppressFinalize(this);
             mTextStep1 = eg.StrMan.FindStringByKey("SelArea3d");
             mTextStep2 = "1. " + eg.StrMan.FindStringByKey("Pt-Sel");
             mTextStep3 = "2. " + eg.StrMan.FindStringByKey("Pt-Move");

@@ -72,7 +72,7 @@ namespace Beaver.Commands.Roofs
             {
 				if (sender == null || cmdArgs == null) return;
 				if (sender.IsBeingDragged) return;
-				if (mMouseButtonRigth) 
+				if (cmdArgs.mMouseButtonRigth) 
                 {
 					mStep--;
 					switch(mStep) 

@@ -54,7 +54,7 @@ namespace Beaver.Commands.Roofs
             {
 				if (sender == null || cmdArgs == null) return;
 				if (sender.IsBeingDragged) return;
-				if (mMouseButtonRigth) 
+				if (cmdArgs.mMouseButtonRigth) 
                 {
 					mStep--;
 					switch(mStep) 

@@ -95,10 +95,10 @@ namespace Beaver.Commands.Roofs
                 PolygonW mainSurface = mProjectTree.PLATE_GetPolygon(-1);
                 Matrix43W surfaceMat = mProjectTree.NODE_GetMatrix(surfaceID);
                 mainSurface.Trans(surfaceMat);
-                // The surface polygon is scaled by 0.001 per point, so its first three points
+                // The surface polygon is scaled by 0.01 per point, so its first three points
                 // define the cursor plane in metres. The polygon therefore needs at least three
                 // points.
-                mSurPlane = new EqPlane(new VecXYZ(mainSurface.Item(0)) * 0.001, new VecXYZ(mainSurface.Item(1)) * 0.001, new VecXYZ(mainSurface.Item(2)) * 0.001);
+                mSurPlane = new EqPlane(new VecXYZ(mainSurface.Item(0)) * 0.01, new VecXYZ(mainSurface.Item(1)) * 0.01, new VecXYZ(mainSurface.Item(2)) * 0.01);
                 mCurrentTreeID = surfaceID;
 
 

@@ -473,7 +473,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         // update solids
                         vldCount = tree.SOLID_CollectionCreate(id);
                         for (int jj = 0; jj < vldCount; jj++) {
-                            MBaseObj mBaseObj = BeaverDll.View3D.XModel.MBaseObj.CreateFromSolid(tree, 0);
+                            MBaseObj mBaseObj = BeaverDll.View3D.XModel.MBaseObj.CreateFromSolid(tree, jj);
                             if (mBaseObj == null) { continue; }
                             Mdi.view.AddTesselObj(mBaseObj);
                             if (jj == 0) { uObj.AddPartialTree(uTree, uRoot, id); }

@@ -687,7 +687,7 @@ namespace Beaver.Commands.Roofs.Rafter
                             int cnt = this.mProjectTree.SOLID_CollectionCreate(treeID);
                             for (int ii = 0; ii < cnt; ii++)
                             {
-                                MBaseObj mbase = MBaseObj.CreateFromSolid(mProjectTree, 0);
+                                MBaseObj mbase = MBaseObj.CreateFromSolid(mProjectTree, ii);
                                 if (mbase != null)
                                 {
                                     this.Mdi.view.AddTesselObj(mbase);

@@ -836,7 +836,7 @@ namespace Beaver.Commands.Roofs.Rafter
 
                         for (int i = 0; i < cnt; i++)
                         {
-                            MBaseObj obj = MBaseObj.CreateFromSolid(stru, 0);
+                            MBaseObj obj = MBaseObj.CreateFromSolid(stru, i);
 
                             if (obj != null)
                             {

@@ -498,17 +498,10 @@ namespace Beaver.Forms.Roof
     }
     private void doubleBoxToTheSparre_Leave( object sender, System.EventArgs e )
     {
-      // The box holds the count without partial rafters; one is added for each edge that is not
-      // fixed. For example, 10 typed with neither edge fixed stores 12.
+      // The box holds the whole count, fixed edge rafters included, and is stored as typed.
       if (doubleBoxToTheSparre.IsNotEqual( mParam.mCntBeams ))
       {
         mParam.mCntBeams = doubleBoxToTheSparre.dValue;
-
-        // Teillatte hinzufügen ?
-        if (!checkBoxFixStart.Checked)
-          mParam.mCntBeams = mParam.mCntBeams + 1;
-        if (!checkBoxFixEnd.Checked)
-          mParam.mCntBeams = mParam.mCntBeams + 1;
 
         ShowBeams();
       }
@@ -528,15 +521,12 @@ namespace Beaver.Forms.Roof
     {
       if (!mbFirstLoad && checkBoxFixStart.Checked != mParam.mFixStart)
       {
-        // The count rises by one when this edge becomes fixed, and by one more while the other
-        // edge is not fixed. mFixStart is updated afterwards, so the guard above compares against
-        // the old state.
+        // The count rises by one when this edge becomes fixed and falls by one when it is freed.
+        // mFixStart is updated afterwards, so the guard above compares against the old state.
         if (checkBoxFixStart.Checked)
           mParam.mCntBeams = mParam.mCntBeams + 1;
-
-        // init TeilLatte bei !bUseFixStart
-        if (!checkBoxFixEnd.Checked)
-          mParam.mCntBeams = mParam.mCntBeams + 1;
+        else
+          mParam.mCntBeams = mParam.mCntBeams - 1;
 
         mParam.mFixStart = checkBoxFixStart.Checked;
         ShowBeams();
@@ -547,14 +537,11 @@ namespace Beaver.Forms.Roof
     {
       if (!mbFirstLoad && checkBoxFixEnd.Checked != mParam.mFixEnd)
       {
-        // The count rises by one when this edge becomes fixed, and by one more while the start
-        // edge is not fixed.
+        // The count rises by one when this edge becomes fixed and falls by one when it is freed.
         if (checkBoxFixEnd.Checked)
           mParam.mCntBeams = mParam.mCntBeams + 1;
-
-        // init TeilLatte bei !bUseFixStart
-        if (!checkBoxFixStart.Checked)
-          mParam.mCntBeams = mParam.mCntBeams + 1;
+        else
+          mParam.mCntBeams = mParam.mCntBeams - 1;
 
         mParam.mFixEnd = checkBoxFixEnd.Checked;
         ShowBeams();

@@ -246,5 +246,35 @@ namespace Beaver.Tests
             Assert.Equal(3, p.UndoList.Count);
             mdi.Close();
         }
+
+        // Opening a project copies the data of its ProjInfo.para into the project tree: the
+        // builder, planner and contractor come back from the tree with the project name.
+        [Fact]
+        public void ProjectInfoIsCopiedIntoTheTreeWhole()
+        {
+            Beaver.Forms.Defaults.ProjectDataDlgParam data = new Beaver.Forms.Defaults.ProjectDataDlgParam { mProName = "Haus", mBauName = "Muster", mPlanOrt = "Ulm", mTragNName = "Eva", mbShowNextProject = true };
+            NCTreeStructW tree = new NCTreeStructW(true);
+            Assert.True(Beaver.Forms.Defaults.ProjectDataDlgParam.ProjectDataToTree(data, tree));
+            Beaver.Forms.Defaults.ProjectDataDlgParam read = Beaver.Forms.Defaults.ProjectDataDlgParam.ProjectDataFromTree(tree);
+            Assert.Equal(new[] { "Haus", "Muster", "Ulm", "Eva" }, new[] { read.mProName, read.mBauName, read.mPlanOrt, read.mTragNName });
+            Assert.True(read.mbShowNextProject);
+        }
+
+        // job "Floor plate from element planes": a click with no element picked, then a height,
+        // gives no plate; the command goes back to picking the planes
+        [Fact]
+        public void FloorPlateWithNoPlanePickedGoesBackToPicking()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            ChildViewBase view = (ChildViewBase)mdi.ActiveChild;
+            var cmd = new Beaver.Commands.CmdCreateFloorPlate(mdi);
+            cmd.OnCmdComeBack(view, cmd);
+            Assert.Equal(2, cmd.step);
+            cmd.mSelPoint1 = new VecXYZ(0, 0, 1);
+            cmd.OnCmdComeBack(view, cmd);
+            Assert.Equal(1, cmd.step);
+            mdi.Close();
+        }
     }
 }

@@ -1,8 +1,10 @@
 using System.Linq;
+using System.Threading.Tasks;
 using Beaver.Commands.Roofs.Rafter;
 using Beaver.Common;
 using Beaver.Common.Roof;
 using Beaver.Forms.Defaults;
+using Beaver.Forms.Roof;
 using BeaverDll.View3D;
 using MCppLink;
 using MCppRoof;
@@ -46,6 +48,50 @@ namespace Beaver.Tests
                 Assert.Equal(-50, tree.NODE_GetMatrix(r).Get42(), 6);
                 Assert.Equal(450, tree.NODE_ParameterGet(r, "LX").dVal, 6);
             }
+        }
+
+        // The fixed-field dialog previews the field again on every switch of the parts and every
+        // edit: a field of 4 rafters with both ends free keeps its 4 rafters each time
+        [Fact]
+        public void FixedFieldKeepsItsCountWhenPreviewedAgain()
+        {
+            NCTreeStructW tree = new NCTreeStructW(true);
+            PolygonW poly = new PolygonW();
+            poly.Add(new PolyPointW(0, -50, 0));
+            poly.Add(new PolyPointW(600, -50, 0));
+            poly.Add(new PolyPointW(600, 400, 0));
+            poly.Add(new PolyPointW(0, 400, 0));
+            RoofSurface sur = TreeCNC.GetPlatePolygon87(tree, tree.PLATE_Create("Dachflaeche", poly, 80400, null));
+
+            RafterFixFieldsParam param = new RafterFixFieldsParam { mStartPosCM = 100, mEndPosCM = 500, AxisMeasure = 80, mBeamWidth = 8, mFixStart = false, mFixEnd = false, mSetParts = eParts.Middle, mCntBeams = 4 };
+            CmdHowRafterBase.Place_RunningBeams(new D3DSolidModel(), param, sur, false);
+            Assert.Equal(4, param.mAxisCol.Count);
+            CmdHowRafterBase.Place_RunningBeams(new D3DSolidModel(), param, sur, false);
+            Assert.Equal(4, param.mAxisCol.Count);
+        }
+
+        // job "Rafter doubling" along the reference line: on a roof side that has no rafters yet
+        // nothing is placed, and the command returns
+        [Fact]
+        public void RafterDoublingOnASideWithoutRaftersReturns()
+        {
+            NCTreeStructW tree = new NCTreeStructW(true);
+            int refline = tree.NODE_CreateLogicalClient(0, "Bezugslinie", new Matrix43W());
+            tree.NODE_SetAsCurrent(refline);
+            tree.NODE_SetMachineNumber(80121);
+            tree.NODE_AttribSet("LX", "600", false);
+            int crease = tree.NODE_CreateLogicalClient(refline, "Dachseite", new Matrix43W());
+            tree.NODE_SetAsCurrent(crease);
+            tree.NODE_SetMachineNumber(80004);
+            PolygonW poly = new PolygonW();
+            poly.Add(new PolyPointW(0, 0, 0));
+            poly.Add(new PolyPointW(600, 0, 0));
+            poly.Add(new PolyPointW(600, 400, 0));
+            poly.Add(new PolyPointW(0, 400, 0));
+            int surID = tree.PLATE_Create("Dachflaeche", poly, 80400, null);
+
+            Task place = Task.Run(() => new CmdHowInsertRafterDouble(tree).PlaceComponents(surID, new InsertRafterDoublerDef(true)));
+            Assert.True(place.Wait(10000));
         }
     }
 }

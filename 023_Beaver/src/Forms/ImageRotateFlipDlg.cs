@@ -8,6 +8,7 @@ namespace Beaver.Forms
         #region Member vars
         ChildViewBase2D mView = null;
         BeaverDll.View2D.Image2D mImage = null;
+        bool mPreviewBuilt = false;
         #endregion
 
         #region Dllg. functions
@@ -97,6 +98,7 @@ namespace Beaver.Forms
                 // 0.
                 this.mView.mGraphics.theRunningObjs.Clear();
                 this.mView.mGraphics.theRunningObjs.Add(newImage);
+                this.mPreviewBuilt = true;
 
                 this.mView.RefreshRunnings();
             }
@@ -123,6 +125,7 @@ namespace Beaver.Forms
 
                     this.mView.mGraphics.theRunningObjs.Clear();
                     this.mView.mGraphics.theRunningObjs.Add(newImage);
+                    this.mPreviewBuilt = true;
 
                     this.mView.RefreshRunnings();
                 }
@@ -139,6 +142,8 @@ namespace Beaver.Forms
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            if (!this.mPreviewBuilt)
+                nudRotate_Click(sender, e);
             BeaverDll.View2D.Image2D theImage =
                 (BeaverDll.View2D.Image2D)(this.mView.graphics2D.theRunningObjs[0]);
 

@@ -416,7 +416,7 @@ namespace Beaver.Forms
                         ppp.mCompoID = cRSD.mRoofPartialID;
                         ppp.mCutOrg = cRSD.mOrigin;
                         ppp.mCutDepth = cRSD.mdDepth;
-                        ppp.mComFilter = cRSD.mDisplayFilter;
+                        ppp.mComFilter = cRSD.mDisplayFilter.Clone();
                         if (cRSD.mOrigin == null)
                         {
                             ppp.mCompoIDs = new List<int>();
@@ -508,11 +508,11 @@ namespace Beaver.Forms
                         {
                             if (viewIndex == 1)
                             {
-                                ppp.mComFilter = cDS.mLayerFilter;
+                                ppp.mComFilter = cDS.mLayerFilter.Clone();
                             }
                             else
                             {
-                                ppp.mComFilter = cDS.mSideViewFilter;
+                                ppp.mComFilter = cDS.mSideViewFilter.Clone();
                             }
                             int iSCount = cDS.mValidIDs.GetCount();
                             ppp.mCompoIDs = new List<int>(iSCount);

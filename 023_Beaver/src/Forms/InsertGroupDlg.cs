@@ -646,9 +646,10 @@ namespace Beaver.Forms
 		/// </summary>
 		private void lwFilesAndFolders_Click(object sender, System.EventArgs e)
 		{
-			// SelectedItems[0] is used without a count check; a click that leaves no item selected
-			// throws here.
+			// A click that leaves no item selected does nothing.
 			ListView tempList = (ListView)sender;
+			if (tempList.SelectedItems.Count == 0)
+				return;
 			string path = tempList.SelectedItems[0].Tag.ToString();
 			if (tempList.SelectedItems[0].ImageIndex != 0)
 			{

@@ -722,12 +722,13 @@ namespace Beaver.Forms
                                     if (bCross)
                                     {
                                         // In a right-angled cross the first lap is shifted along X
-                                        // by the side lap depth that lies on its side. Reference
-                                        // pages 1 and 2 take depth 3, pages 3 and 4 take depth 4.
+                                        // by the depth of the checked side lap that lies on its side.
+                                        // Reference pages 1 and 2 take depth 3, pages 3 and 4 take
+                                        // depth 4.
                                         if (par2.lPage < 3)
-                                            par1.dX -= dbDepth3.dValue;
+                                            par1.dX -= chbLapJoint3.Checked ? dbDepth3.dValue : 0.0;
                                         else
-                                            par1.dX -= dbDepth4.dValue;
+                                            par1.dX -= chbLapJoint4.Checked ? dbDepth4.dValue : 0.0;
                                     }
 
                                     // Schräges Überblatten
@@ -744,7 +745,7 @@ namespace Beaver.Forms
                                         // The side laps take material from the length of the main
                                         // lap. For example, length 200, depth3 20, depth4 15 and
                                         // enlargement 5 give L = 170.
-                                        TBuffer().CNC_UnitSetParameter("L", par1.dLapJointLen - dbDepth3.dValue - dbDepth4.dValue + enlargement);
+                                        TBuffer().CNC_UnitSetParameter("L", par1.dLapJointLen - (bCross && chbLapJoint3.Checked ? dbDepth3.dValue : 0.0) - (bCross && chbLapJoint4.Checked ? dbDepth4.dValue : 0.0) + enlargement);
                                         TBuffer().CNC_UnitSetParameter("B", par1.dPageWidth);
                                         TBuffer().CNC_UnitSetParameter("T", par1.dZ);
                                         TBuffer().CNC_UnitSetParameter("Wi", par1.dAngle);
@@ -1039,8 +1040,8 @@ namespace Beaver.Forms
 				// Vorgaben übernehmen
                 doubleBoxDepth1.dValue            = mdDepth1 = mDefaults.mdDepth1;
                 doubleBoxDepth2.dValue            = mdDepth2 = mDefaults.mdDepth2;
-                dbDepthStep.dValue                = mDepth3 = mDefaults.mdDepthStep;
-                dbDepthCone.dValue                = mDepth4 = mDefaults.mdDepthCone;
+                dbDepthStep.dValue                = mDefaults.mdDepthStep;
+                dbDepthCone.dValue                = mDefaults.mdDepthCone;
                 dbCutLength.dValue                = mDefaults.mdCutLength;
                 dbEnlargement.dValue              = mDefaults.mdEnlargement;
                 doubleBoxBoreDiameter.dValue      = mdBoreDiameter = mDefaults.mdBoreDiameter;
@@ -1303,13 +1304,13 @@ namespace Beaver.Forms
 
                 depth = dbCutLength.dValue;
                 // These two cases mirror each other. dAngle2's sign chooses which corner is cut
-                // back by mDepth4 and where the cut-length point is inserted. Typ values mark the
-                // edges for CNC_Loch_Polygonal.
+                // back by the cone depth and where the cut-length point is inserted. Typ values
+                // mark the edges for CNC_Loch_Polygonal.
                 if (par1.dAngle > 90 && par1.lLeft == 1 || par1.dAngle < 90 && par1.lLeft == 0)
                 {
                     if (par1.dAngle2 < 0)
                     {
-                        poly.Item(0).X += mDepth4 / Math.Sin(alpha);
+                        poly.Item(0).X += dbDepthCone.dValue / Math.Sin(alpha);
                         poly.Item(0).Typ = 2.0;
                         poly.Item(1).Typ = 3.0;
                         if (depth != 0)
@@ -1325,7 +1326,7 @@ namespace Beaver.Forms
                     }
                     else
                     {
-                        poly.Item(2).X -= mDepth4 / Math.Sin(alpha);
+                        poly.Item(2).X -= dbDepthCone.dValue / Math.Sin(alpha);
                         poly.Item(0).Typ = 0.0;
                         poly.Item(1).Typ = 5.0;
 
@@ -1343,7 +1344,7 @@ namespace Beaver.Forms
                 {
                     if (par1.dAngle2 < 0)
                     {
-                        poly.Item(1).X -= mDepth4 / Math.Sin(alpha);
+                        poly.Item(1).X -= dbDepthCone.dValue / Math.Sin(alpha);
                         poly.Item(0).Typ = 2.0;
                         poly.Item(1).Typ = 5.0;
                         if (depth != 0)
@@ -1357,7 +1358,7 @@ namespace Beaver.Forms
                     }
                     else
                     {
-                        poly.Item(3).X += mDepth4 / Math.Sin(alpha);
+                        poly.Item(3).X += dbDepthCone.dValue / Math.Sin(alpha);
                         poly.Item(0).Typ = 0.0;
                         poly.Item(1).Typ = 3.0;
                         if (depth != 0)
@@ -1462,18 +1463,18 @@ namespace Beaver.Forms
         // Tiefe schräges Überblatten
         private void dbDepthStep_Leave(object sender, System.EventArgs e)
         {
-            if (Math.Abs(dbDepthStep.dValue - mDepth3) > 0.01)
+            if (Math.Abs(dbDepthStep.dValue - mDefaults.mdDepthStep) > 0.01)
             {
-                mDepth3              = dbDepthStep.dValue;
+                mDefaults.mdDepthStep = dbDepthStep.dValue;
                 InvalidateBuffer();
             }
         }
         // Tiefe Schwalbenschwanz
         private void dbDepthCone_Leave(object sender, System.EventArgs e)
         {
-            if (Math.Abs(dbDepthCone.dValue - mDepth4) > 0.01)
+            if (Math.Abs(dbDepthCone.dValue - mDefaults.mdDepthCone) > 0.01)
             {
-                mDepth4              = dbDepthCone.dValue;
+                mDefaults.mdDepthCone = dbDepthCone.dValue;
                 InvalidateBuffer();
             }
         }

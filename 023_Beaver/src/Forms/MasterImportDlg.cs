@@ -241,9 +241,11 @@ namespace Beaver.Forms
 					if (ncTree.NODE_ClientSetAsCurrent(i) > 0)
 					{
 						string sName = ncTree.NODE_GetName();
-						// Each added storey becomes selected, so the last child ends up selected
-						// and each selection fires SetCurrentStorey.
-						comboBoxStorey.SelectedIndex = comboBoxStorey.Items.Add(ncTree.NODE_GetName());
+						// Only the entry of the current storey becomes selected; the selection
+						// fires SetCurrentStorey with its index.
+						int nIdx = comboBoxStorey.Items.Add(sName);
+						if (ncTree.NODE_GetCurrentID() == mProject.CurrentStoreyID)
+							comboBoxStorey.SelectedIndex = nIdx;
 					}
 				}
 			}

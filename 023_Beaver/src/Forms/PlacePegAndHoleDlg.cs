@@ -21,7 +21,7 @@ namespace Beaver.Forms
 	/// </summary>
 	public class PlacePegAndHoleDlg : ComponentPreviewBaseDlg
 	{
-		Beaver.Forms.Defaults.PlacePegAndHoleDlg mDefaults;
+		Beaver.Forms.Defaults.PlacePegAndHoleDlg mDefaults = new Beaver.Forms.Defaults.PlacePegAndHoleDlg();
 		// the target
 		private int mTargetID = -1;
 		// the target's plane
@@ -219,8 +219,7 @@ namespace Beaver.Forms
 		/// <summary>
 		/// Loads the defaults XML and pushes each value into both the field and its edit box, so
 		/// they start in sync. If the file is missing or unreadable, the error is logged and the
-		/// fields keep their earlier values. In that case mDefaults can stay null, and later
-		/// handlers dereference it.
+		/// fields keep their earlier values. In that case mDefaults keeps the built-in defaults.
 		/// </summary>
 		protected override void FromStandard()
 		{

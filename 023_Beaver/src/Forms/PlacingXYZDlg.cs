@@ -30,6 +30,10 @@ namespace Beaver.Forms
         /// Kommando, von dem aus diese Dialogbox aufgerufen wurde
         /// </summary>
         CmdHowBase mParentCmd;
+        /// <summary>
+        /// False when the caller locked the Z box
+        /// </summary>
+        bool mEnableZ = true;
 
         public PlacingXYZDlg(CmdHowBase parentCmd, eXYZDlgTyp typ)
         {
@@ -53,6 +57,7 @@ namespace Beaver.Forms
 
             // Only the Z box is switched; a disabled Z box still contributes its current value to
             // the offset.
+            mEnableZ = enableZ;
             this.doubleBoxDistanceZ.Enabled = enableZ;
         }
 
@@ -415,7 +420,8 @@ namespace Beaver.Forms
 
             // Exactly one input mode is editable: the three axis boxes, or the single distance
             // box.
-            this.doubleBoxDistanceX.Enabled = this.doubleBoxDistanceY.Enabled = this.doubleBoxDistanceZ.Enabled = !chbDistance.Checked;
+            this.doubleBoxDistanceX.Enabled = this.doubleBoxDistanceY.Enabled = !chbDistance.Checked;
+            this.doubleBoxDistanceZ.Enabled = !chbDistance.Checked && mEnableZ;
             this.dbDistance.Enabled = chbDistance.Checked;
         }
 

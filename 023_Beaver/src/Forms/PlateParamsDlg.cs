@@ -246,12 +246,13 @@ namespace Beaver.Forms
         }
 
         /// <summary>
-        /// Shared handler for all type radio buttons (and chbRecess). The first checked button in
+        /// Shared handler for all type radio buttons (chbRecess is ignored). The first checked button in
         /// this order wins; if none is checked the type becomes blank and the thickness is reset to
         /// 0 and locked.
         /// </summary>
         private void chbPlateType_CheckedChanged(object sender, EventArgs e)
         {
+            if (sender == this.chbRecess) return;
             if (this.chbTypeUni.Checked) mTypeNumber = MatDefinition.cMatGipsfaser;
             else if (chbTypeRoom.Checked) mTypeNumber = MatDefinition.cMatHokuActiva;
             else if (this.chbTypeWood.Checked) mTypeNumber = MatDefinition.cMatHolzSpanplatte;

@@ -271,7 +271,7 @@ namespace Beaver.Forms
         private string ReplaceMathValues(string values)
         {
             string tmp = values;
-            foreach (KeyValuePair<string, int> entry in mMeasures)
+            foreach (KeyValuePair<string, int> entry in mMeasures.OrderByDescending(measure => measure.Key.Length))
             {
                 tmp = tmp.Replace(entry.Key, entry.Value.ToString() ?? "");
             }
@@ -283,7 +283,7 @@ namespace Beaver.Forms
         /// example, "M1/2" with M1 = 600 becomes "600/2", which gives 300.
         /// </summary>
         private double CalculatePointValue(string pointValue) =>
-            (int)new DataTable().Compute(ReplaceMathValues(pointValue), "");
+            Convert.ToDouble(new DataTable().Compute(ReplaceMathValues(pointValue), ""));
         #endregion Calculations
         #region Points
         /// <summary>

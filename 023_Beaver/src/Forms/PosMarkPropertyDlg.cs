@@ -75,13 +75,15 @@ namespace Beaver.Forms
                 {
                     // A change in either the flag or the text sets mNeedRepaint, so callers can
                     // skip redrawing when nothing differs.
-                    if (item.showExtraText != this.cbShowExtratext.Enabled ||
+                    if (item.showExtraText != this.cbShowExtratext.Checked ||
                         item.extraText != this.txtExtratext.Text)
                     {
                         mNeedRepaint = true;
                     }
 
-                    item.extraText = this.txtExtratext.Text;
+                    // The flag has no setter: the mark shows its extra text whenever one is set,
+                    // so an unchecked box clears the text.
+                    item.extraText = this.cbShowExtratext.Checked ? this.txtExtratext.Text : null;
                 }
             }
             return true;

@@ -63,7 +63,7 @@ namespace Beaver.Forms
 		{
 			get
 			{
-				if (this.comboInstalledPrinters.Items.Count > 0) { return this.comboInstalledPrinters.Items[comboInstalledPrinters.SelectedIndex].ToString(); }
+				if (this.comboInstalledPrinters.Items.Count > 0 && comboInstalledPrinters.SelectedIndex >= 0) { return this.comboInstalledPrinters.Items[comboInstalledPrinters.SelectedIndex].ToString(); }
 				return "";
 			}
 		}

@@ -938,11 +938,9 @@ namespace Beaver.Forms
 
 	{
 
-      // Parameters are read from the node made current here. If that fails the dialog stays at the
-      // designer defaults.
-      if (!mMdiParent.NcTree.NODE_SetAsCurrent(0))
-
-        return;
+      // Parameters are read from the node made current here. If that fails they come from the
+      // current node, which is also the node EndOK compares and writes against.
+      mMdiParent.NcTree.NODE_SetAsCurrent(0);
 
       doubleBoxDSize.dValue = mMdiParent.NcTree.NODE_ParameterGet(-1, "DSIZE");
       chbSWJointDetailed.Checked = !(mMdiParent.NcTree.NODE_ParameterGet(-1, "Round") == 0);

@@ -3129,11 +3129,13 @@ namespace Beaver.Forms
             // for plain line points below.
             polygonW.Add(new PolyPointW(p1.X, p1.Y, 0.0, 2147483647.0));
             VecXY vecXy;
+            bool found;
             // Walk the chain. Each pass finds one segment touching the current point, steps to its
-            // other end, and removes it. If no segment touches the point, the list never empties
-            // and this loop does not end, so the contour must be connected from the marker.
+            // other end, and removes it. If no segment touches the point, the walk stops and the
+            // polygon holds only the part connected from the marker.
             do
             {
+                found = false;
                 foreach (VecXY[] vecXyArray in vecXyList)
                 {
                     if (p1.CompareLocation(vecXyArray[0]))
@@ -3181,10 +3183,11 @@ namespace Beaver.Forms
                     }
                     vecXyList.Remove(vecXyArray);
                     objs.RemoveAt(index);
+                    found = true;
                     break;
                 }
             }
-            while (vecXyList.Count != 0);
+            while (found && vecXyList.Count != 0);
             return polygonW;
         }
 

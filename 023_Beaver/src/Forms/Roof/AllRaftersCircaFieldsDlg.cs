@@ -804,11 +804,11 @@ namespace Beaver.Forms.Roof
                     var nOpp = ProjectTree().BOUGH_GetTreeIDArray(parRefI, 80202, 80202);
                     bool isAdd = true;
                     // Rafters are added as new nodes unless the crease already holds a rafter node
-                    // whose crease parent is a different node. In that case the existing node is
+                    // whose crease parent is this crease. In that case the existing node is
                     // replaced in place and recorded as a replace undo step.
                     if (nOpp.Count != 0)
                     {
-                        if (ProjectTree().NODE_FindParent(nOpp.ItemVal(0), 80004) != parRefI)
+                        if (ProjectTree().NODE_FindParent(nOpp.ItemVal(0), 80004) == parRefI)
                         {
                             isAdd = false;
                         }

@@ -364,7 +364,8 @@ namespace Beaver.Forms.Roof
                     internDist = SecondRay.Dir.Length();
 
                 // count of steps wie many analysising points
-                int mCountSeperations = (int)(internDist / dbSegment.dValue);
+                int mCountSeperations = dbSegment.dValue > 0 ? (int)(internDist / dbSegment.dValue) : 1;
+                if (mCountSeperations < 1) mCountSeperations = 1;
 
                 // internal width
                 double FirstInternDist = FirstRay.Dir.Length() / mCountSeperations;

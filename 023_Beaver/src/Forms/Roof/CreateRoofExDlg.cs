@@ -415,7 +415,8 @@ namespace Beaver.Forms.Roof
 									EqRay xAxis = new Matrix43(sectionMatrix).GetXAxis(attibuteDouble);
 									string wallName = Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall.WallName;
 									IHrbWall defaultWall = Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall;
-									double wallHight = defaultWall.WallHight;
+									double defaultHight = defaultWall.WallHight;
+									double wallHight = defaultHight;
 									// A flag of true means the wall is fitted to the roof surfaces
 									// later. This happens when no purlin height is found, or when
 									// the height is below 0.5, in which case it is first created
@@ -447,8 +448,9 @@ namespace Beaver.Forms.Roof
 									defaultWall.NewStartAndEndPoint(org.X, org.Y, 0.0, newP.X, newP.Y, 0.0);
 									this.mMdiParent.PlugInMan.CreateHRBWall(defaultWall, tree, value, null, null, null, false, false);
 									// The shared default wall is reused for every wall, so its
-									// name is restored after each creation.
+									// name and height are restored after each creation.
 									Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall.WallName = wallName;
+									Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall.WallHight = defaultHight;
 								}
 							}
 						}

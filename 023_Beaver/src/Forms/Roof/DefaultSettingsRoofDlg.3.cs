@@ -32,11 +32,10 @@ namespace Beaver.Forms.Roof
 			{
 				
 				cbUseRafter.Checked = stringToBool(mDataRafter[10].ToString());
-				// double.Parse uses the current culture. After '.' is swapped for ',', a value
-				// such as "12.5" becomes "12,5" and parses as 12.5 only where the decimal
-				// separator is a comma.
-				dIRafterHeigth.dValue = (double.Parse(mDataRafter[0].ToString().Replace('.', ',')));
-				dIRafterThick.dValue = (double.Parse(mDataRafter[1].ToString().Replace('.', ',')));
+				// Numbers are read with the invariant culture after ',' is swapped for '.', so
+				// "12.5" and "12,5" both give 12.5 whatever the current culture.
+				dIRafterHeigth.dValue = (double.Parse(mDataRafter[0].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIRafterThick.dValue = (double.Parse(mDataRafter[1].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				// Index 2 is a choice code. "0" checks the vertical option and "1" checks the
 				// halving option. Any other value leaves both unchecked.
 				if (mDataRafter[2].ToString() == "0")
@@ -55,7 +54,7 @@ namespace Beaver.Forms.Roof
 				{
 					cbRafterRidgePurlinBlattung.Checked = false;
 				}
-				dIRafterRidgePurlinRueck.dValue = (double.Parse(mDataRafter[3].ToString().Replace('.', ',')));
+				dIRafterRidgePurlinRueck.dValue = (double.Parse(mDataRafter[3].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				if (mDataRafter[11].ToString() == "0")
 				{
 					cbRafterRidgePurlinAusLeft.Checked = true;
@@ -73,7 +72,7 @@ namespace Beaver.Forms.Roof
 					cbRafterRidgePurlinAusRigth.Checked = false;
 				}
 				cbRafterRidgePurlinBoring.Checked = stringToBool(mDataRafter[12].ToString());
-				dIRafterRidgePurlinBoring.dValue = (double.Parse(mDataRafter[13].ToString().Replace('.', ',')));
+				dIRafterRidgePurlinBoring.dValue = (double.Parse(mDataRafter[13].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				
 				// Index 4 is a choice code: "0" square, "1" vertical, "2" horizontal, "3" corner,
 				// "4" profile. The tests are mutually exclusive, so their order does not matter.
@@ -118,7 +117,7 @@ namespace Beaver.Forms.Roof
 				{
 					cbRafterTraufeCorner.Checked = false;
 				}		
-				dIRafterTraufeCorner.dValue = (double.Parse(mDataRafter[5].ToString().Replace('.', ',')));
+				dIRafterTraufeCorner.dValue = (double.Parse(mDataRafter[5].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				cbRafterTraufeTwoSection.Checked = stringToBool(mDataRafter[6].ToString());
 				if (mDataRafter[7].ToString() == "0")
 				{
@@ -136,8 +135,8 @@ namespace Beaver.Forms.Roof
 				{
 					cbRafterTraufeTwoSectionCorner.Checked = false;
 				}		
-				dIRafterTraufeTwoSectionCorner.dValue = (double.Parse(mDataRafter[8].ToString().Replace('.', ',')));
-				dIRafterTraufeTwoSectionAbStirn.dValue = (double.Parse(mDataRafter[9].ToString().Replace('.', ',')));
+				dIRafterTraufeTwoSectionCorner.dValue = (double.Parse(mDataRafter[8].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIRafterTraufeTwoSectionAbStirn.dValue = (double.Parse(mDataRafter[9].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				// Index 14 is optional. Shorter stored lists keep the current mHeadProfRafter
 				// instead of failing.
 				if(mDataRafter.Count >= 15)
@@ -145,7 +144,7 @@ namespace Beaver.Forms.Roof
 
 
 				//Pfette
-				dIRafterTraufeAufh.dValue = (double.Parse(mDataInfPurlin[3].ToString().Replace('.', ',')));
+				dIRafterTraufeAufh.dValue = (double.Parse(mDataInfPurlin[3].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 
 
 				//Lattenwerk seit 1.10.2014
@@ -177,14 +176,14 @@ namespace Beaver.Forms.Roof
 				{
 					rbBattensEaves3.Checked = false;
 				}				
-				dIBattensParamsDist.dValue = (double.Parse(mDataBattens[1].ToString().Replace('.', ',')));
-				dIBattensParamsFirstDist.dValue = (double.Parse(mDataBattens[3].ToString().Replace('.', ',')));
-				dIBattensParamsLastDist.dValue = (double.Parse(mDataBattens[4].ToString().Replace('.', ',')));
-				dIBattensParamsRidgePurlinDist.dValue = (double.Parse(mDataBattens[5].ToString().Replace('.', ',')));
-				dIBattensParamsRoof.dValue = (double.Parse(mDataBattens[6].ToString().Replace('.', ',')));
-				dIBattensParamsVers.dValue = (double.Parse(mDataBattens[11].ToString().Replace('.', ',')));			
-				dIBattensCrossSectionWidth.dValue = (double.Parse(mDataBattens[7].ToString().Replace('.', ',')));
-				dIBattensCrossSectionThick.dValue = (double.Parse(mDataBattens[8].ToString().Replace('.', ',')));
+				dIBattensParamsDist.dValue = (double.Parse(mDataBattens[1].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIBattensParamsFirstDist.dValue = (double.Parse(mDataBattens[3].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIBattensParamsLastDist.dValue = (double.Parse(mDataBattens[4].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIBattensParamsRidgePurlinDist.dValue = (double.Parse(mDataBattens[5].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIBattensParamsRoof.dValue = (double.Parse(mDataBattens[6].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIBattensParamsVers.dValue = (double.Parse(mDataBattens[11].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));			
+				dIBattensCrossSectionWidth.dValue = (double.Parse(mDataBattens[7].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIBattensCrossSectionThick.dValue = (double.Parse(mDataBattens[8].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				if (mDataBattens[9].ToString() == "0")
 				{
 					cbBattensLocationFlat.Checked = true;
@@ -224,36 +223,36 @@ namespace Beaver.Forms.Roof
 				rbLastBattenFix.Checked = (mDataBattens[28] as string) == "1";
 				
 				//Dacheindeckung
-				dIRoofRoofCladdingThick.dValue = (double.Parse(mDataBattens[12].ToString().Replace('.', ',')));
-				dIRoofRoofCladdingDist.dValue = (double.Parse(mDataBattens[17].ToString().Replace('.', ',')));
-				dIRoofRoofCladdingWidth.dValue = (double.Parse(mDataBattens[22].ToString().Replace('.', ',')));
+				dIRoofRoofCladdingThick.dValue = (double.Parse(mDataBattens[12].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIRoofRoofCladdingDist.dValue = (double.Parse(mDataBattens[17].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIRoofRoofCladdingWidth.dValue = (double.Parse(mDataBattens[22].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				// The create flag is derived from the thickness, not stored. For example, 0 leaves
 				// it unchecked and 0.5 checks it. The 0.0001 threshold absorbs rounding noise
 				// around zero.
 				cbRoofCreateRoofCladding.Checked = dIRoofRoofCladdingThick.dValue > 0.0001;
 
 				//Dacheindeckung
-				dIRoofCladdingThick.dValue = (double.Parse(mDataBattens[14].ToString().Replace('.', ',')));								
-				dIRoofCladdingDist.dValue = (double.Parse(mDataBattens[19].ToString().Replace('.', ',')));				
+				dIRoofCladdingThick.dValue = (double.Parse(mDataBattens[14].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));								
+				dIRoofCladdingDist.dValue = (double.Parse(mDataBattens[19].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));				
 				// Same rule as for the roof cladding: the layer counts as present only when its
 				// thickness exceeds 0.0001.
 				cbRoofCreate.Checked = dIRoofCladdingThick.dValue > 0.0001;
 
 				//Ziegel
-				dIRoofSurfaceThick.dValue = (double.Parse(mDataBattens[16].ToString().Replace('.', ',')));
+				dIRoofSurfaceThick.dValue = (double.Parse(mDataBattens[16].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 
 				//Unterspannbahn
-				dIRoofIsulationThick.dValue = (double.Parse(mDataBattens[13].ToString().Replace('.', ',')));
-				dIRoofIsulationDist.dValue = (double.Parse(mDataBattens[18].ToString().Replace('.', ',')));
+				dIRoofIsulationThick.dValue = (double.Parse(mDataBattens[13].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIRoofIsulationDist.dValue = (double.Parse(mDataBattens[18].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				// The insulation create flag follows its thickness with the same 0.0001 threshold.
 				cbRoofCreateIsulation.Checked = dIRoofIsulationThick.dValue > 0.0001;
 
 				//Blech und Konterlattung
-				dIRoofSubBattenThick.dValue = (double.Parse(mDataBattens[15].ToString().Replace('.', ',')));
-				dIRoofSubBattenDist.dValue = (double.Parse(mDataBattens[20].ToString().Replace('.', ',')));
-				dIRoofSubBattenWidth.dValue =(double.Parse(mDataBattens[24].ToString().Replace('.', ',')));
-				dlRoofCoverWidth.dValue = (double.Parse(mDataBattens[23].ToString().Replace('.', ',')));
-			    dbSightRoofCladThick.dValue = (double.Parse(mDataBattens[29].ToString().Replace('.', ',')));
+				dIRoofSubBattenThick.dValue = (double.Parse(mDataBattens[15].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIRoofSubBattenDist.dValue = (double.Parse(mDataBattens[20].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIRoofSubBattenWidth.dValue =(double.Parse(mDataBattens[24].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dlRoofCoverWidth.dValue = (double.Parse(mDataBattens[23].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+			    dbSightRoofCladThick.dValue = (double.Parse(mDataBattens[29].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				
 				//Dachbinder
 				var selectCur = false;
@@ -281,17 +280,17 @@ namespace Beaver.Forms.Roof
 
                 //Ortgangbohle
                 cbUseEavesBohle.Checked = stringToBool(mDataEavesBoard[4].ToString());
-				dIEavesBohleDimensionWidth.dValue = (double.Parse(mDataEavesBoard[0].ToString().Replace('.', ',')));
-				dIEavesBohleDimensionThick.dValue = (double.Parse(mDataEavesBoard[1].ToString().Replace('.', ',')));
-				dIEavesBohleDimension.dValue = (double.Parse(mDataEavesBoard[2].ToString().Replace('.', ',')));
-				dIEavesBohleDimensionRoof.dValue = (double.Parse(mDataEavesBoard[3].ToString().Replace('.', ',')));
+				dIEavesBohleDimensionWidth.dValue = (double.Parse(mDataEavesBoard[0].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIEavesBohleDimensionThick.dValue = (double.Parse(mDataEavesBoard[1].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIEavesBohleDimension.dValue = (double.Parse(mDataEavesBoard[2].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIEavesBohleDimensionRoof.dValue = (double.Parse(mDataEavesBoard[3].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 
 				
 				// Traufpfette			
 				cbUseInfPurlin.Checked = stringToBool(mDataInfPurlin[4].ToString());
-				dIInfPurlinDimensionWidth.dValue = (double.Parse(mDataInfPurlin[0].ToString().Replace('.', ',')));
-				dIInfPurlinDimensionThick.dValue = (double.Parse(mDataInfPurlin[1].ToString().Replace('.', ',')));
-				dIInfPurlinDimensionGround.dValue = (double.Parse(mDataInfPurlin[2].ToString().Replace('.', ',')));
+				dIInfPurlinDimensionWidth.dValue = (double.Parse(mDataInfPurlin[0].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIInfPurlinDimensionThick.dValue = (double.Parse(mDataInfPurlin[1].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIInfPurlinDimensionGround.dValue = (double.Parse(mDataInfPurlin[2].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				// Index 5 is a choice code: "0" no cut, "1" bottom, "2" top. Any other value
 				// leaves all three unchecked.
 				if (mDataInfPurlin[5].ToString() == "0")
@@ -341,9 +340,9 @@ namespace Beaver.Forms.Roof
 
 				//Pfette
 				cbUsePurlin.Checked = stringToBool(mDataPurlin[4].ToString());
-				dIPurlinDimensionWidth.dValue = (double.Parse(mDataPurlin[0].ToString().Replace('.', ',')));
-				dIPurlinDimensionThick.dValue = (double.Parse(mDataPurlin[1].ToString().Replace('.', ',')));
-				dIPurlinDimensionDim.dValue = (double.Parse(mDataPurlin[2].ToString().Replace('.', ',')));
+				dIPurlinDimensionWidth.dValue = (double.Parse(mDataPurlin[0].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIPurlinDimensionThick.dValue = (double.Parse(mDataPurlin[1].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIPurlinDimensionDim.dValue = (double.Parse(mDataPurlin[2].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				if (mDataPurlin[5].ToString() == "0")
 				{
 					cbPurlinAlongCutNo.Checked = true;
@@ -411,9 +410,9 @@ namespace Beaver.Forms.Roof
 
 				// First-Pfette
 				cbUseRidgePurlin.Checked = stringToBool(mDataRidgePurlin[3].ToString());
-				dIRidgePurlinDimensionWidth.dValue = (double.Parse(mDataRidgePurlin[0].ToString().Replace('.', ',')));
-				dIRidgePurlinDimensionThick.dValue = (double.Parse(mDataRidgePurlin[1].ToString().Replace('.', ',')));
-				dIRidgePurlinDimensionDim.dValue = (double.Parse(mDataRidgePurlin[2].ToString().Replace('.', ',')));
+				dIRidgePurlinDimensionWidth.dValue = (double.Parse(mDataRidgePurlin[0].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIRidgePurlinDimensionThick.dValue = (double.Parse(mDataRidgePurlin[1].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIRidgePurlinDimensionDim.dValue = (double.Parse(mDataRidgePurlin[2].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				if (mDataRidgePurlin[4].ToString() == "0")
 				{
 					cbRidgePurlinAlongCutNo.Checked = true;
@@ -529,18 +528,18 @@ namespace Beaver.Forms.Roof
 				{
 					cbCollarBeamPositionFree.Checked = false;
 				}
-				dICollarBeamDimensionWidth.dValue = (double.Parse(mDataCollar[2].ToString().Replace('.', ',')));
-				dICollarBeamDimensionThick.dValue = (double.Parse(mDataCollar[3].ToString().Replace('.', ',')));
-				dICollarBeamDimensionGroove.dValue = (double.Parse(mDataCollar[4].ToString().Replace('.', ',')));
-				dICollarBeamDimensionRueck.dValue = (double.Parse(mDataCollar[5].ToString().Replace('.', ',')));
+				dICollarBeamDimensionWidth.dValue = (double.Parse(mDataCollar[2].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dICollarBeamDimensionThick.dValue = (double.Parse(mDataCollar[3].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dICollarBeamDimensionGroove.dValue = (double.Parse(mDataCollar[4].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dICollarBeamDimensionRueck.dValue = (double.Parse(mDataCollar[5].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 
 				// The connection list stores each boolean and its value at separate indices. For
 				// example, the rafter drilling flag is at 3 and its value at 1.
 				cbUseCollarBeamEdge.Checked = stringToBool(mDataCollarbeamConnections[4].ToString());
 				cbCollarBeamEdgeRafterBohring.Checked = stringToBool(mDataCollarbeamConnections[3].ToString());
-				dICollarBeamEdgeRafterBohring.dValue = (double.Parse(mDataCollarbeamConnections[1].ToString().Replace('.', ',')));
+				dICollarBeamEdgeRafterBohring.dValue = (double.Parse(mDataCollarbeamConnections[1].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				cbCollarBeamEdgePurlinBohring.Checked = stringToBool(mDataCollarbeamConnections[2].ToString());
-				dICollarBeamEdgePurlinBohring.dValue = (double.Parse(mDataCollarbeamConnections[0].ToString().Replace('.', ',')));
+				dICollarBeamEdgePurlinBohring.dValue = (double.Parse(mDataCollarbeamConnections[0].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				//Neue Flagg ber rechnen (0014122)
 				chbCollarDrillWithoutPurlin.Checked = stringToBool(mDataCollarbeamConnections[5].ToString());
 
@@ -548,8 +547,8 @@ namespace Beaver.Forms.Roof
 				
 				// Firststreben
 				cbUseRidgeStraps.Checked = stringToBool(mDataStraps[6].ToString());
-				dIRidgeStrapsDimensionWidth.dValue = (double.Parse(mDataStraps[2].ToString().Replace('.', ',')));
-				dIRidgeStrapsDimensionThick.dValue = (double.Parse(mDataStraps[3].ToString().Replace('.', ',')));
+				dIRidgeStrapsDimensionWidth.dValue = (double.Parse(mDataStraps[2].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIRidgeStrapsDimensionThick.dValue = (double.Parse(mDataStraps[3].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				// Index 0 is a direction code: "0" two, "1" left, "2" right. Note that this order
 				// differs from the collar beam codes.
 				if (mDataStraps[0].ToString() == "0")
@@ -593,20 +592,20 @@ namespace Beaver.Forms.Roof
 					cbRidgeStrapsPositionTop.Checked = false;
 				}
 				
-				dIRidgeStrapsValsRueck.dValue = (double.Parse(mDataStraps[5].ToString().Replace('.', ',')));			
-				dIRidgeStrapsValsKamm.dValue = (double.Parse(mDataStraps[4].ToString().Replace('.', ',')));	
+				dIRidgeStrapsValsRueck.dValue = (double.Parse(mDataStraps[5].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));			
+				dIRidgeStrapsValsKamm.dValue = (double.Parse(mDataStraps[4].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));	
 
 
 
 				// Ausmittigen, Ortgang
 				cbUseProjectionEdge.Checked = stringToBool(mDataEdge[7].ToString());
-				dIProjectionEdgeDimensionWdith.dValue = (double.Parse(mDataEdge[0].ToString().Replace('.', ',')));
-				dIProjectionEdgeDimensionThick.dValue = (double.Parse(mDataEdge[1].ToString().Replace('.', ',')));
-				dIProjectionEdgeDimensionDim.dValue = (double.Parse(mDataEdge[2].ToString().Replace('.', ',')));
-				dIProjectionEdgeVersatzTop.dValue = (double.Parse(mDataEdge[3].ToString().Replace('.', ',')));
-				dIProjectionEdgeVersatzBottum.dValue = (double.Parse(mDataEdge[4].ToString().Replace('.', ',')));
-				dIProjectionEdgeBohringTop.dValue = (double.Parse(mDataEdge[5].ToString().Replace('.', ',')));
-				dIProjectionEdgeBohringBottum.dValue = (double.Parse(mDataEdge[6].ToString().Replace('.', ',')));
+				dIProjectionEdgeDimensionWdith.dValue = (double.Parse(mDataEdge[0].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIProjectionEdgeDimensionThick.dValue = (double.Parse(mDataEdge[1].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIProjectionEdgeDimensionDim.dValue = (double.Parse(mDataEdge[2].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIProjectionEdgeVersatzTop.dValue = (double.Parse(mDataEdge[3].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIProjectionEdgeVersatzBottum.dValue = (double.Parse(mDataEdge[4].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIProjectionEdgeBohringTop.dValue = (double.Parse(mDataEdge[5].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIProjectionEdgeBohringBottum.dValue = (double.Parse(mDataEdge[6].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 
 
 
@@ -639,17 +638,17 @@ namespace Beaver.Forms.Roof
 					cbVergeTypeDrei.Checked = false;
 				}
 
-				dIVergeOverhangLeft.dValue = (double.Parse(mDataVerge[1].ToString().Replace('.', ',')));
-				dIVergeOverhangRigth.dValue = (double.Parse(mDataVerge[2].ToString().Replace('.', ',')));
-				dIVergeOverhangPurlin.dValue = (double.Parse(mDataVerge[3].ToString().Replace('.', ',')));
-				dIVergeOverhang.dValue = (double.Parse(mDataVerge[4].ToString().Replace('.', ',')));
+				dIVergeOverhangLeft.dValue = (double.Parse(mDataVerge[1].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIVergeOverhangRigth.dValue = (double.Parse(mDataVerge[2].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIVergeOverhangPurlin.dValue = (double.Parse(mDataVerge[3].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+				dIVergeOverhang.dValue = (double.Parse(mDataVerge[4].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 
 
 				//Wand 04/2014
 				cbUseWall.Checked = stringToBool(mDataOther[2].ToString());
 				cbCreateWall.Checked = stringToBool(mDataOther[4].ToString());
 				cbWallShowAssistent.Checked = stringToBool(mDataOther[5].ToString());
-				dIWallWidth.dValue = (double.Parse(mDataOther[0].ToString().Replace('.', ',')));
+				dIWallWidth.dValue = (double.Parse(mDataOther[0].ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				cbWallOnInfPurlin.Checked = stringToBool(mDataOther[3].ToString());
 
 				// When the list does not hold exactly 7 entries, one empty entry is appended and

@@ -205,11 +205,11 @@ namespace Beaver.Forms.Roof.Defaults
                 // flag and mdVergeTileLeft 12 gives back 100.
                 double dDistance = TreeCNC.GetAttibuteDouble(tree, RoofEavesPointW.SX());
 
-                if (this.mbDisXWithoutVergeLeft == true)
+                if (this.mbDisXWithoutVergeLeft == true && this.mbDisXWithVergeRight == false)
                 {
                     dDistance = dDistance + this.mdVergeTileLeft;
                 }
-                // With both flags set, both corrections apply here, unlike the write.
+                // With both flags set, only the right correction applies here, as in the write.
                 if (this.mbDisXWithVergeRight == true)
                 {
                     dDistance = dDistance - this.mdVergeTileRight;

@@ -1746,6 +1746,10 @@ namespace Beaver.Forms.Roof
 				double dEnd = mPMax.X - this.dbFixRacingRight.dValue;
 				double halfSpacing = this.dbRacingMeasure.dValue * 0.5;
 				int pos = mParam.miStartPosition;
+				if(this.dbRacingMeasure.dValue < 0.000001)
+				{
+					return false;
+				}
 				// A centred start keeps its value only on a single surface with no hip or valley
 				// neighbour. The first of several surfaces starts left and the last starts right.
 				// Hip neighbours are checked before depression neighbours, and the left side

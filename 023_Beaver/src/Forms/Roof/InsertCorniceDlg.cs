@@ -722,7 +722,7 @@ namespace Beaver.Forms.Roof
                                                 new XYZW(dirX * (overhang + dbVergeFrontHeight.dValue * 0.5) + xdir, ymin + heigth, niveauZ),
                                                 Math.PI / 2, dbVergeFrontWidth.dValue, dbVergeFrontHeight.dValue);
                     SetMaterial(timber, 10209);
-                    CutTimberAtLines(timber, new EqRay(dirX * (overhang - dbVergeFrontHeight.dValue * 0.5), ymin, 0, heigth),
+                    CutTimberAtLines(timber, new EqRay(dirX * (overhang + dbVergeFrontHeight.dValue * 0.5) + xdir, ymin, 0, heigth),
                                         localRays, cutPlanes, 0, 0);
                 }
             }

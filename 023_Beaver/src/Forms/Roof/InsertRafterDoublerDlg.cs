@@ -133,6 +133,7 @@ namespace Beaver.Forms.Roof
 
                 //"Dis" wird noch ausgerechnet oder ist schon
                 this.dbDisEavesFirring.dValue = this.mCmd.mDefaults.mHeight / System.Math.Sin(this.dbFirringAngle.dValue / 180 * System.Math.PI) - this.mCmd.mDefaults.mAdditionBottom;
+                this.mCmd.mDefaults.mEavesFirringDis = this.dbDisEavesFirring.dValue;
             }
             else
             {
@@ -143,7 +144,12 @@ namespace Beaver.Forms.Roof
 
 
                 //"Dis" wird noch ausgerechnet oder ist schon
-                this.dbFirringAngle.dValue = System.Math.Asin(this.mCmd.mDefaults.mHeight / (this.dbDisEavesFirring.dValue + this.mCmd.mDefaults.mAdditionBottom)) * 180 / System.Math.PI;
+                double vRatio = this.mCmd.mDefaults.mHeight / (this.dbDisEavesFirring.dValue + this.mCmd.mDefaults.mAdditionBottom);
+                if (System.Math.Abs(vRatio) <= 1)
+                {
+                    this.dbFirringAngle.dValue = System.Math.Asin(vRatio) * 180 / System.Math.PI;
+                }
+                this.mCmd.mDefaults.mFirringAngle = this.dbFirringAngle.dValue;
             }
 
 

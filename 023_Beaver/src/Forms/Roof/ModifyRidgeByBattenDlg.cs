@@ -73,7 +73,7 @@ namespace Beaver.Forms.Roof
                     first = false;
                 }
 
-                qd = 2.0 * (mdHei - mPart.GetRoofSectionLeft().GetCrease(0).ProfilHeight);
+                qd = mdHei - mPart.GetRoofSectionLeft().GetCrease(0).ProfilHeight;
             } while (Math.Abs(qd) > 0.01);
 
             if (!first)

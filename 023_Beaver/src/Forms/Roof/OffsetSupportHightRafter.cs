@@ -38,6 +38,7 @@ namespace Beaver.Forms.Roof
 
 		private Beaver.Commands.Roofs.Rafter.CmdHowOffsetSupportHightRafter mCmd;
 		private int m_iRafterID = -1;
+		private bool m_bSetTypFromCode = false;
 		#endregion
 
 		public OffsetSupportHightRafter(MDIParent parent, Beaver.Commands.Roofs.Rafter.CmdHowOffsetSupportHightRafter cmd, int iSecRafter)
@@ -111,6 +112,7 @@ namespace Beaver.Forms.Roof
 
 				dbOffsetSupportHeight.dValue = m_dOffsetSupportHeight;
 
+				m_bSetTypFromCode = true;
 				switch (m_eTyp)
 				{
 					case eOffsetSupportHight.rightangle:
@@ -121,6 +123,7 @@ namespace Beaver.Forms.Roof
 						rBLotAngle.Checked = true;
 						break;
 				}
+				m_bSetTypFromCode = false;
 				// The preview is built only after every value is set, so its first drawing matches
 				// the dialog.
 				mCmd.CreateMoveView();
@@ -428,6 +431,8 @@ namespace Beaver.Forms.Roof
 				if (this.defaultValues != null)
 				{
 					this.dbOffsetSupportHeight.dValue = this.defaultValues.mdOffsetSupportHightRafter;
+					m_dOffsetSupportHeight = this.defaultValues.mdOffsetSupportHightRafter;
+					m_bSetTypFromCode = true;
 					switch (this.defaultValues.meOffsetSupportHightRafter)
 					{
 						case eOffsetSupportHight.rightangle:
@@ -438,6 +443,7 @@ namespace Beaver.Forms.Roof
 							this.rBLotAngle.Checked = true;
 							break;
 					}
+					m_bSetTypFromCode = false;
 					m_eTyp = this.defaultValues.meOffsetSupportHightRafter;
 					mCmd.CreateMoveView();
 				}
@@ -505,9 +511,9 @@ namespace Beaver.Forms.Roof
 		{
 			try
 			{
-				// Check changes started by code are cancelled, so only a user action changes which
-				// radio button is checked.
-				if (e.EventSource == DevComponents.DotNetBar.eEventSource.Code)
+				// Check changes started by other code are cancelled, so only a user action or this
+				// form setting the stored type changes which radio button is checked.
+				if (e.EventSource == DevComponents.DotNetBar.eEventSource.Code && !m_bSetTypFromCode)
 				{
 					e.Cancel = true;
 				}

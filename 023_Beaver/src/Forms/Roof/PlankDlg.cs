@@ -615,6 +615,7 @@ namespace Beaver.Forms.Roof
             }
             catch (System.Exception ex)
             {
+                this.Opacity = 100;
                 Globals.AddError(ex);
             }
         }

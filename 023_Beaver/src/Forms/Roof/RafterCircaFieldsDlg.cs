@@ -424,11 +424,11 @@ namespace Beaver.Forms.Roof
 
         private void doubleBoxToTheSparre_Leave(object sender, EventArgs e)
         {
-            // The box is compared with and written to mCntSep, while the box itself is filled from
-            // mCntBeams. A typed count is thus taken as the separation count for the next
+            // The box is compared with mCntBeams, from which it is filled, and written to mCntSep.
+            // A typed count is thus taken as the separation count for the next
             // placement.
             if (doubleBoxToTheSparre.bValueOK)
-                if (Math.Abs(doubleBoxToTheSparre.dValue - mParam.mCntSep) > 0.001)
+                if (Math.Abs(doubleBoxToTheSparre.dValue - mParam.mCntBeams) > 0.001)
                 {
                     mParam.mCntSep = doubleBoxToTheSparre.dValue;
                     ShowBeams();

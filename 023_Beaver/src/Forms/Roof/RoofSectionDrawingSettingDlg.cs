@@ -1355,12 +1355,21 @@ namespace Beaver.Forms.Roof
         {
             try
             {
-                // This replaces mSettings with the object read from the file. When loading fails
-                // the result is null, and the exception from filling the dialog is logged by the
-                // catch below.
-                this.mSettings = RoofSectionDrawingSettingDlg.LoadStandardValues();
+                // This copies the values read from the file into mSettings, or takes the loaded
+                // object when there is none yet. When loading fails the result is null, and the
+                // exception from filling the dialog is logged by the catch below.
+                Beaver.Forms.Defaults.RoofSectionDrawingSettingDlg loaded = RoofSectionDrawingSettingDlg.LoadStandardValues();
 
-                this.SaveObjToDlg(this.mSettings);
+                if (this.mSettings == null)
+                {
+                    this.mSettings = loaded;
+                }
+                else if (loaded != null)
+                {
+                    this.mSettings.CopyParamObjectSettings(loaded);
+                }
+
+                this.SaveObjToDlg(loaded);
             }
             catch (Exception exc)
             {

@@ -134,8 +134,8 @@ namespace Beaver.Forms.Roof
 		public double Height { get { return dbHeight.dValue; } }
 
 		/// <summary>
-		/// Load fills the dialog from the stored command parameters, so these override the
-		/// orientation chosen in the constructor.
+		/// Load fills the dialog from the stored command parameters; an orientation fixed in the
+		/// constructor is kept.
 		/// </summary>
 		private void SlopeRafterDlg_Load(object sender, EventArgs e)
 		{
@@ -143,6 +143,7 @@ namespace Beaver.Forms.Roof
 			{
 				dbWidth.dValue = CmdHowSlopeRafter.mParamSlopeSingle.mBeamWidth;
 				dbHeight.dValue = CmdHowSlopeRafter.mParamSlopeSingle.mBeamHeight;
+				if (gpOrientation.Enabled)
 				switch (CmdHowSlopeRafter.mParamSlopeSingle.mBeamOrientation)
 				{
 					case eBeamOrientation.vertikal_full_cut:

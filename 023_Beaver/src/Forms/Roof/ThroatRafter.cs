@@ -36,6 +36,7 @@ namespace Beaver.Forms.Roof
 		/// entry SaveStandard writes and FromStandard reads.
 		/// </summary>
 		private int mMachineNumber = -1;
+		private int mRafterMachineNumber = -1;
 		private string mMatString = "NH II";
 		bool mbShowBeams = true;
 		private System.Resources.ResourceManager	rm = new System.Resources.ResourceManager("ResourceClient.Images", System.Reflection.Assembly.GetExecutingAssembly());
@@ -729,6 +730,8 @@ namespace Beaver.Forms.Roof
 
 				//Zuweisung auch eine Absicherung dafür, dass jeder Dialogaufruf einen eigenen Bauteiltyp bekommt.
 				//da die Dialoge separat aufgerufen und daher auch gespeichert werden können, muss dies gewährleistet sein
+				if (mMachineNumber != 10112)
+					mRafterMachineNumber = mMachineNumber;
 				mMachineNumber = 10112; //Bohle
 
 				//Fall zur Absicherung, damit mParam immer assigniert ist
@@ -765,6 +768,8 @@ namespace Beaver.Forms.Roof
 				// final size once the limits are in place.
 				this.Size = new System.Drawing.Size(545, 379); 
 				mIsPlankDlg = false;
+				if (mRafterMachineNumber >= 0)
+					mMachineNumber = mRafterMachineNumber;
 
 				this.cbCutAlong.Visible = false;
 				this.labelThickness.Visible = false;
@@ -1210,8 +1215,8 @@ namespace Beaver.Forms.Roof
 
 			try
 			{
-                // The dialog is made invisible while the material picker is open; every path that
-                // does not throw sets it visible again.
+                // The dialog is made invisible while the material picker is open; every path, an
+                // error included, sets it visible again.
                 Opacity= 0;
 				CmdInitSetMaterial	cmd = new CmdInitSetMaterial(mMdiParent, true, this.lblMatName.Text, mIsCalledFromNemetschek);				// Materialauswahl
 				if (cmd.GetDialogResult == DialogResult.OK)
@@ -1228,6 +1233,7 @@ namespace Beaver.Forms.Roof
 			}
 			catch (Exception ex)
 			{
+				Opacity = 100;
 				Globals.AddError(ex);
 			}
 		}

@@ -65,12 +65,12 @@ namespace Beaver.Forms
 
 		private void btnCCW_Click(object sender, System.EventArgs e)
 		{
-			// Steps by 90° and wraps past 270 to 0. For example 270 + 90 = 360 becomes 0.
+			// Steps by 90° and wraps by 360. For example 270 + 90 = 360 becomes 0.
 			dbAngle.dValue += 90;
 
-			if(dbAngle.dValue > 270)
+			if(dbAngle.dValue >= 360)
 			{
-				dbAngle.dValue = 0.0;
+				dbAngle.dValue -= 360;
 			}
 
 			dbAngle_Leave(null, null);
@@ -81,9 +81,9 @@ namespace Beaver.Forms
 			// Mirrors the CCW step: -270 - 90 = -360 becomes 0.
 			dbAngle.dValue -= 90;
 
-			if(dbAngle.dValue < -270)
+			if(dbAngle.dValue <= -360)
 			{
-				dbAngle.dValue = 0.0;
+				dbAngle.dValue += 360;
 			}
 
 			dbAngle_Leave(null, null);

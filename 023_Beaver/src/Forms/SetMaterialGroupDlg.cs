@@ -1260,9 +1260,10 @@ namespace Beaver.Forms
 					this.picBoxHatching.SizeMode = PictureBoxSizeMode.StretchImage;
 					if (picBoxHatching.Image != null)
 					{
-						// The old image is disposed but not set to null. When the file is missing,
-						// the box keeps a reference to the disposed image.
+						// The old image is disposed and cleared, so a missing file leaves the
+						// box without an image.
 						picBoxHatching.Image.Dispose();
+						picBoxHatching.Image = null;
 					}
 					if (File.Exists((string)this.picBoxHatching.Tag) == true)
 					{

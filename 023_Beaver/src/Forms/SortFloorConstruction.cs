@@ -204,14 +204,14 @@ namespace Beaver.Forms
 					}
 				}
 			}
-			((ChildViewBase)mMdiParent.ActiveChild).RefreshStoreyColl();
+			if (mMdiParent != null && mMdiParent.ActiveChild != null) ((ChildViewBase)mMdiParent.ActiveChild).RefreshStoreyColl();
 			this.Close();
 		}
 
 		private void advTProject_BeforeNodeDragStart(object sender, AdvTreeNodeCancelEventArgs e)
 		{
 			// Dragging an only child is refused, so no parent is left without children.
-			if (advTProject.SelectedNode.Parent.Nodes.Count == 1)
+			if (e.Node.Parent == null || e.Node.Parent.Nodes.Count == 1)
 			{
 				e.Action = eTreeAction.Mouse;
 				e.Cancel = true;

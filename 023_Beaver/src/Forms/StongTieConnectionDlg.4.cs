@@ -269,9 +269,12 @@ namespace Beaver.Forms
 
                 // This is reached only when the library file exists. The first name in the combo
                 // list, in document order, becomes the proposed connector.
-                sSelectedName = comboBoxSelectedName.Items[0].ToString();
+                if (comboBoxSelectedName.Items.Count > 0)
+                {
+                    sSelectedName = comboBoxSelectedName.Items[0].ToString();
+                }
 
-                if (Beauftragter != null)
+                if (Beauftragter != null && sSelectedName.Length != 0)
                 {
                     // The selected name is used as an XPath step under the root, so only a direct
                     // child element with exactly that name is matched.

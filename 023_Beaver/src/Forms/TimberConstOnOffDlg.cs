@@ -864,14 +864,20 @@ namespace Beaver.Forms
     //кнопка "выбрать всë"
     private void Click_chooseAllBtn(object sender, EventArgs e)
     {
-      // Each assignment fires cbAll_CheckedChanged only if that box was unchecked. A group whose
-      // select-all box is already checked is left as it is.
+      // Each assignment fires cbAll_CheckedChanged only if that box was unchecked. The direct call
+      // after it also checks the members of a group whose select-all box was already checked.
       cbAll_HRBComponents.Checked = true;
+      cbAll_CheckedChanged(cbAll_HRBComponents, EventArgs.Empty);
       cbAll_Other.Checked = true;
+      cbAll_CheckedChanged(cbAll_Other, EventArgs.Empty);
       cbAll_RoofComponents.Checked = true;
+      cbAll_CheckedChanged(cbAll_RoofComponents, EventArgs.Empty);
       cbAll_RoofSkin.Checked = true;
+      cbAll_CheckedChanged(cbAll_RoofSkin, EventArgs.Empty);
       cbAll_Stairs.Checked = true;
+      cbAll_CheckedChanged(cbAll_Stairs, EventArgs.Empty);
       cbAll_Steel.Checked = true;
+      cbAll_CheckedChanged(cbAll_Steel, EventArgs.Empty);
     }
 
     //кнопка "очистить"

@@ -321,10 +321,10 @@ namespace Beaver.Forms.Wall
                     if(mBufferIDs[i] >= 0)
                     {
                         //	Backup des alten Bauteils für Undo
-                        int					iOldID = mBufferIDs[i];
+                        int					iOldID = mWalls[i].mVal;
                         NCTreeStructW	pOldTree = new NCTreeStructW(false);
 
-                        int		iOldTreeID = pOldTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, 2);
+                        int		iOldTreeID = pOldTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, iOldID);
 
                         //	und das neue Bauteil in den Baum einsetzen
                         if(mMdiParent.NcTree.BOUGH_Replace(iOldID, TBuffer(), mBufferIDs[i]) &&

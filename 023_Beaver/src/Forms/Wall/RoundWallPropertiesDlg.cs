@@ -50,13 +50,13 @@ namespace Beaver.Forms.Wall
 		private void dbSegLength_Leave(object sender, EventArgs e)
 		{
 			// The 0.001 tolerance skips recalculation when focus leaves without a real edit.
-			if (Math.Abs(dbSegLength.dValue - mLength) > 0.001)
+			if (Math.Abs(dbSegLength.dValue - mLength) > 0.001 && dbSegLength.dValue > 0 && dbSegLength.dValue <= mRadius * 2)
 			{
 				mLength = dbSegLength.dValue;
 
 				// Länge der Segmente setzen
 				double value = Math.Asin(mLength * 0.5 / mRadius) * 2;
-				dbSegCount.dValue = this.mCount = (int)((mAngle / value) + 0.51);
+				dbSegCount.dValue = this.mCount = Math.Max(1, (int)((mAngle / value) + 0.51));
 				// The length is snapped to the exact chord of the rounded count, e.g. r = 1000,
 				// angle 1.0, typed 300 gives 3 segments of about 331.8.
 				dbSegLength.dValue = mLength = mRadius * Math.Sin(mAngle / (mCount * 2)) * 2;

@@ -120,7 +120,7 @@ namespace Beaver.Intern
 				StreamReader sr = new StreamReader(csInp);
 				string s = sr.ReadToEnd();
                 
-				SW.Write(s, Encoding.Unicode);
+				SW.Write(s);
 				SW.Flush();
 				csInp.Close();
 				FSinp.Close();

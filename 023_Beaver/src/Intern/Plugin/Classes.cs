@@ -150,7 +150,7 @@ namespace Beaver.Intern.Plugin
             try
             {
                 // Lazily created on the first call of a batch and then reused for every later
-                // call.
+                // call of that batch.
                 if (mUndoObj == null) mUndoObj = new Beaver.Undo.UndoBaseObj();
                 var undoType = Beaver.Undo.eUndoTyp.Null;
                 switch (typ)
@@ -172,11 +172,12 @@ namespace Beaver.Intern.Plugin
                 undoTreeObj.AddPartialTree(undoTree, undoTreeID, partID);
                 mUndoObj.AddPartial(undoTreeObj);
                 // Until a call passes isLast, nothing reaches the stack. After the push, mUndoObj
-                // stays set, so the next batch appends to the object that has already been pushed.
+                // is cleared, so the next batch starts a new object.
                 if (isLast)
                 {
                     mUndoObj.text = undoText;
                     MDI.AddUndo(mUndoObj);
+                    mUndoObj = null;
                 }
                 return true;
             }

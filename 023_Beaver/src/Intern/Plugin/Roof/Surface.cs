@@ -45,14 +45,14 @@ namespace Beaver.Intern.Plugin.Roof
 
         /// <summary>
         /// Must be called before GetEdgePointTyp and GetEdgePoint(int), because it fills the cached
-        /// polygon they read. Returns 0 when no polygon has been cached yet and -1 when an
+        /// polygon they read. Returns 0 when no polygon could be cached and -1 when an
         /// exception was logged.
         /// </summary>
         public int CntEdgePoints(int sectionId, int creaseIndex)
         {
             try
             {
-                GetPolygonFromSurface(sectionId, creaseIndex);
+                if (!GetPolygonFromSurface(sectionId, creaseIndex)) mPoly = null;
                 if (mPoly == null) return 0;
                 return this.mPoly.Count;
             }

@@ -593,15 +593,20 @@ namespace Beaver.Intern.Plugin.Roof
             }
 
             /// <summary>
-            /// Creates a new wrapper on each call. Because the ValleyRafterBeam constructor resets
-            /// Material and VisuMat, reading an item overwrites those attributes on the stored
-            /// beam.
+            /// Creates a new wrapper on each call. The ValleyRafterBeam constructor resets
+            /// Material and VisuMat, so their previous values are written back after wrapping.
             /// </summary>
             public IValleyRafterBeam Item(int index)
             {
                 try
                 {
-                    return new ValleyRafterBeam(this.mValleyRafterBeams.Item(index));
+                    MCppRoof.BeamElementW beam = this.mValleyRafterBeams.Item(index);
+                    string material = beam.AttribGetVal("Material");
+                    string visuMat = beam.AttribGetVal("VisuMat");
+                    ValleyRafterBeam wrapper = new ValleyRafterBeam(beam);
+                    wrapper.StMaterial = material;
+                    wrapper.StVisuMat = visuMat;
+                    return wrapper;
                 }
                 catch (Exception ex)
                 {
@@ -734,14 +739,22 @@ namespace Beaver.Intern.Plugin.Roof
             }
 
             /// <summary>
-            /// Every read wraps the stored beam in a new RafterBeam, which sets MACHINE to 10006
-            /// and resets the material attributes on that beam.
+            /// Every read wraps the stored beam in a new RafterBeam. The constructor sets MACHINE
+            /// to 10006 and resets the material attributes, so the previous values are written back.
             /// </summary>
             public IRafterBeam Item(int index)
             {
                 try
                 {
-                    return new RafterBeam(this.mRafterBeams.Item(index));
+                    MCppRoof.BeamElementW beam = this.mRafterBeams.Item(index);
+                    var machine = beam.MACHINE;
+                    string material = beam.AttribGetVal("Material");
+                    string visuMat = beam.AttribGetVal("VisuMat");
+                    RafterBeam wrapper = new RafterBeam(beam);
+                    wrapper.mRafterBeam.MACHINE = machine;
+                    wrapper.StMaterial = material;
+                    wrapper.StVisuMat = visuMat;
+                    return wrapper;
                 }
                 catch (Exception ex)
                 {

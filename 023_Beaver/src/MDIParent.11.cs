@@ -398,7 +398,7 @@ namespace Beaver
                                         if (!created) return;
 
 
-                                        bool retVali3D = false;
+                                        bool retVali3D = true;
                                         if (mCntChilds < 1)
                                         {
                                             retVali3D = view.Open3DView(true);

@@ -97,12 +97,12 @@ namespace Beaver
                                         dropBoxFilename = dropBoxFilename.Replace(".xml", ".xdb");
                                     }
 
-                                    saveTempFile(dropBoxFilename);
+                                    saveTempFile(dropBoxFilename.Replace(".xdb", ""));
 
                                     // The project is first written to a temporary local file, then
                                     // uploaded zipped under the bare name without ".xdb", and the
                                     // local copy is removed after the upload returns.
-                                    DropBoxAPI.getInstance().ZipUploadDelete($"/{dropBoxSpath}", dropBoxFilename.Replace(".xdb", ""), System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Calmevex_AG\\" + dropBoxFilename + ".zip", "xdb", RaltaLiaDataViewDlg.DBConfig.DropBoxClientAPIToken);
+                                    DropBoxAPI.getInstance().ZipUploadDelete($"/{dropBoxSpath}", dropBoxFilename.Replace(".xdb", ""), System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Calmevex_AG\\" + dropBoxFilename.Replace(".xdb", "") + ".zip", "xdb", RaltaLiaDataViewDlg.DBConfig.DropBoxClientAPIToken);
 
                                     System.IO.File.Delete(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Calmevex_AG\\" + dropBoxFilename);
                                     // The file name now points into the local download folder, so
@@ -183,10 +183,14 @@ namespace Beaver
                     if (dialogTitle.Length > 0)
                         choofdlog.Title = dialogTitle;
                     choofdlog.Filter = StrMan.FindStringByKey("Xml-Dat") + @"|*.xml";
-                    // Cancelling the dialog returns false; the blocking dialog stays suppressed
-                    // because it was switched off before the dialog.
+                    // Cancelling the dialog returns false; the blocking dialog is switched back on
+                    // first because it was switched off before the dialog.
                     if (choofdlog.ShowDialog(this) != DialogResult.OK)
+                    {
+                        if (this.project.mBlockingInfo.IsBlockingActive)
+                            this.project.mBlockingInfo.disableBlockingDialog = false;
                         return false;
+                    }
 
                     CommandsClear();
 
@@ -684,7 +688,7 @@ namespace Beaver
 
                 // The mail program path is read from the local machine registry; a missing key
                 // ends in the catch and the "not found" message.
-                RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\CALMEVEX-Software\CenterMail", true);
+                RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\CALMEVEX-Software\CenterMail", false);
                 string sMAPIPath = key.GetValue("Path").ToString();
 
                 // The project path is passed as a single argument prefixed with "/".

@@ -394,10 +394,11 @@ namespace Beaver
 		private void MDIParent_MdiChildActivate(object sender, System.EventArgs e)
 		{
 			if (ActiveChild == null) return;
-			// If the tracked child is no longer the MDI active child, the reference is cleared
-			// before the activation call.
+			// If the tracked child is no longer the MDI active child, the reference is cleared,
+			// so ActiveChild falls back to ActiveMdiChild; with no MDI child left no activation
+			// call is made.
 			if (ActiveChild != ActiveMdiChild) ActiveChild = null;
-			((ChildViewBase) ActiveChild).ChildViewBase_Activated(true);
+			if (ActiveChild != null) ((ChildViewBase) ActiveChild).ChildViewBase_Activated(true);
 		}
 
 		private void MDIParent_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
@@ -409,7 +410,7 @@ namespace Beaver
 			string SLPath = files[0];
 			int ind = SLPath.LastIndexOf(".");
 			string extension = SLPath.Remove(0, ind + 1);
-			if (String.Compare(extension, "lic", true) == 1)
+			if (String.Compare(extension, "lic", true) != 0)
 			{
 				mBeaverLoad.OpenProject(SLPath);
 

@@ -209,6 +209,7 @@ namespace Beaver
                     string tempString;
                     int cn;
                     int changeChild = -1;
+                    int changeExported = -1;
                     int changeClosed = -1;
                     for (int count = 0; count != nItemCount; count++)
                     {
@@ -236,11 +237,11 @@ namespace Beaver
 
                         for (int exported = 0; exported != ExportedViews.Count; exported++)
                         {
-                            if (exported != changeChild &&
+                            if (exported != changeExported &&
                                 ExportedViews[exported].Text.StartsWith(cn.ToString()))
                             {
                                 ExportedViews[exported].Text = tempString;
-                                changeChild = exported;
+                                changeExported = exported;
                                 break;
                             }
                         }
@@ -912,20 +913,20 @@ namespace Beaver
                 switch (unit)
                 {
                     case DoubleEdit.eLengthUnit.E_m:
-                        return 1;
-                    case DoubleEdit.eLengthUnit.E_dm:
-                        return 10;
-                    case DoubleEdit.eLengthUnit.E_cm:
-                        return 0.1;
-                    case DoubleEdit.eLengthUnit.E_mm:
                         return 0.01;
+                    case DoubleEdit.eLengthUnit.E_dm:
+                        return 0.1;
+                    case DoubleEdit.eLengthUnit.E_cm:
+                        return 1;
+                    case DoubleEdit.eLengthUnit.E_mm:
+                        return 10;
                     case DoubleEdit.eLengthUnit.E_inch:
                         return 0.39370078740157477;
                     case DoubleEdit.eLengthUnit.E_ft:
                         return 0.03280839895013123;
                     case DoubleEdit.eLengthUnit.E_yrd:
                         return 0.010936132983377079;
-                    // Unknown units fall back to a factor of 1, the metre case.
+                    // Unknown units fall back to a factor of 1, the centimetre case.
                     default:
                         return 1;
                 }

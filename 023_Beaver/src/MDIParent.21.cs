@@ -557,9 +557,9 @@ namespace Beaver
                     // ".xdb".
                     if (fileName.EndsWith(".xml")) fileName = fileName.Replace(".xml", ".xdb");                                        
 
-                    saveTempFile(fileName);
+                    saveTempFile(fileName.Replace(".xdb", ""));
 
-                    DropBoxAPI.getInstance().ZipUploadDelete("/" +dir, fileName.Replace(".xdb", ""), System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\Calmevex_AG\" + fileName + ".zip", "xdb", RaltaLiaDataViewDlg.DBConfig.DropBoxClientAPIToken);
+                    DropBoxAPI.getInstance().ZipUploadDelete("/" +dir, fileName.Replace(".xdb", ""), System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\Calmevex_AG\" + fileName.Replace(".xdb", "") + ".zip", "xdb", RaltaLiaDataViewDlg.DBConfig.DropBoxClientAPIToken);
                     // Removes the local copy after the zip upload. The project is then pointed at
                     // the Downloads folder path, and that name is shown in the title.
                     File.Delete(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\Calmevex_AG\" + fileName);
@@ -572,6 +572,8 @@ namespace Beaver
 
         private async void btnOpenDrpBox_Click(object sender, EventArgs e)
         {
+            try
+            {
             string path = "";
             checkForXDB(true);
             using (RaltaLiaDataViewDlg dlg = new RaltaLiaDataViewDlg(RaltaLiaDataViewDlg.OpenType.Open, StrMan))
@@ -603,6 +605,11 @@ namespace Beaver
             OpenFileByPath(path);
             ConvertLayers();
             EnableAllFavBars(true);
+            }
+            catch (System.Exception ex)
+            {
+                Globals.AddError(ex);
+            }
         }
 
         private void howToolbar_LocationChanged(object sender, EventArgs e)

@@ -361,6 +361,7 @@ namespace Beaver
                             isBeingToClose = false;
                             // Setting e.Cancel keeps the form open.
                             e.Cancel = true;
+                            return;
                             }
                         }
                     else
@@ -375,7 +376,7 @@ namespace Beaver
                             }
                         }
                     // The toolbar layout and ini settings are stored on this path for every answer
-                    // to the prompt.
+                    // to the prompt except Cancel.
                     BeforClose();
                     }
 

@@ -74,7 +74,8 @@ namespace Beaver
         /// <summary>
         /// Startup sequence. It opens a project named on the command line, runs plug-in
         /// auto-starts, builds the favourite bars, shows the toolbars, checks printers and finally
-        /// clears mIsLoad. Any exception stops the rest of the sequence without a message.
+        /// clears mIsLoad. Any exception stops the rest of the sequence; it is logged, mIsLoad is
+        /// cleared and the window is shown again.
         /// </summary>
         private void MDIParent_new_Load(object sender, EventArgs e)
         {
@@ -350,9 +351,12 @@ namespace Beaver
                     EnableGenToolBar(true);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                Globals.AddError(ex);
+                mIsLoad = false;
+                if (!this.IsDisposed)
+                    this.Visible = true;
             }
         }
 

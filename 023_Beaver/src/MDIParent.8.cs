@@ -424,8 +424,8 @@ namespace Beaver
                         CreateNewProject(true);
                     }
                     // Runs for every answer, including Cancel. A downloaded .xdb project is still
-                    // offered for sync, and the downloads folder is cleared.
-                    this.checkForXDB(true);
+                    // offered for sync, and the downloads folder is cleared unless the answer was Cancel.
+                    this.checkForXDB(result != System.Windows.Forms.DialogResult.Cancel);
                     return;
                 }
                 // An unchanged project is replaced without asking.
@@ -570,13 +570,15 @@ namespace Beaver
                                         // is deleted first because File.Move does not overwrite.
                                         if (System.IO.File.Exists(mainPath + "\\Calmevex_AG\\" + name.Replace(".xdb", ".ini")))
                                             System.IO.File.Delete(mainPath + "\\Calmevex_AG\\" + name.Replace(".xdb", ".ini"));
-                                        System.IO.File.Move(mainPath + "\\Calmevex_AG\\Downloads\\" + name.Replace(".xdb", ".ini"), mainPath + "\\Calmevex_AG\\" + name.Replace(".xdb", ".ini"));
+                                        if (System.IO.File.Exists(mainPath + "\\Calmevex_AG\\Downloads\\" + name.Replace(".xdb", ".ini")))
+                                            System.IO.File.Move(mainPath + "\\Calmevex_AG\\Downloads\\" + name.Replace(".xdb", ".ini"), mainPath + "\\Calmevex_AG\\" + name.Replace(".xdb", ".ini"));
                                         // urlEnd always ends in "/". Remove drops it and a leading
                                         // "/" is added, so "Folder/Sub/" becomes "/Folder/Sub".
                                         DropBoxAPI.getInstance().ZipFolderUploadDelete("/" + urlEnd.Remove(urlEnd.Length - 1), name.Replace(".xdb", ""), RaltaLiaDataViewDlg.DBConfig.DropBoxClientAPIToken);
                                         if (System.IO.File.Exists(mainPath + "\\Calmevex_AG\\Downloads\\" + name.Replace(".xdb", ".ini")))
                                             System.IO.File.Delete(mainPath + "\\Calmevex_AG\\Downloads\\" + name.Replace(".xdb", ".ini"));
-                                        System.IO.File.Move(mainPath + "\\Calmevex_AG\\" + name.Replace(".xdb", ".ini"), mainPath + "\\Calmevex_AG\\Downloads\\" + name.Replace(".xdb", ".ini"));
+                                        if (System.IO.File.Exists(mainPath + "\\Calmevex_AG\\" + name.Replace(".xdb", ".ini")))
+                                            System.IO.File.Move(mainPath + "\\Calmevex_AG\\" + name.Replace(".xdb", ".ini"), mainPath + "\\Calmevex_AG\\Downloads\\" + name.Replace(".xdb", ".ini"));
                                         MessageBox.Show(StrMan.FindStringByKey("FileSaved"));
                                         if (delete)
                                         {

@@ -2139,6 +2139,8 @@ namespace Beaver
 						{
 							if (!CSecTool.Input(fileName, input, eSaveType.WoodCon))
 								return false;
+							if (!NcTree.LoadFromXML(input))
+								return false;
 						}
 						else
 						{
@@ -2350,7 +2352,7 @@ namespace Beaver
 			{
 				Globals.AddError(ex);
 			}
-			return true;
+			return false;
 		}
 
 		public bool SaveDataToNcTree(string fileName, bool waitForFile)
@@ -2484,7 +2486,7 @@ namespace Beaver
 			{
 				Globals.AddError(ex);
 			}
-			return true;
+			return false;
 		}
 
 		internal void DoTheStuff(string fileName, eSaveType typ)

@@ -192,6 +192,7 @@ namespace Beaver
             resources.ApplyResources(this.dbRightEavesCladThick, "dbRightEavesCladThick");
             this.dbRightEavesCladThick.MeasureTyp = default(DoubleEdit.eMeasureTyp);
             this.dbRightEavesCladThick.Name = "dbRightEavesCladThick";
+            this.dbRightEavesCladThick.Leave += new System.EventHandler(this.dbRightEavesClad_Leave);
             // 
             // labelX5
             // 

@@ -816,6 +816,10 @@ namespace Beaver
             {
                 Globals.AddError(er);
             }
+            finally
+            {
+                mOnSet = false;
+            }
         }
         /// <summary>
         /// Skipped during construction for the same reason as the cladding version.

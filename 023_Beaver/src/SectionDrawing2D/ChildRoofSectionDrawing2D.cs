@@ -1530,8 +1530,11 @@ namespace Beaver.SectionDrawing2D
                     {
                         this.mD3DModel.Clear(true);
                     }
-                    // mD3DModel is dereferenced even after the null check above, so it must be set
-                    // before this call.
+                    else
+                    {
+                        this.mD3DModel = new D3DSolidModel();
+                    }
+                    // mD3DModel is created above when missing, so it is set before this call.
                     if (!this.mD3DModel.CreateFromNCTreeStruct(this.mTree, false))
                     {
                         return false;

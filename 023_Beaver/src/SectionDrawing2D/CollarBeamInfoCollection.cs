@@ -78,13 +78,13 @@ namespace Beaver.SectionDrawing2D
 
                 foreach (CollarBeamInfo itInfo in this)
                 {
-                    // The scale is 0.1 times a further 0.1 for every character that is not a dot.
+                    // The scale is 0.1 times a further 0.1 for every character before the first dot.
                     // For example, "16" gives 0.001, so 16 / 2 * 0.001 = 0.008. "12.5" gives
-                    // 0.0001, so the radius is 0.000625 before the division by masure.
+                    // 0.001, so the radius is 0.00625 before the division by masure.
                     double dia_er = 0.1;
                     if (itInfo.mBohrDurchMesser != null)
                     {
-                        for (int i = 0; i < itInfo.mBohrDurchMesser.Length; i++)
+                        for (int i = 0; i < itInfo.mBohrDurchMesser.Length && itInfo.mBohrDurchMesser[i] != '.'; i++)
                         {
                             if (itInfo.mBohrDurchMesser[i] != '.')
                             {

@@ -486,7 +486,7 @@ namespace Beaver.SectionDrawing2D{
                             mPurlinCol.Add(purlinInfo);
                             mCreases.mRidgePurlinInfo = purlinInfo;
                         }
-                        else
+                        else if ( cC == null )
                             mPurlinCol = null;
                     }
                 }
@@ -572,10 +572,10 @@ namespace Beaver.SectionDrawing2D{
                     mBattenMeasureChain.AddMeasurePointOuter(measurePoint);
                 if ( backCut != 0 ) {
                     string textVP = roofDrawing.StrMan.FindStringByKey("ridgePoint");
-                    MakeMP(mViewRidgeTop, " " + textVP);
+                    MakeMP(mBattenMeasureChain, mViewRidgeTop, " " + textVP);
                 }
                 else
-                    MakeMP(mViewRidgeTop);
+                    MakeMP(mBattenMeasureChain, mViewRidgeTop);
                 // The batten bottom points and the ridge point are added before the zero point, so
                 // the zero point can be placed relative to them.
                 addMeasureOnBatten(mBattenMeasureChain);

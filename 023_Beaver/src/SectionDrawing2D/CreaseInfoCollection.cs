@@ -190,7 +190,7 @@ namespace Beaver.SectionDrawing2D
 		            // belongs to this roof rather than one carrying an upper child roof's ridge.
 		            // When this roof is itself under a dormer group, the last crease is taken as
 		            // is.
-		            int noDormerParentId = CreasesIDArray.Count - 1;
+		            int noDormerParentId = CreasesIDArray != null ? CreasesIDArray.Count - 1 : -1;
 		            //This is done in case of a mansard roof where the ridge of an upper child roof could lay on the lower child roof creases
 		            //If a ridge should be on the dormers it should have a dormer parent in the hierarchy tree of the model
 		            if (isDormerParent == false)
@@ -294,7 +294,7 @@ namespace Beaver.SectionDrawing2D
 						CreaseInfo lInfo = new CreaseInfo(this, lOuterBunID);
 						lInfo.mBattenInfo = new RoofBattenInfos(this.mRoofDrawing, this.side, index);
 						this.Add(lInfo);
-						lInfo = base[index];
+						lInfo = base[this.Count - 1];
                         
 						if(index == 0)
 						{
@@ -313,6 +313,7 @@ namespace Beaver.SectionDrawing2D
 						}
 					}
 				}
+				this.cntCreases = this.Count;
 			}
 			catch (System.Exception loException)
 			{
@@ -771,6 +772,7 @@ namespace Beaver.SectionDrawing2D
 						}
 					}
 
+					lPoints.RemoveAll(p => p == null);
 					lPoints = SortVecXYLis(lPoints);
 					mGroundMeasureChain = new Obj2DMeasurementChain(this.graphic, 
 						new VecXY(lPoints[0].X, lViewCoorLeftBottom.Y), 

@@ -62,6 +62,8 @@ namespace Beaver.SectionDrawing2D
 			int partid = -1;
 			if (side == eSide.right)
 			{
+				if (parts.Count < 2)
+				{ return; }
 				partid = parts.ItemVal(1);
 				mCreaseSide = side;
 			}

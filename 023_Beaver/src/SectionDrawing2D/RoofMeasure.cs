@@ -253,7 +253,7 @@ namespace Beaver.SectionDrawing2D
 			{
 				int roofID = mRoofDrawing.NcTree.BOUGH_GetTreeIDArray(troofs.ItemVal(0), (int)WoodEntityKind.T_ROOFLAYER, (int)WoodEntityKind.T_ROOFLAYER).ItemVal(0);
 				longArrayW tiles = mRoofDrawing.NcTree.BOUGH_GetTreeIDArray(roofID, (int)WoodEntityKind.T_LOCALROOF, (int)WoodEntityKind.T_LOCALROOF);
-				if (tiles.Count != 0)
+				if (tiles.Count != 0 && mCreaseInfosLeft.Count > 0 && mCreaseInfosLeft[0].mBattenInfo != null)
 				{
 					// Tile positions are attached only to the first left crease's batten info, and
 					// the list is rebuilt on every call.
@@ -279,7 +279,7 @@ namespace Beaver.SectionDrawing2D
 			{
 				int roofID = mRoofDrawing.NcTree.BOUGH_GetTreeIDArray(troofs.ItemVal(1), (int)WoodEntityKind.T_ROOFLAYER, (int)WoodEntityKind.T_ROOFLAYER).ItemVal(0);
 				longArrayW tiles = mRoofDrawing.NcTree.BOUGH_GetTreeIDArray(roofID, (int)WoodEntityKind.T_LOCALROOF, (int)WoodEntityKind.T_LOCALROOF);
-				if (tiles.Count != 0)
+				if (tiles.Count != 0 && mCreaseInfosRight.Count > 0 && mCreaseInfosRight[0].mBattenInfo != null)
 				{
 					RoofBattenInfos bat = mCreaseInfosRight[0].mBattenInfo;//为右侧偏屋面板添加瓦片信息
 					bat.miRoofingTiles = new List<int>();

@@ -483,8 +483,8 @@ namespace Beaver.Undo
 			{
 				// Checks the machine numbers in each stored subtree; any node that makes
 				// StopCommand return true blocks the undo or redo.
-				longArrayW lIDs = partialTree.sourceNcTree.BOUGH_GetTreeIDArray( 0, (int)eMachines.eNormalMachinesBegin, (int)eMachines.eNormalMachinesEnd );
-				for (int i = 0; i < lIDs.Count; i++)
+				longArrayW lIDs = partialTree.sourceNcTree == null ? null : partialTree.sourceNcTree.BOUGH_GetTreeIDArray( 0, (int)eMachines.eNormalMachinesBegin, (int)eMachines.eNormalMachinesEnd );
+				for (int i = 0; lIDs != null && i < lIDs.Count; i++)
 				{
 					if ( tree.NODE_SetAsCurrent( lIDs.ItemVal(i)) && CmdMdiBase.StopCommand( MDI))
 					{

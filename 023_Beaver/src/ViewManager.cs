@@ -656,10 +656,10 @@ namespace Beaver
                     if (cv3d != null && !cv3d.IsChildViewOverlaped)
                         cv3d.RefreshSolidMaterial();
                 }
-                // ExportedViews is enumerated as ChildView3D, so an exported 2D view makes the
-                // loop throw. The empty catch hides that.
-                foreach (ChildView3D childView in MDI.ExportedViews)
+                // Exported views of other types are skipped, as in the MDI child loop.
+                foreach (ChildViewBase exportedView in MDI.ExportedViews)
                 {
+                    ChildView3D childView = exportedView as ChildView3D;
                     if (childView != null && !childView.IsChildViewOverlaped)
                         childView.RefreshSolidMaterial();
                 }
@@ -2053,23 +2053,12 @@ namespace Beaver
                         {
                             tObj.mIsActiveToView = false;
                             MDI.NcTree.NODE_SetAsCurrent(tObj.mTreeID);
-                            int machNo = 0;
-                            int ID = tObj.mTreeID;
-                            // This walks up until machine number 80002 and then until 80001. If no
-                            // such ancestor exists, the loop never ends.
-                            while (machNo != 80002)
-                            {
-                                ID = MDI.NcTree.NODE_GetParentID();
-                                MDI.NcTree.NODE_SetAsCurrent(ID);
-                                machNo = MDI.NcTree.NODE_GetMachineNumber();
-                            }
-                            int storeyID = 0;                            
-                            while (machNo != 80001)
-                            {
-                                storeyID = MDI.NcTree.NODE_GetParentID();
-                                MDI.NcTree.NODE_SetAsCurrent(storeyID);
-                                machNo = MDI.NcTree.NODE_GetMachineNumber();
-                            }
+                            // This finds the ancestor with machine number 80002 and then its
+                            // ancestor with 80001. Objects without such an ancestor are skipped.
+                            int ID = MDI.NcTree.NODE_FindParent(tObj.mTreeID, 80002);
+                            if (ID == -1)
+                                continue;
+                            int storeyID = MDI.NcTree.NODE_FindParent(ID, 80001);
                             ChildViewBase child = (ChildViewBase)MDI.ActiveChild;
                             child.mProjectVis = true;
                             for (int i = 0; i < child.mStoreyColl.Count; i++)
@@ -4111,7 +4100,10 @@ namespace Beaver
             try
             {
                 if (picBox.Image != null)
+                {
                     picBox.Image.Dispose();
+                    picBox.Image = null;
+                }
                 if (matName.Length < 1)
                 {
                     picBox.Image = new Bitmap(typeof(MDIParent), "Images.global_bg.gif");

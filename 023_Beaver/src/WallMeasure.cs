@@ -1403,9 +1403,9 @@ namespace Beaver
                     if (summerangle != 0)
                     {
 
-                        // summerangle goes to Tan as it is read from the movement, without
-                        // conversion.
-                        temp = cutLeft.sizeZ * System.Math.Tan(summerangle);
+                        // summerangle is read from the movement in degrees and converted to
+                        // radians for Tan.
+                        temp = cutLeft.sizeZ * System.Math.Tan(summerangle * System.Math.PI / 180);
 
                     }
                     // A non-zero value is written into the right plane's normal Y, which tilts

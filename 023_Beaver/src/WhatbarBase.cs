@@ -47,8 +47,9 @@ namespace Beaver
 				{
 					// Runs on the finalizer thread; every step is inside the try so an exception
 					// here is logged instead of ending the process.
+					// The bar is owned by the form and shared; only the reference is released.
 					if(mWhatBar!=null)
-						mWhatBar.Dispose ();
+						mWhatBar = null;
 					mTooltips.Clear ();
 					mTooltips = null;
 					foreach (Image img in mImages)
@@ -63,7 +64,7 @@ namespace Beaver
 					mButtons.Clear ();
 
 					if(mSuperTip!=null)
-						mSuperTip.Dispose ();
+						mSuperTip = null;
 				}
 				catch(Exception ex)
 				{
@@ -111,6 +112,7 @@ namespace Beaver
 					// Clearing first lets addButtons be called again without duplicating buttons.
 					if (mWhatBar.Items.Count > 0)
 						mWhatBar.Items.Clear ();
+					mButtons.Clear ();
 
 					ButtonItem bi;
 					for (int i = 0;i != mImages.Count;i++)
@@ -118,17 +120,17 @@ namespace Beaver
 						// Stops at the shorter of the two lists, so a missing image or tooltip
 						// drops the trailing buttons instead of throwing.
 						if (mTooltips.Count == i) break;
-						// BodyText becomes the button Name and HeaderText its text; BodyText is
-						// emptied below, so it must be read before that.
+						// BodyText becomes the button Name and HeaderText its text; the stored
+						// tooltip keeps its BodyText so this can run again.
 						bi = new ButtonItem(mTooltips[i].BodyText, mTooltips[i].HeaderText);
 						bi.Image = new Bitmap(mImages[i], mParent.mProject.defaultValues.ButtonSize);
 						bi.ImageFixedSize = mParent.mProject.defaultValues.ButtonSize;
 						bi.Size = mParent.mProject.defaultValues.ButtonSize;
 						bi.Click += new System.EventHandler(this.whatbar_Click);
 						bi.MouseUp += new System.Windows.Forms.MouseEventHandler(this.whatbar_MouseUp);
-						// The body is emptied after use so the tooltip shows only its header.
-						mTooltips[i].BodyText = "";
-						mSuperTip.SetSuperTooltip (bi, mTooltips[i]);
+						// The tooltip is shown with an empty body so only its header appears.
+						SuperTooltipInfo shown = new SuperTooltipInfo(mTooltips[i].HeaderText, mTooltips[i].FooterText, "", mTooltips[i].BodyImage, mTooltips[i].FooterImage, mTooltips[i].Color, mTooltips[i].HeaderVisible, mTooltips[i].FooterVisible, mTooltips[i].CustomSize);
+						mSuperTip.SetSuperTooltip (bi, shown);
 						mParent.setToolTipToButton (bi, mWhatBar.Name);
 						mWhatBar.Items.Add(bi);
 						mButtons.Add(bi);

@@ -540,7 +540,7 @@ namespace Beaver.Whatbars
 
                     foreach (ButtonItem button in cloneButtons)
                     {
-                        if (button.Name != mParent.mnuReviseCncUnits.Text)
+                        if (button.Name != mParent.mnuReviseCncUnits.Name)
                         {
                             // Raising the click starts that command, which fills howToolbar with
                             // its entries so they can be copied.

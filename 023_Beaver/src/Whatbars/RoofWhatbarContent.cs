@@ -226,9 +226,10 @@ namespace Beaver.Whatbars
 
                 RoofPartialBaseW partialBase = roofStyle.GetPartialRoof(0);
                 partialBase.Name = TextVor + mStrMan.FindStringByKey("Ortgang");
-                // This is the one partial-roof case that calls ShowDialog without
-                // InitTheBattenCallBackComplete first. The release in the finally block still
+                // Like the other partial-roof cases, this calls InitTheBattenCallBackComplete
+                // before ShowDialog. The release in the finally block still
                 // runs.
+                ProjectData.InitTheBattenCallBackComplete();
                 partialBase.ShowDialog(theLengthUnitIn, theDecimalsIn, theAngleUnitIn, theDecimalsAngIn);
                 break;
               }

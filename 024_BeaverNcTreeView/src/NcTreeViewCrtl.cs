@@ -216,6 +216,7 @@ namespace BeaverNcTreeView
 				ncTree.NODE_ClientSetAsCurrent(0);
 				treeNode = new TreeNode(ncTree.NODE_GetName() ); 
 				this.treeView.Nodes.Add(treeNode);
+				ncTree.NODE_ClientSetCurrentAsParent();
 				CreateClientsFromTree(ncTree, treeNode);
 			}
 		}

@@ -127,7 +127,11 @@ namespace DoubleEdit
 		public void SetMeasureTyp(eMeasureTyp typ)
 		{
 			mMeasureTyp = typ;
-			mLabelMeasure.Text = mMeasureText;
+			mMeasureText = SetMeasureFactorAndText();
+			if (mLabelMeasure != null)
+			{
+				mLabelMeasure.Text = mMeasureText;
+			}
 		}
 
 		private string SetMeasureFactorAndText()
@@ -807,7 +811,7 @@ namespace DoubleEdit
 				{
 					comboBox1.SelectedIndex = 1;
 				}
-				else
+				else if (comboBox1.Items.Count > 0)
 				{
 					comboBox1.SelectedIndex = 0;
 				}

@@ -5,7 +5,7 @@ namespace Dradeno.Core.Extension.Comparer
     using Dradeno.Core.Extension.NetFx.Collections;
 
     /// <summary>
-    /// Builds the compare key by joining several extracted values.
+    /// Compares by several extracted values, one after the other.
     /// </summary>
     internal sealed class StringComparerLogicalT<T> : StringComparerLogical, IComparer<T>
     {
@@ -30,17 +30,15 @@ namespace Dradeno.Core.Extension.Comparer
         {
             if (!extractValues.IsNullOrEmpty())
             {
-                string value01 = null;
-                string value02 = null;
-                extractValues.ForEach(t =>
+                foreach (var t in extractValues)
                 {
-                    // Null values add nothing, so ("ab", "c") and ("a", "bc") give the same key
-                    // and compare equal.
-                    value01 += t(x);
-                    value02 += t(y);
-                });
+                    // Each extracted value is compared on its own; the first difference decides.
+                    int result = CompareString(string.Concat(t(x)), string.Concat(t(y)), Direction);
+                    if (result != 0)
+                        return result;
+                }
 
-                return CompareString(value01, value02, Direction);
+                return 0;
             }
 
             return base.Compare(x, y);

@@ -37,15 +37,15 @@ namespace Dradeno.Core.Extension.Extended.Collections.ObjectModel
             IList<T> addedItems = new List<T>();
             foreach (var item in toAdd)
             {
-                // Writes to Items directly so that no per-item events fire; one Add event covering
-                // all items follows.
+                // Writes to Items directly so that no per-item events fire; one Reset event
+                // follows.
                 Items.Add(item);
                 addedItems.Add(item);
                 changed = true;
             }
 
             if (CollectionChanged != null)
-                CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, addedItems as IList));
+                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
 
             OnPropertyChanged(new PropertyChangedEventArgs("Count"));
             OnPropertyChanged(new PropertyChangedEventArgs("Items"));
@@ -71,9 +71,9 @@ namespace Dradeno.Core.Extension.Extended.Collections.ObjectModel
                 changed = true;
             }
 
-            // The Remove event carries no index, and it is raised even when removedItems is empty.
-            if (CollectionChanged != null)
-                CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, removedItems as IList));
+            // One Reset event is raised, and only when something was removed.
+            if (changed && CollectionChanged != null)
+                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
 
             OnPropertyChanged(new PropertyChangedEventArgs("Count"));
             OnPropertyChanged(new PropertyChangedEventArgs("Items"));
@@ -86,9 +86,9 @@ namespace Dradeno.Core.Extension.Extended.Collections.ObjectModel
             if (sync == null)
                 return false;
 
-            // The non-short-circuit & makes both steps always run; true only if both the remove
-            // and the add changed something.
-            return RemoveRange(this.Where(t => !sync.Contains(t)).ToList()) & AddRange(sync.Where(t => !Contains(t)).ToList());
+            // The non-short-circuit | makes both steps always run; true if either the remove
+            // or the add changed something.
+            return RemoveRange(this.Where(t => !sync.Contains(t)).ToList()) | AddRange(sync.Where(t => !Contains(t)).ToList());
         }
 
         protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)

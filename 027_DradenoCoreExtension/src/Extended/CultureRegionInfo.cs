@@ -36,7 +36,7 @@ namespace Dradeno.Core.Extension.Extended
                 // The invariant culture has no region, so its entry keeps a null RegionInfo;
                 // callers must allow for that.
                 if (cultureInfo.LCID != CultureInfo.InvariantCulture.LCID)
-                    regionInfo = new RegionInfo(cultureInfo.LCID);
+                    regionInfo = new RegionInfo(cultureInfo.Name);
 
                 InternalList.Add(new CultureRegionInfo(cultureInfo, regionInfo));
             }

@@ -291,13 +291,13 @@ namespace Dradeno.Core.Extension.NetFx.Collections.Generic
 
 			@this.ToList().ForEach(t =>
 			{
-				// The first item is appended without a line break, so with no headlines the first
-				// two items end up on the same line, e.g. "- a- b" followed by a line break.
+				// The first item is appended with a line break, so with no headlines every item
+				// stands on its own line, e.g. "- a" and "- b" on separate lines.
 				if (sb.Length == 0)
 				{
 					if (usePrefix) { sb.Append("- "); }
 
-					sb.Append(t);
+					sb.AppendLine(t);
 				}
 				else
 				{

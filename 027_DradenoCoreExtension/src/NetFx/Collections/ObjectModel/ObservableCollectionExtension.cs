@@ -24,7 +24,12 @@ namespace Dradeno.Core.Extension.NetFx.Collections.ObjectModel
             list.Sort ( comparer );
 
             for ( var i = 0; i < list.Count; i++ )
-                @this.Move ( @this.IndexOf ( list [ i ] ), i );
+            {
+                var j = i;
+                while ( !EqualityComparer<T>.Default.Equals ( @this [ j ], list [ i ] ) )
+                    j++;
+                @this.Move ( j, i );
+            }
         }
     }
 }

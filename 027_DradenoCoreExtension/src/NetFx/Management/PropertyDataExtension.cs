@@ -31,9 +31,22 @@ namespace Dradeno.Core.Extension.NetFx.Management
             // offset. Only the first 21 characters are parsed, so the offset is dropped and the
             // result has DateTimeKind.Unspecified.
             if ( @this.Type == CimType.DateTime && @this.Value != null )
-                return DateTime.ParseExact ( @this.Value.ToString ().Substring ( 0, "yyyyMMddHHmmss.ffffff".Length ), "yyyyMMddHHmmss.ffffff", CultureInfo.InvariantCulture );
+            {
+                var values = @this.Value as String[];
+                if ( values == null ) return CimDateTimeToSystemValue ( @this.Value.ToString () );
+                var parsed = Array.ConvertAll<String, Object> ( values, CimDateTimeToSystemValue );
+                var result = Array.CreateInstance ( parsed.Length > 0 ? parsed [ 0 ].GetType () : type.GetElementType (), parsed.Length );
+                Array.Copy ( parsed, result, parsed.Length );
+                return result;
+            }
             else
                 return Convert.ChangeType ( @this.Value, type );
+        }
+
+        private static Object CimDateTimeToSystemValue ( String value )
+        {
+            if ( value.Length > 21 && value [ 21 ] == ':' ) return ManagementDateTimeConverter.ToTimeSpan ( value );
+            return DateTime.ParseExact ( value.Substring ( 0, "yyyyMMddHHmmss.ffffff".Length ), "yyyyMMddHHmmss.ffffff", CultureInfo.InvariantCulture );
         }
     }
 }

@@ -61,9 +61,13 @@ namespace Dradeno.Core.Extension.NetFx
             if (propertyName.IsNullOrEmpty())
                 return null;
 
-            // This uses the runtime type's public properties. A null instance throws, and so does
-            // an unknown name, because GetProperty returns null.
-            var propertyValue = @this.GetType().GetProperty(propertyName).GetValue(@this, null);
+            // This uses the runtime type's public properties. A null instance throws, and an
+            // unknown name yields null, because GetProperty returns null.
+            var property = @this.GetType().GetProperty(propertyName);
+            if (property == null)
+                return null;
+
+            var propertyValue = property.GetValue(@this, null);
             return propertyValue;
         }
 

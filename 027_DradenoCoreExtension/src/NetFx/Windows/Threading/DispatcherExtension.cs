@@ -41,10 +41,10 @@ namespace Dradeno.Core.Extension.NetFx.Windows.Threading
                 return action ();
             else
             {
-                // BeginInvoke queues the call and returns at once, so Result may still be null
-                // when read here. In that case default(TResult) is returned, not the value the
-                // function will later produce.
+                // BeginInvoke queues the call and returns at once, so the operation is waited on
+                // before Result is read. A null Result gives default(TResult).
                 var result = @this.BeginInvoke ( action );
+                result.Wait ();
 
                 if ( result.Result == null )
                     return default ( TResult );

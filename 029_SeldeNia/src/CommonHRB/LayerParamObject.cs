@@ -204,6 +204,14 @@ namespace SeldeNia.CommonHRB
             // does not share them with the source. Only the slide ways are cloned.
             mLogcabinParam.m_Slideways = LpObj.mLogcabinParam.m_Slideways.Clone();
             mLogType = LpObj.LogType;
+            mMaxLength = LpObj.mMaxLength;
+            mSlope = LpObj.mSlope;
+            mStartTimberWidth = LpObj.mStartTimberWidth;
+            mStartWithHalfLogcabin = LpObj.mStartWithHalfLogcabin;
+            mStartWithThirdLogcabin = LpObj.mStartWithThirdLogcabin;
+            mStartWithSecondThirdLogcabin = LpObj.mStartWithSecondThirdLogcabin;
+            mStartA = LpObj.mStartA;
+            mStartB = LpObj.mStartB;
             mQuillHeight = LpObj.mQuillHeight;
             mChamfWidth = LpObj.ChamfWidth;
             mNailSpace = LpObj.mNailSpace;

@@ -505,12 +505,12 @@ namespace SeldeNia.CommonHRB
                 else if (points[i].iFlag == points[i + 2].iFlag)
                 {
                     // There is no swap only when the two points differ in XY and the rounded X at
-                    // i + 1 is below the X at i + 2. Note that the second Math.Round rounds to
-                    // whole numbers. Points that coincide in XY, with or without Z, are always
+                    // i + 1 is below the X at i + 2. Note that both X values are rounded to four
+                    // decimals. Points that coincide in XY, with or without Z, are always
                     // swapped.
                     if (!StaticHelperMethods.AreTheSamePoints(points[i + 1], points[i + 2], true, 1e-3))
                         if (!StaticHelperMethods.AreTheSamePoints(points[i + 1], points[i + 2], false, 1e-3))
-                            if (Math.Round(points[i + 1].X, 4) < Math.Round(points[i + 2].X))
+                            if (Math.Round(points[i + 1].X, 4) < Math.Round(points[i + 2].X, 4))
                                 continue;
 
                     VecXYZ tempPoint = new VecXYZ(points[i + 1]);

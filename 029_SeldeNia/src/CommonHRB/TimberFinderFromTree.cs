@@ -650,8 +650,7 @@ namespace SeldeNia.CommonHRB
 				string outer = "true";
 				string outSideWall = mPlug.GetStringFromResMan("OutsideWall");
 				AttributeW outSideAtt = tree.NODE_AttribGet(outSideWall);
-				if (outSideAtt == null) return false;
-				string strOuter = outSideAtt.cVal;
+				string strOuter = outSideAtt != null ? outSideAtt.cVal : null;
 
 				AttributeW wallNumberAtt = tree.NODE_AttribGet("WandNr");
 				// Only walls that carry WandNr have the number added to their name, so only those

@@ -38,12 +38,12 @@ namespace SeldeNia.CommonHRB
             mPoints.Add(new VecXYZ(poly.Item(0)));
             for (int i = 0; i != poly.Count; i++)
             {
-                // mVecs[i] is the unnormalized edge vector, so its length equals the edge length
-                // and every later comparison on its components depends on that scale.
+                // mVecs[i] is the edge direction; the two-point constructor scales it to unit
+                // length.
                 mVecs.Add(new VecXYZ(mPoints[i], mPoints[i + 1]));
-                // The normal is the edge direction turned by -90 degrees in XY, (x, y) -> (y, -x).
-                // Edge (10, 0) gives normal (0, -10). It is not normalized either, so an offset
-                // along it scales with the edge length.
+                // The normal is the edge direction turned by -90 degrees in XY, (x, y) -> (y, -x),
+                // of unit length too. Edge (10, 0) gives normal (0, -1), so an offset along it
+                // is in model units.
                 mVecsN.Add(new VecXYZ(mVecs[i].Y, -mVecs[i].X, 0));
             }
             // mVecs ends with a copy of the first edge so that index i + 1 stays valid for the
@@ -73,8 +73,7 @@ namespace SeldeNia.CommonHRB
                 for (int i = 0; i != mVecsN.Count; i++)
                 {
                     if (i != 0) last = i;
-                    // Because the normals are not normalized, the real shift is offset times edge
-                    // length. The offsets are only in model units when the edges have unit length.
+                    // The normals have unit length, so the shift equals the offset in model units.
                     off1 = offsets[GetOffsetIndex(mVecs[last - 1])];
                     off2 = offsets[GetOffsetIndex(mVecs[i])];
                     // calc intersection points of the lines
@@ -166,9 +165,9 @@ namespace SeldeNia.CommonHRB
                         continue;
                     }
                     // The border timber axis is moved half its width against the edge normal, so
-                    // one long face lies on the edge. Edge (10, 0) has normal (0, -10); with val
-                    // 2, the axis is shifted by (0, 10). The shift scales with the edge length
-                    // because the normal is not normalized.
+                    // one long face lies on the edge. Edge (10, 0) has normal (0, -1); with val
+                    // 2, the axis is shifted by (0, 1). The shift does not depend on the edge
+                    // length because the normal has unit length.
                     p1 = mPoints[i] - mVecsN[i] * val * 0.5;
                     p2 = mPoints[i+1] - mVecsN[i] * val * 0.5;
                     timberIDs.Add(tree.NODE_PlaceComponent(typeName, new XYZW(p1.X, p1.Y, 0),
@@ -246,6 +245,8 @@ namespace SeldeNia.CommonHRB
                 else
                 {   // adjust the grid to the wall length
                     // in so case the number of partitions is recalculated
+                    // Without an approximate spacing nothing is partitioned, as in the dialog.
+                    if (m1 < 0.1) return ret;
                     int num = (int)((x2 - x0 - b) / m1 + 0.5);
                     if (num != 0)
                     {
@@ -357,7 +358,7 @@ namespace SeldeNia.CommonHRB
                 }
                 // If no regular timber fits and the first would start past x2, only the start
                 // timber stays. Its width is clamped so it does not pass x2. In this branch
-                // mStartX1 is measured from 0, not from x1.
+                // mStartX1 is measured from x1.
                 if (ret.mCount < 1 && ret.mStartX - b/2 + 0.1 > x2)
                 {
                     ret.mWidth2 = 0;
@@ -366,14 +367,13 @@ namespace SeldeNia.CommonHRB
                     {
                         if (v + b > Math.Abs(x2 - x1)) ret.mWidth1 = Math.Abs(x2 - x1) - v;
                         else ret.mWidth1 = b;
-                        // Here mStartX1 is v plus half the width, not x1 plus half the width, so
-                        // it is only correct when x1 is 0.
-                        ret.mStartX1 = v + ret.mWidth1 / 2;
+                        // Here mStartX1 is x1 plus v plus half the width.
+                        ret.mStartX1 = x1 + v + ret.mWidth1 / 2;
                     }else
                     {
                         if (v + b > Math.Abs(x2 - x1)) ret.mWidth1 = Math.Abs(x2 - x1);
                         else ret.mWidth1 = b + v;
-                        ret.mStartX1 = ret.mWidth1 / 2;
+                        ret.mStartX1 = x1 + ret.mWidth1 / 2;
                     }
                 }else ret.mStartX2 = x2 - ret.mWidth2/2;
 
@@ -485,13 +485,12 @@ namespace SeldeNia.CommonHRB
                 {
                     int timID = timberIDs.ItemVal(i);
                     orderPoints.Clear();
-                    // pointIndex counts up only for timbers that get trimmed. A timber skipped
-                    // below also leaves its X range unused, so the pairing only holds while no
-                    // timber before it is skipped.
+                    // pointIndex counts up for every timber, including one skipped below, so it
+                    // stays paired with that timber's X range.
                     planes = GetCutPlanes(mat, valsX[2 * pointIndex], valsX[2 * pointIndex + 1], lp.WidthBorders);
                     // Fewer than four planes means the outline gives no full segment, and the
                     // timber is left untrimmed.
-                    if (planes.Count < 4) continue;
+                    if (planes.Count < 4) { pointIndex++; continue; }
                     if (planes.Count > 4)
                     {
                         // Every four planes describe one segment: two for the lower end, because a
@@ -957,9 +956,9 @@ namespace SeldeNia.CommonHRB
         private int GetOffsetIndex(VecXYZ vec)
         {
             // Sorts an edge into bottom (0), top (1) or side (2 or 3), based on its direction. The
-            // threshold 0.7072 is just over sin 45°, which only works for unit vectors. With
-            // unnormalized edges, almost any edge longer than about 1.4 is sorted by direction
-            // alone. Vertical edges with X = 0 go to the else branch.
+            // threshold 0.7072 is just over sin 45°, for the unit edge directions in mVecs, so
+            // edges of any length are sorted by their angle. Vertical edges with X = 0 go to the
+            // else branch.
             if (vec.X > 0)
             {
                 if (Math.Abs(vec.Y) < 0.7072) return 0;

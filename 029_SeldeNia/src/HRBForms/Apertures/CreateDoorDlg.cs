@@ -105,7 +105,7 @@ namespace SeldeNia.HRBForms.Apertures
                     // the texture folder.
                     string sTextureName = material.msTextur.Replace(">", "");
 
-                    Bitmap frameMat = new Bitmap(BeaverDll.Common.Globals.texturePath + sTextureName);
+                    Bitmap frameMat = File.Exists(BeaverDll.Common.Globals.texturePath + sTextureName) ? new Bitmap(BeaverDll.Common.Globals.texturePath + sTextureName) : null;
 
                     if(frameMat != null)
                         picBoxFrameMaterial.BackgroundImage = frameMat;
@@ -118,7 +118,7 @@ namespace SeldeNia.HRBForms.Apertures
                 {
                     string sTextureName = material.msTextur.Replace(">", "");
 
-                    Bitmap frameMat = new Bitmap(BeaverDll.Common.Globals.texturePath + sTextureName);
+                    Bitmap frameMat = File.Exists(BeaverDll.Common.Globals.texturePath + sTextureName) ? new Bitmap(BeaverDll.Common.Globals.texturePath + sTextureName) : null;
 
                     if(frameMat != null)
                         picBoxBoardMat.BackgroundImage = frameMat;
@@ -131,7 +131,7 @@ namespace SeldeNia.HRBForms.Apertures
                 {
                     string sTextureName = material.msTextur.Replace(">", "");
 
-                    Bitmap frameMat = new Bitmap(BeaverDll.Common.Globals.texturePath + sTextureName);
+                    Bitmap frameMat = File.Exists(BeaverDll.Common.Globals.texturePath + sTextureName) ? new Bitmap(BeaverDll.Common.Globals.texturePath + sTextureName) : null;
 
                     if(frameMat != null)
                         picBoxMaterialBorder.BackgroundImage = frameMat;
@@ -329,6 +329,8 @@ namespace SeldeNia.HRBForms.Apertures
 
                     this.mDoor = newDoor.Clone();
 
+                    this.mIsOnLoad = true;
+                    cboStandards.SelectedIndex = this.mStandardDoor.ListDoors.Count;
                     this.mIsOnLoad = false;
                     this.SaveAsStandard();
 
@@ -563,12 +565,11 @@ namespace SeldeNia.HRBForms.Apertures
                     return;
                 }
 
-                // Both branches remove only from the first row's children, so a node under any
-                // other row is not removed here.
+                // Both branches remove the node from the children of its own parent.
                 if(this.advTreeWings.SelectedNode.Tag is ApertureWing)
-                    this.advTreeWings.Nodes[0].Nodes[0].Nodes.Remove(this.advTreeWings.SelectedNode);
+                    this.advTreeWings.SelectedNode.Parent.Nodes.Remove(this.advTreeWings.SelectedNode);
                 else
-                    this.advTreeWings.Nodes[0].Nodes[0].Nodes.Remove(this.advTreeWings.SelectedNode);
+                    this.advTreeWings.SelectedNode.Parent.Nodes.Remove(this.advTreeWings.SelectedNode);
 
                 UpdateAperDimension();
 

@@ -1432,7 +1432,7 @@ namespace SeldeNia.HRBForms.Apertures
                 mNewWindow.mHoriBarCount = this.iiHoriBar.Value;
                 mNewWindow.mFrameCenter = chbFrameCenter.Checked;
                 mNewWindow.mFrameDisplacement = dbFrameDisplace.dValue;
-                mNewWindow.MakroPath = tbxPath.Text;
+                mNewWindow.MakroPath = cbMakroUse.Checked ? tbxPath.Text : "";
 
                 mNewWindow.WithFrame = this.cBoxVisu.Checked;
                 // A placard side is only stored when the option is checked and enabled and the
@@ -1605,7 +1605,7 @@ namespace SeldeNia.HRBForms.Apertures
             bv3dcVorschau.ClearRunningObjs();
             bv3dcVorschau.ShowD3DModel(new BeaverDll.View3D.D3DSolidModel(), (fXYZ)null, (VisualAngles)null, 1);
             // Nodes tagged "D" are directories, including the root, and cannot be used as a macro.
-            if (AdvTListMakro.SelectedNode == null || AdvTListMakro.SelectedNode.TagString == "D")
+            if (AdvTListMakro.SelectedNode == null || AdvTListMakro.SelectedNode.TagString == "D" || (AdvTListMakro.SelectedNode.Tag as string) == "D")
             {
                 cbMakroUse.Enabled = false;
                 cbMakroUse.Checked = false;

@@ -302,10 +302,14 @@ namespace SeldeNia.HRBForms.Apertures
 
 					mStandardWindows = mStandardWindows.open();
 
-					if (mStandardWindows != null) //LastWindow can be null
-						mLastWindow = mStandardWindows.LastWindow;
-					else
+					if (mStandardWindows == null)
 						mStandardWindows = new StandardWindows();
+
+					//LastWindow can be null
+					if (mStandardWindows.LastWindow == null)
+						mStandardWindows.LastWindow = new Window();
+
+					mLastWindow = mStandardWindows.LastWindow;
 
 					posInWall = mAper.PositionInWall;
 					mLastWindow.PositionInWall = mAper.PositionInWall;
@@ -880,6 +884,8 @@ namespace SeldeNia.HRBForms.Apertures
 						cboWindowStandards.Items.Add(win);
 						mAper = win.Clone();
 
+						mIsOnLoad = true;
+						cboWindowStandards.SelectedIndex = mStandardWindows.ListWindows.Count;
 						mIsOnLoad = false;
 
 						//steht hier, sonst wird ein leeres Fenster reingeschrieben

@@ -284,7 +284,7 @@ namespace SeldeNia.HRBForms.Apertures
                     // Texture names in the material data may carry '>' characters; these are
                     // removed before the name is appended to the texture folder path.
                     string ph = m.msTextur.Replace(">", "");
-                    Image p1 = new Bitmap(BeaverDll.Common.Globals.texturePath + ph);
+                    Image p1 = File.Exists(BeaverDll.Common.Globals.texturePath + ph) ? new Bitmap(BeaverDll.Common.Globals.texturePath + ph) : null;
                     if (p1 != null)
                         picBoxFrameMaterial.BackgroundImage = p1;
                 }
@@ -294,7 +294,7 @@ namespace SeldeNia.HRBForms.Apertures
                 if (m != null)
                 {
                     string ph = m.msTextur.Replace(">", "");
-                    Image p1 = new Bitmap(BeaverDll.Common.Globals.texturePath + ph);
+                    Image p1 = File.Exists(BeaverDll.Common.Globals.texturePath + ph) ? new Bitmap(BeaverDll.Common.Globals.texturePath + ph) : null;
                     if (p1 != null)
                         picBoxBoardMat.BackgroundImage = p1;
                 }
@@ -304,7 +304,7 @@ namespace SeldeNia.HRBForms.Apertures
                 if (m != null)
                 {
                     string ph = m.msTextur.Replace(">", "");
-                    Image p1 = new Bitmap(BeaverDll.Common.Globals.texturePath + ph);
+                    Image p1 = File.Exists(BeaverDll.Common.Globals.texturePath + ph) ? new Bitmap(BeaverDll.Common.Globals.texturePath + ph) : null;
                     if (p1 != null)
                         picBoxMaterialBorder.BackgroundImage = p1;
                 }

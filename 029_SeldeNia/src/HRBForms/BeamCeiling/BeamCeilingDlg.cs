@@ -1303,14 +1303,14 @@ namespace SeldeNia.HRBForms.BeamCeiling
                     // collected so their view objects can be taken out of the model view.
                     ids = mTree.BOUGH_GetTreeIDArray(nodeID, 10000, 10151);
                     ids.Add(nodeID);
-                    // mLayerIDs is shrunk here only in replace mode. The index still has to match
-                    // the tab, which is removed below.
-                    mLayerIDs.RemoveAt(tabStripLayers.SelectedTabIndex);
                 }
+                // mLayerIDs is shrunk here in both modes. The index still has to match
+                // the tab, which is removed below.
+                mLayerIDs.RemoveAt(tabStripLayers.SelectedTabIndex);
                 // More than one entry means there is at least one part besides the appended layer
                 // node. Only in that case is the model view rebuilt and a regeneration flagged for
                 // Cancel.
-                if(ids != null && ids.Count > 1)
+                if(mReplace && ids != null && ids.Count > 1)
 				{
 					int tesselId;
 					MBaseObj tesselObj;
@@ -1524,6 +1524,10 @@ namespace SeldeNia.HRBForms.BeamCeiling
 			{
 				try 
 				{
+					// Handlers are detached while tabs and combos are rebuilt, so the rebuild does
+					// not write values back or recreate layers. The finally block reattaches them.
+					this.cbLayerTypes.SelectedIndexChanged -= new System.EventHandler(this.cbLayerTypes_SelectedIndexChanged);
+					tabStripLayers.SelectedTabChanged -= new TabStrip.SelectedTabChangedEventHandler(tabStripLayers_SelectedTabChanged);
 					if (cbNames.SelectedIndex < 0)
 						return;
 
@@ -1540,10 +1544,6 @@ namespace SeldeNia.HRBForms.BeamCeiling
 						mBeamCeiling.Points.Add(new VecXY(mPolyW.Item(i)));
 					}
 
-					// Handlers are detached while tabs and combos are rebuilt, so the rebuild does
-					// not write values back or recreate layers. The finally block reattaches them.
-					this.cbLayerTypes.SelectedIndexChanged -= new System.EventHandler(this.cbLayerTypes_SelectedIndexChanged);
-					tabStripLayers.SelectedTabChanged -= new TabStrip.SelectedTabChangedEventHandler(tabStripLayers_SelectedTabChanged);
 					tabStripLayers.Tabs.Clear();
 					cbRefLayers.Items.Clear();
 					mLayerIDs.Clear();

@@ -237,6 +237,7 @@ namespace SeldeNia.HRBForms.BeamCeiling
                     vt = mP2 - m_M.MultPoint(mP1 * 100);
 
                     dbLengthX.dValue = mTree.NODE_ParameterGet(-1, 0);
+                    mP2.X += dbLengthX.dValue * 0.5;
                     dbLengthY.dValue = mTree.NODE_ParameterGet(-1, 1);
 
                     string hStr = mTree.NODE_AttribGet("DX", -1);
@@ -363,10 +364,13 @@ namespace SeldeNia.HRBForms.BeamCeiling
                     comID = mComID;
                     mComID = mTree.NODE_GetParentID(mComID, 2);
                     TimberWorkPoly.DeleteAperture(mRaltalia, mTree, mComID, comID);
+                    mDoReplace = false;
                 }
                 // CreateAperture relies on mP2 as left by the last RefreshRunnings and sets mP1;
                 // TrimComponents then takes both as the ends of the centre line.
                 comID = CreateAperture();
+                if (comID == -1)
+                    return false;
 
                 if (chbCreateBordBeams.Checked)
                     TimberWorkPoly.TrimComponents(mTree, mM, new VecXY(mP1), new VecXY(mP2), dbLengthY.dValue * 0.5, dbWidthX.dValue, dbWidthY.dValue, mComID, comID, true, mPlugInHRB);

@@ -324,7 +324,7 @@ namespace SeldeNia.HRBForms
         /// </summary>
         public bool buttonStandardVisible
         {
-            set { btnAsStandard.Visible = value; }
+            set { if (btnAsStandard != null) btnAsStandard.Visible = value; }
             get { return btnAsStandard.Visible; }
         }
 
@@ -343,7 +343,7 @@ namespace SeldeNia.HRBForms
         /// </summary>
         public bool buttonFromStandardVisible
         {
-            set { btnFromStandard.Visible = value; }
+            set { if (btnFromStandard != null) btnFromStandard.Visible = value; }
             get { return btnFromStandard.Visible; }
         }
         /// <summary>
@@ -362,6 +362,7 @@ namespace SeldeNia.HRBForms
         {
             set
             {
+                if (btnCancel == null) return;
                 // With Cancel hidden in host mode, OK moves to the Cancel slot so the button stays
                 // where the host places it.
                 if (value == false && IsCalledFromNemetschek)
@@ -408,7 +409,7 @@ namespace SeldeNia.HRBForms
         /// </summary>
         public bool panelVisible
         {
-            set { panelBot.Visible = value; }
+            set { if (panelBot != null) panelBot.Visible = value; }
             get { return panelBot.Visible; }
         }
         /// <summary>

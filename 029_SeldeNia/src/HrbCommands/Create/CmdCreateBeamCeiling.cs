@@ -420,6 +420,10 @@ namespace SeldeNia.HrbCommands.Create
 					{
 						ShowContextMenu();
 					}
+					else if (mPoints.Count < 2)
+					{
+						SetStep2();
+					}
 					else
 					{
 						// With exactly two points only the second is dropped, so the first corner

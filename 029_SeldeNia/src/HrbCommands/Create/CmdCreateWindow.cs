@@ -185,7 +185,7 @@ namespace SeldeNia.HrbCommands.Create
                     {
                         aperCnt = GetNewAperCountValue(pufferTree, mNewWallID);
                     }
-                    if (mWinCol.Count > 1 && i > 0)
+                    if (mWinCol != null && mWinCol.Count > 1 && i > 0)
                         aperCnt++;
                     if (!pufferTree.NODE_SetAsCurrent(logicalNodeId))
                         continue;
@@ -678,6 +678,7 @@ namespace SeldeNia.HrbCommands.Create
                             // this wing. The beams and bars are skipped.
                             if (!win.WithFrame)
                             {
+                                wingCnt++;
                                 continue;
                             }
 
@@ -730,7 +731,7 @@ namespace SeldeNia.HrbCommands.Create
                                 double sectionWidth = maxWidth / (wing.CountVertBar + 1);
                                 for (int i = 0; i < wing.CountVertBar; i++)
                                 {
-                                    lines.Add(new EqRayW(sectionWidth * (i + 1), sectionWidth * (i + 1), 0, -wing.Height));
+                                    lines.Add(new EqRayW(sectionWidth * (i + 1), 0d, 0, -wing.Height));
                                 }
                             }
                             if (lines.Count > 0)

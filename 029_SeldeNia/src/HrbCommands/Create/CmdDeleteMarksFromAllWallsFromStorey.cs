@@ -180,11 +180,11 @@ namespace SeldeNia.HrbCommands.Create
                     mPlugInHRB.Raltalia.DeleteTesselObjFromTree(wallNodeId);
 
                     undo.AddUndoPartialObj(undoTree, (eInterfaceUndoTyp)eInterfaceUndoTyp.ePARTIALTREE, undoTreeNodeId, undoTreeNodeId);
-                    // The replace uses undoTreeNodeId, the node id from the second copy. The
+                    // The replace uses wallID, the node id in the project tree. The
                     // marking command uses wallID at this point.
-                    mTree.BOUGH_Replace(undoTreeNodeId, wallTree, wallNodeId);
+                    mTree.BOUGH_Replace(wallID, wallTree, wallNodeId);
 
-                    mPlugInHRB.Raltalia.CreateTesselObjForTree(undoTreeNodeId);
+                    mPlugInHRB.Raltalia.CreateTesselObjForTree(wallID);
                     
                     //increment the waiting dlg
                     dlg.DoIncrementProgbar(progStep);

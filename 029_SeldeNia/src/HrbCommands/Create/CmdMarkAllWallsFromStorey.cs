@@ -339,7 +339,7 @@ namespace SeldeNia.HrbCommands.Create
                     mTree.BOUGH_Replace(wallID, wallTree, wallNodeId);
 
                     if (!IsCalledFromNemetschek)
-                        mPlugInHRB.Raltalia.CreateTesselObjForTree(undoTreeNodeId);
+                        mPlugInHRB.Raltalia.CreateTesselObjForTree(wallID);
 
                     //increment the waiting dlg
                     dlg.DoIncrementProgbar(progStep);
@@ -404,7 +404,7 @@ namespace SeldeNia.HrbCommands.Create
                  MarkOnTrimmers(tree, pillars, fillers);
                  MarkOnTrimmers(tree, trimmers, fillers);
 
-                 // Here the trimmers are passed first, so each trimmer marks the fillers it meets.
+                 // Here the fillers are passed first, so each filler marks the trimmers it meets.
                  MarkOnFillers(tree, fillers, trimmers);
 
 

@@ -251,8 +251,9 @@ namespace SeldeNia.HrbCommands.Edit
                 newZ = newX = newY = 0.0;
                 oldZ = oldX = oldY = 0.0;
                 // Offsets of the reference layer and of the target layer. The X shift is the
-                // difference of the two X offsets, but Y uses newZ alone. Example: oldX=0, newX=40
-                // and newZ=10 give a place point (500,200) that becomes (460,190).
+                // difference of the two X offsets, and the Y shift the difference of the two Z
+                // offsets. Example: oldX=0, newX=40, oldZ=0 and newZ=10 give a place point
+                // (500,200) that becomes (460,190).
                 this.mTimberFinder.GetPointMovements(ref oldX, ref oldY, ref oldZ, mLayerID);
                 this.mTimberFinder.GetPointMovements(ref newX, ref newY, ref newZ, layerId);
                 //check 
@@ -261,7 +262,7 @@ namespace SeldeNia.HrbCommands.Edit
                     // Stops when a corner already lies on the new point, so repeated clicks add no
                     // duplicate corners.
                     if (StaticHelperMethods.IsEqualOne(retpoly.Item(i).X, apl.X - (newX - oldX))
-                          && StaticHelperMethods.IsEqualOne(retpoly.Item(i).Y, apl.Y - newZ)) return retpoly;
+                          && StaticHelperMethods.IsEqualOne(retpoly.Item(i).Y, apl.Y - (newZ - oldZ))) return retpoly;
                 }
                 for (int i = 0; i < retpoly.Count; i++)
                 {
@@ -270,14 +271,14 @@ namespace SeldeNia.HrbCommands.Edit
                     if (this.mPointIndex==retpoly.Count-1) 
                     {
                         if (i == 0)
-                            newpoly.Add(new PolyPointW(apl.X - (newX - oldX), apl.Y - newZ, 0));
+                            newpoly.Add(new PolyPointW(apl.X - (newX - oldX), apl.Y - (newZ - oldZ), 0));
                         newpoly.Add(retpoly.Item(i));
                     }
                     else
                     {                        
                         newpoly.Add(retpoly.Item(i));
                         if (i == this.mPointIndex)
-                            newpoly.Add(new PolyPointW(apl.X - (newX - oldX), apl.Y - newZ, 0));
+                            newpoly.Add(new PolyPointW(apl.X - (newX - oldX), apl.Y - (newZ - oldZ), 0));
                     }
                 }
                 return newpoly;

@@ -99,12 +99,13 @@ namespace SeldeNia.HrbCommands.Edit
                 else
                 {
                     // The cache belongs to one storey: after switching storeys it is rebuilt and
-                    // mSurfaceStoreyID stays at the old value, so the next run recomputes again.
+                    // mSurfaceStoreyID is set to the new storey.
                     if (mSurfaceStoreyID == mPlugInHRB.Raltalia.getCurrentStorey.StoreyID)
                         CoordinateTheLayersAdjustment((WaitWhileComputeDlg)null, mNoSurfaces, mGroundPolys,
                             mSurPolys);
                     else
                     {
+                        mSurfaceStoreyID = mPlugInHRB.Raltalia.getCurrentStorey.StoreyID;
                         CoordinateTheLayersAdjustment(out mNoSurfaces, out mGroundPolys,
                             out mSurPolys);
                     }

@@ -156,7 +156,10 @@ namespace SeldeNia.HrbCommands.Edit
                 if (mSurfaceStoreyID == mPlugInHRB.Raltalia.getCurrentStorey.StoreyID)
                     CoordinateTheLayersAdjustment(null, mGroundPolys, mSurPolys);
                 else
+                {
+                    mSurfaceStoreyID = mPlugInHRB.Raltalia.getCurrentStorey.StoreyID;
                     CoordinateTheLayersAdjustment(out mGroundPolys, out mSurPolys);
+                }
             }
             SetMembersBack();
         }

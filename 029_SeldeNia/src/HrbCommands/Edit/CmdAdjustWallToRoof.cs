@@ -1026,6 +1026,10 @@ namespace SeldeNia.HrbCommands.Edit
                         continue;
                     }
 
+                    mdBorderAboveFromLayer = 0.0;
+                    if (!this.mToRoof && this.mBorderAboveFromLayer)
+                        mdBorderAboveFromLayer = TreeHelper.GetAttDouble(helpTree, logLayerID, "SchichtUeOb");
+
                     if (!this.mWithoutRoof)
                     {
                         changedPolys = null;
@@ -1161,7 +1165,7 @@ namespace SeldeNia.HrbCommands.Edit
                     RemovePointOverAnotherPoint(points, ints, end);
                     RemoveSamePointsFromCollection(points, ints, start, layMoveZ);
                     RemoveSamePointsFromCollection(points, ints, end, 0.0);
-                    if (points.Count < 1)
+                    if (points.Count < 1 && mToRoof)
                     {
                         newTree.BOUGH_InsertNode(outWallID, true, helpTree, logLayerID);
                         continue;
@@ -1172,6 +1176,7 @@ namespace SeldeNia.HrbCommands.Edit
                         layMoveZ, ints, out newMoveX);
                     if (outPoly == null)
                     {
+                        newTree.BOUGH_InsertNode(outWallID, false, helpTree, logLayerID);
                         continue;
                     }
 
@@ -1576,9 +1581,10 @@ namespace SeldeNia.HrbCommands.Edit
                     for (int j = 0; j < poly.Count; j++)
                     {
                         PolyPointW point = poly.Item(j);
-                        // The copy does not take Tag, so the tag test below reads the untouched
-                        // original polygon through the shared index.
-                        newPoly.Add(new PolyPointW(point.X,point.Y,point.Z,point.Typ));
+                        // The copy takes Tag, so the tag test below finds the joint points.
+                        PolyPointW copyPt = new PolyPointW(point.X,point.Y,point.Z,point.Typ);
+                        copyPt.Tag = point.Tag;
+                        newPoly.Add(copyPt);
                     }
                     for (int j = 0; j < newPoly.Count; j++)
                     {
@@ -2072,8 +2078,8 @@ namespace SeldeNia.HrbCommands.Edit
                         VecXYZ p = points[i];
                         points[i] = points[i + 1];
                         points[i + 1] = p;
-                        points.RemoveAt(i + 2);
-                        ints.RemoveAt(i + 2);
+                        points.RemoveAt(i);
+                        ints.RemoveAt(i);
                         cnt--;
                         i++;
                     }
@@ -2341,7 +2347,7 @@ namespace SeldeNia.HrbCommands.Edit
                     // The horizontal line is raised to the height limit. Its crossings with the
                     // surface, checked at limit height, become flag-110 points. The stored Z stays
                     // the surface height at that spot.
-                    EqRay ray = new EqRay(rays[0].Org.X, rays[0].Org.Y, rays[0].Org.Z + this.mBorderAbove + this.mdBorderAboveFromLayer,
+                    EqRay ray = new EqRay(rays[0].Org.X, rays[0].Org.Y, buildSecNiv + this.mBorderAbove + this.mdBorderAboveFromLayer,
                         rays[0].Dir.X, rays[0].Dir.Y, rays[0].Dir.Z);
                     VecXYZ interSec = this.ComputeIntersectionPoint(x1, x2, x3, ray,true);
                     if (interSec != null)

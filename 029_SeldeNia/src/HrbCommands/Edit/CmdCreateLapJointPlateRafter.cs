@@ -282,10 +282,10 @@ namespace SeldeNia.HrbCommands.Edit
 
 								buffer.CNC_UnitSetParameter("Qm2", 0);
 								buffer.CNC_UnitSetParameter("L", x1);
-								// The width covers the offset on both sides of the centre plus the
-								// top allowance on both sides. For example, x 50 with top 5 gives
+								// The width covers the offset on both sides of the centre, and the
+								// offset already includes the top allowance. For example, x 55 gives
 								// 110.
-								buffer.CNC_UnitSetParameter("B", x * 2 + top * 2);
+								buffer.CNC_UnitSetParameter("B", x * 2);
 								buffer.CNC_UnitSetParameter("T", 0);
 								buffer.CNC_UnitSetParameter("Wi", -90 + slope);
 								buffer.CNC_UnitSetParameter("RL", 1);

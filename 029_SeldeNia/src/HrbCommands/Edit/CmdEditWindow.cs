@@ -657,9 +657,9 @@ namespace SeldeNia.HrbCommands.Edit
                             {
                                 double widthRatio = win.Width / this.mSourceWin.Width;
                                 double heightRatio = win.Height / this.mSourceWin.Height;
-                                // The source wing row list is assigned here, not rebuilt, and the
-                                // scaling below then writes to the wings in that assigned list.
-                                win.WingRows = this.mSourceWin.WingRows; // Flügelartenverteilung
+                                // The wing rows of a clone of the source are assigned here, so the
+                                // scaling below does not write to the source wings.
+                                win.WingRows = this.mSourceWin.Clone().WingRows; // Flügelartenverteilung
                                 // When the width is also copied, the target takes the source width
                                 // below, so the source wing widths already fit and need no
                                 // scaling.

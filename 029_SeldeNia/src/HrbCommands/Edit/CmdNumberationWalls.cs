@@ -60,9 +60,9 @@ namespace SeldeNia.HrbCommands.Edit
                     string foundNrString = foundNr.ToString();
                     // The trailing digits of the old number are cut off the name. Example:
                     // "Wand12" with WandNr 12 becomes "Wand", then the new number is added. If the
-                    // name does not end with the old number, other characters are removed, and a
-                    // name shorter than the number throws.
-                    actName = actName.Substring(0, actName.Length - foundNrString.Length);
+                    // name does not end with the old number, it is kept whole.
+                    if (actName.EndsWith(foundNrString, StringComparison.Ordinal))
+                        actName = actName.Substring(0, actName.Length - foundNrString.Length);
                     foundNrString = i.ToString();
                     actName += foundNrString;
                     NCTreeStructW singleTree = new NCTreeStructW(false);

@@ -293,8 +293,10 @@ namespace SeldeNia.HrbCommands.Edit
 
                 string dummy = tree.NODE_GetName();
                 // The node name is the prefix followed by the value of WandNr. Removing the WandNr
-                // suffix leaves the prefix, which is then reused for both new walls.
-                dummy = dummy.Substring(0, dummy.Length - endName.Length);
+                // suffix leaves the prefix, which is then reused for both new walls. A name that
+                // does not end with WandNr is kept whole.
+                if (dummy.EndsWith(endName, StringComparison.Ordinal))
+                    dummy = dummy.Substring(0, dummy.Length - endName.Length);
 
                 //Number von der letzten
                 int lastEndNumber = TreeHelper.GetLastWallNumber(tree, mWallID);
@@ -486,6 +488,7 @@ namespace SeldeNia.HrbCommands.Edit
                     int id = treeIDs.ItemVal(i);
                     tree.NODE_SetCurrent(id);
                     XYZW shift = tree.NODE_MovementGet(id, false);
+                    double shiftX = (shift != null) ? shift.GetX() : 0.0d;
                     int cntCl = tree.NODE_ClientGetCnt();
                     //alle Hoelzer
                     for (int cl = 0; cl < cntCl; cl++)
@@ -519,13 +522,13 @@ namespace SeldeNia.HrbCommands.Edit
                                 for (int man = 0; man < manCnt; man++)
                                 {
                                     tree.NODE_SetCurrent(clID);
-                                    InsertTimberInLayer(lyID1, lyID2, deltaX, shift.GetX(),
+                                    InsertTimberInLayer(lyID1, lyID2, deltaX, shiftX,
                                         tree.NODE_ClientGetID(man), wallAxis, parentInvMat, aperCnt1, aperCnt2);
                                 }
                                 continue;
 
                             default:
-                                InsertTimberInLayer(bufferIDs1.ItemVal(i), bufferIDs2.ItemVal(i), deltaX, shift.GetX(), clID, wallAxis, parentInvMat, aperCnt1, aperCnt2);
+                                InsertTimberInLayer(bufferIDs1.ItemVal(i), bufferIDs2.ItemVal(i), deltaX, shiftX, clID, wallAxis, parentInvMat, aperCnt1, aperCnt2);
                                 continue;
                         }
                     }
@@ -534,6 +537,7 @@ namespace SeldeNia.HrbCommands.Edit
             catch (Exception ex)
             {
                 Globals.AddError(ex);
+                throw;
             }
         }
 
@@ -581,7 +585,10 @@ namespace SeldeNia.HrbCommands.Edit
 
                         newTimID = mBufferTree.BOUGH_InsertNode(parent2, false, tree, timID);
                         XYZW movement = mBufferTree.NODE_MovementGet(newTimID, false);
-                        mBufferTree.NODE_MovementSet(newTimID, false, false, movement.GetX() - deltaX + moveLayerX, movement.GetY(), movement.GetZ());
+                        if (movement != null)
+                            mBufferTree.NODE_MovementSet(newTimID, false, false, movement.GetX() - deltaX + moveLayerX, movement.GetY(), movement.GetZ());
+                        else
+                            mBufferTree.NODE_MovementSet(newTimID, false, false, -deltaX + moveLayerX, 0.0d, 0.0d);
                         mBufferTree.SOLID_Compute(newTimID);
                         mBufferTree.CNC_PlaceSaw(newTimID,
                             new EqRayW(timAxis.Org.X, timAxis.Org.Y, timAxis.Org.Z, 0, 0, 0), EqPlane.Convert(mCutPlane), new EqPlaneW(), 0, false);
@@ -590,7 +597,10 @@ namespace SeldeNia.HrbCommands.Edit
                     {
                         newTimID = mBufferTree.BOUGH_InsertNode(parent2, false, tree, timID);
                         XYZW movement = mBufferTree.NODE_MovementGet(newTimID, false);
-                        mBufferTree.NODE_MovementSet(newTimID, false, false, movement.GetX() - deltaX + moveLayerX, movement.GetY(), movement.GetZ());
+                        if (movement != null)
+                            mBufferTree.NODE_MovementSet(newTimID, false, false, movement.GetX() - deltaX + moveLayerX, movement.GetY(), movement.GetZ());
+                        else
+                            mBufferTree.NODE_MovementSet(newTimID, false, false, -deltaX + moveLayerX, 0.0d, 0.0d);
                         mBufferTree.SOLID_Compute(newTimID);
 
                         cDir = timAxis.NewP2;
@@ -631,7 +641,10 @@ namespace SeldeNia.HrbCommands.Edit
 
                             int newTimID = mBufferTree.BOUGH_InsertNode(parent2, false, tree, timID);
                             XYZW movement = mBufferTree.NODE_MovementGet(newTimID, false);
-                            mBufferTree.NODE_MovementSet(newTimID, false, false, movement.GetX() - deltaX + halfCut1 + moveLayerX, movement.GetY(), movement.GetZ());
+                            if (movement != null)
+                                mBufferTree.NODE_MovementSet(newTimID, false, false, movement.GetX() - deltaX + halfCut1 + moveLayerX, movement.GetY(), movement.GetZ());
+                            else
+                                mBufferTree.NODE_MovementSet(newTimID, false, false, -deltaX + halfCut1 + moveLayerX, 0.0d, 0.0d);
                             mBufferTree.NODE_SetAsCurrent(newTimID);
                             mBufferTree.NODE_ParameterSet("HZ", fc.sizeZ - halfCut1);
 
@@ -649,7 +662,10 @@ namespace SeldeNia.HrbCommands.Edit
                     {
                         int newTimID = mBufferTree.BOUGH_InsertNode(parent2, true, tree, timID);
                         XYZW movement = mBufferTree.NODE_MovementGet(newTimID, false);
-                        mBufferTree.NODE_MovementSet(newTimID, false, false, movement.GetX() - deltaX + moveLayerX, movement.GetY(), movement.GetZ());
+                        if (movement != null)
+                            mBufferTree.NODE_MovementSet(newTimID, false, false, movement.GetX() - deltaX + moveLayerX, movement.GetY(), movement.GetZ());
+                        else
+                            mBufferTree.NODE_MovementSet(newTimID, false, false, -deltaX + moveLayerX, 0.0d, 0.0d);
                     }
                 }
 
@@ -657,6 +673,7 @@ namespace SeldeNia.HrbCommands.Edit
             catch (Exception ex)
             {
                 Globals.AddError(ex);
+                throw;
             }
         }
 

@@ -468,7 +468,7 @@ namespace SeldeNia.HrbCommands.Edit
 								{
 									point = rTrimFront.InterSection(pTargetFront); //vertical timber 
 									if (point == null) continue;
-									point2 = rTrimTop.InterSection(pTargetTop);
+									point2 = rTrimTop.InterSection(pTargetFront);
 									if (point2 == null) continue;
 									// Unlike the top-plane branch, the front-plane branch skips
 									// the pillar unless the required edge lies on the plane. The
@@ -948,12 +948,14 @@ namespace SeldeNia.HrbCommands.Edit
 					if (Math.Abs(timberParam.dAngle - 90.0) < 0.0001 &&
 						Math.Abs(timberParam.dAngleX) < 0.0001)
 					{
+						double wi = timberParam.dAngle;
 
 						if (this.mPlugInHRB.Raltalia.CheckTenonParams(timberParam, fcTim.sizeY, fcTim.sizeY * 0.5,
 							timberParam.MaxPegLength, mDlg.ZWidth, 0, Math.Abs(timberParam.dPitch) < 0.0001))
 						{
 							tree.CNC_SelectMachineUnit("CNC_Zapfen_quer");
 							tree.CNC_UnitSetParameter("Wi", timberParam.dPitch + 90);
+							wi = timberParam.dPitch + 90;
 						}
 						else
 						{
@@ -961,9 +963,8 @@ namespace SeldeNia.HrbCommands.Edit
 							tree.CNC_UnitSetParameter("Wi", timberParam.dAngle);
 						}
 
-						// This unconditionally overwrites the Wi value just set in either branch
-						// above, so the unit always receives dAngle.
-						tree.CNC_UnitSetParameter("Wi", timberParam.dAngle);
+						// This sets Wi again to the value chosen in the branch above.
+						tree.CNC_UnitSetParameter("Wi", wi);
 						tree.CNC_UnitSetParameter("B", timberParam.PegWidth);
 						tree.CNC_UnitSetParameter("T", mDlg.ZDepth);
 						tree.CNC_UnitSetParameter("Abs", timberParam.PegDisplacement);

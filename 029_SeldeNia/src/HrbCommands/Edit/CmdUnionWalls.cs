@@ -220,7 +220,15 @@ namespace SeldeNia.HrbCommands.Edit
             try
             {
                 longArrayW aperID = mProjectTree.BOUGH_GetTreeIDArray(oriWallID, 80230, 80230);
-                if (aperID == null || aperID.Count < 1) return;
+                if (aperID == null || aperID.Count < 1)
+                {
+                    if (insertApertureHolesInLayer)
+                    {
+                        longArrayW newWallAps = newTree.BOUGH_GetTreeIDArray(newWallID, 80230, 80230);
+                        if (newWallAps != null && newWallAps.Count > 0) SawMillCNC.InsertApertureHoleInWallLayers(newTree, newWallID, newWallAps.ItemVal(0));
+                    }
+                    return;
+                }
 
                 int aperMomID = aperID.ItemVal(0);
                 double movY = 0;
@@ -314,6 +322,7 @@ namespace SeldeNia.HrbCommands.Edit
                         eY = eZ = 0;
                         TreeHelper.GetPointMovements(ref eY, ref eZ, curOriLayerID, mProjectTree);
                         Xmove += eY;
+                        eY = eZ = 0;
                         TreeHelper.GetPointMovements(ref eY, ref eZ, clientID, newTree);
                         Xmove += eY;
                     }
@@ -370,11 +379,12 @@ namespace SeldeNia.HrbCommands.Edit
                             int newLayerID = cnc.GetWallLayerID(newTree, wID, layerNr);
                             int newSonID = newTree.BOUGH_InsertNode(newLayerID, true, mProjectTree, selC);
                             double Xmove = dX;
-                            // movY still holds the stud's own offset, read above, and these calls
-                            // add to it rather than reset it. Xmove therefore adds up the earlier
-                            // values as well.
+                            // movY and movZ are reset before each call, so Xmove adds each offset
+                            // only once.
+                            movY = movZ = 0;
                             TreeHelper.GetPointMovements(ref movY, ref movZ, cornerStud, mProjectTree);
                             Xmove += movY;
+                            movY = movZ = 0;
                             TreeHelper.GetPointMovements(ref movY, ref movZ, newLayerID, newTree);
                             Xmove += movY;
                             cnc.SetNewMovement(newTree, newSonID, Xmove);

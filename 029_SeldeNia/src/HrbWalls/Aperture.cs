@@ -133,9 +133,9 @@ namespace SeldeNia.HrbWalls
             AddWingRow(null);
         }
         /// <summary>
-        /// Copy constructor. Wing rows, log params and enlargements are copied one by one. Every
-        /// other field is copied by assignment, so reference fields such as mTag are shared with
-        /// the source.
+        /// Copy constructor. Wing rows, log params, enlargements and the wood-plate params are
+        /// copied one by one. Every other field is copied by assignment, so reference fields such
+        /// as mTag are shared with the source.
         /// </summary>
         public Aperture(Aperture aper)
         {
@@ -197,6 +197,8 @@ namespace SeldeNia.HrbWalls
             mFreeLintelHeight = aper.mFreeLintelHeight;
             mFreeLintelWidth = aper.mFreeLintelWidth;
             mFreeLintelOutside = aper.mFreeLintelOutside;
+            mLintelFromWall = aper.mLintelFromWall;
+            mWoodPlateParam = new WoodPlateApertureParam { mSeparate = aper.mWoodPlateParam.mSeparate, mLintelEnlarge = aper.mWoodPlateParam.mLintelEnlarge, mParabetEnlarge = aper.mWoodPlateParam.mParabetEnlarge };
             CreatePlacardHorizontal = aper.CreatePlacardHorizontal;
             CreatePlacardVertical = aper.CreatePlacardVertical;
 
@@ -256,12 +258,12 @@ namespace SeldeNia.HrbWalls
                         mLogParams = null;
                         return;
                     }
-                    if (l[i].LayerTyp != eILayerTypes.logcabin)
+                    if (l[li].LayerTyp != eILayerTypes.logcabin)
                     {
                         mLogParams = null;
                         return;
                     }
-                    if (mLogParams[i].mLayerName != l[i].LayerName)
+                    if (mLogParams[i].mLayerName != l[li].LayerName)
                     {
                         mLogParams = null;
                         return;

@@ -59,6 +59,8 @@ namespace SeldeNia.HrbWalls
       mHeight = wing.Height;
       mPlacard = wing.mPlacard;
       mSwingWing = wing.SwingWing;
+      mHasAlpha = wing.mHasAlpha;
+      mHasBeta = wing.mHasBeta;
       mForm = wing.mForm;
       mHeightForm = wing.mHeightForm;
       mWidthForm = wing.mWidthForm;
@@ -231,6 +233,7 @@ namespace SeldeNia.HrbWalls
   }
   //#####################################################################################
 
+  [Serializable()]
   public class ApertureWingOpen
   {
     private double mWidth = 30.0;

@@ -97,6 +97,8 @@ namespace SeldeNia.HrbWalls
         IsChanged = wall.IsChanged;
         mAperToCreate = wall.ApertureToCreate;
         mParentID = wall.mParentID;
+        mMatName = wall.mMatName;
+        mRaltaLiaWallID = wall.mRaltaLiaWallID;
         mFixWallWidth = wall.FixWallWidth;
         mAttributs = wall.mAttributs;
         mWallName = wall.mWallName;

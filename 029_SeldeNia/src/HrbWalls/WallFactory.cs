@@ -530,16 +530,18 @@ namespace SeldeNia.HrbWalls
                     }
                     if (StaticHelperMethods.AreTheSamePoints(points[i], points[i + 1], false, 0.001))
                         continue;
-                    double cutLen = backCut;
+                    double cutLen = backCut * offsetSign;
                     if (!StaticHelperMethods.IsEqualFour(points[i].Z, points[i + 1].Z))
                     {
                         double len = points[i].GetDistanceTo(points[i + 1]);
                         double difX = points[i + 1].X - points[i].X;
+                        if (StaticHelperMethods.IsEqualFour(0, difX))
+                            continue;
                         // The vertical shift equals the perpendicular offset times len / dx.
                         // Example: 45 degree slope with len 141.42, dx 100 and backCut 10 gives
                         // cutLen 14.14. dx is signed, so for segments running toward smaller X the
                         // shift turns over.
-                        cutLen = (len * backCut) / difX;
+                        cutLen = (len * cutLen) / difX;
                     }
                     cutLines.Add(new VecXYZ[2]);
                     cutLines[cutLines.Count - 1][0] = new VecXYZ(points[i].X, points[i].Y, points[i].Z - cutLen * offsetSign, i);
@@ -1407,7 +1409,6 @@ namespace SeldeNia.HrbWalls
                                 tree.NODE_AttribSet("Material", wall.MatName, true);
                                 tree.NODE_AttribSet("VisuMat", "Standard", false);
                             }
-                            continue;
                         }
 
                         double wallH = wall.WallHight;
@@ -1458,6 +1459,7 @@ namespace SeldeNia.HrbWalls
                                     w2 = wall;
                             }
                         }
+                        if (lPOCol != null)
                         foreach (LayerParamObject lpobj in lPOCol)
                         {
                             double x1 = 0;

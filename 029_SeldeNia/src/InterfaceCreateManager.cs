@@ -1182,6 +1182,7 @@ namespace SeldeNia
 
                     List<EqRay> caddysSelRays = new List<EqRay>();
                     List<PolygonW> caddySelPolys = new List<PolygonW>();
+                    List<EqPlane> caddySelPlanes = new List<EqPlane>();
                     // Sort out the same caddy dependencies
                     for (int i = 0; i < caddyPlanes.Count; i++)
                     {
@@ -1200,6 +1201,7 @@ namespace SeldeNia
                             if (contCurr) continue;
                         }
                         caddySelPolys.Add(caddyPolys[i]);
+                        caddySelPlanes.Add(caddyPlanes[i]);
                         caddysSelRays.Add(caddyComp);
                     }
 
@@ -1233,7 +1235,8 @@ namespace SeldeNia
                                 chosenCaddy++;
                             }
                             // If no caddy polygon meets the wall, chosenCaddy ends at the polygon
-                            // count and this index may be out of the ray list.
+                            // count; when that is past the ray list the first ray is used.
+                            if (chosenCaddy >= caddysSelRays.Count) chosenCaddy = 0;
                             caddyCutPts.Add(caddysSelRays[chosenCaddy].Org);
                             caddyCutPts.Add(caddysSelRays[chosenCaddy].NewP2);
                         }
@@ -1409,14 +1412,14 @@ namespace SeldeNia
                                 break;
                             }
 
-                            for (int j = 0; j < caddyPlanes.Count; j++)
+                            for (int j = 0; j < caddySelPlanes.Count; j++)
                             {
-                                VecXYZ interSec = axis.InterSection(caddyPlanes[j]);
+                                VecXYZ interSec = axis.InterSection(caddySelPlanes[j]);
                                 if (interSec == null) continue;
                                 VecXYZ closestPoint = EqRay.SounderPoint(caddysSelRays[j], interSec);
                                 if (!caddysSelRays[j].IsPointOn(closestPoint)) continue;
 
-                                saw.PlaceCut(apertures.ItemVal(i), axis.Org.convertW(), caddyPlanes[j], null, -realHeight, false);
+                                saw.PlaceCut(apertures.ItemVal(i), axis.Org.convertW(), caddySelPlanes[j], null, -realHeight, false);
                                 break;
                             }
                         }

@@ -291,13 +291,19 @@ namespace SeldeNia
                     // The stack is cleared first. The pick filter is reset only when no new
                     // command follows, because a new command sets its own filter through
                     // InitPickFilter.
+                    while (mActiveCommand != null && mActiveCommand.Count > 1)
+                    {
+                        mActiveCommand[mActiveCommand.Count - 1].ResetEvents();
+                        mActiveCommand[mActiveCommand.Count - 1].DoDispose();
+                        mActiveCommand.RemoveAt(mActiveCommand.Count - 1);
+                    }
                     KillCurrentHrbCommand(false, false, value == null);
                     Raltalia.OnNewCommand(false, true);
                     if (value == null) return;
                     value.InitPickFilter();
                     if (mActiveCommand == null) mActiveCommand = new List<SeldeNia.HrbCommands.CommandBase>();
                     // Setting a command replaces the bottom entry instead of pushing a new one.
-                    // Entries stacked above it stay in the list.
+                    // The stack holds only this entry afterwards.
                     if (mActiveCommand.Count == 0) mActiveCommand.Add(value); else mActiveCommand[0] = value;
                     if (mActiveCommand[0] != null) mActiveCommand[0].ShowCommandAndStatus();
                 }

@@ -544,10 +544,12 @@ namespace SeldeNia.HRBForms.Apertures
 
                 // The checkbox is toggled on and back off to force its handler to run once. This
                 // brings the dependent controls into a consistent state, with the option ending
-                // unchecked.
+                // at the door's stored value. The handler sets mLintelFromWall, so the stored value
+                // is taken first.
+                bool lintelFromWall = mDoor.mLintelFromWall;
                 cbLintelFromWall.Checked = true;
                 cbLintelFromWall_CheckedChanged(null, null);
-                cbLintelFromWall.Checked = false;
+                cbLintelFromWall.Checked = lintelFromWall;
                 checkLayerInOutVisible();
             }
             catch (Exception exc) { Globals.AddError(exc); }

@@ -28,7 +28,11 @@ namespace SeldeNia.HRBForms.Apertures
                 var wingRow = obj as ApertureWingRow;
                 if (wingRow != null)
                 {
+                    // The handler is detached while the row is loaded, so showing the row's flag
+                    // does not write it back to the first row or reset the door width.
+                    chbAutoWingWidth.CheckedChanged -= chbAutoWingWidth_CheckedChanged;
                     chbAutoWingWidth.Checked = wingRow.mUseSameWingWidth;
+                    chbAutoWingWidth.CheckedChanged += chbAutoWingWidth_CheckedChanged;
                     dblHeight.dValue = wingRow.Height;
                     dbWingWidth.Enabled = wingRow.mUseSameWingWidth == false;
                     if (doRefreshRowPrewiew)

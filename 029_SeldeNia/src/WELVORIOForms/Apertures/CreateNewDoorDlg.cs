@@ -1436,7 +1436,7 @@ namespace SeldeNia.HRBForms.Apertures
 		bv3dcVorschau.D3DModelCache.Clear();
 		bv3dcVorschau.ClearRunningObjs();
 		bv3dcVorschau.ShowD3DModel(new D3DSolidModel(), null, null, 1);
-		if (AdvTListMakro.SelectedNode == null || AdvTListMakro.SelectedNode.TagString == "D")
+		if (AdvTListMakro.SelectedNode == null || AdvTListMakro.SelectedNode.TagString == "D" || (AdvTListMakro.SelectedNode.Tag as string) == "D")
 		  return;
 
 	   

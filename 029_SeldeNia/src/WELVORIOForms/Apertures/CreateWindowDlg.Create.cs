@@ -724,7 +724,7 @@ namespace SeldeNia.HRBForms.Apertures
                         // width.
                         if (beta > 90.01)
                         {
-                            height = Math.Atan((alpha * Math.PI) / 180) * br;
+                            height = Math.Tan((alpha * Math.PI) / 180) * br;
                             sac = dbWingWidth.dValue;
                             dbWingHeight.dValue = dbFormHeight.dValue = height;
                             beta = 90;
@@ -759,7 +759,7 @@ namespace SeldeNia.HRBForms.Apertures
                         // over the left corner.
                         if (alpha > 90.01)
                         {
-                            height = Math.Atan((beta * Math.PI) / 180) * br;
+                            height = Math.Tan((beta * Math.PI) / 180) * br;
                             ab = dbWingWidth.dValue;
                             dbWingHeight.dValue = dbFormHeight.dValue = height;
                             alpha = 90;

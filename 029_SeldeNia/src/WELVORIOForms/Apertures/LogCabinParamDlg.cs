@@ -155,6 +155,7 @@ namespace SeldeNia.HRBForms.Apertures
          else
          {
             dBMinDepth.dValue = mBufferParams[0].m_dMinDepth;
+            if (mBufferParams[0].m_Slideways == null) return;
             dBoxBottomOver.dValue = mBufferParams[0].m_Slideways.m_OverhangBottom;
             dBoxTopOver.dValue = mBufferParams[0].m_Slideways.m_OverhangTop;
             dBoxSlideWayHeight.dValue = mBufferParams[0].m_Slideways.m_SizeY;
@@ -591,7 +592,7 @@ namespace SeldeNia.HRBForms.Apertures
             if (ToHighlight != null) ToHighlight(mParams[0].mLayerIndexInWall);
             // When no buffer was passed in, or it has fewer entries than the wall has layers, the
             // values read from the wall become the buffer.
-            if (mBufferParams == null || mBufferParams[0] == null || mBufferParams.Length < mParams.Length) mBufferParams = mParams;
+            if (mBufferParams == null || mBufferParams.Length < mParams.Length || mBufferParams[0] == null) mBufferParams = mParams;
             // The buffered values are used only if they match the wall layer for layer, by index
             // and name. Otherwise the values read from the wall stay.
             if (IsBufferSameAsCurrentParams())
@@ -602,13 +603,14 @@ namespace SeldeNia.HRBForms.Apertures
                   // instead of the caller's buffer objects.
                   mParams[i] = mBufferParams[i].CloneParam();
                }
-               // The guard in WriteIntoDlgFromParamObj returns when mLastSel equals the selected
-               // index, which is 0 here. A different value forces the first layer to load, and 0
-               // is then restored as the shown layer.
-               mLastSel = 10;
-               WriteIntoDlgFromParamObj();
-               mLastSel = 0;
             }
+            else mBufferParams = mParams;
+            // The guard in WriteIntoDlgFromParamObj returns when mLastSel equals the selected
+            // index, which is 0 here. A different value forces the first layer to load, and 0
+            // is then restored as the shown layer.
+            mLastSel = 10;
+            WriteIntoDlgFromParamObj();
+            mLastSel = 0;
             return true;
          }
          catch (Exception ex)
@@ -783,7 +785,8 @@ namespace SeldeNia.HRBForms.Apertures
          SetMaterialToPickBox(lblMaterial, picBoxMaterial);
          // The material is stored straight into the current layer, so the choice is kept even if
          // the controls are not written back before a switch.
-         mParams[cboLayer.SelectedIndex].m_Slideways.m_MatName = this.lblMaterial.Text;
+         if (cboLayer.SelectedIndex >= 0 && mParams[cboLayer.SelectedIndex].m_Slideways != null)
+            mParams[cboLayer.SelectedIndex].m_Slideways.m_MatName = this.lblMaterial.Text;
       }
 
 

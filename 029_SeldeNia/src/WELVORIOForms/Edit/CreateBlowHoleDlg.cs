@@ -77,6 +77,8 @@ namespace SeldeNia.HRBForms.Edit
             mWallMatrix = new Matrix43(buffer.NODE_GetMatrix(mWallID));
             mOriLogPlugID = logPlugID;
 
+            SetPlugControlsWithAttribut(logPlugID, buffer);
+
             CheckForPlaceMachineUnits();
         }
 

@@ -849,6 +849,8 @@ namespace SeldeNia.HRBForms.Edit
                 curSoc.mPlugDis = dbPlugDistance.dValue;
                 curSoc.mPipeWidth = dbPipeThick.dValue;
                 curSoc.mPipeDepth = dbPipeDistance.dValue;
+                curSoc.mPsfWidth = dbPSFWidth.dValue;
+                curSoc.mLapJointDepth = dbLapJoinDepth.dValue;
                 curSoc.mStegWidth = dbSteg.dValue;
                 curSoc.mPlugCnt = iiCntPlug.Value;
                 curSoc.mName = txtName.Text;

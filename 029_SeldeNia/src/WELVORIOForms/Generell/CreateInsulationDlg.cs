@@ -220,9 +220,9 @@ namespace SeldeNia.HRBForms.Generell
                         string wandnr = tree.NODE_AttribGet("WandNr").cVal;
                         // The wall name is expected to end in a separator plus the WandNr value,
                         // so Length+1 characters are cut off. For "Aussen 12" with WandNr "12"
-                        // this gives "Aussen". A shorter name would make Substring throw, and the
-                        // catch below then drops the whole tree.
-                        name = name.Substring(0, name.Length - (wandnr.Length+1)); //remove wall number from wall name
+                        // this gives "Aussen". A name shorter than that is kept as it is.
+                        if (name.Length >= wandnr.Length + 1)
+                            name = name.Substring(0, name.Length - (wandnr.Length+1)); //remove wall number from wall name
                         Node treenode;
                         // Walls whose names are equal after stripping share one row. Only the
                         // first wall of a name builds the layer rows, so all walls in the group

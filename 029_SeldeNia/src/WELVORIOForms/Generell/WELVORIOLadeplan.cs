@@ -1029,7 +1029,7 @@ namespace SeldeNia.HRBForms.Generell
                     switch (e.KeyCode)
                     {
                         case Keys.W:
-                            if (mCurWall == null) return;
+                            if (mCurWall == null || mCurWall.Name == null) return;
                             mCorner += 1;
                             ChangeCorner();
                             GetRelVec(mCurWall);
@@ -1593,6 +1593,7 @@ namespace SeldeNia.HRBForms.Generell
 
                 if (clbStorey.CheckedItems.Count == 0)
                 {
+                    DrawArea();
                     return;
                 }
 
@@ -1769,6 +1770,9 @@ namespace SeldeNia.HRBForms.Generell
         {
             if (mCurWall != null)
             {
+                if (mWallChildsIds != null && !mWallChildsIds.mArray.Contains(mCurWall.ID))
+                    Init3D(false);
+
                 // remove any wall boxes
                 beaverView3DControl1.D3DModelCache.ClearBoxes();
 
@@ -1924,7 +1928,7 @@ namespace SeldeNia.HRBForms.Generell
                 if (wall.Rotated)
                 {
                     tree.NODE_MovementAdd((int)MovementTypes.eMScale, "0.0", "0.0", "-180.0");
-                    tree.NODE_MovementAdd((int)MovementTypes.eMDisorgTrans, (movement.dValX + wall.Length).ToString(), (movement.dValY + wall.Width).ToString(), (movement.dValZ + vonVec.GetZ()).ToString());
+                    tree.NODE_MovementAdd((int)MovementTypes.eMDisorgTrans, (movement.dValX + wall.Length).ToString(), (movement.dValY + wall.Width).ToString(), (movement.dValZ - vonVec.GetZ()).ToString());
                 }
                 else
                 {
@@ -1948,14 +1952,14 @@ namespace SeldeNia.HRBForms.Generell
             List<PolyPointW> frame = new List<PolyPointW>(4);
 
             double leng = loadArea.Length;
-            // The frame is centred across the width. Width 200 with a frame of 20 spans y 90..110.
-            double widt = (loadArea.Width) / 2;
+            // The frame is centred on the origin like the floor. A frame of 20 spans y -10..10.
+            double widt = 0;
             double free = dbWidthF.dValue / 2.0;
 
-            frame.Add(new PolyPointW(0, widt - free, 0));
-            frame.Add(new PolyPointW(leng, widt - free, 0));
-            frame.Add(new PolyPointW(leng, widt + free, 0));
-            frame.Add(new PolyPointW(0, widt + free, 0));
+            frame.Add(new PolyPointW(-.5 * leng, widt - free, 0));
+            frame.Add(new PolyPointW(.5 * leng, widt - free, 0));
+            frame.Add(new PolyPointW(.5 * leng, widt + free, 0));
+            frame.Add(new PolyPointW(-.5 * leng, widt + free, 0));
 
             return frame;
         }

@@ -98,14 +98,15 @@ namespace SeldeNia.HrbCommands.Create
                     return;
                 }
                 int iCursorW = mRaltaliaRef.GetRunningCursorWidth();
-                mP2 = mRaltaliaRef.GetRunningPointOnPlane(mRefPlane, ref mP0, mRaltaliaRef.currentPickedObj);
+                var pt = mRaltaliaRef.GetRunningPointOnPlane(mRefPlane, ref mP0, mRaltaliaRef.currentPickedObj);
 
                 // No point is found when the cursor ray misses the plane. The previous markers are
                 // left on screen in that case.
-                if ((object)mP2 == null)
+                if ((object)pt == null)
                 {
                     return;
                 }
+                mP2 = pt;
                 mRaltaliaRef.ClearRunningsFromPlugin();
 
                 switch (mCmdStep)

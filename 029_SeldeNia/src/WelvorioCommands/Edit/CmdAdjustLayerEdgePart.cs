@@ -421,7 +421,7 @@ namespace SeldeNia.HrbCommands.Edit
                     if ((i == mCurrLineIndex) && !mIsMPointOff)
                     {
                     }
-                    else if ((i == mCurrLineIndex + 1) && !mIsMP2Off)
+                    else if ((i == (mCurrLineIndex + 1) % mPoly.Count) && !mIsMP2Off)
                     {
                     }
                     else

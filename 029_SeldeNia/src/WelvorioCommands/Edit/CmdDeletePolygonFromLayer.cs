@@ -223,7 +223,7 @@ namespace SeldeNia.HrbCommands.Edit
                     // Every point matching the shifted pick within IsEqualOne's tolerance is
                     // dropped; all other points are kept in order.
                     if (StaticHelperMethods.IsEqualOne(oldPoly.Item(i).X, mPlacePoint.X - (newXLevel - oldXLevel)) &&
-                        StaticHelperMethods.IsEqualOne(oldPoly.Item(i).Y, mPlacePoint.Y - (newZLevel - newZLevel)))
+                        StaticHelperMethods.IsEqualOne(oldPoly.Item(i).Y, mPlacePoint.Y - (newZLevel - oldZLevel)))
                     {
                     }
                     else

@@ -420,11 +420,16 @@ namespace MCppLink
             GC.KeepAlive(this);
         }
         /// <summary>
-        /// Empty, so explicit Dispose does not release the native object; only the finalizer path
-        /// does. GC.SuppressFinalize in Dispose then stops that from ever happening.
+        /// Releases the native object through the same teardown as the finalizer path.
         /// </summary>
         private void OnDispose()
         {
+            OnFinalize();
+        }
+
+        ~HiddenLineW()
+        {
+            Dispose(false);
         }
 
         /// <summary>

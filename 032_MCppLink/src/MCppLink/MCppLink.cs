@@ -954,9 +954,8 @@ namespace MCppLink
 
 		public bool CompareLocation(PolyPointW Q, double t)
 		{
-			// X is always compared against a fixed 0.01, and only Y uses the tolerance t. Z is
-			// never compared.
-			return Math.Abs(this.X - Q.X) < 0.01 && Math.Abs(this.Y - Q.Y) < t;
+			// X and Y are each compared against the tolerance t. Z is not compared.
+			return Math.Abs(this.X - Q.X) < t && Math.Abs(this.Y - Q.Y) < t;
 		}
 
 		/// <summary>

@@ -32,8 +32,8 @@ public class MachineParamW : IDisposable
     // Constructor
     public MachineParamW()
   {
-        // Init is public and resets every field except mForm, so a reused object keeps its last
-        // form value.
+        // Init is public and resets every field, so a reused object starts again from the
+        // default values.
         Init();
   }
 
@@ -52,6 +52,7 @@ public class MachineParamW : IDisposable
         mWithBoring = false;
         
         mReturnMachineNumber = 0;
+        mForm = 0;
         
         mReturnLapjointWidth = 0.0;
         mReturnLapjointLen = 0.0;

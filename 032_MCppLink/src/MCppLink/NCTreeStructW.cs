@@ -61,6 +61,7 @@ namespace MCppLink
             for (bool FileNotClose = true; FileNotClose; )
             {
                 FileNotClose = false;
+                process.Refresh();
                 foreach (ProcessModule module in process.Modules)
                 {
                     // ModuleName is a bare file name, and the comparison is ordinal and

@@ -339,9 +339,9 @@ namespace MCppLink
 
 		public bool IsRectangular()
 		{
-			// Only corners 1 and 2 are tested. With four points, two adjacent right angles plus
-			// the remaining geometry decide the shape.
-			return this.mPoints.Count == 4 && this.IsPointOrthogonal(1) && this.IsPointOrthogonal(2);
+			// All four corners are tested, so every angle of the four-point shape must be a right
+			// angle.
+			return this.mPoints.Count == 4 && this.IsPointOrthogonal(1) && this.IsPointOrthogonal(2) && this.IsPointOrthogonal(3) && this.IsPointOrthogonal(0);
 		}
 
 		public double GetSideLength(int lIndex)

@@ -16,7 +16,7 @@ public partial class BeamElementW : IDisposable
 
     public unsafe BeamElementW(CNetBeamElement* pCBeamPtr)
     {
-        // Wrappers made with this constructor never free the native object.
+        // Wrappers made with this constructor do not free the native object unless Create marks them as owner.
         m_DoDisposeUnmanaged = false;
         m_pBeamElement = pCBeamPtr;
     }
@@ -179,8 +179,8 @@ public partial class BeamElementW : IDisposable
 
     /// <summary>
     /// The 8 bytes are freed only if the native constructor throws. A failed allocation yields a
-    /// wrapper with a null pointer. The returned wrapper does not own the object, so Dispose will
-    /// not free it.
+    /// wrapper with a null pointer. The returned wrapper owns the object, so Dispose will
+    /// free it.
     /// </summary>
     public static unsafe BeamElementW Create()
     {
@@ -205,7 +205,9 @@ public partial class BeamElementW : IDisposable
             if (!flag)
                 Module1.delete((void*)_Where, 8L);
         }
-        return new BeamElementW(pCBeamPtr);
+        BeamElementW beamElementW = new BeamElementW(pCBeamPtr);
+        beamElementW.m_DoDisposeUnmanaged = true;
+        return beamElementW;
     }
 
     private void Init()

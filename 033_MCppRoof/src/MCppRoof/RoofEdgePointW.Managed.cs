@@ -209,8 +209,8 @@ namespace MCppRoof
         }
 
         /// <summary>
-        /// This mapping is asymmetric. The getter returns 1 for active, but the setter makes 1
-        /// inactive and any other value active. So writing back the value just read flips the flag.
+        /// The getter returns 1 for active and 0 for inactive; the setter makes 1 active and any
+        /// other value inactive. So writing back the value just read keeps the flag.
         /// </summary>
         public Int32 iActive
         {
@@ -220,7 +220,7 @@ namespace MCppRoof
             }
             set
             {
-                this.edgeInfo.mActive = (value == 1 ? false : true);
+                this.edgeInfo.mActive = (value == 1 ? true : false);
             }
         }
 

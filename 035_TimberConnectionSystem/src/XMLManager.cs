@@ -47,9 +47,8 @@ namespace TimberConnectionSystem
         }
 
         /// <summary>
-        /// Saves the loaded document as UTF-16 to a path relative to the current working directory,
-        /// not the startup folder Read uses, so the two can point at different files. Throws into
-        /// the catch if Read never set mRoot.
+        /// Saves the loaded document as UTF-16 to the file in the startup folder that Read uses.
+        /// Throws into the catch if Read never set mRoot.
         /// </summary>
         public bool Write()
         {
@@ -57,7 +56,7 @@ namespace TimberConnectionSystem
             try
             {
                 XmlDocument doc = mRoot.OwnerDocument;
-                myWriter = new StreamWriter("HardwareJoints.xml", false, System.Text.Encoding.Unicode);
+                myWriter = new StreamWriter(Application.StartupPath + "\\HardwareJoints.xml", false, System.Text.Encoding.Unicode);
                 doc.Save(myWriter);
                 return true;
             }

@@ -74,12 +74,12 @@ namespace AlnoZo.Tests
             double[] f = ((string)pos).Split(' ').Select(s => double.Parse(s, CultureInfo.InvariantCulture)).ToArray();
             Assert.Equal(new double[] { 0, 0, 0, 39.3701, 0, 0, 39.3701, 39.3701, 0, 0, 39.3701, 0 }, f.Take(12));
             Assert.Equal(f.Take(12), f.Skip(12));
-            // Front triangles, then the same triangles on the back copies of the points; p pairs
-            // each vertex index with a texture coordinate index.
+            // Front triangles, then the same triangles turned round on the back copies of the
+            // points; p pairs each vertex index with a texture coordinate index.
             XElement tri = geo.Descendants(C + "triangles").Single();
             Assert.Equal("4", (string)tri.Attribute("count"));
             int[] p = ((string)tri.Element(C + "p")).Split(' ').Select(int.Parse).ToArray();
-            Assert.Equal(new[] { 0, 1, 2, 0, 2, 3, 4, 5, 6, 4, 6, 7 }, p.Where((v, i) => i % 2 == 0));
+            Assert.Equal(new[] { 0, 1, 2, 0, 2, 3, 4, 6, 5, 4, 7, 6 }, p.Where((v, i) => i % 2 == 0));
             // No textured material is named "Holz", so the mesh binds to the fallback material 0.
             XElement inst = root.Descendants(C + "instance_material").Single();
             Assert.Equal("Material2", (string)inst.Attribute("symbol"));

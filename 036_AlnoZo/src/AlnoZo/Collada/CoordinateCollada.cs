@@ -377,10 +377,10 @@ namespace AlnoZo.Collada
 
                         }                        
                         // Copies every index triple added for this surface, offset onto the
-                        // back-side points. The winding order is kept as it was.
+                        // back-side points. The winding order is reversed so the copy faces the other way.
                         int dupCnt = ids.Count - s;
                         for (int i = 0; i < dupCnt; i++)
-                            ids.Add(ids[i + s] + pLs.Count);
+                            ids.Add(ids[s + i - i % 3 + (3 - i % 3) % 3] + pLs.Count);
                         vCnt += pLs.Count * 2;
                     }
                     grendgine_collada.Grendgine_Collada_Geometry geo = new grendgine_collada.Grendgine_Collada_Geometry();
@@ -475,7 +475,7 @@ namespace AlnoZo.Collada
                             }
                             int dupCnt = tIds.Count - s;
                             for (int i = 0; i < dupCnt; i++)
-                                tIds.Add(tIds[i + s] + pLs.Count);
+                                tIds.Add(tIds[s + i - i % 3 + (3 - i % 3) % 3] + pLs.Count);
                             vCnt += pLs.Count * 2;
 
                         }
@@ -874,9 +874,9 @@ namespace AlnoZo.Collada
                         // A PNG already present in the export folder is not written again.
                         if (!File.Exists(mDirectoryPath + texName))
                         {
-                            // texName must contain a backslash, because the subfolder is taken up
-                            // to the last one.
-                            string locDirName = texName.Substring(0, texName.LastIndexOf(@"\"));
+                            // The subfolder is taken up to the last backslash, or is empty when
+                            // there is none.
+                            string locDirName = texName.Substring(0, Math.Max(0, texName.LastIndexOf(@"\")));
                             if (!Directory.Exists(mDirectoryPath + locDirName))
                             {
                                 Directory.CreateDirectory(mDirectoryPath + locDirName);
@@ -889,12 +889,16 @@ namespace AlnoZo.Collada
                     }
                     catch (DirectoryNotFoundException)
                     {
-                        string locDirName = texName.Substring(0, texName.LastIndexOf(@"\"));
+                        string locDirName = texName.Substring(0, Math.Max(0, texName.LastIndexOf(@"\")));
                         Directory.CreateDirectory(mDirectoryPath + locDirName);
                         using (Image img = Image.FromFile(texNameAbs))
                         {
                             img.Save(mDirectoryPath + texName, ImageFormat.Png);
                         }
+                    }
+                    catch (FileNotFoundException ex)
+                    {
+                        Globals.AddError(ex);
                     }
 
                     col.Library_Effects.Effect[j] = new grendgine_collada.Grendgine_Collada_Effect();

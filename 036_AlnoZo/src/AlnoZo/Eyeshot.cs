@@ -31,6 +31,7 @@ namespace AlnoZo
         /// units before any geometry is converted.
         /// </summary>
         private double mFactore = 1.0;
+        private Transformation mParentTrans;
 
         /// <summary>
         /// The dialog is created visible and topmost because the DXF/DWG path reads into its
@@ -218,29 +219,33 @@ namespace AlnoZo
                         // taken column by column from its 3x3 part. Only the translation column
                         // (index 3) is multiplied by mFactore, since rotation and scale terms have
                         // no unit. A 1000 mm offset becomes 100.
+                        var trans = mParentTrans != null ? mParentTrans * blkRef.Transformation : blkRef.Transformation;
                         var m43 = new MCppLink.Matrix43W(
-                            blkRef.Transformation.Matrix[0, 0],
-                            blkRef.Transformation.Matrix[1, 0],
-                            blkRef.Transformation.Matrix[2, 0],
-                            blkRef.Transformation.Matrix[0, 1],
-                            blkRef.Transformation.Matrix[1, 1],
-                            blkRef.Transformation.Matrix[2, 1],
-                            blkRef.Transformation.Matrix[0, 2],
-                            blkRef.Transformation.Matrix[1, 2],
-                            blkRef.Transformation.Matrix[2, 2],
-                            blkRef.Transformation.Matrix[0, 3] * mFactore,
-                            blkRef.Transformation.Matrix[1, 3] * mFactore,
-                            blkRef.Transformation.Matrix[2, 3] * mFactore);
+                            trans.Matrix[0, 0],
+                            trans.Matrix[1, 0],
+                            trans.Matrix[2, 0],
+                            trans.Matrix[0, 1],
+                            trans.Matrix[1, 1],
+                            trans.Matrix[2, 1],
+                            trans.Matrix[0, 2],
+                            trans.Matrix[1, 2],
+                            trans.Matrix[2, 2],
+                            trans.Matrix[0, 3] * mFactore,
+                            trans.Matrix[1, 3] * mFactore,
+                            trans.Matrix[2, 3] * mFactore);
 
                         Block blk;
                         if (blocks.TryGetValue(blkRefName, out blk))
                         {
                             // The block's entities are converted recursively with the reference's
-                            // matrix. A reference whose block name is not in the collection is
+                            // matrix combined with its parents'. A reference whose block name is not in the collection is
                             // skipped without error.
                             var blkEnts = blk.Entities.ToList();
 
+                            var prevTrans = mParentTrans;
+                            mParentTrans = trans;
                             GetData(blkEnts, blocks, materials, name, ref groupID, m43);
+                            mParentTrans = prevTrans;
                         }
                     }
                     else if (mReadTyp == eEyeshotTyp.DXF_DWG)

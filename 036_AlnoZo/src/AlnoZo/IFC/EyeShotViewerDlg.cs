@@ -838,7 +838,7 @@ namespace AlnoZo.IFC
         entity2.EntityData = (object) es;
         entityList1.Add(entity2);
         if (entity1.Visible)
-          entityList2.Add(entity1);
+          entityList2.Add((Entity) entity1.Clone());
       }
       Task<List<Entity>> task = this.TaskDoMerge(entityList2);
       task.Start();
@@ -1287,7 +1287,7 @@ namespace AlnoZo.IFC
     /// <summary>
     /// In the grouped view, visibility is driven by the "Filter" branch and limited by the checked
     /// sections. In the tree view, it is driven by the checked ids under "Projekt". In both cases
-    /// the selected node's children follow its check state first.
+    /// the checked node's children follow its check state first.
     /// </summary>
     private void advTree1_AfterCheck(object sender, AdvTreeCellEventArgs e)
     {
@@ -1295,7 +1295,8 @@ namespace AlnoZo.IFC
       {
         if (this.radioButton1.Checked)
         {
-          this.SelectChilds(this.advTree1.SelectedNode, this.advTree1.SelectedNode.Checked);
+          if (e != null)
+            this.SelectChilds(e.Cell.Parent, e.Cell.Parent.Checked);
           foreach (Entity entity in this.viewPort.Entities.Cast<Entity>().ToList<Entity>())
           {
             entity.Visible = false;
@@ -1328,7 +1329,8 @@ namespace AlnoZo.IFC
         }
         else
         {
-          this.SelectChilds(this.advTree1.SelectedNode, this.advTree1.SelectedNode.Checked);
+          if (e != null)
+            this.SelectChilds(e.Cell.Parent, e.Cell.Parent.Checked);
           this.OnlyShowSelected();
         }
       }

@@ -895,6 +895,7 @@ namespace AlnoZo
 
                                             // Layer tessellation uses the wall matrix and the
                                             // wall's storey offset.
+                                            if (layer2Obj != null)
                                             foreach (SolidTesselSurface sur in layer2Obj.mSurfaces)
                                             {
                                                 SetPointsFromSurface(sur, wallCut.matrix, mMoveStorey.dValZ * .01);
@@ -1001,10 +1002,11 @@ namespace AlnoZo
 
                                                 int OpenMname = mTree.NODE_GetMachineNumber(openID);
 
-                                                // Movement 1 is read directly, so this part relies
-                                                // on the opening having a second movement. Its Y
+                                                // Movement 1 is read directly, so an opening without
+                                                // a second movement gets no frame parts. Its Y
                                                 // gives the depth offset of the frame parts.
                                                 MovementW mMoveKey2 = mTree.NODE_MovementGet(1);
+                                                if (mMoveKey2 == null) continue;
 
                                                 // n2 is the normalised inverse of the wall matrix.
                                                 // It brings world points into wall-local

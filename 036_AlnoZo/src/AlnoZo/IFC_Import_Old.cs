@@ -917,13 +917,13 @@ namespace AlnoZo
                 // the wall never fits and the loop runs until the position is negative.
                 if (posInWallLengthDir + width > w1.WallLength)
                 {
-                    while (posInWallLengthDir + width > w1.WallLength)
+                    while (width > 0 && posInWallLengthDir + width > w1.WallLength)
                         posInWallLengthDir -= width;
 
                 }
                 else if (posInWallLengthDir < 0)
                 {
-                    while (posInWallLengthDir < 0)
+                    while (width > 0 && posInWallLengthDir < 0)
                         posInWallLengthDir += width;
 
                 }
@@ -1056,13 +1056,13 @@ namespace AlnoZo
 
                 if (posInWallLengthDir + width > w1.WallLength)
                 {
-                    while (posInWallLengthDir + width > w1.WallLength)
+                    while (width > 0 && posInWallLengthDir + width > w1.WallLength)
                         posInWallLengthDir -= width;
 
                 }
                 else if (posInWallLengthDir < 0)
                 {
-                    while (posInWallLengthDir < 0)
+                    while (width > 0 && posInWallLengthDir < 0)
                         posInWallLengthDir += width;
 
                 }

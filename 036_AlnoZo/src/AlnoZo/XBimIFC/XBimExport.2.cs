@@ -78,9 +78,9 @@ namespace AlnoZo.XBimIFC {
 						List<MCppLink.PolygonW> surfacesPolyW = new List<MCppLink.PolygonW>();
 
 						MCppLink.PolygonW outerUpperPolyW = new MCppLink.PolygonW();
-						// The cap is built from the outline in reverse order, with every point
+						// The cap is built from the outline in forward order, with every point
 						// lifted to maxZ.
-						for (int i = polygonW.Count - 1; i >= 0; i--) {
+						for (int i = 0; i < polygonW.Count; i++) {
 							outerUpperPolyW.Add(new MCppLink.PolyPointW(polygonW.Item(i).X, polygonW.Item(i).Y, maxZ));
 						}
 						surfacesPolyW.Add(outerUpperPolyW);
@@ -274,7 +274,7 @@ namespace AlnoZo.XBimIFC {
 						List<MCppLink.PolygonW> surfacesPolyW = new List<MCppLink.PolygonW>();
 
 						MCppLink.PolygonW outerUpperPolyW = new MCppLink.PolygonW();
-						for (int i = newPolygonW.Count - 1; i >= 0; i--) {
+						for (int i = 0; i < newPolygonW.Count; i++) {
 							outerUpperPolyW.Add(new MCppLink.PolyPointW(newPolygonW.Item(i).X, newPolygonW.Item(i).Y, maxZ));
 						}
 						surfacesPolyW.Add(outerUpperPolyW);
@@ -427,7 +427,7 @@ namespace AlnoZo.XBimIFC {
 
 				// create poly for outer plate
 				MCppLink.PolygonW outerUpperPolyW = new MCppLink.PolygonW();
-				for (int i = polygonW.Count - 1; i >= 0; i--) {
+				for (int i = 0; i < polygonW.Count; i++) {
 					outerUpperPolyW.Add(new MCppLink.PolyPointW(polygonW.Item(i).X + xOffset, polygonW.Item(i).Y, maxZ));
 				}
 				surfacesPolyW.Add(outerUpperPolyW);

@@ -133,6 +133,7 @@ namespace AlnoZo.XBimIFC
 
                     IfcRelAssociatesMaterial relMat = model.Instances.New<IfcRelAssociatesMaterial>();
                     relMat.RelatingMaterial = theMaterial;
+                    layer1.Material = theMaterial;
                     relMat.RelatedObjects.Add(beam);
                     relMat.RelatingMaterial = layerUsage;
 
@@ -263,6 +264,7 @@ namespace AlnoZo.XBimIFC
 
                     IfcRelAssociatesMaterial relMat = model.Instances.New<IfcRelAssociatesMaterial>();
                     relMat.RelatingMaterial = theMaterial;
+                    layer1.Material = theMaterial;
                     relMat.RelatedObjects.Add(pol);
                     relMat.RelatingMaterial = layerUsage;
 

@@ -124,6 +124,7 @@ namespace AlnoZo.XBimIFC
                     if (mat.Name.Value == null) mat.Name = tree.NODE_AttribGet("Material", ID);
                     if (mat.Name.Value == null) mat.Name = ("some material");
 
+                    matLayer.Material = mat;
                     var rel = model.Instances.New<IfcRelAssociatesMaterial>();
                     rel.RelatingMaterial = mat;
                     rel.RelatedObjects.Add(slab);
@@ -278,6 +279,7 @@ namespace AlnoZo.XBimIFC
                     if (mat.Name.Value == null) mat.Name = tree.NODE_AttribGet("Material", ID);
                     if (mat.Name.Value == null) mat.Name = ("some material");
 
+                    matLayer.Material = mat;
                     var rel = model.Instances.New<IfcRelAssociatesMaterial>();
                     rel.RelatingMaterial = mat;
                     rel.RelatedObjects.Add(window);

@@ -232,7 +232,7 @@ namespace AlnoZo.XBimIFC
                                         ps =>
                                         {
                                             ps.Name = "Layering";
-                                            Xbim.Ifc4.SharedBldgElements.IfcWall wl = (Xbim.Ifc4.SharedBldgElements.IfcWall)element;
+                                            Xbim.Ifc4.SharedBldgElements.IfcWall wl = element as Xbim.Ifc4.SharedBldgElements.IfcWall;
                                         }
                                 );
 

@@ -124,6 +124,7 @@ namespace AlnoZo.XBimIFC
                         var bld=model.Instances.New<IfcRelAssociatesMaterial>();
                         bld.RelatingMaterial = material;
                         bld.RelatedObjects.Add(win);
+                        layer.Material = material;
 
                         bld.RelatingMaterial = layerSetUsage;
                     }
@@ -267,6 +268,7 @@ namespace AlnoZo.XBimIFC
                         var bld=model.Instances.New<IfcRelAssociatesMaterial>();
                         bld.RelatingMaterial = material;
                         bld.RelatedObjects.Add(wall);
+                        layer.Material = material;
 
                         bld.RelatingMaterial = layerSetUsage;
                     }

@@ -370,6 +370,7 @@ namespace AlnoZo.XBimIFC
                     }
                     IfcRelAssociatesMaterial relWallMaterial = model.Instances.New<IfcRelAssociatesMaterial>();
                     relWallMaterial.RelatingMaterial = mat;
+                    ifcMaterialLayer.Material = mat;
                     relWallMaterial.RelatedObjects.Add(wall);
                     relWallMaterial.RelatingMaterial = ifcMaterialLayerSetUsage;
 

@@ -39,7 +39,7 @@ namespace DRABETRO
                 {
                     // The using block disposes the stream even when Deserialize throws, and the
                     // exception then falls through to the catch below.
-                    using (fs = new FileStream(path, FileMode.Open))
+                    using (fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                     {
                         return ((root)Serializer.Deserialize(fs));
                     }

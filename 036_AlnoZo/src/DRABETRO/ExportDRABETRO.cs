@@ -502,6 +502,7 @@ namespace DRABETRO
                 longArrayW idsRoof = mMyNcTree.BOUGH_GetTreeIDArray(0, 70101, 70101);
                 eType rootType = eType.Standard;
                 mR = new Roof(eType.Dach, 1, 0, "0", "0","0", "");
+                mIsDormer = false;
                 CreateRoofData(rootType,idsRoof,0);
                 mP.aktView.Dach.Add(mR);
             }
@@ -579,7 +580,7 @@ namespace DRABETRO
                     }
                     // In windsog mode an empty AbsIdx ends the whole method before mbCanExport is
                     // set, which makes SaveExport show its error and skip the export.
-                    if (mP.ProjectData.wSog.AbsIdx.Value == "" && mbIsWindsog == true)
+                    if (string.IsNullOrEmpty(mP.ProjectData.wSog.AbsIdx.Value) && mbIsWindsog == true)
                     {
                         return;
                     }

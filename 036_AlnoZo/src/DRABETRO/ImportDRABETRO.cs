@@ -125,6 +125,7 @@ namespace DRABETRO
                             {
 
                                 //wenn die Section noch nicht erzeugt wurde, dann erzeugen wir sie
+                                bool bNewSection = vSection == null;
                                 if (vSection == null)
                                 {
                                     // Only the first non-vertical crease creates the partial.
@@ -134,9 +135,8 @@ namespace DRABETRO
                                 }
 
                             // Crease 0 already exists on a new section, so it is fetched; creases
-                            // beyond the first have to be created. If crease 0 was vertical,
-                            // vSection is still null here when crease 1 is reached.
-                            if (cr == 0)
+                            // beyond the first non-vertical one have to be created.
+                            if (bNewSection)
                             {
                                 vCrease = vSection.GetCrease(0);
                             }
@@ -153,7 +153,7 @@ namespace DRABETRO
                             vCrease.IsEavesNiveauFix = true;
                             vCrease.IsEavesProjectionCirca = false;
 
-                            if (cr == 0)
+                            if (bNewSection)
                             {
 
                                 //  Untersparren
@@ -214,9 +214,8 @@ namespace DRABETRO
                                 }
                                 else
                                 {
-                                    // EavesNiveau already contains mFloorHeight, so the floor
-                                    // height is counted twice in the wall height.
-                                    mBuildSec.CreateWall(Ray.Org.X, Ray.Org.Y, Ray.Dir.X + Ray.Org.X, Ray.Dir.Y + Ray.Org.Y, 35, mFloorHeight + vCrease.EavesNiveau);
+                                    // EavesNiveau already contains mFloorHeight.
+                                    mBuildSec.CreateWall(Ray.Org.X, Ray.Org.Y, Ray.Dir.X + Ray.Org.X, Ray.Dir.Y + Ray.Org.Y, 35, vCrease.EavesNiveau);
                                 }
                             }
                         }       //ende crease-Schleife, Iteration ueber alle crease

@@ -92,6 +92,8 @@ namespace Welvano
             texture = material.Texture.Substring(fromStartIndex + 1);
           string str = texture;
           texture = Globals.texturePath + texture;
+          if (!File.Exists(texture))
+            continue;
           try
           {
             // An existing file with the same name is kept, not overwritten.
@@ -343,7 +345,7 @@ namespace Welvano
                         surfaceType.Normal.Z = (double) solidTesselSurface.mNormalVector.Z;
                         // Texture points are gathered per surface, so the T indices below refer
                         // only to this surface's list.
-                        List<VecXY> texPointsFromSurface = this.GetTexPointsFromSurface(solidTesselSurface);
+                        List<VecXY> texPointsFromSurface = this.GetTexPointsFromSurface(solidTesselSurface) ?? new List<VecXY>();
                         surfaceType.Point2D = new List<Point2DType>();
                         foreach (VecXY vecXy in texPointsFromSurface)
                         {

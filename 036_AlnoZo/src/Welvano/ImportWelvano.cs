@@ -439,7 +439,7 @@ namespace Welvano
                                     pt2.IsMansard = true;
                                     pt2.basicSize = (addOn + hh) * 0.1;
                                     nDist = (rs.WallPlateDef.Upwood / Math.Cos(sRad));
-                                    pt2.positionHeigth = (rhst.Height - pt2.crossSectionHeight - nDist - lp) * 0.1;
+                                    pt2.positionHeigth = (rhst.Height - nDist - lp) * 0.1 - pt2.crossSectionHeight;
                                     pt2.flangesupport = rs.WallPlateDef.Upwood * 0.1;
                                     pt2.toCreate = true;
                                 }

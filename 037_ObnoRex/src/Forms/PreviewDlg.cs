@@ -542,8 +542,7 @@ namespace ObnoRex.Forms
                 }
 
                 // Writes tab-separated text despite the .rtf filter. Each empty cell becomes a tab
-                // and filled cells are written without a separator, so columns only line up
-                // because filled cells sit between empty ones.
+                // and each filled cell is followed by a tab, so the columns line up.
                 using (StreamWriter sw = new StreamWriter(path))
                 {
                     // write the bought
@@ -560,7 +559,7 @@ namespace ObnoRex.Forms
                                     text += "\t";
                                     continue;
                                 }
-                                text += c.Text;
+                                text += c.Text + "\t";
                             }
                             sw.WriteLine(text);
                             foreach (Node node1 in node.Nodes)
@@ -573,7 +572,7 @@ namespace ObnoRex.Forms
                                         text += "\t";
                                         continue;
                                     }
-                                    text += c.Text;
+                                    text += c.Text + "\t";
                                 }
                                 sw.WriteLine(text);
                             }

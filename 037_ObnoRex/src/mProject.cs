@@ -291,7 +291,7 @@ namespace ObnoRex
             try
             {
                 // The plate area uses len and height, while width acts as thickness. The volume
-                // adds 0.1 to the thickness, not to the length.
+                // is the area times the thickness.
                 double flaeche = len * height;
                 TheAttributeDouble newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("PlattLaenge"), (Units)Units.length);
                 newAtt.Value = len;
@@ -302,7 +302,7 @@ namespace ObnoRex
                 mAttribs.Add(newAtt);
 
                 newAtt = new TheAttributeDouble(mPlug.mResMan.GetString("PlattVol"), (Units)Units.volume);
-                newAtt.Value = flaeche * (width + 0.1);
+                newAtt.Value = flaeche * width;
                 mAttribs.Add(newAtt);
 
                 if (atts == null)

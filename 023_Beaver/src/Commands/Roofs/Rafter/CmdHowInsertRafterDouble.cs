@@ -356,7 +356,9 @@ namespace Beaver.Commands.Roofs.Rafter
                     {
                         if (mDefaults.mUseFirringDistance)
                         {
-                            angle = Math.Asin(mDefaults.mHeight / (length + mDefaults.mAdditionBottom));
+                            double ratio = mDefaults.mHeight / (length + mDefaults.mAdditionBottom);
+                            if (Math.Abs(ratio) <= 1)
+                                angle = Math.Asin(ratio);
                         }
                         else
                         {
@@ -563,8 +565,10 @@ namespace Beaver.Commands.Roofs.Rafter
                         {
                             // The angle is derived from the firring height over the sloped length;
                             // for height 6 and length plus bottom addition 12, the result is
-                            // asin(0.5) = 30°. If the height exceeds that length, Asin gives NaN.
-                            angle = Math.Asin(mDefaults.mHeight / (length + mDefaults.mAdditionBottom));
+                            // asin(0.5) = 30°. If the height exceeds that length, the stored angle is kept.
+                            double ratio = mDefaults.mHeight / (length + mDefaults.mAdditionBottom);
+                            if (Math.Abs(ratio) <= 1)
+                                angle = Math.Asin(ratio);
                         }
                         else
                         {

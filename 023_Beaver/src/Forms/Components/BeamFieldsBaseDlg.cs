@@ -378,6 +378,7 @@ namespace Beaver.Forms.Components
             }
             catch (Exception ex)
             {
+                this.Opacity = 100;
                 Globals.AddError(ex);
             }
         }

@@ -216,6 +216,7 @@ namespace Beaver.Forms.Wall
 			}
 			catch (Exception ex)
 			{
+				this.Opacity = 100;
 				BeaverDll.Common.Globals.AddError(ex);
 			}
 		}

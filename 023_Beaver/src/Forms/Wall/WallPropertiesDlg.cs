@@ -604,6 +604,7 @@ namespace Beaver.Forms.Wall
 			}
 			catch (Exception ex)
 			{
+				Opacity = 100;
 				Globals.AddError(ex);
 			}
         }

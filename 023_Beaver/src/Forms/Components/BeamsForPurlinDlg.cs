@@ -1786,7 +1786,6 @@ namespace Beaver.Forms.Components
                             tree.CNC_UnitSetParameter("Wi", peg.dAngle);
                         }
 
-                        tree.CNC_UnitSetParameter("Wi", peg.dAngle);
                         tree.CNC_UnitSetParameter("B", peg.PegWidth);
                         tree.CNC_UnitSetParameter("T", dbPegDepth.dValue);
                         tree.CNC_UnitSetParameter("Abs", peg.PegDisplacement);

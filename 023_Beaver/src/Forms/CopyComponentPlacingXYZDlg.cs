@@ -16,6 +16,7 @@ namespace Beaver.Forms
     private CmdMdiBase mCmdBase = null;
     private int mCntCopys = 1;
     private double mOldDistance = 0.0;
+    private bool mEnableZ = true;
 
     public CopyComponentPlacingXYZDlg(Boolean copyPosibility, CmdHowCopyCompBase parentCmd)
     {
@@ -59,7 +60,7 @@ namespace Beaver.Forms
     {
       this.buttonFromStandardVisible = false;
       this.labelCntCopy.Visible = this.numericUpDownCnt.Visible = bMultiCopy;
-      this.doubleBoxDistanceZ.Enabled = enableZ;
+      this.doubleBoxDistanceZ.Enabled = this.mEnableZ = enableZ;
     }
 
     protected override void Dispose(bool disposing)
@@ -427,8 +428,8 @@ namespace Beaver.Forms
       }
       // The axis boxes and the distance box are mutually exclusive. Only one kind of input is
       // editable at a time.
-      this.doubleBoxDistanceX.Enabled = this.doubleBoxDistanceY.Enabled =
-        this.doubleBoxDistanceZ.Enabled = !this.chbDistance.Checked;
+      this.doubleBoxDistanceX.Enabled = this.doubleBoxDistanceY.Enabled = !this.chbDistance.Checked;
+      this.doubleBoxDistanceZ.Enabled = !this.chbDistance.Checked && this.mEnableZ;
       this.dbDistance.Enabled = this.chbDistance.Checked;
     }
   }

@@ -120,9 +120,10 @@ namespace SeldeNia.HrbCommands.Create
 				int breite = mRaltaliaRef.GetRunningCursorWidth();
 				// Returns null while the cursor is not over the plane, and then nothing is
 				// redrawn.
-				mP2 = mRaltaliaRef.GetRunningPointOnPlane(mRefPlane,ref mP0,mRaltaliaRef.currentPickedObj);
-				if(mP2 == null)
+				VecXYZ pt = mRaltaliaRef.GetRunningPointOnPlane(mRefPlane,ref mP0,mRaltaliaRef.currentPickedObj);
+				if(pt == null)
 					return;
+				mP2 = pt;
 				mRaltaliaRef.ViewModell.ClearRunningObjs();
 				switch (mCmdStep) {
 					case 1:

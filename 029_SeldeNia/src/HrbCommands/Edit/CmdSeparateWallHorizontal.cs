@@ -191,7 +191,8 @@ namespace SeldeNia.HrbCommands.Edit
                 waName      = tree.NODE_GetName();
                 // The wall number is removed from the end of the node name to get the base. The
                 // lower wall keeps the old number and the upper wall gets the next free number.
-                waName        = waName.Substring(0, waName.Length - waLastNr.Length);
+                if (waName.EndsWith(waLastNr, StringComparison.Ordinal))
+                    waName        = waName.Substring(0, waName.Length - waLastNr.Length);
 
                 tree.NODE_ClientSetAsCurrent(0);
 

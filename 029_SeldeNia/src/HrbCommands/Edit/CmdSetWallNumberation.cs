@@ -240,11 +240,11 @@ namespace SeldeNia.HrbCommands.Edit
                     string wallName = mProjectTree.NODE_GetName();
                     int wallNr = TreeHelper.GetAttLong(mProjectTree, id, "WandNr");
                     string actWall_Str = wallNr.ToString();
-                    // Assumes the node name ends with the current WandNr digits. Example: "Wand12"
-                    // with WandNr 12 gives "Wand", and start number 3 makes "Wand3". If the name
-                    // were shorter than the number string, Substring throws and the error is
-                    // logged.
-                    wallName = wallName.Substring(0, wallName.Length - actWall_Str.Length);
+                    // The current WandNr digits are cut off the node name. Example: "Wand12" with
+                    // WandNr 12 gives "Wand", and start number 3 makes "Wand3". A name that does
+                    // not end with the number is kept whole.
+                    if (wallName.EndsWith(actWall_Str, StringComparison.Ordinal))
+                        wallName = wallName.Substring(0, wallName.Length - actWall_Str.Length);
                     actWall_Str = mWallNumber.ToString();
                     wallName = wallName + actWall_Str;
                     // Numbers follow pick order: the first picked wall gets the start number, each

@@ -170,6 +170,20 @@ namespace Beaver.Tests
             Assert.Equal(510, tree.NODE_GetMatrix(unit).Get41() - tree.NODE_GetMatrix(purlin).Get41(), 6);
         }
 
+        // job: the free contour of the head profile, drawn as its start marker and a line that
+        // does not reach the marker: the contour is built from what joins the marker (the marker
+        // alone) and the dialog goes on, instead of waiting for a segment that never comes
+        [Fact]
+        public void FreeContourWithALineOffTheMarkerReturns()
+        {
+            BeaverDll.View2D.Obj2DList objs = new BeaverDll.View2D.Obj2DList();
+            objs.Add(new BeaverDll.View2D.Circle2D(null, null, new VecXY(0, 0), 0.1));
+            objs.Add(new BeaverDll.View2D.Line2D(null, null, new VecXY(1, 1), new VecXY(2, 1)));
+            System.Threading.Tasks.Task<PolygonW> contour = System.Threading.Tasks.Task.Run(() => PurlinHeadProfileDlg.CreateContourPolygon(objs));
+            Assert.True(contour.Wait(10000));
+            Assert.Equal(1, contour.Result.Count);
+        }
+
         // job: Insert › steel, then its placing on a plane (the button that starts it needs a
         // licence), the plane at 2.5 m and the points (100,-300,250) and (500,-300,250) picked:
         // the dialog lists the shipped profiles with HEA and its sizes, and its OK places

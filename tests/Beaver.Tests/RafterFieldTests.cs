@@ -93,5 +93,46 @@ namespace Beaver.Tests
             Task place = Task.Run(() => new CmdHowInsertRafterDouble(tree).PlaceComponents(surID, new InsertRafterDoublerDef(true)));
             Assert.True(place.Wait(10000));
         }
+
+        // job "Rafter doubling" as firrings at the eaves, set by their distance: a firring 20 high
+        // over a distance of 5 is steeper than its length allows, so the firrings of the computed
+        // rafters take the stored angle and are placed at real positions
+        [Fact]
+        public void EavesFirringHigherThanItsDistanceIsPlacedAtTheStoredAngle()
+        {
+            NCTreeStructW tree = new NCTreeStructW(true);
+            int style = tree.NODE_CreateLogicalClient(0, "Dach", new Matrix43W());
+            tree.NODE_SetAsCurrent(style);
+            tree.NODE_SetMachineNumber(80101);
+            tree.NODE_AttribSet(RoofStyleW.SMaxRafterDistance(), "100", false);
+            int partial = tree.NODE_CreateLogicalClient(style, "Satteldach", new Matrix43W());
+            tree.NODE_SetAsCurrent(partial);
+            tree.NODE_SetMachineNumber(80111);
+            int crease = tree.NODE_CreateLogicalClient(partial, "Dachseite", new Matrix43W());
+            tree.NODE_SetAsCurrent(crease);
+            tree.NODE_SetMachineNumber(80004);
+            tree.NODE_AttribSet(RoofCreaseW.SWithRafter(), "True", false);
+            tree.NODE_AttribSet(RoofCreaseW.SRafterWidth(), "8", false);
+            tree.NODE_AttribSet(RoofCreaseW.SRafterHeight(), "20", false);
+            PolygonW poly = new PolygonW();
+            poly.Add(new PolyPointW(0, -50, 0));
+            poly.Add(new PolyPointW(600, -50, 0));
+            poly.Add(new PolyPointW(600, 400, 0));
+            poly.Add(new PolyPointW(0, 400, 0));
+            int surID = tree.PLATE_Create("Dachflaeche", poly, 80400, null);
+            Assert.True(new Structure(tree, null).Compute87(style));
+
+            InsertRafterDoublerDef def = new InsertRafterDoublerDef { mAsFirring = true, mUseFirringDistance = true, mHeight = 20, mEavesFirringDis = 5, mAdditionBottom = 0, mCheckRefline = false };
+            new CmdHowInsertRafterDouble(tree).PlaceComponents(surID, def);
+
+            int[] firrings = tree.BOUGH_GetTreeIDArray(surID, 10208, 10208).mArray.ToArray();
+            Assert.Equal(7, firrings.Length);
+            foreach (int f in firrings)
+            {
+                Matrix43W m = tree.NODE_GetMatrix(f);
+                Assert.False(double.IsNaN(m.Get41() + m.Get42() + m.Get43()));
+                Assert.False(double.IsNaN(tree.NODE_ParameterGet(f, "LX").dVal));
+            }
+        }
     }
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -28,6 +30,24 @@ namespace Beaver.Tests
             // A second switch, to the move command, returns too.
             mdi.menuItemMove.PerformClick();
             Assert.True(mdi.whatToolbar.Items.Count > 0);
+            mdi.Close();
+        }
+
+        // Each switch gives the form's one what-bar and tooltip a new content; the roof content
+        // (without the roof modules it holds no buttons, so nothing keeps it) is collected after
+        // the switch to the move command and leaves the bar in use, with the move bar's named
+        // buttons on it
+        [Fact]
+        public void CollectedRoofWhatbarLeavesTheFormsBarInUse()
+        {
+            MDIParent mdi = Top2D.Open();
+            mdi.menuItemRoofMain.PerformClick();
+            mdi.menuItemMove.PerformClick();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.False(mdi.whatToolbar.IsDisposed);
+            Assert.True(mdi.whatToolbar.Items.Count > 0);
+            Assert.All(mdi.whatToolbar.Items.OfType<DevComponents.DotNetBar.ButtonItem>(), b => Assert.NotEqual("", b.Name));
             mdi.Close();
         }
     }

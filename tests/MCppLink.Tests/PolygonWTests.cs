@@ -70,6 +70,19 @@ namespace MCppLink.Tests
 			Assert.False(poly.IsPointConcave(5));
 		}
 
+		[Fact]
+		public void IsRectangularHoldsForTheSquareButNotForATrapezoidWithTwoRightAngles()
+		{
+			Assert.True(Square().IsRectangular());
+			// right angles at (2,0) and (2,1) only, as the WUP export meets a slanted beam end
+			PolygonW trapezoid = new PolygonW();
+			trapezoid.Add(new PolyPointW(0, 0, 0));
+			trapezoid.Add(new PolyPointW(2, 0, 0));
+			trapezoid.Add(new PolyPointW(2, 1, 0));
+			trapezoid.Add(new PolyPointW(1, 1, 0));
+			Assert.False(trapezoid.IsRectangular());
+		}
+
 		// The boolean operations on Square() and a rectangle over its right side.
 		private static PolygonW Rect(double x1, double y1, double x2, double y2)
 		{

@@ -121,5 +121,18 @@ namespace ObnoRex.Tests
             Assert.Equal(8.525, Value(layer, plugin.mResMan.GetString("Netto") + "Wand"), 6);
             Assert.Equal(13.0, Value(layer, plugin.mResMan.GetString("Umfang") + "Wand"), 6);
         }
+
+        [Fact]
+        public void PlateVolumeIsTheAreaTimesTheThickness()
+        {
+            Plugin plugin = new Plugin();
+            BaseTimber plate = new BaseTimber();
+            typeof(BaseTimber).GetMethod("CreateAttributesTimberPlate", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(plate, new object[] { 0.02, 1.0, 2.0, null, null, plugin });
+
+            // a plate 2 m long, 1 m high and 0.02 m thick
+            Assert.Equal(2.0, Value(plate, plugin.mResMan.GetString("PlattFl")), 6);
+            Assert.Equal(0.04, Value(plate, plugin.mResMan.GetString("PlattVol")), 6);
+        }
     }
 }

@@ -154,6 +154,33 @@ namespace SeldeNia.Tests
         }
 
         /// <summary>
+        /// A copy of a wall keeps each layer's maximal length, slope and start side, and a window's
+        /// log cabin parameters that name the wall's second layer, a log layer, behind a stud layer.
+        /// </summary>
+        [Fact]
+        public void CopiedWallKeepsItsLayerSettingsAndTheWindowLogParamsOfItsSecondLayer()
+        {
+            LayerParamObject logs = Layer(eILayerTypes.logcabin, 12, 16);
+            logs.LayerName = "B";
+            logs.MaxLength = 500;
+            logs.mSlope = 10;
+            logs.mStartA = false;
+            logs.mStartB = true;
+            HRBWall wall = Wall("AW", true, Layer(eILayerTypes.stud, 16, 0), logs);
+            Window win = new Window { mLogParams = new[] { new LogcabinApertureParam { mLayerIndexInWall = 2, mLayerName = "B" } } };
+            wall.mWinCol = new WindowCollection();
+            wall.mWinCol.AddAperture(win);
+
+            HRBWall copy = new HRBWall(wall);
+
+            LayerParamObject copiedLogs = copy.myLayers[1];
+            Assert.Equal(new[] { 500.0, 10.0 }, new[] { copiedLogs.MaxLength, copiedLogs.mSlope });
+            Assert.Equal(new[] { false, true }, new[] { copiedLogs.mStartA, copiedLogs.mStartB });
+            Assert.NotNull(copy.mWinCol[0].mLogParams);
+            Assert.Equal("B", copy.mWinCol[0].mLogParams.Single().mLayerName);
+        }
+
+        /// <summary>
         /// Definitions stored on a machine of one culture are read alike on another.
         /// </summary>
         [Fact]

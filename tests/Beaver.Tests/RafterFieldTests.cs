@@ -101,25 +101,7 @@ namespace Beaver.Tests
         public void EavesFirringHigherThanItsDistanceIsPlacedAtTheStoredAngle()
         {
             NCTreeStructW tree = new NCTreeStructW(true);
-            int style = tree.NODE_CreateLogicalClient(0, "Dach", new Matrix43W());
-            tree.NODE_SetAsCurrent(style);
-            tree.NODE_SetMachineNumber(80101);
-            tree.NODE_AttribSet(RoofStyleW.SMaxRafterDistance(), "100", false);
-            int partial = tree.NODE_CreateLogicalClient(style, "Satteldach", new Matrix43W());
-            tree.NODE_SetAsCurrent(partial);
-            tree.NODE_SetMachineNumber(80111);
-            int crease = tree.NODE_CreateLogicalClient(partial, "Dachseite", new Matrix43W());
-            tree.NODE_SetAsCurrent(crease);
-            tree.NODE_SetMachineNumber(80004);
-            tree.NODE_AttribSet(RoofCreaseW.SWithRafter(), "True", false);
-            tree.NODE_AttribSet(RoofCreaseW.SRafterWidth(), "8", false);
-            tree.NODE_AttribSet(RoofCreaseW.SRafterHeight(), "20", false);
-            PolygonW poly = new PolygonW();
-            poly.Add(new PolyPointW(0, -50, 0));
-            poly.Add(new PolyPointW(600, -50, 0));
-            poly.Add(new PolyPointW(600, 400, 0));
-            poly.Add(new PolyPointW(0, 400, 0));
-            int surID = tree.PLATE_Create("Dachflaeche", poly, 80400, null);
+            int style = RoofComputeTests.RoofWithASide(tree, out _, out int surID);
             Assert.True(new Structure(tree, null).Compute87(style));
 
             InsertRafterDoublerDef def = new InsertRafterDoublerDef { mAsFirring = true, mUseFirringDistance = true, mHeight = 20, mEavesFirringDis = 5, mAdditionBottom = 0, mCheckRefline = false };

@@ -8,14 +8,11 @@ namespace Beaver.Tests
 {
     public class RoofComputeTests
     {
-        // job "Compute roof": a roof side with rafters 8/20 and a roof surface 600 wide (verges at
-        // x = 0 and 600, eaves overhang to y = -50, ridge at y = 400) gets its rafters from eaves to
-        // ridge, spaced evenly from verge to verge at no more than the roof's 100; a second run
-        // replaces them
-        [Fact]
-        public void Compute87PlacesTheRaftersOfARoofSide()
+        // A roof (80101, rafters at no more than 100) with a roof side (80004) with rafters 8/20 and
+        // a roof surface 600 wide (verges at x = 0 and 600, eaves overhang to y = -50, ridge at
+        // y = 400)
+        internal static int RoofWithASide(NCTreeStructW tree, out int crease, out int surID)
         {
-            NCTreeStructW tree = new NCTreeStructW(true);
             int style = tree.NODE_CreateLogicalClient(0, "Dach", new Matrix43W());
             tree.NODE_SetAsCurrent(style);
             tree.NODE_SetMachineNumber(80101);
@@ -23,7 +20,7 @@ namespace Beaver.Tests
             int partial = tree.NODE_CreateLogicalClient(style, "Satteldach", new Matrix43W());
             tree.NODE_SetAsCurrent(partial);
             tree.NODE_SetMachineNumber(80111);
-            int crease = tree.NODE_CreateLogicalClient(partial, "Dachseite", new Matrix43W());
+            crease = tree.NODE_CreateLogicalClient(partial, "Dachseite", new Matrix43W());
             tree.NODE_SetAsCurrent(crease);
             tree.NODE_SetMachineNumber(80004);
             tree.NODE_AttribSet(RoofCreaseW.SWithRafter(), "True", false);
@@ -34,7 +31,19 @@ namespace Beaver.Tests
             sur.Add(new PolyPointW(600, -50, 0));
             sur.Add(new PolyPointW(600, 400, 0));
             sur.Add(new PolyPointW(0, 400, 0));
-            tree.PLATE_Create("Dachflaeche", sur, 80400, null);
+            surID = tree.PLATE_Create("Dachflaeche", sur, 80400, null);
+            return style;
+        }
+
+        // job "Compute roof": a roof side with rafters 8/20 and a roof surface 600 wide (verges at
+        // x = 0 and 600, eaves overhang to y = -50, ridge at y = 400) gets its rafters from eaves to
+        // ridge, spaced evenly from verge to verge at no more than the roof's 100; a second run
+        // replaces them
+        [Fact]
+        public void Compute87PlacesTheRaftersOfARoofSide()
+        {
+            NCTreeStructW tree = new NCTreeStructW(true);
+            int style = RoofWithASide(tree, out int crease, out _);
 
             Structure structure = new Structure(tree, null);
             Assert.True(structure.Compute87(style));

@@ -478,7 +478,7 @@ namespace Beaver.Forms
                         XmlNode sizeNode = node.SelectSingleNode("Size");
                         if (sizeNode != null)
                         {
-                            tmpSize = (double) DefaultValues.ToDouble(sizeNode.InnerText);
+                            tmpSize = DefaultValues.ToDouble(sizeNode.InnerText);
                             // Sizes are compared with exact double equality, so a stored size only
                             // counts as a duplicate when it parses back to the identical value
                             // shown in the size box.
@@ -635,7 +635,7 @@ namespace Beaver.Forms
                 // With only one size listed, 0.0 is passed. DeleteConnection then removes that
                 // entry by the "only one of this name" rule rather than by matching the size.
                 if(comboBoxSize.Items.Count > 1)
-                    dCurSize = (double)DefaultValues.ToDouble(comboBoxSize.SelectedItem.ToString());
+                    dCurSize = DefaultValues.ToDouble(comboBoxSize.SelectedItem.ToString());
                 DeleteConnection(curItem, dCurSize);
                 // After the last size of a name is removed, the name itself is dropped and the
                 // first remaining name is selected.
@@ -689,7 +689,7 @@ namespace Beaver.Forms
                 // refills the list and passes size 0.0 to LoadBibliothek.
                 if (comboBoxSize.SelectedItem != null && sender == null)
                 {
-                    dCurItem = (double)DefaultValues.ToDouble(comboBoxSize.SelectedItem.ToString());
+                    dCurItem = DefaultValues.ToDouble(comboBoxSize.SelectedItem.ToString());
                     mdSize = dCurItem;
                 }
                 else
@@ -711,7 +711,7 @@ namespace Beaver.Forms
                                 double sizeValue = 0.0;
                                 if (sizeNode != null)
                                 {
-                                    sizeValue = (double)DefaultValues.ToDouble(sizeNode.InnerText);
+                                    sizeValue = DefaultValues.ToDouble(sizeNode.InnerText);
                                     comboBoxSize.Items.Add(sizeValue);
                                 }
                             }
@@ -765,7 +765,7 @@ namespace Beaver.Forms
                     {
                         // Every entry of this name must have a Size child; a missing one throws,
                         // and the catch reports it without saving the file.
-                        elementSize = (double)DefaultValues.ToDouble(node.SelectSingleNode("Size").InnerText);
+                        elementSize = DefaultValues.ToDouble(node.SelectSingleNode("Size").InnerText);
                         if (dCurSize == elementSize || iCount < 2)
                         {
                             // remove connection if the size matches or if it is the only one of this name

@@ -45,7 +45,7 @@ namespace Beaver.Forms
                     //- Parameter für Suche Größe
                     XmlNode typeSizeNode = sectionNode.SelectSingleNode("Size");
                     double TypeSize = 0.0;
-                    if (typeSizeNode != null) TypeSize = (double)DefaultValues.ToDouble(typeSizeNode.InnerText);
+                    if (typeSizeNode != null) TypeSize = DefaultValues.ToDouble(typeSizeNode.InnerText);
                     // Only the first matching size is applied. Later nodes are still visited but
                     // skipped here, so a duplicate size in the library never overwrites the first
                     // one.
@@ -65,80 +65,80 @@ namespace Beaver.Forms
                         XmlNode turnSlotNode = sectionNode.SelectSingleNode("TurnSlot");
                         if (turnSlotNode != null) checkBoxTurnSlot.Checked = (bool)DefaultValues.ToBool(turnSlotNode.InnerText);
                         XmlNode aB1Node = sectionNode.SelectSingleNode("Boring_aB1");
-                        if (aB1Node != null) doubleBoxaB1.dValue = (double)DefaultValues.ToDouble(aB1Node.InnerText);
+                        if (aB1Node != null) doubleBoxaB1.dValue = DefaultValues.ToDouble(aB1Node.InnerText);
                         XmlNode aB2Node = sectionNode.SelectSingleNode("Boring_aB2");
-                        if (aB2Node != null) doubleBoxaB2.dValue = (double)DefaultValues.ToDouble(aB2Node.InnerText);
+                        if (aB2Node != null) doubleBoxaB2.dValue = DefaultValues.ToDouble(aB2Node.InnerText);
                         XmlNode aB3Node = sectionNode.SelectSingleNode("Boring_aB3");
-                        if (aB3Node != null) doubleBoxaB3.dValue = (double)DefaultValues.ToDouble(aB3Node.InnerText);
+                        if (aB3Node != null) doubleBoxaB3.dValue = DefaultValues.ToDouble(aB3Node.InnerText);
                         XmlNode aB4Node = sectionNode.SelectSingleNode("Boring_aB4");
-                        if (aB4Node != null) doubleBoxaB4.dValue = (double)DefaultValues.ToDouble(aB4Node.InnerText);
+                        if (aB4Node != null) doubleBoxaB4.dValue = DefaultValues.ToDouble(aB4Node.InnerText);
                         XmlNode aB5Node = sectionNode.SelectSingleNode("Boring_aB5");
-                        if (aB5Node != null) doubleBoxaB5.dValue = (double)DefaultValues.ToDouble(aB5Node.InnerText);
+                        if (aB5Node != null) doubleBoxaB5.dValue = DefaultValues.ToDouble(aB5Node.InnerText);
                         XmlNode aBl1Node = sectionNode.SelectSingleNode("Boring_aBl1");
-                        if (aBl1Node != null) doubleBoxaBl1.dValue = (double)DefaultValues.ToDouble(aBl1Node.InnerText);
+                        if (aBl1Node != null) doubleBoxaBl1.dValue = DefaultValues.ToDouble(aBl1Node.InnerText);
                         XmlNode aBl2Node = sectionNode.SelectSingleNode("Boring_aBl2");
-                        if (aBl2Node != null) doubleBoxaBl2.dValue = (double)DefaultValues.ToDouble(aBl2Node.InnerText);
+                        if (aBl2Node != null) doubleBoxaBl2.dValue = DefaultValues.ToDouble(aBl2Node.InnerText);
                         XmlNode aBl3Node = sectionNode.SelectSingleNode("Boring_aBl3");
-                        if (aBl3Node != null) doubleBoxaBl3.dValue = (double)DefaultValues.ToDouble(aBl3Node.InnerText);
+                        if (aBl3Node != null) doubleBoxaBl3.dValue = DefaultValues.ToDouble(aBl3Node.InnerText);
                         XmlNode aBl4Node = sectionNode.SelectSingleNode("Boring_aBl4");
-                        if (aBl4Node != null) doubleBoxaBl4.dValue = (double)DefaultValues.ToDouble(aBl4Node.InnerText);
+                        if (aBl4Node != null) doubleBoxaBl4.dValue = DefaultValues.ToDouble(aBl4Node.InnerText);
                         XmlNode aBl5Node = sectionNode.SelectSingleNode("Boring_aBl5");
-                        if (aBl5Node != null) doubleBoxaBl5.dValue = (double)DefaultValues.ToDouble(aBl5Node.InnerText);
+                        if (aBl5Node != null) doubleBoxaBl5.dValue = DefaultValues.ToDouble(aBl5Node.InnerText);
                         XmlNode aBo1Node = sectionNode.SelectSingleNode("Boring_aBo1");
-                        if (aBo1Node != null) doubleBoxaBo1.dValue = (double)DefaultValues.ToDouble(aBo1Node.InnerText);
+                        if (aBo1Node != null) doubleBoxaBo1.dValue = DefaultValues.ToDouble(aBo1Node.InnerText);
                         XmlNode aBo2Node = sectionNode.SelectSingleNode("Boring_aBo2");
-                        if (aBo2Node != null) doubleBoxaBo2.dValue = (double)DefaultValues.ToDouble(aBo2Node.InnerText);
+                        if (aBo2Node != null) doubleBoxaBo2.dValue = DefaultValues.ToDouble(aBo2Node.InnerText);
                         XmlNode aBo3Node = sectionNode.SelectSingleNode("Boring_aBo3");
-                        if (aBo3Node != null) doubleBoxaBo3.dValue = (double)DefaultValues.ToDouble(aBo3Node.InnerText);
+                        if (aBo3Node != null) doubleBoxaBo3.dValue = DefaultValues.ToDouble(aBo3Node.InnerText);
                         XmlNode aBo4Node = sectionNode.SelectSingleNode("Boring_aBo4");
-                        if (aBo4Node != null) doubleBoxaBo4.dValue = (double)DefaultValues.ToDouble(aBo4Node.InnerText);
+                        if (aBo4Node != null) doubleBoxaBo4.dValue = DefaultValues.ToDouble(aBo4Node.InnerText);
                         XmlNode aBo5Node = sectionNode.SelectSingleNode("Boring_aBo5");
-                        if (aBo5Node != null) doubleBoxaBo5.dValue = (double)DefaultValues.ToDouble(aBo5Node.InnerText);
+                        if (aBo5Node != null) doubleBoxaBo5.dValue = DefaultValues.ToDouble(aBo5Node.InnerText);
 
                         XmlNode aFqNode = sectionNode.SelectSingleNode("CrossMeasure_aFq");
-                        if (aFqNode != null) doubleBoxaFq.dValue = (double)DefaultValues.ToDouble(aFqNode.InnerText);
+                        if (aFqNode != null) doubleBoxaFq.dValue = DefaultValues.ToDouble(aFqNode.InnerText);
                         XmlNode tA1Node = sectionNode.SelectSingleNode("DepthReduction_tA1");
-                        if (tA1Node != null) doubleBoxtA1.dValue = (double)DefaultValues.ToDouble(tA1Node.InnerText);
+                        if (tA1Node != null) doubleBoxtA1.dValue = DefaultValues.ToDouble(tA1Node.InnerText);
                         XmlNode tA2Node = sectionNode.SelectSingleNode("DepthReduction_tA2");
-                        if (tA2Node != null) doubleBoxtA2.dValue = (double)DefaultValues.ToDouble(tA2Node.InnerText);
+                        if (tA2Node != null) doubleBoxtA2.dValue = DefaultValues.ToDouble(tA2Node.InnerText);
                         XmlNode dBNode = sectionNode.SelectSingleNode("DiameterBoring_dB");
-                        if (dBNode != null) doubleBoxDiameterdB.dValue = (double)DefaultValues.ToDouble(dBNode.InnerText);
+                        if (dBNode != null) doubleBoxDiameterdB.dValue = DefaultValues.ToDouble(dBNode.InnerText);
                         XmlNode d1Node = sectionNode.SelectSingleNode("EdgeSpacing_d1");
-                        if (d1Node != null) doubleBoxd1.dValue = (double)DefaultValues.ToDouble(d1Node.InnerText);
+                        if (d1Node != null) doubleBoxd1.dValue = DefaultValues.ToDouble(d1Node.InnerText);
                         XmlNode d2Node = sectionNode.SelectSingleNode("EdgeSpacing_d2");
-                        if (d2Node != null) doubleBoxd2.dValue = (double)DefaultValues.ToDouble(d2Node.InnerText);
+                        if (d2Node != null) doubleBoxd2.dValue = DefaultValues.ToDouble(d2Node.InnerText);
                         XmlNode hFpNode = sectionNode.SelectSingleNode("FlangeHeight_hFp");
-                        if (hFpNode != null) doubleBoxhFp.dValue = (double)DefaultValues.ToDouble(hFpNode.InnerText);
+                        if (hFpNode != null) doubleBoxhFp.dValue = DefaultValues.ToDouble(hFpNode.InnerText);
 
                         XmlNode lFpNode = sectionNode.SelectSingleNode("FlangeLength_lFp");
-                        if (lFpNode != null) doubleBoxlFp.dValue = (double)DefaultValues.ToDouble(lFpNode.InnerText);
+                        if (lFpNode != null) doubleBoxlFp.dValue = DefaultValues.ToDouble(lFpNode.InnerText);
                         XmlNode dFpNode = sectionNode.SelectSingleNode("FlangeThickness_dFp");
-                        if (dFpNode != null) doubleBoxdFp.dValue = (double)DefaultValues.ToDouble(dFpNode.InnerText);
+                        if (dFpNode != null) doubleBoxdFp.dValue = DefaultValues.ToDouble(dFpNode.InnerText);
                         XmlNode hA2Node = sectionNode.SelectSingleNode("HeightReduction_hA2");
-                        if (hA2Node != null) doubleBoxhA2.dValue = (double)DefaultValues.ToDouble(hA2Node.InnerText);
+                        if (hA2Node != null) doubleBoxhA2.dValue = DefaultValues.ToDouble(hA2Node.InnerText);
                         XmlNode aFuNode = sectionNode.SelectSingleNode("JointWidth_aFu");
-                        if (aFuNode != null) doubleBoxaFu.dValue = (double)DefaultValues.ToDouble(aFuNode.InnerText);
+                        if (aFuNode != null) doubleBoxaFu.dValue = DefaultValues.ToDouble(aFuNode.InnerText);
 
                         XmlNode aSlNode = sectionNode.SelectSingleNode("LengthSlot_aSl");
-                        if (aSlNode != null) doubleBoxaSl.dValue = (double)DefaultValues.ToDouble(aSlNode.InnerText);
+                        if (aSlNode != null) doubleBoxaSl.dValue = DefaultValues.ToDouble(aSlNode.InnerText);
                         XmlNode aFoNode = sectionNode.SelectSingleNode("SpacingMetalCross_aFo");
-                        if (aFoNode != null) doubleBoxaFo.dValue = (double)DefaultValues.ToDouble(aFoNode.InnerText);
+                        if (aFoNode != null) doubleBoxaFo.dValue = DefaultValues.ToDouble(aFoNode.InnerText);
                         XmlNode aFlNode = sectionNode.SelectSingleNode("SpacingMetalLength_aFl");
-                        if (aFlNode != null) doubleBoxaFl.dValue = (double)DefaultValues.ToDouble(aFlNode.InnerText);
+                        if (aFlNode != null) doubleBoxaFl.dValue = DefaultValues.ToDouble(aFlNode.InnerText);
                         XmlNode hSpNode = sectionNode.SelectSingleNode("StickHeight_hSp");
-                        if (hSpNode != null) doubleBoxhSp.dValue = (double)DefaultValues.ToDouble(hSpNode.InnerText);
+                        if (hSpNode != null) doubleBoxhSp.dValue = DefaultValues.ToDouble(hSpNode.InnerText);
                         XmlNode lSpNode = sectionNode.SelectSingleNode("StickLength_lSp");
-                        if (lSpNode != null) doubleBoxlSp.dValue = (double)DefaultValues.ToDouble(lSpNode.InnerText);
+                        if (lSpNode != null) doubleBoxlSp.dValue = DefaultValues.ToDouble(lSpNode.InnerText);
                         XmlNode dSpNode = sectionNode.SelectSingleNode("StickThickness_dSp");
-                        if (dSpNode != null) doubleBoxdSp.dValue = (double)DefaultValues.ToDouble(dSpNode.InnerText);
+                        if (dSpNode != null) doubleBoxdSp.dValue = DefaultValues.ToDouble(dSpNode.InnerText);
                         XmlNode tSizeNode = sectionNode.SelectSingleNode("TypeSize");
-                        if (tSizeNode != null) doubleBoxTypSize.dValue = (double)DefaultValues.ToDouble(tSizeNode.InnerText);
+                        if (tSizeNode != null) doubleBoxTypSize.dValue = DefaultValues.ToDouble(tSizeNode.InnerText);
                         XmlNode bA1Node = sectionNode.SelectSingleNode("WidthReduction_bA1");
-                        if (bA1Node != null) doubleBoxbA1.dValue = (double)DefaultValues.ToDouble(bA1Node.InnerText);
+                        if (bA1Node != null) doubleBoxbA1.dValue = DefaultValues.ToDouble(bA1Node.InnerText);
                         XmlNode bA2Node = sectionNode.SelectSingleNode("WidthReduction_bA2");
-                        if (bA2Node != null) doubleBoxbA2.dValue = (double)DefaultValues.ToDouble(bA2Node.InnerText);
+                        if (bA2Node != null) doubleBoxbA2.dValue = DefaultValues.ToDouble(bA2Node.InnerText);
                         XmlNode bSNode = sectionNode.SelectSingleNode("WidthSlot_bS");
-                        if (bSNode != null) doubleBoxbS.dValue = (double)DefaultValues.ToDouble(bSNode.InnerText);
+                        if (bSNode != null) doubleBoxbS.dValue = DefaultValues.ToDouble(bSNode.InnerText);
 
                         XmlNode amountColsNode = sectionNode.SelectSingleNode("AmountColumns");
                         // Column and line counts are parsed as integers but shown in double boxes,
@@ -195,7 +195,7 @@ namespace Beaver.Forms
                             if (typNode != null)
                             {
                                 XmlNode sizeNode = typNode.SelectSingleNode("Size");
-                                if (sizeNode != null) typSize = (double)DefaultValues.ToDouble(sizeNode.InnerText);
+                                if (sizeNode != null) typSize = DefaultValues.ToDouble(sizeNode.InnerText);
                             }
                         }
                         // An empty type name or a missing or zero size leaves the selection

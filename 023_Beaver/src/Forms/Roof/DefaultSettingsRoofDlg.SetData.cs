@@ -273,8 +273,8 @@ namespace Beaver.Forms.Roof
 				if (!selectCur) cboRidgeType.SelectedIndex = 0;
 				// Unlike the other fields, these two use Globals.GetDoubleOfString. The (string)
 				// cast throws if the entry is not a string.
-				dbRidgeWidth.dValue = (double)Globals.GetDoubleOfString((string)mDataBattens[34]);
-                dbRidgeHeight.dValue = (double)Globals.GetDoubleOfString((string)mDataBattens[35]);
+				dbRidgeWidth.dValue = Globals.GetDoubleOfString((string)mDataBattens[34]);
+                dbRidgeHeight.dValue = Globals.GetDoubleOfString((string)mDataBattens[35]);
 
 
 

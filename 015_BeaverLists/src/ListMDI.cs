@@ -1490,7 +1490,7 @@ namespace BeaverLists
 				}
 				else
 				{
-					Excel.writeXmlxWithoutExcel(this.MdiChildren);
+					Excel.writeXlsxWithoutExcel(this.MdiChildren);
 				}
 			}
 			catch (Exception eD)
@@ -1533,7 +1533,7 @@ namespace BeaverLists
 				}
 				else
 				{
-					Excel.writeXmlxWithoutExcelOPTIMEX(this.MdiChildren);
+					Excel.writeXlsxWithoutExcelOPTIMEX(this.MdiChildren);
 				}
 			}
 			catch (Exception eD)

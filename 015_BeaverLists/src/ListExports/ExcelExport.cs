@@ -160,16 +160,16 @@ namespace BeaverLists.ListExports
         /// Without Excel: writes every list window's grids into an xlsx file, one sheet a grid,
         /// and saves it where the user chooses.
         /// </summary>
-        public void writeXmlxWithoutExcel(Form[] children)
+        public void writeXlsxWithoutExcel(Form[] children)
         {
             WriteXlsx(children, false);
         }
 
         /// <summary>
-        /// As writeXmlxWithoutExcel, for the Optimex layout: only the grids' scrollable rows, no
+        /// As writeXlsxWithoutExcel, for the Optimex layout: only the grids' scrollable rows, no
         /// title rows.
         /// </summary>
-        public void writeXmlxWithoutExcelOPTIMEX(Form[] children)
+        public void writeXlsxWithoutExcelOPTIMEX(Form[] children)
         {
             WriteXlsx(children, true);
         }

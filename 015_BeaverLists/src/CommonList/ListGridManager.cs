@@ -1745,7 +1745,7 @@ namespace BeaverLists.CommonList {
                   for ( int q = 1; q < grid.Cols.Count - 1; ++q ) {
                     // LayerWidth is a measure of the layer, not an amount, so it is never
                     // subtracted.
-                    if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth".ToString() ) ) {
+                    if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth" ) ) {
                       grid[i, q] = val - double.Parse( removeMe[q].ToString() );
                     }
                   }
@@ -1766,13 +1766,13 @@ namespace BeaverLists.CommonList {
                     }
                   }
                   for ( int q = 1; q < grid.Cols.Count - 1; ++q ) {
-                    if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth".ToString() ) ) {
+                    if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth" ) ) {
                       grid[i, q] = val - double.Parse( removeMe[q].ToString() );
                     }
                   }
                   bool empty = true;
                   for ( int q = 1; q < grid.Cols.Count - 1; ++q ) {
-                    if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth".ToString() ) && val != 0.0 ) {
+                    if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth" ) && val != 0.0 ) {
                       empty = false;
                     }
                   }
@@ -1803,13 +1803,13 @@ namespace BeaverLists.CommonList {
                     }
                   }
                   for ( int q = 1; q < grid.Cols.Count - 1; ++q ) {
-                    if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth".ToString() ) ) {
+                    if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth" ) ) {
                       grid[i, q] = val - double.Parse( removeMe[q].ToString() );
                     }
                   }
                   bool empty = true;
                   for ( int q = 1; q < grid.Cols.Count - 1; ++q ) {
-                    if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth".ToString() ) && val != 0.0 ) {
+                    if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth" ) && val != 0.0 ) {
                       empty = false;
                     }
                   }
@@ -1861,7 +1861,7 @@ namespace BeaverLists.CommonList {
                   double val = 0.0;
                   if ( grid[i, 0].ToString().Contains( totalCaption + ":" ) ) {
                     for ( int q = 1; q < grid.Cols.Count - 1; ++q ) {
-                      if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth".ToString() ) ) {
+                      if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth" ) ) {
                         grid[i, q] = val - double.Parse( removeMe[q].ToString() );
                       }
                     }
@@ -1880,13 +1880,13 @@ namespace BeaverLists.CommonList {
                       }
                     }
                     for ( int q = 1; q < grid.Cols.Count - 1; ++q ) {
-                      if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth".ToString() ) ) {
+                      if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth" ) ) {
                         grid[i, q] = val - double.Parse( removeMe[q].ToString() );
                       }
                     }
                     bool empty = true;
                     for ( int q = 1; q < grid.Cols.Count - 1; ++q ) {
-                      if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth".ToString() ) && val != 0.0 ) {
+                      if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth" ) && val != 0.0 ) {
                         empty = false;
                       }
                     }
@@ -1913,13 +1913,13 @@ namespace BeaverLists.CommonList {
                       }
                     }
                     for ( int q = 1; q < grid.Cols.Count - 1; ++q ) {
-                      if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth".ToString() ) ) {
+                      if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth" ) ) {
                         grid[i, q] = val - double.Parse( removeMe[q].ToString() );
                       }
                     }
                     bool empty = true;
                     for ( int q = 1; q < grid.Cols.Count - 1; ++q ) {
-                      if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth".ToString() ) && val != 0.0 ) {
+                      if ( grid[i, q] != null && double.TryParse( grid[i, q].ToString(), out val ) && !grid.Cols[q].Name.Equals( "LayerWidth" ) && val != 0.0 ) {
                         empty = false;
                       }
                     }

@@ -13,7 +13,7 @@ namespace BeaverLists.ListForms
 
             // Any row that carries its own Style is left alone, so only unstyled lines can be
             // removed; a styled selection returns without touching the grid.
-            if (((Row)mC1FlexGrid.Rows[mC1FlexGrid.Selection.r1]).Style != null)
+            if (mC1FlexGrid.Rows[mC1FlexGrid.Selection.r1].Style != null)
             {
                 return;
             }

@@ -117,7 +117,7 @@ namespace BeaverLists.ListForms.Optimize
 				
 				// Array size and combo items come from the same loop, so combo index i always
 				// names mProfiles[i].
-				mProfiles = new ProfileVal[(int)myNode.ChildNodes.Count];
+				mProfiles = new ProfileVal[myNode.ChildNodes.Count];
 
 				string name = "";
 				for(int i = 0; i < mProfiles.Length; i++)

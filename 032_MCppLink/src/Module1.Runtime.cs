@@ -141,7 +141,7 @@ internal partial class Module1
 		Module1.FreeVectorStorage(v);
 	}
 
-	internal unsafe static void lz(NativeStd.ag* v)
+	internal unsafe static void lz(NativeStd.UintVector* v)
 	{
 		Module1.FreeVectorStorage(v);
 	}
@@ -151,7 +151,7 @@ internal partial class Module1
 		Module1.FreeVectorStorage(v);
 	}
 
-	internal unsafe static void qu(NativeStd.cc* v)
+	internal unsafe static void qu(NativeStd.DoubleVector* v)
 	{
 		Module1.FreeVectorStorage(v);
 	}
@@ -159,7 +159,7 @@ internal partial class Module1
 	/// <summary>
 	/// Vector assignment: target gets its own copy of the elements of source.
 	/// </summary>
-	internal unsafe static void apy(NativeStd.NativeHandle* target, NativeStd.NativeHandle* source)
+	internal unsafe static void apy(NativeStd.IntVector* target, NativeStd.IntVector* source)
 	{
 		if (target == source)
 		{

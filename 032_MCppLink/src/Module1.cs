@@ -16,7 +16,7 @@ internal partial class Module1
 		Module1.ll((void*)b);
 	}
 
-	internal unsafe static void FreeAaBlock(NativeStd.NativeHandle* b)
+	internal unsafe static void FreeIntVectorBlock(NativeStd.IntVector* b)
 	{
 		Module1.lm((void*)b);
 	}
@@ -33,20 +33,20 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ResetIntRange(NativeStd.NativeHandle* b, int* _First, int* _Last)
+	internal unsafe static void ResetIntRange(NativeStd.IntVector* b, int* _First, int* _Last)
 	{
 	}
 
-	internal unsafe static void ResetUintRange(NativeStd.ag* b, uint* _First, uint* _Last)
+	internal unsafe static void ResetUintRange(NativeStd.UintVector* b, uint* _First, uint* _Last)
 	{
 	}
 
-	internal unsafe static void FreeAgBlock(NativeStd.ag* b)
+	internal unsafe static void FreeUintVectorBlock(NativeStd.UintVector* b)
 	{
 		Module1.lz(b);
 	}
 
-	internal unsafe static CXY* AllocCXYRecords(NativeStd.ah* b, ulong _Count)
+	internal unsafe static CXY* AllocCXYRecords(NativeStd.CXYAllocator* b, ulong _Count)
 	{
 		// Counts above this limit would overflow the 24-byte size product, so they are rejected
 		// before multiplying; 768614336404564650 * 24 still fits in 64 bits.
@@ -81,7 +81,7 @@ internal partial class Module1
 		return (CXY*)result;
 	}
 
-	internal unsafe static int* AllocIntArray(NativeStd.ai* b, ulong _Count)
+	internal unsafe static int* AllocIntArray(NativeStd.IntAllocator* b, ulong _Count)
 	{
 
 		// The limit keeps the 4-byte size product within 64 bits, so the multiplication below
@@ -113,12 +113,12 @@ internal partial class Module1
 		return (int*)result;
 	}
 
-	internal unsafe static NativeStd.aj* CastToAj(NativeStd.ag* b)
+	internal unsafe static NativeStd.UintAllocator* CastToUintAllocator(NativeStd.UintVector* b)
 	{
-		return (NativeStd.aj*)b;
+		return (NativeStd.UintAllocator*)b;
 	}
 
-	internal unsafe static uint* AllocUintArray(NativeStd.aj* b, ulong _Count)
+	internal unsafe static uint* AllocUintArray(NativeStd.UintAllocator* b, ulong _Count)
 	{
 		// Same overflow guard as the int array, because each element is also 4 bytes.
 		bool flag = _Count > 4611686018427387903UL;
@@ -177,7 +177,7 @@ internal partial class Module1
 		Module1.op(b);
 	}
 
-	internal unsafe static CXYZ* AllocCXYZRecords(NativeStd.bg* b, ulong _Count)
+	internal unsafe static CXYZ* AllocCXYZRecords(NativeStd.CXYZAllocator* b, ulong _Count)
 	{
 		// Each CXYZ record takes 32 bytes; the limit is the largest count whose byte size still
 		// fits in 64 bits.
@@ -263,7 +263,7 @@ internal partial class Module1
 		return 9223372036854775806UL;
 	}
 
-	internal unsafe static char* AllocCharArray(NativeStd.bt* b, ulong _Count)
+	internal unsafe static char* AllocCharArray(NativeStd.CharAllocator* b, ulong _Count)
 	{
 		// Two bytes per char; counts above this limit would wrap the product.
 		bool flag = _Count > 9223372036854775807UL;
@@ -293,7 +293,7 @@ internal partial class Module1
 		return (char*)result;
 	}
 
-	internal unsafe static void ReleaseBxty(NativeStd.bs._Bxty* b)
+	internal unsafe static void ReleaseBxty(NativeStd.StringValue._Bxty* b)
 	{
 	}
 
@@ -347,7 +347,7 @@ internal partial class Module1
 		return b;
 	}
 
-	internal unsafe static NativeStd.bx* InitBxFromCXY(NativeStd.bx* b, CXY* _Parg, NativeStd._Container_base0* _Pvector)
+	internal unsafe static NativeStd.CXYIterator* InitCXYIterator(NativeStd.CXYIterator* b, CXY* _Parg, NativeStd._Container_base0* _Pvector)
 	{
 		*(long*)b = (long)_Parg;
 		return b;
@@ -358,28 +358,28 @@ internal partial class Module1
 		return Math.Abs(_X);
 	}
 
-	internal unsafe static void FreeCcBlock(NativeStd.cc* b)
+	internal unsafe static void FreeDoubleVectorBlock(NativeStd.DoubleVector* b)
 	{
 		Module1.qu(b);
 	}
 
-	internal unsafe static NativeStd.cd* InitCdFromDouble(NativeStd.cd* b, double* _Parg, NativeStd._Container_base0* _Pvector)
+	internal unsafe static NativeStd.DoubleIterator* InitDoubleIterator(NativeStd.DoubleIterator* b, double* _Parg, NativeStd._Container_base0* _Pvector)
 	{
 		*(long*)b = (long)_Parg;
 		return b;
 	}
 
-	internal unsafe static NativeStd.cb* InitCbFromCXYZ(NativeStd.cb* b, CXYZ* _Parg, NativeStd._Container_base0* _Pvector)
+	internal unsafe static NativeStd.CXYZIterator* InitCXYZIterator(NativeStd.CXYZIterator* b, CXYZ* _Parg, NativeStd._Container_base0* _Pvector)
 	{
 		*(long*)b = (long)_Parg;
 		return b;
 	}
 
-	internal unsafe static void ResetDoubleRange(NativeStd.cc* b, double* _First, double* _Last)
+	internal unsafe static void ResetDoubleRange(NativeStd.DoubleVector* b, double* _First, double* _Last)
 	{
 	}
 
-	internal unsafe static double* AllocDoubleArray(NativeStd.ce* b, ulong _Count)
+	internal unsafe static double* AllocDoubleArray(NativeStd.DoubleAllocator* b, ulong _Count)
 	{
 		// Eight bytes per double; the limit keeps the byte count from overflowing.
 		bool flag = _Count > 2305843009213693951UL;

@@ -27,23 +27,23 @@ namespace NativeStd
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct ag
+	internal struct UintVector
 	{
 		private long storage;
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct ah
+	internal struct CXYAllocator
 	{
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct ai
+	internal struct IntAllocator
 	{
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct aj
+	internal struct UintAllocator
 	{
 	}
 	[NativeCppClass]
@@ -60,7 +60,7 @@ namespace NativeStd
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct bg
+	internal struct CXYZAllocator
 	{
 	}
 	[NativeCppClass]
@@ -70,7 +70,7 @@ namespace NativeStd
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 32)]
-	internal struct bs
+	internal struct StringValue
 	{
 		private long storage;
 
@@ -83,7 +83,7 @@ namespace NativeStd
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct bt
+	internal struct CharAllocator
 	{
 	}
 	[NativeCppClass]
@@ -94,31 +94,31 @@ namespace NativeStd
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct bx
+	internal struct CXYIterator
 	{
 		private long storage;
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct cb
+	internal struct CXYZIterator
 	{
 		private long storage;
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct cc
+	internal struct DoubleVector
 	{
 		private long storage;
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct cd
+	internal struct DoubleIterator
 	{
 		private long storage;
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	internal struct ce
+	internal struct DoubleAllocator
 	{
 	}
 }

@@ -12,10 +12,10 @@ namespace NativeStd
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 24)]
-	internal struct NativeHandle
+	internal struct IntVector
 	{
 		[SpecialName]
-		public unsafe static void CopyFrom(NativeHandle* target, NativeHandle* source)
+		public unsafe static void CopyFrom(IntVector* target, IntVector* source)
 		{
 			// A null target makes this a no-op; the source is not checked here.
 			bool flag = target != null;
@@ -26,9 +26,9 @@ namespace NativeStd
 		}
 
 		[SpecialName]
-		public unsafe static void Release(NativeHandle* handle)
+		public unsafe static void Release(IntVector* vector)
 		{
-			Module1.lm(handle);
+			Module1.lm(vector);
 		}
 
 		private long storage;

@@ -501,7 +501,7 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal unsafe static void OnDefaultAppDomainInitFailed(LanguageSupport* b)
 	{
-		Module1.SetHandleTarget((cg*)b, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		Module1.SetHandleTarget((GCHandleSlot*)b, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		Module1.sb();
 	}
 
@@ -509,7 +509,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static void OnUnloadRegistrationFailed(LanguageSupport* b)
 	{
-		Module1.SetHandleTarget((cg*)b, "The C++ module failed to load during registration for the unload events.\n");
+		Module1.SetHandleTarget((GCHandleSlot*)b, "The C++ module failed to load during registration for the unload events.\n");
 		Module1.RegisterUninitializer(new EventHandler(Module1.OnDomainUnload));
 	}
 
@@ -587,14 +587,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static LanguageSupport* CreateLanguageSupportHandle(LanguageSupport* b)
 	{
-		Module1.AllocGcHandle((cg*)b);
+		Module1.AllocGcHandle((GCHandleSlot*)b);
 		return b;
 	}
 
 	[SecurityCritical]
 	internal unsafe static void FreeLanguageSupportHandle(LanguageSupport* b)
 	{
-		Module1.FreeGcHandle((cg*)b);
+		Module1.FreeGcHandle((GCHandleSlot*)b);
 	}
 
 	[DebuggerStepThrough]
@@ -606,7 +606,7 @@ internal partial class Module1
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			Module1.SetHandleTarget((cg*)b, "The C++ module failed to load.\n");
+			Module1.SetHandleTarget((GCHandleSlot*)b, "The C++ module failed to load.\n");
 			// The increment happens inside a finally block so that a thread abort cannot land
 			// between the increment and the flag being set.
 			RuntimeHelpers.PrepareConstrainedRegions();
@@ -630,7 +630,7 @@ internal partial class Module1
 			}
 			// The message stored in the handle reflects the last initialization stage that was
 			// reached.
-			Module1.ThrowLoadExceptionWithInner(Module1.GetHandleTarget((cg*)b), innerException);
+			Module1.ThrowLoadExceptionWithInner(Module1.GetHandleTarget((GCHandleSlot*)b), innerException);
 		}
 		catch
 		{
@@ -638,12 +638,12 @@ internal partial class Module1
 			{
 				Module1.UninitAfterFailure(b, null);
 			}
-			Module1.ThrowLoadExceptionWithInner(Module1.GetHandleTarget((cg*)b), null);
+			Module1.ThrowLoadExceptionWithInner(Module1.GetHandleTarget((GCHandleSlot*)b), null);
 		}
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static string GetHandleTarget(cg* b)
+	internal unsafe static string GetHandleTarget(GCHandleSlot* b)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)b);
 		GCHandle gchandle = (GCHandle)intPtr;
@@ -652,7 +652,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static cg* SetHandleTarget(cg* b, string t)
+	internal unsafe static GCHandleSlot* SetHandleTarget(GCHandleSlot* b, string t)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)b);
 		GCHandle gchandle = (GCHandle)intPtr;
@@ -662,7 +662,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void FreeGcHandle(cg* b)
+	internal unsafe static void FreeGcHandle(GCHandleSlot* b)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)b);
 		GCHandle gchandle = (GCHandle)intPtr;
@@ -672,7 +672,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static cg* AllocGcHandle(cg* b)
+	internal unsafe static GCHandleSlot* AllocGcHandle(GCHandleSlot* b)
 	{
 		// A null-target handle is created here; its target is filled in later by SetHandleTarget.
 		IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);

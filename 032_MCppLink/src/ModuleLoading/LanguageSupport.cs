@@ -5,12 +5,12 @@ namespace ModuleLoading
 {
 	/// <summary>
 	/// Module start-up state; it begins with the handle slot that holds the current failure
-	/// message, so Module1 reads it as a cg.
+	/// message, so Module1 reads it as a GCHandleSlot.
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	internal struct LanguageSupport
 	{
-		private cg message;
+		private GCHandleSlot message;
 	}
 }

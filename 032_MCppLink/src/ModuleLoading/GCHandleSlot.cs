@@ -8,7 +8,7 @@ namespace ModuleLoading
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct cg
+	internal struct GCHandleSlot
 	{
 		private long handle;
 	}

@@ -152,7 +152,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void delete(void* pointer, void* place, e.__clr_placement_new_t tag)
+	internal unsafe static void delete(void* pointer, void* place, __clr_placement_new_t tag)
 	{
 	}
 

@@ -17,17 +17,17 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static int ExitInProgress;
     [FixedAddressValueType]
-    internal static e.Progress ExitProgress;
+    internal static ModuleLoading.Progress ExitProgress;
     [FixedAddressValueType]
-    internal static e.Progress UnloadProgress;
+    internal static ModuleLoading.Progress UnloadProgress;
     [FixedAddressValueType]
     internal static int RegistrationState;
     [FixedAddressValueType]
     internal static bool IsInitialized;
     [FixedAddressValueType]
-    internal static e.Progress StartupProgress;
+    internal static ModuleLoading.Progress StartupProgress;
     [FixedAddressValueType]
-    internal static e.Progress LoadProgress;
+    internal static ModuleLoading.Progress LoadProgress;
     [FixedAddressValueType]
     internal static unsafe delegate*<void>* __onexitend_app_domain;
     [FixedAddressValueType]
@@ -78,7 +78,7 @@ internal partial class Module1
     /// <summary>
     /// Placement form: no memory is allocated, the caller's address comes back unchanged.
     /// </summary>
-    internal static unsafe void* @new(ulong __unnamed000, void* _Where, ak.__clr_placement_new_t __unnamed002)
+    internal static unsafe void* @new(ulong __unnamed000, void* _Where, ModuleLoading.__clr_placement_new_t __unnamed002)
     {
         return _Where;
     }
@@ -86,7 +86,7 @@ internal partial class Module1
     /// <summary>
     /// Placement delete pairs with the placement new above and intentionally releases nothing.
     /// </summary>
-    internal static unsafe void delete(void* pointer, void* place, ak.__clr_placement_new_t placement)
+    internal static unsafe void delete(void* pointer, void* place, ModuleLoading.__clr_placement_new_t placement)
     {
     }
 
@@ -100,20 +100,20 @@ internal partial class Module1
 
     internal static void ThrowNestedHandlerFailure(Exception innerException, Exception nestedException)
     {
-        throw new e.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new ModuleLoading.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void ThrowLoadFailure(string errorMessage)
     {
-        throw new e.ModuleLoadException(errorMessage);
+        throw new ModuleLoading.ModuleLoadException(errorMessage);
     }
 
     internal static void ThrowLoadFailure(string errorMessage, Exception innerException)
     {
-        throw new e.ModuleLoadException(errorMessage, innerException);
+        throw new ModuleLoading.ModuleLoadException(errorMessage, innerException);
     }
 
-    internal static void RegisterUninitializer(EventHandler handler) => e.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+    internal static void RegisterUninitializer(EventHandler handler) => ModuleLoading.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool __scrt_is_safe_for_managed_code()
@@ -145,16 +145,16 @@ internal partial class Module1
 
     internal static void ResetInitialized() => IsInitialized = false;
 
-    internal static void ResetStartupProgress() => StartupProgress = (e.Progress)0;
+    internal static void ResetStartupProgress() => StartupProgress = (ModuleLoading.Progress)0;
 
-    internal static void ResetExitProgress() => ExitProgress = (e.Progress)0;
+    internal static void ResetExitProgress() => ExitProgress = (ModuleLoading.Progress)0;
 
-    internal static void ResetLoadProgress() => LoadProgress = (e.Progress)0;
+    internal static void ResetLoadProgress() => LoadProgress = (ModuleLoading.Progress)0;
 
-    internal static void ResetUnloadProgress() => UnloadProgress = (e.Progress)0;
+    internal static void ResetUnloadProgress() => UnloadProgress = (ModuleLoading.Progress)0;
 
     [SecuritySafeCritical]
-    internal static unsafe void FailDefaultAppDomainInit(e.LanguageSupport* support)
+    internal static unsafe void FailDefaultAppDomainInit(ModuleLoading.LanguageSupport* support)
     {
         // The message is stored in the support slot before csd runs, so a later ReadErrorMessage
         // returns it if csd fails.
@@ -164,7 +164,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void RegisterUnloadEvents(e.LanguageSupport* support)
+    internal static unsafe void RegisterUnloadEvents(ModuleLoading.LanguageSupport* support)
     {
         // The message is written before registering, so a failure during registration is reported
         // with this text.
@@ -213,7 +213,7 @@ internal partial class Module1
     [SecurityCritical]
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void CleanupAfterFailure(e.LanguageSupport* support, Exception innerException)
+    internal static unsafe void CleanupAfterFailure(ModuleLoading.LanguageSupport* support, Exception innerException)
     {
         // Undoes the increment made in LoadNativeModule. Any failure here is wrapped together with
         // the original load exception, so neither is lost.
@@ -235,19 +235,19 @@ internal partial class Module1
     }
 
     [SecurityCritical]
-    internal static unsafe e.LanguageSupport* AllocateHandle(e.LanguageSupport* support)
+    internal static unsafe ModuleLoading.LanguageSupport* AllocateHandle(ModuleLoading.LanguageSupport* support)
     {
         AllocGCHandle((GCHandleSlot*)support);
         return support;
     }
 
     [SecurityCritical]
-    internal static unsafe void FreeHandle(e.LanguageSupport* support) => FreeGCHandle((GCHandleSlot*)support);
+    internal static unsafe void FreeHandle(ModuleLoading.LanguageSupport* support) => FreeGCHandle((GCHandleSlot*)support);
 
     [SecurityCritical]
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void LoadNativeModule(e.LanguageSupport* support)
+    internal static unsafe void LoadNativeModule(ModuleLoading.LanguageSupport* support)
     {
         // flag records whether beq was incremented, so cleanup after a failure decrements it only
         // when the increment really happened.
@@ -464,7 +464,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static ModuleHandle GetThisModuleHandle() => typeof(e.ThisModule).Module.ModuleHandle;
+    internal static ModuleHandle GetThisModuleHandle() => typeof(ModuleLoading.ThisModule).Module.ModuleHandle;
 
     [SecurityCritical]
     [DebuggerStepThrough]

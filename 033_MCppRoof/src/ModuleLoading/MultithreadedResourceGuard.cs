@@ -7,7 +7,7 @@ using System.Runtime.Serialization;
 using System.Security;
 using System.Threading;
 
-namespace e
+namespace ModuleLoading
 {
 	/// <summary>
 	/// Module-local exception type; it shadows System.Exception inside this namespace, so base

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace e
+namespace ModuleLoading
 {
 	/// <summary>
 	/// Tag that selects the placement forms of new and delete.

@@ -95,7 +95,7 @@ internal partial class Module1
 	/// <summary>
 	/// The large-block allocator for requests of 4096 bytes and more.
 	/// </summary>
-	internal unsafe static void* nm(ulong size)
+	internal unsafe static void* AllocateLargeBlock(ulong size)
 	{
 		return Module1.@new(size);
 	}
@@ -103,7 +103,7 @@ internal partial class Module1
 	/// <summary>
 	/// operator delete: frees a block from new; null is ignored.
 	/// </summary>
-	internal unsafe static void lm(void* p)
+	internal unsafe static void FreeBlock(void* p)
 	{
 		if (p != null)
 		{
@@ -113,13 +113,13 @@ internal partial class Module1
 
 	internal unsafe static void delete(void* p, ulong size)
 	{
-		Module1.lm(p);
+		Module1.FreeBlock(p);
 	}
 
 	/// <summary>
 	/// Raised when an element count would overflow the byte size of a vector.
 	/// </summary>
-	internal static void nl()
+	internal static void ThrowVectorTooLong()
 	{
 		throw new OverflowException("vector too long");
 	}
@@ -130,28 +130,28 @@ internal partial class Module1
 	internal unsafe static void FreeVectorStorage(void* v)
 	{
 		void** slots = (void**)v;
-		Module1.lm(slots[0]);
+		Module1.FreeBlock(slots[0]);
 		slots[0] = null;
 		slots[1] = null;
 		slots[2] = null;
 	}
 
-	internal unsafe static void ll(void* v)
+	internal unsafe static void FreeAcVectorStorage(void* v)
 	{
 		Module1.FreeVectorStorage(v);
 	}
 
-	internal unsafe static void lz(NativeStd.UintVector* v)
+	internal unsafe static void FreeUintVectorStorage(NativeStd.UintVector* v)
 	{
 		Module1.FreeVectorStorage(v);
 	}
 
-	internal unsafe static void op(NativeStd.bf* v)
+	internal unsafe static void FreeBfVectorStorage(NativeStd.bf* v)
 	{
 		Module1.FreeVectorStorage(v);
 	}
 
-	internal unsafe static void qu(NativeStd.DoubleVector* v)
+	internal unsafe static void FreeDoubleVectorStorage(NativeStd.DoubleVector* v)
 	{
 		Module1.FreeVectorStorage(v);
 	}
@@ -159,7 +159,7 @@ internal partial class Module1
 	/// <summary>
 	/// Vector assignment: target gets its own copy of the elements of source.
 	/// </summary>
-	internal unsafe static void apy(NativeStd.IntVector* target, NativeStd.IntVector* source)
+	internal unsafe static void AssignIntVector(NativeStd.IntVector* target, NativeStd.IntVector* source)
 	{
 		if (target == source)
 		{
@@ -184,12 +184,12 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal static bool rx()
+	internal static bool IsModuleInitialized()
 	{
 		return Module1.isInitialized;
 	}
 
-	internal static bool ry()
+	internal static bool IsCexitNeeded()
 	{
 		return Module1.needsCexit;
 	}
@@ -197,14 +197,14 @@ internal partial class Module1
 	/// <summary>
 	/// Start-up in the default domain: there is no native part to start.
 	/// </summary>
-	internal static void sb()
+	internal static void InitializeDefaultDomain()
 	{
 	}
 
 	/// <summary>
 	/// Start-up of this domain: sets up the exit lists and registers the unload handler.
 	/// </summary>
-	internal unsafe static void sp(LanguageSupport* b)
+	internal unsafe static void InitializeThisDomain(LanguageSupport* b)
 	{
 		Module1.CurrentProgress = Progress.Started;
 		Module1._initatexit_m();
@@ -218,17 +218,17 @@ internal partial class Module1
 	/// <summary>
 	/// Final teardown after the last domain: there is no native part to stop.
 	/// </summary>
-	internal static void ss()
+	internal static void FinalTeardown()
 	{
 		Module1.isInitialized = false;
 	}
 
-	internal static void te(object value)
+	internal static void AllocStoredValue(object value)
 	{
 		Module1.ExitContext = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToInt64();
 	}
 
-	internal static object tf()
+	internal static object GetStoredTarget()
 	{
 		if (Module1.ExitContext == 0L)
 		{
@@ -237,7 +237,7 @@ internal partial class Module1
 		return GCHandle.FromIntPtr(new IntPtr(Module1.ExitContext)).Target;
 	}
 
-	internal static void tg()
+	internal static void FreeStoredValue()
 	{
 		if (Module1.ExitContext != 0L)
 		{

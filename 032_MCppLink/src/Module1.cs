@@ -13,12 +13,12 @@ internal partial class Module1
 {
 	internal unsafe static void FreeAcBlock(NativeStd.ac* b)
 	{
-		Module1.ll((void*)b);
+		Module1.FreeAcVectorStorage((void*)b);
 	}
 
 	internal unsafe static void FreeIntVectorBlock(NativeStd.IntVector* b)
 	{
-		Module1.lm((void*)b);
+		Module1.FreeBlock((void*)b);
 	}
 
 	internal unsafe static void FreeAfBlock(NativeStd.af* b)
@@ -29,7 +29,7 @@ internal partial class Module1
 		bool flag = ptr == null;
 		if (!flag)
 		{
-			Module1.lm(ptr);
+			Module1.FreeBlock(ptr);
 		}
 	}
 
@@ -43,7 +43,7 @@ internal partial class Module1
 
 	internal unsafe static void FreeUintVectorBlock(NativeStd.UintVector* b)
 	{
-		Module1.lz(b);
+		Module1.FreeUintVectorStorage(b);
 	}
 
 	internal unsafe static CXY* AllocCXYRecords(NativeStd.CXYAllocator* b, ulong _Count)
@@ -53,7 +53,7 @@ internal partial class Module1
 		bool flag = _Count > 768614336404564650UL;
 		if (flag)
 		{
-			Module1.nl();
+			Module1.ThrowVectorTooLong();
 		}
 		// Example: 10 records need 240 bytes, which goes through plain new; 200 records need 4800
 		// bytes, which goes through the large-block path.
@@ -64,7 +64,7 @@ internal partial class Module1
 		void* result;
 		if (flag2)
 		{
-			result = Module1.nm(num);
+			result = Module1.AllocateLargeBlock(num);
 		}
 		else
 		{
@@ -89,14 +89,14 @@ internal partial class Module1
 		bool flag = _Count > 4611686018427387903UL;
 		if (flag)
 		{
-			Module1.nl();
+			Module1.ThrowVectorTooLong();
 		}
 		ulong num = _Count * 4UL;
 		bool flag2 = num >= 4096UL;
 		void* result;
 		if (flag2)
 		{
-			result = Module1.nm(num);
+			result = Module1.AllocateLargeBlock(num);
 		}
 		else
 		{
@@ -124,14 +124,14 @@ internal partial class Module1
 		bool flag = _Count > 4611686018427387903UL;
 		if (flag)
 		{
-			Module1.nl();
+			Module1.ThrowVectorTooLong();
 		}
 		ulong num = _Count * 4UL;
 		bool flag2 = num >= 4096UL;
 		void* result;
 		if (flag2)
 		{
-			result = Module1.nm(num);
+			result = Module1.AllocateLargeBlock(num);
 		}
 		else
 		{
@@ -174,7 +174,7 @@ internal partial class Module1
 
 	internal unsafe static void FreeBfBlock(NativeStd.bf* b)
 	{
-		Module1.op(b);
+		Module1.FreeBfVectorStorage(b);
 	}
 
 	internal unsafe static CXYZ* AllocCXYZRecords(NativeStd.CXYZAllocator* b, ulong _Count)
@@ -184,14 +184,14 @@ internal partial class Module1
 		bool flag = _Count > 576460752303423487UL;
 		if (flag)
 		{
-			Module1.nl();
+			Module1.ThrowVectorTooLong();
 		}
 		ulong num = _Count * 32UL;
 		bool flag2 = num >= 4096UL;
 		void* result;
 		if (flag2)
 		{
-			result = Module1.nm(num);
+			result = Module1.AllocateLargeBlock(num);
 		}
 		else
 		{
@@ -269,14 +269,14 @@ internal partial class Module1
 		bool flag = _Count > 9223372036854775807UL;
 		if (flag)
 		{
-			Module1.nl();
+			Module1.ThrowVectorTooLong();
 		}
 		ulong num = _Count * 2UL;
 		bool flag2 = num >= 4096UL;
 		void* result;
 		if (flag2)
 		{
-			result = Module1.nm(num);
+			result = Module1.AllocateLargeBlock(num);
 		}
 		else
 		{
@@ -360,7 +360,7 @@ internal partial class Module1
 
 	internal unsafe static void FreeDoubleVectorBlock(NativeStd.DoubleVector* b)
 	{
-		Module1.qu(b);
+		Module1.FreeDoubleVectorStorage(b);
 	}
 
 	internal unsafe static NativeStd.DoubleIterator* InitDoubleIterator(NativeStd.DoubleIterator* b, double* _Parg, NativeStd._Container_base0* _Pvector)
@@ -385,14 +385,14 @@ internal partial class Module1
 		bool flag = _Count > 2305843009213693951UL;
 		if (flag)
 		{
-			Module1.nl();
+			Module1.ThrowVectorTooLong();
 		}
 		ulong num = _Count * 8UL;
 		bool flag2 = num >= 4096UL;
 		void* result;
 		if (flag2)
 		{
-			result = Module1.nm(num);
+			result = Module1.AllocateLargeBlock(num);
 		}
 		else
 		{
@@ -454,7 +454,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsManagedShutdownPending()
 	{
-		return (byte)((!Module1.rx() || Module1.runningCleanup) && (!Module1.ry() || Module1.startupFlag || __scrt_current_native_startup_state != __scrt_native_startup_state.__scrt_uninitialized) ? 0 : 1) != 0;
+		return (byte)((!Module1.IsModuleInitialized() || Module1.runningCleanup) && (!Module1.IsCexitNeeded() || Module1.startupFlag || __scrt_current_native_startup_state != __scrt_native_startup_state.__scrt_uninitialized) ? 0 : 1) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -502,7 +502,7 @@ internal partial class Module1
 	internal unsafe static void OnDefaultAppDomainInitFailed(LanguageSupport* b)
 	{
 		Module1.SetHandleTarget((GCHandleSlot*)b, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		Module1.sb();
+		Module1.InitializeDefaultDomain();
 	}
 
 	[SecurityCritical]
@@ -552,7 +552,7 @@ internal partial class Module1
 			bool flag3 = flag2;
 			if (flag3)
 			{
-				Module1.ss();
+				Module1.FinalTeardown();
 			}
 		}
 	}
@@ -571,7 +571,7 @@ internal partial class Module1
 			bool flag2 = flag;
 			if (flag2)
 			{
-				Module1.ss();
+				Module1.FinalTeardown();
 			}
 		}
 		catch (Exception exception)
@@ -618,7 +618,7 @@ internal partial class Module1
 				Interlocked.Increment(ref Module1.refCount);
 				flag = true;
 			}
-			Module1.sp(b);
+			Module1.InitializeThisDomain(b);
 		}
 		catch (Exception innerException)
 		{
@@ -703,7 +703,7 @@ internal partial class Module1
 	internal unsafe static void SetStoredValue(object value)
 	{
 		Module1.ExitContext = 0L;
-		Module1.te(value);
+		Module1.AllocStoredValue(value);
 	}
 
 	[DebuggerStepThrough]
@@ -711,7 +711,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasStoredValue()
 	{
-		return (byte)((Module1.tf() != null) ? 1 : 0) != 0;
+		return (byte)((Module1.GetStoredTarget() != null) ? 1 : 0) != 0;
 	}
 
 	[DebuggerStepThrough]
@@ -738,7 +738,7 @@ internal partial class Module1
 		bool flag = Module1.ExitCount == 0;
 		if (flag)
 		{
-			Module1.tg();
+			Module1.FreeStoredValue();
 		}
 	}
 

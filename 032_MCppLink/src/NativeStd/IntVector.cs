@@ -21,14 +21,14 @@ namespace NativeStd
 			bool flag = target != null;
 			if (flag)
 			{
-				Module1.apy(target, source);
+				Module1.AssignIntVector(target, source);
 			}
 		}
 
 		[SpecialName]
 		public unsafe static void Release(IntVector* vector)
 		{
-			Module1.lm(vector);
+			Module1.FreeBlock(vector);
 		}
 
 		private long storage;

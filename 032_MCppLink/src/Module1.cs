@@ -214,7 +214,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DeleteCPoly(CPoly* b, uint flags)
 	{
-		Module1.ur(b);
+		Module1.CPoly_dtor(b);
 		// When bit 0 is clear, the storage belongs to someone else, such as an array or an
 		// embedded member, so only destruction happens here.
 		bool flag = (flags & 1U) != 0U;
@@ -248,7 +248,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteAnalysisExport(CAnalysisExport* b, uint flags)
 	{
-		Module1.uw(b);
+		Module1.CAnalysisExport_dtor(b);
 		bool flag = (flags & 1U) != 0U;
 		if (flag)
 		{
@@ -303,7 +303,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteNcCollisionCollection(CNcCollisionCollection* b, uint flags)
 	{
-		Module1.vh(b);
+		Module1.CNcCollisionCollection_dtor(b);
 		bool flag = (flags & 1U) != 0U;
 		if (flag)
 		{
@@ -314,7 +314,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteMachineExport(CMachineExport* b, uint flags)
 	{
-		Module1.vp(b);
+		Module1.CMachineExport_dtor(b);
 		bool flag = (flags & 1U) != 0U;
 		if (flag)
 		{
@@ -327,7 +327,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteNcTreeFilter(CNCTreeFilter* b, uint flags)
 	{
-		Module1.vt(b);
+		Module1.CNCTreeFilter_dtor(b);
 		bool flag = (flags & 1U) != 0U;
 		if (flag)
 		{
@@ -338,7 +338,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteNcTreeStruct(CNCTreeStruct* b, uint flags)
 	{
-		Module1.afu(b);
+		Module1.CNCTreeStruct_dtor(b);
 		bool flag = (flags & 1U) != 0U;
 		if (flag)
 		{

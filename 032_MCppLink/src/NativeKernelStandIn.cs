@@ -28,7 +28,7 @@ internal partial class Module1
 		return (CAnalysisExport*)Module1.ZeroBlock(b, 8);
 	}
 
-	internal unsafe static void uw(CAnalysisExport* b)
+	internal unsafe static void CAnalysisExport_dtor(CAnalysisExport* b)
 	{
 	}
 
@@ -37,7 +37,7 @@ internal partial class Module1
 		return (CMachineExport*)Module1.ZeroBlock(b, 72);
 	}
 
-	internal unsafe static void vp(CMachineExport* b)
+	internal unsafe static void CMachineExport_dtor(CMachineExport* b)
 	{
 	}
 
@@ -51,7 +51,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal unsafe static void vh(CNcCollisionCollection* b)
+	internal unsafe static void CNcCollisionCollection_dtor(CNcCollisionCollection* b)
 	{
 	}
 
@@ -69,33 +69,33 @@ internal partial class Module1
 		return (CNCTreeFilter*)Module1.ZeroBlock(b, 8);
 	}
 
-	internal unsafe static void vt(CNCTreeFilter* b)
+	internal unsafe static void CNCTreeFilter_dtor(CNCTreeFilter* b)
 	{
 	}
 
-	internal unsafe static void afu(CNCTreeStruct* b)
+	internal unsafe static void CNCTreeStruct_dtor(CNCTreeStruct* b)
 	{
 	}
 
-	internal unsafe static CNetHidden* up(CNetHidden* b, int viewDir)
+	internal unsafe static CNetHidden* CNetHidden_ctor(CNetHidden* b, int viewDir)
 	{
 		Module1.ZeroBlock(b, 32);
 		*(int*)b = viewDir;
 		return b;
 	}
 
-	internal unsafe static void uo(CNetHidden* b)
+	internal unsafe static void CNetHidden_dtor(CNetHidden* b)
 	{
 	}
 
-	internal unsafe static CGluTessAreaObj* ahq(CGluTessAreaObj* b)
+	internal unsafe static CGluTessAreaObj* CGluTessAreaObj_ctor(CGluTessAreaObj* b)
 	{
 		return (CGluTessAreaObj*)Module1.ZeroBlock(b, 144);
 	}
 
 	internal unsafe static void CGluTessAreaObj_dtor(CGluTessAreaObj* b)
 	{
-		Module1.ahk(b);
+		Module1.CGluTessAreaObj_Clear(b);
 	}
 
 	// The tessellation object keeps a handle to the raw solid it took in its first word.
@@ -107,7 +107,7 @@ internal partial class Module1
 
 	internal unsafe static bool CGluTessAreaObj_Assume(CGluTessAreaObj* b, MCppLink.RawSolid solid)
 	{
-		Module1.ahk(b);
+		Module1.CGluTessAreaObj_Clear(b);
 		if (solid == null)
 		{
 			return false;
@@ -116,18 +116,18 @@ internal partial class Module1
 		return true;
 	}
 
-	internal unsafe static int ahl(CGluTessAreaObj* b)
+	internal unsafe static int CGluTessAreaObj_GetCntSurfaces(CGluTessAreaObj* b)
 	{
 		MCppLink.RawSolid solid = Module1.TessSolid(b);
 		return solid == null ? 0 : solid.mSurfaces;
 	}
 
-	internal unsafe static bool ahb(CGluTessAreaObj* b)
+	internal unsafe static bool CGluTessAreaObj_bTextureOffset(CGluTessAreaObj* b)
 	{
 		return false;
 	}
 
-	internal unsafe static void ahk(CGluTessAreaObj* b)
+	internal unsafe static void CGluTessAreaObj_Clear(CGluTessAreaObj* b)
 	{
 		IntPtr h = *(IntPtr*)b;
 		if (h != IntPtr.Zero)
@@ -137,7 +137,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static int ahd(CGluTessAreaObj* b)
+	internal unsafe static int CGluTessAreaObj_GetCntPoints(CGluTessAreaObj* b)
 	{
 		MCppLink.RawSolid solid = Module1.TessSolid(b);
 		return solid == null ? 0 : solid.mPoints.Count;
@@ -293,58 +293,58 @@ internal partial class Module1
 		return z;
 	}
 
-	internal unsafe static CPoly* us(CPoly* b)
+	internal unsafe static CPoly* CPoly_ctor(CPoly* b)
 	{
 		return (CPoly*)Module1.ZeroBlock(b, 8);
 	}
 
-	internal unsafe static void ur(CPoly* b)
+	internal unsafe static void CPoly_dtor(CPoly* b)
 	{
 	}
 
-	internal unsafe static void ags(CPoly* target, CPoly* source)
+	internal unsafe static void CPoly_Assign(CPoly* target, CPoly* source)
 	{
 	}
 
-	internal unsafe static int agr(CPoly* b)
+	internal unsafe static int CPoly_GetCnt(CPoly* b)
 	{
 		return 0;
 	}
 
-	internal unsafe static bool agq(CPoly* b, int item, void* point)
+	internal unsafe static bool CPoly_GetPoint(CPoly* b, int item, void* point)
 	{
 		return false;
 	}
 
-	internal unsafe static CSurfaceSolid* agz(CSurfaceSolid* b)
+	internal unsafe static CSurfaceSolid* CSurfaceSolid_ctor(CSurfaceSolid* b)
 	{
 		return (CSurfaceSolid*)Module1.ZeroBlock(b, 8);
 	}
 
-	internal unsafe static void agy(CSurfaceSolid* b)
+	internal unsafe static void CSurfaceSolid_dtor(CSurfaceSolid* b)
 	{
 	}
 
-	internal unsafe static void agx(CSurfaceSolid* target, CSurfaceSolid* source)
+	internal unsafe static void CSurfaceSolid_Assign(CSurfaceSolid* target, CSurfaceSolid* source)
 	{
 	}
 
-	internal unsafe static int agw(CSurfaceSolid* b)
-	{
-		return 0;
-	}
-
-	internal unsafe static int agv(CSurfaceSolid* b, int itemSurface)
+	internal unsafe static int CSurfaceSolid_SurfaceGetCnt(CSurfaceSolid* b)
 	{
 		return 0;
 	}
 
-	internal unsafe static bool agu(CSurfaceSolid* b, int itemSurface, CPoly* poly)
+	internal unsafe static int CSurfaceSolid_SurfaceHoleGetCnt(CSurfaceSolid* b, int itemSurface)
+	{
+		return 0;
+	}
+
+	internal unsafe static bool CSurfaceSolid_SurfaceGetOutlinePoly(CSurfaceSolid* b, int itemSurface, CPoly* poly)
 	{
 		return false;
 	}
 
-	internal unsafe static bool agt(CSurfaceSolid* b, int itemSurface, int itemHole, CPoly* poly)
+	internal unsafe static bool CSurfaceSolid_SurfaceGetHolePoly(CSurfaceSolid* b, int itemSurface, int itemHole, CPoly* poly)
 	{
 		return false;
 	}

@@ -401,7 +401,7 @@ namespace MCppLink
             {
                 if (ptr != null)
                 {
-                    ptr2 = Module1.up(ptr, viewDir);
+                    ptr2 = Module1.CNetHidden_ctor(ptr, viewDir);
                 }
                 else
                 {
@@ -443,7 +443,7 @@ namespace MCppLink
             if (ptr != null)
             {
                 CNetHidden* ptr2 = ptr;
-                Module1.uo(ptr2);
+                Module1.CNetHidden_dtor(ptr2);
                 Module1.delete(ptr2, 32uL);
             }
             mpHidden = null;
@@ -588,7 +588,7 @@ namespace MCppLink
             {
                 if (ptr != null)
                 {
-                    ptr2 = Module1.ahq(ptr);
+                    ptr2 = Module1.CGluTessAreaObj_ctor(ptr);
                 }
                 else
                 {
@@ -628,7 +628,7 @@ namespace MCppLink
             {
                 return -1;
             }
-            int result = Module1.ahl((CGluTessAreaObj*)pTObj);
+            int result = Module1.CGluTessAreaObj_GetCntSurfaces((CGluTessAreaObj*)pTObj);
             GC.KeepAlive(this);
             return result;
         }
@@ -680,7 +680,7 @@ namespace MCppLink
             {
                 return false;
             }
-            bool result = Module1.ahb((CGluTessAreaObj*)pTObj);
+            bool result = Module1.CGluTessAreaObj_bTextureOffset((CGluTessAreaObj*)pTObj);
             GC.KeepAlive(this);
             return result;
         }
@@ -694,7 +694,7 @@ namespace MCppLink
             void* pTObj = m_pTObj;
             if (pTObj != null)
             {
-                Module1.ahk((CGluTessAreaObj*)pTObj);
+                Module1.CGluTessAreaObj_Clear((CGluTessAreaObj*)pTObj);
             }
         }
 
@@ -705,7 +705,7 @@ namespace MCppLink
             {
                 return 0;
             }
-            int result = Module1.ahd((CGluTessAreaObj*)pTObj);
+            int result = Module1.CGluTessAreaObj_GetCntPoints((CGluTessAreaObj*)pTObj);
             GC.KeepAlive(this);
             return result;
         }
@@ -880,7 +880,7 @@ namespace MCppLink
             {
                 if (ptr != null)
                 {
-                    ptr2 = Module1.us(ptr);
+                    ptr2 = Module1.CPoly_ctor(ptr);
                 }
                 else
                 {
@@ -908,7 +908,7 @@ namespace MCppLink
             if (pPoly != null)
             {
                 CPoly* ptr = pPoly;
-                Module1.ur(ptr);
+                Module1.CPoly_dtor(ptr);
                 Module1.delete(ptr, 8uL);
             }
             m_pPoly = null;
@@ -921,7 +921,7 @@ namespace MCppLink
             if (pPoly != null)
             {
                 CPoly* ptr = pPoly;
-                Module1.ur(ptr);
+                Module1.CPoly_dtor(ptr);
                 Module1.delete(ptr, 8uL);
             }
             m_pPoly = null;
@@ -944,7 +944,7 @@ namespace MCppLink
             {
                 return false;
             }
-            Module1.ags(pPoly2, pPoly);
+            Module1.CPoly_Assign(pPoly2, pPoly);
             GC.KeepAlive(this);
             return true;
         }
@@ -961,7 +961,7 @@ namespace MCppLink
             {
                 return -1;
             }
-            int result = Module1.agr(pPoly);
+            int result = Module1.CPoly_GetCnt(pPoly);
             GC.KeepAlive(this);
             return result;
         }
@@ -977,7 +977,7 @@ namespace MCppLink
             {
                 return false;
             }
-            bool result = Module1.agq(pPoly, item, Point.GetDataPtr());
+            bool result = Module1.CPoly_GetPoint(pPoly, item, Point.GetDataPtr());
             GC.KeepAlive(this);
             return result;
         }
@@ -1022,7 +1022,7 @@ namespace MCppLink
             {
                 if (ptr != null)
                 {
-                    ptr2 = Module1.agz(ptr);
+                    ptr2 = Module1.CSurfaceSolid_ctor(ptr);
                 }
                 else
                 {
@@ -1046,7 +1046,7 @@ namespace MCppLink
             if (pSolid != null)
             {
                 CSurfaceSolid* ptr = pSolid;
-                Module1.agy(ptr);
+                Module1.CSurfaceSolid_dtor(ptr);
                 Module1.delete(ptr, 8uL);
             }
             m_pSolid = null;
@@ -1059,7 +1059,7 @@ namespace MCppLink
             if (pSolid != null)
             {
                 CSurfaceSolid* ptr = pSolid;
-                Module1.agy(ptr);
+                Module1.CSurfaceSolid_dtor(ptr);
                 Module1.delete(ptr, 8uL);
             }
             m_pSolid = null;
@@ -1082,7 +1082,7 @@ namespace MCppLink
             {
                 return false;
             }
-            Module1.agx(pSolid2, pSolid);
+            Module1.CSurfaceSolid_Assign(pSolid2, pSolid);
             GC.KeepAlive(this);
             return true;
         }
@@ -1094,7 +1094,7 @@ namespace MCppLink
             {
                 return -1;
             }
-            int result = Module1.agw(pSolid);
+            int result = Module1.CSurfaceSolid_SurfaceGetCnt(pSolid);
             GC.KeepAlive(this);
             return result;
         }
@@ -1110,7 +1110,7 @@ namespace MCppLink
             {
                 return -1;
             }
-            int result = Module1.agv(pSolid, itemSurface);
+            int result = Module1.CSurfaceSolid_SurfaceHoleGetCnt(pSolid, itemSurface);
             GC.KeepAlive(this);
             return result;
         }
@@ -1126,7 +1126,7 @@ namespace MCppLink
             {
                 return false;
             }
-            bool result = Module1.agu(pSolid, itemSurface, Poly.GetDataPtr());
+            bool result = Module1.CSurfaceSolid_SurfaceGetOutlinePoly(pSolid, itemSurface, Poly.GetDataPtr());
             GC.KeepAlive(this);
             return result;
         }
@@ -1142,7 +1142,7 @@ namespace MCppLink
             {
                 return false;
             }
-            bool result = Module1.agt(pSolid, itemSurface, itemHole, Poly.GetDataPtr());
+            bool result = Module1.CSurfaceSolid_SurfaceGetHolePoly(pSolid, itemSurface, itemHole, Poly.GetDataPtr());
             GC.KeepAlive(this);
             return result;
         }

@@ -117,12 +117,12 @@ internal partial class Module1
 
     internal unsafe static void ResetXYArray(CXYArray* self)
     {
-        bqu((std.Block24AD*)self);
+        bqu((std.CXYVector*)self);
     }
 
-    internal unsafe static std.Block24AD* CastXYArrayToBase(CXYArray* self)
+    internal unsafe static std.CXYVector* CastXYArrayToBase(CXYArray* self)
     {
-        return (std.Block24AD*)self;
+        return (std.CXYVector*)self;
     }
 
     [SpecialName]
@@ -130,7 +130,7 @@ internal partial class Module1
     {
         // The coordinate data is assigned through bpb, and self is returned so assignments can
         // chain.
-        bpb((std.Block24AD*)self, (std.Block24AD*)_Right);
+        bpb((std.CXYVector*)self, (std.CXYVector*)_Right);
         return self;
     }
 
@@ -224,12 +224,12 @@ internal partial class Module1
         return *((long*)self) == *((long*)_Right);
     }
 
-    internal unsafe static void ResetCx(std.Block24AA* self)
+    internal unsafe static void ResetCx(std.CPolygonVector* self)
     {
         bpx(self);
     }
 
-    internal unsafe static CPolygonPoint* GetPointAt(std.Block24AB* self, ulong _Pos)
+    internal unsafe static CPolygonPoint* GetPointAt(std.CPolygonPointVector* self, ulong _Pos)
     {
         // Points are 40 bytes each, and the first 8 bytes of the list hold the address of element
         // 0. There is no bounds check, so _Pos must be below the list size. Example: _Pos 3 gives
@@ -241,66 +241,66 @@ internal partial class Module1
     /// The copied begin address is written to _Result, and _Result is returned so the call can be
     /// used inline.
     /// </summary>
-    internal unsafe static std.Block8F* CopyBeginIterator(std.Block24AB* self, std.Block8F* _Result)
+    internal unsafe static std.Block8F* CopyBeginIterator(std.CPolygonPointVector* self, std.Block8F* _Result)
     {
         *((long*)_Result) = *((long*)self);
         return _Result;
     }
 
-    internal unsafe static void PushPolygonPoint(std.Block24AB* self, CPolygonPoint* _Val)
+    internal unsafe static void PushPolygonPoint(std.CPolygonPointVector* self, CPolygonPoint* _Val)
     {
         boh(self, _Val);
     }
 
-    internal unsafe static void ResetPolygonPoints(std.Block24AB* self)
+    internal unsafe static void ResetPolygonPoints(std.CPolygonPointVector* self)
     {
         bqd(self);
     }
 
-    internal unsafe static CEdge* GetEdgeAt(std.Block24Z* self, ulong _Pos)
+    internal unsafe static CEdge* GetEdgeAt(std.CEdgeVector* self, ulong _Pos)
     {
         // Edges are 16 bytes each, so _Pos 5 gives begin + 80. There is no bounds check.
         return (CEdge*)((long)(_Pos * 16ul) + *((long*)self));
     }
 
-    internal unsafe static void ResetEdges(std.Block24Z* self)
+    internal unsafe static void ResetEdges(std.CEdgeVector* self)
     {
         bqg(self);
     }
 
     internal unsafe static void ResetCv(std.Block32F* self)
     {
-        bsn((std.Block24AG*)self);
+        bsn((std.UintVector*)self);
     }
 
-    internal unsafe static CXY* GetXyAt(std.Block24AD* self, ulong _Pos)
+    internal unsafe static CXY* GetXyAt(std.CXYVector* self, ulong _Pos)
     {
         // Coordinates are 24 bytes each, so _Pos 2 gives begin + 48. There is no bounds check.
         return (CXY*)((long)(_Pos * 24ul) + *((long*)self));
     }
 
-    internal unsafe static void ResetXy(std.Block24AD* self)
+    internal unsafe static void ResetXy(std.CXYVector* self)
     {
         bqu(self);
     }
 
-    internal unsafe static int* GetIntAt(std.Block24AF* self, ulong _Pos)
+    internal unsafe static int* GetIntAt(std.IntVector* self, ulong _Pos)
     {
         // Ints are 4 bytes each, so _Pos 10 gives begin + 40. There is no bounds check.
         return (int*)((long)(_Pos * 4ul) + *((long*)self));
     }
 
-    internal unsafe static int* GetIntAtAlt(std.Block24AF* self, ulong _Pos)
+    internal unsafe static int* GetIntAtAlt(std.IntVector* self, ulong _Pos)
     {
         return (int*)((long)(_Pos * 4ul) + *((long*)self));
     }
 
-    internal unsafe static void PushInt(std.Block24AF* self, int* _Val)
+    internal unsafe static void PushInt(std.IntVector* self, int* _Val)
     {
         bph(self, _Val);
     }
 
-    internal unsafe static void ResetInts(std.Block24AF* self)
+    internal unsafe static void ResetInts(std.IntVector* self)
     {
         bra(self);
     }
@@ -318,7 +318,7 @@ internal partial class Module1
         ulong _Off = (ulong)(*((long*)self));
         if (_Off != 0UL)
         {
-            bra((std.Block24AF*)_Off);
+            bra((std.IntVector*)_Off);
         }
     }
 
@@ -328,7 +328,7 @@ internal partial class Module1
         ulong _Off = (ulong)(*((long*)self));
         if (_Off != 0UL)
         {
-            bqu((std.Block24AD*)_Off);
+            bqu((std.CXYVector*)_Off);
         }
     }
 
@@ -338,7 +338,7 @@ internal partial class Module1
         ulong _Off = (ulong)(*((long*)self));
         if (_Off != 0UL)
         {
-            bqg((std.Block24Z*)_Off);
+            bqg((std.CEdgeVector*)_Off);
         }
     }
 
@@ -348,7 +348,7 @@ internal partial class Module1
         ulong _Off = (ulong)(*((long*)self));
         if (_Off != 0UL)
         {
-            bpx((std.Block24AA*)_Off);
+            bpx((std.CPolygonVector*)_Off);
         }
     }
 
@@ -382,35 +382,35 @@ internal partial class Module1
         return _Result;
     }
 
-    internal unsafe static std.dv* CastCxToDv(std.Block24AA* self)
+    internal unsafe static std.CPolygonAllocator* CastCxToDv(std.CPolygonVector* self)
     {
-        return (std.dv*)self;
+        return (std.CPolygonAllocator*)self;
     }
 
-    internal unsafe static std.dv* AssignDv(std.dv* self, std.dv* _Al)
+    internal unsafe static std.CPolygonAllocator* AssignDv(std.CPolygonAllocator* self, std.CPolygonAllocator* _Al)
     {
         return self;
     }
 
-    internal unsafe static std.ea* CastCzToEa(std.Block24AB* self)
+    internal unsafe static std.CPolygonPointAllocator* CastCzToEa(std.CPolygonPointVector* self)
     {
-        return (std.ea*)self;
+        return (std.CPolygonPointAllocator*)self;
     }
 
-    internal unsafe static void PrepareRange(std.Block24AB* self, CPolygonPoint* first, CPolygonPoint* last)
-    {
-    }
-
-    internal unsafe static void ReservePointRange(std.Block24AB* self, CPolygonPoint* _First, CPolygonPoint* _Last)
+    internal unsafe static void PrepareRange(std.CPolygonPointVector* self, CPolygonPoint* first, CPolygonPoint* last)
     {
     }
 
-    internal unsafe static std.eb* CastDaToEb(std.Block24Z* self)
+    internal unsafe static void ReservePointRange(std.CPolygonPointVector* self, CPolygonPoint* _First, CPolygonPoint* _Last)
     {
-        return (std.eb*)self;
     }
 
-    internal unsafe static std.eb* AssignEb(std.eb* self, std.eb* _Al)
+    internal unsafe static std.CEdgeAllocator* CastDaToEb(std.CEdgeVector* self)
+    {
+        return (std.CEdgeAllocator*)self;
+    }
+
+    internal unsafe static std.CEdgeAllocator* AssignEb(std.CEdgeAllocator* self, std.CEdgeAllocator* _Al)
     {
         return self;
     }
@@ -429,38 +429,38 @@ internal partial class Module1
 
     internal unsafe static void ResetEf(std.Block32A* self)
     {
-        bsn((std.Block24AG*)self);
+        bsn((std.UintVector*)self);
     }
 
-    internal unsafe static std.eg* CastCwToEg(std.Block24AD* self)
+    internal unsafe static std.CXYAllocator* CastCwToEg(std.CXYVector* self)
     {
-        return (std.eg*)self;
+        return (std.CXYAllocator*)self;
     }
 
-    internal unsafe static std.eg* AssignEg(std.eg* self, std.eg* _Al)
+    internal unsafe static std.CXYAllocator* AssignEg(std.CXYAllocator* self, std.CXYAllocator* _Al)
     {
         return self;
     }
 
-    internal unsafe static std.ei* CastCuToEi(std.Block24AF* self)
+    internal unsafe static std.IntAllocator* CastCuToEi(std.IntVector* self)
     {
-        return (std.ei*)self;
+        return (std.IntAllocator*)self;
     }
 
-    internal unsafe static std.ei* CastCuToEiAlt(std.Block24AF* self)
+    internal unsafe static std.IntAllocator* CastCuToEiAlt(std.IntVector* self)
     {
-        return (std.ei*)self;
+        return (std.IntAllocator*)self;
     }
 
-    internal unsafe static void PrepareIntRange(std.Block24AF* self, int* first, int* last)
-    {
-    }
-
-    internal unsafe static void ReserveIntRange(std.Block24AF* self, int* _First, int* _Last)
+    internal unsafe static void PrepareIntRange(std.IntVector* self, int* first, int* last)
     {
     }
 
-    internal unsafe static std.ei* AssignEi(std.ei* self, std.ei* _Al)
+    internal unsafe static void ReserveIntRange(std.IntVector* self, int* _First, int* _Last)
+    {
+    }
+
+    internal unsafe static std.IntAllocator* AssignEi(std.IntAllocator* self, std.IntAllocator* _Al)
     {
         return self;
     }
@@ -480,17 +480,17 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static std.dv* CastEmToDv(std.em* self)
+    internal unsafe static std.CPolygonAllocator* CastEmToDv(std.em* self)
     {
-        return (std.dv*)self;
+        return (std.CPolygonAllocator*)self;
     }
 
-    internal unsafe static std.dv* CastCxToDvAlt(std.Block24AA* self)
+    internal unsafe static std.CPolygonAllocator* CastCxToDvAlt(std.CPolygonVector* self)
     {
-        return (std.dv*)self;
+        return (std.CPolygonAllocator*)self;
     }
 
-    internal unsafe static CPolygon* AllocatePolygons(std.dv* self, ulong _Count)
+    internal unsafe static CPolygon* AllocatePolygons(std.CPolygonAllocator* self, ulong _Count)
     {
         // The limit is the largest count whose size in bytes still fits in 64 bits:
         // 461168601842738790 * 40 = 18446744073709551600. One more element would push the product
@@ -521,26 +521,26 @@ internal partial class Module1
         return (CPolygon*)_Result;
     }
 
-    internal unsafe static std.ea* CastEnToEa(std.en* self)
+    internal unsafe static std.CPolygonPointAllocator* CastEnToEa(std.en* self)
     {
-        return (std.ea*)self;
+        return (std.CPolygonPointAllocator*)self;
     }
 
-    internal unsafe static std.eb* CastEoToEb(std.eo* self)
+    internal unsafe static std.CEdgeAllocator* CastEoToEb(std.eo* self)
     {
-        return (std.eb*)self;
+        return (std.CEdgeAllocator*)self;
     }
 
-    internal unsafe static std.eb* CastDaToEbAlt(std.Block24Z* self)
+    internal unsafe static std.CEdgeAllocator* CastDaToEbAlt(std.CEdgeVector* self)
     {
-        return (std.eb*)self;
+        return (std.CEdgeAllocator*)self;
     }
 
-    internal unsafe static void ReserveEdgeRange(std.Block24Z* self, CEdge* _First, CEdge* _Last)
+    internal unsafe static void ReserveEdgeRange(std.CEdgeVector* self, CEdge* _First, CEdge* _Last)
     {
     }
 
-    internal unsafe static CEdge* AllocateEdges(std.eb* self, ulong _Count)
+    internal unsafe static CEdge* AllocateEdges(std.CEdgeAllocator* self, ulong _Count)
     {
         // 1152921504606846975 is 2^60 - 1. Times 16 it gives 2^64 - 16, the last product that does
         // not wrap.
@@ -567,36 +567,36 @@ internal partial class Module1
         return (CEdge*)_Result;
     }
 
-    internal unsafe static void PrepareUintRange(std.Block24AG* self, uint* _First, uint* _Last)
+    internal unsafe static void PrepareUintRange(std.UintVector* self, uint* _First, uint* _Last)
     {
     }
 
-    internal unsafe static uint* GetUintBegin(std.Block24AG* self)
-    {
-        return *((uint**)self);
-    }
-
-    internal unsafe static uint* GetUintBeginAlt(std.Block24AG* self)
+    internal unsafe static uint* GetUintBegin(std.UintVector* self)
     {
         return *((uint**)self);
     }
 
-    internal unsafe static void ResetEe(std.Block24AG* self)
+    internal unsafe static uint* GetUintBeginAlt(std.UintVector* self)
+    {
+        return *((uint**)self);
+    }
+
+    internal unsafe static void ResetEe(std.UintVector* self)
     {
         bsn(self);
     }
 
-    internal unsafe static std.eg* CastEqToEg(std.eq* self)
+    internal unsafe static std.CXYAllocator* CastEqToEg(std.eq* self)
     {
-        return (std.eg*)self;
+        return (std.CXYAllocator*)self;
     }
 
-    internal unsafe static std.eg* CastCwToEgAlt(std.Block24AD* self)
+    internal unsafe static std.CXYAllocator* CastCwToEgAlt(std.CXYVector* self)
     {
-        return (std.eg*)self;
+        return (std.CXYAllocator*)self;
     }
 
-    internal unsafe static CXY* AllocateXys(std.eg* self, ulong _Count)
+    internal unsafe static CXY* AllocateXys(std.CXYAllocator* self, ulong _Count)
     {
         // 768614336404564650 * 24 = 18446744073709551600, the largest multiple of 24 that fits in
         // a ulong.
@@ -623,17 +623,17 @@ internal partial class Module1
         return (CXY*)_Result;
     }
 
-    internal unsafe static std.ei* CastErToEi(std.er* self)
+    internal unsafe static std.IntAllocator* CastErToEi(std.er* self)
     {
-        return (std.ei*)self;
+        return (std.IntAllocator*)self;
     }
 
-    internal unsafe static std.ei* CastErToEiAlt(std.er* self)
+    internal unsafe static std.IntAllocator* CastErToEiAlt(std.er* self)
     {
-        return (std.ei*)self;
+        return (std.IntAllocator*)self;
     }
 
-    internal unsafe static int* AllocateInts(std.ei* self, ulong _Count)
+    internal unsafe static int* AllocateInts(std.IntAllocator* self, ulong _Count)
     {
         // 4611686018427387903 is 2^62 - 1. Times 4 it gives 2^64 - 4, the last product that does
         // not wrap.
@@ -666,7 +666,7 @@ internal partial class Module1
         ulong _Off = (ulong)(*((long*)self));
         if (_Off != 0UL)
         {
-            bsn((std.Block24AG*)_Off);
+            bsn((std.UintVector*)_Off);
         }
     }
 
@@ -680,34 +680,34 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static std.dv* CastEmToDvAlt(std.em* self)
+    internal unsafe static std.CPolygonAllocator* CastEmToDvAlt(std.em* self)
     {
-        return (std.dv*)self;
+        return (std.CPolygonAllocator*)self;
     }
 
-    internal unsafe static std.eb* CastEoToEbAlt(std.eo* self)
+    internal unsafe static std.CEdgeAllocator* CastEoToEbAlt(std.eo* self)
     {
-        return (std.eb*)self;
+        return (std.CEdgeAllocator*)self;
     }
 
-    internal unsafe static std.fd* CastEeToFd(std.Block24AG* self)
+    internal unsafe static std.UintAllocator* CastEeToFd(std.UintVector* self)
     {
-        return (std.fd*)self;
+        return (std.UintAllocator*)self;
     }
 
-    internal unsafe static std.fd* CastEeToFdAlt(std.Block24AG* self)
+    internal unsafe static std.UintAllocator* CastEeToFdAlt(std.UintVector* self)
     {
-        return (std.fd*)self;
+        return (std.UintAllocator*)self;
     }
 
-    internal unsafe static std.fd* AssignFd(std.fd* self, std.fd* _Al)
+    internal unsafe static std.UintAllocator* AssignFd(std.UintAllocator* self, std.UintAllocator* _Al)
     {
         return self;
     }
 
-    internal unsafe static std.eg* CastEqToEgAlt(std.eq* self)
+    internal unsafe static std.CXYAllocator* CastEqToEgAlt(std.eq* self)
     {
-        return (std.eg*)self;
+        return (std.CXYAllocator*)self;
     }
 
     internal unsafe static ulong GetMaxSize(std.Block32F* self)
@@ -716,17 +716,17 @@ internal partial class Module1
         return 9223372036854775807UL;
     }
 
-    internal unsafe static std.fd* CastFfToFd(std.ff* self)
+    internal unsafe static std.UintAllocator* CastFfToFd(std.ff* self)
     {
-        return (std.fd*)self;
+        return (std.UintAllocator*)self;
     }
 
-    internal unsafe static std.fd* CastFfToFdAlt(std.ff* self)
+    internal unsafe static std.UintAllocator* CastFfToFdAlt(std.ff* self)
     {
-        return (std.fd*)self;
+        return (std.UintAllocator*)self;
     }
 
-    internal unsafe static void ResizeUints(std.Block24AG* self, ulong _Newsize, uint* _Val)
+    internal unsafe static void ResizeUints(std.UintVector* self, ulong _Newsize, uint* _Val)
     {
         bvj(self, _Newsize, _Val);
     }
@@ -740,7 +740,7 @@ internal partial class Module1
         return _Count + 31ul >> 5;
     }
 
-    internal unsafe static uint* AllocateUints(std.fd* self, ulong _Count)
+    internal unsafe static uint* AllocateUints(std.UintAllocator* self, ulong _Count)
     {
         // The limit is the same as for ints because a uint is also 4 bytes.
         if (_Count > 4611686018427387903UL)
@@ -773,24 +773,24 @@ internal partial class Module1
     /// <summary>
     /// 2^62 - 1 is the same limit AllocateUints enforces.
     /// </summary>
-    internal unsafe static ulong GetMaxUintCount(std.Block24AG* self)
+    internal unsafe static ulong GetMaxUintCount(std.UintVector* self)
     {
         return 4611686018427387903UL;
     }
 
-    internal unsafe static ulong GetMaxUintCountFd(std.fd* allocator)
+    internal unsafe static ulong GetMaxUintCountFd(std.UintAllocator* allocator)
     {
         return 4611686018427387903UL;
     }
 
-    internal unsafe static std.Block24AA* IdentityCx(std.Block24AA* _Val)
+    internal unsafe static std.CPolygonVector* IdentityCx(std.CPolygonVector* _Val)
     {
         return _Val;
     }
 
-    internal unsafe static CPolygon* CopyPolygons(std.Block24AA* self, CPolygon* _First, CPolygon* _Last, CPolygon* _Dest)
+    internal unsafe static CPolygon* CopyPolygons(std.CPolygonVector* self, CPolygon* _First, CPolygon* _Last, CPolygon* _Dest)
     {
-        return bws(_First, _Last, _Dest, (std.dv*)self);
+        return bws(_First, _Last, _Dest, (std.CPolygonAllocator*)self);
     }
 
     internal unsafe static std.Block24Q* IdentityFi(std.Block24Q* _Val)
@@ -808,33 +808,33 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal unsafe static void ConstructPolygonPoint(std.ea* allocator, CPolygonPoint* _Ptr, CPolygonPoint* value)
+    internal unsafe static void ConstructPolygonPoint(std.CPolygonPointAllocator* allocator, CPolygonPoint* _Ptr, CPolygonPoint* value)
     {
         // The point is copied through cud into the slot at _Ptr.
         cud(_Ptr, value);
     }
 
-    internal unsafe static std.Block24Z* IdentityDa(std.Block24Z* _Val)
+    internal unsafe static std.CEdgeVector* IdentityDa(std.CEdgeVector* _Val)
     {
         return _Val;
     }
 
-    internal unsafe static CEdge* CopyEdges(std.Block24Z* self, CEdge* _First, CEdge* _Last, CEdge* _Dest)
+    internal unsafe static CEdge* CopyEdges(std.CEdgeVector* self, CEdge* _First, CEdge* _Last, CEdge* _Dest)
     {
-        return bww(_First, _Last, _Dest, (std.eb*)self);
+        return bww(_First, _Last, _Dest, (std.CEdgeAllocator*)self);
     }
 
-    internal unsafe static std.Block24AD* IdentityCw(std.Block24AD* _Val)
+    internal unsafe static std.CXYVector* IdentityCw(std.CXYVector* _Val)
     {
         return _Val;
     }
 
-    internal unsafe static CXY* CopyXys(std.Block24AD* self, CXY* _First, CXY* _Last, CXY* _Dest)
+    internal unsafe static CXY* CopyXys(std.CXYVector* self, CXY* _First, CXY* _Last, CXY* _Dest)
     {
-        return bwz(_First, _Last, _Dest, (std.eg*)self);
+        return bwz(_First, _Last, _Dest, (std.CXYAllocator*)self);
     }
 
-    internal unsafe static std.Block24AF* IdentityCu(std.Block24AF* _Val)
+    internal unsafe static std.IntVector* IdentityCu(std.IntVector* _Val)
     {
         return _Val;
     }
@@ -852,21 +852,21 @@ internal partial class Module1
     /// <summary>
     /// This is a plain 4-byte copy into storage that is already allocated.
     /// </summary>
-    internal unsafe static void ConstructInt(std.ei* allocator, int* _Ptr, int* value)
+    internal unsafe static void ConstructInt(std.IntAllocator* allocator, int* _Ptr, int* value)
     {
         *_Ptr = *value;
     }
 
-    internal unsafe static int* CopyInts(std.Block24AF* self, int* _First, int* _Last, int* _Dest)
+    internal unsafe static int* CopyInts(std.IntVector* self, int* _First, int* _Last, int* _Dest)
     {
-        return bxd(_First, _Last, _Dest, (std.ei*)self);
+        return bxd(_First, _Last, _Dest, (std.IntAllocator*)self);
     }
 
-    internal unsafe static void SwapDv(std.dv* _Left, std.dv* _Right)
+    internal unsafe static void SwapDv(std.CPolygonAllocator* _Left, std.CPolygonAllocator* _Right)
     {
     }
 
-    internal unsafe static void AppendPolygons(std.Block24AA* self, CPolygon* _First, CPolygon* _Last)
+    internal unsafe static void AppendPolygons(std.CPolygonVector* self, CPolygon* _First, CPolygon* _Last)
     {
         std.forward_iterator_tag tag = default(std.forward_iterator_tag);
         // The tag carries no data. It is passed only to select the bxg overload for forward
@@ -879,15 +879,15 @@ internal partial class Module1
         return *_It;
     }
 
-    internal unsafe static void DestroyPolygonPoints(CPolygonPoint* _First, CPolygonPoint* _Last, std.ea* _Al)
+    internal unsafe static void DestroyPolygonPoints(CPolygonPoint* _First, CPolygonPoint* _Last, std.CPolygonPointAllocator* _Al)
     {
     }
 
-    internal unsafe static void SwapEb(std.eb* _Left, std.eb* _Right)
+    internal unsafe static void SwapEb(std.CEdgeAllocator* _Left, std.CEdgeAllocator* _Right)
     {
     }
 
-    internal unsafe static void AppendEdges(std.Block24Z* self, CEdge* _First, CEdge* _Last)
+    internal unsafe static void AppendEdges(std.CEdgeVector* self, CEdge* _First, CEdge* _Last)
     {
         std.forward_iterator_tag tag = default(std.forward_iterator_tag);
         // The tag only selects the bxi overload.
@@ -899,11 +899,11 @@ internal partial class Module1
         return *_It;
     }
 
-    internal unsafe static void SwapEg(std.eg* _Left, std.eg* _Right)
+    internal unsafe static void SwapEg(std.CXYAllocator* _Left, std.CXYAllocator* _Right)
     {
     }
 
-    internal unsafe static void AppendXys(std.Block24AD* self, CXY* _First, CXY* _Last)
+    internal unsafe static void AppendXys(std.CXYVector* self, CXY* _First, CXY* _Last)
     {
         std.forward_iterator_tag tag = default(std.forward_iterator_tag);
         // The tag only selects the bxk overload.
@@ -918,15 +918,15 @@ internal partial class Module1
     /// <summary>
     /// Ints need no per-element cleanup, so destroying a range does nothing.
     /// </summary>
-    internal unsafe static void DestroyInts(int* _First, int* _Last, std.ei* _Al)
+    internal unsafe static void DestroyInts(int* _First, int* _Last, std.IntAllocator* _Al)
     {
     }
 
-    internal unsafe static void SwapEi(std.ei* _Left, std.ei* _Right)
+    internal unsafe static void SwapEi(std.IntAllocator* _Left, std.IntAllocator* _Right)
     {
     }
 
-    internal unsafe static void AppendInts(std.Block24AF* self, int* _First, int* _Last)
+    internal unsafe static void AppendInts(std.IntVector* self, int* _First, int* _Last)
     {
         std.forward_iterator_tag tag = default(std.forward_iterator_tag);
         // The tag only selects the bxm overload.
@@ -969,7 +969,7 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static void DestroyEdges(CEdge* _First, CEdge* _Last, std.eb* _Al)
+    internal unsafe static void DestroyEdges(CEdge* _First, CEdge* _Last, std.CEdgeAllocator* _Al)
     {
     }
 
@@ -989,7 +989,7 @@ internal partial class Module1
         bxr(_First, _Last, _Val);
     }
 
-    internal unsafe static void DestroyUints(uint* _First, uint* _Last, std.fd* _Al)
+    internal unsafe static void DestroyUints(uint* _First, uint* _Last, std.UintAllocator* _Al)
     {
     }
 
@@ -998,9 +998,9 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal unsafe static uint* CopyUints(std.Block24AG* self, uint* _First, uint* _Last, uint* _Dest)
+    internal unsafe static uint* CopyUints(std.UintVector* self, uint* _First, uint* _Last, uint* _Dest)
     {
-        return bxt(_First, _Last, _Dest, (std.fd*)self);
+        return bxt(_First, _Last, _Dest, (std.UintAllocator*)self);
     }
 
     internal static ulong ComputeXyBytes(ulong _Count)
@@ -1042,31 +1042,31 @@ internal partial class Module1
         return *_Right >= *_Left ? _Left : _Right;
     }
 
-    internal unsafe static std.dv* IdentityDv(std.dv* self)
+    internal unsafe static std.CPolygonAllocator* IdentityDv(std.CPolygonAllocator* self)
     {
         return self;
     }
 
-    internal unsafe static void CopyPolygonPoints(std.Block24AB* self, CPolygonPoint* _First, CPolygonPoint* _Last, CPolygonPoint* _Dest)
+    internal unsafe static void CopyPolygonPoints(std.CPolygonPointVector* self, CPolygonPoint* _First, CPolygonPoint* _Last, CPolygonPoint* _Dest)
     {
-        bye(_First, _Last, _Dest, (std.ea*)self);
+        bye(_First, _Last, _Dest, (std.CPolygonPointAllocator*)self);
     }
 
     /// <summary>
     /// The moved range is handed to bya, and its result is returned to the caller.
     /// </summary>
-    internal unsafe static CPolygonPoint* MovePolygonPoints(std.Block24AB* self, CPolygonPoint* _First, CPolygonPoint* _Last, CPolygonPoint* _Dest)
+    internal unsafe static CPolygonPoint* MovePolygonPoints(std.CPolygonPointVector* self, CPolygonPoint* _First, CPolygonPoint* _Last, CPolygonPoint* _Dest)
     {
-        return bya(_First, _Last, _Dest, (std.ea*)self);
+        return bya(_First, _Last, _Dest, (std.CPolygonPointAllocator*)self);
     }
 
-    internal unsafe static ulong GetMaxPolygonPoints(std.Block24AB* self)
+    internal unsafe static ulong GetMaxPolygonPoints(std.CPolygonPointVector* self)
     {
         // This must stay equal to the AllocatePolygonPoints limit while a point is 40 bytes.
         return 461168601842738790UL;
     }
 
-    internal unsafe static CPolygonPoint* AllocatePolygonPoints(std.ea* self, ulong _Count)
+    internal unsafe static CPolygonPoint* AllocatePolygonPoints(std.CPolygonPointAllocator* self, ulong _Count)
     {
         // The limit is the same as in AllocatePolygons because a point also takes 40 bytes per
         // element.
@@ -1093,88 +1093,88 @@ internal partial class Module1
         return (CPolygonPoint*)_Result;
     }
 
-    internal unsafe static std.ea* IdentityEa(std.ea* self)
+    internal unsafe static std.CPolygonPointAllocator* IdentityEa(std.CPolygonPointAllocator* self)
     {
         return self;
     }
 
-    internal unsafe static void NoOpUintRange(std.Block24AG* self, uint* first, uint* last)
+    internal unsafe static void NoOpUintRange(std.UintVector* self, uint* first, uint* last)
     {
     }
 
-    internal unsafe static uint* FillUints(std.Block24AG* self, uint* _Dest, ulong _Count, uint* _Val)
+    internal unsafe static uint* FillUints(std.UintVector* self, uint* _Dest, ulong _Count, uint* _Val)
     {
         // _Count copies of *_Val are written from _Dest onward, and byc's result is returned.
-        return byc(_Dest, _Count, _Val, (std.fd*)self);
+        return byc(_Dest, _Count, _Val, (std.UintAllocator*)self);
     }
 
-    internal unsafe static std.fd* IdentityFd(std.fd* self)
+    internal unsafe static std.UintAllocator* IdentityFd(std.UintAllocator* self)
     {
         return self;
     }
 
-    internal unsafe static std.eg* IdentityEg(std.eg* self)
+    internal unsafe static std.CXYAllocator* IdentityEg(std.CXYAllocator* self)
     {
         return self;
     }
 
-    internal unsafe static void CopyIntsForward(std.Block24AF* self, int* _First, int* _Last, int* _Dest)
+    internal unsafe static void CopyIntsForward(std.IntVector* self, int* _First, int* _Last, int* _Dest)
     {
-        byd(_First, _Last, _Dest, (std.ei*)self);
+        byd(_First, _Last, _Dest, (std.IntAllocator*)self);
     }
 
     /// <summary>
     /// Moving and copying ints both go through byd, since an int has no separate move.
     /// </summary>
-    internal unsafe static int* MoveInts(std.Block24AF* self, int* _First, int* _Last, int* _Dest)
+    internal unsafe static int* MoveInts(std.IntVector* self, int* _First, int* _Last, int* _Dest)
     {
-        return byd(_First, _Last, _Dest, (std.ei*)self);
+        return byd(_First, _Last, _Dest, (std.IntAllocator*)self);
     }
 
     /// <summary>
     /// This must stay equal to the AllocateInts limit.
     /// </summary>
-    internal unsafe static ulong GetMaxIntCount(std.Block24AF* self)
+    internal unsafe static ulong GetMaxIntCount(std.IntVector* self)
     {
         return 4611686018427387903UL;
     }
 
-    internal unsafe static std.ei* IdentityEi(std.ei* self)
+    internal unsafe static std.IntAllocator* IdentityEi(std.IntAllocator* self)
     {
         return self;
     }
 
-    internal unsafe static std.ea* CastCzToEaAlt(std.Block24AB* self)
+    internal unsafe static std.CPolygonPointAllocator* CastCzToEaAlt(std.CPolygonPointVector* self)
     {
-        return (std.ea*)self;
+        return (std.CPolygonPointAllocator*)self;
     }
 
-    internal unsafe static void MovePointsWithTag(std.Block24AB* self, CPolygonPoint* _First, CPolygonPoint* _Last, CPolygonPoint* _Dest, std.bo tag)
+    internal unsafe static void MovePointsWithTag(std.CPolygonPointVector* self, CPolygonPoint* _First, CPolygonPoint* _Last, CPolygonPoint* _Dest, std.bo tag)
     {
-        bye(_First, _Last, _Dest, (std.ea*)self);
+        bye(_First, _Last, _Dest, (std.CPolygonPointAllocator*)self);
     }
 
-    internal unsafe static ulong GetMaxPointCountEa(std.ea* allocator)
+    internal unsafe static ulong GetMaxPointCountEa(std.CPolygonPointAllocator* allocator)
     {
         return 461168601842738790UL;
     }
 
-    internal unsafe static void MoveIntsWithTag(std.Block24AF* self, int* _First, int* _Last, int* _Dest, std.bx tag)
+    internal unsafe static void MoveIntsWithTag(std.IntVector* self, int* _First, int* _Last, int* _Dest, std.bx tag)
     {
-        byd(_First, _Last, _Dest, (std.ei*)self);
+        byd(_First, _Last, _Dest, (std.IntAllocator*)self);
     }
 
-    internal unsafe static ulong GetMaxIntCountEi(std.ei* allocator)
+    internal unsafe static ulong GetMaxIntCountEi(std.IntAllocator* allocator)
     {
         return 4611686018427387903UL;
     }
 
-    internal unsafe static std.ea* CastEnToEaAlt(std.en* self)
+    internal unsafe static std.CPolygonPointAllocator* CastEnToEaAlt(std.en* self)
     {
-        return (std.ea*)self;
+        return (std.CPolygonPointAllocator*)self;
     }
 
-    internal unsafe static std.dv* IdentityDvArg(std.dv* _Arg)
+    internal unsafe static std.CPolygonAllocator* IdentityDvArg(std.CPolygonAllocator* _Arg)
     {
         return _Arg;
     }
@@ -1189,7 +1189,7 @@ internal partial class Module1
         return (void*)_It;
     }
 
-    internal unsafe static std.eb* IdentityEb(std.eb* _Arg)
+    internal unsafe static std.CEdgeAllocator* IdentityEb(std.CEdgeAllocator* _Arg)
     {
         return _Arg;
     }
@@ -1199,7 +1199,7 @@ internal partial class Module1
         return *_It;
     }
 
-    internal unsafe static std.eg* IdentityEg2(std.eg* _Arg)
+    internal unsafe static std.CXYAllocator* IdentityEg2(std.CXYAllocator* _Arg)
     {
         return _Arg;
     }
@@ -1214,7 +1214,7 @@ internal partial class Module1
         return (void*)_It;
     }
 
-    internal unsafe static std.ei* IdentityEi2(std.ei* _Arg)
+    internal unsafe static std.IntAllocator* IdentityEi2(std.IntAllocator* _Arg)
     {
         return _Arg;
     }
@@ -1249,7 +1249,7 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static std.fd* IdentityFdArg(std.fd* _Arg)
+    internal unsafe static std.UintAllocator* IdentityFdArg(std.UintAllocator* _Arg)
     {
         return _Arg;
     }
@@ -1285,15 +1285,15 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void CopyUintsBackward(std.Block24AG* self, uint* _First, uint* _Last, uint* _Dest)
+    internal unsafe static void CopyUintsBackward(std.UintVector* self, uint* _First, uint* _Last, uint* _Dest)
     {
-        cbi(_First, _Last, _Dest, (std.fd*)self);
+        cbi(_First, _Last, _Dest, (std.UintAllocator*)self);
     }
 
     /// <summary>
     /// This must stay equal to the AllocatePolygons limit.
     /// </summary>
-    internal unsafe static ulong GetMaxCxCount(std.Block24AA* self)
+    internal unsafe static ulong GetMaxCxCount(std.CPolygonVector* self)
     {
         return 461168601842738790UL;
     }
@@ -1301,35 +1301,35 @@ internal partial class Module1
     /// <summary>
     /// This must stay equal to the AllocateEdges limit.
     /// </summary>
-    internal unsafe static ulong GetMaxEdgeCount(std.Block24Z* self)
+    internal unsafe static ulong GetMaxEdgeCount(std.CEdgeVector* self)
     {
         return 1152921504606846975UL;
     }
 
-    internal unsafe static void CopyUintsWithTag(std.Block24AG* self, uint* _First, uint* _Last, uint* _Dest, std.bx tag)
+    internal unsafe static void CopyUintsWithTag(std.UintVector* self, uint* _First, uint* _Last, uint* _Dest, std.bx tag)
     {
-        cbi(_First, _Last, _Dest, (std.fd*)self);
+        cbi(_First, _Last, _Dest, (std.UintAllocator*)self);
     }
 
     /// <summary>
     /// This must stay equal to the AllocateXys limit.
     /// </summary>
-    internal unsafe static ulong GetMaxXyCount(std.Block24AD* self)
+    internal unsafe static ulong GetMaxXyCount(std.CXYVector* self)
     {
         return 768614336404564650UL;
     }
 
-    internal unsafe static ulong GetMaxPolygonCount(std.dv* allocator)
+    internal unsafe static ulong GetMaxPolygonCount(std.CPolygonAllocator* allocator)
     {
         return 461168601842738790UL;
     }
 
-    internal unsafe static ulong GetMaxEdgeCountEb(std.eb* allocator)
+    internal unsafe static ulong GetMaxEdgeCountEb(std.CEdgeAllocator* allocator)
     {
         return 1152921504606846975UL;
     }
 
-    internal unsafe static ulong GetMaxXyCountEg(std.eg* allocator)
+    internal unsafe static ulong GetMaxXyCountEg(std.CXYAllocator* allocator)
     {
         return 768614336404564650UL;
     }
@@ -1394,7 +1394,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal unsafe static void ConstructIntAlt(std.ei* allocator, int* _Ptr, int* value)
+    internal unsafe static void ConstructIntAlt(std.IntAllocator* allocator, int* _Ptr, int* value)
     {
         *_Ptr = *value;
     }
@@ -1439,7 +1439,7 @@ internal partial class Module1
     /// <summary>
     /// The 4 bytes are copied as an int bit for bit, so no numeric conversion takes place.
     /// </summary>
-    internal unsafe static void ConstructUint(std.fd* allocator, uint* _Ptr, uint* value)
+    internal unsafe static void ConstructUint(std.UintAllocator* allocator, uint* _Ptr, uint* value)
     {
         *((int*)_Ptr) = *((int*)value);
     }
@@ -1449,7 +1449,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal unsafe static void ConstructPolygonPointAlt(std.ea* allocator, CPolygonPoint* _Ptr, CPolygonPoint* value)
+    internal unsafe static void ConstructPolygonPointAlt(std.CPolygonPointAllocator* allocator, CPolygonPoint* _Ptr, CPolygonPoint* value)
     {
         cud(_Ptr, value);
     }
@@ -1462,7 +1462,7 @@ internal partial class Module1
     /// <summary>
     /// This is a bitwise 4-byte copy, as in ConstructUint.
     /// </summary>
-    internal unsafe static void ConstructUintAlt(std.fd* allocator, uint* _Ptr, uint* value)
+    internal unsafe static void ConstructUintAlt(std.UintAllocator* allocator, uint* _Ptr, uint* value)
     {
         *((int*)_Ptr) = *((int*)value);
     }
@@ -1472,7 +1472,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal unsafe static void ConstructIntAlt2(std.ei* allocator, int* _Ptr, int* value)
+    internal unsafe static void ConstructIntAlt2(std.IntAllocator* allocator, int* _Ptr, int* value)
     {
         *_Ptr = *value;
     }
@@ -1482,7 +1482,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal unsafe static void ConstructPolygonPointAlt2(std.ea* allocator, CPolygonPoint* _Ptr, CPolygonPoint* value)
+    internal unsafe static void ConstructPolygonPointAlt2(std.CPolygonPointAllocator* allocator, CPolygonPoint* _Ptr, CPolygonPoint* value)
     {
         cud(_Ptr, value);
     }
@@ -1520,7 +1520,7 @@ internal partial class Module1
     /// <summary>
     /// This is a bitwise 4-byte copy, as in ConstructUint.
     /// </summary>
-    internal unsafe static void ConstructUintAlt2(std.fd* allocator, uint* _Ptr, uint* value)
+    internal unsafe static void ConstructUintAlt2(std.UintAllocator* allocator, uint* _Ptr, uint* value)
     {
         *((int*)_Ptr) = *((int*)value);
     }

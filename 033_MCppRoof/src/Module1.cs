@@ -1569,8 +1569,8 @@ internal partial class Module1
 
     internal unsafe static void* DeleteNetBeamElement(CNetBeamElement* self, uint flags)
     {
-        // cup always runs, and with bit 0 set the 8-byte block is freed afterwards.
-        cup(self);
+        // BeamElement_Destruct always runs, and with bit 0 set the 8-byte block is freed afterwards.
+        BeamElement_Destruct(self);
         if ((flags & 1u) != 0U)
         {
             delete((void*)self, 8ul);

@@ -18,106 +18,106 @@ internal partial class Module1
 		return b;
 	}
 
-	internal unsafe static double cyy(CNetRoofCrease* p) => 0.0;
-	internal unsafe static double cyz(CNetRoofCrease* p) => 0.0;
-	internal unsafe static double cyw(CNetRoofCrease* p) => 0.0;
-	internal unsafe static double cyx(CNetRoofCrease* p) => 0.0;
-	internal unsafe static int czz(CNetRoofCrease* p) => 0;
-	internal unsafe static double cyv(CNetRoofCrease* p) => 0.0;
-	internal unsafe static int daa(CNetRoofCrease* p) => 0;
-	internal unsafe static double czf(CNetRoofCrease* p) => 0.0;
-	internal unsafe static double czg(CNetRoofCrease* p) => 0.0;
-	internal unsafe static bool czy(CNetRoofCrease* p) => false;
-	internal unsafe static double cza(CNetRoofCrease* p) => 0.0;
-	internal unsafe static double czb(CNetRoofCrease* p) => 0.0;
-	internal unsafe static double czc(CNetRoofCrease* p) => 0.0;
-	internal unsafe static int dab(CNetRoofCrease* p) => 0;
-	internal unsafe static double cze(CNetRoofCrease* p) => 0.0;
-	internal unsafe static int dad(CNetRoofCrease* p) => 0;
-	internal unsafe static double czd(CNetRoofCrease* p) => 0.0;
-	internal unsafe static int dac(CNetRoofCrease* p) => 0;
-	internal unsafe static double czh(CNetRoofCrease* p) => 0.0;
-	internal unsafe static int daf(CNetRoofCrease* p) => 0;
-	internal unsafe static int dae(CNetRoofCrease* p) => 0;
-	internal unsafe static double czj(CNetRoofCrease* p) => 0.0;
-	internal unsafe static double czi(CNetRoofCrease* p) => 0.0;
-	internal unsafe static int dag(CNetRoofCrease* p) => 0;
-	internal unsafe static bool czx(CNetRoofCrease* p) => false;
-	internal unsafe static int dbf(CNetRoofCrease* p) => 0;
-	internal unsafe static int dah(CNetRoofCrease* p) => 0;
-	internal unsafe static double czv(CNetRoofCrease* p) => 0.0;
-	internal unsafe static double czw(CNetRoofCrease* p) => 0.0;
-	internal unsafe static double czk(CNetRoofCrease* p) => 0.0;
-	internal unsafe static int czl(CNetRoofCrease* p) => 0;
-	internal unsafe static bool czm(CNetRoofCrease* p) => false;
-	internal unsafe static double czn(CNetRoofCrease* p) => 0.0;
-	internal unsafe static double czo(CNetRoofCrease* p) => 0.0;
-	internal unsafe static int czs(CNetRoofCrease* p) => 0;
-	internal unsafe static int czr(CNetRoofCrease* p) => 0;
-	internal unsafe static double czq(CNetRoofCrease* p) => 0.0;
-	internal unsafe static double czp(CNetRoofCrease* p) => 0.0;
-	internal unsafe static bool czt(CNetRoofCrease* p) => false;
-	internal unsafe static double czu(CNetRoofCrease* p) => 0.0;
-	internal unsafe static double dby(CNetRoofCrease* p) => 0.0;
-	internal unsafe static bool dbx(CNetRoofCrease* p) => false;
-	internal unsafe static char* dbp(CNetRoofCrease* p) => null;
-	internal unsafe static char* dbr(CNetRoofCrease* p) => null;
-	internal unsafe static char* dbt(CNetRoofCrease* p) => null;
-	internal unsafe static char* dbv(CNetRoofCrease* p) => null;
-	internal unsafe static bool dcc(CNetRoofCrease* p) => false;
-	internal unsafe static double dca(CNetRoofCrease* p) => 0.0;
-	internal unsafe static double dbz(CNetRoofCrease* p) => 0.0;
-	internal unsafe static double dcb(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetPitch(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetAngle(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetEavesAbout(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetEavesAbout2(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int RoofCrease_GetEavesAboutCirca(CNetRoofCrease* p) => 0;
+	internal unsafe static double RoofCrease_GetEavesNiveau(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int RoofCrease_GetEavesNiveauFest(CNetRoofCrease* p) => 0;
+	internal unsafe static double RoofCrease_GetProfilWidth(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetProfilHeight(CNetRoofCrease* p) => 0.0;
+	internal unsafe static bool RoofCrease_GetProfilWidthFix(CNetRoofCrease* p) => false;
+	internal unsafe static double RoofCrease_GetRafterCutAngle(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetRafterCutAngle2(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetRafterCutLen(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int RoofCrease_GetRafterHeadTyp(CNetRoofCrease* p) => 0;
+	internal unsafe static double RoofCrease_GetRafterHeight(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int RoofCrease_GetRafterSecTyp(CNetRoofCrease* p) => 0;
+	internal unsafe static double RoofCrease_GetRafterWidth(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int RoofCrease_GetRafterWithSecCut(CNetRoofCrease* p) => 0;
+	internal unsafe static double RoofCrease_GetRidgeBackCut(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int RoofCrease_GetRidgePlan(CNetRoofCrease* p) => 0;
+	internal unsafe static int RoofCrease_GetRidgeTyp(CNetRoofCrease* p) => 0;
+	internal unsafe static double RoofCrease_GetReferenceDistance(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetReferenceHeight(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int RoofCrease_GetCreaseItem(CNetRoofCrease* p) => 0;
+	internal unsafe static bool RoofCrease_GetWithRafter(CNetRoofCrease* p) => false;
+	internal unsafe static int RoofCrease_GetWRoofIndex(CNetRoofCrease* p) => 0;
+	internal unsafe static int RoofCrease_GetVergeArt(CNetRoofCrease* p) => 0;
+	internal unsafe static double RoofCrease_GetVergeOffset_Ridge(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetVergeOffset_Right(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetRidgeLapDiameter(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int RoofCrease_GetRidgeLapSide(CNetRoofCrease* p) => 0;
+	internal unsafe static bool RoofCrease_GetCreateRidgeLapBoring(CNetRoofCrease* p) => false;
+	internal unsafe static double RoofCrease_GetSightRafterWidth(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetSightRafterHeight(CNetRoofCrease* p) => 0.0;
+	internal unsafe static int RoofCrease_GetSightRafterSecTyp(CNetRoofCrease* p) => 0;
+	internal unsafe static int RoofCrease_GetSightRidgeTyp(CNetRoofCrease* p) => 0;
+	internal unsafe static double RoofCrease_GetSightRidgeBackCut(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetSightRafterDistance(CNetRoofCrease* p) => 0.0;
+	internal unsafe static bool RoofCrease_GetSightRoof(CNetRoofCrease* p) => false;
+	internal unsafe static double RoofCrease_GetSightEavesAbout(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetRafterOverhang(CNetRoofCrease* p) => 0.0;
+	internal unsafe static bool RoofCrease_GetWithRafterOverhang(CNetRoofCrease* p) => false;
+	internal unsafe static char* RoofCrease_GetRafterProfile(CNetRoofCrease* p) => null;
+	internal unsafe static char* RoofCrease_GetRafterMaterial(CNetRoofCrease* p) => null;
+	internal unsafe static char* RoofCrease_GetSightRafterMaterial(CNetRoofCrease* p) => null;
+	internal unsafe static char* RoofCrease_GetEavesCladding(CNetRoofCrease* p) => null;
+	internal unsafe static bool RoofCrease_GetWithSecondRidgeCut(CNetRoofCrease* p) => false;
+	internal unsafe static double RoofCrease_GetRidgeCutAngle(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetRidgeCutLength(CNetRoofCrease* p) => 0.0;
+	internal unsafe static double RoofCrease_GetRidgeCutAngle1(CNetRoofCrease* p) => 0.0;
 	internal unsafe static void* @new(ulong size) => Marshal.AllocHGlobal(new IntPtr((long)size)).ToPointer();
-	internal unsafe static CNetRoofCrease* cym(CNetRoofCrease* p) => (CNetRoofCrease*)Module1.ZeroBlock(p, sizeof(CNetRoofCrease));
+	internal unsafe static CNetRoofCrease* RoofCrease_Construct(CNetRoofCrease* p) => (CNetRoofCrease*)Module1.ZeroBlock(p, sizeof(CNetRoofCrease));
 	internal unsafe static void delete(void* p, ulong size)
 	{
 		Marshal.FreeHGlobal(new IntPtr(p));
 	}
 
-	internal unsafe static double dil(CNetRoofSection* p) => 0.0;
-	internal unsafe static double dim(CNetRoofSection* p) => 0.0;
-	internal unsafe static int din(CNetRoofSection* p) => 0;
-	internal unsafe static int dio(CNetRoofSection* p) => 0;
-	internal unsafe static CNetRoofSection* dcg(CNetRoofSection* p) => (CNetRoofSection*)Module1.ZeroBlock(p, sizeof(CNetRoofSection));
-	internal unsafe static void did(CNetRoofSection* p)
+	internal unsafe static double RoofSection_GetOverhangLeft(CNetRoofSection* p) => 0.0;
+	internal unsafe static double RoofSection_GetOverhangRight(CNetRoofSection* p) => 0.0;
+	internal unsafe static int RoofSection_GetRefID(CNetRoofSection* p) => 0;
+	internal unsafe static int RoofSection_GetNcTreeNodeID(CNetRoofSection* p) => 0;
+	internal unsafe static CNetRoofSection* RoofSection_Construct(CNetRoofSection* p) => (CNetRoofSection*)Module1.ZeroBlock(p, sizeof(CNetRoofSection));
+	internal unsafe static void RoofSection_Destruct(CNetRoofSection* p)
 	{
 	}
 
-	internal unsafe static void cup(CNetBeamElement* p)
+	internal unsafe static void BeamElement_Destruct(CNetBeamElement* p)
 	{
 	}
 
-	internal unsafe static double cuv(CNetBeamElement* p) => 0.0;
-	internal unsafe static void cuz(CNetBeamElement* p, double a1)
+	internal unsafe static double BeamElement_GetSizeY(CNetBeamElement* p) => 0.0;
+	internal unsafe static void BeamElement_SetSizeY(CNetBeamElement* p, double a1)
 	{
 	}
 
-	internal unsafe static double cuw(CNetBeamElement* p) => 0.0;
-	internal unsafe static void cva(CNetBeamElement* p, double a1)
+	internal unsafe static double BeamElement_GetSizeZ(CNetBeamElement* p) => 0.0;
+	internal unsafe static void BeamElement_SetSizeZ(CNetBeamElement* p, double a1)
 	{
 	}
 
-	internal unsafe static int cux(CNetBeamElement* p) => 0;
-	internal unsafe static void cvb(CNetBeamElement* p, int a1)
+	internal unsafe static int BeamElement_GetMachine(CNetBeamElement* p) => 0;
+	internal unsafe static void BeamElement_SetMachine(CNetBeamElement* p, int a1)
 	{
 	}
 
-	internal unsafe static int cuy(CNetBeamElement* p) => 0;
-	internal unsafe static void cvc(CNetBeamElement* p, int a1)
+	internal unsafe static int BeamElement_GetLayer(CNetBeamElement* p) => 0;
+	internal unsafe static void BeamElement_SetLayer(CNetBeamElement* p, int a1)
 	{
 	}
 
-	internal unsafe static CNetBeamElement* cuo(CNetBeamElement* p) => (CNetBeamElement*)Module1.ZeroBlock(p, sizeof(CNetBeamElement));
-	internal unsafe static double diy(CNetWall* p) => 0.0;
-	internal unsafe static double diz(CNetWall* p) => 0.0;
-	internal unsafe static bool dmw(CNetWall* p) => false;
-	internal unsafe static int dnb(CNetWall* p) => 0;
-	internal unsafe static int dne(CNetWall* p) => 0;
-	internal unsafe static int dnc(CNetWall* p) => 0;
-	internal unsafe static bool dmx(CNetWall* p) => false;
-	internal unsafe static bool dmy(CNetWall* p) => false;
-	internal unsafe static CNetWall* dlu(CNetWall* p) => (CNetWall*)Module1.ZeroBlock(p, sizeof(CNetWall));
+	internal unsafe static CNetBeamElement* BeamElement_Construct(CNetBeamElement* p) => (CNetBeamElement*)Module1.ZeroBlock(p, sizeof(CNetBeamElement));
+	internal unsafe static double Wall_GetThickness(CNetWall* p) => 0.0;
+	internal unsafe static double Wall_GetHeight(CNetWall* p) => 0.0;
+	internal unsafe static bool Wall_GetWallInfPur(CNetWall* p) => false;
+	internal unsafe static int Wall_GetRoofStyleID(CNetWall* p) => 0;
+	internal unsafe static int Wall_GetWallTreeID(CNetWall* p) => 0;
+	internal unsafe static int Wall_GetSectionIndex(CNetWall* p) => 0;
+	internal unsafe static bool Wall_GetShowWall(CNetWall* p) => false;
+	internal unsafe static bool Wall_GetCreateWall(CNetWall* p) => false;
+	internal unsafe static CNetWall* Wall_Construct(CNetWall* p) => (CNetWall*)Module1.ZeroBlock(p, sizeof(CNetWall));
 }
 
 internal static class NativeMethods

@@ -26,7 +26,7 @@ public partial class BeamElementW : IDisposable
     /// </summary>
     public unsafe BeamElementW(MCppLink.EqRayW axis)
     {
-        m_pBeamElement = Module1.cuo((CNetBeamElement*)Module1.@new(8UL));
+        m_pBeamElement = Module1.BeamElement_Construct((CNetBeamElement*)Module1.@new(8UL));
         m_DoDisposeUnmanaged = true;
         this.axis = axis;
     }
@@ -41,7 +41,7 @@ public partial class BeamElementW : IDisposable
         if (pBeamElement != null && m_DoDisposeUnmanaged)
         {
             CNetBeamElement* p = pBeamElement;
-            Module1.cup(p);
+            Module1.BeamElement_Destruct(p);
             Module1.delete((void*)p, 8L);
         }
         m_pBeamElement = null;
@@ -55,7 +55,7 @@ public partial class BeamElementW : IDisposable
         if (pBeamElement != null && m_DoDisposeUnmanaged)
         {
             CNetBeamElement* p = pBeamElement;
-            Module1.cup(p);
+            Module1.BeamElement_Destruct(p);
             Module1.delete((void*)p, 8L);
         }
         m_pBeamElement = null;
@@ -119,7 +119,7 @@ public partial class BeamElementW : IDisposable
     {
         get
         {
-            double num = Module1.cuv(m_pBeamElement);
+            double num = Module1.BeamElement_GetSizeY(m_pBeamElement);
             // Stops the wrapper from being collected while the native getter still uses the
             // pointer.
             GC.KeepAlive((object)this);
@@ -127,7 +127,7 @@ public partial class BeamElementW : IDisposable
         }
         set
         {
-            Module1.cuz(m_pBeamElement, value);
+            Module1.BeamElement_SetSizeY(m_pBeamElement, value);
             GC.KeepAlive((object)this);
         }
     }
@@ -136,13 +136,13 @@ public partial class BeamElementW : IDisposable
     {
         get
         {
-            double num = Module1.cuw(m_pBeamElement);
+            double num = Module1.BeamElement_GetSizeZ(m_pBeamElement);
             GC.KeepAlive((object)this);
             return num;
         }
         set
         {
-            Module1.cva(m_pBeamElement, value);
+            Module1.BeamElement_SetSizeZ(m_pBeamElement, value);
             GC.KeepAlive((object)this);
         }
     }
@@ -151,13 +151,13 @@ public partial class BeamElementW : IDisposable
     {
         get
         {
-            int num = Module1.cux(m_pBeamElement);
+            int num = Module1.BeamElement_GetMachine(m_pBeamElement);
             GC.KeepAlive((object)this);
             return num;
         }
         set
         {
-            Module1.cvb(m_pBeamElement, value);
+            Module1.BeamElement_SetMachine(m_pBeamElement, value);
             GC.KeepAlive((object)this);
         }
     }
@@ -166,13 +166,13 @@ public partial class BeamElementW : IDisposable
     {
         get
         {
-            int num = Module1.cuy(m_pBeamElement);
+            int num = Module1.BeamElement_GetLayer(m_pBeamElement);
             GC.KeepAlive((object)this);
             return num;
         }
         set
         {
-            Module1.cvc(m_pBeamElement, value);
+            Module1.BeamElement_SetLayer(m_pBeamElement, value);
             GC.KeepAlive((object)this);
         }
     }
@@ -191,7 +191,7 @@ public partial class BeamElementW : IDisposable
         {
             if (_Where != null)
             {
-                pCBeamPtr = Module1.cuo(_Where);
+                pCBeamPtr = Module1.BeamElement_Construct(_Where);
                 flag = true;
             }
             else

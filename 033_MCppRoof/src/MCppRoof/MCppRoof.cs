@@ -122,78 +122,78 @@ namespace MCppRoof
             // Defaults are set first. The reads below then overwrite them, except for mTag and any
             // text whose native pointer is null.
             Init();
-            mPitch = Module1.cyy(pDataPtr);
-            mAngle = Module1.cyz(pDataPtr);
-            mEavesAbout = Module1.cyw(pDataPtr);
-            mEavesAbout2 = Module1.cyx(pDataPtr);
-            mEavesAboutCirca = Module1.czz(pDataPtr);
-            mEavesNiveau = Module1.cyv(pDataPtr);
-            mEavesNiveauFest = Module1.daa(pDataPtr);
-            mProfilWidth = Module1.czf(pDataPtr);
-            mProfilHeight = Module1.czg(pDataPtr);
-            mProfilWidthFix = Module1.czy(pDataPtr);
-            mRafterCutAngle = Module1.cza(pDataPtr);
-            mRafterCutAngle2 = Module1.czb(pDataPtr);
-            mRafterCutLen = Module1.czc(pDataPtr);
-            mRafterHeadTyp = Module1.dab(pDataPtr);
-            mRafterHeight = Module1.cze(pDataPtr);
-            mRafterSecTyp = Module1.dad(pDataPtr);
-            mRafterWidth = Module1.czd(pDataPtr);
-            mRafterWithSecCut = Module1.dac(pDataPtr);
-            mRidgeBackCut = Module1.czh(pDataPtr);
-            mRidgePlan = Module1.daf(pDataPtr);
-            mRidgeTyp = Module1.dae(pDataPtr);
-            mReferenceDistance = Module1.czj(pDataPtr);
-            mReferenceHeight = Module1.czi(pDataPtr);
-            mCreaseItem = Module1.dag(pDataPtr);
-            mWithRafter = Module1.czx(pDataPtr);
-            mWRoofIndex = Module1.dbf(pDataPtr);
-            mVergeArt = Module1.dah(pDataPtr);
-            mVergeOffset_Ridge = Module1.czv(pDataPtr);
-            mVergeOffset_Right = Module1.czw(pDataPtr);
-            mRidgeLapDiameter = Module1.czk(pDataPtr);
-            mRidgeLapSide = Module1.czl(pDataPtr);
-            mCreateRidgeLapBoring = Module1.czm(pDataPtr);
+            mPitch = Module1.RoofCrease_GetPitch(pDataPtr);
+            mAngle = Module1.RoofCrease_GetAngle(pDataPtr);
+            mEavesAbout = Module1.RoofCrease_GetEavesAbout(pDataPtr);
+            mEavesAbout2 = Module1.RoofCrease_GetEavesAbout2(pDataPtr);
+            mEavesAboutCirca = Module1.RoofCrease_GetEavesAboutCirca(pDataPtr);
+            mEavesNiveau = Module1.RoofCrease_GetEavesNiveau(pDataPtr);
+            mEavesNiveauFest = Module1.RoofCrease_GetEavesNiveauFest(pDataPtr);
+            mProfilWidth = Module1.RoofCrease_GetProfilWidth(pDataPtr);
+            mProfilHeight = Module1.RoofCrease_GetProfilHeight(pDataPtr);
+            mProfilWidthFix = Module1.RoofCrease_GetProfilWidthFix(pDataPtr);
+            mRafterCutAngle = Module1.RoofCrease_GetRafterCutAngle(pDataPtr);
+            mRafterCutAngle2 = Module1.RoofCrease_GetRafterCutAngle2(pDataPtr);
+            mRafterCutLen = Module1.RoofCrease_GetRafterCutLen(pDataPtr);
+            mRafterHeadTyp = Module1.RoofCrease_GetRafterHeadTyp(pDataPtr);
+            mRafterHeight = Module1.RoofCrease_GetRafterHeight(pDataPtr);
+            mRafterSecTyp = Module1.RoofCrease_GetRafterSecTyp(pDataPtr);
+            mRafterWidth = Module1.RoofCrease_GetRafterWidth(pDataPtr);
+            mRafterWithSecCut = Module1.RoofCrease_GetRafterWithSecCut(pDataPtr);
+            mRidgeBackCut = Module1.RoofCrease_GetRidgeBackCut(pDataPtr);
+            mRidgePlan = Module1.RoofCrease_GetRidgePlan(pDataPtr);
+            mRidgeTyp = Module1.RoofCrease_GetRidgeTyp(pDataPtr);
+            mReferenceDistance = Module1.RoofCrease_GetReferenceDistance(pDataPtr);
+            mReferenceHeight = Module1.RoofCrease_GetReferenceHeight(pDataPtr);
+            mCreaseItem = Module1.RoofCrease_GetCreaseItem(pDataPtr);
+            mWithRafter = Module1.RoofCrease_GetWithRafter(pDataPtr);
+            mWRoofIndex = Module1.RoofCrease_GetWRoofIndex(pDataPtr);
+            mVergeArt = Module1.RoofCrease_GetVergeArt(pDataPtr);
+            mVergeOffset_Ridge = Module1.RoofCrease_GetVergeOffset_Ridge(pDataPtr);
+            mVergeOffset_Right = Module1.RoofCrease_GetVergeOffset_Right(pDataPtr);
+            mRidgeLapDiameter = Module1.RoofCrease_GetRidgeLapDiameter(pDataPtr);
+            mRidgeLapSide = Module1.RoofCrease_GetRidgeLapSide(pDataPtr);
+            mCreateRidgeLapBoring = Module1.RoofCrease_GetCreateRidgeLapBoring(pDataPtr);
             mDoDisposeUnmanaged = false;
             m_pRoofCreasePtr = pDataPtr;
-            mSightRafterWidth = Module1.czn(pDataPtr);
-            mSightRafterHeight = Module1.czo(pDataPtr);
-            mSightRafterSecTyp = Module1.czs(pDataPtr);
-            mSightRidgeTyp = Module1.czr(pDataPtr);
-            mSightRidgeBackCut = Module1.czq(pDataPtr);
-            mSightRafterDistance = Module1.czp(pDataPtr);
-            mSightRoof = Module1.czt(pDataPtr);
-            mSightEavesAbout = Module1.czu(pDataPtr);
-            m_dRafterOverhang = Module1.dby(pDataPtr);
-            m_bWithRafterOverhang = Module1.dbx(pDataPtr);
+            mSightRafterWidth = Module1.RoofCrease_GetSightRafterWidth(pDataPtr);
+            mSightRafterHeight = Module1.RoofCrease_GetSightRafterHeight(pDataPtr);
+            mSightRafterSecTyp = Module1.RoofCrease_GetSightRafterSecTyp(pDataPtr);
+            mSightRidgeTyp = Module1.RoofCrease_GetSightRidgeTyp(pDataPtr);
+            mSightRidgeBackCut = Module1.RoofCrease_GetSightRidgeBackCut(pDataPtr);
+            mSightRafterDistance = Module1.RoofCrease_GetSightRafterDistance(pDataPtr);
+            mSightRoof = Module1.RoofCrease_GetSightRoof(pDataPtr);
+            mSightEavesAbout = Module1.RoofCrease_GetSightEavesAbout(pDataPtr);
+            m_dRafterOverhang = Module1.RoofCrease_GetRafterOverhang(pDataPtr);
+            m_bWithRafterOverhang = Module1.RoofCrease_GetWithRafterOverhang(pDataPtr);
             char* claddingText;
             char* materialText;
             char* sightMaterialText;
-            char* profileText = Module1.dbp(pDataPtr);
+            char* profileText = Module1.RoofCrease_GetRafterProfile(pDataPtr);
             // A null native text leaves the field at the empty string set by Init, never null.
             if (profileText != null)
             {
                 mRafterProfile = StringW.ConvertTCHAR(profileText);
             }
-            materialText = Module1.dbr(pDataPtr);
+            materialText = Module1.RoofCrease_GetRafterMaterial(pDataPtr);
             if (materialText != null)
             {
                 mRafterMaterial = StringW.ConvertTCHAR(materialText);
             }
-            sightMaterialText = Module1.dbt(pDataPtr);
+            sightMaterialText = Module1.RoofCrease_GetSightRafterMaterial(pDataPtr);
             if (sightMaterialText != null)
             {
                 mSightRafterMaterial = StringW.ConvertTCHAR(sightMaterialText);
             }
-            claddingText = Module1.dbv(pDataPtr);
+            claddingText = Module1.RoofCrease_GetEavesCladding(pDataPtr);
             if (claddingText != null)
             {
                 mEavesCladding = StringW.ConvertTCHAR(claddingText);
             }
-            m_bWithSecondRidgeCut = Module1.dcc(pDataPtr);
-            m_dRidgeCutAngle = Module1.dca(pDataPtr);
-            m_dRidgeCutLength = Module1.dbz(pDataPtr);
-            m_dRidgeCutAngle1 = Module1.dcb(pDataPtr);
+            m_bWithSecondRidgeCut = Module1.RoofCrease_GetWithSecondRidgeCut(pDataPtr);
+            m_dRidgeCutAngle = Module1.RoofCrease_GetRidgeCutAngle(pDataPtr);
+            m_dRidgeCutLength = Module1.RoofCrease_GetRidgeCutLength(pDataPtr);
+            m_dRidgeCutAngle1 = Module1.RoofCrease_GetRidgeCutAngle1(pDataPtr);
         }
 
         /// <summary>
@@ -214,7 +214,7 @@ namespace MCppRoof
             {
                 if (ptr != null)
                 {
-                    pDataPtr = Module1.cym(ptr);
+                    pDataPtr = Module1.RoofCrease_Construct(ptr);
                     flag = true;
                 }
                 else
@@ -1414,10 +1414,10 @@ namespace MCppRoof
             mlNcTreeNodeID = -1;
             mDoDisposeUnmanaged = false;
             m_pRoofSectionPtr = pDataPtr;
-            mOverhangLeft = Module1.dil(pDataPtr);
-            mOverhangRight = Module1.dim(pDataPtr);
-            mRefID = Module1.din(pDataPtr);
-            mlNcTreeNodeID = Module1.dio(pDataPtr);
+            mOverhangLeft = Module1.RoofSection_GetOverhangLeft(pDataPtr);
+            mOverhangRight = Module1.RoofSection_GetOverhangRight(pDataPtr);
+            mRefID = Module1.RoofSection_GetRefID(pDataPtr);
+            mlNcTreeNodeID = Module1.RoofSection_GetNcTreeNodeID(pDataPtr);
         }
 
         /// <summary>
@@ -1435,7 +1435,7 @@ namespace MCppRoof
             {
                 if (ptr != null)
                 {
-                    pDataPtr = Module1.dcg(ptr);
+                    pDataPtr = Module1.RoofSection_Construct(ptr);
                     flag = true;
                 }
                 else
@@ -1464,7 +1464,7 @@ namespace MCppRoof
             if (ptr != null && mDoDisposeUnmanaged)
             {
                 CNetRoofSection* ptr2 = ptr;
-                Module1.did(ptr2);
+                Module1.RoofSection_Destruct(ptr2);
                 Module1.delete(ptr2, 16uL);
             }
             m_pRoofSectionPtr = null;

@@ -26,14 +26,14 @@ public partial class RoofWallW : IDisposable
         Init();
         mDoDisposeUnmanaged = false;
         m_pWallPtr = pWallPtr;
-        mThickness = Module1.diy(pWallPtr);
-        mdHeight = Module1.diz(pWallPtr);
-        mbWallInfPur = Module1.dmw(pWallPtr);
-        mRoofStyleID = Module1.dnb(pWallPtr);
-        miWallTreeID = Module1.dne(pWallPtr);
-        miSectionIndex = Module1.dnc(pWallPtr);
-        mbShowWall = Module1.dmx(pWallPtr);
-        mbCreateWall = Module1.dmy(pWallPtr);
+        mThickness = Module1.Wall_GetThickness(pWallPtr);
+        mdHeight = Module1.Wall_GetHeight(pWallPtr);
+        mbWallInfPur = Module1.Wall_GetWallInfPur(pWallPtr);
+        mRoofStyleID = Module1.Wall_GetRoofStyleID(pWallPtr);
+        miWallTreeID = Module1.Wall_GetWallTreeID(pWallPtr);
+        miSectionIndex = Module1.Wall_GetSectionIndex(pWallPtr);
+        mbShowWall = Module1.Wall_GetShowWall(pWallPtr);
+        mbCreateWall = Module1.Wall_GetCreateWall(pWallPtr);
         // Keeps the wrapper reachable until the native reads above have finished.
         GC.KeepAlive((object)this);
     }
@@ -51,7 +51,7 @@ public partial class RoofWallW : IDisposable
         {
             if (_Where != null)
             {
-                pWallPtr = Module1.dlu(_Where);
+                pWallPtr = Module1.Wall_Construct(_Where);
                 flag = true;
             }
             else

@@ -570,8 +570,8 @@ namespace Beaver {
 					//typ
 					var type = typesHouk[inco2].mVal;
 					//global Matrix
-					var something = mSideViewMatrix.MultPoint(point3D);
-					var something2D = am.mPartSide.GetViewPoint(something);
+					var sidePoint = mSideViewMatrix.MultPoint(point3D);
+					var sidePoint2D = am.mPartSide.GetViewPoint(sidePoint);
 					//Seitenansicht oberseite
 					if (type == 3) {
 						//schmiegeot messung
@@ -580,61 +580,61 @@ namespace Beaver {
 							// both mOnBoring and mDisplayBoreDiameter it is written as a separate
 							// green caption next to the symbol.
 							if (!mSettings.mOnBoring) {
-								MakeMP_InterPoint_OnSideView(eSides.top, something, boringDiam, am, null);
+								MakeMP_InterPoint_OnSideView(eSides.top, sidePoint, boringDiam, am, null);
 							} else {
-								MakeMP_InterPoint_OnSideView(eSides.top, something, "", am, null);
+								MakeMP_InterPoint_OnSideView(eSides.top, sidePoint, "", am, null);
 							}
 						}
 						//schmiegeot segment einsetzen
-						MakeExtObj_BoringQuadr13(mSideViewItem, something2D);
+						MakeExtObj_BoringQuadr13(mSideViewItem, sidePoint2D);
 						//Durchmesser verwenden
 						if (mSettings.mDisplayBoreDiameter && mSettings.mOnBoring) {
 							//Bohrungsdurchmesser angeben
 							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.BR, 
-													new VecXYZ(something2D.X + 0.0005, something2D.Y, 0.0), 0, new SolidBrush(Color.Green));
+													new VecXYZ(sidePoint2D.X + 0.0005, sidePoint2D.Y, 0.0), 0, new SolidBrush(Color.Green));
 							cpt.partialGraphics = am.mPartSide;
 							mGraphics.theAutoMeasureObjs.Add(cpt);
 						}
 						//die Entfernung vom ok-Dach vom Mittelpunkt ist deswegen
 						var distOK = new EqPlane(mGratLineOK4Right.Org, new VecXYZ(0, 0, 1)).DistanceToPointAbs(point3D) * 100;
 						if (!mOnlyTheBoringSymbol) {
-							MakeMP_BoringQ_OnSideView(eSides.top, distOK, something, am);
+							MakeMP_BoringQ_OnSideView(eSides.top, distOK, sidePoint, am);
 						}
 					}
 					//Seitenansicht unterseite
 					if (type == 1) {
 						//schmiegeot messung
 						if (!mOnlyTheBoringSymbol) {
-							MakeMP_InterPoint_OnSideView(eSides.bottom, something, "", am, null);
+							MakeMP_InterPoint_OnSideView(eSides.bottom, sidePoint, "", am, null);
 						}
 						//schmiegeot segment einsetzen
-						MakeExtObj_BoringNoFill(mSideViewItem, something2D);
+						MakeExtObj_BoringNoFill(mSideViewItem, sidePoint2D);
 						//die Entfernung vom uk-Dach vom Mittelpunkt ist deswegen
 						var distOK = new EqPlane(mGratLineUK4Right.Org, new VecXYZ(0, 0, -1)).DistanceToPointAbs(point3D) * 100;
 						if (!mOnlyTheBoringSymbol) {
-							MakeMP_BoringQ_OnSideView(eSides.bottom, distOK, something, am);
+							MakeMP_BoringQ_OnSideView(eSides.bottom, distOK, sidePoint, am);
 						}
 					}
 					//Draufsicht neue syst seite
-					var something3 = mTopViewMatrix.MultPoint(point3D);
-					var something2D3 = am.mPartTop.GetViewPoint(something3);
+					var topPoint = mTopViewMatrix.MultPoint(point3D);
+					var topPoint2D = am.mPartTop.GetViewPoint(topPoint);
 					//Draufsicht links
 					if (type == 4) {
 						//schmiegeot messung
 						if (!mOnlyTheBoringSymbol) {
 							if (!mSettings.mOnBoring) {
-								MakeMP_InterPoint_OnTopView(eSides.left, something3, boringDiam, am, null);
+								MakeMP_InterPoint_OnTopView(eSides.left, topPoint, boringDiam, am, null);
 							} else {
-								MakeMP_InterPoint_OnTopView(eSides.left, something3, "", am, null);
+								MakeMP_InterPoint_OnTopView(eSides.left, topPoint, "", am, null);
 							}
 						}
 						//schmiegeot segment einsetzen
-						MakeExtObj_BoringQuadr13(mTopViewItem, something2D3);
+						MakeExtObj_BoringQuadr13(mTopViewItem, topPoint2D);
 						//Durchmesser verwenden
 						if (mSettings.mDisplayBoreDiameter && mSettings.mOnBoring) {
 							//Bohrungsdurchmesser angeben
 							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.BR,
-													new VecXYZ(something2D3.X + 0.001, something2D3.Y, 0.0), 0, new SolidBrush(Color.Green));
+													new VecXYZ(topPoint2D.X + 0.001, topPoint2D.Y, 0.0), 0, new SolidBrush(Color.Green));
 							cpt.partialGraphics = am.mPartTop;
 							mGraphics.theAutoMeasureObjs.Add(cpt);
 						}
@@ -642,61 +642,61 @@ namespace Beaver {
 						var distOK = new EqPlane(mGratLineOK4Left.Org, new VecXYZ(0, 1, 0)).DistanceToPointAbs(point3D) * 100;
 						//schmiegeot messung
 						if (!mOnlyTheBoringSymbol) {
-							MakeMP_BoringQ_OnTopView(eSides.left, distOK, something3, am);
+							MakeMP_BoringQ_OnTopView(eSides.left, distOK, topPoint, am);
 						}
 					}
 					//Draufsicht rechts
 					if (type == 2) {
 						//schmiegeot messung
 						if (!mOnlyTheBoringSymbol) {
-							MakeMP_InterPoint_OnTopView(eSides.right, something3, "", am, null);
+							MakeMP_InterPoint_OnTopView(eSides.right, topPoint, "", am, null);
 						}
 						//schmiegeot segment einsetzen
-						MakeExtObj_BoringNoFill(mTopViewItem, something2D3);
+						MakeExtObj_BoringNoFill(mTopViewItem, topPoint2D);
 						//die Entfernung vom ok-Dach vom Mittelpinkt ist deswegen
 						var DistOKDach = new EqPlane(mGratLineOK4Right.Org, new VecXYZ(0, -1, 0)).DistanceToPointAbs(point3D) * 100;
 						if (!mOnlyTheBoringSymbol) {
-							MakeMP_BoringQ_OnTopView(eSides.right, DistOKDach, something3, am);
+							MakeMP_BoringQ_OnTopView(eSides.right, DistOKDach, topPoint, am);
 						}
 					}
 					//Querschnitt neue syst seite
-					var something4 = mCrossViewMatrix.MultPoint(point3D);
-					var something2D4 = am.mPartCross.GetViewPoint(something4);
+					var crossPoint = mCrossViewMatrix.MultPoint(point3D);
+					var crossPoint2D = am.mPartCross.GetViewPoint(crossPoint);
 					//Querschnitt links
 					if (type == 5) {
 						//schmiegeot messung
 						if (!mOnlyTheBoringSymbol) {
-							MakeMP_InterPoint_OnCrossView(eSides.left, something4, "", am, null);
+							MakeMP_InterPoint_OnCrossView(eSides.left, crossPoint, "", am, null);
 						}
 						//Durchmesser verwenden
 						if (mSettings.mDisplayBoreDiameter) {
 							//Bohrungsdurchmesser angeben
 							var cpt = new Obj2DTextMM(boringDiam, mCaptionSettings.Index_MES_DEFAULT, eTextPlacePoint.BR, 
-													new VecXYZ(something2D4.X + 0.001, something2D4.Y, 0.0), 0, new SolidBrush(Color.Green));
+													new VecXYZ(crossPoint2D.X + 0.001, crossPoint2D.Y, 0.0), 0, new SolidBrush(Color.Green));
 							cpt.partialGraphics = am.mPartCross;
 							mGraphics.theAutoMeasureObjs.Add(cpt);
 						}
 						//schmiegeot segment einsetzen
-						MakeExtObj_BoringQuadr13(mCrossViewItem, something2D4);
+						MakeExtObj_BoringQuadr13(mCrossViewItem, crossPoint2D);
 						//die Entfernung vom OK-Dach vom Mittelpunkt ist deswegen
 						var DistOKDach = new EqPlane(mGratLineOK4Left.Org, new VecXYZ(0, 1, 0)).DistanceToPointAbs(point3D) * 100;
 						//schmiegeot messung
 						if (!mOnlyTheBoringSymbol) {
-							MakeMP_BoringQ_OnCrossView(eSides.left, DistOKDach, something4, am);
+							MakeMP_BoringQ_OnCrossView(eSides.left, DistOKDach, crossPoint, am);
 						}
 					}
 					//Querschnitt rechts
 					if (type == 6) {
 						//schmiegeot messung
 						if (!mOnlyTheBoringSymbol) {
-							MakeMP_InterPoint_OnCrossView(eSides.right, something4, "", am, null);
+							MakeMP_InterPoint_OnCrossView(eSides.right, crossPoint, "", am, null);
 						}
 						//schmiegeot segment einsetzen
-						MakeExtObj_BoringNoFill(mCrossViewItem, something2D4);
+						MakeExtObj_BoringNoFill(mCrossViewItem, crossPoint2D);
 						//die Entfernung vom ok-Dach vom Mittelpinkt ist deswegen
 						var DistOKDach = new EqPlane(mGratLineOK4Right.Org, new VecXYZ(0, -1, 0)).DistanceToPointAbs(point3D) * 100;
 						if (!mOnlyTheBoringSymbol) {
-							MakeMP_BoringQ_OnCrossView(eSides.right, DistOKDach, something4, am);
+							MakeMP_BoringQ_OnCrossView(eSides.right, DistOKDach, crossPoint, am);
 						}
 					}
 				}

@@ -26,40 +26,39 @@ namespace Beaver
         SolidBrush mNeiBrush = new SolidBrush(this.mNormStyles.mMatDefs.getColor(10008));
         EqPlane plane3 = new EqPlane(am.plane3);
         EqPlane plane0 = new EqPlane(am.plane0);
-        double num1 = this.mPartPitchRad;
-        bool flag = false;
+        bool planesSwapped = false;
         // Machine number 10112 swaps the two planes, and the flag marks that all later red help
         // lines and the 1/sin stretch apply.
         if (PartMachNum == 10112)
         {
           plane3 = new EqPlane(am.plane0);
           plane0 = new EqPlane(am.plane3);
-          flag = true;
+          planesSwapped = true;
         }
         VecXYZ vecXyz1 = this.mGratLineOK4.InterSection(plane0);
         VecXYZ vecXyz2 = this.mGratLineUK4.InterSection(plane0);
         EqRay interRay = EqPlane.GetInterRay(plane0, plane3);
-        // Foot of the perpendicular from the upper point onto the plane intersection. num4 is
+        // Foot of the perpendicular from the upper point onto the plane intersection. sohValue is
         // measured from here.
         VecXYZ newP2 = EqRay.SounderPoint(interRay, vecXyz1);
         // Angle in degrees between the intersection ray of the two planes and the Y axis. For
         // example, 60° here gives dAngle = 30° below.
-        double num3 = VecXYZ.SchnitwinkelEE(interRay.Dir, new VecXYZ(0.0, 1.0, 0.0)) * 180.0 / Math.PI;
+        double rayAngleToY = VecXYZ.SchnitwinkelEE(interRay.Dir, new VecXYZ(0.0, 1.0, 0.0)) * 180.0 / Math.PI;
         // Folded to a non-negative value, so a ray tilted either way from 90° gives the same
-        // angle. For example, num3 = 120 gives -30, flipped to 30.
-        double dAngle = 90.0 - num3;
+        // angle. For example, rayAngleToY = 120 gives -30, flipped to 30.
+        double dAngle = 90.0 - rayAngleToY;
         if (dAngle < 0.0)
           dAngle *= -1.0;
-        double num4 = this.mGratLine4.InterSection(plane0).GetDistanceTo(newP2);
-        if (flag)
-          num4 /= Math.Sin(dAngle / 57.29577951308232);
+        double sohValue = this.mGratLine4.InterSection(plane0).GetDistanceTo(newP2);
+        if (planesSwapped)
+          sohValue /= Math.Sin(dAngle / 57.29577951308232);
         VecXYZ viewPoint1 = this.mSideViewMatrix.MultPoint(vecXyz1);
         VecXYZ viewPoint2 = this.mSideViewMatrix.MultPoint(vecXyz2);
         this.MakeMP_InterPoint_OnSideView(ChildSingleCompDrawing2D.eSides.top, viewPoint1, "", am, mNeiBrush);
         VecXY viewPoint3 = am.mPartSide.GetViewPoint(viewPoint1);
         VecXY viewPoint4 = am.mPartSide.GetViewPoint(viewPoint2);
         this.MakeExtObj_HelpLine(viewPoint3, viewPoint4, mNeiBrush.Color);
-        this.MakeExtObj_AlongLine(num4, viewPoint4, viewPoint3, 0.0, "", am, mNeiBrush);
+        this.MakeExtObj_AlongLine(sohValue, viewPoint4, viewPoint3, 0.0, "", am, mNeiBrush);
         VecXY xyP2_1 = VecXY.Normalize(viewPoint4 - viewPoint3);
         // A point nudged 0.01 past viewPoint4 along the help line, so the angle mark gets a
         // direction without a visible length.
@@ -71,7 +70,7 @@ namespace Beaver
         VecXY viewPoint8 = am.mPartSide.GetViewPoint(viewPoint7);
         VecXY xyP2_3 = VecXY.Normalize(viewPoint6 - viewPoint8);
         VecXY xyP2_4 = viewPoint6 + xyP2_3 * 0.01;
-        if (flag)
+        if (planesSwapped)
         {
           this.MakeExtObj_HelpLine(xyP1_1, xyP2_2, Color.Red);
           this.MakeExtObj_HelpLine(xyP2_4, viewPoint6, Color.Red);
@@ -98,8 +97,8 @@ namespace Beaver
           this.MakeExtObj_SchmiegeOuter(viewPoint13, viewPoint12, mNeiBrush.Color, am.mPartTop);
           this.MakeExtObj_Pitch(ChildSingleCompDrawing2D.eView.top, viewPoint12, viewPoint13, false, mNeiBrush, am.mPartTop);
           this.MakeMP_InterPoint_OnTopView(ChildSingleCompDrawing2D.eSides.right, viewPoint9, sTextAppendix, am, mNeiBrush);
-          this.MakeMP_sOH_OnTopView(ChildSingleCompDrawing2D.eSides.right, num4, viewPoint11, -0.0, am, mNeiBrush, false);
-          this.MakeMP_Verstich_OnTopView(ChildSingleCompDrawing2D.eSides.right, num1, viewPoint11, viewPoint9, am, mNeiBrush);
+          this.MakeMP_sOH_OnTopView(ChildSingleCompDrawing2D.eSides.right, sohValue, viewPoint11, -0.0, am, mNeiBrush, false);
+          this.MakeMP_Verstich_OnTopView(ChildSingleCompDrawing2D.eSides.right, this.mPartPitchRad, viewPoint11, viewPoint9, am, mNeiBrush);
           if (this.mShowAllInterPs)
             this.MakeMP_InterPoint_OnTopView(ChildSingleCompDrawing2D.eSides.right, viewPoint11, " tIR", am, mNeiBrush);
           EqPlane positionPlaneXz = this.mFormcut.GetPlaneXZ(-this.mFormcut.sizeY * 0.5);
@@ -131,11 +130,11 @@ namespace Beaver
           this.MakeExtObj_SchmiegeOuter(viewPoint12, viewPoint13, mNeiBrush.Color, am.mPartTop);
           this.MakeExtObj_Pitch(ChildSingleCompDrawing2D.eView.top, viewPoint13, viewPoint12, false, mNeiBrush, am.mPartTop);
           this.MakeMP_InterPoint_OnTopView(ChildSingleCompDrawing2D.eSides.left, viewPoint9, sTextAppendix, am, mNeiBrush);
-          this.MakeMP_sOH_OnTopView(ChildSingleCompDrawing2D.eSides.left, num4, viewPoint10, 0.0, am, mNeiBrush, false);
-          this.MakeMP_Verstich_OnTopView(ChildSingleCompDrawing2D.eSides.left, num1, viewPoint10, viewPoint9, am, mNeiBrush);
+          this.MakeMP_sOH_OnTopView(ChildSingleCompDrawing2D.eSides.left, sohValue, viewPoint10, 0.0, am, mNeiBrush, false);
+          this.MakeMP_Verstich_OnTopView(ChildSingleCompDrawing2D.eSides.left, this.mPartPitchRad, viewPoint10, viewPoint9, am, mNeiBrush);
           if (this.mShowAllInterPs)
             this.MakeMP_InterPoint_OnTopView(ChildSingleCompDrawing2D.eSides.left, viewPoint10, " tIL", am, mNeiBrush);
-          if (flag)
+          if (planesSwapped)
           {
             EqPlane positionPlaneXz = this.mFormcut.GetPlaneXZ(-this.mFormcut.sizeY * 0.5);
             this.mFormcut.GetPlaneXZ(this.mFormcut.sizeY * 0.5);
@@ -285,7 +284,7 @@ namespace Beaver
       // but a draw always overwrites them.
       dMaschWinkel = 0.0;
       double d1 = 0.0;
-      bool flag = false;
+      bool nearVertical = false;
       dPitchOut = d1;
       Brush brush = (Brush) theBrush;
       VecXY vecXy = xyP1 - xyP2;
@@ -305,7 +304,7 @@ namespace Beaver
         d2 = 90.0 - d2;
       // Treated as vertical within 0.05°. This flag moves the text to the other end only when P2
       // is also above P1.
-      flag = Math.Abs(90.0 - d2) < 0.05;
+      nearVertical = Math.Abs(90.0 - d2) < 0.05;
       dPitchOut = d2;
       // With no brush given, the left- or right-side text colour is chosen from the point order.
       // Side and top views look at Y, the cross view at X.
@@ -316,7 +315,7 @@ namespace Beaver
       eTextPlacePoint x;
       // The label goes on the other end (eMO) for a leftward vector or for a near-vertical line
       // with P2 above P1. Otherwise it goes at eRO.
-      if (vecXy.X < 0.0 || xyP2.Y > xyP1.Y & flag)
+      if (vecXy.X < 0.0 || xyP2.Y > xyP1.Y & nearVertical)
       {
         // The label sits on two consecutive help-line lengths beyond P2, away from P1. The order
         // of the two points decides the text direction, and it is swapped between the two
@@ -477,7 +476,7 @@ namespace Beaver
     {
       if (!this.mSettings.mShowUpwoodOnTopview)
         return false;
-      bool flag = false;
+      bool added = false;
       VecXYZ p = new VecXYZ(InterPoint);
       // The offset is applied to X only, before projecting into the top view.
       p.X += dDistToInterPoint_Meter;
@@ -501,12 +500,12 @@ namespace Beaver
       if (isSchleifKerve)
         mp.mTextAppendix += " *";
       if (onSide == ChildSingleCompDrawing2D.eSides.left)
-        flag = am.mMeasureTopLeft.AddMeasurePointOuter((MeasurePointBase) mp);
+        added = am.mMeasureTopLeft.AddMeasurePointOuter(mp);
       else
-        flag = am.mMeasureTopRight.AddMeasurePointOuter((MeasurePointBase) mp);
+        added = am.mMeasureTopRight.AddMeasurePointOuter(mp);
       // Returns whatever the measure line reports for the add, so false can also mean the point
       // was not taken.
-      return flag;
+      return added;
     }
 
     private bool MakeMP_Verstich_OnTopView(
@@ -522,11 +521,11 @@ namespace Beaver
       // A point at the minimum X of the model box, within 0.0001, gives no offset mark.
       if (InterPointLR.X < this.mBoxModelMin.X + 0.0001)
         return false;
-      bool flag = false;
+      bool added = false;
       // X distance ×100, and the same value times cos(pitch). For example, 0.2 and a 30° pitch
       // give 20 and 17.32.
-      double num1 = Math.Abs(InterPointLR.X - InterPoint.X) * 100.0;
-      double num2 = num1 * Math.Cos(dNeiRad);
+      double inclinedOffset = Math.Abs(InterPointLR.X - InterPoint.X) * 100.0;
+      double horizontalOffset = inclinedOffset * Math.Cos(dNeiRad);
       MeasurePointVertical mp;
       if (onSide == ChildSingleCompDrawing2D.eSides.left)
         mp = new MeasurePointVertical(am.mMeasureTopLeft, am.mPartTop.GetViewPoint(InterPointLR));
@@ -537,14 +536,14 @@ namespace Beaver
       if (brush != null)
         mp.mTextBrush = brush.Color;
       if (this.mSettings.mShowHorizOffset && this.mSettings.mShowInclinedOffset)
-        mp.mTextAppendix = ProjectData.ConvertToText(num1, false) + "g/" + ProjectData.ConvertToText(num2, false) + "w";
+        mp.mTextAppendix = ProjectData.ConvertToText(inclinedOffset, false) + "g/" + ProjectData.ConvertToText(horizontalOffset, false) + "w";
       else
-        mp.mTextAppendix = !this.mSettings.mShowHorizOffset ? ProjectData.ConvertToText(num1, false) + "g" : ProjectData.ConvertToText(num2, false) + "w";
+        mp.mTextAppendix = !this.mSettings.mShowHorizOffset ? ProjectData.ConvertToText(inclinedOffset, false) + "g" : ProjectData.ConvertToText(horizontalOffset, false) + "w";
       if (onSide == ChildSingleCompDrawing2D.eSides.left)
-        flag = am.mMeasureTopLeft.AddMeasurePointOuter((MeasurePointBase) mp);
+        added = am.mMeasureTopLeft.AddMeasurePointOuter(mp);
       else
-        flag = am.mMeasureTopRight.AddMeasurePointOuter((MeasurePointBase) mp);
-      return flag;
+        added = am.mMeasureTopRight.AddMeasurePointOuter(mp);
+      return added;
     }
 
     private void MakeExtObj_BoringNoFill(int onView, VecXY viewCenter)
@@ -574,14 +573,14 @@ namespace Beaver
       eBoringSymbolFillStyle style,
       double dRadiusExtFaktor)
     {
-      // num1 is the symbol radius in view units, scaled by 0.01 and divided by the drawing scale.
-      // num2 undoes the scale, so it is radius × 0.01.
-      double num1 = this.mBoringRadius * 0.01 / this.mMeasure;
-      double num2 = num1 * this.mMeasure;
-      // In symbol-only mode, holes with num2 above 0.04 get no symbol.
-      if (this.mOnlyTheBoringSymbol && num2 > 0.04)
+      // viewRadius is the symbol radius in view units, scaled by 0.01 and divided by the drawing
+      // scale. radiusMeters undoes the scale, so it is radius × 0.01.
+      double viewRadius = this.mBoringRadius * 0.01 / this.mMeasure;
+      double radiusMeters = viewRadius * this.mMeasure;
+      // In symbol-only mode, holes with radiusMeters above 0.04 get no symbol.
+      if (this.mOnlyTheBoringSymbol && radiusMeters > 0.04)
         return;
-      this.mGraphics.theAutoMeasureObjs.Add((Obj2D) new Obj2DBoringSymbol(this.mGraphics.mPartials[onView], viewCenter, style, num1, num1 * dRadiusExtFaktor));
+      this.mGraphics.theAutoMeasureObjs.Add(new Obj2DBoringSymbol(this.mGraphics.mPartials[onView], viewCenter, style, viewRadius, viewRadius * dRadiusExtFaktor));
     }
 
     private bool MakeMP_BoringQ_OnSideView(

@@ -211,7 +211,7 @@ namespace Beaver
       theObject.mFilterNumber = 81030;
       // Always placed on the side-view partial, whichever view the points came from.
       theObject.partialGraphics = this.mGraphics[this.mSideViewItem];
-      this.mGraphics.theAutoMeasureObjs.Add((Obj2D) theObject);
+      this.mGraphics.theAutoMeasureObjs.Add(theObject);
     }
 
     private void MakeExtObj_Pitch(
@@ -286,7 +286,7 @@ namespace Beaver
       double d1 = 0.0;
       bool nearVertical = false;
       dPitchOut = d1;
-      Brush brush = (Brush) theBrush;
+      Brush brush = theBrush;
       VecXY vecXy = xyP1 - xyP2;
       // Angle of the vector P1-P2 in degrees. A negative X is mirrored first, so the result always
       // lies in -90..90. For example, (-1, 1) is read as (1, 1), giving 45.
@@ -309,9 +309,9 @@ namespace Beaver
       // With no brush given, the left- or right-side text colour is chosen from the point order.
       // Side and top views look at Y, the cross view at X.
       if (brush == null)
-        brush = (view == ChildSingleCompDrawing2D.eView.side || view == ChildSingleCompDrawing2D.eView.top) && xyP2.Y > xyP1.Y || view == ChildSingleCompDrawing2D.eView.cross && xyP2.X < xyP1.X ? (Brush) new SolidBrush(this.mNormStyles.mMeasurePointVerticalTextColorLeftSide) : (Brush) new SolidBrush(this.mNormStyles.mMeasurePointVerticalTextColorRightSide);
-      VecXY xyP1_1 = (VecXY) null;
-      VecXY xyP2_1 = (VecXY) null;
+        brush = (view == ChildSingleCompDrawing2D.eView.side || view == ChildSingleCompDrawing2D.eView.top) && xyP2.Y > xyP1.Y || view == ChildSingleCompDrawing2D.eView.cross && xyP2.X < xyP1.X ? new SolidBrush(this.mNormStyles.mMeasurePointVerticalTextColorLeftSide) : new SolidBrush(this.mNormStyles.mMeasurePointVerticalTextColorRightSide);
+      VecXY xyP1_1 = null;
+      VecXY xyP2_1 = null;
       eTextPlacePoint x;
       // The label goes on the other end (eMO) for a leftward vector or for a near-vertical line
       // with P2 above P1. Otherwise it goes at eRO.
@@ -349,7 +349,7 @@ namespace Beaver
         }
         theObject.partialGraphics = p;
         theObject.mFilterNumber = 81020;
-        this.mGraphics.theAutoMeasureObjs.Add((Obj2D) theObject);
+        this.mGraphics.theAutoMeasureObjs.Add(theObject);
       }
       else
       {
@@ -361,7 +361,7 @@ namespace Beaver
           theObject = new Obj2DTextMM(ProjectData.ConvertAngelToPCString(d2, true), (int) this.mCaptionSettings.Index_TXT_DEFAULT, x, xyP1_1, xyP2_1, 0.0, brush);
         theObject.partialGraphics = p;
         theObject.mFilterNumber = 81020;
-        this.mGraphics.theAutoMeasureObjs.Add((Obj2D) theObject);
+        this.mGraphics.theAutoMeasureObjs.Add(theObject);
       }
     }
 
@@ -392,7 +392,7 @@ namespace Beaver
       else
         theObject.mPenStyle = (byte) 3;
       theObject.partialGraphics = p;
-      this.mGraphics.theAutoMeasureObjs.Add((Obj2D) theObject);
+      this.mGraphics.theAutoMeasureObjs.Add(theObject);
     }
 
     private void MakeExtObj_SchmiegeOuter(
@@ -415,7 +415,7 @@ namespace Beaver
       theObject.mEdgeColor = col;
       theObject.mFilterNumber = 81030;
       theObject.partialGraphics = p;
-      this.mGraphics.theAutoMeasureObjs.Add((Obj2D) theObject);
+      this.mGraphics.theAutoMeasureObjs.Add(theObject);
     }
 
     private void MakeExtObj_AlongLine(
@@ -460,9 +460,9 @@ namespace Beaver
         return;
       // The value is shown multiplied by 100. For example, 0.235 is printed as 23.5. The appendix
       // and angle text follow the number without a separator.
-      Obj2DTextMM theObject = new Obj2DTextMM(ProjectData.ConvertToText(dValue * 100.0, false) + sTextAppendix + angleText, (int) this.mCaptionSettings.Index_TXT_DEFAULT, x, xyP1, xyP2, 0.0, (Brush) brush);
+      Obj2DTextMM theObject = new Obj2DTextMM(ProjectData.ConvertToText(dValue * 100.0, false) + sTextAppendix + angleText, (int) this.mCaptionSettings.Index_TXT_DEFAULT, x, xyP1, xyP2, 0.0, brush);
       theObject.partialGraphics = am.mPartSide;
-      this.mGraphics.theAutoMeasureObjs.Add((Obj2D) theObject);
+      this.mGraphics.theAutoMeasureObjs.Add(theObject);
     }
 
     private bool MakeMP_sOH_OnTopView(

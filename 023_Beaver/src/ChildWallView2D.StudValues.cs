@@ -527,11 +527,11 @@ namespace Beaver
 
                         string mTB = null;
 
-                        string str1 = " ◩";
+                        string profileSymbol = " ◩";
                         string jointPrefix = "";
 
                         string textLength = mLen;
-                        string textProfile = str1 + mHei + "/" + mWid;
+                        string textProfile = profileSymbol + mHei + "/" + mWid;
 
                         BeaverDll.View2D.eTextPlacePoint placepoint3 = eTextPlacePoint.BOTTOMCENTER;
 

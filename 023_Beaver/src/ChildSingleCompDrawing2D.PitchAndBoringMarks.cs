@@ -283,9 +283,8 @@ namespace Beaver
       // Outputs are reset first, so the early return above leaves the caller's values unchanged,
       // but a draw always overwrites them.
       dMaschWinkel = 0.0;
-      double d1 = 0.0;
       bool nearVertical = false;
-      dPitchOut = d1;
+      dPitchOut = 0.0;
       Brush brush = theBrush;
       VecXY vecXy = xyP1 - xyP2;
       // Angle of the vector P1-P2 in degrees. A negative X is mirrored first, so the result always

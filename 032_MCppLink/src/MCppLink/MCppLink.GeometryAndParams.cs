@@ -442,9 +442,8 @@ namespace MCppLink
             CNetHidden* ptr = mpHidden;
             if (ptr != null)
             {
-                CNetHidden* ptr2 = ptr;
-                Module1.CNetHidden_dtor(ptr2);
-                Module1.delete(ptr2, 32uL);
+                Module1.CNetHidden_dtor(ptr);
+                Module1.delete(ptr, 32uL);
             }
             mpHidden = null;
             GC.KeepAlive(this);
@@ -480,8 +479,7 @@ namespace MCppLink
             void* pVertex = m_pVertex;
             if (pVertex != null)
             {
-                void* ptr = pVertex;
-                Module1.delete(ptr, 40uL);
+                Module1.delete(pVertex, 40uL);
                 m_pVertex = null;
                 GC.KeepAlive(this);
             }
@@ -492,8 +490,7 @@ namespace MCppLink
             void* pVertex = m_pVertex;
             if (pVertex != null)
             {
-                void* ptr = pVertex;
-                Module1.delete(ptr, 40uL);
+                Module1.delete(pVertex, 40uL);
                 m_pVertex = null;
                 GC.KeepAlive(this);
             }
@@ -907,9 +904,8 @@ namespace MCppLink
             CPoly* pPoly = m_pPoly;
             if (pPoly != null)
             {
-                CPoly* ptr = pPoly;
-                Module1.CPoly_dtor(ptr);
-                Module1.delete(ptr, 8uL);
+                Module1.CPoly_dtor(pPoly);
+                Module1.delete(pPoly, 8uL);
             }
             m_pPoly = null;
             GC.KeepAlive(this);
@@ -920,9 +916,8 @@ namespace MCppLink
             CPoly* pPoly = m_pPoly;
             if (pPoly != null)
             {
-                CPoly* ptr = pPoly;
-                Module1.CPoly_dtor(ptr);
-                Module1.delete(ptr, 8uL);
+                Module1.CPoly_dtor(pPoly);
+                Module1.delete(pPoly, 8uL);
             }
             m_pPoly = null;
             GC.KeepAlive(this);
@@ -1045,9 +1040,8 @@ namespace MCppLink
             CSurfaceSolid* pSolid = m_pSolid;
             if (pSolid != null)
             {
-                CSurfaceSolid* ptr = pSolid;
-                Module1.CSurfaceSolid_dtor(ptr);
-                Module1.delete(ptr, 8uL);
+                Module1.CSurfaceSolid_dtor(pSolid);
+                Module1.delete(pSolid, 8uL);
             }
             m_pSolid = null;
             GC.KeepAlive(this);
@@ -1058,9 +1052,8 @@ namespace MCppLink
             CSurfaceSolid* pSolid = m_pSolid;
             if (pSolid != null)
             {
-                CSurfaceSolid* ptr = pSolid;
-                Module1.CSurfaceSolid_dtor(ptr);
-                Module1.delete(ptr, 8uL);
+                Module1.CSurfaceSolid_dtor(pSolid);
+                Module1.delete(pSolid, 8uL);
             }
             m_pSolid = null;
             GC.KeepAlive(this);

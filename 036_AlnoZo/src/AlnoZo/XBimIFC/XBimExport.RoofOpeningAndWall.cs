@@ -223,7 +223,6 @@ namespace AlnoZo.XBimIFC
                 // value leaves the element with base quantities only.
                 if (resLayerOption != null)
                 {
-                    var valLayerOption = resLayerOption.Split(';');
                     model.Instances.New<Xbim.Ifc4.Kernel.IfcRelDefinesByProperties>(
                             a =>
                             {
@@ -232,7 +231,6 @@ namespace AlnoZo.XBimIFC
                                         ps =>
                                         {
                                             ps.Name = "Layering";
-                                            Xbim.Ifc4.SharedBldgElements.IfcWall wl = element as Xbim.Ifc4.SharedBldgElements.IfcWall;
                                         }
                                 );
 

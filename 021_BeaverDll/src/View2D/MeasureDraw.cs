@@ -123,150 +123,150 @@ namespace BeaverDll.View2D
                     // vertex. The object keeps this value afterwards.
                     if (this.mP4 == null)
                     {
-                        VecXY vecXY = VecXY.Normalize(this.mP2 - this.mP1);
-                        VecXY vecXY2 = VecXY.Normalize(this.mP3 - this.mP1);
-                        double num = 0.015 / this.mPartialRef.mMasure;
-                        this.mP4 = new VecXY(this.mP1.X + (vecXY.X + vecXY2.X) * num, this.mP1.Y + (vecXY.Y + vecXY2.Y) * num);
+                        VecXY arm1Unit = VecXY.Normalize(this.mP2 - this.mP1);
+                        VecXY arm2Unit = VecXY.Normalize(this.mP3 - this.mP1);
+                        double placeScale = 0.015 / this.mPartialRef.mMasure;
+                        this.mP4 = new VecXY(this.mP1.X + (arm1Unit.X + arm2Unit.X) * placeScale, this.mP1.Y + (arm1Unit.Y + arm2Unit.Y) * placeScale);
                     }
-                    VecXY vecXY3 = new VecXY(this.mP2.X - this.mP1.X, this.mP2.Y - this.mP1.Y);
-                    VecXY vecXY4 = new VecXY(this.mP3.X - this.mP1.X, this.mP3.Y - this.mP1.Y);
-                    VecXY vecXY5 = new VecXY(this.mP4.X - this.mP1.X, this.mP4.Y - this.mP1.Y);
-                    double num2 = vecXY3.Length();
-                    double num3 = vecXY4.Length();
-                    double num4 = vecXY5.Length();
+                    VecXY arm1 = new VecXY(this.mP2.X - this.mP1.X, this.mP2.Y - this.mP1.Y);
+                    VecXY arm2 = new VecXY(this.mP3.X - this.mP1.X, this.mP3.Y - this.mP1.Y);
+                    VecXY toPlacePoint = new VecXY(this.mP4.X - this.mP1.X, this.mP4.Y - this.mP1.Y);
+                    double arm1Length = arm1.Length();
+                    double arm2Length = arm2.Length();
+                    double placeLineLength = toPlacePoint.Length();
                     // With a degenerate arm, the collection stays empty and no text is set. Since
                     // mDrawLines is no longer null, it is not rebuilt on later draws.
-                    if (num2 < 1E-05 || num3 < 1E-05)
+                    if (arm1Length < 1E-05 || arm2Length < 1E-05)
                     {
                         return;
                     }
                     VecXY p = new VecXY(this.mP4.X - this.mP1.X, this.mP4.Y - this.mP1.Y);
-                    double num5 = Math.Atan2(vecXY3.Y, vecXY3.X);
+                    double arm1Angle = Math.Atan2(arm1.Y, arm1.X);
                     // Each arm matrix turns the local x axis onto one arm. It translates by mP1
                     // and then by mP4 - mP1, so arms, arc and label start at mP4 and not at the
                     // vertex.
-                    Matrix32 matrix = Matrix32.RotationZ(Math.Cos(-num5), Math.Sin(-num5)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
-                    matrix *= Matrix32.Translation(p.X, p.Y);
-                    double num7 = Math.Atan2(vecXY4.Y, vecXY4.X);
-                    Matrix32 matrix2 = Matrix32.RotationZ(Math.Cos(-num7), Math.Sin(-num7)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
-                    matrix2 *= Matrix32.Translation(p.X, p.Y);
+                    Matrix32 arm1Matrix = Matrix32.RotationZ(Math.Cos(-arm1Angle), Math.Sin(-arm1Angle)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
+                    arm1Matrix *= Matrix32.Translation(p.X, p.Y);
+                    double arm2Angle = Math.Atan2(arm2.Y, arm2.X);
+                    Matrix32 arm2Matrix = Matrix32.RotationZ(Math.Cos(-arm2Angle), Math.Sin(-arm2Angle)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
+                    arm2Matrix *= Matrix32.Translation(p.X, p.Y);
                     // Atan2 returns angles in (-π, π], so the raw difference can reach almost
-                    // 360°. Folding values above 180° keeps the smaller angle, and flag records
+                    // 360°. Folding values above 180° keeps the smaller angle, and armsStraddle records
                     // that the arms straddle ±180°. Example: arms at 170° and -170° give 340°,
                     // which folds to 20°.
-                    double num9 = Math.Abs(num5 - num7) * 180.0 / 3.1415926535897931;
-                    bool flag = false;
-                    if (num9 > 180.0)
+                    double angleDeg = Math.Abs(arm1Angle - arm2Angle) * 180.0 / 3.1415926535897931;
+                    bool armsStraddle = false;
+                    if (angleDeg > 180.0)
                     {
-                        num9 = 360.0 - num9;
-                        flag = true;
+                        angleDeg = 360.0 - angleDeg;
+                        armsStraddle = true;
                     }
-                    bool flag2 = num5 > num7;
-                    double num10 = Math.Atan2(vecXY5.Y, vecXY5.X);
+                    bool arm1AngleLarger = arm1Angle > arm2Angle;
+                    double placeAngle = Math.Atan2(toPlacePoint.Y, toPlacePoint.X);
                     // Unlike the arm matrices, this one is not shifted to mP4. Its local segment
-                    // of length num4 therefore runs from the vertex mP1 to mP4, which gives the
+                    // of length placeLineLength therefore runs from the vertex mP1 to mP4, which gives the
                     // dotted line.
-                    Matrix32 matrix3 = Matrix32.RotationZ(Math.Cos(-num10), Math.Sin(-num10)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
+                    Matrix32 placeLineMatrix = Matrix32.RotationZ(Math.Cos(-placeAngle), Math.Sin(-placeAngle)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
                     // When the arms straddle ±180°, the plain mean of the two angles points away
                     // from the angle, so π is added. For 170° and -170° the mean is 0°, and this
                     // case turns it into 180°.
-                    bool flag3 = (num5 >= 0.0 && flag & flag2) || (num5 < 0.0 && (flag && !flag2));
-                    double num12 = 0.0;
-                    if (flag3)
+                    bool bisectorFlipped = (arm1Angle >= 0.0 && armsStraddle & arm1AngleLarger) || (arm1Angle < 0.0 && (armsStraddle && !arm1AngleLarger));
+                    double bisectorAngle = 0.0;
+                    if (bisectorFlipped)
                     {
-                        num12 = (num5 - num7) / 2.0 + num7 + 3.1415926535897931;
+                        bisectorAngle = (arm1Angle - arm2Angle) / 2.0 + arm2Angle + 3.1415926535897931;
                     }
                     else
                     {
-                        num12 = (num5 - num7) / 2.0 + num7;
+                        bisectorAngle = (arm1Angle - arm2Angle) / 2.0 + arm2Angle;
                     }
-                    double num13 = num12 * 180.0 / 3.1415926535897931;
-                    Matrix32 matrix4 = Matrix32.RotationZ(Math.Cos(-num12), Math.Sin(-num12)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
-                    matrix4 *= Matrix32.Translation(p.X, p.Y);
+                    double bisectorAngleDeg = bisectorAngle * 180.0 / 3.1415926535897931;
+                    Matrix32 bisectorMatrix = Matrix32.RotationZ(Math.Cos(-bisectorAngle), Math.Sin(-bisectorAngle)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
+                    bisectorMatrix *= Matrix32.Translation(p.X, p.Y);
                     VecXY p2 = new VecXY(0.0, 0.0);
                     VecXY p3 = new VecXY(this.LengthAngleArm, 0.0);
                     VecXY p4 = new VecXY(this.LengthAngleArm, 0.0);
-                    VecXY p5 = new VecXY(num4, 0.0);
+                    VecXY p5 = new VecXY(placeLineLength, 0.0);
                     // With filter number 81020 the two arms are left out, and only the arc, the
                     // dotted line and the text are drawn.
                     if (this.mFilterNumber != 81020)
                     {
-                        this.AddLine(matrix.MultPoint(new VecXY(p2.X, p2.Y)), matrix.MultPoint(new VecXY(p3.X, p3.Y)));
-                        this.AddLine(matrix2.MultPoint(new VecXY(p2.X, p2.Y)), matrix2.MultPoint(new VecXY(p4.X, p4.Y)));
+                        this.AddLine(arm1Matrix.MultPoint(new VecXY(p2.X, p2.Y)), arm1Matrix.MultPoint(new VecXY(p3.X, p3.Y)));
+                        this.AddLine(arm2Matrix.MultPoint(new VecXY(p2.X, p2.Y)), arm2Matrix.MultPoint(new VecXY(p4.X, p4.Y)));
                     }
                     if (this.mShowLineToAnglePoint)
                     {
-                        this.AddLine(matrix3.MultPoint(new VecXY(p2.X, p2.Y)), matrix3.MultPoint(new VecXY(p5.X, p5.Y)), eLineTypes.dotted);
+                        this.AddLine(placeLineMatrix.MultPoint(new VecXY(p2.X, p2.Y)), placeLineMatrix.MultPoint(new VecXY(p5.X, p5.Y)), eLineTypes.dotted);
                     }
                     VecXY p6 = new VecXY(this.LengthTextStart, 0.0);
-                    VecXY vecXY6 = matrix4.MultPoint(p2);
-                    VecXY vecXY7 = matrix4.MultPoint(p6);
-                    VecXY vecXY8 = vecXY7;
+                    VecXY bisectorStart = bisectorMatrix.MultPoint(p2);
+                    VecXY textStart = bisectorMatrix.MultPoint(p6);
+                    VecXY textPos = textStart;
                     // Chooses which end the arc sweep counts from. Either way the first arc point
                     // lies on the first arm, and the sweep ends on the second arm.
-                    bool flag4 = (num5 >= 0.0 && !flag && flag2) || (num5 < 0.0 && (flag || flag2));
-                    double num14 = num9;
-                    double num15 = 5.0;
-                    double num16 = 1.0;
-                    bool flag5 = false;
-                    double num17 = 0.0;
-                    VecXY vecXY9 = new VecXY(this.RadiusAngleArc, 0.0);
-                    VecXY vecXY10 = new VecXY(vecXY9);
-                    vecXY10 = matrix.MultPoint(vecXY10);
-                    if (flag4)
+                    bool sweepBackward = (arm1Angle >= 0.0 && !armsStraddle && arm1AngleLarger) || (arm1Angle < 0.0 && (armsStraddle || arm1AngleLarger));
+                    double sweepAngle = angleDeg;
+                    double stepDeg = 5.0;
+                    double stepSign = 1.0;
+                    bool lastStep = false;
+                    double sweptDeg = 0.0;
+                    VecXY radiusPoint = new VecXY(this.RadiusAngleArc, 0.0);
+                    VecXY chordStart = new VecXY(radiusPoint);
+                    chordStart = arm1Matrix.MultPoint(chordStart);
+                    if (sweepBackward)
                     {
-                        num17 = num14;
-                        num16 = -1.0;
+                        sweptDeg = sweepAngle;
+                        stepSign = -1.0;
                     }
                     // Steps the arc in 5° chords, and the last step is clamped to the exact angle.
                     // A 12° angle gives chords ending at 5°, 10° and 12°. The loop runs at least
                     // once, so a 0° angle still adds one zero-length chord.
                     do
                     {
-                        double num18 = 0.0;
-                        num17 += num16 * num15;
-                        if (flag4)
+                        double baseAngle = 0.0;
+                        sweptDeg += stepSign * stepDeg;
+                        if (sweepBackward)
                         {
-                            num18 = num7;
-                            if (num17 < 0.0)
+                            baseAngle = arm2Angle;
+                            if (sweptDeg < 0.0)
                             {
-                                num17 = 0.0;
-                                flag5 = true;
+                                sweptDeg = 0.0;
+                                lastStep = true;
                             }
                         }
                         else
                         {
-                            num18 = num5;
-                            if (num17 > num14)
+                            baseAngle = arm1Angle;
+                            if (sweptDeg > sweepAngle)
                             {
-                                num17 = num14;
-                                flag5 = true;
+                                sweptDeg = sweepAngle;
+                                lastStep = true;
                             }
                         }
-                        double num19 = num17 * 3.1415926535897931 / 180.0 + num18;
-                        VecXY vecXY11 = (Matrix32.RotationZ(Math.Cos(-num19), Math.Sin(-num19)) * Matrix32.Translation(this.mP1.X, this.mP1.Y) * Matrix32.Translation(p.X, p.Y)).MultPoint(new VecXY(vecXY9));
-                        this.AddLine(vecXY10, vecXY11);
-                        vecXY10 = vecXY11;
+                        double chordAngle = sweptDeg * 3.1415926535897931 / 180.0 + baseAngle;
+                        VecXY chordEnd = (Matrix32.RotationZ(Math.Cos(-chordAngle), Math.Sin(-chordAngle)) * Matrix32.Translation(this.mP1.X, this.mP1.Y) * Matrix32.Translation(p.X, p.Y)).MultPoint(new VecXY(radiusPoint));
+                        this.AddLine(chordStart, chordEnd);
+                        chordStart = chordEnd;
                     }
-                    while (!flag5);
+                    while (!lastStep);
                     if (this.mDrawPC)
                     {
-                        this.mText = doubleObj.ConvertAngelToPCString(num9, 1, true);
+                        this.mText = doubleObj.ConvertAngelToPCString(angleDeg, 1, true);
                     }
                     else
                     {
-                        this.mText = doubleObj.ConvertToText(num9, 1) + "°";
+                        this.mText = doubleObj.ConvertToText(angleDeg, 1) + "°";
                     }
-                    this.mTextPos = vecXY8;
+                    this.mTextPos = textPos;
                     // The bisector is treated as near vertical when its absolute direction lies
                     // within 22° of 90°, that is between 68° and 112°.
-                    bool flag6 = Math.Abs(Math.Abs(num13) - 90.0) <= 22.0;
-                    bool flag7 = num9 > 90.0;
+                    bool nearVertical = Math.Abs(Math.Abs(bisectorAngleDeg) - 90.0) <= 22.0;
+                    bool obtuse = angleDeg > 90.0;
                     // The label is anchored on the side facing away from the vertex: left-aligned
                     // when it lies to the right of mP4, right-aligned otherwise.
-                    if (num9 > 90.0 || !flag6)
+                    if (angleDeg > 90.0 || !nearVertical)
                     {
-                        if ((vecXY7 - vecXY6).X >= 0.0)
+                        if ((textStart - bisectorStart).X >= 0.0)
                         {
                             this.mTextPlacePoint = eTextPlacePoint.center_left;
                         }
@@ -277,13 +277,13 @@ namespace BeaverDll.View2D
                     }
                     // Obtuse angles pull the label in to 0.7 of the text distance. Near-vertical
                     // acute angles push it out to 1.2 and center it.
-                    if (flag7)
+                    if (obtuse)
                     {
-                        this.mTextPos = matrix4.MultPoint(new VecXY(this.LengthTextStart * 0.7, 0.0));
+                        this.mTextPos = bisectorMatrix.MultPoint(new VecXY(this.LengthTextStart * 0.7, 0.0));
                     }
-                    else if (flag6)
+                    else if (nearVertical)
                     {
-                        this.mTextPos = matrix4.MultPoint(new VecXY(this.LengthTextStart * 1.2, 0.0));
+                        this.mTextPos = bisectorMatrix.MultPoint(new VecXY(this.LengthTextStart * 1.2, 0.0));
                         this.mTextPlacePoint = eTextPlacePoint.center_center;
                     }
                 }
@@ -306,92 +306,92 @@ namespace BeaverDll.View2D
                     this.mDrawLines = new MeasureLineCollection();
                     if (this.mP4 == null)
                     {
-                        VecXY vecXY = VecXY.Normalize(this.mP2 - this.mP1);
-                        VecXY vecXY2 = VecXY.Normalize(this.mP3 - this.mP1);
-                        double num = 0.015 / this.mPartialRef.mMasure;
-                        this.mP4 = new VecXY(this.mP1.X + (vecXY.X + vecXY2.X) * num, this.mP1.Y + (vecXY.Y + vecXY2.Y) * num);
+                        VecXY arm1Unit = VecXY.Normalize(this.mP2 - this.mP1);
+                        VecXY arm2Unit = VecXY.Normalize(this.mP3 - this.mP1);
+                        double placeScale = 0.015 / this.mPartialRef.mMasure;
+                        this.mP4 = new VecXY(this.mP1.X + (arm1Unit.X + arm2Unit.X) * placeScale, this.mP1.Y + (arm1Unit.Y + arm2Unit.Y) * placeScale);
                     }
-                    VecXY vecXY3 = new VecXY(this.mP2.X - this.mP1.X, this.mP2.Y - this.mP1.Y);
-                    VecXY vecXY4 = new VecXY(this.mP3.X - this.mP1.X, this.mP3.Y - this.mP1.Y);
-                    VecXY vecXY5 = new VecXY(this.mP4.X - this.mP1.X, this.mP4.Y - this.mP1.Y);
-                    double num2 = vecXY3.Length();
-                    double num3 = vecXY4.Length();
-                    double num4 = vecXY5.Length();
-                    if (num2 < 1E-05 || num3 < 1E-05)
+                    VecXY arm1 = new VecXY(this.mP2.X - this.mP1.X, this.mP2.Y - this.mP1.Y);
+                    VecXY arm2 = new VecXY(this.mP3.X - this.mP1.X, this.mP3.Y - this.mP1.Y);
+                    VecXY toPlacePoint = new VecXY(this.mP4.X - this.mP1.X, this.mP4.Y - this.mP1.Y);
+                    double arm1Length = arm1.Length();
+                    double arm2Length = arm2.Length();
+                    double placeLineLength = toPlacePoint.Length();
+                    if (arm1Length < 1E-05 || arm2Length < 1E-05)
                     {
                         return;
                     }
                     VecXY p = new VecXY(this.mP4.X - this.mP1.X, this.mP4.Y - this.mP1.Y);
-                    double num5 = Math.Atan2(vecXY3.Y, vecXY3.X);
-                    Matrix32 matrix = Matrix32.RotationZ(Math.Cos(-num5), Math.Sin(-num5)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
-                    matrix *= Matrix32.Translation(p.X, p.Y);
-                    double num7 = Math.Atan2(vecXY4.Y, vecXY4.X);
-                    Matrix32 matrix2 = Matrix32.RotationZ(Math.Cos(-num7), Math.Sin(-num7)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
-                    matrix2 *= Matrix32.Translation(p.X, p.Y);
-                    double num9 = Math.Abs(num5 - num7) * 180.0 / 3.1415926535897931;
-                    bool flag = false;
-                    if (num9 > 180.0)
+                    double arm1Angle = Math.Atan2(arm1.Y, arm1.X);
+                    Matrix32 arm1Matrix = Matrix32.RotationZ(Math.Cos(-arm1Angle), Math.Sin(-arm1Angle)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
+                    arm1Matrix *= Matrix32.Translation(p.X, p.Y);
+                    double arm2Angle = Math.Atan2(arm2.Y, arm2.X);
+                    Matrix32 arm2Matrix = Matrix32.RotationZ(Math.Cos(-arm2Angle), Math.Sin(-arm2Angle)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
+                    arm2Matrix *= Matrix32.Translation(p.X, p.Y);
+                    double angleDeg = Math.Abs(arm1Angle - arm2Angle) * 180.0 / 3.1415926535897931;
+                    bool armsStraddle = false;
+                    if (angleDeg > 180.0)
                     {
-                        num9 = 360.0 - num9;
-                        flag = true;
+                        angleDeg = 360.0 - angleDeg;
+                        armsStraddle = true;
                     }
-                    bool flag2 = num5 > num7;
-                    double num10 = Math.Atan2(vecXY5.Y, vecXY5.X);
+                    bool arm1AngleLarger = arm1Angle > arm2Angle;
+                    double placeAngle = Math.Atan2(toPlacePoint.Y, toPlacePoint.X);
                     // Resets the cached lines before delegating, because CreateMeasureAngle only
                     // builds when mDrawLines is null.
-                    if (num9 >= 75.0 || num9 <= -75.0)
+                    if (angleDeg >= 75.0 || angleDeg <= -75.0)
                     {
                         this.mDrawLines = null;
                         this.CreateMeasureAngle(dev);
                         return;
                     }
-                    Matrix32 matrix3 = Matrix32.RotationZ(Math.Cos(-num10), Math.Sin(-num10)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
-                    bool flag3 = (num5 >= 0.0 && flag && flag2) || (num5 < 0.0 && (flag && !flag2));
-                    double num12 = 0.0;
-                    if (flag3)
+                    Matrix32 placeLineMatrix = Matrix32.RotationZ(Math.Cos(-placeAngle), Math.Sin(-placeAngle)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
+                    bool bisectorFlipped = (arm1Angle >= 0.0 && armsStraddle && arm1AngleLarger) || (arm1Angle < 0.0 && (armsStraddle && !arm1AngleLarger));
+                    double bisectorAngle = 0.0;
+                    if (bisectorFlipped)
                     {
-                        num12 = (num5 - num7) / 2.0 + num7 + 3.1415926535897931;
+                        bisectorAngle = (arm1Angle - arm2Angle) / 2.0 + arm2Angle + 3.1415926535897931;
                     }
                     else
                     {
-                        num12 = (num5 - num7) / 2.0 + num7;
+                        bisectorAngle = (arm1Angle - arm2Angle) / 2.0 + arm2Angle;
                     }
-                    double num13 = num12 * 180.0 / 3.1415926535897931;
-                    Matrix32 matrix4 = Matrix32.RotationZ(Math.Cos(-num12), Math.Sin(-num12)) * Matrix32.Translation(this.mP1.X, this.mP1.Y) * Matrix32.Translation(p.X, p.Y);
+                    double bisectorAngleDeg = bisectorAngle * 180.0 / 3.1415926535897931;
+                    Matrix32 bisectorMatrix = Matrix32.RotationZ(Math.Cos(-bisectorAngle), Math.Sin(-bisectorAngle)) * Matrix32.Translation(this.mP1.X, this.mP1.Y) * Matrix32.Translation(p.X, p.Y);
                     // The second arm gets length LengthAngleArm / cos(angle), so the closing line
                     // from the first arm's end meets the first arm at a right angle. For 45° and
                     // 0.004 this gives 0.004·√2 ≈ 0.00566. This is why angles of 75° and more are
                     // handed to the arc version: tan grows without bound toward 90°.
-                    double x = Math.Sqrt(Math.Pow(Math.Tan(num9 * 3.1415926535897931 / 180.0) * this.LengthAngleArm, 2.0) + Math.Pow(this.LengthAngleArm, 2.0));
+                    double arm2DrawLength = Math.Sqrt(Math.Pow(Math.Tan(angleDeg * 3.1415926535897931 / 180.0) * this.LengthAngleArm, 2.0) + Math.Pow(this.LengthAngleArm, 2.0));
                     VecXY p2 = new VecXY(0.0, 0.0);
                     VecXY p3 = new VecXY(this.LengthAngleArm, 0.0);
-                    VecXY p4 = new VecXY(x, 0.0);
-                    VecXY p5 = new VecXY(num4, 0.0);
+                    VecXY p4 = new VecXY(arm2DrawLength, 0.0);
+                    VecXY p5 = new VecXY(placeLineLength, 0.0);
                     if (this.mFilterNumber != 81020)
                     {
-                        this.AddLine(matrix.MultPoint(new VecXY(p2.X, p2.Y)), matrix.MultPoint(new VecXY(p3.X, p3.Y)));
-                        this.AddLine(matrix2.MultPoint(new VecXY(p2.X, p2.Y)), matrix2.MultPoint(new VecXY(p4.X, p4.Y)));
-                        this.AddLine(matrix.MultPoint(new VecXY(p3.X, p3.Y)), matrix2.MultPoint(new VecXY(p4.X, p4.Y)));
+                        this.AddLine(arm1Matrix.MultPoint(new VecXY(p2.X, p2.Y)), arm1Matrix.MultPoint(new VecXY(p3.X, p3.Y)));
+                        this.AddLine(arm2Matrix.MultPoint(new VecXY(p2.X, p2.Y)), arm2Matrix.MultPoint(new VecXY(p4.X, p4.Y)));
+                        this.AddLine(arm1Matrix.MultPoint(new VecXY(p3.X, p3.Y)), arm2Matrix.MultPoint(new VecXY(p4.X, p4.Y)));
                     }
                     if (this.mShowLineToAnglePoint)
                     {
-                        this.AddLine(matrix3.MultPoint(new VecXY(p2.X, p2.Y)), matrix3.MultPoint(new VecXY(p5.X, p5.Y)), eLineTypes.dotted);
+                        this.AddLine(placeLineMatrix.MultPoint(new VecXY(p2.X, p2.Y)), placeLineMatrix.MultPoint(new VecXY(p5.X, p5.Y)), eLineTypes.dotted);
                     }
                     // The extra 0.001 moves the label slightly further out than in the arc
                     // version. This version has no 0.7 or 1.2 distance adjustment.
                     VecXY p6 = new VecXY(this.LengthTextStart + 0.001, 0.0);
-                    VecXY vecXY6 = matrix4.MultPoint(p2);
-                    VecXY vecXY7 = matrix4.MultPoint(p6);
-                    VecXY vecXY9 = vecXY7;
+                    VecXY bisectorStart = bisectorMatrix.MultPoint(p2);
+                    VecXY textStart = bisectorMatrix.MultPoint(p6);
+                    VecXY textPos = textStart;
                     // The label is the rise per 10 units of run, with one decimal. For 45° it is
                     // 10.0, and for 30° it is tan(30°)·10 ≈ 5.8.
-                    double x2 = Math.Tan(num9 * 3.1415926535897931 / 180.0) * 10.0;
-                    this.mText = doubleObj.ConvertToText(x2, 1);
-                    this.mTextPos = vecXY9;
-                    bool flag5 = Math.Abs(Math.Abs(num13) - 90.0) <= 22.0;
-                    if (num9 > 90.0 || !flag5)
+                    double risePerTen = Math.Tan(angleDeg * 3.1415926535897931 / 180.0) * 10.0;
+                    this.mText = doubleObj.ConvertToText(risePerTen, 1);
+                    this.mTextPos = textPos;
+                    bool nearVertical = Math.Abs(Math.Abs(bisectorAngleDeg) - 90.0) <= 22.0;
+                    if (angleDeg > 90.0 || !nearVertical)
                     {
-                        if ((vecXY7 - vecXY6).X >= 0.0)
+                        if ((textStart - bisectorStart).X >= 0.0)
                         {
                             this.mTextPlacePoint = eTextPlacePoint.center_left;
                         }
@@ -485,9 +485,9 @@ namespace BeaverDll.View2D
         /// </summary>
         public override bool HasRegionIntersection(double x1, double x2, double y1, double y2)
         {
-            VecXY vecXY = new VecXY(this.mP1);
-            VecXY vecXY2 = new VecXY(this.mP4);
-            return (vecXY.X > x1 && vecXY.X < x2 && vecXY.Y > y1 && vecXY.Y < y2) || (vecXY2.X > x1 && vecXY2.X < x2 && vecXY2.Y > y1 && vecXY2.Y < y2) || VecXY.IsLineIntersection(vecXY, vecXY2, new VecXY(x1, y1), new VecXY(x2, y2)) || VecXY.IsLineIntersection(vecXY, vecXY2, new VecXY(x2, y1), new VecXY(x1, y2));
+            VecXY vertex = new VecXY(this.mP1);
+            VecXY placePoint = new VecXY(this.mP4);
+            return (vertex.X > x1 && vertex.X < x2 && vertex.Y > y1 && vertex.Y < y2) || (placePoint.X > x1 && placePoint.X < x2 && placePoint.Y > y1 && placePoint.Y < y2) || VecXY.IsLineIntersection(vertex, placePoint, new VecXY(x1, y1), new VecXY(x2, y2)) || VecXY.IsLineIntersection(vertex, placePoint, new VecXY(x2, y1), new VecXY(x1, y2));
         }
         public override Obj2DList Clip(VecXY a, VecXY b)
         {
@@ -535,52 +535,52 @@ namespace BeaverDll.View2D
             {
                 try
                 {
-                    double num = 0.0;
-                    double num2 = 0.0;
-                    double num3 = 1E+16;
-                    VecXY vecXY = new VecXY(viewRay.Org.X, viewRay.Org.Y);
+                    double lineLength = 0.0;
+                    double lambda = 0.0;
+                    double bestDis = 1E+16;
+                    VecXY viewPoint = new VecXY(viewRay.Org.X, viewRay.Org.Y);
                     EqRay eqRay = null;
-                    int num4 = 0;
+                    int lineIndex = 0;
                     // Only the first two cached lines are tested. These are the arms, unless
                     // filter 81020 left them out. The lines come from the last build, so Draw must
                     // have run first.
                     foreach (MeasureLine measureLine in this.mDrawLines)
                     {
-                        if (num4 > 1)
+                        if (lineIndex > 1)
                         {
                             break;
                         }
-                        num = measureLine.mP1.GetDistanceTo(measureLine.mP2);
-                        num2 = LineXY.GetLambdaSounder(measureLine, vecXY);
+                        lineLength = measureLine.mP1.GetDistanceTo(measureLine.mP2);
+                        lambda = LineXY.GetLambdaSounder(measureLine, viewPoint);
                         // A hit near either end of the segment (projection near 0 or near its
                         // length) is accepted whenever it is within dMaxDis. Hits elsewhere must
                         // lie within the segment span and must also be closer than the best so
                         // far.
-                        if (Math.Abs(num2) < dMaxDis || Math.Abs(num - num2) < dMaxDis)
+                        if (Math.Abs(lambda) < dMaxDis || Math.Abs(lineLength - lambda) < dMaxDis)
                         {
-                            dDis = Math.Abs(VecXY.GetDistanePointLine(measureLine.mP1, measureLine.mP2, vecXY));
+                            dDis = Math.Abs(VecXY.GetDistanePointLine(measureLine.mP1, measureLine.mP2, viewPoint));
                             if (dDis < dMaxDis)
                             {
-                                num3 = dDis;
+                                bestDis = dDis;
                                 eqRay = new EqRay(true, measureLine.mP1.X, measureLine.mP1.Y, 0.0, measureLine.mP2.X, measureLine.mP2.Y, 0.0, this);
-                                sounderPoint = eqRay.Org + VecXYZ.Normalize(eqRay.Dir) * num2;
+                                sounderPoint = eqRay.Org + VecXYZ.Normalize(eqRay.Dir) * lambda;
                             }
                         }
-                        else if (num2 > -dMaxDis && num2 < num + dMaxDis)
+                        else if (lambda > -dMaxDis && lambda < lineLength + dMaxDis)
                         {
-                            dDis = Math.Abs(VecXY.GetDistanePointLine(measureLine.mP1, measureLine.mP2, vecXY));
-                            if (dDis < dMaxDis && dDis < num3)
+                            dDis = Math.Abs(VecXY.GetDistanePointLine(measureLine.mP1, measureLine.mP2, viewPoint));
+                            if (dDis < dMaxDis && dDis < bestDis)
                             {
-                                num3 = dDis;
+                                bestDis = dDis;
                                 eqRay = new EqRay(true, measureLine.mP1.X, measureLine.mP1.Y, 0.0, measureLine.mP2.X, measureLine.mP2.Y, 0.0, this);
-                                sounderPoint = eqRay.Org + VecXYZ.Normalize(eqRay.Dir) * num2;
+                                sounderPoint = eqRay.Org + VecXYZ.Normalize(eqRay.Dir) * lambda;
                             }
                         }
-                        num4++;
+                        lineIndex++;
                     }
                     if (eqRay != null)
                     {
-                        dDis = num3;
+                        dDis = bestDis;
                         Edge = EqRay.Clone(eqRay);
                         // The pick plane is horizontal (normal +Z) through the foot point on the
                         // hit line.

@@ -201,11 +201,9 @@ namespace BeaverDll.View2D
                     VecXY p6 = new VecXY(this.LengthTextStart, 0.0);
                     VecXY bisectorStart = bisectorMatrix.MultPoint(p2);
                     VecXY textStart = bisectorMatrix.MultPoint(p6);
-                    VecXY textPos = textStart;
                     // Chooses which end the arc sweep counts from. Either way the first arc point
                     // lies on the first arm, and the sweep ends on the second arm.
                     bool sweepBackward = (arm1Angle >= 0.0 && !armsStraddle && arm1AngleLarger) || (arm1Angle < 0.0 && (armsStraddle || arm1AngleLarger));
-                    double sweepAngle = angleDeg;
                     double stepDeg = 5.0;
                     double stepSign = 1.0;
                     bool lastStep = false;
@@ -215,7 +213,7 @@ namespace BeaverDll.View2D
                     chordStart = arm1Matrix.MultPoint(chordStart);
                     if (sweepBackward)
                     {
-                        sweptDeg = sweepAngle;
+                        sweptDeg = angleDeg;
                         stepSign = -1.0;
                     }
                     // Steps the arc in 5° chords, and the last step is clamped to the exact angle.
@@ -237,9 +235,9 @@ namespace BeaverDll.View2D
                         else
                         {
                             baseAngle = arm1Angle;
-                            if (sweptDeg > sweepAngle)
+                            if (sweptDeg > angleDeg)
                             {
-                                sweptDeg = sweepAngle;
+                                sweptDeg = angleDeg;
                                 lastStep = true;
                             }
                         }
@@ -257,7 +255,7 @@ namespace BeaverDll.View2D
                     {
                         this.mText = doubleObj.ConvertToText(angleDeg, 1) + "°";
                     }
-                    this.mTextPos = textPos;
+                    this.mTextPos = textStart;
                     // The bisector is treated as near vertical when its absolute direction lies
                     // within 22° of 90°, that is between 68° and 112°.
                     bool nearVertical = Math.Abs(Math.Abs(bisectorAngleDeg) - 90.0) <= 22.0;
@@ -382,12 +380,11 @@ namespace BeaverDll.View2D
                     VecXY p6 = new VecXY(this.LengthTextStart + 0.001, 0.0);
                     VecXY bisectorStart = bisectorMatrix.MultPoint(p2);
                     VecXY textStart = bisectorMatrix.MultPoint(p6);
-                    VecXY textPos = textStart;
                     // The label is the rise per 10 units of run, with one decimal. For 45° it is
                     // 10.0, and for 30° it is tan(30°)·10 ≈ 5.8.
                     double risePerTen = Math.Tan(angleDeg * 3.1415926535897931 / 180.0) * 10.0;
                     this.mText = doubleObj.ConvertToText(risePerTen, 1);
-                    this.mTextPos = textPos;
+                    this.mTextPos = textStart;
                     bool nearVertical = Math.Abs(Math.Abs(bisectorAngleDeg) - 90.0) <= 22.0;
                     if (angleDeg > 90.0 || !nearVertical)
                     {
@@ -492,7 +489,6 @@ namespace BeaverDll.View2D
         public override Obj2DList Clip(VecXY a, VecXY b)
         {
             Obj2DList obj2DList = new Obj2DList();
-            Obj2DList result;
             try
             {
                 // The dimension is kept whole or dropped, never cut. It survives only if both mP1
@@ -506,8 +502,7 @@ namespace BeaverDll.View2D
             {
                 Globals.AddError(ex);
             }
-            result = obj2DList;
-            return result;
+            return obj2DList;
         }
         public override void Draw(Device2D dev)
         {

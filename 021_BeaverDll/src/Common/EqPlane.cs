@@ -367,7 +367,7 @@ namespace BeaverDll.Common
 			{
 				Matrix43 matrix = new Matrix43();
 				Matrix43 m = new Matrix43();
-				VecXYZ n = new VecXYZ(0.0, Math.Cos(dAlpha / 180.0 * 3.1415926535897931), Math.Sin(dAlpha / 180.0 * 3.1415926535897931));
+				VecXYZ n = new VecXYZ(0.0, Math.Cos(dAlpha / 180.0 * Math.PI), Math.Sin(dAlpha / 180.0 * Math.PI));
 				VecXYZ vecXYZ = EP2 - EP1;
 				double num = Math.Atan2(vecXYZ.Y, vecXYZ.X);
 				matrix = Matrix43.RotationZ(Math.Cos(-num), Math.Sin(-num));

@@ -154,7 +154,7 @@ namespace BeaverDll.View2D
                     // 360°. Folding values above 180° keeps the smaller angle, and armsStraddle records
                     // that the arms straddle ±180°. Example: arms at 170° and -170° give 340°,
                     // which folds to 20°.
-                    double angleDeg = Math.Abs(arm1Angle - arm2Angle) * 180.0 / 3.1415926535897931;
+                    double angleDeg = Math.Abs(arm1Angle - arm2Angle) * 180.0 / Math.PI;
                     bool armsStraddle = false;
                     if (angleDeg > 180.0)
                     {
@@ -174,13 +174,13 @@ namespace BeaverDll.View2D
                     double bisectorAngle = 0.0;
                     if (bisectorFlipped)
                     {
-                        bisectorAngle = (arm1Angle - arm2Angle) / 2.0 + arm2Angle + 3.1415926535897931;
+                        bisectorAngle = (arm1Angle - arm2Angle) / 2.0 + arm2Angle + Math.PI;
                     }
                     else
                     {
                         bisectorAngle = (arm1Angle - arm2Angle) / 2.0 + arm2Angle;
                     }
-                    double bisectorAngleDeg = bisectorAngle * 180.0 / 3.1415926535897931;
+                    double bisectorAngleDeg = bisectorAngle * 180.0 / Math.PI;
                     Matrix32 bisectorMatrix = Matrix32.RotationZ(Math.Cos(-bisectorAngle), Math.Sin(-bisectorAngle)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
                     bisectorMatrix *= Matrix32.Translation(p.X, p.Y);
                     VecXY p2 = new VecXY(0.0, 0.0);
@@ -241,7 +241,7 @@ namespace BeaverDll.View2D
                                 lastStep = true;
                             }
                         }
-                        double chordAngle = sweptDeg * 3.1415926535897931 / 180.0 + baseAngle;
+                        double chordAngle = sweptDeg * Math.PI / 180.0 + baseAngle;
                         VecXY chordEnd = (Matrix32.RotationZ(Math.Cos(-chordAngle), Math.Sin(-chordAngle)) * Matrix32.Translation(this.mP1.X, this.mP1.Y) * Matrix32.Translation(p.X, p.Y)).MultPoint(new VecXY(radiusPoint));
                         this.AddLine(chordStart, chordEnd);
                         chordStart = chordEnd;
@@ -326,7 +326,7 @@ namespace BeaverDll.View2D
                     double arm2Angle = Math.Atan2(arm2.Y, arm2.X);
                     Matrix32 arm2Matrix = Matrix32.RotationZ(Math.Cos(-arm2Angle), Math.Sin(-arm2Angle)) * Matrix32.Translation(this.mP1.X, this.mP1.Y);
                     arm2Matrix *= Matrix32.Translation(p.X, p.Y);
-                    double angleDeg = Math.Abs(arm1Angle - arm2Angle) * 180.0 / 3.1415926535897931;
+                    double angleDeg = Math.Abs(arm1Angle - arm2Angle) * 180.0 / Math.PI;
                     bool armsStraddle = false;
                     if (angleDeg > 180.0)
                     {
@@ -348,19 +348,19 @@ namespace BeaverDll.View2D
                     double bisectorAngle = 0.0;
                     if (bisectorFlipped)
                     {
-                        bisectorAngle = (arm1Angle - arm2Angle) / 2.0 + arm2Angle + 3.1415926535897931;
+                        bisectorAngle = (arm1Angle - arm2Angle) / 2.0 + arm2Angle + Math.PI;
                     }
                     else
                     {
                         bisectorAngle = (arm1Angle - arm2Angle) / 2.0 + arm2Angle;
                     }
-                    double bisectorAngleDeg = bisectorAngle * 180.0 / 3.1415926535897931;
+                    double bisectorAngleDeg = bisectorAngle * 180.0 / Math.PI;
                     Matrix32 bisectorMatrix = Matrix32.RotationZ(Math.Cos(-bisectorAngle), Math.Sin(-bisectorAngle)) * Matrix32.Translation(this.mP1.X, this.mP1.Y) * Matrix32.Translation(p.X, p.Y);
                     // The second arm gets length LengthAngleArm / cos(angle), so the closing line
                     // from the first arm's end meets the first arm at a right angle. For 45° and
                     // 0.004 this gives 0.004·√2 ≈ 0.00566. This is why angles of 75° and more are
                     // handed to the arc version: tan grows without bound toward 90°.
-                    double arm2DrawLength = Math.Sqrt(Math.Pow(Math.Tan(angleDeg * 3.1415926535897931 / 180.0) * this.LengthAngleArm, 2.0) + Math.Pow(this.LengthAngleArm, 2.0));
+                    double arm2DrawLength = Math.Sqrt(Math.Pow(Math.Tan(angleDeg * Math.PI / 180.0) * this.LengthAngleArm, 2.0) + Math.Pow(this.LengthAngleArm, 2.0));
                     VecXY p2 = new VecXY(0.0, 0.0);
                     VecXY p3 = new VecXY(this.LengthAngleArm, 0.0);
                     VecXY p4 = new VecXY(arm2DrawLength, 0.0);
@@ -382,7 +382,7 @@ namespace BeaverDll.View2D
                     VecXY textStart = bisectorMatrix.MultPoint(p6);
                     // The label is the rise per 10 units of run, with one decimal. For 45° it is
                     // 10.0, and for 30° it is tan(30°)·10 ≈ 5.8.
-                    double risePerTen = Math.Tan(angleDeg * 3.1415926535897931 / 180.0) * 10.0;
+                    double risePerTen = Math.Tan(angleDeg * Math.PI / 180.0) * 10.0;
                     this.mText = doubleObj.ConvertToText(risePerTen, 1);
                     this.mTextPos = textStart;
                     bool nearVertical = Math.Abs(Math.Abs(bisectorAngleDeg) - 90.0) <= 22.0;

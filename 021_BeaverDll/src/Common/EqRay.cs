@@ -200,21 +200,21 @@ namespace BeaverDll.Common
 		/// </summary>
 		public static EqRay MoveParallelXY(VecXYZ org, VecXYZ dir, double distance)
 		{
-			double num = Math.Sqrt(dir.X * dir.X + dir.Y * dir.Y);
+			double lengthXY = Math.Sqrt(dir.X * dir.X + dir.Y * dir.Y);
 			EqRay result;
 			// A direction with no XY part (vertical or zero) has no sideways normal, so the result
 			// is null.
-			if (num < 1E-06)
+			if (lengthXY < 1E-06)
 			{
 				result = null;
 			}
 			else
 			{
-				double num2 = dir.Y / num;
-				double num3 = dir.X / num;
-				double num4 = distance * num2;
-				double num5 = distance * -num3;
-				result = new EqRay(org.X + num4, org.Y + num5, org.Z, dir.X, dir.Y, dir.Z);
+				double unitY = dir.Y / lengthXY;
+				double unitX = dir.X / lengthXY;
+				double shiftX = distance * unitY;
+				double shiftY = distance * -unitX;
+				result = new EqRay(org.X + shiftX, org.Y + shiftY, org.Z, dir.X, dir.Y, dir.Z);
 			}
 			return result;
 		}
@@ -227,22 +227,22 @@ namespace BeaverDll.Common
 		public static bool IsLineAboutLine(EqRay l1, EqRay l2, double dTol, ref double dMinDis)
 		{
 			dMinDis = dTol;
-			double num = 0.0;
-			double num2 = 0.0;
-			bool flag = false;
-			bool flag2 = false;
-			VecXYZ vecXYZ = null;
+			double startDis = 0.0;
+			double endDis = 0.0;
+			bool startOnLine = false;
+			bool endOnLine = false;
+			VecXYZ footPoint = null;
 			bool result;
 			// Each call's flag is read only after that call has returned true, because a call
 			// returning false leaves its flag unchanged.
-			if (GetSounderPoint(l1, l2.Org, dTol, ref vecXYZ, ref num, ref flag) && num < dTol && GetSounderPoint(l1, l2.NewP2, dTol, ref vecXYZ, ref num2, ref flag2) && num2 < dTol && flag && flag2)
+			if (GetSounderPoint(l1, l2.Org, dTol, ref footPoint, ref startDis, ref startOnLine) && startDis < dTol && GetSounderPoint(l1, l2.NewP2, dTol, ref footPoint, ref endDis, ref endOnLine) && endDis < dTol && startOnLine && endOnLine)
 			{
-				dMinDis = Math.Min(num, num2);
+				dMinDis = Math.Min(startDis, endDis);
 				result = true;
 			}
-			else if (GetSounderPoint(l2, l1.Org, dTol, ref vecXYZ, ref num, ref flag) && num < dTol && GetSounderPoint(l2, l1.NewP2, dTol, ref vecXYZ, ref num2, ref flag2) && num2 < dTol && flag && flag2)
+			else if (GetSounderPoint(l2, l1.Org, dTol, ref footPoint, ref startDis, ref startOnLine) && startDis < dTol && GetSounderPoint(l2, l1.NewP2, dTol, ref footPoint, ref endDis, ref endOnLine) && endDis < dTol && startOnLine && endOnLine)
 			{
-				dMinDis = Math.Min(num, num2);
+				dMinDis = Math.Min(startDis, endDis);
 				result = true;
 			}
 			else
@@ -293,20 +293,20 @@ namespace BeaverDll.Common
 		public static bool IsLineAboutLineXY(EqRay l1, EqRay l2, double dTol, ref double dMinDis)
 		{
 			dMinDis = dTol;
-			double num = 0.0;
-			double num2 = 0.0;
-			bool flag = false;
-			bool flag2 = false;
-			VecXYZ vecXYZ = null;
+			double startDis = 0.0;
+			double endDis = 0.0;
+			bool startOnLine = false;
+			bool endOnLine = false;
+			VecXYZ footPoint = null;
 			bool result;
-			if (GetSounderPointXY(l1, l2.Org, dTol, ref vecXYZ, ref num, ref flag) && num < dTol && GetSounderPointXY(l1, l2.NewP2, dTol, ref vecXYZ, ref num2, ref flag2) && num2 < dTol)
+			if (GetSounderPointXY(l1, l2.Org, dTol, ref footPoint, ref startDis, ref startOnLine) && startDis < dTol && GetSounderPointXY(l1, l2.NewP2, dTol, ref footPoint, ref endDis, ref endOnLine) && endDis < dTol)
 			{
-				dMinDis = Math.Min(num, num2);
+				dMinDis = Math.Min(startDis, endDis);
 				result = true;
 			}
-			else if (GetSounderPointXY(l2, l1.Org, dTol, ref vecXYZ, ref num, ref flag) && num < dTol && GetSounderPointXY(l2, l1.NewP2, dTol, ref vecXYZ, ref num2, ref flag2) && num2 < dTol)
+			else if (GetSounderPointXY(l2, l1.Org, dTol, ref footPoint, ref startDis, ref startOnLine) && startDis < dTol && GetSounderPointXY(l2, l1.NewP2, dTol, ref footPoint, ref endDis, ref endOnLine) && endDis < dTol)
 			{
-				dMinDis = Math.Min(num, num2);
+				dMinDis = Math.Min(startDis, endDis);
 				result = true;
 			}
 			else
@@ -345,34 +345,34 @@ namespace BeaverDll.Common
 
 		/// <summary>
 		/// Returns the crossing only when it lies strictly inside ray1's segment, more than 1e-4
-		/// from either end, and the lines pass within dMaxDis of each other. num is sin² of the
+		/// from either end, and the lines pass within dMaxDis of each other. sinSquared is sin² of the
 		/// angle between the unit directions, so 1e-8 rejects lines within about 1e-4 rad of
 		/// parallel.
 		/// </summary>
 		public static VecXYZ InterSectionTwoLines(EqRay ray1, EqRay ray2, double dMaxDis)
 		{
-			VecXYZ vecXYZ = VecXYZ.Normalize(ray1.Dir);
-			VecXYZ vecXYZ2 = VecXYZ.Normalize(ray2.Dir);
-			VecXYZ vecXYZ3 = VecXYZ.Cross(vecXYZ, vecXYZ2);
-			double num = VecXYZ.Dot(vecXYZ3, vecXYZ3);
+			VecXYZ dir1 = VecXYZ.Normalize(ray1.Dir);
+			VecXYZ dir2 = VecXYZ.Normalize(ray2.Dir);
+			VecXYZ normal = VecXYZ.Cross(dir1, dir2);
+			double sinSquared = VecXYZ.Dot(normal, normal);
 			VecXYZ result;
-			if (num < 1E-08)
+			if (sinSquared < 1E-08)
 			{
 				result = null;
 			}
 			else
 			{
-				VecXYZ vecXYZ4 = ray2.Org - ray1.Org;
-				VecXYZ p = VecXYZ.Cross(vecXYZ4, vecXYZ);
+				VecXYZ orgOffset = ray2.Org - ray1.Org;
+				VecXYZ p = VecXYZ.Cross(orgOffset, dir1);
 				// |(d × u1)·u2| / sin(angle) is the gap between the two infinite lines.
-				if (Math.Abs(VecXYZ.Dot(p, vecXYZ2) / Math.Sqrt(num)) > dMaxDis)
+				if (Math.Abs(VecXYZ.Dot(p, dir2) / Math.Sqrt(sinSquared)) > dMaxDis)
 				{
 					result = null;
 				}
 				else
 				{
-					double num2 = VecXYZ.Dot(p, vecXYZ3) / num;
-					if (num2 < 0.0001 || num2 > ray2.Dir.Length() - 0.0001)
+					double lambda2 = VecXYZ.Dot(p, normal) / sinSquared;
+					if (lambda2 < 0.0001 || lambda2 > ray2.Dir.Length() - 0.0001)
 					{
 						result = null;
 					}
@@ -380,14 +380,14 @@ namespace BeaverDll.Common
 					{
 						// Signed distance from ray1.Org along unit u1 to ray1's closest point on
 						// the other line.
-						double num3 = VecXYZ.SpatProduct(vecXYZ4, vecXYZ2, vecXYZ3) / num;
-						if (num3 < 0.0001 || num3 > ray1.Dir.Length() - 0.0001)
+						double lambda1 = VecXYZ.SpatProduct(orgOffset, dir2, normal) / sinSquared;
+						if (lambda1 < 0.0001 || lambda1 > ray1.Dir.Length() - 0.0001)
 						{
 							result = null;
 						}
 						else
 						{
-							result = ray1.Org + vecXYZ * num3;
+							result = ray1.Org + dir1 * lambda1;
 						}
 					}
 				}
@@ -401,20 +401,20 @@ namespace BeaverDll.Common
 		/// </summary>
 		public static VecXYZ InterSectionTwoRays(EqRay ray1, EqRay ray2)
 		{
-			VecXYZ vecXYZ = VecXYZ.Normalize(ray1.Dir);
-			VecXYZ vecXYZ2 = VecXYZ.Normalize(ray2.Dir);
-			VecXYZ vecXYZ3 = VecXYZ.Cross(vecXYZ, vecXYZ2);
-			double num = VecXYZ.Dot(vecXYZ3, vecXYZ3);
+			VecXYZ dir1 = VecXYZ.Normalize(ray1.Dir);
+			VecXYZ dir2 = VecXYZ.Normalize(ray2.Dir);
+			VecXYZ normal = VecXYZ.Cross(dir1, dir2);
+			double sinSquared = VecXYZ.Dot(normal, normal);
 			VecXYZ result;
-			if (num < 1E-08)
+			if (sinSquared < 1E-08)
 			{
 				result = null;
 			}
 			else
 			{
-				VecXYZ vecXYZ4 = ray2.Org - ray1.Org;
-				double num2 = VecXYZ.SpatProduct(vecXYZ4, vecXYZ2, vecXYZ3) / num;
-				result = ray1.Org + vecXYZ * num2;
+				VecXYZ orgOffset = ray2.Org - ray1.Org;
+				double lambda1 = VecXYZ.SpatProduct(orgOffset, dir2, normal) / sinSquared;
+				result = ray1.Org + dir1 * lambda1;
 			}
 			return result;
 		}
@@ -429,39 +429,39 @@ namespace BeaverDll.Common
 			VecXYZ result;
 			try
 			{
-				VecXYZ vecXYZ = EqRay.InterSectionTwoRays(R1, R2);
-				if (vecXYZ == null)
+				VecXYZ pointOnR1 = EqRay.InterSectionTwoRays(R1, R2);
+				if (pointOnR1 == null)
 				{
 					result = null;
 				}
 				else if (tol1 == 0.0 && tol2 == 0.0)
 				{
-					result = vecXYZ;
+					result = pointOnR1;
 				}
 				else
 				{
-					VecXYZ vecXYZ2 = EqRay.InterSectionTwoRays(R2, R1);
-					if (tol1 != 0.0 && (vecXYZ2 - vecXYZ).Length() > tol1)
+					VecXYZ pointOnR2 = EqRay.InterSectionTwoRays(R2, R1);
+					if (tol1 != 0.0 && (pointOnR2 - pointOnR1).Length() > tol1)
 					{
 						result = null;
 					}
 					else if (tol2 == 0.0)
 					{
-						result = vecXYZ;
+						result = pointOnR1;
 					}
 					else
 					{
 						double length = R1.Dir.Length();
 						// Signed offset from NewP2 along Dir. Example: length 10, tol2 0.5 accepts
-						// -10.5 < num < 0.5, i.e. Org to NewP2 widened by 0.5.
-						double num = VecXYZ.Dot(R1.Dir, vecXYZ - R1.NewP2) / length;
-						if (num < tol2 && num > -length - tol2)
+						// -10.5 < offsetFromEnd < 0.5, i.e. Org to NewP2 widened by 0.5.
+						double offsetFromEnd = VecXYZ.Dot(R1.Dir, pointOnR1 - R1.NewP2) / length;
+						if (offsetFromEnd < tol2 && offsetFromEnd > -length - tol2)
 						{
 							length = R2.Dir.Length();
-							num = VecXYZ.Dot(R2.Dir, vecXYZ2 - R2.NewP2) / length;
-							if (num < tol2 && num > -length - tol2)
+							offsetFromEnd = VecXYZ.Dot(R2.Dir, pointOnR2 - R2.NewP2) / length;
+							if (offsetFromEnd < tol2 && offsetFromEnd > -length - tol2)
 							{
-								result = vecXYZ;
+								result = pointOnR1;
 							}
 							else
 							{
@@ -489,40 +489,40 @@ namespace BeaverDll.Common
 		/// </summary>
 		public static VecXYZ InterSectionTwoLinesAndEndPoints(EqRay ray1, EqRay ray2, double dMaxDis, ref double dLambda1, ref double dLambda2)
 		{
-			VecXYZ vecXYZ = VecXYZ.Normalize(ray1.Dir);
-			VecXYZ vecXYZ2 = VecXYZ.Normalize(ray2.Dir);
-			VecXYZ vecXYZ3 = VecXYZ.Cross(vecXYZ, vecXYZ2);
-			double num = VecXYZ.Dot(vecXYZ3, vecXYZ3);
+			VecXYZ dir1 = VecXYZ.Normalize(ray1.Dir);
+			VecXYZ dir2 = VecXYZ.Normalize(ray2.Dir);
+			VecXYZ normal = VecXYZ.Cross(dir1, dir2);
+			double sinSquared = VecXYZ.Dot(normal, normal);
 			VecXYZ result;
-			if (num < 1E-08)
+			if (sinSquared < 1E-08)
 			{
 				result = null;
 			}
 			else
 			{
-				VecXYZ vecXYZ4 = ray2.Org - ray1.Org;
-				VecXYZ p = VecXYZ.Cross(vecXYZ4, vecXYZ);
-				if (Math.Abs(VecXYZ.Dot(p, vecXYZ2) / Math.Sqrt(num)) > dMaxDis)
+				VecXYZ orgOffset = ray2.Org - ray1.Org;
+				VecXYZ p = VecXYZ.Cross(orgOffset, dir1);
+				if (Math.Abs(VecXYZ.Dot(p, dir2) / Math.Sqrt(sinSquared)) > dMaxDis)
 				{
 					result = null;
 				}
 				else
 				{
-					dLambda2 = VecXYZ.Dot(p, vecXYZ3) / num;
+					dLambda2 = VecXYZ.Dot(p, normal) / sinSquared;
 					if (dLambda2 < -dMaxDis || dLambda2 > ray2.Dir.Length() + dMaxDis)
 					{
 						result = null;
 					}
 					else
 					{
-						dLambda1 = VecXYZ.SpatProduct(vecXYZ4, vecXYZ2, vecXYZ3) / num;
+						dLambda1 = VecXYZ.SpatProduct(orgOffset, dir2, normal) / sinSquared;
 						if (dLambda1 < -dMaxDis || dLambda1 > ray1.Dir.Length() + dMaxDis)
 						{
 							result = null;
 						}
 						else
 						{
-							result = ray1.Org + vecXYZ * dLambda1;
+							result = ray1.Org + dir1 * dLambda1;
 						}
 					}
 				}
@@ -536,39 +536,39 @@ namespace BeaverDll.Common
 		/// </summary>
 		public static VecXYZ InterSectionTwoLinesAndEndPointswens(EqRay ray1, EqRay ray2, double dMaxDis, ref double dLambda1, ref double dLambda2)
 		{
-			VecXYZ vecXYZ = VecXYZ.Normalize(ray1.Dir);
-			VecXYZ vecXYZ2 = VecXYZ.Normalize(ray2.Dir);
-			VecXYZ vecXYZ3 = VecXYZ.Cross(vecXYZ, vecXYZ2);
-			double num = VecXYZ.Dot(vecXYZ3, vecXYZ3);
+			VecXYZ dir1 = VecXYZ.Normalize(ray1.Dir);
+			VecXYZ dir2 = VecXYZ.Normalize(ray2.Dir);
+			VecXYZ normal = VecXYZ.Cross(dir1, dir2);
+			double sinSquared = VecXYZ.Dot(normal, normal);
 			VecXYZ result;
-			if (num < 1E-08)
+			if (sinSquared < 1E-08)
 			{
 				result = null;
 			}
 			else
 			{
-				VecXYZ vecXYZ4 = ray2.Org - ray1.Org;
-				if (Math.Abs(VecXYZ.SpatProduct(vecXYZ4, vecXYZ, vecXYZ2) / Math.Sqrt(num)) > dMaxDis)
+				VecXYZ orgOffset = ray2.Org - ray1.Org;
+				if (Math.Abs(VecXYZ.SpatProduct(orgOffset, dir1, dir2) / Math.Sqrt(sinSquared)) > dMaxDis)
 				{
 					result = null;
 				}
 				else
 				{
-					dLambda2 = VecXYZ.SpatProduct(vecXYZ4, vecXYZ, vecXYZ3) / num;
+					dLambda2 = VecXYZ.SpatProduct(orgOffset, dir1, normal) / sinSquared;
 					if (dLambda2 < -dMaxDis || dLambda2 > ray2.Dir.Length() + dMaxDis)
 					{
 						result = null;
 					}
 					else
 					{
-						dLambda1 = VecXYZ.SpatProduct(vecXYZ4, vecXYZ2, vecXYZ3) / num;
+						dLambda1 = VecXYZ.SpatProduct(orgOffset, dir2, normal) / sinSquared;
 						if (dLambda1 < -dMaxDis || dLambda1 > ray1.Dir.Length() + dMaxDis)
 						{
 							result = null;
 						}
 						else
 						{
-							result = ray1.Org + vecXYZ * dLambda1;
+							result = ray1.Org + dir1 * dLambda1;
 						}
 					}
 				}
@@ -583,8 +583,8 @@ namespace BeaverDll.Common
 
 		public VecXYZ InterSection(EqPlane Plane)
 		{
-			VecXYZ vecXYZ = this.Org + this.Dir;
-			return VecXYZ.IntersectionLinePlane(this.Org, vecXYZ, Plane.P, Plane.N);
+			VecXYZ endPoint = this.Org + this.Dir;
+			return VecXYZ.IntersectionLinePlane(this.Org, endPoint, Plane.P, Plane.N);
 		}
 
 		public bool IsPointOn(VecXYZ Point, double dTol = 0.01)
@@ -598,24 +598,24 @@ namespace BeaverDll.Common
 		/// </summary>
 		public static VecXYZ PlumbLinePoint(EqRay Ray1, EqRay Ray2)
 		{
-			VecXYZ vecXYZ = VecXYZ.Cross(Ray1.Dir, Ray2.Dir);
+			VecXYZ normal = VecXYZ.Cross(Ray1.Dir, Ray2.Dir);
 			VecXYZ result;
-			if (vecXYZ.Length() < 1E-06)
+			if (normal.Length() < 1E-06)
 			{
 				result = null;
 			}
 			else
 			{
-				vecXYZ.Normalize();
-				VecXYZ vecXYZ2 = VecXYZ.Cross(Ray2.Dir, vecXYZ);
-				if (vecXYZ2.Length() < 1E-06)
+				normal.Normalize();
+				VecXYZ planeNormal = VecXYZ.Cross(Ray2.Dir, normal);
+				if (planeNormal.Length() < 1E-06)
 				{
 					result = null;
 				}
 				else
 				{
-					vecXYZ2.Normalize();
-					result = VecXYZ.IntersectionLinePlane(Ray1.Org, VecXYZ.Add(Ray1.Org, Ray1.Dir), Ray2.Org, vecXYZ2);
+					planeNormal.Normalize();
+					result = VecXYZ.IntersectionLinePlane(Ray1.Org, VecXYZ.Add(Ray1.Org, Ray1.Dir), Ray2.Org, planeNormal);
 				}
 			}
 			return result;
@@ -628,22 +628,22 @@ namespace BeaverDll.Common
 		/// </summary>
 		public static bool GetPlumbLine(EqRay Ray1, EqRay Ray2, ref VecXYZ OP, ref VecXYZ OQ)
 		{
-			VecXYZ vecXYZ = VecXYZ.Normalize(Ray1.Dir);
-			VecXYZ vecXYZ2 = VecXYZ.Normalize(Ray2.Dir);
-			VecXYZ vecXYZ3 = Ray2.Org - Ray1.Org;
-			VecXYZ vecXYZ4 = VecXYZ.Cross(vecXYZ, vecXYZ2);
-			double num = VecXYZ.Dot(vecXYZ4, vecXYZ4);
+			VecXYZ dir1 = VecXYZ.Normalize(Ray1.Dir);
+			VecXYZ dir2 = VecXYZ.Normalize(Ray2.Dir);
+			VecXYZ orgOffset = Ray2.Org - Ray1.Org;
+			VecXYZ normal = VecXYZ.Cross(dir1, dir2);
+			double sinSquared = VecXYZ.Dot(normal, normal);
 			bool result;
-			if (num < 1E-06)
+			if (sinSquared < 1E-06)
 			{
 				result = false;
 			}
 			else
 			{
-				double factor = VecXYZ.SpatProduct(vecXYZ3, vecXYZ2, vecXYZ4) / num;
-				double factor2 = VecXYZ.SpatProduct(vecXYZ3, vecXYZ, vecXYZ4) / num;
-				OP = Ray1.Org + vecXYZ * factor;
-				OQ = Ray2.Org + vecXYZ2 * factor2;
+				double factor = VecXYZ.SpatProduct(orgOffset, dir2, normal) / sinSquared;
+				double factor2 = VecXYZ.SpatProduct(orgOffset, dir1, normal) / sinSquared;
+				OP = Ray1.Org + dir1 * factor;
+				OQ = Ray2.Org + dir2 * factor2;
 				result = true;
 			}
 			return result;
@@ -651,41 +651,41 @@ namespace BeaverDll.Common
 
 		public static double GetPlumblineDistance(EqRay ray1, EqRay ray2)
 		{
-			VecXYZ vecXYZ = VecXYZ.Normalize(ray1.Dir);
-			VecXYZ vecXYZ2 = VecXYZ.Normalize(ray2.Dir);
-			VecXYZ vecXYZ3 = ray2.Org - ray1.Org;
-			VecXYZ vecXYZ4 = VecXYZ.Cross(vecXYZ, vecXYZ2);
-			double num = VecXYZ.Dot(vecXYZ4, vecXYZ4);
+			VecXYZ dir1 = VecXYZ.Normalize(ray1.Dir);
+			VecXYZ dir2 = VecXYZ.Normalize(ray2.Dir);
+			VecXYZ orgOffset = ray2.Org - ray1.Org;
+			VecXYZ normal = VecXYZ.Cross(dir1, dir2);
+			double sinSquared = VecXYZ.Dot(normal, normal);
 			double result;
 			// For near-parallel lines this returns the distance between the two origins, not the
 			// gap between the lines.
-			if (num < 1E-06)
+			if (sinSquared < 1E-06)
 			{
 				result = ray1.Org.GetDistanceTo(ray2.Org);
 			}
 			else
 			{
-				result = Math.Abs(VecXYZ.SpatProduct(vecXYZ3, vecXYZ, vecXYZ2) / Math.Sqrt(num));
+				result = Math.Abs(VecXYZ.SpatProduct(orgOffset, dir1, dir2) / Math.Sqrt(sinSquared));
 			}
 			return result;
 		}
 
 		public static bool GetPlumbLinePoint(EqRay Ray1, EqRay Ray2, ref VecXYZ OP)
 		{
-			VecXYZ vecXYZ = VecXYZ.Normalize(Ray1.Dir);
-			VecXYZ vecXYZ2 = VecXYZ.Normalize(Ray2.Dir);
-			VecXYZ vecXYZ3 = Ray2.Org - Ray1.Org;
-			VecXYZ vecXYZ4 = VecXYZ.Cross(vecXYZ, vecXYZ2);
-			double num = VecXYZ.Dot(vecXYZ4, vecXYZ4);
+			VecXYZ dir1 = VecXYZ.Normalize(Ray1.Dir);
+			VecXYZ dir2 = VecXYZ.Normalize(Ray2.Dir);
+			VecXYZ orgOffset = Ray2.Org - Ray1.Org;
+			VecXYZ normal = VecXYZ.Cross(dir1, dir2);
+			double sinSquared = VecXYZ.Dot(normal, normal);
 			bool result;
-			if (num < 1E-06)
+			if (sinSquared < 1E-06)
 			{
 				result = false;
 			}
 			else
 			{
-				double factor = VecXYZ.SpatProduct(vecXYZ3, vecXYZ2, vecXYZ4) / num;
-				OP = Ray1.Org + vecXYZ * factor;
+				double factor = VecXYZ.SpatProduct(orgOffset, dir2, normal) / sinSquared;
+				OP = Ray1.Org + dir1 * factor;
 				result = true;
 			}
 			return result;
@@ -706,10 +706,10 @@ namespace BeaverDll.Common
 			}
 			else
 			{
-				VecXYZ vecXYZ = Ray1.Dir / length;
-				double num = VecXYZ.Dot(vecXYZ, P - Ray1.Org);
-				pointOnLine = (num > -dTol && num < length + dTol);
-				OP = Ray1.Org + vecXYZ * num;
+				VecXYZ unitDir = Ray1.Dir / length;
+				double lambda = VecXYZ.Dot(unitDir, P - Ray1.Org);
+				pointOnLine = (lambda > -dTol && lambda < length + dTol);
+				OP = Ray1.Org + unitDir * lambda;
 				dis = OP.GetDistanceTo(P);
 				result = true;
 			}
@@ -726,13 +726,13 @@ namespace BeaverDll.Common
 			}
 			else
 			{
-				VecXY vecXY = new VecXY(Ray1.Dir.X / lengthXY, Ray1.Dir.Y / lengthXY);
+				VecXY unitDir = new VecXY(Ray1.Dir.X / lengthXY, Ray1.Dir.Y / lengthXY);
 				VecXY a = new VecXY(P.X - Ray1.Org.X, P.Y - Ray1.Org.Y);
-				double num = VecXY.Dot(vecXY, a);
-				pointOnLine = (num > -dTol && num < lengthXY + dTol);
-				VecXY vecXY2 = new VecXY(Ray1.Org) + vecXY * num;
-				dis = vecXY2.GetDistanceTo(P);
-				OP = new VecXYZ(vecXY2);
+				double lambda = VecXY.Dot(unitDir, a);
+				pointOnLine = (lambda > -dTol && lambda < lengthXY + dTol);
+				VecXY footPoint = new VecXY(Ray1.Org) + unitDir * lambda;
+				dis = footPoint.GetDistanceTo(P);
+				OP = new VecXYZ(footPoint);
 				result = true;
 			}
 			return result;
@@ -744,15 +744,15 @@ namespace BeaverDll.Common
 		/// </summary>
 		public static double GetLambdaSounder(EqRay ray, VecXYZ P)
 		{
-			VecXYZ vecXYZ = VecXYZ.Normalize(ray.Dir);
+			VecXYZ unitDir = VecXYZ.Normalize(ray.Dir);
 			double result;
-			if (VecXYZ.Dot(vecXYZ, vecXYZ) < 1E-06)
+			if (VecXYZ.Dot(unitDir, unitDir) < 1E-06)
 			{
 				result = 1E+16;
 			}
 			else
 			{
-				result = VecXYZ.Dot(vecXYZ, P - ray.Org);
+				result = VecXYZ.Dot(unitDir, P - ray.Org);
 			}
 			return result;
 		}
@@ -763,38 +763,38 @@ namespace BeaverDll.Common
 		/// </summary>
 		public static EqRay PlumbLine(EqRay Ray1, EqRay Ray2)
 		{
-			VecXYZ vecXYZ = VecXYZ.Cross(Ray1.Dir, Ray2.Dir);
+			VecXYZ normal = VecXYZ.Cross(Ray1.Dir, Ray2.Dir);
 			EqRay result;
-			if (vecXYZ.Length() < 1E-06)
+			if (normal.Length() < 1E-06)
 			{
 				result = null;
 			}
 			else
 			{
-				vecXYZ.Normalize();
-				VecXYZ vecXYZ2 = VecXYZ.Cross(Ray2.Dir, vecXYZ);
-				if (vecXYZ2.Length() < 1E-06)
+				normal.Normalize();
+				VecXYZ planeNormal = VecXYZ.Cross(Ray2.Dir, normal);
+				if (planeNormal.Length() < 1E-06)
 				{
 					result = null;
 				}
 				else
 				{
-					vecXYZ2.Normalize();
-					VecXYZ vecXYZ3 = VecXYZ.IntersectionLinePlane(Ray1.Org, VecXYZ.Add(Ray1.Org, Ray1.Dir), Ray2.Org, vecXYZ2);
-					if (vecXYZ3 == null)
+					planeNormal.Normalize();
+					VecXYZ footOnRay1 = VecXYZ.IntersectionLinePlane(Ray1.Org, VecXYZ.Add(Ray1.Org, Ray1.Dir), Ray2.Org, planeNormal);
+					if (footOnRay1 == null)
 					{
 						result = null;
 					}
 					else
 					{
-						VecXYZ vecXYZ4 = VecXYZ.SounderPoint(vecXYZ3, Ray2.Org, Ray2.Dir);
-						if (vecXYZ4 == null)
+						VecXYZ footOnRay2 = VecXYZ.SounderPoint(footOnRay1, Ray2.Org, Ray2.Dir);
+						if (footOnRay2 == null)
 						{
 							result = null;
 						}
 						else
 						{
-							result = new EqRay(vecXYZ3, vecXYZ4);
+							result = new EqRay(footOnRay1, footOnRay2);
 						}
 					}
 				}
@@ -869,19 +869,19 @@ namespace BeaverDll.Common
 			VecXYZ righto = P - P1;
 			VecXYZ lefto = P2 - P1;
 			VecXYZ a = righto * lefto;
-			double num = Math.Sqrt(lefto.X * lefto.X + lefto.Y * lefto.Y + lefto.Z * lefto.Z);
-			double num2 = Math.Sqrt(a.X * a.X + a.Y * a.Y + a.Z * a.Z);
+			double length = Math.Sqrt(lefto.X * lefto.X + lefto.Y * lefto.Y + lefto.Z * lefto.Z);
+			double crossLength = Math.Sqrt(a.X * a.X + a.Y * a.Y + a.Z * a.Z);
 			bool result;
-			// num2 / num is used as P's distance from the line through P1 and P2.
-			if (num2 / num > dTol)
+			// crossLength / length is used as P's distance from the line through P1 and P2.
+			if (crossLength / length > dTol)
 			{
 				result = false;
 			}
 			else
 			{
 				// The projection length along P1→P2 must fall within [-dTol, length + dTol].
-				double num3 = VecXYZ.Dot(righto, lefto) / num;
-				if (num3 < -dTol || num3 > num + dTol)
+				double projection = VecXYZ.Dot(righto, lefto) / length;
+				if (projection < -dTol || projection > length + dTol)
 				{
 					result = false;
 				}
@@ -900,10 +900,10 @@ namespace BeaverDll.Common
 		public double GetDistanceToOrg(VecXYZ sounderPoint)
 		{
 			double distanceTo = this.Org.GetDistanceTo(sounderPoint);
-			VecXYZ vecXYZ = VecXYZ.Normalize(this.Dir);
-			VecXYZ vecXYZ2 = VecXYZ.Normalize(sounderPoint - this.Org);
+			VecXYZ unitDir = VecXYZ.Normalize(this.Dir);
+			VecXYZ unitToPoint = VecXYZ.Normalize(sounderPoint - this.Org);
 			double result;
-			if (vecXYZ.GetDistanceTo(vecXYZ2) > 0.01)
+			if (unitDir.GetDistanceTo(unitToPoint) > 0.01)
 			{
 				result = -distanceTo;
 			}

@@ -18,41 +18,41 @@ namespace BeaverDll.View2D
       VecXY centerPt = ClippRect.centerPt;
       // Edges run clockwise: top, right, bottom, left; each corner closes one edge and opens the
       // next.
-      for (int index1 = 0; index1 < 4; ++index1)
+      for (int edge = 0; edge < 4; ++edge)
       {
-        double num1 = 0.0;
-        double num2 = 0.0;
-        double num3 = 0.0;
-        double num4 = 0.0;
-        switch (index1)
+        double x1 = 0.0;
+        double y1 = 0.0;
+        double x2 = 0.0;
+        double y2 = 0.0;
+        switch (edge)
         {
           case 0:
-            num1 = ClippRect.Left;
-            num3 = ClippRect.Right;
-            num2 = ClippRect.Top;
-            num4 = num2;
+            x1 = ClippRect.Left;
+            x2 = ClippRect.Right;
+            y1 = ClippRect.Top;
+            y2 = y1;
             break;
           case 1:
-            num1 = ClippRect.Right;
-            num3 = num1;
-            num2 = ClippRect.Top;
-            num4 = ClippRect.Bottom;
+            x1 = ClippRect.Right;
+            x2 = x1;
+            y1 = ClippRect.Top;
+            y2 = ClippRect.Bottom;
             break;
           case 2:
-            num1 = ClippRect.Right;
-            num3 = ClippRect.Left;
-            num2 = ClippRect.Bottom;
-            num4 = num2;
+            x1 = ClippRect.Right;
+            x2 = ClippRect.Left;
+            y1 = ClippRect.Bottom;
+            y2 = y1;
             break;
           case 3:
-            num1 = ClippRect.Left;
-            num3 = num1;
-            num2 = ClippRect.Bottom;
-            num4 = ClippRect.Top;
+            x1 = ClippRect.Left;
+            x2 = x1;
+            y1 = ClippRect.Bottom;
+            y2 = ClippRect.Top;
             break;
         }
-        VecXY border1 = new VecXY(num1, num2);
-        VecXY border2 = new VecXY(num3, num4);
+        VecXY border1 = new VecXY(x1, y1);
+        VecXY border2 = new VecXY(x2, y2);
         VecXY crossPoint;
         // The crossing must lie on both the edge and the segment, not just on their infinite
         // lines.

@@ -52,7 +52,7 @@ namespace BeaverDll.View2D
                 if (obj2D.treeID == TreeID)
                     return obj2D;
             }
-            return (Obj2D)null;
+            return null;
         }
 
         public bool ContainsOnly(eObj2DTypes Obj2DTyp)
@@ -376,7 +376,7 @@ namespace BeaverDll.View2D
                     }
                 }
             }
-            return (LayerObjects)null;
+            return null;
         }
 
         public void Move(Obj2DList objs, LayerObjects layer)
@@ -397,7 +397,7 @@ namespace BeaverDll.View2D
         /// </summary>
         public void MovePosition(Obj2DList objs, bool toFront)
         {
-            LayerObjects layerObjects = (LayerObjects)null;
+            LayerObjects layerObjects = null;
             // If the first item's mTreeID is negative, all items are moved within its layer.
             // Otherwise each is looked up by mTreeID in layer 0.
             if (objs[0].mTreeID < 0)
@@ -438,7 +438,7 @@ namespace BeaverDll.View2D
                     if (layerObjects.Visible && !layerObjects.Locked && layerObjects.Contains(obj))
                         return layerObjects;
                 }
-                return (LayerObjects)null;
+                return null;
             }
         }
 
@@ -451,7 +451,7 @@ namespace BeaverDll.View2D
                     if (layerObjects.Name == name)
                         return layerObjects;
                 }
-                return (LayerObjects)null;
+                return null;
             }
         }
 
@@ -512,7 +512,7 @@ namespace BeaverDll.View2D
                 if (layerObjects.TypeNum == 0 && layerObjects.Name == name)
                     return layerObjects;
             }
-            return (LayerObjects)null;
+            return null;
         }
 
         public LayerObjects GetInternLayer(int iTypeNum)
@@ -522,7 +522,7 @@ namespace BeaverDll.View2D
                 if (layerObjects.TypeNum == iTypeNum)
                     return layerObjects;
             }
-            return (LayerObjects)null;
+            return null;
         }
 
         public void RemoveInternLayer(int iTypeNum)

@@ -13,8 +13,8 @@ namespace BeaverDll.View2D
     public static VecXY GetRectCenterLineClipp(RectangleXY ClippRect, VecXY LinePt)
     {
       if (ClippRect.Inside(LinePt))
-        return (VecXY) null;
-      VecXY pt = (VecXY) null;
+        return null;
+      VecXY pt = null;
       VecXY centerPt = ClippRect.centerPt;
       // Edges run clockwise: top, right, bottom, left; each corner closes one edge and opens the
       // next.

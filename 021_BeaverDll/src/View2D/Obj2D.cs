@@ -342,34 +342,34 @@ public class Obj2D
 			// to the parent node rather than in world space.
 			Matrix43 parentMatrixInv = Matrix43.Invert(tree.NODE_GetMatrix(treeID_Parent));
 			Obj2D obj = null;
-			int num = tree.NODE_GetMachineNumber();
+			int machineNumber = tree.NODE_GetMachineNumber();
 			switch (tree.NODE_GetName())
 			{
 			case "PosMark":
 			{
-				Matrix43 matrix5 = new Matrix43(tree.NODE_GetCurrentMatrix()) * parentMatrixInv;
-				double attibuteDouble7 = NcTreeUtils.GetAttibuteDouble(tree, "LenX");
-				string attibuteString7 = NcTreeUtils.GetAttibuteString(tree, "Text");
-				string attibuteString8 = NcTreeUtils.GetAttibuteString(tree, "ExtraText");
-				int attibuteLong4 = NcTreeUtils.GetAttibuteLong(tree, "TreeID");
-				byte mTextInd2 = (byte)NcTreeUtils.GetAttibuteLong(tree, "TextInd");
-				VecXYZ placePoint = matrix5.MultPointX(0.0);
+				Matrix43 nodeMatrix = new Matrix43(tree.NODE_GetCurrentMatrix()) * parentMatrixInv;
+				double lenX = NcTreeUtils.GetAttibuteDouble(tree, "LenX");
+				string markText = NcTreeUtils.GetAttibuteString(tree, "Text");
+				string markExtraText = NcTreeUtils.GetAttibuteString(tree, "ExtraText");
+				int markTreeID = NcTreeUtils.GetAttibuteLong(tree, "TreeID");
+				byte markTextInd = (byte)NcTreeUtils.GetAttibuteLong(tree, "TextInd");
+				VecXYZ placePoint = nodeMatrix.MultPointX(0.0);
 				VecXYZ movedPointVec = null;
 				// A moved point is set only for LenX above 1E-06. Otherwise the constructor's
 				// value stays.
-				if (attibuteDouble7 > 1E-06)
+				if (lenX > 1E-06)
 				{
-					movedPointVec = new VecXYZ(matrix5.MultPointX(attibuteDouble7));
+					movedPointVec = new VecXYZ(nodeMatrix.MultPointX(lenX));
 				}
-				Obj2DPosMark obj2DPosMark = new Obj2DPosMark(new VecXY(placePoint), num)
+				Obj2DPosMark obj2DPosMark = new Obj2DPosMark(new VecXY(placePoint), machineNumber)
 				{
-					text = attibuteString7,
-					mTreeID = attibuteLong4,
-					mTextInd = mTextInd2
+					text = markText,
+					mTreeID = markTreeID,
+					mTextInd = markTextInd
 				};
-				if (attibuteString8.Length != 0)
+				if (markExtraText.Length != 0)
 				{
-					obj2DPosMark.extraText = attibuteString8;
+					obj2DPosMark.extraText = markExtraText;
 				}
 				obj2DPosMark.mEdgeColor = Color.FromArgb(NcTreeUtils.GetAttibuteLong(tree, "ARGB"));
 				if (movedPointVec != null)
@@ -381,69 +381,69 @@ public class Obj2D
 			}
 			case "HeightQuota":
 			{
-				Matrix43 matrix2 = new Matrix43(tree.NODE_GetCurrentMatrix()) * parentMatrixInv;
-				double attibuteDouble3 = NcTreeUtils.GetAttibuteDouble(tree, "LenX");
-				VecXYZ vecXYZ = matrix2.MultPointX(0.0);
-				VecXYZ vecXYZ2 = matrix2.MultPointX(attibuteDouble3);
-				double attibuteDouble4 = NcTreeUtils.GetAttibuteDouble(tree, "Height");
+				Matrix43 nodeMatrix = new Matrix43(tree.NODE_GetCurrentMatrix()) * parentMatrixInv;
+				double lenX = NcTreeUtils.GetAttibuteDouble(tree, "LenX");
+				VecXYZ startPoint = nodeMatrix.MultPointX(0.0);
+				VecXYZ endPoint = nodeMatrix.MultPointX(lenX);
+				double height = NcTreeUtils.GetAttibuteDouble(tree, "Height");
 				// Only the string "1" counts as true. Any other value is false.
-				bool attibuteString = NcTreeUtils.GetAttibuteString(tree, "SwitchVertical") == "1";
-				bool flag3 = NcTreeUtils.GetAttibuteString(tree, "FillTriangle") == "1";
+				bool switchVertical = NcTreeUtils.GetAttibuteString(tree, "SwitchVertical") == "1";
+				bool fillTriangle = NcTreeUtils.GetAttibuteString(tree, "FillTriangle") == "1";
 				byte textInd = (byte)NcTreeUtils.GetAttibuteLong(tree, "TextInd");
-				byte attibuteLong = (byte)NcTreeUtils.GetAttibuteLong(tree, "PenInd");
+				byte penIndex = (byte)NcTreeUtils.GetAttibuteLong(tree, "PenInd");
 				MeasureFormatPara measureFormatPara = new MeasureFormatPara();
 				measureFormatPara.ReadParameterFromTree(tree);
-				obj = new Obj2DHeightQuota(new VecXY(vecXYZ), new VecXY(vecXYZ2), attibuteDouble4, attibuteString, flag3, measureFormatPara)
+				obj = new Obj2DHeightQuota(new VecXY(startPoint), new VecXY(endPoint), height, switchVertical, fillTriangle, measureFormatPara)
 				{
 					textInd = textInd,
-					mPenIndex = attibuteLong
+					mPenIndex = penIndex
 				};
 				break;
 			}
 			case "MeasureArc":
 			{
-				Matrix43 matrix7 = new Matrix43(tree.NODE_GetCurrentMatrix()) * parentMatrixInv;
-				double attibuteDouble10 = NcTreeUtils.GetAttibuteDouble(tree, "LenX");
-				double attibuteDouble11 = NcTreeUtils.GetAttibuteDouble(tree, "P3X");
-				double attibuteDouble12 = NcTreeUtils.GetAttibuteDouble(tree, "P3Y");
-				double attibuteDouble13 = NcTreeUtils.GetAttibuteDouble(tree, "P4X");
-				double attibuteDouble14 = NcTreeUtils.GetAttibuteDouble(tree, "P4Y");
+				Matrix43 nodeMatrix = new Matrix43(tree.NODE_GetCurrentMatrix()) * parentMatrixInv;
+				double lenX = NcTreeUtils.GetAttibuteDouble(tree, "LenX");
+				double p3X = NcTreeUtils.GetAttibuteDouble(tree, "P3X");
+				double p3Y = NcTreeUtils.GetAttibuteDouble(tree, "P3Y");
+				double p4X = NcTreeUtils.GetAttibuteDouble(tree, "P4X");
+				double p4Y = NcTreeUtils.GetAttibuteDouble(tree, "P4Y");
 				// TextInd is read as a double, and Convert.ToInt32 rounds half to even, so 2.5
 				// gives 2 and 3.5 gives 4.
-				int num12 = Convert.ToInt32(NcTreeUtils.GetAttibuteDouble(tree, "TextInd"));
-				// Only the first two points go through matrix7. P3 and P4 are taken as stored.
-				obj = new Obj2DMeasureAngle(matrix7.MultPoint2(0.0, 0.0), matrix7.MultPoint2(attibuteDouble10, 0.0), new VecXY(attibuteDouble11, attibuteDouble12), new VecXY(attibuteDouble13, attibuteDouble14), drawPC)
+				int textInd = Convert.ToInt32(NcTreeUtils.GetAttibuteDouble(tree, "TextInd"));
+				// Only the first two points go through nodeMatrix. P3 and P4 are taken as stored.
+				obj = new Obj2DMeasureAngle(nodeMatrix.MultPoint2(0.0, 0.0), nodeMatrix.MultPoint2(lenX, 0.0), new VecXY(p3X, p3Y), new VecXY(p4X, p4Y), drawPC)
 				{
-					mTextInd = (byte)num12,
+					mTextInd = (byte)textInd,
 					mShowLineToAnglePoint = tree.NODE_AttribGet("L") == null
 				};
 				break;
 			}
 			case "Measure":
 			{
-				Matrix43 matrix3 = new Matrix43(tree.NODE_GetCurrentMatrix()) * parentMatrixInv;
-				Matrix43 parentMatrix = Matrix43.Invert0(matrix3);
-				double attibuteDouble5 = NcTreeUtils.GetAttibuteDouble(tree, "LenX");
-				double attibuteDouble6 = NcTreeUtils.GetAttibuteDouble(tree, "PlaceDist");
+				Matrix43 nodeMatrix = new Matrix43(tree.NODE_GetCurrentMatrix()) * parentMatrixInv;
+				Matrix43 parentMatrix = Matrix43.Invert0(nodeMatrix);
+				double lenX = NcTreeUtils.GetAttibuteDouble(tree, "LenX");
+				double placeDist = NcTreeUtils.GetAttibuteDouble(tree, "PlaceDist");
 				bool dottedLine = NcTreeUtils.GetAttibuteString(tree, "DottedLine") == "1";
 				double distToNullExt = NcTreeUtils.GetAttibuteDouble(tree, "DistToNullExt");
 				byte penIndex = (byte)NcTreeUtils.GetAttibuteLong(tree, "PenInd");
-				MeasureFormatPara measureFormatPara2 = new MeasureFormatPara();
-				measureFormatPara2.ReadParameterFromTree(tree);
-				VecXYZ vecXYZ3 = matrix3.MultPointX(0.0);
-				VecXYZ vecXYZ4 = matrix3.MultPointX(attibuteDouble5);
-				Obj2DMeasurementChain obj2DMeasurementChain = new Obj2DMeasurementChain(partial, new VecXY(vecXYZ3), new VecXY(vecXYZ4), attibuteDouble6, measureFormatPara2, num, dottedLine);
+				MeasureFormatPara measureFormatPara = new MeasureFormatPara();
+				measureFormatPara.ReadParameterFromTree(tree);
+				VecXYZ startPoint = nodeMatrix.MultPointX(0.0);
+				VecXYZ endPoint = nodeMatrix.MultPointX(lenX);
+				Obj2DMeasurementChain obj2DMeasurementChain = new Obj2DMeasurementChain(partial, new VecXY(startPoint), new VecXY(endPoint), placeDist, measureFormatPara, machineNumber, dottedLine);
 				obj2DMeasurementChain.mDistToNullExt = distToNullExt;
 				obj2DMeasurementChain.mPenIndex = penIndex;
-				int attibuteLong2 = NcTreeUtils.GetAttibuteLong(tree, "TextInd");
+				int textInd = NcTreeUtils.GetAttibuteLong(tree, "TextInd");
 				AttributeW attributeW = tree.NODE_AttribGet("Co");
 				if (attributeW != null)
 				{
 					obj2DMeasurementChain.mEdgeColor = Color.FromArgb(int.Parse(attributeW.cVal));
 				}
 				tree.NODE_SetAsCurrent(treeID);
-				int num2 = tree.NODE_ClientGetCnt();
-				for (int j = 0; j < num2; j++)
+				int clientCount = tree.NODE_ClientGetCnt();
+				for (int j = 0; j < clientCount; j++)
 				{
 					// NODE_ClientSetAsCurrent makes client j the current node, so the chain node
 					// must be selected again before each client. A client whose parent cannot be
@@ -453,34 +453,34 @@ public class Obj2D
 						continue;
 					}
 					tree.NODE_ClientSetAsCurrent(j);
-					int num3 = tree.NODE_GetMachineNumber();
-					Matrix43 matrix4 = new Matrix43(tree.NODE_GetCurrentMatrix()) * parentMatrixInv;
+					int clientMachineNumber = tree.NODE_GetMachineNumber();
+					Matrix43 clientMatrix = new Matrix43(tree.NODE_GetCurrentMatrix()) * parentMatrixInv;
 					bool isPointNullExt = NcTreeUtils.GetAttibuteString(tree, "IsPointNullExt") == "1";
 					bool showDottedLineIfOuterPoint = NcTreeUtils.GetAttibuteString(tree, "ShowDottedLineIfOuterPoint") == "1";
 					// Child points are multiplied by the inverse of the chain's own matrix, so
 					// they end up in the chain's local frame, while the chain end points stay in
 					// the parent frame.
-					VecXYZ vecXYZ5 = (matrix4 * parentMatrix).MultPointX(0.0);
+					VecXYZ pointPos = (clientMatrix * parentMatrix).MultPointX(0.0);
 					// A negative machine number is replaced from the client's LenX: a positive
 					// length gives 81007, otherwise 81008. Any other number adds no point.
-					if (num3 < 0)
+					if (clientMachineNumber < 0)
 					{
 						if (NcTreeUtils.GetAttibuteDouble(tree, "LenX") > 0.0)
 						{
-							num3 = 81007;
+							clientMachineNumber = 81007;
 						}
 						else
 						{
-							num3 = 81008;
+							clientMachineNumber = 81008;
 						}
 					}
 					MeasurePointBase measurePointBase = null;
-					switch (num3)
+					switch (clientMachineNumber)
 					{
 					case 81007:
 					{
-						double attibuteDouble8 = NcTreeUtils.GetAttibuteDouble(tree, "LenX");
-						measurePointBase = new MeasurePointChaining(obj2DMeasurementChain, new VecXY(vecXYZ5), attibuteDouble8);
+						double pointLenX = NcTreeUtils.GetAttibuteDouble(tree, "LenX");
+						measurePointBase = new MeasurePointChaining(obj2DMeasurementChain, new VecXY(pointPos), pointLenX);
 						if (tree.NODE_AttribGet("x") != null)
 						{
 							((MeasurePointChaining)measurePointBase).mTextPos = new VecXY(NcTreeUtils.GetAttibuteDouble(tree, "x"), NcTreeUtils.GetAttibuteDouble(tree, "y"));
@@ -489,7 +489,7 @@ public class Obj2D
 					}
 					case 81008:
 					{
-						measurePointBase = new MeasurePointVertical(obj2DMeasurementChain, new VecXY(vecXYZ5));
+						measurePointBase = new MeasurePointVertical(obj2DMeasurementChain, new VecXY(pointPos));
 						measurePointBase.mIsPointNullExt = isPointNullExt;
 						attributeW = tree.NODE_AttribGet("C");
 						if (attributeW != null)
@@ -508,13 +508,13 @@ public class Obj2D
 				// TextInd is read from the chain node before the loop. If it is negative, it is
 				// parsed again as a byte. A value outside 0–255, or a missing attribute, throws,
 				// and the outer catch then returns null.
-				if (attibuteLong2 < 0)
+				if (textInd < 0)
 				{
 					obj2DMeasurementChain.mTextIndex = byte.Parse(tree.NODE_AttribGet("TextInd").cVal);
 				}
 				else
 				{
-					obj2DMeasurementChain.mTextIndex = (byte)attibuteLong2;
+					obj2DMeasurementChain.mTextIndex = (byte)textInd;
 				}
 				// Runs only after every client point has been added and the text index set.
 				obj2DMeasurementChain.ArrangeMeasurePoints();
@@ -524,7 +524,7 @@ public class Obj2D
 			// These branches return directly, so, unlike Text, they never get the machine number
 			// as filter number.
 			case "Caption":
-				return ReadCaptionObj(tree, parentMatrixInv, num);
+				return ReadCaptionObj(tree, parentMatrixInv, machineNumber);
 			case "Line":
 				return ReadLineObj(tree, parentMatrixInv);
 			case "Rect":
@@ -543,7 +543,7 @@ public class Obj2D
 				return ReadImageObj(tree, parentMatrixInv);
 			case "Text":
 				obj = ReadTextObj(tree, parentMatrixInv);
-				obj.mFilterNumber = num;
+				obj.mFilterNumber = machineNumber;
 				break;
 			}
 			return obj;
@@ -558,10 +558,10 @@ public class Obj2D
 	public static Obj2D ReadLineObj(NCTreeStructW tree, Matrix43 M)
 	{
 		M = new Matrix43(tree.NODE_GetCurrentMatrix()) * M;
-		double attibuteDouble = NcTreeUtils.GetAttibuteDouble(tree, "L");
+		double length = NcTreeUtils.GetAttibuteDouble(tree, "L");
 		// The end point is the origin plus L along the local X axis. For example, M11=1, M12=0,
 		// M41=5, M42=2 and L=10 give (15, 2).
-		Line2D line2D = new Line2D((D2DPartialGraphics)null, (Object2DDrawFormat)null, M.GetOrigin(), new VecXY(attibuteDouble * M.M11 + M.M41, attibuteDouble * M.M12 + M.M42));
+		Line2D line2D = new Line2D((D2DPartialGraphics)null, (Object2DDrawFormat)null, M.GetOrigin(), new VecXY(length * M.M11 + M.M41, length * M.M12 + M.M42));
 		SetDrawFormat(tree, line2D);
 		return line2D;
 	}
@@ -598,8 +598,8 @@ public class Obj2D
 	public static Obj2D ReadPolygonObj(NCTreeStructW tree, bool bClosed)
 	{
 		List<VecXY> list = new List<VecXY>();
-		int num = tree.NODE_AttribCnt();
-		for (int i = 0; i != num; i += 2)
+		int attribCount = tree.NODE_AttribCnt();
+		for (int i = 0; i != attribCount; i += 2)
 		{
 			AttributeW attributeW = tree.NODE_AttribGet(i);
 			if (attributeW == null || !attributeW.cName.StartsWith("X"))
@@ -636,8 +636,8 @@ public class Obj2D
 			return null;
 		}
 		stringCollection stringCollection = new stringCollection();
-		int num = int.Parse(attributeW.cVal);
-		for (int i = 0; i != num; i++)
+		int textCount = int.Parse(attributeW.cVal);
+		for (int i = 0; i != textCount; i++)
 		{
 			stringCollection.Add(tree.NODE_AttribGet("T" + i).cVal);
 		}

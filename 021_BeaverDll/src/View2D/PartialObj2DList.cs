@@ -232,7 +232,7 @@ namespace BeaverDll.View2D
                 // A partial mismatch shows a message and ends here, before the layer messages.
                 if (this.miPartial != 0 && (int)obj.mPartialItem != this.miPartial)
                 {
-                    int num = (int)MessageBox.Show(StringManager.FindString("PartialInfo"), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(StringManager.FindString("PartialInfo"), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
                 base.Add(obj);
@@ -242,14 +242,14 @@ namespace BeaverDll.View2D
                 return;
             if (this.Locked)
             {
-                int num = (int)MessageBox.Show(StringManager.FindString("LayerInfo"), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(StringManager.FindString("LayerInfo"), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             else
             {
                 // A hidden layer still takes the item but warns that it will not be seen.
                 if (this.Visible)
                     return;
-                int num = (int)MessageBox.Show(StringManager.FindString("LayerInfo2"), "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(StringManager.FindString("LayerInfo2"), "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 

@@ -667,7 +667,7 @@ namespace BeaverDll.View3D
 			Control87W.Set53();
 			try
 			{
-				bool flag = true;
+				bool mayUpdateMaterials = true;
 				BaseObj baseObj;
 				foreach (MBaseObj mBaseObj in Model.replaceObjCollection)
 				{
@@ -704,11 +704,11 @@ namespace BeaverDll.View3D
 					{
 						// The material list is rebuilt at most once per call, when an index lies
 						// beyond it.
-						if (flag && Math.Abs(mBaseObj.mMaterialItem) >= this.mMaterials.Count)
+						if (mayUpdateMaterials && Math.Abs(mBaseObj.mMaterialItem) >= this.mMaterials.Count)
 						{
 							Model.UpdateMaterials(tree);
 							this.UpdateMaterials(Model, false);
-							flag = false;
+							mayUpdateMaterials = false;
 						}
 						if (mBaseObj.mMaterialItem < 0)
 						{
@@ -757,7 +757,7 @@ namespace BeaverDll.View3D
 				{
 					return;
 				}
-				bool flag = true;
+				bool mayUpdateMaterials = true;
 				BaseObj baseObj;
 				// Taken from the first entry only. When that entry has no surfaces, the display
 				// filter is re-evaluated for every added object in this batch.
@@ -789,11 +789,11 @@ namespace BeaverDll.View3D
 					{
 						// The material list is rebuilt at most once per call, when an index falls
 						// outside it. Negative indices are checked through Math.Abs.
-						if (flag && Math.Abs(mBaseObj.mMaterialItem) >= this.mMaterials.Count)
+						if (mayUpdateMaterials && Math.Abs(mBaseObj.mMaterialItem) >= this.mMaterials.Count)
 						{
 							Model.UpdateMaterials(tree);
 							this.UpdateMaterials(Model, false);
-							flag = false;
+							mayUpdateMaterials = false;
 						}
 						if (mSurfaces)
 						{
@@ -1521,33 +1521,33 @@ namespace BeaverDll.View3D
 		/// </summary>
 		public double GetRadiusFromPixel(int pixel)
 		{
-			double num;
+			double radius;
 			try
 			{
 				// This offset has length 0.01*sqrt(3) = 0.01732.
-				Vector3 vector3 = new Vector3(0.01f, 0.01f, 0.01f);
-				Vector3 vector31 = PointToSreen(this.device, vector3);
-				Vector3 vector32 = PointToSreen(this.device, new Vector3(0f, 0f, 0f));
-				Vector3 vector33 = new Vector3(vector32.X - vector31.X, vector32.Y - vector31.Y, vector32.Z - vector31.Z);
+				Vector3 offset = new Vector3(0.01f, 0.01f, 0.01f);
+				Vector3 offsetOnScreen = PointToSreen(this.device, offset);
+				Vector3 originOnScreen = PointToSreen(this.device, new Vector3(0f, 0f, 0f));
+				Vector3 screenDelta = new Vector3(originOnScreen.X - offsetOnScreen.X, originOnScreen.Y - offsetOnScreen.Y, originOnScreen.Z - offsetOnScreen.Z);
 				// If both points land on the same pixel, or anything throws, the result falls back
 				// to 0.05.
-				if (Math.Abs(vector33.Length()) < 0.00001)
+				if (Math.Abs(screenDelta.Length()) < 0.00001)
 				{
-					num = 0.05000000074505806;
+					radius = 0.05000000074505806;
 				}
 				else
 				{
 					// Model units per pixel. For example, 10 pixels on screen gives d = 0.001732,
 					// and pixel = 8 then gives 0.5*8*0.001732 = 0.0069.
-					float d = vector3.Length() / vector33.Length();
-					num = 0.5f * pixel * d;
+					float d = offset.Length() / screenDelta.Length();
+					radius = 0.5f * pixel * d;
 				}
 			}
 			catch
 			{
-				num = 0.05000000074505806;
+				radius = 0.05000000074505806;
 			}
-			return num;
+			return radius;
 		}
 		/// <summary>
 		/// Builds mCurViewRay in model space from the cursor position. Returns false when the
@@ -1556,43 +1556,43 @@ namespace BeaverDll.View3D
 		/// </summary>
 		public bool SetCurrentViewRay()
 		{
-			bool flag;
+			bool rayBuilt;
 			try
 			{
 				System.Drawing.Point position = Cursor.Position;
 				position = this.mParentForm.PointToClient(position);
-				Vector2 vector2 = new Vector2((float)this.mDevice.Viewport.Width, (float)this.mDevice.Viewport.Height);
-				if ((double)vector2.X < 1 || (double)vector2.Y < 1)
+				Vector2 viewportSize = new Vector2((float)this.mDevice.Viewport.Width, (float)this.mDevice.Viewport.Height);
+				if ((double)viewportSize.X < 1 || (double)viewportSize.Y < 1)
 				{
-					flag = false;
+					rayBuilt = false;
 				}
 				else
 				{
 					// Converts the cursor to NDC on the near plane. With an 800 by 600 viewport,
 					// pixel (200, 0) becomes (-0.5, 1). Y is negated because screen rows grow
 					// downward.
-					Vector3 vector3 = new Vector3(2f * (float)position.X / vector2.X - 1f, -2f * (float)position.Y / vector2.Y + 1f, 0f);
-					RawMatrix rawMatrix = Camera.InvertMatrix(this.mDevice.GetTransform(TransformState.Projection));
-					Vector3 vector31 = this.MultyPointMatrix(vector3, rawMatrix);
-					RawMatrix rawMatrix1 = Camera.InvertMatrix(this.mDevice.GetTransform(TransformState.View));
-					RawMatrix rawMatrix2 = Camera.InvertMatrix(this.mDevice.GetTransform(TransformState.World));
-					RawMatrix rawMatrix3 = Camera.MultiplyMatrices(rawMatrix1, rawMatrix2);
+					Vector3 ndcPoint = new Vector3(2f * (float)position.X / viewportSize.X - 1f, -2f * (float)position.Y / viewportSize.Y + 1f, 0f);
+					RawMatrix invProjection = Camera.InvertMatrix(this.mDevice.GetTransform(TransformState.Projection));
+					Vector3 unprojected = this.MultyPointMatrix(ndcPoint, invProjection);
+					RawMatrix invView = Camera.InvertMatrix(this.mDevice.GetTransform(TransformState.View));
+					RawMatrix invWorld = Camera.InvertMatrix(this.mDevice.GetTransform(TransformState.World));
+					RawMatrix invViewWorld = Camera.MultiplyMatrices(invView, invWorld);
 					// Only the 3x3 part is applied here, because the unprojected point is used as
 					// a direction from the camera, which sits at the view-space origin.
-					this.mCurViewRay.Dir = new VecXYZ(vector31.X * rawMatrix3.M11 + vector31.Y * rawMatrix3.M21 + vector31.Z * rawMatrix3.M31, vector31.X * rawMatrix3.M12 + vector31.Y * rawMatrix3.M22 + vector31.Z * rawMatrix3.M32, vector31.X * rawMatrix3.M13 + vector31.Y * rawMatrix3.M23 + vector31.Z * rawMatrix3.M33);
+					this.mCurViewRay.Dir = new VecXYZ(unprojected.X * invViewWorld.M11 + unprojected.Y * invViewWorld.M21 + unprojected.Z * invViewWorld.M31, unprojected.X * invViewWorld.M12 + unprojected.Y * invViewWorld.M22 + unprojected.Z * invViewWorld.M32, unprojected.X * invViewWorld.M13 + unprojected.Y * invViewWorld.M23 + unprojected.Z * invViewWorld.M33);
 					this.mCurViewRay.Dir.Normalize();
 					// The translation row of inverse(view)*inverse(world), which is the camera
 					// position in model space.
-					this.mCurViewRay.Org = new VecXYZ(rawMatrix3.M41, rawMatrix3.M42, rawMatrix3.M43);
-					flag = true;
+					this.mCurViewRay.Org = new VecXYZ(invViewWorld.M41, invViewWorld.M42, invViewWorld.M43);
+					rayBuilt = true;
 				}
 			}
 			catch (Exception exception)
 			{
 				Globals.AddError(exception);
-				flag = false;
+				rayBuilt = false;
 			}
-			return flag;
+			return rayBuilt;
 		}
 		/// <summary>
 		/// Returns the triangle edge of Sur nearest the current view ray, or null. It does not
@@ -1780,47 +1780,47 @@ namespace BeaverDll.View3D
 			this.mCurModelEdge = null;
 			this.mCurInterPoint = null;
 			ModelCache.mParameter.mPickResultTyp = ePickResults.nothing;
-			int num2;
+			int pickedTreeID;
 			switch (ModelCache.mParameter.mPickTyp)
 			{
 				case ePickTypes.nothing:
 					// Even with nothing to pick, the view ray is refreshed for callers that read
 					// mCurViewRay.
 					this.SetCurrentViewRay();
-					num2 = -1;
+					pickedTreeID = -1;
 					break;
 				case ePickTypes.all:
 				case ePickTypes.solid:
-					num2 = PickEdge(ModelCache, ModelCache.objCollection, catchRadiusPixel, fZoom,false);
+					pickedTreeID = PickEdge(ModelCache, ModelCache.objCollection, catchRadiusPixel, fZoom,false);
 					break;
 				case ePickTypes.lines:
-					num2 = PickEdge(ModelCache, ModelCache.objCollection, catchRadiusPixel, fZoom,false);
+					pickedTreeID = PickEdge(ModelCache, ModelCache.objCollection, catchRadiusPixel, fZoom,false);
 					break;
 				case ePickTypes.wireframe:
 					if (ModelCache.boxCollection.Count != 0)
 					{
-						var num = PickEdge(ModelCache, ModelCache.boxCollection, catchRadiusPixel, fZoom,false);
+						var boxTreeID = PickEdge(ModelCache, ModelCache.boxCollection, catchRadiusPixel, fZoom,false);
 						// Helper boxes take priority. The model is searched only when no box part
 						// was hit or only a solid was.
 						if (ModelCache.mParameter.mPickResultTyp == ePickResults.nothing || ModelCache.mParameter.mPickResultTyp == ePickResults.solid)
 						{
-							num2 = PickEdge(ModelCache, ModelCache.objCollection, catchRadiusPixel, fZoom);
+							pickedTreeID = PickEdge(ModelCache, ModelCache.objCollection, catchRadiusPixel, fZoom);
 						}
 						else
 						{
-							num2 = num;
+							pickedTreeID = boxTreeID;
 						}
 					}
 					else
 					{
-						num2 = PickEdge(ModelCache, ModelCache.objCollection, catchRadiusPixel, fZoom,false);
+						pickedTreeID = PickEdge(ModelCache, ModelCache.objCollection, catchRadiusPixel, fZoom,false);
 					}
 					break;
 				default:
-					num2 = -1;
+					pickedTreeID = -1;
 					break;
 			}
-			return num2;
+			return pickedTreeID;
 		}
 
 		private eDisplayModes mDisplayMode;
@@ -1833,38 +1833,38 @@ namespace BeaverDll.View3D
 		/// </summary>
 		public int PickEdge(D3DSolidModel ModelCache, MObjCollection objs, int catchRadiusPixel, double fZoom, bool onlyWithParameterObjs = false)
 		{
-			int num;
+			int pickedTreeID;
 			try
 			{
 				if (this.mDevice == null)
 				{
-					num = -1;
+					pickedTreeID = -1;
 				}
 				else if (this.mParentForm == null)
 				{
-					num = -1;
+					pickedTreeID = -1;
 				}
 				else if (!SetCurrentViewRay())
 				{
-					num = -1;
+					pickedTreeID = -1;
 				}
 				else
 				{
-					int num1 = ModelCache.PickEdge(objs, mCurViewRay, (double)catchRadiusPixel * ModelCache.ObjectRadius / fZoom * 0.002541, onlyWithParameterObjs);
+					int hitTreeID = ModelCache.PickEdge(objs, mCurViewRay, (double)catchRadiusPixel * ModelCache.ObjectRadius / fZoom * 0.002541, onlyWithParameterObjs);
 					// The results are copied from the model's parameters so they can be read from
 					// this device.
 					this.mCurModelEdge = ModelCache.mParameter.mCurModelEdge;
 					this.mCurModelPoint = ModelCache.mParameter.mCurModelPoint;
 					this.mCurInterPoint = ModelCache.mParameter.mCurInterPoint;
-					num = num1;
+					pickedTreeID = hitTreeID;
 				}
 			}
 			catch (Exception exception)
 			{
 				Globals.AddError(exception);
-				num = -1;
+				pickedTreeID = -1;
 			}
-			return num;
+			return pickedTreeID;
 		}
 
 		public eDisplayModes displayMode
@@ -1923,12 +1923,12 @@ namespace BeaverDll.View3D
 		/// </summary>
 		public bool DeleteSolidObj(int treeID)
 		{
-			bool flag;
+			bool deleted;
 			try
 			{
 				if (this.mTheSolids == null)
 				{
-					flag = false;
+					deleted = false;
 				}
 				else
 				{
@@ -1940,18 +1940,18 @@ namespace BeaverDll.View3D
 						}
 						baseObj.Dispose();
 						this.mTheSolids.Remove(baseObj);
-						flag = true;
-						return flag;
+						deleted = true;
+						return deleted;
 					}
-					flag = false;
+					deleted = false;
 				}
 			}
 			catch (Exception exception)
 			{
 				Globals.AddError(exception);
-				flag = false;
+				deleted = false;
 			}
-			return flag;
+			return deleted;
 		}
 		/// <summary>
 		/// Turns pixel (x, y) into a model-space point on the near plane, using the same NDC

@@ -113,10 +113,10 @@ namespace BeaverDll.Common
 		/// </summary>
 		public void Trans(Matrix43 Mat)
 		{
-			VecXYZ vecXYZ = Mat.MultPoint(this.P);
+			VecXYZ newP = Mat.MultPoint(this.P);
 			VecXYZ p = Mat.MultPoint(this.P + this.N);
-			this.N = p - vecXYZ;
-			this.P = vecXYZ;
+			this.N = p - newP;
+			this.P = newP;
 		}
 
 		public static EqPlane Trans(EqPlane PL1, Matrix43 mat)
@@ -139,8 +139,8 @@ namespace BeaverDll.Common
 		/// </summary>
 		public static double Pitch(VecXYZ N)
 		{
-			VecXYZ vecXYZ = VecXYZ.Normalize(N);
-			return Math.Atan2(Math.Sqrt(vecXYZ.X * vecXYZ.X + vecXYZ.Y * vecXYZ.Y), vecXYZ.Z);
+			VecXYZ unitN = VecXYZ.Normalize(N);
+			return Math.Atan2(Math.Sqrt(unitN.X * unitN.X + unitN.Y * unitN.Y), unitN.Z);
 		}
 
 		/// <summary>
@@ -177,16 +177,16 @@ namespace BeaverDll.Common
 			else
 			{
 				eqRay.Dir.Normalize();
-				VecXYZ vecXYZ = VecXYZ.Cross(P1.N, eqRay.Dir);
-				vecXYZ.Normalize();
-				if (vecXYZ.Length() < 1E-06)
+				VecXYZ inPlaneDir = VecXYZ.Cross(P1.N, eqRay.Dir);
+				inPlaneDir.Normalize();
+				if (inPlaneDir.Length() < 1E-06)
 				{
 					result = null;
 				}
 				else
 				{
-					VecXYZ vecXYZ2 = VecXYZ.Add(P1.P, vecXYZ);
-					eqRay.Org = VecXYZ.IntersectionLinePlane(P1.P, vecXYZ2, P2.P, P2.N);
+					VecXYZ pointInP1 = VecXYZ.Add(P1.P, inPlaneDir);
+					eqRay.Org = VecXYZ.IntersectionLinePlane(P1.P, pointInP1, P2.P, P2.N);
 					if (eqRay.Org == null)
 					{
 						result = null;
@@ -205,18 +205,18 @@ namespace BeaverDll.Common
 		/// </summary>
 		public static EqRay GetRayProjection(EqPlane p, EqRay r)
 		{
-			EqRay eqRay = new EqRay(false, r.Org, p.N);
-			EqRay eqRay2 = new EqRay(false, r.Org + r.Dir, p.N);
-			VecXYZ vecXYZ = eqRay.InterSection(p);
-			VecXYZ vecXYZ2 = eqRay2.InterSection(p);
+			EqRay startRay = new EqRay(false, r.Org, p.N);
+			EqRay endRay = new EqRay(false, r.Org + r.Dir, p.N);
+			VecXYZ startProjection = startRay.InterSection(p);
+			VecXYZ endProjection = endRay.InterSection(p);
 			EqRay result;
-			if (vecXYZ == null || vecXYZ2 == null)
+			if (startProjection == null || endProjection == null)
 			{
 				result = null;
 			}
 			else
 			{
-				result = new EqRay(vecXYZ, vecXYZ2);
+				result = new EqRay(startProjection, endProjection);
 			}
 			return result;
 		}
@@ -295,20 +295,20 @@ namespace BeaverDll.Common
 
 		public static Matrix43 GetMatrixInvers(VecXYZ N)
 		{
-			double num = Math.Sqrt(N.X * N.X + N.Y * N.Y);
+			double lengthXY = Math.Sqrt(N.X * N.X + N.Y * N.Y);
 			Matrix43 result;
-			if (num > 1E-05)
+			if (lengthXY > 1E-05)
 			{
 				if (N.Y < -1E-05)
 				{
 					// 1.5707963267948966 is π/2. RotationZ(-1.0, 0.0), in the cosine/sine order
 					// used by EqRay.turnAxis, is a half turn about Z and applies only when N.Y is
 					// negative.
-					result = Matrix43.RotationZ(1.5707963267948966 - Math.Atan2(N.Y, N.X)) * Matrix43.RotationX(1.5707963267948966 - Math.Atan2(N.Z, num)) * Matrix43.RotationZ(-1.0, 0.0);
+					result = Matrix43.RotationZ(1.5707963267948966 - Math.Atan2(N.Y, N.X)) * Matrix43.RotationX(1.5707963267948966 - Math.Atan2(N.Z, lengthXY)) * Matrix43.RotationZ(-1.0, 0.0);
 				}
 				else
 				{
-					result = Matrix43.RotationZ(1.5707963267948966 - Math.Atan2(N.Y, N.X)) * Matrix43.RotationX(1.5707963267948966 - Math.Atan2(N.Z, num));
+					result = Matrix43.RotationZ(1.5707963267948966 - Math.Atan2(N.Y, N.X)) * Matrix43.RotationX(1.5707963267948966 - Math.Atan2(N.Z, lengthXY));
 				}
 			}
 			else if (N.Z < -1E-05)
@@ -324,19 +324,19 @@ namespace BeaverDll.Common
 
 		public static Matrix43 GetMatrixInvers(VecXYZ P, VecXYZ N)
 		{
-			double num = Math.Sqrt(N.X * N.X + N.Y * N.Y);
+			double lengthXY = Math.Sqrt(N.X * N.X + N.Y * N.Y);
 			Matrix43 result;
-			if (num > 1E-05)
+			if (lengthXY > 1E-05)
 			{
 				if (N.Y < -1E-05)
 				{
 					// Same rotations as the overload above, preceded by a translation that moves P
 					// to the origin.
-					result = Matrix43.Translation(-P.X, -P.Y, -P.Z) * Matrix43.RotationZ(1.5707963267948966 - Math.Atan2(N.Y, N.X)) * Matrix43.RotationX(1.5707963267948966 - Math.Atan2(N.Z, num)) * Matrix43.RotationZ(-1.0, 0.0);
+					result = Matrix43.Translation(-P.X, -P.Y, -P.Z) * Matrix43.RotationZ(1.5707963267948966 - Math.Atan2(N.Y, N.X)) * Matrix43.RotationX(1.5707963267948966 - Math.Atan2(N.Z, lengthXY)) * Matrix43.RotationZ(-1.0, 0.0);
 				}
 				else
 				{
-					result = Matrix43.Translation(-P.X, -P.Y, -P.Z) * Matrix43.RotationZ(1.5707963267948966 - Math.Atan2(N.Y, N.X)) * Matrix43.RotationX(1.5707963267948966 - Math.Atan2(N.Z, num));
+					result = Matrix43.Translation(-P.X, -P.Y, -P.Z) * Matrix43.RotationZ(1.5707963267948966 - Math.Atan2(N.Y, N.X)) * Matrix43.RotationX(1.5707963267948966 - Math.Atan2(N.Z, lengthXY));
 				}
 			}
 			else if (N.Z < -1E-05)
@@ -368,9 +368,9 @@ namespace BeaverDll.Common
 				Matrix43 matrix = new Matrix43();
 				Matrix43 m = new Matrix43();
 				VecXYZ n = new VecXYZ(0.0, Math.Cos(dAlpha / 180.0 * Math.PI), Math.Sin(dAlpha / 180.0 * Math.PI));
-				VecXYZ vecXYZ = EP2 - EP1;
-				double num = Math.Atan2(vecXYZ.Y, vecXYZ.X);
-				matrix = Matrix43.RotationZ(Math.Cos(-num), Math.Sin(-num));
+				VecXYZ edgeDir = EP2 - EP1;
+				double edgeAngle = Math.Atan2(edgeDir.Y, edgeDir.X);
+				matrix = Matrix43.RotationZ(Math.Cos(-edgeAngle), Math.Sin(-edgeAngle));
 				m = Matrix43.Translation(EP1.X, EP1.Y, EP1.Z);
 				matrix *= m;
 				VecXYZ p = new VecXYZ(0.0, 0.0, 0.0);

@@ -16,12 +16,12 @@ namespace BeaverDll.MeasureUtils
 		{
 			// Runs the 3D overload with Z set to 0 and always writes new points back, whether or
 			// not they were swapped.
-			VecXYZ local1 = new VecXYZ(p1.X, p1.Y, 0.0);
-			VecXYZ local2 = new VecXYZ(p2.X, p2.Y, 0.0);
-			bool flag1 = OrientateBasePoints(ref local1, ref local2);
-			p1 = new VecXY(local1.X, local1.Y);
-			p2 = new VecXY(local2.X, local2.Y);
-			return flag1;
+			VecXYZ p1XYZ = new VecXYZ(p1.X, p1.Y, 0.0);
+			VecXYZ p2XYZ = new VecXYZ(p2.X, p2.Y, 0.0);
+			bool swapped = OrientateBasePoints(ref p1XYZ, ref p2XYZ);
+			p1 = new VecXY(p1XYZ.X, p1XYZ.Y);
+			p2 = new VecXY(p2XYZ.X, p2XYZ.Y);
+			return swapped;
 		}
 		/// <summary>
 		/// 左上点优先定位定标基点：左下和上中点(底部两点，不能偏上)<para></para>

@@ -85,20 +85,20 @@ public class Obj2DArrow : Line2D
 		{
 			return;
 		}
-		double worldDistance = dev.GetWorldDistance(mArrowLengthInPixel);
-		double worldDistance2 = dev.GetWorldDistance(mArrowWidthInPixel);
-		VecXY vecXY = mP1 - mP2;
-		double num = Math.Atan2(vecXY.Y, vecXY.X);
-		Matrix43 rotation = Matrix43.RotationZ(Math.Cos(0.0 - num), Math.Sin(0.0 - num));
+		double headLength = dev.GetWorldDistance(mArrowLengthInPixel);
+		double headHalfWidth = dev.GetWorldDistance(mArrowWidthInPixel);
+		VecXY backDir = mP1 - mP2;
+		double backAngle = Math.Atan2(backDir.Y, backDir.X);
+		Matrix43 rotation = Matrix43.RotationZ(Math.Cos(0.0 - backAngle), Math.Sin(0.0 - backAngle));
 		// Wing points lie a head length back from the tip and a width to each side. For P1=(0,0),
 		// P2=(10,0), the defaults 12 and 8 give wings at 12 px back and ±8 px, a base 16 px wide.
-		VecXYZ vecXYZ = new VecXYZ(worldDistance, worldDistance2, 0.0);
-		VecXYZ vecXYZ2 = new VecXYZ(worldDistance, 0.0 - worldDistance2, 0.0);
-		vecXYZ = rotation.MultNormalNotNormalize(vecXYZ);
-		vecXYZ2 = rotation.MultNormalNotNormalize(vecXYZ2);
-		VecXY wingPoint = new VecXY(mP2.X + vecXYZ.X, mP2.Y + vecXYZ.Y);
-		VecXY pos = new VecXY(mP2.X + vecXYZ2.X, mP2.Y + vecXYZ2.Y);
+		VecXYZ wing1Offset = new VecXYZ(headLength, headHalfWidth, 0.0);
+		VecXYZ wing2Offset = new VecXYZ(headLength, 0.0 - headHalfWidth, 0.0);
+		wing1Offset = rotation.MultNormalNotNormalize(wing1Offset);
+		wing2Offset = rotation.MultNormalNotNormalize(wing2Offset);
+		VecXY wing1 = new VecXY(mP2.X + wing1Offset.X, mP2.Y + wing1Offset.Y);
+		VecXY wing2 = new VecXY(mP2.X + wing2Offset.X, mP2.Y + wing2Offset.Y);
 		dev.DrawLine(mP1.X, mP1.Y, mP2.X, mP2.Y);
-		dev.FillTriangle(mP2, wingPoint, pos);
+		dev.FillTriangle(mP2, wing1, wing2);
 	}
 }

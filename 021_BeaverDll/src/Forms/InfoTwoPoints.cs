@@ -292,15 +292,15 @@ namespace BeaverDll.Forms
 		private void ShowInfo()
 		{
 			int decimals = 3;
-			VecXYZ p = mP1 * mLengthFactor;
-			VecXYZ vecXYZ = mP2 * mLengthFactor;
-			VecXYZ t = vecXYZ - p;
-			double p1x = Math.Round(p.X, decimals);
-			double p1y = Math.Round(p.Y, decimals);
-			double p1z = Math.Round(p.Z, decimals);
-			double p2x = Math.Round(vecXYZ.X, decimals);
-			double p2y = Math.Round(vecXYZ.Y, decimals);
-			double p2z = Math.Round(vecXYZ.Z, decimals);
+			VecXYZ scaledP1 = mP1 * mLengthFactor;
+			VecXYZ scaledP2 = mP2 * mLengthFactor;
+			VecXYZ t = scaledP2 - scaledP1;
+			double p1x = Math.Round(scaledP1.X, decimals);
+			double p1y = Math.Round(scaledP1.Y, decimals);
+			double p1z = Math.Round(scaledP1.Z, decimals);
+			double p2x = Math.Round(scaledP2.X, decimals);
+			double p2y = Math.Round(scaledP2.Y, decimals);
+			double p2z = Math.Round(scaledP2.Z, decimals);
 			double txt_dx = Math.Round(t.X, decimals);
 			double txt_dy = Math.Round(t.Y, decimals);
 			double txt_dz = Math.Round(t.Z, decimals);

@@ -207,8 +207,8 @@ namespace BeaverDll.View2D
 						  fFactor = dev.GetViewDistance(mWidth / mPartialRef.mMasure) / (float)tb.Image.Height;
 						  tb.ScaleTransform(fFactor, fFactor);
 						  tb.RotateTransform(mAngle, MatrixOrder.Append);
-					      Point num = dev.GetViewPoint(mTriangles[mIndT].mCoor[mIndC].X, mTriangles[mIndT].mCoor[mIndC].Y);
-						  tb.TranslateTransform(num.X,num.Y, MatrixOrder.Append);
+					      Point viewPoint = dev.GetViewPoint(mTriangles[mIndT].mCoor[mIndC].X, mTriangles[mIndT].mCoor[mIndC].Y);
+						  tb.TranslateTransform(viewPoint.X,viewPoint.Y, MatrixOrder.Append);
 					   }
 					   else
 					   {

@@ -362,8 +362,8 @@ namespace DoubleEdit
 					Type type = GetType();
 					ResourceManager resourceManager = new ResourceManager("DoubleEdit.Resource1", type.Assembly);
 					string text = resourceManager.GetString("wrongVal");
-					string text2 = resourceManager.GetString("doubleInput");
-					MessageBox.Show(text, text2);
+					string caption = resourceManager.GetString("doubleInput");
+					MessageBox.Show(text, caption);
 				}
 				catch
 				{

@@ -1482,38 +1482,38 @@ namespace BeaverDll.View3D
 		/// </summary>
 		public static Vector3 PointToSreen(Device dev, Vector3 wPoint)
 		{
-			Vector3 vector3 = new Vector3();
-			Vector2 vector2 = new Vector2((float)dev.Viewport.Width, (float)dev.Viewport.Height);
-			if ((double)vector2.X < 1 || (double)vector2.Y < 1)
+			Vector3 screenPoint = new Vector3();
+			Vector2 viewportSize = new Vector2((float)dev.Viewport.Width, (float)dev.Viewport.Height);
+			if ((double)viewportSize.X < 1 || (double)viewportSize.Y < 1)
 			{
-				return vector3;
+				return screenPoint;
 			}
 			// Inverse view times inverse world; its translation row is the camera position in
 			// model space.
-			RawMatrix rawMatrix = Camera.InvertMatrix(dev.GetTransform(TransformState.View));
-			RawMatrix rawMatrix1 = Camera.InvertMatrix(dev.GetTransform(TransformState.World));
-			RawMatrix rawMatrix2 = Camera.MultiplyMatrices(rawMatrix, rawMatrix1);
-			Vector3 vector31 = new Vector3(rawMatrix2.M41, rawMatrix2.M42, rawMatrix2.M43);
-			Vector3 vector32 = new Vector3(wPoint.X - vector31.X, wPoint.Y - vector31.Y, wPoint.Z - vector31.Z);
-			vector32.Normalize();
-			RawMatrix rawMatrix3 = Camera.InvertMatrix(rawMatrix2);
-			Vector3 vector33 = new Vector3(vector32.X * rawMatrix3.M11 + vector32.Y * rawMatrix3.M21 + vector32.Z * rawMatrix3.M31, vector32.X * rawMatrix3.M12 + vector32.Y * rawMatrix3.M22 + vector32.Z * rawMatrix3.M32, vector32.X * rawMatrix3.M13 + vector32.Y * rawMatrix3.M23 + vector32.Z * rawMatrix3.M33);
+			RawMatrix invView = Camera.InvertMatrix(dev.GetTransform(TransformState.View));
+			RawMatrix invWorld = Camera.InvertMatrix(dev.GetTransform(TransformState.World));
+			RawMatrix invViewWorld = Camera.MultiplyMatrices(invView, invWorld);
+			Vector3 cameraPos = new Vector3(invViewWorld.M41, invViewWorld.M42, invViewWorld.M43);
+			Vector3 viewDir = new Vector3(wPoint.X - cameraPos.X, wPoint.Y - cameraPos.Y, wPoint.Z - cameraPos.Z);
+			viewDir.Normalize();
+			RawMatrix viewWorld = Camera.InvertMatrix(invViewWorld);
+			Vector3 viewSpaceDir = new Vector3(viewDir.X * viewWorld.M11 + viewDir.Y * viewWorld.M21 + viewDir.Z * viewWorld.M31, viewDir.X * viewWorld.M12 + viewDir.Y * viewWorld.M22 + viewDir.Z * viewWorld.M32, viewDir.X * viewWorld.M13 + viewDir.Y * viewWorld.M23 + viewDir.Z * viewWorld.M33);
 			// Scales the view-space direction so that |Z| is 1; the projection rows are then
 			// applied without a divide by w. Directions with |Z| under 0.00001 are left unscaled.
-			if (Math.Abs(vector33.Z) > 0.00001f)
+			if (Math.Abs(viewSpaceDir.Z) > 0.00001f)
 			{
-				float single = Math.Abs(1f / vector33.Z);
-				vector33.X = vector33.X * single;
-				vector33.Y = vector33.Y * single;
-				vector33.Z = vector33.Z * single;
+				float scale = Math.Abs(1f / viewSpaceDir.Z);
+				viewSpaceDir.X = viewSpaceDir.X * scale;
+				viewSpaceDir.Y = viewSpaceDir.Y * scale;
+				viewSpaceDir.Z = viewSpaceDir.Z * scale;
 			}
-			RawMatrix rawMatrix4 = dev.GetTransform(TransformState.Projection);
-			Vector3 vector34 = new Vector3(vector33.X * rawMatrix4.M11 + vector33.Y * rawMatrix4.M21 + vector33.Z * rawMatrix4.M31 + rawMatrix4.M41, vector33.X * rawMatrix4.M12 + vector33.Y * rawMatrix4.M22 + vector33.Z * rawMatrix4.M32 + rawMatrix4.M42, vector33.X * rawMatrix4.M13 + vector33.Y * rawMatrix4.M23 + vector33.Z * rawMatrix4.M33 + rawMatrix4.M43);
+			RawMatrix projection = dev.GetTransform(TransformState.Projection);
+			Vector3 ndcPoint = new Vector3(viewSpaceDir.X * projection.M11 + viewSpaceDir.Y * projection.M21 + viewSpaceDir.Z * projection.M31 + projection.M41, viewSpaceDir.X * projection.M12 + viewSpaceDir.Y * projection.M22 + viewSpaceDir.Z * projection.M32 + projection.M42, viewSpaceDir.X * projection.M13 + viewSpaceDir.Y * projection.M23 + viewSpaceDir.Z * projection.M33 + projection.M43);
 			// Maps NDC to pixels with rounding. For an 800-pixel width, X = 0.5 gives
 			// 0.5*800*1.5+0.5 = 600.5, truncated to 600. Y is flipped, so NDC +1 is the top row.
-			vector3.X = (int)(0.5f * (float)vector2.X * (vector34.X + 1f) + 0.5);
-			vector3.Y = (int)(-0.5f * (float)vector2.Y * (vector34.Y - 1f) + 0.5);
-			return vector3;
+			screenPoint.X = (int)(0.5f * (float)viewportSize.X * (ndcPoint.X + 1f) + 0.5);
+			screenPoint.Y = (int)(-0.5f * (float)viewportSize.Y * (ndcPoint.Y - 1f) + 0.5);
+			return screenPoint;
 		}
 		/// <summary>
 		/// Converts a pixel radius into model units by measuring how many pixels a known offset
@@ -1619,7 +1619,7 @@ namespace BeaverDll.View3D
 			VecXYZ curRayOrg = new VecXYZ(this.mCurViewRay.Org);
 			VecXYZ curRayP2 = this.mCurViewRay.NewP2;
 			VecXYZ cutPoint = new VecXYZ();
-			VecXYZ vecXYZ2 = new VecXYZ();
+			VecXYZ footPoint = new VecXYZ();
 			EqRay plumbLine = null;
 			EqRay trianLineNew = null;
 			for (int st = 0; st < (int)Sur.mCntTriangles; st++)
@@ -1634,12 +1634,12 @@ namespace BeaverDll.View3D
 
 						if (cutPoint != null)
 						{
-							vecXYZ2 = VecXYZ.SounderPoint(cutPoint, trianLineNew.Org, trianLineNew.Dir, ref projFactor);
+							footPoint = VecXYZ.SounderPoint(cutPoint, trianLineNew.Org, trianLineNew.Dir, ref projFactor);
 							// Only foot points lying on the edge within 0.0001 count, so the
 							// nearest point of the line beyond the edge ends is ignored.
-							if (trianLineNew.IsPointOn(vecXYZ2, 0.0001))
+							if (trianLineNew.IsPointOn(footPoint, 0.0001))
 							{
-								distPlumbPoint = cutPoint.GetDistanceTo(vecXYZ2);
+								distPlumbPoint = cutPoint.GetDistanceTo(footPoint);
 								// An edge must beat the best so far by more than 0.0001, so near
 								// ties keep the earlier edge.
 								if (distPlumbPoint < distWeiser + distance && distPlumbPoint < distWeiser - distance)
@@ -1688,7 +1688,7 @@ namespace BeaverDll.View3D
 				List<int> modelID = new List<int>();
 				VecXYZCollection surPoints = new VecXYZCollection();
 				VecXYZCollection normalPoints = new VecXYZCollection();
-				VecXYZ vecXYZ2, regPoint;
+				VecXYZ footPoint, regPoint;
 				foreach (MBaseObj obj in ModelCache.objCollection)
 				{
 					if (obj.mIsActiveToView && !ModelCache.IsUnPick(obj))
@@ -1701,11 +1701,11 @@ namespace BeaverDll.View3D
 								for (int i1 = 0; i1 < 3; i1++)
 								{
 									regPoint = trian.getVectorRef(i1);
-									vecXYZ2 = VecXYZ.SounderPoint(regPoint, mCurViewRay.Org, mCurViewRay.Dir, ref projFactor);
+									footPoint = VecXYZ.SounderPoint(regPoint, mCurViewRay.Org, mCurViewRay.Dir, ref projFactor);
 
 									if (projFactor < 0.00001)
 									{
-										mDist = vecXYZ2.GetDistanceTo(regPoint);
+										mDist = footPoint.GetDistanceTo(regPoint);
 
 										// Vertices farther than 2 model units from the ray are
 										// ignored. Anything within 0.0001 of the best distance so
@@ -1724,7 +1724,7 @@ namespace BeaverDll.View3D
 											}
 											// Distance from the ray origin to the foot point, used
 											// below to prefer the tie nearest the viewer.
-											distPlumbPoint.Add(mCurViewRay.Org.GetDistanceTo(vecXYZ2));
+											distPlumbPoint.Add(mCurViewRay.Org.GetDistanceTo(footPoint));
 											modelID.Add(obj.mTreeID);
 											surPoints.Add(new VecXYZ(regPoint));
 											normalPoints.Add(trian.ComputeNormalVector());
@@ -1962,8 +1962,8 @@ namespace BeaverDll.View3D
 			Vector3 point = new Vector3(2f * x / dev.Viewport.Width - 1f, -2f * y / dev.Viewport.Height + 1f, 0f);
 			RawMatrix proj = Camera.InvertMatrix(dev.GetTransform(TransformState.Projection));
 			point = new Vector3(point.X * proj.M11 + point.Y * proj.M21 + point.Z * proj.M31 + proj.M41, point.X * proj.M12 + point.Y * proj.M22 + point.Z * proj.M32 + proj.M42, point.X * proj.M13 + point.Y * proj.M23 + point.Z * proj.M33 + proj.M43);
-			RawMatrix rawMatrix = Camera.MultiplyMatrices(Camera.InvertMatrix(dev.GetTransform(TransformState.View)), Camera.InvertMatrix(dev.GetTransform(TransformState.World)));
-			return new Vector3(point.X * rawMatrix.M11 + point.Y * rawMatrix.M21 + point.Z * rawMatrix.M31 + rawMatrix.M41, point.X * rawMatrix.M12 + point.Y * rawMatrix.M22 + point.Z * rawMatrix.M32 + rawMatrix.M42, point.X * rawMatrix.M13 + point.Y * rawMatrix.M23 + point.Z * rawMatrix.M33 + rawMatrix.M43);
+			RawMatrix invViewWorld = Camera.MultiplyMatrices(Camera.InvertMatrix(dev.GetTransform(TransformState.View)), Camera.InvertMatrix(dev.GetTransform(TransformState.World)));
+			return new Vector3(point.X * invViewWorld.M11 + point.Y * invViewWorld.M21 + point.Z * invViewWorld.M31 + invViewWorld.M41, point.X * invViewWorld.M12 + point.Y * invViewWorld.M22 + point.Z * invViewWorld.M32 + invViewWorld.M42, point.X * invViewWorld.M13 + point.Y * invViewWorld.M23 + point.Z * invViewWorld.M33 + invViewWorld.M43);
 		}
 	}
 }

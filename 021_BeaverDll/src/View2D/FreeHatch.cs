@@ -519,30 +519,30 @@ namespace BeaverDll.View2D {
                 int gr = Math.Max(sizeX, sizeY);
                 int del = dx * 4;
 
-                int num1 = 1;
+                int row = 1;
 
                 int y = -gr;
                 while(y < gr) {
                     // Odd rows are solid and even rows are dashed.
-                    if(num1 % 2 == 0) {
-                        int num2 = gr;
-                        int num4 = 0;
-                        while(num4 < gr) {
+                    if(row % 2 == 0) {
+                        int dashY = gr;
+                        int dashX = 0;
+                        while(dashX < gr) {
                             thePath.StartFigure();
-                            // The end y is computed with num2 -= del inside the call, and num2
+                            // The end y is computed with dashY -= del inside the call, and dashY
                             // drops again below. That gives a dash of del, then a gap of del, down
                             // the diagonal.
-                            thePath.AddLine(y + num4, num2, y + num4 + del, num2 -= del);
-                            num2 -= del;
-                            num4 += del;
-                            num4 += del;
+                            thePath.AddLine(y + dashX, dashY, y + dashX + del, dashY -= del);
+                            dashY -= del;
+                            dashX += del;
+                            dashX += del;
                         }
                     } else {
                         thePath.StartFigure();
                         thePath.AddLine(y, gr, y + gr, 0);
                     }
                     y += del;
-                    num1++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -565,32 +565,32 @@ namespace BeaverDll.View2D {
                 int del = dx * 6;
                 int del2 = del * 2;
                 int difX = dx * 2;
-                int num1 = 1;
+                int row = 1;
 
                 int y = -gr;
                 while(y < gr) {
-                    if(num1 % 2 == 0) {
-                        int num2 = gr;
+                    if(row % 2 == 0) {
+                        int dashY = gr;
                         // The circles start half a spacing early, so the first one can sit partly
                         // over the left edge and the row looks continuous after clipping.
-                        int num3 = -(int)(del * 0.5);
+                        int circleX = -(int)(del * 0.5);
 
-                        int num4 = 0;
-                        while(num3 < gr) {
+                        int dashX = 0;
+                        while(circleX < gr) {
                             thePath.StartFigure();
-                            thePath.AddLine(y + num4 + difX, num2 - difX, y + num4 + del + dx, num2 - del - dx);
-                            num2 -= del2;
+                            thePath.AddLine(y + dashX + difX, dashY - difX, y + dashX + del + dx, dashY - del - dx);
+                            dashY -= del2;
                             thePath.StartFigure();
-                            thePath.AddArc(y + num3, num2, (int)(del * 0.5), (int)(del * 0.5), 0, 360);
-                            num3 += del2;
-                            num4 += del2;
+                            thePath.AddArc(y + circleX, dashY, (int)(del * 0.5), (int)(del * 0.5), 0, 360);
+                            circleX += del2;
+                            dashX += del2;
                         }
                     } else {
                         thePath.StartFigure();
                         thePath.AddLine(y, gr, y + gr, 0);
                     }
                     y += del;
-                    num1++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -610,39 +610,39 @@ namespace BeaverDll.View2D {
                 GraphicsPath thePath = new GraphicsPath();
                 int gr = Math.Max(sizeX, sizeY);
                 int del = dx * 5;
-                int num1 = 1;
+                int row = 1;
 
                 int y = -gr;
                 while(y < gr) {
-                    if(num1 % 2 == 0) {
-                        int num2 = gr;
-                        int num4 = 1;
-                        int num5 = 0;
-                        while(num5 < gr) {
-                            if(num4 % 2 == 0) {
+                    if(row % 2 == 0) {
+                        int dashY = gr;
+                        int piece = 1;
+                        int dashX = 0;
+                        while(dashX < gr) {
+                            if(piece % 2 == 0) {
                                 thePath.StartFigure();
-                                thePath.AddLine(y + num5, num2, y + num5 + del, num2 -= del);
+                                thePath.AddLine(y + dashX, dashY, y + dashX + del, dashY -= del);
                             } else {
                                 thePath.StartFigure();
                                 // These one-unit lines are dots at both ends of a gap. The second
-                                // one also lowers num2 by del inside the call, keeping it in step
+                                // one also lowers dashY by del inside the call, keeping it in step
                                 // with the dash branch.
-                                thePath.AddLine(y + num5 - 1, num2 + 1, y + num5, num2);
+                                thePath.AddLine(y + dashX - 1, dashY + 1, y + dashX, dashY);
 
                                 thePath.StartFigure();
-                                thePath.AddLine(y + num5 + del - 1, num2 - del + 1, y + num5 + del, num2 -= del);
+                                thePath.AddLine(y + dashX + del - 1, dashY - del + 1, y + dashX + del, dashY -= del);
                             }
-                            num2 -= del;
-                            num5 += del;
-                            num5 += del;
-                            num4++;
+                            dashY -= del;
+                            dashX += del;
+                            dashX += del;
+                            piece++;
                         }
                     } else {
                         thePath.StartFigure();
                         thePath.AddLine(y, gr, y + gr, 0);
                     }
                     y += del;
-                    num1++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -662,24 +662,24 @@ namespace BeaverDll.View2D {
                 if(dx < 1) dx = 1;
                 GraphicsPath thePath = new GraphicsPath();
                 int del = dx * 2;
-                int num1 = 1;
-                int num2 = 1;
+                int evenRow = 1;
+                int row = 1;
                 int y = 0;
 
                 // vertical
                 while(y < sizeY) {
-                    // num1 counts only the even rows, so the dotted row falls on every other even
+                    // evenRow counts only the even rows, so the dotted row falls on every other even
                     // row.
-                    if(num2 % 2 == 0) {
-                        num1++;
+                    if(row % 2 == 0) {
+                        evenRow++;
 
-                        if(num1 % 2 == 0) {
-                            int num4 = 0;
-                            while(num4 < sizeX) {
+                        if(evenRow % 2 == 0) {
+                            int dotX = 0;
+                            while(dotX < sizeX) {
                                 thePath.StartFigure();
-                                thePath.AddLine(num4 - 1, y, num4, y);
-                                num4 += del;
-                                num4 += del;
+                                thePath.AddLine(dotX - 1, y, dotX, y);
+                                dotX += del;
+                                dotX += del;
                             }
                         }
                     } else {
@@ -687,7 +687,7 @@ namespace BeaverDll.View2D {
                         thePath.AddLine(0, y, sizeX, y);
                     }
                     y += del;
-                    num2++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -706,39 +706,39 @@ namespace BeaverDll.View2D {
                 GraphicsPath thePath = new GraphicsPath();
                 if(dx < 1) dx = 1;
                 int del = dx * 6;
-                int num1 = 1;
-                int num2 = 1;
+                int rowInGroup = 1;
+                int row = 1;
                 int y = 0;
 
                 // vertical
                 while(y < sizeY) {
 
-                    // num2 % 3 cycles 1, 2, 0. A value of 0 leaves the row empty as a separator.
-                    num1 = num2 % 3;
+                    // row % 3 cycles 1, 2, 0. A value of 0 leaves the row empty as a separator.
+                    rowInGroup = row % 3;
 
-                    if(num1 != 0) {
+                    if(rowInGroup != 0) {
                         thePath.StartFigure();
                         thePath.AddLine(0, y, sizeX, y);
 
-                        int num4 = 0;
-                        while(num4 < sizeX) {
+                        int circleX = 0;
+                        while(circleX < sizeX) {
                             thePath.StartFigure();
-                            thePath.AddArc(num4 - 1, y - (dx * 2), dx, dx, 0, 360);
-                            num4 += dx * 5;
+                            thePath.AddArc(circleX - 1, y - (dx * 2), dx, dx, 0, 360);
+                            circleX += dx * 5;
                         }
 
-                        if(num1 == 1) {
-                            int num8 = 0;
-                            while(num8 < sizeX) {
+                        if(rowInGroup == 1) {
+                            int lowerCircleX = 0;
+                            while(lowerCircleX < sizeX) {
                                 thePath.StartFigure();
-                                thePath.AddArc(num8 - 1, y + dx, dx, dx, 0, 360);
-                                num8 += dx * 5;
+                                thePath.AddArc(lowerCircleX - 1, y + dx, dx, dx, 0, 360);
+                                lowerCircleX += dx * 5;
                             }
                         }
                     }
 
                     y += del;
-                    num2++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -757,11 +757,11 @@ namespace BeaverDll.View2D {
                 GraphicsPath thePath = new GraphicsPath();
                 if(dx < 1) dx = 1;
                 int del = dx * 4;
-                int num1 = 1;
+                int row = 1;
 
                 int y = 0;
                 while(y < sizeY) {
-                    if(num1 % 2 == 0) {
+                    if(row % 2 == 0) {
                         thePath.StartFigure();
                         thePath.AddLine(0, y, sizeX, y);
                         y += del;
@@ -789,7 +789,7 @@ namespace BeaverDll.View2D {
                         y += del;
                     }
                     y += del;
-                    num1++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -808,11 +808,11 @@ namespace BeaverDll.View2D {
                 GraphicsPath thePath = new GraphicsPath();
                 if(dx < 1) dx = 1;
                 int del = dx * 4;
-                int num1 = 1;
+                int row = 1;
 
                 int y = 0;
                 while(y < sizeY) {
-                    if(num1 % 2 == 0) {
+                    if(row % 2 == 0) {
                         thePath.StartFigure();
                         thePath.AddLine(0, y, sizeX, y);
                         y += del;
@@ -835,7 +835,7 @@ namespace BeaverDll.View2D {
                         y += del;
                     }
                     y += del;
-                    num1++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -854,43 +854,43 @@ namespace BeaverDll.View2D {
                 GraphicsPath thePath = new GraphicsPath();
                 if(dx < 1) dx = 1;
                 int del = dx * 4;
-                int num1 = 1;
-                int num2 = 1;
+                int oddRow = 1;
+                int evenRow = 1;
 
-                int num3 = 1;
+                int row = 1;
                 int y = 0;
                 while(y < sizeY) {
-                    if(num3 % 2 != 0) {
+                    if(row % 2 != 0) {
                         // long keeps the x counter from overflowing in the loop. Each value is
                         // still cast to int for GDI+.
-                        long num4 = 0;
-                        if(num1 % 2 == 0) {
-                            num4 = -del;
+                        long oddRowStart = 0;
+                        if(oddRow % 2 == 0) {
+                            oddRowStart = -del;
                         }
-                        num1++;
-                        long num5 = num4;
-                        while(num5 < sizeX) {
+                        oddRow++;
+                        long oddRowX = oddRowStart;
+                        while(oddRowX < sizeX) {
                             thePath.StartFigure();
-                            thePath.AddLine((int)num5, y, (int)num5 + del * 2, y);
-                            num5 += del * 3;
+                            thePath.AddLine((int)oddRowX, y, (int)oddRowX + del * 2, y);
+                            oddRowX += del * 3;
                         }
                     } else {
-                        long num6 = -(long)(del * 0.5);
+                        long evenRowStart = -(long)(del * 0.5);
 
-                        if(num2 % 2 == 0) {
-                            num6 = -(long)(del * 3.5);
+                        if(evenRow % 2 == 0) {
+                            evenRowStart = -(long)(del * 3.5);
                         }
-                        num2++;
-                        long num7 = num6;
-                        while(num7 < sizeX) {
+                        evenRow++;
+                        long evenRowX = evenRowStart;
+                        while(evenRowX < sizeX) {
                             thePath.StartFigure();
-                            // The dot is centred on num7 by subtracting half its diameter.
-                            thePath.AddArc((int)num7 - (int)(dx * 0.5), y - (int)(dx * 0.5), dx, dx, 0, 360);
-                            num7 += del * 6;
+                            // The dot is centred on evenRowX by subtracting half its diameter.
+                            thePath.AddArc((int)evenRowX - (int)(dx * 0.5), y - (int)(dx * 0.5), dx, dx, 0, 360);
+                            evenRowX += del * 6;
                         }
                     }
                     y += del;
-                    num3++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -910,42 +910,42 @@ namespace BeaverDll.View2D {
                 GraphicsPath thePath = new GraphicsPath();
                 if(dx < 1) dx = 1;
                 int del = dx * 4;
-                int num1 = 1;
-                int num2 = 1;
+                int oddRow = 1;
+                int evenRow = 1;
 
-                int num3 = 1;
+                int row = 1;
                 int y = 0;
                 while(y < sizeY) {
-                    if(num3 % 2 != 0) {
-                        long num4 = 0;
-                        if(num1 % 2 == 0) {
-                            num4 = -del;
+                    if(row % 2 != 0) {
+                        long oddRowStart = 0;
+                        if(oddRow % 2 == 0) {
+                            oddRowStart = -del;
                         }
-                        num1++;
-                        long num5 = num4;
-                        while(num5 < sizeX) {
+                        oddRow++;
+                        long oddRowX = oddRowStart;
+                        while(oddRowX < sizeX) {
                             thePath.StartFigure();
-                            thePath.AddLine((int)num5, y, (int)num5 + del * 2, y);
-                            num5 += del * 3;
+                            thePath.AddLine((int)oddRowX, y, (int)oddRowX + del * 2, y);
+                            oddRowX += del * 3;
                         }
                     } else {
-                        long num6 = -(long)(del * 0.5);
+                        long evenRowStart = -(long)(del * 0.5);
 
-                        if(num2 % 2 == 0) {
-                            num6 = -(long)(del * 3.5);
+                        if(evenRow % 2 == 0) {
+                            evenRowStart = -(long)(del * 3.5);
                         }
-                        num2++;
-                        long num7 = num6;
-                        while(num7 < sizeX) {
+                        evenRow++;
+                        long evenRowX = evenRowStart;
+                        while(evenRowX < sizeX) {
                             thePath.StartFigure();
-                            thePath.AddArc((int)num7 - (int)(dx * 0.5), y - (int)(dx * 0.5), dx, dx, 0, 360);
+                            thePath.AddArc((int)evenRowX - (int)(dx * 0.5), y - (int)(dx * 0.5), dx, dx, 0, 360);
                             thePath.StartFigure();
-                            thePath.AddArc((int)num7 - dx, y - dx, dx * 3, dx * 3, 0, 360);
-                            num7 += del * 6;
+                            thePath.AddArc((int)evenRowX - dx, y - dx, dx * 3, dx * 3, 0, 360);
+                            evenRowX += del * 6;
                         }
                     }
                     y += del;
-                    num3++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -964,50 +964,50 @@ namespace BeaverDll.View2D {
                 GraphicsPath thePath = new GraphicsPath();
                 if(dx < 1) dx = 1;
                 int del = dx * 6;
-                int num1 = 1;
-                int num2 = 1;
+                int oddRow = 1;
+                int evenRow = 1;
 
-                int num3 = 1;
+                int row = 1;
                 int y = 0;
                 while(y < sizeY) {
-                    if(num3 % 2 != 0) {
-                        long num4 = 0;
-                        if(num1 % 2 == 0) {
-                            num4 = -del;
+                    if(row % 2 != 0) {
+                        long oddRowStart = 0;
+                        if(oddRow % 2 == 0) {
+                            oddRowStart = -del;
                         }
-                        num1++;
-                        long num5 = num4;
-                        while(num5 < sizeX) {
+                        oddRow++;
+                        long oddRowX = oddRowStart;
+                        while(oddRowX < sizeX) {
                             thePath.StartFigure();
                             // The four corners feed a closed cardinal spline, which rounds the
                             // quadrilateral into a pebble shape.
                             thePath.AddClosedCurve(new Point[] {
-                                new Point((int)(num5-dx), (int)(y - dx*3)), // tl
-                                new Point((int)(num5 + dx * 4), (int)(y - dx)), // tr
-                                new Point((int)(num5+dx*5), (int)(y+dx)), // br
-                                new Point((int)(num5-dx), (int)(y+dx))}); // bl
+                                new Point((int)(oddRowX-dx), (int)(y - dx*3)), // tl
+                                new Point((int)(oddRowX + dx * 4), (int)(y - dx)), // tr
+                                new Point((int)(oddRowX+dx*5), (int)(y+dx)), // br
+                                new Point((int)(oddRowX-dx), (int)(y+dx))}); // bl
                             thePath.StartFigure();
-                            thePath.AddArc((int)num5 + del, y - dx * 2, dx * 3, dx * 4, 0, 360);
-                            num5 += del * 2;
+                            thePath.AddArc((int)oddRowX + del, y - dx * 2, dx * 3, dx * 4, 0, 360);
+                            oddRowX += del * 2;
                         }
                     } else {
-                        long num6 = -(long)(del * 0.5);
+                        long evenRowStart = -(long)(del * 0.5);
 
-                        if(num2 % 2 == 0) {
-                            num6 = -(long)(del * 3);
+                        if(evenRow % 2 == 0) {
+                            evenRowStart = -(long)(del * 3);
                         }
-                        num2++;
-                        long num7 = num6;
-                        while(num7 < sizeX) {
+                        evenRow++;
+                        long evenRowX = evenRowStart;
+                        while(evenRowX < sizeX) {
                             thePath.StartFigure();
-                            thePath.AddArc((int)(num7 + dx * 2), y - dx * 4, dx * 10, dx * 6, 0, 360);
+                            thePath.AddArc((int)(evenRowX + dx * 2), y - dx * 4, dx * 10, dx * 6, 0, 360);
                             thePath.StartFigure();
-                            thePath.AddArc((int)num7 - dx * 5, y - dx * 3, dx * 5, dx * 7, 0, 360);
-                            num7 += del * 3;
+                            thePath.AddArc((int)evenRowX - dx * 5, y - dx * 3, dx * 5, dx * 7, 0, 360);
+                            evenRowX += del * 3;
                         }
                     }
                     y += del;
-                    num3++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -1026,44 +1026,44 @@ namespace BeaverDll.View2D {
                 GraphicsPath thePath = new GraphicsPath();
                 if(dx < 1) dx = 1;
                 int del = dx * 4;
-                int num1 = 1;
-                int num2 = 1;
+                int oddRow = 1;
+                int evenRow = 1;
 
-                int num3 = 1;
+                int row = 1;
                 int y = 0;
                 while(y < sizeY) {
-                    if(num3 % 2 != 0) {
-                        long num4 = 0;
-                        if(num1 % 2 == 0) {
-                            num4 = -del;
+                    if(row % 2 != 0) {
+                        long oddRowStart = 0;
+                        if(oddRow % 2 == 0) {
+                            oddRowStart = -del;
                         }
-                        num1++;
-                        long num5 = num4;
-                        while(num5 < sizeX) {
+                        oddRow++;
+                        long oddRowX = oddRowStart;
+                        while(oddRowX < sizeX) {
                             thePath.StartFigure();
-                            thePath.AddArc((int)num5, y - dx, dx * 6, dx * 4, 0, 360);
+                            thePath.AddArc((int)oddRowX, y - dx, dx * 6, dx * 4, 0, 360);
                             thePath.StartFigure();
-                            thePath.AddArc((int)num5 - dx * 2, y - dx, dx * 2, dx * 3, 0, 360);
-                            num5 += del * 2;
+                            thePath.AddArc((int)oddRowX - dx * 2, y - dx, dx * 2, dx * 3, 0, 360);
+                            oddRowX += del * 2;
                         }
                     } else {
-                        long num6 = -(long)(del * 0.5);
+                        long evenRowStart = -(long)(del * 0.5);
 
-                        if(num2 % 2 == 0) {
-                            num6 = -(long)(del * 3);
+                        if(evenRow % 2 == 0) {
+                            evenRowStart = -(long)(del * 3);
                         }
-                        num2++;
-                        long num7 = num6;
-                        while(num7 < sizeX) {
+                        evenRow++;
+                        long evenRowX = evenRowStart;
+                        while(evenRowX < sizeX) {
                             thePath.StartFigure();
-                            thePath.AddArc((int)num7, y , dx * 4, dx * 3, 0, 360);
+                            thePath.AddArc((int)evenRowX, y , dx * 4, dx * 3, 0, 360);
                             thePath.StartFigure();
-                            thePath.AddArc((int)num7 - dx * 3, y - dx, dx * 3, dx * 4, 0, 360);
-                            num7 += del * 2;
+                            thePath.AddArc((int)evenRowX - dx * 3, y - dx, dx * 3, dx * 4, 0, 360);
+                            evenRowX += del * 2;
                         }
                     }
                     y += del;
-                    num3++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -1081,44 +1081,44 @@ namespace BeaverDll.View2D {
                 GraphicsPath thePath = new GraphicsPath();
                 if(dx < 1) dx = 1;
                 int del = dx * 4;
-                int num1 = 1;
-                int num2 = 1;
+                int oddRow = 1;
+                int evenRow = 1;
 
-                int num3 = 1;
+                int row = 1;
                 int y = 0;
                 while(y < sizeY) {
-                    if(num3 % 2 != 0) {
-                        long num4 = 0;
-                        if(num1 % 2 == 0) {
-                            num4 = -del;
+                    if(row % 2 != 0) {
+                        long oddRowStart = 0;
+                        if(oddRow % 2 == 0) {
+                            oddRowStart = -del;
                         }
-                        num1++;
-                        long num5 = num4;
-                        while(num5 < sizeX) {
+                        oddRow++;
+                        long oddRowX = oddRowStart;
+                        while(oddRowX < sizeX) {
                             thePath.StartFigure();
-                            thePath.AddArc((int)num5, y, dx * 3, dx * 2, 0, 360);
+                            thePath.AddArc((int)oddRowX, y, dx * 3, dx * 2, 0, 360);
                             thePath.StartFigure();
-                            thePath.AddArc((int)num5 - dx * 2, y + dx * 2, dx * 2, dx * 1, 0, 360);
-                            num5 += del * 4;
+                            thePath.AddArc((int)oddRowX - dx * 2, y + dx * 2, dx * 2, dx * 1, 0, 360);
+                            oddRowX += del * 4;
                         }
                     } else {
-                        long num6 = -(long)(del * 0.5);
+                        long evenRowStart = -(long)(del * 0.5);
 
-                        if(num2 % 2 == 0) {
-                            num6 = -(long)(del * 2);
+                        if(evenRow % 2 == 0) {
+                            evenRowStart = -(long)(del * 2);
                         }
-                        num2++;
-                        long num7 = num6;
-                        while(num7 < sizeX) {
+                        evenRow++;
+                        long evenRowX = evenRowStart;
+                        while(evenRowX < sizeX) {
                             thePath.StartFigure();
-                            thePath.AddArc((int)num7 + dx * 2, y, dx * 1, dx * 1, 0, 360);
+                            thePath.AddArc((int)evenRowX + dx * 2, y, dx * 1, dx * 1, 0, 360);
                             thePath.StartFigure();
-                            thePath.AddArc((int)num7, y + dx , dx * 2, dx * 1, 0, 360);
-                            num7 += del * 3;
+                            thePath.AddArc((int)evenRowX, y + dx , dx * 2, dx * 1, 0, 360);
+                            evenRowX += del * 3;
                         }
                     }
                     y += del;
-                    num3++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -1141,45 +1141,45 @@ namespace BeaverDll.View2D {
                 // A sub-pixel dx gives sh 0, and a zero-size arc would throw, so sh stays at least
                 // 1.
                 if(sh < 1) sh = 1;
-                int num1 = 1;
-                int num2 = 1;
+                int oddRow = 1;
+                int evenRow = 1;
 
-                int num3 = 1;
+                int row = 1;
                 int y = 0;
                 while(y < sizeY) {
-                    if(num3 % 2 != 0) {
-                        long num4 = 0;
-                        if(num1 % 2 == 0) {
-                            num4 = -del;
+                    if(row % 2 != 0) {
+                        long oddRowStart = 0;
+                        if(oddRow % 2 == 0) {
+                            oddRowStart = -del;
                         }
-                        num1++;
-                        long num7 = num4;
-                        while(num7 < sizeX) {
+                        oddRow++;
+                        long oddRowX = oddRowStart;
+                        while(oddRowX < sizeX) {
                             thePath.StartFigure();
                             thePath.AddCurve(new Point[] {
-                                new Point((int)num7 - dx, y),
-                                new Point((int)num7 - dx + sh, y),
-                                new Point((int)num7 - dx, y + sh)
+                                new Point((int)oddRowX - dx, y),
+                                new Point((int)oddRowX - dx + sh, y),
+                                new Point((int)oddRowX - dx, y + sh)
                             });
-                            num7 += del * 3;
+                            oddRowX += del * 3;
                         }
                     } else {
-                        long num5 = -(long)(del * 0.5);
+                        long evenRowStart = -(long)(del * 0.5);
 
-                        if(num2 % 2 == 0) {
-                            num5 = -(long)(del * 2);
+                        if(evenRow % 2 == 0) {
+                            evenRowStart = -(long)(del * 2);
                         }
-                        num2++;
-                        long num6 = num5;
-                        while(num6 < sizeX) {
+                        evenRow++;
+                        long evenRowX = evenRowStart;
+                        while(evenRowX < sizeX) {
                             thePath.StartFigure();
-                            thePath.AddArc((int)num6, y + dx, sh, sh, 0, 360);
-                            num6 += del * 2;
+                            thePath.AddArc((int)evenRowX, y + dx, sh, sh, 0, 360);
+                            evenRowX += del * 2;
                         }
                     }
 
                     y += del;
-                    num3++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -1199,22 +1199,22 @@ namespace BeaverDll.View2D {
                 int del = dx * 3;
                 int sh = (int)(dx * 0.5);
 
-                int num3 = 1;
+                int row = 1;
                 int y = 0;
                 while(y < sizeY) {
-                    if(num3 % 3 != 0) {
-                        int num7 = 0;
-                        while(num7 < sizeX) {
+                    if(row % 3 != 0) {
+                        int dotX = 0;
+                        while(dotX < sizeX) {
                             thePath.StartFigure();
                             // At the lowest scale, dx 1 gives sh 0, so the dot is offset by
                             // nothing.
-                            thePath.AddArc((int)num7 - sh, y - sh, dx, dx, 0, 360);
-                            num7 += del;
+                            thePath.AddArc((int)dotX - sh, y - sh, dx, dx, 0, 360);
+                            dotX += del;
                         }
                     }
 
                     y += del;
-                    num3++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -1235,10 +1235,10 @@ namespace BeaverDll.View2D {
                 int del = dx * 6;
                 int shift = dx * 3;
 
-                int num3 = 1;
+                int row = 1;
                 int y = 0;
                 while(y < sizeY) {
-                    if(num3 % 2 != 0) {
+                    if(row % 2 != 0) {
                         thePath.StartFigure();
                         thePath.AddLine(0, y, sizeX, y);
 
@@ -1260,7 +1260,7 @@ namespace BeaverDll.View2D {
                     }
 
                     y += del;
-                    num3++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -1281,10 +1281,10 @@ namespace BeaverDll.View2D {
                 int del = dx * 6;
                 int shift = dx * 3;
 
-                int num3 = 1;
+                int row = 1;
                 int y = 0;
                 while(y < sizeY) {
-                    if(num3 % 2 != 0) {
+                    if(row % 2 != 0) {
                         thePath.StartFigure();
                         thePath.AddLine(0, y, sizeX, y);
 
@@ -1297,7 +1297,7 @@ namespace BeaverDll.View2D {
                     }
 
                     y += del;
-                    num3++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -1319,41 +1319,41 @@ namespace BeaverDll.View2D {
                 int shift = dx * 3;
                 int shift2 = shift * 2;
                 int shift3 = shift * 3;
-                int num1 = 1;
+                int row = 1;
 
                 int y = 0;
                 while(y < sizeY) { // vertical-axes
-                    int num2 = 0;
-                    if(num1 % 2 != 0) {
-                        num2 = -shift3;
+                    int rowStart = 0;
+                    if(row % 2 != 0) {
+                        rowStart = -shift3;
                     }
-                    long num4 = num2;
-                    while(num4 < sizeX) {
+                    long blockX = rowStart;
+                    while(blockX < sizeX) {
                         thePath.StartFigure();
-                        thePath.AddLine((int)num4 + shift, y, (int)num4 + shift, y + del);
+                        thePath.AddLine((int)blockX + shift, y, (int)blockX + shift, y + del);
 
                         thePath.StartFigure();
-                        thePath.AddLine((int)num4 + shift2, y, (int)num4 + shift2, y + del);
+                        thePath.AddLine((int)blockX + shift2, y, (int)blockX + shift2, y + del);
 
                         thePath.StartFigure();
-                        thePath.AddLine((int)num4 + shift3, y, (int)num4 + shift3, y + del);
+                        thePath.AddLine((int)blockX + shift3, y, (int)blockX + shift3, y + del);
 
                         thePath.StartFigure();
-                        thePath.AddLine((int)num4 + shift3, y + shift, (int)num4 + shift3 + del, y + shift);
+                        thePath.AddLine((int)blockX + shift3, y + shift, (int)blockX + shift3 + del, y + shift);
 
                         thePath.StartFigure();
-                        thePath.AddLine((int)num4 + shift3, y + shift2, (int)num4 + shift3 + del, y + shift2);
+                        thePath.AddLine((int)blockX + shift3, y + shift2, (int)blockX + shift3 + del, y + shift2);
 
                         thePath.StartFigure();
-                        thePath.AddLine((int)num4 + shift3, y + shift3, (int)num4 + shift3 + del, y + shift3);
+                        thePath.AddLine((int)blockX + shift3, y + shift3, (int)blockX + shift3 + del, y + shift3);
                         
                         // The next block starts a full horizontal stroke plus two stroke gaps
                         // later. That keeps the horizontal strokes of one block clear of the
                         // vertical ones of the next.
-                        num4 += del + shift2;
+                        blockX += del + shift2;
                     }
                     y += shift3;
-                    num1++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -1372,26 +1372,26 @@ namespace BeaverDll.View2D {
                 GraphicsPath thePath = new GraphicsPath();
                 if(dx < 1) dx = 1;
                 int del = dx * 4;
-                int num1 = 1;
+                int row = 1;
 
                 int y = 0;
                 while(y < sizeY) { // vertical-axes
                     thePath.StartFigure();
                     thePath.AddLine(0, y, sizeX, y);
 
-                    int num2 = 0;
-                    if(num1 % 2 != 0) {
-                        num2 = del * 2;
+                    int rowStart = 0;
+                    if(row % 2 != 0) {
+                        rowStart = del * 2;
                     }
-                    long num4 = num2;
-                    while(num4 < sizeX) {
+                    long strokeX = rowStart;
+                    while(strokeX < sizeX) {
                         thePath.StartFigure();
-                        thePath.AddLine((int)num4, y, (int)num4 - del, y + del);
+                        thePath.AddLine((int)strokeX, y, (int)strokeX - del, y + del);
 
-                        num4 += del * 4;
+                        strokeX += del * 4;
                     }
                     y += del;
-                    num1++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -1410,11 +1410,11 @@ namespace BeaverDll.View2D {
                 GraphicsPath thePath = new GraphicsPath();
                 if(dx < 1) dx = 1;
                 int del = dx * 4;
-                int num1 = 1;
+                int row = 1;
 
                 int y = 0;
                 while(y < sizeY) {
-                    if(num1 % 2 != 1) {
+                    if(row % 2 != 1) {
                         List<Point> myPt = new List<Point>();
                         int x = 0;
                         while(x < sizeX) {
@@ -1430,7 +1430,7 @@ namespace BeaverDll.View2D {
                         thePath.AddLines(myPt.ToArray());
                     }
                     y += del;
-                    num1++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {
@@ -1450,22 +1450,22 @@ namespace BeaverDll.View2D {
                 if(dx < 1) dx = 1;
                 int gr = Math.Max(sizeX, sizeY);
                 int del = dx * 4;
-                int num = 0;
-                int num1 = 1;
+                int evenRow = 0;
+                int row = 1;
 
                 int y = -gr;
                 while(y < gr) {
-                    if(num1 % 2 == 0) {
-                        num++;
-                        if(num % 2 != 0) {
-                            int num2 = gr;
-                            int num4 = 0;
-                            while(num4 < gr) {
+                    if(row % 2 == 0) {
+                        evenRow++;
+                        if(evenRow % 2 != 0) {
+                            int dashY = gr;
+                            int dashX = 0;
+                            while(dashX < gr) {
                                 thePath.StartFigure();
-                                thePath.AddLine(y + num4, num2, y + num4 + del, num2 -= del);
-                                num2 -= del;
-                                num4 += del;
-                                num4 += del;
+                                thePath.AddLine(y + dashX, dashY, y + dashX + del, dashY -= del);
+                                dashY -= del;
+                                dashX += del;
+                                dashX += del;
                             }
                         }
                     } else {
@@ -1473,7 +1473,7 @@ namespace BeaverDll.View2D {
                         thePath.AddLine(y, gr, y + gr, 0);
                     }
                     y += del;
-                    num1++;
+                    row++;
                 }
                 return thePath;
             } catch(Exception ex) {

@@ -548,10 +548,10 @@ namespace DoubleEdit
 					foreach (XmlNode item in node.ChildNodes)
 					{
 
-						XmlNode xmlNode = item.Attributes.GetNamedItem("name");
-						XmlNode xmlNode2 = item.Attributes.GetNamedItem("strongName");
-						this.cboTimberType.Items.Add(xmlNode.InnerText);
-						this.mStrongNames.Add(xmlNode2.InnerText);
+						XmlNode nameAttr = item.Attributes.GetNamedItem("name");
+						XmlNode strongNameAttr = item.Attributes.GetNamedItem("strongName");
+						this.cboTimberType.Items.Add(nameAttr.InnerText);
+						this.mStrongNames.Add(strongNameAttr.InnerText);
 					}
 					// A non-empty default selects its exact text. Otherwise mDefaultToSet is
 					// tried, then index 0.
@@ -630,9 +630,9 @@ namespace DoubleEdit
 					foreach (XmlNode item in node.ChildNodes)
 					{
 
-						XmlNode xmlNode = item.Attributes.GetNamedItem("name");
-						this.cboTimberType.Items.Add(xmlNode.InnerText);
-						this.mStrongNames.Add(xmlNode.InnerText);
+						XmlNode nameAttr = item.Attributes.GetNamedItem("name");
+						this.cboTimberType.Items.Add(nameAttr.InnerText);
+						this.mStrongNames.Add(nameAttr.InnerText);
 					}
 					if (defaultName != null)
 					{
@@ -693,11 +693,11 @@ namespace DoubleEdit
 		{
 			try
 			{
-				XmlNode xmlNode = (this.mXMLDoc as XmlDocument).FirstChild;
-				if (xmlNode != null)
+				XmlNode rootNode = (this.mXMLDoc as XmlDocument).FirstChild;
+				if (rootNode != null)
 				{
-					XmlNodeList xmlnodeList = xmlNode.ChildNodes;
-					foreach (XmlNode item in xmlNode.ChildNodes)
+					XmlNodeList xmlnodeList = rootNode.ChildNodes;
+					foreach (XmlNode item in rootNode.ChildNodes)
 					{
 						if (item.Attributes.GetNamedItem("name").InnerText.CompareTo(typName) == 0)
 							return item;
@@ -738,15 +738,15 @@ namespace DoubleEdit
 			try
 			{
 				this.cboTimberHeight.Items.Clear();
-				XmlNode n1 = this.FindTypeNode(this.cboTimberType.Text);
-				if (n1 != null)
+				XmlNode typeNode = this.FindTypeNode(this.cboTimberType.Text);
+				if (typeNode != null)
 				{
-					foreach (XmlNode item in n1.ChildNodes)
+					foreach (XmlNode item in typeNode.ChildNodes)
 					{
-						XmlNode xmlNode2 = item.Attributes.GetNamedItem("nh");
-						if (xmlNode2 != null)
+						XmlNode heightAttr = item.Attributes.GetNamedItem("nh");
+						if (heightAttr != null)
 						{
-							this.cboTimberHeight.Items.Add(xmlNode2.InnerText);
+							this.cboTimberHeight.Items.Add(heightAttr.InnerText);
 						}
 					}
 					if (defaultSizeText != null)
@@ -790,17 +790,17 @@ namespace DoubleEdit
 			try
 			{
 				this.cboTimberHeight.Items.Clear();
-				XmlNode n1 = this.FindTypeNode(this.cboTimberType.Text);
-				if (n1 != null)
+				XmlNode typeNode = this.FindTypeNode(this.cboTimberType.Text);
+				if (typeNode != null)
 				{
-					foreach (XmlNode item in n1.ChildNodes)
+					foreach (XmlNode item in typeNode.ChildNodes)
 					{
 						XmlAttributeCollection attributes = item.Attributes;
-						XmlNode xmlNode2 = attributes.GetNamedItem("name");
-						XmlNode xmlNode3 = attributes.GetNamedItem("bb");
-						if (xmlNode2 != null)
+						XmlNode nameAttr = attributes.GetNamedItem("name");
+						XmlNode bbAttr = attributes.GetNamedItem("bb");
+						if (nameAttr != null)
 						{
-							this.cboTimberHeight.Items.Add(xmlNode2.InnerText + " bb:" + ((xmlNode3 != null) ? xmlNode3.InnerText : null));
+							this.cboTimberHeight.Items.Add(nameAttr.InnerText + " bb:" + ((bbAttr != null) ? bbAttr.InnerText : null));
 						}
 					}
 					if (defaultSizeText != null)

@@ -544,7 +544,6 @@ namespace DoubleEdit
 				XmlNode node = (this.mXMLDoc as XmlDocument).FirstChild;
 				if (node != null)
 				{
-					XmlNodeList xmlnodeList = node.ChildNodes;
 					foreach (XmlNode item in node.ChildNodes)
 					{
 
@@ -626,7 +625,6 @@ namespace DoubleEdit
 				XmlNode node = (this.mXMLDoc as XmlDocument).FirstChild;
 				if (node != null)
 				{
-					XmlNodeList xmlnodeList = node.ChildNodes;
 					foreach (XmlNode item in node.ChildNodes)
 					{
 
@@ -696,7 +694,6 @@ namespace DoubleEdit
 				XmlNode rootNode = (this.mXMLDoc as XmlDocument).FirstChild;
 				if (rootNode != null)
 				{
-					XmlNodeList xmlnodeList = rootNode.ChildNodes;
 					foreach (XmlNode item in rootNode.ChildNodes)
 					{
 						if (item.Attributes.GetNamedItem("name").InnerText.CompareTo(typName) == 0)

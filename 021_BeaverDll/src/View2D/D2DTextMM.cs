@@ -15,15 +15,15 @@ namespace BeaverDll.View2D
 		/// These values are indices into the table that InitNormTextTable builds, in the same
 		/// order.
 		/// </summary>
-		public const byte TEXT_1_2 = (byte)0;
-		public const byte TEXT_1_8 = (byte)1;
-		public const byte TEXT_2_5 = (byte)2;
-		public const byte TEXT_3_5 = (byte)3;
-		public const byte TEXT_5_0 = (byte)4;
-		public const byte TEXT_7_0 = (byte)5;
-		public const byte TEXT_10_0 = (byte)6;
-		public const byte TEXT_14_0 = (byte)7;
-		public const byte TEXT_20_0 = (byte)8;
+		public const byte TEXT_1_2 = 0;
+		public const byte TEXT_1_8 = 1;
+		public const byte TEXT_2_5 = 2;
+		public const byte TEXT_3_5 = 3;
+		public const byte TEXT_5_0 = 4;
+		public const byte TEXT_7_0 = 5;
+		public const byte TEXT_10_0 = 6;
+		public const byte TEXT_14_0 = 7;
+		public const byte TEXT_20_0 = 8;
 
 		private Font mFont;
 		private float mHeightInPixel = 10f;

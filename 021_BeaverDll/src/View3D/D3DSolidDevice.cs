@@ -1511,8 +1511,8 @@ namespace BeaverDll.View3D
 			Vector3 ndcPoint = new Vector3(viewSpaceDir.X * projection.M11 + viewSpaceDir.Y * projection.M21 + viewSpaceDir.Z * projection.M31 + projection.M41, viewSpaceDir.X * projection.M12 + viewSpaceDir.Y * projection.M22 + viewSpaceDir.Z * projection.M32 + projection.M42, viewSpaceDir.X * projection.M13 + viewSpaceDir.Y * projection.M23 + viewSpaceDir.Z * projection.M33 + projection.M43);
 			// Maps NDC to pixels with rounding. For an 800-pixel width, X = 0.5 gives
 			// 0.5*800*1.5+0.5 = 600.5, truncated to 600. Y is flipped, so NDC +1 is the top row.
-			screenPoint.X = (int)(0.5f * (float)viewportSize.X * (ndcPoint.X + 1f) + 0.5);
-			screenPoint.Y = (int)(-0.5f * (float)viewportSize.Y * (ndcPoint.Y - 1f) + 0.5);
+			screenPoint.X = (int)(0.5f * viewportSize.X * (ndcPoint.X + 1f) + 0.5);
+			screenPoint.Y = (int)(-0.5f * viewportSize.Y * (ndcPoint.Y - 1f) + 0.5);
 			return screenPoint;
 		}
 		/// <summary>

@@ -90,7 +90,7 @@ namespace BeaverDll.View2D {
           string text2 = "";
           MeasureTool.GetText(para, renderLength, ref text, ref text2);
           if (!para.mArchitectMeasure)
-            if (para.mShowUnit && mParent.filterNumber != 81003)
+            if (para.mShowUnit && mParent.filterNumber != Program.MES_CHAIN)
             {
               string puffer = para.mMeasureUnit.ToString();
               text += " " + puffer;

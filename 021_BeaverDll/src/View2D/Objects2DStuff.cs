@@ -337,7 +337,7 @@ namespace BeaverDll.View2D
     [Serializable]
     public class Obj2DWallProps:Obj2DTextMM
     {
-        public Obj2DWallProps():base(){mFilterNumber = 81010;}
+        public Obj2DWallProps():base(){mFilterNumber = Program.TXT_WALL;}
         /// <summary>
         /// showShort selects filter 81021; otherwise the filter is 81010, the same as the default
         /// constructor.
@@ -346,17 +346,17 @@ namespace BeaverDll.View2D
             : base(text,tableItem,line1,line2 ,distance, brush)
         {
             if(showShort)
-                mFilterNumber = 81021;
+                mFilterNumber = Program.TXT_WALL_TEXT;
             else
-                mFilterNumber = 81010;
+                mFilterNumber = Program.TXT_WALL;
         }
         public Obj2DWallProps(string text,int tableItem,eTextPlacePoint place,VecXY p1,VecXY p2 ,double distance, Brush brush, bool showShort)
             : base(text,tableItem,place,p1,p2,distance,brush)
         {
             if(showShort)
-                mFilterNumber = 81021;
+                mFilterNumber = Program.TXT_WALL_TEXT;
             else
-                mFilterNumber = 81010;
+                mFilterNumber = Program.TXT_WALL;
         }
         /// <summary>
         /// The clone gets only what CopyBaseData carries.
@@ -377,16 +377,16 @@ namespace BeaverDll.View2D
     [Serializable]
     public class Obj2DWallApertureProps:Obj2DTextMM
     {
-        public Obj2DWallApertureProps():base(){mFilterNumber = 81014;}
+        public Obj2DWallApertureProps():base(){mFilterNumber = Program.TXT_APERTURE;}
         public Obj2DWallApertureProps(string text,int tableItem,LineXY line1,LineXY line2,double distance,Brush brush)
             : base(text,tableItem,line1,line2 ,distance, brush)
         {
-               mFilterNumber = 81014;
+               mFilterNumber = Program.TXT_APERTURE;
         }
         public Obj2DWallApertureProps(string text,int tableItem,eTextPlacePoint place,VecXY p1,VecXY p2,double distance, Brush brush)
             : base(text,tableItem,place,p1,p2,distance,brush)
         {
-               mFilterNumber = 81014;
+               mFilterNumber = Program.TXT_APERTURE;
         }
         public override  Obj2D Clone() 
         {

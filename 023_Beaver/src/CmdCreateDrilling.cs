@@ -15,14 +15,14 @@ namespace Beaver
             public CmdCreateDrilling(MDIParent parent)
                 : base(parent)
             {
-                mTextFunction = eg.StrMan.com.Fun_Bohr_2P;
-                mTextStep1 = eg.StrMan.sel.Ziel_BauT_Sel;
-                mTextStep2 = eg.StrMan.keeCom.CLICK_Best;
+                mTextFunction = mMdiParent.StrMan.com.Fun_Bohr_2P;
+                mTextStep1 = mMdiParent.StrMan.sel.Ziel_BauT_Sel;
+                mTextStep2 = mMdiParent.StrMan.keeCom.CLICK_Best;
                 HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.selectBaugruppe);
                 // Boxes already present count as the source components; boxes added later by the
                 // selection are the target parts.
-                mSelectedCnt1 = eg.D3DModelCache.boxCollection.Count;
-                eg.howToolbar.Hide();
+                mSelectedCnt1 = mMdiParent.D3DModelCache.boxCollection.Count;
+                mMdiParent.howToolbar.Hide();
                 SetUnPickFilter();
             }
 
@@ -30,15 +30,15 @@ namespace Beaver
             {
                 if (cmdArgs.isMouseButtonRigth == true)
                 {
-                    eg.currentWhatbar.Whatbar_Click();
+                    mMdiParent.currentWhatbar.Whatbar_Click();
                 }
                 else
                 {
                     // The first source component becomes current so its diameter parameter can
                     // prefill the dialog.
-                    eg.NcTree.NODE_SetCurrent(eg.D3DModelCache.boxCollection[0].mTreeID);
-                    using (AuxLineParaDlg fAuxDlg = new AuxLineParaDlg(null, eg.NcTree.NODE_ParameterGet(-1, 1),
-                        eg.StrMan.FindStringByKey("Diameter"), true))
+                    mMdiParent.NcTree.NODE_SetCurrent(mMdiParent.D3DModelCache.boxCollection[0].mTreeID);
+                    using (AuxLineParaDlg fAuxDlg = new AuxLineParaDlg(null, mMdiParent.NcTree.NODE_ParameterGet(-1, 1),
+                        mMdiParent.StrMan.FindStringByKey("Diameter"), true))
                     {
                         fAuxDlg.ShowDialog();
                         if (fAuxDlg.isOK == true)
@@ -46,10 +46,10 @@ namespace Beaver
                             CreateDrilling(fAuxDlg.mDistance);
                         }
                     }
-                    eg.view.ClearBoxes();
-                    eg.view.RefreshBoxes();
-                    eg.view.RefreshSolidModel(true);
-                    eg.currentWhatbar.Whatbar_Click();
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.view.RefreshBoxes();
+                    mMdiParent.view.RefreshSolidModel(true);
+                    mMdiParent.currentWhatbar.Whatbar_Click();
                 }
             }
 
@@ -58,20 +58,20 @@ namespace Beaver
                 try
                 {
                     MCppLink.NCTreeStructW nTree;
-                    UndoNcTreeObj mUndoTree = new UndoNcTreeObj(eg.NcTree, Undo.eUndoTyp.Replace);
+                    UndoNcTreeObj mUndoTree = new UndoNcTreeObj(mMdiParent.NcTree, Undo.eUndoTyp.Replace);
 
                     // Parts picked after the first mSelectedCnt1 boxes get a snapshot of their
                     // subtree taken before they are drilled, so the change can be undone.
-                    int[] partIDs = new int[eg.D3DModelCache.boxCollection.Count - mSelectedCnt1];
-                    for (int i = 0, j = mSelectedCnt1; j != eg.D3DModelCache.boxCollection.Count; ++j, ++i)
+                    int[] partIDs = new int[mMdiParent.D3DModelCache.boxCollection.Count - mSelectedCnt1];
+                    for (int i = 0, j = mSelectedCnt1; j != mMdiParent.D3DModelCache.boxCollection.Count; ++j, ++i)
                     {
-                        partIDs[i] = eg.D3DModelCache.boxCollection[j].mTreeID;
+                        partIDs[i] = mMdiParent.D3DModelCache.boxCollection[j].mTreeID;
                         nTree = new MCppLink.NCTreeStructW(false);
-                        nTree.BOUGH_InsertNode(0, eg.NcTree, partIDs[i]);
+                        nTree.BOUGH_InsertNode(0, mMdiParent.NcTree, partIDs[i]);
                         mUndoTree.AddPartialTree(nTree, partIDs[i], partIDs[i]);
                     }
                     int k = 0;
-                    foreach (MBaseObj obj in eg.D3DModelCache.boxCollection)
+                    foreach (MBaseObj obj in mMdiParent.D3DModelCache.boxCollection)
                     {
                         // Only the source components at the front of the collection carry drill
                         // axes.
@@ -80,7 +80,7 @@ namespace Beaver
                             break;
                         }
 
-                        CreateDrilling(dia, obj.mTreeID, eg.D3DModelCache.boxCollection[k].mFilterNumber, partIDs);
+                        CreateDrilling(dia, obj.mTreeID, mMdiParent.D3DModelCache.boxCollection[k].mFilterNumber, partIDs);
                         k++;
                     }
 
@@ -88,16 +88,16 @@ namespace Beaver
                     {
                         // The solids are rebuilt only after every drilling has been placed, so
                         // each part is tessellated once.
-                        eg.NcTree.SOLID_Compute(id);
-                        eg.NcTree.SOLID_CollectionCreate(id);
-                        eg.view.AddTesselObjToReplaceList(MBaseObj.CreateFromSolid(eg.NcTree, 0));
+                        mMdiParent.NcTree.SOLID_Compute(id);
+                        mMdiParent.NcTree.SOLID_CollectionCreate(id);
+                        mMdiParent.view.AddTesselObjToReplaceList(MBaseObj.CreateFromSolid(mMdiParent.NcTree, 0));
                     }
 
                     // The undo entry may already be disposed when nothing was recorded, and then
                     // it is not added.
                     if (mUndoTree.disposed == false)
                     {
-                        eg.AddUndo(mUndoTree);
+                        mMdiParent.AddUndo(mUndoTree);
                     }
                 }
                 catch (Exception ex)
@@ -116,19 +116,19 @@ namespace Beaver
                 // other types fall back to default parameters and the component's own axis.
                 if (typeNum == 60003) // Free Borings
                 {
-                    param = (FreeBoringsParam)eg.PlugInMan.GetObjectFromDataString(eg.NcTree.NODE_AttribGet("DrillParam", comID));
-                    axesID = eg.NcTree.BOUGH_GetTreeIDArray(comID, 70013, 0);
+                    param = (FreeBoringsParam)mMdiParent.PlugInMan.GetObjectFromDataString(mMdiParent.NcTree.NODE_AttribGet("DrillParam", comID));
+                    axesID = mMdiParent.NcTree.BOUGH_GetTreeIDArray(comID, 70013, 0);
                 }
                 if ((axesID != null) && (axesID.Count != 0))
                 {
-                    formular = new FormularCut(eg.NcTree, axesID.ItemVal(0), FormularCut.Page(0));
+                    formular = new FormularCut(mMdiParent.NcTree, axesID.ItemVal(0), FormularCut.Page(0));
                 }
                 else
                 {
                     // When there is no axis, parameters stored in the free-boring branch are
                     // replaced by defaults.
                     param = new FreeBoringsParam();
-                    formular = new FormularCut(eg.NcTree, comID, FormularCut.Page(0));
+                    formular = new FormularCut(mMdiParent.NcTree, comID, FormularCut.Page(0));
                 }
 
                 param.BoringDiameter = dia;
@@ -136,26 +136,26 @@ namespace Beaver
                 FreeBoringIntersection fSect = null;
                 FreeBoringIntersection tSect = null;
 
-                int jointID = eg.NcTree.NODE_GetJointID(comID);
+                int jointID = mMdiParent.NcTree.NODE_GetJointID(comID);
                 // Existing joint drillings in each target part are removed before re-placing; only
                 // the first match per part is deleted.
-                if (eg.NcTree.JOINT_SetAsCurrent(jointID))
+                if (mMdiParent.NcTree.JOINT_SetAsCurrent(jointID))
                 {
                     foreach (int partID in partIDs)
                     {
-                        MCppLink.longArrayW subIDs = eg.NcTree.BOUGH_GetTreeIDArray(partID, 400, 402);
+                        MCppLink.longArrayW subIDs = mMdiParent.NcTree.BOUGH_GetTreeIDArray(partID, 400, 402);
                         for (int i = 0; i != subIDs.Count; ++i)
                         {
-                            if (eg.NcTree.JOINT_ExistNode(subIDs.ItemVal(i)))
+                            if (mMdiParent.NcTree.JOINT_ExistNode(subIDs.ItemVal(i)))
                             {
-                                eg.NcTree.BOUGH_Delete(subIDs.ItemVal(i), true, false);
+                                mMdiParent.NcTree.BOUGH_Delete(subIDs.ItemVal(i), true, false);
                                 break;
                             }
                         }
                     }
                 }
 
-                TreeCNCFreeBorings finder = new TreeCNCFreeBorings(eg, eg.NcTree);
+                TreeCNCFreeBorings finder = new TreeCNCFreeBorings(mMdiParent, mMdiParent.NcTree);
                 intCollection res = finder.PlaceBoringAlongAxis(partIDs, param, formular.GetAxis(), ref fSect, ref tSect);
                 if (res.Count != 0)
                 {
@@ -163,7 +163,7 @@ namespace Beaver
                     // one.
                     if (jointID != -1)
                     {
-                        eg.NcTree.JOINT_Add(res[0].mVal);
+                        mMdiParent.NcTree.JOINT_Add(res[0].mVal);
                     }
                     return true;
                 }

@@ -39,15 +39,15 @@ namespace Beaver
                     mStep = 1;
                     mParts = null;
                     mSelectedCnt1 = 0;
-                    mTextStep1 = eg.StrMan.sel.BauT_Ausw;
+                    mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
                     SetUnPickFilter();
 
-                    eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.selectPart);
+                    mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.selectPart);
                     return;
                 }
                 // The preselected parts are put back into the box collection and shown in material
                 // 0 for the next drill point.
-                eg.D3DModelCache.boxCollection.AddRange(mParts);
+                mMdiParent.D3DModelCache.boxCollection.AddRange(mParts);
                 foreach (MBaseObj obj in mParts)
                 {
                     obj.mMaterialItem = 0;
@@ -65,10 +65,10 @@ namespace Beaver
 
                 if (mSelectedCnt1 == 0)
                 {
-                    if (eg.D3DModelCache.boxCollection.Count != 0)
+                    if (mMdiParent.D3DModelCache.boxCollection.Count != 0)
                     {
-                        mSelectedCnt1 = eg.D3DModelCache.boxCollection.Count;
-                        mTextStep1 = eg.StrMan.com.Bohr_Fr_Schr1;
+                        mSelectedCnt1 = mMdiParent.D3DModelCache.boxCollection.Count;
+                        mTextStep1 = mMdiParent.StrMan.com.Bohr_Fr_Schr1;
                         base.SetStepOne();
                     }
                     else
@@ -81,13 +81,13 @@ namespace Beaver
                     if (mParts == null)
                     {
                         mParts = new MObjCollection();
-                        mParts.AddRange(eg.D3DModelCache.boxCollection);
+                        mParts.AddRange(mMdiParent.D3DModelCache.boxCollection);
                         // The last box is the picked point or face, not a part, so it is left out
                         // of the stored part set.
                         mParts.RemoveAt(mParts.Count - 1);
                     }
                     // The part boxes are removed so the base step sees only the drill pick.
-                    eg.D3DModelCache.boxCollection.RemoveRange(0, mSelectedCnt1);
+                    mMdiParent.D3DModelCache.boxCollection.RemoveRange(0, mSelectedCnt1);
 
                     base.SetStepTwo();
                 }
@@ -103,18 +103,18 @@ namespace Beaver
                     return;
                 }
 
-                if (eg.D3DModelCache.boxCollection.Count == 0)
+                if (mMdiParent.D3DModelCache.boxCollection.Count == 0)
                 {
-                    eg.D3DModelCache.boxCollection.AddRange(mParts);
+                    mMdiParent.D3DModelCache.boxCollection.AddRange(mParts);
                     foreach (MBaseObj obj in mParts)
                     {
                         obj.mMaterialItem = 1;
                     }
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.RefreshBoxes();
                 }
                 else
                 {
-                    eg.view.RefreshRunnings();
+                    mMdiParent.view.RefreshRunnings();
                 }
             }
 
@@ -123,11 +123,11 @@ namespace Beaver
                 if ((e.KeyCode == Keys.F4) && (mStep == 1) && (mSelectedCnt1 == 0))
                 {
                     mbPartSelection = !mbPartSelection;
-                    eg.view.ClearBoxes();
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.view.RefreshBoxes();
                     // Removes the active sub-command before switching modes, so two selection
                     // handlers do not stack.
-                    eg.mCommands.RemoveAt(1);
+                    mMdiParent.mCommands.RemoveAt(1);
                     if (mbPartSelection == true)
                     {
                         SetStepOne();
@@ -143,20 +143,20 @@ namespace Beaver
             {
                 if (mbPartSelection == true)
                 {
-                    eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-Sel-on"));
+                    mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-Sel-on"));
                 }
                 else
                 {
-                    eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-Sel-off"));
+                    mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-Sel-off"));
                 }
 
                 if (mTextStepExt.Length != 0)
                 {
-                    eg.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
+                    mMdiParent.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
                 }
                 else
                 {
-                    eg.SetStatusBarText_ToDo(getStepText(mStep));
+                    mMdiParent.SetStatusBarText_ToDo(getStepText(mStep));
                 }
             }
 

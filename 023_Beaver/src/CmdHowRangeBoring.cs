@@ -28,18 +28,18 @@ namespace Beaver
                 mbFixMeasure = bFixMeasure;
                 if (mbFixMeasure == true)
                 {
-                    mTextFunction = eg.StrMan.FindStringByKey("Drill-Range-Fix");
+                    mTextFunction = mMdiParent.StrMan.FindStringByKey("Drill-Range-Fix");
                 }
                 else
                 {
-                    mTextFunction = eg.StrMan.FindStringByKey("Drill-Range-Var");
+                    mTextFunction = mMdiParent.StrMan.FindStringByKey("Drill-Range-Var");
                 }
 
-                mTextStep1 = eg.StrMan.sel.BauT_Ausw;
-                mTextStep2 = eg.StrMan.com.Bohr_Fr_Schr1;
+                mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
+                mTextStep2 = mMdiParent.StrMan.com.Bohr_Fr_Schr1;
 
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
 
                 SetStepOne();
                 SetUnPickFilter();
@@ -48,7 +48,7 @@ namespace Beaver
             public override void SetStepOne()
             {
                 mStep = 1;
-                eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.selectPart);
+                mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.selectPart);
             }
 
             public override bool SetStepTwo()
@@ -63,7 +63,7 @@ namespace Beaver
             public override void SetStepThree()
             {
                 mStep = 3;
-                eg.howToolbar.Hide();
+                mMdiParent.howToolbar.Hide();
                 HowCommandStart = new CmdHowSelectPoint(this, true, false);
             }
 
@@ -75,17 +75,17 @@ namespace Beaver
                 mTextStepExt = null;
                 ShowCurrendStatus();
 
-                MBaseObj obj = eg.D3DModelCache.boxCollection[mSelectedCnt1];
+                MBaseObj obj = mMdiParent.D3DModelCache.boxCollection[mSelectedCnt1];
                 // The picked line object is moved to the front, taking the place of its part entry
                 // so the part is not counted twice.
-                eg.D3DModelCache.boxCollection.RemoveAt(mSelectedCnt1);
+                mMdiParent.D3DModelCache.boxCollection.RemoveAt(mSelectedCnt1);
                 bool bFound = false;
-                foreach (MBaseObj subObj in eg.D3DModelCache.boxCollection)
+                foreach (MBaseObj subObj in mMdiParent.D3DModelCache.boxCollection)
                 {
                     if (subObj.mTreeID == obj.mTreeID)
                     {
-                        eg.D3DModelCache.boxCollection.Remove(subObj);
-                        eg.D3DModelCache.boxCollection.Insert(0, obj);
+                        mMdiParent.D3DModelCache.boxCollection.Remove(subObj);
+                        mMdiParent.D3DModelCache.boxCollection.Insert(0, obj);
                         bFound = true;
                         break;
                     }
@@ -96,20 +96,20 @@ namespace Beaver
                 {
                     // The points are scaled by 100, in the same units as mMasure*100 in the 2D
                     // commands.
-                    EqRay axe = new EqRay(false, mSelPoint1, eg.D3DModelCache.boxCollection[0].mIdentPoint.N,
+                    EqRay axe = new EqRay(false, mSelPoint1, mMdiParent.D3DModelCache.boxCollection[0].mIdentPoint.N,
                         new EqRay(true, mSelPoint1 * 100, mSelPoint2 * 100));
 
-                    using (FreeBoringsDlg fDlg = new FreeBoringsDlg(eg, mChildView, axe, mParams, mbFixMeasure))
+                    using (FreeBoringsDlg fDlg = new FreeBoringsDlg(mMdiParent, mChildView, axe, mParams, mbFixMeasure))
                     {
                         fDlg.ShowDialog();
                         if (fDlg.canceled == false)
                         {
-                            eg.view.RefreshSolidModel(false);
+                            mMdiParent.view.RefreshSolidModel(false);
                         }
                     }
                 }
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
 
                 SetStepOne();
             }

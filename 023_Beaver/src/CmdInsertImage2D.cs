@@ -24,7 +24,7 @@ namespace Beaver
                 : base(parent)
             {
                 mTextFunction = mChildView.mnuInsImage.Text;
-                mTextStep1 = eg.StrMan.sel.Ziel_Pt_Sel;
+                mTextStep1 = mMdiParent.StrMan.sel.Ziel_Pt_Sel;
 
                 // The file is opened here, so a missing or unreadable path throws from the
                 // constructor before the command ever runs.
@@ -61,8 +61,8 @@ namespace Beaver
                         mChildView.graphics2D.theExtObjs.Add(obj);
                         UndoBaseObj mUndoObj = new UndoBaseObj();
                         mUndoObj.AddPartial(new UndoObj2D(obj, eUndoTyp.Place, obj, mChildView.graphics2D.theExtObjs));
-                        eg.AddUndo(mUndoObj);
-                        eg.CommandsClear(false);
+                        mMdiParent.AddUndo(mUndoObj);
+                        mMdiParent.CommandsClear(false);
                         mChildView.RefreshAll(false);
                     }
                 }

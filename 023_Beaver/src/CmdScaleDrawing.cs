@@ -60,8 +60,8 @@ namespace Beaver
             {
                 try
                 {
-                    AuxLineParaDlg pDlg = new AuxLineParaDlg(this, mGraphic.mMasure, eg.StrMan.FindStringByKey("Maszstab"), false);
-                    pDlg.ShowDialog(eg.ActiveChild);
+                    AuxLineParaDlg pDlg = new AuxLineParaDlg(this, mGraphic.mMasure, mMdiParent.StrMan.FindStringByKey("Maszstab"), false);
+                    pDlg.ShowDialog(mMdiParent.ActiveChild);
                     if (pDlg.isOK)
                     {
                         PartialObjects objs = mChildView.graphics2D.thePartialObjs;
@@ -119,13 +119,13 @@ namespace Beaver
             public CmdScaleImage2D(MDIParent parent, BeaverDll.View2D.Image2D image)
                 : base(parent)
             {
-                mTextFunction = eg.StrMan.FindStringByKey("Skal-Frei");
-                mTextStep1 = eg.StrMan.sel.Anf_Pt_Sel;
-                mTextStep2 = eg.StrMan.sel.Ziel_Pt_Sel;
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("Skal-Frei");
+                mTextStep1 = mMdiParent.StrMan.sel.Anf_Pt_Sel;
+                mTextStep2 = mMdiParent.StrMan.sel.Ziel_Pt_Sel;
                 ShowCurrendStatus();
 
-                AddToolBarButton(eg.StrMan.FindStringByKey("Skal-Frei"), "Images.MovePolyEdge.ico", true, false);
-                AddToolBarButton(eg.StrMan.FindStringByKey("Skal-RefLae"), "Images.AuxLine2P.ico", false, true);
+                AddToolBarButton(mMdiParent.StrMan.FindStringByKey("Skal-Frei"), "Images.MovePolyEdge.ico", true, false);
+                AddToolBarButton(mMdiParent.StrMan.FindStringByKey("Skal-RefLae"), "Images.AuxLine2P.ico", false, true);
 
                 // Corner snapping is turned off so that picks land on the image outline rather
                 // than its centre.
@@ -144,7 +144,7 @@ namespace Beaver
                         switch (--mStep)
                         {
                             case 0:
-                                eg.currentWhatbar.Whatbar_Click();
+                                mMdiParent.currentWhatbar.Whatbar_Click();
                                 break;
                             case 1:
                                 mChildView.ClearRunningObjs();
@@ -229,9 +229,9 @@ namespace Beaver
                 mUndoObj.AddPartial(new UndoObj2D(graphics.TheBoxObjs[0],
                     eUndoTyp.Replace, graphics.theRunningObjs[0],
                     graphics.thePartialObjs.Replace(graphics.TheBoxObjs[0], graphics.theRunningObjs[0])));
-                eg.AddUndo(mUndoObj);
+                mMdiParent.AddUndo(mUndoObj);
 
-                eg.currentWhatbar.Whatbar_Click();
+                mMdiParent.currentWhatbar.Whatbar_Click();
                 mChildView.RefreshAll(false);
             }
 
@@ -324,7 +324,7 @@ namespace Beaver
                 double newLen = line.mP1.GetDistanceTo(line.mP2) * mGraphic.mMasure * 100;
                 double oldLen = newLen;
                 using (AuxLineParaDlg fDlg = new AuxLineParaDlg(this, oldLen, newLen,
-                    eg.StrMan.FindStringByKey("NewLen"), eg.StrMan.FindStringByKey("CurLen"), DoubleEdit.eMeasureTyp.sizeMM))
+                    mMdiParent.StrMan.FindStringByKey("NewLen"), mMdiParent.StrMan.FindStringByKey("CurLen"), DoubleEdit.eMeasureTyp.sizeMM))
                 {
                     fDlg.SetDoubleBoxInactive(1);
                     fDlg.ShowDialog();
@@ -346,11 +346,11 @@ namespace Beaver
             {
                 ButtonItem button = new ButtonItem(text);
                 button.Image = new System.Drawing.Bitmap(new System.Drawing.Bitmap(typeof(MDIParent), imgPath),
-                    eg.mProject.defaultValues.ButtonSize);
-                button.Size = button.ImageFixedSize = eg.mProject.defaultValues.ButtonSize;
+                    mMdiParent.mProject.defaultValues.ButtonSize);
+                button.Size = button.ImageFixedSize = mMdiParent.mProject.defaultValues.ButtonSize;
                 button.Click += new EventHandler(ButtonItem_Click);
-                eg.sTooltip.SetSuperTooltip(button, new SuperTooltipInfo(text, "", "", null, null, eTooltipColor.System));
-                eg.addToHowBar(button, clearBar, lastItem);
+                mMdiParent.sTooltip.SetSuperTooltip(button, new SuperTooltipInfo(text, "", "", null, null, eTooltipColor.System));
+                mMdiParent.addToHowBar(button, clearBar, lastItem);
 
                 // The first button, which clears the bar, starts checked, matching free mode as
                 // the default.
@@ -364,18 +364,18 @@ namespace Beaver
                 item.Checked = true;
                 // Toolbar index 0 is free mode and index 1 is reference length, the order they
                 // were added in the constructor.
-                if (item == eg.howToolbar.Items[0])
+                if (item == mMdiParent.howToolbar.Items[0])
                 {
-                    ((ButtonItem)eg.howToolbar.Items[1]).Checked = false;
-                    mTextStep1 = eg.StrMan.sel.Anf_Pt_Sel;
-                    mTextStep2 = eg.StrMan.sel.Ziel_Pt_Sel;
+                    ((ButtonItem)mMdiParent.howToolbar.Items[1]).Checked = false;
+                    mTextStep1 = mMdiParent.StrMan.sel.Anf_Pt_Sel;
+                    mTextStep2 = mMdiParent.StrMan.sel.Ziel_Pt_Sel;
                     mbRefLen = false;
                 }
                 else
                 {
-                    ((ButtonItem)eg.howToolbar.Items[0]).Checked = false;
-                    mTextStep1 = eg.StrMan.com.Start_Pt_Set;
-                    mTextStep2 = eg.StrMan.com.End_Pt_Set;
+                    ((ButtonItem)mMdiParent.howToolbar.Items[0]).Checked = false;
+                    mTextStep1 = mMdiParent.StrMan.com.Start_Pt_Set;
+                    mTextStep2 = mMdiParent.StrMan.com.End_Pt_Set;
                     mbRefLen = true;
                 }
                 // Picking is disabled in reference mode so that clicks give free points instead of

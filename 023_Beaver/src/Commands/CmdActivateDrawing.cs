@@ -15,7 +15,7 @@ namespace Beaver.Commands
         public CmdActivateDrawing(MDIParent parent) : base(parent)
         {
             mTextFunction = "Zeichnung aktivieren";
-            mTextStep1 = eg.StrMan.sel.BauT_Sel;
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Sel;
             ShowCurrendStatus();
         }
 
@@ -78,7 +78,7 @@ namespace Beaver.Commands
                                 view2d.mStoreyColl = view2d.mPartialProps[view2d.PartialItem].mGrpFilter;
                             }
                         }
-                        eg.Reload2dLayerCombobox(mChildView.graphics2D.thePartialObjs);
+                        mMdiParent.Reload2dLayerCombobox(mChildView.graphics2D.thePartialObjs);
                         mChildView.Repaint2D();
                     }
                 }
@@ -87,7 +87,7 @@ namespace Beaver.Commands
             {
                 // Runs also after a right click or a miss, so the command always ends after this
                 // click.
-                eg.CommandsClear(false);
+                mMdiParent.CommandsClear(false);
             }
         }
     }

@@ -38,11 +38,11 @@ namespace Beaver.Commands
         public CmdChangeRoofSection(MDIParent parent, NCTreeStructW NcTree, int iStartStep)
             : base(parent)
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            if (!(eg.currentWhatbar is Whatbars.RoofWhatbarContent))
-                eg.resetToolbars();
-            Common.Roof.TreeCNC_Roof.ShowSurfaces(eg, iStartStep != 3);
+            if (!(mMdiParent.currentWhatbar is Whatbars.RoofWhatbarContent))
+                mMdiParent.resetToolbars();
+            Common.Roof.TreeCNC_Roof.ShowSurfaces(mMdiParent, iStartStep != 3);
             this.miStartStep = iStartStep;
             this.mTextFunction = Beaver.SetString.mStAlterProfil;
             this.mTextStep1 = Beaver.SetString.mStRoofProfilSel;
@@ -56,14 +56,14 @@ namespace Beaver.Commands
                 if (miStartStep == 3)
                 {
                     mRoofStyle = new RoofStyleW();
-                    mTextStep2 = eg.StrMan.FindStringByKey("SelRidgeBatten");
-                    mTextStep3 = eg.StrMan.keeCom.CLICK_Wei_Zu; 
+                    mTextStep2 = mMdiParent.StrMan.FindStringByKey("SelRidgeBatten");
+                    mTextStep3 = mMdiParent.StrMan.keeCom.CLICK_Wei_Zu; 
                     // Battens (LinForm) must be visible in the single-component view before they
                     // can be picked in step 2, so the filter is added and the model redrawn.
-                    if (!eg.ActiveChildViewBase.mDisplayFilter.Find((int)eSideView.eSingleComponent, (int)TreeCNCTreeTypes.LinForm))
+                    if (!mMdiParent.ActiveChildViewBase.mDisplayFilter.Find((int)eSideView.eSingleComponent, (int)TreeCNCTreeTypes.LinForm))
                     {
-                        eg.ActiveChildViewBase.mDisplayFilter.AddFilter((int)eSideView.eSingleComponent, (int)TreeCNCTreeTypes.LinForm);
-                        eg.view.UpdateSolidModel(false);
+                        mMdiParent.ActiveChildViewBase.mDisplayFilter.AddFilter((int)eSideView.eSingleComponent, (int)TreeCNCTreeTypes.LinForm);
+                        mMdiParent.view.UpdateSolidModel(false);
                     }
 
                 }
@@ -77,28 +77,28 @@ namespace Beaver.Commands
         #region SetStepOne
         public void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
             mStep = 1;
             ShowCurrendStatus();
 
 
             
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.NodeFilter | ePickTypes.RayArrow;
-            eg.currentHowBtns = new Buttons.HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.SolidModel);
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.NodeFilter | ePickTypes.RayArrow;
+            mMdiParent.currentHowBtns = new Buttons.HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.SolidModel);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
             // In ridge mode only roof solids can be picked; in profile mode board axes can be
             // picked as well.
             if (miStartStep == 3)
             {
-                eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[]{(int)TreeCNCTreeTypes.RoofSolid });
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[]{(int)TreeCNCTreeTypes.RoofSolid });
             }
             else
             {
-                eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[]{
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[]{
                                                                                   (int)TreeCNCTreeTypes.RoofSolid,
                                                                                   (int)TreeCNCTreeTypes.BoardAxis
                                                                               });
@@ -133,16 +133,16 @@ namespace Beaver.Commands
             // (index 1) and keeps the roof box at index 0.
             if (mStep < 3)
             {
-                if (mStep == 2 && eg.D3DModelCache.boxCollection.Count > 1)
+                if (mStep == 2 && mMdiParent.D3DModelCache.boxCollection.Count > 1)
                 {
-                    eg.D3DModelCache.boxCollection.RemoveAt(1);
-                    eg.view.RefreshBoxes();
+                    mMdiParent.D3DModelCache.boxCollection.RemoveAt(1);
+                    mMdiParent.view.RefreshBoxes();
                 }
                 else
                     mStep = 2;
-                eg.currentHowBtns = new Buttons.HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.SolidModel);
-                eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-                eg.D3DModelCache.mParameter.mPickFilter.Add((int)TreeCNCTreeTypes.LinForm);
+                mMdiParent.currentHowBtns = new Buttons.HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.SolidModel);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add((int)TreeCNCTreeTypes.LinForm);
             }
             else
                 SetStepFour();
@@ -158,13 +158,13 @@ namespace Beaver.Commands
             try
             {
                 mRoofStyle = new RoofStyleW();
-                mTree.NODE_SetCurrent(eg.D3DModelCache.boxCollection[1].mTreeID);
+                mTree.NODE_SetCurrent(mMdiParent.D3DModelCache.boxCollection[1].mTreeID);
                 double MarkDistance = mTree.NODE_ParameterGet(-1, 1);
                 double MarkHoehe = mTree.NODE_ParameterGet(-1, 2);
                 VecXYZ AxisPoint = new VecXYZ(mTree.NODE_GetAxisPoint(-1, false, false, true));
 
                 //convert from WCS to Profil
-                int ID = mTree.NODE_FindParent(eg.D3DModelCache.boxCollection[0].mTreeID, (int)TreeCNCTreeTypes.PartialRoof);
+                int ID = mTree.NODE_FindParent(mMdiParent.D3DModelCache.boxCollection[0].mTreeID, (int)TreeCNCTreeTypes.PartialRoof);
                 // The batten axis point is in world coordinates; the inverse partial-roof matrix
                 // moves it into the profile's frame, so its Z is a height in that frame.
                 AxisPoint = Matrix43.Invert(mTree.NODE_GetMatrix(ID)).MultPoint(AxisPoint);
@@ -172,7 +172,7 @@ namespace Beaver.Commands
 
                 // mRoofStyle is not null here, so this call only loads the style and returns the
                 // parent id; it neither shows a dialog nor replaces anything.
-                int curProfilTreeID = SetChangeProfil(eg.D3DModelCache.boxCollection[0].mTreeID, false);
+                int curProfilTreeID = SetChangeProfil(mMdiParent.D3DModelCache.boxCollection[0].mTreeID, false);
 
                 RoofPartialBaseW curPartial = null;
                 for (int ii = 0; ii != mRoofStyle.CntPartials(); ii++)
@@ -192,7 +192,7 @@ namespace Beaver.Commands
                 double curRoofDistance = curCrease.GetBattens().RoofDistance;
 
                 //homogenisate distribution          
-                int NcTreeIDOfMarkedCrease = mTree.NODE_FindParent(eg.D3DModelCache.boxCollection[1].mTreeID, (int)TreeCNCTreeTypes.PartialRoof);
+                int NcTreeIDOfMarkedCrease = mTree.NODE_FindParent(mMdiParent.D3DModelCache.boxCollection[1].mTreeID, (int)TreeCNCTreeTypes.PartialRoof);
                 int TreeIDOfPartialRoof = mTree.NODE_GetParentID(NcTreeIDOfMarkedCrease, 1);
 
                 RoofPartialBaseW curPartial2 = null;
@@ -235,13 +235,13 @@ namespace Beaver.Commands
 
                 #region Firsthöhe anpassen
                 using (Beaver.Forms.Roof.ModifyRidgeByBattenDlg addBattens =
-                    new Beaver.Forms.Roof.ModifyRidgeByBattenDlg(eg, mRoofStyle, curPartial, MarkHoehe))
+                    new Beaver.Forms.Roof.ModifyRidgeByBattenDlg(mMdiParent, mRoofStyle, curPartial, MarkHoehe))
                 {
                     addBattens.ShowDialog();
                     if (addBattens.isOK)
                     {
                         TreeIDOfPartialRoof = mTree.NODE_FindParent(TreeIDOfPartialRoof, ProjectData.RoofStylesArray());
-                        Common.Roof.TreeRoof TreeRoof = new Common.Roof.TreeRoof(eg, null);
+                        Common.Roof.TreeRoof TreeRoof = new Common.Roof.TreeRoof(mMdiParent, null);
 						TreeRoof.ComputeAndReplace(mRoofStyle, TreeIDOfPartialRoof, mTree.NODE_GetMachineNumber(TreeIDOfPartialRoof) == (int)eMachineNumbers.Cnc02);
                         TreeRoof = null;
                     }
@@ -288,7 +288,7 @@ namespace Beaver.Commands
             RoofStyleW os = null;
             try
             {
-                if (eg == null)
+                if (mMdiParent == null)
                     return -1;
 				NCTreeStructW os2 = new NCTreeStructW();
                 int partial = Common.TreeCNC.FindParent(this.mTree, treeID, (int)TreeCNCTreeTypes.PartialRoof);
@@ -356,19 +356,19 @@ namespace Beaver.Commands
                         string s = "";
                         bool isManuell = Common.Roof.RoofStyleFromTree.IsRoofStyleManuelle(mTree, anchorTreeID);
                         if (isManuell)
-                            s = eg.StrMan.FindStringByKey("Manuell-Vorh");
-						tpart.Name = Common.Roof.RoofPartialBase.SetRoofAssProfilName(eg.StrMan, os2, tid) + "   " + s;
+                            s = mMdiParent.StrMan.FindStringByKey("Manuell-Vorh");
+						tpart.Name = Common.Roof.RoofPartialBase.SetRoofAssProfilName(mMdiParent.StrMan, os2, tid) + "   " + s;
                         os.Compute();
                         os.Compute();
                         ProjectData.InitTheBattenCallBackComplete();
-                        if (tpart.ShowDialog((int)eg.mProject.defaultValues.mSelectLengthUnitDlg.mLengthUnitIn, eg.mProject.defaultValues.mSelectLengthUnitDlg.mDecimalsIn,
-                                                (int)eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn, eg.mProject.defaultValues.mSelectLengthUnitDlg.mDecimalsAngIn))
+                        if (tpart.ShowDialog((int)mMdiParent.mProject.defaultValues.mSelectLengthUnitDlg.mLengthUnitIn, mMdiParent.mProject.defaultValues.mSelectLengthUnitDlg.mDecimalsIn,
+                                                (int)mMdiParent.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn, mMdiParent.mProject.defaultValues.mSelectLengthUnitDlg.mDecimalsAngIn))
                         {
                             // For manually edited roofs the user must confirm a warning first;
                             // declining leaves the tree as it was.
-                            if (isManuell && !Common.Roof.RoofStyleFromTree.SetMessageManuell(eg.StrMan, new EventHandler(eg.highlightManualTimbers)))
+                            if (isManuell && !Common.Roof.RoofStyleFromTree.SetMessageManuell(mMdiParent.StrMan, new EventHandler(mMdiParent.highlightManualTimbers)))
                                 return -1;
-                            Common.Roof.TreeRoof treeRoof = new Common.Roof.TreeRoof(eg, this.mTextFunction);
+                            Common.Roof.TreeRoof treeRoof = new Common.Roof.TreeRoof(mMdiParent, this.mTextFunction);
 						    // The flag, read from the copy, tells the rebuild whether the machine
 						    // is Cnc02.
 						    treeRoof.ComputeAndReplace(os, anchorTreeID, flag);
@@ -377,7 +377,7 @@ namespace Beaver.Commands
                     }
                     else
                     {
-                        Common.Roof.TreeRoof treeRoof = new Common.Roof.TreeRoof(eg, this.mTextFunction);
+                        Common.Roof.TreeRoof treeRoof = new Common.Roof.TreeRoof(mMdiParent, this.mTextFunction);
 						treeRoof.ComputeAndReplace(os, anchorTreeID, flag);
                         return anchorTreeID;
                     }
@@ -406,9 +406,9 @@ namespace Beaver.Commands
 		#region GoBack
 		void GoBack()
 		{
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
-			eg.SetOneCommandBack(mChildView);
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
+			mMdiParent.SetOneCommandBack(mChildView);
 		}
 		#endregion
 

@@ -33,17 +33,17 @@ namespace Beaver.Commands
             // project tree.
             mTree = parent.NcTree;
             miStartStep = iStartStep;
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
-            if (eg.currentWhatbar is Beaver.Whatbars.RoofWhatbarContent == false)
+            if (mMdiParent.currentWhatbar is Beaver.Whatbars.RoofWhatbarContent == false)
             {
-                eg.resetToolbars();
+                mMdiParent.resetToolbars();
             }
             // Surfaces are shown for every start step except 2.
-            Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(eg, iStartStep != 2);
-            mTextFunction = eg.StrMan.FindStringByKey("DachFlTyp");
+            Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(mMdiParent, iStartStep != 2);
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("DachFlTyp");
             mTextStep1 = SetString.mStRoofProfilSel;
-            mTextStep2 = eg.StrMan.FindStringByKey("Bearbeiten_");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Bearbeiten_");
             if (miStartStep == 1)
             {
                 SetStepOne();
@@ -57,24 +57,24 @@ namespace Beaver.Commands
 
         public void SetStepOne()
         {
-            if (eg == null) return;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            if (mMdiParent == null) return;
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickAndValidateNodeObj;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickAndValidateNodeObj;
             // The select buttons route clicks back through OnCmdComeBack.
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.isProfilLeft);
+            mMdiParent.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.isProfilLeft);
             // Clears any unpick filter from a previous command so only the pick filter below
             // applies.
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
             if (miStartStep == 3)
             {
-                eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { (int)eNodeTyp.PART_ROOF_SURFACE });
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { (int)eNodeTyp.PART_ROOF_SURFACE });
             }
             else
             {
-                eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { (int)eNodeTyp.PART_ROOF_SURFACE, (int)eNodeTyp.PART_ROOF_SURFACE_SIDE });
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { (int)eNodeTyp.PART_ROOF_SURFACE, (int)eNodeTyp.PART_ROOF_SURFACE_SIDE });
             }
 
         }
@@ -131,7 +131,7 @@ namespace Beaver.Commands
 
             try
             {
-                if (eg == null) return -1;
+                if (mMdiParent == null) return -1;
                 // Walks up from the picked node to its roof side, whose parent is the roof itself.
                 int iTrBeamSurfaceID = Beaver.Common.TreeCNC.FindParent(mTree, treeID, (int)eNodeTyp.PART_ROOF_SIDE);
                 if (mTree.NODE_SetAsCurrent(iTrBeamSurfaceID) == false) return -1;
@@ -140,10 +140,10 @@ namespace Beaver.Commands
                 // Finds the roof style node above the roof, which sets the dialog's initial type.
                 int iStyle = Beaver.Common.TreeCNC.FindParent(mTree, iParent, ProjectData.RoofStylesArray());//Den Typ ermitteln
 
-                CreateRoofAutomaticDlg dlg = new CreateRoofAutomaticDlg(eg, null, iStyle);
+                CreateRoofAutomaticDlg dlg = new CreateRoofAutomaticDlg(mMdiParent, null, iStyle);
                 if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    eg.view.RebuildAll();
+                    mMdiParent.view.RebuildAll();
                 }
                 // Always returns -1, whether or not the dialog was confirmed.
                 return -1;
@@ -170,9 +170,9 @@ namespace Beaver.Commands
 
         private void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetOneCommandBack(mChildView);
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)

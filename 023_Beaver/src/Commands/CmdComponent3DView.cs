@@ -21,12 +21,12 @@ namespace Beaver.Commands
         public CmdComponent3DView(MDIParent parent)
             : base(parent)
         {
-            if (eg == null)
+            if (mMdiParent == null)
             {
                 return;
             }
-            this.mTextFunction = eg.StrMan.com.Zeig_BauT;
-            this.mTextStep1 = eg.StrMan.sel.BauT_Sel;
+            this.mTextFunction = mMdiParent.StrMan.com.Zeig_BauT;
+            this.mTextStep1 = mMdiParent.StrMan.sel.BauT_Sel;
 
             ShowCurrendStatus();
             SetStepOne();
@@ -35,20 +35,20 @@ namespace Beaver.Commands
         #region Hilfsfunktionen
         private void SetStepOne()
         {
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
 
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, eBoxTypes.Strich);
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mUnPickFilter = DoNotPickThese();
+            mMdiParent.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, eBoxTypes.Strich);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = DoNotPickThese();
         }
 
         void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetOneCommandBack(mChildView);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace Beaver.Commands
                     if (!cmdArgs.isMouseButtonRigth && cmdArgs.currentTreeID > 0)
                     {
                         #region Dialog
-                        using (Forms.Component3DView lComp3DView = new Forms.Component3DView(eg, cmdArgs.currentTreeID))
+                        using (Forms.Component3DView lComp3DView = new Forms.Component3DView(mMdiParent, cmdArgs.currentTreeID))
                         {
                             lComp3DView.ShowDialog();
                         }

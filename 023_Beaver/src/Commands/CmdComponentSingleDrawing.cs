@@ -22,46 +22,46 @@ namespace Beaver.Commands
         public CmdComponentSingleDrawing(MDIParent parent)
             : base(parent)
         {
-            if (eg == null)
+            if (mMdiParent == null)
             {
                 return;
             }
 
-            this.mTextFunction = eg.StrMan.com.BauT_Zei_Erst;
-            this.mTextStep1 = eg.StrMan.sel.BauT_Sel;
+            this.mTextFunction = mMdiParent.StrMan.com.BauT_Zei_Erst;
+            this.mTextStep1 = mMdiParent.StrMan.sel.BauT_Sel;
             SetStepOne();
         }
         #endregion
         #region Hilfsfunktionen
         public void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
 
             this.mStep = 1;
             ShowCurrendStatus();
 
             
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.NodeFilter | ePickTypes.RayArrow;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.NodeFilter | ePickTypes.RayArrow;
             HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Strich);
 
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)TreeCNCBaseObjTyps.NotDefinedElement);
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add((int) TreeCNCBaseObjTyps.CutRD_Dir);
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add((int) TreeCNCBaseObjTyps.CutRD_Fac);
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add((int) TreeCNCBaseObjTyps.W_BorderBlock);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int)TreeCNCBaseObjTyps.NotDefinedElement);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int) TreeCNCBaseObjTyps.CutRD_Dir);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int) TreeCNCBaseObjTyps.CutRD_Fac);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int) TreeCNCBaseObjTyps.W_BorderBlock);
             // Raw type ids are excluded from picking here along with the named types.
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add(80699);
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add(44000);
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add((int) TreeCNCTreeTypes.Machine);
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add((int) TreeCNCTreeTypes.Plattenlaminet);
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add((int) TreeCNCTreeTypes.JoinedDXFPanel);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(80699);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(44000);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int) TreeCNCTreeTypes.Machine);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int) TreeCNCTreeTypes.Plattenlaminet);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int) TreeCNCTreeTypes.JoinedDXFPanel);
             for (int ii = (int) TreeCNCBaseObjTyps.Text; ii != (int) TreeCNCBaseObjTyps.Text + 58; ii++)
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add(ii);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(ii);
         }
 
         #endregion
@@ -79,10 +79,10 @@ namespace Beaver.Commands
                         // drawings. The collected boxes are used; the clicked id is used
                         // only when no boxes are collected.
                         if (cmdArgs.currentTreeID > 0 ||
-                            (eg.D3DModelCache.boxCollection.Count) > 0)
+                            (mMdiParent.D3DModelCache.boxCollection.Count) > 0)
                         {
                             List<int> list = new List<int>();
-                            foreach(MBaseObj obj in eg.D3DModelCache.boxCollection)
+                            foreach(MBaseObj obj in mMdiParent.D3DModelCache.boxCollection)
                                 list.Add(obj.mTreeID);
                             if (list.Count == 0 && cmdArgs.currentTreeID > 0)
                                 list.Add(cmdArgs.currentTreeID);
@@ -109,8 +109,8 @@ namespace Beaver.Commands
                                     angle = new VisualAngles(dRotx, dRotz);
                                 }
                                 ChildSingleCompDrawing2D lcsurf = new ChildSingleCompDrawing2D(list[ii],
-                                    0, angle, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.Degree);
-                                lcsurf.printManager = eg.project.PrinterDefaults.Clone();
+                                    0, angle, mMdiParent.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.Degree);
+                                lcsurf.printManager = mMdiParent.project.PrinterDefaults.Clone();
 
                                 csurf1.miCompoID = list[ii];
                                 // With one component the user may cancel the naming dialog, and
@@ -124,10 +124,10 @@ namespace Beaver.Commands
                                 else
                                 {
                                     csurf1.SetWindowName(lcsurf.printManager, true, false);
-                                    csurf1.WindowName = eg.IncreaseWindowMenuItemCount().ToString() + " : " + csurf1.WindowName;
+                                    csurf1.WindowName = mMdiParent.IncreaseWindowMenuItemCount().ToString() + " : " + csurf1.WindowName;
                                 }
                                 lcsurf.SetViewInfo(null, (int)eMViews.Alles, csurf1.mViewInfo.viewCaption);
-                                eg.AddChild(lcsurf, true);
+                                mMdiParent.AddChild(lcsurf, true);
                                 Mdi.ShowDialogInMenu(csurf1.WindowName);
                                 lcsurf.Text = csurf1.WindowName;
                                 lcsurf.mViewNumber = csurf1.ViewNumber;
@@ -137,8 +137,8 @@ namespace Beaver.Commands
                         }
                     }
 
-                    eg.view.ClearBoxes();
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.view.RefreshBoxes();
                     Mdi.SetOneCommandBack(sender);
                 }       
             }

@@ -41,9 +41,9 @@ namespace Beaver.Commands
             this.mTextStep3 = parent.StrMan.sel.Ziel_Sel;
 
             // The toolbars are reset only when the copy what-bar is not already showing.
-            if (!(eg.currentWhatbar is Whatbars.CopyWhatBarContent))
+            if (!(mMdiParent.currentWhatbar is Whatbars.CopyWhatBarContent))
             {
-                eg.resetToolbars();
+                mMdiParent.resetToolbars();
             }
 
             mTyp = typ;
@@ -330,7 +330,7 @@ namespace Beaver.Commands
         //Kopiert Komponenten/Sparren/Latten in selObjs
         private bool CopySelObjs()
         {
-            return CreateSelObjBuffer(eg, ref mSelObjs, true);
+            return CreateSelObjBuffer(mMdiParent, ref mSelObjs, true);
         }
 
         /// <summary>
@@ -338,12 +338,12 @@ namespace Beaver.Commands
         /// </summary>
         public void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             // Going back to step 1 discards the preview boxes of the previous placement.
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
 
             ShowCurrendStatus();
@@ -351,15 +351,15 @@ namespace Beaver.Commands
             Mdi.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Tesselation);
             // Filtered picking applies mUnPickFilter. Here that filter holds the dormer-surface
             // filter numbers, so those surfaces cannot be picked.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Filtered;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Filtered;
 
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(eg.mProject.SurfacesDormerCol());
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(mMdiParent.mProject.SurfacesDormerCol());
         }
 
         // Startpunkt
         public void SetStepTwo()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             // When the command started at step 2, the buffer already exists. Rebuilding it here
@@ -376,11 +376,11 @@ namespace Beaver.Commands
             }
             mStep = 2;
             ShowCurrendStatus();
-            eg.currentHowBtns = new Beaver.Buttons.HowCopyComponents(this, mTyp);
+            mMdiParent.currentHowBtns = new Beaver.Buttons.HowCopyComponents(this, mTyp);
 
             // The buffer is replaced by the version returned from the view manager, so later steps
             // and the preview use that collection.
-            mSelObjs = ViewManager.ControlObjCol(mSelObjs, false, eg);
+            mSelObjs = ViewManager.ControlObjCol(mSelObjs, false, mMdiParent);
 
         }
         #endregion
@@ -409,7 +409,7 @@ namespace Beaver.Commands
                 {
                     // Each buffered object is added transformed, as a preview. The buffer itself
                     // keeps its source coordinates for the next placement.
-                    eg.D3DModelCache.boxCollection.Add(obj.TransformCoordinates(mat));
+                    mMdiParent.D3DModelCache.boxCollection.Add(obj.TransformCoordinates(mat));
                 }
             }
             catch (Exception exp)
@@ -806,11 +806,11 @@ namespace Beaver.Commands
 
         private int FindWallLayerID()
         {
-            int bsecID = eg.project.CurrentBuildSectionID;
+            int bsecID = mMdiParent.project.CurrentBuildSectionID;
             foreach (MBaseObj obj in mSelObjs)
             {
-                eg.NcTree.NODE_SetAsCurrent(obj.mTreeID);
-                int mFilter = eg.NcTree.NODE_GetMachineNumber();
+                mMdiParent.NcTree.NODE_SetAsCurrent(obj.mTreeID);
+                int mFilter = mMdiParent.NcTree.NODE_GetMachineNumber();
                 int tID = -1;
 
                 // The search walks up the parents until it reaches a 40000 to 40009 node, or, for
@@ -818,8 +818,8 @@ namespace Beaver.Commands
                 // nothing matches, the current build section ID is returned.
                 do
                 {
-                    tID = eg.NcTree.NODE_ClientParentAsCurrent();
-                    int fID = eg.NcTree.NODE_GetMachineNumber();
+                    tID = mMdiParent.NcTree.NODE_ClientParentAsCurrent();
+                    int fID = mMdiParent.NcTree.NODE_GetMachineNumber();
                     if (fID >= 40000 && fID <= 40009)
                         return tID;
                     else if (mFilter == 41010)
@@ -844,14 +844,14 @@ namespace Beaver.Commands
 
             try
             {
-                NCTreeStructW NcTree = eg.NcTree;
+                NCTreeStructW NcTree = mMdiParent.NcTree;
                 NCTreeStructW helpTree = new NCTreeStructW(false);
 
                 // Without a current build section nothing is copied.
-                if (!NcTree.NODE_SetAsCurrent(eg.project.CurrentBuildSectionID))
+                if (!NcTree.NODE_SetAsCurrent(mMdiParent.project.CurrentBuildSectionID))
                     return;
 
-                int bID = eg.project.CurrentBuildSectionID;
+                int bID = mMdiParent.project.CurrentBuildSectionID;
                 int wallCount = 0;
                 List<int> boringID = new List<int>();
                 List<int> wallIDs = new List<int>();
@@ -870,9 +870,9 @@ namespace Beaver.Commands
                     {
                         case -2:
                             //Räume
-                            int helpID = eg.NcTree.NODE_GetParentID(obj.mTreeID, 1);
-                            int helpID1 = helpTree.NODE_CreateLogicalClient(0, "", eg.NcTree.NODE_GetMatrix(helpID));
-                            helpTree.BOUGH_InsertNode(helpID1, true, eg.NcTree, helpID);
+                            int helpID = mMdiParent.NcTree.NODE_GetParentID(obj.mTreeID, 1);
+                            int helpID1 = helpTree.NODE_CreateLogicalClient(0, "", mMdiParent.NcTree.NODE_GetMatrix(helpID));
+                            helpTree.BOUGH_InsertNode(helpID1, true, mMdiParent.NcTree, helpID);
                             break;
                         case -1:
                             break;
@@ -914,7 +914,7 @@ namespace Beaver.Commands
                                     // Only free borings are placed again.
                                     if (TreeCNC.FindParent(NcTree, hID, 70014) <= 0)
                                     {
-                                        MBaseObj objHelp = eg.D3DModelCache.FindTesselObj(hID);
+                                        MBaseObj objHelp = mMdiParent.D3DModelCache.FindTesselObj(hID);
                                         if (objHelp != null)
                                             boringID.Add(objHelp.mTreeID);
                                     }
@@ -973,7 +973,7 @@ namespace Beaver.Commands
                 NcTree.NODE_SetMachineNumber(20001);
                 //Undo-Buffer holen
                 UndoNcTreeObj undoObj = new UndoNcTreeObj(NcTree, eUndoTyp.Place);
-                undoObj.text = eg.StrMan.FindStringByKey("BauT-Kopi");
+                undoObj.text = mMdiParent.StrMan.FindStringByKey("BauT-Kopi");
 
                 UndoNcTreeObj undoObj2 = null;
                 UndoBaseObj undoObj3 = null;
@@ -1076,8 +1076,8 @@ namespace Beaver.Commands
                         jointID = tarIDs.ItemVal(i);
                         NcTree.SOLID_Compute(jointID);
                         NcTree.SOLID_CollectionCreate(jointID);
-                        eg.view.DeleteTesselObj(jointID);
-                        eg.view.AddTesselObj(MBaseObj.CreateFromSolid(NcTree, 0));
+                        mMdiParent.view.DeleteTesselObj(jointID);
+                        mMdiParent.view.AddTesselObj(MBaseObj.CreateFromSolid(NcTree, 0));
                     }
                 }
 
@@ -1130,7 +1130,7 @@ namespace Beaver.Commands
                     {
                         foreach (int id in boringID)
                         {
-                            PlaceBoring(eg, eg.NcTree, eg.NcTree, groupID, id, mat, groupID);
+                            PlaceBoring(mMdiParent, mMdiParent.NcTree, mMdiParent.NcTree, groupID, id, mat, groupID);
                         }
                         mat *= relMat;
                     }
@@ -1204,12 +1204,12 @@ namespace Beaver.Commands
                     }
                     if (!undoObj3.disposed)
                     {
-                        eg.AddUndo(undoObj3);
+                        mMdiParent.AddUndo(undoObj3);
                     }
                 }
                 else if (!undoObj.disposed)
                 {
-                    eg.AddUndo(undoObj);
+                    mMdiParent.AddUndo(undoObj);
                 }
 
             }
@@ -1317,7 +1317,7 @@ namespace Beaver.Commands
             {
                 // F3 opens the pick-filter dialog and applies the chosen filter to the current
                 // picking.
-                eg.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(eg.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true, true);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(mMdiParent.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true, true);
             }
         }
 

@@ -33,31 +33,31 @@ namespace Beaver.Commands
         /// </summary>
         public CmdCreateAlignedText(MDIParent parent, bool twoPoints, bool drawLine):base(parent)
         {
-            mTextFunction = eg.StrMan.FindStringByKey("Beschrift-Texteing");
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Beschrift-Texteing");
             if (twoPoints)
             {
-                mTextStep1 = eg.StrMan.genRL.Erst_Pt;
-                mTextStep2 = eg.StrMan.genRL.Zweit_Pt;
-                mTextStep3 = eg.StrMan.com.Absetz_Pt_Klick + " ( " + eg.StrMan.FindStringByKey("Space_Textline") + " )";
+                mTextStep1 = mMdiParent.StrMan.genRL.Erst_Pt;
+                mTextStep2 = mMdiParent.StrMan.genRL.Zweit_Pt;
+                mTextStep3 = mMdiParent.StrMan.com.Absetz_Pt_Klick + " ( " + mMdiParent.StrMan.FindStringByKey("Space_Textline") + " )";
             }
             else
             {
                 if (drawLine)
                 {
-                    mTextStep2 = eg.StrMan.com.Start_Pt_Set;
-                    mTextStep3 = eg.StrMan.com.Absetz_Pt_Klick;
+                    mTextStep2 = mMdiParent.StrMan.com.Start_Pt_Set;
+                    mTextStep3 = mMdiParent.StrMan.com.Absetz_Pt_Klick;
                 }
                 else
                 {
-                    mTextStep2 = eg.StrMan.com.Absetz_Pt_Klick + " ( " + eg.StrMan.FindStringByKey("Space_Textline") + " )";
+                    mTextStep2 = mMdiParent.StrMan.com.Absetz_Pt_Klick + " ( " + mMdiParent.StrMan.FindStringByKey("Space_Textline") + " )";
                 }
-                mTextStep1 = eg.StrMan.sel.Kante_Sel;
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
+                mTextStep1 = mMdiParent.StrMan.sel.Kante_Sel;
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
             }
             SetStep1();
             // The label starts with a sample text and the dialog's last index and color, so the
             // running preview looks like the final caption before any text is entered.
-            mLabel = new Obj2DCaption(null, null, eg.StrMan.FindStringByKey("Mustertext"), 81011);
+            mLabel = new Obj2DCaption(null, null, mMdiParent.StrMan.FindStringByKey("Mustertext"), 81011);
             mLabel.mShowConnectionLine = drawLine;
             mLabel.mTextInd = CaptionDlg.mTextIndex;
             mLabel.mEdgeColor = mLabel.mFillColor = CaptionDlg.mForeColor;
@@ -80,7 +80,7 @@ namespace Beaver.Commands
                             ResetCommand();
                             break;
                         case 1:
-                            if (!mTwoPoints) eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
+                            if (!mTwoPoints) mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
                             ShowCurrendStatus();
                             break;
                         case 2:
@@ -113,7 +113,7 @@ namespace Beaver.Commands
                                 mLabel.mTextAng -= 180.0;
                             // After the edge is fixed, the next clicks place points, so picking
                             // switches from lines to points.
-                            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+                            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
                             ShowCurrendStatus();
                         }
                         else mStep = 1;
@@ -240,7 +240,7 @@ namespace Beaver.Commands
         /// </summary>
         void ShowCaptionDlg()
         {
-            CaptionDlg BeschriftDlg = new CaptionDlg(eg, mLabel);
+            CaptionDlg BeschriftDlg = new CaptionDlg(mMdiParent, mLabel);
             // mSolidName stays null until a component is looked up, so the dialog gets a component
             // string only after an edge or point step has read one.
             if (mSolidName != null) BeschriftDlg.solidString = solidString87();
@@ -252,10 +252,10 @@ namespace Beaver.Commands
                 mLabel.partialGraphics = mGraphic;
                 Obj2D Label = mLabel.Clone();
                 mChildView.graphics2D.theExtObjs.Add(Label);
-                eg.AddUndo(new UndoObj2D(null, eUndoTyp.Place, Label, mChildView.graphics2D.theExtObjs));
+                mMdiParent.AddUndo(new UndoObj2D(null, eUndoTyp.Place, Label, mChildView.graphics2D.theExtObjs));
                 mChildView.RefreshAll(false);
             }
-            if (!mTwoPoints) eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
+            if (!mTwoPoints) mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -272,18 +272,18 @@ namespace Beaver.Commands
                 string sSolid = string.Empty;
                 if (mSolidName.Length != 0)
                 {
-                    if (eg.compTooltipSettings.showCompTooltip)
+                    if (mMdiParent.compTooltipSettings.showCompTooltip)
                     {
                         List<string> tipoolTipString = NcTreeUtils.GetToolTipInfoText(
-                            eg.NcTree, eg.StrMan, mCurrentTreeID, 
-                            eg.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mMeasureUnit,
-                            eg.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalInchFoot,
-                            eg.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalPlaces, 
-                            eg.compTooltipSettings.showMat, eg.compTooltipSettings.showAttr,
-                            eg.compTooltipSettings.showCnc, eg.compTooltipSettings.showGroup,
-                            eg.compTooltipSettings.showSnr, eg.compTooltipSettings.showStorey,
-                            eg.compTooltipSettings.showBuildSec, eg.mProject.mLegendSettingsTextArea.bName,
-                            eg.mProject.mLegendSettingsTextArea.bArea, eg.mProject.mLegendSettingsTextArea.bScope,
+                            mMdiParent.NcTree, mMdiParent.StrMan, mCurrentTreeID, 
+                            mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mMeasureUnit,
+                            mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalInchFoot,
+                            mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalPlaces, 
+                            mMdiParent.compTooltipSettings.showMat, mMdiParent.compTooltipSettings.showAttr,
+                            mMdiParent.compTooltipSettings.showCnc, mMdiParent.compTooltipSettings.showGroup,
+                            mMdiParent.compTooltipSettings.showSnr, mMdiParent.compTooltipSettings.showStorey,
+                            mMdiParent.compTooltipSettings.showBuildSec, mMdiParent.mProject.mLegendSettingsTextArea.bName,
+                            mMdiParent.mProject.mLegendSettingsTextArea.bArea, mMdiParent.mProject.mLegendSettingsTextArea.bScope,
                             false);
                         if (tipoolTipString != null && tipoolTipString.Count == 3 && tipoolTipString[0].Length > 0)
                         {
@@ -307,7 +307,7 @@ namespace Beaver.Commands
                         {
                             // With no height, a width is shown as a diameter only for nodes whose
                             // machine number is 60003.
-                            if (mSolidWidht > 0.0 && eg.NcTree.NODE_GetMachineNumber(mCurrentTreeID) == 60003)
+                            if (mSolidWidht > 0.0 && mMdiParent.NcTree.NODE_GetMachineNumber(mCurrentTreeID) == 60003)
                             {
                                 sSolid += " (" + "Ø" + doubleObj.ConvertToText(mSolidWidht, 1) + ")";
                             }
@@ -342,36 +342,36 @@ namespace Beaver.Commands
                 bool bPart = (filter == 10201);
                 if ((treeID >= 0) && (bSolid || bPart))
                 {
-                    if (eg.NcTree.NODE_SetAsCurrent(treeID))
+                    if (mMdiParent.NcTree.NODE_SetAsCurrent(treeID))
                     {
-                        mSolidName = eg.NcTree.NODE_GetName();
+                        mSolidName = mMdiParent.NcTree.NODE_GetName();
                         if (bSolid )
                         {
-                            mSolidWidht = TreeCNC.GetParameter(eg.NcTree, "WY");
-                            mSolidHeight = TreeCNC.GetParameter(eg.NcTree, "HZ");
+                            mSolidWidht = TreeCNC.GetParameter(mMdiParent.NcTree, "WY");
+                            mSolidHeight = TreeCNC.GetParameter(mMdiParent.NcTree, "HZ");
                         }
                     }
                 }
                 else if ((treeID >= 0) && (filter == 60003))
                 {
-                    if (eg.NcTree.NODE_SetAsCurrent(treeID))
+                    if (mMdiParent.NcTree.NODE_SetAsCurrent(treeID))
                     {
-                        mSolidName = eg.NcTree.NODE_GetName();
-                        mSolidWidht = TreeCNC.GetParameter(eg.NcTree, "WY");
+                        mSolidName = mMdiParent.NcTree.NODE_GetName();
+                        mSolidWidht = TreeCNC.GetParameter(mMdiParent.NcTree, "WY");
                         mSolidHeight = 0;
                     }
                 }
                 else
                 {
-                    if (eg.compTooltipSettings.showCompTooltip)
+                    if (mMdiParent.compTooltipSettings.showCompTooltip)
                     {
-                        if (eg.NcTree.NODE_SetAsCurrent(treeID))
+                        if (mMdiParent.NcTree.NODE_SetAsCurrent(treeID))
                         {
                             // For other objects a name is taken only when the node has a plate
                             // polygon.
-                            if (eg.NcTree.PLATE_GetPolygon(-1) == null)
+                            if (mMdiParent.NcTree.PLATE_GetPolygon(-1) == null)
                                 return;
-                            mSolidName = eg.NcTree.NODE_GetName();
+                            mSolidName = mMdiParent.NcTree.NODE_GetName();
                         }
                     }
                 }

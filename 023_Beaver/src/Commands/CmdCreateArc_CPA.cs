@@ -96,8 +96,8 @@ namespace Beaver.Commands
                             if (mToolTip != null)
                             {
                                 mTextStep9 = mTextStepExt;
-                                mTextStepExt = eg.StrMan.FindStringByKey("Space_Change");
-                                Control ctrmdi = eg.GetChildAtPoint(mChildView.PointToScreen(mChildView.PointToClient(new System.Drawing.Point())));
+                                mTextStepExt = mMdiParent.StrMan.FindStringByKey("Space_Change");
+                                Control ctrmdi = mMdiParent.GetChildAtPoint(mChildView.PointToScreen(mChildView.PointToClient(new System.Drawing.Point())));
                                 mToolTip.SetBalloonText(ctrmdi, mTextStepExt);
                                 mToolTip.ShowBalloon(ctrmdi);
                                 ShowCurrendStatus();
@@ -277,9 +277,9 @@ namespace Beaver.Commands
             {
                 // Radius is passed in dialog units times 100, and the angle in degrees.
                 AuxLineParaDlg dlg = new AuxLineParaDlg(this, mRadius * mGraphic.mMasure * 100.0,
-                                         mSweepAngle / Math.PI * 180.0, eg.StrMan.FindStringByKey("Radius"),
-                                         eg.StrMan.FindStringByKey("Angles"), eMeasureTyp.eAngle);
-                dlg.ShowDialog(eg.ActiveChild);
+                                         mSweepAngle / Math.PI * 180.0, mMdiParent.StrMan.FindStringByKey("Radius"),
+                                         mMdiParent.StrMan.FindStringByKey("Angles"), eMeasureTyp.eAngle);
+                dlg.ShowDialog(mMdiParent.ActiveChild);
 
                 if (dlg.isOK)
                 {

@@ -39,7 +39,7 @@ namespace Beaver.Commands
             else
             {
                 mTextFunction = parent.StrMan.FindStringByKey("DrawArc_PPP");
-                eg.SetStatusBarText_Function(mTextFunction);
+                mMdiParent.SetStatusBarText_Function(mTextFunction);
             }
         }
 
@@ -174,7 +174,7 @@ namespace Beaver.Commands
             {
                 return;
             }
-            mTextStep3 = eg.StrMan.keeCom.CLICK_Weiter;
+            mTextStep3 = mMdiParent.StrMan.keeCom.CLICK_Weiter;
             ShowCurrendStatus();
 
             mChildView.ClearRunningObjs();
@@ -192,7 +192,7 @@ namespace Beaver.Commands
                 mTangent = false;
                 if (mMouseButtonRigth)
                 {
-                    mTextStep3 = eg.StrMan.FindStringByKey("SetCenter");
+                    mTextStep3 = mMdiParent.StrMan.FindStringByKey("SetCenter");
                 }
                 else
                 {
@@ -219,7 +219,7 @@ namespace Beaver.Commands
                 mTObj = mCurrentObj2D;
                 if (mTObj is Line2D || mTObj is Arc2D)
                 {
-                    mTextStepExt = mTextStepExt + ";  " + eg.StrMan.FindStringByKey("Doppelklick-Bogen");
+                    mTextStepExt = mTextStepExt + ";  " + mMdiParent.StrMan.FindStringByKey("Doppelklick-Bogen");
                 }
             }
             else if (!mMouseButtonRigth && mSetCenter && mStep == 3)
@@ -228,7 +228,7 @@ namespace Beaver.Commands
                 RefreshPreview1(mRad);
 
                 // The radius is shown times 100 in the dialog.
-                AuxLineParaDlg d = new AuxLineParaDlg(this, mRad * 100.0, eg.StrMan.FindStringByKey("Radius"), true);
+                AuxLineParaDlg d = new AuxLineParaDlg(this, mRad * 100.0, mMdiParent.StrMan.FindStringByKey("Radius"), true);
                 d.ShowDialog();
 
                 if (!d.isOK)

@@ -87,8 +87,8 @@ namespace Beaver.Commands
 				AddRunningDistObj(P1, P2, true);
 				mChildView.RefreshRunnings();
 
-				AuxLineParaDlg cDlgPara = new AuxLineParaDlg(this, dis * mGraphic.mMasure, eg.StrMan.FindStringByKey("Radius"), true);
-				cDlgPara.ShowDialog(eg.ActiveChild);
+				AuxLineParaDlg cDlgPara = new AuxLineParaDlg(this, dis * mGraphic.mMasure, mMdiParent.StrMan.FindStringByKey("Radius"), true);
+				cDlgPara.ShowDialog(mMdiParent.ActiveChild);
 
 				// Only confirming the dialog places the circle; cancelling returns to step 1.
 				if (cDlgPara.isOK) FinishCommand(1);

@@ -85,9 +85,9 @@ namespace Beaver.Commands
                             if (mToolTip != null)
                             {
                                 mTextStep9 = mTextStepExt;
-                                mTextStepExt = eg.StrMan.FindStringByKey("Space_Change");
+                                mTextStepExt = mMdiParent.StrMan.FindStringByKey("Space_Change");
 
-                                Control ctrmdi = eg.GetChildAtPoint(mChildView.PointToScreen(mChildView.PointToClient(new Point())));
+                                Control ctrmdi = mMdiParent.GetChildAtPoint(mChildView.PointToScreen(mChildView.PointToClient(new Point())));
                                 mToolTip.SetBalloonText(ctrmdi, mTextStepExt);
                                 mToolTip.ShowBalloon(ctrmdi);
 

@@ -91,19 +91,19 @@ namespace Beaver.Commands
         {
             if (mbShowDlg)
             {
-                eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-on"));
+                mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-on"));
             }
             else
             {
-                eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-off"));
+                mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-off"));
             }
             if (mTextStepExt != null && mTextStepExt.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
+                mMdiParent.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
             }
             else
             {
-                eg.SetStatusBarText_ToDo(getStepText(mStep));
+                mMdiParent.SetStatusBarText_ToDo(getStepText(mStep));
             }
         }
     }

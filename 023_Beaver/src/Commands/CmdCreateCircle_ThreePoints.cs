@@ -87,8 +87,8 @@ namespace Beaver.Commands
 						if(mShowTip)
 						{
 							BalloonTip spaceTip = new BalloonTip();
-							Control aControl = eg.GetChildAtPoint(mChildView.PointToScreen(mChildView.PointToClient(new Point(0,0))));
-							spaceTip.SetBalloonText(aControl, eg.StrMan.FindStringByKey("Space_Change"));
+							Control aControl = mMdiParent.GetChildAtPoint(mChildView.PointToScreen(mChildView.PointToClient(new Point(0,0))));
+							spaceTip.SetBalloonText(aControl, mMdiParent.StrMan.FindStringByKey("Space_Change"));
 							spaceTip.ShowBalloon(aControl);
 						}
 						break;

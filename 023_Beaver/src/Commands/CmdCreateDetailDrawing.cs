@@ -31,9 +31,9 @@ namespace Beaver.Commands
 		public CmdCreateDetailDrawing(MDIParent parent) : base(parent)
 		{
 			mTextFunction = mChildView.mnuCreDetail.Text;
-			mTextStep1 = eg.StrMan.sel.Start_Pt_Sel;
-			mTextStep2 = eg.StrMan.sel.Ziel_Pt_Sel;
-			mTextStep3 = eg.StrMan.com.Absetz_Pt_Klick;
+			mTextStep1 = mMdiParent.StrMan.sel.Start_Pt_Sel;
+			mTextStep2 = mMdiParent.StrMan.sel.Ziel_Pt_Sel;
+			mTextStep3 = mMdiParent.StrMan.com.Absetz_Pt_Klick;
 			ShowCurrendStatus();
 
 			// The detail always works from the partial view that is current when the command
@@ -60,7 +60,7 @@ namespace Beaver.Commands
 					if (mStep != 0) SetStep1();
 					else
 					{
-						eg.CommandsClear(false);
+						mMdiParent.CommandsClear(false);
 						mChildView.ClearRunningObjs();
 						mChildView.RefreshRunnings();
 					}
@@ -86,9 +86,9 @@ namespace Beaver.Commands
 							break;
 
 						case 4:
-							AuxLineParaDlg cDlgPara = new AuxLineParaDlg(this, mGraphic.mMasure, eg.StrMan.FindStringByKey("Maszstab"),
+							AuxLineParaDlg cDlgPara = new AuxLineParaDlg(this, mGraphic.mMasure, mMdiParent.StrMan.FindStringByKey("Maszstab"),
 																		 false);
-							cDlgPara.ShowDialog(eg.ActiveChild);
+							cDlgPara.ShowDialog(mMdiParent.ActiveChild);
 
 							if (cDlgPara.isOK)
 							{
@@ -97,7 +97,7 @@ namespace Beaver.Commands
 								D2DPartialGraphics cPgMaster = new D2DPartialGraphics(mChildView.graphics2D);
 								cPgMaster.mMasure = cDlgPara.mDistance;
 								PartialObjects theNewPartialDrawingObjs = new PartialObjects(
-									"Detail    M  1 : " + cPgMaster.mMasure, null, null, null, eg.StrMan.FindStringByKey("Layer-0"));
+									"Detail    M  1 : " + cPgMaster.mMasure, null, null, null, mMdiParent.StrMan.FindStringByKey("Layer-0"));
 								LayerObjects theNewLayerObjs = (LayerObjects) theNewPartialDrawingObjs[0];
 								// The cut region is rebuilt from the rectangle's centre and size,
 								// so Pt1 is always the lower-left corner and Pt2 the upper-right,

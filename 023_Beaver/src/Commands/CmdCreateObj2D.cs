@@ -50,7 +50,7 @@ namespace Beaver.Commands
 				mMatrix = mChildView.GetVisualAngles().GetViewMatrix() * mGraphic.mTransMatrix;
 				mP1 = mMatrix.MultPoint2(mSelPoint1);
 
-				if (mIsCatched && (eg.D3DModelCache.mParameter.mPickTyp == ePickTypes.Point))
+				if (mIsCatched && (mMdiParent.D3DModelCache.mParameter.mPickTyp == ePickTypes.Point))
 				{
 					AddRuningCursorObj2D(mP1, Color.Red);
 				}
@@ -74,7 +74,7 @@ namespace Beaver.Commands
 				mMatrix = mChildView.GetVisualAngles().GetViewMatrix() * mCurrentObj2D.partialGraphics.mTransMatrix;
 				mP2 = mMatrix.MultPoint2(mSelPoint2);
 
-				if (mIsCatched && (eg.D3DModelCache.mParameter.mPickTyp == ePickTypes.Point))
+				if (mIsCatched && (mMdiParent.D3DModelCache.mParameter.mPickTyp == ePickTypes.Point))
 				{
 					AddRuningCursorObj2D(mP2, Color.Red);
 				}
@@ -91,11 +91,11 @@ namespace Beaver.Commands
 		{
 			// Clears every preview and ends the command entirely; the true argument is passed to
 			// CommandsClear.
-			eg.view.ClearBoxes();
+			mMdiParent.view.ClearBoxes();
 			mChildView.graphics2D.TheBoxObjs.Clear();
 			mChildView.graphics2D.theRunningObjs.Clear();
 			mChildView.RefreshRunnings();
-			eg.CommandsClear(true);
+			mMdiParent.CommandsClear(true);
 		}
 
 		protected virtual void FinishCommand(int iStep)
@@ -107,7 +107,7 @@ namespace Beaver.Commands
 				UndoBaseObj theUndo = new UndoBaseObj();
 				theUndo.AddPartial(new UndoObj2D(null, eUndoTyp.Place, obj,
 												 mChildView.graphics2D.theExtObjs));
-				eg.AddUndo(theUndo);
+				mMdiParent.AddUndo(theUndo);
 				mChildView.RefreshAll(false);
 			}
 			else
@@ -204,7 +204,7 @@ namespace Beaver.Commands
 			mMouseButtonMiddle = false;
 			// The right-click release triggers a mouse move to redraw the preview, but only when
 			// no context menu is shown.
-			if (mMouseButtonRigth && (eg.ContextMenuStrip == null))
+			if (mMouseButtonRigth && (mMdiParent.ContextMenuStrip == null))
 			{
 				mMouseButtonRigth = false;
 				OnContainerMouseMove(sender, e);
@@ -232,9 +232,9 @@ namespace Beaver.Commands
 		///////////////////////////////////////////////////////////////////
 		public override void ShowCurrendStatus()
 		{
-			eg.SetStatusBarText_Function(mTextFunction);
-			if (string.IsNullOrEmpty(mTextStepExt)) eg.SetStatusBarText_ToDo(getStepText(mStep));
-			else eg.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
+			mMdiParent.SetStatusBarText_Function(mTextFunction);
+			if (string.IsNullOrEmpty(mTextStepExt)) mMdiParent.SetStatusBarText_ToDo(getStepText(mStep));
+			else mMdiParent.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
 		}
 
 		///////////////////////////////////////////////////////////////////

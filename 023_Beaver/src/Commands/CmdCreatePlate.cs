@@ -51,26 +51,26 @@ namespace Beaver.Commands
             }
             if (mbDiff)
             {
-                mTextFunction = eg.mnuPlateCreateHole.Text;
-                mTextStep1 = eg.StrMan.FindStringByKey("SelPlate");
-                mTextStep2 = eg.StrMan.sel.Pt_Sel;
+                mTextFunction = mMdiParent.mnuPlateCreateHole.Text;
+                mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelPlate");
+                mTextStep2 = mMdiParent.StrMan.sel.Pt_Sel;
                 mTextStep3 = mTextStep2;
                 mTextStep4 = mTextStep2;
             }
             else if (mbCopy)
             {
-                mTextFunction = eg.mnuCreatePlate_Cop.Text;
-                mTextStep1 = eg.StrMan.FindStringByKey("SelArea");
+                mTextFunction = mMdiParent.mnuCreatePlate_Cop.Text;
+                mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelArea");
             }
             else
             {
-                mTextFunction = eg.mnuCreatePlate_Pts.Text;
-                mTextStep1 = eg.StrMan.sel.Ziel_Eben_Sel;
-                mTextStep2 = eg.StrMan.sel.Pt_Sel;
+                mTextFunction = mMdiParent.mnuCreatePlate_Pts.Text;
+                mTextStep1 = mMdiParent.StrMan.sel.Ziel_Eben_Sel;
+                mTextStep2 = mMdiParent.StrMan.sel.Pt_Sel;
                 mTextStep3 = mTextStep2;
                 mTextStep4 = mTextStep2;
-                mTextStep5 = eg.StrMan.FindStringByKey("StartPtAxisX");
-                mTextStep6 = eg.StrMan.FindStringByKey("EndPtAxisX");
+                mTextStep5 = mMdiParent.StrMan.FindStringByKey("StartPtAxisX");
+                mTextStep6 = mMdiParent.StrMan.FindStringByKey("EndPtAxisX");
                 miMove = mPoly.Flag = -1;
             }
             SetStep1();
@@ -142,37 +142,37 @@ namespace Beaver.Commands
                 dlg.TopMost = true;
                 if (mbCopy)
                 {
-                    eg.NcTree.NODE_SetCurrent((int)mRefPlane.Tag);
-                    dlg.ComName = eg.NcTree.NODE_GetName();
-                    int MachNr = eg.NcTree.NODE_GetMachineNumber();
+                    mMdiParent.NcTree.NODE_SetCurrent((int)mRefPlane.Tag);
+                    dlg.ComName = mMdiParent.NcTree.NODE_GetName();
+                    int MachNr = mMdiParent.NcTree.NODE_GetMachineNumber();
                     // For these machine numbers, and for the 80400 to 80464 range below, the name
                     // of a parent node is put in front of the copied plate's name so the user can
                     // see its context.
                     if (MachNr > 40000 && MachNr < 40009)
                     {
-                        eg.NcTree.NODE_SetCurrent(eg.NcTree.NODE_GetParentID());
-                        dlg.ComName = dlg.ComName.Insert(0, eg.NcTree.NODE_GetName() + ": ");
+                        mMdiParent.NcTree.NODE_SetCurrent(mMdiParent.NcTree.NODE_GetParentID());
+                        dlg.ComName = dlg.ComName.Insert(0, mMdiParent.NcTree.NODE_GetName() + ": ");
 
                     }
                     else if (MachNr > 80399 && MachNr < 80465)
                     {
-                        eg.NcTree.NODE_SetCurrent(eg.NcTree.NODE_FindParent((int)mRefPlane.Tag, 80110, 80119));
-                        dlg.ComName = dlg.ComName.Insert(0, eg.NcTree.NODE_GetName() + ": ");
+                        mMdiParent.NcTree.NODE_SetCurrent(mMdiParent.NcTree.NODE_FindParent((int)mRefPlane.Tag, 80110, 80119));
+                        dlg.ComName = dlg.ComName.Insert(0, mMdiParent.NcTree.NODE_GetName() + ": ");
                     }
                 }
                 else if (mbDiff)
                 {
-                    dlg.ComName = eg.StrMan.FindStringByKey("Hole");
+                    dlg.ComName = mMdiParent.StrMan.FindStringByKey("Hole");
                 }
                 else if (!mbDel)
                 {
-                    dlg.ComName = eg.StrMan.FindStringByKey("Plate");
+                    dlg.ComName = mMdiParent.StrMan.FindStringByKey("Plate");
                 }
-                eg.SetWhatBarEnable(false, true);
+                mMdiParent.SetWhatBarEnable(false, true);
                 // The dialog is non-modal, so the command bar and the Escape key stay disabled
                 // until PlateParams_FormClosed re-enables them in its finally block. mStep is set
                 // to -1 so mouse moves are ignored while the dialog is open.
-                eg.mIsChildviewEscapeKeyAllowed = false;
+                mMdiParent.mIsChildviewEscapeKeyAllowed = false;
                 mStep = -1;
 
                 dlg.Show();
@@ -199,7 +199,7 @@ namespace Beaver.Commands
                     }
                 	UndoNcTreeObj UNDO = null;
                     NCTreeStructW TEMPTREE = new NCTreeStructW(false);
-                    NCTreeStructW TREE = eg.NcTree;
+                    NCTreeStructW TREE = mMdiParent.NcTree;
                     TREE.SetPlacingTyp(true);
                     int id, iRS, iSides;
                     if (mbDiff)
@@ -218,7 +218,7 @@ namespace Beaver.Commands
                                 // changed, so undo can restore it exactly.
                                 TEMPTREE.BOUGH_InsertNode(0, true, TREE, TreeID);
                                 UNDO.AddPartialTree(TEMPTREE, TreeID, TreeID);
-                                eg.view.DeleteBoughObjects(TreeID);
+                                mMdiParent.view.DeleteBoughObjects(TreeID);
                                 TREE.NODE_SetCurrent(TreeID);
                                 iRS = NcCollisionCollectionW.GetRefSide(TREE, -1, mRefPlane.N.convertW());
                                 mPoly2 = mPoly.Transform(Matrix43.Multiply(mMatrix, TREE.NODE_GetReferencePageTrans(-1, iRS).mpMatrixInv));
@@ -231,11 +231,11 @@ namespace Beaver.Commands
                                 iRS = TREE.SOLID_CollectionCreate(TreeID);
                                 for (iSides = 0; iSides != iRS; iSides++)
                                 {
-                                    eg.view.AddTesselObj(MBaseObj.CreateFromSolid(TREE, iSides));
+                                    mMdiParent.view.AddTesselObj(MBaseObj.CreateFromSolid(TREE, iSides));
                                 }
                             }
-                            if (!UNDO.disposed) eg.AddUndo(UNDO);
-                            eg.view.RefreshSolidModel(false);
+                            if (!UNDO.disposed) mMdiParent.AddUndo(UNDO);
+                            mMdiParent.view.RefreshSolidModel(false);
                             SetStep1();
                             return;
                         }
@@ -248,12 +248,12 @@ namespace Beaver.Commands
                         // saved for undo and recomputed afterwards.
                         if (MachNr == 80400)
                         {
-                            id = eg.NcTree.NODE_GetParentID();
+                            id = mMdiParent.NcTree.NODE_GetParentID();
                         }
 
                         TEMPTREE.BOUGH_InsertNode(0, true, TREE, id);
                         UNDO.AddPartialTree(TEMPTREE, id, id);
-                        eg.view.DeleteBoughObjects(id);
+                        mMdiParent.view.DeleteBoughObjects(id);
                         mPoly.SetSenseOfRotation(true);
                         int iPlateIDForRoofSurface = -1;
                         if (MachNr == 80400)
@@ -330,10 +330,10 @@ namespace Beaver.Commands
                             // The existing apertures of the roof (80459 to 80465) are refreshed
                             // against the new opening polygon before the roof is recomputed.
                             longArrayW Apertures = TREE.BOUGH_GetTreeIDArray(id, 80459, 80465);
-                            TreeRoof rootNodeTreeRoof = new TreeRoof(eg, null);
+                            TreeRoof rootNodeTreeRoof = new TreeRoof(mMdiParent, null);
                             rootNodeTreeRoof.PlaceRoofApertures(Apertures, mPoly, dlg.ComName);
 
-                            Structure rootNodeStructure = new Structure(TREE, eg.mProject);
+                            Structure rootNodeStructure = new Structure(TREE, mMdiParent.mProject);
                             rootNodeStructure.ComputeRoof(id, true, false, false, false, false);
                         }
                     }
@@ -355,7 +355,7 @@ namespace Beaver.Commands
                                 Origin.Z + mRefPlane.N.Z * 0.1);
                         }
                         else
-                            TREE.NODE_SetAsCurrent(eg.mProject.CurrentBuildSectionID);
+                            TREE.NODE_SetAsCurrent(mMdiParent.mProject.CurrentBuildSectionID);
 
                         id = TREE.PLATE_Create(dlg.ComName, mPoly, dlg.TypeNumber, mdThick, Matrix43.Multiply(mMatrix, TREE.NODE_GetCurrentMatrixInv()));
                         TREE.NODE_SetAsCurrent(id);
@@ -406,22 +406,22 @@ namespace Beaver.Commands
                             }
                         }
 
-                        UNDO = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Place);
-                        TEMPTREE.BOUGH_InsertNode(0, true, eg.NcTree, id);
+                        UNDO = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Place);
+                        TEMPTREE.BOUGH_InsertNode(0, true, mMdiParent.NcTree, id);
                         UNDO.AddPartialTree(TEMPTREE, id, id);
-                        eg.view.ClearBoxes();
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.ClearBoxes();
+                        mMdiParent.view.RefreshBoxes();
                     }
                     TREE.SOLID_Compute(id);
                     iSides = TREE.SOLID_CollectionCreate(id);
                     for (i = 0; i != iSides; i++)
                     {
-                        eg.view.AddTesselObj(MBaseObj.CreateFromSolid(TREE, i));
+                        mMdiParent.view.AddTesselObj(MBaseObj.CreateFromSolid(TREE, i));
                     }
-                    eg.view.RefreshSolidModel(false);
+                    mMdiParent.view.RefreshSolidModel(false);
                     // UNDO is non-null on both paths that reach this point: the hole branch
                     // creates it first, and the other branch creates it just above.
-                    if (!UNDO.disposed) eg.AddUndo(UNDO);
+                    if (!UNDO.disposed) mMdiParent.AddUndo(UNDO);
                     SetStep1();
                 }
                 else
@@ -436,8 +436,8 @@ namespace Beaver.Commands
             finally
             {
                 dlg?.Dispose();
-                eg.SetWhatBarEnable(true, true);
-                eg.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.SetWhatBarEnable(true, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
             }
         }
 
@@ -513,9 +513,9 @@ namespace Beaver.Commands
             // On the first call there is no selection to clear yet.
             if (mHowCommandStart != null) // Not first operation.
             {
-                eg.view.ClearRunningObjs();
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             mStep = 1;
             if (mbCopy)
@@ -532,7 +532,7 @@ namespace Beaver.Commands
             }
             else
             {
-                eg.currentHowBtns = new HowSelectPlane(this, eSelectDialogTypes.finish, eBoxTypes.Plane, 1);
+                mMdiParent.currentHowBtns = new HowSelectPlane(this, eSelectDialogTypes.finish, eBoxTypes.Plane, 1);
             }
 
             // Pick filter:
@@ -540,50 +540,50 @@ namespace Beaver.Commands
             {
                 // In copy mode only roof surfaces, walls, and the other listed plate-like part
                 // types can be picked as the source.
-                eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
                 for (int i = 80400; i != 80450; i++)
                 {
-                    eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
                 }
                 for (int i = 40001; i != 40009; i++)
                 {
-                    eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
                 }
                 for (int i = 90001; i != 90006; i++)
                 {
-                    eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
                 }
                 for (int i = 80460; i != 80465; i++)
                 {
-                    eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
                 }
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10502);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10504);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(83010);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(80469);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10502);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10504);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(83010);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80469);
             }
             else if (mbDiff)
             {
-                eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10502);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(40007);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10506);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10501);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(90001);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(83010);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(83011);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(80400);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10502);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(40007);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10506);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10501);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(90001);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(83010);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(83011);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80400);
                 // 10129 can only be picked when the "set" sound is available.
-                if (eg.mSounder.IsSoundAvailable((short)EnumSounds.set))
+                if (mMdiParent.mSounder.IsSoundAvailable((short)EnumSounds.set))
                 {
-                    eg.D3DModelCache.mParameter.mPickFilter.Add(10129);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10129);
                 }
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10504);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10504);
             }
             else if (mbDel)
             {
-                eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-                eg.D3DModelCache.mParameter.mPickFilter.Add(83013);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(83013);
             }
         }
 
@@ -592,17 +592,17 @@ namespace Beaver.Commands
             if (!mbCopy)
             {
                 mStep = 2;
-                mTextStepExt = eg.StrMan.keeCom.CLICK_Wei_Zu;
-                eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.box;
+                mTextStepExt = mMdiParent.StrMan.keeCom.CLICK_Wei_Zu;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.box;
                 mPoly.Clear();
                 mPoints.Clear();
                 if (!mbDiff)
                 {
                     mMatrix = null;
                 }
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 ShowCurrendStatus();
             }
             else
@@ -610,51 +610,51 @@ namespace Beaver.Commands
                 // In copy mode the first selected box is the source plate. Its matrix, side, and
                 // holes are read directly, and then the command finishes without asking for
                 // points.
-                mRefPlane = ((MBaseObj)eg.D3DModelCache.boxCollection[0]).mIdentPoint;
-                mRefPlane.Tag = ((MBaseObj)eg.D3DModelCache.boxCollection[0]).mTreeID;
-                eg.NcTree.NODE_SetAsCurrent((int)mRefPlane.Tag);
-                PolygonW Poly = eg.NcTree.PLATE_GetPolygon(-1);
+                mRefPlane = ((MBaseObj)mMdiParent.D3DModelCache.boxCollection[0]).mIdentPoint;
+                mRefPlane.Tag = ((MBaseObj)mMdiParent.D3DModelCache.boxCollection[0]).mTreeID;
+                mMdiParent.NcTree.NODE_SetAsCurrent((int)mRefPlane.Tag);
+                PolygonW Poly = mMdiParent.NcTree.PLATE_GetPolygon(-1);
                 if (Poly != null)
                 {
                     int i, iFlag;
                     mPoly = Poly;
                     mPoly.Rungs3D = new PolygonArrayW();
-                    mMatrix = eg.NcTree.PLATE_GetMatrix(-1);
+                    mMatrix = mMdiParent.NcTree.PLATE_GetMatrix(-1);
                     mSelPoint1 = new VecXYZ(mMatrix.Get31(), mMatrix.Get32(), mMatrix.Get33());
                     // Flag/miMove is -1 or +1 depending on whether the clicked face points the
                     // same way as the plate axis. The origin is then moved by half the thickness,
                     // using the plate's location, so the copy starts at the clicked face.
                     mPoly.Flag = miMove = -Math.Sign(VecXYZ.Dot(mRefPlane.N, mSelPoint1));
-                    double off = -0.5 * (miMove + eg.NcTree.PLATE_GetLocation(-1)) * eg.NcTree.PLATE_GetThickness(-1);
+                    double off = -0.5 * (miMove + mMdiParent.NcTree.PLATE_GetLocation(-1)) * mMdiParent.NcTree.PLATE_GetThickness(-1);
                     mMatrix.SetOrigin(mMatrix.Get41() + (mSelPoint1.X * off), mMatrix.Get42() + (mSelPoint1.Y * off), mMatrix.Get43() + (mSelPoint1.Z * off));
                     mSelPoint1 = new VecXYZ(mMatrix.Get41(), mMatrix.Get42(), mMatrix.Get43());
-                    int MachNr = eg.NcTree.NODE_GetMachineNumber();
+                    int MachNr = mMdiParent.NcTree.NODE_GetMachineNumber();
                     // For nodes outside the wall range 40000 to 40006, the holes are direct
                     // children. Only the listed hole and aperture types are copied, and a null
                     // entry is added for the others so the indices still match mNames.
                     if (MachNr < 40000 || MachNr >= 40007)
                     {
-                        longArrayW Names = eg.NcTree.BOUGH_GetTreeIDArray((int)mRefPlane.Tag, -1, 0);
+                        longArrayW Names = mMdiParent.NcTree.BOUGH_GetTreeIDArray((int)mRefPlane.Tag, -1, 0);
                         if (Names.Count != 0)
                         {
                             iFlag = 1;
                             // If the solid has no X movement, the flag is negated, which marks the
                             // hole for the translation in PlateParams_FormClosed.
-                            if (eg.NcTree.SOLID_MovementGetX(-1) == 0)
+                            if (mMdiParent.NcTree.SOLID_MovementGetX(-1) == 0)
                             {
                                 iFlag = -1;
                             }
                             mNames = new string[Names.Count];
                             for (i = 0; i != Names.Count; ++i)
                             {
-                                eg.NcTree.NODE_SetCurrent(Names.ItemVal(i));
-                                MachNr = eg.NcTree.NODE_GetMachineNumber();
+                                mMdiParent.NcTree.NODE_SetCurrent(Names.ItemVal(i));
+                                MachNr = mMdiParent.NcTree.NODE_GetMachineNumber();
                                 if (MachNr == 4005 || MachNr == 4000 || (MachNr >= 80451 && MachNr <= 80458))
                                 {
-                                    mPoly.Rungs3D.Add(eg.NcTree.PLATE_GetPolygon(-1));
+                                    mPoly.Rungs3D.Add(mMdiParent.NcTree.PLATE_GetPolygon(-1));
                                     mPoly.Rungs3D.Item(i).Flag = Names.ItemVal(i) * iFlag;
                                     mPoly.Rungs3D.Item(i).mDepth = MachNr;
-                                    mNames[i] = eg.NcTree.NODE_GetName();
+                                    mNames[i] = mMdiParent.NcTree.NODE_GetName();
                                 }
                                 else
                                 {
@@ -666,26 +666,26 @@ namespace Beaver.Commands
                     else
                     {
                         longArrayW Names;
-                        if (eg.NcTree.NODE_GetWallLayerNumber() < 11)
+                        if (mMdiParent.NcTree.NODE_GetWallLayerNumber() < 11)
                         {
-                            Names = eg.NcTree.BOUGH_GetTreeIDArray(eg.NcTree.NODE_GetParentID(), 30002, 30003); // Solids.
+                            Names = mMdiParent.NcTree.BOUGH_GetTreeIDArray(mMdiParent.NcTree.NODE_GetParentID(), 30002, 30003); // Solids.
                             // When several wall layers are selected, their outlines are shifted
                             // into the first layer's frame and merged. 40007 and 40008 are shifted
                             // using X and Z instead of X and Y. If the union does not come out as
                             // a single polygon, only the first layer's solids are kept.
-                            if (eg.D3DModelCache.boxCollection.Count > 1)
+                            if (mMdiParent.D3DModelCache.boxCollection.Count > 1)
                             {
                                 longArrayW FirstNames = new longArrayW(Names);
-                                Matrix43W TempMatrix, MatrixInv = eg.NcTree.NODE_GetCurrentMatrixInv();
+                                Matrix43W TempMatrix, MatrixInv = mMdiParent.NcTree.NODE_GetCurrentMatrixInv();
                                 PolygonArrayW pa = new PolygonArrayW();
                                 pa.Add(mPoly);
-                                for (i = 1; i != eg.D3DModelCache.boxCollection.Count; ++i)
+                                for (i = 1; i != mMdiParent.D3DModelCache.boxCollection.Count; ++i)
                                 {
-                                    eg.NcTree.NODE_SetAsCurrent(((MBaseObj)eg.D3DModelCache.boxCollection[i]).mTreeID);
-                                    Names.Add(eg.NcTree.BOUGH_GetTreeIDArray(eg.NcTree.NODE_GetParentID(), 30002, 30003)); // Solids.
-                                    Poly = eg.NcTree.PLATE_GetPolygon(-1);
-                                    TempMatrix = eg.NcTree.NODE_GetCurrentMatrixInv();
-                                    MachNr = eg.NcTree.NODE_GetMachineNumber();
+                                    mMdiParent.NcTree.NODE_SetAsCurrent(((MBaseObj)mMdiParent.D3DModelCache.boxCollection[i]).mTreeID);
+                                    Names.Add(mMdiParent.NcTree.BOUGH_GetTreeIDArray(mMdiParent.NcTree.NODE_GetParentID(), 30002, 30003)); // Solids.
+                                    Poly = mMdiParent.NcTree.PLATE_GetPolygon(-1);
+                                    TempMatrix = mMdiParent.NcTree.NODE_GetCurrentMatrixInv();
+                                    MachNr = mMdiParent.NcTree.NODE_GetMachineNumber();
                                     if (MachNr == 40007 || MachNr == 40008)
                                     {
                                         Poly.Translate(MatrixInv.Get41() - TempMatrix.Get41(), MatrixInv.Get43() - TempMatrix.Get43());
@@ -710,16 +710,16 @@ namespace Beaver.Commands
                         }
                         else
                         {
-                            Names = eg.NcTree.BOUGH_GetTreeIDArray(eg.NcTree.NODE_GetParentID(), 41020, 41020); // roof opening.
+                            Names = mMdiParent.NcTree.BOUGH_GetTreeIDArray(mMdiParent.NcTree.NODE_GetParentID(), 41020, 41020); // roof opening.
                         }
                         if (Names.Count != 0)
                         {
                             mNames = new string[Names.Count];
                             for (i = 0; i != Names.Count; ++i)
                             {
-                                eg.NcTree.NODE_SetAsCurrent(Names.ItemVal(i));
-                                mNames[i] = eg.NcTree.NODE_GetName();
-                                mPoly.Rungs3D.Add(eg.NcTree.PLATE_GetPolygon(-1));
+                                mMdiParent.NcTree.NODE_SetAsCurrent(Names.ItemVal(i));
+                                mNames[i] = mMdiParent.NcTree.NODE_GetName();
+                                mPoly.Rungs3D.Add(mMdiParent.NcTree.PLATE_GetPolygon(-1));
                                 // Wall and roof openings are always stored with negated IDs and
                                 // machine number 4005, so they are moved and recreated as inline
                                 // holes.
@@ -735,13 +735,13 @@ namespace Beaver.Commands
 
         protected void ShowContextMenu()
         {
-            eg.ContextMenuStrip = new ContextMenuStrip();
-            eg.ContextMenuStrip.Items.Add(eg.StrMan.FindStringByKey("Zurueck"));
-            eg.ContextMenuStrip.Items.Add(eg.StrMan.FindStringByKey("Fertig"));
-            eg.ContextMenuStrip.Items[0].Click += new EventHandler(mnuGoBack_Click);
-            eg.ContextMenuStrip.Items[1].Click += new EventHandler(mnuFinish_Click);
-            eg.ContextMenuStrip.Show(mChildView.PointToScreen(mChildView.PointToClient(Control.MousePosition)));
-            eg.ContextMenuStrip.Refresh();
+            mMdiParent.ContextMenuStrip = new ContextMenuStrip();
+            mMdiParent.ContextMenuStrip.Items.Add(mMdiParent.StrMan.FindStringByKey("Zurueck"));
+            mMdiParent.ContextMenuStrip.Items.Add(mMdiParent.StrMan.FindStringByKey("Fertig"));
+            mMdiParent.ContextMenuStrip.Items[0].Click += new EventHandler(mnuGoBack_Click);
+            mMdiParent.ContextMenuStrip.Items[1].Click += new EventHandler(mnuFinish_Click);
+            mMdiParent.ContextMenuStrip.Show(mChildView.PointToScreen(mChildView.PointToClient(Control.MousePosition)));
+            mMdiParent.ContextMenuStrip.Refresh();
         }
 
         protected virtual void mnuGoBack_Click(object sender, EventArgs e)
@@ -778,10 +778,10 @@ namespace Beaver.Commands
                 MBaseObj test = GenerateModelPolygon(false);
                 if (test != null)
                 {
-                    eg.view.ClearRunningObjs();
-                    eg.view.ClearBoxes();
-                    eg.D3DModelCache.boxCollection.Add(test);
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.ClearRunningObjs();
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.D3DModelCache.boxCollection.Add(test);
+                    mMdiParent.view.RefreshBoxes();
                 }
                 // A false result (closing edge too short or dialog cancelled) keeps the command at
                 // step 4 so the user can add more points.
@@ -800,8 +800,8 @@ namespace Beaver.Commands
                 else if (sender != null)
                 {
                     mStep = 5;
-                    mTextStepExt = eg.StrMan.FindStringByKey("CLICK-Wei-Zu-Fer");
-                    eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.plane;
+                    mTextStepExt = mMdiParent.StrMan.FindStringByKey("CLICK-Wei-Zu-Fer");
+                    mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.plane;
                     ShowCurrendStatus();
                 }
             }
@@ -818,42 +818,42 @@ namespace Beaver.Commands
                     ShowCurrendStatus();
                     return;
                 }
-                MBaseObj ScreenPlane = (MBaseObj)eg.D3DModelCache.boxCollection[0];
+                MBaseObj ScreenPlane = (MBaseObj)mMdiParent.D3DModelCache.boxCollection[0];
                 mRefPlane = ScreenPlane.mIdentPoint;
                 mRefPlane.Tag = ScreenPlane.mTreeID;
                 if (mbDiff)
                 {
-                    eg.D3DModelCache.mParameter.mPickFilter = null;
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
                     // A multi-part hole uses the picked plane itself with zero thickness, and the
                     // list of tree IDs replaces the single ID in Tag.
                     if (ScreenPlane.mFilterNumber == 10129)
                     {
                         ComputeTransformMatrix(mRefPlane.N, mRefPlane.P, 0);
                         mdThick = 0;
-                        List<int> tempIDTreeMulti = new List<int>(eg.D3DModelCache.boxCollection.Count);
-                        foreach (MBaseObj obj in eg.D3DModelCache.boxCollection) tempIDTreeMulti.Add(obj.mTreeID);
+                        List<int> tempIDTreeMulti = new List<int>(mMdiParent.D3DModelCache.boxCollection.Count);
+                        foreach (MBaseObj obj in mMdiParent.D3DModelCache.boxCollection) tempIDTreeMulti.Add(obj.mTreeID);
                         mRefPlane.Tag = tempIDTreeMulti;
                     }
                     else
                     {
-                        eg.NcTree.NODE_SetAsCurrent(ScreenPlane.mTreeID);
-                        mdThick = eg.NcTree.PLATE_GetThickness(-1);
-                        mMatrix = eg.NcTree.PLATE_GetMatrix(-1);
+                        mMdiParent.NcTree.NODE_SetAsCurrent(ScreenPlane.mTreeID);
+                        mdThick = mMdiParent.NcTree.PLATE_GetThickness(-1);
+                        mMatrix = mMdiParent.NcTree.PLATE_GetMatrix(-1);
                         mMatrixInv = Matrix43.InvertW(mMatrix);
-                        mPoly.Flag = eg.NcTree.PLATE_GetLocation(-1);
+                        mPoly.Flag = mMdiParent.NcTree.PLATE_GetLocation(-1);
                     }
                     mSelPoint1 = new VecXYZ(mMatrix.Get31(), mMatrix.Get32(), mMatrix.Get33());
                 }
                 else if (mbDel)
                 {
                     mStep = 2;
-                    mTextStepExt = eg.StrMan.keeCom.CLICK_Wei_Zu;
+                    mTextStepExt = mMdiParent.StrMan.keeCom.CLICK_Wei_Zu;
                     ShowCurrendStatus();
                     return;
                 }
                 else
                 {
-                    eg.howToolbar.Hide();
+                    mMdiParent.howToolbar.Hide();
                 }
                 SetStep2();
             }
@@ -867,7 +867,7 @@ namespace Beaver.Commands
         {
             if (cmdArgs.isMouseButtonRigth)
             {
-                eg.ResetRaltaliaSurface();
+                mMdiParent.ResetRaltaliaSurface();
                 return;
             }
             if (mbCopy)
@@ -890,7 +890,7 @@ namespace Beaver.Commands
                     switch (--mStep)
                     {
                         case 0:
-                            eg.CommandsClear(true);
+                            mMdiParent.CommandsClear(true);
                             break;
                         case 1:
                         case 4:
@@ -905,22 +905,22 @@ namespace Beaver.Commands
                             if (mPoints.Count > 2)
                             {
                                 ShowContextMenu();
-                                eg.ContextMenuStrip = null;
+                                mMdiParent.ContextMenuStrip = null;
                             }
                             else
                             {
-                                mTextStepExt = eg.StrMan.sel.Pt_Sel + eg.StrMan.keeCom.CLICK_Wei_Zu;
+                                mTextStepExt = mMdiParent.StrMan.sel.Pt_Sel + mMdiParent.StrMan.keeCom.CLICK_Wei_Zu;
                                 ShowCurrendStatus();
                                 mPoly.Clear();
                                 mPoints.RemoveAt(1);
-                                eg.view.ClearBoxes();
-                                eg.view.RefreshBoxes();
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.view.RefreshBoxes();
                                 if (mMoveOrtho) mRefPlane.P = mP1;
                             }
                             break;
                         case 5:
                         case 6:
-                            mTextStepExt = eg.StrMan.keeCom.CLICK_Wei_Zu;
+                            mTextStepExt = mMdiParent.StrMan.keeCom.CLICK_Wei_Zu;
                             ShowCurrendStatus();
                             break;
                         default:
@@ -954,7 +954,7 @@ namespace Beaver.Commands
                         if(!mbDiff
                             && !(this is Generell.CmdInfoSurface))
                         {
-                            mTextStepExt = eg.StrMan.FindStringByKey("TST-W-F4");
+                            mTextStepExt = mMdiParent.StrMan.FindStringByKey("TST-W-F4");
                             ShowCurrendStatus();
                         }
                         if (ShowParamsDialog(false)) mStep++;
@@ -985,15 +985,15 @@ namespace Beaver.Commands
                 // those points as opposite corners, and its length and width can be edited.
                 if (mPoints.Count == 2)
                 {
-                    eg.view.ClearRunningObjs();
-                    CmdCreateRectPlate rect = new CmdCreateRectPlate(eg, mPoints[0], mPoints[1]);
+                    mMdiParent.view.ClearRunningObjs();
+                    CmdCreateRectPlate rect = new CmdCreateRectPlate(mMdiParent, mPoints[0], mPoints[1]);
                     rect.mMatrix = mMatrix;
                     rect.mPoly.Flag = mPoly.Flag;
                     rect.ShowPreview(false);
                     mPoly2 = rect.mPoly;
                     double length = Math.Abs(mPoly2.Item(2).X - mPoly2.Item(0).X);
                     double width = Math.Abs(mPoly2.Item(2).Y - mPoly2.Item(0).Y);
-                    using (AuxLineParaDlg dlg = new AuxLineParaDlg(rect, length, width, eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Breite"), eMeasureTyp.distance))
+                    using (AuxLineParaDlg dlg = new AuxLineParaDlg(rect, length, width, mMdiParent.StrMan.FindStringByKey("Laenge"), mMdiParent.StrMan.FindStringByKey("Breite"), eMeasureTyp.distance))
                     {
                         dlg.ShowDialog();
                         if (!dlg.isOK)
@@ -1005,7 +1005,7 @@ namespace Beaver.Commands
                 }
                 mP1 = null;
                 mParams = null;
-                GenerateTreePolygon(eg.NcTree);
+                GenerateTreePolygon(mMdiParent.NcTree);
             }
             else if (mStep == 6)
             {
@@ -1024,7 +1024,7 @@ namespace Beaver.Commands
                 {
                     return;
                 }
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearRunningObjs();
                 Get_RunningCursorPointsOnPlane(mRefPlane, ref mSelPoint1, ref mSelPoint2);
                 switch (mStep)
                 {
@@ -1037,20 +1037,20 @@ namespace Beaver.Commands
                             AddRuningCursorObj(mSelPoint2, System.Drawing.Color.Red);
                             AddRunningArrowObj(mSelPoint1, mSelPoint2);
                         }
-                        eg.view.RefreshRunnings();
+                        mMdiParent.view.RefreshRunnings();
                         break;
                     case 3:
                     case 6:
                         if (mSelPoint1 != null)
                         {
-                            eg.D3DModelCache.runningCollection.Add(new CrossObj(mP1, System.Drawing.Color.Red));
+                            mMdiParent.D3DModelCache.runningCollection.Add(new CrossObj(mP1, System.Drawing.Color.Red));
                             // Ortho mode snaps the cursor relative to the reference plane point,
                             // which is the last clicked point.
                             if (mMoveOrtho) mSelPoint2.TransformOrtho(mRefPlane);
                             if (mStep == 3) // Polygon.
                             {
-                                eg.D3DModelCache.boxCollection.Clear();
-                                eg.D3DModelCache.boxCollection.Add(new Line3DObj(mP1, mSelPoint2, eBoxTypes.None, -1, -1, 0));
+                                mMdiParent.D3DModelCache.boxCollection.Clear();
+                                mMdiParent.D3DModelCache.boxCollection.Add(new Line3DObj(mP1, mSelPoint2, eBoxTypes.None, -1, -1, 0));
                             }
                             else
                             {
@@ -1060,7 +1060,7 @@ namespace Beaver.Commands
                             AddRuningCursorObj(mSelPoint2, System.Drawing.Color.Red);
                             AddRunningArrowObj(mSelPoint1, mSelPoint2);
                         }
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.RefreshBoxes();
                         break;
                     case 4:
                         if (mSelPoint1 != null)
@@ -1069,14 +1069,14 @@ namespace Beaver.Commands
                             MBaseObj polygon = GenerateModelPolygon(true);
                             if (polygon != null)
                             {
-                                eg.view.ClearBoxes();
-                                eg.D3DModelCache.boxCollection.Add(polygon);
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.D3DModelCache.boxCollection.Add(polygon);
                             }
                             AddRuningCursorObj(mSelPoint1, System.Drawing.Color.Blue);
                             AddRuningCursorObj(mSelPoint2, System.Drawing.Color.Red);
                             AddRunningArrowObj(mSelPoint1, mSelPoint2);
                         }
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.RefreshBoxes();
                         break;
                 }
             }
@@ -1117,23 +1117,23 @@ namespace Beaver.Commands
         {
             if (mbDel || mStep == 1)
             {
-                eg.SetStatusBarText_Function(mTextFunction);
+                mMdiParent.SetStatusBarText_Function(mTextFunction);
             }
             else if (mbShowDlg)
             {
-                eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-on"));
+                mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-on"));
             }
             else
             {
-                eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-off"));
+                mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-off"));
             }
             if (mTextStepExt != null && mTextStepExt.Length != 0)
             {
-                eg.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
+                mMdiParent.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
             }
             else
             {
-                eg.SetStatusBarText_ToDo(getStepText(mStep));
+                mMdiParent.SetStatusBarText_ToDo(getStepText(mStep));
             }
         }
 
@@ -1178,9 +1178,9 @@ namespace Beaver.Commands
                 MBaseObj polygon = model.objCollection[0];
                 if (polygon == null) return;
                 polygon.mFilterNumber = -1;
-                eg.view.ClearBoxes();
-                eg.D3DModelCache.boxCollection.Add(polygon);
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.D3DModelCache.boxCollection.Add(polygon);
+                mMdiParent.view.RefreshBoxes();
             }
             catch (Exception ex)
             {
@@ -1239,7 +1239,7 @@ namespace Beaver.Commands
             double dAngle = Math.Acos(dx / dDistance);
             if (dy < 0) dAngle = ((Math.PI * 2) - dAngle);
 
-            using (mParams = new AuxLineParaDlg(this, dDistance, dAngle / Math.PI * 180, mdOffset, eg.StrMan.FindStringByKey("Laenge"), null, null, eMeasureTyp.length, !bFinish))
+            using (mParams = new AuxLineParaDlg(this, dDistance, dAngle / Math.PI * 180, mdOffset, mMdiParent.StrMan.FindStringByKey("Laenge"), null, null, eMeasureTyp.length, !bFinish))
             {
                 mParams.ShowDialog();
                 if (bFinish) return mParams.isOK;
@@ -1291,23 +1291,23 @@ namespace Beaver.Commands
                     MBaseObj polygon = GenerateModelPolygon(false);
                     if (polygon != null)
                     {
-                        eg.view.ClearBoxes();
-                        eg.D3DModelCache.boxCollection.Add(polygon);
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.ClearBoxes();
+                        mMdiParent.D3DModelCache.boxCollection.Add(polygon);
+                        mMdiParent.view.RefreshBoxes();
                     }
                 }
                 else
                 {
-                    eg.view.ClearRunningObjs();
+                    mMdiParent.view.ClearRunningObjs();
                     if (mPoly.Count == 2)
                     {
                         // B is still null here unless the angle/length branch above ran. The
                         // result is scaled by 0.01 because the plane matrix works in units 100
                         // times the view coordinates.
                         last = mMatrix.MultPoint(new PolyPointW(B.X, B.Y, 0));
-                        eg.D3DModelCache.runningCollection.Add(new Line3DObj(mP1, new VecXYZ(last.X * 0.01, last.Y * 0.01, 0), System.Drawing.Color.Red));
+                        mMdiParent.D3DModelCache.runningCollection.Add(new Line3DObj(mP1, new VecXYZ(last.X * 0.01, last.Y * 0.01, 0), System.Drawing.Color.Red));
                     }
-                    eg.view.RefreshRunnings();
+                    mMdiParent.view.RefreshRunnings();
                 }
             }
             catch (Exception ex)
@@ -1326,37 +1326,37 @@ namespace Beaver.Commands
                     // A deleted plate is removed from its parent. If that parent is a roof surface
                     // (80400), the level above it is saved for undo and recomputed, so the roof
                     // gets rebuilt without the plate.
-                    int TreeID = eg.NcTree.NODE_GetParentID((int)mRefPlane.Tag, 1);
-                    eg.NcTree.NODE_SetCurrent(TreeID);
-                    if (eg.NcTree.NODE_GetMachineNumber() == 80400)
+                    int TreeID = mMdiParent.NcTree.NODE_GetParentID((int)mRefPlane.Tag, 1);
+                    mMdiParent.NcTree.NODE_SetCurrent(TreeID);
+                    if (mMdiParent.NcTree.NODE_GetMachineNumber() == 80400)
                     {
-                        TreeID = eg.NcTree.NODE_GetParentID(TreeID, 1);
+                        TreeID = mMdiParent.NcTree.NODE_GetParentID(TreeID, 1);
                     }
-                    UndoNcTreeObj myUNDO = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                    UndoNcTreeObj myUNDO = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
                     //For Undo:
                     NCTreeStructW myTempTree = new NCTreeStructW(false);
-                    myTempTree.BOUGH_InsertNode(0, true, eg.NcTree, TreeID);
+                    myTempTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, TreeID);
                     myUNDO.AddPartialTree(myTempTree, TreeID, TreeID);
-                    eg.view.DeleteBoughObjects(TreeID);
-                    eg.NcTree.BOUGH_Delete((int)mRefPlane.Tag);
-                    if (eg.NcTree.NODE_GetMachineNumber() == 80400)
+                    mMdiParent.view.DeleteBoughObjects(TreeID);
+                    mMdiParent.NcTree.BOUGH_Delete((int)mRefPlane.Tag);
+                    if (mMdiParent.NcTree.NODE_GetMachineNumber() == 80400)
                     {
-                        Structure rootNodeStructure = new Structure(eg.NcTree, eg.mProject);
+                        Structure rootNodeStructure = new Structure(mMdiParent.NcTree, mMdiParent.mProject);
                         rootNodeStructure.ComputeRoof(TreeID, true, false, true, true, false);
                     }
-                    eg.NcTree.SOLID_Compute(TreeID);
-                    Count = eg.NcTree.SOLID_CollectionCreate(TreeID);
+                    mMdiParent.NcTree.SOLID_Compute(TreeID);
+                    Count = mMdiParent.NcTree.SOLID_CollectionCreate(TreeID);
                     for (i = 0; i != Count; ++i)
                     {
-                        eg.view.AddTesselObj(MBaseObj.CreateFromSolid(eg.NcTree, i));
+                        mMdiParent.view.AddTesselObj(MBaseObj.CreateFromSolid(mMdiParent.NcTree, i));
                     }
-                    eg.view.RefreshSolidModel(false);
-                    if (!myUNDO.disposed) eg.AddUndo(myUNDO);
+                    mMdiParent.view.RefreshSolidModel(false);
+                    if (!myUNDO.disposed) mMdiParent.AddUndo(myUNDO);
                     SetStep1();
                 }
                 else
                 {
-                    GenerateTreePolygon(eg.NcTree);
+                    GenerateTreePolygon(mMdiParent.NcTree);
                 }
             }
             catch (Exception ex)

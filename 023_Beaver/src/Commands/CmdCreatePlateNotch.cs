@@ -25,10 +25,10 @@ namespace Beaver.Commands
         {
             AktSender = sender;
 
-            mTextFunction = eg.mnuPlateCreateHole.Text;
-            mTextStep1 = eg.StrMan.FindStringByKey("SelPlate");
-            mTextStep2 = eg.StrMan.com.Ziel_Pt_Set;
-            mTextStepExt = eg.StrMan.keeCom.CLICK_Wei_Zu;
+            mTextFunction = mMdiParent.mnuPlateCreateHole.Text;
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelPlate");
+            mTextStep2 = mMdiParent.StrMan.com.Ziel_Pt_Set;
+            mTextStepExt = mMdiParent.StrMan.keeCom.CLICK_Wei_Zu;
 
             this.SetStep1();
         }
@@ -40,30 +40,30 @@ namespace Beaver.Commands
 
             // Step 1 only accepts these pick types; the filter is cleared again in step 2 so any
             // surface point can be hit.
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-            eg.D3DModelCache.mParameter.mPickFilter.Add(40007);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10506);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10502);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10504);
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptLookAt;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(40007);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10506);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10502);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10504);
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptLookAt;
         }
 
         public override void OnContainerMouseMove(object sender, MouseEventArgs e)
         {
             base.OnContainerMouseMove(sender, e);
 
-            eg.view.ClearRunningObjs();
-            eg.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.ClearBoxes();
 
             if (mCurrentTreeID < 0)
             {
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
                 return;
             }
 
             if (mStep == 1)
             {
-                eg.view.SetBoxElement(eBoxTypes.box_quader,mCurrentInterPoint.P, mCurrentTreeID, null);
+                mMdiParent.view.SetBoxElement(eBoxTypes.box_quader,mCurrentInterPoint.P, mCurrentTreeID, null);
             }
             else
             {
@@ -76,7 +76,7 @@ namespace Beaver.Commands
                 AddRuningCursorObj(mSelPoint1,System.Drawing.Color.Red);
             }
 
-            eg.view.RefreshBoxes();
+            mMdiParent.view.RefreshBoxes();
         }
 
         public override void OnContainerClick(object sender, EventArgs e)
@@ -87,10 +87,10 @@ namespace Beaver.Commands
                 // to plate selection.
                 if (--mStep == 0)
                 {
-                    eg.CommandsClear(true);
-                    eg.view.ClearRunningObjs();
-                    eg.view.ClearBoxes();
-                    eg.view.RefreshBoxes();
+                    mMdiParent.CommandsClear(true);
+                    mMdiParent.view.ClearRunningObjs();
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.view.RefreshBoxes();
                 }
                 else
                     this.SetStep1();
@@ -108,22 +108,22 @@ namespace Beaver.Commands
                 mPartId = mCurrentTreeID;
                 // The reference plane comes from the first box element, which is the one set on
                 // the plate in step 1.
-                mRefPlane = eg.D3DModelCache.boxCollection[0].mIdentPoint;
+                mRefPlane = mMdiParent.D3DModelCache.boxCollection[0].mIdentPoint;
 
-                eg.D3DModelCache.mParameter.mPickFilter = null;
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_ClosestToCamera;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_ClosestToCamera;
 
                 ShowCurrendStatus();
                 return;
             }
 
             //Nutstück generieren
-            mSrcObj = eg.D3DModelCache.FindTesselObj(mPartId);
+            mSrcObj = mMdiParent.D3DModelCache.FindTesselObj(mPartId);
    		  	// The hole is built in a separate working tree holding a copy of the plate, so the
    		  	// real model stays untouched until the dialogs are confirmed.
    		  	mTree = new MCppLink.NCTreeStructW(true);
-            mTree.NODE_CreateLogicalClient(0,"",eg.NcTree.NODE_GetMatrix(eg.NcTree.NODE_GetParentID(mPartId,1))) ;
-            mTree.NODE_SetCurrent(mTree.BOUGH_InsertNode(2,eg.NcTree,mPartId)) ;
+            mTree.NODE_CreateLogicalClient(0,"",mMdiParent.NcTree.NODE_GetMatrix(mMdiParent.NcTree.NODE_GetParentID(mPartId,1))) ;
+            mTree.NODE_SetCurrent(mTree.BOUGH_InsertNode(2,mMdiParent.NcTree,mPartId)) ;
 
             int mRefSide=MCppLink.NcCollisionCollectionW.GetRefSide(mTree,-1   ,new MCppLink.XYZW(mRefPlane.N.X, mRefPlane.N.Y, mRefPlane.N.Z));
             // Model points are scaled by 100 before going into the tree, e.g. 0.25 becomes 25.0;
@@ -138,23 +138,23 @@ namespace Beaver.Commands
             mNotchId=mTree.CNC_PlaceMachineUnit(mPos);
             this.ShowPreview();
 
-            using (Forms.AuxLineParaDlg mDlg = new Forms.AuxLineParaDlg(this, 50, 0, eg.StrMan.FindStringByKey("Diameter"), eg.StrMan.FindStringByKey("Depth"), DoubleEdit.eMeasureTyp.Typ_Float_NC))
+            using (Forms.AuxLineParaDlg mDlg = new Forms.AuxLineParaDlg(this, 50, 0, mMdiParent.StrMan.FindStringByKey("Diameter"), mMdiParent.StrMan.FindStringByKey("Depth"), DoubleEdit.eMeasureTyp.Typ_Float_NC))
             {
-                mDlg.ShowDialog(eg.ActiveChild);
+                mDlg.ShowDialog(mMdiParent.ActiveChild);
 
                 if (mDlg.isOK)
                 {
-                    using (Forms.PlateParamsDlg mDlg2 = new Forms.PlateParamsDlg(eg,mDlg.mDistance2))
+                    using (Forms.PlateParamsDlg mDlg2 = new Forms.PlateParamsDlg(mMdiParent,mDlg.mDistance2))
                     {
-                        mDlg2.ShowDialog(eg.ActiveChild);
+                        mDlg2.ShowDialog(mMdiParent.ActiveChild);
                         if (mDlg2.isOK)
                         {
                             // The unchanged plate is copied before the hole is inserted, so undo
                             // can restore it as a replacement.
                             MCppLink.NCTreeStructW mOldPart = new MCppLink.NCTreeStructW(false);
-                            mOldPart.BOUGH_InsertNode(0, true, eg.NcTree, mPartId);
+                            mOldPart.BOUGH_InsertNode(0, true, mMdiParent.NcTree, mPartId);
 
-                            Undo.UndoNcTreeObj mUndo = new Undo.UndoNcTreeObj(eg.NcTree,Undo.eUndoTyp.Replace);
+                            Undo.UndoNcTreeObj mUndo = new Undo.UndoNcTreeObj(mMdiParent.NcTree,Undo.eUndoTyp.Replace);
                             mUndo.AddPartialTree(mOldPart, mPartId, mPartId);
 
                             if (mDlg2.InlineDefinition)
@@ -164,16 +164,16 @@ namespace Beaver.Commands
 
                             // Only here does the hole leave the working tree and enter the project
                             // tree.
-                            eg.NcTree.BOUGH_InsertNode(mPartId, false, mTree,mNotchId);
+                            mMdiParent.NcTree.BOUGH_InsertNode(mPartId, false, mTree,mNotchId);
 
                             if (!mUndo.disposed)
-                                eg.AddUndo(mUndo);
+                                mMdiParent.AddUndo(mUndo);
                         }
                         else
                         {
                             //Änderung abbrechen
-                            eg.D3DModelCache.replaceObjCollection.Add(mSrcObj);
-                            eg.view.RefreshSolidModel(true);
+                            mMdiParent.D3DModelCache.replaceObjCollection.Add(mSrcObj);
+                            mMdiParent.view.RefreshSolidModel(true);
                         }
 
                         SetStep1();
@@ -183,8 +183,8 @@ namespace Beaver.Commands
                 else
                 {
                     //Änderung abbrechen
-                    eg.D3DModelCache.replaceObjCollection.Add(mSrcObj);
-                    eg.view.RefreshSolidModel(true);
+                    mMdiParent.D3DModelCache.replaceObjCollection.Add(mSrcObj);
+                    mMdiParent.view.RefreshSolidModel(true);
                 }
             }
 
@@ -216,9 +216,9 @@ namespace Beaver.Commands
         {
             mTree.SOLID_Compute(mPartId);
             mTree.SOLID_CollectionCreate(mPartId);
-            eg.D3DModelCache.replaceObjCollection.Add(MBaseObj.CreateFromSolid(mTree, 0));
-            eg.D3DModelCache.replaceObjCollection[0].mMaterialItem = mSrcObj.mMaterialItem;
-            eg.view.RefreshSolidModel(true);
+            mMdiParent.D3DModelCache.replaceObjCollection.Add(MBaseObj.CreateFromSolid(mTree, 0));
+            mMdiParent.D3DModelCache.replaceObjCollection[0].mMaterialItem = mSrcObj.mMaterialItem;
+            mMdiParent.view.RefreshSolidModel(true);
         }
 
 

@@ -55,17 +55,17 @@ namespace Beaver.Commands
         private void ShowContextMenu()
         {
 
-            eg.ContextMenuStrip=(new ContextMenuStrip());
-            eg.ContextMenuStrip.Items.Add(eg.StrMan.FindStringByKey("Zurueck"));
-            eg.ContextMenuStrip.Items.Add(eg.StrMan.FindStringByKey("Fertig"));
+            mMdiParent.ContextMenuStrip=(new ContextMenuStrip());
+            mMdiParent.ContextMenuStrip.Items.Add(mMdiParent.StrMan.FindStringByKey("Zurueck"));
+            mMdiParent.ContextMenuStrip.Items.Add(mMdiParent.StrMan.FindStringByKey("Fertig"));
 
-            eg.ContextMenuStrip.Items[0].Click += new System.EventHandler(mnuGoBack_Click);
-            eg.ContextMenuStrip.Items[1].Click += new System.EventHandler(mnuFinish_Click);
+            mMdiParent.ContextMenuStrip.Items[0].Click += new System.EventHandler(mnuGoBack_Click);
+            mMdiParent.ContextMenuStrip.Items[1].Click += new System.EventHandler(mnuFinish_Click);
 
             // Converting to client and back to screen coordinates leaves the position unchanged,
             // so the menu opens at the current mouse position.
-            eg.ContextMenuStrip.Show(mChildView.PointToScreen(mChildView.PointToClient(Control.MousePosition)));
-            eg.ContextMenuStrip.Refresh();
+            mMdiParent.ContextMenuStrip.Show(mChildView.PointToScreen(mChildView.PointToClient(Control.MousePosition)));
+            mMdiParent.ContextMenuStrip.Refresh();
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace Beaver.Commands
             try
             {
                 mPoints.RemoveAt(mPoints.Count - 1);
-                eg.ContextMenuStrip=(null);
+                mMdiParent.ContextMenuStrip=(null);
                 // The right click that opened this menu decremented mStep, so it is raised again
                 // here to continue collecting points.
                 mStep++;
@@ -116,10 +116,10 @@ namespace Beaver.Commands
                 // again.
                 UndoObj2D undoObj2d = new UndoObj2D(obj, eUndoTyp.Place, obj, mChildView.graphics2D.theExtObjs);
                 undo.AddPartial(undoObj2d); //Undo Stack
-                eg.AddUndo(undo); //Undo in StatusBar anzeigen
+                mMdiParent.AddUndo(undo); //Undo in StatusBar anzeigen
 
                 
-                eg.ContextMenuStrip=(null);
+                mMdiParent.ContextMenuStrip=(null);
                 mChildView.RefreshAll(false);
 
                 // Clearing the points and returning to step 1 lets the user start the next polygon
@@ -235,25 +235,25 @@ namespace Beaver.Commands
             // left out of their status text.
             if (mbCurved) //Parameter Dlg nicht möglich!
             {
-                eg.SetStatusBarText_Function(mTextFunction);
+                mMdiParent.SetStatusBarText_Function(mTextFunction);
             }
             else
                 if (mbShowDlg == true)
                 {
-                    eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-on"));
+                    mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-on"));
                 }
                 else
                 {
-                    eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-off"));
+                    mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-off"));
                 }
 
             if (mTextStepExt != null && mTextStepExt.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
+                mMdiParent.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
             }
             else
             {
-                eg.SetStatusBarText_ToDo(getStepText(mStep));
+                mMdiParent.SetStatusBarText_ToDo(getStepText(mStep));
             }
         }
 
@@ -295,9 +295,9 @@ namespace Beaver.Commands
                 {
                     // The length is shown as dis * mMasure * 100 and the angle in degrees;
                     // RefreshPolygon converts both back with the inverse factors.
-                    using (mParams = new AuxLineParaDlg(this, dis * mGraphic.mMasure * 100, angle / Math.PI * 180.0, eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Angles"), eMeasureTyp.Distance))
+                    using (mParams = new AuxLineParaDlg(this, dis * mGraphic.mMasure * 100, angle / Math.PI * 180.0, mMdiParent.StrMan.FindStringByKey("Laenge"), mMdiParent.StrMan.FindStringByKey("Angles"), eMeasureTyp.Distance))
                     {
-                        mParams.ShowDialog(eg.ActiveChild);
+                        mParams.ShowDialog(mMdiParent.ActiveChild);
                     }
                 }
 

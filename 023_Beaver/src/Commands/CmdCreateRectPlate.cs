@@ -70,7 +70,7 @@ namespace Beaver.Commands
                 if ((mStep == 9) && (mPoly.Count == 4))
                 {
                     #region Letztes Rechteck zeigen
-                    eg.view.ClearRunningObjs();
+                    mMdiParent.view.ClearRunningObjs();
 
                     // Aligning may merge or drop corners; with fewer than three left there is no
                     // area, so nothing is created.
@@ -88,15 +88,15 @@ namespace Beaver.Commands
                         // Length and width come from the diagonal corners 0 and 2 as absolute
                         // values, because the drag may run in any direction.
                         using (Forms.AuxLineParaDlg aldlg = new Forms.AuxLineParaDlg(this, Math.Abs(mPoly.Item(2).X - mPoly.Item(0).X), Math.Abs(mPoly.Item(2).Y - mPoly.Item(0).Y),
-                            eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Breite"), eMeasureTyp.Only_Positiv))
+                            mMdiParent.StrMan.FindStringByKey("Laenge"), mMdiParent.StrMan.FindStringByKey("Breite"), eMeasureTyp.Only_Positiv))
                         {
                             aldlg.ShowDialog();
                             // Cancelling clears the preview and picked points and returns to step
                             // 2, so the user picks the first corner again.
                             if (!aldlg.isOK)
                             {
-                                eg.view.ClearBoxes();
-                                eg.view.RefreshBoxes();
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.view.RefreshBoxes();
                                 mPoints.Clear();
                                 mStep = 2;
                                 return;
@@ -174,13 +174,13 @@ namespace Beaver.Commands
         /// </summary>
         public void ShowPreview(bool showRunnings)
         {
-            eg.view.ClearBoxes();
+            mMdiParent.view.ClearBoxes();
             if (showRunnings)
             {
                 this.AddRuningCursorObj(this.mSelPoint1, System.Drawing.Color.Blue);
                 this.AddRuningCursorObj(this.mSelPoint2, System.Drawing.Color.Red);
                 this.AddRunningArrowObj(this.mSelPoint1, this.mSelPoint2);
-                eg.view.RefreshRunnings();  
+                mMdiParent.view.RefreshRunnings();  
             }
 
             #region Box erzeugen
@@ -195,8 +195,8 @@ namespace Beaver.Commands
             if (NcTreeStruct2Box.objCollection.Count != 0)
             {
                 MBaseObj obj = (MBaseObj)NcTreeStruct2Box.objCollection[0];
-                eg.D3DModelCache.boxCollection.Add(obj);
-                eg.view.RefreshBoxes();
+                mMdiParent.D3DModelCache.boxCollection.Add(obj);
+                mMdiParent.view.RefreshBoxes();
             }
             #endregion
         }

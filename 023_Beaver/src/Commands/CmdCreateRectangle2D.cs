@@ -141,10 +141,10 @@ namespace Beaver.Commands
 		public override void ShowCurrendStatus()
 		{
 			if (CmdCreateObj2D.mbShowDlg)
-				eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-on"));
-			else eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-off"));
-			if (string.IsNullOrEmpty(mTextStepExt)) eg.SetStatusBarText_ToDo(getStepText(mStep));
-			else eg.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
+				mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-on"));
+			else mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-off"));
+			if (string.IsNullOrEmpty(mTextStepExt)) mMdiParent.SetStatusBarText_ToDo(getStepText(mStep));
+			else mMdiParent.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
 		}
 
 		///////////////////////////////////////////////////////////////////
@@ -163,9 +163,9 @@ namespace Beaver.Commands
 				}
 
 				AuxLineParaDlg cDlgPara = new AuxLineParaDlg(this, dblWidth * mGraphic.mMasure, dblHeight * mGraphic.mMasure,
-															 eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Breite"),
+															 mMdiParent.StrMan.FindStringByKey("Laenge"), mMdiParent.StrMan.FindStringByKey("Breite"),
 															 DoubleEdit.eMeasureTyp.Distance);
-				cDlgPara.ShowDialog(eg.ActiveChild);
+				cDlgPara.ShowDialog(mMdiParent.ActiveChild);
 
 				// Typed values must be over 0.01; the corner is scaled along each axis so that the
 				// drag direction is kept.

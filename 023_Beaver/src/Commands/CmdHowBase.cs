@@ -93,11 +93,11 @@ namespace Beaver.Commands
 
         protected virtual void GoBack()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetOneCommandBack(mChildView);
         }
 
         protected void ClearCurrentSelections()
@@ -125,11 +125,11 @@ namespace Beaver.Commands
             try
             {
                 EqPlane refPlane = new EqPlane(new VecXYZ(), new VecXYZ(0.0, 0.0, 1.0));
-                int ID = eg.project.CurrentBuildSectionID;
-                if (eg.NcTree.NODE_SetAsCurrent(ID))
+                int ID = mMdiParent.project.CurrentBuildSectionID;
+                if (mMdiParent.NcTree.NODE_SetAsCurrent(ID))
                 {
                     /* Matrix */
-                    Matrix43 bsMat = new Matrix43(eg.NcTree.NODE_GetMatrix(ID));
+                    Matrix43 bsMat = new Matrix43(mMdiParent.NcTree.NODE_GetMatrix(ID));
                     refPlane.P = bsMat.MultPointX(0.0);
                 }
                 return refPlane;
@@ -146,11 +146,11 @@ namespace Beaver.Commands
             try
             {
                 EqPlane refPlane = new EqPlane(new VecXYZ(), new VecXYZ(0.0, 0.0, 1.0));
-                int ID = eg.project.CurrentBuildSectionID;
-                if (eg.NcTree.NODE_SetAsCurrent(ID))
+                int ID = mMdiParent.project.CurrentBuildSectionID;
+                if (mMdiParent.NcTree.NODE_SetAsCurrent(ID))
                 {
                     /* Matrix */
-                    Matrix43 bsMat = new Matrix43(eg.NcTree.NODE_GetMatrix(ID));
+                    Matrix43 bsMat = new Matrix43(mMdiParent.NcTree.NODE_GetMatrix(ID));
                     refPlane.P = bsMat.MultPointX(0.0);
                 }
                 // Same plane as GetRefplaneGlobal87 but scaled by 0.01 into meters; on error both

@@ -126,7 +126,7 @@ namespace Beaver.Commands
         (((CmdInsertGroup)mParentCmd).insertTyp == eGroupTyp.storey))))
       {
         ((CmdInsertGroup)mParentCmd).ClearObjBuffer();
-        eg.Call_BtnSelect(((CmdInsertGroup)mParentCmd));
+        mMdiParent.Call_BtnSelect(((CmdInsertGroup)mParentCmd));
       }
       else
       {
@@ -291,10 +291,10 @@ namespace Beaver.Commands
       {
         // The boxes and running objects are cleared before each redraw so the preview never shows
         // several rotation stages at once.
-        eg.view.ClearBoxes();
-        eg.view.ClearRunningObjs();
+        mMdiParent.view.ClearBoxes();
+        mMdiParent.view.ClearRunningObjs();
         Tick87();
-        eg.view.RefreshBoxes();
+        mMdiParent.view.RefreshBoxes();
 
         // Stop comes before OnSendRotateTimerStop so no further tick runs on the rebuilt final
         // matrix.
@@ -555,7 +555,7 @@ namespace Beaver.Commands
       try
       {
         // Returns null on failure; callers invert the result without checking for that.
-        return Common.TreeCNC.GetPlaneMatrix(eg.NcTree, treeID, InterPlane);
+        return Common.TreeCNC.GetPlaneMatrix(mMdiParent.NcTree, treeID, InterPlane);
       }
       catch (Exception ex)
       {

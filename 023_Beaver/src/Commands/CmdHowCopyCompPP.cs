@@ -39,14 +39,14 @@ namespace Beaver.Commands
     public CmdHowCopyCompPP(CmdMdiBase parentCmd)
       : base(parentCmd)
     {
-      string strMsgExtendedPlacing = eg.StrMan.keeCom.TST_XYZ_Dreh; //ctrl "+ Z"; alt "+ Entf"
+      string strMsgExtendedPlacing = mMdiParent.StrMan.keeCom.TST_XYZ_Dreh; //ctrl "+ Z"; alt "+ Entf"
 
-      mTextFunction = eg.StrMan.com.Kopie_In_Ebene;     // kopieren_in_ebene; 
-      mTextStep1 = eg.StrMan.genRL.Ebene1;              // "referenzebene1 anklicken"; 
-      mTextStep2 = eg.StrMan.genRL.Anf_Pt;              // "anfangspunkt anklicken";
-      mTextStep3 = eg.StrMan.genRL.Ziel_Eben + strMsgExtendedPlacing;        // "zielebene anklicken"   + key_XYZ_Placing;  
-      mTextStep4 = eg.StrMan.genRL.Ziel_Pt + strMsgExtendedPlacing;     // "zielpunkt anklicken"   + key_XYZ_Placing;
-      mTextStep5 = eg.StrMan.genRL.Abst_Ziel + strMsgExtendedPlacing;    // zielpunkt oder abstand eingeben   "zielpunkt oder abstand eingeben"
+      mTextFunction = mMdiParent.StrMan.com.Kopie_In_Ebene;     // kopieren_in_ebene; 
+      mTextStep1 = mMdiParent.StrMan.genRL.Ebene1;              // "referenzebene1 anklicken"; 
+      mTextStep2 = mMdiParent.StrMan.genRL.Anf_Pt;              // "anfangspunkt anklicken";
+      mTextStep3 = mMdiParent.StrMan.genRL.Ziel_Eben + strMsgExtendedPlacing;        // "zielebene anklicken"   + key_XYZ_Placing;  
+      mTextStep4 = mMdiParent.StrMan.genRL.Ziel_Pt + strMsgExtendedPlacing;     // "zielpunkt anklicken"   + key_XYZ_Placing;
+      mTextStep5 = mMdiParent.StrMan.genRL.Abst_Ziel + strMsgExtendedPlacing;    // zielpunkt oder abstand eingeben   "zielpunkt oder abstand eingeben"
       /*          
                   1               2               3         
                  |-------|---           |----      |-------|-----  
@@ -63,19 +63,19 @@ namespace Beaver.Commands
     /// </summary>
     protected void SetStepOne()
     {
-      // eg is checked only here; later steps use eg before their null check, so that check never
+      // mMdiParent is checked only here; later steps use mMdiParent before their null check, so that check never
       // guards them.
-      if (eg == null)
+      if (mMdiParent == null)
         return;
 
       // filter objekte die angeklickt werden können
       //in step 1 waren nur flächen möglich
       Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.jUnPickCollection;
       // Step 1 picks planes; steps 2, 4 and 5 switch to object picking with another unpick filter.
-      eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70003 });
+      mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70003 });
 
-      eg.view.ClearBoxes();
-      eg.view.RefreshBoxes();
+      mMdiParent.view.ClearBoxes();
+      mMdiParent.view.RefreshBoxes();
 
       mStep = 1;
       this.ShowCurrendStatus();
@@ -85,10 +85,10 @@ namespace Beaver.Commands
     /// </summary>
     protected virtual void SetStepTwo()
     {
-      eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.jObjects;
-      eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
+      mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.jObjects;
+      mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
-      if (eg == null)
+      if (mMdiParent == null)
         return;
       //1.referenzpunkt auf referenzebene im Objekt klicken
       mStep = 2;
@@ -100,9 +100,9 @@ namespace Beaver.Commands
     protected virtual void SetStepThree()
     {
       Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.jUnPickCollection;
-      eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70003 });
+      mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70003 });
 
-      if (eg == null)
+      if (mMdiParent == null)
         return;
       //2.referenzebene in objekt klicken auf der eingefügt werden soll
       mStep = 3;
@@ -114,9 +114,9 @@ namespace Beaver.Commands
     protected virtual void SetStepFour()
     {
       Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.jObjects;
-      eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
+      mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
-      if (eg == null)
+      if (mMdiParent == null)
         return;
       //3.referenzpunkt für einfügen auf ziel referenzebene im objekt klicken
       mStep = 4;
@@ -129,9 +129,9 @@ namespace Beaver.Commands
     {
       //filter objekte die angeklickt werden können
       Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.jObjects;
-      eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
+      mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
-      if (eg == null)
+      if (mMdiParent == null)
         return;
       //4. auswahldialog x,y, z einbenen mit "kopieren" button
       mStep = 5;
@@ -140,11 +140,11 @@ namespace Beaver.Commands
 
     public override void ShowCurrendStatus()
     {
-      eg.SetStatusBarText_Function(mTextFunction);
+      mMdiParent.SetStatusBarText_Function(mTextFunction);
       String strTxt = getStepText(mStep);
       // An empty step text leaves the previous to-do text in the status bar.
       if (strTxt.Length > 0)
-        eg.SetStatusBarText_ToDo(strTxt + mTextStepExt);
+        mMdiParent.SetStatusBarText_ToDo(strTxt + mTextStepExt);
     }
 
     public override void OnContainerKeyUp(object sender, KeyEventArgs e)
@@ -423,7 +423,7 @@ namespace Beaver.Commands
           VecXYZLocDlg.TopMost = true;
 
           mDlgOpen = true;
-          eg.SetAllEnable(false); //Statusleiste toogeln
+          mMdiParent.SetAllEnable(false); //Statusleiste toogeln
           break;
       }
     }
@@ -466,7 +466,7 @@ namespace Beaver.Commands
       {
         // In finally so input is enabled again even when copying throws.
         mDlgOpen = false;
-        eg.SetAllEnable(true);
+        mMdiParent.SetAllEnable(true);
         if (mStep == 3)
           MDIParent.WithContextMenu = false;
       }

@@ -25,9 +25,9 @@ namespace Beaver.Commands
 		public CmdHowGridInPlane(CmdMdiBase parentCmd)
             : base(parentCmd)
 		{
-            mTextFunction = eg.StrMan.com.Fun_Raster;
-            mTextStep1 = eg.StrMan.sel.Ebene_Sel;
-            mTextStep2 = eg.StrMan.sel.Start_Pt_Sel;
+            mTextFunction = mMdiParent.StrMan.com.Fun_Raster;
+            mTextStep1 = mMdiParent.StrMan.sel.Ebene_Sel;
+            mTextStep2 = mMdiParent.StrMan.sel.Start_Pt_Sel;
 			SetStep1();
 		}
 		#endregion
@@ -50,12 +50,12 @@ namespace Beaver.Commands
 		/// </summary>
 		protected void SetStep1()
 		{
-			if(eg == null)
+			if(mMdiParent == null)
 				return;
 			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Owner;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(600, 70003);
-            eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(600, 70003);
+            mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
 			mStep = 1;
 			ShowCurrendStatus();
 		}
@@ -66,12 +66,12 @@ namespace Beaver.Commands
 		/// </summary>
 		protected void SetStep2()
 		{
-			if(eg == null)
+			if(mMdiParent == null)
 				return;
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(600, 60003);
-            eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(600, 60003);
+            mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
 			mStep = 2;
 			ShowCurrendStatus();
 		}
@@ -99,11 +99,11 @@ namespace Beaver.Commands
         /// </summary>
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string key = getStepText(mStep);
             if (key.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(key+mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(key+mTextStepExt);
             }
         }
 		#endregion
@@ -122,22 +122,22 @@ namespace Beaver.Commands
                     switch (mStep)
                     {
                         case 1:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             // mRefPlane is overwritten on every move in step 1, so the plane
                             // hovered at click time is the one used.
                             Place_RunningPlane(ref mRefPlane);
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 2:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             if (GetPlacePoints(ref mCursorWorld, ref mPlacePoint))
                             {
                                 this.AddRunningArrowObj(mCursorWorld, mPlacePoint, Color.Red);
                                 this.AddRuningCursorObj(mPlacePoint, Color.Red);
                             }
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                     }
                 }
@@ -182,20 +182,20 @@ namespace Beaver.Commands
                     case 2:
                         if (GetPlacePoints(ref mCursorWorld, ref mPlacePoint))
                         {
-                            eg.view.ClearBoxes();
+                            mMdiParent.view.ClearBoxes();
                             // The reference node is added to the selection before the dialog
                             // opens.
                             mSelectIDs.Add(mTheRefNode);
                             // The grid plane keeps the picked plane's normal but passes through
                             // the clicked point, which becomes the grid origin.
                             EqPlane newRefPlane = new EqPlane(mPlacePoint, mRefPlane.N);
-                            using (CreateGridDlg dlg = new CreateGridDlg(eg, mChildView, mTheRefNode, newRefPlane))
+                            using (CreateGridDlg dlg = new CreateGridDlg(mMdiParent, mChildView, mTheRefNode, newRefPlane))
                             {
                                 dlg.ShowDialog();
                                 if (dlg.canceled == false)
                                 {
-                                    eg.view.ClearBoxes();
-                                    eg.view.RefreshSolidModel(false);
+                                    mMdiParent.view.ClearBoxes();
+                                    mMdiParent.view.RefreshSolidModel(false);
                                 }
                             }
                         }

@@ -26,7 +26,7 @@ namespace Beaver.Commands
 
         private void OneTimeInit()
         {
-            mTextFunction = eg.GetCommandTextFunction();
+            mTextFunction = mMdiParent.GetCommandTextFunction();
 
             if ( mCompoTyp == eComponentTyp.lapJointKerf )
             {
@@ -35,27 +35,27 @@ namespace Beaver.Commands
                 mDefaultWidth   = pDlg.mdBoxWidth;
                 mDefaultHeight  = pDlg.mdBoxHeight;
                 mTextStep3 = "3. " 
-                           + eg.StrMan.com.End_Pt_Set 
-                           + eg.StrMan.keeCom.TST_WZ_Bz;
+                           + mMdiParent.StrMan.com.End_Pt_Set 
+                           + mMdiParent.StrMan.keeCom.TST_WZ_Bz;
             }  
             else if ( mCompoTyp == eComponentTyp.roundArch )
             {
                 mTextStep3 = "3. " 
-                           + eg.StrMan.com.End_Pt_Set 
-                           + eg.StrMan.keeCom.TST_Z;
+                           + mMdiParent.StrMan.com.End_Pt_Set 
+                           + mMdiParent.StrMan.keeCom.TST_Z;
             } 
             else
             {
                 mTextStep3 = "3. " 
-                           + eg.StrMan.com.End_Pt_Set 
-                           + eg.StrMan.keeCom.TST_QWEUZ_Bz;
+                           + mMdiParent.StrMan.com.End_Pt_Set 
+                           + mMdiParent.StrMan.keeCom.TST_QWEUZ_Bz;
             }       
 
             // Build editortext commands           
-            mTextStep1  = "1. " + eg.StrMan.sel.BundS_Sel;
-            mTextStep2  = "2. " + eg.StrMan.com.Start_Pt_Set;
-            mTextStep4  = "4. " + eg.StrMan.keeCom.CLICK_Best;
-            mTextStep5  = "5. " + eg.StrMan.genRL.Dialog;             
+            mTextStep1  = "1. " + mMdiParent.StrMan.sel.BundS_Sel;
+            mTextStep2  = "2. " + mMdiParent.StrMan.com.Start_Pt_Set;
+            mTextStep4  = "4. " + mMdiParent.StrMan.keeCom.CLICK_Best;
+            mTextStep5  = "5. " + mMdiParent.StrMan.genRL.Dialog;             
             SetStepOne();
         }
 
@@ -75,10 +75,10 @@ namespace Beaver.Commands
             // an empty box list.
             if( mCompoTyp != eComponentTyp.lapJointKerf )
             {
-                eg.view.ClearBoxes();
+                mMdiParent.view.ClearBoxes();
             }
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -111,20 +111,20 @@ namespace Beaver.Commands
                 // boxes stay visible.
                 if ( mStep == 1 )
                 {
-                    eg.view.ClearBoxes( eBoxTypes.SelectedCombOnly );
+                    mMdiParent.view.ClearBoxes( eBoxTypes.SelectedCombOnly );
                 }
                 else
                 {
-                    eg.view.ClearBoxes( eBoxTypes.RunningBeam );
+                    mMdiParent.view.ClearBoxes( eBoxTypes.RunningBeam );
                 }
             }
             else
             {
-                eg.view.ClearBoxes();
+                mMdiParent.view.ClearBoxes();
             }          
-            eg.view.RefreshBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.points;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.points;
             ShowCurrendStatus();
         }
 
@@ -134,7 +134,7 @@ namespace Beaver.Commands
             //----------------------------
             try
             {
-                if ( eg == null ) return;
+                if ( mMdiParent == null ) return;
 
                 mStep = 3;
                 ShowCurrendStatus();
@@ -157,7 +157,7 @@ namespace Beaver.Commands
         {
             //Fifth step: Here we launch the insert constructor dialog.
             //---------------------------------------------------------
-            if ( eg == null ) return;
+            if ( mMdiParent == null ) return;
 
             mStep = 5;
             ShowCurrendStatus();
@@ -172,7 +172,7 @@ namespace Beaver.Commands
             else
             {
                 using ( LapJointFreeDlg lapJointFreeDlg  
-                    = new LapJointFreeDlg( eg, 
+                    = new LapJointFreeDlg( mMdiParent, 
                                            mChildView, 
                                            mRefPlane, 
                                            mPoint1, 
@@ -185,20 +185,20 @@ namespace Beaver.Commands
                     // running objects and boxes are cleared in both cases.
                     if ( !lapJointFreeDlg.canceled )
                     {
-                        eg.view.RefreshSolidModel();
+                        mMdiParent.view.RefreshSolidModel();
                     }
-                    eg.view.ClearRunningObjs();
+                    mMdiParent.view.ClearRunningObjs();
 
-                    eg.view.ClearBoxes();
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.view.RefreshBoxes();
 
                     // Lap joint only: this command is removed from the command list at index 1 and
                     // the command at index 0 is cast to CmdCreateLapJoint and restarted at step
                     // one. This expects exactly that parent at index 0 and this command at index
                     // 1.
-                    eg.mCommands.RemoveAt 
+                    mMdiParent.mCommands.RemoveAt 
                         ( 1 );
-                    ( ( Edit.CmdCreateLapJoint )eg.mCommands[ 0 ] ).SetStepOne();
+                    ( ( Edit.CmdCreateLapJoint )mMdiParent.mCommands[ 0 ] ).SetStepOne();
                 }
             }
         }

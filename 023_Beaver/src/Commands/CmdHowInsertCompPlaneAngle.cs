@@ -22,12 +22,12 @@ namespace Beaver.Commands
         public CmdHowInsertCompPlaneAngle(CmdMdiBase parentCmd, eComponentTyp typ)
             : base(parentCmd, typ)
         {
-            mTextFunction = eg.GetCommandTextFunction();
-            mTextStep1 = "1. " + eg.StrMan.sel.BundS_Sel;
-            mTextStep2 = "2. " + eg.StrMan.com.Start_Pt_Set;
-            mTextStep3 = "3. " + eg.StrMan.com.End_Pt_Set;
-            mTextStep4 = "4. " + eg.StrMan.keeCom.CLICK_Best;
-            mTextStep5 = "5. " + eg.StrMan.genRL.Dialog;
+            mTextFunction = mMdiParent.GetCommandTextFunction();
+            mTextStep1 = "1. " + mMdiParent.StrMan.sel.BundS_Sel;
+            mTextStep2 = "2. " + mMdiParent.StrMan.com.Start_Pt_Set;
+            mTextStep3 = "3. " + mMdiParent.StrMan.com.End_Pt_Set;
+            mTextStep4 = "4. " + mMdiParent.StrMan.keeCom.CLICK_Best;
+            mTextStep5 = "5. " + mMdiParent.StrMan.genRL.Dialog;
             SetStepOne();
         }
 
@@ -74,9 +74,9 @@ namespace Beaver.Commands
         {
             //First step: Select Reference Plane
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -86,17 +86,17 @@ namespace Beaver.Commands
             //Second step: Select Start point
             if (mRefPlane == null) return;
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             ShowCurrendStatus();
         }
 
         private void SetStepThree()
         {
             //Third step: Select End point; die Ebene geht nun durch den Startpunkt (Bezugspunkt)
-            if (eg == null || mPoint1 == null) return;
+            if (mMdiParent == null || mPoint1 == null) return;
 
             mStep = 3;
             ShowCurrendStatus();
@@ -106,7 +106,7 @@ namespace Beaver.Commands
         private void SetStepFive()
         {
             //Fifth step: Here we launch the insert dialog
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
             mStep = 5;
             ShowCurrendStatus();

@@ -14,16 +14,16 @@ namespace Beaver.Commands
         {
             mBeamOrientation = eBeamOrientation.global;
             if (typ != eComponentTyp.steel)
-                mTextFunction = eg.StrMan.com.Fun_Hlz_Ei;
+                mTextFunction = mMdiParent.StrMan.com.Fun_Hlz_Ei;
             else
-                mTextFunction = eg.StrMan.com.Fun_Stl_Ei;
-            mTextStep1 = "1. " + eg.StrMan.com.Start_Pt_Set;
+                mTextFunction = mMdiParent.StrMan.com.Fun_Stl_Ei;
+            mTextStep1 = "1. " + mMdiParent.StrMan.com.Start_Pt_Set;
             if (typ == eComponentTyp.roundArch)
-                mTextStep2 = "2. " + eg.StrMan.com.End_Pt_Set + eg.StrMan.keeCom.TST_Z;
+                mTextStep2 = "2. " + mMdiParent.StrMan.com.End_Pt_Set + mMdiParent.StrMan.keeCom.TST_Z;
             else
-                mTextStep2 = "2. " + eg.StrMan.com.End_Pt_Set + eg.StrMan.keeCom.TST_QWEUZ_Bz;
-            mTextStep3 = "3. " + eg.StrMan.keeCom.CLICK_Best;
-            mTextStep4 = "4. " + eg.StrMan.genRL.Dialog;
+                mTextStep2 = "2. " + mMdiParent.StrMan.com.End_Pt_Set + mMdiParent.StrMan.keeCom.TST_QWEUZ_Bz;
+            mTextStep3 = "3. " + mMdiParent.StrMan.keeCom.CLICK_Best;
+            mTextStep4 = "4. " + mMdiParent.StrMan.genRL.Dialog;
             SetStepOne();
         }
         public CmdHowInsertComponent2Points(bool isCalledFromNemetschek, eComponentTyp typ) : base(isCalledFromNemetschek, typ) { }
@@ -47,24 +47,24 @@ namespace Beaver.Commands
             // Clearing the first point makes SetStepTwo refuse to advance until a new start point
             // has been picked.
             mPoint1 = null;
-            // The state fields above are reset even when eg is null; only the view and status
+            // The state fields above are reset even when mMdiParent is null; only the view and status
             // updates need it.
-            if (eg == null) return;
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            if (mMdiParent == null) return;
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WpPtAxis;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.WpPtAxis;
             ShowCurrendStatus();
         }
 
         private void SetStepTwo()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             // Without a start point the command stays at step one.
             if (mPoint1 == null) return;
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WpPtAxis;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.WpPtAxis;
             ShowCurrendStatus();
         }
 
@@ -75,7 +75,7 @@ namespace Beaver.Commands
 
         private void SetStepFour()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             mStep = 4;
             ShowCurrendStatus();
             ShowInsertDialog(null);
@@ -133,10 +133,10 @@ namespace Beaver.Commands
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string text = getStepText(mStep);
             if (text.Length > 0)
-                eg.SetStatusBarText_ToDo(text + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(text + mTextStepExt);
         }
 
         public override void OnContainerMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)

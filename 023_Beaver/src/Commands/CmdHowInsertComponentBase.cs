@@ -598,7 +598,7 @@ namespace Beaver.Commands
 					boxSel.mMaterialItem = 0;
 					// This overload writes into the shared model cache, where the other one writes
 					// into the passed model.
-					eg.D3DModelCache.boxCollection.Add(boxSel);
+					mMdiParent.D3DModelCache.boxCollection.Add(boxSel);
 				}
 			}
 			catch (Exception e)
@@ -953,10 +953,10 @@ namespace Beaver.Commands
 							if (solidTree.NODE_SetAsCurrent(newID))
 							{
 								MaterialDefaults matDefs;
-								if (eg == null)
+								if (mMdiParent == null)
 									matDefs = new MaterialDefaults();
 								else
-									matDefs = eg.project.MatDefs;
+									matDefs = mMdiParent.project.MatDefs;
 
 								matDefs.SetMaterialInTree(solidTree);
 
@@ -1004,10 +1004,10 @@ namespace Beaver.Commands
 							if (solidTree.NODE_SetAsCurrent(newID))
 							{
 								MaterialDefaults matDefs;
-								if (eg == null)
+								if (mMdiParent == null)
 									matDefs = new MaterialDefaults();
 								else
-									matDefs = eg.project.MatDefs;
+									matDefs = mMdiParent.project.MatDefs;
 
 								matDefs.SetMaterialInTree(solidTree);
 
@@ -1053,10 +1053,10 @@ namespace Beaver.Commands
 							if (solidTree.NODE_SetAsCurrent(newID))
 							{
 								MaterialDefaults matDefs;
-								if (eg == null)
+								if (mMdiParent == null)
 									matDefs = new MaterialDefaults();
 								else
-									matDefs = eg.project.MatDefs;
+									matDefs = mMdiParent.project.MatDefs;
 
 								matDefs.SetMaterialInTree(solidTree);
 
@@ -1126,10 +1126,10 @@ namespace Beaver.Commands
 							if (solidTree.NODE_SetAsCurrent(newID))
 							{
 								MaterialDefaults matDefs;
-								if (eg == null)
+								if (mMdiParent == null)
 									matDefs = new MaterialDefaults();
 								else
-									matDefs = eg.project.MatDefs;
+									matDefs = mMdiParent.project.MatDefs;
 
 								matDefs.SetMaterialInTree(solidTree);
 
@@ -1206,7 +1206,7 @@ namespace Beaver.Commands
 					{
 						// A negative cross-segment setting keeps the standard component; otherwise
 						// ROUNDBEAM is used so roof plans get orthogonal end trims.
-						if (IsCalledFromNemetschek || eg.mProject.defaultValues.mSegmentsCross < 0) //if Element orthogonal to cut keep standard
+						if (IsCalledFromNemetschek || mMdiParent.mProject.defaultValues.mSegmentsCross < 0) //if Element orthogonal to cut keep standard
 							ok = mProjectTree.NODE_SelectComponent(mDefaultStandardComp);
 						else
 							ok = mProjectTree.NODE_SelectComponent("ROUNDBEAM");//use roundbeam due to automatic orthogonal trim on roofing plans
@@ -1439,8 +1439,8 @@ namespace Beaver.Commands
 				mDlgOpen = true;
 
 				//disable MainWindows
-				eg.SetWhatBarEnable(false, true);
-				eg.mIsChildviewEscapeKeyAllowed = false;
+				mMdiParent.SetWhatBarEnable(false, true);
+				mMdiParent.mIsChildviewEscapeKeyAllowed = false;
 				dlg.Show();
 			}
 			catch (Exception e)
@@ -1472,8 +1472,8 @@ namespace Beaver.Commands
 				mDlgOpen = true;
 
 				//disable MainWindows
-				eg.SetWhatBarEnable(false, true);
-				eg.mIsChildviewEscapeKeyAllowed = false;
+				mMdiParent.SetWhatBarEnable(false, true);
+				mMdiParent.mIsChildviewEscapeKeyAllowed = false;
 				dlg.Show();
 			}
 			catch (Exception e)
@@ -1506,18 +1506,18 @@ namespace Beaver.Commands
 				// Cancelling steps the command back instead of advancing.
 				if (dlg.canceled)
 				{
-					eg.SetOneCommandBack(mChildView);
+					mMdiParent.SetOneCommandBack(mChildView);
 					return;
 				}
 
 				//set last variables for next show InsertDialog
 				mBeamOrientation = dlg.placingOrientation;
 
-				SolidObjMaterialW newMat = eg.comData.mStandardMaterials.StandardMaterialCreateFrom(dlg.materialName, "Standard");
+				SolidObjMaterialW newMat = mMdiParent.comData.mStandardMaterials.StandardMaterialCreateFrom(dlg.materialName, "Standard");
 
 				if (CreateComponent(dlg.SteelName, dlg.SteelWidth, dlg.SteelHeight, mDefaultRot, mRefPlane, newMat, dlg.SteelTypName, -1) > 0)
 				{
-					eg.view.RefreshSolidModel(false);
+					mMdiParent.view.RefreshSolidModel(false);
 				}
 
 				SetTheStep();
@@ -1528,8 +1528,8 @@ namespace Beaver.Commands
 			}
 			finally
 			{
-				eg.SetWhatBarEnable(true, true);
-				eg.mIsChildviewEscapeKeyAllowed = true;
+				mMdiParent.SetWhatBarEnable(true, true);
+				mMdiParent.mIsChildviewEscapeKeyAllowed = true;
 				mDlgOpen = false;
 			}
 		}
@@ -1554,7 +1554,7 @@ namespace Beaver.Commands
 						//set last variables for next show InsertDialog
 						mBeamOrientation = dlg.placingOrientation;
 						double rotX = mDefaultRot;
-						SolidObjMaterialW newMat = eg.comData.mStandardMaterials.StandardMaterialCreateFrom(dlg.MaterialName, "Standard");
+						SolidObjMaterialW newMat = mMdiParent.comData.mStandardMaterials.StandardMaterialCreateFrom(dlg.MaterialName, "Standard");
 
 						int result = 0;
 						if (dlg is InsertRoundArchDlg)
@@ -1563,7 +1563,7 @@ namespace Beaver.Commands
 							// here.
 							if (CreateModelObject((dlg as InsertRoundArchDlg).CreateRoundArch(newMat)))
 							{
-								eg.view.RefreshSolidModel(false);
+								mMdiParent.view.RefreshSolidModel(false);
 							}
 						}
 						else
@@ -1573,7 +1573,7 @@ namespace Beaver.Commands
 
 						if (result > 0)
 						{
-							eg.view.RefreshSolidModel(false);
+							mMdiParent.view.RefreshSolidModel(false);
 						}
 					}
 				}
@@ -1590,8 +1590,8 @@ namespace Beaver.Commands
 			}
 			finally
 			{
-				eg.SetWhatBarEnable(true, true);
-				eg.mIsChildviewEscapeKeyAllowed = true;
+				mMdiParent.SetWhatBarEnable(true, true);
+				mMdiParent.mIsChildviewEscapeKeyAllowed = true;
 				mDlgOpen = false;
 			}
 		}
@@ -1772,10 +1772,10 @@ namespace Beaver.Commands
 
 		public override void ShowCurrendStatus()
 		{
-			eg.SetStatusBarText_Function(mTextFunction);
+			mMdiParent.SetStatusBarText_Function(mTextFunction);
 			string txt = getStepText(mStep);
 			if (txt.Length > 0)
-				eg.SetStatusBarText_ToDo(txt + mTextStepExt);
+				mMdiParent.SetStatusBarText_ToDo(txt + mTextStepExt);
 		}
 
 		public virtual Form ShowDialogNEM(NCTreeStructW tree)
@@ -1819,21 +1819,21 @@ namespace Beaver.Commands
 
 				// The undo object is created before the node is copied and computed, and is
 				// recorded only if it was not disposed on the way.
-				UndoNcTreeObj ed = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Place);
-				created.BOUGH_InsertNode(0, true, eg.NcTree, newID);
+				UndoNcTreeObj ed = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Place);
+				created.BOUGH_InsertNode(0, true, mMdiParent.NcTree, newID);
 
-				if (!eg.NcTree.SOLID_Compute(newID))
+				if (!mMdiParent.NcTree.SOLID_Compute(newID))
 					return false;
 
-				eg.NcTree.SOLID_CollectionCreate(newID);
+				mMdiParent.NcTree.SOLID_CollectionCreate(newID);
 
-				eg.view.AddTesselObj(BeaverDll.View3D.XModel.MBaseObj.CreateFromSolid(eg.NcTree, 0));
+				mMdiParent.view.AddTesselObj(BeaverDll.View3D.XModel.MBaseObj.CreateFromSolid(mMdiParent.NcTree, 0));
 
 				//Das noch unkoplette UNDO-Object füllen
 				ed.AddPartialTree(created, newID, newID);
 
 				if (!ed.disposed)
-					eg.AddUndo(ed);
+					mMdiParent.AddUndo(ed);
 
 				return true;
 			}
@@ -1848,8 +1848,8 @@ namespace Beaver.Commands
 		{
 			if (InsertDlgClosed != null)
 			{
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshRunnings();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshRunnings();
 
 				InsertDlgClosed(bAction);
 			}

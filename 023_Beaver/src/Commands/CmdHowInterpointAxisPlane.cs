@@ -17,9 +17,9 @@ namespace Beaver.Commands
         /// </summary>
         public CmdHowInterpointAxisPlane(CmdMdiBase parentCmd) : base(parentCmd)
         {
-            mTextFunction = eg.StrMan.com.Fun_Schn_Pt_AE;
-            mTextStep1 = eg.StrMan.sel.Axe_Sel;
-            mTextStep2 = eg.StrMan.sel.BundS_Sel;
+            mTextFunction = mMdiParent.StrMan.com.Fun_Schn_Pt_AE;
+            mTextStep1 = mMdiParent.StrMan.sel.Axe_Sel;
+            mTextStep2 = mMdiParent.StrMan.sel.BundS_Sel;
         }
     }
 }

@@ -26,14 +26,14 @@ namespace Beaver.Commands
 
 		public CmdHowMeasureRadius(MDIParent parent) : base(parent, bArc: true)
 		{
-			mTextFunction = eg.StrMan.FindStringByKey("RadiusMeasure");
-			mTextStep1 = eg.StrMan.FindStringByKey("SelCirclePt");
-			mTextStep2 = eg.StrMan.FindStringByKey("SelCirclePt2");
-			mTextStep3 = eg.StrMan.FindStringByKey("SelCirclePt3");
-			mTextStep4 = eg.StrMan.com.Absetz_Pt_Klick;
+			mTextFunction = mMdiParent.StrMan.FindStringByKey("RadiusMeasure");
+			mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelCirclePt");
+			mTextStep2 = mMdiParent.StrMan.FindStringByKey("SelCirclePt2");
+			mTextStep3 = mMdiParent.StrMan.FindStringByKey("SelCirclePt3");
+			mTextStep4 = mMdiParent.StrMan.com.Absetz_Pt_Klick;
 			ShowCurrendStatus();
 			Globals.mPickCenterpoint = false;
-			eg.view.ClearRunningObjs();
+			mMdiParent.view.ClearRunningObjs();
 		}
 
 		public override void OnContainerClick(object sender, EventArgs e)
@@ -91,10 +91,10 @@ namespace Beaver.Commands
 							// the shown measure.
 							mLabel = new Obj2DMeasureRadius(mP1, val.mRadius * mGraphic.mMasure, num,
 								0.0,
-								eg.mProject.defaultValues.mFreeMeasureSettingsDlg.mTextItem,
-								eg.mProject.defaultValues.mFreeMeasureSettingsDlg.mPenItem);
+								mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.mTextItem,
+								mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.mPenItem);
 							mLabel.mEdgeColor = (mLabel.mFillColor =
-								Color.FromArgb(eg.mProject.defaultValues.mFreeMeasureSettingsDlg.miColor));
+								Color.FromArgb(mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.miColor));
 							// A picked circle jumps straight to placing the label; the next click
 							// reaches step five and finishes the command.
 							mStep = 4;
@@ -117,13 +117,13 @@ namespace Beaver.Commands
 							mP1 = new VecXY(mP2);
 							mP3.Normalize();
 							mLabel = new Obj2DMeasureRadius(mP1, mRad * mGraphic.mMasure, num2, 0.0,
-								eg.mProject.defaultValues.mFreeMeasureSettingsDlg.mTextItem,
-								eg.mProject.defaultValues.mFreeMeasureSettingsDlg.mPenItem);
+								mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.mTextItem,
+								mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.mPenItem);
 							mLabel.mEdgeColor = (mLabel.mFillColor =
-								Color.FromArgb(eg.mProject.defaultValues.mFreeMeasureSettingsDlg.miColor));
+								Color.FromArgb(mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.miColor));
 							// The centre-point snap is switched back to whatever the second pick
 							// tool bar button shows.
-							Globals.mPickCenterpoint = ((ButtonItem)eg.pickToolbar.Items[1]).Checked;
+							Globals.mPickCenterpoint = ((ButtonItem)mMdiParent.pickToolbar.Items[1]).Checked;
 							ShowCurrendStatus();
 						}
 						else
@@ -132,7 +132,7 @@ namespace Beaver.Commands
 						}
 						break;
 					case 5:
-						Globals.mPickCenterpoint = ((ButtonItem)eg.pickToolbar.Items[1]).Checked;
+						Globals.mPickCenterpoint = ((ButtonItem)mMdiParent.pickToolbar.Items[1]).Checked;
 						FinishCommand(1);
 						break;
 				}

@@ -57,7 +57,7 @@ namespace Beaver.Commands
 		{
 			mSelCompBoxTyp = boxType;
 			mCountMax = countMax;
-			eg.D3DModelCache.mParameter.mbMultySelection = bMulty;
+			mMdiParent.D3DModelCache.mParameter.mbMultySelection = bMulty;
 
 			Prepare();
 		}
@@ -67,7 +67,7 @@ namespace Beaver.Commands
 		{
 			mSelCompBoxTyp = boxType;
 			mCountMax = countMax;
-			eg.D3DModelCache.mParameter.mbMultySelection = bMulty;
+			mMdiParent.D3DModelCache.mParameter.mbMultySelection = bMulty;
 			mbRunning = bRunning;
 			Prepare();
 		}
@@ -80,7 +80,7 @@ namespace Beaver.Commands
 			: base(CmdParent)
 		{
 			mBoxObjs = new MObjCollection();
-			foreach (MBaseObj boxObj in eg.D3DModelCache.boxCollection)
+			foreach (MBaseObj boxObj in mMdiParent.D3DModelCache.boxCollection)
 			{
 				mBoxObjs.Add(boxObj);
 			}
@@ -94,19 +94,19 @@ namespace Beaver.Commands
 		{
             // A single-pick selection hides the How toolbar, since no multi-select controls are
             // needed.
-            if (mCountMax == 1 && eg.currentHowBtns is Buttons.HowSelect ) eg.howToolbar.Hide();
+            if (mCountMax == 1 && mMdiParent.currentHowBtns is Buttons.HowSelect ) mMdiParent.howToolbar.Hide();
 
 			if (mSelCompBoxTyp == eBoxTypes.ePoint)
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.isCurrentModell;
+				mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.isCurrentModell;
 			else
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.isModelObjOwner;
+				mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.isModelObjOwner;
 
 
 			// Earlier box entries are kept as external ones. Point and edge picks do not count
 			// them because they live in runningCollection.
-			if (eg.D3DModelCache.boxCollection.Count != 0 && mSelCompBoxTyp != eBoxTypes.ePoint && mSelCompBoxTyp != eBoxTypes.eEdgeIn3D )
+			if (mMdiParent.D3DModelCache.boxCollection.Count != 0 && mSelCompBoxTyp != eBoxTypes.ePoint && mSelCompBoxTyp != eBoxTypes.eEdgeIn3D )
 			{
-				mCountExt = eg.D3DModelCache.boxCollection.Count;
+				mCountExt = mMdiParent.D3DModelCache.boxCollection.Count;
 				mCounter = mParentCmd.Counter;
 			}
 
@@ -115,7 +115,7 @@ namespace Beaver.Commands
 
 			if (! (mParentCmd is CmdSelectionAndInfo))
 			{
-				mParentCmd.mTextStepExt = eg.StrMan.keeCom.CLICK_Wei_Zu;
+				mParentCmd.mTextStepExt = mMdiParent.StrMan.keeCom.CLICK_Wei_Zu;
 			}
 			mParentCmd.ShowCurrendStatus();
 		}
@@ -131,8 +131,8 @@ namespace Beaver.Commands
 				{
 					if (!mMouseButtonRigth && mCountMax < 0)
 					{
-						if (!eg.D3DModelCache.mParameter.mbMultySelection)
-							eg.mCommands.Remove(this);
+						if (!mMdiParent.D3DModelCache.mParameter.mbMultySelection)
+							mMdiParent.mCommands.Remove(this);
 						mParentCmd.OnCmdComeBack(mChildView, this);
 					}
 					else
@@ -140,15 +140,15 @@ namespace Beaver.Commands
 					return;
 				}
 
-				bool bMulty = eg.D3DModelCache.mParameter.mbMultySelection;
+				bool bMulty = mMdiParent.D3DModelCache.mParameter.mbMultySelection;
 
                 // Removes the hover preview slot before the click is evaluated, so the real
                 // selection is not stored twice.
-                if (mSelCompBoxTyp != eBoxTypes.ePoint && mSelCompBoxTyp != eBoxTypes.eEdgeIn3D && mCounter+mCountExt < eg.D3DModelCache.boxCollection.Count)
+                if (mSelCompBoxTyp != eBoxTypes.ePoint && mSelCompBoxTyp != eBoxTypes.eEdgeIn3D && mCounter+mCountExt < mMdiParent.D3DModelCache.boxCollection.Count)
                 {
                     RemoveBoxElement(mCounter + mCountExt);
                 }
-                else if (mCounter < eg.D3DModelCache.runningCollection.Count)
+                else if (mCounter < mMdiParent.D3DModelCache.runningCollection.Count)
                 {
                     RemoveBoxElement(mCounter);
                 }
@@ -225,9 +225,9 @@ namespace Beaver.Commands
 
                 // Refreshes the status of the command below this one, so multi-select progress
                 // stays visible.
-                if (eg.commandList.Count > 1 & bMulty)
+                if (mMdiParent.commandList.Count > 1 & bMulty)
                 {
-                    eg.commandList[eg.commandList.Count - 2].ShowCurrendStatus();
+                    mMdiParent.commandList[mMdiParent.commandList.Count - 2].ShowCurrendStatus();
                 }
 			}
 			catch
@@ -248,19 +248,19 @@ namespace Beaver.Commands
 			// the step.
 			if (e.KeyCode == Keys.ShiftKey)
 			{
-				eg.D3DModelCache.mParameter.mbMultySelection = !eg.D3DModelCache.mParameter.mbMultySelection;
+				mMdiParent.D3DModelCache.mParameter.mbMultySelection = !mMdiParent.D3DModelCache.mParameter.mbMultySelection;
 
-				if (eg.D3DModelCache.mParameter.mbMultySelection)
+				if (mMdiParent.D3DModelCache.mParameter.mbMultySelection)
 				{
-					eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.MultiSelect);
+					mMdiParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.MultiSelect);
 				}
 				else
 				{
-					eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.SelectElement);
+					mMdiParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.SelectElement);
 				}
-				mChildView.Cursor = eg.cursorStyle.GetCursor();
+				mChildView.Cursor = mMdiParent.cursorStyle.GetCursor();
 
-				if (!eg.D3DModelCache.mParameter.mbMultySelection && mCounter != 0)
+				if (!mMdiParent.D3DModelCache.mParameter.mbMultySelection && mCounter != 0)
 				{
 					Return();
 				}
@@ -285,24 +285,24 @@ namespace Beaver.Commands
 			{
 				// The last slot holds the hover preview. It is replaced on each move so that only
 				// one preview exists.
-				if (mCountExt + mCounter < eg.D3DModelCache.boxCollection.Count)
+				if (mCountExt + mCounter < mMdiParent.D3DModelCache.boxCollection.Count)
 				{
-					eg.D3DModelCache.boxCollection.RemoveAt(mCountExt + mCounter);
+					mMdiParent.D3DModelCache.boxCollection.RemoveAt(mCountExt + mCounter);
 				}
 				if (mCurrentTreeID != -1 && mCurrentInterPoint != null)
 				{
-					eg.view.SetBoxElement(mSelCompBoxTyp, mCurrentInterPoint.P, mCurrentTreeID, mCurrentObj2D);
+					mMdiParent.view.SetBoxElement(mSelCompBoxTyp, mCurrentInterPoint.P, mCurrentTreeID, mCurrentObj2D);
 				}
 				mParentCmd.OnSendMouseMoveFromHowButton(sender, cmdArgs, e);
-				eg.view.RefreshBoxes();
+				mMdiParent.view.RefreshBoxes();
 			}
 			else if (mSelCompBoxTyp == eBoxTypes.ePoint || mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
 			{
 				// Point and edge previews use the running layer at index mCounter, after the
 				// confirmed picks.
-				if (mCounter < eg.D3DModelCache.runningCollection.Count)
+				if (mCounter < mMdiParent.D3DModelCache.runningCollection.Count)
 				{
-					eg.D3DModelCache.runningCollection.RemoveAt(mCounter);
+					mMdiParent.D3DModelCache.runningCollection.RemoveAt(mCounter);
 				}
 
 				if (mSelCompBoxTyp == eBoxTypes.ePoint)
@@ -310,19 +310,19 @@ namespace Beaver.Commands
 					Get_RunningCursorPoint(ref mSelPoint1);
 					if (mSelPoint1 != null)
 					{
-						eg.D3DModelCache.runningCollection.Add(new CrossObj(mSelPoint1));
+						mMdiParent.D3DModelCache.runningCollection.Add(new CrossObj(mSelPoint1));
 					}
 				}
 				else
 				{
 					if (mCurrentTreeID != -1 && mCurrentModelEdge != null)
 					{
-						eg.D3DModelCache.runningCollection.Add(new Line3DObj(mCurrentModelEdge, System.Drawing.Color.Red));
+						mMdiParent.D3DModelCache.runningCollection.Add(new Line3DObj(mCurrentModelEdge, System.Drawing.Color.Red));
 					}
 				}
 
 
-				eg.view.RefreshRunnings();
+				mMdiParent.view.RefreshRunnings();
 			}
 			else
 			{
@@ -344,28 +344,28 @@ namespace Beaver.Commands
 		private bool SetBoxElement()
 		{
 			// im MehrfachSelect Modus beim Object gelich wieder deselektieren
-            if (!mAllowDoubleSelection && eg.D3DModelCache.mParameter.mbMultySelection && eg.D3DModelCache.boxCollection.FindAboutTreeID(mCurrentTreeID) != null)
+            if (!mAllowDoubleSelection && mMdiParent.D3DModelCache.mParameter.mbMultySelection && mMdiParent.D3DModelCache.boxCollection.FindAboutTreeID(mCurrentTreeID) != null)
             {
-                eg.D3DModelCache.boxCollection.Remove( eg.D3DModelCache.boxCollection.FindAboutTreeID(mCurrentTreeID));
+                mMdiParent.D3DModelCache.boxCollection.Remove( mMdiParent.D3DModelCache.boxCollection.FindAboutTreeID(mCurrentTreeID));
 				return false;
 			}
 
 			if (mSelCompBoxTyp == eBoxTypes.ePoint)
 			{
-				eg.D3DModelCache.runningCollection.Add( new CrossObj(mCurrentModelPoint));
+				mMdiParent.D3DModelCache.runningCollection.Add( new CrossObj(mCurrentModelPoint));
 			}
 			else if (mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
 			{
-				eg.D3DModelCache.runningCollection.Add( new Line3DObj(mCurrentModelEdge, System.Drawing.Color.Red, mCurrentTreeID));
+				mMdiParent.D3DModelCache.runningCollection.Add( new Line3DObj(mCurrentModelEdge, System.Drawing.Color.Red, mCurrentTreeID));
 			}
 			else
 			{
 				// Returns whatever the view's SetBoxElement reports. For points and edges, adding
 				// to runningCollection always counts as success.
 				if (mCurrentInterPoint != null)
-					return eg.view.SetBoxElement(mSelCompBoxTyp, mCurrentInterPoint.P, mCurrentTreeID, mCurrentObj2D);
+					return mMdiParent.view.SetBoxElement(mSelCompBoxTyp, mCurrentInterPoint.P, mCurrentTreeID, mCurrentObj2D);
 				else
-					return eg.view.SetBoxElement(mSelCompBoxTyp, null, mCurrentTreeID, mCurrentObj2D);
+					return mMdiParent.view.SetBoxElement(mSelCompBoxTyp, null, mCurrentTreeID, mCurrentObj2D);
 			}
 			return true;
 		}
@@ -387,21 +387,21 @@ namespace Beaver.Commands
 			}
             if (mSelCompBoxTyp == eBoxTypes.ePlaneIn3D)
             {
-				return eg.D3DModelCache.FindBoxElementAboutInterpoint(mSelCompBoxTyp, mCurrentInterPoint.P);
+				return mMdiParent.D3DModelCache.FindBoxElementAboutInterpoint(mSelCompBoxTyp, mCurrentInterPoint.P);
 			}
             if (mSelCompBoxTyp == eBoxTypes.ePoint)
             {
-				return eg.D3DModelCache.FindBoxElementAboutInterpoint(mSelCompBoxTyp, mCurrentModelPoint);
+				return mMdiParent.D3DModelCache.FindBoxElementAboutInterpoint(mSelCompBoxTyp, mCurrentModelPoint);
 			}
 
 			MObjCollection objs;
             if (mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
             {
-                objs = eg.D3DModelCache.runningCollection;
+                objs = mMdiParent.D3DModelCache.runningCollection;
             }
             else
             {
-                objs = eg.D3DModelCache.boxCollection;
+                objs = mMdiParent.D3DModelCache.boxCollection;
             }
 
 			int i = 0;
@@ -429,11 +429,11 @@ namespace Beaver.Commands
 
             if (mSelCompBoxTyp == eBoxTypes.ePoint || mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
             {
-				eg.D3DModelCache.runningCollection.RemoveAt(i);
+				mMdiParent.D3DModelCache.runningCollection.RemoveAt(i);
 			}
 			else
 			{
-				eg.D3DModelCache.boxCollection.RemoveAt(i);
+				mMdiParent.D3DModelCache.boxCollection.RemoveAt(i);
 			}
 
 			return true;
@@ -443,11 +443,11 @@ namespace Beaver.Commands
 		{
             if (mSelCompBoxTyp == eBoxTypes.ePoint || mSelCompBoxTyp == eBoxTypes.eEdgeIn3D)
             {
-                eg.view.RefreshRunnings();
+                mMdiParent.view.RefreshRunnings();
                 return;
             }
 			
-			eg.view.RefreshBoxes();
+			mMdiParent.view.RefreshBoxes();
 		}
 
 		/// <summary>
@@ -462,7 +462,7 @@ namespace Beaver.Commands
 				int i = 0;
                 foreach (MBaseObj obj in mBoxObjs)
 				{
-					eg.D3DModelCache.boxCollection[i++] = obj;
+					mMdiParent.D3DModelCache.boxCollection[i++] = obj;
 				}
 
                 mParentCmd.ChangeBoxType1(eBoxTypes.eNone);
@@ -472,13 +472,13 @@ namespace Beaver.Commands
 			// step. A normal finish resets the parent's counter to zero.
 			if (mMouseButtonRigth)
 			{
-				mParentCmd.Counter = eg.D3DModelCache.boxCollection.Count - mCounter;
+				mParentCmd.Counter = mMdiParent.D3DModelCache.boxCollection.Count - mCounter;
 			}
 			else
 			{
 				mParentCmd.Counter = 0;
 			}
-			eg.mCommands.Remove(this);
+			mMdiParent.mCommands.Remove(this);
 			mParentCmd.OnCmdComeBack(mChildView, this);
 		}
 	}

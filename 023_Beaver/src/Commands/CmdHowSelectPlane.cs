@@ -28,20 +28,20 @@ namespace Beaver.Commands
 			: base(parentCmd,dialogType,selCompBoxType)
 		{
 			mMaxTargetPlanes = maxPlanes;
-			eg.view.ClearRunningObjs();
-			eg.view.ClearBoxes(eBoxTypes.box);
-			eg.view.ClearBoxes(eBoxTypes.box_highlight);
-			eg.view.RefreshBoxes();
-			eg.D3DModelCache.mParameter.mUnPickFilter.Clear();
+			mMdiParent.view.ClearRunningObjs();
+			mMdiParent.view.ClearBoxes(eBoxTypes.box);
+			mMdiParent.view.ClearBoxes(eBoxTypes.box_highlight);
+			mMdiParent.view.RefreshBoxes();
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Clear();
 			// The pick filter is rebuilt from empty so that entries left by an earlier command do
 			// not carry over.
-			eg.D3DModelCache.mParameter.mUnPickFilter.Add(70003);
-			eg.D3DModelCache.mParameter.mUnPickFilter.Add(80501);
-			eg.D3DModelCache.mParameter.mUnPickFilter.Add(41010);
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(70003);
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(80501);
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(41010);
 			// The loop stops before 81040, so it adds 81001 through 81039, which is 39 IDs.
 			for (int i=81001;i!=81040;i++)
 			{
-				eg.D3DModelCache.mParameter.mUnPickFilter.Add(i);
+				mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(i);
 			}
 			// Picking switches to planes only after the views and boxes have been cleared.
 			SetStepOne();
@@ -83,7 +83,7 @@ namespace Beaver.Commands
 
 		public override void OnContainerKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if(eg == null)
+			if(mMdiParent == null)
 				return;
 			mChildView = (ChildViewBase)sender;
 			if(mChildView == null)
@@ -94,7 +94,7 @@ namespace Beaver.Commands
 				if (mIsBeingShiftKey==true)
 				{
 					mIsBeingShiftKey=false;
-					eg.SetKeyCursorTyp(CursorStyles.eKeyTyp.Null);
+					mMdiParent.SetKeyCursorTyp(CursorStyles.eKeyTyp.Null);
 				}
 			}
 
@@ -109,7 +109,7 @@ namespace Beaver.Commands
 				if(mCntTargetPlanes <= 0)
 					return;
 
-				eg.SetOneCommandBack(mChildView);
+				mMdiParent.SetOneCommandBack(mChildView);
 			}
 		}
 		public override void OnContainerClick(object sender, System.EventArgs e)
@@ -147,8 +147,8 @@ namespace Beaver.Commands
 					if(mdi.view.SetBoxElement(eBoxTypes.SelComp,
 						mCurrentInterPoint.P,mCurrentTreeID,mCurrentObj2D))
 					{
-						int lastIndex = eg.D3DModelCache.boxCollection.Count-1;
-						BeaverDll.View3D.XModel.MBaseObj element = eg.D3DModelCache.boxCollection[lastIndex];
+						int lastIndex = mMdiParent.D3DModelCache.boxCollection.Count-1;
+						BeaverDll.View3D.XModel.MBaseObj element = mMdiParent.D3DModelCache.boxCollection[lastIndex];
 						Line2D l2d = (Line2D)element.tag;
 						VecXYZ p0 = l2d.partialGraphics.transMatrixInvRef.MultPoint(l2d.mP1);
 						VecXYZ p1 = l2d.partialGraphics.transMatrixInvRef.MultPoint(l2d.mP2) - p0;
@@ -168,7 +168,7 @@ namespace Beaver.Commands
 						// starts over at step one.
 						if(mdi.D3DModelCache.boxCollection[mdi.D3DModelCache.boxCollection.Count-1].mIdentPoint == null)
 						{
-							eg.D3DModelCache.boxCollection.RemoveAt(mdi.D3DModelCache.boxCollection.Count-1);
+							mMdiParent.D3DModelCache.boxCollection.RemoveAt(mdi.D3DModelCache.boxCollection.Count-1);
 							SetStepOne();
 							return;
 						}

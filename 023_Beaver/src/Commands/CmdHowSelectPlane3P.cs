@@ -24,13 +24,13 @@ namespace Beaver.Commands
         public CmdHowSelectPlane3P(CmdMdiBase parentCmd)
             : base(parentCmd)
         {
-            string Fuer_Ebene_Set = eg.StrMan.com.Fuer_Ebene_Set;
+            string Fuer_Ebene_Set = mMdiParent.StrMan.com.Fuer_Ebene_Set;
 
-            mTextStep1 = eg.StrMan.genRL.Punkt + " 1 " + Fuer_Ebene_Set;
-            mTextStep2 = eg.StrMan.genRL.Punkt + " 2 " + Fuer_Ebene_Set;
-            mTextStep3 = eg.StrMan.genRL.Punkt + " 3 " + Fuer_Ebene_Set;
-            mTextStep4 = eg.StrMan.genRL.Ausw_Best;
-            eg.view.ClearBoxes(eBoxTypes.ePlaneIn3D);
+            mTextStep1 = mMdiParent.StrMan.genRL.Punkt + " 1 " + Fuer_Ebene_Set;
+            mTextStep2 = mMdiParent.StrMan.genRL.Punkt + " 2 " + Fuer_Ebene_Set;
+            mTextStep3 = mMdiParent.StrMan.genRL.Punkt + " 3 " + Fuer_Ebene_Set;
+            mTextStep4 = mMdiParent.StrMan.genRL.Ausw_Best;
+            mMdiParent.view.ClearBoxes(eBoxTypes.ePlaneIn3D);
             SetStep(1);
         }
 
@@ -235,7 +235,7 @@ namespace Beaver.Commands
                     // Only here does cntSelectedElements report a plane (1) before control goes
                     // back to the parent.
                     mCntTargetPlanes = 1;
-                    eg.SetOneCommandBack(mChildView);
+                    mMdiParent.SetOneCommandBack(mChildView);
                     break;
                 default:
                     break;

@@ -27,17 +27,17 @@ namespace Beaver.Commands
 			mSelSection=selSection;
 
 			if(selSection)
-				mTextStep1=eg.StrMan.com.Start_Pt_Set;
+				mTextStep1=mMdiParent.StrMan.com.Start_Pt_Set;
 			else if(stepText==null)
-				mTextStep1=eg.StrMan.sel.Pt_Sel;
+				mTextStep1=mMdiParent.StrMan.sel.Pt_Sel;
 			else
 				mTextStep1=stepText;
 
-			mTextStep2=eg.StrMan.com.End_Pt_Set;
+			mTextStep2=mMdiParent.StrMan.com.End_Pt_Set;
 
-			eg.D3DModelCache.mParameter.mPickTyp=ePickTypes.pt_ClosestToCamera;
-			eg.D3DModelCache.mParameter.mPickFilter=null;
-			eg.D3DModelCache.mParameter.mUnPickFilter=null;
+			mMdiParent.D3DModelCache.mParameter.mPickTyp=ePickTypes.pt_ClosestToCamera;
+			mMdiParent.D3DModelCache.mParameter.mPickFilter=null;
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter=null;
             SetStepOne();
 		}
 
@@ -47,18 +47,18 @@ namespace Beaver.Commands
             mSelSection = selSection;
 
             if (selSection)
-                mTextStep1 = eg.StrMan.com.Start_Pt_Set;
+                mTextStep1 = mMdiParent.StrMan.com.Start_Pt_Set;
             else
-                mTextStep1 = eg.StrMan.sel.Pt_Sel;
+                mTextStep1 = mMdiParent.StrMan.sel.Pt_Sel;
 
-            mTextStep2 = eg.StrMan.com.End_Pt_Set;
+            mTextStep2 = mMdiParent.StrMan.com.End_Pt_Set;
 
             // Boxes highlighted in a 3D view are saved so they can be restored when control
             // returns to the parent.
-            if (eg.ActiveChild is ChildView3D && eg.D3DModelCache.boxCollection.Count != 0)
+            if (mMdiParent.ActiveChild is ChildView3D && mMdiParent.D3DModelCache.boxCollection.Count != 0)
             {
                 mBoxObjs = new MObjCollection();
-                foreach (MBaseObj objBox in eg.D3DModelCache.boxCollection)
+                foreach (MBaseObj objBox in mMdiParent.D3DModelCache.boxCollection)
                 {
                     mBoxObjs.Add(objBox);
                 }
@@ -66,14 +66,14 @@ namespace Beaver.Commands
 
             if (bWireframe)
             {
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_OneTriangle;
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_OneTriangle;
             }
             else
             {
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_ClosestToCamera;
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_ClosestToCamera;
             }
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
             SetStepOne();
         }
 
@@ -127,12 +127,12 @@ namespace Beaver.Commands
          		if(mParentCmd.mSelPoint1==null)
 					return;
 
-				CmdMdiBase.AddRunningCross(eg, mParentCmd.mSelPoint1, System.Drawing.Color.Red);
+				CmdMdiBase.AddRunningCross(mMdiParent, mParentCmd.mSelPoint1, System.Drawing.Color.Red);
 
 				this.Get_RunningCursorPoint(ref mParentCmd.mSelPoint2);
 				if(mParentCmd.mSelPoint2 != null)
 				{
-					eg.D3DModelCache.runningCollection.Add(new Line3DObj(mParentCmd.mSelPoint1,mParentCmd.mSelPoint2,System.Drawing.Color.Red));
+					mMdiParent.D3DModelCache.runningCollection.Add(new Line3DObj(mParentCmd.mSelPoint1,mParentCmd.mSelPoint2,System.Drawing.Color.Red));
 
 					AddRuningCursorObj(mParentCmd.mSelPoint2, System.Drawing.Color.Red);
 					AddRunningLengthText(mParentCmd.mSelPoint1,mParentCmd.mSelPoint2);
@@ -157,15 +157,15 @@ namespace Beaver.Commands
 
                 if (mBoxObjs != null)
                 {
-                    eg.D3DModelCache.boxCollection = mBoxObjs;
+                    mMdiParent.D3DModelCache.boxCollection = mBoxObjs;
                     mParentCmd.ChangeBoxType1(eBoxTypes.box_simpel);
                 }
 
 				// This command is removed before the parent is notified, so the parent sees itself
 				// as active again.
-				eg.mCommands.Remove(this);
-                eg.view.ClearRunningObjs();
-                eg.view.RefreshRunnings();
+				mMdiParent.mCommands.Remove(this);
+                mMdiParent.view.ClearRunningObjs();
+                mMdiParent.view.RefreshRunnings();
 				mParentCmd.OnCmdComeBack(mChildView, this);
 			}
 			catch(Exception e)
@@ -176,7 +176,7 @@ namespace Beaver.Commands
 
 		public override void ShowCurrendStatus()
 		{
-			eg.SetStatusBarText_ToDo(getStepText(mStep)+" ( "+eg.StrMan.keeCom.CLICK_Wei_Zu+" )");
+			mMdiParent.SetStatusBarText_ToDo(getStepText(mStep)+" ( "+mMdiParent.StrMan.keeCom.CLICK_Wei_Zu+" )");
 		}
 
 		#region eventsHandling
@@ -252,7 +252,7 @@ namespace Beaver.Commands
                 if (mChildView.IsBeingDragged || mMouseButtonRigth || mStep == 3)
 					return;
 
-				eg.view.ClearRunningObjs();
+				mMdiParent.view.ClearRunningObjs();
 
 				if(mStep==1)
 					ShowRunningStartPoint();

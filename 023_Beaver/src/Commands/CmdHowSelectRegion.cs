@@ -57,15 +57,15 @@ namespace Beaver.Commands
         {
             // The model's overall box is measured once here; its Z extent later serves as floor
             // and ceiling for picks made in the 2D top view.
-            mModel = eg.D3DModelCache;
-            mTextFunction = eg.StrMan.FindStringByKey("SelRegion");
-            mTextStep1 = eg.StrMan.FindStringByKey("mTextStep1");
-            mTextStep2 = eg.StrMan.FindStringByKey("mTextStep2");
-            mTextStep3 = eg.StrMan.FindStringByKey("mTextStep3");
-            mTextStep4 = eg.StrMan.keeCom.CLICK_Best;
+            mModel = mMdiParent.D3DModelCache;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("SelRegion");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("mTextStep1");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("mTextStep2");
+            mTextStep3 = mMdiParent.StrMan.FindStringByKey("mTextStep3");
+            mTextStep4 = mMdiParent.StrMan.keeCom.CLICK_Best;
 
             VecXYZ min = new VecXYZ(), max = new VecXYZ();
-            mModel.ComputeModelBox(null, ref min, ref max, false, eg.NcTree);
+            mModel.ComputeModelBox(null, ref min, ref max, false, mMdiParent.NcTree);
             // mMin and mMax keep only the heights; a model running from Z 0 to 9.5 gives floor 0
             // and ceiling 9.5.
             mMin = min.Z;
@@ -113,7 +113,7 @@ namespace Beaver.Commands
         protected virtual void SetStepTwo()
         {
             mSelPoint2 = null;
-            if (eg != null && mSelPoint1 != null)
+            if (mMdiParent != null && mSelPoint1 != null)
             {
                 // Without a chosen plane the region lies on a level plane through the first
                 // corner, normal pointing up.
@@ -129,7 +129,7 @@ namespace Beaver.Commands
         /// </summary>
         protected void SetStepThree()
         {
-            if (eg == null || mSelPoint2 == null)
+            if (mMdiParent == null || mSelPoint2 == null)
                 return;
 
             mStep = 3;
@@ -153,11 +153,11 @@ namespace Beaver.Commands
         {
             // The function text always carries the running count of selected elements, so it is
             // redrawn on every step.
-            eg.SetStatusBarText_Function(mTextFunction + "  -  " + eg.StrMan.FindStringByKey("CountSelElem") + " " + eg.countBoxElements);
+            mMdiParent.SetStatusBarText_Function(mTextFunction + "  -  " + mMdiParent.StrMan.FindStringByKey("CountSelElem") + " " + mMdiParent.countBoxElements);
             string strText = getStepText(mStep) + mTextStepExt;
             // An empty step text leaves the to-do line as it was.
             if (strText.Length > 0)
-                eg.SetStatusBarText_ToDo(strText);
+                mMdiParent.SetStatusBarText_ToDo(strText);
         }
         /// <summary>
         /// Places the running line.
@@ -434,14 +434,14 @@ namespace Beaver.Commands
                 mModel.boxCollection.Remove(mQuader);
             Mdi.view.ClearRunningObjs();
             Mdi.view.RefreshBoxes();
-            SelectSelectedTimbersDlg selTDlg = new SelectSelectedTimbersDlg(eg, mQuader);
+            SelectSelectedTimbersDlg selTDlg = new SelectSelectedTimbersDlg(mMdiParent, mQuader);
             selTDlg.TopMost = true;
             selTDlg.FormClosed += new System.Windows.Forms.FormClosedEventHandler(SelectDlg_FormClosed);
             selTDlg.Show();
             // The command and the main window stay locked until the dialog closes and undoes this
             // in its close handler.
             mDialogOpen = true;
-            eg.SetAllEnable(false);
+            mMdiParent.SetAllEnable(false);
         }
         /// <summary>
         /// Selects the DLG form closed.
@@ -457,13 +457,13 @@ namespace Beaver.Commands
                 // and leaves the command.
                 if (dlg.canceled)
                 { 
-                    eg.view.ClearBoxes();
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.view.RefreshBoxes();
                     SetStepOne();
                 } 
                 else
                 {
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.RefreshBoxes();
                     Mdi.SetOneCommandBack(mChildView);
                 } 
             }
@@ -475,7 +475,7 @@ namespace Beaver.Commands
             {
                 // Runs even when the handler fails, so input is never left disabled.
                 mDialogOpen = false;
-                eg.SetAllEnable(true);
+                mMdiParent.SetAllEnable(true);
             }
         }
         /// <summary>

@@ -25,13 +25,13 @@ namespace Beaver.Commands
             mTextStep2 = parent.StrMan.com.End_Pt_Set;
             mTextStep3 = parent.StrMan.FindStringByKey("R_Click");
 
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
 			ShowCurrendStatus();
             // Picking is off during the drag, so clicks fix corners instead of snapping to
             // objects. It is turned back on at the second click.
             Globals.mPickEnable = false;
-            eg.D3DModelCache.mParameter.mbCreateGrips = false;
+            mMdiParent.D3DModelCache.mParameter.mbCreateGrips = false;
         }
 
         void SelectObjects()
@@ -80,7 +80,7 @@ namespace Beaver.Commands
                         {
                             if (obj2d.mbShow)
                             {
-                                if (eg.mObj2dFilter == null || eg.mObj2dFilter.Contains(obj2d.mFilterNumber))
+                                if (mMdiParent.mObj2dFilter == null || mMdiParent.mObj2dFilter.Contains(obj2d.mFilterNumber))
                                 {
                                     if (obj2d.HasRegionIntersection(left, right, top, bottom))
                                     {
@@ -88,12 +88,12 @@ namespace Beaver.Commands
 										// dragging again over the same area undoes the selection.
 										if (FindBoxElement(obj2d))
 										{
-											eg.view.DeleteBoxElement(obj2d.mTreeID);
+											mMdiParent.view.DeleteBoxElement(obj2d.mTreeID);
 											mChildView.graphics2D.DeleteBoxElement(obj2d.mTreeID);
 											mChildView.RefreshBoxes();
 										}
 										else
-											eg.view.SetBoxElement(eBoxTypes.eWinkelIn3D, null, obj2d.mTreeID, obj2d);
+											mMdiParent.view.SetBoxElement(eBoxTypes.eWinkelIn3D, null, obj2d.mTreeID, obj2d);
                                     }
                                 }
                             }
@@ -103,10 +103,10 @@ namespace Beaver.Commands
 
                 // Stays in the result step when something is selected. With nothing selected it
                 // goes back to step 1 for a new rectangle.
-                if (eg.D3DModelCache.boxCollection.Count != 0)
+                if (mMdiParent.D3DModelCache.boxCollection.Count != 0)
                 {
                     mStep = 3;
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.RefreshBoxes();
                 }
                 else
                 {
@@ -135,7 +135,7 @@ namespace Beaver.Commands
                     switch (i)
                     {
                         case 0:
-                            eg.CommandsClear(true);
+                            mMdiParent.CommandsClear(true);
                             break;
                         case 1:
                             MDIParent.WithContextMenu =false;
@@ -199,7 +199,7 @@ namespace Beaver.Commands
 
         bool FindBoxElement(Obj2D obj2D)
         {
-            foreach (MBaseObj obj in eg.D3DModelCache.boxCollection)
+            foreach (MBaseObj obj in mMdiParent.D3DModelCache.boxCollection)
             {
                 // Boxed 2D entries keep their source object in mTag, and the comparison is by
                 // reference.

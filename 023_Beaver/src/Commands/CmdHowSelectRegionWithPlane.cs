@@ -85,8 +85,8 @@ namespace Beaver.Commands
         {
             // The plane is taken from the last box's ident point, read before the picked box is
             // removed from the collection.
-            if (eg.D3DModelCache.boxCollection.Count > 0)
-                mRefPlane = eg.D3DModelCache.boxCollection[eg.D3DModelCache.boxCollection.Count - 1].mIdentPoint;
+            if (mMdiParent.D3DModelCache.boxCollection.Count > 0)
+                mRefPlane = mMdiParent.D3DModelCache.boxCollection[mMdiParent.D3DModelCache.boxCollection.Count - 1].mIdentPoint;
             List<MBaseObj> found = new List<MBaseObj>();
             foreach (MBaseObj obj in mModel.boxCollection)
             {

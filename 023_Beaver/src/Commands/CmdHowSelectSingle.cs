@@ -34,8 +34,8 @@ namespace Beaver.Commands
 			mStep=1;
 			mSelCompBoxTyp=SelCompBoxTyp;
 			mDiaTyp=diaTyp;
-			string multi=eg.StrMan.keeCom.TST_Mehr_Aus;
-			string clickForward=eg.StrMan.keeCom.CLICK_Weiter;
+			string multi=mMdiParent.StrMan.keeCom.TST_Mehr_Aus;
+			string clickForward=mMdiParent.StrMan.keeCom.CLICK_Weiter;
 			if(diaTyp==eSelectDialogTypes.multy)
 			{
 				mTextStep1=multi;
@@ -48,17 +48,17 @@ namespace Beaver.Commands
 			}
 			else if(diaTyp==eSelectDialogTypes.multyChange2)
 			{
-				mTextStep1=eg.StrMan.FindStringByKey("CmdTxt");
+				mTextStep1=mMdiParent.StrMan.FindStringByKey("CmdTxt");
 			}
 			else if(diaTyp==eSelectDialogTypes.shiftChange)
 			{
-				mTextStep1=clickForward+" "+eg.StrMan.keeCom.CLICK_Hinz;
-				mTextStep2=clickForward+" "+eg.StrMan.keeCom.CLICK_Anders;
+				mTextStep1=clickForward+" "+mMdiParent.StrMan.keeCom.CLICK_Hinz;
+				mTextStep2=clickForward+" "+mMdiParent.StrMan.keeCom.CLICK_Anders;
 			}
 			else
 			{
-				mTextStep1=eg.StrMan.genRL.Anklicken;
-				mTextStep2=clickForward+" "+eg.StrMan.keeCom.CLICK_Anders;				
+				mTextStep1=mMdiParent.StrMan.genRL.Anklicken;
+				mTextStep2=clickForward+" "+mMdiParent.StrMan.keeCom.CLICK_Anders;				
 			}
 
 			SetStepOne();
@@ -165,7 +165,7 @@ namespace Beaver.Commands
                     if (e.KeyCode == Keys.ShiftKey)
                     {
                         mIsBeingShiftKey = true;
-                        eg.SetKeyCursorTyp(CursorStyles.eKeyTyp.ShiftKey);
+                        mMdiParent.SetKeyCursorTyp(CursorStyles.eKeyTyp.ShiftKey);
                     }
                 }
             }
@@ -184,7 +184,7 @@ namespace Beaver.Commands
 				return;
 			}
 
-			if(eg==null)
+			if(mMdiParent==null)
 				return;
 			mChildView=(ChildViewBase)sender;
 			if(mChildView==null)
@@ -194,12 +194,12 @@ namespace Beaver.Commands
 				if(mIsBeingShiftKey)
 				{
 					mIsBeingShiftKey=false;
-					eg.SetKeyCursorTyp(CursorStyles.eKeyTyp.Null);
+					mMdiParent.SetKeyCursorTyp(CursorStyles.eKeyTyp.Null);
 					mCurrentTreeID=mCurrentTreeID2;
 					// Releasing Shift ends the selection for multy and changeBreak; the other
 					// modes keep waiting for further clicks.
 					if(mDiaTyp==eSelectDialogTypes.multy || mDiaTyp==eSelectDialogTypes.changeBreak)
-						eg.SetOneCommandBack(mChildView);
+						mMdiParent.SetOneCommandBack(mChildView);
 				}
 			 
 			}
@@ -211,7 +211,7 @@ namespace Beaver.Commands
 			if(mStep==2)
 			{
 				mCurrentTreeID=mCurrentTreeID2;
-				eg.SetOneCommandBack(mChildView);
+				mMdiParent.SetOneCommandBack(mChildView);
 			}
 			
 		}

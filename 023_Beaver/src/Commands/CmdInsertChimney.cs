@@ -47,8 +47,8 @@ namespace Beaver.Commands
 
 		private void GoBack()
 		{
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
 			Mdi.SetOneCommandBack(mChildView);
 		}
 
@@ -72,15 +72,15 @@ namespace Beaver.Commands
 
 		public void SetStepOne()
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				MDIParent mDI = Mdi;
-				eg.view.ClearBoxes();
-				eg.view.RefreshBoxes();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.RefreshBoxes();
 				mStep = 1;
 				ShowCurrendStatus();
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
-				eg.currentHowBtns = new HowChimney(this);
+				mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
+				mMdiParent.currentHowBtns = new HowChimney(this);
 			}
 		}
 	}

@@ -15,7 +15,7 @@ namespace Beaver.Commands
             // The command starts at step 0 and hands the choice of placement mode to the buttons
             // created below.
             mStep = 0;
-            eg.currentHowBtns = new HowInsertWoodComponent(this, typ);
+            mMdiParent.currentHowBtns = new HowInsertWoodComponent(this, typ);
         }
 
         /// <summary>

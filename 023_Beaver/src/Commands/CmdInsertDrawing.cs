@@ -18,7 +18,7 @@ namespace Beaver.Commands
         public CmdInsertDrawing(MDIParent parent, InsertDrawingDlg drawings) : base(parent)
         {
             mTextFunction = mChildView.mnuInsDrawing.Text;
-            mTextStep1 = eg.StrMan.sel.Ziel_Pt_Sel;
+            mTextStep1 = mMdiParent.StrMan.sel.Ziel_Pt_Sel;
             ShowCurrendStatus();
             this.mDrawings = drawings;
             this.mDrawingBox = mDrawings.GetDrawingBox();
@@ -124,7 +124,7 @@ namespace Beaver.Commands
                     // can pick again.
                     mDrawings.Visible = true;
                     mDrawings.listBox.Focus();
-                    eg.CommandsClear();
+                    mMdiParent.CommandsClear();
                 }
             }
             catch (Exception err)

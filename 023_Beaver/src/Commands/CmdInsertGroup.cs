@@ -28,35 +28,35 @@ namespace Beaver.Commands
         public CmdInsertGroup(eGroupTyp insertTyp, MDIParent parent)
             : base(parent)
         {
-            mTextFunction = eg.StrMan.com.Grupp_Glob;
+            mTextFunction = mMdiParent.StrMan.com.Grupp_Glob;
             mInsertTyp = insertTyp;
 
-            if (!(eg.currentWhatbar is Whatbars.CopyWhatBarContent))
-                eg.resetToolbars();
+            if (!(mMdiParent.currentWhatbar is Whatbars.CopyWhatBarContent))
+                mMdiParent.resetToolbars();
             
 
             if (insertTyp == eGroupTyp.buildSection)
             {
-                mTextFunction = eg.menuItemInsertBuildSection.Text;                
+                mTextFunction = mMdiParent.menuItemInsertBuildSection.Text;                
             }
             else if (insertTyp == eGroupTyp.storey)
             {
-                mTextFunction = eg.menuItemInsertStorey.Text;
+                mTextFunction = mMdiParent.menuItemInsertStorey.Text;
             }
 
-            mTextStep1 = eg.StrMan.com.Ziel_Pt_Set;
-            mTextStep2 = eg.StrMan.com.Ziel_Pt_Set;
+            mTextStep1 = mMdiParent.StrMan.com.Ziel_Pt_Set;
+            mTextStep2 = mMdiParent.StrMan.com.Ziel_Pt_Set;
             
             try
             {
-                InsertGroupDlg dlg = new InsertGroupDlg(insertTyp, eg);
+                InsertGroupDlg dlg = new InsertGroupDlg(insertTyp, mMdiParent);
 
                 if (insertTyp == eGroupTyp.elementGroup)
-                    dlg.Text = eg.menuItemInsertGroup.Text;
+                    dlg.Text = mMdiParent.menuItemInsertGroup.Text;
                 else if (insertTyp == eGroupTyp.buildSection)
-                    dlg.Text = eg.menuItemInsertBuildSection.Text;
+                    dlg.Text = mMdiParent.menuItemInsertBuildSection.Text;
                 else if (insertTyp == eGroupTyp.storey)
-                    dlg.Text = eg.menuItemInsertStorey.Text;
+                    dlg.Text = mMdiParent.menuItemInsertStorey.Text;
 
                 dlg.ShowDialog();
                 // On cancel, the action buttons are cleared and the command steps back without a
@@ -85,7 +85,7 @@ namespace Beaver.Commands
                 }
                 else
                 {
-                    eg.currentHowBtns = null;
+                    mMdiParent.currentHowBtns = null;
                     GoBack();
                 }
                 dlg.Dispose();
@@ -100,18 +100,18 @@ namespace Beaver.Commands
 
         public void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             MDIParent mdi = Mdi;
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PrimaryKalkulated;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PrimaryKalkulated;
 
-            eg.currentHowBtns = new Beaver.Buttons.HowInsertGroup(this);
+            mMdiParent.currentHowBtns = new Beaver.Buttons.HowInsertGroup(this);
         }
 
         public eGroupTyp insertTyp { get { return mInsertTyp; } }
@@ -123,7 +123,7 @@ namespace Beaver.Commands
             try
             {
                 foreach (MBaseObj obj in mGroupObjs)
-                    eg.D3DModelCache.boxCollection.Add(obj.TransformCoordinates(mat));
+                    mMdiParent.D3DModelCache.boxCollection.Add(obj.TransformCoordinates(mat));
             }
             catch (Exception exp)
             {
@@ -151,7 +151,7 @@ namespace Beaver.Commands
 
             try
             {
-                NCTreeStructW ncTree = eg.NcTree;
+                NCTreeStructW ncTree = mMdiParent.NcTree;
                 // The new building section node only takes the height of the picked point; the
                 // full placement matrix goes into mat2 below for the inserted clients. Scale 100
                 // turns model units into tree units, so a pick height of 2.5 gives an offset of
@@ -159,10 +159,10 @@ namespace Beaver.Commands
                 Matrix43W mat2 = new Matrix43W(1, 0, 0, 0, 1, 0, 0, 0, 1, 0, 0, mat.M43 * 100);
 
                 // Make sure that we are at the right storey
-                if (!ncTree.NODE_SetAsCurrent(eg.project.CurrentStoreyID))
+                if (!ncTree.NODE_SetAsCurrent(mMdiParent.project.CurrentStoreyID))
                     return;
 
-                int storeyId = eg.project.CurrentStoreyID;
+                int storeyId = mMdiParent.project.CurrentStoreyID;
                 int buildSec = ncTree.NODE_CreateLogicalClient(storeyId, community, mat2);
                 if (!ncTree.NODE_SetAsCurrent(buildSec))
                     return;
@@ -181,7 +181,7 @@ namespace Beaver.Commands
 
                 // Prepare for undo
                 UndoNcTreeObj undo = new UndoNcTreeObj(ncTree, eUndoTyp.Place);
-                undo.text = eg.menuItemInsertBuildSection.Text;
+                undo.text = mMdiParent.menuItemInsertBuildSection.Text;
 
                              
 
@@ -201,7 +201,7 @@ namespace Beaver.Commands
                     }
 
                     // Set new anatom as current         
-                    eg.project.CurrentBuildSectionID = buildSec;
+                    mMdiParent.project.CurrentBuildSectionID = buildSec;
                 }
 
                 // Insert undo tree and put it in the undo list
@@ -215,7 +215,7 @@ namespace Beaver.Commands
                 undo.AddPartialTree(undoTree, undoId, buildSec);
                 // The undo is only registered while it is still alive; a disposed undo is dropped.
                 if (!undo.disposed)
-                    eg.AddUndo(undo);
+                    mMdiParent.AddUndo(undo);
             }
             catch (Exception exp)
             {
@@ -228,7 +228,7 @@ namespace Beaver.Commands
         {
             try
             {
-                NCTreeStructW ncTree = eg.NcTree;
+                NCTreeStructW ncTree = mMdiParent.NcTree;
                 
                 Matrix43W mat2 = Matrix43.ConvertToMatrix43W(mat, 100);
 
@@ -243,12 +243,12 @@ namespace Beaver.Commands
                 // plan position goes through mat2 to the building sections below it.
                 relativMatrix *= Matrix43.Translation(0,0, trans.Z * 100);
 
-                if (!eg.project.GoToBuilding())
+                if (!mMdiParent.project.GoToBuilding())
                     return;
                                               
                 using (CreateGroupDlg dlg = new CreateGroupDlg(this))
                 {
-                    dlg.Text = eg.menuItemInsertStorey.Text;
+                    dlg.Text = mMdiParent.menuItemInsertStorey.Text;
                     // The storey name is suggested from the existing storey names. An empty entry
                     // falls back to the localized default name.
                     dlg.groupName = suggestNewName(storeyName, true);
@@ -257,7 +257,7 @@ namespace Beaver.Commands
                         return;
                     storeyName = dlg.groupName;
                     if (storeyName.Length < 1)
-                        storeyName = eg.StrMan.FindStringByKey("Neu-Stockw");
+                        storeyName = mMdiParent.StrMan.FindStringByKey("Neu-Stockw");
                 }                               
 
                 // If a storey with this name already exists, the building sections are added to it
@@ -293,7 +293,7 @@ namespace Beaver.Commands
 
                 // Prepare for undo
                 UndoNcTreeObj undo = new UndoNcTreeObj(ncTree, eUndoTyp.Place);
-                undo.text = eg.menuItemInsertStorey.Text;
+                undo.text = mMdiParent.menuItemInsertStorey.Text;
 
                 // refresh the new anatom in view
                 if (ncTree.SOLID_Compute(storey))
@@ -309,7 +309,7 @@ namespace Beaver.Commands
                                         
                     // Set new anatom as current         
                     if (firstBuildSec >= 0)
-                        eg.project.CurrentBuildSectionID = firstBuildSec;
+                        mMdiParent.project.CurrentBuildSectionID = firstBuildSec;
                 }
 
                 // Insert undo tree and put it in the undo list
@@ -319,7 +319,7 @@ namespace Beaver.Commands
                 // Insert the destination tree into undotree
                 undo.AddPartialTree(undoTree, undoId, storey);
                 if (!undo.disposed)
-                    eg.AddUndo(undo);                
+                    mMdiParent.AddUndo(undo);                
             }
             catch (Exception exp)
             {
@@ -334,7 +334,7 @@ namespace Beaver.Commands
         {
             try
             {
-                NCTreeStructW ncTree = eg.NcTree;
+                NCTreeStructW ncTree = mMdiParent.NcTree;
 
                 Matrix43W mat2 = Matrix43.ConvertToMatrix43W(mat, 100);
 
@@ -345,17 +345,17 @@ namespace Beaver.Commands
                 int destID = insertTree.NODE_ClientGetID(0);
                 mInsertTree.NODE_SetAsCurrent(destID);
                 UndoNcTreeObj undo = new UndoNcTreeObj(ncTree, eUndoTyp.Place);
-                undo.text = eg.StrMan.com.Grupp_Glob;
+                undo.text = mMdiParent.StrMan.com.Grupp_Glob;
 
                 UndoNcTreeObj undoId = null;
                 UndoBaseObj undobasePlus = null;
 
                 int destMachinNum = insertTree.NODE_GetMachineNumber();
                 string destNodeName = insertTree.NODE_GetName();                
-                if (!ncTree.NODE_SetAsCurrent(eg.project.CurrentBuildSectionID))
+                if (!ncTree.NODE_SetAsCurrent(mMdiParent.project.CurrentBuildSectionID))
                     return;
 
-                int buildSec = eg.project.CurrentBuildSectionID;
+                int buildSec = mMdiParent.project.CurrentBuildSectionID;
 
                 int destNode = ncTree.NODE_CreateLogicalClient(buildSec, destNodeName, new Matrix43W());
 
@@ -404,7 +404,7 @@ namespace Beaver.Commands
                     intCollection arrTenonIds = new intCollection();
 
                     for (int ix = 0; ix != arrSaddleIds.Count; ix++)
-                        arrTenonIds.Add(CmdCopyComponents.PlaceBoring(eg, ncTree,mInsertTree, destNode, arrSaddleIds.ItemVal(ix), mat,0 /*alignAt*/));
+                        arrTenonIds.Add(CmdCopyComponents.PlaceBoring(mMdiParent, ncTree,mInsertTree, destNode, arrSaddleIds.ItemVal(ix), mat,0 /*alignAt*/));
 
                     if (arrTenonIds.Count != 0)
                     {
@@ -448,15 +448,15 @@ namespace Beaver.Commands
                         if (ncTree.SOLID_Compute(val))
                         {
                             ncTree.SOLID_CollectionCreate(val);
-                            eg.view.DeleteTesselObj(val);
+                            mMdiParent.view.DeleteTesselObj(val);
                             // SOLID_CollectionCreate was called for a single component, so its
                             // mesh is expected at index 0.
-                            eg.view.AddTesselObj(MBaseObj.CreateFromSolid(ncTree, 0));
+                            mMdiParent.view.AddTesselObj(MBaseObj.CreateFromSolid(ncTree, 0));
                         }
                     }
                 }
 
-                eg.view.CreateBoughObjects87(destNode);
+                mMdiParent.view.CreateBoughObjects87(destNode);
 
                 // Insert undo tree and put it in the undo list
                 NCTreeStructW undoTree = new NCTreeStructW(false);
@@ -475,10 +475,10 @@ namespace Beaver.Commands
                     if (!undo.disposed) //Then the Placement                
                         undobasePlus.AddPartial(undo);
                     if (!undobasePlus.disposed)
-                        eg.AddUndo(undobasePlus);
+                        mMdiParent.AddUndo(undobasePlus);
                 }
                 else if (!undo.disposed) //Then the Placement                
-                    eg.AddUndo(undo);
+                    mMdiParent.AddUndo(undo);
                
             }
             catch (Exception exp)
@@ -503,8 +503,8 @@ namespace Beaver.Commands
                     {
                         InsertBuildSectionCroup(mat, targetPlaneComponentID);
 
-                        eg.RefreshStoreyAndBuildingsections(0);
-                        eg.view.RefreshSolidModel(false);
+                        mMdiParent.RefreshStoreyAndBuildingsections(0);
+                        mMdiParent.view.RefreshSolidModel(false);
                         GoBack();
                         return;
                     }
@@ -512,8 +512,8 @@ namespace Beaver.Commands
                     {
                         InsertStoreyCroup(mat, targetPlaneComponentID);
 
-                        eg.RefreshStoreyAndBuildingsections(0);
-                        eg.view.RefreshSolidModel(false);
+                        mMdiParent.RefreshStoreyAndBuildingsections(0);
+                        mMdiParent.view.RefreshSolidModel(false);
                         GoBack();
                         return;                        
                     }
@@ -522,9 +522,9 @@ namespace Beaver.Commands
 
         private void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
             Mdi.SetOneCommandBack(mChildView);
         }
 
@@ -566,20 +566,20 @@ namespace Beaver.Commands
             {
                 string community = null;
 
-                using (CreateGroupDlg dlg = new CreateGroupDlg(this, eg.project.CurrentStoreyID))
+                using (CreateGroupDlg dlg = new CreateGroupDlg(this, mMdiParent.project.CurrentStoreyID))
                 {
                     mInsertTree.NODE_SetAsCurrent(0);
                     mInsertTree.NODE_ClientSetAsCurrent(0);
                     community = mInsertTree.NODE_GetName();
 
-                    dlg.Text = eg.menuItemInsertBuildSection.Text;
+                    dlg.Text = mMdiParent.menuItemInsertBuildSection.Text;
                     dlg.groupName = suggestNewName(community);
                     dlg.ShowDialog();
                     if (dlg.canceled)
                         return "";
                     community = dlg.groupName;
                     if (community.Length < 1)
-                        community = eg.StrMan.FindStringByKey("Neu-Bauabsch");
+                        community = mMdiParent.StrMan.FindStringByKey("Neu-Bauabsch");
                 }                
                 return community;
             }
@@ -604,11 +604,11 @@ namespace Beaver.Commands
                 
                 if (!bStorey)
                 {
-                    names = Common.TreeCNC.GetBuildSecNames(eg.NcTree, eg.project.CurrentStoreyID);                    
+                    names = Common.TreeCNC.GetBuildSecNames(mMdiParent.NcTree, mMdiParent.project.CurrentStoreyID);                    
                 }
                 else
                 {
-                    names = Common.TreeCNC.getStoreyNames(eg.NcTree);
+                    names = Common.TreeCNC.getStoreyNames(mMdiParent.NcTree);
                 }
 
                 // Only an exact, case-sensitive match gets " a" appended, and only once; "Wall a"

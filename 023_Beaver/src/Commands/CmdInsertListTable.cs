@@ -22,7 +22,7 @@ namespace Beaver.Commands
         public CmdInsertListTable(MDIParent parent, Obj2DGroup groupObj, Action cb) : base(parent)
         {
             mTextFunction = mChildView.mnuInsElement2D.Text;
-            mTextStep1 = eg.StrMan.sel.Ziel_Pt_Sel;
+            mTextStep1 = mMdiParent.StrMan.sel.Ziel_Pt_Sel;
             ShowCurrendStatus();
             mGroupObj = groupObj;
             mHandlePt = new VecXY(0, 0);
@@ -68,9 +68,9 @@ namespace Beaver.Commands
                         // Place undo against theExtObjs so that undoing removes the whole macro at
                         // once.
                         undo.AddPartial(new UndoObj2D(macro, eUndoTyp.Place, macro, mChildView.graphics2D.theExtObjs));
-                        eg.AddUndo(undo); //Undo in StatusBar anzeigen
+                        mMdiParent.AddUndo(undo); //Undo in StatusBar anzeigen
 
-                        eg.CommandsClear();
+                        mMdiParent.CommandsClear();
                         mChildView.ClearRunningObjs();
                         mChildView.RefreshAll(false);
                         mHandler();

@@ -24,8 +24,8 @@ namespace Beaver.Commands
             : base(parent)
         {
             mTextFunction = mChildView.mnuInsElement2D.Text;
-            mTextStep1 = eg.StrMan.sel.Ziel_Pt_Sel;
-            mTextStepExt = eg.StrMan.FindStringByKey("Key-S-D");
+            mTextStep1 = mMdiParent.StrMan.sel.Ziel_Pt_Sel;
+            mTextStepExt = mMdiParent.StrMan.FindStringByKey("Key-S-D");
             ShowCurrendStatus();
             mMacros = macros;
             mHandlePt = macros.mPos;
@@ -112,11 +112,11 @@ namespace Beaver.Commands
                     mChildView.graphics2D.theExtObjs.Add(macro);
 					// save undo
                     undo.AddPartial(new UndoObj2D(macro, eUndoTyp.Place, macro, mChildView.graphics2D.theExtObjs));
-                    eg.AddUndo(undo);
+                    mMdiParent.AddUndo(undo);
                     }
                     // The command ends after one placement, whether the dialog was confirmed or
                     // not, and the macro dialog is shown again.
-                    eg.CommandsClear(false);
+                    mMdiParent.CommandsClear(false);
                     mChildView.ClearRunningObjs();
                     mChildView.RefreshAll(false);
                     mMacros.Visible = true;
@@ -174,7 +174,7 @@ namespace Beaver.Commands
                     mChildView.ClearRunningObjs();
                     mChildView.RefreshRunnings();
                     mMacros.Visible = true;
-                    eg.CommandsClear(false);
+                    mMdiParent.CommandsClear(false);
 
                 }
                 else
@@ -182,9 +182,9 @@ namespace Beaver.Commands
                 {
                     mbShowDlg = !mbShowDlg;
                     if (mbShowDlg)
-                        eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-on"));
+                        mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-on"));
                     else
-                        eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-off"));
+                        mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-off"));
                 }
                 else
                         if (e.KeyCode == Keys.S)
@@ -287,9 +287,9 @@ namespace Beaver.Commands
             // This replaces the function text set by the base class with one that shows the F4
             // state.
             if (mbShowDlg)
-                eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-on"));
+                mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-on"));
             else
-                eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-off"));
+                mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-off"));
         }
         #endregion
 

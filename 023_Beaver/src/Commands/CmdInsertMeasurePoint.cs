@@ -24,7 +24,7 @@ namespace Beaver.Commands
             this.mMeasureChains = new List<Obj2DMeasurementChain>();
             this.mMeasureChainsOrg = new List<Obj2DMeasurementChain>();
             this.mTextFunction = ((ChildViewBase2D)this.mChildView).menuItemMeasurePointInsert.Text;
-            this.mTextStep1 = eg.StrMan.sel.Pt_Sel;
+            this.mTextStep1 = mMdiParent.StrMan.sel.Pt_Sel;
             base.ShowCurrendStatus();
             // The two lists are filled in the same order, so index n of mMeasureChainsOrg and
             // index n of mMeasureChains always refer to one original and its working clone.
@@ -35,7 +35,7 @@ namespace Beaver.Commands
             }
             // Escape is handled by this command for as long as it runs; the finish branch and
             // OnContainerKeyUp allow it again.
-            eg.mIsChildviewEscapeKeyAllowed = false;
+            mMdiParent.mIsChildviewEscapeKeyAllowed = false;
             MDIParent.WithContextMenu = false;
         }
 
@@ -94,13 +94,13 @@ namespace Beaver.Commands
                             }
                             num++;
                         }
-                        eg.mIsChildviewEscapeKeyAllowed = true;
-                        eg.currentWhatbar.Whatbar_Click();
+                        mMdiParent.mIsChildviewEscapeKeyAllowed = true;
+                        mMdiParent.currentWhatbar.Whatbar_Click();
                         this.mChildView.RefreshAll(false);
                         // Nothing is pushed onto the undo stack when there were no chains.
                         if (obj2.partials.Count != 0)
                         {
-                            eg.AddUndo(obj2);
+                            mMdiParent.AddUndo(obj2);
                         }
                     }
                 }
@@ -135,12 +135,12 @@ namespace Beaver.Commands
             {
                 if (e.KeyCode == Keys.Escape)
                 {
-                    eg.CommandsClear(true);
-                    eg.D3DModelCache.ClearBoxes();
+                    mMdiParent.CommandsClear(true);
+                    mMdiParent.D3DModelCache.ClearBoxes();
                     this.mChildView.graphics2D.TheBoxObjs.Clear();
                     this.mChildView.graphics2D.theRunningObjs.Clear();
                     this.mChildView.RefreshAll(false);
-                    eg.mIsChildviewEscapeKeyAllowed = true;
+                    mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                 }
             }
             catch (Exception exception)

@@ -58,15 +58,15 @@ namespace Beaver.Commands
             try
             {
                 mIsNewProject = isNewProject;
-                if (!(eg.currentWhatbar is Beaver.Whatbars.RoofWhatbarContent))
+                if (!(mMdiParent.currentWhatbar is Beaver.Whatbars.RoofWhatbarContent))
                 {
-                    eg.resetToolbars();
+                    mMdiParent.resetToolbars();
                 }
                 // The standard path has to be set before the wizard or any roof computation runs.
                 MCppRoof.RoofAssW.SetStandardPath(RoofPartialBase.SetStandardPathForPartialRoof());
                 helperInitialized = ProjectData.InitCallBackHelper();
                 ProjectData.InitTheBattenCallBackComplete();
-                BuildingWizardDlg dlg = new BuildingWizardDlg(eg);
+                BuildingWizardDlg dlg = new BuildingWizardDlg(mMdiParent);
 
                 // Cancelling the wizard leaves the constructor without GoBack, so no step is set
                 // up.
@@ -189,7 +189,7 @@ namespace Beaver.Commands
                 param.mbCreateWalls = mBuilding.mCreateWalls;
                 int createDtlErr = -1;
                 // Uses only the first wizard storey, so mStoreys must not be empty at this point.
-                mInsertTree = eg.project.CreateFromRoofAss87(mRoofStyle, param, ref createDtlErr, -1, mBuilding.mCreatePartition, mBuilding.mStoreys[0]);
+                mInsertTree = mMdiParent.project.CreateFromRoofAss87(mRoofStyle, param, ref createDtlErr, -1, mBuilding.mCreatePartition, mBuilding.mStoreys[0]);
                 if (mInsertTree == null)
                     return false;
 
@@ -221,7 +221,7 @@ namespace Beaver.Commands
 
                 // A null parent makes PlaceCollarbeamsInRoof use the headless dialog constructor;
                 // here the MDI parent is passed in.
-                CmdInsertRoof.PlaceCollarbeamsInRoof(mInsertTree, eg, 0, eg.StrMan);
+                CmdInsertRoof.PlaceCollarbeamsInRoof(mInsertTree, mMdiParent, 0, mMdiParent.StrMan);
 
                 // create PreviewObjs
                 if (ComputeObjs() == false)
@@ -341,17 +341,17 @@ namespace Beaver.Commands
 
         public void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             MDIParent childForm = this.Mdi;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
             // Point picking has to be active before the HowInsertRoof buttons take over the
             // placement.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.CatchThePoint_Point;
-            eg.currentHowBtns = new Beaver.Buttons.HowInsertRoof(this);
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.CatchThePoint_Point;
+            mMdiParent.currentHowBtns = new Beaver.Buttons.HowInsertRoof(this);
         }
 
         /// <summary>
@@ -361,10 +361,10 @@ namespace Beaver.Commands
         {
             try
             {
-                eg.view.ClearBoxes();
+                mMdiParent.view.ClearBoxes();
                 foreach (MBaseObj obj in mGroupObjs)
                 {
-                    eg.D3DModelCache.boxCollection.Add(obj.TransformCoordinates(mat));
+                    mMdiParent.D3DModelCache.boxCollection.Add(obj.TransformCoordinates(mat));
                 }
             }
             catch (Exception ex)
@@ -390,13 +390,13 @@ namespace Beaver.Commands
         {
             try
             {
-                NCTreeStructW tree = eg.NcTree;
+                NCTreeStructW tree = mMdiParent.NcTree;
                 MCppLink.Matrix43W matW = Matrix43.ConvertToMatrix43W(mat, 1.0);
                 // A single undo object collects the storeys, walls, plates and roof, so one undo
                 // removes the whole insert.
                 UndoNcTreeObj undoObj = new UndoNcTreeObj(tree, eUndoTyp.Place);
                 undoObj.text = SetString.mStInsertRoof;
-                int buildSecID = eg.project.CurrentBuildSectionID;
+                int buildSecID = mMdiParent.project.CurrentBuildSectionID;
 
                 // Storeys, walls and plates are created first, so the roof is placed under the
                 // returned top parent.
@@ -426,7 +426,7 @@ namespace Beaver.Commands
 
                 // The solid is computed and added to the view here only when details are not
                 // always computed automatically.
-                if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails == false)
+                if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails == false)
                 {
                     if (tree.SOLID_Compute(insertID))
                     {
@@ -450,7 +450,7 @@ namespace Beaver.Commands
                 undoObj.AddPartialTree(data, subRoofID, insertID);
 
                 if (!undoObj.disposed)
-                    eg.AddUndo(undoObj);
+                    mMdiParent.AddUndo(undoObj);
 
                 return insertID;
             }
@@ -474,15 +474,15 @@ namespace Beaver.Commands
             {
                 if(mBuilding == null)
                 {
-                    return eg.project.CurrentBuildSectionID;
+                    return mMdiParent.project.CurrentBuildSectionID;
                 }
-                NCTreeStructW tree = eg.NcTree;
-                int buildSecID = eg.project.CurrentBuildSectionID;
-                tree.NODE_SetAsCurrent(eg.project.CurrentStoreyID);
+                NCTreeStructW tree = mMdiParent.NcTree;
+                int buildSecID = mMdiParent.project.CurrentBuildSectionID;
+                tree.NODE_SetAsCurrent(mMdiParent.project.CurrentStoreyID);
                 Matrix43 curMat = new Matrix43(tree.NODE_GetCurrentMatrix());
 
-                string windowString = eg.StrMan.FindStringByKey("Fenster");
-                string doorString = eg.StrMan.FindStringByKey("Door");
+                string windowString = mMdiParent.StrMan.FindStringByKey("Fenster");
+                string doorString = mMdiParent.StrMan.FindStringByKey("Door");
 
                 int newStoreyID = -1;
 
@@ -510,7 +510,7 @@ namespace Beaver.Commands
                         NCTreeStructW bufferTree = new NCTreeStructW();
                         WizardStorey storey = mBuilding.mStoreys[i];
 
-                        eg.project.CreateStorey(storey.mStoreyName, mBuilding.GetStoreyNiveau(storey), true, storey.mFFBThick);
+                        mMdiParent.project.CreateStorey(storey.mStoreyName, mBuilding.GetStoreyNiveau(storey), true, storey.mFFBThick);
 
                         longArrayW allStoreys = tree.BOUGH_GetTreeIDArray(0, 80001, 80001);
                         // Assumes CreateStorey appends the new storey as the last 80001 node.
@@ -532,12 +532,12 @@ namespace Beaver.Commands
                             }
                             else
                             {
-                                iwallPattern = eg.PlugInMan.GetNewHRBWall(eg.StrMan.FindStringByKey("Wand"), false);
+                                iwallPattern = mMdiParent.PlugInMan.GetNewHRBWall(mMdiParent.StrMan.FindStringByKey("Wand"), false);
                                 VelveRix.IHrbWall.ILayerParamObj lp1 = iwallPattern.NewLayerParam();
                                 lp1.LayerName = iwallPattern.WallName;
                                 lp1.LayerThick = storey.WallThick;
                                 lp1.LayerTyp = VelveRix.IHrbWall.eILayerTypes.Balken;
-                                iwallPattern.MatName = lp1.MatName = eg.project.MatDefs.GetMatStringByMachine(41000);
+                                iwallPattern.MatName = lp1.MatName = mMdiParent.project.MatDefs.GetMatStringByMachine(41000);
                                 iwallPattern.layers.AddLpObj(lp1);
                                 iwallPattern.WallHight = storey.mWallHeight;
                                 iwallPattern.WallWidth = storey.WallThick;
@@ -554,7 +554,7 @@ namespace Beaver.Commands
                                 walls.Add(iwall);
                             }
                             if (walls.Count > 0)
-                                eg.PlugInMan.CreateHRBWalls(walls, bufferTree, true, mBuilding.mCreatePartition);
+                                mMdiParent.PlugInMan.CreateHRBWalls(walls, bufferTree, true, mBuilding.mCreatePartition);
                             // Only outer walls are counted; the half-angle corner cuts later use
                             // this count and must not include inner walls.
                             cntWallsToAdd = walls.Count;
@@ -571,12 +571,12 @@ namespace Beaver.Commands
                                 }
                                 else
                                 {
-                                    iwallPattern = eg.PlugInMan.GetNewHRBWall(eg.StrMan.FindStringByKey("Wand"), false);
+                                    iwallPattern = mMdiParent.PlugInMan.GetNewHRBWall(mMdiParent.StrMan.FindStringByKey("Wand"), false);
                                     VelveRix.IHrbWall.ILayerParamObj lp2 = iwallPattern.NewLayerParam();
                                     lp2.LayerName = iwallPattern.WallName;
                                     lp2.LayerThick = storey.InnerWallThick;
                                     lp2.LayerTyp = VelveRix.IHrbWall.eILayerTypes.Balken;
-                                    iwallPattern.MatName = lp2.MatName = eg.project.MatDefs.GetMatStringByMachine(41000);
+                                    iwallPattern.MatName = lp2.MatName = mMdiParent.project.MatDefs.GetMatStringByMachine(41000);
                                     iwallPattern.layers.AddLpObj(lp2);
                                     iwallPattern.WallHight = storey.mWallHeight;
                                     iwallPattern.OutsideWall = false;
@@ -591,7 +591,7 @@ namespace Beaver.Commands
                                     walls.Add(iwall);
                                 }
                                 if (walls.Count > 0)
-                                    eg.PlugInMan.CreateHRBWalls(walls, bufferTree, false, mBuilding.mCreatePartition);
+                                    mMdiParent.PlugInMan.CreateHRBWalls(walls, bufferTree, false, mBuilding.mCreatePartition);
                             }
                         }
                         // Floor plate uses the outline offset by the back cut; the screed plate
@@ -608,7 +608,7 @@ namespace Beaver.Commands
                             {
                                 // Screed plates are created only when sound 7000 or 7001 is
                                 // available.
-                                if (eg.mSounder.IsSoundAvailable(7000) || eg.mSounder.IsSoundAvailable(7001))
+                                if (mMdiParent.mSounder.IsSoundAvailable(7000) || mMdiParent.mSounder.IsSoundAvailable(7001))
                                     CreateBasePlate(storey.mFFBThick, 0, poly, bufferTree, (i == 0), true);
                             }
                         }
@@ -621,13 +621,13 @@ namespace Beaver.Commands
                     {
                         longArrayW allStoreys = tree.BOUGH_GetTreeIDArray(0, 80001, 80001);
                         tree.NODE_SetAsCurrent(allStoreys.ItemVal(0));
-                        tree.NODE_SetName(eg.StrMan.FindStringByKey("theArea"));
+                        tree.NODE_SetName(mMdiParent.StrMan.FindStringByKey("theArea"));
                     }
 
-                    ChildViewBase chView = eg.ActiveChild as ChildViewBase;
-                    eg.mProject.CompareTheColls(ref chView.mStoreyColl, ref chView.mLayerColl, chView);
-                    eg.mProject.StoreysFillCombobox(chView, eg.comboBoxStoreys, eg.comboBoxBuildingSection, false);
-                    eg.mProject.LayerFillCombobox(chView, eg.ComboBoxLayers, false);
+                    ChildViewBase chView = mMdiParent.ActiveChild as ChildViewBase;
+                    mMdiParent.mProject.CompareTheColls(ref chView.mStoreyColl, ref chView.mLayerColl, chView);
+                    mMdiParent.mProject.StoreysFillCombobox(chView, mMdiParent.comboBoxStoreys, mMdiParent.comboBoxBuildingSection, false);
+                    mMdiParent.mProject.LayerFillCombobox(chView, mMdiParent.ComboBoxLayers, false);
                 }
                 else
                 {
@@ -647,7 +647,7 @@ namespace Beaver.Commands
                         poly = GetGroundPolygon(mBuilding.mStoreys[0].WallThick);
                         if (poly != null && mBuilding.mStoreys[0].mFFBThick > 0.01)
                         {
-                            if (eg.mSounder.IsSoundAvailable(7000) || eg.mSounder.IsSoundAvailable(7001))
+                            if (mMdiParent.mSounder.IsSoundAvailable(7000) || mMdiParent.mSounder.IsSoundAvailable(7001))
                                 CreateBasePlate(mBuilding.mStoreys[0].mFFBThick, 0, poly, bufferTree, true, true);
                         }
                     }
@@ -661,7 +661,7 @@ namespace Beaver.Commands
             {
                 Globals.AddError(ex);
             }
-            return eg.project.CurrentBuildSectionID;
+            return mMdiParent.project.CurrentBuildSectionID;
         }
 
         /// <summary>
@@ -672,7 +672,7 @@ namespace Beaver.Commands
         {
             try
             {
-                NCTreeStructW tree = eg.NcTree;
+                NCTreeStructW tree = mMdiParent.NcTree;
                 // Buffer IDs are shifted past the project's last ID so the client IDs stay valid
                 // after insertion.
                 bufferTree.MoveIDs(2, tree.GetLastID());
@@ -717,7 +717,7 @@ namespace Beaver.Commands
                     int childID = data.BOUGH_InsertNode(0, true, tree, id);
                     undoObj.AddPartialTree(data, childID, childID);
                     
-                    eg.view.CreateBoughObjects87(id);
+                    mMdiParent.view.CreateBoughObjects87(id);
                 }
             }
             catch (Exception ex)
@@ -812,8 +812,8 @@ namespace Beaver.Commands
 
             try
             {
-                eg.NcTree.NODE_SetAsCurrent(parentID);
-                Matrix43W matW = eg.NcTree.NODE_GetCurrentMatrix();
+                mMdiParent.NcTree.NODE_SetAsCurrent(parentID);
+                Matrix43W matW = mMdiParent.NcTree.NODE_GetCurrentMatrix();
                 NCTreeStructW bufferTree = new NCTreeStructW(false);
                 int bufParentID = bufferTree.NODE_CreateLogicalClient(0, "hn", matW);
                 bufferTree.NODE_SetAsCurrent(bufParentID);
@@ -823,14 +823,14 @@ namespace Beaver.Commands
                     translationMat.SetOrigin(0,0, thick * 0.5);
                 else
                     translationMat.SetOrigin(0, 0, -thick * 0.5);
-                string plateString = eg.StrMan.FindStringByKey("Bodenplatte");
+                string plateString = mMdiParent.StrMan.FindStringByKey("Bodenplatte");
                 int plateType = 10502;
-                string materialString = eg.project.mMatDefs.GetMatStringByMachine(10502);
+                string materialString = mMdiParent.project.mMatDefs.GetMatStringByMachine(10502);
                 if (isEstrich)
                 {
-                    plateString = eg.StrMan.FindStringByKey("Room");
+                    plateString = mMdiParent.StrMan.FindStringByKey("Room");
                     plateType = 10504;
-                    materialString = eg.project.mMatDefs.GetMatStringByMachine(10504);
+                    materialString = mMdiParent.project.mMatDefs.GetMatStringByMachine(10504);
                 }
                   
 
@@ -926,7 +926,7 @@ namespace Beaver.Commands
                                 }
                                 poly.SetPointZToZero();
                                 tree.NODE_SetAsCurrent(0);
-                                int plateID = tree.PLATE_Create(eg.StrMan.FindStringByKey("Room"), poly, 10504,thick, globMat);
+                                int plateID = tree.PLATE_Create(mMdiParent.StrMan.FindStringByKey("Room"), poly, 10504,thick, globMat);
                                 tree.NODE_SetCurrent(plateID);
                                 tree.NODE_SetMaterial(material);
                                 platesWereComputed = true;
@@ -948,9 +948,9 @@ namespace Beaver.Commands
 
         private void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.view.UpdateSolidModel();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.view.UpdateSolidModel();
             Mdi.SetOneCommandBack(mChildView);
         }
 

@@ -23,12 +23,12 @@ namespace Beaver.Commands
 		{
 			// The toolbars are reset only when the wall whatbar is not already showing, so an
 			// existing wall toolbar is kept.
-			if (!(eg.currentWhatbar is WallWhatbarContent))
+			if (!(mMdiParent.currentWhatbar is WallWhatbarContent))
 			{
-				eg.resetToolbars();
+				mMdiParent.resetToolbars();
 			}
 			mStep = 0;
-			eg.currentHowBtns = new HowInsertWall(this);
+			mMdiParent.currentHowBtns = new HowInsertWall(this);
 		}
 
 		public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)

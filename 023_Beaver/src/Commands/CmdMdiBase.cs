@@ -37,7 +37,7 @@ namespace Beaver.Commands
         // objects
         public int Counter;
 
-        protected MDIParent eg;
+        protected MDIParent mMdiParent;
         protected ChildViewBase mChildView;
         protected CmdMdiBase mHowCommandStart;
         internal CmdMdiBase mParentCmd;
@@ -85,24 +85,24 @@ namespace Beaver.Commands
 
         public CmdMdiBase(MDIParent parent)
         {
-            // With no parent or no active child view, the command stays half built: eg or
+            // With no parent or no active child view, the command stays half built: mMdiParent or
             // mChildView remains null.
             if (parent == null)
             {
                 return;
             }
-            eg = parent;
+            mMdiParent = parent;
 
-            if (eg.ActiveChild == null)
+            if (mMdiParent.ActiveChild == null)
             {
                 return;
             }
-            mChildView = (ChildViewBase)eg.ActiveChild;
-            eg.SetMouseCursorTyp(BeaverDll.Common.CursorStyles.eMouseTyp.InitStyle);
-            mChildView.Cursor = eg.cursorStyle.GetCursor();
+            mChildView = (ChildViewBase)mMdiParent.ActiveChild;
+            mMdiParent.SetMouseCursorTyp(BeaverDll.Common.CursorStyles.eMouseTyp.InitStyle);
+            mChildView.Cursor = mMdiParent.cursorStyle.GetCursor();
             // Each command starts with multi-selection off but allowed.
-            eg.D3DModelCache.mParameter.mbMultySelection = false;
-            eg.D3DModelCache.mParameter.mbMultyAllowed = true;
+            mMdiParent.D3DModelCache.mParameter.mbMultySelection = false;
+            mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = true;
         }
 
         public CmdMdiBase() { }
@@ -215,14 +215,14 @@ namespace Beaver.Commands
             {
                 return mHowCommandStart;
             }
-            // Once a starting command is set, every later one is also added to eg.mCommands, so
+            // Once a starting command is set, every later one is also added to mMdiParent.mCommands, so
             // stacked commands stay listed.
             set
             {
                 // sind mehrere Commands gestart
                 if (mHowCommandStart != null)
                 {
-                    eg.mCommands.Add(value);
+                    mMdiParent.mCommands.Add(value);
                 }
                 mHowCommandStart = value;
             }
@@ -232,7 +232,7 @@ namespace Beaver.Commands
         {
             get
             {
-                return eg;
+                return mMdiParent;
             }
         }
 
@@ -374,7 +374,7 @@ namespace Beaver.Commands
                     return;
                 }
 
-                eg.mProject.D3DModelCache.AddRuningCursorObj(P, eg.comData.catchRadiusInPixel, c);
+                mMdiParent.mProject.D3DModelCache.AddRuningCursorObj(P, mMdiParent.comData.catchRadiusInPixel, c);
             }
             catch (Exception ex)
             {
@@ -401,7 +401,7 @@ namespace Beaver.Commands
                     case BeaverDll.ePickResults.pick_Middle:
                         {
                             (mChildView.graphics2D as BeaverDll.View2D.D2DGraphics).theRunningObjs.Add(new BeaverDll.View2D.TriAngle2D(c,
-                           P, eg.comData.catchRadiusInPixel));
+                           P, mMdiParent.comData.catchRadiusInPixel));
                             break;
                         }
                     case BeaverDll.ePickResults.pick_End:
@@ -411,22 +411,22 @@ namespace Beaver.Commands
                             if (mChildView.pickResultTyp != BeaverDll.ePickResults.pick_MiddleSelected)
                             {
                                 (mChildView.graphics2D as BeaverDll.View2D.D2DGraphics).theRunningObjs.Add(new BeaverDll.View2D.Cross2D(c,
-                                P, eg.comData.catchRadiusInPixel));
+                                P, mMdiParent.comData.catchRadiusInPixel));
                             }
                             (mChildView.graphics2D as BeaverDll.View2D.D2DGraphics).theRunningObjs.Add(new BeaverDll.View2D.Rect2D(c,
-                        P, eg.comData.catchRadiusInPixel));
+                        P, mMdiParent.comData.catchRadiusInPixel));
                             break;
                         }
                     case BeaverDll.ePickResults.pick_Center:
                         {
                             (mChildView.graphics2D as BeaverDll.View2D.D2DGraphics).theRunningObjs.Add(new BeaverDll.View2D.Circle2D(c,
-                        P, eg.comData.catchRadiusInPixel));
+                        P, mMdiParent.comData.catchRadiusInPixel));
                             break;
                         }
                     default:
                         {
                             (mChildView.graphics2D as BeaverDll.View2D.D2DGraphics).theRunningObjs.Add(new BeaverDll.View2D.Cross2D(c,
-                                P, eg.comData.catchRadiusInPixel));
+                                P, mMdiParent.comData.catchRadiusInPixel));
                             break;
                         }
                 }
@@ -525,7 +525,7 @@ namespace Beaver.Commands
                     double l = dir.Length();
                     dir = p1 + (dir * 0.5);
 
-                    eg.D3DModelCache.runningCollection.Add(
+                    mMdiParent.D3DModelCache.runningCollection.Add(
                         new BeaverDll.View3D.XModel.TextObj(dir, ProjectData.ConvertToText(l * 100, false), System.Drawing.Color.Red, 20, "Arial"));
                 }
             }
@@ -543,14 +543,14 @@ namespace Beaver.Commands
                 // plane at the height of the current build section. Get43 is multiplied by 0.01,
                 // so the matrix value is scaled down by 100 before use, for example 250 becomes
                 // 2.5.
-                if (eg.mProject.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_None)
+                if (mMdiParent.mProject.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_None)
                 {
                     CursorWorld = mChildView.viewRay.InterSection(
                         new BeaverDll.Common.EqPlane(0, 0,
-                        eg.NcTree.NODE_GetMatrix(eg.mProject.CurrentBuildSectionID).Get43() * 0.01, 0, 0, 1));
+                        mMdiParent.NcTree.NODE_GetMatrix(mMdiParent.mProject.CurrentBuildSectionID).Get43() * 0.01, 0, 0, 1));
                     mIsCatched = false;
                 }
-                else if (eg.mProject.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_Plane)
+                else if (mMdiParent.mProject.D3DModelCache.mParameter.mPickResultTyp == BeaverDll.ePickResults.pick_Plane)
                 {
                     // On a plane pick the intersection point comes before the model point, and
                     // nothing counts as caught.
@@ -614,7 +614,7 @@ namespace Beaver.Commands
                     BeaverDll.View3D.XModel.SolidTesselSurface surf = tesselObj.FindSurfaceAboutPoint(mCurrentInterPoint.P, 1e-6);
                     if (surf != null)
                     {
-                        BeaverDll.View3D.XModel.MBaseObj boxElement = tesselObj.CreateBoxElement(BeaverDll.eBoxTypes.AKTIV, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+                        BeaverDll.View3D.XModel.MBaseObj boxElement = tesselObj.CreateBoxElement(BeaverDll.eBoxTypes.AKTIV, mCurrentInterPoint.P, mMdiParent.mProject.defaultValues.mBorderThickness);
                         if (boxElement != null)
                         {
                             boxElement.mTreeID = tesselObj.mTreeID;
@@ -626,7 +626,7 @@ namespace Beaver.Commands
                     }
                     if (tesselObj is BeaverDll.View3D.XModel.Line3DObj)
                     {
-                        BeaverDll.View3D.XModel.MBaseObj boxElement = tesselObj.CreateBoxElement(BeaverDll.eBoxTypes.AKTIV, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+                        BeaverDll.View3D.XModel.MBaseObj boxElement = tesselObj.CreateBoxElement(BeaverDll.eBoxTypes.AKTIV, mCurrentInterPoint.P, mMdiParent.mProject.defaultValues.mBorderThickness);
                         if (boxElement != null)
                         {
                             boxElement.mTreeID = tesselObj.mTreeID;
@@ -708,7 +708,7 @@ namespace Beaver.Commands
                     mCurrentInterPoint = pickObj.mCurInterPoint;
                 }
 
-                mChildView = (ChildViewBase)eg.ActiveChild;
+                mChildView = (ChildViewBase)mMdiParent.ActiveChild;
                 if (mChildView == null)
                 {
                     return false;
@@ -811,28 +811,28 @@ namespace Beaver.Commands
                 // Selection-style functions also show the number of selected box elements in the
                 // status bar.
                 if (mTextStepExt != null &&
-                    mTextStepExt.Contains(eg.StrMan.FindStringByKey("TST-Mehr-Aus"))
+                    mTextStepExt.Contains(mMdiParent.StrMan.FindStringByKey("TST-Mehr-Aus"))
                     ||
-                    mTextFunction == eg.StrMan.com.Mat_Set ||
-                    mTextFunction == eg.StrMan.sel.BauT_Ausw ||
-                    mTextStep1.Contains(eg.StrMan.sel.BauT_Ausw) ||
+                    mTextFunction == mMdiParent.StrMan.com.Mat_Set ||
+                    mTextFunction == mMdiParent.StrMan.sel.BauT_Ausw ||
+                    mTextStep1.Contains(mMdiParent.StrMan.sel.BauT_Ausw) ||
                     mTextFunction == Mdi.StrMan.FindStringByKey("Mirror"))
                 {
-                    eg.SetStatusBarText_Function(mTextFunction + "  -  " + eg.StrMan.FindStringByKey("CountSelElem") + " " + eg.countBoxElements);
+                    mMdiParent.SetStatusBarText_Function(mTextFunction + "  -  " + mMdiParent.StrMan.FindStringByKey("CountSelElem") + " " + mMdiParent.countBoxElements);
                 }
                 else
                 {
-                    eg.SetStatusBarText_Function(mTextFunction);
+                    mMdiParent.SetStatusBarText_Function(mTextFunction);
                 }
 
                 // Text from a help command is appended in brackets after the current step text.
                 if (mTextStepExt != null && mTextStepExt.Length != 0)
                 {
-                    eg.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
+                    mMdiParent.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
                 }
                 else
                 {
-                    eg.SetStatusBarText_ToDo(getStepText(mStep));
+                    mMdiParent.SetStatusBarText_ToDo(getStepText(mStep));
                 }
             }
             catch (Exception) { }
@@ -933,7 +933,7 @@ namespace Beaver.Commands
             if (mChildView != null)
             {
                 // Both the view's and the main window's context menus are cleared.
-                mChildView.ContextMenuStrip = eg.ContextMenuStrip = null;
+                mChildView.ContextMenuStrip = mMdiParent.ContextMenuStrip = null;
             }
         }
 
@@ -977,7 +977,7 @@ namespace Beaver.Commands
             // The command is resumed on a click only when the view is not being dragged and
             // something is selected in boxCollection.
             if (!mChildView.IsBeingDragged &&
-                eg.D3DModelCache.boxCollection.Count != 0)
+                mMdiParent.D3DModelCache.boxCollection.Count != 0)
             {
                 OnCmdComeBack(mChildView, this);
             }
@@ -1044,7 +1044,7 @@ namespace Beaver.Commands
                     ref mCurrentModelEdge, ref mCurrentObj2D);
                 if (mCurrentInterPoint != null)
                 {
-                    mChildView.Cursor = eg.cursorStyle.GetCursor();
+                    mChildView.Cursor = mMdiParent.cursorStyle.GetCursor();
                     // Tooltips are shown only for a model element (tree id above zero) or a 2D
                     // object, and only while the view's tooltip timer is not running.
                     if ((mCurrentTreeID > 0 || mCurrentObj2D != null) && !mChildView.timerToolTip.Enabled)
@@ -1058,25 +1058,25 @@ namespace Beaver.Commands
                             List<string> tooltipText;
                             if (mCurrentObj2D == null)
                             {
-                                tooltipText = NcTreeUtils.GetToolTipInfoText(eg.NcTree, eg.StrMan, mCurrentTreeID,
-                                    eg.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mMeasureUnit,
-                                    (double)eg.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalInchFoot,
-                                    eg.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalPlaces,
-                                    eg.compTooltipSettings.showMat, eg.compTooltipSettings.showAttr, eg.compTooltipSettings.showCnc,
-                                    eg.compTooltipSettings.showGroup, eg.compTooltipSettings.showSnr, eg.compTooltipSettings.showStorey,
-                                    eg.compTooltipSettings.showBuildSec, eg.mProject.mLegendSettingsTextArea.bName, eg.mProject.mLegendSettingsTextArea.bArea,
-                                    eg.mProject.mLegendSettingsTextArea.bScope, true);
+                                tooltipText = NcTreeUtils.GetToolTipInfoText(mMdiParent.NcTree, mMdiParent.StrMan, mCurrentTreeID,
+                                    mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mMeasureUnit,
+                                    (double)mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalInchFoot,
+                                    mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalPlaces,
+                                    mMdiParent.compTooltipSettings.showMat, mMdiParent.compTooltipSettings.showAttr, mMdiParent.compTooltipSettings.showCnc,
+                                    mMdiParent.compTooltipSettings.showGroup, mMdiParent.compTooltipSettings.showSnr, mMdiParent.compTooltipSettings.showStorey,
+                                    mMdiParent.compTooltipSettings.showBuildSec, mMdiParent.mProject.mLegendSettingsTextArea.bName, mMdiParent.mProject.mLegendSettingsTextArea.bArea,
+                                    mMdiParent.mProject.mLegendSettingsTextArea.bScope, true);
                             }
                             else
                             {
-                                tooltipText = NcTreeUtils.GetToolTipInfoText(eg.NcTree, eg.StrMan, mCurrentTreeID,
-                                   eg.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mMeasureUnit,
-                                   (double)eg.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalInchFoot,
-                                   eg.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalPlaces, eg.StrMan.GetString(mCurrentObj2D.toolTipMask),
-                                   eg.compTooltipSettings.showMat, eg.compTooltipSettings.showAttr, eg.compTooltipSettings.showCnc,
-                                    eg.compTooltipSettings.showGroup, eg.compTooltipSettings.showSnr, eg.compTooltipSettings.showStorey,
-                                    eg.compTooltipSettings.showBuildSec, eg.mProject.mLegendSettingsTextArea.bName, eg.mProject.mLegendSettingsTextArea.bArea,
-                                    eg.mProject.mLegendSettingsTextArea.bScope);
+                                tooltipText = NcTreeUtils.GetToolTipInfoText(mMdiParent.NcTree, mMdiParent.StrMan, mCurrentTreeID,
+                                   mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mMeasureUnit,
+                                   (double)mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalInchFoot,
+                                   mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalPlaces, mMdiParent.StrMan.GetString(mCurrentObj2D.toolTipMask),
+                                   mMdiParent.compTooltipSettings.showMat, mMdiParent.compTooltipSettings.showAttr, mMdiParent.compTooltipSettings.showCnc,
+                                    mMdiParent.compTooltipSettings.showGroup, mMdiParent.compTooltipSettings.showSnr, mMdiParent.compTooltipSettings.showStorey,
+                                    mMdiParent.compTooltipSettings.showBuildSec, mMdiParent.mProject.mLegendSettingsTextArea.bName, mMdiParent.mProject.mLegendSettingsTextArea.bArea,
+                                    mMdiParent.mProject.mLegendSettingsTextArea.bScope);
 
 
                             }
@@ -1104,15 +1104,15 @@ namespace Beaver.Commands
                             BeaverDll.View2D.Circle2D c = currentObj2D as BeaverDll.View2D.Circle2D;
                             if (c != null)
                             {
-                                double lengthFactor = GetLengthFactor(eg.project.defaultValues.mSelectLengthUnitDlg.mLengthUnitIn);
+                                double lengthFactor = GetLengthFactor(mMdiParent.project.defaultValues.mSelectLengthUnitDlg.mLengthUnitIn);
                                 List<string> tooltipText = new List<string>();
-                                tooltipText.Add(name + eg.StrMan.FindStringByKey("Kreis"));
+                                tooltipText.Add(name + mMdiParent.StrMan.FindStringByKey("Kreis"));
                                 // The radius is scaled by the partial graphic's scale, then by 100
                                 // into centimetres, then by the unit factor; for example radius
                                 // 0.5 with scale 1 gives 50 cm, or 500 with millimetres chosen.
-                                tooltipText.Add(eg.StrMan.FindStringByKey("Radius") + " "
+                                tooltipText.Add(mMdiParent.StrMan.FindStringByKey("Radius") + " "
                                     + ((c.mRadius * this.mCurrentObj2D.partialGraphics.masure * 100) * lengthFactor).ToString()
-                                    + " " + GetLengthFactorText(eg.project.defaultValues.mSelectLengthUnitDlg.mLengthUnitIn));
+                                    + " " + GetLengthFactorText(mMdiParent.project.defaultValues.mSelectLengthUnitDlg.mLengthUnitIn));
                                 tooltipText.Add("");
 
                                 mChildView.SetToolTip(tooltipText);
@@ -1121,23 +1121,23 @@ namespace Beaver.Commands
                             {
                                 if (currentObj2D is BeaverDll.View2D.Line2D)
                                 {
-                                    name += eg.StrMan.FindStringByKey("Linie");
+                                    name += mMdiParent.StrMan.FindStringByKey("Linie");
                                 }
                                 else if (currentObj2D is BeaverDll.View2D.Curve2D)
                                 {
-                                    name += eg.StrMan.FindStringByKey("curve2d");
+                                    name += mMdiParent.StrMan.FindStringByKey("curve2d");
                                 }
                                 else if (currentObj2D is BeaverDll.View2D.Polyline2D)
                                 {
-                                    name += eg.StrMan.FindStringByKey("polyLine");
+                                    name += mMdiParent.StrMan.FindStringByKey("polyLine");
                                 }
                                 else if (currentObj2D is BeaverDll.View2D.Polygon2D)
                                 {
-                                    name += eg.StrMan.FindStringByKey("Polygon");
+                                    name += mMdiParent.StrMan.FindStringByKey("Polygon");
                                 }
                                 else if (currentObj2D is BeaverDll.View2D.Rect2D)
                                 {
-                                    name += eg.StrMan.FindStringByKey("Rechteck");
+                                    name += mMdiParent.StrMan.FindStringByKey("Rechteck");
                                 }
                                 // Padding to three lines keeps the same line count as the
                                 // component tooltip.
@@ -1164,11 +1164,11 @@ namespace Beaver.Commands
             // view also sends its reference plane first.
             if (mParentCmd != null)
             {
-                if (mChildView.referencePlane != null && eg.ActiveChild is ChildViewBase2D)
+                if (mChildView.referencePlane != null && mMdiParent.ActiveChild is ChildViewBase2D)
                 {
                     OnSendReferencePlane(mChildView.referencePlane);
                 }
-                OnSendMouseMoveFromHowButton(eg.ActiveChild, this, e);
+                OnSendMouseMoveFromHowButton(mMdiParent.ActiveChild, this, e);
             }
         }
 

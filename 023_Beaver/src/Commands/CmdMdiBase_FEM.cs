@@ -15,7 +15,7 @@ namespace Beaver.Commands
             : base(parent) 
         {
             // Without a parent window nothing is created.
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             if (allWalls)
@@ -27,7 +27,7 @@ namespace Beaver.Commands
         public CmdAllWallView(MDIParent parent, int parentID)
             : base(parent)
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             InitAllWallViews(parentID);
@@ -38,7 +38,7 @@ namespace Beaver.Commands
             Forms.Generell.ProgressBarDlg prog = null;
             try
             {
-                MCppLink.NCTreeStructW f = eg.NcTree;
+                MCppLink.NCTreeStructW f = mMdiParent.NcTree;
                 if (f == null) return;
 
                 // Gathers the walls below parentID. Zero, as used by the constructor for all
@@ -46,7 +46,7 @@ namespace Beaver.Commands
                 MCppLink.longArrayW a = f.BOUGH_GetTreeIDArray(parentID,(int)eTreeCNC.wall, (int)eTreeCNC.wall);
                 if (a == null) return;
 
-                Intern.Views.ChildViewName VieWName = new Intern.Views.ChildViewName(eg, false);
+                Intern.Views.ChildViewName VieWName = new Intern.Views.ChildViewName(mMdiParent, false);
 
                 int count = a.Count;
                 prog = new Forms.Generell.ProgressBarDlg();
@@ -72,7 +72,7 @@ namespace Beaver.Commands
         {
             try
             {
-                MCppLink.NCTreeStructW f = eg.NcTree;
+                MCppLink.NCTreeStructW f = mMdiParent.NcTree;
                 if (f == null) return;
 
                 List<int> wallIDs = GetWallViewIDs();
@@ -80,8 +80,8 @@ namespace Beaver.Commands
                 List<int> roofSecIDs = GetRoofSectionDrawViewIDs();
                 // Commands stay disabled while the non-modal chooser is open and are re-enabled
                 // only in dlg_FormClosed.
-                eg.SetWhatBarEnable(false, true);
-                eg.SetCommandsEnable(false);
+                mMdiParent.SetWhatBarEnable(false, true);
+                mMdiParent.SetCommandsEnable(false);
                 Forms.ChildViews.AutoCreateViewsDlg dlg = new Forms.ChildViews.AutoCreateViewsDlg(f, wallIDs, singleCompIDs, roofSecIDs, Mdi);
                 dlg.FormClosed += new FormClosedEventHandler(dlg_FormClosed);
                 dlg.Show();
@@ -115,7 +115,7 @@ namespace Beaver.Commands
                 int step = 10;
                 if (ids != null && ids.Count >= 1)
                 {
-                    Intern.Views.ChildViewName VieWName = new Intern.Views.ChildViewName(eg, false);
+                    Intern.Views.ChildViewName VieWName = new Intern.Views.ChildViewName(mMdiParent, false);
 
                     prog = new Forms.Generell.ProgressBarDlg();
                     step = InitProgBarAndStep(count, prog);
@@ -134,21 +134,21 @@ namespace Beaver.Commands
                         prog = new Forms.Generell.ProgressBarDlg();
                         step = InitProgBarAndStep(count, prog);
                     }
-                    prog.SetLabelText(eg.StrMan.FindStringByKey("CreateCompView"));
+                    prog.SetLabelText(mMdiParent.StrMan.FindStringByKey("CreateCompView"));
                     foreach (int treeID in singleIDs)
                     {
                         IncrementProgressBar(step, prog);
-                        ChildSingleCompDrawing2D drw = new ChildSingleCompDrawing2D(treeID, GetCntPiecesFromCNC(treeID), null, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.grad);
-                        drw.printManager = eg.project.PrinterDefaults;
+                        ChildSingleCompDrawing2D drw = new ChildSingleCompDrawing2D(treeID, GetCntPiecesFromCNC(treeID), null, mMdiParent.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.grad);
+                        drw.printManager = mMdiParent.project.PrinterDefaults;
 
-                        eg.IncreaseWindowMenuItemCount();
-                        drw.SetViewInfo(null, (int)eTreeCNC.singleCompView, eg.StrMan.FindStringByKey("Bautl-Zei"));
+                        mMdiParent.IncreaseWindowMenuItemCount();
+                        drw.SetViewInfo(null, (int)eTreeCNC.singleCompView, mMdiParent.StrMan.FindStringByKey("Bautl-Zei"));
                         Mdi.AddChild(drw, true);
                         // The node is made current here because GetCntPiecesFromCNC left a
                         // different node current.
-                        eg.NcTree.NODE_SetCurrent(treeID);
-                        drw.Text += eg.NcTree.NODE_GetName();
-                        drw.viewInfo.viewCaption += ": " + eg.NcTree.NODE_GetName();
+                        mMdiParent.NcTree.NODE_SetCurrent(treeID);
+                        drw.Text += mMdiParent.NcTree.NODE_GetName();
+                        drw.viewInfo.viewCaption += ": " + mMdiParent.NcTree.NODE_GetName();
                         Mdi.ShowDialogInMenu(drw.Text);
                         Mdi.ChangeName();
 
@@ -163,23 +163,23 @@ namespace Beaver.Commands
                         prog = new Forms.Generell.ProgressBarDlg();
                         step = InitProgBarAndStep(count, prog);
                     }
-                    prog.SetLabelText(eg.StrMan.FindStringByKey("CreateProfilZeichnung"));
-                    Intern.Views.ChildViewName VieWName = new Intern.Views.ChildViewName(eg, false);
+                    prog.SetLabelText(mMdiParent.StrMan.FindStringByKey("CreateProfilZeichnung"));
+                    Intern.Views.ChildViewName VieWName = new Intern.Views.ChildViewName(mMdiParent, false);
                     foreach (int id in roofSecIDs)
                     {
                         IncrementProgressBar(step, prog);
-                        SectionDrawing2D.ChildRoofSectionDrawing2D child  = new SectionDrawing2D.ChildRoofSectionDrawing2D(id, BeaverDll.eViewTypes.D2, null, eg.NcTree);
+                        SectionDrawing2D.ChildRoofSectionDrawing2D child  = new SectionDrawing2D.ChildRoofSectionDrawing2D(id, BeaverDll.eViewTypes.D2, null, mMdiParent.NcTree);
                         VieWName.ViewTyp = BeaverDll.eViewTypes.D2;
                         VieWName.miCompoID = id;
                         VieWName.mD3DModel = child.mD3DModel;
-                        child.printManager = eg.project.PrinterDefaults;
+                        child.printManager = mMdiParent.project.PrinterDefaults;
                         VieWName.SetWindowName(child.printManager, true, true);
-                        child.Text = eg.IncreaseWindowMenuItemCount().ToString() + " : " + VieWName.WindowName;
+                        child.Text = mMdiParent.IncreaseWindowMenuItemCount().ToString() + " : " + VieWName.WindowName;
                         child.mViewNumber= VieWName.ViewNumber;
                         child.SetViewInfo(null, (int)eTreeCNC.roofSectionView, VieWName.WindowName);
-                        eg.AddChild(child, true);
-                        eg.ShowDialogInMenu(child.Text);
-                        eg.ChangeName();
+                        mMdiParent.AddChild(child, true);
+                        mMdiParent.ShowDialogInMenu(child.Text);
+                        mMdiParent.ChangeName();
                         // The window name is reset after each use so the next view builds its own
                         // name instead of reusing this one.
                         VieWName.WindowName = "";
@@ -197,12 +197,12 @@ namespace Beaver.Commands
 
                 // The cached selection boxes are dropped after the batch, and the solid model is
                 // redrawn only when a child window is active.
-                eg.D3DModelCache.boxCollection.Clear();
-                if(eg.ActiveChild != null)
-                    eg.view.UpdateSolidModel();
+                mMdiParent.D3DModelCache.boxCollection.Clear();
+                if(mMdiParent.ActiveChild != null)
+                    mMdiParent.view.UpdateSolidModel();
 
-                eg.SetWhatBarEnable(true, true);
-                eg.SetCommandsEnable(true);
+                mMdiParent.SetWhatBarEnable(true, true);
+                mMdiParent.SetCommandsEnable(true);
             }
         }
 
@@ -215,17 +215,17 @@ namespace Beaver.Commands
         {
             try
             {
-                if (!eg.NcTree.NODE_SetAsCurrent(id))
+                if (!mMdiParent.NcTree.NODE_SetAsCurrent(id))
                     return 0;
 
-                int bestNr = Common.TreeCNC.GetAttibuteLong(eg.NcTree, "CNC_Pos");
+                int bestNr = Common.TreeCNC.GetAttibuteLong(mMdiParent.NcTree, "CNC_Pos");
 
                 if (bestNr < 0)
                     return 0;
 
                 int iRes = 1;
 
-                MCppLink.longArrayW arrid = eg.NcTree.BOUGH_GetTreeIDArray(0, (int)eTreeCNC.part, (int)eTreeCNC.cutConturPlane);
+                MCppLink.longArrayW arrid = mMdiParent.NcTree.BOUGH_GetTreeIDArray(0, (int)eTreeCNC.part, (int)eTreeCNC.cutConturPlane);
                 if (arrid == null || arrid.Count < 1)
                     return 0;
 
@@ -238,8 +238,8 @@ namespace Beaver.Commands
 
                     // This moves the tree's current node away from the id passed in; callers must
                     // set it current again before reading it.
-                    eg.NcTree.NODE_SetAsCurrent(id1);
-                    int bestNr1 = Common.TreeCNC.GetAttibuteLong(eg.NcTree, "CNC_Pos");
+                    mMdiParent.NcTree.NODE_SetAsCurrent(id1);
+                    int bestNr1 = Common.TreeCNC.GetAttibuteLong(mMdiParent.NcTree, "CNC_Pos");
                     if (bestNr1 == bestNr) iRes++;
                 }
 
@@ -256,19 +256,19 @@ namespace Beaver.Commands
 
         void InitWallView(int wallID, Intern.Views.ChildViewName ViewName)
         {
-            ChildWallView2D child = new ChildWallView2D(wallID, eg.project.defaultValues.mWallViewInside, false, false);
+            ChildWallView2D child = new ChildWallView2D(wallID, mMdiParent.project.defaultValues.mWallViewInside, false, false);
 
             ViewName.SetWallViewData(wallID, Mdi.project.defaultValues.mWallViewInside);
-            child.printManager = eg.project.PrinterDefaults;
+            child.printManager = mMdiParent.project.PrinterDefaults;
             ViewName.SetWindowName(null, false, false);
-            child.Text = eg.IncreaseWindowMenuItemCount().ToString() + " : " + ViewName.WindowName;
+            child.Text = mMdiParent.IncreaseWindowMenuItemCount().ToString() + " : " + ViewName.WindowName;
             child.mViewNumber = ViewName.ViewNumber;
             child.SetViewInfo(null, (int)eTreeCNC.wallView, ViewName.WindowName);
-            eg.ShowDialogInMenu(child.Text);
+            mMdiParent.ShowDialogInMenu(child.Text);
             // Limits the view to this single wall's ID.
             child.mValidIDs = new MCppLink.longCollectionW(0);
             child.mValidIDs.Add(wallID);
-            eg.AddChild(child, true);
+            mMdiParent.AddChild(child, true);
             ViewName.WindowName = "";
         }
 
@@ -399,7 +399,7 @@ namespace Beaver.Commands
             // Zero items would divide by zero in the step calculation below, so the count is
             // raised to one.
             if (cntSteps == 0) cntSteps = 1;
-            prog.SetLabelText(eg.StrMan.FindStringByKey("CreateWallViews"));
+            prog.SetLabelText(mMdiParent.StrMan.FindStringByKey("CreateWallViews"));
 
             // Fixed scale of 1000 so the step size is independent of the item count; the dialog's
             // bar is never resized per batch.
@@ -529,27 +529,27 @@ namespace Beaver.Commands
         public CmdCollisionDectection(MDIParent parent)
             : base(parent)
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
-            if (!(eg.currentWhatbar is Whatbars.CopyWhatBarContent))
-                eg.resetToolbars();
+            if (!(mMdiParent.currentWhatbar is Whatbars.CopyWhatBarContent))
+                mMdiParent.resetToolbars();
 
             mStep = 1;
-            mTextFunction = eg.StrMan.tTip.Kollision;
+            mTextFunction = mMdiParent.StrMan.tTip.Kollision;
             mTextStep1 = "";
             SetStepOne();
         }
 
         private void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.modus_Null;
-            eg.currentHowBtns = new Beaver.Buttons.HowCollision(this);
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.modus_Null;
+            mMdiParent.currentHowBtns = new Beaver.Buttons.HowCollision(this);
         }
 
         public static int ShowCollisions(MDIParent MDI)
@@ -638,13 +638,13 @@ namespace Beaver.Commands
    
         private void GoBack()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.running;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.running;
 
-            eg.view.ClearCollisionsObjs();
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearCollisionsObjs();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.SetOneCommandBack(mChildView);
         }
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
         {
@@ -668,8 +668,8 @@ namespace Beaver.Commands
 
         public CmdCreateFloorPlate(MDIParent parent) : base(parent)
         {
-            mTextFunction = ((DevComponents.DotNetBar.ButtonItem)eg.mnuCreatePlate_Pla).Text;
-            mTextStep1 = eg.StrMan.com.Flae_Click;
+            mTextFunction = ((DevComponents.DotNetBar.ButtonItem)mMdiParent.mnuCreatePlate_Pla).Text;
+            mTextStep1 = mMdiParent.StrMan.com.Flae_Click;
 
             SetStep1();
         }
@@ -680,21 +680,21 @@ namespace Beaver.Commands
             // re-entering step 1, not on first construction.
             if (mHowCommandStart != null)
             {
-                eg.view.ClearRunningObjs();
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
 
             mStep = 1;
             HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.fillingWithoutArc, -1, true);
             // Openings, floors, walls and the scene are excluded from picking, so only the
             // remaining element planes can be clicked.
-            eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection();
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eTreeCNC.opening);
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eTreeCNC.floor);
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eTreeCNC.wall);
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eTreeCNC.scene);
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.single;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int)eTreeCNC.opening);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int)eTreeCNC.floor);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int)eTreeCNC.wall);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int)eTreeCNC.scene);
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.single;
         }
 
         void SetStep2()
@@ -702,7 +702,7 @@ namespace Beaver.Commands
             // Rebuilt from the current selection each time step 2 is entered, so returning from
             // step 3 does not duplicate planes.
             mPlanes.Clear();
-            foreach (MBaseObj filling in eg.D3DModelCache.boxCollection)
+            foreach (MBaseObj filling in mMdiParent.D3DModelCache.boxCollection)
             {
                 if (filling.mIdentPoint != null)
                 {
@@ -713,11 +713,11 @@ namespace Beaver.Commands
                 }
             }
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
             mStep = 2;
-            HowCommandStart = new CmdHowSelectPoint(this, false, eg.StrMan.genRL.Hoehe);
+            HowCommandStart = new CmdHowSelectPoint(this, false, mMdiParent.StrMan.genRL.Hoehe);
         }
 
         void SetStep3()
@@ -777,9 +777,9 @@ namespace Beaver.Commands
             mRefPlane = new EqPlane(0.0, 0.0, mSelPoint1.Z, 0, 0, 1);
             mbShowDlg = false;
 
-            mTextStep5 = eg.StrMan.FindStringByKey("StartPtAxisX");
-            mTextStep6 = eg.StrMan.FindStringByKey("EndPtAxisX");
-            mTextStep7 = eg.StrMan.keeCom.CLICK_Best;
+            mTextStep5 = mMdiParent.StrMan.FindStringByKey("StartPtAxisX");
+            mTextStep6 = mMdiParent.StrMan.FindStringByKey("EndPtAxisX");
+            mTextStep7 = mMdiParent.StrMan.keeCom.CLICK_Best;
 
             mnuFinish_Click(this, null);
         }
@@ -790,9 +790,9 @@ namespace Beaver.Commands
             {
                 if (mStep == 1)
                 {
-                    if (eg.D3DModelCache.boxCollection.Count == 0)
+                    if (mMdiParent.D3DModelCache.boxCollection.Count == 0)
                     {
-                        eg.CommandsClear(true);
+                        mMdiParent.CommandsClear(true);
                         return;
                     }
 
@@ -835,51 +835,51 @@ namespace Beaver.Commands
         {
             try
             {
-                if (eg == null)
+                if (mMdiParent == null)
                     return false;
 
                 MDIParent mdi = Mdi;
 
                 if (mTyp == eTyp.create)
                 {
-                    eg.SetStatusBarText_ToDo(eg.StrMan.genRL.Kollis_Prf);
-                    eg.Refresh();
+                    mMdiParent.SetStatusBarText_ToDo(mMdiParent.StrMan.genRL.Kollis_Prf);
+                    mMdiParent.Refresh();
 
                     int iRet = CmdCollisionDectection.ShowCollisions(mdi);
                     if (iRet > 0)
                     {
                         mdi.view.RefreshBoxes();
 
-                        string mess = eg.StrMan.genRL.Kollis_Anzahl;
-                        string capt = eg.StrMan.tTip.Kollision;
+                        string mess = mMdiParent.StrMan.genRL.Kollis_Anzahl;
+                        string capt = mMdiParent.StrMan.tTip.Kollision;
                         DevComponents.DotNetBar.MessageBoxEx.Show(mess + iRet.ToString(), capt);
                     }
 
-                    eg.SetStatusBarText_ToDo(eg.StrMan.genRL.Fertig);
+                    mMdiParent.SetStatusBarText_ToDo(mMdiParent.StrMan.genRL.Fertig);
                 }
                 else if (mTyp == eTyp.delete)
                 {
                     mdi.view.ClearCollisionsObjs();
                     mdi.view.RefreshBoxes();
 
-                    eg.SetStatusBarText_ToDo(eg.StrMan.genRL.Kollis_Aus);
+                    mMdiParent.SetStatusBarText_ToDo(mMdiParent.StrMan.genRL.Kollis_Aus);
                 }
                 else if (mTyp == eTyp.displayOnlyCollision)
                 {
                     CmdCollisionDectection.ShowOnlyCollObjects(mdi);
-                    eg.SetStatusBarText_ToDo(eg.StrMan.genRL.Fertig);
+                    mMdiParent.SetStatusBarText_ToDo(mMdiParent.StrMan.genRL.Fertig);
                 }
                 else // show current
                 {
-                    if (eg.D3DModelCache.collisionObjCollection.Count != 0)
+                    if (mMdiParent.D3DModelCache.collisionObjCollection.Count != 0)
                     {
-                        eg.SetStatusBarText_ToDo(eg.StrMan.FindStringByKey("checkVisCollis"));
-                        eg.Refresh();
+                        mMdiParent.SetStatusBarText_ToDo(mMdiParent.StrMan.FindStringByKey("checkVisCollis"));
+                        mMdiParent.Refresh();
 
                         ShowCurrentCollisionObjects();
                     }
 
-                    eg.SetStatusBarText_ToDo(eg.StrMan.genRL.Fertig);
+                    mMdiParent.SetStatusBarText_ToDo(mMdiParent.StrMan.genRL.Fertig);
                 }
             }
             catch (Exception e)
@@ -898,10 +898,10 @@ namespace Beaver.Commands
                 // A collision is kept only when both of its parts are currently visible.
                 // Collisions involving a hidden part are removed from the cache, not just hidden,
                 // and stay removed until detection runs again.
-                foreach (SolidCollisionObj s in eg.D3DModelCache.collisionObjCollection)
+                foreach (SolidCollisionObj s in mMdiParent.D3DModelCache.collisionObjCollection)
                 {
                     a = b = false;
-                    foreach (MBaseObj o in eg.D3DModelCache.objCollection)
+                    foreach (MBaseObj o in mMdiParent.D3DModelCache.objCollection)
                     {
                         if (!o.mIsActiveToView)
                             continue;
@@ -918,10 +918,10 @@ namespace Beaver.Commands
                     }
                 }
 
-                eg.D3DModelCache.collisionObjCollection.Clear();
-                eg.D3DModelCache.collisionObjCollection.AddRange(newObjects);
+                mMdiParent.D3DModelCache.collisionObjCollection.Clear();
+                mMdiParent.D3DModelCache.collisionObjCollection.AddRange(newObjects);
 
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             catch (Exception e1)
             {
@@ -947,12 +947,12 @@ namespace Beaver.Commands
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
 
             string bef = getStepText(mStep);
             // The status line is only updated when the current step has text.
             if (bef.Length > 0)
-                eg.SetStatusBarText_ToDo(bef + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(bef + mTextStepExt);
         }
     }
 
@@ -965,7 +965,7 @@ namespace Beaver.Commands
         {
             // Without a parent window the add notification is dropped instead of being passed to
             // the base class.
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             base.OnSendAddCommand(newCommand);

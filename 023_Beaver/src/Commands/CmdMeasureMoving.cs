@@ -15,20 +15,20 @@ namespace Beaver.Commands
 		public CmdMeasureMoving(MDIParent parent) : base(parent)
 		{
 			
-			if (eg == null)
+			if (mMdiParent == null)
 				return;
-			this.mTextFunction = eg.StrMan.FindStringByKey("MaszLinie-Versch");
-			this.mTextStep1 = eg.StrMan.FindStringByKey("Maszlinien-Sel");
+			this.mTextFunction = mMdiParent.StrMan.FindStringByKey("MaszLinie-Versch");
+			this.mTextStep1 = mMdiParent.StrMan.FindStringByKey("Maszlinien-Sel");
 			SetStep1();
 		}
 
 		public CmdMeasureMoving(MDIParent parent, int iStartStep) : base(parent, iStartStep)
 		{
 			
-			if (eg == null)
+			if (mMdiParent == null)
 				return;
-			this.mTextFunction = eg.StrMan.FindStringByKey("MaszLinie-Versch");
-			this.mTextStep1 = eg.StrMan.FindStringByKey("Maszlinien-Sel");
+			this.mTextFunction = mMdiParent.StrMan.FindStringByKey("MaszLinie-Versch");
+			this.mTextStep1 = mMdiParent.StrMan.FindStringByKey("Maszlinien-Sel");
 			SetStep1();
 		}
 
@@ -39,12 +39,12 @@ namespace Beaver.Commands
 			base.SetStep1();
             // Only dimension-line types 81004, 81003, 81002 and 81012 can be picked; this has to
             // run after base.SetStep1.
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 81004, 81003, 81002, 81012 });
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 81004, 81003, 81002, 81012 });
         }
 
         protected override void SetStep2()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             mStep = 2;
 
@@ -56,7 +56,7 @@ namespace Beaver.Commands
             if (mOtherObj2Dselected || mMeasureLinesInSameDirection == false)
                 moveTyp = eMeasureMoveType.OnePoint_Object;
 
-            eg.currentHowBtns = new Beaver.Buttons.HowMeasureMoving(moveTyp, this);
+            mMdiParent.currentHowBtns = new Beaver.Buttons.HowMeasureMoving(moveTyp, this);
         }
     }
 }

@@ -49,15 +49,15 @@ namespace Beaver.Commands
             {
                 if (mSelObjs.Count == 0)
                 {
-                    if (eg.D3DModelCache.boxCollection.Count != 0)
+                    if (mMdiParent.D3DModelCache.boxCollection.Count != 0)
                     {
-                        mSelObjs.Add(eg.D3DModelCache.boxCollection[0]);
+                        mSelObjs.Add(mMdiParent.D3DModelCache.boxCollection[0]);
                     }
                     SetStep2();
                 }
                 else
                 {
-                    eg.currentWhatbar.Whatbar_Click();
+                    mMdiParent.currentWhatbar.Whatbar_Click();
                 }
             }
             else
@@ -68,7 +68,7 @@ namespace Beaver.Commands
                 // Step 1 starts a fresh single click selection of components and drops any unpick
                 // filter left by an earlier command.
                 HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Component, 1);
-                eg.D3DModelCache.mParameter.mUnPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
             }
         }
 
@@ -83,7 +83,7 @@ namespace Beaver.Commands
         /// </summary>
         protected void CreateObj2DBufferAndCheckTheObjs()
         {
-            if (eg == null)
+            if (mMdiParent == null)
             {
                 return;
             }
@@ -134,10 +134,10 @@ namespace Beaver.Commands
 
         protected void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetOneCommandBack(mChildView);
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -154,7 +154,7 @@ namespace Beaver.Commands
                         switch (--mStep)
                         {
                             case 0:
-                                eg.CommandsClear(true);
+                                mMdiParent.CommandsClear(true);
                                 return;
 
                             case 1:
@@ -170,7 +170,7 @@ namespace Beaver.Commands
                         if (mSelObjs.Count != 0)
                         {
                             if (mStartStep > 1)
-                                eg.currentWhatbar.Whatbar_Click();
+                                mMdiParent.currentWhatbar.Whatbar_Click();
                             else
                                 SetStep1();
                             return;
@@ -184,11 +184,11 @@ namespace Beaver.Commands
                                 // A clicked 2D object other than a named or property dimension
                                 // takes the first box as the selection; this indexes without a
                                 // count check.
-                                mSelObjs.Add(eg.D3DModelCache.boxCollection[0]);
+                                mSelObjs.Add(mMdiParent.D3DModelCache.boxCollection[0]);
                             }
                             else
                             {
-                                CmdCopyComponents.CreateSelObjBuffer(eg, ref mSelObjs, false);
+                                CmdCopyComponents.CreateSelObjBuffer(mMdiParent, ref mSelObjs, false);
                             }
                             SetStep2();
                         }
@@ -197,7 +197,7 @@ namespace Beaver.Commands
                             // The box collection is cleared and refilled with clones of the
                             // selection, so later edits of the boxes do not touch the selected
                             // objects.
-                            MObjCollection mTarget = eg.D3DModelCache.boxCollection;
+                            MObjCollection mTarget = mMdiParent.D3DModelCache.boxCollection;
                             mTarget.Clear();
                             foreach (MBaseObj mObj in mSelObjs)
                             {
@@ -218,7 +218,7 @@ namespace Beaver.Commands
         public override void OnContainerKeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.F3)
-                eg.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(eg.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true, true);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(mMdiParent.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true, true);
         }
     }
 }

@@ -36,16 +36,16 @@ namespace Beaver.Commands
             // starts.
             if (cnt != boxObjs.Count)
             {
-                MessageBox.Show(eg.StrMan.FindStringByKey("Msg-Mirror"), eg.StrMan.genRL.Hinweis, MessageBoxButtons.OK);
+                MessageBox.Show(mMdiParent.StrMan.FindStringByKey("Msg-Mirror"), mMdiParent.StrMan.genRL.Hinweis, MessageBoxButtons.OK);
                 mChildView.Repaint2D();
             }
 
             // With nothing left to mirror the status texts stay unset.
             if (boxObjs.Count != 0)
             {
-                mTextFunction = eg.StrMan.FindStringByKey("Mirror");
-                mTextStep1 = eg.StrMan.genRL.Ax_Pt;
-                mTextStep2 = eg.StrMan.genRL.Zweit_Pt;
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("Mirror");
+                mTextStep1 = mMdiParent.StrMan.genRL.Ax_Pt;
+                mTextStep2 = mMdiParent.StrMan.genRL.Zweit_Pt;
                 ShowCurrendStatus();
             }
         }
@@ -66,7 +66,7 @@ namespace Beaver.Commands
                             break;
 
                         case 0:
-                            eg.currentWhatbar.Whatbar_Click();
+                            mMdiParent.currentWhatbar.Whatbar_Click();
                             break;
 
                         case 1:
@@ -88,14 +88,14 @@ namespace Beaver.Commands
                             // Builds the preview first so the dialog starts from the current
                             // offset, shown to the user times 100.
                             MirrorObjects(mDisplacement);
-                            using (AuxLineParaDlg f = new AuxLineParaDlg(this, mDisplacement * 100, eg.StrMan.FindStringByKey("Dis-Mirror"), true))
+                            using (AuxLineParaDlg f = new AuxLineParaDlg(this, mDisplacement * 100, mMdiParent.StrMan.FindStringByKey("Dis-Mirror"), true))
                             {
                                 f.ShowDialog();
                                 if (f.isOK == true)
                                 {
                                     // Yes copies, No replaces, Cancel returns to picking the first
                                     // axis point.
-                                    DialogResult res = MessageBox.Show(eg.StrMan.FindStringByKey("makeCopy"), "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                                    DialogResult res = MessageBox.Show(mMdiParent.StrMan.FindStringByKey("makeCopy"), "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                                     if (res != DialogResult.Cancel)
                                     {
                                         FinishCommand(res == DialogResult.Yes);
@@ -184,8 +184,8 @@ namespace Beaver.Commands
                             uBase.AddPartial(new UndoObj2D(obj, eUndoTyp.Replace, o, mChildView.graphics2D.thePartialObjs.Replace(obj, o)));
                         }
                 }
-                eg.AddUndo(uBase);
-                eg.currentWhatbar.Whatbar_Click();
+                mMdiParent.AddUndo(uBase);
+                mMdiParent.currentWhatbar.Whatbar_Click();
                 mChildView.RefreshAll(false);
             }
             catch (Exception ex)

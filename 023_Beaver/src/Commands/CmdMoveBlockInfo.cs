@@ -19,9 +19,9 @@ namespace Beaver.Commands
 
         public CmdMoveBlockInfo(MDIParent parent, LayerObjects objs) : base(parent)
         {
-            mTextFunction = eg.StrMan.genRL.Verschieb;
-            mTextStep1 = eg.StrMan.sel.Anf_Pt_Sel;
-            mTextStep2 = eg.StrMan.sel.Ziel_Pt_Sel;
+            mTextFunction = mMdiParent.StrMan.genRL.Verschieb;
+            mTextStep1 = mMdiParent.StrMan.sel.Anf_Pt_Sel;
+            mTextStep2 = mMdiParent.StrMan.sel.Ziel_Pt_Sel;
             ShowCurrendStatus();
             mObjs = objs;
         }
@@ -75,9 +75,9 @@ namespace Beaver.Commands
                 // value.
                 mObjs[0].mMaterialItem = -1;
                 undo.AddPartial(new UndoObj2D(obj2d, eUndoTyp.Replace, mObjs[0], mObjs));
-                eg.AddUndo(undo);
+                mMdiParent.AddUndo(undo);
 
-                eg.CommandsClear();
+                mMdiParent.CommandsClear();
                 mChildView.ClearRunningObjs();
                 // The box highlights belong to the old position, so they are removed before
                 // redrawing.

@@ -21,8 +21,8 @@ namespace Beaver.Commands
 
         public CmdMoveDrawing(MDIParent parent) : base(parent)
         {
-            mTextStep1 = eg.StrMan.sel.Auswahl;
-            mTextStep2 = eg.StrMan.com.RefPt_Set;
+            mTextStep1 = mMdiParent.StrMan.sel.Auswahl;
+            mTextStep2 = mMdiParent.StrMan.com.RefPt_Set;
 
             SetStep1(); //gibt kein Command in die Zweit Zeile!
         }
@@ -35,9 +35,9 @@ namespace Beaver.Commands
             mStep = 1;
             mP2 = null;
             mbDirX = mbDirY = false;
-            mTextFunction = eg.StrMan.FindStringByKey("MoveXY");
-            mTextStep3 = eg.StrMan.FindStringByKey("X-Pos");
-            mTextStep4 = eg.StrMan.FindStringByKey("Y-Pos");
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("MoveXY");
+            mTextStep3 = mMdiParent.StrMan.FindStringByKey("X-Pos");
+            mTextStep4 = mMdiParent.StrMan.FindStringByKey("Y-Pos");
             // Selection is passed to a click-select helper, which reports back through
             // OnCmdComeBack.
             HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.None);
@@ -51,7 +51,7 @@ namespace Beaver.Commands
                 // deselects and starts over.
                 if (mChildView.graphics2D.TheBoxObjs.Count == 0)
                 {
-                    eg.CommandsClear();//gleich wieder aus
+                    mMdiParent.CommandsClear();//gleich wieder aus
                 }
                 else
                 {
@@ -66,7 +66,7 @@ namespace Beaver.Commands
                 {//Multi Selektion
                     // Without multi-selection only the first hit is taken; further hits are
                     // ignored while a box already exists.
-                    if (eg.D3DModelCache.mParameter.mbMultySelection || mChildView.graphics2D.TheBoxObjs.Count == 0)
+                    if (mMdiParent.D3DModelCache.mParameter.mbMultySelection || mChildView.graphics2D.TheBoxObjs.Count == 0)
                     {
                         mChildView.graphics2D.TheBoxObjs.Add(mChildView.graphics2D.GetDrawingBox(mChildView.graphics2D[(int)cmdArgs.currentObj2D.mPartialItem], false));
                         mChildView.Repaint2D();
@@ -74,13 +74,13 @@ namespace Beaver.Commands
                 }
                 // In single selection mode the command goes straight to the reference point step
                 // after one pick.
-                if (eg.D3DModelCache.mParameter.mbMultySelection == false)
+                if (mMdiParent.D3DModelCache.mParameter.mbMultySelection == false)
                 {//nach Selektion gleich zum Move setzen
                     if (mChildView.graphics2D.TheBoxObjs.Count != 0)
                     {
                         mStep = 2;
                         ShowCurrendStatus();
-                        eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Drawing;
+                        mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Drawing;
                     }
                     else
                     {
@@ -101,7 +101,7 @@ namespace Beaver.Commands
                 if (--mStep > 1)
                 {
                     mStep = 2;
-                    mTextStepExt = eg.StrMan.keeCom.CLICK_Wei_Zu;
+                    mTextStepExt = mMdiParent.StrMan.keeCom.CLICK_Wei_Zu;
                     ShowCurrendStatus();
                 }
                 else
@@ -112,7 +112,7 @@ namespace Beaver.Commands
                     }
                     else
                     {//letter Schritt gelöscht
-                        eg.CommandsClear();
+                        mMdiParent.CommandsClear();
                     }
                     //Boxen löschen
                     mChildView.graphics2D.TheBoxObjs.Clear();
@@ -126,7 +126,7 @@ namespace Beaver.Commands
                 // the click and waits for a second click for Y.
                 if (++mStep == 3)
                 {
-                    mTextStepExt = eg.StrMan.FindStringByKey("KeyXY");
+                    mTextStepExt = mMdiParent.StrMan.FindStringByKey("KeyXY");
                     ShowCurrendStatus();
                 }
                 else
@@ -138,7 +138,7 @@ namespace Beaver.Commands
                         if (mP2 == null)
                             mP2 = new VecXY(mP1);
                         mPos.X = mP2.X;
-                        mTextStepExt = eg.StrMan.keeCom.CLICK_Wei_Zu;
+                        mTextStepExt = mMdiParent.StrMan.keeCom.CLICK_Wei_Zu;
                         ShowCurrendStatus();
                     }
                     else
@@ -250,18 +250,18 @@ namespace Beaver.Commands
             }
             if (mbDirX == true)
             {
-                mTextFunction = eg.StrMan.FindStringByKey("MoveX");
-                mTextStep3 = eg.StrMan.FindStringByKey("X-Pos");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("MoveX");
+                mTextStep3 = mMdiParent.StrMan.FindStringByKey("X-Pos");
             }
             else if (mbDirY == true)
             {
-                mTextFunction = eg.StrMan.FindStringByKey("MoveY");
-                mTextStep3 = eg.StrMan.FindStringByKey("Y-Pos");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("MoveY");
+                mTextStep3 = mMdiParent.StrMan.FindStringByKey("Y-Pos");
             }
             else
             {
-                mTextFunction = eg.StrMan.FindStringByKey("MoveXY");
-                mTextStep3 = eg.StrMan.FindStringByKey("X-Pos");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("MoveXY");
+                mTextStep3 = mMdiParent.StrMan.FindStringByKey("X-Pos");
             }
             ShowCurrendStatus();
         }

@@ -20,7 +20,7 @@ namespace Beaver.Commands
             : base(parent)
         {
             this.mTextFunction = ((ChildViewBase2D)this.mChildView).menuItemMeasureNullPointMove.Text;
-            this.mTextStep1 = eg.StrMan.sel.Ziel_Pt_Sel;
+            this.mTextStep1 = mMdiParent.StrMan.sel.Ziel_Pt_Sel;
             base.ShowCurrendStatus();
             this.mMeasureChain = measureChain;
             MDIParent.WithContextMenu = false;
@@ -40,13 +40,13 @@ namespace Beaver.Commands
                         // depends on UndoObj2D.
                         undoBaseObj.AddPartial(new UndoObj2D(this.mMeasureChain, eUndoTyp.Replace, this.mMeasureChain, this.mChildView.graphics2D.thePartialObjs[this.mMeasureChain]));
                         this.SetMeasureNullPoint(this.mP1);
-                        eg.AddUndo(undoBaseObj);
-                        eg.currentWhatbar.Whatbar_Click();
+                        mMdiParent.AddUndo(undoBaseObj);
+                        mMdiParent.currentWhatbar.Whatbar_Click();
                         this.mChildView.RefreshAll(false);
                     }
                     else
                     {
-                        eg.currentWhatbar.Whatbar_Click();
+                        mMdiParent.currentWhatbar.Whatbar_Click();
                     }
                 }
             }

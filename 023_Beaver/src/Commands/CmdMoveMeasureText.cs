@@ -21,7 +21,7 @@ namespace Beaver.Commands
             : base(parent)
         {
             this.mTextFunction = ((ChildViewBase2D)this.mChildView).menuItemMeasureTextMove.Text;
-            this.mTextStep1 = eg.StrMan.com.Absetz_Pt_Klick;
+            this.mTextStep1 = mMdiParent.StrMan.com.Absetz_Pt_Klick;
             base.ShowCurrendStatus();
             this.mMeasureChain = (Obj2DMeasurementChain) measureChain.Clone();
             this.mItem = measureChain.mItem;
@@ -44,13 +44,13 @@ namespace Beaver.Commands
                         // Replace puts the clone into its layer, and the returned layer goes to
                         // the undo entry.
                         undoBaseObj.AddPartial(new UndoObj2D(this.mChildView.graphics2D.TheBoxObjs[0], eUndoTyp.Replace, this.mMeasureChain, this.mChildView.graphics2D.thePartialObjs.Replace(this.mChildView.graphics2D.TheBoxObjs[0], this.mMeasureChain)));
-                        eg.AddUndo(undoBaseObj);
-                        eg.currentWhatbar.Whatbar_Click();
+                        mMdiParent.AddUndo(undoBaseObj);
+                        mMdiParent.currentWhatbar.Whatbar_Click();
                         this.mChildView.RefreshAll(false);
                     }
                     else
                     {
-                        eg.currentWhatbar.Whatbar_Click();
+                        mMdiParent.currentWhatbar.Whatbar_Click();
                     }
                 }
             }

@@ -22,11 +22,11 @@ namespace Beaver.Commands
             : base(parent)
         {
             if (bCopy)
-                mTextFunction = eg.StrMan.genRL.Kopieren;
+                mTextFunction = mMdiParent.StrMan.genRL.Kopieren;
             else
-                mTextFunction = eg.StrMan.genRL.Verschieb;
-            mTextStep1 = eg.StrMan.sel.Anf_Pt_Sel;
-            mTextStep2 = eg.StrMan.sel.Ziel_Pt_Sel;
+                mTextFunction = mMdiParent.StrMan.genRL.Verschieb;
+            mTextStep1 = mMdiParent.StrMan.sel.Anf_Pt_Sel;
+            mTextStep2 = mMdiParent.StrMan.sel.Ziel_Pt_Sel;
             mbCopy = bCopy;
             ShowCurrendStatus();
         }
@@ -90,7 +90,7 @@ namespace Beaver.Commands
                     {
                         mChildView.ClearRunningObjs();
                         mChildView.RefreshRunnings();
-                        eg.currentWhatbar.Whatbar_Click();
+                        mMdiParent.currentWhatbar.Whatbar_Click();
                         return;
                     }
                 }
@@ -116,8 +116,8 @@ namespace Beaver.Commands
                     }
                 }
 
-                eg.AddUndo(uBase);
-                eg.currentWhatbar.Whatbar_Click();
+                mMdiParent.AddUndo(uBase);
+                mMdiParent.currentWhatbar.Whatbar_Click();
                 mChildView.RefreshAll(false);
             }
             catch (Exception ex)

@@ -26,41 +26,41 @@ namespace Beaver.Commands
         {
             this.AktSender = sender;
             this.mCreateLine = createLine;
-            mTextFunction = eg.StrMan.com.Fun_Pos_Mark;
-            mTextStep1 = eg.StrMan.sel.Pos_Mark_Sel;
-            mTextStep2 = eg.StrMan.com.Pos_Mark_Neu;
+            mTextFunction = mMdiParent.StrMan.com.Fun_Pos_Mark;
+            mTextStep1 = mMdiParent.StrMan.sel.Pos_Mark_Sel;
+            mTextStep2 = mMdiParent.StrMan.com.Pos_Mark_Neu;
             ShowCurrendStatus();
             // The pick filter is replaced rather than extended, so while this command runs only
             // objects with these filter numbers can be hovered and picked. 81020 is added twice;
             // the duplicate changes nothing about what is pickable.
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81005);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81006);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81036);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81011);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81020);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81009);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81013);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81016);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81017);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81010);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81021);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81014);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81015);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81018);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81042);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81041);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81020);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81019);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81044);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81045);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81046);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81050);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81047);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81048);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81049);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81051);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(81052);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81005);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81006);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81036);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81011);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81020);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81009);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81013);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81016);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81017);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81010);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81021);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81014);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81015);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81018);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81042);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81041);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81020);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81019);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81044);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81045);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81046);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81050);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81047);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81048);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81049);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81051);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(81052);
         }
 
         public override void OnContainerMouseDown(object sender, MouseEventArgs e)
@@ -74,8 +74,8 @@ namespace Beaver.Commands
                 VecXY vec = mChildView.graphics2D.theDevice.GetWorldPoint(e.X, e.Y);
                 if (mCurrentObj.typ == eObj2DTypes.POSITION_MARK)
                 {
-                    eg.view.SetBoxElement(eBoxTypes.textOnFront, null, -mCurrentObj.mTreeID, null);
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.SetBoxElement(eBoxTypes.textOnFront, null, -mCurrentObj.mTreeID, null);
+                    mMdiParent.view.RefreshBoxes();
                     // On a position mark, pressing outside its bounding rectangle moves the origin
                     // point it refers to; pressing inside moves the mark box itself.
                     mMoveOriginPoint = !((Obj2DPosMark)mCurrentObj).boundingRect.Inside(vec);
@@ -90,7 +90,7 @@ namespace Beaver.Commands
         {
             if (mMouseButtonRigth)
             {
-                eg.ResetRaltaliaSurface();
+                mMdiParent.ResetRaltaliaSurface();
                 return;
             }
             // Without an object grabbed on mouse down there is nothing to place, so the release is
@@ -108,7 +108,7 @@ namespace Beaver.Commands
             // Clearing the boxes and running objects drops the highlight and preview, so the next
             // hover starts from nothing.
             mCurrentObj = null;
-            eg.D3DModelCache.boxCollection.Clear();
+            mMdiParent.D3DModelCache.boxCollection.Clear();
             mChildView.graphics2D.TheBoxObjs.Clear();
             mChildView.graphics2D.theRunningObjs.Clear();
             mChildView.RefreshAll(false);

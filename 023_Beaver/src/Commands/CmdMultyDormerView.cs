@@ -23,7 +23,7 @@ namespace Beaver.Commands
         public CmdMultyDormerView(MDIParent parent)
             : base(parent)
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             mTextFunction = Mdi.StrMan.FindStringByKey("DormerView");
@@ -41,24 +41,24 @@ namespace Beaver.Commands
 
         public void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             MDIParent k = this.Mdi;
 
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
 
             mStep = 1;
             ShowCurrendStatus();
 
             HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.AllLayers);
 
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.Nut_selected, false);
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptLookAt;
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
+            mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.Nut_selected, false);
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptLookAt;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = mPickFilter;
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -68,10 +68,10 @@ namespace Beaver.Commands
                 if (cmdArgs.isMouseButtonRigth)
                 {
                     if (mStep == 1)
-                        eg.CommandsClear(true);
+                        mMdiParent.CommandsClear(true);
                     else
                     {
-                        eg.howToolbar.Hide();
+                        mMdiParent.howToolbar.Hide();
                         SetStepOne();
                     }
                 }
@@ -82,7 +82,7 @@ namespace Beaver.Commands
                 }
                 else
                 {
-                    eg.howToolbar.Hide();
+                    mMdiParent.howToolbar.Hide();
                     StartDormerView(mChildView);
                 }
             }
@@ -99,9 +99,9 @@ namespace Beaver.Commands
                 List<int> mList = new List<int>();
                 int mId;
 
-                foreach (MBaseObj mObj in eg.D3DModelCache.boxCollection)
+                foreach (MBaseObj mObj in mMdiParent.D3DModelCache.boxCollection)
                 {
-                    mId = eg.NcTree.NODE_FindParent(mObj.mTreeID, (int)ePartTypes.CASETTE);
+                    mId = mMdiParent.NcTree.NODE_FindParent(mObj.mTreeID, (int)ePartTypes.CASETTE);
                     // Duplicates are skipped so each dormer opens only once even when several of
                     // its parts were picked.
                     if ((mId != -1) && !mList.Contains(mId))
@@ -110,12 +110,12 @@ namespace Beaver.Commands
 
                 // Boxes are cleared after collecting dormer IDs and before the views open, as the
                 // loop above reads them.
-                eg.D3DModelCache.ClearBoxes();
+                mMdiParent.D3DModelCache.ClearBoxes();
 
                 for (int j = 0; j < mList.Count; j++)
                 {
                     ChildDormerView2D mChild = new ChildDormerView2D(-1,false);
-                    mChild.mMeasureSetting = eg.project.defaultValues.mFreeMeasureSettingsDlg;
+                    mChild.mMeasureSetting = mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg;
 
                     // A fresh child always has mDormerID below zero, so in step 2 the else branch
                     // adding mValidIDs2 is never reached.
@@ -128,17 +128,17 @@ namespace Beaver.Commands
                             if (mChild.mValidIDs2 == null)
                                 mChild.mValidIDs2 = new longCollectionW(0);
 
-                            mChild.mValidIDs2.Add(eg.NcTree.BOUGH_GetTreeIDs(mList[j]));
+                            mChild.mValidIDs2.Add(mMdiParent.NcTree.BOUGH_GetTreeIDs(mList[j]));
                         }
                     }
 
                     if (mChild.mDormerID == -1)
                         return;
 
-                    ChildViewName mDlg = new ChildViewName(eg, false);
+                    ChildViewName mDlg = new ChildViewName(mMdiParent, false);
                     mDlg.SetDormerViewData(mChild.mDormerID);
 
-                    mChild.printManager = eg.project.PrinterDefaults.Clone();
+                    mChild.printManager = mMdiParent.project.PrinterDefaults.Clone();
 
                     // With a single dormer the user can cancel naming; with several the names are
                     // set without that choice and numbered from the window menu counter to keep
@@ -154,7 +154,7 @@ namespace Beaver.Commands
                     else
                     {
                         mDlg.SetDormerName(mChild.printManager, true, false);
-                        mDlg.WindowName = eg.IncreaseWindowMenuItemCount() + " : " + mDlg.WindowName;
+                        mDlg.WindowName = mMdiParent.IncreaseWindowMenuItemCount() + " : " + mDlg.WindowName;
 
                     }
 

@@ -22,7 +22,7 @@ namespace Beaver.Commands
 
 		public CmdMultyWallView(MDIParent parent) : base(parent)
 		{
-			if (eg == null)
+			if (mMdiParent == null)
 			{
 				return;
 			}
@@ -40,7 +40,7 @@ namespace Beaver.Commands
 
 		public CmdMultyWallView(MDIParent parent, int maschin) : base(parent)
 		{
-			if (eg == null)
+			if (mMdiParent == null)
 			{
 				return;
 			}
@@ -67,22 +67,22 @@ namespace Beaver.Commands
 
 		public void SetStepOne()
 		{
-			if (eg == null)
+			if (mMdiParent == null)
 			{
 				return;
 			}
-			eg.view.ClearBoxes();
-			eg.view.ClearRunningObjs();
-			eg.view.RefreshBoxes();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.ClearRunningObjs();
+			mMdiParent.view.RefreshBoxes();
 			mStep = 1;
 			ShowCurrendStatus();
 			// Unlike the single command, the multi-select buttons are shown straight away, so the
 			// user can pick several objects before confirming.
 			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.WallView2D);
-			eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.MaterialInfo, false);
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallView2D;
-			eg.D3DModelCache.mParameter.mUnPickFilter = null;
-			eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
+			mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.MaterialInfo, false);
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallView2D;
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = mPickFilter;
 		}
 
 		public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -93,11 +93,11 @@ namespace Beaver.Commands
 				{
 					if (mStep == 1)
 					{
-						eg.CommandsClear(true);
+						mMdiParent.CommandsClear(true);
 					}
 					else
 					{
-						eg.howToolbar.Hide();
+						mMdiParent.howToolbar.Hide();
 						SetStepOne();
 					}
 				}
@@ -110,7 +110,7 @@ namespace Beaver.Commands
 				}
 				else
 				{
-					eg.howToolbar.Hide();
+					mMdiParent.howToolbar.Hide();
 					StartWallView(mChildView);
 				}
 			}
@@ -129,16 +129,16 @@ namespace Beaver.Commands
 					// Each wall id is stored once; picking two objects from the same wall still
 					// opens a single view of it.
 					var arrWallIDs = new List<int>();
-					foreach (MBaseObj box in eg.D3DModelCache.boxCollection)
+					foreach (MBaseObj box in mMdiParent.D3DModelCache.boxCollection)
 					{
-						var num = eg.NcTree.NODE_FindParent(box.mTreeID, 41010);
+						var num = mMdiParent.NcTree.NODE_FindParent(box.mTreeID, 41010);
 						if (num != -1 && !arrWallIDs.Contains(num))
 						{
 							arrWallIDs.Add(num);
 						}
 					}
 					// The boxes are cleared before the loop and are not read again inside it.
-					eg.D3DModelCache.ClearBoxes();
+					mMdiParent.D3DModelCache.ClearBoxes();
 					for (var i = 0; i < arrWallIDs.Count; i++)
 					{
 						var childWallView2D =
@@ -159,7 +159,7 @@ namespace Beaver.Commands
 								{
 									childWallView2D.mValidIDs2 = new longCollectionW(0);
 								}
-								childWallView2D.mValidIDs2.Add(eg.NcTree.BOUGH_GetTreeIDs(arrWallIDs[i]));
+								childWallView2D.mValidIDs2.Add(mMdiParent.NcTree.BOUGH_GetTreeIDs(arrWallIDs[i]));
 							}
 						}
 						// Returning here would skip the views for the remaining walls as well as
@@ -168,10 +168,10 @@ namespace Beaver.Commands
 						{
 							return;
 						}
-						var childViewName = new ChildViewName(eg, false);
+						var childViewName = new ChildViewName(mMdiParent, false);
 						childViewName.SetWallViewData(childWallView2D.mWallID,
 							Mdi.project.defaultValues.mWallViewInside);
-						childWallView2D.printManager = eg.project.PrinterDefaults.Clone();
+						childWallView2D.printManager = mMdiParent.project.PrinterDefaults.Clone();
 						// With a single wall the user confirms the window name, and cancelling
 						// returns to step one. With several walls there is no dialog, and each
 						// name gets a running number prefix, for example "3 : " followed by the
@@ -187,7 +187,7 @@ namespace Beaver.Commands
 						else
 						{
 							childViewName.SetWindowName(childWallView2D.printManager, true, false);
-							childViewName.WindowName = eg.IncreaseWindowMenuItemCount() + " : " +
+							childViewName.WindowName = mMdiParent.IncreaseWindowMenuItemCount() + " : " +
 							                           childViewName.WindowName;
 						}
 						childWallView2D.Text = childViewName.WindowName;
@@ -210,11 +210,11 @@ namespace Beaver.Commands
 						mStep == 3 && Mdi.countBoxElements != 0, mMachine);
 					if (mStep == 2)
 					{
-						foreach (MBaseObj item in eg.D3DModelCache.boxCollection)
+						foreach (MBaseObj item in mMdiParent.D3DModelCache.boxCollection)
 						{
 							if (childCeilingView2D.mWallID < 0)
 							{
-								childCeilingView2D.mWallID = eg.NcTree.NODE_FindParent(item.mTreeID, 80240);
+								childCeilingView2D.mWallID = mMdiParent.NcTree.NODE_FindParent(item.mTreeID, 80240);
 							}
 							else
 							{
@@ -222,7 +222,7 @@ namespace Beaver.Commands
 								{
 									childCeilingView2D.mValidIDs2 = new longCollectionW(0);
 								}
-								childCeilingView2D.mValidIDs2.Add(eg.NcTree.BOUGH_GetTreeIDs(eg.NcTree.NODE_FindParent(item.mTreeID, 80240)));
+								childCeilingView2D.mValidIDs2.Add(mMdiParent.NcTree.BOUGH_GetTreeIDs(mMdiParent.NcTree.NODE_FindParent(item.mTreeID, 80240)));
 							}
 						}
 					}
@@ -230,13 +230,13 @@ namespace Beaver.Commands
 					{
 						if (childCeilingView2D.mWallID < 0)
 						{
-							childCeilingView2D.mWallID = eg.NcTree.NODE_FindParent(mCurrentTreeID, 80240);
+							childCeilingView2D.mWallID = mMdiParent.NcTree.NODE_FindParent(mCurrentTreeID, 80240);
 						}
 						childCeilingView2D.mValidIDs = new longCollectionW(0);
-						eg.NcTree.BOUGH_GetClientIDs(childCeilingView2D.mWallID);
-						foreach (MBaseObj item in eg.D3DModelCache.boxCollection)
+						mMdiParent.NcTree.BOUGH_GetClientIDs(childCeilingView2D.mWallID);
+						foreach (MBaseObj item in mMdiParent.D3DModelCache.boxCollection)
 						{
-							if (item.filterNumber != 80240 && (item.filterNumber < 90000 || item.filterNumber > 90006) && eg.NcTree.NODE_FindParent(item.mTreeID, 80240) != -1)
+							if (item.filterNumber != 80240 && (item.filterNumber < 90000 || item.filterNumber > 90006) && mMdiParent.NcTree.NODE_FindParent(item.mTreeID, 80240) != -1)
 							{
 								childCeilingView2D.mValidIDs.Add(item.mTreeID);
 							}
@@ -246,9 +246,9 @@ namespace Beaver.Commands
 					{
 						return;
 					}
-					var childViewName2 = new ChildViewName(eg, false);
+					var childViewName2 = new ChildViewName(mMdiParent, false);
 					childViewName2.SetCeilingViewData(childCeilingView2D.mWallID, false);
-					childCeilingView2D.printManager = eg.project.PrinterDefaults.Clone();
+					childCeilingView2D.printManager = mMdiParent.project.PrinterDefaults.Clone();
 					if (!childViewName2.SetWindowName(childCeilingView2D.printManager, true, true))
 					{
 						SetStepOne();
@@ -264,9 +264,9 @@ namespace Beaver.Commands
 					}
 					Mdi.AddChild(childCeilingView2D, true);
 				}
-				eg.view.ClearBoxes();
-				eg.view.RefreshBoxes();
-				eg.CommandsClear();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.RefreshBoxes();
+				mMdiParent.CommandsClear();
 			}
 			catch (Exception ex)
 			{

@@ -41,26 +41,26 @@ namespace Beaver.Commands
             {
                 if (base.mMouseButtonRigth)
                 {
-                    eg.ResetRaltaliaSurface();
+                    mMdiParent.ResetRaltaliaSurface();
                 }
                 else if (base.mCurrentTreeID >= 0)
                 {
                     try
                     {
-                        int objectIDFromNodeID = eg.NcTree.NODE_FindParent(base.mCurrentTreeID, this.mFilter);
+                        int objectIDFromNodeID = mMdiParent.NcTree.NODE_FindParent(base.mCurrentTreeID, this.mFilter);
                         if (objectIDFromNodeID >= 0)
                         {
-                            int num2 = eg.NcTree.NODE_FindParent(base.mCurrentTreeID, 80267);
+                            int num2 = mMdiParent.NcTree.NODE_FindParent(base.mCurrentTreeID, 80267);
                             // Inside a stair node, a box that already exists is removed, which
                             // toggles it off. Otherwise the user is asked whether to select the
                             // whole stair.
                             if (num2 > 0)
                             {
-                                MBaseObj obj2 = eg.D3DModelCache.boxCollection.FindAboutTreeID(num2);
+                                MBaseObj obj2 = mMdiParent.D3DModelCache.boxCollection.FindAboutTreeID(num2);
                                 if (obj2 != null)
                                 {
-                                    eg.D3DModelCache.boxCollection.Remove(obj2);
-                                    eg.view.RefreshBoxes();
+                                    mMdiParent.D3DModelCache.boxCollection.Remove(obj2);
+                                    mMdiParent.view.RefreshBoxes();
                                     return;
                                 }
                                 if ((MessageBoxEx.Show(Mdi.StrMan.FindStringByKey("SellFullStaire"), base.mTextFunction, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
@@ -72,23 +72,23 @@ namespace Beaver.Commands
                             {
                                 // Outside a stair, the selection climbs to a parent of type 80201
                                 // when one exists.
-                                num2 = eg.NcTree.NODE_FindParent(objectIDFromNodeID, 80201);
+                                num2 = mMdiParent.NcTree.NODE_FindParent(objectIDFromNodeID, 80201);
                                 if (num2 != -1)
                                 {
                                     objectIDFromNodeID = num2;
                                 }
                             }
-                            MBaseObj obj3 = eg.D3DModelCache.boxCollection.FindAboutTreeID(objectIDFromNodeID);
+                            MBaseObj obj3 = mMdiParent.D3DModelCache.boxCollection.FindAboutTreeID(objectIDFromNodeID);
                             // A second click on an existing box removes it, but only in
                             // multi-selection mode.
-                            if ((obj3 != null) && eg.D3DModelCache.mParameter.mbMultySelection)
+                            if ((obj3 != null) && mMdiParent.D3DModelCache.mParameter.mbMultySelection)
                             {
-                                eg.D3DModelCache.boxCollection.Remove(obj3);
-                                eg.view.RefreshBoxes();
+                                mMdiParent.D3DModelCache.boxCollection.Remove(obj3);
+                                mMdiParent.view.RefreshBoxes();
                             }
                             else
                             {
-                                longArrayW _w = eg.NcTree.BOUGH_GetComNodeIDs(objectIDFromNodeID);
+                                longArrayW _w = mMdiParent.NcTree.BOUGH_GetComNodeIDs(objectIDFromNodeID);
                                 if (_w.Count != 0)
                                 {
                                     // The start values stand in for infinity so GetBox can widen
@@ -97,7 +97,7 @@ namespace Beaver.Commands
                                     VecXYZ max = new VecXYZ(-1E+16, -1E+16, -1E+16);
                                     for (int i = 0; i != _w.Count; i++)
                                     {
-                                        obj3 = eg.D3DModelCache.FindTesselObj(_w.ItemVal(i));
+                                        obj3 = mMdiParent.D3DModelCache.FindTesselObj(_w.ItemVal(i));
                                         if (obj3 != null)
                                         {
                                             obj3.GetBox(ref min, ref max, true);
@@ -105,14 +105,14 @@ namespace Beaver.Commands
                                     }
                                     // The box is placed at min.X and at the centre of Y and Z,
                                     // then given the full extent of each axis.
-                                    obj3 = SolidTesselObj.CreateSelectionBox(Matrix43.Translation(min.X, ((min.Y + max.Y) * 0.5), ((min.Z + max.Z) * 0.5)), (max.X - min.X), (max.Y - min.Y), (max.Z - min.Z), eg.mProject.defaultValues.mBorderThickness);
+                                    obj3 = SolidTesselObj.CreateSelectionBox(Matrix43.Translation(min.X, ((min.Y + max.Y) * 0.5), ((min.Z + max.Z) * 0.5)), (max.X - min.X), (max.Y - min.Y), (max.Z - min.Z), mMdiParent.mProject.defaultValues.mBorderThickness);
                                     obj3.mTreeID = objectIDFromNodeID;
                                     obj3.mBoxTyp = eBoxTypes.enumNC_Selected;
-                                    obj3.mFilterNumber = eg.NcTree.NODE_GetMachineNumber(objectIDFromNodeID);
-                                    eg.D3DModelCache.boxCollection.Add(obj3);
-                                    eg.view.RefreshBoxes();
+                                    obj3.mFilterNumber = mMdiParent.NcTree.NODE_GetMachineNumber(objectIDFromNodeID);
+                                    mMdiParent.D3DModelCache.boxCollection.Add(obj3);
+                                    mMdiParent.view.RefreshBoxes();
                                     // Single selection ends the picking mode after the first box.
-                                    if (!eg.D3DModelCache.mParameter.mbMultySelection)
+                                    if (!mMdiParent.D3DModelCache.mParameter.mbMultySelection)
                                     {
                                         this.Return();
                                     }
@@ -152,9 +152,9 @@ namespace Beaver.Commands
             {
                 this.mSelCompBoxTyp = eBoxTypes.Roof;
             }
-            this.mTextFunction = eg.StrMan.com.Fun_BauT_UL;
-            this.mTextStep3 = eg.StrMan.genRL.Punkt;
-            this.mTextStep4 = eg.StrMan.com.Click_An_BauTS;
+            this.mTextFunction = mMdiParent.StrMan.com.Fun_BauT_UL;
+            this.mTextStep3 = mMdiParent.StrMan.genRL.Punkt;
+            this.mTextStep4 = mMdiParent.StrMan.com.Click_An_BauTS;
             this.mTextStep1 = this.mTextStep3 + " 1 " + this.mTextStep4;
             this.mTextStep2 = this.mTextStep3 + " 2 " + this.mTextStep4;
             this.StepOne();
@@ -164,7 +164,7 @@ namespace Beaver.Commands
         {
             this.mStep = 1;
             base.ShowCurrendStatus();
-            eg.view.ClearRunningObjs();
+            mMdiParent.view.ClearRunningObjs();
             this.mP1 = null;
         }
 
@@ -174,7 +174,7 @@ namespace Beaver.Commands
             // Counter records how many parts were hit, so a right click can remove them again.
             base.Counter = 0;
             EqRay ray = new EqRay(true, this.mP1, this.mP2);
-            MObjCollection theCollection = eg.D3DModelCache.FindObjsOnLine(ray);
+            MObjCollection theCollection = mMdiParent.D3DModelCache.FindObjsOnLine(ray);
             if (theCollection.Count != 0)
             {
                 foreach (MBaseObj obj2 in theCollection)
@@ -182,21 +182,21 @@ namespace Beaver.Commands
                     base.Counter++;
                     // A null pick filter lets every part through. Otherwise only parts whose
                     // filter number is in the list are toggled.
-                    if ((eg.D3DModelCache.mParameter.mPickFilter == null) || (eg.D3DModelCache.mParameter.mPickFilter.FindVal(obj2.filterNumber) >= 0))
+                    if ((mMdiParent.D3DModelCache.mParameter.mPickFilter == null) || (mMdiParent.D3DModelCache.mParameter.mPickFilter.FindVal(obj2.filterNumber) >= 0))
                     {
-                        if (eg.view.FindBoxElement(obj2.mTreeID))
+                        if (mMdiParent.view.FindBoxElement(obj2.mTreeID))
                         {
-                            eg.view.DeleteBoxElement(obj2.mTreeID);
+                            mMdiParent.view.DeleteBoxElement(obj2.mTreeID);
                         }
                         else
                         {
-                            eg.view.SetBoxElement(this.mSelCompBoxTyp, obj2.mIdentPoint.P, obj2.mTreeID);
+                            mMdiParent.view.SetBoxElement(this.mSelCompBoxTyp, obj2.mIdentPoint.P, obj2.mTreeID);
                         }
                     }
                 }
             }
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
         }
 
         private void StepTwo()
@@ -217,9 +217,9 @@ namespace Beaver.Commands
                 switch (num)
                 {
                     case 0:
-                        eg.view.ClearRunningObjs();
-                        eg.view.RefreshRunnings();
-                        eg.SetOneCommandBack(base.mChildView);
+                        mMdiParent.view.ClearRunningObjs();
+                        mMdiParent.view.RefreshRunnings();
+                        mMdiParent.SetOneCommandBack(base.mChildView);
                         return;
 
                     case 1:
@@ -227,16 +227,16 @@ namespace Beaver.Commands
                         return;
 
                     case 2:
-                        num2 = eg.D3DModelCache.boxCollection.Count;
+                        num2 = mMdiParent.D3DModelCache.boxCollection.Count;
                         // This assumes the last Counter boxes in the collection are the ones this
                         // line selection added. Counter counts every hit, including parts that
                         // were filtered out or toggled off, so that many entries are removed from
                         // the end.
                         while (base.Counter-- != 0)
                         {
-                            eg.D3DModelCache.boxCollection.RemoveAt(--num2);
+                            mMdiParent.D3DModelCache.boxCollection.RemoveAt(--num2);
                         }
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.RefreshBoxes();
                         return;
                 }
             }
@@ -272,7 +272,7 @@ namespace Beaver.Commands
         {
             // Keys go to the command below this one on the stack, so at least two commands must be
             // on it.
-            eg.commandList[eg.commandList.Count - 2].OnContainerKeyUp(sender, e);
+            mMdiParent.commandList[mMdiParent.commandList.Count - 2].OnContainerKeyUp(sender, e);
         }
 
         public override void OnContainerMouseMove(object sender, MouseEventArgs e)
@@ -280,7 +280,7 @@ namespace Beaver.Commands
             if (this.mStep != 3)
             {
                 base.OnContainerMouseMove(sender, e);
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearRunningObjs();
                 if (this.mStep == 1)
                 {
                     if (base.mCurrentTreeID > 0)
@@ -312,7 +312,7 @@ namespace Beaver.Commands
                     obj3.color = System.Drawing.Color.Yellow;
                     Mdi.project.D3DModelCache.runningCollection.Add(obj3);
                 }
-                eg.view.RefreshRunnings();
+                mMdiParent.view.RefreshRunnings();
             }
         }
 
@@ -320,8 +320,8 @@ namespace Beaver.Commands
         {
             if (base.mParentCmd is CmdSelectionAndInfo)
             {
-                eg.SetStatusBarText_Function(this.mTextFunction);
-                eg.SetStatusBarText_ToDo(getStepText(this.mStep));
+                mMdiParent.SetStatusBarText_Function(this.mTextFunction);
+                mMdiParent.SetStatusBarText_ToDo(getStepText(this.mStep));
             }
             else
             {

@@ -21,24 +21,24 @@ namespace Beaver.Commands
         {
 
             // With no application context there is nothing to set up, so the command stays inert.
-            if (eg == null) { return; }
-            mTextFunction = eg.StrMan.com.Koord_Ursp;
-            mTextStep1 = eg.StrMan.sel.Pt_Sel;
+            if (mMdiParent == null) { return; }
+            mTextFunction = mMdiParent.StrMan.com.Koord_Ursp;
+            mTextStep1 = mMdiParent.StrMan.sel.Pt_Sel;
             SetStepOne();
         }
 
         public void SetStepOne()
         {
-            if (eg == null) { return; }
+            if (mMdiParent == null) { return; }
             Beaver.MDIParent parent = Mdi;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus(); 
             // Point picking is handed to the HowSelectPoint helper, which reports back through
             // OnCmdComeBack.
-            eg.currentHowBtns = new HowSelectPoint(this, eBoxTypes.plane);
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.workPlane;
+            mMdiParent.currentHowBtns = new HowSelectPoint(this, eBoxTypes.plane);
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.workPlane;
         }
 
         private void GoBack()
@@ -106,22 +106,22 @@ namespace Beaver.Commands
             // the coordinates in the tree. Example: X = 1.5 gives dx = -150.
             double dx = Org.X * -100.0;
             double dy = Org.Y * -100.0;
-            longArrayW subTreeIDs = eg.NcTree.BOUGH_GetTreeIDArray(2, -1, 0);
+            longArrayW subTreeIDs = mMdiParent.NcTree.BOUGH_GetTreeIDArray(2, -1, 0);
             for (int j = 0; j != subTreeIDs.Count; j++)
             {
-                longArrayW paragraphTreeIDs = eg.NcTree.BOUGH_GetTreeIDArray(subTreeIDs.ItemVal(j), -1, 0);
+                longArrayW paragraphTreeIDs = mMdiParent.NcTree.BOUGH_GetTreeIDArray(subTreeIDs.ItemVal(j), -1, 0);
                 /// Durchlaufe alle Objekte
                 for (int i = 0; i != paragraphTreeIDs.Count; i++)
                 {
-                    eg.NcTree.NODE_SetCurrent(paragraphTreeIDs.ItemVal(i));
+                    mMdiParent.NcTree.NODE_SetCurrent(paragraphTreeIDs.ItemVal(i));
                     // Walks every client of the current node by rising index until the translate
                     // call returns false, which ends the loop.
-                    for (int goOn = 0; eg.NcTree.BOUGH_TranslateCoordinates(eg.NcTree.NODE_ClientGetID(goOn), dx, dy, 0.0); goOn++) { }
+                    for (int goOn = 0; mMdiParent.NcTree.BOUGH_TranslateCoordinates(mMdiParent.NcTree.NODE_ClientGetID(goOn), dx, dy, 0.0); goOn++) { }
                 }
             }
             // The solid model is rebuilt because the changed tree coordinates do not show until
             // then.
-            eg.view.RebuildSolidModel();
+            mMdiParent.view.RebuildSolidModel();
         }
     }
 }

@@ -20,9 +20,9 @@ namespace Beaver.Commands
         public CmdRotateDrawing(MDIParent parent)
             : base(parent)
         {
-            mTextFunction = eg.StrMan.genRL.Drehen;
-            mTextStep1 = eg.StrMan.sel.Dreh_Pt_Sel;
-            mTextStep2 = eg.StrMan.sel.BZ_Kante_Sel;
+            mTextFunction = mMdiParent.StrMan.genRL.Drehen;
+            mTextStep1 = mMdiParent.StrMan.sel.Dreh_Pt_Sel;
+            mTextStep2 = mMdiParent.StrMan.sel.BZ_Kante_Sel;
             ShowCurrendStatus();
             // The command works on the graphic of the current partial view.
             mGraphic = mChildView.graphics2D[mChildView.PartialItem];
@@ -41,7 +41,7 @@ namespace Beaver.Commands
                     // edge picking and shows the dialog again.
                     if (mRotDlg == null)
                     {
-                        eg.CommandsClear(false);
+                        mMdiParent.CommandsClear(false);
                         mChildView.ClearRunningObjs();
                         mChildView.RefreshRunnings();
                     }
@@ -56,8 +56,8 @@ namespace Beaver.Commands
                     // Maps model edges into view coordinates for the edge preview drawn while the
                     // dialog is open.
                     mMatrix = mChildView.GetVisualAngles().GetViewMatrix() * mGraphic.mTransMatrix;
-                    eg.SetWhatBarEnable(false, true);
-                    eg.mIsChildviewEscapeKeyAllowed = false;
+                    mMdiParent.SetWhatBarEnable(false, true);
+                    mMdiParent.mIsChildviewEscapeKeyAllowed = false;
                     mRotDlg = new RotateDrawingDlg(this);
                     mRotDlg.TopMost = true;
                     mRotDlg.Show();
@@ -110,9 +110,9 @@ namespace Beaver.Commands
                     mChildView.Repaint2D();
                     mRotDlg.Dispose();
                     mRotDlg = null;
-                    eg.CommandsClear();
-                    eg.SetWhatBarEnable(true, true);
-                    eg.mIsChildviewEscapeKeyAllowed = true;
+                    mMdiParent.CommandsClear();
+                    mMdiParent.SetWhatBarEnable(true, true);
+                    mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                 }
                 else if (mCurrentModelEdge != null)
                 {

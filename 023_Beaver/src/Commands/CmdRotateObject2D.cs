@@ -20,10 +20,10 @@ namespace Beaver.Commands
         public CmdRotateObject2D(MDIParent parent) 
             : base(parent)
         {
-            mTextFunction = eg.StrMan.genRL.Drehen;
-            mTextStep1 = eg.StrMan.sel.Dreh_Pt_Sel;
-            mTextStep2 = eg.StrMan.sel.Pt2_Grd_Lin;
-            mTextStep3 = eg.StrMan.sel.Pt3_Wi;
+            mTextFunction = mMdiParent.StrMan.genRL.Drehen;
+            mTextStep1 = mMdiParent.StrMan.sel.Dreh_Pt_Sel;
+            mTextStep2 = mMdiParent.StrMan.sel.Pt2_Grd_Lin;
+            mTextStep3 = mMdiParent.StrMan.sel.Pt3_Wi;
             ShowCurrendStatus();
         }
 
@@ -132,8 +132,8 @@ namespace Beaver.Commands
                     mChildView.graphics2D.thePartialObjs.Replace(obj, o);
                 }
 
-                eg.AddUndo(uBase);
-                eg.currentWhatbar.Whatbar_Click();
+                mMdiParent.AddUndo(uBase);
+                mMdiParent.currentWhatbar.Whatbar_Click();
                 mChildView.Repaint2D();
             }
             catch (Exception ex)
@@ -166,7 +166,7 @@ namespace Beaver.Commands
                     ang += 360;
 
                 AuxLineAngleDlg f = new AuxLineAngleDlg(this, ang);
-                f.ShowDialog(eg.ActiveChild);
+                f.ShowDialog(mMdiParent.ActiveChild);
                 if (f.isOK == true)
                     FinishCommand(0);
                 else

@@ -30,19 +30,19 @@ namespace Beaver.Commands
         public CmdSaveGroup(eGroupTyp groupTyp, MDIParent parent)
             : base(parent)
         {
-            if (eg != null)
+            if (mMdiParent != null)
             {
                 // The toolbars are kept when the command is started from the copy whatbar.
-                if (!(this.eg.currentWhatbar is Beaver.Whatbars.CopyWhatBarContent))
+                if (!(this.mMdiParent.currentWhatbar is Beaver.Whatbars.CopyWhatBarContent))
                 {
-                    this.eg.resetToolbars();
+                    this.mMdiParent.resetToolbars();
                 }
                 this.mGroupTyp = groupTyp;
                 // Element groups with nothing boxed ask for a component selection first; the other
                 // types go straight to point picking.
                 if (this.mGroupTyp == eGroupTyp.elementGroup)
                 {
-                    if (this.eg.D3DModelCache.boxCollection.Count == 0)
+                    if (this.mMdiParent.D3DModelCache.boxCollection.Count == 0)
                     {
                         this.SetStepOne();
                     }
@@ -78,43 +78,43 @@ namespace Beaver.Commands
 
         private void SetStepOne()
         {
-            this.eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Component);
+            this.mMdiParent.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Component);
         }
 
         private void SetStepTwo()
         {
             this.saveFileDlgGroup = new SaveFileDialog();
             this.saveFileDlgGroup.ShowHelp = true;
-            if (Directory.Exists(this.eg.mProject.defaultValues.mInsertGroupDlg.mElePath))
+            if (Directory.Exists(this.mMdiParent.mProject.defaultValues.mInsertGroupDlg.mElePath))
             {
-                this.saveFileDlgGroup.InitialDirectory = this.eg.mProject.defaultValues.mInsertGroupDlg.mElePath;
+                this.saveFileDlgGroup.InitialDirectory = this.mMdiParent.mProject.defaultValues.mInsertGroupDlg.mElePath;
             }
             else
             {
-                this.saveFileDlgGroup.InitialDirectory = this.eg.elementPath;
+                this.saveFileDlgGroup.InitialDirectory = this.mMdiParent.elementPath;
             }
             string Filter = "";
             switch (this.mGroupTyp)
             {
                 case eGroupTyp.elementGroup:
-                    Filter = this.eg.StrMan.genRL.Visk_Elem;
+                    Filter = this.mMdiParent.StrMan.genRL.Visk_Elem;
                     this.saveFileDlgGroup.Filter = Filter + "|*.vel";
-                    this.mTextFunction = this.eg.StrMan.com.Fun_Grp_BauT;
-                    this.mTextStep1 = this.eg.StrMan.sel.Anf_Pt_Sel;
+                    this.mTextFunction = this.mMdiParent.StrMan.com.Fun_Grp_BauT;
+                    this.mTextStep1 = this.mMdiParent.StrMan.sel.Anf_Pt_Sel;
                     break;
 
                 case eGroupTyp.buildSection:
-                    Filter = "Raltalia-" + this.eg.StrMan.FindStringByKey("Bauabschnitte");
+                    Filter = "Raltalia-" + this.mMdiParent.StrMan.FindStringByKey("Bauabschnitte");
                     this.saveFileDlgGroup.Filter = Filter + "|*.vbs";
-                    this.mTextFunction = this.eg.StrMan.FindStringByKey("Bauabsch-Save");
-                    this.mTextStep1 = this.eg.StrMan.sel.Anf_Pt_Sel;
+                    this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Bauabsch-Save");
+                    this.mTextStep1 = this.mMdiParent.StrMan.sel.Anf_Pt_Sel;
                     break;
 
                 case eGroupTyp.storey:
-                    Filter = "Raltalia-" + this.eg.StrMan.FindStringByKey("Stockwerke");
+                    Filter = "Raltalia-" + this.mMdiParent.StrMan.FindStringByKey("Stockwerke");
                     this.saveFileDlgGroup.Filter = Filter + "|*.vst";
-                    this.mTextFunction = this.eg.StrMan.FindStringByKey("Stockw-Save");
-                    this.mTextStep1 = this.eg.StrMan.sel.Anf_Pt_Sel;
+                    this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Stockw-Save");
+                    this.mTextStep1 = this.mMdiParent.StrMan.sel.Anf_Pt_Sel;
                     break;
             }
             // The return value is ignored, so step 2 goes on even with no IDs; SaveElementGroup
@@ -128,13 +128,13 @@ namespace Beaver.Commands
                     mbShowMessage = pointOfTouching.messageAgain;
                 }
             }
-            this.eg.view.ClearBoxes();
-            this.eg.view.RefreshBoxes();
+            this.mMdiParent.view.ClearBoxes();
+            this.mMdiParent.view.RefreshBoxes();
             this.ShowCurrendStatus();
-            this.eg.currentHowBtns = new Beaver.Buttons.HowSelectPoint(this, eBoxTypes.Point);
+            this.mMdiParent.currentHowBtns = new Beaver.Buttons.HowSelectPoint(this, eBoxTypes.Point);
             // Hides the third item of the how toolbar while picking the reference point.
-            this.eg.howToolbar.Items[2].Visible = false;
-            this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+            this.mMdiParent.howToolbar.Items[2].Visible = false;
+            this.mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             this.mStep = 2;
         }
 
@@ -160,17 +160,17 @@ namespace Beaver.Commands
         /// </summary>
         private void SaveElementGroup(MBaseObj refObj)
         {
-            NCTreeStructW OldNCTree = this.eg.NcTree;
+            NCTreeStructW OldNCTree = this.mMdiParent.NcTree;
             intCollection clientIDs = new intCollection();
             NCTreeStructW newNCTree = new NCTreeStructW(false);
             IEnumerator enumerator = this.mSelObjIds.GetEnumerator();
             while (enumerator.MoveNext())
             {
                 int mVal = ((intObj)enumerator.Current).mVal;
-                this.eg.NcTree.NODE_SetAsCurrent(mVal);
-                this.eg.NcTree.NODE_ClientParentAsCurrent();
-                int tid = newNCTree.NODE_CreateLogicalClient(0, "HelpNode", this.eg.NcTree.NODE_GetCurrentMatrix());
-                if (newNCTree.BOUGH_InsertNode(tid, true, this.eg.NcTree, mVal, true) > 0)
+                this.mMdiParent.NcTree.NODE_SetAsCurrent(mVal);
+                this.mMdiParent.NcTree.NODE_ClientParentAsCurrent();
+                int tid = newNCTree.NODE_CreateLogicalClient(0, "HelpNode", this.mMdiParent.NcTree.NODE_GetCurrentMatrix());
+                if (newNCTree.BOUGH_InsertNode(tid, true, this.mMdiParent.NcTree, mVal, true) > 0)
                 {
                     clientIDs.Add(tid);
                 }
@@ -185,7 +185,7 @@ namespace Beaver.Commands
             {
                 string name = "";
                 string fileName = this.saveFileDlgGroup.FileName;
-                this.eg.OpenFileDlgPath(eDialogsPath.RaltaLia_SaveElem, this.saveFileDlgGroup.FileName);
+                this.mMdiParent.OpenFileDlgPath(eDialogsPath.RaltaLia_SaveElem, this.saveFileDlgGroup.FileName);
                 try
                 {
                     int i = fileName.Length;
@@ -244,19 +244,19 @@ namespace Beaver.Commands
         private void SaveBuildsection(VecXYZ refPoint)
         {
             // Nothing is saved when the current build section ID cannot be made current.
-            if (this.eg.NcTree.NODE_SetAsCurrent(this.eg.project.CurrentBuildSectionID))
+            if (this.mMdiParent.NcTree.NODE_SetAsCurrent(this.mMdiParent.project.CurrentBuildSectionID))
             {
                 NCTreeStructW newNCTree = new NCTreeStructW(false);
-                int tid = newNCTree.BOUGH_InsertNode(0, false, this.eg.NcTree, this.eg.project.CurrentBuildSectionID, true);
+                int tid = newNCTree.BOUGH_InsertNode(0, false, this.mMdiParent.NcTree, this.mMdiParent.project.CurrentBuildSectionID, true);
                 SaveFileDialog dlg = new SaveFileDialog();
                 dlg.ShowHelp = true;
-                dlg.InitialDirectory = this.eg.project.defaultValues.mInsertGroupDlg.mElePath;
-                string Filter = "Raltalia-" + this.eg.StrMan.FindStringByKey("Bauabschnitte");
+                dlg.InitialDirectory = this.mMdiParent.project.defaultValues.mInsertGroupDlg.mElePath;
+                string Filter = "Raltalia-" + this.mMdiParent.StrMan.FindStringByKey("Bauabschnitte");
                 dlg.Filter = Filter + "|*.vbs";
                 if (dlg.ShowDialog().Equals(DialogResult.OK))
                 {
                     string fileName = dlg.FileName;
-                    this.eg.OpenFileDlgPath(eDialogsPath.RaltaLia_SaveElem, dlg.FileName);
+                    this.mMdiParent.OpenFileDlgPath(eDialogsPath.RaltaLia_SaveElem, dlg.FileName);
                     newNCTree.NODE_SetAsCurrent(tid);
                     if (refPoint != null)
                     {
@@ -275,19 +275,19 @@ namespace Beaver.Commands
         /// </summary>
         private void SaveStorey(VecXYZ refPoint)
         {
-            if (this.eg.NcTree.NODE_SetAsCurrent(this.eg.project.CurrentStoreyID))
+            if (this.mMdiParent.NcTree.NODE_SetAsCurrent(this.mMdiParent.project.CurrentStoreyID))
             {
                 NCTreeStructW newNCTree = new NCTreeStructW(false);
-                int tid = newNCTree.BOUGH_InsertNode(0, false, this.eg.NcTree, this.eg.project.CurrentStoreyID, true);
+                int tid = newNCTree.BOUGH_InsertNode(0, false, this.mMdiParent.NcTree, this.mMdiParent.project.CurrentStoreyID, true);
                 SaveFileDialog dlg = new SaveFileDialog();
                 dlg.ShowHelp = true;
-                dlg.InitialDirectory = this.eg.project.defaultValues.mInsertGroupDlg.mElePath;
-                string Filter = "Raltalia-" + this.eg.StrMan.FindStringByKey("Stockwerke");
+                dlg.InitialDirectory = this.mMdiParent.project.defaultValues.mInsertGroupDlg.mElePath;
+                string Filter = "Raltalia-" + this.mMdiParent.StrMan.FindStringByKey("Stockwerke");
                 dlg.Filter = Filter + "|*.vst";
                 if (dlg.ShowDialog().Equals(DialogResult.OK))
                 {
                     string fileName = dlg.FileName;
-                    this.eg.OpenFileDlgPath(eDialogsPath.RaltaLia_SaveElem, dlg.FileName);
+                    this.mMdiParent.OpenFileDlgPath(eDialogsPath.RaltaLia_SaveElem, dlg.FileName);
                     newNCTree.NODE_SetAsCurrent(tid);
                     if (refPoint != null)
                     {
@@ -305,16 +305,16 @@ namespace Beaver.Commands
         {
             if (e.KeyCode == Keys.F3)
             {
-                this.eg.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(this.eg.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true, true);
+                this.mMdiParent.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(this.mMdiParent.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true, true);
             }
         }
 
         private void GoBack()
         {
-            this.eg.view.ClearBoxes();
-            this.eg.view.ClearRunningObjs();
-            this.eg.view.RefreshBoxes();
-            this.eg.SetOneCommandBack(this.mChildView);
+            this.mMdiParent.view.ClearBoxes();
+            this.mMdiParent.view.ClearRunningObjs();
+            this.mMdiParent.view.RefreshBoxes();
+            this.mMdiParent.SetOneCommandBack(this.mChildView);
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -345,13 +345,13 @@ namespace Beaver.Commands
                                     // boxed element as the plane reference.
                                     if (this.mStep != 2)
                                     {
-                                        this.SaveElementGroup(this.eg.D3DModelCache.boxCollection[0]);
+                                        this.SaveElementGroup(this.mMdiParent.D3DModelCache.boxCollection[0]);
                                     }
                                     else
                                     {
                                         this.mTextStep2 = this.Mdi.StrMan.sel.BundS_Sel;
                                         this.mSelPoint1 = cmdArgs.NewCurrentModelPoint;
-                                        this.eg.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.change, eBoxTypes.Element, 1);
+                                        this.mMdiParent.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.change, eBoxTypes.Element, 1);
                                         this.mStep = 3;
                                         return;
                                     }
@@ -380,16 +380,16 @@ namespace Beaver.Commands
         {
             // The hovered element is only previewed during plane picking, while at most one box
             // exists, and not for three point planes.
-            if (((this.mStep == 3) && (this.eg.D3DModelCache.boxCollection.Count <= 1)) && !(cmdArgs is CmdHowSelectPlane3P))
+            if (((this.mStep == 3) && (this.mMdiParent.D3DModelCache.boxCollection.Count <= 1)) && !(cmdArgs is CmdHowSelectPlane3P))
             {
                 try
                 {
-                    this.eg.view.ClearBoxes();
+                    this.mMdiParent.view.ClearBoxes();
                     if ((cmdArgs.mCurrentTreeID != -1) && (cmdArgs.currentInterPoint != null))
                     {
-                        this.eg.view.SetBoxElement(eBoxTypes.Element, cmdArgs.currentInterPoint, cmdArgs.mCurrentTreeID);
+                        this.mMdiParent.view.SetBoxElement(eBoxTypes.Element, cmdArgs.currentInterPoint, cmdArgs.mCurrentTreeID);
                     }
-                    this.eg.view.RefreshBoxes();
+                    this.mMdiParent.view.RefreshBoxes();
                 }
                 catch (Exception ex)
                 {

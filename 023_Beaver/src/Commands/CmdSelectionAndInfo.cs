@@ -27,18 +27,18 @@ namespace Beaver.Commands
 
         public CmdSelectionAndInfo(MDIParent parent) :base(parent)
         {
-            mTextFunction = eg.StrMan.sel.BauT_Ausw;
-            mTextStep1 = eg.StrMan.sel.BauT_Ausw + " (F3=" + eg.StrMan.FindStringByKey("OpenFilter") + ")";
-            mTextStep2 = eg.StrMan.genRL.CLICK_R_Maus;
+            mTextFunction = mMdiParent.StrMan.sel.BauT_Ausw;
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw + " (F3=" + mMdiParent.StrMan.FindStringByKey("OpenFilter") + ")";
+            mTextStep2 = mMdiParent.StrMan.genRL.CLICK_R_Maus;
             SetStepOne();
         }
 
         public void SetStepOne()
         {
             mStep = 1;
-            eg.D3DModelCache.mParameter.mbCreateGrips = true;
+            mMdiParent.D3DModelCache.mParameter.mbCreateGrips = true;
             // Grip creation has to be on before selection so picked 2D objects show grips to drag.
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.textOnFront,true);
+            mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.textOnFront,true);
         }
 
         public void SetStepTwo()
@@ -46,7 +46,7 @@ namespace Beaver.Commands
             mStep = 2;
             ShowCurrendStatus();
             // The selection count is recorded when step 2 starts.
-            Counter = eg.D3DModelCache.boxCollection.Count;
+            Counter = mMdiParent.D3DModelCache.boxCollection.Count;
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -58,7 +58,7 @@ namespace Beaver.Commands
                 {
                     if (!cmdArgs.isMouseButtonRigth)
                     {
-                        if(eg.D3DModelCache.boxCollection.Count != 0)
+                        if(mMdiParent.D3DModelCache.boxCollection.Count != 0)
                         SetStepTwo();
                         // Only a single click selection keeps step 2; other ways of selecting go
                         // back to step 1.
@@ -79,15 +79,15 @@ namespace Beaver.Commands
 
         public override void OnContainerDoubleClick(object sender, EventArgs e)
         {
-            if (eg.D3DModelCache.boxCollection.Count == 0) { return; }
+            if (mMdiParent.D3DModelCache.boxCollection.Count == 0) { return; }
             try
             {
                 // A negative tree ID marks a 2D view object, which gets its own text or property
                 // menu; other objects open the part property editor.
-                if (eg.D3DModelCache.boxCollection[0].mTreeID < 0)
+                if (mMdiParent.D3DModelCache.boxCollection[0].mTreeID < 0)
                 {
                     mStep = 1;
-                    if(eg.D3DModelCache.boxCollection[0].mTag is Obj2DCaption)
+                    if(mMdiParent.D3DModelCache.boxCollection[0].mTag is Obj2DCaption)
                     {
                         ((ChildViewBase2D)mChildView).menuItemChangeText_Click(null, null);
                     }
@@ -100,11 +100,11 @@ namespace Beaver.Commands
                 {
                     // The command list is cleared first so the new property command is added only
                     // when it did not put a command on the list itself.
-                    eg.commandList.Clear(); 
-                    Generell.CmdEditProperties cmd = new Generell.CmdEditProperties(eg, mChildView, 2);
-                    if (eg.commandList.Count == 0)
+                    mMdiParent.commandList.Clear(); 
+                    Generell.CmdEditProperties cmd = new Generell.CmdEditProperties(mMdiParent, mChildView, 2);
+                    if (mMdiParent.commandList.Count == 0)
                     {
-                        eg.commandList.Add(cmd);
+                        mMdiParent.commandList.Add(cmd);
                     }
                 }
             }
@@ -123,7 +123,7 @@ namespace Beaver.Commands
                 if (!(mCurrentObj2D is Object2D) && !(mCurrentObj2D is Obj2DLabel)) { return; }
                 if (mCurrentModelPoint != null)
                 {
-                    eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.workPlane;
+                    mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.workPlane;
                 }
                 GetRunningPoint(ref mPosition, false);
                 // A grip under the cursor has priority and starts a reshape; only when none is hit
@@ -213,10 +213,10 @@ namespace Beaver.Commands
                 // Selection box, cache and partial list must all point to the new object, or later
                 // picks would reach the old one.
                 mChildView.graphics2D.TheBoxObjs[0] = mGripRef;
-                eg.D3DModelCache.boxCollection[0] = new View3DXModel.Carrier2DObj(mGripRef);
+                mMdiParent.D3DModelCache.boxCollection[0] = new View3DXModel.Carrier2DObj(mGripRef);
                 Undo.UndoBaseObj undoObj2 = new Undo.UndoBaseObj();
                 undoObj2.AddPartial(new Undo.UndoObj2D(mGrip.mObjRef, Undo.eUndoTyp.Replace, mGripRef, mChildView.graphics2D.thePartialObjs[mGripRef]));
-                eg.AddUndo(undoObj2);
+                mMdiParent.AddUndo(undoObj2);
             }
             mChildView.graphics2D.mTheGripObjs.Clear();
             mChildView.graphics2D.mTheGripObjs.Add(mGripRef.CreateGrips());
@@ -238,15 +238,15 @@ namespace Beaver.Commands
                         // length-only edge, positive a width-only edge.
                         if (mGrip.mIndent < 0)
                         {
-                            auxLine = new AuxLineParaDlg(this, w, h, eg.StrMan.genRL.Laenge, eg.StrMan.genRL.Breite, eMeasureTyp.length);
+                            auxLine = new AuxLineParaDlg(this, w, h, mMdiParent.StrMan.genRL.Laenge, mMdiParent.StrMan.genRL.Breite, eMeasureTyp.length);
                         }
                         else if (mGrip.mIndent == 0)
                         {
-                            auxLine = new AuxLineParaDlg(this, w, eg.StrMan.genRL.Laenge, true);
+                            auxLine = new AuxLineParaDlg(this, w, mMdiParent.StrMan.genRL.Laenge, true);
                         }
                         else
                         {
-                            auxLine = new AuxLineParaDlg(this, h, eg.StrMan.genRL.Breite, true);
+                            auxLine = new AuxLineParaDlg(this, h, mMdiParent.StrMan.genRL.Breite, true);
                         }
                         auxLine.ShowDialog();
                         if (auxLine.isOK)
@@ -257,10 +257,10 @@ namespace Beaver.Commands
                                 rect = (Rect2D)mGripRef;
                                 mChildView.graphics2D.thePartialObjs.Replace(mGrip.mObjRef, mGripRef);
                                 mChildView.graphics2D.TheBoxObjs[0] = mGripRef;
-                                eg.D3DModelCache.boxCollection[0] = new View3DXModel.Carrier2DObj(mGripRef);
+                                mMdiParent.D3DModelCache.boxCollection[0] = new View3DXModel.Carrier2DObj(mGripRef);
                                 Undo.UndoBaseObj undoObj3 = new Undo.UndoBaseObj();
                                 undoObj3.AddPartial(new Undo.UndoObj2D(mGrip.mObjRef, Undo.eUndoTyp.Replace, mGripRef, mChildView.graphics2D.thePartialObjs[mGripRef]));
-                                eg.AddUndo(undoObj3);
+                                mMdiParent.AddUndo(undoObj3);
                             }
                             Rect2D rect1 = (Rect2D)mGrip.mObjRef;
                             w = auxLine.mDistance / rect1.mPartialRef.mMasure * 0.01;
@@ -302,7 +302,7 @@ namespace Beaver.Commands
 
             // Picking goes back to parts after the click, since mouse down may have switched it to
             // the work plane.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.corpus;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.corpus;
             mGrip = null;
             mGripRef = null;
         }
@@ -314,16 +314,16 @@ namespace Beaver.Commands
                 mShowDlg = !mShowDlg;
                 if(mShowDlg)
                 {
-                    eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-on"));
+                    mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-on"));
                 }
                 else
                 {
-                    eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-off"));
+                    mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-off"));
                 }
             }
             else if (e.KeyCode == Keys.F3)
             {
-                eg.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(eg.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true,true);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(mMdiParent.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true,true);
             }
             else if ((e.KeyCode == Keys.OemBackslash) && (mChildView.graphics2D.TheBoxObjs.Count != 0) && (mChildView.graphics2D.TheBoxObjs[0].mFilterNumber == 81034))
             {
@@ -378,11 +378,11 @@ namespace Beaver.Commands
             {
                 if (mShowDlg)
                 {
-                    eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-on"));
+                    mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-on"));
                 }
                 else
                 {
-                    eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-off"));
+                    mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-off"));
                 }
             }
         }

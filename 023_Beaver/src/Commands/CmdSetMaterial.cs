@@ -24,12 +24,12 @@ namespace Beaver.Commands
         public CmdSetMaterial(MDIParent parent, int iStartStep)
             : base(parent)
         {
-            if (eg != null)
+            if (mMdiParent != null)
             {
                 miStartStep = iStartStep;
-                mTextFunction = eg.StrMan.com.Mat_Set;
-                mTextStep1 = eg.StrMan.sel.Mat_Sel;
-                mTextStep3 = eg.StrMan.FindStringByKey("ButtonLock");
+                mTextFunction = mMdiParent.StrMan.com.Mat_Set;
+                mTextStep1 = mMdiParent.StrMan.sel.Mat_Sel;
+                mTextStep3 = mMdiParent.StrMan.FindStringByKey("ButtonLock");
                 if (miStartStep == 1)
                     SetStepOne();
                 else
@@ -41,62 +41,62 @@ namespace Beaver.Commands
 
         public void SetStepOne()
         {
-            if (eg != null)
+            if (mMdiParent != null)
             {
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 mStep = 1;
                 ShowCurrendStatus();
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Material;
-                eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multyChange, eBoxTypes.Component);
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Material;
+                mMdiParent.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multyChange, eBoxTypes.Component);
                 // A new group button is built and added to the how bar on every call to step 1.
                 mBtnSetMatForGroup = new ButtonItem();
-                eg.sTooltip.SetSuperTooltip(mBtnSetMatForGroup, new SuperTooltipInfo(eg.StrMan.FindStringByKey("Group_Sel"), "", "", null, null, eTooltipColor.Office2007));
-                mBtnSetMatForGroup.Text = eg.StrMan.FindStringByKey("Group_Sel");
-                mBtnSetMatForGroup.Name = eg.StrMan.FindStringByKey("Group_Sel");
+                mMdiParent.sTooltip.SetSuperTooltip(mBtnSetMatForGroup, new SuperTooltipInfo(mMdiParent.StrMan.FindStringByKey("Group_Sel"), "", "", null, null, eTooltipColor.Office2007));
+                mBtnSetMatForGroup.Text = mMdiParent.StrMan.FindStringByKey("Group_Sel");
+                mBtnSetMatForGroup.Name = mMdiParent.StrMan.FindStringByKey("Group_Sel");
                 Image btnImage = new Bitmap(typeof(MDIParent), "Images.Material.Material_change_Group.ico");
                 mBtnSetMatForGroup.Image = new Bitmap(btnImage, Mdi.mProject.defaultValues.ButtonSize);
                 mBtnSetMatForGroup.ImageFixedSize = Mdi.mProject.defaultValues.ButtonSize;
                 mBtnSetMatForGroup.Size = Mdi.mProject.defaultValues.ButtonSize;
                 mBtnSetMatForGroup.Click += new EventHandler(mBtnSetMatForGroup_Click);
-                eg.addToHowBar(mBtnSetMatForGroup, false, true);
+                mMdiParent.addToHowBar(mBtnSetMatForGroup, false, true);
                 // Objects with machine numbers 70001 and 70003 cannot be picked here, and any pick
                 // filter is cleared.
-                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 70001, 70003 });
-                eg.D3DModelCache.mParameter.mPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 70001, 70003 });
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
             }
         }
 
         public void SetStepTwo()
         {
-            if (eg != null)
+            if (mMdiParent != null)
             {
                 mStep = 2;
                 ShowCurrendStatus();
                 // The dialog runs inside the constructor; the model is redrawn only on OK, and
                 // either way the command returns to step 1.
-                CmdInitSetMaterial cism = new CmdInitSetMaterial(eg, false, true);
+                CmdInitSetMaterial cism = new CmdInitSetMaterial(mMdiParent, false, true);
                 if (cism.GetDialogResult == DialogResult.OK)
                 {
-                    eg.view.RefreshSolidMaterial();
+                    mMdiParent.view.RefreshSolidMaterial();
                 }
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 SetStepOne();
             }
         }
 
         private void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetOneCommandBack(mChildView);
         }
 
         public override void OnContainerKeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.F3)
-                eg.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(eg.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true, true);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(mMdiParent.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true, true);
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -151,8 +151,8 @@ namespace Beaver.Commands
                 ShowCurrendStatus();
                 // Commands stay disabled while the modeless group dialog is open; mSmg_Closing
                 // enables them again.
-                eg.SetCommandsEnable(false);
-                mSmgDlg = new SetMaterialGroupDlg(eg, false, mBtnSetMatForGroup.Text);
+                mMdiParent.SetCommandsEnable(false);
+                mSmgDlg = new SetMaterialGroupDlg(mMdiParent, false, mBtnSetMatForGroup.Text);
                 mSmgDlg.Closing += new CancelEventHandler(mSmg_Closing);
                 mSmgDlg.Show();
             }
@@ -170,9 +170,9 @@ namespace Beaver.Commands
                 // enabled again in both cases.
                 if (!mSmgDlg.canceled)
                 {
-                    eg.view.RefreshSolidModel(true);
+                    mMdiParent.view.RefreshSolidModel(true);
                 }
-                eg.SetCommandsEnable(true);
+                mMdiParent.SetCommandsEnable(true);
                 SetStepOne();
             }
             catch (Exception ex)

@@ -20,36 +20,36 @@ namespace Beaver.Commands
         public CmdSingleDormerView(MDIParent parent)
             : base(parent)
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             mTextFunction = Mdi.StrMan.FindStringByKey("DormerView");
             mTextStep1 = Mdi.StrMan.FindStringByKey("DormerSel");
 
             // Only dormer surfaces can be picked in this command.
-            mPickFilter = new intCollection(eg.mProject.SurfacesDormerCol());
+            mPickFilter = new intCollection(mMdiParent.mProject.SurfacesDormerCol());
 
             SetStepOne();
         }
 
         public void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             MDIParent k = this.Mdi;
 
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
 
             mStep = 1;
             ShowCurrendStatus();
 
             HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.box_group, 1);
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptLookAt;
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptLookAt;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = mPickFilter;
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -59,17 +59,17 @@ namespace Beaver.Commands
                 if (cmdArgs.isMouseButtonRigth)
                 {
                     if (mStep == 1)
-                        eg.CommandsClear(true);
+                        mMdiParent.CommandsClear(true);
                     else
                     {
-                        eg.howToolbar.Hide();
+                        mMdiParent.howToolbar.Hide();
                         SetStepOne();
                     }
                 }
                 else
                 {
                     mCurrentTreeID = cmdArgs.mCurrentTreeID;
-                    eg.howToolbar.Hide();
+                    mMdiParent.howToolbar.Hide();
                     StartDormerView(mChildView);
                 }
             }
@@ -84,35 +84,35 @@ namespace Beaver.Commands
             try
             {
                 ChildDormerView2D mChild = new ChildDormerView2D(-1,false);
-                mChild.mMeasureSetting = eg.project.defaultValues.mFreeMeasureSettingsDlg;
+                mChild.mMeasureSetting = mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg;
                 ChildViewName mDlg;
 
                 // In step 2 the first box element fixes the dormer; each further element adds the
                 // whole subtree of its dormer to mValidIDs2.
                 if (mStep == 2)
                 {
-                    foreach (MBaseObj mObj in eg.D3DModelCache.boxCollection)
+                    foreach (MBaseObj mObj in mMdiParent.D3DModelCache.boxCollection)
                     {
                         if (mChild.mDormerID < 0)
-                            mChild.mDormerID = eg.NcTree.NODE_FindParent(mObj.mTreeID, (int)ePartTypes.CASETTE);
+                            mChild.mDormerID = mMdiParent.NcTree.NODE_FindParent(mObj.mTreeID, (int)ePartTypes.CASETTE);
                         else
                         {
                             if (mChild.mValidIDs2 == null)
                                 mChild.mValidIDs2 = new longCollectionW(0);
 
-                            mChild.mValidIDs2.Add(eg.NcTree.BOUGH_GetTreeIDs(eg.NcTree.NODE_FindParent(mObj.mTreeID, (int)ePartTypes.CASETTE)));
+                            mChild.mValidIDs2.Add(mMdiParent.NcTree.BOUGH_GetTreeIDs(mMdiParent.NcTree.NODE_FindParent(mObj.mTreeID, (int)ePartTypes.CASETTE)));
                         }
                     }
                 }
                 else
                 {
                     if (mChild.mDormerID < 0)
-                        mChild.mDormerID = eg.NcTree.NODE_FindParent(mCurrentTreeID, (int)ePartTypes.CASETTE);
+                        mChild.mDormerID = mMdiParent.NcTree.NODE_FindParent(mCurrentTreeID, (int)ePartTypes.CASETTE);
 					// Only elements inside a dormer, excluding the dormer node itself, are kept as
 					// valid IDs for the view.
 					mChild.mValidIDs = new longCollectionW(0);
-					foreach (MBaseObj mObj in eg.D3DModelCache.boxCollection)
-						if ((mObj.filterNumber != (int)ePartTypes.CASETTE) && eg.NcTree.NODE_FindParent(mObj.mTreeID, (int)ePartTypes.CASETTE) != -1)
+					foreach (MBaseObj mObj in mMdiParent.D3DModelCache.boxCollection)
+						if ((mObj.filterNumber != (int)ePartTypes.CASETTE) && mMdiParent.NcTree.NODE_FindParent(mObj.mTreeID, (int)ePartTypes.CASETTE) != -1)
 							mChild.mValidIDs.Add(mObj.mTreeID);
                 }
 
@@ -120,10 +120,10 @@ namespace Beaver.Commands
                 if (mChild.mDormerID == -1)
                     return;
 
-                mDlg = new ChildViewName(eg, false);
+                mDlg = new ChildViewName(mMdiParent, false);
                 mDlg.SetDormerViewData(mChild.mDormerID);
 
-                mChild.printManager = eg.project.PrinterDefaults.Clone();
+                mChild.printManager = mMdiParent.project.PrinterDefaults.Clone();
 
                 // If the naming dialog is cancelled the command goes back to selection instead of
                 // opening the view.

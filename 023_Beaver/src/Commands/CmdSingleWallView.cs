@@ -26,7 +26,7 @@ namespace Beaver.Commands
 
 		public CmdSingleWallView(MDIParent parent) : base(parent)
 		{
-			if (eg == null)
+			if (mMdiParent == null)
 			{
 				return;
 			}
@@ -48,7 +48,7 @@ namespace Beaver.Commands
 
 		public CmdSingleWallView(MDIParent parent, int maschin) : base(parent)
 		{
-			if (eg == null)
+			if (mMdiParent == null)
 			{
 				return;
 			}
@@ -84,27 +84,27 @@ namespace Beaver.Commands
 			mView = view;
 			mStep = 2;
 			mCurrentTreeID = view.activeWallID;
-			AddToolBarButton(eg.StrMan.sel.BauT_Sel, "Images.Btn_View1Baut.ico");
-			eg.howToolbar.Items[0].RaiseClick();
+			AddToolBarButton(mMdiParent.StrMan.sel.BauT_Sel, "Images.Btn_View1Baut.ico");
+			mMdiParent.howToolbar.Items[0].RaiseClick();
 		}
 
 		public void SetStepOne()
 		{
-			if (eg == null)
+			if (mMdiParent == null)
 			{
 				return;
 			}
-			eg.view.ClearBoxes();
-			eg.view.ClearRunningObjs();
-			eg.view.RefreshBoxes();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.ClearRunningObjs();
+			mMdiParent.view.RefreshBoxes();
 			mStep = 1;
 			ShowCurrendStatus();
 			// Picking is switched to wall-view boxes and restricted to mPickFilter; the unpick
 			// filter is cleared so that no filter left over from an earlier command hides objects.
 			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.WallView2D, 30);
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallView2D;
-			eg.D3DModelCache.mParameter.mUnPickFilter = null;
-			eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallView2D;
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = mPickFilter;
 		}
 
 		public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -120,16 +120,16 @@ namespace Beaver.Commands
 					{
 						// Clearing the boxes first makes StartWallView give the existing view an
 						// empty mValidIDs.
-						eg.D3DModelCache.boxCollection.Clear();
+						mMdiParent.D3DModelCache.boxCollection.Clear();
 						StartWallView();
 					}
 					else if (mStep == 1)
 					{
-						eg.CommandsClear(true);
+						mMdiParent.CommandsClear(true);
 					}
 					else
 					{
-						eg.howToolbar.Hide();
+						mMdiParent.howToolbar.Hide();
 						SetStepOne();
 					}
 				}
@@ -139,11 +139,11 @@ namespace Beaver.Commands
 					// wall when step three is used.
 					mStep++;
 					mCurrentTreeID = cmdArgs.mCurrentTreeID;
-					AddToolBarButton(eg.StrMan.sel.BauT_Sel, "Images.Btn_View1Baut.ico");
+					AddToolBarButton(mMdiParent.StrMan.sel.BauT_Sel, "Images.Btn_View1Baut.ico");
 				}
 				else
 				{
-					eg.howToolbar.Hide();
+					mMdiParent.howToolbar.Hide();
 					StartWallView();
 				}
 			}
@@ -155,13 +155,13 @@ namespace Beaver.Commands
 
 		private void SelectComponent_Click(object sender, EventArgs e)
 		{
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
 			// Step three means the view shows only the components the user is about to choose,
 			// rather than the whole wall.
 			mStep = 3;
-			mTextStep3 = eg.StrMan.sel.BauT_Ausw;
-			eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.MaterialInfo, true);
+			mTextStep3 = mMdiParent.StrMan.sel.BauT_Ausw;
+			mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.MaterialInfo, true);
 		}
 
 		private void AddToolBarButton(string text, string imgPath)
@@ -176,10 +176,10 @@ namespace Beaver.Commands
 				buttonCrossingConstruction.ImageFixedSize = Mdi.mProject.defaultValues.ButtonSize;
 				buttonCrossingConstruction.Size = Mdi.mProject.defaultValues.ButtonSize;
 				buttonCrossingConstruction.Click += SelectComponent_Click;
-				eg.sTooltip.SetSuperTooltip(buttonCrossingConstruction,
+				mMdiParent.sTooltip.SetSuperTooltip(buttonCrossingConstruction,
 					new SuperTooltipInfo(text, "", "", null, null, eTooltipColor.Fuchsia));
-				eg.addToHowBar(buttonCrossingConstruction, true, true);
-				eg.Focus();
+				mMdiParent.addToHowBar(buttonCrossingConstruction, true, true);
+				mMdiParent.Focus();
 			}
 			catch (Exception ex)
 			{
@@ -204,11 +204,11 @@ namespace Beaver.Commands
 					// adds the tree ids of its own wall to mValidIDs2.
 					if (mStep == 2)
 					{
-						foreach (MBaseObj item in eg.D3DModelCache.boxCollection)
+						foreach (MBaseObj item in mMdiParent.D3DModelCache.boxCollection)
 						{
 							if (childWallView2D.mWallID < 0)
 							{
-								childWallView2D.mWallID = eg.NcTree.NODE_FindParent(item.mTreeID, 41010);
+								childWallView2D.mWallID = mMdiParent.NcTree.NODE_FindParent(item.mTreeID, 41010);
 							}
 							else
 							{
@@ -217,7 +217,7 @@ namespace Beaver.Commands
 									childWallView2D.mValidIDs2 = new longCollectionW(0);
 								}
 								childWallView2D.mValidIDs2.Add(
-									eg.NcTree.BOUGH_GetTreeIDs(eg.NcTree.NODE_FindParent(item.mTreeID, 41010)));
+									mMdiParent.NcTree.BOUGH_GetTreeIDs(mMdiParent.NcTree.NODE_FindParent(item.mTreeID, 41010)));
 							}
 						}
 					}
@@ -225,15 +225,15 @@ namespace Beaver.Commands
 					{
 						if (childWallView2D.mWallID < 0)
 						{
-							childWallView2D.mWallID = eg.NcTree.NODE_FindParent(mCurrentTreeID, 41010);
+							childWallView2D.mWallID = mMdiParent.NcTree.NODE_FindParent(mCurrentTreeID, 41010);
 						}
 						childWallView2D.mValidIDs = new longCollectionW(0);
-						foreach (MBaseObj item2 in eg.D3DModelCache.boxCollection)
+						foreach (MBaseObj item2 in mMdiParent.D3DModelCache.boxCollection)
 						{
 							// Only elements inside a wall are kept; the wall itself and the 40000
 							// to 40009 filter range are skipped.
 							if (item2.filterNumber != 41010 && (item2.filterNumber < 40000 || item2.filterNumber > 40009) &&
-								eg.NcTree.NODE_FindParent(item2.mTreeID, 41010) != -1)
+								mMdiParent.NcTree.NODE_FindParent(item2.mTreeID, 41010) != -1)
 							{
 								childWallView2D.mValidIDs.Add(item2.mTreeID);
 							}
@@ -245,10 +245,10 @@ namespace Beaver.Commands
 					{
 						return;
 					}
-					var childViewName = new ChildViewName(eg, false);
+					var childViewName = new ChildViewName(mMdiParent, false);
 					childViewName.SetWallViewData(childWallView2D.mWallID,
 						Mdi.project.defaultValues.mWallViewInside);
-					childWallView2D.printManager = eg.project.PrinterDefaults.Clone();
+					childWallView2D.printManager = mMdiParent.project.PrinterDefaults.Clone();
 					// A false result from naming the window returns to step one without opening
 					// the view.
 					if (!childViewName.SetWindowName(childWallView2D.printManager, true, true))
@@ -277,11 +277,11 @@ namespace Beaver.Commands
 						mStep == 3 && Mdi.countBoxElements != 0, mMachine);
 					if (mStep == 2)
 					{
-						foreach (MBaseObj item3 in eg.D3DModelCache.boxCollection)
+						foreach (MBaseObj item3 in mMdiParent.D3DModelCache.boxCollection)
 						{
 							if (childCeilingView2D.mWallID < 0)
 							{
-								childCeilingView2D.mWallID = eg.NcTree.NODE_FindParent(item3.mTreeID, 80240);
+								childCeilingView2D.mWallID = mMdiParent.NcTree.NODE_FindParent(item3.mTreeID, 80240);
 							}
 							else
 							{
@@ -290,7 +290,7 @@ namespace Beaver.Commands
 									childCeilingView2D.mValidIDs2 = new longCollectionW(0);
 								}
 								childCeilingView2D.mValidIDs2.Add(
-									eg.NcTree.BOUGH_GetTreeIDs(eg.NcTree.NODE_FindParent(item3.mTreeID, 80240)));
+									mMdiParent.NcTree.BOUGH_GetTreeIDs(mMdiParent.NcTree.NODE_FindParent(item3.mTreeID, 80240)));
 							}
 						}
 					}
@@ -298,17 +298,17 @@ namespace Beaver.Commands
 					{
 						if (childCeilingView2D.mWallID < 0)
 						{
-							childCeilingView2D.mWallID = eg.NcTree.NODE_FindParent(mCurrentTreeID, 80240);
+							childCeilingView2D.mWallID = mMdiParent.NcTree.NODE_FindParent(mCurrentTreeID, 80240);
 						}
 						childCeilingView2D.mValidIDs = new longCollectionW(0);
 						// The return value of BOUGH_GetClientIDs is not used.
-						eg.NcTree.BOUGH_GetClientIDs(childCeilingView2D.mWallID);
-						foreach (MBaseObj item4 in eg.D3DModelCache.boxCollection)
+						mMdiParent.NcTree.BOUGH_GetClientIDs(childCeilingView2D.mWallID);
+						foreach (MBaseObj item4 in mMdiParent.D3DModelCache.boxCollection)
 						{
 							// Same filter as for walls, with the ceiling number 80240 and the
 							// range 90000 to 90006.
 							if (item4.filterNumber != 80240 && (item4.filterNumber < 90000 || item4.filterNumber > 90006) &&
-								eg.NcTree.NODE_FindParent(item4.mTreeID, 80240) != -1)
+								mMdiParent.NcTree.NODE_FindParent(item4.mTreeID, 80240) != -1)
 							{
 								childCeilingView2D.mValidIDs.Add(item4.mTreeID);
 							}
@@ -318,9 +318,9 @@ namespace Beaver.Commands
 					{
 						return;
 					}
-					var childViewName2 = new ChildViewName(eg, false);
+					var childViewName2 = new ChildViewName(mMdiParent, false);
 					childViewName2.SetCeilingViewData(childCeilingView2D.mWallID, false);
-					childCeilingView2D.printManager = eg.project.PrinterDefaults.Clone();
+					childCeilingView2D.printManager = mMdiParent.project.PrinterDefaults.Clone();
 					if (!childViewName2.SetWindowName(childCeilingView2D.printManager, true, true))
 					{
 						SetStepOne();
@@ -339,10 +339,10 @@ namespace Beaver.Commands
 				else if (mView != null)
 				{
 					mView.mValidIDs = new longCollectionW(0);
-					foreach (MBaseObj item5 in eg.D3DModelCache.boxCollection)
+					foreach (MBaseObj item5 in mMdiParent.D3DModelCache.boxCollection)
 					{
 						if (item5.filterNumber != 41010 && (item5.filterNumber < 40000 || item5.filterNumber > 40009) &&
-							eg.NcTree.NODE_FindParent(item5.mTreeID, 41010) != -1)
+							mMdiParent.NcTree.NODE_FindParent(item5.mTreeID, 41010) != -1)
 						{
 							mView.mValidIDs.Add(item5.mTreeID);
 						}
@@ -352,9 +352,9 @@ namespace Beaver.Commands
 				}
 				// Runs after every branch except the early returns, so the selection is cleared
 				// and the command ends once a view has been opened or updated.
-				eg.view.ClearBoxes();
-				eg.view.RefreshBoxes();
-				eg.CommandsClear();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.RefreshBoxes();
+				mMdiParent.CommandsClear();
 			}
 			catch (Exception ex)
 			{

@@ -20,20 +20,20 @@ namespace Beaver.Commands
     {
         public CmdStairPartView(MDIParent parent) : base(parent)
         {
-            mTextFunction = eg.btnStairpartsView.Text;
-            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
+            mTextFunction = mMdiParent.btnStairpartsView.Text;
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
             SetStepOne();
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10512);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10513);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10511);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10514);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10512);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10513);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10511);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10514);
         }
 
         public override void SetStepOne()
         {
             mStep = 1;
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick,
+            mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick,
                 eBoxTypes.Component, true);
         }
 
@@ -43,35 +43,35 @@ namespace Beaver.Commands
             {
                 List<ViewPartialProps> mViews;
                 ViewPartialProps mVP;
-                PrintManager mView2Dprinter = eg.mProject.PrinterDefaults.Clone();
+                PrintManager mView2Dprinter = mMdiParent.mProject.PrinterDefaults.Clone();
                 // All views share one cut origin along +Z.
                 VecXYZ mCutOrg = new VecXYZ(0, 0, 1);
                 int newOpened = 0;
                 longArrayW mBoardIDs = null;
                 int mBoardParentID = 0;
-                foreach (MBaseObj mStair in eg.D3DModelCache.boxCollection)
+                foreach (MBaseObj mStair in mMdiParent.D3DModelCache.boxCollection)
                 {
                     mViews = new List<ViewPartialProps>();
                     mVP = new ViewPartialProps();
                     mVP.mCompoID = mStair.mTreeID;
                     // View type 10 is passed as a raw number.
                     mVP.mViewType = 10;
-                    mVP.mComFilter = eg.mProject.mFilter.Clone();
+                    mVP.mComFilter = mMdiParent.mProject.mFilter.Clone();
                     mVP.mCutOrg = mCutOrg;
                     mViews.Add(mVP);
-                    eg.NcTree.NODE_SetCurrent(mStair.mTreeID);
-                    if (eg.NcTree.NODE_GetMachineNumber() == 10512)
+                    mMdiParent.NcTree.NODE_SetCurrent(mStair.mTreeID);
+                    if (mMdiParent.NcTree.NODE_GetMachineNumber() == 10512)
                     {
                         // Board IDs with number 10513 are read from the 10512 part's parent of
                         // type 80267 and reused for later parts with the same parent.
                         // NODE_FindParent makes the parent current, so the part is made current
                         // again before its name is read below.
-                        int mParentID = eg.NcTree.NODE_FindParent(mStair.mTreeID, 80267);
-                        eg.NcTree.NODE_SetCurrent(mStair.mTreeID);
+                        int mParentID = mMdiParent.NcTree.NODE_FindParent(mStair.mTreeID, 80267);
+                        mMdiParent.NcTree.NODE_SetCurrent(mStair.mTreeID);
                         if (mBoardIDs == null || mParentID != mBoardParentID)
                         {
                             mBoardParentID = mParentID;
-                            mBoardIDs = eg.NcTree.BOUGH_GetTreeIDArray(
+                            mBoardIDs = mMdiParent.NcTree.BOUGH_GetTreeIDArray(
                                 mParentID, 10513, 10513);
                         }
                         if (mBoardIDs != null)
@@ -79,11 +79,11 @@ namespace Beaver.Commands
                             // The part name from the sixth character on is matched against the
                             // board name endings; a name shorter than 5 characters throws and is
                             // caught below.
-                            string mSuffix = eg.NcTree.NODE_GetName().Substring(5);
+                            string mSuffix = mMdiParent.NcTree.NODE_GetName().Substring(5);
                             for (int i = 0; i != mBoardIDs.Count; i++)
                             {
-                                eg.NcTree.NODE_SetCurrent(mBoardIDs.ItemVal(i));
-                                if (eg.NcTree.NODE_GetName().EndsWith(mSuffix))
+                                mMdiParent.NcTree.NODE_SetCurrent(mBoardIDs.ItemVal(i));
+                                if (mMdiParent.NcTree.NODE_GetName().EndsWith(mSuffix))
                                 {
                                     mVP.mCompoIDs = new List<int>(1);
                                     mVP.mCompoIDs.Add(mBoardIDs.ItemVal(i));
@@ -94,22 +94,22 @@ namespace Beaver.Commands
                     }
                     // Only the first view is opened as new. On a failed open the loop stops and
                     // the counter is reset, so selection starts again.
-                    if (!eg.view.Open2DMultiView(mView2Dprinter, mViews,
+                    if (!mMdiParent.view.Open2DMultiView(mView2Dprinter, mViews,
                         mStair.mTreeID, (newOpened++ == 0), true))
                     {
                         newOpened = 0;
                         break;
                     }
                 }
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 if (newOpened == 0)
                 {
                     SetStepOne();
                 }
                 else
                 {
-                    eg.CommandsClear(true);
+                    mMdiParent.CommandsClear(true);
                 }
             }
             catch (System.Exception ex)

@@ -17,22 +17,22 @@ namespace Beaver.Commands
     {
         public CmdUserdefinedView(MDIParent parent) : base(parent)
         {
-            mTextFunction = eg.btnUserdefinedView.Text;
-            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
-            mTextStep2 = eg.StrMan.sel.Ebene_Sel;
+            mTextFunction = mMdiParent.btnUserdefinedView.Text;
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
+            mTextStep2 = mMdiParent.StrMan.sel.Ebene_Sel;
             SetStepOne();
             // Machine numbers 60003, 70003, 70013 and 70002 cannot be picked for this command.
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add(60003);
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add(70003);
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add(70013);
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add(70002);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(60003);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(70003);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(70013);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(70002);
         }
 
         public override void SetStepOne()
         {
             mStep = 1;
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick,
+            mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick,
                 eBoxTypes.Component, true);
         }
 
@@ -40,7 +40,7 @@ namespace Beaver.Commands
         {
             if (base.SetStepTwo())
             {
-                eg.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.multy,
+                mMdiParent.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.multy,
                     eBoxTypes.Element, 4);
             }
             return true;
@@ -51,34 +51,34 @@ namespace Beaver.Commands
             List<ViewPartialProps> mViews = new List<ViewPartialProps>();
             // Boxes from index mSelectedCnt1 onward are the planes, and the boxes before that
             // index are the components; planes without a normal are skipped.
-            for (int i = mSelectedCnt1; i != eg.D3DModelCache.boxCollection.Count; i++)
+            for (int i = mSelectedCnt1; i != mMdiParent.D3DModelCache.boxCollection.Count; i++)
             {
-                VecXYZ mCutOrg = eg.D3DModelCache.boxCollection[i].mIdentPoint.N;
+                VecXYZ mCutOrg = mMdiParent.D3DModelCache.boxCollection[i].mIdentPoint.N;
                 if (mCutOrg != null)
                 {
                     ViewPartialProps mVP = new ViewPartialProps();
                     mVP.mCompoIDs = new List<int>(mSelectedCnt1);
                     mVP.mViewType = (int)eViewTypes.PerspectiveClip;
-                    mVP.mComFilter = eg.mProject.mFilter.Clone();
+                    mVP.mComFilter = mMdiParent.mProject.mFilter.Clone();
                     mVP.mCutOrg = mCutOrg;
                     for (int j = 0; j != mSelectedCnt1; j++)
                     {
                         mVP.mCompoIDs.Add(
-                            eg.D3DModelCache.boxCollection[j].mTreeID);
+                            mMdiParent.D3DModelCache.boxCollection[j].mTreeID);
                     }
                      mViews.Add(mVP);
                 }
             }
             // If the views open the command ends; otherwise selection starts again.
-            if (eg.view.Open2DMultiView(mViews))
+            if (mMdiParent.view.Open2DMultiView(mViews))
             {
-                eg.CommandsClear(true);
+                mMdiParent.CommandsClear(true);
             }
             else
             {
                 SetStepOne();
             }
-            eg.view.ClearBoxes(); eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes(); mMdiParent.view.RefreshBoxes();
         }
     }
 }

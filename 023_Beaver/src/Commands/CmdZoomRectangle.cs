@@ -16,13 +16,13 @@ namespace Beaver.Commands
 
 		public CmdZoomRectangle(MDIParent parent, ePickTypes pickTyp) : base(parent)
 		{
-			if (eg == null)
+			if (mMdiParent == null)
 			{
 				return;
 			}
 			ShowCurrendStatus();
-			mTextFunction = eg.StrMan.sel.BildAus_Sel;
-			mTextStep1 = eg.StrMan.com.Mark_Bild_Ber;
+			mTextFunction = mMdiParent.StrMan.sel.BildAus_Sel;
+			mTextStep1 = mMdiParent.StrMan.com.Mark_Bild_Ber;
 		}
 
 		public override void OnContainerMouseDown(object sender, MouseEventArgs e)

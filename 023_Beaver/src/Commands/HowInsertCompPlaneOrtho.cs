@@ -55,14 +55,14 @@ namespace Beaver.Commands
             // Beams from this command always run at right angles to the reference edge.
             mBeamOrientation = eBeamOrientation.right_angeled;
             if (mCompoTyp == eComponentTyp.timber)
-                mTextFunction = mTextFunction = eg.StrMan.com.Fun_Hlz_ReWi;
+                mTextFunction = mTextFunction = mMdiParent.StrMan.com.Fun_Hlz_ReWi;
             else
-                mTextFunction = mTextFunction = eg.StrMan.com.Fun_Stl_ReWi;
-            mTextStep1 = "1. " + eg.StrMan.sel.BundS_Sel;
-            mTextStep2 = "2. " + eg.StrMan.sel.BZ_Kante_Sel;
-            mTextStep3 = "3. " + eg.StrMan.com.Pos_Set + eg.StrMan.keeCom.TST_WUZ + eg.StrMan.keeCom.TST_S;
-            mTextStep4 = "4. " + eg.StrMan.keeCom.CLICK_Best;
-            mTextStep5 = "5. " + eg.StrMan.genRL.Dialog;
+                mTextFunction = mTextFunction = mMdiParent.StrMan.com.Fun_Stl_ReWi;
+            mTextStep1 = "1. " + mMdiParent.StrMan.sel.BundS_Sel;
+            mTextStep2 = "2. " + mMdiParent.StrMan.sel.BZ_Kante_Sel;
+            mTextStep3 = "3. " + mMdiParent.StrMan.com.Pos_Set + mMdiParent.StrMan.keeCom.TST_WUZ + mMdiParent.StrMan.keeCom.TST_S;
+            mTextStep4 = "4. " + mMdiParent.StrMan.keeCom.CLICK_Best;
+            mTextStep5 = "5. " + mMdiParent.StrMan.genRL.Dialog;
             // A null plane means the user must still pick one, so the command starts at step 1.
             if (ReferencePlane is null)
             {
@@ -93,14 +93,14 @@ namespace Beaver.Commands
 
         private void SetStepOne()
         {
-            // This line uses Mdi before the eg check below, so it still runs when eg is null.
+            // This line uses Mdi before the mMdiParent check below, so it still runs when mMdiParent is null.
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.eReferenceLine;
             // beim Abbrechen übergeben wir eine null
-            if (eg is null)
+            if (mMdiParent is null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -109,7 +109,7 @@ namespace Beaver.Commands
         {
             InitSteel();
             // beim Abbrechen übergeben wir eine null
-            if (eg is null) return;
+            if (mMdiParent is null) return;
 
             // Without a plane the step stays where it was, so a click in step 1 with no plane
             // picked does not move on.
@@ -117,14 +117,14 @@ namespace Beaver.Commands
 
             mStep = 2;
             // Step 2 picks an edge for right-angled placement.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.eOrthogonalRefLine;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.eOrthogonalRefLine;
             ShowCurrendStatus();
         }
 
         private void SetStepThree()
         {
             // beim Abbrechen übergeben wir eine null
-            if (eg is null)
+            if (mMdiParent is null)
                 return;
 
             mStep = 3;
@@ -140,7 +140,7 @@ namespace Beaver.Commands
         private void SetStepFive()
         {
             // beim Abbrechen übergeben wir eine null
-            if (eg is null)
+            if (mMdiParent is null)
                 return;
 
             mStep = 5;
@@ -435,8 +435,8 @@ namespace Beaver.Commands
 
         public CmdHowInsertCompPlanePara(CmdMdiBase parentCmd, eComponentTyp typ) : base(parentCmd, typ)
         {
-            // Returns before OneTimeInit when eg is null, leaving texts and step unset.
-            if (eg is null) return;
+            // Returns before OneTimeInit when mMdiParent is null, leaving texts and step unset.
+            if (mMdiParent is null) return;
             OneTimeInit(null);
         }
 
@@ -455,19 +455,19 @@ namespace Beaver.Commands
             if (!IsCalledFromNemetschek)
             {
                 if (mCompoTyp != eComponentTyp.steel)
-                    mTextFunction = eg.StrMan.com.Fun_Hlz_Para;
+                    mTextFunction = mMdiParent.StrMan.com.Fun_Hlz_Para;
                 else
-                    mTextFunction = eg.StrMan.com.Fun_Stl_Para;
-                mTextStep1 = "1. " + eg.StrMan.sel.BundS_Sel;
-                mTextStep2 = "2. " + eg.StrMan.sel.BZ_Kante_Sel;
+                    mTextFunction = mMdiParent.StrMan.com.Fun_Stl_Para;
+                mTextStep1 = "1. " + mMdiParent.StrMan.sel.BundS_Sel;
+                mTextStep2 = "2. " + mMdiParent.StrMan.sel.BZ_Kante_Sel;
                 // For roundArch, step 3 offers only the Ctrl+Z hint, matching the key filter in
                 // OnContainerKeyUp.
                 if (mCompoTyp == eComponentTyp.roundArch)
-                    mTextStep3 = "3. " + eg.StrMan.sel.Abst_Sel + eg.StrMan.keeCom.TST_Z;
+                    mTextStep3 = "3. " + mMdiParent.StrMan.sel.Abst_Sel + mMdiParent.StrMan.keeCom.TST_Z;
                 else
-                    mTextStep3 = "3. " + eg.StrMan.sel.Abst_Sel + eg.StrMan.keeCom.TST_WUZ + eg.StrMan.keeCom.TST_S;
-                mTextStep4 = "4. " + eg.StrMan.keeCom.CLICK_Best;
-                mTextStep5 = "5. " + eg.StrMan.genRL.Dialog;
+                    mTextStep3 = "3. " + mMdiParent.StrMan.sel.Abst_Sel + mMdiParent.StrMan.keeCom.TST_WUZ + mMdiParent.StrMan.keeCom.TST_S;
+                mTextStep4 = "4. " + mMdiParent.StrMan.keeCom.CLICK_Best;
+                mTextStep5 = "5. " + mMdiParent.StrMan.genRL.Dialog;
             }
             if (ReferencePlane is null)
             {
@@ -499,9 +499,9 @@ namespace Beaver.Commands
         private void SetStepOne()
         {
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.eReferenceLine;
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
 
             ShowCurrendStatus();
@@ -518,14 +518,14 @@ namespace Beaver.Commands
                 return;
             mStep = 2;
             // Unlike the orthogonal command, step 2 here picks with eReferenceLine.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.eReferenceLine;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.eReferenceLine;
             ShowCurrendStatus();
         }
 
         private void SetStepThree()
         {
             // beim Abbrechen übergeben wir eine null
-            if (eg is null)
+            if (mMdiParent is null)
                 return;
 
             mStep = 3;
@@ -540,7 +540,7 @@ namespace Beaver.Commands
         private void SetStepFive()
         {
             // beim Abbrechen übergeben wir eine null
-            if (eg is null)
+            if (mMdiParent is null)
                 return;
 
             mStep = 5;

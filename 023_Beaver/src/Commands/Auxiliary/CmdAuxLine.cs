@@ -18,13 +18,13 @@ namespace Beaver.Commands.Auxiliary
 		public CmdAuxLine(MDIParent parent, eAuxLineTypes eTyp)
 			: base(parent)
 		{
-			if (!(eg.currentWhatbar is Beaver.Whatbars.GuideLineWhatbarContent))
-				eg.resetToolbars();
+			if (!(mMdiParent.currentWhatbar is Beaver.Whatbars.GuideLineWhatbarContent))
+				mMdiParent.resetToolbars();
 
 			mTyp = eTyp;
 			mStep = 0;
 
-			eg.currentHowBtns = new Beaver.Buttons.HowAuxiliaryLine(this, eTyp);
+			mMdiParent.currentHowBtns = new Beaver.Buttons.HowAuxiliaryLine(this, eTyp);
 		}
         #region ChildView DrawCommand
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)

@@ -179,20 +179,20 @@ namespace Beaver.Commands.Auxiliary
         {
             if (CmdCreateObj2D.mbShowDlg)
             {
-                eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-on"));
+                mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-on"));
             }
             else
             {
-                eg.SetStatusBarText_Function(mTextFunction + " - " + eg.StrMan.FindStringByKey("F4-off"));
+                mMdiParent.SetStatusBarText_Function(mTextFunction + " - " + mMdiParent.StrMan.FindStringByKey("F4-off"));
             }
 
             if (mTextStepExt != null && mTextStepExt.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
+                mMdiParent.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mTextStepExt + " )");
             }
             else
             {
-                eg.SetStatusBarText_ToDo(getStepText(mStep));
+                mMdiParent.SetStatusBarText_ToDo(getStepText(mStep));
             }
         }
         #endregion
@@ -212,8 +212,8 @@ namespace Beaver.Commands.Auxiliary
                     return;
                 }
                 // The length is shown in cm: drawing units times mMasure times 100.
-                Forms.AuxLineParaDlg dlg = new Forms.AuxLineParaDlg(this, len * mGraphic.mMasure * 100, ang, eg.StrMan.FindStringByKey("Laenge"), eg.StrMan.FindStringByKey("Angles"), DoubleEdit.eMeasureTyp.SPT_CM_05);
-                dlg.ShowDialog(eg.ActiveChild);
+                Forms.AuxLineParaDlg dlg = new Forms.AuxLineParaDlg(this, len * mGraphic.mMasure * 100, ang, mMdiParent.StrMan.FindStringByKey("Laenge"), mMdiParent.StrMan.FindStringByKey("Angles"), DoubleEdit.eMeasureTyp.SPT_CM_05);
+                dlg.ShowDialog(mMdiParent.ActiveChild);
                 if (dlg.isOK)
                     FinishCommand(1);
                 else

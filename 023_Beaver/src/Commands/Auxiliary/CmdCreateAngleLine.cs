@@ -169,7 +169,7 @@ namespace Beaver.Commands.Auxiliary
                 if (mStep == 4)
                 {
                     AuxLineAngleDlg lDlg = new AuxLineAngleDlg(this, mAngle);
-                    lDlg.ShowDialog(eg.ActiveChild);
+                    lDlg.ShowDialog(mMdiParent.ActiveChild);
                     if (lDlg.isOK) ShowCurrendStatus();
                     else SetStep1();
                 }
@@ -183,8 +183,8 @@ namespace Beaver.Commands.Auxiliary
                         SetStep1();
                         return;
                     }
-                    AuxLineParaDlg lDlg = new AuxLineParaDlg(this, dist * mGraphic.mMasure, eg.StrMan.FindStringByKey("Laenge"), true);
-                    lDlg.ShowDialog(eg.ActiveChild);
+                    AuxLineParaDlg lDlg = new AuxLineParaDlg(this, dist * mGraphic.mMasure, mMdiParent.StrMan.FindStringByKey("Laenge"), true);
+                    lDlg.ShowDialog(mMdiParent.ActiveChild);
                     if (lDlg.isOK) FinishCommand(4);
                     else
                     {

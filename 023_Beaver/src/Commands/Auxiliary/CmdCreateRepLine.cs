@@ -233,7 +233,7 @@ namespace Beaver.Commands.Auxiliary
             AuxLineParaDlg lDlg = new AuxLineParaDlg(this, angle * mGraphic.masure * 100.0, null, true);
             if (mbFinite)
             {
-                lDlg.SetCancelButtonText(eg.StrMan.genRL.Fertig);
+                lDlg.SetCancelButtonText(mMdiParent.StrMan.genRL.Fertig);
                 // For finite lines the cancel button becomes a finish button, so isOK, canceled
                 // and finish take three separate paths below.
                 lDlg.ButtonCancelResult = System.Windows.Forms.DialogResult.None;
@@ -274,7 +274,7 @@ namespace Beaver.Commands.Auxiliary
             // index 0.
             while (mChildView.graphics2D.theRunningObjs.Count > 1)
                 mChildView.graphics2D.theRunningObjs.RemoveAt(0);
-            AuxLineParaDlg lDlg = new AuxLineParaDlg(this, dist * mGraphic.mMasure, eg.StrMan.FindStringByKey("Laenge"), true);
+            AuxLineParaDlg lDlg = new AuxLineParaDlg(this, dist * mGraphic.mMasure, mMdiParent.StrMan.FindStringByKey("Laenge"), true);
             lDlg.ShowDialog();
             if (lDlg.isOK) this.FinishCommand(2);
             else

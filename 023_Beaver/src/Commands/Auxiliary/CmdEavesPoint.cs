@@ -14,8 +14,8 @@ namespace Beaver.Commands.Auxiliary
         {
             // The roof toolbar is needed for the eaves-point buttons, so other toolbars are reset
             // first.
-            if ((eg.currentWhatbar is Whatbars.RoofWhatbarContent) == false) eg.resetToolbars();
-            eg.currentHowBtns = new Buttons.HowEavesPoint(this);
+            if ((mMdiParent.currentWhatbar is Whatbars.RoofWhatbarContent) == false) mMdiParent.resetToolbars();
+            mMdiParent.currentHowBtns = new Buttons.HowEavesPoint(this);
         }
         /// <summary>
         /// functions to be called when a mdi child view comes back from separate user routine

@@ -9,7 +9,7 @@ namespace Beaver.Commands.Auxiliary
         public CmdGrid(MDIParent parent)
             : base(parent)
         {
-            eg.currentHowBtns = new Buttons.HowGrid(this);
+            mMdiParent.currentHowBtns = new Buttons.HowGrid(this);
         }
         /// <summary>
         /// functions to be called when a mdi child view comes back from separate user routine

@@ -26,10 +26,10 @@ namespace Beaver.Commands.Auxiliary
         public CmdHowAuxLine2Points(CmdMdiBase parentCmd, eAuxLineTypes eTyp)
             : base(parentCmd, eTyp)
         {
-            mTextFunction = eg.StrMan.com.Hilf_Bel_Erz;
-            mTextStep1 = eg.StrMan.sel.BundS_Hilf_Sel;
-            mTextStep2 = eg.StrMan.com.Start_Pt_Set;
-            mTextStep3 = eg.StrMan.com.End_Pt_Set;
+            mTextFunction = mMdiParent.StrMan.com.Hilf_Bel_Erz;
+            mTextStep1 = mMdiParent.StrMan.sel.BundS_Hilf_Sel;
+            mTextStep2 = mMdiParent.StrMan.com.Start_Pt_Set;
+            mTextStep3 = mMdiParent.StrMan.com.End_Pt_Set;
 
             SetStepOne();
         }

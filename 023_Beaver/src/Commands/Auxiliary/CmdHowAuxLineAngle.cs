@@ -20,13 +20,13 @@ namespace Beaver.Commands.Auxiliary
 
         public CmdHowAuxLineAngle(CmdMdiBase parentCmd, eAuxLineTypes eTyp): base(parentCmd, eTyp)
         {
-            mTextFunction = eg.StrMan.com.Hilf_Win_Erz;
-            mTextStep1 = eg.StrMan.sel.BundS_Hilf_Sel;
-            mTextStep2 = eg.StrMan.sel.Dreh_Pt_Sel;
-            mTextStep3 = eg.StrMan.sel.Pt2_Grd_Lin;
-            mTextStep4 = eg.StrMan.sel.Pt3_Grd_Lin;
-            mTextStep5 = eg.StrMan.com.Start_Pt_Set;
-            mTextStep4 = eg.StrMan.com.End_Pt_Set;
+            mTextFunction = mMdiParent.StrMan.com.Hilf_Win_Erz;
+            mTextStep1 = mMdiParent.StrMan.sel.BundS_Hilf_Sel;
+            mTextStep2 = mMdiParent.StrMan.sel.Dreh_Pt_Sel;
+            mTextStep3 = mMdiParent.StrMan.sel.Pt2_Grd_Lin;
+            mTextStep4 = mMdiParent.StrMan.sel.Pt3_Grd_Lin;
+            mTextStep5 = mMdiParent.StrMan.com.Start_Pt_Set;
+            mTextStep4 = mMdiParent.StrMan.com.End_Pt_Set;
             SetStepOne();
         }
  

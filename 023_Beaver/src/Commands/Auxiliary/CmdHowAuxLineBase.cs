@@ -55,23 +55,23 @@ namespace Beaver.Commands.Auxiliary
         protected virtual void SetStepOne()
         {
             Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.ALL_OBJECTS;
-            if (eg == null) return;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            if (mMdiParent == null) return;
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
         }
         protected virtual void SetStepTwo()
         {
             Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             mStep = 2;
             ShowCurrendStatus();
         }
         protected virtual void SetStepThree()
         {
             Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.INTERNAL;
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             mStep = 3;
             ShowCurrendStatus();
         }
@@ -81,7 +81,7 @@ namespace Beaver.Commands.Auxiliary
         /// </summary>
         protected virtual void SetStepFour()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             mStep = 4;
             if (refPlaneID < 0)
             {
@@ -147,7 +147,7 @@ namespace Beaver.Commands.Auxiliary
                         {
                             md.NcTree.SOLID_CollectionGetCntMaterials();
                             NCTreeStructW partTree = new NCTreeStructW(false);
-                            int node = partTree.BOUGH_InsertNode(0, true, eg.NcTree, id);
+                            int node = partTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, id);
                             Line3DSolidObjW solidLine = md.NcTree.SOLID_GetLine3D(0);
                             if (solidLine != null)
                             {
@@ -161,10 +161,10 @@ namespace Beaver.Commands.Auxiliary
                                     // add it.
                                     if (undoObj == null)
                                     {
-                                        undoObj = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Place);
+                                        undoObj = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Place);
                                         undoObj.text = mTextFunction;
                                         undoObj.AddPartialTree(partTree, node, id);
-                                        eg.AddUndo(undoObj);
+                                        mMdiParent.AddUndo(undoObj);
                                     }
                                     else
                                     {
@@ -191,11 +191,11 @@ namespace Beaver.Commands.Auxiliary
         {
             try
             {
-                UndoNcTreeObj undoObj = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Place);
+                UndoNcTreeObj undoObj = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Place);
                 undoObj.text = mTextFunction;
                 if (repeate > 1)
                 {
-                    undoObj = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Place);
+                    undoObj = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Place);
                     undoObj.text = mTextFunction;
                 }
                 for (int i = 1; i <= repeate; i++)
@@ -203,7 +203,7 @@ namespace Beaver.Commands.Auxiliary
                     EqRay line = GetAuxLine(dDistanceCM * 0.01 * i);
                     PlaceAuxLine(line, undoObj);
                 }
-                eg.AddUndo(undoObj);
+                mMdiParent.AddUndo(undoObj);
                 return true;
             }
             catch (Exception ex)
@@ -369,12 +369,12 @@ namespace Beaver.Commands.Auxiliary
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string text = getStepText(mStep);
             // An empty step text leaves the to-do text in the status bar unchanged.
             if (text.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(text + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(text + mTextStepExt);
             }
         }
     }

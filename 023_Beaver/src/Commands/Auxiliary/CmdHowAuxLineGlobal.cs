@@ -22,26 +22,26 @@ namespace Beaver.Commands.Auxiliary
 		public CmdHowAuxLineGlobal(CmdMdiBase parentCmd, eAuxLineTypes eTyp)
 			: base(parentCmd, eTyp)
 		{
-			mTextFunction = eg.StrMan.com.Fun_Linie;
-			mTextStep1 = eg.StrMan.com.Start_Pt_Set;
-			mTextStep2 = eg.StrMan.com.End_Pt_Set;
-			mTextStep3 = eg.StrMan.com.Dreh_Pt_Ei;
+			mTextFunction = mMdiParent.StrMan.com.Fun_Linie;
+			mTextStep1 = mMdiParent.StrMan.com.Start_Pt_Set;
+			mTextStep2 = mMdiParent.StrMan.com.End_Pt_Set;
+			mTextStep3 = mMdiParent.StrMan.com.Dreh_Pt_Ei;
 			SetStepOne();
 		}
 
 		/// <summary>
 		/// Returns the pick mode to aux-line picking and clears the preview. The pick type is set
-		/// even when eg is null; only the view reset and step change are skipped.
+		/// even when mMdiParent is null; only the view reset and step change are skipped.
 		/// </summary>
 		protected override void SetStepOne()
 		{
 			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.pt_StandardAuxLine;
-			if (eg == null)
+			if (mMdiParent == null)
 			{
 				return;
 			}
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
 			mStep = 1;
 			ShowCurrendStatus();
 		}
@@ -161,7 +161,7 @@ namespace Beaver.Commands.Auxiliary
 					// on or near the line.
 					MBaseObj obj = SolidTesselObj.CreateSelectionSurface(m, len, Math.Max(0.2, abstandlinie * 2.0));
 					obj.mBoxTyp = eBoxTypes.box_Opaque;
-					eg.D3DModelCache.boxCollection.Add(obj);
+					mMdiParent.D3DModelCache.boxCollection.Add(obj);
 				}
 			}
 			catch (Exception value)
@@ -283,7 +283,7 @@ namespace Beaver.Commands.Auxiliary
 			mPoint3 = new VecXYZ(mEndPoint);
 			AddRunningLiniePlaneBox(null);
 			PlaceAuxLineRotDlg();
-			eg.view.RefreshSolidModel(bReplace: false);
+			mMdiParent.view.RefreshSolidModel(bReplace: false);
 			SetStepOne();
 		}
 

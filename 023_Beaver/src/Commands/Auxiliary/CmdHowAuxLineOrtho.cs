@@ -21,19 +21,19 @@ namespace Beaver.Commands.Auxiliary
 			InitLineDir();
 			if (eDir == eAuxLineDir.vertical)
 			{
-				mTextFunction = eg.StrMan.com.Hilf_Vert_Erz;
-				mTextStep1 = eg.StrMan.sel.BundS_Hilf_Sel;
-				mTextStep2 = eg.StrMan.com.Ziel_Pt_Set;
-				mTextStep3 = eg.StrMan.com.Start_Pt_Set;
-				mTextStep4 = eg.StrMan.com.End_Pt_Set;
+				mTextFunction = mMdiParent.StrMan.com.Hilf_Vert_Erz;
+				mTextStep1 = mMdiParent.StrMan.sel.BundS_Hilf_Sel;
+				mTextStep2 = mMdiParent.StrMan.com.Ziel_Pt_Set;
+				mTextStep3 = mMdiParent.StrMan.com.Start_Pt_Set;
+				mTextStep4 = mMdiParent.StrMan.com.End_Pt_Set;
 			}
 			else
 			{
-				mTextFunction = eg.StrMan.com.Hilf_Hori_Erz;
-				mTextStep1 = eg.StrMan.sel.BundS_Hilf_Sel;
-				mTextStep2 = eg.StrMan.com.Ziel_Pt_Set;
-				mTextStep3 = eg.StrMan.com.Start_Pt_Set;
-				mTextStep4 = eg.StrMan.com.End_Pt_Set;
+				mTextFunction = mMdiParent.StrMan.com.Hilf_Hori_Erz;
+				mTextStep1 = mMdiParent.StrMan.sel.BundS_Hilf_Sel;
+				mTextStep2 = mMdiParent.StrMan.com.Ziel_Pt_Set;
+				mTextStep3 = mMdiParent.StrMan.com.Start_Pt_Set;
+				mTextStep4 = mMdiParent.StrMan.com.End_Pt_Set;
 			}
 			SetStepOne();
 		}

@@ -24,18 +24,18 @@ namespace Beaver.Commands.Auxiliary
         public CmdHowAuxLinePara(CmdMdiBase parentCmd, eAuxLineTypes eTyp)
 			: base(parentCmd, eTyp)
 		{
-			mTextFunction = eg.StrMan.com.Hilf_Para_Erz;
-			mTextStep1 = eg.StrMan.sel.BundS_Hilf_Sel;
-			mTextStep2 = eg.StrMan.sel.Kante_Sel;
-			mTextStep3 = eg.StrMan.com.Para_Set;
-			mTextStep4 = eg.StrMan.com.Start_Pt_Set;
-			mTextStep5 = eg.StrMan.com.End_Pt_Set;
+			mTextFunction = mMdiParent.StrMan.com.Hilf_Para_Erz;
+			mTextStep1 = mMdiParent.StrMan.sel.BundS_Hilf_Sel;
+			mTextStep2 = mMdiParent.StrMan.sel.Kante_Sel;
+			mTextStep3 = mMdiParent.StrMan.com.Para_Set;
+			mTextStep4 = mMdiParent.StrMan.com.Start_Pt_Set;
+			mTextStep5 = mMdiParent.StrMan.com.End_Pt_Set;
 			SetStepOne();
 		}
 
 		private void SetStepFive()
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				mStep = 5;
 				// The end points are found again by the mouse moves of this step.
@@ -136,7 +136,7 @@ namespace Beaver.Commands.Auxiliary
 						mdi.project.D3DModelCache.runningCollection.Add(value3);
 					}
 				}
-				eg.view.RefreshRunnings();
+				mMdiParent.view.RefreshRunnings();
 			}
 			catch (Exception value4)
 			{
@@ -189,7 +189,7 @@ namespace Beaver.Commands.Auxiliary
 						}
 					}
 				}
-				eg.view.RefreshRunnings();
+				mMdiParent.view.RefreshRunnings();
 			}
 			catch (Exception value4)
 			{
@@ -325,8 +325,8 @@ namespace Beaver.Commands.Auxiliary
 						auxLineParaDlg.Show();
 						// Escape and the side bar are disabled while the dialog is open and
 						// enabled again on close. Both must stay paired in FormClosed.
-						eg.mIsChildviewEscapeKeyAllowed = false;
-						eg.SetWhatBarEnable(enable: false, viewBtns: true);
+						mMdiParent.mIsChildviewEscapeKeyAllowed = false;
+						mMdiParent.SetWhatBarEnable(enable: false, viewBtns: true);
 						mDialogOpened = true;
 						auxLineParaDlg.Refresh();
 						auxLineParaDlg.TopMost = true;
@@ -348,8 +348,8 @@ namespace Beaver.Commands.Auxiliary
 								}
 							}
 							mDialogOpened = false;
-							eg.SetWhatBarEnable(enable: true, viewBtns: true);
-							eg.mIsChildviewEscapeKeyAllowed = true;
+							mMdiParent.SetWhatBarEnable(enable: true, viewBtns: true);
+							mMdiParent.mIsChildviewEscapeKeyAllowed = true;
 						};
 					}
 					// Runs at once after Show, not after the dialog closes. The step is 2 while

@@ -25,10 +25,10 @@ namespace Beaver.Commands.Auxiliary
         {
             // The three step texts are shown in order: plane, then edge in that plane, then the
             // point for the perpendicular.
-            mTextFunction = eg.StrMan.com.Hilf_Lot_Erz;
-            mTextStep1 = eg.StrMan.sel.BundS_Hilf_Sel;
-            mTextStep2 = eg.StrMan.sel.Kante_Sel;
-            mTextStep3 = eg.StrMan.sel.Lot_Pt_Sel;
+            mTextFunction = mMdiParent.StrMan.com.Hilf_Lot_Erz;
+            mTextStep1 = mMdiParent.StrMan.sel.BundS_Hilf_Sel;
+            mTextStep2 = mMdiParent.StrMan.sel.Kante_Sel;
+            mTextStep3 = mMdiParent.StrMan.sel.Lot_Pt_Sel;
             SetStepOne();
         }
         #endregion

@@ -45,12 +45,12 @@ namespace Beaver.Commands.Auxiliary
         public CmdHowAuxlineSurface(CmdMdiBase parentCmd, eAuxLineTypes eTyp)
             : base(parentCmd, eTyp)
         {
-            mTextFunction = eg.StrMan.FindStringByKey("SchnittL2F");
-            mTextStep1 = eg.StrMan.FindStringByKey("E1Waehlen");
-            mTextStep2 = eg.StrMan.FindStringByKey("E2Waehlen");
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("SchnittL2F");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("E1Waehlen");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("E2Waehlen");
 
-            mTextStep3 = eg.StrMan.com.Start_Pt_Set;
-            mTextStep4 = eg.StrMan.com.End_Pt_Set;
+            mTextStep3 = mMdiParent.StrMan.com.Start_Pt_Set;
+            mTextStep4 = mMdiParent.StrMan.com.End_Pt_Set;
             SetStepOne();
         }
         #endregion
@@ -181,22 +181,22 @@ namespace Beaver.Commands.Auxiliary
                     // local frame between the two plane normals.
                     m = Matrix43.RotationX(Math.Cos(fi), Math.Sin(fi)) * m;
                     mProjectTree.BOUGH_TranslationCoordinates(clothedID, m.ConvertW());
-                    TreeCNC.SetComponentColor(mProjectTree, clothedID, eg.mProject.AuxLineColor, 0);
+                    TreeCNC.SetComponentColor(mProjectTree, clothedID, mMdiParent.mProject.AuxLineColor, 0);
                     if (mProjectTree.SOLID_Compute(clothedID))
                     {
                         mProjectTree.SOLID_CollectionCreate(clothedID);
                         Line3DObj lineObj = new Line3DObj();
                         if (lineObj.Create(mProjectTree.SOLID_GetLine3D(0)))
                         {
-                            lineObj.mColor = eg.mProject.AuxLineColor;
-                            eg.view.AddTesselObj(lineObj);
+                            lineObj.mColor = mMdiParent.mProject.AuxLineColor;
+                            mMdiParent.view.AddTesselObj(lineObj);
                             //undo save
                             UndoNcTreeObj forwardBox = new UndoNcTreeObj(mProjectTree, eUndoTyp.Place);
                             forwardBox.text = mTextFunction;
                             NCTreeStructW nCTreeStructW = new NCTreeStructW(false);
                             nCTreeStructW.BOUGH_InsertNode(0, true, mProjectTree, clothedID);
                             forwardBox.AddPartialTree(nCTreeStructW, clothedID, clothedID);
-                            eg.AddUndo(forwardBox);
+                            mMdiParent.AddUndo(forwardBox);
                         }
                     }
                 }
@@ -221,10 +221,10 @@ namespace Beaver.Commands.Auxiliary
         protected override void SetStepOne()
         {
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Owner;
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -232,20 +232,20 @@ namespace Beaver.Commands.Auxiliary
         protected override void SetStepTwo()
         {
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Owner;
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 2;
             ShowCurrendStatus();
         }
 
         protected override void SetStepThree()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 3;
             // When no reference plane ID is set, the plane is tagged with the current tree ID.
             // This needs mRefPlane to be non-null.
@@ -256,7 +256,7 @@ namespace Beaver.Commands.Auxiliary
 
         protected override void SetStepFour()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             mStep = 4;
             // The end point is found again by the mouse moves of this step.

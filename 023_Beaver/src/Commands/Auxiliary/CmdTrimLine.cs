@@ -1,6 +1,5 @@
 using System;
 
-using eg = Beaver.MDIParent;
 using g3 = BeaverDll.View2D;
 using Beaver.Undo;
 
@@ -18,7 +17,7 @@ namespace Beaver.Commands.Auxiliary
       mTextStep2 = parent.StrMan.sel.Ziel_Sel;
       mTextStep3 = parent.StrMan.genRL.Ausw_Best;
       SetStep1();
-      eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.LineOrTriangle;
+      mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.LineOrTriangle;
     }
 
     #endregion
@@ -65,11 +64,11 @@ namespace Beaver.Commands.Auxiliary
 
               // Step 2 admits picking rectangles, polygons and circles as boundaries in addition
               // to lines.
-              eg.D3DModelCache.mParameter.mPickFilter.Add( 81031 );
-              eg.D3DModelCache.mParameter.mPickFilter.Add( 81033 );
-              eg.D3DModelCache.mParameter.mPickFilter.Add( 81038 );
-              eg.D3DModelCache.mParameter.mPickFilter.Add( 81032 );
-              eg.D3DModelCache.mParameter.mPickFilter.Add( 81037 );
+              mMdiParent.D3DModelCache.mParameter.mPickFilter.Add( 81031 );
+              mMdiParent.D3DModelCache.mParameter.mPickFilter.Add( 81033 );
+              mMdiParent.D3DModelCache.mParameter.mPickFilter.Add( 81038 );
+              mMdiParent.D3DModelCache.mParameter.mPickFilter.Add( 81032 );
+              mMdiParent.D3DModelCache.mParameter.mPickFilter.Add( 81037 );
             }
             else
               SetStep1();
@@ -86,7 +85,7 @@ namespace Beaver.Commands.Auxiliary
               ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( line );
               mChildView.Repaint2D();
               // Clearing the filter lets the final confirm pick any object.
-              eg.D3DModelCache.mParameter.mPickFilter = null;
+              mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
             }
             else
             {
@@ -157,8 +156,8 @@ namespace Beaver.Commands.Auxiliary
         base.SetStep1();
         BeaverDll.Common.Globals.mPickEnable = true;
 
-        eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
-        eg.D3DModelCache.mParameter.mPickFilter.Add( 81030 );
+        mMdiParent.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
+        mMdiParent.D3DModelCache.mParameter.mPickFilter.Add( 81030 );
       }
       catch ( Exception ) { }
     }
@@ -359,7 +358,7 @@ namespace Beaver.Commands.Auxiliary
           target.mP2 = crossPoint;
       }
       // All trims from one command form a single undo step.
-      eg.AddUndo( ubo );
+      mMdiParent.AddUndo( ubo );
       mChildView.RefreshAll( false );
     }
     #endregion
@@ -377,9 +376,9 @@ namespace Beaver.Commands.Auxiliary
       mTextStep2 = parent.StrMan.FindStringByKey( "SelLine2" );
       mTextStep3 = parent.StrMan.genRL.Ausw_Best;
       SetStep1();
-      eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.LineOrTriangle;
-      eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
-      eg.D3DModelCache.mParameter.mPickFilter.Add( 81030 );
+      mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.LineOrTriangle;
+      mMdiParent.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
+      mMdiParent.D3DModelCache.mParameter.mPickFilter.Add( 81030 );
     }
     #endregion
 
@@ -486,7 +485,7 @@ namespace Beaver.Commands.Auxiliary
       // Only mLine1 is reset; mLine2 is overwritten on the next pick.
       mLine1 = null;
 
-      eg.AddUndo( ubo );
+      mMdiParent.AddUndo( ubo );
       mChildView.RefreshAll( false );
     }
     #endregion
@@ -520,7 +519,7 @@ namespace Beaver.Commands.Auxiliary
       if ( mMouseButtonRigth )
       {
         if ( --mStep == 0 )
-          eg.ResetRaltaliaSurface();
+          mMdiParent.ResetRaltaliaSurface();
         else if ( mStep == 1 )
           SetStep1();
         else
@@ -596,9 +595,9 @@ namespace Beaver.Commands.Auxiliary
     protected override void SetStep1()
     {
       base.SetStep1();
-      eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Edge;
-      eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
-      eg.D3DModelCache.mParameter.mPickFilter.Add( 81030 );
+      mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Edge;
+      mMdiParent.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
+      mMdiParent.D3DModelCache.mParameter.mPickFilter.Add( 81030 );
     }
     #endregion
 
@@ -608,8 +607,8 @@ namespace Beaver.Commands.Auxiliary
     {
       mStep = 2;
       ShowCurrendStatus();
-      eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.AllPlanes;
-      eg.D3DModelCache.mParameter.mPickFilter = null;
+      mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.AllPlanes;
+      mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
     }
 
     private void ReplaceLine2D()
@@ -655,7 +654,7 @@ namespace Beaver.Commands.Auxiliary
       // The new second piece is recorded as Place with no prior object, so undo removes it, while
       // the Replace entry restores the original line.
       ubo.AddPartial( new UndoObj2D( null, eUndoTyp.Place, org, lo ) );
-      eg.AddUndo( ubo );
+      mMdiParent.AddUndo( ubo );
 
       mChildView.Repaint2D();
     }

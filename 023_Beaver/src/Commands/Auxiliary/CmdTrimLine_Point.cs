@@ -74,7 +74,7 @@ namespace Beaver.Commands.Auxiliary
                                 }
                                 // The line filter is removed so the target point can snap to any
                                 // object.
-                                this.eg.D3DModelCache.mParameter.mPickFilter = null;
+                                this.mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
                             }
                             break;
                         case 3:
@@ -136,8 +136,8 @@ namespace Beaver.Commands.Auxiliary
         {
             base.SetStep1();
  
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-            eg.D3DModelCache.mParameter.mPickFilter.Add((int)eD2Ddat.Line2D);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add((int)eD2Ddat.Line2D);
             // Clearing mP here makes each new pick decide again between trimming and splitting.
             mP = null;
         }
@@ -171,7 +171,7 @@ namespace Beaver.Commands.Auxiliary
                 this.mChildView.graphics2D.theExtObjs.Add(obj);
             }
 
-            eg.AddUndo(undoObj);
+            mMdiParent.AddUndo(undoObj);
 
             this.mChildView.RefreshAll(false);
         }

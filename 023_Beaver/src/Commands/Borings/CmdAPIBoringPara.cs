@@ -48,17 +48,17 @@ namespace Beaver.Commands.Borings
     }
 
     /// <summary>
-    /// Sets the pick type and the unpick filter before the null check on eg, so both are written
+    /// Sets the pick type and the unpick filter before the null check on mMdiParent, so both are written
     /// even when the method returns early.
     /// </summary>
     protected override void SetStepOne()
     {
-      eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PT_FREE;
-      eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 41000, 41010 });
-      if (eg == null)
+      mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PT_FREE;
+      mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 41000, 41010 });
+      if (mMdiParent == null)
         return;
-      eg.view.ClearBoxes();
-      eg.view.RefreshBoxes();
+      mMdiParent.view.ClearBoxes();
+      mMdiParent.view.RefreshBoxes();
       mStep = 1;
       ShowCurrendStatus();
     }

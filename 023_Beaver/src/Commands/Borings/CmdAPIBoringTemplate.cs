@@ -256,10 +256,10 @@ namespace Beaver.Commands.Borings
     internal CmdHowFreeBoringTemplate(MDIParent parent)
         : base(parent)
     {
-      mTextFunction = eg.StrMan.FindStringByKey("Bohrbild");
-      mTextStep1 = eg.StrMan.FindStringByKey("Bautl-u-Seite-Sel");
-      mTextStep2 = eg.StrMan.FindStringByKey("RefPt-Set");
-      mTextStep3 = eg.StrMan.FindStringByKey("Dlg-Bohrbild");
+      mTextFunction = mMdiParent.StrMan.FindStringByKey("Bohrbild");
+      mTextStep1 = mMdiParent.StrMan.FindStringByKey("Bautl-u-Seite-Sel");
+      mTextStep2 = mMdiParent.StrMan.FindStringByKey("RefPt-Set");
+      mTextStep3 = mMdiParent.StrMan.FindStringByKey("Dlg-Bohrbild");
       SetStep1();
     }
 
@@ -272,7 +272,7 @@ namespace Beaver.Commands.Borings
       Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PT_PANEL;
       Mdi.view.ClearBoxes();
       Mdi.view.RefreshBoxes();
-      if (eg == null)
+      if (mMdiParent == null)
         return;
       mStep = 1;
       mFPage = null;
@@ -281,30 +281,30 @@ namespace Beaver.Commands.Borings
 
     private void SetStep2()
     {
-      if (eg == null)
+      if (mMdiParent == null)
         return;
       mStep = 2;
-      eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PT_PLANE;
+      mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PT_PLANE;
       ShowCurrendStatus();
     }
 
     private void SetStep3()
     {
-      if (eg == null)
+      if (mMdiParent == null)
         return;
       mStep = 3;
       ShowCurrendStatus();
 
-      eg.view.ClearBoxes();
-      eg.view.ClearRunningObjs();
-      eg.view.SetBoxElement(eBoxTypes.BOX_COMPONENT, mCurrentInterPoint.P, mParam.mCompoID);
-      eg.view.RefreshBoxes();
-      using (FreeBoringTemplateDlg ld = new FreeBoringTemplateDlg(eg, mChildView, mParam))
+      mMdiParent.view.ClearBoxes();
+      mMdiParent.view.ClearRunningObjs();
+      mMdiParent.view.SetBoxElement(eBoxTypes.BOX_COMPONENT, mCurrentInterPoint.P, mParam.mCompoID);
+      mMdiParent.view.RefreshBoxes();
+      using (FreeBoringTemplateDlg ld = new FreeBoringTemplateDlg(mMdiParent, mChildView, mParam))
       {
         ld.ShowDialog();
         if (!ld.canceled)
         {
-          eg.view.RefreshSolidModel(false);
+          mMdiParent.view.RefreshSolidModel(false);
         }
       }
       SetStep1();
@@ -319,10 +319,10 @@ namespace Beaver.Commands.Borings
       {
         EqPlane pln = new EqPlane();
         NCTreeStructW NcTree0 = null;
-        if (eg == null)
+        if (mMdiParent == null)
           NcTree0 = mSelTreeNEM;
         else
-          NcTree0 = eg.NcTree;
+          NcTree0 = mMdiParent.NcTree;
 
         // The tree works in units 100 times the view scale. The point is scaled up, and the plane
         // is scaled back by 0.01.
@@ -404,7 +404,7 @@ namespace Beaver.Commands.Borings
         {
           VecXYZ p1 = mFPage.matrix.MultPoint(l.mP1) * 0.01;
           VecXYZ p2 = mFPage.matrix.MultPoint(l.mP2) * 0.01;
-          AddRunningLine(eg, p1, p2, Color.Red);
+          AddRunningLine(mMdiParent, p1, p2, Color.Red);
         }
       }
       catch (Exception ex)
@@ -556,11 +556,11 @@ namespace Beaver.Commands.Borings
 
     public override void ShowCurrendStatus()
     {
-      eg.SetStatusBarText_Function(mTextFunction);
+      mMdiParent.SetStatusBarText_Function(mTextFunction);
       String text = getStepText(mStep);
       if (text.Length > 0)
       {
-        eg.SetStatusBarText_ToDo(text + mTextStepExt);
+        mMdiParent.SetStatusBarText_ToDo(text + mTextStepExt);
       }
     }
 

@@ -31,14 +31,14 @@ namespace Beaver.Commands.Borings
 		internal CmdHowFreeBoring2Points(MDIParent parent)
 			: base(parent)
 		{
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 			FromStandard();
 
-			mTextFunction = eg.StrMan.com.Fun_Bohr_2P;
-			mTextStep1 = eg.StrMan.genRL.Punkt + " 1 ";
-			mTextStep2 = eg.StrMan.genRL.Punkt + " 2 ";
-			mTextStep3 = eg.StrMan.keeCom.CLICK_Best;
+			mTextFunction = mMdiParent.StrMan.com.Fun_Bohr_2P;
+			mTextStep1 = mMdiParent.StrMan.genRL.Punkt + " 1 ";
+			mTextStep2 = mMdiParent.StrMan.genRL.Punkt + " 2 ";
+			mTextStep3 = mMdiParent.StrMan.keeCom.CLICK_Best;
 
             SetStepOne();
         }
@@ -91,22 +91,22 @@ namespace Beaver.Commands.Borings
 			// line after stepping back.
 			mPoint1 = null;
 
-			if (eg == null) return;
+			if (mMdiParent == null) return;
 
 			mStep = 1;
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PlaneOnly;
-			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PlaneOnly;
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
 			// Node kind 70002 is excluded from picking while points are placed.
-			eg.D3DModelCache.mParameter.mUnPickFilter.Add(70002);
-			eg.D3DModelCache.mParameter.mPickFilter = null;
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(70002);
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
 			ShowCurrendStatus();
 		}
 		private void SetStepTwo()
 		{
-			if (eg == null) return;
+			if (mMdiParent == null) return;
 
 			mStep = 2;
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PlaneOnly;
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PlaneOnly;
 			ShowCurrendStatus();
 		}
 		private void showTheCollisions()
@@ -250,7 +250,7 @@ namespace Beaver.Commands.Borings
 				// command returns to step 1 for the next line.
 				if (Mdi.D3DModelCache.boxCollection.Count > 0)
 				{
-                    using (FreeBoringsDlg dlg = new FreeBoringsDlg(eg, mChildView, new EqRay(mPoint1, mPoint2), mParam, false))
+                    using (FreeBoringsDlg dlg = new FreeBoringsDlg(mMdiParent, mChildView, new EqRay(mPoint1, mPoint2), mParam, false))
                     {
                         dlg.ShowDialog();
 
@@ -258,15 +258,15 @@ namespace Beaver.Commands.Borings
                         {
                             mParam = dlg.boringParam.Clone();
 
-                            eg.view.ClearBoxes();
-                            eg.view.RefreshSolidModel(true);
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.RefreshSolidModel(true);
                         }
                         else 
-                            eg.view.ClearBoxes();
+                            mMdiParent.view.ClearBoxes();
                     }
 				}
 
-				eg.view.RefreshBoxes();
+				mMdiParent.view.RefreshBoxes();
 				SetStepOne();
 			}
 			catch (Exception e)
@@ -358,11 +358,11 @@ namespace Beaver.Commands.Borings
 		public override void ShowCurrendStatus()
 		{
             // borings between 2 points
-			eg.SetStatusBarText_Function(mTextFunction);
+			mMdiParent.SetStatusBarText_Function(mTextFunction);
 			string step = getStepText(mStep);
 			if (step.Length > 0)
 			{
-				eg.SetStatusBarText_ToDo(step + mTextStepExt);
+				mMdiParent.SetStatusBarText_ToDo(step + mTextStepExt);
 			}
 		}
 		

@@ -17,13 +17,13 @@ namespace Beaver.Commands.Borings
 		public CmdHowFreeBoringPara(MDIParent parent)
 			: base(parent)
 		{
-			mTextFunction = eg.StrMan.FindStringByKey("Bohr-Para-BundS");
-			mTextStep1 = eg.StrMan.com.Bohr_Fr_Schr1;
-			mTextStep2 = eg.StrMan.FindStringByKey("Kante-Sel");
-			mTextStep3 = eg.StrMan.FindStringByKey("Para-Set");
-			mTextStep4 = eg.StrMan.com.Start_Pt_Set;
-			mTextStep5 = eg.StrMan.com.End_Pt_Set;
-			mTextStep6 = eg.StrMan.FindStringByKey("Abst-Eing");
+			mTextFunction = mMdiParent.StrMan.FindStringByKey("Bohr-Para-BundS");
+			mTextStep1 = mMdiParent.StrMan.com.Bohr_Fr_Schr1;
+			mTextStep2 = mMdiParent.StrMan.FindStringByKey("Kante-Sel");
+			mTextStep3 = mMdiParent.StrMan.FindStringByKey("Para-Set");
+			mTextStep4 = mMdiParent.StrMan.com.Start_Pt_Set;
+			mTextStep5 = mMdiParent.StrMan.com.End_Pt_Set;
+			mTextStep6 = mMdiParent.StrMan.FindStringByKey("Abst-Eing");
 			SetStepOne();
 		}
 
@@ -62,25 +62,25 @@ namespace Beaver.Commands.Borings
 		///////////////////////////////////////
 		private void SetStepFive()
 		{
-			if (eg == null) return;
+			if (mMdiParent == null) return;
 
 			mStep = 5;
 			ShowCurrendStatus();
 		}
 		private void SetStepSix()
 		{
-			if (eg == null) return;
+			if (mMdiParent == null) return;
 
 			mStep = 6;
 			ShowCurrendStatus();
 
-			using (FreeBoringParaDlg dlg = new FreeBoringParaDlg(this, eg))
+			using (FreeBoringParaDlg dlg = new FreeBoringParaDlg(this, mMdiParent))
 			{
 				dlg.ShowDialog();
 
 				if (dlg.isOK)
 				{
-					eg.view.RefreshSolidModel(false);
+					mMdiParent.view.RefreshSolidModel(false);
 				}
 			}
 			// After the dialog, whether accepted or not, the command returns to edge selection on

@@ -19,12 +19,12 @@ namespace Beaver.Commands.Borings
 		public CmdHowFreeBoringParaOrtho(MDIParent parent)
 			: base(parent)
 		{
-			mTextFunction = eg.StrMan.FindStringByKey("Bohr-Vert-Para-BundS");
-			mTextStep1 = eg.StrMan.com.Bohr_Fr_Schr1;
-			mTextStep2 = eg.StrMan.FindStringByKey("RefPt-Set");
-			mTextStep3 = eg.StrMan.com.Start_Pt_Set;
-			mTextStep4 = eg.StrMan.com.End_Pt_Set;
-			mTextStep5 = eg.StrMan.FindStringByKey("Abst-Eing");
+			mTextFunction = mMdiParent.StrMan.FindStringByKey("Bohr-Vert-Para-BundS");
+			mTextStep1 = mMdiParent.StrMan.com.Bohr_Fr_Schr1;
+			mTextStep2 = mMdiParent.StrMan.FindStringByKey("RefPt-Set");
+			mTextStep3 = mMdiParent.StrMan.com.Start_Pt_Set;
+			mTextStep4 = mMdiParent.StrMan.com.End_Pt_Set;
+			mTextStep5 = mMdiParent.StrMan.FindStringByKey("Abst-Eing");
 
 			SetStepOne();
 		}
@@ -70,18 +70,18 @@ namespace Beaver.Commands.Borings
 		///////////////////////////////////////
 		private void SetStepFive()
 		{
-			if (eg == null) return;
+			if (mMdiParent == null) return;
 
 			mStep = 5;
 			ShowCurrendStatus();
 
-			using (FreeBoringParaDlg dlg = new FreeBoringParaDlg(this, eg))
+			using (FreeBoringParaDlg dlg = new FreeBoringParaDlg(this, mMdiParent))
 			{
 				dlg.ShowDialog();
 
 				if (dlg.isOK)
 				{
-					eg.view.RefreshSolidModel(false);
+					mMdiParent.view.RefreshSolidModel(false);
 				}
 			}
 			SetStepTwo();
@@ -93,7 +93,7 @@ namespace Beaver.Commands.Borings
 			// yet and a tree node is current.
 			if (refPlaneID < 0 && currentTreeID > 0)
 			{
-				int nLayerId = Common.TreeCNC.FindParent(eg.NcTree, currentTreeID, (int)eNodeKinds.PLACE_LAYER, (int)eNodeLayers.PLACE_COMPONENT_3D);
+				int nLayerId = Common.TreeCNC.FindParent(mMdiParent.NcTree, currentTreeID, (int)eNodeKinds.PLACE_LAYER, (int)eNodeLayers.PLACE_COMPONENT_3D);
 				if (nLayerId > 0)
 					mRefPlane.Tag = new intObj(nLayerId);
 			}

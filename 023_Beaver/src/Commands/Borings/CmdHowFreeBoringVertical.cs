@@ -33,8 +33,8 @@ namespace Beaver.Commands.Borings
         internal CmdHowFreeBoringVertical(MDIParent parent)
             : base(parent)
         {
-            mTextFunction = eg.StrMan.FindStringByKey("Senkr-Bohr-Set");
-            mTextStep2 = eg.StrMan.com.Bohr_Fr_Schr2;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Senkr-Bohr-Set");
+            mTextStep2 = mMdiParent.StrMan.com.Bohr_Fr_Schr2;
 
             mBPara = Beaver.Common.TreeCNCFreeBorings.FromStandard();
 
@@ -49,19 +49,19 @@ namespace Beaver.Commands.Borings
 
         public override void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             if (mStep == 0)
             {
-                eg.CommandsClear(true);
+                mMdiParent.CommandsClear(true);
                 return;
             }
 
-            eg.view.ClearRunningObjs();
-            eg.view.ClearCollisionsObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.ClearCollisionsObjs();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
-            mTextStep1 = eg.StrMan.com.Bohr_Fr_Schr1;
+            mTextStep1 = mMdiParent.StrMan.com.Bohr_Fr_Schr1;
             SetUnPickFilter();
             HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.MBLEFT, 2, false, true);
         }
@@ -70,35 +70,35 @@ namespace Beaver.Commands.Borings
         #region functions
         public override bool SetStepTwo() //Fr
         {
-            MBaseObj obj = eg.D3DModelCache.boxCollection[0];
+            MBaseObj obj = mMdiParent.D3DModelCache.boxCollection[0];
             mRefPlane = obj.mIdentPoint;
 
             // The boring axis is the reversed face normal, so a positive depth runs into the
             // picked face.
             mAxisDir = new VecXYZ(-mRefPlane.N.X, -mRefPlane.N.Y, -mRefPlane.N.Z);
 
-            mRefPage = new FormularCut(eg.NcTree, obj.mTreeID, (ePageTypes)MCppLink.NcCollisionCollectionW.GetRefSide(eg.NcTree, obj.mTreeID, obj.mIdentPoint.N.convertW()));
+            mRefPage = new FormularCut(mMdiParent.NcTree, obj.mTreeID, (ePageTypes)MCppLink.NcCollisionCollectionW.GetRefSide(mMdiParent.NcTree, obj.mTreeID, obj.mIdentPoint.N.convertW()));
             // Two picked faces mean the reference point is the crossing of both face axes, so the
             // second pick step is skipped.
-            if (eg.D3DModelCache.boxCollection.Count == 2)
+            if (mMdiParent.D3DModelCache.boxCollection.Count == 2)
             {
-                obj = eg.D3DModelCache.boxCollection[1];
-                mRefPage2 = new FormularCut(eg.NcTree, obj.mTreeID, (ePageTypes)MCppLink.NcCollisionCollectionW.GetRefSide(eg.NcTree, obj.mTreeID, obj.mIdentPoint.N.convertW()));
+                obj = mMdiParent.D3DModelCache.boxCollection[1];
+                mRefPage2 = new FormularCut(mMdiParent.NcTree, obj.mTreeID, (ePageTypes)MCppLink.NcCollisionCollectionW.GetRefSide(mMdiParent.NcTree, obj.mTreeID, obj.mIdentPoint.N.convertW()));
             }
             else
             {
                 mRefPage2 = null;
             }
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
             mStep = 2;
             if (mRefPage2 == null)
             {
                 // Only the one-face case waits for a right click to confirm the clicked point
                 // before step three.
-                eg.D3DModelCache.mParameter.mUnPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
                 HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.MBRIGHT);
             }
             else
@@ -118,12 +118,12 @@ namespace Beaver.Commands.Borings
                 // With one face, the running pick objects become collision objects and the first
                 // one's point, projected along the normal onto the reference plane, is the
                 // reference point.
-                eg.D3DModelCache.collisionObjCollection.AddRange(eg.D3DModelCache.runningCollection);
-                mCurrentModelPoint = eg.D3DModelCache.collisionObjCollection[0].mIdentPoint.P;
+                mMdiParent.D3DModelCache.collisionObjCollection.AddRange(mMdiParent.D3DModelCache.runningCollection);
+                mCurrentModelPoint = mMdiParent.D3DModelCache.collisionObjCollection[0].mIdentPoint.P;
                 mCurrentModelPoint = VecXYZ.IntersectionLinePlane(new EqRay(false, mCurrentModelPoint, mRefPlane.N), mRefPlane);
             }
             mLocalDelta.Z = mBPara.BoringDepth;
-            eg.view.ClearRunningObjs();
+            mMdiParent.view.ClearRunningObjs();
 
             SetReferencePointsAndDistances();
             // When the two face axes do not intersect there is no reference point, so this falls
@@ -132,13 +132,13 @@ namespace Beaver.Commands.Borings
             {
                 mStep = 2;
                 mRefPage2 = null;
-                eg.D3DModelCache.mParameter.mUnPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
                 HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.MBRIGHT);
             }
             else
             {
-                eg.SetWhatBarEnable(false, true);
-                eg.mIsChildviewEscapeKeyAllowed = false;
+                mMdiParent.SetWhatBarEnable(false, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = false;
                 // The placement dialog is modeless; the command goes on in PlacePoint_FormClosed,
                 // and the what-bar and Escape stay disabled until then.
                 Forms.FreeBoringPlaceingPointDlg myDlg = new Forms.FreeBoringPlaceingPointDlg(this);
@@ -156,25 +156,25 @@ namespace Beaver.Commands.Borings
                 // the next run.
                 mBPara.BoringDepth = mLocalDelta.Z;
 
-                VecXYZ[] xyz = new VecXYZ[eg.D3DModelCache.collisionObjCollection.Count];
+                VecXYZ[] xyz = new VecXYZ[mMdiParent.D3DModelCache.collisionObjCollection.Count];
                 EqRay eq = new EqRay(false, new VecXYZ(), mAxisDir);
                 int i = 0;
-                foreach (CrossObj crossOb in eg.D3DModelCache.collisionObjCollection)
+                foreach (CrossObj crossOb in mMdiParent.D3DModelCache.collisionObjCollection)
                     xyz[i++] = crossOb.mIdentPoint.P * 100.0;
 
                 eq.Tag = xyz;
-                using (Forms.FreeBoringsDlg dlg = new Forms.FreeBoringsDlg(eg, mChildView, eq, mBPara, false))
+                using (Forms.FreeBoringsDlg dlg = new Forms.FreeBoringsDlg(mMdiParent, mChildView, eq, mBPara, false))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
                         mBPara = dlg.boringParam;
-                        eg.view.RefreshSolidModel(true);
+                        mMdiParent.view.RefreshSolidModel(true);
                     }
-                    eg.view.ClearRunningObjs();
-                    eg.view.ClearCollisionsObjs();
-                    eg.view.ClearBoxes();
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.ClearRunningObjs();
+                    mMdiParent.view.ClearCollisionsObjs();
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.view.RefreshBoxes();
                     // Whether confirmed or cancelled, the command returns to step one for the next
                     // boring.
                     SetStepOne();
@@ -218,7 +218,7 @@ namespace Beaver.Commands.Borings
                 mDistanceXDir = mRefPage.matrix.MultVec(1, 0, 0);
                 mDistanceYDir = mRefPage.matrix.MultVec(0, 1, 0);
                 // Called without the main window (NEM), there is no view to draw the arrows in.
-                if (eg == null) return true;
+                if (mMdiParent == null) return true;
                 // These three arrows fill running slots 0 to 2; ShowRunningDeltaXY relies on that
                 // to replace only slot 3.
                 AddRunningArrowObj(mRefPoint, mRefPoint + mDistanceXDir * 0.2, System.Drawing.Color.Red);
@@ -272,8 +272,8 @@ namespace Beaver.Commands.Borings
             {
                 // Slots 0 to 2 hold the reference arrows; slot 3 is the last boring arrow, removed
                 // before a new one is drawn.
-                if (eg != null && eg.D3DModelCache.runningCollection.Count > 3)
-                    eg.D3DModelCache.runningCollection.RemoveAt(3);
+                if (mMdiParent != null && mMdiParent.D3DModelCache.runningCollection.Count > 3)
+                    mMdiParent.D3DModelCache.runningCollection.RemoveAt(3);
 
                 mLocalDelta.X = dx;
                 mLocalDelta.Y = dy;
@@ -284,7 +284,7 @@ namespace Beaver.Commands.Borings
                 mPoint1 = temp + mDistanceYDir * (dy * 0.01);
                 mPoint1 = VecXYZ.IntersectionLinePlane(new EqRay(false, mPoint1, mRefPage.GetVertialRay().Dir), mRefPlane);
                 mPoint2 = mPoint1 + mAxisDir * (z * 0.01);
-                if (eg == null) return;
+                if (mMdiParent == null) return;
                 // A depth within ±0.01 cm draws no arrow, so slot 3 stays empty.
                 if (z > 0.01 || z < -0.01)
                     AddRunningArrowObj(mPoint1, mPoint2, System.Drawing.Color.Blue);
@@ -293,15 +293,15 @@ namespace Beaver.Commands.Borings
                 // lands on the new point and their layout is kept.
                 if (mRefPage2 == null)
                 {
-                    VecXYZ delta = mPoint1 - eg.D3DModelCache.collisionObjCollection[0].mIdentPoint.P;
+                    VecXYZ delta = mPoint1 - mMdiParent.D3DModelCache.collisionObjCollection[0].mIdentPoint.P;
 
-                    foreach (CrossObj crossObj in eg.D3DModelCache.collisionObjCollection)
+                    foreach (CrossObj crossObj in mMdiParent.D3DModelCache.collisionObjCollection)
                         crossObj.mIdentPoint.P += delta;
                 }
                 else
                 {
-                    eg.D3DModelCache.collisionObjCollection.Clear();
-                    eg.D3DModelCache.collisionObjCollection.Add(new CrossObj(mPoint1));
+                    mMdiParent.D3DModelCache.collisionObjCollection.Clear();
+                    mMdiParent.D3DModelCache.collisionObjCollection.Add(new CrossObj(mPoint1));
                 }
                
             }
@@ -316,22 +316,22 @@ namespace Beaver.Commands.Borings
 		{
 			try
 			{
-				eg.view.ClearBoxes();
+				mMdiParent.view.ClearBoxes();
                 MCppLink.NcCollisionCollectionW collisions = new MCppLink.NcCollisionCollectionW();
 
                 // Endpoints go to the collision check in cm (factor 100), and hit points come back
                 // scaled by 0.01.
-                collisions.CollisionDetectionWithLine(eg.NcTree, 0, mPoint1.convertW(100), mPoint2.convertW(100), 0.01);
+                collisions.CollisionDetectionWithLine(mMdiParent.NcTree, 0, mPoint1.convertW(100), mPoint2.convertW(100), 0.01);
                 for (int i = 0, max = collisions.GetCount(); i != max; i++)
                 {
                     MCppLink.NcCollisionPairW cp = collisions.Item(i);
-                    eg.view.SetBoxElement(eBoxTypes.CROSS, new VecXYZ(cp.dInterPointX * 0.01, cp.dInterPointY * 0.01, cp.dInterPointZ * 0.01), cp.lNodeID1);
+                    mMdiParent.view.SetBoxElement(eBoxTypes.CROSS, new VecXYZ(cp.dInterPointX * 0.01, cp.dInterPointY * 0.01, cp.dInterPointZ * 0.01), cp.lNodeID1);
                     // This assumes SetBoxElement adds one box per hit, so index i is the box just
                     // added; the box list was cleared above.
-                    eg.D3DModelCache.boxCollection[i].mMaterialItem = 1; // blue 
+                    mMdiParent.D3DModelCache.boxCollection[i].mMaterialItem = 1; // blue 
                 }
 
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             catch (Exception ex)
             {
@@ -439,17 +439,17 @@ namespace Beaver.Commands.Borings
 				}
 				else
 				{
-					eg.view.ClearRunningObjs();
-					eg.view.ClearCollisionsObjs();
-					eg.view.ClearBoxes();
-					eg.view.RefreshBoxes();
+					mMdiParent.view.ClearRunningObjs();
+					mMdiParent.view.ClearCollisionsObjs();
+					mMdiParent.view.ClearBoxes();
+					mMdiParent.view.RefreshBoxes();
 					SetStepOne();
 				}
 			}
 			finally
 			{
-				eg.SetWhatBarEnable(true, true);
-				eg.mIsChildviewEscapeKeyAllowed = true;
+				mMdiParent.SetWhatBarEnable(true, true);
+				mMdiParent.mIsChildviewEscapeKeyAllowed = true;
             }
         }
         #endregion

@@ -46,15 +46,15 @@ namespace Beaver.Commands.Components
             else
             {
                 mIDCol.Clear();
-                int nCountBoxElements = eg.countBoxElements;
+                int nCountBoxElements = mMdiParent.countBoxElements;
                 for (int nIndex = 0; nIndex < nCountBoxElements; nIndex++)
                 {
-                    AddID(eg.view.GetBoxTreeID(nIndex));
+                    AddID(mMdiParent.view.GetBoxTreeID(nIndex));
                 }
                 SetStepThree();
             }
 
-            TreeCNC_Roof.ShowSurfaces(eg, true);
+            TreeCNC_Roof.ShowSurfaces(mMdiParent, true);
 
         }
 
@@ -67,41 +67,41 @@ namespace Beaver.Commands.Components
             mIDCol.Clear();
             mStep = 1;
             ShowCurrendStatus();
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.roof);
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.roof);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
             // Picking is restricted to these two node types.
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-            eg.D3DModelCache.mParameter.mPickFilter.Add(80400);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(80501);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80400);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80501);
         }
 
         protected void SetStepTwo()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             mStep = 2;
 
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.roof);
+            mMdiParent.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.roof);
         }
 
         protected void SetStepThree()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             if (Conflate())
             {
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             else
             {
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
         }
 
@@ -114,7 +114,7 @@ namespace Beaver.Commands.Components
             {
                 // Stores the roof-style parent of the picked node, not the node itself; a second
                 // pick on the same roof returns false, so the step does not advance.
-                int parentID = TreeCNC.FindParent(eg.NcTree, id, ProjectData.RoofStylesCol());
+                int parentID = TreeCNC.FindParent(mMdiParent.NcTree, id, ProjectData.RoofStylesCol());
 
                 if (parentID > 0 && mIDCol.FindVal(parentID) < 0)
                 {
@@ -150,29 +150,29 @@ namespace Beaver.Commands.Components
 
                 // Collect entries for RoofStyleArray
                 NCTreeStructW orgTree = new NCTreeStructW(false);
-                eg.NcTree.NODE_SetAsCurrent(mIDCol[0].mVal);
-                eg.NcTree.NODE_ClientParentAsCurrent();
-                int nClientId = orgTree.NODE_CreateLogicalClient(0, "", eg.NcTree.NODE_GetCurrentMatrix());
+                mMdiParent.NcTree.NODE_SetAsCurrent(mIDCol[0].mVal);
+                mMdiParent.NcTree.NODE_ClientParentAsCurrent();
+                int nClientId = orgTree.NODE_CreateLogicalClient(0, "", mMdiParent.NcTree.NODE_GetCurrentMatrix());
                 // The first roof is copied into a separate tree and the preview box's parent is
                 // removed from that copy, so the dialog sees the first entry without it.
-                orgTree.BOUGH_InsertNode(nClientId, eg.NcTree, mIDCol[0].mVal);
-                orgTree.BOUGH_Delete(eg.NcTree.NODE_FindParent(eg.D3DModelCache.boxCollection[0].mTreeID, 80114));
+                orgTree.BOUGH_InsertNode(nClientId, mMdiParent.NcTree, mIDCol[0].mVal);
+                orgTree.BOUGH_Delete(mMdiParent.NcTree.NODE_FindParent(mMdiParent.D3DModelCache.boxCollection[0].mTreeID, 80114));
                 roofEntries.Add(ProjectData.CreateRoofStyleFromTree87(orgTree, mIDCol[0].mVal));
-                roofEntries.Add(ProjectData.CreateRoofStyleFromTree87(eg.NcTree, mIDCol[1].mVal));
+                roofEntries.Add(ProjectData.CreateRoofStyleFromTree87(mMdiParent.NcTree, mIDCol[1].mVal));
 
                 int id = -1, id1 = -1;
                 for (int pos = 0; pos != mIDCol.Count; ++pos)
                 {
                     if (pos == 0)
                     {
-                        id = eg.NcTree.NODE_FindParent(mIDCol[pos].mVal, 80103);
+                        id = mMdiParent.NcTree.NODE_FindParent(mIDCol[pos].mVal, 80103);
                         if (id < 0)
                             continue;
 
                     }
                     else
                     {
-                        id1 = eg.NcTree.NODE_FindParent(mIDCol[pos].mVal, 80103);
+                        id1 = mMdiParent.NcTree.NODE_FindParent(mIDCol[pos].mVal, 80103);
                         if (id1 < 0)
                             continue;
 
@@ -186,9 +186,9 @@ namespace Beaver.Commands.Components
                     }
                     longArrayW treeIdAry;
                     if (pos == 0)
-                        treeIdAry = eg.NcTree.BOUGH_GetTreeIDArray(id, -1, 0);
+                        treeIdAry = mMdiParent.NcTree.BOUGH_GetTreeIDArray(id, -1, 0);
                     else
-                        treeIdAry = eg.NcTree.BOUGH_GetTreeIDArray(id1, -1, 0);
+                        treeIdAry = mMdiParent.NcTree.BOUGH_GetTreeIDArray(id1, -1, 0);
 
                     for (int i = 0; i != treeIdAry.Count; ++i)
                     {
@@ -196,11 +196,11 @@ namespace Beaver.Commands.Components
                         // Sibling roofs under the same partial are passed to the dialog as well,
                         // excluding the two being merged.
                         if (id2 != mIDCol[0].mVal && id2 != mIDCol[1].mVal)
-                            roofEntries.Add(ProjectData.CreateRoofStyleFromTree87(eg.NcTree, id2));
+                            roofEntries.Add(ProjectData.CreateRoofStyleFromTree87(mMdiParent.NcTree, id2));
                     }
                 }
 
-                using (ConflateRoofsDlg dlg = new ConflateRoofsDlg(eg, roofEntries, mIDCol))
+                using (ConflateRoofsDlg dlg = new ConflateRoofsDlg(mMdiParent, roofEntries, mIDCol))
                 {
                     dlg.ShowDialog();
                     if (dlg.isOK)
@@ -208,28 +208,28 @@ namespace Beaver.Commands.Components
                         // Without a partial parent, only the roof's own display objects are
                         // removed; otherwise those of the whole partial.
                         if (id < 0)
-                            eg.view.DeleteBoughObjects(mIDCol[0].mVal);
+                            mMdiParent.view.DeleteBoughObjects(mIDCol[0].mVal);
                         else
-                            eg.view.DeleteBoughObjects(id);
+                            mMdiParent.view.DeleteBoughObjects(id);
 
                         if (id1 < 0)
-                            eg.view.DeleteBoughObjects(mIDCol[1].mVal);
+                            mMdiParent.view.DeleteBoughObjects(mIDCol[1].mVal);
                         else
-                            eg.view.DeleteBoughObjects(id1);
+                            mMdiParent.view.DeleteBoughObjects(id1);
 
                         ReplaceComponents(dlg.mRoofTree, mIDCol[0].mVal);
 
                         // The partials are deleted after ReplaceComponents, which uses their
                         // membership to place the merged roof.
-                        if (id != -1) eg.NcTree.BOUGH_Delete(id);
-                        if (id1 != -1) eg.NcTree.BOUGH_Delete(id1);
+                        if (id != -1) mMdiParent.NcTree.BOUGH_Delete(id);
+                        if (id1 != -1) mMdiParent.NcTree.BOUGH_Delete(id1);
 
                         // Create lining & gutter
-                        if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails == true)
-                            new Structure(eg.mProject).ComputeRoof(mIDCol[0].mVal, true, true, true, true, true);
+                        if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails == true)
+                            new Structure(mMdiParent.mProject).ComputeRoof(mIDCol[0].mVal, true, true, true, true, true);
                         else
                         {
-                            eg.view.UpdateSolidModel();
+                            mMdiParent.view.UpdateSolidModel();
                         }
                     }
 
@@ -262,9 +262,9 @@ namespace Beaver.Commands.Components
 
 		foreach (intObj id in roofstylesIds)
 		{
-		    if (eg.NcTree.NODE_SetAsCurrent(id.mVal))
+		    if (mMdiParent.NcTree.NODE_SetAsCurrent(id.mVal))
 		    {
-			Matrix43 mat = new Matrix43(eg.NcTree.NODE_GetCurrentMatrix());
+			Matrix43 mat = new Matrix43(mMdiParent.NcTree.NODE_GetCurrentMatrix());
 
 			// Hat eine Dachfläche ein anderes Niveau als die andere
 			if (zPosCol.Count < 1)
@@ -278,7 +278,7 @@ namespace Beaver.Commands.Components
 				break;
 			    }
 
-			int id1 = eg.NcTree.NODE_FindParent(id.mVal, 80002);
+			int id1 = mMdiParent.NcTree.NODE_FindParent(id.mVal, 80002);
 			if (buildingSectionIdCol.FindVal(id1) < 0)
 			{
 			    buildingSectionIdCol.Add(id1);
@@ -298,14 +298,14 @@ namespace Beaver.Commands.Components
 		    if (differentNiveau)
 		    {
 			strMsgFileName += "\\ConflateRoofs.rtf";
-			title = eg.StrMan.FindStringByKey("Attention_Roof_at_Dif_BuiltSec");
-			message = eg.StrMan.FindStringByKey("Attention_Dif_Niveau");
+			title = mMdiParent.StrMan.FindStringByKey("Attention_Roof_at_Dif_BuiltSec");
+			message = mMdiParent.StrMan.FindStringByKey("Attention_Dif_Niveau");
 		    }
 		    else
 		    {
 			strMsgFileName += "\\DiffBuildSecs.rtf";
-			title = eg.StrMan.FindStringByKey("Attention_Roofs_at_Dif_BuiltSec_Move");
-			message = eg.StrMan.FindStringByKey("Attention_Dif_BuiltSec");
+			title = mMdiParent.StrMan.FindStringByKey("Attention_Roofs_at_Dif_BuiltSec_Move");
+			message = mMdiParent.StrMan.FindStringByKey("Attention_Dif_BuiltSec");
 		    }
 
 		    using (WarningF5InfoDlg warningDlg = new WarningF5InfoDlg(strMsgFileName, title))
@@ -337,30 +337,30 @@ namespace Beaver.Commands.Components
             {
                 // Without any displayed box there is nothing to replace, so no undo entry is
                 // created.
-                if (eg.countBoxElements <= 0)
+                if (mMdiParent.countBoxElements <= 0)
                     return;
 
                 UndoBaseObj undoAll = new UndoBaseObj();
                 undoAll.text = mTextFunction;
 
                 // Check whether RoofPartial is selected
-                int findParent = eg.NcTree.NODE_FindParent(roofStyleID, 80103);
+                int findParent = mMdiParent.NcTree.NODE_FindParent(roofStyleID, 80103);
                 // If the roof belongs to a partial, the new roof is placed under that partial's
                 // parent.
                 if (findParent >= 0)
                     roofStyleID = findParent;
 
                 // Set current at tree to roofStyleID
-                if (eg.NcTree.NODE_SetAsCurrent(roofStyleID) == false)
+                if (mMdiParent.NcTree.NODE_SetAsCurrent(roofStyleID) == false)
                     return;
 
-                int roofStyleCltId = eg.NcTree.NODE_GetParentID();
+                int roofStyleCltId = mMdiParent.NcTree.NODE_GetParentID();
 
                 // roof cutter is needed
-                TreeRoof clsRoof = new TreeRoof(eg, mTextFunction);
+                TreeRoof clsRoof = new TreeRoof(mMdiParent, mTextFunction);
 
                 // create undo for delete objects
-                UndoNcTreeObj undoDelete = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                UndoNcTreeObj undoDelete = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Delete);
 
                 if (RoofTree.NODE_SetAsCurrent(2) == false)
                     return;
@@ -368,7 +368,7 @@ namespace Beaver.Commands.Components
                 int moveTreeId = RoofTree.NODE_ClientGetID(0);
                 // IDs of the new tree are shifted past the last model ID, so inserting it cannot
                 // collide with existing nodes.
-                RoofTree.MoveIDs(moveTreeId, eg.NcTree.GetLastID());
+                RoofTree.MoveIDs(moveTreeId, mMdiParent.NcTree.GetLastID());
                 clsRoof.ReConstructWallsFromOriginal(RoofTree, 0, false);
 
                 for (int i = 0; i < mIDCol.Count; i++)
@@ -377,11 +377,11 @@ namespace Beaver.Commands.Components
                     NCTreeStructW undoTree = new NCTreeStructW(false);
                     // A copy of each roof is taken before deletion, so undo can restore it under
                     // its old parent.
-                    int undoBough = undoTree.BOUGH_InsertNode(0, true, eg.NcTree, id);
-                    if (eg.NcTree.NODE_SetAsCurrent(id))
+                    int undoBough = undoTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, id);
+                    if (mMdiParent.NcTree.NODE_SetAsCurrent(id))
                     {
-                        int parentID = eg.NcTree.NODE_GetParentID();
-                        if (eg.NcTree.BOUGH_Delete(id))
+                        int parentID = mMdiParent.NcTree.NODE_GetParentID();
+                        if (mMdiParent.NcTree.BOUGH_Delete(id))
                         {
                             undoDelete.AddPartialTree(undoTree, undoBough, parentID);
                         }
@@ -389,32 +389,32 @@ namespace Beaver.Commands.Components
                 }
 
                 // Fill new partials items
-                UndoNcTreeObj undoPlace = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Place);
-                int id2 = eg.NcTree.BOUGH_InsertNode(roofStyleCltId, true, RoofTree, eg.NcTree.GetLastID());
+                UndoNcTreeObj undoPlace = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Place);
+                int id2 = mMdiParent.NcTree.BOUGH_InsertNode(roofStyleCltId, true, RoofTree, mMdiParent.NcTree.GetLastID());
                 if (id2 > 0)
                 {
                     // The first entry now refers to the merged roof, which the roof-detail
                     // computation in Conflate relies on.
                     mIDCol[0] = new intObj(id2);
                     NCTreeStructW tmpTree = new NCTreeStructW(false);
-                    int tmpID = tmpTree.BOUGH_InsertNode(0, true, eg.NcTree, id2);
+                    int tmpID = tmpTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, id2);
 
                     // fill partial nr for roof
-                    TreeRoof.SetRoofPartialsWithNumbers(eg.NcTree);
+                    TreeRoof.SetRoofPartialsWithNumbers(mMdiParent.NcTree);
 
-                    if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails == false)
+                    if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails == false)
                     {
                         // Solids are built here only when roof details are not computed
                         // afterwards, since that computation rebuilds the model anyway.
-                        if (eg.NcTree.SOLID_Compute(id2))
+                        if (mMdiParent.NcTree.SOLID_Compute(id2))
                         {
-                            int cntShapes = eg.NcTree.SOLID_CollectionCreate(id2);
+                            int cntShapes = mMdiParent.NcTree.SOLID_CollectionCreate(id2);
                             for (int i = 0; i < cntShapes; i++)
                             {
-                                MBaseObj T3DModel = MBaseObj.CreateFromSolid(eg.NcTree, i);
+                                MBaseObj T3DModel = MBaseObj.CreateFromSolid(mMdiParent.NcTree, i);
                                 if (T3DModel != null)
                                 {
-                                    eg.view.AddTesselObj(T3DModel);
+                                    mMdiParent.view.AddTesselObj(T3DModel);
                                 }
                             }
                         }
@@ -429,7 +429,7 @@ namespace Beaver.Commands.Components
                 if (!undoPlace.disposed)
                     undoAll.AddPartial(undoPlace);
                 if (!undoAll.disposed)
-                    eg.AddUndo(undoAll);
+                    mMdiParent.AddUndo(undoAll);
             }
             catch (Exception ex)
             {
@@ -442,10 +442,10 @@ namespace Beaver.Commands.Components
 	/// </summary>
 	private void GoBack()
 	{
-	    eg.view.ClearBoxes();
-	    eg.view.RefreshBoxes();
+	    mMdiParent.view.ClearBoxes();
+	    mMdiParent.view.RefreshBoxes();
 
-	    eg.SetOneCommandBack(mChildView);
+	    mMdiParent.SetOneCommandBack(mChildView);
 	}
 
 	#endregion

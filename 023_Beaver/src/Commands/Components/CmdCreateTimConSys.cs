@@ -40,7 +40,7 @@ namespace Beaver.Commands.Components
             {
                 // im Kontextmenü sind die Objekte schon selectiert 
                 mPickedIDs = new List<int>();
-                foreach (BeaverDll.View3D.XModel.MBaseObj bas in eg.D3DModelCache.boxCollection)
+                foreach (BeaverDll.View3D.XModel.MBaseObj bas in mMdiParent.D3DModelCache.boxCollection)
                 {
                     mPickedIDs.Add(bas.mTreeID);
                 }
@@ -110,7 +110,7 @@ namespace Beaver.Commands.Components
                 ShowCurrendStatus();
 
                 // die gewählte Ebene speichern
-                mRefPlane = EqPlane.Clone(eg.D3DModelCache.boxCollection[mPickedIDs.Count].mIdentPoint);
+                mRefPlane = EqPlane.Clone(mMdiParent.D3DModelCache.boxCollection[mPickedIDs.Count].mIdentPoint);
             }
             catch (Exception ex)
             {
@@ -144,7 +144,7 @@ namespace Beaver.Commands.Components
                             SetStep1();
                             break;
                         case 2:
-                            eg.D3DModelCache.boxCollection.RemoveAt(mPickedIDs.Count);
+                            mMdiParent.D3DModelCache.boxCollection.RemoveAt(mPickedIDs.Count);
                             SetStep2();
                             break;
                     }
@@ -167,7 +167,7 @@ namespace Beaver.Commands.Components
 
                             // With multi-selection on, the command stays in step 1 so more objects
                             // can be added.
-                            if (!eg.D3DModelCache.mParameter.mbMultySelection && mPickedIDs.Count > 0)
+                            if (!mMdiParent.D3DModelCache.mParameter.mbMultySelection && mPickedIDs.Count > 0)
                                 SetStep2();
                             break;
                         case 2:// Fläche Auswählen
@@ -208,13 +208,13 @@ namespace Beaver.Commands.Components
                         // Point under the cursor: a model point is preferred, otherwise an
                         // intersection point is used.
                         mSelPoint1 = null;
-                        if (eg.D3DModelCache.mParameter.mCurModelPoint != null)
+                        if (mMdiParent.D3DModelCache.mParameter.mCurModelPoint != null)
                         {
-                            mSelPoint1 = eg.D3DModelCache.mParameter.mCurModelPoint;
+                            mSelPoint1 = mMdiParent.D3DModelCache.mParameter.mCurModelPoint;
                         }
-                        else if (eg.D3DModelCache.mParameter.mCurInterPoint != null)
+                        else if (mMdiParent.D3DModelCache.mParameter.mCurInterPoint != null)
                         {
-                            mSelPoint1 = eg.D3DModelCache.mParameter.mCurInterPoint.P;
+                            mSelPoint1 = mMdiParent.D3DModelCache.mParameter.mCurInterPoint.P;
                         }
 
                         if (mSelPoint1 != null)
@@ -294,14 +294,14 @@ namespace Beaver.Commands.Components
                 {
                     // For machine number 20001 the node's client objects are added instead of the
                     // node itself.
-                    if (eg.NcTree.NODE_GetMachineNumber(id) == 20001)/* wenn Klammer gehören die CKB's zu der Klammer geschrieben */
+                    if (mMdiParent.NcTree.NODE_GetMachineNumber(id) == 20001)/* wenn Klammer gehören die CKB's zu der Klammer geschrieben */
                     {
-                        eg.NcTree.NODE_SetAsCurrent(id);
-                        int n = eg.NcTree.NODE_ClientGetCnt();
+                        mMdiParent.NcTree.NODE_SetAsCurrent(id);
+                        int n = mMdiParent.NcTree.NODE_ClientGetCnt();
                         for (int i = 0; i < n; ++i)
                         {
-                            eg.NcTree.NODE_SetAsCurrent(id);
-                            AddObjToLists(eg.NcTree.NODE_ClientGetID(i), ptsLists, texLists, facesLists, materials, names);
+                            mMdiParent.NcTree.NODE_SetAsCurrent(id);
+                            AddObjToLists(mMdiParent.NcTree.NODE_ClientGetID(i), ptsLists, texLists, facesLists, materials, names);
                         }
                     }
                     else
@@ -388,11 +388,11 @@ namespace Beaver.Commands.Components
                 }
 
                 /* Elementdialog */
-                SaveTimConSysDlg dlg = new SaveTimConSysDlg(eg, nTree, names[0]);
+                SaveTimConSysDlg dlg = new SaveTimConSysDlg(mMdiParent, nTree, names[0]);
 
                 dlg.ShowDialog();
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             catch (Exception ex)
             {
@@ -430,23 +430,23 @@ namespace Beaver.Commands.Components
 
                 // Only objects that yield face data add entries, so all five lists stay the same
                 // length and in step.
-                if (eg.NcTree.NODE_GetFaceObj(id, pts, tex, faces))
+                if (mMdiParent.NcTree.NODE_GetFaceObj(id, pts, tex, faces))
                 {
                     ptsLists.Add(pts);
                     texLists.Add(tex);
                     facesLists.Add(faces);
-                    eg.NcTree.NODE_SetCurrent(id);
-                    names.Add(eg.NcTree.NODE_GetName());
+                    mMdiParent.NcTree.NODE_SetCurrent(id);
+                    names.Add(mMdiParent.NcTree.NODE_GetName());
 
-                    AttributeW material = eg.NcTree.NODE_AttribGet("Material");
+                    AttributeW material = mMdiParent.NcTree.NODE_AttribGet("Material");
                     // Falls back to the VisuMat attribute; a null material is stored as well so
                     // the indexes stay aligned.
                     if (material == null)
-                        material = eg.NcTree.NODE_AttribGet("VisuMat");
+                        material = mMdiParent.NcTree.NODE_AttribGet("VisuMat");
                     materials.Add(material);
                     // Points are moved to global coordinates with the node matrix before the
                     // common frame is applied.
-                    TransList(pts, eg.NcTree.NODE_GetMatrix(id)); /* Matrix zur Geometry multiplizieren */
+                    TransList(pts, mMdiParent.NcTree.NODE_GetMatrix(id)); /* Matrix zur Geometry multiplizieren */
                 }
             }
             catch (Exception ex)

@@ -19,10 +19,10 @@ namespace Beaver.Commands.Components
 		///<summary>Constructor</summary>
 		public CmdHowCopyCompGlobal(CmdMdiBase parentCmd) : base(parentCmd)
 		{
-			mTextFunction = eg.StrMan.genRL.Kopie_Glob;
-			mTextStep1 = eg.StrMan.genRL.Anf_Pt;
-			mTextStep2 = eg.StrMan.genRL.Ziel_Pt + eg.StrMan.keeCom.TST_XYZN_Dreh;
-			mTextStep3 = eg.StrMan.genRL.Abst_Ziel + eg.StrMan.keeCom.TST_XYZN_Dreh;
+			mTextFunction = mMdiParent.StrMan.genRL.Kopie_Glob;
+			mTextStep1 = mMdiParent.StrMan.genRL.Anf_Pt;
+			mTextStep2 = mMdiParent.StrMan.genRL.Ziel_Pt + mMdiParent.StrMan.keeCom.TST_XYZN_Dreh;
+			mTextStep3 = mMdiParent.StrMan.genRL.Abst_Ziel + mMdiParent.StrMan.keeCom.TST_XYZN_Dreh;
 
 			SetStep1();
 		}
@@ -34,10 +34,10 @@ namespace Beaver.Commands.Components
 		/// </summary>
 		protected virtual void SetStep1()
 		{
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.MultipleFacesMover;
-			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.MultipleFacesMover;
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
-			if (eg == null) return;
+			if (mMdiParent == null) return;
 			mStep = 1;
 			ShowCurrendStatus();
 		}
@@ -46,9 +46,9 @@ namespace Beaver.Commands.Components
 		protected virtual void SetStep2()
 		{
 			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.MultipleFacesMover;
-			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
-			if (eg == null) return;
+			if (mMdiParent == null) return;
 			mStep = 2;
 			ShowCurrendStatus();
 		}
@@ -57,9 +57,9 @@ namespace Beaver.Commands.Components
 		protected virtual void SetStep3()
 		{
 			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.MultipleFacesMover;
-			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
-			if (eg == null) return;
+			if (mMdiParent == null) return;
 			mStep = 3;
 			ShowCurrendStatus();
 		}
@@ -67,12 +67,12 @@ namespace Beaver.Commands.Components
 
 		public override void ShowCurrendStatus()
 		{
-			eg.SetStatusBarText_Function(mTextFunction);
+			mMdiParent.SetStatusBarText_Function(mTextFunction);
 			string txt;
 
 			txt = getStepText(mStep);
 			// An empty step text leaves the to-do line unchanged.
-			if (txt.Length > 0) eg.SetStatusBarText_ToDo(txt + mTextStepExt);
+			if (txt.Length > 0) mMdiParent.SetStatusBarText_ToDo(txt + mTextStepExt);
 		}
 
 
@@ -89,13 +89,13 @@ namespace Beaver.Commands.Components
 					switch (e.KeyCode)
 					{
 						case Keys.N:
-							eg.view.ClearBoxes();
-							eg.view.ClearRunningObjs();
+							mMdiParent.view.ClearBoxes();
+							mMdiParent.view.ClearRunningObjs();
 							// Ctrl+N turns the source plane in one fixed step; the preview is
 							// rebuilt at once instead of being animated like X, Y and Z.
 							RotateSrcPlane(12);
 							Place_RunningObjects();
-							eg.view.RefreshBoxes();
+							mMdiParent.view.RefreshBoxes();
 							break;
 
 						case Keys.X:
@@ -288,7 +288,7 @@ namespace Beaver.Commands.Components
 						// While this flag is set, mouse and key handlers return at once, so the
 						// picked points stay fixed until the dialog closes.
 						mDlgOpen = true;
-						eg.SetAllEnable(false);
+						mMdiParent.SetAllEnable(false);
 						// The command goes back to target picking so that another copy run can
 						// start right after the dialog closes.
 						SetStep2();
@@ -330,7 +330,7 @@ namespace Beaver.Commands.Components
 			finally
 			{
 				mDlgOpen = false;
-				eg.SetAllEnable(true);
+				mMdiParent.SetAllEnable(true);
 				if (mStep == 2) MDIParent.WithContextMenu = false;
 			}
 		}

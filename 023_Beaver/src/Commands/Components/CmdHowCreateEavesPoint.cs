@@ -24,8 +24,8 @@ namespace Beaver.Commands.Components
         internal CmdHowCreateEavesPoint(CmdMdiBase parentCmd)
             : base(parentCmd)
         {
-            TreeCNC_Roof.ShowRoofEdges(eg);
-            TreeCNC_Roof.ShowRoofEavesPointLine(eg);
+            TreeCNC_Roof.ShowRoofEdges(mMdiParent);
+            TreeCNC_Roof.ShowRoofEavesPointLine(mMdiParent);
             
             mTextFunction = SetString.mStEavesPoint;
             mTextStep1 = mStrMan.FindStringByKey("Dachkte-Sel");
@@ -54,13 +54,13 @@ namespace Beaver.Commands.Components
         /// </summary>
         protected virtual void SetStep3()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptBOX;
-            eg.D3DModelCache.mParameter.mPickFilter = null;            
-            eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptBOX;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;            
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
             mStep = 3;
             ShowCurrendStatus();
@@ -81,8 +81,8 @@ namespace Beaver.Commands.Components
                         switch (mStep)
                         {
                             case 1:
-                                eg.view.ClearBoxes();
-                                eg.view.ClearRunningObjs();
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.view.ClearRunningObjs();
 
                                 Place_RunningPlane(ref mRefPlane);
 
@@ -90,16 +90,16 @@ namespace Beaver.Commands.Components
                                 // usable roof edge.
                                 if (mCurrentTreeID != -1 && !IsValidRoofEdge(mCurrentTreeID))
                                 {
-                                    eg.view.ClearBoxes();
-                                    eg.view.ClearRunningObjs();
+                                    mMdiParent.view.ClearBoxes();
+                                    mMdiParent.view.ClearRunningObjs();
                                 }
 
-                                eg.view.RefreshBoxes();
+                                mMdiParent.view.RefreshBoxes();
                                 break;
 
                             case 2:
-                                eg.view.ClearBoxes();
-                                eg.view.ClearRunningObjs();
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.view.ClearRunningObjs();
 
                                 if (GetPlacePoints(ref mCursorWorld, ref mPlacePoint))
                                 {
@@ -111,12 +111,12 @@ namespace Beaver.Commands.Components
                                     AddRuningCursorObj(mCursorWorld, System.Drawing.Color.Red);
                                 }
 
-                                eg.view.RefreshBoxes();
+                                mMdiParent.view.RefreshBoxes();
                                 break;
                             
                             case 3:
-                                eg.view.ClearBoxes();
-                                eg.view.ClearRunningObjs();
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.view.ClearRunningObjs();
 
                                 if (GetPlacePoints(ref mCursorAbout, ref mPlaceAbout))
                                 {
@@ -167,7 +167,7 @@ namespace Beaver.Commands.Components
                                     AddRuningCursorObj(mCursorAbout, System.Drawing.Color.Red);
                                 }
 
-                                eg.view.RefreshBoxes();
+                                mMdiParent.view.RefreshBoxes();
 
                                 break;
 
@@ -228,7 +228,7 @@ namespace Beaver.Commands.Components
                                     // mRoofEdgeRay is global and unscaled, so it is scaled by 0.01
                                     // to match the metre cursor before projecting.
                                     mPointOfEdge = EqRay.SounderPoint(mRoofEdgeRay * 0.01, mCursorWorld);
-                                    eg.view.ClearBoxes();                                    
+                                    mMdiParent.view.ClearBoxes();                                    
                                 }
 
                                 // Step 3 is entered even when no place point was found, keeping
@@ -289,8 +289,8 @@ namespace Beaver.Commands.Components
                                     // While the non-modal dialog is open the toolbar and Escape
                                     // are locked and mDlgOpen blocks all mouse handling;
                                     // dlg_FormClosed restores all three in its finally block.
-                                    eg.SetWhatBarEnable(false, true);
-                                    eg.mIsChildviewEscapeKeyAllowed = false;
+                                    mMdiParent.SetWhatBarEnable(false, true);
+                                    mMdiParent.mIsChildviewEscapeKeyAllowed = false;
                                     mDlgOpen = true;
 
                                     dlg.FormClosed += new FormClosedEventHandler(dlg_FormClosed);
@@ -336,7 +336,7 @@ namespace Beaver.Commands.Components
                     Mdi.view.ClearRunningObjs();
                     Mdi.view.RefreshBoxes();
                     Mdi.view.RefreshRunnings();
-                    eg.SetOneCommandBack(mChildView);
+                    mMdiParent.SetOneCommandBack(mChildView);
                 }
                 else
                 {
@@ -356,8 +356,8 @@ namespace Beaver.Commands.Components
             }
             finally
             {
-                eg.SetWhatBarEnable(true, true);
-                eg.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.SetWhatBarEnable(true, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                 mDlgOpen = false;
             }
         }

@@ -42,8 +42,8 @@ namespace Beaver.Commands.Components
         internal CmdHowCreateEavesPointBase(CmdMdiBase parentCmd)
             : base(parentCmd)
         {
-            TreeCNC_Roof.ShowRoofEdges(eg);
-            TreeCNC_Roof.ShowRoofEavesPointLine(eg);
+            TreeCNC_Roof.ShowRoofEdges(mMdiParent);
+            TreeCNC_Roof.ShowRoofEavesPointLine(mMdiParent);
         }
 
         /// <summary>
@@ -60,13 +60,13 @@ namespace Beaver.Commands.Components
         /// </summary>
         protected void SetStep1()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.OnlyBought;
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection(RoofEdges());
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(RoofEdges());
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
 
@@ -96,13 +96,13 @@ namespace Beaver.Commands.Components
         /// </summary>
         protected virtual void SetStep2()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.AllObject;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.AllObject;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 2;
             ShowCurrendStatus();
 
@@ -110,7 +110,7 @@ namespace Beaver.Commands.Components
 
         protected intCollection UnPickCollection()
         {
-            intCollection temp1 = new intCollection(eg.mProject.RoofSurfacesCol());
+            intCollection temp1 = new intCollection(mMdiParent.mProject.RoofSurfacesCol());
             temp1.Add(600);
             return temp1;
         }
@@ -143,11 +143,11 @@ namespace Beaver.Commands.Components
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string t = getStepText(mStep);
             if (t.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(t + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(t + mTextStepExt);
             }
         }
 
@@ -359,7 +359,7 @@ namespace Beaver.Commands.Components
                     }
                     else
                     {
-                        tr = new TreeRoof(eg, mTextFunction);
+                        tr = new TreeRoof(mMdiParent, mTextFunction);
                     }
                     bool bret = tr.ComputeAndReplace(roofStyleWrapper, roofStyle, bGetHeightByRightAngle);
                     return bret;

@@ -26,14 +26,14 @@ namespace Beaver.Commands.Components
 
         protected virtual void OneTimeInit()
         {
-            mTextFunction = eg.GetCommandTextFunction();
+            mTextFunction = mMdiParent.GetCommandTextFunction();
 
-            mTextStep1 = "1. " + eg.StrMan.sel.BundS_Sel;
-            mTextStep2 = "2. " + eg.StrMan.sel.BundS_Sel;
-            mTextStep3 = "3. " + eg.StrMan.com.Start_Pt_Set;
-            mTextStep4 = "4. " + eg.StrMan.com.End_Pt_Set + eg.StrMan.keeCom.TST_QWEUZ_Bz;
-            mTextStep5 = "5. " + eg.StrMan.keeCom.CLICK_Best;
-            mTextStep6 = "6. " + eg.StrMan.genRL.Dialog;
+            mTextStep1 = "1. " + mMdiParent.StrMan.sel.BundS_Sel;
+            mTextStep2 = "2. " + mMdiParent.StrMan.sel.BundS_Sel;
+            mTextStep3 = "3. " + mMdiParent.StrMan.com.Start_Pt_Set;
+            mTextStep4 = "4. " + mMdiParent.StrMan.com.End_Pt_Set + mMdiParent.StrMan.keeCom.TST_QWEUZ_Bz;
+            mTextStep5 = "5. " + mMdiParent.StrMan.keeCom.CLICK_Best;
+            mTextStep6 = "6. " + mMdiParent.StrMan.genRL.Dialog;
             SetStepOne();
         }
 
@@ -71,14 +71,14 @@ namespace Beaver.Commands.Components
         {
             //First step: Select first plane
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
             mPlane1 = null;
             mPlane2 = null;
             mRefEdge = null;
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -86,7 +86,7 @@ namespace Beaver.Commands.Components
         protected void SetStepTwo()
         {
             //Second step: Select second plane
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
             // Coming back from step 3 the first plane stays, only the second one is picked again.
             if (mPlane1 == null)
@@ -97,7 +97,7 @@ namespace Beaver.Commands.Components
             mPlane2 = null;
             mRefEdge = null;
             mRefPlane = null;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
             mStep = 2;
             ShowCurrendStatus();
         }
@@ -105,7 +105,7 @@ namespace Beaver.Commands.Components
         protected void SetStepThree()
         {
             //Third step: Select start point
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
             if (mPlane2 == null)
             {
@@ -114,10 +114,10 @@ namespace Beaver.Commands.Components
                 ComputeRefplane();
                 ComputeRefEdge();
             }
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
             mStep = 3;
             ShowCurrendStatus();
         }
@@ -125,7 +125,7 @@ namespace Beaver.Commands.Components
         private void SetStepFour()
         {
             //Fourth step: Select end point
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
             mStep = 4;
             ShowCurrendStatus();
@@ -133,7 +133,7 @@ namespace Beaver.Commands.Components
 
         private void SetStepFive()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
             mStep = 5;
             ShowCurrendStatus();
@@ -142,7 +142,7 @@ namespace Beaver.Commands.Components
         private void SetStepSix()
         {
             //Sixth step: insert dialog
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
             mStep = 6;
             ShowCurrendStatus();

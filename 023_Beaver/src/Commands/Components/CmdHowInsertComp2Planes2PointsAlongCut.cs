@@ -33,7 +33,7 @@ namespace Beaver.Commands.Components
         {
             // The spacing dialog is shown before any step starts; on cancel the previous spacing
             // is kept rather than reset.
-            AuxLineParaDlg dl = new AuxLineParaDlg(null, mPlaneDistance, eg.StrMan.FindStringByKey("AreaSpacing"), true);
+            AuxLineParaDlg dl = new AuxLineParaDlg(null, mPlaneDistance, mMdiParent.StrMan.FindStringByKey("AreaSpacing"), true);
             dl.ShowDialog();
             if (!dl.canceled)
                 mPlaneDistance = dl.mDistance;
@@ -45,15 +45,15 @@ namespace Beaver.Commands.Components
             // always use the same placement position.
             mPlacePosEnd = mPlacePosStart;
 
-            mTextStep1 = "1. " + eg.StrMan.sel.BundS_Sel;
-            mTextStep2 = "2. " + eg.StrMan.sel.BundS_Sel;
-            mTextStep3 = "3. " + eg.StrMan.com.Start_Pt_Set;
-            mTextStep4 = "4. " + eg.StrMan.com.End_Pt_Set + eg.StrMan.keeCom.TST_W;
+            mTextStep1 = "1. " + mMdiParent.StrMan.sel.BundS_Sel;
+            mTextStep2 = "2. " + mMdiParent.StrMan.sel.BundS_Sel;
+            mTextStep3 = "3. " + mMdiParent.StrMan.com.Start_Pt_Set;
+            mTextStep4 = "4. " + mMdiParent.StrMan.com.End_Pt_Set + mMdiParent.StrMan.keeCom.TST_W;
             // Inserts "/Z" just before the first colon of the step text; if the text has no colon,
             // IndexOf returns -1 and Insert throws.
             mTextStep4 = mTextStep4.Insert(mTextStep4.IndexOf(':'), "/Z");
-            mTextStep5 = "5. " + eg.StrMan.keeCom.CLICK_Best;
-            mTextStep6 = "6. " + eg.StrMan.genRL.Dialog;
+            mTextStep5 = "5. " + mMdiParent.StrMan.keeCom.CLICK_Best;
+            mTextStep6 = "6. " + mMdiParent.StrMan.genRL.Dialog;
             SetStepOne();
         }
 
@@ -112,7 +112,7 @@ namespace Beaver.Commands.Components
 
         void SetStepFour()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             mStep = 4;
@@ -121,7 +121,7 @@ namespace Beaver.Commands.Components
 
         void SetStepFive()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             // Step five is never entered by a click: both click paths jump from four to six, so
@@ -133,7 +133,7 @@ namespace Beaver.Commands.Components
 
         void SetStepSix()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             mStep = 6;

@@ -171,7 +171,7 @@ namespace Beaver.Commands.Components
          try
          {
             // REGPROP_HEIGHT in cm !!
-            double h = this.eg.NcTree.NODE_GetMatrix(Mdi.project.CurrentStoreyID).Get43() * 0.01;
+            double h = this.mMdiParent.NcTree.NODE_GetMatrix(Mdi.project.CurrentStoreyID).Get43() * 0.01;
 
 
             mRefPlane = new EqPlane(new VecXYZ(0, 0, h), new VecXYZ(0, 0, 1));
@@ -202,7 +202,7 @@ namespace Beaver.Commands.Components
 
       private void SetStep2()
       {
-         if (eg == null)
+         if (mMdiParent == null)
          {
             return;
          }
@@ -215,19 +215,19 @@ namespace Beaver.Commands.Components
 
          mStep = 2;
 
-         eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.nothing;
-         eg.D3DModelCache.mParameter.mPickFilter = null;
-         eg.D3DModelCache.mParameter.mUnPickFilter = null;
+         mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.nothing;
+         mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+         mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
 
          this.ShowCurrendStatus();   //   "Beams: Choose 1st Pos." ;
 
-         int parentID = this.eg.NcTree.NODE_FindParent(this.mSurfaceID, (int)eNodeTypTemplate.COMPTYPE_WOODABUTMENT_DATA, (int)eNodeTypTemplate.COMPTYPE_WOODABUTMENT_DATA);
+         int parentID = this.mMdiParent.NcTree.NODE_FindParent(this.mSurfaceID, (int)eNodeTypTemplate.COMPTYPE_WOODABUTMENT_DATA, (int)eNodeTypTemplate.COMPTYPE_WOODABUTMENT_DATA);
 
          // Beam width and height are taken from the parent template when one exists. Both
          // parameter sets get the same values, so switching type keeps them.
          if (parentID > 0)  // copy the last used settings only if they exist
          {
-            VecXY vecSize = RoofStyleFromTree.Template_ReadRafterSize(parentID, this.eg.NcTree, this.SightRoofSelected);
+            VecXY vecSize = RoofStyleFromTree.Template_ReadRafterSize(parentID, this.mMdiParent.NcTree, this.SightRoofSelected);
             if (vecSize != null)
             {
                mParamCirca.mBeamWidth = mParamFix.mBeamWidth = vecSize.X;
@@ -244,7 +244,7 @@ namespace Beaver.Commands.Components
          mParamCirca.mCntSep = 0;
          mStep = 3;
 
-         eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.nothing;
+         mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.nothing;
 
          this.ShowCurrendStatus();
 
@@ -255,7 +255,7 @@ namespace Beaver.Commands.Components
       {
          mStep = 4;
 
-         eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.nothing;
+         mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.nothing;
 
          this.ShowCurrendStatus();
 
@@ -298,7 +298,7 @@ namespace Beaver.Commands.Components
       {
          mStep = 6;
 
-         eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.nothing;
+         mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.nothing;
 
          this.ShowCurrendStatus();
 
@@ -312,8 +312,8 @@ namespace Beaver.Commands.Components
                dlgCirca.Text = mTextFunction;
                dlgCirca.FormClosed += new FormClosedEventHandler(dlgCirca_FormClosed);
                dlgCirca.TopMost = true;
-               eg.mIsChildviewEscapeKeyAllowed = false;
-               eg.SetWhatBarEnable(false, true);
+               mMdiParent.mIsChildviewEscapeKeyAllowed = false;
+               mMdiParent.SetWhatBarEnable(false, true);
                mDlgOpen = true;
                dlgCirca.Show();
                break;
@@ -323,8 +323,8 @@ namespace Beaver.Commands.Components
                dlgFix.Text = mTextFunction;
                dlgFix.FormClosed += new FormClosedEventHandler(dlgFix_FormClosed);
                dlgFix.TopMost = true;
-               eg.mIsChildviewEscapeKeyAllowed = false;
-               eg.SetWhatBarEnable(false, true);
+               mMdiParent.mIsChildviewEscapeKeyAllowed = false;
+               mMdiParent.SetWhatBarEnable(false, true);
                mDlgOpen = true;
                dlgFix.Show();
                break;
@@ -354,7 +354,7 @@ namespace Beaver.Commands.Components
             {
                this.Mdi.view.ClearBoxes();
                this.Mdi.view.RefreshBoxes();
-               eg.SetOneCommandBack(mChildView);
+               mMdiParent.SetOneCommandBack(mChildView);
                return;
             }
             else
@@ -367,7 +367,7 @@ namespace Beaver.Commands.Components
 
                if (PlaceBeams(dlg.fixParams, dlg.CompoName, dlg.Material, dlg.MachineNumber))
                {
-                  eg.view.RefreshSolidModel(false);
+                  mMdiParent.view.RefreshSolidModel(false);
                }
 
                this.SetStep1();
@@ -381,8 +381,8 @@ namespace Beaver.Commands.Components
          }
          finally
          {
-            eg.SetWhatBarEnable(true, true);
-            eg.mIsChildviewEscapeKeyAllowed = true;
+            mMdiParent.SetWhatBarEnable(true, true);
+            mMdiParent.mIsChildviewEscapeKeyAllowed = true;
             mDlgOpen = false;
          }
       }
@@ -418,7 +418,7 @@ namespace Beaver.Commands.Components
 
                if (PlaceBeams(dlg.circaParams, dlg.CompoName, dlg.Material, dlg.MachineNumber))
                {
-                  eg.view.RefreshSolidModel(false);
+                  mMdiParent.view.RefreshSolidModel(false);
                }
 
                this.SetStep1();
@@ -433,8 +433,8 @@ namespace Beaver.Commands.Components
          }
          finally
          {
-            eg.SetWhatBarEnable(true, true);
-            eg.mIsChildviewEscapeKeyAllowed = true;
+            mMdiParent.SetWhatBarEnable(true, true);
+            mMdiParent.mIsChildviewEscapeKeyAllowed = true;
             mDlgOpen = false;
          }
       }

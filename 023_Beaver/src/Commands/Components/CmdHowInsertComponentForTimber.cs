@@ -24,34 +24,34 @@ namespace Beaver.Commands.Components
         internal CmdHowInsertComponentForTimber(CmdMdiBase parent, string cmdText) : base(parent)
         {
             mTextFunction = cmdText; 
-            mTextStep1 = eg.StrMan.FindStringByKey("SelHoriTimber");
-            mTextStep2 = eg.StrMan.com.Absetz_Pt_Klick;
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelHoriTimber");
+            mTextStep2 = mMdiParent.StrMan.com.Absetz_Pt_Klick;
             SetStepOne();
         }
         void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection(
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(
              new int[] { 10008, 10010, 10001,10004 });
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Box;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Box;
             ShowCurrendStatus();
         }
         void SetStepTwo()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.RegionHole;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.RegionHole;
             // No picked box keeps the command in selection so no earlier timber is reused.
-            if (eg.D3DModelCache.boxCollection.Count > 0)
+            if (mMdiParent.D3DModelCache.boxCollection.Count > 0)
             {
-                mTimberID = eg.D3DModelCache.boxCollection[0].mTreeID;
+                mTimberID = mMdiParent.D3DModelCache.boxCollection[0].mTreeID;
                 FormularCut formular = new FormularCut(mProjectTree, mTimberID, ePageTypes.Page_Mdi);
                 mRefPlane = formular.GetPlaneXZ(0.0);
             }
@@ -65,10 +65,10 @@ namespace Beaver.Commands.Components
         }
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string strDo = getStepText(mStep) + mTextStepExt;
             if (strDo.Length > 0)
-                eg.SetStatusBarText_ToDo(strDo);
+                mMdiParent.SetStatusBarText_ToDo(strDo);
         }
         #region events
         public override void OnContainerMouseMove(object sender, MouseEventArgs e)
@@ -92,7 +92,7 @@ namespace Beaver.Commands.Components
                             mdi.view.ClearRunningObjs();
                             if (mCurrentTreeID >= 0)
                             {
-                                eg.view.SetBoxElement(mCurrentTreeID);
+                                mMdiParent.view.SetBoxElement(mCurrentTreeID);
                             }
                             mdi.view.RefreshBoxes();
                             break;
@@ -181,13 +181,13 @@ namespace Beaver.Commands.Components
 
 
                 // null as end point tells the shared dialog that only one point was set.
-                BeamsForPurlinDlg dlg = new BeamsForPurlinDlg(eg, mTimberID, mSelPoint1, null) ;
+                BeamsForPurlinDlg dlg = new BeamsForPurlinDlg(mMdiParent, mTimberID, mSelPoint1, null) ;
                 dlg.FormClosed += new FormClosedEventHandler(dlg_FormClosed);
                 dlg.TopMost = true;
                 dlg.Show();
                 mDlgOpen = true;
-                eg.mIsChildviewEscapeKeyAllowed = false;
-                eg.SetWhatBarEnable(false, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = false;
+                mMdiParent.SetWhatBarEnable(false, true);
             }
             catch (Exception Ex)
             {
@@ -197,8 +197,8 @@ namespace Beaver.Commands.Components
         void dlg_FormClosed(object sender, FormClosedEventArgs e)
         {
             mDlgOpen = false;
-            eg.SetWhatBarEnable(true, true);
-            eg.mIsChildviewEscapeKeyAllowed = true;
+            mMdiParent.SetWhatBarEnable(true, true);
+            mMdiParent.mIsChildviewEscapeKeyAllowed = true;
             SetStepOne();
         }
         #endregion

@@ -39,16 +39,16 @@ namespace Beaver.Commands.Components
             : base(parent)
         {
             mTextFunction = cmdText;
-            mTextStep1 = eg.StrMan.FindStringByKey("Ebene-Sel");    // Ebene wählen
-            mTextStep2 = eg.StrMan.com.Start_Pt_Set;
-            mTextStep3 = eg.StrMan.com.End_Pt_Set;
-            mTextStep4 = eg.StrMan.com.Ziel_Pt_Set;
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Ebene-Sel");    // Ebene wählen
+            mTextStep2 = mMdiParent.StrMan.com.Start_Pt_Set;
+            mTextStep3 = mMdiParent.StrMan.com.End_Pt_Set;
+            mTextStep4 = mMdiParent.StrMan.com.Ziel_Pt_Set;
 
             // Cladding boards are tagged with machine number 10209, so that filter is switched on
             // to keep new boards visible.
-            if (!eg.ActiveChildViewBase.mDisplayFilter.Find(DisplayFilters.STRUCTURE, 10209))
+            if (!mMdiParent.ActiveChildViewBase.mDisplayFilter.Find(DisplayFilters.STRUCTURE, 10209))
             {
-                eg.ActiveChildViewBase.mDisplayFilter.AddFilter(DisplayFilters.STRUCTURE, 10209);
+                mMdiParent.ActiveChildViewBase.mDisplayFilter.AddFilter(DisplayFilters.STRUCTURE, 10209);
             }
 
             mDefault = new InsertComponentsCladdingDef(true);
@@ -68,20 +68,20 @@ namespace Beaver.Commands.Components
         /// </summary> 
         protected virtual void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
 
-            eg.D3DModelCache.mParameter.mbMultyAllowed = true;
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = true;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
             mRefPlane = null;
             mPickedIDs = new List<int>();
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.XBox;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.XBox;
             ShowCurrendStatus();
         }
 
@@ -90,12 +90,12 @@ namespace Beaver.Commands.Components
         /// </summary> 
         protected void SetStepTwo()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
-            eg.D3DModelCache.mParameter.mbMultyAllowed = false;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+            mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = false;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             mStep = 2;
             ShowCurrendStatus();
         }
@@ -105,7 +105,7 @@ namespace Beaver.Commands.Components
         /// </summary> 
         protected void SetStepThree()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             mStep = 3;
@@ -117,7 +117,7 @@ namespace Beaver.Commands.Components
         /// </summary> 
         protected void SetStepFour()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             mStep = 4;
@@ -129,13 +129,13 @@ namespace Beaver.Commands.Components
         /// </summary>
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
 
             string text = (getStepText(mStep)) + mTextStepExt;
 
             if (text.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(text);
+                mMdiParent.SetStatusBarText_ToDo(text);
             }
         }
 
@@ -219,7 +219,7 @@ namespace Beaver.Commands.Components
                 // picked planes.
                 if (mStep > 4 || (mStep > 3 && this is CmdHowInsertComponentsCladdingWithPolygon) )
                 {
-                    eg.view.ClearBoxes();
+                    mMdiParent.view.ClearBoxes();
                 }
                 if (mStep == 3)
                 {
@@ -303,7 +303,7 @@ namespace Beaver.Commands.Components
                     double overhang = fieldWidth / count;
                     CreateBufferTreeNormalHorizontal(mDefault, count, overhang, true, 0, 0, null);
                 }
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             catch (Exception ex)
             {
@@ -315,20 +315,20 @@ namespace Beaver.Commands.Components
         {
             try
             {
-                if (eg.countBoxElements == 0)
+                if (mMdiParent.countBoxElements == 0)
                 {
                     return;
                 }
                 if (mPickedIDs == null)
                 {
-                    eg.view.ClearBoxes();
+                    mMdiParent.view.ClearBoxes();
                     return;
                 }
 
                 List<MBaseObj> toRemove = new List<MBaseObj>();
                 // Only the preview and highlight boxes are removed. The boxes of planes already
                 // picked stay visible.
-                foreach (var item in eg.D3DModelCache.boxCollection)
+                foreach (var item in mMdiParent.D3DModelCache.boxCollection)
                 {
                     if (!mPickedIDs.Contains(item.mTreeID))
                     {
@@ -338,7 +338,7 @@ namespace Beaver.Commands.Components
 
                 foreach (var item in toRemove)
                 {
-                    eg.D3DModelCache.boxCollection.Remove(item);
+                    mMdiParent.D3DModelCache.boxCollection.Remove(item);
                 }
                  
             }
@@ -413,7 +413,7 @@ namespace Beaver.Commands.Components
                         }
                         // Without multi-selection, the first pick goes straight on to point
                         // picking.
-                        if (!eg.D3DModelCache.mParameter.mbMultySelection && mPickedIDs.Count > 0)
+                        if (!mMdiParent.D3DModelCache.mParameter.mbMultySelection && mPickedIDs.Count > 0)
                         {
                             SetStepTwo();
                         }
@@ -455,7 +455,7 @@ namespace Beaver.Commands.Components
                 }
                 // The plane is passed to the dialog in board units, which are 100 times the picked
                 // units, as in all the creation methods.
-                InsertComponentsCladdingDlg dlg = new InsertComponentsCladdingDlg(eg, mRefPlane * 100.0, this);
+                InsertComponentsCladdingDlg dlg = new InsertComponentsCladdingDlg(mMdiParent, mRefPlane * 100.0, this);
                 dlg.FormClosed += new FormClosedEventHandler(dlg_FormClosed);
                 dlg.TopMost = true;
                 dlg.Show();
@@ -463,8 +463,8 @@ namespace Beaver.Commands.Components
                 // The dialog is modeless, so mouse input and Escape are blocked here until
                 // dlg_FormClosed releases them.
                 mDlgOpen = true;
-                eg.mIsChildviewEscapeKeyAllowed = false;
-                eg.SetWhatBarEnable(false, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = false;
+                mMdiParent.SetWhatBarEnable(false, true);
             }
             catch (Exception ex)
             {
@@ -553,7 +553,7 @@ namespace Beaver.Commands.Components
                     {
                         if (!preview)
                         {
-                            int idx = wood.NODE_PlaceComponent(eg.StrMan.FindStringByKey("Board"), placePointBottom.convertW(), (placePointBottom + v).convertW(), -dRotX,
+                            int idx = wood.NODE_PlaceComponent(mMdiParent.StrMan.FindStringByKey("Board"), placePointBottom.convertW(), (placePointBottom + v).convertW(), -dRotX,
                                 def.mBottomWidth,
                                 def.mBottomThick);
                             wood.NODE_SetMachineNumber(idx, 10209);
@@ -574,7 +574,7 @@ namespace Beaver.Commands.Components
                     VecXYZ placePointTop = EqPlane.GetPointProjection(planeTop, p);
                     if (!preview)
                     {
-                        int idx = wood.NODE_PlaceComponent(eg.StrMan.FindStringByKey("Board"), placePointTop.convertW(), (placePointTop + v).convertW(), -dRotX,
+                        int idx = wood.NODE_PlaceComponent(mMdiParent.StrMan.FindStringByKey("Board"), placePointTop.convertW(), (placePointTop + v).convertW(), -dRotX,
                             def.mTopWidth,
                             def.mTopThick);
                         wood.NODE_SetMachineNumber(idx, 10209);
@@ -594,7 +594,7 @@ namespace Beaver.Commands.Components
                     VecXYZ placePointBottom = EqPlane.GetPointProjection(planeBottom, p);
                     if (!preview)
                     {
-                        int idx = wood.NODE_PlaceComponent(eg.StrMan.FindStringByKey("Board"), placePointBottom.convertW(), (placePointBottom + v).convertW(), -dRotX,
+                        int idx = wood.NODE_PlaceComponent(mMdiParent.StrMan.FindStringByKey("Board"), placePointBottom.convertW(), (placePointBottom + v).convertW(), -dRotX,
                             def.mBottomWidth,
                             def.mBottomThick);
                         wood.NODE_SetMachineNumber(idx, 10209);
@@ -673,7 +673,7 @@ namespace Beaver.Commands.Components
                     {
                         // The created board and the preview board use rotations with opposite
                         // signs. Keep both in step when one of them changes.
-                        int idx = wood.NODE_PlaceComponent(eg.StrMan.FindStringByKey("Board"), placePoint.convertW(), (placePoint + p21).convertW(), angleDeg - (Math.PI / 2 - dRotX),
+                        int idx = wood.NODE_PlaceComponent(mMdiParent.StrMan.FindStringByKey("Board"), placePoint.convertW(), (placePoint + p21).convertW(), angleDeg - (Math.PI / 2 - dRotX),
                             def.mSlidingWidth,
                             def.mSlidingThick);
                         wood.NODE_SetMachineNumber(idx, 10209);
@@ -719,9 +719,9 @@ namespace Beaver.Commands.Components
             try
             {
                 NCTreeStructW wood = new NCTreeStructW(mProjectTree.GetLastID());
-                parentID = wood.NODE_CreateLogicalClient(0, "h", mProjectTree.NODE_GetMatrix(eg.project.CurrentBuildSectionID));
+                parentID = wood.NODE_CreateLogicalClient(0, "h", mProjectTree.NODE_GetMatrix(mMdiParent.project.CurrentBuildSectionID));
                 wood.NODE_SetAsCurrent(parentID);
-                parentID = wood.NODE_CreateLogicalClient(eg.StrMan.FindStringByKey("freeClad"));
+                parentID = wood.NODE_CreateLogicalClient(mMdiParent.StrMan.FindStringByKey("freeClad"));
                 wood.NODE_SetAsCurrent(parentID);
                 wood.NODE_SetMachineNumber(20001);
                 wood.SetPlacingTyp(false);
@@ -768,8 +768,8 @@ namespace Beaver.Commands.Components
         protected void dlg_FormClosed(object sender, FormClosedEventArgs e)
         {
             mDlgOpen = false;
-            eg.SetWhatBarEnable(true, true);
-            eg.mIsChildviewEscapeKeyAllowed = true;
+            mMdiParent.SetWhatBarEnable(true, true);
+            mMdiParent.mIsChildviewEscapeKeyAllowed = true;
             SetStepOne();
         }
         /// <summary>

@@ -22,48 +22,48 @@ namespace Beaver.Commands.Components
 			: base(parent, cmdText)
 		{
 			mTextFunction = cmdText;
-			mTextStep1 = eg.StrMan.FindStringByKey("SelPlate");
-			mTextStep2 = eg.StrMan.com.Start_Pt_Set;
-			mTextStep3 = eg.StrMan.com.End_Pt_Set;
+			mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelPlate");
+			mTextStep2 = mMdiParent.StrMan.com.Start_Pt_Set;
+			mTextStep3 = mMdiParent.StrMan.com.End_Pt_Set;
 			mCountMax = -1;
 			SetStepOne();
 		}
 
 		protected override void SetStepOne()
 		{
-			if (eg == null)
+			if (mMdiParent == null)
 			{
 				return;
 			}
-			eg.view.ClearBoxes();
-			eg.view.ClearRunningObjs();
-			eg.view.RefreshBoxes();
-			eg.D3DModelCache.mParameter.mbMultyAllowed = true;
-			eg.D3DModelCache.mParameter.mUnPickFilter = null;
-			eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.ClearRunningObjs();
+			mMdiParent.view.RefreshBoxes();
+			mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = true;
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
 			for (int i = 40001; i < 40009; i++)
 			{
-				eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+				mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
 			}
 			for (int i = 80400; i < 80450; i++)
 			{
-				eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+				mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
 			}
 			for (int i = 80460; i < 80465; i++)
 			{
-				eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+				mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
 			}
-			eg.D3DModelCache.mParameter.mPickFilter.Add(83010);
-			eg.D3DModelCache.mParameter.mPickFilter.Add(83011);
-			eg.D3DModelCache.mParameter.mPickFilter.Add(10501);
-			eg.D3DModelCache.mParameter.mPickFilter.Add(10502);
-			if (!eg.D3DModelCache.mParameter.mbMultySelection)
+			mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(83010);
+			mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(83011);
+			mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10501);
+			mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10502);
+			if (!mMdiParent.D3DModelCache.mParameter.mbMultySelection)
 			{
 				mRefPlane = null;
 				mPickedIDs = new List<int>();
 			}
 			mStep = 1;
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.eptSolid;
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.eptSolid;
 			ShowCurrendStatus();
 		}
 
@@ -122,7 +122,7 @@ namespace Beaver.Commands.Components
 								break;
 							}
 						}
-						if (!eg.D3DModelCache.mParameter.mbMultySelection && mPickedIDs.Count > 0)
+						if (!mMdiParent.D3DModelCache.mParameter.mbMultySelection && mPickedIDs.Count > 0)
 						{
 							SetStepTwo();
 							SetPolygon();
@@ -258,7 +258,7 @@ namespace Beaver.Commands.Components
 						tree.NODE_SetAsCurrent(rootID);
 						// The board is placed on its layer plane and rotated by the negated
 						// rotation; the preview uses the positive value.
-						int cladID = tree.NODE_PlaceComponent(eg.StrMan.FindStringByKey("Board"), EqPlane.GetPointProjection(bottomPlane, ray.Org).convertW(), EqPlane.GetPointProjection(bottomPlane, ray.NewP2).convertW(), 0.0 - xRotation, def.mBottomWidth, def.mBottomThick);
+						int cladID = tree.NODE_PlaceComponent(mMdiParent.StrMan.FindStringByKey("Board"), EqPlane.GetPointProjection(bottomPlane, ray.Org).convertW(), EqPlane.GetPointProjection(bottomPlane, ray.NewP2).convertW(), 0.0 - xRotation, def.mBottomWidth, def.mBottomThick);
 						tree.NODE_SetMachineNumber(cladID, 10209);
 						TrimCladding(surMatrix, GetRayFromEqRayW(clippedBottom.Item(j)), tree, cladID);
 					}
@@ -273,7 +273,7 @@ namespace Beaver.Commands.Components
 					if (!preview)
 					{
 						tree.NODE_SetAsCurrent(rootID);
-						int cladID = tree.NODE_PlaceComponent(eg.StrMan.FindStringByKey("Board"), EqPlane.GetPointProjection(topPlane, ray.Org).convertW(), EqPlane.GetPointProjection(topPlane, ray.NewP2).convertW(), 0.0 - xRotation, def.mTopWidth, def.mTopThick);
+						int cladID = tree.NODE_PlaceComponent(mMdiParent.StrMan.FindStringByKey("Board"), EqPlane.GetPointProjection(topPlane, ray.Org).convertW(), EqPlane.GetPointProjection(topPlane, ray.NewP2).convertW(), 0.0 - xRotation, def.mTopWidth, def.mTopThick);
 						tree.NODE_SetMachineNumber(cladID, 10209);
 						TrimCladding(surMatrix, GetRayFromEqRayW(clippedTop.Item(k)), tree, cladID);
 					}
@@ -375,7 +375,7 @@ namespace Beaver.Commands.Components
 						tree.NODE_SetAsCurrent(rootID);
 						// The board rotation combines the tilt with the plate pitch; the preview
 						// uses the mirrored sign convention.
-						int cladID = tree.NODE_PlaceComponent(eg.StrMan.FindStringByKey("Board"), EqPlane.GetPointProjection(slidingPlane, ray.Org).convertW(), EqPlane.GetPointProjection(slidingPlane, ray.NewP2).convertW(), tiltAngle - (Math.PI / 2.0 - pitch), def.mSlidingWidth, def.mSlidingThick);
+						int cladID = tree.NODE_PlaceComponent(mMdiParent.StrMan.FindStringByKey("Board"), EqPlane.GetPointProjection(slidingPlane, ray.Org).convertW(), EqPlane.GetPointProjection(slidingPlane, ray.NewP2).convertW(), tiltAngle - (Math.PI / 2.0 - pitch), def.mSlidingWidth, def.mSlidingThick);
 						tree.NODE_SetMachineNumber(cladID, 10209);
 						TrimCladding(surMatrix, GetRayFromEqRayW(clippedTimberAxises.Item(j)), tree, cladID);
 					}
@@ -481,7 +481,7 @@ namespace Beaver.Commands.Components
 							plane = topPlane;
 						}
 						tree.NODE_SetAsCurrent(rootID);
-						int cladID = tree.NODE_PlaceComponent(eg.StrMan.FindStringByKey("Board"), EqPlane.GetPointProjection(plane, ray.Org).convertW(), EqPlane.GetPointProjection(plane, ray.NewP2).convertW(), xRotation, def.mNormalWidth, def.mNormalHeight);
+						int cladID = tree.NODE_PlaceComponent(mMdiParent.StrMan.FindStringByKey("Board"), EqPlane.GetPointProjection(plane, ray.Org).convertW(), EqPlane.GetPointProjection(plane, ray.NewP2).convertW(), xRotation, def.mNormalWidth, def.mNormalHeight);
 						tree.NODE_SetMachineNumber(cladID, machineNumber);
 						TrimCladding(surMatrix, GetRayFromEqRayW(clippedTimberAxises.Item(j)), tree, cladID);
 					}
@@ -582,7 +582,7 @@ namespace Beaver.Commands.Components
 					if (!preview)
 					{
 						tree.NODE_SetAsCurrent(rootID);
-						int cladID = tree.NODE_PlaceComponent(eg.StrMan.FindStringByKey("Board"), EqPlane.GetPointProjection(centerPlane, ray.Org).convertW(), EqPlane.GetPointProjection(centerPlane, ray.NewP2).convertW(), 0.0 - xRotation, def.mNormalWidth, def.mNormalHeight);
+						int cladID = tree.NODE_PlaceComponent(mMdiParent.StrMan.FindStringByKey("Board"), EqPlane.GetPointProjection(centerPlane, ray.Org).convertW(), EqPlane.GetPointProjection(centerPlane, ray.NewP2).convertW(), 0.0 - xRotation, def.mNormalWidth, def.mNormalHeight);
 						tree.NODE_SetMachineNumber(cladID, machineNumber);
 						TrimCladding(surMatrix, GetRayFromEqRayW(clippedTimberAxises.Item(j)), tree, cladID);
 					}

@@ -24,38 +24,38 @@ namespace Beaver.Commands.Components
         internal CmdHowInsertComponentsForPurlin(CmdMdiBase parent, string cmdText) : base(parent)
         {
             mTextFunction = cmdText;
-            mTextStep1 = eg.StrMan.FindStringByKey("SelHoriTimber");
-            mTextStep2 = eg.StrMan.com.Start_Pt_Set;
-            mTextStep3 = eg.StrMan.com.End_Pt_Set;
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelHoriTimber");
+            mTextStep2 = mMdiParent.StrMan.com.Start_Pt_Set;
+            mTextStep3 = mMdiParent.StrMan.com.End_Pt_Set;
             SetStepOne();
         }
         void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
             // Only elements of these type codes can be box-picked in step one; the filter is
             // cleared again when step two starts.
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection(
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(
              new int[] { 10008, 10010, 10001, 10004 });
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Box;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Box;
             ShowCurrendStatus();
         }
         void SetStepTwo()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.RegionHole;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.RegionHole;
             // With nothing picked, as when stepping back from step three, mPurlinID and mRefPlane
             // keep their earlier values; a click in step one only gets here with a timber picked.
-            if (eg.D3DModelCache.boxCollection.Count > 0)
+            if (mMdiParent.D3DModelCache.boxCollection.Count > 0)
             {
-                mPurlinID = eg.D3DModelCache.boxCollection[0].mTreeID;
+                mPurlinID = mMdiParent.D3DModelCache.boxCollection[0].mTreeID;
                 FormularCut formular = new FormularCut(mProjectTree, mPurlinID, ePageTypes.Page_Mdi);
                 // Points in steps two and three are projected onto this plane of the picked
                 // timber, so both lie in the same plane.
@@ -71,12 +71,12 @@ namespace Beaver.Commands.Components
         }
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             // mTextStepExt is appended to every step text; the status bar is left unchanged when
             // the result is empty.
             string strDo = getStepText(mStep) + mTextStepExt;
             if (strDo.Length > 0)
-                eg.SetStatusBarText_ToDo(strDo);
+                mMdiParent.SetStatusBarText_ToDo(strDo);
         }
         #region events
         public override void OnContainerMouseMove(object sender, MouseEventArgs e)
@@ -101,7 +101,7 @@ namespace Beaver.Commands.Components
                             mdi.view.ClearRunningObjs();
                             if (mCurrentTreeID >= 0)
                             {
-                                eg.view.SetBoxElement(mCurrentTreeID);
+                                mMdiParent.view.SetBoxElement(mCurrentTreeID);
                             }
                             mdi.view.RefreshBoxes();
                             break;
@@ -162,7 +162,7 @@ namespace Beaver.Commands.Components
                 switch (mStep)
                 {
                     case 1:
-                        if (eg.D3DModelCache.boxCollection.Count > 0)
+                        if (mMdiParent.D3DModelCache.boxCollection.Count > 0)
                             SetStepTwo();
                         break;
                     case 2:
@@ -202,15 +202,15 @@ namespace Beaver.Commands.Components
                     return;
                 }
 
-                BeamsForPurlinDlg dlg = new BeamsForPurlinDlg(eg, mPurlinID, mSelPoint1, mSelPoint2);
+                BeamsForPurlinDlg dlg = new BeamsForPurlinDlg(mMdiParent, mPurlinID, mSelPoint1, mSelPoint2);
                 dlg.FormClosed += new FormClosedEventHandler(dlg_FormClosed);
                 dlg.TopMost = true;
                 // Show, not ShowDialog: the dialog is modeless, so mDlgOpen, the disabled Escape
                 // key and bar guard the view until FormClosed.
                 dlg.Show();
                 mDlgOpen = true;
-                eg.mIsChildviewEscapeKeyAllowed = false;
-                eg.SetWhatBarEnable(false, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = false;
+                mMdiParent.SetWhatBarEnable(false, true);
             }
             catch (Exception Ex)
             {
@@ -220,8 +220,8 @@ namespace Beaver.Commands.Components
         void dlg_FormClosed(object sender, FormClosedEventArgs e)
         {
             mDlgOpen = false;
-            eg.SetWhatBarEnable(true, true);
-            eg.mIsChildviewEscapeKeyAllowed = true;
+            mMdiParent.SetWhatBarEnable(true, true);
+            mMdiParent.mIsChildviewEscapeKeyAllowed = true;
             // Every close, whatever the result, restores Escape and the bar and restarts at timber
             // selection for the next insert.
             SetStepOne();

@@ -59,11 +59,11 @@ namespace Beaver.Commands.Components
                     // An empty vector shows the distance preview starting from the handle point
                     // before the dialog opens.
                     Place_RunningsToShowTargetDistanceXYZ(new VecXYZ());
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.RefreshBoxes();
                     using (Forms.CopyComponentPlacingXYZDlg dlg =
                         new Forms.CopyComponentPlacingXYZDlg(false, !mbIsRoofStyleSelected, this))
                     {
-                        dlg.Text = eg.StrMan.FindStringByKey("Platz-Pt-Eing");
+                        dlg.Text = mMdiParent.StrMan.FindStringByKey("Platz-Pt-Eing");
                         dlg.ShowDialog();
                         if (dlg.isOK == true)
                         {
@@ -77,15 +77,15 @@ namespace Beaver.Commands.Components
                 }
                 else
                 {// objekt auswahl
-                    if (eg == null)
+                    if (mMdiParent == null)
                         return;
                     Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.RegionHole;
                     // Elements of these type codes cannot be picked as target; step two excludes a
                     // different set.
-                    eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(
+                    mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(
                      new int[] { 600, 70003 });
-                    eg.view.ClearBoxes();
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.view.RefreshBoxes();
 
                     mStep = 1;
                     ShowCurrendStatus();
@@ -105,13 +105,13 @@ namespace Beaver.Commands.Components
         {
             try
             {
-                if (eg == null)
+                if (mMdiParent == null)
                     return;
                 Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.RegionHole;
-                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(
                  new int[] { 600, 70013, 60003 });
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
 
                 mStep = 2;
                 ShowCurrendStatus();
@@ -126,10 +126,10 @@ namespace Beaver.Commands.Components
         #region show status
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string strDo = getStepText(mStep);
             if (strDo.Length > 0)
-                eg.SetStatusBarText_ToDo(strDo + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(strDo + mTextStepExt);
         }
         #endregion
 
@@ -143,13 +143,13 @@ namespace Beaver.Commands.Components
                     switch (e.KeyCode)
                     {
                         case Keys.N:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             // Ctrl+N rotates the source plane by 12 and redraws the preview at
                             // once; X, Y and Z rotate about that axis with animation.
                             RotateSrcPlane(12);
                             Place_RunningObjects();
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case Keys.X:
                             RotateSrcPlaneAnymate(1);

@@ -20,7 +20,7 @@ namespace Beaver.Commands.Components
                 mHandlePoint = copyCmd.handlePoint;
                 mMatSrcPlane = copyCmd.mPlaneMatrix;
             }
-            mTextFunction = eg.StrMan.com.Fun_Grp_Eben;
+            mTextFunction = mMdiParent.StrMan.com.Fun_Grp_Eben;
             mStep = 3;
             ShowCurrendStatus();
         }

@@ -26,10 +26,10 @@ namespace Beaver.Commands.Components
         {
             // Boxes and running objects are cleared before rotating so no preview of the old
             // orientation stays drawn.
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
             ((CmdInsertRoof)mParentCmd).RotateRoof(dAngleGRAD);
-            eg.view.RefreshBoxes();
+            mMdiParent.view.RefreshBoxes();
         }
 
 

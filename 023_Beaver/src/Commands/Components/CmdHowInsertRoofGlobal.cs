@@ -17,9 +17,9 @@ namespace Beaver.Commands.Components
             : base(parentCmd)
         {
             InitRotationAndStorey();
-            mTextFunction = eg.StrMan.roof.Dach_Einf;
-            mTextStep1 = eg.StrMan.genRL.Ziel_Pt + eg.StrMan.roof.TST_ZW_Dach;
-            mTextStep2 = eg.StrMan.genRL.Abst_Ziel + eg.StrMan.roof.TST_ZW_Dach;
+            mTextFunction = mMdiParent.StrMan.roof.Dach_Einf;
+            mTextStep1 = mMdiParent.StrMan.genRL.Ziel_Pt + mMdiParent.StrMan.roof.TST_ZW_Dach;
+            mTextStep2 = mMdiParent.StrMan.genRL.Abst_Ziel + mMdiParent.StrMan.roof.TST_ZW_Dach;
 
             SetStepOne();
         }
@@ -32,7 +32,7 @@ namespace Beaver.Commands.Components
                 mRotateAngle = doubleObj.toRAD87(45.0);
                 // The storey height is read from the build section matrix and scaled by 0.01, so a
                 // matrix value of 300 puts the storey plane at Z = 3.0.
-                mStoryNiveau = eg.NcTree.NODE_GetMatrix(Mdi.project.CurrentBuildSectionID).Get43() * 0.01;
+                mStoryNiveau = mMdiParent.NcTree.NODE_GetMatrix(Mdi.project.CurrentBuildSectionID).Get43() * 0.01;
                 // A horizontal plane at storey height with an upward normal; mouse rays are
                 // intersected with it when no model node is picked.
                 mStoreyPlane = new EqPlane(new VecXYZ(0, 0, mStoryNiveau), new VecXYZ(0, 0, 1));
@@ -47,15 +47,15 @@ namespace Beaver.Commands.Components
         {
             try
             {
-                if (eg == null) return;
+                if (mMdiParent == null) return;
 
                 Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.eInRay;
                 // The same pick setup is set again at each step, so a step entered by going back
                 // gets a fresh pick state.
-                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(80005);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(80005);
 
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
 
                 mStep = 1;
                 ShowCurrendStatus();
@@ -76,13 +76,13 @@ namespace Beaver.Commands.Components
         {
             try
             {
-                if (eg == null) return;
+                if (mMdiParent == null) return;
 
                 Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.eInRay;
-                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(80005);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(80005);
 
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
 
                 mStep = 2;
                 ShowCurrendStatus();
@@ -98,11 +98,11 @@ namespace Beaver.Commands.Components
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             // so wird der Text sofort gezeigt
             string txt = getStepText(mStep);
             // An empty step text leaves the to-do text of the status bar as it is.
-            if (txt.Length > 0) eg.SetStatusBarText_ToDo(txt + mTextStepExt);
+            if (txt.Length > 0) mMdiParent.SetStatusBarText_ToDo(txt + mTextStepExt);
 
         }
         public override void OnSendRotateTimerStop()
@@ -117,11 +117,11 @@ namespace Beaver.Commands.Components
 
         private void Mirrow(int ken)
         {
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
             this.MirrowRoof(ken);
             Place_RunningObjects();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.RefreshBoxes();
 
         }
 
@@ -135,13 +135,13 @@ namespace Beaver.Commands.Components
                     switch (e.KeyCode)
                     {
                         case  Keys.N:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             // Ctrl+N turns the source plane directly, with the preview cleared
                             // before and redrawn after.
                             this.RotateSrcPlane(12);
                             Place_RunningObjects();
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
 
 
@@ -179,8 +179,8 @@ namespace Beaver.Commands.Components
             try
             {
                 CmdInsertRoof cmd = (CmdInsertRoof)mParentCmd;
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
 
                 VecXYZ hp = cmd.ChangeHandlePoint();
                 // A null result from the parent keeps the current handle point, but the preview is
@@ -191,7 +191,7 @@ namespace Beaver.Commands.Components
                 }
 
                 Place_RunningObjects();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
 
             }
             catch (Exception ex)
@@ -363,7 +363,7 @@ namespace Beaver.Commands.Components
                         dlg.ShowDialog();
                         if (dlg.isOK)
                         {
-                            eg.Refresh();
+                            mMdiParent.Refresh();
                             // The roof is inserted only when the parent is a CmdInsertRoof;
                             // otherwise, or if the dialog is cancelled, the command goes back.
                             if (((mParentCmd) is CmdInsertRoof))
@@ -371,18 +371,18 @@ namespace Beaver.Commands.Components
                                 int node1 = ((CmdInsertRoof)mParentCmd).InsertRoof(relativTranslation, mTargetPlaneTreeID);
                                 // Computing roof details is a project default; without it only the
                                 // solid model is refreshed.
-                                if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails) {
-                                    new Structure(eg.mProject).ComputeRoof(node1, false, true, false, false, true);
+                                if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails) {
+                                    new Structure(mMdiParent.mProject).ComputeRoof(node1, false, true, false, false, true);
                                 } else {
-                                    eg.view.UpdateSolidModel();
+                                    mMdiParent.view.UpdateSolidModel();
                                 }
-                                eg.view.ClearBoxes();
-                                eg.view.ClearRunningObjs();
-                                eg.view.RefreshBoxes();
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.view.ClearRunningObjs();
+                                mMdiParent.view.RefreshBoxes();
 
                                 // After a successful insert the command stack is cleared and the
                                 // method returns early, so GoBack is never reached.
-                                eg.CommandsClear(false);
+                                mMdiParent.CommandsClear(false);
                                 return;
                             }
                         }

@@ -337,7 +337,7 @@ namespace Beaver.Commands.Components
 				{
 					// Only adds transformed copies to the preview collection; the model itself is
 					// not changed here.
-					eg.D3DModelCache.boxCollection.Add(obj.TransformCoordinates (mat));
+					mMdiParent.D3DModelCache.boxCollection.Add(obj.TransformCoordinates (mat));
 				}
 			}
 			catch (Exception ex)
@@ -353,7 +353,7 @@ namespace Beaver.Commands.Components
 		/// </summary>
 		protected void MoveComponentsInPlane()
 		{
-			UndoNcTreeObj undoNcTree = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+			UndoNcTreeObj undoNcTree = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
 			undoNcTree.text = mTextFunction;
 			
 			// The relative translation is converted for the native tree. The scale argument 100 is
@@ -363,7 +363,7 @@ namespace Beaver.Commands.Components
 			MObjCollection selObjs = this.GetSelObjRef();			// Get selected components
 			MObjCollection selObjs2D = new MObjCollection();			// List for selected 2D objects (temporary)
 
-			NCTreeStructW nt = eg.NcTree;
+			NCTreeStructW nt = mMdiParent.NcTree;
 			
 			intCollection intColJoints = new intCollection();
 
@@ -393,7 +393,7 @@ namespace Beaver.Commands.Components
 				// carries it. Moving it on its own as well would apply the move twice.
 				if (selObj.mFilterNumber != 20001)
 				{
-					int templParentID = eg.NcTree.NODE_FindParent(selObj.mTreeID, 20001);
+					int templParentID = mMdiParent.NcTree.NODE_FindParent(selObj.mTreeID, 20001);
 					if (templParentID > 0)
 					{
 						if (selObjs.FindAboutTreeID(templParentID) != null)
@@ -403,16 +403,16 @@ namespace Beaver.Commands.Components
 					}
 				}
 
-				RoofStructureW roof = new RoofStructureW(eg.NcTree);
+				RoofStructureW roof = new RoofStructureW(mMdiParent.NcTree);
 
 				///////////////////////////////////////////////////////////
 				// calculate the translation
 				NCTreeStructW deltaBefore = new NCTreeStructW(false);
 				// Snapshot before the translation. It is added to the undo only after the solid
 				// computes successfully below.
-				int deltaTreeId = deltaBefore.BOUGH_InsertNode (0, true, eg.NcTree, tid);
+				int deltaTreeId = deltaBefore.BOUGH_InsertNode (0, true, mMdiParent.NcTree, tid);
 
-				if (eg.NcTree.BOUGH_TranslationCoordinates (tid, mat))
+				if (mMdiParent.NcTree.BOUGH_TranslationCoordinates (tid, mat))
 				{
 					// setzen wir eine Eigenschaft, für die Reverse-Operation
 					if (selObj.mFilterNumber == 80101 ||
@@ -426,12 +426,12 @@ namespace Beaver.Commands.Components
 						}
 					}
 
-					if (eg.NcTree.NODE_SetAsCurrent(tid)) ///das wir nicht an der falschen Stelle was devoiden
+					if (mMdiParent.NcTree.NODE_SetAsCurrent(tid)) ///das wir nicht an der falschen Stelle was devoiden
 					{
-						int number = eg.NcTree.NODE_GetMachineNumber();
+						int number = mMdiParent.NcTree.NODE_GetMachineNumber();
 						if (number == 10007 || number == 10006)
 						{
-							eg.NcTree.NODE_ComputeTheMovementsAndParameter();
+							mMdiParent.NcTree.NODE_ComputeTheMovementsAndParameter();
 							roof.CutRafter(tid);
 						}
 						else if (number == 60003)
@@ -531,17 +531,17 @@ namespace Beaver.Commands.Components
 						}
 					}
 
-					if (eg.NcTree.SOLID_Compute (tid))
+					if (mMdiParent.NcTree.SOLID_Compute (tid))
 					{
-						int cnt = eg.NcTree.SOLID_CollectionCreate (tid);
+						int cnt = mMdiParent.NcTree.SOLID_CollectionCreate (tid);
 						if (cnt > 0)
 						{
 							for (int j = 0; j < cnt; j++)
 							{
-								MBaseObj solid = MBaseObj.CreateFromSolid(eg.NcTree, j);
+								MBaseObj solid = MBaseObj.CreateFromSolid(mMdiParent.NcTree, j);
 								if (solid != null)
 								{
-									eg.view.AddTesselObjToReplaceList(solid);
+									mMdiParent.view.AddTesselObjToReplaceList(solid);
 									if (j == 0)
 									{
 										selObjs2D.Add (solid.Clone());
@@ -552,10 +552,10 @@ namespace Beaver.Commands.Components
 								}
 							}
 						}
-						else if (eg.NcTree.NODE_GetMachineNumber(tid) == 70102)
+						else if (mMdiParent.NcTree.NODE_GetMachineNumber(tid) == 70102)
 						{
 							// compute the 3d text object, but with old line and arc objects.
-							eg.view.Add3DTextTesselObj (tid, true);
+							mMdiParent.view.Add3DTextTesselObj (tid, true);
 							undoNcTree.AddPartialTree (deltaBefore, deltaTreeId, tid);
 						}
 					}
@@ -573,7 +573,7 @@ namespace Beaver.Commands.Components
 					cntNodes = nt.SOLID_CollectionCreate(tid);
 					for (int j = 0; j != cntNodes; j ++)
 					{
-						eg.view.AddTesselObjToReplaceList(MBaseObj.CreateFromSolid(nt, j));
+						mMdiParent.view.AddTesselObjToReplaceList(MBaseObj.CreateFromSolid(nt, j));
 					}
 				}
 			}
@@ -610,7 +610,7 @@ namespace Beaver.Commands.Components
 			{
 				foreach(intObj item in recomputeIDs)
 				{
-					eg.project.ComputeAndReplaceRoofGroup(true, item.mVal, mTextFunction);
+					mMdiParent.project.ComputeAndReplaceRoofGroup(true, item.mVal, mTextFunction);
 				}
 			}
 
@@ -628,8 +628,8 @@ namespace Beaver.Commands.Components
 			// When nothing was recorded, no undo entry is added and the view is not refreshed.
 			if (!undoBaseObj.disposed)
 			{
-				eg.AddUndo (undoBaseObj);
-				eg.view.RefreshSolidModel();
+				mMdiParent.AddUndo (undoBaseObj);
+				mMdiParent.view.RefreshSolidModel();
 			}
 		}
 
@@ -800,19 +800,19 @@ namespace Beaver.Commands.Components
 			// rounding error from building up.
 			mMatSrcPlane = Matrix43.Clone(mRotateSaveMatrix);
 			RotateSrcPlane(mRotateAxis, mRotateAngle);
-			eg.view.RefreshBoxes();
+			mMdiParent.view.RefreshBoxes();
 		}
 
 		private void timerRotate_Tick(object sender, EventArgs e)
 		{
 			try
 			{
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
 
 				Tick87();
 
-				eg.view.RefreshBoxes();
+				mMdiParent.view.RefreshBoxes();
 
 				// The counter is reset before the stop handler runs, so the handler can start a
 				// new rotation.

@@ -29,24 +29,24 @@ namespace Beaver.Commands.Components
         public CmdHowMoveGlobal(CmdMdiBase parentCmd)
             : base(parentCmd)
         {
-            string strXYZNDrehung = eg.StrMan.keeCom.TST_XYZN_Dreh;
-            mTextFunction = eg.StrMan.com.Fun_Ver_Glob;
-            mTextStep1 = eg.StrMan.genRL.Anf_Pt;
-            mTextStep2 = eg.StrMan.genRL.Ziel_Pt + strXYZNDrehung;
-            mTextStep3 = eg.StrMan.genRL.Abst_Ziel + strXYZNDrehung;
+            string strXYZNDrehung = mMdiParent.StrMan.keeCom.TST_XYZN_Dreh;
+            mTextFunction = mMdiParent.StrMan.com.Fun_Ver_Glob;
+            mTextStep1 = mMdiParent.StrMan.genRL.Anf_Pt;
+            mTextStep2 = mMdiParent.StrMan.genRL.Ziel_Pt + strXYZNDrehung;
+            mTextStep3 = mMdiParent.StrMan.genRL.Abst_Ziel + strXYZNDrehung;
 
             SetStep1();
         }
 
         protected virtual void SetStep1()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
             // Parts of types 600, 70013 and 60003 cannot be picked as snap points in any step.
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
-            // Checked only after eg has already been used above, so it does not prevent a null
+            // Checked only after mMdiParent has already been used above, so it does not prevent a null
             // access.
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
             mStep = 1;
             ShowCurrendStatus();
@@ -54,10 +54,10 @@ namespace Beaver.Commands.Components
 
         protected virtual void SetStep2()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
             mStep = 2;
             ShowCurrendStatus();
@@ -65,10 +65,10 @@ namespace Beaver.Commands.Components
 
         protected virtual void SetStep3()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70013, 60003 });
 
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
             mStep = 3;
             ShowCurrendStatus();
@@ -105,10 +105,10 @@ namespace Beaver.Commands.Components
         /// </summary>
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string strStep = getStepText(mStep);
             if (strStep.Length > 0)
-                eg.SetStatusBarText_ToDo(strStep + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(strStep + mTextStepExt);
         }
 
         #region Events
@@ -133,8 +133,8 @@ namespace Beaver.Commands.Components
                     switch (mStep)
                     {
                         case 1:       // Pick start point
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
                             Get_RunningCursorPoint(ref mCursorWorld);
                             if (mCursorWorld != null)
@@ -143,11 +143,11 @@ namespace Beaver.Commands.Components
                                 AddRuningCursorObj(mHandlePoint, System.Drawing.Color.Red);
                             }
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 2:        // Pick target point
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
                             Get_RunningCursorPoint(ref mCursorWorld);
                             if (mCursorWorld != null)
@@ -160,11 +160,11 @@ namespace Beaver.Commands.Components
                                 Place_RunningObjs();
                             }
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 3:   // Show distance
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
                             if (SetPlacePoint())
                             {
@@ -172,7 +172,7 @@ namespace Beaver.Commands.Components
                                 AddRuningCursorObj(mPlacePoint, System.Drawing.Color.Red);
                             }
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                     }
                 }
@@ -236,7 +236,7 @@ namespace Beaver.Commands.Components
                         dialog.Show();
                         mDialogOpen = true;
                         // Disable views and other windows
-                        eg.SetAllEnable(false);
+                        mMdiParent.SetAllEnable(false);
                         break;
                 }
             }
@@ -260,15 +260,15 @@ namespace Beaver.Commands.Components
             {
                 // New plane (xy-plane)
                 case Keys.N:
-                    eg.view.ClearBoxes();
-                    eg.view.ClearRunningObjs();
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.view.ClearRunningObjs();
 
                     // Ctrl+N resets the source plane at once with no animation, then redraws the
                     // preview.
                     RotateSrcPlane((int)MoveAxis.none);
                     Place_RunningObjects();
 
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.RefreshBoxes();
                     break;
 
                 // Rotation
@@ -305,7 +305,7 @@ namespace Beaver.Commands.Components
             {
                 mDialogOpen = false;
                 // Enable other windows
-                eg.SetAllEnable(true);
+                mMdiParent.SetAllEnable(true);
 
                 MDIParent.WithContextMenu = false;
 

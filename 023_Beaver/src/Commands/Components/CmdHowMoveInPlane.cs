@@ -37,13 +37,13 @@ namespace Beaver.Commands.Components
 		/// <param name="parentCmd"></param>
 		public CmdHowMoveInPlane(CmdMdiBase parentCmd) : base(parentCmd)
 		{
-			if (eg == null) return;
-			string hs1 = eg.StrMan.keeCom.TST_XYZN_Dreh;
-			mTextFunction = eg.StrMan.com.Fun_Ver_EbenBel;
-			mTextStep1 = eg.StrMan.sel.Ebene_Sel;
-			mTextStep2 = eg.StrMan.sel.Anf_Pt_Sel;
-			mTextStep3 = eg.StrMan.sel.Ziel_Pt_Sel + hs1;
-			mTextStep4 = eg.StrMan.genRL.Abst_Ziel + hs1;
+			if (mMdiParent == null) return;
+			string hs1 = mMdiParent.StrMan.keeCom.TST_XYZN_Dreh;
+			mTextFunction = mMdiParent.StrMan.com.Fun_Ver_EbenBel;
+			mTextStep1 = mMdiParent.StrMan.sel.Ebene_Sel;
+			mTextStep2 = mMdiParent.StrMan.sel.Anf_Pt_Sel;
+			mTextStep3 = mMdiParent.StrMan.sel.Ziel_Pt_Sel + hs1;
+			mTextStep4 = mMdiParent.StrMan.genRL.Abst_Ziel + hs1;
 			SetStep1();
 		}
 
@@ -53,22 +53,22 @@ namespace Beaver.Commands.Components
 		/// </summary>
 		protected void SetStep1()
 		{
-			if (eg == null) return;
+			if (mMdiParent == null) return;
 			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
 			// 600: part, 70003:tool
-			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70003});
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70003});
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
 			mStep = 1;
 			ShowCurrendStatus();
 		}
 
 		protected void SetStep2()
 		{
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
 			// 600: part, 70013, 60003: interplaneTool
-			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
-			if (eg == null) return;
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
+			if (mMdiParent == null) return;
 			mStep = 2;
 			ShowCurrendStatus();
 		}
@@ -77,8 +77,8 @@ namespace Beaver.Commands.Components
 		{
 			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
 			// 600: part, 70013, 60003: tool
-			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
-			if (eg == null) return;
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
+			if (mMdiParent == null) return;
 			mStep = 3;
 			ShowCurrendStatus();
 		}
@@ -88,8 +88,8 @@ namespace Beaver.Commands.Components
 		{
 			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
 			// 600: part, 70013, 60003: tool
-			eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
-			if (eg == null) return;
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
+			if (mMdiParent == null) return;
 			mStep = 4;
 			ShowCurrendStatus();
 		}
@@ -101,7 +101,7 @@ namespace Beaver.Commands.Components
 				// The plane matrix comes from the tree node and the intersection point picked in
 				// step 1; the source plane starts as a copy, so keyboard rotation only alters the
 				// source.
-				mMatTargetPlane = TreeCNC.GetPlaneMatrix(eg.NcTree, mCurrentTreeID, mCurrentInterPoint);
+				mMatTargetPlane = TreeCNC.GetPlaneMatrix(mMdiParent.NcTree, mCurrentTreeID, mCurrentInterPoint);
 				// Keeping the inverse lets points be mapped into plane coordinates without
 				// inverting again on every move.
 				mMatTargetPlaneInv = Matrix43.Invert(mMatTargetPlane);
@@ -117,11 +117,11 @@ namespace Beaver.Commands.Components
 
 		public override void ShowCurrendStatus()
 		{
-			eg.SetStatusBarText_Function(mTextFunction);
+			mMdiParent.SetStatusBarText_Function(mTextFunction);
 			string stepInfo = getStepText(mStep);
 			if (stepInfo.Length > 0)
 			{
-				eg.SetStatusBarText_ToDo(stepInfo + mTextStepExt);
+				mMdiParent.SetStatusBarText_ToDo(stepInfo + mTextStepExt);
 			}
 		}
 
@@ -142,38 +142,38 @@ namespace Beaver.Commands.Components
 					switch (mStep)
 					{
 						case 1:
-							eg.view.ClearBoxes();
-							eg.view.ClearRunningObjs();
+							mMdiParent.view.ClearBoxes();
+							mMdiParent.view.ClearRunningObjs();
 							Place_RunningPlane(ref mRefPlane);
-							eg.view.RefreshBoxes();
+							mMdiParent.view.RefreshBoxes();
 							break;
 
 						case 2:
-							eg.view.ClearBoxes();
-							eg.view.ClearRunningObjs();
+							mMdiParent.view.ClearBoxes();
+							mMdiParent.view.ClearRunningObjs();
 							if (GetPlacePoints(ref mCursorWorld, ref mHandlePoint))
 							{
 								AddRunningArrowObj(mCursorWorld, mHandlePoint, Color.Red);
 								AddRuningCursorObj(mCursorWorld, Color.Red);
 							}
-							eg.view.RefreshBoxes();
+							mMdiParent.view.RefreshBoxes();
 							break;
 
 						case 3:
-							eg.view.ClearBoxes();
-							eg.view.ClearRunningObjs();
+							mMdiParent.view.ClearBoxes();
+							mMdiParent.view.ClearRunningObjs();
 							if (GetPlacePoints(ref mCursorWorld, ref mPlacePoint))
 							{
 								AddRunningArrowObj(mCursorWorld, mPlacePoint, Color.Red);
 								AddRuningCursorObj(mCursorWorld, Color.Red);
 								Place_RunningObjs();
 							}
-							eg.view.RefreshBoxes();
+							mMdiParent.view.RefreshBoxes();
 							break;
 
 						case 4:
-							eg.view.ClearBoxes();
-							eg.view.ClearRunningObjs();
+							mMdiParent.view.ClearBoxes();
+							mMdiParent.view.ClearRunningObjs();
                             if (GetPlacePoints(ref mCursorWorld, ref mPlacePoint))
                             {
                                 // In step 4 the target is replaced by its projection of the
@@ -185,7 +185,7 @@ namespace Beaver.Commands.Components
                                 Place_RunningObjs();
                             }
 
-							eg.view.RefreshBoxes();
+							mMdiParent.view.RefreshBoxes();
 							break;
 					}
 				}
@@ -268,7 +268,7 @@ namespace Beaver.Commands.Components
 						d.FormClosed += PlacingDlg_FormClosed;
 						d.Show();
 						mDialogOpen = true;
-						eg.SetAllEnable(false);
+						mMdiParent.SetAllEnable(false);
 						break;
 
 					default:
@@ -289,13 +289,13 @@ namespace Beaver.Commands.Components
 			{
                 // 揃える、整える
 				case Keys.N:
-					eg.view.ClearBoxes();
-					eg.view.ClearRunningObjs();
+					mMdiParent.view.ClearBoxes();
+					mMdiParent.view.ClearRunningObjs();
 					// Ctrl+N rotates the source plane by a step of 12 and redraws the preview at
 					// once; X, Y and Z animate a rotation about that axis.
 					RotateSrcPlane(12);
 					Place_RunningObjects();
-					eg.view.RefreshBoxes();
+					mMdiParent.view.RefreshBoxes();
 					break;
 
 				case Keys.X:
@@ -332,7 +332,7 @@ namespace Beaver.Commands.Components
 			finally
 			{
 				mDialogOpen = false;
-				eg.SetAllEnable(true);
+				mMdiParent.SetAllEnable(true);
                 GoBack();
 			}
 		}

@@ -37,7 +37,7 @@ namespace Beaver.Commands.Components
         public CmdHowMoveInPlaneOrtho(CmdMdiBase parentCmd, eMoveDirTyp eDirTyp)
             : base(parentCmd)
 		{
-			if (eg == null) return;
+			if (mMdiParent == null) return;
             mDirection = eDirTyp;
             // Default direction until a plane is picked: world Z for vertical, world X for
             // horizontal.
@@ -45,18 +45,18 @@ namespace Beaver.Commands.Components
             switch (mDirection)
             {
                 case eMoveDirTyp.horizontal:
-                    mTextFunction = eg.StrMan.com.Fun_Ver_EbenHor;
+                    mTextFunction = mMdiParent.StrMan.com.Fun_Ver_EbenHor;
                     break;
                 case eMoveDirTyp.vertical:
-                    mTextFunction = eg.StrMan.com.Fun_Ver_EbenVert;
+                    mTextFunction = mMdiParent.StrMan.com.Fun_Ver_EbenVert;
                     break;
                 default:
                     break;
             }
-            string hs1 = eg.StrMan.keeCom.TST_XYZN_Dreh;
-            mTextStep1 = eg.StrMan.sel.Ebene_Sel;
-            mTextStep2 = eg.StrMan.sel.Anf_Pt_Sel;
-            mTextStep3 = eg.StrMan.sel.Ziel_Pt_Sel + hs1;
+            string hs1 = mMdiParent.StrMan.keeCom.TST_XYZN_Dreh;
+            mTextStep1 = mMdiParent.StrMan.sel.Ebene_Sel;
+            mTextStep2 = mMdiParent.StrMan.sel.Anf_Pt_Sel;
+            mTextStep3 = mMdiParent.StrMan.sel.Ziel_Pt_Sel + hs1;
             SetStep1();
 		}
 
@@ -67,11 +67,11 @@ namespace Beaver.Commands.Components
         /// </summary>
         protected void SetStep1()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600 , 70003});
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600 , 70003});
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -85,9 +85,9 @@ namespace Beaver.Commands.Components
         protected void SetStep2()
         {
             // 600: part, 60003: tool
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
-            if (eg == null) return;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
+            if (mMdiParent == null) return;
             mStep = 2;
             ShowCurrendStatus();
         }
@@ -101,8 +101,8 @@ namespace Beaver.Commands.Components
         {
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TypPolygon;
             // 600: part, 60003: tool
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
-            if (eg == null) return;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] { 600, 70013, 60003 });
+            if (mMdiParent == null) return;
             mStep = 3;
             ShowCurrendStatus();
         }
@@ -212,11 +212,11 @@ namespace Beaver.Commands.Components
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string stepInfo = getStepText(mStep);
             if (stepInfo.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(stepInfo + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(stepInfo + mTextStepExt);
             }
         }
 
@@ -231,26 +231,26 @@ namespace Beaver.Commands.Components
                     switch (mStep)
                     {
                         case 1:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             Place_RunningPlane(ref mRefPlane);
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 2:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             if (GetPlacePoints(ref mCursorWorld, ref mHandlePoint))
                             {
                                 AddRunningArrowObj(mCursorWorld, mHandlePoint, Color.Red);
                                 AddRuningCursorObj(mCursorWorld, Color.Red);
                             }
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 3:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             // The preview arrow runs from the handle to the constrained point, not
                             // to the cursor.
                             if (SetPlacePoint())
@@ -259,7 +259,7 @@ namespace Beaver.Commands.Components
                                 Place_RunningObjs();
                                 AddRuningCursorObj(mCursorWorld, Color.Red);
                             }
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
 
                         default:
@@ -283,11 +283,11 @@ namespace Beaver.Commands.Components
             {
                 // 揃える、整える
                 case Keys.N:
-                    eg.view.ClearBoxes();
-                    eg.view.ClearRunningObjs();
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.view.ClearRunningObjs();
                     RotateSrcPlane(12);
                     Place_RunningObjects();
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.RefreshBoxes();
                     break;
 
                 case Keys.X:

@@ -37,13 +37,13 @@ namespace Beaver.Commands.Components
         {
 
             //	init Function
-            mTextFunction = eg.StrMan.com.Fun_Dreh_Ax;
+            mTextFunction = mMdiParent.StrMan.com.Fun_Dreh_Ax;
 
             //	init ToDo's
-            mTextStep1 = eg.StrMan.genRL.Ax_Pt + " 1";
-            mTextStep2 = eg.StrMan.genRL.Ax_Pt + " 2";
-            mTextStep3 = eg.StrMan.sel.Pt2_Grd_Lin;
-            mTextStep4 = eg.StrMan.sel.Pt3_Grd_Lin + eg.StrMan.keeCom.TST_SWE;
+            mTextStep1 = mMdiParent.StrMan.genRL.Ax_Pt + " 1";
+            mTextStep2 = mMdiParent.StrMan.genRL.Ax_Pt + " 2";
+            mTextStep3 = mMdiParent.StrMan.sel.Pt2_Grd_Lin;
+            mTextStep4 = mMdiParent.StrMan.sel.Pt3_Grd_Lin + mMdiParent.StrMan.keeCom.TST_SWE;
 
             //	go to Step 1
             SetStep1();
@@ -54,15 +54,15 @@ namespace Beaver.Commands.Components
         /// <summary> Step 1 - pick an vertex </summary>
         protected void SetStep1()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             // Step 1 snaps to vertices and edges only, unlike the later steps which pick faces.
             Mdi.D3DModelCache.mParameter.mPickTyp =  ePickTypes.PICK_ONLY_VERTEX_EDGE;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70003 });
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 70003 });
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
             // Steps run 1 to 4: first axis point, second axis point, reference direction, target
             // direction.
@@ -72,9 +72,9 @@ namespace Beaver.Commands.Components
         /// <summary> Step 2 - pick the second axis point </summary>
         protected void SetStep2()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_ONLY_FACE;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
-            if (eg == null)
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_ONLY_FACE;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
+            if (mMdiParent == null)
                 return;
 
             mStep = 2;
@@ -84,9 +84,9 @@ namespace Beaver.Commands.Components
         protected void SetStep3()
         {
             Mdi.D3DModelCache.mParameter.mPickTyp =  ePickTypes.PICK_ONLY_FACE;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
 
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             mStep = 3;
@@ -99,9 +99,9 @@ namespace Beaver.Commands.Components
             // earlier pass does not carry over.
             mFixRotDir = eRotDirection.eNull;
             Mdi.D3DModelCache.mParameter.mPickTyp =  ePickTypes.PICK_ONLY_FACE;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
 
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             mStep = 4;
@@ -213,12 +213,12 @@ namespace Beaver.Commands.Components
                     dlg = new AuxLineAngleDlg(this, GetGlobalAngleGrad()); break;
 
             }
-            dlg.Text = eg.StrMan.FindStringByKey("Drehwinkel");
+            dlg.Text = mMdiParent.StrMan.FindStringByKey("Drehwinkel");
             dlg.TopMost = true;
             dlg.FormClosed += new FormClosedEventHandler(AuxLineDlg_FormClosed);
             dlg.Show();
             mDialogOpen = true;
-            eg.SetAllEnable(false);
+            mMdiParent.SetAllEnable(false);
         }
         /// <summary>
         /// Applies the rotation only on OK; in every case input is re-enabled, the dialog disposed
@@ -246,7 +246,7 @@ namespace Beaver.Commands.Components
             finally
             {
                 mDialogOpen = false;
-                eg.SetAllEnable(true);
+                mMdiParent.SetAllEnable(true);
                 if (dlg != null)
                     dlg.Dispose();
                 GoBack();
@@ -370,8 +370,8 @@ namespace Beaver.Commands.Components
 
         private void Place_RunningTargetPoint()
         {
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
             if (GetP3(ref mCursorWorld, ref mP3))
             {
                 AddRunningArrowObj(this.mHandlePoint, this.mPlaceRefPoint, Color.Blue);
@@ -384,7 +384,7 @@ namespace Beaver.Commands.Components
 
                 this.Place_RunningObjs();
             }
-            eg.view.RefreshBoxes();
+            mMdiParent.view.RefreshBoxes();
 
         }
 
@@ -394,11 +394,11 @@ namespace Beaver.Commands.Components
         public override void ShowCurrendStatus()
         {
 
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string text = getStepText(mStep);
             if (text.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(text + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(text + mTextStepExt);
             }
         }
         #endregion
@@ -461,8 +461,8 @@ namespace Beaver.Commands.Components
                         case 1:
 
                             //	take the viewPosition and geometry
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
                             //	aks the snap-class	
                             Calc_RunningStartPoint(ref mCursorWorld);
@@ -476,13 +476,13 @@ namespace Beaver.Commands.Components
 
 
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 2:
 
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
                             Calc_RunningEndPoint(ref mCursorWorld);
                             if (mCursorWorld != null)
@@ -491,13 +491,13 @@ namespace Beaver.Commands.Components
                                 AddRuningCursorObj(mCursorWorld, Color.Red);
                             }
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 3:
 
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
                             if (GetPlacePoints(ref mCursorWorld, ref mPlaceRefPoint))
                             {
@@ -509,7 +509,7 @@ namespace Beaver.Commands.Components
                                 AddRuningCursorObj(mCursorWorld, Color.Red);
                             }
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 4:

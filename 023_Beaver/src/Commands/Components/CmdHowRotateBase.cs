@@ -150,7 +150,7 @@ namespace Beaver.Commands.Components
         {
             try
             {
-                CreateArc(angle, eg.D3DModelCache.runningCollection);
+                CreateArc(angle, mMdiParent.D3DModelCache.runningCollection);
             }
             catch (Exception e)
             {

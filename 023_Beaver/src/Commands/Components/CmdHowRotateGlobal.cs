@@ -26,12 +26,12 @@ namespace Beaver.Commands.Components
         {
 
             //	init Function
-            mTextFunction = eg.StrMan.com.Fun_Dreh_Glob;
+            mTextFunction = mMdiParent.StrMan.com.Fun_Dreh_Glob;
 
             //	init ToDo's
-            mTextStep1 = eg.StrMan.genRL.Dreh_Pt;
-            mTextStep2 = eg.StrMan.sel.Pt2_Grd_Lin;
-            mTextStep3 = eg.StrMan.sel.Pt3_Grd_Lin;
+            mTextStep1 = mMdiParent.StrMan.genRL.Dreh_Pt;
+            mTextStep2 = mMdiParent.StrMan.sel.Pt2_Grd_Lin;
+            mTextStep3 = mMdiParent.StrMan.sel.Pt3_Grd_Lin;
 
 
             //	go to Step 1
@@ -47,10 +47,10 @@ namespace Beaver.Commands.Components
         protected virtual void SetStep1()
         {
             // Rotation point and directions are all picked on faces.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_ONLY_FACE;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_ONLY_FACE;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
 
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             mStep = 1;
@@ -62,10 +62,10 @@ namespace Beaver.Commands.Components
 
         protected void SetStep2()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_ONLY_FACE;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_ONLY_FACE;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
 
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             mStep = 2;
@@ -75,9 +75,9 @@ namespace Beaver.Commands.Components
         protected void SetStep3()
         {
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_ONLY_FACE;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 60003 });
 
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             mStep = 3;
@@ -99,11 +99,11 @@ namespace Beaver.Commands.Components
         public override void ShowCurrendStatus()
         {
 
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string text = getStepText(mStep);
             if (text.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(text + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(text + mTextStepExt);
             }
         }
         #endregion
@@ -124,8 +124,8 @@ namespace Beaver.Commands.Components
                     {
                         case 1:
 
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
                             // In step 1, mHandlePoint is the snapped placement point and the arrow
                             // links it to the raw cursor position.
@@ -135,12 +135,12 @@ namespace Beaver.Commands.Components
                                 AddRuningCursorObj(mCursorWorld, Color.Red);
                             }
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 2:
 
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
                             if (GetPlacePoints(ref mCursorWorld, ref mPlaceRefPoint))
                             {
@@ -148,15 +148,15 @@ namespace Beaver.Commands.Components
                                 AddRuningCursorObj(mCursorWorld, Color.Red);
                             }
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 3:
 
 
 
 
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
 
 
@@ -176,7 +176,7 @@ namespace Beaver.Commands.Components
                                 this.Place_RunningObjs();
                             }
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
 
                     }
@@ -260,7 +260,7 @@ namespace Beaver.Commands.Components
                         dlg.FormClosed += new FormClosedEventHandler(AuxLineDlg_FormClosed);
                         dlg.Show();
                         mDialogOpen = true;
-                        eg.SetAllEnable(false);
+                        mMdiParent.SetAllEnable(false);
                         break;
 
 
@@ -293,7 +293,7 @@ namespace Beaver.Commands.Components
             finally
             {
                 mDialogOpen = false;
-                eg.SetAllEnable(true);
+                mMdiParent.SetAllEnable(true);
                 // The dialog is not disposed here, but the command always ends once the dialog
                 // closes.
                 GoBack();

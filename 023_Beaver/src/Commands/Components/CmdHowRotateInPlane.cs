@@ -29,16 +29,16 @@ namespace Beaver.Commands.Components
             mVertical = vertical;
             if (mVertical)
             {
-                mTextFunction = eg.StrMan.FindStringByKey("RotVertInPlane");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("RotVertInPlane");
             }
             else
             {
-                mTextFunction = eg.StrMan.com.Fun_Dre_Eben;
+                mTextFunction = mMdiParent.StrMan.com.Fun_Dre_Eben;
             }
-            mTextStep1 = eg.StrMan.sel.Ebene_Sel;
-            mTextStep2 = eg.StrMan.genRL.Dreh_Pt;
-            mTextStep3 = eg.StrMan.sel.Pt2_Grd_Lin;
-            mTextStep4 = eg.StrMan.sel.Pt3_Wi;
+            mTextStep1 = mMdiParent.StrMan.sel.Ebene_Sel;
+            mTextStep2 = mMdiParent.StrMan.genRL.Dreh_Pt;
+            mTextStep3 = mMdiParent.StrMan.sel.Pt2_Grd_Lin;
+            mTextStep4 = mMdiParent.StrMan.sel.Pt3_Wi;
             SetStep1();
         }
         #endregion
@@ -46,12 +46,12 @@ namespace Beaver.Commands.Components
 
         protected void SetStep1()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             // Step 1 picks a whole box (the plane), while later steps pick points.
             Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Box;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(600, 70003);
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(600, 70003);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -60,11 +60,11 @@ namespace Beaver.Commands.Components
 
         protected void SetStep2()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Point;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(600, 60003);
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Point;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(600, 60003);
             // The pick parameters above are set before this null check, so the check does not keep
             // them from being written.
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             mStep = 2;
             ShowCurrendStatus();
         }
@@ -74,8 +74,8 @@ namespace Beaver.Commands.Components
         protected void SetStep3()
         {
             Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Point;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(600, 60003);
-            if (eg == null) return;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(600, 60003);
+            if (mMdiParent == null) return;
             mStep = 3;
             ShowCurrendStatus();
         }
@@ -86,8 +86,8 @@ namespace Beaver.Commands.Components
         protected void SetStep4()
         {
             Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Point;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(600, 60003);
-            if (eg == null) return;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(600, 60003);
+            if (mMdiParent == null) return;
             mStep = 4;
             ShowCurrendStatus();
         }
@@ -114,11 +114,11 @@ namespace Beaver.Commands.Components
         /// </summary>
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string text = getStepText(mStep);
             if (text.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(text + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(text + mTextStepExt);
             }
         }
 
@@ -144,15 +144,15 @@ namespace Beaver.Commands.Components
                     switch (mStep)
                     {
                         case 1:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             Place_RunningPlane(ref mRefPlane);
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 2:
 
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             if (GetPlacePoints(ref mCursorWorld, ref mHandlePoint))
                             {
                                 if (mVertical)
@@ -169,11 +169,11 @@ namespace Beaver.Commands.Components
                                 AddRunningArrowObj(mCursorWorld, mHandlePoint, System.Drawing.Color.Red);
                                 AddRuningCursorObj(mCursorWorld, System.Drawing.Color.Red);
                             }
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 3:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             if (GetPlacePoints(ref mCursorWorld, ref mPlaceRefPoint))
                             {
                                 if (mVertical)
@@ -187,11 +187,11 @@ namespace Beaver.Commands.Components
                                 AddRunningArrowObj(mHandlePoint, mPlaceRefPoint, System.Drawing.Color.Red);
                                 AddRuningCursorObj(mCursorWorld, System.Drawing.Color.Red);
                             }
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 4:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             if (GetPlacePoints(ref mCursorWorld, ref mP3))
                             {
                                 if (mVertical)
@@ -214,7 +214,7 @@ namespace Beaver.Commands.Components
                                 Place_RunningArc(-mAngle);
                                 Place_RunningObjs();
                             }
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         default:
                             break;
@@ -312,7 +312,7 @@ namespace Beaver.Commands.Components
                                 dlg.FormClosed += new FormClosedEventHandler(AuxLineDlg_FormClosed);
                                 dlg.Show();
                                 mDialogOpen = true;
-                                eg.SetAllEnable(false);
+                                mMdiParent.SetAllEnable(false);
                             }
                             break;
                         default:
@@ -368,7 +368,7 @@ namespace Beaver.Commands.Components
             finally
             {
                 mDialogOpen = false;
-                eg.SetAllEnable(true);
+                mMdiParent.SetAllEnable(true);
                 GoBack();
             }
         }

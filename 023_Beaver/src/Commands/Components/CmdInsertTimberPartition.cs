@@ -21,9 +21,9 @@ namespace Beaver.Commands.Components
         internal CmdInsertTimberPartition(CmdMdiBase parent, string cmdText) : base(parent)
         {
             mTextFunction = cmdText;
-            mTextStep1 = eg.StrMan.FindStringByKey("SelArea");
-            mTextStep2 = eg.StrMan.FindStringByKey("StartPt- f-Refline-Sel");
-            mTextStep3 = eg.StrMan.FindStringByKey("EndPt-Refline-Sel");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelArea");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("StartPt- f-Refline-Sel");
+            mTextStep3 = mMdiParent.StrMan.FindStringByKey("EndPt-Refline-Sel");
             // A negative maximum count.
             mCountMax = -1;
 
@@ -35,42 +35,42 @@ namespace Beaver.Commands.Components
         {
             try
             {
-                eg.D3DModelCache.mParameter.mbMultyAllowed = true;
-                eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
+                mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = true;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
 
                 // The surface types that may be picked are listed explicitly; the ranges use
                 // exclusive upper bounds, for example 40000 to 40008.
                 for (int i = 40000; i < 40009; i++)
                 {
-                    eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
                 }
 
                 //alle TREERASTER_CA_AREA, //80400  TREERASTER_CA_SELFINTERRUPTED, //80409
                 for (int i = 80399; i < 80450; i++)
                 {
-                    eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
                 }
 
                 //alle TREERASTER_CB_AREA, //80460  TREERASTER_CB_SELFINTERRUPTED, //80465
                 for (int i = 80459; i < 80466; i++)
                 {
-                    eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
                 }
 
-                eg.D3DModelCache.mParameter.mPickFilter.Add(83010);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(83010);
 
                 //TR_DORMER_SURFACE				=	10504,
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10504);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10504);
                 //TR_TIMBERWALL_SURFACE			=	10501,
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10501);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10501);
                 //TR_TIMBERWALL_DORMER			=	10502,
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10502);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10502);
                 
 
                 // With multi-selection on, going back to step 1 keeps the surfaces already
                 // collected.
-                if (!eg.D3DModelCache.mParameter.mbMultySelection || mSurfaceIDs == null)
+                if (!mMdiParent.D3DModelCache.mParameter.mbMultySelection || mSurfaceIDs == null)
                 {
                     mRefPlane = null;
                     mSurfaceIDs = new List<int>();
@@ -91,10 +91,10 @@ namespace Beaver.Commands.Components
             try
             {
                 // From step 2 on, only single points are picked, with no type filter.
-                eg.D3DModelCache.mParameter.mbMultyAllowed = false;
-                eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Point;
-                eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                eg.D3DModelCache.mParameter.mPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = false;
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Point;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
                 mStep = 2;
                 ShowCurrendStatus();
             }
@@ -122,11 +122,11 @@ namespace Beaver.Commands.Components
         #region Events
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string text = getStepText(mStep) + mTextStepExt;
             if (text.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(text);
+                mMdiParent.SetStatusBarText_ToDo(text);
             }
         }
 
@@ -202,19 +202,19 @@ namespace Beaver.Commands.Components
         {
             try
             {
-                if (eg.countBoxElements == 0)
+                if (mMdiParent.countBoxElements == 0)
                 {
                     return;
                 }
                 if (mSurfaceIDs == null)
                 {
-                    eg.view.ClearBoxes();
+                    mMdiParent.view.ClearBoxes();
                     return;
                 }
                 List<MBaseObj> delObjs = new List<MBaseObj>();
                 // Removal is collected first, because the collection cannot be changed while it is
                 // being iterated.
-                foreach (MBaseObj item in eg.D3DModelCache.boxCollection)
+                foreach (MBaseObj item in mMdiParent.D3DModelCache.boxCollection)
                 {
                     if (!mSurfaceIDs.Contains(item.mTreeID))
                     {
@@ -223,7 +223,7 @@ namespace Beaver.Commands.Components
                 }
                 foreach (MBaseObj item in delObjs)
                 {
-                    eg.D3DModelCache.boxCollection.Remove(item);
+                    mMdiParent.D3DModelCache.boxCollection.Remove(item);
                 }
             }
             catch (Exception exc)
@@ -287,7 +287,7 @@ namespace Beaver.Commands.Components
                         }
                         // Without multi-selection, the first selected surface advances straight to
                         // the point picks.
-                        if (!eg.D3DModelCache.mParameter.mbMultySelection && mSurfaceIDs.Count > 0)
+                        if (!mMdiParent.D3DModelCache.mParameter.mbMultySelection && mSurfaceIDs.Count > 0)
                         {
                             SetStepTwo();
                         }

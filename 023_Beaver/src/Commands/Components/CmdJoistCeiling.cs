@@ -15,7 +15,7 @@ namespace Beaver.Commands.Components
         {
             
             mStep = 0;
-            eg.currentHowBtns = new HowInsertJoistCeiling(this);
+            mMdiParent.currentHowBtns = new HowInsertJoistCeiling(this);
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)

@@ -33,7 +33,7 @@ namespace Beaver.Commands.Components
         internal int mEavesID = -1;
 
         /// <summary>
-        /// The second constructor runs without an eg, so StringManager and the TreeRoof(bool, tree,
+        /// The second constructor runs without an mMdiParent, so StringManager and the TreeRoof(bool, tree,
         /// strMan) path are used instead.
         /// </summary>
         private NCTreeStructW tree = new NCTreeStructW(false);
@@ -43,15 +43,15 @@ namespace Beaver.Commands.Components
         internal CmdModifyfindEavesPoint(MDIParent parent, NCTreeStructW NcTree, int iStartStep)
             : base(parent)
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
-            TreeCNC_Roof.ShowRoofEavesPointLine(eg);
+            TreeCNC_Roof.ShowRoofEavesPointLine(mMdiParent);
 
             miStartStep = iStartStep;
-            if (eg.StrMan != null)
+            if (mMdiParent.StrMan != null)
             {
-                mTextFunction = eg.StrMan.FindStringByKey("TraufPt-Anders");
-                mTextStep1 = eg.StrMan.FindStringByKey("TraufPt-Sel");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("TraufPt-Anders");
+                mTextStep1 = mMdiParent.StrMan.FindStringByKey("TraufPt-Sel");
             }
 
             tree = NcTree;
@@ -73,17 +73,17 @@ namespace Beaver.Commands.Components
         #region setStepOne
         internal void SetStepOne()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Box;
-            eg.currentHowBtns = new HowSelectSingle(this, BeaverDll.eBoxTypes.EavesPointMaterial);
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.Box;
+            mMdiParent.currentHowBtns = new HowSelectSingle(this, BeaverDll.eBoxTypes.EavesPointMaterial);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
             // Only eaves-point related node types may be picked.
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection(80511, 70011, 70012);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(80511, 70011, 70012);
         }
         #endregion
         // --------------- step 2: ------------------
@@ -93,7 +93,7 @@ namespace Beaver.Commands.Components
         {
             try
             {
-                if (eg == null) return;
+                if (mMdiParent == null) return;
 
                 mStep = 2;
                 ShowCurrendStatus();
@@ -102,7 +102,7 @@ namespace Beaver.Commands.Components
                 // unknown node restarts step 1.
                 mBufferTree = new NCTreeStructW();
   
-                foreach (MBaseObj item in eg.D3DModelCache.boxCollection)
+                foreach (MBaseObj item in mMdiParent.D3DModelCache.boxCollection)
                 {
                     if(!tree.NODE_SetAsCurrent(item.mTreeID))
                     {
@@ -129,7 +129,7 @@ namespace Beaver.Commands.Components
                 int startID = TreeCNC.FindParent(tree, i, ProjectData.RoofStylesArray());
                 // Only roof surfaces under a manual roof style can be edited; anything else
                 // returns to selection.
-                if (!RoofStyleFromTree.IsRoofSurfaceUnderRoofStyleManuelle(tree, startID, eg.StrMan))
+                if (!RoofStyleFromTree.IsRoofSurfaceUnderRoofStyleManuelle(tree, startID, mMdiParent.StrMan))
                 {
                     SetStepOne();
                     return;
@@ -151,11 +151,11 @@ namespace Beaver.Commands.Components
 
 
                 EavesOffsetDlg dlg = new EavesOffsetDlg(this);
-                dlg.Text = eg.menuItemModifyfindEavesPoint.Text.ToString();
-                eg.SetWhatBarEnable(false, true);
+                dlg.Text = mMdiParent.menuItemModifyfindEavesPoint.Text.ToString();
+                mMdiParent.SetWhatBarEnable(false, true);
                 // While the modeless dialog is open, Escape and the what-bar are disabled;
                 // dlg_FormClosed restores both in its finally block.
-                eg.mIsChildviewEscapeKeyAllowed = false;
+                mMdiParent.mIsChildviewEscapeKeyAllowed = false;
                 mDlgOpen = true;
                 dlg.FormClosed += dlg_FormClosed;
                 dlg.TopMost = true;
@@ -187,7 +187,7 @@ namespace Beaver.Commands.Components
                     // cancel
                     Mdi.view.ClearBoxes();
                     Mdi.view.RefreshBoxes();
-                    eg.SetOneCommandBack(mChildView);
+                    mMdiParent.SetOneCommandBack(mChildView);
                     return;
                 }
 
@@ -208,8 +208,8 @@ namespace Beaver.Commands.Components
             }
             finally
             {
-                eg.SetWhatBarEnable(true, true);
-                eg.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.SetWhatBarEnable(true, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                 mDlgOpen = false;
                 mEndAfterDlg = false;
             }
@@ -268,8 +268,8 @@ namespace Beaver.Commands.Components
 
 
                     TreeRoof tReplace;
-                    if (eg != null)
-                        tReplace = new TreeRoof(eg, mTextFunction);
+                    if (mMdiParent != null)
+                        tReplace = new TreeRoof(mMdiParent, mTextFunction);
                     else
                         tReplace = new TreeRoof(true, tree, mStringMan);
 
@@ -357,9 +357,9 @@ namespace Beaver.Commands.Components
 
         private void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetOneCommandBack(mChildView);
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)

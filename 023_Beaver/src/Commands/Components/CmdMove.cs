@@ -16,23 +16,23 @@ namespace Beaver.Commands.Components
             : base(parent)
         {
 
-            if (eg == null) return;
-            if (!(eg.currentWhatbar is CopyWhatBarContent))
+            if (mMdiParent == null) return;
+            if (!(mMdiParent.currentWhatbar is CopyWhatBarContent))
             {
-                eg.resetToolbars();
+                mMdiParent.resetToolbars();
             }
-            mTextFunction = eg.StrMan.com.Fun_Ver_BauT;
-            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
+            mTextFunction = mMdiParent.StrMan.com.Fun_Ver_BauT;
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
             SetStep1();
         }
 
         public CmdMove(MDIParent parent, int iStartStep)
             : base(parent)
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
-            mTextFunction = eg.StrMan.com.Fun_Ver_BauT;
-            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
+            mTextFunction = mMdiParent.StrMan.com.Fun_Ver_BauT;
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
             mStartStep = iStartStep;
             SetStep1();
         }
@@ -47,22 +47,22 @@ namespace Beaver.Commands.Components
             // so that a later return to step 1 selects normally.
             if (mStartStep > 1)
             {
-                CmdCopyComponents.CreateSelObjBuffer(eg, ref mSelObjs, false);
+                CmdCopyComponents.CreateSelObjBuffer(mMdiParent, ref mSelObjs, false);
                 SetStep2();
                 mStartStep = 0;
             }
             else
             {
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
 
-                if (eg == null) return;
+                if (mMdiParent == null) return;
 
                 mStep = 1;
                 ShowCurrendStatus();
-                eg.currentHowBtns = new HowSelect(this, 0, eSelectDialogTypes.multyChange, BeaverDll.eBoxTypes.EavesPointMaterial);
+                mMdiParent.currentHowBtns = new HowSelect(this, 0, eSelectDialogTypes.multyChange, BeaverDll.eBoxTypes.EavesPointMaterial);
 
-                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnpickFilter());
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnpickFilter());
             }
 
         }
@@ -70,21 +70,21 @@ namespace Beaver.Commands.Components
         private intCollection UnpickFilter()
         {
             // Dormer surfaces and type 70002 cannot be picked for moving.
-            return new intCollection(eg.mProject.SurfacesDormerCol()) { 70002 };
+            return new intCollection(mMdiParent.mProject.SurfacesDormerCol()) { 70002 };
         }
 
         protected override void SetStep2()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
             mStep = 2;
 
             CreateObj2DBufferAndCheckTheObjs();
 
-            eg.currentHowBtns = new HowMoveComponents(this);
+            mMdiParent.currentHowBtns = new HowMoveComponents(this);
             // The selection is replaced by the result of ControlObjCol after the 2D buffer has
             // been built.
-            mSelObjs = ViewManager.ControlObjCol(mSelObjs, true, eg);
+            mSelObjs = ViewManager.ControlObjCol(mSelObjs, true, mMdiParent);
         }
 
         #endregion

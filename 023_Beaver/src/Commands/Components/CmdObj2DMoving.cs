@@ -21,17 +21,17 @@ namespace Beaver.Commands.Components
 
         public CmdObj2DMoving( intCollection pickFilter, MDIParent parent) : base(parent)
         {
-            if (eg == null) return;
-            mTextFunction = eg.StrMan.FindStringByKey("2D-Obj-Versch");
-            mTextStep1 = eg.StrMan.FindStringByKey("2D-Obj-Sel");
+            if (mMdiParent == null) return;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("2D-Obj-Versch");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("2D-Obj-Sel");
             mOverridePickFilter = pickFilter;
             SetStep1();
         }
         public CmdObj2DMoving( intCollection pickFilter, MDIParent parent, int iStartStep) : base(parent, iStartStep)
         {
-            if (eg == null) return;
-            mTextFunction = eg.StrMan.FindStringByKey("2D-Obj-Versch");
-            mTextStep1 = eg.StrMan.FindStringByKey("2D-Obj-Sel");
+            if (mMdiParent == null) return;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("2D-Obj-Versch");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("2D-Obj-Sel");
             mOverridePickFilter = pickFilter;
             SetStep1();
         }
@@ -43,20 +43,20 @@ namespace Beaver.Commands.Components
             if (mStartStep > 1)
             {
                 mSelObjs.Clear();
-                CmdCopyComponents.CreateSelObjBuffer(eg, ref mSelObjs, false);
+                CmdCopyComponents.CreateSelObjBuffer(mMdiParent, ref mSelObjs, false);
                 SetStep2();
                 mStartStep = 1;
                 return;
             }
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            // This null check comes after eg.view is already used above, so it cannot protect
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            // This null check comes after mMdiParent.view is already used above, so it cannot protect
             // those calls.
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             mStep = 1;
             ShowCurrendStatus();
             mSelObjs.Clear();
-            eg.currentHowBtns = new HowSelect(this, 0, eSelectDialogTypes.multyChange, eBoxTypes.LayerSpezial);
+            mMdiParent.currentHowBtns = new HowSelect(this, 0, eSelectDialogTypes.multyChange, eBoxTypes.LayerSpezial);
 
             // set the pickfilter to have the possibility to select the layer with the box
             intCollection 
@@ -75,18 +75,18 @@ namespace Beaver.Commands.Components
                mOverridePickFilter = new intCollection(allFilter); // dann bedeutet der filter alles
             // A copy is stored so later changes to the cache filter do not alter
             // mOverridePickFilter; the unpick filter is cleared so nothing is excluded.
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection(mOverridePickFilter);
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(mOverridePickFilter);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
         }
 
         protected override void SetStep2()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             mStep = 2;
             // The 2D object buffer must be built before HowObj2DMoving is created, which works on
             // that buffer.
             CreateObj2DBufferAndCheckTheObjs();
-            eg.currentHowBtns = new HowObj2DMoving(this);
+            mMdiParent.currentHowBtns = new HowObj2DMoving(this);
         }
     }
 }

@@ -48,10 +48,10 @@ namespace Beaver.Commands.CutView
         protected virtual void SetStep1()
         {
             Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.AllObjs;
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -62,10 +62,10 @@ namespace Beaver.Commands.CutView
         protected virtual void SetStep2()
         {
             Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.LineModeAll;
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 2;
             ShowCurrendStatus();
         }
@@ -73,10 +73,10 @@ namespace Beaver.Commands.CutView
         protected virtual void SetStep3()
         {
             Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.AllObjs;
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 3;
             ShowCurrendStatus();
         }
@@ -194,7 +194,7 @@ namespace Beaver.Commands.CutView
                         AddRuningCursorObj(mCursorWorld, Color.Red);
                         AddRunningRectangle(mAxisP1, 5, Color.Blue);
                         Line3DObj arrow = new Line3DObj(new EqRay(true, mAxisP1, mAxisP2), Color.Red);
-                        eg.project.D3DModelCache.runningCollection.Add(arrow);
+                        mMdiParent.project.D3DModelCache.runningCollection.Add(arrow);
                         AddRunningRectangle(mAxisP2, 5, Color.Blue);
                         break;
                     default:
@@ -214,7 +214,7 @@ namespace Beaver.Commands.CutView
                 VecXYZ LocalPoint = null;
                 if (Get_RunningCursorPointsOnPlane(mRefPlane, ref mCursorWorld, ref LocalPoint) == false)
                     return false;
-                Matrix43W sectionMat = eg.NcTree.NODE_GetMatrix(eg.project.CurrentBuildSectionID);
+                Matrix43W sectionMat = mMdiParent.NcTree.NODE_GetMatrix(mMdiParent.project.CurrentBuildSectionID);
                 if (sectionMat != null)
                 {
                     VecXYZ X = new Matrix43(sectionMat).MultPointX(0);
@@ -266,13 +266,13 @@ namespace Beaver.Commands.CutView
                 {
                     EqRay axis = new EqRay(true, mAxisP1, mAxisP2);
                     Line3DObj arrow = new Line3DObj(axis, Color.Red);
-                    eg.project.D3DModelCache.runningCollection.Add(arrow);
+                    mMdiParent.project.D3DModelCache.runningCollection.Add(arrow);
                     VecXYZ Intersection = EqRay.SounderPoint(axis, cursor);
                     VecXYZ dist = cursor - Intersection;
                     if (dist.Length() > 0.001)
                     {
                         Line3DObj rayWorld = new Line3DObj(new EqRay(false, axis.Org + dist, axis.Dir), Color.Blue);
-                        eg.project.D3DModelCache.runningCollection.Add(rayWorld);
+                        mMdiParent.project.D3DModelCache.runningCollection.Add(rayWorld);
                         AddRunningArrowObj(mAxisP1, mAxisP1 + dist, Color.Blue);
                         AddRunningArrowObj(mAxisP2, mAxisP2 + dist, Color.Blue);
                     }
@@ -295,8 +295,8 @@ namespace Beaver.Commands.CutView
         {
             try
             {
-                MDIParent Mdi = eg;
-                MCppLink.NCTreeStructW Tree = eg.NcTree;
+                MDIParent Mdi = mMdiParent;
+                MCppLink.NCTreeStructW Tree = mMdiParent.NcTree;
 
                 // Axis points are scaled by 100 to symbol units; for example points 2.5 apart give
                 // a length of 250.
@@ -373,17 +373,17 @@ namespace Beaver.Commands.CutView
                         // visible.
                         Mdi.ActiveChildViewBase.mDisplayFilter.SetShow(2, true, 82004);
                         Tree.NODE_SetMachineNumber(82004);
-                        Common.TreeCNC.SetComponentColor(Tree, ID, eg.project.SectionalDrawingSymColor, 0);
+                        Common.TreeCNC.SetComponentColor(Tree, ID, mMdiParent.project.SectionalDrawingSymColor, 0);
                         if (Tree.SOLID_Compute(ID))
                         {
                             if (Tree.SOLID_CollectionCreate(ID) > 0)
                             {
-                                eg.D3DModelCache.UpdateMaterials(mProjectTree);
+                                mMdiParent.D3DModelCache.UpdateMaterials(mProjectTree);
 
                                 MCppLink.NCTreeStructW undoTree = new MCppLink.NCTreeStructW(false);
                                 // The symbol bough is copied into a separate tree; that copy is
                                 // not used further on here.
-                                int trashID = undoTree.BOUGH_InsertNode(0, true, eg.NcTree, ID);
+                                int trashID = undoTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, ID);
                                 MBaseObj drawObj = MBaseObj.CreateFromSolid(Tree, 0);
                                 if (drawObj != null)
                                 {
@@ -465,10 +465,10 @@ namespace Beaver.Commands.CutView
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string s = getStepText(mStep);
             if (s.Length > 0)
-                eg.SetStatusBarText_ToDo(s + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(s + mTextStepExt);
         }
 
         /// <summary>
@@ -480,9 +480,9 @@ namespace Beaver.Commands.CutView
             try
             {
                 string s = string.Empty;
-                if (eg == null)
+                if (mMdiParent == null)
                     return s;
-                NCTreeStructW eTree = eg.NcTree;
+                NCTreeStructW eTree = mMdiParent.NcTree;
                 longArrayW IDs = eTree.BOUGH_GetTreeIDArray(0, 82004, 82004);
                 if (IDs == null)
                     return s;

@@ -22,9 +22,9 @@ namespace Beaver.Commands.CutView
         public CmdHowCutViewOrtho(MDIParent parent, Beaver.Commands.Auxiliary.eAuxLineDir VertHoriz) : base(parent, VertHoriz)
         {
             this.SetText();
-            this.mTextStep2 = base.eg.StrMan.com.Pt1_Schn;
-            this.mTextStep3 = base.eg.StrMan.com.Pt2_Schn;
-            this.mTextStep4 = base.eg.StrMan.com.Schn_Tief_Set;
+            this.mTextStep2 = base.mMdiParent.StrMan.com.Pt1_Schn;
+            this.mTextStep3 = base.mMdiParent.StrMan.com.Pt2_Schn;
+            this.mTextStep4 = base.mMdiParent.StrMan.com.Schn_Tief_Set;
             this.SetStep1();
         }
 
@@ -36,13 +36,13 @@ namespace Beaver.Commands.CutView
         {
             if (base.mLineDir == Beaver.Commands.Auxiliary.eAuxLineDir.horizontal)
             {
-                base.mTextFunction = base.eg.StrMan.com.Fun_Hor_Schn;
-                base.mTextStep1 = base.eg.StrMan.com.Horiz_Set;
+                base.mTextFunction = base.mMdiParent.StrMan.com.Fun_Hor_Schn;
+                base.mTextStep1 = base.mMdiParent.StrMan.com.Horiz_Set;
             }
             else if (base.mLineDir == Beaver.Commands.Auxiliary.eAuxLineDir.vertical)
             {
-                base.mTextFunction = base.eg.StrMan.com.Fun_Vert_Schn;
-                base.mTextStep1 = base.eg.StrMan.FindStringByKey("vert_set");
+                base.mTextFunction = base.mMdiParent.StrMan.com.Fun_Vert_Schn;
+                base.mTextStep1 = base.mMdiParent.StrMan.FindStringByKey("vert_set");
             }
         }
 
@@ -138,12 +138,12 @@ namespace Beaver.Commands.CutView
                                 // The dialog works in centimetres, so a depth of 2.5 model units
                                 // is shown as 250.
                                 dlg2.mDepthCM = base.mViewDepth * 100.0;
-                                using (Beaver.Forms.SectionalDrawingDlg dlg = new Beaver.Forms.SectionalDrawingDlg(base.eg, dlg2))
+                                using (Beaver.Forms.SectionalDrawingDlg dlg = new Beaver.Forms.SectionalDrawingDlg(base.mMdiParent, dlg2))
                                 {
                                     dlg.ShowDialog();
                                     if (dlg.isOK)
                                     {
-                                        ChildViewName name = new ChildViewName(base.eg, false) {
+                                        ChildViewName name = new ChildViewName(base.mMdiParent, false) {
                                             WindowName = dlg.Data.mName,
                                             VisuAngles = angles
                                         };
@@ -154,7 +154,7 @@ namespace Beaver.Commands.CutView
                                         if (id > 0)
                                         {
                                             ChildSectionalDrawing drawing = new ChildSectionalDrawing(xyz2, angles, dlg.Data, id);
-                                            drawing.printManager = base.eg.project.PrinterDefaults;
+                                            drawing.printManager = base.mMdiParent.project.PrinterDefaults;
                                             // If no window name can be assigned, the method
                                             // returns before GoBack, so the command stays at step
                                             // 4.
@@ -167,9 +167,9 @@ namespace Beaver.Commands.CutView
                                             // 0x14084 is the same value CmdCutViewMove uses as its
                                             // pick filter when a cut is selected.
                                             drawing.SetViewInfo(null, 0x14084, name.mViewInfo.viewCaption);
-                                            base.eg.AddChild(drawing, true);
-                                            base.eg.ShowDialogInMenu(drawing.Text);
-                                            base.eg.ChangeName();
+                                            base.mMdiParent.AddChild(drawing, true);
+                                            base.mMdiParent.ShowDialogInMenu(drawing.Text);
+                                            base.mMdiParent.ChangeName();
                                         }
                                     }
                                 }
@@ -204,31 +204,31 @@ namespace Beaver.Commands.CutView
                     switch (this.mStep)
                     {
                         case 1:
-                            base.eg.view.ClearBoxes();
-                            base.eg.view.ClearRunningObjs();
+                            base.mMdiParent.view.ClearBoxes();
+                            base.mMdiParent.view.ClearRunningObjs();
                             this.Place_RunningLine();
-                            base.eg.view.RefreshBoxes();
+                            base.mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 2:
-                            base.eg.view.ClearBoxes();
-                            base.eg.view.ClearRunningObjs();
+                            base.mMdiParent.view.ClearBoxes();
+                            base.mMdiParent.view.ClearRunningObjs();
                             this.Place_RunningParaEdgePoint(1);
-                            base.eg.view.RefreshBoxes();
+                            base.mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 3:
-                            base.eg.view.ClearBoxes();
-                            base.eg.view.ClearRunningObjs();
+                            base.mMdiParent.view.ClearBoxes();
+                            base.mMdiParent.view.ClearRunningObjs();
                             this.Place_RunningParaEdgePoint(2);
-                            base.eg.view.RefreshBoxes();
+                            base.mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 4:
-                            base.eg.view.ClearBoxes();
-                            base.eg.view.ClearRunningObjs();
+                            base.mMdiParent.view.ClearBoxes();
+                            base.mMdiParent.view.ClearRunningObjs();
                             this.Place_RunningCutDepth();
-                            base.eg.view.RefreshBoxes();
+                            base.mMdiParent.view.RefreshBoxes();
                             break;
                     }
                 }
@@ -285,15 +285,15 @@ namespace Beaver.Commands.CutView
 
         /// <summary>
         /// Depth is picked on planes, so the pick type is switched before the step changes. Without
-        /// eg only the pick type is changed and mStep is left as it was.
+        /// mMdiParent only the pick type is changed and mStep is left as it was.
         /// </summary>
         protected void SetStep4()
         {
             base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.plane;
-            if (base.eg != null)
+            if (base.mMdiParent != null)
             {
-                base.eg.view.ClearBoxes();
-                base.eg.view.RefreshBoxes();
+                base.mMdiParent.view.ClearBoxes();
+                base.mMdiParent.view.RefreshBoxes();
                 this.mStep = 4;
                 this.ShowCurrendStatus();
             }
@@ -337,11 +337,11 @@ namespace Beaver.Commands.CutView
 
         public override void ShowCurrendStatus()
         {
-            base.eg.SetStatusBarText_Function(base.mTextFunction);
+            base.mMdiParent.SetStatusBarText_Function(base.mTextFunction);
             string stepText = this.getStepText(base.mStep);
             if (stepText.Length > 0)
             {
-                base.eg.SetStatusBarText_ToDo(stepText + base.mTextStepExt);
+                base.mMdiParent.SetStatusBarText_ToDo(stepText + base.mTextStepExt);
             }
         }
     }
@@ -354,14 +354,14 @@ namespace Beaver.Commands.CutView
     {
         public CmdHowCutViewPara(MDIParent parent) : base(parent, Beaver.Commands.Auxiliary.eAuxLineDir.vertical)
         {
-            if (base.eg != null)
+            if (base.mMdiParent != null)
             {
-                base.mTextFunction = base.eg.StrMan.com.Fun_Sch_Para;
-                base.mTextStep1 = base.eg.StrMan.sel.Kante_Sel;
-                base.mTextStep2 = base.eg.StrMan.com.Para_Set;
-                base.mTextStep3 = base.eg.StrMan.com.Pt1_Schn;
-                base.mTextStep4 = base.eg.StrMan.com.Pt2_Schn;
-                base.mTextStep5 = base.eg.StrMan.com.Schn_Tief_Set;
+                base.mTextFunction = base.mMdiParent.StrMan.com.Fun_Sch_Para;
+                base.mTextStep1 = base.mMdiParent.StrMan.sel.Kante_Sel;
+                base.mTextStep2 = base.mMdiParent.StrMan.com.Para_Set;
+                base.mTextStep3 = base.mMdiParent.StrMan.com.Pt1_Schn;
+                base.mTextStep4 = base.mMdiParent.StrMan.com.Pt2_Schn;
+                base.mTextStep5 = base.mMdiParent.StrMan.com.Schn_Tief_Set;
                 this.SetStep1();
             }
         }
@@ -448,12 +448,12 @@ namespace Beaver.Commands.CutView
                                 Beaver.Forms.Defaults.SectionalDrawingDlg dlg2 = new Beaver.Forms.Defaults.SectionalDrawingDlg();
                                 dlg2.SetNames(base.GetUsedCharacter());
                                 dlg2.mDepthCM = base.mViewDepth * 100.0;
-                                using (Beaver.Forms.SectionalDrawingDlg dlg = new Beaver.Forms.SectionalDrawingDlg(base.eg, dlg2))
+                                using (Beaver.Forms.SectionalDrawingDlg dlg = new Beaver.Forms.SectionalDrawingDlg(base.mMdiParent, dlg2))
                                 {
                                     dlg.ShowDialog();
                                     if (dlg.isOK)
                                     {
-                                        ChildViewName name = new ChildViewName(base.eg, false) {
+                                        ChildViewName name = new ChildViewName(base.mMdiParent, false) {
                                             WindowName = dlg.Data.mName,
                                             VisuAngles = angles
                                         };
@@ -461,7 +461,7 @@ namespace Beaver.Commands.CutView
                                         // symbol id after the window name is set. The window is
                                         // only added when that id is positive.
                                         ChildSectionalDrawing drawing = new ChildSectionalDrawing(xyz2, angles, dlg.Data, 0) {
-                                            printManager = base.eg.project.PrinterDefaults
+                                            printManager = base.mMdiParent.project.PrinterDefaults
                                         };
                                         if (name.SetWindowName(drawing.printManager))
                                         {
@@ -471,9 +471,9 @@ namespace Beaver.Commands.CutView
                                                 drawing.Text = name.WindowName;
                                                 drawing.mViewNumber = name.ViewNumber;
                                                 drawing.SetViewInfo(null, 0x14084, name.mViewInfo.viewCaption);
-                                                base.eg.AddChild(drawing, true);
-                                                base.eg.ShowDialogInMenu(drawing.Text);
-                                                base.eg.ChangeName();
+                                                base.mMdiParent.AddChild(drawing, true);
+                                                base.mMdiParent.ShowDialogInMenu(drawing.Text);
+                                                base.mMdiParent.ChangeName();
                                             }
                                         }
                                     }
@@ -505,8 +505,8 @@ namespace Beaver.Commands.CutView
                     {
                         case 1:
                         {
-                            base.eg.view.ClearBoxes();
-                            base.eg.view.ClearRunningObjs();
+                            base.mMdiParent.view.ClearBoxes();
+                            base.mMdiParent.view.ClearRunningObjs();
                             VecXYZ xyz = null;
                             base.Get_RunningCursorPoint(ref xyz);
                             if (xyz != null)
@@ -516,35 +516,35 @@ namespace Beaver.Commands.CutView
                                 base.mRefPlane.P.Z = xyz.Z;
                             }
                             this.Place_RunningReferenceEdgeInPlane();
-                            base.eg.view.RefreshBoxes();
+                            base.mMdiParent.view.RefreshBoxes();
                             break;
                         }
                         case 2:
-                            base.eg.view.ClearBoxes();
-                            base.eg.view.ClearRunningObjs();
+                            base.mMdiParent.view.ClearBoxes();
+                            base.mMdiParent.view.ClearRunningObjs();
                             this.Place_RunningParaEdge();
-                            base.eg.view.RefreshBoxes();
+                            base.mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 3:
-                            base.eg.view.ClearBoxes();
-                            base.eg.view.ClearRunningObjs();
+                            base.mMdiParent.view.ClearBoxes();
+                            base.mMdiParent.view.ClearRunningObjs();
                             this.Place_RunningParaEdgePoint(1);
-                            base.eg.view.RefreshBoxes();
+                            base.mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 4:
-                            base.eg.view.ClearBoxes();
-                            base.eg.view.ClearRunningObjs();
+                            base.mMdiParent.view.ClearBoxes();
+                            base.mMdiParent.view.ClearRunningObjs();
                             this.Place_RunningParaEdgePoint(2);
-                            base.eg.view.RefreshBoxes();
+                            base.mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 5:
-                            base.eg.view.ClearBoxes();
-                            base.eg.view.ClearRunningObjs();
+                            base.mMdiParent.view.ClearBoxes();
+                            base.mMdiParent.view.ClearRunningObjs();
                             this.Place_RunningCutDepth();
-                            base.eg.view.RefreshBoxes();
+                            base.mMdiParent.view.RefreshBoxes();
                             break;
                     }
                 }
@@ -558,10 +558,10 @@ namespace Beaver.Commands.CutView
         protected void SetStep4()
         {
             base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.plane;
-            if (base.eg != null)
+            if (base.mMdiParent != null)
             {
-                base.eg.view.ClearBoxes();
-                base.eg.view.RefreshBoxes();
+                base.mMdiParent.view.ClearBoxes();
+                base.mMdiParent.view.RefreshBoxes();
                 this.mStep = 4;
                 this.ShowCurrendStatus();
             }
@@ -570,10 +570,10 @@ namespace Beaver.Commands.CutView
         protected void SetStep5()
         {
             base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.plane;
-            if (base.eg != null)
+            if (base.mMdiParent != null)
             {
-                base.eg.view.ClearBoxes();
-                base.eg.view.RefreshBoxes();
+                base.mMdiParent.view.ClearBoxes();
+                base.mMdiParent.view.RefreshBoxes();
                 this.mStep = 5;
                 this.ShowCurrendStatus();
             }
@@ -581,11 +581,11 @@ namespace Beaver.Commands.CutView
 
         public override void ShowCurrendStatus()
         {
-            base.eg.SetStatusBarText_Function(base.mTextFunction);
+            base.mMdiParent.SetStatusBarText_Function(base.mTextFunction);
             string stepText = this.getStepText(this.mStep);
             if (stepText.Length > 0)
             {
-                base.eg.SetStatusBarText_ToDo(stepText + base.mTextStepExt);
+                base.mMdiParent.SetStatusBarText_ToDo(stepText + base.mTextStepExt);
             }
         }
     }
@@ -599,12 +599,12 @@ namespace Beaver.Commands.CutView
         public CmdHowCutViewPlane(MDIParent parent) : base(parent, Beaver.Commands.Auxiliary.eAuxLineDir.vertical)
         {
             base.mLineDir = Beaver.Commands.Auxiliary.eAuxLineDir.plane;
-            base.mTextFunction = base.eg.StrMan.com.Fun_Sch_Para;
-            base.mTextStep1 = base.eg.StrMan.sel.Ebene_Sel;
-            base.mTextStep2 = base.eg.StrMan.com.Para_Set;
-            base.mTextStep3 = base.eg.StrMan.com.Pt1_Schn;
-            base.mTextStep4 = base.eg.StrMan.com.Pt2_Schn;
-            base.mTextStep5 = base.eg.StrMan.com.Schn_Tief_Set;
+            base.mTextFunction = base.mMdiParent.StrMan.com.Fun_Sch_Para;
+            base.mTextStep1 = base.mMdiParent.StrMan.sel.Ebene_Sel;
+            base.mTextStep2 = base.mMdiParent.StrMan.com.Para_Set;
+            base.mTextStep3 = base.mMdiParent.StrMan.com.Pt1_Schn;
+            base.mTextStep4 = base.mMdiParent.StrMan.com.Pt2_Schn;
+            base.mTextStep5 = base.mMdiParent.StrMan.com.Schn_Tief_Set;
             this.SetStep1();
         }
 
@@ -635,12 +635,12 @@ namespace Beaver.Commands.CutView
             {
                 if (cmdArgs.step == 0)
                 {
-                    base.eg.CommandsClear(true);
+                    base.mMdiParent.CommandsClear(true);
                 }
                 else
                 {
-                    base.eg.view.ClearBoxes();
-                    base.eg.view.RefreshBoxes();
+                    base.mMdiParent.view.ClearBoxes();
+                    base.mMdiParent.view.RefreshBoxes();
                     this.SetStep1();
                 }
             }
@@ -648,12 +648,12 @@ namespace Beaver.Commands.CutView
             {
                 this.mStep = 2;
                 base.mTextStepExt = "";
-                base.eg.howToolbar.Hide();
-                base.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.normfacet;
+                base.mMdiParent.howToolbar.Hide();
+                base.mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.normfacet;
                 this.ShowCurrendStatus();
                 // The first box in the collection is taken as the selected plane, so the selection
                 // must have left exactly the chosen plane at index 0.
-                base.mRefPlane = base.eg.D3DModelCache.boxCollection[0].mIdentPoint;
+                base.mRefPlane = base.mMdiParent.D3DModelCache.boxCollection[0].mIdentPoint;
                 // The product of the plane normal with Z gives a direction lying in the plane. For
                 // a horizontal plane the normal is parallel to Z and the result is near zero, so X
                 // is used instead.
@@ -670,8 +670,8 @@ namespace Beaver.Commands.CutView
                 // twice the direction, which centres it on the cursor when the direction has unit
                 // length.
                 base.mRefEdge = new EqRay(false, new VecXYZ(), base.mRefDir * 4.0);
-                base.eg.view.ClearBoxes();
-                base.eg.view.RefreshBoxes();
+                base.mMdiParent.view.ClearBoxes();
+                base.mMdiParent.view.RefreshBoxes();
             }
         }
 
@@ -758,17 +758,17 @@ namespace Beaver.Commands.CutView
                                     Beaver.Forms.Defaults.SectionalDrawingDlg dlg2 = new Beaver.Forms.Defaults.SectionalDrawingDlg();
                                     dlg2.SetNames(base.GetUsedCharacter());
                                     dlg2.mDepthCM = base.mViewDepth * 100.0;
-                                    using (Beaver.Forms.SectionalDrawingDlg dlg = new Beaver.Forms.SectionalDrawingDlg(base.eg, dlg2))
+                                    using (Beaver.Forms.SectionalDrawingDlg dlg = new Beaver.Forms.SectionalDrawingDlg(base.mMdiParent, dlg2))
                                     {
                                         dlg.ShowDialog();
                                         if (dlg.isOK)
                                         {
-                                            ChildViewName name = new ChildViewName(base.eg, false) {
+                                            ChildViewName name = new ChildViewName(base.mMdiParent, false) {
                                                 WindowName = dlg.Data.mName,
                                                 VisuAngles = angles
                                             };
                                             ChildSectionalDrawing drawing = new ChildSectionalDrawing(xyz2, angles, dlg.Data, 0) {
-                                                printManager = base.eg.project.PrinterDefaults
+                                                printManager = base.mMdiParent.project.PrinterDefaults
                                             };
                                             if (name.SetWindowName(drawing.printManager))
                                             {
@@ -776,9 +776,9 @@ namespace Beaver.Commands.CutView
                                                 drawing.Text = name.WindowName;
                                                 drawing.mViewNumber = name.ViewNumber;
                                                 drawing.SetViewInfo(null, 0x14084, name.mViewInfo.viewCaption);
-                                                base.eg.AddChild(drawing, true);
-                                                base.eg.ShowDialogInMenu(drawing.Text);
-                                                base.eg.ChangeName();
+                                                base.mMdiParent.AddChild(drawing, true);
+                                                base.mMdiParent.ShowDialogInMenu(drawing.Text);
+                                                base.mMdiParent.ChangeName();
                                                 this.SetStep1();
                                             }
                                             else
@@ -818,7 +818,7 @@ namespace Beaver.Commands.CutView
                 {
                     // Running objects are rebuilt on every move. Boxes are left alone because the
                     // selected plane stays highlighted.
-                    base.eg.view.ClearRunningObjs();
+                    base.mMdiParent.view.ClearRunningObjs();
                     switch (this.mStep)
                     {
                         case 2:
@@ -826,7 +826,7 @@ namespace Beaver.Commands.CutView
                             {
                                 base.mRefEdge.Org = base.mCurrentModelPoint - (this.mRefDir * 2.0);
                                 base.AddRuningCursorObj(base.mCurrentModelPoint, Color.Red);
-                                base.eg.D3DModelCache.runningCollection.Add(new Line3DObj(base.mRefEdge, Color.Blue));
+                                base.mMdiParent.D3DModelCache.runningCollection.Add(new Line3DObj(base.mRefEdge, Color.Blue));
                             }
                             break;
 
@@ -842,7 +842,7 @@ namespace Beaver.Commands.CutView
                             this.Place_RunningCutDepth();
                             break;
                     }
-                    base.eg.view.RefreshRunnings();
+                    base.mMdiParent.view.RefreshRunnings();
                 }
                 catch (Exception exception)
                 {
@@ -858,7 +858,7 @@ namespace Beaver.Commands.CutView
         protected override void SetStep1()
         {
             this.mStep = 1;
-            base.eg.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.finish, eBoxTypes.plane, 1);
+            base.mMdiParent.currentHowBtns = new Beaver.Buttons.HowSelectPlane(this, eSelectDialogTypes.finish, eBoxTypes.plane, 1);
         }
     }
 
@@ -874,12 +874,12 @@ namespace Beaver.Commands.CutView
 
         internal CmdCutViewMove(MDIParent parent, string cmdText) : base(parent)
         {
-            this.mTextStep4 = base.eg.StrMan.keeCom.CLICK_Best;
+            this.mTextStep4 = base.mMdiParent.StrMan.keeCom.CLICK_Best;
             this.mTextFunction = cmdText;
-            this.mTextStep1 = base.eg.StrMan.FindStringByKey("Schnitt") + " " + base.eg.StrMan.FindStringByKey("Selekt");
+            this.mTextStep1 = base.mMdiParent.StrMan.FindStringByKey("Schnitt") + " " + base.mMdiParent.StrMan.FindStringByKey("Selekt");
             // The step 2 and step 3 texts end with the step 4 click text.
-            this.mTextStep2 = base.eg.StrMan.FindStringByKey("Anf-Pt-Sel") + this.mTextStep4;
-            this.mTextStep3 = base.eg.StrMan.FindStringByKey("Absetz-Pt-Klick") + this.mTextStep4;
+            this.mTextStep2 = base.mMdiParent.StrMan.FindStringByKey("Anf-Pt-Sel") + this.mTextStep4;
+            this.mTextStep3 = base.mMdiParent.StrMan.FindStringByKey("Absetz-Pt-Klick") + this.mTextStep4;
             this.SetStep1();
         }
 
@@ -921,9 +921,9 @@ namespace Beaver.Commands.CutView
                                 if (base.mCurrentTreeID != -1)
                                 {
                                     this.mCutID = base.mCurrentTreeID;
-                                    base.eg.view.ClearBoxes();
-                                    base.eg.view.RefreshBoxes();
-                                    cut = new FormularCut(base.eg.NcTree, this.mCutID, 0);
+                                    base.mMdiParent.view.ClearBoxes();
+                                    base.mMdiParent.view.RefreshBoxes();
+                                    cut = new FormularCut(base.mMdiParent.NcTree, this.mCutID, 0);
                                     this.mCutLine = cut.GetAxis();
                                     // The cut's geometry is scaled by 0.01 into view units. The
                                     // offsets written back at step 4 are scaled by 100 to match.
@@ -954,7 +954,7 @@ namespace Beaver.Commands.CutView
                                 if (pointProjection.GetDistanceTo(this.mSelPoint2) > 0.001)
                                 {
                                     base.AddRuningCursorObj(this.mSelPoint2, Color.Blue);
-                                    CmdMdiBase.AddRunningLine(base.eg, this.mSelPoint2, pointProjection, Color.Blue);
+                                    CmdMdiBase.AddRunningLine(base.mMdiParent, this.mSelPoint2, pointProjection, Color.Blue);
                                     base.AddRuningCursorObj(pointProjection, Color.Red);
                                 }
                                 else
@@ -964,47 +964,47 @@ namespace Beaver.Commands.CutView
                                 // The preview ray is built in tree units (offset times 100) and
                                 // scaled back by 0.01 for display. For example, an offset of 0.5
                                 // moves the origin by 50 and is drawn 0.5 away.
-                                CmdMdiBase.AddRunningLine(base.eg, new EqRay(false, this.mCutLine.Org + ((pointProjection - this.mSelPoint1) * 100.0), this.mCutLine.Dir) * 0.01, Color.Red);
+                                CmdMdiBase.AddRunningLine(base.mMdiParent, new EqRay(false, this.mCutLine.Org + ((pointProjection - this.mSelPoint1) * 100.0), this.mCutLine.Dir) * 0.01, Color.Red);
                                 this.SetStep4();
                                 break;
                             }
                             case 4:
                             {
-                                base.eg.view.ClearRunningObjs();
-                                base.eg.view.RefreshRunnings();
+                                base.mMdiParent.view.ClearRunningObjs();
+                                base.mMdiParent.view.RefreshRunnings();
                                 // The cut's subtree is copied into an undo entry before any
                                 // change, so undo restores the unmoved cut. The entry is only
                                 // registered if it was not disposed.
                                 NCTreeStructW gruppeLoad = new NCTreeStructW(false);
-                                gruppeLoad.BOUGH_InsertNode(0, true, base.eg.NcTree, this.mCutID);
-                                UndoNcTreeObj undoItem = new UndoNcTreeObj(base.eg.NcTree, eUndoTyp.Replace);
+                                gruppeLoad.BOUGH_InsertNode(0, true, base.mMdiParent.NcTree, this.mCutID);
+                                UndoNcTreeObj undoItem = new UndoNcTreeObj(base.mMdiParent.NcTree, eUndoTyp.Replace);
                                 undoItem.AddPartialTree(gruppeLoad, this.mCutID, this.mCutID);
                                 if (!undoItem.disposed)
                                 {
-                                    base.eg.AddUndo(undoItem);
+                                    base.mMdiParent.AddUndo(undoItem);
                                 }
                                 // Makes the cut the current node; the attribute and movement calls
                                 // below act on the current node.
-                                base.eg.NcTree.NODE_SetAsCurrent(this.mCutID);
+                                base.mMdiParent.NcTree.NODE_SetAsCurrent(this.mCutID);
                                 // The offset is in view units here, which is what the Ori
                                 // attributes receive before the scaling below.
                                 VecXYZ p = EqPlane.GetPointProjection(this.mRefPlane, this.mSelPoint2) - this.mSelPoint1;
-                                double oriX = Beaver.Common.TreeCNC.GetAttibuteDouble(base.eg.NcTree, "OriX");
-                                double oriY = Beaver.Common.TreeCNC.GetAttibuteDouble(base.eg.NcTree, "OriY");
-                                double oriZ = Beaver.Common.TreeCNC.GetAttibuteDouble(base.eg.NcTree, "OriZ");
-                                base.eg.NcTree.NODE_AttribSet("OriX", (oriX + p.X).ToString(), false);
-                                base.eg.NcTree.NODE_AttribSet("OriY", (oriY + p.Y).ToString(), false);
-                                base.eg.NcTree.NODE_AttribSet("OriZ", (oriZ + p.Z).ToString(), false);
+                                double oriX = Beaver.Common.TreeCNC.GetAttibuteDouble(base.mMdiParent.NcTree, "OriX");
+                                double oriY = Beaver.Common.TreeCNC.GetAttibuteDouble(base.mMdiParent.NcTree, "OriY");
+                                double oriZ = Beaver.Common.TreeCNC.GetAttibuteDouble(base.mMdiParent.NcTree, "OriZ");
+                                base.mMdiParent.NcTree.NODE_AttribSet("OriX", (oriX + p.X).ToString(), false);
+                                base.mMdiParent.NcTree.NODE_AttribSet("OriY", (oriY + p.Y).ToString(), false);
+                                base.mMdiParent.NcTree.NODE_AttribSet("OriZ", (oriZ + p.Z).ToString(), false);
                                 // Movements are stored in tree units, so the offset is scaled by
                                 // 100. For example, 0.3 becomes 30.
                                 p *= 100.0;
-                                int movementCount = base.eg.NcTree.NODE_MovementGetCnt();
+                                int movementCount = base.mMdiParent.NcTree.NODE_MovementGetCnt();
                                 // The movements are copied out before clearing, because
                                 // NODE_MovementsClear removes them from the node.
                                 List<MovementW> list = new List<MovementW>();
                                 for (int i = 0; i < movementCount; i++)
                                 {
-                                    list.Add(base.eg.NcTree.NODE_MovementGet(i));
+                                    list.Add(base.mMdiParent.NcTree.NODE_MovementGet(i));
                                 }
                                 foreach (MovementW w in list)
                                 {
@@ -1020,16 +1020,16 @@ namespace Beaver.Commands.CutView
                                 }
                                 // All movements are re-added in their original order, so the
                                 // sequence of the cut's movements is preserved.
-                                base.eg.NcTree.NODE_MovementsClear();
+                                base.mMdiParent.NcTree.NODE_MovementsClear();
                                 foreach (MovementW w2 in list)
                                 {
-                                    base.eg.NcTree.NODE_MovementAdd(w2.lTyp, w2.cValX, w2.cValY, w2.cValZ);
+                                    base.mMdiParent.NcTree.NODE_MovementAdd(w2.lTyp, w2.cValX, w2.cValY, w2.cValZ);
                                 }
                                 // The cut's display objects are rebuilt from the changed node,
                                 // then the solid model is redrawn. SetStep1 lets the next cut be
                                 // moved without restarting the command.
-                                base.eg.view.CreateBoughObjects_Replace(this.mCutID);
-                                base.eg.view.RefreshSolidModel(true);
+                                base.mMdiParent.view.CreateBoughObjects_Replace(this.mCutID);
+                                base.mMdiParent.view.RefreshSolidModel(true);
                                 this.SetStep1();
                                 break;
                             }
@@ -1058,38 +1058,38 @@ namespace Beaver.Commands.CutView
                     switch (this.mStep)
                     {
                         case 1:
-                            base.eg.view.ClearRunningObjs();
-                            base.eg.view.ClearBoxes();
+                            base.mMdiParent.view.ClearRunningObjs();
+                            base.mMdiParent.view.ClearBoxes();
                             if (base.currentTreeID != -1)
                             {
-                                base.eg.view.SetBoxElement(base.currentTreeID);
+                                base.mMdiParent.view.SetBoxElement(base.currentTreeID);
                             }
-                            base.eg.view.RefreshRunnings();
-                            base.eg.view.RefreshBoxes();
+                            base.mMdiParent.view.RefreshRunnings();
+                            base.mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 2:
                         {
-                            base.eg.view.ClearRunningObjs();
+                            base.mMdiParent.view.ClearRunningObjs();
                             VecXYZ p = new VecXYZ();
                             base.Get_RunningCursorPoint(ref p);
                             VecXYZ pointProjection = EqPlane.GetPointProjection(this.mRefPlane, p);
                             if (pointProjection.GetDistanceTo(p) > 0.001)
                             {
                                 base.AddRuningCursorObj(p, Color.Blue);
-                                CmdMdiBase.AddRunningLine(base.eg, p, pointProjection, Color.Blue);
+                                CmdMdiBase.AddRunningLine(base.mMdiParent, p, pointProjection, Color.Blue);
                                 base.AddRuningCursorObj(pointProjection, Color.Red);
                             }
                             else
                             {
                                 base.AddRuningCursorObj(pointProjection, Color.Red);
                             }
-                            base.eg.view.RefreshRunnings();
+                            base.mMdiParent.view.RefreshRunnings();
                             break;
                         }
                         case 3:
                         {
-                            base.eg.view.ClearRunningObjs();
+                            base.mMdiParent.view.ClearRunningObjs();
                             this.Place_RunningPoint(this.mRefPlane);
                             VecXYZ p = new VecXYZ();
                             base.Get_RunningCursorPoint(ref p);
@@ -1097,7 +1097,7 @@ namespace Beaver.Commands.CutView
                             if (point.GetDistanceTo(p) > 0.001)
                             {
                                 base.AddRuningCursorObj(p, Color.Blue);
-                                CmdMdiBase.AddRunningLine(base.eg, p, point, Color.Blue);
+                                CmdMdiBase.AddRunningLine(base.mMdiParent, p, point, Color.Blue);
                                 base.AddRuningCursorObj(point, Color.Red);
                             }
                             else
@@ -1106,8 +1106,8 @@ namespace Beaver.Commands.CutView
                             }
                             // Shows where the cut line would land for the current target, scaled
                             // the same way as the step 3 click.
-                            CmdMdiBase.AddRunningLine(base.eg, new EqRay(false, this.mCutLine.Org + ((point - this.mSelPoint1) * 100.0), this.mCutLine.Dir) * 0.01, Color.Red);
-                            base.eg.view.RefreshRunnings();
+                            CmdMdiBase.AddRunningLine(base.mMdiParent, new EqRay(false, this.mCutLine.Org + ((point - this.mSelPoint1) * 100.0), this.mCutLine.Dir) * 0.01, Color.Red);
+                            base.mMdiParent.view.RefreshRunnings();
                             break;
                         }
                     }
@@ -1129,9 +1129,9 @@ namespace Beaver.Commands.CutView
             {
                 this.mStep = 1;
                 this.ShowCurrendStatus();
-                base.eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-                base.eg.D3DModelCache.mParameter.mPickFilter.Add(0x14084);
-                base.eg.D3DModelCache.mParameter.mUnPickFilter = null;
+                base.mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+                base.mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(0x14084);
+                base.mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
             }
             catch (Exception exception)
             {
@@ -1146,9 +1146,9 @@ namespace Beaver.Commands.CutView
                 this.mStep = 2;
                 this.ShowCurrendStatus();
                 // Lifts the filter so that any face point can be picked as the start point.
-                base.eg.D3DModelCache.mParameter.mPickFilter = null;
-                base.eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                base.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.normfacet;
+                base.mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+                base.mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+                base.mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.normfacet;
             }
             catch (Exception exception)
             {

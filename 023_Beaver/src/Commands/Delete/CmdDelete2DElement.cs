@@ -14,13 +14,13 @@ namespace Beaver.Commands.Delete
         public CmdDelete2DElement(MDIParent parent)
             : base(parent)
         {
-            if (!(eg.currentWhatbar is DelWhatbarContent))
+            if (!(mMdiParent.currentWhatbar is DelWhatbarContent))
             {
-                eg.resetToolbars();
+                mMdiParent.resetToolbars();
             }
 
             mStep = 1;
-            eg.currentHowBtns = new HowDelete2DElements(this);
+            mMdiParent.currentHowBtns = new HowDelete2DElements(this);
         }
     }
 }

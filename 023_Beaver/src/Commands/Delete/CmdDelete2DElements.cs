@@ -26,7 +26,7 @@ namespace Beaver.Commands.Delete
         public CmdDelete2DElements(CmdMdiBase parent, eElementType type)
             : base(parent)
         {
-            if (eg is null)
+            if (mMdiParent is null)
                 return;
             mFilter = new longArrayW();
             this.mType = type;
@@ -42,9 +42,9 @@ namespace Beaver.Commands.Delete
 
             try
             {
-                mTextStep1 = eg.StrMan.FindStringByKey("SelRegion1") + " " + eg.StrMan.com.Start_Pt_Set;
-                mTextStep2 = eg.StrMan.FindStringByKey("SelRegion1") + " " + eg.StrMan.com.End_Pt_Set;
-                mTextStep3 = eg.StrMan.FindStringByKey("CLICK-Best");
+                mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelRegion1") + " " + mMdiParent.StrMan.com.Start_Pt_Set;
+                mTextStep2 = mMdiParent.StrMan.FindStringByKey("SelRegion1") + " " + mMdiParent.StrMan.com.End_Pt_Set;
+                mTextStep3 = mMdiParent.StrMan.FindStringByKey("CLICK-Best");
 
                 switch (this.mType)
                 {
@@ -62,14 +62,14 @@ namespace Beaver.Commands.Delete
                         mFilter.Add(81041);
                         mFilter.Add(81011);
 
-                        mTextFunction = eg.StrMan.FindStringByKey("DelAll2DElem");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("DelAll2DElem");
                         break;
 
                     case eElementType.DELETE_CIRCLE:
                         mFilter.Add(81032);
                         mFilter.Add(81037);
 
-                        mTextFunction = eg.StrMan.FindStringByKey("DelCircle");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("DelCircle");
                         break;
 
                     case eElementType.DELETE_LINE:
@@ -78,27 +78,27 @@ namespace Beaver.Commands.Delete
                         mFilter.Add(81038);
                         mFilter.Add(81039);
 
-                        mTextFunction = eg.StrMan.FindStringByKey("DelLine");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("DelLine");
                         break;
 
                     case eElementType.DELETE_POLYGON:
                         mFilter.Add(81034);
                         mFilter.Add(81033);
 
-                        mTextFunction = eg.StrMan.FindStringByKey("DelPolygon");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("DelPolygon");
                         break;
 
                     case eElementType.DELETE_RECTANGLE:
                         mFilter.Add(81031);
 
-                        mTextFunction = eg.StrMan.FindStringByKey("DelRectangle");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("DelRectangle");
                         break;
 
                     case eElementType.DELETE_TEXT:
                         mFilter.Add(81041);
                         mFilter.Add(81011);
 
-                        mTextFunction = eg.StrMan.FindStringByKey("DelText");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("DelText");
                         break;
                 }
                 mStep = 1;
@@ -112,10 +112,10 @@ namespace Beaver.Commands.Delete
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string s = getStepText(mStep);
             if (s.Length > 0)
-                eg.SetStatusBarText_ToDo(s);
+                mMdiParent.SetStatusBarText_ToDo(s);
         }
 
         public override void OnContainerClick(object sender, EventArgs e)
@@ -131,13 +131,13 @@ namespace Beaver.Commands.Delete
                     switch (--mStep)
                     {
                         case 0:
-                            eg.CommandsClear(true);
+                            mMdiParent.CommandsClear(true);
                             break;
                         case 1:
                             MDIParent.WithContextMenu = false;
                             mStep = 1;
                             mChildView.graphics2D.TheBoxObjs.Clear();
-                            eg.D3DModelCache.boxCollection.Clear();
+                            mMdiParent.D3DModelCache.boxCollection.Clear();
                             mChildView.RefreshBoxes();
                             ShowCurrendStatus();
                             break;
@@ -264,7 +264,7 @@ namespace Beaver.Commands.Delete
                                 }
                                 else if (mFilter.Contains(ob2d.mFilterNumber))
                                 {
-                                    eg.view.SetBoxElement(
+                                    mMdiParent.view.SetBoxElement(
                                         eBoxTypes.ELEMENT,
                                         null,
                                         ob2d.mTreeID,
@@ -275,7 +275,7 @@ namespace Beaver.Commands.Delete
                                     && ob2d is Line2D
                                     )
                                 {
-                                    eg.view.SetBoxElement(
+                                    mMdiParent.view.SetBoxElement(
                                         eBoxTypes.ELEMENT,
                                         null,
                                         ob2d.mTreeID,
@@ -299,7 +299,7 @@ namespace Beaver.Commands.Delete
                         }
                         else if (mFilter.Contains(ob.mFilterNumber))
                         {
-                            eg.view.SetBoxElement(
+                            mMdiParent.view.SetBoxElement(
                                eBoxTypes.ELEMENT,
                                null,
                                ob.mTreeID,
@@ -310,7 +310,7 @@ namespace Beaver.Commands.Delete
                             && ob is Line2D
                             )
                         {
-                            eg.view.SetBoxElement(
+                            mMdiParent.view.SetBoxElement(
                                     eBoxTypes.ELEMENT,
                                     null,
                                     ob.mTreeID,
@@ -322,10 +322,10 @@ namespace Beaver.Commands.Delete
                 }
 
                 // If nothing was hit, go back to step 1 rather than on to deletion.
-                if (eg.D3DModelCache.boxCollection.Count != 0)
+                if (mMdiParent.D3DModelCache.boxCollection.Count != 0)
                 {
                     mStep = 3;
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.RefreshBoxes();
                 }
                 else 
                 {
@@ -342,7 +342,7 @@ namespace Beaver.Commands.Delete
 
         private bool FindBoxElement(Obj2D obj2D)
         {
-            foreach (MBaseObj box in eg.D3DModelCache.boxCollection)
+            foreach (MBaseObj box in mMdiParent.D3DModelCache.boxCollection)
             {
                 if (box.mTag == obj2D)
                     return true;
@@ -355,9 +355,9 @@ namespace Beaver.Commands.Delete
             UndoBaseObj ub = new UndoBaseObj();
             try
             {
-                if (eg.D3DModelCache.boxCollection.Count > 0)
+                if (mMdiParent.D3DModelCache.boxCollection.Count > 0)
                 {
-                    foreach (MBaseObj obj in eg.D3DModelCache.boxCollection)
+                    foreach (MBaseObj obj in mMdiParent.D3DModelCache.boxCollection)
                     {
                         Obj2D ob2d = obj.mTag as Obj2D;
 
@@ -382,9 +382,9 @@ namespace Beaver.Commands.Delete
                 // Undo is recorded in finally, so objects removed before an exception can still be
                 // restored.
                 if (ub.partials.Count > 0)
-                    eg.AddUndo(ub);
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                    mMdiParent.AddUndo(ub);
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
 
             }
 

@@ -14,14 +14,14 @@ namespace Beaver.Commands.Delete
         public CmdDeleteAuxLines(MDIParent parent)
             : base(parent)
         {
-            if (!(eg.currentWhatbar is DelWhatbarContent))
+            if (!(mMdiParent.currentWhatbar is DelWhatbarContent))
             {
-                eg.resetToolbars();
+                mMdiParent.resetToolbars();
                 
             }
 
             mStep = 1;
-            eg.currentHowBtns = new HowDeleteByStoryOrBuildSec(this,4);
+            mMdiParent.currentHowBtns = new HowDeleteByStoryOrBuildSec(this,4);
         }
     }
 }

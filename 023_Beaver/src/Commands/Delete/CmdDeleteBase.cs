@@ -40,9 +40,9 @@ namespace Beaver.Commands.Delete
     {
       try
       {
-        if (this.eg == null)
+        if (this.mMdiParent == null)
           return;
-        longArrayW idArray = this.eg.NcTree.BOUGH_GetTreeIDArray(0, 20001, 20001);
+        longArrayW idArray = this.mMdiParent.NcTree.BOUGH_GetTreeIDArray(0, 20001, 20001);
         if (idArray.Count == 0)
           return;
         for (int index = 0; index < idArray.Count; ++index)
@@ -50,8 +50,8 @@ namespace Beaver.Commands.Delete
           int val = idArray.ItemVal(index);
           // Only a group that can be made current and reports no clients is removed, so groups
           // still in use are kept.
-          if (val > 0 && this.eg.NcTree.NODE_SetAsCurrent(val) && this.eg.NcTree.NODE_ClientGetCnt() <= 0)
-            this.eg.view.DeleteBough(val, true, true);
+          if (val > 0 && this.mMdiParent.NcTree.NODE_SetAsCurrent(val) && this.mMdiParent.NcTree.NODE_ClientGetCnt() <= 0)
+            this.mMdiParent.view.DeleteBough(val, true, true);
         }
       }
       catch (Exception ex)

@@ -27,7 +27,7 @@ namespace Beaver.Commands.Delete
     {
       if (this.Mdi == null)
         return;
-      TreeCNC_Roof.ShowSurfaces(this.eg, false);
+      TreeCNC_Roof.ShowSurfaces(this.mMdiParent, false);
       this.mDeleteRafterSurfaceIDs = new intCollection();
       this.mBoxCol = new MObjCollection();
       this.mFilter = new longArrayW();
@@ -59,7 +59,7 @@ namespace Beaver.Commands.Delete
     {
       // Starting over drops the earlier selection; multiple picks are allowed only in this step.
       this.mDeleteRafterSurfaceIDs.Clear();
-      this.eg.D3DModelCache.mParameter.mbMultyAllowed = true;
+      this.mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = true;
       try
       {
         this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.EXCludeBoxes;
@@ -77,7 +77,7 @@ namespace Beaver.Commands.Delete
 
     private void SetStep2()
     {
-      this.eg.D3DModelCache.mParameter.mbMultyAllowed = false;
+      this.mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = false;
       this.mStep = 2;
       this.mTextStepExt = (string) null;
       this.ShowCurrendStatus();
@@ -127,8 +127,8 @@ namespace Beaver.Commands.Delete
       if (this.mbAllSurf)
       {
         this.mStep = -1;
-        this.eg.SetStatusBarText_ToDo(this.mTextStep1);
-        this.eg.SetOneCommandBack(this.mChildView);
+        this.mMdiParent.SetStatusBarText_ToDo(this.mTextStep1);
+        this.mMdiParent.SetOneCommandBack(this.mChildView);
       }
       else
         this.SetStep1();
@@ -141,54 +141,54 @@ namespace Beaver.Commands.Delete
         switch (delType)
         {
           case 3:
-            TreeCNC.ShowWalls(this.eg);
+            TreeCNC.ShowWalls(this.mMdiParent);
             this.mFilter.Add(41000);
             this.mFilter.Add(41010);
-            this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-Walls");
+            this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-Walls");
             break;
           case 6:
             for (int vals = 80459; vals < 80465; ++vals)
               this.mFilter.Add(vals);
-            this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-DachFl");
+            this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-DachFl");
             break;
           case 7:
-            TreeCNC_Roof.ShowRoofLights(this.eg, true);
+            TreeCNC_Roof.ShowRoofLights(this.mMdiParent, true);
             this.mFilter.Add(80013);
-            this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-Chimney");
+            this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-Chimney");
             break;
           case 8:
             this.mFilter.Add(80201);
-            this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-Gaube");
+            this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-Gaube");
             break;
           case 9:
-            TreeCNC_Roof.ShowRoofLights(this.eg, true);
+            TreeCNC_Roof.ShowRoofLights(this.mMdiParent, true);
             this.mFilter.Add(80206);
-            this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-RoofLight");
+            this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-RoofLight");
             break;
           case 10:
             this.mFilter.Add(83013);
-            this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-RoofAperture");
+            this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-RoofAperture");
             break;
           case 11:
             this.mFilter.Add(10209);
             this.mFilter.Add(10203);
-            this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-GesKasten");
+            this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-GesKasten");
             break;
           case 12:
             this.mFilter.Add(10212);
-            this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-Schalung");
+            this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-Schalung");
             break;
           case 13:
             this.mFilter.Add(83010);
-            this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-FortTeil");
+            this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-FortTeil");
             break;
           case 14:
             this.mFilter.Add(10111);
-            this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-Aufdoppler");
+            this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-Aufdoppler");
             break;
           case 15:
             this.mFilter.Add(10001);
-            this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-Stuezen");
+            this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-Stuezen");
             break;
         }
       }
@@ -269,7 +269,7 @@ namespace Beaver.Commands.Delete
               intCollection.Add(44001);
               break;
             case 8:
-              intCollection = this.eg.mProject.SurfacesDormerCol();
+              intCollection = this.mMdiParent.mProject.SurfacesDormerCol();
               break;
             case 9:
               intCollection.Add(44000);
@@ -281,23 +281,23 @@ namespace Beaver.Commands.Delete
             case 11:
               intCollection.Add(10209);
               intCollection.Add(10203);
-              this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-GesKasten");
+              this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-GesKasten");
               break;
             case 12:
               intCollection.Add(10212);
-              this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-Schalung");
+              this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-Schalung");
               break;
             case 13:
               intCollection.Add(83010);
-              this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-FortTeil");
+              this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-FortTeil");
               break;
             case 14:
               intCollection.Add(10111);
-              this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-Aufdoppler");
+              this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-Aufdoppler");
               break;
             case 15:
               intCollection.Add(10001);
-              this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-Stuezen");
+              this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-Stuezen");
               break;
           }
         }
@@ -409,21 +409,21 @@ namespace Beaver.Commands.Delete
                   int parentId = this.mProjectTree.NODE_GetParentID();
                   // View objects are removed before the tree delete and rebuilt from the parent
                   // afterwards, so the display matches the tree.
-                  this.eg.view.DeleteBoughObjects(parentId);
+                  this.mMdiParent.view.DeleteBoughObjects(parentId);
                   if (this.mProjectTree.BOUGH_Delete(num))
                   {
                     undoObj.AddPartialTree(structW, num, parentId);
-                    this.eg.view.CreateBoughObjects87(parentId);
+                    this.mMdiParent.view.CreateBoughObjects87(parentId);
                   }
                 }
               }
-              this.eg.view.DeleteBoughObjects(code);
+              this.mMdiParent.view.DeleteBoughObjects(code);
               NCTreeStructW structW1 = new NCTreeStructW(false);
               structW1.BOUGH_InsertNode(0, true, this.mProjectTree, parentID);
               if (this.mProjectTree.BOUGH_Delete(parentID))
               {
                 undoObj.AddPartialTree(structW1, parentID, code);
-                this.eg.view.CreateBoughObjects87(code);
+                this.mMdiParent.view.CreateBoughObjects87(code);
               }
               // Only the first matching connection is handled; the method returns after it.
               return;
@@ -495,7 +495,7 @@ namespace Beaver.Commands.Delete
               }
             }
             // Without multi-selection, the first pick moves straight to the confirm step.
-            if (!this.eg.D3DModelCache.mParameter.mbMultySelection && this.mSelectIDs.Count > 0)
+            if (!this.mMdiParent.D3DModelCache.mParameter.mbMultySelection && this.mSelectIDs.Count > 0)
               this.SetStep2();
             this.Mdi.view.RefreshBoxes();
             break;

@@ -14,24 +14,24 @@ namespace Beaver.Commands.Delete
     public CmdDeleteComponent(MDIParent parent)
       : base(parent)
     {
-      if (this.eg == null)
+      if (this.mMdiParent == null)
         return;
-      if (!(this.eg.currentWhatbar is DelWhatbarContent))
-        this.eg.resetToolbars();
+      if (!(this.mMdiParent.currentWhatbar is DelWhatbarContent))
+        this.mMdiParent.resetToolbars();
       // Each to-do text is "<step word> n: " followed by the step's instruction.
-      string schritt = this.eg.StrMan.genRL.Schritt;
-      this.mTextFunction = this.eg.StrMan.FindStringByKey("Del-BauT");
-      this.mTextStep1 = schritt + " 1: " + this.eg.StrMan.FindStringByKey("Bautl-Ausw");
-      this.mTextStep2 = schritt + " 2: " + this.eg.StrMan.FindStringByKey("CLICK-Best");
-      this.mTextStep3 = schritt + " 3: " + this.eg.StrMan.FindStringByKey("Being-Del");
+      string schritt = this.mMdiParent.StrMan.genRL.Schritt;
+      this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Del-BauT");
+      this.mTextStep1 = schritt + " 1: " + this.mMdiParent.StrMan.FindStringByKey("Bautl-Ausw");
+      this.mTextStep2 = schritt + " 2: " + this.mMdiParent.StrMan.FindStringByKey("CLICK-Best");
+      this.mTextStep3 = schritt + " 3: " + this.mMdiParent.StrMan.FindStringByKey("Being-Del");
       this.SetStepOne();
     }
 
     protected virtual void SetStepOne()
     {
-      this.eg.currentHowBtns = new HowSelect((CmdMdiBase) this, eSelectDialogTypes.multy, eBoxTypes.box_surface);
-      this.eg.view.ClearBoxes();
-      this.eg.view.RefreshBoxes();
+      this.mMdiParent.currentHowBtns = new HowSelect((CmdMdiBase) this, eSelectDialogTypes.multy, eBoxTypes.box_surface);
+      this.mMdiParent.view.ClearBoxes();
+      this.mMdiParent.view.RefreshBoxes();
       this.mStep = 1;
       this.ShowCurrendStatus();
     }
@@ -47,7 +47,7 @@ namespace Beaver.Commands.Delete
       // After the delete the command goes straight back to step 1 so more components can be
       // removed.
       this.ShowCurrendStatus();
-      this.eg.view.DeleteSelectedComponents(this.mChildView);
+      this.mMdiParent.view.DeleteSelectedComponents(this.mChildView);
       this.SetStepOne();
     }
 
@@ -87,7 +87,7 @@ namespace Beaver.Commands.Delete
       // return moves on to confirmation.
       if (cmdArgs.mMouseButtonRigth)
       {
-        this.eg.ResetRaltaliaSurface();
+        this.mMdiParent.ResetRaltaliaSurface();
       }
       else
       {
@@ -100,18 +100,18 @@ namespace Beaver.Commands.Delete
       string text2 = " ";
       // The selected-element count is shown only while the function text is the component-delete
       // text.
-      if (this.mTextFunction == this.eg.StrMan.FindStringByKey("Del-BauT"))
-        this.eg.SetStatusBarText_Function(this.mTextFunction + "  -  " + this.eg.StrMan.FindStringByKey("CountSelElem") + " " + string.Concat((object) this.eg.countBoxElements));
+      if (this.mTextFunction == this.mMdiParent.StrMan.FindStringByKey("Del-BauT"))
+        this.mMdiParent.SetStatusBarText_Function(this.mTextFunction + "  -  " + this.mMdiParent.StrMan.FindStringByKey("CountSelElem") + " " + string.Concat((object) this.mMdiParent.countBoxElements));
       else
-        this.eg.SetStatusBarText_Function(this.mTextFunction);
+        this.mMdiParent.SetStatusBarText_Function(this.mTextFunction);
       string statusBarText;
       if (this.mStep == 1)
-        statusBarText = this.getStepText(this.mStep) + this.mTextStepExt + text2 + this.eg.StrMan.FindStringByKey("EndClickDoubleRight");
+        statusBarText = this.getStepText(this.mStep) + this.mTextStepExt + text2 + this.mMdiParent.StrMan.FindStringByKey("EndClickDoubleRight");
       else
-        statusBarText = this.getStepText(this.mStep) + this.eg.StrMan.FindStringByKey("EndClickDoubleRight");
+        statusBarText = this.getStepText(this.mStep) + this.mMdiParent.StrMan.FindStringByKey("EndClickDoubleRight");
       if (statusBarText.Length <= 0)
         return;
-      this.eg.SetStatusBarText_ToDo(statusBarText);
+      this.mMdiParent.SetStatusBarText_ToDo(statusBarText);
     }
 
     /// <summary>
@@ -120,11 +120,11 @@ namespace Beaver.Commands.Delete
     private void KillCommand()
     {
       this.DeleteAllGroups();
-      this.eg.view.ClearBoxes();
-      this.eg.view.ClearRunningObjs();
-      this.eg.view.RefreshRunnings();
-      this.eg.view.RefreshBoxes();
-      this.eg.SetOneCommandBack(this.mChildView);
+      this.mMdiParent.view.ClearBoxes();
+      this.mMdiParent.view.ClearRunningObjs();
+      this.mMdiParent.view.RefreshRunnings();
+      this.mMdiParent.view.RefreshBoxes();
+      this.mMdiParent.SetOneCommandBack(this.mChildView);
     }
 
     public override void OnContainerKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -132,7 +132,7 @@ namespace Beaver.Commands.Delete
       // F3 opens a dialog to change the pick filter for this command.
       if (e.KeyCode != System.Windows.Forms.Keys.F3)
         return;
-      this.eg.D3DModelCache.mParameter.mPickFilter = this.GetPickFilterFromDlg(this.eg.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true, true);
+      this.mMdiParent.D3DModelCache.mParameter.mPickFilter = this.GetPickFilterFromDlg(this.mMdiParent.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true, true);
     }
   }
 }

@@ -11,10 +11,10 @@ namespace Beaver.Commands.Delete
     public CmdDeleteCornice(MDIParent parent)
       : base(parent)
     {
-      if (!(this.eg.currentWhatbar is DelWhatbarContent))
-        this.eg.resetToolbars();
+      if (!(this.mMdiParent.currentWhatbar is DelWhatbarContent))
+        this.mMdiParent.resetToolbars();
       this.mStep = 1;
-      this.eg.currentHowBtns = new HowDeleteByStoryOrBuildSec((CmdMdiBase) this, 11);
+      this.mMdiParent.currentHowBtns = new HowDeleteByStoryOrBuildSec((CmdMdiBase) this, 11);
     }
   }
 }

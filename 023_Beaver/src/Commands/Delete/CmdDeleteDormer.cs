@@ -12,10 +12,10 @@ namespace Beaver.Commands.Delete
     public CmdDeleteDormer(MDIParent parent)
       : base(parent)
     {
-      if (!(this.eg.currentWhatbar is DelWhatbarContent))
-        this.eg.resetToolbars();
+      if (!(this.mMdiParent.currentWhatbar is DelWhatbarContent))
+        this.mMdiParent.resetToolbars();
       this.mStep = 1;
-      this.eg.currentHowBtns = new HowDeleteByRoofSurface((CmdMdiBase) this, 8);
+      this.mMdiParent.currentHowBtns = new HowDeleteByRoofSurface((CmdMdiBase) this, 8);
     }
   }
 }

@@ -38,16 +38,16 @@ namespace Beaver.Commands.Delete
             : base(parent)
         {
             // Reset the toolbars only when the delete whatbar is not already showing.
-            if (eg.currentWhatbar as DelWhatbarContent == null)
-                eg.resetToolbars();
+            if (mMdiParent.currentWhatbar as DelWhatbarContent == null)
+                mMdiParent.resetToolbars();
 
-            mModel = eg.D3DModelCache;
-            mTextFunction = eg.StrMan.FindStringByKey("DeleteRegion");
-            mTextStep1 = eg.StrMan.FindStringByKey("mTextStep1");
-            mTextStep2 = eg.StrMan.FindStringByKey("mTextStep2");
-            mTextStep3 = eg.StrMan.FindStringByKey("mTextStep3");
-            mTextStep4 = eg.StrMan.keeCom.CLICK_Best;
-            mTextStep5 = eg.StrMan.genRL.Dialog;
+            mModel = mMdiParent.D3DModelCache;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("DeleteRegion");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("mTextStep1");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("mTextStep2");
+            mTextStep3 = mMdiParent.StrMan.FindStringByKey("mTextStep3");
+            mTextStep4 = mMdiParent.StrMan.keeCom.CLICK_Best;
+            mTextStep5 = mMdiParent.StrMan.genRL.Dialog;
             this.SetStepOne();
         }
         #endregion
@@ -62,11 +62,11 @@ namespace Beaver.Commands.Delete
             try
             {
                 mUnits = new List<MBaseObj>();
-                eg.NcTree.BOUGH_SetGenLevel(0, 0, 400, 402);
+                mMdiParent.NcTree.BOUGH_SetGenLevel(0, 0, 400, 402);
                 Mdi.NcTree.SOLID_ComputeOtherwise();
                 for (int i = Mdi.NcTree.SOLID_CollectionCreate(0), k=0; k < i; k++)
                 {
-                    MBaseObj mO = MBaseObj.CreateFromSolid(eg.NcTree, k);
+                    MBaseObj mO = MBaseObj.CreateFromSolid(mMdiParent.NcTree, k);
                     if (mO == null)
                         continue;
 
@@ -76,13 +76,13 @@ namespace Beaver.Commands.Delete
                             continue;
                         // Looks for a parent ID in the range 10000 to 19999 first. When none is
                         // found, it falls back to a parent of node type 40007 or 40008.
-                        int thePar = eg.NcTree.NODE_FindParent(mO.mTreeID, 10000, 19999);
+                        int thePar = mMdiParent.NcTree.NODE_FindParent(mO.mTreeID, 10000, 19999);
                         if (thePar == -1)
                         {
                             longArrayW alp = new longArrayW();
                             alp.Add(40007);
                             alp.Add(40008);
-                            thePar = eg.NcTree.NODE_FindParent(mO.mTreeID, alp);
+                            thePar = mMdiParent.NcTree.NODE_FindParent(mO.mTreeID, alp);
                         }
 
                         MBaseObj theParent = mModel.FindTesselObj(thePar);
@@ -97,7 +97,7 @@ namespace Beaver.Commands.Delete
                             mUnits.Add(mO);
                     }
                 }
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             catch (System.Exception ex)
             {
@@ -115,31 +115,31 @@ namespace Beaver.Commands.Delete
             if (mDialogOpen)
                 return;
 
-            if (eg.ActiveChild != null)
-                eg.ActiveChild.Cursor = System.Windows.Forms.Cursors.WaitCursor;
+            if (mMdiParent.ActiveChild != null)
+                mMdiParent.ActiveChild.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
             mP1 = mP2 = null;
             this.mRefPlane = null;
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
             VecXYZ p1 = new VecXYZ();
             VecXYZ p2 = new VecXYZ();
             
-            mModel.ComputeModelBox(null, ref p1, ref p2, false, eg.NcTree);
+            mModel.ComputeModelBox(null, ref p1, ref p2, false, mMdiParent.NcTree);
             // The range is widened by 0.5 at each end, taken as 500 times 0.001. For a model from
             // Z 0 to 3 this gives mMin -0.5 and mMax 3.5.
             mMin = p1.Z - 500 * 0.001;
             mMax = p2.Z + 500 * 0.001;
 
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.LoadTreeID;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.LoadTreeID;
             ShowCurrendStatus();
-            if (eg.ActiveChild != null)
-                eg.ActiveChild.Cursor = System.Windows.Forms.Cursors.Default;
+            if (mMdiParent.ActiveChild != null)
+                mMdiParent.ActiveChild.Cursor = System.Windows.Forms.Cursors.Default;
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace Beaver.Commands.Delete
             if (mDialogOpen)
                 return;
             this.mP2 = null;
-            if (eg == null || this.mP1 == null)
+            if (mMdiParent == null || this.mP1 == null)
                 return;
 
             this.mRefPlane = new EqPlane(mP1.X, mP1.Y, mP1.Z, 0, 0, 1);
@@ -159,7 +159,7 @@ namespace Beaver.Commands.Delete
             if (this.mP1 == null)
                 return;
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.LoadTreeID;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.LoadTreeID;
             ShowCurrendStatus();
         }
 
@@ -168,7 +168,7 @@ namespace Beaver.Commands.Delete
             if (mDialogOpen)
                 return;
 
-            if (eg == null || this.mP1 == null || this.mP2 == null)
+            if (mMdiParent == null || this.mP1 == null || this.mP2 == null)
                 return;
 
             this.mStep = 3;
@@ -176,7 +176,7 @@ namespace Beaver.Commands.Delete
             // the guard above checks.
             this.mRefPlane.N = this.mP2 - this.mP1;
             this.mRefPlane.N.Normalize();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.LoadTreeID;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.LoadTreeID;
             ShowCurrendStatus();
         }
 
@@ -185,7 +185,7 @@ namespace Beaver.Commands.Delete
             if (mDialogOpen)
                 return;
 
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             this.mStep = 4;
             ShowCurrendStatus();
@@ -200,7 +200,7 @@ namespace Beaver.Commands.Delete
             if (mDialogOpen)
                 return;
 
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             this.mStep = 5;
             ShowCurrendStatus();
@@ -218,12 +218,12 @@ namespace Beaver.Commands.Delete
                 mBase.mMaterialItem = 0;
                 mModel.boxCollection.Add(mBase);
             }
-            eg.view.RefreshBoxes();
-            Beaver.Forms.Generell.DeleteInRegionDlg dlg = new Beaver.Forms.Generell.DeleteInRegionDlg(false, eg.NcTree, eg.StrMan, mQuader, mUnits);
+            mMdiParent.view.RefreshBoxes();
+            Beaver.Forms.Generell.DeleteInRegionDlg dlg = new Beaver.Forms.Generell.DeleteInRegionDlg(false, mMdiParent.NcTree, mMdiParent.StrMan, mQuader, mUnits);
             dlg.FormClosed += new FormClosedEventHandler(dlg_FormClosed);
             dlg.Show();
             mDialogOpen = true;
-            eg.mIsChildviewEscapeKeyAllowed = false;
+            mMdiParent.mIsChildviewEscapeKeyAllowed = false;
         }
 
         /// <summary>
@@ -246,14 +246,14 @@ namespace Beaver.Commands.Delete
                 if (mFilter == null || mFilter.Count < 1)
                     return;
 
-                UndoNcTreeObj mUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                UndoNcTreeObj mUndo = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
                 mUndo.text = textOfFunction;
                 // A partial copy of the whole tree from the root is taken before any deletion, so
                 // that undo can replace it afterwards.
                 NCTreeStructW partialTree = new NCTreeStructW(false);
-                eg.NcTree.NODE_SetAsCurrent(0);
-                int rootID = eg.NcTree.NODE_ClientGetID(0);
-                int temporaryID = partialTree.BOUGH_InsertNode(0, true, eg.NcTree, rootID);
+                mMdiParent.NcTree.NODE_SetAsCurrent(0);
+                int rootID = mMdiParent.NcTree.NODE_ClientGetID(0);
+                int temporaryID = partialTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, rootID);
                 foreach (MBaseObj mObj in mUnits)
                 {
                     if (IsNumberInList(mFilter, mObj.filterNumber) == false)
@@ -262,18 +262,18 @@ namespace Beaver.Commands.Delete
                     // For 70002 the parent bough is deleted, not the node itself.
                     if (mObj.filterNumber == 70002)
                     {
-                        if (eg.NcTree.NODE_SetAsCurrent(mObj.mTreeID) == true)
-                            eg.NcTree.BOUGH_Delete(eg.NcTree.NODE_GetParentID(), true, dlg.WithAdditionalUnits);
+                        if (mMdiParent.NcTree.NODE_SetAsCurrent(mObj.mTreeID) == true)
+                            mMdiParent.NcTree.BOUGH_Delete(mMdiParent.NcTree.NODE_GetParentID(), true, dlg.WithAdditionalUnits);
                         continue;
                     }
                     else
-                        eg.NcTree.BOUGH_Delete(mObj.mTreeID, true, dlg.WithAdditionalUnits);
+                        mMdiParent.NcTree.BOUGH_Delete(mObj.mTreeID, true, dlg.WithAdditionalUnits);
                 }
 
                 mUndo.AddPartialTree(partialTree, temporaryID, rootID);
                 // The undo entry is added only when it has not been disposed.
                 if (mUndo.disposed == false)
-                    eg.AddUndo(mUndo);
+                    mMdiParent.AddUndo(mUndo);
                 mChildView.Cursor = Cursors.Default;
                 return;
             }
@@ -285,8 +285,8 @@ namespace Beaver.Commands.Delete
             finally
             {
                 mDialogOpen = false;
-                eg.mIsChildviewEscapeKeyAllowed = true;
-                eg.view.RebuildSolidModel();
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.view.RebuildSolidModel();
                 SetStepOne();
             }
         }

@@ -21,11 +21,11 @@ namespace Beaver.Commands.Delete
         public CmdDeleteMeasures(CmdMdiBase parent)
             : base(parent)
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             this.SetFilterAndText();
-            eg.D3DModelCache.mParameter.mbMultyAllowed = false;
+            mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = false;
             mCountMax = -1;  
             ShowCurrendStatus();
         }
@@ -34,12 +34,12 @@ namespace Beaver.Commands.Delete
         {
             try
             {
-                mTextStep1 = eg.StrMan.FindStringByKey("SelRegion1") + " " + eg.StrMan.com.Start_Pt_Set;
-                mTextStep2 = eg.StrMan.FindStringByKey("SelRegion1") + " " + eg.StrMan.com.End_Pt_Set;
-                mTextFunction = eg.StrMan.FindStringByKey("DelMeasure");
+                mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelRegion1") + " " + mMdiParent.StrMan.com.Start_Pt_Set;
+                mTextStep2 = mMdiParent.StrMan.FindStringByKey("SelRegion1") + " " + mMdiParent.StrMan.com.End_Pt_Set;
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("DelMeasure");
                 // This sets multi-selection on, but the constructor turns it off again right after
                 // this call.
-                eg.D3DModelCache.mParameter.mbMultyAllowed = true;
+                mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = true;
                 mStep = 1;
             }
             catch (System.Exception ex)
@@ -50,10 +50,10 @@ namespace Beaver.Commands.Delete
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string mS = getStepText(mStep);
             if (mS.Length > 0)
-                eg.SetStatusBarText_ToDo(mS);
+                mMdiParent.SetStatusBarText_ToDo(mS);
         }
 
         public override void OnContainerClick(System.Object sender, System.EventArgs e)
@@ -69,7 +69,7 @@ namespace Beaver.Commands.Delete
                     switch (--mStep)
                     {
                         case 0:
-                            eg.CommandsClear(true);
+                            mMdiParent.CommandsClear(true);
                             break;
 
                         case 1:
@@ -184,7 +184,7 @@ namespace Beaver.Commands.Delete
                         // selection again.
                         if(FindBoxElement(mObj2) == true)
                         {
-                            eg.view.DeleteBoxElement(mObj2.mTreeID);
+                            mMdiParent.view.DeleteBoxElement(mObj2.mTreeID);
                             mChildView.graphics2D.DeleteBoxElement(mObj2.mTreeID);
                             mChildView.RefreshBoxes();
                         }
@@ -194,7 +194,7 @@ namespace Beaver.Commands.Delete
                                 mObj2 is Obj2DHeightQuota || 
                                 mObj2 is Obj2DMeasureAngle)
                             {
-                                eg.view.SetBoxElement(eBoxTypes.UseRedWhenSelected,
+                                mMdiParent.view.SetBoxElement(eBoxTypes.UseRedWhenSelected,
                                     null, mObj2.mTreeID, mObj2);
                             }
                         }
@@ -203,10 +203,10 @@ namespace Beaver.Commands.Delete
 
                 // Step 3 is kept only when something is selected. Otherwise the command returns to
                 // the first pick.
-                if (eg.D3DModelCache.boxCollection.Count != 0)
+                if (mMdiParent.D3DModelCache.boxCollection.Count != 0)
                 {
                     mStep = 3;
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.RefreshBoxes();
                 }
                 else
                 {
@@ -222,7 +222,7 @@ namespace Beaver.Commands.Delete
 
         private bool FindBoxElement(Obj2D obj2D)
         {
-            foreach (MBaseObj mO in eg.D3DModelCache.boxCollection)
+            foreach (MBaseObj mO in mMdiParent.D3DModelCache.boxCollection)
             {
                 if (mO.mTag == obj2D)
                     return true;
@@ -240,10 +240,10 @@ namespace Beaver.Commands.Delete
 	        UndoBaseObj mU = new UndoBaseObj();
 	        try
 	        {
-                if (eg.D3DModelCache.boxCollection.Count > 0)
+                if (mMdiParent.D3DModelCache.boxCollection.Count > 0)
                 {
                     foreach (BeaverDll.View3D.XModel.MBaseObj iter
-                        in eg.D3DModelCache.boxCollection)
+                        in mMdiParent.D3DModelCache.boxCollection)
                     {
                         Obj2D obj = iter.mTag as Obj2D;
 
@@ -259,9 +259,9 @@ namespace Beaver.Commands.Delete
 	        finally
 	        {
 		        if(mU.partials.Count > 0)
-			        eg.AddUndo(mU);
-		        eg.view.ClearBoxes();
-		        eg.view.RefreshBoxes();
+			        mMdiParent.AddUndo(mU);
+		        mMdiParent.view.ClearBoxes();
+		        mMdiParent.view.RefreshBoxes();
 	        }
         }
     }

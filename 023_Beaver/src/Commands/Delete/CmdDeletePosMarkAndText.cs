@@ -21,14 +21,14 @@ namespace Beaver.Commands.Delete
         public CmdDeletePosMarkAndText(MDIParent parent)
             : base(parent)
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            mTextFunction = eg.StrMan.FindStringByKey("PosMarkDel");
-            mTextStep1 = eg.StrMan.sel.Pos_Mark_Sel;
-            mTextStep2 = eg.StrMan.FindStringByKey("CLICK-Best");
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("PosMarkDel");
+            mTextStep1 = mMdiParent.StrMan.sel.Pos_Mark_Sel;
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("CLICK-Best");
             mStep = 1;
             ShowCurrendStatus();
         }

@@ -8,11 +8,11 @@ namespace Beaver.Commands.Delete
         public CmdDeletePurlinConstruction(MDIParent parent)
             : base(parent)
         {
-            if (eg.currentWhatbar as DelWhatbarContent == null)
-                eg.resetToolbars();
+            if (mMdiParent.currentWhatbar as DelWhatbarContent == null)
+                mMdiParent.resetToolbars();
             mStep = 1;
             // Purlins are deleted by story or building section, with type 15.
-            eg.currentHowBtns = new HowDeleteByStoryOrBuildSec(this, 15);
+            mMdiParent.currentHowBtns = new HowDeleteByStoryOrBuildSec(this, 15);
         }
     }
 }

@@ -8,11 +8,11 @@ namespace Beaver.Commands.Delete
         public CmdDeleteRafterDoubler(MDIParent parent)
             : base(parent)
         {
-            if (eg.currentWhatbar as DelWhatbarContent == null)
-                eg.resetToolbars();
+            if (mMdiParent.currentWhatbar as DelWhatbarContent == null)
+                mMdiParent.resetToolbars();
             mStep = 1;
             // Rafter doublers are deleted by story or building section, with type 14.
-            eg.currentHowBtns = new HowDeleteByStoryOrBuildSec(this, 14);
+            mMdiParent.currentHowBtns = new HowDeleteByStoryOrBuildSec(this, 14);
         }
     }
 }

@@ -9,13 +9,13 @@ namespace Beaver.Commands.Delete
         public CmdDeleteRoofArea(MDIParent parent)
             : base(parent)
         {
-            if (eg.currentWhatbar as DelWhatbarContent == null)
-                eg.resetToolbars();
+            if (mMdiParent.currentWhatbar as DelWhatbarContent == null)
+                mMdiParent.resetToolbars();
             mStep = 1;
-            eg.currentHowBtns = new HowDeleteByStoryOrBuildSec(this, 6);
+            mMdiParent.currentHowBtns = new HowDeleteByStoryOrBuildSec(this, 6);
             // This overwrites the assignment above, so the roof-surface buttons are the ones that
             // stay active, with type 6.
-            eg.currentHowBtns = new HowDeleteByRoofSurface(this, 6);
+            mMdiParent.currentHowBtns = new HowDeleteByRoofSurface(this, 6);
         }
     }
 }

@@ -9,11 +9,11 @@ namespace Beaver.Commands.Delete
         public CmdDeleteRoofLight(MDIParent parent)
             : base(parent)
         {
-            if (eg.currentWhatbar as DelWhatbarContent == null)
-                eg.resetToolbars();
+            if (mMdiParent.currentWhatbar as DelWhatbarContent == null)
+                mMdiParent.resetToolbars();
             mStep = 1;
             // Roof lights are chosen per roof surface, with type 9.
-            eg.currentHowBtns = new HowDeleteByRoofSurface(this, 9);
+            mMdiParent.currentHowBtns = new HowDeleteByRoofSurface(this, 9);
         }
     }
 }

@@ -8,11 +8,11 @@ namespace Beaver.Commands.Delete
         public CmdDeleteRunningPartition(MDIParent parent)
             : base(parent)
         {
-            if (eg.currentWhatbar as DelWhatbarContent == null)
-                eg.resetToolbars();
+            if (mMdiParent.currentWhatbar as DelWhatbarContent == null)
+                mMdiParent.resetToolbars();
             mStep = 1;
             // Partitions are deleted by story or building section, with type 13.
-            eg.currentHowBtns = new HowDeleteByStoryOrBuildSec(this, 13);
+            mMdiParent.currentHowBtns = new HowDeleteByStoryOrBuildSec(this, 13);
         }
     }
 }

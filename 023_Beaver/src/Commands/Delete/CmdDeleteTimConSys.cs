@@ -15,14 +15,14 @@ namespace Beaver.Commands.Delete
         {
             // Toolbars are reset only when the delete what-bar is not already showing, so
             // switching between delete commands keeps the current bar.
-            if (!(eg.currentWhatbar is Whatbars.DelWhatbarContent))
+            if (!(mMdiParent.currentWhatbar is Whatbars.DelWhatbarContent))
             {
-                eg.resetToolbars();		// Toolbars mit aktuellen Commando updaten
+                mMdiParent.resetToolbars();		// Toolbars mit aktuellen Commando updaten
             }
             mStep = 1;
             // The mode is passed as int; the how-command maps it to the machine-number range 80600
             // to 80697.
-            eg.currentHowBtns = new Buttons.HowDeleteByStoryOrBuildSec(this, (int)eDeleteMode.TimberConnectionSystem);
+            mMdiParent.currentHowBtns = new Buttons.HowDeleteByStoryOrBuildSec(this, (int)eDeleteMode.TimberConnectionSystem);
         }
 
         #endregion

@@ -18,15 +18,15 @@ namespace Beaver.Commands.Delete
             : base(parent)
         {
             // Reset only if the delete what-bar is not already active.
-            if (!(eg.currentWhatbar is Whatbars.DelWhatbarContent))
+            if (!(mMdiParent.currentWhatbar is Whatbars.DelWhatbarContent))
             {
-                eg.resetToolbars();		// Toolbars mit aktuellen Commando updaten
+                mMdiParent.resetToolbars();		// Toolbars mit aktuellen Commando updaten
             }
             mStep = 1;
-            eg.currentHowBtns = new Buttons.HowDeleteByStoryOrBuildSec(this, (int)eDeleteMode.Walls);
+            mMdiParent.currentHowBtns = new Buttons.HowDeleteByStoryOrBuildSec(this, (int)eDeleteMode.Walls);
             // This second assignment replaces the how-buttons set on the line above, so the
             // roof-surface buttons are the ones left in place.
-            eg.currentHowBtns = new Buttons.Roof.HowDeleteByRoofSurface(this, (int)eDeleteMode.Walls);
+            mMdiParent.currentHowBtns = new Buttons.Roof.HowDeleteByRoofSurface(this, (int)eDeleteMode.Walls);
         }
         #endregion
     }

@@ -28,13 +28,13 @@ namespace Beaver.Commands.Delete
 
         #region Konstruktor
         /// <summary>
-        /// Returns early without a filter when eg is null, so no other member may be used in that
+        /// Returns early without a filter when mMdiParent is null, so no other member may be used in that
         /// case.
         /// </summary>
         public CmdHowDeleteByStoryOrBuildSec(CmdMdiBase cmdParent, int treeID, int delType)
             : base(cmdParent)
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             mFilter = new longArrayW();
             SetFilterAndText(delType);
@@ -57,34 +57,34 @@ namespace Beaver.Commands.Delete
                 switch (delType)
                 {
                     case (int)eDeleteMode.Walls:
-                        Common.TreeCNC.ShowWalls(eg);
+                        Common.TreeCNC.ShowWalls(mMdiParent);
                         mFilter.Add(41000);
                         mFilter.Add(41010);
-                        mTextFunction = eg.StrMan.FindStringByKey("Del-Walls");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("Del-Walls");
                         break;
                     case (int)eDeleteMode.AuxLine:
-                        Common.TreeCNC.ShowAuxLines(eg);
+                        Common.TreeCNC.ShowAuxLines(mMdiParent);
                         mFilter.Add(70001);
-                        mTextFunction = eg.StrMan.FindStringByKey("Del-Aux-Lines");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("Del-Aux-Lines");
                         break;
                     case (int)eDeleteMode.TimberConnectionSystem:
-                        Common.TreeCNC.ShowTimberConnectionSystems(eg);
+                        Common.TreeCNC.ShowTimberConnectionSystems(mMdiParent);
                         // Upper bound is exclusive, so 98 numbers from 80600 to 80697 are added.
                         for (int i = 80600; i < 80698; i++)
                         {
                             mFilter.Add(i);
                         }
-                        mTextFunction = eg.StrMan.FindStringByKey("Del-Tim-Con-Sys");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("Del-Tim-Con-Sys");
                         break;
                     case (int)eDeleteMode.RoofSurface:
-                        Common.Roof.TreeCNC_Roof.ShowRoofLights(eg, true);
+                        Common.Roof.TreeCNC_Roof.ShowRoofLights(mMdiParent, true);
                         mFilter.Add(80205);
-                        mTextFunction = eg.StrMan.FindStringByKey("Del-RoofLight");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("Del-RoofLight");
                         break;
                     case (int)eDeleteMode.Chimney:
-                        Common.Roof.TreeCNC_Roof.ShowRoofLights(eg, true);
+                        Common.Roof.TreeCNC_Roof.ShowRoofLights(mMdiParent, true);
                         mFilter.Add(44001);
-                        mTextFunction = eg.StrMan.FindStringByKey("Del-Chimney");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("Del-Chimney");
                         break;
                     case (int)eDeleteMode.RoofArea:
                         // Adds the six numbers 80459 to 80464.
@@ -92,38 +92,38 @@ namespace Beaver.Commands.Delete
                         {
                             mFilter.Add(i);
                         }
-                        mTextFunction = eg.StrMan.FindStringByKey("Del-DachFl");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("Del-DachFl");
                         break;
                     case (int)eDeleteMode.Dormer:
                         mFilter.Add(80201);
-                        mTextFunction = eg.StrMan.FindStringByKey("Del-Gaube");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("Del-Gaube");
                         break;
                     case (int)eDeleteMode.DrilPlane:
                         mFilter.Add(10209);
                         mFilter.Add(10203);
-                        mTextFunction = eg.StrMan.FindStringByKey("Del-GesKasten");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("Del-GesKasten");
                         break;
                     case (int)eDeleteMode.Fort:
                         mFilter.Add(83010);
-                        mTextFunction = eg.StrMan.FindStringByKey("Del-FortTeil");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("Del-FortTeil");
                         break;
                     case (int)eDeleteMode.Prop:
                         mFilter.Add(10001);
-                        mTextFunction = eg.StrMan.FindStringByKey("Del-Stuezen");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("Del-Stuezen");
                         break;
                     case (int)eDeleteMode.Formwork:
                         mFilter.Add(10212);
                         mFilter.Add(10209);
-                        mTextFunction = eg.StrMan.FindStringByKey("Del-Schalung");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("Del-Schalung");
                         break;
                     case (int)eDeleteMode.Soffit:
                         mFilter.Add(10111);
-                        mTextFunction = eg.StrMan.FindStringByKey("Del-Aufdoppler");
+                        mTextFunction = mMdiParent.StrMan.FindStringByKey("Del-Aufdoppler");
                         break;
                 }
                 // Step texts are shared by all modes and are set even when the mode is unknown.
-                mTextStep1 = eg.StrMan.FindStringByKey("CLICK-Best");
-                mTextStep2 = eg.StrMan.FindStringByKey("Being-Del");
+                mTextStep1 = mMdiParent.StrMan.FindStringByKey("CLICK-Best");
+                mTextStep2 = mMdiParent.StrMan.FindStringByKey("Being-Del");
             }
             catch (Exception e)
             {
@@ -138,10 +138,10 @@ namespace Beaver.Commands.Delete
         {
             mStep = 1;
             ShowCurrendStatus();
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshRunnings();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshRunnings();
+            mMdiParent.view.RefreshBoxes();
         }
 
         /// <summary>
@@ -157,10 +157,10 @@ namespace Beaver.Commands.Delete
                 // An empty filter would pass no restriction to the search, so nothing is deleted.
                 if (mFilter.Count <= 0)
                     return;
-                longArrayW ids = eg.NcTree.BOUGH_GetTreeIDArray(mStartSearchID, mFilter);
+                longArrayW ids = mMdiParent.NcTree.BOUGH_GetTreeIDArray(mStartSearchID, mFilter);
                 if (ids.Count > 0)
                 {
-                    UndoNcTreeObj undo = new UndoNcTreeObj(eg.NcTree,eUndoTyp.Delete);
+                    UndoNcTreeObj undo = new UndoNcTreeObj(mMdiParent.NcTree,eUndoTyp.Delete);
                     undo.text = mTextFunction;
                     // Last parent already deleted; later hits with the same parent are skipped so
                     // a parent is deleted only once when its hits come one after another.
@@ -174,21 +174,21 @@ namespace Beaver.Commands.Delete
                             // For these modes the hit is a child part and the owning parent node
                             // is deleted instead; the mode is recognised by comparing the
                             // localised status text.
-                            if (mTextFunction == eg.StrMan.FindStringByKey("Del-GesKasten") ||
-                                mTextFunction == eg.StrMan.FindStringByKey("Del-Aufdoppler") || mTextFunction == eg.StrMan.FindStringByKey("Del-Schalung") ||
-                                mTextFunction == eg.StrMan.FindStringByKey("Del-Stuezen"))
+                            if (mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-GesKasten") ||
+                                mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-Aufdoppler") || mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-Schalung") ||
+                                mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-Stuezen"))
                             {
                                 // Plane parts are two levels up; the three modes tested below go
                                 // one level up instead.
-                                int PlaneParent = eg.NcTree.NODE_GetParentID(id, 2);
-                                if (mTextFunction == eg.StrMan.FindStringByKey("Del-Aufdoppler") || mTextFunction == eg.StrMan.FindStringByKey("Del-Schalung") ||
-                                    mTextFunction == eg.StrMan.FindStringByKey("Del-Stuezen"))
+                                int PlaneParent = mMdiParent.NcTree.NODE_GetParentID(id, 2);
+                                if (mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-Aufdoppler") || mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-Schalung") ||
+                                    mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-Stuezen"))
                                 {
-                                    PlaneParent = eg.NcTree.NODE_GetParentID(id, 1);
-                                    if (mTextFunction == eg.StrMan.FindStringByKey("Del-Stuezen"))
+                                    PlaneParent = mMdiParent.NcTree.NODE_GetParentID(id, 1);
+                                    if (mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-Stuezen"))
                                     {
                                         //Hier soll nur gelöscht werden wenn es auch eine Stütze ist
-                                        if (20001 != eg.NcTree.NODE_GetMachineNumber(PlaneParent))
+                                        if (20001 != mMdiParent.NcTree.NODE_GetMachineNumber(PlaneParent))
                                             continue;
                                     }
                                 }
@@ -204,13 +204,13 @@ namespace Beaver.Commands.Delete
                             // The bough is copied into a separate tree before deletion so undo can
                             // reinsert it under its former parent.
                             NCTreeStructW bough = new NCTreeStructW(false);
-                            Int32 trashID = bough.BOUGH_InsertNode(0, true, eg.NcTree, id, true);
-                            if (eg.NcTree.NODE_SetAsCurrent(id))
+                            Int32 trashID = bough.BOUGH_InsertNode(0, true, mMdiParent.NcTree, id, true);
+                            if (mMdiParent.NcTree.NODE_SetAsCurrent(id))
                             {
                                 // The parent is read after NODE_SetAsCurrent because this overload
                                 // takes no ID and uses the current node.
-                                int parentID = eg.NcTree.NODE_GetParentID();
-                                if (eg.view.DeleteBough(id, true, true))
+                                int parentID = mMdiParent.NcTree.NODE_GetParentID();
+                                if (mMdiParent.view.DeleteBough(id, true, true))
                                     undo.AddPartialTree(bough, trashID, parentID);
                             }
                         }
@@ -218,16 +218,16 @@ namespace Beaver.Commands.Delete
                     // Undo is only registered when it still exists, for example when at least one
                     // bough was added.
                     if(!undo.disposed)
-                        eg.AddUndo(undo);
-                    eg.view.RefreshSolidModel(false);
+                        mMdiParent.AddUndo(undo);
+                    mMdiParent.view.RefreshSolidModel(false);
                 }
                 // With start node 0 or no hits the command ends; otherwise it returns to step 1
                 // for another pick.
                 if (mStartSearchID == 0 || ids.Count < 1) // fuer Ctrl + E
                 {
                     mStep = -1;
-                    eg.SetStatusBarText_ToDo("");
-                    eg.SetOneCommandBack(mChildView);
+                    mMdiParent.SetStatusBarText_ToDo("");
+                    mMdiParent.SetOneCommandBack(mChildView);
                 }
                 else
                     SetStep1();
@@ -243,10 +243,10 @@ namespace Beaver.Commands.Delete
         /// </summary>
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string s = getStepText(mStep);
             if (s.Length > 0)
-                eg.SetStatusBarText_ToDo(s);
+                mMdiParent.SetStatusBarText_ToDo(s);
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace Beaver.Commands.Delete
             if (!mChildView.IsBeingDragged && mMouseButtonRigth == true)
             {
                 mStep--;
-                eg.SetOneCommandBack(mChildView);
+                mMdiParent.SetOneCommandBack(mChildView);
                 return;
             }
             if (mChildView.IsBeingDragged == true) // wurde was verschoben

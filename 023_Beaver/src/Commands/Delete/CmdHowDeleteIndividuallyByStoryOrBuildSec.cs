@@ -29,7 +29,7 @@ namespace Beaver.Commands.Delete
         public CmdHowDeleteIndividuallyByStoryOrBuildSec(CmdMdiBase cmdParent, int treeID)
             : base(cmdParent)
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             mFilter = new longArrayW();
             // Always sets up the auxiliary-line filter; the filter is not used further on, since
@@ -47,13 +47,13 @@ namespace Beaver.Commands.Delete
         {
             try
             {
-                Common.TreeCNC.ShowAuxLines(eg);
+                Common.TreeCNC.ShowAuxLines(mMdiParent);
                 mFilter.Add(70001);
                 mFilter.Add(70101);
 
-                mTextFunction = eg.StrMan.FindStringByKey("Del-Aux-Lines");
-                mTextStep1 = eg.StrMan.FindStringByKey("CLICK-Best");
-                mTextStep2 = eg.StrMan.FindStringByKey("Being-Del");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("Del-Aux-Lines");
+                mTextStep1 = mMdiParent.StrMan.FindStringByKey("CLICK-Best");
+                mTextStep2 = mMdiParent.StrMan.FindStringByKey("Being-Del");
             }
             catch (Exception e)
             {
@@ -69,10 +69,10 @@ namespace Beaver.Commands.Delete
         {
             mStep = 1;
             ShowCurrendStatus();
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshRunnings();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshRunnings();
+            mMdiParent.view.RefreshBoxes();
             SetStep2();
         }
 
@@ -81,7 +81,7 @@ namespace Beaver.Commands.Delete
             try
             {
                 // Modal; blocks until the user confirms or cancels.
-                dlg = new DeleteAuxLinesDlg(eg, mStartSearchID);
+                dlg = new DeleteAuxLinesDlg(mMdiParent, mStartSearchID);
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {                    
                     lDeleteIDs = dlg.DeleteIDs;
@@ -91,12 +91,12 @@ namespace Beaver.Commands.Delete
                     lDeleteIDs = new longArrayW();
                 }
 
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
 
                 if (lDeleteIDs.Count > 0)
                 {
-                    UndoNcTreeObj undo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                    UndoNcTreeObj undo = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Delete);
                     undo.text = mTextFunction;
                     int parentGeskasten = -1;
                     for (int i = 0; i < lDeleteIDs.Count; i++)
@@ -106,19 +106,19 @@ namespace Beaver.Commands.Delete
                         {
                             // With the fixed auxiliary-line text these checks only match when the
                             // localised texts compare equal.
-                            if (mTextFunction == eg.StrMan.FindStringByKey("Del-GesKasten") ||
-                                mTextFunction == eg.StrMan.FindStringByKey("Del-Aufdoppler") || mTextFunction == eg.StrMan.FindStringByKey("Del-Schalung") ||
-                                mTextFunction == eg.StrMan.FindStringByKey("Del-Stuezen"))
+                            if (mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-GesKasten") ||
+                                mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-Aufdoppler") || mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-Schalung") ||
+                                mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-Stuezen"))
                             {
-                                int PlaneParent = eg.NcTree.NODE_GetParentID(id, 2);
-                                if (mTextFunction == eg.StrMan.FindStringByKey("Del-Aufdoppler") || mTextFunction == eg.StrMan.FindStringByKey("Del-Schalung") ||
-                                    mTextFunction == eg.StrMan.FindStringByKey("Del-Stuezen"))
+                                int PlaneParent = mMdiParent.NcTree.NODE_GetParentID(id, 2);
+                                if (mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-Aufdoppler") || mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-Schalung") ||
+                                    mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-Stuezen"))
                                 {
-                                    PlaneParent = eg.NcTree.NODE_GetParentID(id, 1);
-                                    if (mTextFunction == eg.StrMan.FindStringByKey("Del-Stuezen"))
+                                    PlaneParent = mMdiParent.NcTree.NODE_GetParentID(id, 1);
+                                    if (mTextFunction == mMdiParent.StrMan.FindStringByKey("Del-Stuezen"))
                                     {
                                         //Hier soll nur gelöscht werden wenn es auch eine Stütze ist
-                                        if (20001 != eg.NcTree.NODE_GetMachineNumber(PlaneParent))
+                                        if (20001 != mMdiParent.NcTree.NODE_GetMachineNumber(PlaneParent))
                                             continue;
                                     }
                                 }
@@ -132,18 +132,18 @@ namespace Beaver.Commands.Delete
                             }
 
                             NCTreeStructW bough = new NCTreeStructW(false);
-                            Int32 trashID = bough.BOUGH_InsertNode(0, true, eg.NcTree, id, true);
-                            if (eg.NcTree.NODE_SetAsCurrent(id))
+                            Int32 trashID = bough.BOUGH_InsertNode(0, true, mMdiParent.NcTree, id, true);
+                            if (mMdiParent.NcTree.NODE_SetAsCurrent(id))
                             {
-                                int parentID = eg.NcTree.NODE_GetParentID();
-                                if (eg.view.DeleteBough(id, true, true))
+                                int parentID = mMdiParent.NcTree.NODE_GetParentID();
+                                if (mMdiParent.view.DeleteBough(id, true, true))
                                     undo.AddPartialTree(bough, trashID, parentID);
                             }
                         }                        
                     }
                     if (!undo.disposed)
-                        eg.AddUndo(undo);
-                    eg.view.RefreshSolidModel(false);
+                        mMdiParent.AddUndo(undo);
+                    mMdiParent.view.RefreshSolidModel(false);
                 }
 
                 // Cancel or an empty choice ends the command; otherwise SetStep1 reopens the
@@ -151,8 +151,8 @@ namespace Beaver.Commands.Delete
                 if (mStartSearchID == 0 || lDeleteIDs.Count < 1) // fuer Ctrl + E
                 {
                     mStep = -1;
-                    eg.SetStatusBarText_ToDo("");
-                    eg.SetOneCommandBack(mChildView);
+                    mMdiParent.SetStatusBarText_ToDo("");
+                    mMdiParent.SetOneCommandBack(mChildView);
                 }
                 else
                     SetStep1();
@@ -165,10 +165,10 @@ namespace Beaver.Commands.Delete
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string s = getStepText(mStep);
             if (s.Length > 0)
-                eg.SetStatusBarText_ToDo(s);
+                mMdiParent.SetStatusBarText_ToDo(s);
         }
 
         public override void OnContainerClick(object sender, EventArgs e)
@@ -179,7 +179,7 @@ namespace Beaver.Commands.Delete
             if (!mChildView.IsBeingDragged && mMouseButtonRigth == true)
             {
                 mStep--;
-                eg.SetOneCommandBack(mChildView);
+                mMdiParent.SetOneCommandBack(mChildView);
                 return;
             }
             if (mChildView.IsBeingDragged == true) // wurde was verschoben

@@ -33,14 +33,14 @@ namespace Beaver.Commands.Edit
         public CmdCopyAttribute(MDIParent parent, int startStep)
             : base(parent) 
         {
-            eg.SetStatusBarText_Function(eg.StrMan.tTip.Obj_Kop_Attrib);
+            mMdiParent.SetStatusBarText_Function(mMdiParent.StrMan.tTip.Obj_Kop_Attrib);
             mTextStepExt = "";
 
-            mTextFunction = eg.StrMan.tTip.Obj_Kop_Attrib;
-            mTextStep1 = eg.StrMan.FindStringByKey("StartComponent");
-            mTextStep2 = eg.StrMan.FindStringByKey("TargetComponents");
+            mTextFunction = mMdiParent.StrMan.tTip.Obj_Kop_Attrib;
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("StartComponent");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("TargetComponents");
 
-            mTextStep3 = eg.StrMan.keeCom.TST_Shif_Cl;
+            mTextStep3 = mMdiParent.StrMan.keeCom.TST_Shif_Cl;
 
 
             mZielIDs = new List<int>();
@@ -80,13 +80,13 @@ namespace Beaver.Commands.Edit
 
         public override void SetStepOne()
         {
-            if (eg == null) { return; }
+            if (mMdiParent == null) { return; }
             // Step one allows a single pick with no filters, so exactly one source is chosen.
-            eg.D3DModelCache.mParameter.mbMultySelection = false;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mbMultySelection = false;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
             var typ = eBoxTypes.eComponent; 
             HowCommandStart = new CmdHowSelectOnClick(this, typ, 1);
@@ -99,16 +99,16 @@ namespace Beaver.Commands.Edit
 
         public override bool SetStepTwo()
         {
-            if (eg == null) { return false; }
+            if (mMdiParent == null) { return false; }
             // The first box is the source the user picked. A tree ID of -1 means the pick is a 2D
             // object rather than a tree node, so the object itself is kept.
-            this.mSourceID = eg.D3DModelCache.boxCollection[0].mTreeID;
+            this.mSourceID = mMdiParent.D3DModelCache.boxCollection[0].mTreeID;
             if (this.mSourceID == -1)
             {
-                this.mSourceObj = eg.D3DModelCache.boxCollection[0].mTag as Obj2D;
+                this.mSourceObj = mMdiParent.D3DModelCache.boxCollection[0].mTag as Obj2D;
             }
             // HowCommand initialisieren
-            eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.eComponent | eBoxTypes.eSubXModel);
+            mMdiParent.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.eComponent | eBoxTypes.eSubXModel);
             int ParentID, Machgroup;
   
             longArrayW parents = new longArrayW();
@@ -168,33 +168,33 @@ namespace Beaver.Commands.Edit
                 // IndexOf must be greater than 0, so the first value of each collection (80399 or
                 // 10201) does not select that collection and falls through to the later branches.
                 if (coll.IndexOf(Machgroup) > 0)
-                    eg.D3DModelCache.mParameter.mPickFilter = coll;
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = coll;
                 else if (Machgroup == 30003)
-                    eg.D3DModelCache.mParameter.mPickFilter = new intCollection(
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(
                         new int[] { 30003 });
                 else if (Machgroup == 30002)
-                    eg.D3DModelCache.mParameter.mPickFilter = new intCollection(
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(
                         new int[] { 30002 });
                 else if (Machgroup == 44000)
-                    eg.D3DModelCache.mParameter.mPickFilter = new intCollection(
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(
                         new int[] { 44000 });
                 else if (Machgroup == 44001)
-                    eg.D3DModelCache.mParameter.mPickFilter = new intCollection(
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(
                         new int[] { 44001 });
                 else if (coll2.IndexOf(Machgroup) > 0)
-                    eg.D3DModelCache.mParameter.mPickFilter = coll2;
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = coll2;
                 else if (Machgroup == 41010) //  nur eines der Korrekten Attrfie Wählen
-                    eg.D3DModelCache.mParameter.mPickFilter = new intCollection(
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(
                         new int[] { 40001 , 40002 , 40003 , 40004 , 40006 , 40007 , 40008 });
                 else
-                    eg.D3DModelCache.mParameter.mPickFilter = new intCollection(
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(
                         new int[] { Machgroup });
 
                 // mFilter mirrors the active pick filter as longs.
                 mFilter = new longArrayW();
-                for (int i = 0; i < eg.D3DModelCache.mParameter.mPickFilter.Count; i++)
+                for (int i = 0; i < mMdiParent.D3DModelCache.mParameter.mPickFilter.Count; i++)
                 {
-                    mFilter.Add((int)eg.D3DModelCache.mParameter.mPickFilter[i].mVal);
+                    mFilter.Add((int)mMdiParent.D3DModelCache.mParameter.mPickFilter[i].mVal);
                 }
             }
 
@@ -210,15 +210,15 @@ namespace Beaver.Commands.Edit
                 mZielIDs.Clear();
                 // Index 0 is the source box, so targets start at 1. The while loop removes every
                 // occurrence of the source ID, which covers the source being picked again.
-                for (int i = 1; i < eg.D3DModelCache.boxCollection.Count; i++)
+                for (int i = 1; i < mMdiParent.D3DModelCache.boxCollection.Count; i++)
                 {
-                    mZielIDs.Add(eg.D3DModelCache.boxCollection[i].mTreeID);
+                    mZielIDs.Add(mMdiParent.D3DModelCache.boxCollection[i].mTreeID);
                 }
                 while (mZielIDs.Contains(this.mSourceID))
                 {
                     mZielIDs.RemoveAt(mZielIDs.IndexOf(this.mSourceID));
                 }
-                var dlg = new CopyAttributesDlg(eg, mSourceID);
+                var dlg = new CopyAttributesDlg(mMdiParent, mSourceID);
 
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
@@ -230,24 +230,24 @@ namespace Beaver.Commands.Edit
                 // The 2D path needs at least one target besides the source. The loop also visits
                 // index 0, so the source gets its own draw format back. Each mTag is cast to Obj2D
                 // without a check.
-                if (eg.D3DModelCache.boxCollection.Count > 1 &&
-                    eg.D3DModelCache.boxCollection[0].mTag != null)
+                if (mMdiParent.D3DModelCache.boxCollection.Count > 1 &&
+                    mMdiParent.D3DModelCache.boxCollection[0].mTag != null)
                 {
                     if (mSourceObj == null)
                     {
-                        mSourceObj = eg.D3DModelCache.boxCollection[0].mTag as Obj2D;
+                        mSourceObj = mMdiParent.D3DModelCache.boxCollection[0].mTag as Obj2D;
                     }
                     if (mSourceObj != null)
                     {
-                        for (int i = 0; i < eg.D3DModelCache.boxCollection.Count; i++)
+                        for (int i = 0; i < mMdiParent.D3DModelCache.boxCollection.Count; i++)
                         {
-                            (eg.D3DModelCache.boxCollection[i].mTag as Obj2D).OverrideDrawFormat(mSourceObj.DrawFormat);
+                            (mMdiParent.D3DModelCache.boxCollection[i].mTag as Obj2D).OverrideDrawFormat(mSourceObj.DrawFormat);
                         }
                     }
                 }
             }
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             // After applying the attributes, the command restarts at step one with the selection
             // cleared.
             SetStepOne();
@@ -280,11 +280,11 @@ namespace Beaver.Commands.Edit
                 string helpStr = getStepText(mStep) + mTextStepExt;
                 if (helpStr.Length > 0)
                 {
-                    eg.SetStatusBarText_ToDo(helpStr);
+                    mMdiParent.SetStatusBarText_ToDo(helpStr);
                 }
                 else
                 {
-                    eg.SetStatusBarText_ToDo(eg.StrMan.genRL.Hinweis);
+                    mMdiParent.SetStatusBarText_ToDo(mMdiParent.StrMan.genRL.Hinweis);
                 }
             }
             catch (Exception) { }
@@ -294,8 +294,8 @@ namespace Beaver.Commands.Edit
         {
             try
             {
-                eg.NcTree.NODE_SetCurrent(mSourceID);
-                int Component = eg.NcTree.NODE_GetMachineNumber();
+                mMdiParent.NcTree.NODE_SetCurrent(mSourceID);
+                int Component = mMdiParent.NcTree.NODE_GetMachineNumber();
                 // Roof lights (44000) and chimneys (44001) copy through their parameter objects
                 // and rebuild each target. All other types edit tree nodes directly.
                 if (Component == 44000)
@@ -309,28 +309,28 @@ namespace Beaver.Commands.Edit
                 else
                 {
                     List<AttributeW> AttributwBeiLetztenAriblist = new List<AttributeW>();
-                    UndoNcTreeObj undo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
-                    undo.text = eg.StrMan.tTip.Obj_Kop_Attrib;
+                    UndoNcTreeObj undo = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
+                    undo.text = mMdiParent.StrMan.tTip.Obj_Kop_Attrib;
                     List<object> replace = new List<object>();
                     for (int i = 0; i < mZielIDs.Count; i++)
                     {
                         int Vater = mZielIDs[i];
-                        eg.NcTree.NODE_SetCurrent(Vater);
-                        int TypVater = eg.NcTree.NODE_GetMachineNumber(); ;
+                        mMdiParent.NcTree.NODE_SetCurrent(Vater);
+                        int TypVater = mMdiParent.NcTree.NODE_GetMachineNumber(); ;
                         // A target with a machine number from 40001 to 40008 is used as it is only
                         // when its parent has exactly one client in the range 40000 to 40009.
                         // Otherwise the attributes go to the parent, so sibling variants are not
                         // changed one at a time.
                         if (TypVater > 40000 && TypVater < 40009)
                         {
-                            int currentVater = eg.NcTree.NODE_GetParentID();
-                            if (eg.NcTree.NODE_GetClientIDs(currentVater,
+                            int currentVater = mMdiParent.NcTree.NODE_GetParentID();
+                            if (mMdiParent.NcTree.NODE_GetClientIDs(currentVater,
                                 40000,
                                 40009).Count != 1)
                             {
-                                Vater = eg.NcTree.NODE_GetParentID();
-                                eg.NcTree.NODE_SetAsCurrent(Vater);
-                                TypVater = eg.NcTree.NODE_GetMachineNumber();
+                                Vater = mMdiParent.NcTree.NODE_GetParentID();
+                                mMdiParent.NcTree.NODE_SetAsCurrent(Vater);
+                                TypVater = mMdiParent.NcTree.NODE_GetMachineNumber();
                             }
                         }
                         // The replace list is rebuilt for each target, so after the loop it holds
@@ -339,23 +339,23 @@ namespace Beaver.Commands.Edit
                         replace = new List<object>();
 
                         NCTreeStructW parts = new NCTreeStructW(false);
-                        parts.BOUGH_InsertNode(0, true, eg.NcTree, Vater);
+                        parts.BOUGH_InsertNode(0, true, mMdiParent.NcTree, Vater);
                         // The target subtree is captured before anything is changed, so Replace
                         // undo can restore it.
                         undo.AddPartialTree(parts, Vater, Vater);
 
                         // The source values are read again for each target because NODE_SetCurrent
                         // changed the current node to the target just above.
-                        eg.NcTree.NODE_SetCurrent(mSourceID);
-                        string name = eg.NcTree.NODE_GetName();
-                        AttributeW awTypName = eg.NcTree.NODE_AttribGet("TypName");
-                        ParameterW pWY = eg.NcTree.NODE_ParameterGet("WY");
-                        ParameterW pLX = eg.NcTree.NODE_ParameterGet("LX");
-                        ParameterW pHZ = eg.NcTree.NODE_ParameterGet("HZ");
+                        mMdiParent.NcTree.NODE_SetCurrent(mSourceID);
+                        string name = mMdiParent.NcTree.NODE_GetName();
+                        AttributeW awTypName = mMdiParent.NcTree.NODE_AttribGet("TypName");
+                        ParameterW pWY = mMdiParent.NcTree.NODE_ParameterGet("WY");
+                        ParameterW pLX = mMdiParent.NcTree.NODE_ParameterGet("LX");
+                        ParameterW pHZ = mMdiParent.NcTree.NODE_ParameterGet("HZ");
 
                         // The NODE_* setters below act on the current node, so the target must be
                         // made current before the attribute loop starts.
-                        eg.NcTree.NODE_SetCurrent(Vater);
+                        mMdiParent.NcTree.NODE_SetCurrent(Vater);
                         for (int j = 0; j < atAttributes.Nodes.Count; j++)
                         {
                             Node node = atAttributes.Nodes[j];
@@ -425,13 +425,13 @@ namespace Beaver.Commands.Edit
                             // from the tag of the second cell.
                             if (node.Tag.ToString() == "0")
                             {
-                                eg.NcTree.NODE_SetName(name);
+                                mMdiParent.NcTree.NODE_SetName(name);
                             }
                             else if (node.Tag.ToString() == "0_1")
                             {
                                 if (awTypName != null)
                                 {
-                                    eg.NcTree.NODE_AttribSet(
+                                    mMdiParent.NcTree.NODE_AttribSet(
                                     awTypName.cName,
                                     awTypName.cVal,
                                     Vater,
@@ -440,7 +440,7 @@ namespace Beaver.Commands.Edit
                             }
                             else if (node.Tag.ToString() == "1")
                             {
-                                eg.NcTree.NODE_SetMachineNumber(int.Parse(node.Cells[1].Tag.ToString()));
+                                mMdiParent.NcTree.NODE_SetMachineNumber(int.Parse(node.Cells[1].Tag.ToString()));
                             }
                             else if (node.Tag.ToString() == "2")
                             {
@@ -448,47 +448,47 @@ namespace Beaver.Commands.Edit
                                 // Parameter 1 takes WY and parameter 2 takes HZ.
                                 if (node.Nodes[0].Checked) // WY
                                 {
-                                    eg.NcTree.NODE_ParameterSet(-1, 1, pWY.dVal);
+                                    mMdiParent.NcTree.NODE_ParameterSet(-1, 1, pWY.dVal);
                                 }
                                 if (node.Nodes.Count == 2 && node.Nodes[1].Checked) // HZ
                                 {
-                                    eg.NcTree.NODE_ParameterSet(-1, 2, pHZ.dVal);
+                                    mMdiParent.NcTree.NODE_ParameterSet(-1, 2, pHZ.dVal);
                                 }
                                 // A dimension node with only one child stands for a component
                                 // whose parent may be a 41010 node. That parent also receives the
                                 // source WY value.
                                 if (node.Nodes.Count == 1)
                                 {
-                                    eg.NcTree.NODE_SetCurrent(eg.NcTree.NODE_GetParentID());
-                                    if (eg.NcTree.NODE_GetMachineNumber() == 41010)
+                                    mMdiParent.NcTree.NODE_SetCurrent(mMdiParent.NcTree.NODE_GetParentID());
+                                    if (mMdiParent.NcTree.NODE_GetMachineNumber() == 41010)
                                     {
-                                        eg.NcTree.NODE_ParameterSet(-1, 1, pWY.dVal);
+                                        mMdiParent.NcTree.NODE_ParameterSet(-1, 1, pWY.dVal);
                                     }
-                                    eg.NcTree.NODE_SetCurrent(Vater);
+                                    mMdiParent.NcTree.NODE_SetCurrent(Vater);
                                 }
                             }
                             else if (node.Tag.ToString() == "20")
                             {
-                                eg.NcTree.NODE_SetLayerNumber(int.Parse(node.Cells[1].Tag.ToString()));
+                                mMdiParent.NcTree.NODE_SetLayerNumber(int.Parse(node.Cells[1].Tag.ToString()));
                             }
-                            else if (node.Text == eg.StrMan.FindStringByKey("Material"))
+                            else if (node.Text == mMdiParent.StrMan.FindStringByKey("Material"))
                             {
                                 // The VisuMat attribute of the source is queued, so it is written
                                 // after the material attribute itself.
                                 AttributeW aw = node.Tag as AttributeW;
-                                eg.NcTree.NODE_SetCurrent(mSourceID);
-                                AttributeW animatUeberschreiben = eg.NcTree.NODE_AttribGet("VisuMat");
+                                mMdiParent.NcTree.NODE_SetCurrent(mSourceID);
+                                AttributeW animatUeberschreiben = mMdiParent.NcTree.NODE_AttribGet("VisuMat");
                                 if (animatUeberschreiben != null)
                                 {
                                     AttributwBeiLetztenAriblist.Add(animatUeberschreiben);
                                 }
-                                eg.NcTree.NODE_SetCurrent(Vater);
+                                mMdiParent.NcTree.NODE_SetCurrent(Vater);
                                 if (Component == 30003 ||
                                     Component == 30002)
                                 {
                                     replace.Add(true);
                                 }
-                                eg.NcTree.NODE_AttribSet(aw.cName, aw.cVal, aw.bForCompare, aw.bForList);
+                                mMdiParent.NcTree.NODE_AttribSet(aw.cName, aw.cVal, aw.bForCompare, aw.bForList);
                             }
                             else if (node.Tag.ToString().Count() == 1) // MultiButtons
                             {
@@ -623,7 +623,7 @@ namespace Beaver.Commands.Edit
                         // this point, which is the target.
                         foreach (AttributeW aw in AttributwBeiLetztenAriblist)
                         {
-                            eg.NcTree.NODE_AttribSet(aw.cName, aw.cVal,aw.bForCompare, aw.bForList);
+                            mMdiParent.NcTree.NODE_AttribSet(aw.cName, aw.cVal,aw.bForCompare, aw.bForList);
                         }
                     }
                     if (Component == 30003 || Component == 30002)
@@ -642,7 +642,7 @@ namespace Beaver.Commands.Edit
                             // the catch below.
                             if (int.TryParse(replace[replace.Count - 11].ToString(), out tilt))
                             {
-                                eg.PlugInMan.ChangeAperture.Invoke( mSourceID,
+                                mMdiParent.PlugInMan.ChangeAperture.Invoke( mSourceID,
                                     new List<int> {  mZielIDs[i] },
                                     bool.Parse(replace[replace.Count - 21].ToString()),   // aperture
                                     bool.Parse(replace[replace.Count - 20].ToString()),   // direction_inwards
@@ -665,7 +665,7 @@ namespace Beaver.Commands.Edit
                             }
                             else if (int.TryParse(replace[replace.Count - 10].ToString(), out tilt))
                             {
-                                eg.PlugInMan.ChangeAperture.Invoke(mSourceID, 
+                                mMdiParent.PlugInMan.ChangeAperture.Invoke(mSourceID, 
                                     new List<int> { mZielIDs[i] },
                                     bool.Parse(replace[replace.Count - 20].ToString()),    // aperture
                                     bool.Parse(replace[replace.Count - 19].ToString()),    // direction_inwards
@@ -693,10 +693,10 @@ namespace Beaver.Commands.Edit
                     {
                         // Undo is recorded only for components other than windows. Window changes
                         // go through the ChangeAperture plug-in call instead.
-                        eg.AddUndo(undo);
+                        mMdiParent.AddUndo(undo);
                     }
-                    eg.view.RebuildAll();
-                    eg.view.ClearBoxes();
+                    mMdiParent.view.RebuildAll();
+                    mMdiParent.view.ClearBoxes();
                 }
             }
             catch (Exception ex) { Globals.AddError(ex); }
@@ -711,117 +711,117 @@ namespace Beaver.Commands.Edit
         {
             try
             {
-                eg.NcTree.NODE_SetAsCurrent(mSourceID);
+                mMdiParent.NcTree.NODE_SetAsCurrent(mSourceID);
                 // The source values are all read first, because the current node then moves to the
                 // target roof.
-                int roofidx = eg.NcTree.NODE_GetParentID(mSourceID, 1);
-                eg.NcTree.NODE_SetAsCurrent(roofidx);
+                int roofidx = mMdiParent.NcTree.NODE_GetParentID(mSourceID, 1);
+                mMdiParent.NcTree.NODE_SetAsCurrent(roofidx);
                 List<AttributeW> tDAttributW = new List<AttributeW>();
-                tDAttributW.Add(eg.NcTree.NODE_AttribGet("EavesAboutCirca"));
-                tDAttributW.Add(eg.NcTree.NODE_AttribGet("EavesNiveauFest"));
-                tDAttributW.Add(eg.NcTree.NODE_AttribGet("EavesNiveau"));
-                tDAttributW.Add(eg.NcTree.NODE_AttribGet("EavesAbout"));
-                longArrayW eSymbs = eg.NcTree.NODE_GetClientIDs(roofidx, 80130, 80130);
-                longArrayW eGenerals = eg.NcTree.NODE_GetClientIDs(eSymbs.ItemVal(0), 80136, 80136);
-                eg.NcTree.NODE_SetAsCurrent(eGenerals.ItemVal(0));
-                int client = eg.NcTree.NODE_ClientFind("EavesBoard");
+                tDAttributW.Add(mMdiParent.NcTree.NODE_AttribGet("EavesAboutCirca"));
+                tDAttributW.Add(mMdiParent.NcTree.NODE_AttribGet("EavesNiveauFest"));
+                tDAttributW.Add(mMdiParent.NcTree.NODE_AttribGet("EavesNiveau"));
+                tDAttributW.Add(mMdiParent.NcTree.NODE_AttribGet("EavesAbout"));
+                longArrayW eSymbs = mMdiParent.NcTree.NODE_GetClientIDs(roofidx, 80130, 80130);
+                longArrayW eGenerals = mMdiParent.NcTree.NODE_GetClientIDs(eSymbs.ItemVal(0), 80136, 80136);
+                mMdiParent.NcTree.NODE_SetAsCurrent(eGenerals.ItemVal(0));
+                int client = mMdiParent.NcTree.NODE_ClientFind("EavesBoard");
                 List<AttributeW> tUAttributW = new List<AttributeW>();
-                tUAttributW.Add(eg.NcTree.NODE_AttribGet("TileName"));
-                tUAttributW.Add(eg.NcTree.NODE_AttribGet("AbsIdx"));
+                tUAttributW.Add(mMdiParent.NcTree.NODE_AttribGet("TileName"));
+                tUAttributW.Add(mMdiParent.NcTree.NODE_AttribGet("AbsIdx"));
                 List<AttributeW> ausAufbau = new List<AttributeW>();
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("LayerName"));
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("ThVis"));
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("ThInv"));
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("ThIns"));
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("ThSub"));
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("ThRoof"));
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("WClad"));
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("OfVis"));
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("OfInv"));
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("OfIns"));
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("OfSub"));
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("SRWClad"));
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("SubBat"));
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("BattenWidth"));
-                ausAufbau.Add(eg.NcTree.NODE_AttribGet("BattenHeight"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("LayerName"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("ThVis"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("ThInv"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("ThIns"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("ThSub"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("ThRoof"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("WClad"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("OfVis"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("OfInv"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("OfIns"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("OfSub"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("SRWClad"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("SubBat"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("BattenWidth"));
+                ausAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("BattenHeight"));
                 List<AttributeW> parAusAufbau = new List<AttributeW>();
-                parAusAufbau.Add(eg.NcTree.NODE_AttribGet("BattensDistanceFast"));
-                parAusAufbau.Add(eg.NcTree.NODE_AttribGet("BattensDistance"));
-                parAusAufbau.Add(eg.NcTree.NODE_AttribGet("RoofDistance"));
-                parAusAufbau.Add(eg.NcTree.NODE_AttribGet("RidgeDistance"));
-                parAusAufbau.Add(eg.NcTree.NODE_AttribGet("LastDistance"));
-                parAusAufbau.Add(eg.NcTree.NODE_AttribGet("FirstDistance"));
-                parAusAufbau.Add(eg.NcTree.NODE_AttribGet("FirstBattenPosition"));
-                parAusAufbau.Add(eg.NcTree.NODE_AttribGet("IsEavesCirca"));
-                parAusAufbau.Add(eg.NcTree.NODE_AttribGet("EavesTyp"));
-                parAusAufbau.Add(eg.NcTree.NODE_AttribGet("BattenWidth"));
-                parAusAufbau.Add(eg.NcTree.NODE_AttribGet("BattenHeight"));
-                parAusAufbau.Add(eg.NcTree.NODE_AttribGet("RoofingTile"));
-                parAusAufbau.Add(eg.NcTree.NODE_AttribGet("IsEavesCirca"));
+                parAusAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("BattensDistanceFast"));
+                parAusAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("BattensDistance"));
+                parAusAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("RoofDistance"));
+                parAusAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("RidgeDistance"));
+                parAusAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("LastDistance"));
+                parAusAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("FirstDistance"));
+                parAusAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("FirstBattenPosition"));
+                parAusAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("IsEavesCirca"));
+                parAusAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("EavesTyp"));
+                parAusAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("BattenWidth"));
+                parAusAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("BattenHeight"));
+                parAusAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("RoofingTile"));
+                parAusAufbau.Add(mMdiParent.NcTree.NODE_AttribGet("IsEavesCirca"));
                 List<AttributeW> auskragungArray = new List<AttributeW>();
                 // The eaves board attributes are read only if the source has that client.
                 // Otherwise the list stays empty and tag "6" only ensures the client exists.
-                if (eg.NcTree.NODE_SetAsCurrent(client))
+                if (mMdiParent.NcTree.NODE_SetAsCurrent(client))
                 {
-                    for (int i = 0; i < eg.NcTree.NODE_AttribCnt(); i++)
+                    for (int i = 0; i < mMdiParent.NcTree.NODE_AttribCnt(); i++)
                     {
-                        auskragungArray.Add(eg.NcTree.NODE_AttribGet(i));
+                        auskragungArray.Add(mMdiParent.NcTree.NODE_AttribGet(i));
                     }
                 }
-                roofidx = eg.NcTree.NODE_GetParentID(idx, 1);
-                eSymbs = eg.NcTree.NODE_GetClientIDs(roofidx, 80130, 80130);
-                eGenerals = eg.NcTree.NODE_GetClientIDs(eSymbs.ItemVal(0), 80136, 80136);
-                eg.NcTree.NODE_SetAsCurrent(eGenerals.ItemVal(0));
+                roofidx = mMdiParent.NcTree.NODE_GetParentID(idx, 1);
+                eSymbs = mMdiParent.NcTree.NODE_GetClientIDs(roofidx, 80130, 80130);
+                eGenerals = mMdiParent.NcTree.NODE_GetClientIDs(eSymbs.ItemVal(0), 80136, 80136);
+                mMdiParent.NcTree.NODE_SetAsCurrent(eGenerals.ItemVal(0));
                 // Tag "3" copies the tile, "4" the build-up layers, "5" the eaves values on the
                 // roof node and the batten layout on the general node, and "6" the eaves board.
                 if (node.Tag.ToString() == "3")
                 {
                     foreach (AttributeW attr in tUAttributW)
                     {
-                        eg.NcTree.NODE_AttribSet(attr.cName, attr.cVal, attr.bForCompare, attr.bForList, attr.iUnit);
+                        mMdiParent.NcTree.NODE_AttribSet(attr.cName, attr.cVal, attr.bForCompare, attr.bForList, attr.iUnit);
                     }
                 }
                 else if (node.Tag.ToString() == "4")
                 {
                     foreach (AttributeW attr in ausAufbau)
                     {
-                        eg.NcTree.NODE_AttribSet(attr.cName, attr.cVal, attr.bForCompare, attr.bForList, attr.iUnit);
+                        mMdiParent.NcTree.NODE_AttribSet(attr.cName, attr.cVal, attr.bForCompare, attr.bForList, attr.iUnit);
                     }
                 }
                 else if (node.Tag.ToString() == "5")
                 {
-                    eg.NcTree.NODE_SetAsCurrent(roofidx);
+                    mMdiParent.NcTree.NODE_SetAsCurrent(roofidx);
                     foreach (AttributeW attr in tDAttributW)
                     {
-                        eg.NcTree.NODE_AttribSet(attr.cName, attr.cVal, attr.bForCompare, attr.bForList, attr.iUnit);
+                        mMdiParent.NcTree.NODE_AttribSet(attr.cName, attr.cVal, attr.bForCompare, attr.bForList, attr.iUnit);
                     }
-                    eg.NcTree.NODE_SetAsCurrent(eGenerals.ItemVal(0));
+                    mMdiParent.NcTree.NODE_SetAsCurrent(eGenerals.ItemVal(0));
                     foreach (AttributeW attr in parAusAufbau)
                     {
-                        eg.NcTree.NODE_AttribSet(attr.cName, attr.cVal, attr.bForCompare, attr.bForList, attr.iUnit);
+                        mMdiParent.NcTree.NODE_AttribSet(attr.cName, attr.cVal, attr.bForCompare, attr.bForList, attr.iUnit);
                     }
                 }
                 else if (node.Tag.ToString() == "6")
                 {
-                    client = eg.NcTree.NODE_ClientFind("EavesBoard");
+                    client = mMdiParent.NcTree.NODE_ClientFind("EavesBoard");
                     // The eaves board client is created on the target when it is missing and is
                     // given machine number 80140.
                     if (client == -1)
                     {
-                        client = eg.NcTree.NODE_CreateClient("EavesBoard");
+                        client = mMdiParent.NcTree.NODE_CreateClient("EavesBoard");
                     }
-                    eg.NcTree.NODE_SetAsCurrent(client);
+                    mMdiParent.NcTree.NODE_SetAsCurrent(client);
 
                     foreach (AttributeW attr in auskragungArray)
                     {
-                        eg.NcTree.NODE_SetMachineNumber(80140);
-                        eg.NcTree.NODE_AttribSet(attr.cName, attr.cVal, attr.bForCompare, attr.bForList, attr.iUnit);
+                        mMdiParent.NcTree.NODE_SetMachineNumber(80140);
+                        mMdiParent.NcTree.NODE_AttribSet(attr.cName, attr.cVal, attr.bForCompare, attr.bForList, attr.iUnit);
                     }
                     if (tUAttributW.Count == 0)
                     {
-                        for (int i=0; i<eg.NcTree.NODE_AttribCnt();i++)
+                        for (int i=0; i<mMdiParent.NcTree.NODE_AttribCnt();i++)
                         {
-                            eg.NcTree.NODE_AttribDelete(eg.NcTree.NODE_AttribGet(i).cName);
+                            mMdiParent.NcTree.NODE_AttribDelete(mMdiParent.NcTree.NODE_AttribGet(i).cName);
                         }
                     }
                 }
@@ -835,21 +835,21 @@ namespace Beaver.Commands.Edit
             {
                 // The source chimney parameters are loaded once. Each target then loads its own
                 // parameters, and only the checked groups are overwritten with source values.
-                NCTreeStructW nctree = eg.NcTree;
+                NCTreeStructW nctree = mMdiParent.NcTree;
                 ChimneyParam param = new ChimneyParam();
                 param.LoadParamFromModifyChimney(nctree, mSourceID);
 
-                eg.NcTree.NODE_SetAsCurrent(mSourceID);
+                mMdiParent.NcTree.NODE_SetAsCurrent(mSourceID);
                 // If the source lacks Material or VisuMat, the write below fails on null. The
                 // exception is logged and the remaining targets are skipped.
-                AttributeW ausgewaehltesMaterial = eg.NcTree.NODE_AttribGet("Material");
-                AttributeW ausgewaehltesMaterialSichtbar = eg.NcTree.NODE_AttribGet("VisuMat");
+                AttributeW ausgewaehltesMaterial = mMdiParent.NcTree.NODE_AttribGet("Material");
+                AttributeW ausgewaehltesMaterialSichtbar = mMdiParent.NcTree.NODE_AttribGet("VisuMat");
 
                 for (int i = 0; i < mZielIDs.Count; i++)
                 {
                     int Vater = mZielIDs[i];
                     ChimneyParam param1 = new ChimneyParam();
-                    param1.LoadParamFromModifyChimney(eg.NcTree, Vater);
+                    param1.LoadParamFromModifyChimney(mMdiParent.NcTree, Vater);
 
                     for (int j = 0; j < atAttributes.Nodes.Count; j++)
                     {
@@ -857,11 +857,11 @@ namespace Beaver.Commands.Edit
 
                         if (node.Checked)
                         {
-                            if (node.Text == eg.StrMan.FindStringByKey("Material"))
+                            if (node.Text == mMdiParent.StrMan.FindStringByKey("Material"))
                             {
-                                eg.NcTree.NODE_SetAsCurrent(Vater);
-                                eg.NcTree.NODE_AttribSet(ausgewaehltesMaterial.cName, ausgewaehltesMaterial.cVal, ausgewaehltesMaterial.bForCompare);
-                                eg.NcTree.NODE_AttribSet(ausgewaehltesMaterialSichtbar.cName, ausgewaehltesMaterialSichtbar.cVal, ausgewaehltesMaterialSichtbar.bForCompare);
+                                mMdiParent.NcTree.NODE_SetAsCurrent(Vater);
+                                mMdiParent.NcTree.NODE_AttribSet(ausgewaehltesMaterial.cName, ausgewaehltesMaterial.cVal, ausgewaehltesMaterial.bForCompare);
+                                mMdiParent.NcTree.NODE_AttribSet(ausgewaehltesMaterialSichtbar.cName, ausgewaehltesMaterialSichtbar.cVal, ausgewaehltesMaterialSichtbar.bForCompare);
                             }
                             else if (node.Tag.ToString() == "2")
                             {
@@ -935,7 +935,7 @@ namespace Beaver.Commands.Edit
 
         private void PlaceChimney(ChimneyParam param, int destId)
         {
-            CmdHowCreateChimneyLokal c = new CmdHowCreateChimneyLokal(eg.mCommands[0]);
+            CmdHowCreateChimneyLokal c = new CmdHowCreateChimneyLokal(mMdiParent.mCommands[0]);
             // The parameters are handed over through a static field, which must be set before
             // ReplaceChimney87 reads it.
             CmdHowCreateChimneyLokal.mParam = param;
@@ -943,17 +943,17 @@ namespace Beaver.Commands.Edit
             {
                 if (c.mbManuell == false)
                 {
-                    if (c.ReplaceChimney87(eg, destId))
+                    if (c.ReplaceChimney87(mMdiParent, destId))
                     {
-                        if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                        if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                         {
                             // With automatic roof details on, the whole roof is recomputed (-1).
                             // Otherwise only the solid model is refreshed.
-                            new Structure(eg.mProject).ComputeRoof(-1, true, true, true, true, true);
+                            new Structure(mMdiParent.mProject).ComputeRoof(-1, true, true, true, true, true);
                         }
                         else
                         {
-                            eg.view.RefreshSolidModel(false);
+                            mMdiParent.view.RefreshSolidModel(false);
                         }
                     }
                 }
@@ -965,7 +965,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 RoofLight Dachbasisfigur = new RoofLight(
-                    eg.NcTree, eg.project, eg.StrMan);
+                    mMdiParent.NcTree, mMdiParent.project, mMdiParent.StrMan);
 
                 // Compute parameters are set before the stored roof light values are loaded, for
                 // the source and for each target alike.
@@ -977,7 +977,7 @@ namespace Beaver.Commands.Edit
                 {
                     int Vater = mZielIDs[i];
                     RoofLight DachbasisfigurVater = new RoofLight(
-                        eg.NcTree, eg.project, eg.StrMan);
+                        mMdiParent.NcTree, mMdiParent.project, mMdiParent.StrMan);
 
                     DachbasisfigurVater.SetParameterForComputeRoofLight(Vater);
 
@@ -989,7 +989,7 @@ namespace Beaver.Commands.Edit
 
                         if (node.Checked && node.Text != "")
                         {
-                            if (node.Text == eg.StrMan.FindStringByKey("Material"))
+                            if (node.Text == mMdiParent.StrMan.FindStringByKey("Material"))
                             {
                                 DachbasisfigurVater.mMatDef = Dachbasisfigur.mMatDef;
                                 DachbasisfigurVater.mSurfaceMat = Dachbasisfigur.mSurfaceMat;
@@ -1073,16 +1073,16 @@ namespace Beaver.Commands.Edit
                     }
                     // The parent roof in 80110 to 80119 is looked up before the replace, because
                     // ReplaceRoofLight87 can change Vater through ref.
-                    int iPar = eg.NcTree.NODE_FindParent(Vater, 80110,
+                    int iPar = mMdiParent.NcTree.NODE_FindParent(Vater, 80110,
                         80119);
                     CmdHowRoofLightBase.ReplaceRoofLight87(DachbasisfigurVater, ref Vater,true);
-                    if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                    if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                     {
-                        new Structure(eg.mProject).ComputeRoof(iPar, true, true, true, true, true);
+                        new Structure(mMdiParent.mProject).ComputeRoof(iPar, true, true, true, true, true);
                     }
                     else
                     {
-                        eg.view.RefreshSolidModel(false);
+                        mMdiParent.view.RefreshSolidModel(false);
                     }
                 }
             }
@@ -1095,8 +1095,8 @@ namespace Beaver.Commands.Edit
             // there.
             if (e.KeyCode == Keys.F3)
             {
-                eg.D3DModelCache.mParameter.mPickFilter =
-                    this.GetPickFilterFromDlg(eg.D3DModelCache.mParameter.mPickFilter,
+                mMdiParent.D3DModelCache.mParameter.mPickFilter =
+                    this.GetPickFilterFromDlg(mMdiParent.D3DModelCache.mParameter.mPickFilter,
                     true, true, true, true, true, true);
             }
         }

@@ -15,8 +15,8 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateAlongChamfer(MDIParent parent) : base(parent)
         {
-            this.mTextFunction = this.eg.StrMan.FindStringByKey("Chamfer");
-            this.mTextStep1 = this.eg.StrMan.sel.BauT_Ausw;
+            this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Chamfer");
+            this.mTextStep1 = this.mMdiParent.StrMan.sel.BauT_Ausw;
             this.SetStepOne();
         }
 
@@ -27,7 +27,7 @@ namespace Beaver.Commands.Edit
                 this.mStep = 1;
                 // Multi-select restricted to Cut boxes, so only component bodies can be picked in
                 // this step.
-                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut);
+                this.mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut);
                 base.SetUnPickFilter();
             }
             catch (Exception exception)
@@ -46,7 +46,7 @@ namespace Beaver.Commands.Edit
                     // status line reports the selection size.
                     base.Counter = base.mSelectedCnt1;
                     base.ShowCurrendStatus();
-                    this.eg.ClearHowToolbar(true);
+                    this.mMdiParent.ClearHowToolbar(true);
                     this.AddToolBarButton();
                 }
             }
@@ -68,17 +68,17 @@ namespace Beaver.Commands.Edit
                 this.mStep = 9;
                 this.mTextStepExt = null;
                 this.ShowCurrendStatus();
-                using (ChamferDlg dlg = new ChamferDlg(this.eg, this.mChildView, this.mSelPoint1, this.mSelPoint2))
+                using (ChamferDlg dlg = new ChamferDlg(this.mMdiParent, this.mChildView, this.mSelPoint1, this.mSelPoint2))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        this.eg.view.RefreshSolidModel();
+                        this.mMdiParent.view.RefreshSolidModel();
                     }
                 }
-                this.eg.view.ClearRunningObjs();
-                this.eg.view.ClearBoxes();
-                this.eg.view.RefreshBoxes();
+                this.mMdiParent.view.ClearRunningObjs();
+                this.mMdiParent.view.ClearBoxes();
+                this.mMdiParent.view.RefreshBoxes();
                 // The picked points are cleared so the next run cannot reuse points from this
                 // selection.
                 this.mSelPoint1 = (this.mSelPoint2 = null);

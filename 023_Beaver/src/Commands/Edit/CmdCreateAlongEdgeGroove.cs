@@ -15,8 +15,8 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateAlongEdgeGroove(MDIParent parent) : base(parent)
         {
-            this.mTextFunction = this.eg.StrMan.FindStringByKey("EdgeGroove");
-            this.mTextStep1 = this.eg.StrMan.sel.BauT_Ausw;
+            this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("EdgeGroove");
+            this.mTextStep1 = this.mMdiParent.StrMan.sel.BauT_Ausw;
             this.SetStepOne();
         }
 
@@ -27,7 +27,7 @@ namespace Beaver.Commands.Edit
                 this.mStep = 1;
                 // The pick is restricted to NotchTenon boxes, which differs from the chamfer
                 // command's Cut boxes.
-                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.NotchTenon);
+                this.mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.NotchTenon);
                 base.SetUnPickFilter();
             }
             catch (Exception exception)
@@ -44,7 +44,7 @@ namespace Beaver.Commands.Edit
                 {
                     base.Counter = base.mSelectedCnt1;
                     base.ShowCurrendStatus();
-                    this.eg.ClearHowToolbar(true);
+                    this.mMdiParent.ClearHowToolbar(true);
                     this.AddToolBarButton();
                 }
             }
@@ -65,17 +65,17 @@ namespace Beaver.Commands.Edit
                 this.mStep = 9;
                 this.mTextStepExt = null;
                 this.ShowCurrendStatus();
-                using (EdgeGrooveDlg dlg = new EdgeGrooveDlg(this.eg, this.mChildView, this.mSelPoint1, this.mSelPoint2))
+                using (EdgeGrooveDlg dlg = new EdgeGrooveDlg(this.mMdiParent, this.mChildView, this.mSelPoint1, this.mSelPoint2))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        this.eg.view.RefreshSolidModel();
+                        this.mMdiParent.view.RefreshSolidModel();
                     }
                 }
-                this.eg.view.ClearRunningObjs();
-                this.eg.view.ClearBoxes();
-                this.eg.view.RefreshBoxes();
+                this.mMdiParent.view.ClearRunningObjs();
+                this.mMdiParent.view.ClearBoxes();
+                this.mMdiParent.view.RefreshBoxes();
                 // The points are reset before restarting, so a new pick begins without stale edge
                 // points.
                 this.mSelPoint1 = (this.mSelPoint2 = null);

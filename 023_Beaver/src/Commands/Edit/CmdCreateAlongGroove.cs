@@ -15,8 +15,8 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateAlongGroove(MDIParent parent) : base(parent)
         {
-            this.mTextFunction = this.eg.StrMan.FindStringByKey("Groove");
-            this.mTextStep1 = this.eg.StrMan.sel.BauT_Ausw;
+            this.mTextFunction = this.mMdiParent.StrMan.FindStringByKey("Groove");
+            this.mTextStep1 = this.mMdiParent.StrMan.sel.BauT_Ausw;
             this.SetStepOne();
         }
 
@@ -26,7 +26,7 @@ namespace Beaver.Commands.Edit
             {
                 this.mStep = 1;
                 // Only NotchTenon boxes can be picked here.
-                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.NotchTenon);
+                this.mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.NotchTenon);
                 base.SetUnPickFilter();
             }
             catch (Exception exception)
@@ -43,7 +43,7 @@ namespace Beaver.Commands.Edit
                 {
                     base.Counter = base.mSelectedCnt1;
                     base.ShowCurrendStatus();
-                    this.eg.ClearHowToolbar(true);
+                    this.mMdiParent.ClearHowToolbar(true);
                     this.AddToolBarButton();
                 }
             }
@@ -63,17 +63,17 @@ namespace Beaver.Commands.Edit
                 this.mStep = 9;
                 this.mTextStepExt = null;
                 this.ShowCurrendStatus();
-                using (Beaver.Forms.Edit.GrooveDlg dlg = new Beaver.Forms.Edit.GrooveDlg(this.eg, this.mChildView, this.mSelPoint1, this.mSelPoint2))
+                using (Beaver.Forms.Edit.GrooveDlg dlg = new Beaver.Forms.Edit.GrooveDlg(this.mMdiParent, this.mChildView, this.mSelPoint1, this.mSelPoint2))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        this.eg.view.RefreshSolidModel();
+                        this.mMdiParent.view.RefreshSolidModel();
                     }
                 }
-                this.eg.view.ClearRunningObjs();
-                this.eg.view.ClearBoxes();
-                this.eg.view.RefreshBoxes();
+                this.mMdiParent.view.ClearRunningObjs();
+                this.mMdiParent.view.ClearBoxes();
+                this.mMdiParent.view.RefreshBoxes();
                 // Clearing both points ensures the next groove starts from a fresh pick.
                 this.mSelPoint1 = (this.mSelPoint2 = null);
                 this.SetStepOne();

@@ -14,9 +14,9 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateBirdsMouth(MDIParent parent) : base(parent)
         {
-            this.mTextFunction = this.eg.StrMan.com.Fun_Gra_Her;
-            this.mTextStep1 = this.eg.StrMan.sel.BauT_Kerv_Sel;
-            this.mTextStep2 = this.eg.StrMan.sel.Ziel_BauT_Sel;
+            this.mTextFunction = this.mMdiParent.StrMan.com.Fun_Gra_Her;
+            this.mTextStep1 = this.mMdiParent.StrMan.sel.BauT_Kerv_Sel;
+            this.mTextStep2 = this.mMdiParent.StrMan.sel.Ziel_BauT_Sel;
             this.SetStepOne();
         }
 
@@ -58,12 +58,12 @@ namespace Beaver.Commands.Edit
                 switch (this.mStep)
                 {
                     case 0:
-                        this.eg.SetOneCommandBack(ChildView);
+                        this.mMdiParent.SetOneCommandBack(ChildView);
                         break;
 
                     case 1:
-                        this.eg.view.ClearBoxes();
-                        this.eg.view.RefreshBoxes();
+                        this.mMdiParent.view.ClearBoxes();
+                        this.mMdiParent.view.RefreshBoxes();
                         this.SetStepOne();
                         break;
                 }

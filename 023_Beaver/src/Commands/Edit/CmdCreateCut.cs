@@ -18,9 +18,9 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateCut(MDIParent parent) : base(parent)
         {
-            this.mTextFunction = this.eg.StrMan.com.Fun_Anpass;
-            this.mTextStep1 = this.eg.StrMan.sel.BauT_Ausw;
-            this.mTextStep2 = this.eg.StrMan.sel.Ziel_Eben_Sel;
+            this.mTextFunction = this.mMdiParent.StrMan.com.Fun_Anpass;
+            this.mTextStep1 = this.mMdiParent.StrMan.sel.BauT_Ausw;
+            this.mTextStep2 = this.mMdiParent.StrMan.sel.Ziel_Eben_Sel;
             this.SetStepOne();
         }
 
@@ -29,11 +29,11 @@ namespace Beaver.Commands.Edit
             try
             {
                 this.mStep = 1;
-                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut, base.IntitializeBtnCut());
+                this.mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut, base.IntitializeBtnCut());
                 base.SetUnPickFilter();
                 // Removing this filter number lets that box type be picked in step one, unlike the
                 // base filter.
-                this.eg.D3DModelCache.mParameter.mUnPickFilter.Remove(0xa032);
+                this.mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Remove(0xa032);
             }
             catch (Exception exception)
             {
@@ -52,7 +52,7 @@ namespace Beaver.Commands.Edit
                     base.ResetUnPickFilter();
                     if (this.mStep == 2)
                     {
-                        this.eg.currentHowBtns = new HowSelectPlane(this, 2);
+                        this.mMdiParent.currentHowBtns = new HowSelectPlane(this, 2);
                     }
                 }
             }
@@ -70,7 +70,7 @@ namespace Beaver.Commands.Edit
                 this.mStep = 9;
                 this.mTextStepExt = null;
                 this.ShowCurrendStatus();
-                MObjCollection boxCollection = this.eg.project.D3DModelCache.boxCollection;
+                MObjCollection boxCollection = this.mMdiParent.project.D3DModelCache.boxCollection;
                 bool flag = false;
                 ComponentPreviewBaseDlg dlg;
                 for (int i = 0; i != this.mSelectedCnt1; i++)
@@ -88,23 +88,23 @@ namespace Beaver.Commands.Edit
                 {
                     // The target node is made current so that NODE_GetName returns its name for
                     // the dialog.
-                    this.eg.NcTree.NODE_SetAsCurrent(boxCollection[this.mSelectedCnt1].mTreeID);
-                    dlg = new TrimToSteelCompDlg(this.eg, this.mChildView, this.eg.NcTree.NODE_GetName());
+                    this.mMdiParent.NcTree.NODE_SetAsCurrent(boxCollection[this.mSelectedCnt1].mTreeID);
+                    dlg = new TrimToSteelCompDlg(this.mMdiParent, this.mChildView, this.mMdiParent.NcTree.NODE_GetName());
                 }
                 else
                 {
-                    dlg = new TrimComponentDlg(this.eg, this.mChildView, this.mSelectedCnt1);
+                    dlg = new TrimComponentDlg(this.mMdiParent, this.mChildView, this.mSelectedCnt1);
                 }
                 using (dlg)
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        this.eg.view.RefreshSolidModel(false);
+                        this.mMdiParent.view.RefreshSolidModel(false);
                     }
                 }
-                this.eg.view.ClearBoxes();
-                this.eg.view.RefreshBoxes();
+                this.mMdiParent.view.ClearBoxes();
+                this.mMdiParent.view.RefreshBoxes();
                 this.SetStepOne();
             }
             catch (Exception exception)

@@ -17,9 +17,9 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateCutHalfAngle(MDIParent parent) : base(parent)
         {
-            this.mTextFunction = this.eg.StrMan.com.Fun_Anpass + " " + this.eg.StrMan.FindStringByKey("bisectionSpinalCorrection");
-            this.mTextStep1 = "1. " + this.eg.StrMan.sel.BauT_Ausw;
-            this.mTextStep2 = "2. " + this.eg.StrMan.sel.BauT_Ausw;
+            this.mTextFunction = this.mMdiParent.StrMan.com.Fun_Anpass + " " + this.mMdiParent.StrMan.FindStringByKey("bisectionSpinalCorrection");
+            this.mTextStep1 = "1. " + this.mMdiParent.StrMan.sel.BauT_Ausw;
+            this.mTextStep2 = "2. " + this.mMdiParent.StrMan.sel.BauT_Ausw;
             this.SetStepOne();
         }
 
@@ -30,10 +30,10 @@ namespace Beaver.Commands.Edit
                 this.mStep = 1;
                 // Boxes left over from a previous run are cleared, because step three reads
                 // indexes 0 and 1 as the two picks.
-                if (this.eg.countBoxElements != 0)
+                if (this.mMdiParent.countBoxElements != 0)
                 {
-                    this.eg.view.ClearBoxes();
-                    this.eg.view.RefreshBoxes();
+                    this.mMdiParent.view.ClearBoxes();
+                    this.mMdiParent.view.RefreshBoxes();
                 }
                 this.HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.Cut, 1);
                 base.SetUnPickFilter();
@@ -67,9 +67,9 @@ namespace Beaver.Commands.Edit
                 this.mStep = 9;
                 this.mTextStepExt = null;
                 this.ShowCurrendStatus();
-                MObjCollection boxCollection = this.eg.project.D3DModelCache.boxCollection;
-                FormularCut cut = new FormularCut(this.eg.NcTree, boxCollection[0].mTreeID, BeaverDll.Common.ePageTypes.Kappen);
-                FormularCut cut2 = new FormularCut(this.eg.NcTree, boxCollection[1].mTreeID, BeaverDll.Common.ePageTypes.Kappen);
+                MObjCollection boxCollection = this.mMdiParent.project.D3DModelCache.boxCollection;
+                FormularCut cut = new FormularCut(this.mMdiParent.NcTree, boxCollection[0].mTreeID, BeaverDll.Common.ePageTypes.Kappen);
+                FormularCut cut2 = new FormularCut(this.mMdiParent.NcTree, boxCollection[1].mTreeID, BeaverDll.Common.ePageTypes.Kappen);
                 EqPlane plane = cut.GetPlaneXZ(0.0);
                 EqPlane plane2 = cut2.GetPlaneXZ(0.0);
                 // When the XZ planes yield no intersection ray, the XY planes are tried instead.
@@ -82,15 +82,15 @@ namespace Beaver.Commands.Edit
                     ray = EqPlane.GetInterRay(plane, plane2);
                 }
                 
-                EqPlane planeHalfAngle = Beaver.Common.TreeCNC.ComputeCutHalfAngles(this.eg.NcTree, boxCollection[0].mTreeID, boxCollection[1].mTreeID, boxCollection[0].mIdentPoint, boxCollection[1].mIdentPoint);
+                EqPlane planeHalfAngle = Beaver.Common.TreeCNC.ComputeCutHalfAngles(this.mMdiParent.NcTree, boxCollection[0].mTreeID, boxCollection[1].mTreeID, boxCollection[0].mIdentPoint, boxCollection[1].mIdentPoint);
 
                 // A null bisecting plane means the two components cannot be aligned, so the user
                 // is told and the command restarts.
                 if (null == planeHalfAngle)
                 {
-                    DevComponents.DotNetBar.MessageBoxEx.Show(eg.StrMan.FindStringByKey("AlignCompWrong"), this.mTextFunction, MessageBoxButtons.OK);
-                    this.eg.view.ClearBoxes();
-                    this.eg.view.RefreshBoxes();
+                    DevComponents.DotNetBar.MessageBoxEx.Show(mMdiParent.StrMan.FindStringByKey("AlignCompWrong"), this.mTextFunction, MessageBoxButtons.OK);
+                    this.mMdiParent.view.ClearBoxes();
+                    this.mMdiParent.view.RefreshBoxes();
                     this.SetStepOne();
                 }
                 else
@@ -105,16 +105,16 @@ namespace Beaver.Commands.Edit
                     boxCollection.Add(item);
                     // Count 2 tells the dialog that the first two boxes are the components and the
                     // added plane follows them.
-                    using (TrimComponentDlg dlg = new TrimComponentDlg(this.eg, this.mChildView, 2))
+                    using (TrimComponentDlg dlg = new TrimComponentDlg(this.mMdiParent, this.mChildView, 2))
                     {
                         dlg.ShowDialog();
                         if (!dlg.canceled)
                         {
-                            this.eg.view.RefreshSolidModel(true);
+                            this.mMdiParent.view.RefreshSolidModel(true);
                         }
                     }
-                    this.eg.view.ClearBoxes();
-                    this.eg.view.RefreshBoxes();
+                    this.mMdiParent.view.ClearBoxes();
+                    this.mMdiParent.view.RefreshBoxes();
                     this.SetStepOne();
                 }
             }

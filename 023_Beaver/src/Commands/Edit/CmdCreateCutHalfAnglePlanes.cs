@@ -17,10 +17,10 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateCutHalfAnglePlanes(MDIParent parent) : base(parent)
         {
-            this.mTextFunction = this.eg.StrMan.com.Fun_Anpass + this.eg.StrMan.FindStringByKey("bisectionSpinal");
-            this.mTextStep1 = "1. " + this.eg.StrMan.sel.BauT_Ausw;
-            this.mTextStep2 = "2. " + this.eg.StrMan.sel.Ziel_Eben_Sel;
-            this.mTextStep3 = this.eg.StrMan.keeCom.CLICK_Best;
+            this.mTextFunction = this.mMdiParent.StrMan.com.Fun_Anpass + this.mMdiParent.StrMan.FindStringByKey("bisectionSpinal");
+            this.mTextStep1 = "1. " + this.mMdiParent.StrMan.sel.BauT_Ausw;
+            this.mTextStep2 = "2. " + this.mMdiParent.StrMan.sel.Ziel_Eben_Sel;
+            this.mTextStep3 = this.mMdiParent.StrMan.keeCom.CLICK_Best;
             this.SetStepOne();
         }
 
@@ -29,7 +29,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 this.mStep = 1;
-                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut, base.IntitializeBtnCut());
+                this.mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut, base.IntitializeBtnCut());
                 base.SetUnPickFilter();
             }
             catch (Exception exception)
@@ -47,7 +47,7 @@ namespace Beaver.Commands.Edit
                     base.ResetUnPickFilter();
                     if (this.mStep == 2)
                     {
-                        this.eg.currentHowBtns = new HowSelectPlane(this, 2);
+                        this.mMdiParent.currentHowBtns = new HowSelectPlane(this, 2);
                     }
                 }
             }
@@ -65,12 +65,12 @@ namespace Beaver.Commands.Edit
                 this.mStep = 9;
                 this.mTextStepExt = null;
                 this.ShowCurrendStatus();
-                MObjCollection boxCollection = this.eg.project.D3DModelCache.boxCollection;
+                MObjCollection boxCollection = this.mMdiParent.project.D3DModelCache.boxCollection;
                 // Exactly two plane boxes must follow the picked components. Otherwise the extra
                 // pick is dropped and plane selection restarts.
                 if (boxCollection.Count != (this.mSelectedCnt1 + 2))
                 {
-                    DevComponents.DotNetBar.MessageBoxEx.Show(this.eg.StrMan.FindStringByKey("Select2Flat"), this.mTextFunction, MessageBoxButtons.OK);
+                    DevComponents.DotNetBar.MessageBoxEx.Show(this.mMdiParent.StrMan.FindStringByKey("Select2Flat"), this.mTextFunction, MessageBoxButtons.OK);
                     boxCollection.RemoveAt(this.mSelectedCnt1);
                     this.SetStepTwo();
                 }
@@ -94,16 +94,16 @@ namespace Beaver.Commands.Edit
                     }
                     // When the planes are parallel, no ray exists and the two plane boxes remain
                     // in the collection passed to the dialog.
-                    using (TrimComponentDlg dlg = new TrimComponentDlg(this.eg, this.mChildView, this.mSelectedCnt1))
+                    using (TrimComponentDlg dlg = new TrimComponentDlg(this.mMdiParent, this.mChildView, this.mSelectedCnt1))
                     {
                         dlg.ShowDialog();
                         if (!dlg.canceled)
                         {
-                            this.eg.view.RefreshSolidModel(true);
+                            this.mMdiParent.view.RefreshSolidModel(true);
                         }
                     }
-                    this.eg.view.ClearBoxes();
-                    this.eg.view.RefreshBoxes();
+                    this.mMdiParent.view.ClearBoxes();
+                    this.mMdiParent.view.RefreshBoxes();
                     this.SetStepOne();
                 }
             }

@@ -15,10 +15,10 @@ namespace Beaver.Commands.Edit
 
         public CmdCreateDovetailTenon_Mortise(MDIParent parent, bool bFrontWork) : base(parent)
         {
-            this.mTextFunction = this.eg.StrMan.com.Fun_Schwal;
-            this.mTextStep1 = this.eg.StrMan.sel.AnzuSchl_BauT_Sel;
-            this.mTextStep2 = this.eg.StrMan.sel.Ziel_BauT_Sel;
-            this.mTextStep3 = this.eg.StrMan.sel.Ziel_BauT_Sel;
+            this.mTextFunction = this.mMdiParent.StrMan.com.Fun_Schwal;
+            this.mTextStep1 = this.mMdiParent.StrMan.sel.AnzuSchl_BauT_Sel;
+            this.mTextStep2 = this.mMdiParent.StrMan.sel.Ziel_BauT_Sel;
+            this.mTextStep3 = this.mMdiParent.StrMan.sel.Ziel_BauT_Sel;
             this.mbFrontWork = bFrontWork;
             this.SetStepOne();
         }
@@ -30,16 +30,16 @@ namespace Beaver.Commands.Edit
                 this.mStep = 1;
                 if (this.mbFrontWork)
                 {
-                    this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.box);
+                    this.mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.box);
                 }
                 else
                 {
-                    this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut);
+                    this.mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut);
                 }
                 base.SetUnPickFilter();
                 // This filter number is added to the unpick list so that the box type cannot be
                 // picked, which is the opposite of the trim command.
-                this.eg.D3DModelCache.mParameter.mUnPickFilter.Add(0xa032);
+                this.mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(0xa032);
             }
             catch (Exception exception)
             {
@@ -55,9 +55,9 @@ namespace Beaver.Commands.Edit
                 {
                     // The target step accepts Innen and Solid boxes, and the unpick filter is
                     // rebuilt the same way as in step one.
-                    this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.box);
+                    this.mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.box);
                     base.SetUnPickFilter();
-                    this.eg.D3DModelCache.mParameter.mUnPickFilter.Add(0xa032);
+                    this.mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(0xa032);
                 }
             }
             catch (Exception exception)
@@ -74,16 +74,16 @@ namespace Beaver.Commands.Edit
                 this.mStep = 9;
                 this.mTextStepExt = null;
                 this.ShowCurrendStatus();
-                using (Beaver.Forms.DovetailJointDlg dlg = new Beaver.Forms.DovetailJointDlg(this.eg, this.mChildView, this.mTextFunction, this.mSelectedCnt1, this.mbFrontWork))
+                using (Beaver.Forms.DovetailJointDlg dlg = new Beaver.Forms.DovetailJointDlg(this.mMdiParent, this.mChildView, this.mTextFunction, this.mSelectedCnt1, this.mbFrontWork))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        this.eg.view.RefreshSolidModel();
+                        this.mMdiParent.view.RefreshSolidModel();
                     }
                 }
-                this.eg.view.ClearBoxes();
-                this.eg.view.RefreshBoxes();
+                this.mMdiParent.view.ClearBoxes();
+                this.mMdiParent.view.RefreshBoxes();
                 this.SetStepOne();
             }
             catch (Exception exception)

@@ -16,9 +16,9 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateEavesNotch(MDIParent parent) : base(parent)
         {
-            this.mTextFunction = this.eg.StrMan.com.Fun_Trau_Scha;
-            this.mTextStep1 = this.eg.StrMan.sel.BauT_Ausw;
-            this.mTextStep2 = this.eg.StrMan.sel.Kante_Sel;
+            this.mTextFunction = this.mMdiParent.StrMan.com.Fun_Trau_Scha;
+            this.mTextStep1 = this.mMdiParent.StrMan.sel.BauT_Ausw;
+            this.mTextStep2 = this.mMdiParent.StrMan.sel.Kante_Sel;
             this.SetStepOne();
         }
 
@@ -27,7 +27,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 this.mStep = 1;
-                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Cut);
+                this.mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Cut);
                 base.SetUnPickFilter();
             }
             catch (Exception exception)
@@ -45,8 +45,8 @@ namespace Beaver.Commands.Edit
                     this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Line, 0);
                     // A new pick filter containing only this filter number limits the edge pick to
                     // one entity type.
-                    this.eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-                    this.eg.D3DModelCache.mParameter.mPickFilter.Add(0x11171);
+                    this.mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+                    this.mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(0x11171);
                 }
             }
             catch (Exception exception)
@@ -63,16 +63,16 @@ namespace Beaver.Commands.Edit
                 this.mStep = 9;
                 this.mTextStepExt = null;
                 this.ShowCurrendStatus();
-                using (Beaver.Forms.EavesNotchDlg dlg = new Beaver.Forms.EavesNotchDlg(this.eg, this.mChildView, this.mTextFunction))
+                using (Beaver.Forms.EavesNotchDlg dlg = new Beaver.Forms.EavesNotchDlg(this.mMdiParent, this.mChildView, this.mTextFunction))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        this.eg.view.RefreshSolidModel();
+                        this.mMdiParent.view.RefreshSolidModel();
                     }
                 }
-                this.eg.view.ClearBoxes();
-                this.eg.view.RefreshBoxes();
+                this.mMdiParent.view.ClearBoxes();
+                this.mMdiParent.view.RefreshBoxes();
                 this.SetStepOne();
             }
             catch (Exception exception)
@@ -134,14 +134,14 @@ namespace Beaver.Commands.Edit
                     case 0:
                         // With nothing picked, backing out of step one ends the command. Otherwise
                         // only the current selection is discarded.
-                        if (this.eg.D3DModelCache.boxCollection.Count == 0)
+                        if (this.mMdiParent.D3DModelCache.boxCollection.Count == 0)
                         {
-                            this.eg.SetOneCommandBack(this.mChildView);
+                            this.mMdiParent.SetOneCommandBack(this.mChildView);
                         }
                         else
                         {
-                            this.eg.view.ClearBoxes();
-                            this.eg.view.RefreshBoxes();
+                            this.mMdiParent.view.ClearBoxes();
+                            this.mMdiParent.view.RefreshBoxes();
                             this.SetStepOne();
                         }
                         break;

@@ -13,9 +13,9 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateHeadProfile(MDIParent parent) : base(parent)
         {
-            this.mTextFunction = this.eg.StrMan.com.Fun_Pfe_Kop;
-            this.mTextStep1 = this.eg.StrMan.sel.BauT_Ausw;
-            this.mTextStep2 = this.eg.StrMan.sel.BauT_Ausw;
+            this.mTextFunction = this.mMdiParent.StrMan.com.Fun_Pfe_Kop;
+            this.mTextStep1 = this.mMdiParent.StrMan.sel.BauT_Ausw;
+            this.mTextStep2 = this.mMdiParent.StrMan.sel.BauT_Ausw;
             this.SetStepOne();
         }
 
@@ -24,7 +24,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 this.mStep = 1;
-                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut);
+                this.mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut);
                 base.SetUnPickFilter();
             }
             catch (Exception exception)
@@ -42,16 +42,16 @@ namespace Beaver.Commands.Edit
                 this.mStep = 9;
                 this.mTextStepExt = null;
                 this.ShowCurrendStatus();
-                using (Beaver.Forms.PurlinHeadProfileDlg dlg = new Beaver.Forms.PurlinHeadProfileDlg(this.eg, this.mChildView, this.mTextFunction))
+                using (Beaver.Forms.PurlinHeadProfileDlg dlg = new Beaver.Forms.PurlinHeadProfileDlg(this.mMdiParent, this.mChildView, this.mTextFunction))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        this.eg.view.RefreshSolidModel();
+                        this.mMdiParent.view.RefreshSolidModel();
                     }
                 }
-                this.eg.view.ClearBoxes();
-                this.eg.view.RefreshBoxes();
+                this.mMdiParent.view.ClearBoxes();
+                this.mMdiParent.view.RefreshBoxes();
                 this.SetStepOne();
             }
             catch (Exception exception)
@@ -110,12 +110,12 @@ namespace Beaver.Commands.Edit
                 switch (this.mStep)
                 {
                     case 0:
-                        this.eg.SetOneCommandBack(ChildView);
+                        this.mMdiParent.SetOneCommandBack(ChildView);
                         break;
 
                     case 1:
-                        this.eg.view.ClearBoxes();
-                        this.eg.view.RefreshBoxes();
+                        this.mMdiParent.view.ClearBoxes();
+                        this.mMdiParent.view.RefreshBoxes();
                         this.SetStepOne();
                         break;
                 }

@@ -17,13 +17,13 @@ namespace Beaver.Commands.Edit
         public CmdCreateJoistHangerConnection(MDIParent parent) : base(parent)
         {
             // The toolbars are reset unless the steel toolbar is already shown.
-            if (!(this.eg.currentWhatbar is SteelWhatbarContent))
+            if (!(this.mMdiParent.currentWhatbar is SteelWhatbarContent))
             {
-                this.eg.resetToolbars();
+                this.mMdiParent.resetToolbars();
             }
-            this.mTextFunction = this.eg.StrMan.com.Fun_Verb_Sys;
-            this.mTextStep1 = this.eg.StrMan.sel.AnzuSchl_BauT_Sel;
-            this.mTextStep2 = this.eg.StrMan.sel.Ziel_BauT_Sel;
+            this.mTextFunction = this.mMdiParent.StrMan.com.Fun_Verb_Sys;
+            this.mTextStep1 = this.mMdiParent.StrMan.sel.AnzuSchl_BauT_Sel;
+            this.mTextStep2 = this.mMdiParent.StrMan.sel.Ziel_BauT_Sel;
             this.SetStepOne();
         }
 
@@ -32,7 +32,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 this.mStep = 1;
-                this.eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut);
+                this.mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, BeaverDll.eBoxTypes.Cut);
                 base.SetUnPickFilter();
             }
             catch (Exception exception)
@@ -48,7 +48,7 @@ namespace Beaver.Commands.Edit
                 if (base.SetStepTwo())
                 {
                     // A single change-mode pick replaces the target rather than adding to it.
-                    this.eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, BeaverDll.eBoxTypes.Innen);
+                    this.mMdiParent.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, BeaverDll.eBoxTypes.Innen);
                     base.SetUnPickFilter();
                 }
             }
@@ -68,23 +68,23 @@ namespace Beaver.Commands.Edit
                 this.ShowCurrendStatus();
                 // With no boxes picked there is nothing to connect, so the command restarts at
                 // step one.
-                if (this.eg.D3DModelCache.boxCollection.Count == 0)
+                if (this.mMdiParent.D3DModelCache.boxCollection.Count == 0)
                 {
-                    MessageBox.Show(this.eg.StrMan.FindStringByKey("NoObjectSel"));
+                    MessageBox.Show(this.mMdiParent.StrMan.FindStringByKey("NoObjectSel"));
                     this.SetStepOne();
                 }
                 else
                 {
-                    using (Beaver.Forms.StongTieConnectionDlg dlg = new Beaver.Forms.StongTieConnectionDlg(this.eg, this.mChildView, this.mTextFunction))
+                    using (Beaver.Forms.StongTieConnectionDlg dlg = new Beaver.Forms.StongTieConnectionDlg(this.mMdiParent, this.mChildView, this.mTextFunction))
                     {
                         dlg.ShowDialog();
                         if (!dlg.canceled)
                         {
-                            this.eg.view.RefreshSolidModel();
+                            this.mMdiParent.view.RefreshSolidModel();
                         }
                     }
-                    this.eg.view.ClearBoxes();
-                    this.eg.view.RefreshBoxes();
+                    this.mMdiParent.view.ClearBoxes();
+                    this.mMdiParent.view.RefreshBoxes();
                     this.SetStepOne();
                 }
             }

@@ -45,9 +45,9 @@ namespace Beaver.Commands.Edit
 		//	24/08/16 Translated
 		public CmdCreateLapJoint(Beaver.MDIParent parent) : base(parent) 
 		{
-			mTextFunction = eg.StrMan.FindStringByKey("Aus-Blatt");
-			mTextStep1 = eg.StrMan.sel.BauT_Ausw; 
-			mTextStep2 = mTextStep3 = eg.StrMan.sel.Ziel_BauT_Sel;
+			mTextFunction = mMdiParent.StrMan.FindStringByKey("Aus-Blatt");
+			mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw; 
+			mTextStep2 = mTextStep3 = mMdiParent.StrMan.sel.Ziel_BauT_Sel;
 			SetStepOne();
 		}
 
@@ -59,9 +59,9 @@ namespace Beaver.Commands.Edit
 				mStep = 1;
 				// Keeps at most one command on the stack, so an inserted plane-picking command
 				// from a previous run is dropped before selection starts again.
-				if (eg.mCommands.Count > 1)
-					eg.mCommands.RemoveAt(1);		// Commando löschen
-				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_group);
+				if (mMdiParent.mCommands.Count > 1)
+					mMdiParent.mCommands.RemoveAt(1);		// Commando löschen
+				mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_group);
 				SetUnPickFilter();
 				// Enlargement is a one-run choice and must be picked again after each restart.
 				mSetEnlargement = false;
@@ -81,7 +81,7 @@ namespace Beaver.Commands.Edit
 			{
 				if (base.SetStepTwo())
 				{
-					eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_group);
+					mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_group);
 					SetUnPickFilter();
 					// The toolbar buttons for enlarge and free lap joint only appear once the
 					// first selection is accepted.
@@ -108,37 +108,37 @@ namespace Beaver.Commands.Edit
 				// the enlarge flag, otherwise the normal lap joint on the selected beams.
 				if (mSelPoint1 != null)
 				{
-					using (Beaver.Forms.FreeLapJoinKerfDlg dlg = new Beaver.Forms.FreeLapJoinKerfDlg(eg, mChildView, mSelPoint1, mSelPoint2, mTextFunction))
+					using (Beaver.Forms.FreeLapJoinKerfDlg dlg = new Beaver.Forms.FreeLapJoinKerfDlg(mMdiParent, mChildView, mSelPoint1, mSelPoint2, mTextFunction))
 					{
 						dlg.ShowDialog();
 						if (!dlg.canceled)
-							eg.view.RefreshSolidModel();
+							mMdiParent.view.RefreshSolidModel();
 					}
 				}
 				else
 				if (mSetEnlargement)
 				{
-					using (EnlargeWithLapJointDlg dlg = new EnlargeWithLapJointDlg(eg, mChildView, mSelectedCnt1))
+					using (EnlargeWithLapJointDlg dlg = new EnlargeWithLapJointDlg(mMdiParent, mChildView, mSelectedCnt1))
 					{
 						dlg.ShowDialog();
 						if (!dlg.canceled)
-							eg.view.RefreshSolidModel();
+							mMdiParent.view.RefreshSolidModel();
 					}
 				}
 				else
 				{
-					using (Beaver.Forms.LapJointKerfDlg dlg = new Beaver.Forms.LapJointKerfDlg(eg, mChildView, mSelectedCnt1))
+					using (Beaver.Forms.LapJointKerfDlg dlg = new Beaver.Forms.LapJointKerfDlg(mMdiParent, mChildView, mSelectedCnt1))
 					{
 						dlg.ShowDialog();
 						if (!dlg.canceled)
-							eg.view.RefreshSolidModel();
+							mMdiParent.view.RefreshSolidModel();
 					}
 				}
 				// Running objects from point picking are cleared too, and both points are reset so
 				// the next run does not fall into the free branch again.
-				eg.view.ClearRunningObjs();
-				eg.view.ClearBoxes();
-				eg.view.RefreshBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.RefreshBoxes();
 				mSelPoint1 = mSelPoint2 = null;
 				SetStepOne();
 			}
@@ -155,28 +155,28 @@ namespace Beaver.Commands.Edit
 				base.AddToolBarButton();
 
 				ButtonItem button = new ButtonItem();
-				button.Text = button.Name = eg.StrMan.FindStringByKey("LapJoinEnlarge");
+				button.Text = button.Name = mMdiParent.StrMan.FindStringByKey("LapJoinEnlarge");
 				// The icon is loaded from an embedded resource next to MDIParent and scaled to the
 				// project button size; a missing resource throws and is caught below, returning
 				// null.
-				button.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.LapJoinEnlarge.ico"), eg.mProject.defaultValues.ButtonSize);
-				button.ImageFixedSize = eg.mProject.defaultValues.ButtonSize;
-				button.Size = eg.mProject.defaultValues.ButtonSize;
+				button.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.LapJoinEnlarge.ico"), mMdiParent.mProject.defaultValues.ButtonSize);
+				button.ImageFixedSize = mMdiParent.mProject.defaultValues.ButtonSize;
+				button.Size = mMdiParent.mProject.defaultValues.ButtonSize;
 				button.Click += new EventHandler(SetEnlargement_Click);
-				eg.sTooltip.SetSuperTooltip(button, new SuperTooltipInfo(button.Text, "", "", null, null, eTooltipColor.Yellow));
-				eg.addToHowBar(button, false, false);
+				mMdiParent.sTooltip.SetSuperTooltip(button, new SuperTooltipInfo(button.Text, "", "", null, null, eTooltipColor.Yellow));
+				mMdiParent.addToHowBar(button, false, false);
 
 				ButtonItem buttonFree = new ButtonItem();
-				buttonFree.Text = buttonFree.Name = eg.StrMan.FindStringByKey("LapJointFree");
-				buttonFree.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.Btn_View1Baut.ico"), eg.mProject.defaultValues.ButtonSize);
-				buttonFree.ImageFixedSize = eg.mProject.defaultValues.ButtonSize;
-				buttonFree.Size = eg.mProject.defaultValues.ButtonSize;
+				buttonFree.Text = buttonFree.Name = mMdiParent.StrMan.FindStringByKey("LapJointFree");
+				buttonFree.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.Btn_View1Baut.ico"), mMdiParent.mProject.defaultValues.ButtonSize);
+				buttonFree.ImageFixedSize = mMdiParent.mProject.defaultValues.ButtonSize;
+				buttonFree.Size = mMdiParent.mProject.defaultValues.ButtonSize;
 				buttonFree.Click += new EventHandler(CreateLapJointFree_Click);
-				eg.sTooltip.SetSuperTooltip(buttonFree, new SuperTooltipInfo(buttonFree.Text, "", "", null, null, eTooltipColor.Yellow));
+				mMdiParent.sTooltip.SetSuperTooltip(buttonFree, new SuperTooltipInfo(buttonFree.Text, "", "", null, null, eTooltipColor.Yellow));
 				// The free button is added with the last flag set, unlike the enlarge button, and
 				// is the one returned.
-				eg.addToHowBar(buttonFree, false, true);
-				eg.Focus();
+				mMdiParent.addToHowBar(buttonFree, false, true);
+				mMdiParent.Focus();
 				return buttonFree;
 			}
 			catch (Exception exc) { Globals.AddError(exc); return null; }
@@ -188,7 +188,7 @@ namespace Beaver.Commands.Edit
 			mSetEnlargement = true;
 			// Unchecks every how-bar item so only the pressed button shows as active; null entries
 			// are skipped.
-			foreach (ButtonItem item in eg.howToolbar.Items)
+			foreach (ButtonItem item in mMdiParent.howToolbar.Items)
 				if (item != null)
 					item.Checked = false;
 			(sender as ButtonItem).Checked = true;
@@ -198,7 +198,7 @@ namespace Beaver.Commands.Edit
 		//24/08/16 Translated
 		private void CreateLapJointFree_Click(object sender, EventArgs e)
 		{
-			eg.uncheckHowbar();
+			mMdiParent.uncheckHowbar();
 			(sender as ButtonItem).Checked = true;
 
 			// The defaults file is opened in the standard path; if it is missing or unreadable the
@@ -221,7 +221,7 @@ namespace Beaver.Commands.Edit
 			// The pick filter is reset before handing over to the two-point plane command, which
 			// returns to this command with mSelPoint1 and mSelPoint2 filled.
 			ResetUnPickFilter();
-			eg.OverrideCurrentCommand(new CmdHowInsertCompPlane2Points(this, eComponentTyp.none));
+			mMdiParent.OverrideCurrentCommand(new CmdHowInsertCompPlane2Points(this, eComponentTyp.none));
 		}
 	}
 }

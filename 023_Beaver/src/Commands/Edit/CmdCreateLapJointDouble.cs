@@ -30,9 +30,9 @@ namespace Beaver.Commands.Edit
 		//	26/08/16 Translated
 		public CmdCreateLapJointDouble(Beaver.MDIParent parent) : base(parent) 
 		{
-			mTextFunction = eg.StrMan.FindStringByKey("Kreu-Blatt");
-			mTextStep1 = eg.StrMan.sel.BauT_Ausw;
-			mTextStep2 = mTextStep3 = eg.StrMan.sel.Ziel_BauT_Sel;
+			mTextFunction = mMdiParent.StrMan.FindStringByKey("Kreu-Blatt");
+			mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
+			mTextStep2 = mTextStep3 = mMdiParent.StrMan.sel.Ziel_BauT_Sel;
 			SetStepOne();
 		}
 
@@ -44,7 +44,7 @@ namespace Beaver.Commands.Edit
 				mStep = 1;
 				// Both steps select several objects of the beaver box type; the cross lap applies
 				// to every pair from the two sets.
-				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
+				mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
 				SetUnPickFilter();
 			}
 			catch (Exception exc) { Globals.AddError(exc); }
@@ -59,7 +59,7 @@ namespace Beaver.Commands.Edit
 				// set; true is returned in every case.
 				if (base.SetStepTwo())
 				{
-					eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
+					mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
 					SetUnPickFilter();
 				}
 			}
@@ -77,14 +77,14 @@ namespace Beaver.Commands.Edit
 				ShowCurrendStatus();
 				// The dialog gets the first selection set; the model is rebuilt only when it was
 				// not cancelled, but boxes are cleared and selection restarts either way.
-				using (Beaver.Forms.LapJointCrossDlg dlg = new Beaver.Forms.LapJointCrossDlg(eg, mChildView, mSelectedCnt1))
+				using (Beaver.Forms.LapJointCrossDlg dlg = new Beaver.Forms.LapJointCrossDlg(mMdiParent, mChildView, mSelectedCnt1))
 				{
 					dlg.ShowDialog();
 					if (!dlg.canceled)
-						eg.view.RefreshSolidModel();
+						mMdiParent.view.RefreshSolidModel();
 				}
-				eg.view.ClearBoxes();
-				eg.view.RefreshBoxes();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.RefreshBoxes();
 				SetStepOne();
 			}
 			catch (Exception exc) { Globals.AddError(exc); }
@@ -105,14 +105,14 @@ namespace Beaver.Commands.Edit
 			mStep = 9;
 			mTextStepExt = null;
 			ShowCurrendStatus();
-			using (Beaver.Forms.Edit.RidgeLapDlg dlg = new Beaver.Forms.Edit.RidgeLapDlg(eg, mChildView, mSelectedCnt1))
+			using (Beaver.Forms.Edit.RidgeLapDlg dlg = new Beaver.Forms.Edit.RidgeLapDlg(mMdiParent, mChildView, mSelectedCnt1))
 			{
 				dlg.ShowDialog();
 				if (!dlg.canceled)
-					eg.view.RefreshSolidModel();
+					mMdiParent.view.RefreshSolidModel();
 			}
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
 			SetStepOne();
 		}
 	}

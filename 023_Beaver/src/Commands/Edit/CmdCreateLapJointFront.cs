@@ -28,9 +28,9 @@ namespace Beaver.Commands.Edit
 		//	26/08/16 Translated
 		public CmdCreateLapJointFront(Beaver.MDIParent parent) : base(parent) 
 		{
-			mTextFunction = eg.StrMan.com.Fun_Eck_La;
-			mTextStep1 = eg.StrMan.sel.BauT1_Sel;
-			mTextStep2 = eg.StrMan.sel.BauT2_Sel;
+			mTextFunction = mMdiParent.StrMan.com.Fun_Eck_La;
+			mTextStep1 = mMdiParent.StrMan.sel.BauT1_Sel;
+			mTextStep2 = mMdiParent.StrMan.sel.BauT2_Sel;
 			SetStepOne();
 		}
 
@@ -72,7 +72,7 @@ namespace Beaver.Commands.Edit
 			{
 				// With no boxes in the cache there is nothing to join, so the command restarts at
 				// step one instead of opening the dialog.
-				if (eg.D3DModelCache.boxCollection.Count == 0)
+				if (mMdiParent.D3DModelCache.boxCollection.Count == 0)
 				{	// sollte nicht passieren, aber wenn Front-Sicht,
 					// und Button einmal gedrückt wird, dann muss neu
 					// angefangen werden. (1. 9.09, weil Fenster so klein)
@@ -84,14 +84,14 @@ namespace Beaver.Commands.Edit
 				mTextStepExt = null;
 				ShowCurrendStatus();
 				// The dialog gets no selection set here and takes its beams from the current view.
-				using (LapJointDlg dlg = new LapJointDlg(eg, mChildView, mTextFunction))
+				using (LapJointDlg dlg = new LapJointDlg(mMdiParent, mChildView, mTextFunction))
 				{
 					dlg.ShowDialog();
 					if (!dlg.canceled)
-						eg.view.RefreshSolidModel();
+						mMdiParent.view.RefreshSolidModel();
 				}
-				eg.view.ClearBoxes();
-				eg.view.RefreshBoxes();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.RefreshBoxes();
 				SetStepOne();
 			}
 			catch (Exception exc) { Globals.AddError(exc); }
@@ -107,11 +107,11 @@ namespace Beaver.Commands.Edit
 				switch (--mStep)
 				{
 					case 0:
-						eg.SetOneCommandBack(ChildView);
+						mMdiParent.SetOneCommandBack(ChildView);
 						break;
 					case 1:
-						eg.view.ClearBoxes();
-						eg.view.RefreshBoxes();
+						mMdiParent.view.ClearBoxes();
+						mMdiParent.view.RefreshBoxes();
 						SetStepOne();
 						break;
 				}

@@ -30,9 +30,9 @@ namespace Beaver.Commands.Edit
 	{
 		public CmdCreateLogHouseJoint(Beaver.MDIParent parent) : base(parent)
 		{
-			mTextFunction = eg.StrMan.FindStringByKey("LogHouseJoint");
-			mTextStep1 = eg.StrMan.sel.BauT_Ausw;
-			mTextStep2 = mTextStep3 = eg.StrMan.sel.Ziel_BauT_Sel;
+			mTextFunction = mMdiParent.StrMan.FindStringByKey("LogHouseJoint");
+			mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
+			mTextStep2 = mTextStep3 = mMdiParent.StrMan.sel.Ziel_BauT_Sel;
 			SetStepOne();
 		}
 
@@ -44,7 +44,7 @@ namespace Beaver.Commands.Edit
 				mStep = 1;
 				// Several objects of the beaver box type are selected in both steps; the dialog
 				// gets only the first set.
-				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
+				mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
 				SetUnPickFilter();
 			}
 			catch (Exception exc) { Globals.AddError(exc); }
@@ -59,7 +59,7 @@ namespace Beaver.Commands.Edit
 				// returned in every case.
 				if (base.SetStepTwo())
 				{
-					eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
+					mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beaver);
 					SetUnPickFilter();
 				}
 			}
@@ -78,14 +78,14 @@ namespace Beaver.Commands.Edit
 				ShowCurrendStatus();
 				// The model is rebuilt only when the dialog was not cancelled; boxes are cleared
 				// and selection restarts either way.
-				using (LogHouseJointDlg dlg = new LogHouseJointDlg(eg, mChildView, mTextFunction, mSelectedCnt1))
+				using (LogHouseJointDlg dlg = new LogHouseJointDlg(mMdiParent, mChildView, mTextFunction, mSelectedCnt1))
 				{
 					dlg.ShowDialog();
 					if (!dlg.canceled)
-						eg.view.RefreshSolidModel();
+						mMdiParent.view.RefreshSolidModel();
 				}
-				eg.view.ClearBoxes();
-				eg.view.RefreshBoxes();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.RefreshBoxes();
 				SetStepOne();
 			}
 			catch (Exception exc) { Globals.AddError(exc); }

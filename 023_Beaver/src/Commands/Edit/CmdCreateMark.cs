@@ -20,13 +20,13 @@ namespace Beaver.Commands.Edit
 		public CmdCreateMark(MDIParent parent, bool middleEdge = false)
 			: base(parent)
 		{
-			mTextFunction = eg.StrMan.com.Fun_Frei_Mark;
-			mTextStep1 = eg.StrMan.sel.Mark_BauT_Pos;
-			mTextStep2 = eg.StrMan.sel.Mark_BauT_Ziel;
+			mTextFunction = mMdiParent.StrMan.com.Fun_Frei_Mark;
+			mTextStep1 = mMdiParent.StrMan.sel.Mark_BauT_Pos;
+			mTextStep2 = mMdiParent.StrMan.sel.Mark_BauT_Ziel;
 			mbMiddleEdge = middleEdge;
 			// The extra how-buttons are created once, here. IntitializeBtn returns null when none
 			// of the sound checks pass.
-			eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.COMPONENT, IntitializeBtn());
+			mMdiParent.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.COMPONENT, IntitializeBtn());
 		}
 		private bool mbMiddleEdge;
 		private bool mbJoistHanger;
@@ -43,7 +43,7 @@ namespace Beaver.Commands.Edit
 				}
 				else
 				{
-					eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.COMPONENT);
+					mMdiParent.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.COMPONENT);
 				}
 			}
 			catch (Exception ex)
@@ -65,9 +65,9 @@ namespace Beaver.Commands.Edit
 					}
 					else
 					{
-						eg.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.POLYLINE);
+						mMdiParent.currentHowBtns = new Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.POLYLINE);
 					}
-					eg.howToolbar.Hide();
+					mMdiParent.howToolbar.Hide();
 					// The target pick is limited by the unpick filter, so parts already chosen as
 					// positions are kept out of it.
 					SetUnPickFilter();
@@ -94,21 +94,21 @@ namespace Beaver.Commands.Edit
 					mStep = 9;
 					mTextStepExt = null;
 					ShowCurrendStatus();
-					using (Beaver.Forms.CreateFreeMarkerDlg dlg = new Beaver.Forms.CreateFreeMarkerDlg(eg, mChildView, mTextFunction, mSelectedCnt1))
+					using (Beaver.Forms.CreateFreeMarkerDlg dlg = new Beaver.Forms.CreateFreeMarkerDlg(mMdiParent, mChildView, mTextFunction, mSelectedCnt1))
 					{
 						dlg.ShowDialog();
 						if (!dlg.canceled)
 						{
 							// A ticked notch option means the solid model is rebuilt with notches.
-							eg.view.RefreshSolidModel(dlg.chbDesignNotch.Checked);
+							mMdiParent.view.RefreshSolidModel(dlg.chbDesignNotch.Checked);
 						}
 					}
 				}
 				// Every run ends back at step one with an empty selection, so the next mark starts
 				// fresh.
 				SetStepOne();
-				eg.view.ClearBoxes();
-				eg.view.RefreshBoxes();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.RefreshBoxes();
 				ShowCurrendStatus();
 			}
 			catch (Exception ex)
@@ -127,7 +127,7 @@ namespace Beaver.Commands.Edit
 			{
 				List<int> wIds = new List<int>();
 				NCTreeStructW buffer = new NCTreeStructW();
-				NCTreeStructW tree = eg.NcTree;
+				NCTreeStructW tree = mMdiParent.NcTree;
 				buffer.SetPlacingTyp(false);
 				int actLayerID = buffer.NODE_CreateLogicalClient(0, "h", new Matrix43W());
 				buffer.NODE_SelectComponent("AUXILIARY_LINE");
@@ -136,15 +136,15 @@ namespace Beaver.Commands.Edit
 				for (int i = 0; i < mSelectedCnt1; i++)
 				{
 					buffer.NODE_SetAsCurrent(actLayerID);
-					EqRay ray = new FormularCut(tree, eg.D3DModelCache.boxCollection[i].mTreeID).GetAxis();
+					EqRay ray = new FormularCut(tree, mMdiParent.D3DModelCache.boxCollection[i].mTreeID).GetAxis();
 					wIds.Add(buffer.NODE_PlaceComponent("line", ray.Org.convertW(), ray.NewP2.convertW()));
 				}
 				buffer.SetPlacingTyp(false);
 				// Targets are copied with their parent bough's matrix, so they keep their
 				// placement. Their ids follow the line ids in wIds.
-				for (int i = mSelectedCnt1; i < eg.D3DModelCache.boxCollection.Count; i++)
+				for (int i = mSelectedCnt1; i < mMdiParent.D3DModelCache.boxCollection.Count; i++)
 				{
-					MBaseObj obj = eg.D3DModelCache.boxCollection[i];
+					MBaseObj obj = mMdiParent.D3DModelCache.boxCollection[i];
 					actLayerID = tree.NODE_GetParentID(obj.mTreeID, (int)BeaverDll.Common.eNCTree.BOUGH);
 					int buffLayerID = buffer.NODE_CreateLogicalClient(0, "h", tree.NODE_GetMatrix(actLayerID));
 					wIds.Add(buffer.BOUGH_InsertNode(buffLayerID, false, tree, obj.mTreeID));
@@ -167,36 +167,36 @@ namespace Beaver.Commands.Edit
 				}
 				// The picked point is scaled by 100 so it matches the tree's coordinates before
 				// the nearest reference side of the target is looked up.
-				int typ = sign * Beaver.Common.TreeCNC.GetNearestRefPage(buffer, wIds[mSelectedCnt1], eg.D3DModelCache.boxCollection[mSelectedCnt1].mIdentPoint.P * 100, 0.1);
+				int typ = sign * Beaver.Common.TreeCNC.GetNearestRefPage(buffer, wIds[mSelectedCnt1], mMdiParent.D3DModelCache.boxCollection[mSelectedCnt1].mIdentPoint.P * 100, 0.1);
 				for (int i = 0; i < mSelectedCnt1; i++)
 				{
 					Beaver.Common.TreeCNC.PlaceMarking(buffer, wIds[mSelectedCnt1], typ, wIds[i]);
 				}
 				// The target's ids are moved to start after the model tree's last id, so they
 				// cannot clash with existing nodes when the target is put back.
-				buffer.MoveIDs(wIds[mSelectedCnt1], eg.NcTree.GetLastID());
+				buffer.MoveIDs(wIds[mSelectedCnt1], mMdiParent.NcTree.GetLastID());
 				buffer.NODE_SetAsCurrent(0);
 				int flatID = buffer.NODE_ClientGetID(1);
 				buffer.NODE_SetAsCurrent(flatID);
 				int layer1 = buffer.NODE_ClientGetID(0);
 				// A copy of the target's old bough is saved before it is replaced, so the change
 				// can be undone.
-				Beaver.Undo.UndoNcTreeObj undo = new Beaver.Undo.UndoNcTreeObj(eg.NcTree, Beaver.Undo.eUndoTyp.Replace);
+				Beaver.Undo.UndoNcTreeObj undo = new Beaver.Undo.UndoNcTreeObj(mMdiParent.NcTree, Beaver.Undo.eUndoTyp.Replace);
 				undo.text = mTextFunction;
-				int wID = eg.D3DModelCache.boxCollection[mSelectedCnt1].mTreeID;
+				int wID = mMdiParent.D3DModelCache.boxCollection[mSelectedCnt1].mTreeID;
 				NCTreeStructW oldWTree = new NCTreeStructW(false);
-				oldWTree.BOUGH_InsertNode(0, true, eg.NcTree, wID);
+				oldWTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, wID);
 				undo.AddPartialTree(oldWTree, wID, wID);
 
 				// The old display objects go before the bough is swapped, and new ones are built
 				// from the replaced bough afterwards.
-				eg.view.DeleteTesselObj(wID);
-				eg.NcTree.BOUGH_Replace(wID, buffer, layer1);
-				eg.view.CreateBoughObjects87(wID);
+				mMdiParent.view.DeleteTesselObj(wID);
+				mMdiParent.NcTree.BOUGH_Replace(wID, buffer, layer1);
+				mMdiParent.view.CreateBoughObjects87(wID);
 
-				eg.view.RefreshSolidModel(sign < 0);
+				mMdiParent.view.RefreshSolidModel(sign < 0);
 				// The undo entry is only recorded if it was not disposed along the way.
-				if (!undo.disposed) eg.AddUndo(undo);
+				if (!undo.disposed) mMdiParent.AddUndo(undo);
 			}
 			catch (Exception ex) { BeaverDll.Common.Globals.AddError(ex); }
 		}
@@ -207,7 +207,7 @@ namespace Beaver.Commands.Edit
 				System.Collections.Generic.List<ButtonItem> mBtnList = new System.Collections.Generic.List<ButtonItem>();
 				// Each button appears only when the matching sound check passes for its numbers.
 				// The edge button is nested, so it also needs the wall-on-purlin condition.
-				if (eg.mSounder.IsSoundAvailable((short)7000) || eg.mSounder.IsSoundAvailable((short)7004) || eg.mSounder.IsSoundAvailable((short)7020))
+				if (mMdiParent.mSounder.IsSoundAvailable((short)7000) || mMdiParent.mSounder.IsSoundAvailable((short)7004) || mMdiParent.mSounder.IsSoundAvailable((short)7020))
 				{
 					ButtonItem mBtnWallOnPurlin = new ButtonItem();
 					mBtnWallOnPurlin.Click += new EventHandler(this.btnAuto_Click);
@@ -215,10 +215,10 @@ namespace Beaver.Commands.Edit
 					mBtnWallOnPurlin.ImageFixedSize = Mdi.mProject.defaultValues.ButtonSize;
 					mBtnWallOnPurlin.Size = Mdi.mProject.defaultValues.ButtonSize;
 					mBtnWallOnPurlin.Name = "btnWallsOnPurlin";
-					mBtnWallOnPurlin.Text = eg.StrMan.FindStringByKey("WallsOnPurlin");
-					eg.sTooltip.SetSuperTooltip(mBtnWallOnPurlin, new DevComponents.DotNetBar.SuperTooltipInfo(eg.StrMan.FindStringByKey("WallsOnPurlin"), "", "", null, null, DevComponents.DotNetBar.eTooltipColor.VistaNoColor));
+					mBtnWallOnPurlin.Text = mMdiParent.StrMan.FindStringByKey("WallsOnPurlin");
+					mMdiParent.sTooltip.SetSuperTooltip(mBtnWallOnPurlin, new DevComponents.DotNetBar.SuperTooltipInfo(mMdiParent.StrMan.FindStringByKey("WallsOnPurlin"), "", "", null, null, DevComponents.DotNetBar.eTooltipColor.VistaNoColor));
 					mBtnList.Add(mBtnWallOnPurlin);
-					if (eg.mSounder.IsSoundAvailable((short)7000) || eg.mSounder.IsSoundAvailable((short)7020))
+					if (mMdiParent.mSounder.IsSoundAvailable((short)7000) || mMdiParent.mSounder.IsSoundAvailable((short)7020))
 					{
 						ButtonItem mBtnMarkWithEdge = new ButtonItem();
 						mBtnMarkWithEdge.Click += new EventHandler(this.btnSelEdge_Click);
@@ -226,22 +226,22 @@ namespace Beaver.Commands.Edit
 						mBtnMarkWithEdge.ImageFixedSize = Mdi.mProject.defaultValues.ButtonSize;
 						mBtnMarkWithEdge.Size = Mdi.mProject.defaultValues.ButtonSize;
 						mBtnMarkWithEdge.Name = "btnMarkWithEdge";
-						mBtnMarkWithEdge.Text = eg.StrMan.FindStringByKey("MarkEdge");
-						eg.sTooltip.SetSuperTooltip(mBtnMarkWithEdge, new DevComponents.DotNetBar.SuperTooltipInfo(eg.StrMan.FindStringByKey("MarkEdge"), "", "", null, null, DevComponents.DotNetBar.eTooltipColor.VistaNoColor));
+						mBtnMarkWithEdge.Text = mMdiParent.StrMan.FindStringByKey("MarkEdge");
+						mMdiParent.sTooltip.SetSuperTooltip(mBtnMarkWithEdge, new DevComponents.DotNetBar.SuperTooltipInfo(mMdiParent.StrMan.FindStringByKey("MarkEdge"), "", "", null, null, DevComponents.DotNetBar.eTooltipColor.VistaNoColor));
 						mBtnList.Add(mBtnMarkWithEdge);
 					}
 				}
-				if (eg.mSounder.IsSoundAvailable((short)7000) || eg.mSounder.IsSoundAvailable((short)7001) || eg.mSounder.IsSoundAvailable((short)7004) || eg.mSounder.IsSoundAvailable((short)7020))
+				if (mMdiParent.mSounder.IsSoundAvailable((short)7000) || mMdiParent.mSounder.IsSoundAvailable((short)7001) || mMdiParent.mSounder.IsSoundAvailable((short)7004) || mMdiParent.mSounder.IsSoundAvailable((short)7020))
 				{
-					ButtonItem mBtnMarkJoistHanger = new ButtonItem("btnMarkJoistHanger", eg.StrMan.FindStringByKey("U-Mark-erz"));
+					ButtonItem mBtnMarkJoistHanger = new ButtonItem("btnMarkJoistHanger", mMdiParent.StrMan.FindStringByKey("U-Mark-erz"));
 					mBtnMarkJoistHanger.Click += new EventHandler(this.btnMarkJoistHanger_Click);
 					mBtnMarkJoistHanger.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.TimConSys.ico"), Mdi.mProject.defaultValues.ButtonSize);
 					mBtnMarkJoistHanger.ImageFixedSize = Mdi.mProject.defaultValues.ButtonSize;
 					mBtnMarkJoistHanger.Size = Mdi.mProject.defaultValues.ButtonSize;
-					eg.sTooltip.SetSuperTooltip(mBtnMarkJoistHanger, new DevComponents.DotNetBar.SuperTooltipInfo(mBtnMarkJoistHanger.Text, "", "", null, null, DevComponents.DotNetBar.eTooltipColor.VistaNoColor));
+					mMdiParent.sTooltip.SetSuperTooltip(mBtnMarkJoistHanger, new DevComponents.DotNetBar.SuperTooltipInfo(mBtnMarkJoistHanger.Text, "", "", null, null, DevComponents.DotNetBar.eTooltipColor.VistaNoColor));
 					mBtnList.Add(mBtnMarkJoistHanger);
 				}
-				if (eg.mSounder.IsSoundAvailable((short)7000) || eg.mSounder.IsSoundAvailable((short)7020) || eg.mSounder.IsSoundAvailable((short)7019))
+				if (mMdiParent.mSounder.IsSoundAvailable((short)7000) || mMdiParent.mSounder.IsSoundAvailable((short)7020) || mMdiParent.mSounder.IsSoundAvailable((short)7019))
 				{
 					ButtonItem mBtnMarkMiddleEdge = new ButtonItem();
 					mBtnMarkMiddleEdge.Click += new EventHandler(this.btnMiddleEdge_Click);
@@ -249,8 +249,8 @@ namespace Beaver.Commands.Edit
 					mBtnMarkMiddleEdge.ImageFixedSize = Mdi.mProject.defaultValues.ButtonSize;
 					mBtnMarkMiddleEdge.Size = Mdi.mProject.defaultValues.ButtonSize;
 					mBtnMarkMiddleEdge.Name = "btnMiddleEdge";
-					mBtnMarkMiddleEdge.Text = eg.StrMan.FindStringByKey("MarkMiddle");
-					eg.sTooltip.SetSuperTooltip(mBtnMarkMiddleEdge, new DevComponents.DotNetBar.SuperTooltipInfo(eg.StrMan.FindStringByKey("MarkMiddle"), "", "", null, null, DevComponents.DotNetBar.eTooltipColor.VistaNoColor));
+					mBtnMarkMiddleEdge.Text = mMdiParent.StrMan.FindStringByKey("MarkMiddle");
+					mMdiParent.sTooltip.SetSuperTooltip(mBtnMarkMiddleEdge, new DevComponents.DotNetBar.SuperTooltipInfo(mMdiParent.StrMan.FindStringByKey("MarkMiddle"), "", "", null, null, DevComponents.DotNetBar.eTooltipColor.VistaNoColor));
 					mBtnList.Add(mBtnMarkMiddleEdge);
 				}
 				if (mBtnList.Count > 0) return mBtnList;
@@ -260,11 +260,11 @@ namespace Beaver.Commands.Edit
 		}
 		private void btnSelEdge_Click(object sender, EventArgs e)
 		{
-			eg.uncheckHowbar();
+			mMdiParent.uncheckHowbar();
 			(sender as ButtonItem).Checked = true;
 			// Step zero leaves this command before the edge command takes over.
 			mStep = 0;
-			eg.OverrideCurrentCommand(new CmdCreateMarkWithEdge(eg));
+			mMdiParent.OverrideCurrentCommand(new CmdCreateMarkWithEdge(mMdiParent));
 		}
 		private void btnMiddleEdge_Click(object sender, EventArgs e)
 		{
@@ -278,17 +278,17 @@ namespace Beaver.Commands.Edit
 		{
 			try
 			{
-				NCTreeStructW tree = eg.NcTree;
-				longArrayW pieceIds = tree.BOUGH_GetTreeIDArray(eg.project.CurrentStoreyID, (int)BeaverDll.Common.eNCType.NCT_PIECE, (int)BeaverDll.Common.eNCType.NCT_PIECE);
+				NCTreeStructW tree = mMdiParent.NcTree;
+				longArrayW pieceIds = tree.BOUGH_GetTreeIDArray(mMdiParent.project.CurrentStoreyID, (int)BeaverDll.Common.eNCType.NCT_PIECE, (int)BeaverDll.Common.eNCType.NCT_PIECE);
 				// Without pieces on the current storey there is nothing to mark, so the dialog is
 				// not shown.
 				if (pieceIds == null || pieceIds.Count < 1) return;
-				using (Beaver.Forms.Edit.MarkWallsOnPurlinDlg dlg = new Beaver.Forms.Edit.MarkWallsOnPurlinDlg(eg))
+				using (Beaver.Forms.Edit.MarkWallsOnPurlinDlg dlg = new Beaver.Forms.Edit.MarkWallsOnPurlinDlg(mMdiParent))
 				{
 					dlg.ShowDialog();
 					if (dlg.canceled) return;
 					if (dlg.Ids == null || dlg.Ids.Count == 0) return;
-					eg.ActiveChild.Cursor = System.Windows.Forms.Cursors.WaitCursor;
+					mMdiParent.ActiveChild.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 					List<int> selectedIds = new List<int>();
 					foreach (int id in dlg.Ids)
 					{
@@ -345,7 +345,7 @@ namespace Beaver.Commands.Edit
 					}
 
 					Beaver.Undo.UndoNcTreeObj undo = new Beaver.Undo.UndoNcTreeObj(tree, Beaver.Undo.eUndoTyp.Replace);
-					undo.text = eg.StrMan.FindStringByKey("WallsOnPurlin");
+					undo.text = mMdiParent.StrMan.FindStringByKey("WallsOnPurlin");
 
 					//Copy to model tree
 					for (int i = 0; i < pieceIds.Count; i++)
@@ -359,19 +359,19 @@ namespace Beaver.Commands.Edit
 						undoBuffer.BOUGH_InsertNode(0, true, tree, id2);
 						undo.AddPartialTree(undoBuffer, id2, id2);
 
-						eg.view.DeleteTesselObj(id2);
+						mMdiParent.view.DeleteTesselObj(id2);
 						tree.BOUGH_Replace(id2, tmp, id1);
-						eg.view.CreateBoughObjects87(id2);
+						mMdiParent.view.CreateBoughObjects87(id2);
 					}
 					
 					// A negative type means the marks carry a notch depth, so the solid is rebuilt
 					// with notches.
-					eg.view.RefreshSolidModel(typ < 0);
-					if (!undo.disposed) eg.AddUndo(undo);
+					mMdiParent.view.RefreshSolidModel(typ < 0);
+					if (!undo.disposed) mMdiParent.AddUndo(undo);
 				}
 			}
 			catch (Exception ex) { BeaverDll.Common.Globals.AddError(ex); }
-			finally { eg.ActiveChild.Cursor = System.Windows.Forms.Cursors.Default; }
+			finally { mMdiParent.ActiveChild.Cursor = System.Windows.Forms.Cursors.Default; }
 		}
 		private void btnMarkJoistHanger_Click(object sender, EventArgs e)
 		{
@@ -379,18 +379,18 @@ namespace Beaver.Commands.Edit
 			// If a click-select command is already running, it is only switched to polyline
 			// picking. Otherwise the current command is dropped and step one starts again in
 			// joist-hanger mode.
-			if (eg.currentCommand is CmdHowSelectOnClick)
+			if (mMdiParent.currentCommand is CmdHowSelectOnClick)
 			{
-				((CmdMdiBase)eg.currentCommand).mSelCompBoxTyp = eBoxTypes.POLYLINE;
+				((CmdMdiBase)mMdiParent.currentCommand).mSelCompBoxTyp = eBoxTypes.POLYLINE;
 			}
 			else
 			{
-				eg.mCommands.Remove(eg.currentCommand);
+				mMdiParent.mCommands.Remove(mMdiParent.currentCommand);
 				SetStepOne();
 			}
-			eg.howToolbar.Hide();
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
+			mMdiParent.howToolbar.Hide();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
 		}
 		private bool IsEqual(double a, double b, double dTol)
 		{
@@ -408,7 +408,7 @@ namespace Beaver.Commands.Edit
 			{
 				
 				NCTreeStructW buffer = new NCTreeStructW();
-				NCTreeStructW tree = eg.NcTree;
+				NCTreeStructW tree = mMdiParent.NcTree;
 				for (int i = 0; i < wIds.Count; i++)
 				{
 					int layerId = tree.NODE_GetParentID(wIds[i], (int)BeaverDll.Common.eNCTree.BOUGH);

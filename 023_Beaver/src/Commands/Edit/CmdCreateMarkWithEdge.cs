@@ -22,10 +22,10 @@ namespace Beaver.Commands.Edit
 		public CmdCreateMarkWithEdge(MDIParent parent)
 			: base(parent)
 		{
-			mTextFunction = eg.StrMan.FindStringByKey("MarkEdge");
-			mTextStep1 = eg.StrMan.sel.Mark_BauT_Pos;
-			mTextStep2 = eg.StrMan.sel.Mark_BauT_Ziel;
-			mTextStep3 = eg.StrMan.genRL.Ausw_Best;
+			mTextFunction = mMdiParent.StrMan.FindStringByKey("MarkEdge");
+			mTextStep1 = mMdiParent.StrMan.sel.Mark_BauT_Pos;
+			mTextStep2 = mMdiParent.StrMan.sel.Mark_BauT_Ziel;
+			mTextStep3 = mMdiParent.StrMan.genRL.Ausw_Best;
 			// -1 here means picking is not limited to a set count.
 			mCountMax = -1;
 			SetStepOne();
@@ -34,22 +34,22 @@ namespace Beaver.Commands.Edit
 		{
 			try
 			{
-				eg.D3DModelCache.mParameter.mbMultyAllowed = true;
-				eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.WALL;
+				mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = true;
+				mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.WALL;
 				if (mSelEdges != null)
 				{
 					// Going back to step one drops every box after the edges, which removes a
 					// target that was already picked while keeping the edges.
-					if (mSelEdges.Count < eg.D3DModelCache.boxCollection.Count)
+					if (mSelEdges.Count < mMdiParent.D3DModelCache.boxCollection.Count)
 					{
-						while (mSelEdges.Count < eg.D3DModelCache.boxCollection.Count)
-							eg.D3DModelCache.boxCollection.RemoveAt(mSelEdges.Count);
+						while (mSelEdges.Count < mMdiParent.D3DModelCache.boxCollection.Count)
+							mMdiParent.D3DModelCache.boxCollection.RemoveAt(mSelEdges.Count);
 					}
 				}
 				else
 					mSelEdges = new List<EqRay>();
-				eg.view.ClearRunningObjs();
-				eg.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.ClearBoxes();
 				mStep = 1;
 				ShowCurrendStatus();
 			}
@@ -61,8 +61,8 @@ namespace Beaver.Commands.Edit
 			try
 			{
 				// Step two takes a single point-picked target.
-				eg.D3DModelCache.mParameter.mbMultyAllowed = false;
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.POINT;
+				mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = false;
+				mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.POINT;
 				mStep = 2;
 				ShowCurrendStatus();
 			}
@@ -89,7 +89,7 @@ namespace Beaver.Commands.Edit
 			if (this.mMouseButtonRigth)
 			{
 				if (mStep == 1)
-					eg.SetOneCommandBack(mChildView);
+					mMdiParent.SetOneCommandBack(mChildView);
 				else if (mStep == 2)
 					SetStepOne();
 				else if (mStep == 3)
@@ -111,17 +111,17 @@ namespace Beaver.Commands.Edit
 							mSelEdges.Add(ray);
 							Line3DObj obj = new Line3DObj(mCurrentModelEdge * 1d, Color.Red);
 							obj.mBoxTyp = eBoxTypes.EDGE;
-							eg.D3DModelCache.boxCollection.Add(obj);
+							mMdiParent.D3DModelCache.boxCollection.Add(obj);
 						}
 						else
 						{
 							mSelEdges.RemoveAt(index);
-							eg.D3DModelCache.boxCollection.RemoveAt(index);
+							mMdiParent.D3DModelCache.boxCollection.RemoveAt(index);
 
 						}
 					}
 					// Without multi-selection the command moves on after the first edge.
-					if (!eg.D3DModelCache.mParameter.mbMultySelection && mSelEdges.Count > 0)
+					if (!mMdiParent.D3DModelCache.mParameter.mbMultySelection && mSelEdges.Count > 0)
 						SetStepTwo();
 					break;
 				case 2:
@@ -129,9 +129,9 @@ namespace Beaver.Commands.Edit
 					{
 						// Clicking the target again unselects it. Once a target is set, the
 						// command waits for a confirming click.
-						if (eg.view.FindBoxElement(mCurrentTreeID))
-							eg.view.DeleteBoxElement(mCurrentTreeID);
-						else if (eg.view.SetBoxElement(eBoxTypes.POLYLINE, mCurrentInterPoint.P, mCurrentTreeID))
+						if (mMdiParent.view.FindBoxElement(mCurrentTreeID))
+							mMdiParent.view.DeleteBoxElement(mCurrentTreeID);
+						else if (mMdiParent.view.SetBoxElement(eBoxTypes.POLYLINE, mCurrentInterPoint.P, mCurrentTreeID))
 							SetStepThree();
 					}
 					break;
@@ -143,7 +143,7 @@ namespace Beaver.Commands.Edit
 					SetStepOne();
 					break;
 			}
-			eg.view.RefreshBoxes();
+			mMdiParent.view.RefreshBoxes();
 		}
 		private void ReplaceComponent()
 		{
@@ -165,31 +165,31 @@ namespace Beaver.Commands.Edit
 				}
 				// The target is the box at index mSelEdges.Count, and its picked point is scaled
 				// by 100 to the tree's coordinates.
-				int typ = sign * Beaver.Common.TreeCNC.GetNearestRefPage(buffer, wIds[mSelEdges.Count], eg.D3DModelCache.boxCollection[mSelEdges.Count].mIdentPoint.P * 100, 0.1);
+				int typ = sign * Beaver.Common.TreeCNC.GetNearestRefPage(buffer, wIds[mSelEdges.Count], mMdiParent.D3DModelCache.boxCollection[mSelEdges.Count].mIdentPoint.P * 100, 0.1);
 				for (int i = 0; i < mSelEdges.Count; i++)
 				{
 					Beaver.Common.TreeCNC.PlaceMarking(buffer, wIds[mSelEdges.Count], typ, wIds[i]);
 				}
 				// The target's ids are moved past the model's last id before it is put back, so
 				// they cannot clash with existing ids.
-				buffer.MoveIDs(wIds[mSelEdges.Count], eg.NcTree.GetLastID());
+				buffer.MoveIDs(wIds[mSelEdges.Count], mMdiParent.NcTree.GetLastID());
 				buffer.NODE_SetAsCurrent(0);
 				int flatID = buffer.NODE_ClientGetID(1);
 				buffer.NODE_SetAsCurrent(flatID);
 				int layer1 = buffer.NODE_ClientGetID(0);
-				Beaver.Undo.UndoNcTreeObj undo = new Beaver.Undo.UndoNcTreeObj(eg.NcTree, Beaver.Undo.eUndoTyp.Replace);
+				Beaver.Undo.UndoNcTreeObj undo = new Beaver.Undo.UndoNcTreeObj(mMdiParent.NcTree, Beaver.Undo.eUndoTyp.Replace);
 				undo.text = mTextFunction;
-				int wID = eg.D3DModelCache.boxCollection[mSelEdges.Count].mTreeID;
+				int wID = mMdiParent.D3DModelCache.boxCollection[mSelEdges.Count].mTreeID;
 				NCTreeStructW oldWTree = new NCTreeStructW(false);
-				oldWTree.BOUGH_InsertNode(0, true, eg.NcTree, wID);
+				oldWTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, wID);
 				undo.AddPartialTree(oldWTree, wID, wID);
 
-				eg.view.DeleteBoughObjects(wID);
-				eg.NcTree.BOUGH_Replace(wID, buffer, layer1);
-				eg.view.CreateBoughObjects87(wID);
+				mMdiParent.view.DeleteBoughObjects(wID);
+				mMdiParent.NcTree.BOUGH_Replace(wID, buffer, layer1);
+				mMdiParent.view.CreateBoughObjects87(wID);
 
-				eg.view.RefreshSolidModel(sign < 0);
-				if (!undo.disposed) eg.AddUndo(undo);
+				mMdiParent.view.RefreshSolidModel(sign < 0);
+				if (!undo.disposed) mMdiParent.AddUndo(undo);
 			}
 			catch (Exception ex) { BeaverDll.Common.Globals.AddError(ex); }
 		}
@@ -199,14 +199,14 @@ namespace Beaver.Commands.Edit
 			try
 			{
 				base.OnContainerMouseMove(sender, e);
-				eg.view.ClearRunningObjs();
+				mMdiParent.view.ClearRunningObjs();
 				if (mStep == 1 && mCurrentTreeID > 0 && mCurrentModelEdge != null)
 				{
 					EqRay ray = mCurrentModelEdge;
-					AddRunningLine(eg, ray, Color.Red);
+					AddRunningLine(mMdiParent, ray, Color.Red);
 				}
-				eg.view.RefreshRunnings();
-				eg.view.RefreshBoxes();
+				mMdiParent.view.RefreshRunnings();
+				mMdiParent.view.RefreshBoxes();
 			}
 			catch (Exception ex) { BeaverDll.Common.Globals.AddError(ex); }
 		}
@@ -241,7 +241,7 @@ namespace Beaver.Commands.Edit
 			{
 
 				NCTreeStructW buffer = new NCTreeStructW();
-				NCTreeStructW tree = eg.NcTree;
+				NCTreeStructW tree = mMdiParent.NcTree;
 				buffer.SetPlacingTyp(false);
 				int actLayerID = buffer.NODE_CreateLogicalClient(0, "h", new Matrix43W());
 				buffer.NODE_SelectComponent("AUXILIARY_LINE");
@@ -251,9 +251,9 @@ namespace Beaver.Commands.Edit
 					bufferIds.Add(buffer.NODE_PlaceComponent("line", mSelEdges[i].Org.convertW(), mSelEdges[i].NewP2.convertW()));
 				}
 				buffer.SetPlacingTyp(false);
-				for (int i = mSelEdges.Count; i < eg.D3DModelCache.boxCollection.Count; i++)
+				for (int i = mSelEdges.Count; i < mMdiParent.D3DModelCache.boxCollection.Count; i++)
 				{
-					MBaseObj obj = eg.D3DModelCache.boxCollection[i];
+					MBaseObj obj = mMdiParent.D3DModelCache.boxCollection[i];
 					actLayerID = tree.NODE_GetParentID(obj.mTreeID, (int)BeaverDll.Common.eNCTree.BOUGH);
 					int buffLayerID = buffer.NODE_CreateLogicalClient(0, "h", tree.NODE_GetMatrix(actLayerID));
 					bufferIds.Add(buffer.BOUGH_InsertNode(buffLayerID, false, tree, obj.mTreeID));

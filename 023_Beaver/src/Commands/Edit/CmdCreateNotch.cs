@@ -20,9 +20,9 @@ namespace Beaver.Commands.Edit
         public CmdCreateNotch(MDIParent parent):base(parent)
         {
 
-            mTextFunction = eg.StrMan.FindStringByKey("TrimAndNotch");
-            mTextStep1 = eg.StrMan.FindStringByKey("AnzP-BauT-Sel");
-            mTextStep2 = eg.StrMan.FindStringByKey("Ziel-BauT-Sel");
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("TrimAndNotch");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("AnzP-BauT-Sel");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Ziel-BauT-Sel");
             SetStepOne();
         }
 
@@ -31,7 +31,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 1;
-                eg.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, eBoxTypes.box);
+                mMdiParent.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, eBoxTypes.box);
                 SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -48,7 +48,7 @@ namespace Beaver.Commands.Edit
                     mCutIDs = new int[mSelectedCnt1];
                     for (int i = 0; i != mSelectedCnt1; i++)
                     {
-                        mCutIDs[i] = eg.view.GetBoxTreeID(i);
+                        mCutIDs[i] = mMdiParent.view.GetBoxTreeID(i);
                     }
                     HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.Target_Collection, 1);
                     SetUnPickFilter();
@@ -65,7 +65,7 @@ namespace Beaver.Commands.Edit
             {
                 // If the target pick left no boxes, start over instead of opening the dialog with
                 // nothing to act on.
-                if (eg.D3DModelCache.boxCollection.Count == 0)
+                if (mMdiParent.D3DModelCache.boxCollection.Count == 0)
                 {
                     SetStepOne();
                     return;
@@ -73,18 +73,18 @@ namespace Beaver.Commands.Edit
                 mStep = 9;
                 mTextStepExt = null;
                 ShowCurrendStatus();
-                using (TrimAndNotchDlg dlg = new TrimAndNotchDlg(eg, mChildView,mTextFunction,mCutIDs, mTargetPlane))
+                using (TrimAndNotchDlg dlg = new TrimAndNotchDlg(mMdiParent, mChildView,mTextFunction,mCutIDs, mTargetPlane))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        eg.view.RefreshSolidModel();
+                        mMdiParent.view.RefreshSolidModel();
                     }
                 }
                 // Runs whether or not the dialog was cancelled, so the selection is always dropped
                 // before the next round.
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 SetStepOne();
             }
             catch (Exception e) { Globals.AddError(e); }

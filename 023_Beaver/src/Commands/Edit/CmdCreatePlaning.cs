@@ -19,9 +19,9 @@ namespace Beaver.Commands.Edit
 
         public CmdCreatePlaning(MDIParent parent):base(parent)
         {
-            mTextFunction = eg.StrMan.genRL.Hoblg;
-            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
-            mTextStep2 = eg.StrMan.sel.BauT_Ausw;
+            mTextFunction = mMdiParent.StrMan.genRL.Hoblg;
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
+            mTextStep2 = mMdiParent.StrMan.sel.BauT_Ausw;
             SetStepOne();
         }
 
@@ -30,7 +30,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 1;
-                eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
+                mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box);
             SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -43,18 +43,18 @@ namespace Beaver.Commands.Edit
                 mStep = 9;
                 mTextStepExt = null;
                 ShowCurrendStatus();
-                using (PlaningDlg dlg = new PlaningDlg(eg, mChildView,mTextFunction))
+                using (PlaningDlg dlg = new PlaningDlg(mMdiParent, mChildView,mTextFunction))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
                         // Passes false where the other commands call the overload with no
                         // argument.
-                        eg.view.RefreshSolidModel(false);
+                        mMdiParent.view.RefreshSolidModel(false);
                     }
                 }
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 SetStepOne();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -99,11 +99,11 @@ namespace Beaver.Commands.Edit
                 switch (--mStep)
                 {
                     case 0:
-                        eg.SetOneCommandBack(ChildView);
+                        mMdiParent.SetOneCommandBack(ChildView);
                         break;
                     case 1:
-                        eg.view.ClearBoxes();
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.ClearBoxes();
+                        mMdiParent.view.RefreshBoxes();
                         SetStepOne();
                         break;
                 }

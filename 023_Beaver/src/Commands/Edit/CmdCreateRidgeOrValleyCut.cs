@@ -19,9 +19,9 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateRidgeOrValleyCut(MDIParent parent):base(parent)
         {
-            mTextFunction = eg.StrMan.FindStringByKey("AlongCut");
-            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
-            mTextStep2 = eg.StrMan.sel.Ziel_Eben_Sel;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("AlongCut");
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
+            mTextStep2 = mMdiParent.StrMan.sel.Ziel_Eben_Sel;
 
             SetStepOne();
         }
@@ -31,7 +31,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 1;
-                eg.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, 19, 2);
+                mMdiParent.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, 19, 2);
                 SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -45,13 +45,13 @@ namespace Beaver.Commands.Edit
                 {
                     // Drops the step-one filter so the plane pick is not limited by it.
                     ResetUnPickFilter();
-                    eg.currentHowBtns = new HowSelectPlane(this, 2);
+                    mMdiParent.currentHowBtns = new HowSelectPlane(this, 2);
                     // Boxes beyond the first mSelectedCnt1 are running objects left from earlier
                     // picks; they are cleared only when any exist.
-                    if(eg.D3DModelCache.boxCollection.Count- mSelectedCnt1>0)
+                    if(mMdiParent.D3DModelCache.boxCollection.Count- mSelectedCnt1>0)
                     {
-                        eg.view.ClearBoxes(eBoxTypes.box_running_line);
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.ClearBoxes(eBoxTypes.box_running_line);
+                        mMdiParent.view.RefreshBoxes();
                     }
                 }
             }
@@ -65,18 +65,18 @@ namespace Beaver.Commands.Edit
         {
             mStep = 3;
             ButtonItem btn = new ButtonItem();
-            btn.Name = eg.StrMan.sel.Pt_Sel;
-            btn.Text = eg.StrMan.sel.Pt_Sel;
+            btn.Name = mMdiParent.StrMan.sel.Pt_Sel;
+            btn.Text = mMdiParent.StrMan.sel.Pt_Sel;
             // The icon is loaded as an embedded resource next to MDIParent and scaled to the
             // configured button size.
-            btn.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.mSelect.ico"), eg.mProject.defaultValues.ButtonSize);
-            btn.ImageFixedSize = eg.mProject.defaultValues.ButtonSize;
-            btn.Size = eg.mProject.defaultValues.ButtonSize;
+            btn.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.mSelect.ico"), mMdiParent.mProject.defaultValues.ButtonSize);
+            btn.ImageFixedSize = mMdiParent.mProject.defaultValues.ButtonSize;
+            btn.Size = mMdiParent.mProject.defaultValues.ButtonSize;
             btn.Click += new EventHandler(SelectPoint_Click);
-            eg.sTooltip.SetSuperTooltip(btn, new DevComponents.DotNetBar.SuperTooltipInfo(
-                   eg.StrMan.FindStringByKey("DefineFreeRange"), "", "", null, null,
+            mMdiParent.sTooltip.SetSuperTooltip(btn, new DevComponents.DotNetBar.SuperTooltipInfo(
+                   mMdiParent.StrMan.FindStringByKey("DefineFreeRange"), "", "", null, null,
                    DevComponents.DotNetBar.eTooltipColor.Yellow));
-            eg.addToHowBar(btn, true, true);
+            mMdiParent.addToHowBar(btn, true, true);
         }
         public override void SetStepFour()
         {
@@ -87,17 +87,17 @@ namespace Beaver.Commands.Edit
                 ShowCurrendStatus();
                 // The last argument is how many boxes were picked after the parts. With 5 boxes
                 // and 3 parts it is 2.
-                using (AlongCutDlg dlg = new AlongCutDlg(eg, mChildView,mSelPoint1,null,eg.D3DModelCache.boxCollection.Count- mSelectedCnt1))
+                using (AlongCutDlg dlg = new AlongCutDlg(mMdiParent, mChildView,mSelPoint1,null,mMdiParent.D3DModelCache.boxCollection.Count- mSelectedCnt1))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        eg.view.RefreshSolidModel();
+                        mMdiParent.view.RefreshSolidModel();
                     }
                 }
-                eg.view.ClearRunningObjs();
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 // Points are reset so the next run does not reuse this run's free-range point.
                 mSelPoint1 = mSelPoint2 = null;
                 SetStepOne();
@@ -109,13 +109,13 @@ namespace Beaver.Commands.Edit
         {
             try
             {
-                eg.uncheckHowbar();
+                mMdiParent.uncheckHowbar();
                 ButtonItem btn = (ButtonItem)sender;
                 btn.Checked = true;
                 HowCommandStart = new CmdHowSelectPoint(this,false, true);
                 // The sign of ObjectRadius is flipped on every click; a second click without a
                 // reset restores the earlier sign.
-                eg.D3DModelCache.ObjectRadius *= -1;
+                mMdiParent.D3DModelCache.ObjectRadius *= -1;
                 ChangeBoxType2(eBoxTypes.SelectionObject);
             }
             catch (Exception ex) { Globals.AddError(ex); }

@@ -20,7 +20,7 @@ namespace Beaver.Commands.Edit
             : base(parent)
         {
 
-            this.mTextFunction = base.eg.menuItemSawCut.Text;
+            this.mTextFunction = base.mMdiParent.menuItemSawCut.Text;
             this.mTextStep1 = parent.StrMan.sel.BauT_Sel;
             this.mTextStep3 = parent.StrMan.sel.Ebene_Sel;
 
@@ -38,11 +38,11 @@ namespace Beaver.Commands.Edit
             this.mStep = 1;
 
 
-            this.eg.view.ClearBoxes();
+            this.mMdiParent.view.ClearBoxes();
             this.HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.moebelflaero, 1);
             // No new point is made while picking components; step three switches picking to
             // points.
-            this.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.noNewPoint;
+            this.mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.noNewPoint;
             this.SetUnPickFilter();
 
 
@@ -70,10 +70,10 @@ namespace Beaver.Commands.Edit
             this.mStep = 3;
 
             this.HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.moebelflaero, 1);
-            this.eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.point;
+            this.mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.point;
             // Removes the un-pick filter, so every box type can be hit when the second point is
             // picked.
-            this.eg.D3DModelCache.mParameter.mUnPickFilter = null;
+            this.mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
         }
 
         /// <summary>
@@ -84,12 +84,12 @@ namespace Beaver.Commands.Edit
             this.mStep = 9;
             this.mTextStepExt = null;
             this.ShowCurrendStatus();
-            using (Beaver.Forms.Edit.SawCutDlg dlg = new Beaver.Forms.Edit.SawCutDlg(this.eg, this.mChildView, this.mSelPoint1, this.mSelPoint2))
+            using (Beaver.Forms.Edit.SawCutDlg dlg = new Beaver.Forms.Edit.SawCutDlg(this.mMdiParent, this.mChildView, this.mSelPoint1, this.mSelPoint2))
             {
                 dlg.ShowDialog();
                 if (!dlg.canceled)
                 {
-                    this.eg.view.RefreshSolidModel(true);
+                    this.mMdiParent.view.RefreshSolidModel(true);
                 }
             }
             // Restarts whatever the dialog result, and SetStepOne clears the boxes.

@@ -15,9 +15,9 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateScarfJoint(MDIParent parent):base(parent)
         {
-            mTextFunction = eg.StrMan.com.Fun_HakBl;
-            mTextStep1 = eg.StrMan.sel.BauT1_Sel;
-            mTextStep2 = eg.StrMan.sel.BauT2_Sel;
+            mTextFunction = mMdiParent.StrMan.com.Fun_HakBl;
+            mTextStep1 = mMdiParent.StrMan.sel.BauT1_Sel;
+            mTextStep2 = mMdiParent.StrMan.sel.BauT2_Sel;
             SetStepOne();
         }
 
@@ -51,7 +51,7 @@ namespace Beaver.Commands.Edit
             {
                 // With no boxes left after the second pick there is no second part, so selection
                 // starts over.
-                if (eg.D3DModelCache.boxCollection.Count == 0)
+                if (mMdiParent.D3DModelCache.boxCollection.Count == 0)
                 {
                     SetStepOne();
                     return;
@@ -61,11 +61,11 @@ namespace Beaver.Commands.Edit
                 ShowCurrendStatus();
                 if (ShowJointDialog())
                 {
-                    eg.view.RefreshSolidModel();
+                    mMdiParent.view.RefreshSolidModel();
                 }
                 // The selection is cleared on both confirm and cancel before a new pick begins.
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 SetStepOne();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -76,7 +76,7 @@ namespace Beaver.Commands.Edit
         /// </summary>
         protected virtual bool ShowJointDialog()
         {
-            using (ObliqueScarfJointDlg dlg = new ObliqueScarfJointDlg(eg, mChildView,mTextFunction))
+            using (ObliqueScarfJointDlg dlg = new ObliqueScarfJointDlg(mMdiParent, mChildView,mTextFunction))
             {
                 dlg.ShowDialog();
                 return !dlg.canceled;
@@ -91,11 +91,11 @@ namespace Beaver.Commands.Edit
                 switch (--mStep)
                 {
                     case 0:
-                        eg.SetOneCommandBack(ChildView);
+                        mMdiParent.SetOneCommandBack(ChildView);
                         break;
                     case 1:
-                        eg.view.ClearBoxes();
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.ClearBoxes();
+                        mMdiParent.view.RefreshBoxes();
                         SetStepOne();
                         break;
                 }

@@ -17,9 +17,9 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateSimpleBirdsMouth(MDIParent parent):base(parent)
         {
-            mTextFunction = eg.StrMan.com.Fun_Kerv;
-            mTextStep1 = eg.StrMan.sel.BauT_Kerv_Sel;
-            mTextStep2 = eg.StrMan.sel.Ziel_BauT_Sel;
+            mTextFunction = mMdiParent.StrMan.com.Fun_Kerv;
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Kerv_Sel;
+            mTextStep2 = mMdiParent.StrMan.sel.Ziel_BauT_Sel;
             SetStepOne();
         }
 
@@ -28,7 +28,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 1;
-                eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_group );
+                mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_group );
                 SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -40,7 +40,7 @@ namespace Beaver.Commands.Edit
             {
                 if (base.SetStepTwo())
                 {
-                    eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_group);
+                    mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_group);
                     SetUnPickFilter();
                 }
             }
@@ -56,18 +56,18 @@ namespace Beaver.Commands.Edit
                 ShowCurrendStatus();
                 // Automatic multi placement: the kerf is placed for every combination picked, not
                 // for a single chosen location.
-                using (KerfFreeDlg dlg = new KerfFreeDlg(eg, mChildView, mTextFunction,new FreeKerfParam(eFreeKerfPlacingTyp.automatic_multy),mSelectedCnt1))
+                using (KerfFreeDlg dlg = new KerfFreeDlg(mMdiParent, mChildView, mTextFunction,new FreeKerfParam(eFreeKerfPlacingTyp.automatic_multy),mSelectedCnt1))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        eg.view.RefreshSolidModel();
+                        mMdiParent.view.RefreshSolidModel();
                     }
                 }
                 // The selection is cleared even on cancel, so the boxes never carry over to the
                 // next run.
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 SetStepOne();
             }
             catch (Exception e) { Globals.AddError(e); }

@@ -11,12 +11,12 @@ namespace Beaver.Commands.Edit
     {
         public CmdCreateSimpleScarfJoint(MDIParent parent):base(parent)
         {
-            mTextFunction = eg.StrMan.tTip.Gerber;
+            mTextFunction = mMdiParent.StrMan.tTip.Gerber;
         }
 
         protected override bool ShowJointDialog()
         {
-            using (TannerPunchDlg dlg = new TannerPunchDlg(eg, mChildView,mTextFunction))
+            using (TannerPunchDlg dlg = new TannerPunchDlg(mMdiParent, mChildView,mTextFunction))
             {
                 dlg.ShowDialog();
                 return !dlg.canceled;

@@ -21,12 +21,12 @@ namespace Beaver.Commands.Edit
         {
             if(isSlot)
             {
-                mTextFunction = eg.StrMan.tTip.BauT_Schlitz;
+                mTextFunction = mMdiParent.StrMan.tTip.BauT_Schlitz;
                 mIsSlot = true;
             }
             else
-                mTextFunction = eg.StrMan.FindStringByKey("FrontSlot");
-            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("FrontSlot");
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
             SetStepOne();
         }
 
@@ -38,7 +38,7 @@ namespace Beaver.Commands.Edit
                 // button is used.
                 mTextStep2 = null;
                 mStep = 1;
-                eg.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, 19, 2);
+                mMdiParent.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, 19, 2);
                 SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -52,9 +52,9 @@ namespace Beaver.Commands.Edit
                 {
                     ShowCurrendStatus();
                     SetUnPickFilter();
-                    eg.ClearHowToolbar(true);
+                    mMdiParent.ClearHowToolbar(true);
                     AddToolBarButton();
-                    AddToolBarButton(eg.StrMan.sel.Ziel_BauT_Sel,"Images.Btn_View1Baut.ico");
+                    AddToolBarButton(mMdiParent.StrMan.sel.Ziel_BauT_Sel,"Images.Btn_View1Baut.ico");
                 }
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -71,20 +71,20 @@ namespace Beaver.Commands.Edit
                 // 0 when every box came from step one, and -1 when extra target boxes were added
                 // afterwards.
                 int selNo = 0;
-                if(mSelectedCnt1!=eg.D3DModelCache.boxCollection.Count)
+                if(mSelectedCnt1!=mMdiParent.D3DModelCache.boxCollection.Count)
                 {
                     selNo = -1;
                 }
-                using (SlotDlg dlg = new SlotDlg(eg, mChildView, mSelPoint1,mSelPoint2,selNo,mIsSlot))
+                using (SlotDlg dlg = new SlotDlg(mMdiParent, mChildView, mSelPoint1,mSelPoint2,selNo,mIsSlot))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        eg.view.RefreshSolidModel();
+                        mMdiParent.view.RefreshSolidModel();
                     }
                 }
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 // Points are dropped here so the next run does not use stale slot ends.
                 mSelPoint1 = mSelPoint2 = null;
                 SetStepOne();
@@ -96,11 +96,11 @@ namespace Beaver.Commands.Edit
         {
             try
             {
-                eg.howToolbar.Hide();
+                mMdiParent.howToolbar.Hide();
                 HowCommandStart = new CmdHowSelectPoint(this,mIsSlot, true);
                 // Both pick buttons flip the sign of ObjectRadius. Using them in turn flips it
                 // back to its first value.
-                eg.D3DModelCache.ObjectRadius *= -1;
+                mMdiParent.D3DModelCache.ObjectRadius *= -1;
                 ChangeBoxType2(eBoxTypes.SelectionObject);
             }
             catch (Exception ex) { Globals.AddError(ex); }
@@ -111,12 +111,12 @@ namespace Beaver.Commands.Edit
             {
                 // Puts the command back in step 2 so the following pick counts as the target pick.
                 mStep = 2;
-                mTextStep2 =eg.StrMan.sel.Ziel_BauT_Sel;
+                mTextStep2 =mMdiParent.StrMan.sel.Ziel_BauT_Sel;
                 SetUnPickFilter();
                 // The pick starts after the first mSelectedCnt1 boxes, so the step-one parts are
                 // kept.
                 HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.RunningObject, 1,mSelectedCnt1);
-                eg.D3DModelCache.ObjectRadius *= -1;
+                mMdiParent.D3DModelCache.ObjectRadius *= -1;
                 ChangeBoxType2(eBoxTypes.SelectionObject);
             }
             catch (Exception ex) { Globals.AddError(ex); }

@@ -20,10 +20,10 @@ namespace Beaver.Commands.Edit
         EqPlane mTopPlane;
         public CmdCreateStairRiserDado(MDIParent parent):base(parent)
         {
-            mTextFunction = eg.StrMan.com.Stell_Brett;
-            mTextStep1 = eg.StrMan.sel.OK_Dach_Sel;
-            mTextStep2 = eg.StrMan.sel.Spar_Sel;
-            mTextStep3 = eg.StrMan.sel.Pfet_Hil_Sel;
+            mTextFunction = mMdiParent.StrMan.com.Stell_Brett;
+            mTextStep1 = mMdiParent.StrMan.sel.OK_Dach_Sel;
+            mTextStep2 = mMdiParent.StrMan.sel.Spar_Sel;
+            mTextStep3 = mMdiParent.StrMan.sel.Pfet_Hil_Sel;
             SetStepOne();
         }
 
@@ -34,8 +34,8 @@ namespace Beaver.Commands.Edit
                 mStep = 1;
                 HowCommandStart = new CmdHowSelectOnClick(this,eBoxTypes.RunningObject, 1);
                 // Both filters are cleared so the first pick can hit any object.
-                eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                eg.D3DModelCache.mParameter.mPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
             }
             catch (Exception e) { Globals.AddError(e); }
         }
@@ -45,13 +45,13 @@ namespace Beaver.Commands.Edit
            
 			try
             {
-                eg.view.ClearBoxes(eBoxTypes.box_running_line);
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes(eBoxTypes.box_running_line);
+                mMdiParent.view.RefreshBoxes();
                 mStep = 2;
                 // The count is reset before the multi-select, then taken from the box count in
                 // step three.
                 mSelectedCnt1 = 0;
-                eg.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, eBoxTypes.box_group);
+                mMdiParent.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, eBoxTypes.box_group);
                 SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -64,17 +64,17 @@ namespace Beaver.Commands.Edit
                 mStep = 3;
                 // The collections picked so far are counted, so the board picked next is the last
                 // box.
-                mSelectedCnt1 =eg.D3DModelCache.boxCollection.Count;
+                mSelectedCnt1 =mMdiParent.D3DModelCache.boxCollection.Count;
                 // The pick is queued on the command list rather than set through HowCommandStart
                 // as in the other steps.
-                eg.mCommands.Add(new CmdHowSelectOnClick(this,eBoxTypes.box_group, 1));
-                eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-                eg.D3DModelCache.mParameter.mPickFilter.Add(70001);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10008);
+                mMdiParent.mCommands.Add(new CmdHowSelectOnClick(this,eBoxTypes.box_group, 1));
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(70001);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10008);
                 // Adds 40000 to 40008; 40000 is included here but left out of the unpick range.
                 for (int i = 40000; i < 40009; i++)
-                    eg.D3DModelCache.mParameter.mPickFilter.Add(i);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(41010);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(41010);
             }
             catch (Exception e) { Globals.AddError(e); }
         }
@@ -87,47 +87,47 @@ namespace Beaver.Commands.Edit
                 ShowCurrendStatus();
                 // The last box is the board just picked, and its tree node becomes current so its
                 // machine number can be read.
-                eg.NcTree.NODE_SetAsCurrent(eg.view.GetBoxTreeID(eg.view.getCountBoxElements() - 1));
-                int mMachNo = eg.NcTree.NODE_GetMachineNumber();
+                mMdiParent.NcTree.NODE_SetAsCurrent(mMdiParent.view.GetBoxTreeID(mMdiParent.view.getCountBoxElements() - 1));
+                int mMachNo = mMdiParent.NcTree.NODE_GetMachineNumber();
                 // Strict bounds: 40001 to 40008 take the wall dialog, while 40000 goes on to the
                 // plain groove dialog.
                 if (mMachNo >40000 && mMachNo<40009)
                 {
                     
-                    using (BoardGrooveWithWallDlg dlg = new BoardGrooveWithWallDlg(eg, mChildView,mTextFunction, mTopPlane))
+                    using (BoardGrooveWithWallDlg dlg = new BoardGrooveWithWallDlg(mMdiParent, mChildView,mTextFunction, mTopPlane))
                     {
                         dlg.ShowDialog();
                         if (!dlg.canceled)
                         {
-                            eg.view.RefreshSolidModel(false);
+                            mMdiParent.view.RefreshSolidModel(false);
                         }
                     }
                 }
                 else if(mMachNo == 41010)
                 {
-                    using (BoardGrooveWithWallDlg dlg = new BoardGrooveWithWallDlg(eg, mChildView, mTextFunction, mTopPlane))
+                    using (BoardGrooveWithWallDlg dlg = new BoardGrooveWithWallDlg(mMdiParent, mChildView, mTextFunction, mTopPlane))
                     {
                         dlg.ShowDialog();
                         if (!dlg.canceled)
                         {
-                            eg.view.RefreshSolidModel(false);
+                            mMdiParent.view.RefreshSolidModel(false);
                         }
                     }
                 }
                 else
                 {
-                    using (BoardGrooveDlg dlg = new BoardGrooveDlg(eg, mChildView, mTextFunction, mTopPlane))
+                    using (BoardGrooveDlg dlg = new BoardGrooveDlg(mMdiParent, mChildView, mTextFunction, mTopPlane))
                     {
                         dlg.ShowDialog();
                         if (!dlg.canceled)
                         {
-                            eg.view.RefreshSolidModel(false);
+                            mMdiParent.view.RefreshSolidModel(false);
                         }
                     }
 
                 }
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 SetStepOne();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -149,12 +149,12 @@ namespace Beaver.Commands.Edit
             try
             {
                 base.SetUnPickFilter();
-                if (eg.D3DModelCache.mParameter.mUnPickFilter == null)
-                    eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
+                if (mMdiParent.D3DModelCache.mParameter.mUnPickFilter == null)
+                    mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
                 // Adds 40001 to 40008 to the unpick filter; the list is created first if the base
                 // method left none.
                 for (int i = 40001; i != 40009; i++)
-                    eg.D3DModelCache.mParameter.mUnPickFilter.Add(i);
+                    mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(i);
             }
             catch (Exception e) { Globals.AddError(e); }
         }

@@ -18,8 +18,8 @@ namespace Beaver.Commands.Edit
         public CmdCreateStartMark(MDIParent parent):base(parent)
         {
 
-            mTextFunction = eg.StrMan.FindStringByKey("StartMark");
-            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("StartMark");
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
             SetStepOne();
         }
 
@@ -28,7 +28,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 1;
-                eg.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, eBoxTypes.box);
+                mMdiParent.currentHowBtns = new HowSelect(this,eSelectDialogTypes.multy, eBoxTypes.box);
                 SetUnPickFilter();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -41,7 +41,7 @@ namespace Beaver.Commands.Edit
                 if (base.SetStepTwo())
                 {
                     ShowCurrendStatus();
-                    eg.ClearHowToolbar(true);
+                    mMdiParent.ClearHowToolbar(true);
                     ButtonItem btn = AddToolBarButton();
                     // The icon is scaled from the embedded resource to the configured button size;
                     // the button's size is set from the same value.
@@ -60,19 +60,19 @@ namespace Beaver.Commands.Edit
                 mStep = 9;
                 mTextStepExt = null;
                 ShowCurrendStatus();
-                using (StartMarkingDlg dlg = new StartMarkingDlg(eg, mChildView, mSelPoint1))
+                using (StartMarkingDlg dlg = new StartMarkingDlg(mMdiParent, mChildView, mSelPoint1))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        eg.view.RefreshSolidModel();
+                        mMdiParent.view.RefreshSolidModel();
                     }
                 }
                 // Running objects are cleared together with the boxes so the picked point's marker
                 // does not remain.
-                eg.view.ClearRunningObjs();
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 // Points are reset so the next mark does not start from the old point.
                 mSelPoint1 = mSelPoint2 = null;
                 SetStepOne();
@@ -84,7 +84,7 @@ namespace Beaver.Commands.Edit
         {
             try
             {
-                eg.howToolbar.Hide();
+                mMdiParent.howToolbar.Hide();
                 // Unlike the slot and lengthwise-cut commands, ObjectRadius and the box type stay
                 // unchanged here.
                 HowCommandStart = new CmdHowSelectPoint(this,false, false);

@@ -16,9 +16,9 @@ namespace Beaver.Commands.Edit
         
         public CmdCreateStepJoint(MDIParent parent):base(parent)
         {
-            mTextFunction = eg.StrMan.com.Fun_Sti_Fer;
-            mTextStep1 = eg.StrMan.genRL.Bauteil + " 1: " + eg.StrMan.genRL.Strebe;
-            mTextStep2 = eg.StrMan.genRL.Bauteil + " 2: " + eg.StrMan.genRL.Grt_BauT;
+            mTextFunction = mMdiParent.StrMan.com.Fun_Sti_Fer;
+            mTextStep1 = mMdiParent.StrMan.genRL.Bauteil + " 1: " + mMdiParent.StrMan.genRL.Strebe;
+            mTextStep2 = mMdiParent.StrMan.genRL.Bauteil + " 2: " + mMdiParent.StrMan.genRL.Grt_BauT;
             SetStepOne();
         }
 
@@ -54,7 +54,7 @@ namespace Beaver.Commands.Edit
             {
                 // With nothing picked as the second part, selection starts over instead of opening
                 // the dialog.
-                if (eg.D3DModelCache.boxCollection.Count == 0)
+                if (mMdiParent.D3DModelCache.boxCollection.Count == 0)
                 {
                     SetStepOne();
                     return;
@@ -62,17 +62,17 @@ namespace Beaver.Commands.Edit
                 mStep = 9;
                 mTextStepExt = null;
                 ShowCurrendStatus();
-                using (BevelShoulderDlg dlg = new BevelShoulderDlg(eg, mChildView,mTextFunction))
+                using (BevelShoulderDlg dlg = new BevelShoulderDlg(mMdiParent, mChildView,mTextFunction))
                 {
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        eg.view.RefreshSolidModel();
+                        mMdiParent.view.RefreshSolidModel();
                     }
                 }
                 // The selection is cleared on both confirm and cancel.
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 SetStepOne();
             }
             catch (Exception e) { Globals.AddError(e); }
@@ -87,11 +87,11 @@ namespace Beaver.Commands.Edit
                 switch (--mStep)
                 {
                     case 0:
-                        eg.SetOneCommandBack(ChildView);
+                        mMdiParent.SetOneCommandBack(ChildView);
                         break;
                     case 1:
-                        eg.view.ClearBoxes();
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.ClearBoxes();
+                        mMdiParent.view.RefreshBoxes();
                         SetStepOne();
                         break;
                 }

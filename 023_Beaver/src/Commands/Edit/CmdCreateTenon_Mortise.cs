@@ -37,7 +37,7 @@ namespace Beaver.Commands.Edit
                 this.mStep = 1;
                 // Multi-select picking of supporting components; the un-pick filter is reapplied
                 // so hidden layers stay out of the pick.
-                this.eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.auflager);
+                this.mMdiParent.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.auflager);
                 this.SetUnPickFilter();
             }
             catch (Exception ex)
@@ -84,7 +84,7 @@ namespace Beaver.Commands.Edit
               
                 // With nothing picked there is nothing to join, so the command restarts instead of
                 // opening the dialog.
-                if (eg.D3DModelCache.boxCollection.Count == 0)
+                if (mMdiParent.D3DModelCache.boxCollection.Count == 0)
                 {
                     this.SetStepOne();
                     return;
@@ -96,20 +96,20 @@ namespace Beaver.Commands.Edit
                 this.ShowCurrendStatus();
 
 
-                using (PlacePegAndHoleDlg dlg = new PlacePegAndHoleDlg(eg, this.mChildView))
+                using (PlacePegAndHoleDlg dlg = new PlacePegAndHoleDlg(mMdiParent, this.mChildView))
                 {
                    
                     dlg.ShowDialog();
                     if (!dlg.canceled)
                     {
-                        this.eg.view.RefreshSolidModel(false);
+                        this.mMdiParent.view.RefreshSolidModel(false);
                     }
                 }
 
                 // Selection boxes are cleared whether or not the dialog was cancelled, so the next
                 // round starts empty.
-                this.eg.view.ClearBoxes();
-                this.eg.view.RefreshBoxes();
+                this.mMdiParent.view.ClearBoxes();
+                this.mMdiParent.view.RefreshBoxes();
                 this.SetStepOne();
             }
             catch (Exception ex)

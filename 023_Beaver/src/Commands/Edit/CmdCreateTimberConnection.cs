@@ -33,11 +33,11 @@ namespace Beaver.Commands.Edit
 		{
 			// Toolbars are only reset when the current whatbar is not the steel one, so starting
 			// this command from the steel bar keeps that bar in place.
-			if (!(eg.currentWhatbar is SteelWhatbarContent))
-				eg.resetToolbars();
-			mTextFunction = eg.StrMan.com.Fun_Verb_Sys;
-			mTextStep1 = eg.StrMan.sel.AnzuSchl_BauT_Sel;
-			mTextStep2 = eg.StrMan.sel.Ziel_BauT_Sel;
+			if (!(mMdiParent.currentWhatbar is SteelWhatbarContent))
+				mMdiParent.resetToolbars();
+			mTextFunction = mMdiParent.StrMan.com.Fun_Verb_Sys;
+			mTextStep1 = mMdiParent.StrMan.sel.AnzuSchl_BauT_Sel;
+			mTextStep2 = mMdiParent.StrMan.sel.Ziel_BauT_Sel;
 			// The constructor ends by entering step one, so the command is ready for beam
 			// selection as soon as it is created.
 			SetStepOne();
@@ -49,7 +49,7 @@ namespace Beaver.Commands.Edit
 			{
 				mStep = 1;
 				// Step one takes several beams at once; only beams pass the filter.
-				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beam);
+				mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.beam);
 				SetUnPickFilter();
 			}
 			catch (Exception exc) { Globals.AddError(exc); }
@@ -63,7 +63,7 @@ namespace Beaver.Commands.Edit
 				{
 					// Only runs when the base step two accepts the first selection; the target is
 					// then a single component picked with the change-break dialog type.
-					eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.changeBreak, eBoxTypes.component);
+					mMdiParent.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.changeBreak, eBoxTypes.component);
 					SetUnPickFilter();
 				}
 			}
@@ -85,16 +85,16 @@ namespace Beaver.Commands.Edit
 				ShowCurrendStatus();
 				// The dialog receives the first selection set; the solid model is rebuilt only
 				// when it was not cancelled.
-				using (TimberConnectionDlg dlg = new TimberConnectionDlg(eg, mChildView, mTextFunction, mSelectedCnt1))
+				using (TimberConnectionDlg dlg = new TimberConnectionDlg(mMdiParent, mChildView, mTextFunction, mSelectedCnt1))
 				{
 					dlg.ShowDialog();
 					if (!dlg.canceled)
-						eg.view.RefreshSolidModel();
+						mMdiParent.view.RefreshSolidModel();
 				}
 				// Boxes are cleared and the command restarts at step one whether or not the dialog
 				// was cancelled, so it repeats until left.
-				eg.view.ClearBoxes();
-				eg.view.RefreshBoxes();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.RefreshBoxes();
 				SetStepOne();
 			}
 			catch (Exception exc) { Globals.AddError(exc); }

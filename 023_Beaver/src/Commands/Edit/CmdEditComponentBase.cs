@@ -41,9 +41,9 @@ namespace Beaver.Commands.Edit
         {
             if (clearBoxes)
             {
-                this.eg.view.ClearRunningObjs();
-                this.eg.view.ClearBoxes();
-                this.eg.view.RefreshBoxes();
+                this.mMdiParent.view.ClearRunningObjs();
+                this.mMdiParent.view.ClearBoxes();
+                this.mMdiParent.view.RefreshBoxes();
             }
             this.mTextStep9 = parent.StrMan.genRL.Dialog ;
 
@@ -71,7 +71,7 @@ namespace Beaver.Commands.Edit
 
             if (this.mStep == 1)
             {
-                this.mSelectedCnt1 = this.eg.D3DModelCache.boxCollection.Count;
+                this.mSelectedCnt1 = this.mMdiParent.D3DModelCache.boxCollection.Count;
             }
             if (this.mSelectedCnt1 != 0)
             {
@@ -139,8 +139,8 @@ namespace Beaver.Commands.Edit
                 {
                     c.Add(i);
                 }
-                this.eg.D3DModelCache.mParameter.mUnPickFilter = c;
-                this.eg.D3DModelCache.mParameter.mPickFilter = null;
+                this.mMdiParent.D3DModelCache.mParameter.mUnPickFilter = c;
+                this.mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
             }
             catch (Exception ex)
             {
@@ -158,18 +158,18 @@ namespace Beaver.Commands.Edit
         {
             try
             {
-                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.abzuege_sonstige);
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.deadLevelVib);
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.ortSchnur);
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.slat_waterstriper);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.abzuege_sonstige);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.deadLevelVib);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.ortSchnur);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add((int)eBoxTypes.slat_waterstriper);
 
                 for (int i = (int)eBoxTypes.layerUp_First; i != (int)eBoxTypes.layer_Last; i++)
                 {
-                    eg.D3DModelCache.mParameter.mUnPickFilter.Add(i);
+                    mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(i);
                 }
-                eg.D3DModelCache.mParameter.mUnPickFilter.Remove((int)eBoxTypes.layer_Abdichtung);
-                eg.D3DModelCache.mParameter.mUnPickFilter.Remove((int)eBoxTypes.layerUp_Abdichtung);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Remove((int)eBoxTypes.layer_Abdichtung);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Remove((int)eBoxTypes.layerUp_Abdichtung);
             }
             catch (Exception ex)
             {
@@ -191,28 +191,28 @@ namespace Beaver.Commands.Edit
                 if (this.mStep == 0)
                 {
 
-                    if (this.mSelectedCnt1 != 0 && this.eg.D3DModelCache.boxCollection.Count != 0)
+                    if (this.mSelectedCnt1 != 0 && this.mMdiParent.D3DModelCache.boxCollection.Count != 0)
                     {
-                        this.eg.view.ClearBoxes();
-                        this.eg.view.RefreshBoxes();
+                        this.mMdiParent.view.ClearBoxes();
+                        this.mMdiParent.view.RefreshBoxes();
                         this.SetStepOne();
                     }
                     else
                     {
-                        this.eg.ResetRaltaliaSurface();
+                        this.mMdiParent.ResetRaltaliaSurface();
                     }
                     return;
                 }
-                if (this.mSelectedCnt1 < this.eg.D3DModelCache.boxCollection.Count)
+                if (this.mSelectedCnt1 < this.mMdiParent.D3DModelCache.boxCollection.Count)
                 {
 
                     // Deletes from the end down to mSelectedCnt1, so the step-one boxes stay and
                     // indices below the one being deleted keep their place.
-                    for (int i = this.eg.D3DModelCache.boxCollection.Count; i != this.mSelectedCnt1; i--)
+                    for (int i = this.mMdiParent.D3DModelCache.boxCollection.Count; i != this.mSelectedCnt1; i--)
                     {
-                        this.eg.D3DModelCache.DeleteBoxElementAboutItem(i - 1);
+                        this.mMdiParent.D3DModelCache.DeleteBoxElementAboutItem(i - 1);
                     }
-                    this.eg.view.RefreshBoxes();
+                    this.mMdiParent.view.RefreshBoxes();
                 }
 
                 // Re-enters the now current step; any step above 1 is treated as step two.
@@ -237,10 +237,10 @@ namespace Beaver.Commands.Edit
         {
             try
             {
-                this.eg.howToolbar.Hide();
+                this.mMdiParent.howToolbar.Hide();
                 this.HowCommandStart = new CmdHowSelectPoint(this, true, true);
                 // ObjectRadius changes sign here; the code does not show what the sign means.
-                this.eg.D3DModelCache.ObjectRadius *= -1;
+                this.mMdiParent.D3DModelCache.ObjectRadius *= -1;
                 this.ChangeBoxType2(eBoxTypes.selected);
             }
             catch (Exception ex)
@@ -315,14 +315,14 @@ namespace Beaver.Commands.Edit
         {
             MBaseObj removeObj;
             int i = 0;
-            foreach (MBaseObj obj in this.eg.D3DModelCache.boxCollection)
+            foreach (MBaseObj obj in this.mMdiParent.D3DModelCache.boxCollection)
             {
                 if (i == this.mSelectedCnt1)
                 {
                     break;
                 }
-                removeObj = this.eg.D3DModelCache.FindTesselObj(obj.mTreeID);
-                this.eg.D3DModelCache.replaceObjCollection.Add(new MBaseObj(
+                removeObj = this.mMdiParent.D3DModelCache.FindTesselObj(obj.mTreeID);
+                this.mMdiParent.D3DModelCache.replaceObjCollection.Add(new MBaseObj(
                     obj.mTreeID,
                     removeObj.mBoxTyp));
                 removeObj.mIsActiveToView = true;
@@ -332,8 +332,8 @@ namespace Beaver.Commands.Edit
 
 
 
-            this.eg.view.RefreshSolidModel(true);
-            this.eg.view.RefreshBoxes();
+            this.mMdiParent.view.RefreshSolidModel(true);
+            this.mMdiParent.view.RefreshBoxes();
 
         }
 
@@ -348,19 +348,19 @@ namespace Beaver.Commands.Edit
             MBaseObj mView;
             for (int i = 0; i != this.mSelectedCnt1; i++)
             {
-                mView = this.eg.D3DModelCache.FindTesselObj(this.eg.D3DModelCache.boxCollection[i].mTreeID);
-                this.eg.D3DModelCache.replaceObjCollection.Add(new MBaseObj(
+                mView = this.mMdiParent.D3DModelCache.FindTesselObj(this.mMdiParent.D3DModelCache.boxCollection[i].mTreeID);
+                this.mMdiParent.D3DModelCache.replaceObjCollection.Add(new MBaseObj(
                     mView.mTreeID,
                     eBoxTypes.norm));
 
-                this.eg.D3DModelCache.boxCollection[i] = new SolidTesselObj((SolidTesselObj)mView, null, true);
-                this.eg.D3DModelCache.boxCollection[i].mBoxTyp = eBoxTypes.selected;
-				this.eg.D3DModelCache.boxCollection[i].mMaterialItem = 0 ;
+                this.mMdiParent.D3DModelCache.boxCollection[i] = new SolidTesselObj((SolidTesselObj)mView, null, true);
+                this.mMdiParent.D3DModelCache.boxCollection[i].mBoxTyp = eBoxTypes.selected;
+				this.mMdiParent.D3DModelCache.boxCollection[i].mMaterialItem = 0 ;
                 mView.mIsActiveToView = false;
             }
 
-            this.eg.view.RefreshSolidModel(true);
-            this.eg.view.RefreshBoxes();
+            this.mMdiParent.view.RefreshSolidModel(true);
+            this.mMdiParent.view.RefreshBoxes();
 
         }
 
@@ -376,23 +376,23 @@ namespace Beaver.Commands.Edit
             {
                 DevComponents.DotNetBar.ButtonItem selectBtn = new DevComponents.DotNetBar.ButtonItem();
 
-                selectBtn.Text = eg.StrMan.FindStringByKey("DefSection");
-                selectBtn.Name = eg.StrMan.FindStringByKey("DefSection");
+                selectBtn.Text = mMdiParent.StrMan.FindStringByKey("DefSection");
+                selectBtn.Name = mMdiParent.StrMan.FindStringByKey("DefSection");
                 // The icon is an embedded resource next to MDIParent, scaled to the project button
                 // size.
-                selectBtn.Image = new System.Drawing.Bitmap(new System.Drawing.Bitmap(typeof(MDIParent), "Images.LapJoinFree.ico"), eg.mProject.defaultValues.ButtonSize);
-                selectBtn.ImageFixedSize = eg.mProject.defaultValues.ButtonSize;
-                selectBtn.Size = eg.mProject.defaultValues.ButtonSize;
+                selectBtn.Image = new System.Drawing.Bitmap(new System.Drawing.Bitmap(typeof(MDIParent), "Images.LapJoinFree.ico"), mMdiParent.mProject.defaultValues.ButtonSize);
+                selectBtn.ImageFixedSize = mMdiParent.mProject.defaultValues.ButtonSize;
+                selectBtn.Size = mMdiParent.mProject.defaultValues.ButtonSize;
                 selectBtn.Click += new EventHandler(SelectPoint_Click);
-                eg.sTooltip.SetSuperTooltip(selectBtn, new SuperTooltipInfo(
-                    eg.StrMan.FindStringByKey("DefSection"),
+                mMdiParent.sTooltip.SetSuperTooltip(selectBtn, new SuperTooltipInfo(
+                    mMdiParent.StrMan.FindStringByKey("DefSection"),
                     "",
                     "",
                     null,
                     null,
                     DevComponents.DotNetBar.eTooltipColor.Yellow));
-                this.eg.addToHowBar(selectBtn, false, true);
-                this.eg.Focus();
+                this.mMdiParent.addToHowBar(selectBtn, false, true);
+                this.mMdiParent.Focus();
                 return selectBtn;
             }
             catch (Exception ex)
@@ -419,15 +419,15 @@ namespace Beaver.Commands.Edit
                 selectBtn.ImageFixedSize = Mdi.mProject.defaultValues.ButtonSize;
                 selectBtn.Size = Mdi.mProject.defaultValues.ButtonSize;
                 selectBtn.Click += new EventHandler(SelectComponent_Click);
-                eg.sTooltip.SetSuperTooltip(selectBtn, new SuperTooltipInfo(
+                mMdiParent.sTooltip.SetSuperTooltip(selectBtn, new SuperTooltipInfo(
                     text,
                     "",
                     "",
                     null,
                     null,
                     DevComponents.DotNetBar.eTooltipColor.Yellow));
-                this.eg.addToHowBar(selectBtn, false, true);
-                this.eg.Focus();
+                this.mMdiParent.addToHowBar(selectBtn, false, true);
+                this.mMdiParent.Focus();
             }
             catch (Exception ex)
             {
@@ -455,9 +455,9 @@ namespace Beaver.Commands.Edit
                 buttonItemHalf.Size = Mdi.mProject.defaultValues.ButtonSize;
                 buttonItemHalf.Name = "btnHalf";
 
-                buttonItemHalf.Text = eg.StrMan.FindStringByKey("cutBisection");
+                buttonItemHalf.Text = mMdiParent.StrMan.FindStringByKey("cutBisection");
 
-                eg.sTooltip.SetSuperTooltip(buttonItemHalf, new SuperTooltipInfo(
+                mMdiParent.sTooltip.SetSuperTooltip(buttonItemHalf, new SuperTooltipInfo(
                     buttonItemHalf.Text,
                     "",
                     "",
@@ -473,9 +473,9 @@ namespace Beaver.Commands.Edit
                 buttonItemHalfPlane.Size = Mdi.mProject.defaultValues.ButtonSize;
                 buttonItemHalfPlane.Name = "btnHalfPlane";
 
-                buttonItemHalfPlane.Text = eg.StrMan.FindStringByKey("bisectionBlendLayers");
+                buttonItemHalfPlane.Text = mMdiParent.StrMan.FindStringByKey("bisectionBlendLayers");
 
-                eg.sTooltip.SetSuperTooltip(buttonItemHalfPlane, new SuperTooltipInfo(
+                mMdiParent.sTooltip.SetSuperTooltip(buttonItemHalfPlane, new SuperTooltipInfo(
                     buttonItemHalfPlane.Text,
                     "",
                     "",
@@ -502,17 +502,17 @@ namespace Beaver.Commands.Edit
         /// </summary>
         void btnHalf_Click(object sender, EventArgs e)
         {
-            this.eg.uncheckHowbar();
+            this.mMdiParent.uncheckHowbar();
             (sender as ButtonItem).Checked = true;
             this.mStep = 0;
-            if (this.eg.commandList.Count == 0)
+            if (this.mMdiParent.commandList.Count == 0)
             {
-                this.eg.PrepareNewCommand(null, null);
-                this.eg.commandList.Add(new CmdCreateCutHalfAngle(this.eg));
+                this.mMdiParent.PrepareNewCommand(null, null);
+                this.mMdiParent.commandList.Add(new CmdCreateCutHalfAngle(this.mMdiParent));
             }
             else
             {
-                this.eg.OverrideCurrentCommand(new CmdCreateCutHalfAngle(this.eg));
+                this.mMdiParent.OverrideCurrentCommand(new CmdCreateCutHalfAngle(this.mMdiParent));
             }
 
         }
@@ -522,17 +522,17 @@ namespace Beaver.Commands.Edit
         /// </summary>
         void btnHalfPlane_Click(object sender, EventArgs e)
         {
-            this.eg.uncheckHowbar();
+            this.mMdiParent.uncheckHowbar();
             (sender as ButtonItem).Checked = true;
             this.mStep = 0;
-            if (this.eg.commandList.Count == 0)
+            if (this.mMdiParent.commandList.Count == 0)
             {
-                this.eg.PrepareNewCommand(null, null);
-                this.eg.commandList.Add(new CmdCreateCutHalfAnglePlanes(this.eg));
+                this.mMdiParent.PrepareNewCommand(null, null);
+                this.mMdiParent.commandList.Add(new CmdCreateCutHalfAnglePlanes(this.mMdiParent));
             }
             else
             {
-                this.eg.OverrideCurrentCommand(new CmdCreateCutHalfAnglePlanes(this.eg));
+                this.mMdiParent.OverrideCurrentCommand(new CmdCreateCutHalfAnglePlanes(this.mMdiParent));
             }
 
         }

@@ -38,8 +38,8 @@ namespace Beaver.Commands.Edit
         protected void SetStep1()
         {
             this.mStep = 1;
-            this.eg.view.ClearBoxes();
-            this.eg.view.RefreshBoxes();
+            this.mMdiParent.view.ClearBoxes();
+            this.mMdiParent.view.RefreshBoxes();
             this.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.norm, 1);
         }
 
@@ -62,17 +62,17 @@ namespace Beaver.Commands.Edit
             this.mTextStepExt = null;
             this.ShowCurrendStatus();
             
-            using (KerfFreeDlg dlg = new KerfFreeDlg(this.eg, this.mChildView, this.mTextFunction,
+            using (KerfFreeDlg dlg = new KerfFreeDlg(this.mMdiParent, this.mChildView, this.mTextFunction,
                 new Common.FreeKerfParam(eFreeKerfPlacingTyp.automatic_single)))
             {
                 dlg.ShowDialog();
                 if (!dlg.canceled)
                 {
-                    this.eg.view.RefreshSolidModel();
+                    this.mMdiParent.view.RefreshSolidModel();
                 }
             }
-            this.eg.view.ClearBoxes();
-            this.eg.view.RefreshBoxes();
+            this.mMdiParent.view.ClearBoxes();
+            this.mMdiParent.view.RefreshBoxes();
             this.SetStep1();
         }
 
@@ -86,7 +86,7 @@ namespace Beaver.Commands.Edit
             {
                 if (this.mStep == 1)
                 {
-                    this.eg.ResetRaltaliaSurface();
+                    this.mMdiParent.ResetRaltaliaSurface();
                 }
                 else
                 {

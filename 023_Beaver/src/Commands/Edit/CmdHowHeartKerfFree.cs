@@ -29,8 +29,8 @@ namespace Beaver.Commands.Edit
             this.mTextStep3 = parent.StrMan.genRL.SeitenFL  + " 1";
             this.mTextStep4 = parent.StrMan.genRL.SeitenFL + " 2";
             this.mTextStep9 = parent.StrMan.genRL.Dialog;
-            this.eg.view.ClearBoxes();
-            this.eg.view.RefreshBoxes();
+            this.mMdiParent.view.ClearBoxes();
+            this.mMdiParent.view.RefreshBoxes();
 
             this.SetStep1();
         }
@@ -42,9 +42,9 @@ namespace Beaver.Commands.Edit
         {
             try
             {
-                MBaseObj removeObj = this.eg.D3DModelCache.boxCollection[1];
-                MBaseObj removeObj2 = this.eg.D3DModelCache.boxCollection[2];
-                MBaseObj removeObj3 = this.eg.D3DModelCache.boxCollection[3];
+                MBaseObj removeObj = this.mMdiParent.D3DModelCache.boxCollection[1];
+                MBaseObj removeObj2 = this.mMdiParent.D3DModelCache.boxCollection[2];
+                MBaseObj removeObj3 = this.mMdiParent.D3DModelCache.boxCollection[3];
                 EqRay ray = EqPlane.GetInterRay(removeObj.mIdentPoint, removeObj2.mIdentPoint);
                 EqRay ray2 = EqPlane.GetInterRay(removeObj.mIdentPoint, removeObj3.mIdentPoint);
                 VecXYZ ipkt = ray.InterSection(removeObj3.mIdentPoint);
@@ -106,26 +106,26 @@ namespace Beaver.Commands.Edit
             this.ShowCurrendStatus();
             // Face positions are scaled by 100 before they go to the dialog.
             Common.FreeKerfParam para = new Common.FreeKerfParam(eFreeKerfPlacingTyp.heart_kerf);
-            para.mCompoID1 = this.eg.D3DModelCache.boxCollection[0].mTreeID;
-            para.mSupportingCompoID = this.eg.D3DModelCache.boxCollection[2].mTreeID;
-            para.mSupportingCompoID2 = this.eg.D3DModelCache.boxCollection[3].mTreeID;
-            para.mSupportingArea = this.eg.D3DModelCache.boxCollection[1].mIdentPoint * 100;
-            para.mBorderArea1 = this.eg.D3DModelCache.boxCollection[2].mIdentPoint * 100;
-            para.mBorderArea2 = this.eg.D3DModelCache.boxCollection[3].mIdentPoint * 100;
+            para.mCompoID1 = this.mMdiParent.D3DModelCache.boxCollection[0].mTreeID;
+            para.mSupportingCompoID = this.mMdiParent.D3DModelCache.boxCollection[2].mTreeID;
+            para.mSupportingCompoID2 = this.mMdiParent.D3DModelCache.boxCollection[3].mTreeID;
+            para.mSupportingArea = this.mMdiParent.D3DModelCache.boxCollection[1].mIdentPoint * 100;
+            para.mBorderArea1 = this.mMdiParent.D3DModelCache.boxCollection[2].mIdentPoint * 100;
+            para.mBorderArea2 = this.mMdiParent.D3DModelCache.boxCollection[3].mIdentPoint * 100;
             // The bearing-face box is removed after its data is copied, so the component's entry
             // is still at index 0 for ChangeBoxType1.
-            this.eg.D3DModelCache.boxCollection.RemoveAt(1);
+            this.mMdiParent.D3DModelCache.boxCollection.RemoveAt(1);
             this.ChangeBoxType1(eBoxTypes.none);
-            using (KerfFreeDlg dlg = new KerfFreeDlg(this.eg, this.mChildView, this.mTextFunction, para))
+            using (KerfFreeDlg dlg = new KerfFreeDlg(this.mMdiParent, this.mChildView, this.mTextFunction, para))
             {
                 dlg.ShowDialog();
 
-                this.eg.view.RefreshSolidModel(true);
+                this.mMdiParent.view.RefreshSolidModel(true);
 
 
-                this.eg.view.ClearRunningObjs();
-                this.eg.view.ClearBoxes();
-                this.eg.view.RefreshBoxes();
+                this.mMdiParent.view.ClearRunningObjs();
+                this.mMdiParent.view.ClearBoxes();
+                this.mMdiParent.view.RefreshBoxes();
                 this.SetStep1();
             }
         }
@@ -140,22 +140,22 @@ namespace Beaver.Commands.Edit
                 this.mStep--;
                 if (this.mStep == 0)
                 {
-                    this.eg.ResetRaltaliaSurface();
+                    this.mMdiParent.ResetRaltaliaSurface();
                 }
                 else
                 {
                     if (this.mStep == 1)
                     {
                         this.ChangeBoxType1(eBoxTypes.selected);
-                        this.eg.view.ClearBoxes();
+                        this.mMdiParent.view.ClearBoxes();
                         this.SetStep1();
                     }
                     else
                     {
                         this.Counter = 0;
-                        while (this.eg.D3DModelCache.boxCollection.Count >= this.mStep)
+                        while (this.mMdiParent.D3DModelCache.boxCollection.Count >= this.mStep)
                         {
-                            this.eg.D3DModelCache.boxCollection.RemoveAt(this.mStep - 1);
+                            this.mMdiParent.D3DModelCache.boxCollection.RemoveAt(this.mStep - 1);
 
                         }
                     }
@@ -173,8 +173,8 @@ namespace Beaver.Commands.Edit
                     // The first pick is fixed as the single component entry that ChangeBoxType1
                     // and ChangeBoxType2 work on.
                     this.mSelectedCnt1 = 1;
-                    this.mBoxObj = this.eg.D3DModelCache.boxCollection[0];
-                    this.eg.D3DModelCache.ObjectRadius *= -1;
+                    this.mBoxObj = this.mMdiParent.D3DModelCache.boxCollection[0];
+                    this.mMdiParent.D3DModelCache.ObjectRadius *= -1;
                     this.ChangeBoxType2(eBoxTypes.selected);
 
                 }
@@ -195,36 +195,36 @@ namespace Beaver.Commands.Edit
 
         public override void OnSendMouseMoveFromHowButton(object sender, CmdMdiBase cmdArgs, MouseEventArgs e)
         {
-            this.eg.view.ClearRunningObjs();
+            this.mMdiParent.view.ClearRunningObjs();
             if (cmdArgs.mCurrentTreeID < 0 || object.ReferenceEquals(cmdArgs.mCurrentInterPoint, null))
             {
                 return;
             }
             // A side face parallel to the bearing face, where the absolute dot product is about 1,
             // is discarded right away, so it cannot be accepted.
-            if (this.mStep == 3 && this.eg.D3DModelCache.boxCollection.Count == 3)
+            if (this.mStep == 3 && this.mMdiParent.D3DModelCache.boxCollection.Count == 3)
             {
-                VecXYZ nPoint1 = this.eg.D3DModelCache.boxCollection[1].mIdentPoint.N;
-                VecXYZ nPoint2 = this.eg.D3DModelCache.boxCollection[2].mIdentPoint.N;
+                VecXYZ nPoint1 = this.mMdiParent.D3DModelCache.boxCollection[1].mIdentPoint.N;
+                VecXYZ nPoint2 = this.mMdiParent.D3DModelCache.boxCollection[2].mIdentPoint.N;
                 if (Math.Abs(Math.Abs(VecXYZ.Dot(nPoint1, nPoint2)) - 1) < 0.00001)
                 {
-                    this.eg.D3DModelCache.boxCollection.RemoveAt(2);
+                    this.mMdiParent.D3DModelCache.boxCollection.RemoveAt(2);
 
                     return;
                 }
             }
             else
-                if (this.mStep == 4 && this.eg.D3DModelCache.boxCollection.Count == 4)
+                if (this.mStep == 4 && this.mMdiParent.D3DModelCache.boxCollection.Count == 4)
                 {
-                    VecXYZ nPoint1 = this.eg.D3DModelCache.boxCollection[1].mIdentPoint.N;
-                    VecXYZ nPoint2 = this.eg.D3DModelCache.boxCollection[2].mIdentPoint.N;
+                    VecXYZ nPoint1 = this.mMdiParent.D3DModelCache.boxCollection[1].mIdentPoint.N;
+                    VecXYZ nPoint2 = this.mMdiParent.D3DModelCache.boxCollection[2].mIdentPoint.N;
 
-                    VecXYZ nPoint3 = this.eg.D3DModelCache.boxCollection[3].mIdentPoint.N;
+                    VecXYZ nPoint3 = this.mMdiParent.D3DModelCache.boxCollection[3].mIdentPoint.N;
                     // A near-zero triple product means the three faces meet in no single corner,
                     // so the third face is discarded.
                     if (Math.Abs(VecXYZ.SpatProduct(nPoint1, nPoint2, nPoint3)) < 0.00001)
                     {
-                        this.eg.D3DModelCache.boxCollection.RemoveAt(3);
+                        this.mMdiParent.D3DModelCache.boxCollection.RemoveAt(3);
                         return;
                     }
                     this.ShowRunningSymbol();

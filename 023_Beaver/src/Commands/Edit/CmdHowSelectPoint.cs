@@ -32,28 +32,28 @@ namespace Beaver.Commands.Edit
 
             if (selSection)
             {
-                mTextStep1 = eg.StrMan.com.Start_Pt_Set;
+                mTextStep1 = mMdiParent.StrMan.com.Start_Pt_Set;
             }
             else
             {
-                mTextStep1 = eg.StrMan.sel.Pt_Sel;
+                mTextStep1 = mMdiParent.StrMan.sel.Pt_Sel;
             }
-            mTextStep2 = eg.StrMan.com.End_Pt_Set;
-            mTextStep3 = eg.StrMan.keeCom.CLICK_Wei_Zu;
+            mTextStep2 = mMdiParent.StrMan.com.End_Pt_Set;
+            mTextStep3 = mMdiParent.StrMan.keeCom.CLICK_Wei_Zu;
 
             // 3D views pick by intersection with the model, other views pick by tree ID.
-            if (eg.ActiveMdiChild is ChildView3D)
+            if (mMdiParent.ActiveMdiChild is ChildView3D)
             {
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
             }
             else
             {
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
             }
             // The filter is cleared and then given only -1, so earlier filter entries from other
             // commands never carry over into this pick.
-            eg.D3DModelCache.mParameter.mUnPickFilter.Clear();
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add(-1);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Clear();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(-1);
 
             SetStepOne();
         }
@@ -66,7 +66,7 @@ namespace Beaver.Commands.Edit
         {
             if (bWireframe)
             {
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.wireframe;
             }
         }
 
@@ -75,7 +75,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 1;
-                mTextStepExt = eg.StrMan.keeCom.CLICK_Best;
+                mTextStepExt = mMdiParent.StrMan.keeCom.CLICK_Best;
                 ShowCurrendStatus();
 
             }
@@ -89,7 +89,7 @@ namespace Beaver.Commands.Edit
             try
             {
                 mStep = 2;
-                mTextStepExt = eg.StrMan.keeCom.CLICK_Best;
+                mTextStepExt = mMdiParent.StrMan.keeCom.CLICK_Best;
                 ShowCurrendStatus();
 
             }
@@ -153,7 +153,7 @@ namespace Beaver.Commands.Edit
 
                 if (mParentCmd.mSelPoint2 != null)
                 {
-                    eg.D3DModelCache.runningCollection.Add(new Line3DObj(mParentCmd.mSelPoint1, mParentCmd.mSelPoint2, Color.Blue));
+                    mMdiParent.D3DModelCache.runningCollection.Add(new Line3DObj(mParentCmd.mSelPoint1, mParentCmd.mSelPoint2, Color.Blue));
 
                     AddRuningCursorObj(mParentCmd.mSelPoint2, Color.Blue);
                 }
@@ -180,9 +180,9 @@ namespace Beaver.Commands.Edit
                     // Only the right-click path removes the entry here; the confirming left click
                     // in OnContainerClick removes it before calling this method, so in both cases
                     // exactly one entry is removed.
-                    eg.commandList.RemoveAt(eg.commandList.Count - 1);
+                    mMdiParent.commandList.RemoveAt(mMdiParent.commandList.Count - 1);
                 }
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearRunningObjs();
 
                 if (mParentCmd is CmdCreateAlongGroove)
                 {
@@ -293,7 +293,7 @@ namespace Beaver.Commands.Edit
         {
             try
             {
-                eg.SetStatusBarText_ToDo(getStepText(mStep) + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(getStepText(mStep) + mTextStepExt);
 
             }
             catch (Exception ex)
@@ -376,7 +376,7 @@ namespace Beaver.Commands.Edit
                         case 3:
                             // The confirm step removes this command from the list here, since
                             // ReturnToParentStep removes it only on a right click.
-                            eg.commandList.RemoveAt(eg.commandList.Count - 1);
+                            mMdiParent.commandList.RemoveAt(mMdiParent.commandList.Count - 1);
                             ReturnToParentStep();
 
                             break;
@@ -400,7 +400,7 @@ namespace Beaver.Commands.Edit
                 {
                     return;
                 }
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearRunningObjs();
                 if (mStep == 1)
                 {
                     ShowRunningStartPoint();

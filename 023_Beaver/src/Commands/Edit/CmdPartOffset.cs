@@ -17,12 +17,12 @@ namespace Beaver.Commands.Edit
 
         public CmdPartOffset(MDIParent parent):base(parent)
         {
-            mTextFunction = eg.menuItemPartOffset.Text;
-            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mTextFunction = mMdiParent.menuItemPartOffset.Text;
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
             for (int i = 10001; i != 10151; i++)
-                eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
             SetStepOne();
         }
 
@@ -33,7 +33,7 @@ namespace Beaver.Commands.Edit
         public void SetStepOne()
         {
             mStep = 1;
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_running_point);
+            mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.box_running_point);
         }
 
         public override bool SetStepTwo()
@@ -43,12 +43,12 @@ namespace Beaver.Commands.Edit
             ShowCurrendStatus();
             // The dialog result is not checked, so the model is not refreshed here after the
             // dialog closes.
-            using (PartOffsetDlg dlg = new PartOffsetDlg(eg, mChildView))
+            using (PartOffsetDlg dlg = new PartOffsetDlg(mMdiParent, mChildView))
             {
                 dlg.ShowDialog();
             }
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             SetStepOne();
             return true;
         }

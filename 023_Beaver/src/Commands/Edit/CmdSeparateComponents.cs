@@ -18,9 +18,9 @@ namespace Beaver.Commands.Edit
         public CmdSeparateComponents(MDIParent parent)
             : base(parent)
         {
-            mTextFunction = eg.StrMan.com.Fun_Tren;
-            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
-            mTextStep2 = eg.StrMan.sel.TrenFl_Sel;
+            mTextFunction = mMdiParent.StrMan.com.Fun_Tren;
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
+            mTextStep2 = mMdiParent.StrMan.sel.TrenFl_Sel;
 
             SetStepOne();
         }
@@ -36,13 +36,13 @@ namespace Beaver.Commands.Edit
                 mStep = 1;
 
                 // ho soll gewählt werden
-                eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.boughObject);
+                mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.boughObject);
 
                 SetUnPickFilter();
                 // These three kinds stay unpickable in step 1 on top of the reset filter list.
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add(40008);//Massholz
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add(40007);//Hauptmarker
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add(83014);//Dämmung
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(40008);//Massholz
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(40007);//Hauptmarker
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(83014);//Dämmung
             }
             catch (Exception ex)
             {
@@ -67,7 +67,7 @@ namespace Beaver.Commands.Edit
                     ResetUnPickFilter();
 
                     // Ebene
-                    eg.currentHowBtns = new HowSelectPlane(this, 30);
+                    mMdiParent.currentHowBtns = new HowSelectPlane(this, 30);
                 }
             }
             catch (Exception ex)
@@ -87,14 +87,14 @@ namespace Beaver.Commands.Edit
                 bool isFlush;
                 // Indexes 0 and 1 are read before Count is checked, so fewer than two picked boxes
                 // throws here and ends in the error log.
-                Matrix43 mat1 = eg.D3DModelCache.boxCollection[0].globalMatrix;
-                Matrix43 mat2 = eg.D3DModelCache.boxCollection[1].globalMatrix;
-                int id1 = eg.D3DModelCache.boxCollection[0].mTreeID;
-                int id2 = eg.D3DModelCache.boxCollection[1].mTreeID;
+                Matrix43 mat1 = mMdiParent.D3DModelCache.boxCollection[0].globalMatrix;
+                Matrix43 mat2 = mMdiParent.D3DModelCache.boxCollection[1].globalMatrix;
+                int id1 = mMdiParent.D3DModelCache.boxCollection[0].mTreeID;
+                int id2 = mMdiParent.D3DModelCache.boxCollection[1].mTreeID;
 
                 /* Holzbau sind die beiden Objekte zusammengehörend, in einer Ebene und in einem Abstand mit einem flush zueinader */
-                isFlush = eg.D3DModelCache.boxCollection.Count == 2 && id1 != id2 &&
-                   eg.D3DModelCache.boxCollection[0].mFilterNumber == eg.D3DModelCache.boxCollection[1].mFilterNumber;
+                isFlush = mMdiParent.D3DModelCache.boxCollection.Count == 2 && id1 != id2 &&
+                   mMdiParent.D3DModelCache.boxCollection[0].mFilterNumber == mMdiParent.D3DModelCache.boxCollection[1].mFilterNumber;
                 if (isFlush)
                 {
                     /* Sind beide in einer Ebene ? */
@@ -107,11 +107,11 @@ namespace Beaver.Commands.Edit
                             // Orientations differ but the first axis lies in the second piece's
                             // picked plane: the user is told with a message and the command
                             // restarts at step 1 without changing anything.
-                            if (Math.Abs(VecXYZ.Dot(new VecXYZ(mat1[0], mat1[1], mat1[2]), eg.D3DModelCache.boxCollection[1].mIdentPoint.N)) < 1e-05)
+                            if (Math.Abs(VecXYZ.Dot(new VecXYZ(mat1[0], mat1[1], mat1[2]), mMdiParent.D3DModelCache.boxCollection[1].mIdentPoint.N)) < 1e-05)
                             {
-                                System.Windows.Forms.MessageBox.Show(eg.StrMan.err.Err_MSG_Flu, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
-                                eg.view.ClearBoxes();
-                                eg.view.RefreshBoxes();
+                                System.Windows.Forms.MessageBox.Show(mMdiParent.StrMan.err.Err_MSG_Flu, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.view.RefreshBoxes();
                                 SetStepOne();
                                 return;
                             }
@@ -138,13 +138,13 @@ namespace Beaver.Commands.Edit
                     mat1 = mat1.Transpose();
                     if (mat1.MultPoint(i_origin).X < mat1.MultPoint(j_origin).X)
                     {
-                        id1 = eg.D3DModelCache.boxCollection[0].mTreeID;
-                        id2 = eg.D3DModelCache.boxCollection[1].mTreeID;
+                        id1 = mMdiParent.D3DModelCache.boxCollection[0].mTreeID;
+                        id2 = mMdiParent.D3DModelCache.boxCollection[1].mTreeID;
                     }
                     else
                     {
-                        id1 = eg.D3DModelCache.boxCollection[1].mTreeID;
-                        id2 = eg.D3DModelCache.boxCollection[0].mTreeID;
+                        id1 = mMdiParent.D3DModelCache.boxCollection[1].mTreeID;
+                        id2 = mMdiParent.D3DModelCache.boxCollection[0].mTreeID;
                         j_origin = i_origin;
                         i_origin = mat2.NewOrigin;
                     }
@@ -152,45 +152,45 @@ namespace Beaver.Commands.Edit
 
                     // Replace undo holds a copy of the surviving node taken before it is changed,
                     // so undo restores its old content.
-                    Undo.UndoNcTreeObj undo0 = new Undo.UndoNcTreeObj(eg.NcTree, Undo.eUndoTyp.Replace);
+                    Undo.UndoNcTreeObj undo0 = new Undo.UndoNcTreeObj(mMdiParent.NcTree, Undo.eUndoTyp.Replace);
                     MCppLink.NCTreeStructW copy_tree = new MCppLink.NCTreeStructW(false);
 
-                    copy_tree.BOUGH_InsertNode(0, true, eg.NcTree, id1);
+                    copy_tree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, id1);
                     undo0.AddPartialTree(copy_tree, id1, id1); // 1. verändert, Inhalt wird gesetzt  
 
                     /* Delete-Undo-Objekt */
-                    Undo.UndoNcTreeObj undo1 = new Undo.UndoNcTreeObj(eg.NcTree, Undo.eUndoTyp.Delete);
+                    Undo.UndoNcTreeObj undo1 = new Undo.UndoNcTreeObj(mMdiParent.NcTree, Undo.eUndoTyp.Delete);
                     copy_tree = new MCppLink.NCTreeStructW(false);
-                    eg.NcTree.NODE_SetAsCurrent(id1);
-                    eg.NcTree.NODE_CNC_DeleteCuttingUnits(false);
-                    eg.NcTree.NODE_SetAsCurrent(id2);
-                    copy_tree.BOUGH_InsertNode(0, true, eg.NcTree, id2);
-                    undo1.AddPartialTree(copy_tree, id2, eg.NcTree.NODE_GetParentID()); // 0. gelöscht wird hinzugefügt
-                    eg.NcTree.NODE_CNC_DeleteCuttingUnits(true);
+                    mMdiParent.NcTree.NODE_SetAsCurrent(id1);
+                    mMdiParent.NcTree.NODE_CNC_DeleteCuttingUnits(false);
+                    mMdiParent.NcTree.NODE_SetAsCurrent(id2);
+                    copy_tree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, id2);
+                    undo1.AddPartialTree(copy_tree, id2, mMdiParent.NcTree.NODE_GetParentID()); // 0. gelöscht wird hinzugefügt
+                    mMdiParent.NcTree.NODE_CNC_DeleteCuttingUnits(true);
                     // Axis point and origins are scaled by 0.01 and 100 between node units and
                     // view units, e.g. a 2.5 origin distance becomes a 250 length.
-                    VecXYZ p3 = VecXYZ.convert(eg.NcTree.NODE_GetAxisPoint(-1, true, false, true), 0.01);
+                    VecXYZ p3 = VecXYZ.convert(mMdiParent.NcTree.NODE_GetAxisPoint(-1, true, false, true), 0.01);
                     double dist = i_origin.GetDistanceTo(j_origin) * 100;
                     // The surviving piece is lengthened to reach the far end of the removed piece.
-                    eg.NcTree.NODE_ParameterSet(id1, 0 /*RP_AX_LEN*/, i_origin.GetDistanceTo(p3) * 100);
-                    MCppLink.longArrayW child_ids_ary = eg.NcTree.BOUGH_GetTreeIDArray(id2, -1, 0);
+                    mMdiParent.NcTree.NODE_ParameterSet(id1, 0 /*RP_AX_LEN*/, i_origin.GetDistanceTo(p3) * 100);
+                    MCppLink.longArrayW child_ids_ary = mMdiParent.NcTree.BOUGH_GetTreeIDArray(id2, -1, 0);
 
                     for (int i = 0; i != child_ids_ary.Count; ++i)
                     {
-                        eg.NcTree.NODE_SetAsCurrent(child_ids_ary.ItemVal(i));
+                        mMdiParent.NcTree.NODE_SetAsCurrent(child_ids_ary.ItemVal(i));
                         // Children of the removed piece are shifted by the origin distance so they
                         // keep their position on the longer piece.
-                        eg.NcTree.NODE_MovementSet(-1, false, true, dist, 0, 0);
-                        eg.NcTree.BOUGH_InsertNode(id1, true, eg.NcTree, child_ids_ary.ItemVal(i));
+                        mMdiParent.NcTree.NODE_MovementSet(-1, false, true, dist, 0, 0);
+                        mMdiParent.NcTree.BOUGH_InsertNode(id1, true, mMdiParent.NcTree, child_ids_ary.ItemVal(i));
                     }
 
-                    eg.view.DeleteBoughObjects(id1);
-                    eg.view.DeleteBoughObjects(id2);
+                    mMdiParent.view.DeleteBoughObjects(id1);
+                    mMdiParent.view.DeleteBoughObjects(id2);
                     // View objects are removed before the node is deleted and rebuilt only for the
                     // survivor.
-                    eg.NcTree.BOUGH_Delete(id2, true, false);
-                    eg.view.CreateBoughObjects87(id1);
-                    eg.view.RefreshSolidModel(false);
+                    mMdiParent.NcTree.BOUGH_Delete(id2, true, false);
+                    mMdiParent.view.CreateBoughObjects87(id1);
+                    mMdiParent.view.RefreshSolidModel(false);
 
                     // Only parts that were not disposed go into the combined undo entry, and an
                     // empty entry is never registered.
@@ -200,7 +200,7 @@ namespace Beaver.Commands.Edit
                         ubo.AddPartial(undo1);
 
                     if (!ubo.disposed)
-                        eg.AddUndo(ubo);
+                        mMdiParent.AddUndo(ubo);
                 }
                 else
                 {
@@ -209,18 +209,18 @@ namespace Beaver.Commands.Edit
                     mTextStepExt = null;
                     // Statusmeldung in die Statusbar schreiben
                     ShowCurrendStatus();
-                    using (var divideBeams = new SeparateComponentsDlg(eg, mChildView, mSelectedCnt1))
+                    using (var divideBeams = new SeparateComponentsDlg(mMdiParent, mChildView, mSelectedCnt1))
                     {
                         divideBeams.ShowDialog();
                         if (!divideBeams.canceled)
                         {
-                            eg.view.RefreshSolidModel(false);
+                            mMdiParent.view.RefreshSolidModel(false);
                         }
                     }
                 }
                 // Both branches end by clearing the selection boxes and restarting at step 1.
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 SetStepOne();
             }
             catch (Exception ex)
@@ -272,8 +272,8 @@ namespace Beaver.Commands.Edit
                 }
                 // Replaces the whole unpick list and clears the pick filter, so step-specific
                 // additions are dropped.
-                eg.D3DModelCache.mParameter.mUnPickFilter = ilist;
-                eg.D3DModelCache.mParameter.mPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = ilist;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
             }
             catch (Exception ex)
             {

@@ -13,11 +13,11 @@ namespace Beaver.Commands.Engineering
         public CmdBridgeCamber(MDIParent parent)
             : base(parent)
         {
-            if (eg == null) return;
-            mTextFunction = eg.StrMan.ToBaby("Überhöhung setzen"); 
-            mTextStep1 = eg.StrMan.ToBaby("Punkt 1 für Sehne setzen");
-            mTextStep2 = eg.StrMan.ToBaby("Punkt 2 für Sehne setzen");
-            mTextStep3 = eg.StrMan.ToBaby("Punkt 3 für Überhöhung setzen");
+            if (mMdiParent == null) return;
+            mTextFunction = mMdiParent.StrMan.ToBaby("Überhöhung setzen"); 
+            mTextStep1 = mMdiParent.StrMan.ToBaby("Punkt 1 für Sehne setzen");
+            mTextStep2 = mMdiParent.StrMan.ToBaby("Punkt 2 für Sehne setzen");
+            mTextStep3 = mMdiParent.StrMan.ToBaby("Punkt 3 für Überhöhung setzen");
         }
     }
 }

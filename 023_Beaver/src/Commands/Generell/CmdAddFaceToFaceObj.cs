@@ -28,7 +28,7 @@ namespace Beaver.Commands.Generell
 		/// </summary>
 		~CmdAddFaceToFaceObj()
 		{
-			eg.D3DModelCache.ClearCollisionObjs();
+			mMdiParent.D3DModelCache.ClearCollisionObjs();
 		}
 		
 		/// <summary>
@@ -39,10 +39,10 @@ namespace Beaver.Commands.Generell
 			mTextFunction = cmdText;
 			GC.SuppressFinalize(this);
 
-			mTextStep1 = eg.StrMan.FindStringByKey("SelArea3d");
-			mTextStep2 = "1. " + eg.StrMan.FindStringByKey("Pt-Sel");
-			mTextStep3 = "2. " + eg.StrMan.FindStringByKey("Pt-Sel");
-			mTextStep4 = "3. " + eg.StrMan.FindStringByKey("Pt-Sel");
+			mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelArea3d");
+			mTextStep2 = "1. " + mMdiParent.StrMan.FindStringByKey("Pt-Sel");
+			mTextStep3 = "2. " + mMdiParent.StrMan.FindStringByKey("Pt-Sel");
+			mTextStep4 = "3. " + mMdiParent.StrMan.FindStringByKey("Pt-Sel");
 
 			SetStepOne();
 		}
@@ -56,10 +56,10 @@ namespace Beaver.Commands.Generell
 			mObjPoints = null;
 			mStep = 1;
 			
-			eg.D3DModelCache.mParameter.mPickFilter = null;
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
 			
-			eg.D3DModelCache.ClearCollisionObjs();
+			mMdiParent.D3DModelCache.ClearCollisionObjs();
 			ShowCurrendStatus();
 		}
 
@@ -98,16 +98,16 @@ namespace Beaver.Commands.Generell
 				if (mStep != 1)
 				{
 					mChildView.Pick(ref mCurrentInterPoint, ref mCurrentModelPoint, ref mCurrentModelEdge,
-						         ref mCurrentObj2D, eg.D3DModelCache.collisionObjCollection);
+						         ref mCurrentObj2D, mMdiParent.D3DModelCache.collisionObjCollection);
 				}
 
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
 
 				if (mStep == 1)
 				{
-					if (eg.view.IsFaceObjSelected(eg.NcTree, mCurrentTreeID))
-						eg.view.SetBoxElement(mCurrentTreeID);
+					if (mMdiParent.view.IsFaceObjSelected(mMdiParent.NcTree, mCurrentTreeID))
+						mMdiParent.view.SetBoxElement(mCurrentTreeID);
 				}
 				else if (mStep == 2)
 				{
@@ -123,7 +123,7 @@ namespace Beaver.Commands.Generell
                if (mSelPoint2 != null)
 					{
 						AddRuningCursorObj(mSelPoint2, Color.Red);
-						AddRunningLine(eg, mSelPoint1, mSelPoint2, Color.Red);
+						AddRunningLine(mMdiParent, mSelPoint1, mSelPoint2, Color.Red);
 					}
 				}
 				else if (mStep == 4)
@@ -133,13 +133,13 @@ namespace Beaver.Commands.Generell
                if (mSelPoint3 != null)
 					{
 						AddRuningCursorObj(mSelPoint3, Color.Red);
-						AddRunningLine(eg, mSelPoint2, mSelPoint3, Color.Red);
-						AddRunningLine(eg, mSelPoint1, mSelPoint3, Color.Red);
+						AddRunningLine(mMdiParent, mSelPoint2, mSelPoint3, Color.Red);
+						AddRunningLine(mMdiParent, mSelPoint1, mSelPoint3, Color.Red);
 					}
 					// The first edge is drawn even while no third point is under the cursor.
-					AddRunningLine(eg, mSelPoint1, mSelPoint2, Color.Red);
+					AddRunningLine(mMdiParent, mSelPoint1, mSelPoint2, Color.Red);
 				}
-				eg.view.RefreshBoxes();
+				mMdiParent.view.RefreshBoxes();
 			}
 			catch (Exception ex)
 			{
@@ -154,7 +154,7 @@ namespace Beaver.Commands.Generell
 			{
 				if (mMouseButtonRigth)
 				{
-					if (mStep == 1) eg.CommandsClear();
+					if (mStep == 1) mMdiParent.CommandsClear();
 					else if (mStep == 2) SetStepOne();
 					else if (mStep == 3) SetStepTwo();
 					else if (mStep == 4) SetStepThree();
@@ -164,19 +164,19 @@ namespace Beaver.Commands.Generell
 				{
 					if (mStep == 1)
 					{
-						if (eg.view.IsFaceObjSelected(eg.NcTree, mCurrentTreeID))
+						if (mMdiParent.view.IsFaceObjSelected(mMdiParent.NcTree, mCurrentTreeID))
 						{
 							List<XYZW> points = new List<XYZW>();
 							List<XYZW> normals = new List<XYZW>();
 							List<Face> faces = new List<Face>();
 
-							eg.D3DModelCache.collisionObjCollection.Clear();
+							mMdiParent.D3DModelCache.collisionObjCollection.Clear();
 							// The markers reuse the object's filter number, and the pick filter is
 							// then limited to it, so only these markers can be picked.
-							int iUnPickFilter = eg.D3DModelCache.FindTesselObj(mCurrentTreeID).mFilterNumber;
-							if (eg.NcTree.NODE_GetFaceObj(mCurrentTreeID, points, normals, faces))
+							int iUnPickFilter = mMdiParent.D3DModelCache.FindTesselObj(mCurrentTreeID).mFilterNumber;
+							if (mMdiParent.NcTree.NODE_GetFaceObj(mCurrentTreeID, points, normals, faces))
 							{
-								Matrix43 m = new Matrix43(eg.NcTree.NODE_GetMatrix(mCurrentTreeID));
+								Matrix43 m = new Matrix43(mMdiParent.NcTree.NODE_GetMatrix(mCurrentTreeID));
 								mObjPoints = new List<VecXYZ>();
 								foreach (XYZW v in points)
 								{
@@ -191,12 +191,12 @@ namespace Beaver.Commands.Generell
 									o.filterNumber = iUnPickFilter;
 									o.mTreeID = mCurrentTreeID;
 									o.mMatrix = new Matrix43(0, 0, 1, 0, 1, 0, -1, 0, 0, pt.X, pt.Y, pt.Z);
-									eg.D3DModelCache.collisionObjCollection.Add(o);
+									mMdiParent.D3DModelCache.collisionObjCollection.Add(o);
 								}
 							}
-							eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-							eg.D3DModelCache.mParameter.mPickFilter.Add(iUnPickFilter);
-							eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
+							mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+							mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(iUnPickFilter);
+							mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
 							mSelFaceObjID = mCurrentTreeID;
 							SetStepTwo();
 						}
@@ -230,26 +230,26 @@ namespace Beaver.Commands.Generell
 						undoResult.text = mTextFunction;
 
 						MCppLink.NCTreeStructW saveTree = new MCppLink.NCTreeStructW(false);
-						saveTree.BOUGH_InsertNode(0, true, eg.NcTree, mSelFaceObjID);
-						var undoTree = new Beaver.Undo.UndoNcTreeObj(eg.NcTree, Beaver.Undo.eUndoTyp.Replace);
+						saveTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, mSelFaceObjID);
+						var undoTree = new Beaver.Undo.UndoNcTreeObj(mMdiParent.NcTree, Beaver.Undo.eUndoTyp.Replace);
 						undoTree.AddPartialTree(saveTree, mSelFaceObjID, mSelFaceObjID);
 
 						// The face is added in both windings so it shows from either side.
 						Face f = new Face();
 						f.m_Pts.Add(i1); f.m_Pts.Add(i2); f.m_Pts.Add(i3);
-						eg.NcTree.NODE_AddFaceObjFace(mSelFaceObjID, f);
+						mMdiParent.NcTree.NODE_AddFaceObjFace(mSelFaceObjID, f);
 						f = new Face();
 						f.m_Pts.Add(i3); f.m_Pts.Add(i2); f.m_Pts.Add(i1);
-						eg.NcTree.NODE_AddFaceObjFace(mSelFaceObjID, f);
+						mMdiParent.NcTree.NODE_AddFaceObjFace(mSelFaceObjID, f);
 
 						if (!undoTree.disposed) undoResult.AddPartial(undoTree);
-						if (!undoResult.disposed) eg.AddUndo(undoResult);
+						if (!undoResult.disposed) mMdiParent.AddUndo(undoResult);
 
 						// The tesselation is rebuilt so the new face appears; the command then
 						// waits for the next triangle.
-						eg.view.DeleteTesselObj(mSelFaceObjID);
-						eg.view.CreateBoughObjects87(mSelFaceObjID);
-						eg.view.RefreshSolidModel(true);
+						mMdiParent.view.DeleteTesselObj(mSelFaceObjID);
+						mMdiParent.view.CreateBoughObjects87(mSelFaceObjID);
+						mMdiParent.view.RefreshSolidModel(true);
 						SetStepTwo();
 					}
 				}

@@ -28,14 +28,14 @@ namespace Beaver.Commands.Generell
       {
          mTextFunction = cmdText;
 
-         mTextStep1 = eg.StrMan.FindStringByKey("SelArea3d");
-         mTextStep2 = eg.StrMan.FindStringByKey("Pt-Sel");
+         mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelArea3d");
+         mTextStep2 = mMdiParent.StrMan.FindStringByKey("Pt-Sel");
 
          SetStepOne();
 
-         eg.D3DModelCache.mParameter.mPickFilter = null;
-         eg.D3DModelCache.mParameter.mUnPickFilter = null;
-         eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
+         mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+         mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+         mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
       }
 
 
@@ -67,15 +67,15 @@ namespace Beaver.Commands.Generell
 				// Previews are not rebuilt while the view is dragged.
 				if (mChildView.IsBeingDragged) return;
 
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
 
 			
 				if (mStep == 1)
 				{
                // Only face objects get a selection box, so other picks are ignored in step 1.
-               if (eg.view.IsFaceObjSelected(eg.NcTree, mCurrentTreeID)) 
-						eg.view.SetBoxElement(mCurrentTreeID);
+               if (mMdiParent.view.IsFaceObjSelected(mMdiParent.NcTree, mCurrentTreeID)) 
+						mMdiParent.view.SetBoxElement(mCurrentTreeID);
 				}
 				else if (mStep == 2)
 				{
@@ -85,7 +85,7 @@ namespace Beaver.Commands.Generell
                   AddRuningCursorObj(mSelPoint1, Color.Red);
 					MakePointsPreview();
 				}
-				eg.view.RefreshBoxes();
+				mMdiParent.view.RefreshBoxes();
 			}
 			catch (Exception ex)
 			{
@@ -107,7 +107,7 @@ namespace Beaver.Commands.Generell
 				{
 					// Right click in step 2 returns to object selection; in step 1 it ends the
 					// command.
-					if (mStep == 1) eg.CommandsClear();
+					if (mStep == 1) mMdiParent.CommandsClear();
 					else if (mStep == 2) SetStepOne();
 				}
 				else if ((mStep == 1) && (mCurrentTreeID == -1)) return;
@@ -115,7 +115,7 @@ namespace Beaver.Commands.Generell
 				{
 					if (mStep == 1)
 					{
-						if (eg.view.IsFaceObjSelected(eg.NcTree, mCurrentTreeID))
+						if (mMdiParent.view.IsFaceObjSelected(mMdiParent.NcTree, mCurrentTreeID))
 						{
 							mSelFaceObjID = mCurrentTreeID;
 							SetStepTwo();
@@ -125,8 +125,8 @@ namespace Beaver.Commands.Generell
 					{
 						if (mSelPoint1 == null) return;
 
-						eg.NcTree.NODE_SetAsCurrent(mSelFaceObjID);
-						Matrix43 m = new Matrix43(eg.NcTree.NODE_GetCurrentMatrixInv());
+						mMdiParent.NcTree.NODE_SetAsCurrent(mSelFaceObjID);
+						Matrix43 m = new Matrix43(mMdiParent.NcTree.NODE_GetCurrentMatrixInv());
 						// Points are kept in view units for the preview and are not cleared when
 						// going back to step 1.
 						if (mPoints == null) mPoints = new List<VecXYZ>();
@@ -144,17 +144,17 @@ namespace Beaver.Commands.Generell
 						// The bough is saved before the point is added so undo replaces it with
 						// the earlier state.
 						MCppLink.NCTreeStructW saveTree = new MCppLink.NCTreeStructW(false);
-						saveTree.BOUGH_InsertNode(0, true, eg.NcTree, mSelFaceObjID);
-						var undoTree = new Beaver.Undo.UndoNcTreeObj(eg.NcTree, Beaver.Undo.eUndoTyp.Replace);
+						saveTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, mSelFaceObjID);
+						var undoTree = new Beaver.Undo.UndoNcTreeObj(mMdiParent.NcTree, Beaver.Undo.eUndoTyp.Replace);
 						undoTree.AddPartialTree(saveTree, mSelFaceObjID, mSelFaceObjID);
 
-						eg.NcTree.NODE_AddFaceObjPoint(mSelFaceObjID, pt.X, pt.Y, pt.Z);
+						mMdiParent.NcTree.NODE_AddFaceObjPoint(mSelFaceObjID, pt.X, pt.Y, pt.Z);
 						mSelPoint1 = null;
 
 						if (!undoTree.disposed) undoResult.AddPartial(undoTree);
 						// Undo is registered only while neither the tree part nor the group is
 						// disposed.
-						if (!undoResult.disposed) eg.AddUndo(undoResult);
+						if (!undoResult.disposed) mMdiParent.AddUndo(undoResult);
 					}
 				}
 			}
@@ -179,10 +179,10 @@ namespace Beaver.Commands.Generell
                // point.
                o.mTheLines.Add(new EqRay(true, pt.X, pt.Y - 0.05, pt.Z - 0.05, pt.X, pt.Y + 0.05, pt.Z + 0.05));
                o.mTheLines.Add(new EqRay(true, pt.X, pt.Y + 0.05, pt.Z - 0.05, pt.X, pt.Y - 0.05, pt.Z + 0.05));
-               o.filterNumber = eg.NcTree.NODE_GetMachineNumber(mSelFaceObjID);
+               o.filterNumber = mMdiParent.NcTree.NODE_GetMachineNumber(mSelFaceObjID);
                o.mTreeID = mSelFaceObjID;
                o.mMatrix = new Matrix43(0, 0, 1, 0, 1, 0, -1, 0, 0, pt.X, pt.Y, pt.Z);
-               eg.D3DModelCache.collisionObjCollection.Add(o);
+               mMdiParent.D3DModelCache.collisionObjCollection.Add(o);
             }
           }
 			catch (Exception ex)

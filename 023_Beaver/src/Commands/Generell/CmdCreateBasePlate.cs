@@ -26,8 +26,8 @@ namespace Beaver.Commands.Generell
 			: base(parent)
 		{
             AktSender = sender;
-			mTextFunction = eg.mnuCreateBasePlate.Text;
-			mTextStep1 = eg.StrMan.FindStringByKey("SelArea");
+			mTextFunction = mMdiParent.mnuCreateBasePlate.Text;
+			mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelArea");
             SetStep1();
         }
         #region Abstract methods
@@ -79,9 +79,9 @@ namespace Beaver.Commands.Generell
 		#region Private methods
 		private void GoBack()
 		{
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
-			eg.SetOneCommandBack(mChildView);
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
+			mMdiParent.SetOneCommandBack(mChildView);
 		}
         protected void mnuFinish_Click(object sender, System.EventArgs e)
         {
@@ -106,23 +106,23 @@ namespace Beaver.Commands.Generell
                 // nothing is created.
                 if (mPoly.Count < 3)
                 {
-                    System.Windows.Forms.MessageBox.Show(eg.StrMan.FindStringByKey("Kein_Polygon"),
-                        eg.StrMan.FindStringByKey("Polygon"),
+                    System.Windows.Forms.MessageBox.Show(mMdiParent.StrMan.FindStringByKey("Kein_Polygon"),
+                        mMdiParent.StrMan.FindStringByKey("Polygon"),
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Exclamation);
                     return;
                 }
                 PlateParamsDlg dlg = new PlateParamsDlg(this, mdThick, true)
                 {
-                    ComName = eg.StrMan.FindStringByKey("Bodenplatte")
+                    ComName = mMdiParent.StrMan.FindStringByKey("Bodenplatte")
                 };
                 mbShowDlg = true;
                 dlg.TopMost = true;
                 // The dialog is modeless; the slab is only created in the FormClosed handler.
                 dlg.FormClosed += dlg_FormClosed;
-                eg.SetWhatBarEnable(false, true);
-                eg.mIsChildviewEscapeKeyAllowed = false;
-                dlg.Show(eg.ActiveChild);
+                mMdiParent.SetWhatBarEnable(false, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = false;
+                dlg.Show(mMdiParent.ActiveChild);
             }
             catch (Exception ex)
             {
@@ -139,9 +139,9 @@ namespace Beaver.Commands.Generell
                     return;
                 }
 
-                NCTreeStructW nct = eg.NcTree;
+                NCTreeStructW nct = mMdiParent.NcTree;
                 nct.SetPlacingTyp(true);
-                nct.NODE_SetAsCurrent(eg.mProject.CurrentBuildSectionID);
+                nct.NODE_SetAsCurrent(mMdiParent.mProject.CurrentBuildSectionID);
                 
                 //Flächenpfanne ist Ausdehnung von 0==null zu Dicke mdThick
                 if (dlg.TypeNumber == 10506)
@@ -157,7 +157,7 @@ namespace Beaver.Commands.Generell
                 }
                 if (mPoly.Rungs3D.Count != 0)
                 {
-                    string hole = eg.StrMan.FindStringByKey("Hole") + @" ";
+                    string hole = mMdiParent.StrMan.FindStringByKey("Hole") + @" ";
                     nct.CNC_SelectMachineUnit(@"CNC_Loch_Polygonal");
                     // Each non-null hole is created as a child plate and receives a polygonal hole
                     // machining unit. Numbering follows the index, so null slots leave gaps in the
@@ -186,11 +186,11 @@ namespace Beaver.Commands.Generell
                     // Solid im NCTree berechnen und in den M-Cache einfügen
                     int solIDcount = nct.SOLID_CollectionCreate(id);
                     for (int ii = 0; ii != solIDcount; ii++)
-                        eg.view.AddTesselObj(MBaseObj.CreateFromSolid(nct, ii));
-                    eg.view.RefreshSolidModel(false);
+                        mMdiParent.view.AddTesselObj(MBaseObj.CreateFromSolid(nct, ii));
+                    mMdiParent.view.RefreshSolidModel(false);
                     // The undo step is only registered while it has not been disposed.
                     if (!undo.disposed)
-                        eg.AddUndo(undo);
+                        mMdiParent.AddUndo(undo);
                 }
                 return;
             }
@@ -201,10 +201,10 @@ namespace Beaver.Commands.Generell
             }
             finally
             {
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
-                eg.SetWhatBarEnable(true, true);
-                eg.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
+                mMdiParent.SetWhatBarEnable(true, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                 mbShowDlg = false;
             }
          }
@@ -213,7 +213,7 @@ namespace Beaver.Commands.Generell
 			try
 			{
 				// The nested command at index 1 is removed before the footprint is computed again.
-				eg.commandList.RemoveAt(1);
+				mMdiParent.commandList.RemoveAt(1);
 				SetStep2();
 			}
 			catch (Exception e)
@@ -235,7 +235,7 @@ namespace Beaver.Commands.Generell
 					switch (--mStep)
 					{
 						case 0:
-							eg.CommandsClear(true);
+							mMdiParent.CommandsClear(true);
 							break;
 						case 1:
                             SetStep1();
@@ -244,8 +244,8 @@ namespace Beaver.Commands.Generell
                             ShowCurrendStatus();
 							mPoly.Clear();
 							mPoints.RemoveAt(1);
-							eg.view.ClearBoxes();
-							eg.view.RefreshBoxes();
+							mMdiParent.view.ClearBoxes();
+							mMdiParent.view.RefreshBoxes();
 							break;
 					}
 				}
@@ -272,26 +272,26 @@ namespace Beaver.Commands.Generell
         {
             mStep = 1;
             mbShowDlg = false;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickSingle;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickSingle;
             HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.SlopeLayerWall, 1);
 
             // A new filter list is built on every entry into step 1, so values from earlier picks
             // do not carry over.
-            eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
             for (int jj = 80400; jj != 80450; jj++)//Dacheleinst
-                eg.D3DModelCache.mParameter.mPickFilter.Add(jj);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10502);  // Gaube
-            eg.D3DModelCache.mParameter.mPickFilter.Add(83010); // Wandplanung
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(jj);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10502);  // Gaube
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(83010); // Wandplanung
             for (int jj = 10001; jj != 10151; jj++)//Dibt Sonderobjekte
-                eg.D3DModelCache.mParameter.mPickFilter.Add(jj);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10008);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10006);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10013);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10010);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10020);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10019);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10007);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10112); // Turm
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(jj);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10008);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10006);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10013);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10010);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10020);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10019);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10007);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10112); // Turm
 
 			ShowCurrendStatus();
         }
@@ -311,11 +311,11 @@ namespace Beaver.Commands.Generell
 			// Without a picked tree node there is nothing to take an outline from.
 			if (mCurrentTreeID < 1)
 				return;
-			NCTreeStructW nw = eg.NcTree;
+			NCTreeStructW nw = mMdiParent.NcTree;
 			nw.NODE_SetAsCurrent(mCurrentTreeID);
             int iLayerID = -1;
             int iRoofID = -1;
-			eg.mProject.GetNiveau(eg.mProject.CurrentBuildSectionID, ref dRefHeight);
+			mMdiParent.mProject.GetNiveau(mMdiParent.mProject.CurrentBuildSectionID, ref dRefHeight);
             ComputeTransformMatrix(new VecXYZ(0, 0, 1), new VecXYZ(0, 0, 0), dRefHeight);
 
             List<EqRay> colRaysList = new List<EqRay>();//ideal externe Rays, proj in XY, nur die Ecken (max. können das maximal 4 Punkte sein)
@@ -352,7 +352,7 @@ namespace Beaver.Commands.Generell
                 }
                 else// die Wahl Dachgrundfläche-Wände
                 {
-                    aktWall = (DevComponents.DotNetBar.MessageBoxEx.Show(eg.StrMan.FindStringByKey("UseWalsForRoof"), mTextFunction, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes);
+                    aktWall = (DevComponents.DotNetBar.MessageBoxEx.Show(mMdiParent.StrMan.FindStringByKey("UseWalsForRoof"), mTextFunction, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes);
                 }
                 RoofStyleFromTree rsft = new RoofStyleFromTree(null, -1);
                 if (aktWall)
@@ -373,8 +373,8 @@ namespace Beaver.Commands.Generell
             }
             else
             {
-                System.Windows.Forms.MessageBox.Show(eg.StrMan.FindStringByKey("Roof_Sel"),
-                                eg.StrMan.FindStringByKey("Roof_Sel"),
+                System.Windows.Forms.MessageBox.Show(mMdiParent.StrMan.FindStringByKey("Roof_Sel"),
+                                mMdiParent.StrMan.FindStringByKey("Roof_Sel"),
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Exclamation);
                 return;
@@ -724,9 +724,9 @@ namespace Beaver.Commands.Generell
                     return;
 
                 bo.mBoxTyp = eBoxTypes.PlatePreview;
-                eg.view.ClearBoxes();
-                eg.D3DModelCache.boxCollection.Add(bo);
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.D3DModelCache.boxCollection.Add(bo);
+                mMdiParent.view.RefreshBoxes();
             }
             catch (Exception er)
             {

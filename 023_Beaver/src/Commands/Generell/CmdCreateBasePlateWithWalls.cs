@@ -36,7 +36,7 @@ namespace Beaver.Commands.Generell
             : base(parent)
         {
             mTextFunction = cmdText;
-            mTextStep1 = eg.StrMan.FindStringByKey("Wan-Sel");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Wan-Sel");
             SetStep1();
         }
         protected void SetStep1()
@@ -46,18 +46,18 @@ namespace Beaver.Commands.Generell
             ShowCurrendStatus();
             HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.BTComplete, 1);
             SetPickFilter();
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
         }
 
         protected virtual void SetPickFilter()
         {
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { MachineRoof, MachinePolygon });
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { MachineRoof, MachinePolygon });
             // The loop stops before MachineWallEnd, so 40000 to 40008 can be picked.
             for (int i = MachineWallFirst; i < MachineWallEnd; i++)
-                eg.D3DModelCache.mParameter.mPickFilter.Add(i);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(MachineDxfLine);
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(MachineDxfLine);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -72,7 +72,7 @@ namespace Beaver.Commands.Generell
                     switch (mStep)
                     {
                         case 1:
-                            eg.CommandsClear();
+                            mMdiParent.CommandsClear();
                             break;
                         case 2:
                             SetStep1();
@@ -84,7 +84,7 @@ namespace Beaver.Commands.Generell
                 {
                     // This takes the first picked box. If nothing is picked, the index throws and
                     // the catch below logs it.
-                    mPickedID = eg.D3DModelCache.boxCollection[0].mTreeID;
+                    mPickedID = mMdiParent.D3DModelCache.boxCollection[0].mTreeID;
                     CoordinatePlateCreating();
                 }
             }
@@ -110,7 +110,7 @@ namespace Beaver.Commands.Generell
                     }
                     else if (mStep == 1)
                     {
-                        eg.CommandsClear();
+                        mMdiParent.CommandsClear();
                         return;
                     }
                 }
@@ -127,25 +127,25 @@ namespace Beaver.Commands.Generell
             {
                 // If the picked node can no longer be made current, the command restarts at step 1
                 // and shows no dialog.
-                if (!eg.NcTree.NODE_SetAsCurrent(mPickedID))
+                if (!mMdiParent.NcTree.NODE_SetAsCurrent(mPickedID))
                 {
                     SetStep1();
                     return;
                 }
-                int typ = eg.NcTree.NODE_GetMachineNumber();
+                int typ = mMdiParent.NcTree.NODE_GetMachineNumber();
                 PolygonW poly = null;
                 if (typ == MachineRoof)
                 {
                     RoofStyleFromTree roofStyle = new RoofStyleFromTree(null, -1);
-                    poly = roofStyle.GetPolygonFromWalls(mPickedID, eg.NcTree, false);
+                    poly = roofStyle.GetPolygonFromWalls(mPickedID, mMdiParent.NcTree, false);
                 }
                 else if (typ >= MachineWallFirst && typ < MachineWallEnd)
                 {
                     // A picked wall is replaced by its parent roof node, so the outline comes from
                     // the whole wall group, as if the roof node had been picked.
-                    mPickedID = eg.NcTree.NODE_FindParent(mPickedID, MachineRoof);
+                    mPickedID = mMdiParent.NcTree.NODE_FindParent(mPickedID, MachineRoof);
                     RoofStyleFromTree roofStyle = new RoofStyleFromTree(null, -1);
-                    poly = roofStyle.GetPolygonFromWalls(mPickedID, eg.NcTree, false);
+                    poly = roofStyle.GetPolygonFromWalls(mPickedID, mMdiParent.NcTree, false);
                 }
                 else if (typ == MachineDxfLine)
                 {
@@ -189,7 +189,7 @@ namespace Beaver.Commands.Generell
                 #region Parameter/Überstand, Position
                 double distanceToSpace = 0;
 
-                using (AuxLineParaDlg dlg = new AuxLineParaDlg(null, distanceToSpace, eg.StrMan.FindStringByKey("overhang"), true))
+                using (AuxLineParaDlg dlg = new AuxLineParaDlg(null, distanceToSpace, mMdiParent.StrMan.FindStringByKey("overhang"), true))
                 {
                     // The points are copied before the dialog opens, so mPoints holds the
                     // un-offset outline.
@@ -206,26 +206,26 @@ namespace Beaver.Commands.Generell
                 // A cancelled dialog leaves distanceToSpace at 0, so the outline is used
                 // unchanged.
                 poly = poly.GetOffsetPolygon(distanceToSpace);
-                int parent = eg.project.CurrentBuildSectionID;
+                int parent = mMdiParent.project.CurrentBuildSectionID;
                 // Without a current building section, the section above the picked node supplies
                 // the plate matrix.
                 if (parent < 0)
-                    parent = eg.NcTree.NODE_FindParent(mPickedID, MachineBuildingSection);
-                mMatrix = eg.NcTree.NODE_GetMatrix(parent);
+                    parent = mMdiParent.NcTree.NODE_FindParent(mPickedID, MachineBuildingSection);
+                mMatrix = mMdiParent.NcTree.NODE_GetMatrix(parent);
                 mPoly = poly;
-                eg.view.ClearBoxes();
+                mMdiParent.view.ClearBoxes();
                 PlateParamsDlg dlgC = new PlateParamsDlg(this, 10, true)
                 {
-                    ComName = eg.StrMan.FindStringByKey("Bodenplatte")
+                    ComName = mMdiParent.StrMan.FindStringByKey("Bodenplatte")
                 };
                 // The plate dialog is modeless. mbShowDlg makes OnContainerClick ignore clicks
                 // while it is open. Dlg_FormClosed resets mbShowDlg, the bars and the Escape key.
                 mbShowDlg = true;
                 dlgC.TopMost = true;
                 dlgC.FormClosed += Dlg_FormClosed;
-                eg.SetWhatBarEnable(false, true);
-                eg.mIsChildviewEscapeKeyAllowed = false;
-                dlgC.Show(eg.ActiveChild);
+                mMdiParent.SetWhatBarEnable(false, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = false;
+                dlgC.Show(mMdiParent.ActiveChild);
             }
             catch (Exception ex)
             {
@@ -242,9 +242,9 @@ namespace Beaver.Commands.Generell
                 // 1.
                 if (!d.isOK)
                     return;
-                NCTreeStructW nct = eg.NcTree;
+                NCTreeStructW nct = mMdiParent.NcTree;
                 nct.SetPlacingTyp(true);
-                nct.NODE_SetAsCurrent(eg.mProject.CurrentBuildSectionID);
+                nct.NODE_SetAsCurrent(mMdiParent.mProject.CurrentBuildSectionID);
                 // ich glaube rover setzt die Matrix Falsch
                 if (d.TypeNumber == MachineRoverElement)
                     mMatrix = Matrix43.Multiply(Matrix43.RotationX(0, 1).ConvertW(), mMatrix);
@@ -273,12 +273,12 @@ namespace Beaver.Commands.Generell
                     for (int i = 0; i < cnt; i++)
                     {
                         MBaseObj obj = MBaseObj.CreateFromSolid(nct, i);
-                        eg.view.AddTesselObj(obj);
+                        mMdiParent.view.AddTesselObj(obj);
                     }
-                    eg.view.RefreshSolidModel(false);
+                    mMdiParent.view.RefreshSolidModel(false);
                     // The undo entry is only registered if it was not disposed on the way.
                     if (!undo.disposed)
-                        eg.AddUndo(undo);
+                        mMdiParent.AddUndo(undo);
                 }
             }
             catch (Exception ex)
@@ -287,10 +287,10 @@ namespace Beaver.Commands.Generell
             }
             finally
             {
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
-                eg.SetWhatBarEnable(true, true);
-                eg.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
+                mMdiParent.SetWhatBarEnable(true, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                 mbShowDlg = false;
                 SetStep1();
             }
@@ -300,10 +300,10 @@ namespace Beaver.Commands.Generell
         {
             try
             {
-                if (!eg.NcTree.NODE_SetAsCurrent(id))
+                if (!mMdiParent.NcTree.NODE_SetAsCurrent(id))
                     return null;
-                Matrix43 mLine = new Matrix43(eg.NcTree.NODE_GetCurrentMatrix());
-                double lx = TreeCNC.GetParameter(eg.NcTree, "LX");
+                Matrix43 mLine = new Matrix43(mMdiParent.NcTree.NODE_GetCurrentMatrix());
+                double lx = TreeCNC.GetParameter(mMdiParent.NcTree, "LX");
                 // Lines shorter than 0.09 give no ray and are left out of outline building.
                 if (lx < .09)
                     return null;
@@ -319,8 +319,8 @@ namespace Beaver.Commands.Generell
         {
             try
             {
-                int parent = eg.NcTree.NODE_FindParent(dxfline, MachineBuildingSection);
-                longArrayW dxflines = eg.NcTree.BOUGH_GetTreeIDArray(parent, MachineDxfLine, MachineDxfLine);
+                int parent = mMdiParent.NcTree.NODE_FindParent(dxfline, MachineBuildingSection);
+                longArrayW dxflines = mMdiParent.NcTree.BOUGH_GetTreeIDArray(parent, MachineDxfLine, MachineDxfLine);
                 // Fewer than two DXF lines, or fewer than two usable rays, cannot enclose an area,
                 // so null is returned.
                 if (dxflines.Count < 2)

@@ -23,15 +23,15 @@ namespace Beaver.Commands.Generell
         internal CmdCreateCurvedFace(MDIParent parent, string cmdText) : base(parent)
         {
             mTextFunction = cmdText;
-            mTextStep1 = eg.StrMan.FindStringByKey("CreateCurvedFace");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("CreateCurvedFace");
             // Picking is set to face object points so the cursor can snap to existing vertices.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickFaceObjPoint;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickFaceObjPoint;
             SetStepOne();
         }
         protected virtual void SetStepOne()
         {
             // A leftover context menu from an earlier polyline is detached on reset.
-            eg.ContextMenuStrip = null;
+            mMdiParent.ContextMenuStrip = null;
             mStep = 1;
             ShowCurrendStatus();
             mWorldPoint = null;
@@ -73,11 +73,11 @@ namespace Beaver.Commands.Generell
                     }
                     else
                     {
-                        eg.view.ClearBoxes();
-                        eg.view.ClearRunningObjs();
-                        eg.view.RefreshRunnings();
-                        eg.view.RefreshBoxes();
-                        eg.SetOneCommandBack(mChildView);
+                        mMdiParent.view.ClearBoxes();
+                        mMdiParent.view.ClearRunningObjs();
+                        mMdiParent.view.RefreshRunnings();
+                        mMdiParent.view.RefreshBoxes();
+                        mMdiParent.SetOneCommandBack(mChildView);
                     }
                     return;
                 }
@@ -98,8 +98,8 @@ namespace Beaver.Commands.Generell
         {
             try
             {
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
                 // The rubber band runs from the last point to the cursor, or to mSelPoint1 when
                 // the subclass has a point projected onto its plane.
                 VecXYZ nextLine = mWorldPoint;
@@ -120,46 +120,46 @@ namespace Beaver.Commands.Generell
                         else
                             theSecond = mPoints[i + 1];
                         if (theSecond != null)
-                            CmdMdiBase.AddRunningLine(eg, mPoints[i], theSecond, Color.Red);
+                            CmdMdiBase.AddRunningLine(mMdiParent, mPoints[i], theSecond, Color.Red);
                     }
                     // The closing line back to the first point is previewed only when the cursor
                     // is more than 0.01 from it and no lines have been finished yet.
                     if (nextLine != null && mPoints.Count > 0 && mPoints[0].GetDistanceTo(nextLine) > 0.01)
                     {
                         if (mLines == null || mLines.Count == 0)
-                            CmdMdiBase.AddRunningLine(eg, mPoints[0], nextLine, Color.Red);
+                            CmdMdiBase.AddRunningLine(mMdiParent, mPoints[0], nextLine, Color.Red);
                     }
                 }
                 if (mLines != null)
                 {
                     for (int i = 0; i < mLines.Count; i++)
                         for (int j = 0; j < mLines[i].Count - 1; j++)
-                            CmdMdiBase.AddRunningLine(eg, mLines[i][j], mLines[i][j + 1], Color.Red);
+                            CmdMdiBase.AddRunningLine(mMdiParent, mLines[i][j], mLines[i][j + 1], Color.Red);
                 }
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             catch (Exception ex) { Globals.AddError(ex); }
         }
         protected void ShowContextMenu(bool withNewLine = false)
         {
-            eg.ContextMenuStrip = new ContextMenuStrip();
-            eg.ContextMenuStrip.Items.Add(eg.StrMan.FindStringByKey("Zurueck"));
+            mMdiParent.ContextMenuStrip = new ContextMenuStrip();
+            mMdiParent.ContextMenuStrip.Items.Add(mMdiParent.StrMan.FindStringByKey("Zurueck"));
             if (withNewLine == true)
-                eg.ContextMenuStrip.Items.Add(eg.StrMan.FindStringByKey("NewLine"));
-            eg.ContextMenuStrip.Items.Add(eg.StrMan.FindStringByKey("Fertig"));
-            ((ToolStripMenuItem)eg.ContextMenuStrip.Items[0]).Click += new EventHandler(mnuGoBack_Click);
+                mMdiParent.ContextMenuStrip.Items.Add(mMdiParent.StrMan.FindStringByKey("NewLine"));
+            mMdiParent.ContextMenuStrip.Items.Add(mMdiParent.StrMan.FindStringByKey("Fertig"));
+            ((ToolStripMenuItem)mMdiParent.ContextMenuStrip.Items[0]).Click += new EventHandler(mnuGoBack_Click);
             if (withNewLine == true)
             {
-                ((ToolStripMenuItem)eg.ContextMenuStrip.Items[1]).Click += new EventHandler(mnuNewLine_Click);
-                ((ToolStripMenuItem)eg.ContextMenuStrip.Items[2]).Click += new EventHandler(mnuFinish_Click);
+                ((ToolStripMenuItem)mMdiParent.ContextMenuStrip.Items[1]).Click += new EventHandler(mnuNewLine_Click);
+                ((ToolStripMenuItem)mMdiParent.ContextMenuStrip.Items[2]).Click += new EventHandler(mnuFinish_Click);
             }
             else
-                ((ToolStripMenuItem)eg.ContextMenuStrip.Items[1]).Click += new EventHandler(mnuFinish_Click);
-            eg.ContextMenuStrip.Show(mChildView.PointToScreen(mChildView.PointToClient(Control.MousePosition)));
-            eg.ContextMenuStrip.Refresh();
+                ((ToolStripMenuItem)mMdiParent.ContextMenuStrip.Items[1]).Click += new EventHandler(mnuFinish_Click);
+            mMdiParent.ContextMenuStrip.Show(mChildView.PointToScreen(mChildView.PointToClient(Control.MousePosition)));
+            mMdiParent.ContextMenuStrip.Refresh();
             // Items hold the handlers, so the strip reference can be dropped right after showing
             // it.
-            eg.ContextMenuStrip = null;
+            mMdiParent.ContextMenuStrip = null;
         }
         private void mnuNewLine_Click(object sender, EventArgs e)
         {
@@ -187,7 +187,7 @@ namespace Beaver.Commands.Generell
                         SetStepOne();
                         return;
                     }
-                    eg.CommandsClear();
+                    mMdiParent.CommandsClear();
                     return;
                 }
                 mPoints.RemoveAt(mPoints.Count - 1);
@@ -202,7 +202,7 @@ namespace Beaver.Commands.Generell
                 {
                     if (mLines == null || mLines.Count == 0)
                     {
-                        eg.CommandsClear();
+                        mMdiParent.CommandsClear();
                         return;
                     }                    
                 }
@@ -215,13 +215,13 @@ namespace Beaver.Commands.Generell
                     mLines.Add(mPoints);
                 if (mLines.Count == 0)
                 {
-                    eg.CommandsClear();
+                    mMdiParent.CommandsClear();
                     return;
                 }
                 mStep = 3;
                 // Step 3 is set while the modal dialog is open; afterwards all lines are dropped
                 // and a new trace starts.
-                Beaver.Forms.Generell.CreateCurvedFaceDlg dlg = new Forms.Generell.CreateCurvedFaceDlg(eg, mLines);
+                Beaver.Forms.Generell.CreateCurvedFaceDlg dlg = new Forms.Generell.CreateCurvedFaceDlg(mMdiParent, mLines);
                 dlg.ShowDialog();               
                 mLines = null;
                 mPoints = null;
@@ -230,7 +230,7 @@ namespace Beaver.Commands.Generell
             catch (Exception ex) { Globals.AddError(ex); }
             finally
             {
-                eg.ContextMenuStrip = null;
+                mMdiParent.ContextMenuStrip = null;
             }
         }
     }

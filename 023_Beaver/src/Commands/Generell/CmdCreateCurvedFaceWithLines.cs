@@ -17,8 +17,8 @@ namespace Beaver.Commands.Generell
         internal CmdCreateCurvedFaceWithLines(MDIParent parent, string cmdText) : base(parent, cmdText)
         {
             mTextFunction = cmdText;
-            mTextStep1 = eg.StrMan.FindStringByKey("HoehenQuoteSel");
-            mTextStep2 = eg.StrMan.FindStringByKey("GetPoint") + eg.StrMan.FindStringByKey("CLICK-Best-SelNext");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("HoehenQuoteSel");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("GetPoint") + mMdiParent.StrMan.FindStringByKey("CLICK-Best-SelNext");
             SetStepOne();           
         }
         protected override void SetStepOne()
@@ -69,11 +69,11 @@ namespace Beaver.Commands.Generell
                     {
                         if (mLines == null || mLines.Count == 0)
                         {
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
-                            eg.view.RefreshRunnings();
-                            eg.view.RefreshBoxes();
-                            eg.SetOneCommandBack(mChildView);
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
+                            mMdiParent.view.RefreshRunnings();
+                            mMdiParent.view.RefreshBoxes();
+                            mMdiParent.SetOneCommandBack(mChildView);
                             return;
                         }
                         else if (mLines.Count != 0)
@@ -93,7 +93,7 @@ namespace Beaver.Commands.Generell
 
                     // The cursor height is offered in model units (times 100) as the default
                     // height.
-                    Beaver.Forms.AuxLineParaDlg dlg = new Forms.AuxLineParaDlg(this, mWorldPoint.Z * 100.0, eg.StrMan.FindStringByKey("HoehenQuote"), true);
+                    Beaver.Forms.AuxLineParaDlg dlg = new Forms.AuxLineParaDlg(this, mWorldPoint.Z * 100.0, mMdiParent.StrMan.FindStringByKey("HoehenQuote"), true);
                     dlg.ShowDialog();
                     if (dlg.canceled == true)
                     {

@@ -24,18 +24,18 @@ namespace Beaver.Commands.Generell
         /// </summary>
         protected override void SetPickFilter()
         {
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-            eg.D3DModelCache.mParameter.mPickFilter.Add(MachineRoof);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(MachineRoof);
             for (int i = MachineWallFirst; i < MachineWallEnd; i++)
-                eg.D3DModelCache.mParameter.mPickFilter.Add(i);
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
         }
 
         protected override void CoordinatePlateCreating()
         {
             try
             {
-                NCTreeStructW tree = eg.NcTree;
+                NCTreeStructW tree = mMdiParent.NcTree;
                 if (!tree.NODE_SetAsCurrent(mPickedID))
                 {
                     SetStep1();
@@ -99,17 +99,17 @@ namespace Beaver.Commands.Generell
             try
             {
                 // All solid work happens in a separate tree. Only the finished room plates are
-                // copied into eg.NcTree.
+                // copied into mMdiParent.NcTree.
                 NCTreeStructW tmp = new NCTreeStructW();
-                Matrix43W parentMtx = eg.NcTree.NODE_GetMatrix(parentbuildSecID);
+                Matrix43W parentMtx = mMdiParent.NcTree.NODE_GetMatrix(parentbuildSecID);
                 // Logical Client Node erstellen ##########
                 int client = tmp.NODE_CreateLogicalClient(0, "hn", parentMtx);
                 tmp.NODE_SetAsCurrent(client);
                 // Position bleibt hier vorerst noch gleich
                 parentMtx.SetOrigin(0, 0, thick * .5);
-                int plate = tmp.PLATE_Create(eg.StrMan.FindStringByKey("Room"), poly, MachineRoom, thick, parentMtx);
+                int plate = tmp.PLATE_Create(mMdiParent.StrMan.FindStringByKey("Room"), poly, MachineRoom, thick, parentMtx);
 
-                NCTreeStructW origTree = eg.NcTree;
+                NCTreeStructW origTree = mMdiParent.NcTree;
                 // Every roof node under the storey is copied into tmp under a client node that
                 // carries its parent's matrix, so the copied walls keep their position.
                 longArrayW storeys = storeys = origTree.BOUGH_GetTreeIDArray(parentStoreyID, MachineRoof, MachineRoof);
@@ -142,7 +142,7 @@ namespace Beaver.Commands.Generell
                     }
                 }
                 #region Tesselation welche nur Horz loch ist durch clone ersetzen
-                string matname = eg.project.mMatDefs.GetMatStringByMachine(MachineRoom);
+                string matname = mMdiParent.project.mMatDefs.GetMatStringByMachine(MachineRoom);
                 SolidObjMaterialW mat = tmp.StandardMaterialCreateFrom(matname, "Standard");
                 bool plateChanged = false;
                 int tessCnt = tmp.SOLID_CollectionCreate(plate);
@@ -173,7 +173,7 @@ namespace Beaver.Commands.Generell
                                 }
                                 poly.SetPointZToZero();
                                 tmp.NODE_SetAsCurrent(0);
-                                int platee = tmp.PLATE_Create(eg.StrMan.FindStringByKey("Room"), poly, MachineRoom, thick, plateMtx);
+                                int platee = tmp.PLATE_Create(mMdiParent.StrMan.FindStringByKey("Room"), poly, MachineRoom, thick, plateMtx);
                                 tmp.NODE_SetCurrent(platee);
                                 tmp.NODE_SetMaterial(mat);
                                 plateChanged = true;
@@ -205,13 +205,13 @@ namespace Beaver.Commands.Generell
                     NCTreeStructW partialTree = new NCTreeStructW(false);
                     partialTree.BOUGH_InsertNode(0, true, origTree, newID);
                     undo.AddPartialTree(partialTree, newID, newID);
-                    eg.view.CreateBoughObjects87(newID);//plate 3DMap zeichnen
+                    mMdiParent.view.CreateBoughObjects87(newID);//plate 3DMap zeichnen
                 }
                 if (!undo.disposed)
-                    eg.AddUndo(undo);
+                    mMdiParent.AddUndo(undo);
                 // The room filter is switched on so the new plates are visible.
-                eg.project.mFilter.SetShow(3, true, MachineRoom);// filter räume
-                eg.view.UpdateSolidModel();
+                mMdiParent.project.mFilter.SetShow(3, true, MachineRoom);// filter räume
+                mMdiParent.view.UpdateSolidModel();
             }
             catch (Exception ex)
             {

@@ -44,9 +44,9 @@ namespace Beaver.Commands.Generell
         {
             // With no parent there is nothing to bind to, so the command stays inert and no step
             // is set up.
-            if (eg == null) { return; }
-            mTextFunction = eg.StrMan.com.Fun_Quer;
-            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
+            if (mMdiParent == null) { return; }
+            mTextFunction = mMdiParent.StrMan.com.Fun_Quer;
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
             mStartStep = iStartStep;
             // A start step other than 1 skips picking and acts at once on whatever is already
             // boxed.
@@ -57,10 +57,10 @@ namespace Beaver.Commands.Generell
         internal CmdEditProperties(MDIParent parent, ChildViewBase ChildView, int iStartStep)
 			: base(parent)
 		{
-            if (eg == null) { return; }
-            mTextFunction = eg.StrMan.com.Fun_Quer;
-            mTextStep1 = eg.StrMan.sel.BauT_Ausw;
-		    mTextStep2 = eg.StrMan.keeCom.CLICK_Weiter;
+            if (mMdiParent == null) { return; }
+            mTextFunction = mMdiParent.StrMan.com.Fun_Quer;
+            mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
+		    mTextStep2 = mMdiParent.StrMan.keeCom.CLICK_Weiter;
             mStartStep = iStartStep;
 
             // The child view is kept because dialogs and the step-back path (SetOneCommandBack)
@@ -82,7 +82,7 @@ namespace Beaver.Commands.Generell
         {
             try
             {
-                NCTreeStructW ncTree = eg.NcTree;
+                NCTreeStructW ncTree = mMdiParent.NcTree;
                 //unit undo
                 UndoNcTreeObj undoEgItem = new UndoNcTreeObj(ncTree, eUndoTyp.Replace);
                 undoEgItem.text = mTextFunction;
@@ -104,14 +104,14 @@ namespace Beaver.Commands.Generell
                         // Each tessellated piece is taken with index 0 inside the loop, so
                         // CreateFromSolid is relied on to hand out the next piece of the
                         // collection on each call.
-                        int tessCount = eg.NcTree.SOLID_CollectionCreate(currRafterID);
+                        int tessCount = mMdiParent.NcTree.SOLID_CollectionCreate(currRafterID);
                         for (int i = 0; i < tessCount; i++)
                         {
                             // now create BaseObject
                             MBaseObj oBaseObj = MBaseObj.CreateFromSolid(ncTree, 0);
                             if (oBaseObj != null)
                             {
-                                eg.view.AddTesselObjToReplaceList(oBaseObj);
+                                mMdiParent.view.AddTesselObjToReplaceList(oBaseObj);
                                 // The partial undo tree is attached only once, on the first piece,
                                 // because the rafter has one undo entry however many solids it
                                 // yields.
@@ -124,7 +124,7 @@ namespace Beaver.Commands.Generell
                     }
                 }
                 // The undo item is added only if it has not been disposed along the way.
-                if (!undoEgItem.disposed) { eg.AddUndo(undoEgItem); }
+                if (!undoEgItem.disposed) { mMdiParent.AddUndo(undoEgItem); }
                 return true;
             }
             catch (Exception e)
@@ -148,7 +148,7 @@ namespace Beaver.Commands.Generell
         {
             try
             {
-                NCTreeStructW ncTree = eg.NcTree;
+                NCTreeStructW ncTree = mMdiParent.NcTree;
                 //unit undo
                 UndoNcTreeObj undoEgItem = new UndoNcTreeObj(ncTree, eUndoTyp.Replace);
                 undoEgItem.text = mTextFunction;
@@ -165,14 +165,14 @@ namespace Beaver.Commands.Generell
 
                     if (ncTree.SOLID_Compute(currRafterID))
                     {
-                        int tessCount = eg.NcTree.SOLID_CollectionCreate(currRafterID);
+                        int tessCount = mMdiParent.NcTree.SOLID_CollectionCreate(currRafterID);
                         for (int i = 0; i < tessCount; i++)
                         {
                             // now create BaseObject
                             MBaseObj oBaseObj = MBaseObj.CreateFromSolid(ncTree, 0);
                             if (oBaseObj != null)
                             {
-                                eg.view.AddTesselObjToReplaceList(oBaseObj);
+                                mMdiParent.view.AddTesselObjToReplaceList(oBaseObj);
                                 if (i == 0)
                                 {
                                     undoEgItem.AddPartialTree(undoTree, dummyID, currRafterID);
@@ -181,7 +181,7 @@ namespace Beaver.Commands.Generell
                         }
                     }
                 }
-                if (!undoEgItem.disposed) { eg.AddUndo(undoEgItem); }
+                if (!undoEgItem.disposed) { mMdiParent.AddUndo(undoEgItem); }
                 return true;
             }
             catch (Exception e)
@@ -207,36 +207,36 @@ namespace Beaver.Commands.Generell
         /// </summary>
         public void SetStepOne(intCollection PickFilter, intCollection unPickFilter)
         {
-            if (eg == null) { return; }
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            if (mMdiParent == null) { return; }
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, eBoxTypes.BoxMgear);
+            mMdiParent.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, eBoxTypes.BoxMgear);
             
             if (unPickFilter != null)
             {
                 // A caller-supplied unpick filter replaces the default exclusion list entirely.
-                eg.D3DModelCache.mParameter.mUnPickFilter = unPickFilter;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = unPickFilter;
             }
             else
             {
                 // Verhindert die Auswahl von Objekten mit der Machine number 70001
-                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add(70001);
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add(70002);
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add(80699);
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add(80121);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(70001);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(70002);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(80699);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(80121);
                 
                 // The loop excludes 80459 through 80464; the upper bound of 80465 is exclusive.
                 for (int i = 80459; i < 80465; i++)
                 {
-                    eg.D3DModelCache.mParameter.mUnPickFilter.Add(i);
+                    mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(i);
                 }
             }
 
             if (PickFilter!=null)
             {
-                eg.D3DModelCache.mParameter.mPickFilter = PickFilter;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = PickFilter;
             }
         }
 	    #endregion
@@ -248,17 +248,17 @@ namespace Beaver.Commands.Generell
     /// </summary>
     private void SetStepTwo()
         {
-            if (eg == null) { return; }
+            if (mMdiParent == null) { return; }
             mStep = 2;
-            int countBox = eg.countBoxElements;
+            int countBox = mMdiParent.countBoxElements;
 
-            int boxTreeID1 = eg.view.GetBoxTreeID(0);
+            int boxTreeID1 = mMdiParent.view.GetBoxTreeID(0);
             if (boxTreeID1 < 0) { return; }
             // NODE_GetMachineNumber and the attribute reads below work on the current node, so it
             // must be set first.
-            eg.NcTree.NODE_SetAsCurrent(boxTreeID1);
+            mMdiParent.NcTree.NODE_SetAsCurrent(boxTreeID1);
 
-            int iMachineNumber =eg.NcTree.NODE_GetMachineNumber();
+            int iMachineNumber =mMdiParent.NcTree.NODE_GetMachineNumber();
 
             // This number never opens a dialog; picking starts again instead.
             if (iMachineNumber == 12002) { SetStepOne();return; }
@@ -267,12 +267,12 @@ namespace Beaver.Commands.Generell
             if (iMachineNumber == 60003 ||
                 iMachineNumber == 70015)
             {
-                using (PropertiesBoringDlg dlgProp = new PropertiesBoringDlg(eg))
+                using (PropertiesBoringDlg dlgProp = new PropertiesBoringDlg(mMdiParent))
                 {
-                    dlgProp.ShowDialog(eg);
+                    dlgProp.ShowDialog(mMdiParent);
                     if (dlgProp.isOK)
                     {
-                        eg.view.RebuildSolidModel();
+                        mMdiParent.view.RebuildSolidModel();
                     }
                 }
                 SetStepOne();
@@ -286,8 +286,8 @@ namespace Beaver.Commands.Generell
                 iMachineNumber != 70031 &&
                 iMachineNumber != 70102 &&
                 iMachineNumber != 80232 &&
-                (eg.NcTree.NODE_GetCntSymbol3DLines() != 0 ||
-                eg.NcTree.NODE_ParameterGet(-1, 1) == 0))
+                (mMdiParent.NcTree.NODE_GetCntSymbol3DLines() != 0 ||
+                mMdiParent.NcTree.NODE_ParameterGet(-1, 1) == 0))
             {
                 return;
             }
@@ -305,7 +305,7 @@ namespace Beaver.Commands.Generell
             // through to the wall check and the generic dialog.
             if (countBox == 1)
             {
-                AttributeW attMaterial = eg.NcTree.NODE_AttribGet("Material");
+                AttributeW attMaterial = mMdiParent.NcTree.NODE_AttribGet("Material");
                 string sMaterial = "";
                 // An absent Material attribute leaves the material as an empty string, which is
                 // passed on to the rafter dialog.
@@ -323,16 +323,16 @@ namespace Beaver.Commands.Generell
                     // For stair parts, the user chooses between editing the whole stair (parent
                     // 80267) and the single part. Answering No, or having no stair plug-in, falls
                     // through to the branches below.
-                    if (MessageBoxEx.Show(eg.StrMan.FindStringByKey("wholeStair"), mTextFunction, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (MessageBoxEx.Show(mMdiParent.StrMan.FindStringByKey("wholeStair"), mTextFunction, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        int stairID = eg.NcTree.NODE_FindParent(boxTreeID1, 80267);
-                        if (eg.NcTree.NODE_SetAsCurrent(stairID))
+                        int stairID = mMdiParent.NcTree.NODE_FindParent(boxTreeID1, 80267);
+                        if (mMdiParent.NcTree.NODE_SetAsCurrent(stairID))
                         {
-                            if (eg.PlugInMan.EditStair != null)
+                            if (mMdiParent.PlugInMan.EditStair != null)
                             {
                                 List<int> actIDs = new List<int>();
                                 actIDs.Add(stairID);
-                                eg.PlugInMan.EditStair(actIDs);
+                                mMdiParent.PlugInMan.EditStair(actIDs);
                                 return;
                             }
                         }
@@ -344,24 +344,24 @@ namespace Beaver.Commands.Generell
 
                     // Apertures that sit under a 41010 parent are not edited here; picking
                     // restarts instead.
-                    if (eg.NcTree.NODE_FindParent(boxTreeID1, 41010) >= 0)
+                    if (mMdiParent.NcTree.NODE_FindParent(boxTreeID1, 41010) >= 0)
                     {//Dialog für Parameteränderung von Aussparung an Türstück-Querschnittsprofil schließen.
                         SetStepOne();
                         return;
                     }
                     #endregion
 
-                    using (EditApertureDlg dlg = new EditApertureDlg(eg, mChildView))
+                    using (EditApertureDlg dlg = new EditApertureDlg(mMdiParent, mChildView))
                     {
                         dlg.ShowDialog();
                         if (!dlg.canceled)
                         {
-                            eg.view.ClearBoxes();
-                            eg.view.RefreshSolidModel();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.RefreshSolidModel();
                         }
                         else
                         {
-                            eg.view.ClearBoxes();
+                            mMdiParent.view.ClearBoxes();
                         }
                     }
                     SetStepOne();
@@ -380,11 +380,11 @@ namespace Beaver.Commands.Generell
                 {
                     // If no aperture plug-in is registered, nothing in this branch returns, so
                     // control falls through to the wall check and the generic dialog.
-                    if (eg.PlugInMan.EditAperture != null)
+                    if (mMdiParent.PlugInMan.EditAperture != null)
                     {
                         List<int> actIDs = new List<int>();
                         actIDs.Add(boxTreeID1);
-                        eg.PlugInMan.EditAperture(actIDs);
+                        mMdiParent.PlugInMan.EditAperture(actIDs);
                         return;
                     }
                 }
@@ -392,7 +392,7 @@ namespace Beaver.Commands.Generell
                          (iMachineNumber == 12000) ||
                          (iMachineNumber == 80232))
                 {
-                    eg.PlugInMan.EditPlugSocket(boxTreeID1);
+                    mMdiParent.PlugInMan.EditPlugSocket(boxTreeID1);
                     return;
                 }
                 else if (iMachineNumber == 10019 ||
@@ -401,7 +401,7 @@ namespace Beaver.Commands.Generell
                 {
                     #region TimberFrame_Bottomplate, TimberFrame_Attic, TimberFrame_ThroatRafter
 
-                    NCTreeStructW ncTree = eg.NcTree;
+                    NCTreeStructW ncTree = mMdiParent.NcTree;
 
                     AngleRafterParam param = new AngleRafterParam();
                     // Only when the placement parameters can be read does the dialog open.
@@ -411,7 +411,7 @@ namespace Beaver.Commands.Generell
                         ValleyBoardParam vParam = new ValleyBoardParam();
                         CmdPlaceValleyBoard.GetPlaceParam87(ncTree, boxTreeID1, ref vParam);
 
-                        using (ThroatRafter dlg = new ThroatRafter(true, eg, param, sMaterial, null))
+                        using (ThroatRafter dlg = new ThroatRafter(true, mMdiParent, param, sMaterial, null))
                         {
                             dlg.vParam = vParam;
                             if (iMachineNumber == 10112)
@@ -422,20 +422,20 @@ namespace Beaver.Commands.Generell
                                 dlg.SetBattenID(ncTree.NODE_GetParentID(boxTreeID1, 2));
                             }
                             dlg.ShowDialog();
-                            eg.view.ClearBoxes();
+                            mMdiParent.view.ClearBoxes();
                             if (dlg.isOK)
                             {
                                 string mat = dlg.GetMaterial;
-                                SolidObjMaterialW oMaterial = eg.comData.mStandardMaterials.StandardMaterialCreateFrom(mat, "Standard");
+                                SolidObjMaterialW oMaterial = mMdiParent.comData.mStandardMaterials.StandardMaterialCreateFrom(mat, "Standard");
                                 if (!dlg.isPlankDlg)
                                 {
                                     if (ReplaceAngleRafter87(boxTreeID1, dlg.Param, oMaterial))
-                                        eg.view.RefreshSolidModel();
+                                        mMdiParent.view.RefreshSolidModel();
                                 }
                                 else
                                 {
                                     if (RelaceValleyBoard87(boxTreeID1, dlg.vParam, oMaterial))
-                                        eg.view.RefreshSolidModel();
+                                        mMdiParent.view.RefreshSolidModel();
                                 }
                             }
                         }
@@ -451,8 +451,8 @@ namespace Beaver.Commands.Generell
 
                     // Only rotated rafters under a 80004 parent with a placeType attribute get the
                     // slope-rafter command. Others fall through to the generic dialog.
-                    if (eg.NcTree.NODE_FindParent(boxTreeID1, 80004) != -1
-                        && eg.NcTree.NODE_AttribGet("placeType", boxTreeID1) != null)
+                    if (mMdiParent.NcTree.NODE_FindParent(boxTreeID1, 80004) != -1
+                        && mMdiParent.NcTree.NODE_AttribGet("placeType", boxTreeID1) != null)
                     {
                         new CmdHowSlopeRafter(this, "Schrägen Flugsparren bearbeiten", boxTreeID1);
                         return;
@@ -466,21 +466,21 @@ namespace Beaver.Commands.Generell
                 }
                 else if (iMachineNumber == 44002)
                 {
-                    int roofLightID = eg.NcTree.NODE_GetParentID(boxTreeID1, 1);
+                    int roofLightID = mMdiParent.NcTree.NODE_GetParentID(boxTreeID1, 1);
                     // A 44002 pick is redirected to the first 44000 node under its parent, so the
                     // same roof-light dialog handles both.
-                    boxTreeID1 = eg.NcTree.BOUGH_GetTreeIDArray(roofLightID, 44000, 44000).ItemVal(0);
+                    boxTreeID1 = mMdiParent.NcTree.BOUGH_GetTreeIDArray(roofLightID, 44000, 44000).ItemVal(0);
                     OpenRoofLightDlgAndChangeRoofLight(boxTreeID1, -1);
                     return;
                 }
                 else if (iMachineNumber == 44001)
                 {
-                    NCTreeStructW ncTree = eg.NcTree;
-                    ChimneyDlg dlg = new ChimneyDlg(eg, boxTreeID1);
+                    NCTreeStructW ncTree = mMdiParent.NcTree;
+                    ChimneyDlg dlg = new ChimneyDlg(mMdiParent, boxTreeID1);
                     // The chimney dialog is modeless, so the toolbar and Escape stay disabled
                     // until DlgCh_FormClosed restores them.
-                    eg.SetWhatBarEnable(false, true);
-                    eg.mIsChildviewEscapeKeyAllowed = false;
+                    mMdiParent.SetWhatBarEnable(false, true);
+                    mMdiParent.mIsChildviewEscapeKeyAllowed = false;
                     mDlgOpen = true;
                     dlg.FormClosed += new FormClosedEventHandler(DlgCh_FormClosed);
                     dlg.Show();
@@ -490,19 +490,19 @@ namespace Beaver.Commands.Generell
                 else if (iMachineNumber == 70011 ||
                     iMachineNumber == 70012)
                 {
-                    NCTreeStructW ncTree = eg.NcTree;
+                    NCTreeStructW ncTree = mMdiParent.NcTree;
                     // The constructor of the sub-command does the work; the instance is not kept.
-                    CmdModifyfindEavesPoint cmdFindeAufschnitt = new CmdModifyfindEavesPoint(eg, ncTree, 2);
+                    CmdModifyfindEavesPoint cmdFindeAufschnitt = new CmdModifyfindEavesPoint(mMdiParent, ncTree, 2);
                     SetStepOne();
                     return;
                 }
                 else if (iMachineNumber == 10201)
                 {
-                    EditPropertiesDlg dlg = new EditPropertiesDlg(eg);
+                    EditPropertiesDlg dlg = new EditPropertiesDlg(mMdiParent);
                     dlg.TopMost = true;
                     dlg.Show();
-                    eg.mIsChildviewEscapeKeyAllowed = false;
-                    eg.SetWhatBarEnable(false, true);
+                    mMdiParent.mIsChildviewEscapeKeyAllowed = false;
+                    mMdiParent.SetWhatBarEnable(false, true);
                     return;
                 }
                 else if (iMachineNumber == 81011)
@@ -533,7 +533,7 @@ namespace Beaver.Commands.Generell
                 {
                     // Roof sections and dormers start their own commands from the constructor, and
                     // picking restarts here.
-                    new CmdChangeRoofSection(eg, eg.NcTree, 2);
+                    new CmdChangeRoofSection(mMdiParent, mMdiParent.NcTree, 2);
                     SetStepOne();
                     return;
                 }
@@ -554,25 +554,25 @@ namespace Beaver.Commands.Generell
             {
                 List<int> vwallIDs = GetWallIDsFromBoxCollection();
                 if (vwallIDs == null)
-                { eg.NcTree.NODE_SetAsCurrent(boxTreeID1); } //zurücksetzen
+                { mMdiParent.NcTree.NODE_SetAsCurrent(boxTreeID1); } //zurücksetzen
                 else
                 {
-                    eg.PlugInMan.InitCmdEditWallDefinitionFromWall(vwallIDs);
-                    eg.commandList.Add(new CmdEditProperties(eg, mChildView, 1));
+                    mMdiParent.PlugInMan.InitCmdEditWallDefinitionFromWall(vwallIDs);
+                    mMdiParent.commandList.Add(new CmdEditProperties(mMdiParent, mChildView, 1));
                     return;
                 }
             }
 
-            eg.NcTree.NODE_SetAsCurrent(boxTreeID1); //zurücksetzen
+            mMdiParent.NcTree.NODE_SetAsCurrent(boxTreeID1); //zurücksetzen
             //wird immer aufgerufen, wenn nicht zurück gegangen
             int parentID;
-            parentID = eg.NcTree.NODE_GetParentID();
-            int iLocalMachineNumber = eg.NcTree.NODE_GetMachineNumber(parentID);
+            parentID = mMdiParent.NcTree.NODE_GetParentID();
+            int iLocalMachineNumber = mMdiParent.NcTree.NODE_GetMachineNumber(parentID);
             // The parent and client lookups below work on the current node, which is the picked
             // box again after the reset above.
-            if (eg.NcTree.NODE_GetMachineNumber(eg.NcTree.NODE_ClientGetID(0)) == 903)
+            if (mMdiParent.NcTree.NODE_GetMachineNumber(mMdiParent.NcTree.NODE_ClientGetID(0)) == 903)
             {
-                Beaver.Forms.Components.PropsRoundArchDlg dlg = new Beaver.Forms.Components.PropsRoundArchDlg(eg);
+                Beaver.Forms.Components.PropsRoundArchDlg dlg = new Beaver.Forms.Components.PropsRoundArchDlg(mMdiParent);
                 dlg.TopMost = true;
                 dlg.Show();
             }
@@ -581,7 +581,7 @@ namespace Beaver.Commands.Generell
                      iLocalMachineNumber == 44000 ||
                      iLocalMachineNumber == 44002)
             {
-                NCTreeStructW ncTree = eg.NcTree;
+                NCTreeStructW ncTree = mMdiParent.NcTree;
                 ncTree.NODE_SetAsCurrent(parentID);
                 int roofID = ncTree.NODE_GetParentID();
                 ncTree.NODE_SetAsCurrent(roofID);
@@ -608,25 +608,25 @@ namespace Beaver.Commands.Generell
                 }
                 else if (iMachineNumber == 70031)
                 {
-                    if (eg.PlugInMan.EditAperture != null)
+                    if (mMdiParent.PlugInMan.EditAperture != null)
                     {
                         List<int> actIDs = new List<int>();
                         actIDs.Add(boxTreeID1);
-                        eg.PlugInMan.EditAperture(actIDs);
+                        mMdiParent.PlugInMan.EditAperture(actIDs);
                         return;
                     }
                 }
                 else
                 {
-                    EditPropertiesDlg dlg = new EditPropertiesDlg(eg, mChildView);
+                    EditPropertiesDlg dlg = new EditPropertiesDlg(mMdiParent, mChildView);
                     dlg.TopMost = true;
                     dlg.Show();
                 }
             }
             // Reached only after a modeless dialog was opened (or nothing), so the UI stays locked
             // until that dialog releases it.
-            eg.mIsChildviewEscapeKeyAllowed = false;
-            eg.SetWhatBarEnable(false, true);
+            mMdiParent.mIsChildviewEscapeKeyAllowed = false;
+            mMdiParent.SetWhatBarEnable(false, true);
         }
 
         /// <summary>
@@ -646,25 +646,25 @@ namespace Beaver.Commands.Generell
                 {
                     Mdi.view.ClearBoxes();
                     Mdi.view.RefreshBoxes();
-                    eg.SetOneCommandBack(mChildView);
+                    mMdiParent.SetOneCommandBack(mChildView);
                 }
                 else
                 {
                     CmdHowCreateChimneyLokal cmdParent = dlg.mParentCmd;
                     if (cmdParent != null && !cmdParent.mbManuell)
                     {
-                        if (cmdParent.ReplaceChimney87(eg, dlg.miChimneyID))
+                        if (cmdParent.ReplaceChimney87(mMdiParent, dlg.miChimneyID))
                         {
                             // The project setting decides between a full roof recompute (-1) and a
                             // plain model refresh.
-                            if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                            if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                             {
-                                Structure structure = new Structure(eg.mProject);
+                                Structure structure = new Structure(mMdiParent.mProject);
                                 structure.ComputeRoof(-1, true, true, true, true, true);
                             }
                             else
                             {
-                                eg.view.RefreshSolidModel(false);
+                                mMdiParent.view.RefreshSolidModel(false);
                             }
 
                         }
@@ -680,8 +680,8 @@ namespace Beaver.Commands.Generell
             }
             finally
             {
-                eg.mIsChildviewEscapeKeyAllowed = true;
-                eg.SetWhatBarEnable(true, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.SetWhatBarEnable(true, true);
                 mDlgOpen = false;
             }
         }
@@ -691,25 +691,25 @@ namespace Beaver.Commands.Generell
             try
             {
                 // Tile editing is silently skipped unless feature 7000 or 7020 is available.
-                if (!eg.mSounder.IsSoundAvailable(7000) && !eg.mSounder.IsSoundAvailable(7020))
+                if (!mMdiParent.mSounder.IsSoundAvailable(7000) && !mMdiParent.mSounder.IsSoundAvailable(7020))
                 {
                     return;
                 }
 
                 // If user selected an element, we need to find his father
-                if (eg.NcTree.NODE_GetMachineNumber() == 80512)
+                if (mMdiParent.NcTree.NODE_GetMachineNumber() == 80512)
                 {
                     // A picked 80512 element is replaced by its ancestor two levels up, since the
                     // dialog works on that node.
-                    roofTileID = eg.NcTree.NODE_GetParentID(roofTileID, 2);
+                    roofTileID = mMdiParent.NcTree.NODE_GetParentID(roofTileID, 2);
                 }
 
-                using (RoofTileComputeDlg dlg = new RoofTileComputeDlg(eg, roofTileID, true))
+                using (RoofTileComputeDlg dlg = new RoofTileComputeDlg(mMdiParent, roofTileID, true))
                 {
                     dlg.ShowDialog();
                 }
 
-                eg.view.RefreshSolidModel(true);
+                mMdiParent.view.RefreshSolidModel(true);
                 SetStepOne();
             }
             catch (Exception e)
@@ -722,24 +722,24 @@ namespace Beaver.Commands.Generell
         {
             try
             {
-                using (Caption3DDlg dlg = new Caption3DDlg(eg, textID))
+                using (Caption3DDlg dlg = new Caption3DDlg(mMdiParent, textID))
                 {
                     dlg.ShowDialog();
                     if (dlg.canceled == false)
                     {
                         // The name and attributes are written to the current node, so the text
                         // node is made current first.
-                        eg.NcTree.NODE_SetCurrent(textID);
-                        eg.NcTree.NODE_SetName(dlg.txtText.Text);
+                        mMdiParent.NcTree.NODE_SetCurrent(textID);
+                        mMdiParent.NcTree.NODE_SetName(dlg.txtText.Text);
                         // This assumes both combo boxes have a selection; SelectedIndex -1 throws,
                         // and the exception is logged.
-                        eg.NcTree.NODE_AttribSet("size", dlg.cboSize.Items[dlg.cboSize.SelectedIndex].ToString(), false);  
-                        eg.NcTree.NODE_AttribSet("font", dlg.cboFont.Items[dlg.cboFont.SelectedIndex].ToString(), false);
-                        TreeCNC.SetComponentColor(eg.NcTree, textID, dlg.pbColor.BackColor, 1);
-                        eg.view.Add3DTextTesselObj(textID,false);
+                        mMdiParent.NcTree.NODE_AttribSet("size", dlg.cboSize.Items[dlg.cboSize.SelectedIndex].ToString(), false);  
+                        mMdiParent.NcTree.NODE_AttribSet("font", dlg.cboFont.Items[dlg.cboFont.SelectedIndex].ToString(), false);
+                        TreeCNC.SetComponentColor(mMdiParent.NcTree, textID, dlg.pbColor.BackColor, 1);
+                        mMdiParent.view.Add3DTextTesselObj(textID,false);
                     }
                 }
-                eg.view.RefreshSolidModel(true);
+                mMdiParent.view.RefreshSolidModel(true);
                 SetStepOne();
                 return;
             }
@@ -756,16 +756,16 @@ namespace Beaver.Commands.Generell
         void OpenRoofLightDlgAndChangeRoofLight(int PNumber, int pickNumber)
         {
             mPNumber = PNumber;
-            RoofLight light = new RoofLight(eg.NcTree, eg.project, eg.StrMan);
+            RoofLight light = new RoofLight(mMdiParent.NcTree, mMdiParent.project, mMdiParent.StrMan);
             // When the light parameters cannot be read, it returns without locking the UI, so
             // nothing has to be undone.
             if (!light.SetParameterForComputeRoofLight(PNumber))
             {
                 return;
             }
-            RoofLightDlg dlgLight = new RoofLightDlg(eg, light, PNumber);
-            eg.SetWhatBarEnable(false, true);
-            eg.mIsChildviewEscapeKeyAllowed = false;
+            RoofLightDlg dlgLight = new RoofLightDlg(mMdiParent, light, PNumber);
+            mMdiParent.SetWhatBarEnable(false, true);
+            mMdiParent.mIsChildviewEscapeKeyAllowed = false;
             mDlgOpen = true;
             dlgLight.FormClosed += new FormClosedEventHandler(dlgRL_FormClosed);
             dlgLight.Show();
@@ -777,13 +777,13 @@ namespace Beaver.Commands.Generell
             try
             {
                 if (sender == null) { return; }
-                NCTreeStructW ncTree = eg.NcTree;
+                NCTreeStructW ncTree = mMdiParent.NcTree;
                 RoofLightDlg dlg = sender as RoofLightDlg;
                 if (dlg == null) { return; }
 
                 if (dlg.canceled)
                 {
-                    eg.SetOneCommandBack(mChildView);
+                    mMdiParent.SetOneCommandBack(mChildView);
                     Mdi.view.ClearBoxes();
                     Mdi.view.ClearRunningObjs();
                     Mdi.view.RefreshBoxes();
@@ -792,21 +792,21 @@ namespace Beaver.Commands.Generell
                 else
                 {
                     RoofLight light = dlg.mLigth;
-                    eg.view.ClearBoxes();
+                    mMdiParent.view.ClearBoxes();
                     if (!light.mbManuell)
                     {
                         if (CmdHowRoofLightBase.ReplaceRoofLight87(light, ref mPNumber, true))
                         {
-                            if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                            if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                             {
-                                Structure structure = new Structure(eg.mProject);
+                                Structure structure = new Structure(mMdiParent.mProject);
                                 // Only the roof that holds the light, its 80110–80119 ancestor, is
                                 // recomputed, using the id as updated by the replace.
-                                structure.ComputeRoof(eg.NcTree.NODE_FindParent(mPNumber, 80110, 80119), true, true, true, true, true);
+                                structure.ComputeRoof(mMdiParent.NcTree.NODE_FindParent(mPNumber, 80110, 80119), true, true, true, true, true);
                             }
                             else
                             {
-                                eg.view.RefreshSolidModel(false);
+                                mMdiParent.view.RefreshSolidModel(false);
                             }
                         }
 
@@ -820,17 +820,17 @@ namespace Beaver.Commands.Generell
             }
             finally
             {
-                eg.SetWhatBarEnable(true, true);
-                eg.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.SetWhatBarEnable(true, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                 mDlgOpen = false;
             }
         }
 
         private void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetOneCommandBack(mChildView);
         }
 
         /// <summary>
@@ -841,14 +841,14 @@ namespace Beaver.Commands.Generell
         {
             try
             {
-                int countBox = eg.countBoxElements;
+                int countBox = mMdiParent.countBoxElements;
                 if (countBox < 1) { return false; }
 
                 for (int i = 0; i < countBox; i++)
                 {
-                    int id = eg.view.GetBoxTreeID(i);
-                    eg.NcTree.NODE_SetAsCurrent(id);
-                    int machNr = eg.NcTree.NODE_GetMachineNumber();
+                    int id = mMdiParent.view.GetBoxTreeID(i);
+                    mMdiParent.NcTree.NODE_SetAsCurrent(id);
+                    int machNr = mMdiParent.NcTree.NODE_GetMachineNumber();
                     if (machNr > 40000 &&
                         machNr < 40009)
                     {
@@ -856,8 +856,8 @@ namespace Beaver.Commands.Generell
                         {
                             return true;
                         }
-                        int parentID = eg.NcTree.NODE_ClientParentAsCurrent();
-                        longArrayW nextWallsID = eg.NcTree.BOUGH_GetTreeIDArray(parentID, 40000, 40009);
+                        int parentID = mMdiParent.NcTree.NODE_ClientParentAsCurrent();
+                        longArrayW nextWallsID = mMdiParent.NcTree.BOUGH_GetTreeIDArray(parentID, 40000, 40009);
                         if (nextWallsID == null || nextWallsID.Count <= 1)
                         {
                             continue;
@@ -866,7 +866,7 @@ namespace Beaver.Commands.Generell
                     }
                     if (machNr == 41010)
                     {
-                        longArrayW nextWallsID = eg.NcTree.BOUGH_GetTreeIDArray(id, 40000, 40009);
+                        longArrayW nextWallsID = mMdiParent.NcTree.BOUGH_GetTreeIDArray(id, 40000, 40009);
                         if (nextWallsID != null && nextWallsID.Count > 1)
                         {
                             return true;
@@ -891,17 +891,17 @@ namespace Beaver.Commands.Generell
         {
             try
             {
-                int countBox = eg.countBoxElements;
+                int countBox = mMdiParent.countBoxElements;
                 if (countBox < 1) { return null; }
 
                 List<int> IDs = new List<int>();
 
                 for (int i = 0; i < countBox; i++)
                 {
-                    int id = eg.view.GetBoxTreeID(i);
-                    eg.NcTree.NODE_SetAsCurrent(id);
+                    int id = mMdiParent.view.GetBoxTreeID(i);
+                    mMdiParent.NcTree.NODE_SetAsCurrent(id);
 
-                    if (eg.NcTree.NODE_GetMachineNumber() == 41010)
+                    if (mMdiParent.NcTree.NODE_GetMachineNumber() == 41010)
                     {
                         if (!IDs.Contains(id))
                         {
@@ -910,8 +910,8 @@ namespace Beaver.Commands.Generell
                     }
                     else
                     {
-                        int parentID = eg.NcTree.NODE_ClientParentAsCurrent();
-                        if (eg.NcTree.NODE_GetMachineNumber() == 41010 && !IDs.Contains(parentID))
+                        int parentID = mMdiParent.NcTree.NODE_ClientParentAsCurrent();
+                        if (mMdiParent.NcTree.NODE_GetMachineNumber() == 41010 && !IDs.Contains(parentID))
                         {
                             IDs.Add(parentID);
                         }
@@ -933,7 +933,7 @@ namespace Beaver.Commands.Generell
         {
             if (e.KeyCode == Keys.F3)
             {
-                eg.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(eg.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true, true);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(mMdiParent.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true, true);
             }
         }
 

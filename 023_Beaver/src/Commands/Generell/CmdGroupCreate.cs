@@ -26,19 +26,19 @@ namespace Beaver.Commands.Generell
         public CmdGroupCreate(MDIParent parent, int iStartStep)
             : base(parent)
         {
-            if (eg == null) { return; }
+            if (mMdiParent == null) { return; }
 
             miStartStep = iStartStep;
-            mTextFunction = eg.StrMan.FindStringByKey("Bteilgrpe-Anl");
-            mTextStep1 = eg.StrMan.FindStringByKey("BauT-Ausw");
-            mTextStep2 = eg.StrMan.FindStringByKey("Gruppe-Anl");
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Bteilgrpe-Anl");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("BauT-Ausw");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Gruppe-Anl");
 
 
             // mDefaultName is always empty at this point, so the localized default name is always
             // loaded.
             if (mDefaultName.Length < 1)
             {
-                mDefaultName = eg.StrMan.FindStringByKey("Gruppe");
+                mDefaultName = mMdiParent.StrMan.FindStringByKey("Gruppe");
             }
 
             if (miStartStep == 1)
@@ -54,20 +54,20 @@ namespace Beaver.Commands.Generell
         
         public void SetStepOne()
         {
-            if (eg == null) { return; }
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            if (mMdiParent == null) { return; }
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
             mStep = 1;
             ShowCurrendStatus();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickBox;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickBox;
 
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.BoxMggroup);
+            mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.BoxMggroup);
             // Unlike the edit command, grouping allows multiple boxes and clears any earlier pick
             // filter.
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 70001, 70003 });
-            eg.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 70001, 70003 });
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
         }
 
         /// <summary>
@@ -79,11 +79,11 @@ namespace Beaver.Commands.Generell
         {
             try
             {
-                NCTreeStructW ncTree = eg.project.NcTree;
+                NCTreeStructW ncTree = mMdiParent.project.NcTree;
 
-                int buildID = eg.project.CurrentBuildSectionID;
+                int buildID = mMdiParent.project.CurrentBuildSectionID;
 
-                int boxTreeID1 = eg.view.GetBoxTreeID(0);
+                int boxTreeID1 = mMdiParent.view.GetBoxTreeID(0);
                 if (boxTreeID1 < 0) { return false; }
 
                 if (ncTree.NODE_SetAsCurrent(boxTreeID1))
@@ -114,18 +114,18 @@ namespace Beaver.Commands.Generell
 
                         if (bList)
                         {
-                            eg.NcTree.NODE_AttribSet("List", "1", false);
+                            mMdiParent.NcTree.NODE_AttribSet("List", "1", false);
                         }
                         else
                         {
-                            eg.NcTree.NODE_AttribSet("List", "0", false);
+                            mMdiParent.NcTree.NODE_AttribSet("List", "0", false);
                         }
 
-                        int countBox = eg.countBoxElements;
+                        int countBox = mMdiParent.countBoxElements;
 
                         for (int i = 0; i < countBox; i++)
                         {
-                            MBaseObj box = eg.view.GetBoxObj(i);
+                            MBaseObj box = mMdiParent.view.GetBoxObj(i);
                             if (box != null)
                             {
                                 // Children of an 80699 node are moved as their whole 80699 parent
@@ -156,7 +156,7 @@ namespace Beaver.Commands.Generell
 
         int GetParentTimConSysID(int id)
         {
-            NCTreeStructW ncTree = eg.project.NcTree;
+            NCTreeStructW ncTree = mMdiParent.project.NcTree;
             if (ncTree.NODE_SetAsCurrent(id))
             {
                 int machNr = ncTree.NODE_GetMachineNumber();
@@ -170,7 +170,7 @@ namespace Beaver.Commands.Generell
 
         public void SetStepTwo()
         {
-            if (eg == null) { return; }
+            if (mMdiParent == null) { return; }
             mStep = 2;
             ShowCurrendStatus();
 
@@ -185,29 +185,29 @@ namespace Beaver.Commands.Generell
                     }
                     // Without the list option, a group needs at least two boxes; otherwise nothing
                     // is created and no refresh happens.
-                    if (dlgCreateGroup.cbMoldsAndPartsList.Checked == false && eg.countBoxElements < 2)
+                    if (dlgCreateGroup.cbMoldsAndPartsList.Checked == false && mMdiParent.countBoxElements < 2)
                     {
-                        eg.view.ClearBoxes();
+                        mMdiParent.view.ClearBoxes();
                         SetStepOne();
                         return;
                     }
                     if (CreateGroup87(mDefaultName, dlgCreateGroup.cbMoldsAndPartsList.Checked))
                     {
-                        eg.view.UpdateSolidModel();
+                        mMdiParent.view.UpdateSolidModel();
                     }
                 }
             }
 
             // It always returns to picking, whether the dialog was cancelled or not.
-            eg.view.ClearBoxes();
+            mMdiParent.view.ClearBoxes();
             SetStepOne();
         }
 
         private void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetOneCommandBack(mChildView);
         }
 
 

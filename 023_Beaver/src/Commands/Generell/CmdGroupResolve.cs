@@ -23,9 +23,9 @@ namespace Beaver.Commands.Generell
 		}
 
 		void GoBack() {
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
-			eg.SetOneCommandBack(mChildView);
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
+			mMdiParent.SetOneCommandBack(mChildView);
 		}
 
 		/// <summary>
@@ -35,7 +35,7 @@ namespace Beaver.Commands.Generell
 		/// </summary>
 		int GetParentNode(int treeID) {
 
-			NCTreeStructW ncTree = eg.project.NcTree;
+			NCTreeStructW ncTree = mMdiParent.project.NcTree;
 			int parentNodeID = -1;
 			if (ncTree.NODE_SetAsCurrent(treeID)) {
 				// The loop stops either when a parent is found or when NODE_SetAsCurrent fails at
@@ -47,7 +47,7 @@ namespace Beaver.Commands.Generell
 					}
 				}
 			}
-			if (parentNodeID < 0) parentNodeID = eg.project.CurrentBuildSectionID;
+			if (parentNodeID < 0) parentNodeID = mMdiParent.project.CurrentBuildSectionID;
 			return parentNodeID;
 		}
 
@@ -58,10 +58,10 @@ namespace Beaver.Commands.Generell
 		bool Resolve87() {
 			try {
 				bool resolvedAny = false;
-				NCTreeStructW ncTree = eg.project.NcTree;
-				int boxCount = eg.countBoxElements;
+				NCTreeStructW ncTree = mMdiParent.project.NcTree;
+				int boxCount = mMdiParent.countBoxElements;
 				for (int i = 0; i < boxCount; i++) {
-					BeaverDll.View3D.XModel.MBaseObj boxObj = eg.view.GetBoxObj(i);
+					BeaverDll.View3D.XModel.MBaseObj boxObj = mMdiParent.view.GetBoxObj(i);
 					if (boxObj == null) continue;
 
 					int machNr = ncTree.NODE_GetMachineNumber(boxObj.mTreeID);

@@ -10,11 +10,11 @@ namespace Beaver.Commands.Generell
         public CmdHowFaceObj(MDIParent parent) : base(parent)
         {
             // Toolbars are reset unless the plate toolbar is already shown.
-            if(!(eg.currentWhatbar is Whatbars.PlateWhatbarContent))
+            if(!(mMdiParent.currentWhatbar is Whatbars.PlateWhatbarContent))
             {
-                eg.resetToolbars();
+                mMdiParent.resetToolbars();
             }
-            eg.currentHowBtns = new HowEditFaceObj(this);
+            mMdiParent.currentHowBtns = new HowEditFaceObj(this);
         }
         //--------------------------------------------------------------------------------------
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -41,7 +41,7 @@ namespace Beaver.Commands.Generell
             try
             {
                 // Removing a child command brings this command back as the active one.
-                eg.SetOneCommandBack(mChildView);
+                mMdiParent.SetOneCommandBack(mChildView);
             }
             catch (Exception ex) { Globals.AddError(ex); }
         }

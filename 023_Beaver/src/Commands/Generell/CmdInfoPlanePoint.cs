@@ -22,23 +22,23 @@ namespace Beaver.Commands.Generell {
 		protected EqPlane mRefPlane;
 
 		internal CmdInfoPlanePoint(MDIParent parent) : base(parent) {
-			this.mTextFunction = eg.StrMan.FindStringByKey("DisArea");
-			this.mTextStep1 = eg.StrMan.FindStringByKey("SelArea");
-			this.mTextStep2 = eg.StrMan.FindStringByKey("GetPoint");
+			this.mTextFunction = mMdiParent.StrMan.FindStringByKey("DisArea");
+			this.mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelArea");
+			this.mTextStep2 = mMdiParent.StrMan.FindStringByKey("GetPoint");
 			ShowCurrendStatus();
 		}
 
 		protected override void SetStepOne() {
 			mStep = 1;
-			eg.view.ClearBoxes();
-			eg.view.ClearRunningObjs();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.ClearRunningObjs();
 			ShowCurrendStatus();
 			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.SOLIDTESSELOBJ, 1);
 		}
 
 		protected virtual void SetStepTwo() {
 			// Switches picking to planes for the second step.
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.NEW_PLANE;
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.NEW_PLANE;
 			mStep = 2;
 			ShowCurrendStatus();
 		}
@@ -51,14 +51,14 @@ namespace Beaver.Commands.Generell {
 						SetStepOne();
 					}
 					else {
-						eg.ResetRaltaliaSurface();
+						mMdiParent.ResetRaltaliaSurface();
 					}
 				}
 				else {
 					// A click that hit no box keeps the command in step one.
-					if (eg.D3DModelCache.boxCollection.Count == 0) return;
+					if (mMdiParent.D3DModelCache.boxCollection.Count == 0) return;
 					// calculate plane
-					mRefPlane = eg.D3DModelCache.boxCollection[0].mIdentPoint;
+					mRefPlane = mMdiParent.D3DModelCache.boxCollection[0].mIdentPoint;
 					SetStepTwo();
 					return;
 				}
@@ -75,7 +75,7 @@ namespace Beaver.Commands.Generell {
 				if (mChildView.IsBeingDragged || this.mMouseButtonRigth)
 					return;
 
-				eg.view.ClearRunningObjs();
+				mMdiParent.view.ClearRunningObjs();
 				if (mStep == 2) {
 					PlaceRunningLine();
 				}
@@ -99,7 +99,7 @@ namespace Beaver.Commands.Generell {
 					// A right click steps back one step; stepping below 1 leaves the command.
 					switch (--mStep) {
 						case 0:
-							eg.ResetRaltaliaSurface();
+							mMdiParent.ResetRaltaliaSurface();
 							break;
 						case 1:
 							SetStepOne();
@@ -136,8 +136,8 @@ namespace Beaver.Commands.Generell {
 
 				if (mSelPoint2 != null) {
 					mSelPoint1 = EqPlane.GetPointProjection(mRefPlane, mSelPoint2);
-					CmdMdiBase.AddRunningCross(eg, mSelPoint1, Color.Red);
-					eg.D3DModelCache.runningCollection.Add(new Line3DObj(mSelPoint1, mSelPoint2, Color.Red));
+					CmdMdiBase.AddRunningCross(mMdiParent, mSelPoint1, Color.Red);
+					mMdiParent.D3DModelCache.runningCollection.Add(new Line3DObj(mSelPoint1, mSelPoint2, Color.Red));
 					this.AddRuningCursorObj(mSelPoint2, Color.Red);
 					this.AddRunningLengthText(mSelPoint1, mSelPoint2);
 				}
@@ -158,15 +158,15 @@ namespace Beaver.Commands.Generell {
 		/// </summary>
 		internal CmdInfoPlanePointHorizontal(MDIParent parent) : base(parent) {
 			this.mTextFunction = "Abstand horizontal messen";
-			this.mTextStep1 = mTextStep2 = eg.StrMan.FindStringByKey("GetPoint");
+			this.mTextStep1 = mTextStep2 = mMdiParent.StrMan.FindStringByKey("GetPoint");
 			ShowCurrendStatus();
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.NEW_PLANE;
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.NEW_PLANE;
 		}
 
 		protected override void SetStepOne() {
 			mStep = 1;
-			eg.view.ClearBoxes();
-			eg.view.ClearRunningObjs();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.ClearRunningObjs();
 			ShowCurrendStatus();
 		}
 
@@ -183,11 +183,11 @@ namespace Beaver.Commands.Generell {
 				if (mChildView.IsBeingDragged || this.mMouseButtonRigth)
 					return;
 
-				eg.view.ClearRunningObjs();
+				mMdiParent.view.ClearRunningObjs();
 				if (mStep == 1) {
 					Get_RunningCursorPoint(ref mSelPoint1);
 					if (mSelPoint1 != null) {
-						CmdMdiBase.AddRunningCross(eg, mSelPoint1, Color.Red);
+						CmdMdiBase.AddRunningCross(mMdiParent, mSelPoint1, Color.Red);
 					}
 				}
 				else if (mStep == 2) {
@@ -212,7 +212,7 @@ namespace Beaver.Commands.Generell {
 				if (mMouseButtonRigth) {
 					switch (--mStep) {
 						case 0:
-							eg.ResetRaltaliaSurface();
+							mMdiParent.ResetRaltaliaSurface();
 							break;
 						case 1:
 							SetStepOne();
@@ -252,8 +252,8 @@ namespace Beaver.Commands.Generell {
 				Get_RunningCursorPoint(ref onPlane);
 				if (onPlane != null) {
 					mSelPoint2 = EqPlane.GetPointProjection(mRefPlane, onPlane);
-					CmdMdiBase.AddRunningCross(eg, mSelPoint1, Color.Red);
-					eg.D3DModelCache.runningCollection.Add(new Line3DObj(mSelPoint1, mSelPoint2, Color.Red));
+					CmdMdiBase.AddRunningCross(mMdiParent, mSelPoint1, Color.Red);
+					mMdiParent.D3DModelCache.runningCollection.Add(new Line3DObj(mSelPoint1, mSelPoint2, Color.Red));
 					this.AddRuningCursorObj(onPlane, Color.Red);
 					this.AddRuningCursorObj(mSelPoint2, Color.Blue);
 					this.AddRunningLengthText(mSelPoint1, mSelPoint2);

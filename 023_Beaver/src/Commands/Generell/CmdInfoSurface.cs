@@ -22,9 +22,9 @@ namespace Beaver.Commands.Generell {
 		/// clicked surface.
 		/// </summary>
 		public CmdInfoSurface(MDIParent parent, bool bPoints) : base(parent) {
-			this.mTextFunction = eg.StrMan.com.Fun_Mess;
-			this.mTextStep1 = eg.StrMan.com.Flae_Click;
-			this.mTextStep2 = eg.StrMan.sel.Pt_Sel;
+			this.mTextFunction = mMdiParent.StrMan.com.Fun_Mess;
+			this.mTextStep1 = mMdiParent.StrMan.com.Flae_Click;
+			this.mTextStep2 = mMdiParent.StrMan.sel.Pt_Sel;
 			ShowCurrendStatus();
 			mbPoints = bPoints;
 			base.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.SOLIDTESSELOBJ, 1);
@@ -43,14 +43,14 @@ namespace Beaver.Commands.Generell {
 				}
 				else {
 					// die Punkte wurden gar nicht gebraucht
-					SolidTesselObj box = eg.D3DModelCache.boxCollection[0] as SolidTesselObj;
+					SolidTesselObj box = mMdiParent.D3DModelCache.boxCollection[0] as SolidTesselObj;
 					if (box != null && box.mSurfaces.Count > 0) {
 						SolidTesselSurface surf = box.mSurfaces[0];
 						// The surface perimeter is scaled by 100 and the polyline area by 0.0001
 						// so both paths pass the same units to ShowMeasureInfo.
 						ShowMeasureInfo(surf.ComputeArea(), surf.ComputePerimeter() * 100);
 					}
-					eg.view.ClearBoxes();
+					mMdiParent.view.ClearBoxes();
 					// Re-arms surface picking so the user can measure the next surface without
 					// restarting.
 					HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.SOLIDTESSELOBJ, 1);
@@ -83,7 +83,7 @@ namespace Beaver.Commands.Generell {
 		void ShowMeasureInfo(double A, double U) {
 			try
 			{
-				MessageBox.Show(ProjectData.ConvertQuadratToText(A) + " / " + ProjectData.ConvertToText(U, true), eg.StrMan.FindStringByKey("sizeGeo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(ProjectData.ConvertQuadratToText(A) + " / " + ProjectData.ConvertToText(U, true), mMdiParent.StrMan.FindStringByKey("sizeGeo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 			catch (Exception ex)
 			{

@@ -11,7 +11,7 @@ namespace Beaver.Commands.Generell {
 		protected BeaverDll.Forms.InfoTwoPoints mInfoTwoPointsDlg;
 
 		public CmdInfoTwoPoints(MDIParent parent) : base(parent) {
-			this.mTextFunction = eg.StrMan.com.Fun_Mess;
+			this.mTextFunction = mMdiParent.StrMan.com.Fun_Mess;
 			SetStepOne();
 		}
 
@@ -34,7 +34,7 @@ namespace Beaver.Commands.Generell {
 					SetStepOne();
 				}
 				else {
-					eg.ResetRaltaliaSurface();
+					mMdiParent.ResetRaltaliaSurface();
 				}
 				return;
 			}
@@ -52,7 +52,7 @@ namespace Beaver.Commands.Generell {
 			if (mInfoTwoPointsDlg == null || mInfoTwoPointsDlg.IsDisposed) {
 				// The dialog is created once and then reused: later measurements only update its
 				// two points.
-				mInfoTwoPointsDlg = new BeaverDll.Forms.InfoTwoPoints(P1, P2, eg.GetLengthFactor(eg.mProject.defaultValues.mSelectLengthUnitDlg.mLengthUnitIn));
+				mInfoTwoPointsDlg = new BeaverDll.Forms.InfoTwoPoints(P1, P2, mMdiParent.GetLengthFactor(mMdiParent.mProject.defaultValues.mSelectLengthUnitDlg.mLengthUnitIn));
 				mInfoTwoPointsDlg.Show();
 				return;
 			}

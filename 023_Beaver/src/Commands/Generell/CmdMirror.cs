@@ -37,8 +37,8 @@ namespace Beaver.Commands.Generell
         public CmdMirror(MDIParent parent, int iSelType): base(parent)
         {
             mSelType = iSelType;
-            mTextFunction = eg.StrMan.FindStringByKey("Mirror");
-            mTextStep2 = eg.StrMan.sel.Ebene_Sel;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Mirror");
+            mTextStep2 = mMdiParent.StrMan.sel.Ebene_Sel;
             SetStepOne();
         }
 
@@ -60,8 +60,8 @@ namespace Beaver.Commands.Generell
         /// </summary>
         public CmdMirror(MDIParent parent): base(parent)
         {
-            eg.SetStatusBarText_Function(eg.StrMan.FindStringByKey("Mirror"));
-            eg.SetStatusBarText_ToDo(eg.StrMan.FindStringByKey("Sel-How-Version"));
+            mMdiParent.SetStatusBarText_Function(mMdiParent.StrMan.FindStringByKey("Mirror"));
+            mMdiParent.SetStatusBarText_ToDo(mMdiParent.StrMan.FindStringByKey("Sel-How-Version"));
         }
 
         public CmdMirror()
@@ -82,14 +82,14 @@ namespace Beaver.Commands.Generell
                 // listed types excluded from picking. Positive: groups.
                 if (mSelType <= 0)
                 {
-                    mTextStep1 = eg.StrMan.sel.BauT_Ausw;
+                    mTextStep1 = mMdiParent.StrMan.sel.BauT_Ausw;
                     intCollection coll = new intCollection();
 
                     if (mSelType < 0)
                     {
                         coll.Add(60003);
-                        eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Polywall, false);
-                        eg.D3DModelCache.mParameter.mPickFilter = coll;
+                        mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Polywall, false);
+                        mMdiParent.D3DModelCache.mParameter.mPickFilter = coll;
                     }
                     else
                     {
@@ -107,17 +107,17 @@ namespace Beaver.Commands.Generell
                            coll.Add(i);
                         for (int i = 81001; i != 81058; i++)
                            coll.Add(i);
-                        eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Polywall, false);
-                        eg.D3DModelCache.mParameter.mUnPickFilter = coll;
+                        mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.Polywall, false);
+                        mMdiParent.D3DModelCache.mParameter.mUnPickFilter = coll;
                     }
                 }
                 else
                 {
-                    mTextStep1 = eg.StrMan.sel.Grupp_Sel;
+                    mTextStep1 = mMdiParent.StrMan.sel.Grupp_Sel;
                     if (HowCommandStart == null)
                         HowCommandStart = new CmdHowSelectGroup(this);
                     else
-                        eg.commandList.Add(new CmdHowSelectGroup(this));
+                        mMdiParent.commandList.Add(new CmdHowSelectGroup(this));
                 }
             }
             catch (Exception ex)
@@ -132,9 +132,9 @@ namespace Beaver.Commands.Generell
             {
                 if (base.SetStepTwo())
                 {
-                    eg.D3DModelCache.mParameter.mPickFilter = null;
-                    eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                    eg.currentHowBtns = new HowSelectPlane(this, 1);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+                    mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+                    mMdiParent.currentHowBtns = new HowSelectPlane(this, 1);
                 }
             }
             catch (Exception ex)
@@ -151,17 +151,17 @@ namespace Beaver.Commands.Generell
                 // Yes adds mirrored copies, No replaces the originals, and Cancel leaves the model
                 // unchanged. For fittings, No deletes the originals through the undo object passed
                 // in.
-                DialogResult res = MessageBox.Show(eg.StrMan.FindStringByKey("makeCopy"), "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                DialogResult res = MessageBox.Show(mMdiParent.StrMan.FindStringByKey("makeCopy"), "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
                 if (res != DialogResult.Cancel)
                 {
                     if (res == DialogResult.No)
                     {
                         if (mSelType < 0)
-                            InsertComponents(new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete));
+                            InsertComponents(new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Delete));
                         else
                             ReplaceComponents();
-                        eg.view.RefreshSolidModel(true);
+                        mMdiParent.view.RefreshSolidModel(true);
                     }
                     else
                     {
@@ -171,7 +171,7 @@ namespace Beaver.Commands.Generell
                             InsertComponents();
                         else
                             InsertGroup();
-                        eg.view.RefreshSolidModel(mSelType < 0);
+                        mMdiParent.view.RefreshSolidModel(mSelType < 0);
                     }
                 }
             }
@@ -193,22 +193,22 @@ namespace Beaver.Commands.Generell
                 // otherwise selection restarts.
                 if (--mStep == 0)
                 {
-                    if (eg.D3DModelCache.boxCollection.Count == 0)
+                    if (mMdiParent.D3DModelCache.boxCollection.Count == 0)
                     {
-                        eg.ResetRaltaliaSurface();
+                        mMdiParent.ResetRaltaliaSurface();
                         return;
                     }
                     mStep = 1;
-                    eg.view.ClearBoxes();
-                    eg.view.RefreshBoxes();
-                    eg.mCommands.Add(new CmdHowSelectOnClick(this, eBoxTypes.Polywall));
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.view.RefreshBoxes();
+                    mMdiParent.mCommands.Add(new CmdHowSelectOnClick(this, eBoxTypes.Polywall));
                 }
                 else
                 {
                     if (Counter > mSelectedCnt1)
                     {
-                        eg.D3DModelCache.boxCollection.RemoveAt(mSelectedCnt1);
-                        eg.view.RefreshBoxes();
+                        mMdiParent.D3DModelCache.boxCollection.RemoveAt(mSelectedCnt1);
+                        mMdiParent.view.RefreshBoxes();
                     }
                     SetStepOne();
                 }
@@ -226,16 +226,16 @@ namespace Beaver.Commands.Generell
                     mStep = -1;
                     // The last picked box gives the plane. It is scaled by 100, the same factor
                     // that is applied to the displacement.
-                    mMirrorPlane = (eg.D3DModelCache.boxCollection[eg.D3DModelCache.boxCollection.Count - 1].mIdentPoint) * 100;
+                    mMirrorPlane = (mMdiParent.D3DModelCache.boxCollection[mMdiParent.D3DModelCache.boxCollection.Count - 1].mIdentPoint) * 100;
 
                     RefreshPreview1(mDisplacement / 100);
-                    Form frm = new AuxLineParaDlg(this, mDisplacement, eg.StrMan.FindStringByKey("Dis-Mirror"), true);
+                    Form frm = new AuxLineParaDlg(this, mDisplacement, mMdiParent.StrMan.FindStringByKey("Dis-Mirror"), true);
 
-                    eg.SetWhatBarEnable(false, true);
-                    eg.mIsChildviewEscapeKeyAllowed = false;
+                    mMdiParent.SetWhatBarEnable(false, true);
+                    mMdiParent.mIsChildviewEscapeKeyAllowed = false;
                     frm.FormClosed += Params_FormClosed;
                     frm.TopMost     = true;
-                    frm.Show(eg.ActiveChild);
+                    frm.Show(mMdiParent.ActiveChild);
                 }
             }
         }
@@ -249,12 +249,12 @@ namespace Beaver.Commands.Generell
             D3DSolidModel mcache = new D3DSolidModel();
 
             mcache.CreateFromNCTreeStruct(mTree, 0, false);
-            eg.D3DModelCache.runningCollection.Clear();
+            mMdiParent.D3DModelCache.runningCollection.Clear();
 
             foreach (MBaseObj obj in mcache.objCollection)
-                eg.D3DModelCache.runningCollection.Add(obj);
+                mMdiParent.D3DModelCache.runningCollection.Add(obj);
 
-            eg.view.RefreshRunnings();
+            mMdiParent.view.RefreshRunnings();
         }
 
         #endregion Public functions
@@ -276,7 +276,7 @@ namespace Beaver.Commands.Generell
                 mExtIDs     = new List<int>();
                 mBufIDs     = new List<int>();
 
-                foreach (MBaseObj obj in eg.D3DModelCache.boxCollection)
+                foreach (MBaseObj obj in mMdiParent.D3DModelCache.boxCollection)
                 {
                     if (obj.mBoxTyp == eBoxTypes.Decke) break;
 
@@ -289,29 +289,29 @@ namespace Beaver.Commands.Generell
                     else mComIDs.Add(obj.mTreeID);
 
                     mBufIDs.Add(obj.mTreeID);
-                    eg.NcTree.NODE_SetCurrent(
-                        eg.NcTree.NODE_GetParentID(obj.mTreeID, 1));
+                    mMdiParent.NcTree.NODE_SetCurrent(
+                        mMdiParent.NcTree.NODE_GetParentID(obj.mTreeID, 1));
                     mTree.BOUGH_InsertNode(
-                        mTree.NODE_CreateLogicalClient(0, "", eg.NcTree.NODE_GetMatrix(-1)), true, eg.NcTree, obj.mTreeID);
+                        mTree.NODE_CreateLogicalClient(0, "", mMdiParent.NcTree.NODE_GetMatrix(-1)), true, mMdiParent.NcTree, obj.mTreeID);
 
                     if (mSelType == 0)
                     {
                         // For components, fittings linked through joints are collected as well. If
                         // no joint node has machine number 60003, nothing is added.
-                        longArrayW ari = eg.NcTree.BOUGH_GetTreeIDArray(obj.mTreeID, 400, 402);
+                        longArrayW ari = mMdiParent.NcTree.BOUGH_GetTreeIDArray(obj.mTreeID, 400, 402);
                         for (int n = 0; n != ari.Count; n++)
                         {
                             int m = ari.ItemVal(n);
 
-                            if (eg.NcTree.JOINT_SetAsCurrent(eg.NcTree.NODE_GetJointID(m)))
+                            if (mMdiParent.NcTree.JOINT_SetAsCurrent(mMdiParent.NcTree.NODE_GetJointID(m)))
                             {
-                                int ar = eg.NcTree.JOINT_GetCntNodes();
+                                int ar = mMdiParent.NcTree.JOINT_GetCntNodes();
 
                                 m = -1;
                                 for (int s = 0; s != ar; s++)
                                 {
-                                    int t = eg.NcTree.JOINT_GetNodeID(s);
-                                    if (eg.NcTree.NODE_GetMachineNumber(t) == 60003) { m = t; break; }
+                                    int t = mMdiParent.NcTree.JOINT_GetNodeID(s);
+                                    if (mMdiParent.NcTree.NODE_GetMachineNumber(t) == 60003) { m = t; break; }
                                 }
                                 if (m != -1)
                                 {
@@ -334,24 +334,24 @@ namespace Beaver.Commands.Generell
             {
                 NCTreeStructW tree;
                 int n;
-                UndoNcTreeObj undoObj = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                UndoNcTreeObj undoObj = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
 
                 mBufIDs.AddRange(mExtIDs);
 
                 foreach (int s in mBufIDs)
                 {
                     tree = new NCTreeStructW(false);
-                    tree.BOUGH_InsertNode(0, true, eg.NcTree, s);
+                    tree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, s);
 
                     // Each original bough is swapped for its mirrored counterpart under the same
                     // ID. A copy taken beforehand is what lets undo restore the original.
-                    if (eg.NcTree.BOUGH_Replace(s, mTree, s) && eg.NcTree.SOLID_Compute(s))
+                    if (mMdiParent.NcTree.BOUGH_Replace(s, mTree, s) && mMdiParent.NcTree.SOLID_Compute(s))
                     {
-                        n = eg.NcTree.SOLID_CollectionCreate(s);
+                        n = mMdiParent.NcTree.SOLID_CollectionCreate(s);
                         for (int a = 0; a != n; a++)
                         {
-                            eg.view.AddTesselObjToReplaceList(
-                                MBaseObj.CreateFromSolid(eg.NcTree, a));
+                            mMdiParent.view.AddTesselObjToReplaceList(
+                                MBaseObj.CreateFromSolid(mMdiParent.NcTree, a));
                         }
                         undoObj.AddPartialTree(tree, s, s);
                     }
@@ -359,9 +359,9 @@ namespace Beaver.Commands.Generell
                 // Roof numbers are recut only after all replacements are done, so each recut sees
                 // the final geometry.
                 foreach (int s in mBufIDs)
-                    eg.project.RoofNumbersAutoCut(s);
+                    mMdiParent.project.RoofNumbersAutoCut(s);
 
-                if (!undoObj.disposed) eg.AddUndo(undoObj);
+                if (!undoObj.disposed) mMdiParent.AddUndo(undoObj);
             }
             catch (Exception ex)
             {
@@ -375,11 +375,11 @@ namespace Beaver.Commands.Generell
             {
                 int k = 0;
                 int i, n, cnt;
-                UndoNcTreeObj undoObj = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Place);
+                UndoNcTreeObj undoObj = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Place);
 
                 // The IDs in the buffer are shifted past the model's last ID so that the inserted
                 // copies never collide with existing nodes.
-                mTree.MoveIDs(2, eg.NcTree.GetLastID());
+                mTree.MoveIDs(2, mMdiParent.NcTree.GetLastID());
                 mTree.NODE_SetCurrent(0);
 
                 cnt = mBufIDs.Count;
@@ -401,17 +401,17 @@ namespace Beaver.Commands.Generell
                     // for undo.
                     undoObj.AddPartialTree(null, i, i);
 
-                    eg.NcTree.BOUGH_InsertNode(
-                        eg.NcTree.NODE_GetParentID(s, 1), true, mTree, i);
-                    eg.NcTree.SOLID_Compute(i);
-                    n = eg.NcTree.SOLID_CollectionCreate(i);
+                    mMdiParent.NcTree.BOUGH_InsertNode(
+                        mMdiParent.NcTree.NODE_GetParentID(s, 1), true, mTree, i);
+                    mMdiParent.NcTree.SOLID_Compute(i);
+                    n = mMdiParent.NcTree.SOLID_CollectionCreate(i);
                     for (int j = 0; j != n; j++)
                     {
-                        eg.view.AddTesselObj(
-                            MBaseObj.CreateFromSolid(eg.NcTree, j));
+                        mMdiParent.view.AddTesselObj(
+                            MBaseObj.CreateFromSolid(mMdiParent.NcTree, j));
                     }
                 }
-                if (!undoObj.disposed) eg.AddUndo(undoObj);
+                if (!undoObj.disposed) mMdiParent.AddUndo(undoObj);
             }
             catch (Exception ex)
             {
@@ -430,8 +430,8 @@ namespace Beaver.Commands.Generell
             try
             {
                 NCTreeStructW tree;
-                UndoNcTreeObj undoObjD1 = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
-                UndoNcTreeObj undoObjI = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Place);
+                UndoNcTreeObj undoObjD1 = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
+                UndoNcTreeObj undoObjI = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Place);
                 UndoBaseObj undoObj = new UndoBaseObj();
                 FreeBoringsParam param;
                 EqRay ray;
@@ -439,7 +439,7 @@ namespace Beaver.Commands.Generell
                 XYZW p2 = new XYZW();
                 int[] ari;
                 int boringNodeID = 0;
-                TreeCNCFreeBorings boringTree = new TreeCNCFreeBorings(eg, eg.NcTree);
+                TreeCNCFreeBorings boringTree = new TreeCNCFreeBorings(mMdiParent, mMdiParent.NcTree);
                 NcCollisionCollectionW neu;
                 FreeBoringIntersection intersect0 = null;
                 FreeBoringIntersection intersect1 = null;
@@ -447,7 +447,7 @@ namespace Beaver.Commands.Generell
                 foreach (int id in mBufIDs)
                 {
                     mTree.NODE_SetAsCurrent(id);
-                    param   = (FreeBoringsParam)eg.PlugInMan.GetObjectFromDataString(
+                    param   = (FreeBoringsParam)mMdiParent.PlugInMan.GetObjectFromDataString(
                                 mTree.NODE_AttribGet("DrillParam", -1));
                     mTree.NODE_ClientSetAsCurrent(
                             mTree.NODE_ClientGetCnt() - 1);
@@ -457,7 +457,7 @@ namespace Beaver.Commands.Generell
                     // Parts that the mirrored axis line meets within a tolerance of 1e-3. When
                     // nothing is hit, the drilling is skipped and the original is kept.
                     neu.CollisionDetectionWithLine(
-                        eg.NcTree, 0, p1, p2, 1e-3);
+                        mMdiParent.NcTree, 0, p1, p2, 1e-3);
 
                     if (neu.GetCount() != 0)
                     {
@@ -466,27 +466,27 @@ namespace Beaver.Commands.Generell
                         {
                             ari[i] = neu.Item(i).lNodeID1;
                             tree = new NCTreeStructW(false);
-                            tree.BOUGH_InsertNode(0, true, eg.NcTree, ari[i]);
+                            tree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, ari[i]);
                             undoObjD1.AddPartialTree(tree, ari[i], 0);
                         }
                         if (undoObjD != null)
                         {
                             tree = new NCTreeStructW(false);
-                            tree.BOUGH_InsertNode(0, true, eg.NcTree, id);
+                            tree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, id);
                             undoObjD.AddPartialTree(tree, id,
-                                eg.NcTree.NODE_GetParentID(id, 1));
-                            eg.view.DeleteBoughObjects(id);
-                            eg.NcTree.BOUGH_Delete(id);
+                                mMdiParent.NcTree.NODE_GetParentID(id, 1));
+                            mMdiParent.view.DeleteBoughObjects(id);
+                            mMdiParent.NcTree.BOUGH_Delete(id);
                         }
                         ray = new EqRay(true,
                                 p1.GetX(), p1.GetY(), p1.GetZ(),
                                 p2.GetX(), p2.GetY(), p2.GetZ());
                         intCollection c1 = boringTree.PlaceBoringAlongAxis(ari, param,
                             ray, ref intersect0, ref intersect1);
-                        int grp_NodeID = eg.NcTree.JOINT_Create(eg.StrMan.FindStringByKey("Bohr-Frei"), 50008);
+                        int grp_NodeID = mMdiParent.NcTree.JOINT_Create(mMdiParent.StrMan.FindStringByKey("Bohr-Frei"), 50008);
 
                         foreach (intObj n1 in c1)
-                            eg.NcTree.JOINT_Add(n1.mVal);
+                            mMdiParent.NcTree.JOINT_Add(n1.mVal);
 
                         boringNodeID = boringTree.PlaceBoringComponent(
                                             ray, param,
@@ -494,19 +494,19 @@ namespace Beaver.Commands.Generell
                                             grp_NodeID, ref boringNodeID);
                         foreach (int s in ari)
                         {
-                            if (eg.NcTree.SOLID_Compute(s))
+                            if (mMdiParent.NcTree.SOLID_Compute(s))
                             {
-                                eg.NcTree.SOLID_CollectionCreate(s);
+                                mMdiParent.NcTree.SOLID_CollectionCreate(s);
                                 // Index 0 is always used here, so only the first solid of each hit
                                 // part is refreshed.
-                                eg.view.AddTesselObjToReplaceList(MBaseObj.CreateFromSolid(eg.NcTree, 0));
+                                mMdiParent.view.AddTesselObjToReplaceList(MBaseObj.CreateFromSolid(mMdiParent.NcTree, 0));
                             }
                         }
-                        if (eg.NcTree.SOLID_Compute(boringNodeID))
+                        if (mMdiParent.NcTree.SOLID_Compute(boringNodeID))
                         {
-                            int m = eg.NcTree.SOLID_CollectionCreate(boringNodeID);
+                            int m = mMdiParent.NcTree.SOLID_CollectionCreate(boringNodeID);
                             for (int i = 0; i != m; i++)
-                                eg.view.AddTesselObj(MBaseObj.CreateFromSolid(eg.NcTree, i));
+                                mMdiParent.view.AddTesselObj(MBaseObj.CreateFromSolid(mMdiParent.NcTree, i));
                             undoObjI.AddPartialTree(null, boringNodeID, boringNodeID);
                         }
                     }
@@ -514,7 +514,7 @@ namespace Beaver.Commands.Generell
                 if (!undoObjD1.disposed) undoObj.AddPartial(undoObjD1);
                 if (!undoObjI.disposed) undoObj.AddPartial(undoObjI);
                 if (undoObjD != null && !undoObjD.disposed) undoObj.AddPartial(undoObjD);
-                if (!undoObj.disposed) eg.AddUndo(undoObj);
+                if (!undoObj.disposed) mMdiParent.AddUndo(undoObj);
 
             }
             catch (Exception Ex)
@@ -528,7 +528,7 @@ namespace Beaver.Commands.Generell
             try
             {
                 int i, wallNb, j = -1;
-                UndoNcTreeObj undoObj = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Place);
+                UndoNcTreeObj undoObj = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Place);
                 longArrayW ari = mTree.BOUGH_GetTreeIDArray(2, 41010, 41010);
 
                 if (ari.Count != 0)
@@ -536,7 +536,7 @@ namespace Beaver.Commands.Generell
                     // Mirrored walls receive new consecutive wall numbers after the last one in
                     // the project. The last character of each name is replaced by the new number,
                     // which assumes that the name ends in a one-character number.
-                    wallNb = TreeCNC.GetLastWallNumber(eg.NcTree, eg.NcTree.NODE_FindParent(ari.ItemVal(0), 80002));
+                    wallNb = TreeCNC.GetLastWallNumber(mMdiParent.NcTree, mMdiParent.NcTree.NODE_FindParent(ari.ItemVal(0), 80002));
                     for (int k = 0; k != ari.Count; k++)
                     {
                         mTree.NODE_SetAsCurrent(ari.ItemVal(k));
@@ -546,26 +546,26 @@ namespace Beaver.Commands.Generell
                         mTree.NODE_SetName(str + wallNb.ToString());
                     }
                 }
-                mTree.MoveIDs(2, eg.NcTree.GetLastID());
+                mTree.MoveIDs(2, mMdiParent.NcTree.GetLastID());
 
                 for (int k = 0; k != mBufIDs.Count; k++)
                 {
                     i = mTree.NODE_ClientGetID(mTree.NODE_ClientGetID(0, k), 0);
                     // The copies are inserted under the parent of the matching original. This
                     // assumes that mComIDs lines up with mBufIDs by index.
-                    j = eg.NcTree.NODE_GetParentID(mComIDs[k], 1);
+                    j = mMdiParent.NcTree.NODE_GetParentID(mComIDs[k], 1);
 
-                    eg.NcTree.BOUGH_InsertNode(j, true, mTree, i);
+                    mMdiParent.NcTree.BOUGH_InsertNode(j, true, mTree, i);
 
-                    if (eg.NcTree.SOLID_Compute(i))
+                    if (mMdiParent.NcTree.SOLID_Compute(i))
                     {
-                        wallNb = eg.NcTree.SOLID_CollectionCreate(i);
+                        wallNb = mMdiParent.NcTree.SOLID_CollectionCreate(i);
                         for (j = 0; j != wallNb; j++)
-                            eg.view.AddTesselObj(MBaseObj.CreateFromSolid(eg.NcTree, j));
+                            mMdiParent.view.AddTesselObj(MBaseObj.CreateFromSolid(mMdiParent.NcTree, j));
                         undoObj.AddPartialTree(null, i, i);
                     }
                 }
-                if (!undoObj.disposed) eg.AddUndo(undoObj);
+                if (!undoObj.disposed) mMdiParent.AddUndo(undoObj);
             }
             catch (Exception ex)
             {
@@ -643,10 +643,10 @@ namespace Beaver.Commands.Generell
                             int id = mExtIDs[k];
                             int l;
 
-                            eg.NcTree.NODE_SetCurrent(
-                                eg.NcTree.NODE_GetParentID(id, 1));
+                            mMdiParent.NcTree.NODE_SetCurrent(
+                                mMdiParent.NcTree.NODE_GetParentID(id, 1));
                             mTree.BOUGH_InsertNode(
-                                mTree.NODE_CreateLogicalClient(0, "", eg.NcTree.NODE_GetMatrix(-1)), true, eg.NcTree, id);
+                                mTree.NODE_CreateLogicalClient(0, "", mMdiParent.NcTree.NODE_GetMatrix(-1)), true, mMdiParent.NcTree, id);
                             k++;
 
                             for (l = k; l != mExtIDs.Count; )
@@ -662,7 +662,7 @@ namespace Beaver.Commands.Generell
                 }
                 else
                 {
-                    foreach (MBaseObj obj in eg.D3DModelCache.boxCollection)
+                    foreach (MBaseObj obj in mMdiParent.D3DModelCache.boxCollection)
                     {
                         if (obj.mBoxTyp != eBoxTypes.Decke)
                             Mirror(obj.mTreeID, plane);
@@ -1070,16 +1070,16 @@ namespace Beaver.Commands.Generell
                 // the UI even if something fails.
                 if (dlg.isOK) SetStepThree();
 
-                eg.view.ClearRunningObjs();
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 SetStepOne();
             }
             finally
             {
                 dlg.Dispose();
-                eg.SetWhatBarEnable(true, true);
-                eg.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.SetWhatBarEnable(true, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
             }
         }
 
@@ -1090,7 +1090,7 @@ namespace Beaver.Commands.Generell
 
             if (e.KeyCode == System.Windows.Forms.Keys.F3)
             {
-                eg.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(eg.D3DModelCache.mParameter.mPickFilter, true,
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(mMdiParent.D3DModelCache.mParameter.mPickFilter, true,
                                                                               true, true, true, true, true);
             }
         }

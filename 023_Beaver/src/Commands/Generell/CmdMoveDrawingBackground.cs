@@ -19,11 +19,11 @@ namespace Beaver.Commands.Generell
 
         public CmdMoveDrawingBackground(MDIParent parent) : base(parent)
         {
-            mTextFunction = mTextStep1 = eg.StrMan.FindStringByKey("MovePaper");
+            mTextFunction = mTextStep1 = mMdiParent.StrMan.FindStringByKey("MovePaper");
             ShowCurrendStatus();
 
-            eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.Cross);
-            mChildView.Cursor = eg.cursorStyle.GetCursor();
+            mMdiParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.Cross);
+            mChildView.Cursor = mMdiParent.cursorStyle.GetCursor();
         }
 
         public override void OnContainerMouseDown(object sender, MouseEventArgs e)
@@ -57,14 +57,14 @@ namespace Beaver.Commands.Generell
             }
             else if (e.Button == MouseButtons.Right)
             {
-                eg.CommandsClear();
+                mMdiParent.CommandsClear();
             }
         }
 
         public override void OnContainerMouseMove(object sender, MouseEventArgs e)
         {
             // Cursor muss auch hier gesetzt werden, da das Kommando auch beim rechten Mouseclick aufgerufen wird
-            eg.SetMouseCursorTyp(CursorStyles.eMouseTyp.Cross);
+            mMdiParent.SetMouseCursorTyp(CursorStyles.eMouseTyp.Cross);
 
             if (e.Button == MouseButtons.Left)
             {
@@ -120,7 +120,7 @@ namespace Beaver.Commands.Generell
             {
                 mChildView.graphics2D.theBattenInfoObjs[0] = mChildView.graphics2D.theBattenInfoObjs[0].GetTransformedClone(P - mP0);
             }
-            eg.view.ClearRunningObjs();
+            mMdiParent.view.ClearRunningObjs();
             mChildView.Repaint2D();
         }
     }

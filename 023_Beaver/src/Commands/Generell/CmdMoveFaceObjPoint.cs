@@ -29,7 +29,7 @@ namespace Beaver.Commands.Generell
         {
             // The point markers live in the shared collision collection, so it is cleared when
             // step one starts, not when the command is collected.
-            eg.D3DModelCache.ClearCollisionObjs();
+            mMdiParent.D3DModelCache.ClearCollisionObjs();
         }
         private int mSelFaceObjID = -1;
 
@@ -38,9 +38,9 @@ namespace Beaver.Commands.Generell
         {
             mTextFunction = cmdText;
             GC.SuppressFinalize(this);
-            mTextStep1 = eg.StrMan.FindStringByKey("SelArea3d");
-            mTextStep2 = "1. " + eg.StrMan.FindStringByKey("Pt-Sel");
-            mTextStep3 = "2. " + eg.StrMan.FindStringByKey("Pt-Move");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelArea3d");
+            mTextStep2 = "1. " + mMdiParent.StrMan.FindStringByKey("Pt-Sel");
+            mTextStep3 = "2. " + mMdiParent.StrMan.FindStringByKey("Pt-Move");
             SetStepOne();
         }
         //---------------------------------------------------------------------------
@@ -50,9 +50,9 @@ namespace Beaver.Commands.Generell
             mObjPoints = null;
             mStep = 1;
             // Step 1 picks any face object, so the filter from a previous round is dropped.
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickFaceObjPoint;
-            eg.D3DModelCache.ClearCollisionObjs();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickFaceObjPoint;
+            mMdiParent.D3DModelCache.ClearCollisionObjs();
             ShowCurrendStatus();
         }
         //---------------------------------------------------------------------------
@@ -61,16 +61,16 @@ namespace Beaver.Commands.Generell
             // Both picked points are reset so a new move starts from scratch, also when coming
             // back from step 3 or after a completed move.
             mSelPoint1 = mSelPoint2 = null;
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-            eg.D3DModelCache.mParameter.mPickFilter.Add(eg.NcTree.NODE_GetMachineNumber(mSelFaceObjID));
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickFaceObjPoint;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(mMdiParent.NcTree.NODE_GetMachineNumber(mSelFaceObjID));
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickFaceObjPoint;
             mStep = 2;
             ShowCurrendStatus();
         }
         //---------------------------------------------------------------------------
         private void SetStepThree()
         {
-            eg.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
             mSelPoint2 = null;
             mStep = 3;
             ShowCurrendStatus();
@@ -90,14 +90,14 @@ namespace Beaver.Commands.Generell
                     return;
                 if (mStep == 2)
                     mChildView.Pick(ref mCurrentInterPoint, ref mCurrentModelPoint, ref mCurrentModelEdge,
-                                    ref mCurrentObj2D, eg.D3DModelCache.collisionObjCollection);
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
+                                    ref mCurrentObj2D, mMdiParent.D3DModelCache.collisionObjCollection);
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
 
                 if (mStep == 1)
                 {
-                    if (eg.view.IsFaceObjSelected(eg.NcTree, mCurrentTreeID) == true)
-                        eg.view.SetBoxElement(mCurrentTreeID);
+                    if (mMdiParent.view.IsFaceObjSelected(mMdiParent.NcTree, mCurrentTreeID) == true)
+                        mMdiParent.view.SetBoxElement(mCurrentTreeID);
                 }
                 else if (mStep == 2)
                 {
@@ -113,10 +113,10 @@ namespace Beaver.Commands.Generell
                     if (mSelPoint2 != null)
                     {
                         AddRuningCursorObj(mSelPoint2, Color.Red);
-                        CmdMdiBase.AddRunningLine(eg, mSelPoint1, mSelPoint2, Color.Red);
+                        CmdMdiBase.AddRunningLine(mMdiParent, mSelPoint1, mSelPoint2, Color.Red);
                     }
                 }
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             catch (Exception ex) { Globals.AddError(ex); }
         }
@@ -130,7 +130,7 @@ namespace Beaver.Commands.Generell
                 {
                     if (mStep == 1)
                     {
-                        eg.CommandsClear();
+                        mMdiParent.CommandsClear();
                         return;
                     }
                     if (mStep == 2)
@@ -152,7 +152,7 @@ namespace Beaver.Commands.Generell
 
                 if (mStep == 1)
                 {
-                    if (eg.view.IsFaceObjSelected(eg.NcTree, mCurrentTreeID) == true)
+                    if (mMdiParent.view.IsFaceObjSelected(mMdiParent.NcTree, mCurrentTreeID) == true)
                     {
                         mSelFaceObjID = mCurrentTreeID;
                         InitPointObjs();
@@ -192,23 +192,23 @@ namespace Beaver.Commands.Generell
 
                     UndoBaseObj mUB = new UndoBaseObj();
                     mUB.text = mTextFunction;
-                    UndoNcTreeObj mUo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                    UndoNcTreeObj mUo = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
                     NCTreeStructW undoTree = new NCTreeStructW(false);
                     // The node is copied into undo before the move so undo restores the old
                     // position.
-                    undoTree.BOUGH_InsertNode(0, true, eg.NcTree, mSelFaceObjID);
+                    undoTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, mSelFaceObjID);
                     mUo.AddPartialTree(undoTree, mSelFaceObjID, mSelFaceObjID);
 
-                    eg.NcTree.NODE_MoveFaceObjPoint(mSelFaceObjID, idx, delta.X, delta.Y, delta.Z);
+                    mMdiParent.NcTree.NODE_MoveFaceObjPoint(mSelFaceObjID, idx, delta.X, delta.Y, delta.Z);
 
                     if (!mUo.disposed)
                         mUB.AddPartial(mUo);
                     if (!mUB.disposed)
-                        eg.AddUndo(mUB);
+                        mMdiParent.AddUndo(mUB);
 
-                    eg.view.DeleteTesselObj(mSelFaceObjID);
-                    eg.view.CreateBoughObjects87(mSelFaceObjID);
-                    eg.view.RefreshSolidModel(true);
+                    mMdiParent.view.DeleteTesselObj(mSelFaceObjID);
+                    mMdiParent.view.CreateBoughObjects87(mSelFaceObjID);
+                    mMdiParent.view.RefreshSolidModel(true);
                     // Markers are rebuilt from the moved geometry and the command returns to step
                     // 2 for further moves on the same object.
                     InitPointObjs();
@@ -226,13 +226,13 @@ namespace Beaver.Commands.Generell
                 List<XYZW> lines = new List<XYZW>();
                 List<Face> faces = new List<Face>();
 
-                eg.D3DModelCache.collisionObjCollection.Clear();
+                mMdiParent.D3DModelCache.collisionObjCollection.Clear();
                 // The machine number is used as filter number so the step-2 pick filter, which
                 // holds the same number, matches these markers.
-                int filterNumber = eg.NcTree.NODE_GetMachineNumber(mSelFaceObjID);
-                if (eg.NcTree.NODE_GetFaceObj(mSelFaceObjID, points, lines, faces) == true)
+                int filterNumber = mMdiParent.NcTree.NODE_GetMachineNumber(mSelFaceObjID);
+                if (mMdiParent.NcTree.NODE_GetFaceObj(mSelFaceObjID, points, lines, faces) == true)
                 {
-                    Matrix43 transMatrix = new Matrix43(eg.NcTree.NODE_GetMatrix(mSelFaceObjID));
+                    Matrix43 transMatrix = new Matrix43(mMdiParent.NcTree.NODE_GetMatrix(mSelFaceObjID));
                     mObjPoints = new List<VecXYZ>();
                     foreach (XYZW point in points)
                     {
@@ -251,7 +251,7 @@ namespace Beaver.Commands.Generell
                         // The matrix places the symbol at the point's world position.
                         face.mMatrix = new Matrix43(0, 0, 1, 0, 1, 0, -1, 0, 0, realWorldpoint.X, realWorldpoint.Y, realWorldpoint.Z);
 
-                        eg.D3DModelCache.collisionObjCollection.Add(face);
+                        mMdiParent.D3DModelCache.collisionObjCollection.Add(face);
                     }
                 }
             }
@@ -282,15 +282,15 @@ namespace Beaver.Commands.Generell
         {
             try
             {
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
                 AddRuningCursorObj(mSelPoint1, Color.Red);
                 // The blue marker shows source plus edited delta, so the preview follows the
                 // dialog values.
                 AddRuningCursorObj(mSelPoint1 + mSelPoint2, Color.Blue);
-                CmdMdiBase.AddRunningLine(eg, mSelPoint1, mSelPoint1 + mSelPoint2, Color.Red);
+                CmdMdiBase.AddRunningLine(mMdiParent, mSelPoint1, mSelPoint1 + mSelPoint2, Color.Red);
 
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             catch (Exception ex) { Globals.AddError(ex); }
         }

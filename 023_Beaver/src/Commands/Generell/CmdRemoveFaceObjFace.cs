@@ -27,8 +27,8 @@ namespace Beaver.Commands.Generell
         {
             mTextFunction = cmdText;
             GC.SuppressFinalize(this);
-            mTextStep1 = eg.StrMan.FindStringByKey("SelArea3d");
-            mTextStep2 = eg.StrMan.FindStringByKey("SelArea");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelArea3d");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("SelArea");
             SetStepOne();
         }
         //---------------------------------------------------------------------------
@@ -36,7 +36,7 @@ namespace Beaver.Commands.Generell
         {
             // Collision objects are filled by this command for face picking; they are refilled
             // for each picked face object, not cleared when the command is collected.
-            eg.D3DModelCache.ClearCollisionObjs();
+            mMdiParent.D3DModelCache.ClearCollisionObjs();
         }
         //---------------------------------------------------------------------------
         private void SetStepOne()
@@ -72,18 +72,18 @@ namespace Beaver.Commands.Generell
                 // nearestID is a 1-based triangle index, not a tree ID.
                 if (mStep != 1)
                     nearestID = mChildView.Pick(ref mCurrentInterPoint, ref mCurrentModelPoint, ref mCurrentModelEdge,
-                                                ref mCurrentObj2D, eg.D3DModelCache.collisionObjCollection);
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
+                                                ref mCurrentObj2D, mMdiParent.D3DModelCache.collisionObjCollection);
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
 
                 if (mStep == 1)
                 {
-                    if (eg.view.IsFaceObjSelected(eg.NcTree, mCurrentTreeID) == true)
-                        eg.view.SetBoxElement(mCurrentTreeID);
+                    if (mMdiParent.view.IsFaceObjSelected(mMdiParent.NcTree, mCurrentTreeID) == true)
+                        mMdiParent.view.SetBoxElement(mCurrentTreeID);
                 }
                 else if (mStep == 2 && nearestID != -1)
                 {
-                    MBaseObj theObj = eg.D3DModelCache.collisionObjCollection.FindAboutTreeID(nearestID);
+                    MBaseObj theObj = mMdiParent.D3DModelCache.collisionObjCollection.FindAboutTreeID(nearestID);
                     if (theObj != null)
                     {
                         // A clone is highlighted so the collision object itself keeps its box type
@@ -91,10 +91,10 @@ namespace Beaver.Commands.Generell
                         MBaseObj newObj = theObj.Clone() as MBaseObj;
                         newObj.mBoxTyp = eBoxTypes.eSelected;
                         newObj.mMaterialItem = 0;
-                        eg.D3DModelCache.boxCollection.Add(newObj);
+                        mMdiParent.D3DModelCache.boxCollection.Add(newObj);
                     }
                 }
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             catch (Exception ex) { Globals.AddError(ex); }
         }
@@ -109,7 +109,7 @@ namespace Beaver.Commands.Generell
                 {
                     if (mStep == 1)
                     {
-                        eg.CommandsClear();
+                        mMdiParent.CommandsClear();
                         return;
                     }
                     if (mStep == 2)
@@ -125,16 +125,16 @@ namespace Beaver.Commands.Generell
 
                 if (mStep == 1)
                 {
-                    if (eg.view.IsFaceObjSelected(eg.NcTree, mCurrentTreeID) == true)
+                    if (mMdiParent.view.IsFaceObjSelected(mMdiParent.NcTree, mCurrentTreeID) == true)
                     {
                         mSelFaceObjID = mCurrentTreeID;
 
                         // The collision collection must be built before the pick filter is set, so
                         // step 2 hits only this object's triangles.
                         InitCollisionCollection();
-                        eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-                        eg.D3DModelCache.mParameter.mPickFilter.Add(eg.NcTree.NODE_GetMachineNumber(mSelFaceObjID));
-                        eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickFace;
+                        mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+                        mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(mMdiParent.NcTree.NODE_GetMachineNumber(mSelFaceObjID));
+                        mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickFace;
                         SetStepTwo();
                     }
                 }
@@ -142,20 +142,20 @@ namespace Beaver.Commands.Generell
                 {
                     // The highlighted box is the triangle under the cursor; with none, the click
                     // is ignored.
-                    if (eg.D3DModelCache.boxCollection.Count == 0)
+                    if (mMdiParent.D3DModelCache.boxCollection.Count == 0)
                         return;
                     // The whole node is copied into the undo tree before any face is removed, so
                     // undo restores both removed triangles.
                     UndoBaseObj mUB = new UndoBaseObj();
                     mUB.text = mTextFunction;
-                    UndoNcTreeObj mUo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                    UndoNcTreeObj mUo = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
                     NCTreeStructW undoTree = new NCTreeStructW(false);
-                    undoTree.BOUGH_InsertNode(0, true, eg.NcTree, mSelFaceObjID);
+                    undoTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, mSelFaceObjID);
                     mUo.AddPartialTree(undoTree, mSelFaceObjID, mSelFaceObjID);
 
                     // mTreeID holds the 1-based triangle index set in InitCollisionCollection, so
                     // face list index is startFaceIdx - 1.
-                    int startFaceIdx = eg.D3DModelCache.boxCollection[0].mTreeID;
+                    int startFaceIdx = mMdiParent.D3DModelCache.boxCollection[0].mTreeID;
                     int upperFaceIdx = -1;
             
                     // Triangle 1 has no predecessor, so its partner is assumed to be triangle 2.
@@ -168,7 +168,7 @@ namespace Beaver.Commands.Generell
                         List<XYZW> points = new List<XYZW>();
                         List<XYZW> lines = new List<XYZW>();
                         List<Face> faces = new List<Face>();
-                        if (eg.NcTree.NODE_GetFaceObj(mSelFaceObjID, points, lines, faces) == true)
+                        if (mMdiParent.NcTree.NODE_GetFaceObj(mSelFaceObjID, points, lines, faces) == true)
                         {
                             // A partner has the same points in reverse order (a,b,c against
                             // c,b,a); the previous triangle is tested first, then the next one.
@@ -200,20 +200,20 @@ namespace Beaver.Commands.Generell
                     // removed.
                     if (upperFaceIdx != -1)
                     {
-                        eg.NcTree.NODE_RemoveFaceObjFace(mSelFaceObjID, upperFaceIdx - 1);
+                        mMdiParent.NcTree.NODE_RemoveFaceObjFace(mSelFaceObjID, upperFaceIdx - 1);
                     }
-                    eg.NcTree.NODE_RemoveFaceObjFace(mSelFaceObjID, startFaceIdx - 1);
+                    mMdiParent.NcTree.NODE_RemoveFaceObjFace(mSelFaceObjID, startFaceIdx - 1);
                     
                     if (!mUo.disposed)
                         mUB.AddPartial(mUo);
                     if (!mUB.disposed)
-                        eg.AddUndo(mUB);
+                        mMdiParent.AddUndo(mUB);
 
                     // The tessellation is rebuilt and the collision triangles refilled, since face
                     // indices have shifted after the removal.
-                    eg.view.DeleteTesselObj(mSelFaceObjID);
-                    eg.view.CreateBoughObjects87(mSelFaceObjID);
-                    eg.view.RefreshSolidModel(true);
+                    mMdiParent.view.DeleteTesselObj(mSelFaceObjID);
+                    mMdiParent.view.CreateBoughObjects87(mSelFaceObjID);
+                    mMdiParent.view.RefreshSolidModel(true);
                     InitCollisionCollection();
                 }
             }
@@ -228,15 +228,15 @@ namespace Beaver.Commands.Generell
                 List<XYZW> lines = new List<XYZW>();
                 List<Face> faces = new List<Face>();
 
-                eg.D3DModelCache.collisionObjCollection.Clear();
+                mMdiParent.D3DModelCache.collisionObjCollection.Clear();
 
                 // Triangles get the object's filter number so the pick filter set in step 1
                 // matches them.
-                int filterNumber = eg.D3DModelCache.FindTesselObj(mSelFaceObjID).mFilterNumber;
+                int filterNumber = mMdiParent.D3DModelCache.FindTesselObj(mSelFaceObjID).mFilterNumber;
                 
-                Matrix43 planeMatrix = new Matrix43(eg.NcTree.NODE_GetMatrix(mSelFaceObjID));
+                Matrix43 planeMatrix = new Matrix43(mMdiParent.NcTree.NODE_GetMatrix(mSelFaceObjID));
 
-                if (eg.NcTree.NODE_GetFaceObj(mSelFaceObjID, points, lines, faces) == true)
+                if (mMdiParent.NcTree.NODE_GetFaceObj(mSelFaceObjID, points, lines, faces) == true)
                 {
                     int faceIdx = 1;
                     foreach (Face theFace in faces)
@@ -250,7 +250,7 @@ namespace Beaver.Commands.Generell
                         // Indices start at 1 so that -1 and 0 are never valid triangle numbers.
                         face.mTreeID = faceIdx++;
 
-                        eg.D3DModelCache.collisionObjCollection.Add(face);
+                        mMdiParent.D3DModelCache.collisionObjCollection.Add(face);
                     }
                 }
             }

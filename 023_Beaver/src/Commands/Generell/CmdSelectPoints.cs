@@ -33,12 +33,12 @@ namespace Beaver.Commands.Generell
         public CmdSelectPoints(MDIParent parent, String commandText, int pCnt) : base(parent)
         {
             mTextFunction = commandText;
-            mTextStep1 = eg.StrMan.sel.Pt_Sel;
-            mTextStep2 = eg.StrMan.FindStringByKey("CLICK-Best");
+            mTextStep1 = mMdiParent.StrMan.sel.Pt_Sel;
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("CLICK-Best");
             mPntCnt = pCnt;
             mPts = new List<VecXYZ>();
             // Picking snaps to model nets, so only points on the model geometry can be picked.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelNets;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelNets;
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -46,11 +46,11 @@ namespace Beaver.Commands.Generell
         {
             this.mParentForm = parentForm;
             mTextFunction = commandText;
-            mTextStep1 = eg.StrMan.sel.Pt_Sel;
-            mTextStep2 = eg.StrMan.FindStringByKey("CLICK-Best");
+            mTextStep1 = mMdiParent.StrMan.sel.Pt_Sel;
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("CLICK-Best");
             mPntCnt = pCnt;
             mPts = new List<VecXYZ>();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelNets;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelNets;
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -69,7 +69,7 @@ namespace Beaver.Commands.Generell
                 }
                 
                 //Clear Runnings
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearRunningObjs();
                 //Runnings snappen auf die nächsten Welt-Punkte.
                 VecXYZ pt = null;
                 Get_RunningCursorPoint(ref pt);
@@ -83,13 +83,13 @@ namespace Beaver.Commands.Generell
                     // point; the last point's cross is added after the loop.
                     for (int n = 0; n < mPts.Count - 1; n++)
                     {
-                        AddRunningLine(eg, mPts[n], mPts[n + 1], Color.Red);
-                        AddRunningCross(eg, mPts[n],Color.Blue);
+                        AddRunningLine(mMdiParent, mPts[n], mPts[n + 1], Color.Red);
+                        AddRunningCross(mMdiParent, mPts[n],Color.Blue);
                     }
-                    AddRunningCross(eg, mPts[mPts.Count - 1],Color.Blue);
+                    AddRunningCross(mMdiParent, mPts[mPts.Count - 1],Color.Blue);
                 }
                 //RunningBoxen anzeigen
-                eg.view.RefreshRunnings();
+                mMdiParent.view.RefreshRunnings();
             }
             catch (Exception ex)
             {
@@ -109,7 +109,7 @@ namespace Beaver.Commands.Generell
                     // CmdFinished with the empty list, so listeners must handle zero points.
                     if (mPts.Count < 1)
                     {
-                        eg.view.ClearRunningObjs();
+                        mMdiParent.view.ClearRunningObjs();
                         mnuGoBack_Click();
                         if (CmdFinished != null)
                         {
@@ -155,11 +155,11 @@ namespace Beaver.Commands.Generell
                 // stack and hands focus back to the calling form when there is one.
                 if (mPts.Count < 1)
                 {
-                    eg.mCommands.RemoveAt(eg.mCommands.Count - 1);
-                    eg.ContextMenuStrip = null;
+                    mMdiParent.mCommands.RemoveAt(mMdiParent.mCommands.Count - 1);
+                    mMdiParent.ContextMenuStrip = null;
                     if (mParentForm != null)
                     {
-                        eg.Opacity = 0.0;
+                        mMdiParent.Opacity = 0.0;
                         mParentForm.Opacity = 100.0;
                         mParentForm.TopMost = true;
                     }
@@ -207,12 +207,12 @@ namespace Beaver.Commands.Generell
         {
             try
             {
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearRunningObjs();
                 // The last command entry is popped only when more than one exists, so the base
                 // command is never removed.
-                if (eg.commandList.Count > 1)
+                if (mMdiParent.commandList.Count > 1)
                 {
-                    eg.commandList.RemoveAt(eg.commandList.Count - 1);
+                    mMdiParent.commandList.RemoveAt(mMdiParent.commandList.Count - 1);
                 }
                 if (CmdFinished != null)
                 {
@@ -240,9 +240,9 @@ namespace Beaver.Commands.Generell
         {
             mExportTyp = typ;
             mTextFunction = commandText;
-            mTextStep1 = eg.StrMan.sel.Pt_Sel;
+            mTextStep1 = mMdiParent.StrMan.sel.Pt_Sel;
             mPts = new List<VecXYZ>();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelNets;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelNets;
             mStep = 1;
         }
         public CmdSelectPointToExport(MDIParent parent, String commandText, Form parentForm, eExportType typ) : base(parent)
@@ -250,9 +250,9 @@ namespace Beaver.Commands.Generell
             mExportTyp = typ;
             this.mParentForm = parentForm;
             mTextFunction = commandText;
-            mTextStep1 = eg.StrMan.sel.Pt_Sel;
+            mTextStep1 = mMdiParent.StrMan.sel.Pt_Sel;
             mPts = new List<VecXYZ>();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelNets;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelNets;
             mStep = 1;
             ShowCurrendStatus();
         }
@@ -296,7 +296,7 @@ namespace Beaver.Commands.Generell
                 }
                 
                 //Clear Runnings
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearRunningObjs();
                 //Runnings snappen auf die nächsten Welt-Punkte.
                 VecXYZ pt = null;
                 Get_RunningCursorPoint(ref pt);
@@ -308,13 +308,13 @@ namespace Beaver.Commands.Generell
                 {
                     for (int n = 0; n < mPts.Count - 1; n++)
                     {
-                        AddRunningLine(eg, mPts[n], mPts[n + 1], Color.Red);
-                        AddRunningCross(eg, mPts[n], Color.Blue);
+                        AddRunningLine(mMdiParent, mPts[n], mPts[n + 1], Color.Red);
+                        AddRunningCross(mMdiParent, mPts[n], Color.Blue);
                     }
-                    AddRunningCross(eg, mPts[mPts.Count - 1], Color.Blue);
+                    AddRunningCross(mMdiParent, mPts[mPts.Count - 1], Color.Blue);
                 }
                 //RunningBoxen anzeigen
-                eg.view.RefreshRunnings();
+                mMdiParent.view.RefreshRunnings();
             }
             catch (Exception ex)
             {
@@ -333,44 +333,44 @@ namespace Beaver.Commands.Generell
                 }
                 // The group is created under the current build section and every point is placed
                 // inside it.
-                eg.NcTree.NODE_SetAsCurrent(eg.project.CurrentBuildSectionID);
-                int logicID = eg.NcTree.NODE_CreateLogicalClient(eg.StrMan.FindStringByKey("Punkte"));
-                eg.NcTree.NODE_SetAsCurrent(logicID);
-                eg.NcTree.NODE_SetMachineNumber(20001);
+                mMdiParent.NcTree.NODE_SetAsCurrent(mMdiParent.project.CurrentBuildSectionID);
+                int logicID = mMdiParent.NcTree.NODE_CreateLogicalClient(mMdiParent.StrMan.FindStringByKey("Punkte"));
+                mMdiParent.NcTree.NODE_SetAsCurrent(logicID);
+                mMdiParent.NcTree.NODE_SetMachineNumber(20001);
                 int cnt = 0;
                 foreach (var pt in mPts)
                 {
                     cnt++;
                     // The group is made current again for each point because placing and computing
                     // solids can change the current node.
-                    eg.NcTree.NODE_SetAsCurrent(logicID);
-                    eg.NcTree.SetPlacingTyp(false);
-                    if (eg.NcTree.NODE_SelectComponent("POINT"))
+                    mMdiParent.NcTree.NODE_SetAsCurrent(logicID);
+                    mMdiParent.NcTree.SetPlacingTyp(false);
+                    if (mMdiParent.NcTree.NODE_SelectComponent("POINT"))
                     {
                         // Model coordinates are scaled by 100 for the tree. The second vector is
                         // the first raised by 10 on Z, for example (1, 2, 3) gives (100, 200, 300)
                         // and (100, 200, 310), which sets the point's axis to vertical.
-                        int id = eg.NcTree.NODE_PlaceComponent(eg.StrMan.FindStringByKey("Punkt") + cnt.ToString(),
+                        int id = mMdiParent.NcTree.NODE_PlaceComponent(mMdiParent.StrMan.FindStringByKey("Punkt") + cnt.ToString(),
                             new MCppLink.XYZW(pt.X * 100, pt.Y * 100, pt.Z * 100),
                             new MCppLink.XYZW(pt.X * 100, pt.Y * 100, pt.Z * 100 + 10),
                             0, 0, 0);
                         if (id > 0)
                         {
-                            TreeCNC.SetComponentColor(eg.NcTree, id, Color.DarkGreen, 0);
+                            TreeCNC.SetComponentColor(mMdiParent.NcTree, id, Color.DarkGreen, 0);
                         }
-                        if (eg.NcTree.SOLID_Compute(id))
+                        if (mMdiParent.NcTree.SOLID_Compute(id))
                         {
-                            int collectedSolids = eg.NcTree.SOLID_CollectionCreate(id);
+                            int collectedSolids = mMdiParent.NcTree.SOLID_CollectionCreate(id);
                             if (collectedSolids > 0)
                             {
                                 // Each collected solid becomes a tessellated object so the new
                                 // point shows in the view without a full reload.
                                 for (int i = 0; i < collectedSolids; ++i)
                                 {
-                                    MBaseObj obj = MBaseObj.CreateFromSolid(eg.NcTree, i);
-                                    if (obj != null && eg != null)
+                                    MBaseObj obj = MBaseObj.CreateFromSolid(mMdiParent.NcTree, i);
+                                    if (obj != null && mMdiParent != null)
                                     {
-                                        eg.view.AddTesselObj(obj);
+                                        mMdiParent.view.AddTesselObj(obj);
                                     }
                                 }
                             }
@@ -378,7 +378,7 @@ namespace Beaver.Commands.Generell
                     }
                 }
                 mChildView.RefreshAll(false);
-                eg.ActiveChildViewBase.mDisplayFilter.SetShow(2, true, 70022);
+                mMdiParent.ActiveChildViewBase.mDisplayFilter.SetShow(2, true, 70022);
             }
             catch (Exception ex)
             {
@@ -388,17 +388,17 @@ namespace Beaver.Commands.Generell
 
         private void ShowContextMenu()
         {
-            eg.ContextMenuStrip = new ContextMenuStrip();
-            eg.ContextMenuStrip.Items.Add(eg.StrMan.FindStringByKey("Zurueck"));
-            eg.ContextMenuStrip.Items.Add(eg.StrMan.FindStringByKey("Fertig"));
+            mMdiParent.ContextMenuStrip = new ContextMenuStrip();
+            mMdiParent.ContextMenuStrip.Items.Add(mMdiParent.StrMan.FindStringByKey("Zurueck"));
+            mMdiParent.ContextMenuStrip.Items.Add(mMdiParent.StrMan.FindStringByKey("Fertig"));
 
-            eg.ContextMenuStrip.Items[0].Click += new EventHandler(this.mnuGoBack_Click);
-            eg.ContextMenuStrip.Items[1].Click += new EventHandler(this.mnuFinish_Click);
+            mMdiParent.ContextMenuStrip.Items[0].Click += new EventHandler(this.mnuGoBack_Click);
+            mMdiParent.ContextMenuStrip.Items[1].Click += new EventHandler(this.mnuFinish_Click);
 
             // Converting the mouse position to client and back to screen gives the same screen
             // point, so the menu opens at the cursor.
-            eg.ContextMenuStrip.Show(mChildView.PointToScreen(mChildView.PointToClient(Control.MousePosition)));
-            eg.ContextMenuStrip.Refresh();
+            mMdiParent.ContextMenuStrip.Show(mChildView.PointToScreen(mChildView.PointToClient(Control.MousePosition)));
+            mMdiParent.ContextMenuStrip.Refresh();
         }
 
         private void mnuGoBack_Click(object sender, EventArgs e)
@@ -407,11 +407,11 @@ namespace Beaver.Commands.Generell
             {
                 if (mPts.Count < 1)
                 {
-                    eg.CommandsClear();
-                    eg.ContextMenuStrip = null;
+                    mMdiParent.CommandsClear();
+                    mMdiParent.ContextMenuStrip = null;
                     if (mParentForm != null)
                     {
-                        eg.Opacity = 0.0;
+                        mMdiParent.Opacity = 0.0;
                         mParentForm.Opacity = 100.0;
                         mParentForm.TopMost = true;
                     }
@@ -501,9 +501,9 @@ namespace Beaver.Commands.Generell
                 // The model points are created only after every line has been written; an
                 // exception during writing skips them.
                 CreatePointsInRaltalia();
-                eg.view.ClearRunningObjs();
-                eg.view.RefreshRunnings();
-                eg.view.UpdateSolidModel(true);
+                mMdiParent.view.ClearRunningObjs();
+                mMdiParent.view.RefreshRunnings();
+                mMdiParent.view.UpdateSolidModel(true);
                 return;
             }
             catch (Exception ex)
@@ -516,10 +516,10 @@ namespace Beaver.Commands.Generell
                 {
                     writer.Close();
                 }
-                eg.CommandsClear();
-                eg.ContextMenuStrip = null;
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.CommandsClear();
+                mMdiParent.ContextMenuStrip = null;
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 if (CmdFinished != null)
                 {
                     CmdFinished();

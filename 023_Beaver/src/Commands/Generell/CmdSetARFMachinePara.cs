@@ -19,13 +19,13 @@ namespace Beaver.Commands.Generell
 
         public CmdSetARFMachinePara(MDIParent parent) : base(parent)
         {
-            mTree = eg.NcTree;
-            mTextFunction = eg.StrMan.FindStringByKey("SetARF");
-            mTextStep1 = eg.StrMan.FindStringByKey("BauT-Ausw");
+            mTree = mMdiParent.NcTree;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("SetARF");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("BauT-Ausw");
             
             // Started on a selection, the dialog applies to the selected parts at once; without
             // one, the picking step runs first, so the values apply to the picked parts.
-            if (eg.D3DModelCache.boxCollection.Count > 0)
+            if (mMdiParent.D3DModelCache.boxCollection.Count > 0)
                 SetStepTwo();
             else
                 SetStepOne();
@@ -33,18 +33,18 @@ namespace Beaver.Commands.Generell
 
         private void SetStepOne()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.BoxEdgesSurf;
-            eg.currentHowBtns = new HowSelect(this,
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.BoxEdgesSurf;
+            mMdiParent.currentHowBtns = new HowSelect(this,
                 eSelectDialogTypes.multyChange,
                 eBoxTypes.Multi);
             // Nodes of types 70001 and 70002 are excluded from picking.
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add(70001);
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add(70002);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(70001);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(70002);
         }
 
         private void SetStepTwo()
@@ -74,7 +74,7 @@ namespace Beaver.Commands.Generell
                     // Dialog checkboxes map to 0 or 1 parameter values.
                     longArrayW arr;
                     bool machineUseKerfdrill;
-                    foreach (var bx in eg.D3DModelCache.boxCollection)
+                    foreach (var bx in mMdiParent.D3DModelCache.boxCollection)
                     {
                         // Kerf drilling is also written into the joint only for parts on machine
                         // 10008.
@@ -127,9 +127,9 @@ namespace Beaver.Commands.Generell
 
         private void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetOneCommandBack(mChildView);
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace Beaver.Commands.Generell
         {
             if (cmdArgs.isMouseButtonRigth)
             {
-                eg.ResetRaltaliaSurface();
+                mMdiParent.ResetRaltaliaSurface();
             }
             else
             {

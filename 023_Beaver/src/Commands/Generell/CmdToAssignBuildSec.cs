@@ -30,7 +30,7 @@ namespace Beaver.Commands.Generell
         base(parent)
         {
             // Without an active main window the command stays inert.
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
             this.miStartStep = iStartStep;
             mAssignTyp = typ;
@@ -38,16 +38,16 @@ namespace Beaver.Commands.Generell
             switch (mAssignTyp)
             {
                 case eAssignTyp.buildSec:
-                    this.mTextFunction = eg.StrMan.FindStringByKey("Btle/Grpn-Zu-Bauab");
-                    this.mTextStep1 = eg.StrMan.FindStringByKey("Btle/Grpn-Sel");
+                    this.mTextFunction = mMdiParent.StrMan.FindStringByKey("Btle/Grpn-Zu-Bauab");
+                    this.mTextStep1 = mMdiParent.StrMan.FindStringByKey("Btle/Grpn-Sel");
                     break;
                 case eAssignTyp.layer:
-                    this.mTextFunction = eg.StrMan.FindStringByKey("Btle/Grpn-Zu-Layer");
-                    this.mTextStep1 = eg.StrMan.FindStringByKey("Btle/Grpn-Sel");
+                    this.mTextFunction = mMdiParent.StrMan.FindStringByKey("Btle/Grpn-Zu-Layer");
+                    this.mTextStep1 = mMdiParent.StrMan.FindStringByKey("Btle/Grpn-Sel");
                     break;
                 case eAssignTyp.buildSecToLayer:
-                    this.mTextFunction = eg.StrMan.FindStringByKey("Bauab-Zu-Layer");
-                    this.mTextStep1 = eg.StrMan.FindStringByKey("Layer-Sel");
+                    this.mTextFunction = mMdiParent.StrMan.FindStringByKey("Bauab-Zu-Layer");
+                    this.mTextStep1 = mMdiParent.StrMan.FindStringByKey("Layer-Sel");
                     break;
             }
 
@@ -61,18 +61,18 @@ namespace Beaver.Commands.Generell
 
         public void SetStepOne()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             this.ShowCurrendStatus();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.fullUnit2D;
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.roofLow);
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.fullUnit2D;
+            mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.roofLow);
             // Machine numbers 70001 and 70003 cannot be picked in step 1.
-            eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(new int[] { 70001, 70003 });
-            eg.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(new int[] { 70001, 70003 });
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
         }
 
         private void ToAssignBuildSec()
@@ -88,18 +88,18 @@ namespace Beaver.Commands.Generell
                     {
                         int iBauaNewID = frm.mTargetBulidSecID;
                         int currentNodeID = 0;
-                        NCTreeStructW tree = eg.project.NcTree;
+                        NCTreeStructW tree = mMdiParent.project.NcTree;
                         bool isFirstPartition = true;
 
                         // This count must be read after CheckForWallLayerAndGetWallIds, because
                         // that call removes the wall-layer and hidden boxes from the collection.
                         // Only the remaining boxes are added here, so each removed box is
                         // represented only by the parent it was replaced with.
-                        int countBox = eg.countBoxElements;
+                        int countBox = mMdiParent.countBoxElements;
 
                         for (int i = 0; i < countBox; i++)
                         {
-                            affectedWalls.Add(eg.view.GetBoxTreeID(i));
+                            affectedWalls.Add(mMdiParent.view.GetBoxTreeID(i));
                         }
 
                         foreach (int toAssignBS in affectedWalls)
@@ -143,7 +143,7 @@ namespace Beaver.Commands.Generell
 
                                             if (tree.NODE_GetMachineNumber(parentID_1) == 80217)//Rostlasche aktuell
                                             {
-                                                if (MessageBoxEx.Show(eg.StrMan.FindStringByKey("MovePartition"), eg.StrMan.FindStringByKey("PartitionFound"), MessageBoxButtons.YesNo,
+                                                if (MessageBoxEx.Show(mMdiParent.StrMan.FindStringByKey("MovePartition"), mMdiParent.StrMan.FindStringByKey("PartitionFound"), MessageBoxButtons.YesNo,
                                                         MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                                                 {
                                                     isFirstPartition = true;
@@ -247,7 +247,7 @@ namespace Beaver.Commands.Generell
                             }
                         }
 
-                        eg.view.UpdateSolidModel();
+                        mMdiParent.view.UpdateSolidModel();
                     }
                 }
             }
@@ -259,14 +259,14 @@ namespace Beaver.Commands.Generell
 
         List<int> CheckForWallLayerAndGetWallIds()
         {
-            NCTreeStructW tree = eg.project.NcTree;
-            int countBox = eg.countBoxElements;
+            NCTreeStructW tree = mMdiParent.project.NcTree;
+            int countBox = mMdiParent.countBoxElements;
             List<int> affectedWalls = new List<int>();
             int hideParent;
 
             for (int i = 0; i < countBox; i++)
             {
-                if (tree.NODE_SetCurrent(eg.view.GetBoxTreeID(i)))
+                if (tree.NODE_SetCurrent(mMdiParent.view.GetBoxTreeID(i)))
                 {
                     int machineNumber = tree.NODE_GetMachineNumber();
 
@@ -310,7 +310,7 @@ namespace Beaver.Commands.Generell
                             // Removing the box while walking forward means the next box moves into
                             // slot i. Stepping i and countBox back by one keeps the loop from
                             // skipping it or running past the end.
-                            eg.D3DModelCache.boxCollection.RemoveAt(i);
+                            mMdiParent.D3DModelCache.boxCollection.RemoveAt(i);
                             i--;
                             countBox--;
 
@@ -328,7 +328,7 @@ namespace Beaver.Commands.Generell
                             affectedWalls.Add(hideParent);
                         }
 
-                        eg.D3DModelCache.boxCollection.RemoveAt(i);
+                        mMdiParent.D3DModelCache.boxCollection.RemoveAt(i);
                         i--;
                         countBox--;
 
@@ -351,25 +351,25 @@ namespace Beaver.Commands.Generell
                 // With no layers yet, the user must first create one, which becomes index 0. The
                 // layer combo box is then disabled. Cancelling, or a failed CreateLayer, ends the
                 // command without changes.
-                if (eg.project.countLayers < 1)//noch keiner unterhalb von Layers existent, also einen noch anlegen
+                if (mMdiParent.project.countLayers < 1)//noch keiner unterhalb von Layers existent, also einen noch anlegen
                 {
-                    using (CreateLayerDlg frm = new CreateLayerDlg(eg))
+                    using (CreateLayerDlg frm = new CreateLayerDlg(mMdiParent))
                     {
                         frm.ShowDialog();
 
                         if (frm.isOK)
                         {
-                            int iCurrentLayerID = eg.project.CreateLayer(frm.layerName, ref wallID);
+                            int iCurrentLayerID = mMdiParent.project.CreateLayer(frm.layerName, ref wallID);
 
                             if (iCurrentLayerID > 0)
                             {
                                 name = frm.layerName;
                                 LayerIDX = 0;
 
-                                ((ChildViewBase)eg.ActiveChild).mLayerColl.AddInfo(iCurrentLayerID, false);
+                                ((ChildViewBase)mMdiParent.ActiveChild).mLayerColl.AddInfo(iCurrentLayerID, false);
 
-                                eg.ComboBoxLayers.Text = eg.StrMan.FindStringByKey("Layer-Inactive");
-                                eg.ComboBoxLayers.Enabled = false;
+                                mMdiParent.ComboBoxLayers.Text = mMdiParent.StrMan.FindStringByKey("Layer-Inactive");
+                                mMdiParent.ComboBoxLayers.Enabled = false;
                             }
                             else
                                 return;
@@ -414,7 +414,7 @@ namespace Beaver.Commands.Generell
                         // nothing is assigned.
                         if (name.StartsWith("*")) name = name.Substring(3);
 
-                        foreach (MBaseObj obj in eg.D3DModelCache.boxCollection)
+                        foreach (MBaseObj obj in mMdiParent.D3DModelCache.boxCollection)
                         {
                             this.SetLayerNumber(obj.mTreeID, (short)wallID, name, undo);
                         }
@@ -422,16 +422,16 @@ namespace Beaver.Commands.Generell
                         // The undo entry is only registered if the undo object has not been
                         // disposed.
                         if (!undo.disposed)
-                            eg.AddUndo(undo);
+                            mMdiParent.AddUndo(undo);
 
-                        eg.project.CurrentLayer = (short)LayerIDX;
-                        eg.project.AllLayersVisible = false;
+                        mMdiParent.project.CurrentLayer = (short)LayerIDX;
+                        mMdiParent.project.AllLayersVisible = false;
 
                         mChildView = Mdi.ActiveChild as ChildViewBase;
 
                         if (mChildView.mLayerVis)
                         {
-                            eg.view.UpdateSolidModel();
+                            mMdiParent.view.UpdateSolidModel();
                         }
                     }
                     else//mAssignTyp == eAssignTyp.buildSecToLayer
@@ -453,9 +453,9 @@ namespace Beaver.Commands.Generell
         {
             if (LayerIDX >= 0)
             {
-                NCTreeStructW tree = eg.NcTree;
+                NCTreeStructW tree = mMdiParent.NcTree;
                 // Every node of the current construction section is reassigned, not the selection.
-                longCollectionW list = eg.NcTree.BOUGH_GetTreeIDs(eg.project.CurrentBuildSectionID); //aktuell selektierter Bauabschnitt
+                longCollectionW list = mMdiParent.NcTree.BOUGH_GetTreeIDs(mMdiParent.project.CurrentBuildSectionID); //aktuell selektierter Bauabschnitt
                 
                 if (list != null)
                 {
@@ -478,7 +478,7 @@ namespace Beaver.Commands.Generell
                             tree.NODE_SetLayerNumber(LayerIDX);
                             tree.NODE_AttribSet("Bem", layerName, false);
 
-                            MBaseObj box = eg.D3DModelCache.FindTesselObj(id);
+                            MBaseObj box = mMdiParent.D3DModelCache.FindTesselObj(id);
 
                             if (box != null)
                                 box.mLayerNumber = (short)LayerIDX;
@@ -486,19 +486,19 @@ namespace Beaver.Commands.Generell
                     }
 
                     if (!undo.disposed)
-                        eg.AddUndo(undo);
+                        mMdiParent.AddUndo(undo);
 
-                    eg.project.CurrentLayer = (short)LayerIDX;
-                    eg.RefreshLayerComboBox();
-                    eg.project.AllLayersVisible = false;
-                    eg.view.UpdateSolidModel();
+                    mMdiParent.project.CurrentLayer = (short)LayerIDX;
+                    mMdiParent.RefreshLayerComboBox();
+                    mMdiParent.project.AllLayersVisible = false;
+                    mMdiParent.view.UpdateSolidModel();
                 }
             }
         }
 
         public void SetStepTwo()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
 			mStep = 2;
 			this.ShowCurrendStatus();
@@ -514,7 +514,7 @@ namespace Beaver.Commands.Generell
                     break;
             }
             
-			eg.view.ClearBoxes();
+			mMdiParent.view.ClearBoxes();
 
 			// Only the section-to-layer mode ends after one run. The other modes return to
 			// selection for the next group of parts.
@@ -524,38 +524,38 @@ namespace Beaver.Commands.Generell
 
         private void GoBack()
         {
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
-            eg.SetOneCommandBack(mChildView);
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetOneCommandBack(mChildView);
         }
 
         private void SetLayerNumber(int nodeID, short layerNum, string layerName, UndoLayerObj undoObj)
         {
             try
             {
-                if (!eg.NcTree.NODE_SetAsCurrent(nodeID))
+                if (!mMdiParent.NcTree.NODE_SetAsCurrent(nodeID))
                     return;
 
                 // Nodes with a machine number from 1 to 4998 are left unchanged, and so is their
                 // whole subtree, because the return comes before the recursion. Zero and negative
                 // numbers pass.
-                if (eg.NcTree.NODE_GetMachineNumber() < 4999 && eg.NcTree.NODE_GetMachineNumber() > 0)
+                if (mMdiParent.NcTree.NODE_GetMachineNumber() < 4999 && mMdiParent.NcTree.NODE_GetMachineNumber() > 0)
                     return;
 
                 // The old layer number is recorded before it is overwritten, so the undo can
                 // restore every node touched by the recursion.
-                undoObj.Add(nodeID, eg.NcTree.NODE_GetLayerNumber());
+                undoObj.Add(nodeID, mMdiParent.NcTree.NODE_GetLayerNumber());
 
-                eg.NcTree.NODE_SetLayerNumber((int)layerNum);
-                eg.NcTree.NODE_AttribSet("Bem", layerName, false);
+                mMdiParent.NcTree.NODE_SetLayerNumber((int)layerNum);
+                mMdiParent.NcTree.NODE_AttribSet("Bem", layerName, false);
 
-                MBaseObj obj = eg.D3DModelCache.FindTesselObj(nodeID);
+                MBaseObj obj = mMdiParent.D3DModelCache.FindTesselObj(nodeID);
 
                 if (obj != null)
                     obj.mLayerNumber = layerNum;
 
                 // All children are handled recursively with the same layer, name and undo object.
-                longArrayW list = eg.NcTree.BOUGH_GetTreeIDArray(nodeID, -1, 0);
+                longArrayW list = mMdiParent.NcTree.BOUGH_GetTreeIDArray(nodeID, -1, 0);
 
                 for (int i = 0; i < list.Count; i++)
                 {

@@ -24,8 +24,8 @@ namespace Beaver.Commands.Generell
             if (parent is null)
                 return;
 
-            mTextFunction = eg.StrMan.FindStringByKey("Btle/Grpn-Zu-Schicht");
-            mTextStep2 = eg.StrMan.FindStringByKey("Schicht-Sel");
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Btle/Grpn-Zu-Schicht");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Schicht-Sel");
             
             if (IsSelectionValid() == false)
             {
@@ -43,18 +43,18 @@ namespace Beaver.Commands.Generell
         {
             try
             {
-                for (int i = 0; i < eg.D3DModelCache.boxCollection.Count; i++)
+                for (int i = 0; i < mMdiParent.D3DModelCache.boxCollection.Count; i++)
                 {
-                    int modNr = eg.NcTree.NODE_GetMachineNumber(eg.D3DModelCache.boxCollection[i].mTreeID);
+                    int modNr = mMdiParent.NcTree.NODE_GetMachineNumber(mMdiParent.D3DModelCache.boxCollection[i].mTreeID);
                     if (modNr == 70002
                         || ((modNr > 90000 && modNr < 90006)
                         || modNr == 80240))
                     {
-                        eg.D3DModelCache.boxCollection.RemoveAt(i);
+                        mMdiParent.D3DModelCache.boxCollection.RemoveAt(i);
                         i--;
                     }
                 }
-                return eg.D3DModelCache.boxCollection.Count > 0;
+                return mMdiParent.D3DModelCache.boxCollection.Count > 0;
 
             }
             catch (Exception ex)
@@ -65,62 +65,62 @@ namespace Beaver.Commands.Generell
         }
         public override void SetStep1()
         {
-            if (eg is null)
+            if (mMdiParent is null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
             mStep = 1;
             ShowCurrendStatus();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.SINGLE;
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.ELEMENT);
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.SINGLE;
+            mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.ELEMENT);
 
-            eg.D3DModelCache.mParameter.mUnPickFilter =
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter =
                 new intCollection(
                     new int[] { 70001, 70003, 70002, 30001, 30002, 30003 });
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add(80240);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(80240);
             for (int i = 90001; i < 90006; i++)
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add(i);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(i);
 
-            eg.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
         }
 
         public override void SetStep2()
         {
-            if (eg is null)
+            if (mMdiParent is null)
                 return;
-            eg.view.RefreshBoxes();
-            mNemItemCnt = eg.countBoxElements;
+            mMdiParent.view.RefreshBoxes();
+            mNemItemCnt = mMdiParent.countBoxElements;
 
             mStep = 2;
             ShowCurrendStatus();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.SINGLE;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.SINGLE;
             // Unlike the base step 2, this keeps element selection active instead of a
             // click-select on the target.
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.ELEMENT);
+            mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.ELEMENT);
 
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
             if (mWithDlg)
             {
-                eg.D3DModelCache.mParameter.mPickFilter.Add(80240);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80240);
                 for (int i = 90001; i < 90006; i++)
-                    eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
 
             }
             else
             {
                 for (int i = 90001; i < 90006; i++)
-                    eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
 
             }
 
-            if (eg.view.DeleteBoxElement(mTargetID))
+            if (mMdiParent.view.DeleteBoxElement(mTargetID))
             {
                 mTargetID = -1;
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
         }
 
@@ -128,14 +128,14 @@ namespace Beaver.Commands.Generell
         public override void SetStep3()
         {
             NCTreeStructW tree = null;
-            if (eg is null)
+            if (mMdiParent is null)
             {
                 tree = mTree;
                 tree.NODE_SetAsCurrent(0);
                 mTargetID = tree.NODE_ClientGetID(0);
             }
             else
-                tree = eg.NcTree;
+                tree = mMdiParent.NcTree;
 
             if (mWithDlg)
             {
@@ -158,7 +158,7 @@ namespace Beaver.Commands.Generell
                         && tree.NODE_GetMachineNumber() <= 90006)
                         layerCnt++;
                 }
-                using (var dlg = eg is null ? new AddToWallLayerDlg(layerCnt, true) : new AddToWallLayerDlg(layerCnt))
+                using (var dlg = mMdiParent is null ? new AddToWallLayerDlg(layerCnt, true) : new AddToWallLayerDlg(layerCnt))
                 {
                     dlg.ShowDialog();
                     if (dlg.isOK)
@@ -179,7 +179,7 @@ namespace Beaver.Commands.Generell
             AddToLayer();
 
             // Pick filters are left as set here, unlike the wall-layer version.
-            if (eg != null)
+            if (mMdiParent != null)
             {
                 GoBack();
             }
@@ -189,14 +189,14 @@ namespace Beaver.Commands.Generell
         {
             NCTreeStructW tree = null;
             int cnt = 0;
-            if (eg is null)
+            if (mMdiParent is null)
             {
                 tree = mTree;
                 cnt = mNemItemCnt;
             }
             else
             {
-                tree = eg.NcTree;
+                tree = mMdiParent.NcTree;
                 cnt = mNemItemCnt;
 
             }
@@ -226,15 +226,15 @@ namespace Beaver.Commands.Generell
 
             for (int ii = 0; ii < cnt; ii++)
             {
-                if (eg != null && CheckForWallApertures())
+                if (mMdiParent != null && CheckForWallApertures())
                 {
                     GoBack();
                     return;
                 }
                 int id = -1;
-                if (eg != null)
+                if (mMdiParent != null)
                 {
-                    id = eg.view.GetBoxTreeID(ii);
+                    id = mMdiParent.view.GetBoxTreeID(ii);
                 }
                 else
                 {
@@ -254,14 +254,14 @@ namespace Beaver.Commands.Generell
                         if (layNr >= 0)
                         {
                             tree.NODE_SetLayerNumber(layNr);
-                            if (eg != null)
-                                eg.view.FindTesselObj(id).mLayerNumber = (short)layNr;
+                            if (mMdiParent != null)
+                                mMdiParent.view.FindTesselObj(id).mLayerNumber = (short)layNr;
                         }
                         if (layWallNr > 0)
                         {
                             tree.NODE_SetWallLayerNumber(layWallNr);
-                            if (eg != null)
-                                eg.view.FindTesselObj(id).mWallLayerNumber = (short)layWallNr;
+                            if (mMdiParent != null)
+                                mMdiParent.view.FindTesselObj(id).mWallLayerNumber = (short)layWallNr;
                         }
                         if (AttributeBemerkung != null && AttributeBemerkung.Length > 0)
                             tree.NODE_AttribSet("Bem", AttributeBemerkung, false);
@@ -279,13 +279,13 @@ namespace Beaver.Commands.Generell
             try
             {
                 tree = null;
-                if (eg is null)
+                if (mMdiParent is null)
                 {
                     tree = mTree;
                 }
                 else
                 {
-                    tree = eg.project.NcTree;
+                    tree = mMdiParent.project.NcTree;
                 }
                 tree.NODE_SetAsCurrent(mCurrentTreeID);
                 if (mWithDlg)

@@ -12,7 +12,7 @@ namespace Beaver.Commands.Generell
 {
     /// <summary>
     /// Command that moves the picked building parts under a wall layer node and copies that layer's
-    /// layer number, wall layer number and "Bem" remark onto each part. When eg is null it runs on
+    /// layer number, wall layer number and "Bem" remark onto each part. When mMdiParent is null it runs on
     /// mTree without any UI (see AddToLayerNEM).
     /// </summary>
     public class CmdToAssignWallLayer : CmdMdiBaseWithCancel
@@ -32,9 +32,9 @@ namespace Beaver.Commands.Generell
                 return;
             miStartStep = iStartStep;
 
-            mTextFunction = eg.StrMan.FindStringByKey("Btle/Grpn-Zu-WandSchicht");
-            mTextStep1 = eg.StrMan.FindStringByKey("Btle/Grpn-Sel");
-            mTextStep2 = eg.StrMan.FindStringByKey("Wandschicht-Sel");
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Btle/Grpn-Zu-WandSchicht");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Btle/Grpn-Sel");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Wandschicht-Sel");
 
             if (IsSelectionValid() == false)
             {
@@ -53,20 +53,20 @@ namespace Beaver.Commands.Generell
         {
             try
             {
-                for (int i = 0; i < eg.D3DModelCache.boxCollection.Count; i++)
+                for (int i = 0; i < mMdiParent.D3DModelCache.boxCollection.Count; i++)
                 {
-                    int modNr = eg.NcTree.NODE_GetMachineNumber(eg.D3DModelCache.boxCollection[i].mTreeID);
+                    int modNr = mMdiParent.NcTree.NODE_GetMachineNumber(mMdiParent.D3DModelCache.boxCollection[i].mTreeID);
                     if (modNr == 70002
                         || ((modNr > 40000 && modNr < 40009)
                         || modNr == 41010))
                     {
                         // Step back one index after RemoveAt so the element that slides into slot
                         // i is still checked.
-                        eg.D3DModelCache.boxCollection.RemoveAt(i);
+                        mMdiParent.D3DModelCache.boxCollection.RemoveAt(i);
                         i--;
                     }
                 }
-                return eg.D3DModelCache.boxCollection.Count > 0;
+                return mMdiParent.D3DModelCache.boxCollection.Count > 0;
 
             }
             catch (Exception ex)
@@ -81,26 +81,26 @@ namespace Beaver.Commands.Generell
         /// </summary>
         public virtual void SetStep1()
         {
-            if (eg is null)
+            if (mMdiParent is null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             
             mStep = 1;
             ShowCurrendStatus();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.SINGLE;
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.ELEMENT);
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.SINGLE;
+            mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.change, eBoxTypes.ELEMENT);
 
-            eg.D3DModelCache.mParameter.mUnPickFilter = 
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = 
                 new intCollection(
                     new int[] { 70001, 70003, 70002, 30001, 30002, 30003 });
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add(41010);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(41010);
             // The bound is exclusive, so this adds 40001..40008.
             for (int i = 40001; i < 40009; i++)
-                eg.D3DModelCache.mParameter.mUnPickFilter.Add(i);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(i);
 
-            eg.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
         }
 
         /// <summary>
@@ -109,60 +109,60 @@ namespace Beaver.Commands.Generell
         /// </summary>
         public virtual void SetStep2()
         {
-            if (eg is null)
+            if (mMdiParent is null)
                 return;
-            eg.view.RefreshBoxes();
-            mNemItemCnt = eg.countBoxElements;
+            mMdiParent.view.RefreshBoxes();
+            mNemItemCnt = mMdiParent.countBoxElements;
 
             mStep = 2;
             ShowCurrendStatus();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.SINGLE;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.SINGLE;
             HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.FOREVER, -1, false, true);
 
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
             // With the dialog, the container node 41010 may be picked too and the layer is chosen
             // by number afterwards. Without it, only a layer node itself (40001..40008) is
             // pickable.
             if (mWithDlg)
             {
-                eg.D3DModelCache.mParameter.mPickFilter.Add(41010);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(41010);
                 for (int i = 40001; i < 40009; i++)
-                    eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
 
             }
             else
             {
                 for (int i = 40001; i < 40009; i++)
-                    eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
 
             }
 
             // Removes an earlier target's highlight so that only the parts stay boxed when
             // stepping back into step 2.
-            if (eg.view.DeleteBoxElement(mTargetID))
+            if (mMdiParent.view.DeleteBoxElement(mTargetID))
             {
                 mTargetID = -1;
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
         }
 
         /// <summary>
-        /// Step 3: resolve the final target node, then move the parts. With eg null the target is
+        /// Step 3: resolve the final target node, then move the parts. With mMdiParent null the target is
         /// the first child of node 0.
         /// </summary>
         public virtual void SetStep3()
         {
             NCTreeStructW tree = null;
-            if (eg is null)
+            if (mMdiParent is null)
             {
                 tree = mTree;
                 tree.NODE_SetAsCurrent(0);
                 mTargetID = tree.NODE_ClientGetID(0);
             }
             else
-                tree = eg.NcTree;
+                tree = mMdiParent.NcTree;
 
             if (mWithDlg)
             {
@@ -189,7 +189,7 @@ namespace Beaver.Commands.Generell
                         && tree.NODE_GetMachineNumber() <= 40009)
                         layerCnt++;
                 }
-                using (var dlg = eg is null ? new AddToWallLayerDlg(layerCnt, true) : new AddToWallLayerDlg(layerCnt))
+                using (var dlg = mMdiParent is null ? new AddToWallLayerDlg(layerCnt, true) : new AddToWallLayerDlg(layerCnt))
                 {
                     dlg.ShowDialog();
                     if (dlg.isOK)
@@ -212,10 +212,10 @@ namespace Beaver.Commands.Generell
 
             AddToLayer();
 
-            if (eg != null)
+            if (mMdiParent != null)
             {
-                eg.D3DModelCache.mParameter.mPickFilter = null;
-                eg.D3DModelCache.mParameter.mUnPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
                 GoBack();
             }
         }
@@ -237,14 +237,14 @@ namespace Beaver.Commands.Generell
         {
             NCTreeStructW tree = null;
             int cnt = 0;
-            if (eg is null)
+            if (mMdiParent is null)
             {
                 tree = mTree;
                 cnt = mNemItemCnt;
             }
             else
             {
-                tree = eg.NcTree;
+                tree = mMdiParent.NcTree;
                 cnt = mNemItemCnt;
 
             }
@@ -265,15 +265,15 @@ namespace Beaver.Commands.Generell
             {
                 // Any opening (30001..30003) among the picked boxes cancels the whole command. It
                 // is checked before each part, so parts moved on earlier passes stay moved.
-                if (eg != null && CheckForWallApertures())
+                if (mMdiParent != null && CheckForWallApertures())
                 {
                     GoBack();
                     return;
                 }
                 int id = -1;
-                if (eg != null)
+                if (mMdiParent != null)
                 {
-                    id = eg.view.GetBoxTreeID(ii);
+                    id = mMdiParent.view.GetBoxTreeID(ii);
                 }
                 else
                 {
@@ -296,14 +296,14 @@ namespace Beaver.Commands.Generell
                         if (layNr >= 0)
                         {
                             tree.NODE_SetLayerNumber(layNr);
-                            if (eg != null)
-                                eg.view.FindTesselObj(id).mLayerNumber = (short)layNr;
+                            if (mMdiParent != null)
+                                mMdiParent.view.FindTesselObj(id).mLayerNumber = (short)layNr;
                         }
                         if (layWallNr > 0)
                         {
                             tree.NODE_SetWallLayerNumber(layWallNr);
-                            if (eg != null)
-                                eg.view.FindTesselObj(id).mWallLayerNumber = (short)layWallNr;
+                            if (mMdiParent != null)
+                                mMdiParent.view.FindTesselObj(id).mWallLayerNumber = (short)layWallNr;
                         }
                         // An empty remark on the target clears any remark the part had, so the
                         // part always ends up matching the layer.
@@ -323,13 +323,13 @@ namespace Beaver.Commands.Generell
         protected int GetParentTimConSysID(int id)
         {
             NCTreeStructW tree = null;
-            if (eg is null)
+            if (mMdiParent is null)
             {
                 tree = mTree;
             }
             else
             {
-                tree = eg.project.NcTree;
+                tree = mMdiParent.project.NcTree;
             }
             if (tree.NODE_SetAsCurrent(id) && tree.NODE_GetMachineNumber() == 80699)
                 return tree.NODE_GetParentID();
@@ -338,17 +338,17 @@ namespace Beaver.Commands.Generell
 
         protected void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetOneCommandBack(mChildView);
         }
         protected bool CheckForWallApertures()
         {
-            var tree = eg.project.NcTree;
-            int cnt = eg.countBoxElements;
+            var tree = mMdiParent.project.NcTree;
+            int cnt = mMdiParent.countBoxElements;
             for (int i = 0; i < cnt; i++)
             {
-                int id = eg.view.GetBoxTreeID(i);
+                int id = mMdiParent.view.GetBoxTreeID(i);
                 if (tree.NODE_SetAsCurrent(id))
                 {
                     int modnr = tree.NODE_GetMachineNumber();
@@ -437,13 +437,13 @@ namespace Beaver.Commands.Generell
             try
             {
                 tree = null;
-                if (eg is null)
+                if (mMdiParent is null)
                 {
                     tree = mTree;
                 }
                 else
                 {
-                    tree = eg.project.NcTree;
+                    tree = mMdiParent.project.NcTree;
                 }
                 tree.NODE_SetAsCurrent(mCurrentTreeID);
                 if (mWithDlg)

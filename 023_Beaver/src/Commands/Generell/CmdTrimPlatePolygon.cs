@@ -6,7 +6,7 @@ namespace Beaver.Commands.Generell
 
 	/// <summary>
 	/// Base for the plate-corner commands: step 1 picks a plate point or edge, later steps preview
-	/// in the private mTree and FinishCommand writes mPoly2 back to eg.NcTree.
+	/// in the private mTree and FinishCommand writes mPoly2 back to mMdiParent.NcTree.
 	/// </summary>
 	public class CmdTrimPlatePolygon : CmdMdiBase
 	{
@@ -26,7 +26,7 @@ namespace Beaver.Commands.Generell
 			public CmdTrimPlatePolygon(MDIParent parent)
 				: base(parent)
 			{
-				mTextStepExt = eg.StrMan.keeCom.CLICK_Wei_Zu;
+				mTextStepExt = mMdiParent.StrMan.keeCom.CLICK_Wei_Zu;
 				SetStep1();
 			}
 
@@ -41,25 +41,25 @@ namespace Beaver.Commands.Generell
 					mIndex = -1;
 					mItem = -1;
 			ShowCurrendStatus();
-			eg.view.ClearBoxes();
-			eg.view.ClearRunningObjs();
-			eg.view.RefreshBoxes();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.ClearRunningObjs();
+			mMdiParent.view.RefreshBoxes();
 
 			// The pick filter is only filled when null, so the commands that set it to null after
 			// the first pick get it back here.
-			if(	eg.D3DModelCache.mParameter.mPickFilter == null)
+			if(	mMdiParent.D3DModelCache.mParameter.mPickFilter == null)
 				{	
-					eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
-					eg.D3DModelCache.mParameter.mPickFilter.Add(10502);
-					eg.D3DModelCache.mParameter.mPickFilter.Add(40007);
-					eg.D3DModelCache.mParameter.mPickFilter.Add(10506);
-					eg.D3DModelCache.mParameter.mPickFilter.Add(83010);
-					eg.D3DModelCache.mParameter.mPickFilter.Add(10512);
-					eg.D3DModelCache.mParameter.mPickFilter.Add(10513);
-					eg.D3DModelCache.mParameter.mPickFilter.Add(10511);
-					eg.D3DModelCache.mParameter.mPickFilter.Add(10514);
-					eg.D3DModelCache.mParameter.mPickFilter.Add(80470);
-					eg.D3DModelCache.mParameter.mPickFilter.Add(10504);
+					mMdiParent.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
+					mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10502);
+					mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(40007);
+					mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10506);
+					mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(83010);
+					mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10512);
+					mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10513);
+					mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10511);
+					mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10514);
+					mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80470);
+					mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10504);
 				}
 
 		}
@@ -75,21 +75,21 @@ namespace Beaver.Commands.Generell
 				NCTreeStructW polyTree = new NCTreeStructW(false);
 				// The undo snapshot of the plate's bough is taken before any change, so undo
 				// restores the whole plate.
-				Undo.UndoNcTreeObj uDT = new Beaver.Undo.UndoNcTreeObj(eg.NcTree, Beaver.Undo.eUndoTyp.Replace);
-				polyTree.BOUGH_InsertNode(0, true, eg.NcTree, mComID);
+				Undo.UndoNcTreeObj uDT = new Beaver.Undo.UndoNcTreeObj(mMdiParent.NcTree, Beaver.Undo.eUndoTyp.Replace);
+				polyTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, mComID);
 				uDT.AddPartialTree(polyTree, mComID, mComID);
 
 
-				eg.NcTree.NODE_SetCurrent(mComID);
-				int machNo = eg.NcTree.NODE_GetMachineNumber();
+				mMdiParent.NcTree.NODE_SetCurrent(mComID);
+				int machNo = mMdiParent.NcTree.NODE_GetMachineNumber();
 			// For the plate itself (mItem < 0), except machine numbers 83010 and 80470, sub-nodes
 			// with IDs 0 to 3999 are deleted and the plate is resized to the new box.
 			if(mItem < 0 && machNo != 83010 && machNo != 80470)
 				{
-					longArrayW treeIDs = eg.NcTree.BOUGH_GetTreeIDArray(mComID, 0, 3999);
+					longArrayW treeIDs = mMdiParent.NcTree.BOUGH_GetTreeIDArray(mComID, 0, 3999);
 					for(int n = 0; n != treeIDs.Count; n++)
 						{
-							eg.NcTree.BOUGH_Delete(treeIDs.ItemVal(n), true, false);
+							mMdiParent.NcTree.BOUGH_Delete(treeIDs.ItemVal(n), true, false);
 						}
 
 					PolyPointW p1 = new PolyPointW();
@@ -102,48 +102,48 @@ namespace Beaver.Commands.Generell
 
 					// Both boxes are read before the polygon is replaced, because the move below
 					// needs the offset of the new box corner from the old one.
-					eg.NcTree.PLATE_SetPolygon(-1, mPoly2);
+					mMdiParent.NcTree.PLATE_SetPolygon(-1, mPoly2);
 
-					eg.NcTree.NODE_ParameterSet(-1, 0, p4.X - p3.X);
+					mMdiParent.NcTree.NODE_ParameterSet(-1, 0, p4.X - p3.X);
 				// These two machine numbers keep their second size in parameter 2 and move along
 				// Z, the others use parameter 1 and move along Y.
 				if(machNo == 40007 || machNo == 10506)
 					{
-						eg.NcTree.NODE_ParameterSet(-1, 2, p4.Y - p3.Y);
-						eg.NcTree.NODE_LocalMoveBough(-1, true, p3.X - p1.X, 0, p3.Y -  p1.Y);
+						mMdiParent.NcTree.NODE_ParameterSet(-1, 2, p4.Y - p3.Y);
+						mMdiParent.NcTree.NODE_LocalMoveBough(-1, true, p3.X - p1.X, 0, p3.Y -  p1.Y);
 					}
 				else
 					{
-						eg.NcTree.NODE_ParameterSet(-1, 1, p4.Y - p3.Y);
-						eg.NcTree.NODE_LocalMoveBough(-1, true , p3.X - p1.X, p3.Y - p1.Y, 0);
+						mMdiParent.NcTree.NODE_ParameterSet(-1, 1, p4.Y - p3.Y);
+						mMdiParent.NcTree.NODE_LocalMoveBough(-1, true , p3.X - p1.X, p3.Y - p1.Y, 0);
 					}
 
 				}
 			else if(mItem < 0)
 				{
-					eg.NcTree.PLATE_SetPolygon(-1, mPoly2);
+					mMdiParent.NcTree.PLATE_SetPolygon(-1, mPoly2);
 				}
 			else
 				{
-					int treeID = eg.NcTree.NODE_ClientGetID(mItem);
+					int treeID = mMdiParent.NcTree.NODE_ClientGetID(mItem);
 				// A sub-polygon of type 83013 also gets the same polygon on the next client node.
-				if(eg.NcTree.NODE_GetMachineNumber(treeID) == 83013)
-					eg.NcTree.PLATE_SetPolygon(eg.NcTree.NODE_ClientGetID(mItem + 1), mPoly2);
-					eg.NcTree.PLATE_SetPolygon(treeID, mPoly2);
+				if(mMdiParent.NcTree.NODE_GetMachineNumber(treeID) == 83013)
+					mMdiParent.NcTree.PLATE_SetPolygon(mMdiParent.NcTree.NODE_ClientGetID(mItem + 1), mPoly2);
+					mMdiParent.NcTree.PLATE_SetPolygon(treeID, mPoly2);
 				}
 
 
 
-			eg.NcTree.SOLID_Compute(mComID);
-			int nCollLen = eg.NcTree.SOLID_CollectionCreate(mComID);
+			mMdiParent.NcTree.SOLID_Compute(mComID);
+			int nCollLen = mMdiParent.NcTree.SOLID_CollectionCreate(mComID);
 			for(int i = 0; i  != nCollLen; i++)
 				{
-					eg.view.AddTesselObjToReplaceList(BeaverDll.View3D.XModel.MBaseObj.CreateFromSolid(eg.NcTree, i));
+					mMdiParent.view.AddTesselObjToReplaceList(BeaverDll.View3D.XModel.MBaseObj.CreateFromSolid(mMdiParent.NcTree, i));
 				}
-			eg.view.RefreshSolidModel();
+			mMdiParent.view.RefreshSolidModel();
 			// Only registered if the undo object is still alive after the edits.
 			if(!uDT.disposed)
-				eg.AddUndo(uDT);
+				mMdiParent.AddUndo(uDT);
 
 			
 	
@@ -161,13 +161,13 @@ namespace Beaver.Commands.Generell
 			{
 				mComID = mCurrentTreeID;
 
-			if(eg.NcTree.NODE_SetAsCurrent(mComID))
+			if(mMdiParent.NcTree.NODE_SetAsCurrent(mComID))
 				{
 					mItem = mIndex = -1;
 					mTree = new NCTreeStructW(false);
-					mPoly = eg.NcTree.PLATE_GetPolygon(-1);
+					mPoly = mMdiParent.NcTree.PLATE_GetPolygon(-1);
 					// Inverted so that model points map into the plate's local system.
-					mMatrix = BeaverDll.Common.Matrix43.Invert(eg.NcTree.PLATE_GetMatrix(-1));
+					mMatrix = BeaverDll.Common.Matrix43.Invert(mMdiParent.NcTree.PLATE_GetMatrix(-1));
 
 				// Plane through the picked point, normal taken from the third matrix column; used
 				// later when the cursor hits nothing.
@@ -197,7 +197,7 @@ namespace Beaver.Commands.Generell
 					}	
 
 				if(mPoly != null)
-						mTree.NODE_SetAsCurrent(mTree.PLATE_Create("", mPoly, 1, eg.NcTree.PLATE_GetThickness(-1),  eg.NcTree.PLATE_GetMatrix(-1)));
+						mTree.NODE_SetAsCurrent(mTree.PLATE_Create("", mPoly, 1, mMdiParent.NcTree.PLATE_GetThickness(-1),  mMdiParent.NcTree.PLATE_GetMatrix(-1)));
 
 
 				}
@@ -214,7 +214,7 @@ namespace Beaver.Commands.Generell
 
 			if(mPoly != null)
 				{
-					mPoly2 = eg.NcTree.PLATE_GetAssociatedPolygon(subID, P.Z);
+					mPoly2 = mMdiParent.NcTree.PLATE_GetAssociatedPolygon(subID, P.Z);
 					mPoly2.Flag = mPoly.Flag;
 				for(int i = 0; i != mPoly2.Count ; i++)
 					{
@@ -228,11 +228,11 @@ namespace Beaver.Commands.Generell
 
 				}
 			
-			subID = eg.NcTree.NODE_ClientGetID(++mItem);
+			subID = mMdiParent.NcTree.NODE_ClientGetID(++mItem);
 			if(subID < 0 )
 				  return false;
 
-			mPoly = eg.NcTree.PLATE_GetPolygon(subID);
+			mPoly = mMdiParent.NcTree.PLATE_GetPolygon(subID);
 			if(mPoly != null)
 				mPoly.Flag = mPoly2.Flag;
 	
@@ -251,7 +251,7 @@ namespace Beaver.Commands.Generell
 
 			if(mPoly != null)
 				{
-					mPoly2 = eg.NcTree.PLATE_GetAssociatedPolygon(subID, P1.Z);
+					mPoly2 = mMdiParent.NcTree.PLATE_GetAssociatedPolygon(subID, P1.Z);
 					mPoly2.Flag = mPoly.Flag;
 				for(int i = 0; i != mPoly2.Count ; i++)
 					{
@@ -291,11 +291,11 @@ namespace Beaver.Commands.Generell
 
 				}
 
-			subID = eg.NcTree.NODE_ClientGetID(++mItem);
+			subID = mMdiParent.NcTree.NODE_ClientGetID(++mItem);
 			if(subID < 0 )
 				  return false;
 
-			mPoly = eg.NcTree.PLATE_GetPolygon(subID);
+			mPoly = mMdiParent.NcTree.PLATE_GetPolygon(subID);
 			if(mPoly == null)
 				  return false;
 

@@ -29,11 +29,11 @@ namespace Beaver.Commands.Generell
 			:base(parent)
 		{
 			AktSender = sender;
-			mTextFunction = eg.mnuAddPlatePoint.Text;
+			mTextFunction = mMdiParent.mnuAddPlatePoint.Text;
 
-			mTextStep1 = eg.StrMan.sel.Kante_Sel;
-			mTextStep2 = eg.StrMan.sel.Ziel_Pt_Sel;
-            mTextStep3 = eg.StrMan.genRL.Ausw_Best;
+			mTextStep1 = mMdiParent.StrMan.sel.Kante_Sel;
+			mTextStep2 = mMdiParent.StrMan.sel.Ziel_Pt_Sel;
+            mTextStep3 = mMdiParent.StrMan.genRL.Ausw_Best;
             ShowCurrendStatus();
 		}
 		#region IMyCommandMethods Members
@@ -52,7 +52,7 @@ namespace Beaver.Commands.Generell
 					switch	(--mStep)
 					{
 						case 0:
-							eg.ResetRaltaliaSurface();
+							mMdiParent.ResetRaltaliaSurface();
 							break;
 
 
@@ -89,8 +89,8 @@ namespace Beaver.Commands.Generell
 							mCount = mPoly.Count;
 							mPoly2 = mPoly.Clone();
 
-							eg.D3DModelCache.mParameter.mPickFilter = null;
-							eg.D3DModelCache.mParameter.mPickTyp =  BeaverDll.ePickTypes.ptPolygonPoint;
+							mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+							mMdiParent.D3DModelCache.mParameter.mPickTyp =  BeaverDll.ePickTypes.ptPolygonPoint;
 						}
 						else
 						{
@@ -126,16 +126,16 @@ namespace Beaver.Commands.Generell
 				return;
 
 			base.OnContainerMouseMove(sender, e);
-			eg.view.ClearRunningObjs();
+			mMdiParent.view.ClearRunningObjs();
 
 			// In step 1 only the hovered edge is drawn as a red line.
 			if(mStep == 1 || mIndex < 0)
 			{
 				if(mCurrentModelEdge != null && mCurrentTreeID != -1)
-					eg.D3DModelCache.runningCollection.Add(new BeaverDll.View3D.XModel.Line3DObj(mCurrentModelEdge, System.Drawing.Color.Red));
+					mMdiParent.D3DModelCache.runningCollection.Add(new BeaverDll.View3D.XModel.Line3DObj(mCurrentModelEdge, System.Drawing.Color.Red));
 				
 
-				eg.view.RefreshRunnings();
+				mMdiParent.view.RefreshRunnings();
 				return;
 			}
 
@@ -169,11 +169,11 @@ namespace Beaver.Commands.Generell
 						mTree.PLATE_SetPolygon(-1, mPoly2);
 					mTree.SOLID_Compute(2);
 					mTree.SOLID_CollectionCreate(2);
-					eg.view.ClearBoxes();
+					mMdiParent.view.ClearBoxes();
 					MBaseObj o = MBaseObj.CreateFromSolid(mTree, 0);
 					o.mBoxTyp = eBoxTypes.srvBoxTyp_MousePointer;
-					eg.D3DModelCache.boxCollection.Add(o);
-					eg.view.RefreshBoxes();
+					mMdiParent.D3DModelCache.boxCollection.Add(o);
+					mMdiParent.view.RefreshBoxes();
 
 
 

@@ -20,9 +20,9 @@ namespace Beaver.Commands.Generell
         {
             this.AktSender = sender;
             this.mTrimOnPlane = TrimOnPlane;
-            this.mTextFunction = this.eg.mnuBevelPlateEdge.Text;
-            this.mTextStep1 = this.eg.StrMan.sel.Kante_Sel;
-            this.mTextStep2 = this.eg.StrMan.sel.Ebene_Sel;
+            this.mTextFunction = this.mMdiParent.mnuBevelPlateEdge.Text;
+            this.mTextStep1 = this.mMdiParent.StrMan.sel.Kante_Sel;
+            this.mTextStep2 = this.mMdiParent.StrMan.sel.Ebene_Sel;
             base.ShowCurrendStatus();
         }
 
@@ -41,7 +41,7 @@ namespace Beaver.Commands.Generell
                         mStep = this.mStep;
                         if (mStep == 0)
                         {
-                            this.eg.ResetRaltaliaSurface();
+                            this.mMdiParent.ResetRaltaliaSurface();
                             return;
                         }
                         if (mStep == 1)
@@ -53,8 +53,8 @@ namespace Beaver.Commands.Generell
                         {
                             return;
                         }
-                        this.eg.view.ClearBoxes();
-                        this.eg.view.RefreshBoxes();
+                        this.mMdiParent.view.ClearBoxes();
+                        this.mMdiParent.view.RefreshBoxes();
                         base.ShowCurrendStatus();
                         return;
                     }
@@ -71,7 +71,7 @@ namespace Beaver.Commands.Generell
                             {
                                 // Going on needs a picked surface in the box collection, otherwise
                                 // the plane pick repeats.
-                                if (this.eg.D3DModelCache.boxCollection.Count == 0)
+                                if (this.mMdiParent.D3DModelCache.boxCollection.Count == 0)
                                 {
                                     this.mStep = 2;
                                     return;
@@ -102,8 +102,8 @@ namespace Beaver.Commands.Generell
                             // model tree before the plane is picked.
                             if (this.mIndex != -1 && this.mItem < 0)
                             {
-                                this.mPoly2 = this.eg.NcTree.PLATE_GetPolygon(-1);
-                                this.eg.D3DModelCache.mParameter.mPickFilter = null;
+                                this.mPoly2 = this.mMdiParent.NcTree.PLATE_GetPolygon(-1);
+                                this.mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
                                 base.ShowCurrendStatus();
                                 return;
                             }
@@ -133,31 +133,31 @@ namespace Beaver.Commands.Generell
                     {
                         if (this.mStep == 1)
                         {
-                            this.eg.view.ClearRunningObjs();
+                            this.mMdiParent.view.ClearRunningObjs();
                         }
                         else
                         {
-                            this.eg.view.ClearBoxes();
+                            this.mMdiParent.view.ClearBoxes();
                         }
-                        this.eg.view.RefreshBoxes();
+                        this.mMdiParent.view.RefreshBoxes();
                     }
                     else if (this.mStep == 1)
                     {
-                        this.eg.view.ClearRunningObjs();
+                        this.mMdiParent.view.ClearRunningObjs();
                         if (this.mCurrentModelEdge != null)
                         {
-                            this.eg.D3DModelCache.runningCollection.Add(new Line3DObj(this.mCurrentModelEdge, System.Drawing.Color.Blue));
-                            this.eg.view.RefreshRunnings();
+                            this.mMdiParent.D3DModelCache.runningCollection.Add(new Line3DObj(this.mCurrentModelEdge, System.Drawing.Color.Blue));
+                            this.mMdiParent.view.RefreshRunnings();
                         }
                     }
                     else
                     {
-                        this.eg.view.ClearBoxes();
+                        this.mMdiParent.view.ClearBoxes();
                         // In the plane step, the surface under the cursor is boxed, and step 3
                         // reads it as the first box.
-                        if (this.eg.view.SetBoxElement(eBoxTypes.Surface, this.mCurrentInterPoint.P, this.mCurrentTreeID))
+                        if (this.mMdiParent.view.SetBoxElement(eBoxTypes.Surface, this.mCurrentInterPoint.P, this.mCurrentTreeID))
                         {
-                            this.eg.view.RefreshBoxes();
+                            this.mMdiParent.view.RefreshBoxes();
                         }
                     }
                 }
@@ -184,7 +184,7 @@ namespace Beaver.Commands.Generell
         {
             // The plane normal is taken into plate coordinates, and its angle to plate Z gives the
             // tilt.
-            VecXYZ vecXYZ = this.mMatrix.MultVec(this.eg.D3DModelCache.boxCollection[0].mIdentPoint.N);
+            VecXYZ vecXYZ = this.mMatrix.MultVec(this.mMdiParent.D3DModelCache.boxCollection[0].mIdentPoint.N);
             double num = Math.Acos(VecXYZ.Dot(vecXYZ, new VecXYZ(0f, 0f, 1f))) / 3.1415926535897931 * 180.0;
             // A tilt under 1° or over 179° means a plane nearly parallel to the plate, which gives
             // no usable bevel, so the plane is picked again.
@@ -226,7 +226,7 @@ namespace Beaver.Commands.Generell
             // In plane mode the result is shown and the next click confirms, with no angle dialog.
             if (this.mTrimOnPlane)
             {
-                this.mTextStep3 = this.eg.StrMan.genRL.Ausw_Best;
+                this.mTextStep3 = this.mMdiParent.StrMan.genRL.Ausw_Best;
                 base.ShowCurrendStatus();
                 return;
             }
@@ -253,7 +253,7 @@ namespace Beaver.Commands.Generell
                 int iNext2 = (this.mIndex + 2) % count;
                 this.mPoly.Item(this.mIndex).Z = 0.0;
                 this.mPoly.Item(iPrev).Z = 0.0;
-                EqPlane mIdentPoint = this.eg.D3DModelCache.boxCollection[0].mIdentPoint * 100.0;
+                EqPlane mIdentPoint = this.mMdiParent.D3DModelCache.boxCollection[0].mIdentPoint * 100.0;
                 Matrix43 mat = new Matrix43(this.mTree.NODE_GetCurrentMatrix());
                 EqRay ray = new EqRay(mat.MultPoint(this.mPoly.Item(iPrev)), mat.MultPoint(this.mPoly.Item(this.mIndex)));
                 // The previous edge is extended to the plane, and its hit becomes the new start of
@@ -284,11 +284,11 @@ namespace Beaver.Commands.Generell
             this.mTree.PLATE_SetPolygon(-1, this.mPoly2);
             this.mTree.SOLID_Compute(2);
             this.mTree.SOLID_CollectionCreate(2);
-            this.eg.view.ClearBoxes();
+            this.mMdiParent.view.ClearBoxes();
             MBaseObj mbaseObj = MBaseObj.CreateFromSolid(this.mTree, 0);
             mbaseObj.mBoxTyp = eBoxTypes.Highlight;
-            this.eg.D3DModelCache.boxCollection.Add(mbaseObj);
-            this.eg.view.RefreshBoxes();
+            this.mMdiParent.D3DModelCache.boxCollection.Add(mbaseObj);
+            this.mMdiParent.view.RefreshBoxes();
             return true;
         }
 
@@ -299,23 +299,23 @@ namespace Beaver.Commands.Generell
         private void ReplaceComponent()
         {
             NCTreeStructW nctree = new NCTreeStructW(false);
-            nctree.BOUGH_InsertNode(0, true, this.eg.NcTree, this.mComID);
-            UndoNcTreeObj undoObj = new UndoNcTreeObj(this.eg.NcTree, eUndoTyp.Replace);
+            nctree.BOUGH_InsertNode(0, true, this.mMdiParent.NcTree, this.mComID);
+            UndoNcTreeObj undoObj = new UndoNcTreeObj(this.mMdiParent.NcTree, eUndoTyp.Replace);
             undoObj.AddPartialTree(nctree, this.mComID, this.mComID);
-            this.eg.NcTree.PLATE_SetPolygon(this.mComID, this.mPoly2);
-            this.eg.NcTree.SOLID_Compute(this.mComID);
-            int num = this.eg.NcTree.SOLID_CollectionCreate(this.mComID);
+            this.mMdiParent.NcTree.PLATE_SetPolygon(this.mComID, this.mPoly2);
+            this.mMdiParent.NcTree.SOLID_Compute(this.mComID);
+            int num = this.mMdiParent.NcTree.SOLID_CollectionCreate(this.mComID);
             // Every solid made from the component replaces its old tessellation in the view.
             for (int i = 0; i != num; i++)
             {
-                MBaseObj obj = MBaseObj.CreateFromSolid(this.eg.NcTree, i);
-                this.eg.view.AddTesselObjToReplaceList(obj);
+                MBaseObj obj = MBaseObj.CreateFromSolid(this.mMdiParent.NcTree, i);
+                this.mMdiParent.view.AddTesselObjToReplaceList(obj);
             }
-            this.eg.view.RefreshSolidModel();
+            this.mMdiParent.view.RefreshSolidModel();
             // The undo entry is only recorded while it is still valid.
             if (!undoObj.disposed)
             {
-                this.eg.AddUndo(undoObj);
+                this.mMdiParent.AddUndo(undoObj);
             }
         }
 

@@ -30,12 +30,12 @@ namespace Beaver.Commands.Generell
 		{
          AktSender = sender;
 
-			mTextFunction = eg.mnuPlateEdgeNotch.Text;
-			mTextStep1 = eg.StrMan.sel.Kante_Sel;
+			mTextFunction = mMdiParent.mnuPlateEdgeNotch.Text;
+			mTextStep1 = mMdiParent.StrMan.sel.Kante_Sel;
 			ShowCurrendStatus();
 
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
-			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(10506);
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(10506);
 		}
 
 
@@ -46,13 +46,13 @@ namespace Beaver.Commands.Generell
       {
          base.OnContainerMouseMove(sender, e);
 
-			eg.view.ClearRunningObjs();
+			mMdiParent.view.ClearRunningObjs();
 
 			if ((mCurrentTreeID != -1) && (mCurrentModelEdge != null))
 			{
-				AddRunningLine(eg, mCurrentModelEdge, Color.Blue);
+				AddRunningLine(mMdiParent, mCurrentModelEdge, Color.Blue);
 			}
-			eg.view.RefreshRunnings();
+			mMdiParent.view.RefreshRunnings();
 		}
 
 	    /// <summary>
@@ -63,7 +63,7 @@ namespace Beaver.Commands.Generell
 		public override void OnContainerClick(object sender, EventArgs e)
 		{
 			// A right click only resets the surface and leaves the command active.
-			if (mMouseButtonRigth) eg.ResetRaltaliaSurface();
+			if (mMouseButtonRigth) mMdiParent.ResetRaltaliaSurface();
 			else if ((mCurrentTreeID != -1) && (mCurrentModelEdge != null))
 			{
 				// True requests the edge-based lookup, so mIndex names the edge start on mPoly.
@@ -82,7 +82,7 @@ namespace Beaver.Commands.Generell
             if (m.Z > -0.01)
             {
                iSide = 3;
-               pt = new MCppLink.PolyPointW(pt.X, eg.NcTree.NODE_ParameterGet(-1, 2) - pt.Y, 0);
+               pt = new MCppLink.PolyPointW(pt.X, mMdiParent.NcTree.NODE_ParameterGet(-1, 2) - pt.Y, 0);
             }
             else
             {
@@ -93,17 +93,17 @@ namespace Beaver.Commands.Generell
 
             // A marker at the edge midpoint shows the chosen edge while the dialog is open; it is
             // cleared afterwards whether or not the dialog was canceled.
-            eg.D3DModelCache.boxCollection.Add(new MBaseObj(mComID, new EqPlane(mCurrentModelEdge.Org + mCurrentModelEdge.Dir * 0.5, new VecXYZ())));
+            mMdiParent.D3DModelCache.boxCollection.Add(new MBaseObj(mComID, new EqPlane(mCurrentModelEdge.Org + mCurrentModelEdge.Dir * 0.5, new VecXYZ())));
 				
-				using (var dlg = new PlateEdgeNotchDlg(eg, mChildView, new VecXYZW(pt.X, pt.Y, 0),
+				using (var dlg = new PlateEdgeNotchDlg(mMdiParent, mChildView, new VecXYZW(pt.X, pt.Y, 0),
 					          mPoly.GetSideVector(mIndex, false), a, iSide))
 				{
 					dlg.ShowDialog();
 					if (!dlg.canceled)
 					{
-						eg.view.RefreshSolidModel(true);
+						mMdiParent.view.RefreshSolidModel(true);
 					}
-					eg.D3DModelCache.boxCollection.Clear();
+					mMdiParent.D3DModelCache.boxCollection.Clear();
 				}
 			}
 		}

@@ -20,18 +20,18 @@ namespace Beaver.Commands.Generell
         {
             this.AktSender = sender;
             this.mbSubEdge = bSubEdge;
-            this.mTextStep1 = this.eg.StrMan.sel.Kante_Sel;
+            this.mTextStep1 = this.mMdiParent.StrMan.sel.Kante_Sel;
             if (this.mbSubEdge)
             {
-                this.mTextFunction = this.eg.mnuMovePlateSubEdge.Text;
-                this.mTextStep2 = this.eg.StrMan.com.Start_Pt_Set;
-                this.mTextStep3 = this.eg.StrMan.com.End_Pt_Set;
-                this.mTextStep4 = this.eg.StrMan.sel.Ziel_Pt_Sel;
+                this.mTextFunction = this.mMdiParent.mnuMovePlateSubEdge.Text;
+                this.mTextStep2 = this.mMdiParent.StrMan.com.Start_Pt_Set;
+                this.mTextStep3 = this.mMdiParent.StrMan.com.End_Pt_Set;
+                this.mTextStep4 = this.mMdiParent.StrMan.sel.Ziel_Pt_Sel;
             }
             else
             {
-                this.mTextFunction = this.eg.mnuMovePlateEdge.Text;
-                this.mTextStep2 = this.eg.StrMan.sel.Ziel_Pt_Sel;
+                this.mTextFunction = this.mMdiParent.mnuMovePlateEdge.Text;
+                this.mTextStep2 = this.mMdiParent.StrMan.sel.Ziel_Pt_Sel;
             }
             base.ShowCurrendStatus();
         }
@@ -57,7 +57,7 @@ namespace Beaver.Commands.Generell
                         mStep = this.mStep;
                         if (mStep == 0)
                         {
-                            this.eg.ResetRaltaliaSurface();
+                            this.mMdiParent.ResetRaltaliaSurface();
                             return;
                         }
                         if (mStep == 1)
@@ -84,8 +84,8 @@ namespace Beaver.Commands.Generell
                         {
                             this.mSelPoint1 = this.mRay3.Org;
                         }
-                        this.eg.view.ClearBoxes();
-                        this.eg.view.RefreshBoxes();
+                        this.mMdiParent.view.ClearBoxes();
+                        this.mMdiParent.view.RefreshBoxes();
                         base.ShowCurrendStatus();
                         return;
                     }
@@ -176,8 +176,8 @@ namespace Beaver.Commands.Generell
                                 }
                                 // From here on, picks snap to lines and no longer to plate edges
                                 // only.
-                                this.eg.D3DModelCache.mParameter.mPickFilter = null;
-                                this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
+                                this.mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+                                this.mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Line;
                             }
                             else
                             {
@@ -203,15 +203,15 @@ namespace Beaver.Commands.Generell
                 if (!this.mChildView.IsBeingDragged && !this.mMouseButtonRigth)
                 {
                     base.OnContainerMouseMove(sender, e);
-                    this.eg.view.ClearRunningObjs();
+                    this.mMdiParent.view.ClearRunningObjs();
                     // While no edge is selected, only the hovered model edge is highlighted.
                     if (this.mStep == 1 || this.mIndex < 0)
                     {
                         if (this.mCurrentModelEdge != null && this.mCurrentTreeID != -1)
                         {
-                            this.eg.D3DModelCache.runningCollection.Add(new Line3DObj(this.mCurrentModelEdge, System.Drawing.Color.Red));
+                            this.mMdiParent.D3DModelCache.runningCollection.Add(new Line3DObj(this.mCurrentModelEdge, System.Drawing.Color.Red));
                         }
-                        this.eg.view.RefreshRunnings();
+                        this.mMdiParent.view.RefreshRunnings();
                     }
                     else if (this.mIndex != -1)
                     {
@@ -245,9 +245,9 @@ namespace Beaver.Commands.Generell
                             // always lies on the edge.
                             this.mSelPoint1 = VecXYZ.SounderPoint(this.mSelPoint1, this.mRay3.Org, this.mRay3.Dir);
                             this.mSelPoint2 = VecXYZ.SounderPoint(this.mSelPoint2, this.mRay3.Org, this.mRay3.Dir);
-                            CmdMdiBase.AddRunningCross(this.eg, this.mSelPoint1, System.Drawing.Color.Red);
-                            CmdMdiBase.AddRunningCross(this.eg, this.mSelPoint2, System.Drawing.Color.Red);
-                            CmdMdiBase.AddRunningLine(this.eg, new EqRay(this.mSelPoint1, this.mSelPoint2), System.Drawing.Color.Red);
+                            CmdMdiBase.AddRunningCross(this.mMdiParent, this.mSelPoint1, System.Drawing.Color.Red);
+                            CmdMdiBase.AddRunningCross(this.mMdiParent, this.mSelPoint2, System.Drawing.Color.Red);
+                            CmdMdiBase.AddRunningLine(this.mMdiParent, new EqRay(this.mSelPoint1, this.mSelPoint2), System.Drawing.Color.Red);
                         }
                         else
                         {
@@ -259,7 +259,7 @@ namespace Beaver.Commands.Generell
                             this.AddRuningCursorObj(this.mSelPoint1, System.Drawing.Color.Red);
                             this.TrimPlatePolygon_2(0.0);
                         }
-                        this.eg.view.RefreshRunnings();
+                        this.mMdiParent.view.RefreshRunnings();
                     }
                 }
             }
@@ -304,10 +304,10 @@ namespace Beaver.Commands.Generell
             // plane.
             this.mSelPoint2 = VecXYZ.SounderPoint(this.mSelPoint1, this.mRay3.Org, this.mRay3.Dir);
             this.mSelPoint1 = EqPlane.GetPointProjection(this.mRefPlane, this.mSelPoint1);
-            this.eg.view.ClearRunningObjs();
+            this.mMdiParent.view.ClearRunningObjs();
             this.AddRunningArrowObj(this.mSelPoint2, this.mSelPoint1);
-            this.eg.view.RefreshRunnings();
-            using (AuxLineParaDlg auxLineParaDlg = new AuxLineParaDlg(this, VecXY.Dot(new VecXY(vecXY.X - polyPointW.X, vecXY.Y - polyPointW.Y), vecXY2), this.eg.StrMan.genRL.Abstand, true))
+            this.mMdiParent.view.RefreshRunnings();
+            using (AuxLineParaDlg auxLineParaDlg = new AuxLineParaDlg(this, VecXY.Dot(new VecXY(vecXY.X - polyPointW.X, vecXY.Y - polyPointW.Y), vecXY2), this.mMdiParent.StrMan.genRL.Abstand, true))
             {
                 // OK commits through FinishCommand. Cancel returns to edge selection.
                 auxLineParaDlg.ShowDialog();
@@ -341,7 +341,7 @@ namespace Beaver.Commands.Generell
                 PolyPointW polyPointW = this.mPoly.Item(this.mIndex);
                 VecXY vecXY4 = VecXY.Normalize(this.mVec2);
                 vecXY2 = new VecXY(polyPointW.X + vecXY4.Y * d * 100.0, polyPointW.Y - vecXY4.X * d * 100.0);
-                this.eg.view.ClearRunningObjs();
+                this.mMdiParent.view.ClearRunningObjs();
                 // The arrow is drawn in model space, so the offset goes back through the
                 // transposed matrix, unscaled in metres.
                 this.AddRunningArrowObj(this.mSelPoint2, this.mSelPoint2 + this.mMatrix.Transpose().MultVec(vecXY4.Y * d, -vecXY4.X * d));
@@ -392,13 +392,13 @@ namespace Beaver.Commands.Generell
             this.mTree.PLATE_SetPolygon(-1, this.mPoly2);
             this.mTree.SOLID_Compute(2);
             this.mTree.SOLID_CollectionCreate(2);
-            this.eg.view.ClearBoxes();
+            this.mMdiParent.view.ClearBoxes();
             MBaseObj mbaseObj = MBaseObj.CreateFromSolid(this.mTree, 0);
             if (mbaseObj != null)
             {
                 mbaseObj.mBoxTyp = eBoxTypes.Highlight;
-                this.eg.D3DModelCache.boxCollection.Add(mbaseObj);
-                this.eg.view.RefreshBoxes();
+                this.mMdiParent.D3DModelCache.boxCollection.Add(mbaseObj);
+                this.mMdiParent.view.RefreshBoxes();
             }
         }
 
@@ -419,7 +419,7 @@ namespace Beaver.Commands.Generell
             }
             else
             {
-                this.eg.view.ClearRunningObjs();
+                this.mMdiParent.view.ClearRunningObjs();
                 this.AddRunningArrowObj(this.mSelPoint2, this.mSelPoint2 + this.mMatrix.Transpose().MultVec(vecXY.X * d, vecXY.Y * d));
                 d *= 100.0;
             }
@@ -475,9 +475,9 @@ namespace Beaver.Commands.Generell
             if (mbaseObj != null)
             {
                 mbaseObj.mBoxTyp = eBoxTypes.Highlight;
-                this.eg.view.ClearBoxes();
-                this.eg.D3DModelCache.boxCollection.Add(mbaseObj);
-                this.eg.view.RefreshBoxes();
+                this.mMdiParent.view.ClearBoxes();
+                this.mMdiParent.D3DModelCache.boxCollection.Add(mbaseObj);
+                this.mMdiParent.view.RefreshBoxes();
             }
         }
 

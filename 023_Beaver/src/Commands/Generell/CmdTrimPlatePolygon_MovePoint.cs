@@ -30,12 +30,12 @@ namespace Beaver.Commands.Generell
 		{
             
             AktSender = sender;
-			mTextFunction =	 eg.mnuMovePlatePoint.Text;
-			mTextStep1 = eg.StrMan.sel.Pt_Sel;
-			mTextStep2 = eg.StrMan.sel.Ziel_Pt_Sel;
-            mTextStep3 = eg.StrMan.genRL.Ausw_Best;
+			mTextFunction =	 mMdiParent.mnuMovePlatePoint.Text;
+			mTextStep1 = mMdiParent.StrMan.sel.Pt_Sel;
+			mTextStep2 = mMdiParent.StrMan.sel.Ziel_Pt_Sel;
+            mTextStep3 = mMdiParent.StrMan.genRL.Ausw_Best;
             ShowCurrendStatus();
-			eg.D3DModelCache.mParameter.mPickTyp =  BeaverDll.ePickTypes.ptPolygonPoint;
+			mMdiParent.D3DModelCache.mParameter.mPickTyp =  BeaverDll.ePickTypes.ptPolygonPoint;
 	
 		}
 
@@ -54,7 +54,7 @@ namespace Beaver.Commands.Generell
 					switch	(--mStep)
 					{
 						case 0:
-							eg.ResetRaltaliaSurface();
+							mMdiParent.ResetRaltaliaSurface();
 							break;
 	
 						case 1:
@@ -86,7 +86,7 @@ namespace Beaver.Commands.Generell
 							{
 								mCount = mPoly.Count;
 								// Clearing the filter lets the target be picked on any object.
-								eg.D3DModelCache.mParameter.mPickFilter = null;
+								mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
 							}
 							ShowCurrendStatus();
 
@@ -116,14 +116,14 @@ namespace Beaver.Commands.Generell
 				return;
 
 			base.OnContainerMouseMove(sender, e);
-			eg.view.ClearRunningObjs();
+			mMdiParent.view.ClearRunningObjs();
 			Get_RunningCursorPoint(ref mSelPoint1);
 			AddRuningCursorObj(mSelPoint1,  System.Drawing.Color.Red );
 
 			// Before the corner is known only the cursor marker is drawn.
 			if(mStep == 1 || mIndex < 0)
 			{
-				eg.view.RefreshRunnings();
+				mMdiParent.view.RefreshRunnings();
 				return;
 			}
 
@@ -152,11 +152,11 @@ namespace Beaver.Commands.Generell
 						mTree.PLATE_SetPolygon(-1, mPoly2);
 					mTree.SOLID_Compute(2);
 					mTree.SOLID_CollectionCreate(2);
-					eg.view.ClearBoxes();
+					mMdiParent.view.ClearBoxes();
 					MBaseObj o = MBaseObj.CreateFromSolid(mTree, 0);
 					o.mBoxTyp = eBoxTypes.srvBoxTyp_MousePointer;
-					eg.D3DModelCache.boxCollection.Add(o);
-					eg.view.RefreshBoxes();
+					mMdiParent.D3DModelCache.boxCollection.Add(o);
+					mMdiParent.view.RefreshBoxes();
 										
 
 			}

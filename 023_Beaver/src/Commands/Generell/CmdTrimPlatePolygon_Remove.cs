@@ -31,11 +31,11 @@ namespace Beaver.Commands.Generell
 			:base(parent)
 		{
 			AktSender = sender;
-			mTextFunction =	   eg.mnuRemovePlatePoint.Text;
-			mTextStep1 = eg.StrMan.sel.Pt_Sel;
-			mTextStep2 = eg.StrMan.genRL.Ausw_Best;
+			mTextFunction =	   mMdiParent.mnuRemovePlatePoint.Text;
+			mTextStep1 = mMdiParent.StrMan.sel.Pt_Sel;
+			mTextStep2 = mMdiParent.StrMan.genRL.Ausw_Best;
 			ShowCurrendStatus();
-			eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.ptPolygonPoint;
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.ptPolygonPoint;
 	
 		}
 
@@ -54,13 +54,13 @@ namespace Beaver.Commands.Generell
 					switch	(--mStep)
 					{
 						case 0:
-							eg.ResetRaltaliaSurface();
+							mMdiParent.ResetRaltaliaSurface();
 							break;
 	
 						case 1:
 							msContour = null;
-							eg.view.ClearBoxes();
-							eg.view.RefreshBoxes();
+							mMdiParent.view.ClearBoxes();
+							mMdiParent.view.RefreshBoxes();
 							ShowCurrendStatus();
 							break;
 					}
@@ -86,9 +86,9 @@ namespace Beaver.Commands.Generell
 							mTree.SOLID_CollectionCreate(2);
 							MBaseObj o = MBaseObj.CreateFromSolid(mTree, 0);
 							o.mBoxTyp = eBoxTypes.srvBoxTyp_MousePointer;
-							eg.D3DModelCache.boxCollection.Add(o);
-							eg.view.ClearRunningObjs();
-							eg.view.RefreshBoxes();
+							mMdiParent.D3DModelCache.boxCollection.Add(o);
+							mMdiParent.view.ClearRunningObjs();
+							mMdiParent.view.RefreshBoxes();
 							
 							ShowCurrendStatus();
 						}
@@ -104,9 +104,9 @@ namespace Beaver.Commands.Generell
 							// An empty string means the last segment was used up, so the attribute
 							// is dropped.
 							if(msContour.Length ==0)
-								eg.NcTree.NODE_AttribDelete("Contour");
+								mMdiParent.NcTree.NODE_AttribDelete("Contour");
 							else
-								eg.NcTree.NODE_AttribSet("Contour",msContour , false);
+								mMdiParent.NcTree.NODE_AttribSet("Contour",msContour , false);
 
 							msContour = null;
 							}
@@ -129,10 +129,10 @@ namespace Beaver.Commands.Generell
 				return;
 
 			base.OnContainerMouseMove(sender, e);
-			eg.view.ClearRunningObjs();
+			mMdiParent.view.ClearRunningObjs();
 			Get_RunningCursorPoint(ref mSelPoint1);
 			AddRuningCursorObj(mSelPoint1,  System.Drawing.Color.Red );
-			eg.view.RefreshRunnings();
+			mMdiParent.view.RefreshRunnings();
 
 			}
 			catch(Exception ex)
@@ -149,7 +149,7 @@ namespace Beaver.Commands.Generell
 		/// </summary>
 		private void Remove()
 		{
-			string sCon = eg.NcTree.NODE_AttribGet("Contour", -1);
+			string sCon = mMdiParent.NcTree.NODE_AttribGet("Contour", -1);
 			if(sCon != null)
 			{
 				string[] SS;

@@ -36,12 +36,12 @@ namespace Beaver.Commands.Generell
 		public CmdTrimPlatePolygon_Rounding(MDIParent parent, object sender) : base(parent)
 		{
 			AktSender = sender;
-			mTextFunction = eg.mnuPlateRounding.Text;
-			mTextStep1 = eg.StrMan.sel.Pt_Sel;
+			mTextFunction = mMdiParent.mnuPlateRounding.Text;
+			mTextStep1 = mMdiParent.StrMan.sel.Pt_Sel;
 			ShowCurrendStatus();
 
-			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(10506, 10502, 83010);
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(10506, 10502, 83010);
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickR2;
 		}
 
 	   /// <summary>
@@ -51,11 +51,11 @@ namespace Beaver.Commands.Generell
 		{
 		  base.OnContainerMouseMove(sender, e);
 
-		  eg.view.ClearRunningObjs();
+		  mMdiParent.view.ClearRunningObjs();
 
 		  Get_RunningCursorPoint(ref mSelPoint1);
 		  AddRuningCursorObj(mSelPoint1, Color.Red);
-			eg.view.RefreshRunnings();
+			mMdiParent.view.RefreshRunnings();
 		}
 		
 		/// <summary>
@@ -65,15 +65,15 @@ namespace Beaver.Commands.Generell
 		{
 			// A right click ends the whole command instead of stepping back, since this command
 			// has only one pick step.
-			if (mMouseButtonRigth) eg.CommandsClear(true);
-			else if (eg.D3DModelCache.mParameter.mPickResultTyp != ePickResults.ePickRes_None)
+			if (mMouseButtonRigth) mMdiParent.CommandsClear(true);
+			else if (mMdiParent.D3DModelCache.mParameter.mPickResultTyp != ePickResults.ePickRes_None)
 			{
 				MCppLink.XYZW pt;
 				string sContour = null;
 				// A corner pick reads the stored contour string of the plate, or of the panel
 				// client when mItem is set; any other pick builds a temporary tree holding the
 				// picked bough and skips mPoly.
-				if (eg.D3DModelCache.mParameter.mPickResultTyp == ePickResults.ePickRes_EckPoints)
+				if (mMdiParent.D3DModelCache.mParameter.mPickResultTyp == ePickResults.ePickRes_EckPoints)
 				{
 					pt = new XYZW();
 					InitPlateComponents(false);
@@ -81,30 +81,30 @@ namespace Beaver.Commands.Generell
 					// opened.
 					if (mIndex < 0) return;
 					if (mItem < 0)
-						sContour = eg.NcTree.NODE_AttribGet("Contour")?.cVal;
+						sContour = mMdiParent.NcTree.NODE_AttribGet("Contour")?.cVal;
 					else
-						sContour = eg.NcTree.NODE_AttribGet("Contour", eg.NcTree.NODE_ClientGetID(mItem));
+						sContour = mMdiParent.NcTree.NODE_AttribGet("Contour", mMdiParent.NcTree.NODE_ClientGetID(mItem));
 				}
 				else
 				{
 					mPoly = null;
 					mTree = new NCTreeStructW(true);
-					mTree.NODE_CreateLogicalClient(0, "", eg.NcTree.NODE_GetMatrix(eg.NcTree.NODE_GetParentID(mCurrentTreeID, 1)));
-					mTree.NODE_SetCurrent(mTree.BOUGH_InsertNode(2, eg.NcTree, mCurrentTreeID));
+					mTree.NODE_CreateLogicalClient(0, "", mMdiParent.NcTree.NODE_GetMatrix(mMdiParent.NcTree.NODE_GetParentID(mCurrentTreeID, 1)));
+					mTree.NODE_SetCurrent(mTree.BOUGH_InsertNode(2, mMdiParent.NcTree, mCurrentTreeID));
 					// Picks on a node with machine number 83010 are accepted by the filter but not
 					// rounded.
 					if (mTree.NODE_GetMachineNumber() == 83010) return;
 					mCurrentInterPoint.N.Normalize();
-					mIndex = NcCollisionCollectionW.GetRefSide(eg.NcTree, mCurrentTreeID,
+					mIndex = NcCollisionCollectionW.GetRefSide(mMdiParent.NcTree, mCurrentTreeID,
 						 new XYZW( mCurrentInterPoint.N.X, mCurrentInterPoint.N.Y, mCurrentInterPoint.N.Z ) );
 					// Model points are kept in view units; multiplying by 100 converts them to
 					// tree units before mapping them into the reference side.
-					pt = eg.NcTree.NODE_GetReferencePageTrans(mCurrentTreeID, mIndex).mpMatrixInv.MultPoint(mSelPoint1.X * 100.0, mSelPoint1.Y * 100.0, mSelPoint1.Z * 100.0);
+					pt = mMdiParent.NcTree.NODE_GetReferencePageTrans(mCurrentTreeID, mIndex).mpMatrixInv.MultPoint(mSelPoint1.X * 100.0, mSelPoint1.Y * 100.0, mSelPoint1.Z * 100.0);
 				}
 
-				eg.view.ClearRunningObjs();
+				mMdiParent.view.ClearRunningObjs();
 
-				using (PlateRoundingDlg dlg = new PlateRoundingDlg(eg, mTree, mPoly, mIndex, mItem, new XYZW(pt.GetX(), pt.GetY(), 0), sContour))
+				using (PlateRoundingDlg dlg = new PlateRoundingDlg(mMdiParent, mTree, mPoly, mIndex, mItem, new XYZW(pt.GetX(), pt.GetY(), 0), sContour))
 				{
 					dlg.ShowDialog();
 					if (dlg.isOK)
@@ -112,17 +112,17 @@ namespace Beaver.Commands.Generell
 						// The bough is copied before any change so the undo entry restores the
 						// state prior to the dialog.
 						NCTreeStructW saveTree = new NCTreeStructW(false);
-						saveTree.BOUGH_InsertNode(0, true, eg.NcTree, mCurrentTreeID);
+						saveTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, mCurrentTreeID);
 						MCppLink.PolyPointW pp, pp2;
 
-						var undo = new Beaver.Undo.UndoNcTreeObj(eg.NcTree, Beaver.Undo.eUndoTyp.Replace);
+						var undo = new Beaver.Undo.UndoNcTreeObj(mMdiParent.NcTree, Beaver.Undo.eUndoTyp.Replace);
 						undo.AddPartialTree(saveTree, mCurrentTreeID, mCurrentTreeID);
 
 						// With no polygon the dialog result is a separate node, inserted whole
 						// under the current bough.
 						if (mPoly == null)
 						{
-							eg.NcTree.BOUGH_InsertNode(mCurrentTreeID, false, mTree, dlg.mHoleId);
+							mMdiParent.NcTree.BOUGH_InsertNode(mCurrentTreeID, false, mTree, dlg.mHoleId);
 						}
 						else
 						{
@@ -132,7 +132,7 @@ namespace Beaver.Commands.Generell
 							if (mItem < 0) // a plate
 							{
 								// calculate new plate length
-								eg.NcTree.PLATE_SetPolygon(-1, mPoly2);
+								mMdiParent.NcTree.PLATE_SetPolygon(-1, mPoly2);
 
 								pp = new MCppLink.PolyPointW();
 								pp2 = new MCppLink.PolyPointW();
@@ -151,22 +151,22 @@ namespace Beaver.Commands.Generell
 
 									// Parameters 0 and 2 take the new box width and height, e.g. a
 									// box from (5,0) to (105,50) gives 100 and 50.
-									eg.NcTree.NODE_ParameterSet(-1, 0, ppNew2.X - ppNew.X);
-									eg.NcTree.NODE_ParameterSet(-1, 2, ppNew2.Y - ppNew.Y);
-									eg.NcTree.NODE_LocalMoveBough(-1, true,	movedContour.X, 0, movedContour.Y);
+									mMdiParent.NcTree.NODE_ParameterSet(-1, 0, ppNew2.X - ppNew.X);
+									mMdiParent.NcTree.NODE_ParameterSet(-1, 2, ppNew2.Y - ppNew.Y);
+									mMdiParent.NcTree.NODE_LocalMoveBough(-1, true,	movedContour.X, 0, movedContour.Y);
 								}
 							}
 							else // a panel
 							{
-								int id = eg.NcTree.NODE_ClientGetID(mItem);
+								int id = mMdiParent.NcTree.NODE_ClientGetID(mItem);
 								// A free-shape panel (83013) also keeps its polygon on the
 								// following client, so both are updated.
-								if (eg.NcTree.NODE_GetMachineNumber(id) == 83013) // free shape
+								if (mMdiParent.NcTree.NODE_GetMachineNumber(id) == 83013) // free shape
 								{
-									eg.NcTree.PLATE_SetPolygon(eg.NcTree.NODE_ClientGetID(mItem + 1), dlg.mPoly2);
+									mMdiParent.NcTree.PLATE_SetPolygon(mMdiParent.NcTree.NODE_ClientGetID(mItem + 1), dlg.mPoly2);
 								}
-								eg.NcTree.NODE_SetCurrent(id);
-								eg.NcTree.PLATE_SetPolygon(-1, dlg.mPoly2);
+								mMdiParent.NcTree.NODE_SetCurrent(id);
+								mMdiParent.NcTree.PLATE_SetPolygon(-1, dlg.mPoly2);
 							}
 
 							// Store contour
@@ -195,16 +195,16 @@ namespace Beaver.Commands.Generell
 							if (movedContour != null)
 								MoveContours(-movedContour.X, -movedContour.Y, ref sContour);
 
-							eg.NcTree.NODE_AttribSet("Contour", sContour, -1, false);
+							mMdiParent.NcTree.NODE_AttribSet("Contour", sContour, -1, false);
 						}
-						eg.view.CreateBoughObjects_Replace(mCurrentTreeID);
-						eg.view.RefreshSolidModel(true);
+						mMdiParent.view.CreateBoughObjects_Replace(mCurrentTreeID);
+						mMdiParent.view.RefreshSolidModel(true);
 
 						// A disposed undo object is not registered.
-						if (!undo.disposed) eg.AddUndo(undo);
+						if (!undo.disposed) mMdiParent.AddUndo(undo);
 					}
-					eg.view.ClearBoxes();
-					eg.view.RefreshBoxes();
+					mMdiParent.view.ClearBoxes();
+					mMdiParent.view.RefreshBoxes();
 				}
 			}
 		}

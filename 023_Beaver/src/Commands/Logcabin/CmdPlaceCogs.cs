@@ -22,82 +22,82 @@ namespace Beaver.Commands.Logcabin
         public CmdPlaceCogs(MDIParent parent)
             : base(parent)
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
             // Picks are limited to these object types; the layer itself is found afterwards from
             // the picked node.
             mPickFilter = new intCollection(new int[] { 10002, 10003, 40003 });
 
-            mTextFunction = eg.StrMan.FindStringByKey("Verkaemm-Set");
-            mTextStep1 = eg.StrMan.FindStringByKey("Erste-BBSchicht");
-            mTextStep2 = eg.StrMan.FindStringByKey("Zweite-BBSchicht");
-            mTextStep3 = eg.StrMan.genRL.Dialog;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Verkaemm-Set");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Erste-BBSchicht");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Zweite-BBSchicht");
+            mTextStep3 = mMdiParent.StrMan.genRL.Dialog;
 
             SetStep1();
         }
 
         private void SetStep1()
         {
-            if (eg == null) return;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            if (mMdiParent == null) return;
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             mLayerID1 = -1;
             mLayerID2 = -1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.pickPoint;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.pickPoint;
 
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.point3d);
+            mMdiParent.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.point3d);
 
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = mPickFilter;
         }
 
         private void SetStep2()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             mStep = 2;
             // Re-entering step 2 clears only the second layer and keeps the first.
             mLayerID2 = -1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.pickPoint;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.pickPoint;
 
-            eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, eBoxTypes.point3d);
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickFilter = mPickFilter;
+            mMdiParent.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.change, eBoxTypes.point3d);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = mPickFilter;
         }
 
         private void SetStep3()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             mStep = 3;
             ShowCurrendStatus();
 
             // Relies on the two picked points being the first two entries of the box collection.
-            VecXYZ gabPoint1 = ((List<MBaseObj>)eg.D3DModelCache.boxCollection)[0].mIdentPoint.P;
-            VecXYZ gabPoint2 = ((List<MBaseObj>)eg.D3DModelCache.boxCollection)[1].mIdentPoint.P;
+            VecXYZ gabPoint1 = ((List<MBaseObj>)mMdiParent.D3DModelCache.boxCollection)[0].mIdentPoint.P;
+            VecXYZ gabPoint2 = ((List<MBaseObj>)mMdiParent.D3DModelCache.boxCollection)[1].mIdentPoint.P;
 
-            eg.view.ClearBoxes();
+            mMdiParent.view.ClearBoxes();
             // The picked points are replaced by boxes tagged with the layer ids so the dialog can
             // use both layers.
-            eg.D3DModelCache.SetBoxElement(eBoxTypes.box, gabPoint1, mLayerID1, eg.mProject.defaultValues.mBorderThickness);
-            eg.D3DModelCache.SetBoxElement(eBoxTypes.box, gabPoint2, mLayerID2, eg.mProject.defaultValues.mBorderThickness);
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.box, gabPoint1, mLayerID1, mMdiParent.mProject.defaultValues.mBorderThickness);
+            mMdiParent.D3DModelCache.SetBoxElement(eBoxTypes.box, gabPoint2, mLayerID2, mMdiParent.mProject.defaultValues.mBorderThickness);
+            mMdiParent.view.RefreshBoxes();
 
-            using (PlaceCogsDlg dlg = new PlaceCogsDlg(eg, mChildView, mTextFunction, true))
+            using (PlaceCogsDlg dlg = new PlaceCogsDlg(mMdiParent, mChildView, mTextFunction, true))
             {
                 dlg.ShowDialog();
                 if (!dlg.canceled)
-                    eg.view.RebuildSolidModel();
+                    mMdiParent.view.RebuildSolidModel();
             }
             SetStep1();
         }
 
         private void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetOneCommandBack(mChildView);
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -135,7 +135,7 @@ namespace Beaver.Commands.Logcabin
                         {
                             // The picked node's parent of the layer type is looked up; if none is
                             // found the same step is repeated instead of advancing.
-                            mLayerID1 = eg.NcTree.NODE_FindParent(mCurrentTreeID, boughSND, boughSND);
+                            mLayerID1 = mMdiParent.NcTree.NODE_FindParent(mCurrentTreeID, boughSND, boughSND);
                             if (mLayerID1 < 0)
                             {
                                 SetStep1();
@@ -145,7 +145,7 @@ namespace Beaver.Commands.Logcabin
                         }
                         else if (mStep == 2)
                         {
-                            mLayerID2 = eg.NcTree.NODE_FindParent(mCurrentTreeID, boughSND, boughSND);
+                            mLayerID2 = mMdiParent.NcTree.NODE_FindParent(mCurrentTreeID, boughSND, boughSND);
                             if (mLayerID2 < 0)
                             {
                                 SetStep2();

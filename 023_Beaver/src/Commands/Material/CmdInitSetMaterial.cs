@@ -75,16 +75,16 @@ namespace Beaver.Commands.Material
         {
             try
             {
-                if (eg != null && mWithReplace)
+                if (mMdiParent != null && mWithReplace)
                 {
-                    int iCellCount = eg.countBoxElements;
+                    int iCellCount = mMdiParent.countBoxElements;
                     if (iCellCount > 0)
                     {
-                        int idTree = eg.view.GetBoxTreeID(iCellCount - 1);
+                        int idTree = mMdiParent.view.GetBoxTreeID(iCellCount - 1);
                         if (idTree > 0)
-                            if (eg.NcTree.NODE_SetAsCurrent(idTree))
+                            if (mMdiParent.NcTree.NODE_SetAsCurrent(idTree))
                             {
-                                MCppLink.AttributeW attr = eg.NcTree.NODE_AttribGet("Material");
+                                MCppLink.AttributeW attr = mMdiParent.NcTree.NODE_AttribGet("Material");
                                 if (attr != null)
                                 {
                                     mDlg.materialName = attr.cVal;
@@ -104,69 +104,69 @@ namespace Beaver.Commands.Material
 
         private void ReplaceComponents()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             if (!mWithReplace)
                 return;
 
             // Nothing is changed unless replacing is enabled, something is selected and the dialog
             // returned a non-empty material name.
-            int iCellCount = eg.countBoxElements;
+            int iCellCount = mMdiParent.countBoxElements;
             if (iCellCount <= 0) return;
             if (mDlg.materialName.Length <= 0)
                 return;
 
             // One undo entry collects all changed subtrees, so the whole assignment is undone in
             // one step.
-            UndoNcTreeObj undo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+            UndoNcTreeObj undo = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
             undo.text = mDlg.Text;
 
-            SolidObjMaterialW mat = eg.comData.mStandardMaterials.StandardMaterialCreateFrom(mDlg.materialName, mDlg.VisuMaterialName);
+            SolidObjMaterialW mat = mMdiParent.comData.mStandardMaterials.StandardMaterialCreateFrom(mDlg.materialName, mDlg.VisuMaterialName);
 
             int iMnr;
             for (int i = 0; i < iCellCount; i++)
             {
-                int idTree = eg.view.GetBoxTreeID(i);
+                int idTree = mMdiParent.view.GetBoxTreeID(i);
                 if (idTree <= 0) continue;
-                if (!eg.NcTree.NODE_SetAsCurrent(idTree)) continue;
-                iMnr = eg.NcTree.NODE_GetMachineNumber();
+                if (!mMdiParent.NcTree.NODE_SetAsCurrent(idTree)) continue;
+                iMnr = mMdiParent.NcTree.NODE_GetMachineNumber();
 
                 // For this machine number the node's children are appended to the selection and
                 // the loop bound is refreshed, so the same pass also handles them.
                 if (iMnr == 20001)
                 {
                     //Hat Block- oder Unikat-Symbole und Ordner-Symbole mit rein genommen
-                    for (int j = eg.NcTree.NODE_ClientGetCnt(), c = 0; c < j; c++)
+                    for (int j = mMdiParent.NcTree.NODE_ClientGetCnt(), c = 0; c < j; c++)
                     {
-                        eg.D3DModelCache.boxCollection.Add(new MBaseObj(eg.NcTree.NODE_ClientGetID(c)));
+                        mMdiParent.D3DModelCache.boxCollection.Add(new MBaseObj(mMdiParent.NcTree.NODE_ClientGetID(c)));
                     }
-                    iCellCount = eg.countBoxElements;
+                    iCellCount = mMdiParent.countBoxElements;
                     continue;
                 }
 
                 // The subtree is copied before the material is set so the undo entry keeps its old
                 // state.
                 NCTreeStructW newStd = new NCTreeStructW(false);
-                int idStructStdParent = newStd.BOUGH_InsertNode(0, true, eg.NcTree, idTree);
+                int idStructStdParent = newStd.BOUGH_InsertNode(0, true, mMdiParent.NcTree, idTree);
 
                 // A node whose material cannot be set is skipped and gets no undo entry.
-                if (!eg.NcTree.NODE_SetMaterial(mat)) continue;
+                if (!mMdiParent.NcTree.NODE_SetMaterial(mat)) continue;
                 if (iMnr == 40007)
                 {
-                    eg.NcTree.NODE_AttribSet("BauteilMat", mDlg.materialName, false);
+                    mMdiParent.NcTree.NODE_AttribSet("BauteilMat", mDlg.materialName, false);
                 }
-                int countSolids = eg.NcTree.SOLID_CollectionCreate(idTree);
+                int countSolids = mMdiParent.NcTree.SOLID_CollectionCreate(idTree);
                 if (countSolids <= 0) continue;
 
                 // Only nodes with at least one solid reach the replace list and the undo entry.
-                MBaseObj tmpMbo = MBaseObj.CreateFromSolid(eg.NcTree, 0);
+                MBaseObj tmpMbo = MBaseObj.CreateFromSolid(mMdiParent.NcTree, 0);
                 if (tmpMbo == null) continue;
-                eg.view.AddTesselObjToReplaceList(tmpMbo);      //Ersatz-Model hinterlegen, damit nach dem Replace sofort aktualisiert werden kann
+                mMdiParent.view.AddTesselObjToReplaceList(tmpMbo);      //Ersatz-Model hinterlegen, damit nach dem Replace sofort aktualisiert werden kann
                 undo.AddPartialTree(newStd, idStructStdParent, idTree);
 
             }
             // The undo entry is added only while it has not been disposed.
             if (!undo.disposed)
-                eg.AddUndo(undo);
+                mMdiParent.AddUndo(undo);
         }
 
         private void StartDialogHandling(bool bReturnOnlySelectedMaterial, intCollection matGrpFilter, bool withReplace, String startMat)

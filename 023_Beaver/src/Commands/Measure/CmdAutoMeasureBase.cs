@@ -57,11 +57,11 @@ namespace Beaver.Commands.Measure
         //Konstruktor
         public CmdAutoMeasureBase(MDIParent parent) : base(parent)
         {
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
-            mTextStep2 = eg.StrMan.com.Absetz_Pt_Klick;
-            mRefTree = eg.NcTree;
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
+            mTextStep2 = mMdiParent.StrMan.com.Absetz_Pt_Klick;
+            mRefTree = mMdiParent.NcTree;
         }
 
         #endregion
@@ -76,9 +76,9 @@ namespace Beaver.Commands.Measure
             {
                 mStep = 1;
                 ShowCurrendStatus();
-                eg.view.ClearRunningObjs();
-                eg.view.RefreshRunnings();
-                eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
+                mMdiParent.view.ClearRunningObjs();
+                mMdiParent.view.RefreshRunnings();
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
             }
             catch (Exception ex)
             {
@@ -101,11 +101,11 @@ namespace Beaver.Commands.Measure
                 // Maps scaled points into the view. It is kept for the whole of step 2.
                 mMatrix = mChildView.GetVisualAngles().GetViewMatrix() * mChildView.graphics2D.mPartials[mChildView.PartialItem].mTransMatrix;
                 // If the picked node cannot be made current, the command returns to step 1.
-                mPickedID = eg.view.GetBoxTreeID(0);
+                mPickedID = mMdiParent.view.GetBoxTreeID(0);
                 if (mRefTree.NODE_SetAsCurrent(mPickedID))
                 {
                     GetMeasurePoints(true);
-                    eg.view.ClearBoxes();
+                    mMdiParent.view.ClearBoxes();
                     mChildView.RefreshBoxes();
                     ShowCurrendStatus();
                 }
@@ -165,7 +165,7 @@ namespace Beaver.Commands.Measure
             }
             catch
             {
-                eg.CommandsClear();
+                mMdiParent.CommandsClear();
             }
             finally
             {
@@ -288,8 +288,8 @@ namespace Beaver.Commands.Measure
             try
             {
                 MeasureFormatPara format = new MeasureFormatPara();
-                Color color = Color.FromArgb(eg.mProject.defaultValues.mFreeMeasureSettingsDlg.miColor);
-                format.mMeasureUnit = eg.mProject.defaultValues.mFreeMeasureSettingsDlg.mPara.mMeasureUnit;
+                Color color = Color.FromArgb(mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.miColor);
+                format.mMeasureUnit = mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.mPara.mMeasureUnit;
                 format.mDecimalPlaces = ProjectData.mDecimals;
                 mMeasureChains = new List<Obj2DMeasurementChain>();
                 int cntPoints;
@@ -309,8 +309,8 @@ namespace Beaver.Commands.Measure
                                                                                    format,
                                                                                    81003,
                                                                                    false);
-                        measureChain.mPenIndex = eg.mProject.defaultValues.mFreeMeasureSettingsDlg.mPenItem;
-                        measureChain.mTextIndex = eg.mProject.defaultValues.mFreeMeasureSettingsDlg.mTextItem;
+                        measureChain.mPenIndex = mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.mPenItem;
+                        measureChain.mTextIndex = mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.mTextItem;
                         measureChain.mEdgeColor = measureChain.mFillColor = color;
                         cntPoints = mListPoints[i].Count;
                         if (mMeasureChainData[i, 0])
@@ -365,7 +365,7 @@ namespace Beaver.Commands.Measure
                     // From step 1 a right click ends the command. From step 2 it returns to step
                     // 1.
                     if (--mStep == 0)
-                        eg.CommandsClear(true);
+                        mMdiParent.CommandsClear(true);
                     else SetStep1();
                 }
                 else
@@ -381,7 +381,7 @@ namespace Beaver.Commands.Measure
                             mChildView.graphics2D.theExtObjs.Add(obj);
                             var undObj2D = new UndoObj2D(obj, eUndoTyp.Place, obj, mChildView.graphics2D.theExtObjs);
                             objUndo.AddPartial(undObj2D);
-                            eg.AddUndo(objUndo);
+                            mMdiParent.AddUndo(objUndo);
                         }
                         mChildView.RefreshAll(false);
                         SetStep1();
@@ -403,8 +403,8 @@ namespace Beaver.Commands.Measure
                 if (mChildView.IsBeingDragged || mMouseButtonRigth) return;
                 if (mStep == 1)
                 {
-                    eg.view.ClearBoxes();
-                    eg.view.SetBoxElement(eBoxTypes.MOUSE_ON, null, mCurrentTreeID, mCurrentObj2D);
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.view.SetBoxElement(eBoxTypes.MOUSE_ON, null, mCurrentTreeID, mCurrentObj2D);
                     mChildView.RefreshBoxes();
                 }
                 else

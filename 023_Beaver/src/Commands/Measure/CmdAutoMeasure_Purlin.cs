@@ -16,7 +16,7 @@ namespace Beaver.Commands.Measure
         {
             // Selects which XML layout file GetXmlFilePath loads for this command.
             mType = 2;
-            mTextStep1 = eg.StrMan.FindStringByKey("PfetteAuswaehlen");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("PfetteAuswaehlen");
             SetStep1();
         }
         //------------------------------------------------------
@@ -30,10 +30,10 @@ namespace Beaver.Commands.Measure
         protected override void SetStep1()
         {
             base.SetStep1();
-            eg.D3DModelCache.mParameter.mPickFilter.Clear();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Clear();
             // Must come after base.SetStep1, because the base replaces the filter with a new empty
             // collection.
-            eg.D3DModelCache.mParameter.mPickFilter.Add(10008);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10008);
         }
         //------------------------------------------------------
         // Überschreibe GetMeasurePoints(bool initData)

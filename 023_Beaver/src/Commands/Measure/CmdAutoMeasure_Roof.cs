@@ -20,12 +20,12 @@ namespace Beaver.Commands.Measure
             // Type 0 marks roof measuring; GetMeasurePoints sets it again because the base may
             // reset it between runs.
             mType = 0;
-            mTextStep1 = eg.StrMan.FindStringByKey("Dachfl-Sel"); //"Dachfläche Auswählen";
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Dachfl-Sel"); //"Dachfläche Auswählen";
             SetStep1();
 
             // Filter
-            if (eg.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 80400) || eg.ActiveChildViewBase.mDisplayFilter.SetShow(1, true))
-                eg.view.UpdateSolidModel(false);
+            if (mMdiParent.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 80400) || mMdiParent.ActiveChildViewBase.mDisplayFilter.SetShow(1, true))
+                mMdiParent.view.UpdateSolidModel(false);
         }
 
         /// <summary>
@@ -40,11 +40,11 @@ namespace Beaver.Commands.Measure
                 // freshly prepared filter rather than being cleared afterwards.
                 base.SetStep1();
                 // Pickfilter 
-                eg.D3DModelCache.mParameter.mPickFilter.Add(80400);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(80415);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(80411);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(80410);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(80414);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80400);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80415);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80411);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80410);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80414);
             }
             catch (Exception e1)
             {

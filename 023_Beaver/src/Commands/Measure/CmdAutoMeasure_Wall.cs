@@ -13,7 +13,7 @@ namespace Beaver.Commands.Measure
             // Type 1 marks wall measuring and is set again in GetMeasurePoints, the same as in the
             // roof command.
             mType = 1;
-            mTextStep1 = eg.StrMan.FindStringByKey("Wan-Sel");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Wan-Sel");
             SetStep1();
         }
 
@@ -26,14 +26,14 @@ namespace Beaver.Commands.Measure
             try
             {
                 base.SetStep1();
-                eg.D3DModelCache.mParameter.mPickFilter.Add(41010);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(40006);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(40004);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(40003);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(40001);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(40002);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(40007);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(40008);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(41010);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(40006);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(40004);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(40003);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(40001);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(40002);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(40007);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(40008);
             }
             catch (Exception e1)
             {

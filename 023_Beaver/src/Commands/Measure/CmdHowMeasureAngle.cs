@@ -38,11 +38,11 @@ namespace Beaver.Commands.Measure
         /// </summary>
         public CmdHowMeasureAngle(CmdMdiBase parentCmd) : base(parentCmd)
         {            
-            mTextFunction = eg.StrMan.com.Fun_Wi_Mass;
-            mTextStep1 = eg.StrMan.genRL.Dreh_Pt;//"Drehpunkt";	
-            mTextStep2 = eg.StrMan.genRL.Scheitel_Pt + "1";//Scheitelpunkt
-            mTextStep3 = eg.StrMan.genRL.Scheitel_Pt + "2";
-            mTextStep4 = eg.StrMan.com.Absetz_Pt_Klick;
+            mTextFunction = mMdiParent.StrMan.com.Fun_Wi_Mass;
+            mTextStep1 = mMdiParent.StrMan.genRL.Dreh_Pt;//"Drehpunkt";	
+            mTextStep2 = mMdiParent.StrMan.genRL.Scheitel_Pt + "1";//Scheitelpunkt
+            mTextStep3 = mMdiParent.StrMan.genRL.Scheitel_Pt + "2";
+            mTextStep4 = mMdiParent.StrMan.com.Absetz_Pt_Klick;
 
             SetStepOne(); 
         }
@@ -61,7 +61,7 @@ namespace Beaver.Commands.Measure
             Mdi.view.ClearBoxes();
             Mdi.view.ClearRunningObjs();
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
 
             ShowCurrendStatus();
         }
@@ -75,7 +75,7 @@ namespace Beaver.Commands.Measure
             // ones.
             mPoint2 = mPoint3 = mPoint4 = null;
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             ShowCurrendStatus();
         }
 
@@ -86,7 +86,7 @@ namespace Beaver.Commands.Measure
         {
             mPoint3 = mPoint4 = null;
             mStep = 3;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             ShowCurrendStatus();
         }
 
@@ -97,7 +97,7 @@ namespace Beaver.Commands.Measure
         {
             mPoint4 = null;
             mStep = 4;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             ShowCurrendStatus();
         }
         /// <summary>
@@ -115,13 +115,13 @@ namespace Beaver.Commands.Measure
         /// </summary>
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
 
             string text = getStepText(mStep);
             // The step text is shown only when it is non-empty, so an empty step text leaves the
             // to-do bar unchanged.
             if (text.Length > 0)
-                eg.SetStatusBarText_ToDo(text+ mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(text+ mTextStepExt);
 
             base.ShowCurrendStatus();
         }
@@ -148,8 +148,8 @@ namespace Beaver.Commands.Measure
                     switch(mStep)
                     {
                         case 1:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             mStartPoint = GetRunningPointStart();
                             if (mStartPoint != null)
                             {
@@ -161,8 +161,8 @@ namespace Beaver.Commands.Measure
                             break;
 
                         case 2:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             // The preview is refreshed even when a point is null, so an arrow from
                             // an earlier move is cleared.
                             mPoint2 = GetRunningPointSequencing();
@@ -176,8 +176,8 @@ namespace Beaver.Commands.Measure
                         case 3:
                         case 4:
 
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
                             string angleInfo = "";
 
@@ -189,7 +189,7 @@ namespace Beaver.Commands.Measure
                             {                         
                                 if (mStep == 3)
                                 {                                    
-                                    ePickResults testtyp = eg.D3DModelCache.mParameter.mPickResultTyp;
+                                    ePickResults testtyp = mMdiParent.D3DModelCache.mParameter.mPickResultTyp;
                                     // Snapping only happens for Nearest or Default pick results,
                                     // so a point snapped to geometry is never moved.
                                     if (testtyp == ePickResults.Nearest || testtyp == ePickResults.Default)
@@ -240,7 +240,7 @@ namespace Beaver.Commands.Measure
                                                                                 mPoint2,
                                                                                 mPoint3,
                                                                                 mPoint4,
-                                                                                eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.Grad,
+                                                                                mMdiParent.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.Grad,
                                                                                 null);
                                     AddRuningCursorObj(mPoint4, Color.Red);
                                     mChildView.graphics2D.theRunningObjs.Add(measureAngle);
@@ -319,7 +319,7 @@ namespace Beaver.Commands.Measure
                                     //require a = Anfangs Punkt
                                     //require m = Mittel Punkt
                                     //require e = End Punkt
-                                    Obj2DMeasureAngle measureAngle = CreateMeasureAngleObj(mStartPoint, mPoint2, mPoint3, mPoint4, eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.Grad, eg.NcTree);
+                                    Obj2DMeasureAngle measureAngle = CreateMeasureAngleObj(mStartPoint, mPoint2, mPoint3, mPoint4, mMdiParent.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == eAngleUnit.Grad, mMdiParent.NcTree);
                                     // Only a created object is placed and added to undo; in every
                                     // case the command starts again at step one.
                                     if (measureAngle != null)
@@ -332,8 +332,8 @@ namespace Beaver.Commands.Measure
                                         // The undo entry records placement into theExtObjs, so
                                         // undoing it removes the dimension from that list.
                                         var undo = new Undo.UndoObj2D(measureAngle, Undo.eUndoTyp.Place, measureAngle, mChildView.graphics2D.theExtObjs);
-                                        undo.text = eg.StrMan.FindStringByKey("Winkelmasz");
-                                        eg.AddUndo(undo);
+                                        undo.text = mMdiParent.StrMan.FindStringByKey("Winkelmasz");
+                                        mMdiParent.AddUndo(undo);
 
                                         mChildView.RefreshAll(false);
                                     }

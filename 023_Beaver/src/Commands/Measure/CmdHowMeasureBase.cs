@@ -40,7 +40,7 @@ namespace Beaver.Commands.Measure
             // The settings object is shared with the project defaults, not copied, so
             // SetMeasureUnit and any later change here also alter the defaults until
             // SetMeasureSettingsFromDefault replaces it with a clone.
-            mMeasureSetting = eg.project.defaultValues.mFreeMeasureSettingsDlg;
+            mMeasureSetting = mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg;
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace Beaver.Commands.Measure
 
         protected virtual void SetStep1()
         {
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
             if (mChildView != null)
                 mVisualAngles = mChildView.GetVisualAngles();
         }
@@ -341,7 +341,7 @@ namespace Beaver.Commands.Measure
             try
             {
                 BeaverDll.MeasureUtils.InterPointObjCollection gicRetPoints = new BeaverDll.MeasureUtils.InterPointObjCollection();
-                BeaverDll.Common.DisplayFilter displayFilter = eg.project.defaultValues.mMeasureFilter;
+                BeaverDll.Common.DisplayFilter displayFilter = mMdiParent.project.defaultValues.mMeasureFilter;
 
                 BeaverDll.Common.LineXY xyViewLine = new BeaverDll.Common.LineXY(viewP1, viewP2);
 
@@ -447,12 +447,12 @@ namespace Beaver.Commands.Measure
 
                 BeaverDll.View2D.Obj2DMeasureAngle measAngle = new BeaverDll.View2D.Obj2DMeasureAngle(mMatView.MultPoint2(p1), mMatView.MultPoint2(p2), mMatView.MultPoint2(p3), mMatView.MultPoint2(p4), drawPC);
 
-                measAngle.mPenIndex = eg.mProject.defaultValues.mFreeMeasureSettingsDlg.mPenItem;
-                measAngle.mTextInd = eg.mProject.defaultValues.mFreeMeasureSettingsDlg.mTextItem;
+                measAngle.mPenIndex = mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.mPenItem;
+                measAngle.mTextInd = mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.mTextItem;
 
                 // Edge and fill share one colour taken from the default settings, not from
                 // mMeasureSetting.
-                measAngle.mEdgeColor = measAngle.mFillColor = System.Drawing.Color.FromArgb(eg.mProject.defaultValues.mFreeMeasureSettingsDlg.miColor);
+                measAngle.mEdgeColor = measAngle.mFillColor = System.Drawing.Color.FromArgb(mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.miColor);
 
                 return measAngle;
             }
@@ -530,8 +530,8 @@ namespace Beaver.Commands.Measure
                     ((BeaverDll.View2D.D2DGraphics)mChildView.graphics2D).theExtObjs.Add(obj2d);
 
                     Beaver.Undo.UndoObj2D undo2D = new Beaver.Undo.UndoObj2D(obj2d, Beaver.Undo.eUndoTyp.Place, obj2d, ((BeaverDll.View2D.D2DGraphics)mChildView.graphics2D).theExtObjs);
-                    undo2D.text = eg.StrMan.FindStringByKey("2D-Obj");
-                    eg.AddUndo(undo2D);
+                    undo2D.text = mMdiParent.StrMan.FindStringByKey("2D-Obj");
+                    mMdiParent.AddUndo(undo2D);
                 }
             }
             catch (Exception e)

@@ -252,7 +252,7 @@ namespace Beaver.Commands.Measure
 
                 //Einplazieren in Abhängigkeit der vorhandenen Objekte
                 if (mCurrentObj2D != null)
-                    mdChainDist += 0.01 * eg.mProject.defaultValues.mFreeMeasureSettingsDlg.mLineDistance * this.miPlace;
+                    mdChainDist += 0.01 * mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.mLineDistance * this.miPlace;
             }
 
             BeaverDll.View2D.Obj2DMeasurementChain measChain = new BeaverDll.View2D.Obj2DMeasurementChain(mGraphic, mViewP1, mViewP2, (mdChainDist * dDir), mMeasureSetting.mPara, 81002, mMeasureSetting.mDottedRelationLine);
@@ -394,7 +394,7 @@ namespace Beaver.Commands.Measure
             {
                 // A clone separates this command's settings from the project defaults, so unit
                 // changes no longer write back into them.
-                mMeasureSetting = eg.project.defaultValues.mFreeMeasureSettingsDlg.Clone();
+                mMeasureSetting = mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg.Clone();
             }
             catch (Exception e)
             {

@@ -39,15 +39,15 @@ namespace Beaver.Commands.Measure
         /// </summary>
         private void SetTheStepTexts()
         {
-            mTextFunction = eg.StrMan.com.Kett_Bund_VermEPP;
-            mTextStep1 = eg.StrMan.com.Kett_Bund_VermE;
-            mTextStep2 = eg.StrMan.genRL.Punkt + " 1";
-            mTextStep3 = eg.StrMan.genRL.Punkt + " 2";
-            mTextStep4 = eg.StrMan.com.Absetz_Pt_Klick + eg.StrMan.keeCom.TST_W;
+            mTextFunction = mMdiParent.StrMan.com.Kett_Bund_VermEPP;
+            mTextStep1 = mMdiParent.StrMan.com.Kett_Bund_VermE;
+            mTextStep2 = mMdiParent.StrMan.genRL.Punkt + " 1";
+            mTextStep3 = mMdiParent.StrMan.genRL.Punkt + " 2";
+            mTextStep4 = mMdiParent.StrMan.com.Absetz_Pt_Klick + mMdiParent.StrMan.keeCom.TST_W;
             if (mIsBundType)
             {
-                mTextStep4 += eg.StrMan.keeCom.Dopl_Klick_NullPt;
-                mTextStep5 = eg.StrMan.com.Klick_NullPt;
+                mTextStep4 += mMdiParent.StrMan.keeCom.Dopl_Klick_NullPt;
+                mTextStep5 = mMdiParent.StrMan.com.Klick_NullPt;
             }
         }
 
@@ -64,7 +64,7 @@ namespace Beaver.Commands.Measure
             Mdi.view.ClearRunningObjs();
 
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -75,7 +75,7 @@ namespace Beaver.Commands.Measure
             mStartPoint = mEndPoint = mPlacePoint = mNullExtPoint = null;
             mInterPoints = null;
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -89,7 +89,7 @@ namespace Beaver.Commands.Measure
             mEndPoint = mPlacePoint = mNullExtPoint = null;
             mInterPoints = null;
             mStep = 3;
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -100,7 +100,7 @@ namespace Beaver.Commands.Measure
             mPlacePoint = mNullExtPoint = null;
             mStep = 4;
             // Placement picks faces, while every other step picks edges.
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.solid;
             ShowCurrendStatus();
         }
 
@@ -108,7 +108,7 @@ namespace Beaver.Commands.Measure
         {
             mNullExtPoint = null;
             mStep = 5;
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -136,9 +136,9 @@ namespace Beaver.Commands.Measure
         /// </summary>
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string txtToDo = getStepText(mStep);
-            if (txtToDo.Length > 0) eg.SetStatusBarText_ToDo(txtToDo + mTextStepExt);
+            if (txtToDo.Length > 0) mMdiParent.SetStatusBarText_ToDo(txtToDo + mTextStepExt);
         }
 
         public override void OnContainerMouseMove(object sender, MouseEventArgs e)
@@ -149,7 +149,7 @@ namespace Beaver.Commands.Measure
             {
                 if (!mChildView.IsBeingDragged && !mMouseButtonRigth)
                 {
-                    eg.view.ClearRunningObjs();
+                    mMdiParent.view.ClearRunningObjs();
                     switch (mStep)
                     {
                         case 1:                        
@@ -223,8 +223,8 @@ namespace Beaver.Commands.Measure
             // Double click commits the chain without a zero point and starts again at step 1.
             if (mStep >= 5)
             {
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
                 mNullExtPoint = null;
                 mViewP4 = null;
                 if (CreateTheMeasureChain(false)) mChildView.RefreshAll(false);
@@ -285,7 +285,7 @@ namespace Beaver.Commands.Measure
                             {
                                 if (CreateTheMeasureChain(true))
                                 {
-                                    eg.view.RefreshBoxes();
+                                    mMdiParent.view.RefreshBoxes();
                                     SetStep5();
                                 }
                                 else

@@ -30,14 +30,14 @@ namespace Beaver.Commands.Measure
 
         private void SetTheStepTexts()
         {
-            mTextFunction = eg.StrMan.com.Kett_Bund_VermPP;
-            mTextStep1 = eg.StrMan.genRL.Punkt + " 1";
-            mTextStep2 = eg.StrMan.genRL.Punkt + " 2";
-            mTextStep3 = eg.StrMan.com.Absetz_Pt_Klick + eg.StrMan.keeCom.TST_W;
+            mTextFunction = mMdiParent.StrMan.com.Kett_Bund_VermPP;
+            mTextStep1 = mMdiParent.StrMan.genRL.Punkt + " 1";
+            mTextStep2 = mMdiParent.StrMan.genRL.Punkt + " 2";
+            mTextStep3 = mMdiParent.StrMan.com.Absetz_Pt_Klick + mMdiParent.StrMan.keeCom.TST_W;
             if (mIsBundType)
             {
-                mTextStep3 += eg.StrMan.keeCom.Dopl_Klick_NullPt;
-                mTextStep4 = eg.StrMan.com.Klick_NullPt;
+                mTextStep3 += mMdiParent.StrMan.keeCom.Dopl_Klick_NullPt;
+                mTextStep4 = mMdiParent.StrMan.com.Klick_NullPt;
             }
         }
 
@@ -52,7 +52,7 @@ namespace Beaver.Commands.Measure
             Mdi.view.ClearRunningObjs();
 
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -64,7 +64,7 @@ namespace Beaver.Commands.Measure
             mInterPoints = null;
             mEndPoint = mPlacePoint = mNullExtPoint = null;
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -76,7 +76,7 @@ namespace Beaver.Commands.Measure
             mInterPoints = null;
             mPlacePoint = mNullExtPoint = null;
             mStep = 3;
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -86,7 +86,7 @@ namespace Beaver.Commands.Measure
 
             mNullExtPoint = null;
             mStep = 4;
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.lines;
             ShowCurrendStatus();
         }
 
@@ -104,9 +104,9 @@ namespace Beaver.Commands.Measure
         /// </summary>
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string txtToDo = getStepText(mStep);
-            if (txtToDo.Length > 0) eg.SetStatusBarText_ToDo(txtToDo + mTextStepExt);
+            if (txtToDo.Length > 0) mMdiParent.SetStatusBarText_ToDo(txtToDo + mTextStepExt);
             // Unlike the edge variant, this also lets the base class add its own status output.
             base.ShowCurrendStatus();
         }
@@ -119,7 +119,7 @@ namespace Beaver.Commands.Measure
             {
                 if (!mChildView.IsBeingDragged && !mMouseButtonRigth)
                 {
-                    eg.view.ClearRunningObjs();
+                    mMdiParent.view.ClearRunningObjs();
                     switch (mStep)
                     {
                         case 1:
@@ -183,8 +183,8 @@ namespace Beaver.Commands.Measure
             // Double click commits the chain without a zero point and starts again at step 1.
             if (mStep >= 4)
             {
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
                 mNullExtPoint = null;
                 if (CreateTheMeasureChain(false)) mChildView.RefreshAll(false);
                 SetStep1();
@@ -195,7 +195,7 @@ namespace Beaver.Commands.Measure
         {
             // Running objects are cleared before the sender is checked, so a click from any sender
             // removes the preview.
-            eg.view.ClearRunningObjs();
+            mMdiParent.view.ClearRunningObjs();
             try
             {               
                 if (sender == null) return;
@@ -248,7 +248,7 @@ namespace Beaver.Commands.Measure
                                 {
                                     if (CreateTheMeasureChain(true))
                                     {
-                                        eg.view.RefreshBoxes();                                       
+                                        mMdiParent.view.RefreshBoxes();                                       
                                         SetStep4();
                                     }
                                     else

@@ -32,9 +32,9 @@ namespace Beaver.Commands.Measure
         public CmdHowMeasureHeightLevel(CmdMdiBase parentCmd, bool isRawConstruktion)
             : base(parentCmd)
         {
-            mTextFunction = eg.StrMan.FindStringByKey("HoehQuot-Festlegn");
-            mTextStep1 = eg.StrMan.genRL.Punkt + " 1";
-            mTextStep2 = eg.StrMan.com.Absetz_Pt_Klick;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("HoehQuot-Festlegn");
+            mTextStep1 = mMdiParent.StrMan.genRL.Punkt + " 1";
+            mTextStep2 = mMdiParent.StrMan.com.Absetz_Pt_Klick;
             mIsRawConstruktion = isRawConstruktion;
             SetStep1();
         }
@@ -50,7 +50,7 @@ namespace Beaver.Commands.Measure
             Mdi.view.ClearRunningObjs();
 
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Visible;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Visible;
             ShowCurrendStatus();
         }
 
@@ -72,17 +72,17 @@ namespace Beaver.Commands.Measure
             }
             mStep = 2;
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Visible;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Visible;
 
             ShowCurrendStatus();
         }
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string sDateText = this.getStepText(mStep);
             if (sDateText.Length > 0)
-                eg.SetStatusBarText_ToDo(sDateText + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(sDateText + mTextStepExt);
             base.ShowCurrendStatus();
         }
 
@@ -96,7 +96,7 @@ namespace Beaver.Commands.Measure
             {
                 mChildView = (ChildViewBase)sender;
                 // Mouse moves from other views than the active child are ignored.
-                if (mChildView != eg.ActiveChild) // only use it by "our own" childview
+                if (mChildView != mMdiParent.ActiveChild) // only use it by "our own" childview
                     return;
                 // Single-component drawings are not supported, so the command returns to its
                 // parent.
@@ -113,8 +113,8 @@ namespace Beaver.Commands.Measure
                     switch (mStep)
                     {
                         case 1:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             // Tree id of the picked object is kept in iFlag. CreateHeightLevelObj
                             // uses it to look up the 3D object the point lies on.
                             mStartPoint = GetRunningPointStart();
@@ -129,8 +129,8 @@ namespace Beaver.Commands.Measure
                             break;
 
                         case 2:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             if (mStartPoint == null)
                                 return;
                             mPlacePoint = GetRunningPointSequencing();
@@ -164,7 +164,7 @@ namespace Beaver.Commands.Measure
 
         public override void OnContainerClick(Object sender, EventArgs e)
         {
-            eg.view.ClearRunningObjs();
+            mMdiParent.view.ClearRunningObjs();
             try
             {
                 if (sender == null)
@@ -269,7 +269,7 @@ namespace Beaver.Commands.Measure
                     if (mChildView is ChildPerspectiveDrawing || mVisualAngles.viewTyp == eViewTypes.Perspectiv)
                     {
                         List<double> mHeightQuota = new List<double>();
-                        MBaseObj mBaseObj = eg.D3DModelCache.FindTesselObj(mStartPoint.iFlag);
+                        MBaseObj mBaseObj = mMdiParent.D3DModelCache.FindTesselObj(mStartPoint.iFlag);
                         // The picked object is tried first. In a parallel view the search of the
                         // other objects stops at the first match; in perspective all visible
                         // objects are collected, since several heights can project onto the same
@@ -282,7 +282,7 @@ namespace Beaver.Commands.Measure
                         }
                         if (!found || mVisualAngles.viewTyp == eViewTypes.Perspectiv)
                         {
-                            foreach (MBaseObj m in eg.D3DModelCache.objCollection)
+                            foreach (MBaseObj m in mMdiParent.D3DModelCache.objCollection)
                             {
                                 if (m.mIsActiveToView && m.mTreeID != mStartPoint.iFlag)
                                 {
@@ -327,7 +327,7 @@ namespace Beaver.Commands.Measure
                     {
                         // Several candidates in perspective go to the user to choose. Cancelling
                         // restarts at step 1.
-                        using (SelectHeightQuoteDlg selHeightQuotaDlg = new SelectHeightQuoteDlg(eg, heights, mBaseObjs))
+                        using (SelectHeightQuoteDlg selHeightQuotaDlg = new SelectHeightQuoteDlg(mMdiParent, heights, mBaseObjs))
                         {
                             selHeightQuotaDlg.ShowDialog();
                             if (!selHeightQuotaDlg.isOK)

@@ -20,9 +20,9 @@ namespace Beaver.Commands.Measure
         public CmdHowMeasureMove(CmdMdiBase parentCmd) :
             base(parentCmd, eMeasureTypes.non)
         {
-            mTextFunction = eg.StrMan.FindStringByKey("MaszLinie-Versch");
-            mTextStep1 = eg.StrMan.FindStringByKey("Maszlinie-Click");
-            mTextStep2 = eg.StrMan.com.Absetz_Pt_Klick;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("MaszLinie-Versch");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Maszlinie-Click");
+            mTextStep2 = mMdiParent.StrMan.com.Absetz_Pt_Klick;
             SetStep1();
         }
 
@@ -59,17 +59,17 @@ namespace Beaver.Commands.Measure
             mMatView = GetViewMatrix();
             mPlacePoint = null;
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Visible;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Visible;
 
             ShowCurrendStatus();
         }
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string sDateText = this.getStepText(mStep);
             if (sDateText.Length > 0)
-                eg.SetStatusBarText_ToDo(sDateText + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(sDateText + mTextStepExt);
             base.ShowCurrendStatus();
         }
 
@@ -89,8 +89,8 @@ namespace Beaver.Commands.Measure
                     switch (mStep)
                     {
                         case 1:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             mStartPoint = GetRunningPointStart();
                             // Cleared on every move and set again below when a chain is under the
                             // cursor, so the step 1 click goes on to step 2 only with a picked chain.
@@ -100,7 +100,7 @@ namespace Beaver.Commands.Measure
                                 mFoundObj2D = mStartPointParentObj2 as Obj2D;
                                 mGraphic = mStartPointParentObj2.partialGraphics;
                                 mMatView = GetViewMatrix();
-                                AddRunningCross(eg, mStartPoint, Color.Red);
+                                AddRunningCross(mMdiParent, mStartPoint, Color.Red);
                                 (mChildView).RefreshRunnings(mStartPointParentObj2.partialGraphics);
                             }
                             else
@@ -108,8 +108,8 @@ namespace Beaver.Commands.Measure
                             break;
 
                         case 2:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                            
                             mPlacePoint = GetRunningPointSequencing();
 
@@ -133,7 +133,7 @@ namespace Beaver.Commands.Measure
 
         public override void OnContainerClick(Object sender, EventArgs e)
         {
-            eg.view.ClearRunningObjs();
+            mMdiParent.view.ClearRunningObjs();
             try
             {
                 if (sender == null)
@@ -214,7 +214,7 @@ namespace Beaver.Commands.Measure
                         // Replace returns what the undo entry needs to restore the original chain.
                         theUndoColl.AddPartial(new UndoObj2D(mFoundObj2D, eUndoTyp.Replace, newObj,
                                         mChildView.graphics2D.thePartialObjs.Replace(mFoundObj2D, newObj)));
-                        eg.AddUndo(theUndoColl);
+                        mMdiParent.AddUndo(theUndoColl);
                     }
                     return true;
                 }

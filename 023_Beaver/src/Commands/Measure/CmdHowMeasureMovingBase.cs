@@ -68,7 +68,7 @@ namespace Beaver.Commands.Measure
             BaseOnContainerMouseMove(sender, e);
             // Running objects are cleared on each move, so the preview shows only the current
             // position.
-            eg.view.ClearRunningObjs();
+            mMdiParent.view.ClearRunningObjs();
             this.mPlacePoint = GetRunningPointSequencing();
             if (mPlacePoint != null)
             {
@@ -160,7 +160,7 @@ namespace Beaver.Commands.Measure
                     }
                     // An undo entry is added only if at least one object was replaced.
                     if (undoObj.partials.Count > 0)
-                        eg.AddUndo(undoObj);
+                        mMdiParent.AddUndo(undoObj);
                 }
                 return true;
             }

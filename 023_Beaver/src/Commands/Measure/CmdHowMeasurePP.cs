@@ -39,10 +39,10 @@ namespace Beaver.Commands.Measure
             switch (measureType)
             {
                 case eMeasureTypes.METYP_HORIZONTAL:
-                    mTextFunction = eg.StrMan.com.Fun_Hor_Mass;
+                    mTextFunction = mMdiParent.StrMan.com.Fun_Hor_Mass;
                     break;
                 case eMeasureTypes.METYP_VERTICAL:
-                    mTextFunction = eg.StrMan.com.Fun_Ver_Mass;
+                    mTextFunction = mMdiParent.StrMan.com.Fun_Ver_Mass;
                     break;
                 case eMeasureTypes.METYP_PARALLEL:
                     mTextFunction = mStrMan.FindStringByKey("ParallelMeasure");
@@ -53,14 +53,14 @@ namespace Beaver.Commands.Measure
                     mTextStep1 = mStrMan.genRL.Bez_Kante;
                     break;
                 default:
-                    mTextFunction = eg.StrMan.com.Fun_Free_Mass;
+                    mTextFunction = mMdiParent.StrMan.com.Fun_Free_Mass;
                     break;
             }
-            eg.SetStatusBarText_Function(mTextFunction);
-            mTextStep2 = eg.StrMan.genRL.Punkt + " 1";
-            mTextStep3 = eg.StrMan.genRL.Punkt + " 2";
-            mTextStep4 = eg.StrMan.com.Absetz_Pt_Klick + eg.StrMan.keeCom.TST_W;
-            mTextStep5 = eg.StrMan.FindStringByKey("Pt-Add");
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
+            mTextStep2 = mMdiParent.StrMan.genRL.Punkt + " 1";
+            mTextStep3 = mMdiParent.StrMan.genRL.Punkt + " 2";
+            mTextStep4 = mMdiParent.StrMan.com.Absetz_Pt_Klick + mMdiParent.StrMan.keeCom.TST_W;
+            mTextStep5 = mMdiParent.StrMan.FindStringByKey("Pt-Add");
             SetStep1();
         }
 
@@ -73,7 +73,7 @@ namespace Beaver.Commands.Measure
             {//Parallel oder orthogonal messen	
                 mStep = 1;
                 ShowCurrendStatus();
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickLines;
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickLines;
             }
             else
                 SetStep2();
@@ -91,7 +91,7 @@ namespace Beaver.Commands.Measure
             mStartPoint = mEndPoint = null;
             mPlacePoint = null;
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickVertexs;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickVertexs;
             ShowCurrendStatus();
         }
 
@@ -103,7 +103,7 @@ namespace Beaver.Commands.Measure
             base.SetStep2();
             mEndPoint = mPlacePoint = null;
             mStep = 3;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickVertexs;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickVertexs;
             ShowCurrendStatus();
         }
         /// <summary>
@@ -117,7 +117,7 @@ namespace Beaver.Commands.Measure
             mTreeID2 = mCurrentTreeID;
             mPlacePoint = null;
             mStep = 4;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickVertexs;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickVertexs;
             ShowCurrendStatus();
 
             //mapp messstart etc into new matrix:
@@ -134,9 +134,9 @@ namespace Beaver.Commands.Measure
             // inserted points can be checked against and measured in 3D.
             if (!mbOrthogonal)
             {
-                MBaseObj tro = eg.D3DModelCache.FindTesselObj(mStartPointParentObj2.mTreeID);
+                MBaseObj tro = mMdiParent.D3DModelCache.FindTesselObj(mStartPointParentObj2.mTreeID);
                 if (tro == null) return;
-                MBaseObj tr = eg.D3DModelCache.FindTesselObj(mTreeID2);
+                MBaseObj tr = mMdiParent.D3DModelCache.FindTesselObj(mTreeID2);
                 if (tr == null) return;
                 Matrix43 m = mVisualAngles.GetViewMatrix();
                 VecXYZ P1 = tro.ComputeViewPoint3D(m.MultPoint(mStartPoint), m);
@@ -151,12 +151,12 @@ namespace Beaver.Commands.Measure
         public override void ShowCurrendStatus()
         {
             if (mStep == 4)
-                eg.SetStatusBarText_ToDo(getStepText(mStep));
+                mMdiParent.SetStatusBarText_ToDo(getStepText(mStep));
             else
                 if (mStep == 5)
-                eg.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + eg.StrMan.FindStringByKey("RClick-F") + " )");
+                mMdiParent.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mMdiParent.StrMan.FindStringByKey("RClick-F") + " )");
             else
-                eg.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + eg.StrMan.keeCom.CLICK_Wei_Zu + " )");
+                mMdiParent.SetStatusBarText_ToDo(getStepText(mStep) + " ( " + mMdiParent.StrMan.keeCom.CLICK_Wei_Zu + " )");
         }
         /// <summary>
         /// je nach dem Fortschritt des Kommandos gehen wir vor:
@@ -169,13 +169,13 @@ namespace Beaver.Commands.Measure
             try
             {
                 if (mChildView.IsBeingDragged || mMouseButtonRigth) return;
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearRunningObjs();
                 switch (mStep)
                 {
                     case 1:
                         if (mCurrentModelEdge != null)
                         {
-                            CmdMdiBase.AddRunningLine(eg, mCurrentModelEdge, Color.Red);
+                            CmdMdiBase.AddRunningLine(mMdiParent, mCurrentModelEdge, Color.Red);
                             mChildView.RefreshRunnings(mCurrentObj2D.partialGraphics);
                         }
                         else mChildView.RefreshRunnings();
@@ -387,8 +387,8 @@ namespace Beaver.Commands.Measure
                 // When placed near an existing object the chain is pushed outward by the
                 // configured line distance, given in hundredths, times the placement index.
                 if (mCurrentObj2D != null)
-                    mdChainDist += 0.01 * eg.mProject.defaultValues.mFreeMeasureSettingsDlg.mLineDistance * miPlace;
-                nm = new Obj2DMeasurementChain(mGraphic, mViewP1, mViewP2, mdChainDist, mMeasureSetting.mPara, 81002, eg.mProject.defaultValues.mFreeMeasureSettingsDlg.mDottedRelationLine);
+                    mdChainDist += 0.01 * mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.mLineDistance * miPlace;
+                nm = new Obj2DMeasurementChain(mGraphic, mViewP1, mViewP2, mdChainDist, mMeasureSetting.mPara, 81002, mMdiParent.mProject.defaultValues.mFreeMeasureSettingsDlg.mDottedRelationLine);
                 nm.mPara.mMeasureChainType = mMeasureType; //einstellung übernehmen
                 nm.mPenIndex = mMeasureSetting.mPenItem;
                 nm.mTextIndex = mMeasureSetting.mTextItem;
@@ -407,9 +407,9 @@ namespace Beaver.Commands.Measure
 
                 else
                 {
-                    MBaseObj tro = eg.D3DModelCache.FindTesselObj(mStartPointParentObj2.mTreeID);
+                    MBaseObj tro = mMdiParent.D3DModelCache.FindTesselObj(mStartPointParentObj2.mTreeID);
                     if (tro == null) return false;
-                    MBaseObj tr = eg.D3DModelCache.FindTesselObj(mTreeID2);
+                    MBaseObj tr = mMdiParent.D3DModelCache.FindTesselObj(mTreeID2);
                     if (tr == null) return false;
                     Matrix43 m = mVisualAngles.GetViewMatrix();
                     VecXYZ P1 = tro.ComputeViewPoint3D(m.MultPoint(mStartPoint), m);
@@ -505,7 +505,7 @@ namespace Beaver.Commands.Measure
             if (!mbOrthogonal)
             {
                 if (mCurrentModelPoint == null) return false;
-                SolidTesselObj tr = (SolidTesselObj)eg.D3DModelCache.FindTesselObj(mCurrentTreeID);
+                SolidTesselObj tr = (SolidTesselObj)mMdiParent.D3DModelCache.FindTesselObj(mCurrentTreeID);
                 if (tr == null) return false;
                 Matrix43 m = mVisualAngles.GetViewMatrix();
                 VecXYZ newP3 = tr.ComputeViewPoint3D(m.MultPoint(P3), m);

@@ -14,18 +14,18 @@ namespace Beaver.Commands.Measure
             : base(parent)
         {
             // The toolbars are reset unless a text what-bar is currently shown.
-            if (eg.currentWhatbar as Whatbars.TextWhatbarContent == null)
-                eg.resetToolbars();
+            if (mMdiParent.currentWhatbar as Whatbars.TextWhatbarContent == null)
+                mMdiParent.resetToolbars();
 
 
             // Unknown command types immediately step back out of the command.
             switch (typ)
             {
                 case eMeasureCommandType.measure:
-                    eg.currentHowBtns = new HowMeasure(this);
+                    mMdiParent.currentHowBtns = new HowMeasure(this);
                     break;
                 case eMeasureCommandType.measure_multi:
-                    eg.currentHowBtns = new HowMeasure2(this);
+                    mMdiParent.currentHowBtns = new HowMeasure2(this);
                     break;
                 case eMeasureCommandType.measure_auto:
                     this.InitializeHowButtons_Auto();
@@ -40,9 +40,9 @@ namespace Beaver.Commands.Measure
 
         private void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetOneCommandBack(mChildView);
         }
         /// <summary>
         /// Befehlszeilen erzeugen für automatisches Messen (Dachfläche, Wand, Pfette)
@@ -51,26 +51,26 @@ namespace Beaver.Commands.Measure
         {
             try
             {
-                this.eg.currentHowBtns = new HowBase(this);
+                this.mMdiParent.currentHowBtns = new HowBase(this);
 
                 DevComponents.DotNetBar.ButtonItem iV = new ButtonItem();
                 DevComponents.DotNetBar.ButtonItem iW = new ButtonItem();
                 DevComponents.DotNetBar.ButtonItem iP = new ButtonItem();
-                iV.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.AreaOnOff.ico"), this.eg.mProject.defaultValues.ButtonSize);
-                iW.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.WallOnOff.ico"), this.eg.mProject.defaultValues.ButtonSize);
-                iP.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.WoodMarker.ico"), this.eg.mProject.defaultValues.ButtonSize);
-                iV.ImageFixedSize = this.eg.mProject.defaultValues.ButtonSize;
-                iW.ImageFixedSize = this.eg.mProject.defaultValues.ButtonSize;
-                iP.ImageFixedSize = this.eg.mProject.defaultValues.ButtonSize;
-                iV.Size = this.eg.mProject.defaultValues.ButtonSize;
-                iW.Size = this.eg.mProject.defaultValues.ButtonSize;
-                iP.Size = this.eg.mProject.defaultValues.ButtonSize;
-                iV.Text = this.eg.StrMan.FindStringByKey("Dachfl-Sel");
-                iW.Text = this.eg.StrMan.FindStringByKey("Wan-Sel");
-                iP.Text = this.eg.StrMan.FindStringByKey("PfetteAuswaehlen");
-                eg.sTooltip.SetSuperTooltip(iV, new SuperTooltipInfo(iV.Text, "", "", null, null, eTooltipColor.Lemon));
-                eg.sTooltip.SetSuperTooltip(iW, new SuperTooltipInfo(iW.Text, "", "", null, null, eTooltipColor.Lemon));
-                eg.sTooltip.SetSuperTooltip(iP, new SuperTooltipInfo(iP.Text, "", "", null, null, eTooltipColor.Lemon));
+                iV.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.AreaOnOff.ico"), this.mMdiParent.mProject.defaultValues.ButtonSize);
+                iW.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.WallOnOff.ico"), this.mMdiParent.mProject.defaultValues.ButtonSize);
+                iP.Image = new Bitmap(new Bitmap(typeof(MDIParent), "Images.WoodMarker.ico"), this.mMdiParent.mProject.defaultValues.ButtonSize);
+                iV.ImageFixedSize = this.mMdiParent.mProject.defaultValues.ButtonSize;
+                iW.ImageFixedSize = this.mMdiParent.mProject.defaultValues.ButtonSize;
+                iP.ImageFixedSize = this.mMdiParent.mProject.defaultValues.ButtonSize;
+                iV.Size = this.mMdiParent.mProject.defaultValues.ButtonSize;
+                iW.Size = this.mMdiParent.mProject.defaultValues.ButtonSize;
+                iP.Size = this.mMdiParent.mProject.defaultValues.ButtonSize;
+                iV.Text = this.mMdiParent.StrMan.FindStringByKey("Dachfl-Sel");
+                iW.Text = this.mMdiParent.StrMan.FindStringByKey("Wan-Sel");
+                iP.Text = this.mMdiParent.StrMan.FindStringByKey("PfetteAuswaehlen");
+                mMdiParent.sTooltip.SetSuperTooltip(iV, new SuperTooltipInfo(iV.Text, "", "", null, null, eTooltipColor.Lemon));
+                mMdiParent.sTooltip.SetSuperTooltip(iW, new SuperTooltipInfo(iW.Text, "", "", null, null, eTooltipColor.Lemon));
+                mMdiParent.sTooltip.SetSuperTooltip(iP, new SuperTooltipInfo(iP.Text, "", "", null, null, eTooltipColor.Lemon));
                 iV.Click += new EventHandler(this.AutoMeasureRoofBtn_Click);
                 iW.Click += new EventHandler(this.AutoMeasureWallBtn_Click);
                 iP.Click += new EventHandler(this.AutoMeasurePurlinBtn_Click);
@@ -79,15 +79,15 @@ namespace Beaver.Commands.Measure
                 iV.Enabled = false; //disabled
                 iW.Enabled = false;
                 iP.Enabled = false;
-                eg.addToHowBar(iV, true /*firstItem*/, false /*lastItem*/);
-                eg.addToHowBar(iW, false, false);
-                eg.addToHowBar(iP, false, true);
+                mMdiParent.addToHowBar(iV, true /*firstItem*/, false /*lastItem*/);
+                mMdiParent.addToHowBar(iW, false, false);
+                mMdiParent.addToHowBar(iP, false, true);
                 // Roof and purlin measuring share one availability condition; the roof button is
                 // checked first by default.
                 if (
-                    this.eg.mSounder.IsSoundAvailable(7000) ||
-                    this.eg.mSounder.IsSoundAvailable(7001) ||
-                    this.eg.mSounder.IsSoundAvailable(7005)
+                    this.mMdiParent.mSounder.IsSoundAvailable(7000) ||
+                    this.mMdiParent.mSounder.IsSoundAvailable(7001) ||
+                    this.mMdiParent.mSounder.IsSoundAvailable(7005)
                     )
                 {
                     iV.Enabled = true;
@@ -95,8 +95,8 @@ namespace Beaver.Commands.Measure
                     iP.Enabled = true;
                 }
                 if (
-                    this.eg.mSounder.IsSoundAvailable(7001) ||
-                    this.eg.mSounder.IsSoundAvailable(7006)
+                    this.mMdiParent.mSounder.IsSoundAvailable(7001) ||
+                    this.mMdiParent.mSounder.IsSoundAvailable(7006)
                     )
                 {
                     iW.Enabled = true;
@@ -117,8 +117,8 @@ namespace Beaver.Commands.Measure
             {
                 // The command list is cleared so only the newly chosen automatic measuring command
                 // stays active.
-                this.eg.commandList.Clear();
-                this.eg.commandList.Add(new CmdAutoMeasure_Roof(this.eg, sender));
+                this.mMdiParent.commandList.Clear();
+                this.mMdiParent.commandList.Add(new CmdAutoMeasure_Roof(this.mMdiParent, sender));
                 this.UncheckHowToolBar();
                 ((ButtonItem)sender).Checked = true;
             }
@@ -132,8 +132,8 @@ namespace Beaver.Commands.Measure
         {
             try
             {
-                this.eg.commandList.Clear();
-                this.eg.commandList.Add(new CmdAutoMeasure_Wall(this.eg));
+                this.mMdiParent.commandList.Clear();
+                this.mMdiParent.commandList.Add(new CmdAutoMeasure_Wall(this.mMdiParent));
                 this.UncheckHowToolBar();
                 ((ButtonItem)sender).Checked = true;
             }
@@ -151,8 +151,8 @@ namespace Beaver.Commands.Measure
                 // them checked.
                 this.UncheckHowToolBar();
                 ((ButtonItem)sender).Checked = true;
-                this.eg.mCommands.Clear();
-                this.eg.mCommands.Add(new CmdAutoMeasure_Purlin(this.eg));
+                this.mMdiParent.mCommands.Clear();
+                this.mMdiParent.mCommands.Add(new CmdAutoMeasure_Purlin(this.mMdiParent));
             }
             catch (Exception ex)
             {
@@ -166,7 +166,7 @@ namespace Beaver.Commands.Measure
             {
                 // The cast assumes every how-bar item is a ButtonItem; any other item type throws
                 // and is only logged.
-                foreach (ButtonItem bi in this.eg.howToolbar.Items)
+                foreach (ButtonItem bi in this.mMdiParent.howToolbar.Items)
                 {
                     bi.Checked = false;
                 }

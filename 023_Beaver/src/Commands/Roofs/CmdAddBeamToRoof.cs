@@ -77,14 +77,14 @@ namespace Beaver.Commands.Roofs
 
          // The resource keys must match entries in the string manager; FindStringByKey looks the
          // display text up by key.
-         mTextStep1 = eg.StrMan.FindStringByKey("Balk-Sel");
-         mTextStep2 = eg.StrMan.FindStringByKey("Dachfl-Sel");
+         mTextStep1 = mMdiParent.StrMan.FindStringByKey("Balk-Sel");
+         mTextStep2 = mMdiParent.StrMan.FindStringByKey("Dachfl-Sel");
 
-         mShowQuantitys = new intCollection(eg.mProject.RoofSurfacesCol());
+         mShowQuantitys = new intCollection(mMdiParent.mProject.RoofSurfacesCol());
          mTyp = typ;
          // SetStep2 reads the existing selection boxes into mBeamIDs before it clears them, so the
          // order of these calls matters.
-         if (eg.countBoxElements > 0)
+         if (mMdiParent.countBoxElements > 0)
             SetStep2();
          else
             SetStep1();
@@ -113,12 +113,12 @@ namespace Beaver.Commands.Roofs
       /// </summary>
       protected void SetStep1()
       {
-         if (eg == null) return;
-         eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multyChange, eBoxTypes.Beam);
-         eg.D3DModelCache.mParameter.mPickFilter = null;
-         eg.D3DModelCache.mParameter.mUnPickFilter = null;
-         eg.view.ClearBoxes();
-         eg.view.RefreshBoxes();
+         if (mMdiParent == null) return;
+         mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multyChange, eBoxTypes.Beam);
+         mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+         mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+         mMdiParent.view.ClearBoxes();
+         mMdiParent.view.RefreshBoxes();
 
          mStep = 1;
          mBeamIDs.Clear();
@@ -135,33 +135,33 @@ namespace Beaver.Commands.Roofs
          try
          {
             // This must run before ClearBoxes further down, or the selected beams would be lost.
-            for (int i = 0; i < eg.countBoxElements; i++)
+            for (int i = 0; i < mMdiParent.countBoxElements; i++)
             {
-               mBeamIDs.Add(eg.view.GetBoxTreeID(i));
+               mBeamIDs.Add(mMdiParent.view.GetBoxTreeID(i));
             }
-            if (eg == null)
+            if (mMdiParent == null)
             {
                return;
             }
 
-            // With no surface list, all surfaces are shown through ShowSurfaces(eg, false).
+            // With no surface list, all surfaces are shown through ShowSurfaces(mMdiParent, false).
             if (mShowQuantitys == null || mShowQuantitys.Count < 1)
             {
-               TreeCNC_Roof.ShowSurfaces(eg, false);
+               TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
             }
             else
             {
-               TreeCNC_Roof.ShowOtherSurfaces(eg, mShowQuantitys);
+               TreeCNC_Roof.ShowOtherSurfaces(mMdiParent, mShowQuantitys);
             }
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.element;
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.element;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
             // Only roof surface elements can be picked in this step, so box 0 later holds a
             // surface ID.
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(mMdiParent.mProject.RoofSurfacesCol());
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
             mStep = 2;
 
@@ -183,30 +183,30 @@ namespace Beaver.Commands.Roofs
          try
          {
             // A negative ID means no surface is boxed, and nothing is changed.
-            mSurfaceDestID = eg.view.GetBoxTreeID(0);
+            mSurfaceDestID = mMdiParent.view.GetBoxTreeID(0);
             if (mSurfaceDestID < 0)
                return;
             //## Dachhöhe holen.
-            eg.NcTree.NODE_SetAsCurrent(mSurfaceDestID);
+            mMdiParent.NcTree.NODE_SetAsCurrent(mSurfaceDestID);
             // Surface parent is the plane node; its parent in turn is used as the start for the
             // ROOF search below.
-            int mTempPlaneID = eg.NcTree.NODE_GetParentID();
-            eg.NcTree.NODE_SetAsCurrent(mTempPlaneID);
-            int tempPart = eg.NcTree.NODE_GetParentID();
+            int mTempPlaneID = mMdiParent.NcTree.NODE_GetParentID();
+            mMdiParent.NcTree.NODE_SetAsCurrent(mTempPlaneID);
+            int tempPart = mMdiParent.NcTree.NODE_GetParentID();
 
             // Pitch is read from whichever node is current, which is the plane's parent at this
             // point, in degrees; it is later converted with pitch / 180 * PI. A non-numeric value
             // throws, and the whole attach is abandoned.
-            double pitch = double.Parse(eg.NcTree.NODE_AttribGet("Pitch").cVal);
+            double pitch = double.Parse(mMdiParent.NcTree.NODE_AttribGet("Pitch").cVal);
 
 
-            tempPart = eg.NcTree.NODE_FindParent(tempPart, (int)eMachineNumber.ROOF);
+            tempPart = mMdiParent.NcTree.NODE_FindParent(tempPart, (int)eMachineNumber.ROOF);
 
             double height = 0;
-            int roofSurIdFromTree = eg.NcTree.NODE_FindParent(mSurfaceDestID, (int)eMachineNumber.ROOF);
+            int roofSurIdFromTree = mMdiParent.NcTree.NODE_FindParent(mSurfaceDestID, (int)eMachineNumber.ROOF);
             // height receives the level of the roof containing the surface; every vertical offset
             // below is measured from it.
-            eg.project.GetNiveau(roofSurIdFromTree, ref height);
+            mMdiParent.project.GetNiveau(roofSurIdFromTree, ref height);
 
 
             // Scales the plane offset by 100, presumably so it matches the tree coordinates used
@@ -214,9 +214,9 @@ namespace Beaver.Commands.Roofs
             // re-placing the plane would scale it again.
             mSurPlane.P = mSurPlane.P * 100;
 
-            int globalRoofID = eg.NcTree.NODE_FindParent(mSurfaceDestID, (int)eMachineNumber.ROOF_MANSARD);
+            int globalRoofID = mMdiParent.NcTree.NODE_FindParent(mSurfaceDestID, (int)eMachineNumber.ROOF_MANSARD);
             Mdi.NcTree.NODE_SetAsCurrent(globalRoofID);
-            Matrix43 roofMatrix = new Matrix43(eg.NcTree.NODE_GetCurrentMatrix());
+            Matrix43 roofMatrix = new Matrix43(mMdiParent.NcTree.NODE_GetCurrentMatrix());
             // The roof's X axis, using parameter 0 of the mansard roof node, serves as the eaves
             // reference line.
             EqRay roofDir = roofMatrix.GetXAxis(Mdi.NcTree.NODE_ParameterGet(0).dVal);
@@ -225,8 +225,8 @@ namespace Beaver.Commands.Roofs
             // measured from this point.
             VecXYZ PlaneInter = mSurPlane.Intersection(roofDir.Org, new VecXYZ(roofDir.Org.X, roofDir.Org.Y, roofDir.Org.Z + 100));
 
-            longArrayW planeIDs = eg.NcTree.NODE_GetClientIDs(mTempPlaneID, (int)eMachineNumber.ROOF_CONSTRUCTION, (int)eMachineNumber.ROOF_CONSTRUCTION);
-            int desRoof = eg.NcTree.NODE_FindParent(mTempPlaneID, (int)eMachineNumber.ROOF_CONSTRUCTION);
+            longArrayW planeIDs = mMdiParent.NcTree.NODE_GetClientIDs(mTempPlaneID, (int)eMachineNumber.ROOF_CONSTRUCTION, (int)eMachineNumber.ROOF_CONSTRUCTION);
+            int desRoof = mMdiParent.NcTree.NODE_FindParent(mTempPlaneID, (int)eMachineNumber.ROOF_CONSTRUCTION);
             // The plane may not sit under a ROOF_CONSTRUCTION node. In that case the first
             // construction client of the plane is used; ItemVal(0) assumes at least one exists.
             if (desRoof == -1)
@@ -236,7 +236,7 @@ namespace Beaver.Commands.Roofs
             }
 
 
-            longArrayW beams = eg.NcTree.NODE_GetClientIDs(desRoof, (int)eMachineNumber.ROOF_RAFTERS, (int)eMachineNumber.ROOF_RAFTERS);
+            longArrayW beams = mMdiParent.NcTree.NODE_GetClientIDs(desRoof, (int)eMachineNumber.ROOF_RAFTERS, (int)eMachineNumber.ROOF_RAFTERS);
             // tempDesRafters starts at -1, so the first ROOF_RAFTERS client of the construction is
             // always taken.
             int tempDesRafters = -1;
@@ -247,10 +247,10 @@ namespace Beaver.Commands.Roofs
                tempDesRafters = beams.ItemVal(0);
             }
 
-            eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+            mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafters);
             // Attribute 0 of the rafters node is parsed as a bool. When true, the purlin branch
             // asks the user whether to overwrite before it moves anything.
-            Boolean reset = Boolean.Parse(eg.NcTree.NODE_AttribGet(0).cVal);
+            Boolean reset = Boolean.Parse(mMdiParent.NcTree.NODE_AttribGet(0).cVal);
 
             UndoBaseObj undo = new UndoBaseObj();
 
@@ -266,14 +266,14 @@ namespace Beaver.Commands.Roofs
                         // the cross-section; the other box is compared with it to detect a rotated
                         // profile.
                         int tempPurlinId = mBeamIDs[k];
-                        eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                        mMdiParent.NcTree.NODE_SetAsCurrent(tempPurlinId);
 
                         XYZW MinL = new XYZW();
                         XYZW MaxL = new XYZW();
-                        eg.NcTree.NODE_GetBox(true, MinL, MaxL, false);
+                        mMdiParent.NcTree.NODE_GetBox(true, MinL, MaxL, false);
                         XYZW BeamMin = new XYZW();
                         XYZW BeamMax = new XYZW();
-                        eg.NcTree.NODE_GetBox(false, BeamMin, BeamMax, false);
+                        mMdiParent.NcTree.NODE_GetBox(false, BeamMin, BeamMax, false);
                         // In the local box, sizeX is the Y extent and sizeY is the Z extent, i.e.
                         // width and height of the cross-section.
                         double sizeX = Math.Abs(MaxL.GetY() - MinL.GetY());
@@ -281,7 +281,7 @@ namespace Beaver.Commands.Roofs
                         double sizeXBeam = Math.Abs(BeamMax.GetX() - BeamMin.GetX());
                         double sizeYBeam = Math.Abs(BeamMax.GetY() - BeamMin.GetY());
                         double sizeZBeam = Math.Abs(BeamMax.GetZ() - BeamMin.GetZ());
-                        FormularCut cutForm = new FormularCut(eg.NcTree, tempPurlinId, ePageTypes.mainAssembly);
+                        FormularCut cutForm = new FormularCut(mMdiParent.NcTree, tempPurlinId, ePageTypes.mainAssembly);
                         // Default axis runs at half the width on the negative side. When the top
                         // of the local box is near zero, half of MinZ is used instead of MinZ.
                         EqRay tempPurlinSurface = cutForm.GetAxis(-cutForm.sizeY * 0.5, (Math.Abs(MaxL.GetZ()) > 0.01 ? MinL.GetZ() : MinL.GetZ() * 0.5));
@@ -509,10 +509,10 @@ namespace Beaver.Commands.Roofs
                             // client exists.
                             if (mTyp == eBeamTyp.Purlin)
                             {
-                                eg.NcTree.NODE_SetAsCurrent(desRoof);
-                                tempDesRafters = eg.NcTree.NODE_ClientFind("Purlins");
+                                mMdiParent.NcTree.NODE_SetAsCurrent(desRoof);
+                                tempDesRafters = mMdiParent.NcTree.NODE_ClientFind("Purlins");
                             }
-                            eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                            mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafters);
                             // The purlin axis origin is projected vertically onto the surface.
                             // InterPoint.Z is the roof height above the purlin.
                             VecXYZ InterPoint = mSurPlane.Intersection(tempPurlinSurface.Org, new VecXYZ(tempPurlinSurface.Org.X, tempPurlinSurface.Org.Y, tempPurlinSurface.Org.Z + 100));
@@ -533,12 +533,12 @@ namespace Beaver.Commands.Roofs
                             // Example: 100 * cos 45° ≈ 70.7.
                             double upWood = planPuntX * Math.Cos(pitch / 180.0 * Math.PI);
 
-                            int NodeID = eg.NcTree.NODE_FindParent(tempPurlinId, (int)eMachineNumber.ROOF_RAFTERS);
+                            int NodeID = mMdiParent.NcTree.NODE_FindParent(tempPurlinId, (int)eMachineNumber.ROOF_RAFTERS);
                             // The beam already hangs under the target rafters node, so only its
                             // data is refreshed and the tree is not changed.
                             if (NodeID > 0 && NodeID == tempDesRafters)
                             {
-                                eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                                mMdiParent.NcTree.NODE_SetAsCurrent(tempPurlinId);
 
                                 SetData(tempPurlinId, upWood, sizeX, sizeY, workLength, hight);
                                 SetData(NodeID, upWood, sizeX, sizeY, workLength, hight);
@@ -546,14 +546,14 @@ namespace Beaver.Commands.Roofs
                             }
                             else if (mTyp == eBeamTyp.Beam)
                             {
-                               eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                               mMdiParent.NcTree.NODE_SetAsCurrent(tempPurlinId);
                                // The beam is turned into a RAFTER first, so the pFilter check
                                // below always passes.
-                               eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTER);
-                               eg.NcTree.NODE_SetName(eg.StrMan.FindStringByKey(eREF.infPurlin.ToString()));
+                               mMdiParent.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTER);
+                               mMdiParent.NcTree.NODE_SetName(mMdiParent.StrMan.FindStringByKey(eREF.infPurlin.ToString()));
                                
 
-                               if (pFilter.IndexOf(eg.NcTree.NODE_GetMachineNumber()) != -1)
+                               if (pFilter.IndexOf(mMdiParent.NcTree.NODE_GetMachineNumber()) != -1)
                                {
                                    bool reFind = false;
                                    bool setNewRafterHook = false;
@@ -562,12 +562,12 @@ namespace Beaver.Commands.Roofs
                                    // existing purlin and skips the beam if refused.
                                    if (reset)
                                    {
-                                       if (MessageBox.Show(eg.StrMan.FindStringByKey(eREF.InfPurlinOverwrite.ToString()),
+                                       if (MessageBox.Show(mMdiParent.StrMan.FindStringByKey(eREF.InfPurlinOverwrite.ToString()),
                                           "", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                        {
                                            reset = false;
 
-                                           if (MessageBox.Show(eg.StrMan.FindStringByKey(eREF.SetAsInfPurlin.ToString()),
+                                           if (MessageBox.Show(mMdiParent.StrMan.FindStringByKey(eREF.SetAsInfPurlin.ToString()),
                                               "", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                            {
                                                reFind = true;
@@ -581,7 +581,7 @@ namespace Beaver.Commands.Roofs
                                        else
                                        {
                                            reset = false;
-                                           if (MessageBox.Show(eg.StrMan.FindStringByKey(eREF.InsertAtInfPurlin.ToString()),
+                                           if (MessageBox.Show(mMdiParent.StrMan.FindStringByKey(eREF.InsertAtInfPurlin.ToString()),
                                               "", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                            {
                                                setNewRafterHook = true;
@@ -598,8 +598,8 @@ namespace Beaver.Commands.Roofs
                                    // false, later beams are not prompted again.
                                    if (!reset)
                                    {
-                                       eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
-                                       longArrayW purlinIDs = eg.NcTree.BOUGH_GetClientIDs(tempDesRafters);
+                                       mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                       longArrayW purlinIDs = mMdiParent.NcTree.BOUGH_GetClientIDs(tempDesRafters);
                                        // Replace mode. The attributes of the rafters node are
                                        // copied onto a new purlin client under the plane's first
                                        // construction "Purlins" node. The old first purlin is then
@@ -612,48 +612,48 @@ namespace Beaver.Commands.Roofs
 
                                            // The attributes are read by index while tempDesRafters
                                            // is current.
-                                           for (int g = 0; g < eg.NcTree.NODE_AttribCnt(); g++)
+                                           for (int g = 0; g < mMdiParent.NcTree.NODE_AttribCnt(); g++)
                                            {
-                                               AttributeW getAttribute = eg.NcTree.NODE_AttribGet(g);
+                                               AttributeW getAttribute = mMdiParent.NcTree.NODE_AttribGet(g);
                                                getattributeNames.Add(getAttribute.cName);
                                                getAtttributeValues.Add(getAttribute.cVal);
                                            }
 
 
-                                           eg.NcTree.NODE_SetAsCurrent(mTempPlaneID);
-                                           longArrayW getPurlinWithSameUpWoodArray = eg.NcTree.BOUGH_GetTreeIDArray(mTempPlaneID, (int)eMachineNumber.ROOF_CONSTRUCTION, (int)eMachineNumber.ROOF_CONSTRUCTION);
-                                           eg.NcTree.NODE_SetAsCurrent(getPurlinWithSameUpWoodArray.ItemVal(0));
+                                           mMdiParent.NcTree.NODE_SetAsCurrent(mTempPlaneID);
+                                           longArrayW getPurlinWithSameUpWoodArray = mMdiParent.NcTree.BOUGH_GetTreeIDArray(mTempPlaneID, (int)eMachineNumber.ROOF_CONSTRUCTION, (int)eMachineNumber.ROOF_CONSTRUCTION);
+                                           mMdiParent.NcTree.NODE_SetAsCurrent(getPurlinWithSameUpWoodArray.ItemVal(0));
 
-                                           int tempDesRafter = eg.NcTree.NODE_ClientFind("Purlins");
+                                           int tempDesRafter = mMdiParent.NcTree.NODE_ClientFind("Purlins");
 
-                                           UndoNcTreeObj tempNcUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                                           UndoNcTreeObj tempNcUndo = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
                                            NCTreeStructW tempStruct = new NCTreeStructW(false);
                                            // A snapshot of the first existing purlin is taken
                                            // before the tree changes, so undo can put it back.
-                                           int tempstructNum = tempStruct.BOUGH_InsertNode(0, true, eg.NcTree, purlinIDs.ItemVal(0));
-                                           int tempparentNum = eg.NcTree.NODE_GetParentID();
+                                           int tempstructNum = tempStruct.BOUGH_InsertNode(0, true, mMdiParent.NcTree, purlinIDs.ItemVal(0));
+                                           int tempparentNum = mMdiParent.NcTree.NODE_GetParentID();
 
-                                           eg.NcTree.NODE_SetAsCurrent(tempDesRafter);
-                                           int newPurlin = eg.NcTree.NODE_CreateClient(eg.StrMan.FindStringByKey(eREF.purlin.ToString()));
-                                           eg.NcTree.NODE_SetAsCurrent(newPurlin);
-                                           eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTER);
+                                           mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafter);
+                                           int newPurlin = mMdiParent.NcTree.NODE_CreateClient(mMdiParent.StrMan.FindStringByKey(eREF.purlin.ToString()));
+                                           mMdiParent.NcTree.NODE_SetAsCurrent(newPurlin);
+                                           mMdiParent.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTER);
 
                                            for (int p = 0; p < getattributeNames.Count; p++)
                                            {
-                                               eg.NcTree.NODE_AttribSet(getattributeNames[p], getAtttributeValues[p], false);
+                                               mMdiParent.NcTree.NODE_AttribSet(getattributeNames[p], getAtttributeValues[p], false);
                                            }
 
-                                           UndoNcTreeObj tempNcUndoDelete = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                                           UndoNcTreeObj tempNcUndoDelete = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Delete);
                                            NCTreeStructW tempStructDelete = new NCTreeStructW(false);
-                                           int tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, eg.NcTree, tempDesRafter);
-                                           int tempparentNumDelete = eg.NcTree.NODE_GetParentID(tempDesRafter, 1);
+                                           int tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, mMdiParent.NcTree, tempDesRafter);
+                                           int tempparentNumDelete = mMdiParent.NcTree.NODE_GetParentID(tempDesRafter, 1);
 
 
                                            SetData(tempDesRafter, upWood, sizeX, sizeY, workLength, hight);
                                            SetData(tempDesRafters, upWood, sizeX, sizeY, workLength, hight);
 
-                                           eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
-                                           eg.NcTree.BOUGH_MoveLogical(tempDesRafter, purlinIDs.ItemVal(0), true);
+                                           mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                           mMdiParent.NcTree.BOUGH_MoveLogical(tempDesRafter, purlinIDs.ItemVal(0), true);
 
                                            // The Delete snapshot is added before the Replace
                                            // snapshot. Undo order depends on this sequence.
@@ -663,27 +663,27 @@ namespace Beaver.Commands.Roofs
                                            tempNcUndo.AddPartialTree(tempStruct, tempstructNum, tempparentNum);
                                            undo.AddPartial(tempNcUndo);
 
-                                           eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
-                                           int recentPurlin = eg.NcTree.NODE_GetMachineNumber();
+                                           mMdiParent.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                                           int recentPurlin = mMdiParent.NcTree.NODE_GetMachineNumber();
 
                                            // Moves to the client parent of the beam, i.e. its hook
                                            // node. When that node is ROOF_RAFTERS, its
                                            // PurlinCreate flag is reset.
-                                           int hookParent = eg.NcTree.NODE_ClientParentAsCurrent();
-                                           recentPurlin = eg.NcTree.NODE_GetMachineNumber();
+                                           int hookParent = mMdiParent.NcTree.NODE_ClientParentAsCurrent();
+                                           recentPurlin = mMdiParent.NcTree.NODE_GetMachineNumber();
 
-                                           tempNcUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                                           tempNcUndo = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
                                            tempStruct = new NCTreeStructW(false);
-                                           tempstructNum = tempStruct.BOUGH_InsertNode(0, true, eg.NcTree, hookParent);
-                                           tempparentNum = eg.NcTree.NODE_GetParentID();
+                                           tempstructNum = tempStruct.BOUGH_InsertNode(0, true, mMdiParent.NcTree, hookParent);
+                                           tempparentNum = mMdiParent.NcTree.NODE_GetParentID();
 
-                                           tempNcUndoDelete = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                                           tempNcUndoDelete = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Delete);
                                            tempStructDelete = new NCTreeStructW(false);
-                                           tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, eg.NcTree, hookParent);
-                                           tempparentNumDelete = eg.NcTree.NODE_GetParentID(hookParent, 1);
-                                           if (eg.NcTree.NODE_GetMachineNumber() == (int)eMachineNumber.ROOF_RAFTERS)
+                                           tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, mMdiParent.NcTree, hookParent);
+                                           tempparentNumDelete = mMdiParent.NcTree.NODE_GetParentID(hookParent, 1);
+                                           if (mMdiParent.NcTree.NODE_GetMachineNumber() == (int)eMachineNumber.ROOF_RAFTERS)
                                            {
-                                               eg.NcTree.NODE_AttribSet("PurlinCreate", "False", false);
+                                               mMdiParent.NcTree.NODE_AttribSet("PurlinCreate", "False", false);
                                            }
                                            tempNcUndoDelete.AddPartialTree(tempStructDelete, tempstructNumDelete, tempparentNumDelete);
                                            undo.AddPartial(tempNcUndoDelete);
@@ -693,12 +693,12 @@ namespace Beaver.Commands.Roofs
                                        }
                                        else
                                        {
-                                           UndoNcTreeObj tempNcUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                                           UndoNcTreeObj tempNcUndo = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
                                            NCTreeStructW tempStruct = new NCTreeStructW(false);
                                            // The target rafters node is snapshotted before any
                                            // change, so undo can restore its earlier children.
-                                           int tempstructNum = tempStruct.BOUGH_InsertNode(0, true, eg.NcTree, tempDesRafters);
-                                           int tempparentNum = eg.NcTree.NODE_GetParentID();
+                                           int tempstructNum = tempStruct.BOUGH_InsertNode(0, true, mMdiParent.NcTree, tempDesRafters);
+                                           int tempparentNum = mMdiParent.NcTree.NODE_GetParentID();
 
                                            // Insert mode. The "Purlins" node of the plane's first
                                            // construction becomes the new target.
@@ -706,34 +706,34 @@ namespace Beaver.Commands.Roofs
                                            {
                                                reFind = true;
                                                // find new hook
-                                               purlinIDs = eg.NcTree.BOUGH_GetTreeIDArray(mTempPlaneID, (int)eMachineNumber.ROOF_CONSTRUCTION, (int)eMachineNumber.ROOF_CONSTRUCTION);
-                                               eg.NcTree.NODE_SetAsCurrent(purlinIDs.ItemVal(0));
-                                               tempDesRafters = eg.NcTree.NODE_ClientFind("Purlins");
-                                               eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                               purlinIDs = mMdiParent.NcTree.BOUGH_GetTreeIDArray(mTempPlaneID, (int)eMachineNumber.ROOF_CONSTRUCTION, (int)eMachineNumber.ROOF_CONSTRUCTION);
+                                               mMdiParent.NcTree.NODE_SetAsCurrent(purlinIDs.ItemVal(0));
+                                               tempDesRafters = mMdiParent.NcTree.NODE_ClientFind("Purlins");
+                                               mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafters);
 
-                                               tempNcUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                                               tempNcUndo = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
                                                tempStruct = new NCTreeStructW(false);
-                                               tempstructNum = tempStruct.BOUGH_InsertNode(0, true, eg.NcTree, tempDesRafters);
-                                               tempparentNum = eg.NcTree.NODE_GetParentID();
+                                               tempstructNum = tempStruct.BOUGH_InsertNode(0, true, mMdiParent.NcTree, tempDesRafters);
+                                               tempparentNum = mMdiParent.NcTree.NODE_GetParentID();
 
                                                //set Hook to rafter
-                                               if (eg.NcTree.NODE_ClientGetCnt() == 1)
+                                               if (mMdiParent.NcTree.NODE_ClientGetCnt() == 1)
                                                {
-                                                   int clientID = eg.NcTree.NODE_ClientGetID(0);
-                                                   eg.NcTree.NODE_SetAsCurrent(clientID);
-                                                   if (eg.NcTree.NODE_ClientGetCnt() == 0)
+                                                   int clientID = mMdiParent.NcTree.NODE_ClientGetID(0);
+                                                   mMdiParent.NcTree.NODE_SetAsCurrent(clientID);
+                                                   if (mMdiParent.NcTree.NODE_ClientGetCnt() == 0)
                                                    {
                                                        reFind = false;
-                                                       tempDesRafters = eg.NcTree.NODE_GetCurrentID();
-                                                       eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                                       tempDesRafters = mMdiParent.NcTree.NODE_GetCurrentID();
+                                                       mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafters);
                                                    }
                                                    else
                                                    {
-                                                       eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
-                                                       eg.NcTree.NODE_SetAsCurrent(eg.NcTree.NODE_GetParentID());
-                                                       if (eg.NcTree.NODE_GetParentID() == tempDesRafters)
+                                                       mMdiParent.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                                                       mMdiParent.NcTree.NODE_SetAsCurrent(mMdiParent.NcTree.NODE_GetParentID());
+                                                       if (mMdiParent.NcTree.NODE_GetParentID() == tempDesRafters)
                                                        {
-                                                           eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                                                           mMdiParent.NcTree.NODE_SetAsCurrent(tempPurlinId);
                                                            SetData(NodeID, upWood, sizeX, sizeY, workLength, hight);
                                                            SetData(tempPurlinId, upWood, sizeX, sizeY, workLength, hight);
                                                            continue;
@@ -743,8 +743,8 @@ namespace Beaver.Commands.Roofs
                                                }
                                                if (reFind)
                                                {
-                                                   eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
-                                                   eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.ROOF_RAFTERS);
+                                                   mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                                   mMdiParent.NcTree.NODE_SetMachineNumber((int)eMachineNumber.ROOF_RAFTERS);
                                                }
 
                                                SetData(tempDesRafters, upWood, sizeX, sizeY, workLength, hight);
@@ -752,36 +752,36 @@ namespace Beaver.Commands.Roofs
 
                                                // The old rafters group keeps only this one rafter,
                                                // so it loses its PurlinCreate flag after the move.
-                                               if (NodeID != -1 && (eg.NcTree.NODE_GetClientIDs(NodeID, (int)eMachineNumber.RAFTER, (int)eMachineNumber.RAFTER).Count == 1))
+                                               if (NodeID != -1 && (mMdiParent.NcTree.NODE_GetClientIDs(NodeID, (int)eMachineNumber.RAFTER, (int)eMachineNumber.RAFTER).Count == 1))
                                                {
-                                                   eg.NcTree.NODE_SetAsCurrent(NodeID);
-                                                   eg.NcTree.NODE_AttribSet("PurlinCreate", "False", false);
+                                                   mMdiParent.NcTree.NODE_SetAsCurrent(NodeID);
+                                                   mMdiParent.NcTree.NODE_AttribSet("PurlinCreate", "False", false);
                                                }
 
-                                               eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
-                                               eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTER);
-                                               eg.NcTree.NODE_SetName(eg.StrMan.FindStringByKey(eREF.purlin.ToString()));
+                                               mMdiParent.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                                               mMdiParent.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTER);
+                                               mMdiParent.NcTree.NODE_SetName(mMdiParent.StrMan.FindStringByKey(eREF.purlin.ToString()));
 
 
                                                // structID ends as -1 unless the beam's ROOF_RAFTERS
                                                // ancestor has exactly one client. It is not used
                                                // further in this branch.
-                                               int structID = eg.NcTree.NODE_FindParent(tempPurlinId, (int)eMachineNumber.ROOF_RAFTERS);
+                                               int structID = mMdiParent.NcTree.NODE_FindParent(tempPurlinId, (int)eMachineNumber.ROOF_RAFTERS);
                                                if (structID != -1)
                                                {
-                                                   eg.NcTree.NODE_SetAsCurrent(structID);
-                                                   if (eg.NcTree.NODE_ClientGetCnt() != 1)
+                                                   mMdiParent.NcTree.NODE_SetAsCurrent(structID);
+                                                   if (mMdiParent.NcTree.NODE_ClientGetCnt() != 1)
                                                    {
                                                        structID = -1;
                                                    }
                                                }
 
 
-                                               eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                               mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafters);
                                                // The move happens after SetData, so the data is
                                                // written while the beam is still at its old place;
                                                // the node IDs stay the same.
-                                               eg.NcTree.BOUGH_MoveLogical(tempDesRafters, tempPurlinId, true);
+                                               mMdiParent.NcTree.BOUGH_MoveLogical(tempDesRafters, tempPurlinId, true);
 
                                            }
                                            else
@@ -791,24 +791,24 @@ namespace Beaver.Commands.Roofs
                                                // beam replaces it.
                                                if (purlinIDs != null && purlinIDs.Count != 0)
                                                {
-                                                   UndoNcTreeObj tempNcUndo1 = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                                                   UndoNcTreeObj tempNcUndo1 = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Delete);
                                                    NCTreeStructW tempStruct1 = new NCTreeStructW(false);
-                                                   int tempstructNum1 = tempStruct1.BOUGH_InsertNode(0, true, eg.NcTree, purlinIDs.ItemVal(0));
-                                                   int tempparentNum1 = eg.NcTree.NODE_GetParentID(purlinIDs.ItemVal(0), 1);
+                                                   int tempstructNum1 = tempStruct1.BOUGH_InsertNode(0, true, mMdiParent.NcTree, purlinIDs.ItemVal(0));
+                                                   int tempparentNum1 = mMdiParent.NcTree.NODE_GetParentID(purlinIDs.ItemVal(0), 1);
 
-                                                   eg.NcTree.BOUGH_Delete(purlinIDs.ItemVal(0));
+                                                   mMdiParent.NcTree.BOUGH_Delete(purlinIDs.ItemVal(0));
                                                    tempNcUndo1.AddPartialTree(tempStruct1, tempstructNum1, tempparentNum1);
                                                    undo.AddPartial(tempNcUndo1);
                                                }
 
-                                               UndoNcTreeObj tempNcUndo2 = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                                               UndoNcTreeObj tempNcUndo2 = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Delete);
                                                NCTreeStructW tempStruct2 = new NCTreeStructW(false);
-                                               int tempstructNum2 = tempStruct2.BOUGH_InsertNode(0, true, eg.NcTree, tempPurlinId);
-                                               int tempparentNum2 = eg.NcTree.NODE_GetParentID(tempPurlinId, 1);
+                                               int tempstructNum2 = tempStruct2.BOUGH_InsertNode(0, true, mMdiParent.NcTree, tempPurlinId);
+                                               int tempparentNum2 = mMdiParent.NcTree.NODE_GetParentID(tempPurlinId, 1);
 
                                                SetData(tempDesRafters, upWood, sizeX, sizeY, workLength, hight);
-                                               eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
-                                               eg.NcTree.BOUGH_MoveLogical(tempDesRafters, tempPurlinId, true);
+                                               mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                               mMdiParent.NcTree.BOUGH_MoveLogical(tempDesRafters, tempPurlinId, true);
                                                tempNcUndo2.AddPartialTree(tempStruct2, tempstructNum2, tempparentNum2);
                                                undo.AddPartial(tempNcUndo2);
 
@@ -818,20 +818,20 @@ namespace Beaver.Commands.Roofs
                                                // The beam's old parent has no RAFTER clients left,
                                                // so its PurlinCreate flag is cleared, with before
                                                // and after snapshots.
-                                               if (eg.NcTree.NODE_GetClientIDs(tempparentNum2, (int)eMachineNumber.RAFTER, (int)eMachineNumber.RAFTER).Count == 0)
+                                               if (mMdiParent.NcTree.NODE_GetClientIDs(tempparentNum2, (int)eMachineNumber.RAFTER, (int)eMachineNumber.RAFTER).Count == 0)
                                                {
-                                                   eg.NcTree.NODE_SetAsCurrent(tempparentNum2);
-                                                   tempNcUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                                                   mMdiParent.NcTree.NODE_SetAsCurrent(tempparentNum2);
+                                                   tempNcUndo = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
                                                    tempStruct = new NCTreeStructW(false);
-                                                   tempstructNum = tempStruct.BOUGH_InsertNode(0, true, eg.NcTree, tempparentNum2);
-                                                   tempparentNum = eg.NcTree.NODE_GetParentID();
+                                                   tempstructNum = tempStruct.BOUGH_InsertNode(0, true, mMdiParent.NcTree, tempparentNum2);
+                                                   tempparentNum = mMdiParent.NcTree.NODE_GetParentID();
 
-                                                   UndoNcTreeObj tempNcUndoDelete = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                                                   UndoNcTreeObj tempNcUndoDelete = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Delete);
                                                    NCTreeStructW tempStructDelete = new NCTreeStructW(false);
-                                                   int tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, eg.NcTree, tempparentNum2);
-                                                   int tempparentNumDelete = eg.NcTree.NODE_GetParentID(tempparentNum2, 1);
+                                                   int tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, mMdiParent.NcTree, tempparentNum2);
+                                                   int tempparentNumDelete = mMdiParent.NcTree.NODE_GetParentID(tempparentNum2, 1);
 
-                                                   eg.NcTree.NODE_AttribSet("PurlinCreate", "False", false);
+                                                   mMdiParent.NcTree.NODE_AttribSet("PurlinCreate", "False", false);
 
                                                    tempNcUndoDelete.AddPartialTree(tempStructDelete, tempstructNumDelete, tempparentNumDelete);
                                                    undo.AddPartial(tempNcUndoDelete);
@@ -841,38 +841,38 @@ namespace Beaver.Commands.Roofs
                                                }
                                            }
                                        }
-                                       eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                       mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafters);
                                    }
                                }
                             }
                             else
                             {
                                 // Add to Purlins
-                                eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafters);
 
-                                UndoNcTreeObj tempNcUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                                UndoNcTreeObj tempNcUndo = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
                                 NCTreeStructW tempStruct = new NCTreeStructW(false);
-                                int tempstructNum = tempStruct.BOUGH_InsertNode(0, true, eg.NcTree, tempDesRafters);
-                                int tempparentNum = eg.NcTree.NODE_GetParentID();
+                                int tempstructNum = tempStruct.BOUGH_InsertNode(0, true, mMdiParent.NcTree, tempDesRafters);
+                                int tempparentNum = mMdiParent.NcTree.NODE_GetParentID();
                                 //set Hook to rafter
-                                int num = eg.NcTree.NODE_ClientGetCnt();
+                                int num = mMdiParent.NcTree.NODE_ClientGetCnt();
                                 bool foundHook = true;
                                 // A single client that is a leaf becomes the target. If the group
                                 // is already the hook, only the data is refreshed and the beam is
                                 // skipped, with the snapshot still recorded.
                                 if (num == 1)
                                 {
-                                    int clientID = eg.NcTree.NODE_ClientGetID(0);
-                                    eg.NcTree.NODE_SetAsCurrent(clientID);
-                                    if (eg.NcTree.NODE_ClientGetCnt() == 0)
+                                    int clientID = mMdiParent.NcTree.NODE_ClientGetID(0);
+                                    mMdiParent.NcTree.NODE_SetAsCurrent(clientID);
+                                    if (mMdiParent.NcTree.NODE_ClientGetCnt() == 0)
                                     {
                                         foundHook = false;
-                                        tempDesRafters = eg.NcTree.NODE_GetCurrentID();
-                                        eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                        tempDesRafters = mMdiParent.NcTree.NODE_GetCurrentID();
+                                        mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafters);
                                     }
-                                    else if (eg.NcTree.NODE_GetParentID(eg.NcTree.NODE_GetParentID(tempPurlinId, 1), 1) == tempDesRafters)
+                                    else if (mMdiParent.NcTree.NODE_GetParentID(mMdiParent.NcTree.NODE_GetParentID(tempPurlinId, 1), 1) == tempDesRafters)
                                     {
-                                        eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                                        mMdiParent.NcTree.NODE_SetAsCurrent(tempPurlinId);
                                         SetData(NodeID, upWood, sizeX, sizeY, workLength, hight);
                                         SetData(tempPurlinId, upWood, sizeX, sizeY, workLength, hight);
                                         tempNcUndo.AddPartialTree(tempStruct, tempstructNum, tempparentNum);
@@ -885,39 +885,39 @@ namespace Beaver.Commands.Roofs
                                 // client was chosen above.
                                 if (foundHook)
                                 {
-                                    eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
-                                    eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.ROOF_RAFTERS);
+                                    mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                    mMdiParent.NcTree.NODE_SetMachineNumber((int)eMachineNumber.ROOF_RAFTERS);
                                 }
 
-                                if (NodeID != -1 && (eg.NcTree.NODE_GetClientIDs(NodeID, (int)eMachineNumber.RAFTER, (int)eMachineNumber.RAFTER).Count == 1))
+                                if (NodeID != -1 && (mMdiParent.NcTree.NODE_GetClientIDs(NodeID, (int)eMachineNumber.RAFTER, (int)eMachineNumber.RAFTER).Count == 1))
                                 {
-                                    eg.NcTree.NODE_SetAsCurrent(NodeID);
-                                    eg.NcTree.NODE_AttribSet("PurlinCreate", "False", false);
+                                    mMdiParent.NcTree.NODE_SetAsCurrent(NodeID);
+                                    mMdiParent.NcTree.NODE_AttribSet("PurlinCreate", "False", false);
                                 }
 
 
-                                eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
-                                eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTER);
-                                eg.NcTree.NODE_SetName(eg.StrMan.FindStringByKey(eREF.purlin.ToString()));
+                                mMdiParent.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                                mMdiParent.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTER);
+                                mMdiParent.NcTree.NODE_SetName(mMdiParent.StrMan.FindStringByKey(eREF.purlin.ToString()));
 
 
                                 // The old rafters group is deleted after the move if the beam was
                                 // its only client, unless the beam's direct parent is named
                                 // "InfPurlin".
-                                int structID = eg.NcTree.NODE_FindParent(tempPurlinId, (int)eMachineNumber.ROOF_RAFTERS);
-                                int desRafters = eg.NcTree.NODE_GetParentID();
+                                int structID = mMdiParent.NcTree.NODE_FindParent(tempPurlinId, (int)eMachineNumber.ROOF_RAFTERS);
+                                int desRafters = mMdiParent.NcTree.NODE_GetParentID();
                                 if (structID != -1)
                                 {
-                                    eg.NcTree.NODE_SetAsCurrent(desRafters);
-                                    if (eg.NcTree.NODE_GetName() == "InfPurlin")
+                                    mMdiParent.NcTree.NODE_SetAsCurrent(desRafters);
+                                    if (mMdiParent.NcTree.NODE_GetName() == "InfPurlin")
                                     {
                                         structID = -1;
                                     }
                                     else
                                     {
-                                        eg.NcTree.NODE_SetAsCurrent(structID);
-                                        eg.NcTree.NODE_ClientGetCnt();
-                                        if (eg.NcTree.NODE_ClientGetCnt() != 1)
+                                        mMdiParent.NcTree.NODE_SetAsCurrent(structID);
+                                        mMdiParent.NcTree.NODE_ClientGetCnt();
+                                        if (mMdiParent.NcTree.NODE_ClientGetCnt() != 1)
                                         {
                                             structID = -1;
                                         }
@@ -925,17 +925,17 @@ namespace Beaver.Commands.Roofs
                                 }
 
 
-                                UndoNcTreeObj tempNcUndoDelete = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                                UndoNcTreeObj tempNcUndoDelete = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Delete);
                                 NCTreeStructW tempStructDelete = new NCTreeStructW(false);
-                                int tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, eg.NcTree, tempPurlinId);
-                                int tempparentNumDelete = eg.NcTree.NODE_GetParentID(tempPurlinId, 1);
+                                int tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, mMdiParent.NcTree, tempPurlinId);
+                                int tempparentNumDelete = mMdiParent.NcTree.NODE_GetParentID(tempPurlinId, 1);
 
 
                                 SetData(tempDesRafters, upWood, sizeX, sizeY, workLength, hight);
                                 SetData(tempPurlinId, upWood, sizeX, sizeY, workLength, hight);
 
-                                eg.NcTree.NODE_SetAsCurrent(tempDesRafters);
-                                eg.NcTree.BOUGH_MoveLogical(tempDesRafters, tempPurlinId, true);
+                                mMdiParent.NcTree.NODE_SetAsCurrent(tempDesRafters);
+                                mMdiParent.NcTree.BOUGH_MoveLogical(tempDesRafters, tempPurlinId, true);
 
                                 tempNcUndoDelete.AddPartialTree(tempStructDelete, tempstructNumDelete, tempparentNumDelete);
                                 undo.AddPartial(tempNcUndoDelete);
@@ -945,13 +945,13 @@ namespace Beaver.Commands.Roofs
 
                                 // The machine number is checked again after the move, because the
                                 // move may have changed the node.
-                                if (structID != -1 && eg.NcTree.NODE_GetMachineNumber(structID) == (int)eMachineNumber.ROOF_RAFTERS)
+                                if (structID != -1 && mMdiParent.NcTree.NODE_GetMachineNumber(structID) == (int)eMachineNumber.ROOF_RAFTERS)
                                 {
-                                    tempNcUndoDelete = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                                    tempNcUndoDelete = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Delete);
                                     tempStructDelete = new NCTreeStructW(false);
-                                    tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, eg.NcTree, structID);
-                                    tempparentNumDelete = eg.NcTree.NODE_GetParentID(structID, 1);
-                                    eg.NcTree.BOUGH_Delete(structID);
+                                    tempstructNumDelete = tempStructDelete.BOUGH_InsertNode(0, true, mMdiParent.NcTree, structID);
+                                    tempparentNumDelete = mMdiParent.NcTree.NODE_GetParentID(structID, 1);
+                                    mMdiParent.NcTree.BOUGH_Delete(structID);
                                     tempNcUndoDelete.AddPartialTree(tempStructDelete, tempstructNumDelete, tempparentNumDelete);
                                     undo.AddPartial(tempNcUndoDelete);
                                 }
@@ -963,28 +963,28 @@ namespace Beaver.Commands.Roofs
             else if (mTyp == eBeamTyp.Rafter)
             {
 
-                eg.NcTree.NODE_SetAsCurrent(mTempPlaneID);
+                mMdiParent.NcTree.NODE_SetAsCurrent(mTempPlaneID);
                 // The plane's default rafter size is parsed as a number below; a missing or
                 // non-numeric value throws.
-                AttributeW purlinWidth = eg.NcTree.NODE_AttribGet("RafterWidth");
-                AttributeW purlincHeight = eg.NcTree.NODE_AttribGet("RafterHeight");
+                AttributeW purlinWidth = mMdiParent.NcTree.NODE_AttribGet("RafterWidth");
+                AttributeW purlincHeight = mMdiParent.NcTree.NODE_AttribGet("RafterHeight");
 
-                int desSuppLines = eg.NcTree.NODE_FindParent(mTempPlaneID, (int)eMachineNumber.RAFTERS, (int)eMachineNumber.RAFTERS);
+                int desSuppLines = mMdiParent.NcTree.NODE_FindParent(mTempPlaneID, (int)eMachineNumber.RAFTERS, (int)eMachineNumber.RAFTERS);
 
                 // A RAFTERS node is created under the plane when none exists above it. Its
                 // creation is covered by the Replace snapshot taken next.
                 if (desSuppLines == -1)
                 {
-                    eg.NcTree.NODE_SetAsCurrent(mTempPlaneID);
-                    desSuppLines = eg.NcTree.NODE_CreateClient("RAFTERS");
-                    eg.NcTree.NODE_SetAsCurrent(desSuppLines);
-                    eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTERS);
+                    mMdiParent.NcTree.NODE_SetAsCurrent(mTempPlaneID);
+                    desSuppLines = mMdiParent.NcTree.NODE_CreateClient("RAFTERS");
+                    mMdiParent.NcTree.NODE_SetAsCurrent(desSuppLines);
+                    mMdiParent.NcTree.NODE_SetMachineNumber((int)eMachineNumber.RAFTERS);
                 }
 
-                UndoNcTreeObj tempNcUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                UndoNcTreeObj tempNcUndo = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
                 NCTreeStructW tempStruct = new NCTreeStructW(false);
-                int tempstructNum = tempStruct.BOUGH_InsertNode(0, true, eg.NcTree, desSuppLines);
-                int tempparentNum = eg.NcTree.NODE_GetParentID(desSuppLines, 1);
+                int tempstructNum = tempStruct.BOUGH_InsertNode(0, true, mMdiParent.NcTree, desSuppLines);
+                int tempparentNum = mMdiParent.NcTree.NODE_GetParentID(desSuppLines, 1);
 
                 for (int i = 0; i < mBeamIDs.Count; i++)
                 {
@@ -994,18 +994,18 @@ namespace Beaver.Commands.Roofs
                     // other parts are converted.
                     if (!isUnderRoof(tempPurlinId, false, 0, 0, 0, 0, 0, 0))
                     {
-                        eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                        mMdiParent.NcTree.NODE_SetAsCurrent(tempPurlinId);
 
                         XYZW MinL = new XYZW();
                         XYZW MaxL = new XYZW();
-                        eg.NcTree.NODE_GetBox(true, MinL, MaxL, false);
+                        mMdiParent.NcTree.NODE_GetBox(true, MinL, MaxL, false);
                         XYZW ConvminL = new XYZW();
                         XYZW ConvmaxL = new XYZW();
-                        eg.NcTree.NODE_GetBox(false, ConvminL, ConvmaxL, false);
+                        mMdiParent.NcTree.NODE_GetBox(false, ConvminL, ConvmaxL, false);
 
                         double sizeY = Math.Abs(MaxL.GetY() - MinL.GetY());
                         double sizeZ = Math.Abs(MaxL.GetZ() - MinL.GetZ());
-                        FormularCut cutFormular = new FormularCut(eg.NcTree, tempPurlinId, ePageTypes.mainAssembly);
+                        FormularCut cutFormular = new FormularCut(mMdiParent.NcTree, tempPurlinId, ePageTypes.mainAssembly);
                         EqPlane hipRafterPlane = cutFormular.GetPlaneXZ(0);
 
                         double MinX = MinL.GetX();
@@ -1014,7 +1014,7 @@ namespace Beaver.Commands.Roofs
                         double MaxX = MaxL.GetX();
                         double MaxY = MaxL.GetY();
                         double MaxZ = MaxL.GetZ();
-                        Matrix43W getMatrix = eg.NcTree.NODE_GetMatrix(tempPurlinId);
+                        Matrix43W getMatrix = mMdiParent.NcTree.NODE_GetMatrix(tempPurlinId);
 
                         // The width differs from the plane default and the height is smaller than
                         // that width: the profile lies flat, so width and height are swapped.
@@ -1031,7 +1031,7 @@ namespace Beaver.Commands.Roofs
                             // the width below the local axis.
                             hipRafterAxis = cutFormular.GetAxis(0, -sizeY * 0.5);
                             getMatrix.SetOrigin(hipRafterAxis.Org.X, hipRafterAxis.Org.Y, hipRafterAxis.Org.Z);
-                            eg.NcTree.NODE_SetMatrix(getMatrix);
+                            mMdiParent.NcTree.NODE_SetMatrix(getMatrix);
                         }
 
                         // Only the first beam can trigger the prompt to replace the plane's
@@ -1040,32 +1040,32 @@ namespace Beaver.Commands.Roofs
                         {
                             if (double.Parse(purlinWidth.cVal) != cutFormular.sizeY || double.Parse(purlincHeight.cVal) != cutFormular.sizeZ)
                             {
-                                if (MessageBox.Show(eg.StrMan.FindStringByKey("UseRafterWidthHeight"),
+                                if (MessageBox.Show(mMdiParent.StrMan.FindStringByKey("UseRafterWidthHeight"),
                                    "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
-                                    eg.NcTree.NODE_SetAsCurrent(mTempPlaneID);
-                                    eg.NcTree.NODE_AttribSet("RafterWidth", Math.Round(sizeY, 0).ToString(), false);
-                                    eg.NcTree.NODE_AttribSet("RafterHeight", Math.Round(sizeZ, 0).ToString(), false);
+                                    mMdiParent.NcTree.NODE_SetAsCurrent(mTempPlaneID);
+                                    mMdiParent.NcTree.NODE_AttribSet("RafterWidth", Math.Round(sizeY, 0).ToString(), false);
+                                    mMdiParent.NcTree.NODE_AttribSet("RafterHeight", Math.Round(sizeZ, 0).ToString(), false);
                                 }
                             }
                         }
 
-                        eg.NcTree.NODE_SetAsCurrent(tempPurlinId);
+                        mMdiParent.NcTree.NODE_SetAsCurrent(tempPurlinId);
 
-                        if (pFilter.IndexOf(eg.NcTree.NODE_GetMachineNumber()) != -1)
+                        if (pFilter.IndexOf(mMdiParent.NcTree.NODE_GetMachineNumber()) != -1)
                         {
-                            eg.NcTree.NODE_SetMachineNumber((int)eMachineNumber.PLANE);
-                            eg.NcTree.NODE_SetName(eg.StrMan.FindStringByKey(eREF.Sparren.ToString()));
-                            eg.NcTree.NODE_ParameterSet(eREF.HZ.ToString(), sizeZ);
-                            eg.NcTree.NODE_ParameterSet(eREF.WY.ToString(), sizeY);
+                            mMdiParent.NcTree.NODE_SetMachineNumber((int)eMachineNumber.PLANE);
+                            mMdiParent.NcTree.NODE_SetName(mMdiParent.StrMan.FindStringByKey(eREF.Sparren.ToString()));
+                            mMdiParent.NcTree.NODE_ParameterSet(eREF.HZ.ToString(), sizeZ);
+                            mMdiParent.NcTree.NODE_ParameterSet(eREF.WY.ToString(), sizeY);
 
-                            UndoNcTreeObj tempNcUndo1 = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Delete);
+                            UndoNcTreeObj tempNcUndo1 = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Delete);
                             NCTreeStructW tempStruct1 = new NCTreeStructW(false);
-                            int tempstructNum1 = tempStruct1.BOUGH_InsertNode(0, true, eg.NcTree, tempPurlinId);
-                            int tempparentNum1 = eg.NcTree.NODE_GetParentID(tempPurlinId, 1);
+                            int tempstructNum1 = tempStruct1.BOUGH_InsertNode(0, true, mMdiParent.NcTree, tempPurlinId);
+                            int tempparentNum1 = mMdiParent.NcTree.NODE_GetParentID(tempPurlinId, 1);
                             // Delete snapshot of the beam is taken at its old parent before the
                             // move. The shared Replace snapshot is added again for each beam.
-                            eg.NcTree.BOUGH_MoveLogical(desSuppLines, tempPurlinId, true);
+                            mMdiParent.NcTree.BOUGH_MoveLogical(desSuppLines, tempPurlinId, true);
 
                             tempNcUndo1.AddPartialTree(tempStruct1, tempstructNum1, tempparentNum1);
                             undo.AddPartial(tempNcUndo1);
@@ -1076,23 +1076,23 @@ namespace Beaver.Commands.Roofs
                     }
                 }
 
-                eg.view.RefreshSolidModel(false);
+                mMdiParent.view.RefreshSolidModel(false);
 
             }
 
             // The undo is pushed only if it has not been disposed.
             if (undo.disposed == false)
             {
-                eg.AddUndo(undo);
+                mMdiParent.AddUndo(undo);
             }
 
             mBeamIDs.Clear();
-            eg.Refresh();
+            mMdiParent.Refresh();
             
             // The roof group is recomputed from tempPart, which is the ROOF ancestor; this runs
             // after the tree edits and the refresh.
-            eg.project.ComputeAndReplaceRoofGroup(true, tempPart, mTextFunction);
-            eg.view.RebuildAll();
+            mMdiParent.project.ComputeAndReplaceRoofGroup(true, tempPart, mTextFunction);
+            mMdiParent.view.RebuildAll();
          }
          catch (Exception ex)
          {
@@ -1117,43 +1117,43 @@ namespace Beaver.Commands.Roofs
 
          // Older projects have a STRUCTURE node in between; in that case the ROOF_GENERAL above it
          // is used.
-         int roofGeneral = eg.NcTree.NODE_FindParent(mSurfaceDestID, (int)eMachineNumber.ROOF_GENERAL);
-         int structurebough = eg.NcTree.NODE_FindParent(roofGeneral, (int)eMachineNumber.STRUCTURE); // is available in older projects 
+         int roofGeneral = mMdiParent.NcTree.NODE_FindParent(mSurfaceDestID, (int)eMachineNumber.ROOF_GENERAL);
+         int structurebough = mMdiParent.NcTree.NODE_FindParent(roofGeneral, (int)eMachineNumber.STRUCTURE); // is available in older projects 
 
          if (structurebough > 0)
          {
-            roofGeneral = eg.NcTree.NODE_FindParent(structurebough, (int)eMachineNumber.ROOF_GENERAL); // should be global set by roof
+            roofGeneral = mMdiParent.NcTree.NODE_FindParent(structurebough, (int)eMachineNumber.ROOF_GENERAL); // should be global set by roof
          }
-         eg.NcTree.NODE_SetAsCurrent(roofGeneral);
+         mMdiParent.NcTree.NODE_SetAsCurrent(roofGeneral);
 
          // plan1 is the parent of ROOF_GENERAL, which is compared with the part-roof ancestor of
          // the beam.
-         int plan1 = eg.NcTree.NODE_GetParentID();
+         int plan1 = mMdiParent.NcTree.NODE_GetParentID();
 
          longArrayW planIDs = new longArrayW();
          planIDs.Add((int)eMachineNumber.PLANE_TOP_LEFT);
          planIDs.Add((int)eMachineNumber.PLANE_TOP_MIDDLE);
          planIDs.Add((int)eMachineNumber.PLANE_TOP_RIGHT);
          planIDs.Add((int)eMachineNumber.PLANE_RIGHT_LEFT);
-         int plan2 = eg.NcTree.NODE_FindParent(aktBeamId, planIDs);
+         int plan2 = mMdiParent.NcTree.NODE_FindParent(aktBeamId, planIDs);
 
-         structurebough = eg.NcTree.NODE_FindParent(aktBeamId, (int)eMachineNumber.STRUCTURE); // is available in older projects
+         structurebough = mMdiParent.NcTree.NODE_FindParent(aktBeamId, (int)eMachineNumber.STRUCTURE); // is available in older projects
          if (structurebough > 0)
          {
-            plan2 = eg.NcTree.NODE_FindParent(structurebough, planIDs); // should be global set by roof
+            plan2 = mMdiParent.NcTree.NODE_FindParent(structurebough, planIDs); // should be global set by roof
          }
 
          longArrayW HipVal = new longArrayW();
          HipVal.Add((int)eMachineNumber.PLANE_PART_ROOF);
          HipVal.Add((int)eMachineNumber.PLANE_PART_ROOF_ADDED);
-         int Hip2 = eg.NcTree.NODE_FindParent(plan2, HipVal);
+         int Hip2 = mMdiParent.NcTree.NODE_FindParent(plan2, HipVal);
          int Hip1 = plan1;
 
          if (Hip1 == Hip2)
          {
             if (change)
             {
-               eg.NcTree.NODE_SetAsCurrent(eg.NcTree.NODE_GetParentID(aktBeamId, 1));
+               mMdiParent.NcTree.NODE_SetAsCurrent(mMdiParent.NcTree.NODE_GetParentID(aktBeamId, 1));
             }
             return true;
          }
@@ -1171,24 +1171,24 @@ namespace Beaver.Commands.Roofs
       private void SetData(int tempPurlinId, double upWood, double width, double height, double basicSize, double posHeigth)
       {
          
-         if (eg.NcTree.NODE_SetAsCurrent(tempPurlinId))
+         if (mMdiParent.NcTree.NODE_SetAsCurrent(tempPurlinId))
          {
-            eg.NcTree.NODE_AttribSet(eREF.PurlinCreate.ToString(), true.ToString(), false);
-            eg.NcTree.NODE_AttribSet(eREF.IsMansard.ToString(), false.ToString(), false);
+            mMdiParent.NcTree.NODE_AttribSet(eREF.PurlinCreate.ToString(), true.ToString(), false);
+            mMdiParent.NcTree.NODE_AttribSet(eREF.IsMansard.ToString(), false.ToString(), false);
 
-            eg.NcTree.NODE_AttribSet(eREF.Art.ToString(), "0", false);
-            eg.NcTree.NODE_AttribSet(eREF.UpWood.ToString(), upWood.ToString(), false);
+            mMdiParent.NcTree.NODE_AttribSet(eREF.Art.ToString(), "0", false);
+            mMdiParent.NcTree.NODE_AttribSet(eREF.UpWood.ToString(), upWood.ToString(), false);
 
-            eg.NcTree.NODE_AttribSet(eREF.Width.ToString(), width.ToString(), false);
-            eg.NcTree.NODE_AttribSet(eREF.Height.ToString(), height.ToString(), false);
-            eg.NcTree.NODE_AttribSet(eREF.BasicSize.ToString(), basicSize.ToString(), false);
-            eg.NcTree.NODE_AttribSet(eREF.PositionHeight.ToString(), posHeigth.ToString(), false);
-            eg.NcTree.NODE_AttribSet(eREF.Angle.ToString(), "0", false);
-            eg.NcTree.NODE_AttribSet(eREF.AlongCut.ToString(), "0", false);
-            eg.NcTree.NODE_AttribSet(eREF.UpWoodIndex.ToString(), "0", false);
-            eg.NcTree.NODE_AttribSet(eREF.KerfBorder.ToString(), false.ToString(), false);
-            eg.NcTree.NODE_AttribSet(eREF.Fix.ToString(), "0", false);
-            eg.NcTree.NODE_AttribSet(eREF.KerfForSR.ToString(), false.ToString(), false);
+            mMdiParent.NcTree.NODE_AttribSet(eREF.Width.ToString(), width.ToString(), false);
+            mMdiParent.NcTree.NODE_AttribSet(eREF.Height.ToString(), height.ToString(), false);
+            mMdiParent.NcTree.NODE_AttribSet(eREF.BasicSize.ToString(), basicSize.ToString(), false);
+            mMdiParent.NcTree.NODE_AttribSet(eREF.PositionHeight.ToString(), posHeigth.ToString(), false);
+            mMdiParent.NcTree.NODE_AttribSet(eREF.Angle.ToString(), "0", false);
+            mMdiParent.NcTree.NODE_AttribSet(eREF.AlongCut.ToString(), "0", false);
+            mMdiParent.NcTree.NODE_AttribSet(eREF.UpWoodIndex.ToString(), "0", false);
+            mMdiParent.NcTree.NODE_AttribSet(eREF.KerfBorder.ToString(), false.ToString(), false);
+            mMdiParent.NcTree.NODE_AttribSet(eREF.Fix.ToString(), "0", false);
+            mMdiParent.NcTree.NODE_AttribSet(eREF.KerfForSR.ToString(), false.ToString(), false);
          }
       }
       #endregion
@@ -1217,7 +1217,7 @@ namespace Beaver.Commands.Roofs
                switch (mStep)
                {
                   case 0:
-                     eg.CommandsClear(); //Alles Deselektieren
+                     mMdiParent.CommandsClear(); //Alles Deselektieren
                      break;
                   case 1:
                      SetStep1();
@@ -1233,13 +1233,13 @@ namespace Beaver.Commands.Roofs
                {
                   case 1:
                      {
-                        eg.view.ClearBoxes();
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.ClearBoxes();
+                        mMdiParent.view.RefreshBoxes();
                      }
                      break;
                   case 2:
-                     eg.view.ClearBoxes();
-                     eg.view.RefreshBoxes();
+                     mMdiParent.view.ClearBoxes();
+                     mMdiParent.view.RefreshBoxes();
                      break;
                }
             }
@@ -1265,7 +1265,7 @@ namespace Beaver.Commands.Roofs
                switch (mStep)
                {
                   case 0:
-                     eg.CommandsClear(); //Alles Deselektieren
+                     mMdiParent.CommandsClear(); //Alles Deselektieren
                      return;
                   case 1:
                      SetStep1();
@@ -1280,14 +1280,14 @@ namespace Beaver.Commands.Roofs
             switch (mStep)
             {
                case 1:
-                  eg.ClearHowToolbar(true);
-                  eg.ClearWhatToolbar(true);
+                  mMdiParent.ClearHowToolbar(true);
+                  mMdiParent.ClearWhatToolbar(true);
                   SetStep1();
                   break;
                case 2:
                   {
-                     eg.view.ClearBoxes();
-                     eg.view.ClearRunningObjs();
+                     mMdiParent.view.ClearBoxes();
+                     mMdiParent.view.ClearRunningObjs();
                      // The running plane is placed before SetObjectToRoof, which reads mSurPlane.
                      // The attach runs only for an ID above 0, so ID 0 places the plane but
                      // attaches nothing.
@@ -1296,16 +1296,16 @@ namespace Beaver.Commands.Roofs
                         Place_RunningPlane(ref mSurPlane);
                      }
 
-                     eg.view.RefreshBoxes();
+                     mMdiParent.view.RefreshBoxes();
 
                      if (mCurrentTreeID > 0)
                      {
                         SetObjectToRoof();
-                        eg.CommandsClear(true);
-                        eg.view.ClearBoxes();
-                        eg.ClearHowToolbar(true);
-                        eg.view.RefreshBoxes();
-                        eg.mIsChildviewEscapeKeyAllowed = true;
+                        mMdiParent.CommandsClear(true);
+                        mMdiParent.view.ClearBoxes();
+                        mMdiParent.ClearHowToolbar(true);
+                        mMdiParent.view.RefreshBoxes();
+                        mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                      }
                   }
                   break;

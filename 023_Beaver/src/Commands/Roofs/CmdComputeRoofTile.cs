@@ -20,17 +20,17 @@ namespace Beaver.Commands.Roofs
 		internal CmdComputeRoofTile(MDIParent parent, string commandText, bool edit) : base(parent)
 		{
             mTextFunction = commandText;
-			mTextStep1 = eg.StrMan.FindStringByKey("SelArea");
+			mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelArea");
 			mEdit = edit;
 			if (edit)
             {
                 // Which surfaces are visible depends on the mode, and the pick filter in SetStep1
                 // matches it.
-                Beaver.Common.Roof.TreeCNC_Roof.ShowOtherSurfaces(eg, new intCollection() { 80512, 80513 });
+                Beaver.Common.Roof.TreeCNC_Roof.ShowOtherSurfaces(mMdiParent, new intCollection() { 80512, 80513 });
             }
 			else
             {
-                Beaver.Common.Roof.TreeCNC_Roof.ShowOtherSurfaces(eg, new intCollection() { 80461 });
+                Beaver.Common.Roof.TreeCNC_Roof.ShowOtherSurfaces(mMdiParent, new intCollection() { 80461 });
 			}
             SetStep1();
 		}
@@ -39,15 +39,15 @@ namespace Beaver.Commands.Roofs
 		{
 			mStep = 1;
 			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.TileSurfaces, 1);
-			eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
 			if (mEdit)
             {
-				eg.D3DModelCache.mParameter.mPickFilter.Add(80512);
-				eg.D3DModelCache.mParameter.mPickFilter.Add(80513);
+				mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80512);
+				mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80513);
 			}
             else
             {
-                eg.D3DModelCache.mParameter.mPickFilter.Add(80461);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80461);
             }
 			mSourceSurfaceID = -1;
 			ShowCurrendStatus();
@@ -78,7 +78,7 @@ namespace Beaver.Commands.Roofs
 					switch(mStep) 
                     {
                         case 0:
-                            eg.CommandsClear();
+                            mMdiParent.CommandsClear();
                             break;
                         case 1:
                             SetStep1();
@@ -114,7 +114,7 @@ namespace Beaver.Commands.Roofs
 					switch(mStep) 
                     {
                         case 0:
-                            eg.CommandsClear();
+                            mMdiParent.CommandsClear();
                             break;
                         case 1:
                             SetStep1();
@@ -140,7 +140,7 @@ namespace Beaver.Commands.Roofs
         
         private bool BeingDragged 
         {
-		    get { return (eg.ActiveChild as ChildViewBase).IsBeingDragged; }
+		    get { return (mMdiParent.ActiveChild as ChildViewBase).IsBeingDragged; }
 		}
 	
 		public override void OnContainerMouseMove(object sender, System.Windows.Forms.MouseEventArgs e) 
@@ -163,40 +163,40 @@ namespace Beaver.Commands.Roofs
                 {
 					// A picked 80512 node is replaced by its ancestor two levels up, so the dialog
 					// always gets the area node rather than a child of it.
-					if (eg.NcTree.NODE_GetMachineNumber(mSourceSurfaceID) == 80512) 
+					if (mMdiParent.NcTree.NODE_GetMachineNumber(mSourceSurfaceID) == 80512) 
                     {
-						mSourceSurfaceID = eg.NcTree.NODE_GetParentID(mSourceSurfaceID, 2);
+						mSourceSurfaceID = mMdiParent.NcTree.NODE_GetParentID(mSourceSurfaceID, 2);
 					}
 				}
 				else 
                 {
-					int roofID = eg.NcTree.NODE_FindParent(mSourceSurfaceID, 80002);
-                    MCppLink.longArrayW tileAreasCol = eg.NcTree.BOUGH_GetTreeIDArray(roofID, 80513, 80513);
+					int roofID = mMdiParent.NcTree.NODE_FindParent(mSourceSurfaceID, 80002);
+                    MCppLink.longArrayW tileAreasCol = mMdiParent.NcTree.BOUGH_GetTreeIDArray(roofID, 80513, 80513);
 					bool exist = false;
 					if (tileAreasCol != null && tileAreasCol.Count > 0) 
                     {
 						// New tile areas are named "<old area name>.<n>", where n is the 1-based
 						// position of the surface among the old area's clients. For example, area
 						// "A" with the surface as its third client gives "A.3".
-						int surfaceIDOld = eg.NcTree.NODE_GetParentID(mSourceSurfaceID, 3);
-						int oldTileAreaID = eg.NcTree.NODE_GetParentID(mSourceSurfaceID, 4);
-						eg.NcTree.NODE_SetAsCurrent(oldTileAreaID);
-						int elemCount = eg.NcTree.NODE_ClientGetCnt();
+						int surfaceIDOld = mMdiParent.NcTree.NODE_GetParentID(mSourceSurfaceID, 3);
+						int oldTileAreaID = mMdiParent.NcTree.NODE_GetParentID(mSourceSurfaceID, 4);
+						mMdiParent.NcTree.NODE_SetAsCurrent(oldTileAreaID);
+						int elemCount = mMdiParent.NcTree.NODE_ClientGetCnt();
 						int i = 0;
 						// If the surface is not found, i ends at elemCount, giving the suffix
 						// elemCount+1.
 						for (; i < elemCount; i++) 
                         {
-							if (eg.NcTree.NODE_ClientGetID(i) == surfaceIDOld) break;
+							if (mMdiParent.NcTree.NODE_ClientGetID(i) == surfaceIDOld) break;
 						}
-						eg.NcTree.NODE_SetAsCurrent(oldTileAreaID);
-						string name = eg.NcTree.NODE_GetName();
+						mMdiParent.NcTree.NODE_SetAsCurrent(oldTileAreaID);
+						string name = mMdiParent.NcTree.NODE_GetName();
 						name = name + "." + (i + 1);
 						i = 0;
 						for (; i < tileAreasCol.Count; i++) 
                         {
-							eg.NcTree.NODE_SetAsCurrent(tileAreasCol.ItemVal(i));
-							if (eg.NcTree.NODE_GetName() == name) 
+							mMdiParent.NcTree.NODE_SetAsCurrent(tileAreasCol.ItemVal(i));
+							if (mMdiParent.NcTree.NODE_GetName() == name) 
                             {
 								exist = true;
 								break;
@@ -206,7 +206,7 @@ namespace Beaver.Commands.Roofs
 					// When a tile area with that name already exists under the roof, the user must
 					// confirm; answering No goes back to picking.
 					if (exist && DevComponents.DotNetBar.MessageBoxEx.Show(
-                        eg.StrMan.FindStringByKey("RoofTileSurExist"), 
+                        mMdiParent.StrMan.FindStringByKey("RoofTileSurExist"), 
                         "", 
                         System.Windows.Forms.MessageBoxButtons.YesNo,
                         System.Windows.Forms.MessageBoxIcon.Question,
@@ -217,29 +217,29 @@ namespace Beaver.Commands.Roofs
 						return;
 					}
 				}
-				using (Beaver.Forms.Roof.RoofTileComputeDlg dlg = new Beaver.Forms.Roof.RoofTileComputeDlg(eg, mSourceSurfaceID, mEdit)) 
+				using (Beaver.Forms.Roof.RoofTileComputeDlg dlg = new Beaver.Forms.Roof.RoofTileComputeDlg(mMdiParent, mSourceSurfaceID, mEdit)) 
                 {
 					dlg.ShowDialog();
-					eg.view.ClearBoxes();
-					eg.view.RefreshBoxes();
+					mMdiParent.view.ClearBoxes();
+					mMdiParent.view.RefreshBoxes();
 
 					// After a confirmed dialog, tile-area types are added to display filter 1 and
 					// it is switched on, so the result becomes visible.
 					if (!dlg.canceled)
 					{
-						if (!eg.ActiveChildViewBase.mDisplayFilter.Find(1, 80512))
+						if (!mMdiParent.ActiveChildViewBase.mDisplayFilter.Find(1, 80512))
                         {
-							eg.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 80512);
+							mMdiParent.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 80512);
 						}
-                        if (!eg.ActiveChildViewBase.mDisplayFilter.Find(1, 80513))
+                        if (!mMdiParent.ActiveChildViewBase.mDisplayFilter.Find(1, 80513))
                         {
-							eg.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 80513);
+							mMdiParent.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 80513);
 						}
-                        if (!eg.ActiveChildViewBase.mDisplayFilter.GetShow(1))
+                        if (!mMdiParent.ActiveChildViewBase.mDisplayFilter.GetShow(1))
                         {
-							eg.ActiveChildViewBase.mDisplayFilter.SetShow(1, true);
+							mMdiParent.ActiveChildViewBase.mDisplayFilter.SetShow(1, true);
 						}
-						eg.view.RefreshSolidModel(false);
+						mMdiParent.view.RefreshSolidModel(false);
 					}
 				}
 				// Always returns to picking, whether the dialog was canceled or not, so several

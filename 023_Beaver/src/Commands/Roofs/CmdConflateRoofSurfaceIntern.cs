@@ -21,9 +21,9 @@ namespace Beaver.Commands.Roofs
 
 		public CmdConflateRoofSurfaceIntern(MDIParent parent) : base(parent)
 		{
-			mTextFunction = eg.StrMan.FindStringByKey("TrimRoofSurface");
-			mTextStep1 = eg.StrMan.FindStringByKey("Dachfl-Sel");
-			mTextStep2 = eg.StrMan.FindStringByKey("Zielfl-Sel");
+			mTextFunction = mMdiParent.StrMan.FindStringByKey("TrimRoofSurface");
+			mTextStep1 = mMdiParent.StrMan.FindStringByKey("Dachfl-Sel");
+			mTextStep2 = mMdiParent.StrMan.FindStringByKey("Zielfl-Sel");
 			ShowCurrendStatus();
 		}
 
@@ -35,13 +35,13 @@ namespace Beaver.Commands.Roofs
 			mStep = eStep1;
 			mComID = -1;
 			ShowCurrendStatus();
-			eg.view.ClearBoxes();
-			eg.view.ClearRunningObjs();
-			eg.view.RefreshBoxes();
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
-			eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.ClearRunningObjs();
+			mMdiParent.view.RefreshBoxes();
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.solid;
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
 			for (int i = 80400; i != 80450; i++)
-				eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+				mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
 		}
 
 		public override void OnContainerClick(object sender, EventArgs e)
@@ -51,14 +51,14 @@ namespace Beaver.Commands.Roofs
 				if (mMouseButtonRigth)
 				{
 					if (--mStep < eStep1)
-						eg.ResetRaltaliaSurface();
+						mMdiParent.ResetRaltaliaSurface();
 					else
 						SetStep1();
 					return;
 				}
 				if (mCurrentTreeID < 0)
 					return;
-				int surID = eg.NcTree.NODE_FindParent(mCurrentTreeID, 80399, 80465);
+				int surID = mMdiParent.NcTree.NODE_FindParent(mCurrentTreeID, 80399, 80465);
 				if (surID < 0)
 					return;
 				switch (mStep)
@@ -72,8 +72,8 @@ namespace Beaver.Commands.Roofs
 					case eStep2:
 						if (surID == mComID)
 							return;
-						if (ConflateSurface(eg.NcTree, surID))
-							eg.view.RefreshSolidModel(false);
+						if (ConflateSurface(mMdiParent.NcTree, surID))
+							mMdiParent.view.RefreshSolidModel(false);
 						SetStep1();
 						break;
 				}
@@ -89,13 +89,13 @@ namespace Beaver.Commands.Roofs
 			try
 			{
 				base.OnContainerMouseMove(sender, e);
-				eg.view.ClearBoxes();
+				mMdiParent.view.ClearBoxes();
 				// Die gewählte Fläche bleibt markiert, die Fläche unter dem Cursor wird hervorgehoben.
 				if (mComID != -1)
-					eg.view.SetBoxElement(mComID);
+					mMdiParent.view.SetBoxElement(mComID);
 				if (mCurrentTreeID != -1 && mCurrentInterPoint != null && mCurrentTreeID != mComID)
-					eg.view.SetBoxElement(eBoxTypes.box_highlight, mCurrentInterPoint.P, mCurrentTreeID);
-				eg.view.RefreshBoxes();
+					mMdiParent.view.SetBoxElement(eBoxTypes.box_highlight, mCurrentInterPoint.P, mCurrentTreeID);
+				mMdiParent.view.RefreshBoxes();
 			}
 			catch (Exception ex)
 			{
@@ -153,7 +153,7 @@ namespace Beaver.Commands.Roofs
 				conflatedPoly.Trans(tree.NODE_GetCurrentMatrixInv());
 				conflatedPoly.Flag = flag;
 			}
-			int edgeID = CmdConflateRoofSurface.ReplaceRoofSurface(eg, tree, result, conflatedID, true);
+			int edgeID = CmdConflateRoofSurface.ReplaceRoofSurface(mMdiParent, tree, result, conflatedID, true);
 
 			// Kantentypen neu setzen (wie in CmdTrimRoofSurface)
 			foreach (RoofSurface rp in FromRoofAss.SetRoofEdgeJoints(tree, (int)eStyleProp.eAttach, true, roofIDs, false))
@@ -179,7 +179,7 @@ namespace Beaver.Commands.Roofs
 				}
 			}
 			if (!undoObjR.disposed)
-				eg.AddUndo(undoObjR);
+				mMdiParent.AddUndo(undoObjR);
 			return true;
 		}
 	}

@@ -21,7 +21,7 @@ namespace Beaver.Commands.Roofs
 		internal CmdCreateCornice(MDIParent parent, string commandText) : base(parent)
 		{
             mTextFunction = commandText;
-			mTextStep1 = eg.StrMan.FindStringByKey("SelArea");
+			mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelArea");
             SetStep1();
 		}
 		
@@ -29,8 +29,8 @@ namespace Beaver.Commands.Roofs
         {
 			mStep = 1;
 			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.TileSurfaces, 1);
-			eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-            eg.D3DModelCache.mParameter.mPickFilter.Add(80400);
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80400);
 			mSourceSurfaceID = -1;
 			ShowCurrendStatus();
 		}
@@ -60,7 +60,7 @@ namespace Beaver.Commands.Roofs
 					switch(mStep) 
                     {
                         case 0:
-                            eg.CommandsClear();
+                            mMdiParent.CommandsClear();
                             break;
                         case 1:
                             SetStep1();
@@ -99,7 +99,7 @@ namespace Beaver.Commands.Roofs
 					switch(mStep) 
                     {
                         case 0:
-                            eg.CommandsClear();
+                            mMdiParent.CommandsClear();
                             break;
                         case 1:
                             SetStep1();
@@ -125,7 +125,7 @@ namespace Beaver.Commands.Roofs
         
         private bool BeingDragged 
         {
-		    get { return (eg.ActiveChild as ChildViewBase).IsBeingDragged; }
+		    get { return (mMdiParent.ActiveChild as ChildViewBase).IsBeingDragged; }
 		}
 	
 		public override void OnContainerMouseMove(object sender, MouseEventArgs e) 
@@ -144,14 +144,14 @@ namespace Beaver.Commands.Roofs
 		{
 			try
             {
-                Beaver.Forms.Roof.InsertCorniceDlg dlg = new Beaver.Forms.Roof.InsertCorniceDlg(eg, mSourceSurfaceID, -1);
+                Beaver.Forms.Roof.InsertCorniceDlg dlg = new Beaver.Forms.Roof.InsertCorniceDlg(mMdiParent, mSourceSurfaceID, -1);
 				dlg.TopMost = true;
 				dlg.FormClosed += new System.Windows.Forms.FormClosedEventHandler(dlg_FormClosed);
 				// The dialog is shown modeless and TopMost. The bar and the view's Escape key are
 				// disabled until dlg_FormClosed turns them back on, so the two must stay paired.
 				mDialogOpen = true;
-				eg.SetWhatBarEnable(false, true);
-				eg.mIsChildviewEscapeKeyAllowed = false;		
+				mMdiParent.SetWhatBarEnable(false, true);
+				mMdiParent.mIsChildviewEscapeKeyAllowed = false;		
 				dlg.Show();		
 			}
 			catch (Exception ex) 
@@ -167,10 +167,10 @@ namespace Beaver.Commands.Roofs
 		private void dlg_FormClosed(object sender, FormClosedEventArgs e) 
         {
 			mDialogOpen = false;
-			eg.SetWhatBarEnable(true, true);
-			eg.mIsChildviewEscapeKeyAllowed = true;		
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
+			mMdiParent.SetWhatBarEnable(true, true);
+			mMdiParent.mIsChildviewEscapeKeyAllowed = true;		
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
 			SetStep1();
 		}
 	}

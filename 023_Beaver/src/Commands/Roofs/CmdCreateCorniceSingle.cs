@@ -22,8 +22,8 @@ namespace Beaver.Commands.Roofs
 		internal CmdCreateCorniceSingle(MDIParent parent, string commandText) : base(parent)
 		{
             mTextFunction = commandText;
-			mTextStep1 = eg.StrMan.FindStringByKey("SelArea");
-			mTextStep2 = eg.StrMan.FindStringByKey("Refline-Sel");
+			mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelArea");
+			mTextStep2 = mMdiParent.StrMan.FindStringByKey("Refline-Sel");
             SetStep1();
 		}
 		
@@ -31,24 +31,24 @@ namespace Beaver.Commands.Roofs
         {
 			mStep = 1;
 			HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.TileSurfaces, 1);
-			eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-            eg.D3DModelCache.mParameter.mPickFilter.Add(80400);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(80415);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(80411);
-            eg.D3DModelCache.mParameter.mPickFilter.Add(80410);
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80400);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80415);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80411);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80410);
 
             // Display filter 1 is made to show surfaces and reference lines, because step 2 needs
             // the 80121 lines visible to be picked.
-            if (!eg.ActiveChildViewBase.mDisplayFilter.Find(1, 80400)) 
+            if (!mMdiParent.ActiveChildViewBase.mDisplayFilter.Find(1, 80400)) 
             {
-                eg.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 80400);
+                mMdiParent.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 80400);
             }
-            if (!eg.ActiveChildViewBase.mDisplayFilter.Find(1, 80121))
+            if (!mMdiParent.ActiveChildViewBase.mDisplayFilter.Find(1, 80121))
             {
-                eg.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 80121);
+                mMdiParent.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 80121);
             }
-            eg.ActiveChildViewBase.mDisplayFilter.SetShow(1, true);
-            eg.view.RefreshSolidModel(false);
+            mMdiParent.ActiveChildViewBase.mDisplayFilter.SetShow(1, true);
+            mMdiParent.view.RefreshSolidModel(false);
 
 			mSourceSurfaceID = -1;
 			ShowCurrendStatus();
@@ -61,8 +61,8 @@ namespace Beaver.Commands.Roofs
 				mStep = 2;
                 // The second pick switches to reference-line boxes and accepts only 80121.
                 HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.ReflineLines, 1);
-				eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-                eg.D3DModelCache.mParameter.mPickFilter.Add(80121);
+				mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80121);
 				ShowCurrendStatus();
 			}
 			catch (Exception ex) 
@@ -96,7 +96,7 @@ namespace Beaver.Commands.Roofs
 					switch(mStep) 
                     {
                         case 0:
-                            eg.CommandsClear();
+                            mMdiParent.CommandsClear();
                             break;
                         case 1:
                             SetStep1();
@@ -142,7 +142,7 @@ namespace Beaver.Commands.Roofs
 					switch(mStep) 
                     {
                         case 0:
-                            eg.CommandsClear();
+                            mMdiParent.CommandsClear();
                             break;
                         case 1:
                             SetStep1();
@@ -175,7 +175,7 @@ namespace Beaver.Commands.Roofs
         
         private bool BeingDragged 
         {
-		    get { return (eg.ActiveChild as ChildViewBase).IsBeingDragged; }
+		    get { return (mMdiParent.ActiveChild as ChildViewBase).IsBeingDragged; }
 		}
 	
 		public override void OnContainerMouseMove(object sender, MouseEventArgs e) 
@@ -194,14 +194,14 @@ namespace Beaver.Commands.Roofs
 		{
 			try
             {
-				Beaver.Forms.Roof.InsertCorniceDlg dlg = new Beaver.Forms.Roof.InsertCorniceDlg(eg, mSourceSurfaceID, mReflineID);
+				Beaver.Forms.Roof.InsertCorniceDlg dlg = new Beaver.Forms.Roof.InsertCorniceDlg(mMdiParent, mSourceSurfaceID, mReflineID);
 				dlg.TopMost = true;
 				dlg.FormClosed += new System.Windows.Forms.FormClosedEventHandler(dlg_FormClosed);
 				// Same modeless pattern as the whole-surface command. The flags are undone in
 				// dlg_FormClosed.
 				mDialogOpen = true;
-				eg.SetWhatBarEnable(false, true);
-				eg.mIsChildviewEscapeKeyAllowed = false;		
+				mMdiParent.SetWhatBarEnable(false, true);
+				mMdiParent.mIsChildviewEscapeKeyAllowed = false;		
 				dlg.Show();		
 			}
 			catch (Exception ex) 
@@ -213,10 +213,10 @@ namespace Beaver.Commands.Roofs
 		private void dlg_FormClosed(object sender, FormClosedEventArgs e) 
         {
 			mDialogOpen = false;
-			eg.SetWhatBarEnable(true, true);
-			eg.mIsChildviewEscapeKeyAllowed = true;		
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
+			mMdiParent.SetWhatBarEnable(true, true);
+			mMdiParent.mIsChildviewEscapeKeyAllowed = true;		
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
 			SetStep1();
 		}
 	}

@@ -39,7 +39,7 @@ namespace Beaver.Commands.Roofs
             // This constructor opens the dialog straight away. The parameterless-text overload
             // leaves setup to the derived class.
             this.mTextFunction = cmdText;
-            mTextStep1 = eg.StrMan.FindStringByKey("Dialog");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Dialog");
             SetStep1();
         }
         public CmdCreateCurvedSheetsBase(MDIParent parent)
@@ -59,7 +59,7 @@ namespace Beaver.Commands.Roofs
                 {
                     return;
                 }
-                CreateCurvedSheetsDlg dlg = new CreateCurvedSheetsDlg(eg, this, true);
+                CreateCurvedSheetsDlg dlg = new CreateCurvedSheetsDlg(mMdiParent, this, true);
                 dlg.FormClosed += Dlg_FormClosed;
                 dlg.Show();
                 mDlgOpen = true;
@@ -81,16 +81,16 @@ namespace Beaver.Commands.Roofs
         {
             try
             {
-                int curBuldsecID = eg.project.CurrentBuildSectionID;
+                int curBuldsecID = mMdiParent.project.CurrentBuildSectionID;
                 if (curBuldsecID == -1)
                 {
                     return;
                 }
 
-                longArrayW plateIDs = eg.NcTree.BOUGH_GetTreeIDArray(curBuldsecID, 10502, 10502);
+                longArrayW plateIDs = mMdiParent.NcTree.BOUGH_GetTreeIDArray(curBuldsecID, 10502, 10502);
                 if (plateIDs == null)
                 {
-                    MessageBoxEx.Show(eg.StrMan.FindStringByKey("NoSurInBuildSec"), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBoxEx.Show(mMdiParent.StrMan.FindStringByKey("NoSurInBuildSec"), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
 
@@ -99,8 +99,8 @@ namespace Beaver.Commands.Roofs
                 {
                     // NODE_GetName reads the current node, so the node has to be made current
                     // first.
-                    eg.NcTree.NODE_SetCurrent(plateIDs.ItemVal(i));
-                    string subName = eg.NcTree.NODE_GetName();
+                    mMdiParent.NcTree.NODE_SetCurrent(plateIDs.ItemVal(i));
+                    string subName = mMdiParent.NcTree.NODE_GetName();
                     if (subName.StartsWith("DRABETRO") && !subName.EndsWith("Wand"))
                     {
                         mSurfaceIDs.Add(plateIDs.ItemVal(i));
@@ -108,11 +108,11 @@ namespace Beaver.Commands.Roofs
                 }
                 if (mSurfaceIDs.Count == 0)
                 {
-                    plateIDs = eg.NcTree.BOUGH_GetTreeIDArray(curBuldsecID, 80400, 80400);
+                    plateIDs = mMdiParent.NcTree.BOUGH_GetTreeIDArray(curBuldsecID, 80400, 80400);
                     plateIDs.mArray.ForEach(i => mSurfaceIDs.Add(i));
                     if (mSurfaceIDs.Count == 0)
                     {
-                        MessageBoxEx.Show(eg.StrMan.FindStringByKey("NoDrabetroSurInBuildSec"), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBoxEx.Show(mMdiParent.StrMan.FindStringByKey("NoDrabetroSurInBuildSec"), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
             }
@@ -148,25 +148,25 @@ namespace Beaver.Commands.Roofs
                 }
                 foreach (int plateID in mSurfaceIDs)
                 {
-                    mSurfaces.Add(eg.NcTree.PLATE_GetPolygon(plateID));
+                    mSurfaces.Add(mMdiParent.NcTree.PLATE_GetPolygon(plateID));
                     EnlargePolygon(mSurfaces[mSurfaces.Count - 1], ridge, eaves, arris, valley, pultRidge);
                     // Makes the plate current so that the current-matrix and
                     // PLATE_GetThickness(-1) calls below refer to this plate.
-                    eg.NcTree.NODE_SetAsCurrent(plateID);
-                    int macNum = eg.NcTree.NODE_GetMachineNumber(plateID);
+                    mMdiParent.NcTree.NODE_SetAsCurrent(plateID);
+                    int macNum = mMdiParent.NcTree.NODE_GetMachineNumber(plateID);
                     // Machine numbers 40007 and 40008 take the plate's own matrix. All others use
                     // the current node transform and its stored inverse.
                     if (macNum == 40007 || macNum == 40008)
                     {
-                        Matrix43W plateMat = eg.NcTree.PLATE_GetMatrix(plateID);
+                        Matrix43W plateMat = mMdiParent.NcTree.PLATE_GetMatrix(plateID);
                         mSurMats.Add(plateMat);
                         mSurMatInvs.Add(Matrix43.InvertW(plateMat));
                     }
                     else
                     {
-                        Matrix43W curTrans = eg.NcTree.NODE_GetCurrentMatrix();
+                        Matrix43W curTrans = mMdiParent.NcTree.NODE_GetCurrentMatrix();
                         mSurMats.Add(curTrans);
-                        mSurMatInvs.Add(eg.NcTree.NODE_GetCurrentMatrixInv());
+                        mSurMatInvs.Add(mMdiParent.NcTree.NODE_GetCurrentMatrixInv());
                     }
                     // Holes are moved into the surface's local system through the inverse matrix
                     // that was just added, so this call must come after the matrix is added.
@@ -174,7 +174,7 @@ namespace Beaver.Commands.Roofs
 
                     if (this is CmdCreateCurvedSheets == false)
                     {
-                        double plateThickness = eg.NcTree.PLATE_GetThickness(-1);
+                        double plateThickness = mMdiParent.NcTree.PLATE_GetThickness(-1);
                         // The plane runs through the first three outline points. Its normal is
                         // flipped so that Z is not negative, then the plane is moved half the
                         // plate thickness along it. Boards are later offset from this plane.
@@ -526,8 +526,8 @@ namespace Beaver.Commands.Roofs
                         // For real plates, the group origin is offset the same way. The Z of the
                         // current build section's matrix is removed while the group is created and
                         // added back after this surface.
-                        surMat.SetOrigin(rechPoint.X + offset.X, rechPoint.Y + offset.Y, rechPoint.Z + offset.Z - eg.NcTree.NODE_GetMatrix(eg.project.CurrentBuildSectionID).Get43());
-                        lvl = nCTree.NODE_CreateLogicalClient(0, eg.StrMan.FindStringByKey("Gruppe"), surMat);
+                        surMat.SetOrigin(rechPoint.X + offset.X, rechPoint.Y + offset.Y, rechPoint.Z + offset.Z - mMdiParent.NcTree.NODE_GetMatrix(mMdiParent.project.CurrentBuildSectionID).Get43());
+                        lvl = nCTree.NODE_CreateLogicalClient(0, mMdiParent.StrMan.FindStringByKey("Gruppe"), surMat);
                         nCTree.NODE_SetAsCurrent(lvl);
                         nCTree.NODE_SetMachineNumber(20_001);
                         nCTree.NODE_AttribSet("bw", bandWidth.ToString(), false);
@@ -588,7 +588,7 @@ namespace Beaver.Commands.Roofs
                                             p.Trans(stockToLocalTrans);
                                             trans = localToStockTrans;
                                         }
-                                        int id = nCTree.PLATE_Create(eg.StrMan.FindStringByKey("CurvedSheet"), p, 83_010, timberThick, trans);
+                                        int id = nCTree.PLATE_Create(mMdiParent.StrMan.FindStringByKey("CurvedSheet"), p, 83_010, timberThick, trans);
                                         if (forPreview == false)
                                         {
                                             nCTree.NODE_SetCurrent(id);
@@ -612,13 +612,13 @@ namespace Beaver.Commands.Roofs
                         foreach (BeaverDll.View3D.XModel.MBaseObj o in mModel.objCollection)
                         {
                             o.mBoxTyp = BeaverDll.eBoxTypes.BTYP_upper_beam;
-                            eg.D3DModelCache.boxCollection.Add(o);
+                            mMdiParent.D3DModelCache.boxCollection.Add(o);
                         }
                     }
                     else if (forPreview == false)
                     {
                         VecXYZW orgPoint1 = surMat.GetOrigin();
-                        surMat.SetOrigin(orgPoint1.X - offset.X, orgPoint1.Y - offset.Y, orgPoint1.Z - offset.Z + eg.NcTree.NODE_GetMatrix(eg.project.CurrentBuildSectionID).Get43());
+                        surMat.SetOrigin(orgPoint1.X - offset.X, orgPoint1.Y - offset.Y, orgPoint1.Z - offset.Z + mMdiParent.NcTree.NODE_GetMatrix(mMdiParent.project.CurrentBuildSectionID).Get43());
                     }
                 }
                 timberWidth = actualWidth;
@@ -701,7 +701,7 @@ namespace Beaver.Commands.Roofs
             try
             {
                 MCppLink.longArrayW longs = new MCppLink.longArrayW();
-                int machNum = eg.NcTree.NODE_GetMachineNumber(surID);
+                int machNum = mMdiParent.NcTree.NODE_GetMachineNumber(surID);
                 switch (machNum)
                 {
                     case 80_461:
@@ -740,7 +740,7 @@ namespace Beaver.Commands.Roofs
                         break;
                 }
                 PolygonArrayW polys = new PolygonArrayW();
-                int parentID = eg.NcTree.NODE_GetParentID(surID, 1);
+                int parentID = mMdiParent.NcTree.NODE_GetParentID(surID, 1);
                 if ((machNum > 40_000 && machNum < 40_009) || machNum == 83_010)
                 {
                     if (machNum == 83_010)
@@ -749,7 +749,7 @@ namespace Beaver.Commands.Roofs
                         // under the surface itself rather than under its parent.
                         parentID = surID;
                     }
-                    MCppLink.longArrayW holeIDs = eg.NcTree.BOUGH_GetTreeIDArray(parentID, longs);
+                    MCppLink.longArrayW holeIDs = mMdiParent.NcTree.BOUGH_GetTreeIDArray(parentID, longs);
                     if (holeIDs != null && holeIDs.Count > 0)
                     {
                         for (int i = 0; i < holeIDs.Count; i++)
@@ -757,10 +757,10 @@ namespace Beaver.Commands.Roofs
                             PolygonW holePoly;
                             if (machNum == 40_007 || machNum == 40_008)
                             {
-                                holePoly = eg.NcTree.PLATE_GetPolygon(holeIDs.ItemVal(i));
-                                holePoly.Trans(eg.NcTree.NODE_GetMatrix(eg.NcTree.NODE_GetParentID(surID, 1)));
-                                eg.NcTree.NODE_SetAsCurrent(eg.NcTree.NODE_GetParentID(surID, 1));
-                                holePoly.Trans(eg.NcTree.NODE_GetCurrentMatrixInv());
+                                holePoly = mMdiParent.NcTree.PLATE_GetPolygon(holeIDs.ItemVal(i));
+                                holePoly.Trans(mMdiParent.NcTree.NODE_GetMatrix(mMdiParent.NcTree.NODE_GetParentID(surID, 1)));
+                                mMdiParent.NcTree.NODE_SetAsCurrent(mMdiParent.NcTree.NODE_GetParentID(surID, 1));
+                                holePoly.Trans(mMdiParent.NcTree.NODE_GetCurrentMatrixInv());
                                 // For 40007 and 40008, the Z of each point is added into Y and
                                 // then cleared to flatten the outline.
                                 for (int j = 0; j < holePoly.Count; j++)
@@ -771,9 +771,9 @@ namespace Beaver.Commands.Roofs
                             }
                             else
                             {
-                                eg.NcTree.NODE_SetAsCurrent(holeIDs.ItemVal(i));
-                                Matrix43W holeMat = eg.NcTree.NODE_GetCurrentMatrix();
-                                holePoly = eg.NcTree.PLATE_GetSolidPolygon(-1);
+                                mMdiParent.NcTree.NODE_SetAsCurrent(holeIDs.ItemVal(i));
+                                Matrix43W holeMat = mMdiParent.NcTree.NODE_GetCurrentMatrix();
+                                holePoly = mMdiParent.NcTree.PLATE_GetSolidPolygon(-1);
                                 holePoly.Trans(holeMat);
                                 holePoly.Trans(matInv);
                                 holePoly.SetPointZToZero();
@@ -788,18 +788,18 @@ namespace Beaver.Commands.Roofs
                     {
                         parentID = surID;
                     }
-                    MCppLink.longArrayW holeIDs = eg.NcTree.BOUGH_GetTreeIDArray(parentID, longs);
+                    MCppLink.longArrayW holeIDs = mMdiParent.NcTree.BOUGH_GetTreeIDArray(parentID, longs);
                     if (holeIDs != null && holeIDs.Count > 0)
                     {
                         for (int i = 0; i < holeIDs.Count; i++)
                         {
-                            eg.NcTree.NODE_SetAsCurrent(holeIDs.ItemVal(i));
-                            int macNum = eg.NcTree.NODE_GetMachineNumber();
-                            Matrix43W holeMat = eg.NcTree.PLATE_GetMatrix(holeIDs.ItemVal(i));
-                            PolygonW holePoly = eg.NcTree.PLATE_GetPolygon(-1);
+                            mMdiParent.NcTree.NODE_SetAsCurrent(holeIDs.ItemVal(i));
+                            int macNum = mMdiParent.NcTree.NODE_GetMachineNumber();
+                            Matrix43W holeMat = mMdiParent.NcTree.PLATE_GetMatrix(holeIDs.ItemVal(i));
+                            PolygonW holePoly = mMdiParent.NcTree.PLATE_GetPolygon(-1);
                             // The transform is applied only when the solid polygon's Flag is not
                             // -1. Z is cleared in both cases.
-                            if (eg.NcTree.PLATE_GetSolidPolygon(-1).Flag != -1)
+                            if (mMdiParent.NcTree.PLATE_GetSolidPolygon(-1).Flag != -1)
                             {
                                 holePoly.Trans(holeMat);
                                 holePoly.Trans(matInv);

@@ -24,10 +24,10 @@ namespace Beaver.Commands.Roofs
 		internal CmdCreateCurvedSurface(CmdMdiBase parentCmd, bool IsFromKontext)
 			: base((CmdMdiBase)parentCmd, false)
 		{
-			this.mTextFunction = eg.menuItemRoofCurved.Text;
-			this.mTextStep1 = eg.StrMan.FindStringByKey("Dachfl-Sel");
-			this.mTextStep2 = eg.StrMan.FindStringByKey("Dachfl-Pt-Sel");
-			this.mTextStep3 = eg.StrMan.FindStringByKey("Dachfl-Pt-Versch");
+			this.mTextFunction = mMdiParent.menuItemRoofCurved.Text;
+			this.mTextStep1 = mMdiParent.StrMan.FindStringByKey("Dachfl-Sel");
+			this.mTextStep2 = mMdiParent.StrMan.FindStringByKey("Dachfl-Pt-Sel");
+			this.mTextStep3 = mMdiParent.StrMan.FindStringByKey("Dachfl-Pt-Versch");
 			// From the context menu the surface is taken from the current project so step 1 can be
 			// skipped; with no roof surface found it starts at step 1.
 			if (IsFromKontext)
@@ -140,23 +140,23 @@ namespace Beaver.Commands.Roofs
 							// The stored plane is cleared on every move in step 1 so a stale
 							// surface is not kept when the cursor leaves all surfaces.
 							this.mSurPlane = null; 
-							eg.view.ClearBoxes();
-							eg.view.ClearRunningObjs();
+							mMdiParent.view.ClearBoxes();
+							mMdiParent.view.ClearRunningObjs();
 							if (this.mCurrentTreeID >= 0)
 								this.Place_RunningPlane();
-							eg.view.RefreshBoxes();
+							mMdiParent.view.RefreshBoxes();
 							break;
 						case 2:     //select surface edge point on mouse - running command
-							eg.view.ClearBoxes();
-							eg.view.ClearRunningObjs();
+							mMdiParent.view.ClearBoxes();
+							mMdiParent.view.ClearRunningObjs();
 							this.SetRunningSurfaceEdgePoint87();
-							eg.view.RefreshBoxes();
+							mMdiParent.view.RefreshBoxes();
 							break;
 						case 3:
-							eg.view.ClearBoxes();
-							eg.view.ClearRunningObjs();
+							mMdiParent.view.ClearBoxes();
+							mMdiParent.view.ClearRunningObjs();
 							this.SetRunningMoveEdgePoints87();
-							eg.view.RefreshBoxes();
+							mMdiParent.view.RefreshBoxes();
 							break;
 					}
 				}
@@ -279,7 +279,7 @@ namespace Beaver.Commands.Roofs
 		{
 			try
 			{
-				CreateCurvedSurfaceDlg pDlg = new Beaver.Forms.Roof.CreateCurvedSurfaceDlg(this.eg, (ChildViewBase)this.eg.ActiveChild, this);
+				CreateCurvedSurfaceDlg pDlg = new Beaver.Forms.Roof.CreateCurvedSurfaceDlg(this.mMdiParent, (ChildViewBase)this.mMdiParent.ActiveChild, this);
 				pDlg.ShowDialog();
 			}
 			catch (Exception pExc)

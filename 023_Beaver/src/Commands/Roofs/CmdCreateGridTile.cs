@@ -20,7 +20,7 @@ namespace Beaver.Commands.Roofs
 		public CmdCreateGridTile(CmdMdiBase parentCmd)
 			: base((CmdMdiBase)parentCmd)
 		{
-			TreeCNC_Roof.ShowSurfaces(eg, false);
+			TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
 			this.mTextFunction = SetString.mStRoofGridTile;
 			this.mTextStep1 = SetString.mStRoofGridTileSelected;
 			this.SetStepOne();
@@ -39,7 +39,7 @@ namespace Beaver.Commands.Roofs
 
 			// With exactly one box already selected, that element is used directly; in every case
 			// the ID of the last box in the list is taken before step 2.
-			List<MBaseObj> bases = eg.project.D3DModelCache.boxCollection;
+			List<MBaseObj> bases = mMdiParent.project.D3DModelCache.boxCollection;
 			if (bases.Count != 1)
 			{
 				SetStepOne();
@@ -54,12 +54,12 @@ namespace Beaver.Commands.Roofs
 
 		protected void SetStepOne()
 		{
-			if (eg == null) return;
+			if (mMdiParent == null) return;
 			Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Polygons;
-			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(mMdiParent.mProject.RoofSurfacesCol());
 			
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
 			this.mStep = 1;
 			ShowCurrendStatus();
 		}
@@ -68,11 +68,11 @@ namespace Beaver.Commands.Roofs
 		
 		protected void SetStepTwo()
 		{
-			if(eg == null)return;
+			if(mMdiParent == null)return;
 			this.mStep = 2;
 			// Step 2 shows the dialog at once and then always drops back to step 1, so several
 			// surfaces can be processed one after another.
-			if (eg.project.D3DModelCache.boxCollection.Count > 0)
+			if (mMdiParent.project.D3DModelCache.boxCollection.Count > 0)
 			{
 				ShowCurrendStatus();
 				CreateGridTile();
@@ -90,11 +90,11 @@ namespace Beaver.Commands.Roofs
 			{
 				// Requires at least one selected box and a picked surface ID; otherwise no dialog
 				// is shown and false is returned.
-				if (eg.countBoxElements <= 0)
+				if (mMdiParent.countBoxElements <= 0)
 					return false;
 				
 				if(IDCol < 0)return false;
-				using (GridTileSpacing pDlg = new GridTileSpacing(eg, this.mChildView, IDCol))
+				using (GridTileSpacing pDlg = new GridTileSpacing(mMdiParent, this.mChildView, IDCol))
 				{
 					pDlg.ShowDialog();
 					// Returns true only when the dialog was confirmed.
@@ -111,10 +111,10 @@ namespace Beaver.Commands.Roofs
 		}
 		public override void ShowCurrendStatus()
 		{
-			eg.SetStatusBarText_Function(this.mTextFunction);
+			mMdiParent.SetStatusBarText_Function(this.mTextFunction);
 			string pText = this.getStepText(this.mStep);
 			if (pText.Length > 0)
-				eg.SetStatusBarText_ToDo(pText + this.mTextStepExt);
+				mMdiParent.SetStatusBarText_ToDo(pText + this.mTextStepExt);
 		}
 
 		#region [-----------------Virtual mouse functions--------------------]
@@ -131,16 +131,16 @@ namespace Beaver.Commands.Roofs
 						case 1:
 							if (mCurrentTreeID >= 0)
 							{
-								eg.view.ClearBoxes();
-								eg.view.ClearRunningObjs();
+								mMdiParent.view.ClearBoxes();
+								mMdiParent.view.ClearRunningObjs();
 								Place_RunningPlane( ref mRefPlane);
-								eg.view.RefreshBoxes();
+								mMdiParent.view.RefreshBoxes();
 							}
 							break;
 						case 2:
-							eg.view.ClearBoxes();
-							eg.view.ClearRunningObjs();
-							eg.view.RefreshBoxes();
+							mMdiParent.view.ClearBoxes();
+							mMdiParent.view.ClearRunningObjs();
+							mMdiParent.view.RefreshBoxes();
 							break;
 					}
 				}

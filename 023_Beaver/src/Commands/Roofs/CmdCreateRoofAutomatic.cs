@@ -26,7 +26,7 @@ namespace Beaver.Commands.Roofs
 		{
 
 				this.mTextFunction = cmdText;
-				this.mTextStep1 = eg.StrMan.FindStringByKey("SelWallOrPoly");
+				this.mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelWallOrPoly");
 				this.SetStep1();
 		
 		}
@@ -37,7 +37,7 @@ namespace Beaver.Commands.Roofs
 			mStep = 1;
 			this.ShowCurrendStatus();
 			HowCommandStart = new Commands.CmdHowSelectOnClick(this, eBoxTypes.Polygons, 1);
-			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[]{
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[]{
 				41010, // wall
 				10501,
 				10502,
@@ -45,12 +45,12 @@ namespace Beaver.Commands.Roofs
 			}); 
 			// Adds the beam-type machine numbers 40000 through 40008 to the pick filter.
 			for (int i = 40000; i < 40009; i++)
-				eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+				mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
 				// Beam, Stuetze, Rundstahl, Traeger
-			eg.D3DModelCache.mParameter.mPickFilter.Add(70101);
-			eg.D3DModelCache.mParameter.mUnPickFilter = null;
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
+			mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(70101);
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
 		}
 		#endregion
 		#region [-------------------Virtual mouse functions--------------------]
@@ -64,7 +64,7 @@ namespace Beaver.Commands.Roofs
 				{
 					switch (this.mStep)
 					{
-						case 1: this.eg.CommandsClear(); break;
+						case 1: this.mMdiParent.CommandsClear(); break;
 						case 2: this.SetStep1(); break;
 					}
 				}
@@ -74,7 +74,7 @@ namespace Beaver.Commands.Roofs
 					{
 						// After a left-click selection the first picked box becomes the source
 						// element.
-						mPickedID = eg.D3DModelCache.boxCollection[0].mTreeID;
+						mPickedID = mMdiParent.D3DModelCache.boxCollection[0].mTreeID;
 						CoordinateRoofCreating();
 					}
 				}
@@ -95,7 +95,7 @@ namespace Beaver.Commands.Roofs
 					switch (this.mStep)
 					{						
 						case 2:this.SetStep1();return;
-						case 1:this.eg.CommandsClear();return;
+						case 1:this.mMdiParent.CommandsClear();return;
 					}
 				}
 				CoordinateRoofCreating();
@@ -111,26 +111,26 @@ namespace Beaver.Commands.Roofs
 		{
 			try
 			{
-				if (!this.eg.NcTree.NODE_SetAsCurrent(mPickedID))
+				if (!this.mMdiParent.NcTree.NODE_SetAsCurrent(mPickedID))
 				{
 					SetStep1();
 					return;
 				}
-				int nMachNo = eg.NcTree.NODE_GetMachineNumber();
+				int nMachNo = mMdiParent.NcTree.NODE_GetMachineNumber();
 				PolygonW pPoly = null;
 				bool blIsOnWall = true;
 				// Plate-like elements already have a polygon; it is moved from local into global
 				// coordinates by the node matrix.
 				if (nMachNo == 83010 || nMachNo == 10501 || nMachNo == 10502)
 				{
-					Matrix43W mat = eg.NcTree.NODE_GetMatrix(mPickedID);
-					pPoly = eg.NcTree.PLATE_GetPolygon(-1);
+					Matrix43W mat = mMdiParent.NcTree.NODE_GetMatrix(mPickedID);
+					pPoly = mMdiParent.NcTree.PLATE_GetPolygon(-1);
 					pPoly.Trans(mat);
 				}
 				else if (nMachNo == 41010)	// ist eine wand
 				{
 					RoofStyleFromTree r = new RoofStyleFromTree(null, -1);
-					pPoly = r.GetPolygonFromWalls(mPickedID, eg.NcTree, false);
+					pPoly = r.GetPolygonFromWalls(mPickedID, mMdiParent.NcTree, false);
 					blIsOnWall = false;
 				
 				}
@@ -139,9 +139,9 @@ namespace Beaver.Commands.Roofs
 
 					// For a beam, the parent wall (41010) is looked up and its walls give the
 					// polygon.
-					mPickedID = this.eg.NcTree.NODE_FindParent(mPickedID, 41010);
+					mPickedID = this.mMdiParent.NcTree.NODE_FindParent(mPickedID, 41010);
 					RoofStyleFromTree r = new RoofStyleFromTree(null, -1);
-					pPoly = r.GetPolygonFromWalls(mPickedID, eg.NcTree, false);
+					pPoly = r.GetPolygonFromWalls(mPickedID, mMdiParent.NcTree, false);
 					blIsOnWall = false;
 				}
 				else if (nMachNo == 70101)	// ist eine dxf-lline wand
@@ -185,15 +185,15 @@ namespace Beaver.Commands.Roofs
 				}
 				// The structure number is the 80002 ancestor of the picked element and is handed
 				// to the dialog.
-				int iStrucNo =eg.NcTree.NODE_FindParent(mPickedID, 80002);
+				int iStrucNo =mMdiParent.NcTree.NODE_FindParent(mPickedID, 80002);
 
-				eg.Cursor = Cursors.WaitCursor;
-				using (CreateRoofAutomaticDlg pDlg = new CreateRoofAutomaticDlg(eg, this.mChildView
+				mMdiParent.Cursor = Cursors.WaitCursor;
+				using (CreateRoofAutomaticDlg pDlg = new CreateRoofAutomaticDlg(mMdiParent, this.mChildView
 					,pPoly, iStrucNo, blIsOnWall))
 				{
 					pDlg.ShowDialog();
 				}
-				eg.Cursor = Cursors.Arrow;
+				mMdiParent.Cursor = Cursors.Arrow;
 				SetStep1();
 			}
 			catch (Exception pExc)
@@ -208,10 +208,10 @@ namespace Beaver.Commands.Roofs
 		{
 			try
 			{
-				if(!this.eg.NcTree.NODE_SetAsCurrent( id))
+				if(!this.mMdiParent.NcTree.NODE_SetAsCurrent( id))
 					return null;
-				BeaverDll.Common.Matrix43 iMatGlob = new Matrix43(eg.NcTree.NODE_GetCurrentMatrix());
-				double dnX=TreeCNC.GetParameter(this.eg.NcTree, "LX");
+				BeaverDll.Common.Matrix43 iMatGlob = new Matrix43(mMdiParent.NcTree.NODE_GetCurrentMatrix());
+				double dnX=TreeCNC.GetParameter(this.mMdiParent.NcTree, "LX");
 				// Lines shorter than 0.09 in LX are ignored and give no ray.
 				if (dnX < 0.09)
 					return null;
@@ -231,8 +231,8 @@ namespace Beaver.Commands.Roofs
 		{
 			try
 			{
-				int l_head = eg.NcTree.NODE_FindParent(dxfline, 80002);
-				longArrayW l_idCol = eg.NcTree.BOUGH_GetTreeIDArray(l_head, 70101, 70101);
+				int l_head = mMdiParent.NcTree.NODE_FindParent(dxfline, 80002);
+				longArrayW l_idCol = mMdiParent.NcTree.BOUGH_GetTreeIDArray(l_head, 70101, 70101);
 				if (l_idCol.Count < 2) return null;
 				List<EqRay> l_RayCol = new List<EqRay>();
 				for(int i = 0; i < l_idCol.Count; i++)

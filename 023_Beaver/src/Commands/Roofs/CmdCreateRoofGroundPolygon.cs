@@ -23,10 +23,10 @@ namespace Beaver.Commands.Roofs
 			: base(parent)
 		{
 			mTextFunction = parent.menuItemRoofGroundPolygon.Text;
-			this.mTextStep1 = base.eg.StrMan.FindStringByKey("Dachfl-Sel");
-			this.mTextStep2 = (this.mTextStep4 = base.eg.StrMan.sel.Pt_Sel);
-			this.mTextStep8 = base.eg.StrMan.FindStringByKey("Richtung-Sel");
-			this.mTextStep9 = base.eg.StrMan.FindStringByKey("Hinw-Rchtg");
+			this.mTextStep1 = base.mMdiParent.StrMan.FindStringByKey("Dachfl-Sel");
+			this.mTextStep2 = (this.mTextStep4 = base.mMdiParent.StrMan.sel.Pt_Sel);
+			this.mTextStep8 = base.mMdiParent.StrMan.FindStringByKey("Richtung-Sel");
+			this.mTextStep9 = base.mMdiParent.StrMan.FindStringByKey("Hinw-Rchtg");
 			this.SetStep1();
 		}
 
@@ -36,14 +36,14 @@ namespace Beaver.Commands.Roofs
 			this.ShowCurrendStatus();
 			if (this.mHowCommandStart != null)
 			{
-				this.eg.view.ClearBoxes();
-				this.eg.view.ClearRunningObjs();
-				this.eg.view.RefreshRunnings();
+				this.mMdiParent.view.ClearBoxes();
+				this.mMdiParent.view.ClearRunningObjs();
+				this.mMdiParent.view.RefreshRunnings();
 			}
 			base.HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.SolidPolygons, 1);
-			Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(this.eg, false);
-			this.eg.D3DModelCache.mParameter.mPickFilter = new intCollection(this.eg.mProject.RoofSurfacesCol());
-			this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.AdvancedGroup;
+			Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(this.mMdiParent, false);
+			this.mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(this.mMdiParent.mProject.RoofSurfacesCol());
+			this.mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.AdvancedGroup;
 		}
 
 		public override void ReturnToParentCmd(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -52,11 +52,11 @@ namespace Beaver.Commands.Roofs
 			CmdCreatePlate.mdThick = 0.0;
 			CmdCreatePlate.mbShowDlg = false;
 			base.ReturnToParentCmd(sender, cmdArgs);
-			this.eg.D3DModelCache.mParameter.mPickFilter = null;
+			this.mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
 			// The 80101 or 80102 parent of the picked surface provides the local frame; the
 			// reference plane lies at its height, converted from centimetres with 0.01.
-			this.mComID = this.eg.NcTree.NODE_FindParent(cmdArgs.mCurrentTreeID, 80101, 80102);
-			this.mMatrix = this.eg.NcTree.NODE_GetMatrix(this.mComID);
+			this.mComID = this.mMdiParent.NcTree.NODE_FindParent(cmdArgs.mCurrentTreeID, 80101, 80102);
+			this.mMatrix = this.mMdiParent.NcTree.NODE_GetMatrix(this.mComID);
 			this.mMatrixInv = Matrix43.InvertW(this.mMatrix);
 			this.mRefPlane = new EqPlane(0.0, 0.0, this.mMatrix.Get43() * 0.01, 0.0, 0.0, 1.0);
 		}
@@ -70,7 +70,7 @@ namespace Beaver.Commands.Roofs
 					base.OnContainerClick(sender, e);
 					if (this.mMatrix == null)
 					{
-						this.mMatrix = this.eg.NcTree.NODE_GetMatrix(this.mComID);
+						this.mMatrix = this.mMdiParent.NcTree.NODE_GetMatrix(this.mComID);
 					}
 					this.mbWait = false;
 				}
@@ -141,9 +141,9 @@ namespace Beaver.Commands.Roofs
 					polyPointW = this.mMatrix.MultPoint(this.mPoints[this.mPoints.Count - 2]);
 					ppt = this.mMatrix.MultPoint(this.mPoints[this.mPoints.Count - 1]);
 				}
-				this.eg.view.ClearRunningObjs();
-				this.eg.D3DModelCache.runningCollection.Add(new ArrowObj(VecXYZ.SounderPoint(this.mSelPoint2, new VecXYZ(polyPointW.X * 0.01, polyPointW.Y * 0.01, polyPointW.Z * 0.01), new VecXYZ(ppt.X - polyPointW.X, ppt.Y - polyPointW.Y, ppt.Z - polyPointW.Z)), this.mSelPoint2));
-				this.eg.view.RefreshRunnings();
+				this.mMdiParent.view.ClearRunningObjs();
+				this.mMdiParent.D3DModelCache.runningCollection.Add(new ArrowObj(VecXYZ.SounderPoint(this.mSelPoint2, new VecXYZ(polyPointW.X * 0.01, polyPointW.Y * 0.01, polyPointW.Z * 0.01), new VecXYZ(ppt.X - polyPointW.X, ppt.Y - polyPointW.Y, ppt.Z - polyPointW.Z)), this.mSelPoint2));
+				this.mMdiParent.view.RefreshRunnings();
 				return;
 			}
 			base.OnContainerMouseMove(sender, e);
@@ -182,23 +182,23 @@ namespace Beaver.Commands.Roofs
 				}
 				else
 				{
-					this.eg.NcTree.NODE_SetAsCurrent(this.mComID);
+					this.mMdiParent.NcTree.NODE_SetAsCurrent(this.mComID);
 					// Only one ground polygon per component is kept; an existing one is deleted
 					// before the new plate is created.
-					this.mComID = this.eg.NcTree.NODE_ClientFind("DachgrundPolygon");
+					this.mComID = this.mMdiParent.NcTree.NODE_ClientFind("DachgrundPolygon");
 					if (this.mComID != -1)
 					{
-						this.eg.view.DeleteTesselObj(this.mComID);
-						this.eg.NcTree.BOUGH_Delete(this.mComID);
+						this.mMdiParent.view.DeleteTesselObj(this.mComID);
+						this.mMdiParent.NcTree.BOUGH_Delete(this.mComID);
 					}
 					this.ComputePolygonEdgeType();
-					this.mComID = this.eg.NcTree.PLATE_Create("DachgrundPolygon", this.mPoly, 80470, 0.0, null);
-					Beaver.Common.TreeCNC.SetComponentColor(this.eg.NcTree, this.mComID, System.Drawing.Color.Black, 0);
-					this.eg.NcTree.SOLID_Compute(this.mComID);
-					this.eg.NcTree.SOLID_CollectionCreate(this.mComID);
-					this.eg.view.AddTesselObj(MBaseObj.CreateFromSolid(this.eg.NcTree, 0));
-					this.eg.view.ClearRunningObjs();
-					this.eg.view.RefreshSolidModel(false);
+					this.mComID = this.mMdiParent.NcTree.PLATE_Create("DachgrundPolygon", this.mPoly, 80470, 0.0, null);
+					Beaver.Common.TreeCNC.SetComponentColor(this.mMdiParent.NcTree, this.mComID, System.Drawing.Color.Black, 0);
+					this.mMdiParent.NcTree.SOLID_Compute(this.mComID);
+					this.mMdiParent.NcTree.SOLID_CollectionCreate(this.mComID);
+					this.mMdiParent.view.AddTesselObj(MBaseObj.CreateFromSolid(this.mMdiParent.NcTree, 0));
+					this.mMdiParent.view.ClearRunningObjs();
+					this.mMdiParent.view.RefreshSolidModel(false);
 					this.SetStep1();
 					this.mbFinish = false;
 					this.mbWait = false;
@@ -236,13 +236,13 @@ namespace Beaver.Commands.Roofs
 
 		public override void ShowCurrendStatus()
 		{
-			this.eg.SetStatusBarText_Function(this.mTextFunction);
+			this.mMdiParent.SetStatusBarText_Function(this.mTextFunction);
 			if (this.mTextStepExt != null && this.mTextStepExt.Length > 0)
 			{
-				this.eg.SetStatusBarText_ToDo(this.getStepText(this.mStep) + " ( " + this.mTextStepExt + " )");
+				this.mMdiParent.SetStatusBarText_ToDo(this.getStepText(this.mStep) + " ( " + this.mTextStepExt + " )");
 				return;
 			}
-			this.eg.SetStatusBarText_ToDo(this.getStepText(this.mStep));
+			this.mMdiParent.SetStatusBarText_ToDo(this.getStepText(this.mStep));
 		}
 	}
 }

@@ -23,8 +23,8 @@ namespace Beaver.Commands.Roofs
 			: base(parent)
 		{
 			this.mTextFunction = cmdText;
-			this.mTextStep1 = eg.StrMan.FindStringByKey("Roof_Sel");
-			this.mTextStep2 = eg.StrMan.FindStringByKey("Wan-Sel");
+			this.mTextStep1 = mMdiParent.StrMan.FindStringByKey("Roof_Sel");
+			this.mTextStep2 = mMdiParent.StrMan.FindStringByKey("Wan-Sel");
 			SetFirstStep();
 		}
 
@@ -37,16 +37,16 @@ namespace Beaver.Commands.Roofs
 			ShowCurrendStatus();
 			if (mHowCommandStart != null)
 			{
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshRunnings();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshRunnings();
 			}
 
 			HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.box_highlight, 1);
-			TreeCNC_Roof.ShowSurfaces(eg, false);
+			TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
 			// Limits picking to roof surfaces so the first click can only yield a surface ID.
-			eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.exPickNormal;
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(mMdiParent.mProject.RoofSurfacesCol());
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.exPickNormal;
 		}
 
 		internal void SetSecondStep()
@@ -55,17 +55,17 @@ namespace Beaver.Commands.Roofs
 			ShowCurrendStatus();
 			if (mHowCommandStart != null)
 			{
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshRunnings();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshRunnings();
 			}
 
 			HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.box_highlight, 1);
-			TreeCNC_Roof.ShowSurfaces(eg, false);
+			TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
 			// Second step accepts only wall layers, so the picked node is a layer and its parent
 			// is looked up below.
-			eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(eg.mProject.WallLayersCol(true));
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.exPickNormal;
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(mMdiParent.mProject.WallLayersCol(true));
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.exPickNormal;
 		}
 		public override void OnContainerClick(object sender, EventArgs e)
 		{
@@ -87,7 +87,7 @@ namespace Beaver.Commands.Roofs
 					mWallID = cmdArgs.currentTreeID;
 					// The pick returns the layer node; the polygon is built from its parent wall
 					// node.
-					mWallID = eg.NcTree.NODE_GetParentID(mWallID, 1);
+					mWallID = mMdiParent.NcTree.NODE_GetParentID(mWallID, 1);
 					CreatePolygon();
 				}
 			}
@@ -107,7 +107,7 @@ namespace Beaver.Commands.Roofs
 
 				// Muren Polygon holen
 				RoofStyleFromTree roofStyle = new Beaver.Common.Roof.RoofStyleFromTree(null, -1);
-				PolygonW groundPoly = roofStyle.GetPolygonFromWalls(mWallID, eg.NcTree, false);
+				PolygonW groundPoly = roofStyle.GetPolygonFromWalls(mWallID, mMdiParent.NcTree, false);
 
 				// Check polygon
 				if (groundPoly == null)
@@ -117,19 +117,19 @@ namespace Beaver.Commands.Roofs
 				}
 
 				// Grundgruppe suchen oder eine neue erzeugen
-				int dgWallID = eg.NcTree.NODE_FindParent(mSurfaceID, 80101, 80102);
-				eg.NcTree.NODE_SetAsCurrent(dgWallID);
-				eg.NcTree.NODE_GetCurrentMatrix();
-				Matrix43W invCurrMatrix = eg.NcTree.NODE_GetCurrentMatrixInv();
+				int dgWallID = mMdiParent.NcTree.NODE_FindParent(mSurfaceID, 80101, 80102);
+				mMdiParent.NcTree.NODE_SetAsCurrent(dgWallID);
+				mMdiParent.NcTree.NODE_GetCurrentMatrix();
+				Matrix43W invCurrMatrix = mMdiParent.NcTree.NODE_GetCurrentMatrixInv();
 
 				// Dachflächen im Bauteil holen
-				longArrayW roofSurfaceIDs = eg.NcTree.BOUGH_GetTreeIDArray(dgWallID, 80302, 80302);
+				longArrayW roofSurfaceIDs = mMdiParent.NcTree.BOUGH_GetTreeIDArray(dgWallID, 80302, 80302);
 
 				// Normalen der Dachflächen ermitteln
 				List<VecXYZ> planeDirections = new List<VecXYZ>();
 				for (int i = 0; i < roofSurfaceIDs.Count; i++)
 				{
-					Matrix43 testMat = new Matrix43(eg.NcTree.NODE_GetMatrix(roofSurfaceIDs.ItemVal(i)));
+					Matrix43 testMat = new Matrix43(mMdiParent.NcTree.NODE_GetMatrix(roofSurfaceIDs.ItemVal(i)));
 					// Each roof surface's local X axis is taken as its direction; an outline edge
 					// parallel to one of these is typed -1, every other edge 1.
 					planeDirections.Add(testMat.GetXAxis(1.0).Dir);
@@ -151,18 +151,18 @@ namespace Beaver.Commands.Roofs
 
 				// Es wurde ein Bauteil ausgewählt, existiert schon ein DachgrundPolygon Obj?
 				Beaver.Undo.UndoNcTreeObj undo = null;
-				longArrayW groundIDs = eg.NcTree.BOUGH_GetTreeIDArray(dgWallID, 80470, 80470);
+				longArrayW groundIDs = mMdiParent.NcTree.BOUGH_GetTreeIDArray(dgWallID, 80470, 80470);
 
 				// An existing outline node is copied into a temporary tree before deletion so undo
 				// can restore it under the same parent.
 				if (groundIDs != null && groundIDs.Count > 0)
 				{
-					undo = new Beaver.Undo.UndoNcTreeObj(eg.NcTree, Beaver.Undo.eUndoTyp.Delete);
+					undo = new Beaver.Undo.UndoNcTreeObj(mMdiParent.NcTree, Beaver.Undo.eUndoTyp.Delete);
 
 					// Das jetzige Poly löschen
 					NCTreeStructW tempTree = new NCTreeStructW(false);
-					tempTree.BOUGH_InsertNode(0, true, eg.NcTree, groundIDs.ItemVal(0));
-					eg.view.DeleteBough(groundIDs.ItemVal(0), false, true);
+					tempTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, groundIDs.ItemVal(0));
+					mMdiParent.view.DeleteBough(groundIDs.ItemVal(0), false, true);
 					undo.AddPartialTree(tempTree, groundIDs.ItemVal(0), dgWallID);
 					undoBase.AddPartial(undo);
 				}
@@ -172,27 +172,27 @@ namespace Beaver.Commands.Roofs
 				groundPoly.SetPointZToZero();
 
 				// Neues Polygon für DachFG erzeugen
-				eg.NcTree.NODE_SetAsCurrent(dgWallID);
-				int PlateID = eg.NcTree.PLATE_Create("DachgrundPolygon", groundPoly, 80470, 0.0, (Matrix43W)null);
-				TreeCNC.SetComponentColor(eg.NcTree, PlateID, Color.Black, 0);
-				undo = new Beaver.Undo.UndoNcTreeObj(eg.NcTree, Beaver.Undo.eUndoTyp.Place);
+				mMdiParent.NcTree.NODE_SetAsCurrent(dgWallID);
+				int PlateID = mMdiParent.NcTree.PLATE_Create("DachgrundPolygon", groundPoly, 80470, 0.0, (Matrix43W)null);
+				TreeCNC.SetComponentColor(mMdiParent.NcTree, PlateID, Color.Black, 0);
+				undo = new Beaver.Undo.UndoNcTreeObj(mMdiParent.NcTree, Beaver.Undo.eUndoTyp.Place);
 				NCTreeStructW tempTree2 = new NCTreeStructW(false);
-				tempTree2.BOUGH_InsertNode(0, true, eg.NcTree, PlateID);
+				tempTree2.BOUGH_InsertNode(0, true, mMdiParent.NcTree, PlateID);
 				undo.AddPartialTree(tempTree2, PlateID, PlateID);
 				undoBase.AddPartial(undo);
 
 				// Solid Geometrie erzeugen
-				eg.NcTree.SOLID_Compute(PlateID);
-				int ncTesselCol = eg.NcTree.SOLID_CollectionCreate(PlateID);
+				mMdiParent.NcTree.SOLID_Compute(PlateID);
+				int ncTesselCol = mMdiParent.NcTree.SOLID_CollectionCreate(PlateID);
 				for (int i = 0; i < ncTesselCol; ++i)
-					eg.view.AddTesselObj(MBaseObj.CreateFromSolid(eg.NcTree, i));
+					mMdiParent.view.AddTesselObj(MBaseObj.CreateFromSolid(mMdiParent.NcTree, i));
 
-				eg.view.RefreshSolidModel(false);
+				mMdiParent.view.RefreshSolidModel(false);
 
 				// Undo is registered only if the container was not disposed while collecting its
 				// parts.
 				if (!undoBase.disposed)
-					eg.AddUndo(undoBase);
+					mMdiParent.AddUndo(undoBase);
 
 				SetFirstStep();
 			}

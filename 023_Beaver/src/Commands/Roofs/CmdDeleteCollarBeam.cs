@@ -28,14 +28,14 @@ namespace Beaver.Commands.Roofs
 
             // Toolbars are reset only when another whatbar is showing, so an open delete whatbar
             // keeps its state.
-            if (!(eg.currentWhatbar is Whatbars.DelWhatbarContent))
+            if (!(mMdiParent.currentWhatbar is Whatbars.DelWhatbarContent))
             {
-                eg.resetToolbars();
+                mMdiParent.resetToolbars();
             }
 
             mTextFunction = Mdi.StrMan.FindStringByKey("Del-Collars");
             mStep = 0;
-            eg.currentHowBtns = new HowDeleteCollarBeam(this);
+            mMdiParent.currentHowBtns = new HowDeleteCollarBeam(this);
         }
 
         /// <summary>

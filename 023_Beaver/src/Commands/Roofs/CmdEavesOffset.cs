@@ -20,7 +20,7 @@ namespace Beaver.Commands.Roofs
         {
             // Unlike the other roof commands, the toolbars are not reset here; the how buttons are
             // simply replaced.
-            eg.currentHowBtns = new HowEavesOffset(this);
+            mMdiParent.currentHowBtns = new HowEavesOffset(this);
         }
 
         /// <summary>

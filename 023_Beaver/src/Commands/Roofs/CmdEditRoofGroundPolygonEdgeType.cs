@@ -22,8 +22,8 @@ namespace Beaver.Commands.Roofs
 			: base(parent)
 		{
 			this.mTextFunction = cmdText;
-			this.mTextStep1 = eg.StrMan.FindStringByKey("selPoly");
-			this.mTextStep2 = eg.StrMan.FindStringByKey("Kante-Sel");
+			this.mTextStep1 = mMdiParent.StrMan.FindStringByKey("selPoly");
+			this.mTextStep2 = mMdiParent.StrMan.FindStringByKey("Kante-Sel");
 			SetFirstStep();
 		}
 
@@ -43,17 +43,17 @@ namespace Beaver.Commands.Roofs
 			mSelEdgeIdx = -1;
 			if (mHowCommandStart != null)
 			{
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshRunnings();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshRunnings();
 			}
 
 			HowCommandStart = new CmdHowSelectOnClick(this, BeaverDll.eBoxTypes.box_highlight, 1);
-			TreeCNC_Roof.ShowSurfaces(eg, false);
-			eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
+			TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
 			// Only outline plates (type 80470) can be picked in the first step.
-			eg.D3DModelCache.mParameter.mPickFilter.Add(80470);
-			eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.exPickNormal;
+			mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80470);
+			mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.exPickNormal;
 			mEdges = null;
 		}
 
@@ -68,11 +68,11 @@ namespace Beaver.Commands.Roofs
 				return;
 			}
 
-			eg.NcTree.NODE_SetAsCurrent(mGroundID);
+			mMdiParent.NcTree.NODE_SetAsCurrent(mGroundID);
 			// mPoly stays in local coordinates because it is written back unchanged; only the
 			// clone is moved to world space for hit testing.
-			mPoly = eg.NcTree.PLATE_GetPolygon(-1);
-			Matrix43W mat = eg.NcTree.NODE_GetCurrentMatrix();
+			mPoly = mMdiParent.NcTree.PLATE_GetPolygon(-1);
+			Matrix43W mat = mMdiParent.NcTree.NODE_GetCurrentMatrix();
 			PolygonW poly = mPoly.Clone();
 			poly.Trans(mat);
 
@@ -80,9 +80,9 @@ namespace Beaver.Commands.Roofs
 
 			if (mHowCommandStart != null)
 			{
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshRunnings();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshRunnings();
 			}
 		}
 
@@ -97,7 +97,7 @@ namespace Beaver.Commands.Roofs
 				// polygon selection.
 				mStep--;
 				if (mStep == 0)
-					eg.CommandsClear();
+					mMdiParent.CommandsClear();
 				else if (mStep == 1)
 					SetFirstStep();
 				return;
@@ -110,7 +110,7 @@ namespace Beaver.Commands.Roofs
 
 				// The dialog starts with the edge's current type; cancelling leaves the plate
 				// untouched.
-				using (ModifyRoofEdgeTypDlg dlg = new ModifyRoofEdgeTypDlg(eg))
+				using (ModifyRoofEdgeTypDlg dlg = new ModifyRoofEdgeTypDlg(mMdiParent))
 				{
 					dlg.SetAndGetRoofEdgeTyp = RoofSurface.GetRoofEdgeMachine(mPoly.Item(mSelEdgeIdx).iTyp);
 					dlg.ShowDialog();
@@ -120,7 +120,7 @@ namespace Beaver.Commands.Roofs
 
 					mPoly.Item(mSelEdgeIdx).Typ = RoofSurface.GetRoofEdgeIndex(dlg.SetAndGetRoofEdgeTyp);
 
-					eg.NcTree.PLATE_SetPolygon(mGroundID, mPoly);
+					mMdiParent.NcTree.PLATE_SetPolygon(mGroundID, mPoly);
 				}
 			}
 		}
@@ -130,8 +130,8 @@ namespace Beaver.Commands.Roofs
 			base.OnContainerMouseMove(sender, e);
 			try
 			{
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
 				if (mStep == 1 || mRefPlane == null)
 					return;
 				VecXYZ vec1 = null;
@@ -147,7 +147,7 @@ namespace Beaver.Commands.Roofs
 				SetSelEdgeIdx(vec2 * 100.0);
 
 				if (mSelEdgeIdx != -1)
-					AddRunningLine(eg, mEdges[mSelEdgeIdx] * 0.01, Color.Red);
+					AddRunningLine(mMdiParent, mEdges[mSelEdgeIdx] * 0.01, Color.Red);
 			}
 			catch (Exception ex)
 			{
@@ -155,7 +155,7 @@ namespace Beaver.Commands.Roofs
 			}
 			finally
 			{
-				eg.view.RefreshBoxes();
+				mMdiParent.view.RefreshBoxes();
 			}
 		}
 

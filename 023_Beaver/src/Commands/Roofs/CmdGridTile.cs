@@ -19,12 +19,12 @@ namespace Beaver.Commands.Roofs
         public CmdGridTile(MDIParent parent) : base(parent)
         {
             // Toolbars are reset only when the roof whatbar is not already showing.
-            if (!(eg.currentWhatbar is Whatbars.RoofWhatbarContent))
+            if (!(mMdiParent.currentWhatbar is Whatbars.RoofWhatbarContent))
             {
-                eg.resetToolbars();
+                mMdiParent.resetToolbars();
             }
 
-            eg.currentHowBtns = new HowGridTile(this);
+            mMdiParent.currentHowBtns = new HowGridTile(this);
         }
 
         /// <summary>

@@ -43,11 +43,11 @@ namespace Beaver.Commands.Roofs
         public CmdHowCreateEavesOffset(CmdMdiBase parentCmd) : base(parentCmd)
         {
             // Roof edges must be visible so that step 1 can pick one.
-            TreeCNC_Roof.ShowRoofEdges(eg);
+            TreeCNC_Roof.ShowRoofEdges(mMdiParent);
             mTextFunction = SetString.mStEavesPoint;
-            mTextStep1 = eg.StrMan.FindStringByKey("Dachkte-Sel");
-            mTextStep2 = eg.StrMan.sel.Start_Pt_Sel;
-            mTextStep3 = eg.StrMan.com.End_Pt_Set;
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Dachkte-Sel");
+            mTextStep2 = mMdiParent.StrMan.sel.Start_Pt_Sel;
+            mTextStep3 = mMdiParent.StrMan.com.End_Pt_Set;
             mTextStep4 = SetString.mStEavesPointAbout;
 
             // The command always starts at edge selection.
@@ -56,37 +56,37 @@ namespace Beaver.Commands.Roofs
 
         protected void SetStep3()
         {
-            if (eg == null)
+            if (mMdiParent == null)
             {
                 return;
             }
 
             // Eaves points, surfaces and roofs are excluded from picking so the second point lands
             // on other geometry.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.OptionalSolids;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] {(int) eTreeCNC_Tag.Tag_EavesPoint, (int) eTreeCNC_Tag.Tag_Surface, (int) eTreeCNC_Tag.Tag_Roof});
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.OptionalSolids;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new[] {(int) eTreeCNC_Tag.Tag_EavesPoint, (int) eTreeCNC_Tag.Tag_Surface, (int) eTreeCNC_Tag.Tag_Roof});
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 3;
             ShowCurrendStatus();
         }
 
         protected void SetStep4()
         {
-            if (eg == null)
+            if (mMdiParent == null)
             {
                 return;
             }
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.OptionalSolids;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.OptionalSolids;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
             // Step 4 also excludes every roof surface tag from picking.
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 4;
             ShowCurrendStatus();
         }
@@ -118,17 +118,17 @@ namespace Beaver.Commands.Roofs
                 {
                     // 1. Step
                     case 1:
-                        eg.view.ClearBoxes();
+                        mMdiParent.view.ClearBoxes();
                         // Running objects must be cleared on every move; the original comment
                         // notes the program crashes otherwise.
-                        eg.view.ClearRunningObjs(); // benn nicht gelöscht schießt das Programm ab
+                        mMdiParent.view.ClearRunningObjs(); // benn nicht gelöscht schießt das Programm ab
                         Place_RunningPlane(ref mRefPlane);
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.RefreshBoxes();
                         break;
                     // 2. Step
                     case 2:
-                        eg.view.ClearBoxes();
-                        eg.view.ClearRunningObjs(); // benn nicht gelöscht schießt das Programm ab
+                        mMdiParent.view.ClearBoxes();
+                        mMdiParent.view.ClearRunningObjs(); // benn nicht gelöscht schießt das Programm ab
                         if (GetPlacePoints(ref mCursorWorld, ref mPlacePoint))
                         {
                             // Laufenden Skizzen darstellen
@@ -141,12 +141,12 @@ namespace Beaver.Commands.Roofs
                             AddRuningCursorObj(mCursorWorld, Color.Red);
                         }
 
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.RefreshBoxes();
                         break;
                     // 3. Step
                     case 3:
-                        eg.view.ClearBoxes();
-                        eg.view.ClearRunningObjs(); // benn nicht gelöscht schießt das Programm ab
+                        mMdiParent.view.ClearBoxes();
+                        mMdiParent.view.ClearRunningObjs(); // benn nicht gelöscht schießt das Programm ab
                         if (GetPlacePoints(ref mCursorWorld, ref mPlacePoint2))
                         {
                             // Laufenden Skizzen darstellen
@@ -157,13 +157,13 @@ namespace Beaver.Commands.Roofs
                             AddRuningCursorObj(mCursorWorld, Color.Red);
                         }
                         // Laufenden Kreuze  für 1. Positionspunkt darstellen
-                        AddRunningCross(eg, mPlacePoint2, Color.Red);
-                        eg.view.RefreshBoxes();
+                        AddRunningCross(mMdiParent, mPlacePoint2, Color.Red);
+                        mMdiParent.view.RefreshBoxes();
                         break;
                     // 4. Step
                     case 4:
-                        eg.view.ClearBoxes();
-                        eg.view.ClearRunningObjs(); // benn nicht gelöscht schießt das Programm ab
+                        mMdiParent.view.ClearBoxes();
+                        mMdiParent.view.ClearRunningObjs(); // benn nicht gelöscht schießt das Programm ab
                         if (GetPlacePoints(ref mCursorAbout, ref mPlaceAbout))
                         {
                             var H = EqRay.SounderPoint(mRefLine_M, mCursorWorld); // - Traufe 
@@ -226,7 +226,7 @@ namespace Beaver.Commands.Roofs
                             AddRuningCursorObj(mCursorAbout, Color.Red);
                         }
 
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.RefreshBoxes();
                         break;
                 }
             }
@@ -305,7 +305,7 @@ namespace Beaver.Commands.Roofs
                             // The edge ray is scaled by 0.01 to match world units before the foot
                             // point is taken.
                             mPointOfEdge = EqRay.SounderPoint(mRoofEdgeRay * 0.01, mCursorWorld);
-                            eg.view.ClearBoxes();
+                            mMdiParent.view.ClearBoxes();
                         }
 
                         // The command moves to step 3 even when no point could be placed.
@@ -316,7 +316,7 @@ namespace Beaver.Commands.Roofs
                     case 3:
                         if(GetPlacePoints(ref mCursorWorld, ref mPlacePoint2))
                         {
-                            eg.view.ClearBoxes();
+                            mMdiParent.view.ClearBoxes();
                         }
 
                         SetStep4();
@@ -384,8 +384,8 @@ namespace Beaver.Commands.Roofs
                             dlg.FormClosed += dlg_FormClosed;
                             // The whatbar and Escape are disabled and mDlgOpen is set so that view
                             // input is ignored while the modeless dialog is open.
-                            eg.SetWhatBarEnable(false, true);
-                            eg.mIsChildviewEscapeKeyAllowed = false;
+                            mMdiParent.SetWhatBarEnable(false, true);
+                            mMdiParent.mIsChildviewEscapeKeyAllowed = false;
                             mDlgOpen = true;
 
                             dlg.TopMost = true;
@@ -424,7 +424,7 @@ namespace Beaver.Commands.Roofs
                     Mdi.view.RefreshBoxes();
                     Mdi.view.RefreshRunnings();
 
-                    eg.SetOneCommandBack(mChildView);
+                    mMdiParent.SetOneCommandBack(mChildView);
                     return;
                 }
 
@@ -432,7 +432,7 @@ namespace Beaver.Commands.Roofs
                 // next offset.
                 if (ComputeRoof())
                 {
-                    eg.view.ClearBoxes();
+                    mMdiParent.view.ClearBoxes();
                 }
 
                 SetStep1();
@@ -444,8 +444,8 @@ namespace Beaver.Commands.Roofs
             finally
             {
                 // Runs in every case, so the UI is never left locked after the dialog closes.
-                eg.SetWhatBarEnable(true, true);
-                eg.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.SetWhatBarEnable(true, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                 mDlgOpen = false;
             }
         }
@@ -472,7 +472,7 @@ namespace Beaver.Commands.Roofs
             {
                 // Old tessellated objects must be removed before the branch is replaced, or stale
                 // geometry stays in the view.
-                eg.view.DeleteTesselObj(cold.GetItem(dach1));
+                mMdiParent.view.DeleteTesselObj(cold.GetItem(dach1));
             }
 
             if (mProjectTree.BOUGH_Replace(roofStyleID, RoofTree, mProjectTree.GetLastID()))
@@ -485,7 +485,7 @@ namespace Beaver.Commands.Roofs
                         var z3DModelObject = MBaseObj.CreateFromSolid(mProjectTree, Solid);
                         if (z3DModelObject != null)
                         {
-                            eg.view.AddTesselObj(z3DModelObject);
+                            mMdiParent.view.AddTesselObj(z3DModelObject);
 
                             // The undo branch is attached only once, and only when at least the
                             // first solid produced a view object.
@@ -501,7 +501,7 @@ namespace Beaver.Commands.Roofs
             // The undo is kept only if it has not been disposed.
             if (!undo.disposed)
             {
-                eg.AddUndo(undo);
+                mMdiParent.AddUndo(undo);
             }
         }
     }

@@ -101,7 +101,7 @@ namespace Beaver.Commands.Roofs
             mTyp = Typ;
             // Roof surfaces are shown as soon as a roof command is built, because picking works on
             // them.
-            TreeCNC_Roof.ShowSurfaces(this.eg, true); // sollte bei den Dachtraufenüberständen passieren
+            TreeCNC_Roof.ShowSurfaces(this.mMdiParent, true); // sollte bei den Dachtraufenüberständen passieren
         }
 
         /// <summary>
@@ -109,13 +109,13 @@ namespace Beaver.Commands.Roofs
         /// </summary>
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
 
             string strTodo = getStepText(mStep);
             // A step with no text leaves the to-do status text as it is.
             if (strTodo.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(strTodo + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(strTodo + mTextStepExt);
             }
         }
 
@@ -126,7 +126,7 @@ namespace Beaver.Commands.Roofs
         protected intCollection UnPickCollection()
         {
             // The tag set is every roof surface plus the generic surface and roof tags.
-            return new intCollection(eg.mProject.RoofSurfacesCol())
+            return new intCollection(mMdiParent.mProject.RoofSurfacesCol())
             {
                 (int) eTreeCNC_Tag.Tag_Surface,
                 (int) eTreeCNC_Tag.Tag_Roof

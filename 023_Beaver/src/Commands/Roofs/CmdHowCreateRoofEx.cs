@@ -27,12 +27,12 @@ namespace Beaver.Commands.Roofs
         {
             if (mTyp == Common.Roof.ePartialTyp.EX)                // Es wird Anbau erzeugt
             {
-                mTextFunction = eg.StrMan.FindStringByKey("Anbau-Einf");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("Anbau-Einf");
             }
 
-            mTextStep1 = eg.StrMan.FindStringByKey("Refline-Sel");
-            mTextStep2 = eg.StrMan.FindStringByKey("Absetz-Pt-Klick");
-            mTextStep3 = eg.StrMan.keeCom.CLICK_Best;
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Refline-Sel");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Absetz-Pt-Klick");
+            mTextStep3 = mMdiParent.StrMan.keeCom.CLICK_Best;
 
             SetStep1();
         }
@@ -43,27 +43,27 @@ namespace Beaver.Commands.Roofs
         ///  </summary>
         protected void SetStep1()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickEnableHiddenEntities;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickEnableHiddenEntities;
 
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-            eg.D3DModelCache.mParameter.mPickFilter.Add(80121);
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80121);
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
 
-            if (eg.ActiveChildViewBase.mDisplayFilter != null)
+            if (mMdiParent.ActiveChildViewBase.mDisplayFilter != null)
             {
                 // Ist die Dachmaschine nicht im Filter dann wird sie sichtbar geschalten
-                if (!eg.ActiveChildViewBase.mDisplayFilter.Find(1, 80121))
+                if (!mMdiParent.ActiveChildViewBase.mDisplayFilter.Find(1, 80121))
                 {
-                    eg.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 80121);
-                    eg.SetButtons();
-                    eg.view.RefreshSolidModel(false);
+                    mMdiParent.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 80121);
+                    mMdiParent.SetButtons();
+                    mMdiParent.view.RefreshSolidModel(false);
                 }
             }
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
             mStep = 1;
             ShowCurrendStatus();
@@ -74,7 +74,7 @@ namespace Beaver.Commands.Roofs
         /// </summary>
         protected void SetStep2()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
 
             Matrix43W m = mProjectTree.NODE_GetMatrix(mReflineID);
             // The reference plane is horizontal (normal 0,0,1) at the refline node's height. Its Z
@@ -91,14 +91,14 @@ namespace Beaver.Commands.Roofs
             mSelRefline *= 0.01;
             mSelRefline.Dir.Normalize();
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickEnableHiddenEntities;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickEnableHiddenEntities;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
             // From step 2 on, the pick filter is removed and the base unpick list is used, so
             // cursor placement can snap against other geometry.
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
             mStep = 2;
             ShowCurrendStatus();
@@ -138,8 +138,8 @@ namespace Beaver.Commands.Roofs
                     switch (mStep)			// je nach step
                     {
                         case 1:         // Step 1 Refline selektieren
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
                             mSelRefline = mCurrentModelEdge;
                             mReflineID = mCurrentTreeID;
@@ -157,16 +157,16 @@ namespace Beaver.Commands.Roofs
                                 else
                                 {
                                     Line3DObj o = new Line3DObj(mSelRefline, System.Drawing.Color.Red);
-                                    eg.project.D3DModelCache.runningCollection.Add(o);
+                                    mMdiParent.project.D3DModelCache.runningCollection.Add(o);
                                 }
                             }
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 2:			// Step 2 Absetzpunkt wählen
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
                             GetPlacePoints(ref mCursorWorld, ref mPlanePoint);
 
@@ -186,21 +186,21 @@ namespace Beaver.Commands.Roofs
                                 AddRuningCursorObj(mCursorWorld, System.Drawing.Color.Red);
 
                                 Line3DObj o1 = new Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-                                eg.project.D3DModelCache.runningCollection.Add(o1);
+                                mMdiParent.project.D3DModelCache.runningCollection.Add(o1);
 
                                 Line3DObj o2 = new Line3DObj(mRefEdge2, System.Drawing.Color.Red);
-                                eg.project.D3DModelCache.runningCollection.Add(o2);
+                                mMdiParent.project.D3DModelCache.runningCollection.Add(o2);
 
                                 Line3DObj o3 = new Line3DObj(mRefEdge3, System.Drawing.Color.Red);
-                                eg.project.D3DModelCache.runningCollection.Add(o3);
+                                mMdiParent.project.D3DModelCache.runningCollection.Add(o3);
                             }
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 3:         // Step 3 Halterung horizontal auswählen
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
                             GetPlacePoints(ref mCursorWorld, ref mPlanePoint);
 
@@ -220,21 +220,21 @@ namespace Beaver.Commands.Roofs
                                 AddRuningCursorObj(mCursorWorld, System.Drawing.Color.Red);
 
                                 Line3DObj o1 = new Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-                                eg.project.D3DModelCache.runningCollection.Add(o1);
+                                mMdiParent.project.D3DModelCache.runningCollection.Add(o1);
 
                                 Line3DObj o2 = new Line3DObj(mRefEdge2, System.Drawing.Color.Red);
-                                eg.project.D3DModelCache.runningCollection.Add(o2);
+                                mMdiParent.project.D3DModelCache.runningCollection.Add(o2);
 
                                 Line3DObj o3 = new Line3DObj(mRefEdge3, System.Drawing.Color.Red);
-                                eg.project.D3DModelCache.runningCollection.Add(o3);
+                                mMdiParent.project.D3DModelCache.runningCollection.Add(o3);
                             }
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
 
                         case 4:         // Step 4 Halterung vertikal  auswählen
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
                             GetPlacePoints(ref mCursorWorld, ref mPlanePoint);
 
@@ -253,16 +253,16 @@ namespace Beaver.Commands.Roofs
                                 AddRuningCursorObj(mCursorWorld, System.Drawing.Color.Red);
 
                                 Line3DObj o1 = new Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-                                eg.project.D3DModelCache.runningCollection.Add(o1);
+                                mMdiParent.project.D3DModelCache.runningCollection.Add(o1);
 
                                 Line3DObj o2 = new Line3DObj(mRefEdge2, System.Drawing.Color.Red);
-                                eg.project.D3DModelCache.runningCollection.Add(o2);
+                                mMdiParent.project.D3DModelCache.runningCollection.Add(o2);
 
                                 Line3DObj o3 = new Line3DObj(mRefEdge3, System.Drawing.Color.Red);
-                                eg.project.D3DModelCache.runningCollection.Add(o3);
+                                mMdiParent.project.D3DModelCache.runningCollection.Add(o3);
                             }
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                     }
                 }
@@ -356,7 +356,7 @@ namespace Beaver.Commands.Roofs
                                     // mPoint1. That origin comes from the most recent mouse move,
                                     // so this relies on a move having been handled in step 4
                                     // before the click.
-                                    using (CreateRoofExDlg dlg = new CreateRoofExDlg(eg, mChildView, mSelRefline, mRefEdge1.Org, mPoint2, mPoint3, mReflineID))
+                                    using (CreateRoofExDlg dlg = new CreateRoofExDlg(mMdiParent, mChildView, mSelRefline, mRefEdge1.Org, mPoint2, mPoint3, mReflineID))
                                     {
                                         dlg.ShowDialog();
                                     }

@@ -46,10 +46,10 @@ namespace Beaver.Commands.Roofs
         internal CmdHowCreateRoofLight(CmdMdiBase parentCmd)
             : base(parentCmd)
         {
-            TreeCNC_Roof.ShowSurfaces(eg, false);
-            mTextFunction = eg.StrMan.FindStringByKey("Dachfen-Einf");
-            mTextStep1 = eg.StrMan.FindStringByKey("Dachfl-Sel");
-            mTextStep2 = eg.StrMan.FindStringByKey("Laengsabst-Set");
+            TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Dachfen-Einf");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Dachfl-Sel");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Laengsabst-Set");
             mBuiltNiveau = (Mdi.NcTree.NODE_GetMatrix(Mdi.project.CurrentBuildSectionID).Get43()) * 0.01;
             mRefPlane = GetRefplaneGlobalInMeter87();
             SetStep1();
@@ -265,16 +265,16 @@ namespace Beaver.Commands.Roofs
         /// </summary>
         protected void SetStep1()
         {
-            if (eg == null)
+            if (mMdiParent == null)
             { return; }
 
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.ModelCache;
 
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(eg.mProject.RoofSurfacesCol());
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(mMdiParent.mProject.RoofSurfacesCol());
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             mLight.mParam = RoofLightDlg.GetFromStandard();
             ShowCurrendStatus();
@@ -286,13 +286,13 @@ namespace Beaver.Commands.Roofs
         /// </summary>
         protected void SetStep2()
         {
-            if (eg == null)
+            if (mMdiParent == null)
             { return; }
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             if (mHandlePoint == null)
             { mHandlePoint = new VecXYZ(); }
             mStep = 2;
@@ -365,7 +365,7 @@ namespace Beaver.Commands.Roofs
 
                         // When roof details are always computed, the tessellation is skipped here.
                         // dlg_FormClosed then recomputes the whole section instead.
-                        if (eg != null && !eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                        if (mMdiParent != null && !mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                         {
                             if (mProjectTree.SOLID_Compute(mRoofLightID))
                             {
@@ -379,7 +379,7 @@ namespace Beaver.Commands.Roofs
                                         MBaseObj newObj = MBaseObj.CreateFromSolid(mProjectTree, i);
                                         if (newObj != null)
                                         {
-                                            eg.view.AddTesselObj(newObj);
+                                            mMdiParent.view.AddTesselObj(newObj);
                                         }
                                     }
                                 }
@@ -395,7 +395,7 @@ namespace Beaver.Commands.Roofs
 
                         if (undo != null && !undo.disposed)
                         {
-                            eg.AddUndo(undo);
+                            mMdiParent.AddUndo(undo);
                         }
                         return true;
                     }
@@ -421,10 +421,10 @@ namespace Beaver.Commands.Roofs
             { return; }
             mLight.SetParameter();
 
-            RoofLightDlg dlg = new RoofLightDlg(eg, mLight, mdLenghtDistance);
+            RoofLightDlg dlg = new RoofLightDlg(mMdiParent, mLight, mdLenghtDistance);
             dlg.FormClosed += dlg_FormClosed;
-            eg.SetWhatBarEnable(false, true);
-            eg.mIsChildviewEscapeKeyAllowed = false;
+            mMdiParent.SetWhatBarEnable(false, true);
+            mMdiParent.mIsChildviewEscapeKeyAllowed = false;
             dlg.TopMost = true;
             mDlgOpen = true;
             dlg.Show();
@@ -462,12 +462,12 @@ namespace Beaver.Commands.Roofs
                         return;
                     }
 
-                    if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                    if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                     {
                         // Finds the section parent of the crease in the ID range 80110 to 80119,
                         // so its old drawn objects can be removed before the recompute.
                         int miSectionID = mProjectTree.NODE_FindParent(mLight.miCreaseID, 80110, 80119);
-                        eg.view.DeleteBoughObjects(miSectionID);
+                        mMdiParent.view.DeleteBoughObjects(miSectionID);
 
 
                         // With a macro string, macros are shown and the 44000/44002 filter entries
@@ -475,22 +475,22 @@ namespace Beaver.Commands.Roofs
                         // always added or removed together.
                         if (mLight.mParam.mStringToMakro != "")
                         {
-                            if (!eg.ActiveChildViewBase.mDisplayFilter.Find(2, 11002))
+                            if (!mMdiParent.ActiveChildViewBase.mDisplayFilter.Find(2, 11002))
                             {
-                                eg.ActiveChildViewBase.mDisplayFilter.SetShow(2, true, 11002);
+                                mMdiParent.ActiveChildViewBase.mDisplayFilter.SetShow(2, true, 11002);
                             }
-                            if (eg.ActiveChildViewBase.mDisplayFilter.Find(1, 44000))
+                            if (mMdiParent.ActiveChildViewBase.mDisplayFilter.Find(1, 44000))
                             {
-                                eg.ActiveChildViewBase.mDisplayFilter.Remove(1, 44000);
-                                eg.ActiveChildViewBase.mDisplayFilter.Remove(1, 44002);
+                                mMdiParent.ActiveChildViewBase.mDisplayFilter.Remove(1, 44000);
+                                mMdiParent.ActiveChildViewBase.mDisplayFilter.Remove(1, 44002);
                             }
                         }
                         else
                         {
-                            if (!eg.ActiveChildViewBase.mDisplayFilter.Find(1, 44000))
+                            if (!mMdiParent.ActiveChildViewBase.mDisplayFilter.Find(1, 44000))
                             {
-                                eg.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 44000);
-                                eg.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 44002);
+                                mMdiParent.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 44000);
+                                mMdiParent.ActiveChildViewBase.mDisplayFilter.AddFilter(1, 44002);
                             }
                         }
                         // The holes of the new window are handed to PlaceStructureHoles together
@@ -499,9 +499,9 @@ namespace Beaver.Commands.Roofs
                         longArrayW tar = mProjectTree.BOUGH_GetTreeIDArray(mLight.miCreaseID, (int)SRoofPartsBase.StructureHole, (int)SRoofPartsBase.Tridendub);
                         longArrayW holes = mProjectTree.BOUGH_GetTreeIDArray(mRoofLightID, (int)eSRoof.InvHoleGroup, 0);
 
-                        TreeRoof myTree = new TreeRoof(eg, (string)null);
+                        TreeRoof myTree = new TreeRoof(mMdiParent, (string)null);
                         myTree.PlaceStructureHoles(tar, holes);
-                        Structure structure = new Structure(eg.mProject);
+                        Structure structure = new Structure(mMdiParent.mProject);
                         structure.ComputeRoof(miSectionID, isInitProgress: true, displayZincPlate: true, displayClips: true, displayTridendub: true, displayStructureHoles: true);
                     }
                     SetStep2();
@@ -513,8 +513,8 @@ namespace Beaver.Commands.Roofs
             }
             finally
             {
-                eg.SetWhatBarEnable(true, true);
-                eg.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.SetWhatBarEnable(true, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                 mDlgOpen = false;
             }
         }
@@ -537,14 +537,14 @@ namespace Beaver.Commands.Roofs
                     switch (mStep)
                     {
                         case 1:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             Place_RunningPlane(ref mSurPlane);
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 2:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
 
                             if (mCurrentTreeID >= 0)
@@ -582,7 +582,7 @@ namespace Beaver.Commands.Roofs
 
 
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
 
 
                             break;
@@ -704,7 +704,7 @@ namespace Beaver.Commands.Roofs
                                     mdLenghtDistance = mLokalPoint.X;
                                 }
                                 AddRuningCursorObj(mPlacePoint, Color.Red);
-                                eg.view.ClearBoxes();
+                                mMdiParent.view.ClearBoxes();
                             }
 
                             // The dialog also opens when no plane point was hit, using the last

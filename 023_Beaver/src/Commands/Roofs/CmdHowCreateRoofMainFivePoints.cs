@@ -24,34 +24,34 @@ namespace Beaver.Commands.Roofs
             mNullPlane = GetRefplaneGlobalInMeter87();
             if (mTyp == ePartialTyp.MainRoof)
             {
-                mTextFunction = eg.StrMan.FindStringByKey("Hptdach-Einf");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("Hptdach-Einf");
             }
             if (mTyp == ePartialTyp.EX)
             {
-                mTextFunction = eg.StrMan.FindStringByKey("Anbau-Einf");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("Anbau-Einf");
             }
 
-            mTextStep1 = eg.StrMan.FindStringByKey("StartPt- f-Refline-Sel");
-            mTextStep2 = eg.StrMan.FindStringByKey("EndPt-Refline-Sel");
-            mTextStep3 = eg.StrMan.FindStringByKey("Abstand-Refline-Sel");
-            mTextStep4 = eg.StrMan.FindStringByKey("StartPt- f-Refline-Sel");
-            mTextStep5 = eg.StrMan.FindStringByKey("EndPt-Refline-Sel");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("StartPt- f-Refline-Sel");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("EndPt-Refline-Sel");
+            mTextStep3 = mMdiParent.StrMan.FindStringByKey("Abstand-Refline-Sel");
+            mTextStep4 = mMdiParent.StrMan.FindStringByKey("StartPt- f-Refline-Sel");
+            mTextStep5 = mMdiParent.StrMan.FindStringByKey("EndPt-Refline-Sel");
             SetStep1();
         }
 
         protected void SetStep1()
         {
-            if (eg == null)
+            if (mMdiParent == null)
             { return; }
-            if (eg == null)
+            if (mMdiParent == null)
             { return; }
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
 
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mPoint1 = null;
             mStep = 1;
             ShowCurrendStatus();
@@ -59,20 +59,20 @@ namespace Beaver.Commands.Roofs
 
         protected void SetStep2()
         {
-            if (eg == null)
+            if (mMdiParent == null)
             { return; }
 
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
 
-            eg.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
             // The second point ignores 80400 and the two reference line kinds, so it is not
             // snapped onto an existing reference line.
-            eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection
             {
                 80400, (int)ePartialRefLine.GlobalCartesianRefLine, (int)ePartialRefLine.MaxDistRefLine
             };
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mPoint2 = null;
             mRefEdge1 = null;
             mStep = 2;
@@ -80,17 +80,17 @@ namespace Beaver.Commands.Roofs
         }
 
         /// <summary>
-        /// The pick type is set on Mdi before the eg null check, unlike the other steps. The pick
+        /// The pick type is set on Mdi before the mMdiParent null check, unlike the other steps. The pick
         /// filters from step 2 stay in effect.
         /// </summary>
         protected void SetStep3()
         {
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
 
-            if (eg == null)
+            if (mMdiParent == null)
             { return; }
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mPoint3 = null;
             mStep = 3;
             ShowCurrendStatus();
@@ -98,14 +98,14 @@ namespace Beaver.Commands.Roofs
 
         protected void SetStep4()
         {
-            if (eg == null)
+            if (mMdiParent == null)
             { return; }
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
 
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mPoint4 = null;
             mStep = 4;
             ShowCurrendStatus();
@@ -113,14 +113,14 @@ namespace Beaver.Commands.Roofs
 
         protected void SetStep5()
         {
-            if (eg == null)
+            if (mMdiParent == null)
             { return; }
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnsinkableModelCache;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new BeaverDll.Common.intCollection(UnPickCollection());
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mRefEdge2 = null;
             mStep = 5;
             ShowCurrendStatus();
@@ -140,8 +140,8 @@ namespace Beaver.Commands.Roofs
                     switch (mStep)
                     {
                         case 1:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             GetPlacePoints(ref mCursorWorld, ref mPlanePoint);
 
                             if (mCursorWorld != null)
@@ -149,11 +149,11 @@ namespace Beaver.Commands.Roofs
                                 mPoint1 = new VecXYZ(mCursorWorld);
                                 AddRuningCursorObj(mPoint1, System.Drawing.Color.Red);
                             }
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 2:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             GetPlacePoints(ref mCursorWorld, ref mPlanePoint);
 
                             if (mCursorWorld != null)
@@ -167,16 +167,16 @@ namespace Beaver.Commands.Roofs
                                     // defines it when the click arrives.
                                     mRefEdge1 = new EqRay(true, mPoint1, mPoint2);
                                     Line3DObj refLine1 = new Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-                                    eg.project.D3DModelCache.runningCollection.Add(refLine1);
+                                    mMdiParent.project.D3DModelCache.runningCollection.Add(refLine1);
                                 }
                                 #endregion
                                 AddRuningCursorObj(mPoint2, System.Drawing.Color.Red);
                             }
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 3:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             GetPlacePoints(ref mCursorWorld, ref mPlanePoint);
 
 
@@ -192,13 +192,13 @@ namespace Beaver.Commands.Roofs
                             // Reading mRefEdge1 relies on step 3 only being reached with a
                             // non-null edge.
                             Line3DObj refLine3 = new Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-                            eg.project.D3DModelCache.runningCollection.Add(refLine3);
-                            eg.view.RefreshBoxes();
+                            mMdiParent.project.D3DModelCache.runningCollection.Add(refLine3);
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 4:
                             {
-                                eg.view.ClearBoxes();
-                                eg.view.ClearRunningObjs();
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.view.ClearRunningObjs();
                                 GetPlacePoints(ref mCursorWorld, ref mPlanePoint);
 
                                 if (mCursorWorld != null)
@@ -211,18 +211,18 @@ namespace Beaver.Commands.Roofs
                                 }
 
                                 Line3DObj refLine = new Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-                                eg.project.D3DModelCache.runningCollection.Add(refLine);
+                                mMdiParent.project.D3DModelCache.runningCollection.Add(refLine);
 
                                 PointObj point3 = new PointObj(mPoint3);
-                                eg.project.D3DModelCache.runningCollection.Add(point3);
+                                mMdiParent.project.D3DModelCache.runningCollection.Add(point3);
 
-                                eg.view.RefreshBoxes();
+                                mMdiParent.view.RefreshBoxes();
                                 break;
                             }
                         case 5:
                             {
-                                eg.view.ClearBoxes();
-                                eg.view.ClearRunningObjs();
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.view.ClearRunningObjs();
                                 GetPlacePoints(ref mCursorWorld, ref mPlanePoint);
 
                                 if (mCursorWorld != null)
@@ -237,17 +237,17 @@ namespace Beaver.Commands.Roofs
                                     {
                                         mRefEdge2 = new EqRay(true, mPoint4, mPoint5);
                                         Line3DObj refLine2 = new Line3DObj(mRefEdge2, System.Drawing.Color.Red);
-                                        eg.project.D3DModelCache.runningCollection.Add(refLine2);
+                                        mMdiParent.project.D3DModelCache.runningCollection.Add(refLine2);
                                     }
                                     #endregion
                                 }
 
                                 Line3DObj refLine = new Line3DObj(mRefEdge1, System.Drawing.Color.Blue);
-                                eg.project.D3DModelCache.runningCollection.Add(refLine);
+                                mMdiParent.project.D3DModelCache.runningCollection.Add(refLine);
 
                                 PointObj point3 = new PointObj(mPoint3);
-                                eg.project.D3DModelCache.runningCollection.Add(point3);
-                                eg.view.RefreshBoxes();
+                                mMdiParent.project.D3DModelCache.runningCollection.Add(point3);
+                                mMdiParent.view.RefreshBoxes();
                                 break;
                             }
                     }
@@ -352,10 +352,10 @@ namespace Beaver.Commands.Roofs
                             // The view is updated only on success. Either way step 1 starts again
                             // for the next roof; each step clears its own point, so a click before
                             // the mouse moves cannot reuse a value from this roof.
-                            if (eg.project.CreatePartialRoof87(mTyp, mRefEdge1, mRefEdge2))
+                            if (mMdiParent.project.CreatePartialRoof87(mTyp, mRefEdge1, mRefEdge2))
                             {
-                                eg.view.ClearBoxes();
-                                eg.view.UpdateSolidModel();
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.view.UpdateSolidModel();
                             }
                             SetStep1();
                         }

@@ -22,13 +22,13 @@ namespace Beaver.Commands.Roofs
 			mTyp = Typ;
 			if(mTyp==Beaver.Common.Roof.ePartialTyp.MAIN)
 			{
-				mTextFunction = eg.StrMan.FindStringByKey("Hptdach-Einf");
+				mTextFunction = mMdiParent.StrMan.FindStringByKey("Hptdach-Einf");
 			}
 			if(mTyp==Beaver.Common.Roof.ePartialTyp.EX)
 			{
-				mTextFunction = eg.StrMan.FindStringByKey("Anbau-Einf");
+				mTextFunction = mMdiParent.StrMan.FindStringByKey("Anbau-Einf");
 			}
-			string tmp = eg.StrMan.FindStringByKey("Kante-Sel");
+			string tmp = mMdiParent.StrMan.FindStringByKey("Kante-Sel");
 			mTextStep1 = "1. " + tmp;
 			mTextStep2 = "2. " + tmp;
 			SetStep1();
@@ -44,14 +44,14 @@ namespace Beaver.Commands.Roofs
         /// </summary>
         protected void SetStep1()
 		{
-			if(eg != null)
+			if(mMdiParent != null)
 			{
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
-                eg.D3DModelCache.mParameter.mPickFilter = null;
-                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshBoxes();
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshBoxes();
 				mStep = 1;
 				ShowCurrendStatus();
 			}
@@ -62,16 +62,16 @@ namespace Beaver.Commands.Roofs
 		/// </summary>
 		protected void SetStep2()
 		{
-			if(eg != null)
+			if(mMdiParent != null)
 			{
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
-				eg.D3DModelCache.mParameter.mPickFilter = null;
+				mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
+				mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
 
-                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
 
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshBoxes();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshBoxes();
 				mRefEdge2 = null;
 				mStep = 2;
 				ShowCurrendStatus();
@@ -94,8 +94,8 @@ namespace Beaver.Commands.Roofs
 						switch(mStep)
 						{
 							case 1:
-								eg.view.ClearBoxes();
-								eg.view.ClearRunningObjs();
+								mMdiParent.view.ClearBoxes();
+								mMdiParent.view.ClearRunningObjs();
 
 								EqRay refEdgeTemp = mCurrentModelEdge;
 								if(refEdgeTemp != null) 
@@ -108,13 +108,13 @@ namespace Beaver.Commands.Roofs
 									mRefEdge1 = new EqRay(true, refEdgeTemp.Org, refEdgeTemp.NewP2);
 									
 									BeaverDll.View3D.XModel.Line3DObj myLineObj = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-									eg.project.D3DModelCache.runningCollection.Add(myLineObj);
+									mMdiParent.project.D3DModelCache.runningCollection.Add(myLineObj);
 								}
-								eg.view.RefreshBoxes();
+								mMdiParent.view.RefreshBoxes();
 								break;
 							case 2:
-								eg.view.ClearBoxes();
-								eg.view.ClearRunningObjs();
+								mMdiParent.view.ClearBoxes();
+								mMdiParent.view.ClearRunningObjs();
 								if(mRefEdge1 != null) 
 								{
 									EqRay refEdgeTemp2 = mCurrentModelEdge;
@@ -127,14 +127,14 @@ namespace Beaver.Commands.Roofs
 											return;
 										mRefEdge2 = candidateEdge2;
 										BeaverDll.View3D.XModel.Line3DObj myLineObj = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge2, System.Drawing.Color.Red);
-										eg.project.D3DModelCache.runningCollection.Add(myLineObj);
+										mMdiParent.project.D3DModelCache.runningCollection.Add(myLineObj);
 									}
 									// The first edge is redrawn on every move because
 									// ClearRunningObjs removed it.
 									BeaverDll.View3D.XModel.Line3DObj myLineObj1 = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-									eg.project.D3DModelCache.runningCollection.Add(myLineObj1);
+									mMdiParent.project.D3DModelCache.runningCollection.Add(myLineObj1);
 								}
-								eg.view.RefreshBoxes();
+								mMdiParent.view.RefreshBoxes();
 								break;
 						}// end switch
 					}			
@@ -183,10 +183,10 @@ namespace Beaver.Commands.Roofs
 								// position. Without an accepted second edge the step stays.
 								if(mRefEdge2 == null)
 									break;
-								if(eg.project.CreatePartialRoof87(mTyp,mRefEdge1, mRefEdge2)==true)
+								if(mMdiParent.project.CreatePartialRoof87(mTyp,mRefEdge1, mRefEdge2)==true)
 								{
-									eg.view.ClearBoxes();
-									eg.view.UpdateSolidModel();
+									mMdiParent.view.ClearBoxes();
+									mMdiParent.view.UpdateSolidModel();
 								}
 								SetStep1();
 								break;

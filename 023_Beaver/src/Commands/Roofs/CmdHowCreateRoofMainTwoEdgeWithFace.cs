@@ -28,17 +28,17 @@ namespace Beaver.Commands.Roofs
 			mTyp = Typ;
 			if(mTyp==Beaver.Common.Roof.ePartialTyp.MAIN)
 			{
-				mTextFunction = eg.StrMan.FindStringByKey("Hptdach-Einf");
+				mTextFunction = mMdiParent.StrMan.FindStringByKey("Hptdach-Einf");
 			}
 			if(mTyp==Beaver.Common.Roof.ePartialTyp.EX)
 			{
-				mTextFunction = eg.StrMan.FindStringByKey("Anbau-Einf");
+				mTextFunction = mMdiParent.StrMan.FindStringByKey("Anbau-Einf");
 			}
-			string tmp = eg.StrMan.FindStringByKey("Kante-Sel");
+			string tmp = mMdiParent.StrMan.FindStringByKey("Kante-Sel");
 			mTextStep1 = "1. " + tmp;
-			mTextStep2 = "1. " + eg.StrMan.FindStringByKey("Areas");
+			mTextStep2 = "1. " + mMdiParent.StrMan.FindStringByKey("Areas");
 			mTextStep3 = "2. " + tmp;
-			mTextStep4 = "2. " + eg.StrMan.FindStringByKey("Areas");
+			mTextStep4 = "2. " + mMdiParent.StrMan.FindStringByKey("Areas");
 			SetStep1();
 		}
 
@@ -53,14 +53,14 @@ namespace Beaver.Commands.Roofs
         /// </summary>
         protected void SetStep1()
 		{
-			if(eg != null)
+			if(mMdiParent != null)
 			{
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
-                eg.D3DModelCache.mParameter.mPickFilter = null;
-                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshBoxes();
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshBoxes();
 				mStep = 1;
 				ShowCurrendStatus();
 			}
@@ -79,14 +79,14 @@ namespace Beaver.Commands.Roofs
 			pickFilter.Add(70101);
 			pickFilter.Add(10001);
 			pickFilter.Add(11002);
-			if(eg != null)
+			if(mMdiParent != null)
 			{
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_SURFACE_SELECTED;
-				eg.D3DModelCache.mParameter.mPickFilter = pickFilter;
-				eg.D3DModelCache.mParameter.mUnPickFilter = null;
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshBoxes();
+				mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_SURFACE_SELECTED;
+				mMdiParent.D3DModelCache.mParameter.mPickFilter = pickFilter;
+				mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshBoxes();
 				mStep = 2;
 				ShowCurrendStatus();
 			}
@@ -98,16 +98,16 @@ namespace Beaver.Commands.Roofs
 		/// </summary>
 		protected void SetStep3()
 		{
-			if(eg != null)
+			if(mMdiParent != null)
 			{
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
-				eg.D3DModelCache.mParameter.mPickFilter = null;
+				mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
+				mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
 
-                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
 
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshBoxes();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshBoxes();
 				mRefEdge2 = null;
 				mStep = 3;
 				ShowCurrendStatus();
@@ -126,14 +126,14 @@ namespace Beaver.Commands.Roofs
 			pickFilter.Add(70101);
 			pickFilter.Add(10001);
 			pickFilter.Add(11002);
-			if(eg != null)
+			if(mMdiParent != null)
 			{
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_SURFACE_SELECTED;
-				eg.D3DModelCache.mParameter.mPickFilter = pickFilter;
-                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshBoxes();
+				mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_SURFACE_SELECTED;
+				mMdiParent.D3DModelCache.mParameter.mPickFilter = pickFilter;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshBoxes();
 				mStep = 4;
 				ShowCurrendStatus();
 			}
@@ -148,7 +148,7 @@ namespace Beaver.Commands.Roofs
 			// Both reference edges are flattened to this level once they are drawn, so the roof is
 			// built at the section's level and not at the picked edge's height.
 			double niveau = 0.0;
-			eg.project.GetNiveau(eg.project.CurrentBuildSectionID, ref niveau);
+			mMdiParent.project.GetNiveau(mMdiParent.project.CurrentBuildSectionID, ref niveau);
 			try
 			{
 				mChildView = (ChildViewBase)sender;
@@ -159,8 +159,8 @@ namespace Beaver.Commands.Roofs
 						switch(mStep)
 						{
 							case 1:
-								eg.view.ClearBoxes();
-								eg.view.ClearRunningObjs();
+								mMdiParent.view.ClearBoxes();
+								mMdiParent.view.ClearRunningObjs();
 
                                 EqRay refEdgeTemp = mCurrentModelEdge;
 								if(refEdgeTemp != null) 
@@ -172,17 +172,17 @@ namespace Beaver.Commands.Roofs
 									mRefEdge1 = new EqRay(true, refEdgeTemp.Org, refEdgeTemp.NewP2);
 
 									BeaverDll.View3D.XModel.Line3DObj myLineObj = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-									eg.project.D3DModelCache.runningCollection.Add(myLineObj);
+									mMdiParent.project.D3DModelCache.runningCollection.Add(myLineObj);
 									// Drawing comes first, so the preview shows the edge where it
 									// was picked and only the stored edge moves to the level.
 									mRefEdge1.NewP1.Z = niveau;
 									mRefEdge1.NewP2.Z = niveau;
 								}
-								eg.view.RefreshBoxes();
+								mMdiParent.view.RefreshBoxes();
 								break;
 							case 2:
-								eg.view.ClearBoxes();
-								eg.view.ClearRunningObjs();
+								mMdiParent.view.ClearBoxes();
+								mMdiParent.view.ClearRunningObjs();
 								if(mCurrentTreeID != -1)
 								{
 									// The surface under the cursor at the last move is the one
@@ -191,11 +191,11 @@ namespace Beaver.Commands.Roofs
 									mSurfaceID1 = mCurrentTreeID;
 									Place_RunningPlane(ref mRefPlane1);
 								}
-								eg.view.RefreshBoxes();
+								mMdiParent.view.RefreshBoxes();
 								break;
 							case 3:
-								eg.view.ClearBoxes();
-								eg.view.ClearRunningObjs();
+								mMdiParent.view.ClearBoxes();
+								mMdiParent.view.ClearRunningObjs();
 								if(mRefEdge1 != null) 
 								{
 									EqRay refEdgeTemp2 = mCurrentModelEdge;
@@ -208,10 +208,10 @@ namespace Beaver.Commands.Roofs
 											return;
 										mRefEdge2 = candidateEdge2;
 										BeaverDll.View3D.XModel.Line3DObj myLineObj = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge2, System.Drawing.Color.Red);
-										eg.project.D3DModelCache.runningCollection.Add(myLineObj);
+										mMdiParent.project.D3DModelCache.runningCollection.Add(myLineObj);
 									}
 									BeaverDll.View3D.XModel.Line3DObj myLineObj1 = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-									eg.project.D3DModelCache.runningCollection.Add(myLineObj1);
+									mMdiParent.project.D3DModelCache.runningCollection.Add(myLineObj1);
 									// Runs even when no edge is under the cursor, so mRefEdge2
 									// may not hold an edge yet.
 									if(mRefEdge2 != null)
@@ -220,17 +220,17 @@ namespace Beaver.Commands.Roofs
 										mRefEdge2.NewP2.Z = niveau;
 									}
 								}
-								eg.view.RefreshBoxes();
+								mMdiParent.view.RefreshBoxes();
 								break;
 							case 4:
-								eg.view.ClearBoxes();
-								eg.view.ClearRunningObjs();
+								mMdiParent.view.ClearBoxes();
+								mMdiParent.view.ClearRunningObjs();
 								if(mCurrentTreeID != -1)
 								{
 									mSurfaceID2 = mCurrentTreeID;
 									Place_RunningPlane(ref mRefPlane2);
 								}
-								eg.view.RefreshBoxes();
+								mMdiParent.view.RefreshBoxes();
                                 break;
 						}// end switch
 					}			
@@ -294,10 +294,10 @@ namespace Beaver.Commands.Roofs
 								#region Create Roof
 								// The pick state returns to step 1 whether creation succeeds or
 								// fails; only a success refreshes the solid model.
-								if(eg.project.CreatePartialRoofWithFace87(mTyp,mRefEdge1, mRefEdge2,mRefPlane1,mRefPlane2,mSurfaceID1,mSurfaceID2)==true)
+								if(mMdiParent.project.CreatePartialRoofWithFace87(mTyp,mRefEdge1, mRefEdge2,mRefPlane1,mRefPlane2,mSurfaceID1,mSurfaceID2)==true)
 								{
-									eg.view.ClearBoxes();
-									eg.view.UpdateSolidModel();
+									mMdiParent.view.ClearBoxes();
+									mMdiParent.view.UpdateSolidModel();
 								}
 								SetStep1();
 								break;

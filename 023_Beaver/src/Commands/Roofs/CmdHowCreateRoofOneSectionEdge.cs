@@ -20,15 +20,15 @@ namespace Beaver.Commands.Roofs
 			mNullPlane = GetRefplaneGlobalInMeter87();
 			if(mTyp==Beaver.Common.Roof.ePartialTyp.HIP)
 			{
-				mTextFunction = eg.StrMan.FindStringByKey("Walm-Einf");
+				mTextFunction = mMdiParent.StrMan.FindStringByKey("Walm-Einf");
 			}
 			if(mTyp==Beaver.Common.Roof.ePartialTyp.VERGE)
 			{
-				mTextFunction = eg.StrMan.FindStringByKey("Ortgang-Einf");
+				mTextFunction = mMdiParent.StrMan.FindStringByKey("Ortgang-Einf");
 			}
-			string tmp1 = eg.StrMan.FindStringByKey("Kante-Sel");
+			string tmp1 = mMdiParent.StrMan.FindStringByKey("Kante-Sel");
 			mTextStep1 = tmp1;
-			mTextStep2 = eg.StrMan.FindStringByKey("Richtung-Sel");
+			mTextStep2 = mMdiParent.StrMan.FindStringByKey("Richtung-Sel");
 
 			SetStep1();
 		}
@@ -37,15 +37,15 @@ namespace Beaver.Commands.Roofs
 		#region Set Functions
 		protected void SetStep1()
 		{
-			if(eg != null)
+			if(mMdiParent != null)
 			{
-				if(eg != null)
+				if(mMdiParent != null)
 				{
-					eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
-					eg.D3DModelCache.mParameter.mPickFilter = null;
-					eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
+					mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
+					mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+					mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
 
-					eg.view.RefreshBoxes();
+					mMdiParent.view.RefreshBoxes();
 					mStep = 1;
 					ShowCurrendStatus();
 				}
@@ -54,14 +54,14 @@ namespace Beaver.Commands.Roofs
 
 		protected void SetStep2()
 		{
-			if(eg != null)
+			if(mMdiParent != null)
 			{
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
-				eg.D3DModelCache.mParameter.mPickFilter = null;
+				mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
+				mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
 				// Edges of the listed object kinds are excluded while the direction is picked.
-				eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[]{80400,60003,600});
-				eg.view.ClearBoxes();
-				eg.view.RefreshBoxes();
+				mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[]{80400,60003,600});
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.RefreshBoxes();
 				mStep = 2;
 				mSurDir = null;
 				ShowCurrendStatus();
@@ -82,21 +82,21 @@ namespace Beaver.Commands.Roofs
 						switch(mStep)
 						{
 							case 1:
-								eg.view.ClearBoxes();
-								eg.view.ClearRunningObjs();
+								mMdiParent.view.ClearBoxes();
+								mMdiParent.view.ClearRunningObjs();
 
 								EqRay refEdgeTemp = mCurrentModelEdge;
 								if(refEdgeTemp != null) 
 								{
                                     mRefEdge1 = new EqRay(true, refEdgeTemp.Org, refEdgeTemp.NewP2);
                                     BeaverDll.View3D.XModel.Line3DObj myLineObj = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-									eg.project.D3DModelCache.runningCollection.Add(myLineObj);
+									mMdiParent.project.D3DModelCache.runningCollection.Add(myLineObj);
 								}
-								eg.view.RefreshBoxes();
+								mMdiParent.view.RefreshBoxes();
 								break;
 							case 2:
-								eg.view.ClearBoxes();
-								eg.view.ClearRunningObjs();
+								mMdiParent.view.ClearBoxes();
+								mMdiParent.view.ClearRunningObjs();
 
 								GetPlacePoints(ref mCursorWorld, ref mPlanePoint);
 								// The cursor point counts only when PointBetweenTwoPoints accepts
@@ -119,8 +119,8 @@ namespace Beaver.Commands.Roofs
 								// Drawn even when the cursor is not accepted, so the chosen edge
 								// stays visible.
 								BeaverDll.View3D.XModel.Line3DObj myLineObj2 = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-								eg.project.D3DModelCache.runningCollection.Add(myLineObj2);
-								eg.view.RefreshBoxes();
+								mMdiParent.project.D3DModelCache.runningCollection.Add(myLineObj2);
+								mMdiParent.view.RefreshBoxes();
 								break;
 						}// end of switch
 					}	
@@ -169,10 +169,10 @@ namespace Beaver.Commands.Roofs
 								// picked for the current edge is used here.
 								if(mRefEdge1 != null && mSurDir != null) 
 								{
-									if(eg.project.CreatePartialRoof87(mTyp,mRefEdge1, mSurDir)==true)
+									if(mMdiParent.project.CreatePartialRoof87(mTyp,mRefEdge1, mSurDir)==true)
 									{
-										eg.view.ClearBoxes();
-										eg.view.UpdateSolidModel();
+										mMdiParent.view.ClearBoxes();
+										mMdiParent.view.UpdateSolidModel();
 									}
 								}
 								SetStep1();

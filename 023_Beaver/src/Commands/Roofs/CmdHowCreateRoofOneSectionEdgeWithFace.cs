@@ -25,21 +25,21 @@ namespace Beaver.Commands.Roofs
 			mNullPlane = GetRefplaneGlobalInMeter87();
 			if(mTyp==Beaver.Common.Roof.ePartialTyp.HIP)
 			{
-				mTextFunction = eg.StrMan.FindStringByKey("Walm-Einf");
+				mTextFunction = mMdiParent.StrMan.FindStringByKey("Walm-Einf");
 			}
 			if(mTyp==Beaver.Common.Roof.ePartialTyp.VERGE)
 			{
-				mTextFunction = eg.StrMan.FindStringByKey("Ortgang-Einf");
+				mTextFunction = mMdiParent.StrMan.FindStringByKey("Ortgang-Einf");
 			}
-			string tmp1 = eg.StrMan.FindStringByKey("Kante-Sel");
+			string tmp1 = mMdiParent.StrMan.FindStringByKey("Kante-Sel");
 			mTextStep1 = tmp1;
 
             // The second prompt depends on the type: verge asks for a point, every other type for
             // an area.
             if (mTyp == Beaver.Common.Roof.ePartialTyp.VERGE)
-			    mTextStep2 = eg.StrMan.FindStringByKey("GetPoint");
+			    mTextStep2 = mMdiParent.StrMan.FindStringByKey("GetPoint");
             else
-                mTextStep2 = eg.StrMan.FindStringByKey("SelArea");
+                mTextStep2 = mMdiParent.StrMan.FindStringByKey("SelArea");
 			SetStep1();
 		}
 		#endregion
@@ -47,15 +47,15 @@ namespace Beaver.Commands.Roofs
 		#region Set Functions
 		protected void SetStep1()
 		{
-			if(eg != null)
+			if(mMdiParent != null)
 			{
-				if(eg != null)
+				if(mMdiParent != null)
 				{
-					eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
-					eg.D3DModelCache.mParameter.mPickFilter = null;
-					eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
+					mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_EDGE_SELECTED;
+					mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+					mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickObjects());
 
-					eg.view.RefreshBoxes();
+					mMdiParent.view.RefreshBoxes();
 					mStep = 1;
 					ShowCurrendStatus();
 				}
@@ -71,15 +71,15 @@ namespace Beaver.Commands.Roofs
 			if (mTyp == Beaver.Common.Roof.ePartialTyp.VERGE)
 			{
 				mPoint = null;
-				if(eg != null)
+				if(mMdiParent != null)
 				{
 					mStep = 2;
-					eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_OUTPOINT_SELECTED;
-					eg.D3DModelCache.mParameter.mPickFilter = null;
-					eg.D3DModelCache.mParameter.mUnPickFilter = null;
-					eg.view.ClearBoxes();
-					eg.view.ClearRunningObjs();
-					eg.view.RefreshBoxes();
+					mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_OUTPOINT_SELECTED;
+					mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+					mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+					mMdiParent.view.ClearBoxes();
+					mMdiParent.view.ClearRunningObjs();
+					mMdiParent.view.RefreshBoxes();
 					ShowCurrendStatus();
 				}	
 			}
@@ -94,14 +94,14 @@ namespace Beaver.Commands.Roofs
 				pickFilter.Add(10001);
 				pickFilter.Add(11002);
 				
-				if(eg != null)
+				if(mMdiParent != null)
 				{
-					eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_SURFACE_SELECTED;
-					eg.D3DModelCache.mParameter.mPickFilter = pickFilter;
-					eg.D3DModelCache.mParameter.mUnPickFilter = null;
-					eg.view.ClearBoxes();
-					eg.view.ClearRunningObjs();
-					eg.view.RefreshBoxes();
+					mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_SURFACE_SELECTED;
+					mMdiParent.D3DModelCache.mParameter.mPickFilter = pickFilter;
+					mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+					mMdiParent.view.ClearBoxes();
+					mMdiParent.view.ClearRunningObjs();
+					mMdiParent.view.RefreshBoxes();
 					mStep = 2;
 					ShowCurrendStatus();
 				}
@@ -123,8 +123,8 @@ namespace Beaver.Commands.Roofs
 						switch(mStep)
 						{
 							case 1:
-								eg.view.ClearBoxes();
-								eg.view.ClearRunningObjs();
+								mMdiParent.view.ClearBoxes();
+								mMdiParent.view.ClearRunningObjs();
 
 								EqRay refEdgeTemp = mCurrentModelEdge;
 								if(refEdgeTemp != null) 
@@ -134,13 +134,13 @@ namespace Beaver.Commands.Roofs
 									mRefEdge1 = new EqRay(true, refEdgeTemp.Org, refEdgeTemp.NewP2);
 
 									BeaverDll.View3D.XModel.Line3DObj myLineObj = new BeaverDll.View3D.XModel.Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-									eg.project.D3DModelCache.runningCollection.Add(myLineObj);
+									mMdiParent.project.D3DModelCache.runningCollection.Add(myLineObj);
 								}
-								eg.view.RefreshBoxes();
+								mMdiParent.view.RefreshBoxes();
 								break;
 							case 2:
-								eg.view.ClearBoxes();
-								eg.view.ClearRunningObjs();
+								mMdiParent.view.ClearBoxes();
+								mMdiParent.view.ClearRunningObjs();
 								if (mTyp == Beaver.Common.Roof.ePartialTyp.VERGE)
 								{
 									// mPoint keeps the last valid cursor point, so a click away
@@ -162,7 +162,7 @@ namespace Beaver.Commands.Roofs
 									else
 										mRefPlane = null;
 								}
-								eg.view.RefreshBoxes();
+								mMdiParent.view.RefreshBoxes();
 								break;
 						}// end of switch
 					}	
@@ -214,10 +214,10 @@ namespace Beaver.Commands.Roofs
                                     {
                                         // The trailing 0 is passed as given; creation only runs
                                         // once a point has been captured.
-                                        if (eg.project.CreatePartialRoofWithFace87(mTyp, mRefEdge1, mPoint, 0) == true)
+                                        if (mMdiParent.project.CreatePartialRoofWithFace87(mTyp, mRefEdge1, mPoint, 0) == true)
                                         {
-                                            eg.view.ClearBoxes();
-                                            eg.view.UpdateSolidModel();
+                                            mMdiParent.view.ClearBoxes();
+                                            mMdiParent.view.UpdateSolidModel();
                                         }
                                     }
 								}
@@ -225,10 +225,10 @@ namespace Beaver.Commands.Roofs
 								{
 									if(mRefEdge1 != null && mRefPlane != null) 
 									{
-										if(eg.project.CreatePartialRoofWithFace87(mTyp,mRefEdge1, mRefPlane,mSurfaceID)==true)
+										if(mMdiParent.project.CreatePartialRoofWithFace87(mTyp,mRefEdge1, mRefPlane,mSurfaceID)==true)
 										{
-											eg.view.ClearBoxes();
-											eg.view.UpdateSolidModel();
+											mMdiParent.view.ClearBoxes();
+											mMdiParent.view.UpdateSolidModel();
 										}
 									}
 								}

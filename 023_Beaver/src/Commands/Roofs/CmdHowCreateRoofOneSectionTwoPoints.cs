@@ -28,52 +28,52 @@ namespace Beaver.Commands.Roofs
             // Only HIP and VERGE set a function text; any other type leaves mTextFunction at
             // whatever the base class left.
             if (mTyp == Beaver.Common.Roof.ePartialTyp.HIP)
-                mTextFunction = eg.StrMan.FindStringByKey("Walm-Einf");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("Walm-Einf");
             if (mTyp == Beaver.Common.Roof.ePartialTyp.VERGE)
-                mTextFunction = eg.StrMan.FindStringByKey("Ortgang-Einf");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("Ortgang-Einf");
 
-            mTextStep1 = eg.StrMan.FindStringByKey("StartPt- f-Refline-Sel");
-            mTextStep2 = eg.StrMan.FindStringByKey("EndPt-Refline-Sel");
-            mTextStep3 = eg.StrMan.FindStringByKey("Richtung-Dachfl-Sel");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("StartPt- f-Refline-Sel");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("EndPt-Refline-Sel");
+            mTextStep3 = mMdiParent.StrMan.FindStringByKey("Richtung-Dachfl-Sel");
             // The step texts must be set before SetStep1, because SetStep1 shows the status for
             // step 1 straight away.
             SetStep1();
         }
         protected void SetStep1()
         {
-            if (eg == null) return;
-            if (eg == null) return;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.XYZ;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
+            if (mMdiParent == null) return;
+            if (mMdiParent == null) return;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.XYZ;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
             // Step 1 and step 2 pick free XYZ points, but each excludes a different set of objects
             // from picking.
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
         }
         protected void SetStep2()
         {
-            if (eg == null) return;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.XYZ;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
+            if (mMdiParent == null) return;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.XYZ;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
 
             // Step 2 uses its own fixed exclusion list instead of UnPickCollection().
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 80400, 60003, 600 });
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 80400, 60003, 600 });
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 2;
             ShowCurrendStatus();
         }
         protected void SetStep3()
         {
-            // This writes through Mdi before the eg null check, so only the view refresh is
+            // This writes through Mdi before the mMdiParent null check, so only the view refresh is
             // protected by that check.
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TREE;
-            if (eg == null) return;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            if (mMdiParent == null) return;
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 3;
             ShowCurrendStatus();
         }
@@ -89,8 +89,8 @@ namespace Beaver.Commands.Roofs
                     switch (mStep)
                     {
                         case 1:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             // Every move rebuilds the preview from nothing: clear the boxes and
                             // running objects, draw again, then refresh once.
                             GetPlacePoints(ref mCursorWorld, ref mPlanePoint);
@@ -99,11 +99,11 @@ namespace Beaver.Commands.Roofs
                                 mPoint1 = new VecXYZ(mCursorWorld);
                                 AddRuningCursorObj(mPoint1, System.Drawing.Color.Red);
                             }
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 2:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             GetPlacePoints(ref mCursorWorld, ref mPlanePoint);
                             if (mCursorWorld != null)
                             {
@@ -116,14 +116,14 @@ namespace Beaver.Commands.Roofs
                                     // previewed edge.
                                     mRefEdge1 = new EqRay(true, mPoint1, mPoint2);
                                     Line3DObj line3D = new Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-                                    eg.project.D3DModelCache.runningCollection.Add(line3D);
+                                    mMdiParent.project.D3DModelCache.runningCollection.Add(line3D);
                                 }
                             }
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 3:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             GetPlacePoints(ref mCursorWorld, ref mPlanePoint);
                             if (mCursorWorld != null)
                             {
@@ -147,8 +147,8 @@ namespace Beaver.Commands.Roofs
                             // The reference edge is drawn again even when no cursor point was
                             // found, so it stays visible throughout step 3.
                             Line3DObj line3D2 = new Line3DObj(mRefEdge1, System.Drawing.Color.Red);
-                            eg.project.D3DModelCache.runningCollection.Add(line3D2);
-                            eg.view.RefreshBoxes();
+                            mMdiParent.project.D3DModelCache.runningCollection.Add(line3D2);
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         default:
                             break;
@@ -215,10 +215,10 @@ namespace Beaver.Commands.Roofs
                         {
                             // Whether or not creation succeeds, the command returns to step 1 so
                             // another section can be added; the model is redrawn only on success.
-                            if (eg.project.CreatePartialRoof87(mTyp, mRefEdge1, mSurDir))
+                            if (mMdiParent.project.CreatePartialRoof87(mTyp, mRefEdge1, mSurDir))
                             {
-                                eg.view.ClearBoxes();
-                                eg.view.UpdateSolidModel();
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.view.UpdateSolidModel();
                             }
                             SetStep1();
                         }

@@ -34,7 +34,7 @@ namespace Beaver.Commands.Roofs
         {
             if (Mdi == null) return;            
             // Surfaces are hidden when the command starts.
-            Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(eg, false);
+            Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
             
             mbAllRoof = AllRoof;
 
@@ -58,7 +58,7 @@ namespace Beaver.Commands.Roofs
         #region SetStep(X) and ShowCurrendStatus
         private void SetStep1()
         {
-            eg.D3DModelCache.mParameter.mbMultyAllowed = true;
+            mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = true;
             mCreaseIDs.Clear();
             // Entering step 1 always drops AllRoof mode, so a later step 3 deletes only the picked
             // surfaces.
@@ -125,8 +125,8 @@ namespace Beaver.Commands.Roofs
             if (mbAllRoof)
             {
                 mStep = -1;
-                eg.SetStatusBarText_ToDo("");
-                eg.SetOneCommandBack(mChildView);
+                mMdiParent.SetStatusBarText_ToDo("");
+                mMdiParent.SetOneCommandBack(mChildView);
             }
             else
                 SetStep1();
@@ -140,7 +140,7 @@ namespace Beaver.Commands.Roofs
         {
             try
             {
-                int CreaseID = Common.TreeCNC.FindParent(eg.NcTree, mCurrentTreeID, 80004);
+                int CreaseID = Common.TreeCNC.FindParent(mMdiParent.NcTree, mCurrentTreeID, 80004);
 
                 bool lbFind = false;
                 int lInt = -1;
@@ -213,7 +213,7 @@ namespace Beaver.Commands.Roofs
                 // parentNodeID is reassigned to the enclosing node in 80110..80119; view objects
                 // are removed and rebuilt at that level.
                 parentNodeID = mProjectTree.NODE_FindParent(parentNodeID, 80110, 80119);
-                eg.view.DeleteBoughObjects(parentNodeID);
+                mMdiParent.view.DeleteBoughObjects(parentNodeID);
 
                 NCTreeStructW newTreeW;
                 int parentID, parentIndex, lBoughID;
@@ -232,7 +232,7 @@ namespace Beaver.Commands.Roofs
                             undoObj.AddPartialTree(newTreeW, parentIndex, parentID);
                     }
                 }
-                eg.view.CreateBoughObjects87(parentNodeID);
+                mMdiParent.view.CreateBoughObjects87(parentNodeID);
                 Mdi.view.RefreshSolidModel(false);
             }
             catch (Exception e)
@@ -305,7 +305,7 @@ namespace Beaver.Commands.Roofs
                     }
                     // Without multi-selection, the first selected surface moves the command
                     // straight to step 2.
-                    if (!eg.D3DModelCache.mParameter.mbMultySelection && (mSelectIDs.Count > 0))
+                    if (!mMdiParent.D3DModelCache.mParameter.mbMultySelection && (mSelectIDs.Count > 0))
                         SetStep2();
                     Mdi.view.RefreshBoxes();
                     break;

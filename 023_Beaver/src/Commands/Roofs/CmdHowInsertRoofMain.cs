@@ -16,9 +16,9 @@ namespace Beaver.Commands.Roofs
     {
         public CmdHowInsertRoofMain(MDIParent parent, Beaver.Common.Roof.ePartialTyp Typ) : base(parent)
         {
-            if (!(eg.currentWhatbar is RoofWhatbarContent))
-                eg.resetToolbars();
-            eg.currentHowBtns = new HowInsertRoofMain(this, Typ);
+            if (!(mMdiParent.currentWhatbar is RoofWhatbarContent))
+                mMdiParent.resetToolbars();
+            mMdiParent.currentHowBtns = new HowInsertRoofMain(this, Typ);
         }
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
         {

@@ -17,11 +17,11 @@ namespace Beaver.Commands.Roofs
         private Beaver.Common.Roof.ePartialTyp mTyp;
         public CmdHowInsertRoofOneSection(MDIParent parent, Beaver.Common.Roof.ePartialTyp Typ) : base(parent)
         {
-            if (!(eg.currentWhatbar is RoofWhatbarContent))
-                eg.resetToolbars();
+            if (!(mMdiParent.currentWhatbar is RoofWhatbarContent))
+                mMdiParent.resetToolbars();
             mTyp = Typ;
             
-            eg.currentHowBtns = new HowInsertRoofOneSection(this, Typ);
+            mMdiParent.currentHowBtns = new HowInsertRoofOneSection(this, Typ);
         }
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
         {

@@ -28,14 +28,14 @@ namespace Beaver.Commands.Roofs
             :base(parentCmd, true)
         {
 
-            mTextFunction = eg.StrMan.FindStringByKey("Modifiy_RoofEdge_Typ");
-            mTextStep1 = eg.StrMan.FindStringByKey("Dachfl-Sel");
-            mTextStep2 = eg.StrMan.FindStringByKey("Dachkte-Sel");
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Modifiy_RoofEdge_Typ");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Dachfl-Sel");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Dachkte-Sel");
 
             // Edges and surfaces must be shown in the tree before picking, so the pick filters set
             // in the steps below have objects to hit.
-            TreeCNC_Roof.ShowRoofEdges(eg);
-            TreeCNC_Roof.ShowSurfaces(eg, false);
+            TreeCNC_Roof.ShowRoofEdges(mMdiParent);
+            TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
             mStep = 0;
 
 
@@ -75,7 +75,7 @@ namespace Beaver.Commands.Roofs
                     return;
             }
 
-            mDlg= new ModifyRoofEdgeTypDlg(eg);
+            mDlg= new ModifyRoofEdgeTypDlg(mMdiParent);
             mDlg.Closed += new EventHandler(Dlg_OnClosed);
             mDlg.Text = this.mTextFunction;
             mDlg.SetAndGetRoofEdgeID = mEdgeID;
@@ -94,9 +94,9 @@ namespace Beaver.Commands.Roofs
             mDlg.Show();
             // Picking is disabled while the dialog is open, and commands are locked until
             // Dlg_OnClosed enables them again.
-            eg.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
 
-            eg.SetCommandsEnable(false);            
+            mMdiParent.SetCommandsEnable(false);            
             // Step 3 matches no case in the mouse handlers, so clicks and moves are ignored while
             // the dialog is up.
             this.mStep = 3;
@@ -112,7 +112,7 @@ namespace Beaver.Commands.Roofs
             {
                 if (mDlg.isOK)
                     if (ReplaceRoofEdgeTyp())
-                        eg.view.RefreshSolidModel(true);
+                        mMdiParent.view.RefreshSolidModel(true);
             }
             catch (Exception ex)
             {
@@ -120,7 +120,7 @@ namespace Beaver.Commands.Roofs
             }
             finally
             {
-                eg.SetCommandsEnable(true);
+                mMdiParent.SetCommandsEnable(true);
                 mDlg = null;
                 SetStep1();
             }
@@ -132,9 +132,9 @@ namespace Beaver.Commands.Roofs
         protected override void SetStep1()
         {
             base.SetStep1();
-            eg.D3DModelCache.mParameter.mPickFilter.Remove(80462);
-            eg.D3DModelCache.mParameter.mPickFilter.Remove(80460);
-            eg.D3DModelCache.mParameter.mPickFilter.Remove(80463);            
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Remove(80462);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Remove(80460);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Remove(80463);            
         }
 
         public override void OnContainerMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -150,20 +150,20 @@ namespace Beaver.Commands.Roofs
                     {
                         case 1:
                             mSurPlane = null;
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             if (this.mCurrentTreeID >= 0)
                                 this.Place_RunningPlane();
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 2:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
 
                             SetRunningSurfaceEdges87();                            
 
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                     }                    
                 }              
@@ -246,14 +246,14 @@ namespace Beaver.Commands.Roofs
                 if (edgeID <= 0)
                     return false;
 
-                if (!eg.NcTree.NODE_SetAsCurrent(edgeID))
+                if (!mMdiParent.NcTree.NODE_SetAsCurrent(edgeID))
                     return false;
 
                 SetNewEdgeTypInTree(edgeID);
 
                 if (mDlg.getNeighbourEdgeID > -1 && mDlg.getModifyNeighbourEdge)
                 {
-                    if (!eg.NcTree.NODE_SetAsCurrent(mDlg.getNeighbourEdgeID))
+                    if (!mMdiParent.NcTree.NODE_SetAsCurrent(mDlg.getNeighbourEdgeID))
                         return false;
 
                     SetNewEdgeTypInTree(mDlg.getNeighbourEdgeID);
@@ -275,18 +275,18 @@ namespace Beaver.Commands.Roofs
         {
             try
             {
-                UndoNcTreeObj undoObj = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                UndoNcTreeObj undoObj = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
                 undoObj.text = this.mTextFunction;
 
                 MCppLink.NCTreeStructW newTree = new MCppLink.NCTreeStructW(false);
-                int newIndex = newTree.BOUGH_InsertNode(0, true, eg.NcTree, EdgeNodeID);
+                int newIndex = newTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, EdgeNodeID);
 
                 // Name and machine number are both set from the new type so the tree label stays
                 // in step with it.
-                if (eg.NcTree.NODE_SetMachineNumber(mDlg.SetAndGetRoofEdgeTyp) && 
-                        eg.NcTree.NODE_SetName(Common.Roof.RoofSurface.GetRoofEdgesName(mDlg.SetAndGetRoofEdgeTyp)))
+                if (mMdiParent.NcTree.NODE_SetMachineNumber(mDlg.SetAndGetRoofEdgeTyp) && 
+                        mMdiParent.NcTree.NODE_SetName(Common.Roof.RoofSurface.GetRoofEdgesName(mDlg.SetAndGetRoofEdgeTyp)))
                 {
-                    if (eg.NcTree.SOLID_CollectionCreate(EdgeNodeID) > 0)
+                    if (mMdiParent.NcTree.SOLID_CollectionCreate(EdgeNodeID) > 0)
                     {
                         // The edge origin is read while the edge is still current; after this the
                         // surface becomes current.
@@ -309,16 +309,16 @@ namespace Beaver.Commands.Roofs
 
                         // The undo copy is only added once a rebuilt solid exists; otherwise the
                         // undo object may stay disposed and is not pushed.
-                        MBaseObj solidObj = MBaseObj.CreateFromSolid(eg.NcTree, 0);
+                        MBaseObj solidObj = MBaseObj.CreateFromSolid(mMdiParent.NcTree, 0);
                         if (solidObj != null)
                         {
-                            eg.view.AddTesselObjToReplaceList(solidObj);
+                            mMdiParent.view.AddTesselObjToReplaceList(solidObj);
                             undoObj.AddPartialTree(newTree, newIndex, EdgeNodeID);
                         }
                     }
                 }
 
-                if (!undoObj.disposed) eg.AddUndo(undoObj);
+                if (!undoObj.disposed) mMdiParent.AddUndo(undoObj);
             }
             catch (Exception ex)
             {

@@ -15,7 +15,7 @@ namespace Beaver.Commands.Roofs
     {
         public CmdHowRefline(MDIParent parent) : base(parent)
         {
-            eg.currentHowBtns = new HowRefline(this);
+            mMdiParent.currentHowBtns = new HowRefline(this);
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)

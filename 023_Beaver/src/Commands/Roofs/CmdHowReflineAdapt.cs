@@ -16,42 +16,42 @@ namespace Beaver.Commands.Roofs
     {
         public CmdHowReflineAdapt(CmdMdiBase parentCmd) : base(parentCmd)
         {
-            mTextFunction = eg.StrMan.FindStringByKey("Refline-Verl-Verk");
-            mTextStep1 = eg.StrMan.FindStringByKey("Refline-Ende-Sel");
-            mTextStep2 = eg.StrMan.FindStringByKey("AnpassPt-Sel");
-            mtree = eg.NcTree;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Refline-Verl-Verk");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Refline-Ende-Sel");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("AnpassPt-Sel");
+            mtree = mMdiParent.NcTree;
             SetStep1();
         }
         protected void SetStep1()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.TREE;
 
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
             // Step 1 only allows picking nodes of type 80121.
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80121 });
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80121 });
             // The how-buttons are cleared while the line end is being picked.
-            eg.currentHowBtns = null;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.currentHowBtns = null;
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
 
             ShowCurrendStatus();
         }
         protected void SetStep2()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             // Step 2 starts only when a box from step 1 exists; otherwise mStep stays the same and
             // only the status text is refreshed.
-            if (eg.D3DModelCache.boxCollection.Count > 0)
+            if (mMdiParent.D3DModelCache.boxCollection.Count > 0)
             {
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.XYZ;
-                eg.D3DModelCache.mParameter.mPickFilter = null;
-                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.XYZ;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
                 mStep = 2;
             }
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             ShowCurrendStatus();
         }
 
@@ -67,8 +67,8 @@ namespace Beaver.Commands.Roofs
                     switch (mStep)
                     {
                         case 1:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             if (mCurrentTreeID > 0)
                             {
                                 Get_RunningPlaneAndBoxRefline(ref mRefPlane);
@@ -77,12 +77,12 @@ namespace Beaver.Commands.Roofs
                                     Place_Arrow();
                                 }
                             }
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 2:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
-                            if (eg.D3DModelCache.FindTesselObj(mTreeID) != null)
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
+                            if (mMdiParent.D3DModelCache.FindTesselObj(mTreeID) != null)
                             {
                                 if (BoxingRefline())
                                 {
@@ -92,7 +92,7 @@ namespace Beaver.Commands.Roofs
                                 // the last previewed position.
                                 Calc_RunningPoint(ref RealPoint, mRefEdge);
                             }
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                     }
                 }
@@ -135,7 +135,7 @@ namespace Beaver.Commands.Roofs
                             int RStyleID = TreeCNC.FindParent(mtree, mTreeID, ProjectData.RoofStylesCol());
                             // Only reference lines under a manual roof style can be changed; other
                             // styles ignore the click.
-                            if (!RoofStyleFromTree.IsRoofSurfaceUnderRoofStyleManuelle(mtree, RStyleID, eg.StrMan)) return; 
+                            if (!RoofStyleFromTree.IsRoofSurfaceUnderRoofStyleManuelle(mtree, RStyleID, mMdiParent.StrMan)) return; 
                             SetStep2();
                         }
                         else
@@ -150,14 +150,14 @@ namespace Beaver.Commands.Roofs
                                 // profile update and the return to step 1 below still run.
                                 if (!ReplaceRefline(mTBufferRef))
                                     SetStep2();
-                                CmdChangeRoofSection _cmdChgRoofSec = new CmdChangeRoofSection(eg, mtree, -1);
+                                CmdChangeRoofSection _cmdChgRoofSec = new CmdChangeRoofSection(mMdiParent, mtree, -1);
                                 int error = _cmdChgRoofSec.SetChangeProfil(mTreeID, false);
                                 // The view is redrawn only when SetChangeProfil does not return
                                 // -1; in both cases the command returns to step 1.
                                 if (error != -1)
                                 {
-                                    eg.view.ClearBoxes();
-                                    eg.view.UpdateSolidModel();
+                                    mMdiParent.view.ClearBoxes();
+                                    mMdiParent.view.UpdateSolidModel();
                                     SetStep1();
                                 }
                                 else

@@ -37,7 +37,7 @@ namespace Beaver.Commands.Roofs
     {
       // Reflines must be visible before they can be hovered or picked, so the filter is switched
       // on before anything else.
-      ShowReflines(eg);
+      ShowReflines(mMdiParent);
       // Calc the plane base on the cursor point
       mRefPlane = GetRefplaneGlobalInMeter87();
     } //CmdHowReflineBase()
@@ -74,10 +74,10 @@ namespace Beaver.Commands.Roofs
 
     public override void ShowCurrendStatus()
     {
-      eg.SetStatusBarText_Function(mTextFunction);
+      mMdiParent.SetStatusBarText_Function(mTextFunction);
       string ToDoString = getStepText(mStep);
       if (ToDoString.Length > 0)
-        eg.SetStatusBarText_ToDo(ToDoString + mTextStepExt);
+        mMdiParent.SetStatusBarText_ToDo(ToDoString + mTextStepExt);
     }
 
     /// <summary>
@@ -168,7 +168,7 @@ namespace Beaver.Commands.Roofs
         // their tree IDs are gone afterwards.
         int cnt = mtree.SOLID_CollectionCreate(mTreeID);
         for (int i = 0; i < cnt; i++)
-          eg.view.DeleteTesselObj(mtree.SOLID_GetTreeID(i));
+          mMdiParent.view.DeleteTesselObj(mtree.SOLID_GetTreeID(i));
 
         // Replace the old refline with the new one in the tree
         if (mtree.BOUGH_Replace(mTreeID, RefTree, mtree.GetLastID()))
@@ -181,7 +181,7 @@ namespace Beaver.Commands.Roofs
               MBaseObj tview = MBaseObj.CreateFromSolid(mtree, i);
               if (tview != null)
               {
-                eg.view.AddTesselObj(tview);
+                mMdiParent.view.AddTesselObj(tview);
               }
             }
           }
@@ -190,7 +190,7 @@ namespace Beaver.Commands.Roofs
         // Even if the replace or the solid computation fails, the method still returns true and
         // registers the undo.
         if (!undo.disposed)
-          eg.AddUndo(undo);
+          mMdiParent.AddUndo(undo);
 
         return true;
       }
@@ -208,7 +208,7 @@ namespace Beaver.Commands.Roofs
     {
       try
       {
-        if (eg == null) { return false; }
+        if (mMdiParent == null) { return false; }
         mTBufferRef = new NCTreeStructW();
         if (!mtree.NODE_SetAsCurrent(mTreeID))
           return false;
@@ -242,7 +242,7 @@ namespace Beaver.Commands.Roofs
           if (d < 0.001) { return false; }
           mTBufferRef.SetPlacingTyp(false);
 
-          string SymbolName = eg.StrMan.FindStringByKey("Refline");
+          string SymbolName = mMdiParent.StrMan.FindStringByKey("Refline");
           int ID_NullPoint = mTBufferRef.NODE_PlaceComponent(SymbolName, P1m.convertW(), P2m.convertW(), 0, 0, 0);
           if (mTBufferRef.NODE_SetAsCurrent(ID_NullPoint))
           {
@@ -314,7 +314,7 @@ namespace Beaver.Commands.Roofs
           SolidTesselSurface surface = refView.FindSurfaceAboutPoint(mCurrentInterPoint.P, 0.000001);
           if (surface != null)
           {
-            MBaseObj box = refView.CreateBoxElement(eBoxTypes.Surface, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+            MBaseObj box = refView.CreateBoxElement(eBoxTypes.Surface, mCurrentInterPoint.P, mMdiParent.mProject.defaultValues.mBorderThickness);
             if (box != null)
             {
               box.mTreeID = refView.mTreeID;
@@ -328,7 +328,7 @@ namespace Beaver.Commands.Roofs
           }
           else if (refView is Line3DObj)
           {
-            MBaseObj box = refView.CreateBoxElement(eBoxTypes.Surface, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+            MBaseObj box = refView.CreateBoxElement(eBoxTypes.Surface, mCurrentInterPoint.P, mMdiParent.mProject.defaultValues.mBorderThickness);
             if (box != null)
             {
               box.mTreeID = refView.mTreeID;
@@ -339,7 +339,7 @@ namespace Beaver.Commands.Roofs
           }
           else if (refView is SymbolObj)
           {
-            MBaseObj box = refView.CreateBoxElement(eBoxTypes.HalfWay, mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+            MBaseObj box = refView.CreateBoxElement(eBoxTypes.HalfWay, mCurrentInterPoint.P, mMdiParent.mProject.defaultValues.mBorderThickness);
             if (box != null)
             {
               box.mTreeID = refView.mTreeID;
@@ -377,7 +377,7 @@ namespace Beaver.Commands.Roofs
           return false;
 
         // 2.3- to find the start or the end point
-        MBaseObj box = this.eg.D3DModelCache.FindTesselObj(RefID);
+        MBaseObj box = this.mMdiParent.D3DModelCache.FindTesselObj(RefID);
         if (box is SymbolObj)
         {
           SymbolObj box1 = (SymbolObj)box;
@@ -436,15 +436,15 @@ namespace Beaver.Commands.Roofs
     {
       try
       {
-        MBaseObj selectView = this.eg.D3DModelCache.FindTesselObj(mTreeID); // V,SymbolObj
+        MBaseObj selectView = this.mMdiParent.D3DModelCache.FindTesselObj(mTreeID); // V,SymbolObj
         if (selectView != null && selectView is SymbolObj)
         {
           if (this.mCurrentInterPoint == null) { return false; }
-          MBaseObj box = selectView.CreateBoxElement(eBoxTypes.HalfWay, this.mCurrentInterPoint.P, eg.mProject.defaultValues.mBorderThickness);
+          MBaseObj box = selectView.CreateBoxElement(eBoxTypes.HalfWay, this.mCurrentInterPoint.P, mMdiParent.mProject.defaultValues.mBorderThickness);
           if (box != null)
           {
             box.mTreeID = selectView.mTreeID;
-            this.eg.D3DModelCache.boxCollection.Add(box);
+            this.mMdiParent.D3DModelCache.boxCollection.Add(box);
           }
         }
         return true;
@@ -461,7 +461,7 @@ namespace Beaver.Commands.Roofs
     /// </summary>
     protected intCollection UnPickCollection()
     {
-      intCollection unPicks = new intCollection(this.eg.mProject.RoofSurfacesCol());
+      intCollection unPicks = new intCollection(this.mMdiParent.mProject.RoofSurfacesCol());
       unPicks.Add(60003);
       return unPicks;
     }
@@ -482,43 +482,43 @@ namespace Beaver.Commands.Roofs
 
     public CmdHowReflineFormCorner(CmdMdiBase parentCmd) : base(parentCmd)
     {
-      mTextFunction = eg.StrMan.FindStringByKey("Ecke-Bilden");
-      mTextStep1 = "1. " + eg.StrMan.FindStringByKey("Refline-Sel");
-      mTextStep2 = "2. " + eg.StrMan.FindStringByKey("Refline-Sel");
-      mtree = eg.NcTree;
+      mTextFunction = mMdiParent.StrMan.FindStringByKey("Ecke-Bilden");
+      mTextStep1 = "1. " + mMdiParent.StrMan.FindStringByKey("Refline-Sel");
+      mTextStep2 = "2. " + mMdiParent.StrMan.FindStringByKey("Refline-Sel");
+      mtree = mMdiParent.NcTree;
       SetStep1();
     }
 
     protected void SetStep1()
     {
-      if (eg == null)
+      if (mMdiParent == null)
         return;
       // Step 1 uses UnPick mode, where the move command uses Pick; only refline objects (80121)
       // pass the filter.
       this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnPick;
-      this.eg.D3DModelCache.mParameter.mUnPickFilter = null;
-      this.eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80121 });
-      this.eg.currentHowBtns = null; //HowRefLine
-      this.eg.view.ClearBoxes();
-      this.eg.view.RefreshBoxes();
+      this.mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+      this.mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80121 });
+      this.mMdiParent.currentHowBtns = null; //HowRefLine
+      this.mMdiParent.view.ClearBoxes();
+      this.mMdiParent.view.RefreshBoxes();
       mStep = 1;
       ShowCurrendStatus();
     } // void SetStep1()
     protected void SetStep2()
     {
-      if (eg == null)
+      if (mMdiParent == null)
         return;
       // The step only advances while a box is highlighted; otherwise it stays at step 1 and just
       // refreshes.
-      if (this.eg.D3DModelCache.boxCollection.Count > 0)
+      if (this.mMdiParent.D3DModelCache.boxCollection.Count > 0)
       {
-        this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Pick;
-        this.eg.D3DModelCache.mParameter.mUnPickFilter = null;
-        this.eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80121 });
+        this.mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Pick;
+        this.mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+        this.mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80121 });
         mStep = 2;
       }
-      this.eg.view.ClearBoxes();
-      this.eg.view.RefreshBoxes();
+      this.mMdiParent.view.ClearBoxes();
+      this.mMdiParent.view.RefreshBoxes();
       ShowCurrendStatus();
     }// void SetStep2()
 
@@ -535,8 +535,8 @@ namespace Beaver.Commands.Roofs
           {
             case 1:
               {
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
 
                 if (mCurrentTreeID > 0)
                 {
@@ -548,13 +548,13 @@ namespace Beaver.Commands.Roofs
                   }
                   #endregion
                 }
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
                 break;
               }
             case 2:
               {
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
                 // The first line stays boxed while the second one is being hovered.
                 this.mTreeID = mRef1ID;
                 if (this.BoxingRefline())
@@ -571,7 +571,7 @@ namespace Beaver.Commands.Roofs
                     #endregion
                   }
                 }
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
                 break;
               }
           }
@@ -617,7 +617,7 @@ namespace Beaver.Commands.Roofs
             {
               this.mTreeID = mRef1ID = mCurrentTreeID;
               if (!RoofStyleFromTree.IsRoofSurfaceUnderRoofStyleManuelle(mtree,
-                  TreeCNC.FindParent(mtree, mTreeID, ProjectData.RoofStylesCol()), this.eg.StrMan))
+                  TreeCNC.FindParent(mtree, mTreeID, ProjectData.RoofStylesCol()), this.mMdiParent.StrMan))
                 return; // No healfpoint for automatic generated roofs
               SetStep2();
             }
@@ -637,10 +637,10 @@ namespace Beaver.Commands.Roofs
               {
                 if (FormCorner())
                 {
-                  if (new CmdChangeRoofSection(this.eg, mtree, -1).SetChangeProfil(this.mTreeID, false) != -1)
+                  if (new CmdChangeRoofSection(this.mMdiParent, mtree, -1).SetChangeProfil(this.mTreeID, false) != -1)
                   {
-                    this.eg.view.ClearBoxes();
-                    this.eg.view.UpdateSolidModel();
+                    this.mMdiParent.view.ClearBoxes();
+                    this.mMdiParent.view.UpdateSolidModel();
                     SetStep1();
                   }
                 }
@@ -744,39 +744,39 @@ namespace Beaver.Commands.Roofs
   {
     public CmdHowReflineMove(CmdMdiBase parentCmd) : base(parentCmd)
     {
-      mTextFunction = eg.StrMan.FindStringByKey("Refline-Versch");
-      mTextStep1 = eg.StrMan.FindStringByKey("Refline-Sel");
-      mTextStep2 = eg.StrMan.FindStringByKey("AnpassPt-Sel");
-      mtree = eg.NcTree;
+      mTextFunction = mMdiParent.StrMan.FindStringByKey("Refline-Versch");
+      mTextStep1 = mMdiParent.StrMan.FindStringByKey("Refline-Sel");
+      mTextStep2 = mMdiParent.StrMan.FindStringByKey("AnpassPt-Sel");
+      mtree = mMdiParent.NcTree;
       SetStep1();
     }
 
     protected void SetStep1()
     {
-      if (eg == null)
+      if (mMdiParent == null)
         return;
       this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Pick;
-      this.eg.D3DModelCache.mParameter.mUnPickFilter = null;
-      this.eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80121 });
-      this.eg.currentHowBtns = null; //HowRefLine
-      this.eg.view.ClearBoxes();
-      this.eg.view.RefreshBoxes();
+      this.mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+      this.mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80121 });
+      this.mMdiParent.currentHowBtns = null; //HowRefLine
+      this.mMdiParent.view.ClearBoxes();
+      this.mMdiParent.view.RefreshBoxes();
       mStep = 1;
       ShowCurrendStatus();
     } // void SetStep1()
     protected void SetStep2()
     {
-      if (eg == null)
+      if (mMdiParent == null)
         return;
-      if (this.eg.D3DModelCache.boxCollection.Count > 0)
+      if (this.mMdiParent.D3DModelCache.boxCollection.Count > 0)
       {
-        this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnPick;
-        this.eg.D3DModelCache.mParameter.mPickFilter = null;
-        this.eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
+        this.mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.UnPick;
+        this.mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+        this.mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(UnPickCollection());
         mStep = 2;
       }
-      this.eg.view.ClearBoxes();
-      this.eg.view.RefreshBoxes();
+      this.mMdiParent.view.ClearBoxes();
+      this.mMdiParent.view.RefreshBoxes();
       ShowCurrendStatus();
     }// void SetStep2()
 
@@ -793,8 +793,8 @@ namespace Beaver.Commands.Roofs
           {
             case 1:
               {
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
 
                 if (mCurrentTreeID > 0)
                 {
@@ -803,20 +803,20 @@ namespace Beaver.Commands.Roofs
                   FindStartOrEndPoint();                  
                   #endregion
                 }
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
                 break;
               }
             case 2:
               {
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
                 if (this.BoxingRefline())
                 {
                   Calc_RunningPoint(ref RealPoint, mRefEdge);                  
                   if (CreateEqRayRefline())
-                    AddRunningLine(this.eg, mNewRefLine, System.Drawing.Color.Red);
+                    AddRunningLine(this.mMdiParent, mNewRefLine, System.Drawing.Color.Red);
                 }
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
                 break;
               }
           }
@@ -861,7 +861,7 @@ namespace Beaver.Commands.Roofs
             {
               this.mTreeID = mCurrentTreeID;
               if (!RoofStyleFromTree.IsRoofSurfaceUnderRoofStyleManuelle(mtree,
-                  TreeCNC.FindParent(mtree, mTreeID, ProjectData.RoofStylesCol()), this.eg.StrMan))
+                  TreeCNC.FindParent(mtree, mTreeID, ProjectData.RoofStylesCol()), this.mMdiParent.StrMan))
                 return; // No healfpoint for automatic generated roofs
               SetStep2();
             }
@@ -876,11 +876,11 @@ namespace Beaver.Commands.Roofs
                 if (!ReplaceRefline(mTBufferRef))
                   SetStep2();
 
-                CmdChangeRoofSection cmdProfile = new CmdChangeRoofSection(this.eg, mtree, -1);
+                CmdChangeRoofSection cmdProfile = new CmdChangeRoofSection(this.mMdiParent, mtree, -1);
                 if (cmdProfile.SetChangeProfil(this.mTreeID, false) != -1)
                 {
-                  this.eg.view.ClearBoxes();
-                  this.eg.view.UpdateSolidModel();
+                  this.mMdiParent.view.ClearBoxes();
+                  this.mMdiParent.view.UpdateSolidModel();
                   SetStep1();
                 }
               }

@@ -32,7 +32,7 @@ namespace Beaver.Commands.Roofs
     internal CmdHowRoofLightBase(CmdMdiBase parentCmd) // for making copy
       : base(parentCmd)
     {
-      mLight = new RoofLight(eg.NcTree, eg.project, eg.StrMan);
+      mLight = new RoofLight(mMdiParent.NcTree, mMdiParent.project, mMdiParent.StrMan);
     }// CmdHowRoofLightBase()
     public CmdHowRoofLightBase(MCppLink.NCTreeStructW tree,
       BeaverRes.StringManager strMan, bool isCalledFromNemetschek, BeaverDll.View3D.D3DSolidModel model)
@@ -42,10 +42,10 @@ namespace Beaver.Commands.Roofs
     }
     public override void ShowCurrendStatus()
     {
-      eg.SetStatusBarText_Function(mTextFunction);
+      mMdiParent.SetStatusBarText_Function(mTextFunction);
       string ToDoString = getStepText(mStep);
       if (ToDoString.Length > 0)
-        eg.SetStatusBarText_ToDo(ToDoString + mTextStepExt);
+        mMdiParent.SetStatusBarText_ToDo(ToDoString + mTextStepExt);
     }
     #region static replace
     /// <summary>

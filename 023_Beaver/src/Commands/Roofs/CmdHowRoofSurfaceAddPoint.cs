@@ -9,7 +9,7 @@ namespace Beaver.Commands.Roofs
         public CmdHowRoofSurface(MDIParent parent, eRoofSurfaceModify eTake, bool IsFromKontext)
             : base(parent)
         {
-            eg.currentHowBtns = new Buttons.Roof.HowRoofSurface(this, eTake, IsFromKontext);
+            mMdiParent.currentHowBtns = new Buttons.Roof.HowRoofSurface(this, eTake, IsFromKontext);
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -40,10 +40,10 @@ namespace Beaver.Commands.Roofs
         internal CmdHowRoofSurfaceAddPoint(CmdMdiBase parentCmd, bool IsFromKontext)
             : base(parentCmd, false)
         {
-            mTextFunction = eg.StrMan.FindStringByKey("Dachfl-Pt-Hinz");
-            mTextStep1 = eg.StrMan.FindStringByKey("Dachfl-Sel");
-            mTextStep2 = eg.StrMan.FindStringByKey("Dachkte-Sel");
-            mTextStep3 = eg.StrMan.FindStringByKey("Neu-DachflPt-Set");
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Dachfl-Pt-Hinz");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Dachfl-Sel");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Dachkte-Sel");
+            mTextStep3 = mMdiParent.StrMan.FindStringByKey("Neu-DachflPt-Set");
 
             // Opened from the context menu with a roof surface found, surface selection is skipped
             // and the command starts at edge selection.
@@ -118,25 +118,25 @@ namespace Beaver.Commands.Roofs
                             // Clears the plane of a previously picked surface while the cursor
                             // searches for a new one.
                             mSurPlane = null;
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             if (mCurrentTreeID >= 0)
                             {
                                 Place_RunningPlane();
                             }
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 2:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             SetRunningSurfaceEdges87();
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 3:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             SetRunningEdgePoint87();
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                     }
                 }

@@ -52,18 +52,18 @@ namespace Beaver.Commands.Roofs
 
         internal CmdHowRoofSurfaceBase(CmdMdiBase parentCmd, bool showRoofEdges) : base(parentCmd)
         {
-            if (eg.mProject.mFilter != null)
+            if (mMdiParent.mProject.mFilter != null)
             {
-                for (int i = 0; i < eg.mProject.mFilter.Count; i++)
+                for (int i = 0; i < mMdiParent.mProject.mFilter.Count; i++)
                 {
-                    if (eg.mProject.mFilter[i].mID == nDisplayFilterId)
+                    if (mMdiParent.mProject.mFilter[i].mID == nDisplayFilterId)
                     {
-                        if (eg.mProject.mFilter[i].mEntrys.Count > 0)
+                        if (mMdiParent.mProject.mFilter[i].mEntrys.Count > 0)
                         {
-                            for (int j = 0; j < eg.mProject.mFilter[i].mEntrys.Count; j++)
+                            for (int j = 0; j < mMdiParent.mProject.mFilter[i].mEntrys.Count; j++)
                             {
                                 // Add the layer values for each entries
-                                mListFilter.Add(eg.mProject.mFilter[i].mEntrys[j]);
+                                mListFilter.Add(mMdiParent.mProject.mFilter[i].mEntrys[j]);
                             }
                         }
                     }
@@ -72,7 +72,7 @@ namespace Beaver.Commands.Roofs
 
             if (showRoofEdges)
             {
-                TreeCNC_Roof.ShowRoofEdges(eg);
+                TreeCNC_Roof.ShowRoofEdges(mMdiParent);
             }
             mNullPlane = GetRefplaneGlobalInMeter87();
             mSurfaceID = -1;
@@ -85,68 +85,68 @@ namespace Beaver.Commands.Roofs
 
         protected virtual void SetStep1()
         {
-            if (eg == null)
+            if (mMdiParent == null)
             {
                 return;
             }
-            TreeCNC_Roof.ShowSurfaces(eg, false);
+            TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptSingle;
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection(ProjectData.RoofSurfacesCol(false, false, true, true));
-            eg.D3DModelCache.mParameter.mPickFilter.Add(eg.mProject.RoofSurfaceHoles(true));
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.Refresh();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(ProjectData.RoofSurfacesCol(false, false, true, true));
+            mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(mMdiParent.mProject.RoofSurfaceHoles(true));
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.Refresh();
             mStep = 1;
             ShowCurrendStatus();
         }
 
         protected virtual void SetStep2()
         {
-            if (eg == null)
+            if (mMdiParent == null)
             {
                 return;
             }
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptPoint;
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            if (eg.NcTree.NODE_SetAsCurrent(mSurfaceID))
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            if (mMdiParent.NcTree.NODE_SetAsCurrent(mSurfaceID))
             {
-                int SurfaceType = eg.NcTree.NODE_GetMachineNumber();
+                int SurfaceType = mMdiParent.NcTree.NODE_GetMachineNumber();
                 // Types 80399..80451 are roof surfaces whose edges are separate tree nodes. Any
                 // other type is handled in quantity-survey mode, where only the surface type
                 // itself can be picked.
                 if (SurfaceType >= 80399 && SurfaceType <= 80451)
                 {
                     mIsQuantitySurvey = false;
-                    eg.D3DModelCache.mParameter.mPickFilter = new intCollection(RoofSurface.RoofEdgesTypes());
-                    TreeCNC_Roof.ShowRoofEdges(eg);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(RoofSurface.RoofEdgesTypes());
+                    TreeCNC_Roof.ShowRoofEdges(mMdiParent);
                 }
                 else
                 {
                     mIsQuantitySurvey = true;
                     intCollection col = new intCollection();
                     col.Add(SurfaceType);
-                    eg.D3DModelCache.mParameter.mPickFilter = col;
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = col;
                 }
             }
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 2;
             ShowCurrendStatus();
         }
 
         protected void SetStep3()
         {
-            if (eg == null)
+            if (mMdiParent == null)
             {
                 return;
             }
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptScreenBox;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
-            eg.D3DModelCache.mParameter.mUnPickFilter.Add(-1);
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ptScreenBox;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Add(-1);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 3;
             ShowCurrendStatus();
         }
@@ -159,11 +159,11 @@ namespace Beaver.Commands.Roofs
         }
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string s = getStepText(mStep);
             if (s.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(s + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(s + mTextStepExt);
             }
         }
 
@@ -191,7 +191,7 @@ namespace Beaver.Commands.Roofs
                         double lx = TreeCNC.GetParameter(mProjectTree, "LX");
                         return new EqRay(true, m.MultPointX(0.0), m.MultPointX(lx));
                     }
-                    PickParameter p = eg.D3DModelCache.mParameter;
+                    PickParameter p = mMdiParent.D3DModelCache.mParameter;
                     if (p.mCurModelEdge != null && (p.mPickResultTyp == ePickResults.prTracePoint || p.mPickResultTyp == ePickResults.prPlatePoint || p.mPickResultTyp == ePickResults.prPlaneLine))
                     {
                         return p.mCurModelEdge * 100.0;
@@ -313,9 +313,9 @@ namespace Beaver.Commands.Roofs
                 {
                     sMaterial = aw.cVal;
                 }
-                else if (eg != null)
+                else if (mMdiParent != null)
                 {
-                    sMaterial = eg.mProject.MatDefs.GetMatStringByMachine(iMachine);
+                    sMaterial = mMdiParent.mProject.MatDefs.GetMatStringByMachine(iMachine);
                 }
                 return true;
             }
@@ -672,7 +672,7 @@ namespace Beaver.Commands.Roofs
                             return;
                     }
                     mRoofEdgeRay = GetRoofEdgeRayGlobal87();
-                    eg.view.SetBoxElement(mEdgeID);
+                    mMdiParent.view.SetBoxElement(mEdgeID);
                     if (mRoofEdgeRay != null)
                     {
                         AddRunningLine(Mdi, mRoofEdgeRay.Org * 0.01, mRoofEdgeRay.NewP2 * 0.01, Color.Black);
@@ -708,11 +708,11 @@ namespace Beaver.Commands.Roofs
             // Only surface types 80400..80449 and 80469 take part in full roof-detail
             // recomputation. All others just replace their own polygon.
             bool br = surfaceType >= 80400 && surfaceType < 80450 || surfaceType == 80469;
-            if (br && eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+            if (br && mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
             {
                 // Derived roof objects of the parent structure are removed before the change,
                 // because ComputeRoof rebuilds them below.
-                eg.view.DeleteBoughObjects(mProjectTree.NODE_FindParent(mCreaseID, 80110, 80119));
+                mMdiParent.view.DeleteBoughObjects(mProjectTree.NODE_FindParent(mCreaseID, 80110, 80119));
             }
 
             // The move-edge commands skip the question about linked visible/invisible surfaces.
@@ -754,12 +754,12 @@ namespace Beaver.Commands.Roofs
             bufTree = new NCTreeStructW(false);
             // In the recompute path the whole crease subtree is saved for undo, since ComputeRoof
             // rewrites more than the surface itself. Otherwise only the surface node is saved.
-            if (br && eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+            if (br && mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
             {
                 int creaseID = bufTree.BOUGH_InsertNode(0, true, this.mProjectTree, this.mProjectTree.NODE_FindParent(this.mCreaseID, 80101, 80102));
                 UndoMove.AddPartialTree(bufTree, creaseID, creaseID);
                 this.ReplaceSurface(this.mPolyPointsCol, this.mSurfaceID, surfaceType, true);
-                Structure RoofStr = new Structure(eg.mProject);
+                Structure RoofStr = new Structure(mMdiParent.mProject);
                 RoofStr.ComputeRoof(mProjectTree.NODE_FindParent(this.mCreaseID, 80110, 80119), true, true, true, true, true);
             }
             else
@@ -767,12 +767,12 @@ namespace Beaver.Commands.Roofs
                 bufTree.BOUGH_InsertNode(0, true, this.mProjectTree, this.mSurfaceID);
                 UndoMove.AddPartialTree(bufTree, this.mSurfaceID, this.mSurfaceID);
                 this.ReplaceSurface(this.mPolyPointsCol, this.mSurfaceID, surfaceType, false);
-                eg.view.RefreshSolidModel(false);
+                mMdiParent.view.RefreshSolidModel(false);
             }
             // The undo object is added only if it was not disposed during the steps above.
             if (!UndoMove.disposed)
             {
-                eg.AddUndo(UndoMove);
+                mMdiParent.AddUndo(UndoMove);
             }
         }
 
@@ -881,9 +881,9 @@ namespace Beaver.Commands.Roofs
         {
             try
             {
-                if (!bAnalyseEdges || !eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                if (!bAnalyseEdges || !mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                 {
-                    eg.view.DeleteBoughObjects(surID);
+                    mMdiParent.view.DeleteBoughObjects(surID);
                 }
                 PolygonW p = new PolygonW();
                 foreach (VecXYZ pp in points)
@@ -973,9 +973,9 @@ namespace Beaver.Commands.Roofs
                         }
                     }
                 }
-                if (!bAnalyseEdges || !eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                if (!bAnalyseEdges || !mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                 {
-                    eg.view.CreateBoughObjects87(surID);
+                    mMdiParent.view.CreateBoughObjects87(surID);
                 }
             }
             catch (Exception exception)
@@ -1144,7 +1144,7 @@ namespace Beaver.Commands.Roofs
 
                     if (battenDis)
                     {
-                        using (AuxLineParaDlg frm = new AuxLineParaDlg(this, dirVec.Length(), 1.0, this.eg.StrMan.FindStringByKey("Abstand"), this.eg.StrMan.FindStringByKey("piece"), true, true))
+                        using (AuxLineParaDlg frm = new AuxLineParaDlg(this, dirVec.Length(), 1.0, this.mMdiParent.StrMan.FindStringByKey("Abstand"), this.mMdiParent.StrMan.FindStringByKey("piece"), true, true))
                         { // display battens gap dialog
                             frm.ShowDialog();
                             if (frm.canceled)
@@ -1230,8 +1230,8 @@ namespace Beaver.Commands.Roofs
         {
             try
             {
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
                 if (mRoofEdgeRay != null && mPlacePoint != null)
                 {
                     VecXYZ placePoint = mPlacePoint * 100.0;
@@ -1251,7 +1251,7 @@ namespace Beaver.Commands.Roofs
                     }
 
                     CreateSurfaceEdgeLines(mPolyPointsCol);
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.RefreshBoxes();
                 }
             }
             catch (Exception exception)
@@ -1284,7 +1284,7 @@ namespace Beaver.Commands.Roofs
                 {
                     return false;
                 }
-                if(MessageBoxEx.Show(eg.StrMan.FindStringByKey("TraufeLattenVerschieben"), mTextFunction, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
+                if(MessageBoxEx.Show(mMdiParent.StrMan.FindStringByKey("TraufeLattenVerschieben"), mTextFunction, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
                 {
                     return false;
                 }

@@ -44,10 +44,10 @@ namespace Beaver.Commands.Roofs
         /// <param name="IsFromKontext">for kontextcall</param>
         internal CmdHowRoofSurfaceMoveEdge(CmdMdiBase parentCmd, bool IsFromKontext) : base(parentCmd, false)
         {
-            mTextFunction = eg.menuItemSurfaceEdgeMove.Text;
-            mTextStep1 = eg.StrMan.FindStringByKey("Dachfl-Sel");
-            mTextStep2 = eg.StrMan.FindStringByKey("Dachkte-Sel");
-            mTextStep3 = eg.StrMan.FindStringByKey("Abst-Sel");
+            mTextFunction = mMdiParent.menuItemSurfaceEdgeMove.Text;
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Dachfl-Sel");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Dachkte-Sel");
+            mTextStep3 = mMdiParent.StrMan.FindStringByKey("Abst-Sel");
 
             // From a context call the surface is already known, so step 1 is skipped when one is
             // found.
@@ -93,23 +93,23 @@ namespace Beaver.Commands.Roofs
                             // Clearing the plane here makes Place_RunningPlane rebuild it for
                             // whatever surface is under the cursor now.
                             mSurPlane = null;
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             if (mCurrentTreeID >= 0)
                                 Place_RunningPlane();
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 2:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             SetRunningSurfaceEdges87();
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 3:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             SetRunningEdge();
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                     }
                 }
@@ -268,7 +268,7 @@ namespace Beaver.Commands.Roofs
                                         }
                                     }
 
-                                    eg.view.RefreshSolidModel(false);
+                                    mMdiParent.view.RefreshSolidModel(false);
                                 }
                             }
                             // After applying, the command goes back to edge selection on the same

@@ -49,14 +49,14 @@ namespace Beaver.Commands.Roofs
         /// <param name="IsFromKontext">for kontextcall</param>
         internal CmdHowRoofSurfaceMoveEdgePart(CmdMdiBase parentCmd, bool IsFromKontext) : base(parentCmd, false)
         {
-            mTextFunction = eg.menuItemSurfaceEdgeMovePart.Text;
-            mTextStep1 = eg.StrMan.FindStringByKey("Dachfl-Sel");
-            mTextStep2 = eg.StrMan.FindStringByKey("Dachkte-Sel");
+            mTextFunction = mMdiParent.menuItemSurfaceEdgeMovePart.Text;
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Dachfl-Sel");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Dachkte-Sel");
 
-            mTextStep3 = eg.StrMan.com.Start_Pt_Set;
-            mTextStep4 = eg.StrMan.com.End_Pt_Set;
+            mTextStep3 = mMdiParent.StrMan.com.Start_Pt_Set;
+            mTextStep4 = mMdiParent.StrMan.com.End_Pt_Set;
 
-            mTextStep5 = eg.StrMan.FindStringByKey("Abst-Sel");
+            mTextStep5 = mMdiParent.StrMan.FindStringByKey("Abst-Sel");
             if (IsFromKontext) {
                 MBaseObj tempPro = Mdi.project.FindRoofSurface();
                 if (tempPro != null) {
@@ -110,32 +110,32 @@ namespace Beaver.Commands.Roofs
                     switch (mStep) {
                         case 1:
                             mSurPlane = null;
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             if (mCurrentTreeID >= 0)
                                 Place_RunningPlane();
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 2:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             SetRunningSurfaceEdges87();
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 3:
                         case 4:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             // Steps 3 and 4 both preview a point snapped into the picked surface
                             // plane.
                             Place_RunningPoint(mSurPlane);
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 5:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             SetRunningEdge();
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                     }
                 }

@@ -44,10 +44,10 @@ namespace Beaver.Commands.Roofs
         /// <param name="IsFromKontext">for kontextcall</param>
         internal CmdHowRoofSurfaceShiftPoint(CmdMdiBase parentCmd, bool IsFromKontext) : base(parentCmd, false)
         {
-            mTextFunction = eg.StrMan.FindStringByKey("Dachfl-Pt-Versch");
-            mTextStep1 = eg.StrMan.FindStringByKey("Dachfl-Sel");
-            mTextStep2 = eg.StrMan.FindStringByKey("Dachfl-Pt-Sel");
-            mTextStep3 = eg.StrMan.FindStringByKey("Dachfl-Pt-Versch");
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Dachfl-Pt-Versch");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Dachfl-Sel");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Dachfl-Pt-Sel");
+            mTextStep3 = mMdiParent.StrMan.FindStringByKey("Dachfl-Pt-Versch");
 
             if (IsFromKontext) {
                 MBaseObj tempPro = Mdi.project.FindRoofSurface();
@@ -153,23 +153,23 @@ namespace Beaver.Commands.Roofs
                     switch (mStep) {
                         case 1:
                             mSurPlane = null;
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             if (mCurrentTreeID >= 0)
                                 Place_RunningPlane();
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 2:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             SetRunningSurfaceEdgePoint87();
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                         case 3:
-                            eg.view.ClearBoxes();
-                            eg.view.ClearRunningObjs();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.ClearRunningObjs();
                             SetRunningMoveEdgePoints87();
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             break;
                     }
                 }

@@ -45,10 +45,10 @@ namespace Beaver.Commands.Roofs
         internal CmdPlaceCollarBeams(string funcText, MDIParent parent, int typ)
             : base(parent) 
         {
-            TreeCNC_Roof.ShowSurfaces(eg, false);
-            mTree = eg.NcTree;
-            mStrMan = eg.StrMan;
-            mModel = eg.D3DModelCache;
+            TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
+            mTree = mMdiParent.NcTree;
+            mStrMan = mMdiParent.StrMan;
+            mModel = mMdiParent.D3DModelCache;
 
             mTyp = typ;
             mTextFunction = funcText;
@@ -81,7 +81,7 @@ namespace Beaver.Commands.Roofs
         }
 
         /// <summary>
-        /// Takes a null parent, so eg is not set; only the PlaceCollarbeams path that avoids eg
+        /// Takes a null parent, so mMdiParent is not set; only the PlaceCollarbeams path that avoids mMdiParent
         /// should be used.
         /// </summary>
         public CmdPlaceCollarBeams(
@@ -106,12 +106,12 @@ namespace Beaver.Commands.Roofs
         {
             try
             {
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
+                mMdiParent.view.RefreshBoxes();
                 mStep = 1;
                 HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.unknown);
-                eg.D3DModelCache.mParameter.mPickFilter = eg.mProject.RoofSurfacesCol();
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = mMdiParent.mProject.RoofSurfacesCol();
 
             }
             catch (Exception ex)
@@ -128,7 +128,7 @@ namespace Beaver.Commands.Roofs
                 ShowCurrendStatus();
                 if (mTyp == 2)
                 {
-                    eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.unknown);
+                    mMdiParent.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.unknown);
                     
                     // The first surface is taken from its 80004 parent if there is one; otherwise
                     // the picked node is used as it is.
@@ -161,7 +161,7 @@ namespace Beaver.Commands.Roofs
                     SetCollars();
                 
                 else if(mTyp == 2)
-                    eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.unknown);
+                    mMdiParent.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.unknown);
             }
             catch (Exception ex)
             {
@@ -198,12 +198,12 @@ namespace Beaver.Commands.Roofs
             // After placing, the ID is raised to the 80110-80119 parent so the whole branch is
             // redrawn or recomputed.
             mCurrentTreeID = mTree.NODE_FindParent(mCurrentTreeID, 80110, 80119);
-            eg.view.DeleteBoughObjects(mCurrentTreeID);
+            mMdiParent.view.DeleteBoughObjects(mCurrentTreeID);
             
-            if(eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
-                new Structure(eg.mProject).ComputeRoof(mCurrentTreeID, true, true, true, true, true);
+            if(mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                new Structure(mMdiParent.mProject).ComputeRoof(mCurrentTreeID, true, true, true, true, true);
             else
-                eg.view.RefreshSolidModel(false);
+                mMdiParent.view.RefreshSolidModel(false);
         }
 
         /// <summary>
@@ -291,7 +291,7 @@ namespace Beaver.Commands.Roofs
                                         // The deleted branch is stored with its parent ID so
                                         // Delete-undo can reinsert it in place.
                                         undoKeepObj.AddPartialTree(testTree, newIndex, oldParID);
-                                        eg.view.DeleteBoughObjects(oldID);
+                                        mMdiParent.view.DeleteBoughObjects(oldID);
                                     }
                                 }
                             }
@@ -304,9 +304,9 @@ namespace Beaver.Commands.Roofs
                     // build new collars
                     longArrayW collarsArray = roof.CreateCollars(mCurrentTreeID, creaseID2);
 
-                    // eg is null on the Nemetschek path; SetMaterial then falls back to default
+                    // mMdiParent is null on the Nemetschek path; SetMaterial then falls back to default
                     // material definitions.
-                    CmdPlaceCollarBeams.SetMaterial(eg, collarsArray, mTree);
+                    CmdPlaceCollarBeams.SetMaterial(mMdiParent, collarsArray, mTree);
 
                     if (!IsCalledFromNemetschek)
                     {
@@ -329,7 +329,7 @@ namespace Beaver.Commands.Roofs
                         // Removal and placement go into one undo step; with CreateUndoObj false
                         // nothing is pushed.
                         if(!undoCommand.disposed & CreateUndoObj)
-                            eg.AddUndo(undoCommand);
+                            mMdiParent.AddUndo(undoCommand);
                     }
                 }
                 return true;
@@ -389,19 +389,19 @@ namespace Beaver.Commands.Roofs
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
 
             string s = getStepText(mStep);
             if (s.Length > 0)
-                eg.SetStatusBarText_ToDo(s + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(s + mTextStepExt);
         }
 
         private void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.SetCommandsEnable(true);
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetCommandsEnable(true);
+            mMdiParent.SetOneCommandBack(mChildView);
         }               
         
         /// <summary>
@@ -456,9 +456,9 @@ namespace Beaver.Commands.Roofs
         {
             if(mStep == 1)
             {
-                eg.view.ClearBoxes();
+                mMdiParent.view.ClearBoxes();
                 ShowCollars(cmdArgs.currentTreeID, -1);
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             else if (mStep == 2 && mTyp == 2)
             {
@@ -466,9 +466,9 @@ namespace Beaver.Commands.Roofs
                 // than a pair with itself.
                 int currentTreeID2 = (mFirstSelectedID == cmdArgs.currentTreeID) ? -1 : cmdArgs.currentTreeID;
 
-                eg.view.ClearBoxes();
+                mMdiParent.view.ClearBoxes();
                 ShowCollars(mFirstSelectedID, currentTreeID2);
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
         }
 

@@ -13,7 +13,7 @@ namespace Beaver.Commands.Roofs
   {
     public CmdRoofLight(MDIParent parent, bool IsFromKontext) : base(parent)
     {
-      eg.currentHowBtns = new Beaver.Buttons.Roof.HowRoofLight(this);
+      mMdiParent.currentHowBtns = new Beaver.Buttons.Roof.HowRoofLight(this);
     }
     public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
     {

@@ -35,20 +35,20 @@ namespace Beaver.Commands.Roofs
         public CmdRoofSectionDrawing(MDIParent parent, int iStartStep, bool show2D)
             : base(parent, false)
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
-            if (eg.NcTree == null)
+            if (mMdiParent.NcTree == null)
                 return;
 
-            tree = eg.NcTree;
+            tree = mMdiParent.NcTree;
 
             mStartStep = iStartStep;
             mShow2D = show2D;
 
-            mTextFunction = eg.StrMan.FindStringByKey("Profilzeichnung");
-            mTextStep1 = eg.StrMan.FindStringByKey("Dachprofil-Sel");
-            mTextStep2 = eg.StrMan.FindStringByKey("CLICK-Best");
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Profilzeichnung");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Dachprofil-Sel");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("CLICK-Best");
             // A start step other than 1 takes the surface from the current selection; mSurfaceID
             // stays 0 if none is found, and FindPartialID then decides.
             if (mStartStep == 1)
@@ -66,22 +66,22 @@ namespace Beaver.Commands.Roofs
 
         public void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
-            TreeCNC_Roof.ShowSurfaces(eg, false);
+            TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
 
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
 
             mStep = 1;
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.enabled;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.enabled;
             HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.roofrim, 1);
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
             // Only roof profile types can be picked in step 1.
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] {
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] {
 
                 80400,
                 80410,
@@ -123,7 +123,7 @@ namespace Beaver.Commands.Roofs
 
                     if (tree.NODE_GetMachineNumber() == 80117)
                     {
-                        DevComponents.DotNetBar.MessageBoxEx.Show(eg.StrMan.FindStringByKey("NO-Zeich-RGaube"));
+                        DevComponents.DotNetBar.MessageBoxEx.Show(mMdiParent.StrMan.FindStringByKey("NO-Zeich-RGaube"));
                         return -1;
                     }
 
@@ -146,28 +146,28 @@ namespace Beaver.Commands.Roofs
 
                 if (mShow2D)
                 {
-                    ChildViewName cn = new ChildViewName(eg, false, id);
+                    ChildViewName cn = new ChildViewName(mMdiParent, false, id);
 
                     ChildRoofSectionDrawing2D newChild;
 
                     // The boxes hit by the component selection in step 3 become a separate model
                     // sharing the main materials, so the 2D view shows only those parts; with
                     // none, the view gets no model.
-                    if (eg.D3DModelCache.boxCollection.Count > 0)
+                    if (mMdiParent.D3DModelCache.boxCollection.Count > 0)
                     {
                         D3DSolidModel d3dModel = new D3DSolidModel();
 
-                        foreach (MBaseObj obj in eg.D3DModelCache.boxCollection)
-                            d3dModel.objCollection.Add(eg.view.FindTesselObj(obj.mTreeID));
+                        foreach (MBaseObj obj in mMdiParent.D3DModelCache.boxCollection)
+                            d3dModel.objCollection.Add(mMdiParent.view.FindTesselObj(obj.mTreeID));
 
-                        d3dModel.matCollection = eg.D3DModelCache.matCollection;
+                        d3dModel.matCollection = mMdiParent.D3DModelCache.matCollection;
 
-                        newChild = new ChildRoofSectionDrawing2D(id, eViewTypes.SectionLeft, d3dModel, eg.NcTree);
+                        newChild = new ChildRoofSectionDrawing2D(id, eViewTypes.SectionLeft, d3dModel, mMdiParent.NcTree);
                     }
                     else
-                        newChild = new ChildRoofSectionDrawing2D(id, eViewTypes.SectionLeft, null, eg.NcTree);
+                        newChild = new ChildRoofSectionDrawing2D(id, eViewTypes.SectionLeft, null, mMdiParent.NcTree);
 
-                    newChild.printManager = eg.project.PrinterDefaults;
+                    newChild.printManager = mMdiParent.project.PrinterDefaults;
                     cn.mVisualAngles = newChild.mVisualAngles;
                     cn.mD3DModel = newChild.mD3DModel;
 
@@ -180,9 +180,9 @@ namespace Beaver.Commands.Roofs
                     newChild.mViewNumber = cn.ViewNumber;
                     newChild.SetViewInfo(null, 82006, cn.mViewInfo.viewCaption);
 
-                    eg.AddChild(newChild, true);
-                    eg.ShowDialogInMenu(newChild.Text);
-                    eg.ChangeName();
+                    mMdiParent.AddChild(newChild, true);
+                    mMdiParent.ShowDialogInMenu(newChild.Text);
+                    mMdiParent.ChangeName();
                 }
                 else
                 {
@@ -203,9 +203,9 @@ namespace Beaver.Commands.Roofs
         private void GoBack()
         {
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetOneCommandBack(mChildView);
         }
 
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -219,10 +219,10 @@ namespace Beaver.Commands.Roofs
                     switch (--mStep)
                     {
                         case 0:
-                            eg.CommandsClear(true);
+                            mMdiParent.CommandsClear(true);
                             break;
                         case 1:
-                            eg.howToolbar.Hide();
+                            mMdiParent.howToolbar.Hide();
                             SetStepOne();
                             break;
                     }
@@ -235,9 +235,9 @@ namespace Beaver.Commands.Roofs
 
                     mSurfaceID = cmdArgs.mCurrentTreeID;
 
-                    eg.ClearHowToolbar(true);
+                    mMdiParent.ClearHowToolbar(true);
 
-                    AddToolBarButton(eg.StrMan.sel.BauT_Sel, "Images.Btn_View1Baut.ico");
+                    AddToolBarButton(mMdiParent.StrMan.sel.BauT_Sel, "Images.Btn_View1Baut.ico");
                 }
                 else
                 {
@@ -245,10 +245,10 @@ namespace Beaver.Commands.Roofs
                     // read by CreateDrawing.
                     if (mStep == 2)
                     {
-                        eg.view.ClearBoxes();
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.ClearBoxes();
+                        mMdiParent.view.RefreshBoxes();
                     }
-                    eg.howToolbar.Hide();
+                    mMdiParent.howToolbar.Hide();
                     if (!CreateDrawing())
                         SetStepOne();
                 }
@@ -262,13 +262,13 @@ namespace Beaver.Commands.Roofs
 
         protected override void SelectComponent_Click(object sender, EventArgs e)
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 3;
-            mTextStep3 = eg.StrMan.sel.BauT_Ausw;
+            mTextStep3 = mMdiParent.StrMan.sel.BauT_Ausw;
             // Picking is opened to every object for the multi-click component selection.
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.roofrim, true);
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.MultyClick, eBoxTypes.roofrim, true);
         }
     }
 }

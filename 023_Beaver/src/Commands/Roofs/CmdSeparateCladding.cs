@@ -47,9 +47,9 @@ namespace Beaver.Commands.Roofs
             : base(parent)
         {
             mTextFunction = textFunction;
-            mTextStep1 = eg.StrMan.FindStringByKey("BauT-Ausw");
-            mTextStep2 = eg.StrMan.FindStringByKey("Spar-Sel") + " Doppelclick nur Optimieren";
-            mTextStep3 = eg.StrMan.keeCom.CLICK_Best;
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("BauT-Ausw");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Spar-Sel") + " Doppelclick nur Optimieren";
+            mTextStep3 = mMdiParent.StrMan.keeCom.CLICK_Best;
             mStep = 0;
             mCountMax = -1;
             SetStepOne();
@@ -77,14 +77,14 @@ namespace Beaver.Commands.Roofs
                 mRafList.Clear();
                 mSelectedCnt2 = 0;
                 mSelectedCnt1 = 0;
-                eg.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.component);
+                mMdiParent.currentHowBtns = new Beaver.Buttons.HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.component);
                 // A new collection is needed because the filter set in step 2 (split-line types)
                 // would otherwise stay active.
-                eg.D3DModelCache.mParameter.mPickFilter = new intCollection();//clear filter
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10204);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10205);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10209);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10203);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();//clear filter
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10204);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10205);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10209);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10203);
             }
             catch (Exception ex)
             {
@@ -108,40 +108,40 @@ namespace Beaver.Commands.Roofs
                 // allowed in step 1. The index steps back after each RemoveAt so that no element
                 // is skipped. Each removal also lowers mSelectedCnt1, so the count matches the
                 // kept boxes.
-                for (int i = 0; i < eg.D3DModelCache.boxCollection.Count; i++)
+                for (int i = 0; i < mMdiParent.D3DModelCache.boxCollection.Count; i++)
                 {
-                    if (eg.D3DModelCache.boxCollection[i].mFilterNumber != 10204 && eg.D3DModelCache.boxCollection[i].mFilterNumber != 10205
-                        && eg.D3DModelCache.boxCollection[i].mFilterNumber != 10209 && eg.D3DModelCache.boxCollection[i].mFilterNumber != 10203)
+                    if (mMdiParent.D3DModelCache.boxCollection[i].mFilterNumber != 10204 && mMdiParent.D3DModelCache.boxCollection[i].mFilterNumber != 10205
+                        && mMdiParent.D3DModelCache.boxCollection[i].mFilterNumber != 10209 && mMdiParent.D3DModelCache.boxCollection[i].mFilterNumber != 10203)
                     {
-                        eg.D3DModelCache.boxCollection.RemoveAt(i);
+                        mMdiParent.D3DModelCache.boxCollection.RemoveAt(i);
                         mSelectedCnt1--;
                         i--;
                     }
                 }
                 SetStepTwo();
             }
-            eg.view.RefreshBoxes();
+            mMdiParent.view.RefreshBoxes();
         }
 
         public override bool SetStepTwo()
         {
             try
             {
-                eg.D3DModelCache.mParameter.mbMultyAllowed = true;
+                mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = true;
                 if (base.SetStepTwo())
                 {
                     SetUnPickFilter();
                 }
                 // The how-toolbar is hidden during split-line picking. The picks are confirmed by
                 // click, double click or the dialog.
-                eg.howToolbar.Visible = false;
+                mMdiParent.howToolbar.Visible = false;
 
-                eg.D3DModelCache.mParameter.mPickFilter = new intCollection();//clear filter
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10006);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10007);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10031);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10032);
-                eg.D3DModelCache.mParameter.mPickFilter.Add(10004);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();//clear filter
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10006);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10007);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10031);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10032);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10004);
 
                 ShowCurrendStatus();
             }
@@ -158,7 +158,7 @@ namespace Beaver.Commands.Roofs
             {
                 // With no split-line box after the parts there is nothing to confirm, so the
                 // command stays in step 2.
-                if (mSelectedCnt1 >= eg.countBoxElements)
+                if (mSelectedCnt1 >= mMdiParent.countBoxElements)
                     return;
                 mStep = 3;
                 ShowCurrendStatus();
@@ -183,8 +183,8 @@ namespace Beaver.Commands.Roofs
                 mOnlyOptimize = mDlg is not null && mDlg.OnlyOptimize;
                 CloseDlg();
                 CoordinateCutting();
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 SetStepOne();
             }
             catch (Exception ex)
@@ -209,8 +209,8 @@ namespace Beaver.Commands.Roofs
                 mUndo.text = mTextFunction;
                 // mDelete keeps copies of replaced or touched originals. mUndoPlaced keeps the
                 // newly inserted pieces.
-                UndoNcTreeObj mDelete = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
-                UndoNcTreeObj mUndoPlaced = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Place);
+                UndoNcTreeObj mDelete = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
+                UndoNcTreeObj mUndoPlaced = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Place);
 
                 int iCI = 0;//CountInteraction, wird für RaftList.Count verwendet
                 // Starts with all part IDs. Any part that gets cut is removed, so the remaining
@@ -218,12 +218,12 @@ namespace Beaver.Commands.Roofs
                 List<int> list = new List<int>();// die MarkingInfo will sich auf die neuen IDs beziehen
 
                 for (int j = 0; j < mSelectedCnt1; j++)
-                    list.Add(eg.D3DModelCache.boxCollection[j].mTreeID);
+                    list.Add(mMdiParent.D3DModelCache.boxCollection[j].mTreeID);
 
 
                 if (mSelectedCnt2 > 0 && !mOnlyOptimize)
                 {
-                    for (int i = mSelectedCnt1; i < eg.countBoxElements; i++)
+                    for (int i = mSelectedCnt1; i < mMdiParent.countBoxElements; i++)
                     {
 
                         // Counts up before the cut, so split line k uses mRafList[k]. With
@@ -231,18 +231,18 @@ namespace Beaver.Commands.Roofs
                         // entries; entry 0 belongs to the end piece.
                         iCI++;//Interaction einsetze vor dem Schnitt der Bauteilen
 
-                        EqPlane planeLast = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.not).GetPlaneXZ(0);
+                        EqPlane planeLast = new FormularCut(mMdiParent.NcTree, mMdiParent.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.not).GetPlaneXZ(0);
 
                         EqPlane planeTest = null;
                         // The next split line bounds the far end of this interval. The last split
                         // line has no neighbour, so its piece runs to the part end.
-                        if (i + 1 < eg.countBoxElements)
-                            planeTest = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i + 1].mTreeID, ePageTypes.not).GetPlaneXZ(0);
+                        if (i + 1 < mMdiParent.countBoxElements)
+                            planeTest = new FormularCut(mMdiParent.NcTree, mMdiParent.D3DModelCache.boxCollection[i + 1].mTreeID, ePageTypes.not).GetPlaneXZ(0);
 
                         for (int j = 0; j < mSelectedCnt1; j++)
                         {
                             helptree = new NCTreeStructW();
-                            FormularCut mForm = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[j].mTreeID, ePageTypes.not);
+                            FormularCut mForm = new FormularCut(mMdiParent.NcTree, mMdiParent.D3DModelCache.boxCollection[j].mTreeID, ePageTypes.not);
                             EqRay ray = mForm.GetAxis();
 
                             VecXYZ cutPoint = ray.InterSection(planeLast);
@@ -265,17 +265,17 @@ namespace Beaver.Commands.Roofs
                             if (cutPoint is not null && ray.IsPointOn(cutPoint, 0.001)
                                 && ray.Org.GetDistanceTo(cutPoint) >= 1 && ray.NewP2.GetDistanceTo(cutPoint) >= 1)
                             {
-                                int nodeP = eg.NcTree.NODE_GetParentID(mForm.id, 1);
-                                int id = helptree.NODE_CreateLogicalClient(0, "hn", eg.NcTree.NODE_GetMatrix(nodeP));
+                                int nodeP = mMdiParent.NcTree.NODE_GetParentID(mForm.id, 1);
+                                int id = helptree.NODE_CreateLogicalClient(0, "hn", mMdiParent.NcTree.NODE_GetMatrix(nodeP));
                                 int ny;
                                 list.Remove(mForm.id);//die Markierung-MarkingInfo wird gelöscht, wenn eins ausgeschnitten wird (wird noch eins ausgeschnitten nach dem Interaction nicht mehr aussgeschnitten)
 
                                 // Parts of type 10203 are rebuilt as a new BEAM between the
                                 // computed end points. All other types are copied and trimmed by
                                 // planes.
-                                if (eg.D3DModelCache.boxCollection[j].filterNumber != 10203)
+                                if (mMdiParent.D3DModelCache.boxCollection[j].filterNumber != 10203)
                                 {
-                                    ny = helptree.BOUGH_InsertNode(id, false, eg.NcTree, mForm.id);
+                                    ny = helptree.BOUGH_InsertNode(id, false, mMdiParent.NcTree, mForm.id);
                                     helptree.NODE_SetCurrent(ny);
                                     helptree.NODE_AttribSet("cladLen", mRafList[iCI].mValue.ToString(), false);
                                     int res;
@@ -303,11 +303,11 @@ namespace Beaver.Commands.Roofs
                                 }
                                 else
                                 {
-                                    eg.NcTree.NODE_SetAsCurrent(nodeP);
+                                    mMdiParent.NcTree.NODE_SetAsCurrent(nodeP);
                                     // The end points are world coordinates. They are mapped into
                                     // the parent node's local system because the new beam is
                                     // placed under that parent.
-                                    Matrix43 invM = new Matrix43(eg.NcTree.NODE_GetCurrentMatrixInv());
+                                    Matrix43 invM = new Matrix43(mMdiParent.NcTree.NODE_GetCurrentMatrixInv());
                                     helptree.NODE_SetAsCurrent(id);
                                     VecXYZ Org = ray.Org;
                                     VecXYZ NewP2 = ray.NewP2;
@@ -328,48 +328,48 @@ namespace Beaver.Commands.Roofs
                                             Org = ray.InterSection(planeCheck);
                                     }
                                     helptree.NODE_SelectComponent("BEAM");
-                                    eg.NcTree.NODE_SetCurrent(mForm.id);
+                                    mMdiParent.NcTree.NODE_SetCurrent(mForm.id);
 
-                                    ny = helptree.NODE_PlaceComponent(eg.NcTree.NODE_GetName(), invM.MultPoint(Org).convertW(),
+                                    ny = helptree.NODE_PlaceComponent(mMdiParent.NcTree.NODE_GetName(), invM.MultPoint(Org).convertW(),
                                         invM.MultPoint(NewP2).convertW(), 0, mForm.sizeY, mForm.sizeZ);
                                     helptree.NODE_SetCurrent(ny);
                                     helptree.NODE_AttribSet("cladLen", mRafList[iCI].mValue.ToString(), false);
-                                    helptree.NODE_SetMachineNumber(eg.D3DModelCache.boxCollection[j].filterNumber);
+                                    helptree.NODE_SetMachineNumber(mMdiParent.D3DModelCache.boxCollection[j].filterNumber);
                                 }
 
                                 // The new piece is added next to the original under the same
                                 // parent, and a copy is kept for undo.
-                                ny = eg.NcTree.BOUGH_InsertNode(nodeP, false, helptree, ny);
+                                ny = mMdiParent.NcTree.BOUGH_InsertNode(nodeP, false, helptree, ny);
                                 helptree2 = new NCTreeStructW(false);
-                                helptree2.BOUGH_InsertNode(0, true, eg.NcTree, ny);
+                                helptree2.BOUGH_InsertNode(0, true, mMdiParent.NcTree, ny);
                                 mUndoPlaced.AddPartialTree(helptree2, ny, ny);
-                                eg.view.CreateBoughObjects87(ny);
+                                mMdiParent.view.CreateBoughObjects87(ny);
                             }
                         }
                     }
                 }
                 //Schneiden von eingelegten Rafter von eingelegten Beplankung
-                for (int i = mSelectedCnt1; i < eg.countBoxElements; i++)
+                for (int i = mSelectedCnt1; i < mMdiParent.countBoxElements; i++)
                 {
                     // Second pass: every split line trims the original part down to the piece on
                     // the remaining side.
-                    EqPlane planeLast = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.not).GetPlaneXZ(0);
+                    EqPlane planeLast = new FormularCut(mMdiParent.NcTree, mMdiParent.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.not).GetPlaneXZ(0);
 
                     for (int j = 0; j < mSelectedCnt1; j++)
                     {
                         helptree = new NCTreeStructW();
-                        FormularCut mForm = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[j].mTreeID, ePageTypes.not);
+                        FormularCut mForm = new FormularCut(mMdiParent.NcTree, mMdiParent.D3DModelCache.boxCollection[j].mTreeID, ePageTypes.not);
                         EqRay ray = mForm.GetAxis();
 
                         VecXYZ cutPoint = ray.InterSection(planeLast);
                         if (cutPoint is not null && ray.IsPointOn(cutPoint, 0.001)
                                 && ray.Org.GetDistanceTo(cutPoint) >= 1 && ray.NewP2.GetDistanceTo(cutPoint) >= 1)
                         {
-                            int nodeP = eg.NcTree.NODE_GetParentID(mForm.id, 1);
-                            int id = helptree.NODE_CreateLogicalClient(0, "hn", eg.NcTree.NODE_GetMatrix(nodeP));
-                            if (eg.D3DModelCache.boxCollection[j].filterNumber != 10203)
+                            int nodeP = mMdiParent.NcTree.NODE_GetParentID(mForm.id, 1);
+                            int id = helptree.NODE_CreateLogicalClient(0, "hn", mMdiParent.NcTree.NODE_GetMatrix(nodeP));
+                            if (mMdiParent.D3DModelCache.boxCollection[j].filterNumber != 10203)
                             {
-                                int ny = helptree.BOUGH_InsertNode(id, false, eg.NcTree, mForm.id); //soll eingelegter Rafter und Sparrenbeplankung zeigen
+                                int ny = helptree.BOUGH_InsertNode(id, false, mMdiParent.NcTree, mForm.id); //soll eingelegter Rafter und Sparrenbeplankung zeigen
                                 list.Remove(mForm.id);//die Markierung-MarkingInfo wird gelöscht, wenn eins ausgeschnitten wird (wird noch eins ausgeschnitten nach dem Interaction nicht mehr aussgeschnitten)
 
                                 helptree.NODE_SetCurrent(ny);
@@ -392,8 +392,8 @@ namespace Beaver.Commands.Roofs
                             }
                             else
                             {
-                                eg.NcTree.NODE_SetAsCurrent(nodeP);
-                                Matrix43 invM = new Matrix43(eg.NcTree.NODE_GetCurrentMatrixInv());
+                                mMdiParent.NcTree.NODE_SetAsCurrent(nodeP);
+                                Matrix43 invM = new Matrix43(mMdiParent.NcTree.NODE_GetCurrentMatrixInv());
                                 helptree.NODE_SetCurrent(id);
                                 VecXYZ Org = ray.Org;
                                 VecXYZ NewP2 = ray.NewP2;
@@ -406,29 +406,29 @@ namespace Beaver.Commands.Roofs
                                     Org = ray.InterSection(planeLast);
                                 }
                                 helptree.NODE_SelectComponent("BEAM");
-                                eg.NcTree.NODE_SetCurrent(mForm.id);
+                                mMdiParent.NcTree.NODE_SetCurrent(mForm.id);
 
-                                int ny = helptree.NODE_PlaceComponent(eg.NcTree.NODE_GetName(), invM.MultPoint(Org).convertW(),
+                                int ny = helptree.NODE_PlaceComponent(mMdiParent.NcTree.NODE_GetName(), invM.MultPoint(Org).convertW(),
                                     invM.MultPoint(NewP2).convertW(), 0, mForm.sizeY, mForm.sizeZ);
                                 helptree.NODE_SetCurrent(ny);
                                 helptree.NODE_AttribSet("cladLen", mRafList[0].mValue.ToString(), false);
-                                helptree.NODE_SetMachineNumber(eg.D3DModelCache.boxCollection[j].filterNumber);
+                                helptree.NODE_SetMachineNumber(mMdiParent.D3DModelCache.boxCollection[j].filterNumber);
                             }
 
                             // The old tessellation is removed before the node is replaced. The
                             // replacement keeps the original ID, so the ID map is rebuilt from the
                             // new tree.
-                            eg.view.DeleteTesselObj(mForm.id);//delete Rafter //löst auch ein ViewRefresch aus
+                            mMdiParent.view.DeleteTesselObj(mForm.id);//delete Rafter //löst auch ein ViewRefresch aus
                             // IDs in the help tree are shifted past the largest ID in the main
                             // tree, so the inserted nodes cannot clash with existing ones.
-                            helptree.MoveIDs(id, eg.NcTree.GetLastID());
-                            helptree.NODE_SetCurrent(eg.NcTree.GetLastID());
+                            helptree.MoveIDs(id, mMdiParent.NcTree.GetLastID());
+                            helptree.NODE_SetCurrent(mMdiParent.NcTree.GetLastID());
                             helptree2 = new NCTreeStructW(false);
                             // The original is copied into undo before BOUGH_Replace overwrites it.
-                            helptree2.BOUGH_InsertNode(0, true, eg.NcTree, mForm.id);
+                            helptree2.BOUGH_InsertNode(0, true, mMdiParent.NcTree, mForm.id);
                             mDelete.AddPartialTree(helptree2, mForm.id, mForm.id);
-                            eg.NcTree.BOUGH_Replace(mForm.id, helptree, helptree.NODE_ClientGetID(0));
-                            eg.view.CreateBoughObjects87(mForm.id);
+                            mMdiParent.NcTree.BOUGH_Replace(mForm.id, helptree, helptree.NODE_ClientGetID(0));
+                            mMdiParent.view.CreateBoughObjects87(mForm.id);
                         }
                     }
                 }
@@ -436,12 +436,12 @@ namespace Beaver.Commands.Roofs
                 {
                     int id = list[i];
                     helptree2 = new NCTreeStructW(false);
-                    helptree2.BOUGH_InsertNode(0, true, eg.NcTree, id);
+                    helptree2.BOUGH_InsertNode(0, true, mMdiParent.NcTree, id);
                     mDelete.AddPartialTree(helptree2, id, id);
 
-                    eg.NcTree.NODE_SetAsCurrent(id);
+                    mMdiParent.NcTree.NODE_SetAsCurrent(id);
                     // Uncut parts still get a cladLen attribute, taken from the first list entry.
-                    eg.NcTree.NODE_AttribSet("cladLen", mRafList[0].mValue.ToString(), false);
+                    mMdiParent.NcTree.NODE_AttribSet("cladLen", mRafList[0].mValue.ToString(), false);
                 }
 
                 // Only non-empty partial undo objects are added. If nothing changed, no undo entry
@@ -451,9 +451,9 @@ namespace Beaver.Commands.Roofs
                 if (!mDelete.disposed)
                     mUndo.AddPartial(mDelete);
                 if (!mUndo.disposed)
-                    eg.AddUndo(mUndo);
+                    mMdiParent.AddUndo(mUndo);
 
-                eg.view.RefreshSolidModel(false);
+                mMdiParent.view.RefreshSolidModel(false);
             }
             catch (Exception ex)
             {
@@ -474,7 +474,7 @@ namespace Beaver.Commands.Roofs
                     mStep--;
                     switch (mStep)
                     {
-                        case 0: eg.CommandsClear(); break;
+                        case 0: mMdiParent.CommandsClear(); break;
                         case 1: SetStepOne(); break;
                         case 2: SetStepTwo(); break;//siehe auch cmdBase.OnCmdComeBack
                         case 3: SetStepThree(); break;//siehe auch cmdBase.OnCmdComeBack
@@ -491,7 +491,7 @@ namespace Beaver.Commands.Roofs
                 if (mSelectedCnt2 != 0)
                 {
                     for (int i = 0; i < mSelectedCnt2; i++)
-                        eg.view.DeleteBoxElementAboutItem(eg.countBoxElements - 1);
+                        mMdiParent.view.DeleteBoxElementAboutItem(mMdiParent.countBoxElements - 1);
                     mSelectedCnt2 = 0;
                     mRafList.Clear();
                 }
@@ -499,7 +499,7 @@ namespace Beaver.Commands.Roofs
                 SetDistanceWithTimberLength(false);
                 mStep = 2;
                 ShowCurrendStatus();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             catch (Exception ex)
             {
@@ -552,7 +552,7 @@ namespace Beaver.Commands.Roofs
                     mStep--;
                     switch (mStep)
                     {
-                        case 0: eg.CommandsClear(); break;
+                        case 0: mMdiParent.CommandsClear(); break;
                         case 1: SetStepOne(); break;
                         case 2: SetStepTwo(); break;//siehe auch cmdBase.OnCmdComeBack
                         case 3: SetStepThree(); break;//siehe auch cmdBase.OnCmdComeBack
@@ -575,12 +575,12 @@ namespace Beaver.Commands.Roofs
                             mOldRafterSelID = -1;
                         }
                         // In single-select mode the first split line finishes picking right away.
-                        if (!eg.D3DModelCache.mParameter.mbMultySelection && mSelectedCnt2 > 0)
+                        if (!mMdiParent.D3DModelCache.mParameter.mbMultySelection && mSelectedCnt2 > 0)
                         {
                             SetStepThree();
                             SetDistance(false);
                         }
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.RefreshBoxes();
                         break;
                     case 3 :
                         SetStepFour();
@@ -603,15 +603,15 @@ namespace Beaver.Commands.Roofs
             {
                 case 1 :
                 case 2:
-                    if (eg.countBoxElements - mSelectedCnt2 > mSelectedCnt1)
+                    if (mMdiParent.countBoxElements - mSelectedCnt2 > mSelectedCnt1)
                     {
 
-                        eg.D3DModelCache.DeleteBoxElementAboutItem(eg.countBoxElements - 1);
+                        mMdiParent.D3DModelCache.DeleteBoxElementAboutItem(mMdiParent.countBoxElements - 1);
                         return;
                     }
                     break;
                 default:
-                    eg.view.ClearBoxes();
+                    mMdiParent.view.ClearBoxes();
                     break;
             }
         }
@@ -629,8 +629,8 @@ namespace Beaver.Commands.Roofs
                 MCppLink.XYZW Ae = new MCppLink.XYZW();
                 for (int k = 0; k < mSelectedCnt1; k++)
                 {
-                    eg.NcTree.NODE_SetAsCurrent(eg.D3DModelCache.boxCollection[k].mTreeID);
-                    eg.NcTree.NODE_GetBox(true, As, Ae, false);
+                    mMdiParent.NcTree.NODE_SetAsCurrent(mMdiParent.D3DModelCache.boxCollection[k].mTreeID);
+                    mMdiParent.NcTree.NODE_GetBox(true, As, Ae, false);
 
                     length = Math.Max(Math.Abs(Ae.GetX() - As.GetX()), length);
                 }
@@ -638,12 +638,12 @@ namespace Beaver.Commands.Roofs
                 // The dialog opens in only-optimise mode the first time it is created here.
                 if (mDlg is null)
                 {
-                    mDlg = new SeparateCladdingDlg(eg, this);
+                    mDlg = new SeparateCladdingDlg(mMdiParent, this);
                     mDlg.TopMost = true;
                     mDlg.FormClosing += new FormClosingEventHandler(mDlg_FormClosing);
                     mDlg.FormClosed += new FormClosedEventHandler(mDlg_FormClosed);
-                    eg.SetWhatBarEnable(false, true);
-                    eg.mIsChildviewEscapeKeyAllowed = false;
+                    mMdiParent.SetWhatBarEnable(false, true);
+                    mMdiParent.mIsChildviewEscapeKeyAllowed = false;
                     mDlg.Show();
                     mDlg.OnlyOptimize = true;
                 }
@@ -653,7 +653,7 @@ namespace Beaver.Commands.Roofs
                     // Always removes at index mSelectedCnt1, because every removal shifts the next
                     // split line down to that index.
                     for (int i = mSelectedCnt1; i < mSelectedCnt1 + mSelectedCnt2; i++)//die schon angelegten BoxElemente löschen, wenn auf onlyOptimize ausgewählt wird
-                        eg.D3DModelCache.boxCollection.RemoveAt(mSelectedCnt1);
+                        mMdiParent.D3DModelCache.boxCollection.RemoveAt(mSelectedCnt1);
                     mSelectedCnt2 = 0;
 
                     if (addToList)
@@ -684,7 +684,7 @@ namespace Beaver.Commands.Roofs
             try
             {
                 // Needs at least one part and at least one box beyond the parts.
-                if (eg.countBoxElements <= mSelectedCnt1 || mSelectedCnt1 < 1)
+                if (mMdiParent.countBoxElements <= mSelectedCnt1 || mSelectedCnt1 < 1)
                     return;
 
                 if (mDlg is not null)
@@ -703,26 +703,26 @@ namespace Beaver.Commands.Roofs
                 {
                     // With only one split line, its distance is taken as the largest distance from
                     // any part end to the line.
-                    if (eg.countBoxElements - mSelectedCnt1 == 1)//so, wenn noch di einzulegend ist bzw eingelguet
+                    if (mMdiParent.countBoxElements - mSelectedCnt1 == 1)//so, wenn noch di einzulegend ist bzw eingelguet
                     {
                         checkCnt = mSelectedCnt1;
-                        FormularCut fromEnd = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[mSelectedCnt1].mTreeID, ePageTypes.not);
+                        FormularCut fromEnd = new FormularCut(mMdiParent.NcTree, mMdiParent.D3DModelCache.boxCollection[mSelectedCnt1].mTreeID, ePageTypes.not);
                         ray = fromEnd.GetAxis();
                     }
                     else
                     {
                         // With more than one split line, the length is the distance between the
                         // last two split lines, measured at the start or end of the previous one.
-                        FormularCut fromStart = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[eg.countBoxElements - 2].mTreeID, ePageTypes.not);
+                        FormularCut fromStart = new FormularCut(mMdiParent.NcTree, mMdiParent.D3DModelCache.boxCollection[mMdiParent.countBoxElements - 2].mTreeID, ePageTypes.not);
                         rayFirst = fromStart.GetAxis();
-                        FormularCut fromEnd = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[eg.countBoxElements - 1].mTreeID, ePageTypes.not);
+                        FormularCut fromEnd = new FormularCut(mMdiParent.NcTree, mMdiParent.D3DModelCache.boxCollection[mMdiParent.countBoxElements - 1].mTreeID, ePageTypes.not);
                         ray = fromEnd.GetAxis();
                     }
                 }
                 else
                 {
                     checkCnt = mSelectedCnt1;
-                    FormularCut fromEnd = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[eg.countBoxElements - 1].mTreeID, ePageTypes.not);
+                    FormularCut fromEnd = new FormularCut(mMdiParent.NcTree, mMdiParent.D3DModelCache.boxCollection[mMdiParent.countBoxElements - 1].mTreeID, ePageTypes.not);
                     ray = fromEnd.GetAxis();
                 }
 
@@ -740,12 +740,12 @@ namespace Beaver.Commands.Roofs
 
                 if (mDlg is null)
                 {
-                    mDlg = new SeparateCladdingDlg(eg, this);
+                    mDlg = new SeparateCladdingDlg(mMdiParent, this);
                     mDlg.TopMost = true;
                     mDlg.FormClosing += new FormClosingEventHandler(mDlg_FormClosing);
                     mDlg.FormClosed += new FormClosedEventHandler(mDlg_FormClosed);
-                    eg.SetWhatBarEnable(false, true);
-                    eg.mIsChildviewEscapeKeyAllowed = false;
+                    mMdiParent.SetWhatBarEnable(false, true);
+                    mMdiParent.mIsChildviewEscapeKeyAllowed = false;
                     mDlg.Show();
                 }
                 // A value the user typed is not overwritten while the same part stays selected.
@@ -775,12 +775,12 @@ namespace Beaver.Commands.Roofs
                     EqRay ray;
                     if (mStep == 2)
                     {
-                        FormularCut fromEnd1 = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.not);
+                        FormularCut fromEnd1 = new FormularCut(mMdiParent.NcTree, mMdiParent.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.not);
                         ray = fromEnd1.GetAxis();
                     }
                     else
                     {
-                        FormularCut fromEnd1 = new FormularCut(eg.NcTree, eg.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.not);
+                        FormularCut fromEnd1 = new FormularCut(mMdiParent.NcTree, mMdiParent.D3DModelCache.boxCollection[i].mTreeID, ePageTypes.not);
                         ray = fromEnd1.GetAxis();
                         // Outside step 2 the axis is reversed, so Org and NewP2 swap their meaning
                         // for the end chosen below.
@@ -813,8 +813,8 @@ namespace Beaver.Commands.Roofs
         {
             mDlg = null;
             mIsClosing = false;
-            eg.SetWhatBarEnable(true, true);
-            eg.mIsChildviewEscapeKeyAllowed = true;
+            mMdiParent.SetWhatBarEnable(true, true);
+            mMdiParent.mIsChildviewEscapeKeyAllowed = true;
         }
 
         void mDlg_FormClosing(object sender, FormClosingEventArgs e)
@@ -827,8 +827,8 @@ namespace Beaver.Commands.Roofs
             // is something to cut.
             if (!mDlg.isOK && mStep != 4)
             {
-                eg.D3DModelCache.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.D3DModelCache.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
                 if (mStep != 1)
                     SetStepOne();
             }
@@ -885,8 +885,8 @@ namespace Beaver.Commands.Roofs
             {
                 if (id < 0)
                     return false;
-                if (eg.D3DModelCache.boxCollection.FindAboutTreeID(id) is null)
-                    eg.view.SetBoxElement(id);
+                if (mMdiParent.D3DModelCache.boxCollection.FindAboutTreeID(id) is null)
+                    mMdiParent.view.SetBoxElement(id);
                 return true;
             }
             catch (Exception ex)
@@ -909,15 +909,15 @@ namespace Beaver.Commands.Roofs
         {
             try
             {
-                MBaseObj el = eg.D3DModelCache.boxCollection.FindAboutTreeID(mCurrentTreeID);
+                MBaseObj el = mMdiParent.D3DModelCache.boxCollection.FindAboutTreeID(mCurrentTreeID);
                 if (el is not null)
                 {
-                    for (int i = mSelectedCnt1; i < eg.countBoxElements; i++)
+                    for (int i = mSelectedCnt1; i < mMdiParent.countBoxElements; i++)
                     {
-                        if (eg.D3DModelCache.boxCollection[i].mTreeID == el.mTreeID)//zu löschender Rafter
+                        if (mMdiParent.D3DModelCache.boxCollection[i].mTreeID == el.mTreeID)//zu löschender Rafter
                         {
                             mRafList.RemoveAt(i - mSelectedCnt1);
-                            eg.D3DModelCache.DeleteBoxElementAboutItem(i);
+                            mMdiParent.D3DModelCache.DeleteBoxElementAboutItem(i);
                             mSelectedCnt2--;
                             return false;
                         }

@@ -35,12 +35,12 @@ namespace Beaver.Commands.Roofs
 		{
             mbSubEdge = bSubEdge;
             if (mbSubEdge)
-		        mTextFunction = eg.howToolbar.Items[eg.StrMan.FindStringByKey("TrimRoofSubEdge")].Text;
+		        mTextFunction = mMdiParent.howToolbar.Items[mMdiParent.StrMan.FindStringByKey("TrimRoofSubEdge")].Text;
 		    else
-		        mTextFunction = eg.howToolbar.Items[eg.StrMan.FindStringByKey("TrimRoofEdge")].Text;
-		    mTextStep1 = eg.StrMan.sel.Kante_Sel;
-		    mTextStep2 = eg.StrMan.sel.Ziel_Eben_Sel;
-		    mTextStep3 = eg.StrMan.genRL.Ausw_Best;
+		        mTextFunction = mMdiParent.howToolbar.Items[mMdiParent.StrMan.FindStringByKey("TrimRoofEdge")].Text;
+		    mTextStep1 = mMdiParent.StrMan.sel.Kante_Sel;
+		    mTextStep2 = mMdiParent.StrMan.sel.Ziel_Eben_Sel;
+		    mTextStep3 = mMdiParent.StrMan.genRL.Ausw_Best;
 		    ShowCurrendStatus();
 		}
 
@@ -56,12 +56,12 @@ namespace Beaver.Commands.Roofs
             mbNext = false;
             mRoofIDs.ClearArrayList();
             ShowCurrendStatus();
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
             for (int i = 80400; i != 80450; i++)
-                eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
 		}
 		
         public override void OnContainerClick(object sender, EventArgs e)
@@ -74,7 +74,7 @@ namespace Beaver.Commands.Roofs
                     // so the cases name the stage being returned to.
                     switch (--mStep)
                     {
-                        case 0: eg.ResetRaltaliaSurface();
+                        case 0: mMdiParent.ResetRaltaliaSurface();
                             break;
 
                         case eStep1: SetStep1();
@@ -92,8 +92,8 @@ namespace Beaver.Commands.Roofs
                                 mIndex--;
                                 mbNext = false;
                             }
-                            eg.view.ClearBoxes();
-                            eg.view.RefreshBoxes();
+                            mMdiParent.view.ClearBoxes();
+                            mMdiParent.view.RefreshBoxes();
                             ShowCurrendStatus();
                             break;
                     }
@@ -106,7 +106,7 @@ namespace Beaver.Commands.Roofs
                                 return;
                             // Moves up from the picked element to its surface node in the 80399 to
                             // 80465 range before the polygon is read.
-                            mCurrentTreeID = eg.NcTree.NODE_FindParent(mCurrentTreeID, 80399, 80465);
+                            mCurrentTreeID = mMdiParent.NcTree.NODE_FindParent(mCurrentTreeID, 80399, 80465);
                             InitPlateComponents(true);
                             if (mPoly != null)
                             {
@@ -114,36 +114,36 @@ namespace Beaver.Commands.Roofs
                                 ShowCurrendStatus();
                                 // The owning roof is stored first, so it always sits at index 0 of
                                 // mRoofIDs.
-                                mRoofIDs.Add(eg.NcTree.NODE_FindParent(mCurrentTreeID, 80101, 80102));
+                                mRoofIDs.Add(mMdiParent.NcTree.NODE_FindParent(mCurrentTreeID, 80101, 80102));
                                 // In step 2, surface forms 40001 to 40008 and 70001 can also be
                                 // picked as target planes, besides other plates.
-                                eg.D3DModelCache.mParameter.mPickFilter.Clear();
+                                mMdiParent.D3DModelCache.mParameter.mPickFilter.Clear();
                                 for (int i = 80400; i != 80450; i++)
-                                    eg.D3DModelCache.mParameter.mPickFilter.Add(i);
+                                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
                                 for (int i = 40001; i != 40009; i++) // Surface Form
-                                    eg.D3DModelCache.mParameter.mPickFilter.Add(i);
-                                eg.D3DModelCache.mParameter.mPickFilter.Add(70001);
+                                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(i);
+                                mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(70001);
                             }
 				        break;
     			        
 				    case eStep2: 
-				        if (eg.D3DModelCache.boxCollection.Count == 0)
+				        if (mMdiParent.D3DModelCache.boxCollection.Count == 0)
                             return;
                         // The filter number must be read before TrimSurfacePolygon runs, because
                         // that call adds the preview solid to boxCollection.
-                        int id = eg.D3DModelCache.boxCollection[0].mFilterNumber;
+                        int id = mMdiParent.D3DModelCache.boxCollection[0].mFilterNumber;
                         if (!TrimSurfacePolygon(-1, mbSubEdge, false))
                             return;
                         // Only a picked roof surface (80400 to 80449) offers merging or clipping.
                         // Any other target goes on to the step 3 confirmation.
                         bool bPlate = id > 80399 && id < 80450;
                         if (bPlate)
-                            mRoofIDs.Add(eg.NcTree.NODE_FindParent(mCurrentTreeID, 80101, 80102));
+                            mRoofIDs.Add(mMdiParent.NcTree.NODE_FindParent(mCurrentTreeID, 80101, 80102));
                    		// In sub-edge mode a roof target is not merged. It goes to step 3 and is
                    		// only trimmed.
                    		if (!mbSubEdge && bPlate)
                    		{
-                            DialogResult res = MessageBox.Show(eg.StrMan.FindStringByKey("ClipRoofSurface"), "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                            DialogResult res = MessageBox.Show(mMdiParent.StrMan.FindStringByKey("ClipRoofSurface"), "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                             if (res != DialogResult.Cancel)
                             {
                                 // Yes merges the neighbour, optionally cut back to its reference
@@ -151,12 +151,12 @@ namespace Beaver.Commands.Roofs
                                 // unchanged and restarts.
                                 if (res == DialogResult.Yes)
                                 {
-                                    res = MessageBox.Show(eg.StrMan.FindStringByKey("Refline-Use"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                                    ReplaceRoofSurface(eg.NcTree, false, true, res == DialogResult.Yes, true, null);
+                                    res = MessageBox.Show(mMdiParent.StrMan.FindStringByKey("Refline-Use"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                                    ReplaceRoofSurface(mMdiParent.NcTree, false, true, res == DialogResult.Yes, true, null);
                                 }
                                 else
-                                    ReplaceRoofSurface(eg.NcTree, false, false, false, true, null);
-                                eg.view.RefreshSolidModel(false);
+                                    ReplaceRoofSurface(mMdiParent.NcTree, false, false, false, true, null);
+                                mMdiParent.view.RefreshSolidModel(false);
                             }
                    		    SetStep1();
                    		    return;
@@ -166,8 +166,8 @@ namespace Beaver.Commands.Roofs
 				        break;
     			        
 				    case eStep3 : 
-				        ReplaceRoofSurface(eg.NcTree, false, false, false, true, null);
-                        eg.view.RefreshSolidModel(false);
+				        ReplaceRoofSurface(mMdiParent.NcTree, false, false, false, true, null);
+                        mMdiParent.view.RefreshSolidModel(false);
 				        SetStep1();
 				        break;
                 }
@@ -188,7 +188,7 @@ namespace Beaver.Commands.Roofs
                 base.OnContainerMouseMove(sender, e);
                 if (mStep == eStep1)
                 {
-                    eg.view.ClearRunningObjs();
+                    mMdiParent.view.ClearRunningObjs();
                     if ((mCurrentTreeID != -1) && (mCurrentModelEdge != null))
                     {
                         mEdge = new EqRay(false, mCurrentModelEdge.Org, mCurrentModelEdge.Dir);
@@ -205,19 +205,19 @@ namespace Beaver.Commands.Roofs
 				                mEdge.Dir *= -mEdge.Org.GetDistanceTo(mCurrentInterPoint.P) / mEdge.Dir.Length();
 				            }
 				        }
-				        eg.D3DModelCache.runningCollection.Add(new Line3DObj(mEdge, Color.Red));
+				        mMdiParent.D3DModelCache.runningCollection.Add(new Line3DObj(mEdge, Color.Red));
 				    }
-				    eg.view.RefreshRunnings();
+				    mMdiParent.view.RefreshRunnings();
 				    return;
 				}
-				eg.view.ClearBoxes();
+				mMdiParent.view.ClearBoxes();
                 if (mCurrentTreeID != -1)
                 {
                     // The surface being trimmed is not highlighted as its own target.
                     if (mCurrentTreeID != mComID)
-                        eg.view.SetBoxElement(eBoxTypes.eBoxElement, mCurrentInterPoint.P, mCurrentTreeID);
+                        mMdiParent.view.SetBoxElement(eBoxTypes.eBoxElement, mCurrentInterPoint.P, mCurrentTreeID);
                 }
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             catch (Exception ex)
             {
@@ -264,13 +264,13 @@ namespace Beaver.Commands.Roofs
             EqPlane rp;
 	        if (tarId > 0)
 	        {
-				Matrix43W mtx = eg.NcTree.NODE_GetMatrix(tarId);
+				Matrix43W mtx = mMdiParent.NcTree.NODE_GetMatrix(tarId);
                 rp = new EqPlane(mtx.Get41(), mtx.Get42(), mtx.Get43(),
                         mtx.Get31(), mtx.Get32(), mtx.Get33());
 	        }
             else
-                rp = eg.D3DModelCache.boxCollection[0].mIdentPoint * 100;
-    		Matrix43 m = new Matrix43(bQuantity ? eg.NcTree.NODE_GetCurrentMatrix() : mTree.NODE_GetCurrentMatrix());
+                rp = mMdiParent.D3DModelCache.boxCollection[0].mIdentPoint * 100;
+    		Matrix43 m = new Matrix43(bQuantity ? mMdiParent.NcTree.NODE_GetCurrentMatrix() : mTree.NODE_GetCurrentMatrix());
     		// The neighbouring sides (mIndex-1 to mIndex and mIndex+2 to mIndex+1) are extended to
     		// the plane. The new corners are where these sides cross it.
     		EqRay Ray = new EqRay(m.MultPoint(mPoly2.Item(mIndex - 1)), m.MultPoint(mPoly2.Item(mIndex)));
@@ -302,11 +302,11 @@ namespace Beaver.Commands.Roofs
 	            mTree.PLATE_SetPolygon(-1, mPoly2);
 				mTree.SOLID_Compute(2);
 	            mTree.SOLID_CollectionCreate(2);
-	            eg.view.ClearRunningObjs();
+	            mMdiParent.view.ClearRunningObjs();
 	            MBaseObj obj = MBaseObj.CreateFromSolid(mTree, 0);
 	            obj.mBoxTyp = eBoxTypes.eBoxComponent;
-	            eg.D3DModelCache.boxCollection.Add(obj);
-                eg.view.RefreshBoxes();
+	            mMdiParent.D3DModelCache.boxCollection.Add(obj);
+                mMdiParent.view.RefreshBoxes();
             }
 	        return true;
 		}
@@ -334,7 +334,7 @@ namespace Beaver.Commands.Roofs
 	        if (bConflate)
 	        {
 		        conflatedID = mCurrentTreeID;
-				eg.view.DeleteBoughObjects(conflatedID);
+				mMdiParent.view.DeleteBoughObjects(conflatedID);
 		        if (bQuantity && tree.NODE_GetMachineNumber() != 80461)
                     TrimSurfacePolygon(conflatedID, false, true);
                 mPoly2.Trans(mTree.NODE_GetCurrentMatrix());
@@ -391,9 +391,9 @@ namespace Beaver.Commands.Roofs
                     conflatedPoly.Trans(tree.NODE_GetCurrentMatrixInv());
                     conflatedPoly.Flag = flag;
                 }
-                edgeID = CmdConflateRoofSurface.ReplaceRoofSurface(eg, tree, result, conflatedID, bEdges);
+                edgeID = CmdConflateRoofSurface.ReplaceRoofSurface(mMdiParent, tree, result, conflatedID, bEdges);
 	        }
-	        eg.view.DeleteBoughObjects(mComID);
+	        mMdiParent.view.DeleteBoughObjects(mComID);
 	        // Type -1 clears edge types so that SetRoofEdgeJoints can assign them again.
 	        for (int i = 0; i != poly.Count; i++)
 	            poly.Item(i).Typ = -1;
@@ -444,8 +444,8 @@ namespace Beaver.Commands.Roofs
 		        }
 	        }
 	        if (!undoObjR.disposed)
-	        	eg.AddUndo(undoObjR);
-        	eg.view.CreateBoughObjects87(mComID);
+	        	mMdiParent.AddUndo(undoObjR);
+        	mMdiParent.view.CreateBoughObjects87(mComID);
 	    }
 	
         private void ReplaceQuantitySurfaces(NCTreeStructW tree, bool bConflate, bool bOnRefLine, UndoNcTreeObj undoObj)
@@ -484,7 +484,7 @@ namespace Beaver.Commands.Roofs
 					    		mIndex = tmpIndex;
 					    		mPoly = tmpRefPoly;
 				    	    }
-				    		ReplaceRoofSurface(eg.NcTree, true, bConflate, bOnRefLine, refMNos[j] == 80461, undoObj);
+				    		ReplaceRoofSurface(mMdiParent.NcTree, true, bConflate, bOnRefLine, refMNos[j] == 80461, undoObj);
 				    	}
 				}
 			}
@@ -497,7 +497,7 @@ namespace Beaver.Commands.Roofs
 			if (worktops.Count == 0)
 				return;
 			longArrayW refWorktops = null;
-			if (eg.D3DModelCache.boxCollection[0].mFilterNumber == 80400)
+			if (mMdiParent.D3DModelCache.boxCollection[0].mFilterNumber == 80400)
 				refWorktops = tree.BOUGH_GetTreeIDArray(tree.NODE_GetParentID(mCurrentTreeID, 1), 
 							80459, 80465);
 			List<int> refMNos = null;
@@ -553,14 +553,14 @@ namespace Beaver.Commands.Roofs
 						bSubEdgeApply = ((d > 0) && (d < mPoly.GetSideLength(mIndex)));
 						if (!bSubEdgeApply)
 						{
-							EqPlane rp = eg.D3DModelCache.boxCollection[0].mIdentPoint;
+							EqPlane rp = mMdiParent.D3DModelCache.boxCollection[0].mIdentPoint;
 							if (VecXYZ.Dot(VecXYZ.convert(tree.NODE_GetCurrentMatrix().MultPoint(
 										mPoly.Item(mIndex).X, mPoly.Item(mIndex).Y, 0), 0.01) - rp.P, rp.N) < 0)
 				        		continue;
 				        }
 				    }
 				    if (TrimSurfacePolygon(mCurrentTreeID, bSubEdgeApply, true))
-				    	ReplaceRoofSurface(eg.NcTree, true, false, false, 
+				    	ReplaceRoofSurface(mMdiParent.NcTree, true, false, false, 
 				    	tree.NODE_GetMachineNumber() == 80461, undoObj);
 				}
 			}

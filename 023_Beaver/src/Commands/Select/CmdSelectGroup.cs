@@ -31,28 +31,28 @@ namespace Beaver.Commands.Select
         public CmdSelectGroup(MDIParent parent, eSelGroupTyp typ) : base(parent)
         {
             mTyp = typ;
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
             ShowCurrendStatus();
             switch (mTyp)
             {
                 case eSelGroupTyp.wall:
-                    mTextFunction = eg.StrMan.FindStringByKey("Wand-or-Schicht-Sel");
-                    mTextStep1 = eg.StrMan.sel.BauT_Sel;
-                    mTextStep2 = eg.StrMan.genRL.Bauteil;
-                    mTextStep3 = eg.StrMan.genRL.CLICK_R_Maus;
+                    mTextFunction = mMdiParent.StrMan.FindStringByKey("Wand-or-Schicht-Sel");
+                    mTextStep1 = mMdiParent.StrMan.sel.BauT_Sel;
+                    mTextStep2 = mMdiParent.StrMan.genRL.Bauteil;
+                    mTextStep3 = mMdiParent.StrMan.genRL.CLICK_R_Maus;
                 break;
 
                 case eSelGroupTyp.elementGroup:
                 default:
-                    mTextFunction = eg.StrMan.sel.Grupp_Sel;
-                    mTextStep1 = eg.StrMan.sel.BauT_Sel;
-                    mTextStep2 = eg.StrMan.genRL.Bauteil;
-                    mTextStep3 = eg.StrMan.genRL.CLICK_R_Maus;
+                    mTextFunction = mMdiParent.StrMan.sel.Grupp_Sel;
+                    mTextStep1 = mMdiParent.StrMan.sel.BauT_Sel;
+                    mTextStep2 = mMdiParent.StrMan.genRL.Bauteil;
+                    mTextStep3 = mMdiParent.StrMan.genRL.CLICK_R_Maus;
                 break;
             }
 
@@ -69,25 +69,25 @@ namespace Beaver.Commands.Select
                     // Wall picks are limited to wall, wall core, panel and listed material layers;
                     // the unpick filter is cleared.
                     Mdi.currentHowBtns = new HowSelectWall(this, eSelectDialogTypes.multy, eBoxTypes.Sel_Selected);
-                    eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-                    eg.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Node_matWWall);
-                    eg.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Node_matWWallCore);
-                    eg.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Mat_Form_Platten);
-                    eg.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Matl_matExp);
-                    eg.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Matl_matGks);
-                    eg.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Matl_matRigit);
-                    eg.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Matl_matSte);
-                    eg.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Matl_matStep);
-                    eg.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Matl_matSw);
-                    eg.D3DModelCache.mParameter.mUnPickFilter = null;
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Node_matWWall);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Node_matWWallCore);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Mat_Form_Platten);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Matl_matExp);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Matl_matGks);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Matl_matRigit);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Matl_matSte);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Matl_matStep);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add((int)ePickFilters.pickItem_Matl_matSw);
+                    mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
                 break;
 
                 case eSelGroupTyp.elementGroup: 
                 default:
                     Mdi.currentHowBtns = new HowSelectGroupSingle(this, eSelectDialogTypes.multy, eBoxTypes.Sel_SelectedGroup);
                     // Group picks accept every kind of part.
-                    eg.D3DModelCache.mParameter.mPickFilter = null;
-                    eg.D3DModelCache.mParameter.mUnPickFilter = null;
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+                    mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
                 break;
             }
         }
@@ -96,11 +96,11 @@ namespace Beaver.Commands.Select
         /// </summary>
         public void SetStepOne()
         {
-            // The view is used here before eg is tested, so the check below does not guard these
+            // The view is used here before mMdiParent is tested, so the check below does not guard these
             // lines.
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            if (eg == null)
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            if (mMdiParent == null)
                 return;
             mStep = 1;
             ShowCurrendStatus();
@@ -115,7 +115,7 @@ namespace Beaver.Commands.Select
             // a fresh selection.
             CmdHowBase.ClearSelectedBoxes(Mdi, mSelectedIdBevor);
             mSelectedIdBevor.Clear();
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             mStep = 2;
             ShowCurrendStatus();
@@ -164,8 +164,8 @@ namespace Beaver.Commands.Select
                     }
                     else if (cmdArgs.isMouseButtonRigth) //==zurück
                     {
-                        eg.view.ClearBoxes();
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.ClearBoxes();
+                        mMdiParent.view.RefreshBoxes();
                         Mdi.SetOneCommandBack(mChildView);
                     }
                     else 

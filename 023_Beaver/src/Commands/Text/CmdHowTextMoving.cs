@@ -7,9 +7,9 @@ namespace Beaver.Commands.Text
         public CmdHowTextMoving(CmdMdiBase parentCmd)
             : base(eMeasureMoveType.Text, parentCmd)
         {
-            mTextFunction = eg.StrMan.FindStringByKey("MaszLinie-Versch");
-            mTextStep1 = eg.StrMan.FindStringByKey("Anf-Pt-Sel");
-            mTextStep2 = eg.StrMan.com.Absetz_Pt_Klick;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("MaszLinie-Versch");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Anf-Pt-Sel");
+            mTextStep2 = mMdiParent.StrMan.com.Absetz_Pt_Klick;
             // The texts are assigned before this call because SetStep1 ends by showing the status
             // for step 1.
             SetStep1();
@@ -17,14 +17,14 @@ namespace Beaver.Commands.Text
 
         protected override void SetStep1()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             // Step 1 only picks points on text annotations, so the start point must belong to an
             // existing text.
-            eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(new int[] { (int)eObj2DTypes.text });
-            eg.D3DModelCache.mParameter.mUnPickFilter = 
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(new int[] { (int)eObj2DTypes.text });
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = 
                 new BeaverDll.Common.intCollection(new int[] { (int)eGroupType.normal, (int)eGroupType.Reference });
 
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             mStep = 1;
             this.ShowCurrendStatus();
@@ -32,14 +32,14 @@ namespace Beaver.Commands.Text
 
         protected override void SetStep2()
         {
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Point;
             // With no pick filter, step 2 accepts any point as the drop target, except points in
             // normal and reference groups.
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mUnPickFilter =
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter =
                 new BeaverDll.Common.intCollection(new[] { (int)eGroupType.normal, (int)eGroupType.Reference });
 
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             mStep = 2;
             this.ShowCurrendStatus();

@@ -59,46 +59,46 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
       mSolidWidht = 0;
       mSolidHeight = 0;
 
-      eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
+      mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
       //Bauteil
       for (int n = 80399; n < 80450; n++)
       {
-        eg.D3DModelCache.mParameter.mPickFilter.Add(n);
+        mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(n);
       }
-      eg.D3DModelCache.mParameter.mPickFilter.Add(10029);
+      mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10029);
       //BlockWand
       for (int n = 40000; n < 40009; n++)
       {
-        eg.D3DModelCache.mParameter.mPickFilter.Add(n);
+        mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(n);
       }
       //BlockWand
       for (int n = 90000; n < 90006; n++)
       {
-        eg.D3DModelCache.mParameter.mPickFilter.Add(n);
+        mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(n);
       }
       //BlockDecke
-      eg.D3DModelCache.mParameter.mPickFilter.Add(83010);
+      mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(83010);
 
-      eg.D3DModelCache.mParameter.mPickFilter.Add(70010);// Balken
-      eg.D3DModelCache.mParameter.mPickFilter.Add(70021);// Plate
+      mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(70010);// Balken
+      mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(70021);// Plate
 
-      eg.D3DModelCache.mParameter.mPickFilter.Add(80265);// Kurventafel: Tafel
-      eg.D3DModelCache.mParameter.mPickFilter.Add(80512);// Dachknick: Dach
-      eg.D3DModelCache.mParameter.mPickFilter.Add(80217);// FreierTrennGiebelKörper: TeilungFlaeche
+      mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80265);// Kurventafel: Tafel
+      mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80512);// Dachknick: Dach
+      mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80217);// FreierTrennGiebelKörper: TeilungFlaeche
 
-      eg.D3DModelCache.mParameter.mPickFilter.Add(10501); // PolygonBrick30
-      eg.D3DModelCache.mParameter.mPickFilter.Add(10502); // PolygonPlate
-      eg.D3DModelCache.mParameter.mPickFilter.Add(10503); // Teilungsfläche
-      eg.D3DModelCache.mParameter.mPickFilter.Add(10504); // PolygonBrick17,5
+      mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10501); // PolygonBrick30
+      mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10502); // PolygonPlate
+      mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10503); // Teilungsfläche
+      mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(10504); // PolygonBrick17,5
 
       for (int n = 90000; n < 90006; n++) // Sperrholz, Sichparkett, Ständerwerkzeug, Tetra, Polygon, BeamHybrid
       {
-        eg.D3DModelCache.mParameter.mPickFilter.Add(n);
+        mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(n);
       }
 
       for (int n = 10120; n < 10150; n++)
       {
-        eg.D3DModelCache.mParameter.mPickFilter.Add(n);
+        mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(n);
       }
 
     }
@@ -109,7 +109,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
     Globals.mPickEnable = true;
 
 
-    eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PickTypeBoxElement;
+    mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PickTypeBoxElement;
 
     if (mListType == eListType.legendTextArea)
     {
@@ -125,23 +125,23 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
      : base(parentCmd)
   {
-    mTextFunction = eg.StrMan.FindStringByKey("Beschrift-Texteing");
+    mTextFunction = mMdiParent.StrMan.FindStringByKey("Beschrift-Texteing");
 
     if (showConnectionLine)
     {
-      mTextStep1 = eg.StrMan.com.Start_Pt_Set;
-      mTextStep2 = eg.StrMan.com.Absetz_Pt_Klick;
+      mTextStep1 = mMdiParent.StrMan.com.Start_Pt_Set;
+      mTextStep2 = mMdiParent.StrMan.com.Absetz_Pt_Klick;
     }
     else
     {
-      mTextStep1 = eg.StrMan.com.Absetz_Pt_Klick;
+      mTextStep1 = mMdiParent.StrMan.com.Absetz_Pt_Klick;
     }
 
-    mMuster = eg.StrMan.FindStringByKey("Mustertext");
+    mMuster = mMdiParent.StrMan.FindStringByKey("Mustertext");
 
     if (type == eListType.listText || type == eListType.claddingText || type == eListType.curveSheetText)
     {
-      mHelper = new ListTextHelper(eg, type);
+      mHelper = new ListTextHelper(mMdiParent, type);
       mTexte = mHelper.CreateListText(true);
     }
     else
@@ -151,11 +151,11 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
     if (type == eListType.legendText)
     {
-      mTextStep1 = eg.StrMan.sel.BauT_Sel;
+      mTextStep1 = mMdiParent.StrMan.sel.BauT_Sel;
     }
     else if (type == eListType.legendTextArea)
     {
-      mTextStep1 = eg.StrMan.FindStringByKey("SelPlate");
+      mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelPlate");
     }
 
     mListType = type;
@@ -196,7 +196,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
       mCurrentTreeID = cmdArgs.mCurrentTreeID;
 
-      SolidTesselObj solid = eg.D3DModelCache.boxCollection[0] as SolidTesselObj;
+      SolidTesselObj solid = mMdiParent.D3DModelCache.boxCollection[0] as SolidTesselObj;
       if (solid != null && solid.mSurfaces.Count >= 1)
       {
         sur = solid.mSurfaces[0];
@@ -233,94 +233,94 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
         if (mListType == eListType.legendText)
         {
           mTexte = new BeaverDll.Common.stringCollection();
-          int rootId = eg.NcTree.NODE_FindParent(
+          int rootId = mMdiParent.NcTree.NODE_FindParent(
 
              mCurrentTreeID, (int)eData.tWall);
           if (rootId > 0)
           {
             // Wall
 
-            eg.NcTree.NODE_SetCurrent(rootId);
+            mMdiParent.NcTree.NODE_SetCurrent(rootId);
 
-            int clientList = eg.NcTree.NODE_ClientGetID(0);
-            mCurrentTreeID = eg.NcTree.NODE_ClientGetID(1);
+            int clientList = mMdiParent.NcTree.NODE_ClientGetID(0);
+            mCurrentTreeID = mMdiParent.NcTree.NODE_ClientGetID(1);
 
             int draufUnten = 1;
-            int parent = eg.NcTree.NODE_GetParentID(rootId, 3);
-            if (80111 == eg.NcTree.NODE_GetMachineNumber(parent) || 80113 == eg.NcTree.NODE_GetMachineNumber(parent))
+            int parent = mMdiParent.NcTree.NODE_GetParentID(rootId, 3);
+            if (80111 == mMdiParent.NcTree.NODE_GetMachineNumber(parent) || 80113 == mMdiParent.NcTree.NODE_GetMachineNumber(parent))
             {
-              int grandparent = eg.NcTree.NODE_GetParentID(rootId, 2);
-              eg.NcTree.NODE_SetCurrent(parent);
-              if (grandparent != eg.NcTree.NODE_ClientGetID(0))
+              int grandparent = mMdiParent.NcTree.NODE_GetParentID(rootId, 2);
+              mMdiParent.NcTree.NODE_SetCurrent(parent);
+              if (grandparent != mMdiParent.NcTree.NODE_ClientGetID(0))
                 draufUnten = 2;
             }
-            eg.NcTree.NODE_SetCurrent(parent);
+            mMdiParent.NcTree.NODE_SetCurrent(parent);
 
 
 
-            mTexte.Add(eg.NcTree.NODE_GetName() + "." + draufUnten);
+            mTexte.Add(mMdiParent.NcTree.NODE_GetName() + "." + draufUnten);
 
-            eg.NcTree.NODE_SetAsCurrent(mCurrentTreeID);
+            mMdiParent.NcTree.NODE_SetAsCurrent(mCurrentTreeID);
             // Dach
 
-            if (eg.mProject.mLegendeSettings.bRoofAngel)
+            if (mMdiParent.mProject.mLegendeSettings.bRoofAngel)
             {
-              string sNeig = eg.NcTree.NODE_AttribGet("Pitch", eg.NcTree.NODE_GetParentID());
-              if (eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.Percentage)
+              string sNeig = mMdiParent.NcTree.NODE_AttribGet("Pitch", mMdiParent.NcTree.NODE_GetParentID());
+              if (mMdiParent.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.Percentage)
               {
                 mTexte.Add(
-                  eg.StrMan.FindStringByKey("Dachneigung") + ": " + ProjectData.ConvertAngelToPCString(Double.Parse(sNeig), true));
+                  mMdiParent.StrMan.FindStringByKey("Dachneigung") + ": " + ProjectData.ConvertAngelToPCString(Double.Parse(sNeig), true));
               }
               else
               {
                 mTexte.Add(
-                  eg.StrMan.FindStringByKey("Dachneigung") + ": " + sNeig + "°");
+                  mMdiParent.StrMan.FindStringByKey("Dachneigung") + ": " + sNeig + "°");
               }
             }
-            if (eg.mProject.mLegendeSettings.bRoofDimension)
-              if (eg.NcTree.NODE_AttribGet("WithRafter", eg.NcTree.NODE_GetParentID()).ToLower() == "true")
+            if (mMdiParent.mProject.mLegendeSettings.bRoofDimension)
+              if (mMdiParent.NcTree.NODE_AttribGet("WithRafter", mMdiParent.NcTree.NODE_GetParentID()).ToLower() == "true")
               {
                 mTexte.Add(
-                  eg.StrMan.FindStringByKey("Sparren") + ": " +
-                  ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("RafterWidth", eg.NcTree.NODE_GetParentID())), false) +
+                  mMdiParent.StrMan.FindStringByKey("Sparren") + ": " +
+                  ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("RafterWidth", mMdiParent.NcTree.NODE_GetParentID())), false) +
                   "/" +
-                  ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("RafterHeight", eg.NcTree.NODE_GetParentID())), false));
+                  ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("RafterHeight", mMdiParent.NcTree.NODE_GetParentID())), false));
               }
-            if (eg.mProject.mLegendeSettings.bRoofMaterial)
+            if (mMdiParent.mProject.mLegendeSettings.bRoofMaterial)
             {
-              if (!eg.mProject.mLegendeSettings.bRoofDimension)
+              if (!mMdiParent.mProject.mLegendeSettings.bRoofDimension)
               {
-                mTexte.Add(eg.StrMan.FindStringByKey("Sparren") + ": ");
+                mTexte.Add(mMdiParent.StrMan.FindStringByKey("Sparren") + ": ");
               }
               else
               {
                 mTexte[mTexte.Count - 1] += "; ";
               }
 
-              mTexte[mTexte.Count - 1] += eg.NcTree.NODE_AttribGet("Material", eg.NcTree.NODE_GetParentID());
+              mTexte[mTexte.Count - 1] += mMdiParent.NcTree.NODE_AttribGet("Material", mMdiParent.NcTree.NODE_GetParentID());
             }
 
             // Pfette
-            int nPurlin = eg.NcTree.NODE_GetClientIDs(clientList, (int)eData.tPurlin, (int)eData.tPurlin).ItemVal(0);
-            if (eg.mProject.mLegendeSettings.bRoofDimension)
+            int nPurlin = mMdiParent.NcTree.NODE_GetClientIDs(clientList, (int)eData.tPurlin, (int)eData.tPurlin).ItemVal(0);
+            if (mMdiParent.mProject.mLegendeSettings.bRoofDimension)
               if (nPurlin > 0)
               {
                 mTexte.Add(
-                         eg.StrMan.FindStringByKey("infPurlin") + ": " +
-                         ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("Width", nPurlin)), false) + "/" +
-                         ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("Height", nPurlin)), false));
+                         mMdiParent.StrMan.FindStringByKey("infPurlin") + ": " +
+                         ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("Width", nPurlin)), false) + "/" +
+                         ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("Height", nPurlin)), false));
               }
-            if (eg.mProject.mLegendeSettings.bRoofMaterial)
+            if (mMdiParent.mProject.mLegendeSettings.bRoofMaterial)
             {
               if (nPurlin > 0)
               {
-                string sTVal = eg.NcTree.NODE_AttribGet("Material", nPurlin);
+                string sTVal = mMdiParent.NcTree.NODE_AttribGet("Material", nPurlin);
                 if (sTVal != null)
                   if (sTVal.Length > 0)
                   {
-                    if (!eg.mProject.mLegendeSettings.bRoofDimension)
+                    if (!mMdiParent.mProject.mLegendeSettings.bRoofDimension)
                     {
-                      mTexte.Add(eg.StrMan.FindStringByKey("infPurlin") + ": ");
+                      mTexte.Add(mMdiParent.StrMan.FindStringByKey("infPurlin") + ": ");
                     }
                     else
                     {
@@ -336,37 +336,37 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
 
             // Pfette
-            eg.NcTree.NODE_SetAsCurrent(clientList);
-            int nPurlins = eg.NcTree.NODE_ClientFind("Purlins");
-            if (eg.mProject.mLegendeSettings.bRoofDimension)
+            mMdiParent.NcTree.NODE_SetAsCurrent(clientList);
+            int nPurlins = mMdiParent.NcTree.NODE_ClientFind("Purlins");
+            if (mMdiParent.mProject.mLegendeSettings.bRoofDimension)
               if (nPurlins > 0)
               {
-                longArrayW tryPurlinArray = eg.NcTree.BOUGH_GetTreeIDArray(nPurlins, (int)eData.tPurlin, (int)eData.tPurlin);
+                longArrayW tryPurlinArray = mMdiParent.NcTree.BOUGH_GetTreeIDArray(nPurlins, (int)eData.tPurlin, (int)eData.tPurlin);
                 if (tryPurlinArray.Count > 1)
                 {
                   for (int i = 0; i < tryPurlinArray.Count; i++)
                   {
                     mTexte.Add(
-                                 eg.StrMan.FindStringByKey("purlin") + i + ": " +
-                                 ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("Width", tryPurlinArray.ItemVal(i))), false) + "/" +
-                                 ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("Height", tryPurlinArray.ItemVal(i))), false));
+                                 mMdiParent.StrMan.FindStringByKey("purlin") + i + ": " +
+                                 ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("Width", tryPurlinArray.ItemVal(i))), false) + "/" +
+                                 ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("Height", tryPurlinArray.ItemVal(i))), false));
                   }
                 }
-                else if (eg.NcTree.NODE_AttribGet("Width", tryPurlinArray.ItemVal(0)) != null && eg.NcTree.NODE_AttribGet("Width", tryPurlinArray.ItemVal(0)).Trim() != "")
+                else if (mMdiParent.NcTree.NODE_AttribGet("Width", tryPurlinArray.ItemVal(0)) != null && mMdiParent.NcTree.NODE_AttribGet("Width", tryPurlinArray.ItemVal(0)).Trim() != "")
                   mTexte.Add(
-                          eg.StrMan.FindStringByKey("purlin") + ": " +
-                          ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("Width", tryPurlinArray.ItemVal(0))), false) + "/" +
-                          ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("Height", tryPurlinArray.ItemVal(0))), false));
+                          mMdiParent.StrMan.FindStringByKey("purlin") + ": " +
+                          ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("Width", tryPurlinArray.ItemVal(0))), false) + "/" +
+                          ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("Height", tryPurlinArray.ItemVal(0))), false));
               }
-            if (eg.mProject.mLegendeSettings.bRoofMaterial)
+            if (mMdiParent.mProject.mLegendeSettings.bRoofMaterial)
             {
-              string sTVal = eg.NcTree.NODE_AttribGet("Material", nPurlins);
+              string sTVal = mMdiParent.NcTree.NODE_AttribGet("Material", nPurlins);
               if (sTVal != null)
                 if (sTVal.Length > 0)
                 {
-                  if (!eg.mProject.mLegendeSettings.bRoofDimension)
+                  if (!mMdiParent.mProject.mLegendeSettings.bRoofDimension)
                   {
-                    mTexte.Add(eg.StrMan.FindStringByKey("purlin") + ": ");
+                    mTexte.Add(mMdiParent.StrMan.FindStringByKey("purlin") + ": ");
                   }
                   else
                   {
@@ -382,26 +382,26 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
 
             // FirstPfette
-            int nFirstPurlin = eg.NcTree.NODE_ClientFind("RidgePurlin");
-            if (eg.mProject.mLegendeSettings.bRoofDimension)
+            int nFirstPurlin = mMdiParent.NcTree.NODE_ClientFind("RidgePurlin");
+            if (mMdiParent.mProject.mLegendeSettings.bRoofDimension)
               if (nFirstPurlin > 0)
-                if (eg.NcTree.NODE_AttribGet("Width", nFirstPurlin) != null && eg.NcTree.NODE_AttribGet("Width", nFirstPurlin).Trim() != "")
+                if (mMdiParent.NcTree.NODE_AttribGet("Width", nFirstPurlin) != null && mMdiParent.NcTree.NODE_AttribGet("Width", nFirstPurlin).Trim() != "")
                   mTexte.Add(
-                           eg.StrMan.FindStringByKey("ridgePurlin") + ": " +
-                           ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("Width", nFirstPurlin)), false) + "/" +
-                           ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("Height", nFirstPurlin)), false));
+                           mMdiParent.StrMan.FindStringByKey("ridgePurlin") + ": " +
+                           ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("Width", nFirstPurlin)), false) + "/" +
+                           ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("Height", nFirstPurlin)), false));
 
-            if (eg.mProject.mLegendeSettings.bRoofMaterial)
+            if (mMdiParent.mProject.mLegendeSettings.bRoofMaterial)
             {
               if (nFirstPurlin > 0)
               {
-                string sTVal = eg.NcTree.NODE_AttribGet("Material", nFirstPurlin);
+                string sTVal = mMdiParent.NcTree.NODE_AttribGet("Material", nFirstPurlin);
                 if (sTVal != null)
                   if (sTVal.Length > 0)
                   {
-                    if (!eg.mProject.mLegendeSettings.bRoofDimension)
+                    if (!mMdiParent.mProject.mLegendeSettings.bRoofDimension)
                     {
-                      mTexte.Add(eg.StrMan.FindStringByKey("ridgePurlin") + ": ");
+                      mTexte.Add(mMdiParent.StrMan.FindStringByKey("ridgePurlin") + ": ");
                     }
                     else
                     {
@@ -414,38 +414,38 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
                   }
               }
             }
-            eg.NcTree.NODE_SetAsCurrent(
+            mMdiParent.NcTree.NODE_SetAsCurrent(
 
                clientList);
 
             // Zange
-            int nRoofBeam = eg.NcTree.NODE_ClientFind("CollarBeam");
-            eg.NcTree.NODE_SetAsCurrent(
+            int nRoofBeam = mMdiParent.NcTree.NODE_ClientFind("CollarBeam");
+            mMdiParent.NcTree.NODE_SetAsCurrent(
 
                nRoofBeam);
 
 
-            int nCBeams = eg.NcTree.NODE_ClientFind("CollarBeams");
-            if (eg.mProject.mLegendeSettings.bRoofDimension)
+            int nCBeams = mMdiParent.NcTree.NODE_ClientFind("CollarBeams");
+            if (mMdiParent.mProject.mLegendeSettings.bRoofDimension)
               if (nCBeams > 0)
-                if (eg.NcTree.NODE_AttribGet("Width", nCBeams) != null && eg.NcTree.NODE_AttribGet("Width", nCBeams) != "")
+                if (mMdiParent.NcTree.NODE_AttribGet("Width", nCBeams) != null && mMdiParent.NcTree.NODE_AttribGet("Width", nCBeams) != "")
                   mTexte.Add(
-                           eg.StrMan.FindStringByKey("Zange") + ": " +
+                           mMdiParent.StrMan.FindStringByKey("Zange") + ": " +
                            ProjectData.ConvertToText(
 
-                              Double.Parse(eg.NcTree.NODE_AttribGet("Width", nCBeams)), false) + "/" +
+                              Double.Parse(mMdiParent.NcTree.NODE_AttribGet("Width", nCBeams)), false) + "/" +
                            ProjectData.ConvertToText(
 
-                              Double.Parse(eg.NcTree.NODE_AttribGet("Height", nCBeams)), false));
-            if (eg.mProject.mLegendeSettings.bRoofMaterial)
+                              Double.Parse(mMdiParent.NcTree.NODE_AttribGet("Height", nCBeams)), false));
+            if (mMdiParent.mProject.mLegendeSettings.bRoofMaterial)
             {
-              string sTVal = eg.NcTree.NODE_AttribGet("Material", nCBeams);
+              string sTVal = mMdiParent.NcTree.NODE_AttribGet("Material", nCBeams);
               if (sTVal != null)
                 if (sTVal.Length > 0)
                 {
-                  if (!eg.mProject.mLegendeSettings.bRoofDimension)
+                  if (!mMdiParent.mProject.mLegendeSettings.bRoofDimension)
                   {
-                    mTexte.Add(eg.StrMan.FindStringByKey("Zange") + ": ");
+                    mTexte.Add(mMdiParent.StrMan.FindStringByKey("Zange") + ": ");
                   }
                   else
                   {
@@ -459,31 +459,31 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
             }
 
 
-            eg.NcTree.NODE_SetAsCurrent(mCurrentTreeID);
-            longArrayW roofsurfaceBox = eg.NcTree.BOUGH_GetTreeIDArray(rootId, (int)eData.tTetra,
+            mMdiParent.NcTree.NODE_SetAsCurrent(mCurrentTreeID);
+            longArrayW roofsurfaceBox = mMdiParent.NcTree.BOUGH_GetTreeIDArray(rootId, (int)eData.tTetra,
                 (int)eData.tTetra);
 
             for (int c = 0; c < roofsurfaceBox.Count; c++)
             {
-              if (eg.mProject.mLegendeSettings.bRoofTileInRoofName)
+              if (mMdiParent.mProject.mLegendeSettings.bRoofTileInRoofName)
               {
-                if (eg.NcTree.NODE_AttribGet("TileName", roofsurfaceBox.ItemVal(c)) != null &&
-                  eg.NcTree.NODE_AttribGet("TileName", roofsurfaceBox.ItemVal(c)).Length > 0)
+                if (mMdiParent.NcTree.NODE_AttribGet("TileName", roofsurfaceBox.ItemVal(c)) != null &&
+                  mMdiParent.NcTree.NODE_AttribGet("TileName", roofsurfaceBox.ItemVal(c)).Length > 0)
                   mTexte.Add(
-                                  eg.StrMan.FindStringByKey("RoofZiegl") + ": " +
-                                  eg.NcTree.NODE_AttribGet("TileName", roofsurfaceBox.ItemVal(c)));
+                                  mMdiParent.StrMan.FindStringByKey("RoofZiegl") + ": " +
+                                  mMdiParent.NcTree.NODE_AttribGet("TileName", roofsurfaceBox.ItemVal(c)));
               }
-              if (eg.mProject.mLegendeSettings.bRoofTileInRoofFormwork)
-                if (Double.Parse(eg.NcTree.NODE_AttribGet("ThVis", roofsurfaceBox.ItemVal(c))) > 0)
+              if (mMdiParent.mProject.mLegendeSettings.bRoofTileInRoofFormwork)
+                if (Double.Parse(mMdiParent.NcTree.NODE_AttribGet("ThVis", roofsurfaceBox.ItemVal(c))) > 0)
                 {
 
                   mTexte.Add(
-                               eg.StrMan.FindStringByKey("Vordachschalung") + ": " +
-                               ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("ThVis", roofsurfaceBox.ItemVal(c))), true));
+                               mMdiParent.StrMan.FindStringByKey("Vordachschalung") + ": " +
+                               ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("ThVis", roofsurfaceBox.ItemVal(c))), true));
                 }
-              if (eg.mProject.mLegendeSettings.bRoofTileInRoofBoardWidth)
+              if (mMdiParent.mProject.mLegendeSettings.bRoofTileInRoofBoardWidth)
               {
-                if (eg.mProject.mLegendeSettings.bRoofTileInRoofFormwork)
+                if (mMdiParent.mProject.mLegendeSettings.bRoofTileInRoofFormwork)
                 {
                   mTexte[mTexte.Count - 1] += "; ";
                 }
@@ -493,58 +493,58 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
                 }
 
                 mTexte[mTexte.Count - 1] +=
-                             eg.StrMan.FindStringByKey("Brettbreite") + "=" +
-                             ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("WClad", roofsurfaceBox.ItemVal(c))), true);
+                             mMdiParent.StrMan.FindStringByKey("Brettbreite") + "=" +
+                             ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("WClad", roofsurfaceBox.ItemVal(c))), true);
               }
 
-              if (eg.mProject.mLegendeSettings.bRoofRauhschalung)
+              if (mMdiParent.mProject.mLegendeSettings.bRoofRauhschalung)
               {
-                if (Double.Parse(eg.NcTree.NODE_AttribGet("ThInv", roofsurfaceBox.ItemVal(c))) > 0)
+                if (Double.Parse(mMdiParent.NcTree.NODE_AttribGet("ThInv", roofsurfaceBox.ItemVal(c))) > 0)
                   mTexte.Add(
-                                   eg.StrMan.FindStringByKey("Rauhschalung") + ": " +
-                                   ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("ThInv", roofsurfaceBox.ItemVal(c))), true));
+                                   mMdiParent.StrMan.FindStringByKey("Rauhschalung") + ": " +
+                                   ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("ThInv", roofsurfaceBox.ItemVal(c))), true));
               }
 
-              if (eg.mProject.mLegendeSettings.bRoofSDBrettBreite)
+              if (mMdiParent.mProject.mLegendeSettings.bRoofSDBrettBreite)
               {
-                if (bool.Parse(eg.NcTree.NODE_AttribGet("SightRoof", rootId)))
+                if (bool.Parse(mMdiParent.NcTree.NODE_AttribGet("SightRoof", rootId)))
                 {
                   mTexte.Add(
-                           eg.StrMan.FindStringByKey("SDBrettWidth") + ": " +
-                           ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("SRWClad", roofsurfaceBox.ItemVal(c))), true));
+                           mMdiParent.StrMan.FindStringByKey("SDBrettWidth") + ": " +
+                           ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("SRWClad", roofsurfaceBox.ItemVal(c))), true));
                 }
               }
-              if (eg.mProject.mLegendeSettings.bRoofDaemmung)
+              if (mMdiParent.mProject.mLegendeSettings.bRoofDaemmung)
               {
-                if (Double.Parse(eg.NcTree.NODE_AttribGet("ThIns", roofsurfaceBox.ItemVal(c))) > 0)
+                if (Double.Parse(mMdiParent.NcTree.NODE_AttribGet("ThIns", roofsurfaceBox.ItemVal(c))) > 0)
                 {
                   mTexte.Add(
-                                   eg.StrMan.FindStringByKey("Daemmung") + ": " +
-                                   ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("ThIns", roofsurfaceBox.ItemVal(c))), true));
+                                   mMdiParent.StrMan.FindStringByKey("Daemmung") + ": " +
+                                   ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("ThIns", roofsurfaceBox.ItemVal(c))), true));
                 }
 
               }
-              if (eg.mProject.mLegendeSettings.bRoofKonterlattung)
+              if (mMdiParent.mProject.mLegendeSettings.bRoofKonterlattung)
                 mTexte.Add(
-                                eg.StrMan.FindStringByKey("Battens") + ": " +
-                                ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("ThSub", roofsurfaceBox.ItemVal(c))), false) + "/" +
-                                ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("SubBat", roofsurfaceBox.ItemVal(c))), false));
+                                mMdiParent.StrMan.FindStringByKey("Battens") + ": " +
+                                ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("ThSub", roofsurfaceBox.ItemVal(c))), false) + "/" +
+                                ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("SubBat", roofsurfaceBox.ItemVal(c))), false));
 
-              if (eg.mProject.mLegendeSettings.bRoofLattung)
+              if (mMdiParent.mProject.mLegendeSettings.bRoofLattung)
                 mTexte.Add(
-                                eg.StrMan.FindStringByKey("Lattung") + ": " +
-                                ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("BattenWidth", roofsurfaceBox.ItemVal(c))), false) + "/" +
-                                ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("BattenHeight", roofsurfaceBox.ItemVal(c))), false));
+                                mMdiParent.StrMan.FindStringByKey("Lattung") + ": " +
+                                ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("BattenWidth", roofsurfaceBox.ItemVal(c))), false) + "/" +
+                                ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("BattenHeight", roofsurfaceBox.ItemVal(c))), false));
 
 
-              if (eg.mProject.mLegendeSettings.bRoofEindeckung)
+              if (mMdiParent.mProject.mLegendeSettings.bRoofEindeckung)
                 mTexte.Add(
-                                eg.StrMan.FindStringByKey("Eindeckung") + ": " +
-                                ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("ThRoof", roofsurfaceBox.ItemVal(c))), true));
+                                mMdiParent.StrMan.FindStringByKey("Eindeckung") + ": " +
+                                ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("ThRoof", roofsurfaceBox.ItemVal(c))), true));
             }
 
           }
-          else if (eg.NcTree.NODE_FindParent(currentTreeID, (int)eData.tBlockWall) > 0)
+          else if (mMdiParent.NcTree.NODE_FindParent(currentTreeID, (int)eData.tBlockWall) > 0)
           {
             longArrayW rafterAttributesArray =
               new longArrayW();
@@ -556,48 +556,48 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
             rafterAttributesArray.Add((int)eData.tRichtblockPolygon17_5ts);
             rafterAttributesArray.Add((int)eData.tRichtblockPolygon30ts);
 
-            rootId = eg.NcTree.NODE_FindParent(currentTreeID, (int)eData.tBlockWall);
-            eg.NcTree.NODE_SetAsCurrent(rootId);
+            rootId = mMdiParent.NcTree.NODE_FindParent(currentTreeID, (int)eData.tBlockWall);
+            mMdiParent.NcTree.NODE_SetAsCurrent(rootId);
 
             longArrayW roofAttribArray =
-              eg.NcTree.BOUGH_GetTreeIDArray(rootId, rafterAttributesArray);
-            mTexte.Add(eg.NcTree.NODE_GetName());
+              mMdiParent.NcTree.BOUGH_GetTreeIDArray(rootId, rafterAttributesArray);
+            mTexte.Add(mMdiParent.NcTree.NODE_GetName());
             int del = 0;
             for (int i = 0; i < roofAttribArray.Count; i++)
             {
               // Teile nicht anzeigen, wenn sie unsichtbar sind 5:Bauteile
-              if (eg.ActiveChildViewBase.mDisplayFilter.Find(5, i + 1))
+              if (mMdiParent.ActiveChildViewBase.mDisplayFilter.Find(5, i + 1))
               {
                 del = i;
-                eg.NcTree.NODE_SetAsCurrent(
+                mMdiParent.NcTree.NODE_SetAsCurrent(
 
                    roofAttribArray.ItemVal(del));
 
-                ParameterW hParam = eg.NcTree.NODE_ParameterGet(2);
+                ParameterW hParam = mMdiParent.NcTree.NODE_ParameterGet(2);
 
-                if (eg.mProject.mLegendeSettings.bWallLayerName)
+                if (mMdiParent.mProject.mLegendeSettings.bWallLayerName)
                 {
-                  if (eg.mProject.mLegendeSettings.bWallNum)
+                  if (mMdiParent.mProject.mLegendeSettings.bWallNum)
                   {
-                    mTexte.Add(eg.NcTree.NODE_GetWallLayerNumber(roofAttribArray.ItemVal(del)) + ". " + eg.NcTree.NODE_GetName() + ":");
+                    mTexte.Add(mMdiParent.NcTree.NODE_GetWallLayerNumber(roofAttribArray.ItemVal(del)) + ". " + mMdiParent.NcTree.NODE_GetName() + ":");
                   }
                   else
                   {
-                    mTexte.Add(eg.NcTree.NODE_GetName() + ":");
+                    mTexte.Add(mMdiParent.NcTree.NODE_GetName() + ":");
                   }
                 }
 
-                if (eg.mProject.mLegendeSettings.bWallDimension)
+                if (mMdiParent.mProject.mLegendeSettings.bWallDimension)
                 {
-                  if ((int)eData.tRichtblockPolygon30ts == eg.NcTree.NODE_GetMachineNumber() ||
-                     (int)eData.tRichtblockPolygon17_5ts == eg.NcTree.NODE_GetMachineNumber())
+                  if ((int)eData.tRichtblockPolygon30ts == mMdiParent.NcTree.NODE_GetMachineNumber() ||
+                     (int)eData.tRichtblockPolygon17_5ts == mMdiParent.NcTree.NODE_GetMachineNumber())
                   {
                     ParameterW bParam =
-                       eg.NcTree.NODE_ParameterGet(0);
+                       mMdiParent.NcTree.NODE_ParameterGet(0);
                     ParameterW cParam =
-                       eg.NcTree.NODE_ParameterGet(1);
+                       mMdiParent.NcTree.NODE_ParameterGet(1);
                     mTexte.Add(
-                       "   " + eg.StrMan.FindStringByKey("Bauteil") +
+                       "   " + mMdiParent.StrMan.FindStringByKey("Bauteil") +
                        "=" + ProjectData.ConvertToText(bParam.dVal, false) +
                        "/" + ProjectData.ConvertToText(cParam.dVal, false) +
                        "/" + ProjectData.ConvertToText(hParam.dVal, false));
@@ -605,63 +605,63 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
                   else
                   {
                     mTexte.Add(
-                       "   " + eg.StrMan.FindStringByKey("Bauteil") +
+                       "   " + mMdiParent.StrMan.FindStringByKey("Bauteil") +
                        "=" +
                        ProjectData.ConvertToText(
-                       Double.Parse(eg.NcTree.NODE_AttribGet("Breite", roofAttribArray.ItemVal(del))), false)
+                       Double.Parse(mMdiParent.NcTree.NODE_AttribGet("Breite", roofAttribArray.ItemVal(del))), false)
                        + "/" +
                        ProjectData.ConvertToText(hParam.dVal, false));
                   }
                 }
 
-                if ((int)eData.tPlate == eg.NcTree.NODE_GetMachineNumber())
+                if ((int)eData.tPlate == mMdiParent.NcTree.NODE_GetMachineNumber())
                 {
-                  if (eg.mProject.mLegendeSettings.bWallThreshold)
-                    if (eg.NcTree.NODE_AttribGet("HoeheSchwelle", roofAttribArray.ItemVal(del)) != null)
+                  if (mMdiParent.mProject.mLegendeSettings.bWallThreshold)
+                    if (mMdiParent.NcTree.NODE_AttribGet("HoeheSchwelle", roofAttribArray.ItemVal(del)) != null)
                     {
                       mTexte.Add(
-                         "   " + eg.StrMan.FindStringByKey("Schwelle") +
+                         "   " + mMdiParent.StrMan.FindStringByKey("Schwelle") +
                          "=" +
                          ProjectData.ConvertToText(
-                         Double.Parse(eg.NcTree.NODE_AttribGet("HoeheSchwelle", roofAttribArray.ItemVal(del))), false)
+                         Double.Parse(mMdiParent.NcTree.NODE_AttribGet("HoeheSchwelle", roofAttribArray.ItemVal(del))), false)
                          + "/" +
                          ProjectData.ConvertToText(hParam.dVal, false));
                     }
-                  if (eg.mProject.mLegendeSettings.bWallRaehm)
+                  if (mMdiParent.mProject.mLegendeSettings.bWallRaehm)
                   {
                     mTexte.Add(
-                       "   " + eg.StrMan.FindStringByKey("Raehm") +
+                       "   " + mMdiParent.StrMan.FindStringByKey("Raehm") +
                        "=" +
                        ProjectData.ConvertToText(
-                       Double.Parse(eg.NcTree.NODE_AttribGet("HoeheRaehm", roofAttribArray.ItemVal(del))), false)
+                       Double.Parse(mMdiParent.NcTree.NODE_AttribGet("HoeheRaehm", roofAttribArray.ItemVal(del))), false)
                        + "/" +
                        ProjectData.ConvertToText(hParam.dVal, false));
                   }
                 }
-                if (eg.mProject.mLegendeSettings.bWallMaterial)
+                if (mMdiParent.mProject.mLegendeSettings.bWallMaterial)
                 {
                   mTexte.Add(
-                     "   " + eg.StrMan.FindStringByKey("Material") +
-                     "=" + eg.NcTree.NODE_AttribGet("BauteilMat", roofAttribArray.ItemVal(del)));
+                     "   " + mMdiParent.StrMan.FindStringByKey("Material") +
+                     "=" + mMdiParent.NcTree.NODE_AttribGet("BauteilMat", roofAttribArray.ItemVal(del)));
                 }
 
-                if ((int)eData.tRichtblockPolygon30ts == eg.NcTree.NODE_GetMachineNumber() && eg.mProject.mLegendeSettings.bCeilingFiberDirection)
+                if ((int)eData.tRichtblockPolygon30ts == mMdiParent.NcTree.NODE_GetMachineNumber() && mMdiParent.mProject.mLegendeSettings.bCeilingFiberDirection)
                 {
-                  string sign = eg.NcTree.NODE_AttribGet("Horizontal", roofAttribArray.ItemVal(del));
+                  string sign = mMdiParent.NcTree.NODE_AttribGet("Horizontal", roofAttribArray.ItemVal(del));
                   if (sign == null || sign == "")
                   {
                     mTexte.Add(
-                       "   " + eg.StrMan.FindStringByKey("FiberDirection") + "= " + eg.StrMan.FindStringByKey("Horizontal"));
+                       "   " + mMdiParent.StrMan.FindStringByKey("FiberDirection") + "= " + mMdiParent.StrMan.FindStringByKey("Horizontal"));
                   }
                   else if (bool.Parse(sign))
                   {
                     mTexte.Add(
-                       "   " + eg.StrMan.FindStringByKey("FiberDirection") + "= " + eg.StrMan.FindStringByKey("Horizontal"));
+                       "   " + mMdiParent.StrMan.FindStringByKey("FiberDirection") + "= " + mMdiParent.StrMan.FindStringByKey("Horizontal"));
                   }
                   else
                   {
                     mTexte.Add(
-                       "   " + eg.StrMan.FindStringByKey("FiberDirection") + "= " + eg.StrMan.FindStringByKey("Vertikal"));
+                       "   " + mMdiParent.StrMan.FindStringByKey("FiberDirection") + "= " + mMdiParent.StrMan.FindStringByKey("Vertikal"));
 
                   }
                 }
@@ -670,17 +670,17 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
             }
 
-            if (eg.mProject.mLegendeSettings.bWallListWindows)
+            if (mMdiParent.mProject.mLegendeSettings.bWallListWindows)
             {
-              Matrix43W wallmatrix = eg.NcTree.NODE_GetMatrix(rootId);
-              longArrayW hrbbox = eg.NcTree.BOUGH_GetTreeIDArray(rootId, (int)eData.tXHrBox, (int)eData.tXHrBox);
+              Matrix43W wallmatrix = mMdiParent.NcTree.NODE_GetMatrix(rootId);
+              longArrayW hrbbox = mMdiParent.NcTree.BOUGH_GetTreeIDArray(rootId, (int)eData.tXHrBox, (int)eData.tXHrBox);
 
-              if (eg.mProject.mLegendeSettings.bWallCountWindow)
+              if (mMdiParent.mProject.mLegendeSettings.bWallCountWindow)
               {
                 if (hrbbox.Count != 0)
                 {
                   mTexte.Add("   ");
-                  mTexte.Add("   " + eg.StrMan.FindStringByKey("WindowCount") + ": " + hrbbox.Count);
+                  mTexte.Add("   " + mMdiParent.StrMan.FindStringByKey("WindowCount") + ": " + hrbbox.Count);
                 }
               }
 
@@ -693,95 +693,95 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
                 {
                   mTexte.Add("");
                 }
-                if (!fnames.Contains(eg.NcTree.NODE_AttribGet("Name", hrbbox.ItemVal(k))))
+                if (!fnames.Contains(mMdiParent.NcTree.NODE_AttribGet("Name", hrbbox.ItemVal(k))))
                 {
-                  fnames.Add(eg.NcTree.NODE_AttribGet("Name", hrbbox.ItemVal(k)));
-                  if (eg.mProject.mLegendeSettings.bWinDoorName)
+                  fnames.Add(mMdiParent.NcTree.NODE_AttribGet("Name", hrbbox.ItemVal(k)));
+                  if (mMdiParent.mProject.mLegendeSettings.bWinDoorName)
                   {
                     mTexte.Add(
-                       "     " + eg.StrMan.FindStringByKey("Name") +
-                       "=" + eg.NcTree.NODE_AttribGet("Name", hrbbox.ItemVal(k)));
+                       "     " + mMdiParent.StrMan.FindStringByKey("Name") +
+                       "=" + mMdiParent.NcTree.NODE_AttribGet("Name", hrbbox.ItemVal(k)));
                   }
-                  if (eg.mProject.mLegendeSettings.bWinDoorDimension)
+                  if (mMdiParent.mProject.mLegendeSettings.bWinDoorDimension)
                   {
                     mTexte.Add(
-                       "     " + eg.StrMan.FindStringByKey("Dimension") +
+                       "     " + mMdiParent.StrMan.FindStringByKey("Dimension") +
                        "=" + ProjectData.ConvertToText(
-                       Double.Parse(eg.NcTree.NODE_AttribGet("HrbWidth", hrbbox.ItemVal(k))), false) + "/" + ProjectData.ConvertToText(
-                       Double.Parse(eg.NcTree.NODE_AttribGet("HrbHeight", hrbbox.ItemVal(k))), false));
+                       Double.Parse(mMdiParent.NcTree.NODE_AttribGet("HrbWidth", hrbbox.ItemVal(k))), false) + "/" + ProjectData.ConvertToText(
+                       Double.Parse(mMdiParent.NcTree.NODE_AttribGet("HrbHeight", hrbbox.ItemVal(k))), false));
                   }
 
 
-                  if (eg.mProject.mLegendeSettings.bWinDoorParapet)
+                  if (mMdiParent.mProject.mLegendeSettings.bWinDoorParapet)
                   {
-                    Matrix43W boxmatrix = eg.NcTree.NODE_GetMatrix(hrbbox.ItemVal(k));
+                    Matrix43W boxmatrix = mMdiParent.NcTree.NODE_GetMatrix(hrbbox.ItemVal(k));
                     mTexte.Add(
-                        "     " + eg.StrMan.FindStringByKey("Bruestungshoehe") +
+                        "     " + mMdiParent.StrMan.FindStringByKey("Bruestungshoehe") +
                         "=" +
                         ProjectData.ConvertToText(boxmatrix.Get43() - wallmatrix.Get43(), false));
                   }
-                  longArrayW fWings = eg.NcTree.BOUGH_GetTreeIDArray(hrbbox.ItemVal(k), (int)eData.tXfWallWing,
+                  longArrayW fWings = mMdiParent.NcTree.BOUGH_GetTreeIDArray(hrbbox.ItemVal(k), (int)eData.tXfWallWing,
                       (int)eData.tXfWallWing);
-                  if (eg.mProject.mLegendeSettings.bWinDoorWingRowCount && fWings.Count > 0)
+                  if (mMdiParent.mProject.mLegendeSettings.bWinDoorWingRowCount && fWings.Count > 0)
                   {
                     mTexte.Add(
-                       "     " + eg.StrMan.FindStringByKey("WingsCount") +
+                       "     " + mMdiParent.StrMan.FindStringByKey("WingsCount") +
                        "=" + fWings.Count);
                   }
 
-                  if (eg.mProject.mLegendeSettings.bWinDoorFrame)
+                  if (mMdiParent.mProject.mLegendeSettings.bWinDoorFrame)
                     if (fWings.Count > 0)
                     {
 
-                      eg.NcTree.NODE_SetAsCurrent(fWings.ItemVal(0));
+                      mMdiParent.NcTree.NODE_SetAsCurrent(fWings.ItemVal(0));
                       longArrayW fFrame =
-                          eg.NcTree.BOUGH_GetTreeIDArray(
+                          mMdiParent.NcTree.BOUGH_GetTreeIDArray(
                               fWings.ItemVal(0), (int)eData.tXFRowofframes,
                               (int)eData.tXFRowofframes);
-                      eg.NcTree.NODE_SetAsCurrent(fFrame.ItemVal(0));
+                      mMdiParent.NcTree.NODE_SetAsCurrent(fFrame.ItemVal(0));
 
                       double fbw = TreeCNC.GetParameter(mProjectTree, "LX"),
                           ffd = TreeCNC.GetParameter(mProjectTree, "WY"),
                           ffh = TreeCNC.GetParameter(mProjectTree, "HZ");
                       mTexte.Add(
-                         "     " + eg.StrMan.FindStringByKey("Rahmen") +
+                         "     " + mMdiParent.StrMan.FindStringByKey("Rahmen") +
                          "=" + ProjectData.ConvertToText(ffd, false) + "/" +
-                         ProjectData.ConvertToText(ffh, false) + ";" + eg.StrMan.FindStringByKey("Material") +
-                         "=" + eg.NcTree.NODE_AttribGet("Material",
+                         ProjectData.ConvertToText(ffh, false) + ";" + mMdiParent.StrMan.FindStringByKey("Material") +
+                         "=" + mMdiParent.NcTree.NODE_AttribGet("Material",
                          fFrame.ItemVal(0)));
                     }
-                  if (eg.mProject.mLegendeSettings.bWinDoorWindowBoard)
+                  if (mMdiParent.mProject.mLegendeSettings.bWinDoorWindowBoard)
                   {
-                    eg.NcTree.NODE_SetAsCurrent(hrbbox.ItemVal(k));
-                    int wb = eg.NcTree.NODE_ClientFind("wb");
-                    longArrayW wbboard = eg.NcTree.BOUGH_GetTreeIDArray(hrbbox.ItemVal(k), (int)eData.tWindowBoard,
+                    mMdiParent.NcTree.NODE_SetAsCurrent(hrbbox.ItemVal(k));
+                    int wb = mMdiParent.NcTree.NODE_ClientFind("wb");
+                    longArrayW wbboard = mMdiParent.NcTree.BOUGH_GetTreeIDArray(hrbbox.ItemVal(k), (int)eData.tWindowBoard,
                         (int)eData.tWindowBoard);
                     if (wbboard.Count > 0)
                     {
-                      eg.NcTree.NODE_SetAsCurrent(wbboard.ItemVal(0));
+                      mMdiParent.NcTree.NODE_SetAsCurrent(wbboard.ItemVal(0));
 
-                      double wbw = TreeCNC.GetParameter(eg.NcTree, "LX"),
-                          wbtw = TreeCNC.GetParameter(eg.NcTree, "WY"),
-                          wbh = TreeCNC.GetParameter(eg.NcTree, "HZ");
+                      double wbw = TreeCNC.GetParameter(mMdiParent.NcTree, "LX"),
+                          wbtw = TreeCNC.GetParameter(mMdiParent.NcTree, "WY"),
+                          wbh = TreeCNC.GetParameter(mMdiParent.NcTree, "HZ");
                       mTexte.Add(
-                         "     " + eg.StrMan.FindStringByKey("Fensterbank") + "=" + eg.StrMan.FindStringByKey("Dimension") + ":" + ProjectData.ConvertToText(wbtw, false) + "/" +
+                         "     " + mMdiParent.StrMan.FindStringByKey("Fensterbank") + "=" + mMdiParent.StrMan.FindStringByKey("Dimension") + ":" + ProjectData.ConvertToText(wbtw, false) + "/" +
                          ProjectData.ConvertToText(wbh, false) + "/" + ProjectData.ConvertToText(wbw, false) +
-                         ";" + eg.StrMan.FindStringByKey("overhang") + ":" + ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("overhang", wbboard.ItemVal(0))), false) +
-                         ";" + eg.StrMan.FindStringByKey("Material") + ":" + eg.NcTree.NODE_AttribGet("Material",
+                         ";" + mMdiParent.StrMan.FindStringByKey("overhang") + ":" + ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("overhang", wbboard.ItemVal(0))), false) +
+                         ";" + mMdiParent.StrMan.FindStringByKey("Material") + ":" + mMdiParent.NcTree.NODE_AttribGet("Material",
                          wbboard.ItemVal(0)));
                     }
                   }
-                  if (eg.mProject.mLegendeSettings.bWinDoorBorder)
+                  if (mMdiParent.mProject.mLegendeSettings.bWinDoorBorder)
                   {
-                    longArrayW wcbox = eg.NcTree.BOUGH_GetTreeIDArray(hrbbox.ItemVal(k), (int)eData.tWindowCase,
+                    longArrayW wcbox = mMdiParent.NcTree.BOUGH_GetTreeIDArray(hrbbox.ItemVal(k), (int)eData.tWindowCase,
                         (int)eData.tWindowCase);
                     if (wcbox.Count > 0)
                     {
-                      eg.NcTree.NODE_SetAsCurrent(wcbox.ItemVal(0));
+                      mMdiParent.NcTree.NODE_SetAsCurrent(wcbox.ItemVal(0));
 
                       mTexte.Add(
-                         "     " + eg.StrMan.FindStringByKey("Laibung") + "=" + eg.StrMan.FindStringByKey("thick") + ":" + ProjectData.ConvertToText(TreeCNC.GetParameter(eg.NcTree, "WY"), false) +
-                         ";" + eg.StrMan.FindStringByKey("Material") + ":" + eg.NcTree.NODE_AttribGet("Material",
+                         "     " + mMdiParent.StrMan.FindStringByKey("Laibung") + "=" + mMdiParent.StrMan.FindStringByKey("thick") + ":" + ProjectData.ConvertToText(TreeCNC.GetParameter(mMdiParent.NcTree, "WY"), false) +
+                         ";" + mMdiParent.StrMan.FindStringByKey("Material") + ":" + mMdiParent.NcTree.NODE_AttribGet("Material",
                          wcbox.ItemVal(0)));
                     }
                   }
@@ -789,17 +789,17 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
               }
             }
 
-            if (eg.mProject.mLegendeSettings.bWallListDoors)
+            if (mMdiParent.mProject.mLegendeSettings.bWallListDoors)
             {
-              Matrix43W wallmatrix = eg.NcTree.NODE_GetMatrix(rootId);
-              longArrayW dhrbbox = eg.NcTree.BOUGH_GetTreeIDArray(rootId, (int)eData.tXDHrBox, (int)eData.tXDHrBox);
+              Matrix43W wallmatrix = mMdiParent.NcTree.NODE_GetMatrix(rootId);
+              longArrayW dhrbbox = mMdiParent.NcTree.BOUGH_GetTreeIDArray(rootId, (int)eData.tXDHrBox, (int)eData.tXDHrBox);
 
-              if (eg.mProject.mLegendeSettings.bWallCountDoor)
+              if (mMdiParent.mProject.mLegendeSettings.bWallCountDoor)
               {
                 if (dhrbbox.Count != 0)
                 {
                   mTexte.Add("   ");
-                  mTexte.Add("   " + eg.StrMan.FindStringByKey("DoorCount") + ": " + dhrbbox.Count);
+                  mTexte.Add("   " + mMdiParent.StrMan.FindStringByKey("DoorCount") + ": " + dhrbbox.Count);
                 }
               }
 
@@ -811,96 +811,96 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
                 {
                   mTexte.Add("");
                 }
-                if (!fnames.Contains(eg.NcTree.NODE_AttribGet("Name", dhrbbox.ItemVal(l))))
+                if (!fnames.Contains(mMdiParent.NcTree.NODE_AttribGet("Name", dhrbbox.ItemVal(l))))
                 {
-                  fnames.Add(eg.NcTree.NODE_AttribGet("Name", dhrbbox.ItemVal(l)));
-                  if (eg.mProject.mLegendeSettings.bWinDoorName)
+                  fnames.Add(mMdiParent.NcTree.NODE_AttribGet("Name", dhrbbox.ItemVal(l)));
+                  if (mMdiParent.mProject.mLegendeSettings.bWinDoorName)
                   {
                     mTexte.Add(
-                       "     " + eg.StrMan.FindStringByKey("Name") +
-                       "=" + eg.NcTree.NODE_AttribGet("Name", dhrbbox.ItemVal(l)));
+                       "     " + mMdiParent.StrMan.FindStringByKey("Name") +
+                       "=" + mMdiParent.NcTree.NODE_AttribGet("Name", dhrbbox.ItemVal(l)));
                   }
-                  if (eg.mProject.mLegendeSettings.bWinDoorDimension)
+                  if (mMdiParent.mProject.mLegendeSettings.bWinDoorDimension)
                   {
                     mTexte.Add(
-                       "     " + eg.StrMan.FindStringByKey("Dimension") +
+                       "     " + mMdiParent.StrMan.FindStringByKey("Dimension") +
                        "=" + ProjectData.ConvertToText(
-                       Double.Parse(eg.NcTree.NODE_AttribGet("HrbWidth", dhrbbox.ItemVal(l))), false) + "/" + ProjectData.ConvertToText(
-                       Double.Parse(eg.NcTree.NODE_AttribGet("HrbHeight", dhrbbox.ItemVal(l))), false));
+                       Double.Parse(mMdiParent.NcTree.NODE_AttribGet("HrbWidth", dhrbbox.ItemVal(l))), false) + "/" + ProjectData.ConvertToText(
+                       Double.Parse(mMdiParent.NcTree.NODE_AttribGet("HrbHeight", dhrbbox.ItemVal(l))), false));
                   }
-                  if (eg.mProject.mLegendeSettings.bWinDoorParapet)
+                  if (mMdiParent.mProject.mLegendeSettings.bWinDoorParapet)
                   {
-                    Matrix43W boxmatrix = eg.NcTree.NODE_GetMatrix(dhrbbox.ItemVal(l));
+                    Matrix43W boxmatrix = mMdiParent.NcTree.NODE_GetMatrix(dhrbbox.ItemVal(l));
                     mTexte.Add(
-                        "     " + eg.StrMan.FindStringByKey("Bruestungshoehe") +
+                        "     " + mMdiParent.StrMan.FindStringByKey("Bruestungshoehe") +
                         "=" +
                         ProjectData.ConvertToText(boxmatrix.Get43() - wallmatrix.Get43(), false));
                   }
 
-                  longArrayW fWings = eg.NcTree.BOUGH_GetTreeIDArray(dhrbbox.ItemVal(l), (int)eData.tXDFWallWing,
+                  longArrayW fWings = mMdiParent.NcTree.BOUGH_GetTreeIDArray(dhrbbox.ItemVal(l), (int)eData.tXDFWallWing,
                       (int)eData.tXDFWallWing);
-                  if (eg.mProject.mLegendeSettings.bWinDoorWingRowCount && fWings.Count > 0)
+                  if (mMdiParent.mProject.mLegendeSettings.bWinDoorWingRowCount && fWings.Count > 0)
                   {
                     mTexte.Add(
-                       "     " + eg.StrMan.FindStringByKey("WingsCount") +
+                       "     " + mMdiParent.StrMan.FindStringByKey("WingsCount") +
                        "=" + fWings.Count);
                   }
-                  if (eg.mProject.mLegendeSettings.bWinDoorFrame)
+                  if (mMdiParent.mProject.mLegendeSettings.bWinDoorFrame)
                     if (fWings.Count > 0)
                     {
 
-                      eg.NcTree.NODE_SetAsCurrent(fWings.ItemVal(0));
+                      mMdiParent.NcTree.NODE_SetAsCurrent(fWings.ItemVal(0));
                       longArrayW fFrame =
-                          eg.NcTree.BOUGH_GetTreeIDArray(
+                          mMdiParent.NcTree.BOUGH_GetTreeIDArray(
                               fWings.ItemVal(0), (int)eData.tXDFRowofframes,
                               (int)eData.tXDFRowofframes);
                       if (fFrame.Count > 0)
                       {
-                        eg.NcTree.NODE_SetAsCurrent(fFrame.ItemVal(0));
+                        mMdiParent.NcTree.NODE_SetAsCurrent(fFrame.ItemVal(0));
 
                         double fbw = TreeCNC.GetParameter(mProjectTree, "LX"),
                             ffd = TreeCNC.GetParameter(mProjectTree, "WY"),
                             ffh = TreeCNC.GetParameter(mProjectTree, "HZ");
                         mTexte.Add(
-                           "     " + eg.StrMan.FindStringByKey("Rahmen") +
+                           "     " + mMdiParent.StrMan.FindStringByKey("Rahmen") +
                            "=" + ProjectData.ConvertToText(ffd, false) + "/" +
-                           ProjectData.ConvertToText(ffh, false) + ";" + eg.StrMan.FindStringByKey("Material") +
-                           "=" + eg.NcTree.NODE_AttribGet("Material",
+                           ProjectData.ConvertToText(ffh, false) + ";" + mMdiParent.StrMan.FindStringByKey("Material") +
+                           "=" + mMdiParent.NcTree.NODE_AttribGet("Material",
                            fFrame.ItemVal(0)));
                       }
                     }
-                  if (eg.mProject.mLegendeSettings.bWinDoorWindowBoard)
+                  if (mMdiParent.mProject.mLegendeSettings.bWinDoorWindowBoard)
                   {
-                    eg.NcTree.NODE_SetAsCurrent(dhrbbox.ItemVal(l));
-                    int wb = eg.NcTree.NODE_ClientFind("wb");
-                    longArrayW wbboard = eg.NcTree.BOUGH_GetTreeIDArray(dhrbbox.ItemVal(l), (int)eData.tXDFWindowBoard,
+                    mMdiParent.NcTree.NODE_SetAsCurrent(dhrbbox.ItemVal(l));
+                    int wb = mMdiParent.NcTree.NODE_ClientFind("wb");
+                    longArrayW wbboard = mMdiParent.NcTree.BOUGH_GetTreeIDArray(dhrbbox.ItemVal(l), (int)eData.tXDFWindowBoard,
                         (int)eData.tXDFWindowBoard);
                     if (wbboard.Count > 0)
                     {
-                      eg.NcTree.NODE_SetAsCurrent(wbboard.ItemVal(0));
+                      mMdiParent.NcTree.NODE_SetAsCurrent(wbboard.ItemVal(0));
 
-                      double wbw = TreeCNC.GetParameter(eg.NcTree, "LX"),
-                          wbtw = TreeCNC.GetParameter(eg.NcTree, "WY"),
-                          wbh = TreeCNC.GetParameter(eg.NcTree, "HZ");
+                      double wbw = TreeCNC.GetParameter(mMdiParent.NcTree, "LX"),
+                          wbtw = TreeCNC.GetParameter(mMdiParent.NcTree, "WY"),
+                          wbh = TreeCNC.GetParameter(mMdiParent.NcTree, "HZ");
                       mTexte.Add(
-                         "     " + eg.StrMan.FindStringByKey("Fensterbank") + "=" + eg.StrMan.FindStringByKey("Dimension") + ":" + ProjectData.ConvertToText(wbtw, false) + "/" +
+                         "     " + mMdiParent.StrMan.FindStringByKey("Fensterbank") + "=" + mMdiParent.StrMan.FindStringByKey("Dimension") + ":" + ProjectData.ConvertToText(wbtw, false) + "/" +
                          ProjectData.ConvertToText(wbh, false) + "/" + ProjectData.ConvertToText(wbw, false) +
-                         ";" + eg.StrMan.FindStringByKey("overhang") + ":" + ProjectData.ConvertToText(Double.Parse(eg.NcTree.NODE_AttribGet("overhang", wbboard.ItemVal(0))), false) +
-                         ";" + eg.StrMan.FindStringByKey("Material") + ":" + eg.NcTree.NODE_AttribGet("Material",
+                         ";" + mMdiParent.StrMan.FindStringByKey("overhang") + ":" + ProjectData.ConvertToText(Double.Parse(mMdiParent.NcTree.NODE_AttribGet("overhang", wbboard.ItemVal(0))), false) +
+                         ";" + mMdiParent.StrMan.FindStringByKey("Material") + ":" + mMdiParent.NcTree.NODE_AttribGet("Material",
                          wbboard.ItemVal(0)));
                     }
                   }
-                  if (eg.mProject.mLegendeSettings.bWinDoorBorder)
+                  if (mMdiParent.mProject.mLegendeSettings.bWinDoorBorder)
                   {
-                    longArrayW wcbox = eg.NcTree.BOUGH_GetTreeIDArray(dhrbbox.ItemVal(l), (int)eData.tXDWindowCase,
+                    longArrayW wcbox = mMdiParent.NcTree.BOUGH_GetTreeIDArray(dhrbbox.ItemVal(l), (int)eData.tXDWindowCase,
                         (int)eData.tXDWindowCase);
                     if (wcbox.Count > 0)
                     {
-                      eg.NcTree.NODE_SetAsCurrent(wcbox.ItemVal(0));
+                      mMdiParent.NcTree.NODE_SetAsCurrent(wcbox.ItemVal(0));
 
                       mTexte.Add(
-                         "     " + eg.StrMan.FindStringByKey("Laibung") + "=" + eg.StrMan.FindStringByKey("thick") + ":" + ProjectData.ConvertToText(TreeCNC.GetParameter(eg.NcTree, "WY"), false) +
-                         ";" + eg.StrMan.FindStringByKey("Material") + ":" + eg.NcTree.NODE_AttribGet("Material",
+                         "     " + mMdiParent.StrMan.FindStringByKey("Laibung") + "=" + mMdiParent.StrMan.FindStringByKey("thick") + ":" + ProjectData.ConvertToText(TreeCNC.GetParameter(mMdiParent.NcTree, "WY"), false) +
+                         ";" + mMdiParent.StrMan.FindStringByKey("Material") + ":" + mMdiParent.NcTree.NODE_AttribGet("Material",
                          wcbox.ItemVal(0)));
                     }
                   }
@@ -909,32 +909,32 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
             }
           }
           // Dachpolygon
-          else if (eg.NcTree.NODE_FindParent(currentTreeID, (int)eData.tRoofSurface) > 0)
+          else if (mMdiParent.NcTree.NODE_FindParent(currentTreeID, (int)eData.tRoofSurface) > 0)
           {
-            rootId = eg.NcTree.NODE_FindParent(currentTreeID, (int)eData.tRoofSurface);
-            eg.NcTree.NODE_SetAsCurrent(rootId);
-            mTexte.Add(eg.NcTree.NODE_GetName());
-            if (eg.mProject.mLegendeSettings.bRoofTileName)
+            rootId = mMdiParent.NcTree.NODE_FindParent(currentTreeID, (int)eData.tRoofSurface);
+            mMdiParent.NcTree.NODE_SetAsCurrent(rootId);
+            mTexte.Add(mMdiParent.NcTree.NODE_GetName());
+            if (mMdiParent.mProject.mLegendeSettings.bRoofTileName)
             {
-              mTexte.Add(eg.NcTree.NODE_AttribGet("TileName").cVal);
+              mTexte.Add(mMdiParent.NcTree.NODE_AttribGet("TileName").cVal);
             }
-            if (eg.mProject.mLegendeSettings.bRoofTileWidth)
+            if (mMdiParent.mProject.mLegendeSettings.bRoofTileWidth)
             {
-              mTexte.Add(eg.StrMan.FindStringByKey("Breite") + " = " + ProjectData.ConvertToText(double.Parse(eg.NcTree.NODE_AttribGet("TileWidth").cVal), false));
+              mTexte.Add(mMdiParent.StrMan.FindStringByKey("Breite") + " = " + ProjectData.ConvertToText(double.Parse(mMdiParent.NcTree.NODE_AttribGet("TileWidth").cVal), false));
             }
-            if (eg.mProject.mLegendeSettings.bRoofTileAttr)
-              if (eg.NcTree.NODE_SetAsCurrent(eg.NcTree.NODE_GetParentID(mCurrentTreeID, 1)))
+            if (mMdiParent.mProject.mLegendeSettings.bRoofTileAttr)
+              if (mMdiParent.NcTree.NODE_SetAsCurrent(mMdiParent.NcTree.NODE_GetParentID(mCurrentTreeID, 1)))
               {
-                int a = eg.NcTree.NODE_GetParentID(mCurrentTreeID, 1);
-                longArrayW arr = eg.NcTree.BOUGH_GetClientIDs(eg.NcTree.NODE_GetParentID(mCurrentTreeID, 1));
+                int a = mMdiParent.NcTree.NODE_GetParentID(mCurrentTreeID, 1);
+                longArrayW arr = mMdiParent.NcTree.BOUGH_GetClientIDs(mMdiParent.NcTree.NODE_GetParentID(mCurrentTreeID, 1));
                 List<string> strl = new List<string>();
                 List<int> count = new List<int>();
                 for (int i =
 
                     0; i < arr.Count; i++)
                 {
-                  eg.NcTree.NODE_SetAsCurrent(arr.ItemVal(i));
-                  string str = eg.NcTree.NODE_GetName();
+                  mMdiParent.NcTree.NODE_SetAsCurrent(arr.ItemVal(i));
+                  string str = mMdiParent.NcTree.NODE_GetName();
                   if (strl.Contains(str))
                   {
                     int ind = strl.IndexOf(str);
@@ -953,26 +953,26 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
               }
           }
 
-          else if (eg.NcTree.NODE_FindParent(
+          else if (mMdiParent.NcTree.NODE_FindParent(
 
                  currentTreeID, (int)eData.tCC_BASE) > 0)
           {
-            rootId = eg.NcTree.NODE_FindParent(currentTreeID, (int)eData.tCC_BASE);
-            eg.NcTree.NODE_SetAsCurrent(rootId);
+            rootId = mMdiParent.NcTree.NODE_FindParent(currentTreeID, (int)eData.tCC_BASE);
+            mMdiParent.NcTree.NODE_SetAsCurrent(rootId);
             longArrayW claddinArray =
-              eg.NcTree.BOUGH_GetClientIDs(eg.NcTree.NODE_GetParentID(mCurrentTreeID, 2));
+              mMdiParent.NcTree.BOUGH_GetClientIDs(mMdiParent.NcTree.NODE_GetParentID(mCurrentTreeID, 2));
             for (int b = 0; b < claddinArray.Count; b++)
             {
               int g = claddinArray.ItemVal(b);
-              if (eg.NcTree.NODE_GetMachineNumber(g) == (int)eData.tFGabelKoerper)
+              if (mMdiParent.NcTree.NODE_GetMachineNumber(g) == (int)eData.tFGabelKoerper)
               {
 
-                eg.NcTree.NODE_SetAsCurrent(g);
+                mMdiParent.NcTree.NODE_SetAsCurrent(g);
 
-                double metallLength = TreeCNC.GetAttibuteDouble(eg.NcTree, "le");
-                double metallWidth = TreeCNC.GetAttibuteDouble(eg.NcTree, "wi");
-                string metallTh = TreeCNC.GetAttibuteString(eg.NcTree, "th");
-                string metallMa = TreeCNC.GetAttibuteString(eg.NcTree, "ma");
+                double metallLength = TreeCNC.GetAttibuteDouble(mMdiParent.NcTree, "le");
+                double metallWidth = TreeCNC.GetAttibuteDouble(mMdiParent.NcTree, "wi");
+                string metallTh = TreeCNC.GetAttibuteString(mMdiParent.NcTree, "th");
+                string metallMa = TreeCNC.GetAttibuteString(mMdiParent.NcTree, "ma");
 
                 int passCount = GetCountRunningPartition(g, metallLength, metallWidth);
 
@@ -980,38 +980,38 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
                 {
                   if (b == 0)
                   {
-                    mTexte.Add(eg.NcTree.NODE_GetName());
+                    mTexte.Add(mMdiParent.NcTree.NODE_GetName());
                   }
-                  eg.NcTree.NODE_SetAsCurrent(
+                  mMdiParent.NcTree.NODE_SetAsCurrent(
 
                      mCurrentTreeID);
                   if (claddinArray.Count > 1)
                   {
                     mTexte.Add(ProjectData.ConvertToText(metallLength, false) + "/" + ProjectData.ConvertToText(metallWidth, false) + "/" + ProjectData.ConvertToText(double.Parse(metallTh), false) + "/" +
-                      metallMa + " - " + (passCount) + " " + eg.StrMan.FindStringByKey("Stueck"));
+                      metallMa + " - " + (passCount) + " " + mMdiParent.StrMan.FindStringByKey("Stueck"));
                   }
                   else
                   {
-                    if (eg.mProject.mLegendeSettings.bTimberFreePlateDimension && eg.mProject.mLegendeSettings.bTimberFreePlateMaterial)
+                    if (mMdiParent.mProject.mLegendeSettings.bTimberFreePlateDimension && mMdiParent.mProject.mLegendeSettings.bTimberFreePlateMaterial)
                       mTexte.Add(ProjectData.ConvertToText(metallLength, false) + "/" + ProjectData.ConvertToText(metallWidth, false) + "/" + ProjectData.ConvertToText(double.Parse(metallTh), false) + "/" +
                         metallMa);
-                    else if (eg.mProject.mLegendeSettings.bTimberFreePlateDimension)
+                    else if (mMdiParent.mProject.mLegendeSettings.bTimberFreePlateDimension)
                       mTexte.Add(ProjectData.ConvertToText(metallLength, false) + "/" + ProjectData.ConvertToText(metallWidth, false) + "/" +
                           ProjectData.ConvertToText(double.Parse(metallTh), false));
-                    if (eg.mProject.mLegendeSettings.bTimberFreePlateCount)
-                      mTexte.Add((passCount) + " " + eg.StrMan.FindStringByKey("Stueck"));
+                    if (mMdiParent.mProject.mLegendeSettings.bTimberFreePlateCount)
+                      mTexte.Add((passCount) + " " + mMdiParent.StrMan.FindStringByKey("Stueck"));
                   }
                 }
               }
             }
           }
           // Decken Polygon Brushattribute
-          else if (eg.NcTree.NODE_FindParent(currentTreeID, (int)eData.tPolygonSolid) > 0)
+          else if (mMdiParent.NcTree.NODE_FindParent(currentTreeID, (int)eData.tPolygonSolid) > 0)
           {
-            rootId = eg.NcTree.NODE_FindParent(currentTreeID, (int)eData.tPolygonSolid);
-            eg.NcTree.NODE_SetAsCurrent(rootId);
-            mTexte.Add(eg.NcTree.NODE_GetName());
-            AttributeW surfaceData = eg.NcTree.NODE_AttribGet("data");
+            rootId = mMdiParent.NcTree.NODE_FindParent(currentTreeID, (int)eData.tPolygonSolid);
+            mMdiParent.NcTree.NODE_SetAsCurrent(rootId);
+            mTexte.Add(mMdiParent.NcTree.NODE_GetName());
+            AttributeW surfaceData = mMdiParent.NcTree.NODE_AttribGet("data");
             if (surfaceData != null)
             {
               MemoryStream mem = new MemoryStream(
@@ -1022,102 +1022,102 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
               for (int i = 0; i < bc.List.Count; i++)
               {
                 ILayerParams item = bc.List[i];
-                if (eg.ActiveChildViewBase.mDisplayFilter.Find(6, i + 11))
+                if (mMdiParent.ActiveChildViewBase.mDisplayFilter.Find(6, i + 11))
                 {
-                  if (eg.mProject.mLegendeSettings.bCeilingNum)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingNum)
                   {
                     mTexte.Add(
-                       eg.StrMan.FindStringByKey("LayerNum") + ": " + (i + 1));
+                       mMdiParent.StrMan.FindStringByKey("LayerNum") + ": " + (i + 1));
                   }
-                  if (eg.mProject.mLegendeSettings.bCeilingTyp)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingTyp)
                   {
-                    mTexte.Add("   " + eg.StrMan.FindStringByKey("Typ") + ": " + getTypeName(item.LayerType));
+                    mTexte.Add("   " + mMdiParent.StrMan.FindStringByKey("Typ") + ": " + getTypeName(item.LayerType));
                   }
-                  if (eg.mProject.mLegendeSettings.bCeilingWidth)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingWidth)
                   {
-                    mTexte.Add("   " + eg.StrMan.FindStringByKey("thick") + ": " + ProjectData.ConvertToText(item.Thick, false));
+                    mTexte.Add("   " + mMdiParent.StrMan.FindStringByKey("thick") + ": " + ProjectData.ConvertToText(item.Thick, false));
                   }
-                  if (eg.mProject.mLegendeSettings.bCeilingVersatz)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingVersatz)
                   {
-                    mTexte.Add("   " + eg.StrMan.FindStringByKey("Offset") + ": " + ProjectData.ConvertToText(item.OffsetZ, false));
+                    mTexte.Add("   " + mMdiParent.StrMan.FindStringByKey("Offset") + ": " + ProjectData.ConvertToText(item.OffsetZ, false));
                   }
 
 
                   string firstStr = "";
 
-                  if (eg.mProject.mLegendeSettings.bCeilingOverhangFront)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingOverhangFront)
                   {
-                    firstStr += " " + eg.StrMan.FindStringByKey("front") + "=" + ProjectData.ConvertToText(item.OffsetsXY[1], false);
+                    firstStr += " " + mMdiParent.StrMan.FindStringByKey("front") + "=" + ProjectData.ConvertToText(item.OffsetsXY[1], false);
                   }
-                  if (eg.mProject.mLegendeSettings.bCeilingOverhangBack)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingOverhangBack)
                   {
                     if (firstStr != "")
                     {
                       firstStr += ";";
                     }
-                    firstStr += " " + eg.StrMan.FindStringByKey("back") + "=" + ProjectData.ConvertToText(item.OffsetsXY[0], false);
+                    firstStr += " " + mMdiParent.StrMan.FindStringByKey("back") + "=" + ProjectData.ConvertToText(item.OffsetsXY[0], false);
                   }
-                  if (eg.mProject.mLegendeSettings.bCeilingOverhangLeft)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingOverhangLeft)
                   {
                     if (firstStr != "")
                     {
                       firstStr += ";";
                     }
-                    firstStr += " " + eg.StrMan.FindStringByKey("left") + "=" + ProjectData.ConvertToText(item.OffsetsXY[2], false);
+                    firstStr += " " + mMdiParent.StrMan.FindStringByKey("left") + "=" + ProjectData.ConvertToText(item.OffsetsXY[2], false);
                   }
-                  if (eg.mProject.mLegendeSettings.bCeilingOverhangRight)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingOverhangRight)
                   {
                     if (firstStr != "")
                     {
                       firstStr += ";";
                     }
-                    firstStr += " " + eg.StrMan.FindStringByKey("right") + "=" + ProjectData.ConvertToText(item.OffsetsXY[3], false);
+                    firstStr += " " + mMdiParent.StrMan.FindStringByKey("right") + "=" + ProjectData.ConvertToText(item.OffsetsXY[3], false);
                   }
                   if (firstStr != "")
                   {
-                    mTexte.Add("   " + eg.StrMan.FindStringByKey("overhang") + ": " + firstStr);
+                    mTexte.Add("   " + mMdiParent.StrMan.FindStringByKey("overhang") + ": " + firstStr);
                   }
 
-                  if (eg.mProject.mLegendeSettings.bCeilingMaterial)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingMaterial)
                   {
-                    mTexte.Add("   " + eg.StrMan.FindStringByKey("Material") + ": " + item.MatName);
+                    mTexte.Add("   " + mMdiParent.StrMan.FindStringByKey("Material") + ": " + item.MatName);
                   }
-                  if (eg.mProject.mLegendeSettings.bCeilingElem)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingElem)
                   {
-                    mTexte.Add("   " + eg.StrMan.FindStringByKey("Element") + ": " + ProjectData.ConvertToText(item.Thick, false) +
+                    mTexte.Add("   " + mMdiParent.StrMan.FindStringByKey("Element") + ": " + ProjectData.ConvertToText(item.Thick, false) +
                  "/" + ProjectData.ConvertToText(item.Width, false) + "/" + ProjectData.ConvertToText(item.Length, false));
                   }
-                  if (eg.mProject.mLegendeSettings.bCeilingBoundaryElem)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingBoundaryElem)
                   {
                     mTexte.Add(
-                   "   " + eg.StrMan.FindStringByKey("Ueberstand-Randelemente") + ": " +
-                   eg.StrMan.FindStringByKey("front") + "=" + ProjectData.ConvertToText(item.WidthBorders[0], false) + "; " +
-                   eg.StrMan.FindStringByKey("back") + "=" + ProjectData.ConvertToText(item.WidthBorders[1], false) + "; " +
-                   eg.StrMan.FindStringByKey("left") + "=" + ProjectData.ConvertToText(item.WidthBorders[2], false) + "; " +
-                   eg.StrMan.FindStringByKey("right") + "=" + ProjectData.ConvertToText(item.WidthBorders[3], false));
+                   "   " + mMdiParent.StrMan.FindStringByKey("Ueberstand-Randelemente") + ": " +
+                   mMdiParent.StrMan.FindStringByKey("front") + "=" + ProjectData.ConvertToText(item.WidthBorders[0], false) + "; " +
+                   mMdiParent.StrMan.FindStringByKey("back") + "=" + ProjectData.ConvertToText(item.WidthBorders[1], false) + "; " +
+                   mMdiParent.StrMan.FindStringByKey("left") + "=" + ProjectData.ConvertToText(item.WidthBorders[2], false) + "; " +
+                   mMdiParent.StrMan.FindStringByKey("right") + "=" + ProjectData.ConvertToText(item.WidthBorders[3], false));
                   }
-                  if (eg.mProject.mLegendeSettings.bCeilingDimension1)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingDimension1)
                   {
-                    mTexte.Add("   " + eg.StrMan.FindStringByKey("Achsmaß") + "1: " + Math.Round(item.Measure1, 2));
+                    mTexte.Add("   " + mMdiParent.StrMan.FindStringByKey("Achsmaß") + "1: " + Math.Round(item.Measure1, 2));
                   }
-                  if (eg.mProject.mLegendeSettings.bCeilingDimension)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingDimension)
                   {
-                    mTexte.Add("   " + eg.StrMan.FindStringByKey("Achsmaß") + ": " + Math.Round(item.Measure, 2));
+                    mTexte.Add("   " + mMdiParent.StrMan.FindStringByKey("Achsmaß") + ": " + Math.Round(item.Measure, 2));
                   }
-                  if (eg.mProject.mLegendeSettings.bCeilingAngle)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingAngle)
                   {
-                    if (eg.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.Percentage)
+                    if (mMdiParent.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.Percentage)
                     {
-                      mTexte.Add("   " + eg.StrMan.FindStringByKey("Angles") + ": " + ProjectData.ConvertAngelToPCString(item.Angle, true));
+                      mTexte.Add("   " + mMdiParent.StrMan.FindStringByKey("Angles") + ": " + ProjectData.ConvertAngelToPCString(item.Angle, true));
                     }
                     else
                     {
-                      mTexte.Add("   " + eg.StrMan.FindStringByKey("Angles") + ": " + item.Angle + "°");
+                      mTexte.Add("   " + mMdiParent.StrMan.FindStringByKey("Angles") + ": " + item.Angle + "°");
                     }
                   }
-                  if (eg.mProject.mLegendeSettings.bCeilingReferenceLayer)
+                  if (mMdiParent.mProject.mLegendeSettings.bCeilingReferenceLayer)
                   {
-                    mTexte.Add("   " + eg.StrMan.FindStringByKey("Bezugsschicht") + ": " + (item.RefLayerIndex + 1));
+                    mTexte.Add("   " + mMdiParent.StrMan.FindStringByKey("Bezugsschicht") + ": " + (item.RefLayerIndex + 1));
                   }
                   mTexte.Add(" ");
                 }
@@ -1132,41 +1132,41 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
         {
 
 
-          eg.NcTree.NODE_SetAsCurrent(currentTreeID);
+          mMdiParent.NcTree.NODE_SetAsCurrent(currentTreeID);
 
-          if (eg.mProject.mLegendSettingsTextArea.bName)
+          if (mMdiParent.mProject.mLegendSettingsTextArea.bName)
           {
-            mTexte.Add(eg.NcTree.NODE_GetName());
+            mTexte.Add(mMdiParent.NcTree.NODE_GetName());
           }
 
-          int mNummer = eg.NcTree.NODE_GetMachineNumber();
+          int mNummer = mMdiParent.NcTree.NODE_GetMachineNumber();
           if (sur != null)
           {
-            if (eg.mProject.mLegendSettingsTextArea.bArea || eg.mProject.mLegendSettingsTextArea.bScope)
+            if (mMdiParent.mProject.mLegendSettingsTextArea.bArea || mMdiParent.mProject.mLegendSettingsTextArea.bScope)
             {
               double area = sur.ComputeArea();
               double scope = sur.ComputePerimeter() * 100;
 
-              if (eg.mProject.mLegendSettingsTextArea.bArea)
+              if (mMdiParent.mProject.mLegendSettingsTextArea.bArea)
               {
-                mTexte.Add(eg.StrMan.FindStringByKey("area") + ": " + ProjectData.ConvertQuadratToText(area));
+                mTexte.Add(mMdiParent.StrMan.FindStringByKey("area") + ": " + ProjectData.ConvertQuadratToText(area));
               }
-              if (eg.mProject.mLegendSettingsTextArea.bScope)
+              if (mMdiParent.mProject.mLegendSettingsTextArea.bScope)
               {
-                mTexte.Add(eg.StrMan.FindStringByKey("Peri") + " " + ProjectData.ConvertToText(scope, true));
+                mTexte.Add(mMdiParent.StrMan.FindStringByKey("Peri") + " " + ProjectData.ConvertToText(scope, true));
               }
             }
 
 
-            if (eg.mProject.mLegendSettingsTextArea.bMaterial)
+            if (mMdiParent.mProject.mLegendSettingsTextArea.bMaterial)
             {
-              AttributeW matParam = eg.NcTree.NODE_AttribGet("Material");
+              AttributeW matParam = mMdiParent.NcTree.NODE_AttribGet("Material");
               if (matParam != null)
               {
                 if (matParam.cVal != "")
                 {
                   mTexte.Add(
-                              eg.StrMan.FindStringByKey("Material") + ": " + matParam.cVal);
+                              mMdiParent.StrMan.FindStringByKey("Material") + ": " + matParam.cVal);
                 }
               }
             }
@@ -1177,28 +1177,28 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
                  mNummer == (int)eData.tCC_BASE ||
                  mNummer == (int)eData.tPolygonBrick17_5)
             {
-              if (eg.mProject.mLegendSettingsTextArea.bTopEdge || eg.mProject.mLegendSettingsTextArea.bLowerEdge)
+              if (mMdiParent.mProject.mLegendSettingsTextArea.bTopEdge || mMdiParent.mProject.mLegendSettingsTextArea.bLowerEdge)
               {
-                FormularCut fc = new FormularCut(eg.NcTree, currentTreeID, ePageTypes.page_TOP);
+                FormularCut fc = new FormularCut(mMdiParent.NcTree, currentTreeID, ePageTypes.page_TOP);
                 double horizontal =
                    fc.matrix.ComputeAxisRotation();
 
-                FormularCut fc2 = new FormularCut(eg.NcTree, currentTreeID, ePageTypes.page_WY);
+                FormularCut fc2 = new FormularCut(mMdiParent.NcTree, currentTreeID, ePageTypes.page_WY);
                 double page = fc2.matrix.ComputeAxisRotation();
 
                 if (horizontal == 0 || page == 0)
                 {
                   EqRay line1 = fc2.GetAxis(0, 0), line2 = fc2.GetAxis(0, fc2.sizeZ);
-                  if (eg.mProject.mLegendSettingsTextArea.bTopEdge)
+                  if (mMdiParent.mProject.mLegendSettingsTextArea.bTopEdge)
                   {
                     mTexte.Add(
-                           eg.StrMan.FindStringByKey("FFB") + ": " + ProjectData.ConvertToText(line1.NewP1.Z, true));
+                           mMdiParent.StrMan.FindStringByKey("FFB") + ": " + ProjectData.ConvertToText(line1.NewP1.Z, true));
                   }
 
-                  if (eg.mProject.mLegendSettingsTextArea.bLowerEdge)
+                  if (mMdiParent.mProject.mLegendSettingsTextArea.bLowerEdge)
                   {
                     mTexte.Add(
-                           eg.StrMan.FindStringByKey("RFB") + ": " + ProjectData.ConvertToText(line2.NewP1.Z, true));
+                           mMdiParent.StrMan.FindStringByKey("RFB") + ": " + ProjectData.ConvertToText(line2.NewP1.Z, true));
                   }
                 }
               }
@@ -1230,17 +1230,17 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
         if (mTexte.Count == 0)
         {
-          eg.NcTree.NODE_SetAsCurrent(currentTreeID);
-          AttributeW invParam = eg.NcTree.NODE_AttribGet("Material");
+          mMdiParent.NcTree.NODE_SetAsCurrent(currentTreeID);
+          AttributeW invParam = mMdiParent.NcTree.NODE_AttribGet("Material");
           if (invParam != null)
           {
             if (invParam.cVal != "")
             {
               mTexte.Add(
-                          eg.StrMan.FindStringByKey("Material") + ": " + invParam.cVal);
+                          mMdiParent.StrMan.FindStringByKey("Material") + ": " + invParam.cVal);
             }
           }
-          mTexte.Add(eg.NcTree.NODE_GetName());
+          mTexte.Add(mMdiParent.NcTree.NODE_GetName());
         }
 
         mLabel.mTexte = mTexte;
@@ -1260,23 +1260,23 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
   {
     if (idx == (int)VelveRix.IHrbWall.eILayerTypes.stud)
     {
-      return eg.StrMan.FindStringByKey("Balken");
+      return mMdiParent.StrMan.FindStringByKey("Balken");
     }
     else if (idx == (int)VelveRix.IHrbWall.eILayerTypes.woodPlate)
     {
-      return eg.StrMan.FindStringByKey("Plates");
+      return mMdiParent.StrMan.FindStringByKey("Plates");
     }
     else if (idx == (int)VelveRix.IHrbWall.eILayerTypes.board)
     {
-      return eg.StrMan.FindStringByKey("Board");
+      return mMdiParent.StrMan.FindStringByKey("Board");
     }
     else if (idx == (int)VelveRix.IHrbWall.eILayerTypes.battens)
     {
-      return eg.StrMan.FindStringByKey("Batten");
+      return mMdiParent.StrMan.FindStringByKey("Batten");
     }
     else if (idx == (int)VelveRix.IHrbWall.eILayerTypes.univers)
     {
-      return eg.StrMan.FindStringByKey("Solid");
+      return mMdiParent.StrMan.FindStringByKey("Solid");
     }
     else
     {
@@ -1317,11 +1317,11 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
   {
     base.SetStep3();
 
-    Beaver.Forms.CaptionDlg lDlg = new Beaver.Forms.CaptionDlg(eg, mLabel);
+    Beaver.Forms.CaptionDlg lDlg = new Beaver.Forms.CaptionDlg(mMdiParent, mLabel);
     lDlg.solidString = solidString87();
 
     lDlg.DoRefresh += new Beaver.Forms.DoRefreshHandler(dlg_DoRefresh);
-    lDlg.ShowDialog(eg.ActiveChild);
+    lDlg.ShowDialog(mMdiParent.ActiveChild);
     if (lDlg.isOK && mTexte.Count != 0)
     {
       mLabel.partialGraphics = mGraphic;
@@ -1332,7 +1332,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
     if (mListType == eListType.claddingText || mListType == eListType.listText || mListType == eListType.curveSheetText)
     {
-      eg.CommandsClear();
+      mMdiParent.CommandsClear();
     }
     else
     {
@@ -1366,11 +1366,11 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
   override public void ShowCurrendStatus()
 
   {
-    eg.SetStatusBarText_Function(mTextFunction);
+    mMdiParent.SetStatusBarText_Function(mTextFunction);
     string sStep = getStepText(mStep);
     if (sStep.Length > 0)
     {
-      eg.SetStatusBarText_ToDo(sStep + mTextStepExt);
+      mMdiParent.SetStatusBarText_ToDo(sStep + mTextStepExt);
     }
     base.ShowCurrendStatus();
   }
@@ -1392,7 +1392,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
             if (mListType == eListType.legendTextArea)
             {
-              eg.view.ClearBoxes();
+              mMdiParent.view.ClearBoxes();
 
 
               BeaverDll.Common.EqPlane p = null;
@@ -1402,11 +1402,11 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
               if (o != null)
               {
-                eg.view.SetBoxElement(BeaverDll.eBoxTypes.boxFlach, p.P, o.mTreeID);
+                mMdiParent.view.SetBoxElement(BeaverDll.eBoxTypes.boxFlach, p.P, o.mTreeID);
               }
               else if (mCurrentObj2D != null)
               {
-                eg.view.SetBoxElement(mCurrentObj2D.treeID);
+                mMdiParent.view.SetBoxElement(mCurrentObj2D.treeID);
               }
               mChildView.RefreshBoxes();
             }
@@ -1544,31 +1544,31 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
       String stext = String.Empty;
       if (mSolidName.Length != 0)
       {
-        if (eg.NcTree.NODE_GetMachineNumber(mCurrentTreeID) == (int)eData.tPartition_009)
+        if (mMdiParent.NcTree.NODE_GetMachineNumber(mCurrentTreeID) == (int)eData.tPartition_009)
         {
-          int parentID = eg.NcTree.NODE_GetParentID(mCurrentTreeID, 1);
-          if (eg.NcTree.NODE_GetMachineNumber(parentID) == (int)eData.tFGabelKoerper)
+          int parentID = mMdiParent.NcTree.NODE_GetParentID(mCurrentTreeID, 1);
+          if (mMdiParent.NcTree.NODE_GetMachineNumber(parentID) == (int)eData.tFGabelKoerper)
           {
-            if (System.Windows.Forms.DialogResult.Yes == DevComponents.DotNetBar.MessageBoxEx.Show(eg.StrMan.FindStringByKey("TeilungAuswerten"), eg.StrMan.FindStringByKey("TeilungGefunden"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
+            if (System.Windows.Forms.DialogResult.Yes == DevComponents.DotNetBar.MessageBoxEx.Show(mMdiParent.StrMan.FindStringByKey("TeilungAuswerten"), mMdiParent.StrMan.FindStringByKey("TeilungGefunden"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
             {
 
-              eg.NcTree.NODE_SetAsCurrent(parentID);
+              mMdiParent.NcTree.NODE_SetAsCurrent(parentID);
 
-              double length = TreeCNC.GetAttibuteDouble(eg.NcTree, "le");
-              double width = TreeCNC.GetAttibuteDouble(eg.NcTree, "wi");
-              string th = ProjectData.ConvertToText(double.Parse(TreeCNC.GetAttibuteString(eg.NcTree, "th")), false);
-              string ma = TreeCNC.GetAttibuteString(eg.NcTree, "ma");
+              double length = TreeCNC.GetAttibuteDouble(mMdiParent.NcTree, "le");
+              double width = TreeCNC.GetAttibuteDouble(mMdiParent.NcTree, "wi");
+              string th = ProjectData.ConvertToText(double.Parse(TreeCNC.GetAttibuteString(mMdiParent.NcTree, "th")), false);
+              string ma = TreeCNC.GetAttibuteString(mMdiParent.NcTree, "ma");
 
               int passCount = GetCountRunningPartition(parentID, length, width);
 
               if (passCount != -1)
               {
-                eg.NcTree.NODE_SetAsCurrent(mCurrentTreeID);
-                stext = eg.NcTree.NODE_GetName();
+                mMdiParent.NcTree.NODE_SetAsCurrent(mCurrentTreeID);
+                stext = mMdiParent.NcTree.NODE_GetName();
                 stext += " (";
                 stext += ProjectData.ConvertToText(length, false) + "/" + ProjectData.ConvertToText(width, false) + "/" + th + "/" + ma;
                 stext += ") ";
-                stext += passCount + " " + eg.StrMan.FindStringByKey("Stueck");
+                stext += passCount + " " + mMdiParent.StrMan.FindStringByKey("Stueck");
                 return stext;
               }
             }
@@ -1576,19 +1576,19 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
           }
         }
 
-        if (eg.compTooltipSettings.showCompTooltip)
+        if (mMdiParent.compTooltipSettings.showCompTooltip)
         {
           int tooltipDecimals = ProjectData.mDecimals;
-          ChildViewBase2D vs2d = eg.ActiveChildViewBase as ChildViewBase2D;
+          ChildViewBase2D vs2d = mMdiParent.ActiveChildViewBase as ChildViewBase2D;
           if (vs2d != null)
           {
             tooltipDecimals = vs2d.mDecimals;
           }
 
-          var toolTipText = NcTreeUtils.GetToolTipInfoText(eg.NcTree, eg.StrMan, mCurrentTreeID, eg.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mMeasureUnit,
-             (double)eg.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalInchFoot, eg.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalPlaces, eg.compTooltipSettings.showMat,
-             eg.compTooltipSettings.showAttr, eg.compTooltipSettings.showCnc, eg.compTooltipSettings.showGroup, eg.compTooltipSettings.showSnr, eg.compTooltipSettings.showStorey, eg.compTooltipSettings.showBuildSec,
-             eg.mProject.mLegendSettingsTextArea.bName, eg.mProject.mLegendSettingsTextArea.bArea, eg.mProject.mLegendSettingsTextArea.bScope, false);
+          var toolTipText = NcTreeUtils.GetToolTipInfoText(mMdiParent.NcTree, mMdiParent.StrMan, mCurrentTreeID, mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mMeasureUnit,
+             (double)mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalInchFoot, mMdiParent.project.defaultValues.mFreeMeasureSettingsDlg.mPara.mDecimalPlaces, mMdiParent.compTooltipSettings.showMat,
+             mMdiParent.compTooltipSettings.showAttr, mMdiParent.compTooltipSettings.showCnc, mMdiParent.compTooltipSettings.showGroup, mMdiParent.compTooltipSettings.showSnr, mMdiParent.compTooltipSettings.showStorey, mMdiParent.compTooltipSettings.showBuildSec,
+             mMdiParent.mProject.mLegendSettingsTextArea.bName, mMdiParent.mProject.mLegendSettingsTextArea.bArea, mMdiParent.mProject.mLegendSettingsTextArea.bScope, false);
           if (toolTipText != null && toolTipText[0].Length > 0 && toolTipText.Count == 3)
           {
             stext = toolTipText[0];
@@ -1610,8 +1610,8 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
           }
           else if (mSolidWidht > 0)
           {
-            if (eg.NcTree.NODE_GetMachineNumber(mCurrentTreeID) == (int)eData.tXTreeKreis ||
-                eg.NcTree.NODE_GetMachineNumber(mCurrentTreeID) == (int)eData.tXTreeKreisneu)
+            if (mMdiParent.NcTree.NODE_GetMachineNumber(mCurrentTreeID) == (int)eData.tXTreeKreis ||
+                mMdiParent.NcTree.NODE_GetMachineNumber(mCurrentTreeID) == (int)eData.tXTreeKreisneu)
             {
               stext += " (Ø" + doubleObj.ConvertToText(mSolidWidht, 1) + ")";
             }
@@ -1669,7 +1669,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
           }
         }
         else
-          if ((eg.compTooltipSettings.showCompTooltip || isPartition) && mProjectTree.NODE_SetAsCurrent(ptr1))
+          if ((mMdiParent.compTooltipSettings.showCompTooltip || isPartition) && mProjectTree.NODE_SetAsCurrent(ptr1))
           {
             if (mProjectTree.PLATE_GetPolygon(-1) == null)
             {
@@ -1738,7 +1738,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
   {
     try
     {
-      longArrayW boxes = eg.NcTree.BOUGH_GetTreeIDArray(groupID, (int)eData.tPartition_009, (int)eData.tPartition_009);
+      longArrayW boxes = mMdiParent.NcTree.BOUGH_GetTreeIDArray(groupID, (int)eData.tPartition_009, (int)eData.tPartition_009);
       if (boxes == null) return -1;
 
       int count = 0;
@@ -1754,8 +1754,8 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
           count++;
           break;
         }
-        eg.NcTree.NODE_SetAsCurrent(boxes.ItemVal(i));
-        double currentPartLength = TreeCNC.GetParameter(eg.NcTree, "LX");
+        mMdiParent.NcTree.NODE_SetAsCurrent(boxes.ItemVal(i));
+        double currentPartLength = TreeCNC.GetParameter(mMdiParent.NcTree, "LX");
 
         count++;
 
@@ -1766,8 +1766,8 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
 
         for (int j = i + 1; j < boxes.Count; j++)
         {
-          eg.NcTree.NODE_SetAsCurrent(boxes.ItemVal(j));
-          double nextPartLength = TreeCNC.GetParameter(eg.NcTree, "LX");
+          mMdiParent.NcTree.NODE_SetAsCurrent(boxes.ItemVal(j));
+          double nextPartLength = TreeCNC.GetParameter(mMdiParent.NcTree, "LX");
           partLength += nextPartLength;
 
           if (Math.Abs(length - partLength) < 0.01)

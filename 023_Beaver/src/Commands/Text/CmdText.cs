@@ -146,11 +146,11 @@ namespace Beaver.Commands.Text
         {
             // Keeps the text toolbar if it is already active and resets the toolbars only when
             // another one is shown.
-            if (eg.currentWhatbar as TextWhatbarContent == null)
-                eg.resetToolbars();
+            if (mMdiParent.currentWhatbar as TextWhatbarContent == null)
+                mMdiParent.resetToolbars();
 
             mStep = 0;
-            eg.currentHowBtns = new HowText(this);
+            mMdiParent.currentHowBtns = new HowText(this);
 
         }
 
@@ -180,18 +180,18 @@ namespace Beaver.Commands.Text
         public CmdTextMoving(MDIParent parent)
             : base(parent)
         {
-            if (eg == null) return;
-            mTextFunction = eg.StrMan.FindStringByKey("Txt-Versch");
-            mTextStep1 = eg.StrMan.FindStringByKey("Text-Sel");
+            if (mMdiParent == null) return;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Txt-Versch");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Text-Sel");
 
             SetStep1();
         }
         public CmdTextMoving(MDIParent parent, int iStartStep)
             : base(parent, iStartStep)
         {
-            if (eg == null) return;
-            mTextFunction = eg.StrMan.FindStringByKey("Txt-Versch");
-            mTextStep1 = eg.StrMan.FindStringByKey("Text-Sel");
+            if (mMdiParent == null) return;
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Txt-Versch");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Text-Sel");
             SetStep1();
         }
 
@@ -202,7 +202,7 @@ namespace Beaver.Commands.Text
         protected override void SetStep1()
         {
             base.SetStep1();
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 81011 });
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 81011 });
         }
 
         /// <summary>
@@ -211,11 +211,11 @@ namespace Beaver.Commands.Text
         /// </summary>
         protected override void SetStep2()
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             mStep = 2;
 
             CreateObj2DBufferAndCheckTheObjs();
-            eg.currentHowBtns = new HowTextMoving(this);
+            mMdiParent.currentHowBtns = new HowTextMoving(this);
         }
 
     }

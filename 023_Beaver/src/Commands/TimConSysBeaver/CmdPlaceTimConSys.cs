@@ -28,13 +28,13 @@ namespace Beaver.Commands.TimConSysBeaver
         {
             // Keeps the steel whatbar if it is already shown; any other whatbar resets the
             // toolbars.
-            if (!(eg.currentWhatbar is SteelWhatbarContent))
+            if (!(mMdiParent.currentWhatbar is SteelWhatbarContent))
             {
-                eg.resetToolbars();
+                mMdiParent.resetToolbars();
             }
-            mTextStep1 = eg.StrMan.FindStringByKey("Bautl-Ausw");
-            mTextStep2 = eg.StrMan.FindStringByKey("bestaetigen");
-            mTextFunction = eg.StrMan.FindStringByKey("stahlteil-einf");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Bautl-Ausw");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("bestaetigen");
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("stahlteil-einf");
 
             mSelCompBoxTyp = BeaverDll.eBoxTypes.select0;
             SetStepOne();
@@ -154,7 +154,7 @@ namespace Beaver.Commands.TimConSysBeaver
         private void InitTheDialog()
         {
             mDlg = new Dialog();
-            mDlg.setDlgMembers(Mdi.project.NcTree, mTheID, Mdi.project.D3DModelCache.boxCollection, Mdi.project.D3DModelCache, eg.StrMan);
+            mDlg.setDlgMembers(Mdi.project.NcTree, mTheID, Mdi.project.D3DModelCache.boxCollection, Mdi.project.D3DModelCache, mMdiParent.StrMan);
             mDlg.ToRefreshPreview += new Dialog.RefreshPreview(dlg_ToRefreshPreview);
             mDlg.Closed += new EventHandler(mDlg_Closed);
             mDlg.Show();
@@ -182,13 +182,13 @@ namespace Beaver.Commands.TimConSysBeaver
                 BeaverDll.Common.intObj id = mNewIds[n];
                 if (Mdi.project.NcTree.SOLID_Compute(id.mVal))
                 {
-                    int numbers = eg.NcTree.SOLID_CollectionCreate(id.mVal);
+                    int numbers = mMdiParent.NcTree.SOLID_CollectionCreate(id.mVal);
                     for (int ii = 0; ii < numbers; ii++)
                     {
                         BeaverDll.View3D.XModel.MBaseObj tessel = BeaverDll.View3D.XModel.MBaseObj.CreateFromSolid(Mdi.project.NcTree, ii);
                         if (tessel != null)
                         {
-                            eg.view.AddTesselObj(tessel);
+                            mMdiParent.view.AddTesselObj(tessel);
                             isModified = true;
                         }
                     }
@@ -196,7 +196,7 @@ namespace Beaver.Commands.TimConSysBeaver
             }
             if (isModified)
             {
-                eg.view.RefreshSolidModel(false);
+                mMdiParent.view.RefreshSolidModel(false);
             }
         }
 

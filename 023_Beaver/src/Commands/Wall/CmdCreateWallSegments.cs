@@ -32,10 +32,10 @@ namespace Beaver.Commands.Wall
             mTextFunction = parent.StrMan.FindStringByKey("RoundWall");
             SetStepText(iType);
             ShowCurrendStatus();
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PickGeomPoints;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PickGeomPoints;
             // Model values are scaled by 0.01 for the view; CreateWallSegments multiplies them by
             // 100 again.
-            mdNiveau = eg.NcTree.NODE_GetMatrix(eg.mProject.CurrentBuildSectionID).Get43()*0.01;
+            mdNiveau = mMdiParent.NcTree.NODE_GetMatrix(mMdiParent.mProject.CurrentBuildSectionID).Get43()*0.01;
             if (WallPropertiesDlg.mDefaultWall == null)
                 WallPropertiesDlg.InitDefaultwall(parent);
             if (WallPropertiesDlg.mDefaultWall == null)
@@ -60,7 +60,7 @@ namespace Beaver.Commands.Wall
                 // surface and leaves without refreshing the status.
                 if (--mStep == 0)
                 {
-                    eg.ResetRaltaliaSurface();
+                    mMdiParent.ResetRaltaliaSurface();
                     return;
                 }
             }
@@ -93,8 +93,8 @@ namespace Beaver.Commands.Wall
                     if(mToolTip != null)
                     {
                         mTextStep9 = mTextStepExt;
-                        mTextStepExt = eg.StrMan.FindStringByKey("Space_Change");
-                        var ctrl = eg.GetChildAtPoint(mChildView.PointToScreen(mChildView.PointToClient(new System.Drawing.Point())));
+                        mTextStepExt = mMdiParent.StrMan.FindStringByKey("Space_Change");
+                        var ctrl = mMdiParent.GetChildAtPoint(mChildView.PointToScreen(mChildView.PointToClient(new System.Drawing.Point())));
                         mToolTip.SetBalloonText(ctrl, mTextStepExt);
                         mToolTip.ShowBalloon(ctrl);
                     }
@@ -104,7 +104,7 @@ namespace Beaver.Commands.Wall
             {
                 if (mSelPoint2 != null && mP0 != null)
                 {
-                    RoundWallPropertiesDlg dlg = new RoundWallPropertiesDlg(eg, this, mdRadius*100, Math.Abs(mdAngle));
+                    RoundWallPropertiesDlg dlg = new RoundWallPropertiesDlg(mMdiParent, this, mdRadius*100, Math.Abs(mdAngle));
                     dlg.ShowDialog();
                     if(dlg.isOK)
                     {
@@ -124,7 +124,7 @@ namespace Beaver.Commands.Wall
             if (mChildView.IsBeingDragged)
                 return;
             base.OnContainerMouseMove(sender, e);
-            eg.view.ClearRunningObjs();
+            mMdiParent.view.ClearRunningObjs();
             if (mStep == 1)
             {
                 Get_RunningCursorPoint(ref mSelPoint1);
@@ -141,8 +141,8 @@ namespace Beaver.Commands.Wall
                     // The preview stays on the level of the first point.
                     mSelPoint2.Z = mSelPoint1.Z;
 
-                    CmdMdiBase.AddRunningCross(eg, mSelPoint1, Color.Red);
-                    CmdMdiBase.AddRunningLine(eg, mSelPoint1, mSelPoint2, Color.Red);
+                    CmdMdiBase.AddRunningCross(mMdiParent, mSelPoint1, Color.Red);
+                    CmdMdiBase.AddRunningLine(mMdiParent, mSelPoint1, mSelPoint2, Color.Red);
                 }
             }
             else
@@ -197,16 +197,16 @@ namespace Beaver.Commands.Wall
                     // miMove is 0, 0.5 or 1, so the wall faces lie on the inside, centred on or
                     // outside the picked radius. Multiplying by the sign keeps the faces on the
                     // same side when the sweep is reversed.
-                    CreateArcObj(mMatrix, mdRadius + mdThick*miMove*Math.Sign(mdAngle), mdAngle, iCount, false, Color.Red, eg.D3DModelCache.runningCollection);
-                    CreateArcObj(mMatrix, mdRadius - mdThick * (1-miMove)* Math.Sign(mdAngle), mdAngle, iCount, false, Color.Red, eg.D3DModelCache.runningCollection);
+                    CreateArcObj(mMatrix, mdRadius + mdThick*miMove*Math.Sign(mdAngle), mdAngle, iCount, false, Color.Red, mMdiParent.D3DModelCache.runningCollection);
+                    CreateArcObj(mMatrix, mdRadius - mdThick * (1-miMove)* Math.Sign(mdAngle), mdAngle, iCount, false, Color.Red, mMdiParent.D3DModelCache.runningCollection);
 
                     AddRuningCursorObj(mSelPoint2, System.Drawing.Color.Red);
 
-                    CmdMdiBase.AddRunningLine(eg, mP0, mP1, Color.Red);
-                    CmdMdiBase.AddRunningLine(eg, mP0, mP2, Color.Red);
+                    CmdMdiBase.AddRunningLine(mMdiParent, mP0, mP1, Color.Red);
+                    CmdMdiBase.AddRunningLine(mMdiParent, mP0, mP2, Color.Red);
                 }
             }
-            eg.view.RefreshRunnings();
+            mMdiParent.view.RefreshRunnings();
         }
 
         public override void OnContainerKeyUp(object sender, KeyEventArgs e)
@@ -239,32 +239,32 @@ namespace Beaver.Commands.Wall
 
         public void CreateRoundWallObj(int cnt, bool bStartHalf)
         {
-            eg.view.ClearRunningObjs();
-            CreateArcObj(mMatrix, mdRadius + mdThick * miMove * Math.Sign(mdAngle), mdAngle, cnt, bStartHalf, Color.Red, eg.D3DModelCache.runningCollection);
-            CreateArcObj(mMatrix, mdRadius - mdThick * (1 - miMove) * Math.Sign(mdAngle), mdAngle, cnt, bStartHalf, Color.Red, eg.D3DModelCache.runningCollection);
-            eg.view.RefreshRunnings();
+            mMdiParent.view.ClearRunningObjs();
+            CreateArcObj(mMatrix, mdRadius + mdThick * miMove * Math.Sign(mdAngle), mdAngle, cnt, bStartHalf, Color.Red, mMdiParent.D3DModelCache.runningCollection);
+            CreateArcObj(mMatrix, mdRadius - mdThick * (1 - miMove) * Math.Sign(mdAngle), mdAngle, cnt, bStartHalf, Color.Red, mMdiParent.D3DModelCache.runningCollection);
+            mMdiParent.view.RefreshRunnings();
         }
 
         void SetStepText(int iType)
         {
-            mTextStepExt = eg.StrMan.keeCom.CLICK_Wei_Zu;
+            mTextStepExt = mMdiParent.StrMan.keeCom.CLICK_Wei_Zu;
             if (iType == 1)
             {
-                mTextStep1 = eg.StrMan.FindStringByKey("SetCenter");
-                mTextStep2 = eg.StrMan.com.Start_Pt_Set;
-                mTextStep3 = eg.StrMan.com.End_Pt_Set;
+                mTextStep1 = mMdiParent.StrMan.FindStringByKey("SetCenter");
+                mTextStep2 = mMdiParent.StrMan.com.Start_Pt_Set;
+                mTextStep3 = mMdiParent.StrMan.com.End_Pt_Set;
             }
             else if(iType == 2)
             {
-                mTextStep1 = eg.StrMan.com.Start_Pt_Set;
-                mTextStep2 = eg.StrMan.com.End_Pt_Set;
-                mTextStep3 = eg.StrMan.FindStringByKey("SetCenter");
+                mTextStep1 = mMdiParent.StrMan.com.Start_Pt_Set;
+                mTextStep2 = mMdiParent.StrMan.com.End_Pt_Set;
+                mTextStep3 = mMdiParent.StrMan.FindStringByKey("SetCenter");
             }
             else
             {
-                mTextStep1 = eg.StrMan.com.Start_Pt_Set;
-                mTextStep2 = eg.StrMan.com.End_Pt_Set;
-                mTextStep3 = eg.StrMan.sel.Pt_Sel;
+                mTextStep1 = mMdiParent.StrMan.com.Start_Pt_Set;
+                mTextStep2 = mMdiParent.StrMan.com.End_Pt_Set;
+                mTextStep3 = mMdiParent.StrMan.sel.Pt_Sel;
             }
         }
        
@@ -285,10 +285,10 @@ namespace Beaver.Commands.Wall
             if (mMatrix.M12 < 0)
                 a1 = -a1;
 
-            eg.NcTree.NODE_SetAsCurrent(eg.mProject.CurrentBuildSectionID);
-            int liClient = eg.NcTree.NODE_CreateLogicalClient("Wandbogen");
-            eg.NcTree.NODE_SetMachineNumber(liClient, 20001);
-            eg.NcTree.NODE_SelectComponent("HRBWALL");
+            mMdiParent.NcTree.NODE_SetAsCurrent(mMdiParent.mProject.CurrentBuildSectionID);
+            int liClient = mMdiParent.NcTree.NODE_CreateLogicalClient("Wandbogen");
+            mMdiParent.NcTree.NODE_SetMachineNumber(liClient, 20001);
+            mMdiParent.NcTree.NODE_SelectComponent("HRBWALL");
             XYZW M0 = null;
             XYZW M1;
             // With bStartHalf the arc starts and ends with half-length segments, so cnt−1 full
@@ -299,7 +299,7 @@ namespace Beaver.Commands.Wall
                 M0 = new XYZW(X + mdRadius * Math.Cos(a1), Y + mdRadius * Math.Sin(a1), 0);a1 += da * 0.5;
                 M1 = new XYZW(X + mdRadius * Math.Cos(a1), Y + mdRadius * Math.Sin(a1), 0);
                 WallPropertiesDlg.mDefaultWall.NewStartAndEndPoint(M0.GetX(), M0.GetY(), 0, M1.GetX(), M1.GetY(), 0);
-                eg.PlugInMan.CreateHRBWall(WallPropertiesDlg.mDefaultWall, eg.NcTree, liClient, null, null, null, false, false);
+                mMdiParent.PlugInMan.CreateHRBWall(WallPropertiesDlg.mDefaultWall, mMdiParent.NcTree, liClient, null, null, null, false, false);
                 // The wall name is restored after each creation, because CreateHRBWall may change
                 // it on the shared default wall.
                 WallPropertiesDlg.mDefaultWall.WallName = sName;
@@ -315,7 +315,7 @@ namespace Beaver.Commands.Wall
                 a1 += da;
                 M1 = new XYZW(X + mdRadius * Math.Cos(a1), Y + mdRadius * Math.Sin(a1), 0);
                 WallPropertiesDlg.mDefaultWall.NewStartAndEndPoint(M0.GetX(), M0.GetY(), 0, M1.GetX(), M1.GetY(), 0);
-                eg.PlugInMan.CreateHRBWall(WallPropertiesDlg.mDefaultWall, eg.NcTree, liClient, null, null, null, false, false);
+                mMdiParent.PlugInMan.CreateHRBWall(WallPropertiesDlg.mDefaultWall, mMdiParent.NcTree, liClient, null, null, null, false, false);
                 WallPropertiesDlg.mDefaultWall.WallName = sName;
                 M0 = M1;
             }
@@ -324,23 +324,23 @@ namespace Beaver.Commands.Wall
                 a1 += da * 0.5;
                 M1 = new XYZW(X + mdRadius * Math.Cos(a1), Y + mdRadius * Math.Sin(a1), 0);
                 WallPropertiesDlg.mDefaultWall.NewStartAndEndPoint(M0.GetX(), M0.GetY(), 0, M1.GetX(), M1.GetY(), 0);
-                eg.PlugInMan.CreateHRBWall(WallPropertiesDlg.mDefaultWall, eg.NcTree, liClient, null, null, null, false, false);
+                mMdiParent.PlugInMan.CreateHRBWall(WallPropertiesDlg.mDefaultWall, mMdiParent.NcTree, liClient, null, null, null, false, false);
                 WallPropertiesDlg.mDefaultWall.WallName = sName;
             }
             // All segments hang under one logical client, so a single undo entry covering that
             // subtree removes them together.
-            UndoNcTreeObj undoNcTreeObj = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Place);
+            UndoNcTreeObj undoNcTreeObj = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Place);
             NCTreeStructW ncTreeInfo = new NCTreeStructW(false);
-            ncTreeInfo.BOUGH_InsertNode(0, true, eg.NcTree, liClient);
+            ncTreeInfo.BOUGH_InsertNode(0, true, mMdiParent.NcTree, liClient);
             undoNcTreeObj.AddPartialTree(ncTreeInfo, liClient, liClient);
             if (!undoNcTreeObj.disposed)
             {
-                eg.AddUndo(undoNcTreeObj);
+                mMdiParent.AddUndo(undoNcTreeObj);
             }
-            eg.view.CreateBoughObjects87(liClient);
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshRunnings();
-            eg.view.RefreshSolidModel(false);
+            mMdiParent.view.CreateBoughObjects87(liClient);
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshRunnings();
+            mMdiParent.view.RefreshSolidModel(false);
         }
 
         public static void CreateArcObj(Matrix43 M, double rad, double ang, int cnt, bool bStartHalf, Color col, MObjCollection Col)

@@ -51,20 +51,20 @@ namespace Beaver.Commands.Wall
         public CmdHowCreateChimneyLokal(CmdMdiBase parentCmd)
             : base(parentCmd)
         {
-            ShowChimney(eg);                    //prüft ob gui eingebledet ist.
-            mTextFunction = eg.StrMan.FindStringByKey("Scho-Einf");
-            mTextStep1 = eg.StrMan.FindStringByKey("Scho-Set-P1");
-            mTextStep2 = eg.StrMan.FindStringByKey("Scho-Place");
-            mtree = eg.NcTree;
+            ShowChimney(mMdiParent);                    //prüft ob gui eingebledet ist.
+            mTextFunction = mMdiParent.StrMan.FindStringByKey("Scho-Einf");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Scho-Set-P1");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("Scho-Place");
+            mtree = mMdiParent.NcTree;
             // The storey matrix translation is in centimetres, so the factor 0.01 yields metres,
             // e.g. 275 gives 2.75.
             mStoryNiveau = Mdi.NcTree.NODE_GetMatrix(Mdi.project.CurrentStoreyID).Get43() * 0.01;
             mRefPlane = GetRefplaneGlobalInMeter87();
             // The build matrices are only refreshed when the build section can be made current;
             // otherwise the values of an earlier command stay in the static fields.
-            if (eg.NcTree.NODE_SetAsCurrent(eg.project.CurrentBuildSectionID))
+            if (mMdiParent.NcTree.NODE_SetAsCurrent(mMdiParent.project.CurrentBuildSectionID))
             {
-                mBuildMat = eg.NcTree.NODE_GetCurrentMatrix();
+                mBuildMat = mMdiParent.NcTree.NODE_GetCurrentMatrix();
                 mBuildMatInvers = Matrix43.Invert(new Matrix43(mBuildMat)).ConvertW();
             }
             // Starts from the stored default parameters, but always with placement position 0 so
@@ -111,7 +111,7 @@ namespace Beaver.Commands.Wall
         {
             try
             {
-                Chimney.FindSurfaceForHeightAboutRidge(eg, ref mParam.mdRidgeHeight);
+                Chimney.FindSurfaceForHeightAboutRidge(mMdiParent, ref mParam.mdRidgeHeight);
             }
             catch (Exception ex)
             {
@@ -125,28 +125,28 @@ namespace Beaver.Commands.Wall
         /// </summary>
         private void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             mPlacePoint = null;
             mPlaceRefPoint = null;
             mPointPlace = null;
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PICK_SELECT_ALL_TRIANGLES;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PICK_SELECT_ALL_TRIANGLES;
             ShowCurrendStatus();
         }
 
         private void SetStepTwo()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PICK_SELECT_ALL_TRIANGLES;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PICK_SELECT_ALL_TRIANGLES;
             // Step two needs a handle point even when step one was skipped by going back from step
             // three.
             if(mHandlePoint == null)
@@ -160,9 +160,9 @@ namespace Beaver.Commands.Wall
         /// </summary>
         private void SetStepThree()
         {
-            Beaver.Forms.Roof.ChimneyDlg dlg = new ChimneyDlg(eg, this);
-            eg.SetWhatBarEnable(false, true);
-            eg.mIsChildviewEscapeKeyAllowed = false;
+            Beaver.Forms.Roof.ChimneyDlg dlg = new ChimneyDlg(mMdiParent, this);
+            mMdiParent.SetWhatBarEnable(false, true);
+            mMdiParent.mIsChildviewEscapeKeyAllowed = false;
             mDlgOpen = true;
             dlg.FormClosed += new FormClosedEventHandler(dlg_FormClosed);
             dlg.TopMost = true;
@@ -189,7 +189,7 @@ namespace Beaver.Commands.Wall
                     Mdi.view.RefreshBoxes();
                     Mdi.view.RefreshRunnings();
                     // On cancel the whole command is left, not just the dialog.
-                    eg.SetOneCommandBack(mChildView);
+                    mMdiParent.SetOneCommandBack(mChildView);
                 }
                 else
                 {
@@ -204,24 +204,24 @@ namespace Beaver.Commands.Wall
                         // With automatic roof details the roof solid is removed and rebuilt with
                         // the chimney cut into the roof holes; otherwise only the solid model is
                         // refreshed.
-                        if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                        if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                         {
-                            int iRoofID = eg.mProject.CurrentBuildSectionID;
+                            int iRoofID = mMdiParent.mProject.CurrentBuildSectionID;
                             // delete Solid
-                            eg.view.DeleteBoughObjects(iRoofID);
+                            mMdiParent.view.DeleteBoughObjects(iRoofID);
                             // Ids die im Dach an Holes hängen
                             longArrayW HoleIDs = mProjectTree.BOUGH_GetTreeIDArray(iRoofID, (int)eNcTreeTypes.eDACHLOCH, (int)eDachLoch.DieLochSchraege);
                             // Ids des eingefügten Schornsteins
                             longArrayW delTreeIDs = mProjectTree.BOUGH_GetTreeIDArray(mChimneyID, (int)eBoughTyp.Rakamin, 0);
-                            TreeRoof tRoof = new TreeRoof(eg, null);
+                            TreeRoof tRoof = new TreeRoof(mMdiParent, null);
                             tRoof.PlaceStructureHoles(HoleIDs, delTreeIDs);
                             // Dach berechnen mit Holes structuer auf struktur
-                            Structure aStructure = new Beaver.Common.Roof.Structure(eg.mProject);
+                            Structure aStructure = new Beaver.Common.Roof.Structure(mMdiParent.mProject);
                             aStructure.ComputeRoof(-1, true, true, true, true, true);
                         }
                         else
                         {
-                            eg.view.RefreshSolidModel(false);
+                            mMdiParent.view.RefreshSolidModel(false);
                         }
                         // After a successful insert the command restarts at step one so more
                         // chimneys can be placed.
@@ -237,18 +237,18 @@ namespace Beaver.Commands.Wall
             }
             finally
             {
-                eg.SetWhatBarEnable(true, true);
-                eg.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.SetWhatBarEnable(true, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                 mDlgOpen = false;
             }
         }
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string strToDo = getStepText(mStep);
             if (strToDo.Length > 0)
-                eg.SetStatusBarText_ToDo(strToDo + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(strToDo + mTextStepExt);
         }
 
         public override void OnContainerMouseMove(object sender, MouseEventArgs e)
@@ -272,8 +272,8 @@ namespace Beaver.Commands.Wall
                     {
                         case 1:
                             {
-                                eg.view.ClearBoxes();
-                                eg.view.ClearRunningObjs();
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.view.ClearRunningObjs();
                                 Calc_RunningStartPoint(true, ref RealPoint);
                                 AddRuningCursorObj(mPlacePoint, Color.Red);
                                 Mdi.view.RefreshBoxes();
@@ -281,8 +281,8 @@ namespace Beaver.Commands.Wall
                             break;
                         case 2:
                             {
-                                eg.view.ClearBoxes();
-                                eg.view.ClearRunningObjs();
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.view.ClearRunningObjs();
                                 Calc_RunningStartPoint(true, ref RealPoint);
                                 if (mPlacePoint != null)
                                 {
@@ -383,7 +383,7 @@ namespace Beaver.Commands.Wall
                             mPointPlace = mPlaceRefPoint;
                             // The preview objects are built once here from the picked point; if
                             // building them fails, the command goes back.
-                            if (!ComputeTheRoofCursor(eg))
+                            if (!ComputeTheRoofCursor(mMdiParent))
                                 GoBack();
                             else
                                 SetStepTwo();
@@ -419,13 +419,13 @@ namespace Beaver.Commands.Wall
                 }
             }
             mParam.mChimneyPlacePos = mPlacePosStart;
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
             mHandlePoint = SetHandelPoint();
             RunningChimney();
             Place_RunningsTargetDistanceXYZ(null);
             AddRuningCursorObj(mPlacePoint, Color.Red);
-            eg.view.RefreshBoxes();
+            mMdiParent.view.RefreshBoxes();
         }
 
         /// <summary>
@@ -549,11 +549,11 @@ namespace Beaver.Commands.Wall
         {
             try
             {
-                eg.view.ClearBoxes();
+                mMdiParent.view.ClearBoxes();
 
                 foreach (MBaseObj baseObj in mGroupObjs)
                 {
-                     eg.D3DModelCache.boxCollection.Add(baseObj.TransformCoordinates(mat));
+                     mMdiParent.D3DModelCache.boxCollection.Add(baseObj.TransformCoordinates(mat));
                 }
             }
             catch (Exception ex)
@@ -653,17 +653,17 @@ namespace Beaver.Commands.Wall
             try
             {
                 UndoNcTreeObj undoTreeObj = null;
-                if (!mtree.NODE_SetAsCurrent(eg.project.CurrentBuildSectionID))
+                if (!mtree.NODE_SetAsCurrent(mMdiParent.project.CurrentBuildSectionID))
                     return false;
-                int chimneyBoughBought = Chimney.FindChimneyBought(eg);
+                int chimneyBoughBought = Chimney.FindChimneyBought(mMdiParent);
                 if (chimneyBoughBought < 0)
                 {
-                    chimneyBoughBought = Chimney.CreateChimneyNodeCollection(mtree, eg.project.CurrentBuildSectionID);
+                    chimneyBoughBought = Chimney.CreateChimneyNodeCollection(mtree, mMdiParent.project.CurrentBuildSectionID);
                 }
                 if (mtree.NODE_SetAsCurrent(chimneyBoughBought))
                 {
                     int iChimneyID = -1;
-                    Chimney chimney = new Chimney(eg, mParam);
+                    Chimney chimney = new Chimney(mMdiParent, mParam);
                     NCTreeStructW chimneyTree = chimney.GetChimneyTree(mPointPlace, out iChimneyID, true);
                     if (iChimneyID < 0)
                         return false;
@@ -672,39 +672,39 @@ namespace Beaver.Commands.Wall
                     if (!chimneyTree.BOUGH_TranslationCoordinates(iChimneyID, mBuildMatInvers))
                         return false;
 
-                    undoTreeObj = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Place);
+                    undoTreeObj = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Place);
                     undoTreeObj.text = mTextFunction;
                     NCTreeStructW insertUndoTree = new NCTreeStructW(false);
                     // Saves the collection node before the insert so undo can restore it.
-                    insertUndoTree.BOUGH_InsertNode(0, true, eg.NcTree, chimneyBoughBought);
+                    insertUndoTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, chimneyBoughBought);
                     mtree.SetPlacingTyp(true);
-                    mChimneyID = eg.NcTree.BOUGH_InsertNode(chimneyBoughBought, false, chimneyTree, iChimneyID);
+                    mChimneyID = mMdiParent.NcTree.BOUGH_InsertNode(chimneyBoughBought, false, chimneyTree, iChimneyID);
                     if (mChimneyID >= 0)
                     {
                         NCTreeStructW placeToTree = new NCTreeStructW(false);
-                        int placeToNodeID = placeToTree.BOUGH_InsertNode(0, true, eg.NcTree, mChimneyID);
+                        int placeToNodeID = placeToTree.BOUGH_InsertNode(0, true, mMdiParent.NcTree, mChimneyID);
                         // With automatic roof details the solids are computed later by the roof
                         // recompute, so only the tessellation is skipped here.
-                        if (!eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                        if (!mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                         { 
-                            if (eg.NcTree.SOLID_Compute(mChimneyID))
+                            if (mMdiParent.NcTree.SOLID_Compute(mChimneyID))
                             {
-                                int iColl = eg.NcTree.SOLID_CollectionCreate(mChimneyID);
+                                int iColl = mMdiParent.NcTree.SOLID_CollectionCreate(mChimneyID);
                                 if (iColl > 0)
                                 {
                                     for (int i = 0; i < iColl; i++)
                                     {
-                                        int solidMat = eg.NcTree.SOLID_CollectionGetCntMaterials();
-                                        MBaseObj mbaseobj = MBaseObj.CreateFromSolid(eg.NcTree, i);
+                                        int solidMat = mMdiParent.NcTree.SOLID_CollectionGetCntMaterials();
+                                        MBaseObj mbaseobj = MBaseObj.CreateFromSolid(mMdiParent.NcTree, i);
                                         if (mbaseobj != null)
-                                            eg.view.AddTesselObj(mbaseobj);
+                                            mMdiParent.view.AddTesselObj(mbaseobj);
                                     }
                                 }
                             }
                         }
                         undoTreeObj.AddPartialTree(placeToTree, placeToNodeID, mChimneyID);
                         if (!undoTreeObj.disposed)
-                            eg.AddUndo(undoTreeObj);
+                            mMdiParent.AddUndo(undoTreeObj);
 
                         return true;
                     }
@@ -729,7 +729,7 @@ namespace Beaver.Commands.Wall
                 UndoNcTreeObj undoTreeObj = null;
                 NCTreeStructW mtree = Parent.NcTree;
                 int iChimneyID2 = -1;
-                Chimney chimney = new Chimney(eg, mParam);
+                Chimney chimney = new Chimney(mMdiParent, mParam);
                 NCTreeStructW chimneyTree = chimney.GetChimneyTree(mPointPlace, out iChimneyID2, true);
                 if (chimneyTree == null || mtree == null || iChimneyID2 < 0)
                     return false;
@@ -754,7 +754,7 @@ namespace Beaver.Commands.Wall
                     // Shifts the new tree's IDs past the last ID of the project tree so they
                     // cannot collide on replacement.
                     chimneyTree.MoveIDs(iChimneyID2, mtree.GetLastID());
-                    if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                    if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                     {
                         Parent.view.DeleteBoughObjects(Parent.mProject.CurrentBuildSectionID);
                         mProjectTree.BOUGH_Delete(iChimneyID);
@@ -773,7 +773,7 @@ namespace Beaver.Commands.Wall
 
                     if (mtree.BOUGH_Replace(nodeID, chimneyTree, mtree.GetLastID()))
                     {
-                        if (!eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                        if (!mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                         {
                             if (mtree.SOLID_Compute(nodeID))
                             {
@@ -818,7 +818,7 @@ namespace Beaver.Commands.Wall
             try
             {
                 int iChimneyID = -1;
-                Chimney chimney = new Chimney(eg, mParam);
+                Chimney chimney = new Chimney(mMdiParent, mParam);
                 NCTreeStructW tree = chimney.GetChimneyTree(mPointPlace, out iChimneyID, false);
                 if (tree != null)
                 {
@@ -834,7 +834,7 @@ namespace Beaver.Commands.Wall
                                 {
                                     mbaseobj.mBoxTyp = eBoxTypes.eROOF;
                                     mbaseobj.mMaterialItem = 0;
-                                    eg.D3DModelCache.boxCollection.Add(mbaseobj);
+                                    mMdiParent.D3DModelCache.boxCollection.Add(mbaseobj);
                                 }
                             }
                             

@@ -27,13 +27,13 @@ namespace Beaver.Commands.Wall
 		public CmdHowInsertWallAngle(CmdMdiBase parentCmd)
 			: base(parentCmd)
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
-				mTextFunction = eg.GetCommandTextFunction();
-				mTextStep1 = "1. " + eg.StrMan.sel.BZ_Kante_Sel;
-				mTextStep2 = "2. " + eg.StrMan.sel.Pt3_Wi;
-				mTextStep3 = "3. " + eg.StrMan.com.Start_Pt_Set;
-				mTextStep4 = "4. " + eg.StrMan.com.End_Pt_Set + " " + eg.StrMan.keeCom.TST_QWE_Bz;
+				mTextFunction = mMdiParent.GetCommandTextFunction();
+				mTextStep1 = "1. " + mMdiParent.StrMan.sel.BZ_Kante_Sel;
+				mTextStep2 = "2. " + mMdiParent.StrMan.sel.Pt3_Wi;
+				mTextStep3 = "3. " + mMdiParent.StrMan.com.Start_Pt_Set;
+				mTextStep4 = "4. " + mMdiParent.StrMan.com.End_Pt_Set + " " + mMdiParent.StrMan.keeCom.TST_QWE_Bz;
 				SetStepOne();
 			}
 		}
@@ -41,11 +41,11 @@ namespace Beaver.Commands.Wall
 		private void SetStepOne()
 		{
 			base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
-			if (eg != null)
+			if (mMdiParent != null)
 			{
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshBoxes();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshBoxes();
 				mStep = 1;
 				ShowCurrendStatus();
 			}
@@ -54,17 +54,17 @@ namespace Beaver.Commands.Wall
 		private void SetStepTwo()
 		{
 			// Ohne Ebene oder Kante bleibt der Schritt stehen.
-			if (eg != null && mNullPlane != null && mRefEdge != null && mSounderOnEdge != null)
+			if (mMdiParent != null && mNullPlane != null && mRefEdge != null && mSounderOnEdge != null)
 			{
 				mStep = 2;
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+				mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
 				ShowCurrendStatus();
 			}
 		}
 
 		private void SetStepThree()
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				mStep = 3;
 				ShowCurrendStatus();
@@ -73,7 +73,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStepFour()
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				mStep = 4;
 				ShowCurrendStatus();
@@ -82,7 +82,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStepFive()
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				mStep = 5;
 				ShowCurrendStatus();

@@ -91,8 +91,8 @@ namespace Beaver.Commands.Wall
 
         public override void OnSendLeaveCommand(CmdMdiBase newCommand) {
             // Context menus are detached before the base leave logic runs.
-            eg.ContextMenuStrip = null;
-            eg.ContextMenu = null;
+            mMdiParent.ContextMenuStrip = null;
+            mMdiParent.ContextMenu = null;
             base.OnSendLeaveCommand(newCommand);
         }
 
@@ -254,7 +254,7 @@ namespace Beaver.Commands.Wall
 
                 // The default wall is created lazily on the first preview.
                 if (WallPropertiesDlg.mDefaultWall == null) {
-                    WallPropertiesDlg.InitDefaultwall(eg);
+                    WallPropertiesDlg.InitDefaultwall(mMdiParent);
                 }
 
                 double Width = WallPropertiesDlg.mDefaultWall.WallWidth;
@@ -288,7 +288,7 @@ namespace Beaver.Commands.Wall
                     if (newAddSelectionObj != null) {
                         newAddSelectionObj.mBoxTyp = eBoxTypes.runningWall;
                         newAddSelectionObj.mMaterialItem =0;
-                        eg.D3DModelCache.boxCollection.Add(newAddSelectionObj);
+                        mMdiParent.D3DModelCache.boxCollection.Add(newAddSelectionObj);
                     }
                 }
             }
@@ -316,7 +316,7 @@ namespace Beaver.Commands.Wall
                 if (newAddSelectionObj != null) {
                     newAddSelectionObj.mBoxTyp = eBoxTypes.runningWall;                
                     newAddSelectionObj.mMaterialItem = 0;
-                    eg.D3DModelCache.boxCollection.Add(newAddSelectionObj);
+                    mMdiParent.D3DModelCache.boxCollection.Add(newAddSelectionObj);
                 }
             }
             catch (Exception Ex) {
@@ -552,7 +552,7 @@ namespace Beaver.Commands.Wall
                 VecXYZ next = CtAxis.NewP2 * 100;
                 m_cCurrentComponent.NewStartAndEndPoint(first.X, first.Y, 0,
                                                     next.X, next.Y, 0);
-                eg.PlugInMan.CreateHRBWall(m_cCurrentComponent);
+                mMdiParent.PlugInMan.CreateHRBWall(m_cCurrentComponent);
                 WallPropertiesDlg.mDefaultWall.WallName = wallnamesave;
             }
             catch(Exception Ex)
@@ -760,10 +760,10 @@ namespace Beaver.Commands.Wall
         }
 
         public override void ShowCurrendStatus() {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string txt = getStepText(mStep);
             if (txt.Length > 0) {
-                eg.SetStatusBarText_ToDo(txt + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(txt + mTextStepExt);
             }
         }   
 
@@ -865,7 +865,7 @@ namespace Beaver.Commands.Wall
                     mRefDir = new VecXYZ(edgeplane.N);
                 }
                 if (mbPaintArrowObj) {
-                    CmdMdiBase.AddRunningLine(eg, mPoint1, mPoint2, Color.Red);
+                    CmdMdiBase.AddRunningLine(mMdiParent, mPoint1, mPoint2, Color.Red);
                 }
                 if (MouseCursor != null) {
                     CrossObj o = new CrossObj(MouseCursor);

@@ -29,13 +29,13 @@ namespace Beaver.Commands.Wall
 		public CmdHowInsertWallOrtho(CmdMdiBase parentCmd)
 			: base(parentCmd)
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
-				mTextFunction = eg.StrMan.FindStringByKey("LotR-EinzelW-Einf");
-				mTextStep1 = "1. " + eg.StrMan.sel.BZ_Kante_Sel;
-				mTextStep2 = "2. " + eg.StrMan.FindStringByKey("Lotrecht-Set");
-				mTextStep3 = "3. " + eg.StrMan.com.Start_Pt_Set;
-				mTextStep4 = "4. " + eg.StrMan.com.End_Pt_Set + " " + eg.StrMan.keeCom.TST_QWE_Bz;
+				mTextFunction = mMdiParent.StrMan.FindStringByKey("LotR-EinzelW-Einf");
+				mTextStep1 = "1. " + mMdiParent.StrMan.sel.BZ_Kante_Sel;
+				mTextStep2 = "2. " + mMdiParent.StrMan.FindStringByKey("Lotrecht-Set");
+				mTextStep3 = "3. " + mMdiParent.StrMan.com.Start_Pt_Set;
+				mTextStep4 = "4. " + mMdiParent.StrMan.com.End_Pt_Set + " " + mMdiParent.StrMan.keeCom.TST_QWE_Bz;
 				SetStepOne();
 			}
 		}
@@ -43,11 +43,11 @@ namespace Beaver.Commands.Wall
 		private void SetStepOne()
 		{
 			base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
-			if (eg != null)
+			if (mMdiParent != null)
 			{
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshBoxes();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshBoxes();
 				mStep = 1;
 				ShowCurrendStatus();
 			}
@@ -57,17 +57,17 @@ namespace Beaver.Commands.Wall
 		{
 			// Step two needs the reference plane from step one. Without it the click leaves mStep
 			// unchanged, so the user stays on step one.
-			if (eg != null && !(mNullPlane == null))
+			if (mMdiParent != null && !(mNullPlane == null))
 			{
 				mStep = 2;
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
+				mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
 				ShowCurrendStatus();
 			}
 		}
 
 		private void SetStepThree()
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				mStep = 3;
 				ShowCurrendStatus();
@@ -76,7 +76,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStepFour()
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				mStep = 4;
 				ShowCurrendStatus();
@@ -85,7 +85,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStepFive()
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				mStep = 5;
 				ShowCurrendStatus();
@@ -269,7 +269,7 @@ namespace Beaver.Commands.Wall
 					base.Mdi.view.ClearRunningObjs();
 					Calc_RunningEndPoint(UseRefPlane: true, ref RealPoint, IsParaToEqRay: true, mOrthoEdge);
 					Place_RunningWall(RealPoint, CmdHowInsertWallBase.mDefaultRot, mNullPlane);
-					AddRunningLine(eg, mOrthoEdge, System.Drawing.Color.Red);
+					AddRunningLine(mMdiParent, mOrthoEdge, System.Drawing.Color.Red);
 					base.Mdi.view.RefreshBoxes();
 					return;
 				}

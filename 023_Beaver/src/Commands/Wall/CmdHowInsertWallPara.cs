@@ -17,7 +17,7 @@ namespace Beaver.Commands.Wall
 		public CmdHowInsertWallPara(CmdMdiBase parentCmd)
 			: base(parentCmd)
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				OneTimeInit();
 			}
@@ -25,22 +25,22 @@ namespace Beaver.Commands.Wall
 
 		private void OneTimeInit()
 		{
-			mTextFunction = eg.StrMan.FindStringByKey("Para-Wand-Einf");
-			mTextStep1 = "1. " + eg.StrMan.sel.BZ_Kante_Sel;
-			mTextStep2 = "2. " + eg.StrMan.FindStringByKey("Para-Abstand-Set");
-			mTextStep3 = "3. " + eg.StrMan.com.Start_Pt_Set;
-			mTextStep4 = "4. " + eg.StrMan.com.End_Pt_Set + eg.StrMan.keeCom.TST_QWE_Bz;
+			mTextFunction = mMdiParent.StrMan.FindStringByKey("Para-Wand-Einf");
+			mTextStep1 = "1. " + mMdiParent.StrMan.sel.BZ_Kante_Sel;
+			mTextStep2 = "2. " + mMdiParent.StrMan.FindStringByKey("Para-Abstand-Set");
+			mTextStep3 = "3. " + mMdiParent.StrMan.com.Start_Pt_Set;
+			mTextStep4 = "4. " + mMdiParent.StrMan.com.End_Pt_Set + mMdiParent.StrMan.keeCom.TST_QWE_Bz;
 			SetStepOne();
 		}
 
 		private void SetStepOne()
 		{
 			base.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
-			if (eg != null)
+			if (mMdiParent != null)
 			{
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshBoxes();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshBoxes();
 				mStep = 1;
 				ShowCurrendStatus();
 			}
@@ -48,7 +48,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStepTwo()
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				mStep = 2;
 				ShowCurrendStatus();
@@ -57,7 +57,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStepThree()
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				mStep = 3;
 				ShowCurrendStatus();
@@ -66,7 +66,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStepFour()
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				mStep = 4;
 				ShowCurrendStatus();
@@ -75,7 +75,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStepFive()
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				mStep = 5;
 				ShowCurrendStatus();
@@ -139,9 +139,9 @@ namespace Beaver.Commands.Wall
 				{
 					// The current distance is passed to the dialog multiplied by 100, and the
 					// result is scaled back by 0.01. Both factors must stay matched.
-					using (SetParaDistanceDlg setParaDistanceDlg = new SetParaDistanceDlg(eg, GetDistance() * 100.0, mRefEdge, mSounderOnEdge, mRefDir))
+					using (SetParaDistanceDlg setParaDistanceDlg = new SetParaDistanceDlg(mMdiParent, GetDistance() * 100.0, mRefEdge, mSounderOnEdge, mRefDir))
 					{
-						setParaDistanceDlg.Text = eg.StrMan.FindStringByKey("Para-Abstand-Set");
+						setParaDistanceDlg.Text = mMdiParent.StrMan.FindStringByKey("Para-Abstand-Set");
 						setParaDistanceDlg.ShowDialog();
 						if (setParaDistanceDlg.isOK)
 						{

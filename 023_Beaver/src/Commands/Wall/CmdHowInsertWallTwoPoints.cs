@@ -16,12 +16,12 @@ namespace Beaver.Commands.Wall
 		public CmdHowInsertWallTwoPoints(CmdMdiBase parentCmd)
 			: base(parentCmd)
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
-				mTextFunction = eg.StrMan.FindStringByKey("EinzelW-Einf");
-				mTextStep1 = "1. " + eg.StrMan.com.Start_Pt_Set;
-				mTextStep2 = "2. " + eg.StrMan.com.End_Pt_Set + eg.StrMan.keeCom.TST_QWE_Bz;
-				mTextStep3 = "3. " + eg.StrMan.keeCom.CLICK_Best;
+				mTextFunction = mMdiParent.StrMan.FindStringByKey("EinzelW-Einf");
+				mTextStep1 = "1. " + mMdiParent.StrMan.com.Start_Pt_Set;
+				mTextStep2 = "2. " + mMdiParent.StrMan.com.End_Pt_Set + mMdiParent.StrMan.keeCom.TST_QWE_Bz;
+				mTextStep3 = "3. " + mMdiParent.StrMan.keeCom.CLICK_Best;
 				SetStepOne();
 			}
 		}
@@ -32,25 +32,25 @@ namespace Beaver.Commands.Wall
 			// state. SetStepTwo refuses to advance until mPoint1 is set again.
 			CmdHowInsertWallBase.mDefaultRot = 0.0;
 			mPoint1 = null;
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				mStep = 1;
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
-				eg.D3DModelCache.mParameter.mPickFilter = null;
-				eg.D3DModelCache.mParameter.mUnPickFilter = null;
-				eg.view.ClearBoxes();
-				eg.view.ClearRunningObjs();
-				eg.view.RefreshBoxes();
+				mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
+				mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+				mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.ClearRunningObjs();
+				mMdiParent.view.RefreshBoxes();
 				ShowCurrendStatus();
 			}
 		}
 
 		private void SetStepTwo()
 		{
-			if (eg != null && mPoint1 != null)
+			if (mMdiParent != null && mPoint1 != null)
 			{
 				mStep = 2;
-				eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
+				mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.WallEdge;
 				ShowCurrendStatus();
 				// The reference plane is moved to pass through the chosen start point, so the end
 				// point is picked at the same height. mNullPlane must exist at this point.
@@ -60,7 +60,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStepThree()
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				mStep = 3;
 				ShowCurrendStatus();
@@ -69,7 +69,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStepFour()
 		{
-			if (eg != null)
+			if (mMdiParent != null)
 			{
 				mStep = 4;
 				ShowCurrendStatus();
@@ -87,12 +87,12 @@ namespace Beaver.Commands.Wall
 
 		public override void ShowCurrendStatus()
 		{
-			eg.SetStatusBarText_Function(mTextFunction);
+			mMdiParent.SetStatusBarText_Function(mTextFunction);
 			string stepText = getStepText(mStep);
 			// An empty step text leaves the previous instruction visible.
 			if (stepText.Length > 0)
 			{
-				eg.SetStatusBarText_ToDo(stepText + mTextStepExt);
+				mMdiParent.SetStatusBarText_ToDo(stepText + mTextStepExt);
 			}
 		}
 

@@ -28,19 +28,19 @@ namespace Beaver.Commands.Wall
 		#region Contructor		
 		public CmdInsertWallNumeric(CmdMdiBase parentCmd) : base(parentCmd)
 		{
-			if(eg == null)
+			if(mMdiParent == null)
 				return;
 
 			// The material is fetched before the default wall is checked; the default wall must
 			// exist because later steps read its width and name.
-			mMaterial = WallPropertiesDlg.SetWallMaterial(eg, false);
+			mMaterial = WallPropertiesDlg.SetWallMaterial(mMdiParent, false);
 			if(WallPropertiesDlg.mDefaultWall == null)
-				WallPropertiesDlg.InitDefaultwall(eg);
+				WallPropertiesDlg.InitDefaultwall(mMdiParent);
 
-			mTextFunction = eg.StrMan.FindStringByKey("Wnde-Einf");
-			mTextStep1 = "1. "+eg.StrMan.com.Start_Pt_Set;
-			mTextStep2 = "2. "+eg.StrMan.keeCom.CLICK_Best;
-			mTextStep3 = eg.StrMan.FindStringByKey("ButtonLock");
+			mTextFunction = mMdiParent.StrMan.FindStringByKey("Wnde-Einf");
+			mTextStep1 = "1. "+mMdiParent.StrMan.com.Start_Pt_Set;
+			mTextStep2 = "2. "+mMdiParent.StrMan.keeCom.CLICK_Best;
+			mTextStep3 = mMdiParent.StrMan.FindStringByKey("ButtonLock");
 
 			this.mbPaintArrowObj = false;
 			
@@ -57,29 +57,29 @@ namespace Beaver.Commands.Wall
         {
             mDefaultRot = 0;
             mPoint1 = null;
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_POINT;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_POINT;
 
-            eg.D3DModelCache.mParameter.mPickFilter = null;
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
             ShowCurrendStatus();
         }
 
         private void SetStep2()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             if (mPoint1 == null)
                 return;
 
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_POINT;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_POINT;
 
             ShowCurrendStatus();
         }
@@ -91,7 +91,7 @@ namespace Beaver.Commands.Wall
         /// </summary>
         private void SetStep3()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             if (mPoint1 == null)
                 return;            
@@ -99,7 +99,7 @@ namespace Beaver.Commands.Wall
             mStep = 3;
             ShowCurrendStatus();
 
-			eg.SetCommandsEnable(false);
+			mMdiParent.SetCommandsEnable(false);
             // A fresh buffer tree per dialog session, so walls from an earlier session never reach
             // the preview or PlaceWalls.
             mTBuffer = new NCTreeStructW(true);
@@ -111,11 +111,11 @@ namespace Beaver.Commands.Wall
             // the close is still seen.
             mDlg.Closing += new System.ComponentModel.CancelEventHandler(mDlg_Closing);
 
-            if (eg != null)
+            if (mMdiParent != null)
             {
                 // Escape in the child view is blocked while the dialog is open and allowed again
                 // in mDlg_Closing.
-                eg.mIsChildviewEscapeKeyAllowed = false;
+                mMdiParent.mIsChildviewEscapeKeyAllowed = false;
             }
         }
 
@@ -150,7 +150,7 @@ namespace Beaver.Commands.Wall
             }
             finally
             {
-                eg.SetCommandsEnable(true);
+                mMdiParent.SetCommandsEnable(true);
                 SetStep1();
 
                 if (mDlg != null)
@@ -162,9 +162,9 @@ namespace Beaver.Commands.Wall
                     
                 }
 				
-				if(eg != null)
+				if(mMdiParent != null)
 				{
-					eg.mIsChildviewEscapeKeyAllowed = true;
+					mMdiParent.mIsChildviewEscapeKeyAllowed = true;
 				}
             }
         }
@@ -181,17 +181,17 @@ namespace Beaver.Commands.Wall
                 if (!this.mTBuffer.NODE_SelectComponent("HRBWALL"))
                     return false;
 
-                if (!eg.NcTree.NODE_SetAsCurrent(eg.project.CurrentBuildSectionID))
+                if (!mMdiParent.NcTree.NODE_SetAsCurrent(mMdiParent.project.CurrentBuildSectionID))
                     return false;
 
-                int di = mTBuffer.NODE_CreateLogicalClient(0, "HelpNode", eg.NcTree.NODE_GetCurrentMatrix());
+                int di = mTBuffer.NODE_CreateLogicalClient(0, "HelpNode", mMdiParent.NcTree.NODE_GetCurrentMatrix());
                 if (di < 0)
                     return false;
 
                 this.mBufferID = di;
                 if (!mTBuffer.NODE_SetAsCurrent(this.mBufferID))
                     return false;
-                this.mWallsID = mTBuffer.NODE_CreateLogicalClient(eg.StrMan.FindStringByKey("Waende"));
+                this.mWallsID = mTBuffer.NODE_CreateLogicalClient(mMdiParent.StrMan.FindStringByKey("Waende"));
                 if (this.mWallsID < 0)
                     return false;
 
@@ -238,7 +238,7 @@ namespace Beaver.Commands.Wall
                     // Z is set to 0 at both ends; height comes from the wall object.
                     mHrbWall.NewStartAndEndPoint(mAxis.Org.X, mAxis.Org.Y, 0, mAxis.NewP2.X, mAxis.NewP2.Y, 0);
 
-                    eg.PlugInMan.CreateHRBWall(mHrbWall, this.mTBuffer, this.mWallsID, null, null, null,false,false);
+                    mMdiParent.PlugInMan.CreateHRBWall(mHrbWall, this.mTBuffer, this.mWallsID, null, null, null,false,false);
 
                     // The wall name is restored after CreateHRBWall, because the shared default
                     // wall is passed in and its name may change there.
@@ -285,8 +285,8 @@ namespace Beaver.Commands.Wall
         {
             if(bClearView)
             {
-                this.eg.view.ClearBoxes();
-                this.eg.view.ClearRunningObjs();
+                this.mMdiParent.view.ClearBoxes();
+                this.mMdiParent.view.ClearRunningObjs();
             }
             
             if (this.mTBuffer != null )
@@ -307,14 +307,14 @@ namespace Beaver.Commands.Wall
                                 mObj.mBoxTyp = eBoxTypes.BOXTYP_EDIT_SELECTED6;
 
                                 mObj.mMaterialItem = 0;
-                                eg.D3DModelCache.boxCollection.Add(mObj);
+                                mMdiParent.D3DModelCache.boxCollection.Add(mObj);
                             }
                         }
                     }
                 }
             }
 
-            eg.view.RefreshBoxes();
+            mMdiParent.view.RefreshBoxes();
         }
 
 		#endregion
@@ -463,13 +463,13 @@ namespace Beaver.Commands.Wall
                 
                 UndoNcTreeObj mUndo = null;
 
-                int mWallsGroupID = this.eg.project.CurrentBuildSectionID;
-                mUndo = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Place);
+                int mWallsGroupID = this.mMdiParent.project.CurrentBuildSectionID;
+                mUndo = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Place);
                 mUndo.text = mTextFunction;
 
                 NCTreeStructW mHelper = new NCTreeStructW(false);
                 // Snapshot of the build section before the insert, for undo.
-                mHelper.BOUGH_InsertNode(0, true, eg.NcTree, mWallsGroupID);
+                mHelper.BOUGH_InsertNode(0, true, mMdiParent.NcTree, mWallsGroupID);
                 if (!mTBuffer.NODE_SetAsCurrent(0))
                     return false;
                 int mClinetID = mTBuffer.NODE_ClientSetAsCurrent(0);
@@ -479,23 +479,23 @@ namespace Beaver.Commands.Wall
                 int mWallClientID = mTBuffer.NODE_ClientSetAsCurrent(0);
                 // Takes the walls client below the buffer root's first client, which initMTBuffer
                 // made the "HelpNode".
-                int mHelperNodeID = eg.NcTree.BOUGH_InsertNode(mWallsGroupID, false, mTBuffer, mWallClientID);
+                int mHelperNodeID = mMdiParent.NcTree.BOUGH_InsertNode(mWallsGroupID, false, mTBuffer, mWallClientID);
                 if (mHelperNodeID >= 0)
                 {
                     mHelper = new NCTreeStructW(false);
-                    int mHelpNodeID = mHelper.BOUGH_InsertNode(0, true, eg.NcTree, mHelperNodeID);
+                    int mHelpNodeID = mHelper.BOUGH_InsertNode(0, true, mMdiParent.NcTree, mHelperNodeID);
 
-                    if (eg.NcTree.SOLID_Compute(mHelperNodeID))
+                    if (mMdiParent.NcTree.SOLID_Compute(mHelperNodeID))
                     {
-                        int iNrSolids = eg.NcTree.SOLID_CollectionCreate(mHelperNodeID);
+                        int iNrSolids = mMdiParent.NcTree.SOLID_CollectionCreate(mHelperNodeID);
                         if (iNrSolids > 0)
                         {
                             for (int ci = 0; ci < iNrSolids; ci++)
                             {
-                                int iMat = eg.NcTree.SOLID_CollectionGetCntMaterials();
-                                MBaseObj mObj = MBaseObj.CreateFromSolid(eg.NcTree, ci);
+                                int iMat = mMdiParent.NcTree.SOLID_CollectionGetCntMaterials();
+                                MBaseObj mObj = MBaseObj.CreateFromSolid(mMdiParent.NcTree, ci);
                                 if (mObj != null)
-                                    eg.view.AddTesselObj(mObj);
+                                    mMdiParent.view.AddTesselObj(mObj);
                             }
                         }
                     }
@@ -506,7 +506,7 @@ namespace Beaver.Commands.Wall
 
                     // A disposed undo object is never added.
                     if (!mUndo.disposed)
-                        eg.AddUndo(mUndo);
+                        mMdiParent.AddUndo(mUndo);
 
                     return true;
                 }

@@ -56,12 +56,12 @@ namespace Beaver.Commands.Wall
 		#region Contructor
 		public CmdInsertWallSeveralEnter(CmdMdiBase parentCmd) : base(parentCmd)
 		{
-			if(eg == null)
+			if(mMdiParent == null)
 				return;
-			mTextFunction = eg.StrMan.FindStringByKey("Wnde-Einf");
-			mTextStep1 = "1. "+eg.StrMan.com.Start_Pt_Set;
-			mTextStep2 = "2. "+eg.StrMan.com.End_Pt_Set+eg.StrMan.keeCom.TST_QWE_Bz+" ( "+eg.StrMan.FindStringByKey("Key-F4")+" )";
-			mTextStep3 = "3. "+eg.StrMan.keeCom.CLICK_Best;
+			mTextFunction = mMdiParent.StrMan.FindStringByKey("Wnde-Einf");
+			mTextStep1 = "1. "+mMdiParent.StrMan.com.Start_Pt_Set;
+			mTextStep2 = "2. "+mMdiParent.StrMan.com.End_Pt_Set+mMdiParent.StrMan.keeCom.TST_QWE_Bz+" ( "+mMdiParent.StrMan.FindStringByKey("Key-F4")+" )";
+			mTextStep3 = "3. "+mMdiParent.StrMan.keeCom.CLICK_Best;
 
 			this.mbPaintArrowObj = false;
 			this.InitContextMenu();
@@ -81,30 +81,30 @@ namespace Beaver.Commands.Wall
 			contextMenuWall.MenuItems.AddRange(new MenuItem[]{menuItemHorizontal,menuItemVertikal,menuItemAngle,menuItemFree,menuItemLenght,menuItem6,menuItemBack});
 
 			this.menuItemHorizontal.Index = 0;
-			this.menuItemHorizontal.Text = eg.StrMan.FindStringByKey("Horizontal");
+			this.menuItemHorizontal.Text = mMdiParent.StrMan.FindStringByKey("Horizontal");
 			this.menuItemHorizontal.Click += new System.EventHandler(this.Click_menuItemHorizontal);
 
 			this.menuItemVertikal.Index = 1;
-			this.menuItemVertikal.Text = eg.StrMan.FindStringByKey("Vertikal");
+			this.menuItemVertikal.Text = mMdiParent.StrMan.FindStringByKey("Vertikal");
 			this.menuItemVertikal.Click += new System.EventHandler(this.Click_menuItemVertikal);
 			
 			this.menuItemAngle.Index = 2;
-			this.menuItemAngle.Text = eg.StrMan.FindStringByKey("Angles");
+			this.menuItemAngle.Text = mMdiParent.StrMan.FindStringByKey("Angles");
 			this.menuItemAngle.Click += new System.EventHandler(this.Click_menuItemAngle);
 			
 			this.menuItemFree.Index = 3;
-			this.menuItemFree.Text = eg.StrMan.FindStringByKey("Frei");
+			this.menuItemFree.Text = mMdiParent.StrMan.FindStringByKey("Frei");
 			this.menuItemFree.Click += new System.EventHandler(this.Click_menuItemFree);
 			
 			this.menuItemLenght.Index = 4;
-			this.menuItemLenght.Text = eg.StrMan.genRL.Laenge;
+			this.menuItemLenght.Text = mMdiParent.StrMan.genRL.Laenge;
 			this.menuItemLenght.Click += new System.EventHandler(this.Click_menuItemLenght);
 			
 			this.menuItem6.Index = 5;
 			this.menuItem6.Text = "-";
 			
 			this.menuItemBack.Index = 6;
-			this.menuItemBack.Text = eg.StrMan.FindStringByKey("Zurueck");
+			this.menuItemBack.Text = mMdiParent.StrMan.FindStringByKey("Zurueck");
 			this.menuItemBack.Click += new System.EventHandler(this.Click_menuItemBack);
 		}
 		#endregion
@@ -115,19 +115,19 @@ namespace Beaver.Commands.Wall
 		{
 			mDefaultRot = 0;
 			mPoint1 = null;
-			if(eg == null)
+			if(mMdiParent == null)
 				return;
 
-            eg.view.ClearBoxes();
-            eg.view.ClearRunningObjs();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.ClearRunningObjs();
+            mMdiParent.view.RefreshBoxes();
 
             mStep = 1;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_POINT;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_POINT;
 
             // No context menu in step 1, so a right click there goes back a step and does not open
             // the menu.
-            eg.ContextMenu = null;
+            mMdiParent.ContextMenu = null;
             this.SetMenuItemsUnchecked();
             menuItemFree.Checked = true;
             menuItemLenght.Checked = true;
@@ -137,15 +137,15 @@ namespace Beaver.Commands.Wall
 
 		private void SetStep2()
 		{
-			if(eg == null)
+			if(mMdiParent == null)
 				return;
 			if(mPoint1 == null)
 				return;
 
             mStep = 2;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_POINT;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PICK_POINT;
 
-            eg.ContextMenu = contextMenuWall;
+            mMdiParent.ContextMenu = contextMenuWall;
             ShowCurrendStatus();
 
             // The work plane is moved to the start point so preview and angle math measure from
@@ -155,7 +155,7 @@ namespace Beaver.Commands.Wall
 
 		private void SetStep3()
 		{
-			if(eg == null)
+			if(mMdiParent == null)
 				return;
 
             mStep = 3;            
@@ -241,14 +241,14 @@ namespace Beaver.Commands.Wall
 
 				if(mChildView.IsBeingDragged)
 				{
-					eg.ContextMenu = null;
+					mMdiParent.ContextMenu = null;
 					return;
 				}
 
 				// The menu is offered from step 2 on, when a start point exists.
 				if(mStep > 1)
 				{
-					eg.ContextMenu = contextMenuWall;
+					mMdiParent.ContextMenu = contextMenuWall;
 				}
 
 				if(!mMouseButtonRigth)
@@ -316,14 +316,14 @@ namespace Beaver.Commands.Wall
 			// goes back a step.
 			if(mMouseButtonRigth)
 			{
-				if(eg.ContextMenu != null)
+				if(mMdiParent.ContextMenu != null)
 				{
-					eg.ContextMenu = null;
+					mMdiParent.ContextMenu = null;
 					return;
 				}
 			}
 
-			if(!mChildView.IsBeingDragged && mMouseButtonRigth && eg.ContextMenu == null)
+			if(!mChildView.IsBeingDragged && mMouseButtonRigth && mMdiParent.ContextMenu == null)
 			{
 				mMouseButtonRigth = false;				
 				switch(--mStep)
@@ -463,13 +463,13 @@ namespace Beaver.Commands.Wall
 		/// </summary>
 		public override void OnSendLeaveCommand(CmdMdiBase newCommand)
 		{
-			eg.ContextMenu = null;
+			mMdiParent.ContextMenu = null;
 			base.OnSendLeaveCommand(newCommand);
 		}
 
 		public override void OnSendClearCommands()
 		{
-			eg.ContextMenu = null;
+			mMdiParent.ContextMenu = null;
 			base.OnSendClearCommands(); 
 		}
 		#endregion
@@ -545,7 +545,7 @@ namespace Beaver.Commands.Wall
 		private void Click_menuItemBack(object sender, System.EventArgs e)
 		{
 			mdKontextLenght = 0;			
-			eg.ContextMenu = null;
+			mMdiParent.ContextMenu = null;
 			SetStep1();
 		}
 		#endregion

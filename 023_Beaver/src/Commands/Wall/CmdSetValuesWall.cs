@@ -18,9 +18,9 @@ namespace Beaver.Commands.Wall
 		public CmdSetValuesWall(MDIParent parent, int step = 1) : base(parent, step != 2)
 		{
 			mStartStep = step;
-			mTextFunction = eg.StrMan.FindStringByKey("WoodPlateInformation");
-			mTextStep1 = eg.StrMan.FindStringByKey("clickWoodplate");
-			mTextStep2 = eg.StrMan.FindStringByKey("SetInfo");
+			mTextFunction = mMdiParent.StrMan.FindStringByKey("WoodPlateInformation");
+			mTextStep1 = mMdiParent.StrMan.FindStringByKey("clickWoodplate");
+			mTextStep2 = mMdiParent.StrMan.FindStringByKey("SetInfo");
 
 			if(step == 2)
 			{
@@ -37,8 +37,8 @@ namespace Beaver.Commands.Wall
 			try
 			{
 				mStep = 1;
-				eg.view.ClearBoxes();
-				eg.view.RefreshBoxes();
+				mMdiParent.view.ClearBoxes();
+				mMdiParent.view.RefreshBoxes();
 
 				intCollection FilterCol = new intCollection();
 				// Filter numbers 10506 and 90001 limit picking to these kinds of object;
@@ -46,9 +46,9 @@ namespace Beaver.Commands.Wall
 				FilterCol.Add(10506);
 				FilterCol.Add(90001);
 
-				eg.D3DModelCache.mParameter.mUnPickFilter = null;
-				eg.D3DModelCache.mParameter.mPickFilter = FilterCol;
-				eg.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.BOXTYP_EDIT_SELECTED8, false);
+				mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+				mMdiParent.D3DModelCache.mParameter.mPickFilter = FilterCol;
+				mMdiParent.currentHowBtns = new HowSelect(this, eSelectDialogTypes.multy, eBoxTypes.BOXTYP_EDIT_SELECTED8, false);
 				ShowCurrendStatus();
 			}
 			catch(Exception exp)
@@ -63,8 +63,8 @@ namespace Beaver.Commands.Wall
 			FilterCol.Add(10506);
 			FilterCol.Add(90001);
 
-			eg.D3DModelCache.mParameter.mUnPickFilter = FilterCol;
-			eg.D3DModelCache.mParameter.mPickFilter = null;
+			mMdiParent.D3DModelCache.mParameter.mUnPickFilter = FilterCol;
+			mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
 		}
 
 		public override bool SetStepTwo()
@@ -72,7 +72,7 @@ namespace Beaver.Commands.Wall
 			try
 			{
 				bool bges = true;
-				foreach(MBaseObj mObj in eg.D3DModelCache.boxCollection)
+				foreach(MBaseObj mObj in mMdiParent.D3DModelCache.boxCollection)
 				{
 					if(mObj.mFilterNumber == 10506 || mObj.mFilterNumber == 90001)
 						bges = false;
@@ -86,7 +86,7 @@ namespace Beaver.Commands.Wall
 				mTextStepExt = null;
 				ShowCurrendStatus();
 
-				SetWallValuesDlg mDlg = new SetWallValuesDlg(eg);
+				SetWallValuesDlg mDlg = new SetWallValuesDlg(mMdiParent);
 				mDlg.FormClosing += new System.Windows.Forms.FormClosingEventHandler(SetWallValuesDlg_FromClosing);
 				mDlg.Show();
 			}
@@ -102,22 +102,22 @@ namespace Beaver.Commands.Wall
 		private void SetWallValuesDlg_FromClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			if(mStartStep == 2)
-				eg.CommandsClear();
+				mMdiParent.CommandsClear();
 			else
 			{
 				SetStepOne();
 				return;
 			}
 			
-			eg.uncheckGenbar();
-			eg.uncheckHowbar();
+			mMdiParent.uncheckGenbar();
+			mMdiParent.uncheckHowbar();
 
-			eg.ClearWhatToolbar(false);
-			eg.ClearHowToolbar(false);
-			eg.currentWhatbar = null;
-			eg.view.ClearRunningObjs();
-			eg.view.ClearBoxes();
-			eg.view.RefreshBoxes();
+			mMdiParent.ClearWhatToolbar(false);
+			mMdiParent.ClearHowToolbar(false);
+			mMdiParent.currentWhatbar = null;
+			mMdiParent.view.ClearRunningObjs();
+			mMdiParent.view.ClearBoxes();
+			mMdiParent.view.RefreshBoxes();
 		}
 	}
 }

@@ -21,7 +21,7 @@ namespace Beaver.Intern.Commands
         {
             mStep = 1;
             mSelCompBoxTyp = SelCompBoxTyp;
-            mTextStep1 = eg.StrMan.FindStringByKey("Pt-Tast-Eingbn");
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Pt-Tast-Eingbn");
 
             // The constructor runs the whole dialog step at once, so creating this object opens a
             // modal dialog.
@@ -42,9 +42,9 @@ namespace Beaver.Intern.Commands
                 // On cancel no point is set, but the command is still stepped back below.
                 if (!dlg.canceled)
                 {
-                    // The point goes to the current command taken from eg, not to this step's
+                    // The point goes to the current command taken from mMdiParent, not to this step's
                     // parent command.
-                    CmdMdiBase box = eg.currentCommand;
+                    CmdMdiBase box = mMdiParent.currentCommand;
                     // The dialog returns centimetres, so multiplying by 0.01 gives metres, for
                     // example 250 becomes 2.5. The plane normal is the Z axis through that point.
                     EqPlane plane = new EqPlane(dlg.NewDeltaCM * 0.01, new VecXYZ(0, 0, 1));
@@ -53,10 +53,10 @@ namespace Beaver.Intern.Commands
             }
 
             // Immer erst vorhandenen Befehl Beenden, um den offenen Befehl freizgeben
-            if (eg.ActiveChild is ChildViewBase)
+            if (mMdiParent.ActiveChild is ChildViewBase)
             {
-                ChildViewBase childView = (ChildViewBase)eg.ActiveChild;
-                eg.SetOneCommandBack(childView);
+                ChildViewBase childView = (ChildViewBase)mMdiParent.ActiveChild;
+                mMdiParent.SetOneCommandBack(childView);
             }
 
         }

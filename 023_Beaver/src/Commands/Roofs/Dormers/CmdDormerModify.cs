@@ -13,7 +13,7 @@ namespace Beaver.Commands.Roofs.Dormers
         public CmdDormerModify(MDIParent parent, bool bDormerSelected)
             : base(parent)
         {
-            eg.currentHowBtns = new Beaver.Buttons.Roof.HowDormerModify(this,bDormerSelected);
+            mMdiParent.currentHowBtns = new Beaver.Buttons.Roof.HowDormerModify(this,bDormerSelected);
         }
 
         /// <summary>

@@ -46,9 +46,9 @@ namespace Beaver.Commands.Roofs.Dormers
         /// </summary>
         void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.view.UpdateSolidModel();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.view.UpdateSolidModel();
             Mdi.SetOneCommandBack(mChildView);
         }
         public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)
@@ -102,18 +102,18 @@ namespace Beaver.Commands.Roofs.Dormers
 
         public void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
             MDIParent mdi = Mdi;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
             // Step one picks boxes, not roofs; the roof surface pick itself is set up by
             // HowDormers.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Box;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Box;
 
-            eg.currentHowBtns = new Buttons.Roof.HowDormers(this, mDormerTyp);
+            mMdiParent.currentHowBtns = new Buttons.Roof.HowDormers(this, mDormerTyp);
         }
 
         public MCppLink.NCTreeStructW insertTree

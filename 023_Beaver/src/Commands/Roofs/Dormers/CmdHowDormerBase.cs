@@ -51,8 +51,8 @@ namespace Beaver.Commands.Roofs.Dormers
         internal CmdHowDormerBase(CmdMdiBase parentCmd)
             : base(parentCmd)
         {
-            Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(eg, false);
-            mStrMan = eg.StrMan;
+            Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
+            mStrMan = mMdiParent.StrMan;
             mTextFunction = mStrMan.FindStringByKey("Gaube-Einf");
             mTextStep1 = mStrMan.FindStringByKey("Dachfl-Sel");
             mTextStep2 = mStrMan.FindStringByKey("Laengsabst-Set");
@@ -243,39 +243,39 @@ namespace Beaver.Commands.Roofs.Dormers
         /// </summary>
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string st = getStepText(mStep);
             // An empty step text leaves the to-do line of the status bar unchanged.
             if (st.Length > 0)
-                eg.SetStatusBarText_ToDo(st + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(st + mTextStepExt);
 
         }
 
         protected void SetStepOne()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 1;
             ShowCurrendStatus();
             // Only roof objects of type 80400 can be picked in step one.
             Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.Roof;
-            eg.D3DModelCache.mParameter.mUnPickFilter = null;
-            eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80400 });
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[] { 80400 });
             
         }
         protected void SetStepTwo()
         {
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.Box;
-            eg.D3DModelCache.mParameter.mPickFilter = null;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.Box;
+            mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
             
             // Step two switches to box picking and excludes types 60003 and 600 from picking.
-            eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection(this.UnPickCollection());
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(this.UnPickCollection());
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
             mStep = 2;
             this.ShowCurrendStatus();
         }
@@ -290,11 +290,11 @@ namespace Beaver.Commands.Roofs.Dormers
         {
               mStep = 3;
               this.ShowCurrendStatus();
-              var bas = eg;
+              var bas = mMdiParent;
         }
         protected virtual void SetStepFour() 
         {
-            var bas = eg;
+            var bas = mMdiParent;
         }
         public override void OnContainerMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
@@ -308,17 +308,17 @@ namespace Beaver.Commands.Roofs.Dormers
                     switch (this.mStep)
                     {
                         case 1:
-                            this.eg.view.ClearBoxes();
-                            this.eg.view.ClearRunningObjs();
+                            this.mMdiParent.view.ClearBoxes();
+                            this.mMdiParent.view.ClearRunningObjs();
                             if (this.currentTreeID >= 0)
                             {
                                 Place_RunningPlane(ref this.mRefPlane);
                             }
-                            this.eg.view.RefreshBoxes();
+                            this.mMdiParent.view.RefreshBoxes();
                             break;
                         case 2:
-                            this.eg.view.ClearBoxes();
-                            this.eg.view.ClearRunningObjs();
+                            this.mMdiParent.view.ClearBoxes();
+                            this.mMdiParent.view.ClearRunningObjs();
                             if (this.mCurrentTreeID >= 0)
                             {
                                 this.GetPlacePoints(ref this.mCursorWorld, ref this.mPlacePoint);
@@ -341,18 +341,18 @@ namespace Beaver.Commands.Roofs.Dormers
                                     this.Place_GroupComponentsIntoTheBoxcollection(dup);
                                 }
                             }
-                            this.eg.view.RefreshBoxes();
+                            this.mMdiParent.view.RefreshBoxes();
                             break;
                         case 3:
-                                this.eg.view.ClearBoxes();
-                                this.eg.view.ClearRunningObjs();
+                                this.mMdiParent.view.ClearBoxes();
+                                this.mMdiParent.view.ClearRunningObjs();
                                 AddRuningCursorObj(this.mCursorWorld, System.Drawing.Color.Red);
                                 if (this.mCurrentTreeID >= 0)
                                 {
                                     this.GetPlacePoints(ref this.mCursorWorld2, ref this.mPlacePoint);
                                     AddRuningCursorObj(this.mCursorWorld2, System.Drawing.Color.Red);
                                 }
-                            this.eg.view.RefreshBoxes();
+                            this.mMdiParent.view.RefreshBoxes();
                             break;
                     }
                 }
@@ -434,7 +434,7 @@ namespace Beaver.Commands.Roofs.Dormers
                                 this.mdLenghtDistance = this.mLokalPoint.X;
                             }
                             AddRuningCursorObj(this.mPlacePoint, System.Drawing.Color.Red);
-                            eg.view.ClearBoxes();
+                            mMdiParent.view.ClearBoxes();
                         }
                         // Step three follows even when no point was hit, and the position then
                         // keeps its previous value.
@@ -448,7 +448,7 @@ namespace Beaver.Commands.Roofs.Dormers
                                 this.mLokalPoint2 = this.mInvRefMat.MultPoint(this.mPlacePoint * 100.0);
                             }
                             AddRuningCursorObj(this.mPlacePoint, System.Drawing.Color.Red);
-                            eg.view.ClearBoxes();
+                            mMdiParent.view.ClearBoxes();
                         }
                         this.SetStepFour();
                         break;
@@ -502,12 +502,12 @@ namespace Beaver.Commands.Roofs.Dormers
             try
             {
                 CmdInsertRoof insertCmd = (CmdInsertRoof)mParentCmd;
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
                 var hp = insertCmd.ChangeHandlePoint();
                 if (hp != null) mHandlePoint = hp;
                 Place_RunningObjects();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             catch (Exception ex)
             {
@@ -537,7 +537,7 @@ namespace Beaver.Commands.Roofs.Dormers
                                                         miSectionID, false, false, new Common.WizardStorey());
                 }
                 else
-                    mInsertTree = eg.project.CreateFromRoofAss87(false, RoofStyle, miSectionID);
+                    mInsertTree = mMdiParent.project.CreateFromRoofAss87(false, RoofStyle, miSectionID);
                 if (mInsertTree == null)
                     return false;
 
@@ -603,21 +603,21 @@ namespace Beaver.Commands.Roofs.Dormers
         {
             try
             {
-                eg.view.ClearBoxes();
+                mMdiParent.view.ClearBoxes();
                 // A null matrix adds unmoved clones, so the cached preview objects themselves are
                 // never put into the box collection.
                 if (mat != null)
                 {
                     foreach (MBaseObj obj in this.mGroupObjs)
                     {
-                        eg.D3DModelCache.boxCollection.Add(obj.TransformCoordinates(mat));
+                        mMdiParent.D3DModelCache.boxCollection.Add(obj.TransformCoordinates(mat));
                     }
                 }
                 else
                 {
                     foreach (MBaseObj obj in this.mGroupObjs)
                     {
-                        eg.D3DModelCache.boxCollection.Add(obj.Clone());
+                        mMdiParent.D3DModelCache.boxCollection.Add(obj.Clone());
                     }
                 }
             }
@@ -638,7 +638,7 @@ namespace Beaver.Commands.Roofs.Dormers
             // The host path has no open project, so the defaults are read from the XML file
             // instead.
             if (!IsCalledFromNemetschek)
-                defaults = eg.mProject.defaultDormersValues;
+                defaults = mMdiParent.mProject.defaultDormersValues;
             else
             {
                 defaults = new Beaver.Common.Roof.DefaultDormersValues();

@@ -24,18 +24,18 @@ public class CmdHowDormerModify : CmdHowBase
     internal CmdHowDormerModify(CmdMdiBase parentCmd, bool bDormerSelected)
         : base(parentCmd)
     {
-        TreeCNC_Roof.ShowSurfaces(eg, false);
+        TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
 
-        mTextFunction = eg.StrMan.FindStringByKey("Gaube-Anders");
-        mTextStep1 = eg.StrMan.FindStringByKey("Gaube-Sel");
+        mTextFunction = mMdiParent.StrMan.FindStringByKey("Gaube-Anders");
+        mTextStep1 = mMdiParent.StrMan.FindStringByKey("Gaube-Sel");
 
-        mtree = eg.NcTree;
+        mtree = mMdiParent.NcTree;
 
         // When a dormer is already selected, the last box in the model cache decides the tree ID,
         // so with several boxes only the final one is used.
         if (bDormerSelected)
         {
-            foreach (var xObj in eg.D3DModelCache.boxCollection)
+            foreach (var xObj in mMdiParent.D3DModelCache.boxCollection)
             {
                 mCurrentTreeID = xObj.mTreeID;
             }
@@ -59,11 +59,11 @@ public class CmdHowDormerModify : CmdHowBase
 
     public override void ShowCurrendStatus()
     {
-        eg.SetStatusBarText_Function(mTextFunction);
+        mMdiParent.SetStatusBarText_Function(mTextFunction);
         var sAktStep = getStepText(mStep);
         if (sAktStep.Length > 0)
         {
-            eg.SetStatusBarText_ToDo(sAktStep + mTextStepExt);
+            mMdiParent.SetStatusBarText_ToDo(sAktStep + mTextStepExt);
         }
     }
 
@@ -73,10 +73,10 @@ public class CmdHowDormerModify : CmdHowBase
     /// </summary>
     protected void SetStepOne()
     {
-        if (eg == null) return;
+        if (mMdiParent == null) return;
 
-        eg.view.ClearBoxes();
-        eg.view.RefreshBoxes();
+        mMdiParent.view.ClearBoxes();
+        mMdiParent.view.RefreshBoxes();
 
         mStep = 1;
 
@@ -84,8 +84,8 @@ public class CmdHowDormerModify : CmdHowBase
         ShowCurrendStatus();
 
         Mdi.D3DModelCache.mParameter.mPickTyp = BeaverDll.ePickTypes.PICKTYPE_PLANE;
-        eg.D3DModelCache.mParameter.mUnPickFilter = null;
-        eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.SurfacesDormerCol());
+        mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+        mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(mMdiParent.mProject.SurfacesDormerCol());
     }
 
     /// <summary>
@@ -96,7 +96,7 @@ public class CmdHowDormerModify : CmdHowBase
     {
         try
         {
-            if (eg == null) return;
+            if (mMdiParent == null) return;
             if (mDormerRoofStyleID < 0)
             {
                 SetStepOne();
@@ -125,7 +125,7 @@ public class CmdHowDormerModify : CmdHowBase
             var treeSection = mProjectTree.NODE_FindParent(mDormerRoofStyleID, 80110, 80119);
             var roof = mProjectTree.NODE_FindParent(treeSection, 80101, 80103);
 
-            using (var dlg = new DormerDlg(eg, mChildView, mDormerRoofStyleID))
+            using (var dlg = new DormerDlg(mMdiParent, mChildView, mDormerRoofStyleID))
             {
                 dlg.ShowDialog();
                 if (!dlg.canceled && FromRoofAss.mIsPlaceDormer && treeSection != -1)
@@ -133,16 +133,16 @@ public class CmdHowDormerModify : CmdHowBase
                     FromRoofAss.SetRoofEdgeJoints(mProjectTree, roof, true, null, false);
                     // Full recompute of solids and roof details is done only when the project
                     // default asks for it; otherwise just the displayed solid model is refreshed.
-                    if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                    if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                     {
-                        eg.NcTree.SOLID_Compute(dlg.miDormersBoughID);
+                        mMdiParent.NcTree.SOLID_Compute(dlg.miDormersBoughID);
 
-                        var structure = new Structure(eg.mProject);
+                        var structure = new Structure(mMdiParent.mProject);
                         structure.ComputeRoof(treeSection, true, true, true, true, true);
                     }
                     else
                     {
-                        eg.view.UpdateSolidModel();
+                        mMdiParent.view.UpdateSolidModel();
                     }
                 }
             }
@@ -173,10 +173,10 @@ public class CmdHowDormerModify : CmdHowBase
                 {
                     if (mStep == 1) // Flaeche waehlen
                     {
-                        eg.view.ClearBoxes();
-                        eg.view.ClearRunningObjs();
+                        mMdiParent.view.ClearBoxes();
+                        mMdiParent.view.ClearRunningObjs();
                         Place_RunningPlane(ref mRefPlane);
-                        eg.view.RefreshBoxes();
+                        mMdiParent.view.RefreshBoxes();
                     }
                 }
             }

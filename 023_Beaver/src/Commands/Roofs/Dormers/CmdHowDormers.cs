@@ -23,25 +23,25 @@ public class CmdHowDormers : CmdHowDormerBase
         switch (mTyp)
         {
             case eDormerTypes.DormerHip:
-                mTextFunction = eg.StrMan.FindStringByKey("Walmgaube-Einf");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("Walmgaube-Einf");
                 break;
             case eDormerTypes.DormerShed:
-                mTextFunction = eg.StrMan.FindStringByKey("SchleppGbe-Einf");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("SchleppGbe-Einf");
                 break;
             case eDormerTypes.DormerSaddel:
-                mTextFunction = eg.StrMan.FindStringByKey("SattelGbe-Einf");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("SattelGbe-Einf");
                 break;
             case eDormerTypes.DormerArc:
-                mTextFunction = eg.StrMan.FindStringByKey("RundGbe-Einf");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("RundGbe-Einf");
                 break;
             case eDormerTypes.DormerBat:
-                mTextFunction = eg.StrMan.FindStringByKey("FlederGbe-Einf");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("FlederGbe-Einf");
                 break;
             case eDormerTypes.DormerTriangle:
-                mTextFunction = eg.StrMan.FindStringByKey("SpitzGbe-Einf");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("SpitzGbe-Einf");
                 break;
             case eDormerTypes.DormerTrapezoid:
-                mTextFunction = eg.StrMan.FindStringByKey("TrapezGbe-Einf");
+                mTextFunction = mMdiParent.StrMan.FindStringByKey("TrapezGbe-Einf");
                 break;
         }
 
@@ -77,7 +77,7 @@ public class CmdHowDormers : CmdHowDormerBase
                 width = Math.Abs(mLokalPoint2.X - mLokalPoint.X);
             }
 
-            using var dormerDialog = new DormerDlg(eg, mChildView, localPoint, miSurfaceID, mTyp, width);
+            using var dormerDialog = new DormerDlg(mMdiParent, mChildView, localPoint, miSurfaceID, mTyp, width);
             dormerDialog.ShowDialog();
             if (!dormerDialog.canceled)
             {
@@ -92,16 +92,16 @@ public class CmdHowDormers : CmdHowDormerBase
 
                     FromRoofAss.SetRoofEdgeJoints(mProjectTree, roof, true, null, false);
 
-                    if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                    if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                     {
-                        eg.NcTree.SOLID_Compute(dormerDialog.miDormersBoughID);
+                        mMdiParent.NcTree.SOLID_Compute(dormerDialog.miDormersBoughID);
 
-                        var structure = new Structure(eg.mProject);
+                        var structure = new Structure(mMdiParent.mProject);
                         structure.ComputeRoof(treeSection, true, true, true, true, true);
                     }
                     else
                     {
-                        eg.view.UpdateSolidModel();
+                        mMdiParent.view.UpdateSolidModel();
                     }
                 }
             }

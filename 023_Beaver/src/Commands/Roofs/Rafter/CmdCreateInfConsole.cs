@@ -22,7 +22,7 @@ internal class CmdCreateInfConsole : CmdMdiBase
         base(parent)
     {
         mTextFunction = commandText;
-        mTextStep1 = eg.StrMan.FindStringByKey("SelArea");
+        mTextStep1 = mMdiParent.StrMan.FindStringByKey("SelArea");
 
         SetStep1();
     }
@@ -33,21 +33,21 @@ internal class CmdCreateInfConsole : CmdMdiBase
 
         // Only surface node types 80400, 80415, 80411 and 80410 can be picked.
         HowCommandStart = new CmdHowSelectOnClick(this, eBoxTypes.eSurfaces, 1);
-        eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-        eg.D3DModelCache.mParameter.mPickFilter.Add(80400);
-        eg.D3DModelCache.mParameter.mPickFilter.Add(80415);
-        eg.D3DModelCache.mParameter.mPickFilter.Add(80411);
-        eg.D3DModelCache.mParameter.mPickFilter.Add(80410);
+        mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+        mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80400);
+        mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80415);
+        mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80411);
+        mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80410);
 
         // Surface types 80400 and 80121 are added to the display filter only if they are absent,
         // so repeated step 1 calls add no duplicates.
-        if (!eg.ActiveChildViewBase.mDisplayFilter.Find(DisplayFilters.ROOF_SURFACES, 80400))
-            eg.ActiveChildViewBase.mDisplayFilter.AddFilter(DisplayFilters.ROOF_SURFACES, 80400);
-        if (!eg.ActiveChildViewBase.mDisplayFilter.Find(DisplayFilters.ROOF_SURFACES, 80121))
-            eg.ActiveChildViewBase.mDisplayFilter.AddFilter(DisplayFilters.ROOF_SURFACES, 80121);
+        if (!mMdiParent.ActiveChildViewBase.mDisplayFilter.Find(DisplayFilters.ROOF_SURFACES, 80400))
+            mMdiParent.ActiveChildViewBase.mDisplayFilter.AddFilter(DisplayFilters.ROOF_SURFACES, 80400);
+        if (!mMdiParent.ActiveChildViewBase.mDisplayFilter.Find(DisplayFilters.ROOF_SURFACES, 80121))
+            mMdiParent.ActiveChildViewBase.mDisplayFilter.AddFilter(DisplayFilters.ROOF_SURFACES, 80121);
 
-        eg.ActiveChildViewBase.mDisplayFilter.SetShow(DisplayFilters.ROOF_SURFACES, true);
-        eg.view.RefreshSolidModel(false);
+        mMdiParent.ActiveChildViewBase.mDisplayFilter.SetShow(DisplayFilters.ROOF_SURFACES, true);
+        mMdiParent.view.RefreshSolidModel(false);
         mSourceSurfaceID = -1;
         ShowCurrendStatus();
     }
@@ -67,7 +67,7 @@ internal class CmdCreateInfConsole : CmdMdiBase
                 mStep--;
                 switch (mStep)
                 {
-                    case 0: eg.CommandsClear();                                           break;
+                    case 0: mMdiParent.CommandsClear();                                           break;
                     case 1: SetStep1();                                                   break;
                 }
 
@@ -80,10 +80,10 @@ internal class CmdCreateInfConsole : CmdMdiBase
                     // A negative tree ID means nothing was hit, so no dialog opens.
                     if (cmdArgs.currentTreeID < 0) return;
                     mSourceSurfaceID = cmdArgs.currentTreeID;
-                    using (var dlg = new Beaver.Forms.Roof.CreateInfConsoleDlg(eg, mSourceSurfaceID))
+                    using (var dlg = new Beaver.Forms.Roof.CreateInfConsoleDlg(mMdiParent, mSourceSurfaceID))
                         dlg.ShowDialog();
-                    eg.view.ClearBoxes();
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.view.RefreshBoxes();
                     break;
             }
         }
@@ -108,7 +108,7 @@ internal class CmdCreateInfConsole : CmdMdiBase
                 mStep--;
                 switch (mStep)   //wenn  rechter Mausclick
                 {
-                    case 0: eg.CommandsClear(); break;
+                    case 0: mMdiParent.CommandsClear(); break;
                     case 1: SetStep1(); break;
                 }
 
@@ -120,10 +120,10 @@ internal class CmdCreateInfConsole : CmdMdiBase
                 case 1: // Flaeche waehlen
                     if (mCurrentTreeID < 0) return;
                     mSourceSurfaceID = mCurrentTreeID;
-                    using (var dlg = new Beaver.Forms.Roof.CreateInfConsoleDlg(eg, mSourceSurfaceID))
+                    using (var dlg = new Beaver.Forms.Roof.CreateInfConsoleDlg(mMdiParent, mSourceSurfaceID))
                         dlg.ShowDialog();
-                    eg.view.ClearBoxes();
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.ClearBoxes();
+                    mMdiParent.view.RefreshBoxes();
                     break;
             }
         }

@@ -15,14 +15,14 @@ public class CmdDeleteRafter : CmdMdiBaseWithCancel
     public CmdDeleteRafter(MDIParent parent) : base(parent)
     {
         if (Mdi == null) return;
-        if (!(eg.currentWhatbar is DelWhatbarContent))
+        if (!(mMdiParent.currentWhatbar is DelWhatbarContent))
         {
-            eg.resetToolbars();
+            mMdiParent.resetToolbars();
         }
 
         mTextFunction = Mdi.StrMan.FindStringByKey("Del-Rafters");
         mStep = 0;
-        eg.currentHowBtns = new HowDeleteRafter(this);
+        mMdiParent.currentHowBtns = new HowDeleteRafter(this);
     }
 
     public override void OnCmdComeBack(ChildViewBase sender, CmdMdiBase cmdArgs)

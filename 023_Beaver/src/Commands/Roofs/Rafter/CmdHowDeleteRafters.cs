@@ -25,7 +25,7 @@ public class CmdHowDeleteRafters : CmdHowBase
     public CmdHowDeleteRafters(CmdMdiBase cmdParent, bool AllSurfaces, bool viewRafter = false) : base(cmdParent)
     {
         if (Mdi == null) return;
-        ShowSurfaces(eg, false);
+        ShowSurfaces(mMdiParent, false);
         mbAllSurf = AllSurfaces;
 
         mDeleteRafterSurfaceIDs = new intCollection();
@@ -50,7 +50,7 @@ public class CmdHowDeleteRafters : CmdHowBase
         // -1 places no upper limit on how many surfaces can be selected.
         mCountMax = -1;
 
-        eg.D3DModelCache.mParameter.mbMultyAllowed = true;
+        mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = true;
 
         if (AllSurfaces == false)
         {
@@ -163,8 +163,8 @@ public class CmdHowDeleteRafters : CmdHowBase
         if (mbAllSurf)
         {
             mStep = -1;
-            eg.SetStatusBarText_ToDo("");
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.SetStatusBarText_ToDo("");
+            mMdiParent.SetOneCommandBack(mChildView);
         }
         else
         {
@@ -397,7 +397,7 @@ public class CmdHowDeleteRafters : CmdHowBase
 
                 // Without multi-selection, the first selected surface moves straight on to
                 // confirmation.
-                if ((eg.D3DModelCache.mParameter.mbMultySelection == false) && (mSelectIDs.Count > 0))
+                if ((mMdiParent.D3DModelCache.mParameter.mbMultySelection == false) && (mSelectIDs.Count > 0))
                 {
                     SetStep2();
                 }

@@ -25,7 +25,7 @@ namespace Beaver.Commands.Roofs.Rafter
             : base(parentCmd)
         {
             mTextFunction = cmdText;//Doppelsparren
-            mTextStep1 = mStrMan.FindStringByKey("Dachfl-Sel") + " " + eg.StrMan.FindStringByKey("changeFilter");
+            mTextStep1 = mStrMan.FindStringByKey("Dachfl-Sel") + " " + mMdiParent.StrMan.FindStringByKey("changeFilter");
             mTextStep2 = mStrMan.genRL.Dialog;
             SetStep1();
             mDefaults = new InsertRafterDoublerDef(true);
@@ -38,14 +38,14 @@ namespace Beaver.Commands.Roofs.Rafter
         /// </summary>
         internal CmdHowInsertRafterDouble(MDIParent parent)
         {
-            eg = parent;
-            mProjectTree = eg.NcTree;
+            mMdiParent = parent;
+            mProjectTree = mMdiParent.NcTree;
         }
 
         internal CmdHowInsertRafterDouble(NCTreeStructW tree, MDIParent parent = null)
         {
             mProjectTree = tree;
-            eg = parent;
+            mMdiParent = parent;
         }
         #endregion "Konstruktoren"
 
@@ -54,10 +54,10 @@ namespace Beaver.Commands.Roofs.Rafter
             try
             {
                 mDlgOpen = false;
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.eSurfaces;
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
-                eg.view.RefreshBoxes();
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.eSurfaces;
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
+                mMdiParent.view.RefreshBoxes();
                 mStep = 1;
                 ShowCurrendStatus();
                 Model.mParameter.mPickFilter = null;
@@ -65,9 +65,9 @@ namespace Beaver.Commands.Roofs.Rafter
 
                 // Only roof surfaces can be picked; cutouts (80469) are removed from the filter.
                 // The space key toggles between the two.
-                Model.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
-                eg.D3DModelCache.mParameter.mPickFilter.Remove(80469);//Ausschnitte
-                TreeCNC_Roof.ShowSurfaces(eg, false);
+                Model.mParameter.mPickFilter = new intCollection(mMdiParent.mProject.RoofSurfacesCol());
+                mMdiParent.D3DModelCache.mParameter.mPickFilter.Remove(80469);//Ausschnitte
+                TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
             }
             catch (Exception e1)
             {
@@ -84,20 +84,20 @@ namespace Beaver.Commands.Roofs.Rafter
             dlg.Show();
             // The tool bar and Escape in the child view are disabled while the non-modal dialog is
             // open; dlg_FormClosed enables them again.
-            eg.SetWhatBarEnable(false, true);
-            eg.mIsChildviewEscapeKeyAllowed = false;
+            mMdiParent.SetWhatBarEnable(false, true);
+            mMdiParent.mIsChildviewEscapeKeyAllowed = false;
             mDlgOpen = true;
         }
 
         #region "Events"
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
 
             String text = getStepText(mStep);
             if (text.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(text + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(text + mTextStepExt);
             }
         }
 
@@ -222,25 +222,25 @@ namespace Beaver.Commands.Roofs.Rafter
                 {
                     return;
                 }
-                if (eg.D3DModelCache.mParameter.mPickFilter == null)
+                if (mMdiParent.D3DModelCache.mParameter.mPickFilter == null)
                 {
                     return;
                 }
-                if (!TreeCNC_Roof.IsSightRoofSelected(eg.NcTree, mCurrentTreeID))
+                if (!TreeCNC_Roof.IsSightRoofSelected(mMdiParent.NcTree, mCurrentTreeID))
                 {
                     return;
                 }
 
                 // The filter toggles between cutouts only and roof surfaces without cutouts.
-                if (eg.D3DModelCache.mParameter.mPickFilter.FindVal(80469) == -1)
+                if (mMdiParent.D3DModelCache.mParameter.mPickFilter.FindVal(80469) == -1)
                 {
-                    eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-                    eg.D3DModelCache.mParameter.mPickFilter.Add(80469);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80469);
                 }
                 else
                 {
-                    eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
-                    eg.D3DModelCache.mParameter.mPickFilter.Remove(80469);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(mMdiParent.mProject.RoofSurfacesCol());
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Remove(80469);
                 }
                 // The mouse-move handler is called so the highlight refreshes with the new filter.
                 // A null MouseEventArgs works here only because step 1 does not read it.
@@ -259,7 +259,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 // always returns to surface picking, so the command stays active.
                 if ((sender as InsertRafterDoublerDlg).isOK)
                 {
-                    PlaceComponents(eg.project.CurrentBuildSectionID, true);
+                    PlaceComponents(mMdiParent.project.CurrentBuildSectionID, true);
                 }
             }
             catch (Exception e1)
@@ -268,8 +268,8 @@ namespace Beaver.Commands.Roofs.Rafter
             }
             finally
             {
-                eg.SetWhatBarEnable(true, true);
-                eg.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.SetWhatBarEnable(true, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                 Mdi.view.ClearBoxes();
                 Mdi.view.RefreshBoxes();
                 SetStep1();
@@ -691,11 +691,11 @@ namespace Beaver.Commands.Roofs.Rafter
                     um.text = mTextFunction;
                     um.AddPartialTree(defaultTree, section, section);
 
-                    eg.view.CreateBoughObjects87(section);
-                    eg.view.UpdateSolidModel();
+                    mMdiParent.view.CreateBoughObjects87(section);
+                    mMdiParent.view.UpdateSolidModel();
                     if (!um.disposed)
                     {
-                        eg.AddUndo(um);
+                        mMdiParent.AddUndo(um);
                     }
                 }
             }
@@ -932,7 +932,7 @@ namespace Beaver.Commands.Roofs.Rafter
             mSurfaceID = surfaceID;
             mSurPoly = TreeCNC.GetPlatePolygon87(mProjectTree, mSurfaceID);
             int count = mSurPoly.Count();
-            if (eg != null)
+            if (mMdiParent != null)
             {
                 for (int i = 0; i != count; i++)
                 {
@@ -941,11 +941,11 @@ namespace Beaver.Commands.Roofs.Rafter
                     // offsets.
                     if (mSurPoly.Item(i).MACHINE == 80302)
                     {
-                        mSurPoly.Item(i).Z = -eg.mProject.defaultValues.mRoofAreaComputeDlg.mTile_OverhangEave;
+                        mSurPoly.Item(i).Z = -mMdiParent.mProject.defaultValues.mRoofAreaComputeDlg.mTile_OverhangEave;
                     }
                     else if (mSurPoly.Item(i).MACHINE == 80301)
                     {
-                        mSurPoly.Item(i).Z = -eg.mProject.defaultValues.mRoofAreaComputeDlg.mTile_OverhangVerge;
+                        mSurPoly.Item(i).Z = -mMdiParent.mProject.defaultValues.mRoofAreaComputeDlg.mTile_OverhangVerge;
                     }
                 }
             }

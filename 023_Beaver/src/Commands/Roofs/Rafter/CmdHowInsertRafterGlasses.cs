@@ -38,8 +38,8 @@ namespace Beaver.Commands.Roofs.Rafter
             : base(parent)
         {
             mTextFunction = cmdText;
-            mTextStep1 = eg.StrMan.FindStringByKey("Dachfl-Sel");
-            mTextStep2 = eg.StrMan.genRL.Dialog;
+            mTextStep1 = mMdiParent.StrMan.FindStringByKey("Dachfl-Sel");
+            mTextStep2 = mMdiParent.StrMan.genRL.Dialog;
             SetStep1();
          }
 
@@ -51,16 +51,16 @@ namespace Beaver.Commands.Roofs.Rafter
             {
                 // Picking is limited to roof-surface tree nodes, and any earlier unpick filter is
                 // dropped.
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.cCTTree;
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
-                eg.view.RefreshBoxes();
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.cCTTree;
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
+                mMdiParent.view.RefreshBoxes();
                 mStep = 1;
                 ShowCurrendStatus();
-                eg.D3DModelCache.mParameter.mPickFilter = null;
-                eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                eg.D3DModelCache.mParameter.mPickFilter = new intCollection(ProjectData.RoofSurfacesCol(false, false, true, true));
-                Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(eg, false);
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(ProjectData.RoofSurfacesCol(false, false, true, true));
+                Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
             }
             catch (Exception ee)
             {
@@ -76,7 +76,7 @@ namespace Beaver.Commands.Roofs.Rafter
             mStep = 2;
             ShowCurrendStatus();
 
-            var dlg = new CreateRoofGlassesDlg(eg, mSurfaceID, this);
+            var dlg = new CreateRoofGlassesDlg(mMdiParent, mSurfaceID, this);
             dlg.FormClosed += new System.Windows.Forms.FormClosedEventHandler(dlg_FormClosed);
             dlg.TopMost = true;
             // The dialog is modeless, so the command stays active; dlg_FormClosed ends step 2 and
@@ -84,8 +84,8 @@ namespace Beaver.Commands.Roofs.Rafter
             dlg.Show(); 
             // The what-bar and Escape in the child view are disabled while the dialog is open and
             // enabled again in dlg_FormClosed.
-            eg.SetWhatBarEnable(false, true);
-            eg.mIsChildviewEscapeKeyAllowed = false;
+            mMdiParent.SetWhatBarEnable(false, true);
+            mMdiParent.mIsChildviewEscapeKeyAllowed = false;
             mDlgOpen = true;
         }
         #endregion
@@ -94,10 +94,10 @@ namespace Beaver.Commands.Roofs.Rafter
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string strItem = getStepText(mStep);
             if (strItem.Length > 0)
-                eg.SetStatusBarText_ToDo(strItem + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(strItem + mTextStepExt);
         }
         #endregion
 
@@ -298,7 +298,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     var newOb = ob.Clone();
                     newOb.mMaterialItem = 0;
                     newOb.mBoxTyp = eBoxTypes.cCTImportExport;
-                    eg.D3DModelCache.boxCollection.Add(newOb);
+                    mMdiParent.D3DModelCache.boxCollection.Add(newOb);
                 }
                 mModel.Clear(true);
             }
@@ -359,8 +359,8 @@ namespace Beaver.Commands.Roofs.Rafter
                     sideTrans = -0.5;
                 }
                 NCTreeStructW obTree = new NCTreeStructW();
-                int cuttingPlan = obTree.NODE_CreateLogicalClient(0, "hn", eg.NcTree.NODE_GetMatrix(eg.project.CurrentBuildSectionID));
-                int component = obTree.NODE_CreateLogicalClient(cuttingPlan, eg.StrMan.FindStringByKey("glass"), new MCppLink.Matrix43W());
+                int cuttingPlan = obTree.NODE_CreateLogicalClient(0, "hn", mMdiParent.NcTree.NODE_GetMatrix(mMdiParent.project.CurrentBuildSectionID));
+                int component = obTree.NODE_CreateLogicalClient(cuttingPlan, mMdiParent.StrMan.FindStringByKey("glass"), new MCppLink.Matrix43W());
                 obTree.SetPlacingTyp(false);
                 obTree.NODE_SetAsCurrent(component);
                 obTree.NODE_SetMachineNumber(20001);
@@ -369,7 +369,7 @@ namespace Beaver.Commands.Roofs.Rafter
 
                 // The material is created once per call; if it is null, plates are created without
                 // a material.
-                SolidObjMaterialW sMaterial = eg.NcTree.StandardMaterialCreateFrom(materialName, visuMatName);
+                SolidObjMaterialW sMaterial = mMdiParent.NcTree.StandardMaterialCreateFrom(materialName, visuMatName);
                 for (int i = -1; i < axises.Count; i += rafterStep)
                 {
                     PolygonW clipper = new PolygonW();
@@ -462,22 +462,22 @@ namespace Beaver.Commands.Roofs.Rafter
                 }
                 // IDs are shifted past the project tree's last ID before insertion to avoid ID
                 // clashes.
-                obTree.MoveIDs(component, eg.NcTree.GetLastID());
+                obTree.MoveIDs(component, mMdiParent.NcTree.GetLastID());
                 NCTreeStructW tree = new NCTreeStructW(false);
 
                 // A copy of the branch is built at the same ID base and given to the undo entry,
                 // so undo can remove exactly the inserted nodes.
-                tree.BOUGH_InsertNode(0, true, obTree, eg.NcTree.GetLastID());
-                Undo.UndoNcTreeObj undo = new Undo.UndoNcTreeObj(eg.NcTree, Beaver.Undo.eUndoTyp.Place);
+                tree.BOUGH_InsertNode(0, true, obTree, mMdiParent.NcTree.GetLastID());
+                Undo.UndoNcTreeObj undo = new Undo.UndoNcTreeObj(mMdiParent.NcTree, Beaver.Undo.eUndoTyp.Place);
                 undo.text = mTextFunction;
-                undo.AddPartialTree(tree, eg.NcTree.GetLastID(), eg.NcTree.GetLastID());
-                var curID = eg.NcTree.BOUGH_InsertNode(eg.project.CurrentBuildSectionID, true, obTree, eg.NcTree.GetLastID());
-                eg.view.CreateBoughObjects87(curID);
-                eg.view.UpdateSolidModel();
+                undo.AddPartialTree(tree, mMdiParent.NcTree.GetLastID(), mMdiParent.NcTree.GetLastID());
+                var curID = mMdiParent.NcTree.BOUGH_InsertNode(mMdiParent.project.CurrentBuildSectionID, true, obTree, mMdiParent.NcTree.GetLastID());
+                mMdiParent.view.CreateBoughObjects87(curID);
+                mMdiParent.view.UpdateSolidModel();
                 // The undo entry is registered only if it was not disposed while the tree was
                 // being inserted.
                 if (!undo.disposed)
-                    eg.AddUndo(undo);
+                    mMdiParent.AddUndo(undo);
 
             }
             catch (Exception ee)
@@ -499,15 +499,15 @@ namespace Beaver.Commands.Roofs.Rafter
         {
             try 
 	        {
-                int forest = eg.NcTree.NODE_FindParent(mSurfaceID, 80004);
+                int forest = mMdiParent.NcTree.NODE_FindParent(mSurfaceID, 80004);
                 longArrayW openItems = new longArrayW();
                 openItems.Add(10006);
                 openItems.Add(10007);
-                longArrayW ress = eg.NcTree.BOUGH_GetTreeIDArray(forest, openItems);
+                longArrayW ress = mMdiParent.NcTree.BOUGH_GetTreeIDArray(forest, openItems);
                 List<EqRay> axises = new List<EqRay>();
                 for (int i = 0; i < ress.Count; i++)
                 {
-                    FormularCut rafter = new FormularCut(eg.NcTree, ress.ItemVal(i),ePageTypes.cBeamsRoof);
+                    FormularCut rafter = new FormularCut(mMdiParent.NcTree, ress.ItemVal(i),ePageTypes.cBeamsRoof);
                     axises.Add( rafter.GetAxis(0, rafter.sizeZ * 0.5));
                 }
                 for (int i = 0; i < axises.Count; i++)
@@ -558,8 +558,8 @@ namespace Beaver.Commands.Roofs.Rafter
             finally
             {
                 mDlgOpen = false;
-                eg.SetWhatBarEnable(true, true);
-                eg.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.SetWhatBarEnable(true, true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                 Mdi.view.ClearBoxes();
                 Mdi.view.RefreshBoxes();
                 SetStep1();

@@ -36,20 +36,20 @@ namespace Beaver.Commands.Roofs.Rafter
             switch (eTyp)
             {
                 default:
-                    mTextFunction = eg.StrMan.FindStringByKey("Rafter_MoveZ");
-                    mTextStep1 = eg.StrMan.genRL.EinzelbauT + text;
+                    mTextFunction = mMdiParent.StrMan.FindStringByKey("Rafter_MoveZ");
+                    mTextStep1 = mMdiParent.StrMan.genRL.EinzelbauT + text;
                     break;
                 case Buttons.Roof.eOffsetSupportHightRafter.eMulty:
-                    mTextFunction = eg.StrMan.FindStringByKey("RafterMany_MoveZ");
-                    mTextStep1 = eg.StrMan.sel.Mehrf_Sel;
+                    mTextFunction = mMdiParent.StrMan.FindStringByKey("RafterMany_MoveZ");
+                    mTextStep1 = mMdiParent.StrMan.sel.Mehrf_Sel;
                     break;
                 case Buttons.Roof.eOffsetSupportHightRafter.eSurface:
-                    mTextFunction = eg.StrMan.FindStringByKey("RafterAll_AtSur_MoveZ");
-                    mTextStep1 = eg.StrMan.FindStringByKey("Dachfl-Sel");
+                    mTextFunction = mMdiParent.StrMan.FindStringByKey("RafterAll_AtSur_MoveZ");
+                    mTextStep1 = mMdiParent.StrMan.FindStringByKey("Dachfl-Sel");
                     break;
             }
-            mTextStep2 = eg.StrMan.FindStringByKey("CLICK-Wei-Zu");
-            mTextStep3 = eg.StrMan.FindStringByKey("CLICK-Wei-Zu");
+            mTextStep2 = mMdiParent.StrMan.FindStringByKey("CLICK-Wei-Zu");
+            mTextStep3 = mMdiParent.StrMan.FindStringByKey("CLICK-Wei-Zu");
             // -1 lifts the limit on how many items may be selected.
             mCountMax = -1;
             SetStep1();
@@ -64,32 +64,32 @@ namespace Beaver.Commands.Roofs.Rafter
         {
             try
             {
-                eg.D3DModelCache.mParameter.mbMultyAllowed = true;
+                mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = true;
                 TreeCNC_Roof.ShowRafters(Mdi);
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.eLimitTree;
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
-                eg.view.RefreshBoxes();
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.eLimitTree;
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
+                mMdiParent.view.RefreshBoxes();
                 mStep = 1;
                 ShowCurrendStatus();
-                eg.D3DModelCache.mParameter.mPickFilter = null;
-                eg.D3DModelCache.mParameter.mUnPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
                 mRafterIDs = new intCollection();
                 switch (m_eTyp)
                 {
                     case Buttons.Roof.eOffsetSupportHightRafter.eSurface:
-                        TreeCNC_Roof.ShowSurfaces(eg, false);
-                        eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
+                        TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
+                        mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(mMdiParent.mProject.RoofSurfacesCol());
                         break;
                     case Buttons.Roof.eOffsetSupportHightRafter.eSingle:
-                        eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[]
+                        mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[]
                         {
                             10006,
                             10007
                         });
                         break;
                     case Buttons.Roof.eOffsetSupportHightRafter.eMulty:
-                        eg.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[]
+                        mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(new int[]
                         {
                             10006,
                             10007
@@ -106,14 +106,14 @@ namespace Beaver.Commands.Roofs.Rafter
 
         protected void SetStep2()
         {
-            eg.D3DModelCache.mParameter.mbMultyAllowed = false;
+            mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = false;
             mStep = 2;
             ShowCurrendStatus();
         }
 
         protected void SetStep3()
         {
-            eg.D3DModelCache.mParameter.mbMultyAllowed = false;
+            mMdiParent.D3DModelCache.mParameter.mbMultyAllowed = false;
             mStep = 3;
             ShowCurrendStatus();
         }
@@ -133,7 +133,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     if (mDlgOffsetSupport == null)
                     {
                         // The dialog is initialised from the first selected rafter only.
-                        mDlgOffsetSupport = new OffsetSupportHightRafter(eg, this, mRafterIDs[0].mVal);
+                        mDlgOffsetSupport = new OffsetSupportHightRafter(mMdiParent, this, mRafterIDs[0].mVal);
                         mDlgOffsetSupport.Closing += Dlg_Closing;
                         mDlgOffsetSupport.Show();
                     }
@@ -141,7 +141,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     {
                         mDlgOffsetSupport.BringToFront();
                     }
-                    eg.SetCommandsEnable(enable: false);
+                    mMdiParent.SetCommandsEnable(enable: false);
                 }
                 else
                 {
@@ -169,25 +169,25 @@ namespace Beaver.Commands.Roofs.Rafter
                 {
                     if (ReplaceComponents())
                     {
-                        if (eg.mProject.defaultValues.mAlwaysComputeRoofDetails)
+                        if (mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails)
                         {
-                            Structure structure = new Structure(eg.mProject);
+                            Structure structure = new Structure(mMdiParent.mProject);
                             foreach (intObj mRafterID in mRafterIDs)
                             {
                                 // Each rafter's roof is recomputed once per selected rafter, so a
                                 // roof that holds several selected rafters is computed several
                                 // times.
-                                int num = eg.NcTree.NODE_FindParent(mRafterID.mVal, 80004);
+                                int num = mMdiParent.NcTree.NODE_FindParent(mRafterID.mVal, 80004);
                                 if (num >= 0)
                                 {
-                                    eg.view.DeleteBoughObjects(num);
+                                    mMdiParent.view.DeleteBoughObjects(num);
                                     structure.ComputeRoof(num, true, false, false, false, true);
                                 }
                             }
                         }
                         else
                         {
-                            eg.view.RebuildSolidModel();
+                            mMdiParent.view.RebuildSolidModel();
                         }
                     }
                 }
@@ -203,7 +203,7 @@ namespace Beaver.Commands.Roofs.Rafter
             }
             finally
             {
-                eg.SetCommandsEnable(enable: true);
+                mMdiParent.SetCommandsEnable(enable: true);
                 SetStep1();
                 if (mDlgOffsetSupport != null)
                 {
@@ -231,8 +231,8 @@ namespace Beaver.Commands.Roofs.Rafter
                         // The pitch is read from the rafter's ancestor node of type 80004, which
                         // is the same node type the rest of the command treats as the roof the
                         // rafters belong to.
-                        int treeID = TreeCNC.FindParent(eg.NcTree, RafterID, 80004);
-                        double attibuteDouble = TreeCNC.GetAttibuteDouble(eg.NcTree, treeID, MCppRoof.RoofCreaseW.SPitch());
+                        int treeID = TreeCNC.FindParent(mMdiParent.NcTree, RafterID, 80004);
+                        double attibuteDouble = TreeCNC.GetAttibuteDouble(mMdiParent.NcTree, treeID, MCppRoof.RoofCreaseW.SPitch());
                         // The pitch attribute is in degrees, so it is converted to radians before
                         // Math.Cos is applied.
                         return mDlgOffsetSupport.GetOffsetSupportHeight * Math.Cos(attibuteDouble * (Math.PI / 180.0));
@@ -257,7 +257,7 @@ namespace Beaver.Commands.Roofs.Rafter
         {
             try
             {
-                eg.view.ClearBoxes();
+                mMdiParent.view.ClearBoxes();
                 CreateBufferTree();
                 if (mBufferTree != null)
                 {
@@ -322,11 +322,11 @@ namespace Beaver.Commands.Roofs.Rafter
                             {
                                 mBaseObj.mBoxTyp = eBoxTypes.eRafterUp;
                                 mBaseObj.mMaterialItem = 0;
-                                eg.D3DModelCache.boxCollection.Add(mBaseObj);
+                                mMdiParent.D3DModelCache.boxCollection.Add(mBaseObj);
                             }
                         }
                     }
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.RefreshBoxes();
                 }
             }
             catch (Exception e)
@@ -337,11 +337,11 @@ namespace Beaver.Commands.Roofs.Rafter
 
         public override void ShowCurrendStatus()
         {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string stepText = getStepText(mStep);
             if (stepText.Length > 0)
             {
-                eg.SetStatusBarText_ToDo(stepText + mTextStepExt);
+                mMdiParent.SetStatusBarText_ToDo(stepText + mTextStepExt);
             }
         }
 
@@ -390,7 +390,7 @@ namespace Beaver.Commands.Roofs.Rafter
                             Mdi.view.RefreshRunnings();
                             Mdi.view.RefreshBoxes();
                             Mdi.SetOneCommandBack(mChildView);
-                            eg.CommandsClear(true);
+                            mMdiParent.CommandsClear(true);
                             return;
                         case 1:
                             SetStep1();
@@ -422,11 +422,11 @@ namespace Beaver.Commands.Roofs.Rafter
                 {
                     mCmdHowSel.OnContainerClick(sender, e);
                     mRafterIDs.Clear();
-                    foreach (MBaseObj item in (base.eg.D3DModelCache.boxCollection))
+                    foreach (MBaseObj item in (base.mMdiParent.D3DModelCache.boxCollection))
                     {
-                        if (base.eg.NcTree.NODE_SetAsCurrent(item.mTreeID))
+                        if (base.mMdiParent.NcTree.NODE_SetAsCurrent(item.mTreeID))
                         {
-                            int num2 = base.eg.NcTree.NODE_GetMachineNumber();
+                            int num2 = base.mMdiParent.NcTree.NODE_GetMachineNumber();
                             if (num2 == 10006 || num2 == 10007)
                             {
                                 mRafterIDs.Add(item.mTreeID);
@@ -458,8 +458,8 @@ namespace Beaver.Commands.Roofs.Rafter
                         {
                             if (mCurrentTreeID > -1)
                             {
-                                eg.view.ClearBoxes();
-                                eg.view.ClearRunningObjs();
+                                mMdiParent.view.ClearBoxes();
+                                mMdiParent.view.ClearRunningObjs();
                                 // Clicking a rafter that is already selected removes it; clicking
                                 // an unselected one adds it.
                                 if (mRafterIDs.FindVal(mCurrentTreeID) > -1)
@@ -474,7 +474,7 @@ namespace Beaver.Commands.Roofs.Rafter
                             }
                             // Without multi-selection, the first picked rafter moves straight on
                             // to step 3.
-                            if (!eg.D3DModelCache.mParameter.mbMultySelection && mRafterIDs.Count > 0)
+                            if (!mMdiParent.D3DModelCache.mParameter.mbMultySelection && mRafterIDs.Count > 0)
                             {
                                 SetStep3();
                             }
@@ -502,18 +502,18 @@ namespace Beaver.Commands.Roofs.Rafter
         {
             try
             {
-                eg.view.ClearBoxes();
+                mMdiParent.view.ClearBoxes();
                 if (m_eTyp == Buttons.Roof.eOffsetSupportHightRafter.eSurface && mCurrentTreeID > -1)
                 {
-                    eg.view.SetBoxElement(eBoxTypes.eRoofArea, mCurrentModelPoint, mCurrentTreeID);
+                    mMdiParent.view.SetBoxElement(eBoxTypes.eRoofArea, mCurrentModelPoint, mCurrentTreeID);
                     MCppLink.longArrayW longArrayW = new MCppLink.longArrayW();
                     longArrayW.Add(10006);
                     longArrayW.Add(10007);
                     mRafterIDs.Clear();
-                    if (eg.NcTree.NODE_SetAsCurrent(mCurrentTreeID))
+                    if (mMdiParent.NcTree.NODE_SetAsCurrent(mCurrentTreeID))
                     {
-                        int parentID = eg.NcTree.NODE_GetParentID();
-                        MCppLink.longArrayW longArrayW2 = eg.NcTree.BOUGH_GetTreeIDArray(parentID, longArrayW);
+                        int parentID = mMdiParent.NcTree.NODE_GetParentID();
+                        MCppLink.longArrayW longArrayW2 = mMdiParent.NcTree.BOUGH_GetTreeIDArray(parentID, longArrayW);
                         for (int i = 0; i < longArrayW2.Count; i++)
                         {
                             mRafterIDs.Add(longArrayW2.ItemVal(i));
@@ -522,9 +522,9 @@ namespace Beaver.Commands.Roofs.Rafter
                 }
                 foreach (intObj mRafterID in mRafterIDs)
                 {
-                    eg.view.SetBoxElement(mRafterID.mVal);
+                    mMdiParent.view.SetBoxElement(mRafterID.mVal);
                 }
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
             }
             catch (Exception e)
             {
@@ -548,12 +548,12 @@ namespace Beaver.Commands.Roofs.Rafter
                     int num = mBufferTree.NODE_CreateLogicalClient("Rafters");
                     for (int i = 0; i < mRafterIDs.Count; i++)
                     {
-                        int num2 = TreeCNC.FindParent(eg.NcTree, mRafterIDs[i].mVal, 80004);
-                        if (eg.NcTree.NODE_SetAsCurrent(num2))
+                        int num2 = TreeCNC.FindParent(mMdiParent.NcTree, mRafterIDs[i].mVal, 80004);
+                        if (mMdiParent.NcTree.NODE_SetAsCurrent(num2))
                         {
-                            MCppLink.Matrix43W mat_ = eg.NcTree.NODE_GetMatrix(eg.NcTree.NODE_GetParentID());
+                            MCppLink.Matrix43W mat_ = mMdiParent.NcTree.NODE_GetMatrix(mMdiParent.NcTree.NODE_GetParentID());
                             int parentId = mBufferTree.NODE_CreateLogicalClient(num, "HelpNode", mat_);
-                            mBufferTree.BOUGH_InsertNode(parentId, true, eg.NcTree, num2);
+                            mBufferTree.BOUGH_InsertNode(parentId, true, mMdiParent.NcTree, num2);
                         }
                     }
                     return true;
@@ -575,7 +575,7 @@ namespace Beaver.Commands.Roofs.Rafter
         {
             try
             {
-                UndoNcTreeObj undoNcTreeObj = new UndoNcTreeObj(eg.NcTree, eUndoTyp.Replace);
+                UndoNcTreeObj undoNcTreeObj = new UndoNcTreeObj(mMdiParent.NcTree, eUndoTyp.Replace);
                 undoNcTreeObj.text = mTextFunction;
                 for (int i = 0; mRafterIDs != null && i < mRafterIDs.Count; i++)
                 {
@@ -585,20 +585,20 @@ namespace Beaver.Commands.Roofs.Rafter
                         MCppLink.NCTreeStructW nCTreeStructW = new MCppLink.NCTreeStructW(false);
                         // The snapshot must be taken before BOUGH_Replace, since the replace
                         // overwrites the node.
-                        int num = nCTreeStructW.BOUGH_InsertNode(0, true, eg.NcTree, value);
-                        if (eg.NcTree.BOUGH_Replace(value, mBufferTree, value))
+                        int num = nCTreeStructW.BOUGH_InsertNode(0, true, mMdiParent.NcTree, value);
+                        if (mMdiParent.NcTree.BOUGH_Replace(value, mBufferTree, value))
                         {
                             // Tessellation is refreshed here only when full roof recomputation is
                             // off; otherwise Dlg_Closing rebuilds the roofs.
-                            if (!eg.mProject.defaultValues.mAlwaysComputeRoofDetails && eg.NcTree.SOLID_Compute(value))
+                            if (!mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails && mMdiParent.NcTree.SOLID_Compute(value))
                             {
-                                int num2 = eg.NcTree.SOLID_CollectionCreate(value);
+                                int num2 = mMdiParent.NcTree.SOLID_CollectionCreate(value);
                                 for (int j = 0; j < num2; j++)
                                 {
-                                    MBaseObj mBaseObj = MBaseObj.CreateFromSolid(eg.NcTree, j);
+                                    MBaseObj mBaseObj = MBaseObj.CreateFromSolid(mMdiParent.NcTree, j);
                                     if (mBaseObj != null)
                                     {
-                                        eg.view.AddTesselObjToReplaceList(mBaseObj);
+                                        mMdiParent.view.AddTesselObjToReplaceList(mBaseObj);
                                     }
                                 }
                             }
@@ -609,7 +609,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 // The undo entry is registered only if it has not been disposed.
                 if (!undoNcTreeObj.disposed)
                 {
-                    eg.AddUndo(undoNcTreeObj);
+                    mMdiParent.AddUndo(undoNcTreeObj);
                 }
                 return true;
             }

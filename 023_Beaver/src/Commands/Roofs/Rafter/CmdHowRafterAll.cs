@@ -38,30 +38,30 @@ namespace Beaver.Commands.Roofs.Rafter
 
     public override void ShowCurrendStatus()
     {
-      this.eg.SetStatusBarText_Function(this.mTextFunction);
+      this.mMdiParent.SetStatusBarText_Function(this.mTextFunction);
       string textToGo = this.getStepText(this.mStep);
       // The to-do text is left unchanged when the current step has no text.
       if (textToGo.Length <= 0)
         return;
-      this.eg.SetStatusBarText_ToDo(textToGo + this.mTextStepExt);
+      this.mMdiParent.SetStatusBarText_ToDo(textToGo + this.mTextStepExt);
     }
 
     private void SetStep2()
     {
       this.mStep = 2;
-      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+      this.mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
       this.ShowCurrendStatus();
       // The dialog gets only the surface ID; unlike the field command, no parameters are read back
       // when it closes.
-      AllRaftersCircaFieldsDlg allRaftersCircaFieldsDlg = new AllRaftersCircaFieldsDlg(this.eg, this.mSurfaceID);
+      AllRaftersCircaFieldsDlg allRaftersCircaFieldsDlg = new AllRaftersCircaFieldsDlg(this.mMdiParent, this.mSurfaceID);
       allRaftersCircaFieldsDlg.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.dlgCirca_FormClosed);
       allRaftersCircaFieldsDlg.Text = this.mTextFunction;
       // The toolbars and Escape stay disabled until dlgCirca_FormClosed enables them again.
-      this.eg.SetWhatBarEnable(false, true);
-      this.eg.mIsChildviewEscapeKeyAllowed = false;
+      this.mMdiParent.SetWhatBarEnable(false, true);
+      this.mMdiParent.mIsChildviewEscapeKeyAllowed = false;
       this.mDlgOpen = true;
       allRaftersCircaFieldsDlg.TopMost = true;
-      allRaftersCircaFieldsDlg.Show((System.Windows.Forms.IWin32Window) this.eg.ActiveChild);
+      allRaftersCircaFieldsDlg.Show((System.Windows.Forms.IWin32Window) this.mMdiParent.ActiveChild);
     }
 
     private void dlgCirca_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
@@ -79,8 +79,8 @@ namespace Beaver.Commands.Roofs.Rafter
       }
       finally
       {
-        this.eg.SetWhatBarEnable(true, true);
-        this.eg.mIsChildviewEscapeKeyAllowed = true;
+        this.mMdiParent.SetWhatBarEnable(true, true);
+        this.mMdiParent.mIsChildviewEscapeKeyAllowed = true;
         this.mDlgOpen = false;
       }
     }

@@ -42,7 +42,7 @@ namespace Beaver.Commands.Roofs.Rafter
         internal CmdHowRafterBase(CmdMdiBase parentCmd, eRefplaneTyp surTyp) : base(parentCmd) {
             mRefplaneTyp = surTyp;
             mTextFunction = "unbekannt (CmdHowRafterBase)";
-            if (eg != null) {
+            if (mMdiParent != null) {
                 switch (mRefplaneTyp) {
                     case eRefplaneTyp.roof: this.mTextStep1 = mStrMan.FindStringByKey("Dachfl-Sel"); break;
                     case eRefplaneTyp.wallLayer: this.mTextStep1 = mStrMan.FindStringByKey("Wandschicht-Sel"); break;
@@ -71,11 +71,11 @@ namespace Beaver.Commands.Roofs.Rafter
                     return;
                 }
                 mZoomUpAllowed = false;
-                eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.face;
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.face;
 
-                eg.view.ClearBoxes();
-                eg.view.ClearRunningObjs();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.ClearRunningObjs();
+                mMdiParent.view.RefreshBoxes();
 
                 mStep = 1;
 
@@ -85,11 +85,11 @@ namespace Beaver.Commands.Roofs.Rafter
                 Model.mParameter.mUnPickFilter = null;
                 switch (mRefplaneTyp) {
                     case eRefplaneTyp.roof:
-                        this.eg.D3DModelCache.mParameter.mPickFilter = new intCollection(this.eg.mProject.RoofSurfacesCol());
-                        eg.D3DModelCache.mParameter.mPickFilter.Remove(80469);
-                        Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(this.eg, false);
+                        this.mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(this.mMdiParent.mProject.RoofSurfacesCol());
+                        mMdiParent.D3DModelCache.mParameter.mPickFilter.Remove(80469);
+                        Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(this.mMdiParent, false);
                         break;
-                    case eRefplaneTyp.wallLayer: this.eg.D3DModelCache.mParameter.mPickFilter = new intCollection(this.eg.mProject.WallLayersCol(false)); break;
+                    case eRefplaneTyp.wallLayer: this.mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(this.mMdiParent.mProject.WallLayersCol(false)); break;
                 }
             }
             catch (Exception err) {
@@ -99,13 +99,13 @@ namespace Beaver.Commands.Roofs.Rafter
 
         #region Events
         public override void ShowCurrendStatus() {
-            eg.SetStatusBarText_Function(mTextFunction);
+            mMdiParent.SetStatusBarText_Function(mTextFunction);
             string strS1 = getStepText(mStep);
             string strT1 = "";
             if (mRefplaneTyp == eRefplaneTyp.roof) {
-                strT1 = " " + eg.StrMan.FindStringByKey("changeFilter"); //ändern des Filters...
+                strT1 = " " + mMdiParent.StrMan.FindStringByKey("changeFilter"); //ändern des Filters...
             }
-            if (strS1.Length > 0){ eg.SetStatusBarText_ToDo(strS1 + mTextStepExt + strT1); }
+            if (strS1.Length > 0){ mMdiParent.SetStatusBarText_ToDo(strS1 + mTextStepExt + strT1); }
         }
 
         public override void OnContainerKeyUp(object sender, System.Windows.Forms.KeyEventArgs e) {
@@ -113,17 +113,17 @@ namespace Beaver.Commands.Roofs.Rafter
             try {
                 if (mRefplaneTyp != eRefplaneTyp.roof) return;
                 if (e.KeyCode != System.Windows.Forms.Keys.Space) return;
-                if (this.eg.D3DModelCache.mParameter.mPickFilter == null) return;
-                if (TreeCNC_Roof.IsSightRoofSelected(eg.NcTree, mCurrentTreeID) == false) return;
+                if (this.mMdiParent.D3DModelCache.mParameter.mPickFilter == null) return;
+                if (TreeCNC_Roof.IsSightRoofSelected(mMdiParent.NcTree, mCurrentTreeID) == false) return;
 
-                mIsCurvedSurface = TreeCNC_Roof.IsCurvedSurfaceSelected(eg.NcTree, mCurrentTreeID);
-                if (this.eg.D3DModelCache.mParameter.mPickFilter.FindVal(80469) == -1) {
-                    this.eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
-                    this.eg.D3DModelCache.mParameter.mPickFilter.Add(80469);
+                mIsCurvedSurface = TreeCNC_Roof.IsCurvedSurfaceSelected(mMdiParent.NcTree, mCurrentTreeID);
+                if (this.mMdiParent.D3DModelCache.mParameter.mPickFilter.FindVal(80469) == -1) {
+                    this.mMdiParent.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection();
+                    this.mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80469);
                 }
                 else {
-                    this.eg.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(eg.mProject.RoofSurfacesCol());
-                    this.eg.D3DModelCache.mParameter.mPickFilter.Remove(80469);
+                    this.mMdiParent.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(mMdiParent.mProject.RoofSurfacesCol());
+                    this.mMdiParent.D3DModelCache.mParameter.mPickFilter.Remove(80469);
                 }
                 this.OnContainerMouseMove(sender, null);
             }
@@ -159,7 +159,7 @@ namespace Beaver.Commands.Roofs.Rafter
         #endregion running objects
 
         protected RoofSurface GetPlatePolygon(int treeID) {
-            return Beaver.Common.TreeCNC.GetPlatePolygon87(eg.NcTree, treeID);
+            return Beaver.Common.TreeCNC.GetPlatePolygon87(mMdiParent.NcTree, treeID);
         }
 
         #region methods
@@ -236,12 +236,12 @@ namespace Beaver.Commands.Roofs.Rafter
         }
         protected bool PlaceBeams(FieldSeperateParam param, string name, string matName) {
             int machine = -1;
-            longArrayW newIDs = PlaceBeams(this.eg, eg.NcTree, this.mRefplaneTyp, mSurfaceID, mSurPoly, param, ref machine, name, mStrMan, SightRoofSelected, ref matName);
-            return CreateUndoObj(eg.NcTree, newIDs, machine, matName);
+            longArrayW newIDs = PlaceBeams(this.mMdiParent, mMdiParent.NcTree, this.mRefplaneTyp, mSurfaceID, mSurPoly, param, ref machine, name, mStrMan, SightRoofSelected, ref matName);
+            return CreateUndoObj(mMdiParent.NcTree, newIDs, machine, matName);
         }
         protected bool PlaceBeams(FieldSeperateParam param, string name, string matName, int machine) {
-            longArrayW newIDs = PlaceBeams(this.eg, eg.NcTree, this.mRefplaneTyp, mSurfaceID, mSurPoly, param, ref machine, name, mStrMan, SightRoofSelected, ref matName);
-            return CreateUndoObj(eg.NcTree, newIDs, machine, matName);
+            longArrayW newIDs = PlaceBeams(this.mMdiParent, mMdiParent.NcTree, this.mRefplaneTyp, mSurfaceID, mSurPoly, param, ref machine, name, mStrMan, SightRoofSelected, ref matName);
+            return CreateUndoObj(mMdiParent.NcTree, newIDs, machine, matName);
         }
 
         public void PlaceBeams(FieldSeperateParam param, string name, string matName, int machine, NCTreeStructW tree, RoofSurface surP) {
@@ -447,9 +447,9 @@ namespace Beaver.Commands.Roofs.Rafter
         private bool CreateUndoObj(NCTreeStructW tree, longArrayW newIDs, int machine, string matName) {
             try {
                 if (newIDs.Count < 1 || tree == null) { return false; }
-                if (matName.Length < 1) { matName = eg.project.MatDefs.GetMatStringByMachine(machine); }
+                if (matName.Length < 1) { matName = mMdiParent.project.MatDefs.GetMatStringByMachine(machine); }
 
-                SolidObjMaterialW mat = eg.comData.mStandardMaterials.StandardMaterialCreateFrom(matName, "Standard");
+                SolidObjMaterialW mat = mMdiParent.comData.mStandardMaterials.StandardMaterialCreateFrom(matName, "Standard");
                 bool vldOK;
                 UndoNcTreeObj uObj = new UndoNcTreeObj(tree, eUndoTyp.Place);
                 uObj.text = this.mTextFunction;
@@ -486,14 +486,14 @@ namespace Beaver.Commands.Roofs.Rafter
                                 solidID = connSolidIDs.ItemVal(j);
                                 tree.SOLID_Compute(solidID);
                                 vldCount = tree.SOLID_CollectionCreate(solidID);
-                                eg.view.AddTesselObj(BeaverDll.View3D.XModel.MBaseObj.CreateFromSolid(tree, 0));
-                                eg.view.AddTesselObj(BeaverDll.View3D.XModel.MBaseObj.CreateFromSolid(tree, 1));
+                                mMdiParent.view.AddTesselObj(BeaverDll.View3D.XModel.MBaseObj.CreateFromSolid(tree, 0));
+                                mMdiParent.view.AddTesselObj(BeaverDll.View3D.XModel.MBaseObj.CreateFromSolid(tree, 1));
                             }
                         }
                     }
                 }
                 if (uObj.disposed == false) {
-                    eg.AddUndo(uObj);
+                    mMdiParent.AddUndo(uObj);
                 }
                 return true;
             }

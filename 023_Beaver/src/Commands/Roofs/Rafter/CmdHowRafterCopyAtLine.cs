@@ -48,7 +48,7 @@ namespace Beaver.Commands.Roofs.Rafter
         {
             // Without an MDI parent there is no string manager or view, so the command stays
             // uninitialised.
-            if (this.eg == null) return;
+            if (this.mMdiParent == null) return;
 
             this.mTextFunction = this.Mdi.StrMan.FindStringByKey("Sparr-DKant-Kopie");
             this.mTextStep1 = this.Mdi.StrMan.FindStringByKey("Dachfl-Sel");
@@ -277,7 +277,7 @@ namespace Beaver.Commands.Roofs.Rafter
         /// </summary>
         protected void SetStepOne()
         {
-            Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(eg, false);
+            Beaver.Common.Roof.TreeCNC_Roof.ShowSurfaces(mMdiParent, false);
             this.mStep = 1;
             this.Mdi.D3DModelCache.mParameter.mPickTyp = ePickTypes.PickMouse;
             this.Mdi.view.ClearBoxes();
@@ -296,7 +296,7 @@ namespace Beaver.Commands.Roofs.Rafter
             // A new collection is built here so the Remove below does not change the project's own
             // list.
             this.Mdi.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(Mdi.mProject.RoofSurfacesCol());
-            this.eg.D3DModelCache.mParameter.mPickFilter.Remove((int)RoofTyp.RfRoofTriangle);
+            this.mMdiParent.D3DModelCache.mParameter.mPickFilter.Remove((int)RoofTyp.RfRoofTriangle);
             this.mZoomUpAllowed = false;
 
         }
@@ -313,13 +313,13 @@ namespace Beaver.Commands.Roofs.Rafter
             ShowCurrendStatus();
             this.Mdi.D3DModelCache.mParameter.mUnPickFilter = null;
             this.Mdi.D3DModelCache.mParameter.mPickFilter = new BeaverDll.Common.intCollection(Mdi.mProject.RoofSurfacesCol());
-            this.eg.D3DModelCache.mParameter.mPickFilter.Remove((int)RoofTyp.RfRoofTriangle);
+            this.mMdiParent.D3DModelCache.mParameter.mPickFilter.Remove((int)RoofTyp.RfRoofTriangle);
 
         }
 
         protected void SetStepThree()
         {
-            Beaver.Common.Roof.TreeCNC_Roof.ShowRoofEdges(eg);
+            Beaver.Common.Roof.TreeCNC_Roof.ShowRoofEdges(mMdiParent);
 
             this.mStep = 3;
             // The edge is reselected on every mouse move in step 3, so it starts empty here.
@@ -529,9 +529,9 @@ namespace Beaver.Commands.Roofs.Rafter
 
 
                 MaterialDefaults matDefs = null;
-                if (eg != null)
+                if (mMdiParent != null)
                 {
-                    matDefs = eg.project.mMatDefs;
+                    matDefs = mMdiParent.project.mMatDefs;
                 }
                 else
                 {
@@ -568,7 +568,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 // place rafters to the 3D View
                 if (IsCalledFromNemetschek)
                     rafterIDs = PlaceRafters(null, mProjectTree, this.mDesRafterAxises, mSurfaceID2, mSrcRafters);
-                else rafterIDs = PlaceRafters(eg, mProjectTree, this.mDesRafterAxises, mSurfaceID2, mSrcRafters);
+                else rafterIDs = PlaceRafters(mMdiParent, mProjectTree, this.mDesRafterAxises, mSurfaceID2, mSrcRafters);
                 // Nothing placed counts as failure, so no trimming or undo entry follows.
                 if (rafterIDs == null || rafterIDs.Count < 1) return false;
 
@@ -701,7 +701,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     }
                 }
                 if (!undoObjHelp.disposed)
-                    this.eg.AddUndo(undoObjHelp);
+                    this.mMdiParent.AddUndo(undoObjHelp);
                 return true;
             }
             catch (Exception ex)
@@ -880,7 +880,7 @@ namespace Beaver.Commands.Roofs.Rafter
             string text = this.getStepText(this.mStep);
             // The status line always names the changeFilter key, which is the space-bar toggle in
             // OnContainerKeyUp.
-            string text2 = " " + this.eg.StrMan.FindStringByKey("changeFilter");
+            string text2 = " " + this.mMdiParent.StrMan.FindStringByKey("changeFilter");
             if (text.Length > 0)
             {
                 Mdi.SetStatusBarText_ToDo(text + this.mTextStepExt + text2);
@@ -895,20 +895,20 @@ namespace Beaver.Commands.Roofs.Rafter
                 // Space switches the pick filter between roof triangles only and roof surfaces
                 // without triangles, but only while a sight roof is under the cursor.
                 if (e.KeyCode != Keys.Space) { return; }
-                if (eg.D3DModelCache.mParameter.mPickFilter == null) return;
-                if (!TreeCNC_Roof.IsSightRoofSelected(this.eg.NcTree, mCurrentTreeID)) return;
+                if (mMdiParent.D3DModelCache.mParameter.mPickFilter == null) return;
+                if (!TreeCNC_Roof.IsSightRoofSelected(this.mMdiParent.NcTree, mCurrentTreeID)) return;
 
 
 
-                if (eg.D3DModelCache.mParameter.mPickFilter.FindVal((int)RoofTyp.RfRoofTriangle) == -1)
+                if (mMdiParent.D3DModelCache.mParameter.mPickFilter.FindVal((int)RoofTyp.RfRoofTriangle) == -1)
                 {
-                    eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-                    eg.D3DModelCache.mParameter.mPickFilter.Add((int)RoofTyp.RfRoofTriangle);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Add((int)RoofTyp.RfRoofTriangle);
                 }
                 else
                 {
-                    eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
-                    eg.D3DModelCache.mParameter.mPickFilter.Remove((int)RoofTyp.RfRoofTriangle);
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(mMdiParent.mProject.RoofSurfacesCol());
+                    mMdiParent.D3DModelCache.mParameter.mPickFilter.Remove((int)RoofTyp.RfRoofTriangle);
                 }
 
                 // The mouse move runs again so that the preview shows the new filter at once. It

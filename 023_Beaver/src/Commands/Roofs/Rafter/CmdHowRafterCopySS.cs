@@ -18,7 +18,7 @@ namespace Beaver.Commands.Roofs.Rafter
     {
         internal CmdHowRafterCopySS(CmdMdiBase parentCmd) : base(parentCmd)
         {
-            if (this.eg == null) return;
+            if (this.mMdiParent == null) return;
 
             this.mTextFunction = this.Mdi.StrMan.FindStringByKey(MainString.Sparr_Fl_Fl);
             ShowCurrendStatus();

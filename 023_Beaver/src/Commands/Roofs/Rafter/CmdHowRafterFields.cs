@@ -69,7 +69,7 @@ namespace Beaver.Commands.Roofs.Rafter
     {
       // Without a picked surface plane there is nothing to place points on, so the command stays
       // in its current step.
-      if (this.eg == null)
+      if (this.mMdiParent == null)
         return;
       if (this.mRefPlane == null)
         return;
@@ -77,16 +77,16 @@ namespace Beaver.Commands.Roofs.Rafter
       this.mStep = 2;
       // Pick filters are cleared so points can snap to any edge or face, not only to roof
       // surfaces.
-      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
-      this.eg.D3DModelCache.mParameter.mPickFilter = (intCollection) null;
-      this.eg.D3DModelCache.mParameter.mUnPickFilter = (intCollection) null;
+      this.mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+      this.mMdiParent.D3DModelCache.mParameter.mPickFilter = (intCollection) null;
+      this.mMdiParent.D3DModelCache.mParameter.mUnPickFilter = (intCollection) null;
       this.ShowCurrendStatus();
       // When no parent node is found, or no rafter size is stored, the previous beam width and
       // height stay in effect.
-      int nodeID = this.eg.NcTree.NODE_FindParent(this.mSurfaceID, 80004, 80004);
+      int nodeID = this.mMdiParent.NcTree.NODE_FindParent(this.mSurfaceID, 80004, 80004);
       if (nodeID <= 0)
         return;
-      VecXY vecXy = RoofStyleFromTree.Template_ReadRafterSize(nodeID, this.eg.NcTree, this.SightRoofSelected);
+      VecXY vecXy = RoofStyleFromTree.Template_ReadRafterSize(nodeID, this.mMdiParent.NcTree, this.SightRoofSelected);
       if (vecXy == null)
         return;
       // Both parameter sets get the template size, so the two spacing modes start from the same
@@ -100,7 +100,7 @@ namespace Beaver.Commands.Roofs.Rafter
       // Resets the spacing count before the live preview in step 3 starts computing a field.
       CmdHowRafterFields.mParamCirca.mCntSep = 0.0;
       this.mStep = 3;
-      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+      this.mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
       this.ShowCurrendStatus();
     }
 
@@ -112,32 +112,32 @@ namespace Beaver.Commands.Roofs.Rafter
     private void SetStep5()
     {
       this.mStep = 5;
-      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+      this.mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
       this.ShowCurrendStatus();
       switch (this.mTyp)
       {
         case eFieldSeperateTyp.circa:
-          RafterCircaFieldsDlg rafterCircaFieldsDlg = new RafterCircaFieldsDlg(this.eg, CmdHowRafterFields.mParamCirca, this.mSurPoly);
+          RafterCircaFieldsDlg rafterCircaFieldsDlg = new RafterCircaFieldsDlg(this.mMdiParent, CmdHowRafterFields.mParamCirca, this.mSurPoly);
           rafterCircaFieldsDlg.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.dlgCirca_FormClosed);
           rafterCircaFieldsDlg.Text = this.mTextFunction;
           // While the dialog is open, the toolbars and Escape in the child view are disabled; both
           // close handlers enable them again in their finally block.
-          this.eg.SetWhatBarEnable(false, true);
-          this.eg.mIsChildviewEscapeKeyAllowed = false;
+          this.mMdiParent.SetWhatBarEnable(false, true);
+          this.mMdiParent.mIsChildviewEscapeKeyAllowed = false;
           // mDlgOpen makes OnContainerClick ignore clicks until the dialog has closed.
           this.mDlgOpen = true;
           rafterCircaFieldsDlg.TopMost = true;
-          rafterCircaFieldsDlg.Show((System.Windows.Forms.IWin32Window) this.eg.ActiveChild);
+          rafterCircaFieldsDlg.Show((System.Windows.Forms.IWin32Window) this.mMdiParent.ActiveChild);
           break;
         case eFieldSeperateTyp.fix:
-          RafterFixFieldsDlg rafterFixFieldsDlg = new RafterFixFieldsDlg(this.eg, CmdHowRafterFields.mParamFix, this.mSurPoly);
+          RafterFixFieldsDlg rafterFixFieldsDlg = new RafterFixFieldsDlg(this.mMdiParent, CmdHowRafterFields.mParamFix, this.mSurPoly);
           rafterFixFieldsDlg.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.dlgFix_FormClosed);
           rafterFixFieldsDlg.Text = this.mTextFunction;
-          this.eg.SetWhatBarEnable(false, true);
-          this.eg.mIsChildviewEscapeKeyAllowed = false;
+          this.mMdiParent.SetWhatBarEnable(false, true);
+          this.mMdiParent.mIsChildviewEscapeKeyAllowed = false;
           this.mDlgOpen = true;
           rafterFixFieldsDlg.TopMost = true;
-          rafterFixFieldsDlg.Show((System.Windows.Forms.IWin32Window) this.eg.ActiveChild);
+          rafterFixFieldsDlg.Show((System.Windows.Forms.IWin32Window) this.mMdiParent.ActiveChild);
           break;
       }
     }
@@ -155,7 +155,7 @@ namespace Beaver.Commands.Roofs.Rafter
         {
           // Cancel steps the command back once and removes the preview boxes without placing
           // anything.
-          this.eg.SetOneCommandBack(this.mChildView);
+          this.mMdiParent.SetOneCommandBack(this.mChildView);
           this.Mdi.view.ClearBoxes();
           this.Mdi.view.RefreshBoxes();
         }
@@ -165,7 +165,7 @@ namespace Beaver.Commands.Roofs.Rafter
           // instance with the closed dialog.
           CmdHowRafterFields.mParamFix = rafterFixFieldsDlg.fixParams.Clone();
           if (this.PlaceBeams((FieldSeperateParam) rafterFixFieldsDlg.fixParams, this.mStrMan.FindStringByKey("Sparren")))
-            this.eg.view.RefreshSolidModel(false);
+            this.mMdiParent.view.RefreshSolidModel(false);
           // After placing, the command goes back to picking a surface for the next field.
           this.SetStep1();
         }
@@ -177,8 +177,8 @@ namespace Beaver.Commands.Roofs.Rafter
       finally
       {
         // Runs even after an exception or an early return, so the UI is never left locked.
-        this.eg.SetWhatBarEnable(true, true);
-        this.eg.mIsChildviewEscapeKeyAllowed = true;
+        this.mMdiParent.SetWhatBarEnable(true, true);
+        this.mMdiParent.mIsChildviewEscapeKeyAllowed = true;
         this.mDlgOpen = false;
       }
     }
@@ -189,13 +189,13 @@ namespace Beaver.Commands.Roofs.Rafter
       {
         if (sender == null)
           return;
-        RafterCircaFieldsDlg rafterCircaFieldsDlg = new RafterCircaFieldsDlg(this.eg, CmdHowRafterFields.mParamCirca, this.mSurPoly);
+        RafterCircaFieldsDlg rafterCircaFieldsDlg = new RafterCircaFieldsDlg(this.mMdiParent, CmdHowRafterFields.mParamCirca, this.mSurPoly);
         RafterCircaFieldsDlg fieldsDlg = sender as RafterCircaFieldsDlg;
         if (fieldsDlg == null)
           return;
         if (fieldsDlg.canceled)
         {
-          this.eg.SetOneCommandBack(this.mChildView);
+          this.mMdiParent.SetOneCommandBack(this.mChildView);
           this.Mdi.view.ClearBoxes();
           this.Mdi.view.RefreshBoxes();
         }
@@ -203,7 +203,7 @@ namespace Beaver.Commands.Roofs.Rafter
         {
           CmdHowRafterFields.mParamCirca = fieldsDlg.circaParams.Clone();
           if (this.PlaceBeams((FieldSeperateParam) fieldsDlg.circaParams, this.mStrMan.FindStringByKey("Sparren")))
-            this.eg.view.RefreshSolidModel(false);
+            this.mMdiParent.view.RefreshSolidModel(false);
           this.SetStep1();
         }
       }
@@ -213,8 +213,8 @@ namespace Beaver.Commands.Roofs.Rafter
       }
       finally
       {
-        this.eg.SetWhatBarEnable(true, true);
-        this.eg.mIsChildviewEscapeKeyAllowed = true;
+        this.mMdiParent.SetWhatBarEnable(true, true);
+        this.mMdiParent.mIsChildviewEscapeKeyAllowed = true;
         this.mDlgOpen = false;
       }
     }
@@ -352,7 +352,7 @@ namespace Beaver.Commands.Roofs.Rafter
             if (this.mSurPoly != null)
             {
               this.mSurfaceID = this.mCurrentTreeID;
-              this.mIsCurvedSurface = TreeCNC_Roof.IsCurvedSurfaceSelected(this.eg.NcTree, this.mCurrentTreeID);
+              this.mIsCurvedSurface = TreeCNC_Roof.IsCurvedSurfaceSelected(this.mMdiParent.NcTree, this.mCurrentTreeID);
               this.SetStep2();
               break;
             }

@@ -55,20 +55,20 @@ namespace Beaver.Commands.Roofs.Rafter
 
     protected void SetStep2()
     {
-      if (this.eg == null)
+      if (this.mMdiParent == null)
         return;
       if (this.mRefPlane == null)
         return;
       this.mZoomUpAllowed = true;
       this.mStep = 2;
-      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
-      this.eg.D3DModelCache.mParameter.mPickFilter = (intCollection) null;
-      this.eg.D3DModelCache.mParameter.mUnPickFilter = (intCollection) null;
+      this.mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+      this.mMdiParent.D3DModelCache.mParameter.mPickFilter = (intCollection) null;
+      this.mMdiParent.D3DModelCache.mParameter.mUnPickFilter = (intCollection) null;
       this.ShowCurrendStatus();
-      int nodeID = this.eg.NcTree.NODE_FindParent(this.mSurfaceID, 80004, 80004);
+      int nodeID = this.mMdiParent.NcTree.NODE_FindParent(this.mSurfaceID, 80004, 80004);
       if (nodeID <= 0)
         return;
-      VecXY vecXy = RoofStyleFromTree.Template_ReadRafterSize(nodeID, this.eg.NcTree, this.SightRoofSelected);
+      VecXY vecXy = RoofStyleFromTree.Template_ReadRafterSize(nodeID, this.mMdiParent.NcTree, this.SightRoofSelected);
       if (vecXy == null)
         return;
       CmdHowRafterSingle.mParamSingle.mBeamWidth = vecXy.X;
@@ -88,13 +88,13 @@ namespace Beaver.Commands.Roofs.Rafter
       // At most one dialog at a time; Dlg_OnClosed clears mDlg again.
       if (this.mDlg != null)
         return;
-      this.mDlg = new RafterSingleDlg(this.eg, CmdHowRafterSingle.mParamSingle, this.mSurPoly);
+      this.mDlg = new RafterSingleDlg(this.mMdiParent, CmdHowRafterSingle.mParamSingle, this.mSurPoly);
       this.mDlg.Closed += new EventHandler(this.Dlg_OnClosed);
       this.mDlg.Text = this.mTextFunction;
       this.mDlg.TopMost = true;
-      this.mDlg.Show((System.Windows.Forms.IWin32Window) this.eg.ActiveChild);
+      this.mDlg.Show((System.Windows.Forms.IWin32Window) this.mMdiParent.ActiveChild);
       // Commands stay disabled until Dlg_OnClosed enables them again in its finally block.
-      this.eg.SetCommandsEnable(false);
+      this.mMdiParent.SetCommandsEnable(false);
     }
 
     public Beaver.Forms.BeaverBaseForm ShowDialogNem()
@@ -116,13 +116,13 @@ namespace Beaver.Commands.Roofs.Rafter
         if (!this.mDlg.isOK)
           return;
         CmdHowRafterSingle.mParamSingle = this.mDlg.singleParams.Clone();
-        if (!this.PlaceBeams((FieldSeperateParam) this.mDlg.singleParams, this.eg.StrMan.FindStringByKey("Sparren")))
+        if (!this.PlaceBeams((FieldSeperateParam) this.mDlg.singleParams, this.mMdiParent.StrMan.FindStringByKey("Sparren")))
           return;
-        this.eg.view.RefreshSolidModel(false);
+        this.mMdiParent.view.RefreshSolidModel(false);
       }
       finally
       {
-        this.eg.SetCommandsEnable(true);
+        this.mMdiParent.SetCommandsEnable(true);
         this.mDlg = (RafterSingleDlg) null;
         this.SetStep1();
       }
@@ -131,7 +131,7 @@ namespace Beaver.Commands.Roofs.Rafter
     protected virtual void SetStep4()
     {
       this.mStep = 4;
-      this.eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
+      this.mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.all;
       this.ShowCurrendStatus();
       this.ShowDlg();
     }
@@ -282,7 +282,7 @@ namespace Beaver.Commands.Roofs.Rafter
           case 1:
             this.mRefline = (EqRay) null;
             this.mSurPoly = this.GetPlatePolygon(this.mCurrentTreeID);
-            this.mIsCurvedSurface = TreeCNC_Roof.IsCurvedSurfaceSelected(this.eg.NcTree, this.mCurrentTreeID);
+            this.mIsCurvedSurface = TreeCNC_Roof.IsCurvedSurfaceSelected(this.mMdiParent.NcTree, this.mCurrentTreeID);
             if (this.mSurPoly != null)
             {
               this.mSurfaceID = this.mCurrentTreeID;
@@ -308,7 +308,7 @@ namespace Beaver.Commands.Roofs.Rafter
               }
               if (nodeID >= 0)
               {
-                this.mRefline = ProjectData.GetRefline(this.eg.NcTree, nodeID);
+                this.mRefline = ProjectData.GetRefline(this.mMdiParent.NcTree, nodeID);
                 this.SetStep2();
                 break;
               }
@@ -345,21 +345,21 @@ namespace Beaver.Commands.Roofs.Rafter
             this.miPlace = 0;
           this.Model.boxCollection.Clear();
           this.Place_RunningBeam();
-          this.eg.view.RefreshBoxes();
+          this.mMdiParent.view.RefreshBoxes();
         }
         // Space in step 1 switches the pick filter between the one type 80469 and all roof
         // surfaces without it; this happens only on a sight roof with an active filter.
-        if (this.mStep != 1 || e.KeyCode != Keys.Space || this.eg.D3DModelCache.mParameter.mPickFilter == null || !TreeCNC_Roof.IsSightRoofSelected(this.eg.NcTree, this.mCurrentTreeID))
+        if (this.mStep != 1 || e.KeyCode != Keys.Space || this.mMdiParent.D3DModelCache.mParameter.mPickFilter == null || !TreeCNC_Roof.IsSightRoofSelected(this.mMdiParent.NcTree, this.mCurrentTreeID))
           return;
-        if (this.eg.D3DModelCache.mParameter.mPickFilter.FindVal(80469) == -1)
+        if (this.mMdiParent.D3DModelCache.mParameter.mPickFilter.FindVal(80469) == -1)
         {
-          this.eg.D3DModelCache.mParameter.mPickFilter = new intCollection();
-          this.eg.D3DModelCache.mParameter.mPickFilter.Add(80469);
+          this.mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection();
+          this.mMdiParent.D3DModelCache.mParameter.mPickFilter.Add(80469);
         }
         else
         {
-          this.eg.D3DModelCache.mParameter.mPickFilter = new intCollection(this.eg.mProject.RoofSurfacesCol());
-          this.eg.D3DModelCache.mParameter.mPickFilter.Remove(80469);
+          this.mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(this.mMdiParent.mProject.RoofSurfacesCol());
+          this.mMdiParent.D3DModelCache.mParameter.mPickFilter.Remove(80469);
         }
         // Passing null for the mouse arguments redraws the preview with the new filter right away.
         this.OnContainerMouseMove(sender, (System.Windows.Forms.MouseEventArgs) null);

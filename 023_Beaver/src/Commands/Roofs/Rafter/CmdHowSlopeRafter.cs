@@ -168,7 +168,7 @@ namespace Beaver.Commands.Roofs.Rafter
         {
             mStep = 3;
             // Steps 3 and 4 switch picking to the LOT pick type for the end point.
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickTypes_LOT;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickTypes_LOT;
             ShowCurrendStatus();
         }
 
@@ -178,7 +178,7 @@ namespace Beaver.Commands.Roofs.Rafter
         protected override void SetStep4()
         {
             mStep = 4;
-            eg.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickTypes_LOT;
+            mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.ePickTypes_LOT;
             ShowCurrendStatus();
         }
 
@@ -193,23 +193,23 @@ namespace Beaver.Commands.Roofs.Rafter
             SlopeRafterDlg slopeSingleDlg;
             if (mTreeID == -1)
             {
-                slopeSingleDlg = new SlopeRafterDlg(eg);
+                slopeSingleDlg = new SlopeRafterDlg(mMdiParent);
             }
             else
             {
                 // A converted element passes its orientation, read from placeType, into the
                 // dialog.
-                slopeSingleDlg = new SlopeRafterDlg(eg, mParamSlopeSingle.mBeamOrientation);
+                slopeSingleDlg = new SlopeRafterDlg(mMdiParent, mParamSlopeSingle.mBeamOrientation);
             }
             slopeSingleDlg.FormClosed += new FormClosedEventHandler(dlg_FormClosed);
             slopeSingleDlg.TopMost = true;
             // The dialog is modeless and shown on top. Placement continues in dlg_FormClosed, so
             // the command UI and Escape are locked until the dialog closes.
-            slopeSingleDlg.Show(eg.ActiveChild);
+            slopeSingleDlg.Show(mMdiParent.ActiveChild);
 
-            eg.SetWhatBarEnable(false, true);
-            eg.SetCommandsEnable(false);
-            eg.mIsChildviewEscapeKeyAllowed = false;
+            mMdiParent.SetWhatBarEnable(false, true);
+            mMdiParent.SetCommandsEnable(false);
+            mMdiParent.mIsChildviewEscapeKeyAllowed = false;
         }
 
         /// <summary>
@@ -365,7 +365,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 mParamSlopeSingle.mAxisCol.Clear();
                 mParamSlopeSingle.mAxisCol.Add(t_reline);
 
-                if (PlaceBeams(mParamSlopeSingle, eg.StrMan.FindStringByKey("Sparren")) == true)
+                if (PlaceBeams(mParamSlopeSingle, mMdiParent.StrMan.FindStringByKey("Sparren")) == true)
                 {
                     // When converting, the old element's subtree is copied into a separate tree
                     // before DeleteBough. This lets the undo item restore the element. The undo
@@ -377,12 +377,12 @@ namespace Beaver.Commands.Roofs.Rafter
                         Beaver.Undo.UndoNcTreeObj undoitem = new Beaver.Undo.UndoNcTreeObj(mProjectTree, Beaver.Undo.eUndoTyp.Delete);
                         undoitem.text = mTextFunction;
                         undoitem.AddPartialTree(t_NcTree, mTreeID, mProjectTree.NODE_GetParentID(mTreeID, eTreeTypes.eTreeType_VARIABLE));
-                        eg.view.DeleteBough(mTreeID, false, true);
+                        mMdiParent.view.DeleteBough(mTreeID, false, true);
                         if (!undoitem.disposed)
-                            eg.AddUndo(undoitem);
+                            mMdiParent.AddUndo(undoitem);
                     }
 
-                    eg.view.RefreshSolidModel(false);
+                    mMdiParent.view.RefreshSolidModel(false);
                 }
 
                 // The original miPlace is restored, so the next rafter starts with the placement
@@ -400,9 +400,9 @@ namespace Beaver.Commands.Roofs.Rafter
             {
                 // These calls re-enable the bars, the commands and Escape that SetStep5 disabled.
                 // Because they are in finally, this also happens on cancel and after an exception.
-                eg.SetWhatBarEnable(true, true);
-                eg.SetCommandsEnable(true);
-                eg.mIsChildviewEscapeKeyAllowed = true;
+                mMdiParent.SetWhatBarEnable(true, true);
+                mMdiParent.SetCommandsEnable(true);
+                mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                 
                 // The command always returns to surface picking, whatever the result.
                 SetStep1();
@@ -567,7 +567,7 @@ namespace Beaver.Commands.Roofs.Rafter
                             // Otherwise the click has no effect.
                             if (t_iRef >= 0)
                             {
-                                mRefline = ProjectData.GetRefline(eg.NcTree,
+                                mRefline = ProjectData.GetRefline(mMdiParent.NcTree,
                                     t_iRef);
                                 SetStep2();
                             }

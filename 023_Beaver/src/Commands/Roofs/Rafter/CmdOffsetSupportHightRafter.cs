@@ -27,12 +27,12 @@ namespace Beaver.Commands.Roofs.Rafter
         {
 
 			// Toolbars are kept when the copy what-bar is active and reset otherwise.
-			if(!(eg.currentWhatbar is CopyWhatBarContent))
+			if(!(mMdiParent.currentWhatbar is CopyWhatBarContent))
 			{
-				eg.resetToolbars();
+				mMdiParent.resetToolbars();
 			}            
             mStep = 0;
-            eg.currentHowBtns = new HowOffsetSupportHightRafter(this);
+            mMdiParent.currentHowBtns = new HowOffsetSupportHightRafter(this);
         }
 
 

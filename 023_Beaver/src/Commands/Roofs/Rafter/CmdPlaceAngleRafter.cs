@@ -43,13 +43,13 @@ namespace Beaver.Commands.Roofs.Rafter
 
             // Roof edges are made visible before picking starts, so the pick filter set in
             // SetStep1 has something to hit.
-            TreeCNC_Roof.ShowRoofEdges(eg);
+            TreeCNC_Roof.ShowRoofEdges(mMdiParent);
 
             mStep = 0;
             SetStep1();
-            mProjectTree = eg.NcTree;
-            mModel = eg.D3DModelCache;
-            mStrMan = eg.StrMan;
+            mProjectTree = mMdiParent.NcTree;
+            mModel = mMdiParent.D3DModelCache;
+            mStrMan = mMdiParent.StrMan;
 
             // Two surface sets are loaded and merged into mSurfaces; they differ only in the fifth
             // flag. The second set may be null, in which case only the first is used.
@@ -89,20 +89,20 @@ namespace Beaver.Commands.Roofs.Rafter
             try
             {
                 mZoomUpAllowed = false;
-                // eg is dereferenced before the null check below, so that check only guards the
+                // mMdiParent is dereferenced before the null check below, so that check only guards the
                 // lines after it.
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
-                if (eg == null)
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
+                if (mMdiParent == null)
                     return;
                 mStep = 1;// die erste Ecke wurde schon gesetzt
                 ShowCurrendStatus();
                 HowCommandStart = new CmdHowSelectOnClick(this, default(eBoxTypes));
                 // Already placed hip/valley rafters (10019, 10020, 10112) are excluded from
                 // picking, so the cursor only hits roof edges.
-                eg.D3DModelCache.mParameter.mUnPickFilter = new intCollection
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection
                     (new int[] {10019, 10020, 10112});
-                eg.D3DModelCache.mParameter.mPickFilter = RoofSurface.RoofEdgesTypes();
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = RoofSurface.RoofEdgesTypes();
                 // The parameters are reset on every return to step 1, so the next pick always
                 // recomputes them. Place_RunningBeam87 compares mParam.mTreeID against the hovered
                 // ID to decide this.
@@ -606,10 +606,10 @@ namespace Beaver.Commands.Roofs.Rafter
 
         void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
-            eg.SetCommandsEnable(true);
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
+            mMdiParent.SetCommandsEnable(true);
+            mMdiParent.SetOneCommandBack(mChildView);
         }
 
         /// <summary>
@@ -622,9 +622,9 @@ namespace Beaver.Commands.Roofs.Rafter
             {
                 if (cmdArgs.currentTreeID > 0)
                 {
-                    eg.view.ClearBoxes();
+                    mMdiParent.view.ClearBoxes();
                     Place_RunningBeam87(cmdArgs.currentTreeID);
-                    eg.view.RefreshBoxes();
+                    mMdiParent.view.RefreshBoxes();
                 }
             }
         }
@@ -683,7 +683,7 @@ namespace Beaver.Commands.Roofs.Rafter
         {
             try
             {
-                if (eg == null)
+                if (mMdiParent == null)
                     return;
 
                 mStep = 2; // // die zweite Ecke wurde schon gesetzt
@@ -706,13 +706,13 @@ namespace Beaver.Commands.Roofs.Rafter
             mValleyBoardPara.mEdgeTreeID = mParam.mTreeID;
             RoofEdgePointW edge = mSurfaces.FindEdgePoint(mParam.mTreeID);            
             // Ermittelt die Parameter für Hülten- bzw. Kehlbrett
-            CmdPlaceValleyBoard.GetPlaceParam(eg.NcTree, edge, ref mValleyBoardPara);
-            mDlg = new ThroatRafter(false, eg, mParam, "", mSurfaces);
+            CmdPlaceValleyBoard.GetPlaceParam(mMdiParent.NcTree, edge, ref mValleyBoardPara);
+            mDlg = new ThroatRafter(false, mMdiParent, mParam, "", mSurfaces);
             mDlg.vParam = mValleyBoardPara;
             mDlg.Closed += Dlg_OnClosed;
             mDlg.Text = mTextFunction;
             mDlg.Show();
-            eg.SetCommandsEnable(false);
+            mMdiParent.SetCommandsEnable(false);
         }
 
         /// <summary>
@@ -732,7 +732,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 }
                 else
                 {
-                    mat = eg.comData.mStandardMaterials.StandardMaterialCreateFrom(material, "Standard");
+                    mat = mMdiParent.comData.mStandardMaterials.StandardMaterialCreateFrom(material, "Standard");
                 }
                 //
                 int rafterID = PlaceAngleRafter(mProjectTree, param, mat, mStrMan);
@@ -765,7 +765,7 @@ namespace Beaver.Commands.Roofs.Rafter
                                 MBaseObj obj = MBaseObj.CreateFromSolid(mProjectTree, i);
                                 if (obj != null)
                                 {
-                                    eg.view.AddTesselObj(obj);
+                                    mMdiParent.view.AddTesselObj(obj);
                                     if (i == 0)
                                         undo.AddPartialTree(nctree, ID, rafterID);
                                 }
@@ -781,14 +781,14 @@ namespace Beaver.Commands.Roofs.Rafter
                                     count = mProjectTree.SOLID_CollectionCreate(IDs.ItemVal(u));
                                     for (int i = 0; i != count; i++)
                                     {
-                                        eg.view.AddTesselObj(MBaseObj.CreateFromSolid(mProjectTree, i));
+                                        mMdiParent.view.AddTesselObj(MBaseObj.CreateFromSolid(mProjectTree, i));
                                     }
                                 }
                             }
                         }
                     }
                     if (undo != null && !undo.disposed)
-                    { eg.AddUndo(undo); }
+                    { mMdiParent.AddUndo(undo); }
                 }
                 return rafterID;
             }
@@ -822,7 +822,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         id = PlaceValley87(mVallParam);
                     }
                     if (id > 0)
-                        eg.view.RefreshSolidModel(false);
+                        mMdiParent.view.RefreshSolidModel(false);
                 }
             }
             catch (Exception ex)
@@ -831,7 +831,7 @@ namespace Beaver.Commands.Roofs.Rafter
             }
             finally
             {
-                eg.SetCommandsEnable(true);
+                mMdiParent.SetCommandsEnable(true);
                 mDlg = null;
                 SetStep1();
             }
@@ -854,7 +854,7 @@ namespace Beaver.Commands.Roofs.Rafter
             }
             else
             {
-                mat = eg.comData.mStandardMaterials.StandardMaterialCreateFrom(material, "Standard");
+                mat = mMdiParent.comData.mStandardMaterials.StandardMaterialCreateFrom(material, "Standard");
             }
             //
             int valleyID = CmdPlaceValleyBoard.PlaceValleyBoard(mProjectTree, param, mat);
@@ -883,7 +883,7 @@ namespace Beaver.Commands.Roofs.Rafter
                             MBaseObj obj = MBaseObj.CreateFromSolid(mProjectTree, i);
                             if (obj != null)
                             {
-                                eg.view.AddTesselObj(obj);
+                                mMdiParent.view.AddTesselObj(obj);
                                 if (i == 0)
                                     undo.AddPartialTree(nctree, ID, valleyID);
                             }
@@ -892,7 +892,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     }
                 }
                 if (undo != null && !undo.disposed)
-                { eg.AddUndo(undo); }
+                { mMdiParent.AddUndo(undo); }
             }
             return valleyID;
             }
@@ -924,7 +924,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     case 80308:
                         if (edge.neigborSurface == null)
                         {
-                            if (!TreeCNC.SetNeighbourSufaceFromJoints(eg.NcTree, ref edge))
+                            if (!TreeCNC.SetNeighbourSufaceFromJoints(mMdiParent.NcTree, ref edge))
                                 return;
                         }
                         if (edge.neigborSurface != null)
@@ -971,7 +971,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     case 80309:
                         if (edge.neigborSurface == null)
                         {
-                            if (!TreeCNC.SetNeighbourSufaceFromJoints(eg.NcTree, ref edge))
+                            if (!TreeCNC.SetNeighbourSufaceFromJoints(mMdiParent.NcTree, ref edge))
                                 return;
                         }
                         Plane1M = new Matrix43(edge.neigborSurface.matrix43W, 0.01);
@@ -1051,7 +1051,7 @@ namespace Beaver.Commands.Roofs.Rafter
                 {
                     boxObj.mBoxTyp = eBoxTypes.YellowLine;
                     boxObj.mMaterialItem = 0;
-                    eg.D3DModelCache.boxCollection.Add(boxObj);
+                    mMdiParent.D3DModelCache.boxCollection.Add(boxObj);
                     mEdgeID = edge.TreeID;
                 }
             }

@@ -37,7 +37,7 @@ namespace Beaver.Commands.Roofs.Rafter
         {
             mStep = 0;
 
-            eg.currentHowBtns = new HowRafter(this);
+            mMdiParent.currentHowBtns = new HowRafter(this);
 
         }
 

@@ -56,11 +56,11 @@ namespace Beaver.Commands.Roofs.Rafter
         {
 
 
-            if (eg == null)
+            if (mMdiParent == null)
                 return;
 
-            if (eg.project.defaultValues != null && mParam == null)
-                mParam = eg.project.defaultValues.mPlankDlg.Clone();
+            if (mMdiParent.project.defaultValues != null && mParam == null)
+                mParam = mMdiParent.project.defaultValues.mPlankDlg.Clone();
 
             if (mParam == null)
                 mParam = new ValleyBoardParam();
@@ -72,13 +72,13 @@ namespace Beaver.Commands.Roofs.Rafter
             mEdgeTypes.Add(80308);
             mEdgeTypes.Add(80309);
             
-            TreeCNC_Roof.ShowRoofEdges(eg);
+            TreeCNC_Roof.ShowRoofEdges(mMdiParent);
 
             mTextFunction = functionText;
 
             // Loaded once per command. Edges added to the roof later are not found by
             // FindEdgePoint until the command is restarted.
-            mSurfaces = RoofStyleFromTree.GetGlobalSurfaces87(eg.NcTree, 0, true, true, false, null);
+            mSurfaces = RoofStyleFromTree.GetGlobalSurfaces87(mMdiParent.NcTree, 0, true, true, false, null);
 
             SetStep1();
 
@@ -95,16 +95,16 @@ namespace Beaver.Commands.Roofs.Rafter
             {
 
                 mZoomUpAllowed = false;
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
 
                 mStep = 1;
                 mEdgeID = -1;
                 ShowCurrendStatus();
 
-                eg.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.GroupRoofGableEdges);
-                eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                eg.D3DModelCache.mParameter.mPickFilter = RoofSurface.RoofEdgesTypes();
+                mMdiParent.currentHowBtns = new HowSelectSingle(this, eSelectDialogTypes.finish, eBoxTypes.GroupRoofGableEdges);
+                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+                mMdiParent.D3DModelCache.mParameter.mPickFilter = RoofSurface.RoofEdgesTypes();
             }
             catch (Exception ex)
             {
@@ -117,12 +117,12 @@ namespace Beaver.Commands.Roofs.Rafter
             {
 
                 mZoomUpAllowed = true;
-                eg.view.ClearBoxes();
-                eg.view.RefreshBoxes();
+                mMdiParent.view.ClearBoxes();
+                mMdiParent.view.RefreshBoxes();
 
-                // Placed after eg has already been used above, so a null eg would throw first and
+                // Placed after mMdiParent has already been used above, so a null mMdiParent would throw first and
                 // be logged.
-                if (eg == null)
+                if (mMdiParent == null)
                     return;
 
                 mStep = 2;
@@ -145,12 +145,12 @@ namespace Beaver.Commands.Roofs.Rafter
             if (mDlg!=null)
                 return;
 
-            mDlg = new PlankDlg(false, eg, mParam, "", -1);
+            mDlg = new PlankDlg(false, mMdiParent, mParam, "", -1);
             mDlg.Closed += new EventHandler(Dlg_Closed);
             mDlg.Text = mTextFunction;
             mDlg.Show();
             
-            eg.SetCommandsEnable(false);
+            mMdiParent.SetCommandsEnable(false);
         }
 
         private void Dlg_Closed(object sender, EventArgs e)
@@ -165,7 +165,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     mParam = mDlg.param;
                     
                     if (PlaceValley87(mParam) > 0)
-                        eg.view.RefreshSolidModel(false);
+                        mMdiParent.view.RefreshSolidModel(false);
                 }
             }
             catch (Exception ex)
@@ -174,7 +174,7 @@ namespace Beaver.Commands.Roofs.Rafter
             }
             finally
             {
-                eg.SetCommandsEnable(true);
+                mMdiParent.SetCommandsEnable(true);
                 mDlg = null;
                 SetStep1();
             }
@@ -182,11 +182,11 @@ namespace Beaver.Commands.Roofs.Rafter
         }
         private void GoBack()
         {
-            eg.view.ClearBoxes();
-            eg.view.RefreshBoxes();
+            mMdiParent.view.ClearBoxes();
+            mMdiParent.view.RefreshBoxes();
 
-            eg.SetCommandsEnable(true);
-            eg.SetOneCommandBack(mChildView);
+            mMdiParent.SetCommandsEnable(true);
+            mMdiParent.SetOneCommandBack(mChildView);
 
         }
 
@@ -212,7 +212,7 @@ namespace Beaver.Commands.Roofs.Rafter
         {
             try
             {
-                return GetPlaceParam(eg.NcTree, edge, ref mParam);
+                return GetPlaceParam(mMdiParent.NcTree, edge, ref mParam);
             }
             catch (Exception ex)
             {
@@ -508,7 +508,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     case 80308:
                         if (p.neigborSurface == null)
                         {
-                            if (!TreeCNC.SetNeighbourSufaceFromJoints(eg.NcTree, ref p))
+                            if (!TreeCNC.SetNeighbourSufaceFromJoints(mMdiParent.NcTree, ref p))
                                 return;
                         }
 
@@ -542,9 +542,9 @@ namespace Beaver.Commands.Roofs.Rafter
                                 // When both faces are hit, a temporary pick is made with the
                                 // filter set to roof surfaces only. The edge filter is restored
                                 // afterwards so hover picking keeps working.
-                                intCollection col = new intCollection(eg.D3DModelCache.mParameter.mPickFilter);
-                                eg.D3DModelCache.mParameter.mUnPickFilter = null;
-                                eg.D3DModelCache.mParameter.mPickFilter = new intCollection(eg.mProject.RoofSurfacesCol());
+                                intCollection col = new intCollection(mMdiParent.D3DModelCache.mParameter.mPickFilter);
+                                mMdiParent.D3DModelCache.mParameter.mUnPickFilter = null;
+                                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(mMdiParent.mProject.RoofSurfacesCol());
 
                                 EqPlane cPlane = null;
                                 VecXYZ ictPoint = null;
@@ -554,7 +554,7 @@ namespace Beaver.Commands.Roofs.Rafter
                                 // When the cursor is on the neighbour face, the preview switches
                                 // to the neighbour's matching edge so the board falls on that
                                 // side.
-                                if (((ChildViewBase)(object)eg.ActiveChild).Pick(ref cPlane, ref ictPoint, ref curEqRay, ref curObj) == p.neigborSurface.TreeID)
+                                if (((ChildViewBase)(object)mMdiParent.ActiveChild).Pick(ref cPlane, ref ictPoint, ref curEqRay, ref curObj) == p.neigborSurface.TreeID)
                                 {
                                     mMat = mMat1;
                                     nMat = nMat1;
@@ -566,7 +566,7 @@ namespace Beaver.Commands.Roofs.Rafter
                                     nMat = mMat1;
                                 }
 
-                                eg.D3DModelCache.mParameter.mPickFilter = new intCollection(col);
+                                mMdiParent.D3DModelCache.mParameter.mPickFilter = new intCollection(col);
 
                             }
                         }
@@ -575,7 +575,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     case 80309:
                         if (p.neigborSurface == null)
                         {
-                            if (!TreeCNC.SetNeighbourSufaceFromJoints(eg.NcTree, ref p))
+                            if (!TreeCNC.SetNeighbourSufaceFromJoints(mMdiParent.NcTree, ref p))
                                 return;
                         }
 
@@ -652,7 +652,7 @@ namespace Beaver.Commands.Roofs.Rafter
                     boxObj.mBoxTyp = eBoxTypes.ObjectSelection;
                     boxObj.mMaterialItem = 0;
 
-                    eg.D3DModelCache.boxCollection.Add(boxObj);
+                    mMdiParent.D3DModelCache.boxCollection.Add(boxObj);
 
                     mEdgeID = p.TreeID;
                 }
@@ -804,11 +804,11 @@ namespace Beaver.Commands.Roofs.Rafter
             try
             {
 
-                NCTreeStructW stru = eg.NcTree;
+                NCTreeStructW stru = mMdiParent.NcTree;
                 string materialName = mDlg.Material;
 
                 //get material from name
-                SolidObjMaterialW material = eg.comData.mStandardMaterials.StandardMaterialCreateFrom(materialName, "Standard");
+                SolidObjMaterialW material = mMdiParent.comData.mStandardMaterials.StandardMaterialCreateFrom(materialName, "Standard");
                 
 
                 int id = PlaceValleyBoard(stru, param, material);
@@ -832,7 +832,7 @@ namespace Beaver.Commands.Roofs.Rafter
                         int pos = tmp.BOUGH_InsertNode(0, true, stru, id);
 
 
-                        int cnt = eg.NcTree.SOLID_CollectionCreate(id);
+                        int cnt = mMdiParent.NcTree.SOLID_CollectionCreate(id);
 
                         for (int i = 0; i < cnt; i++)
                         {
@@ -840,7 +840,7 @@ namespace Beaver.Commands.Roofs.Rafter
 
                             if (obj != null)
                             {
-                                eg.view.AddTesselObj(obj);
+                                mMdiParent.view.AddTesselObj(obj);
 
                                 if (i == 0)
                                 {
@@ -854,7 +854,7 @@ namespace Beaver.Commands.Roofs.Rafter
 
 
                     if (!undoObj.disposed)
-                        eg.AddUndo(undoObj);
+                        mMdiParent.AddUndo(undoObj);
                 }
 
 
@@ -872,15 +872,15 @@ namespace Beaver.Commands.Roofs.Rafter
         #region override Methods
         public override void OnSendMouseMoveFromHowButton(object sender, CmdMdiBase cmdArgs, MouseEventArgs e)
         {
-            if (eg.ActiveChild == null)
+            if (mMdiParent.ActiveChild == null)
                 return;
 
             if (mStep == 1 && cmdArgs.currentTreeID > 0)
             {
-                eg.view.ClearBoxes();
+                mMdiParent.view.ClearBoxes();
                 Place_RunningBeam87(cmdArgs.currentTreeID);
                 
-                eg.view.RefreshBoxes();
+                mMdiParent.view.RefreshBoxes();
 
             }
         }

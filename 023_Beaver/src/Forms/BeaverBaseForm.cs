@@ -35,7 +35,7 @@ namespace Beaver.Forms
         /// <summary>
         /// string manager of the dialog
         /// </summary>
-        protected StringManager dq;
+        protected StringManager mStrMan;
 
         /// <summary>
         /// true when the dialog is called from the Nemetschek menu and not from Beaver itself
@@ -102,7 +102,7 @@ namespace Beaver.Forms
 
             if (this.mMdiParent != null)
             {
-                this.dq = this.mMdiParent.StrMan;
+                this.mStrMan = this.mMdiParent.StrMan;
                 // The project tree is read only at runtime, so the designer can open the form
                 // without a running main window.
                 if (LicenseManager.UsageMode != LicenseUsageMode.Designtime)
@@ -127,7 +127,7 @@ namespace Beaver.Forms
         public BeaverBaseForm(bool isCalledFromNemetschek, StringManager strMan, NCTreeStructW tree)
             : this(isCalledFromNemetschek)
         {
-            this.dq = strMan;
+            this.mStrMan = strMan;
             this.mProjectTree = tree;
         }
 

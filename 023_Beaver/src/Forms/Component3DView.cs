@@ -90,7 +90,7 @@ namespace Beaver.Forms
 			mTreeID = treeID;
 			mForColor = this.ForeColor;
 
-			mSelModeSingle = dq.sel.Ausw_Modus + ": " + dq.sel.Einzel_Sel;
+			mSelModeSingle = mStrMan.sel.Ausw_Modus + ": " + mStrMan.sel.Einzel_Sel;
 
 			if (isCalledFromNemetschek)
 			{
@@ -277,9 +277,9 @@ namespace Beaver.Forms
 				buttonStandardVisible = false;
 				buttonFromStandardVisible = false;
 
-				SetOKButtonText = dq.genRL.Uebernimm;
+				SetOKButtonText = mStrMan.genRL.Uebernimm;
 				statusBarPanel1.Text = mSelModeSingle;
-				statusBarPanel2.Text = dq.genRL.Del_CNC;
+				statusBarPanel2.Text = mStrMan.genRL.Del_CNC;
 
 				SetAcceptButtonWidth = 79;
 
@@ -394,7 +394,7 @@ namespace Beaver.Forms
 						BeamShowCnC(node.mVal);
 					}
 						
-					statusBarPanel2.Text = dq.genRL.Del_CNC_TST;
+					statusBarPanel2.Text = mStrMan.genRL.Del_CNC_TST;
 
 					// The icon doubles as the selection state: img_redCross means marked for
 					// deletion and img_CrossWhite means unmarked. e.Cancel keeps the tree's own
@@ -613,7 +613,7 @@ namespace Beaver.Forms
 								lx = para.dVal;
 								string lenghtStr = ConvertLength(lx);
 
-								string laenge = dq.genRL.Laenge + ": ";
+								string laenge = mStrMan.genRL.Laenge + ": ";
 								DevComponents.AdvTree.Node lenNode = new DevComponents.AdvTree.Node();
 								lenNode.Text = laenge+lenghtStr+" m";
 								lenNode.ImageIndex = img_Meter;
@@ -631,7 +631,7 @@ namespace Beaver.Forms
 							case "HZ":
 								hz = para.dVal;
 
-								string querschnitt = dq.genRL.Querschnitt + ": ";
+								string querschnitt = mStrMan.genRL.Querschnitt + ": ";
 								DevComponents.AdvTree.Node tdNode = new DevComponents.AdvTree.Node();
 								tdNode.Text = querschnitt +	wy.ToString()+"/"+hz.ToString()+" cm";
 								tdNode.ImageIndex = img_Querschnitt;
@@ -686,7 +686,7 @@ namespace Beaver.Forms
 				if (numPara > 0)
 				{
 					DevComponents.AdvTree.Node paraNode = new DevComponents.AdvTree.Node();
-					paraNode.Text = dq.FindStringByKey("Param");
+					paraNode.Text = mStrMan.FindStringByKey("Param");
 					paraNode.ImageIndex = img_Pointer;
 					boringNode.Nodes.Add(paraNode);
 
@@ -729,11 +729,11 @@ namespace Beaver.Forms
 						// WY opens a new position group. HZ adds its rows to that same
 						// positionNode, so WY has to come before HZ within one operation.
 						positionNode = new DevComponents.AdvTree.Node();
-						positionNode.Text = dq.genRL.CNC_Lage_BauT;
+						positionNode.Text = mStrMan.genRL.CNC_Lage_BauT;
 						positionNode.ImageIndex = img_Help;
 						paraNode.Nodes.Add(positionNode);
 
-						paraValue = dq.genRL.Hoehe + ": " + para.dVal.ToString() + " cm";
+						paraValue = mStrMan.genRL.Hoehe + ": " + para.dVal.ToString() + " cm";
 
 						paraValueNode = new DevComponents.AdvTree.Node();
 						paraValueNode.Text = paraValue;
@@ -744,7 +744,7 @@ namespace Beaver.Forms
 
 					case "HZ":
 
-						paraValue = dq.genRL.Breite + ": " + para.dVal.ToString() + " cm";
+						paraValue = mStrMan.genRL.Breite + ": " + para.dVal.ToString() + " cm";
 
 						paraValueNode = new DevComponents.AdvTree.Node();
 						paraValueNode.Text = paraValue;
@@ -752,7 +752,7 @@ namespace Beaver.Forms
 
 						positionNode.Nodes.Add(paraValueNode);
 
-						sideValue = dq.genRL.Ref_Seite;
+						sideValue = mStrMan.genRL.Ref_Seite;
 
 						sideValueNode = new DevComponents.AdvTree.Node();
 						sideValueNode.Text = sideValue + refSideResult.ToString();
@@ -839,7 +839,7 @@ namespace Beaver.Forms
 				// Shift is held while it is down. KeyUp on the form returns to single mode.
 				case System.Windows.Forms.Keys.ShiftKey:
 					mShiftKeyIsPressed = true;
-					statusBarPanel1.Text = dq.sel.Ausw_Modus + ": " + dq.sel.Mehrf_Sel;
+					statusBarPanel1.Text = mStrMan.sel.Ausw_Modus + ": " + mStrMan.sel.Mehrf_Sel;
 					break;
 
 				case Keys.Delete:
@@ -961,12 +961,12 @@ namespace Beaver.Forms
 
 		private void timer1_Tick(object sender, EventArgs e)
 		{
-			statusBarPanel2.Text = dq.genRL.Shift_MehrfSel;
+			statusBarPanel2.Text = mStrMan.genRL.Shift_MehrfSel;
 		}
 
 		private void timer2_Tick(object sender, EventArgs e)
 		{
-			statusBarPanel2.Text = dq.genRL.Ueber_Endg;
+			statusBarPanel2.Text = mStrMan.genRL.Ueber_Endg;
 			// timer2 stops after one tick, so its hint appears only once for each operation pick.
 			timer2.Stop();
 		}

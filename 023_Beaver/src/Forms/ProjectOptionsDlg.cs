@@ -504,8 +504,8 @@ namespace Beaver.Forms
             {
                Globals.AddError(ex);
                MessageBoxEx.Show(
-                  dq.FindStringByKey("NoPrintInformation"),
-                  dq.FindStringByKey("Error"), 
+                  mStrMan.FindStringByKey("NoPrintInformation"),
+                  mStrMan.FindStringByKey("Error"), 
                   MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
       }

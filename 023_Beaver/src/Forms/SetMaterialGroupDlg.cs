@@ -83,7 +83,7 @@ namespace Beaver.Forms
 			if( this.mMdiParent != null ) 
 			{
 				this.mMatDefs = new MaterialDefaults();
-				this.dq = this.mMdiParent.StrMan;
+				this.mStrMan = this.mMdiParent.StrMan;
 				this.SetProjectTree( this.mMdiParent.NcTree );
 			}
 
@@ -168,9 +168,9 @@ namespace Beaver.Forms
 				this.cboLineWidth.Visible = false;
 				// The scope buttons are relabelled for the external host. GetSelectedRButtonNr
 				// reports them as 0, 1 and 2.
-				this.rBtnProject.Text = this.dq.FindStringByKey("all_TB");
-				this.rBtnStorey.Text = this.dq.FindStringByKey("active_TB");
-				this.rBtnBuildSec.Text = this.dq.FindStringByKey("workable_TB");
+				this.rBtnProject.Text = this.mStrMan.FindStringByKey("all_TB");
+				this.rBtnStorey.Text = this.mStrMan.FindStringByKey("active_TB");
+				this.rBtnBuildSec.Text = this.mStrMan.FindStringByKey("workable_TB");
 				// init the mChangedIds
 				this.mChangedIds = new List<int>();
 			}
@@ -826,13 +826,13 @@ namespace Beaver.Forms
 		{
 			try
 			{
-                TwoObjsCollection roofCompParts = SetString.GetRoofCompParts(this.dq);
-                TwoObjsCollection hrbCompParts = SetString.GetHrbCompParts(this.dq);
-                TwoObjsCollection steelCompParts = SetString.GetSteelCompParts(this.dq);
-                TwoObjsCollection roofSurfaceCompParts = SetString.GetRoofSurfaceCompParts(this.dq);
-                TwoObjsCollection wallCompParts = SetString.GetWallCompParts(this.dq);
-                TwoObjsCollection stairCompParts = SetString.GetStairCompParts(this.dq);
-				TwoObjsCollection anyOtherComponents = SetString.GetAnyOtherCompParts(this.dq);
+                TwoObjsCollection roofCompParts = SetString.GetRoofCompParts(this.mStrMan);
+                TwoObjsCollection hrbCompParts = SetString.GetHrbCompParts(this.mStrMan);
+                TwoObjsCollection steelCompParts = SetString.GetSteelCompParts(this.mStrMan);
+                TwoObjsCollection roofSurfaceCompParts = SetString.GetRoofSurfaceCompParts(this.mStrMan);
+                TwoObjsCollection wallCompParts = SetString.GetWallCompParts(this.mStrMan);
+                TwoObjsCollection stairCompParts = SetString.GetStairCompParts(this.mStrMan);
+				TwoObjsCollection anyOtherComponents = SetString.GetAnyOtherCompParts(this.mStrMan);
                 
 
                 TwoObjsCollection[] compParts = new TwoObjsCollection[] { roofCompParts, hrbCompParts, 
@@ -1176,7 +1176,7 @@ namespace Beaver.Forms
 					}
 				}
 				// choosed machine is layer area, set material empty
-				if(activatedNode.Parent.Text == dq.FindStringByKey("WallLayers"))
+				if(activatedNode.Parent.Text == mStrMan.FindStringByKey("WallLayers"))
 					this.lblMaterial.Text = "";
 
                 if (mMashinBuffer > 0 && mMashinBuffer != 30001)

@@ -563,7 +563,7 @@ public class WallLayerSelectDlg : BeaverBaseForm
 			checkBoxChimney.Visible = true;
 			groupPanel1.Visible = true;
 			groupPanel2.Visible = true;
-			groupBox1.Text = dq.FindStringByKey("WallLayers");
+			groupBox1.Text = mStrMan.FindStringByKey("WallLayers");
 			// Either of the two entries counts as shown. checkWall_Click removes both, but adds
 			// back only 41010.
 			checkWall.Checked = mFilter.Find(3, 41000) || mFilter.Find(3, 41010);
@@ -629,9 +629,9 @@ public class WallLayerSelectDlg : BeaverBaseForm
 			chBRoom.Visible = false;
 			grpLayerTypes.Visible = false;
 			groupPanel2.Visible = false;
-			groupBox1.Text = dq.FindStringByKey("CeilLayers");
-			chBWindows.Text = dq.FindStringByKey("Openings");
-			checkWall.Text = dq.FindStringByKey("CeilAxis");
+			groupBox1.Text = mStrMan.FindStringByKey("CeilLayers");
+			chBWindows.Text = mStrMan.FindStringByKey("Openings");
+			checkWall.Text = mStrMan.FindStringByKey("CeilAxis");
 			// The part checkboxes are hidden, but their CheckedChanged handlers are still wired to
 			// group 3.
 			cbxWindowOpener.Visible = (cbxWindowWinBoard.Visible = (cbxWindowBorder.Visible = (cbxWindowFrame.Visible = false)));

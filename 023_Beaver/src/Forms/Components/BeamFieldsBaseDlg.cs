@@ -386,15 +386,15 @@ namespace Beaver.Forms.Components
         {
             try
             {
-                // Without dq the fields keep their designer defaults. The preview handler is still
+                // Without mStrMan the fields keep their designer defaults. The preview handler is still
                 // hooked in finally.
-                if (dq == null)
+                if (mStrMan == null)
                     return;
                 // A name kept from the last use wins over the default "Balken" text.
                 if (mName.Length > 0)
                     comboBoxName.Text = mName;
                 else
-                    comboBoxName.Text = dq.FindStringByKey("Balken");
+                    comboBoxName.Text = mStrMan.FindStringByKey("Balken");
 
                 this.ucCompentTypeSelection1.dbHeight.dValue    = mParam.mBeamHeight;
                 this.ucCompentTypeSelection1.dbWidth.dValue     = mParam.mBeamWidth;
@@ -421,7 +421,7 @@ namespace Beaver.Forms.Components
             {
                 // Subscribed only after the stored values are loaded into the controls, so filling
                 // them in does not fire a preview rebuild. Being in finally, it is also subscribed
-                // when dq is null or loading throws.
+                // when mStrMan is null or loading throws.
                 this.ucCompentTypeSelection1.DoRefreshPreview += new System.EventHandler(this.ucCompentTypeSelection1_DoRefreshPreview);
             }
         }

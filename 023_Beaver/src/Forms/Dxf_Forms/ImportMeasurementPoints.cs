@@ -1029,7 +1029,7 @@ namespace Beaver.Forms.Dxf_Forms
                 if (this.mInputPts.Count > 0)
                 {
                     this.TopMost = false;
-                    if (MessageBoxEx.Show(dq.FindStringByKey("End-Roof_Constr"), this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
+                    if (MessageBoxEx.Show(mStrMan.FindStringByKey("End-Roof_Constr"), this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
                     {
                         this.DialogResult = DialogResult.None;
                         this.TopMost = true;
@@ -1313,7 +1313,7 @@ namespace Beaver.Forms.Dxf_Forms
                     }
                     if (!found)
                     {
-                        MessageBox.Show(dq.FindStringByKey("ImportMeasureError"));
+                        MessageBox.Show(mStrMan.FindStringByKey("ImportMeasureError"));
                         return;
                     }
                 }

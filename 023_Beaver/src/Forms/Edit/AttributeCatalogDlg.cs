@@ -548,7 +548,7 @@ public class AttributeCatalogDlg : BeaverBaseForm
                         btnOpenObj.Enabled = true;
                     }
                     else
-                        System.Windows.Forms.MessageBox.Show(dq.FindStringByKey("Err-MSG-Pfad"), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        System.Windows.Forms.MessageBox.Show(mStrMan.FindStringByKey("Err-MSG-Pfad"), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else if (dgvProducer.ActiveRow.Tag is List<object>)
@@ -566,7 +566,7 @@ public class AttributeCatalogDlg : BeaverBaseForm
                         btnOpenObj.Enabled = true;
                     }
                     else
-                        System.Windows.Forms.MessageBox.Show(dq.FindStringByKey("Err-MSG-Pfad"), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        System.Windows.Forms.MessageBox.Show(mStrMan.FindStringByKey("Err-MSG-Pfad"), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else

@@ -32,9 +32,9 @@ namespace Beaver.Forms.Elements2D
             InitializeComponent();
             buttonCancelVisible = false;
 
-            FromStandardButton.Text = dq.FindStringByKey("Apply");
+            FromStandardButton.Text = mStrMan.FindStringByKey("Apply");
             FromStandardButton.Location = new System.Drawing.Point(350, FromStandardButton.Location.Y);
-            AsStandardButton.Text = dq.FindStringByKey("NewLayer");
+            AsStandardButton.Text = mStrMan.FindStringByKey("NewLayer");
             AsStandardButton.Size = new System.Drawing.Size(150, AsStandardButton.Size.Height);
 
             Node nd = new Node(layers.Name, NodeStyles.BlueMist);
@@ -186,7 +186,7 @@ namespace Beaver.Forms.Elements2D
                 }
                 else if (lay == mCurrent)
                 {
-                    System.Windows.Forms.MessageBox.Show(this, dq.FindStringByKey("Msg-Layer-Active"), "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                    System.Windows.Forms.MessageBox.Show(this, mStrMan.FindStringByKey("Msg-Layer-Active"), "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                 }
                 else if (lay.TypeNum == 0)
                 {
@@ -194,11 +194,11 @@ namespace Beaver.Forms.Elements2D
                     // confirmation first.
                     if (!lay.Visible && lay.Count != 0)
                     {
-                        System.Windows.Forms.MessageBox.Show(this, dq.FindStringByKey("Msg-Layer-Invisible"), "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                        System.Windows.Forms.MessageBox.Show(this, mStrMan.FindStringByKey("Msg-Layer-Invisible"), "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                     }
                     else
                     {
-                        if ((lay.Count == 0) || (System.Windows.Forms.MessageBox.Show(this, dq.FindStringByKey("Msg-Layer-Contain"), "", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.Yes))
+                        if ((lay.Count == 0) || (System.Windows.Forms.MessageBox.Show(this, mStrMan.FindStringByKey("Msg-Layer-Contain"), "", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.Yes))
                         {
                             treeLayers.Nodes[0].Nodes.Remove(treeLayers.SelectedNode);
                             mLayers.Add(lay);

@@ -361,11 +361,11 @@ namespace Beaver.Forms.Generell
             {
                 // Widths are in sevenths, 2+2+1+1+1, and integer division truncates. A 699 px list
                 // gives 200, 198, 99, 99 and 99.
-                detailsList.Columns.Add(dq.FindStringByKey("Selection"), (detailsList.Width+1) / 7 * 2 , HorizontalAlignment.Left);
-                detailsList.Columns.Add(dq.FindStringByKey("BasicSection"), detailsList.Width / 7 * 2 , HorizontalAlignment.Left);
-                detailsList.Columns.Add(dq.FindStringByKey("BuildNumber"), detailsList.Width / 7 , HorizontalAlignment.Left);
-                detailsList.Columns.Add(dq.FindStringByKey("Packet"), detailsList.Width / 7 , HorizontalAlignment.Center);
-                detailsList.Columns.Add(dq.FindStringByKey("Changes"), detailsList.Width / 7 , HorizontalAlignment.Center);
+                detailsList.Columns.Add(mStrMan.FindStringByKey("Selection"), (detailsList.Width+1) / 7 * 2 , HorizontalAlignment.Left);
+                detailsList.Columns.Add(mStrMan.FindStringByKey("BasicSection"), detailsList.Width / 7 * 2 , HorizontalAlignment.Left);
+                detailsList.Columns.Add(mStrMan.FindStringByKey("BuildNumber"), detailsList.Width / 7 , HorizontalAlignment.Left);
+                detailsList.Columns.Add(mStrMan.FindStringByKey("Packet"), detailsList.Width / 7 , HorizontalAlignment.Center);
+                detailsList.Columns.Add(mStrMan.FindStringByKey("Changes"), detailsList.Width / 7 , HorizontalAlignment.Center);
             }
             catch (Exception ex)
             {
@@ -399,7 +399,7 @@ namespace Beaver.Forms.Generell
                 details.mListItems[0] = "Projekt";
                 GetNcTreeDetails(ref details);
                 Node nodeProject = new Node();
-                nodeProject.Text = dq.FindStringByKey("Project");
+                nodeProject.Text = mStrMan.FindStringByKey("Project");
                 nodeProject.CheckBoxVisible = true;
                 nodeProject.Tag = details;
                 preSelTree.Nodes.Add(nodeProject);
@@ -493,11 +493,11 @@ namespace Beaver.Forms.Generell
 				Node nodeLayers = new Node();
                 if (mIsCalledFromNemetschek)
                 {
-                    nodeLayers.Text = dq.FindStringByKey("Packages");
+                    nodeLayers.Text = mStrMan.FindStringByKey("Packages");
                 }
                 else
                 {
-                    nodeLayers.Text = dq.FindStringByKey("Layer");
+                    nodeLayers.Text = mStrMan.FindStringByKey("Layer");
                 }
 				nodeLayers.CheckBoxVisible = true;
 				nodeLayers.Tag = details;
@@ -628,7 +628,7 @@ namespace Beaver.Forms.Generell
                 {
                     details = new NodeDetails(eTreeSection.Layers, Id, 0);
                     nodeLayers = new Node();
-                    nodeLayers.Text = dq.FindStringByKey("Layer");
+                    nodeLayers.Text = mStrMan.FindStringByKey("Layer");
                     nodeLayers.CheckBoxVisible = true;
                     nodeLayers.Tag = details;
                     preSelTree.Nodes.Add(nodeLayers);

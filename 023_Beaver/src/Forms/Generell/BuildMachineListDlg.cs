@@ -175,7 +175,7 @@ namespace Beaver.Forms.Generell
 			}
 			// Cancel is hidden and OK is relabelled "Finish", leaving a single confirming button.
 			this.buttonCancelVisible = false;
-			this.SetOKButtonText = dq.FindStringByKey("Finish");
+			this.SetOKButtonText = mStrMan.FindStringByKey("Finish");
 
 			mGroupsToDelete = new System.Collections.Generic.List<string>();
 			mLayersToDelete = new System.Collections.Generic.List<string>();
@@ -202,7 +202,7 @@ namespace Beaver.Forms.Generell
         {
             InitializeComponent();
 			this.buttonCancelVisible = false;
-			this.SetOKButtonText = dq.FindStringByKey("Finish");
+			this.SetOKButtonText = mStrMan.FindStringByKey("Finish");
 
 			mDefaultValues = defaultValues;
 			mProjekt = mMdiParent.mProject;
@@ -282,7 +282,7 @@ namespace Beaver.Forms.Generell
 				BuildPreviewSelectionTree();
 				BuildDetailsList();
 				// Index 0 is the whole project (basic id 0); index i is storey i - 1 of the tree.
-				cbBasicSections.Items.Add(dq.FindStringByKey("Project"));
+				cbBasicSections.Items.Add(mStrMan.FindStringByKey("Project"));
 				if (preSelTree.Nodes.Count > 0)
 				{
 					foreach (Node nodeStorey in preSelTree.Nodes[0].Nodes)
@@ -657,7 +657,7 @@ namespace Beaver.Forms.Generell
 						lastLayerNr = Math.Max(lastLayerNr, ((NodeDetails)nodeLayer.Tag).mListIndex);
 				}
 				dlg = new MachineListDlg(ProjectTree(), mMachine, mTree1, mBasicIDs, mSubIDs, GetMachineExportType(), labelPath.Text,
-					mRenumeration, mRebuild, mPacket, true, dq, mProjekt, lastLayerNr, true);
+					mRenumeration, mRebuild, mPacket, true, mStrMan, mProjekt, lastLayerNr, true);
 			}
 			else
 			{
@@ -755,7 +755,7 @@ namespace Beaver.Forms.Generell
 			}
 			if (mSubIDs.Count == cnt)
 			{
-				MessageBox.Show(this, layerName + ": " + dq.msgs.Mash_Exp_NoPart, dq.genRL.Mash_Ansteu, MessageBoxButtons.OK);
+				MessageBox.Show(this, layerName + ": " + mStrMan.msgs.Mash_Exp_NoPart, mStrMan.genRL.Mash_Ansteu, MessageBoxButtons.OK);
 				return false;
 			}
 			return true;

@@ -67,7 +67,7 @@ namespace Beaver.Forms.Generell {
         public SearchForCompDlg(NCTreeStructW tree, bool isCalledFromNemetschek) {
             // This constructor gets no MDIParent, so strings come from its own StringManager and
             // the tree from SetProjectTree. The lists must exist before any search adds to them.
-            dq = new StringManager();
+            mStrMan = new StringManager();
             mIsCalledFromNemetschek = isCalledFromNemetschek;
             SetProjectTree(tree);
             mListPosNumbersNEM = new List<int>();
@@ -83,7 +83,7 @@ namespace Beaver.Forms.Generell {
                 this.ShowInTaskbar = false;
                 this.MinimizeBox = false;
             }
-            SetOKButtonText = dq.FindStringByKey("Finish"); //Button Text Fertig 
+            SetOKButtonText = mStrMan.FindStringByKey("Finish"); //Button Text Fertig 
             // This constructor never passes mMdiParent to a base constructor, so the sounds are
             // asked from SoundControl directly, as mSounder does.
             if (!BeaverDll.Sounds.SoundControl.s_IsSoundListed((Int16)BeaverDll.eSoundTypes.elementExist) &&

@@ -38,13 +38,13 @@ namespace Beaver.Forms.Generell {
             // Item order must match the order of values built in getInfos: 0 name, 1 type, 2
             // material, 3 CNC number, 4 saw-list number, 5 cross-section, 6 length. hilightObjs
             // compares by this index.
-            lvObjTypes.Items.Add(dq.FindStringByKey("Name"));
-            lvObjTypes.Items.Add(dq.FindStringByKey("Typ"));
-            lvObjTypes.Items.Add(dq.FindStringByKey("Material"));
-            lvObjTypes.Items.Add(dq.FindStringByKey("CNC-Nr"));
-            lvObjTypes.Items.Add(dq.FindStringByKey("Saegelistennum"));
-            lvObjTypes.Items.Add(dq.FindStringByKey("Querschnitt"));
-            lvObjTypes.Items.Add(dq.FindStringByKey("length"));
+            lvObjTypes.Items.Add(mStrMan.FindStringByKey("Name"));
+            lvObjTypes.Items.Add(mStrMan.FindStringByKey("Typ"));
+            lvObjTypes.Items.Add(mStrMan.FindStringByKey("Material"));
+            lvObjTypes.Items.Add(mStrMan.FindStringByKey("CNC-Nr"));
+            lvObjTypes.Items.Add(mStrMan.FindStringByKey("Saegelistennum"));
+            lvObjTypes.Items.Add(mStrMan.FindStringByKey("Querschnitt"));
+            lvObjTypes.Items.Add(mStrMan.FindStringByKey("length"));
         }
 
         private void chbSelectAll_CheckedChanged(object sender, EventArgs e) {

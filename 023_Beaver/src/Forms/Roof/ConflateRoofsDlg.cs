@@ -255,7 +255,7 @@ namespace Beaver.Forms.Roof
                                 FromRoofAssParam _param = new FromRoofAssParam();
                                 _param.mIsRoofStyleFree = false;
                                 FromRoofAss _fromRoofAss = new FromRoofAss(true, _conflatedRoofStyle, null,
-                                                                            _param, false, dq, null);
+                                                                            _param, false, mStrMan, null);
                                 int _tmp = -1;
                                 // Only the first selected roof style ID is used; an empty
                                 // selection throws here and is logged.

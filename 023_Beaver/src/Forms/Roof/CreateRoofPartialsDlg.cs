@@ -367,7 +367,7 @@ namespace Beaver.Forms.Roof
             {
                 // TopMost is cleared first so the question box is not hidden behind this dialog.
                 this.TopMost = false;
-                if (DevComponents.DotNetBar.MessageBoxEx.Show(dq.FindStringByKey("End-Roof_Constr"),
+                if (DevComponents.DotNetBar.MessageBoxEx.Show(mStrMan.FindStringByKey("End-Roof_Constr"),
                        this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
                 {
                     // Resetting DialogResult to None keeps the dialog open after the user
@@ -464,7 +464,7 @@ namespace Beaver.Forms.Roof
                     // the first ray and the second ray's NewP2, with a one-section setup.
                     if (rdbMain.Checked || rdbEx.Checked)
                     {
-                        var tmp = new Beaver.Common.Roof.RoofPartialBase(this.ProjectTree(), this.dq, r1, r2);
+                        var tmp = new Beaver.Common.Roof.RoofPartialBase(this.ProjectTree(), this.mStrMan, r1, r2);
                         var ptyp = Beaver.Common.Roof.ePartialTyp.MAIN;
                         if (rdbEx.Checked)
                         {
@@ -478,7 +478,7 @@ namespace Beaver.Forms.Roof
                     }
                     if (rdbHip.Checked || rdbVerge.Checked)
                     {
-                        var tmp = new Beaver.Common.Roof.RoofPartialBase(this.ProjectTree(), this.dq, r1, r2.NewP2);
+                        var tmp = new Beaver.Common.Roof.RoofPartialBase(this.ProjectTree(), this.mStrMan, r1, r2.NewP2);
                         var ptyp = Beaver.Common.Roof.ePartialTyp.HIP;
                         if (rdbVerge.Checked)
                         {
@@ -568,7 +568,7 @@ namespace Beaver.Forms.Roof
             string retValue = "";
             if (rdbMain.Checked)
             {
-                retValue = dq.FindStringByKey("Hauptdach");
+                retValue = mStrMan.FindStringByKey("Hauptdach");
                 iniText = "Main";
             }
 
@@ -576,17 +576,17 @@ namespace Beaver.Forms.Roof
             // branches override the main-roof text.
             if (rdbEx.Checked)
             {
-                retValue = dq.FindStringByKey("Anbau");
+                retValue = mStrMan.FindStringByKey("Anbau");
                 iniText = "Ex";
             }
             else if (rdbHip.Checked)
             {
-                retValue = dq.FindStringByKey("Walm");
+                retValue = mStrMan.FindStringByKey("Walm");
                 iniText = "Hip";
             }
             else if (rdbVerge.Checked)
             {
-                retValue = dq.FindStringByKey("Ortgang");
+                retValue = mStrMan.FindStringByKey("Ortgang");
                 iniText = "Verge";
             }
             return (retValue);

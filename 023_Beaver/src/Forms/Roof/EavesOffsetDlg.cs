@@ -2229,8 +2229,8 @@ namespace Beaver.Forms.Roof
         {
             try
             {
-                this.toolTipText.SetToolTip(this.buVergeLeft, dq.FindStringByKey("ToolTipVergeTileLeft"));
-                this.toolTipText.SetToolTip(this.buVergeRight, dq.FindStringByKey("ToolTipVergeTileRight"));
+                this.toolTipText.SetToolTip(this.buVergeLeft, mStrMan.FindStringByKey("ToolTipVergeTileLeft"));
+                this.toolTipText.SetToolTip(this.buVergeRight, mStrMan.FindStringByKey("ToolTipVergeTileRight"));
                 return true;
             }
             catch (System.Exception ex)

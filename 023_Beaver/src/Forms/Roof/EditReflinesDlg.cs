@@ -413,7 +413,7 @@ namespace Beaver.Forms.Roof
                         return false;
                     }
                     mBufferTree.SetPlacingTyp(false);
-                    string reflineKey = this.dq.FindStringByKey("Refline");
+                    string reflineKey = this.mStrMan.FindStringByKey("Refline");
                     int symbolIDx = mBufferTree.NODE_PlaceComponent(reflineKey, strt.convertW(), end.convertW(),
                         0, 0, 0);
 

@@ -693,7 +693,7 @@ namespace Beaver.Forms.Roof
                     // keeping the input order.
                     if (i == clippLines.Count - 1)
                         width = restWidth;
-                    int timber = mBuffer.NODE_PlaceComponent(dq.FindStringByKey("Board"), new XYZW(clippLines.Item(i).OrgX, clippLines.Item(i).OrgY,
+                    int timber = mBuffer.NODE_PlaceComponent(mStrMan.FindStringByKey("Board"), new XYZW(clippLines.Item(i).OrgX, clippLines.Item(i).OrgY,
                                                 - dbVergeCladdingHeight.dValue * 0.5 - overHanging + moveZ),
                                                 new XYZW(clippLines.Item(i).OrgX + clippLines.Item(i).DirX, 
                                                         clippLines.Item(i).OrgY + clippLines.Item(i).DirY,
@@ -717,7 +717,7 @@ namespace Beaver.Forms.Roof
                     // Front board height is raised by the existing batten size from the surface's
                     // crease.
                     double niveauZ = -dbVergeFrontWidth.dValue * 0.5 + moveZ + battenHeight;
-                    int timber = mBuffer.NODE_PlaceComponent(dq.FindStringByKey("Board"),
+                    int timber = mBuffer.NODE_PlaceComponent(mStrMan.FindStringByKey("Board"),
                                                 new XYZW(dirX * (overhang + dbVergeFrontHeight.dValue * 0.5) + xdir, ymin, niveauZ),
                                                 new XYZW(dirX * (overhang + dbVergeFrontHeight.dValue * 0.5) + xdir, ymin + heigth, niveauZ),
                                                 Math.PI / 2, dbVergeFrontWidth.dValue, dbVergeFrontHeight.dValue);
@@ -787,7 +787,7 @@ namespace Beaver.Forms.Roof
                 for (int i = 0; i < clippLines.Count; i++)
                 {
                     mBuffer.NODE_SetAsCurrent(plateID);
-                    int timber = mBuffer.NODE_PlaceComponent(dq.FindStringByKey("Batten"), new XYZW(clippLines.Item(i).OrgX, clippLines.Item(i).OrgY,
+                    int timber = mBuffer.NODE_PlaceComponent(mStrMan.FindStringByKey("Batten"), new XYZW(clippLines.Item(i).OrgX, clippLines.Item(i).OrgY,
                                                 - dbAddBattenHeight.dValue * 0.5 + moveZ),
                                                 new XYZW(clippLines.Item(i).OrgX + clippLines.Item(i).DirX,
                                                         clippLines.Item(i).OrgY + clippLines.Item(i).DirY,
@@ -803,7 +803,7 @@ namespace Beaver.Forms.Roof
                     {
                         mBuffer.NODE_SetAsCurrent(plateID);
                         // Doubler is stacked directly under the additional batten.
-                        timber = mBuffer.NODE_PlaceComponent(dq.FindStringByKey("Batten"), new XYZW(clippLines.Item(i).OrgX, clippLines.Item(i).OrgY,
+                        timber = mBuffer.NODE_PlaceComponent(mStrMan.FindStringByKey("Batten"), new XYZW(clippLines.Item(i).OrgX, clippLines.Item(i).OrgY,
                                                      -dbVergeDoublerHeight.dValue*0.5 - dbAddBattenHeight.dValue + moveZ),
                                                      new XYZW(clippLines.Item(i).OrgX + clippLines.Item(i).DirX,
                                                              clippLines.Item(i).OrgY + clippLines.Item(i).DirY,
@@ -904,7 +904,7 @@ namespace Beaver.Forms.Roof
                 for (int i = 0; i < lines.Count; i++)
                 {
                     mBuffer.NODE_SetAsCurrent(plateID);
-                    int timber = mBuffer.NODE_PlaceComponent(dq.FindStringByKey("Batten"), new XYZW(lines.Item(i).OrgX, lines.Item(i).OrgY,
+                    int timber = mBuffer.NODE_PlaceComponent(mStrMan.FindStringByKey("Batten"), new XYZW(lines.Item(i).OrgX, lines.Item(i).OrgY,
                                                 - dbVergeDoublerHeight.dValue * 0.5 + moveZ),
                                                 new XYZW(lines.Item(i).OrgX + lines.Item(i).DirX,
                                                         lines.Item(i).OrgY + lines.Item(i).DirY,
@@ -1014,7 +1014,7 @@ namespace Beaver.Forms.Roof
                 {
                     mBuffer.NODE_SetAsCurrent(plateID);
                     XYZW end = new XYZW(c, -overhang, dbConstHeight.dValue * 0.5);
-                    int timber = mBuffer.NODE_PlaceComponent(dq.FindStringByKey("Batten"), new XYZW(c, 0, dbConstHeight.dValue * 0.5),
+                    int timber = mBuffer.NODE_PlaceComponent(mStrMan.FindStringByKey("Batten"), new XYZW(c, 0, dbConstHeight.dValue * 0.5),
                                                     end, 0, dbConstWidth.dValue,
                                                     dbConstHeight.dValue);
                     TreeCNC.PlaceAlwaysCutsOnTheEnd(mBuffer, timber);
@@ -1032,7 +1032,7 @@ namespace Beaver.Forms.Roof
                     // The vertical batten runs up to local Z 100; that end point, moved to world
                     // space, anchors the saw cut.
                     end = new XYZW(c, -dbConstHeight.dValue * 0.5, 100);
-                    timber = mBuffer.NODE_PlaceComponent(dq.FindStringByKey("Batten"), new XYZW(c, -dbConstHeight.dValue * 0.5, dbConstHeight.dValue),
+                    timber = mBuffer.NODE_PlaceComponent(mStrMan.FindStringByKey("Batten"), new XYZW(c, -dbConstHeight.dValue * 0.5, dbConstHeight.dValue),
                                                     end, Math.PI / 2, dbConstWidth.dValue,
                                                     dbConstHeight.dValue);
                     this.SetMaterial(timber, 10203);
@@ -1145,7 +1145,7 @@ namespace Beaver.Forms.Roof
                 for (int i = 0; i < clippLines.Count; i++)
                 {
                     mBuffer.NODE_SetAsCurrent(plateID);
-                    int timber = mBuffer.NODE_PlaceComponent(dq.FindStringByKey("CounterBat"), new XYZW(clippLines.Item(i).OrgX, clippLines.Item(i).OrgY,
+                    int timber = mBuffer.NODE_PlaceComponent(mStrMan.FindStringByKey("CounterBat"), new XYZW(clippLines.Item(i).OrgX, clippLines.Item(i).OrgY,
                                                 - dbSubBattenThick.dValue * 0.5 - 0),
                                                 new XYZW(clippLines.Item(i).OrgX + clippLines.Item(i).DirX, 
                                                         clippLines.Item(i).OrgY + clippLines.Item(i).DirY,
@@ -1245,7 +1245,7 @@ namespace Beaver.Forms.Roof
                     mBuffer.NODE_SetAsCurrent(plateID);
                     if (i == clippLines.Count - 1)
                         width = restWidth;
-                    int timber = mBuffer.NODE_PlaceComponent(dq.FindStringByKey("Board"), new XYZW(clippLines.Item(i).OrgX, clippLines.Item(i).OrgY,
+                    int timber = mBuffer.NODE_PlaceComponent(mStrMan.FindStringByKey("Board"), new XYZW(clippLines.Item(i).OrgX, clippLines.Item(i).OrgY,
                                                 - (dbCladHeight.dValue * 0.5 + subBattenHeight)),
                                                 new XYZW(clippLines.Item(i).OrgX + clippLines.Item(i).DirX, 
                                                         clippLines.Item(i).OrgY + clippLines.Item(i).DirY,
@@ -1262,7 +1262,7 @@ namespace Beaver.Forms.Roof
                         // thickness. It is cut to the roof plane at its world-space top.
                         XYZW end = new XYZW(clippLines.Item(i).OrgX + dbCladHeight.dValue * 0.5, 
                                                 clippLines.Item(i).OrgY, 100);
-                        timber = mBuffer.NODE_PlaceComponent(dq.FindStringByKey("Board"), new XYZW(clippLines.Item(i).OrgX + dbCladHeight.dValue * 0.5, 
+                        timber = mBuffer.NODE_PlaceComponent(mStrMan.FindStringByKey("Board"), new XYZW(clippLines.Item(i).OrgX + dbCladHeight.dValue * 0.5, 
                                                                                 clippLines.Item(i).OrgY, 
                                                                                 - (dbCladHeight.dValue + subBattenHeight)
                                                                                 ),
@@ -1281,7 +1281,7 @@ namespace Beaver.Forms.Roof
                                                 - dbCladHeight.dValue*0.5, 
                                                 clippLines.Item(i).OrgY + clippLines.Item(i).DirY
                                                 , 100);
-                        timber = mBuffer.NODE_PlaceComponent(dq.FindStringByKey("Board"), new XYZW(end.GetX(), end.GetY(),
+                        timber = mBuffer.NODE_PlaceComponent(mStrMan.FindStringByKey("Board"), new XYZW(end.GetX(), end.GetY(),
                                                                                  - (dbCladHeight.dValue + subBattenHeight)
                                                                                 ), 
                                                         end,
@@ -1303,7 +1303,7 @@ namespace Beaver.Forms.Roof
                     // The Z offset is subtracted here, so the front board stays at the unraised
                     // level and then moves by the user's own front board offset.
                     double niveauZ = -dbEavesFrontWidth.dValue * 0.5 - this.dbZOffset.dValue + this.dbEavesFrontMoveZ.dValue;
-                    int timber = mBuffer.NODE_PlaceComponent(dq.FindStringByKey("Board"),
+                    int timber = mBuffer.NODE_PlaceComponent(mStrMan.FindStringByKey("Board"),
                                                 new XYZW(xmin, -overhang - dbEavesFrontHeight.dValue * 0.5, niveauZ),
                                                 new XYZW(xmin + length, -overhang - dbEavesFrontHeight.dValue * 0.5, niveauZ),
                                                 Math.PI / 2, dbEavesFrontWidth.dValue, dbEavesFrontHeight.dValue);

@@ -373,7 +373,7 @@ namespace Beaver.Forms.Roof
 			{
 				// The NIL label is joined with a looked-up description, unlike the other entries
 				// which use a single resource string.
-				rB_NULL.Text = SRoof.Roof_KanteNIL + " " + dq.FindStringByKey("No_DesCrip");
+				rB_NULL.Text = SRoof.Roof_KanteNIL + " " + mStrMan.FindStringByKey("No_DesCrip");
                 rB_ORTGANG.Text = SRoof.Roof_Ortgang;
 				rB_TRAUFE.Text = SRoof.Roof_Traufe;
 				rB_PULTFIRST.Text = SRoof.Roof_PultdachFirst;

@@ -984,7 +984,7 @@ namespace Beaver.Forms.Roof
 				{
 					if (mIsCalledFromNemetschek == false)
 					{
-						this.Text = dq.FindStringByKey("KehlSparr-Profil");
+						this.Text = mStrMan.FindStringByKey("KehlSparr-Profil");
 					}
 
 					// Each of the four combinations of basic shift and trim down has its own
@@ -1014,7 +1014,7 @@ namespace Beaver.Forms.Roof
 				{
 					if (mIsCalledFromNemetschek == false)
 					{
-						this.Text = dq.FindStringByKey("GratSparr-Profil");
+						this.Text = mStrMan.FindStringByKey("GratSparr-Profil");
 					}
 
 					if (this.checkBoxBasicShift.Checked && !this.checkBoxTrimDown.Checked)

@@ -463,7 +463,7 @@ namespace Beaver.Forms.Wall
                             this.boxLenght.dValue = this.boxLenght.dValue + 100.0;
                     }
                     else
-                        MessageBoxEx.Show(this.mMdiParent.StrMan.ToBaby(this.dq.FindStringByKey("WrongInsert")));
+                        MessageBoxEx.Show(this.mMdiParent.StrMan.ToBaby(this.mStrMan.FindStringByKey("WrongInsert")));
                 }
                 this.boxLenght.Focus();
             }

@@ -80,7 +80,7 @@ namespace Beaver.Forms.Wall
             buttonFromStandardVisible = false;
             if (isSlab)
 			{
-				this.Text = dq.FindStringByKey("PlateProps");
+				this.Text = mStrMan.FindStringByKey("PlateProps");
 				boxHeight.Visible = false;
 				lblHeight.Visible = false;
 				cbStandardWall.Visible = false;
@@ -404,7 +404,7 @@ namespace Beaver.Forms.Wall
 						// A standard wall is rebuilt from scratch on every OK. Its single layer at
 						// index 0 is a material layer whose thickness equals the wall width, so
 						// width and layer stay in step.
-						mDefaultWall = mMdiParent.PlugInMan.GetNewHRBWall(dq.genRL.Wand, false);
+						mDefaultWall = mMdiParent.PlugInMan.GetNewHRBWall(mStrMan.genRL.Wand, false);
 						mDefaultWall.WallWidth = mDefaultWidth;
 						mDefaultWall.WallHight = mDefaultHeight;
 						mDefaultWall.MatName = mDefaultMaterial;
@@ -665,7 +665,7 @@ namespace Beaver.Forms.Wall
 					else
 						{
 							cbStandardWall.Checked = true;
-							lblWallName.Text = dq.genRL.Wand;
+							lblWallName.Text = mStrMan.genRL.Wand;
 						}
 						mDefaultWidth = boxWidth.dValue = mDefaultWall.WallWidth;
 						mDefaultHeight = boxHeight.dValue = mDefaultWall.WallHight;

@@ -2251,11 +2251,11 @@ namespace Beaver
 				// tmpLogInfos holds all timbers in row, block and X order; the final numbering
 				// walks this order.
 				TimberInfoCollection tmpLogInfos = new TimberInfoCollection();
-				foreach(List<List<LogData>> llll in blocks)
+				foreach(List<List<LogData>> blockRows in blocks)
 				{
-					foreach(List<LogData> lll in llll)
+					foreach(List<LogData> rowLogs in blockRows)
 					{
-						foreach(LogData ld in lll)
+						foreach(LogData ld in rowLogs)
 						{
 							tmpLogInfos.Add(logInfos.GetObjectRef(ld.ID));
 						}
@@ -2311,15 +2311,15 @@ namespace Beaver
 							x_res = l[l.Count-1].x2;
 							if (last || x_res < x_max)
 							{
-								foreach (List<LogData> lll in blocks[j+1])
+								foreach (List<LogData> rowLogs in blocks[j+1])
 								{
-									if (lll == null)
+									if (rowLogs == null)
 										continue;
 									// A block counts as continued upward when some block in the
 									// next row ends within 15.0 of its right end; isBlk is then
 									// inverted, so true means no continuation and the upward walk
 									// stops.
-									if (Math.Abs(lll[lll.Count-1].x2 - x_res) < 15.0d)
+									if (Math.Abs(rowLogs[rowLogs.Count-1].x2 - x_res) < 15.0d)
 									{
 										isBlk = true;
 										break;

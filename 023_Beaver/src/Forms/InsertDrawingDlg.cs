@@ -398,7 +398,7 @@ namespace Beaver.Forms
                     }
                     Plan.graphics2D.Add(current);
                 }
-                ViewPartialProps ppp = new ViewPartialProps();
+                ViewPartialProps partialProps = new ViewPartialProps();
                 // Only partials with view angles reach this point; the other cases continue above.
                 // viewIndex counts the source partial being handled, and each case advances it
                 // itself.
@@ -406,127 +406,127 @@ namespace Beaver.Forms
                 {
                     case eViewTypes.SECTIONAL_DRAW:
                         var cSD = (ChildSectionalDrawing)mCurrentDrawing;
-                        ppp.mCutOrg = cSD.mOrigin;
-                        ppp.mCutDepth = cSD.mdDepth;
-                        ppp.mComFilter = mMdiParent.mProject.mFilter.Clone();
-                        ppp.mGrpFilter = new StorCollection(mCurrentDrawing.mStoreyColl, true);
+                        partialProps.mCutOrg = cSD.mOrigin;
+                        partialProps.mCutDepth = cSD.mdDepth;
+                        partialProps.mComFilter = mMdiParent.mProject.mFilter.Clone();
+                        partialProps.mGrpFilter = new StorCollection(mCurrentDrawing.mStoreyColl, true);
                         break;
                     case eViewTypes.ROOFSECTIONAL_DRAW:
                         var cRSD = (ChildRoofSectionDrawing2D)mCurrentDrawing;
-                        ppp.mCompoID = cRSD.mRoofPartialID;
-                        ppp.mCutOrg = cRSD.mOrigin;
-                        ppp.mCutDepth = cRSD.mdDepth;
-                        ppp.mComFilter = cRSD.mDisplayFilter.Clone();
+                        partialProps.mCompoID = cRSD.mRoofPartialID;
+                        partialProps.mCutOrg = cRSD.mOrigin;
+                        partialProps.mCutDepth = cRSD.mdDepth;
+                        partialProps.mComFilter = cRSD.mDisplayFilter.Clone();
                         if (cRSD.mOrigin == null)
                         {
-                            ppp.mCompoIDs = new List<int>();
+                            partialProps.mCompoIDs = new List<int>();
                             foreach (MBaseObj obj in cRSD.mD3DModel.objCollection)
-                                ppp.mCompoIDs.Add(obj.mTreeID);
+                                partialProps.mCompoIDs.Add(obj.mTreeID);
                         }
                         break;
                     case eViewTypes.WALLSECTIONAL_DRAW:
                     case eViewTypes.WALLFACADE_DRAW:
                         var cWSD = (ChildWallView2D)mCurrentDrawing;
-                        ppp.mCompoIDs = new List<int>();
-                        ppp.mCompoID = cWSD.mWallID;
+                        partialProps.mCompoIDs = new List<int>();
+                        partialProps.mCompoID = cWSD.mWallID;
                         if (source.mViewAngles.viewTyp == eViewTypes.WALLSECTIONAL_DRAW)
-                            ppp.mCutDepth = source.parent.currWallLayerNumber;
+                            partialProps.mCutDepth = source.parent.currWallLayerNumber;
                         else
-                            ppp.mCutDepth = source.parent.currWallLayerNumber + 10;
+                            partialProps.mCutDepth = source.parent.currWallLayerNumber + 10;
                         // For wall views the last partial is the ground view when it is shown, and
                         // it covers every wall id of the storey. The first partial uses the layer
                         // filter, and the others use the display filter.
                         if (++viewIndex == mCurrentDrawing.graphics2D.mPartials.Count && cWSD.mWallViewProps.showGroundView)
                         {
-                            ppp.mCompoID = -1;  // Ganze Etage
+                            partialProps.mCompoID = -1;  // Ganze Etage
                             for (int iSCount = cWSD.mStoreyWallIds.GetCount(), iS = 0; iS != iSCount; ++iS)
-                                ppp.mCompoIDs.Add(cWSD.mStoreyWallIds.GetItem(iS));
+                                partialProps.mCompoIDs.Add(cWSD.mStoreyWallIds.GetItem(iS));
                         }
                         else
                         {
                             if (viewIndex == 1)
                             {
-                                ppp.mComFilter = cWSD.mLayerFilter.Clone();
-                                ppp.mCompoIDs.Add(cWSD.mWallID);
+                                partialProps.mComFilter = cWSD.mLayerFilter.Clone();
+                                partialProps.mCompoIDs.Add(cWSD.mWallID);
                                 foreach (intObj obj in cWSD.mIncludeIDs)
-                                    ppp.mCompoIDs.Add(obj.mVal);
+                                    partialProps.mCompoIDs.Add(obj.mVal);
                             }
                             else
                             {
-                                ppp.mComFilter = cWSD.mDisplayFilter.Clone();
+                                partialProps.mComFilter = cWSD.mDisplayFilter.Clone();
                                 if (source.mHasManualClippedObjs)
                                     for (int iSCount = cWSD.mStoreyWallIds.GetCount(), iS = 0; iS != iSCount; ++iS)
-                                        ppp.mCompoIDs.Add(cWSD.mStoreyWallIds.GetItem(iS));
+                                        partialProps.mCompoIDs.Add(cWSD.mStoreyWallIds.GetItem(iS));
                                 else
-                                    ppp.mCompoIDs.Add(cWSD.mWallID);
+                                    partialProps.mCompoIDs.Add(cWSD.mWallID);
                             }
                             if (cWSD.mValidIDs2 != null)
-                                ppp.mCompoIDs.Add(cWSD.mValidIDs2.GetItem(0));
+                                partialProps.mCompoIDs.Add(cWSD.mValidIDs2.GetItem(0));
                         }
                         break;
                     case eViewTypes.COMPONENT_DRAW:
-                        ppp.mCompoID = ((ChildSingleCompDrawing2D)mCurrentDrawing).mTreeID;
+                        partialProps.mCompoID = ((ChildSingleCompDrawing2D)mCurrentDrawing).mTreeID;
                         // Only the fourth partial of a component drawing collects tree ids.
                         // Consecutive duplicates are skipped, so ids are unique only when the
                         // objects are grouped by id.
                         if (viewIndex++ == 3)
                         {
-                            ppp.mCompoIDs = new List<int>(source.mObjs2D.Count);
+                            partialProps.mCompoIDs = new List<int>(source.mObjs2D.Count);
                             int iOldID = -1;
                             foreach (Obj2D obj in source.mObjs2D)
                             {
                                 if (iOldID != obj.mTreeID)
                                 {
                                     iOldID = obj.mTreeID;
-                                    ppp.mCompoIDs.Add(iOldID);
+                                    partialProps.mCompoIDs.Add(iOldID);
                                 }
                             }
                         }
                         break;
                     case eViewTypes.POINT_DRAW:
-                        ppp.mCompoID = ((ChildViewBase2D)mCurrentDrawing).mValidID;
-                        ppp.mComFilter = mCurrentDrawing.mDisplayFilter.Clone();
+                        partialProps.mCompoID = ((ChildViewBase2D)mCurrentDrawing).mValidID;
+                        partialProps.mComFilter = mCurrentDrawing.mDisplayFilter.Clone();
                         break;
                     case eViewTypes.MULTI:
                         // Multi views copy the props of the matching source partial, using the
                         // same running index.
-                        ppp.Init(((MultiView2D)mCurrentDrawing).mPartialProps[viewIndex++]);
+                        partialProps.Init(((MultiView2D)mCurrentDrawing).mPartialProps[viewIndex++]);
                         break;
                     case eViewTypes.DORMER_DRAW:
                         var cDS = (ChildDormerView2D)mCurrentDrawing;
-                        ppp.mCompoID = cDS.mDormerID;
+                        partialProps.mCompoID = cDS.mDormerID;
                         // The last dormer partial takes the storey crease ids, and the others take
                         // the valid ids with the layer or side-view filter.
                         if (++viewIndex == cDS.mGraphics.mPartials.Count)
                         {
                             int iSCount = cDS.mStoreyCreaseIds.GetCount();
-                            ppp.mCompoIDs = new List<int>(iSCount);
+                            partialProps.mCompoIDs = new List<int>(iSCount);
                             for (int iS = 0; iS != iSCount; ++iS)
-                                ppp.mCompoIDs.Add(cDS.mStoreyCreaseIds.GetItem(iS));
+                                partialProps.mCompoIDs.Add(cDS.mStoreyCreaseIds.GetItem(iS));
                         }
                         else
                         {
                             if (viewIndex == 1)
                             {
-                                ppp.mComFilter = cDS.mLayerFilter.Clone();
+                                partialProps.mComFilter = cDS.mLayerFilter.Clone();
                             }
                             else
                             {
-                                ppp.mComFilter = cDS.mSideViewFilter.Clone();
+                                partialProps.mComFilter = cDS.mSideViewFilter.Clone();
                             }
                             int iSCount = cDS.mValidIDs.GetCount();
-                            ppp.mCompoIDs = new List<int>(iSCount);
+                            partialProps.mCompoIDs = new List<int>(iSCount);
                             for (int iS = 0; iS != iSCount; ++iS)
-                                ppp.mCompoIDs.Add(cDS.mValidIDs.GetItem(iS));
+                                partialProps.mCompoIDs.Add(cDS.mValidIDs.GetItem(iS));
                         }
                         break;
                     default:
-                        ppp.mComFilter = mCurrentDrawing.mDisplayFilter.Clone();
-                        ppp.mGrpFilter = new StorCollection(mCurrentDrawing.mStoreyColl, true);
+                        partialProps.mComFilter = mCurrentDrawing.mDisplayFilter.Clone();
+                        partialProps.mGrpFilter = new StorCollection(mCurrentDrawing.mStoreyColl, true);
                         break;
                 }
-                Plan.mPartialProps.Add(ppp);
-                if (ppp.mComFilter != null)
+                Plan.mPartialProps.Add(partialProps);
+                if (partialProps.mComFilter != null)
                 {
                     if (mAssociated)
                     {
@@ -535,14 +535,14 @@ namespace Beaver.Forms
                         // lines no longer follow the model.
                         for (int i = 0; i != 7; ++i)
                         {
-                            if (!ppp.mComFilter.GetShow(i))
-                                ppp.mComFilter.Remove(i);
+                            if (!partialProps.mComFilter.GetShow(i))
+                                partialProps.mComFilter.Remove(i);
                         }
                     }
                     else
                     {
-                        ppp.mComFilter = null;
-                        ppp.mGrpFilter = null;
+                        partialProps.mComFilter = null;
+                        partialProps.mGrpFilter = null;
                     }
                 }
             }

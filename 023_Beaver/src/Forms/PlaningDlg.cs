@@ -195,20 +195,20 @@ namespace Beaver.Forms
                                 // Solid 0 takes the place of the component's old tessellation. Any
                                 // further solids (index 1 and up) are only added as extra view
                                 // objects.
-                                View3D.XModel.MBaseObj mmm = View3D.XModel.MBaseObj.CreateFromSolid(mMdiParent.NcTree, 0);
-                                if (mmm != null)
+                                View3D.XModel.MBaseObj solidObj = View3D.XModel.MBaseObj.CreateFromSolid(mMdiParent.NcTree, 0);
+                                if (solidObj != null)
                                 {
                                     mMdiParent.view.DeleteTesselObj(I);
-                                    mMdiParent.view.AddTesselObj(mmm);
+                                    mMdiParent.view.AddTesselObj(solidObj);
                                     undoObj.AddPartialTree(treeDelRoof, delRoofId, I);
                                 }
                                 if (cntSolid > 1)
                                 {
                                     for (int j = 1; j < cntSolid; j++)
                                     {
-                                        mmm = View3D.XModel.MBaseObj.CreateFromSolid(mMdiParent.NcTree, j);
-                                        if (mmm != null)
-                                            mMdiParent.view.AddTesselObj(mmm);
+                                        solidObj = View3D.XModel.MBaseObj.CreateFromSolid(mMdiParent.NcTree, j);
+                                        if (solidObj != null)
+                                            mMdiParent.view.AddTesselObj(solidObj);
                                     }
                                 }
 

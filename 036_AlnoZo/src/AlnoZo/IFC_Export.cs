@@ -1155,7 +1155,7 @@ namespace AlnoZo
                                                         else
                                                         { xaxis = new VecXYZ(xaxis.X, xaxis.Y + (mMoveKey2.dValY - fromCutChild.sizeZ * 1.5), xaxis.Z); }
 
-                                                        List<List<VecXYZ>> vecrrr = new List<List<VecXYZ>>();
+                                                        List<List<VecXYZ>> liningOutlines = new List<List<VecXYZ>>();
                                                         // From the third lining onwards, the outline is a
                                                         // fixed rectangle 0.025 wide. It starts at the box
                                                         // minimum plus the smallest transformed X and Z over
@@ -1192,11 +1192,11 @@ namespace AlnoZo
                                                                 }
                                                             }
 
-                                                            vecrrr.Add(new List<VecXYZ>());
-                                                            vecrrr[0].Add(new VecXYZ(v1.X + minx + 0.025, 0, v1.Z + minz) * 100);
-                                                            vecrrr[0].Add(new VecXYZ(v1.X + minx + 0.025, 0, v2.Z - mMoveStorey.dValZ * 0.01) * 100);
-                                                            vecrrr[0].Add(new VecXYZ(v1.X + minx, 0, v2.Z - mMoveStorey.dValZ * 0.01) * 100);
-                                                            vecrrr[0].Add(new VecXYZ(v1.X + minx, 0, v1.Z + minz) * 100);
+                                                            liningOutlines.Add(new List<VecXYZ>());
+                                                            liningOutlines[0].Add(new VecXYZ(v1.X + minx + 0.025, 0, v1.Z + minz) * 100);
+                                                            liningOutlines[0].Add(new VecXYZ(v1.X + minx + 0.025, 0, v2.Z - mMoveStorey.dValZ * 0.01) * 100);
+                                                            liningOutlines[0].Add(new VecXYZ(v1.X + minx, 0, v2.Z - mMoveStorey.dValZ * 0.01) * 100);
+                                                            liningOutlines[0].Add(new VecXYZ(v1.X + minx, 0, v1.Z + minz) * 100);
                                                         }
                                                         else
                                                         {
@@ -1213,7 +1213,7 @@ namespace AlnoZo
 
                                                                 // The normal must equal normalVector or its opposite
                                                                 // on each axis, to 4 decimals. Every such face
-                                                                // becomes its own outline, so vecrrr can hold
+                                                                // becomes its own outline, so liningOutlines can hold
                                                                 // several.
                                                                 if (Math.Round(normal.X, 4) == Math.Round(normalVector.X, 4)
                                                                     || Math.Round(normal.X, 4) == Math.Round(-normalVector.X, 4))
@@ -1224,14 +1224,14 @@ namespace AlnoZo
                                                                         if (Math.Round(normal.Z, 4) == Math.Round(normalVector.Z, 4)
                                                                         || Math.Round(normal.Z, 4) == Math.Round(-normalVector.Z, 4))
                                                                         {
-                                                                            vecrrr.Add(new List<VecXYZ>());
+                                                                            liningOutlines.Add(new List<VecXYZ>());
                                                                             foreach (VecXYZ vecc1 in vecs)
                                                                             {
                                                                                 VecXYZ pp1 = vecc1 * 100;
 
                                                                                 pp1 = pp1.TransformCoordinate(n2);
 
-                                                                                vecrrr[vecrrr.Count - 1].Add(pp1);
+                                                                                liningOutlines[liningOutlines.Count - 1].Add(pp1);
                                                                             }
                                                                         }
                                                                     }
@@ -1239,9 +1239,9 @@ namespace AlnoZo
                                                             }
                                                         }
 
-                                                        for (int iu = 0; iu < vecrrr.Count; iu++)
+                                                        for (int iu = 0; iu < liningOutlines.Count; iu++)
                                                         {
-                                                            List<VecXYZ> currentVecs = vecrrr[iu];
+                                                            List<VecXYZ> currentVecs = liningOutlines[iu];
                                                             // The thickness depends on the outline index: 5, 2
                                                             // or 1 for the first three. Any later outline keeps
                                                             // the part's own sizeZ.

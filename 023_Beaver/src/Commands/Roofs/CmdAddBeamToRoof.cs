@@ -495,12 +495,12 @@ namespace Beaver.Commands.Roofs
                         // left unchanged.
                         if ((   Math.Abs(tempPurlinSurface.Dir.Z) <= 0.1) && EqRay.InterSectionTwoRays(tempPurlinSurface, roofDir) == null)
                         {
-                            VecXYZ aaa = VecXYZ.Normalize(tempPurlinSurface.Dir);
-                            VecXYZ bbb = VecXYZ.Normalize(roofDir.Dir);
+                            VecXYZ beamDir = VecXYZ.Normalize(tempPurlinSurface.Dir);
+                            VecXYZ eavesDir = VecXYZ.Normalize(roofDir.Dir);
                             // The axis deviates in plan from the eaves direction by more than 0.1.
                             // It is mirrored to the positive side, but not for profiles that were
                             // already swapped.
-                            if ((VecXYZ.GetDistanceXY(aaa, bbb) > 0.1) && !changegetXY)
+                            if ((VecXYZ.GetDistanceXY(beamDir, eavesDir) > 0.1) && !changegetXY)
                                 tempPurlinSurface = cutForm.GetAxis(cutForm.sizeY * 0.5, (Math.Abs(MaxL.GetZ()) > 0.01 ? MinL.GetZ() : MinL.GetZ() * 0.5));
                         
 

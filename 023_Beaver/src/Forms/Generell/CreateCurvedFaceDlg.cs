@@ -486,9 +486,9 @@ namespace Beaver.Forms.Generell
                     // '>' characters are removed from the texture name before it is appended to
                     // the texture path.
                     string fileName = dataMat.msTextur.Replace(">", "");
-                    Image iiii = new Bitmap(Globals.texturePath + fileName);
-                    if (iiii != null)
-                        lblPicMaterial.BackgroundImage = iiii;
+                    Image textureImage = new Bitmap(Globals.texturePath + fileName);
+                    if (textureImage != null)
+                        lblPicMaterial.BackgroundImage = textureImage;
                 }
             }
             catch (Exception ex) { Globals.AddError(ex); }

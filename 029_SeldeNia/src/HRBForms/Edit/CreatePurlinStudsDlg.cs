@@ -401,12 +401,12 @@ namespace SeldeNia.HRBForms.Edit
           id = mBuffer.NODE_ClientGetID(i);
           // A separate copy of each part is kept for the undo record; the part itself goes into
           // the model tree on the next call.
-          NCTreeStructW sss = new NCTreeStructW(false);
-          sss.BOUGH_InsertNode(0, true, mBuffer, id);
+          NCTreeStructW undoTree = new NCTreeStructW(false);
+          undoTree.BOUGH_InsertNode(0, true, mBuffer, id);
           mPlugInHRB.Raltalia.getNCTreeStruct.BOUGH_InsertNode(la.ItemVal(mLayerIdx), true, mBuffer, id);
           mPlugInHRB.Raltalia.ViewModell.AddTesselObjToReplaceList(new MBaseObj(id));
           mPlugInHRB.Raltalia.CreateTesselObjForTree(id);
-          ur.AddUndoPartialObj(sss, eInterfaceUndoTyp.newBaseObj, id, id);
+          ur.AddUndoPartialObj(undoTree, eInterfaceUndoTyp.newBaseObj, id, id);
         }
         ur.AddUndoToBaseObj(this.Text);
       }

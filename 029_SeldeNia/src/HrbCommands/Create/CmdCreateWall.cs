@@ -170,8 +170,8 @@ namespace SeldeNia.HrbCommands.Create
 			finally {
 				// Fills the bar to its end and holds it briefly before closing, also when a step
 				// fails.
-				int sssss = waitDlg.progBar.Maximum - waitDlg.progBar.Value;
-				waitDlg.progBar.Increment(sssss);
+				int remainingSteps = waitDlg.progBar.Maximum - waitDlg.progBar.Value;
+				waitDlg.progBar.Increment(remainingSteps);
 				Thread.Sleep(500);
 				waitDlg.Close();
 			}

@@ -380,12 +380,12 @@ namespace SeldeNia.HrbCommands.Edit
                     if (!tmpso.CreateFromNCTreeStruct(tmptr, false)) return;
                     for (int i = 0; i < tmpso.objCollection.Count; i++)
                     {
-                        MBaseObj mbbb = tmpso.objCollection[i];
-                        if (mbbb == null) continue;
-                        if (mbbb.filterNumber != 70001) continue;
-                        mbbb.mBoxTyp = eBoxTypes.btEdge;
-                        mbbb.mMaterialItem = 0;
-                        this.mModel.boxCollection.Add(mbbb);
+                        MBaseObj baseObj = tmpso.objCollection[i];
+                        if (baseObj == null) continue;
+                        if (baseObj.filterNumber != 70001) continue;
+                        baseObj.mBoxTyp = eBoxTypes.btEdge;
+                        baseObj.mMaterialItem = 0;
+                        this.mModel.boxCollection.Add(baseObj);
                     }
                 }
             }

@@ -448,7 +448,7 @@ namespace Beaver
 						// nearest dormer parent; without one the node is kept.
 						if( beaverMDI.NcTree.NODE_GetMachineNumber() != 80201 )
 						{
-							int idxParent = TreeCNC.FindParent( beaverMDI.NcTree, (int)mDormerID, (int)80201);
+							int idxParent = TreeCNC.FindParent( beaverMDI.NcTree, mDormerID, 80201);
 							if(idxParent >= 0)
 							{
 								if( beaverMDI.NcTree.NODE_SetAsCurrent(idxParent) == false)

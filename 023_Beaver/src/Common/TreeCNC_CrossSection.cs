@@ -109,7 +109,7 @@ namespace Beaver.Common
         // find existing one wall construction
         longArrayW gruppenVektor = mTree.BOUGH_GetTreeIDArray(root, 40000, 40009);
         // Zero or several constructions are treated as an unsupported wall.
-        if ((gruppenVektor == null) || (gruppenVektor.Count != (int)1)) return false;
+        if ((gruppenVektor == null) || (gruppenVektor.Count != 1)) return false;
 
         nodeID = gruppenVektor.ItemVal(0);                // now, the construction
 

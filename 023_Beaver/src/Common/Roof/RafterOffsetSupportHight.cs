@@ -43,7 +43,7 @@ namespace Beaver.Common.Roof
                         double val = TreeCNC.GetAttibuteDouble(tree, iRafters.ItemVal(i), SRoof.OffsetSupportHight);
                         // The attribute is read from whatever node is current at this point, not
                         // from the rafter by ID.
-                        int typ = TreeCNC.GetAttibuteLong(tree, (string)"placeType");
+                        int typ = TreeCNC.GetAttibuteLong(tree, "placeType");
                         // Rafters with no support height offset (below 0.001) are skipped unless
                         // placeType is 1 or 2, which always get recomputed.
                         if (Math.Abs(val) < 0.001 && typ !=1 && typ!= 2)

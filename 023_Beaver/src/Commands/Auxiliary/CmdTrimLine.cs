@@ -1,6 +1,6 @@
 using System;
 
-using g3 = BeaverDll.View2D;
+using d2D = BeaverDll.View2D;
 using Beaver.Undo;
 
 namespace Beaver.Commands.Auxiliary
@@ -45,7 +45,7 @@ namespace Beaver.Commands.Auxiliary
               break;
             case 2:
               ShowCurrendStatus();
-              ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.RemoveAt( ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Count - 1 );
+              ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.RemoveAt( ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Count - 1 );
               mChildView.Repaint2D();
               break;
           }
@@ -76,13 +76,13 @@ namespace Beaver.Commands.Auxiliary
           case 2:
             if ( mCurrentObj2D != null )
             {
-              g3.Line2D line = (g3.Line2D)mCurrentObj2D;
+              d2D.Line2D line = (d2D.Line2D)mCurrentObj2D;
               // Record which end of the boundary segment lies nearer the pick point, as true when
               // mP1 of the line is closer; ReplaceLine2D reads this tag for line candidates of
               // filter 81030 or -1.
               line.mTag = ( line.mP1 - mP1 ).Length() < ( line.mP2 - mP1 ).Length();
               ShowCurrendStatus();
-              ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( line );
+              ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( line );
               mChildView.Repaint2D();
               // Clearing the filter lets the final confirm pick any object.
               mMdiParent.D3DModelCache.mParameter.mPickFilter = null;
@@ -97,10 +97,10 @@ namespace Beaver.Commands.Auxiliary
             if ( mCurrentObj2D != null )
             {
               if ( mCurrentModelEdge != null )
-                ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( new g3.Line2D(
+                ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( new d2D.Line2D(
                   mMatrix.MultPoint2( mCurrentModelEdge.Org ), mMatrix.MultPoint2( mCurrentModelEdge.NewP2 ) ) );
               else
-                ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( mCurrentObj2D );
+                ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( mCurrentObj2D );
               ReplaceLine2D();
               SetStep1();
             }
@@ -131,7 +131,7 @@ namespace Beaver.Commands.Auxiliary
           case 0:
             GetRunningPoint2();
             if ( mP1 != null && mP2 != null )
-              ( (g3.D2DGraphics)mChildView.graphics2D ).theRunningObjs.Add( new g3.Rect2D( mP1, mP2 ) );
+              ( (d2D.D2DGraphics)mChildView.graphics2D ).theRunningObjs.Add( new d2D.Rect2D( mP1, mP2 ) );
             break;
           case 1:
           case 2:
@@ -169,19 +169,19 @@ namespace Beaver.Commands.Auxiliary
     {
       // Exactly one running rectangle must exist, the one drawn during mouse move in step 0;
       // otherwise nothing is boxed.
-      if ( ( (g3.D2DGraphics)mChildView.graphics2D ).theRunningObjs.Count != 1 )
+      if ( ( (d2D.D2DGraphics)mChildView.graphics2D ).theRunningObjs.Count != 1 )
         return false;
 
-      BeaverDll.Common.RectangleXY rect = ( (g3.D2DGraphics)mChildView.graphics2D ).theRunningObjs[0].GetBox();
+      BeaverDll.Common.RectangleXY rect = ( (d2D.D2DGraphics)mChildView.graphics2D ).theRunningObjs[0].GetBox();
 
-      foreach ( g3.LayerObjects lo in ( (g3.D2DGraphics)mChildView.graphics2D ).thePartialObjs )
+      foreach ( d2D.LayerObjects lo in ( (d2D.D2DGraphics)mChildView.graphics2D ).thePartialObjs )
       {
         if ( !lo.Visible || lo.Locked )
           continue;
 
-        foreach ( g3.Obj2D co in lo )
+        foreach ( d2D.Obj2D co in lo )
         {
-          g3.Line2D line = co as g3.Line2D;
+          d2D.Line2D line = co as d2D.Line2D;
 
           if ( line != null )
           {
@@ -193,7 +193,7 @@ namespace Beaver.Commands.Auxiliary
               // The start point lies inside the box, so mTag true means mP1 is the end that gets
               // moved to the boundary.
               line.mTag = true;
-              ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( line );
+              ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( line );
             }
             else if ( line.mP2.X > rect.Left && line.mP2.X < rect.Right &&
                       line.mP2.Y > rect.Bottom && line.mP2.Y < rect.Top )
@@ -201,7 +201,7 @@ namespace Beaver.Commands.Auxiliary
               // Only mP2 is inside the box; mTag false makes the trim move mP2. A line with both
               // ends inside is still tagged true and only mP1 moves.
               line.mTag = false;
-              ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( line );
+              ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( line );
             }
           }
         }
@@ -210,7 +210,7 @@ namespace Beaver.Commands.Auxiliary
       mChildView.Repaint2D();
       // True only when at least one unlocked, visible line had an end point strictly inside the
       // box.
-      return ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Count != 0;
+      return ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Count != 0;
     }
 
     private void ReplaceLine2D()
@@ -219,8 +219,8 @@ namespace Beaver.Commands.Auxiliary
 
       // The boundary object is always the last entry of TheBoxObjs; entries 0 to cnt-1 are the
       // boxed lines to trim.
-      int cnt = ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Count - 1;
-      g3.Obj2D source = ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs[cnt];
+      int cnt = ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Count - 1;
+      d2D.Obj2D source = ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs[cnt];
 
       if ( mP2 == null )
         mP2 = new BeaverDll.Common.VecXY();
@@ -230,7 +230,7 @@ namespace Beaver.Commands.Auxiliary
         case -1:
         case 81030:
         {
-          g3.Line2D sp = (g3.Line2D)source;
+          d2D.Line2D sp = (d2D.Line2D)source;
           mP1 = sp.mP1;
           mP2 = sp.mP2;
           break;
@@ -238,7 +238,7 @@ namespace Beaver.Commands.Auxiliary
 
         case 81031:
         {
-          g3.Rect2D rect = (g3.Rect2D)source;
+          d2D.Rect2D rect = (d2D.Rect2D)source;
 
           // The tolerance scales inversely with the drawing measure, so the pick distance stays
           // constant on screen: with mMasure 0.01 it is 0.01 drawing units.
@@ -277,7 +277,7 @@ namespace Beaver.Commands.Auxiliary
         case 81033:
         case 81038:
         {
-          g3.Polygon2D polygon = (g3.Polygon2D)source;
+          d2D.Polygon2D polygon = (d2D.Polygon2D)source;
           double minlen = 0.0001 / mGraphic.mMasure;
 
           BeaverDll.Common.VecXY before = null;
@@ -325,7 +325,7 @@ namespace Beaver.Commands.Auxiliary
       // is excluded.
       for ( int c = 0; cnt != c; c++ )
       {
-        var target = (g3.Line2D)( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs[c];
+        var target = (d2D.Line2D)( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs[c];
 
         BeaverDll.Common.VecXY crossPoint;
 
@@ -333,7 +333,7 @@ namespace Beaver.Commands.Auxiliary
         {
 
           var ipoints = BeaverDll.Common.VecXY.GetInterPoint_Circle_Line(
-            ( (g3.Circle2D)source ).mCenter, target.mP1, target.mP2-target.mP1, ( (g3.Circle2D)source ).mRadius );
+            ( (d2D.Circle2D)source ).mCenter, target.mP1, target.mP2-target.mP1, ( (d2D.Circle2D)source ).mRadius );
 
           // A target missing the circle is left untouched; with two hits, the one nearer the pick
           // point mP1 wins.
@@ -350,7 +350,7 @@ namespace Beaver.Commands.Auxiliary
         // The undo entry is recorded before the end point is changed, so undo restores the earlier
         // geometry.
         ubo.AddPartial( new UndoObj2D( target, eUndoTyp.Replace, target,
-          ( (g3.D2DGraphics)mChildView.graphics2D ).thePartialObjs[target] ) );
+          ( (d2D.D2DGraphics)mChildView.graphics2D ).thePartialObjs[target] ) );
 
         if ( (bool)target.mTag )
           target.mP1 = crossPoint;
@@ -382,7 +382,7 @@ namespace Beaver.Commands.Auxiliary
     }
     #endregion
 
-    g3.Line2D mLine1, mLine2;
+    d2D.Line2D mLine1, mLine2;
 
     #region ######################## Event Handler  (Public)
     public override void OnContainerClick( object sender, EventArgs e )
@@ -401,7 +401,7 @@ namespace Beaver.Commands.Auxiliary
             case 1:
             case 2:
               ShowCurrendStatus();
-              ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.RemoveAt( mStep - 1 );
+              ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.RemoveAt( mStep - 1 );
               mChildView.Repaint2D();
               break;
           }
@@ -412,12 +412,12 @@ namespace Beaver.Commands.Auxiliary
           {
             case 2:
               ShowCurrendStatus();
-              ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( mCurrentObj2D );
+              ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( mCurrentObj2D );
               mChildView.Repaint2D();
-              mLine1 = (g3.Line2D)mCurrentObj2D;
+              mLine1 = (d2D.Line2D)mCurrentObj2D;
               break;
             case 3:
-              mLine2 = (g3.Line2D)mCurrentObj2D;
+              mLine2 = (d2D.Line2D)mCurrentObj2D;
               ReplaceLine2D();
               SetStep1();
               break;
@@ -468,7 +468,7 @@ namespace Beaver.Commands.Auxiliary
 
       UndoBaseObj ubo = new UndoBaseObj();
 
-      ubo.AddPartial( new UndoObj2D( mLine1, eUndoTyp.Replace, mLine1, ( (g3.D2DGraphics)mChildView.graphics2D ).thePartialObjs[mLine1] ) );
+      ubo.AddPartial( new UndoObj2D( mLine1, eUndoTyp.Replace, mLine1, ( (d2D.D2DGraphics)mChildView.graphics2D ).thePartialObjs[mLine1] ) );
       // The end of each line nearer its own pick point moves to the corner; mP1 belongs to the
       // first line and mP2 to the second.
       if ( ( mLine1.mP1 - mP1 ).Length() < ( mLine1.mP2 - mP1 ).Length() )
@@ -476,7 +476,7 @@ namespace Beaver.Commands.Auxiliary
       else
         mLine1.mP2 = crossPoint;
 
-      ubo.AddPartial( new UndoObj2D( mLine2, eUndoTyp.Replace, mLine2, ( (g3.D2DGraphics)mChildView.graphics2D ).thePartialObjs[mLine2] ) );
+      ubo.AddPartial( new UndoObj2D( mLine2, eUndoTyp.Replace, mLine2, ( (d2D.D2DGraphics)mChildView.graphics2D ).thePartialObjs[mLine2] ) );
       if ( ( mLine2.mP1 - mP2 ).Length() < ( mLine2.mP2 - mP2 ).Length() )
         mLine2.mP1 = crossPoint;
       else
@@ -524,7 +524,7 @@ namespace Beaver.Commands.Auxiliary
           SetStep1();
         else
         {
-          ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.RemoveAt( 1 );
+          ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.RemoveAt( 1 );
           mChildView.Repaint2D();
           SetStep2();
         }
@@ -535,7 +535,7 @@ namespace Beaver.Commands.Auxiliary
       {
         if ( mCurrentObj2D != null )
         {
-          ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( mCurrentObj2D );
+          ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( mCurrentObj2D );
           mChildView.Repaint2D();
           SetStep2();
         }
@@ -546,7 +546,7 @@ namespace Beaver.Commands.Auxiliary
       {
         mStep = 3;
         ShowCurrendStatus();
-        ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( new g3.Cross2D( System.Drawing.Color.Red, mP1, 8 ) );
+        ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs.Add( new d2D.Cross2D( System.Drawing.Color.Red, mP1, 8 ) );
         mChildView.Repaint2D();
         return;
       }
@@ -613,7 +613,7 @@ namespace Beaver.Commands.Auxiliary
 
     private void ReplaceLine2D()
     {
-      g3.Line2D org = (g3.Line2D)( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs[0].Clone();
+      d2D.Line2D org = (d2D.Line2D)( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs[0].Clone();
       // Both picks are projected onto the line before the on-line check.
       mP1 = BeaverDll.Common.VecXY.SounderPoint( mP1, org.mP1, org.mP2 );
       mP2 = BeaverDll.Common.VecXY.SounderPoint( mP2, org.mP1, org.mP2 );
@@ -636,15 +636,15 @@ namespace Beaver.Commands.Auxiliary
         org.mP2 = mP1;
 
       // The first piece replaces the original in its layer, keeping the original start point.
-      g3.LayerObjects lo = ( (g3.D2DGraphics)mChildView.graphics2D ).thePartialObjs.
-        Replace( ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs[0], org );
+      d2D.LayerObjects lo = ( (d2D.D2DGraphics)mChildView.graphics2D ).thePartialObjs.
+        Replace( ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs[0], org );
 
 
       UndoBaseObj ubo = new UndoBaseObj();
-      ubo.AddPartial( new UndoObj2D( ( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs[0], eUndoTyp.Replace, org, lo ) );
+      ubo.AddPartial( new UndoObj2D( ( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs[0], eUndoTyp.Replace, org, lo ) );
 
       // Cloning the unchanged original again makes the second piece keep the original end point.
-      org = (g3.Line2D)( (g3.D2DGraphics)mChildView.graphics2D ).TheBoxObjs[0].Clone();
+      org = (d2D.Line2D)( (d2D.D2DGraphics)mChildView.graphics2D ).TheBoxObjs[0].Clone();
       if ( reverse )
         org.mP1 = mP1;
       else

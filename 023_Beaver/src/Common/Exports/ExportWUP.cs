@@ -13,25 +13,25 @@ using XModel = BeaverDll.View3D.XModel;
 namespace Beaver.Common.Exports
 {
     /// <summary>
-    /// Builds the lines of a wall production line interface file in TB. It writes the header and
+    /// Builds the lines of a wall production line interface file in mLines. It writes the header and
     /// element size first, then frame beams, battens and panel layers with their nailing, saw,
     /// mill, opening, drilling and pocket records. Machine number 10506 takes the single-board path
     /// instead.
     /// </summary>
     class ExportWUP
     {
-        protected MCppLink.NCTreeStructW T;
-        protected Matrix43 M;
+        protected MCppLink.NCTreeStructW mWallTree;
+        protected Matrix43 mElementMatrix;
 
         protected List<MCppLink.PolygonW> TW;
         protected List<MCppLink.PolygonW> TW1, TW2;
 
         protected List<MCppLink.PolygonW> PBuf;
 
-        protected List<string> TB;
+        protected List<string> mLines;
 
-        protected string F = "F1";
-        protected CultureInfo C = CultureInfo.CreateSpecificCulture("en");
+        protected string mNumberFormat = "F1";
+        protected CultureInfo mCulture = CultureInfo.CreateSpecificCulture("en");
 
         protected bool DirY;
         protected bool SawContour;
@@ -57,22 +57,22 @@ namespace Beaver.Common.Exports
 
             if (wallId < 0) { return (false); }
 
-            // TB is rebuilt for every export. The instance keeps state (T, M, TW, PBuf) between
+            // mLines is rebuilt for every export. The instance keeps state (mWallTree, mElementMatrix, TW, PBuf) between
             // calls, so calls must not overlap.
-            TB = new List<string>();
+            mLines = new List<string>();
 
             // - NCStruct mit Netto-Kopie initialisieren ----------------
 
-            T = new MCppLink.NCTreeStructW(false);
+            mWallTree = new MCppLink.NCTreeStructW(false);
             // Works on a copy of the wall branch in its own tree, so NODE_MovementsClear and
             // BOUGH_SimplifyModel do not alter the model in Mdi.
-            T.BOUGH_InsertNode(0, true, Mdi.NcTree, wallId);
+            mWallTree.BOUGH_InsertNode(0, true, Mdi.NcTree, wallId);
 
             // - Datei-Namen zusammenstellen ----------------------------
 
-            T.NODE_SetCurrent(wallId);
-            T.NODE_MovementsClear();
-            string name = "_" + T.NODE_GetName();
+            mWallTree.NODE_SetCurrent(wallId);
+            mWallTree.NODE_MovementsClear();
+            string name = "_" + mWallTree.NODE_GetName();
             // The file name is group_project_wall, built from the parents with machine numbers
             // 80001 and 80002.
             int projectId = Mdi.NcTree.NODE_FindParent(wallId, 80002);
@@ -85,7 +85,7 @@ namespace Beaver.Common.Exports
 
             // - Dokument anlegen ---------------------------------------
 
-            if (T.NODE_GetMachineNumber() == 10506)
+            if (mWallTree.NODE_GetMachineNumber() == 10506)
             {
                 CreateInterfaceFile(wallId, name, dt * 10);
             }
@@ -99,7 +99,7 @@ namespace Beaver.Common.Exports
 
             // TW is only set when a frame element was found, so a wall without one produces no
             // file.
-            if (TW != null && TB.Count != 0)
+            if (TW != null && mLines.Count != 0)
             {
                 // The old file is removed first; if writing then fails, no stale file is left
                 // behind.
@@ -116,7 +116,7 @@ namespace Beaver.Common.Exports
         protected virtual bool WriteToFile(string filePath)
         {
             // File.WriteAllLines with Encoding.Unicode writes UTF-16 with a byte order mark.
-            try { File.WriteAllLines(filePath, TB, Encoding.Unicode); return (true); }
+            try { File.WriteAllLines(filePath, mLines, Encoding.Unicode); return (true); }
             catch { return (false); }
         }
 
@@ -132,7 +132,7 @@ namespace Beaver.Common.Exports
             // - Zusätzliche Attribute des Netto-
             // - Bereichs einlesen --------------------------------------
 
-            MCppLink.longArrayW L = T.BOUGH_GetTreeIDArray(-1, 80232, 80232);
+            MCppLink.longArrayW L = mWallTree.BOUGH_GetTreeIDArray(-1, 80232, 80232);
             List<double[]> Circels = new List<double[]>(L.Count);
 
             int i;
@@ -140,25 +140,25 @@ namespace Beaver.Common.Exports
             {
                 // Attribute fields are parsed by fixed position in the ';' list with the "en"
                 // culture. A missing field or a different format throws and aborts the export.
-                string[] attribs = T.NODE_AttribGet("Plug", L.ItemVal(i)).Split(new char[] { ';' });
+                string[] attribs = mWallTree.NODE_AttribGet("Plug", L.ItemVal(i)).Split(new char[] { ';' });
                 Circels.Add(new double[] {
                     L.ItemVal(i), int.Parse(attribs[7]),
-                    double.Parse(attribs[3],this.C), double.Parse(attribs[4],this.C),
-                    double.Parse(attribs[9],this.C) });
+                    double.Parse(attribs[3],this.mCulture), double.Parse(attribs[4],this.mCulture),
+                    double.Parse(attribs[9],this.mCulture) });
             }
 
-            L = T.BOUGH_GetTreeIDArray(-1, 80233, 0);
+            L = mWallTree.BOUGH_GetTreeIDArray(-1, 80233, 0);
 
             if (L.Count != 0)
             {
-                L = T.BOUGH_GetTreeIDArray(L.ItemVal(0), -1, 0);
+                L = mWallTree.BOUGH_GetTreeIDArray(L.ItemVal(0), -1, 0);
 
                 for (i = 0; i != L.Count; i++)
                 {
-                    string[] attribs = T.NODE_AttribGet("Hole", L.ItemVal(i)).Split(new char[] { ';' });
+                    string[] attribs = mWallTree.NODE_AttribGet("Hole", L.ItemVal(i)).Split(new char[] { ';' });
                     Circels.Add(new double[] {
                         L.ItemVal(i), int.Parse(attribs[6]),
-                        double.Parse(attribs[2],this.C), double.Parse(attribs[3],this.C)});
+                        double.Parse(attribs[2],this.mCulture), double.Parse(attribs[3],this.mCulture)});
                 }
             }
 
@@ -176,10 +176,10 @@ namespace Beaver.Common.Exports
             // stops when the children run out.
             while (elements.Count != num2_)
             {
-                int id = T.NODE_ClientGetID(++machiningId);
+                int id = mWallTree.NODE_ClientGetID(++machiningId);
                 if (id < 0) { break; }
 
-                int machineNumber = T.NODE_GetMachineNumber(id);
+                int machineNumber = mWallTree.NODE_GetMachineNumber(id);
 
                 if (machineNumber >= 40000 && machineNumber <= 40009)
                 {
@@ -198,7 +198,7 @@ namespace Beaver.Common.Exports
 
             // - Datei-Header anlegen -----------------------------------
 
-            WriteFileHeader(name, T.NODE_AttribGet("AussenWand", -1), elements);
+            WriteFileHeader(name, mWallTree.NODE_AttribGet("AussenWand", -1), elements);
 
             VecXYZ Direction = new VecXYZ(0f, 0f, -1f);
 
@@ -207,9 +207,9 @@ namespace Beaver.Common.Exports
             machiningId = InitElementMatrix(elements, out elementNull);
             if (machiningId < 0) { return; }
 
-            T.BOUGH_SimplifyModel(machiningId);
+            mWallTree.BOUGH_SimplifyModel(machiningId);
             List<XModel.TFace> FaceList = new List<XModel.TFace>();
-            D3DSolidModel.CreateFaceList(T, machiningId, M, Direction, 10d, FaceList);
+            D3DSolidModel.CreateFaceList(mWallTree, machiningId, mElementMatrix, Direction, 10d, FaceList);
             WriteTimberWork(FaceList, machiningId);
 
             // TW is the beam set that nail lines are matched against. It is the frame beams here,
@@ -221,11 +221,11 @@ namespace Beaver.Common.Exports
 
             for (i = elementNull + 1; i != elements.Count; i++)
             {
-                if (T.NODE_GetMachineNumber(elements[i]) == 40001)
+                if (mWallTree.NODE_GetMachineNumber(elements[i]) == 40001)
                 {
                     FaceList.Clear();
-                    T.BOUGH_SimplifyModel(elements[i]);
-                    D3DSolidModel.CreateFaceList(T, elements[i], M, Direction, 10d, FaceList);
+                    mWallTree.BOUGH_SimplifyModel(elements[i]);
+                    D3DSolidModel.CreateFaceList(mWallTree, elements[i], mElementMatrix, Direction, 10d, FaceList);
 
                     CreateBattenWork(FaceList, elements[i]);
                     break;
@@ -239,16 +239,16 @@ namespace Beaver.Common.Exports
             {
                 if (elements[i] < 0) { continue; }
 
-                if (T.NODE_GetMachineNumber(elements[i]) == 40001)
+                if (mWallTree.NODE_GetMachineNumber(elements[i]) == 40001)
                 {
                     // scan Lage des Basispartes
-                    T.NODE_SetCurrent(elements[i]);
+                    mWallTree.NODE_SetCurrent(elements[i]);
 
                     // zBottom is the z of the lower face of the most recent frame layer (centre
                     // minus half its thickness). Panel layers after it use it to decide whether
                     // they lie directly on that frame.
-                    zBottom = Matrix43.Multiply(T.NODE_GetMatrix(-1), M.ConvertW(0.1))
-                               .MultPoint(0d, 0d, -0.5 * T.NODE_ParameterGet(-1, 2)).GetZ() * 10d;
+                    zBottom = Matrix43.Multiply(mWallTree.NODE_GetMatrix(-1), mElementMatrix.ConvertW(0.1))
+                               .MultPoint(0d, 0d, -0.5 * mWallTree.NODE_ParameterGet(-1, 2)).GetZ() * 10d;
 
                     if (i != elementNull)
                     {
@@ -291,59 +291,59 @@ namespace Beaver.Common.Exports
 
             WriteFileHeader(name, "false", null);
 
-            M = Matrix43.Invert(T.PLATE_GetMatrix(pId));
+            mElementMatrix = Matrix43.Invert(mWallTree.PLATE_GetMatrix(pId));
 
             TW = new List<MCppLink.PolygonW>(0);
 
-            MCppLink.PolygonW pB = T.PLATE_GetPolygon(-1);
+            MCppLink.PolygonW pB = mWallTree.PLATE_GetPolygon(-1);
             pB.Multiply(10d);
             pB.Rearrange(0);
 
-            double d = T.PLATE_GetThickness(-1) * 10d;
+            double d = mWallTree.PLATE_GetThickness(-1) * 10d;
             double xm = pB.Get_Xmin();
             double ym = pB.Get_Ymin();
 
             // Substring(0, 3) needs a material name of at least three characters.
-            name = T.NODE_AttribGet("Material", -1).Substring(0, 3).TrimEnd(new char[] { });
+            name = mWallTree.NODE_AttribGet("Material", -1).Substring(0, 3).TrimEnd(new char[] { });
             string key = GetMaterialIndex(name);
             name += "-" + d;
 
-            string z = d.ToString(F, C);
+            string z = d.ToString(mNumberFormat, mCulture);
 
-            TB.Add("ELM\t " + (pB.Get_Xmax() - xm).ToString(F, this.C) + "," + (pB.Get_Ymax() - ym).ToString(F, this.C) + "," + z + ",1;");
-            TB.Add("PLI1\t " + (pB.Get_Xmax() - xm).ToString(F, this.C) + "," + (pB.Get_Ymax() - ym).ToString(F, this.C) + "," + z + "," +
-                xm.ToString(F, this.C) + "," + ym.ToString(F, this.C) + "," + key + "," + name + ",0");
+            mLines.Add("ELM\t " + (pB.Get_Xmax() - xm).ToString(mNumberFormat, this.mCulture) + "," + (pB.Get_Ymax() - ym).ToString(mNumberFormat, this.mCulture) + "," + z + ",1;");
+            mLines.Add("PLI1\t " + (pB.Get_Xmax() - xm).ToString(mNumberFormat, this.mCulture) + "," + (pB.Get_Ymax() - ym).ToString(mNumberFormat, this.mCulture) + "," + z + "," +
+                xm.ToString(mNumberFormat, this.mCulture) + "," + ym.ToString(mNumberFormat, this.mCulture) + "," + key + "," + name + ",0");
 
             // A through cut goes the board thickness plus the extra depth dt below the top, for
             // example d = 19 and dt = 2 gives -21.
-            string depth = (-d - dt).ToString(F, this.C);
+            string depth = (-d - dt).ToString(mNumberFormat, this.mCulture);
 
             WriteOutlineContour_Mill(pB, depth, z);
 
             // The inlines in pocket 
 
-            MCppLink.longArrayW L = T.BOUGH_GetTreeIDArray(pId, 4000, 0);
+            MCppLink.longArrayW L = mWallTree.BOUGH_GetTreeIDArray(pId, 4000, 0);
             for (int j = 0; j != L.Count; j++)
             {
-                T.NODE_SetCurrent(L.ItemVal(j));
+                mWallTree.NODE_SetCurrent(L.ItemVal(j));
 
-                pB = T.PLATE_GetPolygon(-1);
+                pB = mWallTree.PLATE_GetPolygon(-1);
                 pB.Multiply(10d);
                 pB.Rearrange(0);
-                TB.Add("PAF;");
-                double g = T.NODE_ParameterGet(-1, "D");
+                mLines.Add("PAF;");
+                double g = mWallTree.NODE_ParameterGet(-1, "D");
                 // A pocket depth D of 0 means a through cut. La = 1 measures the depth from the
                 // top face (negative from z); otherwise it is measured from the bottom (positive
                 // from 0).
                 if (g != 0d)
                 {
-                    if (T.NODE_ParameterGet(-1, "La") == 1d)
+                    if (mWallTree.NODE_ParameterGet(-1, "La") == 1d)
                     {
-                        WriteInlineContour(pB, (-g * 10d).ToString(F, this.C), z, null);
+                        WriteInlineContour(pB, (-g * 10d).ToString(mNumberFormat, this.mCulture), z, null);
                     }
                     else
                     {
-                        WriteInlineContour(pB, (g * 10d).ToString(F, this.C), "0", null);
+                        WriteInlineContour(pB, (g * 10d).ToString(mNumberFormat, this.mCulture), "0", null);
                     }
                 }
                 else
@@ -354,16 +354,16 @@ namespace Beaver.Common.Exports
 
             // The drilling to make the face bores 
 
-            L = T.BOUGH_GetTreeIDArray(pId, 450, 0);
+            L = mWallTree.BOUGH_GetTreeIDArray(pId, 450, 0);
             for (int j = 0; j != L.Count; j++)
             {
-                T.NODE_SetCurrent(L.ItemVal(j));
-                int page = T.NODE_CNC_GetReferencePage();
-                MCppLink.XYZW pos = T.NODE_CNC_GetPosToParent();
-                pos = T.NODE_GetReferencePageTrans(pId, page).mpMatrix.MultPoint(pos.GetX(), pos.GetY(), pos.GetZ());
-                VecXYZ pB2 = M.MultPoint(pos.GetX() * 10d, pos.GetY() * 10d, pos.GetZ() * 10d);
-                double h = T.NODE_ParameterGet(-1, "T") * 10d;
-                TB.Add("PAF;");
+                mWallTree.NODE_SetCurrent(L.ItemVal(j));
+                int page = mWallTree.NODE_CNC_GetReferencePage();
+                MCppLink.XYZW pos = mWallTree.NODE_CNC_GetPosToParent();
+                pos = mWallTree.NODE_GetReferencePageTrans(pId, page).mpMatrix.MultPoint(pos.GetX(), pos.GetY(), pos.GetZ());
+                VecXYZ pB2 = mElementMatrix.MultPoint(pos.GetX() * 10d, pos.GetY() * 10d, pos.GetZ() * 10d);
+                double h = mWallTree.NODE_ParameterGet(-1, "T") * 10d;
+                mLines.Add("PAF;");
 
                 if (h != 0d)
                 {
@@ -372,22 +372,22 @@ namespace Beaver.Common.Exports
                     // radius.
                     if (page == 3)
                     {
-                        TB.Add("MP\t " + pB2.X.ToString(F, this.C) + "," + pB2.Y.ToString(F, this.C) + "," + (T.NODE_ParameterGet(-1, "D") * 5).ToString(F, this.C) + "," + (-h).ToString(F, this.C) + ",211," + z + ";");
+                        mLines.Add("MP\t " + pB2.X.ToString(mNumberFormat, this.mCulture) + "," + pB2.Y.ToString(mNumberFormat, this.mCulture) + "," + (mWallTree.NODE_ParameterGet(-1, "D") * 5).ToString(mNumberFormat, this.mCulture) + "," + (-h).ToString(mNumberFormat, this.mCulture) + ",211," + z + ";");
                     }
                     else
                     {
-                        TB.Add("MP\t " + pB2.X.ToString(F, this.C) + "," + pB2.Y.ToString(F, this.C) + "," + (T.NODE_ParameterGet(-1, "D") * 5).ToString(F, this.C) + "," + h.ToString(F, this.C) + ",211,0;");
+                        mLines.Add("MP\t " + pB2.X.ToString(mNumberFormat, this.mCulture) + "," + pB2.Y.ToString(mNumberFormat, this.mCulture) + "," + (mWallTree.NODE_ParameterGet(-1, "D") * 5).ToString(mNumberFormat, this.mCulture) + "," + h.ToString(mNumberFormat, this.mCulture) + ",211,0;");
                     }
                 }
                 else
                 {
-                    TB.Add("MP\t " + pB2.X.ToString(F, this.C) + "," + pB2.Y.ToString(F, this.C) + "," + (T.NODE_ParameterGet(-1, "D") * 5).ToString(F, this.C) + "," + depth + ",211," + z + ";");
+                    mLines.Add("MP\t " + pB2.X.ToString(mNumberFormat, this.mCulture) + "," + pB2.Y.ToString(mNumberFormat, this.mCulture) + "," + (mWallTree.NODE_ParameterGet(-1, "D") * 5).ToString(mNumberFormat, this.mCulture) + "," + depth + ",211," + z + ";");
                 }
             }
         }
 
         /// <summary>
-        /// Finds the first frame layer (40001) and builds M, which maps model coordinates into
+        /// Finds the first frame layer (40001) and builds mElementMatrix, which maps model coordinates into
         /// element coordinates scaled by 10. The origin is at the frame's lower corner and half its
         /// thickness. With DirY, x runs along the model y-axis; otherwise x runs mirrored from the
         /// right end. Returns the frame id and its index, or -1 with k = -1.
@@ -397,32 +397,32 @@ namespace Beaver.Common.Exports
             // ids may contain -1 placeholders; they are skipped by the machine number test.
             foreach (int id in ids)
             {
-                if (T.NODE_GetMachineNumber(id) == 40001)
+                if (mWallTree.NODE_GetMachineNumber(id) == 40001)
                 {
                     k = ids.IndexOf(id);
 
                     // transform matrix for all elements
 
-                    T.NODE_SetCurrent(id);
-                    MCppLink.PolygonW pB = T.PLATE_GetPolygon(-1);
-                    MCppLink.XYZW Pos = T.NODE_MovementGet(-1, false);
+                    mWallTree.NODE_SetCurrent(id);
+                    MCppLink.PolygonW pB = mWallTree.PLATE_GetPolygon(-1);
+                    MCppLink.XYZW Pos = mWallTree.NODE_MovementGet(-1, false);
 
                     if (DirY)
                     {
-                        M = new Matrix43(0d, 0, 1, 1, 0, 0, 0, 1, 0,
+                        mElementMatrix = new Matrix43(0d, 0, 1, 1, 0, 0, 0, 1, 0,
                             (Pos.GetX() + pB.Get_Xmin()) * 10,
-                            (Pos.GetY() - 0.5 * T.NODE_ParameterGet(-1, 2)) * 10,
+                            (Pos.GetY() - 0.5 * mWallTree.NODE_ParameterGet(-1, 2)) * 10,
                             (Pos.GetZ() + pB.Get_Ymin()) * 10);
                     }
                     else
                     {
-                        M = new Matrix43(-1d, 0, 0, 0, 0, 1, 0, 1, 0,
+                        mElementMatrix = new Matrix43(-1d, 0, 0, 0, 0, 1, 0, 1, 0,
                             (Pos.GetX() + pB.Get_Xmax()) * 10,
-                            (Pos.GetY() - 0.5 * T.NODE_ParameterGet(-1, 2)) * 10,
+                            (Pos.GetY() - 0.5 * mWallTree.NODE_ParameterGet(-1, 2)) * 10,
                             (Pos.GetZ() + pB.Get_Ymin()) * 10);
                     }
 
-                    M = M.Invert();
+                    mElementMatrix = mElementMatrix.Invert();
                     return (id);
                 }
             }
@@ -433,21 +433,21 @@ namespace Beaver.Common.Exports
 
         private void WriteFileHeader(string name, string bOutside, List<int> ids)
         {
-            TB.Add("VERSION\t 3.4;");
+            mLines.Add("VERSION\t 3.4;");
 
             // The outside flag is compared as the exact string "true"; any other value writes an
             // interior wall.
             if (bOutside == "true")
             {
-                TB.Add("ELB\t AUSSENWAND;");
+                mLines.Add("ELB\t AUSSENWAND;");
             }
             else
             {
-                TB.Add("ELB\t INNENNWAND;");
+                mLines.Add("ELB\t INNENNWAND;");
             }
 
-            TB.Add("ELN\t " + name + ";");
-            TB.Add("ELA\t INNEN;");
+            mLines.Add("ELN\t " + name + ";");
+            mLines.Add("ELA\t INNEN;");
 
             if (ids != null)
             {
@@ -458,7 +458,7 @@ namespace Beaver.Common.Exports
         /// <summary>
         /// Writes the element size from the combined bounding box of all layer outlines. The box
         /// starts at 0,0, so it always includes the origin. Width and height are swapped for DirY
-        /// to match the orientation of M.
+        /// to match the orientation of mElementMatrix.
         /// </summary>
         private void WriteElementMeasurement(List<int> ids)
         {
@@ -473,7 +473,7 @@ namespace Beaver.Common.Exports
             {
                 if (ids[i] < 0) { continue; }
 
-                MCppLink.PolygonW Line = T.PLATE_GetPolygon(ids[i]);
+                MCppLink.PolygonW Line = mWallTree.PLATE_GetPolygon(ids[i]);
                 Line.GetBox(ptLU, ptRO);
 
                 LLx = Math.Min(LLx, ptLU.X);
@@ -484,15 +484,15 @@ namespace Beaver.Common.Exports
 
             ULx = (ULx - LLx) * 10;
             ULy = (ULy - LLy) * 10;
-            double z = T.NODE_ParameterGet(-1, 1) * 10;
+            double z = mWallTree.NODE_ParameterGet(-1, 1) * 10;
 
             if (DirY)
             {
-                TB.Add("ELM\t " + ULy.ToString(F, this.C) + "," + ULx.ToString(F, this.C) + "," + z.ToString(F, this.C) + ",1;");
+                mLines.Add("ELM\t " + ULy.ToString(mNumberFormat, this.mCulture) + "," + ULx.ToString(mNumberFormat, this.mCulture) + "," + z.ToString(mNumberFormat, this.mCulture) + ",1;");
             }
             else
             {
-                TB.Add("ELM\t " + ULx.ToString(F, this.C) + "," + ULy.ToString(F, this.C) + "," + z.ToString(F, this.C) + ",1;");
+                mLines.Add("ELM\t " + ULx.ToString(mNumberFormat, this.mCulture) + "," + ULy.ToString(mNumberFormat, this.mCulture) + "," + z.ToString(mNumberFormat, this.mCulture) + ",1;");
             }
         }
 
@@ -512,9 +512,9 @@ namespace Beaver.Common.Exports
 
             foreach (MCppLink.PolygonW pB in TW1)
             {
-                T.NODE_SetCurrent(pB.Flag);
+                mWallTree.NODE_SetCurrent(pB.Flag);
 
-                pV = new VecXYZ(T.NODE_LocalMatrix(-1), DirY);
+                pV = new VecXYZ(mWallTree.NODE_LocalMatrix(-1), DirY);
 
                 a = pB.Get_Xmin();
                 b = pB.Get_Ymin();
@@ -528,13 +528,13 @@ namespace Beaver.Common.Exports
                 // parameters swap roles.
                 if (Math.Abs(pV.Z - 1d) < 1e-5)
                 {
-                    Lx = T.NODE_ParameterGet(-1, 2) * 10;
-                    Lny = T.NODE_ParameterGet(-1, 1) * 10;
+                    Lx = mWallTree.NODE_ParameterGet(-1, 2) * 10;
+                    Lny = mWallTree.NODE_ParameterGet(-1, 1) * 10;
                 }
                 else
                 {
-                    Lx = T.NODE_ParameterGet(-1, 1) * 10;
-                    Lny = T.NODE_ParameterGet(-1, 2) * 10;
+                    Lx = mWallTree.NODE_ParameterGet(-1, 1) * 10;
+                    Lny = mWallTree.NODE_ParameterGet(-1, 2) * 10;
                 }
                 pB.mDepth = Lny;
 
@@ -550,18 +550,18 @@ namespace Beaver.Common.Exports
                         s = "BT6\t ";
                     }
 
-                    WriteBeam(pB, new VecXY(-pV.X, pV.Y), Zmin, Lx, Lny, d, T.NODE_GetName(), s);
+                    WriteBeam(pB, new VecXY(-pV.X, pV.Y), Zmin, Lx, Lny, d, mWallTree.NODE_GetName(), s);
                     continue;
                 }
 
                 string s2;
                 if (Math.Abs(Math.Abs(pV.X) - 1d) < 1e-5)
                 {
-                    if (T.NODE_GetMachineNumber() == 10123)
+                    if (mWallTree.NODE_GetMachineNumber() == 10123)
                     {
                         s2 = "UG\t ";
                     }
-                    else if (T.NODE_GetMachineNumber() == 10122)
+                    else if (mWallTree.NODE_GetMachineNumber() == 10122)
                     {
                         s2 = "OG\t ";
                     }
@@ -586,11 +586,11 @@ namespace Beaver.Common.Exports
                         s = "BT6\t ";
                     }
 
-                    WriteBeam(pB, new VecXY(-pV.X, pV.Y), Zmin, Lx, Lny, d, T.NODE_GetName(), s);
+                    WriteBeam(pB, new VecXY(-pV.X, pV.Y), Zmin, Lx, Lny, d, mWallTree.NODE_GetName(), s);
                     continue;
                 }
 
-                TB.Add(s2 + Zmin.ToString(F, this.C) + "," + Lx.ToString(F, this.C) + "," + Lny.ToString(F, this.C) + "," + a.ToString(F, this.C) + "," + b.ToString(F, this.C) + ",0," + T.NODE_GetName() + "," + d.ToString(F, this.C) + ";");
+                mLines.Add(s2 + Zmin.ToString(mNumberFormat, this.mCulture) + "," + Lx.ToString(mNumberFormat, this.mCulture) + "," + Lny.ToString(mNumberFormat, this.mCulture) + "," + a.ToString(mNumberFormat, this.mCulture) + "," + b.ToString(mNumberFormat, this.mCulture) + ",0," + mWallTree.NODE_GetName() + "," + d.ToString(mNumberFormat, this.mCulture) + ";");
             }
         }
 
@@ -605,15 +605,15 @@ namespace Beaver.Common.Exports
 
             foreach (MCppLink.PolygonW polygonW in TW2)
             {
-                T.NODE_SetCurrent(polygonW.Flag);
-                VecXYZ vecXYZ = new VecXYZ(T.NODE_LocalMatrix(-1), DirY);
+                mWallTree.NODE_SetCurrent(polygonW.Flag);
+                VecXYZ vecXYZ = new VecXYZ(mWallTree.NODE_LocalMatrix(-1), DirY);
                 if (Math.Abs(vecXYZ.Z - 1d) < 1e-5)
                 {
-                    polygonW.mDepth = T.NODE_ParameterGet(-1, 1) * 10;
+                    polygonW.mDepth = mWallTree.NODE_ParameterGet(-1, 1) * 10;
                 }
                 else
                 {
-                    polygonW.mDepth = T.NODE_ParameterGet(-1, 2) * 10;
+                    polygonW.mDepth = mWallTree.NODE_ParameterGet(-1, 2) * 10;
                 }
             }
         }
@@ -626,20 +626,20 @@ namespace Beaver.Common.Exports
         /// </summary>
         private void WritePanelLayer(List<XModel.TFace> Parts, int id, bool bInSide, string key, double dt, double minN1, double minN2, double dia, double Zc, List<double[]> Forms)
         {
-            T.NODE_SetCurrent(id);
-            MCppLink.PolygonW polygon = T.PLATE_GetPolygon(-1);
-            polygon.Transform(Matrix43.Multiply(T.NODE_GetMatrix(-1), this.M.ConvertW(0.1)), 10d);
+            mWallTree.NODE_SetCurrent(id);
+            MCppLink.PolygonW polygon = mWallTree.PLATE_GetPolygon(-1);
+            polygon.Transform(Matrix43.Multiply(mWallTree.NODE_GetMatrix(-1), this.mElementMatrix.ConvertW(0.1)), 10d);
             polygon.SetDirection(false, false);
 
             List<MCppLink.PolygonW> list = new List<MCppLink.PolygonW>();
-            int d = T.NODE_GetWallLayerNumber();
-            string material = T.NODE_AttribGet("BauteilMat", -1).Substring(0, 3);
+            int d = mWallTree.NODE_GetWallLayerNumber();
+            string material = mWallTree.NODE_AttribGet("BauteilMat", -1).Substring(0, 3);
             string index = GetMaterialIndex(material);
             double num1 = 0d;
-            double num2 = T.NODE_ParameterGet(-1, 2) * 10;
+            double num2 = mWallTree.NODE_ParameterGet(-1, 2) * 10;
             string z = null;
 
-            string H = num2.ToString(this.F, this.C);
+            string H = num2.ToString(this.mNumberFormat, this.mCulture);
             material = material.TrimEnd(new char[] { });
             material = material + " " + H;
 
@@ -649,7 +649,7 @@ namespace Beaver.Common.Exports
             if (index != "20")
             {
                 Parts.Clear();
-                D3DSolidModel.CreateFaceList(T, id, M, new VecXYZ(0f, 0f, -1f), 10d, Parts);
+                D3DSolidModel.CreateFaceList(mWallTree, id, mElementMatrix, new VecXYZ(0f, 0f, -1f), 10d, Parts);
                 CreatePolygonList(Parts, id, list, CreatePanelPolygon);
 
                 if (Parts.Count == 0)
@@ -658,7 +658,7 @@ namespace Beaver.Common.Exports
                 }
 
                 num1 = list[0].Item(0).Z;
-                z = num1.ToString(this.F, this.C);
+                z = num1.ToString(this.mNumberFormat, this.mCulture);
 
                 foreach (MCppLink.PolygonW tP in list)
                 {
@@ -679,8 +679,8 @@ namespace Beaver.Common.Exports
                         continue;
                     }
 
-                    TB.Add(key + lx.ToString(this.F, this.C) + "," + ly.ToString(this.F, this.C) + "," + H + "," +
-                        xm.ToString(this.F, this.C) + "," + ym.ToString(this.F, this.C) + "," + index + "," +
+                    mLines.Add(key + lx.ToString(this.mNumberFormat, this.mCulture) + "," + ly.ToString(this.mNumberFormat, this.mCulture) + "," + H + "," +
+                        xm.ToString(this.mNumberFormat, this.mCulture) + "," + ym.ToString(this.mNumberFormat, this.mCulture) + "," + index + "," +
                         material + "," + z + ";");
 
                     // Count + 1 points are written, so every outline repeats its first point at
@@ -688,7 +688,7 @@ namespace Beaver.Common.Exports
                     int count = tP.Count + 1;
                     for (int j = 0; j != count; j++)
                     {
-                        TB.Add("PP\t " + tP.Item(j).X.ToString(this.F, this.C) + "," + tP.Item(j).Y.ToString(this.F, this.C) + "," + H + "," + index + ",0.0," + z + ";");
+                        mLines.Add("PP\t " + tP.Item(j).X.ToString(this.mNumberFormat, this.mCulture) + "," + tP.Item(j).Y.ToString(this.mNumberFormat, this.mCulture) + "," + H + "," + index + ",0.0," + z + ";");
                     }
                 }
 
@@ -703,27 +703,27 @@ namespace Beaver.Common.Exports
             }
 
             List<MCppLink.PolygonW> list2 = new List<MCppLink.PolygonW>();
-            var longarrayw = T.BOUGH_GetTreeIDArray(id, 4000, 4000);
+            var longarrayw = mWallTree.BOUGH_GetTreeIDArray(id, 4000, 4000);
 
             for (int j = 0; j != longarrayw.Count; j++)
             {
-                T.NODE_SetCurrent(longarrayw.ItemVal(j));
-                MCppLink.PolygonW polygon2 = T.PLATE_GetPolygon(-1);
+                mWallTree.NODE_SetCurrent(longarrayw.ItemVal(j));
+                MCppLink.PolygonW polygon2 = mWallTree.PLATE_GetPolygon(-1);
                 // Openings are placed through the reference page transform of their parent rather
                 // than their own matrix.
-                polygon2.Transform(Matrix43.Multiply(T.NODE_GetReferencePageTrans(T.NODE_GetParentID(), T.NODE_CNC_GetReferencePage()).mpMatrix, M.ConvertW(0.1)), 10d);
+                polygon2.Transform(Matrix43.Multiply(mWallTree.NODE_GetReferencePageTrans(mWallTree.NODE_GetParentID(), mWallTree.NODE_CNC_GetReferencePage()).mpMatrix, mElementMatrix.ConvertW(0.1)), 10d);
 
                 list2.Add(polygon2);
 
                 // mDepth of an opening is its depth D scaled by 10, where 0 means through. Flag
                 // takes the Frei parameter, and a value of 1 widens the nail-free zone by half the
                 // tool diameter below.
-                polygon2.mDepth = T.NODE_ParameterGet(-1, "D") * 10;
-                polygon2.Flag = (int)T.NODE_ParameterGet(-1, "Frei");
+                polygon2.mDepth = mWallTree.NODE_ParameterGet(-1, "D") * 10;
+                polygon2.Flag = (int)mWallTree.NODE_ParameterGet(-1, "Frei");
             }
 
             MCppLink.PolygonArrayW polygonArrayW = Conflate(list2, polygon);
-            T.NODE_SetCurrent(id);
+            mWallTree.NODE_SetCurrent(id);
 
             if (index == "20")
             {
@@ -732,18 +732,18 @@ namespace Beaver.Common.Exports
                     list.Add(polygonArrayW.Item(j));
                 }
 
-                num1 = Matrix43.Multiply(T.NODE_GetMatrix(-1), M.ConvertW(0.1)).MultPoint(0d, 0d, 0.5 * T.NODE_ParameterGet(-1, 2)).GetZ() * 10;
-                z = num1.ToString(this.F, this.C);
+                num1 = Matrix43.Multiply(mWallTree.NODE_GetMatrix(-1), mElementMatrix.ConvertW(0.1)).MultPoint(0d, 0d, 0.5 * mWallTree.NODE_ParameterGet(-1, 2)).GetZ() * 10;
+                z = num1.ToString(this.mNumberFormat, this.mCulture);
 
                 double XM = polygon.Get_Xmin();
                 double YM = polygon.Get_Ymin();
 
-                TB.Add(key + (polygon.Get_Xmax() - XM).ToString(this.F, this.C) + "," + (polygon.Get_Ymax() - YM).ToString(this.F, this.C) + "," + H + "," + XM.ToString(this.F, this.C) + "," + YM.ToString(this.F, this.C) + "," + index + "," + material + "," + z + ";");
+                mLines.Add(key + (polygon.Get_Xmax() - XM).ToString(this.mNumberFormat, this.mCulture) + "," + (polygon.Get_Ymax() - YM).ToString(this.mNumberFormat, this.mCulture) + "," + H + "," + XM.ToString(this.mNumberFormat, this.mCulture) + "," + YM.ToString(this.mNumberFormat, this.mCulture) + "," + index + "," + material + "," + z + ";");
 
                 int count = polygon.Count + 1;
                 for (int j = 0; j != count; j++)
                 {
-                    TB.Add("PP\t " + polygon.Item(j).X.ToString(this.F, this.C) + "," + polygon.Item(j).Y.ToString(this.F, this.C) +
+                    mLines.Add("PP\t " + polygon.Item(j).X.ToString(this.mNumberFormat, this.mCulture) + "," + polygon.Item(j).Y.ToString(this.mNumberFormat, this.mCulture) +
                         "," + H + "," + index + ",0.0," + z + ";");
                 }
             }
@@ -751,7 +751,7 @@ namespace Beaver.Common.Exports
             // The NailContour attribute starts with a two-character code followed by a value from
             // position 3 onward. The value is written with each nail line, and a leading '1'
             // selects the first minimum width and index "10;".
-            key = T.NODE_AttribGet("NailContour", -1);
+            key = mWallTree.NODE_AttribGet("NailContour", -1);
             H = key.Remove(0, 3);
             key = key.Substring(0, 2);
 
@@ -808,7 +808,7 @@ namespace Beaver.Common.Exports
                             polygonArrayW2.Item(j).Flag = pB4.Flag;
                             if (ComputeNailLine(polygonArrayW2.Item(j), num6, nailDist, ref t, ref num3, ref num4, ref num5))
                             {
-                                TB.Add("NR\t " + t.ToString(this.F, this.C) + "," + num3.ToString(this.F, this.C) + "," + num4.ToString(this.F, this.C) + "," + num5.ToString(this.F, this.C) + "," + H + "," + index);
+                                mLines.Add("NR\t " + t.ToString(this.mNumberFormat, this.mCulture) + "," + num3.ToString(this.mNumberFormat, this.mCulture) + "," + num4.ToString(this.mNumberFormat, this.mCulture) + "," + num5.ToString(this.mNumberFormat, this.mCulture) + "," + H + "," + index);
 
                                 // Start / Ende -Position merken
 
@@ -834,12 +834,12 @@ namespace Beaver.Common.Exports
             if (bInSide)
             {
                 num1 = num1 + num2;
-                z = num1.ToString(this.F, this.C);
-                H = (-num2 - dt).ToString(this.F, this.C);
+                z = num1.ToString(this.mNumberFormat, this.mCulture);
+                H = (-num2 - dt).ToString(this.mNumberFormat, this.mCulture);
             }
             else
             {
-                H = (num2 + dt).ToString(this.F, this.C);
+                H = (num2 + dt).ToString(this.mNumberFormat, this.mCulture);
             }
 
             for (int j = 0; j != polygonArrayW.Count; j++)
@@ -874,11 +874,11 @@ namespace Beaver.Common.Exports
                 {
                     if (bInSide)
                     {
-                        depth = (-pB3.mDepth).ToString(this.F, this.C);
+                        depth = (-pB3.mDepth).ToString(this.mNumberFormat, this.mCulture);
                     }
                     else
                     {
-                        depth = pB3.mDepth.ToString(this.F, this.C);
+                        depth = pB3.mDepth.ToString(this.mNumberFormat, this.mCulture);
                     }
                 }
                 else
@@ -886,7 +886,7 @@ namespace Beaver.Common.Exports
                     depth = H;
                 }
 
-                TB.Add("PSF;");
+                mLines.Add("PSF;");
                 // Round openings keep their shape. Openings flagged 1 get extra clearance of half
                 // the tool diameter, for example nailDist 20 and dia 10 give an offset of 25.
                 if (pB3.Item(1).Typ != 0d && pB3.Item(1).iTyp != int.MaxValue)
@@ -934,14 +934,14 @@ namespace Beaver.Common.Exports
                 }
             }
 
-            longarrayw = T.BOUGH_GetTreeIDArray(id, 83014, 0);
+            longarrayw = mWallTree.BOUGH_GetTreeIDArray(id, 83014, 0);
             for (int j = 0; j != longarrayw.Count; j++)
             {
-                T.NODE_SetCurrent(longarrayw.ItemVal(j));
-                MCppLink.PolygonW polygon2 = T.PLATE_GetPolygon(-1);
-                polygon2.Transform(Matrix43.Multiply(T.NODE_GetMatrix(-1), M.ConvertW(0.1)), 10d);
+                mWallTree.NODE_SetCurrent(longarrayw.ItemVal(j));
+                MCppLink.PolygonW polygon2 = mWallTree.PLATE_GetPolygon(-1);
+                polygon2.Transform(Matrix43.Multiply(mWallTree.NODE_GetMatrix(-1), mElementMatrix.ConvertW(0.1)), 10d);
 
-                TB.Add("PSF;");
+                mLines.Add("PSF;");
                 this.WritePSFContour(polygon2, z, 0d);
             }
 
@@ -957,21 +957,21 @@ namespace Beaver.Common.Exports
                 {
                     if (bInSide)
                     {
-                        depth = (-form[3] * 10).ToString(this.F, this.C);
+                        depth = (-form[3] * 10).ToString(this.mNumberFormat, this.mCulture);
                     }
                     else
                     {
-                        depth = (form[3] * 10).ToString(this.F, this.C);
+                        depth = (form[3] * 10).ToString(this.mNumberFormat, this.mCulture);
                     }
                 }
 
-                T.NODE_SetCurrent((int)form[0]);
-                children = T.NODE_ClientGetCnt();
+                mWallTree.NODE_SetCurrent((int)form[0]);
+                children = mWallTree.NODE_ClientGetCnt();
 
                 if (children == 0)
                 {
-                    MCppLink.PolygonW p = T.PLATE_GetPolygon(-1);
-                    p.Transform(Matrix43.Multiply(T.NODE_GetMatrix(-1), M.ConvertW(0.1)), 10d);
+                    MCppLink.PolygonW p = mWallTree.PLATE_GetPolygon(-1);
+                    p.Transform(Matrix43.Multiply(mWallTree.NODE_GetMatrix(-1), mElementMatrix.ConvertW(0.1)), 10d);
 
                     if (!bLayer)
                     {
@@ -990,11 +990,11 @@ namespace Beaver.Common.Exports
                         }
                     }
 
-                    TB.Add("PSF");
+                    mLines.Add("PSF");
                     WritePSFContour(p, z, nailDist);
                     if (bLayer)
                     {
-                        TB.Add("PAF;");
+                        mLines.Add("PAF;");
                         WriteInlineContour(p, depth, z, null);
                     }
 
@@ -1003,12 +1003,12 @@ namespace Beaver.Common.Exports
 
                 for (int j = 0; j != children; j++)
                 {
-                    T.NODE_ClientSetCurrent(j);
+                    mWallTree.NODE_ClientSetCurrent(j);
 
-                    MCppLink.PolygonW p = T.PLATE_GetPolygon(-1);
+                    MCppLink.PolygonW p = mWallTree.PLATE_GetPolygon(-1);
                     if (p == null) { continue; }
 
-                    p.Transform(Matrix43.Multiply(T.NODE_GetMatrix(-1), M.ConvertW(0.1)), 10d);
+                    p.Transform(Matrix43.Multiply(mWallTree.NODE_GetMatrix(-1), mElementMatrix.ConvertW(0.1)), 10d);
 
                     if (!bLayer)
                     {
@@ -1025,7 +1025,7 @@ namespace Beaver.Common.Exports
                         }
                     }
 
-                    TB.Add("PSF");
+                    mLines.Add("PSF");
                     // A non-zero form[4] offsets the child contour by the nail clearance;
                     // otherwise the contour is used as it is.
                     if (form[4] != 0)
@@ -1041,35 +1041,35 @@ namespace Beaver.Common.Exports
 
                     if (bLayer)
                     {
-                        TB.Add("PAF;");
+                        mLines.Add("PAF;");
                         WriteInlineContour(p, depth, z, null);
                     }
                 }
             }
 
-            longarrayw = T.BOUGH_GetTreeIDArray(id, 400, 400);
+            longarrayw = mWallTree.BOUGH_GetTreeIDArray(id, 400, 400);
             for (int j = 0; j != longarrayw.Count; j++)
             {
-                T.NODE_SetCurrent(longarrayw.ItemVal(j));
+                mWallTree.NODE_SetCurrent(longarrayw.ItemVal(j));
 
-                MCppLink.XYZW pos = T.NODE_CNC_GetPosToParent();
-                int parentId = T.NODE_GetParentID();
-                pos = T.NODE_GetReferencePageTrans(parentId, T.NODE_CNC_GetReferencePage()).mpMatrix.MultPoint(pos.GetX(), pos.GetY(), pos.GetZ());
-                VecXYZ P = M.MultPoint(pos.GetX() * 10, pos.GetY() * 10, pos.GetZ() * 10);
+                MCppLink.XYZW pos = mWallTree.NODE_CNC_GetPosToParent();
+                int parentId = mWallTree.NODE_GetParentID();
+                pos = mWallTree.NODE_GetReferencePageTrans(parentId, mWallTree.NODE_CNC_GetReferencePage()).mpMatrix.MultPoint(pos.GetX(), pos.GetY(), pos.GetZ());
+                VecXYZ P = mElementMatrix.MultPoint(pos.GetX() * 10, pos.GetY() * 10, pos.GetZ() * 10);
                 // Drilling "Boh" × 5 gives the scaled radius. The nail-free circle adds the
                 // clearance to it, and an LT of 0 drills through.
-                num1 = T.NODE_ParameterGet(-1, "Boh") * 5;
-                num2 = T.NODE_ParameterGet(-1, "LT") * 10;
+                num1 = mWallTree.NODE_ParameterGet(-1, "Boh") * 5;
+                num2 = mWallTree.NODE_ParameterGet(-1, "LT") * 10;
 
                 if (num2 != 0)
                 {
                     if (bInSide)
                     {
-                        depth = (-num2).ToString(this.F, this.C);
+                        depth = (-num2).ToString(this.mNumberFormat, this.mCulture);
                     }
                     else
                     {
-                        depth = num2.ToString(this.F, this.C);
+                        depth = num2.ToString(this.mNumberFormat, this.mCulture);
                     }
                 }
                 else
@@ -1077,10 +1077,10 @@ namespace Beaver.Common.Exports
                     depth = H;
                 }
 
-                TB.Add("PSF;");
-                TB.Add("MP\t " + P.X.ToString(this.F, this.C) + "," + P.Y.ToString(this.F, this.C) + "," + (num1 + nailDist).ToString(this.F, this.C) + ",0,0," + z + ";");
-                TB.Add("PAF;");
-                TB.Add("MP\t " + P.X.ToString(this.F, this.C) + "," + P.Y.ToString(this.F, this.C) + "," + num1.ToString(this.F, this.C) + "," + depth + ",211," + z + ";");
+                mLines.Add("PSF;");
+                mLines.Add("MP\t " + P.X.ToString(this.mNumberFormat, this.mCulture) + "," + P.Y.ToString(this.mNumberFormat, this.mCulture) + "," + (num1 + nailDist).ToString(this.mNumberFormat, this.mCulture) + ",0,0," + z + ";");
+                mLines.Add("PAF;");
+                mLines.Add("MP\t " + P.X.ToString(this.mNumberFormat, this.mCulture) + "," + P.Y.ToString(this.mNumberFormat, this.mCulture) + "," + num1.ToString(this.mNumberFormat, this.mCulture) + "," + depth + ",211," + z + ";");
             }
 
             // Only boards that were actually written remain in list, so edge nail lines are only
@@ -1099,11 +1099,11 @@ namespace Beaver.Common.Exports
                 return;
             }
 
-            this.T.NODE_SetCurrent(id);
-            string text = this.T.NODE_AttribGet("BauteilMat", -1).Substring(0, 3);
+            this.mWallTree.NODE_SetCurrent(id);
+            string text = this.mWallTree.NODE_AttribGet("BauteilMat", -1).Substring(0, 3);
             string text2 = "01";
-            string text3 = (this.T.NODE_ParameterGet(-1, 2) * 10.0).ToString(this.F, this.C);
-            string text4 = this.TW[0].Item(0).Z.ToString(this.F, this.C);
+            string text3 = (this.mWallTree.NODE_ParameterGet(-1, 2) * 10.0).ToString(this.mNumberFormat, this.mCulture);
+            string text4 = this.TW[0].Item(0).Z.ToString(this.mNumberFormat, this.mCulture);
             text = text.TrimEnd(new char[0]);
             text = text + " " + text3;
 
@@ -1111,12 +1111,12 @@ namespace Beaver.Common.Exports
             {
                 double num = current.Get_Xmin();
                 double num2 = current.Get_Ymin();
-                this.TB.Add(key +
-                    (current.Get_Xmax() - num).ToString(this.F, this.C) + "," +
-                    (current.Get_Ymax() - num2).ToString(this.F, this.C) + "," +
+                this.mLines.Add(key +
+                    (current.Get_Xmax() - num).ToString(this.mNumberFormat, this.mCulture) + "," +
+                    (current.Get_Ymax() - num2).ToString(this.mNumberFormat, this.mCulture) + "," +
                     text3 + "," +
-                    num.ToString(this.F, this.C) + "," +
-                    num2.ToString(this.F, this.C) + "," +
+                    num.ToString(this.mNumberFormat, this.mCulture) + "," +
+                    num2.ToString(this.mNumberFormat, this.mCulture) + "," +
                     text2 + "," +
                     text + "," +
                     text4 + ";");
@@ -1141,22 +1141,22 @@ namespace Beaver.Common.Exports
                 }
             }
 
-            key = key + Lx.ToString(this.F, this.C) + "," + Wy.ToString(this.F, this.C) + "," + Hz.ToString(this.F, this.C) + ",";
+            key = key + Lx.ToString(this.mNumberFormat, this.mCulture) + "," + Wy.ToString(this.mNumberFormat, this.mCulture) + "," + Hz.ToString(this.mNumberFormat, this.mCulture) + ",";
             int j = i + 1;
             int num = pB.Count + i + 1;
             while (j != num)
             {
-                key = key + pB.Item(j).X.ToString(this.F, this.C) + ",";
-                key = key + pB.Item(j).Y.ToString(this.F, this.C) + ",";
+                key = key + pB.Item(j).X.ToString(this.mNumberFormat, this.mCulture) + ",";
+                key = key + pB.Item(j).Y.ToString(this.mNumberFormat, this.mCulture) + ",";
                 j++;
             }
             if (pB.Count == 5)
             {
-                key = key + pB.Item(j).X.ToString(this.F, this.C) + ",";
-                key = key + pB.Item(j).Y.ToString(this.F, this.C) + ",";
+                key = key + pB.Item(j).X.ToString(this.mNumberFormat, this.mCulture) + ",";
+                key = key + pB.Item(j).Y.ToString(this.mNumberFormat, this.mCulture) + ",";
             }
-            key = key + "0," + name + "," + z.ToString(this.F, this.C) + ";";
-            this.TB.Add(key);
+            key = key + "0," + name + "," + z.ToString(this.mNumberFormat, this.mCulture) + ";";
+            this.mLines.Add(key);
         }
 
         /// <summary>
@@ -1174,11 +1174,11 @@ namespace Beaver.Common.Exports
             return "30";
         }
 
-        private void CreatePolygonList(List<XModel.TFace> F, int id, List<MCppLink.PolygonW> PL, CreatePolygon Create)
+        private void CreatePolygonList(List<XModel.TFace> faces, int id, List<MCppLink.PolygonW> PL, CreatePolygon Create)
         {
             List<VecXYZ[]> S = new List<VecXYZ[]>();
 
-            foreach (XModel.TFace tf in F)
+            foreach (XModel.TFace tf in faces)
             {
                 S.Clear();
                 foreach (XModel.FTriangle tt in tf.Triangles)
@@ -1468,7 +1468,7 @@ namespace Beaver.Common.Exports
             {
                 // For other shapes, collects the edges that are parallel to the beam axis of the
                 // part named by Flag. This needs at least two such edges.
-                VecXY V = new VecXY(T.NODE_LocalMatrix(p.Flag), DirY);
+                VecXY V = new VecXY(mWallTree.NODE_LocalMatrix(p.Flag), DirY);
                 MCppLink.PolygonW x = new MCppLink.PolygonW(4);
                 MCppLink.VecXYZW W = null;
                 int j;
@@ -1696,7 +1696,7 @@ namespace Beaver.Common.Exports
                     {
                         // - Nägel-Linie in Datei speichern -------------
 
-                        TB.Add("NR\t " + x1.ToString(this.F, this.C) + "," + y1.ToString(this.F, this.C) + "," + x2.ToString(this.F, this.C) + "," + y2.ToString(this.F, this.C) + "," + t + "," + idx);
+                        mLines.Add("NR\t " + x1.ToString(this.mNumberFormat, this.mCulture) + "," + y1.ToString(this.mNumberFormat, this.mCulture) + "," + x2.ToString(this.mNumberFormat, this.mCulture) + "," + y2.ToString(this.mNumberFormat, this.mCulture) + "," + t + "," + idx);
                     }
                 }
             }
@@ -1724,27 +1724,27 @@ namespace Beaver.Common.Exports
         /// </summary>
         private MCppLink.PolygonW ComputePocketPolygon(int id)
         {
-            T.NODE_SetCurrent(id);
+            mWallTree.NODE_SetCurrent(id);
             MCppLink.PolygonW p = new MCppLink.PolygonW(4);
 
-            MCppLink.XYZW pos = T.NODE_CNC_GetPosToParent();
-            int page = T.NODE_CNC_GetReferencePage();
-            pos = T.NODE_GetReferencePageTrans(T.NODE_GetParentID(), page).mpMatrix.MultPoint(pos.GetX(), pos.GetY(), pos.GetZ());
-            VecXYZ P = M.MultPoint(pos.GetX() * 10, pos.GetY() * 10, pos.GetZ() * 10);
+            MCppLink.XYZW pos = mWallTree.NODE_CNC_GetPosToParent();
+            int page = mWallTree.NODE_CNC_GetReferencePage();
+            pos = mWallTree.NODE_GetReferencePageTrans(mWallTree.NODE_GetParentID(), page).mpMatrix.MultPoint(pos.GetX(), pos.GetY(), pos.GetZ());
+            VecXYZ P = mElementMatrix.MultPoint(pos.GetX() * 10, pos.GetY() * 10, pos.GetZ() * 10);
 
             double Lx, Ly;
-            double a = Math.Abs(T.NODE_ParameterGet(-1, "DWi"));
+            double a = Math.Abs(mWallTree.NODE_ParameterGet(-1, "DWi"));
 
             if (page != 1 && page != 3 &&
                 !((a > 1.0) && (a < 179.0)))
             {
-                Lx = T.NODE_ParameterGet(-1, "B") * 5;
-                Ly = T.NODE_ParameterGet(-1, "L") * 5;
+                Lx = mWallTree.NODE_ParameterGet(-1, "B") * 5;
+                Ly = mWallTree.NODE_ParameterGet(-1, "L") * 5;
             }
             else
             {
-                Lx = T.NODE_ParameterGet(-1, "L") * 5;
-                Ly = T.NODE_ParameterGet(-1, "B") * 5;
+                Lx = mWallTree.NODE_ParameterGet(-1, "L") * 5;
+                Ly = mWallTree.NODE_ParameterGet(-1, "B") * 5;
             }
 
             p.Add(new MCppLink.PolyPointW(P.X - Lx, P.Y - Ly, 0));
@@ -1766,7 +1766,7 @@ namespace Beaver.Common.Exports
         /// </summary>
         private VecXY GetAxisDirection(int id)
         {
-            VecXY V = new VecXY(T.NODE_LocalMatrix(id), false);
+            VecXY V = new VecXY(mWallTree.NODE_LocalMatrix(id), false);
             if (Math.Abs(V.X * V.Y) < 1e-5) { return (null); }
             return (V);
         }
@@ -1807,11 +1807,11 @@ namespace Beaver.Common.Exports
             bool s = p.Item(1).iTyp == int.MaxValue;
             if (s)
             {
-                TB.Add("PSG;");
+                mLines.Add("PSG;");
             }
             else
             {
-                TB.Add("PAF;");
+                mLines.Add("PAF;");
             }
 
             string key;
@@ -1823,7 +1823,7 @@ namespace Beaver.Common.Exports
             else
                 key = "211";
 
-            TB.Add("PP\t " + p.Item(0).X.ToString(F, this.C) + "," + p.Item(0).Y.ToString(F, this.C) + "," + t + "," + key + ",0.0," + z + ";");
+            mLines.Add("PP\t " + p.Item(0).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(0).Y.ToString(mNumberFormat, this.mCulture) + "," + t + "," + key + ",0.0," + z + ";");
 
             int c = p.Count + 1;
             string r;
@@ -1833,7 +1833,7 @@ namespace Beaver.Common.Exports
                 {
                     if (!s)
                     {
-                        TB.Add("PSG;");
+                        mLines.Add("PSG;");
                         s = true;
                     }
 
@@ -1842,14 +1842,14 @@ namespace Beaver.Common.Exports
                     else
                         r = "211";
 
-                    TB.Add("PP\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + "," + t + "," + r + ",0.0," + z + ";");
+                    mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + "," + t + "," + r + ",0.0," + z + ";");
 
                     continue;
                 }
 
                 if (s)
                 {
-                    TB.Add("PAF;");
+                    mLines.Add("PAF;");
                     s = false;
                 }
 
@@ -1862,7 +1862,7 @@ namespace Beaver.Common.Exports
 
                 if (p.Item(i).iTyp == int.MaxValue)
                 {
-                    TB.Add("PP\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + "," + t + "," + r + ",0.0," + z + ";");
+                    mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + "," + t + "," + r + ",0.0," + z + ";");
                     continue;
                 }
 
@@ -1870,11 +1870,11 @@ namespace Beaver.Common.Exports
                 {
                     // A negative Typ writes a clockwise arc with a positive radius; a positive Typ
                     // writes a counter-clockwise arc.
-                    TB.Add("KB\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + "," + (p.Item(i).Typ * (-10)).ToString(F, this.C) + ",Acw," + t + "," + r + ",0.0," + z + ";");
+                    mLines.Add("KB\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + "," + (p.Item(i).Typ * (-10)).ToString(mNumberFormat, this.mCulture) + ",Acw," + t + "," + r + ",0.0," + z + ";");
                 }
                 else
                 {
-                    TB.Add("KB\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + "," + (p.Item(i).Typ * 10).ToString(F, this.C) + ",Acc," + t + "," + r + ",0.0," + z + ";");
+                    mLines.Add("KB\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + "," + (p.Item(i).Typ * 10).ToString(mNumberFormat, this.mCulture) + ",Acc," + t + "," + r + ",0.0," + z + ";");
                 }
             }
         }
@@ -1883,7 +1883,7 @@ namespace Beaver.Common.Exports
         {
             // Milling uses a single PAF block for the whole outline; arcs and straight segments
             // are mixed in it.
-            TB.Add("PAF;");
+            mLines.Add("PAF;");
             string d;
 
             if (p.Item(0).Tag == null && p.IsPointConcave(0))
@@ -1891,7 +1891,7 @@ namespace Beaver.Common.Exports
             else
                 d = "211";
 
-            TB.Add("PP\t " + p.Item(0).X.ToString(F, this.C) + "," + p.Item(0).Y.ToString(F, this.C) + "," + t + "," + d + ",0.0," + z + ";");
+            mLines.Add("PP\t " + p.Item(0).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(0).Y.ToString(mNumberFormat, this.mCulture) + "," + t + "," + d + ",0.0," + z + ";");
             int c = p.Count + 1;
             for (int i = 1; i != c; i++)
             {
@@ -1902,7 +1902,7 @@ namespace Beaver.Common.Exports
                     else
                         d = "211";
 
-                    TB.Add("PP\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + "," + t + "," + d + ",0.0," + z + ";");
+                    mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + "," + t + "," + d + ",0.0," + z + ";");
 
                     continue;
                 }
@@ -1916,15 +1916,15 @@ namespace Beaver.Common.Exports
 
                 if (p.Item(i).iTyp == int.MaxValue)
                 {
-                    TB.Add("PP\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + "," + t + "," + d + ",0.0," + z + ";");
+                    mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + "," + t + "," + d + ",0.0," + z + ";");
                 }
                 else if (p.Item(i).Typ < 0)
                 {
-                    TB.Add("KB\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + "," + (p.Item(i).Typ * (-10)).ToString(F, this.C) + ",Acw," + t + "," + d + ",0.0," + z + ";");
+                    mLines.Add("KB\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + "," + (p.Item(i).Typ * (-10)).ToString(mNumberFormat, this.mCulture) + ",Acw," + t + "," + d + ",0.0," + z + ";");
                 }
                 else
                 {
-                    TB.Add("KB\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + "," + (p.Item(i).Typ * 10).ToString(F, this.C) + ",Acc," + t + "," + d + ",0.0," + z + ";");
+                    mLines.Add("KB\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + "," + (p.Item(i).Typ * 10).ToString(mNumberFormat, this.mCulture) + ",Acc," + t + "," + d + ",0.0," + z + ";");
                 }
             }
         }
@@ -1933,7 +1933,7 @@ namespace Beaver.Common.Exports
         {
             if (key != null)
             {
-                TB.Add(key);
+                mLines.Add(key);
             }
 
             // If the second point is already an arc point, the whole contour is treated as a
@@ -1945,7 +1945,7 @@ namespace Beaver.Common.Exports
                 double X1 = 0.5 * (p.Item(0).X + p.Item(p.Count / 2).X);
                 double Y1 = 0.5 * (p.Item(0).Y + p.Item(p.Count / 2).Y);
 
-                TB.Add("MP\t " + X1.ToString(F, this.C) + "," + Y1.ToString(F, this.C) + "," + tmp.ToString(F, this.C) + "," + t + ",211," + z + ";");
+                mLines.Add("MP\t " + X1.ToString(mNumberFormat, this.mCulture) + "," + Y1.ToString(mNumberFormat, this.mCulture) + "," + tmp.ToString(mNumberFormat, this.mCulture) + "," + t + ",211," + z + ";");
                 return;
             }
 
@@ -1967,7 +1967,7 @@ namespace Beaver.Common.Exports
                 d = "121";
             }
 
-            TB.Add("PP\t " + p.Item(0).X.ToString(F, this.C) + "," + p.Item(0).Y.ToString(F, this.C) + "," + t + "," + d + ",0.0," + z + ";");
+            mLines.Add("PP\t " + p.Item(0).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(0).Y.ToString(mNumberFormat, this.mCulture) + "," + t + "," + d + ",0.0," + z + ";");
             int e = p.Count;
             if (!p.mOpenContour)
             {
@@ -1994,7 +1994,7 @@ namespace Beaver.Common.Exports
                         d = "121";
                     }
 
-                    TB.Add("PP\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + "," + t + "," + d + ",0.0," + z + ";");
+                    mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + "," + t + "," + d + ",0.0," + z + ";");
                     continue;
                 }
 
@@ -2018,7 +2018,7 @@ namespace Beaver.Common.Exports
 
                 if (p.Item(i).iTyp == int.MaxValue)
                 {
-                    TB.Add("PP\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + "," + t + "," + d + ",0.0," + z + ";");
+                    mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + "," + t + "," + d + ",0.0," + z + ";");
                 }
                 else
                 {
@@ -2038,11 +2038,11 @@ namespace Beaver.Common.Exports
 
                     if (p.Item(i).Typ < 0)
                     {
-                        TB.Add("KB\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + "," + (p.Item(i).Typ * (-10)).ToString(F, this.C) + d1 + t + "," + d + ",0.0," + z + ";");
+                        mLines.Add("KB\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + "," + (p.Item(i).Typ * (-10)).ToString(mNumberFormat, this.mCulture) + d1 + t + "," + d + ",0.0," + z + ";");
                     }
                     else
                     {
-                        TB.Add("KB\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + "," + (p.Item(i).Typ * 10).ToString(F, this.C) + d2 + t + "," + d + ",0.0," + z + ";");
+                        mLines.Add("KB\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + "," + (p.Item(i).Typ * 10).ToString(mNumberFormat, this.mCulture) + d2 + t + "," + d + ",0.0," + z + ";");
                     }
                 }
             }
@@ -2058,13 +2058,13 @@ namespace Beaver.Common.Exports
 
                 // dr widens the circle radius by the clearance passed in, so a nail-free zone is
                 // larger than the opening itself.
-                TB.Add("MP\t " + X1.ToString(F, this.C) + "," + Y1.ToString(F, this.C) + "," + (tmp + dr).ToString(F, this.C) + ",0.0,0," + z + ";");
+                mLines.Add("MP\t " + X1.ToString(mNumberFormat, this.mCulture) + "," + Y1.ToString(mNumberFormat, this.mCulture) + "," + (tmp + dr).ToString(mNumberFormat, this.mCulture) + ",0.0,0," + z + ";");
                 return;
             }
 
             // PSF contours carry no depth or tool code; only position and the layer surface z
             // matter.
-            TB.Add("PP\t " + p.Item(0).X.ToString(F, this.C) + "," + p.Item(0).Y.ToString(F, this.C) + ",0.0,0,0.0," + z + ";");
+            mLines.Add("PP\t " + p.Item(0).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(0).Y.ToString(mNumberFormat, this.mCulture) + ",0.0,0,0.0," + z + ";");
             // An open contour (set by ClippInline or GetOpenContours) is not closed back to its
             // first point.
             int e = p.Count;
@@ -2081,7 +2081,7 @@ namespace Beaver.Common.Exports
             {
                 if (p.Item(i).iTyp == int.MaxValue)
                 {
-                    TB.Add("PP\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + ",0.0,0,0.0," + z + ";");
+                    mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + ",0.0,0,0.0," + z + ";");
                     continue;
                 }
 
@@ -2091,7 +2091,7 @@ namespace Beaver.Common.Exports
 
                 if (p.Item(i).iTyp == int.MaxValue)
                 {
-                    TB.Add("PP\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + ",0.0,0,0.0," + z + ";");
+                    mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + ",0.0,0,0.0," + z + ";");
                 }
                 else
                 {
@@ -2115,11 +2115,11 @@ namespace Beaver.Common.Exports
                     {
                         // dr is added to the arc radius in the same way as for circles, keeping
                         // the nail-free contour outside the opening by that distance.
-                        TB.Add("KB\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + "," + (p.Item(i).Typ * (-10) + dr).ToString(F, this.C) + d1 + "0.0,0,0.0," + z + ";");
+                        mLines.Add("KB\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + "," + (p.Item(i).Typ * (-10) + dr).ToString(mNumberFormat, this.mCulture) + d1 + "0.0,0,0.0," + z + ";");
                     }
                     else
                     {
-                        TB.Add("KB\t " + p.Item(i).X.ToString(F, this.C) + "," + p.Item(i).Y.ToString(F, this.C) + "," + (p.Item(i).Typ * 10 + dr).ToString(F, this.C) + d2 + "0.0,0,0.0," + z + ";");
+                        mLines.Add("KB\t " + p.Item(i).X.ToString(mNumberFormat, this.mCulture) + "," + p.Item(i).Y.ToString(mNumberFormat, this.mCulture) + "," + (p.Item(i).Typ * 10 + dr).ToString(mNumberFormat, this.mCulture) + d2 + "0.0,0,0.0," + z + ";");
                     }
                 }
             }

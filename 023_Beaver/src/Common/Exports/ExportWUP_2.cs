@@ -20,7 +20,7 @@ namespace Beaver.Common.Exports
         {
             try
             {
-                File.WriteAllLines(filePath, TB, Encoding.ASCII);
+                File.WriteAllLines(filePath, mLines, Encoding.ASCII);
             }
             catch
             {
@@ -43,8 +43,8 @@ namespace Beaver.Common.Exports
 
             while (num1 <= num2)
             {
-                int id = T.NODE_ClientGetID(num1++);
-                int typ = T.NODE_GetMachineNumber(id);
+                int id = mWallTree.NODE_ClientGetID(num1++);
+                int typ = mWallTree.NODE_GetMachineNumber(id);
                 if (typ == 40001 || typ == 40002)
                 {
                     list.Add(id);
@@ -55,7 +55,7 @@ namespace Beaver.Common.Exports
                 }
             }
 
-            WriteFileHeader(name, T.NODE_AttribGet("AussenWand", -1), list);
+            WriteFileHeader(name, mWallTree.NODE_AttribGet("AussenWand", -1), list);
 
             BeaverDll.Common.VecXYZ vA = new BeaverDll.Common.VecXYZ(0f, 0f, -1f);
 
@@ -69,13 +69,13 @@ namespace Beaver.Common.Exports
                 return;
             }
 
-            T.BOUGH_SimplifyModel(iA);
+            mWallTree.BOUGH_SimplifyModel(iA);
 
             List<TFace> FA = new List<TFace>();
-            // The beam faces are built with the element matrix M and viewed along -Z;
+            // The beam faces are built with mElementMatrix and viewed along -Z;
             // WriteTimberWork fills TW, which the nail lines of every layer read later, so it must
             // run before the layers.
-            BeaverDll.View3D.D3DSolidModel.CreateFaceList(T, iA, M, vA, 10, FA);
+            BeaverDll.View3D.D3DSolidModel.CreateFaceList(mWallTree, iA, mElementMatrix, vA, 10, FA);
 
             WriteTimberWork(FA, iA);
 
@@ -104,7 +104,7 @@ namespace Beaver.Common.Exports
 
         /// <summary>
         /// Returns the id of the first plate with machine number 40001 and its list index in k, or
-        /// -1 for both. M is built from its polygon box and position, scaled by 10 and inverted so
+        /// -1 for both. mElementMatrix is built from its polygon box and position, scaled by 10 and inverted so
         /// the model is mapped into element coordinates. DirY swaps the axes so the element length
         /// runs along machine X.
         /// </summary>
@@ -113,12 +113,12 @@ namespace Beaver.Common.Exports
             for (int i = 0; i != ids.Count; i++)
             {
                 int id = ids[i];
-                if (T.NODE_GetMachineNumber(id) == 40001)
+                if (mWallTree.NODE_GetMachineNumber(id) == 40001)
                 {
                     k = i;
-                    T.NODE_SetCurrent(id);
-                    PolygonW p = T.PLATE_GetPolygon(-1);
-                    XYZW q = T.NODE_MovementGet(-1, false);
+                    mWallTree.NODE_SetCurrent(id);
+                    PolygonW p = mWallTree.PLATE_GetPolygon(-1);
+                    XYZW q = mWallTree.NODE_MovementGet(-1, false);
 
                     if (DirY)
                     {
@@ -129,7 +129,7 @@ namespace Beaver.Common.Exports
                         //               +---------+
                         //                   d0
                         //
-                        M = new Matrix43(0, 0, 1, 1, 0, 0, 0, 1, 0, (q.GetX() + p.Get_Xmin()) * 10, (q.GetY() - 0.5 * T.NODE_ParameterGet(-1, 2)) * 10, (q.GetZ() + p.Get_Ymin()) * 10);
+                        mElementMatrix = new Matrix43(0, 0, 1, 1, 0, 0, 0, 1, 0, (q.GetX() + p.Get_Xmin()) * 10, (q.GetY() - 0.5 * mWallTree.NODE_ParameterGet(-1, 2)) * 10, (q.GetZ() + p.Get_Ymin()) * 10);
                     }
                     else
                     {
@@ -139,9 +139,9 @@ namespace Beaver.Common.Exports
                         //               +---------+
                         //                   d0
                         //
-                        M = new Matrix43(-1, 0, 0, 0, 0, 1, 0, 1, 0, (q.GetX() + p.Get_Xmax()) * 10, (q.GetY() - 0.5 * T.NODE_ParameterGet(-1, 2)) * 10, (q.GetZ() + p.Get_Ymin()) * 10);
+                        mElementMatrix = new Matrix43(-1, 0, 0, 0, 0, 1, 0, 1, 0, (q.GetX() + p.Get_Xmax()) * 10, (q.GetY() - 0.5 * mWallTree.NODE_ParameterGet(-1, 2)) * 10, (q.GetZ() + p.Get_Ymin()) * 10);
                     }
-                    M = M.Invert();
+                    mElementMatrix = mElementMatrix.Invert();
 
                     return id;
                 }
@@ -153,20 +153,20 @@ namespace Beaver.Common.Exports
 
         void WriteFileHeader(String name, String bOutside, List<int> ids)
         {
-            TB.Add("VERSION  2.0;");
+            mLines.Add("VERSION  2.0;");
 
             //  Wandart = Aussenwand?
             if (bOutside == "true")
             {
-                TB.Add("ELB  AUSSENWAND;");
+                mLines.Add("ELB  AUSSENWAND;");
             }
             else
             {
-                TB.Add("ELB  INNENNWAND;");
+                mLines.Add("ELB  INNENNWAND;");
             }
 
-            TB.Add("ELN  " + name + ";");
-            TB.Add("ELA  INNEN;");
+            mLines.Add("ELN  " + name + ";");
+            mLines.Add("ELA  INNEN;");
 
             WriteElementMeasurement(ids);
         }
@@ -190,7 +190,7 @@ namespace Beaver.Common.Exports
             {
                 if (id >= 0)
                 {
-                    T.PLATE_GetPolygon(id).GetBox(p1, p2);
+                    mWallTree.PLATE_GetPolygon(id).GetBox(p1, p2);
 
                     x = Math.Min(x, p1.X);
                     y = Math.Min(y, p1.Y);
@@ -201,21 +201,21 @@ namespace Beaver.Common.Exports
 
             X = (X - x) * 10;
             Y = (Y - y) * 10;
-            double z = T.NODE_ParameterGet(-1, 1) * 10;
+            double z = mWallTree.NODE_ParameterGet(-1, 1) * 10;
 
-            // With DirY the two sizes are swapped to match the axes of M.
+            // With DirY the two sizes are swapped to match the axes of mElementMatrix.
             if (DirY)
             {
-                TB.Add("ELM  " + Y.ToString(F, C) +
-                              "," + X.ToString(F, C) +
-                              "," + z.ToString(F, C) +
+                mLines.Add("ELM  " + Y.ToString(mNumberFormat, mCulture) +
+                              "," + X.ToString(mNumberFormat, mCulture) +
+                              "," + z.ToString(mNumberFormat, mCulture) +
                               ",1;");
             }
             else
             {
-                TB.Add("ELM  " + X.ToString(F, C) +
-                              "," + Y.ToString(F, C) +
-                              "," + z.ToString(F, C) +
+                mLines.Add("ELM  " + X.ToString(mNumberFormat, mCulture) +
+                              "," + Y.ToString(mNumberFormat, mCulture) +
+                              "," + z.ToString(mNumberFormat, mCulture) +
                               ",1;");
             }
         }
@@ -235,8 +235,8 @@ namespace Beaver.Common.Exports
 
             foreach (PolygonW p in TW)
             {
-                T.NODE_SetCurrent(p.Flag);
-                V = new VecXYZ(T.NODE_LocalMatrix(-1), DirY);
+                mWallTree.NODE_SetCurrent(p.Flag);
+                V = new VecXYZ(mWallTree.NODE_LocalMatrix(-1), DirY);
                 x = p.Get_Xmin();
                 y = p.Get_Ymin();
                 z = p.Item(0).Z;
@@ -247,14 +247,14 @@ namespace Beaver.Common.Exports
                 if (Math.Abs(V.Z - 1) < 1e-05)
                 {
                     //  VecZ
-                    Wy = T.NODE_ParameterGet(-1, 2) * 10;
-                    Hz = T.NODE_ParameterGet(-1, 1) * 10;
+                    Wy = mWallTree.NODE_ParameterGet(-1, 2) * 10;
+                    Hz = mWallTree.NODE_ParameterGet(-1, 1) * 10;
                 }
                 else
                 {
                     //  VecX, VecY
-                    Wy = T.NODE_ParameterGet(-1, 1) * 10;
-                    Hz = T.NODE_ParameterGet(-1, 2) * 10;
+                    Wy = mWallTree.NODE_ParameterGet(-1, 1) * 10;
+                    Hz = mWallTree.NODE_ParameterGet(-1, 2) * 10;
                 }
                 // mDepth keeps the beam height so the nail pass can compare beam tops with the
                 // sheathing face.
@@ -271,7 +271,7 @@ namespace Beaver.Common.Exports
                     {
                         key = "BT6  ";
                     }
-                    WriteBeam(p, new VecXY(-V.X, V.Y), Lx, Wy, Hz, z, T.NODE_GetName(), key);
+                    WriteBeam(p, new VecXY(-V.X, V.Y), Lx, Wy, Hz, z, mWallTree.NODE_GetName(), key);
                     continue;
                 }
 
@@ -279,11 +279,11 @@ namespace Beaver.Common.Exports
                 if (Math.Abs(Math.Abs(V.X) - 1) < 1e-05)
                 {
                     //  Balken entlang Achse 1
-                    if (T.NODE_GetMachineNumber() == 10123)
+                    if (mWallTree.NODE_GetMachineNumber() == 10123)
                     {
                         sn = "UG  ";
                     }
-                    else if (T.NODE_GetMachineNumber() == 10122)
+                    else if (mWallTree.NODE_GetMachineNumber() == 10122)
                     {
                         sn = "OG  ";
                     }
@@ -308,17 +308,17 @@ namespace Beaver.Common.Exports
                     {
                         key = "BT6  ";
                     }
-                    WriteBeam(p, new VecXY(-V.X, V.Y), Lx, Wy, Hz, z, T.NODE_GetName(), key);
+                    WriteBeam(p, new VecXY(-V.X, V.Y), Lx, Wy, Hz, z, mWallTree.NODE_GetName(), key);
                     continue;
                 }
-                TB.Add(sn + Lx.ToString(F, C) +
-                            "," + Wy.ToString(F, C) +
-                            "," + Hz.ToString(F, C) +
-                            "," + x.ToString(F, C) +
-                            "," + y.ToString(F, C) +
+                mLines.Add(sn + Lx.ToString(mNumberFormat, mCulture) +
+                            "," + Wy.ToString(mNumberFormat, mCulture) +
+                            "," + Hz.ToString(mNumberFormat, mCulture) +
+                            "," + x.ToString(mNumberFormat, mCulture) +
+                            "," + y.ToString(mNumberFormat, mCulture) +
                             ",0," +
-                            T.NODE_GetName() +
-                            ","+z.ToString(F, C) +
+                            mWallTree.NODE_GetName() +
+                            ","+z.ToString(mNumberFormat, mCulture) +
                             ";");
             }
         }
@@ -331,10 +331,10 @@ namespace Beaver.Common.Exports
         /// </summary>
         void WritePanelLayer(List<TFace> Parts, int id, bool bInSide, String key, double dt, double minN1, double minN2, double dia)
         {
-            T.NODE_SetCurrent(id);
+            mWallTree.NODE_SetCurrent(id);
 
-            PolygonW pan = T.PLATE_GetPolygon(-1);
-            pan.Transform(Matrix43.Multiply(T.NODE_GetMatrix(-1), M.ConvertW(0.1)), 10);
+            PolygonW pan = mWallTree.PLATE_GetPolygon(-1);
+            pan.Transform(Matrix43.Multiply(mWallTree.NODE_GetMatrix(-1), mElementMatrix.ConvertW(0.1)), 10);
             pan.SetDirection(false, false);
 
             List<PolygonW> OL = new List<PolygonW>();
@@ -343,20 +343,20 @@ namespace Beaver.Common.Exports
 
             // Only the first three characters of the material attribute select the material index;
             // a shorter value throws.
-            string sn = T.NODE_AttribGet("BauteilMat", -1).Substring(0, 3);
+            string sn = mWallTree.NODE_AttribGet("BauteilMat", -1).Substring(0, 3);
             string typ = GetMaterialIndex(sn);
             double zop = 0;
-            double d0 = T.NODE_ParameterGet(-1, 2)*10;
+            double d0 = mWallTree.NODE_ParameterGet(-1, 2)*10;
             string z0 = null;
-            string sd0 = d0.ToString(F, C);
-            sn = sn + "-" + d0.ToString(C);
+            string sd0 = d0.ToString(mNumberFormat, mCulture);
+            sn = sn + "-" + d0.ToString(mCulture);
 
             if (typ != "20")
             {
                 //  Tafelwerk
 
                 Parts.Clear();
-                BeaverDll.View3D.D3DSolidModel.CreateFaceList(T, id, M, new BeaverDll.Common.VecXYZ(0, 0, -1), 10, Parts);
+                BeaverDll.View3D.D3DSolidModel.CreateFaceList(mWallTree, id, mElementMatrix, new BeaverDll.Common.VecXYZ(0, 0, -1), 10, Parts);
 
                 CreatePolygonList(Parts, id, OL, new CreatePolygon(CreatePanelPolygon));
                 // A layer with no faces writes nothing more, including no cut-outs or holes.
@@ -366,17 +366,17 @@ namespace Beaver.Common.Exports
                 }
 
                 zop = OL[0].Item(0).Z;
-                z0 = zop.ToString(F, C);
+                z0 = zop.ToString(mNumberFormat, mCulture);
 
                 foreach (PolygonW p in OL)
                 {
                     x = p.Get_Xmin();
                     y = p.Get_Ymin();
-                    TB.Add(key + (p.Get_Xmax() - x).ToString(F, C) +
-                                 "," + (p.Get_Ymax() - y).ToString(F, C) +
+                    mLines.Add(key + (p.Get_Xmax() - x).ToString(mNumberFormat, mCulture) +
+                                 "," + (p.Get_Ymax() - y).ToString(mNumberFormat, mCulture) +
                                  "," + sd0 +
-                                 "," + x.ToString(F, C) +
-                                 "," + y.ToString(F, C) +
+                                 "," + x.ToString(mNumberFormat, mCulture) +
+                                 "," + y.ToString(mNumberFormat, mCulture) +
                                  "," + typ +
                                  "," + sn +
                                  "," + z0 +
@@ -384,8 +384,8 @@ namespace Beaver.Common.Exports
                     int n = p.Count + 1;
                     for (int i = 0; i != n; i++)
                     {
-                        TB.Add("PP  " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
+                        mLines.Add("PP  " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
                                    "," + sd0 +
                                    "," + typ +
                                    ",0.0," + z0 + ";");
@@ -395,18 +395,18 @@ namespace Beaver.Common.Exports
 
             //  Ausschnitte
             List<PolygonW> IN = new List<PolygonW>();
-            longArrayW AL = T.BOUGH_GetTreeIDArray(id, 4000, 4000);
+            longArrayW AL = mWallTree.BOUGH_GetTreeIDArray(id, 4000, 4000);
 
             for (int i = 0; i != AL.Count; i++)
             {
-                T.NODE_SetCurrent(AL.ItemVal(i));
-                PolygonW p1 = T.PLATE_GetPolygon(-1);
+                mWallTree.NODE_SetCurrent(AL.ItemVal(i));
+                PolygonW p1 = mWallTree.PLATE_GetPolygon(-1);
                 //  Transformation zum Parent zur Boden-/Deckenplatte
-                p1.Transform(Matrix43.Multiply(T.NODE_GetReferencePageTrans(T.NODE_GetParentID(),
-                                               T.NODE_CNC_GetReferencePage()).mpMatrix, M.ConvertW(0.1)), 10);
+                p1.Transform(Matrix43.Multiply(mWallTree.NODE_GetReferencePageTrans(mWallTree.NODE_GetParentID(),
+                                               mWallTree.NODE_CNC_GetReferencePage()).mpMatrix, mElementMatrix.ConvertW(0.1)), 10);
                 IN.Add(p1);
-                p1.mDepth = T.NODE_ParameterGet(-1, "D") * 10;
-                p1.Flag = (int)T.NODE_ParameterGet(-1, "Frei");
+                p1.mDepth = mWallTree.NODE_ParameterGet(-1, "D") * 10;
+                p1.Flag = (int)mWallTree.NODE_ParameterGet(-1, "Frei");
             }
 
             PolygonArrayW CP = Conflate(IN, pan);
@@ -427,23 +427,23 @@ namespace Beaver.Common.Exports
                 }
             }
 
-            T.NODE_SetCurrent(id);
+            mWallTree.NODE_SetCurrent(id);
             if (typ == "20")
             {
                 OL.Add(pan);
                 // For this material z is the panel mid-plane: half the thickness along local Z,
-                // mapped by M and scaled by 10.
-                zop = Matrix43.Multiply(T.NODE_GetMatrix(-1), M.ConvertW(0.1)).
-                      MultPoint(0, 0, 0.5 * T.NODE_ParameterGet(-1, 2)).GetZ()*10;
-                z0 = zop.ToString(F, C);
+                // mapped by mElementMatrix and scaled by 10.
+                zop = Matrix43.Multiply(mWallTree.NODE_GetMatrix(-1), mElementMatrix.ConvertW(0.1)).
+                      MultPoint(0, 0, 0.5 * mWallTree.NODE_ParameterGet(-1, 2)).GetZ()*10;
+                z0 = zop.ToString(mNumberFormat, mCulture);
 
                 x = pan.Get_Xmin();
                 y = pan.Get_Ymin();
-                TB.Add(key + (pan.Get_Xmax() - x).ToString(F, C) +
-                             "," + (pan.Get_Ymax() - y).ToString(F, C) +
+                mLines.Add(key + (pan.Get_Xmax() - x).ToString(mNumberFormat, mCulture) +
+                             "," + (pan.Get_Ymax() - y).ToString(mNumberFormat, mCulture) +
                              "," + sd0 +
-                             "," + x.ToString(F, C) +
-                             "," + y.ToString(F, C) +
+                             "," + x.ToString(mNumberFormat, mCulture) +
+                             "," + y.ToString(mNumberFormat, mCulture) +
                              "," + typ +
                              "," + sn +
                              "," + z0 +
@@ -451,8 +451,8 @@ namespace Beaver.Common.Exports
                 int n = pan.Count + 1;
                 for (int i = 0; i != n; i++)
                 {
-                    TB.Add("PP  " + pan.Item(i).X.ToString(F, C) +
-                               "," + pan.Item(i).Y.ToString(F, C) +
+                    mLines.Add("PP  " + pan.Item(i).X.ToString(mNumberFormat, mCulture) +
+                               "," + pan.Item(i).Y.ToString(mNumberFormat, mCulture) +
                                "," + sd0 +
                                "," + typ +
                                ",0.0," + z0 + ";");
@@ -461,7 +461,7 @@ namespace Beaver.Common.Exports
 
             //  NailContour
 
-            key = T.NODE_AttribGet("NailContour", -1);
+            key = mWallTree.NODE_AttribGet("NailContour", -1);
             // The NailContour attribute supplies the nail field from its fourth character and the
             // nail type from its first one; dn is twice the matching minimum distance.
             sd0 = key.Remove(0, 3);
@@ -507,10 +507,10 @@ namespace Beaver.Common.Exports
                             PA.Item(i).Flag = p.Flag;
                             if (ComputeNailLine(PA.Item(i), dn, ref x1, ref y1, ref x2, ref y2))
                             {
-                                TB.Add("NR  " + x1.ToString(F, C) +
-                                         "," + y1.ToString(F, C) +
-                                         "," + x2.ToString(F, C) +
-                                         "," + y2.ToString(F, C) +
+                                mLines.Add("NR  " + x1.ToString(mNumberFormat, mCulture) +
+                                         "," + y1.ToString(mNumberFormat, mCulture) +
+                                         "," + x2.ToString(mNumberFormat, mCulture) +
+                                         "," + y2.ToString(mNumberFormat, mCulture) +
                                          "," + sd0 +
                                          "," + typ);
                             }
@@ -524,12 +524,12 @@ namespace Beaver.Common.Exports
                 // Inner layers are cut from the far face, so z moves by the thickness and the
                 // depth becomes negative; dt adds overcut.
                 zop = zop + d0;
-                z0 = zop.ToString(F, C);
-                sd0 = (-d0 - dt).ToString(F, C);
+                z0 = zop.ToString(mNumberFormat, mCulture);
+                sd0 = (-d0 - dt).ToString(mNumberFormat, mCulture);
             }
             else
             {
-                sd0 = (d0 + dt).ToString(F, C);
+                sd0 = (d0 + dt).ToString(mNumberFormat, mCulture);
             }
 
             for (int i = 0; i != CP.Count; i++)
@@ -560,11 +560,11 @@ namespace Beaver.Common.Exports
                 {
                     if (bInSide)
                     {
-                        typ = (-p.mDepth).ToString(F, C);
+                        typ = (-p.mDepth).ToString(mNumberFormat, mCulture);
                     }
                     else
                     {
-                        typ = p.mDepth.ToString(F, C);
+                        typ = p.mDepth.ToString(mNumberFormat, mCulture);
                     }
                 }
                 else
@@ -572,7 +572,7 @@ namespace Beaver.Common.Exports
                     typ = sd0;
                 }
 
-                TB.Add("PSF;");
+                mLines.Add("PSF;");
 
                 // A second point with an arc type marks a key-hole, written as a circle instead of
                 // an offset contour.
@@ -606,28 +606,28 @@ namespace Beaver.Common.Exports
             }
 
 
-            AL = T.BOUGH_GetTreeIDArray(id, 400, 400);
+            AL = mWallTree.BOUGH_GetTreeIDArray(id, 400, 400);
             for (int i = 0; i != AL.Count; i++)
             {
-                T.NODE_SetCurrent(AL.ItemVal(i));
-                XYZW z = T.NODE_CNC_GetPosToParent();
+                mWallTree.NODE_SetCurrent(AL.ItemVal(i));
+                XYZW z = mWallTree.NODE_CNC_GetPosToParent();
                 //  Transformation zum Parent zur Boden-/Deckenplatte
-                z = T.NODE_GetReferencePageTrans(T.NODE_GetParentID(),
-                    this.T.NODE_CNC_GetReferencePage()).mpMatrix
+                z = mWallTree.NODE_GetReferencePageTrans(mWallTree.NODE_GetParentID(),
+                    this.mWallTree.NODE_CNC_GetReferencePage()).mpMatrix
                     .MultPoint(z.GetX(), z.GetY(), z.GetZ());
-                BeaverDll.Common.VecXYZ v = M.MultPoint(z.GetX()*10, z.GetY()*10, z.GetZ()*10);
+                BeaverDll.Common.VecXYZ v = mElementMatrix.MultPoint(z.GetX()*10, z.GetY()*10, z.GetZ()*10);
                 // Boh times 5 is a radius: half the diameter, scaled by 10.
-                d0 = T.NODE_ParameterGet(-1, "Boh") * 5;
-                zop = T.NODE_ParameterGet(-1, "LT") * 10;
+                d0 = mWallTree.NODE_ParameterGet(-1, "Boh") * 5;
+                zop = mWallTree.NODE_ParameterGet(-1, "LT") * 10;
                 if (zop != 0)
                 {
                     if (bInSide)
                     {
-                        typ = (-zop).ToString(F, C);
+                        typ = (-zop).ToString(mNumberFormat, mCulture);
                     }
                     else
                     {
-                        typ = zop.ToString(F, C);
+                        typ = zop.ToString(mNumberFormat, mCulture);
                     }
                 }
                 else
@@ -635,11 +635,11 @@ namespace Beaver.Common.Exports
                     typ = sd0;
                 }
 
-                TB.Add("PSF;");
-                TB.Add("MP  " + v.X.ToString(F, C) + "," + v.Y.ToString(F, C) + "," + (d0 + dn).ToString(F, C) + ",0,0," + z0 + ";");
+                mLines.Add("PSF;");
+                mLines.Add("MP  " + v.X.ToString(mNumberFormat, mCulture) + "," + v.Y.ToString(mNumberFormat, mCulture) + "," + (d0 + dn).ToString(mNumberFormat, mCulture) + ",0,0," + z0 + ";");
 
-                TB.Add("PAF;");
-                TB.Add("MP  " + v.X.ToString(F, C) + "," + v.Y.ToString(F, C) + "," + d0.ToString(F, C) + "," + typ + ",211," + z0 + ";");
+                mLines.Add("PAF;");
+                mLines.Add("MP  " + v.X.ToString(mNumberFormat, mCulture) + "," + v.Y.ToString(mNumberFormat, mCulture) + "," + d0.ToString(mNumberFormat, mCulture) + "," + typ + ",211," + z0 + ";");
             }
         }
 
@@ -662,22 +662,22 @@ namespace Beaver.Common.Exports
                     break;
             }
 
-            key += Lx.ToString(F, C) + "," + Wy.ToString(F, C) + "," + Hz.ToString(F, C) + ",";
+            key += Lx.ToString(mNumberFormat, mCulture) + "," + Wy.ToString(mNumberFormat, mCulture) + "," + Hz.ToString(mNumberFormat, mCulture) + ",";
             i++;
             int n = pB.Count + i;
             for (; i != n; i++)
             {
-                key += pB.Item(i).X.ToString(F, C) + ",";
-                key += pB.Item(i).Y.ToString(F, C) + ",";
+                key += pB.Item(i).X.ToString(mNumberFormat, mCulture) + ",";
+                key += pB.Item(i).Y.ToString(mNumberFormat, mCulture) + ",";
             }
             if (pB.Count == 5)
             {
-                key += pB.Item(i).X.ToString(F, C) + ",";
-                key += pB.Item(i).Y.ToString(F, C) + ",";
+                key += pB.Item(i).X.ToString(mNumberFormat, mCulture) + ",";
+                key += pB.Item(i).Y.ToString(mNumberFormat, mCulture) + ",";
             }
 
-            key += "0," + name + "," + z.ToString(F, C) + ";";
-            TB.Add(key);
+            key += "0," + name + "," + z.ToString(mNumberFormat, mCulture) + ";";
+            mLines.Add(key);
         }
 
         /// <summary>
@@ -705,11 +705,11 @@ namespace Beaver.Common.Exports
             return ("30");
         }
 
-        void CreatePolygonList(List<TFace> F, int id, List<PolygonW> PL, CreatePolygon Create)
+        void CreatePolygonList(List<TFace> faces, int id, List<PolygonW> PL, CreatePolygon Create)
         {
             List<VecXYZ[]> lines = new List<VecXYZ[]>();
 
-            foreach (TFace p in F)
+            foreach (TFace p in faces)
             {
                 lines.Clear();
                 foreach (FTriangle t in p.Triangles)
@@ -1042,7 +1042,7 @@ namespace Beaver.Common.Exports
             else
             {
                 //     >4
-                VecXY vA = new VecXY(T.NODE_LocalMatrix(p.Flag), DirY);
+                VecXY vA = new VecXY(mWallTree.NODE_LocalMatrix(p.Flag), DirY);
                 PolygonW pA = new PolygonW(4);
 
                 for (int j = 0; j != p.Count; j++)
@@ -1126,31 +1126,31 @@ namespace Beaver.Common.Exports
         /// </summary>
         PolygonW ComputePocketPolygon(int id)
         {
-            this.T.NODE_SetCurrent(id);
+            this.mWallTree.NODE_SetCurrent(id);
 
-            XYZW z = this.T.NODE_CNC_GetPosToParent();
-            int page = this.T.NODE_CNC_GetReferencePage();
-            z = this.T.NODE_GetReferencePageTrans(
-                T.NODE_GetParentID(),
+            XYZW z = this.mWallTree.NODE_CNC_GetPosToParent();
+            int page = this.mWallTree.NODE_CNC_GetReferencePage();
+            z = this.mWallTree.NODE_GetReferencePageTrans(
+                mWallTree.NODE_GetParentID(),
                 page).mpMatrix
                 .MultPoint(z.GetX(), z.GetY(), z.GetZ());
-            VecXYZ v = M.MultPoint(z.GetX() * 10, z.GetY() * 10, z.GetZ() * 10);
+            VecXYZ v = mElementMatrix.MultPoint(z.GetX() * 10, z.GetY() * 10, z.GetZ() * 10);
 
             double p;
             double alpha = Math.Abs(
-                T.NODE_ParameterGet(-1, "DWi"));
+                mWallTree.NODE_ParameterGet(-1, "DWi"));
             if (page == 1 || page == 3 ||
                 (alpha > 1 && alpha < 179))
             {
                 //  up, down
-                p = T.NODE_ParameterGet(-1, "L") * 5;
-                alpha = T.NODE_ParameterGet(-1, "B") * 5;
+                p = mWallTree.NODE_ParameterGet(-1, "L") * 5;
+                alpha = mWallTree.NODE_ParameterGet(-1, "B") * 5;
             }
             else
             {
                 //  left, right
-                p = T.NODE_ParameterGet(-1, "B") * 5;
-                alpha = T.NODE_ParameterGet(-1, "L") * 5;
+                p = mWallTree.NODE_ParameterGet(-1, "B") * 5;
+                alpha = mWallTree.NODE_ParameterGet(-1, "L") * 5;
             }
 
             PolygonW p1 = new PolygonW(4);
@@ -1170,7 +1170,7 @@ namespace Beaver.Common.Exports
         VecXY GetAxisDirection(int id)
         {
             VecXY vXY = new VecXY(
-                T.NODE_LocalMatrix(id), false);
+                mWallTree.NODE_LocalMatrix(id), false);
             if (Math.Abs(vXY.X * vXY.Y) < 1e-05)
                 return null;
 
@@ -1216,8 +1216,8 @@ namespace Beaver.Common.Exports
             {
                 typ = "211";
             }
-            String line = "PP  " + p.Item(0).X.ToString(F, C) +
-                                "," + p.Item(0).Y.ToString(F, C) +
+            String line = "PP  " + p.Item(0).X.ToString(mNumberFormat, mCulture) +
+                                "," + p.Item(0).Y.ToString(mNumberFormat, mCulture) +
                                 "," + t +
                                 "," + typ +
                                 ",0.0," + z + ";";
@@ -1241,32 +1241,32 @@ namespace Beaver.Common.Exports
 
                 if (p.Item(i).iTyp == Int32.MaxValue)
                 {
-                    TB.Add("PSG;");
-                    TB.Add(line);
-                    line = "PP  " + p.Item(i).X.ToString(F, C) +
-                                 "," + p.Item(i).Y.ToString(F, C) +
+                    mLines.Add("PSG;");
+                    mLines.Add(line);
+                    line = "PP  " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                 "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
                                  "," + t +
                                  "," + typ +
                                  ",0.0," + z + ";";
-                    TB.Add(line);
+                    mLines.Add(line);
                 }
                 else
                 {
-                    TB.Add("PAF;");
-                    TB.Add(line);
+                    mLines.Add("PAF;");
+                    mLines.Add(line);
                     if (p.Item(i).iTyp == Int32.MaxValue)
                     {
-                        TB.Add("PP\t " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
+                        mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
                                    "," + t +
                                    "," + typ +
                                    ",0.0," + z + ";");
                     }
                     else if (p.Item(i).Typ < 0)
                     {
-                        TB.Add("KB  " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
-                                   "," + (-10 * p.Item(i).Typ).ToString(F, C) +
+                        mLines.Add("KB  " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
+                                   "," + (-10 * p.Item(i).Typ).ToString(mNumberFormat, mCulture) +
                                    ",Acw" +
                                    "," + t +
                                    "," + typ +
@@ -1274,16 +1274,16 @@ namespace Beaver.Common.Exports
                     }
                     else
                     {
-                        TB.Add("KB  " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
-                                   "," + (10 * p.Item(i).Typ).ToString(F, C) +
+                        mLines.Add("KB  " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
+                                   "," + (10 * p.Item(i).Typ).ToString(mNumberFormat, mCulture) +
                                    ",Acc" +
                                    "," + t +
                                    "," + typ +
                                    ",0.0," + z + ";");
                     }
-                    line = "PP  " + p.Item(i).X.ToString(F, C) +
-                                 "," + p.Item(i).Y.ToString(F, C) +
+                    line = "PP  " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                 "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
                                  "," + t +
                                  "," + typ +
                                  ",0.0," + z + ";";
@@ -1303,8 +1303,8 @@ namespace Beaver.Common.Exports
             {
                 typ = "111";
             }
-            String line = "PP  " + p.Item(0).X.ToString(F, C) +
-                                 "," + p.Item(0).Y.ToString(F, C) +
+            String line = "PP  " + p.Item(0).X.ToString(mNumberFormat, mCulture) +
+                                 "," + p.Item(0).Y.ToString(mNumberFormat, mCulture) +
                                  "," + t +
                                  "," + typ +
                                  ",0.0," + z + ";";
@@ -1329,32 +1329,32 @@ namespace Beaver.Common.Exports
 
                 if (p.Item(i).iTyp == Int32.MaxValue)
                 {
-                    TB.Add("PSG;");
-                    TB.Add(line);
-                    line = "PP  " + p.Item(i).X.ToString(F, C) +
-                                 "," + p.Item(i).Y.ToString(F, C) +
+                    mLines.Add("PSG;");
+                    mLines.Add(line);
+                    line = "PP  " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                 "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
                                  "," + t +
                                  "," + typ +
                                  ",0.0," + z + ";";
-                    TB.Add(line);
+                    mLines.Add(line);
                 }
                 else
                 {
-                    TB.Add("PAF;");
-                    TB.Add(line);
+                    mLines.Add("PAF;");
+                    mLines.Add(line);
                     if (p.Item(i).iTyp == Int32.MaxValue)
                     {
-                        TB.Add("PP\t " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
+                        mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
                                    "," + t +
                                    "," + typ +
                                    ",0.0," + z + ";");
                     }
                     else if (p.Item(i).Typ < 0)
                     {
-                        TB.Add("KB  " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
-                                   "," + (-10 * p.Item(i).Typ).ToString(F, C) +
+                        mLines.Add("KB  " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
+                                   "," + (-10 * p.Item(i).Typ).ToString(mNumberFormat, mCulture) +
                                    ",Acc" +
                                    "," + t +
                                    "," + typ +
@@ -1362,16 +1362,16 @@ namespace Beaver.Common.Exports
                     }
                     else
                     {
-                        TB.Add("KB  " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
-                                   "," + (10 * p.Item(i).Typ).ToString(F, C) +
+                        mLines.Add("KB  " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
+                                   "," + (10 * p.Item(i).Typ).ToString(mNumberFormat, mCulture) +
                                    ",Acw" +
                                    "," + t +
                                    "," + typ +
                                    ",0.0," + z + ";");
                     }
-                    line = "PP  " + p.Item(i).X.ToString(F, C) +
-                                 "," + p.Item(i).Y.ToString(F, C) +
+                    line = "PP  " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                 "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
                                  "," + t +
                                  "," + typ +
                                  ",0.0," + z + ";";
@@ -1384,7 +1384,7 @@ namespace Beaver.Common.Exports
         /// </summary>
         void WriteOutlineContour_Mill(PolygonW p, String t, String z)
         {
-            TB.Add("PAF;");
+            mLines.Add("PAF;");
 
             //  Außenkontur
             String typ;
@@ -1397,8 +1397,8 @@ namespace Beaver.Common.Exports
                 typ = "111";
             }
 
-            TB.Add("PP\t " + p.Item(0).X.ToString(F, C) +
-                    "," + p.Item(0).Y.ToString(F, C) +
+            mLines.Add("PP\t " + p.Item(0).X.ToString(mNumberFormat, mCulture) +
+                    "," + p.Item(0).Y.ToString(mNumberFormat, mCulture) +
                     "," + t +
                     "," + typ +
                     ",0.0," + z + ";");
@@ -1419,8 +1419,8 @@ namespace Beaver.Common.Exports
                         typ = "111";
                     }
 
-                    TB.Add("PP\t " + p.Item(i).X.ToString(F, C) +
-                                 "," + p.Item(i).Y.ToString(F, C) +
+                    mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                 "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
                                  "," + t +
                                  "," + typ +
                                  ",0.0," + z + ";");
@@ -1439,17 +1439,17 @@ namespace Beaver.Common.Exports
 
                     if (p.Item(i).iTyp == Int32.MaxValue)
                     {
-                        TB.Add("PP\t " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
+                        mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
                                    "," + t +
                                    "," + typ +
                                    ",0.0," + z + ";");
                     }
                     else if (p.Item(i).Typ < 0)
                     {
-                        TB.Add("KB\t " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
-                                   "," + (-10 * p.Item(i).Typ).ToString(F, C) +
+                        mLines.Add("KB\t " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
+                                   "," + (-10 * p.Item(i).Typ).ToString(mNumberFormat, mCulture) +
                                    ",Acw" +
                                    "," + t +
                                    "," + typ +
@@ -1457,9 +1457,9 @@ namespace Beaver.Common.Exports
                     }
                     else
                     {
-                        TB.Add("KB\t " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
-                                   "," + (10 * p.Item(i).Typ).ToString(F, C) +
+                        mLines.Add("KB\t " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
+                                   "," + (10 * p.Item(i).Typ).ToString(mNumberFormat, mCulture) +
                                    ",Acc" +
                                    "," + t +
                                    "," + typ +
@@ -1475,7 +1475,7 @@ namespace Beaver.Common.Exports
         /// </summary>
         void WriteInlineContour_Mill(PolygonW p, String t, String z)
         {
-            TB.Add("PAF;");
+            mLines.Add("PAF;");
 
             //  Innenkontur
             String typ;
@@ -1483,9 +1483,9 @@ namespace Beaver.Common.Exports
             {
                 //  key-hole
                 double d0 = p.Item(0).Typ * 10;
-                TB.Add("MP\t " + p.Item(0).X.ToString(F, C) +
-                           "," + (p.Item(0).Y - d0).ToString(F, C) +
-                           "," + d0.ToString(F, C) +
+                mLines.Add("MP\t " + p.Item(0).X.ToString(mNumberFormat, mCulture) +
+                           "," + (p.Item(0).Y - d0).ToString(mNumberFormat, mCulture) +
+                           "," + d0.ToString(mNumberFormat, mCulture) +
                            "," + t +
                            ",211" +
                            "," + z + ";");
@@ -1505,8 +1505,8 @@ namespace Beaver.Common.Exports
                 typ = "211";
             }
 
-            TB.Add("PP\t " + p.Item(0).X.ToString(F, C) +
-                           "," + p.Item(0).Y.ToString(F, C) +
+            mLines.Add("PP\t " + p.Item(0).X.ToString(mNumberFormat, mCulture) +
+                           "," + p.Item(0).Y.ToString(mNumberFormat, mCulture) +
                            "," + t +
                            "," + typ +
                            ",0.0," + z + ";");
@@ -1534,8 +1534,8 @@ namespace Beaver.Common.Exports
                         typ = "211";
                     }
 
-                    TB.Add("PP\t " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
+                    mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
                                    "," + t +
                                    "," + typ +
                                    ",0.0," + z + ";");
@@ -1557,17 +1557,17 @@ namespace Beaver.Common.Exports
 
                     if (p.Item(i).iTyp == Int32.MaxValue)
                     {
-                        TB.Add("PP\t " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
+                        mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
                                    "," + t +
                                    "," + typ +
                                    ",0.0," + z + ";");
                     }
                     else if (p.Item(i).Typ < 0)
                     {
-                        TB.Add("KB\t " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
-                                   "," + (-10 * p.Item(i).Typ).ToString(F, C) +
+                        mLines.Add("KB\t " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
+                                   "," + (-10 * p.Item(i).Typ).ToString(mNumberFormat, mCulture) +
                                    ",Acc" +
                                    "," + t +
                                    "," + typ +
@@ -1575,9 +1575,9 @@ namespace Beaver.Common.Exports
                     }
                     else
                     {
-                        TB.Add("KB\t " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
-                                   "," + (10 * p.Item(i).Typ).ToString(F, C) +
+                        mLines.Add("KB\t " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
+                                   "," + (10 * p.Item(i).Typ).ToString(mNumberFormat, mCulture) +
                                    ",Acw" +
                                    "," + t +
                                    "," + typ +
@@ -1596,9 +1596,9 @@ namespace Beaver.Common.Exports
             {
                 //  key-hole
                 double d0 = p.Item(0).Typ * 10;
-                TB.Add("MP\t " + p.Item(0).X.ToString(F, C) +
-                           "," + (p.Item(0).Y - d0).ToString(F, C) +
-                           "," + (d0 + dr).ToString(F, C) +
+                mLines.Add("MP\t " + p.Item(0).X.ToString(mNumberFormat, mCulture) +
+                           "," + (p.Item(0).Y - d0).ToString(mNumberFormat, mCulture) +
+                           "," + (d0 + dr).ToString(mNumberFormat, mCulture) +
                            ",0.0" +
                            ",0" +
                            "," + z + ";");
@@ -1606,8 +1606,8 @@ namespace Beaver.Common.Exports
             }
 
 
-            TB.Add("PP\t " + p.Item(0).X.ToString(F, C) +
-                           "," + p.Item(0).Y.ToString(F, C) +
+            mLines.Add("PP\t " + p.Item(0).X.ToString(mNumberFormat, mCulture) +
+                           "," + p.Item(0).Y.ToString(mNumberFormat, mCulture) +
                            ",0.0,0,0.0," + z + ";");
 
             int n = p.Count;
@@ -1619,30 +1619,30 @@ namespace Beaver.Common.Exports
             {
                 if (p.Item(i).iTyp == Int32.MaxValue)
                 {
-                    TB.Add("PP\t " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
+                    mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
                                    ",0.0,0,0.0," + z + ";");
                 }
                 else
                 {
                     while (p.Item(++i).Typ == 0) ;
                     if (p.Item(i).iTyp == Int32.MaxValue)
-                        TB.Add("PP\t " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
+                        mLines.Add("PP\t " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
                                    ",0.0,0,0.0," + z + ";");
                     else if (p.Item(i).Typ < 0)
                     {
-                        TB.Add("KB\t " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
-                                   "," + (-10 * p.Item(i).Typ + dr).ToString(F, C) +
+                        mLines.Add("KB\t " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
+                                   "," + (-10 * p.Item(i).Typ + dr).ToString(mNumberFormat, mCulture) +
                                    ",Acc" +
                                    ",0.0,0,0.0" + "," + z + ";");
                     }
                     else
                     {
-                        TB.Add("KB\t " + p.Item(i).X.ToString(F, C) +
-                                   "," + p.Item(i).Y.ToString(F, C) +
-                                   "," + (10 * p.Item(i).Typ + dr).ToString(F, C) +
+                        mLines.Add("KB\t " + p.Item(i).X.ToString(mNumberFormat, mCulture) +
+                                   "," + p.Item(i).Y.ToString(mNumberFormat, mCulture) +
+                                   "," + (10 * p.Item(i).Typ + dr).ToString(mNumberFormat, mCulture) +
                                    ",Acw" +
                                    ",0.0,0,0.0," + z + ";");
                     }

@@ -36,7 +36,7 @@ namespace MakroInterface
 		/// </summary>
 		static  MakroImportDlg miDlg = new MakroImportDlg(null, null);
 
-		private XmlSerialization2011.DOCUMENT mD = new DOCUMENT();
+		private XmlSerialization2011.DOCUMENT mDocument = new DOCUMENT();
 
 	
 		mType mt;

@@ -48,7 +48,7 @@ namespace MakroInterface
 
         private MakroTypes mTypeList;
 
-        private DOCUMENT mD = new DOCUMENT();
+        private DOCUMENT mDocument = new DOCUMENT();
 
         public string Group
         {
@@ -228,22 +228,22 @@ namespace MakroInterface
 
                 if (mPath != null && mPath != string.Empty && mPath != "")
                 {
-                    mD = DOCUMENT.DeserializeObjekt(mPath);
+                    mDocument = DOCUMENT.DeserializeObjekt(mPath);
                     path = mPath;
                 }
                 else
                 {
-                    mD = DOCUMENT.DeserializeObjekt(tbData.Text);
+                    mDocument = DOCUMENT.DeserializeObjekt(tbData.Text);
                     path = tbData.Text;
                 }
 
-                if (mD == null)
+                if (mDocument == null)
                 {
                     mTree.LoadFromXML(path);
                     return mTree;
                 }
 
-                if (mD.VERSION.info_1 != "2011")
+                if (mDocument.VERSION.info_1 != "2011")
                 {
                     string pa;
                     if (tbData.Text != null && tbData.Text != "" && tbData.Text != string.Empty)
@@ -253,12 +253,12 @@ namespace MakroInterface
                     Transformator t = MakroAdministrateDlg.mTransformator;
                     // info_1 must be numeric here, otherwise int.Parse throws and the method logs
                     // the error and returns null.
-                    if (t.Transformat(int.Parse(mD.VERSION.info_1), 2011, pa))
-                        mD = DOCUMENT.DeserializeObjekt(pa);
+                    if (t.Transformat(int.Parse(mDocument.VERSION.info_1), 2011, pa))
+                        mDocument = DOCUMENT.DeserializeObjekt(pa);
                     else
                         return new MCppLink.NCTreeStructW();
                 }
-                return addPolygonFromDocument(mD);
+                return addPolygonFromDocument(mDocument);
             }
             catch (Exception ex)
             {

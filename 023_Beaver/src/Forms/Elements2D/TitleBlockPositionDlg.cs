@@ -14,7 +14,7 @@ namespace Beaver.Forms.Elements2D
 {
     public class TitleBlockPositionDlg : Office2007Form
     {
-        private MDIParent par;
+        private MDIParent mMdiParent;
         public System.Drawing.Font Font;
         public int FontIndex = 0;
         private IContainer components = null;
@@ -54,7 +54,7 @@ namespace Beaver.Forms.Elements2D
             // The Tag holds the position of the chosen font in mD2DFonts. btnOk_Click parses it
             // back into FontIndex.
             tbxFont.Tag = 0;
-            par = parent;
+            mMdiParent = parent;
         }
 
         private void btnAbort_Click(object sender, EventArgs e)
@@ -80,7 +80,7 @@ namespace Beaver.Forms.Elements2D
 
         private void btnFont_Click(object sender, EventArgs e)
         {
-            D2DFontDlg D2DFontDlg = new D2DFontDlg(par, null);
+            D2DFontDlg D2DFontDlg = new D2DFontDlg(mMdiParent, null);
 
             D2DFontDlg.ShowColor = false;
             D2DFontDlg.TopMost = true;

@@ -398,7 +398,11 @@ namespace BeaverDll
         /// The macro command's names: parts are picked as solids, points on lines.
         /// </summary>
         Part = solid,
-        Curve = lines
+        Curve = lines,
+        /// <summary>
+        /// The point selection's pick in a 3D view, by intersection with the model's edges.
+        /// </summary>
+        pickInter = lines
     };
 
   

@@ -436,6 +436,7 @@ namespace BeaverDll
         BOX_CUBE_DISPLAY_WIREFRAME = box_wireframe,
         SELECTED = selected,
         highlightBox = box_highlight,
+        normalBox = box,
         TRANSPARENT = transparent,
         /// <summary>
         /// The macro command's preview box of a placed part, numbered below zero as above.

@@ -40,7 +40,7 @@ namespace BeaverDll.Common
 							DEFAULT_POINT = Null,
 							eMouseNotPickable = Null
 };
-		public enum eKeyTyp{Null, ShiftKey, ContolKey, eShift, minus, ktRepeatKey, KEY_SHIFT = ShiftKey, KEY_NULL = Null };
+		public enum eKeyTyp{Null, ShiftKey, ContolKey, eShift, minus, ktRepeatKey, KEY_SHIFT = ShiftKey, KEY_NULL = Null, Point = ShiftKey, Normal = Null, cross = Null };
 
 		/// <summary>
 		/// Starts in rotation mode; the old type starts as Null.

@@ -29,8 +29,8 @@ namespace Beaver.Commands
 		{
 			mMaxTargetPlanes = maxPlanes;
 			mMdiParent.view.ClearRunningObjs();
-			mMdiParent.view.ClearBoxes(eBoxTypes.box);
-			mMdiParent.view.ClearBoxes(eBoxTypes.box_highlight);
+			mMdiParent.view.ClearBoxes(eBoxTypes.normalBox);
+			mMdiParent.view.ClearBoxes(eBoxTypes.SelComp);
 			mMdiParent.view.RefreshBoxes();
 			mMdiParent.D3DModelCache.mParameter.mUnPickFilter.Clear();
 			// The pick filter is rebuilt from empty so that entries left by an earlier command do
@@ -94,7 +94,7 @@ namespace Beaver.Commands
 				if (mIsBeingShiftKey==true)
 				{
 					mIsBeingShiftKey=false;
-					mMdiParent.SetKeyCursorTyp(CursorStyles.eKeyTyp.Null);
+					mMdiParent.SetKeyCursorTyp(CursorStyles.eKeyTyp.cross);
 				}
 			}
 

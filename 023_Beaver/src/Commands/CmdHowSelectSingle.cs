@@ -165,7 +165,7 @@ namespace Beaver.Commands
                     if (e.KeyCode == Keys.ShiftKey)
                     {
                         mIsBeingShiftKey = true;
-                        mMdiParent.SetKeyCursorTyp(CursorStyles.eKeyTyp.ShiftKey);
+                        mMdiParent.SetKeyCursorTyp(CursorStyles.eKeyTyp.Point);
                     }
                 }
             }
@@ -194,7 +194,7 @@ namespace Beaver.Commands
 				if(mIsBeingShiftKey)
 				{
 					mIsBeingShiftKey=false;
-					mMdiParent.SetKeyCursorTyp(CursorStyles.eKeyTyp.Null);
+					mMdiParent.SetKeyCursorTyp(CursorStyles.eKeyTyp.Normal);
 					mCurrentTreeID=mCurrentTreeID2;
 					// Releasing Shift ends the selection for multy and changeBreak; the other
 					// modes keep waiting for further clicks.

@@ -44,7 +44,7 @@ namespace Beaver.Commands.Edit
             // 3D views pick by intersection with the model, other views pick by tree ID.
             if (mMdiParent.ActiveMdiChild is ChildView3D)
             {
-                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.lines;
+                mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.pickInter;
             }
             else
             {

@@ -178,59 +178,59 @@ namespace Beaver {
                     return IsLayerVisible(nodeID);
                 }
 
-                int num = beaverMDI.NcTree.NODE_FindParent(nodeID, 80001);
-                if (num < 0) {
+                int storeyID = beaverMDI.NcTree.NODE_FindParent(nodeID, 80001);
+                if (storeyID < 0) {
                     return false;
                 }
 
                 int count = mStoreyColl.Count;
-                int num2 = -1;
+                int storeyIndex = -1;
                 for (int i = 0; i < count; i++) {
                     // Only the first storey with a matching ID is checked. If it is hidden, the
-                    // loop stops and num2 stays -1.
-                    if (mStoreyColl[i].StoreyID == num) {
+                    // loop stops and storeyIndex stays -1.
+                    if (mStoreyColl[i].StoreyID == storeyID) {
                         if (!mStoreyColl[i].StoreyVis) {
                             break;
                         }
 
-                        num2 = i;
+                        storeyIndex = i;
                         break;
                     }
                 }
 
-                if (num2 < 0) {
+                if (storeyIndex < 0) {
                     return false;
                 }
 
-                if (!beaverMDI.project.AllStoreysVisible && beaverMDI.project.CurrentStoreyID != mStoreyColl[num2].StoreyID) {
+                if (!beaverMDI.project.AllStoreysVisible && beaverMDI.project.CurrentStoreyID != mStoreyColl[storeyIndex].StoreyID) {
                     return false;
                 }
 
-                int num3 = beaverMDI.NcTree.NODE_FindParent(nodeID, 80002);
-                if (num3 < 0) {
+                int buildSectionID = beaverMDI.NcTree.NODE_FindParent(nodeID, 80002);
+                if (buildSectionID < 0) {
                     return false;
                 }
 
-                int count2 = mStoreyColl[num2].BuildCol.Count;
-                int num4 = -1;
-                for (int j = 0; j < count2; j++) {
+                int buildSectionCount = mStoreyColl[storeyIndex].BuildCol.Count;
+                int buildSectionIndex = -1;
+                for (int j = 0; j < buildSectionCount; j++) {
                     // Same rule for the build section: the first match decides, and a hidden match
-                    // leaves num4 at -1.
-                    if (mStoreyColl[num2].BuildCol[j].BuildID == num3) {
-                        if (!mStoreyColl[num2].BuildCol[j].BuildVis) {
+                    // leaves buildSectionIndex at -1.
+                    if (mStoreyColl[storeyIndex].BuildCol[j].BuildID == buildSectionID) {
+                        if (!mStoreyColl[storeyIndex].BuildCol[j].BuildVis) {
                             break;
                         }
 
-                        num4 = j;
+                        buildSectionIndex = j;
                         break;
                     }
                 }
 
-                if (num4 < 0) {
+                if (buildSectionIndex < 0) {
                     return false;
                 }
 
-                if (!beaverMDI.project.AllBuildSectionsVisible && beaverMDI.project.CurrentBuildSectionID != mStoreyColl[num2].BuildCol[num4].BuildID) {
+                if (!beaverMDI.project.AllBuildSectionsVisible && beaverMDI.project.CurrentBuildSectionID != mStoreyColl[storeyIndex].BuildCol[buildSectionIndex].BuildID) {
                     return false;
                 }
 
@@ -267,8 +267,8 @@ namespace Beaver {
                 }
 
                 SolidBrush solidBrush = new SolidBrush(Color.FromArgb(CaptionSettings.Color_TXT_WALL));
-                string str = mMdi.StrMan.FindStringByKey("iw");
-                string str2 = mMdi.StrMan.FindStringByKey("aw");
+                string innerWallPrefix = mMdi.StrMan.FindStringByKey("iw");
+                string outerWallPrefix = mMdi.StrMan.FindStringByKey("aw");
                 for (int i = 0; i < longCollectionW.GetCount(); i++) {
                     int item = longCollectionW.GetItem(i);
                     if (!tree.NODE_SetAsCurrent(item) || !IsParentBuildsectionToShow(item)) {
@@ -280,66 +280,66 @@ namespace Beaver {
                     // is the "aw" string when the AussenWand attribute is "true", otherwise the
                     // "iw" string. A name with no space is kept whole behind the prefix.
                     if (showShort) {
-                        string[] array = text.Split(' ');
+                        string[] nameWords = text.Split(' ');
                         // The attribute is read from mMdi.NcTree at its current node, which the
                         // NODE_SetAsCurrent(item) call above has set.
                         if (mMdi.NcTree.NODE_AttribGet("AussenWand")?.cVal == "true") {
-                            text = str2 + array[array.Length - 1];
+                            text = outerWallPrefix + nameWords[nameWords.Length - 1];
                         }
 
                         else {
-                            text = str + array[array.Length - 1];
+                            text = innerWallPrefix + nameWords[nameWords.Length - 1];
                         }
                     }
 
-                    int num = tree.NODE_GetMachineNumber();
+                    int machineNumber = tree.NODE_GetMachineNumber();
                     // A node outside the two wall machine numbers is skipped here, after its name
                     // was read.
-                    if (num != 41000 && num != 41010) {
+                    if (machineNumber != 41000 && machineNumber != 41010) {
                         continue;
                     }
 
                     // WY is scaled by 0.01 for the opening path. LX is printed unscaled after the
                     // name.
-                    double parameter = Common.TreeCNC.GetParameter(tree, "WY") * 0.01;
-                    double parameter2 = Common.TreeCNC.GetParameter(tree, "LX");
+                    double wallWidthM = Common.TreeCNC.GetParameter(tree, "WY") * 0.01;
+                    double valueLX = Common.TreeCNC.GetParameter(tree, "LX");
                     if (walls) {
-                        XYZW p = new XYZW();
-                        XYZW p2 = new XYZW();
-                        if (tree.NODE_GetAxisPoints(p, p2)) {
-                            VecXYZ vecXYZ = matrix.MultPoint(new VecXYZ(p.GetX(), p.GetY(), p.GetZ()));
-                            VecXYZ vecXYZ2 = matrix.MultPoint(new VecXYZ(p2.GetX(), p2.GetY(), p2.GetZ()));
+                        XYZW axisP1 = new XYZW();
+                        XYZW axisP2 = new XYZW();
+                        if (tree.NODE_GetAxisPoints(axisP1, axisP2)) {
+                            VecXYZ viewP1 = matrix.MultPoint(new VecXYZ(axisP1.GetX(), axisP1.GetY(), axisP1.GetZ()));
+                            VecXYZ viewP2 = matrix.MultPoint(new VecXYZ(axisP2.GetX(), axisP2.GetY(), axisP2.GetZ()));
                             // Model points are first taken through the view matrix, then scaled by
                             // 0.01, then placed on the page by the partial's transform.
-                            VecXY p3 = new VecXY(gPartial.transMatrix.MultPoint(vecXYZ * 0.01));
-                            VecXY p4 = new VecXY(gPartial.transMatrix.MultPoint(vecXYZ2 * 0.01));
+                            VecXY pageP1 = new VecXY(gPartial.transMatrix.MultPoint(viewP1 * 0.01));
+                            VecXY pageP2 = new VecXY(gPartial.transMatrix.MultPoint(viewP2 * 0.01));
                             int index = CaptionSettings.Index_TXT_WALL;
                             // Start value for the label offset. CheckDirectionFromString may flip
                             // its sign when it reverses the line.
-                            double num2 = -0.003;
-                            LineXY lineXY = new LineXY(p3, p4);
+                            double labelOffset = -0.003;
+                            LineXY lineXY = new LineXY(pageP1, pageP2);
                             // A degenerate axis can yield a null normal. A zero vector is used
                             // instead, so the shifted lines fall back onto the axis.
-                            VecXY vecXY = lineXY.GetVerticalDir();
-                            if (vecXY == null) {
-                                vecXY = new VecXY();
+                            VecXY normalDir = lineXY.GetVerticalDir();
+                            if (normalDir == null) {
+                                normalDir = new VecXY();
                             }
 
                             // 0.003 is a page distance divided by the partial's scale factor. With
                             // masure 0.5 the shift becomes 0.006 drawing units.
-                            VecXY vecXY2 = VecXY.Normalize(vecXY) * (0.003 / gPartial.masure);
-                            VecXY p3_ = lineXY.mP1 + vecXY2;
-                            VecXY p4_ = lineXY.mP2 + vecXY2;
-                            VecXY vecXY3 = lineXY.mP1 - vecXY2;
-                            VecXY vecXY4 = lineXY.mP2 - vecXY2;
-                            LineXY lineXY2 = new LineXY(p3_, p4_);
-                            LineXY line = new LineXY(vecXY3, vecXY4);
-                            text = text + " : " + ProjectData.ConvertToText(parameter2, false);
-                            // Must run before the label is built. It may swap lineXY2's endpoints
-                            // and negate num2 so the text is not drawn upside down.
-                            bool flag = CheckDirectionFromString(lineXY2, ref num2);
-                            Obj2DWallProps obj2DWallProps = new Obj2DWallProps(text, index, eTextPlacePoint.Centered, new VecXY(lineXY2.mP1.X, lineXY2.mP1.Y), new VecXY(lineXY2.mP2.X, lineXY2.mP2.Y), num2, solidBrush, showShort);
-                            ComputePlacepoint(obj2DWallProps, lineXY2, num2, flag);
+                            VecXY shift = VecXY.Normalize(normalDir) * (0.003 / gPartial.masure);
+                            VecXY shiftedP1 = lineXY.mP1 + shift;
+                            VecXY shiftedP2 = lineXY.mP2 + shift;
+                            VecXY oppositeP1 = lineXY.mP1 - shift;
+                            VecXY oppositeP2 = lineXY.mP2 - shift;
+                            LineXY shiftedLine = new LineXY(shiftedP1, shiftedP2);
+                            LineXY line = new LineXY(oppositeP1, oppositeP2);
+                            text = text + " : " + ProjectData.ConvertToText(valueLX, false);
+                            // Must run before the label is built. It may swap shiftedLine's endpoints
+                            // and negate labelOffset so the text is not drawn upside down.
+                            bool isChanged = CheckDirectionFromString(shiftedLine, ref labelOffset);
+                            Obj2DWallProps obj2DWallProps = new Obj2DWallProps(text, index, eTextPlacePoint.Centered, new VecXY(shiftedLine.mP1.X, shiftedLine.mP1.Y), new VecXY(shiftedLine.mP2.X, shiftedLine.mP2.Y), labelOffset, solidBrush, showShort);
+                            ComputePlacepoint(obj2DWallProps, shiftedLine, labelOffset, isChanged);
                             obj2DWallProps.treeID = -item;
                             obj2DWallProps.partialGraphics = gPartial;
                             mGraphics.theExtObjs.Add(obj2DWallProps);
@@ -347,7 +347,7 @@ namespace Beaver {
                     }
 
                     else {
-                        MakeApertureObjFromWall(item, MDI, gPartial, visuAngs, parameter);
+                        MakeApertureObjFromWall(item, MDI, gPartial, visuAngs, wallWidthM);
                     }
                 }
 
@@ -392,13 +392,13 @@ namespace Beaver {
                 longCollectionW = tree.BOUGH_GetTreeIDs(wallId, 30002, 30003);
             }
 
-            Matrix43 matrix2 = visuAngs.GetViewMatrix();
+            Matrix43 viewMatrix = visuAngs.GetViewMatrix();
             if (longCollectionW == null || longCollectionW.GetCount() < 1) {
                 return;
             }
 
             SolidBrush solidBrush = new SolidBrush(Color.FromArgb(mCaptionSettings.Color_TXT_WALL_APERTURE));
-            string str = MDI.StrMan.FindStringByKey("uk");
+            string ukCaption = MDI.StrMan.FindStringByKey("uk");
             for (int i = 0; i < longCollectionW.GetCount(); i++) {
                 int item = longCollectionW.GetItem(i);
                 if (!tree.NODE_SetAsCurrent(item)) {
@@ -408,53 +408,53 @@ namespace Beaver {
                 string text = tree.NODE_GetName();
                 // Label text priority: TypName attribute, then Name attribute, then the node name.
                 // An empty attribute value falls through to the next.
-                AttributeW attributeW = tree.NODE_AttribGet("Name");
-                AttributeW attributeW2 = tree.NODE_AttribGet("TypName");
-                if (attributeW2 != null && attributeW2.cVal.Length > 0) {
-                    text = attributeW2.cVal;
+                AttributeW nameAttrib = tree.NODE_AttribGet("Name");
+                AttributeW typNameAttrib = tree.NODE_AttribGet("TypName");
+                if (typNameAttrib != null && typNameAttrib.cVal.Length > 0) {
+                    text = typNameAttrib.cVal;
                 }
 
-                else if (attributeW != null && attributeW.cVal.Length > 0) {
-                    text = attributeW.cVal;
+                else if (nameAttrib != null && nameAttrib.cVal.Length > 0) {
+                    text = nameAttrib.cVal;
                 }
 
                 tree.NODE_GetMachineNumber();
-                XYZW p = new XYZW();
-                XYZW p2 = new XYZW();
-                if (!tree.NODE_GetAxisPoints(p, p2)) {
+                XYZW axisP1 = new XYZW();
+                XYZW axisP2 = new XYZW();
+                if (!tree.NODE_GetAxisPoints(axisP1, axisP2)) {
                     continue;
                 }
 
-                double parameter = Common.TreeCNC.GetParameter(tree, "HZ") / 100.0;
-                double parameter2 = Common.TreeCNC.GetParameter(tree, "WY");
-                double parameter3 = Common.TreeCNC.GetParameter(tree, "LX");
-                text = text + " " + ProjectData.ConvertToText(parameter3, false) + "/" + ProjectData.ConvertToText(parameter2, false);
-                int num = tree.NODE_MovementGetCnt();
+                double valueHZ = Common.TreeCNC.GetParameter(tree, "HZ") / 100.0;
+                double valueWY = Common.TreeCNC.GetParameter(tree, "WY");
+                double valueLX = Common.TreeCNC.GetParameter(tree, "LX");
+                text = text + " " + ProjectData.ConvertToText(valueLX, false) + "/" + ProjectData.ConvertToText(valueWY, false);
+                int movementCount = tree.NODE_MovementGetCnt();
                 MovementW movementW = null;
                 // A node with exactly two movements uses the second one. Any other count uses the
                 // first.
-                movementW = num != 2 ? tree.NODE_MovementGet(0) : tree.NODE_MovementGet(1);
+                movementW = movementCount != 2 ? tree.NODE_MovementGet(0) : tree.NODE_MovementGet(1);
                 if (movementW != null && movementW.lTyp != 2) {
-                    text = text + " " + str + ": " + ProjectData.ConvertToText(movementW.dValZ, false);
+                    text = text + " " + ukCaption + ": " + ProjectData.ConvertToText(movementW.dValZ, false);
                 }
 
-                VecXYZ vecXYZ = matrix2.MultPoint(new VecXYZ(p.GetX(), p.GetY(), p.GetZ()));
-                VecXYZ vecXYZ2 = matrix2.MultPoint(new VecXYZ(p2.GetX(), p2.GetY(), p2.GetZ()));
-                VecXY p3 = new VecXY(gPartial.transMatrix.MultPoint(vecXYZ * 0.01));
-                VecXY p4 = new VecXY(gPartial.transMatrix.MultPoint(vecXYZ2 * 0.01));
+                VecXYZ viewP1 = viewMatrix.MultPoint(new VecXYZ(axisP1.GetX(), axisP1.GetY(), axisP1.GetZ()));
+                VecXYZ viewP2 = viewMatrix.MultPoint(new VecXYZ(axisP2.GetX(), axisP2.GetY(), axisP2.GetZ()));
+                VecXY pageP1 = new VecXY(gPartial.transMatrix.MultPoint(viewP1 * 0.01));
+                VecXY pageP2 = new VecXY(gPartial.transMatrix.MultPoint(viewP2 * 0.01));
                 int index = CaptionSettings.Index_TXT_WALL_APERTURE;
-                LineXY lineXY = new LineXY(p3, p4);
-                VecXY vecXY = lineXY.GetVerticalDir();
-                if (vecXY == null) {
-                    vecXY = new VecXY();
+                LineXY lineXY = new LineXY(pageP1, pageP2);
+                VecXY normalDir = lineXY.GetVerticalDir();
+                if (normalDir == null) {
+                    normalDir = new VecXY();
                 }
 
                 // Offsets the label line by half of HZ (HZ/100), divided by the scale. HZ 24 with
                 // masure 0.5 gives 0.24 drawing units.
-                VecXY vecXY2 = VecXY.Normalize(vecXY) * (parameter * 0.5 * 1.0 / gPartial.masure);
-                VecXY p3_ = lineXY.mP1 + vecXY2;
-                VecXY p4_ = lineXY.mP2 + vecXY2;
-                LineXY line = new LineXY(p3_, p4_);
+                VecXY shift = VecXY.Normalize(normalDir) * (valueHZ * 0.5 * 1.0 / gPartial.masure);
+                VecXY shiftedP1 = lineXY.mP1 + shift;
+                VecXY shiftedP2 = lineXY.mP2 + shift;
+                LineXY line = new LineXY(shiftedP1, shiftedP2);
                 // Default offset before a possible flip. When the line is flipped, RightAbove
                 // replaces RightBelow in ComputePlacepoint.
                 double dist = -0.0055;
@@ -472,8 +472,8 @@ namespace Beaver {
         /// CheckDirectionFromString.
         /// </summary>
         private bool IsEqualFour(double a, double b) {
-            double num = 0.0001;
-            if (Math.Abs(a - b) < num) {
+            double tolerance = 0.0001;
+            if (Math.Abs(a - b) < tolerance) {
                 return true;
             }
 
@@ -520,9 +520,9 @@ namespace Beaver {
                     return false;
                 }
 
-                bool flag = false;
+                bool mustFlip = false;
                 if (IsEqualFour(line.mP1.X, line.mP2.X) && line.mP1.Y > line.mP2.Y) {
-                    flag = true;
+                    mustFlip = true;
                 }
 
                 else if (IsEqualFour(line.mP1.X, line.mP2.X) && line.mP1.Y < line.mP2.Y) {
@@ -532,18 +532,18 @@ namespace Beaver {
                 }
 
                 else if (IsEqualFour(line.mP1.Y, line.mP2.Y) && line.mP1.X > line.mP2.X) {
-                    flag = true;
+                    mustFlip = true;
                 }
 
                 else if (line.mP1.X > line.mP2.X && line.mP1.Y > line.mP2.Y) {
-                    flag = true;
+                    mustFlip = true;
                 }
 
                 else if (line.mP1.X > line.mP2.X && line.mP1.Y < line.mP2.Y) {
-                    flag = true;
+                    mustFlip = true;
                 }
 
-                if (flag) {
+                if (mustFlip) {
                     // Swap through a copy. Assigning mP2 first would lose the original mP1.
                     VecXY intersectionPoint = new VecXY(line.mP1);
                     line.mP1 = line.mP2;
@@ -551,7 +551,7 @@ namespace Beaver {
                     dist *= -1.0;
                 }
 
-                return flag;
+                return mustFlip;
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -588,9 +588,9 @@ namespace Beaver {
                 intCollection intCollection = new intCollection();
                 longArrayW longArrayW = tree.BOUGH_GetTreeIDArray(0, 80121, 80121);
                 for (int i = 0; i < longArrayW.Count; i++) {
-                    int num = longArrayW.ItemVal(i);
-                    if (mGraphics.theObjs.Find(num) != null && IsParentBuildsectionToShow(num)) {
-                        intCollection.Add(num);
+                    int reflineID = longArrayW.ItemVal(i);
+                    if (mGraphics.theObjs.Find(reflineID) != null && IsParentBuildsectionToShow(reflineID)) {
+                        intCollection.Add(reflineID);
                     }
                 }
 
@@ -601,23 +601,23 @@ namespace Beaver {
 
                     // Parameter -1/0 is used as the length along the line's local X axis. The end
                     // point is taken from the node matrix.
-                    double num2 = tree.NODE_ParameterGet(-1, 0);
+                    double lineLength = tree.NODE_ParameterGet(-1, 0);
                     Matrix43W matrix = tree.NODE_GetCurrentMatrix();
                     if (matrix == null) {
                         continue;
                     }
 
-                    Matrix43 matrix2 = new Matrix43(matrix);
-                    int num3 = tree.NODE_GetParentID();
-                    VecXY origin = matrix2.GetOrigin();
-                    VecXY p = new VecXY(matrix2.MultPointX(num2));
-                    VecXY p2 = new VecXY(partialGraph.transMatrix.MultPoint(origin * 0.01));
-                    VecXY p3 = new VecXY(partialGraph.transMatrix.MultPoint(p * 0.01));
+                    Matrix43 nodeMatrix = new Matrix43(matrix);
+                    int parentID = tree.NODE_GetParentID();
+                    VecXY origin = nodeMatrix.GetOrigin();
+                    VecXY lineEnd = new VecXY(nodeMatrix.MultPointX(lineLength));
+                    VecXY pageStart = new VecXY(partialGraph.transMatrix.MultPoint(origin * 0.01));
+                    VecXY pageEnd = new VecXY(partialGraph.transMatrix.MultPoint(lineEnd * 0.01));
                     int index = CaptionSettings.Index_TXT_ROOF;
-                    double num4 = 0.001;
+                    double labelDist = 0.001;
                     // The name comes from the parent node. The current node changes here, so
                     // refline data must be read before this point.
-                    if (!tree.NODE_SetAsCurrent(num3)) {
+                    if (!tree.NODE_SetAsCurrent(parentID)) {
                         continue;
                     }
 
@@ -628,7 +628,7 @@ namespace Beaver {
                         text = ((tree.NODE_ClientGetID(0) != refline.mVal) ? (text + ".2") : (text + ".1"));
                     }
 
-                    Obj2DRoofNames obj2DRoofNames = new Obj2DRoofNames(text, index, eTextPlacePoint.LeftAbove, p2, p3, num4, Brushes.Black);
+                    Obj2DRoofNames obj2DRoofNames = new Obj2DRoofNames(text, index, eTextPlacePoint.LeftAbove, pageStart, pageEnd, labelDist, Brushes.Black);
                     obj2DRoofNames.treeID = -refline.mVal;
                     obj2DRoofNames.filterNumber = 81018;
                     obj2DRoofNames.partialGraphics = partialGraph;
@@ -660,11 +660,11 @@ namespace Beaver {
                     longArrayW.Add(i);
                 }
 
-                longArrayW longArrayW2 = tree.BOUGH_GetTreeIDArray(0, longArrayW);
+                longArrayW edgeIDs = tree.BOUGH_GetTreeIDArray(0, longArrayW);
                 // The null check runs after filtering, so the filter may return null for an empty
                 // or invalid set.
-                longArrayW2 = FilterValidRoofEdgeIds(longArrayW2);
-                if (longArrayW2 == null) {
+                edgeIDs = FilterValidRoofEdgeIds(edgeIDs);
+                if (edgeIDs == null) {
                     return false;
                 }
 
@@ -673,20 +673,20 @@ namespace Beaver {
                     return false;
                 }
 
-                for (int j = 0; j < longArrayW2.Count; j++) {
-                    int num = longArrayW2.ItemVal(j);
-                    if (!tree.NODE_SetAsCurrent(num) || !IsParentBuildsectionToShow(num)) {
+                for (int j = 0; j < edgeIDs.Count; j++) {
+                    int edgeID = edgeIDs.ItemVal(j);
+                    if (!tree.NODE_SetAsCurrent(edgeID) || !IsParentBuildsectionToShow(edgeID)) {
                         continue;
                     }
 
                     string name = tree.NODE_GetName();
-                    XYZW p = new XYZW();
-                    XYZW p2 = new XYZW();
-                    if (tree.NODE_GetAxisPoints(p, p2)) {
-                        VecXYZ vecXYZ = matrix.MultPoint(new VecXYZ(p.GetX(), p.GetY(), p.GetZ()));
-                        VecXYZ vecXYZ2 = matrix.MultPoint(new VecXYZ(p2.GetX(), p2.GetY(), p2.GetZ()));
-                        VecXY vecXY = new VecXY(gPartial.transMatrix.MultPoint(vecXYZ * 0.01));
-                        VecXY vecXY2 = new VecXY(gPartial.transMatrix.MultPoint(vecXYZ2 * 0.01));
+                    XYZW axisP1 = new XYZW();
+                    XYZW axisP2 = new XYZW();
+                    if (tree.NODE_GetAxisPoints(axisP1, axisP2)) {
+                        VecXYZ viewP1 = matrix.MultPoint(new VecXYZ(axisP1.GetX(), axisP1.GetY(), axisP1.GetZ()));
+                        VecXYZ viewP2 = matrix.MultPoint(new VecXYZ(axisP2.GetX(), axisP2.GetY(), axisP2.GetZ()));
+                        VecXY pageP1 = new VecXY(gPartial.transMatrix.MultPoint(viewP1 * 0.01));
+                        VecXY pageP2 = new VecXY(gPartial.transMatrix.MultPoint(viewP2 * 0.01));
                         int index = CaptionSettings.Index_TXT_ROOFEDGE;
                         double dist = 0.003;
                         // Label offset grows by 0.0005 per caption size index: 0 gives 0.0025, 5
@@ -715,28 +715,28 @@ namespace Beaver {
                                 break;
                         }
 
-                        LineXY lineXY2 = new LineXY(vecXY, vecXY2);
+                        LineXY pageLine = new LineXY(pageP1, pageP2);
                         // The edge is shifted 0.05 page units (divided by the scale) off the roof
                         // outline before the label is placed.
-                        VecXY vecXY3 = VecXY.Normalize(lineXY2.GetVerticalDir()) * (0.05 / gPartial.masure);
-                        VecXY p3 = lineXY2.mP1 + vecXY3;
-                        VecXY p4 = lineXY2.mP2 + vecXY3;
-                        LineXY lineXY3 = new LineXY(p3, p4);
+                        VecXY shift = VecXY.Normalize(pageLine.GetVerticalDir()) * (0.05 / gPartial.masure);
+                        VecXY shiftedP1 = pageLine.mP1 + shift;
+                        VecXY shiftedP2 = pageLine.mP2 + shift;
+                        LineXY shiftedLine = new LineXY(shiftedP1, shiftedP2);
                         // The printed length is the distance after the view transform but before
                         // the 0.01 scaling.
-                        name = name + " " + ProjectData.ConvertToText(vecXYZ.GetDistanceTo(vecXYZ2), false);
-                        bool isChanged = CheckDirectionFromString(lineXY3, ref dist);
-                        Obj2DRoofEdgeProps obj2DRoofEdgeProps = new Obj2DRoofEdgeProps(name, index, eTextPlacePoint.Centered, new VecXY(lineXY3.mP1.X, lineXY3.mP1.Y), new VecXY(lineXY3.mP2.X, lineXY3.mP2.Y), dist, Brushes.Red);
-                        int num2 = tree.NODE_GetParentID(num, 2);
-                        if (tree.NODE_GetMachineNumber(num2) == 80455) {
-                            ComputePlacepoint(obj2DRoofEdgeProps, lineXY3, (0.0 - dist) * 0.6, isChanged);
+                        name = name + " " + ProjectData.ConvertToText(viewP1.GetDistanceTo(viewP2), false);
+                        bool isChanged = CheckDirectionFromString(shiftedLine, ref dist);
+                        Obj2DRoofEdgeProps obj2DRoofEdgeProps = new Obj2DRoofEdgeProps(name, index, eTextPlacePoint.Centered, new VecXY(shiftedLine.mP1.X, shiftedLine.mP1.Y), new VecXY(shiftedLine.mP2.X, shiftedLine.mP2.Y), dist, Brushes.Red);
+                        int ancestorID = tree.NODE_GetParentID(edgeID, 2);
+                        if (tree.NODE_GetMachineNumber(ancestorID) == 80455) {
+                            ComputePlacepoint(obj2DRoofEdgeProps, shiftedLine, (0.0 - dist) * 0.6, isChanged);
                         }
 
                         else {
-                            ComputePlacepoint(obj2DRoofEdgeProps, lineXY3, dist, isChanged);
+                            ComputePlacepoint(obj2DRoofEdgeProps, shiftedLine, dist, isChanged);
                         }
 
-                        obj2DRoofEdgeProps.treeID = -num;
+                        obj2DRoofEdgeProps.treeID = -edgeID;
                         obj2DRoofEdgeProps.partialGraphics = gPartial;
                         mGraphics.theExtObjs.Add(obj2DRoofEdgeProps);
                     }
@@ -755,29 +755,29 @@ namespace Beaver {
         /// tree, the node is missing, or the movement type is 2.
         /// </summary>
         private VecXY GetMoveVector(NCTreeStructW tree, int nodeID) {
-            VecXY vecXY = new VecXY();
+            VecXY moveVector = new VecXY();
             try {
                 if (tree == null) {
-                    return vecXY;
+                    return moveVector;
                 }
 
                 if (!tree.NODE_SetAsCurrent(nodeID)) {
-                    return vecXY;
+                    return moveVector;
                 }
 
-                int num = tree.NODE_MovementGetCnt();
+                int movementCount = tree.NODE_MovementGetCnt();
                 MovementW movementW = null;
-                movementW = num != 2 ? tree.NODE_MovementGet(0) : tree.NODE_MovementGet(1);
+                movementW = movementCount != 2 ? tree.NODE_MovementGet(0) : tree.NODE_MovementGet(1);
                 if (movementW != null && movementW.lTyp != 2) {
-                    vecXY.X = movementW.dValX;
-                    vecXY.Y = movementW.dValY;
+                    moveVector.X = movementW.dValX;
+                    moveVector.Y = movementW.dValY;
                 }
 
-                return vecXY;
+                return moveVector;
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
-                return vecXY;
+                return moveVector;
             }
         }
 
@@ -790,8 +790,8 @@ namespace Beaver {
                 char[] separator = new char[1] {
                     '.'
                 };
-                string[] str = text.Split(separator, Text.Length);
-                return str;
+                string[] parts = text.Split(separator, Text.Length);
+                return parts;
             }
             catch {
                 return null;
@@ -818,15 +818,15 @@ namespace Beaver {
             try {
                 string[] strings = GetStrings(Text);
                 if (strings != null && strings.Length != 0) {
-                    double[] array = new double[strings.Length];
+                    double[] values = new double[strings.Length];
                     for (int i = 0; i < strings.Length; i++) {
                         string text = strings[i].TrimStart(' ').TrimEnd(' ');
                         int startIndex = text.IndexOf(" ", 0, text.Length);
-                        string text2 = text.Substring(startIndex + 1);
-                        array[i] = double.Parse(text2);
+                        string numberText = text.Substring(startIndex + 1);
+                        values[i] = double.Parse(numberText);
                     }
 
-                    return array;
+                    return values;
                 }
 
                 return null;
@@ -843,17 +843,17 @@ namespace Beaver {
         /// </summary>
         public bool GenerateCncMarks(NCTreeStructW tree, D2DPartialGraphics partGraph, VisualAngles visAngles, string attName, ePosMarkPosition markPos, double offset, int type, bool isText) {
             try {
-                int num = -1;
-                List<int> list = new List<int>();
-                List<Color> list2 = new List<Color>();
+                int colorIndex = -1;
+                List<int> treeIDs = new List<int>();
+                List<Color> colors = new List<Color>();
                 foreach (Obj2D mObjs2D in mGraphics[mPartialItem].mObjs2D) {
                     // Only filters 10000..10240, 10505 and 10506 are labelled. Window and glass
                     // boxes are skipped, and each tree ID is added only once.
                     if ((mObjs2D.mFilterNumber >= 10000 && mObjs2D.mFilterNumber <= 10240) || (mObjs2D.mFilterNumber == 10506 || mObjs2D.mFilterNumber == 10505)) {
-                        if (mObjs2D.boxTyp != eBoxTypes.BOX_WINDOW_TYP && mObjs2D.boxTyp != eBoxTypes.BOX_WINDOW_GLASS_TYP && list.IndexOf(mObjs2D.mTreeID) < 0) {
-                            list.Add(mObjs2D.mTreeID);
-                            // list2 is kept index-aligned with list. num below indexes it.
-                            list2.Add(beaverMDI.mProject.MatDefs.getColor(mObjs2D.mFilterNumber));
+                        if (mObjs2D.boxTyp != eBoxTypes.BOX_WINDOW_TYP && mObjs2D.boxTyp != eBoxTypes.BOX_WINDOW_GLASS_TYP && treeIDs.IndexOf(mObjs2D.mTreeID) < 0) {
+                            treeIDs.Add(mObjs2D.mTreeID);
+                            // colors is kept index-aligned with treeIDs. colorIndex below indexes it.
+                            colors.Add(beaverMDI.mProject.MatDefs.getColor(mObjs2D.mFilterNumber));
                         }
                     }
                 }
@@ -864,15 +864,15 @@ namespace Beaver {
                 Matrix43 matrix = visAngles.GetViewMatrix() * partGraph.mTransMatrix;
                 XYZW p = new XYZW();
                 XYZW p2 = new XYZW();
-                foreach (int item in list) {
+                foreach (int item in treeIDs) {
                     double num2;
-                    double num3;
+                    double midZ;
                     VecXY vecXY;
-                    VecXY vecXY2;
-                    VecXY vecXY3;
-                    // num advances before any continue, so it stays aligned with list2 even for
+                    VecXY pageEnd;
+                    VecXY direction;
+                    // colorIndex advances before any continue, so it stays aligned with colors even for
                     // nodes that are skipped.
-                    num++;
+                    colorIndex++;
                     tree.NODE_SetAsCurrent(item);
                     string text = tree.NODE_AttribGet(attName, -1);
                     if (text == null) {
@@ -884,40 +884,40 @@ namespace Beaver {
                     tree.NODE_GetBox(markPos != ePosMarkPosition.Centered, p, p2);
                     if (markPos != ePosMarkPosition.Centered) {
                         num2 = (p.GetY() + p2.GetY()) * 0.5;
-                        num3 = (p.GetZ() + p2.GetZ()) * 0.5;
-                        p = tree.NODE_GetCurrentMatrix().MultPoint(p.GetX(), num2, num3);
-                        p2 = tree.NODE_GetCurrentMatrix().MultPoint(p2.GetX(), num2, num3);
+                        midZ = (p.GetZ() + p2.GetZ()) * 0.5;
+                        p = tree.NODE_GetCurrentMatrix().MultPoint(p.GetX(), num2, midZ);
+                        p2 = tree.NODE_GetCurrentMatrix().MultPoint(p2.GetX(), num2, midZ);
                     }
 
                     vecXY = matrix.MultPoint2(p.GetX() * 0.01, p.GetY() * 0.01, p.GetZ() * 0.01);
-                    vecXY2 = matrix.MultPoint2(p2.GetX() * 0.01, p2.GetY() * 0.01, p2.GetZ() * 0.01);
-                    vecXY3 = vecXY2 - vecXY;
-                    vecXY3.Normalize();
+                    pageEnd = matrix.MultPoint2(p2.GetX() * 0.01, p2.GetY() * 0.01, p2.GetZ() * 0.01);
+                    direction = pageEnd - vecXY;
+                    direction.Normalize();
                     if (isText) {
                         // Text angle in degrees along the projected timber direction.
-                        num2 = Math.Atan2(vecXY3.Y, vecXY3.X) / Math.PI * 180.0;
+                        num2 = Math.Atan2(direction.Y, direction.X) / Math.PI * 180.0;
                         // Expected attribute format: text;?;offset;placement. Field 2 is an offset
                         // along the timber in tree units. Field 3 is "0" RightBelow, "1" Centered,
                         // anything else RightAbove. Fewer than four fields throw, and the
                         // exception is logged.
-                        string[] array = text.Split(new string[1] {
+                        string[] fields = text.Split(new string[1] {
                             ";"
                         }, StringSplitOptions.None);
-                        vecXY3 *= double.Parse(array[2]) * 0.01 / partGraph.mMasure;
-                        eTextPlacePoint eTextPlacePoint2;
-                        if (array[3] == "0") {
-                            eTextPlacePoint2 = eTextPlacePoint.RightBelow;
+                        direction *= double.Parse(fields[2]) * 0.01 / partGraph.mMasure;
+                        eTextPlacePoint placePoint;
+                        if (fields[3] == "0") {
+                            placePoint = eTextPlacePoint.RightBelow;
                         }
 
-                        else if (array[3] == "1") {
-                            eTextPlacePoint2 = eTextPlacePoint.Centered;
+                        else if (fields[3] == "1") {
+                            placePoint = eTextPlacePoint.Centered;
                         }
 
                         else {
-                            eTextPlacePoint2 = eTextPlacePoint.RightAbove;
+                            placePoint = eTextPlacePoint.RightAbove;
                         }
 
-                        Obj2DTextMM obj2DTextMM = new Obj2DTextMM(array[0], CaptionSettings.Index_TXT_CNC, eTextPlacePoint2, new VecXYZ(vecXY.X + vecXY3.X, vecXY.Y + vecXY3.Y, 0.0), num2, new SolidBrush(Color.FromArgb(CaptionSettings.Color_TXT_CNC)));
+                        Obj2DTextMM obj2DTextMM = new Obj2DTextMM(fields[0], CaptionSettings.Index_TXT_CNC, placePoint, new VecXYZ(vecXY.X + direction.X, vecXY.Y + direction.Y, 0.0), num2, new SolidBrush(Color.FromArgb(CaptionSettings.Color_TXT_CNC)));
                         obj2DTextMM.filterNumber = 81019;
                         obj2DTextMM.partialGraphics = partGraph;
                         mGraphics.theExtObjs.Add(obj2DTextMM);
@@ -928,15 +928,15 @@ namespace Beaver {
                             // LowerLeft sits before the start point and RightAbove sits past the
                             // end point, each by offset along the direction. Other positions use
                             // the midpoint.
-                            vecXY = new VecXY(vecXY.X - vecXY3.X * offset, vecXY.Y - vecXY3.Y * offset);
+                            vecXY = new VecXY(vecXY.X - direction.X * offset, vecXY.Y - direction.Y * offset);
                         }
 
                         else if (markPos == ePosMarkPosition.RightAbove) {
-                            vecXY = new VecXY(vecXY2.X + vecXY3.X * offset, vecXY2.Y + vecXY3.Y * offset);
+                            vecXY = new VecXY(pageEnd.X + direction.X * offset, pageEnd.Y + direction.Y * offset);
                         }
 
                         else {
-                            vecXY = new VecXY((vecXY.X + vecXY2.X) * 0.5, (vecXY.Y + vecXY2.Y) * 0.5);
+                            vecXY = new VecXY((vecXY.X + pageEnd.X) * 0.5, (vecXY.Y + pageEnd.Y) * 0.5);
                         }
 
                         Obj2DPosMark obj2DPosMark = new Obj2DPosMark(vecXY, type);
@@ -944,7 +944,7 @@ namespace Beaver {
                         obj2DPosMark.mTextInd = CaptionSettings.Index_POS;
                         obj2DPosMark.partialGraphics = partGraph;
                         obj2DPosMark.mTreeID = -item;
-                        obj2DPosMark.mEdgeColor = (obj2DPosMark.mFillColor = list2[num]);
+                        obj2DPosMark.mEdgeColor = (obj2DPosMark.mFillColor = colors[colorIndex]);
                         // The rectangle must exist before ArrangePosMark, which compares text
                         // rectangles.
                         obj2DPosMark.CreateRectangle(mGraphics.theDevice);
@@ -967,49 +967,49 @@ namespace Beaver {
         /// </summary>
         protected void ArrangePosMark(Obj2DPosMark obj, LayerObjects layer) {
             double width = obj.mTextRect.Width;
-            double num = obj.mTextRect.Height * 0.99;
+            double overlapHeight = obj.mTextRect.Height * 0.99;
             foreach (Obj2DPosMark item in layer) {
                 if (item != obj) {
-                    VecXY vecXY = obj.mTextRect.centerPt - item.mTextRect.centerPt;
+                    VecXY centerOffset = obj.mTextRect.centerPt - item.mTextRect.centerPt;
                     // Overlap means the centres are within 0.99 of a height vertically and within
                     // 0.495 of the combined widths horizontally. Marks that only touch do not
                     // count.
-                    if (!(Math.Abs(vecXY.Y) > num) && !(Math.Abs(vecXY.X) > 0.495 * (width + item.mTextRect.Width))) {
-                        double num2;
-                        double num3;
+                    if (!(Math.Abs(centerOffset.Y) > overlapHeight) && !(Math.Abs(centerOffset.X) > 0.495 * (width + item.mTextRect.Width))) {
+                        double moveX;
+                        double moveY;
                         // Same row: move down one height. Same column: move left by half the
                         // combined widths. Otherwise move along whichever axis needs the smaller
                         // shift.
-                        if (Math.Abs(vecXY.Y) < 1E-05) {
-                            num2 = 0.0;
-                            num3 = 0.0 - obj.mTextRect.Height;
+                        if (Math.Abs(centerOffset.Y) < 1E-05) {
+                            moveX = 0.0;
+                            moveY = 0.0 - obj.mTextRect.Height;
                         }
 
-                        else if (Math.Abs(vecXY.X) < 1E-05) {
-                            num2 = -0.5 * (width + item.mTextRect.Width);
-                            num3 = 0.0;
+                        else if (Math.Abs(centerOffset.X) < 1E-05) {
+                            moveX = -0.5 * (width + item.mTextRect.Width);
+                            moveY = 0.0;
                         }
 
                         else {
-                            num2 = 0.5 * Math.Sign(vecXY.X) * (width + item.mTextRect.Width) - vecXY.X;
-                            num3 = obj.mTextRect.Height * Math.Sign(vecXY.Y) - vecXY.Y;
-                            if (Math.Abs(num2) < Math.Abs(num3)) {
-                                num3 = 0.0;
+                            moveX = 0.5 * Math.Sign(centerOffset.X) * (width + item.mTextRect.Width) - centerOffset.X;
+                            moveY = obj.mTextRect.Height * Math.Sign(centerOffset.Y) - centerOffset.Y;
+                            if (Math.Abs(moveX) < Math.Abs(moveY)) {
+                                moveY = 0.0;
                             }
 
                             else {
-                                num2 = 0.0;
+                                moveX = 0.0;
                             }
                         }
 
                         // mMovedPoint is always rebuilt from mOriginPoint, so an earlier move of
                         // this mark is replaced.
-                        obj.mMovedPoint = new VecXY(obj.mOriginPoint.X + num2, obj.mOriginPoint.Y + num3);
-                        obj.mTextRect.mPointMin.X += num2;
-                        obj.mTextRect.mPointMin.Y += num3;
-                        obj.mTextRect.mPointMax.X += num2;
-                        obj.mTextRect.mPointMax.Y += num3;
-                        ArrangePosMarks(obj, layer, width, num);
+                        obj.mMovedPoint = new VecXY(obj.mOriginPoint.X + moveX, obj.mOriginPoint.Y + moveY);
+                        obj.mTextRect.mPointMin.X += moveX;
+                        obj.mTextRect.mPointMin.Y += moveY;
+                        obj.mTextRect.mPointMax.X += moveX;
+                        obj.mTextRect.mPointMax.Y += moveY;
+                        ArrangePosMarks(obj, layer, width, overlapHeight);
                         // Only the first overlap is resolved here. Later overlaps are left to
                         // ArrangePosMarks.
                         break;
@@ -1025,45 +1025,45 @@ namespace Beaver {
         protected void ArrangePosMarks(Obj2DPosMark obj, LayerObjects layer, double a, double h) {
             foreach (Obj2DPosMark item in layer) {
                 if (item != obj) {
-                    VecXY vecXY = item.mTextRect.centerPt - obj.mTextRect.centerPt;
-                    if (!(Math.Abs(vecXY.Y) > h) && !(Math.Abs(vecXY.X) > 0.495 * (a + item.mTextRect.Width))) {
-                        double num;
-                        double num2;
-                        if (Math.Abs(vecXY.Y) < 1E-05) {
-                            num = 0.0;
-                            num2 = 0.0 - obj.mTextRect.Height;
+                    VecXY centerOffset = item.mTextRect.centerPt - obj.mTextRect.centerPt;
+                    if (!(Math.Abs(centerOffset.Y) > h) && !(Math.Abs(centerOffset.X) > 0.495 * (a + item.mTextRect.Width))) {
+                        double moveX;
+                        double moveY;
+                        if (Math.Abs(centerOffset.Y) < 1E-05) {
+                            moveX = 0.0;
+                            moveY = 0.0 - obj.mTextRect.Height;
                         }
 
-                        else if (Math.Abs(vecXY.X) < 1E-05) {
-                            num = -0.5 * (a + item.mTextRect.Width);
-                            num2 = 0.0;
+                        else if (Math.Abs(centerOffset.X) < 1E-05) {
+                            moveX = -0.5 * (a + item.mTextRect.Width);
+                            moveY = 0.0;
                         }
 
                         else {
-                            num = 0.5 * Math.Sign(vecXY.X) * (a + item.mTextRect.Width) - vecXY.X;
-                            num2 = obj.mTextRect.Height * Math.Sign(vecXY.Y) - vecXY.Y;
-                            if (Math.Abs(num) < Math.Abs(num2)) {
-                                num2 = 0.0;
+                            moveX = 0.5 * Math.Sign(centerOffset.X) * (a + item.mTextRect.Width) - centerOffset.X;
+                            moveY = obj.mTextRect.Height * Math.Sign(centerOffset.Y) - centerOffset.Y;
+                            if (Math.Abs(moveX) < Math.Abs(moveY)) {
+                                moveY = 0.0;
                             }
 
                             else {
-                                num = 0.0;
+                                moveX = 0.0;
                             }
                         }
 
                         if (item.mMovedPoint == null) {
-                            item.mMovedPoint = new VecXY(item.mOriginPoint.X + num, item.mOriginPoint.Y + num2);
+                            item.mMovedPoint = new VecXY(item.mOriginPoint.X + moveX, item.mOriginPoint.Y + moveY);
                         }
 
                         else {
-                            item.mMovedPoint.X += num;
-                            item.mMovedPoint.Y += num2;
+                            item.mMovedPoint.X += moveX;
+                            item.mMovedPoint.Y += moveY;
                         }
 
-                        item.mTextRect.mPointMin.X += num;
-                        item.mTextRect.mPointMin.Y += num2;
-                        item.mTextRect.mPointMax.X += num;
-                        item.mTextRect.mPointMax.Y += num2;
+                        item.mTextRect.mPointMin.X += moveX;
+                        item.mTextRect.mPointMin.Y += moveY;
+                        item.mTextRect.mPointMax.X += moveX;
+                        item.mTextRect.mPointMax.Y += moveY;
                         ArrangePosMarks(item, layer, item.mTextRect.Width, h);
                     }
                 }
@@ -1083,69 +1083,69 @@ namespace Beaver {
 
                 Matrix43 matrix = visuAngs.GetViewMatrix();
                 intCollection idCollection = new intCollection();
-                List<Color> list = new List<Color>();
+                List<Color> colors = new List<Color>();
                 int machineNumber;
-                int num = -1;
+                int colorIndex = -1;
                 foreach (Obj2D mObjs2D in mGraphics.theObjs) {
                     machineNumber = mObjs2D.filterNumber;
                     // Collected filters are 10000..10151, 10204, 10205 and 10209. Each tree ID is
-                    // collected once, and list holds the matching colour.
+                    // collected once, and colors holds the matching colour.
                     if (((machineNumber < 10000 || machineNumber > 10151) && machineNumber != 10209 && machineNumber != 10204 && machineNumber != 10205) || idCollection.IndexOf(mObjs2D.treeID) >= 0) {
                         continue;
                     }
 
                     idCollection.Add(new intObj(mObjs2D.treeID));
-                    list.Add(beaverMDI.mProject.MatDefs.getColor(machineNumber));
+                    colors.Add(beaverMDI.mProject.MatDefs.getColor(machineNumber));
                 }
 
                 eReturnStatus result = eReturnStatus.error;
                 foreach (intObj IdsToDelAttrib in idCollection) {
-                    num++;
+                    colorIndex++;
                     if (!tree.NODE_SetAsCurrent(IdsToDelAttrib.mVal)) {
                         continue;
                     }
 
-                    XYZW p = new XYZW();
-                    XYZW p2 = new XYZW();
-                    if (tree.NODE_GetAxisPoints(p, p2)) {
-                        VecXYZ vecXYZ = matrix.MultPoint(new VecXYZ(p.GetX(), p.GetY(), p.GetZ()));
-                        VecXYZ vecXYZ2 = matrix.MultPoint(new VecXYZ(p2.GetX(), p2.GetY(), p2.GetZ()));
-                        VecXYZ vecXYZ3;
+                    XYZW axisP1 = new XYZW();
+                    XYZW axisP2 = new XYZW();
+                    if (tree.NODE_GetAxisPoints(axisP1, axisP2)) {
+                        VecXYZ viewP1 = matrix.MultPoint(new VecXYZ(axisP1.GetX(), axisP1.GetY(), axisP1.GetZ()));
+                        VecXYZ viewP2 = matrix.MultPoint(new VecXYZ(axisP2.GetX(), axisP2.GetY(), axisP2.GetZ()));
+                        VecXYZ markPoint;
                         // Offset is applied along the axis in model units before the 0.01 scaling.
                         if (Position == ePosMarkPosition.LowerLeft) {
-                            VecXYZ vecXYZ4 = vecXYZ2 - vecXYZ;
-                            vecXYZ4.Normalize();
-                            vecXYZ3 = vecXYZ + vecXYZ4 * Offset;
+                            VecXYZ direction = viewP2 - viewP1;
+                            direction.Normalize();
+                            markPoint = viewP1 + direction * Offset;
                         }
 
                         else if (Position == ePosMarkPosition.RightAbove) {
-                            VecXYZ vecXYZ5 = vecXYZ - vecXYZ2;
-                            vecXYZ5.Normalize();
-                            vecXYZ3 = vecXYZ2 + vecXYZ5 * Offset;
+                            VecXYZ backDirection = viewP1 - viewP2;
+                            backDirection.Normalize();
+                            markPoint = viewP2 + backDirection * Offset;
                         }
 
                         else {
-                            vecXYZ3 = vecXYZ + (vecXYZ2 - vecXYZ) * 0.5;
+                            markPoint = viewP1 + (viewP2 - viewP1) * 0.5;
                         }
 
-                        vecXYZ3 *= 0.01;
+                        markPoint *= 0.01;
                         AttributeW attributeW = tree.NODE_AttribGet(AttribName);
                         if (attributeW != null) {
                             // A value of "-1" suppresses the mark for this node.
                             if (attributeW.cVal != "-1") {
                                 if (gPartial != null) {
-                                    vecXYZ3 = gPartial.transMatrix.MultPoint(vecXYZ3);
+                                    markPoint = gPartial.transMatrix.MultPoint(markPoint);
                                     double masure = gPartial.masure;
                                 }
 
-                                Obj2DPosMark obj2DPosMark = new Obj2DPosMark(new VecXY(vecXYZ3.X, vecXYZ3.Y), 81006);
+                                Obj2DPosMark obj2DPosMark = new Obj2DPosMark(new VecXY(markPoint.X, markPoint.Y), 81006);
                                 obj2DPosMark.text = attributeW.cVal;
                                 obj2DPosMark.treeID = -IdsToDelAttrib.mVal;
                                 obj2DPosMark.textInd = CaptionSettings.Index_POS;
                                 obj2DPosMark.frameType = eObj2DTextFrameTypes.ConnectionToPoint;
                                 obj2DPosMark.partialGraphics = gPartial;
-                                if (list[num] != Color.Empty) {
-                                    obj2DPosMark.mEdgeColor = list[num];
+                                if (colors[colorIndex] != Color.Empty) {
+                                    obj2DPosMark.mEdgeColor = colors[colorIndex];
                                 }
 
                                 mGraphics.theExtObjs.Add(obj2DPosMark);
@@ -1187,7 +1187,7 @@ namespace Beaver {
         /// </summary>
         private MBaseObj GetXModelObj(NCTreeStructW tree, int treeID) {
             try {
-                bool flag = false;
+                bool treeChanged = false;
                 longArrayW longArrayW = tree.BOUGH_GetTreeIDArray(treeID, 0, 4999);
                 // The ID array is taken before the deletions, so deleting entries does not shift
                 // the loop.
@@ -1196,7 +1196,7 @@ namespace Beaver {
                     switch (tree.NODE_GetMachineNumber()) {
                         default:
                             tree.BOUGH_Delete(longArrayW.ItemVal(i), true, false);
-                            flag = true;
+                            treeChanged = true;
                             break;
                         case 100:
                         case 103:
@@ -1214,12 +1214,12 @@ namespace Beaver {
                             break;
                         case 1100:
                             tree.NODE_ParameterSet("HGs", 0.0);
-                            flag = true;
+                            treeChanged = true;
                             break;
                     }
                 }
 
-                if (flag) {
+                if (treeChanged) {
                     // The solid must be recomputed and collected before CreateFromSolid reads it.
                     tree.SOLID_Compute(treeID);
                     tree.SOLID_CollectionCreate(treeID);
@@ -1257,110 +1257,110 @@ namespace Beaver {
                 NCTreeStructW nCTreeStructW = new NCTreeStructW();
                 MDI.NcTree.NODE_SetAsCurrent(0);
                 nCTreeStructW.BOUGH_InsertNode(0, true, MDI.NcTree, MDI.NcTree.NODE_ClientGetID(0));
-                longArrayW k = new longArrayW();
-                k.Add(10506);
+                longArrayW machineNumbers = new longArrayW();
+                machineNumbers.Add(10506);
                 Color color = Color.FromArgb(mCaptionSettings.Color_TXT_DEFAULT);
-                longArrayW longArrayW = nCTreeStructW.BOUGH_GetTreeIDArray(0, k);
-                if (longArrayW == null || longArrayW.Count < 1) {
+                longArrayW plateIDs = nCTreeStructW.BOUGH_GetTreeIDArray(0, machineNumbers);
+                if (plateIDs == null || plateIDs.Count < 1) {
                     return false;
                 }
 
                 SolidBrush solidBrush = new SolidBrush(color);
-                for (int i = 0; i < longArrayW.Count; i++) {
-                    int num = longArrayW.ItemVal(i);
-                    if (!IsParentBuildsectionToShow(num) || gPartial.mObjs2D.Find(num) == null) {
+                for (int i = 0; i < plateIDs.Count; i++) {
+                    int plateID = plateIDs.ItemVal(i);
+                    if (!IsParentBuildsectionToShow(plateID) || gPartial.mObjs2D.Find(plateID) == null) {
                         continue;
                     }
 
                     // The label axis is that of the plate's parent wall (41010).
-                    int id = nCTreeStructW.NODE_FindParent(num, 41010);
-                    if (!nCTreeStructW.NODE_SetAsCurrent(id)) {
+                    int wallID = nCTreeStructW.NODE_FindParent(plateID, 41010);
+                    if (!nCTreeStructW.NODE_SetAsCurrent(wallID)) {
                         continue;
                     }
 
-                    XYZW p = new XYZW();
-                    XYZW p2 = new XYZW();
-                    if (!nCTreeStructW.NODE_GetAxisPoints(p, p2)) {
+                    XYZW axisP1 = new XYZW();
+                    XYZW axisP2 = new XYZW();
+                    if (!nCTreeStructW.NODE_GetAxisPoints(axisP1, axisP2)) {
                         continue;
                     }
 
-                    LineXY lineXY = new LineXY(gPartial.transMatrix.MultPointTo2D(new VecXYZ(p.GetX() * 0.01, p.GetY() * 0.01, p.GetZ() * 0.01)), gPartial.transMatrix.MultPointTo2D(new VecXYZ(p2.GetX() * 0.01, p2.GetY() * 0.01, p2.GetZ() * 0.01)));
-                    double parameter = Common.TreeCNC.GetParameter(nCTreeStructW, "WY") * 0.01;
-                    if (nCTreeStructW.NODE_SetAsCurrent(num)) {
-                        // Read from mMdi.NcTree by ID num. The IDs match those of the copy.
-                        string text = mMdi.NcTree.NODE_AttribGet("LayerValueOption", num);
+                    LineXY lineXY = new LineXY(gPartial.transMatrix.MultPointTo2D(new VecXYZ(axisP1.GetX() * 0.01, axisP1.GetY() * 0.01, axisP1.GetZ() * 0.01)), gPartial.transMatrix.MultPointTo2D(new VecXYZ(axisP2.GetX() * 0.01, axisP2.GetY() * 0.01, axisP2.GetZ() * 0.01)));
+                    double wallWidthM = Common.TreeCNC.GetParameter(nCTreeStructW, "WY") * 0.01;
+                    if (nCTreeStructW.NODE_SetAsCurrent(plateID)) {
+                        // Read from mMdi.NcTree by ID plateID. The IDs match those of the copy.
+                        string text = mMdi.NcTree.NODE_AttribGet("LayerValueOption", plateID);
                         if (text == null) {
                             continue;
                         }
 
-                        string text3 = "";
-                        string text5 = "";
+                        string firstLabel = "";
+                        string secondLabel = "";
                         // Format a;b;c;d. Field 1 ("1" visible) with extra text d goes on the
                         // first label. Field 0 with extra text c goes on the second. Fewer than
                         // four fields throw.
-                        string[] array = text.Split(';');
-                        bool flag = array[0] == "1";
-                        bool flag2 = array[1] == "1";
-                        string arg = array[2];
-                        string arg2 = array[3];
-                        if (flag2) {
-                            text3 = mMdi.StrMan.FindStringByKey("visible");
+                        string[] fields = text.Split(';');
+                        bool secondVisible = fields[0] == "1";
+                        bool firstVisible = fields[1] == "1";
+                        string secondExtraText = fields[2];
+                        string firstExtraText = fields[3];
+                        if (firstVisible) {
+                            firstLabel = mMdi.StrMan.FindStringByKey("visible");
                         }
 
                         else {
-                            text3 = mMdi.StrMan.FindStringByKey("notVisible");
+                            firstLabel = mMdi.StrMan.FindStringByKey("notVisible");
                         }
 
-                        if (arg2 != "") {
-                            text3 = text3 + " (" + arg2 + ")";
+                        if (firstExtraText != "") {
+                            firstLabel = firstLabel + " (" + firstExtraText + ")";
                         }
 
-                        if (flag) {
-                            text5 = mMdi.StrMan.FindStringByKey("visible");
+                        if (secondVisible) {
+                            secondLabel = mMdi.StrMan.FindStringByKey("visible");
                         }
 
                         else {
-                            text5 = mMdi.StrMan.FindStringByKey("notVisible");
+                            secondLabel = mMdi.StrMan.FindStringByKey("notVisible");
                         }
 
-                        if (arg != "") {
-                            text5 = text5 + " (" + arg + ")";
+                        if (secondExtraText != "") {
+                            secondLabel = secondLabel + " (" + secondExtraText + ")";
                         }
 
-                        VecXY p3 = gPartial.transMatrix.MultPointTo2D(new VecXYZ(p.GetX() * 0.01, p.GetY() * 0.01, p.GetZ() * 0.01));
-                        VecXY p4 = gPartial.transMatrix.MultPointTo2D(new VecXYZ(p2.GetX() * 0.01, p2.GetY() * 0.01, p2.GetZ() * 0.01));
+                        VecXY pageP1 = gPartial.transMatrix.MultPointTo2D(new VecXYZ(axisP1.GetX() * 0.01, axisP1.GetY() * 0.01, axisP1.GetZ() * 0.01));
+                        VecXY pageP2 = gPartial.transMatrix.MultPointTo2D(new VecXYZ(axisP2.GetX() * 0.01, axisP2.GetY() * 0.01, axisP2.GetZ() * 0.01));
                         int index = CaptionSettings.Index_TXT_DEFAULT;
-                        double num2 = -0.003;
-                        LineXY lineXY2 = new LineXY(p3, p4);
-                        VecXY vecXY = lineXY2.GetVerticalDir();
-                        if (vecXY == null) {
-                            vecXY = new VecXY();
+                        double labelOffset = -0.003;
+                        LineXY pageLine = new LineXY(pageP1, pageP2);
+                        VecXY normalDir = pageLine.GetVerticalDir();
+                        if (normalDir == null) {
+                            normalDir = new VecXY();
                         }
 
-                        VecXY vecXY2 = VecXY.Normalize(vecXY) * (0.003 / gPartial.masure);
-                        VecXY p3_ = lineXY2.mP1 + vecXY2;
-                        VecXY p4_ = lineXY2.mP2 + vecXY2;
-                        LineXY line = new LineXY(p3_, p4_);
-                        bool flag3 = CheckDirectionFromString(line, ref num2);
-                        Obj2DTextMM obj2DTextMM = new Obj2DTextMM(text3, index, eTextPlacePoint.Centered, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), num2, solidBrush);
-                        ComputePlacepoint(obj2DTextMM, line, num2, flag3);
-                        obj2DTextMM.treeID = -num;
+                        VecXY shift = VecXY.Normalize(normalDir) * (0.003 / gPartial.masure);
+                        VecXY shiftedP1 = pageLine.mP1 + shift;
+                        VecXY shiftedP2 = pageLine.mP2 + shift;
+                        LineXY line = new LineXY(shiftedP1, shiftedP2);
+                        bool isChanged = CheckDirectionFromString(line, ref labelOffset);
+                        Obj2DTextMM obj2DTextMM = new Obj2DTextMM(firstLabel, index, eTextPlacePoint.Centered, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), labelOffset, solidBrush);
+                        ComputePlacepoint(obj2DTextMM, line, labelOffset, isChanged);
+                        obj2DTextMM.treeID = -plateID;
                         obj2DTextMM.partialGraphics = gPartial;
                         mGraphics.theExtObjs.Add(obj2DTextMM);
                         // The second text goes on the other side of the wall. Its offset is
                         // mirrored and widened by the wall width (WY*0.01) divided by the scale.
-                        num2 = 0.0 - num2;
-                        if (num2 < 0.0) {
-                            num2 -= parameter / gPartial.mMasure;
+                        labelOffset = 0.0 - labelOffset;
+                        if (labelOffset < 0.0) {
+                            labelOffset -= wallWidthM / gPartial.mMasure;
                         }
 
                         else {
-                            num2 += parameter / gPartial.mMasure;
+                            labelOffset += wallWidthM / gPartial.mMasure;
                         }
 
-                        obj2DTextMM = new Obj2DTextMM(text5, index, eTextPlacePoint.Centered, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), num2, solidBrush);
-                        ComputePlacepoint(obj2DTextMM, line, num2, flag3);
-                        obj2DTextMM.treeID = -num;
+                        obj2DTextMM = new Obj2DTextMM(secondLabel, index, eTextPlacePoint.Centered, new VecXY(line.mP1.X, line.mP1.Y), new VecXY(line.mP2.X, line.mP2.Y), labelOffset, solidBrush);
+                        ComputePlacepoint(obj2DTextMM, line, labelOffset, isChanged);
+                        obj2DTextMM.treeID = -plateID;
                         obj2DTextMM.partialGraphics = gPartial;
                         mGraphics.theExtObjs.Add(obj2DTextMM);
                     }
@@ -1400,46 +1400,46 @@ namespace Beaver {
                 Matrix43 matrix = visuAngs.GetViewMatrix();
                 matrix *= gPartial.transMatrix;
                 Color color;
-                longArrayW longArrayW = new longArrayW();
+                longArrayW machineNumbers = new longArrayW();
                 if (MDI.ActiveChildViewBase.mDisplayFilter.Find(0, 10006)) {
-                    longArrayW.Add(10007);
-                    longArrayW.Add(10011);
-                    longArrayW.Add(10006);
-                    longArrayW.Add(10026);
-                    longArrayW.Add(10027);
+                    machineNumbers.Add(10007);
+                    machineNumbers.Add(10011);
+                    machineNumbers.Add(10006);
+                    machineNumbers.Add(10026);
+                    machineNumbers.Add(10027);
                 }
 
                 if (MDI.ActiveChildViewBase.mDisplayFilter.Find(0, 10031)) {
-                    longArrayW.Add(10032);
-                    longArrayW.Add(10031);
-                    longArrayW.Add(10033);
-                    longArrayW.Add(10034);
+                    machineNumbers.Add(10032);
+                    machineNumbers.Add(10031);
+                    machineNumbers.Add(10033);
+                    machineNumbers.Add(10034);
                 }
 
                 color = Color.FromArgb(mCaptionSettings.Color_LEN_PART);
-                longArrayW longArrayW2 = nCTreeStructW.BOUGH_GetTreeIDArray(0, longArrayW);
-                if (longArrayW2 == null || longArrayW2.Count < 1) {
+                longArrayW rafterIDs = nCTreeStructW.BOUGH_GetTreeIDArray(0, machineNumbers);
+                if (rafterIDs == null || rafterIDs.Count < 1) {
                     return false;
                 }
 
                 SolidBrush brush = new SolidBrush(color);
-                for (int i = 0; i < longArrayW2.Count; i++) {
-                    int num = longArrayW2.ItemVal(i);
-                    if (!IsParentBuildsectionToShow(num) || !nCTreeStructW.NODE_SetAsCurrent(num)) {
+                for (int i = 0; i < rafterIDs.Count; i++) {
+                    int rafterID = rafterIDs.ItemVal(i);
+                    if (!IsParentBuildsectionToShow(rafterID) || !nCTreeStructW.NODE_SetAsCurrent(rafterID)) {
                         continue;
                     }
 
-                    MBaseObj modelObj = GetXModelObj(nCTreeStructW, num);
+                    MBaseObj modelObj = GetXModelObj(nCTreeStructW, rafterID);
                     if (modelObj == null) {
                         continue;
                     }
 
-                    int topPage = NcCollisionCollectionW.GetTopPage(nCTreeStructW, num);
+                    int topPage = NcCollisionCollectionW.GetTopPage(nCTreeStructW, rafterID);
                     if (topPage < 1) {
                         continue;
                     }
 
-                    FormularCut formularCut = new FormularCut(nCTreeStructW, num, FormularCut.Page(topPage));
+                    FormularCut formularCut = new FormularCut(nCTreeStructW, rafterID, FormularCut.Page(topPage));
                     // Two axes on the top face, at y 0 and y sizeY, scaled to model units and
                     // fitted to the real solid edges.
                     EqRay rayInLine = formularCut.GetAxis(0.0, 0.0) * 0.01;
@@ -1452,15 +1452,15 @@ namespace Beaver {
 
                     // Edges are in model units, and *100 brings them back to tree units for
                     // printing.
-                    double num2 = Math.Max(edgeFromModel.Dir.Length(), edgeFromModel2.Dir.Length()) * 100.0;
+                    double edgeLength = Math.Max(edgeFromModel.Dir.Length(), edgeFromModel2.Dir.Length()) * 100.0;
                     string text = "";
                     if (length) {
-                        text = ProjectData.ConvertToText(num2, false);
+                        text = ProjectData.ConvertToText(edgeLength, false);
                     }
 
                     double WY;
                     double HZ;
-                    if (dimension && GetTimberDimension(nCTreeStructW, num, out WY, out HZ)) {
+                    if (dimension && GetTimberDimension(nCTreeStructW, rafterID, out WY, out HZ)) {
                         if (length) {
                             text += "/";
                         }
@@ -1472,17 +1472,17 @@ namespace Beaver {
 
                     int index = CaptionSettings.Index_LEN_PART;
                     double dist = -0.0005;
-                    VecXY p = new VecXY(matrix.MultPoint(edgeFromModel.Org));
-                    VecXY p2 = new VecXY(matrix.MultPoint(edgeFromModel.NewP2));
-                    VecXY p3 = new VecXY(matrix.MultPoint(edgeFromModel2.Org));
-                    VecXY p4 = new VecXY(matrix.MultPoint(edgeFromModel2.NewP2));
+                    VecXY firstP1 = new VecXY(matrix.MultPoint(edgeFromModel.Org));
+                    VecXY firstP2 = new VecXY(matrix.MultPoint(edgeFromModel.NewP2));
+                    VecXY secondP1 = new VecXY(matrix.MultPoint(edgeFromModel2.Org));
+                    VecXY secondP2 = new VecXY(matrix.MultPoint(edgeFromModel2.NewP2));
                     // Each line runs left to right on the page, so the label is not drawn upside
                     // down.
-                    LineXY line = ((p2.X - p.X > 0.0) ? new LineXY(p, p2) : new LineXY(p2, p));
-                    LineXY line2 = ((p4.X - p3.X > 0.0) ? new LineXY(p3, p4) : new LineXY(p4, p3));
-                    nCTreeStructW.NODE_SetAsCurrent(num);
-                    Obj2DPartProps obj2DPartProps = new Obj2DPartProps(text, index, line, line2, dist, brush);
-                    obj2DPartProps.treeID = -num;
+                    LineXY line = ((firstP2.X - firstP1.X > 0.0) ? new LineXY(firstP1, firstP2) : new LineXY(firstP2, firstP1));
+                    LineXY secondLine = ((secondP2.X - secondP1.X > 0.0) ? new LineXY(secondP1, secondP2) : new LineXY(secondP2, secondP1));
+                    nCTreeStructW.NODE_SetAsCurrent(rafterID);
+                    Obj2DPartProps obj2DPartProps = new Obj2DPartProps(text, index, line, secondLine, dist, brush);
+                    obj2DPartProps.treeID = -rafterID;
                     obj2DPartProps.partialGraphics = gPartial;
                     mGraphics.theExtObjs.Add(obj2DPartProps);
                 }
@@ -1510,35 +1510,35 @@ namespace Beaver {
                 matrix *= gPartial.transMatrix;
                 Color color;
                 byte index;
-                string astr = "";
+                string ukCaption = "";
                 eTextPlacePoint placePoint = eTextPlacePoint.RightBelow;
-                longArrayW s = new longArrayW();
+                longArrayW machineNumbers = new longArrayW();
                 switch (typ) {
                     case eAutomaticTextTyp.TimberWork:
-                        s.Add(10004);
-                        s.Add(10023);
-                        s.Add(10022);
-                        s.Add(10001);
+                        machineNumbers.Add(10004);
+                        machineNumbers.Add(10023);
+                        machineNumbers.Add(10022);
+                        machineNumbers.Add(10001);
                         index = CaptionSettings.Index_LEN_TIMBERWORK;
                         color = Color.FromArgb(CaptionSettings.Color_LEN_TIMBERWORK);
                         break;
                     case eAutomaticTextTyp.Purlin:
-                        s.Add(10008);
+                        machineNumbers.Add(10008);
                         index = CaptionSettings.Index_LEN_PURLIN;
                         color = Color.FromArgb(CaptionSettings.Color_LEN_PURLIN);
-                        astr = MDI.StrMan.FindStringByKey("uk");
+                        ukCaption = MDI.StrMan.FindStringByKey("uk");
                         break;
                     case eAutomaticTextTyp.Collarbeam:
                     case eAutomaticTextTyp.Ridgestrap:
-                        s.Add(10010);
-                        s.Add(10024);
-                        s.Add(10025);
+                        machineNumbers.Add(10010);
+                        machineNumbers.Add(10024);
+                        machineNumbers.Add(10025);
                         index = CaptionSettings.Index_LEN_COLLAR;
                         color = Color.FromArgb(CaptionSettings.Color_LEN_COLLAR);
                         break;
                     case eAutomaticTextTyp.RoofCladding:
-                        s.Add(10205);
-                        s.Add(10204);
+                        machineNumbers.Add(10205);
+                        machineNumbers.Add(10204);
                         index = CaptionSettings.Index_LEN_TIMBERWORK;
                         color = Color.FromArgb(CaptionSettings.Color_LEN_TIMBERWORK);
                         break;
@@ -1546,71 +1546,71 @@ namespace Beaver {
                         return false;
                 }
 
-                longArrayW longArrayW = tree.BOUGH_GetTreeIDArray(0, s);
-                if (longArrayW == null || longArrayW.Count < 1) {
+                longArrayW timberIDs = tree.BOUGH_GetTreeIDArray(0, machineNumbers);
+                if (timberIDs == null || timberIDs.Count < 1) {
                     return false;
                 }
 
                 SolidBrush brush = new SolidBrush(color);
-                for (int i = 0; i < longArrayW.Count; i++) {
-                    int num = longArrayW.ItemVal(i);
-                    tree.NODE_SetAsCurrent(num);
+                for (int i = 0; i < timberIDs.Count; i++) {
+                    int timberID = timberIDs.ItemVal(i);
+                    tree.NODE_SetAsCurrent(timberID);
                     // Only timbers present in the current drawing and active in the 3D cache are
                     // labelled.
-                    if (graphics2D.theObjs.Find(num) == null) {
+                    if (graphics2D.theObjs.Find(timberID) == null) {
                         continue;
                     }
 
-                    MBaseObj modelObj = MDI.view.FindTesselObj(num);
+                    MBaseObj modelObj = MDI.view.FindTesselObj(timberID);
                     if (modelObj == null || !modelObj.mIsActiveToView) {
                         continue;
                     }
 
-                    int topPage = NcCollisionCollectionW.GetTopPage(tree, num);
+                    int topPage = NcCollisionCollectionW.GetTopPage(tree, timberID);
                     if (topPage < 1) {
                         continue;
                     }
 
-                    FormularCut formularCut = new FormularCut(tree, num, FormularCut.Page(topPage));
-                    EqRay eqRay = formularCut.GetAxis(0.0, 0.0) * 0.01;
-                    EqRay eqRay2 = formularCut.GetAxis(formularCut.sizeY, 0.0) * 0.01;
+                    FormularCut formularCut = new FormularCut(tree, timberID, FormularCut.Page(topPage));
+                    EqRay firstAxis = formularCut.GetAxis(0.0, 0.0) * 0.01;
+                    EqRay secondAxis = formularCut.GetAxis(formularCut.sizeY, 0.0) * 0.01;
                     double dist = -0.0005;
-                    VecXY p = new VecXY(matrix.MultPoint(eqRay.Org));
-                    VecXY p2 = new VecXY(matrix.MultPoint(eqRay.NewP2));
-                    VecXY p3 = new VecXY(matrix.MultPoint(eqRay2.Org));
-                    VecXY p4 = new VecXY(matrix.MultPoint(eqRay2.NewP2));
-                    LineXY line = ((p2.X - p.X > 0.0) ? new LineXY(p, p2) : new LineXY(p2, p));
-                    LineXY line2 = ((p4.X - p3.X > 0.0) ? new LineXY(p3, p4) : new LineXY(p4, p3));
-                    bool flag = length;
+                    VecXY firstP1 = new VecXY(matrix.MultPoint(firstAxis.Org));
+                    VecXY firstP2 = new VecXY(matrix.MultPoint(firstAxis.NewP2));
+                    VecXY secondP1 = new VecXY(matrix.MultPoint(secondAxis.Org));
+                    VecXY secondP2 = new VecXY(matrix.MultPoint(secondAxis.NewP2));
+                    LineXY line = ((firstP2.X - firstP1.X > 0.0) ? new LineXY(firstP1, firstP2) : new LineXY(firstP2, firstP1));
+                    LineXY secondLine = ((secondP2.X - secondP1.X > 0.0) ? new LineXY(secondP1, secondP2) : new LineXY(secondP2, secondP1));
+                    bool showLength = length;
                     // When both projected lines are shorter than 0.001, the timber is seen end-on
                     // and its length is omitted.
-                    if (line.Dir.Length() < 0.001 && line2.Dir.Length() < 0.001) {
-                        flag = false;
+                    if (line.Dir.Length() < 0.001 && secondLine.Dir.Length() < 0.001) {
+                        showLength = false;
                     }
 
                     XYZW pMax = new XYZW();
                     XYZW pMin = new XYZW();
                     // Length is the local X extent of the node box, not the projected line.
                     tree.NODE_GetBox(true, pMin, pMax, false);
-                    string s2 = "";
-                    if (flag) {
-                        s2 = ProjectData.ConvertToText(pMax.GetX() - pMin.GetX(), false);
+                    string labelText = "";
+                    if (showLength) {
+                        labelText = ProjectData.ConvertToText(pMax.GetX() - pMin.GetX(), false);
                     }
 
                     if (dimension && typ != eAutomaticTextTyp.RoofCladding) {
-                        if (flag) {
-                            s2 += "/";
+                        if (showLength) {
+                            labelText += "/";
                         }
 
                         // Falls back to the box Y/Z extents when WY or HZ is missing.
-                        if (!GetTimberDimension(tree, num, out var WY, out var HZ)) {
+                        if (!GetTimberDimension(tree, timberID, out var WY, out var HZ)) {
                             WY = pMax.GetY() - pMin.GetY();
                             HZ = pMax.GetZ() - pMin.GetZ();
                         }
 
-                        s2 += ProjectData.ConvertToText(WY, false);
-                        s2 += "/";
-                        s2 += ProjectData.ConvertToText(HZ, false);
+                        labelText += ProjectData.ConvertToText(WY, false);
+                        labelText += "/";
+                        labelText += ProjectData.ConvertToText(HZ, false);
                     }
 
                     if (typ == eAutomaticTextTyp.RoofCladding) {
@@ -1618,34 +1618,34 @@ namespace Beaver {
                         if (attributeW != null) {
                             // cladLen must parse as a double. Otherwise the exception aborts the
                             // whole run.
-                            s2 = s2 + " / " + ProjectData.ConvertToText(double.Parse(attributeW.cVal), false);
+                            labelText = labelText + " / " + ProjectData.ConvertToText(double.Parse(attributeW.cVal), false);
                         }
                     }
 
                     // Height is shown only for purlins whose axis has Z component under 0.0001.
-                    if (typ == eAutomaticTextTyp.Purlin && Math.Abs(0.0 - eqRay.Dir.Z) < 0.0001) {
-                        s2 += " ";
-                        s2 += astr;
-                        s2 += ": ";
-                        s2 += ProjectData.ConvertToText(formularCut.GetAxis(0.0, formularCut.sizeZ).Org.Z, false);
+                    if (typ == eAutomaticTextTyp.Purlin && Math.Abs(0.0 - firstAxis.Dir.Z) < 0.0001) {
+                        labelText += " ";
+                        labelText += ukCaption;
+                        labelText += ": ";
+                        labelText += ProjectData.ConvertToText(formularCut.GetAxis(0.0, formularCut.sizeZ).Org.Z, false);
                     }
 
                     switch (typ) {
                         default: {
-                            Obj2DTimberWorkProps obj2DTimberWorkProps = new Obj2DTimberWorkProps(s2, index, line, line2, dist, brush);
-                            obj2DTimberWorkProps.treeID = -num;
+                            Obj2DTimberWorkProps obj2DTimberWorkProps = new Obj2DTimberWorkProps(labelText, index, line, secondLine, dist, brush);
+                            obj2DTimberWorkProps.treeID = -timberID;
                             obj2DTimberWorkProps.partialGraphics = gPartial;
                             mGraphics.theExtObjs.Add(obj2DTimberWorkProps);
                             break;
                         }
                         case eAutomaticTextTyp.RoofCladding: {
-                            double distanePointLine = VecXY.GetDistanePointLine(line.mP1, line.mP2, line2.mP1);
-                            VecXY vecXY = line.GetVerticalDir();
-                            vecXY.Normalize();
-                            vecXY *= distanePointLine * 0.5;
+                            double distanePointLine = VecXY.GetDistanePointLine(line.mP1, line.mP2, secondLine.mP1);
+                            VecXY pullVector = line.GetVerticalDir();
+                            pullVector.Normalize();
+                            pullVector *= distanePointLine * 0.5;
                             VecXYZ placeCoordinate;
                             // placePoint is RightBelow on entry, so this branch is the one taken:
-                            // centred at the midpoint, pulled halfway towards line2.
+                            // centred at the midpoint, pulled halfway towards secondLine.
                             if (placePoint == eTextPlacePoint.RightBelow) {
                                 placePoint = eTextPlacePoint.Centered;
                                 placeCoordinate = new VecXYZ(line.mP1 + line.Dir * 0.5);
@@ -1659,18 +1659,18 @@ namespace Beaver {
                                 placeCoordinate = new VecXYZ(line.mP1 + line.Dir * 0.7);
                             }
 
-                            placeCoordinate.X -= vecXY.X;
-                            placeCoordinate.Y -= vecXY.Y;
+                            placeCoordinate.X -= pullVector.X;
+                            placeCoordinate.Y -= pullVector.Y;
                             double aPlaceTextAngle = Math.Atan2(line.Dir.Y, line.Dir.X) / Math.PI * 180.0;
-                            Obj2DRoofCladdingProps obj2DRoofCladdingProps = new Obj2DRoofCladdingProps(s2, index, placePoint, placeCoordinate, aPlaceTextAngle, brush);
-                            obj2DRoofCladdingProps.treeID = -num;
+                            Obj2DRoofCladdingProps obj2DRoofCladdingProps = new Obj2DRoofCladdingProps(labelText, index, placePoint, placeCoordinate, aPlaceTextAngle, brush);
+                            obj2DRoofCladdingProps.treeID = -timberID;
                             obj2DRoofCladdingProps.partialGraphics = gPartial;
                             mGraphics.theExtObjs.Add(obj2DRoofCladdingProps);
                             break;
                         }
                         case eAutomaticTextTyp.Purlin: {
-                            Obj2DPurlinProps obj2DPurlinProps = new Obj2DPurlinProps(s2, index, line, line2, dist, brush);
-                            obj2DPurlinProps.treeID = -num;
+                            Obj2DPurlinProps obj2DPurlinProps = new Obj2DPurlinProps(labelText, index, line, secondLine, dist, brush);
+                            obj2DPurlinProps.treeID = -timberID;
                             obj2DPurlinProps.partialGraphics = gPartial;
                             mGraphics.theExtObjs.Add(obj2DPurlinProps);
                             break;
@@ -1678,24 +1678,24 @@ namespace Beaver {
                         case eAutomaticTextTyp.Collarbeam: {
                             // Collar beams keep only timbers whose level-4 parent is 80130. Ridge
                             // straps keep the rest.
-                            tree.NODE_SetCurrent(tree.NODE_GetParentID(num, 4));
+                            tree.NODE_SetCurrent(tree.NODE_GetParentID(timberID, 4));
                             tree.NODE_GetName();
                             if (tree.NODE_GetMachineNumber() != 80130) {
                                 break;
                             }
-                            Obj2DCollarProps obj2DCollarProps = new Obj2DCollarProps(s2, index, line, line2, dist, brush);
-                            obj2DCollarProps.treeID = -num;
+                            Obj2DCollarProps obj2DCollarProps = new Obj2DCollarProps(labelText, index, line, secondLine, dist, brush);
+                            obj2DCollarProps.treeID = -timberID;
                             obj2DCollarProps.partialGraphics = gPartial;
                             mGraphics.theExtObjs.Add(obj2DCollarProps);
                             break;
                         }
                         case eAutomaticTextTyp.Ridgestrap:
-                            tree.NODE_SetCurrent(tree.NODE_GetParentID(num, 4));
+                            tree.NODE_SetCurrent(tree.NODE_GetParentID(timberID, 4));
                             if (tree.NODE_GetMachineNumber() != 80130) {
-                                Obj2DCollarProps obj2DCollarProps2 = new Obj2DCollarProps(s2, index, line, line2, dist, brush);
-                                obj2DCollarProps2.treeID = -num;
-                                obj2DCollarProps2.partialGraphics = gPartial;
-                                mGraphics.theExtObjs.Add(obj2DCollarProps2);
+                                Obj2DCollarProps ridgestrapProps = new Obj2DCollarProps(labelText, index, line, secondLine, dist, brush);
+                                ridgestrapProps.treeID = -timberID;
+                                ridgestrapProps.partialGraphics = gPartial;
+                                mGraphics.theExtObjs.Add(ridgestrapProps);
                             }
 
                             break;
@@ -1728,9 +1728,9 @@ namespace Beaver {
                         for (int i = 0; i < mSurface.mCntTriangles; i++) {
                             for (int j = 0; j < 3; j++) {
                                 VecXYZ vectorRef = mSurface.mArray[i].getVectorRef(j);
-                                VecXYZ vecXYZ = VecXYZ.SounderPoint(vectorRef, rayInLine.Org, rayInLine.Dir, ref lambda);
-                                if (vectorRef.GetDistanceTo(vecXYZ) < Math.Abs(dTol)) {
-                                    vecXYZCollection.Add(vecXYZ);
+                                VecXYZ footPoint = VecXYZ.SounderPoint(vectorRef, rayInLine.Org, rayInLine.Dir, ref lambda);
+                                if (vectorRef.GetDistanceTo(footPoint) < Math.Abs(dTol)) {
+                                    vecXYZCollection.Add(footPoint);
                                 }
                             }
                         }
@@ -1741,28 +1741,28 @@ namespace Beaver {
                     return null;
                 }
 
-                double num = 1E+16;
-                double num2 = -1E+16;
-                VecXYZ p = new VecXYZ();
-                VecXYZ p2 = new VecXYZ();
+                double minLambda = 1E+16;
+                double maxLambda = -1E+16;
+                VecXYZ minPoint = new VecXYZ();
+                VecXYZ maxPoint = new VecXYZ();
                 foreach (VecXYZ item in vecXYZCollection) {
                     lambda = EqRay.GetLambdaSounder(rayInLine, item);
-                    if (lambda < num) {
-                        num = lambda;
-                        p = new VecXYZ(item);
+                    if (lambda < minLambda) {
+                        minLambda = lambda;
+                        minPoint = new VecXYZ(item);
                     }
 
-                    if (lambda > num2) {
-                        num2 = lambda;
-                        p2 = new VecXYZ(item);
+                    if (lambda > maxLambda) {
+                        maxLambda = lambda;
+                        maxPoint = new VecXYZ(item);
                     }
                 }
 
-                if (p.GetDistanceTo(p2) < 1E-05) {
+                if (minPoint.GetDistanceTo(maxPoint) < 1E-05) {
                     return null;
                 }
 
-                return new EqRay(true, p, p2);
+                return new EqRay(true, minPoint, maxPoint);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -1780,20 +1780,20 @@ namespace Beaver {
                     return new EqPlane();
                 }
 
-                VecXYZ vecXYZ = new VecXYZ(0.0, 0.0, 0.0);
+                VecXYZ planeOrigin = new VecXYZ(0.0, 0.0, 0.0);
                 if (mVisualAngles.viewTyp == eViewTypes.View_type_layout) {
                     double niveau = 0.0;
                     if (beaverMDI.project.GetNiveau(beaverMDI.project.CurrentBuildSectionID, ref niveau)) {
-                        vecXYZ.Z = niveau / 100.0;
+                        planeOrigin.Z = niveau / 100.0;
                     }
                 }
                 else {
                     VecXYZ objectCenter = beaverMDI.mProject.D3DModelCache.ObjectCenter;
-                    vecXYZ = new VecXYZ(objectCenter.X, objectCenter.Y, objectCenter.Z);
+                    planeOrigin = new VecXYZ(objectCenter.X, objectCenter.Y, objectCenter.Z);
                 }
 
-                VecXYZ p = Matrix43.Invert(mVisualAngles.GetViewMatrix()).MultNormal(new VecXYZ(0.0, 0.0, 1.0));
-                return new EqPlane(vecXYZ, p);
+                VecXYZ normal = Matrix43.Invert(mVisualAngles.GetViewMatrix()).MultNormal(new VecXYZ(0.0, 0.0, 1.0));
+                return new EqPlane(planeOrigin, normal);
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -1808,14 +1808,14 @@ namespace Beaver {
             width = (height = 0.0);
             try {
                 tree.NODE_SetAsCurrent(timID);
-                ParameterW parameterW = tree.NODE_ParameterGet("WY");
-                ParameterW parameterW2 = tree.NODE_ParameterGet("HZ");
-                if (parameterW == null || parameterW2 == null) {
+                ParameterW wyParam = tree.NODE_ParameterGet("WY");
+                ParameterW hzParam = tree.NODE_ParameterGet("HZ");
+                if (wyParam == null || hzParam == null) {
                     return false;
                 }
 
-                width = parameterW.dVal;
-                height = parameterW2.dVal;
+                width = wyParam.dVal;
+                height = hzParam.dVal;
                 return true;
             }
             catch (Exception ex) {
@@ -1852,53 +1852,53 @@ namespace Beaver {
                     return 0.0;
                 }
 
-                VecXY p = null;
-                VecXY vecXY4 = null;
+                VecXY captionPoint = null;
+                VecXY nextCorner = null;
                 List<VecXY> points = new List<VecXY>();
                 RectangleXY rectangleXY;
                 Color color = Color.FromArgb(CaptionSettings.Color_TXT_ROOF);
                 stringCollection stringCollection = new stringCollection();
-                string str = " " + beaverMDI.StrMan.FindStringByKey("area") + " = ";
-                string str2 = " " + beaverMDI.StrMan.FindStringByKey("Peri") + " = ";
-                double num2;
+                string areaPrefix = " " + beaverMDI.StrMan.FindStringByKey("area") + " = ";
+                string perimeterPrefix = " " + beaverMDI.StrMan.FindStringByKey("Peri") + " = ";
+                double edgeTextAngle;
                 double num3 = 0.0;
-                double num4 = 0.0;
-                double num5 = 0.0;
-                double num7 = mGraphics.theDevice.normTableStyles.mFontList[CaptionSettings.Index_TXT_ROOF].mHeightM;
+                double area = 0.0;
+                double perimeter = 0.0;
+                double textHeight = mGraphics.theDevice.normTableStyles.mFontList[CaptionSettings.Index_TXT_ROOF].mHeightM;
                 int validID = mValidID;
                 mProjectTree.NODE_SetCurrent(validID);
                 int machineNumber = mProjectTree.NODE_GetMachineNumber();
-                longArrayW longArrayW = new longArrayW();
-                longArrayW.Add(4005);
+                longArrayW machineNumbers = new longArrayW();
+                machineNumbers.Add(4005);
                 // When the validated node is outside 40000..40006, type 4000 cut-outs are also
                 // subtracted.
                 if (machineNumber < 40000 || machineNumber > 40006) {
-                    longArrayW.Add(4000);
+                    machineNumbers.Add(4000);
                 }
 
-                longArrayW.Add(80451);
-                longArrayW.Add(80452);
-                longArrayW.Add(80453);
-                longArrayW.Add(80454);
-                longArrayW.Add(80455);
-                longArrayW longArrayW2 = mProjectTree.BOUGH_GetTreeIDArray(validID, longArrayW);
-                // The validated node is added last, so num4 and num5 after the loop are its own
+                machineNumbers.Add(80451);
+                machineNumbers.Add(80452);
+                machineNumbers.Add(80453);
+                machineNumbers.Add(80454);
+                machineNumbers.Add(80455);
+                longArrayW polygonIDs = mProjectTree.BOUGH_GetTreeIDArray(validID, machineNumbers);
+                // The validated node is added last, so area and perimeter after the loop are its own
                 // area and perimeter.
-                longArrayW2.Add(validID);
-                bool flag = false;
+                polygonIDs.Add(validID);
+                bool needsCaption = false;
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Vermass"), 81044).Clear();
-                for (int i = 0; i != longArrayW2.Count; i++) {
-                    mProjectTree.NODE_SetCurrent(longArrayW2.ItemVal(i));
+                for (int i = 0; i != polygonIDs.Count; i++) {
+                    mProjectTree.NODE_SetCurrent(polygonIDs.ItemVal(i));
                     PolygonW polygonW = mProjectTree.PLATE_GetPolygon();
                     if (polygonW == null) {
                         continue;
                     }
 
-                    num4 = polygonW.ComputeArea();
-                    num5 = polygonW.ComputePerimeter();
-                    if (longArrayW2.ItemVal(i) != validID) {
-                        num3 += num4;
-                        flag = true;
+                    area = polygonW.ComputeArea();
+                    perimeter = polygonW.ComputePerimeter();
+                    if (polygonIDs.ItemVal(i) != validID) {
+                        num3 += area;
+                        needsCaption = true;
                     }
 
                     points.Clear();
@@ -1910,43 +1910,43 @@ namespace Beaver {
                     // modulo.
                     points.Add(points[0]);
                     points.Add(points[1]);
-                    VecXY vecXY = null;
+                    VecXY corner = null;
                     for (int k = 0; k != polygonW.Count; k++) {
                         VecXY vecXY2 = points[k + 1] - points[k];
-                        VecXY vecXY3;
+                        VecXY prevCorner;
                         // The first edge projects three points. Later edges reuse the previous two
                         // and project only the next one.
-                        if (vecXY == null) {
-                            vecXY3 = d2DPartialGraphics.mTransMatrix.MultPoint2(points[k] * 0.01);
-                            vecXY = d2DPartialGraphics.mTransMatrix.MultPoint2(points[k + 1] * 0.01);
-                            vecXY4 = d2DPartialGraphics.mTransMatrix.MultPoint2(points[k + 2] * 0.01);
+                        if (corner == null) {
+                            prevCorner = d2DPartialGraphics.mTransMatrix.MultPoint2(points[k] * 0.01);
+                            corner = d2DPartialGraphics.mTransMatrix.MultPoint2(points[k + 1] * 0.01);
+                            nextCorner = d2DPartialGraphics.mTransMatrix.MultPoint2(points[k + 2] * 0.01);
                         }
                         else {
-                            vecXY3 = vecXY;
-                            vecXY = new VecXY(vecXY4);
-                            vecXY4 = d2DPartialGraphics.mTransMatrix.MultPoint2(points[k + 2] * 0.01);
+                            prevCorner = corner;
+                            corner = new VecXY(nextCorner);
+                            nextCorner = d2DPartialGraphics.mTransMatrix.MultPoint2(points[k + 2] * 0.01);
                         }
 
                         // Each child polygon gets one caption, at the start of its first edge
                         // running downward by more than 0.1.
-                        if (flag && vecXY2.Y < -0.1) {
+                        if (needsCaption && vecXY2.Y < -0.1) {
                             stringCollection.Clear();
                             stringCollection.Add(mProjectTree.NODE_GetName());
-                            stringCollection.Add(str + ProjectData.ConvertQuadratToText(num4 * 0.0001));
-                            stringCollection.Add(str2 + ProjectData.ConvertToText(num5));
-                            Obj2DCaption obj2DCaption = new Obj2DCaption(vecXY3, new VecXY(vecXY3.X + 0.001, vecXY3.Y - num7 - 0.002), stringCollection, 81044);
+                            stringCollection.Add(areaPrefix + ProjectData.ConvertQuadratToText(area * 0.0001));
+                            stringCollection.Add(perimeterPrefix + ProjectData.ConvertToText(perimeter));
+                            Obj2DCaption obj2DCaption = new Obj2DCaption(prevCorner, new VecXY(prevCorner.X + 0.001, prevCorner.Y - textHeight - 0.002), stringCollection, 81044);
                             obj2DCaption.mTextInd = CaptionSettings.Index_TXT_ROOF;
                             obj2DCaption.mEdgeColor = (obj2DCaption.mFillColor = color);
                             obj2DCaption.mLineDist *= -1.0;
                             obj2DCaption.partialGraphics = d2DPartialGraphics;
                             mGraphics.theExtObjs.Add(obj2DCaption);
-                            flag = false;
+                            needsCaption = false;
                         }
 
                         // An angle is drawn only where the two edges are not collinear within
                         // 1E-07.
-                        if (VecXY.DotAbs(vecXY3 - vecXY, vecXY4 - vecXY) > 1E-07) {
-                            Obj2DMeasureAngle obj2DMeasureAngle = new Obj2DMeasureAngle(vecXY, vecXY3, vecXY4, vecXY, mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.eAU_Full360);
+                        if (VecXY.DotAbs(prevCorner - corner, nextCorner - corner) > 1E-07) {
+                            Obj2DMeasureAngle obj2DMeasureAngle = new Obj2DMeasureAngle(corner, prevCorner, nextCorner, corner, mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.eAU_Full360);
                             obj2DMeasureAngle.mFilterNumber = 81044;
                             obj2DMeasureAngle.mShowLineToAnglePoint = false;
                             obj2DMeasureAngle.mTextInd = CaptionSettings.Index_TXT_ROOF;
@@ -1955,21 +1955,21 @@ namespace Beaver {
                             mGraphics.theExtObjs.Add(obj2DMeasureAngle);
                         }
 
-                        num2 = Math.Atan2(vecXY2.Y, vecXY2.X) / Math.PI * 180.0;
+                        edgeTextAngle = Math.Atan2(vecXY2.Y, vecXY2.X) / Math.PI * 180.0;
                         string text = ProjectData.ConvertToText(vecXY2.Length(), false);
-                        vecXY2 = new VecXY((vecXY3.X + vecXY.X) * 0.5, (vecXY3.Y + vecXY.Y) * 0.5) + VecXY.Normalize(vecXY2.Y, 0.0 - vecXY2.X) * 0.0007;
-                        eTextPlacePoint eTextPlacePoint;
+                        vecXY2 = new VecXY((prevCorner.X + corner.X) * 0.5, (prevCorner.Y + corner.Y) * 0.5) + VecXY.Normalize(vecXY2.Y, 0.0 - vecXY2.X) * 0.0007;
+                        eTextPlacePoint placePoint;
                         // Edge text is turned by 180° so it is never upside down. The small
                         // overlaps of 0.1° keep near-vertical edges from flipping back and forth.
-                        if (num2 > 90.1 || num2 < -89.9) {
-                            num2 += 180.0;
-                            eTextPlacePoint = BeaverDll.View2D.eTextPlacePoint.top_left;
+                        if (edgeTextAngle > 90.1 || edgeTextAngle < -89.9) {
+                            edgeTextAngle += 180.0;
+                            placePoint = BeaverDll.View2D.eTextPlacePoint.top_left;
                         }
                         else {
-                            eTextPlacePoint = BeaverDll.View2D.eTextPlacePoint.bottom_left;
+                            placePoint = BeaverDll.View2D.eTextPlacePoint.bottom_left;
                         }
 
-                        Obj2DTextMM obj2DTextMM = new Obj2DTextMM(text, CaptionSettings.Index_TXT_ROOF, eTextPlacePoint, new VecXYZ(vecXY2), num2, null);
+                        Obj2DTextMM obj2DTextMM = new Obj2DTextMM(text, CaptionSettings.Index_TXT_ROOF, placePoint, new VecXYZ(vecXY2), edgeTextAngle, null);
                         obj2DTextMM.mFilterNumber = 81044;
                         obj2DTextMM.mEdgeColor = (obj2DTextMM.mFillColor = color);
                         obj2DTextMM.partialGraphics = d2DPartialGraphics;
@@ -1979,30 +1979,30 @@ namespace Beaver {
 
                 // Net equals gross minus the child areas. Gross 120000 minus 20000 is 100000,
                 // shown as 10 after the 0.0001 factor.
-                num3 = num4 - num3;
-                num4 = Math.Round(num4 * 0.0001, 3);
+                num3 = area - num3;
+                area = Math.Round(area * 0.0001, 3);
                 num3 = Math.Round(num3 * 0.0001, 3);
-                num5 = Math.Round(num5, 3);
+                perimeter = Math.Round(perimeter, 3);
                 rectangleXY = d2DPartialGraphics.mObjs2D.GetBox();
-                p = d2DPartialGraphics.mTransMatrix.MultPoint2(rectangleXY.Left, rectangleXY.Top + (0.006 + num7 * 8.0) * d2DPartialGraphics.mMasure);
+                captionPoint = d2DPartialGraphics.mTransMatrix.MultPoint2(rectangleXY.Left, rectangleXY.Top + (0.006 + textHeight * 8.0) * d2DPartialGraphics.mMasure);
                 stringCollection.Clear();
                 stringCollection.Add(mProjectTree.NODE_GetName());
-                stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("AreaBru") + " = " + ProjectData.ConvertQuadratToText(num4));
+                stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("AreaBru") + " = " + ProjectData.ConvertQuadratToText(area));
                 stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("AreaNet") + " = " + ProjectData.ConvertQuadratToText(num3));
-                stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("Peri") + " = " + ProjectData.ConvertToText(num5));
+                stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("Peri") + " = " + ProjectData.ConvertToText(perimeter));
                 AttributeW attributeW = mProjectTree.NODE_AttribGet("Material");
                 if (attributeW != null) {
                     stringCollection.Add("");
                     stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("Material") + ": " + attributeW.cVal);
                 }
 
-                Obj2DCaption obj2DCaption2 = new Obj2DCaption(null, p, stringCollection, 81044);
-                obj2DCaption2.showConnectionLine = true;
-                obj2DCaption2.mTextInd = CaptionSettings.Index_TXT_ROOF;
-                obj2DCaption2.mEdgeColor = (obj2DCaption2.mFillColor = color);
-                obj2DCaption2.mLineDist *= -1.0;
-                obj2DCaption2.partialGraphics = d2DPartialGraphics;
-                mGraphics.theExtObjs.Add(obj2DCaption2);
+                Obj2DCaption summaryCaption = new Obj2DCaption(null, captionPoint, stringCollection, 81044);
+                summaryCaption.showConnectionLine = true;
+                summaryCaption.mTextInd = CaptionSettings.Index_TXT_ROOF;
+                summaryCaption.mEdgeColor = (summaryCaption.mFillColor = color);
+                summaryCaption.mLineDist *= -1.0;
+                summaryCaption.partialGraphics = d2DPartialGraphics;
+                mGraphics.theExtObjs.Add(summaryCaption);
                 CreateRoofTileList(mValidID, color, d2DPartialGraphics);
                 mGraphics.SetCurrentLayer();
                 if (mGraphics.mViewBox != null) {
@@ -2011,7 +2011,7 @@ namespace Beaver {
 
                 // Caption top offset plus nine text lines, minus the line spacing (which is
                 // negative here).
-                return 0.006 + num7 * 9.0 - obj2DCaption2.mLineDist;
+                return 0.006 + textHeight * 9.0 - summaryCaption.mLineDist;
             }
             catch (Exception ex) {
                 Globals.AddError(ex);
@@ -2031,7 +2031,7 @@ namespace Beaver {
                     return 0.0;
                 }
 
-                List<int> list = new List<int>();
+                List<int> labelledIDs = new List<int>();
                 Matrix43 matrix = mVisualAngles.GetViewMatrix();
                 matrix *= d2DPartialGraphics.transMatrix;
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey(textKey), obj2dMachine).Clear();
@@ -2044,114 +2044,114 @@ namespace Beaver {
                         continue;
                     }
 
-                    int num = d2DPartialGraphics.mObjs2D[i].mTreeID;
+                    int groupNodeID = d2DPartialGraphics.mObjs2D[i].mTreeID;
                     // A tree node with several groups is labelled only once.
-                    if (list.Contains(num)) {
+                    if (labelledIDs.Contains(groupNodeID)) {
                         continue;
                     }
 
-                    list.Add(num);
-                    mProjectTree.NODE_SetCurrent(num);
+                    labelledIDs.Add(groupNodeID);
+                    mProjectTree.NODE_SetCurrent(groupNodeID);
                     Obj2DCaption obj2DCaption = null;
                     stringCollection stringCollection = new stringCollection();
-                    double num2 = 0.0;
-                    double num3 = 0.0;
+                    double grossArea = 0.0;
+                    double perimeter = 0.0;
                     double num4 = 0.0;
                     double pitch = 0.0;
-                    longArrayW longArrayW = new longArrayW();
+                    longArrayW machineNumbers = new longArrayW();
                     switch (filter) {
                         case 80461:
-                            longArrayW.Add(80455);
+                            machineNumbers.Add(80455);
                             break;
                         case 80460:
-                            longArrayW.Add(80453);
+                            machineNumbers.Add(80453);
                             break;
                         case 80463:
-                            longArrayW.Add(80452);
+                            machineNumbers.Add(80452);
                             break;
                         case 80462:
-                            longArrayW.Add(80454);
+                            machineNumbers.Add(80454);
                             break;
                         case 80400:
                         case 80411:
                         case 80415:
                         case 80469: {
-                            longArrayW.Add(80451);
-                            longArrayW.Add(80456);
-                            longArrayW.Add(80458);
-                            int id = mProjectTree.NODE_FindParent(num, 80004);
+                            machineNumbers.Add(80451);
+                            machineNumbers.Add(80456);
+                            machineNumbers.Add(80458);
+                            int roofID = mProjectTree.NODE_FindParent(groupNodeID, 80004);
                             // Pitch must parse from the roof's 80004 parent. Otherwise the
                             // exception ends the whole method.
-                            pitch = double.Parse(mProjectTree.NODE_AttribGet("Pitch", id));
+                            pitch = double.Parse(mProjectTree.NODE_AttribGet("Pitch", roofID));
                             break;
                         }
                         case 83010:
-                            longArrayW.Add(4000);
+                            machineNumbers.Add(4000);
                             break;
                         case 10502:
-                            longArrayW.Add(10502);
-                            longArrayW.Add(10501);
+                            machineNumbers.Add(10502);
+                            machineNumbers.Add(10501);
                             break;
                         case 10503:
-                            longArrayW.Add(10502);
-                            longArrayW.Add(10501);
+                            machineNumbers.Add(10502);
+                            machineNumbers.Add(10501);
                             break;
                         default:
                             if (filter > 40000 && filter < 40009) {
-                                longArrayW.Add(30002);
-                                longArrayW.Add(30003);
+                                machineNumbers.Add(30002);
+                                machineNumbers.Add(30003);
                             }
 
                             break;
                     }
 
-                    if (longArrayW.Count == 0) {
+                    if (machineNumbers.Count == 0) {
                         continue;
                     }
 
-                    longArrayW longArrayW2 = mProjectTree.BOUGH_GetTreeIDArray(num, longArrayW);
-                    for (int j = 0; j < longArrayW2.Count; j++) {
-                        mProjectTree.NODE_SetAsCurrent(longArrayW2.ItemVal(j));
-                        PolygonW polygonW2 = mProjectTree.PLATE_GetPolygon();
+                    longArrayW cutOutIDs = mProjectTree.BOUGH_GetTreeIDArray(groupNodeID, machineNumbers);
+                    for (int j = 0; j < cutOutIDs.Count; j++) {
+                        mProjectTree.NODE_SetAsCurrent(cutOutIDs.ItemVal(j));
+                        PolygonW cutOutPolygon = mProjectTree.PLATE_GetPolygon();
                         // num4 first sums the cut-out areas, then becomes net = gross - cut-outs.
-                        num4 += polygonW2?.ComputeArea() ?? 0.0;
+                        num4 += cutOutPolygon?.ComputeArea() ?? 0.0;
                     }
 
-                    mProjectTree.NODE_SetCurrent(num);
+                    mProjectTree.NODE_SetCurrent(groupNodeID);
                     PolygonW polygonW = mProjectTree.PLATE_GetPolygon();
                     if (polygonW == null) {
                         continue;
                     }
 
-                    num2 = polygonW.ComputeArea();
-                    num3 = polygonW.ComputePerimeter();
-                    num4 = num2 - num4;
-                    num2 = Math.Round(num2 * 0.0001, 3);
-                    num3 = Math.Round(num3, 3);
+                    grossArea = polygonW.ComputeArea();
+                    perimeter = polygonW.ComputePerimeter();
+                    num4 = grossArea - num4;
+                    grossArea = Math.Round(grossArea * 0.0001, 3);
+                    perimeter = Math.Round(perimeter, 3);
                     num4 = Math.Round(num4 * 0.0001, 3);
-                    Matrix43 matrix2 = new Matrix43(mProjectTree.NODE_GetMatrix(num));
-                    PolyPointW polyPointW = new PolyPointW();
-                    PolyPointW polyPointW2 = new PolyPointW();
+                    Matrix43 nodeMatrix = new Matrix43(mProjectTree.NODE_GetMatrix(groupNodeID));
+                    PolyPointW boxMin = new PolyPointW();
+                    PolyPointW boxMax = new PolyPointW();
                     double x = 0.0;
-                    double num5 = 0.0;
+                    double y = 0.0;
                     double z = 0.0;
                     // Filter 10503 shows the plate's width/height from the untransformed box.
                     // Other filters show the area texts placed from the transformed box, and the
                     // fixed offsets are in tree units.
                     if (d2DPartialGraphics.mObjs2D[i].mFilterNumber != 10503) {
-                        polygonW.Trans(matrix2.ConvertW());
-                        polygonW.GetBox(polyPointW, polyPointW2);
-                        x = polyPointW.X + 10.0;
-                        num5 = polyPointW.Y + 80.0;
+                        polygonW.Trans(nodeMatrix.ConvertW());
+                        polygonW.GetBox(boxMin, boxMax);
+                        x = boxMin.X + 10.0;
+                        y = boxMin.Y + 80.0;
                         stringCollection.Clear();
                         stringCollection.Add(mProjectTree.NODE_GetName());
-                        stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("AreaBru") + " = " + ProjectData.ConvertQuadratToText(num2));
+                        stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("AreaBru") + " = " + ProjectData.ConvertQuadratToText(grossArea));
                         // Net is printed only when cut-outs exist and change the area.
-                        if (num2 != num4 && num4 != 0.0) {
+                        if (grossArea != num4 && num4 != 0.0) {
                             stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("AreaNet") + " = " + ProjectData.ConvertQuadratToText(num4));
                         }
 
-                        stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("Peri") + " = " + ProjectData.ConvertToText(num3));
+                        stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("Peri") + " = " + ProjectData.ConvertToText(perimeter));
                         if (pitch != 0.0) {
                             if (mMdi.mProject.defaultValues.mSelectLengthUnitDlg.mAngleUnitIn == DoubleEdit.eAngleUnit.eAU_Full360) {
                                 stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("Neigung") + " = " + ProjectData.ConvertAngelToPCString(pitch));
@@ -2160,35 +2160,35 @@ namespace Beaver {
                                 stringCollection.Add(" " + beaverMDI.StrMan.FindStringByKey("Neigung") + " = " + pitch + "°");
                             }
 
-                            x = polyPointW.X + 20.0;
-                            num5 = polyPointW.Y + (polyPointW2.Y - polyPointW.Y) * 0.5 + 50.0;
-                            z = polyPointW.Z + (polyPointW2.Z - polyPointW.Z) * 0.5;
+                            x = boxMin.X + 20.0;
+                            y = boxMin.Y + (boxMax.Y - boxMin.Y) * 0.5 + 50.0;
+                            z = boxMin.Z + (boxMax.Z - boxMin.Z) * 0.5;
                         }
                         else if (filter == 80461 || filter == 80462) {
-                            x = polyPointW.X + 20.0;
-                            num5 = polyPointW2.Y - 30.0;
-                            z = polyPointW2.Z;
+                            x = boxMin.X + 20.0;
+                            y = boxMax.Y - 30.0;
+                            z = boxMax.Z;
                         }
                         else if (filter == 80460 || filter == 80463) {
-                            x = polyPointW.X + 20.0;
-                            num5 = polyPointW.Y + 80.0;
-                            z = polyPointW.Z;
+                            x = boxMin.X + 20.0;
+                            y = boxMin.Y + 80.0;
+                            z = boxMin.Z;
                         }
                     }
                     else {
-                        polygonW.GetBox(polyPointW, polyPointW2);
-                        mProjectTree.NODE_SetAsCurrent(num);
+                        polygonW.GetBox(boxMin, boxMax);
+                        mProjectTree.NODE_SetAsCurrent(groupNodeID);
                         mProjectTree.NODE_AttribGet("Material");
                         stringCollection.Clear();
-                        stringCollection.Add(ProjectData.ConvertToText(polyPointW2.X - polyPointW.X, false) + "/" + ProjectData.ConvertToText(polyPointW2.Y - polyPointW.Y, false));
-                        polygonW.Trans(matrix2.ConvertW());
-                        polygonW.GetBox(polyPointW, polyPointW2);
-                        x = polyPointW.X;
-                        num5 = polyPointW.Y + (polyPointW2.Y - polyPointW.Y) * 0.5 + 5.0;
-                        z = polyPointW.Z + (polyPointW2.Z - polyPointW.Z) * 0.5;
+                        stringCollection.Add(ProjectData.ConvertToText(boxMax.X - boxMin.X, false) + "/" + ProjectData.ConvertToText(boxMax.Y - boxMin.Y, false));
+                        polygonW.Trans(nodeMatrix.ConvertW());
+                        polygonW.GetBox(boxMin, boxMax);
+                        x = boxMin.X;
+                        y = boxMin.Y + (boxMax.Y - boxMin.Y) * 0.5 + 5.0;
+                        z = boxMin.Z + (boxMax.Z - boxMin.Z) * 0.5;
                     }
 
-                    VecXYZ placeTextCoordinate = new VecXYZ(x, num5, z);
+                    VecXYZ placeTextCoordinate = new VecXYZ(x, y, z);
                     placeTextCoordinate = matrix.MultPoint(placeTextCoordinate * 0.01);
                     obj2DCaption = new Obj2DCaption(null, new VecXY(placeTextCoordinate), stringCollection, obj2dMachine);
                     obj2DCaption.showConnectionLine = true;
@@ -2253,9 +2253,9 @@ namespace Beaver {
                     return;
                 }
 
-                longArrayW longArrayW = mTree.BOUGH_GetTreeIDArray(roofTileID, 80512, 80512);
+                longArrayW tileIDs = mTree.BOUGH_GetTreeIDArray(roofTileID, 80512, 80512);
                 List<RoofTile> tiles = new List<RoofTile>();
-                longArrayW.mArray.ForEach(delegate(int id) {
+                tileIDs.mArray.ForEach(delegate(int id) {
                     mTree.NODE_SetCurrent(id);
                     RoofTile roofTile = new RoofTile();
                     roofTile.ids.Add(id);
@@ -2266,9 +2266,9 @@ namespace Beaver {
                     }
 
                     roofTile.poly = polygonW;
-                    RoofTile roofTile2 = tiles.Find((RoofTile x) => x.IsEqual(roofTile));
-                    if (roofTile2 != null) {
-                        roofTile2.ids.Add(id);
+                    RoofTile sameTile = tiles.Find((RoofTile x) => x.IsEqual(roofTile));
+                    if (sameTile != null) {
+                        sameTile.ids.Add(id);
                     }
                     else {
                         // Position numbers follow first appearance: 1, 2, 3...
@@ -2283,9 +2283,9 @@ namespace Beaver {
                     t.ids.ForEach(delegate(int id) {
                         PolygonW polygonW = mMdi.NcTree.PLATE_GetPolygon(id);
                         // Box centre in tree units, scaled by 0.01 (0.005 = 0.01/2).
-                        VecXY vecXY = new VecXY((polygonW.Get_Xmax() + polygonW.Get_Xmin()) * 0.005, (polygonW.Get_Ymax() + polygonW.Get_Ymin()) * 0.005);
-                        vecXY = graph.mTransMatrix.MultPoint2(vecXY);
-                        Obj2DPosMark obj2DPosMark = new Obj2DPosMark(vecXY, 81044);
+                        VecXY markPoint = new VecXY((polygonW.Get_Xmax() + polygonW.Get_Xmin()) * 0.005, (polygonW.Get_Ymax() + polygonW.Get_Ymin()) * 0.005);
+                        markPoint = graph.mTransMatrix.MultPoint2(markPoint);
+                        Obj2DPosMark obj2DPosMark = new Obj2DPosMark(markPoint, 81044);
                         obj2DPosMark.text = t.posNr.ToString();
                         obj2DPosMark.mTextInd = CaptionSettings.Index_TXT_ROOF;
                         obj2DPosMark.mEdgeColor = (obj2DPosMark.mFillColor = col);
@@ -2295,14 +2295,14 @@ namespace Beaver {
                 });
                 // Lines are reversed, so the heading "cutList" ends up last.
                 text.Reverse();
-                double num = 0.01;
+                double captionY = 0.01;
                 // More than 10 lines add a sheet and move the caption below the screen origin.
                 if (text.Count > 10) {
                     graphics2D.mSheetCount++;
-                    num = 0.0 - (graph.screenOriginYMeter + 0.01);
+                    captionY = 0.0 - (graph.screenOriginYMeter + 0.01);
                 }
 
-                Obj2DCaption obj2DCaption = new Obj2DCaption(null, new VecXY(0.01, num), text, 81044);
+                Obj2DCaption obj2DCaption = new Obj2DCaption(null, new VecXY(0.01, captionY), text, 81044);
                 obj2DCaption.showConnectionLine = false;
                 obj2DCaption.mTextInd = CaptionSettings.Index_TXT_ROOF;
                 obj2DCaption.mEdgeColor = (obj2DCaption.mFillColor = col);

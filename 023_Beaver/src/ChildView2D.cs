@@ -1443,16 +1443,16 @@ namespace Beaver {
                     // Two axes on the top face, at y 0 and y sizeY, scaled to model units and
                     // fitted to the real solid edges.
                     EqRay rayInLine = formularCut.GetAxis(0.0, 0.0) * 0.01;
-                    EqRay eqRay = formularCut.GetAxis(formularCut.sizeY, 0.0) * 0.01;
+                    EqRay sizeYAxis = formularCut.GetAxis(formularCut.sizeY, 0.0) * 0.01;
                     EqRay edgeFromModel = GetEdgeFromModel(modelObj, rayInLine, 0.0001);
-                    EqRay edgeFromModel2 = GetEdgeFromModel(modelObj, eqRay, 0.0001);
-                    if (edgeFromModel == null || edgeFromModel2 == null) {
+                    EqRay sizeYEdge = GetEdgeFromModel(modelObj, sizeYAxis, 0.0001);
+                    if (edgeFromModel == null || sizeYEdge == null) {
                         continue;
                     }
 
                     // Edges are in model units, and *100 brings them back to tree units for
                     // printing.
-                    double edgeLength = Math.Max(edgeFromModel.Dir.Length(), edgeFromModel2.Dir.Length()) * 100.0;
+                    double edgeLength = Math.Max(edgeFromModel.Dir.Length(), sizeYEdge.Dir.Length()) * 100.0;
                     string text = "";
                     if (length) {
                         text = ProjectData.ConvertToText(edgeLength, false);
@@ -1474,8 +1474,8 @@ namespace Beaver {
                     double dist = -0.0005;
                     VecXY firstP1 = new VecXY(matrix.MultPoint(edgeFromModel.Org));
                     VecXY firstP2 = new VecXY(matrix.MultPoint(edgeFromModel.NewP2));
-                    VecXY secondP1 = new VecXY(matrix.MultPoint(edgeFromModel2.Org));
-                    VecXY secondP2 = new VecXY(matrix.MultPoint(edgeFromModel2.NewP2));
+                    VecXY secondP1 = new VecXY(matrix.MultPoint(sizeYEdge.Org));
+                    VecXY secondP2 = new VecXY(matrix.MultPoint(sizeYEdge.NewP2));
                     // Each line runs left to right on the page, so the label is not drawn upside
                     // down.
                     LineXY line = ((firstP2.X - firstP1.X > 0.0) ? new LineXY(firstP1, firstP2) : new LineXY(firstP2, firstP1));
@@ -2463,34 +2463,34 @@ namespace Beaver {
             }
 
             D2DPartialGraphics thePartial = mGraphics[PartialItem];
-            List<Obj2D> list = new List<Obj2D>();
+            List<Obj2D> pointObjs = new List<Obj2D>();
             foreach (Obj2D theObj2DObj in mGraphics.theObjs) {
-                if (theObj2DObj.filterNumber == 70022 && theObj2DObj.partialGraphics == thePartial && list.IndexOf(theObj2DObj) < 0) {
-                    list.Add(theObj2DObj);
+                if (theObj2DObj.filterNumber == 70022 && theObj2DObj.partialGraphics == thePartial && pointObjs.IndexOf(theObj2DObj) < 0) {
+                    pointObjs.Add(theObj2DObj);
                 }
             }
 
             mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Txt-Pt3"), 81053).Clear();
             intCollection intCollection = new intCollection();
             Obj2DCaption obj2DCaption = null;
-            foreach (Obj2D item in list) {
+            foreach (Obj2D item in pointObjs) {
                 tree.NODE_SetAsCurrent(item.treeID);
                 if (intCollection.IndexOf(item.treeID) >= 0) {
                     continue;
                 }
 
                 intCollection.Add(new intObj(item.treeID));
-                VecXY vecXY;
+                VecXY anchor;
                 if (item is Obj2DSymbol) {
-                    vecXY = (((Obj2DSymbol)item).Lines[0] as Obj2DLine).NewP1xy;
+                    anchor = (((Obj2DSymbol)item).Lines[0] as Obj2DLine).NewP1xy;
                 }
 
                 else {
-                    vecXY = new VecXY(((Obj2DPolyline)item).mPoints.Get_Xmax(), ((Obj2DPolyline)item).mPoints.Get_Ymax());
+                    anchor = new VecXY(((Obj2DPolyline)item).mPoints.Get_Xmax(), ((Obj2DPolyline)item).mPoints.Get_Ymax());
                 }
 
-                VecXY vecXY2 = new VecXY(vecXY.X + 0.001, vecXY.Y + 0.001);
-                obj2DCaption = new Obj2DCaption(new VecXY(vecXY2.X, vecXY2.Y), new VecXY(vecXY2.X, vecXY2.Y), tree.NODE_GetName() + " / " + ProjectData.ConvertToText(tree.NODE_GetCurrentMatrix().Get43(), false), 70022);
+                VecXY captionPoint = new VecXY(anchor.X + 0.001, anchor.Y + 0.001);
+                obj2DCaption = new Obj2DCaption(new VecXY(captionPoint.X, captionPoint.Y), new VecXY(captionPoint.X, captionPoint.Y), tree.NODE_GetName() + " / " + ProjectData.ConvertToText(tree.NODE_GetCurrentMatrix().Get43(), false), 70022);
                 obj2DCaption.mShowConnectionLine = false;
                 obj2DCaption.mTextInd = CaptionSettings.Index_MES_DEFAULT;
                 obj2DCaption.mEdgeColor = (obj2DCaption.mFillColor = Color.Black);
@@ -2536,16 +2536,16 @@ namespace Beaver {
                     }
                     else if (mProjectGraphicPosition == null) {
                         RectangleXY box = p.mObjs2D.GetBox();
-                        VecXY vecXY = new VecXY((box.Left + 0.5 * box.Width) / setMasure, (box.Bottom + 0.5 * box.Height) / setMasure);
-                        VecXY vecXY2 = new VecXY(mGraphics.pageDimension.widthMeter * 0.5, mGraphics.pageDimension.heightMeter * 0.5);
-                        double x = vecXY2.X - vecXY.X;
-                        double num = 0.0 - vecXY2.Y - vecXY.Y;
+                        VecXY boxCenter = new VecXY((box.Left + 0.5 * box.Width) / setMasure, (box.Bottom + 0.5 * box.Height) / setMasure);
+                        VecXY pageCenter = new VecXY(mGraphics.pageDimension.widthMeter * 0.5, mGraphics.pageDimension.heightMeter * 0.5);
+                        double x = pageCenter.X - boxCenter.X;
+                        double y = 0.0 - pageCenter.Y - boxCenter.Y;
                         if (mVisualAngles.viewTyp == eViewTypes.View_type_user) {
                             // User views sit 0.0115 lower to leave room for the area caption.
-                            num -= 0.0115;
+                            y -= 0.0115;
                         }
 
-                        mProjectGraphicPosition = new VecXY(x, num);
+                        mProjectGraphicPosition = new VecXY(x, y);
                     }
 
                     mGraphics[0].SetOrigin(setMasure, mProjectGraphicPosition.X, mProjectGraphicPosition.Y);
@@ -2598,15 +2598,15 @@ namespace Beaver {
         public override void RefreshLayout(bool bTransformLayer) {
             try {
                 DrawingObjects theDrawingObjs = mGraphics.theDrawingObjs;
-                List<Matrix43> list = null;
+                List<Matrix43> inverseTransforms = null;
                 if (bTransformLayer) {
-                    list = new List<Matrix43>(mGraphics.mPartials.Count);
+                    inverseTransforms = new List<Matrix43>(mGraphics.mPartials.Count);
                     foreach (D2DPartialGraphics mPartial in mGraphics.mPartials) {
                         if (mPartial != null) {
-                            list.Add(mPartial.mTransMatrixInv);
+                            inverseTransforms.Add(mPartial.mTransMatrixInv);
                         }
                         else {
-                            list.Add(null);
+                            inverseTransforms.Add(null);
                         }
                     }
                 }
@@ -2617,19 +2617,19 @@ namespace Beaver {
                     mGraphics.SetCurrentPartial(0);
                     RefreshSolidModel(OnScreen: false);
                     if (bTransformLayer) {
-                        int num = 0;
-                        foreach (D2DPartialGraphics mPartial2 in mGraphics.mPartials) {
-                            if (mPartial2 != null && list[num] != null) {
-                                list[num] *= mPartial2.mTransMatrix;
+                        int partialIndex = 0;
+                        foreach (D2DPartialGraphics rebuiltPartial in mGraphics.mPartials) {
+                            if (rebuiltPartial != null && inverseTransforms[partialIndex] != null) {
+                                inverseTransforms[partialIndex] *= rebuiltPartial.mTransMatrix;
                             }
                             else {
-                                list[num] = null;
+                                inverseTransforms[partialIndex] = null;
                             }
 
-                            num++;
+                            partialIndex++;
                         }
 
-                        mGraphics.theDrawingObjs = theDrawingObjs.Transform(list, mGraphics.mPartials);
+                        mGraphics.theDrawingObjs = theDrawingObjs.Transform(inverseTransforms, mGraphics.mPartials);
                         mGraphics.SetCurrentPartial(0);
                     }
                     else {
@@ -2637,8 +2637,8 @@ namespace Beaver {
                         // objects to the new partials.
                         foreach (LayerObjects item in theDrawingObjs[0]) {
                             if (item.Locked || item.TypeNum == 0 || item.TypeNum > 1) {
-                                foreach (Obj2D item2 in item) {
-                                    item2.mPartialRef = mGraphics[item2.mPartialItem];
+                                foreach (Obj2D layerObj in item) {
+                                    layerObj.mPartialRef = mGraphics[layerObj.mPartialItem];
                                 }
                             }
                         }
@@ -2659,31 +2659,31 @@ namespace Beaver {
         /// </summary>
         protected override bool InitializeGraphics() {
             try {
-                bool flag;
-                bool flag2;
-                bool flag3;
+                bool drawPageBorder;
+                bool drawTitleBlock;
+                bool isLayout;
                 bool drawWireframe = false;
-                List<List<string>> list = new List<List<string>>();
+                List<List<string>> titleBlockFreeText = new List<List<string>>();
                 if (mGraphics != null) {
                     mProjectGraphicPosition = null;
-                    flag = mGraphics.drawPageBorder;
-                    flag2 = mGraphics.drawTitleBlock;
-                    flag3 = mGraphics.mIsLayout;
+                    drawPageBorder = mGraphics.drawPageBorder;
+                    drawTitleBlock = mGraphics.drawTitleBlock;
+                    isLayout = mGraphics.mIsLayout;
                     drawWireframe = mGraphics.mbDrawWireframe;
-                    list = mGraphics.TitleBlockFreeText;
+                    titleBlockFreeText = mGraphics.TitleBlockFreeText;
                 }
                 else {
-                    flag = beaverMDI.mProject.defaultValues.mPageBorder;
-                    flag2 = beaverMDI.mProject.defaultValues.mTitleBlock;
-                    flag3 = beaverMDI.mProject.defaultValues.mLayoutView;
+                    drawPageBorder = beaverMDI.mProject.defaultValues.mPageBorder;
+                    drawTitleBlock = beaverMDI.mProject.defaultValues.mTitleBlock;
+                    isLayout = beaverMDI.mProject.defaultValues.mLayoutView;
                 }
 
                 mGraphics = new D2DMultyGraphics(this, beaverMDI.comData.mNormStyles, mPrintData.pageDimension);
-                mGraphics.drawPageBorder = flag;
-                mGraphics.drawTitleBlock = flag2;
-                mGraphics.mIsLayout = flag3;
+                mGraphics.drawPageBorder = drawPageBorder;
+                mGraphics.drawTitleBlock = drawTitleBlock;
+                mGraphics.mIsLayout = isLayout;
                 mGraphics.mbDrawWireframe = drawWireframe;
-                mGraphics.TitleBlockFreeText = list;
+                mGraphics.TitleBlockFreeText = titleBlockFreeText;
                 return CreateLayout();
             }
             catch (Exception ex) {
@@ -2889,9 +2889,9 @@ namespace Beaver {
                 intCollection IdsToDelAttribs = null;
                 mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Pos-Sli"), 81006).Clear();
                 if (CalcSliMarks(beaverMDI.NcTree, GetProjectLayout(), GetVisualAngles(), "SLI_POS", Position, Offset, ref IdsToDelAttribs) == eReturnStatus.nothing_to_create) {
-                    string astrKey = beaverMDI.StrMan.FindStringByKey("No-SLI-Nums");
-                    string astrKey2 = beaverMDI.StrMan.FindStringByKey("SaegelistNr-Anz");
-                    if (DevComponents.DotNetBar.MessageBoxEx.Show(astrKey, astrKey2, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
+                    string messageText = beaverMDI.StrMan.FindStringByKey("No-SLI-Nums");
+                    string messageCaption = beaverMDI.StrMan.FindStringByKey("SaegelistNr-Anz");
+                    if (DevComponents.DotNetBar.MessageBoxEx.Show(messageText, messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                         beaverMDI.commandList.Clear();
                         // Attributes are deleted only when more than one ID was collected. The
                         // list is then restarted and the marks computed again.
@@ -3235,13 +3235,13 @@ namespace Beaver {
                     return;
                 }
 
-                int num = 81010;
+                int layerNumber = 81010;
                 // Short wall names use layer number 81021 instead of 81010 under the same name.
                 if (showShort) {
-                    num = 81021;
+                    layerNumber = 81021;
                 }
 
-                mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Txt-Wall-Name"), num).Clear();
+                mGraphics.SetInternLayer(mMdi.StrMan.FindStringByKey("Txt-Wall-Name"), layerNumber).Clear();
                 CalcWallProps(beaverMDI, GetProjectLayout(), visualAngles, walls: true, showShort);
                 mGraphics.SetCurrentLayer();
                 Repaint(true);
@@ -3465,7 +3465,7 @@ namespace Beaver {
             }
 
             public override string ToString() {
-                string s = "";
+                string sizes = "";
                 List<double> vertical = new List<double>();
                 List<double> horizontal = new List<double>();
                 List<double> diagonal = new List<double>();
@@ -3501,22 +3501,22 @@ namespace Beaver {
                 horizontal.Sort();
                 diagonal.Sort();
                 diagonal.ForEach(delegate(double d) {
-                    s += " D";
-                    s += ProjectData.ConvertToText(d, false);
+                    sizes += " D";
+                    sizes += ProjectData.ConvertToText(d, false);
                 });
                 // Vertical and horizontal sizes are listed only when there is no diagonal.
-                if (s == string.Empty) {
+                if (sizes == string.Empty) {
                     vertical.ForEach(delegate(double d) {
-                        s += " V";
-                        s += ProjectData.ConvertToText(d, false);
+                        sizes += " V";
+                        sizes += ProjectData.ConvertToText(d, false);
                     });
                     horizontal.ForEach(delegate(double d) {
-                        s += " H";
-                        s += ProjectData.ConvertToText(d, false);
+                        sizes += " H";
+                        sizes += ProjectData.ConvertToText(d, false);
                     });
                 }
 
-                return string.Format("{0}\t{1}: {2} Stk\t{3}", posNr, name, ids.Count, s);
+                return string.Format("{0}\t{1}: {2} Stk\t{3}", posNr, name, ids.Count, sizes);
             }
         }
     }

@@ -38,22 +38,21 @@ namespace Welvano
       {
         SaveFileDialog saveFileDialog = new SaveFileDialog();
         saveFileDialog.ShowHelp = true;
-        string str1 = "";
+        string exportFileName = "";
         saveFileDialog.Filter = "Welvano (*.xml)|*.xml";
         if (saveFileDialog.ShowDialog() == DialogResult.Cancel)
           return false;
-        // An empty file name leaves str1 empty, so the StreamWriter throws and the error is
-        // logged.
+        // An empty file name leaves exportFileName empty, so the StreamWriter throws and the error
+        // is logged.
         if (saveFileDialog.FileName.Length > 0)
         {
-          string str2 = saveFileDialog.FileName;
-          string str3 = str2;
-          string str4 = str3;
+          string fileName = saveFileDialog.FileName;
+          string filePath = fileName;
           // Keeps the trailing backslash, e.g. "C:\\a\\b.xml" gives "C:\\a\\", so texture names
           // can be appended directly.
-          string str5 = str4.Substring(0, str4.LastIndexOf("\\") + 1);
-          this.mDirectoryPath = str5;
-          str1 = str3;
+          string directoryPath = filePath.Substring(0, filePath.LastIndexOf("\\") + 1);
+          this.mDirectoryPath = directoryPath;
+          exportFileName = fileName;
         }
         ProjectType prj = new ProjectType();
         prj.Units = UnitsType.MM;
@@ -61,7 +60,7 @@ namespace Welvano
         prj.Building.Add(new BuildingType());
         this.AddStoreyToBuilding(prj);
         XmlSerializer xmlSerializer = new XmlSerializer(typeof (ProjectType));
-        using (TextWriter textWriter = (TextWriter) new StreamWriter(str1))
+        using (TextWriter textWriter = (TextWriter) new StreamWriter(exportFileName))
           xmlSerializer.Serialize(textWriter, (object) prj);
         // Runs after serialization, so the XML file already exists even if a texture copy fails.
         this.SaveTextureFiles(prj);
@@ -90,23 +89,23 @@ namespace Welvano
           int fromStartIndex = material.Texture.IndexOf('>');
           if (fromStartIndex != -1)
             texture = material.Texture.Substring(fromStartIndex + 1);
-          string str = texture;
+          string relativeName = texture;
           texture = Globals.texturePath + texture;
           if (!File.Exists(texture))
             continue;
           try
           {
             // An existing file with the same name is kept, not overwritten.
-            if (!File.Exists(this.mDirectoryPath + str))
-              File.Copy(texture, this.mDirectoryPath + str, true);
+            if (!File.Exists(this.mDirectoryPath + relativeName))
+              File.Copy(texture, this.mDirectoryPath + relativeName, true);
           }
           catch (DirectoryNotFoundException)
           {
             // A missing target folder is created once and the copy retried; a name without a
             // backslash makes Substring throw here.
-            string path = str.Substring(0, str.LastIndexOf("\\"));
+            string path = relativeName.Substring(0, relativeName.LastIndexOf("\\"));
             Directory.CreateDirectory(this.mDirectoryPath + path);
-            File.Copy(texture, this.mDirectoryPath + str, true);
+            File.Copy(texture, this.mDirectoryPath + relativeName, true);
           }
         }
       }
@@ -126,13 +125,13 @@ namespace Welvano
         NCTreeStructW getNcTreeStruct = this.mPlugin.Raltalia.getNCTreeStruct;
         if (prj.Building[0].Story == null)
           prj.Building[0].Story = new List<StoryType>();
-        longArrayW treeIdArray1 = getNcTreeStruct.BOUGH_GetTreeIDArray(0, 80001, 80001);
+        longArrayW storeyIds = getNcTreeStruct.BOUGH_GetTreeIDArray(0, 80001, 80001);
         // Shared across all storeys so every solid is exported at most once, under the first wall
         // or storey that claims it.
         List<int> exportedIds = new List<int>();
-        for (int index = 0; index < (int) treeIdArray1.Count; ++index)
+        for (int index = 0; index < (int) storeyIds.Count; ++index)
         {
-          if (getNcTreeStruct.NODE_SetAsCurrent(treeIdArray1.ItemVal(index)))
+          if (getNcTreeStruct.NODE_SetAsCurrent(storeyIds.ItemVal(index)))
           {
             StoryType st = new StoryType();
             st.Name = getNcTreeStruct.NODE_GetName();
@@ -148,9 +147,9 @@ namespace Welvano
             st.Height = 2800.0 - st.FloorHeight;
             // Walls are written before the storey geometry so their solids land in exportedIds
             // first and are not repeated under the storey.
-            this.WriteWalls(treeIdArray1.ItemVal(index), st, prj, exportedIds);
-            this.SetClippPlaneToStorey(treeIdArray1.ItemVal(index), st);
-            st.Object3D = this.SetGeometrys(prj, treeIdArray1.ItemVal(index), exportedIds);
+            this.WriteWalls(storeyIds.ItemVal(index), st, prj, exportedIds);
+            this.SetClippPlaneToStorey(storeyIds.ItemVal(index), st);
+            st.Object3D = this.SetGeometrys(prj, storeyIds.ItemVal(index), exportedIds);
             prj.Building[0].Story.Add(st);
           }
         }
@@ -227,10 +226,10 @@ namespace Welvano
         eqRay.Dir.Normalize();
         VecXYZ dir = eqRay.Dir;
         // Centre offset from the wall start, e.g. PositionInWall 100 and Width 80 give 140.
-        double num = aper.PositionInWall + aper.Width * 0.5;
+        double centreOffset = aper.PositionInWall + aper.Width * 0.5;
         // The direction is normalised first so its length equals the centre offset before NewP2 is
         // read.
-        eqRay.Dir = dir * num;
+        eqRay.Dir = dir * centreOffset;
         openingType.Point2D = this.GetPoint2D(eqRay.NewP2);
         if (aper.IsWindow())
           openingType.Type = OpeningTypeName.Window;
@@ -563,25 +562,25 @@ namespace Welvano
       try
       {
         NCTreeStructW getNcTreeStruct = this.mRaltalia.getNCTreeStruct;
-        longArrayW treeIdArray1 = getNcTreeStruct.BOUGH_GetTreeIDArray(storeyID, 80399, 80450);
-        if (treeIdArray1 == (longArrayW) null || treeIdArray1.Count == 0)
+        longArrayW planeIds = getNcTreeStruct.BOUGH_GetTreeIDArray(storeyID, 80399, 80450);
+        if (planeIds == (longArrayW) null || planeIds.Count == 0)
           return;
         longArrayW longArrayW = new longArrayW();
         longArrayW.Add(80451);
         st.ClippPlane = new List<ClippPlaneType>();
-        for (int index = 0; index < (int) treeIdArray1.Count; ++index)
+        for (int index = 0; index < (int) planeIds.Count; ++index)
         {
-          getNcTreeStruct.NODE_SetAsCurrent(treeIdArray1.ItemVal(index));
+          getNcTreeStruct.NODE_SetAsCurrent(planeIds.ItemVal(index));
           Matrix43W currentMatrix = getNcTreeStruct.NODE_GetCurrentMatrix();
           // Plate nodes supply one polygon; otherwise the node's surfaces are used.
-          PolygonW polygonW1 = getNcTreeStruct.PLATE_GetPolygon(-1);
+          PolygonW platePolygon = getNcTreeStruct.PLATE_GetPolygon(-1);
           PolygonArrayW polygonArrayW;
-          if (polygonW1 == (PolygonW) null)
+          if (platePolygon == (PolygonW) null)
             polygonArrayW = getNcTreeStruct.TETRA_GetSurfaces();
           else
             polygonArrayW = new PolygonArrayW()
             {
-              polygonW1
+              platePolygon
             };
           if (polygonArrayW != (PolygonArrayW) null)
           {
@@ -590,11 +589,11 @@ namespace Welvano
             // Each pass replaces Polygon, so only the last polygon of the array is kept.
             for (int lCnt = 0; lCnt < (int) polygonArrayW.Count; ++lCnt)
             {
-              PolygonW polygonW2 = polygonArrayW.Item(lCnt);
+              PolygonW surfacePolygon = polygonArrayW.Item(lCnt);
               clippPlaneType.Polygon = new List<Point3DType>();
-              for (int lCnt1 = 0; lCnt1 < (int) polygonW2.Count; ++lCnt1)
+              for (int pointIndex = 0; pointIndex < (int) surfacePolygon.Count; ++pointIndex)
               {
-                PolyPointW polyPointW = polygonW2.Item(lCnt1);
+                PolyPointW polyPointW = surfacePolygon.Item(pointIndex);
                 Point3DType point3DType = new Point3DType();
                 point3DType.X = polyPointW.X * 10.0;
                 point3DType.Y = polyPointW.Y * 10.0;
@@ -605,13 +604,13 @@ namespace Welvano
             // Added before its holes are read, so an error while reading holes leaves the plane
             // without them.
             st.ClippPlane.Add(clippPlaneType);
-            longArrayW treeIdArray2 = getNcTreeStruct.BOUGH_GetTreeIDArray(treeIdArray1.ItemVal(index), longArrayW);
-            if (treeIdArray2 != (longArrayW) null && treeIdArray2.Count != 0)
+            longArrayW holeIds = getNcTreeStruct.BOUGH_GetTreeIDArray(planeIds.ItemVal(index), longArrayW);
+            if (holeIds != (longArrayW) null && holeIds.Count != 0)
             {
               clippPlaneType.Hole = new List<ClippPlaneHoleType>();
-              for (int index1 = 0; index1 < (int) treeIdArray2.Count; ++index1)
+              for (int holeIndex = 0; holeIndex < (int) holeIds.Count; ++holeIndex)
               {
-                getNcTreeStruct.NODE_SetAsCurrent(treeIdArray2.ItemVal(index1));
+                getNcTreeStruct.NODE_SetAsCurrent(holeIds.ItemVal(holeIndex));
                 PolygonW polygon = getNcTreeStruct.PLATE_GetPolygon(-1);
                 if (polygon != (PolygonW) null)
                 {
@@ -619,9 +618,9 @@ namespace Welvano
                   polygon.Trans(matrix43W);
                   ClippPlaneHoleType clippPlaneHoleType = new ClippPlaneHoleType();
                   clippPlaneHoleType.Polygon = new List<Point3DType>();
-                  for (int index2 = 0; index2 < (int) polygon.Count; ++index2)
+                  for (int pointIndex = 0; pointIndex < (int) polygon.Count; ++pointIndex)
                   {
-                    PolyPointW polyPointW = polygon.Item(index2);
+                    PolyPointW polyPointW = polygon.Item(pointIndex);
                     Point3DType point3DType = new Point3DType();
                     point3DType.X = polyPointW.X * 10.0;
                     point3DType.Y = polyPointW.Y * 10.0;

@@ -165,16 +165,16 @@ namespace Beaver.Common.Exports
             // - Machining Daten der Bauteile anlegen -------------------
 
             int machiningId = -1;
-            int num2_ = num2 - num1 + 1;
+            int layerCount = num2 - num1 + 1;
             int elementNull = 0;
-            var elements = new List<int>(num2_);
+            var elements = new List<int>(layerCount);
 
             i = 0;
             // Walks the child nodes in order and counts only layer nodes (40000–40009). The first
             // num1 are skipped. Layers 40001 (frame) and 40002 (panel) are kept; other layer kinds
             // get a -1 placeholder so positions still match the layer numbering. The walk also
             // stops when the children run out.
-            while (elements.Count != num2_)
+            while (elements.Count != layerCount)
             {
                 int id = mWallTree.NODE_ClientGetID(++machiningId);
                 if (id < 0) { break; }
@@ -631,7 +631,7 @@ namespace Beaver.Common.Exports
             polygon.Transform(Matrix43.Multiply(mWallTree.NODE_GetMatrix(-1), this.mElementMatrix.ConvertW(0.1)), 10d);
             polygon.SetDirection(false, false);
 
-            List<MCppLink.PolygonW> list = new List<MCppLink.PolygonW>();
+            List<MCppLink.PolygonW> boards = new List<MCppLink.PolygonW>();
             int d = mWallTree.NODE_GetWallLayerNumber();
             string material = mWallTree.NODE_AttribGet("BauteilMat", -1).Substring(0, 3);
             string index = GetMaterialIndex(material);
@@ -650,17 +650,17 @@ namespace Beaver.Common.Exports
             {
                 Parts.Clear();
                 D3DSolidModel.CreateFaceList(mWallTree, id, mElementMatrix, new VecXYZ(0f, 0f, -1f), 10d, Parts);
-                CreatePolygonList(Parts, id, list, CreatePanelPolygon);
+                CreatePolygonList(Parts, id, boards, CreatePanelPolygon);
 
                 if (Parts.Count == 0)
                 {
                     return;
                 }
 
-                num1 = list[0].Item(0).Z;
+                num1 = boards[0].Item(0).Z;
                 z = num1.ToString(this.mNumberFormat, this.mCulture);
 
-                foreach (MCppLink.PolygonW tP in list)
+                foreach (MCppLink.PolygonW tP in boards)
                 {
                     double xm = tP.Get_Xmin();
                     double lx = tP.Get_Xmax() - xm;
@@ -692,17 +692,17 @@ namespace Beaver.Common.Exports
                     }
                 }
 
-                var enumerable = from pP in list.Cast<MCppLink.PolygonW>()
+                var enumerable = from pP in boards.Cast<MCppLink.PolygonW>()
                                  where pP.Flag != -1
                                  select pP;
 
-                if (enumerable.Count() != list.Count)
+                if (enumerable.Count() != boards.Count)
                 {
-                    list = enumerable.ToList();
+                    boards = enumerable.ToList();
                 }
             }
 
-            List<MCppLink.PolygonW> list2 = new List<MCppLink.PolygonW>();
+            List<MCppLink.PolygonW> openings = new List<MCppLink.PolygonW>();
             var longarrayw = mWallTree.BOUGH_GetTreeIDArray(id, 4000, 4000);
 
             for (int j = 0; j != longarrayw.Count; j++)
@@ -713,7 +713,7 @@ namespace Beaver.Common.Exports
                 // than their own matrix.
                 polygon2.Transform(Matrix43.Multiply(mWallTree.NODE_GetReferencePageTrans(mWallTree.NODE_GetParentID(), mWallTree.NODE_CNC_GetReferencePage()).mpMatrix, mElementMatrix.ConvertW(0.1)), 10d);
 
-                list2.Add(polygon2);
+                openings.Add(polygon2);
 
                 // mDepth of an opening is its depth D scaled by 10, where 0 means through. Flag
                 // takes the Frei parameter, and a value of 1 widens the nail-free zone by half the
@@ -722,14 +722,14 @@ namespace Beaver.Common.Exports
                 polygon2.Flag = (int)mWallTree.NODE_ParameterGet(-1, "Frei");
             }
 
-            MCppLink.PolygonArrayW polygonArrayW = Conflate(list2, polygon);
+            MCppLink.PolygonArrayW polygonArrayW = Conflate(openings, polygon);
             mWallTree.NODE_SetCurrent(id);
 
             if (index == "20")
             {
                 for (int j = 0; j != polygonArrayW.Count; j++)
                 {
-                    list.Add(polygonArrayW.Item(j));
+                    boards.Add(polygonArrayW.Item(j));
                 }
 
                 num1 = Matrix43.Multiply(mWallTree.NODE_GetMatrix(-1), mElementMatrix.ConvertW(0.1)).MultPoint(0d, 0d, 0.5 * mWallTree.NODE_ParameterGet(-1, 2)).GetZ() * 10;
@@ -768,8 +768,8 @@ namespace Beaver.Common.Exports
                 nailDist = minN2 * 2;
             }
 
-            double t = 0d, num3 = 0d, num4 = 0d, num5 = 0d, zComp = num1;
-            double num6 = 30d;
+            double t = 0d, startY = 0d, endX = 0d, endY = 0d, zComp = num1;
+            double endShortening = 30d;
             List<double[]> lines = null;
 
             // When the layer does not lie directly on the frame (more than 1 away), nail lines are
@@ -778,7 +778,7 @@ namespace Beaver.Common.Exports
             if ((bInSide && (num1 > (Zc + 1d))) || (!bInSide && (num1 < (Zc - num2 - 1d))))
             {
                 zComp = Zc;
-                num6 = 60d;
+                endShortening = 60d;
                 lines = new List<double[]>();
             }
 
@@ -789,7 +789,7 @@ namespace Beaver.Common.Exports
                         || (!bInSide && pB2.Item(0).Z < 1d))
                         select pB2;
 
-            foreach (MCppLink.PolygonW pB3 in list)
+            foreach (MCppLink.PolygonW pB3 in boards)
             {
                 if (lines != null)
                 {
@@ -806,15 +806,15 @@ namespace Beaver.Common.Exports
                             // The intersection inherits the beam id, which ComputeNailLine uses to
                             // get the beam direction.
                             polygonArrayW2.Item(j).Flag = pB4.Flag;
-                            if (ComputeNailLine(polygonArrayW2.Item(j), num6, nailDist, ref t, ref num3, ref num4, ref num5))
+                            if (ComputeNailLine(polygonArrayW2.Item(j), endShortening, nailDist, ref t, ref startY, ref endX, ref endY))
                             {
-                                mLines.Add("NR\t " + t.ToString(this.mNumberFormat, this.mCulture) + "," + num3.ToString(this.mNumberFormat, this.mCulture) + "," + num4.ToString(this.mNumberFormat, this.mCulture) + "," + num5.ToString(this.mNumberFormat, this.mCulture) + "," + H + "," + index);
+                                mLines.Add("NR\t " + t.ToString(this.mNumberFormat, this.mCulture) + "," + startY.ToString(this.mNumberFormat, this.mCulture) + "," + endX.ToString(this.mNumberFormat, this.mCulture) + "," + endY.ToString(this.mNumberFormat, this.mCulture) + "," + H + "," + index);
 
                                 // Start / Ende -Position merken
 
                                 if (lines != null)
                                 {
-                                    lines.Add(new double[] { t, num3, num4, num5 });
+                                    lines.Add(new double[] { t, startY, endX, endY });
                                 }
                             }
                         }
@@ -856,7 +856,7 @@ namespace Beaver.Common.Exports
 
             if (this.SawContour)
             {
-                this.ClippInlines(list2, polygon);
+                this.ClippInlines(openings, polygon);
             }
 
             List<MCppLink.PolygonW> openContour = new List<MCppLink.PolygonW>();
@@ -866,7 +866,7 @@ namespace Beaver.Common.Exports
             // openings.
             nailDist *= 0.5;
 
-            foreach (MCppLink.PolygonW pB3 in list2)
+            foreach (MCppLink.PolygonW pB3 in openings)
             {
                 // Partial-depth openings cut their own depth; through openings use the full layer
                 // cut.
@@ -1083,9 +1083,9 @@ namespace Beaver.Common.Exports
                 mLines.Add("MP\t " + P.X.ToString(this.mNumberFormat, this.mCulture) + "," + P.Y.ToString(this.mNumberFormat, this.mCulture) + "," + num1.ToString(this.mNumberFormat, this.mCulture) + "," + depth + ",211," + z + ";");
             }
 
-            // Only boards that were actually written remain in list, so edge nail lines are only
+            // Only boards that were actually written remain in boards, so edge nail lines are only
             // checked against those.
-            PBuf = list;
+            PBuf = boards;
         }
 
         /// <summary>
@@ -1100,26 +1100,26 @@ namespace Beaver.Common.Exports
             }
 
             this.mWallTree.NODE_SetCurrent(id);
-            string text = this.mWallTree.NODE_AttribGet("BauteilMat", -1).Substring(0, 3);
-            string text2 = "01";
-            string text3 = (this.mWallTree.NODE_ParameterGet(-1, 2) * 10.0).ToString(this.mNumberFormat, this.mCulture);
-            string text4 = this.TW[0].Item(0).Z.ToString(this.mNumberFormat, this.mCulture);
-            text = text.TrimEnd(new char[0]);
-            text = text + " " + text3;
+            string material = this.mWallTree.NODE_AttribGet("BauteilMat", -1).Substring(0, 3);
+            string materialIndex = "01";
+            string thickness = (this.mWallTree.NODE_ParameterGet(-1, 2) * 10.0).ToString(this.mNumberFormat, this.mCulture);
+            string z = this.TW[0].Item(0).Z.ToString(this.mNumberFormat, this.mCulture);
+            material = material.TrimEnd(new char[0]);
+            material = material + " " + thickness;
 
             foreach (MCppLink.PolygonW current in this.TW)
             {
-                double num = current.Get_Xmin();
-                double num2 = current.Get_Ymin();
+                double xMin = current.Get_Xmin();
+                double yMin = current.Get_Ymin();
                 this.mLines.Add(key +
-                    (current.Get_Xmax() - num).ToString(this.mNumberFormat, this.mCulture) + "," +
-                    (current.Get_Ymax() - num2).ToString(this.mNumberFormat, this.mCulture) + "," +
-                    text3 + "," +
-                    num.ToString(this.mNumberFormat, this.mCulture) + "," +
-                    num2.ToString(this.mNumberFormat, this.mCulture) + "," +
-                    text2 + "," +
-                    text + "," +
-                    text4 + ";");
+                    (current.Get_Xmax() - xMin).ToString(this.mNumberFormat, this.mCulture) + "," +
+                    (current.Get_Ymax() - yMin).ToString(this.mNumberFormat, this.mCulture) + "," +
+                    thickness + "," +
+                    xMin.ToString(this.mNumberFormat, this.mCulture) + "," +
+                    yMin.ToString(this.mNumberFormat, this.mCulture) + "," +
+                    materialIndex + "," +
+                    material + "," +
+                    z + ";");
             }
         }
 
@@ -1143,8 +1143,8 @@ namespace Beaver.Common.Exports
 
             key = key + Lx.ToString(this.mNumberFormat, this.mCulture) + "," + Wy.ToString(this.mNumberFormat, this.mCulture) + "," + Hz.ToString(this.mNumberFormat, this.mCulture) + ",";
             int j = i + 1;
-            int num = pB.Count + i + 1;
-            while (j != num)
+            int endIndex = pB.Count + i + 1;
+            while (j != endIndex)
             {
                 key = key + pB.Item(j).X.ToString(this.mNumberFormat, this.mCulture) + ",";
                 key = key + pB.Item(j).Y.ToString(this.mNumberFormat, this.mCulture) + ",";
@@ -1321,8 +1321,8 @@ namespace Beaver.Common.Exports
                 int j = i + 1;
                 while (j != IN.Count)
                 {
-                    // Duplicates are removed in place, so later loops over IN (the caller's list2)
-                    // see each opening only once.
+                    // Duplicates are removed in place, so later loops over IN (the caller's
+                    // openings) see each opening only once.
                     if (IN[i].Compare(IN[j], 0.1))
                     {
                         IN.RemoveAt(j);

@@ -1672,39 +1672,39 @@ namespace BeaverLists.ListForms.GenerellDialogs
                     XmlNode ListsNode = this.GetMyStandardNode("lists");
 
                     XmlNode head = ListsNode.AppendChild(man.doc.CreateElement("areaList"));
-                    XmlNode width = head.AppendChild(man.doc.CreateElement("caps"));
-                    XmlNode width2 = head.AppendChild(man.doc.CreateElement("width"));
+                    XmlNode caps = head.AppendChild(man.doc.CreateElement("caps"));
+                    XmlNode width = head.AppendChild(man.doc.CreateElement("width"));
                     XmlNode visible = head.AppendChild(man.doc.CreateElement("visi"));
                     XmlNode unit = head.AppendChild(man.doc.CreateElement("units"));
-                    XmlAttribute list;
+                    XmlAttribute attribute;
 
                     //Part
-                    list = man.doc.CreateAttribute("Part");
-                    list.Value = mProj.StringMan.FindStringByKey("Part");
-                    width.Attributes.SetNamedItem(list);
-                    list = man.doc.CreateAttribute("Part");
-                    list.Value = "566";
-                    width2.Attributes.SetNamedItem(list);
-                    list = man.doc.CreateAttribute("Part");
-                    list.Value = "1";
-                    visible.Attributes.SetNamedItem(list);
-                    list = man.doc.CreateAttribute("Part");
-                    list.Value = "";
-                    unit.Attributes.SetNamedItem(list);
+                    attribute = man.doc.CreateAttribute("Part");
+                    attribute.Value = mProj.StringMan.FindStringByKey("Part");
+                    caps.Attributes.SetNamedItem(attribute);
+                    attribute = man.doc.CreateAttribute("Part");
+                    attribute.Value = "566";
+                    width.Attributes.SetNamedItem(attribute);
+                    attribute = man.doc.CreateAttribute("Part");
+                    attribute.Value = "1";
+                    visible.Attributes.SetNamedItem(attribute);
+                    attribute = man.doc.CreateAttribute("Part");
+                    attribute.Value = "";
+                    unit.Attributes.SetNamedItem(attribute);
 
                     //Bild
-                    list = man.doc.CreateAttribute("Picture");
-                    list.Value = mProj.StringMan.FindStringByKey("Picture");
-                    width.Attributes.SetNamedItem(list);
-                    list = man.doc.CreateAttribute("Picture");
-                    list.Value = "188";
-                    width2.Attributes.SetNamedItem(list);
-                    list = man.doc.CreateAttribute("Picture");
-                    list.Value = "1";
-                    visible.Attributes.SetNamedItem(list);
-                    list = man.doc.CreateAttribute("Picture");
-                    list.Value = "";
-                    unit.Attributes.SetNamedItem(list);
+                    attribute = man.doc.CreateAttribute("Picture");
+                    attribute.Value = mProj.StringMan.FindStringByKey("Picture");
+                    caps.Attributes.SetNamedItem(attribute);
+                    attribute = man.doc.CreateAttribute("Picture");
+                    attribute.Value = "188";
+                    width.Attributes.SetNamedItem(attribute);
+                    attribute = man.doc.CreateAttribute("Picture");
+                    attribute.Value = "1";
+                    visible.Attributes.SetNamedItem(attribute);
+                    attribute = man.doc.CreateAttribute("Picture");
+                    attribute.Value = "";
+                    unit.Attributes.SetNamedItem(attribute);
 
                     man.SaveIndividualNodeToXmlDocument(ListsNode, true);
                    
@@ -1788,98 +1788,98 @@ namespace BeaverLists.ListForms.GenerellDialogs
                 // them stops the upgrade here. The outer catch logs the error.
                 XmlNode Settings = this.GetMyStandardNode("settingsDlg");
 
-                List<string> list2 = new List<string>();
+                List<string> settingsAttributeNames = new List<string>();
                 for (int i = 0; i < Settings.Attributes.Count; i++)
                 {
-                    list2.Add(Settings.Attributes.Item(i).Name);
+                    settingsAttributeNames.Add(Settings.Attributes.Item(i).Name);
                 }
-                if (!list2.Contains("sumCol"))
+                if (!settingsAttributeNames.Contains("sumCol"))
                 {
-                    XmlAttribute attribute1 = man.doc.CreateAttribute("sumCol");
-                    attribute1.Value = "-6320969";
-                    Settings.Attributes.SetNamedItem(attribute1);
+                    XmlAttribute attribute = man.doc.CreateAttribute("sumCol");
+                    attribute.Value = "-6320969";
+                    Settings.Attributes.SetNamedItem(attribute);
                     man.SaveIndividualNodeToXmlDocument(Settings, true);
                 }
-                if (!list2.Contains("compWith"))
+                if (!settingsAttributeNames.Contains("compWith"))
                 {
-                    XmlAttribute attribute1 = man.doc.CreateAttribute("compWith");
-                    attribute1.Value = "0";
-                    Settings.Attributes.SetNamedItem(attribute1);
+                    XmlAttribute attribute = man.doc.CreateAttribute("compWith");
+                    attribute.Value = "0";
+                    Settings.Attributes.SetNamedItem(attribute);
                     man.SaveIndividualNodeToXmlDocument(Settings, true);
                 }
-                if (!list2.Contains("row1Col"))
+                if (!settingsAttributeNames.Contains("row1Col"))
                 {
-                    XmlAttribute attribute1 = man.doc.CreateAttribute("row1Col");
-                    attribute1.Value = "-1";
-                    Settings.Attributes.SetNamedItem(attribute1);
+                    XmlAttribute attribute = man.doc.CreateAttribute("row1Col");
+                    attribute.Value = "-1";
+                    Settings.Attributes.SetNamedItem(attribute);
                     man.SaveIndividualNodeToXmlDocument(Settings, true);
                 }
-                if (!list2.Contains("row2Col"))
+                if (!settingsAttributeNames.Contains("row2Col"))
                 {
-                    XmlAttribute attribute1 = man.doc.CreateAttribute("row2Col");
-                    attribute1.Value = "-1";
-                    Settings.Attributes.SetNamedItem(attribute1);
+                    XmlAttribute attribute = man.doc.CreateAttribute("row2Col");
+                    attribute.Value = "-1";
+                    Settings.Attributes.SetNamedItem(attribute);
                     man.SaveIndividualNodeToXmlDocument(Settings, true);
                 }
-                if (!list2.Contains("winOrDoorViewInside"))
+                if (!settingsAttributeNames.Contains("winOrDoorViewInside"))
                 {
-                    XmlAttribute attribute1 = man.doc.CreateAttribute("winOrDoorViewInside");
-                    attribute1.Value = "0";
-                    Settings.Attributes.SetNamedItem(attribute1);
+                    XmlAttribute attribute = man.doc.CreateAttribute("winOrDoorViewInside");
+                    attribute.Value = "0";
+                    Settings.Attributes.SetNamedItem(attribute);
                     man.SaveIndividualNodeToXmlDocument(Settings, true);
                 }
                 //Check OptsDlg
                 XmlNode OptsDlg = this.GetMyStandardNode("optsDlg");
 
-                List<string> list1 = new List<string>();
+                List<string> optsAttributeNames = new List<string>();
                 for (int i = 0; i < OptsDlg.Attributes.Count; i++)
                 {
-                    list1.Add(OptsDlg.Attributes.Item(i).Name);
+                    optsAttributeNames.Add(OptsDlg.Attributes.Item(i).Name);
                 }
-                if (!list1.Contains("fittingWidth"))
+                if (!optsAttributeNames.Contains("fittingWidth"))
                 {
-                    XmlAttribute attribute1 = man.doc.CreateAttribute("fittingWidth");
-                    attribute1.Value = "0";
-                    OptsDlg.Attributes.SetNamedItem(attribute1);
+                    XmlAttribute attribute = man.doc.CreateAttribute("fittingWidth");
+                    attribute.Value = "0";
+                    OptsDlg.Attributes.SetNamedItem(attribute);
                     // On a file that predates fittingWidth, the checkbox starts ticked even though
                     // the stored value is "0".
                     cboFittingsWith.Checked = true;
                 }
-                if (!list1.Contains("createSilentCNC"))
+                if (!optsAttributeNames.Contains("createSilentCNC"))
                 {
-                    XmlAttribute attribute1 = man.doc.CreateAttribute("createSilentCNC");
-                    attribute1.Value = "0";
-                    OptsDlg.Attributes.SetNamedItem(attribute1);
+                    XmlAttribute attribute = man.doc.CreateAttribute("createSilentCNC");
+                    attribute.Value = "0";
+                    OptsDlg.Attributes.SetNamedItem(attribute);
                 }
-                if (!list1.Contains("visibleFromView"))
+                if (!optsAttributeNames.Contains("visibleFromView"))
                 {
-                    XmlAttribute attribute1 = man.doc.CreateAttribute("visibleFromView");
-                    attribute1.Value = "0";
-                    OptsDlg.Attributes.SetNamedItem(attribute1);
+                    XmlAttribute attribute = man.doc.CreateAttribute("visibleFromView");
+                    attribute.Value = "0";
+                    OptsDlg.Attributes.SetNamedItem(attribute);
                 }
-                if (!list1.Contains("layerInRemark"))
+                if (!optsAttributeNames.Contains("layerInRemark"))
                 {
-                    XmlAttribute attribute1 = man.doc.CreateAttribute("layerInRemark");
-                    attribute1.Value = "0";
-                    OptsDlg.Attributes.SetNamedItem(attribute1);
+                    XmlAttribute attribute = man.doc.CreateAttribute("layerInRemark");
+                    attribute.Value = "0";
+                    OptsDlg.Attributes.SetNamedItem(attribute);
                 }
-                if (!list1.Contains("selMat"))
+                if (!optsAttributeNames.Contains("selMat"))
                 {
-                    XmlAttribute attribute9 = man.doc.CreateAttribute("selMat");
-                    attribute9.Value = "0";
-                    OptsDlg.Attributes.SetNamedItem(attribute9);
+                    XmlAttribute attribute = man.doc.CreateAttribute("selMat");
+                    attribute.Value = "0";
+                    OptsDlg.Attributes.SetNamedItem(attribute);
                 }
-                if (!list1.Contains("switchDim"))
+                if (!optsAttributeNames.Contains("switchDim"))
                 {
-                    XmlAttribute attribute10 = man.doc.CreateAttribute("switchDim");
-                    attribute10.Value = "0";
-                    OptsDlg.Attributes.SetNamedItem(attribute10);
+                    XmlAttribute attribute = man.doc.CreateAttribute("switchDim");
+                    attribute.Value = "0";
+                    OptsDlg.Attributes.SetNamedItem(attribute);
                 }
-                if (!list1.Contains("createSumAll"))
+                if (!optsAttributeNames.Contains("createSumAll"))
                 {
-                    XmlAttribute attribute11 = man.doc.CreateAttribute("createSumAll");
-                    attribute11.Value = "0";
-                    OptsDlg.Attributes.SetNamedItem(attribute11);
+                    XmlAttribute attribute = man.doc.CreateAttribute("createSumAll");
+                    attribute.Value = "0";
+                    OptsDlg.Attributes.SetNamedItem(attribute);
                 }
                 man.SaveIndividualNodeToXmlDocument(OptsDlg, true);
 
@@ -1887,16 +1887,16 @@ namespace BeaverLists.ListForms.GenerellDialogs
 
                 XmlNode ListNode = this.GetMyStandardNode("lists");
 
-                List<string> list3 = new List<string>();
+                List<string> listsAttributeNames = new List<string>();
                 for (int i = 0; i < ListNode.Attributes.Count; i++)
                 {
-                    list3.Add(ListNode.Attributes.Item(i).Name);
+                    listsAttributeNames.Add(ListNode.Attributes.Item(i).Name);
                 }
-                if (!list3.Contains("CreateRoofOnOneSide"))
+                if (!listsAttributeNames.Contains("CreateRoofOnOneSide"))
                 {
-                    XmlAttribute attribute12 = man.doc.CreateAttribute("CreateRoofOnOneSide");
-                    attribute12.Value = "0";
-                    ListNode.Attributes.SetNamedItem(attribute12);
+                    XmlAttribute attribute = man.doc.CreateAttribute("CreateRoofOnOneSide");
+                    attribute.Value = "0";
+                    ListNode.Attributes.SetNamedItem(attribute);
                     man.SaveIndividualNodeToXmlDocument(ListNode, true);
                 }
 
@@ -1905,49 +1905,49 @@ namespace BeaverLists.ListForms.GenerellDialogs
                 XmlNode WinDoorNode = this.GetMyStandardNode("winsDoors");
                 if (WinDoorNode != null)
                 {
-                    List<string> list5 = new List<string>();
+                    List<string> winDoorAttributeNames = new List<string>();
                     // List layout nodes hold four rows, caption, width, visibility and unit, as
                     // children 0–3. New columns are inserted at the same attribute index in every
                     // row, which keeps the columns aligned across rows.
                     for (int i = 0; i < WinDoorNode.ChildNodes[0].Attributes.Count; i++)
                     {
-                        list5.Add(WinDoorNode.ChildNodes[0].Attributes[i].Name);
+                        winDoorAttributeNames.Add(WinDoorNode.ChildNodes[0].Attributes[i].Name);
                     }
-                    if (!list5.Contains("Sil"))
+                    if (!winDoorAttributeNames.Contains("Sil"))
                     {
                         // Sil is placed before the Typ column. If Typ is missing, the index is -1
                         // and the indexer returns null; what InsertBefore does with a null
                         // reference is not shown here.
-                        int index = list5.IndexOf("Typ");
-                        XmlAttribute attribute13 = man.doc.CreateAttribute("Sil");
-                        attribute13.Value = mProj.StringMan.FindStringByKey("Sil");
-                        WinDoorNode.ChildNodes[0].Attributes.InsertBefore(attribute13, WinDoorNode.ChildNodes[0].Attributes[index]);
-                        attribute13 = man.doc.CreateAttribute("Sil");
-                        attribute13.Value = "90";
-                        WinDoorNode.ChildNodes[1].Attributes.InsertBefore(attribute13, WinDoorNode.ChildNodes[1].Attributes[index]);
-                        attribute13 = man.doc.CreateAttribute("Sil");
-                        attribute13.Value = "1";
-                        WinDoorNode.ChildNodes[2].Attributes.InsertBefore(attribute13, WinDoorNode.ChildNodes[2].Attributes[index]);
-                        attribute13 = man.doc.CreateAttribute("Sil");
-                        attribute13.Value = "cm";
-                        WinDoorNode.ChildNodes[3].Attributes.InsertBefore(attribute13, WinDoorNode.ChildNodes[3].Attributes[index]);
+                        int index = winDoorAttributeNames.IndexOf("Typ");
+                        XmlAttribute attribute = man.doc.CreateAttribute("Sil");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Sil");
+                        WinDoorNode.ChildNodes[0].Attributes.InsertBefore(attribute, WinDoorNode.ChildNodes[0].Attributes[index]);
+                        attribute = man.doc.CreateAttribute("Sil");
+                        attribute.Value = "90";
+                        WinDoorNode.ChildNodes[1].Attributes.InsertBefore(attribute, WinDoorNode.ChildNodes[1].Attributes[index]);
+                        attribute = man.doc.CreateAttribute("Sil");
+                        attribute.Value = "1";
+                        WinDoorNode.ChildNodes[2].Attributes.InsertBefore(attribute, WinDoorNode.ChildNodes[2].Attributes[index]);
+                        attribute = man.doc.CreateAttribute("Sil");
+                        attribute.Value = "cm";
+                        WinDoorNode.ChildNodes[3].Attributes.InsertBefore(attribute, WinDoorNode.ChildNodes[3].Attributes[index]);
                         man.SaveIndividualNodeToXmlDocument(WinDoorNode, true);
                     }
 
-                    if (!list5.Contains("Picture"))
+                    if (!winDoorAttributeNames.Contains("Picture"))
                     {
-                        XmlAttribute attribute13 = man.doc.CreateAttribute("Picture");
-                        attribute13.Value = mProj.StringMan.FindStringByKey("Picture");
-                        WinDoorNode.ChildNodes[0].Attributes.Append(attribute13);
-                        attribute13 = man.doc.CreateAttribute("Picture");
-                        attribute13.Value = "110";
-                        WinDoorNode.ChildNodes[1].Attributes.Append(attribute13);
-                        attribute13 = man.doc.CreateAttribute("Picture");
-                        attribute13.Value = "1";
-                        WinDoorNode.ChildNodes[2].Attributes.Append(attribute13);
-                        attribute13 = man.doc.CreateAttribute("Picture");
-                        attribute13.Value = "";
-                        WinDoorNode.ChildNodes[3].Attributes.Append(attribute13);
+                        XmlAttribute attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Picture");
+                        WinDoorNode.ChildNodes[0].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "110";
+                        WinDoorNode.ChildNodes[1].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "1";
+                        WinDoorNode.ChildNodes[2].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "";
+                        WinDoorNode.ChildNodes[3].Attributes.Append(attribute);
                         man.SaveIndividualNodeToXmlDocument(WinDoorNode, true);
                     }
                 }
@@ -1960,208 +1960,208 @@ namespace BeaverLists.ListForms.GenerellDialogs
                         XmlNode ListsNode = this.GetMyStandardNode("lists");
 
                         Wall = ListsNode.AppendChild(man.doc.CreateElement("wallList"));
-                        XmlNode width = Wall.AppendChild(man.doc.CreateElement("caps"));
-                        XmlNode width2 = Wall.AppendChild(man.doc.CreateElement("width"));
+                        XmlNode caps = Wall.AppendChild(man.doc.CreateElement("caps"));
+                        XmlNode width = Wall.AppendChild(man.doc.CreateElement("width"));
                         XmlNode visible = Wall.AppendChild(man.doc.CreateElement("visi"));
                         XmlNode unit = Wall.AppendChild(man.doc.CreateElement("units"));
-                        XmlAttribute list;
+                        XmlAttribute attribute;
 
                         //Schhicht Nr
-                        list = man.doc.CreateAttribute("LayerNum");
-                        list.Value = mProj.StringMan.FindStringByKey("SchichtNr");
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("LayerNum");
-                        list.Value = "80";
-                        width2.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("LayerNum");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("LayerNum");
-                        list.Value = "";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("LayerNum");
+                        attribute.Value = mProj.StringMan.FindStringByKey("SchichtNr");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("LayerNum");
+                        attribute.Value = "80";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("LayerNum");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("LayerNum");
+                        attribute.Value = "";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //BezDerSchicht
-                        list = man.doc.CreateAttribute("Name");
-                        list.Value = mProj.StringMan.FindStringByKey("Description");
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Name");
-                        list.Value = "200";
-                        width2.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Name");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Name");
-                        list.Value = "";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Name");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Description");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Name");
+                        attribute.Value = "200";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Name");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Name");
+                        attribute.Value = "";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //BRTFL
-                        list = man.doc.CreateAttribute("BRTFL");
-                        list.Value = mProj.StringMan.FindStringByKey("BRTFL");
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("BRTFL");
-                        list.Value = "90";
-                        width2.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("BRTFL");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("BRTFL");
-                        list.Value = "sqMtr";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("BRTFL");
+                        attribute.Value = mProj.StringMan.FindStringByKey("BRTFL");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("BRTFL");
+                        attribute.Value = "90";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("BRTFL");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("BRTFL");
+                        attribute.Value = "sqMtr";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //NETFL
-                        list = man.doc.CreateAttribute("NETFL");
-                        list.Value = mProj.StringMan.FindStringByKey("NETFL");
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("NETFL");
-                        list.Value = "90";
-                        width2.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("NETFL");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("NETFL");
-                        list.Value = "sqMtr";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("NETFL");
+                        attribute.Value = mProj.StringMan.FindStringByKey("NETFL");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("NETFL");
+                        attribute.Value = "90";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("NETFL");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("NETFL");
+                        attribute.Value = "sqMtr";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //WD
-                        list = man.doc.CreateAttribute("InsulAreaShort");
-                        list.Value = mProj.StringMan.FindStringByKey("InsulAreaShort");
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("InsulAreaShort");
-                        list.Value = "70";
-                        width2.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("InsulAreaShort");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("InsulAreaShort");
-                        list.Value = "sqMtr";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("InsulAreaShort");
+                        attribute.Value = mProj.StringMan.FindStringByKey("InsulAreaShort");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("InsulAreaShort");
+                        attribute.Value = "70";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("InsulAreaShort");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("InsulAreaShort");
+                        attribute.Value = "sqMtr";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //Fenster
-                        list = man.doc.CreateAttribute("ApertWin");
-                        list.Value = mProj.StringMan.FindStringByKey("Win");
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("ApertWin");
-                        list.Value = "70";
-                        width2.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("ApertWin");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("ApertWin");
-                        list.Value = "sqMtr";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("ApertWin");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Win");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("ApertWin");
+                        attribute.Value = "70";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("ApertWin");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("ApertWin");
+                        attribute.Value = "sqMtr";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //FFairt
-                        list = man.doc.CreateAttribute("WinFlashShort");
-                        list.Value = mProj.StringMan.FindStringByKey("WinFlashShort");
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("WinFlashShort");
-                        list.Value = "80";
-                        width2.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("WinFlashShort");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("WinFlashShort");
-                        list.Value = "mtr";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("WinFlashShort");
+                        attribute.Value = mProj.StringMan.FindStringByKey("WinFlashShort");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("WinFlashShort");
+                        attribute.Value = "80";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("WinFlashShort");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("WinFlashShort");
+                        attribute.Value = "mtr";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //Doors
-                        list = man.doc.CreateAttribute("ApertDoor");
-                        list.Value = mProj.StringMan.FindStringByKey("Doors");
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("ApertDoor");
-                        list.Value = "70";
-                        width2.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("ApertDoor");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("ApertDoor");
-                        list.Value = "sqMtr";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("ApertDoor");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Doors");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("ApertDoor");
+                        attribute.Value = "70";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("ApertDoor");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("ApertDoor");
+                        attribute.Value = "sqMtr";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //DoorsClen
 
-                        list = man.doc.CreateAttribute("DoorFlashShort");
-                        list.Value = mProj.StringMan.FindStringByKey("DoorFlashShort");
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("DoorFlashShort");
-                        list.Value = "88";
-                        width2.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("DoorFlashShort");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("DoorFlashShort");
-                        list.Value = "mtr";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("DoorFlashShort");
+                        attribute.Value = mProj.StringMan.FindStringByKey("DoorFlashShort");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("DoorFlashShort");
+                        attribute.Value = "88";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("DoorFlashShort");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("DoorFlashShort");
+                        attribute.Value = "mtr";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //AperFree
-                        list = man.doc.CreateAttribute("AperFree");
-                        list.Value = mProj.StringMan.FindStringByKey("AperFree");
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("AperFree");
-                        list.Value = "70";
-                        width2.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("AperFree");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("AperFree");
-                        list.Value = "sqMtr";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("AperFree");
+                        attribute.Value = mProj.StringMan.FindStringByKey("AperFree");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("AperFree");
+                        attribute.Value = "70";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("AperFree");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("AperFree");
+                        attribute.Value = "sqMtr";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //Material
-                        list = man.doc.CreateAttribute("Material");
-                        list.Value = mProj.StringMan.FindStringByKey("Material");
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Material");
-                        list.Value = "80";
-                        width2.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Material");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Material");
-                        list.Value = "";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Material");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Material");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Material");
+                        attribute.Value = "80";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Material");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Material");
+                        attribute.Value = "";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //WallWith
-                        list = man.doc.CreateAttribute("LayerWidth");
-                        list.Value = mProj.StringMan.FindStringByKey("LayerWidth");
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("LayerWidth");
-                        list.Value = "80";
-                        width2.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("LayerWidth");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("LayerWidth");
-                        list.Value = "cm";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("LayerWidth");
+                        attribute.Value = mProj.StringMan.FindStringByKey("LayerWidth");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("LayerWidth");
+                        attribute.Value = "80";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("LayerWidth");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("LayerWidth");
+                        attribute.Value = "cm";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //Bemerkungen
-                        list = man.doc.CreateAttribute("Remark");
-                        list.Value = mProj.StringMan.FindStringByKey("Remark");
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Remark");
-                        list.Value = "80";
-                        width2.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Remark");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Remark");
-                        list.Value = "";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Remark");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Remark");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Remark");
+                        attribute.Value = "80";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Remark");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Remark");
+                        attribute.Value = "";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //Bild
-                        list = man.doc.CreateAttribute("Picture");
-                        list.Value = mProj.StringMan.FindStringByKey("Picture");
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Picture");
-                        list.Value = "110";
-                        width2.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Picture");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Picture");
-                        list.Value = "";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Picture");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "110";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         man.SaveIndividualNodeToXmlDocument(ListsNode, true);
                     }
@@ -2169,46 +2169,46 @@ namespace BeaverLists.ListForms.GenerellDialogs
                 }
                 else
                 {
-                    List<string> list4 = new List<string>();
+                    List<string> wallListAttributeNames = new List<string>();
                     for (int i = 0; i < Wall.ChildNodes[0].Attributes.Count; i++)
                     {
-                        list4.Add(Wall.ChildNodes[0].Attributes[i].Name);
+                        wallListAttributeNames.Add(Wall.ChildNodes[0].Attributes[i].Name);
                     }
-                    if (!list4.Contains("AperFree"))
+                    if (!wallListAttributeNames.Contains("AperFree"))
                     {
-                        int index = list4.IndexOf("Material");
-                        XmlAttribute attribute13 = man.doc.CreateAttribute("AperFree");
-                        attribute13.Value = mProj.StringMan.FindStringByKey("AperFree");
-                        Wall.ChildNodes[0].Attributes.InsertBefore(attribute13, Wall.ChildNodes[0].Attributes[index]);
-                        attribute13 = man.doc.CreateAttribute("AperFree");
-                        attribute13.Value = "70";
-                        Wall.ChildNodes[1].Attributes.InsertBefore(attribute13, Wall.ChildNodes[1].Attributes[index]);
-                        attribute13 = man.doc.CreateAttribute("AperFree");
-                        attribute13.Value = "1";
-                        Wall.ChildNodes[2].Attributes.InsertBefore(attribute13, Wall.ChildNodes[2].Attributes[index]);
-                        attribute13 = man.doc.CreateAttribute("AperFree");
-                        attribute13.Value = "sqMtr";
-                        Wall.ChildNodes[3].Attributes.InsertBefore(attribute13, Wall.ChildNodes[3].Attributes[index]);
+                        int index = wallListAttributeNames.IndexOf("Material");
+                        XmlAttribute attribute = man.doc.CreateAttribute("AperFree");
+                        attribute.Value = mProj.StringMan.FindStringByKey("AperFree");
+                        Wall.ChildNodes[0].Attributes.InsertBefore(attribute, Wall.ChildNodes[0].Attributes[index]);
+                        attribute = man.doc.CreateAttribute("AperFree");
+                        attribute.Value = "70";
+                        Wall.ChildNodes[1].Attributes.InsertBefore(attribute, Wall.ChildNodes[1].Attributes[index]);
+                        attribute = man.doc.CreateAttribute("AperFree");
+                        attribute.Value = "1";
+                        Wall.ChildNodes[2].Attributes.InsertBefore(attribute, Wall.ChildNodes[2].Attributes[index]);
+                        attribute = man.doc.CreateAttribute("AperFree");
+                        attribute.Value = "sqMtr";
+                        Wall.ChildNodes[3].Attributes.InsertBefore(attribute, Wall.ChildNodes[3].Attributes[index]);
                         man.SaveIndividualNodeToXmlDocument(Wall, true);
                         // The node is fetched again after saving, so the Picture check below works
                         // on the stored node.
                         Wall = this.GetMyStandardNode("wallList");
                     }
 
-                    if (!list4.Contains("Picture"))
+                    if (!wallListAttributeNames.Contains("Picture"))
                     {
-                        XmlAttribute attribute13 = man.doc.CreateAttribute("Picture");
-                        attribute13.Value = mProj.StringMan.FindStringByKey("Picture");
-                        Wall.ChildNodes[0].Attributes.Append(attribute13);
-                        attribute13 = man.doc.CreateAttribute("Picture");
-                        attribute13.Value = "110";
-                        Wall.ChildNodes[1].Attributes.Append(attribute13);
-                        attribute13 = man.doc.CreateAttribute("Picture");
-                        attribute13.Value = "1";
-                        Wall.ChildNodes[2].Attributes.Append(attribute13);
-                        attribute13 = man.doc.CreateAttribute("Picture");
-                        attribute13.Value = "";
-                        Wall.ChildNodes[3].Attributes.Append(attribute13);
+                        XmlAttribute attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Picture");
+                        Wall.ChildNodes[0].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "110";
+                        Wall.ChildNodes[1].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "1";
+                        Wall.ChildNodes[2].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "";
+                        Wall.ChildNodes[3].Attributes.Append(attribute);
                         man.SaveIndividualNodeToXmlDocument(Wall, true);
                     }
                 }
@@ -2224,175 +2224,175 @@ namespace BeaverLists.ListForms.GenerellDialogs
                         XmlNode width = Cover.AppendChild(man.doc.CreateElement("width"));
                         XmlNode visi = Cover.AppendChild(man.doc.CreateElement("visi"));
                         XmlNode units = Cover.AppendChild(man.doc.CreateElement("units"));
-                        XmlAttribute list;
+                        XmlAttribute attribute;
 
                         //LENGTH NR
-                        list = man.doc.CreateAttribute("LayerNum");
-                        list.Value = mProj.StringMan.FindStringByKey("PolyNr");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("LayerNum");
-                        list.Value = "60";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("LayerNum");
-                        list.Value = "1";
-                        visi.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("LayerNum");
-                        list.Value = "";
-                        units.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("LayerNum");
+                        attribute.Value = mProj.StringMan.FindStringByKey("PolyNr");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("LayerNum");
+                        attribute.Value = "60";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("LayerNum");
+                        attribute.Value = "1";
+                        visi.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("LayerNum");
+                        attribute.Value = "";
+                        units.Attributes.SetNamedItem(attribute);
 
                         //BEZEICHN
-                        list = man.doc.CreateAttribute("Name");
-                        list.Value = mProj.StringMan.FindStringByKey("Description");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Name");
-                        list.Value = "120";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Name");
-                        list.Value = "1";
-                        visi.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Name");
-                        list.Value = "";
-                        units.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Name");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Description");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Name");
+                        attribute.Value = "120";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Name");
+                        attribute.Value = "1";
+                        visi.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Name");
+                        attribute.Value = "";
+                        units.Attributes.SetNamedItem(attribute);
 
                         //BRTFl
-                        list = man.doc.CreateAttribute("BRTFL");
-                        list.Value = mProj.StringMan.FindStringByKey("BRTFL");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("BRTFL");
-                        list.Value = "70";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("BRTFL");
-                        list.Value = "1";
-                        visi.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("BRTFL");
-                        list.Value = "sqMtr";
-                        units.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("BRTFL");
+                        attribute.Value = mProj.StringMan.FindStringByKey("BRTFL");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("BRTFL");
+                        attribute.Value = "70";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("BRTFL");
+                        attribute.Value = "1";
+                        visi.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("BRTFL");
+                        attribute.Value = "sqMtr";
+                        units.Attributes.SetNamedItem(attribute);
 
                         //NETFL
-                        list = man.doc.CreateAttribute("NETFL");
-                        list.Value = mProj.StringMan.FindStringByKey("NETFL");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("NETFL");
-                        list.Value = "70";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("NETFL");
-                        list.Value = "1";
-                        visi.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("NETFL");
-                        list.Value = "sqMtr";
-                        units.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("NETFL");
+                        attribute.Value = mProj.StringMan.FindStringByKey("NETFL");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("NETFL");
+                        attribute.Value = "70";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("NETFL");
+                        attribute.Value = "1";
+                        visi.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("NETFL");
+                        attribute.Value = "sqMtr";
+                        units.Attributes.SetNamedItem(attribute);
                         //WD
-                        list = man.doc.CreateAttribute("InsulAreaShort");
-                        list.Value = mProj.StringMan.FindStringByKey("InsulAreaShort");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("InsulAreaShort");
-                        list.Value = "60";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("InsulAreaShort");
-                        list.Value = "1";
-                        visi.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("InsulAreaShort");
-                        list.Value = "sqMtr";
-                        units.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("InsulAreaShort");
+                        attribute.Value = mProj.StringMan.FindStringByKey("InsulAreaShort");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("InsulAreaShort");
+                        attribute.Value = "60";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("InsulAreaShort");
+                        attribute.Value = "1";
+                        visi.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("InsulAreaShort");
+                        attribute.Value = "sqMtr";
+                        units.Attributes.SetNamedItem(attribute);
 
                         //WDVOL
-                        list = man.doc.CreateAttribute("InsulVolShort");
-                        list.Value = mProj.StringMan.FindStringByKey("InsulVolShort");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("InsulVolShort");
-                        list.Value = "60";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("InsulVolShort");
-                        list.Value = "1";
-                        visi.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("InsulVolShort");
-                        list.Value = "volMtr";
-                        units.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("InsulVolShort");
+                        attribute.Value = mProj.StringMan.FindStringByKey("InsulVolShort");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("InsulVolShort");
+                        attribute.Value = "60";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("InsulVolShort");
+                        attribute.Value = "1";
+                        visi.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("InsulVolShort");
+                        attribute.Value = "volMtr";
+                        units.Attributes.SetNamedItem(attribute);
 
                         //CIRCUMF
-                        list = man.doc.CreateAttribute("Circumf");
-                        list.Value = mProj.StringMan.FindStringByKey("Circumf");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Circumf");
-                        list.Value = "60";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Circumf");
-                        list.Value = "1";
-                        visi.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Circumf");
-                        list.Value = "mtr";
-                        units.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Circumf");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Circumf");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Circumf");
+                        attribute.Value = "60";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Circumf");
+                        attribute.Value = "1";
+                        visi.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Circumf");
+                        attribute.Value = "mtr";
+                        units.Attributes.SetNamedItem(attribute);
 
                         //APERT
-                        list = man.doc.CreateAttribute("Apert");
-                        list.Value = mProj.StringMan.FindStringByKey("Apert");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Apert");
-                        list.Value = "70";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Apert");
-                        list.Value = "1";
-                        visi.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Apert");
-                        list.Value = "sqMtr";
-                        units.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Apert");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Apert");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Apert");
+                        attribute.Value = "70";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Apert");
+                        attribute.Value = "1";
+                        visi.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Apert");
+                        attribute.Value = "sqMtr";
+                        units.Attributes.SetNamedItem(attribute);
 
                         //MAT
-                        list = man.doc.CreateAttribute("Material");
-                        list.Value = mProj.StringMan.FindStringByKey("Material");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Material");
-                        list.Value = "80";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Material");
-                        list.Value = "1";
-                        visi.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Material");
-                        list.Value = "";
-                        units.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Material");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Material");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Material");
+                        attribute.Value = "80";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Material");
+                        attribute.Value = "1";
+                        visi.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Material");
+                        attribute.Value = "";
+                        units.Attributes.SetNamedItem(attribute);
 
                         //LAYERW
-                        list = man.doc.CreateAttribute("LayerWidth");
-                        list.Value = mProj.StringMan.FindStringByKey("LayerWidth");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("LayerWidth");
-                        list.Value = "60";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("LayerWidth");
-                        list.Value = "1";
-                        visi.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("LayerWidth");
-                        list.Value = "cm";
-                        units.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("LayerWidth");
+                        attribute.Value = mProj.StringMan.FindStringByKey("LayerWidth");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("LayerWidth");
+                        attribute.Value = "60";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("LayerWidth");
+                        attribute.Value = "1";
+                        visi.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("LayerWidth");
+                        attribute.Value = "cm";
+                        units.Attributes.SetNamedItem(attribute);
 
                         //REMARK
-                        list = man.doc.CreateAttribute("Remark");
-                        list.Value = mProj.StringMan.FindStringByKey("Remark");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Remark");
-                        list.Value = "80";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Remark");
-                        list.Value = "1";
-                        visi.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Remark");
-                        list.Value = "";
-                        units.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Remark");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Remark");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Remark");
+                        attribute.Value = "80";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Remark");
+                        attribute.Value = "1";
+                        visi.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Remark");
+                        attribute.Value = "";
+                        units.Attributes.SetNamedItem(attribute);
                         //Bild Elemnrt
-                        list = man.doc.CreateAttribute("Picture");
-                        list.Value = mProj.StringMan.FindStringByKey("Picture");
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Picture");
                         // Picture is appended through ChildNodes so that it ends up as the last
                         // column, which the last-entry check at close relies on.
-                        Cover.ChildNodes[0].Attributes.Append(list);
-                        list = man.doc.CreateAttribute("Picture");
-                        list.Value = "110";
-                        Cover.ChildNodes[1].Attributes.Append(list);
-                        list = man.doc.CreateAttribute("Picture");
-                        list.Value = "1";
-                        Cover.ChildNodes[2].Attributes.Append(list);
-                        list = man.doc.CreateAttribute("Picture");
-                        list.Value = "";
-                        Cover.ChildNodes[3].Attributes.Append(list);
+                        Cover.ChildNodes[0].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "110";
+                        Cover.ChildNodes[1].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "1";
+                        Cover.ChildNodes[2].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "";
+                        Cover.ChildNodes[3].Attributes.Append(attribute);
 
                         man.SaveIndividualNodeToXmlDocument(ListsNode, true);
                     }
@@ -2401,24 +2401,24 @@ namespace BeaverLists.ListForms.GenerellDialogs
 
                 else // Picture Add
                 {
-                    List<string> list4 = new List<string>();
+                    List<string> coverAttributeNames = new List<string>();
                     for (int i = 0; i < Cover.ChildNodes[0].Attributes.Count; i++)
-                    { list4.Add(Cover.ChildNodes[0].Attributes[i].Name); }
+                    { coverAttributeNames.Add(Cover.ChildNodes[0].Attributes[i].Name); }
                
-                    if (!list4.Contains("Picture"))
+                    if (!coverAttributeNames.Contains("Picture"))
                     {
-                        XmlAttribute attribute4 = man.doc.CreateAttribute("Picture");
-                        attribute4.Value = mProj.StringMan.FindStringByKey("Picture");
-                        Cover.ChildNodes[0].Attributes.Append(attribute4);
-                        attribute4 = man.doc.CreateAttribute("Picture");
-                        attribute4.Value = "110";
-                        Cover.ChildNodes[1].Attributes.Append(attribute4);
-                        attribute4 = man.doc.CreateAttribute("Picture");
-                        attribute4.Value = "1";
-                        Cover.ChildNodes[2].Attributes.Append(attribute4);
-                        attribute4 = man.doc.CreateAttribute("Picture");
-                        attribute4.Value = "";
-                        Cover.ChildNodes[3].Attributes.Append(attribute4);
+                        XmlAttribute attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Picture");
+                        Cover.ChildNodes[0].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "110";
+                        Cover.ChildNodes[1].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "1";
+                        Cover.ChildNodes[2].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "";
+                        Cover.ChildNodes[3].Attributes.Append(attribute);
                         man.SaveIndividualNodeToXmlDocument(Cover, true);
                     }
                 }
@@ -2434,217 +2434,217 @@ namespace BeaverLists.ListForms.GenerellDialogs
                         XmlNode width = wall.AppendChild(man.doc.CreateElement("width"));
                         XmlNode visible = wall.AppendChild(man.doc.CreateElement("visi"));
                         XmlNode unit = wall.AppendChild(man.doc.CreateElement("units"));
-                        XmlAttribute list;
+                        XmlAttribute attribute;
 
                         //PosNr
-                        list = man.doc.CreateAttribute("PosNum");
-                        list.Value = mProj.StringMan.FindStringByKey("PosNum");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("PosNum");
-                        list.Value = "50";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("PosNum");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("PosNum");
-                        list.Value = "";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("PosNum");
+                        attribute.Value = mProj.StringMan.FindStringByKey("PosNum");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("PosNum");
+                        attribute.Value = "50";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("PosNum");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("PosNum");
+                        attribute.Value = "";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //WallCompName
-                        list = man.doc.CreateAttribute("PartName");
-                        list.Value = mProj.StringMan.FindStringByKey("Description");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("PartName");
-                        list.Value = "97";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("PartName");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("PartName");
-                        list.Value = "";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("PartName");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Description");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("PartName");
+                        attribute.Value = "97";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("PartName");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("PartName");
+                        attribute.Value = "";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //Pieces
-                        list = man.doc.CreateAttribute("Pieces");
-                        list.Value = mProj.StringMan.FindStringByKey("Pieces");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Pieces");
-                        list.Value = "50";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Pieces");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Pieces");
-                        list.Value = "";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Pieces");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Pieces");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Pieces");
+                        attribute.Value = "50";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Pieces");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Pieces");
+                        attribute.Value = "";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //CNCNr
-                        list = man.doc.CreateAttribute("CncNum");
-                        list.Value = mProj.StringMan.FindStringByKey("CncNum");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("CncNum");
-                        list.Value = "55";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("CncNum");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("CncNum");
-                        list.Value = "";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("CncNum");
+                        attribute.Value = mProj.StringMan.FindStringByKey("CncNum");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("CncNum");
+                        attribute.Value = "55";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("CncNum");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("CncNum");
+                        attribute.Value = "";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //Length
-                        list = man.doc.CreateAttribute("Length");
-                        list.Value = mProj.StringMan.FindStringByKey("Length");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Length");
-                        list.Value = "50";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Length");
-                        list.Value = "0";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Length");
-                        list.Value = "";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Length");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Length");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Length");
+                        attribute.Value = "50";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Length");
+                        attribute.Value = "0";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Length");
+                        attribute.Value = "";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //RIGHT
-                        list = man.doc.CreateAttribute("Right");
-                        list.Value = mProj.StringMan.FindStringByKey("Right");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Right");
-                        list.Value = "50";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Right");
-                        list.Value = "0";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Right");
-                        list.Value = "cm";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Right");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Right");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Right");
+                        attribute.Value = "50";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Right");
+                        attribute.Value = "0";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Right");
+                        attribute.Value = "cm";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //LEFT
-                        list = man.doc.CreateAttribute("Left");
-                        list.Value = mProj.StringMan.FindStringByKey("Left");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Left");
-                        list.Value = "50";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Left");
-                        list.Value = "0";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Left");
-                        list.Value = "cm";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Left");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Left");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Left");
+                        attribute.Value = "50";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Left");
+                        attribute.Value = "0";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Left");
+                        attribute.Value = "cm";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //SketchAng
-                        list = man.doc.CreateAttribute("SketchAng");
-                        list.Value = mProj.StringMan.FindStringByKey("SketchAng");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("SketchAng");
-                        list.Value = "22";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("SketchAng");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("SketchAng");
-                        list.Value = "";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("SketchAng");
+                        attribute.Value = mProj.StringMan.FindStringByKey("SketchAng");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("SketchAng");
+                        attribute.Value = "22";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("SketchAng");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("SketchAng");
+                        attribute.Value = "";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //TOP
-                        list = man.doc.CreateAttribute("Top");
-                        list.Value = mProj.StringMan.FindStringByKey("Top");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Top");
-                        list.Value = "50";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Top");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Top");
-                        list.Value = "degree";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Top");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Top");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Top");
+                        attribute.Value = "50";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Top");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Top");
+                        attribute.Value = "degree";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //BOTTOM
-                        list = man.doc.CreateAttribute("Bottom");
-                        list.Value = mProj.StringMan.FindStringByKey("Bottom");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Bottom");
-                        list.Value = "48";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Bottom");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Bottom");
-                        list.Value = "degree";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Bottom");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Bottom");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Bottom");
+                        attribute.Value = "48";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Bottom");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Bottom");
+                        attribute.Value = "degree";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //MachAng
-                        list = man.doc.CreateAttribute("MachAng");
-                        list.Value = mProj.StringMan.FindStringByKey("MachAng");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("MachAng");
-                        list.Value = "90";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("MachAng");
-                        list.Value = "0";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("MachAng");
-                        list.Value = "";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("MachAng");
+                        attribute.Value = mProj.StringMan.FindStringByKey("MachAng");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("MachAng");
+                        attribute.Value = "90";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("MachAng");
+                        attribute.Value = "0";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("MachAng");
+                        attribute.Value = "";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //Top_
-                        list = man.doc.CreateAttribute("Top_");
-                        list.Value = mProj.StringMan.FindStringByKey("Top_");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Top_");
-                        list.Value = "50";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Top_");
-                        list.Value = "0";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Top_");
-                        list.Value = "degree";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Top_");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Top_");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Top_");
+                        attribute.Value = "50";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Top_");
+                        attribute.Value = "0";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Top_");
+                        attribute.Value = "degree";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //Bottom
-                        list = man.doc.CreateAttribute("Bottom_");
-                        list.Value = mProj.StringMan.FindStringByKey("Bottom");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Bottom_");
-                        list.Value = "56";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Bottom_");
-                        list.Value = "0";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Bottom_");
-                        list.Value = "degree";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Bottom_");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Bottom");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Bottom_");
+                        attribute.Value = "56";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Bottom_");
+                        attribute.Value = "0";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Bottom_");
+                        attribute.Value = "degree";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //WallPrtlNameShort
-                        list = man.doc.CreateAttribute("WallPrtlNameShort");
-                        list.Value = mProj.StringMan.FindStringByKey("WallPrtlNameShort");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("WallPrtlNameShort");
-                        list.Value = "264";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("WallPrtlNameShort");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("WallPrtlNameShort");
-                        list.Value = "";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("WallPrtlNameShort");
+                        attribute.Value = mProj.StringMan.FindStringByKey("WallPrtlNameShort");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("WallPrtlNameShort");
+                        attribute.Value = "264";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("WallPrtlNameShort");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("WallPrtlNameShort");
+                        attribute.Value = "";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         //Remark
-                        list = man.doc.CreateAttribute("Remark");
-                        list.Value = mProj.StringMan.FindStringByKey("Remark");
-                        caps.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Remark");
-                        list.Value = "69";
-                        width.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Remark");
-                        list.Value = "1";
-                        visible.Attributes.SetNamedItem(list);
-                        list = man.doc.CreateAttribute("Remark");
-                        list.Value = "";
-                        unit.Attributes.SetNamedItem(list);
+                        attribute = man.doc.CreateAttribute("Remark");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Remark");
+                        caps.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Remark");
+                        attribute.Value = "69";
+                        width.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Remark");
+                        attribute.Value = "1";
+                        visible.Attributes.SetNamedItem(attribute);
+                        attribute = man.doc.CreateAttribute("Remark");
+                        attribute.Value = "";
+                        unit.Attributes.SetNamedItem(attribute);
 
                         man.SaveIndividualNodeToXmlDocument(ListsNode, true);
                     }
@@ -2655,37 +2655,37 @@ namespace BeaverLists.ListForms.GenerellDialogs
                 XmlNode Sur3DNode = this.GetMyStandardNode("threeDArea");
                 if (Sur3DNode != null) // Picture Add
                 {
-                    List<string> list4 = new List<string>();
+                    List<string> sur3DAttributeNames = new List<string>();
                     for (int i = 0; i < Sur3DNode.ChildNodes[0].Attributes.Count; i++)
                     {
-                        list4.Add(Sur3DNode.ChildNodes[0].Attributes[i].Name);
+                        sur3DAttributeNames.Add(Sur3DNode.ChildNodes[0].Attributes[i].Name);
                     }
-                    if (!list4.Contains("Picture"))
+                    if (!sur3DAttributeNames.Contains("Picture"))
                     {
-                        XmlAttribute attribute4 = man.doc.CreateAttribute("Picture");
-                        attribute4.Value = mProj.StringMan.FindStringByKey("Picture");
-                        Sur3DNode.ChildNodes[0].Attributes.Append(attribute4);
-                        attribute4 = man.doc.CreateAttribute("Picture");
-                        attribute4.Value = "110";
+                        XmlAttribute attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Picture");
+                        Sur3DNode.ChildNodes[0].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "110";
                         // Some layouts have 8 children, apparently interleaved with other nodes.
                         // In that case the width, visibility and unit rows sit at 2, 4 and 6
                         // instead of 1, 2 and 3.
                         if (Sur3DNode.ChildNodes.Count == 8)
-                            Sur3DNode.ChildNodes[2].Attributes.Append(attribute4);
+                            Sur3DNode.ChildNodes[2].Attributes.Append(attribute);
                         else
-                            Sur3DNode.ChildNodes[1].Attributes.Append(attribute4);
-                        attribute4 = man.doc.CreateAttribute("Picture");
-                        attribute4.Value = "1";
+                            Sur3DNode.ChildNodes[1].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "1";
                         if (Sur3DNode.ChildNodes.Count == 8)
-                            Sur3DNode.ChildNodes[4].Attributes.Append(attribute4);
+                            Sur3DNode.ChildNodes[4].Attributes.Append(attribute);
                         else
-                            Sur3DNode.ChildNodes[2].Attributes.Append(attribute4);
-                        attribute4 = man.doc.CreateAttribute("Picture");
-                        attribute4.Value = "";
+                            Sur3DNode.ChildNodes[2].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "";
                         if (Sur3DNode.ChildNodes.Count == 8)
-                            Sur3DNode.ChildNodes[6].Attributes.Append(attribute4);
+                            Sur3DNode.ChildNodes[6].Attributes.Append(attribute);
                         else
-                            Sur3DNode.ChildNodes[3].Attributes.Append(attribute4);
+                            Sur3DNode.ChildNodes[3].Attributes.Append(attribute);
                         man.SaveIndividualNodeToXmlDocument(Sur3DNode, true);
                     }
                 }
@@ -2693,28 +2693,28 @@ namespace BeaverLists.ListForms.GenerellDialogs
                 //Wände
                 XmlNode WallNode = this.GetMyStandardNode("walls");
 
-                List<string> list7 = new List<string>();
+                List<string> wallsAttributeNames = new List<string>();
                 // The "walls" node is dereferenced without a null check, unlike the optional nodes
                 // around it.
                 for (int i = 0; i < WallNode.ChildNodes[0].Attributes.Count; i++)
                 {
-                    list7.Add(WallNode.ChildNodes[0].Attributes[i].Name);
+                    wallsAttributeNames.Add(WallNode.ChildNodes[0].Attributes[i].Name);
                 }
-                if (!list7.Contains("FreeAreaShort"))
+                if (!wallsAttributeNames.Contains("FreeAreaShort"))
                 {
-                    int index = list7.IndexOf("Remark");
-                    XmlAttribute attribute16 = man.doc.CreateAttribute("FreeAreaShort");
-                    attribute16.Value = mProj.StringMan.FindStringByKey("FreeAreaShort");
-                    WallNode.ChildNodes[0].Attributes.InsertBefore(attribute16, WallNode.ChildNodes[0].Attributes[index]);
-                    attribute16 = man.doc.CreateAttribute("FreeAreaShort");
-                    attribute16.Value = "80";
-                    WallNode.ChildNodes[1].Attributes.InsertBefore(attribute16, WallNode.ChildNodes[1].Attributes[index]);
-                    attribute16 = man.doc.CreateAttribute("FreeAreaShort");
-                    attribute16.Value = "1";
-                    WallNode.ChildNodes[2].Attributes.InsertBefore(attribute16, WallNode.ChildNodes[2].Attributes[index]);
-                    attribute16 = man.doc.CreateAttribute("FreeAreaShort");
-                    attribute16.Value = "sqMtr";
-                    WallNode.ChildNodes[3].Attributes.InsertBefore(attribute16, WallNode.ChildNodes[3].Attributes[index]);
+                    int index = wallsAttributeNames.IndexOf("Remark");
+                    XmlAttribute attribute = man.doc.CreateAttribute("FreeAreaShort");
+                    attribute.Value = mProj.StringMan.FindStringByKey("FreeAreaShort");
+                    WallNode.ChildNodes[0].Attributes.InsertBefore(attribute, WallNode.ChildNodes[0].Attributes[index]);
+                    attribute = man.doc.CreateAttribute("FreeAreaShort");
+                    attribute.Value = "80";
+                    WallNode.ChildNodes[1].Attributes.InsertBefore(attribute, WallNode.ChildNodes[1].Attributes[index]);
+                    attribute = man.doc.CreateAttribute("FreeAreaShort");
+                    attribute.Value = "1";
+                    WallNode.ChildNodes[2].Attributes.InsertBefore(attribute, WallNode.ChildNodes[2].Attributes[index]);
+                    attribute = man.doc.CreateAttribute("FreeAreaShort");
+                    attribute.Value = "sqMtr";
+                    WallNode.ChildNodes[3].Attributes.InsertBefore(attribute, WallNode.ChildNodes[3].Attributes[index]);
                     man.SaveIndividualNodeToXmlDocument(WallNode, true);
                 }
 
@@ -2722,15 +2722,15 @@ namespace BeaverLists.ListForms.GenerellDialogs
                 XmlNode RoofNode = this.GetMyStandardNode("roofArea");
                 if (RoofNode != null)
                 {
-                    List<string> list8 = new List<string>();
+                    List<string> roofAttributeNames = new List<string>();
                     for (int i = 0; i < RoofNode.ChildNodes[0].Attributes.Count; i++)
                     {
-                        list8.Add(RoofNode.ChildNodes[0].Attributes[i].Name);
+                        roofAttributeNames.Add(RoofNode.ChildNodes[0].Attributes[i].Name);
                     }
                     //Check ob vorhanden
-                    if (!list8.Contains("InsulCollarsAreaShort"))
+                    if (!roofAttributeNames.Contains("InsulCollarsAreaShort"))
                     {
-                        int index = list8.IndexOf("InsulAreaWithoutBeam");
+                        int index = roofAttributeNames.IndexOf("InsulAreaWithoutBeam");
                         XmlAttribute attribute = man.doc.CreateAttribute("InsulCollarsAreaShort");
                         attribute.Value = mProj.StringMan.FindStringByKey("InsulCollarsAreaShort");
                         // Each column is inserted after its reference column. The second column is
@@ -2749,15 +2749,15 @@ namespace BeaverLists.ListForms.GenerellDialogs
                         man.SaveIndividualNodeToXmlDocument(RoofNode, true);
 
                         RoofNode = this.GetMyStandardNode("roofArea");
-                        list8 = new List<string>();
+                        roofAttributeNames = new List<string>();
                         for (int i = 0; i < RoofNode.ChildNodes[0].Attributes.Count; i++)
                         {
-                            list8.Add(RoofNode.ChildNodes[0].Attributes[i].Name);
+                            roofAttributeNames.Add(RoofNode.ChildNodes[0].Attributes[i].Name);
                         }
                     }
-                        if (!list8.Contains("InsulCollarsAreaWithoutBeam"))
+                        if (!roofAttributeNames.Contains("InsulCollarsAreaWithoutBeam"))
                         {
-                            int index = list8.IndexOf("InsulCollarsAreaShort");
+                            int index = roofAttributeNames.IndexOf("InsulCollarsAreaShort");
                             XmlAttribute attribute = man.doc.CreateAttribute("InsulCollarsAreaWithoutBeam");
                             attribute.Value = mProj.StringMan.FindStringByKey("InsulCollarsAreaWithoutBeam");
                             RoofNode.ChildNodes[0].Attributes.InsertAfter(attribute, RoofNode.ChildNodes[0].Attributes[index]);
@@ -2780,34 +2780,34 @@ namespace BeaverLists.ListForms.GenerellDialogs
                 XmlNode CarpenterNode = this.GetMyStandardNode("carpenter");
                 if (CarpenterNode != null) // Picture Add
                 {
-                    List<string> list4 = new List<string>();
+                    List<string> carpenterAttributeNames = new List<string>();
                     for (int i = 0; i < CarpenterNode.ChildNodes[0].Attributes.Count; i++)
                     {
-                        list4.Add(CarpenterNode.ChildNodes[0].Attributes[i].Name);
+                        carpenterAttributeNames.Add(CarpenterNode.ChildNodes[0].Attributes[i].Name);
                     }
-                    if (!list4.Contains("Picture"))
+                    if (!carpenterAttributeNames.Contains("Picture"))
                     {
-                        XmlAttribute attribute4 = man.doc.CreateAttribute("Picture");
-                        attribute4.Value = mProj.StringMan.FindStringByKey("Picture");
-                        CarpenterNode.ChildNodes[0].Attributes.Append(attribute4);
-                        attribute4 = man.doc.CreateAttribute("Picture");
-                        attribute4.Value = "110";
+                        XmlAttribute attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = mProj.StringMan.FindStringByKey("Picture");
+                        CarpenterNode.ChildNodes[0].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "110";
                         if (CarpenterNode.ChildNodes.Count == 8)
-                            CarpenterNode.ChildNodes[2].Attributes.Append(attribute4);
+                            CarpenterNode.ChildNodes[2].Attributes.Append(attribute);
                         else
-                            CarpenterNode.ChildNodes[1].Attributes.Append(attribute4);
-                        attribute4 = man.doc.CreateAttribute("Picture");
-                        attribute4.Value = "1";
+                            CarpenterNode.ChildNodes[1].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "1";
                         if (CarpenterNode.ChildNodes.Count == 8)
-                            CarpenterNode.ChildNodes[4].Attributes.Append(attribute4);
+                            CarpenterNode.ChildNodes[4].Attributes.Append(attribute);
                         else
-                            CarpenterNode.ChildNodes[2].Attributes.Append(attribute4);
-                        attribute4 = man.doc.CreateAttribute("Picture");
-                        attribute4.Value = "";
+                            CarpenterNode.ChildNodes[2].Attributes.Append(attribute);
+                        attribute = man.doc.CreateAttribute("Picture");
+                        attribute.Value = "";
                         if (CarpenterNode.ChildNodes.Count == 8)
-                            CarpenterNode.ChildNodes[6].Attributes.Append(attribute4);
+                            CarpenterNode.ChildNodes[6].Attributes.Append(attribute);
                         else
-                            CarpenterNode.ChildNodes[3].Attributes.Append(attribute4);
+                            CarpenterNode.ChildNodes[3].Attributes.Append(attribute);
                         man.SaveIndividualNodeToXmlDocument(CarpenterNode, true);
                     }
                 }

@@ -109,11 +109,11 @@ namespace AlnoZo.IFC
         MaterialDefaults materialDefaults = new MaterialDefaults();
         List<Entity> entityList = new List<Entity>();
         // The count is read once, so the id list must not change during this loop.
-        for (int count = longArrayW.Count, index1 = 0; index1 < count; ++index1)
+        for (int count = longArrayW.Count, nodeIndex = 0; nodeIndex < count; ++nodeIndex)
         {
-          if (ncTreeStructW.NODE_SetAsCurrent(longArrayW.ItemVal(index1)))
+          if (ncTreeStructW.NODE_SetAsCurrent(longArrayW.ItemVal(nodeIndex)))
           {
-            MBaseObj mbaseObj = this.mPlugin.Raltalia.ViewModell.FindTesselObj(longArrayW.ItemVal(index1));
+            MBaseObj mbaseObj = this.mPlugin.Raltalia.ViewModell.FindTesselObj(longArrayW.ItemVal(nodeIndex));
             if (mbaseObj != null)
             {
               // Material items are one-based; 0 or below means the node has no material and is
@@ -126,12 +126,12 @@ namespace AlnoZo.IFC
                 // Nodes with machine number 30002 or 30003 are never turned into solids.
                 if (machineNumber != 30002 && machineNumber != 30003)
                 {
-                  Matrix43W matrix43W = ncTreeStructW.NODE_GetMatrix(longArrayW.ItemVal(index1));
+                  Matrix43W matrix43W = ncTreeStructW.NODE_GetMatrix(longArrayW.ItemVal(nodeIndex));
                   devDept.Eyeshot.Entities.Solid solid = (devDept.Eyeshot.Entities.Solid) null;
                   try
                   {
                     CAreaObjListNemeW areaObjListNemeW = new CAreaObjListNemeW();
-                    ncTreeStructW.GetAreaObjsDormebex(longArrayW.ItemVal(index1), areaObjListNemeW, false, -1, true);
+                    ncTreeStructW.GetAreaObjsDormebex(longArrayW.ItemVal(nodeIndex), areaObjListNemeW, false, -1, true);
                     // A node with no area objects gives no solid and no position label.
                     if (areaObjListNemeW.m_Objs.Count == 0)
                       continue;
@@ -141,10 +141,10 @@ namespace AlnoZo.IFC
                     // returns nothing leaves the current solid unchanged.
                     if (solid != null && machineNumber == 80604)
                     {
-                      for (int index2 = 1; index2 < areaObjListNemeW.m_Objs.Count; ++index2)
+                      for (int areaObjIndex = 1; areaObjIndex < areaObjListNemeW.m_Objs.Count; ++areaObjIndex)
                       {
-                        devDept.Eyeshot.Entities.Solid objA = this.GetSolidFromAreaSolid(areaObjListNemeW.m_Objs[index2]);
-                        if (areaObjListNemeW.m_Objs[index2].m_BoolOperation == 1)
+                        devDept.Eyeshot.Entities.Solid objA = this.GetSolidFromAreaSolid(areaObjListNemeW.m_Objs[areaObjIndex]);
+                        if (areaObjListNemeW.m_Objs[areaObjIndex].m_BoolOperation == 1)
                         {
                           devDept.Eyeshot.Entities.Solid[] solidArray = devDept.Eyeshot.Entities.Solid.Difference<devDept.Eyeshot.Entities.Solid>(solid, objA, 0.0);
                           if (solidArray != null && solidArray.Length != 0)
@@ -165,18 +165,18 @@ namespace AlnoZo.IFC
                   }
                   if (solid != null)
                   {
-                    int objectID = longArrayW.ItemVal(index1);
+                    int objectID = longArrayW.ItemVal(nodeIndex);
                     // GetSolidFromMachineUnit below moves the current node, so the element is made
                     // current again before its name and client count are read.
                     ncTreeStructW.NODE_SetAsCurrent(objectID);
                     string name = ncTreeStructW.NODE_GetName();
-                    int num = ncTreeStructW.NODE_ClientGetCnt();
+                    int clientCount = ncTreeStructW.NODE_ClientGetCnt();
                     // Each client (machine unit) solid is cut out of the element, in client order.
                     // For example, a beam with two clients has two differences applied one after
                     // the other.
-                    for (int index2 = 0; index2 < num; ++index2)
+                    for (int clientIdx = 0; clientIdx < clientCount; ++clientIdx)
                     {
-                      devDept.Eyeshot.Entities.Solid segmentSolid = this.GetSolidFromMachineUnit(ncTreeStructW, objectID, index2);
+                      devDept.Eyeshot.Entities.Solid segmentSolid = this.GetSolidFromMachineUnit(ncTreeStructW, objectID, clientIdx);
                       if (segmentSolid != null)
                       {
                         devDept.Eyeshot.Entities.Solid[] solidArray = devDept.Eyeshot.Entities.Solid.Difference<devDept.Eyeshot.Entities.Solid>(solid, segmentSolid, 0.0);
@@ -281,14 +281,14 @@ namespace AlnoZo.IFC
         foreach (SolidObjMaterialW solidObjMaterialW in this.mPlugin.Raltalia.ViewModell.matCollection)
         {
           // MatName is preferred, with VisuMatName as the fallback when it is empty.
-          string str = solidObjMaterialW.MatName;
-          if (str == null || str == string.Empty)
-            str = solidObjMaterialW.VisuMatName;
+          string materialName = solidObjMaterialW.MatName;
+          if (materialName == null || materialName == string.Empty)
+            materialName = solidObjMaterialW.VisuMatName;
           // Underscores are appended until the name is unique, so a second "Holz" becomes "Holz_"
           // and a third "Holz__".
-          for (; this.viewPort.Materials.Any<devDept.Graphics.Material>((Func<devDept.Graphics.Material, bool>) (mat => mat.Name == str)); str += "_")
+          for (; this.viewPort.Materials.Any<devDept.Graphics.Material>((Func<devDept.Graphics.Material, bool>) (mat => mat.Name == materialName)); materialName += "_")
             ;
-          devDept.Graphics.Material m = new devDept.Graphics.Material(str);
+          devDept.Graphics.Material m = new devDept.Graphics.Material(materialName);
           m.MinifyingFunction = textureFilteringFunctionType.Linear;
           m.RepeatX = true;
           m.RepeatY = true;
@@ -306,15 +306,15 @@ namespace AlnoZo.IFC
           {
             // Untextured materials take their ambient colour from the DiffuseR/G/B values. These are
             // expected in 0..1 and are clamped.
-            int num1 = this.TransRGBValue(solidObjMaterialW.DiffuseR);
-            int num2 = this.TransRGBValue(solidObjMaterialW.DiffuseG);
-            int num3 = this.TransRGBValue(solidObjMaterialW.DiffuseB);
-            m.Ambient = Color.FromArgb(0, num1, num2, num3);
+            int red = this.TransRGBValue(solidObjMaterialW.DiffuseR);
+            int green = this.TransRGBValue(solidObjMaterialW.DiffuseG);
+            int blue = this.TransRGBValue(solidObjMaterialW.DiffuseB);
+            m.Ambient = Color.FromArgb(0, red, green, blue);
           }
           // Glass always gets the shared Glas2.bmp texture and a diffuse alpha of 100, replacing
           // any texture set above. If that file is missing, the exception ends the whole material
           // loop.
-          if (solidObjMaterialW.VisuMatName == "Glas" || str == "Glas")
+          if (solidObjMaterialW.VisuMatName == "Glas" || materialName == "Glas")
           {
             m.TextureImage = Image.FromFile(Globals.mTexturePath + "Glas2.bmp");
             m.Diffuse = Color.FromArgb(100, (int) m.Diffuse.R, (int) m.Diffuse.G, (int) m.Diffuse.B);
@@ -352,8 +352,8 @@ namespace AlnoZo.IFC
       {
         // The parent must be current for NODE_ClientGetID to resolve clientIdx.
         tree.NODE_SetAsCurrent(parentID);
-        int num = tree.NODE_ClientGetID(clientIdx);
-        if (!tree.NODE_SetAsCurrent(num))
+        int clientId = tree.NODE_ClientGetID(clientIdx);
+        if (!tree.NODE_SetAsCurrent(clientId))
           return (devDept.Eyeshot.Entities.Solid) null;
         int machineNumber = tree.NODE_GetMachineNumber();
         // Clients with these machine numbers are never cut out of the element.
@@ -412,45 +412,43 @@ namespace AlnoZo.IFC
           return (devDept.Eyeshot.Entities.Solid) null;
         // Each undirected edge is stored once, so two faces sharing an edge refer to the same
         // Brep.Edge, each with its own direction.
-        Brep.Edge[] edges1 = this.GetEdges(obj);
+        Brep.Edge[] edges = this.GetEdges(obj);
         Brep.Vertex[] localVertexs = new Brep.Vertex[obj.m_Points.Count];
         for (int index = 0; index < obj.m_Points.Count; ++index)
           localVertexs[index] = new Brep.Vertex((double) obj.m_Points[index].GetX(), (double) obj.m_Points[index].GetY(), (double) obj.m_Points[index].GetZ());
         Brep.Face[] faces = new Brep.Face[obj.m_Polys.Count];
-        for (int index1 = 0; index1 < obj.m_Polys.Count; ++index1)
+        for (int polyIndex = 0; polyIndex < obj.m_Polys.Count; ++polyIndex)
         {
-          Brep.OrientedEdge[] edges2 = new Brep.OrientedEdge[obj.m_Polys[index1].m_Edges.Count];
-          for (int index2 = 0; index2 < obj.m_Polys[index1].m_Edges.Count; ++index2)
+          Brep.OrientedEdge[] orientedEdges = new Brep.OrientedEdge[obj.m_Polys[polyIndex].m_Edges.Count];
+          for (int polyEdgeIndex = 0; polyEdgeIndex < obj.m_Polys[polyIndex].m_Edges.Count; ++polyEdgeIndex)
           {
             int edgeIdx = -1;
             // The sense is true when the polygon walks the edge in its stored direction and false
             // when it walks it backwards.
-            bool sense = this.GetEdgeSense(edges1, obj.m_Polys[index1].m_Edges[index2].mStart, obj.m_Polys[index1].m_Edges[index2].mEnd, ref edgeIdx);
-            edges2[index2] = new Brep.OrientedEdge(edgeIdx, sense);
+            bool sense = this.GetEdgeSense(edges, obj.m_Polys[polyIndex].m_Edges[polyEdgeIndex].mStart, obj.m_Polys[polyIndex].m_Edges[polyEdgeIndex].mEnd, ref edgeIdx);
+            orientedEdges[polyEdgeIndex] = new Brep.OrientedEdge(edgeIdx, sense);
           }
-          Brep.Loop loop = new Brep.Loop(edges2);
+          Brep.Loop loop = new Brep.Loop(orientedEdges);
           // Points closer than 0.01 are treated as the same point. The second and third points are
           // the next edge starts that are at least that far from the point before them, so the
           // normal is not built from repeated points.
-          devDept.Geometry.Point3D point3D1 = this.GetPoint3D(obj.m_Points[obj.m_Polys[index1].m_Edges[0].mStart]);
-          int index3 = 1;
-          devDept.Geometry.Point3D point3D2;
-          for (point3D2 = this.GetPoint3D(obj.m_Points[obj.m_Polys[index1].m_Edges[index3].mStart]); point3D1.DistanceTo(point3D2) < 0.01; point3D2 = this.GetPoint3D(obj.m_Points[obj.m_Polys[index1].m_Edges[index3].mStart]))
-            ++index3;
-          devDept.Geometry.Point3D point3D3;
+          devDept.Geometry.Point3D firstPoint = this.GetPoint3D(obj.m_Points[obj.m_Polys[polyIndex].m_Edges[0].mStart]);
+          int pointEdgeIndex = 1;
+          devDept.Geometry.Point3D secondPoint;
+          for (secondPoint = this.GetPoint3D(obj.m_Points[obj.m_Polys[polyIndex].m_Edges[pointEdgeIndex].mStart]); firstPoint.DistanceTo(secondPoint) < 0.01; secondPoint = this.GetPoint3D(obj.m_Points[obj.m_Polys[polyIndex].m_Edges[pointEdgeIndex].mStart]))
+            ++pointEdgeIndex;
+          devDept.Geometry.Point3D thirdPoint;
           // The pre-increment moves the search one edge past the second point before the third is
           // looked for.
-          for (point3D3 = this.GetPoint3D(obj.m_Points[obj.m_Polys[index1].m_Edges[++index3].mStart]); point3D2.DistanceTo(point3D3) < 0.01; point3D3 = this.GetPoint3D(obj.m_Points[obj.m_Polys[index1].m_Edges[index3].mStart]))
-            ++index3;
-          devDept.Geometry.Point3D point3D4 = this.GetPoint3D(obj.m_Points[obj.m_Polys[index1].m_Edges[0].mStart]);
-          faces[index1] = new Brep.Face((AnalyticSurf) new PlanarSurf(point3D4, new devDept.Geometry.Vector3D(point3D1, point3D2, point3D3), new devDept.Geometry.Vector3D(), 0), loop, true);
+          for (thirdPoint = this.GetPoint3D(obj.m_Points[obj.m_Polys[polyIndex].m_Edges[++pointEdgeIndex].mStart]); secondPoint.DistanceTo(thirdPoint) < 0.01; thirdPoint = this.GetPoint3D(obj.m_Points[obj.m_Polys[polyIndex].m_Edges[pointEdgeIndex].mStart]))
+            ++pointEdgeIndex;
+          devDept.Geometry.Point3D planeOrigin = this.GetPoint3D(obj.m_Points[obj.m_Polys[polyIndex].m_Edges[0].mStart]);
+          faces[polyIndex] = new Brep.Face((AnalyticSurf) new PlanarSurf(planeOrigin, new devDept.Geometry.Vector3D(firstPoint, secondPoint, thirdPoint), new devDept.Geometry.Vector3D(), 0), loop, true);
         }
         devDept.Geometry.Point3D[] localVertices = localVertexs;
-        Brep.Edge[] edges3 = edges1;
-        Brep.Face[] faces1 = faces;
         Brep.Face[][] facesVoids = (Brep.Face[][]) null;
         double tolerance = 0.001;
-        Brep brep = new Brep(localVertices, edges3, faces1, facesVoids, false, tolerance);
+        Brep brep = new Brep(localVertices, edges, faces, facesVoids, false, tolerance);
         // The mesh tessellation uses 0.01, while the B-rep itself is built with a tolerance of
         // 0.001.
         brep.Regen(0.01);
@@ -472,11 +470,11 @@ namespace AlnoZo.IFC
       try
       {
         List<Brep.Edge> edgeList = new List<Brep.Edge>();
-        for (int index1 = 0; index1 < obj.m_Polys.Count; ++index1)
+        for (int polyIndex = 0; polyIndex < obj.m_Polys.Count; ++polyIndex)
         {
-          for (int index2 = 0; index2 < obj.m_Polys[index1].m_Edges.Count; ++index2)
+          for (int edgeIndex = 0; edgeIndex < obj.m_Polys[polyIndex].m_Edges.Count; ++edgeIndex)
           {
-            CAreaEdgeNemeW edge = obj.m_Polys[index1].m_Edges[index2];
+            CAreaEdgeNemeW edge = obj.m_Polys[polyIndex].m_Edges[edgeIndex];
             if (!this.IsEdgeInList(edgeList, edge.mStart, edge.mEnd))
               edgeList.Add(new Brep.Edge((ICurve) new Line(this.GetPoint3D(obj.m_Points[edge.mStart]), this.GetPoint3D(obj.m_Points[edge.mEnd])), edge.mStart, edge.mEnd));
           }
@@ -499,14 +497,14 @@ namespace AlnoZo.IFC
       try
       {
         List<KeyValuePair<int, int>> keyValuePairList = new List<KeyValuePair<int, int>>();
-        for (int index1 = 0; index1 < obj.m_Points.Count; ++index1)
+        for (int pointIndex = 0; pointIndex < obj.m_Points.Count; ++pointIndex)
         {
-          for (int index2 = 0; index2 < obj.m_Polys.Count; ++index2)
+          for (int polyIndex = 0; polyIndex < obj.m_Polys.Count; ++polyIndex)
           {
-            for (int index3 = 0; index3 < obj.m_Polys[index2].m_Edges.Count; ++index3)
+            for (int edgeIndex = 0; edgeIndex < obj.m_Polys[polyIndex].m_Edges.Count; ++edgeIndex)
             {
-              CAreaEdgeNemeW edge = obj.m_Polys[index2].m_Edges[index3];
-              if (edge.mStart == index1 && !this.IsEdgeInList(keyValuePairList, edge.mStart, edge.mEnd))
+              CAreaEdgeNemeW edge = obj.m_Polys[polyIndex].m_Edges[edgeIndex];
+              if (edge.mStart == pointIndex && !this.IsEdgeInList(keyValuePairList, edge.mStart, edge.mEnd))
                 keyValuePairList.Add(new KeyValuePair<int, int>(edge.mStart, edge.mEnd));
             }
           }
@@ -532,39 +530,39 @@ namespace AlnoZo.IFC
         edgeDataList.Add(new devDept.Eyeshot.Entities.Solid.EdgeData(0, 0, 0, 0, 0, 0, 0, 0));
         foreach (KeyValuePair<int, int> edge in theEdges)
         {
-          int edgeIdx1 = 0;
+          int signedPolyEdgeIdx = 0;
           int index;
           // The first polygon containing the edge gives the previous face and edge; the search
           // then goes on from the following polygon for the next face.
-          for (index = 0; index < obj.m_Polys.Count && !this.GetEdgeIdx(obj.m_Polys[index], edge.Key, edge.Value, ref edgeIdx1); ++index)
+          for (index = 0; index < obj.m_Polys.Count && !this.GetEdgeIdx(obj.m_Polys[index], edge.Key, edge.Value, ref signedPolyEdgeIdx); ++index)
             ;
           devDept.Eyeshot.Entities.Solid.EdgeData edgeData = new devDept.Eyeshot.Entities.Solid.EdgeData(edge.Key, edge.Value, 1, 0, 0, 0, 0, 0);
           if (index < obj.m_Polys.Count)
           {
-            int edgeIdx2 = Math.Abs(edgeIdx1);
-            CAreaEdgeNemeW edge1 = this.GetEdgeBefore(obj.m_Polys[index], edgeIdx2, edge.Key);
-            int num = this.GetEdgeIdx(theEdges, edge1.mStart, edge1.mEnd, false);
+            int polyEdgeIdx = Math.Abs(signedPolyEdgeIdx);
+            CAreaEdgeNemeW previousEdge = this.GetEdgeBefore(obj.m_Polys[index], polyEdgeIdx, edge.Key);
+            int neighbourIdx = this.GetEdgeIdx(theEdges, previousEdge.mStart, previousEdge.mEnd, false);
             // The neighbour reference is one-based and negative when the neighbour does not start
             // at the shared point.
-            int edgeIdx3 = Math.Abs(num) + 1;
-            if (edge.Key != edge1.mStart)
-              edgeIdx3 = -edgeIdx3;
-            edgeData.PreviousEdge = edgeIdx3;
+            int neighbourRef = Math.Abs(neighbourIdx) + 1;
+            if (edge.Key != previousEdge.mStart)
+              neighbourRef = -neighbourRef;
+            edgeData.PreviousEdge = neighbourRef;
             // Faces are one-based as well.
             edgeData.PreviousFace = index + 1;
             ++index;
           }
-          while (index < obj.m_Polys.Count && !this.GetEdgeIdx(obj.m_Polys[index], edge.Key, edge.Value, ref edgeIdx1))
+          while (index < obj.m_Polys.Count && !this.GetEdgeIdx(obj.m_Polys[index], edge.Key, edge.Value, ref signedPolyEdgeIdx))
             ++index;
           if (index < obj.m_Polys.Count)
           {
-            int edgeIdx2 = Math.Abs(edgeIdx1);
-            CAreaEdgeNemeW edge1 = this.GetEdgeNext(obj.m_Polys[index], edgeIdx2, edge.Value);
-            int num = this.GetEdgeIdx(theEdges, edge1.mStart, edge1.mEnd, false);
-            int edgeIdx3 = Math.Abs(num) + 1;
-            if (edge.Value != edge1.mStart)
-              edgeIdx3 = -edgeIdx3;
-            edgeData.NextEdge = edgeIdx3;
+            int polyEdgeIdx = Math.Abs(signedPolyEdgeIdx);
+            CAreaEdgeNemeW nextEdge = this.GetEdgeNext(obj.m_Polys[index], polyEdgeIdx, edge.Value);
+            int neighbourIdx = this.GetEdgeIdx(theEdges, nextEdge.mStart, nextEdge.mEnd, false);
+            int neighbourRef = Math.Abs(neighbourIdx) + 1;
+            if (edge.Value != nextEdge.mStart)
+              neighbourRef = -neighbourRef;
+            edgeData.NextEdge = neighbourRef;
             edgeData.NextFace = index + 1;
           }
           edgeDataList.Add(edgeData);
@@ -799,24 +797,24 @@ namespace AlnoZo.IFC
       return new Task<List<Entity>>((Func<List<Entity>>) (() =>
       {
         List<Entity> entityList = new List<Entity>();
-        for (int index1 = 0; index1 < editableEntitesBackup.Count; --index1, ++index1)
+        for (int headIndex = 0; headIndex < editableEntitesBackup.Count; --headIndex, ++headIndex)
         {
-          if (editableEntitesBackup[index1] is Mesh mesh)
+          if (editableEntitesBackup[headIndex] is Mesh mesh)
           {
-            for (int index2 = 1; index2 < editableEntitesBackup.Count; ++index2)
+            for (int otherIndex = 1; otherIndex < editableEntitesBackup.Count; ++otherIndex)
             {
-              if (editableEntitesBackup[index2] is Mesh target && mesh.MaterialName == target.MaterialName)
+              if (editableEntitesBackup[otherIndex] is Mesh target && mesh.MaterialName == target.MaterialName)
               {
                 mesh.MergeWith(target, true, true);
-                editableEntitesBackup.RemoveAt(index2);
-                --index2;
+                editableEntitesBackup.RemoveAt(otherIndex);
+                --otherIndex;
               }
             }
             entityList.Add((Entity) mesh);
           }
           else
-            entityList.Add(editableEntitesBackup[index1]);
-          editableEntitesBackup.RemoveAt(index1);
+            entityList.Add(editableEntitesBackup[headIndex]);
+          editableEntitesBackup.RemoveAt(headIndex);
         }
         return entityList;
       }));
@@ -829,24 +827,24 @@ namespace AlnoZo.IFC
     /// </summary>
     private void DoExport(int input, SaveFileDialog saveFileDialog)
     {
-      List<Entity> entityList1 = new List<Entity>();
-      List<Entity> entityList2 = new List<Entity>();
-      foreach (Entity entity1 in (EyeshotCollection<Entity>) this.viewPort.Entities)
+      List<Entity> sceneClones = new List<Entity>();
+      List<Entity> visibleClones = new List<Entity>();
+      foreach (Entity entity in (EyeshotCollection<Entity>) this.viewPort.Entities)
       {
-        EntityData es = EntityData.Clone((EntityData) entity1.EntityData);
-        Entity entity2 = (Entity) entity1.Clone();
-        entity2.EntityData = (object) es;
-        entityList1.Add(entity2);
-        if (entity1.Visible)
-          entityList2.Add((Entity) entity1.Clone());
+        EntityData es = EntityData.Clone((EntityData) entity.EntityData);
+        Entity clone = (Entity) entity.Clone();
+        clone.EntityData = (object) es;
+        sceneClones.Add(clone);
+        if (entity.Visible)
+          visibleClones.Add((Entity) entity.Clone());
       }
-      Task<List<Entity>> task = this.TaskDoMerge(entityList2);
+      Task<List<Entity>> task = this.TaskDoMerge(visibleClones);
       task.Start();
-      bool flag = false;
+      bool saved = false;
       saveFileDialog.SupportMultiDottedExtensions = true;
       if (saveFileDialog.ShowDialog() == DialogResult.OK)
       {
-        flag = true;
+        saved = true;
         // The task's result is needed only after OK; on cancel the task is left to finish on its
         // own.
         task.Wait();
@@ -855,13 +853,13 @@ namespace AlnoZo.IFC
         this.viewPort.Entities.AddRange((IEnumerable<Entity>) result);
         // The extension is the text after the last dot of the filter. "STL (*.stl)|*.stl" gives
         // "stl", so "part" becomes "part.stl" and "part." becomes "part.stl" too.
-        string[] strArray = saveFileDialog.Filter.Split('.');
+        string[] filterParts = saveFileDialog.Filter.Split('.');
         string path = saveFileDialog.FileName;
-        if (!path.ToUpper().EndsWith(strArray[strArray.Length - 1].ToUpper()))
+        if (!path.ToUpper().EndsWith(filterParts[filterParts.Length - 1].ToUpper()))
         {
           path = path.TrimEnd('.');
           path += ".";
-          path += strArray[strArray.Length - 1];
+          path += filterParts[filterParts.Length - 1];
         }
         switch (input)
         {
@@ -901,12 +899,12 @@ namespace AlnoZo.IFC
         // The merged meshes and the originals they came from are disposed. The viewport is then
         // rebuilt from the clones made before the export, whether or not the user saved.
         result.ForEach((Action<Entity>) (e => e.Dispose()));
-        entityList2.ForEach((Action<Entity>) (e => e.Dispose()));
+        visibleClones.ForEach((Action<Entity>) (e => e.Dispose()));
       }
       this.viewPort.Entities.Clear();
-      entityList1.ForEach((Action<Entity>) (f => this.viewPort.Entities.Add(f)));
+      sceneClones.ForEach((Action<Entity>) (f => this.viewPort.Entities.Add(f)));
       this.viewPort.Refresh();
-      if (!flag)
+      if (!saved)
         return;
       MessageBoxEx.Show(this.mPlugin.ResMan.GetString("ExportEnd"));
     }
@@ -920,8 +918,8 @@ namespace AlnoZo.IFC
     {
       NCTreeStructW tree = this.mPlugin.Raltalia.getNCTreeStruct;
       tree.NODE_SetCurrent(startId);
-      int num = tree.NODE_ClientGetCnt();
-      for (int index = 0; index < num; ++index)
+      int clientCount = tree.NODE_ClientGetCnt();
+      for (int index = 0; index < clientCount; ++index)
       {
         // The recursive call moves the current node, so the parent is made current again before
         // each client lookup.
@@ -930,11 +928,11 @@ namespace AlnoZo.IFC
         tree.NODE_SetCurrent(idFromIndex);
         if (!tree.NODE_GetName().Contains("Markierung") && !tree.NODE_GetName().Contains("CNC"))
         {
-          DevComponents.AdvTree.Node n = new DevComponents.AdvTree.Node(tree.NODE_GetName());
-          n.Tag = (object) idFromIndex;
-          n.CheckBoxVisible = true;
-          node.Nodes.Add(n);
-          this.FillDlgTree(idFromIndex, n);
+          DevComponents.AdvTree.Node childNode = new DevComponents.AdvTree.Node(tree.NODE_GetName());
+          childNode.Tag = (object) idFromIndex;
+          childNode.CheckBoxVisible = true;
+          node.Nodes.Add(childNode);
+          this.FillDlgTree(idFromIndex, childNode);
         }
       }
     }
@@ -972,26 +970,26 @@ namespace AlnoZo.IFC
     /// </summary>
     private void AddDefaultNodeBuilding(DevComponents.AdvTree.Node defaultNodeBuilding)
     {
-      longArrayW ids1 = this.mTree.BOUGH_GetTreeIDArray(0, 80001, 80001);
-      for (int index1 = 0; index1 < ids1.Count; ++index1)
+      longArrayW buildingIds = this.mTree.BOUGH_GetTreeIDArray(0, 80001, 80001);
+      for (int buildingIndex = 0; buildingIndex < buildingIds.Count; ++buildingIndex)
       {
-        int id = ids1.ItemVal(index1);
+        int id = buildingIds.ItemVal(buildingIndex);
         this.mTree.NODE_SetCurrent(id);
-        DevComponents.AdvTree.Node nodeAndEnableCheckBox = this.GenerateNodeAndEnableCheckBox(this.mTree.NODE_GetName());
-        nodeAndEnableCheckBox.Checked = true;
-        nodeAndEnableCheckBox.Tag = (object) -1;
-        longArrayW ids2 = this.mTree.BOUGH_GetTreeIDArray(id, 80002, 80002);
-        for (int index2 = 0; index2 < ids2.Count; ++index2)
+        DevComponents.AdvTree.Node buildingNode = this.GenerateNodeAndEnableCheckBox(this.mTree.NODE_GetName());
+        buildingNode.Checked = true;
+        buildingNode.Tag = (object) -1;
+        longArrayW sectionIds = this.mTree.BOUGH_GetTreeIDArray(id, 80002, 80002);
+        for (int sectionIndex = 0; sectionIndex < sectionIds.Count; ++sectionIndex)
         {
-          int num = ids2.ItemVal(index2);
-          this.mTree.NODE_SetCurrent(num);
+          int sectionId = sectionIds.ItemVal(sectionIndex);
+          this.mTree.NODE_SetCurrent(sectionId);
           DevComponents.AdvTree.Node node = this.GenerateNodeAndEnableCheckBox(this.mTree.NODE_GetName());
           node.Checked = true;
-          node.Tag = (object) num;
-          node.Tooltip = num.ToString() ?? "";
-          nodeAndEnableCheckBox.Nodes.Add(node);
+          node.Tag = (object) sectionId;
+          node.Tooltip = sectionId.ToString() ?? "";
+          buildingNode.Nodes.Add(node);
         }
-        defaultNodeBuilding.Nodes.Add(nodeAndEnableCheckBox);
+        defaultNodeBuilding.Nodes.Add(buildingNode);
       }
     }
 
@@ -1002,7 +1000,7 @@ namespace AlnoZo.IFC
     /// </summary>
     private void AddDefaultNodeFilter(DevComponents.AdvTree.Node defaultNodeFilter)
     {
-      foreach (int num1 in this.BuildFilter(new int[5]
+      foreach (int machineNumber in this.BuildFilter(new int[5]
       {
         100,
         70002,
@@ -1011,16 +1009,16 @@ namespace AlnoZo.IFC
         80301
       }).mArray)
       {
-        longArrayW ids = this.mTree.BOUGH_GetTreeIDArray(0, num1, num1);
+        longArrayW ids = this.mTree.BOUGH_GetTreeIDArray(0, machineNumber, machineNumber);
         if (ids.Count != 0)
         {
-          int id1 = ids.ItemVal(0);
-          this.mTree.NODE_SetCurrent(id1);
-          DevComponents.AdvTree.Node n1 = new DevComponents.AdvTree.Node(this.mTree.NODE_GetName());
-          n1.CheckBoxVisible = true;
-          n1.Checked = true;
-          DevComponents.AdvTree.Node n2 = n1;
-          string[] strArray = new string[5]
+          int firstId = ids.ItemVal(0);
+          this.mTree.NODE_SetCurrent(firstId);
+          DevComponents.AdvTree.Node groupNode = new DevComponents.AdvTree.Node(this.mTree.NODE_GetName());
+          groupNode.CheckBoxVisible = true;
+          groupNode.Checked = true;
+          DevComponents.AdvTree.Node group = groupNode;
+          string[] tooltipParts = new string[5]
           {
             "Insgesamt ",
             null,
@@ -1028,64 +1026,63 @@ namespace AlnoZo.IFC
             null,
             null
           };
-          int index1 = 1;
-          int num2 = ids.Count;
-          string str1 = num2.ToString();
-          strArray[index1] = str1;
-          strArray[2] = " Vorkommen! ( MACHINE: ";
-          string str2 = num1.ToString();
-          strArray[3] = str2;
-          strArray[4] = " )";
-          string str3 = string.Concat(strArray);
-          n2.Tooltip = str3;
-          n1.Tag = (object) -1;
-          bool flag = false;
-          for (int index2 = 0; index2 < (ids.Count > 20 ? 20 : ids.Count); ++index2)
+          int countIndex = 1;
+          string countText = ids.Count.ToString();
+          tooltipParts[countIndex] = countText;
+          tooltipParts[2] = " Vorkommen! ( MACHINE: ";
+          string machineText = machineNumber.ToString();
+          tooltipParts[3] = machineText;
+          tooltipParts[4] = " )";
+          string tooltip = string.Concat(tooltipParts);
+          group.Tooltip = tooltip;
+          groupNode.Tag = (object) -1;
+          bool skipGroup = false;
+          for (int idIndex = 0; idIndex < (ids.Count > 20 ? 20 : ids.Count); ++idIndex)
           {
-            int id2 = ids.ItemVal(index2);
-            this.mTree.NODE_SetAsCurrent(id2);
-            if (this.mTree.PLATE_GetThickness(id2) <= 0.0)
+            int partId = ids.ItemVal(idIndex);
+            this.mTree.NODE_SetAsCurrent(partId);
+            if (this.mTree.PLATE_GetThickness(partId) <= 0.0)
             {
-              flag = true;
+              skipGroup = true;
             }
             else
             {
               Line3DSolidObjW line3D = this.mTree.SOLID_GetLine3D(0);
               int symbol3DLines = this.mTree.NODE_GetCntSymbol3DLines();
-              string name1 = this.mTree.NODE_GetName();
-              int machineNumber1 = this.mTree.NODE_GetMachineNumber();
+              string partName = this.mTree.NODE_GetName();
+              int partMachineNumber = this.mTree.NODE_GetMachineNumber();
               // NODE_FindParent with 80001 and 80002 looks up the building and the section names
               // shown in the tooltip.
-              this.mTree.NODE_SetCurrent(this.mTree.NODE_FindParent(id2, 80001));
-              string name2 = this.mTree.NODE_GetName();
-              this.mTree.NODE_SetCurrent(id2);
-              this.mTree.NODE_SetCurrent(this.mTree.NODE_FindParent(id2, 80002));
-              string name3 = this.mTree.NODE_GetName();
-              DevComponents.AdvTree.Node node = new DevComponents.AdvTree.Node(name1);
+              this.mTree.NODE_SetCurrent(this.mTree.NODE_FindParent(partId, 80001));
+              string buildingName = this.mTree.NODE_GetName();
+              this.mTree.NODE_SetCurrent(partId);
+              this.mTree.NODE_SetCurrent(this.mTree.NODE_FindParent(partId, 80002));
+              string sectionName = this.mTree.NODE_GetName();
+              DevComponents.AdvTree.Node node = new DevComponents.AdvTree.Node(partName);
               node.CheckBoxVisible = true;
               node.Checked = true;
-              node.Tag = (object) id2;
-              if (index2 == 19 || index2 == ids.Count - 1)
-                n2.Tooltip = n2.Tooltip + " " + this.GetTypeSuffix(line3D != null, symbol3DLines != 0);
-              node.Tooltip = this.mPlugin.ResMan.GetString("PartOf") + " " + name2 + " ( " + name3 + " ) , ( ID: " + id2.ToString() + " | " + this.mPlugin.ResMan.GetString("MACHINE") + ": " + machineNumber1.ToString() + " ) [" + n2.Text.ToUpper() + "] " + this.GetTypeSuffix(line3D != null, symbol3DLines != 0);
-              n2.Nodes.Add(node);
+              node.Tag = (object) partId;
+              if (idIndex == 19 || idIndex == ids.Count - 1)
+                group.Tooltip = group.Tooltip + " " + this.GetTypeSuffix(line3D != null, symbol3DLines != 0);
+              node.Tooltip = this.mPlugin.ResMan.GetString("PartOf") + " " + buildingName + " ( " + sectionName + " ) , ( ID: " + partId.ToString() + " | " + this.mPlugin.ResMan.GetString("MACHINE") + ": " + partMachineNumber.ToString() + " ) [" + group.Text.ToUpper() + "] " + this.GetTypeSuffix(line3D != null, symbol3DLines != 0);
+              group.Nodes.Add(node);
               // Above 20 occurrences, the group's Tag becomes an int[] of the remaining ids,
               // starting at the 20th. Checking the group then shows them all through
               // GetCheckedItems. For 25 ids, the text announces 5 more.
-              if (ids.Count > 20 && index2 == 19)
+              if (ids.Count > 20 && idIndex == 19)
               {
-                DevComponents.AdvTree.Node n3 = new DevComponents.AdvTree.Node(string.Format(this.mPlugin.ResMan.GetString("AndMore"), (object) (ids.Count - (index2 + 1))));
-                n3.CheckBoxVisible = true;
-                n2.Nodes.Add(n3);
+                DevComponents.AdvTree.Node moreNode = new DevComponents.AdvTree.Node(string.Format(this.mPlugin.ResMan.GetString("AndMore"), (object) (ids.Count - (idIndex + 1))));
+                moreNode.CheckBoxVisible = true;
+                group.Nodes.Add(moreNode);
                 List<int> intList = new List<int>();
-                for (int index3 = index2; index3 < ids.Count; ++index3)
-                  intList.Add(ids.ItemVal(index3));
-                n2.Tag = (object) intList.ToArray();
+                for (int restIndex = idIndex; restIndex < ids.Count; ++restIndex)
+                  intList.Add(ids.ItemVal(restIndex));
+                group.Tag = (object) intList.ToArray();
               }
             }
           }
-          if (!flag)
-            defaultNodeFilter.Nodes.Add(n2);
+          if (!skipGroup)
+            defaultNodeFilter.Nodes.Add(group);
         }
       }
     }
@@ -1111,8 +1108,8 @@ namespace AlnoZo.IFC
           return;
         filterIds.Add(machineNumber);
       }));
-      foreach (int num in exceptions)
-        filterIds.mArray.Remove(num);
+      foreach (int exceptionNumber in exceptions)
+        filterIds.mArray.Remove(exceptionNumber);
       return filterIds;
     }
 
@@ -1129,8 +1126,8 @@ namespace AlnoZo.IFC
     {
       NCTreeStructW ncTreeStructW = this.mPlugin.Raltalia.getNCTreeStruct;
       ncTreeStructW.NODE_SetCurrent(startId);
-      int num = ncTreeStructW.NODE_ClientGetCnt();
-      for (int index = 0; index < num; ++index)
+      int clientCount = ncTreeStructW.NODE_ClientGetCnt();
+      for (int index = 0; index < clientCount; ++index)
       {
         ncTreeStructW.NODE_SetCurrent(startId);
         int id = ncTreeStructW.NODE_ClientGetID(index);
@@ -1169,25 +1166,25 @@ namespace AlnoZo.IFC
     /// </summary>
     private void OnlyShowSelected()
     {
-      List<int> list1;
-      List<Entity> list2;
+      List<int> checkedIds;
+      List<Entity> entities;
       foreach (Entity entity in this.viewPort.Entities.Cast<Entity>().ToList<Entity>())
       {
         entity.Visible = false;
       }
-      list1 = new List<int>();
-      this.GetCheckedItems(this.advTree1.Nodes[0], ref list1);
-      list2 = this.viewPort.Entities.Cast<Entity>().ToList<Entity>();
-      using (List<int>.Enumerator enumerator = list1.GetEnumerator())
+      checkedIds = new List<int>();
+      this.GetCheckedItems(this.advTree1.Nodes[0], ref checkedIds);
+      entities = this.viewPort.Entities.Cast<Entity>().ToList<Entity>();
+      using (List<int>.Enumerator enumerator = checkedIds.GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
-          int n = enumerator.Current;
+          int id = enumerator.Current;
           List<Entity> entlist = new List<Entity>();
-          list2.ForEach((Action<Entity>) (m =>
+          entities.ForEach((Action<Entity>) (m =>
           {
             EntityData entityData = (EntityData) m.EntityData;
-            if (entityData == null || entityData.mID != n)
+            if (entityData == null || entityData.mID != id)
               return;
             entlist.Add(m);
           }));
@@ -1197,7 +1194,7 @@ namespace AlnoZo.IFC
               if (o is devDept.Eyeshot.Entities.Text && !this.cbShowPosNums.Checked)
                 o.Visible = false;
               else
-                o.Visible = this.ObjectsSectionIsActivated(n);
+                o.Visible = this.ObjectsSectionIsActivated(id);
             }));
         }
       }
@@ -1256,10 +1253,10 @@ namespace AlnoZo.IFC
     private bool ObjectsSectionIsActivated(int id)
     {
       this.mTree.NODE_SetCurrent(id);
-      int id1 = this.mTree.NODE_FindParent(id, 80002);
-      this.mTree.NODE_SetCurrent(id1);
+      int sectionId = this.mTree.NODE_FindParent(id, 80002);
+      this.mTree.NODE_SetCurrent(sectionId);
       DevComponents.AdvTree.Node output;
-      this.FindInTree(this.advTree1.Nodes[0], id1, out output);
+      this.FindInTree(this.advTree1.Nodes[0], sectionId, out output);
       if (output == null)
         return false;
       return output.Checked;
@@ -1301,17 +1298,17 @@ namespace AlnoZo.IFC
           {
             entity.Visible = false;
           }
-          List<int> list1 = new List<int>();
+          List<int> checkedIds = new List<int>();
           // Nodes[1] exists only in the grouped view built by FillSimpView.
-          this.GetCheckedItems(this.advTree1.Nodes[1], ref list1);
-          List<Entity> list2 = this.viewPort.Entities.Cast<Entity>().ToList<Entity>();
-          foreach (int n in list1)
+          this.GetCheckedItems(this.advTree1.Nodes[1], ref checkedIds);
+          List<Entity> entities = this.viewPort.Entities.Cast<Entity>().ToList<Entity>();
+          foreach (int id in checkedIds)
           {
             List<Entity> entlist = new List<Entity>();
-            list2.ForEach((Action<Entity>) (m =>
+            entities.ForEach((Action<Entity>) (m =>
             {
               EntityData entityData = (EntityData) m.EntityData;
-              if (entityData == null || entityData.mID != n)
+              if (entityData == null || entityData.mID != id)
                 return;
               entlist.Add(m);
             }));
@@ -1321,7 +1318,7 @@ namespace AlnoZo.IFC
                 if (o is devDept.Eyeshot.Entities.Text && !this.cbShowPosNums.Checked)
                   o.Visible = false;
                 else
-                  o.Visible = this.ObjectsSectionIsActivated(n);
+                  o.Visible = this.ObjectsSectionIsActivated(id);
               }));
           }
           this.viewPort.SetView(viewType.Axonometric);

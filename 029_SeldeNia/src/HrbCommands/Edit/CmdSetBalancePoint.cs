@@ -100,10 +100,10 @@ namespace SeldeNia.HrbCommands.Edit
                     ws.CNC_SelectMachineUnit("CNC_Loch_Polygonal");
                     for (int i = 0x0; i < ws3.Count; i++)
                     {
-                        XYZW xyzw2 = this.mRaltalia.getNCTreeStruct.NODE_MovementGet(ws3.ItemVal(i), false);
+                        XYZW holePosition = this.mRaltalia.getNCTreeStruct.NODE_MovementGet(ws3.ItemVal(i), false);
                         // The hole offset uses Z as the second coordinate, because after the reset
                         // the plate's in-plane height runs along Z in world terms.
-                        ws.CNC_PlaceMachineUnit(new XYZW(xyzw2.GetX() - xyzw.GetX(), xyzw2.GetZ() - xyzw.GetZ(), 0.0), this.mRaltalia.getNCTreeStruct.PLATE_GetPolygon(ws3.ItemVal(i)));
+                        ws.CNC_PlaceMachineUnit(new XYZW(holePosition.GetX() - xyzw.GetX(), holePosition.GetZ() - xyzw.GetZ(), 0.0), this.mRaltalia.getNCTreeStruct.PLATE_GetPolygon(ws3.ItemVal(i)));
                     }
                 }
                 else
@@ -114,43 +114,43 @@ namespace SeldeNia.HrbCommands.Edit
 
                 ws.SOLID_Compute(mTreeID);
                 ws.SOLID_CollectionCreate(mTreeID);
-                XYZW vecSet1 = MBaseObj.CreateFromSolid(ws, 0x0).GetAreaBalancePoint(null).Convert();
+                XYZW balancePoint = MBaseObj.CreateFromSolid(ws, 0x0).GetAreaBalancePoint(null).Convert();
                 // The second point lies 25 units above the first in Y and sets the direction of
                 // the component.
-                XYZW vecSet2 = new XYZW(vecSet1.GetX(), vecSet1.GetY() + 25.0, 0.0);
+                XYZW directionPoint = new XYZW(balancePoint.GetX(), balancePoint.GetY() + 25.0, 0.0);
                 if (this.mRaltalia.ViewModell.boxCollection[0].mFilterNumber == 0x290a)
                 {
                     // Half of thickness times location, e.g. thickness 100 and location 1 give 50,
                     // moves the hook to the middle of the plate's thickness.
-                    double num2 = (ws.PLATE_GetThickness(-0x1) * ws.PLATE_GetLocation(-0x1)) * 0.5;
+                    double thicknessOffset = (ws.PLATE_GetThickness(-0x1) * ws.PLATE_GetLocation(-0x1)) * 0.5;
                     // Y and Z are swapped so the point computed in the plate's local frame matches
                     // the orientation of the model tree.
-                    vecSet1 = new XYZW(vecSet1.GetX(), vecSet1.GetZ() + num2, vecSet1.GetY());
-                    vecSet2 = new XYZW(vecSet2.GetX(), vecSet2.GetZ() + num2, vecSet2.GetY());
+                    balancePoint = new XYZW(balancePoint.GetX(), balancePoint.GetZ() + thicknessOffset, balancePoint.GetY());
+                    directionPoint = new XYZW(directionPoint.GetX(), directionPoint.GetZ() + thicknessOffset, directionPoint.GetY());
                 }
                 this.mRaltalia.getNCTreeStruct.NODE_SetCurrent(mTreeID);
                 // An existing hook under the node is removed first, so each node only ever carries
                 // one "Haken".
-                int num3 = this.mRaltalia.getNCTreeStruct.NODE_ClientFind("Haken");
-                if (num3 != -0x1)
+                int hookTreeID = this.mRaltalia.getNCTreeStruct.NODE_ClientFind("Haken");
+                if (hookTreeID != -0x1)
                 {
-                    this.mRaltalia.DeleteModelObject(num3);
-                    this.mRaltalia.getNCTreeStruct.BOUGH_Delete(num3, true, false);
+                    this.mRaltalia.DeleteModelObject(hookTreeID);
+                    this.mRaltalia.getNCTreeStruct.BOUGH_Delete(hookTreeID, true, false);
                 }
                 this.mRaltalia.getNCTreeStruct.SetPlacingTyp(true);
                 this.mRaltalia.getNCTreeStruct.NODE_SelectComponent("BORING");
                 this.mRaltalia.getNCTreeStruct.NODE_ComponentSetParameter("S", -4.0);
-                num3 = this.mRaltalia.getNCTreeStruct.NODE_PlaceComponent("Haken", vecSet1, vecSet2, 0.0, 5.0, 5.0);
-                this.mRaltalia.getNCTreeStruct.SOLID_Compute(num3);
-                this.mRaltalia.getNCTreeStruct.SOLID_CollectionCreate(num3);
+                hookTreeID = this.mRaltalia.getNCTreeStruct.NODE_PlaceComponent("Haken", balancePoint, directionPoint, 0.0, 5.0, 5.0);
+                this.mRaltalia.getNCTreeStruct.SOLID_Compute(hookTreeID);
+                this.mRaltalia.getNCTreeStruct.SOLID_CollectionCreate(hookTreeID);
                 this.mRaltalia.AddTheTesselObj(MBaseObj.CreateFromSolid(this.mRaltalia.getNCTreeStruct, 0x0));
                 ws = new NCTreeStructW(false);
                 // Only the new hook subtree is copied for undo, so undo swaps back just that
                 // object.
-                ws.BOUGH_InsertNode(0x0, true, this.mRaltalia.getNCTreeStruct, num3);
+                ws.BOUGH_InsertNode(0x0, true, this.mRaltalia.getNCTreeStruct, hookTreeID);
                 IUndoRedo newUndoObj = this.mRaltalia.newUndoObj;
                 newUndoObj.CreateUndoObject(this.mRaltalia.getNCTreeStruct, eInterfaceUndoTyp.OBJECT_CHANGE);
-                newUndoObj.AddUndoPartialObj(ws, eInterfaceUndoTyp.OBJECT_CHANGE, num3, num3);
+                newUndoObj.AddUndoPartialObj(ws, eInterfaceUndoTyp.OBJECT_CHANGE, hookTreeID, hookTreeID);
                 newUndoObj.AddUndoToBaseObj("");
                 this.mRaltalia.RefreshSolidModelFromPlugin(false);
             }

@@ -60,39 +60,39 @@ namespace SeldeNia.HrbCommands.Edit
         /// </summary>
         public void HighlightCollisionStuds(int layerID)
         {
-            longArrayW item = this.mTree.BOUGH_GetTreeIDArray(layerID, 0x2789, 0x2789);
-            if ((item != null) && (item.Count >= 1))
+            longArrayW studIds = this.mTree.BOUGH_GetTreeIDArray(layerID, 0x2789, 0x2789);
+            if ((studIds != null) && (studIds.Count >= 1))
             {
-                longArrayW lw2 = new longArrayW();
-                lw2.Add(0x278c);
-                lw2.Add(0x2793);
-                longArrayW ws2 = this.mTree.BOUGH_GetTreeIDArray(layerID, lw2);
-                if ((ws2 != null) && (ws2.Count >= 1))
+                longArrayW timberFilter = new longArrayW();
+                timberFilter.Add(0x278c);
+                timberFilter.Add(0x2793);
+                longArrayW timberIds = this.mTree.BOUGH_GetTreeIDArray(layerID, timberFilter);
+                if ((timberIds != null) && (timberIds.Count >= 1))
                 {
-                    for (int i = 0x0; i < ws2.Count; i++)
+                    for (int i = 0x0; i < timberIds.Count; i++)
                     {
-                        int num2 = ws2.ItemVal(i);
-                        for (int j = 0x0; j < item.Count; j++)
+                        int timberId = timberIds.ItemVal(i);
+                        for (int j = 0x0; j < studIds.Count; j++)
                         {
-                            if (this.mTree.NODE_IsCollision(num2, item.ItemVal(j), 0.001))
+                            if (this.mTree.NODE_IsCollision(timberId, studIds.ItemVal(j), 0.001))
                             {
                                 if (!base.IsCalledFromNemetschek)
                                 {
                                     D3DSolidModel viewModell = base.mPlugInHRB.Raltalia.ViewModell;
-                                    MBaseObj item2 = viewModell.objCollection.FindAboutTreeID(item.ItemVal(j));
-                                    if (item2 != null)
+                                    MBaseObj studBox = viewModell.objCollection.FindAboutTreeID(studIds.ItemVal(j));
+                                    if (studBox != null)
                                     {
-                                        item2 = item2.Clone();
-                                        item2.mBoxTyp = eBoxTypes.LAYER_PARTITION;
-                                        item2.mMaterialItem = 0x0;
-                                        viewModell.boxCollection.Add(item2);
+                                        studBox = studBox.Clone();
+                                        studBox.mBoxTyp = eBoxTypes.LAYER_PARTITION;
+                                        studBox.mMaterialItem = 0x0;
+                                        viewModell.boxCollection.Add(studBox);
                                     }
                                 }
                                 else
                                 {
                                     // With no view, the ids are collected for the caller and
                                     // mCount counts them, duplicates included.
-                                    this.highlightedStudIds.Add(item.ItemVal(j));
+                                    this.highlightedStudIds.Add(studIds.ItemVal(j));
                                     this.mCount++;
                                 }
                             }
@@ -145,18 +145,18 @@ namespace SeldeNia.HrbCommands.Edit
                     {
                         int id = bwids.ItemVal(j);
                         NCTreeStructW ws = new NCTreeStructW(false);
-                        int num4 = -1;
+                        int copiedNodeId = -1;
                         if (!base.IsCalledFromNemetschek)
                         {
                             // A snapshot of the layer is taken before MoveStuds changes it, so
                             // undo can bring back its previous state.
-                            num4 = ws.BOUGH_InsertNode(0x0, true, this.mTree, id);
+                            copiedNodeId = ws.BOUGH_InsertNode(0x0, true, this.mTree, id);
                         }
                         this.MoveStuds(id);
                         if (!base.IsCalledFromNemetschek)
                         {
                             base.mPlugInHRB.Raltalia.DeleteTesselObjFromTree(id);
-                            newUndoObj.AddUndoPartialObj(ws, eInterfaceUndoTyp.HRB_WALL, num4, num4);
+                            newUndoObj.AddUndoPartialObj(ws, eInterfaceUndoTyp.HRB_WALL, copiedNodeId, copiedNodeId);
                             base.mPlugInHRB.Raltalia.CreateTesselObjForTree(id);
                         }
                     }
@@ -190,18 +190,18 @@ namespace SeldeNia.HrbCommands.Edit
             {
                 // Only 0x278c timbers are handled here; 0x2793 ones are highlighted but never
                 // moved.
-                longArrayW item = this.mTree.BOUGH_GetTreeIDArray(layerID, 0x2789, 0x2789);
-                if ((item != null) && (item.Count >= 1))
+                longArrayW studIds = this.mTree.BOUGH_GetTreeIDArray(layerID, 0x2789, 0x2789);
+                if ((studIds != null) && (studIds.Count >= 1))
                 {
-                    longArrayW lw2 = new longArrayW();
-                    lw2.Add(0x278c);
-                    longArrayW ws2 = this.mTree.BOUGH_GetTreeIDArray(layerID, lw2);
-                    if ((ws2 != null) && (ws2.Count >= 1))
+                    longArrayW fillerFilter = new longArrayW();
+                    fillerFilter.Add(0x278c);
+                    longArrayW fillerIds = this.mTree.BOUGH_GetTreeIDArray(layerID, fillerFilter);
+                    if ((fillerIds != null) && (fillerIds.Count >= 1))
                     {
                         if (this.mTree.NODE_SetAsCurrent(layerID))
                         {
-                            int num = this.mTree.NODE_GetWallLayerNumber();
-                            int mAttLong = TreeHelper.GetAttLong(this.mTree, layerID, "AnzahlRaehm");
+                            int wallLayerNumber = this.mTree.NODE_GetWallLayerNumber();
+                            int summerCnt = TreeHelper.GetAttLong(this.mTree, layerID, "AnzahlRaehm");
                             PolygonW poly = null;
                             poly = this.mTree.PLATE_GetPolygon(-0x1);
                             // The outline is reversed before the side components are computed, the
@@ -211,36 +211,36 @@ namespace SeldeNia.HrbCommands.Edit
                             double[] dy = new double[poly.Count];
                             WallFactory.ComputeSideComponentsOfPolygon(poly, dx, dy);
                             this.mTf = new TimberFinderFromTree(this.mTree, base.mPlugInHRB);
-                            List<TimberMoveParams> list = this.FillListWithParams(item);
-                            List<TimberMoveParams> list2 = this.FillListWithParams(ws2);
-                            for (int i = 0; i < list2.Count; i++)
+                            List<TimberMoveParams> studParams = this.FillListWithParams(studIds);
+                            List<TimberMoveParams> fillerParams = this.FillListWithParams(fillerIds);
+                            for (int i = 0; i < fillerParams.Count; i++)
                             {
-                                TimberMoveParams pms = list2[i];
+                                TimberMoveParams filler = fillerParams[i];
                                 int j = 0;
-                                while (j < list.Count)
+                                while (j < studParams.Count)
                                 {
-                                    TimberMoveParams pms2 = list[j];
-                                    if (this.mTree.NODE_IsCollision(pms.id, pms2.id, 0.0001))
+                                    TimberMoveParams stud = studParams[j];
+                                    if (this.mTree.NODE_IsCollision(filler.id, stud.id, 0.0001))
                                     {
                                         this.mCount++;
                                         // A stud at the same position as the filler (within
                                         // IsEqualFour) or fully inside or around it cannot be
                                         // moved clear, so it is deleted instead.
-                                        if ((StaticHelperMethods.IsEqualFour(pms.moveX, pms2.moveX) || this.IsStudInsideFiller(pms, pms2)) || this.IsStudInsideFiller(pms2, pms))
+                                        if ((StaticHelperMethods.IsEqualFour(filler.moveX, stud.moveX) || this.IsStudInsideFiller(filler, stud)) || this.IsStudInsideFiller(stud, filler))
                                         {
-                                            base.mPlugInHRB.Raltalia.DeleteTesselObjFromTree(pms2.id);
-                                            this.mTree.BOUGH_Delete(pms2.id);
+                                            base.mPlugInHRB.Raltalia.DeleteTesselObjFromTree(stud.id);
+                                            this.mTree.BOUGH_Delete(stud.id);
                                         }
                                         else
                                         {
                                             // CheckTimbers changes only the local copies; the list
                                             // entries keep their old positions, so later fillers
                                             // test against unmoved stud data.
-                                            this.CheckTimbers(ref pms, ref pms2);
-                                            if (!StaticHelperMethods.IsEqualFour(0.0, pms2.moveDist))
+                                            this.CheckTimbers(ref filler, ref stud);
+                                            if (!StaticHelperMethods.IsEqualFour(0.0, stud.moveDist))
                                             {
-                                                this.SetPointMovements(pms2);
-                                                this.AdjustMoveTimber(pms2, poly, dx, dy, layerID, num, mAttLong);
+                                                this.SetPointMovements(stud);
+                                                this.AdjustMoveTimber(stud, poly, dx, dy, layerID, wallLayerNumber, summerCnt);
                                             }
                                         }
                                     }
@@ -270,18 +270,18 @@ namespace SeldeNia.HrbCommands.Edit
             for (int i = 0; i < ids.Count; i++)
             {
                 int id = ids.ItemVal(i);
-                double num2 = 0;
-                double num3 = 0;
-                TreeHelper.GetPointMovements(ref num2, ref num3, id, this.mTree);
-                TimberParams params2 = this.mTf.GetTimberParams(id, this.mTree);
-                string str = this.mTree.NODE_SolidGetName(0);
+                double moveX = 0;
+                double moveZ = 0;
+                TreeHelper.GetPointMovements(ref moveX, ref moveZ, id, this.mTree);
+                TimberParams timberParams = this.mTf.GetTimberParams(id, this.mTree);
+                string solidName = this.mTree.NODE_SolidGetName(0);
                 TimberMoveParams item = new TimberMoveParams();
                 item.id = id;
-                item.moveX = num2;
-                item.width = params2.height;
-                if (str != "BRICKEX")
+                item.moveX = moveX;
+                item.width = timberParams.height;
+                if (solidName != "BRICKEX")
                 {
-                    item.width = params2.width;
+                    item.width = timberParams.width;
                     item.moveX -= item.width * 0.5;
                 }
                 list.Add(item);
@@ -295,11 +295,11 @@ namespace SeldeNia.HrbCommands.Edit
         /// </summary>
         private bool IsStudInsideFiller(TimberMoveParams filler, TimberMoveParams stud)
         {
-            double num = stud.moveX -( stud.width * 0.5);
-            double num2 = stud.moveX + (stud.width * 0.5);
-            double num3 = filler.moveX - (filler.width * 0.5);
-            double num4 = filler.moveX + (filler.width * 0.5);
-            if ((num > num3) && (num2 < num4))
+            double studMin = stud.moveX -( stud.width * 0.5);
+            double studMax = stud.moveX + (stud.width * 0.5);
+            double fillerMin = filler.moveX - (filler.width * 0.5);
+            double fillerMax = filler.moveX + (filler.width * 0.5);
+            if ((studMin > fillerMin) && (studMax < fillerMax))
             {
                 return true;
             }
@@ -310,18 +310,18 @@ namespace SeldeNia.HrbCommands.Edit
         {
             // Example: filler 120 at 1000 and stud 60 at 980 give an offset of 30; gap = 940 -
             // 1010 = -70, so moveDist = -40.
-            double num = (filler.width - stud.width) * 0.5;
+            double widthOffset = (filler.width - stud.width) * 0.5;
             if (stud.moveX < filler.moveX)
             {
-                double num2 = filler.moveX - (filler.width * 0.5);
-                double num3 = stud.moveX + (stud.width * 0.5);
-                stud.moveDist = ((num2 - num3) + num);
+                double fillerMin = filler.moveX - (filler.width * 0.5);
+                double studMax = stud.moveX + (stud.width * 0.5);
+                stud.moveDist = ((fillerMin - studMax) + widthOffset);
             }
             else
             {
-                double num4 = filler.moveX + (filler.width * 0.5);
-                double num5 = stud.moveX - (stud.width * 0.5);
-                stud.moveDist = ((num4 - num5) + num);
+                double fillerMax = filler.moveX + (filler.width * 0.5);
+                double studMin = stud.moveX - (stud.width * 0.5);
+                stud.moveDist = ((fillerMax - studMin) + widthOffset);
             }
         }
 
@@ -335,9 +335,9 @@ namespace SeldeNia.HrbCommands.Edit
             {
                 if (this.mTree.NODE_SetAsCurrent(tmp.id))
                 {
-                    int num = this.mTree.NODE_MovementGetCnt();
-                    List<MovementW> list = new List<MovementW>(num);
-                    for (int i = 0; i < num; i++)
+                    int movementCount = this.mTree.NODE_MovementGetCnt();
+                    List<MovementW> list = new List<MovementW>(movementCount);
+                    for (int i = 0; i < movementCount; i++)
                     {
                         list.Add(this.mTree.NODE_MovementGet(i));
                     }

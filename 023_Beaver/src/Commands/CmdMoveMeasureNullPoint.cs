@@ -86,10 +86,10 @@ namespace Beaver.Commands
                 MeasurePointCollection points = new MeasurePointCollection();
                 // These start values stand in for infinity, so the first point always becomes both
                 // the minimum and the maximum.
-                double num = 1E+16;
-                double num2 = -1E+16;
-                int num3 = 0;
-                int num4 = 0;
+                double minAlong = 1E+16;
+                double maxAlong = -1E+16;
+                int minIndex = 0;
+                int maxIndex = 0;
                 // The foreach casts every point to MeasurePointVertical, so a chain holding
                 // another point type throws here.
                 foreach (MeasurePointVertical vertical in this.mMeasureChain.mPoints)
@@ -98,16 +98,16 @@ namespace Beaver.Commands
                     if (!vertical.mIsPointNullExt)
                     {
                         points.Add(vertical);
-                        double num5 = matrix.MultPoint(vertical.GetTheViewPoint()).X;
-                        if (num5 < num)
+                        double pointAlong = matrix.MultPoint(vertical.GetTheViewPoint()).X;
+                        if (pointAlong < minAlong)
                         {
-                            num = num5;
-                            num3 = points.Count - 1;
+                            minAlong = pointAlong;
+                            minIndex = points.Count - 1;
                         }
-                        if (num5 > num2)
+                        if (pointAlong > maxAlong)
                         {
-                            num2 = num5;
-                            num4 = points.Count - 1;
+                            maxAlong = pointAlong;
+                            maxIndex = points.Count - 1;
                         }
                     }
                     else
@@ -119,27 +119,27 @@ namespace Beaver.Commands
                 }
                 // mP1 moves out to the zero point when it lies before the first point; otherwise
                 // mP1 is pulled back onto the first point. mP2 only ever grows. With no ordinary
-                // points, points[num3] throws.
-                if (matrix.MultPoint(pt).X < matrix.MultPoint(points[num3].GetTheViewPoint()).X)
+                // points, points[minIndex] throws.
+                if (matrix.MultPoint(pt).X < matrix.MultPoint(points[minIndex].GetTheViewPoint()).X)
                 {
                     this.mMeasureChain.mViewLine.mP1 = pt;
                 }
                 else
                 {
-                    this.mMeasureChain.mViewLine.mP1 = VecXY.SounderPoint(points[num3].GetTheViewPoint(), this.mMeasureChain.mViewLine.mP1, this.mMeasureChain.mViewLine.mP2);
+                    this.mMeasureChain.mViewLine.mP1 = VecXY.SounderPoint(points[minIndex].GetTheViewPoint(), this.mMeasureChain.mViewLine.mP1, this.mMeasureChain.mViewLine.mP2);
                 }
-                if (matrix.MultPoint(pt).X > matrix.MultPoint(points[num4].GetTheViewPoint()).X)
+                if (matrix.MultPoint(pt).X > matrix.MultPoint(points[maxIndex].GetTheViewPoint()).X)
                 {
                     this.mMeasureChain.mViewLine.mP2 = pt;
                 }
                 this.mMeasureChain.mPoints.Clear();
-                foreach (MeasurePointBase base3 in points)
+                foreach (MeasurePointBase measurePoint in points)
                 {
-                    this.mMeasureChain.AddMeasurePoint(base3);
+                    this.mMeasureChain.AddMeasurePoint(measurePoint);
                 }
-                MeasurePointVertical v3 = new MeasurePointVertical(this.mMeasureChain, pt);
-                v3.mTextBrush = textBrush;
-                this.mMeasureChain.AddMeasurePointNullExt(v3);
+                MeasurePointVertical newNullPoint = new MeasurePointVertical(this.mMeasureChain, pt);
+                newNullPoint.mTextBrush = textBrush;
+                this.mMeasureChain.AddMeasurePointNullExt(newNullPoint);
                 this.mMeasureChain.ArrangeMeasurePoints();
                 this.mMeasureChain.CreateMeasureText();
                 this.mMeasureChain.mDrawLines = null;

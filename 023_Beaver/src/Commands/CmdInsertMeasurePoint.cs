@@ -59,10 +59,10 @@ namespace Beaver.Commands
                     }
                     else
                     {
-                        // num walks mMeasureChains in step with mMeasureChainsOrg; this relies on
+                        // chainIndex walks mMeasureChains in step with mMeasureChainsOrg; this relies on
                         // both lists keeping the same length and order.
-                        int num = 0;
-                        UndoBaseObj obj2 = new UndoBaseObj();
+                        int chainIndex = 0;
+                        UndoBaseObj undoBaseObj = new UndoBaseObj();
                         foreach (Obj2DMeasurementChain chain in this.mMeasureChainsOrg)
                         {
                             // In wall and dormer views the original chain is taken out of
@@ -79,28 +79,28 @@ namespace Beaver.Commands
                                     this.mChildView.graphics2D.theAutoMeasureObjs.Remove(chain);
                                 }
                             }
-                            LayerObjects objects = this.mChildView.graphics2D.thePartialObjs.Replace(chain, this.mMeasureChains[num]);
+                            LayerObjects objects = this.mChildView.graphics2D.thePartialObjs.Replace(chain, this.mMeasureChains[chainIndex]);
                             // A null return is taken to mean the chain belonged to no partial
                             // layer, so the clone goes into theExtObjs and the undo entry records
                             // a Place into that list.
                             if (objects == null)
                             {
-                                this.mChildView.graphics2D.theExtObjs.Add(this.mMeasureChains[num]);
-                                obj2.AddPartial(new UndoObj2D(chain, eUndoTyp.Place, this.mMeasureChains[num], this.mChildView.graphics2D.theExtObjs));
+                                this.mChildView.graphics2D.theExtObjs.Add(this.mMeasureChains[chainIndex]);
+                                undoBaseObj.AddPartial(new UndoObj2D(chain, eUndoTyp.Place, this.mMeasureChains[chainIndex], this.mChildView.graphics2D.theExtObjs));
                             }
                             else
                             {
-                                obj2.AddPartial(new UndoObj2D(chain, eUndoTyp.Replace, this.mMeasureChains[num], objects));
+                                undoBaseObj.AddPartial(new UndoObj2D(chain, eUndoTyp.Replace, this.mMeasureChains[chainIndex], objects));
                             }
-                            num++;
+                            chainIndex++;
                         }
                         mMdiParent.mIsChildviewEscapeKeyAllowed = true;
                         mMdiParent.currentWhatbar.Whatbar_Click();
                         this.mChildView.RefreshAll(false);
                         // Nothing is pushed onto the undo stack when there were no chains.
-                        if (obj2.partials.Count != 0)
+                        if (undoBaseObj.partials.Count != 0)
                         {
-                            mMdiParent.AddUndo(obj2);
+                            mMdiParent.AddUndo(undoBaseObj);
                         }
                     }
                 }
@@ -155,24 +155,24 @@ namespace Beaver.Commands
             {
                 // Every chain gets the same point. Once one chain rejects it, the return ends the
                 // loop, so later chains are left unchanged and receive no new text.
-                foreach (Obj2DMeasurementChain chain2 in this.mMeasureChains)
+                foreach (Obj2DMeasurementChain chain in this.mMeasureChains)
                 {
-                    if (chain2.isBundType)
+                    if (chain.isBundType)
                     {
                         List<MeasurePointBase> MPoints = new List<MeasurePointBase>();
                         MeasurePointBase MPointNull = null;
-                        if (this.InsertPointToList(chain2, MPoints, ref MPointNull, this.mP1))
+                        if (this.InsertPointToList(chain, MPoints, ref MPointNull, this.mP1))
                         {
-                            chain2.mPoints.Clear();
-                            foreach (MeasurePointBase base3 in MPoints)
+                            chain.mPoints.Clear();
+                            foreach (MeasurePointBase measurePoint in MPoints)
                             {
                                 // The cached label rectangle is cleared so the label is laid out
                                 // again after the points are rearranged.
-                                base3.mTextRect = null;
-                                chain2.AddMeasurePoint(base3);
+                                measurePoint.mTextRect = null;
+                                chain.AddMeasurePoint(measurePoint);
                             }
-                            chain2.AddMeasurePointNullExt(MPointNull);
-                            chain2.ArrangeMeasurePoints();
+                            chain.AddMeasurePointNullExt(MPointNull);
+                            chain.ArrangeMeasurePoints();
                         }
                         else
                         {
@@ -185,21 +185,21 @@ namespace Beaver.Commands
                         // Each segment is stored on its start point, and its length is the
                         // distance to the next point.
                         List<VecXY> points = new List<VecXY>();
-                        foreach (MeasurePointBase base2 in chain2.mPoints)
+                        foreach (MeasurePointBase measurePoint in chain.mPoints)
                         {
-                            points.Add(base2.GetTheViewPoint());
+                            points.Add(measurePoint.GetTheViewPoint());
                         }
-                        points.Add(chain2.mViewLine.mP2);
+                        points.Add(chain.mViewLine.mP2);
                         // The pick is first projected onto the chain line so the new point lies on
                         // it.
-                        if (this.InsertPointToList(chain2, points, VecXY.SounderPoint(this.mP1, chain2.mViewLine.mP1, chain2.mViewLine.mP2)))
+                        if (this.InsertPointToList(chain, points, VecXY.SounderPoint(this.mP1, chain.mViewLine.mP1, chain.mViewLine.mP2)))
                         {
-                            chain2.mPoints.Clear();
+                            chain.mPoints.Clear();
                             // Three points A, B, C give two segments, A→B and B→C, so the end
                             // point never gets a measure point of its own.
                             for (int i = 1; i != points.Count; i++)
                             {
-                                chain2.AddMeasurePoint(new MeasurePointChaining(chain2, points[i - 1], points[i - 1].GetDistanceTo(points[i])));
+                                chain.AddMeasurePoint(new MeasurePointChaining(chain, points[i - 1], points[i - 1].GetDistanceTo(points[i])));
                             }
                         }
                         else
@@ -207,8 +207,8 @@ namespace Beaver.Commands
                             return;
                         }
                     }
-                    chain2.CreateMeasureText();
-                    chain2.mDrawLines = null;
+                    chain.CreateMeasureText();
+                    chain.mDrawLines = null;
                 }
             }
             catch (Exception exception)
@@ -232,22 +232,22 @@ namespace Beaver.Commands
                 // compared by X alone.
                 Matrix32 matrix = new Matrix32(pt.X, pt.Y, -pt.Y, pt.X, 0.0, 0.0);
                 VecXY v = matrix.MultPoint(newPoint);
-                bool flag = false;
-                foreach (VecXY nxy3 in points)
+                bool indexFound = false;
+                foreach (VecXY point in points)
                 {
-                    double a = matrix.MultPoint(nxy3).X;
+                    double a = matrix.MultPoint(point).X;
                     // The tolerance is 0.0001 drawing units, scaled by mMasure into view units; a
                     // point closer than that counts as a duplicate.
                     if (Math.Abs(v.X - a) < (0.0001 / mc.partialGraphics.mMasure))
                     {
                         return false;
                     }
-                    if (!flag && (v.X < a))
+                    if (!indexFound && (v.X < a))
                     {
                         // The first point lying beyond the new one marks where it is inserted;
-                        // flag keeps later matches from moving that index.
-                        index = points.IndexOf(nxy3);
-                        flag = true;
+                        // indexFound keeps later matches from moving that index.
+                        index = points.IndexOf(point);
+                        indexFound = true;
                     }
                 }
                 if (index != -1)
@@ -281,15 +281,15 @@ namespace Beaver.Commands
         {
             try
             {
-                foreach (MeasurePointBase base2 in mc.mPoints)
+                foreach (MeasurePointBase measurePoint in mc.mPoints)
                 {
-                    if (base2.mIsPointNullExt)
+                    if (measurePoint.mIsPointNullExt)
                     {
-                        MPointNull = base2;
+                        MPointNull = measurePoint;
                     }
                     else
                     {
-                        MPoints.Add(base2);
+                        MPoints.Add(measurePoint);
                     }
                 }
                 if (MPointNull == null)
@@ -307,25 +307,25 @@ namespace Beaver.Commands
                     pt *= -1.0;
                 }
                 Matrix32 matrix = new Matrix32(pt.X, pt.Y, -pt.Y, pt.X, 0.0, 0.0);
-                VecXY nxy2 = matrix.MultPoint(newPoint);
-                bool flag = false;
-                foreach (MeasurePointBase base3 in MPoints)
+                VecXY newPointRotated = matrix.MultPoint(newPoint);
+                bool indexFound = false;
+                foreach (MeasurePointBase measurePoint in MPoints)
                 {
-                    double a = matrix.MultPoint(base3.GetTheViewPoint()).X;
-                    if (Math.Abs(nxy2.X - a) < (0.0001 / mc.partialGraphics.mMasure))
+                    double a = matrix.MultPoint(measurePoint.GetTheViewPoint()).X;
+                    if (Math.Abs(newPointRotated.X - a) < (0.0001 / mc.partialGraphics.mMasure))
                     {
                         return false;
                     }
-                    if (!flag && (nxy2.X < a))
+                    if (!indexFound && (newPointRotated.X < a))
                     {
-                        index = MPoints.IndexOf(base3);
-                        flag = true;
+                        index = MPoints.IndexOf(measurePoint);
+                        indexFound = true;
                     }
                 }
                 if (index != -1)
                 {
                     MPoints.Insert(index, new MeasurePointVertical(mc, newPoint));
-                    if ((index == 0) && (nxy2.X < matrix.MultPoint(MPointNull.GetTheViewPoint()).X))
+                    if ((index == 0) && (newPointRotated.X < matrix.MultPoint(MPointNull.GetTheViewPoint()).X))
                     {
                         mc.mViewLine.mP1 = VecXY.SounderPoint(newPoint, mc.mViewLine.mP1, mc.mViewLine.mP2);
                     }
@@ -333,7 +333,7 @@ namespace Beaver.Commands
                 else
                 {
                     MPoints.Add(new MeasurePointVertical(mc, newPoint));
-                    if (nxy2.X > matrix.MultPoint(MPointNull.GetTheViewPoint()).X)
+                    if (newPointRotated.X > matrix.MultPoint(MPointNull.GetTheViewPoint()).X)
                     {
                         mc.mViewLine.mP2 = VecXY.SounderPoint(newPoint, mc.mViewLine.mP1, mc.mViewLine.mP2);
                     }

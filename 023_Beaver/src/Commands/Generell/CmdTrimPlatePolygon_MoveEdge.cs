@@ -48,29 +48,29 @@ namespace Beaver.Commands.Generell
                 {
                     if (this.mMouseButtonRigth)
                     {
-                        int mStep;
-                        CmdTrimPlatePolygon_MoveEdge mStep2 = this;
-                        mStep = mStep2.mStep;
-                        mStep2.mStep = mStep - 1;
+                        int currentStep;
+                        CmdTrimPlatePolygon_MoveEdge command = this;
+                        currentStep = command.mStep;
+                        command.mStep = currentStep - 1;
                         // After stepping back, step 0 leaves the command, step 1 restarts edge
                         // selection and step 3 undoes the second sub-edge pick.
-                        mStep = this.mStep;
-                        if (mStep == 0)
+                        currentStep = this.mStep;
+                        if (currentStep == 0)
                         {
                             this.mMdiParent.ResetRaltaliaSurface();
                             return;
                         }
-                        if (mStep == 1)
+                        if (currentStep == 1)
                         {
                             this.SetStep1();
                             return;
                         }
-                        if (mStep == 2)
+                        if (currentStep == 2)
                         {
                             base.ShowCurrendStatus();
                             return;
                         }
-                        if (mStep != 3)
+                        if (currentStep != 3)
                         {
                             return;
                         }
@@ -91,14 +91,14 @@ namespace Beaver.Commands.Generell
                     }
                     else
                     {
-                        int mStep;
-                        CmdTrimPlatePolygon_MoveEdge mStep3 = this;
-                        mStep = mStep3.mStep;
-                        mStep3.mStep = mStep + 1;
-                        mStep = this.mStep;
-                        if (mStep != 2)
+                        int currentStep;
+                        CmdTrimPlatePolygon_MoveEdge command = this;
+                        currentStep = command.mStep;
+                        command.mStep = currentStep + 1;
+                        currentStep = this.mStep;
+                        if (currentStep != 2)
                         {
-                            if (mStep == 3)
+                            if (currentStep == 3)
                             {
                                 if (!this.mbSubEdge)
                                 {
@@ -108,7 +108,7 @@ namespace Beaver.Commands.Generell
                                 base.ShowCurrendStatus();
                                 return;
                             }
-                            else if (mStep == 4)
+                            else if (currentStep == 4)
                             {
                                 // Start and end points closer than 0.01 give no section, so the
                                 // end-point pick is repeated.
@@ -146,7 +146,7 @@ namespace Beaver.Commands.Generell
                                 base.ShowCurrendStatus();
                                 return;
                             }
-                            else if (mStep != 5)
+                            else if (currentStep != 5)
                             {
                                 return;
                             }
@@ -294,12 +294,12 @@ namespace Beaver.Commands.Generell
 
         private void ShowParamsDialog()
         {
-            PolyPointW polyPointW = this.mPoly.Item(this.mIndex);
-            VecXY vecXY = this.mMatrix.MultPoint2(this.mSelPoint1.X * 100.0, this.mSelPoint1.Y * 100.0, this.mSelPoint1.Z * 100.0);
+            PolyPointW edgeStart = this.mPoly.Item(this.mIndex);
+            VecXY pickedPoint = this.mMatrix.MultPoint2(this.mSelPoint1.X * 100.0, this.mSelPoint1.Y * 100.0, this.mSelPoint1.Z * 100.0);
             // (Y, -X) of the edge vector is its unit normal. The dot product below is the signed
             // offset of the picked point from the edge, in polygon units.
-            VecXY vecXY2 = new VecXY(this.mVec2.Y, -this.mVec2.X);
-            vecXY2.Normalize();
+            VecXY edgeNormal = new VecXY(this.mVec2.Y, -this.mVec2.X);
+            edgeNormal.Normalize();
             // The arrow runs from the foot point on the edge to the picked point on the reference
             // plane.
             this.mSelPoint2 = VecXYZ.SounderPoint(this.mSelPoint1, this.mRay3.Org, this.mRay3.Dir);
@@ -307,7 +307,7 @@ namespace Beaver.Commands.Generell
             this.mMdiParent.view.ClearRunningObjs();
             this.AddRunningArrowObj(this.mSelPoint2, this.mSelPoint1);
             this.mMdiParent.view.RefreshRunnings();
-            using (AuxLineParaDlg auxLineParaDlg = new AuxLineParaDlg(this, VecXY.Dot(new VecXY(vecXY.X - polyPointW.X, vecXY.Y - polyPointW.Y), vecXY2), this.mMdiParent.StrMan.genRL.Abstand, true))
+            using (AuxLineParaDlg auxLineParaDlg = new AuxLineParaDlg(this, VecXY.Dot(new VecXY(pickedPoint.X - edgeStart.X, pickedPoint.Y - edgeStart.Y), edgeNormal), this.mMdiParent.StrMan.genRL.Abstand, true))
             {
                 // OK commits through FinishCommand. Cancel returns to edge selection.
                 auxLineParaDlg.ShowDialog();
@@ -328,63 +328,63 @@ namespace Beaver.Commands.Generell
         /// </summary>
         private void TrimPlatePolygon(double d)
         {
-            VecXY vecXY2;
-            VecXY vecXY3;
+            VecXY lineStart;
+            VecXY lineEnd;
             // d == 0 places the line through the cursor point. Otherwise the start vertex is
             // offset by d metres along the normal. Example: d = 0.25 shifts by 25 polygon units.
             if (d == 0.0)
             {
-                vecXY2 = this.mMatrix.MultPoint2(this.mSelPoint1.X * 100.0, this.mSelPoint1.Y * 100.0, this.mSelPoint1.Z * 100.0);
+                lineStart = this.mMatrix.MultPoint2(this.mSelPoint1.X * 100.0, this.mSelPoint1.Y * 100.0, this.mSelPoint1.Z * 100.0);
             }
             else
             {
-                PolyPointW polyPointW = this.mPoly.Item(this.mIndex);
-                VecXY vecXY4 = VecXY.Normalize(this.mVec2);
-                vecXY2 = new VecXY(polyPointW.X + vecXY4.Y * d * 100.0, polyPointW.Y - vecXY4.X * d * 100.0);
+                PolyPointW edgeStart = this.mPoly.Item(this.mIndex);
+                VecXY edgeDir = VecXY.Normalize(this.mVec2);
+                lineStart = new VecXY(edgeStart.X + edgeDir.Y * d * 100.0, edgeStart.Y - edgeDir.X * d * 100.0);
                 this.mMdiParent.view.ClearRunningObjs();
                 // The arrow is drawn in model space, so the offset goes back through the
                 // transposed matrix, unscaled in metres.
-                this.AddRunningArrowObj(this.mSelPoint2, this.mSelPoint2 + this.mMatrix.Transpose().MultVec(vecXY4.Y * d, -vecXY4.X * d));
+                this.AddRunningArrowObj(this.mSelPoint2, this.mSelPoint2 + this.mMatrix.Transpose().MultVec(edgeDir.Y * d, -edgeDir.X * d));
             }
-            vecXY3 = vecXY2 + this.mVec2;
-            VecXY vecXY;
-            VecXY vecXY5;
+            lineEnd = lineStart + this.mVec2;
+            VecXY newStart;
+            VecXY newEnd;
             // Neighbour edges wrap around the closed polygon. For index 0 the previous edge is
             // last→0, and for the second-to-last index the next edge is (i+1)→0.
             if (this.mIndex == 0)
             {
-                vecXY = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(this.mPoly.Count - 1)), new VecXY(this.mPoly.Item(0)), vecXY2, vecXY3);
-                vecXY5 = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(1)), new VecXY(this.mPoly.Item(2)), vecXY2, vecXY3);
+                newStart = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(this.mPoly.Count - 1)), new VecXY(this.mPoly.Item(0)), lineStart, lineEnd);
+                newEnd = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(1)), new VecXY(this.mPoly.Item(2)), lineStart, lineEnd);
             }
             else if (this.mIndex == this.mPoly.Count - 1)
             {
-                vecXY = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(this.mIndex - 1)), new VecXY(this.mPoly.Item(this.mIndex)), vecXY2, vecXY3);
-                vecXY5 = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(0)), new VecXY(this.mPoly.Item(1)), vecXY2, vecXY3);
+                newStart = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(this.mIndex - 1)), new VecXY(this.mPoly.Item(this.mIndex)), lineStart, lineEnd);
+                newEnd = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(0)), new VecXY(this.mPoly.Item(1)), lineStart, lineEnd);
             }
             else if (this.mIndex == this.mPoly.Count - 2)
             {
-                vecXY = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(this.mIndex - 1)), new VecXY(this.mPoly.Item(this.mIndex)), vecXY2, vecXY3);
-                vecXY5 = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(this.mIndex + 1)), new VecXY(this.mPoly.Item(0)), vecXY2, vecXY3);
+                newStart = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(this.mIndex - 1)), new VecXY(this.mPoly.Item(this.mIndex)), lineStart, lineEnd);
+                newEnd = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(this.mIndex + 1)), new VecXY(this.mPoly.Item(0)), lineStart, lineEnd);
             }
             else
             {
-                vecXY = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(this.mIndex - 1)), new VecXY(this.mPoly.Item(this.mIndex)), vecXY2, vecXY3);
-                vecXY5 = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(this.mIndex + 1)), new VecXY(this.mPoly.Item(this.mIndex + 2)), vecXY2, vecXY3);
+                newStart = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(this.mIndex - 1)), new VecXY(this.mPoly.Item(this.mIndex)), lineStart, lineEnd);
+                newEnd = VecXY.Intersection_Line_Line(new VecXY(this.mPoly.Item(this.mIndex + 1)), new VecXY(this.mPoly.Item(this.mIndex + 2)), lineStart, lineEnd);
             }
             // The edit goes into a clone, so mPoly stays the unmodified source for every further
             // preview.
             this.mPoly2 = this.mPoly.Clone();
-            this.mPoly2.Item(this.mIndex).X = vecXY.X;
-            this.mPoly2.Item(this.mIndex).Y = vecXY.Y;
+            this.mPoly2.Item(this.mIndex).X = newStart.X;
+            this.mPoly2.Item(this.mIndex).Y = newStart.Y;
             if (this.mIndex + 1 == this.mPoly.Count)
             {
-                this.mPoly2.Item(0).X = vecXY5.X;
-                this.mPoly2.Item(0).Y = vecXY5.Y;
+                this.mPoly2.Item(0).X = newEnd.X;
+                this.mPoly2.Item(0).Y = newEnd.Y;
             }
             else
             {
-                this.mPoly2.Item(this.mIndex + 1).X = vecXY5.X;
-                this.mPoly2.Item(this.mIndex + 1).Y = vecXY5.Y;
+                this.mPoly2.Item(this.mIndex + 1).X = newEnd.X;
+                this.mPoly2.Item(this.mIndex + 1).Y = newEnd.Y;
             }
             this.mPoly2.CheckPointAligning(false);
             // Index -1 and solid 2 address the preview tree, not the model. The highlighted box
@@ -393,11 +393,11 @@ namespace Beaver.Commands.Generell
             this.mTree.SOLID_Compute(2);
             this.mTree.SOLID_CollectionCreate(2);
             this.mMdiParent.view.ClearBoxes();
-            MBaseObj mbaseObj = MBaseObj.CreateFromSolid(this.mTree, 0);
-            if (mbaseObj != null)
+            MBaseObj previewBox = MBaseObj.CreateFromSolid(this.mTree, 0);
+            if (previewBox != null)
             {
-                mbaseObj.mBoxTyp = eBoxTypes.Highlight;
-                this.mMdiParent.D3DModelCache.boxCollection.Add(mbaseObj);
+                previewBox.mBoxTyp = eBoxTypes.Highlight;
+                this.mMdiParent.D3DModelCache.boxCollection.Add(previewBox);
                 this.mMdiParent.view.RefreshBoxes();
             }
         }
@@ -408,19 +408,19 @@ namespace Beaver.Commands.Generell
         /// </summary>
         private void TrimPlatePolygon_2(double d)
         {
-            VecXY vecXY = new VecXY(this.mVec2.Y, -this.mVec2.X);
-            vecXY.Normalize();
+            VecXY edgeNormal = new VecXY(this.mVec2.Y, -this.mVec2.X);
+            edgeNormal.Normalize();
             if (d == 0.0)
             {
-                PolyPointW polyPointW = this.mPoly.Item(this.mIndex);
+                PolyPointW edgeStart = this.mPoly.Item(this.mIndex);
                 // d == 0 takes the signed normal distance of the cursor from the edge start. A
                 // dialog value is in metres and is scaled by 100.
-                d = VecXY.Dot(this.mMatrix.MultPoint2(this.mSelPoint1 * 100.0) - new VecXY(polyPointW.X, polyPointW.Y), vecXY);
+                d = VecXY.Dot(this.mMatrix.MultPoint2(this.mSelPoint1 * 100.0) - new VecXY(edgeStart.X, edgeStart.Y), edgeNormal);
             }
             else
             {
                 this.mMdiParent.view.ClearRunningObjs();
-                this.AddRunningArrowObj(this.mSelPoint2, this.mSelPoint2 + this.mMatrix.Transpose().MultVec(vecXY.X * d, vecXY.Y * d));
+                this.AddRunningArrowObj(this.mSelPoint2, this.mSelPoint2 + this.mMatrix.Transpose().MultVec(edgeNormal.X * d, edgeNormal.Y * d));
                 d *= 100.0;
             }
             // An offset under 0.01 polygon units would add degenerate points, so the preview is
@@ -429,54 +429,54 @@ namespace Beaver.Commands.Generell
             {
                 return;
             }
-            VecXY vecXY2 = this.mMatrix.MultPoint2(this.mRay3.Org * 100.0);
-            VecXY vecXY3 = this.mMatrix.MultPoint2(this.mRay3.NewP2 * 100.0);
-            VecXY vecXY5;
-            VecXY vecXY4;
+            VecXY sectionStart = this.mMatrix.MultPoint2(this.mRay3.Org * 100.0);
+            VecXY sectionEnd = this.mMatrix.MultPoint2(this.mRay3.NewP2 * 100.0);
+            VecXY shiftedStart;
+            VecXY shiftedEnd;
             // When a section end sits on a corner, that shifted point slides along the adjacent
             // edge instead of moving straight along the normal. The factor is cross(offset, edge)
             // / cross(adjacent, edge), which lands it on the offset line.
             if (this.mbSideAligning)
             {
-                VecXY vecXY6;
-                if (vecXY2.CompareLocation(new VecXY(this.mPoly.Item(this.mIndex))))
+                VecXY adjacentEdge;
+                if (sectionStart.CompareLocation(new VecXY(this.mPoly.Item(this.mIndex))))
                 {
-                    vecXY6 = this.mMatrix.MultVec2(new VecXY(this.mPoly.Item((this.mIndex + this.mPoly.Count - 1) % this.mPoly.Count), this.mPoly.Item(this.mIndex)));
-                    vecXY5 = vecXY2 + vecXY6 * ((vecXY.Y * d * this.mVec2.X - vecXY.X * d * this.mVec2.Y) / (vecXY6.Y * this.mVec2.X - vecXY6.X * this.mVec2.Y));
-                    vecXY4 = new VecXY(vecXY3.X + vecXY.X * d, vecXY3.Y + vecXY.Y * d);
+                    adjacentEdge = this.mMatrix.MultVec2(new VecXY(this.mPoly.Item((this.mIndex + this.mPoly.Count - 1) % this.mPoly.Count), this.mPoly.Item(this.mIndex)));
+                    shiftedStart = sectionStart + adjacentEdge * ((edgeNormal.Y * d * this.mVec2.X - edgeNormal.X * d * this.mVec2.Y) / (adjacentEdge.Y * this.mVec2.X - adjacentEdge.X * this.mVec2.Y));
+                    shiftedEnd = new VecXY(sectionEnd.X + edgeNormal.X * d, sectionEnd.Y + edgeNormal.Y * d);
                 }
                 else
                 {
-                    vecXY6 = this.mMatrix.MultVec2(new VecXY(this.mPoly.Item((this.mIndex + 1) % this.mPoly.Count), this.mPoly.Item((this.mIndex + 2) % this.mPoly.Count)));
-                    vecXY4 = vecXY3 + vecXY6 * ((vecXY.Y * d * this.mVec2.X - vecXY.X * d * this.mVec2.Y) / (vecXY6.Y * this.mVec2.X - vecXY6.X * this.mVec2.Y));
-                    vecXY5 = new VecXY(vecXY2.X + vecXY.X * d, vecXY2.Y + vecXY.Y * d);
+                    adjacentEdge = this.mMatrix.MultVec2(new VecXY(this.mPoly.Item((this.mIndex + 1) % this.mPoly.Count), this.mPoly.Item((this.mIndex + 2) % this.mPoly.Count)));
+                    shiftedEnd = sectionEnd + adjacentEdge * ((edgeNormal.Y * d * this.mVec2.X - edgeNormal.X * d * this.mVec2.Y) / (adjacentEdge.Y * this.mVec2.X - adjacentEdge.X * this.mVec2.Y));
+                    shiftedStart = new VecXY(sectionStart.X + edgeNormal.X * d, sectionStart.Y + edgeNormal.Y * d);
                 }
             }
             else
             {
-                vecXY5 = new VecXY(vecXY2.X + vecXY.X * d, vecXY2.Y + vecXY.Y * d);
-                vecXY4 = new VecXY(vecXY3.X + vecXY.X * d, vecXY3.Y + vecXY.Y * d);
+                shiftedStart = new VecXY(sectionStart.X + edgeNormal.X * d, sectionStart.Y + edgeNormal.Y * d);
+                shiftedEnd = new VecXY(sectionEnd.X + edgeNormal.X * d, sectionEnd.Y + edgeNormal.Y * d);
             }
             // If the shifted start coincides with the unshifted one, the step would be empty.
-            if (Math.Abs(vecXY2.X - vecXY5.X) < 0.01 && Math.Abs(vecXY2.Y - vecXY5.Y) < 0.01)
+            if (Math.Abs(sectionStart.X - shiftedStart.X) < 0.01 && Math.Abs(sectionStart.Y - shiftedStart.Y) < 0.01)
             {
                 return;
             }
             this.mPoly2 = this.mPoly.Clone();
-            this.mPoly2.Insert(this.mIndex + 1, new PolyPointW(vecXY2.X, vecXY2.Y, 0.0, int.MaxValue));
-            this.mPoly2.Insert(this.mIndex + 2, new PolyPointW(vecXY5.X, vecXY5.Y, 0.0, int.MaxValue));
-            this.mPoly2.Insert(this.mIndex + 3, new PolyPointW(vecXY4.X, vecXY4.Y, 0.0, int.MaxValue));
-            this.mPoly2.Insert(this.mIndex + 4, new PolyPointW(vecXY3.X, vecXY3.Y, 0.0, int.MaxValue));
+            this.mPoly2.Insert(this.mIndex + 1, new PolyPointW(sectionStart.X, sectionStart.Y, 0.0, int.MaxValue));
+            this.mPoly2.Insert(this.mIndex + 2, new PolyPointW(shiftedStart.X, shiftedStart.Y, 0.0, int.MaxValue));
+            this.mPoly2.Insert(this.mIndex + 3, new PolyPointW(shiftedEnd.X, shiftedEnd.Y, 0.0, int.MaxValue));
+            this.mPoly2.Insert(this.mIndex + 4, new PolyPointW(sectionEnd.X, sectionEnd.Y, 0.0, int.MaxValue));
             this.mPoly2.CheckPointAligning(false);
             this.mTree.PLATE_SetPolygon(-1, this.mPoly2);
             this.mTree.SOLID_Compute(2);
             this.mTree.SOLID_CollectionCreate(2);
-            MBaseObj mbaseObj = MBaseObj.CreateFromSolid(this.mTree, 0);
-            if (mbaseObj != null)
+            MBaseObj previewBox = MBaseObj.CreateFromSolid(this.mTree, 0);
+            if (previewBox != null)
             {
-                mbaseObj.mBoxTyp = eBoxTypes.Highlight;
+                previewBox.mBoxTyp = eBoxTypes.Highlight;
                 this.mMdiParent.view.ClearBoxes();
-                this.mMdiParent.D3DModelCache.boxCollection.Add(mbaseObj);
+                this.mMdiParent.D3DModelCache.boxCollection.Add(previewBox);
                 this.mMdiParent.view.RefreshBoxes();
             }
         }

@@ -47,8 +47,8 @@ namespace Beaver.Commands
                 {
                     try
                     {
-                        int objectIDFromNodeID = mMdiParent.NcTree.NODE_FindParent(base.mCurrentTreeID, this.mFilter);
-                        if (objectIDFromNodeID >= 0)
+                        int groupID = mMdiParent.NcTree.NODE_FindParent(base.mCurrentTreeID, this.mFilter);
+                        if (groupID >= 0)
                         {
                             int num2 = mMdiParent.NcTree.NODE_FindParent(base.mCurrentTreeID, 80267);
                             // Inside a stair node, a box that already exists is removed, which
@@ -56,29 +56,29 @@ namespace Beaver.Commands
                             // whole stair.
                             if (num2 > 0)
                             {
-                                MBaseObj obj2 = mMdiParent.D3DModelCache.boxCollection.FindAboutTreeID(num2);
-                                if (obj2 != null)
+                                MBaseObj stairBox = mMdiParent.D3DModelCache.boxCollection.FindAboutTreeID(num2);
+                                if (stairBox != null)
                                 {
-                                    mMdiParent.D3DModelCache.boxCollection.Remove(obj2);
+                                    mMdiParent.D3DModelCache.boxCollection.Remove(stairBox);
                                     mMdiParent.view.RefreshBoxes();
                                     return;
                                 }
                                 if ((MessageBoxEx.Show(Mdi.StrMan.FindStringByKey("SellFullStaire"), base.mTextFunction, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
                                 {
-                                    objectIDFromNodeID = num2;
+                                    groupID = num2;
                                 }
                             }
                             else
                             {
                                 // Outside a stair, the selection climbs to a parent of type 80201
                                 // when one exists.
-                                num2 = mMdiParent.NcTree.NODE_FindParent(objectIDFromNodeID, 80201);
+                                num2 = mMdiParent.NcTree.NODE_FindParent(groupID, 80201);
                                 if (num2 != -1)
                                 {
-                                    objectIDFromNodeID = num2;
+                                    groupID = num2;
                                 }
                             }
-                            MBaseObj obj3 = mMdiParent.D3DModelCache.boxCollection.FindAboutTreeID(objectIDFromNodeID);
+                            MBaseObj obj3 = mMdiParent.D3DModelCache.boxCollection.FindAboutTreeID(groupID);
                             // A second click on an existing box removes it, but only in
                             // multi-selection mode.
                             if ((obj3 != null) && mMdiParent.D3DModelCache.mParameter.mbMultySelection)
@@ -88,16 +88,16 @@ namespace Beaver.Commands
                             }
                             else
                             {
-                                longArrayW _w = mMdiParent.NcTree.BOUGH_GetComNodeIDs(objectIDFromNodeID);
-                                if (_w.Count != 0)
+                                longArrayW partIDs = mMdiParent.NcTree.BOUGH_GetComNodeIDs(groupID);
+                                if (partIDs.Count != 0)
                                 {
                                     // The start values stand in for infinity so GetBox can widen
                                     // the box. If none of the parts is found, min stays above max.
                                     VecXYZ min = new VecXYZ(1E+16, 1E+16, 1E+16);
                                     VecXYZ max = new VecXYZ(-1E+16, -1E+16, -1E+16);
-                                    for (int i = 0; i != _w.Count; i++)
+                                    for (int i = 0; i != partIDs.Count; i++)
                                     {
-                                        obj3 = mMdiParent.D3DModelCache.FindTesselObj(_w.ItemVal(i));
+                                        obj3 = mMdiParent.D3DModelCache.FindTesselObj(partIDs.ItemVal(i));
                                         if (obj3 != null)
                                         {
                                             obj3.GetBox(ref min, ref max, true);
@@ -106,9 +106,9 @@ namespace Beaver.Commands
                                     // The box is placed at min.X and at the centre of Y and Z,
                                     // then given the full extent of each axis.
                                     obj3 = SolidTesselObj.CreateSelectionBox(Matrix43.Translation(min.X, ((min.Y + max.Y) * 0.5), ((min.Z + max.Z) * 0.5)), (max.X - min.X), (max.Y - min.Y), (max.Z - min.Z), mMdiParent.mProject.defaultValues.mBorderThickness);
-                                    obj3.mTreeID = objectIDFromNodeID;
+                                    obj3.mTreeID = groupID;
                                     obj3.mBoxTyp = eBoxTypes.enumNC_Selected;
-                                    obj3.mFilterNumber = mMdiParent.NcTree.NODE_GetMachineNumber(objectIDFromNodeID);
+                                    obj3.mFilterNumber = mMdiParent.NcTree.NODE_GetMachineNumber(groupID);
                                     mMdiParent.D3DModelCache.boxCollection.Add(obj3);
                                     mMdiParent.view.RefreshBoxes();
                                     // Single selection ends the picking mode after the first box.
@@ -177,20 +177,20 @@ namespace Beaver.Commands
             MObjCollection theCollection = mMdiParent.D3DModelCache.FindObjsOnLine(ray);
             if (theCollection.Count != 0)
             {
-                foreach (MBaseObj obj2 in theCollection)
+                foreach (MBaseObj hitObj in theCollection)
                 {
                     base.Counter++;
                     // A null pick filter lets every part through. Otherwise only parts whose
                     // filter number is in the list are toggled.
-                    if ((mMdiParent.D3DModelCache.mParameter.mPickFilter == null) || (mMdiParent.D3DModelCache.mParameter.mPickFilter.FindVal(obj2.filterNumber) >= 0))
+                    if ((mMdiParent.D3DModelCache.mParameter.mPickFilter == null) || (mMdiParent.D3DModelCache.mParameter.mPickFilter.FindVal(hitObj.filterNumber) >= 0))
                     {
-                        if (mMdiParent.view.FindBoxElement(obj2.mTreeID))
+                        if (mMdiParent.view.FindBoxElement(hitObj.mTreeID))
                         {
-                            mMdiParent.view.DeleteBoxElement(obj2.mTreeID);
+                            mMdiParent.view.DeleteBoxElement(hitObj.mTreeID);
                         }
                         else
                         {
-                            mMdiParent.view.SetBoxElement(this.mSelCompBoxTyp, obj2.mIdentPoint.P, obj2.mTreeID);
+                            mMdiParent.view.SetBoxElement(this.mSelCompBoxTyp, hitObj.mIdentPoint.P, hitObj.mTreeID);
                         }
                     }
                 }
@@ -210,11 +210,11 @@ namespace Beaver.Commands
         {
             if (base.mMouseButtonRigth)
             {
-                int num2;
+                int boxCount;
                 // A right click goes back one step: from step 1 the command ends, from step 2 it
                 // returns to picking point 1, and from step 3 it removes the boxes just added.
-                int num = --this.mStep;
-                switch (num)
+                int newStep = --this.mStep;
+                switch (newStep)
                 {
                     case 0:
                         mMdiParent.view.ClearRunningObjs();
@@ -227,14 +227,14 @@ namespace Beaver.Commands
                         return;
 
                     case 2:
-                        num2 = mMdiParent.D3DModelCache.boxCollection.Count;
+                        boxCount = mMdiParent.D3DModelCache.boxCollection.Count;
                         // This assumes the last Counter boxes in the collection are the ones this
                         // line selection added. Counter counts every hit, including parts that
                         // were filtered out or toggled off, so that many entries are removed from
                         // the end.
                         while (base.Counter-- != 0)
                         {
-                            mMdiParent.D3DModelCache.boxCollection.RemoveAt(--num2);
+                            mMdiParent.D3DModelCache.boxCollection.RemoveAt(--boxCount);
                         }
                         mMdiParent.view.RefreshBoxes();
                         return;
@@ -285,9 +285,9 @@ namespace Beaver.Commands
                 {
                     if (base.mCurrentTreeID > 0)
                     {
-                        CrossObj obj3 = new CrossObj(base.mCurrentInterPoint.P);
-                        obj3.color = System.Drawing.Color.Yellow;
-                        Mdi.project.D3DModelCache.runningCollection.Add(obj3);
+                        CrossObj cursorCross = new CrossObj(base.mCurrentInterPoint.P);
+                        cursorCross.color = System.Drawing.Color.Yellow;
+                        Mdi.project.D3DModelCache.runningCollection.Add(cursorCross);
                     }
                 }
                 else
@@ -303,14 +303,14 @@ namespace Beaver.Commands
                     {
                         ztToPos = new VecXYZ(base.mCurrentInterPoint.P);
                     }
-                    Line3DObj obj2 = new Line3DObj(new EqRay(true, this.mP1, ztToPos), System.Drawing.Color.Red);
-                    Mdi.project.D3DModelCache.runningCollection.Add(obj2);
-                    CrossObj obj4 = new CrossObj(ztToPos);
-                    obj4.color = System.Drawing.Color.Yellow;
-                    Mdi.project.D3DModelCache.runningCollection.Add(obj4);
-                    CrossObj obj3 = new CrossObj(ztToPos);
-                    obj3.color = System.Drawing.Color.Yellow;
-                    Mdi.project.D3DModelCache.runningCollection.Add(obj3);
+                    Line3DObj previewLine = new Line3DObj(new EqRay(true, this.mP1, ztToPos), System.Drawing.Color.Red);
+                    Mdi.project.D3DModelCache.runningCollection.Add(previewLine);
+                    CrossObj endCross = new CrossObj(ztToPos);
+                    endCross.color = System.Drawing.Color.Yellow;
+                    Mdi.project.D3DModelCache.runningCollection.Add(endCross);
+                    CrossObj cursorCross = new CrossObj(ztToPos);
+                    cursorCross.color = System.Drawing.Color.Yellow;
+                    Mdi.project.D3DModelCache.runningCollection.Add(cursorCross);
                 }
                 mMdiParent.view.RefreshRunnings();
             }

@@ -109,10 +109,10 @@ namespace Beaver.Commands.Delete
             // the picked one.
             if (this.mFilter.Contains(80459))
             {
-              int num1 = this.Mdi.NcTree.NODE_FindParent(current.mVal, this.mFilter);
-              int num2 = this.Mdi.NcTree.NODE_GetParentID(num1, 1);
-              foreach (int num3 in this.Mdi.NcTree.BOUGH_GetTreeIDArray(num2, this.mFilter).mArray)
-                this.DeleteComp(num3, undoObj);
+              int pickedSurfaceID = this.Mdi.NcTree.NODE_FindParent(current.mVal, this.mFilter);
+              int sharedParentID = this.Mdi.NcTree.NODE_GetParentID(pickedSurfaceID, 1);
+              foreach (int surfaceID in this.Mdi.NcTree.BOUGH_GetTreeIDArray(sharedParentID, this.mFilter).mArray)
+                this.DeleteComp(surfaceID, undoObj);
             }
             else
               this.DeleteComp(this.Mdi.NcTree.NODE_FindParent(current.mVal, this.mFilter), undoObj);
@@ -206,18 +206,18 @@ namespace Beaver.Commands.Delete
     {
       try
       {
-        bool flag = false;
-        int index1 = -1;
+        bool isChosen = false;
+        int idIndex = -1;
         foreach (intObj intObj in this.mDeleteRafterSurfaceIDs)
         {
-          ++index1;
+          ++idIndex;
           if (intObj.mVal == this.mCurrentTreeID)
           {
-            flag = true;
+            isChosen = true;
             break;
           }
         }
-        if (!flag)
+        if (!isChosen)
         {
           this.mDeleteRafterSurfaceIDs.Add(this.mCurrentTreeID);
           if (this.mXObj == null)
@@ -229,12 +229,12 @@ namespace Beaver.Commands.Delete
         }
         else
         {
-          this.mDeleteRafterSurfaceIDs.RemoveAt(index1);
+          this.mDeleteRafterSurfaceIDs.RemoveAt(idIndex);
           // The box list can be shorter than the ID list when mXObj was null at add time, so the
           // index is checked first.
-          if (this.mBoxCol.Count <= index1)
+          if (this.mBoxCol.Count <= idIndex)
             return;
-          this.mBoxCol.RemoveAt(index1);
+          this.mBoxCol.RemoveAt(idIndex);
         }
       }
       catch (Exception ex)
@@ -337,29 +337,29 @@ namespace Beaver.Commands.Delete
           return;
         // Dormer deletion is recognised by its first filter code; only then are the openings it
         // cut removed as well.
-        bool flag = this.mFilter.ItemVal(0) == 80201;
-        for (int index1 = 0; index1 < count; ++index1)
+        bool isDormer = this.mFilter.ItemVal(0) == 80201;
+        for (int i = 0; i < count; ++i)
         {
-          int index2 = longArrayW.ItemVal(index1);
-          if (index2 >= 0)
+          int nodeID = longArrayW.ItemVal(i);
+          if (nodeID >= 0)
           {
             NCTreeStructW structW = new NCTreeStructW(false);
             // A copy of the branch is taken before deletion so undo can put it back under its
             // parent.
-            int index3 = structW.BOUGH_InsertNode(0, true, this.mProjectTree, index2, true);
-            if (this.mProjectTree.NODE_SetCurrent(index2))
+            int copiedNodeID = structW.BOUGH_InsertNode(0, true, this.mProjectTree, nodeID, true);
+            if (this.mProjectTree.NODE_SetCurrent(nodeID))
             {
-              if (flag)
+              if (isDormer)
               {
                 this.DeleteDormerHoles(undoObj);
                 // Removing the dormer openings moves the current node, so the dormer is made
                 // current again before its parent is read.
-                this.mProjectTree.NODE_SetCurrent(index2);
+                this.mProjectTree.NODE_SetCurrent(nodeID);
               }
               int parentId = this.mProjectTree.NODE_GetParentID();
               // The branch is recorded for undo only when the view actually deleted it.
-              if (this.Mdi.view.DeleteBough(index2, true, true))
-                undoObj.AddPartialTree(structW, index3, parentId);
+              if (this.Mdi.view.DeleteBough(nodeID, true, true))
+                undoObj.AddPartialTree(structW, copiedNodeID, parentId);
             }
           }
         }
@@ -392,7 +392,7 @@ namespace Beaver.Commands.Delete
             if (this.mProjectTree.NODE_GetMachineNumber(parentID) == 80451)
             {
               this.mProjectTree.NODE_SetCurrent(parentID);
-              string str = this.mProjectTree.NODE_AttribGet("i", -1);
+              string iAttrib = this.mProjectTree.NODE_AttribGet("i", -1);
               // The parent is moved to twice; the first call's result is the node whose view
               // objects get rebuilt.
               int code = this.mProjectTree.NODE_ParentSetCurrent(-1, 1, -1);
@@ -400,29 +400,29 @@ namespace Beaver.Commands.Delete
               longArrayW boughTreeIdArray3 = this.mProjectTree.BOUGH_GetTreeIDArray(-1, 80453, 80455);
               for (int index3 = 0; index3 != boughTreeIdArray3.Count; ++index3)
               {
-                int num = boughTreeIdArray3.ItemVal(index3);
-                this.mProjectTree.NODE_SetCurrent(num);
-                if (str == this.mProjectTree.NODE_AttribGet("i", -1))
+                int childID = boughTreeIdArray3.ItemVal(index3);
+                this.mProjectTree.NODE_SetCurrent(childID);
+                if (iAttrib == this.mProjectTree.NODE_AttribGet("i", -1))
                 {
                   NCTreeStructW structW = new NCTreeStructW(false);
-                  structW.BOUGH_InsertNode(0, true, this.mProjectTree, num);
+                  structW.BOUGH_InsertNode(0, true, this.mProjectTree, childID);
                   int parentId = this.mProjectTree.NODE_GetParentID();
                   // View objects are removed before the tree delete and rebuilt from the parent
                   // afterwards, so the display matches the tree.
                   this.mMdiParent.view.DeleteBoughObjects(parentId);
-                  if (this.mProjectTree.BOUGH_Delete(num))
+                  if (this.mProjectTree.BOUGH_Delete(childID))
                   {
-                    undoObj.AddPartialTree(structW, num, parentId);
+                    undoObj.AddPartialTree(structW, childID, parentId);
                     this.mMdiParent.view.CreateBoughObjects87(parentId);
                   }
                 }
               }
               this.mMdiParent.view.DeleteBoughObjects(code);
-              NCTreeStructW structW1 = new NCTreeStructW(false);
-              structW1.BOUGH_InsertNode(0, true, this.mProjectTree, parentID);
+              NCTreeStructW parentCopy = new NCTreeStructW(false);
+              parentCopy.BOUGH_InsertNode(0, true, this.mProjectTree, parentID);
               if (this.mProjectTree.BOUGH_Delete(parentID))
               {
-                undoObj.AddPartialTree(structW1, parentID, code);
+                undoObj.AddPartialTree(parentCopy, parentID, code);
                 this.mMdiParent.view.CreateBoughObjects87(code);
               }
               // Only the first matching connection is handled; the method returns after it.
@@ -453,9 +453,9 @@ namespace Beaver.Commands.Delete
         CmdDeleteByRoofSurface deleteByRoofSurface = this;
         // A right click goes back one step; moving below step 1 cancels the command and clears
         // boxes and running objects.
-        int num = deleteByRoofSurface.mStep - 1;
-        deleteByRoofSurface.mStep = num;
-        switch (num)
+        int newStep = deleteByRoofSurface.mStep - 1;
+        deleteByRoofSurface.mStep = newStep;
+        switch (newStep)
         {
           default:
             this.Mdi.view.ClearBoxes();

@@ -177,11 +177,11 @@ namespace Beaver.Commands.Roofs.Rafter
                                 // Each rafter's roof is recomputed once per selected rafter, so a
                                 // roof that holds several selected rafters is computed several
                                 // times.
-                                int num = mMdiParent.NcTree.NODE_FindParent(mRafterID.mVal, 80004);
-                                if (num >= 0)
+                                int roofID = mMdiParent.NcTree.NODE_FindParent(mRafterID.mVal, 80004);
+                                if (roofID >= 0)
                                 {
-                                    mMdiParent.view.DeleteBoughObjects(num);
-                                    structure.ComputeRoof(num, true, false, false, false, true);
+                                    mMdiParent.view.DeleteBoughObjects(roofID);
+                                    structure.ComputeRoof(roofID, true, false, false, false, true);
                                 }
                             }
                         }
@@ -266,30 +266,30 @@ namespace Beaver.Commands.Roofs.Rafter
                         // The offset is computed before the node is made current, because
                         // ComputeOffsetSupport looks up the pitch in the real tree and not in the
                         // buffer.
-                        double num2 = ComputeOffsetSupport(mRafterIDs[i].mVal);
+                        double targetOffset = ComputeOffsetSupport(mRafterIDs[i].mVal);
                         if (!mBufferTree.NODE_SetAsCurrent(mRafterIDs[i].mVal))
                         {
                             continue;
                         }
                         // The Z values of all type-1 movements on the rafter are summed as the
                         // shift already applied. With no such movement the shift is 0.
-                        double num3 = 0.0;
+                        double existingShift = 0.0;
                         for (int j = 0; j < mBufferTree.NODE_MovementGetCnt(); j++)
                         {
                             MCppLink.MovementW movementW = mBufferTree.NODE_MovementGet(j);
                             if (movementW.lTyp == 1)
                             {
-                                num3 += movementW.dValZ;
+                                existingShift += movementW.dValZ;
                             }
                         }
                         // Only the difference between the target and the existing shift is added.
                         // For example, an existing shift of 30 and a target of 50 adds 20, so the
                         // total becomes 50 and repeated edits do not stack up.
-                        double num4 = num2 - num3;
-                        mBufferTree.NODE_MovementAdd(1, "0", "0", num4.ToString());
+                        double shiftToAdd = targetOffset - existingShift;
+                        mBufferTree.NODE_MovementAdd(1, "0", "0", shiftToAdd.ToString());
                         // The absolute offset and its mode (1 for lotangle, 0 for vertical) are
                         // stored on the node so they can be read back from the rafter later.
-                        mBufferTree.NODE_AttribSet(SRoof.OffsetSupportHight, num2.ToString(), false);
+                        mBufferTree.NODE_AttribSet(SRoof.OffsetSupportHight, targetOffset.ToString(), false);
                         int value = (mDlgOffsetSupport.GetOffsetSupportTyp == Beaver.Forms.Roof.eOffsetSupportHight.lotangle) ? 1 : 0;
                         mBufferTree.NODE_AttribSet(SRoof.OffsetSupportTyp, value.ToString(), false);
                         mBufferTree.NODE_ParameterSet("HZ", mDlgOffsetSupport.GetRafterHight);
@@ -307,12 +307,12 @@ namespace Beaver.Commands.Roofs.Rafter
                         {
                             continue;
                         }
-                        int num5 = mBufferTree.SOLID_CollectionCreate(mRafterIDs[k].mVal);
-                        if (num5 <= 0)
+                        int solidCount = mBufferTree.SOLID_CollectionCreate(mRafterIDs[k].mVal);
+                        if (solidCount <= 0)
                         {
                             continue;
                         }
-                        for (int l = 0; l < num5; l++)
+                        for (int l = 0; l < solidCount; l++)
                         {
                             // CreateFromSolid indexes into the collection that
                             // SOLID_CollectionCreate has just built, so the two calls must stay
@@ -426,8 +426,8 @@ namespace Beaver.Commands.Roofs.Rafter
                     {
                         if (base.mMdiParent.NcTree.NODE_SetAsCurrent(item.mTreeID))
                         {
-                            int num2 = base.mMdiParent.NcTree.NODE_GetMachineNumber();
-                            if (num2 == 10006 || num2 == 10007)
+                            int machineNumber = base.mMdiParent.NcTree.NODE_GetMachineNumber();
+                            if (machineNumber == 10006 || machineNumber == 10007)
                             {
                                 mRafterIDs.Add(item.mTreeID);
                             }
@@ -545,15 +545,15 @@ namespace Beaver.Commands.Roofs.Rafter
                 if (mRafterIDs != null && mRafterIDs.Count > 0)
                 {
                     mBufferTree = new MCppLink.NCTreeStructW();
-                    int num = mBufferTree.NODE_CreateLogicalClient("Rafters");
+                    int raftersClientID = mBufferTree.NODE_CreateLogicalClient("Rafters");
                     for (int i = 0; i < mRafterIDs.Count; i++)
                     {
-                        int num2 = TreeCNC.FindParent(mMdiParent.NcTree, mRafterIDs[i].mVal, 80004);
-                        if (mMdiParent.NcTree.NODE_SetAsCurrent(num2))
+                        int roofID = TreeCNC.FindParent(mMdiParent.NcTree, mRafterIDs[i].mVal, 80004);
+                        if (mMdiParent.NcTree.NODE_SetAsCurrent(roofID))
                         {
                             MCppLink.Matrix43W mat_ = mMdiParent.NcTree.NODE_GetMatrix(mMdiParent.NcTree.NODE_GetParentID());
-                            int parentId = mBufferTree.NODE_CreateLogicalClient(num, "HelpNode", mat_);
-                            mBufferTree.BOUGH_InsertNode(parentId, true, mMdiParent.NcTree, num2);
+                            int parentId = mBufferTree.NODE_CreateLogicalClient(raftersClientID, "HelpNode", mat_);
+                            mBufferTree.BOUGH_InsertNode(parentId, true, mMdiParent.NcTree, roofID);
                         }
                     }
                     return true;
@@ -585,15 +585,15 @@ namespace Beaver.Commands.Roofs.Rafter
                         MCppLink.NCTreeStructW nCTreeStructW = new MCppLink.NCTreeStructW(false);
                         // The snapshot must be taken before BOUGH_Replace, since the replace
                         // overwrites the node.
-                        int num = nCTreeStructW.BOUGH_InsertNode(0, true, mMdiParent.NcTree, value);
+                        int copiedNodeID = nCTreeStructW.BOUGH_InsertNode(0, true, mMdiParent.NcTree, value);
                         if (mMdiParent.NcTree.BOUGH_Replace(value, mBufferTree, value))
                         {
                             // Tessellation is refreshed here only when full roof recomputation is
                             // off; otherwise Dlg_Closing rebuilds the roofs.
                             if (!mMdiParent.mProject.defaultValues.mAlwaysComputeRoofDetails && mMdiParent.NcTree.SOLID_Compute(value))
                             {
-                                int num2 = mMdiParent.NcTree.SOLID_CollectionCreate(value);
-                                for (int j = 0; j < num2; j++)
+                                int solidCount = mMdiParent.NcTree.SOLID_CollectionCreate(value);
+                                for (int j = 0; j < solidCount; j++)
                                 {
                                     MBaseObj mBaseObj = MBaseObj.CreateFromSolid(mMdiParent.NcTree, j);
                                     if (mBaseObj != null)
@@ -602,7 +602,7 @@ namespace Beaver.Commands.Roofs.Rafter
                                     }
                                 }
                             }
-                            undoNcTreeObj.AddPartialTree(nCTreeStructW, num, value);
+                            undoNcTreeObj.AddPartialTree(nCTreeStructW, copiedNodeID, value);
                         }
                     }
                 }

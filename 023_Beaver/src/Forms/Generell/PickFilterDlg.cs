@@ -93,21 +93,21 @@ namespace Beaver.Forms.Generell
                 {
                     if (row.Tag is List<int>)
                     {
-                        bool flag = false;
-                        foreach (int num in (List<int>) row.Tag)
+                        bool rowChecked = false;
+                        foreach (int typeNumber in (List<int>) row.Tag)
                         {
                             // A leaf may carry several type numbers; all matching ones are removed
                             // from mElemToCheck, but the row is checked only once.
-                            if (this.mElemToCheck.FindVal(num) >= 0)
+                            if (this.mElemToCheck.FindVal(typeNumber) >= 0)
                             {
-                                this.mElemToCheck.RemoveAt(this.mElemToCheck.FindVal(num));
-                                if (!flag)
+                                this.mElemToCheck.RemoveAt(this.mElemToCheck.FindVal(typeNumber));
+                                if (!rowChecked)
                                 {
                                     // Calls the change handler directly with true so that the
                                     // leaf, its children and all its ancestors are checked the
                                     // same way a user click would check them.
                                     this.sgPickFilter_CellValueChanged(null, new DevComponents.DotNetBar.SuperGrid.GridCellValueChangedEventArgs(row.Parent as DevComponents.DotNetBar.SuperGrid.GridPanel, row.Cells[0], row.Cells[0].Value, true));
-                                    flag = true;
+                                    rowChecked = true;
                                 }
                             }
                         }
@@ -185,9 +185,9 @@ namespace Beaver.Forms.Generell
         {
             if (gridElem is DevComponents.DotNetBar.SuperGrid.GridPanel)
             {
-                foreach (object obj2 in ((DevComponents.DotNetBar.SuperGrid.GridPanel) gridElem).Rows)
+                foreach (object childRow in ((DevComponents.DotNetBar.SuperGrid.GridPanel) gridElem).Rows)
                 {
-                    this.fillPickFilter((DevComponents.DotNetBar.SuperGrid.GridElement) obj2);
+                    this.fillPickFilter((DevComponents.DotNetBar.SuperGrid.GridElement) childRow);
                 }
             }
             else if (gridElem is DevComponents.DotNetBar.SuperGrid.GridRow)
@@ -199,9 +199,9 @@ namespace Beaver.Forms.Generell
                     {
                         if (row.Tag is List<int>)
                         {
-                            foreach (int num in (List<int>) row.Tag)
+                            foreach (int typeNumber in (List<int>) row.Tag)
                             {
-                                this.PickFilter.Add(num);
+                                this.PickFilter.Add(typeNumber);
                             }
                         }
                         else
@@ -211,9 +211,9 @@ namespace Beaver.Forms.Generell
                     }
                     else
                     {
-                        foreach (object obj2 in row.Rows)
+                        foreach (object childRow in row.Rows)
                         {
-                            this.fillPickFilter((DevComponents.DotNetBar.SuperGrid.GridElement) obj2);
+                            this.fillPickFilter((DevComponents.DotNetBar.SuperGrid.GridElement) childRow);
                         }
                     }
                 }
@@ -313,7 +313,7 @@ namespace Beaver.Forms.Generell
                         // boxes too, but they carry no type and are skipped.
                         if ((ex.Text != this.mMdiParent.StrMan.FindStringByKey("all")) && (ex.Text != this.mMdiParent.StrMan.FindStringByKey("nothing1")))
                         {
-                            bool flag = false;
+                            bool addRow = false;
                             try
                             {
                                 List<int> list = null;
@@ -327,37 +327,37 @@ namespace Beaver.Forms.Generell
                                 }
                                 if (list != null)
                                 {
-                                    foreach (int num2 in list)
+                                    foreach (int typeNumber in list)
                                     {
                                         // A type is listed only if it belongs to this category in
                                         // the project filter and the 3D model cache holds at least
                                         // one tessellated object of it, so the tree shows only
                                         // element kinds present in the model.
-                                        if (this.mMdiParent.project.mFilter.Find(int.Parse(parRow.Tag.ToString()), num2))
+                                        if (this.mMdiParent.project.mFilter.Find(int.Parse(parRow.Tag.ToString()), typeNumber))
                                         {
-                                            if (this.mMdiParent.D3DModelCache.FindTesselObjs(true, new BeaverDll.Common.intCollection(new int[] { num2 })).Count <= 0)
+                                            if (this.mMdiParent.D3DModelCache.FindTesselObjs(true, new BeaverDll.Common.intCollection(new int[] { typeNumber })).Count <= 0)
                                             {
                                                 continue;
                                             }
-                                            flag = true;
+                                            addRow = true;
                                             break;
                                         }
                                         // Besides their own category, wall layers (tag 3) also
                                         // take types from filter category 5, layers of tag 6 from
                                         // category 4, and tag 2 reads the display filter entries.
-                                        if ((3 == int.Parse(parRow.Tag.ToString())) && (this.mMdiParent.project.mFilter.Find(5, num2) && (this.mMdiParent.D3DModelCache.FindTesselObjs(true, new BeaverDll.Common.intCollection(new int[] { num2 })).Count > 0)))
+                                        if ((3 == int.Parse(parRow.Tag.ToString())) && (this.mMdiParent.project.mFilter.Find(5, typeNumber) && (this.mMdiParent.D3DModelCache.FindTesselObjs(true, new BeaverDll.Common.intCollection(new int[] { typeNumber })).Count > 0)))
                                         {
-                                            flag = true;
+                                            addRow = true;
                                             break;
                                         }
-                                        if ((6 == int.Parse(parRow.Tag.ToString())) && (this.mMdiParent.project.mFilter.Find(4, num2) && (this.mMdiParent.D3DModelCache.FindTesselObjs(true, new BeaverDll.Common.intCollection(new int[] { num2 })).Count > 0)))
+                                        if ((6 == int.Parse(parRow.Tag.ToString())) && (this.mMdiParent.project.mFilter.Find(4, typeNumber) && (this.mMdiParent.D3DModelCache.FindTesselObjs(true, new BeaverDll.Common.intCollection(new int[] { typeNumber })).Count > 0)))
                                         {
-                                            flag = true;
+                                            addRow = true;
                                             break;
                                         }
-                                        if (((2 == int.Parse(parRow.Tag.ToString())) && (this.mMdiParent.project.mFilter.GetDisplayFilterItem(2).mEntrys.Contains(num2) && (this.mMdiParent.D3DModelCache.FindTesselObjs(true, new BeaverDll.Common.intCollection(new int[] { num2 })).Count > 0))))
+                                        if (((2 == int.Parse(parRow.Tag.ToString())) && (this.mMdiParent.project.mFilter.GetDisplayFilterItem(2).mEntrys.Contains(typeNumber) && (this.mMdiParent.D3DModelCache.FindTesselObjs(true, new BeaverDll.Common.intCollection(new int[] { typeNumber })).Count > 0))))
                                         {
-                                            flag = true;
+                                            addRow = true;
                                             break;
                                         }
                                     }
@@ -367,18 +367,18 @@ namespace Beaver.Forms.Generell
                             {
                                 if ((parRow.Tag == null) && (ex.Tag != null))
                                 {
-                                    flag = true;
-                                    foreach (int num3 in this.mMdiParent.mProject.mGenLevels)
+                                    addRow = true;
+                                    foreach (int genLevel in this.mMdiParent.mProject.mGenLevels)
                                     {
-                                        if (num3 == int.Parse(ex.Tag.ToString()))
+                                        if (genLevel == int.Parse(ex.Tag.ToString()))
                                         {
-                                            flag = false;
+                                            addRow = false;
                                             break;
                                         }
                                     }
                                 }
                             }
-                            if (flag)
+                            if (addRow)
                             {
                                 DevComponents.DotNetBar.SuperGrid.GridRow row = new DevComponents.DotNetBar.SuperGrid.GridRow();
                                 panel.Rows.Add(row);
@@ -391,19 +391,19 @@ namespace Beaver.Forms.Generell
                     }
                     else if (contColl[i] is GroupPanel)
                     {
-                        GroupPanel panel2 = contColl[i] as GroupPanel;
-                        DevComponents.DotNetBar.SuperGrid.GridRow row2 = new DevComponents.DotNetBar.SuperGrid.GridRow();
-                        panel.Rows.Add(row2);
-                        row2.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell());
-                        row2.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell(panel2.Text));
-                        row2.Cells[1].ReadOnly = true;
-                        row2.Tag = parRow.Tag;
-                        this.loadRows(row2, panel2.Controls);
+                        GroupPanel groupPanel = contColl[i] as GroupPanel;
+                        DevComponents.DotNetBar.SuperGrid.GridRow groupRow = new DevComponents.DotNetBar.SuperGrid.GridRow();
+                        panel.Rows.Add(groupRow);
+                        groupRow.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell());
+                        groupRow.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell(groupPanel.Text));
+                        groupRow.Cells[1].ReadOnly = true;
+                        groupRow.Tag = parRow.Tag;
+                        this.loadRows(groupRow, groupPanel.Controls);
                         // A group with no surviving entries is dropped so that no empty heading
                         // remains.
-                        if (row2.Rows.Count <= 0)
+                        if (groupRow.Rows.Count <= 0)
                         {
-                            panel.Rows.Remove(row2);
+                            panel.Rows.Remove(groupRow);
                         }
                     }
                 }
@@ -440,9 +440,9 @@ namespace Beaver.Forms.Generell
                 // them does not drop types that could not be shown.
                 if (this.mElemToCheck != null)
                 {
-                    foreach (intObj obj2 in this.mElemToCheck)
+                    foreach (intObj unmatchedType in this.mElemToCheck)
                     {
-                        this.PickFilter.Add(obj2.mVal);
+                        this.PickFilter.Add(unmatchedType.mVal);
                     }
                 }
             }
@@ -479,73 +479,73 @@ namespace Beaver.Forms.Generell
                 }
                 if (this.bStructure)
                 {
-                    DevComponents.DotNetBar.SuperGrid.GridRow row2 = new DevComponents.DotNetBar.SuperGrid.GridRow();
-                    this.sgPickFilter.PrimaryGrid.Rows.Add(row2);
-                    row2.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell());
-                    row2.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell(this.mMdiParent.StrMan.FindStringByKey("Holzkonstruktion")));
-                    row2.Cells[1].ReadOnly = true;
-                    row2.Tag = 0;
-                    this.loadRows(row2, dlg.Controls[0].Controls.Find("tabCont1", false)[0].Controls);
-                    if (row2.Rows.Count == 0)
+                    DevComponents.DotNetBar.SuperGrid.GridRow structureRow = new DevComponents.DotNetBar.SuperGrid.GridRow();
+                    this.sgPickFilter.PrimaryGrid.Rows.Add(structureRow);
+                    structureRow.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell());
+                    structureRow.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell(this.mMdiParent.StrMan.FindStringByKey("Holzkonstruktion")));
+                    structureRow.Cells[1].ReadOnly = true;
+                    structureRow.Tag = 0;
+                    this.loadRows(structureRow, dlg.Controls[0].Controls.Find("tabCont1", false)[0].Controls);
+                    if (structureRow.Rows.Count == 0)
                     {
-                        this.sgPickFilter.PrimaryGrid.Rows.Remove(row2);
+                        this.sgPickFilter.PrimaryGrid.Rows.Remove(structureRow);
                     }
                 }
                 if (this.bRoofSurfaces)
                 {
-                    DevComponents.DotNetBar.SuperGrid.GridRow row3 = new DevComponents.DotNetBar.SuperGrid.GridRow();
-                    this.sgPickFilter.PrimaryGrid.Rows.Add(row3);
-                    row3.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell());
-                    row3.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell(this.mMdiParent.StrMan.FindStringByKey("Dach-Tle")));
-                    row3.Cells[1].ReadOnly = true;
-                    row3.Tag = 1;
-                    this.loadRows(row3, dlg.Controls[0].Controls.Find("tabControlSurfaces", false)[0].Controls);
-                    if (row3.Rows.Count == 0)
+                    DevComponents.DotNetBar.SuperGrid.GridRow roofSurfaceRow = new DevComponents.DotNetBar.SuperGrid.GridRow();
+                    this.sgPickFilter.PrimaryGrid.Rows.Add(roofSurfaceRow);
+                    roofSurfaceRow.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell());
+                    roofSurfaceRow.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell(this.mMdiParent.StrMan.FindStringByKey("Dach-Tle")));
+                    roofSurfaceRow.Cells[1].ReadOnly = true;
+                    roofSurfaceRow.Tag = 1;
+                    this.loadRows(roofSurfaceRow, dlg.Controls[0].Controls.Find("tabControlSurfaces", false)[0].Controls);
+                    if (roofSurfaceRow.Rows.Count == 0)
                     {
-                        this.sgPickFilter.PrimaryGrid.Rows.Remove(row3);
+                        this.sgPickFilter.PrimaryGrid.Rows.Remove(roofSurfaceRow);
                     }
                 }
                 if (this.bWalls)
                 {
-                    DevComponents.DotNetBar.SuperGrid.GridRow row4 = new DevComponents.DotNetBar.SuperGrid.GridRow();
-                    this.sgPickFilter.PrimaryGrid.Rows.Add(row4);
-                    row4.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell());
-                    row4.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell(this.mMdiParent.StrMan.FindStringByKey("WandDeckenschichten")));
-                    row4.Cells[1].ReadOnly = true;
-                    row4.Tag = 3;
-                    this.loadRows(row4, dlg.Controls[0].Controls.Find("tabControlWall", false)[0].Controls);
-                    if (row4.Rows.Count == 0)
+                    DevComponents.DotNetBar.SuperGrid.GridRow wallRow = new DevComponents.DotNetBar.SuperGrid.GridRow();
+                    this.sgPickFilter.PrimaryGrid.Rows.Add(wallRow);
+                    wallRow.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell());
+                    wallRow.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell(this.mMdiParent.StrMan.FindStringByKey("WandDeckenschichten")));
+                    wallRow.Cells[1].ReadOnly = true;
+                    wallRow.Tag = 3;
+                    this.loadRows(wallRow, dlg.Controls[0].Controls.Find("tabControlWall", false)[0].Controls);
+                    if (wallRow.Rows.Count == 0)
                     {
-                        this.sgPickFilter.PrimaryGrid.Rows.Remove(row4);
+                        this.sgPickFilter.PrimaryGrid.Rows.Remove(wallRow);
                     }
                 }
                 if (this.bLayerBC)
                 {
-                    DevComponents.DotNetBar.SuperGrid.GridRow row5 = new DevComponents.DotNetBar.SuperGrid.GridRow();
-                    this.sgPickFilter.PrimaryGrid.Rows.Add(row5);
-                    row5.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell());
-                    row5.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell(this.mMdiParent.StrMan.FindStringByKey("Balkendecke")));
-                    row5.Cells[1].ReadOnly = true;
-                    row5.Tag = 6;
-                    this.loadRows(row5, dlg.Controls[0].Controls.Find("tabControlCeiling", false)[0].Controls);
-                    if (row5.Rows.Count == 0)
+                    DevComponents.DotNetBar.SuperGrid.GridRow ceilingRow = new DevComponents.DotNetBar.SuperGrid.GridRow();
+                    this.sgPickFilter.PrimaryGrid.Rows.Add(ceilingRow);
+                    ceilingRow.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell());
+                    ceilingRow.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell(this.mMdiParent.StrMan.FindStringByKey("Balkendecke")));
+                    ceilingRow.Cells[1].ReadOnly = true;
+                    ceilingRow.Tag = 6;
+                    this.loadRows(ceilingRow, dlg.Controls[0].Controls.Find("tabControlCeiling", false)[0].Controls);
+                    if (ceilingRow.Rows.Count == 0)
                     {
-                        this.sgPickFilter.PrimaryGrid.Rows.Remove(row5);
+                        this.sgPickFilter.PrimaryGrid.Rows.Remove(ceilingRow);
                     }
                 }
                 if (this.bConnections)
                 {
-                    DevComponents.DotNetBar.SuperGrid.GridRow row6 = new DevComponents.DotNetBar.SuperGrid.GridRow();
-                    this.sgPickFilter.PrimaryGrid.Rows.Add(row6);
-                    row6.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell());
-                    row6.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell(this.mMdiParent.StrMan.FindStringByKey("Verbindungen")));
-                    row6.Cells[1].ReadOnly = true;
+                    DevComponents.DotNetBar.SuperGrid.GridRow connectionRow = new DevComponents.DotNetBar.SuperGrid.GridRow();
+                    this.sgPickFilter.PrimaryGrid.Rows.Add(connectionRow);
+                    connectionRow.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell());
+                    connectionRow.Cells.Add(new DevComponents.DotNetBar.SuperGrid.GridCell(this.mMdiParent.StrMan.FindStringByKey("Verbindungen")));
+                    connectionRow.Cells[1].ReadOnly = true;
                     // The joints row has no Tag; loadRows then reaches its catch path, which
                     // decides visibility by mGenLevels instead of the model filter.
-                    this.loadRows(row6, dlg.Controls[0].Controls.Find("tabControlJoint", false)[0].Controls);
-                    if (row6.Rows.Count == 0)
+                    this.loadRows(connectionRow, dlg.Controls[0].Controls.Find("tabControlJoint", false)[0].Controls);
+                    if (connectionRow.Rows.Count == 0)
                     {
-                        this.sgPickFilter.PrimaryGrid.Rows.Remove(row6);
+                        this.sgPickFilter.PrimaryGrid.Rows.Remove(connectionRow);
                     }
                 }
                 // Pre-checking must run after all rows exist, because it walks the finished tree.

@@ -129,25 +129,25 @@ namespace Beaver.Forms.Generell
 				mDelViews.Add(new List<string>());
 				CreateAllParents();
 				viewSelectionTree.BeginUpdate();
-				int num = 0;
+				int menuIndex = 0;
 				// The window menu lists view entries first, and the first item marked BeginGroup
 				// ends that block. Each entry is checked against the open MDI children by caption.
 				// If no child matches, the entry is looked up in the closed-view list. The loop
 				// assumes such a separator item exists.
-				while (!mMdiParent.WindowMenu.SubItems[num].BeginGroup)
+				while (!mMdiParent.WindowMenu.SubItems[menuIndex].BeginGroup)
 				{
-					bool flag = false;
-					string text = mMdiParent.WindowMenu.SubItems[num].Text;
+					bool isOpen = false;
+					string viewCaption = mMdiParent.WindowMenu.SubItems[menuIndex].Text;
 					foreach (ChildViewBase mdiChild in mMdiParent.MdiChildren)
 					{
-						string text2 = mMdiParent.NcTree.NODE_AttribGet("ViewNr", mdiChild.mViewTreeID);
+						string viewNumber = mMdiParent.NcTree.NODE_AttribGet("ViewNr", mdiChild.mViewTreeID);
 						// Open children with no tree ID or no stored number fall back to the
 						// number kept on the child itself.
-						if (mdiChild.mViewTreeID < 0 || text2 == null || text2 == "")
+						if (mdiChild.mViewTreeID < 0 || viewNumber == null || viewNumber == "")
 						{
-							text2 = mdiChild.mViewNumber;
+							viewNumber = mdiChild.mViewNumber;
 						}
-						if (!(mdiChild.Text == text))
+						if (!(mdiChild.Text == viewCaption))
 						{
 							continue;
 						}
@@ -160,38 +160,38 @@ namespace Beaver.Forms.Generell
 							{
 								viewTyp = eViewTypes.Cut;
 							}
-							CreateWindowNode(GetParentNodeFromAdvTree(viewTyp, isChildView2D: true), text, isOpened: true, text2, mdiChild.mViewTreeID);
+							CreateWindowNode(GetParentNodeFromAdvTree(viewTyp, isChildView2D: true), viewCaption, isOpened: true, viewNumber, mdiChild.mViewTreeID);
 						}
 						else if (mdiChild is ChildView3D)
 						{
-							CreateWindowNode(GetParentNodeFromAdvTree(eViewTypes._3DView), text, isOpened: true, text2, mdiChild.mViewTreeID);
+							CreateWindowNode(GetParentNodeFromAdvTree(eViewTypes._3DView), viewCaption, isOpened: true, viewNumber, mdiChild.mViewTreeID);
 						}
-						flag = true;
+						isOpen = true;
 						break;
 					}
-					if (flag)
+					if (isOpen)
 					{
-						num++;
+						menuIndex++;
 						continue;
 					}
-					int num2 = mMdiParent.comData.mClosedViewList.Find(text);
-					if (mMdiParent.NcTree.NODE_SetAsCurrent(num2))
+					int closedViewID = mMdiParent.comData.mClosedViewList.Find(viewCaption);
+					if (mMdiParent.NcTree.NODE_SetAsCurrent(closedViewID))
 					{
-						string text3 = mMdiParent.NcTree.NODE_AttribGet("ViewNr", num2);
-						int num3 = mMdiParent.NcTree.NODE_GetMachineNumber();
+						string closedViewNumber = mMdiParent.NcTree.NODE_AttribGet("ViewNr", closedViewID);
+						int machineNumber = mMdiParent.NcTree.NODE_GetMachineNumber();
 						// Closed 2D views have machine numbers in 82001–82017, excluding 82002.
 						// Their type is Area3DPlan unless it is fixed by 82004 or 82010, or read
 						// from the stored angle attribute. 82002 goes under the 3D parent.
-						if (num3 > 82000 && num3 < 82018 && num3 != 82002)
+						if (machineNumber > 82000 && machineNumber < 82018 && machineNumber != 82002)
 						{
 							eViewTypes viewType = eViewTypes.Area3DPlan;
-							if (num3 == 82004)
+							if (machineNumber == 82004)
 							{
 								viewType = eViewTypes.Cut;
 							}
 							else
 							{
-								if (num3 == 82010)
+								if (machineNumber == 82010)
 								{
 									viewType = eViewTypes.ViewXYZ;
 								}
@@ -204,14 +204,14 @@ namespace Beaver.Forms.Generell
 									}
 								}
 							}
-							CreateWindowNode(GetParentNodeFromAdvTree(viewType, isChildView2D: true), text, isOpened: false, text3, num2);
+							CreateWindowNode(GetParentNodeFromAdvTree(viewType, isChildView2D: true), viewCaption, isOpened: false, closedViewNumber, closedViewID);
 						}
-						else if (num3 == 82002)
+						else if (machineNumber == 82002)
 						{
-							CreateWindowNode(GetParentNodeFromAdvTree(eViewTypes._3DView), text, isOpened: false, text3, num2);
+							CreateWindowNode(GetParentNodeFromAdvTree(eViewTypes._3DView), viewCaption, isOpened: false, closedViewNumber, closedViewID);
 						}
 					}
-					num++;
+					menuIndex++;
 				}
 				viewSelectionTree.EndUpdate();
 			}
@@ -232,33 +232,33 @@ namespace Beaver.Forms.Generell
 				Node node = new Node();
 				node.Tag = nodeID;
 				node.Text = childText;
-				Cell cell = new Cell(mMdiParent.StrMan.FindStringByKey("Print"));
-				Cell cell2 = new Cell(mMdiParent.StrMan.FindStringByKey("Open"));
-				cell2.Checked = isOpened;
-				cell2.CheckBoxVisible = (cell.CheckBoxVisible = true);
-				Cell cell3 = new Cell(mMdiParent.StrMan.FindStringByKey("Delete"));
-				cell3.CheckBoxVisible = (cell.CheckBoxVisible = true);
-				Cell cell4 = new Cell("number");
-				cell4.StyleNormal = new ElementStyle();
-				cell4.StyleNormal.TextAlignment = eStyleTextAlignment.Far;
+				Cell printCell = new Cell(mMdiParent.StrMan.FindStringByKey("Print"));
+				Cell openCell = new Cell(mMdiParent.StrMan.FindStringByKey("Open"));
+				openCell.Checked = isOpened;
+				openCell.CheckBoxVisible = (printCell.CheckBoxVisible = true);
+				Cell deleteCell = new Cell(mMdiParent.StrMan.FindStringByKey("Delete"));
+				deleteCell.CheckBoxVisible = (printCell.CheckBoxVisible = true);
+				Cell numberCell = new Cell("number");
+				numberCell.StyleNormal = new ElementStyle();
+				numberCell.StyleNormal.TextAlignment = eStyleTextAlignment.Far;
 				// The plan number stored on the tree node is preferred. Without one, the caption
 				// text before the first ':' is used.
 				if (valNr != null && valNr.Length > 0)
 				{
-					cell4.Text = valNr;
+					numberCell.Text = valNr;
 				}
 				else
 				{
-					cell4.Text = childText.Split(':')[0].Trim();
+					numberCell.Text = childText.Split(':')[0].Trim();
 				}
 				if (!nums.Contains(valNr))
 				{
 					nums.Add(valNr);
 				}
-				node.Cells.Add(cell);
-				node.Cells.Add(cell2);
-				node.Cells.Add(cell3);
-				node.Cells.Add(cell4);
+				node.Cells.Add(printCell);
+				node.Cells.Add(openCell);
+				node.Cells.Add(deleteCell);
+				node.Cells.Add(numberCell);
 				parentNode.Nodes.Add(node);
 			}
 			catch (Exception obj)
@@ -279,18 +279,18 @@ namespace Beaver.Forms.Generell
 				{
 					return;
 				}
-				int num = 0;
-				foreach (Node node2 in viewSelectionTree.Nodes)
+				int matchCount = 0;
+				foreach (Node parentNode in viewSelectionTree.Nodes)
 				{
-					foreach (Node node in node2.Nodes)
+					foreach (Node node in parentNode.Nodes)
 					{
 						if (node.Cells[4].Text == textBoxX.Text)
 						{
-							num++;
+							matchCount++;
 						}
 					}
 				}
-				if (num > 0)
+				if (matchCount > 0)
 				{
 					textBoxX.Text = tbiOldVal;
 					dlg.TopMost = false;
@@ -346,18 +346,18 @@ namespace Beaver.Forms.Generell
 			try
 			{
 				Node node = null;
-				foreach (Node node2 in viewSelectionTree.Nodes)
+				foreach (Node candidate in viewSelectionTree.Nodes)
 				{
 					// Skips the "all" row, tagged -1. A 2D view matches only a parent whose tag is
 					// the same eViewTypes value. A 3D view matches only the untagged parent that
 					// CreateAllParents adds first. With no match, node stays null and the
 					// exception is logged, so the caller gets null and CreateWindowNode adds
 					// nothing.
-					if ((node2.Tag is int && (int)node2.Tag == -1) || (isChildView2D && ((!(node2.Tag is eViewTypes)) || viewType != (eViewTypes)node2.Tag)) || (!isChildView2D && node2.Tag != null))
+					if ((candidate.Tag is int && (int)candidate.Tag == -1) || (isChildView2D && ((!(candidate.Tag is eViewTypes)) || viewType != (eViewTypes)candidate.Tag)) || (!isChildView2D && candidate.Tag != null))
 					{
 						continue;
 					}
-					node = node2;
+					node = candidate;
 					break;
 				}
 				// Parent rows start hidden in CreateParentNode and CreateAllParents. A view type's
@@ -480,26 +480,26 @@ namespace Beaver.Forms.Generell
 
 		private void SetViewNumber()
 		{
-			for (int num = viewSelectionTree.Nodes.Count - 1; num >= 0; num--)
+			for (int parentIndex = viewSelectionTree.Nodes.Count - 1; parentIndex >= 0; parentIndex--)
 			{
-				Node node = viewSelectionTree.Nodes[num];
+				Node node = viewSelectionTree.Nodes[parentIndex];
 				if (!(node.Tag is int) || (int)node.Tag != -1)
 				{
-					for (int num2 = node.Nodes.Count - 1; num2 >= 0; num2--)
+					for (int childIndex = node.Nodes.Count - 1; childIndex >= 0; childIndex--)
 					{
-						Node node2 = node.Nodes[num2];
-						string text = node2.Cells[4].Text;
+						Node childNode = node.Nodes[childIndex];
+						string viewNumber = childNode.Cells[4].Text;
 						// Only rows whose tag is a tree ID above 0 get their number written back
 						// to the tree. Open children are matched by caption and updated in memory.
-						if (int.Parse(node2.Tag.ToString()) > 0)
+						if (int.Parse(childNode.Tag.ToString()) > 0)
 						{
-							mMdiParent.NcTree.NODE_AttribSet("ViewNr", text, int.Parse(node2.Tag.ToString()), false);
+							mMdiParent.NcTree.NODE_AttribSet("ViewNr", viewNumber, int.Parse(childNode.Tag.ToString()), false);
 						}
 						foreach (ChildViewBase mdiChild in mMdiParent.MdiChildren)
 						{
-							if (mdiChild.Text == node2.Cells[0].Text)
+							if (mdiChild.Text == childNode.Cells[0].Text)
 							{
-								mdiChild.mViewNumber = text;
+								mdiChild.mViewNumber = viewNumber;
 							}
 						}
 					}
@@ -520,30 +520,30 @@ namespace Beaver.Forms.Generell
 				mMdiParent.project.defaultValues.mAskForSaveViewDlg.IsToSave = true;
 				// Walked from the back so that opening or closing children cannot shift indices
 				// still to be visited.
-				for (int num = viewSelectionTree.Nodes.Count - 1; num >= 0; num--)
+				for (int parentIndex = viewSelectionTree.Nodes.Count - 1; parentIndex >= 0; parentIndex--)
 				{
-					Node node = viewSelectionTree.Nodes[num];
+					Node node = viewSelectionTree.Nodes[parentIndex];
 					if (node.Tag is int && (int)node.Tag == -1)
 					{
 						continue;
 					}
-					for (int num2 = node.Nodes.Count - 1; num2 >= 0; num2--)
+					for (int childIndex = node.Nodes.Count - 1; childIndex >= 0; childIndex--)
 					{
-						Node node2 = node.Nodes[num2];
+						Node childNode = node.Nodes[childIndex];
 						// Rows marked Delete are not opened or closed here. They are collected
 						// into mDelViews for DeleteViews. They are bucketed by where the first ':'
 						// sits in the caption: position 2, position 3, or anywhere else, including
 						// not found.
-						if (!node2.Cells[3].Checked)
+						if (!childNode.Cells[3].Checked)
 						{
-							if (node2.Cells[2].Checked)
+							if (childNode.Cells[2].Checked)
 							{
-								OpenSingleChild(node2.Text, cBoxNoChanges.Checked);
+								OpenSingleChild(childNode.Text, cBoxNoChanges.Checked);
 								continue;
 							}
 							foreach (ChildViewBase mdiChild in mMdiParent.MdiChildren)
 							{
-								if (!(mdiChild.Text != node2.Text))
+								if (!(mdiChild.Text != childNode.Text))
 								{
 									// The thumbnail is taken before Close, while the child still
 									// exists.
@@ -554,17 +554,17 @@ namespace Beaver.Forms.Generell
 								}
 							}
 						}
-						else if (node2.Text.IndexOf(':') == 2)
+						else if (childNode.Text.IndexOf(':') == 2)
 						{
-							mDelViews[0].Add(node2.Text);
+							mDelViews[0].Add(childNode.Text);
 						}
-						else if (node2.Text.IndexOf(':') == 3)
+						else if (childNode.Text.IndexOf(':') == 3)
 						{
-							mDelViews[1].Add(node2.Text);
+							mDelViews[1].Add(childNode.Text);
 						}
 						else
 						{
-							mDelViews[2].Add(node2.Text);
+							mDelViews[2].Add(childNode.Text);
 						}
 					}
 				}
@@ -593,9 +593,9 @@ namespace Beaver.Forms.Generell
 				mMdiParent.mSaveAllWindows = true;
 				mMdiParent.project.defaultValues.mAskForSaveViewDlg.DontShowSaveViewQuestion = true;
 				mMdiParent.project.defaultValues.mAskForSaveViewDlg.IsToSave = false;
-				for (int num = viewSelectionTree.Nodes.Count - 1; num >= 0; num--)
+				for (int parentIndex = viewSelectionTree.Nodes.Count - 1; parentIndex >= 0; parentIndex--)
 				{
-					Node node = viewSelectionTree.Nodes[num];
+					Node node = viewSelectionTree.Nodes[parentIndex];
 					if (node.Tag is int && (int)node.Tag == -1)
 					{
 						continue;
@@ -604,26 +604,26 @@ namespace Beaver.Forms.Generell
 					// After the first pass, later lookups of the same caption find nothing in the
 					// closed-view list or among the children. DeleteMenuItem is still called again
 					// for each caption.
-					for (int num2 = mDelViews.Count - 1; num2 >= 0; num2--)
+					for (int bucketIndex = mDelViews.Count - 1; bucketIndex >= 0; bucketIndex--)
 					{
-						List<string> list = mDelViews[num2];
+						List<string> list = mDelViews[bucketIndex];
 						list.Sort();
-						for (int num3 = list.Count - 1; num3 >= 0; num3--)
+						for (int captionIndex = list.Count - 1; captionIndex >= 0; captionIndex--)
 						{
 							// A stored (closed) view is removed from the tree and from the
 							// closed-view list by its tree ID. An open view is matched by caption
 							// instead.
-							if (mMdiParent.comData.mClosedViewList.Find(list[num3]) >= 0)
+							if (mMdiParent.comData.mClosedViewList.Find(list[captionIndex]) >= 0)
 							{
-								int num4 = mMdiParent.comData.mClosedViewList.Find(list[num3]);
-								mMdiParent.NcTree.BOUGH_Delete(num4);
-								mMdiParent.comData.mClosedViewList.Remove(num4);
+								int closedViewID = mMdiParent.comData.mClosedViewList.Find(list[captionIndex]);
+								mMdiParent.NcTree.BOUGH_Delete(closedViewID);
+								mMdiParent.comData.mClosedViewList.Remove(closedViewID);
 							}
 							else
 							{
 								foreach (ChildViewBase mdiChild in mMdiParent.MdiChildren)
 								{
-									if (!(mdiChild.Text == list[num3]))
+									if (!(mdiChild.Text == list[captionIndex]))
 									{
 										continue;
 									}
@@ -648,7 +648,7 @@ namespace Beaver.Forms.Generell
 									break;
 								}
 							}
-							mMdiParent.DeleteMenuItem(list[num3]);
+							mMdiParent.DeleteMenuItem(list[captionIndex]);
 						}
 					}
 					mMdiParent.deactivate2DView();
@@ -669,38 +669,38 @@ namespace Beaver.Forms.Generell
 		{
 			try
 			{
-				int num = 0;
+				int removedCount = 0;
 				bool isToSave = mMdiParent.project.defaultValues.mAskForSaveViewDlg.IsToSave;
 				bool dontShowSaveViewQuestion = mMdiParent.project.defaultValues.mAskForSaveViewDlg.DontShowSaveViewQuestion;
 				bool mSaveAllWindows = mMdiParent.mSaveAllWindows;
 				mMdiParent.mSaveAllWindows = true;
 				mMdiParent.project.defaultValues.mAskForSaveViewDlg.DontShowSaveViewQuestion = true;
 				mMdiParent.project.defaultValues.mAskForSaveViewDlg.IsToSave = false;
-				int num2 = 0;
+				int menuIndex = 0;
 				// The same window-menu scan as on load. Here only closed views with machine
 				// numbers 82003, 82005, 82006, 82009 or 82013 are tested. Such a view is removed
 				// when the ID read from its attributes is not found in the tree.
-				while (!mMdiParent.GetWindowItem().SubItems[num2].BeginGroup)
+				while (!mMdiParent.GetWindowItem().SubItems[menuIndex].BeginGroup)
 				{
-					int viewID = mMdiParent.comData.mClosedViewList.Find(mMdiParent.GetWindowItem().SubItems[num2].Text);
+					int viewID = mMdiParent.comData.mClosedViewList.Find(mMdiParent.GetWindowItem().SubItems[menuIndex].Text);
 					if (!mMdiParent.NcTree.NODE_SetAsCurrent(viewID))
 					{
-						num2++;
+						menuIndex++;
 						continue;
 					}
-					int num3 = mMdiParent.NcTree.NODE_GetMachineNumber();
-					if (num3 != 82005 && num3 != 82003 && num3 != 82006 && num3 != 82013 && num3 != 82009)
+					int machineNumber = mMdiParent.NcTree.NODE_GetMachineNumber();
+					if (machineNumber != 82005 && machineNumber != 82003 && machineNumber != 82006 && machineNumber != 82013 && machineNumber != 82009)
 					{
-						num2++;
+						menuIndex++;
 						continue;
 					}
 					if (!IDExists(IDFromView(viewID)))
 					{
 						mMdiParent.NcTree.BOUGH_Delete(viewID);
 						mMdiParent.comData.mClosedViewList.Remove(viewID);
-						num++;
+						removedCount++;
 					}
-					num2++;
+					menuIndex++;
 				}
 				for (int i = 0; i < mMdiParent.MdiChildren.Length; i++)
 				{
@@ -726,7 +726,7 @@ namespace Beaver.Forms.Generell
 						{
 							childViewBase.Close();
 						}
-						num++;
+						removedCount++;
 					}
 				}
 				mMdiParent.project.defaultValues.mAskForSaveViewDlg.DontShowSaveViewQuestion = dontShowSaveViewQuestion;
@@ -735,9 +735,9 @@ namespace Beaver.Forms.Generell
 				SetViewNumber();
 				// The count includes both removed stored views and handled open children. The
 				// message is shown only when something was removed.
-				if (num != 0)
+				if (removedCount != 0)
 				{
-					MessageBoxEx.Show($"Es wurden {num} inaktive Ansichten entfernt.", Text);
+					MessageBoxEx.Show($"Es wurden {removedCount} inaktive Ansichten entfernt.", Text);
 				}
 				return true;
 			}
@@ -812,8 +812,8 @@ namespace Beaver.Forms.Generell
 					{
 						return;
 					}
-					using Bitmap bitmap2 = new Bitmap(Globals.mTexturePath + "temp.bmp");
-					picBoxPreview.Image = bitmap2.GetThumbnailImage(picBoxPreview.Width, picBoxPreview.Height, null, IntPtr.Zero);
+					using Bitmap tempBitmap = new Bitmap(Globals.mTexturePath + "temp.bmp");
+					picBoxPreview.Image = tempBitmap.GetThumbnailImage(picBoxPreview.Width, picBoxPreview.Height, null, IntPtr.Zero);
 				}
 			}
 			catch (Exception obj)
@@ -929,8 +929,8 @@ namespace Beaver.Forms.Generell
 				}
 				if (viewSelectionTree.SelectedNode.Parent.Tag is eViewTypes)
 				{
-					int num = mMdiParent.comData.mClosedViewList.Find(viewSelectionTree.SelectedNode.Text);
-					if (mMdiParent.NcTree.NODE_SetAsCurrent(num))
+					int closedViewID = mMdiParent.comData.mClosedViewList.Find(viewSelectionTree.SelectedNode.Text);
+					if (mMdiParent.NcTree.NODE_SetAsCurrent(closedViewID))
 					{
 						MCppLink.AttributeW attributeW = mMdiParent.NcTree.NODE_AttribGet("ViewProps");
 						if (attributeW == null || attributeW.cVal == "")
@@ -995,13 +995,13 @@ namespace Beaver.Forms.Generell
 		{
 			try
 			{
-				foreach (Node node2 in viewSelectionTree.Nodes)
+				foreach (Node parentNode in viewSelectionTree.Nodes)
 				{
-					if (node2.Tag is int && (int)node2.Tag == -1)
+					if (parentNode.Tag is int && (int)parentNode.Tag == -1)
 					{
 						continue;
 					}
-					foreach (Node node in node2.Nodes)
+					foreach (Node node in parentNode.Nodes)
 					{
 						if (!node.Cells[1].Checked)
 						{
@@ -1047,10 +1047,10 @@ namespace Beaver.Forms.Generell
 					return;
 				}
 				string val = e.Node.Cells[4].Text;
-				string text = changePlanNum(val);
-				if (!string.IsNullOrEmpty(text))
+				string newPlanNum = changePlanNum(val);
+				if (!string.IsNullOrEmpty(newPlanNum))
 				{
-					e.Node.Cells[4].Text = text;
+					e.Node.Cells[4].Text = newPlanNum;
 				}
 				return;
 			}
@@ -1103,12 +1103,12 @@ namespace Beaver.Forms.Generell
 						return;
 					}
 				}
-				int num = mMdiParent.comData.mClosedViewList.Find(childText);
+				int closedViewID = mMdiParent.comData.mClosedViewList.Find(childText);
 				// A found ID must be above 0. The view leaves the closed-view list only when
 				// CreateView succeeds.
-				if (num > 0 && mMdiParent.view.CreateView(num, childText, minimized))
+				if (closedViewID > 0 && mMdiParent.view.CreateView(closedViewID, childText, minimized))
 				{
-					mMdiParent.comData.mClosedViewList.Remove(num);
+					mMdiParent.comData.mClosedViewList.Remove(closedViewID);
 				}
 			}
 			catch (Exception obj)
@@ -1131,14 +1131,14 @@ namespace Beaver.Forms.Generell
 					}
 					ChildViewBase childViewBase = mdiChild as ChildViewBase;
 					lblNoPreview.Visible = false;
-					bool flag = false;
+					bool wasMinimized = false;
 					// A minimized child is briefly maximized so that its bitmap has a usable size.
 					// It is minimized again afterwards. If saving the 3D temp file fails, the loop
 					// breaks before that restore step.
 					if (childViewBase.WindowState == FormWindowState.Minimized)
 					{
 						childViewBase.WindowState = FormWindowState.Maximized;
-						flag = true;
+						wasMinimized = true;
 					}
 					childViewBase.RefreshSolidModel(false);
 					childViewBase.ZoomAll();
@@ -1157,10 +1157,10 @@ namespace Beaver.Forms.Generell
 						{
 							break;
 						}
-						using Bitmap bitmap2 = new Bitmap(Globals.mTexturePath + "temp.bmp");
-						picBoxPreview.Image = bitmap2.GetThumbnailImage(picBoxPreview.Width, picBoxPreview.Height, null, IntPtr.Zero);
+						using Bitmap tempBitmap = new Bitmap(Globals.mTexturePath + "temp.bmp");
+						picBoxPreview.Image = tempBitmap.GetThumbnailImage(picBoxPreview.Width, picBoxPreview.Height, null, IntPtr.Zero);
 					}
-					if (flag)
+					if (wasMinimized)
 					{
 						childViewBase.WindowState = FormWindowState.Minimized;
 					}
@@ -1174,7 +1174,7 @@ namespace Beaver.Forms.Generell
 
 		private void CheckAllPrint(bool isChecked)
 		{
-			foreach (Node node2 in viewSelectionTree.Nodes)
+			foreach (Node parentNode in viewSelectionTree.Nodes)
 			{
 				// Checking all Print also checks the "all" Open cell, because printing requires
 				// open views. Each row's Delete is cleared.
@@ -1182,11 +1182,11 @@ namespace Beaver.Forms.Generell
 				{
 					AllCellOpen.Checked = true;
 				}
-				if (node2.Tag is int && (int)node2.Tag == -1)
+				if (parentNode.Tag is int && (int)parentNode.Tag == -1)
 				{
 					continue;
 				}
-				foreach (Node node in node2.Nodes)
+				foreach (Node node in parentNode.Nodes)
 				{
 					node.Cells[1].Checked = isChecked;
 					if (node.Cells[1].Checked && !node.Cells[2].Checked)
@@ -1203,18 +1203,18 @@ namespace Beaver.Forms.Generell
 
 		private void CheckAllDelete(bool isChecked)
 		{
-			foreach (Node node2 in viewSelectionTree.Nodes)
+			foreach (Node parentNode in viewSelectionTree.Nodes)
 			{
 				if (isChecked)
 				{
 					// Checking all Delete also clears Print on every row.
 					AllCellOpen.Checked = true;
 				}
-				if (node2.Tag is int && (int)node2.Tag == -1)
+				if (parentNode.Tag is int && (int)parentNode.Tag == -1)
 				{
 					continue;
 				}
-				foreach (Node node in node2.Nodes)
+				foreach (Node node in parentNode.Nodes)
 				{
 					node.Cells[3].Checked = isChecked;
 					if (isChecked)
@@ -1227,13 +1227,13 @@ namespace Beaver.Forms.Generell
 
 		private void CheckAllOpen(bool isChecked)
 		{
-			foreach (Node node2 in viewSelectionTree.Nodes)
+			foreach (Node parentNode in viewSelectionTree.Nodes)
 			{
-				if (node2.Tag is int && (int)node2.Tag == -1)
+				if (parentNode.Tag is int && (int)parentNode.Tag == -1)
 				{
 					continue;
 				}
-				foreach (Node node in node2.Nodes)
+				foreach (Node node in parentNode.Nodes)
 				{
 					node.Cells[2].Checked = isChecked;
 					if (!node.Cells[2].Checked && node.Cells[1].Checked)
@@ -1335,10 +1335,10 @@ namespace Beaver.Forms.Generell
 		private void tsmiChange_Click(object sender, EventArgs e)
 		{
 			string val = viewSelectionTree.SelectedNode.Cells[4].Text;
-			string text = changePlanNum(val);
-			if (!string.IsNullOrEmpty(text))
+			string newPlanNum = changePlanNum(val);
+			if (!string.IsNullOrEmpty(newPlanNum))
 			{
-				viewSelectionTree.SelectedNode.Cells[4].Text = text;
+				viewSelectionTree.SelectedNode.Cells[4].Text = newPlanNum;
 			}
 		}
 

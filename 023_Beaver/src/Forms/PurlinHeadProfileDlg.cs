@@ -301,67 +301,67 @@ namespace Beaver.Forms
                         // Reference side = top page rotated by miPegRefSide, wrapped into 1..4.
                         // Example: top page 3 with side 2 gives 5, wrapped to 1. A missing top
                         // page (<0) counts as 4.
-                        int num = MCppLink.NcCollisionCollectionW.GetTopPage(this.TBuffer(), mBufferID);
-                        if (num < 0)
-                            num = 4;
-                        int num3 = num + miPegRefSide;
-                        if (num3 > 4)
-                            num3 -= 4;
+                        int topPage = MCppLink.NcCollisionCollectionW.GetTopPage(this.TBuffer(), mBufferID);
+                        if (topPage < 0)
+                            topPage = 4;
+                        int refPage = topPage + miPegRefSide;
+                        if (refPage > 4)
+                            refPage -= 4;
                         EqPlane eqPlane = this.mCompoDirs[index];
                         MCppLink.EqRayW eqRayW = new MCppLink.EqRayW(eqPlane.P.X * scale, eqPlane.P.Y * scale, eqPlane.P.Z * scale, eqPlane.N.X, eqPlane.N.Y, eqPlane.N.Z);
-                        int num4 = this.TBuffer().NODE_ComponentIsPointOnBegin(mBufferID, eqRayW);
-                        if (num4 >= 0)
+                        int onBegin = this.TBuffer().NODE_ComponentIsPointOnBegin(mBufferID, eqRayW);
+                        if (onBegin >= 0)
                         {
-                            // num5 = 1 when the picked point is at the beam's start end, 0 at its
+                            // iRL = 1 when the picked point is at the beam's start end, 0 at its
                             // far end. It is passed as "RL" and selects which box face the cut
                             // sits on.
-                            int num5 = 1 - num4;
+                            int iRL = 1 - onBegin;
                             this.TBuffer().NODE_SetAsCurrent(mBufferID);
                             double dCutAdd = this.dbCutAddition.dValue;
                             // When CNC is added on top of existing machining, the cut addition is
                             // ignored. The cut sits on the current beam end.
                             if (this.chbAddCnc.Checked)
                                 dCutAdd = 0;
-                            double num6 = 0.0;
+                            double cutX = 0.0;
                             XYZW ptMin = new XYZW();
                             XYZW ptMax = new XYZW();
-                            // num6 is the X of the saw cut: the box minimum minus the addition at
+                            // cutX is the X of the saw cut: the box minimum minus the addition at
                             // the start, or the maximum plus the addition at the end. It stays 0
                             // if the box query fails.
                             if (this.TBuffer().NODE_GetBox(true, ptMin, ptMax))
                             {
-                                switch (num5 ==
+                                switch (iRL ==
                                          1)
                                 {
                                     case true:
-                                        num6 = ptMin.GetX() - dCutAdd;
+                                        cutX = ptMin.GetX() - dCutAdd;
                                         break;
                                     default:
-                                        num6 = ptMax.GetX() + dCutAdd;
+                                        cutX = ptMax.GetX() + dCutAdd;
                                         break;
                                 }
                             }
                             // Existing end machining is removed first, unless the user asked to
                             // add to it.
                             if (!chbAddCnc.Checked)
-                                DeleteCncProfile(mBufferID, num5, true);
+                                DeleteCncProfile(mBufferID, iRL, true);
                             if (this.TBuffer().CNC_SelectMachineUnit("CNC_Saegeschnitt_0"))
                             {
                                 this.TBuffer().CNC_UnitSetParameter("Win", 90.0);
                                 this.TBuffer().CNC_UnitSetParameter("Nei", 90.0);
                                 this.TBuffer().CNC_UnitSetParameter("Qm1", 0.0);
                                 this.TBuffer().CNC_UnitSetParameter("Qm2", 0.0);
-                                this.TBuffer().CNC_UnitSetParameter("RL", (double)num5);
+                                this.TBuffer().CNC_UnitSetParameter("RL", (double)iRL);
                                 this.TBuffer().NODE_SetAsCurrent(mBufferID);
-                                this.TBuffer().CNC_PlaceMachineUnit(new MCppLink.XYZW(num6, 0.0, 0.0));
+                                this.TBuffer().CNC_PlaceMachineUnit(new MCppLink.XYZW(cutX, 0.0, 0.0));
                                 // Only the first beam feeds the preview reference frame (place
                                 // point and axes) used by the arrow helpers.
                                 if (index == 0)
                                 {
-                                    FormularCut formularCut = new FormularCut(this.TBuffer(), mBufferID, FormularCut.Page(num3));
-                                    this.mPlacePoint1 = formularCut.matrix.MultPoint(new VecXYZ(num6, 0.0, 0.0)) *
+                                    FormularCut formularCut = new FormularCut(this.TBuffer(), mBufferID, FormularCut.Page(refPage));
+                                    this.mPlacePoint1 = formularCut.matrix.MultPoint(new VecXYZ(cutX, 0.0, 0.0)) *
                                                          0.01;
-                                    if (num5 == 1)
+                                    if (iRL == 1)
                                     {
                                         this.mDirectionX = formularCut.matrix.MultNormal(new VecXYZ(1.0, 0.0, 0.0));
                                         this.mDirectionY = formularCut.matrix.MultNormal(new VecXYZ(0.0, 1.0, 0.0));
@@ -382,7 +382,7 @@ namespace Beaver.Forms
                                 bool isFirst = false;
                                 if (index == 0)
                                     isFirst = true;
-                                this.SetMoreCuts(num5, num6, num, mBufferID, isFirst);
+                                this.SetMoreCuts(iRL, cutX, topPage, mBufferID, isFirst);
                             }
                             else
                             {
@@ -396,27 +396,27 @@ namespace Beaver.Forms
                                         // tilted by AngleCut and starts LengthCut back along the
                                         // beam. With the dialog's 45° limit, both normal
                                         // components are nonzero.
-                                        double num7 = mdAngleCut * Math.PI / 180.0;
-                                        switch (num5 ==
+                                        double angleRad = mdAngleCut * Math.PI / 180.0;
+                                        switch (iRL ==
                                                  1)
                                         {
                                             case true:
-                                                cutPlane1 = new EqPlane(new VecXYZ(num6, 0.0, 0.0),
+                                                cutPlane1 = new EqPlane(new VecXYZ(cutX, 0.0, 0.0),
                                                     new VecXYZ(-1.0, 0.0, 0.0));
                                                 cutPlane2 = new EqPlane(
-                                                    new VecXYZ(num6 + mdLengthCut, 0.0, 0.0),
-                                                    new VecXYZ(-Math.Sin(num7), 0.0, -Math.Cos(num7)));
+                                                    new VecXYZ(cutX + mdLengthCut, 0.0, 0.0),
+                                                    new VecXYZ(-Math.Sin(angleRad), 0.0, -Math.Cos(angleRad)));
                                                 break;
                                             default:
-                                                cutPlane1 = new EqPlane(new VecXYZ(num6, 0.0, 0.0),
+                                                cutPlane1 = new EqPlane(new VecXYZ(cutX, 0.0, 0.0),
                                                     new VecXYZ(1.0, 0.0, 0.0));
                                                 cutPlane2 = new EqPlane(
-                                                    new VecXYZ(num6 - mdLengthCut, 0.0, 0.0),
-                                                    new VecXYZ(Math.Sin(num7), 0.0, -Math.Cos(num7)));
+                                                    new VecXYZ(cutX - mdLengthCut, 0.0, 0.0),
+                                                    new VecXYZ(Math.Sin(angleRad), 0.0, -Math.Cos(angleRad)));
                                                 break;
                                         }
                                         FormularCut formularCut1 = new FormularCut(this.TBuffer(), mBufferID,
-                                            FormularCut.Page(num3));
+                                            FormularCut.Page(refPage));
                                         cutPlane1.Trans(formularCut1.matrix);
                                         cutPlane2.Trans(formularCut1.matrix);
                                         if (index == 0)
@@ -441,16 +441,16 @@ namespace Beaver.Forms
                                     this.TBuffer().CNC_UnitSetParameter("Tie", this.mdDepthKonkavOffset + (double)PurlinHeadProfileDlg.mdDepthKonkav);
                                     this.TBuffer().CNC_UnitSetParameter("R", (double)PurlinHeadProfileDlg.mdRadiusKonkav);
                                     this.TBuffer().CNC_UnitSetParameter("Abs", (double)PurlinHeadProfileDlg.mdHeadstartKonkav);
-                                    this.TBuffer().CNC_UnitSetParameter("RL", (double)num5);
-                                    this.TBuffer().CNC_SetReferencePage(num3);
+                                    this.TBuffer().CNC_UnitSetParameter("RL", (double)iRL);
+                                    this.TBuffer().CNC_SetReferencePage(refPage);
                                     this.TBuffer().NODE_SetAsCurrent(mBufferID);
                                     // The concave unit is placed its own length plus the offset
                                     // from SetOffsetts back from the cut: forwards on the start
                                     // end, backwards on the far end.
-                                    if (num5 == 1)
-                                        this.TBuffer().CNC_PlaceMachineUnit(new MCppLink.XYZW(num6 + this.mdLengthKonkavOffset + (double)PurlinHeadProfileDlg.mdLengthKonkav, 0.0, 0.0));
+                                    if (iRL == 1)
+                                        this.TBuffer().CNC_PlaceMachineUnit(new MCppLink.XYZW(cutX + this.mdLengthKonkavOffset + (double)PurlinHeadProfileDlg.mdLengthKonkav, 0.0, 0.0));
                                     else
-                                        this.TBuffer().CNC_PlaceMachineUnit(new MCppLink.XYZW(num6 - this.mdLengthKonkavOffset - (double)PurlinHeadProfileDlg.mdLengthKonkav, 0.0, 0.0));
+                                        this.TBuffer().CNC_PlaceMachineUnit(new MCppLink.XYZW(cutX - this.mdLengthKonkavOffset - (double)PurlinHeadProfileDlg.mdLengthKonkav, 0.0, 0.0));
                                 }
                             }
                             if (mTyp == eHeadProfileTyp.konvex ||
@@ -461,13 +461,13 @@ namespace Beaver.Forms
                                     this.TBuffer().CNC_UnitSetParameter("Tie", this.mdDepthKonvexOffset + (double)PurlinHeadProfileDlg.mdDepthKonvex);
                                     this.TBuffer().CNC_UnitSetParameter("R", (double)PurlinHeadProfileDlg.mdRadiusKonvex);
                                     this.TBuffer().CNC_UnitSetParameter("Abs", (double)PurlinHeadProfileDlg.mdHeadstartKonvex);
-                                    this.TBuffer().CNC_UnitSetParameter("RL", (double)num5);
-                                    this.TBuffer().CNC_SetReferencePage(num3);
+                                    this.TBuffer().CNC_UnitSetParameter("RL", (double)iRL);
+                                    this.TBuffer().CNC_SetReferencePage(refPage);
                                     this.TBuffer().NODE_SetAsCurrent(mBufferID);
-                                    if (num5 == 1)
-                                        this.TBuffer().CNC_PlaceMachineUnit(new MCppLink.XYZW(num6 + this.mdLengthKonvexOffset + (double)PurlinHeadProfileDlg.mdLengthKonvex, 0.0, 0.0));
+                                    if (iRL == 1)
+                                        this.TBuffer().CNC_PlaceMachineUnit(new MCppLink.XYZW(cutX + this.mdLengthKonvexOffset + (double)PurlinHeadProfileDlg.mdLengthKonvex, 0.0, 0.0));
                                     else
-                                        this.TBuffer().CNC_PlaceMachineUnit(new MCppLink.XYZW(num6 - this.mdLengthKonvexOffset - (double)PurlinHeadProfileDlg.mdLengthKonvex, 0.0, 0.0));
+                                        this.TBuffer().CNC_PlaceMachineUnit(new MCppLink.XYZW(cutX - this.mdLengthKonvexOffset - (double)PurlinHeadProfileDlg.mdLengthKonvex, 0.0, 0.0));
                                 }
                             }
                         }
@@ -1983,10 +1983,10 @@ namespace Beaver.Forms
                 return;
             // The reference side comes from the radio's position in its panel (1..4), so the
             // panel's control order defines the side numbers.
-            int num = checkBoxX.Parent.Controls.GetChildIndex((Control)sender) + 1;
-            if (num == PurlinHeadProfileDlg.miPegRefSide || num < 1 || (num > 4 || num == PurlinHeadProfileDlg.miPegRefSide))
+            int refSide = checkBoxX.Parent.Controls.GetChildIndex((Control)sender) + 1;
+            if (refSide == PurlinHeadProfileDlg.miPegRefSide || refSide < 1 || (refSide > 4 || refSide == PurlinHeadProfileDlg.miPegRefSide))
                 return;
-            PurlinHeadProfileDlg.miPegRefSide = num;
+            PurlinHeadProfileDlg.miPegRefSide = refSide;
             this.InvalidateBuffer();
         }
 
@@ -2204,9 +2204,9 @@ namespace Beaver.Forms
                 this.beaverView3DControl1.ClearRunningObjs();
                 BeaverDll.View3D.D3DSolidModel d3DModelCache = this.beaverView3DControl1.D3DModelCache;
                 VecXYZ vecXyz1 = this.mPlacePoint1 + this.mDirectionX * ((double)PurlinHeadProfileDlg.mdHeadstartKonkav + (double)PurlinHeadProfileDlg.mdLengthKonkav + (double)this.mdLengthKonkavOffset) * 0.01 + this.mDirectionZ * ((double)PurlinHeadProfileDlg.mdDepthKonkav + this.mdDepthKonkavOffset) * 0.01;
-                double num1 = (double)PurlinHeadProfileDlg.mdRadiusKonkav * 0.01 * Math.Cos(Math.PI / 4.0);
+                double radius45 = (double)PurlinHeadProfileDlg.mdRadiusKonkav * 0.01 * Math.Cos(Math.PI / 4.0);
                 // The radius arrow points at 45°: cos(π/4) times R along both X and Z.
-                VecXYZ vecXyz2 = vecXyz1 + this.mDirectionX * num1 + this.mDirectionZ * num1;
+                VecXYZ vecXyz2 = vecXyz1 + this.mDirectionX * radius45 + this.mDirectionZ * radius45;
                 ArrowObj arrowObj = new ArrowObj(vecXyz1, vecXyz2);
                 if (arrowObj != null)
                     d3DModelCache.runningCollection.Add((MBaseObj)arrowObj);
@@ -2318,8 +2318,8 @@ namespace Beaver.Forms
                 VecXYZ vecXyz1 = this.mPlacePoint1 + this.mDirectionX * ((double)PurlinHeadProfileDlg.mdLengthKonvex + (double)PurlinHeadProfileDlg.mdHeadstartKonvex + (double)PurlinHeadProfileDlg.mdRadiusKonvex) * 0.01 + this.mDirectionX * this.mdLengthKonvexOffset * 0.01 + this.mDirectionZ * this.mdDepthKonvexOffset * 0.01;
                 VecXYZ vecXyz2 = this.mDirectionZ * ((double)PurlinHeadProfileDlg.mdDepthKonvex + (double)PurlinHeadProfileDlg.mdRadiusKonvex) * 0.01;
                 VecXYZ vecXyz3 = vecXyz1 + vecXyz2;
-                double num = (double)PurlinHeadProfileDlg.mdRadiusKonvex * 0.01 * Math.Cos(Math.PI / 4.0);
-                VecXYZ vecXyz4 = vecXyz3 + this.mDirectionX * -num + this.mDirectionZ * -num;
+                double radius45 = (double)PurlinHeadProfileDlg.mdRadiusKonvex * 0.01 * Math.Cos(Math.PI / 4.0);
+                VecXYZ vecXyz4 = vecXyz3 + this.mDirectionX * -radius45 + this.mDirectionZ * -radius45;
                 ArrowObj arrowObj = new ArrowObj(vecXyz3, vecXyz4);
                 if (arrowObj != null)
                     d3DModelCache.runningCollection.Add((MBaseObj)arrowObj);
@@ -2444,7 +2444,7 @@ namespace Beaver.Forms
                 FormularCut formularCut3 = new FormularCut(this.TBuffer(), nodeID, FormularCut.Page(3));
                 FormularCut formularCut4 = new FormularCut(this.TBuffer(), nodeID, FormularCut.Page(4));
                 TreeCNC treeCnc = new TreeCNC(this.TBuffer());
-                double num = mdAngleCut * Math.PI / 180.0;
+                double angleRad = mdAngleCut * Math.PI / 180.0;
                 for (int index = 1; index < 5; ++index)
                 {
                     int pageNo;
@@ -2481,31 +2481,31 @@ namespace Beaver.Forms
                         {
                             case true:
                                 NCut1 = new EqPlane(new VecXYZ(dX, 0.0, 0.0), new VecXYZ(-1.0, 0.0, 0.0));
-                                NCut2 = new EqPlane(new VecXYZ(dX + (double)PurlinHeadProfileDlg.mdLengthCut, 0.0, 0.0), new VecXYZ(-Math.Sin(num), 0.0, -Math.Cos(num)));
+                                NCut2 = new EqPlane(new VecXYZ(dX + (double)PurlinHeadProfileDlg.mdLengthCut, 0.0, 0.0), new VecXYZ(-Math.Sin(angleRad), 0.0, -Math.Cos(angleRad)));
                                 break;
                             default:
                                 NCut1 = new EqPlane(new VecXYZ(dX, 0.0, 0.0), new VecXYZ(1.0, 0.0, 0.0));
-                                NCut2 = new EqPlane(new VecXYZ(dX - (double)PurlinHeadProfileDlg.mdLengthCut, 0.0, 0.0), new VecXYZ(Math.Sin(num), 0.0, -Math.Cos(num)));
+                                NCut2 = new EqPlane(new VecXYZ(dX - (double)PurlinHeadProfileDlg.mdLengthCut, 0.0, 0.0), new VecXYZ(Math.Sin(angleRad), 0.0, -Math.Cos(angleRad)));
                                 break;
                         }
-                        FormularCut formularCut5 = null;
+                        FormularCut pageCut = null;
                         switch (pageNo)
                         {
                             case 1:
-                                formularCut5 = formularCut1;
+                                pageCut = formularCut1;
                                 break;
                             case 2:
-                                formularCut5 = formularCut2;
+                                pageCut = formularCut2;
                                 break;
                             case 3:
-                                formularCut5 = formularCut3;
+                                pageCut = formularCut3;
                                 break;
                             default:
-                                formularCut5 = formularCut4;
+                                pageCut = formularCut4;
                                 break;
                         }
-                        NCut1.Trans(formularCut5.matrix);
-                        NCut2.Trans(formularCut5.matrix);
+                        NCut1.Trans(pageCut.matrix);
+                        NCut2.Trans(pageCut.matrix);
                         if (isFirst)
                             this.mCutPlane = EqPlane.Clone(NCut2);
                         int OutID = -1;
@@ -2590,17 +2590,17 @@ namespace Beaver.Forms
             DevComponents.DotNetBar.Controls.CheckBoxX checkBoxX = sender as DevComponents.DotNetBar.Controls.CheckBoxX;
             if (checkBoxX == null)
                 return;
-            bool flag = false;
+            bool anyChecked = false;
             if (this.chb1.Checked)
-                flag = true;
+                anyChecked = true;
             else if (this.chb2.Checked)
-                flag = true;
+                anyChecked = true;
             else if (this.chb3.Checked)
-                flag = true;
+                anyChecked = true;
             else if (this.chb4.Checked)
-                flag = true;
+                anyChecked = true;
             // At least one page must stay checked. Unchecking the last one checks it again.
-            if (!flag && checkBoxX.Enabled)
+            if (!anyChecked && checkBoxX.Enabled)
                 checkBoxX.Checked = true;
             this.InvalidateBuffer();
         }
@@ -2637,12 +2637,12 @@ namespace Beaver.Forms
                 this.mdValue = doubleBox.dValue;
                 VecXYZ p1 = null;
                 VecXYZ p2 = null;
-                int num;
+                int tabIndex;
                 if (this.chbMirror.Checked)
-                    num = 7 - doubleBox.TabIndex;
+                    tabIndex = 7 - doubleBox.TabIndex;
                 else
-                    num = doubleBox.TabIndex;
-                switch (num)
+                    tabIndex = doubleBox.TabIndex;
+                switch (tabIndex)
                 {
                     case 2:
                         p1 = this.mPlacePoint1 + this.mDirectionX * this.dbPosX_c.dValue / 100.0;
@@ -2796,25 +2796,25 @@ namespace Beaver.Forms
             {
                 this.TBuffer().NODE_SetAsCurrent(this.mCompoIDs[0]);
                 VecXYZ vecXyz = this.mCompoDirs[0].P * 100.0;
-                int num1 = 1 - this.TBuffer().NODE_ComponentIsPointOnBegin(this.mCompoIDs[0], new EqRayW(vecXyz.X, vecXyz.Y, vecXyz.Z, 0.0, 0.0, 0.0));
-                int num2 = MCppLink.NcCollisionCollectionW.GetTopPage(this.TBuffer(), this.mCompoIDs[0]) + miPegRefSide;
-                if (num2 > 4)
-                    num2 -= 4;
-                FormularCut formularCut = new FormularCut(this.TBuffer(), this.mCompoIDs[0], (ePageTypes)num2);
-                this.mPlacePoint1 = formularCut.matrix.MultPoint(new VecXYZ(this.TBuffer().NODE_GetAxisPoint(-1, num1 == 0, true, true).GetX(), 0.0, 0.0)) * 0.01;
-                if (num1 != 0)
+                int iRL = 1 - this.TBuffer().NODE_ComponentIsPointOnBegin(this.mCompoIDs[0], new EqRayW(vecXyz.X, vecXyz.Y, vecXyz.Z, 0.0, 0.0, 0.0));
+                int refPage = MCppLink.NcCollisionCollectionW.GetTopPage(this.TBuffer(), this.mCompoIDs[0]) + miPegRefSide;
+                if (refPage > 4)
+                    refPage -= 4;
+                FormularCut formularCut = new FormularCut(this.TBuffer(), this.mCompoIDs[0], (ePageTypes)refPage);
+                this.mPlacePoint1 = formularCut.matrix.MultPoint(new VecXYZ(this.TBuffer().NODE_GetAxisPoint(-1, iRL == 0, true, true).GetX(), 0.0, 0.0)) * 0.01;
+                if (iRL != 0)
                     this.mDirectionX = formularCut.matrix.MultNormal(new VecXYZ(1f, 0.0f, 0.0f));
                 else
                     this.mDirectionX = formularCut.matrix.MultNormal(new VecXYZ(-1f, 0.0f, 0.0f));
                 this.mDirectionY = formularCut.matrix.MultNormal(new VecXYZ(0.0f, 1f, 0.0f));
                 this.mDirectionZ = formularCut.matrix.MultNormal(new VecXYZ(0.0f, 0.0f, 1f));
-                double[] numArray1 = null;
+                double[] camberParams = null;
                 double pos1;
                 int count = -1;
                 if (mTyp == eHeadProfileTyp.cambered)
                 {
-                    numArray1 = this.ComputeParams_Camber();
-                    if (numArray1 == null)
+                    camberParams = this.ComputeParams_Camber();
+                    if (camberParams == null)
                         return;
                     pos1 = this.dbPosX_c.dValue;
                 }
@@ -2827,7 +2827,7 @@ namespace Beaver.Forms
                     // Arc radius of a segment with chord L and height h: (L² + 4h²)/(8|h|).
                     // Example: L = 400 and h = 50 give 450. The value is computed and truncated
                     // but not used afterwards.
-                    int num3 = (int)((Math.Pow(this.dbLength_r.dValue, 2.0) + 4.0 * Math.Pow(this.dbDepth.dValue, 2.0)) / (8.0 * Math.Abs(this.dbDepth.dValue)));
+                    int radius = (int)((Math.Pow(this.dbLength_r.dValue, 2.0) + 4.0 * Math.Pow(this.dbDepth.dValue, 2.0)) / (8.0 * Math.Abs(this.dbDepth.dValue)));
                     pos1 = this.dbPosX_r.dValue;
                 }
                 foreach (int mCompoID in this.mCompoIDs)
@@ -2835,37 +2835,37 @@ namespace Beaver.Forms
                     if (this.TBuffer().NODE_SetAsCurrent(mCompoID))
                     {
                         double pos2;
-                        num2 = MCppLink.NcCollisionCollectionW.GetTopPage(this.TBuffer(), mCompoID) + miPegRefSide;
-                        if (num2 > 4)
-                            num2 -= 4;
+                        refPage = MCppLink.NcCollisionCollectionW.GetTopPage(this.TBuffer(), mCompoID) + miPegRefSide;
+                        if (refPage > 4)
+                            refPage -= 4;
                         int index = ++count;
                         vecXyz = this.mCompoDirs[index].P * 100.0;
-                        num1 = 1 - this.TBuffer().NODE_ComponentIsPointOnBegin(mCompoID, new EqRayW(vecXyz.X, vecXyz.Y, vecXyz.Z, 0.0, 0.0, 0.0));
-                        switch (num1)
+                        iRL = 1 - this.TBuffer().NODE_ComponentIsPointOnBegin(mCompoID, new EqRayW(vecXyz.X, vecXyz.Y, vecXyz.Z, 0.0, 0.0, 0.0));
+                        switch (iRL)
                         {
                             case 1:
-                                pos2 = this.TBuffer().NODE_GetAxisPoint(-1, num1 == 0, true, true).GetX() + pos1;
+                                pos2 = this.TBuffer().NODE_GetAxisPoint(-1, iRL == 0, true, true).GetX() + pos1;
                                 break;
                             default:
-                                pos2 = this.TBuffer().NODE_GetAxisPoint(-1, num1 == 0, true, true).GetX() - pos1;
+                                pos2 = this.TBuffer().NODE_GetAxisPoint(-1, iRL == 0, true, true).GetX() - pos1;
                                 break;
                         }
                         if (!this.chbAddCnc.Checked)
-                            this.DeleteCncProfile(mCompoID, num1, false);
+                            this.DeleteCncProfile(mCompoID, iRL, false);
                         if (mTyp == eHeadProfileTyp.cambered)
                         {
                             // Mirroring places the profile from the far side of its length and
                             // flips RL, so the curve runs the other way.
                             if (chbMirror.Checked)
                             {
-                                if (num1 != 0)
+                                if (iRL != 0)
                                     pos2 += dbLength_c.dValue;
                                 else
                                     pos2 -= dbLength_c.dValue;
-                                if (num1 == 1)
-                                    num1 = 0;
+                                if (iRL == 1)
+                                    iRL = 0;
                                 else
-                                    num1 = 1;
+                                    iRL = 1;
                             }
                             if (this.TBuffer().CNC_SelectMachineUnit("CNC_Profil_Geschweift"))
                             {
@@ -2874,17 +2874,17 @@ namespace Beaver.Forms
                                 this.TBuffer().CNC_UnitSetParameter("Tmax", this.dbDepthMax.dValue);
                                 this.TBuffer().CNC_UnitSetParameter("Tmin", this.dbDepthMin.dValue);
                                 this.TBuffer().CNC_UnitSetParameter("T2", this.dbDepth2.dValue);
-                                this.TBuffer().CNC_UnitSetParameter("RL", (double)num1);
-                                this.TBuffer().CNC_UnitSetParameter("R1", numArray1[0]);
-                                this.TBuffer().CNC_UnitSetParameter("X1", numArray1[1]);
-                                this.TBuffer().CNC_UnitSetParameter("Y1", numArray1[2]);
-                                this.TBuffer().CNC_UnitSetParameter("R2", numArray1[3]);
-                                this.TBuffer().CNC_UnitSetParameter("X2", numArray1[4]);
-                                this.TBuffer().CNC_UnitSetParameter("Y2", numArray1[5]);
-                                this.TBuffer().CNC_UnitSetParameter("Xi", numArray1[6]);
-                                this.TBuffer().CNC_UnitSetParameter("Yi", numArray1[7]);
+                                this.TBuffer().CNC_UnitSetParameter("RL", (double)iRL);
+                                this.TBuffer().CNC_UnitSetParameter("R1", camberParams[0]);
+                                this.TBuffer().CNC_UnitSetParameter("X1", camberParams[1]);
+                                this.TBuffer().CNC_UnitSetParameter("Y1", camberParams[2]);
+                                this.TBuffer().CNC_UnitSetParameter("R2", camberParams[3]);
+                                this.TBuffer().CNC_UnitSetParameter("X2", camberParams[4]);
+                                this.TBuffer().CNC_UnitSetParameter("Y2", camberParams[5]);
+                                this.TBuffer().CNC_UnitSetParameter("Xi", camberParams[6]);
+                                this.TBuffer().CNC_UnitSetParameter("Yi", camberParams[7]);
                                 if (this.chbAngular.Checked)
-                                    this.TBuffer().CNC_UnitSetParameter("Wi", numArray1[8]);
+                                    this.TBuffer().CNC_UnitSetParameter("Wi", camberParams[8]);
                             }
                         }
                         else
@@ -2899,7 +2899,7 @@ namespace Beaver.Forms
                             this.TBuffer().CNC_UnitSetParameter("T", this.dbDepth.dValue);
                         }
                         this.TBuffer().NODE_SetAsCurrent(mCompoID);
-                        this.TBuffer().CNC_SetReferencePage(num2);
+                        this.TBuffer().CNC_SetReferencePage(refPage);
                         this.TBuffer().CNC_PlaceMachineUnit(new MCppLink.XYZW(pos2, 0.0, 0.0));
                     }
                 }
@@ -2913,7 +2913,7 @@ namespace Beaver.Forms
         private void dbCutAddition_Leave(object sender, EventArgs e) => this.InvalidateBuffer();
 
         /// <summary>
-        /// Fits a cubic depth curve d(x) = num3·x³ + num4·x² + num5·x + dDepth1 through (0,
+        /// Fits a cubic depth curve d(x) = coefX3·x³ + coefX2·x² + coefX1·x + dDepth1 through (0,
         /// Depth1), (x1, DepthMax), (x2, DepthMin) and (Length, Depth2), then re-places x1 and x2
         /// at the curve's turning points and repeats until both move less than 0.1. Returns nine
         /// parameters for the CNC unit (R1, X1, Y1, R2, X2, Y2, Xi, Yi, Wi), or null when the
@@ -2938,55 +2938,55 @@ namespace Beaver.Forms
                 double dDepthMin = this.dbDepthMin.dValue;
                 double dDepth2 = this.dbDepth2.dValue;
                 double[] OutRadiusPosParam = new double[9];
-                double num1;
-                double num2;
-                double num3;
-                double num4;
-                double num5;
-                double num7;
+                double slope1;
+                double diff2;
+                double coefX3;
+                double coefX2;
+                double coefX1;
+                double halfSpread;
                 do
                 {
                     // Keep the previous guesses in mdMaxX/mdMinX so the loop condition can measure
                     // how far this pass moved them.
                     this.mdMaxX = x1;
                     this.mdMinX = x2;
-                    // These three lines are Newton divided differences: num1 is the slope to the
-                    // maximum, num2 the second and num3 the third difference. Together they give
+                    // These three lines are Newton divided differences: slope1 is the slope to the
+                    // maximum, diff2 the second and coefX3 the third difference. Together they give
                     // the cubic through all four fixed points.
-                    num1 = (dDepthMax - dDepth1) / x1;
-                    num2 = (dDepthMin - dDepth1 - num1 * x2) / (x2 * (x2 - x1));
-                    num3 = (dDepth2 - dDepth1 - num1 * dLength - num2 * dLength * (dLength - x1)) / (dLength * (dLength - x1) * (dLength - x2));
-                    // Convert the Newton form to power-form coefficients. num4 is the x²
-                    // coefficient and num5 the x coefficient.
-                    num4 = num2 - num3 * (x1 + x2);
-                    num5 = num1 - num2 * x1 + num3 * x1 * x2;
-                    // Discriminant of the derivative 3·num3·x² + 2·num4·x + num5. Below 1e-6 the
+                    slope1 = (dDepthMax - dDepth1) / x1;
+                    diff2 = (dDepthMin - dDepth1 - slope1 * x2) / (x2 * (x2 - x1));
+                    coefX3 = (dDepth2 - dDepth1 - slope1 * dLength - diff2 * dLength * (dLength - x1)) / (dLength * (dLength - x1) * (dLength - x2));
+                    // Convert the Newton form to power-form coefficients. coefX2 is the x²
+                    // coefficient and coefX1 the x coefficient.
+                    coefX2 = diff2 - coefX3 * (x1 + x2);
+                    coefX1 = slope1 - diff2 * x1 + coefX3 * x1 * x2;
+                    // Discriminant of the derivative 3·coefX3·x² + 2·coefX2·x + coefX1. Below 1e-6 the
                     // curve has no separate maximum and minimum, so no profile exists.
-                    double num6 = num4 * num4 - 3.0 * num3 * num5;
-                    if (num6 < 1E-06)
+                    double discriminant = coefX2 * coefX2 - 3.0 * coefX3 * coefX1;
+                    if (discriminant < 1E-06)
                         return null;
                     // Half the distance between the two stationary points. The new x1/x2 are the
-                    // vertex -num4/(3·num3) minus and plus this value. The same value is later
+                    // vertex -coefX2/(3·coefX3) minus and plus this value. The same value is later
                     // used as the start radius.
-                    num7 = Math.Sqrt(num6 / (9.0 * num3 * num3));
-                    x1 = -num4 / (3.0 * num3) - num7;
-                    x2 = -num4 / (3.0 * num3) + num7;
+                    halfSpread = Math.Sqrt(discriminant / (9.0 * coefX3 * coefX3));
+                    x1 = -coefX2 / (3.0 * coefX3) - halfSpread;
+                    x2 = -coefX2 / (3.0 * coefX3) + halfSpread;
                 }
                 while (Math.Abs(x1 - this.mdMaxX) > 0.1 || Math.Abs(x2 - this.mdMinX) > 0.1);
                 this.mdMaxX = x1;
                 this.mdMinX = x2;
                 // Inflection point of the cubic, where the second derivative is zero. The two arcs
                 // meet here.
-                double X2 = -2.0 * num4 / (6.0 * num3);
-                double num8 = num3 * X2 * X2 * X2 + num4 * X2 * X2 + num5 * X2 + dDepth1;
-                double Radius = num7;
+                double X2 = -2.0 * coefX2 / (6.0 * coefX3);
+                double inflectionDepth = coefX3 * X2 * X2 * X2 + coefX2 * X2 * X2 + coefX1 * X2 + dDepth1;
+                double Radius = halfSpread;
                 // The first arc runs through the start, the maximum and the inflection point. The
                 // second arc runs through the inflection point, the minimum and the end. Radius is
                 // passed by ref, so the second call starts from the radius the first call
                 // returned.
                 if (Math.Abs(Radius) > 1E-05)
                 {
-                    VecXY vecXy = VecXY.ComputeCircleCenter(new VecXY(0.0, dDepth1), new VecXY(this.mdMaxX, this.dbDepthMax.dValue), new VecXY(X2, num8), ref Radius);
+                    VecXY vecXy = VecXY.ComputeCircleCenter(new VecXY(0.0, dDepth1), new VecXY(this.mdMaxX, this.dbDepthMax.dValue), new VecXY(X2, inflectionDepth), ref Radius);
                     OutRadiusPosParam[0] = Radius;
                     OutRadiusPosParam[1] = this.mdMaxX = vecXy.X;
                     OutRadiusPosParam[2] = vecXy.Y;
@@ -2996,7 +2996,7 @@ namespace Beaver.Forms
                 }
                 if (Math.Abs(Radius) > 1E-05)
                 {
-                    VecXY vecXy = VecXY.ComputeCircleCenter(new VecXY(X2, num8), new VecXY(this.mdMinX, this.dbDepthMin.dValue), new VecXY(dLength, dDepth2), ref Radius);
+                    VecXY vecXy = VecXY.ComputeCircleCenter(new VecXY(X2, inflectionDepth), new VecXY(this.mdMinX, this.dbDepthMin.dValue), new VecXY(dLength, dDepth2), ref Radius);
                     OutRadiusPosParam[3] = Radius;
                     OutRadiusPosParam[4] = this.mdMinX = vecXy.X;
                     OutRadiusPosParam[5] = vecXy.Y;
@@ -3004,11 +3004,11 @@ namespace Beaver.Forms
                     this.mdMinDepth = vecXy.Y - Radius;
                 }
                 OutRadiusPosParam[6] = X2;
-                OutRadiusPosParam[7] = num8;
+                OutRadiusPosParam[7] = inflectionDepth;
                 // Slope angle at the far end (x = Length) in degrees, from atan of the derivative.
                 // It is only computed and sent as "Wi" when Angular is checked.
                 if (this.chbAngular.Checked)
-                    OutRadiusPosParam[8] = Math.Atan(3.0 * num3 * dLength * dLength + 2.0 * num4 * dLength + num5) / Math.PI * 180.0;
+                    OutRadiusPosParam[8] = Math.Atan(3.0 * coefX3 * dLength * dLength + 2.0 * coefX2 * dLength + coefX1) / Math.PI * 180.0;
                 // When mirrored, the preview's max and min depths swap roles to match the reversed
                 // profile. The mirror placement itself happens in TrimComponents_Curve.
                 if (this.chbMirror.Checked)
@@ -3155,30 +3155,30 @@ namespace Beaver.Forms
                             // Number of arc samples grows with the square root of the radius and
                             // with the sweep. It is rounded up to an even count. Example: radius
                             // 800 and a half-turn sweep give sqrt(1600)·1·4 = 160 steps.
-                            int num = (int)(Math.Sqrt(2.0 * arc2D.mRadius) * Math.Abs(arc2D.mSweepAngle) / Math.PI * 4.0);
-                            if (num % 2 != 0)
-                                ++num;
-                            double num2 = arc2D.mSweepAngle / (double)num;
-                            double num3 = arc2D.mStartAngle;
+                            int sampleCount = (int)(Math.Sqrt(2.0 * arc2D.mRadius) * Math.Abs(arc2D.mSweepAngle) / Math.PI * 4.0);
+                            if (sampleCount % 2 != 0)
+                                ++sampleCount;
+                            double angleStep = arc2D.mSweepAngle / (double)sampleCount;
+                            double angle = arc2D.mStartAngle;
                             // The walk entered this arc at its end point, so the samples run
                             // backwards from start+sweep.
                             if (object.ReferenceEquals(p1, vecXyArray[0]))
                             {
-                                num2 = -num2;
-                                num3 = arc2D.mStartAngle + arc2D.mSweepAngle;
+                                angleStep = -angleStep;
+                                angle = arc2D.mStartAngle + arc2D.mSweepAngle;
                             }
-                            // Only num-1 interior samples are emitted. The last point is added
+                            // Only sampleCount-1 interior samples are emitted. The last point is added
                             // below as the arc end, carrying the signed radius.
-                            int num4 = num - 1;
-                            for (int index1 = 0; index1 != num4; ++index1)
+                            int innerCount = sampleCount - 1;
+                            for (int sampleIndex = 0; sampleIndex != innerCount; ++sampleIndex)
                             {
-                                num3 += num2;
-                                vecXy = arc2D.mCenter + new VecXY(Math.Cos(num3), Math.Sin(num3)) * arc2D.mRadius;
+                                angle += angleStep;
+                                vecXy = arc2D.mCenter + new VecXY(Math.Cos(angle), Math.Sin(angle)) * arc2D.mRadius;
                                 polygonW.Add(new PolyPointW(vecXy.X, vecXy.Y, 0.0, 0.0));
                             }
                             // The arc end point carries the signed radius. The sign follows the
                             // walk direction.
-                            polygonW.Add(new PolyPointW(p1.X, p1.Y, 0.0, arc2D.mRadius * (double)Math.Sign(num2)));
+                            polygonW.Add(new PolyPointW(p1.X, p1.Y, 0.0, arc2D.mRadius * (double)Math.Sign(angleStep)));
                             break;
                     }
                     vecXyList.Remove(vecXyArray);
@@ -3235,51 +3235,51 @@ namespace Beaver.Forms
                 this.TBuffer().CNC_SelectMachineUnit("CNC_Loch_Polygonal");
                 this.TBuffer().CNC_SetReferencePage(4040);
                 this.TBuffer().CNC_SetReferencePage(miPegRefSide);
-                int index1 = 0;
-                bool flag1 = false;
-                bool flag2 = false;
-                // mCompoIDs and mCompoDirs must be index-aligned. index1 walks the directions
+                int dirIndex = 0;
+                bool contourAtStart = false;
+                bool contourAtEnd = false;
+                // mCompoIDs and mCompoDirs must be index-aligned. dirIndex walks the directions
                 // alongside the IDs.
                 foreach (int mCompoID in this.mCompoIDs)
                 {
                     PolygonW polygonW = artPolygon.Clone();
                     this.TBuffer().NODE_SetAsCurrent(mCompoID);
-                    BeaverDll.Common.VecXYZ vecXyz = this.mCompoDirs[index1++].P * 100.0;
-                    double num1 = this.TBuffer().NODE_ParameterGet(-1, (short)0);
-                    int num2;
-                    double num3;
-                    bool flag3;
+                    BeaverDll.Common.VecXYZ vecXyz = this.mCompoDirs[dirIndex++].P * 100.0;
+                    double length = this.TBuffer().NODE_ParameterGet(-1, (short)0);
+                    int iRL;
+                    double posX;
+                    bool mirrorX;
                     // The picked point lies in the first half of the beam length, so the contour
-                    // belongs at the start end (num2 = 1). Otherwise it belongs at the end,
+                    // belongs at the start end (iRL = 1). Otherwise it belongs at the end,
                     // measured back from the length.
-                    if (this.TBuffer().NODE_GetCurrentMatrixInv().MultPointXY(vecXyz.X, vecXyz.Y, vecXyz.Z).X < 0.5 * num1)
+                    if (this.TBuffer().NODE_GetCurrentMatrixInv().MultPointXY(vecXyz.X, vecXyz.Y, vecXyz.Z).X < 0.5 * length)
                     {
-                        num2 = 1;
-                        flag1 = true;
-                        num3 = this.dbPosX.dValue;
-                        flag3 = this.chbMirrorX.Checked;
-                        polygonW.Mirror(flag3, this.chbMirrorY.Checked);
+                        iRL = 1;
+                        contourAtStart = true;
+                        posX = this.dbPosX.dValue;
+                        mirrorX = this.chbMirrorX.Checked;
+                        polygonW.Mirror(mirrorX, this.chbMirrorY.Checked);
                     }
                     else
                     {
-                        num2 = 0;
-                        flag2 = true;
-                        num3 = num1 - this.dbPosX.dValue;
+                        iRL = 0;
+                        contourAtEnd = true;
+                        posX = length - this.dbPosX.dValue;
                         // At the far end the contour is mirrored in X by default, unless the user
                         // has touched the X-mirror checkbox.
-                        flag3 = !this.mMirrorXChanged || this.chbMirrorX.Checked;
-                        polygonW.Mirror(flag3, this.chbMirrorY.Checked);
+                        mirrorX = !this.mMirrorXChanged || this.chbMirrorX.Checked;
+                        polygonW.Mirror(mirrorX, this.chbMirrorY.Checked);
                     }
                     if (!this.chbAddCnc.Checked)
                     {
-                        this.DeleteCncProfile(mCompoID, num2, false);
+                        this.DeleteCncProfile(mCompoID, iRL, false);
                         this.TBuffer().NODE_SetCurrent(mCompoID);
                     }
                     // Each mirror flips the winding, so the sign of Flag is negated per mirror. It
                     // is sent as "WK".
-                    if (flag3)
+                    if (mirrorX)
                         polygonW.Flag *= -1;
-                    double num4 = 0.0;
+                    double offsetY = 0.0;
                     if (this.chbMirrorY.Checked)
                     {
                         polygonW.Flag *= -1;
@@ -3287,24 +3287,24 @@ namespace Beaver.Forms
                         // beam dimension across the reference side: parameter 2 for sides 1/3 and
                         // parameter 1 for sides 2/4.
                         if (miPegRefSide == 1 || miPegRefSide == 3)
-                            num4 = this.TBuffer().NODE_ParameterGet(-1, (short)2);
+                            offsetY = this.TBuffer().NODE_ParameterGet(-1, (short)2);
                         else
-                            num4 = this.TBuffer().NODE_ParameterGet(-1, (short)1);
+                            offsetY = this.TBuffer().NODE_ParameterGet(-1, (short)1);
                     }
                     this.TBuffer().CNC_UnitSetParameter("WK", (double)polygonW.Flag);
                     // "Frei" records the end (2 = start, 1 = end). DeleteCncProfile uses it to
                     // find this machining again.
                     if (!this.chbFreePosition.Checked)
-                        this.TBuffer().CNC_UnitSetParameter("Frei", (double)(2 - num2));
+                        this.TBuffer().CNC_UnitSetParameter("Frei", (double)(2 - iRL));
                     polygonW.SetDirection(false, false);
                     
-                    this.TBuffer().CNC_PlaceMachineUnit(new XYZW(num3, this.dbPosY.dValue + num4, 0.0), polygonW);
+                    this.TBuffer().CNC_PlaceMachineUnit(new XYZW(posX, this.dbPosY.dValue + offsetY, 0.0), polygonW);
                 }
                 // On the first run after picking a contour, preset the X-mirror box to match where
                 // the contour landed. It is enabled only when both ends did not receive a contour.
                 if (mbFirstCall)
-                    this.chbMirrorX.Checked = !flag1;
-                this.chbMirrorX.Enabled = !flag1 || !flag2;
+                    this.chbMirrorX.Checked = !contourAtStart;
+                this.chbMirrorX.Enabled = !contourAtStart || !contourAtEnd;
                 this.mbFirstCall = false;
             }
             catch (Exception ex)

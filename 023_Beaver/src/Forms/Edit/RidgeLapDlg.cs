@@ -65,10 +65,10 @@ namespace Beaver.Forms.Edit
                                 VecXYZ N = this.mCompoDirs[i].P * 100d;
                                 VecXYZ N1 = this.mCompoDirs[j].P * 100d;
                                 // Both members are trimmed against each other before placement;
-                                // the returned side values (num1, num3) pick the signs in all the
+                                // the returned side values (firstSide, secondSide) pick the signs in all the
                                 // math that follows.
-                                int num1 = TreeCNC.TrimCorner(f, f1, N, -this.dbCutOffset.dValue, out int num2);
-                                int num3 = TreeCNC.TrimCorner(f1, f, N1, -this.dbCutOffset.dValue, out num2);
+                                int firstSide = TreeCNC.TrimCorner(f, f1, N, -this.dbCutOffset.dValue, out int ncID);
+                                int secondSide = TreeCNC.TrimCorner(f1, f, N1, -this.dbCutOffset.dValue, out ncID);
                                 // The lap is found again after trimming because the trim changes
                                 // the geometry the first result was based on.
                                 pp = new PlaceParamW();
@@ -80,7 +80,7 @@ namespace Beaver.Forms.Edit
                                 VecXYZ N3 = f1.GetAxis().Dir.TransformNormal(f.matrixInvers);
                                 // When the trim sides differ, the second axis is flipped so the
                                 // dot test checks the real facing direction.
-                                if (num1 != num3)
+                                if (firstSide != secondSide)
                                 {
                                     N3 *= -1.0;
                                 }
@@ -93,10 +93,10 @@ namespace Beaver.Forms.Edit
                                     this.TBuffer().NODE_SetCurrent(this.mCompoIDs[i]);
                                     // Place the saw cut before the lap on the same current node;
                                     // each unit number is added to the current joint.
-                                    this.ComputeStepCutParams(pp, ccp, f.sizeY, f1.sizeY, num1);
-                                    TreeCNC.PlaceSawCutUnit(ccp, out num2);
-                                    this.TBuffer().JOINT_Add(num2);
-                                    double val = this.ComputeStepLapParams(pp, f.sizeY, f1.sizeY, num1);
+                                    this.ComputeStepCutParams(pp, ccp, f.sizeY, f1.sizeY, firstSide);
+                                    TreeCNC.PlaceSawCutUnit(ccp, out ncID);
+                                    this.TBuffer().JOINT_Add(ncID);
+                                    double val = this.ComputeStepLapParams(pp, f.sizeY, f1.sizeY, firstSide);
                                     this.TBuffer().CNC_SelectMachineUnit("CNC_Blatt_diagonal_geneigt");
                                     this.TBuffer().CNC_UnitSetParameter("L", pp.dLapJointLen);
                                     this.TBuffer().CNC_UnitSetParameter("B", 0.0);
@@ -121,10 +121,10 @@ namespace Beaver.Forms.Edit
                                         this.TBuffer().JOINT_Add(this.TBuffer().CNC_PlaceMachineUnit(new XYZW(pp.dX + val, 0.5 * f.sizeY, 0.0)));
                                     }
                                     this.TBuffer().NODE_SetCurrent(this.mCompoIDs[j]);
-                                    this.ComputeStepCutParams(pp1, ccp, f1.sizeY, f.sizeY, num3);
-                                    TreeCNC.PlaceSawCutUnit(ccp, out int num4);
-                                    this.TBuffer().JOINT_Add(num4);
-                                    double val1 = this.ComputeStepLapParams(pp1, f1.sizeY, f.sizeY, num3);
+                                    this.ComputeStepCutParams(pp1, ccp, f1.sizeY, f.sizeY, secondSide);
+                                    TreeCNC.PlaceSawCutUnit(ccp, out int sawCutID);
+                                    this.TBuffer().JOINT_Add(sawCutID);
+                                    double val1 = this.ComputeStepLapParams(pp1, f1.sizeY, f.sizeY, secondSide);
                                     this.TBuffer().CNC_SelectMachineUnit("CNC_Blatt_diagonal_geneigt");
                                     this.TBuffer().CNC_UnitSetParameter("L", pp1.dLapJointLen);
                                     this.TBuffer().CNC_UnitSetParameter("B", 0.0);
@@ -149,11 +149,11 @@ namespace Beaver.Forms.Edit
                                 }
                                 else
                                 {
-                                    this.ComputeRidgeLapParams(pp, f.sizeY, f1.sizeY, num1, null);
+                                    this.ComputeRidgeLapParams(pp, f.sizeY, f1.sizeY, firstSide, null);
                                     this.TBuffer().NODE_SetCurrent(this.mCompoIDs[i]);
                                     // Existing cutting units on the member are removed before the
                                     // ridge lap is placed, so repeated previews do not stack cuts.
-                                    this.TBuffer().NODE_CNC_DeleteCuttingUnits(num1 != -1);
+                                    this.TBuffer().NODE_CNC_DeleteCuttingUnits(firstSide != -1);
                                     this.TBuffer().CNC_SelectMachineUnit("CNC_Firstblatt");
                                     this.TBuffer().CNC_UnitSetParameter("HGs", f1.sizeY);
                                     this.TBuffer().CNC_UnitSetParameter("Nei", pp.dAngle);
@@ -168,9 +168,9 @@ namespace Beaver.Forms.Edit
                                     }
                                     this.TBuffer().CNC_SetReferencePage(pp.lPage);
                                     this.TBuffer().JOINT_Add(this.TBuffer().CNC_PlaceMachineUnit(new XYZW(pp.dX, 0.0, 0.0)));
-                                    this.ComputeRidgeLapParams(pp1, f1.sizeY, f.sizeY, num3, null);
+                                    this.ComputeRidgeLapParams(pp1, f1.sizeY, f.sizeY, secondSide, null);
                                     this.TBuffer().NODE_SetCurrent(this.mCompoIDs[j]);
-                                    this.TBuffer().NODE_CNC_DeleteCuttingUnits(num3 != -1);
+                                    this.TBuffer().NODE_CNC_DeleteCuttingUnits(secondSide != -1);
                                     this.TBuffer().CNC_SelectMachineUnit("CNC_Firstblatt");
                                     this.TBuffer().CNC_UnitSetParameter("HGs", f.sizeY);
                                     this.TBuffer().CNC_UnitSetParameter("Nei", pp1.dAngle);
@@ -217,25 +217,25 @@ namespace Beaver.Forms.Edit
             {
                 p.lLeft = -1;
             }
-            double num1 = p.dAngle * Math.PI / 180.0;
-            // num2 is +1 or -1 from the side sign, the lLeft sign and whether the angle is below
-            // 90 degrees; at exactly 90 degrees Math.Sign gives 0 and num2 falls back to i.
-            int num2 = i * p.lLeft * Math.Sign(90.0 - p.dAngle);
-            if (num2 == 0)
+            double angleRad = p.dAngle * Math.PI / 180.0;
+            // stepSign is +1 or -1 from the side sign, the lLeft sign and whether the angle is below
+            // 90 degrees; at exactly 90 degrees Math.Sign gives 0 and stepSign falls back to i.
+            int stepSign = i * p.lLeft * Math.Sign(90.0 - p.dAngle);
+            if (stepSign == 0)
             {
-                num2 = i;
+                stepSign = i;
             }
-            // num3 is 1 when num2 is -1 and 0 when num2 is +1, so only one case adds the full
+            // widthFactor is 1 when stepSign is -1 and 0 when stepSign is +1, so only one case adds the full
             // width b2 to the offset.
-            int num3 = (1 - num2) / 2;
+            int widthFactor = (1 - stepSign) / 2;
             // (p.lLeft - i) / 2 is integer division: with lLeft and i each being -1 or +1 it gives
             // -1, 0 or +1, so the width term is added, dropped or subtracted. Example: lLeft = 1,
             // i = -1 gives 1, and with b2 = 100 at 60 degrees it adds about 115.5.
-            pp.dX = p.dX + (p.lLeft - i) / 2 * b2 / Math.Sin(num1) + i * Math.Abs(((double)num3 * b2 + (double)num2 * p.dY) / Math.Tan(num1));
+            pp.dX = p.dX + (p.lLeft - i) / 2 * b2 / Math.Sin(angleRad) + i * Math.Abs(((double)widthFactor * b2 + (double)stepSign * p.dY) / Math.Tan(angleRad));
             pp.lPage = p.lPage;
-            // The reference page moves one step by num2 and wraps within 1..4, so page 4 plus 1
+            // The reference page moves one step by stepSign and wraps within 1..4, so page 4 plus 1
             // becomes 1 and page 1 minus 1 becomes 4.
-            pp.lPage += num2;
+            pp.lPage += stepSign;
             if (pp.lPage < 1)
             {
                 pp.lPage += 4;
@@ -244,7 +244,7 @@ namespace Beaver.Forms.Edit
             {
                 pp.lPage -= 4;
             }
-            pp.lSide = num2 - i;
+            pp.lSide = stepSign - i;
             if (pp.lSide != 0)
             {
                 pp.lSide = 1;
@@ -280,20 +280,20 @@ namespace Beaver.Forms.Edit
             {
                 p.lLeft = -1;
             }
-            double num1 = p.dAngle * Math.PI / 180.0;
-            int num2 = i * p.lLeft * Math.Sign(90.0 - p.dAngle);
-            // num3 is the mirror of the one in ComputeRidgeLapParams: 1 when num2 is +1 and 0 when
+            double angleRad = p.dAngle * Math.PI / 180.0;
+            int stepSign = i * p.lLeft * Math.Sign(90.0 - p.dAngle);
+            // widthFactor is the mirror of the one in ComputeRidgeLapParams: 1 when stepSign is +1 and 0 when
             // it is -1.
-            int num3 = (1 + num2) / 2;
-            p.dX = p.dX + (p.lLeft + i) / 2 * b2 / Math.Sin(num1) - i * Math.Abs(((double)num3 * b2 - (double)num2 * p.dY) / Math.Tan(num1));
-            p.dY = (double)num3 * b1;
+            int widthFactor = (1 + stepSign) / 2;
+            p.dX = p.dX + (p.lLeft + i) / 2 * b2 / Math.Sin(angleRad) - i * Math.Abs(((double)widthFactor * b2 - (double)stepSign * p.dY) / Math.Tan(angleRad));
+            p.dY = (double)widthFactor * b1;
             // The new angle starts from 180 or 0, adds or subtracts the member angle by side, and
             // then takes off the step angle. Example: lLeft = 1, i = 1, member angle 60, step 10
             // gives 180 - 60 - 10 = 110.
-            p.dAngle = (double)Math.Abs((p.lLeft + i) / 2) * 180.0 - (double)(p.lLeft * i) * p.dAngle - (double)num2 * this.dbStepAngle.dValue;
+            p.dAngle = (double)Math.Abs((p.lLeft + i) / 2) * 180.0 - (double)(p.lLeft * i) * p.dAngle - (double)stepSign * this.dbStepAngle.dValue;
             // The lap length is the width minus the cut offset, projected through both angles; the
             // 0.5 rounds the value up to the next half unit.
-            p.dLapJointLen = (b2 - this.dbCutOffset.dValue) / Math.Sin(num1) * Math.Sin(p.dAngle * Math.PI / 180.0) + 0.5;
+            p.dLapJointLen = (b2 - this.dbCutOffset.dValue) / Math.Sin(angleRad) * Math.Sin(p.dAngle * Math.PI / 180.0) + 0.5;
             // lLeft is swapped here: i < 0 gives 1, while ComputeRidgeLapParams gives 0 for the
             // same i.
             if (i < 0)
@@ -306,7 +306,7 @@ namespace Beaver.Forms.Edit
             }
             // Example: b1 = b2 = 100 at 60 degrees gives i * (28.9 - 57.7), so the hole sits about
             // 28.9 toward the opposite side of i.
-            return (double)i * (Math.Abs(0.5 * b1 / Math.Tan(num1)) - 0.5 * b2 / Math.Sin(num1));
+            return (double)i * (Math.Abs(0.5 * b1 / Math.Tan(angleRad)) - 0.5 * b2 / Math.Sin(angleRad));
         }
 
         /// <summary>
@@ -323,8 +323,8 @@ namespace Beaver.Forms.Edit
             }
             // Dividing by 90 and not 180 doubles the angle again, which undoes the halving done in
             // ComputeRidgeLapParams.
-            double num = pp.dAngle * Math.PI / 90.0;
-            pc.dX = pp.dX + (double)pp.lLeft * (b2 / Math.Sin(num) - b1 / Math.Tan(num));
+            double fullAngleRad = pp.dAngle * Math.PI / 90.0;
+            pc.dX = pp.dX + (double)pp.lLeft * (b2 / Math.Sin(fullAngleRad) - b1 / Math.Tan(fullAngleRad));
             // Each page 1..4 sets its own cut orientation and offset; a page outside that range
             // leaves pc's angles and Y/Z at what they held before.
             switch (pp.lPage)

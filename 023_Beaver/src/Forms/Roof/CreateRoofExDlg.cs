@@ -124,8 +124,8 @@ namespace Beaver.Forms.Roof
 				// Dialog lengths are 100 times model units. The constructor fields are scaled by
 				// 100 on load and the box values by 0.01 here, so the two conversions must stay
 				// matched.
-				double num = -this.dbAngle.dValue / 180.0 * 3.141592653589793;
-				VecXYZ r6 = new VecXYZ(Math.Cos(num), Math.Sin(num), 0.0);
+				double angleRad = -this.dbAngle.dValue / 180.0 * 3.141592653589793;
+				VecXYZ r6 = new VecXYZ(Math.Cos(angleRad), Math.Sin(angleRad), 0.0);
 				r6 = this.mMatrix.MultPoint(r6);
 				r6.Normalize();
 				// Degrees become radians with the sign flipped, then mMatrix turns the direction
@@ -148,9 +148,9 @@ namespace Beaver.Forms.Roof
 				this.SetBufferTree(new NCTreeStructW());
 				// The buffer root takes the matrix of the roof style's parent, so the copied bough
 				// keeps the same placement as in the project tree.
-				int num2 = base.TBuffer().NODE_CreateLogicalClient(0, "hn", base.ProjectTree().NODE_GetMatrix(base.ProjectTree().NODE_GetParentID(this.mRoofStyleID, 1)));
-				base.TBuffer().NODE_SetAsCurrent(num2);
-				base.TBuffer().BOUGH_InsertNode(num2, true, base.ProjectTree(), this.mRoofStyleID);
+				int rootID = base.TBuffer().NODE_CreateLogicalClient(0, "hn", base.ProjectTree().NODE_GetMatrix(base.ProjectTree().NODE_GetParentID(this.mRoofStyleID, 1)));
+				base.TBuffer().NODE_SetAsCurrent(rootID);
+				base.TBuffer().BOUGH_InsertNode(rootID, true, base.ProjectTree(), this.mRoofStyleID);
 				// The copied node's number is overwritten in the buffer only. ReplaceComponents
 				// copies the project node's number back before replacing.
 				base.TBuffer().NODE_SetMachineNumber(this.mRoofStyleID, 80102);
@@ -291,8 +291,8 @@ namespace Beaver.Forms.Roof
 				this.SetOldWallsInRoofTree();
 				longArrayW = base.TBuffer().BOUGH_GetTreeIDArray(0, 80109, 80109);
 				base.TBuffer().NODE_SetAsCurrent(longArrayW.ItemVal(0));
-				int num = base.TBuffer().NODE_ClientGetCnt();
-				for (int i = 0; i < num; i++)
+				int clientCount = base.TBuffer().NODE_ClientGetCnt();
+				for (int i = 0; i < clientCount; i++)
 				{
 					// NODE_SetName and NODE_ClientSetAsCurrent move the current node, so the
 					// parent is selected again on every pass.
@@ -395,13 +395,13 @@ namespace Beaver.Forms.Roof
 							Beaver.Forms.Wall.WallPropertiesDlg.InitDefaultwall(this.mMdiParent);
 						}
 						base.TBuffer().NODE_SetAsCurrent(longArrayW.ItemVal(0));
-						List<KeyValue<VecXYZ, VecXYZ>> list = new List<KeyValue<VecXYZ, VecXYZ>>();
-						List<bool> list2 = new List<bool>();
-						List<double> list3 = new List<double>();
-						int num = base.TBuffer().NODE_ClientGetCnt();
+						List<KeyValue<VecXYZ, VecXYZ>> wallLines = new List<KeyValue<VecXYZ, VecXYZ>>();
+						List<bool> fitToRoof = new List<bool>();
+						List<double> wallHeights = new List<double>();
+						int clientCount = base.TBuffer().NODE_ClientGetCnt();
 						// Only the last two clients of the first 80109 node are scanned for
 						// sections. If there are fewer than two, i starts below zero.
-						for (int i = num - 2; i < num; i++)
+						for (int i = clientCount - 2; i < clientCount; i++)
 						{
 							base.TBuffer().NODE_SetAsCurrent(longArrayW.ItemVal(0));
 							int elementID = base.TBuffer().NODE_ClientGetID(i);
@@ -426,25 +426,25 @@ namespace Beaver.Forms.Roof
 										if (wallHight < 0.5)
 										{
 											defaultWall.WallHight = 10.0;
-											list2.Add(true);
+											fitToRoof.Add(true);
 										}
 										else
 										{
-											list2.Add(false);
+											fitToRoof.Add(false);
 											defaultWall.WallHight = wallHight;
 										}
 									}
 									else
 									{
-										list2.Add(true);
+										fitToRoof.Add(true);
 									}
-									// list2, list3 and list gain one entry per wall created. The
+									// fitToRoof, wallHeights and wallLines gain one entry per wall created. The
 									// second loop reads them by the wall's client index, so the
 									// creation order must match the client order.
-									list3.Add(defaultWall.WallHight);
+									wallHeights.Add(defaultWall.WallHight);
 									VecXYZ org = xAxis.Org;
 									VecXYZ newP = xAxis.NewP2;
-									list.Add(new KeyValue<VecXYZ, VecXYZ>(org, newP));
+									wallLines.Add(new KeyValue<VecXYZ, VecXYZ>(org, newP));
 									defaultWall.NewStartAndEndPoint(org.X, org.Y, 0.0, newP.X, newP.Y, 0.0);
 									this.mMdiParent.PlugInMan.CreateHRBWall(defaultWall, tree, value, null, null, null, false, false);
 									// The shared default wall is reused for every wall, so its
@@ -463,28 +463,28 @@ namespace Beaver.Forms.Roof
 							groundPolys = new PolygonArrayW();
 						}
 						tree.NODE_SetAsCurrent(value);
-						num = tree.NODE_ClientGetCnt();
+						clientCount = tree.NODE_ClientGetCnt();
 						UndoNcTreeObj undoNcTreeObj = new UndoNcTreeObj(base.ProjectTree(), eUndoTyp.Place);
 						// The new walls go under the 80002 parent of the roof style.
 						int referenceID = base.ProjectTree().NODE_FindParent(this.mRoofStyleID, 80002);
-						List<int> list4 = new List<int>();
-						for (int k = 0; k < num; k++)
+						List<int> wallIDs = new List<int>();
+						for (int k = 0; k < clientCount; k++)
 						{
 							tree.NODE_SetAsCurrent(value);
 							int wallID = tree.NODE_ClientGetID(k);
-							list4.Add(wallID);
-							if (list2[k])
+							wallIDs.Add(wallID);
+							if (fitToRoof[k])
 							{
-								this.mMdiParent.PlugInMan.AdjustWallToRoof(groundPolys, surfaceAndHoleList, wallID, tree, -1, list3[k], 0.0, list2[k], false);
+								this.mMdiParent.PlugInMan.AdjustWallToRoof(groundPolys, surfaceAndHoleList, wallID, tree, -1, wallHeights[k], 0.0, fitToRoof[k], false);
 							}
 						}
-						if (list4.Count > 1)
+						if (wallIDs.Count > 1)
 						{
-							this.CutWallsHalfAngle(tree, list4);
+							this.CutWallsHalfAngle(tree, wallIDs);
 						}
-						foreach (int num2 in list4)
+						foreach (int wallID in wallIDs)
 						{
-							int skeletonID = base.ProjectTree().BOUGH_InsertNode(referenceID, false, tree, num2);
+							int skeletonID = base.ProjectTree().BOUGH_InsertNode(referenceID, false, tree, wallID);
 							NCTreeStructW nCTreeStructW = new NCTreeStructW(false);
 							nCTreeStructW.BOUGH_InsertNode(0, true, base.ProjectTree(), skeletonID);
 							undoNcTreeObj.AddPartialTree(nCTreeStructW, skeletonID, skeletonID);
@@ -499,7 +499,7 @@ namespace Beaver.Forms.Roof
 							foreach (KeyValue<int, double> current in buildSections)
 							{
 								tree = new NCTreeStructW();
-								list4 = new List<int>();
+								wallIDs = new List<int>();
 								string wallName2 = Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall.WallName;
 								double wallHight2 = Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall.WallHight;
 								IHrbWall defaultWall2 = Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall;
@@ -509,29 +509,29 @@ namespace Beaver.Forms.Roof
 								{
 									defaultWall2.layers.GetItem(0).LayerTyp.ToString();
 								}
-								foreach (KeyValue<VecXYZ, VecXYZ> current2 in list)
+								foreach (KeyValue<VecXYZ, VecXYZ> wallLine in wallLines)
 								{
 									// The height, start and end are set again for every line,
 									// because the shared default wall is changed on each pass and
 									// restored afterwards.
 									defaultWall2.WallHight = current.mValue;
-									defaultWall2.NewStartAndEndPoint(current2.mKey.X, current2.mKey.Y, 0.0, current2.mValue.X, current2.mValue.Y, 0.0);
+									defaultWall2.NewStartAndEndPoint(wallLine.mKey.X, wallLine.mKey.Y, 0.0, wallLine.mValue.X, wallLine.mValue.Y, 0.0);
 									this.mMdiParent.PlugInMan.CreateHRBWall(defaultWall2, tree, 0, null, null, null, false, false);
 									Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall.WallName = wallName2;
 									Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall.WallHight = wallHight2;
 									tree.NODE_SetAsCurrent(0);
 									// Each CreateHRBWall call appends one client under node 0, so
 									// the new wall's ID is found at the current count.
-									int wallID2 = tree.NODE_ClientGetID(list4.Count);
-									list4.Add(wallID2);
+									int wallID2 = tree.NODE_ClientGetID(wallIDs.Count);
+									wallIDs.Add(wallID2);
 								}
-								if (list4.Count > 1)
+								if (wallIDs.Count > 1)
 								{
-									this.CutWallsHalfAngle(tree, list4);
+									this.CutWallsHalfAngle(tree, wallIDs);
 								}
-								foreach (int num3 in list4)
+								foreach (int wallID in wallIDs)
 								{
-									int skeletonID2 = base.ProjectTree().BOUGH_InsertNode(current.mKey, false, tree, num3);
+									int skeletonID2 = base.ProjectTree().BOUGH_InsertNode(current.mKey, false, tree, wallID);
 									NCTreeStructW nCTreeStructW2 = new NCTreeStructW(false);
 									nCTreeStructW2.BOUGH_InsertNode(0, true, base.ProjectTree(), skeletonID2);
 									undoNcTreeObj.AddPartialTree(nCTreeStructW2, skeletonID2, skeletonID2);
@@ -587,9 +587,9 @@ namespace Beaver.Forms.Roof
 					// The normal is flipped so the second wall is trimmed from its opposite side
 					// against the shared mitre plane.
 					eqPlane3.N *= -1.0;
-					int num;
-					treeCNC.TrimComponent(ids[0], eqPlane, eqPlane5, null, false, 0.0, out num);
-					treeCNC.TrimComponent(ids[2], eqPlane3, eqPlane5, null, false, 0.0, out num);
+					int ncID;
+					treeCNC.TrimComponent(ids[0], eqPlane, eqPlane5, null, false, 0.0, out ncID);
+					treeCNC.TrimComponent(ids[2], eqPlane3, eqPlane5, null, false, 0.0, out ncID);
 				}
 				interRay = EqPlane.GetInterRay(eqPlane4, eqPlane2);
 				eqPlane5 = null;
@@ -604,9 +604,9 @@ namespace Beaver.Forms.Roof
 					// The same flip is used for the second joint, so each wall keeps its own half
 					// of the joint.
 					eqPlane2.N *= -1.0;
-					int num;
-					treeCNC.TrimComponent(ids[1], eqPlane2, eqPlane5, null, false, 0.0, out num);
-					treeCNC.TrimComponent(ids[2], eqPlane4, eqPlane5, null, false, 0.0, out num);
+					int ncID;
+					treeCNC.TrimComponent(ids[1], eqPlane2, eqPlane5, null, false, 0.0, out ncID);
+					treeCNC.TrimComponent(ids[2], eqPlane4, eqPlane5, null, false, 0.0, out ncID);
 				}
 			}
 			catch (Exception ex)
@@ -658,16 +658,16 @@ namespace Beaver.Forms.Roof
 						this.mMdiParent.NcTree.NODE_SetAsCurrent(longArrayW.ItemVal(i));
 						// Only the first client of each other building node is checked for walls
 						// and Z.
-						int num = this.mMdiParent.NcTree.NODE_ClientGetID(0);
-						longArrayW longArrayW2 = this.mMdiParent.NcTree.BOUGH_GetTreeIDArray(num, 41010, 41010);
+						int sectionID = this.mMdiParent.NcTree.NODE_ClientGetID(0);
+						longArrayW longArrayW2 = this.mMdiParent.NcTree.BOUGH_GetTreeIDArray(sectionID, 41010, 41010);
 						if (longArrayW2 != null && longArrayW2.Count != 0)
 						{
-							double num2 = this.mMdiParent.NcTree.NODE_GetMatrix(num).Get43();
-							double num3 = maxZ - num2;
+							double sectionZ = this.mMdiParent.NcTree.NODE_GetMatrix(sectionID).Get43();
+							double height = maxZ - sectionZ;
 							// Nodes less than 10 below maxZ, including any above it, get no walls.
-							if (!(num3 < 10.0))
+							if (!(height < 10.0))
 							{
-								list.Add(new KeyValue<int, double>(num, num3));
+								list.Add(new KeyValue<int, double>(sectionID, height));
 							}
 						}
 					}
@@ -738,7 +738,7 @@ namespace Beaver.Forms.Roof
 					if (longArrayW2 != null && longArrayW2.Count >= 1)
 					{
 						// When several partials have the same number, the last one is edited.
-						int num = longArrayW2.ItemVal(longArrayW2.Count - 1);
+						int partialID = longArrayW2.ItemVal(longArrayW2.Count - 1);
 						RoofStyleArrayW roofStyleArrayW = ProjectData.CreateRoofStyleArrayFromTree87(base.TBuffer(), false, longArrayW.ItemVal(0));
 						if (roofStyleArrayW != null)
 						{
@@ -748,7 +748,7 @@ namespace Beaver.Forms.Roof
 							for (int i = 0; i < roofStyleW.CntPartials(); i++)
 							{
 								RoofPartialBaseW partialRoof = roofStyleW.GetPartialRoof(i);
-								if (partialRoof.TreeID == num)
+								if (partialRoof.TreeID == partialID)
 								{
 									roofPartialBaseW = partialRoof;
 									break;
@@ -756,7 +756,7 @@ namespace Beaver.Forms.Roof
 							}
 							if (roofPartialBaseW != null)
 							{
-								roofPartialBaseW.Name = Beaver.Common.Roof.RoofPartialBase.SetRoofAssProfilName(this.mMdiParent.StrMan, base.TBuffer(), num);
+								roofPartialBaseW.Name = Beaver.Common.Roof.RoofPartialBase.SetRoofAssProfilName(this.mMdiParent.StrMan, base.TBuffer(), partialID);
 								roofStyleW.Compute();
 								ProjectData.InitTheBattenCallBackComplete();
 								// The styles are replaced only when the profile dialog returns
@@ -809,8 +809,8 @@ namespace Beaver.Forms.Roof
 				{
 					// The destination gets as many new creases as the source has before
 					// CopyCrease, so it has slots for every source crease.
-					int num = src.CntCreases();
-					for (int i = 0; i < num; i++)
+					int creaseCount = src.CntCreases();
+					for (int i = 0; i < creaseCount; i++)
 					{
 						dest.NewCrease();
 					}
@@ -833,11 +833,11 @@ namespace Beaver.Forms.Roof
 				longArrayW longArrayW = tree.BOUGH_GetTreeIDArray(parentID, 80399, 80450);
 				List<KeyValue<PolygonW, List<PolygonW>>> list = new List<KeyValue<PolygonW, List<PolygonW>>>(longArrayW.Count);
 				int referenceID = this.mMdiParent.NcTree.NODE_FindParent(this.mRoofStyleID, 80002);
-				double num = this.mMdiParent.NcTree.NODE_GetMatrix(referenceID).Get43();
+				double referenceZ = this.mMdiParent.NcTree.NODE_GetMatrix(referenceID).Get43();
 				for (int i = 0; i < longArrayW.Count; i++)
 				{
-					int num2 = longArrayW.ItemVal(i);
-					if (tree.NODE_SetAsCurrent(num2))
+					int plateID = longArrayW.ItemVal(i);
+					if (tree.NODE_SetAsCurrent(plateID))
 					{
 						PolygonW polygonW = tree.PLATE_GetPolygon(-1);
 						if (polygonW != null)
@@ -848,13 +848,13 @@ namespace Beaver.Forms.Roof
 							{
 								// Surface Z is made relative to the wall reference node, matching
 								// the wall heights passed to AdjustWallToRoof.
-								polygonW.Item(j).Z -= num;
+								polygonW.Item(j).Z -= referenceZ;
 							}
 							list.Add(new KeyValue<PolygonW, List<PolygonW>>(polygonW, new List<PolygonW>()));
-							PolygonW polygonW2 = this.MakeGroundPolygon(polygonW);
-							if (polygonW2 != null)
+							PolygonW groundPolygon = this.MakeGroundPolygon(polygonW);
+							if (groundPolygon != null)
 							{
-								groundPolys.Add(polygonW2);
+								groundPolys.Add(groundPolygon);
 							}
 						}
 					}
@@ -879,8 +879,8 @@ namespace Beaver.Forms.Roof
 				// Each ground polygon is the surface flattened to Z = 0, keeping X, Y and point
 				// type.
 				PolygonW polygonW = new PolygonW();
-				int num = sur.Count;
-				for (int i = 0; i < num; i++)
+				int pointCount = sur.Count;
+				for (int i = 0; i < pointCount; i++)
 				{
 					PolyPointW polyPointW = new PolyPointW();
 					polyPointW.X = sur.Item(i).X;

@@ -303,13 +303,13 @@ namespace Beaver.Forms.Edit
             {
                 MCppLink.XYZW boxMin = new MCppLink.XYZW();
                 MCppLink.XYZW boxMax = new MCppLink.XYZW();
-                int num = 1;
+                int pageCount = 1;
                 if (!additional)
                 {
-                    num = this.chlbPages.CheckedIndices.Count;
+                    pageCount = this.chlbPages.CheckedIndices.Count;
                     if (!this.mRebuild)
                     {
-                        base.ResetTrims(num);
+                        base.ResetTrims(pageCount);
                     }
                 }
                 for (int i = 0; i != base.mCntCompo; i++)
@@ -321,27 +321,27 @@ namespace Beaver.Forms.Edit
                         // The component direction point is scaled by 100 before the begin test;
                         // the result picks which end of the component the length offset is
                         // measured from.
-                        int num1 = this.TBuffer().NODE_ComponentIsPointOnBegin(item, new MCppLink.EqRayW(mCompoDir.P.X * 100, mCompoDir.P.Y * 100, mCompoDir.P.Z * 100, 0, 0, 0));
+                        int fromEnd = this.TBuffer().NODE_ComponentIsPointOnBegin(item, new MCppLink.EqRayW(mCompoDir.P.X * 100, mCompoDir.P.Y * 100, mCompoDir.P.Z * 100, 0, 0, 0));
                         // Free range and zero length both force measuring from the start.
                         // Otherwise the X reference-edge flag flips the end, so 0 becomes 1 and 1
                         // becomes 0.
                         if (base.mFreeRange)
                         {
-                            num1 = 0;
+                            fromEnd = 0;
                         }
                         else if (this.mLength == 0)
                         {
-                            num1 = 0;
+                            fromEnd = 0;
                         }
                         else if (this.mChangeRefEdgeX)
                         {
-                            num1 = 1 - num1;
+                            fromEnd = 1 - fromEnd;
                         }
                         if (base.mVariation)
                         {
                             base.mRefPage = base.mRefPages[i];
                         }
-                        for (int j = 0; j != num; j++)
+                        for (int j = 0; j != pageCount; j++)
                         {
                             if (this.TBuffer().CNC_SelectMachineUnit("CNC_Nuten"))
                             {
@@ -350,7 +350,7 @@ namespace Beaver.Forms.Edit
                                 this.TBuffer().CNC_UnitSetParameter("T", this.mDepth);
                                 // RL is the complement of the chosen end, so it is 1 when
                                 // measuring from the start and 0 when measuring from the end.
-                                this.TBuffer().CNC_UnitSetParameter("RL", (double)(1 - num1));
+                                this.TBuffer().CNC_UnitSetParameter("RL", (double)(1 - fromEnd));
                                 if (!additional && this.chlbPages.CheckedIndices[j] != 0)
                                 {
                                     // The checklist index doubles as the reference page number.
@@ -373,7 +373,7 @@ namespace Beaver.Forms.Edit
                                     // Measuring from the end gives X = box max minus the offset.
                                     // For example, with a box from 0 to 3000 and mPosX 200, X is
                                     // 2800 from the end and 200 from the start.
-                                    if (num1 != 0)
+                                    if (fromEnd != 0)
                                     {
                                         x = boxMax.GetX() - this.mPosX;
                                     }
@@ -488,7 +488,7 @@ namespace Beaver.Forms.Edit
         /// </summary>
         protected override bool SaveAsStandard()
         {
-            bool flag = false;
+            bool result = false;
             StreamWriter streamWriter = null;
             try
             {
@@ -505,8 +505,8 @@ namespace Beaver.Forms.Edit
             catch (Exception exception)
             {
                 Globals.AddError(exception);
-                flag = false;
-                return flag;
+                result = false;
+                return result;
             }
             finally
             {
@@ -515,7 +515,7 @@ namespace Beaver.Forms.Edit
                     streamWriter.Close();
                 }
             }
-            return flag;
+            return result;
         }
 
         private void GrooveDlg_Load(object sender, EventArgs e)

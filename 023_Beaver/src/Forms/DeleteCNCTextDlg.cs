@@ -103,9 +103,9 @@ namespace Beaver.Forms
                 }
                 else
                 {
-                    foreach (DevComponents.DotNetBar.BaseItem item2 in cont.SubItems)
+                    foreach (DevComponents.DotNetBar.BaseItem subItem in cont.SubItems)
                     {
-                        this.CheckItems(item2, check);
+                        this.CheckItems(subItem, check);
                     }
                 }
             }
@@ -246,16 +246,16 @@ namespace Beaver.Forms
             this.ipElements.Items.Clear();
             longArrayW input = new longArrayW();
             input.Add(0x13881);
-            longArrayW _warray2 = new longArrayW();
-            _warray2.Add(0x13882);
-            foreach (int num2 in base.mMdiParent.NcTree.BOUGH_GetTreeIDArray(0, input).mArray)
+            longArrayW innerNumbers = new longArrayW();
+            innerNumbers.Add(0x13882);
+            foreach (int outerID in base.mMdiParent.NcTree.BOUGH_GetTreeIDArray(0, input).mArray)
             {
-                longArrayW _warray3 = base.mMdiParent.NcTree.BOUGH_GetTreeIDArray(num2, _warray2);
-                if (_warray3.Count != 0)
+                longArrayW innerIDs = base.mMdiParent.NcTree.BOUGH_GetTreeIDArray(outerID, innerNumbers);
+                if (innerIDs.Count != 0)
                 {
                     // The header is added lazily, so outer nodes with no listed part get no row.
-                    bool flag = false;
-                    base.mMdiParent.NcTree.NODE_SetAsCurrent(num2);
+                    bool headerAdded = false;
+                    base.mMdiParent.NcTree.NODE_SetAsCurrent(outerID);
                     DevComponents.DotNetBar.ItemContainer ic = new DevComponents.DotNetBar.ItemContainer();
                     ic.LayoutOrientation = DevComponents.DotNetBar.eOrientation.Vertical;
                     ic.BackgroundStyle.BackColor = Color.FromArgb(160, 160, 160);
@@ -265,9 +265,9 @@ namespace Beaver.Forms
                     item.Stretch = true;
                     ic.SubItems.Add(item);
                     DevComponents.DotNetBar.ItemContainer ipElements = null;
-                    foreach (int num3 in _warray3.mArray)
+                    foreach (int innerID in innerIDs.mArray)
                     {
-                        base.mMdiParent.NcTree.NODE_SetAsCurrent(num3);
+                        base.mMdiParent.NcTree.NODE_SetAsCurrent(innerID);
                         // Inner nodes for which NODE_ClientGetCnt returns zero get no group.
                         if (base.mMdiParent.NcTree.NODE_ClientGetCnt() != 0)
                         {
@@ -275,19 +275,19 @@ namespace Beaver.Forms
                             ipElements.LayoutOrientation = DevComponents.DotNetBar.eOrientation.Vertical;
                             ipElements.BackgroundStyle.BackColor = Color.LightGray;
                             ipElements.Stretch = true;
-                            DevComponents.DotNetBar.LabelItem item2 = new DevComponents.DotNetBar.LabelItem();
-                            item2.Text = base.mMdiParent.NcTree.NODE_GetName();
-                            item2.Stretch = true;
-                            ipElements.SubItems.Add(item2);
-                            foreach (int num4 in base.mMdiParent.NcTree.BOUGH_GetTreeIDArrayOfAreaObjs(num3, false).mArray)
+                            DevComponents.DotNetBar.LabelItem groupLabel = new DevComponents.DotNetBar.LabelItem();
+                            groupLabel.Text = base.mMdiParent.NcTree.NODE_GetName();
+                            groupLabel.Stretch = true;
+                            ipElements.SubItems.Add(groupLabel);
+                            foreach (int partID in base.mMdiParent.NcTree.BOUGH_GetTreeIDArrayOfAreaObjs(innerID, false).mArray)
                             {
-                                base.mMdiParent.NcTree.NODE_SetAsCurrent(num4);
+                                base.mMdiParent.NcTree.NODE_SetAsCurrent(partID);
                                 // Without "show all", only parts with a tessellated object that is
                                 // active in the view are listed.
                                 if (!this.cbShowAll.Checked)
                                 {
-                                    BeaverDll.View3D.XModel.MBaseObj obj2 = base.mMdiParent.D3DModelCache.FindTesselObj(num4);
-                                    if ((obj2 == null) || !obj2.mIsActiveToView)
+                                    BeaverDll.View3D.XModel.MBaseObj tesselObj = base.mMdiParent.D3DModelCache.FindTesselObj(partID);
+                                    if ((tesselObj == null) || !tesselObj.mIsActiveToView)
                                     {
                                         continue;
                                     }
@@ -295,17 +295,17 @@ namespace Beaver.Forms
                                 AttributeW ww = base.mMdiParent.NcTree.NODE_AttribGet("CNC_Text");
                                 if (ww != null)
                                 {
-                                    DevComponents.DotNetBar.CheckBoxItem item3 = new DevComponents.DotNetBar.CheckBoxItem();
+                                    DevComponents.DotNetBar.CheckBoxItem partCheckBox = new DevComponents.DotNetBar.CheckBoxItem();
                                     // The id is parsed back from Name by CheckItems, SetItemBoxes
                                     // and EndOK.
-                                    item3.Name = num4.ToString();
+                                    partCheckBox.Name = partID.ToString();
                                     // Shows only the first ';'-separated field, e.g. "A;B"
                                     // displays as "A".
-                                    item3.Text = base.mMdiParent.NcTree.NODE_GetName() + " - " + ww.cVal.Split(new char[] { ';' })[0];
-                                    item3.Tag = num4;
-                                    item3.Stretch = true;
-                                    item3.CheckedChanged += new DevComponents.DotNetBar.CheckBoxChangeEventHandler(this.cb_CheckedChanged);
-                                    ipElements.SubItems.Add(item3);
+                                    partCheckBox.Text = base.mMdiParent.NcTree.NODE_GetName() + " - " + ww.cVal.Split(new char[] { ';' })[0];
+                                    partCheckBox.Tag = partID;
+                                    partCheckBox.Stretch = true;
+                                    partCheckBox.CheckedChanged += new DevComponents.DotNetBar.CheckBoxChangeEventHandler(this.cb_CheckedChanged);
+                                    ipElements.SubItems.Add(partCheckBox);
                                 }
                             }
                             // The group's first sub-item is its label, so a count of 1 means no
@@ -316,10 +316,10 @@ namespace Beaver.Forms
                             }
                             else
                             {
-                                if (!flag)
+                                if (!headerAdded)
                                 {
                                     this.ipElements.Items.Add(ic);
-                                    flag = true;
+                                    headerAdded = true;
                                 }
                                 this.ipElements.Items.Add(ipElements);
                             }
@@ -362,9 +362,9 @@ namespace Beaver.Forms
                 }
                 else
                 {
-                    foreach (DevComponents.DotNetBar.BaseItem item2 in cont.SubItems)
+                    foreach (DevComponents.DotNetBar.BaseItem subItem in cont.SubItems)
                     {
-                        this.SetItemBoxes(item2);
+                        this.SetItemBoxes(subItem);
                     }
                 }
             }

@@ -125,25 +125,25 @@ namespace Beaver.Forms.Roof
 				// 100 on load and the box values by 0.01 here, so the two conversions must stay
 				// matched.
 				double angleRad = -this.dbAngle.dValue / 180.0 * 3.141592653589793;
-				VecXYZ r6 = new VecXYZ(Math.Cos(angleRad), Math.Sin(angleRad), 0.0);
-				r6 = this.mMatrix.MultPoint(r6);
-				r6.Normalize();
+				VecXYZ depthDir = new VecXYZ(Math.Cos(angleRad), Math.Sin(angleRad), 0.0);
+				depthDir = this.mMatrix.MultPoint(depthDir);
+				depthDir.Normalize();
 				// Degrees become radians with the sign flipped, then mMatrix turns the direction
 				// into the reference line's frame. Example: 90 gives -π/2, so (0, -1, 0) before
 				// rotation, which is a right angle to the line.
-				EqRay eqRay = new EqRay(false, this.mRefline.Org + this.mRefline.Dir * (this.dbPos.dValue * 0.01), r6 * (this.dbDepth.dValue * 0.01));
+				EqRay depthRay = new EqRay(false, this.mRefline.Org + this.mRefline.Dir * (this.dbPos.dValue * 0.01), depthDir * (this.dbDepth.dValue * 0.01));
 				// The width side is the depth direction turned +90° in XY. Its length is dbWidth *
 				// 0.01, for example 300 gives 3.0.
-				EqRay eqRay2 = new EqRay(false, eqRay.NewP2, new VecXYZ(-r6.Y * this.dbWidth.dValue * 0.01, r6.X * this.dbWidth.dValue * 0.01, 0.0));
+				EqRay widthRay = new EqRay(false, depthRay.NewP2, new VecXYZ(-depthDir.Y * this.dbWidth.dValue * 0.01, depthDir.X * this.dbWidth.dValue * 0.01, 0.0));
 				// This runs back from the far width corner against the depth direction. With unit
 				// length it can still be cut to the reference line below.
-				EqRay eqRay3 = new EqRay(false, eqRay2.NewP2, new VecXYZ(-r6.X, -r6.Y, 0.0));
+				EqRay closingRay = new EqRay(false, widthRay.NewP2, new VecXYZ(-depthDir.X, -depthDir.Y, 0.0));
 				// If the rays are parallel there is no intersection. The closing side then keeps
 				// its unit direction and is not clipped to the line.
-				VecXYZ vecXYZ = EqRay.InterSectionTwoRays(this.mRefline, eqRay3);
+				VecXYZ vecXYZ = EqRay.InterSectionTwoRays(this.mRefline, closingRay);
 				if (vecXYZ != null)
 				{
-					eqRay3 = new EqRay(eqRay3.Org, vecXYZ);
+					closingRay = new EqRay(closingRay.Org, vecXYZ);
 				}
 				this.SetBufferTree(new NCTreeStructW());
 				// The buffer root takes the matrix of the roof style's parent, so the copied bough
@@ -155,10 +155,10 @@ namespace Beaver.Forms.Roof
 				// copies the project node's number back before replacing.
 				base.TBuffer().NODE_SetMachineNumber(this.mRoofStyleID, 80102);
 				RoofStyleW roofStyleW = RoofStyleW.Clone(this.mExStyle);
-				Beaver.Common.Roof.RoofPartialBase roofPartialBase = new Beaver.Common.Roof.RoofPartialBase(base.TBuffer(), this.mMdiParent, eqRay, eqRay3);
+				Beaver.Common.Roof.RoofPartialBase roofPartialBase = new Beaver.Common.Roof.RoofPartialBase(base.TBuffer(), this.mMdiParent, depthRay, closingRay);
 				roofPartialBase.SetPartialRoof(Beaver.Common.Roof.ePartialTyp.EX, roofStyleW, true);
-				VecXYZ org = new VecXYZ(eqRay2.Org.X - eqRay2.Dir.Y, eqRay2.Org.Y + eqRay2.Dir.X, eqRay2.Org.Z);
-				Beaver.Common.Roof.RoofPartialBase roofPartialBase2 = new Beaver.Common.Roof.RoofPartialBase(base.TBuffer(), this.mMdiParent, eqRay2, org);
+				VecXYZ org = new VecXYZ(widthRay.Org.X - widthRay.Dir.Y, widthRay.Org.Y + widthRay.Dir.X, widthRay.Org.Z);
+				Beaver.Common.Roof.RoofPartialBase roofPartialBase2 = new Beaver.Common.Roof.RoofPartialBase(base.TBuffer(), this.mMdiParent, widthRay, org);
 				Beaver.Common.Roof.ePartialTyp ePartialTyp = Beaver.Common.Roof.ePartialTyp.VERGE;
 				if (this.chbHip.Checked)
 				{
@@ -344,23 +344,23 @@ namespace Beaver.Forms.Roof
 				{
 					return;
 				}
-				longArrayW longArrayW = base.TBuffer().BOUGH_GetTreeIDArray(0, 41010, 41010);
-				if (longArrayW == null || longArrayW.Count < 1)
+				longArrayW newWallIDs = base.TBuffer().BOUGH_GetTreeIDArray(0, 41010, 41010);
+				if (newWallIDs == null || newWallIDs.Count < 1)
 				{
 					return;
 				}
-				longArrayW longArrayW2 = base.ProjectTree().BOUGH_GetTreeIDArray(this.mRoofStyleID, 41010, 41010);
-				if (longArrayW2 == null || longArrayW2.Count < 1)
+				longArrayW oldWallIDs = base.ProjectTree().BOUGH_GetTreeIDArray(this.mRoofStyleID, 41010, 41010);
+				if (oldWallIDs == null || oldWallIDs.Count < 1)
 				{
 					return;
 				}
 				// Old and new walls are paired by index. When the counts differ, the extra walls
 				// on the longer side are left unchanged.
-				for (int i = 0; i < longArrayW.Count && i < longArrayW2.Count; i++)
+				for (int i = 0; i < newWallIDs.Count && i < oldWallIDs.Count; i++)
 				{
-					int containerID = base.TBuffer().NODE_GetParentID(longArrayW.ItemVal(i), 1);
-					MCppLink.Matrix43W matrix43W = base.ProjectTree().NODE_GetMatrix(longArrayW2.ItemVal(i));
-					int skeletonID = base.TBuffer().BOUGH_InsertNode(containerID, false, base.ProjectTree(), longArrayW2.ItemVal(i));
+					int containerID = base.TBuffer().NODE_GetParentID(newWallIDs.ItemVal(i), 1);
+					MCppLink.Matrix43W matrix43W = base.ProjectTree().NODE_GetMatrix(oldWallIDs.ItemVal(i));
+					int skeletonID = base.TBuffer().BOUGH_InsertNode(containerID, false, base.ProjectTree(), oldWallIDs.ItemVal(i));
 					// The inverse of the inserted node's matrix times the original matrix moves
 					// the inserted wall back to its original position inside the new container.
 					Matrix43 matrix = new Matrix43(base.TBuffer().NODE_GetMatrix(skeletonID)).Invert();
@@ -369,7 +369,7 @@ namespace Beaver.Forms.Roof
 					base.TBuffer().BOUGH_TranslationCoordinates(skeletonID, matrix2.ConvertW());
 					// The placeholder wall in the buffer is deleted once the old wall has taken
 					// its place.
-					base.TBuffer().BOUGH_Delete(longArrayW.ItemVal(i));
+					base.TBuffer().BOUGH_Delete(newWallIDs.ItemVal(i));
 				}
 			}
 			catch (Exception ex)
@@ -405,13 +405,13 @@ namespace Beaver.Forms.Roof
 						{
 							base.TBuffer().NODE_SetAsCurrent(longArrayW.ItemVal(0));
 							int elementID = base.TBuffer().NODE_ClientGetID(i);
-							longArrayW longArrayW2 = base.TBuffer().BOUGH_GetTreeIDArray(elementID, 80121, 80121);
-							if (longArrayW2 != null && longArrayW2.Count != 0)
+							longArrayW sectionIDs = base.TBuffer().BOUGH_GetTreeIDArray(elementID, 80121, 80121);
+							if (sectionIDs != null && sectionIDs.Count != 0)
 							{
-								for (int j = 0; j < longArrayW2.Count; j++)
+								for (int j = 0; j < sectionIDs.Count; j++)
 								{
-									MCppLink.Matrix43W sectionMatrix = base.TBuffer().NODE_GetMatrix(longArrayW2.ItemVal(j));
-									double attibuteDouble = Beaver.Common.TreeCNC.GetAttibuteDouble(base.TBuffer(), longArrayW2.ItemVal(j), "LX");
+									MCppLink.Matrix43W sectionMatrix = base.TBuffer().NODE_GetMatrix(sectionIDs.ItemVal(j));
+									double attibuteDouble = Beaver.Common.TreeCNC.GetAttibuteDouble(base.TBuffer(), sectionIDs.ItemVal(j), "LX");
 									EqRay xAxis = new Matrix43(sectionMatrix).GetXAxis(attibuteDouble);
 									string wallName = Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall.WallName;
 									IHrbWall defaultWall = Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall;
@@ -421,7 +421,7 @@ namespace Beaver.Forms.Roof
 									// later. This happens when no purlin height is found, or when
 									// the height is below 0.5, in which case it is first created
 									// 10 high.
-									if (this.GetWallHeightOverPurlin(base.TBuffer(), longArrayW2.ItemVal(j), ref wallHight))
+									if (this.GetWallHeightOverPurlin(base.TBuffer(), sectionIDs.ItemVal(j), ref wallHight))
 									{
 										if (wallHight < 0.5)
 										{
@@ -659,8 +659,8 @@ namespace Beaver.Forms.Roof
 						// Only the first client of each other building node is checked for walls
 						// and Z.
 						int sectionID = this.mMdiParent.NcTree.NODE_ClientGetID(0);
-						longArrayW longArrayW2 = this.mMdiParent.NcTree.BOUGH_GetTreeIDArray(sectionID, 41010, 41010);
-						if (longArrayW2 != null && longArrayW2.Count != 0)
+						longArrayW wallIDs = this.mMdiParent.NcTree.BOUGH_GetTreeIDArray(sectionID, 41010, 41010);
+						if (wallIDs != null && wallIDs.Count != 0)
 						{
 							double sectionZ = this.mMdiParent.NcTree.NODE_GetMatrix(sectionID).Get43();
 							double height = maxZ - sectionZ;
@@ -734,11 +734,11 @@ namespace Beaver.Forms.Roof
 					{
 						NUMBER = 80114;
 					}
-					longArrayW longArrayW2 = base.TBuffer().BOUGH_GetTreeIDArray(longArrayW.ItemVal(0), NUMBER, NUMBER);
-					if (longArrayW2 != null && longArrayW2.Count >= 1)
+					longArrayW partialIDs = base.TBuffer().BOUGH_GetTreeIDArray(longArrayW.ItemVal(0), NUMBER, NUMBER);
+					if (partialIDs != null && partialIDs.Count >= 1)
 					{
 						// When several partials have the same number, the last one is edited.
-						int partialID = longArrayW2.ItemVal(longArrayW2.Count - 1);
+						int partialID = partialIDs.ItemVal(partialIDs.Count - 1);
 						RoofStyleArrayW roofStyleArrayW = ProjectData.CreateRoofStyleArrayFromTree87(base.TBuffer(), false, longArrayW.ItemVal(0));
 						if (roofStyleArrayW != null)
 						{
@@ -770,23 +770,23 @@ namespace Beaver.Forms.Roof
 										// profiles are copied into it. The edited partial's own
 										// geometry is not kept.
 										this.mExStyle.NewPartialRoofEx(new EqRayW(0.0, 0.0, 100.0, 0.0), new EqRayW(100.0, 600.0, -100.0, 0.0));
-										RoofPartialBaseW partialRoof2 = this.mExStyle.GetPartialRoof(0);
-										this.CopySectionCrease(partialRoof2.GetRoofSectionLeft(), roofPartialBaseW.GetRoofSectionLeft());
-										this.CopySectionCrease(partialRoof2.GetRoofSectionRight(), roofPartialBaseW.GetRoofSectionRight());
+										RoofPartialBaseW exPartial = this.mExStyle.GetPartialRoof(0);
+										this.CopySectionCrease(exPartial.GetRoofSectionLeft(), roofPartialBaseW.GetRoofSectionLeft());
+										this.CopySectionCrease(exPartial.GetRoofSectionRight(), roofPartialBaseW.GetRoofSectionRight());
 									}
 									else if (typ == Beaver.Common.Roof.ePartialTyp.HIP)
 									{
 										this.mHipStyle = new RoofStyleW();
 										this.mHipStyle.NewPartialRoofHip(new EqRayW(0.0, 0.0, 100.0, 0.0));
-										RoofPartialBaseW partialRoof3 = this.mHipStyle.GetPartialRoof(0);
-										this.CopySectionCrease(partialRoof3.GetRoofSectionLeft(), roofPartialBaseW.GetRoofSectionLeft());
+										RoofPartialBaseW hipPartial = this.mHipStyle.GetPartialRoof(0);
+										this.CopySectionCrease(hipPartial.GetRoofSectionLeft(), roofPartialBaseW.GetRoofSectionLeft());
 									}
 									else if (typ == Beaver.Common.Roof.ePartialTyp.VERGE)
 									{
 										this.mVergeStyle = new RoofStyleW();
 										this.mVergeStyle.NewPartialRoofVerge(new EqRayW(0.0, 0.0, 100.0, 0.0), 0.0, 0.0, -1);
-										RoofPartialBaseW partialRoof4 = this.mVergeStyle.GetPartialRoof(0);
-										this.CopySectionCrease(partialRoof4.GetRoofSectionLeft(), roofPartialBaseW.GetRoofSectionLeft());
+										RoofPartialBaseW vergePartial = this.mVergeStyle.GetPartialRoof(0);
+										this.CopySectionCrease(vergePartial.GetRoofSectionLeft(), roofPartialBaseW.GetRoofSectionLeft());
 									}
 									this.ComputeRoof(true);
 								}

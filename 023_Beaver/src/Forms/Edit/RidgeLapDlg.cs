@@ -96,7 +96,7 @@ namespace Beaver.Forms.Edit
                                     this.ComputeStepCutParams(pp, ccp, f.sizeY, f1.sizeY, firstSide);
                                     TreeCNC.PlaceSawCutUnit(ccp, out ncID);
                                     this.TBuffer().JOINT_Add(ncID);
-                                    double val = this.ComputeStepLapParams(pp, f.sizeY, f1.sizeY, firstSide);
+                                    double firstDrillOffset = this.ComputeStepLapParams(pp, f.sizeY, f1.sizeY, firstSide);
                                     this.TBuffer().CNC_SelectMachineUnit("CNC_Blatt_diagonal_geneigt");
                                     this.TBuffer().CNC_UnitSetParameter("L", pp.dLapJointLen);
                                     this.TBuffer().CNC_UnitSetParameter("B", 0.0);
@@ -118,13 +118,13 @@ namespace Beaver.Forms.Edit
                                         this.TBuffer().CNC_UnitSetParameter("LT", 0.0);
                                         this.TBuffer().CNC_UnitSetParameter("ARF", 0.0);
                                         this.TBuffer().CNC_SetReferencePage(pp.lPage);
-                                        this.TBuffer().JOINT_Add(this.TBuffer().CNC_PlaceMachineUnit(new XYZW(pp.dX + val, 0.5 * f.sizeY, 0.0)));
+                                        this.TBuffer().JOINT_Add(this.TBuffer().CNC_PlaceMachineUnit(new XYZW(pp.dX + firstDrillOffset, 0.5 * f.sizeY, 0.0)));
                                     }
                                     this.TBuffer().NODE_SetCurrent(this.mCompoIDs[j]);
                                     this.ComputeStepCutParams(pp1, ccp, f1.sizeY, f.sizeY, secondSide);
                                     TreeCNC.PlaceSawCutUnit(ccp, out int sawCutID);
                                     this.TBuffer().JOINT_Add(sawCutID);
-                                    double val1 = this.ComputeStepLapParams(pp1, f1.sizeY, f.sizeY, secondSide);
+                                    double secondDrillOffset = this.ComputeStepLapParams(pp1, f1.sizeY, f.sizeY, secondSide);
                                     this.TBuffer().CNC_SelectMachineUnit("CNC_Blatt_diagonal_geneigt");
                                     this.TBuffer().CNC_UnitSetParameter("L", pp1.dLapJointLen);
                                     this.TBuffer().CNC_UnitSetParameter("B", 0.0);
@@ -144,7 +144,7 @@ namespace Beaver.Forms.Edit
                                         this.TBuffer().CNC_UnitSetParameter("LT", 0.0);
                                         this.TBuffer().CNC_UnitSetParameter("ARF", 0.0);
                                         this.TBuffer().CNC_SetReferencePage(pp1.lPage);
-                                        this.TBuffer().JOINT_Add(this.TBuffer().CNC_PlaceMachineUnit(new XYZW(pp1.dX + val1, 0.5 * f1.sizeY, 0.0)));
+                                        this.TBuffer().JOINT_Add(this.TBuffer().CNC_PlaceMachineUnit(new XYZW(pp1.dX + secondDrillOffset, 0.5 * f1.sizeY, 0.0)));
                                     }
                                 }
                                 else

@@ -280,4 +280,84 @@ namespace BeaverLists.Tests
             }
         }
     }
+
+    public class FittingsListTests
+    {
+        // storey - build section - fittings (80605) "Winkel" on layer 101, "Winkel" on 102 and
+        // "Anker" on 103, none with a material; the checked tree nodes are the build section or,
+        // in layer mode, the layers named
+        static Timbers.FittingsDataTable Fittings(int[] layers, out int bsec, out int[] ids)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "blf" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "XmlFiles"));
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                File.WriteAllText(Path.Combine(dir, "XmlFiles", "ListDefaults.xml"), "<root/>", Encoding.Unicode);
+                Globals.mStandardPath = dir + Path.DirectorySeparatorChar;
+
+                var tree = new NCTreeStructW(true);
+                tree.NODE_SetAsCurrent(0);
+                int storey = tree.NODE_CreateLogicalClient("EG");
+                tree.NODE_SetAsCurrent(storey);
+                tree.NODE_SetMachineNumber(80001);
+                bsec = tree.NODE_CreateLogicalClient("BA 1");
+                tree.NODE_SetAsCurrent(bsec);
+                tree.NODE_SetMachineNumber(80002);
+                string[] names = { "Winkel", "Winkel", "Anker" };
+                ids = new int[3];
+                for (int i = 0; i < 3; i++)
+                {
+                    tree.NODE_SetAsCurrent(bsec);
+                    ids[i] = tree.NODE_CreateLogicalClient(names[i]);
+                    tree.NODE_SetAsCurrent(ids[i]);
+                    tree.NODE_SetMachineNumber(80605);
+                    tree.NODE_SetLayerNumber(101 + i);
+                }
+
+                var tv = new TreeView();
+                if (layers == null)
+                {
+                    TreeNode sty = tv.Nodes.Add("EG");
+                    sty.Tag = storey;
+                    sty.Checked = true;
+                    TreeNode b1 = sty.Nodes.Add("BA 1");
+                    b1.Tag = bsec;
+                    b1.Checked = true;
+                }
+                else
+                    foreach (int layer in layers)
+                    {
+                        TreeNode lay = tv.Nodes.Add("Layer " + layer);
+                        lay.Tag = layer;
+                        lay.Checked = true;
+                    }
+
+                var proj = new ListProjekt(tree, null, null, false);
+                var info = new ProjInfo(proj, eListTypes.fittings, storey, bsec, -1, tv.Nodes, null, false);
+                info.mbLayer = layers != null;
+                Assert.True(proj.SetProjInfo(info));
+                return new TableManager(proj).FillFittingsParts87();
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // equal fittings of a build section share a row and are counted
+        [Fact]
+        public void EqualFittingsAreCountedAndOthersListed()
+        {
+            int bsec;
+            int[] ids;
+            Timbers.FittingsDataTable rows = Fittings(null, out bsec, out ids);
+
+            Assert.Equal(2, rows.Rows.Count);
+            Timbers.FittingsRow a = (Timbers.FittingsRow)rows.Rows[0], b = (Timbers.FittingsRow)rows.Rows[1];
+            Assert.Equal(new object[] { ids[0], "Winkel", 2L, "", bsec, "BA 1" }, new object[] { a.TreeID, a.Name, a.Cnt, a.Material, a.BSecID, a.BuildSec });
+            Assert.Equal(new object[] { ids[2], "Anker", 1L }, new object[] { b.TreeID, b.Name, b.Cnt });
+        }
+    }
 }

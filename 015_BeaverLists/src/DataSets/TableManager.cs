@@ -273,6 +273,10 @@ namespace BeaverLists.DataSets
                                             // added to the table directly but are held in rowList
                                             // until their section and storey are processed.
                                             row.Unit = mStrMan.FindStringByKey("Pieces");
+                                            // These are no attribute rows; a fitting without a
+                                            // material child keeps an empty material.
+                                            row.IsAttribute = false;
+                                            row.Material = "";
                                             row.StryID = lStrayID;
                                             row.Storey = StoryID;
                                             row.BSecID = lBSecID;
@@ -343,6 +347,7 @@ namespace BeaverLists.DataSets
                                                     tubeRow.BeginEdit();
 
                                                     tubeRow.Unit = mStrMan.FindStringByKey("CentiMtr");
+                                                    tubeRow.IsAttribute = false;
                                                     tubeRow.StryID = lStrayID;
                                                     tubeRow.Storey = StoryID;
                                                     tubeRow.BSecID = lBSecID;

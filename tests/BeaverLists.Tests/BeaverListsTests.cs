@@ -359,5 +359,19 @@ namespace BeaverLists.Tests
             Assert.Equal(new object[] { ids[0], "Winkel", 2L, "", bsec, "BA 1" }, new object[] { a.TreeID, a.Name, a.Cnt, a.Material, a.BSecID, a.BuildSec });
             Assert.Equal(new object[] { ids[2], "Anker", 1L }, new object[] { b.TreeID, b.Name, b.Cnt });
         }
+
+        // in layer mode the fittings of the checked layers are listed under their build section
+        [Fact]
+        public void LayerModeListsTheFittingsOfTheCheckedLayers()
+        {
+            int bsec;
+            int[] ids;
+            Timbers.FittingsDataTable rows = Fittings(new[] { 101, 103 }, out bsec, out ids);
+
+            Assert.Equal(2, rows.Rows.Count);
+            Timbers.FittingsRow a = (Timbers.FittingsRow)rows.Rows[0], b = (Timbers.FittingsRow)rows.Rows[1];
+            Assert.Equal(new object[] { ids[0], "Winkel", 1L, bsec, "BA 1" }, new object[] { a.TreeID, a.Name, a.Cnt, a.BSecID, a.BuildSec });
+            Assert.Equal(new object[] { ids[2], "Anker", 1L }, new object[] { b.TreeID, b.Name, b.Cnt });
+        }
     }
 }

@@ -96,7 +96,8 @@ namespace BeaverLists.DataSets
                 intCollection buidCol = new intCollection();
 
                 // The user's selection holds layer IDs when mbLayer is set and building-section
-                // IDs otherwise; the row grouping below still uses these IDs as building sections.
+                // IDs otherwise; the row grouping below takes each item under its layer or its
+                // building section accordingly.
                 intCollection UserID_BuildIDs = mProject.ProjectInfo.UserSel_BuildIDs;
 
                 //------------------------------------------------------------------------------  nach hinzuzufuegenden Baugruppenposition-ID suchen, die ihre Details (attribs) nicht selbst besitzt
@@ -165,8 +166,10 @@ namespace BeaverLists.DataSets
                                 int lBSecID = oTreeHelper.GetParentByMachine(oBGid.mVal, ref parentID, 80002); // building section
                                 int lStrayID = oTreeHelper.GetParentByMachine(oBGid.mVal, ref StoryID, 80001); // storey
 
-                                // ... on the same building section (BSec)
-                                if (lBSecID == bgroup.mVal && lBSecID != -1 && lStrayID != -1)
+                                // ... on the same building section (BSec), or in layer mode on the same
+                                // layer, read as treeIDsFromLayers reads it (a 70005 item from its wall)
+                                int lGroupID = mProject.ProjectInfo.mbLayer ? tree.NODE_GetLayerNumber(tree.NODE_GetMachineNumber(oBGid.mVal) == 70005 ? tree.NODE_GetParentID(oBGid.mVal, 1) : oBGid.mVal) : lBSecID;
+                                if (lGroupID == bgroup.mVal && lBSecID != -1 && lStrayID != -1)
                                 {
                                     // Without mbFittingWith, section and storey are flattened to 1
                                     // and empty names, so identical fittings merge across all

@@ -206,5 +206,35 @@ namespace BeaverLists.Tests
                 File.Delete(file);
             }
         }
+
+        // The new-line dialog of a wall list sets a gross area typed as text back to 1 and works
+        // out the net area from it, as its other number columns do.
+        [Fact]
+        public void WallLineDialogResetsATextAreaAndWorksOutTheNetArea()
+        {
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                Globals.mStandardPath = Shipped;
+                int rafter, purlin;
+                ListProjekt proj = Carpenter(false, out rafter, out purlin);
+                using (var dlg = new CreateGridRowDlg(proj, eListTypes.wallList))
+                {
+                    C1FlexGrid grid = (C1FlexGrid)dlg.Controls.Find("mC1FlexGrid", true).Single();
+                    int row = grid.Rows.Fixed;
+                    grid[row, "BRTFL"] = "zwölf";
+                    grid[row, "ApertWin"] = 0.25;
+                    grid[row, "ApertDoor"] = 0.5;
+                    typeof(CreateGridRowDlg).GetMethod("mC1FlexGrid_AfterEdit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(dlg, new object[] { grid, new RowColEventArgs(row, grid.Cols["BRTFL"].Index) });
+                    Assert.Equal(1.0, grid[row, "BRTFL"]);
+                    Assert.Equal(0.25, grid[row, "NETFL"]);
+                }
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+            }
+        }
     }
 }

@@ -386,9 +386,23 @@ namespace BeaverLists.ListForms.GenerellDialogs
 				mListType == CommonList.eListTypes.coverList ||
 				mListType == CommonList.eListTypes.threeDArea)
 			{
-				if (Convert.ToDouble(theCol[e.Row]) < 0)
+				// As below, a negative or non-numeric value is reset before NETFL is worked out.
+				try
 				{
-					throw new ArgumentException("Value must be greater than 0!!!", "1");
+					if (Convert.ToDouble(theCol[e.Row]) < 0)
+					{
+						throw new ArgumentException("Value must be greater than 0!!!", "1");
+					}
+				}
+				catch (ArgumentException ex)
+				{
+					mC1FlexGrid[e.Row, e.Col] = ex.ParamName;
+					StringMan.ShowMessageBox("ValNotZero", "ListOutPut", 2, 2);
+				}
+				catch (Exception ex)
+				{
+					mC1FlexGrid[e.Row, e.Col] = 1.0;
+					ListError.AddErrorToList(ex);
 				}
 				if (mListType == CommonList.eListTypes.wallList)
 				{

@@ -963,9 +963,9 @@ namespace BeaverLists.ListForms
 				this.mStrMan.ShowMessageBox("ValNotZero", "ListOutPut", 2, 2);
 				if (e.Col == this.mC1FlexGrid.Cols["Material"].Index)
 				{
-					// The loop stops before r2, so the last selected row is not restored from
-					// mOldEntryMat.
-					for (int r = this.mC1FlexGrid.Selection.r1; r < this.mC1FlexGrid.Selection.r2; r++)
+					// Every selected row, r2 included, is restored from mOldEntryMat as BeforeEdit
+					// saved it.
+					for (int r = this.mC1FlexGrid.Selection.r1; r <= this.mC1FlexGrid.Selection.r2; r++)
 						this.mC1FlexGrid[r, e.Col] = this.mOldEntryMat[r - this.mC1FlexGrid.Selection.r1].ToString();
 				}
 				else
@@ -985,7 +985,7 @@ namespace BeaverLists.ListForms
 				// exception without showing a message.
 				if (e.Col == this.mC1FlexGrid.Cols["Material"].Index)
 				{
-					for (int r = this.mC1FlexGrid.Selection.r1; r < this.mC1FlexGrid.Selection.r2; r++)
+					for (int r = this.mC1FlexGrid.Selection.r1; r <= this.mC1FlexGrid.Selection.r2; r++)
 						this.mC1FlexGrid[r, e.Col] = this.mOldEntryMat[r - this.mC1FlexGrid.Selection.r1];
 				}
 				else

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using BeaverDll.Common;
 using BeaverLists.Bases;
@@ -234,6 +235,81 @@ namespace BeaverLists.Tests
             finally
             {
                 Globals.mStandardPath = oldPath;
+            }
+        }
+
+        // A roof tile list (the shipped defaults give it no columns, so a layout is added): removing
+        // a tile line takes that line and its emptied total, and every other line stays.
+        [Fact]
+        public void RemovingARoofTileLineKeepsTheOtherLines()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "brt" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "XmlFiles"));
+            File.WriteAllText(Path.Combine(dir, "XmlFiles", "ListDefaults.xml"), File.ReadAllText(Shipped + "XmlFiles/ListDefaults.xml").Replace("<winsDoors>",
+                "<roofTiles><caps Name=\"Name\" Amount=\"Amount\" Ridge=\"Ridge\" Hip=\"Hip\" Remark=\"Remark\"/><width Name=\"120\" Amount=\"60\" Ridge=\"60\" Hip=\"60\" Remark=\"80\"/>"
+                + "<visi Name=\"1\" Amount=\"1\" Ridge=\"1\" Hip=\"1\" Remark=\"1\"/><units Name=\"\" Amount=\"\" Ridge=\"mtr\" Hip=\"mtr\" Remark=\"\"/></roofTiles><winsDoors>"), Encoding.Unicode);
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                Globals.mStandardPath = dir + Path.DirectorySeparatorChar;
+                // storey - build section - tile group (80513) - tiles (80512)
+                var tree = new NCTreeStructW(true);
+                tree.NODE_SetAsCurrent(0);
+                int storey = tree.NODE_CreateLogicalClient("EG");
+                tree.NODE_SetAsCurrent(storey);
+                tree.NODE_SetMachineNumber(80001);
+                int bsec = tree.NODE_CreateLogicalClient("BA 1");
+                tree.NODE_SetAsCurrent(bsec);
+                tree.NODE_SetMachineNumber(80002);
+                int group = tree.NODE_CreateLogicalClient("Deckung");
+                tree.NODE_SetAsCurrent(group);
+                tree.NODE_SetMachineNumber(80513);
+                tree.NODE_AttribSet("TileName", "Biber");
+                foreach (string name in new[] { "Ziegel", "Ziegel", "Ortgang" })
+                {
+                    tree.NODE_SetAsCurrent(group);
+                    tree.NODE_SetAsCurrent(tree.NODE_CreateLogicalClient(name));
+                    tree.NODE_SetMachineNumber(80512);
+                }
+                var tv = new TreeView();
+                TreeNode sty = tv.Nodes.Add("EG");
+                sty.Tag = storey;
+                sty.Checked = true;
+                TreeNode b1 = sty.Nodes.Add("BA 1");
+                b1.Tag = bsec;
+                b1.Checked = true;
+                var proj = new ListProjekt(tree, null, null, false);
+                Assert.True(proj.SetProjInfo(new ProjInfo(proj, eListTypes.roofTiles, storey, bsec, -1, tv.Nodes, null, false)));
+
+                ListMDI list = new ListMDI(proj, ids => { }, null, false);
+                using (Timer t = new Timer { Interval = 200 })
+                {
+                    // the closing question is closed
+                    t.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                            f.Close();
+                    };
+                    t.Start();
+                    list.Show();
+                    TheList child = (TheList)list.MdiChildren.Single();
+                    C1FlexGrid grid = child.MyGrids.Single();
+                    // the lines, then the total: Ziegel 2, Ortgang 1, the lengths 0
+                    Func<object[]> rows = () => Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Where(r => grid[r, "Amount"] != null)
+                        .Select(r => grid[r, "Name"] + " " + grid[r, "Amount"]).ToArray();
+                    Assert.Equal(new object[] { "Ziegel 2", "Ortgang 1", "Laengen 0", "Ziegel 2", "Ortgang 1", "Laengen 0" }, rows());
+
+                    int ortgang = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count).First(r => (string)grid[r, "Name"] == "Ortgang");
+                    grid.Select(ortgang, 1);
+                    typeof(TheList).GetMethod("RemoveLine", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(child, null);
+                    Assert.Equal(new object[] { "Ziegel 2", "Laengen 0", "Ziegel 2", "Laengen 0" }, rows());
+                    list.Close();
+                }
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+                Directory.Delete(dir, true);
             }
         }
     }

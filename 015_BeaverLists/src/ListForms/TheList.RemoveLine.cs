@@ -134,11 +134,11 @@ namespace BeaverLists.ListForms
 
                                         mC1FlexGrid.Rows.Remove(j);
                                     }
-                                    // The grid line is removed right after the first total match.
-                                    // The break only leaves the inner scan; the outer loop goes on
-                                    // to later blocks.
+                                    // The grid line is removed right after the first total match,
+                                    // and the removal ends here, so the shared call further down
+                                    // does not take a second line.
                                     ListGridManager.RemoveLineFromGrid(mC1FlexGrid, mListType, mStrMan);
-                                    break;
+                                    return;
                                 }
                             }
                         }
@@ -175,7 +175,8 @@ namespace BeaverLists.ListForms
 
                                     }
                                     // Subtotal blocks are only reduced here. The line itself is
-                                    // removed by the shared call further down.
+                                    // removed at the total, or by the shared call further down
+                                    // when there is none.
                                     break;
                                 }
                             }

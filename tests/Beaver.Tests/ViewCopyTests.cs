@@ -1,5 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using Beaver.Common;
+using Beaver.DormerSectionDrawing2D;
 using Beaver.Intern.Views;
+using BeaverDll.View2D;
 using Xunit;
 
 namespace Beaver.Tests
@@ -21,6 +26,33 @@ namespace Beaver.Tests
             Assert.NotEqual("", props);
             Assert.Equal(copy.printManager.mSetMasure, ViewPropertieBase.DeSerializeMe(props).PrintMan.mSetMasure);
             mdi.Close();
+        }
+
+        // caption settings of a kind the program does not store
+        [Serializable]
+        class OtherCaptionSettings : CaptionSettings
+        {
+        }
+
+        [Fact]
+        public void StoredViewDataReadsBackAndDataOfAnotherKindIsRefused()
+        {
+            ViewPropertieWall wall = new ViewPropertieWall(false, false, "ViewPropertieWall") { showDim = false, mEntrys = new List<int> { 3 } };
+            wall.PrintMan = new PrintManager { mSetMasure = 50 };
+            wall.mCaptionSettings = new CaptionSettings();
+            ViewPropertieDormer dormer = new ViewPropertieDormer(false, "ViewPropertieDormer") { showPos = false };
+            dormer.mCaptionSettings = new CaptionSettings();
+
+            Assert.False(ViewPropertieWall.DeSerializeMe(wall.SerializeMe(), "ViewPropertieWall").showDim);
+            Assert.Equal(new List<int> { 3 }, ViewPropertieWall.DeSerializeMe(wall.SerializeMe(), "ViewPropertieWall").mEntrys);
+            Assert.Equal(50, ViewPropertieBase.DeSerializeMe(wall.SerializeMe()).PrintMan.mSetMasure);
+            Assert.False(ViewPropertieDormer.DeSerializeMe(dormer.SerializeMe(), "ViewPropertieDormer").showPos);
+
+            // the same data holding a type that none of them stores is read as the defaults, as damaged data is
+            wall.mCaptionSettings = dormer.mCaptionSettings = new OtherCaptionSettings();
+            Assert.True(ViewPropertieWall.DeSerializeMe(wall.SerializeMe(), "ViewPropertieWall").showDim);
+            Assert.Null(ViewPropertieBase.DeSerializeMe(wall.SerializeMe()).mCaptionSettings);
+            Assert.True(ViewPropertieDormer.DeSerializeMe(dormer.SerializeMe(), "ViewPropertieDormer").showPos);
         }
     }
 }

@@ -63,6 +63,7 @@ namespace Beaver.DormerSectionDrawing2D
                 }
                 MemoryStream dataStream = new MemoryStream(Convert.FromBase64String(attString));
                 BinaryFormatter bfs = new BinaryFormatter();
+                bfs.Binder = new ViewPropertieBinder();
                 ViewPropertieDormer props = (ViewPropertieDormer)bfs.Deserialize(dataStream);
                 props.mNodeName = nodeName;
                 dataStream.Close();

@@ -847,6 +847,7 @@ namespace Beaver.Intern.Views
 
                 MemoryStream memStr = new MemoryStream(Convert.FromBase64String(attString));
                 BinaryFormatter tmpBinFormatter = new BinaryFormatter();
+                tmpBinFormatter.Binder = new ViewPropertieBinder();
                 ViewPropertieBase retData = (ViewPropertieBase)tmpBinFormatter.Deserialize(memStr);
                 memStr.Close();
                 return retData;
@@ -962,6 +963,25 @@ namespace Beaver.Intern.Views
         }
 
         protected static string mAdditionalPath = "XmlFiles\\ViewProperties.xml";
+
+        /// <summary>
+        /// admits only the types the stored view properties (of a view, a wall or a dormer view)
+        /// are made of
+        /// </summary>
+        protected sealed class ViewPropertieBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            private static readonly Type[] mTypes = { typeof(ViewPropertieBase), typeof(ViewPropertieWall),
+                typeof(Beaver.DormerSectionDrawing2D.ViewPropertieDormer), typeof(PrintManager), typeof(PageDimension),
+                typeof(ePrintPageTypes), typeof(CaptionSettings), typeof(System.Collections.Generic.List<int>) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(typeName + ", " + assemblyName, false);
+                if (t == null || Array.IndexOf(mTypes, t.IsArray ? t.GetElementType() : t) < 0)
+                    throw new System.Runtime.Serialization.SerializationException("Unexpected type: " + typeName);
+                return t;
+            }
+        }
         #endregion Methoden
     }
 }

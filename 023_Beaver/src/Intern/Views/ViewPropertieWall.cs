@@ -314,6 +314,7 @@ namespace Beaver.Intern.Views
                 dataStream = new MemoryStream(Convert.FromBase64String(attString));
 
                 BinaryFormatter bfs = new BinaryFormatter();
+                bfs.Binder = new ViewPropertieBinder();
                 ViewPropertieWall viewWallProps = (ViewPropertieWall)bfs.Deserialize(dataStream);
                 viewWallProps.mNodeName = nodeName;
                 dataStream.Close();

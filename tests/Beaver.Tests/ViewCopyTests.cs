@@ -1,9 +1,11 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Beaver.Common;
 using Beaver.DormerSectionDrawing2D;
 using Beaver.Intern.Views;
+using BeaverDll.Common;
 using BeaverDll.View2D;
 using Xunit;
 
@@ -42,17 +44,26 @@ namespace Beaver.Tests
             wall.mCaptionSettings = new CaptionSettings();
             ViewPropertieDormer dormer = new ViewPropertieDormer(false, "ViewPropertieDormer") { showPos = false };
             dormer.mCaptionSettings = new CaptionSettings();
+            ViewPartialProps part = new ViewPartialProps { mCompoIDs = new List<int> { 7 }, mComFilter = new DisplayFilter(), mGrpFilter = new StorCollection(), mCutOrg = new VecXYZ(1, 2, 3) };
+            part.mComFilter.AddFilter(new DisplayFilterItem());
+            part.mGrpFilter.AddInfo(new StoreyInfo(5, true));
+            part.mGrpFilter[0].BuildCol.AddInfo(6, true);
 
             Assert.False(ViewPropertieWall.DeSerializeMe(wall.SerializeMe(), "ViewPropertieWall").showDim);
             Assert.Equal(new List<int> { 3 }, ViewPropertieWall.DeSerializeMe(wall.SerializeMe(), "ViewPropertieWall").mEntrys);
             Assert.Equal(50, ViewPropertieBase.DeSerializeMe(wall.SerializeMe()).PrintMan.mSetMasure);
             Assert.False(ViewPropertieDormer.DeSerializeMe(dormer.SerializeMe(), "ViewPropertieDormer").showPos);
+            ViewPartialProps readPart = ViewPartialProps.GetObjectFromDataString(part.GetDataStringFromObject());
+            Assert.Equal(6, readPart.mGrpFilter[0].BuildCol[0].BuildID);
+            Assert.Equal(3, readPart.mCutOrg.Z);
 
             // the same data holding a type that none of them stores is read as the defaults, as damaged data is
             wall.mCaptionSettings = dormer.mCaptionSettings = new OtherCaptionSettings();
+            ((IList)part.mGrpFilter).Add(new OtherCaptionSettings());
             Assert.True(ViewPropertieWall.DeSerializeMe(wall.SerializeMe(), "ViewPropertieWall").showDim);
             Assert.Null(ViewPropertieBase.DeSerializeMe(wall.SerializeMe()).mCaptionSettings);
             Assert.True(ViewPropertieDormer.DeSerializeMe(dormer.SerializeMe(), "ViewPropertieDormer").showPos);
+            Assert.Null(ViewPartialProps.GetObjectFromDataString(part.GetDataStringFromObject()));
         }
     }
 }

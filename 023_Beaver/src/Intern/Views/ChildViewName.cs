@@ -753,6 +753,7 @@ namespace Beaver.Intern.Views
             {
                 memStr = new MemoryStream(Convert.FromBase64String(data));
                 BinaryFormatter tmpBinFormatter = new BinaryFormatter();
+                tmpBinFormatter.Binder = new ViewPartialPropsBinder();
                 ViewPartialProps retData = (ViewPartialProps)tmpBinFormatter.Deserialize(memStr);
                 return retData;
             }
@@ -766,6 +767,24 @@ namespace Beaver.Intern.Views
                     memStr.Close();
             }
             return null;
+        }
+
+        /// <summary>
+        /// admits only the types a view part's stored data is made of
+        /// </summary>
+        private sealed class ViewPartialPropsBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            private static readonly Type[] mTypes = { typeof(ViewPartialProps), typeof(DisplayFilter), typeof(DisplayFilterItem),
+                typeof(StorCollection), typeof(System.Collections.ArrayList), typeof(StoreyInfo), typeof(BuildSecCollection), typeof(BuildInfo),
+                typeof(System.Collections.Generic.List<int>), typeof(VecXYZ) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(typeName + ", " + assemblyName, false);
+                if (t == null || Array.IndexOf(mTypes, t.IsArray ? t.GetElementType() : t) < 0)
+                    throw new System.Runtime.Serialization.SerializationException("Unexpected type: " + typeName);
+                return t;
+            }
         }
         #endregion
     }

@@ -1017,6 +1017,7 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
               MemoryStream mem = new MemoryStream(
                   System.Convert.FromBase64String(surfaceData.cVal));
               BinaryFormatter bf = new BinaryFormatter();
+              bf.Binder = new BeamCeilingBinder();
               IBeamCeiling bc = (IBeamCeiling)bf.Deserialize(mem);
 
               for (int i = 0; i < bc.List.Count; i++)
@@ -1254,6 +1255,23 @@ public class CmdLineText : Beaver.Commands.Measure.CmdHowMeasureChainBase
       Globals.AddError(e);
     }
 
+  }
+
+  /// <summary>
+  /// admits only the types a ceiling's stored data is made of
+  /// </summary>
+  private sealed class BeamCeilingBinder : System.Runtime.Serialization.SerializationBinder
+  {
+    private static readonly Type[] mTypes = { typeof(Beaver.Intern.Plugin.BeamCeiling), typeof(Beaver.Intern.Plugin.LayerParams),
+      typeof(ILayerParams), typeof(List<ILayerParams>), typeof(VecXY), typeof(List<VecXY>) };
+
+    public override Type BindToType(string assemblyName, string typeName)
+    {
+      Type t = Type.GetType(typeName + ", " + assemblyName, false);
+      if (t == null || Array.IndexOf(mTypes, t.IsArray ? t.GetElementType() : t) < 0)
+        throw new System.Runtime.Serialization.SerializationException("Unexpected type: " + typeName);
+      return t;
+    }
   }
 
   private String getTypeName(int idx)

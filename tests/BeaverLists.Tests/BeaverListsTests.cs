@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Windows.Forms;
 using BeaverDll.Common;
@@ -8,6 +10,7 @@ using BeaverLists.CommonList;
 using BeaverLists.DataSets;
 using BeaverLists.Starting;
 using MCppLink;
+using VelveRix;
 using Xunit;
 
 // the lists' WinForms parts (TreeView) are not to be used from two threads at once
@@ -372,6 +375,89 @@ namespace BeaverLists.Tests
             Timbers.FittingsRow a = (Timbers.FittingsRow)rows.Rows[0], b = (Timbers.FittingsRow)rows.Rows[1];
             Assert.Equal(new object[] { ids[0], "Winkel", 1L, bsec, "BA 1" }, new object[] { a.TreeID, a.Name, a.Cnt, a.BSecID, a.BuildSec });
             Assert.Equal(new object[] { ids[2], "Anker", 1L }, new object[] { b.TreeID, b.Name, b.Cnt });
+        }
+    }
+
+    public class CoverListTests
+    {
+        // a ceiling's data of a kind the program does not store
+        [Serializable]
+        class OtherCeiling : IBeamCeiling
+        {
+            public List<ILayerParams> List { get; } = new List<ILayerParams>();
+            public List<VecXY> Points { get; } = new List<VecXY>();
+        }
+
+        static string Stored(object data)
+        {
+            using (MemoryStream mem = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(mem, data);
+                return Convert.ToBase64String(mem.ToArray());
+            }
+        }
+
+        [Fact]
+        public void LayerMaterialIsReadFromTheCeilingsDataOfItsOwnKindOnly()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "blt" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "XmlFiles"));
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                File.WriteAllText(Path.Combine(dir, "XmlFiles", "ListDefaults.xml"), "<root/>", Encoding.Unicode);
+                Globals.mStandardPath = dir + Path.DirectorySeparatorChar;
+
+                // storey - build section - ceiling (80240) with the beam ceiling dialog's data - its first layer (90000)
+                var tree = new NCTreeStructW(true);
+                tree.NODE_SetAsCurrent(0);
+                int storey = tree.NODE_CreateLogicalClient("EG");
+                tree.NODE_SetMachineNumber(80001);
+                tree.NODE_SetAsCurrent(storey);
+                int bsec = tree.NODE_CreateLogicalClient("BA 1");
+                tree.NODE_SetMachineNumber(80002);
+                tree.NODE_SetAsCurrent(bsec);
+                int cover = tree.NODE_CreateLogicalClient("Decke");
+                tree.NODE_SetMachineNumber(80240);
+                tree.NODE_SetAsCurrent(cover);
+                tree.NODE_PlaceComponent("Balken (1)", new XYZW(0, 0, 0), new XYZW(400, 0, 0), 0, 0, 0);
+                tree.NODE_SetMachineNumber(90000);
+
+                PolygonW poly = new PolygonW();
+                poly.Add(new PolyPointW(0, 0, 0));
+                poly.Add(new PolyPointW(400, 0, 0));
+                poly.Add(new PolyPointW(400, 300, 0));
+                var ceiling = new Beaver.Intern.Plugin.BeamCeiling(poly);
+                ceiling.List.Add(new Beaver.Intern.Plugin.LayerParams { MatName = "KVH" });
+                tree.NODE_SetAsCurrent(cover);
+                tree.NODE_AttribSet("data", Stored(ceiling));
+
+                var tv = new TreeView();
+                TreeNode sty = tv.Nodes.Add("EG");
+                sty.Tag = storey;
+                sty.Checked = true;
+                TreeNode b1 = sty.Nodes.Add("BA 1");
+                b1.Tag = bsec;
+                b1.Checked = true;
+
+                var proj = new ListProjekt(tree, null, null, false);
+                Assert.True(proj.SetProjInfo(new ProjInfo(proj, eListTypes.coverList, storey, bsec, -1, tv.Nodes, new stringCollection(), false)));
+                var rows = (Timbers.CoverListDataTable)new TableManager(proj).FillCoverList();
+                Assert.Equal(1, rows.Rows.Count);
+                Assert.Equal("KVH", ((Timbers.CoverListRow)rows.Rows[0]).Material);
+
+                // the same layers in data of another kind are not read, as with damaged data
+                OtherCeiling other = new OtherCeiling();
+                other.List.AddRange(ceiling.List);
+                tree.NODE_SetAsCurrent(cover);
+                tree.NODE_AttribSet("data", Stored(other));
+                Assert.Null(new TableManager(proj).FillCoverList());
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+                Directory.Delete(dir, true);
+            }
         }
     }
 }

@@ -71,7 +71,7 @@ namespace BeaverLists.DataSets
                         mProject.mRaltaLiaTree.NODE_SetAsCurrent(obj.mVal);
                         using (MemoryStream restored = new MemoryStream(Convert.FromBase64String(mProject.mRaltaLiaTree.NODE_AttribGet("data").cVal)))
                         {
-                            data = new BinaryFormatter().Deserialize(restored);
+                            data = new BinaryFormatter { Binder = new BeamCeilingBinder() }.Deserialize(restored);
                         }
                     }
                     catch (Exception ee)
@@ -363,6 +363,25 @@ namespace BeaverLists.DataSets
             {
                 ListError.AddErrorToList(e);
                 return new Timbers.CoverListDataTable();
+            }
+        }
+
+        /// <summary>
+        /// admits only the types a ceiling's stored data is made of; the program's BeamCeiling and
+        /// LayerParams go by name, as the lists do not reference the program
+        /// </summary>
+        private sealed class BeamCeilingBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            private static readonly Type[] mTypes = { typeof(ILayerParams), typeof(List<ILayerParams>), typeof(VecXY), typeof(List<VecXY>) };
+            private static readonly string[] mProgramTypes = { "Beaver.Intern.Plugin.BeamCeiling, raltaLia", "Beaver.Intern.Plugin.LayerParams, raltaLia" };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(typeName + ", " + assemblyName, false);
+                Type e = t != null && t.IsArray ? t.GetElementType() : t;
+                if (e == null || (Array.IndexOf(mTypes, e) < 0 && Array.IndexOf(mProgramTypes, e.FullName + ", " + e.Assembly.GetName().Name) < 0))
+                    throw new System.Runtime.Serialization.SerializationException("Unexpected type: " + typeName);
+                return t;
             }
         }
 

@@ -92,17 +92,16 @@ namespace MaterialDlg
         {
             bool bNew = true;
 
-            // A rename is an existing record whose stored name is not empty and differs from the
-            // typed text. A new record, or an unchanged name, counts as new and skips the
-            // duplicate check.
-            if ((DSMG != null) && (DSMG.msName != "") && (tbGrp.Text != DSMG.msName))
+            // An existing record whose typed text equals its stored name keeps its name and skips
+            // the duplicate check. A new record, or any other name, counts as new.
+            if ((DSMG != null) && (tbGrp.Text == DSMG.msName))
             {
                 bNew = false;
             }
 
-            // Only renames are checked against the existing names. Returning here leaves the
+            // New names are checked against the existing names. Returning here leaves the
             // dialog open so the user can correct the name.
-            if ((bNew == false) && (TextureExist(tbGrp.Text) == true))
+            if ((bNew == true) && (TextureExist(tbGrp.Text) == true))
             {
                 DevComponents.DotNetBar.MessageBoxEx.Show(mStrMan.GetString("GroupExis"), "",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BeaverDll.Common;
@@ -93,6 +94,42 @@ namespace MaterialDlg.Tests
             Assert.Equal(9.5, tile.vergeRight);
             Assert.Equal(1.9, tile.weight);
             Assert.Equal("18/38", tile.format);
+        }
+
+        [Fact]
+        public void NewGroupRefusesTheNameOfAnotherGroupButKeepsItsOwn()
+        {
+            NewStandardPath();
+            var mat = new IniAwsFiles();
+            mat.mMatGroup.Add(new DataSetMatGrp(1, "Holz"));
+            mat.mMatGroup.Add(new DataSetMatGrp(2, "Metall"));
+            using (var t = new Timer { Interval = 200 })
+            {
+                // the message that the group exists is closed
+                t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close(); };
+                t.Start();
+                // a new group and a record without a name stay open with their data unchanged
+                foreach (DataSetMatGrp dsmg in new[] { null, new DataSetMatGrp(3, "") })
+                {
+                    using (var dlg = new NewGroup(dsmg, mat))
+                    {
+                        dlg.Show();
+                        Field<MaskedTextBox>(dlg, "tbGrp").Text = "Holz";
+                        dlg.GruppeSpeichern_Click(null, EventArgs.Empty);
+                        Assert.True(dlg.Visible);
+                        Assert.Same(dsmg, dlg.DSMG);
+                        Assert.True(dsmg == null || dsmg.msName == "");
+                    }
+                }
+                // a group saved under its own name closes
+                using (var dlg = new NewGroup(mat.mMatGroup[1], mat))
+                {
+                    dlg.Show();
+                    dlg.GruppeSpeichern_Click(null, EventArgs.Empty);
+                    Assert.False(dlg.Visible);
+                    Assert.Equal("Metall", dlg.DSMG.msName);
+                }
+            }
         }
 
         [Fact]

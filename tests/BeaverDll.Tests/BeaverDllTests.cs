@@ -34,6 +34,22 @@ namespace BeaverDll.Tests
             Assert.Equal("", point.mText);
             Assert.Equal("", point.mText2);
         }
+
+        [Fact]
+        public void ClonedInterPointsFindTheirNextGroupInTheClone()
+        {
+            InterPointObjCollection points = new InterPointObjCollection();
+            points.AddInterPoint(new VecXY(0, 0), null, 1);
+            points.AddInterPoint(new VecXY(0, 2), null, 1);
+            points.AddInterPoint(new VecXY(4, 0), null, 2);
+            points.AddInterPoint(new VecXY(4, 2), null, 2);
+
+            InterPointObjCollection clone = points.Clone();
+            Assert.Equal(4, clone[0].nextP1.X);
+            Assert.Equal(2, clone[0].nextP2.Y);
+            Assert.Equal(1, clone[0].nextPAchsis.Y);
+            Assert.Null(clone[1].nextP1);
+        }
     }
 
     public class LayerTests

@@ -70,7 +70,9 @@ namespace BeaverDll.MeasureUtils
             InterPointObjCollection newobjcol = new InterPointObjCollection();
             foreach (InterPointObj obji in this)
             {
-                newobjcol.Add(obji.Clone());
+                InterPointObj newobj = obji.Clone();
+                newobj.mParent = newobjcol;
+                newobjcol.Add(newobj);
             }
             return newobjcol;
         }

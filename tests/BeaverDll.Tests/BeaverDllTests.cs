@@ -111,6 +111,27 @@ namespace BeaverDll.Tests
         }
     }
 
+    public class PageTests
+    {
+        [Fact]
+        public void AnchoredObjectsAllLandInTheInnerFrameCornerOfAnOffsetDevice()
+        {
+            D2DGraphics graph = new D2DGraphics(new System.Windows.Forms.Control(), new D2DStyleTables());
+            graph.theDevice.Offset = new VecXY(0.1, 0.05);
+            graph.theAnchoredObjs.AddObj(new Obj2DLine(new VecXYZ(0, 0, 0), new VecXYZ(0.02, 0.01, 0)));
+            graph.theAnchoredObjs.AddObj(new Obj2DLine(new VecXYZ(0.3, 0.2, 0), new VecXYZ(0.31, 0.25, 0)));
+            graph.PlaceAnchoredObjs();
+
+            RectangleXY frame = graph.pageDimension.GetInnerFrameInMeter();
+            for (int i = 0; i < 2; i++)
+            {
+                RectangleXY box = graph.theAnchoredObjs[i].GetBox();
+                Assert.Equal(frame.Right - 0.1, box.Right, 9);
+                Assert.Equal(frame.Bottom - 0.05, box.Bottom, 9);
+            }
+        }
+    }
+
     public class WorkingPlaneTests
     {
         [Fact]

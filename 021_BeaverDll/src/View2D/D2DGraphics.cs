@@ -258,6 +258,9 @@ namespace BeaverDll.View2D
         public void PlaceAnchoredObjs()
         {
             RectangleXY Border = pageDimension.GetInnerFrameInMeter();
+            // Border is moved from page coordinates into the device's offset coordinate system
+            // once, before it is compared with the objects' boxes.
+            Border.trans(Matrix32.Translation(-mDevice.Offset.X, -mDevice.Offset.Y));//From mm to cemter-offset coord system
             for (int i = 0; i < mTheAnchoredObjs.Count; i++)
             {
                 Obj2D ts = mTheAnchoredObjs[i];
@@ -266,9 +269,6 @@ namespace BeaverDll.View2D
                     RectangleXY theBound = ts.GetBox();
                     if (theBound != null)
                     {
-                        // Border is moved from page coordinates into the device's offset
-                        // coordinate system before it is compared with the object's box.
-                        Border.trans(Matrix32.Translation(-mDevice.Offset.X, -mDevice.Offset.Y));//From mm to cemter-offset coord system
                         // The deltas shift the object so its right and bottom edges land on
                         // Border's. For example, Border.Right 0.20 and box right 0.15 give DeltaX
                         // = 0.05.

@@ -187,5 +187,35 @@ namespace Beaver.Tests
                 mdi.Close();
             }
         }
+
+        [Fact]
+        public void DxfPolygonMeshImportKeepsTheVerticesOfEveryRow()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int rafter;
+                MDIParent mdi = Open(t, out rafter);
+                // a mesh of two rows of three vertices, the second row at y = 1
+                WW.Cad.Model.DxfModel model = new WW.Cad.Model.DxfModel();
+                WW.Cad.Model.Tables.DxfLayer net = new WW.Cad.Model.Tables.DxfLayer("Netz");
+                model.Layers.Add(net);
+                WW.Cad.Model.Entities.DxfPolygonMesh mesh = new WW.Cad.Model.Entities.DxfPolygonMesh { MVertexCount = 2, NVertexCount = 3, Layer = net };
+                for (int i = 0; i < 2; i++)
+                    for (int j = 0; j < 3; j++)
+                        mesh.Vertices.Add(new WW.Cad.Model.Entities.DxfVertex3D(new WW.Math.Point3D(j, i, j * j)));
+                model.Entities.Add(mesh);
+                WW.Cad.IO.DxfWriter.Write(sFile, model);
+
+                mdi.ActiveChild = mdi.MdiChildren.OfType<ChildView3D>().Single();
+                new ImportDXFNew(mdi, sFile);
+                NCTreeStructW tree = mdi.NcTree;
+                int faceObj = Enumerable.Range(0, tree.GetLastID() + 1).Single(i => tree.NODE_IsFaceObj(i));
+                System.Collections.Generic.List<XYZW> points = new System.Collections.Generic.List<XYZW>();
+                Assert.True(tree.NODE_GetFaceObj(faceObj, points, null, null));
+                Assert.Equal(6, points.Count);
+                Assert.Equal(2, points.Select(p => p.GetY()).Distinct().Count());
+                mdi.Close();
+            }
+        }
     }
 }

@@ -1051,14 +1051,14 @@ namespace Beaver.Common.ExportsNew
                 tetraEntity.mAsSinglePolys = mFaceObjAsPolygons;
                 tetraEntity.Color = System.Drawing.Color.FromArgb(l.Color.ToArgb());
                 tetraEntity.mFaces = new List<List<VecXYZ>>();
-                // Builds MVertexCount faces of NVertexCount points each, taking vertices by index
-                // j from the start of Vertices.
+                // Builds MVertexCount faces of NVertexCount points each, one face per row of
+                // Vertices, so face i takes the vertices i * NVertexCount + j.
                 for (int i = 0; i < l.MVertexCount; i++)
                 {
                     List<VecXYZ> a2Face = new List<VecXYZ>();
                     for (int j = 0; j < l.NVertexCount; j++)
                     {
-                        a2Face.Add(GetVecXYZ(l.Vertices[j].Position));
+                        a2Face.Add(GetVecXYZ(l.Vertices[i * l.NVertexCount + j].Position));
                     }
                     tetraEntity.mFaces.Add(a2Face);
                 }

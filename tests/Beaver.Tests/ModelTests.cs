@@ -165,6 +165,38 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        // A line selection of rafters across a purlin alone boxes nothing; the right click back
+        // takes away no box, so the rafter picked before it stays selected.
+        [Fact]
+        public void LineSelectionStepsBackOverItsOwnBoxesOnly()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            NCTreeStructW tree = p.NcTree;
+            tree.NODE_SetAsCurrent(p.CurrentBuildSectionID);
+            int rafter = tree.NODE_PlaceComponent("Sparren", new XYZW(0, 200, 250), new XYZW(400, 200, 250), 0, 10, 20);
+            tree.NODE_SetMachineNumber(10006);
+            tree.NODE_SetAsCurrent(p.CurrentBuildSectionID);
+            int purlin = tree.NODE_PlaceComponent("Pfette", new XYZW(0, 0, 250), new XYZW(400, 0, 250), 0, 10, 20);
+            tree.NODE_SetMachineNumber(10001);
+            p.ComputeTheModel(false);
+            p.D3DModelCache.mParameter.mPickFilter = new intCollection(10006, 10007);
+            var cmd = new Beaver.Commands.CmdHowSelectOnLine(new Beaver.Commands.Delete.CmdDeleteComponent(mdi), Beaver.Commands.eSelectDialogTypes.multy, BeaverDll.eBoxTypes.enumNC_Selected);
+            mdi.view.SetBoxElement(rafter);
+            // The line crosses the purlin at its middle, square to it.
+            VecXYZ min = new VecXYZ(1E+16, 1E+16, 1E+16), max = new VecXYZ(-1E+16, -1E+16, -1E+16);
+            Assert.True(p.D3DModelCache.FindTesselObj(purlin).GetBox(ref min, ref max, true));
+            double x = (min.X + max.X) * 0.5, z = (min.Z + max.Z) * 0.5, w = max.Y - min.Y;
+            var all = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(Beaver.Commands.CmdHowSelectOnLine).GetField("mP1", all).SetValue(cmd, new VecXYZ(x, min.Y - w, z));
+            typeof(Beaver.Commands.CmdHowSelectOnLine).GetField("mP2", all).SetValue(cmd, new VecXYZ(x, max.Y + w, z));
+            typeof(Beaver.Commands.CmdHowSelectOnLine).GetMethod("StepThree", all).Invoke(cmd, null);
+            cmd.mMouseButtonRigth = true;
+            cmd.OnContainerClick(mdi.ActiveChild, EventArgs.Empty);
+            Assert.Equal(new[] { rafter }, p.D3DModelCache.boxCollection.Cast<BeaverDll.View3D.XModel.MBaseObj>().Select(b => b.mTreeID));
+            mdi.Close();
+        }
+
         class AuxLine : Beaver.Commands.Auxiliary.CmdHowAuxLineBase
         {
             public AuxLine(MDIParent m) : base(new Beaver.Commands.Auxiliary.CmdAuxLine(m, Beaver.Commands.Auxiliary.eAuxLineTypes.LineTwoPoints), Beaver.Commands.Auxiliary.eAuxLineTypes.LineTwoPoints) { }

@@ -171,7 +171,7 @@ namespace Beaver.Commands
         private void StepThree()
         {
             this.mStep = 3;
-            // Counter records how many parts were hit, so a right click can remove them again.
+            // Counter records how many boxes were added, so a right click can remove them again.
             base.Counter = 0;
             EqRay ray = new EqRay(true, this.mP1, this.mP2);
             MObjCollection theCollection = mMdiParent.D3DModelCache.FindObjsOnLine(ray);
@@ -179,7 +179,6 @@ namespace Beaver.Commands
             {
                 foreach (MBaseObj hitObj in theCollection)
                 {
-                    base.Counter++;
                     // A null pick filter lets every part through. Otherwise only parts whose
                     // filter number is in the list are toggled.
                     if ((mMdiParent.D3DModelCache.mParameter.mPickFilter == null) || (mMdiParent.D3DModelCache.mParameter.mPickFilter.FindVal(hitObj.filterNumber) >= 0))
@@ -188,9 +187,9 @@ namespace Beaver.Commands
                         {
                             mMdiParent.view.DeleteBoxElement(hitObj.mTreeID);
                         }
-                        else
+                        else if (mMdiParent.view.SetBoxElement(this.mSelCompBoxTyp, hitObj.mIdentPoint.P, hitObj.mTreeID))
                         {
-                            mMdiParent.view.SetBoxElement(this.mSelCompBoxTyp, hitObj.mIdentPoint.P, hitObj.mTreeID);
+                            base.Counter++;
                         }
                     }
                 }
@@ -229,9 +228,7 @@ namespace Beaver.Commands
                     case 2:
                         boxCount = mMdiParent.D3DModelCache.boxCollection.Count;
                         // This assumes the last Counter boxes in the collection are the ones this
-                        // line selection added. Counter counts every hit, including parts that
-                        // were filtered out or toggled off, so that many entries are removed from
-                        // the end.
+                        // line selection added, so that many entries are removed from the end.
                         while (base.Counter-- != 0)
                         {
                             mMdiParent.D3DModelCache.boxCollection.RemoveAt(--boxCount);

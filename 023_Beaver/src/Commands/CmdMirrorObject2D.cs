@@ -183,6 +183,8 @@ namespace Beaver.Commands
                             o = mChildView.graphics2D.theRunningObjs[i++];
                             uBase.AddPartial(new UndoObj2D(obj, eUndoTyp.Replace, o, mChildView.graphics2D.thePartialObjs.Replace(obj, o)));
                         }
+                        else
+                            i++;
                 }
                 mMdiParent.AddUndo(uBase);
                 mMdiParent.currentWhatbar.Whatbar_Click();

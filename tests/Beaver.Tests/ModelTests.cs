@@ -197,6 +197,36 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        // Delete in region: a box drawn over unit A, then the third pick on the drawn line itself,
+        // where the box has no width, offers no unit; the command starts again at the first pick.
+        [Fact]
+        public void DeleteInRegionWithoutWidthOffersNoUnit()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            NCTreeStructW tree = p.NcTree;
+            tree.NODE_SetAsCurrent(p.CurrentBuildSectionID);
+            tree.NODE_PlaceComponent("A", new XYZW(0, 0, 0), new XYZW(100, 0, 0), 0, 10, 20);
+            tree.NODE_SetMachineNumber(70002);
+            p.ComputeTheModel(false);
+            var cmd = new Beaver.Commands.Delete.CmdDeleteInRegion(mdi);
+            var all = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            Action<string, object> set = (f, v) => typeof(Beaver.Commands.Delete.CmdDeleteInRegion).GetField(f, all).SetValue(cmd, v);
+            Action<string, object[]> call = (m, a) => typeof(Beaver.Commands.Delete.CmdDeleteInRegion).GetMethod(m, all).Invoke(cmd, a);
+            set("mP1", new VecXYZ(-0.5, -0.5, -1));
+            call("SetStepTwo", null);
+            set("mP2", new VecXYZ(1.5, -0.5, -1));
+            call("SetStepThree", null);
+            call("ShowPreviewQuader", new object[] { new VecXYZ(1, 0.5, 1) });
+            call("ShowPreviewQuader", new object[] { new VecXYZ(1, -0.5, 1) });
+            cmd.OnContainerClick(mdi.ActiveChild, EventArgs.Empty);
+            Form dlg = Application.OpenForms.OfType<Beaver.Forms.Generell.DeleteInRegionDlg>().FirstOrDefault();
+            dlg?.Close();
+            Assert.Null(dlg);
+            Assert.Equal(1, cmd.step);
+            mdi.Close();
+        }
+
         class AuxLine : Beaver.Commands.Auxiliary.CmdHowAuxLineBase
         {
             public AuxLine(MDIParent m) : base(new Beaver.Commands.Auxiliary.CmdAuxLine(m, Beaver.Commands.Auxiliary.eAuxLineTypes.LineTwoPoints), Beaver.Commands.Auxiliary.eAuxLineTypes.LineTwoPoints) { }

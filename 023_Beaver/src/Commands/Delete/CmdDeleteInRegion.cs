@@ -107,8 +107,8 @@ namespace Beaver.Commands.Delete
 
         #region Startbedingungen
         /// <summary>
-        /// Step one resets both picks and the reference plane, then derives the Z range used for 2D
-        /// picks from the model box.
+        /// Step one resets both picks, the reference plane and the box, then derives the Z range used
+        /// for 2D picks from the model box.
         /// </summary>
         private void SetStepOne()
         {
@@ -120,6 +120,7 @@ namespace Beaver.Commands.Delete
 
             mP1 = mP2 = null;
             this.mRefPlane = null;
+            mQuader = null;
             if (mMdiParent == null)
                 return;
 
@@ -193,7 +194,7 @@ namespace Beaver.Commands.Delete
 
         /// <summary>
         /// Step five collects the units, keeps only those inside the box and opens the dialog
-        /// modelessly. When no unit remains, the command restarts at step one.
+        /// modelessly. When there is no box or no unit remains, the command restarts at step one.
         /// </summary>
         private void SetStepFive()
         {
@@ -206,7 +207,7 @@ namespace Beaver.Commands.Delete
             ShowCurrendStatus();
             this.InitTheMachineUnitObjlist();
             CheckSelection();
-            if (mUnits == null || mUnits.Count < 1)
+            if (mQuader == null || mUnits == null || mUnits.Count < 1)
             {
                 SetStepOne();
                 return;
@@ -579,6 +580,7 @@ namespace Beaver.Commands.Delete
         {
             try
             {
+                mQuader = null;
                 EqRay rayDir = new EqRay(true, mP1, mP2);             // X: Dir
                 // The reference point lies halfway along the direction, at the middle of the box
                 // length.

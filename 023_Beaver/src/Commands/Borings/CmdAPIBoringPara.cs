@@ -48,15 +48,15 @@ namespace Beaver.Commands.Borings
     }
 
     /// <summary>
-    /// Sets the pick type and the unpick filter before the null check on mMdiParent, so both are written
-    /// even when the method returns early.
+    /// Without mMdiParent the method returns at once; otherwise the pick type and the unpick filter
+    /// are set before the boxes are cleared.
     /// </summary>
     protected override void SetStepOne()
     {
-      mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PT_FREE;
-      mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 41000, 41010 });
       if (mMdiParent == null)
         return;
+      mMdiParent.D3DModelCache.mParameter.mPickTyp = ePickTypes.PT_FREE;
+      mMdiParent.D3DModelCache.mParameter.mUnPickFilter = new intCollection(new int[] { 600, 41000, 41010 });
       mMdiParent.view.ClearBoxes();
       mMdiParent.view.RefreshBoxes();
       mStep = 1;

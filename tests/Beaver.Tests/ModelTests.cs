@@ -197,6 +197,32 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        // A line selection across a rafter that the filter admits boxes it at the point where the
+        // line meets it.
+        [Fact]
+        public void LineSelectionBoxesTheAdmittedPartItCrosses()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            NCTreeStructW tree = p.NcTree;
+            tree.NODE_SetAsCurrent(p.CurrentBuildSectionID);
+            int rafter = tree.NODE_PlaceComponent("Sparren", new XYZW(0, 200, 250), new XYZW(400, 200, 250), 0, 10, 20);
+            tree.NODE_SetMachineNumber(10006);
+            p.ComputeTheModel(false);
+            p.D3DModelCache.mParameter.mPickFilter = new intCollection(10006, 10007);
+            var cmd = new Beaver.Commands.CmdHowSelectOnLine(new Beaver.Commands.Delete.CmdDeleteComponent(mdi), Beaver.Commands.eSelectDialogTypes.multy, BeaverDll.eBoxTypes.enumNC_Selected);
+            VecXYZ min = new VecXYZ(1E+16, 1E+16, 1E+16), max = new VecXYZ(-1E+16, -1E+16, -1E+16);
+            Assert.True(p.D3DModelCache.FindTesselObj(rafter).GetBox(ref min, ref max, true));
+            double x = (min.X + max.X) * 0.5, z = (min.Z + max.Z) * 0.5, w = max.Y - min.Y;
+            var all = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(Beaver.Commands.CmdHowSelectOnLine).GetField("mP1", all).SetValue(cmd, new VecXYZ(x, min.Y - w, z));
+            typeof(Beaver.Commands.CmdHowSelectOnLine).GetField("mP2", all).SetValue(cmd, new VecXYZ(x, max.Y + w, z));
+            typeof(Beaver.Commands.CmdHowSelectOnLine).GetMethod("StepThree", all).Invoke(cmd, null);
+            Assert.Equal(new[] { rafter }, p.D3DModelCache.boxCollection.Cast<BeaverDll.View3D.XModel.MBaseObj>().Select(b => b.mTreeID));
+            Assert.Null(p.D3DModelCache.FindTesselObj(rafter).mIdentPoint);
+            mdi.Close();
+        }
+
         // Delete in region: a box drawn over unit A, then the third pick on the drawn line itself,
         // where the box has no width, offers no unit; the command starts again at the first pick.
         [Fact]

@@ -195,7 +195,9 @@ namespace BeaverDll.View3D
 		}
 
 		/// <summary>
-		/// The objects with surfaces that the line (Org to NewP2) meets.
+		/// Copies of the objects with surfaces that the line (Org to NewP2) meets; each copy's
+		/// mIdentPoint holds the first point from Org where the line meets it (Org itself when
+		/// none is found, the line then starting in the solid). The model objects stay as they are.
 		/// </summary>
 		public MObjCollection FindObjsOnLine(EqRay ray)
 		{
@@ -204,7 +206,11 @@ namespace BeaverDll.View3D
 			{
 				SolidTesselObj solid = obj as SolidTesselObj;
 				if (solid != null && obj.mIsActiveToView && solid.IntersectionWithLine(ray.Org, ray.NewP2, false))
-					found.Add(obj);
+				{
+					MBaseObj hit = obj.Clone();
+					hit.mIdentPoint = new EqPlane(solid.IsPenetratesWith(ray) ?? ray.Org, ray.Dir);
+					found.Add(hit);
+				}
 			}
 			return found;
 		}

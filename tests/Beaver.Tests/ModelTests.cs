@@ -335,6 +335,24 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        // job "Resolve group" on a selected stop (operation, machine part, stop): the parts under
+        // the stop go up to the operation
+        [Fact]
+        public void ResolvedStopHandsItsPartsToTheOperation()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            NCTreeStructW tree = p.NcTree;
+            Func<int, int, int> node = (parent, machine) => { int id = tree.NODE_CreateLogicalClient(parent, "N" + machine, new Matrix43W()); tree.NODE_SetAsCurrent(id); tree.NODE_SetMachineNumber(machine); return id; };
+            int operation = node(p.CurrentBuildSectionID, 80109);
+            int stop = node(node(operation, 80101), 80410);
+            int part = node(stop, 10001);
+            p.D3DModelCache.boxCollection.Add(new BeaverDll.View3D.XModel.MBaseObj(stop) { mFilterNumber = 80410 });
+            new Beaver.Commands.Generell.CmdGroupResolve(mdi);
+            Assert.Equal(operation, tree.NODE_GetParentID(part));
+            mdi.Close();
+        }
+
         // Opening a project copies the data of its ProjInfo.para into the project tree: the
         // builder, planner and contractor come back from the tree with the project name.
         [Fact]

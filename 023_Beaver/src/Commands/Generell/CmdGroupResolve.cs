@@ -98,11 +98,11 @@ namespace Beaver.Commands.Generell
 						) {
 						//Löse den Anschlag auf
 						if (ncTree.NODE_SetAsCurrent(boxObj.mTreeID)) {
-							//hier drunter steht das Maschinenteil
-							int probMachToPostion = Beaver.Common.TreeCNC.FindParent(ncTree, boxObj.mTreeID, 80101, 80102);
 							// Reads the stop's parent while the stop node is still current;
 							// FindParent may change the current node.
 							int parAnschl = ncTree.NODE_GetParentID();
+							//hier drunter steht das Maschinenteil
+							int probMachToPostion = Beaver.Common.TreeCNC.FindParent(ncTree, boxObj.mTreeID, 80101, 80102);
 							int originalParentNodeID = Beaver.Common.TreeCNC.FindParent(ncTree, parAnschl, 80109); // 80109 Operation
 
 							// Returns false and abandons the remaining selected boxes if any of

@@ -353,6 +353,33 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        class AutoMeasure : Beaver.Commands.Measure.CmdAutoMeasure_Wall
+        {
+            public AutoMeasure(MDIParent m) : base(m) { }
+            // Step 2 with the chains of the last mouse move, then the click that places them.
+            public void Click(params BeaverDll.View2D.Obj2DMeasurementChain[] chains)
+            {
+                typeof(Beaver.Commands.Measure.CmdAutoMeasureBase).GetField("mMeasureChains", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(this, chains.ToList());
+                mStep = 2;
+                OnContainerClick(mChildView, EventArgs.Empty);
+            }
+        }
+
+        // job "Measure wall": two chain rows placed by one click are one undo step
+        [Fact]
+        public void AutoMeasureChainsPlacedByOneClickAreOneUndoStep()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            Assert.True(mdi.view.Open2DView(BeaverDll.eViewTypes.XY, 0));
+            ChildViewBase view = (ChildViewBase)mdi.ActiveChild;
+            Func<double, BeaverDll.View2D.Obj2DMeasurementChain> chain = d => new BeaverDll.View2D.Obj2DMeasurementChain(view.graphics2D[view.PartialItem], new VecXY(0, 0), new VecXY(1, 0), d, new BeaverDll.MeasureUtils.MeasureFormatPara(), 81003, false);
+            new AutoMeasure(mdi).Click(chain(0.5), chain(1));
+            Assert.Equal(2, view.graphics2D.theExtObjs.Count);
+            Assert.Single(p.UndoList.Cast<object>());
+            mdi.Close();
+        }
+
         // Opening a project copies the data of its ProjInfo.para into the project tree: the
         // builder, planner and contractor come back from the tree with the project name.
         [Fact]

@@ -381,8 +381,9 @@ namespace Beaver.Commands.Measure
                             mChildView.graphics2D.theExtObjs.Add(obj);
                             var undObj2D = new UndoObj2D(obj, eUndoTyp.Place, obj, mChildView.graphics2D.theExtObjs);
                             objUndo.AddPartial(undObj2D);
-                            mMdiParent.AddUndo(objUndo);
                         }
+                        if (!objUndo.disposed)
+                            mMdiParent.AddUndo(objUndo);
                         mChildView.RefreshAll(false);
                         SetStep1();
                     }

@@ -249,28 +249,31 @@ namespace Beaver.Commands.Roofs.Rafter
 
                     if (crossItems != null && crossItems.Count >= 1)
                     {
-                        // A strip that overlaps an opening is swapped for its difference with that
-                        // opening. Strips that touch no opening are not added to the temporary
+                        // A strip that overlaps openings is swapped for its difference with all of
+                        // them at once. Strips that touch no opening are not added to the temporary
                         // list, so they drop out whenever some other strip hits an opening.
                         if (surPoly.Holes != null)
                         {
                             PolygonArrayW tempCrossItems = new PolygonArrayW();
                             for (int qq = 0; qq < crossItems.Count; qq++)
                             {
+                                PolygonArrayW clips = new MCppLink.PolygonArrayW();
                                 for (int qBin = 0; qBin < surPoly.Holes.Count(); qBin++)
                                 {
                                     PolygonArrayW res = PolygonW.BoolIntersection(crossItems.Item(qq), surPoly.Holes.Item(qBin), 1.0);
                                     if (res != null && res.Count >= 1)
                                     {
-                                        PolygonArrayW clips = new MCppLink.PolygonArrayW();
                                         clips.Add(surPoly.Holes.Item(qBin));
-                                        PolygonArrayW res1 = PolygonW.BoolDifference(crossItems.Item(qq), clips, true, 1.0);
-                                        if (res1 != null && res1.Count > 0)
+                                    }
+                                }
+                                if (clips.Count > 0)
+                                {
+                                    PolygonArrayW res1 = PolygonW.BoolDifference(crossItems.Item(qq), clips, true, 1.0);
+                                    if (res1 != null && res1.Count > 0)
+                                    {
+                                        for (int ww = 0; ww < res1.Count; ww++)
                                         {
-                                            for (int ww = 0; ww < res1.Count; ww++)
-                                            {
-                                                tempCrossItems.Add(res1.Item(ww));
-                                            }
+                                            tempCrossItems.Add(res1.Item(ww));
                                         }
                                     }
                                 }
@@ -422,20 +425,23 @@ namespace Beaver.Commands.Roofs.Rafter
                             PolygonArrayW tempCrossItems = new PolygonArrayW();
                             for (int qq = 0; qq < crossItems.Count; qq++)
                             {
+                                PolygonArrayW clips = new PolygonArrayW();
                                 for (int qBin = 0; qBin < surPoly.Holes.Count(); qBin++)
                                 {
                                     PolygonArrayW res = PolygonW.BoolIntersection(crossItems.Item(qq), surPoly.Holes.Item(qBin), 1.0);
                                     if (res != null && res.Count >= 1)
                                     {
-                                        PolygonArrayW clips = new PolygonArrayW();
                                         clips.Add(surPoly.Holes.Item(qBin));
-                                        PolygonArrayW res1 = PolygonW.BoolDifference(crossItems.Item(qq), clips, true, 1.0);
-                                        if (res1 != null && res1.Count > 0)
+                                    }
+                                }
+                                if (clips.Count > 0)
+                                {
+                                    PolygonArrayW res1 = PolygonW.BoolDifference(crossItems.Item(qq), clips, true, 1.0);
+                                    if (res1 != null && res1.Count > 0)
+                                    {
+                                        for (int ww = 0; ww < res1.Count; ww++)
                                         {
-                                            for (int ww = 0; ww < res1.Count; ww++)
-                                            {
-                                                tempCrossItems.Add(res1.Item(ww));
-                                            }
+                                            tempCrossItems.Add(res1.Item(ww));
                                         }
                                     }
                                 }

@@ -378,7 +378,7 @@ namespace Beaver.Forms.Generell
                 adjustLine = line2;
             }
 
-            if (adjustLine != null)
+            if (adjustLine != null && section == null)
               section = partialRoof.GetRoofSectionRight();
           }
 

@@ -74,6 +74,35 @@ namespace Beaver.Tests
             }
         }
 
+        // The connector dialog asks on OK; answered No, it stays open, and closed then with the
+        // window's close button it counts as canceled
+        [Fact]
+        public void ConnectorDialogClosedAfterARefusedOkIsCanceled()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int timber;
+                MDIParent mdi = Open(t, out timber);
+                t.Stop();
+                using (Timer no = new Timer { Interval = 200 })
+                using (Beaver.Forms.Components.SaveTimConSysDlg dlg = new Beaver.Forms.Components.SaveTimConSysDlg(mdi, new NCTreeStructW(true), "V1"))
+                {
+                    no.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                            f.DialogResult = DialogResult.No;
+                    };
+                    no.Start();
+                    dlg.Show();
+                    typeof(Beaver.Forms.Components.SaveTimConSysDlg).GetMethod("Click_OK", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
+                    Assert.True(dlg.Visible);
+                    dlg.Close();
+                    Assert.True(dlg.canceled);
+                }
+                mdi.Close();
+            }
+        }
+
         // A part selected in the model shows its box in the top view
         [Fact]
         public void SelectedPartShowsItsBoxInTheTopView()

@@ -282,10 +282,11 @@ namespace Beaver.Forms
         {
             this.buttonOk.Select();
 
-            this.mCanceled = false;
-            // When EndOK refuses, the dialog stays open and nothing is replaced.
+            // When EndOK refuses, the dialog stays open and nothing is replaced; it still counts
+            // as canceled until an OK is accepted.
             if (this.EndOK())
             {
+                this.mCanceled = false;
                 this.ReplaceComponents();
                 this.Close();
             }

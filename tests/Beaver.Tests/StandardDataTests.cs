@@ -30,6 +30,19 @@ namespace Beaver.Tests
             Application.DoEvents();
         }
 
+        // the order of the material groups that the program keeps in its ini (the group numbers
+        // comma-joined under Materials) is read back at the start
+        [Fact]
+        public void MaterialGroupOrderIsReadBackFromTheIni()
+        {
+            MDIParent mdi = new MDIParent(null);
+            string ini = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "StandardDataTests")).FullName, "order.xml");
+            File.WriteAllText(ini, "<DefaultValues><Materials>3,1,0</Materials></DefaultValues>");
+            Assert.True(mdi.comData.ReadMaterialOrder(ini));
+            Assert.Equal(new[] { 3, 1, 0 }, mdi.comData.mMaterialGroupList);
+            mdi.Dispose();
+        }
+
         // the material catalogue and the drawing defaults of the build: the material groups
         // dialog gives the timbers of a type the material object of the catalogue, and its OK in
         // the standards saves the defaults to the file and into the project

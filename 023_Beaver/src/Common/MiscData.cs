@@ -613,13 +613,13 @@ namespace Beaver.Common {
 		public Boolean ReadMaterialOrder(string iniFilePath) {
       try {
 				XmlDocument doc = new XmlDocument();
-				// The document is never loaded from iniFilePath, so the node is always null, the
-				// list is left unchanged, and true is returned.
+				doc.Load(iniFilePath);
 				XmlNode node = doc.SelectSingleNode("DefaultValues");
 				if (node != null) {
 					XmlNode nd = node.SelectSingleNode("Materials");
 					mMaterialGroupList.Clear();
-					String[] colStrings = nd.InnerText.Split(',');
+					// An empty list is saved as an empty text and is read back as empty.
+					String[] colStrings = nd.InnerText.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 					foreach (String st in colStrings)
 						mMaterialGroupList.Add(int.Parse(st));
 				}

@@ -60,6 +60,18 @@ namespace Beaver.Tests
             }
         }
 
+        // The auto-text dialog of the top view, with the export of measurement points offered,
+        // leaves the 3D point texts off when it is closed unchanged
+        [Fact]
+        public void AutoTextDialogInTheTopViewLeaves3DPointTextsOff()
+        {
+            MDIParent mdi = Top2D.Open();
+            mdi.menuItemExportMeasurementPoints.Visible = true;
+            typeof(ChildView2D).GetMethod("ButtonMeasureSetting2D", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(mdi.ActiveChild, null);
+            Assert.False(mdi.menuItem3DPointText.Checked);
+            mdi.Close();
+        }
+
         // A timber's CNC text placed RightBelow (attribute field 3 "0") is painted in the top
         // view without an error: RightBelow is bottom_rigth, a placement the font draws.
         [Fact]

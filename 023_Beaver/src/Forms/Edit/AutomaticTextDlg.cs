@@ -127,10 +127,10 @@ namespace Beaver.Forms.Edit
 			chbBrickArea.Enabled = mMdiParent.menuItemBrickArea.Visible;
 			chbViewRoofArea.Enabled = mMdiParent.menuItemViewRoofArea.Visible;
 			chbStair.Enabled = mMdiParent.menuItemMeasureStair.Visible;
-			// Enabled and Checked are both set from the export-points item's visibility. This
-			// overrides the line above, and it runs before Load copies menuItem3DPointText in a
-			// side view.
-			cb3DPointText.Enabled = cb3DPointText.Checked = mMdiParent.menuItemExportMeasurementPoints.Visible;
+			// Enabled follows the export-points item's visibility and overrides the line above;
+			// Checked takes the menu state, so closing the dialog in any view keeps it.
+			cb3DPointText.Enabled = mMdiParent.menuItemExportMeasurementPoints.Visible;
+			cb3DPointText.Checked = mMdiParent.menuItem3DPointText.Checked;
 			cbWoodPlate.Enabled = mMdiParent.menuItemWoodPlate.Visible;
 			chBDim.Enabled = mMdiParent.menuItemShowDimensionProps.Visible;
 		}

@@ -380,6 +380,14 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        // A copy of the free measure settings keeps their colour
+        [Fact]
+        public void CopiedMeasureSettingsKeepTheirColour()
+        {
+            Beaver.Forms.Defaults.FreeMeasureSettingsDlg settings = new Beaver.Forms.Defaults.FreeMeasureSettingsDlg { miColor = System.Drawing.Color.Red.ToArgb() };
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), settings.Clone().miColor);
+        }
+
         // Opening a project copies the data of its ProjInfo.para into the project tree: the
         // builder, planner and contractor come back from the tree with the project name.
         [Fact]

@@ -18,8 +18,7 @@ namespace Beaver.Forms.Defaults
 
 		/// <summary>
 		/// Returns a new object with mPara copied through MeasureFormatPara's copy constructor, so
-		/// later edits to the clone's format do not reach the original. miColor is not copied and
-		/// stays zero in the clone.
+		/// later edits to the clone's format do not reach the original.
 		/// </summary>
 		public FreeMeasureSettingsDlg Clone()
 		{
@@ -28,6 +27,7 @@ namespace Beaver.Forms.Defaults
 				mTextItem = this.mTextItem, 
 				mPenItem = this.mPenItem,
 				mMeasureEdge = this.mMeasureEdge,
+                miColor = this.miColor,
                 mDottedRelationLine = this.mDottedRelationLine,
 				mLineDistance = this.mLineDistance,
 				mPara = new MeasureFormatPara(this.mPara)

@@ -134,6 +134,40 @@ namespace Beaver.Tests
             Assert.Equal(180, tree.NODE_ParameterGet(groove, "L").dVal, 6);
         }
 
+        // job: the trim command on a timber with a target plane and then a picked box that gives
+        // no plane opens its dialog on the one target, and its OK replaces the timber as one undo
+        // step
+        [Fact]
+        public void TrimDialogWithOneTargetPlaneReplacesTheTimberOnOk()
+        {
+            bool opened = false;
+            mAnswer = f =>
+            {
+                if (f is TrimComponentDlg)
+                {
+                    opened = true;
+                    Click(f, "buttonOk");
+                }
+                f.Close();
+            };
+            MDIParent mdi = Open();
+            int[] timbers = { Timber(mdi, 0), Timber(mdi, 50), Timber(mdi, 100) };
+            Commands.Edit.CmdCreateCut cmd = new Commands.Edit.CmdCreateCut(mdi);
+            foreach (int timber in timbers)
+                mdi.view.SetBoxElement(timber);
+            // the timber picked on its top near its end, the target on its face, the last box
+            // without a plane
+            mdi.D3DModelCache.boxCollection[0].mIdentPoint = new EqPlane(new VecXYZ(3.9, 0, 0.1), new VecXYZ(0, 0, 1));
+            mdi.D3DModelCache.boxCollection[1].mIdentPoint = new EqPlane(new VecXYZ(3, 0.5, 0.1), new VecXYZ(-1, 0, 0));
+            mdi.D3DModelCache.boxCollection[2].mIdentPoint = null;
+            typeof(Commands.Edit.CmdEditComponentBase).GetField("mSelectedCnt1", All).SetValue(cmd, 1);
+            int undos = mdi.project.UndoList.Count;
+            cmd.SetStepThree();
+            mdi.Close();
+            Assert.True(opened);
+            Assert.Equal(undos + 1, mdi.project.UndoList.Count);
+        }
+
         // job: the round-arch head profile (Typ 7) from its menu, depth 4, length 60, Pos X 10 (typed
         // in mm), on a purlin 14/22 from (40,0,310) to (560,0,310) picked on its top near its end,
         // places its unit at the length less Pos X along the purlin (520 - 10), not from the build

@@ -75,10 +75,12 @@ namespace Beaver.Forms
             // boxes with cntCompo 3 leaves 2.
             if (mSolidModel.boxCollection.Count - cntCompo > 1)
             {
-                // If the second box yields no plane, mCntTrim stays 0 rather than 1.
+                // If the second box yields no plane, only the first target slot is reserved.
                 mTargetPlane2 = mMdiParent.view.GetBoxIndentPoint(cntCompo + 1) * 100;
                 if (mTargetPlane2 != null)
                     mCntTrim = 2;
+                else
+                    mCntTrim = 1;
             }
             else
                 mCntTrim = 1;
@@ -106,6 +108,8 @@ namespace Beaver.Forms
                 mTargetPlane2 = ViewManager.GetBoxIndentPoint(cntCompo + 1, mSolidModel) * 100;
                 if (mTargetPlane2 != null)
                     mCntTrim = 2;
+                else
+                    mCntTrim = 1;
             }
             else
                 mCntTrim = 1;

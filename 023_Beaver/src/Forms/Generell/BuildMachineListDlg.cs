@@ -656,7 +656,7 @@ namespace Beaver.Forms.Generell
 					foreach (Node nodeLayer in preSelTree.Nodes[1].Nodes)
 						lastLayerNr = Math.Max(lastLayerNr, ((NodeDetails)nodeLayer.Tag).mListIndex);
 				}
-				dlg = new MachineListDlg(ProjectTree(), mMachine, mTree1, mBasicIDs, mSubIDs, GetMachineExportType(), labelPath.Text,
+				dlg = new MachineListDlg(this, ProjectTree(), mMachine, mTree1, mBasicIDs, mSubIDs, GetMachineExportType(), labelPath.Text,
 					mRenumeration, mRebuild, mPacket, true, mStrMan, mProjekt, lastLayerNr, true);
 			}
 			else

@@ -137,11 +137,11 @@ namespace Beaver.Forms.Generell
 
       /// <summary>
       /// Constructor for the external host call: project, strings and the layer counter are passed
-      /// in instead of coming from the main window. mSettingsDlg stays null here, and the packet
-      /// and rebuild paths use it.
+      /// in instead of coming from the main window; the settings dialog is passed as in the other
+      /// constructor, since the export reads its timber choices.
       /// </summary>
       public MachineListDlg(
-         NCTreeStructW refTree, NcMachineW machine,
+         BuildMachineListDlg settingsDlg, NCTreeStructW refTree, NcMachineW machine,
          NCTreeStructW modTree, ArrayList basicIDs, ArrayList subIDs,
          eMachineExportType machineType, string filename,
          bool renumeration, bool rebuild, bool packet, bool isCalledFromNemetschek,
@@ -151,6 +151,8 @@ namespace Beaver.Forms.Generell
       {
          InitializeComponent();
 
+         // Einstellungsdialog.
+         this.mSettingsDlg = settingsDlg;
          this.mMachine = machine;
          this.mSubIDs = subIDs;
          this.mBasicIDs = basicIDs;

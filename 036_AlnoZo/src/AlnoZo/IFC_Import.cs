@@ -1424,6 +1424,7 @@ namespace AlnoZo {
                     story.Name      = mPlug.ResMan.GetString("Gebauude");
                     // A 0x0 placement makes the storey Z read as 0 in viewDlg_FormClosed.
                     story.ContMat   = new double[0,0];
+                    story.ContObis.Add(obi);
                     mListStories.Add(story);
                 }
                 else {

@@ -223,6 +223,40 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        class SinglePick : Beaver.Commands.CmdHowSelectSingle
+        {
+            public SinglePick(MDIParent m) : base(new Beaver.Commands.Delete.CmdDeleteComponent(m), Beaver.Commands.eSelectDialogTypes.change, BeaverDll.eBoxTypes.ELEMENT) { }
+            // A click on a 2D object: no tree node and no point where the view ray meets a solid.
+            public void Click(ChildViewBase view, BeaverDll.View2D.Obj2D obj, bool shift)
+            {
+                mChildView = view;
+                mCurrentTreeID = -1;
+                mCurrentObj2D = obj;
+                mCurrentInterPoint = null;
+                mIsBeingShiftKey = shift;
+                OnContainerClick(view, EventArgs.Empty);
+            }
+        }
+
+        // A single selection in change mode: a 2D line picked, then another one with Shift; the
+        // second one is boxed and held as the selection.
+        [Fact]
+        public void ShiftPickOfA2DObjectInChangeModeSelectsIt()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            Assert.True(mdi.view.Open2DView(BeaverDll.eViewTypes.XY, 0));
+            ChildViewBase view = (ChildViewBase)mdi.ActiveChild;
+            var first = new BeaverDll.View2D.Line2D(new VecXY(0, 0), new VecXY(1, 0));
+            var second = new BeaverDll.View2D.Line2D(new VecXY(0, 1), new VecXY(1, 1));
+            var pick = new SinglePick(mdi);
+            pick.Click(view, first, false);
+            pick.Click(view, second, true);
+            Assert.Contains(p.D3DModelCache.boxCollection.Cast<BeaverDll.View3D.XModel.MBaseObj>(), b => b.mTag == second);
+            Assert.Equal(1, pick.cntSelectedElements);
+            mdi.Close();
+        }
+
         // Delete in region: a box drawn over unit A, then the third pick on the drawn line itself,
         // where the box has no width, offers no unit; the command starts again at the first pick.
         [Fact]

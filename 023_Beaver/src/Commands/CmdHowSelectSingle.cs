@@ -504,11 +504,12 @@ namespace Beaver.Commands
                                 Mdi.view.DeleteBoxElement(treeid);
                                 RemoveSelectionID(treeid);
                             }
-                            // Steps below use mCurrentInterPoint.P without a null check, so step-2
-                            // picks rely on an intersection point being present.
-                            Mdi.view.SetBoxElement(mSelCompBoxTyp, mCurrentInterPoint.P, mCurrentTreeID, mCurrentObj2D);
+                            // A 2D object has no intersection point; as in step 1 it is boxed
+                            // without one.
+                            Mdi.view.SetBoxElement(mSelCompBoxTyp, mCurrentInterPoint?.P, mCurrentTreeID, mCurrentObj2D);
                             mSelectIDs.Add(new intObj(mCurrentTreeID));
-                            mTargetPlane = new EqPlane(mCurrentInterPoint);
+                            if (mCurrentInterPoint != null)
+                                mTargetPlane = new EqPlane(mCurrentInterPoint);
                         }
                         else
                         {
@@ -522,16 +523,18 @@ namespace Beaver.Commands
                                 }
                                 else
                                 {
-                                    Mdi.view.SetBoxElement(mSelCompBoxTyp, mCurrentInterPoint.P, mCurrentTreeID, mCurrentObj2D);
+                                    Mdi.view.SetBoxElement(mSelCompBoxTyp, mCurrentInterPoint?.P, mCurrentTreeID, mCurrentObj2D);
                                     mSelectIDs.Add(new intObj(mCurrentTreeID));
-                                    mTargetPlane = new EqPlane(mCurrentInterPoint);
+                                    if (mCurrentInterPoint != null)
+                                        mTargetPlane = new EqPlane(mCurrentInterPoint);
                                 }
                             }
                             else
                             {
-                                Mdi.view.SetBoxElement(mSelCompBoxTyp, mCurrentInterPoint.P, mCurrentTreeID, mCurrentObj2D);
+                                Mdi.view.SetBoxElement(mSelCompBoxTyp, mCurrentInterPoint?.P, mCurrentTreeID, mCurrentObj2D);
                                 mSelectIDs.Add(new intObj(mCurrentTreeID));
-                                mTargetPlane = new EqPlane(mCurrentInterPoint);
+                                if (mCurrentInterPoint != null)
+                                    mTargetPlane = new EqPlane(mCurrentInterPoint);
                             }
                         }
                         Mdi.view.RefreshBoxes();

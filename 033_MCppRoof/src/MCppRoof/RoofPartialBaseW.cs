@@ -7,6 +7,7 @@ namespace MCppRoof
     public partial class RoofPartialBaseW: IDisposable
     {
        unsafe CNetRoofPartialBase* m_pPartial; 
+       private bool mDoDisposeUnmanaged;
 	   private string mName;
        private string mPlanningString;
 
@@ -38,6 +39,7 @@ namespace MCppRoof
                     // m_pPartial stays null only if the allocation returned null. In that case
                     // line 344 dereferences null, so this path expects a successful allocation.
                     m_pPartial = (temp2 == null) ? null : temp2->Construct(pDataPtr.ToPointer());
+                    mDoDisposeUnmanaged = true;
                     constructed = true;
                 }
                 finally
@@ -76,11 +78,13 @@ namespace MCppRoof
             GC.KeepAlive(this);
         }
         /// <summary>
-        /// Drops the pointer without destroying the native object, so ownership stays with whoever
-        /// created it.
+        /// Frees the native object only when this wrapper allocated it; a wrapped pointer stays
+        /// with whoever created it.
         /// </summary>
         unsafe void InitData()
         {
+            if (m_pPartial != null && mDoDisposeUnmanaged)
+                Marshal.FreeHGlobal((IntPtr)m_pPartial);
             m_pPartial = null;
 			mPlanningString = "";
         }

@@ -130,6 +130,13 @@ namespace BeaverDll.Tests
                 Assert.Equal(frame.Bottom - 0.05, box.Bottom, 9);
             }
         }
+
+        [Fact]
+        public void HalfAMetreDownThePageIsAsManyPixelsAsItsInchesAtTheDpi()
+        {
+            D2DMultyGraphics graph = new D2DMultyGraphics(new System.Windows.Forms.Control(), new D2DStyleTables());
+            Assert.Equal((int)(graph.dpiY * 0.5 / 0.025410449132323265), graph.YToPixel(0.5));
+        }
     }
 
     public class WorkingPlaneTests

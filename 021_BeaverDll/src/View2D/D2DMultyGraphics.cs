@@ -170,7 +170,7 @@ namespace BeaverDll.View2D
 		}
 
 		/********************************************************************************/
-		public int YToPixel(int y)
+		public int YToPixel(double y)
 		{
 			return (int)(mDpiY * y / 0.025410449132323265);
 		}

@@ -94,8 +94,8 @@ namespace Beaver.Commands
             try
             {
                 // The last running object is the preview built in OnContainerMouseMove and is
-                // reused as the final object; the cast only succeeds for the closed variant,
-                // because the open variants preview as Polyline2D or Curve2D.
+                // reused as the final object; the cast holds for all variants, because Polyline2D
+                // and Curve2D derive from Polygon2D.
                 Polygon2D obj = (Polygon2D)mChildView.graphics2D.theRunningObjs[mChildView.graphics2D.theRunningObjs.Count - 1];
                 obj.partialGraphics=(mGraphic);
                 obj.mPoints = new VecXY[mPoints.Count];

@@ -9,6 +9,7 @@ using MCppLink;
 using SeldeNia.CommonHRB;
 using SeldeNia.DraviVio;
 using SeldeNia.HRBDefaults;
+using SeldeNia.HRBForms.Walls;
 using SeldeNia.HrbWalls;
 using Xunit;
 using eILayerTypes = VelveRix.IHrbWall.eILayerTypes;
@@ -105,6 +106,27 @@ namespace SeldeNia.Tests
             Assert.Single(defs.GetAllXmlCorners());
             Assert.True(defs.DeleteXmlConnectionDefinition("E1"));
             Assert.Empty(defs.GetAllXmlCorners());
+        }
+
+        /// <summary>
+        /// A corner list read back from its file, changed and saved again, reads back with the
+        /// changed lengthening.
+        /// </summary>
+        [Fact]
+        public void CornerListReadBackChangedAndSavedAgainKeepsTheNewValues()
+        {
+            FieldInfo add = typeof(CornerParamObject).GetField("mAdd", BindingFlags.Instance | BindingFlags.NonPublic);
+            string file = mStandard + "Ecken.xml";
+            CornerParamObject corner = new CornerParamObject { mCornerName = "E1" };
+            ((double[,])add.GetValue(corner))[1, 1] = 2.5;
+            new ListCorner(new System.Collections.Generic.List<CornerParamObject> { corner }).SerializeObjekt(file);
+
+            ListCorner read = ListCorner.DeserializeObjekt(file);
+            ((double[,])add.GetValue(read.mListCorner.Single()))[1, 1] = 4;
+            read.SerializeObjekt(file);
+
+            CornerParamObject back = ListCorner.DeserializeObjekt(file).mListCorner.Single();
+            Assert.Equal(4.0, ((double[,])add.GetValue(back))[1, 1]);
         }
 
         /// <summary>

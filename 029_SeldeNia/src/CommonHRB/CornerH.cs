@@ -179,8 +179,9 @@ namespace SeldeNia.CommonHRB
     public void 
     FillXMLAdd()
     {
-      // Appends rows without clearing, so calling this twice gives 20 rows, and SetMAdd then fails
-      // on row 10. The seed {i,0} only sizes the row to two cells and is overwritten at once.
+      // The rows of an earlier save or of the XML read are dropped first, so the list always holds
+      // the 10 rows of mAdd. The seed {i,0} only sizes the row to two cells and is overwritten at once.
+      this.XMLAdd.Clear();
       for(int i = 0; i < this.mAdd.GetLength(0);i++)
       {
         this.XMLAdd.Add(new List<double>{i,0});
@@ -193,8 +194,8 @@ namespace SeldeNia.CommonHRB
     public void 
     FillXmlNumber()
     {
-      // Same layout as FillXMLAdd: one two-cell row per first index, appended to whatever the list
-      // already holds.
+      // Same layout as FillXMLAdd: one two-cell row per first index, in a list emptied first.
+      this.XMLNumber.Clear();
       for(int i = 0; i < this.mNumber.GetLength(0);i++)
       {
         this.XMLNumber.Add(new List<int>{i,0});
@@ -208,6 +209,7 @@ namespace SeldeNia.CommonHRB
     FillXMLConsist()
     {
       // Rows are seeded {true,true} only to reserve two cells; both are overwritten from mConsist.
+      this.XMLConsist.Clear();
       for(int i = 0; i < this.mConsist.GetLength(0);i++)
       {
         this.XMLConsist.Add(new List<bool>{true,true});

@@ -528,7 +528,7 @@ namespace SeldeNia.HrbCommands.Edit
                             _door.ParabetWidth = sourceDoor.ParabetWidth;
                             _door.ParabetCnt = sourceDoor.ParabetCnt;
                         }
-                        if (mChangeLintel)
+                        if (mChangeFreeLintel)
                         {
                             _door.FreeLintelAbove = sourceDoor.FreeLintelAbove;
                             _door.FreeLintelOutside = sourceDoor.FreeLintelOutside;
@@ -537,7 +537,7 @@ namespace SeldeNia.HrbCommands.Edit
                             _door.FreeLintelWidth = sourceDoor.FreeLintelWidth;
                             _door.mLintelFromWall = sourceDoor.mLintelFromWall;
                         }
-                        if (mChangeFreeLintel)
+                        if (mChangeLintel)
                         {
                             _door.LintelWidth = sourceDoor.LintelWidth;
                             _door.LintelCnt = sourceDoor.LintelCnt;

@@ -391,6 +391,13 @@ namespace SeldeNia.HrbCommands.Edit
                             win.mEnlargements = enl;
                     }
                 }
+                else
+                {
+                    // The template still holds the openings of the wall before, which are not
+                    // this wall's.
+                    mWall.mDoorCol = null;
+                    mWall.mWinCol = null;
+                }
             }
 
             return true;

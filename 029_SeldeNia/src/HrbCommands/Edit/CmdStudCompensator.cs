@@ -290,15 +290,16 @@ namespace SeldeNia.HrbCommands.Edit
         }
 
         /// <summary>
-        /// The comparison is strict, so a stud whose edge touches the filler's edge does not count
-        /// as inside.
+        /// moveX is the left edge (see FillListWithParams), so each timber reaches from moveX to
+        /// moveX + width. The comparison is strict, so a stud whose edge touches the filler's edge
+        /// does not count as inside.
         /// </summary>
         private bool IsStudInsideFiller(TimberMoveParams filler, TimberMoveParams stud)
         {
-            double studMin = stud.moveX -( stud.width * 0.5);
-            double studMax = stud.moveX + (stud.width * 0.5);
-            double fillerMin = filler.moveX - (filler.width * 0.5);
-            double fillerMax = filler.moveX + (filler.width * 0.5);
+            double studMin = stud.moveX;
+            double studMax = stud.moveX + stud.width;
+            double fillerMin = filler.moveX;
+            double fillerMax = filler.moveX + filler.width;
             if ((studMin > fillerMin) && (studMax < fillerMax))
             {
                 return true;

@@ -408,12 +408,12 @@ namespace BeaverLists.ListForms.GenerellDialogs
 				{
 					// Net area is gross area minus window and door openings, for example 20 - 3 -
 					// 2 = 15.
-					mC1FlexGrid.Rows[e.Row]["NETFL"] = double.Parse(mC1FlexGrid.Rows[e.Row]["BRTFL"].ToString()) - double.Parse(mC1FlexGrid.Rows[e.Row]["ApertWin"].ToString()) - double.Parse(mC1FlexGrid.Rows[e.Row]["ApertDoor"].ToString());
+					mC1FlexGrid.Rows[e.Row]["NETFL"] = Convert.ToDouble(mC1FlexGrid.Rows[e.Row]["BRTFL"]) - Convert.ToDouble(mC1FlexGrid.Rows[e.Row]["ApertWin"]) - Convert.ToDouble(mC1FlexGrid.Rows[e.Row]["ApertDoor"]);
 				}
 				else if (mListType == CommonList.eListTypes.coverList || mListType == CommonList.eListTypes.threeDArea)
 				{
 					// Net area is gross area minus openings, for example 12 - 4 = 8.
-					mC1FlexGrid.Rows[e.Row]["NETFL"] = double.Parse(mC1FlexGrid.Rows[e.Row]["BRTFL"].ToString()) - double.Parse(mC1FlexGrid.Rows[e.Row]["Apert"].ToString());
+					mC1FlexGrid.Rows[e.Row]["NETFL"] = Convert.ToDouble(mC1FlexGrid.Rows[e.Row]["BRTFL"]) - Convert.ToDouble(mC1FlexGrid.Rows[e.Row]["Apert"]);
 				}
 			}
 			else

@@ -265,6 +265,36 @@ namespace BeaverLists.Tests
             }
         }
 
+        // The new-line dialog of a wall list takes the free openings off the net area too, as the
+        // list does.
+        [Fact]
+        public void WallLineDialogTakesTheFreeOpeningsOffTheNetArea()
+        {
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                Globals.mStandardPath = Shipped;
+                int rafter, purlin;
+                ListProjekt proj = Carpenter(false, out rafter, out purlin);
+                using (var dlg = new CreateGridRowDlg(proj, eListTypes.wallList))
+                {
+                    C1FlexGrid grid = (C1FlexGrid)dlg.Controls.Find("mC1FlexGrid", true).Single();
+                    int row = grid.Rows.Fixed;
+                    grid[row, "ApertWin"] = 3.0;
+                    grid[row, "ApertDoor"] = 2.0;
+                    grid[row, "AperFree"] = 1.0;
+                    grid[row, "BRTFL"] = 20.0;
+                    typeof(CreateGridRowDlg).GetMethod("mC1FlexGrid_AfterEdit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(dlg, new object[] { grid, new RowColEventArgs(row, grid.Cols["BRTFL"].Index) });
+                    Assert.Equal(14.0, grid[row, "NETFL"]);
+                }
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+            }
+        }
+
         // A roof tile list (the shipped defaults give it no columns, so a layout is added): removing
         // a tile line takes that line and its emptied total, and every other line stays.
         [Fact]

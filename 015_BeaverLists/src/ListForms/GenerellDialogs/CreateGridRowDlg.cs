@@ -406,9 +406,9 @@ namespace BeaverLists.ListForms.GenerellDialogs
 				}
 				if (mListType == CommonList.eListTypes.wallList)
 				{
-					// Net area is gross area minus window and door openings, for example 20 - 3 -
-					// 2 = 15.
-					mC1FlexGrid.Rows[e.Row]["NETFL"] = Convert.ToDouble(mC1FlexGrid.Rows[e.Row]["BRTFL"]) - Convert.ToDouble(mC1FlexGrid.Rows[e.Row]["ApertWin"]) - Convert.ToDouble(mC1FlexGrid.Rows[e.Row]["ApertDoor"]);
+					// Net area is gross area minus window, door and free openings, for example 20 -
+					// 3 - 2 - 1 = 14.
+					mC1FlexGrid.Rows[e.Row]["NETFL"] = Convert.ToDouble(mC1FlexGrid.Rows[e.Row]["BRTFL"]) - Convert.ToDouble(mC1FlexGrid.Rows[e.Row]["ApertWin"]) - Convert.ToDouble(mC1FlexGrid.Rows[e.Row]["ApertDoor"]) - Convert.ToDouble(mC1FlexGrid.Rows[e.Row]["AperFree"]);
 				}
 				else if (mListType == CommonList.eListTypes.coverList || mListType == CommonList.eListTypes.threeDArea)
 				{

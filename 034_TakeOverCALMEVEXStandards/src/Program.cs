@@ -1531,6 +1531,7 @@ namespace TakeOverCALMEVEXStandards
                                         MergeProgramXML(path, DestPath, "woodcon.xml", "DefaultValues");
                                         continue;
                                     }
+                                }
                                 #endregion
 
                                 #region Über Version 12
@@ -1542,6 +1543,8 @@ namespace TakeOverCALMEVEXStandards
                                 #endregion
 
 
+                                if (sVersion < 11)
+                                {
                                 #region Standards
                                     if (files[i].Contains(@"DoorStandards.xml"))
                                     {

@@ -269,5 +269,27 @@ namespace TakeOverCALMEVEXStandards.Tests
             Assert.False(File.Exists(Target("Program/Standard/deu_material.xml")));
             Assert.Equal("<MachineSelectDlg><M>1</M></MachineSelectDlg>", File.ReadAllText(Target(Xml + "MachineSelectDlg.xml")));
         }
+
+        /// <summary>
+        /// From version 13 on the materials of the source are merged into those of the target.
+        /// </summary>
+        [Fact]
+        public void MaterialsOfVersion13AreMerged()
+        {
+            foreach (string name in new[] { "old", "new" })
+            {
+                IniAwsFiles mats = new IniAwsFiles();
+                mats.mMatGroup.Add(new DataSetMatGrp(1, "Holz"));
+                mats.mMaterial.Add(new DataSetMat { msName = name == "old" ? "C24" : "GL24h" });
+                Directory.CreateDirectory(Root + name + "/Program/Standard");
+                Assert.True(mats.SaveMaterial(Root + name + "/Program/Standard/deu_material.xml"));
+            }
+
+            Run(13);
+
+            IniAwsFiles merged = new IniAwsFiles();
+            Assert.True(merged.LoadMaterial(Target("Program/Standard/deu_material.xml")));
+            Assert.Equal(new[] { "GL24h", "C24" }, merged.mMaterial.Cast<DataSetMat>().Select(m => m.msName));
+        }
     }
 }

@@ -369,5 +369,93 @@ namespace BeaverLists.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // A roof tile list of two build sections: a tile line inserted as a copy is counted in its own
+        // tile's subtotal and total, not in those of a tile whose name begins with the same name.
+        [Fact]
+        public void InsertingARoofTileLineCountsItInItsOwnTotal()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "brt" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "XmlFiles"));
+            File.WriteAllText(Path.Combine(dir, "XmlFiles", "ListDefaults.xml"), File.ReadAllText(Shipped + "XmlFiles/ListDefaults.xml").Replace("<winsDoors>",
+                "<roofTiles><caps Name=\"Name\" Amount=\"Amount\" Ridge=\"Ridge\" Hip=\"Hip\" Remark=\"Remark\"/><width Name=\"120\" Amount=\"60\" Ridge=\"60\" Hip=\"60\" Remark=\"80\"/>"
+                + "<visi Name=\"1\" Amount=\"1\" Ridge=\"1\" Hip=\"1\" Remark=\"1\"/><units Name=\"\" Amount=\"\" Ridge=\"mtr\" Hip=\"mtr\" Remark=\"\"/></roofTiles><winsDoors>"), Encoding.Unicode);
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                Globals.mStandardPath = dir + Path.DirectorySeparatorChar;
+                // storey - build sections - tile group (80513) - tiles (80512)
+                var tree = new NCTreeStructW(true);
+                tree.NODE_SetAsCurrent(0);
+                int storey = tree.NODE_CreateLogicalClient("EG");
+                tree.NODE_SetAsCurrent(storey);
+                tree.NODE_SetMachineNumber(80001);
+                var tv = new TreeView();
+                TreeNode sty = tv.Nodes.Add("EG");
+                sty.Tag = storey;
+                sty.Checked = true;
+                int bsec = -1;
+                foreach (string[] tiles in new[] { new[] { "BA 1", "Ziegel rot", "Ziegel" }, new[] { "BA 2", "Ziegel" } })
+                {
+                    tree.NODE_SetAsCurrent(storey);
+                    int sec = tree.NODE_CreateLogicalClient(tiles[0]);
+                    tree.NODE_SetAsCurrent(sec);
+                    tree.NODE_SetMachineNumber(80002);
+                    int group = tree.NODE_CreateLogicalClient("Deckung");
+                    tree.NODE_SetAsCurrent(group);
+                    tree.NODE_SetMachineNumber(80513);
+                    tree.NODE_AttribSet("TileName", "Biber");
+                    foreach (string name in tiles.Skip(1))
+                    {
+                        tree.NODE_SetAsCurrent(group);
+                        tree.NODE_SetAsCurrent(tree.NODE_CreateLogicalClient(name));
+                        tree.NODE_SetMachineNumber(80512);
+                    }
+                    TreeNode b = sty.Nodes.Add(tiles[0]);
+                    b.Tag = sec;
+                    b.Checked = true;
+                    if (bsec < 0)
+                        bsec = sec;
+                }
+                var proj = new ListProjekt(tree, null, null, false);
+                Assert.True(proj.SetProjInfo(new ProjInfo(proj, eListTypes.roofTiles, storey, bsec, -1, tv.Nodes, null, false)));
+
+                ListMDI list = new ListMDI(proj, ids => { }, null, false);
+                using (Timer t = new Timer { Interval = 200 })
+                {
+                    // the new line's dialog gets OK; the closing question is closed
+                    t.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        {
+                            if (f is CreateGridRowDlg)
+                                f.DialogResult = DialogResult.OK;
+                            else
+                                f.Close();
+                        }
+                    };
+                    t.Start();
+                    list.Show();
+                    TheList child = (TheList)list.MdiChildren.Single();
+                    C1FlexGrid grid = child.MyGrids.Single();
+                    Func<object[]> rows = () => Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Where(r => grid[r, "Amount"] != null)
+                        .Select(r => grid[r, "Name"] + " " + grid[r, "Amount"]).ToArray();
+                    // the lines of each section, then the storey's subtotal and the total
+                    Assert.Equal(new object[] { "Ziegel rot 1", "Ziegel 1", "Laengen 0", "Ziegel 1", "Laengen 0",
+                        "Ziegel rot 1", "Ziegel 2", "Laengen 0", "Ziegel rot 1", "Ziegel 2", "Laengen 0" }, rows());
+
+                    int ziegel = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count).First(r => (string)grid[r, "Name"] == "Ziegel");
+                    typeof(TheList).GetMethod("InsertNewRow", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(child, new object[] { ziegel });
+                    Assert.Equal(new object[] { "Ziegel rot 1", "Ziegel 1", "Ziegel 1", "Laengen 0", "Ziegel 1", "Laengen 0",
+                        "Ziegel rot 1", "Ziegel 3", "Laengen 0", "Ziegel rot 1", "Ziegel 3", "Laengen 0" }, rows());
+                    list.Close();
+                }
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

@@ -131,11 +131,12 @@ namespace BeaverLists.ListForms
 						{
 							bool found = false;
 							int sumRow;
-							// A block ends at the first row with a null Name. The match is by
-							// substring, so a summary Name that contains the new Name also counts.
+							// A block ends at the first row with a null Name. The match is by the
+							// whole Name, so another tile whose Name contains the new Name does
+							// not count.
 							for (sumRow = l + 1; sumRow < mC1FlexGrid.Rows.Count && mC1FlexGrid[sumRow, "Name"] != null; sumRow++)
 							{
-								if (!mC1FlexGrid[sumRow, "Name"].ToString().Contains(newRow["Name"].ToString()))
+								if (mC1FlexGrid[sumRow, "Name"].ToString() != newRow["Name"].ToString())
 								{
 									continue;
 								}
@@ -230,7 +231,7 @@ namespace BeaverLists.ListForms
 							{
 								break;
 							}
-							if (mC1FlexGrid[totalRow, "Name"].ToString().Contains(newRow["Name"].ToString()))
+							if (mC1FlexGrid[totalRow, "Name"].ToString() == newRow["Name"].ToString())
 							{
 								if (mC1FlexGrid[totalRow, "Amount"] != null)
 								{

@@ -106,5 +106,42 @@ namespace DoubleEdit.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // Without profile sheets the sheet item is left out of the list: the log profiles and the
+        // free type after it keep their kinds, and a kind set from outside shows its own item.
+        [Fact]
+        public void WithoutProfileSheetsEachItemKeepsItsKind()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                File.WriteAllText(dir + "Deu_Achsbauteile.wbt", "[Bauteiltyp]\r\nName=Pfosten\r\n", System.Text.Encoding.Unicode);
+                Globals.mStandardPath = dir;
+                using (Form form = new Form())
+                {
+                    ucCompentTypeSelection sel = new ucCompentTypeSelection();
+                    form.Controls.Add(sel);
+                    form.Show();
+                    sel.SetComponentDimType(eComponentDimType.timber, null);
+
+                    sel.cboComponentType.SelectedIndex = 3;
+                    Assert.Equal("LogCabin", sel.ComponentTypeName);
+                    sel.cboComponentType.SelectedIndex = 8;
+                    Assert.Equal(eComponentDimType.free, sel.GetComponentDimType());
+                    Assert.Equal("Pfosten", sel.ComponentTypeName);
+
+                    sel.SetComponentDimType(eComponentDimType.logCabinR, null);
+                    Assert.Equal(7, sel.cboComponentType.SelectedIndex);
+                    Assert.Equal("RoundLog", sel.ComponentTypeName);
+                }
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

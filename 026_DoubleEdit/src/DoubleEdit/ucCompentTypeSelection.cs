@@ -144,8 +144,8 @@ namespace DoubleEdit
 					if (WithProfileSheets == false)
 						cboComponentType.Items.RemoveAt(3);
 
-					// For non-layers, free types follow the log profiles. SetControls treats any
-					// index above 8 as free.
+					// For non-layers, free types follow the log profiles. SetControls counts the
+					// items as in the full list, where any index above 8 is free.
 					AddFreeTimber();
 
 				}
@@ -327,6 +327,9 @@ namespace DoubleEdit
                         }
                         else
                         {
+                            // Once Load has removed the sheet item, every later item is counted one
+                            // higher, as in the full list.
+                            int itemIndex = this.cboComponentType.SelectedIndex + (this.cboComponentType.Items.Contains(this.iSheet) ? 0 : 1);
                             // Index 3 is the sheet item only when profile sheets were kept in
                             // Load.
                             if (this.cboComponentType.SelectedIndex == 3 && this.WithProfileSheets)
@@ -347,7 +350,7 @@ namespace DoubleEdit
                             }
                             else
                             {
-                                if (this.cboComponentType.SelectedIndex == 4)
+                                if (itemIndex == 4)
                                 {
                                     this.gpSteelJoistDim.Visible = false;
                                     this.gpTimberDim.Visible = true;
@@ -359,7 +362,7 @@ namespace DoubleEdit
                                 }
                                 else
                                 {
-                                    if (this.cboComponentType.SelectedIndex == 5)
+                                    if (itemIndex == 5)
                                     {
                                         this.gpSteelJoistDim.Visible = false;
                                         this.gpTimberDim.Visible = true;
@@ -371,7 +374,7 @@ namespace DoubleEdit
                                     }
                                     else
                                     {
-                                        if (this.cboComponentType.SelectedIndex == 6)
+                                        if (itemIndex == 6)
                                         {
                                             this.gpSteelJoistDim.Visible = false;
                                             this.gpTimberDim.Visible = true;
@@ -383,7 +386,7 @@ namespace DoubleEdit
                                         }
                                         else
                                         {
-                                            if (this.cboComponentType.SelectedIndex == 7)
+                                            if (itemIndex == 7)
                                             {
                                                 this.gpSteelJoistDim.Visible = false;
                                                 this.gpTimberDim.Visible = true;
@@ -397,7 +400,7 @@ namespace DoubleEdit
                                             {
                                                 // The round log takes neither quill nor chamber, so
                                                 // both fields are disabled.
-                                                if (this.cboComponentType.SelectedIndex == 8)
+                                                if (itemIndex == 8)
                                                 {
                                                     this.gpSteelJoistDim.Visible = false;
                                                     this.gpTimberDim.Visible = true;
@@ -407,7 +410,7 @@ namespace DoubleEdit
                                                     this.lblQuill.Enabled = false;
                                                     SetComponentTypeToMember(eComponentDimType.logCabinR);
                                                 }
-                                                else if (this.cboComponentType.SelectedIndex > 8)
+                                                else if (itemIndex > 8)
                                                 {
                                                     this.gpSteelJoistDim.Visible = false;
                                                     this.gpTimberDim.Visible = true;
@@ -840,6 +843,8 @@ namespace DoubleEdit
 		/// </summary>
 		private void SetComponentTypToCBO(string freeTypeName)
 		{
+            // Once Load has removed the sheet item, the log profiles sit one lower.
+            int shift = cboComponentType.Items.Contains(iSheet) ? 0 : 1;
             switch (IsLayer ? mComponentType : sComponentType)
             {
                 case eComponentDimType.timber:
@@ -861,19 +866,19 @@ namespace DoubleEdit
                     cboComponentType.SelectedIndex = 3;
                     break;
                 case eComponentDimType.logCabin1:
-                    cboComponentType.SelectedIndex = 4;
+                    cboComponentType.SelectedIndex = 4 - shift;
                     break;
                 case eComponentDimType.logCabin2:
-                    cboComponentType.SelectedIndex = 5;
+                    cboComponentType.SelectedIndex = 5 - shift;
                     break;
                 case eComponentDimType.logCabin3:
-                    cboComponentType.SelectedIndex = 6;
+                    cboComponentType.SelectedIndex = 6 - shift;
                     break;
                 case eComponentDimType.logCabin4:
-                    cboComponentType.SelectedIndex = 7;
+                    cboComponentType.SelectedIndex = 7 - shift;
                     break;
                 case eComponentDimType.logCabinR:
-                    cboComponentType.SelectedIndex = 8;
+                    cboComponentType.SelectedIndex = 8 - shift;
                     break;
                 case eComponentDimType.free:
                     {

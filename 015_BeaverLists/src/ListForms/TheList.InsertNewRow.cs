@@ -327,6 +327,7 @@ namespace BeaverLists.ListForms
 								{
 									mC1FlexGrid[m, "ApertWin"] = double.Parse(mC1FlexGrid[m, "ApertWin"].ToString()) + double.Parse(newRow["ApertWin"].ToString());
 									mC1FlexGrid[m, "ApertDoor"] = double.Parse(mC1FlexGrid[m, "ApertDoor"].ToString()) + double.Parse(newRow["ApertDoor"].ToString());
+									mC1FlexGrid[m, "AperFree"] = double.Parse(mC1FlexGrid[m, "AperFree"].ToString()) + double.Parse(newRow["AperFree"].ToString());
 									mC1FlexGrid[m, "InsulAreaShort"] = double.Parse(mC1FlexGrid[m, "InsulAreaShort"].ToString()) + double.Parse(newRow["InsulAreaShort"].ToString());
 									mC1FlexGrid[m, "WinFlashShort"] = double.Parse(mC1FlexGrid[m, "WinFlashShort"].ToString()) + double.Parse(newRow["WinFlashShort"].ToString());
 									mC1FlexGrid[m, "DoorFlashShort"] = double.Parse(mC1FlexGrid[m, "DoorFlashShort"].ToString()) + double.Parse(newRow["DoorFlashShort"].ToString());
@@ -367,6 +368,7 @@ namespace BeaverLists.ListForms
 								{
 									mC1FlexGrid[m, "ApertWin"] = double.Parse(mC1FlexGrid[m, "ApertWin"].ToString()) + double.Parse(newRow["ApertWin"].ToString());
 									mC1FlexGrid[m, "ApertDoor"] = double.Parse(mC1FlexGrid[m, "ApertDoor"].ToString()) + double.Parse(newRow["ApertDoor"].ToString());
+									mC1FlexGrid[m, "AperFree"] = double.Parse(mC1FlexGrid[m, "AperFree"].ToString()) + double.Parse(newRow["AperFree"].ToString());
 									mC1FlexGrid[m, "InsulAreaShort"] = double.Parse(mC1FlexGrid[m, "InsulAreaShort"].ToString()) + double.Parse(newRow["InsulAreaShort"].ToString());
 									mC1FlexGrid[m, "WinFlashShort"] = double.Parse(mC1FlexGrid[m, "WinFlashShort"].ToString()) + double.Parse(newRow["WinFlashShort"].ToString());
 									mC1FlexGrid[m, "DoorFlashShort"] = double.Parse(mC1FlexGrid[m, "DoorFlashShort"].ToString()) + double.Parse(newRow["DoorFlashShort"].ToString());
@@ -413,6 +415,7 @@ namespace BeaverLists.ListForms
 							{
 								sumLine["ApertWin"] = newRow["ApertWin"];
 								sumLine["ApertDoor"] = newRow["ApertDoor"];
+								sumLine["AperFree"] = newRow["AperFree"];
 								sumLine["InsulAreaShort"] = newRow["InsulAreaShort"];
 								sumLine["WinFlashShort"] = newRow["WinFlashShort"];
 								sumLine["DoorFlashShort"] = newRow["DoorFlashShort"];

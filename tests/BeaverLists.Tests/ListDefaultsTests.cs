@@ -296,7 +296,8 @@ namespace BeaverLists.Tests
         }
 
         // A roof tile list (the shipped defaults give it no columns, so a layout is added): removing
-        // a tile line takes that line and its emptied total, and every other line stays.
+        // a tile line takes that line and its emptied total, and every other line stays; a tile line
+        // is taken off its own tile's total, not off a tile whose name begins with the same name.
         [Fact]
         public void RemovingARoofTileLineKeepsTheOtherLines()
         {
@@ -322,7 +323,7 @@ namespace BeaverLists.Tests
                 tree.NODE_SetAsCurrent(group);
                 tree.NODE_SetMachineNumber(80513);
                 tree.NODE_AttribSet("TileName", "Biber");
-                foreach (string name in new[] { "Ziegel", "Ziegel", "Ortgang" })
+                foreach (string name in new[] { "Ziegel rot", "Ziegel", "Ziegel", "Ortgang" })
                 {
                     tree.NODE_SetAsCurrent(group);
                     tree.NODE_SetAsCurrent(tree.NODE_CreateLogicalClient(name));
@@ -354,12 +355,16 @@ namespace BeaverLists.Tests
                     // the lines, then the total: Ziegel 2, Ortgang 1, the lengths 0
                     Func<object[]> rows = () => Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Where(r => grid[r, "Amount"] != null)
                         .Select(r => grid[r, "Name"] + " " + grid[r, "Amount"]).ToArray();
-                    Assert.Equal(new object[] { "Ziegel 2", "Ortgang 1", "Laengen 0", "Ziegel 2", "Ortgang 1", "Laengen 0" }, rows());
+                    Assert.Equal(new object[] { "Ziegel rot 1", "Ziegel 2", "Ortgang 1", "Laengen 0", "Ziegel rot 1", "Ziegel 2", "Ortgang 1", "Laengen 0" }, rows());
 
                     int ortgang = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count).First(r => (string)grid[r, "Name"] == "Ortgang");
                     grid.Select(ortgang, 1);
                     typeof(TheList).GetMethod("RemoveLine", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(child, null);
-                    Assert.Equal(new object[] { "Ziegel 2", "Laengen 0", "Ziegel 2", "Laengen 0" }, rows());
+                    Assert.Equal(new object[] { "Ziegel rot 1", "Ziegel 2", "Laengen 0", "Ziegel rot 1", "Ziegel 2", "Laengen 0" }, rows());
+
+                    grid.Select(Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count).First(r => (string)grid[r, "Name"] == "Ziegel"), 1);
+                    typeof(TheList).GetMethod("RemoveLine", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(child, null);
+                    Assert.Equal(new object[] { "Ziegel rot 1", "Laengen 0", "Ziegel rot 1", "Laengen 0" }, rows());
                     list.Close();
                 }
             }

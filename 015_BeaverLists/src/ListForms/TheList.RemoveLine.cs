@@ -100,7 +100,7 @@ namespace BeaverLists.ListForms
                         {
                             for (int j = i; j < mC1FlexGrid.Rows.Count; j++)
                             {
-                                if (mC1FlexGrid[j, "Name"] != null && mC1FlexGrid[j, "Name"].ToString().Contains(r["Name"].ToString()))
+                                if (mC1FlexGrid[j, "Name"] != null && mC1FlexGrid[j, "Name"].ToString() == r["Name"].ToString())
                                 {
                                     if (mC1FlexGrid[j, "Amount"] != null)
                                     {
@@ -146,7 +146,7 @@ namespace BeaverLists.ListForms
                         {
                             for (int j = i; j < mC1FlexGrid.Rows.Count; j++)
                             {
-                                if (mC1FlexGrid[j, "Name"] != null && mC1FlexGrid[j, "Name"].ToString().Contains(r["Name"].ToString()))
+                                if (mC1FlexGrid[j, "Name"] != null && mC1FlexGrid[j, "Name"].ToString() == r["Name"].ToString())
                                 {
                                     if (mC1FlexGrid[j, "Amount"] != null)
                                     {

@@ -239,9 +239,10 @@ namespace BeaverLists.Tests
         }
 
         // The new-line dialog of a wall list works out the net area from the first gross area typed
-        // in, while the opening cells are still empty.
+        // in, while the opening cells are still empty, and takes the free openings off it too, as
+        // the list does.
         [Fact]
-        public void WallLineDialogWorksOutTheNetAreaWhileTheOpeningsAreEmpty()
+        public void WallLineDialogWorksOutTheNetAreaFromEmptyAndFreeOpenings()
         {
             string oldPath = Globals.mStandardPath;
             try
@@ -253,39 +254,16 @@ namespace BeaverLists.Tests
                 {
                     C1FlexGrid grid = (C1FlexGrid)dlg.Controls.Find("mC1FlexGrid", true).Single();
                     int row = grid.Rows.Fixed;
+                    var afterEdit = typeof(CreateGridRowDlg).GetMethod("mC1FlexGrid_AfterEdit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                     grid[row, "BRTFL"] = 12.0;
-                    typeof(CreateGridRowDlg).GetMethod("mC1FlexGrid_AfterEdit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(dlg, new object[] { grid, new RowColEventArgs(row, grid.Cols["BRTFL"].Index) });
+                    afterEdit.Invoke(dlg, new object[] { grid, new RowColEventArgs(row, grid.Cols["BRTFL"].Index) });
                     Assert.Equal(12.0, grid[row, "NETFL"]);
-                }
-            }
-            finally
-            {
-                Globals.mStandardPath = oldPath;
-            }
-        }
 
-        // The new-line dialog of a wall list takes the free openings off the net area too, as the
-        // list does.
-        [Fact]
-        public void WallLineDialogTakesTheFreeOpeningsOffTheNetArea()
-        {
-            string oldPath = Globals.mStandardPath;
-            try
-            {
-                Globals.mStandardPath = Shipped;
-                int rafter, purlin;
-                ListProjekt proj = Carpenter(false, out rafter, out purlin);
-                using (var dlg = new CreateGridRowDlg(proj, eListTypes.wallList))
-                {
-                    C1FlexGrid grid = (C1FlexGrid)dlg.Controls.Find("mC1FlexGrid", true).Single();
-                    int row = grid.Rows.Fixed;
                     grid[row, "ApertWin"] = 3.0;
                     grid[row, "ApertDoor"] = 2.0;
                     grid[row, "AperFree"] = 1.0;
                     grid[row, "BRTFL"] = 20.0;
-                    typeof(CreateGridRowDlg).GetMethod("mC1FlexGrid_AfterEdit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(dlg, new object[] { grid, new RowColEventArgs(row, grid.Cols["BRTFL"].Index) });
+                    afterEdit.Invoke(dlg, new object[] { grid, new RowColEventArgs(row, grid.Cols["BRTFL"].Index) });
                     Assert.Equal(14.0, grid[row, "NETFL"]);
                 }
             }

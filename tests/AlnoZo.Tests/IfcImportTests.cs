@@ -7,6 +7,9 @@ using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using Xunit;
 
+// both tests make a main window, which WinForms is not to do from two threads at once
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AlnoZo.Tests
 {
     public class IfcImportTests

@@ -1179,6 +1179,7 @@ namespace TakeOverCALMEVEXStandards
                             switch (ordnerName)
                             {
                                 case ("Program"):
+                                case ("Projects"):
                                     switch (ordnerName)
                                     {
                                         case ("Makro"):
@@ -1649,6 +1650,7 @@ namespace TakeOverCALMEVEXStandards
                     {
                         Directory.CreateDirectory(destPath);
                     }
+                    if (!willOverwride && File.Exists(destPath + "\\" + name)) continue;
                     File.Copy(files[i], destPath + "\\" + name, willOverwride);
                     Console.WriteLine(files[i] + " nach " + destPath + "\\" + name);
                 }

@@ -104,6 +104,25 @@ namespace TakeOverCALMEVEXStandards.Tests
         }
 
         /// <summary>
+        /// A Projects folder beside the program is copied into the target as well; a project the
+        /// target holds already is kept, and the others are copied still.
+        /// </summary>
+        [Fact]
+        public void ProjectsBesideTheProgramAreCopiedWithoutOverwritingTheTargets()
+        {
+            Old("Program/raltalia.vel", "vel");
+            Old("Projects/haus.vel", "alt");
+            Old("Projects/Neu/neu.vel", "neu");
+            New("Projects/haus.vel", "mein");
+
+            Run(12);
+
+            Assert.Equal("vel", File.ReadAllText(Target("Program/raltalia.vel")));
+            Assert.Equal("mein", File.ReadAllText(Target("Projects/haus.vel")));
+            Assert.Equal("neu", File.ReadAllText(Target("Projects/Neu/neu.vel")));
+        }
+
+        /// <summary>
         /// Sources before version 11: the program's settings keep the layout of the source with the
         /// target's values where both hold the node; the free measure settings are taken as a whole.
         /// </summary>

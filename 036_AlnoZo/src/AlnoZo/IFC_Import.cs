@@ -321,7 +321,7 @@ namespace AlnoZo {
                         // checked. A storey stays if it has either matched objects or listed
                         // contained elements.
                         for (int i = mListStories.Count-1; i >= 0; i--) {                              // Leere Stories löschen
-                            if (mListStories[i].ContObis.Count == 0 && mListStories[i].ContElem.Count == 0) {
+                            if (mListStories[i].ContObis.Count == 0 && (mListStories[i].ContElem == null || mListStories[i].ContElem.Count == 0)) {
                                 mListStories.RemoveAt(i); 
                             }
                         }
@@ -1412,6 +1412,7 @@ namespace AlnoZo {
                         story.ContObis.Add(obi);
                         return;
                                                           }
+                    if (story.ContElem == null) continue;
                     foreach (String guid in story.ContElem) {
                         if (obi.ParGUID == guid) {
                             story.ContObis.Add(obi);

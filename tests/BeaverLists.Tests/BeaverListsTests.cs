@@ -459,5 +459,28 @@ namespace BeaverLists.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // the material summary of a cover list totals each column under its own name
+        [Fact]
+        public void MaterialSummaryKeepsEachColumnApart()
+        {
+            var table = new Timbers.CoverListDataTable();
+            Timbers.CoverListRow row = table.NewCoverListRow();
+            row.StryID = 1;
+            row.BSecID = 2;
+            row.Material = "OSB";
+            row.BRTFL = 12;
+            row.NETFL = 10;
+            row.Apert = 2;
+            row.Circumf = 14;
+            row.InsulAreaShort = 9;
+            row.InsulVolShort = 1.5;
+            table.AddCoverListRow(row);
+
+            ISummarizer sum = CarpentersSummarizer.getMaterialSummarizer(table, 2);
+
+            Assert.Equal(new[] { 12, 10, 2, 14, 9, 1.5 }, new[] { sum.getValue("BRTFL", "OSB"), sum.getValue("NETFL", "OSB"), sum.getValue("Apert", "OSB"),
+                sum.getValue("Circumf", "OSB"), sum.getValue("InsulAreaShort", "OSB"), sum.getValue("InsulVolShort", "OSB") });
+        }
     }
 }

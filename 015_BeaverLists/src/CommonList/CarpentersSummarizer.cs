@@ -86,12 +86,12 @@ namespace BeaverLists.CommonList
                 {
                     summarizer.addValue(currentRow.StryID, currentRow.BSecID, "BRTFL", currentRow.BRTFL, currentRow.Material);
                     summarizer.addValue(currentRow.StryID, currentRow.BSecID, "NETFL", currentRow.NETFL, currentRow.Material);
-                    summarizer.addValue(currentRow.StryID, currentRow.BSecID, "Apert", currentRow.InsulAreaShort, currentRow.Material);
-                    // Insulation volume, circumference and aperture are all added into one
-                    // "Circumf" total.
-                    summarizer.addValue(currentRow.StryID, currentRow.BSecID, "Circumf", currentRow.InsulVolShort, currentRow.Material);
+                    summarizer.addValue(currentRow.StryID, currentRow.BSecID, "InsulAreaShort", currentRow.InsulAreaShort, currentRow.Material);
+                    // Insulation volume, circumference and aperture are each totalled under the
+                    // name of their own column.
+                    summarizer.addValue(currentRow.StryID, currentRow.BSecID, "InsulVolShort", currentRow.InsulVolShort, currentRow.Material);
                     summarizer.addValue(currentRow.StryID, currentRow.BSecID, "Circumf", currentRow.Circumf, currentRow.Material);
-                    summarizer.addValue(currentRow.StryID, currentRow.BSecID, "Circumf", currentRow.Apert, currentRow.Material);
+                    summarizer.addValue(currentRow.StryID, currentRow.BSecID, "Apert", currentRow.Apert, currentRow.Material);
                 }
             }
             return summarizer;

@@ -414,6 +414,39 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        class MeasurePoint : Beaver.Commands.CmdInsertMeasurePoint
+        {
+            public MeasurePoint(MDIParent m) : base(m) { }
+            // The point picked for the boxed chains.
+            public void Click(double x, double y)
+            {
+                mP1 = new VecXY(x, y);
+                OnContainerClick(mChildView, EventArgs.Empty);
+            }
+        }
+
+        // job "Insert measure point": a point that the first boxed chain already holds still goes
+        // into the second one
+        [Fact]
+        public void MeasurePointGoesIntoEveryBoxedChain()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            Assert.True(mdi.view.Open2DView(BeaverDll.eViewTypes.XY, 0));
+            ChildViewBase view = (ChildViewBase)mdi.ActiveChild;
+            Func<double, BeaverDll.View2D.Obj2DMeasurementChain> chain = l =>
+            {
+                var c = new BeaverDll.View2D.Obj2DMeasurementChain(view.graphics2D[view.PartialItem], new VecXY(0, 0), new VecXY(l, 0), 0.5, new BeaverDll.MeasureUtils.MeasureFormatPara(), 81003, false);
+                c.AddMeasurePoint(new BeaverDll.View2D.MeasurePointChaining(c, new VecXY(0, 0), l));
+                return c;
+            };
+            view.graphics2D.TheBoxObjs.Add(chain(1));
+            view.graphics2D.TheBoxObjs.Add(chain(2));
+            new MeasurePoint(mdi).Click(1, 0);
+            Assert.Equal(new[] { 1, 2 }, view.graphics2D.TheBoxObjs.Cast<BeaverDll.View2D.Obj2DMeasurementChain>().Select(c => c.mPoints.Count));
+            mdi.Close();
+        }
+
         // A copy of the free measure settings keeps their colour
         [Fact]
         public void CopiedMeasureSettingsKeepTheirColour()

@@ -153,8 +153,8 @@ namespace Beaver.Commands
         {
             try
             {
-                // Every chain gets the same point. Once one chain rejects it, the return ends the
-                // loop, so later chains are left unchanged and receive no new text.
+                // Every chain gets the same point. A chain that rejects it is left unchanged and
+                // keeps its text; the later chains still get the point.
                 foreach (Obj2DMeasurementChain chain in this.mMeasureChains)
                 {
                     if (chain.isBundType)
@@ -176,7 +176,7 @@ namespace Beaver.Commands
                         }
                         else
                         {
-                            return;
+                            continue;
                         }
                     }
                     else
@@ -204,7 +204,7 @@ namespace Beaver.Commands
                         }
                         else
                         {
-                            return;
+                            continue;
                         }
                     }
                     chain.CreateMeasureText();

@@ -447,6 +447,34 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        // job "Select": a boxed macro shrinks by 1 % at each repeat of a held '<', and '>' pressed
+        // meanwhile does not shrink it; once that key is let go, '>' grows it. Here '<' and '>'
+        // come from the comma and period keys with Shift.
+        [Fact]
+        public void MacroGrowsWithTheGrowKeyAfterTheShrinkKey()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            Assert.True(mdi.view.Open2DView(BeaverDll.eViewTypes.XY, 0));
+            ChildViewBase view = (ChildViewBase)mdi.ActiveChild;
+            var macro = new BeaverDll.View2D.Macro2D(new BeaverDll.View2D.Obj2DList { new BeaverDll.View2D.Line2D(new VecXY(0, 0), new VecXY(1, 0), view.graphics2D[view.PartialItem]) });
+            view.graphics2D.thePartialObjs.Add(macro);
+            view.graphics2D.TheBoxObjs.Add(macro);
+            p.D3DModelCache.boxCollection.Add(new BeaverDll.View3D.XModel.Carrier2DObj(macro));
+            view.graphics2D.mTheGripObjs.Add(macro.CreateGrips());
+            var cmd = new Beaver.Commands.CmdSelectionAndInfo(mdi);
+            Action<string, Keys> hold = (chars, key) =>
+            {
+                foreach (char c in chars) cmd.OnContainerKeyPress(view, new KeyPressEventArgs(c));
+                cmd.OnContainerKeyUp(view, new KeyEventArgs(key | Keys.Shift));
+            };
+            hold("<<<>", Keys.Oemcomma);
+            Assert.Equal(0.99 * 0.99, view.graphics2D.TheBoxObjs[0].GetBox().Width, 9);
+            hold(">>>", Keys.OemPeriod);
+            Assert.Equal(0.99 * 0.99 * 1.01 * 1.01, view.graphics2D.TheBoxObjs[0].GetBox().Width, 9);
+            mdi.Close();
+        }
+
         // A copy of the free measure settings keeps their colour
         [Fact]
         public void CopiedMeasureSettingsKeepTheirColour()

@@ -325,8 +325,9 @@ namespace Beaver.Commands
             {
                 mMdiParent.D3DModelCache.mParameter.mPickFilter = GetPickFilterFromDlg(mMdiParent.D3DModelCache.mParameter.mPickFilter, true, true, true, true, true,true);
             }
-            else if ((e.KeyCode == Keys.OemBackslash) && (mChildView.graphics2D.TheBoxObjs.Count != 0) && (mChildView.graphics2D.TheBoxObjs[0].mFilterNumber == 81034))
+            else if (((e.KeyCode == Keys.OemBackslash) || (mMatrix != null)) && (mChildView.graphics2D.TheBoxObjs.Count != 0) && (mChildView.graphics2D.TheBoxObjs[0].mFilterNumber == 81034))
             {
+                // Letting go of the key ends the scaling, whichever key gives '<' and '>'.
                 mGripRef = mChildView.graphics2D.TheBoxObjs[0];
                 mMatrix = null;
                 OnContainerClick(null, null);
@@ -335,8 +336,8 @@ namespace Beaver.Commands
 
         public override void OnContainerKeyPress(object sender, KeyPressEventArgs e)
         {
-            // The first '<' or '>' only builds the scaling matrix; later key presses apply it
-            // again.
+            // The first '<' or '>' only builds the scaling matrix; later presses of the same key
+            // apply it again.
             if (mMatrix == null)
             {
                 if ((mChildView.graphics2D != null) && ((e.KeyChar == '<') || (e.KeyChar == '>')))
@@ -360,7 +361,7 @@ namespace Beaver.Commands
                     }
                 }
             }
-            else
+            else if (e.KeyChar == ((mMatrix.M11 < 1.0) ? '<' : '>'))
             {
                 mChildView.graphics2D.TheBoxObjs[0] = mChildView.graphics2D.TheBoxObjs[0].TransCoordinates(mMatrix, null);
                 mChildView.Repaint2D();

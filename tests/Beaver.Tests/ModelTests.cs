@@ -259,6 +259,8 @@ namespace Beaver.Tests
 
         // Delete in region: a box drawn over unit A, then the third pick on the drawn line itself,
         // where the box has no width, offers no unit; the command starts again at the first pick.
+        // So does a box drawn over A, a right click back to the second pick, that pick again and
+        // the third pick with no box drawn since.
         [Fact]
         public void DeleteInRegionWithoutWidthOffersNoUnit()
         {
@@ -281,6 +283,22 @@ namespace Beaver.Tests
             call("ShowPreviewQuader", new object[] { new VecXYZ(1, -0.5, 1) });
             cmd.OnContainerClick(mdi.ActiveChild, EventArgs.Empty);
             Form dlg = Application.OpenForms.OfType<Beaver.Forms.Generell.DeleteInRegionDlg>().FirstOrDefault();
+            dlg?.Close();
+            Assert.Null(dlg);
+            Assert.Equal(1, cmd.step);
+            set("mP1", new VecXYZ(-0.5, -0.5, -1));
+            call("SetStepTwo", null);
+            set("mP2", new VecXYZ(1.5, -0.5, -1));
+            call("SetStepThree", null);
+            call("ShowPreviewQuader", new object[] { new VecXYZ(1, 0.5, 1) });
+            cmd.mMouseButtonRigth = true;
+            cmd.OnContainerClick(mdi.ActiveChild, EventArgs.Empty);
+            cmd.mMouseButtonRigth = false;
+            Assert.Equal(2, cmd.step);
+            set("mP2", new VecXYZ(1.5, -0.5, -1));
+            cmd.OnContainerClick(mdi.ActiveChild, EventArgs.Empty);
+            cmd.OnContainerClick(mdi.ActiveChild, EventArgs.Empty);
+            dlg = Application.OpenForms.OfType<Beaver.Forms.Generell.DeleteInRegionDlg>().FirstOrDefault();
             dlg?.Close();
             Assert.Null(dlg);
             Assert.Equal(1, cmd.step);

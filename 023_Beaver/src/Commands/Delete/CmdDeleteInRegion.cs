@@ -144,14 +144,15 @@ namespace Beaver.Commands.Delete
         }
 
         /// <summary>
-        /// Step two fixes a horizontal plane through the first point. Later picks are intersected
-        /// with this plane.
+        /// Step two drops the second point and the box, then fixes a horizontal plane through the
+        /// first point. Later picks are intersected with this plane.
         /// </summary>
         private void SetStepTwo()
         {
             if (mDialogOpen)
                 return;
             this.mP2 = null;
+            mQuader = null;
             if (mMdiParent == null || this.mP1 == null)
                 return;
 

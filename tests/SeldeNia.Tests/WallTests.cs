@@ -4,11 +4,13 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using BeaverDll.Common;
 using MCppLink;
 using SeldeNia.CommonHRB;
 using SeldeNia.DraviVio;
 using SeldeNia.HRBDefaults;
+using SeldeNia.HrbCommands.Create;
 using SeldeNia.HRBForms.Walls;
 using SeldeNia.HrbWalls;
 using Xunit;
@@ -130,6 +132,73 @@ namespace SeldeNia.Tests
         }
 
         /// <summary>
+        /// A wall placed as the wall factory places it: the wall component from its start to its
+        /// end point with its number, and its layer plates as in WallInTree.
+        /// </summary>
+        static int PlacedWall(NCTreeStructW tree, HRBWall wall, int number)
+        {
+            tree.NODE_SetAsCurrent(0);
+            tree.NODE_SelectComponent("HRBWALL");
+            int wallID = tree.NODE_PlaceComponent(wall.WallName + " " + number, new XYZW(wall.StartCoordinate.X, wall.StartCoordinate.Y, 0),
+                new XYZW(wall.EndCoordinate.X, wall.EndCoordinate.Y, 0), 0, 18, wall.WallHight);
+            tree.NODE_SetMachineNumber(41010);
+            tree.NODE_AttribSet("WandNr", number.ToString(), true);
+            return WithLayers(tree, wallID, wall);
+        }
+
+        /// <summary>
+        /// A corner definition that joins the first n layers of both walls, each lengthened by 5.
+        /// </summary>
+        static CornerParamObject Corner(string name, int n)
+        {
+            CornerParamObject corner = new CornerParamObject
+            {
+                mCornerName = name, mExtraStud1 = new bool[0], mCornerStudWidth1 = new double[0], mExtraStudWidth1 = new double[0],
+                mExtraStudThick1 = new double[0], mOffsetX1 = new double[0], mExtraStud2 = new bool[0], mCornerStudWidth2 = new double[0],
+                mExtraStudWidth2 = new double[0], mExtraStudThick2 = new double[0], mOffsetX2 = new double[0]
+            };
+            BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic;
+            int[,] number = (int[,])typeof(CornerParamObject).GetField("mNumber", all).GetValue(corner);
+            double[,] adds = (double[,])typeof(CornerParamObject).GetField("mAdd", all).GetValue(corner);
+            for (int i = 0; i < n; i++)
+            {
+                number[i, 0] = number[i, 1] = i + 1;
+                adds[i, 0] = adds[i, 1] = 5;
+            }
+            return corner;
+        }
+
+        /// <summary>
+        /// Switching the connection of two walls in the corner dialog to one that joins fewer
+        /// layers leaves the other layers without the displacement of the connection chosen before.
+        /// </summary>
+        [Fact]
+        public void CornerSwitchedToFewerJoinedLayersKeepsNoDisplacementOfTheOneBefore()
+        {
+            Plugin plug = new Plugin();
+            Assert.True(plug.HRBDefaultVals.SaveCornerDefinitionXml(Corner("Zwei", 2), false));
+            Assert.True(plug.HRBDefaultVals.SaveCornerDefinitionXml(Corner("Eine", 1), false));
+            NCTreeStructW tree = new NCTreeStructW();
+            int id1 = PlacedWall(tree, Wall("AW", true, Layer(eILayerTypes.stud, 16, 0), Layer(eILayerTypes.board, 2, 16)), 1);
+            HRBWall wall2 = Wall("IW", true, Layer(eILayerTypes.stud, 16, 0), Layer(eILayerTypes.board, 2, 16));
+            wall2.NewStartAndEndPoint(400, 0, 0, 400, 300, 0);
+            int id2 = PlacedWall(tree, wall2, 2);
+            CmdCreateCorner cmd = new CmdCreateCorner(true, plug, tree, id1, id2);
+            Form dlg = cmd.CoordinateEditingForNemetschek();
+            ListBox list = dlg.Controls.OfType<ListBox>().Single();
+            FieldInfo delta = typeof(CmdCreateCorner).GetField("mDelta", BindingFlags.Instance | BindingFlags.NonPublic);
+            // The first choice only arms the dialog, the second builds with two joined layers.
+            list.SelectedIndex = 1;
+            list.SelectedIndex = 0;
+            Assert.NotEqual(0.0, ((double[,])delta.GetValue(cmd))[1, 0]);
+            list.SelectedIndex = 1;
+            dlg.Dispose();
+
+            double[,] after = (double[,])delta.GetValue(cmd);
+            Assert.Equal(new[] { 0.0, 0.0 }, new[] { after[1, 0], after[1, 1] });
+        }
+
+        /// <summary>
         /// A wall as the project tree holds it: the wall node (41010) under a help node, with one
         /// layer plate a layer as the wall factory places them (outline of the wall's length and
         /// height, its offset, its wall layer number).
@@ -138,6 +207,11 @@ namespace SeldeNia.Tests
         {
             int wallID = tree.NODE_CreateLogicalClient(tree.NODE_CreateLogicalClient(0, "HelpNode", null), wall.WallName, null);
             tree.NODE_SetMachineNumber(41010);
+            return WithLayers(tree, wallID, wall);
+        }
+
+        static int WithLayers(NCTreeStructW tree, int wallID, HRBWall wall)
+        {
             for (int i = 0; i < wall.myLayers.Count; i++)
             {
                 LayerParamObject l = wall.myLayers[i];

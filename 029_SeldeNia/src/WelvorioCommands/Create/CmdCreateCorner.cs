@@ -374,6 +374,8 @@ namespace SeldeNia.HrbCommands.Create {
 					return;
 				}
 				mPTree = new NCTreeStructW (false);
+				// Layers the chosen connection does not join keep no displacement of the one before.
+				mDelta = new double[10, 2];
 				CornerParamObject tmpCornObj = mPlugInHRB.HRBDefaultVals.LoadCornerFromXml (mDlg.ConnectionName);
 				if (tmpCornObj == null)
 					return;

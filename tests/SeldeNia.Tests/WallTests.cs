@@ -10,6 +10,7 @@ using MCppLink;
 using SeldeNia.CommonHRB;
 using SeldeNia.DraviVio;
 using SeldeNia.HRBDefaults;
+using SeldeNia.HRBForms.Apertures;
 using SeldeNia.HrbCommands.Create;
 using SeldeNia.HRBForms.Walls;
 using SeldeNia.HrbWalls;
@@ -247,6 +248,27 @@ namespace SeldeNia.Tests
             PolygonW hole = tree.PLATE_GetPolygon(holes.ItemVal(0));
             Assert.Equal(new[] { 150.0, 250.0, 90.0, 210.0 }, new[] { hole.Get_Xmin(), hole.Get_Xmax(), hole.Get_Ymin(), hole.Get_Ymax() });
             Assert.Equal(3, TreeHelper.GetAttLong(tree, holes.ItemVal(0), "AperCount"));
+        }
+
+        /// <summary>
+        /// A window dialog whose frame material has no texture file on disk still loads, and the
+        /// height the user then enters is taken into the window.
+        /// </summary>
+        [Fact]
+        public void WindowDialogWithAMissingFrameTextureTakesTheEnteredHeight()
+        {
+            Globals.texturePath = mStandard;
+            IniAwsFiles materials = new IniAwsFiles();
+            materials.mMaterial.Add(new DataSetMat { msName = new Window().mMaterialFrame, msTextur = "fehlt.jpg" });
+            Assert.True(materials.SaveMaterial());
+            CreateWindowDlg dlg = new CreateWindowDlg(true, new Plugin(), new NCTreeStructW(), -1, new VecXYZ(100, 0, 80), new VecXYZ(120, 0, 130));
+            dlg.Aperture = new Window();
+            dlg.Show();
+
+            dlg.dblHeight.dValue = 140;
+            dlg.SetWindowData();
+            dlg.Dispose();
+            Assert.Equal(140, dlg.Aperture.Height);
         }
 
         /// <summary>

@@ -478,7 +478,7 @@ namespace SeldeNia.HRBForms.Apertures
 					if (mat != null)
 					{
 						string fName = mat.msTextur.Replace(">", "");
-						Image img = new System.Drawing.Bitmap(Globals.texturePath + fName);
+						Image img = System.IO.File.Exists(Globals.texturePath + fName) ? new System.Drawing.Bitmap(Globals.texturePath + fName) : null;
 						if (img != null)
 							picBoxFrameMaterial.BackgroundImage = img;
 					}
@@ -490,7 +490,7 @@ namespace SeldeNia.HRBForms.Apertures
 					if (mat != null)
 					{
 						string fName = mat.msTextur.Replace(">", "");
-						Image img = new System.Drawing.Bitmap(Globals.texturePath + fName);
+						Image img = System.IO.File.Exists(Globals.texturePath + fName) ? new System.Drawing.Bitmap(Globals.texturePath + fName) : null;
 						if (img != null)
 							picBoxBoardMat.BackgroundImage = img;
 					}
@@ -502,7 +502,7 @@ namespace SeldeNia.HRBForms.Apertures
 					if (mat != null)
 					{
 						string fName = mat.msTextur.Replace(">", "");
-						Image img = new System.Drawing.Bitmap(Globals.texturePath + fName);
+						Image img = System.IO.File.Exists(Globals.texturePath + fName) ? new System.Drawing.Bitmap(Globals.texturePath + fName) : null;
 						if (img != null)
 							picBoxMaterialBorder.BackgroundImage = img;
 					}

@@ -184,6 +184,9 @@ namespace SeldeNia.HRBForms.Edit
 
                 // Removes the layer highlight box added at the end of the previous run.
                 beaverView3DControl1.D3DModelCache.ClearBoxes();
+                // The buffer of the previous run goes too, so a run that stops before building a
+                // new one leaves OK nothing to apply instead of the old split.
+                mBuffer = null;
                 NCTreeStructW tree = mPlugInHRB.Raltalia.getNCTreeStruct;
                 FormularCut fc1 = new FormularCut(tree, mTimberID, ePageTypes.eScrap);
                 EqPlane pXZ1 = fc1.GetPlaneXZ(fc1.sizeY / 2.0);
@@ -233,9 +236,9 @@ namespace SeldeNia.HRBForms.Edit
                 VecXYZ p1 = wAxis.InterSection(pXZ1);
                 if (p1 == null)
                 {
-                    // With layer controls shown, a missing intersection aborts before mBuffer is
-                    // rebuilt. Without them, the wall axis origin is projected onto the plane
-                    // instead.
+                    // With layer controls shown, a missing intersection aborts with no mBuffer, so
+                    // OK changes nothing. Without them, the wall axis origin is projected onto the
+                    // plane instead.
                     if (chbCompleteWall.Visible)
                     {
                         MessageBox.Show(mPlugInHRB.GetStringFromResMan("KeinSchnitt"));

@@ -2327,7 +2327,7 @@ namespace Beaver.Intern.Plugin
                     // therefore we use this plugin to set it in Raltalia
                     for (int i = 0; i < mIpi.Length; i++)
                     {
-                        if (mIpi[i].HRB != null)
+                        if (mIpi[i] != null && mIpi[i].HRB != null)
                         {
                             mIpi[i].HRB.SetWallIntoRaltalia(wall);
                             return;
@@ -2367,7 +2367,7 @@ namespace Beaver.Intern.Plugin
                     // therefore we use this plugin to set it in Raltalia
                     for (int i = 0; i < mIpi.Length; i++)
                     {
-                        if (mIpi[i].HRB != null)
+                        if (mIpi[i] != null && mIpi[i].HRB != null)
                         {
                             return mIpi[i].HRB.SetWallIntoRaltalia(wall, tree, parentID, axisWall, axisStart, axisEnd, cornerWall1, withPartition);
                         }
@@ -2391,7 +2391,7 @@ namespace Beaver.Intern.Plugin
                 {
                     for (int i = 0; i < mIpi.Length; i++)
                     {
-                        if (mIpi[i].HRB != null)
+                        if (mIpi[i] != null && mIpi[i].HRB != null)
                         {
                             mIpi[i].HRB.StartEditPlugSocket(plugID);
                             return;
@@ -2429,7 +2429,7 @@ namespace Beaver.Intern.Plugin
                     // therefore we use this plugin to set it in Raltalia
                     for (int i = 0; i < mIpi.Length; i++)
                     {
-                        if (mIpi[i].HRB != null)
+                        if (mIpi[i] != null && mIpi[i].HRB != null)
                         {
                             mIpi[i].HRB.SetWallsIntoRaltalia(walls, tree, withCorners, withPartition);
                             return;
@@ -2464,7 +2464,7 @@ namespace Beaver.Intern.Plugin
                     // therefore we use this plugin to set it in Raltalia
                     for (int i = 0; i < mIpi.Length; i++)
                     {
-                        if (mIpi[i].HRB != null)
+                        if (mIpi[i] != null && mIpi[i].HRB != null)
                         {
                             mIpi[i].HRB.CreatePartitionForWall(tree, wallID, wall, halfLog);
                             return;
@@ -2492,7 +2492,7 @@ namespace Beaver.Intern.Plugin
                 {
                     for (int i = 0; i < mIpi.Length; i++)
                     {
-                        if (mIpi[i].HRB != null)
+                        if (mIpi[i] != null && mIpi[i].HRB != null)
                         {
                             return mIpi[i].HRB.CallWallDefinitionDlg();
                         }
@@ -2524,7 +2524,7 @@ namespace Beaver.Intern.Plugin
                 {
                     for (int i = 0; i < mIpi.Length; i++)
                     {
-                        if (mIpi[i].HRB != null)
+                        if (mIpi[i] != null && mIpi[i].HRB != null)
                         {
                             return mIpi[i].HRB.TrimHrbWall(tree, wallID, cutPlane, interPt, distance);
                         }
@@ -2552,7 +2552,7 @@ namespace Beaver.Intern.Plugin
                 {
                     for (int i = 0; i < mIpi.Length; i++)
                     {
-                        if (mIpi[i].HRB != null)
+                        if (mIpi[i] != null && mIpi[i].HRB != null)
                         {
                             mIpi[i].HRB.InitCmdEditWallDefinitionFromWall(pickedWalls);
                             return;
@@ -2637,7 +2637,7 @@ namespace Beaver.Intern.Plugin
                 {
                     for (int i = 0; i < mIpi.Length; i++)
                     {
-                        if (mIpi[i].HRB != null)
+                        if (mIpi[i] != null && mIpi[i].HRB != null)
                         {
                             mIpi[i].HRB.ConvertWalls();
                             return;

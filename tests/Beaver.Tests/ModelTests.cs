@@ -223,6 +223,41 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        class ParaWall : Beaver.Commands.Wall.CmdHowInsertWallPara
+        {
+            public ParaWall(MDIParent m) : base(new Beaver.Commands.CmdInsertWall(m))
+            {
+                // the edge picked in step 1: along X, the wall to be placed on its +Y side
+                mRefEdge = new EqRay(true, new VecXYZ(0, 0, 0), new VecXYZ(3, 0, 0));
+                mRefDir = new VecXYZ(0, 1, 0);
+            }
+            // The distance dialog of step 2 confirmed with d.
+            public void Distance(double d)
+            {
+                mStep = 2;
+                SetDistance(d);
+                mStep = 3;
+            }
+        }
+
+        // job "Parallel wall": the distance 0.5 set, a right click back to step 2 and 0.5 set
+        // again; the wall stays 0.5 from the picked edge
+        [Fact]
+        public void ParallelWallSetAgainAfterStepBackKeepsItsDistance()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            var wall = new ParaWall(mdi);
+            wall.Distance(0.5);
+            wall.mMouseButtonRigth = true;
+            wall.OnContainerClick(mdi.ActiveChild, EventArgs.Empty);
+            wall.mMouseButtonRigth = false;
+            Assert.Equal(2, wall.step);
+            wall.Distance(0.5);
+            Assert.Equal(new[] { 0.5, 0.5 }, new[] { wall.StartP.Y, wall.EndP.Y }.Select(y => Math.Round(y, 9)));
+            mdi.Close();
+        }
+
         class SinglePick : Beaver.Commands.CmdHowSelectSingle
         {
             public SinglePick(MDIParent m) : base(new Beaver.Commands.Delete.CmdDeleteComponent(m), Beaver.Commands.eSelectDialogTypes.change, BeaverDll.eBoxTypes.ELEMENT) { }

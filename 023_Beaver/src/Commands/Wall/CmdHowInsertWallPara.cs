@@ -115,6 +115,10 @@ namespace Beaver.Commands.Wall
 					SetStepOne();
 					break;
 				case 2:
+					// Back from step three: the edge that SetDistance shifted is put back on the
+					// picked edge, so the distance counts from it again.
+					VecXYZ shift = VecXYZ.Normalize(mRefDir) * mDistanceToEdge;
+					mRefEdge = new EqRay(twoPoints: true, mRefEdge.Org - shift, mRefEdge.NewP2 - shift);
 					SetStepTwo();
 					break;
 				case 3:
@@ -297,7 +301,7 @@ namespace Beaver.Commands.Wall
 			VecXYZ vecXYZ = VecXYZ.Normalize(mRefDir) * mDistanceToEdge;
 			// The whole reference edge is shifted by the offset, and the wall end points are taken
 			// from it. Each call shifts the already shifted edge again, so repeated calls
-			// accumulate.
+			// accumulate; the right click back to step two shifts it back.
 			mRefEdge = new EqRay(twoPoints: true, mRefEdge.Org + vecXYZ, mRefEdge.NewP2 + vecXYZ);
 			mPoint1 = mRefEdge.NewP1;
 			mPoint2 = mRefEdge.NewP2;

@@ -217,5 +217,28 @@ namespace Beaver.Tests
                 mdi.Close();
             }
         }
+
+        // a DXF file named with its extension in capitals is read as DXF, not handed to the DWG reader
+        [Fact]
+        public void DxfFileWithUpperCaseExtensionIsImported()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int rafter;
+                MDIParent mdi = Open(t, out rafter);
+                WW.Cad.Model.DxfModel model = new WW.Cad.Model.DxfModel();
+                WW.Cad.Model.Tables.DxfLayer lines = new WW.Cad.Model.Tables.DxfLayer("Linien");
+                model.Layers.Add(lines);
+                model.Entities.Add(new WW.Cad.Model.Entities.DxfLine(new WW.Math.Point3D(0, 0, 0), new WW.Math.Point3D(100, 0, 0)) { Layer = lines });
+                string file = Path.ChangeExtension(sFile, "DXF");
+                WW.Cad.IO.DxfWriter.Write(file, model);
+
+                mdi.ActiveChild = mdi.MdiChildren.OfType<ChildView3D>().Single();
+                new ImportDXFNew(mdi, file);
+                NCTreeStructW tree = mdi.NcTree;
+                Assert.Contains(Enumerable.Range(0, tree.GetLastID() + 1), i => tree.NODE_SetAsCurrent(i) && tree.NODE_GetName() == "Linien");
+                mdi.Close();
+            }
+        }
     }
 }

@@ -89,9 +89,9 @@ namespace Beaver.Common.ExportsNew
             try
             {
                 mMdi = parent;
-                // Only a path ending in lowercase "dxf" goes to DxfReader. Every other path,
-                // including ".DXF", is read as DWG.
-                if (path.EndsWith("dxf")) { mModel = DxfReader.Read(path); }
+                // A path ending in "dxf", in any case, goes to DxfReader. Every other path is read
+                // as DWG.
+                if (path.EndsWith("dxf", StringComparison.OrdinalIgnoreCase)) { mModel = DxfReader.Read(path); }
                 else { mModel = DwgReader.Read(path); }
                 // The dialog calls back into InitPreviewTree, which fills mLayers and may set
                 // m2DViewGraphics for its preview.

@@ -120,6 +120,52 @@ namespace Beaver.Tests
             }
         }
 
+        // job "Roof glasses": a roof side shaped like a C, its rafters at 200 and 400 each in two
+        // pieces, one in either arm; the strip between them falls into a piece in each arm, the
+        // opening across the lower rafter at 400 is cut out of the lower glass, and the upper arm
+        // keeps its glass
+        [Fact]
+        public void RoofGlassesFillTheStripPieceBesideAnOpeningToo()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int timber;
+                MDIParent mdi = Open(t, out timber);
+                NCTreeStructW tree = mdi.NcTree;
+                int crease = tree.NODE_CreateLogicalClient(mdi.project.CurrentBuildSectionID, "Dachseite", new Matrix43W());
+                tree.NODE_SetAsCurrent(crease);
+                tree.NODE_SetMachineNumber(80004);
+                Func<double[], PolygonW> polygon = xy =>
+                {
+                    PolygonW poly = new PolygonW();
+                    for (int i = 0; i < xy.Length; i += 2)
+                        poly.Add(new PolyPointW(xy[i], xy[i + 1], 0));
+                    return poly;
+                };
+                int surID = tree.PLATE_Create("Dachflaeche", polygon(new double[] { 0, 0, 600, 0, 600, 150, 150, 150, 150, 250, 600, 250, 600, 400, 0, 400 }), 80400, null);
+                foreach (double x in new[] { 200.0, 400.0 })
+                    foreach (double y in new[] { 0.0, 250.0 })
+                    {
+                        tree.NODE_SetAsCurrent(crease);
+                        tree.NODE_PlaceComponent("Sparren", new XYZW(x, y, 0), new XYZW(x, y + 150, 0), 0, 10, 20);
+                        tree.NODE_SetMachineNumber(10006);
+                    }
+                Beaver.Common.Roof.RoofSurface sur = Beaver.Common.TreeCNC.GetPlatePolygon87(tree, surID);
+                sur.Holes.Add(new MCppRoof.RoofSurfaceW(1, 0, sur.matrix43W, polygon(new double[] { 300, 50, 500, 50, 500, 100, 300, 100 })));
+
+                var cmd = new Beaver.Commands.Roofs.Rafter.CmdHowInsertRafterGlasses(mdi, "Glas");
+                var all = BindingFlags.NonPublic | BindingFlags.Instance;
+                typeof(Beaver.Commands.Roofs.Rafter.CmdHowInsertRafterGlasses).GetField("mRefPlane", all).SetValue(cmd, new EqPlane(new VecXYZ(0, 0, 0), new VecXYZ(0, 0, 1)));
+                typeof(Beaver.Commands.Roofs.Rafter.CmdHowInsertRafterGlasses).GetField("mSurfaceID", all).SetValue(cmd, surID);
+                cmd.PlaceComponents(sur, 5, "Glas", 2, "", "", 1);
+                // the glasses between the rafters: the lower one 190 x 150 less the opening's 95 x 50
+                var between = tree.BOUGH_GetTreeIDArray(mdi.project.CurrentBuildSectionID, 83010, 83010).mArray.Select(g => tree.PLATE_GetSurface(g))
+                    .Where(g => Enumerable.Range(0, g.Count).All(i => g.Item(i).X > 200 && g.Item(i).X < 400));
+                Assert.Equal(new[] { 23750.0, 28500.0 }, between.Select(g => Math.Round(Math.Abs(g.ComputeArea()), 3)).OrderBy(a => a));
+                mdi.Close();
+            }
+        }
+
         // The roof glasses dialog of the plate bar lists the roof edges by their names
         [Fact]
         public void RoofGlassesDialogListsTheEdgeNames()

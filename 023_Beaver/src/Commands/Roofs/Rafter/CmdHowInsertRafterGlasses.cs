@@ -250,8 +250,8 @@ namespace Beaver.Commands.Roofs.Rafter
                     if (crossItems != null && crossItems.Count >= 1)
                     {
                         // A strip that overlaps openings is swapped for its difference with all of
-                        // them at once. Strips that touch no opening are not added to the temporary
-                        // list, so they drop out whenever some other strip hits an opening.
+                        // them at once. Strips that touch no opening go into the temporary list as
+                        // they are.
                         if (surPoly.Holes != null)
                         {
                             PolygonArrayW tempCrossItems = new PolygonArrayW();
@@ -276,6 +276,10 @@ namespace Beaver.Commands.Roofs.Rafter
                                             tempCrossItems.Add(res1.Item(ww));
                                         }
                                     }
+                                }
+                                else
+                                {
+                                    tempCrossItems.Add(crossItems.Item(qq));
                                 }
                             }
                             if (tempCrossItems != null && tempCrossItems.Count > 0)
@@ -444,6 +448,10 @@ namespace Beaver.Commands.Roofs.Rafter
                                             tempCrossItems.Add(res1.Item(ww));
                                         }
                                     }
+                                }
+                                else
+                                {
+                                    tempCrossItems.Add(crossItems.Item(qq));
                                 }
                             }
                             if (tempCrossItems != null && tempCrossItems.Count > 0)

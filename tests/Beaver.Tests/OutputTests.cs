@@ -161,6 +161,23 @@ namespace Beaver.Tests
             }
         }
 
+        // the MBA exporter for several views writes a view's body once it is given the view's
+        // graphics; asked before, the body fails and the error is logged
+        [Fact]
+        public void MbaBodyWithoutItsViewLogsTheError()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int rafter;
+                MDIParent mdi = Open(t, out rafter);
+                Beaver.Common.MBA_Export mba = new Beaver.Common.MBA_Export(mdi, new BeaverDll.View2D.PageDimension(ePrintPageTypes.A4Q), true, eMBAType.Normal);
+                Globals.mErrorList.Clear();
+                mba.CreateDataBody(null);
+                Assert.Contains(Globals.mErrorList.Cast<string>(), e => e.Contains("NullReferenceException") && e.Contains("CreateDataBody"));
+                mdi.Close();
+            }
+        }
+
         [Fact]
         public void DxfExportWritesTheViewAndImportLandsInTheProject()
         {

@@ -122,8 +122,8 @@ namespace Beaver.Common {
 		}
 
 		public void CreateDataBody(VecXY PageOrigin) {
-      // Every exception from the body is swallowed, so a failure part-way leaves the strings
-      // emitted so far in mMBA_Strings with no error raised.
+      // Every exception from the body is logged, and a failure part-way leaves the strings
+      // emitted so far in mMBA_Strings.
       try {
         System.Drawing.Rectangle device_rect = new System.Drawing.Rectangle(0, 0, this.mSheetWi, this.mSheetHi);
         Device2Dmba device = new Device2Dmba(this.mMBA_Strings, this.myMBA, device_rect, this.mMDI.comData.mNormStyles);
@@ -131,8 +131,7 @@ namespace Beaver.Common {
           device.mOrigin = new VecXY(PageOrigin);
 
         // mGraphics is dereferenced here without a check; the multi-view constructor sets it to
-        // null, so in that case this throws and the empty catch leaves only the header in the
-        // output.
+        // null, so in that case this throws and the catch leaves only the header in the output.
         device.Offset = this.mGraphics.theDevice.Offset;
         device.matrixView = Matrix32.Scal(1000.0, 1000.0);
 
@@ -261,8 +260,8 @@ namespace Beaver.Common {
           // draw stamp
           device.DrawObj2DList(mGraphics.theAnchoredObjs, DrawType);
         }
-      } catch (Exception) {
-
+      } catch (Exception e) {
+        Globals.AddError(e);
       }
 		}
 

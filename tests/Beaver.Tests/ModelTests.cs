@@ -62,6 +62,30 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        // A plug-in sets the storey level 262.5 on a system with a decimal comma: the level's
+        // movement text has a dot, as its other values
+        [Fact]
+        public void StoreyLevelSetByAPlugInIsWrittenWithADot()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            NCTreeStructW tree = p.NcTree;
+            int storey = Ids(tree, 80001).Single();
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                new Beaver.Intern.Plugin.Storey(mdi, storey).StoreyNiveau = 262.5;
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            tree.NODE_SetAsCurrent(storey);
+            Assert.Equal(new[] { "0.0", "0.0", "262.5" }, new[] { tree.NODE_MovementGet(0).cValX, tree.NODE_MovementGet(0).cValY, tree.NODE_MovementGet(0).cValZ });
+            mdi.Close();
+        }
+
         // The wall node is made by the wall plug-in, which hands its wall maker (HRB) out only under a
         // licence; the axis that the wall commands place from the picked points is the program's own.
         [Fact]

@@ -722,7 +722,7 @@ namespace Beaver.Intern.Plugin
                     {
                         //clear all old Movements
                         mMDI.NcTree.NODE_MovementsClear();
-                        string skot11 = value.ToString();
+                        string skot11 = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                         mMDI.NcTree.NODE_MovementAdd(1, "0.0", "0.0", skot11);
                     }
                 }

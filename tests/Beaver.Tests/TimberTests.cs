@@ -147,6 +147,37 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        // job 2: in the host the planing dialog is built on the host's model and tree without a
+        // main window: its preview pass over the timber picked near its start runs to the end,
+        // and the attribute buttons, which open the main window's dialogs, are off (the kernel
+        // stand-in gives no top page, so no planing is placed and its message is closed)
+        [Fact]
+        public void PlaningDialogInTheHostBuildsItsPreview()
+        {
+            MDIParent mdi = OpenMain();
+            NCTreeStructW tree = Tree(mdi);
+            int timber = InsertTimber(tree);
+            BeaverDll.View3D.D3DSolidModel model = new BeaverDll.View3D.D3DSolidModel();
+            Assert.True(model.CreateFromNCTreeStruct(tree));
+            BeaverDll.View3D.XModel.MBaseObj solid = model.objCollection.Cast<BeaverDll.View3D.XModel.MBaseObj>().First(o => o.mTreeID == timber);
+            model.boxCollection.Add(solid.CreateBoxElement(BeaverDll.eBoxTypes.BoxMgear, null, BeaverDll.eBorderThickness.Thin));
+            model.boxCollection[0].mIdentPoint = new EqPlane(new VecXYZ(0.1, 0, 0.1), new VecXYZ(0, 0, 1));
+            using (Timer t = new Timer { Interval = 300 })
+            {
+                t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close(); };
+                t.Start();
+                using (Forms.PlaningDlg dlg = new Forms.PlaningDlg(model, tree, mdi.StrMan))
+                {
+                    Assert.Equal(mdi.StrMan.FindStringByKey("keine"), Find(dlg, "labelWarnings").Text);
+                    dlg.Show();
+                    Application.DoEvents();
+                    Assert.False(Find(dlg, "btnAttrib").Enabled);
+                    Assert.False(Find(dlg, "btnAttributeGroup").Enabled);
+                }
+            }
+            mdi.Close();
+        }
+
         // job 3: the joist hanger's borings go into the secondary beam, columns times lines, on
         // the side three on from the picked one (2 gives 1); from the far end the spacings turn
         // negative

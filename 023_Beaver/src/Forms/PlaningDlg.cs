@@ -272,7 +272,10 @@ namespace Beaver.Forms
                     // A length of 0.0 tells PlacePlaning to plane the whole component.
                     if (mbCompleteLen)
                         dLength = 0.0;
-                    double dT = mMdiParent.mProject.defaultValues.PlaningDepth;
+                    // Without a main window (model/tree constructor) there is no project, so
+                    // the default depth 0.2 is taken, as in the roof section view.
+                    double dT = mMdiParent != null ?
+                        mMdiParent.mProject.defaultValues.PlaningDepth : 0.2;
                     int cncId = tree.PlacePlaning(hobel, pos, dLength, dT, mbDickenhobeln, mbLinks,
                         mbOben, mbRechts, mbUnten, null);
                     if (cncId > 0)
@@ -299,9 +302,11 @@ namespace Beaver.Forms
                     }
                     else
                     {
-                        // A failed placement clears the view boxes and reports an error, but the
-                        // loop goes on with the remaining components.
-                        mMdiParent.view.ClearBoxes();
+                        // A failed placement clears the view boxes of the main window, where there
+                        // is one, and reports an error, but the loop goes on with the remaining
+                        // components.
+                        if (mMdiParent != null)
+                            mMdiParent.view.ClearBoxes();
                         DevComponents.DotNetBar.MessageBoxEx.Show(
                             mStringMan.err.Err_MSG_Hobl);
                     }
@@ -323,7 +328,7 @@ namespace Beaver.Forms
                     return;
 
                 cnc.CreatePlaningFaces(TBuffer(), planingID, timberID, rl, cbNoPlaning.Checked, mbDickenhobeln,
-                    lblMatName.Text, mMdiParent.StrMan.FindStringByKey("PlaningFace"), dT);                                        
+                    lblMatName.Text, mStringMan.FindStringByKey("PlaningFace"), dT);                                        
             }
             catch (Exception ex)
             {
@@ -833,10 +838,11 @@ namespace Beaver.Forms
         {
             try
             {
-                // The attribute buttons are disabled only when neither of the sound checks 7000 or
-                // 7001 succeeds.
-                if (!this.mMdiParent.mSounder.IsSoundAvailable((short)7000)
-                    && !this.mMdiParent.mSounder.IsSoundAvailable((short)7001))
+                // The attribute buttons are disabled without a main window, whose attribute
+                // dialogs they open, and when neither of the sound checks 7000 or 7001 succeeds.
+                if (this.mMdiParent == null
+                    || (!this.mMdiParent.mSounder.IsSoundAvailable((short)7000)
+                    && !this.mMdiParent.mSounder.IsSoundAvailable((short)7001)))
                 {
                     this.btnAttrib.Enabled = false;
                     this.btnAttributeGroup.Enabled = false;

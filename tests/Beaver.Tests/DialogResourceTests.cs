@@ -265,6 +265,39 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        // job: the lap joint command's plane and two points of the lap joint type, its defaults
+        // with tear-free quality and recess, on a timber's top: the free lap joint dialog loads
+        // with both boxes checked instead of failing in its load
+        [Fact]
+        public void FreeLapJointDialogOpensWithTheDefaultFlags()
+        {
+            bool[] flags = null;
+            mAnswer = f =>
+            {
+                if (f is LapJointFreeDlg)
+                    flags = new[] { "chbProcessingQuality", "chbRecess" }.Select(n => ((DevComponents.DotNetBar.Controls.CheckBoxX)f.Controls.Find(n, true).Single()).Checked).ToArray();
+                f.Close();
+            };
+            MDIParent mdi = Open();
+            int timber = Timber(mdi, 0);
+            mdi.menuItemLapJointKerf_Click(null, EventArgs.Empty);
+            Commands.Edit.CmdCreateLapJoint lap = mdi.commandList.OfType<Commands.Edit.CmdCreateLapJoint>().Single();
+            lap.mDefaults = new Forms.Defaults.LapJointKerfDlg { mAusrissFrei = 1, mFreistich = 1 };
+            mdi.view.SetBoxElement(timber);
+            mdi.D3DModelCache.boxCollection[0].mIdentPoint = new EqPlane(new VecXYZ(1, 0, 0.1), new VecXYZ(0, 0, 1));
+            CmdHowInsertCompPlane2Points cmd = new CmdHowInsertCompPlane2Points(lap, eComponentTyp.lapJointKerf);
+            mdi.mCommands.Add(cmd);
+            ChildViewBase view = (ChildViewBase)mdi.ActiveMdiChild;
+            cmd.OnSendReferencePlane(new EqPlane(new VecXYZ(0, 0, 0.1), new VecXYZ(0, 0, 1)));
+            cmd.SetPoint1(new VecXYZ(1, 0, 0.1));
+            cmd.OnContainerClick(view, EventArgs.Empty);
+            cmd.SetPoint2(new VecXYZ(2, 0, 0.1));
+            cmd.OnContainerClick(view, EventArgs.Empty);
+            cmd.OnContainerClick(view, EventArgs.Empty);
+            mdi.Close();
+            Assert.Equal(new[] { true, true }, flags);
+        }
+
         // job: an HEA 200 placed in the build section as the steel insert dialog's OK places it,
         // picked by the properties command, opens the properties dialog on its profile HEA and
         // size 200, with the sizes of HEA from the shipped Steels.xml to choose from

@@ -407,6 +407,12 @@ namespace Beaver.Forms
             // uses them.
             dbBoxWidth.dValue = mWy = mDefaults.mdBoxWidth;
             dbBoxHeight.dValue = mWz = mDefaults.mdBoxHeight;
+            // mParams is created before the boxes are set, so that their handlers write the
+            // default flags into it.
+            mParams = new FreeKerfParam(eFreeKerfPlacingTyp.automatic_multy);
+            mParams.mTyp = 2;
+            mParams.mPlaceParam = new PlaceParamW();
+            mParams.mbPlaceMarking = false;
             if (mDefaults.mAusrissFrei == 1)
                 chbProcessingQuality.Checked = true;
             else
@@ -416,12 +422,6 @@ namespace Beaver.Forms
             else
                 chbRecess.Checked = false;
 
-            // mParams is recreated on each load, so any flags the checkbox handlers set earlier
-            // are replaced here.
-            mParams = new FreeKerfParam(eFreeKerfPlacingTyp.automatic_multy);
-            mParams.mTyp = 2;
-            mParams.mPlaceParam = new PlaceParamW();
-            mParams.mbPlaceMarking = false;
             CreateNcTreeBuffer();
 
             // The buffer must be filled before the preview is generated from it.

@@ -414,6 +414,12 @@ namespace Beaver.Forms
 
                     bool result = mMdiParent.NcTree.BOUGH_Replace(treeID, TBuffer(), mBufferIDs[i]);
 
+                    // The old subtree is recorded once per component, as soon as its replace
+                    // succeeds, whatever its solids give. A component whose replace fails adds
+                    // nothing to undo.
+                    if (result)
+                        undoNC.AddPartialTree(oldTree, oldID, treeID);
+
                     if (result && mMdiParent.NcTree.SOLID_Compute(treeID))
                     {
                         int icnt = mMdiParent.NcTree.SOLID_CollectionCreate(treeID);
@@ -424,11 +430,6 @@ namespace Beaver.Forms
                             {
                                 newObj.mIsActiveToView = true;
                                 mMdiParent.view.AddTesselObjToReplaceList(newObj);
-                                // The old subtree is recorded once per component, on the first
-                                // solid created. A component whose replace, compute or object
-                                // creation fails adds nothing to undo.
-                                if (j == 0)
-                                    undoNC.AddPartialTree(oldTree, oldID, treeID);
                             }
                         }
                     }

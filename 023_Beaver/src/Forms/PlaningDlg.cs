@@ -184,9 +184,11 @@ namespace Beaver.Forms
                             mMdiParent.view.DeleteBoughObjects(roofIds.ItemVal(j));
 
                     // A failed replace, solid computation or an empty solid collection leaves the
-                    // old tessellation in place. Nothing is added to undo for that component.
+                    // old tessellation in place. The old component goes to undo as soon as its
+                    // replace succeeds, whatever its solids give.
                     if (mMdiParent.NcTree.BOUGH_Replace(I, TBuffer(), mBufferIDs[i]))
                     {
+                        undoObj.AddPartialTree(treeDelRoof, delRoofId, I);
                         if (mMdiParent.NcTree.SOLID_Compute(I))
                         {
                             int cntSolid = mMdiParent.NcTree.SOLID_CollectionCreate(I);
@@ -200,7 +202,6 @@ namespace Beaver.Forms
                                 {
                                     mMdiParent.view.DeleteTesselObj(I);
                                     mMdiParent.view.AddTesselObj(solidObj);
-                                    undoObj.AddPartialTree(treeDelRoof, delRoofId, I);
                                 }
                                 if (cntSolid > 1)
                                 {

@@ -72,6 +72,31 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        // The measure settings of the top view, with a purlin and a rafter drawn and a saved
+        // filter of all kinds and purlins (as the settings file can hold them), keep all kinds in
+        // the filter when closed unchanged
+        [Fact]
+        public void MeasureSettingsInTheTopViewKeepAllKinds()
+        {
+            MDIParent mdi = Top2D.Open();
+            NCTreeStructW tree = mdi.NcTree;
+            tree.NODE_SetAsCurrent(mdi.project.CurrentBuildSectionID);
+            tree.NODE_PlaceComponent("Pfette", new XYZW(0, 0, 250), new XYZW(400, 0, 250), 0, 10, 20);
+            tree.NODE_SetMachineNumber(10008);
+            tree.NODE_SetAsCurrent(mdi.project.CurrentBuildSectionID);
+            tree.NODE_PlaceComponent("Sparren", new XYZW(0, 100, 250), new XYZW(400, 100, 250), 0, 10, 20);
+            tree.NODE_SetMachineNumber(10006);
+            mdi.project.ComputeTheModel(false);
+            ((ChildView2D)mdi.ActiveChild).RefreshSolidModel(true);
+            DisplayFilter filter = mdi.project.defaultValues.mMeasureFilter;
+            filter.Clear();
+            filter.AddFilter(0, 10000);
+            filter.AddFilter(0, 10008);
+            typeof(MDIParent).GetMethod("menuItemFontStyleMultiDimension_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(mdi, new object[] { null, EventArgs.Empty });
+            Assert.True(filter.Find(0, 10000));
+            mdi.Close();
+        }
+
         // A timber's CNC text placed RightBelow (attribute field 3 "0") is painted in the top
         // view without an error: RightBelow is bottom_rigth, a placement the font draws.
         [Fact]

@@ -113,7 +113,8 @@ namespace Beaver.Forms
 
 		/// <summary>
 		/// Fills the filter list only for 2D views. If "all" is checked, every kind row is checked
-		/// too. Those checks run with allowCheck true, so they go through lvFilter_ItemChecked.
+		/// too. Those checks run with allowCheck true, so they go through lvFilter_ItemChecked;
+		/// "all" is then checked again, which unchecks the rows and leaves "all" alone.
 		/// </summary>
 		private void FreeMeasureSettingsDlg_Load(object sender, EventArgs e)
 		{
@@ -132,6 +133,9 @@ namespace Beaver.Forms
 								lvFilter.Items[i].Checked = true;
 							}
 						}
+						// Checking a kind drops "all" and its number. Checking "all" again keeps it
+						// in the filter, as the fallback below does without a listed kind.
+						lvFilter.Items[0].Checked = true;
 					}
 				}
 				// When no listed kind was found in the saved filter, "all" is checked as the

@@ -72,6 +72,20 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        // The auto-text dialog of the top view, closed unchanged, leaves the roof names and the
+        // 3D area texts of the menu on
+        [Fact]
+        public void AutoTextDialogInTheTopViewKeepsTheMenusTexts()
+        {
+            MDIParent mdi = Top2D.Open();
+            mdi.menuItemRoofNames.Visible = mdi.menuItemRoofNames.Checked = true;
+            mdi.menuItemMeasureArea3D.Checked = true;
+            typeof(ChildView2D).GetMethod("ButtonMeasureSetting2D", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(mdi.ActiveChild, null);
+            Assert.True(mdi.menuItemRoofNames.Checked);
+            Assert.True(mdi.menuItemMeasureArea3D.Checked);
+            mdi.Close();
+        }
+
         // The measure settings of the top view, with a purlin and a rafter drawn and a saved
         // filter of all kinds and purlins (as the settings file can hold them), keep all kinds in
         // the filter when closed unchanged

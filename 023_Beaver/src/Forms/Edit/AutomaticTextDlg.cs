@@ -718,122 +718,120 @@ namespace Beaver.Forms.Edit
 				chBDim.Checked = mMdiParent.menuItemShowDimensionProps.Checked;
 			}
 
-			// Only a side view copies these menu states. In any other view these boxes keep their
-			// designer default.
-			if (mVisualAngle.viewTyp == BeaverDll.eViewTypes.Side)
+			// CNC text is offered only in a side view. The menu states below are copied in every
+			// view, as OnClosed writes every box back to its menu item.
+			if (mVisualAngle.viewTyp != BeaverDll.eViewTypes.Side)
 			{
-				if ( mMdiParent.menuItemPartProps.Visible )
-				{
-					chbRafterLength.Checked = mMdiParent.menuItemPartProps.Checked;
-				}
-				if ( mMdiParent.menuItemTimberworkProps.Visible )
-				{
-					chBTimberwork.Checked = mMdiParent.menuItemTimberworkProps.Checked;
-				}
-				if ( mMdiParent.menuItemWallNumbersNormal.Visible )
-				{
-					chbWallNameNormal.Checked = mMdiParent.menuItemWallNumbersNormal.Checked;
-				}
-				if ( mMdiParent.menuItemWallNumbersShort.Visible )
-				{
-					chbWallNameShort.Checked = mMdiParent.menuItemWallNumbersShort.Checked;
-				}
-				if ( mMdiParent.menuItemAperture.Visible )
-				{
-					chbWallApers.Checked = mMdiParent.menuItemAperture.Checked;
-				}
-				if ( mMdiParent.menuItemRoofNames.Visible )
-				{
-					chbRoofName.Checked = mMdiParent.menuItemRoofNames.Checked;
-				}
-				if (mMdiParent.menuItemRoofEdgesLen.Visible)
-				{
-					chBRoofEdgeLen.Checked = mMdiParent.menuItemRoofEdgesLen.Checked;
-				}
-				if (mMdiParent.menuItemPurlinLength.Visible)
-				{
-					chBPurlinLen.Checked = mMdiParent.menuItemPurlinLength.Checked;
-				}
-				if (mMdiParent.menuItemCollarbeamLength.Visible)
-				{
-					chBCollarLen.Checked = mMdiParent.menuItemCollarbeamLength.Checked;
-				}
-				if (mMdiParent.menuItemCncText.Visible)
-				{
-					chbCNC_Text.Checked = mMdiParent.menuItemCncText.Checked;
-				}
-				if (mMdiParent.menuItem3DPointText.Visible)
-				{
-					cb3DPointText.Checked = mMdiParent.menuItem3DPointText.Checked;
-				}
-				// Stahlbauposnummern anzeigen:
-				if (mMdiParent.mnuSteelPosNums.Visible)
-				{
-					chbSteelPosNums.Checked = mMdiParent.mnuSteelPosNums.Checked;
-				}
-				// Anzeige Dachbeplankung:
-				if (mMdiParent.menuItemRoofCladdingProps.Visible)
-				{
-					chbRoofCladdingProps.Checked = mMdiParent.menuItemRoofCladdingProps.Checked;
-				}
-				// Anzeige Brettschichtholzplatte:
-				if (mMdiParent.menuItemPolyPlate.Visible)
-				{
-					chbPolyPlate.Checked = mMdiParent.menuItemPolyPlate.Checked;
-				}
-				// Anzeige kraftschlüssige Verbindungen:
-				if (mMdiParent.buttonItemTimberFreePlate.Visible)
-				{
-					chbTimberFreePlate.Checked = mMdiParent.buttonItemTimberFreePlate.Checked;
-				}
-				// Anzeige Dachfläche:
-				if (mMdiParent.menuItemRoofArea.Visible)
-				{
-					chbRoofArea.Checked = mMdiParent.menuItemRoofArea.Checked;
-				}
-				// Anzeige Sichtfläche:
-				if (mMdiParent.menuItemViewArea.Visible)
-				{
-					chbViewArea.Checked = mMdiParent.menuItemViewArea.Checked;
-				}
-				// Anzeige Auflenfläche:
-				if (mMdiParent.menuItemRoughArea.Visible)
-				{
-					chbRoughArea.Checked = mMdiParent.menuItemRoughArea.Checked;
-				}
-				// Anzeige Dämmungsfläche:
-				if (mMdiParent.menuItemIsolationArea.Visible)
-				{
-					chbIsolationArea.Checked = mMdiParent.menuItemIsolationArea.Checked;
-				}
-				// Anzeige Mauerwerksfläche:
-				if (mMdiParent.menuItemBrickArea.Visible)
-				{
-					chbBrickArea.Checked = mMdiParent.menuItemBrickArea.Checked;
-				}
-				// Anzeige Sichtflächedach:
-				if (mMdiParent.menuItemViewRoofArea.Visible)
-				{
-					chbViewRoofArea.Checked = mMdiParent.menuItemViewRoofArea.Checked;
-				}
-				// Anzeige Treppe:
-				if (mMdiParent.menuItemMeasureStair.Visible)
-				{
-					chbStair.Checked = mMdiParent.menuItemMeasureStair.Checked;
-				}
-				// Anzeige Holzplatte:
-				if (mMdiParent.menuItemWoodPlate.Visible)
-				{
-					cbWoodPlate.Checked = mMdiParent.menuItemWoodPlate.Checked;
-				}
-			}
-			else
-			{
-				// CNC text is offered only in a side view.
 				chbCNC_Text.Enabled = false;
 			}
+			if ( mMdiParent.menuItemPartProps.Visible )
+			{
+				chbRafterLength.Checked = mMdiParent.menuItemPartProps.Checked;
+			}
+			if ( mMdiParent.menuItemTimberworkProps.Visible )
+			{
+				chBTimberwork.Checked = mMdiParent.menuItemTimberworkProps.Checked;
+			}
+			if ( mMdiParent.menuItemWallNumbersNormal.Visible )
+			{
+				chbWallNameNormal.Checked = mMdiParent.menuItemWallNumbersNormal.Checked;
+			}
+			if ( mMdiParent.menuItemWallNumbersShort.Visible )
+			{
+				chbWallNameShort.Checked = mMdiParent.menuItemWallNumbersShort.Checked;
+			}
+			if ( mMdiParent.menuItemAperture.Visible )
+			{
+				chbWallApers.Checked = mMdiParent.menuItemAperture.Checked;
+			}
+			if ( mMdiParent.menuItemRoofNames.Visible )
+			{
+				chbRoofName.Checked = mMdiParent.menuItemRoofNames.Checked;
+			}
+			if (mMdiParent.menuItemRoofEdgesLen.Visible)
+			{
+				chBRoofEdgeLen.Checked = mMdiParent.menuItemRoofEdgesLen.Checked;
+			}
+			if (mMdiParent.menuItemPurlinLength.Visible)
+			{
+				chBPurlinLen.Checked = mMdiParent.menuItemPurlinLength.Checked;
+			}
+			if (mMdiParent.menuItemCollarbeamLength.Visible)
+			{
+				chBCollarLen.Checked = mMdiParent.menuItemCollarbeamLength.Checked;
+			}
+			if (mMdiParent.menuItemCncText.Visible)
+			{
+				chbCNC_Text.Checked = mMdiParent.menuItemCncText.Checked;
+			}
+			if (mMdiParent.menuItem3DPointText.Visible)
+			{
+				cb3DPointText.Checked = mMdiParent.menuItem3DPointText.Checked;
+			}
+			// Stahlbauposnummern anzeigen:
+			if (mMdiParent.mnuSteelPosNums.Visible)
+			{
+				chbSteelPosNums.Checked = mMdiParent.mnuSteelPosNums.Checked;
+			}
+			// Anzeige Dachbeplankung:
+			if (mMdiParent.menuItemRoofCladdingProps.Visible)
+			{
+				chbRoofCladdingProps.Checked = mMdiParent.menuItemRoofCladdingProps.Checked;
+			}
+			// Anzeige Brettschichtholzplatte:
+			if (mMdiParent.menuItemPolyPlate.Visible)
+			{
+				chbPolyPlate.Checked = mMdiParent.menuItemPolyPlate.Checked;
+			}
+			// Anzeige kraftschlüssige Verbindungen:
+			if (mMdiParent.buttonItemTimberFreePlate.Visible)
+			{
+				chbTimberFreePlate.Checked = mMdiParent.buttonItemTimberFreePlate.Checked;
+			}
+			// Anzeige Dachfläche:
+			if (mMdiParent.menuItemRoofArea.Visible)
+			{
+				chbRoofArea.Checked = mMdiParent.menuItemRoofArea.Checked;
+			}
+			// Anzeige Sichtfläche:
+			if (mMdiParent.menuItemViewArea.Visible)
+			{
+				chbViewArea.Checked = mMdiParent.menuItemViewArea.Checked;
+			}
+			// Anzeige Auflenfläche:
+			if (mMdiParent.menuItemRoughArea.Visible)
+			{
+				chbRoughArea.Checked = mMdiParent.menuItemRoughArea.Checked;
+			}
+			// Anzeige Dämmungsfläche:
+			if (mMdiParent.menuItemIsolationArea.Visible)
+			{
+				chbIsolationArea.Checked = mMdiParent.menuItemIsolationArea.Checked;
+			}
+			// Anzeige Mauerwerksfläche:
+			if (mMdiParent.menuItemBrickArea.Visible)
+			{
+				chbBrickArea.Checked = mMdiParent.menuItemBrickArea.Checked;
+			}
+			// Anzeige Sichtflächedach:
+			if (mMdiParent.menuItemViewRoofArea.Visible)
+			{
+				chbViewRoofArea.Checked = mMdiParent.menuItemViewRoofArea.Checked;
+			}
+			// Anzeige Treppe:
+			if (mMdiParent.menuItemMeasureStair.Visible)
+			{
+				chbStair.Checked = mMdiParent.menuItemMeasureStair.Checked;
+			}
+			// Anzeige Holzplatte:
+			if (mMdiParent.menuItemWoodPlate.Visible)
+			{
+				cbWoodPlate.Checked = mMdiParent.menuItemWoodPlate.Checked;
+			}
 			// In a 3D view with 3D area measuring available, the side-view member and name labels
-			// and dimensions are disabled. In every other case the 3D area box is disabled.
+			// and dimensions are disabled. In every other case the 3D area box is disabled. It
+			// takes the menu state in every view, as OnClosed writes it back.
+			chB3dArea.Checked = mMdiParent.menuItemMeasureArea3D.Checked;
 			if (mVisualAngle.viewTyp == BeaverDll.eViewTypes.ThreeD && mMdiParent.menuItemMeasureArea3D.Visible)
 			{
 				chbRafterLength.Enabled = false;
@@ -845,7 +843,6 @@ namespace Beaver.Forms.Edit
 				chBRoofEdgeLen.Enabled = false;
 				chBPurlinLen.Enabled = false;
 				chBCollarLen.Enabled = false;
-				chB3dArea.Checked = mMdiParent.menuItemMeasureArea3D.Checked;
 				chBDim.Enabled = false;
 			}
 			else
@@ -1227,9 +1224,9 @@ namespace Beaver.Forms.Edit
 		}
 
 		/// <summary>
-		/// Every box is copied back to its menu item, including boxes that were disabled and never
-		/// loaded, so the menu ends up holding whatever those boxes show. Automatic refresh is
-		/// restored last, after the menu state is final.
+		/// Every box is copied back to its menu item. Load fills the boxes from their menu items in
+		/// every view, so only a box whose menu item is hidden gives its designer default back.
+		/// Automatic refresh is restored last, after the menu state is final.
 		/// </summary>
 		protected override void OnClosed(EventArgs e)
 		{

@@ -86,6 +86,25 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        // The storey dialog asked to show the building section name, opened on a project with a
+        // storey, shows the name with the unused section name in it
+        [Fact]
+        public void StoreyDialogShowsTheSectionNameOnRequest()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            using (Forms.CreateStoreyDlg dlg = new Forms.CreateStoreyDlg(mdi, true))
+            {
+                dlg.Show();
+                Application.DoEvents();
+                Control name = dlg.Controls.Find("tBoxBauAb", true).Single();
+                Assert.True(name.Visible);
+                Assert.Equal(p.GetUnusedBuildSecName(p.CurrentBuildSectionID), name.Text);
+                dlg.Close();
+            }
+            mdi.Close();
+        }
+
         // The wall node is made by the wall plug-in, which hands its wall maker (HRB) out only under a
         // licence; the axis that the wall commands place from the picked points is the program's own.
         [Fact]

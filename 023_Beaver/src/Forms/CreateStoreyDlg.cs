@@ -114,8 +114,9 @@ namespace Beaver.Forms
 			:base(parent){
 			InitializeComponent();
 			
-			lblBauAb.Visible = tBoxBauAb.Visible = visibleBauName;
 			HideSourceStorey(true);
+			// Set after HideSourceStorey, which hides the section name.
+			lblBauAb.Visible = tBoxBauAb.Visible = visibleBauName;
 			buttonFromStandardVisible = buttonStandardVisible = false;
 
 			cbStartRoofAs.Visible = false;

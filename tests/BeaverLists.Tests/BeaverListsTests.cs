@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Windows.Forms;
@@ -8,7 +9,9 @@ using BeaverDll.Common;
 using BeaverLists.Bases;
 using BeaverLists.CommonList;
 using BeaverLists.DataSets;
+using BeaverLists.ListForms;
 using BeaverLists.Starting;
+using C1.Win.C1FlexGrid;
 using MCppLink;
 using VelveRix;
 using Xunit;
@@ -275,6 +278,87 @@ namespace BeaverLists.Tests
                 Assert.Equal(1, row.ApertureCnt);
                 Assert.Equal(0.5, row.ApertureQm, 6);
                 Assert.Equal(9.5, row.AreaNetto, 6);
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // A 3D area list of two plates, 10 m² and 3 m², both "+": a sign set on the selected rows
+        // moves each row's area in the total once, from that row's own sign before the edit.
+        [Fact]
+        public void SignSetOnSeveralRowsCountsEachRowOnce()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "blt" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "XmlFiles"));
+            File.WriteAllText(Path.Combine(dir, "XmlFiles", "ListDefaults.xml"), File.ReadAllText(ListDefaultsTests.Shipped + "XmlFiles/ListDefaults.xml")
+                .Replace("<filter flt1=\"10127\" flt2=\"10128\" flt3=\"10129\" flt4=\"10204\" />", "<filter a=\"83010\" />"), Encoding.Unicode);
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                Globals.mStandardPath = dir + Path.DirectorySeparatorChar;
+                var tree = new NCTreeStructW(true);
+                tree.NODE_SetAsCurrent(0);
+                int storey = tree.NODE_CreateLogicalClient("EG");
+                tree.NODE_SetMachineNumber(80001);
+                tree.NODE_SetAsCurrent(storey);
+                int bsec = tree.NODE_CreateLogicalClient("BA 1");
+                tree.NODE_SetMachineNumber(80002);
+                tree.NODE_SetAsCurrent(bsec);
+                tree.PLATE_Create("Platte", Rect(0, 0, 500, 200), 83010, 2, null);
+                tree.NODE_SetAsCurrent(bsec);
+                tree.PLATE_Create("Platte", Rect(0, 0, 300, 100), 83010, 2, null);
+                var tv = new TreeView();
+                TreeNode sty = tv.Nodes.Add("EG");
+                sty.Tag = storey;
+                sty.Checked = true;
+                TreeNode b1 = sty.Nodes.Add("BA 1");
+                b1.Tag = bsec;
+                b1.Checked = true;
+                var proj = new ListProjekt(tree, null, null, false);
+                Assert.True(proj.SetProjInfo(new ProjInfo(proj, eListTypes.threeDArea, storey, bsec, -1, tv.Nodes, new stringCollection(), false)));
+
+                ListMDI list = new ListMDI(proj, ids => { }, null, false);
+                using (Timer t = new Timer { Interval = 200 })
+                {
+                    // the closing question is closed
+                    t.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                            f.Close();
+                    };
+                    t.Start();
+                    list.Show();
+                    TheList child = (TheList)list.MdiChildren.Single();
+                    C1FlexGrid grid = child.MyGrids.Single();
+                    int first = Enumerable.Range(0, grid.Rows.Count).First(r => (string)grid[r, "Sign"] == "+");
+                    int total = Enumerable.Range(0, grid.Rows.Count).First(r => grid.Rows[r].Caption == "Total:");
+                    int sign = grid.Cols["Sign"].Index;
+                    var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    // the user picks the sign in the first selected row, as the grid edits it
+                    Action<int, int, string> edit = (r1, r2, value) =>
+                    {
+                        grid.Select(r1, sign, r2, sign);
+                        typeof(TheList).GetMethod("mC1FlexGrid_BeforeEdit", flags).Invoke(child, new object[] { grid, new RowColEventArgs(r1, sign) });
+                        grid[r1, sign] = value;
+                        typeof(TheList).GetMethod("mC1FlexGrid_AfterEdit", flags).Invoke(child, new object[] { grid, new RowColEventArgs(r1, sign) });
+                    };
+                    Assert.Equal(13, Convert.ToDouble(grid[total, "NETFL"]), 6);
+
+                    edit(first, first + 1, "-");
+                    Assert.Equal(new object[] { "-", "-" }, new[] { grid[first, sign], grid[first + 1, sign] });
+                    Assert.Equal(-13, Convert.ToDouble(grid[total, "NETFL"]), 6);
+
+                    // the second row alone back to "+", then both: only the first one changes
+                    edit(first + 1, first + 1, "+");
+                    Assert.Equal(-7, Convert.ToDouble(grid[total, "NETFL"]), 6);
+                    edit(first, first + 1, "+");
+                    Assert.Equal(13, Convert.ToDouble(grid[total, "NETFL"]), 6);
+                    Assert.Equal(13, Convert.ToDouble(grid[total + 1, "NETFL"]), 6);
+                    list.Close();
+                }
             }
             finally
             {

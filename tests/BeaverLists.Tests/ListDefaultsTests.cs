@@ -19,7 +19,7 @@ namespace BeaverLists.Tests
     public class ListDefaultsTests
     {
         // the standard folder that the build fills beside the program: bin/Standard/ at the root
-        private static readonly string Shipped = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../bin/Standard")) + "/";
+        internal static readonly string Shipped = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../bin/Standard")) + "/";
 
         static int Timber(NCTreeStructW tree, int bsec, string name, int machine, double y)
         {

@@ -567,16 +567,18 @@ namespace BeaverLists.ListForms
 								{
 									this.mC1FlexGrid[r, e.Col] = newSignValue;
 									// A sign change flips the row's net contribution in the
-									// subtotal, material-total and grand-total rows. Only the
-									// grand total is called with false.
-									if (newSignValue != mOldEntry.ToString())
+									// subtotal, material-total and grand-total rows, once, in the
+									// outer pass of that row and from its own sign before the edit.
+									// Only the grand total is called with false.
+									string oldSignValue = Convert.ToString(this.mOldEntryMat[r - range.r1]);
+									if (r == rw.Index && newSignValue != oldSignValue)
 									{
 										ListGridManager.changeNetValueResetSum(this.mC1FlexGrid, rw.Index,
-															newSignValue, this.mProject.StringMan.FindStringByKey("subTotal"), true, mOldEntry.ToString());
+															newSignValue, this.mProject.StringMan.FindStringByKey("subTotal"), true, oldSignValue);
 										ListGridManager.changeNetValueResetSum(this.mC1FlexGrid, rw.Index,
-															newSignValue, this.mProject.StringMan.FindStringByKey("TotalMat"), true, mOldEntry.ToString());
+															newSignValue, this.mProject.StringMan.FindStringByKey("TotalMat"), true, oldSignValue);
 										ListGridManager.changeNetValueResetSum(this.mC1FlexGrid, rw.Index,
-															newSignValue, this.mProject.StringMan.FindStringByKey("Total"), false, mOldEntry.ToString());
+															newSignValue, this.mProject.StringMan.FindStringByKey("Total"), false, oldSignValue);
 									}
 								}
 							}

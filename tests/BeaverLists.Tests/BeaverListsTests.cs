@@ -460,6 +460,88 @@ namespace BeaverLists.Tests
             Assert.Equal(new object[] { ids[0], "Winkel", 1L, bsec, "BA 1" }, new object[] { a.TreeID, a.Name, a.Cnt, a.BSecID, a.BuildSec });
             Assert.Equal(new object[] { ids[2], "Anker", 1L }, new object[] { b.TreeID, b.Name, b.Cnt });
         }
+
+        // A fittings list (the shipped defaults give it no columns, so a layout is added) of the
+        // build section's "Winkel" 2 and "Anker" 1: a fitting given another name moves its value
+        // to the one total line of that name.
+        [Fact]
+        public void RenamedFittingIsTotalledOnce()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "blf" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "XmlFiles"));
+            File.WriteAllText(Path.Combine(dir, "XmlFiles", "ListDefaults.xml"), File.ReadAllText(ListDefaultsTests.Shipped + "XmlFiles/ListDefaults.xml").Replace("<winsDoors>",
+                "<fittings><caps Description=\"Description\" Size=\"Size\" Material=\"Material\" OtherSpecifictn=\"OtherSpecifictn\" Value=\"Value\" Unit=\"Unit\"/>"
+                + "<width Description=\"120\" Size=\"60\" Material=\"60\" OtherSpecifictn=\"60\" Value=\"60\" Unit=\"60\"/><visi Description=\"1\" Size=\"1\" Material=\"1\" OtherSpecifictn=\"1\" Value=\"1\" Unit=\"1\"/>"
+                + "<units Description=\"\" Size=\"\" Material=\"\" OtherSpecifictn=\"\" Value=\"\" Unit=\"\"/></fittings><winsDoors>"), Encoding.Unicode);
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                Globals.mStandardPath = dir + Path.DirectorySeparatorChar;
+                var tree = new NCTreeStructW(true);
+                tree.NODE_SetAsCurrent(0);
+                int storey = tree.NODE_CreateLogicalClient("EG");
+                tree.NODE_SetAsCurrent(storey);
+                tree.NODE_SetMachineNumber(80001);
+                int bsec = tree.NODE_CreateLogicalClient("BA 1");
+                tree.NODE_SetAsCurrent(bsec);
+                tree.NODE_SetMachineNumber(80002);
+                foreach (string name in new[] { "Winkel", "Winkel", "Anker" })
+                {
+                    tree.NODE_SetAsCurrent(bsec);
+                    tree.NODE_SetAsCurrent(tree.NODE_CreateLogicalClient(name));
+                    tree.NODE_SetMachineNumber(80605);
+                }
+                var tv = new TreeView();
+                TreeNode sty = tv.Nodes.Add("EG");
+                sty.Tag = storey;
+                sty.Checked = true;
+                TreeNode b1 = sty.Nodes.Add("BA 1");
+                b1.Tag = bsec;
+                b1.Checked = true;
+                var proj = new ListProjekt(tree, null, null, false);
+                Assert.True(proj.SetProjInfo(new ProjInfo(proj, eListTypes.fittings, storey, bsec, -1, tv.Nodes, null, false)));
+
+                ListMDI list = new ListMDI(proj, ids => { }, null, false);
+                using (Timer t = new Timer { Interval = 200 })
+                {
+                    // the closing question is closed
+                    t.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                            f.Close();
+                    };
+                    t.Start();
+                    list.Show();
+                    TheList child = (TheList)list.MdiChildren.Single();
+                    C1FlexGrid grid = child.MyGrids.Single();
+                    int desc = grid.Cols["Description"].Index;
+                    var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    // the fitting's row takes the name, as the grid edits it
+                    Action<string, string> rename = (name, to) =>
+                    {
+                        int r = Enumerable.Range(0, grid.Rows.Count).First(i => (string)grid[i, desc] == name);
+                        grid.Select(r, desc);
+                        typeof(TheList).GetMethod("mC1FlexGrid_BeforeEdit", flags).Invoke(child, new object[] { grid, new RowColEventArgs(r, desc) });
+                        grid[r, desc] = to;
+                        typeof(TheList).GetMethod("mC1FlexGrid_AfterEdit", flags).Invoke(child, new object[] { grid, new RowColEventArgs(r, desc) });
+                    };
+                    // the total lines, from "Total:" on
+                    Func<object[]> totals = () => Enumerable.Range(grid.Rows.Count - 4, 4).Where(r => grid[r, "Value"] != null)
+                        .Select(r => grid.Rows[r].Caption + grid[r, desc] + " " + grid[r, "Value"]).ToArray();
+                    Assert.Equal(new object[] { "Total:Winkel 2", "Anker 1" }, totals());
+
+                    // a name that no total line holds yet: the old line takes it
+                    rename("Anker", "Schraube");
+                    Assert.Equal(new object[] { "Total:Winkel 2", "Schraube 1" }, totals());
+                    list.Close();
+                }
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 
     public class CoverListTests

@@ -177,7 +177,10 @@ namespace BeaverLists.ListForms
 															}
 														}
 														if (!hasChildWithDescrip)
+														{
 															zRow["Description"] = ro["Description"];
+															hasDescripAdded = true;
+														}
 														else
 														{
 															Row anotherRow = this.mC1FlexGrid.Rows[zRow.Index];

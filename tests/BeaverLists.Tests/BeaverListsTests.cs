@@ -526,13 +526,17 @@ namespace BeaverLists.Tests
                         typeof(TheList).GetMethod("mC1FlexGrid_AfterEdit", flags).Invoke(child, new object[] { grid, new RowColEventArgs(r, desc) });
                     };
                     // the total lines, from "Total:" on
-                    Func<object[]> totals = () => Enumerable.Range(grid.Rows.Count - 4, 4).Where(r => grid[r, "Value"] != null)
+                    Func<object[]> totals = () => Enumerable.Range(0, grid.Rows.Count).SkipWhile(r => grid.Rows[r].Caption != "Total:").Where(r => grid[r, "Value"] != null)
                         .Select(r => grid.Rows[r].Caption + grid[r, desc] + " " + grid[r, "Value"]).ToArray();
                     Assert.Equal(new object[] { "Total:Winkel 2", "Anker 1" }, totals());
 
                     // a name that no total line holds yet: the old line takes it
                     rename("Anker", "Schraube");
                     Assert.Equal(new object[] { "Total:Winkel 2", "Schraube 1" }, totals());
+
+                    // a name that a later total line holds: the old line goes, that one takes it
+                    rename("Winkel", "Schraube");
+                    Assert.Equal(new object[] { "Total:Schraube 3" }, totals());
                     list.Close();
                 }
             }

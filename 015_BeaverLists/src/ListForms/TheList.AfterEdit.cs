@@ -187,6 +187,8 @@ namespace BeaverLists.ListForms
 															if (anotherRow.Caption != "")
 																this.mC1FlexGrid.Rows[zRow.Index + 1].Caption = anotherRow.Caption;
 															this.mC1FlexGrid.Rows.Remove(zRow);
+															// The next line has moved up into its place and is read next.
+															t--;
 														}
 													}
 												}

@@ -137,6 +137,50 @@ namespace BeaverLists.Tests
             }
         }
 
+        // The sorting options of the carpenter list, whose stored sort is Remark alone: Length
+        // and then Width checked, Width moved up past Length takes its place in the order, the
+        // order numbers stay beside their boxes, and OK stores the new order.
+        [Fact]
+        public void SortColumnMovedUpTakesThePlaceAbove()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bso" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "XmlFiles"));
+            File.Copy(Shipped + "XmlFiles/ListDefaults.xml", Path.Combine(dir, "XmlFiles", "ListDefaults.xml"));
+            string oldPath = Globals.mStandardPath;
+            try
+            {
+                Globals.mStandardPath = dir + Path.DirectorySeparatorChar;
+                int rafter, purlin;
+                ListProjekt proj = Carpenter(false, out rafter, out purlin);
+                using (var dlg = new SortingOptsDlg(proj))
+                {
+                    dlg.Show();
+                    Control checks = dlg.Controls.Find("grpBoxChecks", true).Single();
+                    Control order = dlg.Controls.Find("grpBoxOrder", true).Single();
+                    CheckBox length = (CheckBox)checks.Controls["Length"], width = (CheckBox)checks.Controls["Width"];
+                    Func<CheckBox, Control> label = box => order.Controls[checks.Controls.IndexOf(box)];
+                    int lengthY = length.Top;
+                    length.Checked = true;
+                    width.Checked = true;
+                    Assert.Equal(new[] { "2", "3" }, new[] { label(length).Text, label(width).Text });
+
+                    ((Button)dlg.Controls.Find("btnUp", true).Single()).PerformClick();
+                    Assert.Equal(lengthY, width.Top);
+                    Assert.Equal(new[] { width.Top, length.Top }, new[] { label(width).Top, label(length).Top });
+                    Assert.Equal(new[] { "2", "3" }, new[] { label(width).Text, label(length).Text });
+
+                    ((Button)dlg.Controls.Find("btnOK", true).Single()).PerformClick();
+                }
+                SortOption stored = new SortOption(proj, eListTypes.carpenter);
+                Assert.Equal(new[] { "Remark", "Width", "Length" }, Enumerable.Range(0, stored.getCountSortNames()).Select(stored.getSortName).ToArray());
+            }
+            finally
+            {
+                Globals.mStandardPath = oldPath;
+                Directory.Delete(dir, true);
+            }
+        }
+
         static MenuItem Find(Menu menu, string text)
         {
             foreach (MenuItem item in menu.MenuItems)

@@ -391,9 +391,32 @@ namespace BeaverLists.ListForms.GenerellDialogs
                     return;
                 }
                 // Only the Y positions are swapped, so the visual order changes while the order of
-                // grpBoxChecks.Controls and the paired labels stays the same.
+                // grpBoxChecks.Controls stays the same. The order labels, paired with the boxes by
+                // that order, move along.
+                Control label = grpBoxOrder.Controls[conts.IndexOf(box)];
+                Control otherLabel = grpBoxOrder.Controls[conts.IndexOf(other)];
+                label.Location = new Point(label.Location.X, other.Location.Y);
+                otherLabel.Location = new Point(otherLabel.Location.X, loc_Y);
                 box.Location = new Point(loc_X, other.Location.Y);
                 other.Location = new Point(loc_X, loc_Y);
+                if (box.Checked && other.Checked)
+                {
+                    // Two checked boxes take their two places in the sort order from top to
+                    // bottom, and their labels show the new numbers.
+                    string[] names = new string[mCurrentSortObj.getCountSortNames()];
+                    for (int i = 0; i < names.Length; i++)
+                        names[i] = mCurrentSortObj.getSortName(i);
+                    int first = Math.Min(Array.IndexOf(names, box.Name), Array.IndexOf(names, other.Name));
+                    int second = Math.Max(Array.IndexOf(names, box.Name), Array.IndexOf(names, other.Name));
+                    names[first] = up ? box.Name : other.Name;
+                    names[second] = up ? other.Name : box.Name;
+                    foreach (string name in names)
+                        mCurrentSortObj.SetColumnIndexer(name, false);
+                    foreach (string name in names)
+                        mCurrentSortObj.SetColumnIndexer(name, true);
+                    label.Text = ((up ? first : second) + 1).ToString();
+                    otherLabel.Text = ((up ? second : first) + 1).ToString();
+                }
             }
             catch (Exception ex)
             {

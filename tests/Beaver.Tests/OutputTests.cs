@@ -235,6 +235,43 @@ namespace Beaver.Tests
             }
         }
 
+        // a block placed inside another block is drawn in the top view where both inserts put it:
+        // the inner insert's own place and turn count, as for the same line drawn there directly
+        [Fact]
+        public void DxfNestedBlockLandsInTheTopViewWhereBothInsertsPutIt()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int rafter;
+                MDIParent mdi = Open(t, out rafter);
+                Assert.True(mdi.view.Open2DView(eViewTypes.XY, -1));
+                ChildView2D v2 = mdi.MdiChildren.OfType<ChildView2D>().Single();
+                WW.Cad.Model.DxfModel model = new WW.Cad.Model.DxfModel();
+                WW.Cad.Model.Tables.DxfLayer lines = new WW.Cad.Model.Tables.DxfLayer("Linien");
+                model.Layers.Add(lines);
+                WW.Cad.Model.DxfBlock inner = new WW.Cad.Model.DxfBlock("Innen");
+                inner.Entities.Add(new WW.Cad.Model.Entities.DxfLine(new WW.Math.Point3D(0, 0, 0), new WW.Math.Point3D(100, 0, 0)) { Layer = lines });
+                WW.Cad.Model.DxfBlock outer = new WW.Cad.Model.DxfBlock("Aussen");
+                outer.Entities.Add(new WW.Cad.Model.Entities.DxfInsert { Block = inner, InsertionPoint = new WW.Math.Point3D(200, 0, 0), Rotation = Math.PI / 2, Layer = lines });
+                model.Blocks.Add(inner);
+                model.Blocks.Add(outer);
+                model.Entities.Add(new WW.Cad.Model.Entities.DxfInsert { Block = outer, InsertionPoint = new WW.Math.Point3D(1000, 500, 0), Layer = lines });
+                model.Entities.Add(new WW.Cad.Model.Entities.DxfLine(new WW.Math.Point3D(1200, 500, 0), new WW.Math.Point3D(1200, 600, 0)) { Layer = lines });
+                WW.Cad.IO.DxfWriter.Write(sFile, model);
+
+                mdi.ActiveChild = v2;
+                new ImportDXFNew(mdi, sFile);
+                Assert.True(v2.mGraphics.SetCurrentLayer("EXT_Linien"));
+                BeaverDll.View2D.Line2D[] drawn = v2.mGraphics.theExtObjs.OfType<BeaverDll.View2D.Line2D>().ToArray();
+                Assert.Equal(2, drawn.Length);
+                Assert.Equal(drawn[1].mP1.X, drawn[0].mP1.X, 6);
+                Assert.Equal(drawn[1].mP1.Y, drawn[0].mP1.Y, 6);
+                Assert.Equal(drawn[1].mP2.X, drawn[0].mP2.X, 6);
+                Assert.Equal(drawn[1].mP2.Y, drawn[0].mP2.Y, 6);
+                mdi.Close();
+            }
+        }
+
         // a DXF file named with its extension in capitals is read as DXF, not handed to the DWG reader
         [Fact]
         public void DxfFileWithUpperCaseExtensionIsImported()

@@ -74,6 +74,11 @@ namespace Beaver.Common.ExportsNew
         /// null for them. When null, ReadEntity returns 3D DxfEntity objects.
         /// </summary>
         internal D2DMultyGraphics m2DViewGraphics = null;
+        /// <summary>
+        /// While a block's children are read: from the block's own coordinates to those around the
+        /// outermost insert, through the base point and placement of each insert on the way.
+        /// </summary>
+        private Matrix4D mInsertTransform = Matrix4D.Identity;
 
         /// <summary>
         /// Asks for a file first. Nothing is imported if the user cancels.
@@ -581,6 +586,9 @@ namespace Beaver.Common.ExportsNew
                 {
                     attribName = ((DxfText)i.Attributes[0]).SimplifiedText;
                 }
+                // A nested block goes through its own insert first and then through those around it.
+                Matrix4D outerTransform = mInsertTransform;
+                mInsertTransform = (parent != null ? outerTransform : Matrix4D.Identity) * i.BasicBlockInsertionTransformation * i.Block.BaseTransformation;
                 foreach (WW.Cad.Model.Entities.DxfEntity ent in i.Block.Entities)
                 {
                     // During the preview every child is read. In the real import, children must be
@@ -588,8 +596,8 @@ namespace Beaver.Common.ExportsNew
                     if (mForPreview || ent is DxfInsert || IsLayerToShow(ent.Layer.Name))
                     {
                         DxfEntity entity;
-                        // Nested blocks pass the outermost insert as parent, so every inner level
-                        // reads with the top-level insert's transforms.
+                        // Nested blocks pass the outermost insert as parent. mInsertTransform
+                        // holds the placement of every level down to this block.
                         if (parent != null) { entity = ReadEntity(ent, parent); }
                         else { entity = ReadEntity(ent, i); }
                         if (entity != null)
@@ -607,23 +615,21 @@ namespace Beaver.Common.ExportsNew
                                         // the offset is not transformed along with the point.
                                         // Example: with a move of 10 and a point read as 15, the
                                         // raw 5 is transformed and 10 is added afterwards.
-                                        Point3D point = i.BasicBlockInsertionTransformation.Transform(new Point3D(face[idxPnt].X - mMoveX, face[idxPnt].Y - mMoveY, face[idxPnt].Z - mMoveZ));
-                                        point = i.Block.BaseTransformation.Transform(point);
+                                        Point3D point = mInsertTransform.Transform(new Point3D(face[idxPnt].X - mMoveX, face[idxPnt].Y - mMoveY, face[idxPnt].Z - mMoveZ));
                                         face[idxPnt] = GetVecXYZ(point);
                                     }
                                 }
                             }
                             else if (entity is Beaver.Common.Exports.DxfInsert)
                             {
-                                (ent as DxfInsert).InsertionPoint = i.InsertionPoint;
-                                (ent as DxfInsert).Rotation = i.Rotation;
+                                // A nested insert has placed its children already, through this
+                                // insert as well.
                             }
                             else if (entity.mPoints != null)
                             {
                                 for (int idxPnt = 0; idxPnt < entity.mPoints.Count; idxPnt++)
                                 {
-                                    Point3D point = i.BasicBlockInsertionTransformation.Transform(new Point3D(entity.mPoints[idxPnt].X - mMoveX, entity.mPoints[idxPnt].Y - mMoveY, entity.mPoints[idxPnt].Z - mMoveZ));
-                                    point = i.Block.BaseTransformation.Transform(point);
+                                    Point3D point = mInsertTransform.Transform(new Point3D(entity.mPoints[idxPnt].X - mMoveX, entity.mPoints[idxPnt].Y - mMoveY, entity.mPoints[idxPnt].Z - mMoveZ));
                                     entity.mPoints[idxPnt] = GetVecXYZ(point);
                                 }
                             }
@@ -634,6 +640,7 @@ namespace Beaver.Common.ExportsNew
                         }
                     }
                 }
+                mInsertTransform = outerTransform;
                 List<DxfBlock> blocks = new List<DxfBlock>();
                 blocks.Add(block);
                 return new Beaver.Common.Exports.DxfInsert("insert", blocks)
@@ -1537,15 +1544,14 @@ namespace Beaver.Common.ExportsNew
         }
 
         /// <summary>
-        /// Applies the parent insert's placement and then the block base transform, before adding
-        /// the move offset.
+        /// Inside an insert, applies the placement held in mInsertTransform before adding the move
+        /// offset.
         /// </summary>
         private VecXYZ GetVecXYZ(Point3D p, DxfInsert parent)
         {
             if (parent != null)
             {
-                p = parent.BasicBlockInsertionTransformation.Transform(p);
-                p = parent.Block.BaseTransformation.Transform(p);
+                p = mInsertTransform.Transform(p);
             }
             return new VecXYZ(p.X + mMoveX, p.Y + mMoveY, p.Z + mMoveZ);
         }
@@ -1562,8 +1568,7 @@ namespace Beaver.Common.ExportsNew
         {
             if (parent != null)
             {
-                p = parent.BasicBlockInsertionTransformation.Transform(p);
-                p = parent.Block.BaseTransformation.Transform(p);
+                p = mInsertTransform.Transform(p);
             }
             return new VecXYZ(p.X + mMoveX, p.Y + mMoveY, mMoveZ);
         }
@@ -1582,8 +1587,7 @@ namespace Beaver.Common.ExportsNew
         {
             if (parent != null)
             {
-                p = parent.BasicBlockInsertionTransformation.Transform(p);
-                p = parent.Block.BaseTransformation.Transform(p);
+                p = mInsertTransform.Transform(p);
             }
             return new VecXY(p.X + mMoveX, p.Y + mMoveY);
         }
@@ -1592,8 +1596,7 @@ namespace Beaver.Common.ExportsNew
         {
             if (parent != null)
             {
-                p = parent.BasicBlockInsertionTransformation.Transform(p);
-                p = parent.Block.BaseTransformation.Transform(p);
+                p = mInsertTransform.Transform(p);
             }
             return new VecXY(p.X + mMoveX, p.Y + mMoveY);
         }

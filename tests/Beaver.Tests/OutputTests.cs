@@ -272,6 +272,39 @@ namespace Beaver.Tests
             }
         }
 
+        // a multiline text turned below zero or past 90 degrees lies in the top view along its
+        // own direction, not a quarter turn off it
+        [Fact]
+        public void DxfMultilineTextKeepsItsDirectionInTheTopView()
+        {
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                int rafter;
+                MDIParent mdi = Open(t, out rafter);
+                Assert.True(mdi.view.Open2DView(eViewTypes.XY, -1));
+                ChildView2D v2 = mdi.MdiChildren.OfType<ChildView2D>().Single();
+                WW.Cad.Model.DxfModel model = new WW.Cad.Model.DxfModel();
+                WW.Cad.Model.Tables.DxfLayer texts = new WW.Cad.Model.Tables.DxfLayer("Texte");
+                model.Layers.Add(texts);
+                foreach (double degrees in new[] { -30.0, 120.0 })
+                {
+                    double rad = degrees * Math.PI / 180;
+                    model.Entities.Add(new WW.Cad.Model.Entities.DxfMText { Text = "T" + degrees, XAxis = new WW.Math.Vector3D(Math.Cos(rad), Math.Sin(rad), 0), Layer = texts });
+                }
+                WW.Cad.IO.DxfWriter.Write(sFile, model);
+
+                mdi.ActiveChild = v2;
+                new ImportDXFNew(mdi, sFile);
+                Assert.True(v2.mGraphics.SetCurrentLayer("EXT_Texte"));
+                BeaverDll.View2D.Obj2DTextMM[] drawn = v2.mGraphics.theExtObjs.OfType<BeaverDll.View2D.Obj2DTextMM>().ToArray();
+                Assert.Equal(2, drawn.Length);
+                Assert.Equal(330.0, (drawn[0].angleGRAD + 360) % 360, 6);
+                // turned by half, it still lies on its line
+                Assert.Equal(120.0, (drawn[1].angleGRAD + 360) % 180, 6);
+                mdi.Close();
+            }
+        }
+
         // a DXF file named with its extension in capitals is read as DXF, not handed to the DWG reader
         [Fact]
         public void DxfFileWithUpperCaseExtensionIsImported()

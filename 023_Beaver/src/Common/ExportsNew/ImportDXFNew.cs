@@ -1292,12 +1292,13 @@ namespace Beaver.Common.ExportsNew
                             }
                         }
                     }
-                    // Angle of the MText X axis in degrees. Negative angles gain 90 and angles
-                    // above 90 lose 90. Example: −30 becomes 60, and 120 becomes 30.
+                    // Angle of the MText X axis in degrees. Negative angles gain a full turn and
+                    // angles above 90 turn by half, so the text keeps its line. Example: −30
+                    // becomes 330, and 120 becomes −60.
                     double rotation = Math.Atan2(t.XAxis.Y, t.XAxis.X);
                     rotation *= 180 / Math.PI;
-                    if (rotation < 0) { rotation += 90.0; }
-                    else if (rotation > 90) { rotation -= 90.0; }
+                    if (rotation < 0) { rotation += 360.0; }
+                    else if (rotation > 90) { rotation -= 180.0; }
                     Obj2DTextMM txt = new Obj2DTextMM(t.SimplifiedText, fontIdx, eTextPlacePoint.emidmidle,
                         new VecXYZ(pos), rotation, System.Drawing.Brushes.Black);
                     txt.partialGraphics = m2DViewGraphics.mPartials[0];

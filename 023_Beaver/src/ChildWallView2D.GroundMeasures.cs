@@ -574,9 +574,9 @@ namespace Beaver
                     }
                 }
 
-                // Points are only emitted when at least one centre point was collected. Centre
-                // points come only from nodes whose type is not 10127.
-                if (onlyShowPointsM.Count != 0)
+                // Points are only emitted when at least one node was accepted. Every accepted node
+                // gives a left point, also those of type 10127.
+                if (onlyShowPointsL.Count != 0)
                 {
                     // normal machines
                     if (machtype == 10127)
@@ -587,10 +587,10 @@ namespace Beaver
                                 MakeMP(mc, onlyShowPointsL[i]);
 
                             // For the last point the midpoint reuses the spacing of the two points
-                            // before it, so this path needs at least three left points.
+                            // before it, so it is left out with fewer than three left points.
                             if (i + 1 == onlyShowPointsL.Count)
                             {
-                                if (bCompM)
+                                if (bCompM && i > 1)
                                     MakeMP(mc, new VecXY(onlyShowPointsL[i].X +
                                   ((onlyShowPointsL[i - 1].X - onlyShowPointsL[i - 2].X) * .5), onlyShowPointsL[i].Y));
                             }
@@ -654,7 +654,7 @@ namespace Beaver
 
         /// <summary>
         /// Same selection as MeasureOnGround, but it returns the points instead of adding them to a
-        /// chain. The result is empty when no centre points were found and null after an exception.
+        /// chain. The result is empty when no node was accepted and null after an exception.
         /// </summary>
         protected virtual List<VecXY> getMeasureOnGround(bool bCompL, bool bCompM, bool bCompR, bool addedMeasure = false)
         {
@@ -724,7 +724,7 @@ namespace Beaver
                     }
                 }
 
-                if (onlyShowPointsM.Count != 0)
+                if (onlyShowPointsL.Count != 0)
                 {
                     // normal machines
                     if (machtype == 10127)
@@ -735,10 +735,10 @@ namespace Beaver
                                 sortedPts.Add(onlyShowPointsL[i]);
 
                             // The last midpoint reuses the spacing of the two previous points, so
-                            // at least three left points are needed here.
+                            // it is left out with fewer than three left points.
                             if (i + 1 == onlyShowPointsL.Count)
                             {
-                                if (bCompM)
+                                if (bCompM && i > 1)
                                     sortedPts.Add(new VecXY(onlyShowPointsL[i].X +
                                   ((onlyShowPointsL[i - 1].X - onlyShowPointsL[i - 2].X) * .5), onlyShowPointsL[i].Y));
                             }

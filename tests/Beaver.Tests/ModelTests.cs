@@ -510,6 +510,47 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        class BoardWallView : ChildWallView2D
+        {
+            public BoardWallView() : base(-1, false, false, false) { }
+            // The ground points of the given parts, left edges and centres, as the plain ground chain takes them.
+            public System.Collections.Generic.List<VecXY> Ground(MDIParent m, params int[] parts)
+            {
+                mMdi = m;
+                mWallMeasure = new WallMeasure(m.NcTree);
+                mMatPartialView = Matrix43.Init();
+                mInfoCol = new TimberInfoCollection();
+                foreach (int part in parts)
+                    mInfoCol.Add(new TimberInfo(part));
+                return getMeasureOnGround(true, true, false);
+            }
+        }
+
+        // job "Measure wall": a layer of boards (type 10127) gives a left point and a centre per
+        // board on the ground chain, the last centre one board on
+        [Fact]
+        public void WallBoardsGiveTheirGroundPoints()
+        {
+            ProjectData p;
+            MDIParent mdi = Open(out p);
+            NCTreeStructW tree = p.NcTree;
+            int[] boards = new int[3];
+            for (int i = 0; i < 3; i++)
+            {
+                tree.NODE_SetAsCurrent(p.CurrentBuildSectionID);
+                boards[i] = tree.NODE_PlaceComponent("Schalung", new XYZW(20 * i, 0, 0), new XYZW(20 * i, 0, 250), 0, 2, 20);
+                tree.NODE_SetMachineNumber(10127);
+                tree.NODE_MovementAdd(1, "0", "0", "10");
+            }
+            // made without its window: the tool bar's cursors are not found here
+            BoardWallView view = (BoardWallView)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(BoardWallView));
+            System.Collections.Generic.List<VecXY> ground = view.Ground(mdi, boards);
+            Assert.Equal(new[] { -0.2, -0.1, 0, 0.1, 0.2, 0.3 }, ground.Select(v => Math.Round(v.X, 6)));
+            // two boards: no spacing before the last one to take its centre from
+            Assert.Equal(new[] { -0.2, -0.1, 0 }, view.Ground(mdi, boards[0], boards[1]).Select(v => Math.Round(v.X, 6)));
+            mdi.Close();
+        }
+
         class MeasurePoint : Beaver.Commands.CmdInsertMeasurePoint
         {
             public MeasurePoint(MDIParent m) : base(m) { }

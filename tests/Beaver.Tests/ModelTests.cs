@@ -551,6 +551,30 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
+        // job "Polygon wizard": an opening clicked right beside the start of its edge is shown
+        // where it was clicked, on the side where it is merged, as one clicked further along
+        [Fact]
+        public void WizardOpeningIsShownOnTheClickedSide()
+        {
+            IniFile form = new IniFile();
+            IniSection section = new IniSection { mName = "Form" };
+            foreach (string[] e in new[] { new[] { "Name", "Rechteck" }, new[] { "M1", "40" }, new[] { "M2", "20" }, new[] { "P1", "0,0" }, new[] { "P2", "M1,0" }, new[] { "P3", "M1,M2" }, new[] { "P4", "0,M2" } })
+                section.mEntrys.Add(new IniEntry(e[0]) { entryWerte = e[1] });
+            form.mSections.Add(section);
+            IniFile openings = new IniFile();
+            openings.mSections.Add(new IniSection { mName = "Openings" });
+            var manager = new Beaver.Common.PolygonWizard.OpeningManager(openings, null);
+            var template = new Beaver.Common.PolygonWizard.Template(form);
+            // the edge on screen at scale 1, where Y points down: 30 below it is -30 across the edge
+            EqRay local = new EqRay(new VecXY(0, 0), new VecXY(200, 0));
+            EqRay pixel = new EqRay(new VecXY(100, 200), new VecXY(300, 200));
+            foreach (int along in new[] { 50, 0 })
+            {
+                var opening = new Beaver.Common.PolygonWizard.Opening(template, local, pixel, new VecXYZ(along, -30, 0), new VecXYZ(along, -30, 0), manager, 0, new System.Drawing.Point(100 + along, 230));
+                Assert.Equal(new System.Drawing.PointF(100 + along, 230), opening.PixelPoint());
+            }
+        }
+
         class MeasurePoint : Beaver.Commands.CmdInsertMeasurePoint
         {
             public MeasurePoint(MDIParent m) : base(m) { }

@@ -267,12 +267,12 @@ namespace Beaver.Common.PolygonWizard
         }
 
         /// <summary>
-        /// Flips Y when the click lies on the other side of the edge from its left normal, so the
-        /// preview lands on the clicked side.
+        /// Always flips Y, because the picture box's Y axis points down. The clicked side is
+        /// already in the sign of mPixelOffset.Y, as MergePolygon takes it too.
         /// </summary>
         public PointF PixelPoint()
         {
-            double multiplikation = IsNegative(PlaceVector()) ? -1 : 1;
+            double multiplikation = -1;
             // mPixelOffset is already in pixels, scaled by the manager's factor in
             // Location_DoubleBoxLeave.
             VecXYZ matrixVector = new VecXYZ(mMatrix.MultPointXY(mPixelOffset.X, mPixelOffset.Y, 0));

@@ -236,7 +236,8 @@ namespace Beaver.Tests
         }
 
         // a block placed inside another block is drawn in the top view where both inserts put it:
-        // the inner insert's own place and turn count, as for the same line drawn there directly
+        // the inner insert's own place and turn count, as for the same line drawn there directly;
+        // a 3D polyline in a block is placed by its insert as well
         [Fact]
         public void DxfNestedBlockLandsInTheTopViewWhereBothInsertsPutIt()
         {
@@ -253,10 +254,19 @@ namespace Beaver.Tests
                 inner.Entities.Add(new WW.Cad.Model.Entities.DxfLine(new WW.Math.Point3D(0, 0, 0), new WW.Math.Point3D(100, 0, 0)) { Layer = lines });
                 WW.Cad.Model.DxfBlock outer = new WW.Cad.Model.DxfBlock("Aussen");
                 outer.Entities.Add(new WW.Cad.Model.Entities.DxfInsert { Block = inner, InsertionPoint = new WW.Math.Point3D(200, 0, 0), Rotation = Math.PI / 2, Layer = lines });
+                WW.Cad.Model.Entities.DxfPolyline3D inBlock = new WW.Cad.Model.Entities.DxfPolyline3D { Layer = lines };
+                WW.Cad.Model.Entities.DxfPolyline3D direct = new WW.Cad.Model.Entities.DxfPolyline3D { Layer = lines };
+                for (int i = 0; i < 2; i++)
+                {
+                    inBlock.Vertices.Add(new WW.Cad.Model.Entities.DxfVertex3D(new WW.Math.Point3D(0, 100 * i, 0)));
+                    direct.Vertices.Add(new WW.Cad.Model.Entities.DxfVertex3D(new WW.Math.Point3D(1000, 500 + 100 * i, 0)));
+                }
+                outer.Entities.Add(inBlock);
                 model.Blocks.Add(inner);
                 model.Blocks.Add(outer);
                 model.Entities.Add(new WW.Cad.Model.Entities.DxfInsert { Block = outer, InsertionPoint = new WW.Math.Point3D(1000, 500, 0), Layer = lines });
                 model.Entities.Add(new WW.Cad.Model.Entities.DxfLine(new WW.Math.Point3D(1200, 500, 0), new WW.Math.Point3D(1200, 600, 0)) { Layer = lines });
+                model.Entities.Add(direct);
                 WW.Cad.IO.DxfWriter.Write(sFile, model);
 
                 mdi.ActiveChild = v2;
@@ -268,6 +278,9 @@ namespace Beaver.Tests
                 Assert.Equal(drawn[1].mP1.Y, drawn[0].mP1.Y, 6);
                 Assert.Equal(drawn[1].mP2.X, drawn[0].mP2.X, 6);
                 Assert.Equal(drawn[1].mP2.Y, drawn[0].mP2.Y, 6);
+                BeaverDll.View2D.Polyline2D[] polylines = v2.mGraphics.theExtObjs.OfType<BeaverDll.View2D.Polyline2D>().ToArray();
+                Assert.Equal(2, polylines.Length);
+                Assert.Equal(polylines[1].mPoints.Select(v => Math.Round(v.X, 6) + "," + Math.Round(v.Y, 6)), polylines[0].mPoints.Select(v => Math.Round(v.X, 6) + "," + Math.Round(v.Y, 6)));
                 mdi.Close();
             }
         }

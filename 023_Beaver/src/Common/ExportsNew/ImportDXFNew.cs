@@ -513,9 +513,9 @@ namespace Beaver.Common.ExportsNew
             {
                 if (ent is DxfLine) { retEntity = AddEntity(ent as DxfLine, parent); }
                 else if (ent is DxfPolyline2D) { retEntity = AddEntity(ent as DxfPolyline2D, parent); }
-                else if (ent is DxfPolyline3DSpline) { retEntity = AddEntity(ent as DxfPolyline3DSpline); }
-                else if (ent is DxfPolyline3D) { retEntity = AddEntity(ent as DxfPolyline3D); }
-                else if (ent is DxfSpline) { retEntity = AddEntity(ent as DxfSpline); }
+                else if (ent is DxfPolyline3DSpline) { retEntity = AddEntity(ent as DxfPolyline3DSpline, parent); }
+                else if (ent is DxfPolyline3D) { retEntity = AddEntity(ent as DxfPolyline3D, parent); }
+                else if (ent is DxfSpline) { retEntity = AddEntity(ent as DxfSpline, parent); }
                 else if (ent is DxfLwPolyline) { retEntity = AddEntity(ent as DxfLwPolyline, parent); }
                 else if (ent is DxfPoint) { retEntity = AddEntity(ent as DxfPoint); }
                 else if (ent is DxfMeshFace) { retEntity = AddEntity(ent as DxfMeshFace); }
@@ -794,7 +794,7 @@ namespace Beaver.Common.ExportsNew
         /// 3D polylines are drawn flat in 2D by dropping Z. No minimum length check applies to
         /// them.
         /// </summary>
-        private DxfEntity AddEntity(DxfPolyline3D l)
+        private DxfEntity AddEntity(DxfPolyline3D l, DxfInsert parent)
         {
             try
             {
@@ -804,7 +804,7 @@ namespace Beaver.Common.ExportsNew
                     List<VecXY> points = new List<VecXY>();
                     foreach (DxfVertex3D ptInCad in l.Vertices)
                     {
-                        VecXY pt = GetVecXY(ptInCad.Position) * (mFactor / (100 * m2DViewGraphics.mPartials[0].masure));
+                        VecXY pt = GetVecXY(ptInCad.Position, parent) * (mFactor / (100 * m2DViewGraphics.mPartials[0].masure));
                         pt.X += m2DViewGraphics.mPartials[0].mOrigin.X;
                         pt.Y += m2DViewGraphics.mPartials[0].screenOriginYMeter + m2DViewGraphics.mPartials[0].mOrigin.Y;
                         points.Add(pt);
@@ -846,7 +846,7 @@ namespace Beaver.Common.ExportsNew
         }
 
         // When read is not a polysplie but works like one  , spline or Nurbsspline
-        private DxfEntity AddEntity(DxfSpline l)
+        private DxfEntity AddEntity(DxfSpline l, DxfInsert parent)
         {
             try
             {
@@ -857,7 +857,7 @@ namespace Beaver.Common.ExportsNew
                     List<VecXY> points = new List<VecXY>();
                     foreach (Point3D ptInCad in l.ControlPoints)
                     {
-                        VecXY pt = GetVecXY(ptInCad) * (mFactor / (100 * m2DViewGraphics.mPartials[0].masure));
+                        VecXY pt = GetVecXY(ptInCad, parent) * (mFactor / (100 * m2DViewGraphics.mPartials[0].masure));
                         pt.X += m2DViewGraphics.mPartials[0].mOrigin.X;
                         pt.Y += m2DViewGraphics.mPartials[0].screenOriginYMeter + m2DViewGraphics.mPartials[0].mOrigin.Y;
                         points.Add(pt);
@@ -888,7 +888,7 @@ namespace Beaver.Common.ExportsNew
         }
 
         // When read is not a polysplie but works like one  Spline
-        private DxfEntity AddEntity(DxfPolyline3DSpline l)
+        private DxfEntity AddEntity(DxfPolyline3DSpline l, DxfInsert parent)
         {
             try
             {
@@ -899,7 +899,7 @@ namespace Beaver.Common.ExportsNew
                     List<VecXY> points = new List<VecXY>();
                     foreach (DxfVertex3D ptInCad in l.ApproximationPoints)
                     {
-                        VecXY pt = GetVecXY(ptInCad.Position) * (mFactor / (100 * m2DViewGraphics.mPartials[0].masure));
+                        VecXY pt = GetVecXY(ptInCad.Position, parent) * (mFactor / (100 * m2DViewGraphics.mPartials[0].masure));
                         pt.X += m2DViewGraphics.mPartials[0].mOrigin.X;
                         pt.Y += m2DViewGraphics.mPartials[0].screenOriginYMeter + m2DViewGraphics.mPartials[0].mOrigin.Y;
                         points.Add(pt);

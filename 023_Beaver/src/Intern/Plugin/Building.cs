@@ -56,14 +56,19 @@ namespace Beaver.Intern.Plugin
                     {
                         if (Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall == null) Beaver.Forms.Wall.WallPropertiesDlg.InitDefaultwall(mMDI);
                         double sWidth  = Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall.WallWidth;
+                        double sHight = Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall.WallHight;
                         string sName = Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall.WallName;
                         // The shared default wall object itself is changed and handed on, so the
-                        // new points stay on the default for later calls. The name, and in the 3D
-                        // overload the height and width, are restored afterwards.
+                        // new points stay on the default for later calls. The name, the height and
+                        // the width are restored afterwards.
                         var HRBWall = Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall;
                         HRBWall.NewStartAndEndPoint(x1, y1, 0.00, x2, y2, 0.00);
+                        HRBWall.WallHight = height;
+                        HRBWall.WallWidth = thicknes;
                         mMDI.PlugInMan.CreateHRBWall(HRBWall);
                         Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall.WallName = sName;
+                        Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall.WallWidth = sWidth;
+                        Beaver.Forms.Wall.WallPropertiesDlg.mDefaultWall.WallHight = sHight;
                     }
                 }
                 return null;

@@ -487,5 +487,32 @@ namespace Beaver.Tests
                     File.Move(ini + ".keep", ini);
             }
         }
+
+        // job: with no group assignments stored yet, a group of the catalog given to the purlins
+        // is written on OK to the file that the next opening reads
+        [Fact]
+        public void AttributeGroupGivenToPurlinsIsStored()
+        {
+            mAnswer = f =>
+            {
+                if (f is Forms.Edit.AttributeMacroSetOnProject)
+                {
+                    ((DevComponents.DotNetBar.SuperGrid.GridRow)((DevComponents.DotNetBar.SuperGrid.SuperGridControl)F(f, "sgMacro")).PrimaryGrid.Rows[0]).SetActive();
+                    ((DevComponents.DotNetBar.SuperGrid.GridRow)((DevComponents.DotNetBar.SuperGrid.SuperGridControl)F(f, "sgCompTyp")).PrimaryGrid.Rows[1]).SetActive();
+                    Click(f, "btnGive");
+                    Click(f, "buttonOk");
+                }
+                f.Close();
+            };
+            MDIParent mdi = Open();
+            using (StreamWriter w = new StreamWriter(Globals.mStandardPath + "XmlFiles/AttributeMacroCatalog.xml"))
+                new System.Xml.Serialization.XmlSerializer(typeof(System.Collections.Generic.List<Forms.Edit.AttributeMacro>)).Serialize(w, new System.Collections.Generic.List<Forms.Edit.AttributeMacro> { new Forms.Edit.AttributeMacro("Dämmung") });
+            typeof(MDIParent).GetMethod("menuAttrMacKatToObj_Click", All).Invoke(mdi, new object[] { null, EventArgs.Empty });
+            mdi.Close();
+            System.Collections.Generic.List<Forms.Edit.AttributeComponent> stored = Forms.Edit.AttributeMacroSetOnProject.DeserializeData();
+            Assert.NotNull(stored);
+            Assert.Equal(new[] { 0, 1, 0, 0, 0 }, stored.Select(c => c.mListMacro.Count));
+            Assert.Equal("Dämmung", stored[1].mListMacro[0].Name);
+        }
     }
 }

@@ -220,8 +220,10 @@ namespace Beaver.Forms.Edit
             this.sgCompTyp.PrimaryGrid.Rows.Add(rafter);
             GridRow grow;
             // The entries of mListComp are matched to the top-level rows by position: 0 rafter, 1
-            // purlin, 2 joists, 3 cladding, 4 wall boarding. A shorter catalog leaves the later
-            // types empty. btnGive and btnDel rely on the same order through the row index.
+            // purlin, 2 joists, 3 cladding, 4 wall boarding. A shorter catalog is filled up with
+            // empty entries, so the later types start empty. btnGive and btnDel rely on the same
+            // order through the row index.
+            while (mListComp.Count < 5) mListComp.Add(new AttributeComponent());
             if (mListComp.Count >= 1)
             {
                 for (int j = 0; j < mListComp[0].mListMacro.Count; j++)

@@ -23,7 +23,7 @@ namespace BeaverDll.Common
         public VecXY(VecXYZ v)                  { this.X = v.X; this.Y = v.Y; }
         /// <summary>
         /// Builds the unit direction from P1 to P2. The PolyPointW pair constructor instead keeps
-        /// the raw difference.
+        /// the raw difference. Two equal points give (0,0), and the error is logged.
         /// </summary>
         public VecXY(VecXY P1, VecXY P2)
         {
@@ -32,6 +32,7 @@ namespace BeaverDll.Common
             Double d = Math.Sqrt(vx * vx + vy * vy);
             try
             {
+                if (d == 0) throw new DivideByZeroException();
                 this.X = vx / d;
                 this.Y = vy / d;
             }

@@ -182,6 +182,18 @@ namespace AlnoZo
                         mNcTree.NODE_AttribSet("Material", mMatDefs.GetMatStringByMachine(10502), true);
                         mNcTree.NODE_AttribSet("VisuMat", "Standard", false);
                     }
+                    // Each opening is cut out of the plate as a polygonal hole; its points are in the
+                    // outline's axes and, as there, the last one repeats the first.
+                    for (int o = 0; o < slb.slabOpenings.Count; o++)
+                    {
+                        MCppLink.PolygonW opPoly = new MCppLink.PolygonW();
+                        for (int i = 0; i < slb.slabOpenings[o].Count - 1; i++)
+                            opPoly.Add(new MCppLink.PolyPointW(slb.slabOpenings[o][i].X, slb.slabOpenings[o][i].Y, slb.slabOpenings[o][i].Z));
+                        mNcTree.NODE_SetAsCurrent(id1);
+                        mNcTree.PLATE_Create("Hole " + (o + 1), opPoly, 0, 0.0, null);
+                        mNcTree.CNC_SelectMachineUnit("CNC_Loch_Polygonal");
+                        mNcTree.CNC_PlaceMachineUnit(new MCppLink.XYZW(), opPoly);
+                    }
                 }
                 mSlabs.Clear();
                 mSlabOpening.Clear();
@@ -337,6 +349,16 @@ namespace AlnoZo
                         {
                             mNcTree.NODE_AttribSet("Material", matDefs.GetMatStringByMachine(10502), true);
                             mNcTree.NODE_AttribSet("VisuMat", "Standard", false);
+                        }
+                        for (int o = 0; o < slb.slabOpenings.Count; o++)
+                        {
+                            MCppLink.PolygonW opPoly = new MCppLink.PolygonW();
+                            for (int i = 0; i < slb.slabOpenings[o].Count - 1; i++)
+                                opPoly.Add(new MCppLink.PolyPointW(slb.slabOpenings[o][i].X, slb.slabOpenings[o][i].Y, slb.slabOpenings[o][i].Z));
+                            mNcTree.NODE_SetAsCurrent(id1);
+                            mNcTree.PLATE_Create("Hole " + (o + 1), opPoly, 0, 0.0, null);
+                            mNcTree.CNC_SelectMachineUnit("CNC_Loch_Polygonal");
+                            mNcTree.CNC_PlaceMachineUnit(new MCppLink.XYZW(), opPoly);
                         }
                     }
                     mSlabs.Clear();

@@ -107,5 +107,37 @@ namespace AlnoZo.Tests
             Assert.Single(doc.Root.Element(C + "library_geometries").Elements(C + "geometry"));
             Assert.Single(doc.Root.Element(C + "library_nodes").Elements(C + "node"));
         }
+
+        static PolygonW Poly(params double[] xyz)
+        {
+            PolygonW poly = new PolygonW();
+            for (int i = 0; i < xyz.Length; i += 3)
+                poly.Add(new PolyPointW(xyz[i], xyz[i + 1], xyz[i + 2]));
+            return poly;
+        }
+
+        // The Welvano export writes a roof surface that is no plate as one clipping plane per
+        // face, in mm, instead of its last face alone.
+        [Fact]
+        public void WelvanoClippingPlanesKeepEveryFaceOfARoofSurface()
+        {
+            var host = new Beaver.Intern.Plugin.PluginManager(new Beaver.MDIParent(null));
+            NCTreeStructW tree = host.getNCTreeStruct;
+            int storey = Node(tree, "EG", null);
+            tree.NODE_SetAsCurrent(storey);
+            int surface = tree.NODE_CreateLogicalClient("Dachfläche");
+            tree.NODE_SetMachineNumber(surface, 80400);
+            tree.TETRA_SetSurfaces(surface, new PolygonArrayW { Poly(0, 0, 0, 100, 0, 0, 100, 50, 50), Poly(100, 0, 0, 200, 0, 0, 200, 50, 50) });
+            Plugin plugin = new Plugin();
+            plugin.Raltalia = host;
+            Type type = typeof(Plugin).Assembly.GetType("Welvano.ExportWelvano");
+            object export = Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { plugin }, null);
+            Welvano.StoryType st = new Welvano.StoryType();
+
+            type.GetMethod("SetClippPlaneToStorey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(export, new object[] { storey, st });
+
+            Assert.Equal(new[] { 0.0, 1000, 1000, 1000, 2000, 2000 }, st.ClippPlane.SelectMany(c => c.Polygon).Select(pt => pt.X));
+            Assert.Equal(new[] { 3, 3 }, st.ClippPlane.Select(c => c.Polygon.Count));
+        }
     }
 }

@@ -554,8 +554,8 @@ namespace Welvano
     }
 
     /// <summary>
-    /// Writes each clipping-plane node of the storey as a polygon in world coordinates, with holes
-    /// from child nodes of type 80451.
+    /// Writes each clipping-plane node of the storey as a polygon in world coordinates, one for each
+    /// surface of a node that is no plate, with holes from child nodes of type 80451.
     /// </summary>
     private void SetClippPlaneToStorey(int storeyID, StoryType st)
     {
@@ -586,10 +586,16 @@ namespace Welvano
           {
             polygonArrayW.Trans(currentMatrix);
             ClippPlaneType clippPlaneType = new ClippPlaneType();
-            // Each pass replaces Polygon, so only the last polygon of the array is kept.
+            // Each polygon of the array becomes a plane of its own; the last one is added below
+            // and takes the holes.
             for (int lCnt = 0; lCnt < (int) polygonArrayW.Count; ++lCnt)
             {
               PolygonW surfacePolygon = polygonArrayW.Item(lCnt);
+              if (clippPlaneType.Polygon != null)
+              {
+                st.ClippPlane.Add(clippPlaneType);
+                clippPlaneType = new ClippPlaneType();
+              }
               clippPlaneType.Polygon = new List<Point3DType>();
               for (int pointIndex = 0; pointIndex < (int) surfacePolygon.Count; ++pointIndex)
               {

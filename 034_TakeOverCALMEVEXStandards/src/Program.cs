@@ -1689,7 +1689,9 @@ namespace TakeOverCALMEVEXStandards
                 }
                 catch (Exception ex)
                 {
-
+                    // A file that cannot be read in full is left as it is.
+                    Console.WriteLine(ex.Message);
+                    return;
                 }
                 finally
                 {

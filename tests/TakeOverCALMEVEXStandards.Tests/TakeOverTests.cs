@@ -104,6 +104,23 @@ namespace TakeOverCALMEVEXStandards.Tests
         }
 
         /// <summary>
+        /// A sets.ini too short to hold the favourite count and the flag after it cannot be read in
+        /// full, so it is left as it is instead of being written anew from the lines read.
+        /// </summary>
+        [Fact]
+        public void SetsIniThatCannotBeReadInFullIsKept()
+        {
+            Old("Program/raltalia.vel", "vel");
+            Old(Xml + "Favorits/f1.xml", "<F/>");
+            Old(Xml + "Favorits/f1.bmp", "bmp");
+            New("Program/Standard/sets.ini", "[Sets]\nName=x\nCount=7\n");
+
+            Run(12);
+
+            Assert.Equal("[Sets]\nName=x\nCount=7\n", File.ReadAllText(Target("Program/Standard/sets.ini")));
+        }
+
+        /// <summary>
         /// A Projects folder beside the program is copied into the target as well; a project the
         /// target holds already is kept, and the others are copied still.
         /// </summary>

@@ -428,6 +428,7 @@ namespace SeldeNia.HrbCommands.Edit
                 if (mDlg == null || sender == null)
                 {
                     List<List<object>> allNeme = new List<List<object>>();
+                    NCTreeStructW projectTree = mProjectTree;
                     for (int i = 0; i < mDestID.Count; i++)
                     {
                         mAperID = mOrigPickedID = mDestID[i];
@@ -584,7 +585,8 @@ namespace SeldeNia.HrbCommands.Edit
                         // If two consecutive targets resolve to the same wall, the new door is
                         // inserted into the wall tree already collected, and that entry is
                         // updated. This keeps the undo from holding two separate replacements of
-                        // the same wall.
+                        // the same wall. mProjectTree holds that wall tree only until the
+                        // exchange below is realised in it, then the project tree again.
                         if (allNeme.Count > 0)
                         {
                             // Entry layout: [0] new wall tree, [1] new wall ID, [2] original wall
@@ -601,6 +603,7 @@ namespace SeldeNia.HrbCommands.Edit
                             }
                         }
                         if (isNew) RealiceNewExchange(mProjectTree, mOrigPickedID, mAperCnt, null);
+                        mProjectTree = projectTree;
                         if (!IsCalledFromNemetschek)
                         {
                             if (allNeme_hasIt == -1)

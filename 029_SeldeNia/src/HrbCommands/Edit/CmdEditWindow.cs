@@ -639,6 +639,7 @@ namespace SeldeNia.HrbCommands.Edit
                     if (this.mDlg == null || sender == null)
                     {
                         List<List<object>> undoList = new List<List<object>>(); // Liste von allen erzeugten Pfosten (insgesamt für den Undobefehl)
+                        NCTreeStructW projectTree = this.mProjectTree;
                         for (int i = 0; i < this.mDestID.Count; i++)
                         {
                             // Each target resets the pick IDs, the finder and the collection, so
@@ -802,6 +803,8 @@ namespace SeldeNia.HrbCommands.Edit
                             // If the last undo entry belongs to the same wall, this target is
                             // inserted into that entry's tree. Two windows in one wall then form a
                             // single entry, and the second does not overwrite the first.
+                            // mProjectTree holds that tree only until the exchange below is
+                            // realised in it, then the project tree again.
                             if (undoList.Count > 0)
                             {
                                 // Each undo entry holds, in this order: the result tree, the new
@@ -818,6 +821,7 @@ namespace SeldeNia.HrbCommands.Edit
                                 }
                             }
                             if (newExchange) RealiceNewExchange(this.mProjectTree, this.mOrigPickedID, this.mAperCnt, null);
+                            this.mProjectTree = projectTree;
                             if (!this.IsCalledFromNemetschek)
                             {
                                 if (foundExchangeID == -1)

@@ -689,6 +689,9 @@ namespace SeldeNia.HrbCommands.Create {
 					CreateModelWithDialog();
 				}
 			} catch (Exception exc) {
+				// A failed build leaves no tree, so mDlg_Closed inserts neither a half-built one
+				// nor the preview before.
+				mTree = null;
 				Globals.AddError(exc);
 			}
 		}
@@ -1389,9 +1392,9 @@ namespace SeldeNia.HrbCommands.Create {
 					if (!(IsCalledFromNemetschek ))
 						RefreshRaltaLiaBoxes();
 					if (mDlg.DialogResult == DialogResult.OK) {
-						// An empty generated tree sends the command back to the start without
-						// changing anything.
-						if ( !mTree.NODE_SetAsCurrent ( 0 ) ) {
+						// A failed build or an empty generated tree sends the command back to the
+						// start without changing anything.
+						if ( mTree == null || !mTree.NODE_SetAsCurrent ( 0 ) ) {
 							if (!IsCalledFromNemetschek) {
 								SetStepsBack (2);
 								ShowCommandAndStatus ();

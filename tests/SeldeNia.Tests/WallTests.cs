@@ -133,6 +133,25 @@ namespace SeldeNia.Tests
         }
 
         /// <summary>
+        /// A copy of a corner definition takes its lengthening, layer numbers and consist flags
+        /// along, and changing them in the copy leaves the definition it was copied from as it was.
+        /// </summary>
+        [Fact]
+        public void CopiedCornerChangesItsOwnLayerTablesOnly()
+        {
+            BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic;
+            Func<CornerParamObject, string, Array> table = (c, name) => (Array)typeof(CornerParamObject).GetField(name, all).GetValue(c);
+            CornerParamObject corner = Corner("E1", 2);
+            CornerParamObject copy = new CornerParamObject(corner);
+            Assert.Equal(new object[] { 5.0, 2, false }, new[] { table(copy, "mAdd").GetValue(1, 1), table(copy, "mNumber").GetValue(1, 1), table(copy, "mConsist").GetValue(1, 1) });
+
+            table(copy, "mAdd").SetValue(7.0, 1, 1);
+            table(copy, "mNumber").SetValue(3, 1, 1);
+            table(copy, "mConsist").SetValue(true, 1, 1);
+            Assert.Equal(new object[] { 5.0, 2, false }, new[] { table(corner, "mAdd").GetValue(1, 1), table(corner, "mNumber").GetValue(1, 1), table(corner, "mConsist").GetValue(1, 1) });
+        }
+
+        /// <summary>
         /// A wall placed as the wall factory places it: the wall component from its start to its
         /// end point with its number, and its layer plates as in WallInTree.
         /// </summary>

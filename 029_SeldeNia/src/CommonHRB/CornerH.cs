@@ -71,8 +71,8 @@ namespace SeldeNia.CommonHRB
     { }
 
     /// <summary>
-    /// Copy ctor: all arrays are copied element by element except mAdd, mNumber and mConsist, which
-    /// stay shared with the source, so a write to them changes both objects.
+    /// Copy ctor: all arrays are copied element by element, mAdd, mNumber and mConsist too, so a
+    /// write to the copy leaves the source as it was.
     /// </summary>
     public 
     CornerParamObject(CornerParamObject cpobj)
@@ -120,9 +120,9 @@ namespace SeldeNia.CommonHRB
       cpobj.mOffsetX1.CopyTo(mOffsetX1,0);
       cpobj.mOffsetX2.CopyTo(mOffsetX2,0);
 
-      mAdd = cpobj.mAdd; 
-      mNumber = cpobj.mNumber;
-      mConsist = cpobj.mConsist;
+      mAdd = (double[,])cpobj.mAdd.Clone(); 
+      mNumber = (int[,])cpobj.mNumber.Clone();
+      mConsist = (bool[,])cpobj.mConsist.Clone();
 
       /* 
        * ATTENTION: set mAdd,... with SetMAdd() if we create the object from XML !! 

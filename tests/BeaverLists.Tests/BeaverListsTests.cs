@@ -183,6 +183,45 @@ namespace BeaverLists.Tests
             return poly;
         }
 
+        // The list of the storey's build section, open with its closing question closed
+        internal static void InList(NCTreeStructW tree, eListTypes type, int storey, int bsec, stringCollection filter, Action<TheList, C1FlexGrid> act)
+        {
+            var tv = new TreeView();
+            TreeNode sty = tv.Nodes.Add("EG");
+            sty.Tag = storey;
+            sty.Checked = true;
+            TreeNode b1 = sty.Nodes.Add("BA 1");
+            b1.Tag = bsec;
+            b1.Checked = true;
+            var proj = new ListProjekt(tree, null, null, false);
+            Assert.True(proj.SetProjInfo(new ProjInfo(proj, type, storey, bsec, -1, tv.Nodes, filter, false)));
+
+            ListMDI list = new ListMDI(proj, ids => { }, null, false);
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        f.Close();
+                };
+                t.Start();
+                list.Show();
+                TheList child = (TheList)list.MdiChildren.Single();
+                act(child, child.MyGrids.Single());
+                list.Close();
+            }
+        }
+
+        // The user enters the value in the first selected row, as the grid edits it
+        internal static void Edit(TheList child, C1FlexGrid grid, int r1, int r2, int col, string value)
+        {
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            grid.Select(r1, col, r2, col);
+            typeof(TheList).GetMethod("mC1FlexGrid_BeforeEdit", flags).Invoke(child, new object[] { grid, new RowColEventArgs(r1, col) });
+            grid[r1, col] = value;
+            typeof(TheList).GetMethod("mC1FlexGrid_AfterEdit", flags).Invoke(child, new object[] { grid, new RowColEventArgs(r1, col) });
+        }
+
         [Fact]
         public void NetAreaIsTheGrossAreaLessThePartOfTheOpeningOnThePlate()
         {
@@ -310,41 +349,12 @@ namespace BeaverLists.Tests
                 tree.PLATE_Create("Platte", Rect(0, 0, 500, 200), 83010, 2, null);
                 tree.NODE_SetAsCurrent(bsec);
                 tree.PLATE_Create("Platte", Rect(0, 0, 300, 100), 83010, 2, null);
-                var tv = new TreeView();
-                TreeNode sty = tv.Nodes.Add("EG");
-                sty.Tag = storey;
-                sty.Checked = true;
-                TreeNode b1 = sty.Nodes.Add("BA 1");
-                b1.Tag = bsec;
-                b1.Checked = true;
-                var proj = new ListProjekt(tree, null, null, false);
-                Assert.True(proj.SetProjInfo(new ProjInfo(proj, eListTypes.threeDArea, storey, bsec, -1, tv.Nodes, new stringCollection(), false)));
-
-                ListMDI list = new ListMDI(proj, ids => { }, null, false);
-                using (Timer t = new Timer { Interval = 200 })
+                InList(tree, eListTypes.threeDArea, storey, bsec, new stringCollection(), (child, grid) =>
                 {
-                    // the closing question is closed
-                    t.Tick += (s, e) =>
-                    {
-                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                            f.Close();
-                    };
-                    t.Start();
-                    list.Show();
-                    TheList child = (TheList)list.MdiChildren.Single();
-                    C1FlexGrid grid = child.MyGrids.Single();
                     int first = Enumerable.Range(0, grid.Rows.Count).First(r => (string)grid[r, "Sign"] == "+");
                     int total = Enumerable.Range(0, grid.Rows.Count).First(r => grid.Rows[r].Caption == "Total:");
                     int sign = grid.Cols["Sign"].Index;
-                    var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-                    // the user picks the sign in the first selected row, as the grid edits it
-                    Action<int, int, string> edit = (r1, r2, value) =>
-                    {
-                        grid.Select(r1, sign, r2, sign);
-                        typeof(TheList).GetMethod("mC1FlexGrid_BeforeEdit", flags).Invoke(child, new object[] { grid, new RowColEventArgs(r1, sign) });
-                        grid[r1, sign] = value;
-                        typeof(TheList).GetMethod("mC1FlexGrid_AfterEdit", flags).Invoke(child, new object[] { grid, new RowColEventArgs(r1, sign) });
-                    };
+                    Action<int, int, string> edit = (r1, r2, value) => Edit(child, grid, r1, r2, sign, value);
                     Assert.Equal(13, Convert.ToDouble(grid[total, "NETFL"]), 6);
 
                     edit(first, first + 1, "-");
@@ -357,8 +367,7 @@ namespace BeaverLists.Tests
                     edit(first, first + 1, "+");
                     Assert.Equal(13, Convert.ToDouble(grid[total, "NETFL"]), 6);
                     Assert.Equal(13, Convert.ToDouble(grid[total + 1, "NETFL"]), 6);
-                    list.Close();
-                }
+                });
             }
             finally
             {
@@ -491,39 +500,14 @@ namespace BeaverLists.Tests
                     tree.NODE_SetAsCurrent(tree.NODE_CreateLogicalClient(name));
                     tree.NODE_SetMachineNumber(80605);
                 }
-                var tv = new TreeView();
-                TreeNode sty = tv.Nodes.Add("EG");
-                sty.Tag = storey;
-                sty.Checked = true;
-                TreeNode b1 = sty.Nodes.Add("BA 1");
-                b1.Tag = bsec;
-                b1.Checked = true;
-                var proj = new ListProjekt(tree, null, null, false);
-                Assert.True(proj.SetProjInfo(new ProjInfo(proj, eListTypes.fittings, storey, bsec, -1, tv.Nodes, null, false)));
-
-                ListMDI list = new ListMDI(proj, ids => { }, null, false);
-                using (Timer t = new Timer { Interval = 200 })
+                ThreeDAreaListTests.InList(tree, eListTypes.fittings, storey, bsec, null, (child, grid) =>
                 {
-                    // the closing question is closed
-                    t.Tick += (s, e) =>
-                    {
-                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                            f.Close();
-                    };
-                    t.Start();
-                    list.Show();
-                    TheList child = (TheList)list.MdiChildren.Single();
-                    C1FlexGrid grid = child.MyGrids.Single();
                     int desc = grid.Cols["Description"].Index;
-                    var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-                    // the fitting's row takes the name, as the grid edits it
+                    // the fitting's row takes the name
                     Action<string, string> rename = (name, to) =>
                     {
                         int r = Enumerable.Range(0, grid.Rows.Count).First(i => (string)grid[i, desc] == name);
-                        grid.Select(r, desc);
-                        typeof(TheList).GetMethod("mC1FlexGrid_BeforeEdit", flags).Invoke(child, new object[] { grid, new RowColEventArgs(r, desc) });
-                        grid[r, desc] = to;
-                        typeof(TheList).GetMethod("mC1FlexGrid_AfterEdit", flags).Invoke(child, new object[] { grid, new RowColEventArgs(r, desc) });
+                        ThreeDAreaListTests.Edit(child, grid, r, r, desc, to);
                     };
                     // the total lines, from "Total:" on
                     Func<object[]> totals = () => Enumerable.Range(0, grid.Rows.Count).SkipWhile(r => grid.Rows[r].Caption != "Total:").Where(r => grid[r, "Value"] != null)
@@ -537,8 +521,7 @@ namespace BeaverLists.Tests
                     // a name that a later total line holds: the old line goes, that one takes it
                     rename("Winkel", "Schraube");
                     Assert.Equal(new object[] { "Total:Schraube 3" }, totals());
-                    list.Close();
-                }
+                });
             }
             finally
             {

@@ -141,6 +141,7 @@ namespace BeaverDll.Common
 			double d = Math.Sqrt(dx * dx + dy * dy);
 			try
 			{
+				if (d == 0) throw new DivideByZeroException();
 				X = (dx / d);
 				Y = (dy / d);
 			}

@@ -32,11 +32,8 @@ namespace Beaver.Tests
             mdi.Close();
         }
 
-        // A library in the plug-in folder that is no plug-in leaves its place in the list empty;
-        // a wall handed on to the wall plug-in behind it still reaches the plug-in's wall maker,
-        // which numbers it
-        [Fact]
-        public void WallGoesToTheWallPlugInBehindAnEmptyPlace()
+        // The main window with a new project of one storey, its start questions closed
+        static MDIParent NewProjectWithStorey()
         {
             MDIParent mdi = new MDIParent(null);
             Globals.mProgramPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../bin")) + "\\";
@@ -49,6 +46,16 @@ namespace Beaver.Tests
             t.Stop();
             mdi.InitNewProject();
             Assert.True(mdi.project.CreateStorey("EG", "", 0, true, false, 0, 0, 0, false, null));
+            return mdi;
+        }
+
+        // A library in the plug-in folder that is no plug-in leaves its place in the list empty;
+        // a wall handed on to the wall plug-in behind it still reaches the plug-in's wall maker,
+        // which numbers it
+        [Fact]
+        public void WallGoesToTheWallPlugInBehindAnEmptyPlace()
+        {
+            MDIParent mdi = NewProjectWithStorey();
 
             // the wall plug-in with its wall maker, as the host hands it out, behind an empty place
             VelveRix.IPlugin walls = mdi.PlugInMan.mIpi.Single(p => p != null && p.GetType().FullName == "SeldeNia.Plugin");
@@ -82,17 +89,7 @@ namespace Beaver.Tests
         [Fact]
         public void PlugInWallIn2DTakesTheGivenThicknessAndHeight()
         {
-            MDIParent mdi = new MDIParent(null);
-            Globals.mProgramPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../bin")) + "\\";
-            Globals.mStandardPath = Globals.mProgramPath + "Standard\\";
-            Timer t = new Timer { Interval = 500 };
-            t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close(); };
-            t.Start();
-            mdi.Show();
-            Application.DoEvents();
-            t.Stop();
-            mdi.InitNewProject();
-            Assert.True(mdi.project.CreateStorey("EG", "", 0, true, false, 0, 0, 0, false, null));
+            MDIParent mdi = NewProjectWithStorey();
 
             VelveRix.IPlugin walls = mdi.PlugInMan.mIpi.Single(p => p != null && p.GetType().FullName == "SeldeNia.Plugin");
             WallMakerWatch watch = new WallMakerWatch(Activator.CreateInstance(walls.GetType().Assembly.GetType("SeldeNia.InterfaceCreateManager"), walls));
